@@ -1,0 +1,78 @@
+#region Using Directives
+
+using System.Collections.Generic;
+using System.Data.SqlClient;
+
+using CYDETOR.TelroNex.PeriodCheck;
+using CYDETOR.TelroNex.UOM;
+using CYDETOR.TelroNex.ReferenceNo;
+using CYDETOR.TelroNex.CustomField;
+using CYDETOR.TelroNex.StockControl;
+using CYDETOR.TelroNex.TemporaryOpenDocument;
+using CYDETOR.TelroNex.ArAp;
+using CYDETOR.TelroNex.InventorySetting;
+using CYDETOR.TelroNex.SearchFilter;
+using CYDETOR.TelroNex.DocumentFiltering;
+using CYDETOR.TelroNex.MasterSetting;
+using CYDETOR.TelroNex.DefaultValue;
+using CYDETOR.TelroNex.ProjectDimension;
+using CYDETOR.TelroNex.Manufacturing;
+using CYDETOR.TelroNex.Controller;
+using CYDETOR.TelroNex.Manufacturing.AssemblyOrder;
+using CYDETOR.TelroNex.Formula;
+using CYDETOR.Utils;
+using CYDETOR.TelroNex.Utils;
+using CYDETOR.TelroNex.Authentication;
+using CYDETOR.TelroNex.SalesOrderProcessing.SalesOrder;
+using CYDETOR.TelroNex.Manufacturing.AssemblyOrderRequest;
+using CYDETOR.TelroNex.Invoicing.Service;
+using CYDETOR.TelroNex.Data;
+using CYDETOR.Data;
+using CYDETOR.BDO;
+using CYDETOR.TelroNex.CurrentDocument;
+using CYDETOR.TelroNex.AccountQuery;
+using CYDETOR.TelroNex.PurchaseOrderProcessing.PurchaseOrder;
+using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
+using CYDETOR.TelroNex.View;
+using CYDETOR.TelroNex.Document;
+using CYDETOR.Formula.TreeBuilder;
+using CYDETOR.Formula;
+
+#endregion
+
+namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
+{
+    /// <summary>
+    /// Three-step progress of assembly processing. NotYetProcess is value 0, so it is also what an
+    /// unset field of this type holds.
+    /// </summary>
+    public enum AOPStatus
+    {
+        NotYetProcess,
+        AssemblyProcessingRequested,
+        FinishAssemblyProcessing
+    }
+
+    /// <summary>
+    /// This UpdateType is separate from the one in the SOProcessing namespace. The two share a name
+    /// but hold different members in a different order, so values must not be carried from one to
+    /// the other.
+    /// </summary>
+    public enum UpdateType
+    {
+        ARProcessing,
+        PRProcessing,
+        AORProcessing
+    }
+
+    /// <summary>
+    /// Audit text for the assembly order processing list. The {0} placeholder is filled by a
+    /// composite format, and a format call with no argument for it throws FormatException.
+    /// </summary>
+    [CYDETOR.Localization.LocalizableString]
+    public enum AOProcessingString
+    {
+        [CYDETOR.Localization.DefaultString("{0} opened Assembly Order Processing List window.")]
+        OpenedAOProcessingListWindow
+    }
+}

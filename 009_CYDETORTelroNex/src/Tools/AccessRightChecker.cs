@@ -1,0 +1,121 @@
+namespace CYDETOR.TelroNex.Tools
+{
+    using CYDETOR.TelroNex.Authentication;
+    using CYDETOR.TelroNex.RegistryID.Misc;
+    using CYDETOR.Data;
+    using System;
+    using System.Data;
+    using System.Data.SqlClient;
+
+    /// <summary>
+    /// Base class of the default access-right installer; the storage-specific loading and saving
+    /// lives in the overrides, and Create picks which one.
+    /// </summary>
+    internal class AccessRightChecker
+    {
+        protected DBSetting myDBSetting;
+        protected DataTable myDefaultAccessRightMapTable;
+
+        internal AccessRightChecker()
+        {
+        }
+
+        public static AccessRightChecker Create(DBSetting dbSetting)
+        {
+            AccessRightChecker checker = null;
+            if (dbSetting.ServerType == DBServerType.SQL)
+            {
+                checker = new AccessRightCheckerSQL();
+            }
+            else
+            {
+                // This call is expected to throw; if it returned, checker would still be null and
+                // the next line would fail.
+                dbSetting.ThrowServerTypeNotSupportedException();
+            }
+            checker.myDBSetting = dbSetting;
+            return checker;
+        }
+
+        public void CheckVersion()
+        {
+            this.myDefaultAccessRightMapTable = AccessRightMap.GetSystemAccessRightMap();
+            DBRegistry registry = DBRegistry.Create(this.myDBSetting);
+            BaseRegistryID forUpdateAccess = new AccessRightCmdFileVersionID();
+            string str = registry.GetString(forUpdateAccess);
+            // Changing this value makes every database whose stored version differs reinstall the
+            // defaults once on the next CheckVersion.
+            string str2 = "1.0.9.0";
+            if ((str2 != "") && (str != str2))
+            {
+                // The new version is written only after the install returns, so if the install
+                // throws, the next run retries it.
+                this.InstallDefaultAccessRight();
+                forUpdateAccess.NewValue = str2;
+                registry.SetValue(forUpdateAccess);
+            }
+        }
+
+        protected virtual void InstallDefaultAccessRight()
+        {
+            DataTable table = this.LoadUserGroupTable();
+            DataTable table2 = this.LoadAccessRightTable();
+            // Scratch column that marks rows the defaults still grant; it is removed before saving
+            // so the adapter never sees it.
+            table2.Columns.Add("Tag", Type.GetType("System.Boolean"));
+            foreach (DataRow row in this.myDefaultAccessRightMapTable.Rows)
+            {
+                if (!CYDETOR.Data.Convert.ToBoolean(row["IsCmdGroup"]))
+                {
+                    string[] userGroups = row["UserGroupList"].ToString().Split(new char[] { ',' });
+                    for (int i = 0; i < userGroups.Length; i++)
+                    {
+                        string strUserGroup = userGroups[i];
+                        // Group names in the list that match no user group are skipped, so no
+                        // grant is created for them.
+                        if (table.Rows.Find(strUserGroup) != null)
+                        {
+                            DataRow row2 = table2.Rows.Find(new object[] { row["CmdID"].ToString(), strUserGroup });
+                            if (row2 == null)
+                            {
+                                row2 = table2.NewRow();
+                                row2["CmdID"] = row["CmdID"];
+                                row2["UserID"] = strUserGroup;
+                                table2.Rows.Add(row2);
+                            }
+                            row2["Tag"] = true;
+                            row2.EndEdit();
+                        }
+                    }
+                }
+            }
+            foreach (DataRow row3 in table2.Rows)
+            {
+                // Only grants held by user groups are pruned; rows for other user IDs are left
+                // untouched even when the defaults no longer list them.
+                if ((table.Rows.Find(row3["UserID"].ToString()) != null) && !CYDETOR.Data.Convert.ToBoolean(row3["Tag"]))
+                {
+                    // Delete only marks the row, so the enumeration can continue and the adapter
+                    // later issues the DELETE.
+                    row3.Delete();
+                }
+            }
+            table2.Columns.Remove("Tag");
+            this.SaveAccessRightTable(table2);
+        }
+
+        protected virtual DataTable LoadAccessRightTable()
+        {
+            return null;
+        }
+
+        protected virtual DataTable LoadUserGroupTable()
+        {
+            return null;
+        }
+
+        protected virtual void SaveAccessRightTable(DataTable t)
+        {
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using CYDETOR.Data;
+using CYDETOR.TelroNex.Data;
+using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
+using CYDETOR.TelroNex.AutoNumber;
+using CYDETOR.TelroNex.Report;
+
+namespace CYDETOR.TelroNex.Stock.StockIssue
+{
+    /// <summary>
+    /// All three permissions start as true; a handler turns off print, preview or export by setting
+    /// the matching property to false.
+    /// </summary>
+    public class BeforePreviewDocumentEventArgs
+    {
+        private EmailAndFaxInfo myEmailAndFaxInfo;
+        private long myDocKey;
+        private DBSetting myDBSetting;
+        private bool myAllowPrint = true;
+        private bool myAllowPreview = true;
+        private bool myAllowExport = true;
+        public BeforePreviewDocumentEventArgs(EmailAndFaxInfo emailAndFaxInfo, long docKey, DBSetting dbSetting)
+        {
+            myEmailAndFaxInfo = emailAndFaxInfo;
+            myDocKey = docKey;
+            myDBSetting = dbSetting;
+        }
+        public EmailAndFaxInfo EmailAndFaxInfo
+        {
+            get { return myEmailAndFaxInfo; }
+        }
+        public long DocKey
+        {
+            get { return myDocKey; }
+        }
+        public bool AllowPrint
+        {
+            get { return myAllowPrint; }
+            set { myAllowPrint = value; }
+        }
+        public bool AllowPreview
+        {
+            get { return myAllowPreview; }
+            set { myAllowPreview = value; }
+        }
+        public bool AllowExport
+        {
+            get { return myAllowExport; }
+            set { myAllowExport = value; }
+        }
+        public DBSetting DBSetting
+        {
+            get { return myDBSetting; }
+        }
+    }
+}

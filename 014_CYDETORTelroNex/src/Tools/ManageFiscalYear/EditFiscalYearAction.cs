@@ -1,0 +1,9 @@
+namespace CYDETOR.TelroNex.Tools.ManageFiscalYear
+{
+    public enum EditFiscalYearAction
+    {
+        NewPreviousFiscalYear,
+        NewNextFiscalYear,
+        EditFiscalYear
+    }
+}

@@ -1,0 +1,7 @@
+namespace CYDETOR.Application
+{
+	/// <summary>
+	/// Summary description for PauseUndoDelegate.
+	/// </summary>
+	public delegate void PauseUndoDelegate();
+}

@@ -1,0 +1,25 @@
+using CYDETOR.TelroNex.Print;
+using CYDETOR.Misc;
+using CYDETOR.PluginManager;
+using CYDETOR.TelroNex.CommonReportCriteria;
+using CYDETOR.Data;
+using CYDETOR.TelroNex.ARAP;
+using CYDETOR.Localization;
+using CYDETOR.TelroNex.Invoicing.InvoicingUtil;
+using System.Windows.Forms;
+using CYDETOR.TelroNex.Scripting.SDK;
+
+namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption
+{
+    /// <summary>
+    /// The detail listing report type gets its designer sample data from the detail listing report
+    /// for the same database.
+    /// </summary>
+    public class BonusPointRedemptionDetailListingReportTypeHandler : SalesReportTypeHandlerHelper
+    {
+        public override object GetDesignerDataSource(DBSetting dbSetting)
+        {
+            return BonusPointRedemptionDetailListingReport.Create(dbSetting).GetDetailListingReportDesignerDataSource();
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using CYDETOR.Localization;
+using CYDETOR.TelroNex.CommonReport.Listing;
+using CYDETOR.TelroNex.Report;
+using CYDETOR.TelroNex.ReportType;
+
+
+namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
+{
+    public class CreditNoteReportTypeHandler : SalesReportTypeHandlerHelper
+    {
+        /// <summary>
+        /// Builds a full CreditNoteListingReport on each call just to get the designer data source.
+        /// </summary>
+        public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+        {
+            return CreditNoteListingReport.Create(dbSetting).GetReportDesignerDataSource();
+        }
+
+        public override void InitReportDesigner(Data.DBSetting dbSetting, DevExpress.XtraReports.UserDesigner.XRDesignBarManager xrDesignBarManager, DevExpress.XtraBars.BarSubItem editMenu, DevExpress.XtraReports.UserDesigner.XRDesignPanel designPanel)
+        {
+            // Created only for its constructor's effect on the designer.
+            // "CreditNoteTaxSummaryRelation" must match a relation name in the designer data
+            // source.
+            new AddInsertGSTControlsIntoReportDesigner(
+                dbSetting,
+                xrDesignBarManager,
+                editMenu,
+                designPanel,
+                "CreditNoteTaxSummaryRelation");
+        }
+    }
+}

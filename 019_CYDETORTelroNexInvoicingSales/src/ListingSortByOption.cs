@@ -1,0 +1,20 @@
+namespace CYDETOR.TelroNex.Invoicing.Sales
+{
+    /// <summary>
+    /// Listing Sort By Option
+    /// </summary>
+    [Localization.LocalizableString]
+    public enum ListingSortByOption
+	{
+		/// <summary>
+		/// Document No
+		/// </summary>
+        [Localization.DefaultString("Document No")]
+        DocumentNo,
+		/// <summary>
+		/// Date
+        /// </summary>
+        [Localization.DefaultString("Date")]
+        Date,
+    }
+}

@@ -1,0 +1,33 @@
+using System.Drawing.Design;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Columns;
+using CYDETOR.TelroNex.Invoicing;
+using CYDETOR.TelroNex.Report;
+using DevExpress.XtraPrinting;
+using CYDETOR.Report;
+using CYDETOR.Data;
+using CYDETOR.TelroNex;
+using CYDETOR.TelroNex.GLIntegration;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraReports.UserDesigner;
+using DevExpress.XtraBars;
+
+namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
+{
+	/// <summary>
+	/// Report type handler for detailed outstanding sales orders; uses the outstanding detail
+	/// report command for designer data.
+	/// </summary>
+	public class DetailOutStandingSalesOrderReportTypeHandler : SalesReportTypeHandlerHelper
+	{		
+		public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
+		{
+			// Null is passed for the argument of the outstanding detail data source when building
+			// designer data.
+			return SalesOrderOutstandingDetailReportCommand.Create(dbSetting).GetOutStandingDocumentListingReportDesignerDataSource(null);
+		}
+		
+	}	
+}

@@ -1,0 +1,80 @@
+using CYDETOR.TelroNex.Setting;
+
+namespace CYDETOR.TelroNex.GL.GSTSetting
+{
+    /// <summary>
+    /// GST設定名稱列舉
+    /// </summary>
+    public enum GSTSettingName
+    {
+        /// <summary>
+        /// Names of the GST settings. The AccNo members hold account numbers and the DocNoFormat
+        /// members hold document number formats.
+        /// </summary>
+        ARBadDebtAccNo,
+        ARBadDebtReliefAccNo,
+        ARBadDebtRecoveryAccNo,
+        ARBadDebtRecoverySalesAccNo,
+        APBadDebtAccNo,
+        APBadDebtReliefAccNo,
+        APBadDebtReliefSalesAccNo,
+        APBadDebtRecoveryAccNo,
+        GSTControlAccNo,
+        /// <summary>
+        /// Unlike its neighbours this is a flag, not an account number.
+        /// </summary>
+        UseSummarySubmittedJE,
+        CustomDutyAccNo,
+        CustomDutyTaxType,
+        GiftRuleGSTAccNo,
+        GiftRuleGSTSalesAccNo,
+        GSTDOAccNo,
+        GSTPaymentAccNo,
+        GSTPaymentSalesAccNo,
+        GSTRealizedGainLossAccNo,
+        ImportedServiceSalesAccNo,
+        ATMSSalesAccNo,
+        DeferredInputTaxAccNo,
+        DeferredOutputTaxAccNo,
+        PartialExemptionGSTExpensesAccNo,
+        PartialExemptionAnnualAdjAccNo,
+        PartialExemptionGSTExpenses2AccNo,
+        PartialExemptionAnnualAdj2AccNo,
+        PartialExemptionSalesAccNo,
+        CapitalGoodsAdjGSTExpensesAccNo,
+        CapitalGoodsAdjGSTIncomeAccNo,
+        CapitalGoodsAdjSalesAccNo,
+        /// <summary>
+        /// Bank interface settings are kept here alongside the GST settings.
+        /// </summary>
+        CIMBCorporateID,
+        CIMBSystemID,
+        CIMBAuthorizationKey,
+        CIMBBankAccNo,
+        CIMBPaymentMethod,
+        ARBadDebtDocNoFormat,
+        ARBadDebtReliefDocNoFormat,
+        ARBadDebtRecoveryDocNoFormat,
+        APBadDebtDocNoFormat,
+        APBadDebtReliefDocNoFormat,
+        APBadDebtRecoveryDocNoFormat,
+        GSTDODocNoFormat,
+        ReverseGSTDODocNoFormat,
+        GSTPaymentDocNoFormat,
+        ReverseGSTPaymentDocNoFormat,
+        GSTRealizedGainLossDocNoFormat,
+        GSTControlDocNoFormat,
+        GSTGiftRuleDocNoFormat,
+        PartialExemptionTaxablePeriodDocNoFormat,
+        PartialExemptionTaxablePeriodAdjDocNoFormat,
+        PartialExemptionAnnualAdjDocNoFormat,
+        CapitalGoodsAnnualAdjDocNoFormat,
+        /// <summary>
+        /// Flags and other non-account settings are grouped at the end of the list.
+        /// </summary>
+        UseCancelledDocForBadDebt,
+        DoNotShowBankReconRemindMessage,
+        ProcessPartialExemptionPeriodAdjDoc,
+        ATSSPLNo
+    }
+}

@@ -1,0 +1,6 @@
+using CYDETOR.TelroNex.Report;
+using CYDETOR.Data;
+
+namespace CYDETOR.TelroNex.GL.Report
+{
+}

@@ -1,0 +1,296 @@
+using CYDETOR.Localization;
+
+namespace CYDETOR.TelroNex
+{
+    /// <summary>
+    /// Each member carries its English text in DefaultString. Values are implicit and numbered in
+    /// declaration order, so inserting a member renumbers every member after it; add new ones at
+    /// the end.
+    /// </summary>
+    [LocalizableString]
+    public enum BaseStringId
+    {        
+        [DefaultString("Unable to save the record because the record was either modified or deleted by other user.")]
+        ErrorSaveData_DataRowWasUpdatedOrDeleted,
+        [DefaultString("Unable to delete the record because the record was deleted by other user.")]
+        ErrorDeleteData_DataRowWasDeleted,
+        [DefaultString("The document number is already exists in the system, please enter other value.")]
+        ErrorDuplicateDocumentNo,
+        /// <summary>
+        /// Needs two format arguments. For example, "Location" and "B1" give "The Location 'B1' is
+        /// already exists in the system, please enter other value."
+        /// </summary>
+        [DefaultString("The {0} '{1}' is already exists in the system, please enter other value.")]
+        ErrorDuplicateMasterData,
+        /// <summary>
+        /// Needs three format arguments: {0} and {1} are the kind and code of the record being
+        /// deleted, and {2} is what references it. The \n splits the message over two lines.
+        /// </summary>
+        [DefaultString("Unable to delete the record because the {0} '{1}' has been referenced by {2}.\n(Note: A record can be deleted if and only if it is no more referenced by other records.)")]
+        ErrorMissingMasterData,
+        [DefaultString("Returned Cheque Date does not allow null value.")]
+        ErrorNullRCHQDate,
+        [DefaultString("Returned Cheque Date can not earlier than Document Date.")]
+        ErrorRCHQDateEarlierThanDocDate,
+        [DefaultString("You do not have the permission to edit a printed document.")]
+        ErrorAccessDeniedEditPrintedDocument,
+        [DefaultString("You do not have the permission to delete a printed document.")]
+        ErrorAccessDeniedDeletePrintedDocument,
+        [DefaultString("You do not have the permission to cancel / uncancel a printed document.")]
+        ErrorAccessDeniedCancelOrUncancelPrintedDocument,
+        [DefaultString("You do not have the permission to preview a printed document.")]
+        ErrorAccessDeniedPreviewPrintedDocument,
+        [DefaultString("You do not have the permission to print a printed document.")]
+        ErrorAccessDeniedPrintPrintedDocument,
+        [DefaultString("You do not have the permission to export a printed document.")]
+        ErrorAccessDeniedExportPrintedDocument,
+        [DefaultString("You do not have the permission to edit a transferred document.")]
+        ErrorAccessDeniedEditTransferredDocument,
+        /// <summary>
+        /// The Code_ members are display names of master data and document types, suitable as the
+        /// {0} argument of the messages above.
+        /// </summary>
+        [DefaultString("Currency Code")]
+        Code_CurrencyCode,
+        [DefaultString("Currency Rate")]
+        Code_CurrencyRate,
+        [DefaultString("C/N Type")]
+        Code_CNType,
+        [DefaultString("Credit Term")]
+        Code_DisplayTerm,
+        [DefaultString("Stock Group")]
+        Code_ItemGroup,
+        [DefaultString("Item Type")]
+        Code_ItemType,
+        [DefaultString("Item Brand")]
+        Code_ItemBrand,
+        [DefaultString("Item Category")]
+        Code_ItemCategory,
+        [DefaultString("D/N Type")]
+        Code_DNType,
+        [DefaultString("Journal Type")]
+        Code_JournalType,
+        [DefaultString("Payment Method")]
+        Code_PaymentMethod,
+        [DefaultString("Posting Account Group")]
+        Code_PostingAccountGroup,
+        [DefaultString("Price Category")]
+        Code_PriceCategory,
+        [DefaultString("Project")]
+        Code_Project,
+        [DefaultString("Department")]
+        Code_Department,
+        [DefaultString("Sales Agent")]
+        Code_SalesAgent,
+        [DefaultString("Purchase Agent")]
+        Code_PurchaseAgent,
+        [DefaultString("Shipping Method")]
+        Code_ShippingMethod,
+        [DefaultString("Tax Type")]
+        Code_TaxType,
+        [DefaultString("Account Type")]
+        Code_AccType,
+        [DefaultString("Location")]
+        Code_Location,
+        [DefaultString("Debtor")]
+        Code_Debtor,
+        [DefaultString("Creditor")]
+        Code_Creditor,
+        [DefaultString("Bonus Point Account")]
+        Code_BonusPointAccount,
+        [DefaultString("User")]
+        Code_User,
+        [DefaultString("User Group")]
+        Code_UserGroup,
+        [DefaultString("Document Number Format")]
+        Code_DocNoFormat,
+        [DefaultString("Stock Adjustment")]
+        Code_StockAdjustment,
+        [DefaultString("Stock Issue")]
+        Code_StockIssue,
+        [DefaultString("Stock Receive")]
+        Code_StockReceive,
+        [DefaultString("Stock Transfer")]
+        Code_StockTransfer,
+        [DefaultString("Stock Transit")]
+        Code_StockTransit,
+        [DefaultString("Stock Take")]
+        Code_StockTake,
+        [DefaultString("Stock UOM Conversion")]
+        Code_StockUOMConversion,
+        [DefaultString("Stock Update Cost")]
+        Code_StockUpdateCost,
+        [DefaultString("Stock Write Off")]
+        Code_StockWriteOff,
+        [DefaultString("Stock Assembly")]
+        Code_StockAssembly,
+        [DefaultString("Stock Assembly Order")]
+        Code_StockAssemblyOrder,
+        [DefaultString("Stock Disassembly")]
+        Code_StockDisassembly,
+        [DefaultString("Opening Balance")]
+        Code_OpeningBalance,
+        [DefaultString("Quotation")]
+        Code_Quotation,
+        [DefaultString("Blanket Order")]
+        Code_BlanketOrder,
+        [DefaultString("Sales Order")]
+        Code_SalesOrder,
+        [DefaultString("Delivery Order")]
+        Code_DeliveryOrder,
+        [DefaultString("Invoice")]
+        Code_Invoice,
+        [DefaultString("Cash Sale")]
+        Code_CashSale,
+        [DefaultString("Credit Note")]
+        Code_CreditNote,
+        [DefaultString("Debit Note")]
+        Code_DebitNote,
+        [DefaultString("Cancel S/O")]
+        Code_CancelSO,
+        [DefaultString("Delivery Return")]
+        Code_DeliveryReturn,
+        [DefaultString("Consignment")]
+        Code_Consignment,
+        [DefaultString("Consignment Return")]
+        Code_ConsignmentReturn,
+        [DefaultString("Purchase Request")]
+        Code_PurchaseRequest,
+        [DefaultString("Request Quotation")]
+        Code_RequestQuotation,
+        [DefaultString("Purchase Order")]
+        Code_PurchaseOrder,
+        [DefaultString("Goods Received Note")]
+        Code_GoodsReceivedNote,
+        [DefaultString("Purchase Invoice")]
+        Code_PurchaseInvoice,
+        [DefaultString("Cash Purchase")]
+        Code_CashPurchase,
+        [DefaultString("Purchase Return")]
+        Code_PurchaseReturn,
+        [DefaultString("Cancel P/O")]
+        Code_CancelPO,
+        [DefaultString("Goods Return")]
+        Code_GoodsReturn,
+        [DefaultString("Supplier Consignment")]
+        Code_SupplierConsignment,
+        [DefaultString("Purchase Consignment")]
+        Code_PurchaseConsignment,
+        [DefaultString("Purchase Consignment Return")]
+        Code_PurchaseConsignmentReturn,
+        [DefaultString("Cash Book Entry")]
+        Code_CashBookEntry,
+        [DefaultString("Cash Receipt")]
+        Code_CashReceipt,
+        [DefaultString("Cash Payment")]
+        Code_CashPayment,
+        [DefaultString("Journal Entry")]
+        Code_JournalEntry,
+        [DefaultString("A/R Invoice")]
+        Code_ARInvoice,
+        [DefaultString("A/R Debit Note")]
+        Code_ARDebitNote,
+        [DefaultString("A/R Credit Note")]
+        Code_ARCreditNote,
+        [DefaultString("A/R Payment")]
+        Code_ARPayment,
+        [DefaultString("A/R Refund")]
+        Code_ARRefund,
+        [DefaultString("A/R and A/P Contra")]
+        Code_ARAPContra,
+        [DefaultString("A/R Deposit")]
+        Code_ARDeposit,
+        [DefaultString("A/R Deposit Forfeit")]
+        Code_ARDepositForfeit,
+        [DefaultString("A/R Deposit Refund")]
+        Code_ARDepositRefund,
+        [DefaultString("A/P Invoice")]
+        Code_APInvoice,
+        [DefaultString("A/P Debit Note")]
+        Code_APDebitNote,
+        [DefaultString("A/P Credit Note")]
+        Code_APCreditNote,
+        [DefaultString("A/P Payment")]
+        Code_APPayment,
+        [DefaultString("A/P Refund")]
+        Code_APRefund,
+        [DefaultString("A/P Deposit")]
+        Code_APDeposit,
+        [DefaultString("A/P Deposit Forfeit")]
+        Code_APDepositForfeit,
+        [DefaultString("A/P Deposit Refund")]
+        Code_APDepositRefund,
+        [DefaultString("Bonus Point Redemption")]
+        Code_BonusPointRedemption,
+        [DefaultString("Bonus Point Adjustment")]
+        Code_BonusPointAdjustment,
+        [DefaultString("Bank Slip")]
+        Code_BankSlip,
+        [DefaultString("Gift Rule")]
+        Code_GiftRule,
+        [DefaultString("Serial Number Format")]
+        Code_SerialNumberFormat,
+        /// <summary>
+        /// The shortcut in parentheses is part of the displayed text, so a translation has to keep
+        /// it.
+        /// </summary>
+        [DefaultString("Add (Insert)")]
+        ToolTipAddDetail,
+        [DefaultString("Insert Before (Ctrl+Insert)")]
+        ToolTipInsertBefore,
+        [DefaultString("Delete (Ctrl+Delete)")]
+        ToolTipDeleteDetail,
+        [DefaultString("Move Up (Alt+Shift+Up)")]
+        ToolTipMoveUp,
+        [DefaultString("Move Down (Alt+Shift+Down)")]
+        ToolTipMoveDown,
+        [DefaultString("Undo (Ctrl+Z)")]
+        ToolTipUndoDetail,
+        [DefaultString("Select All Details (Ctrl+Alt+A)")]
+        ToolTipSelectAllDetail,
+        [DefaultString("Range Set (F12)")]
+        ToolTipRangeSet,
+        [DefaultString("Item Search (F9)")]
+        ToolTipItemSearch,
+        [DefaultString("Add Item Package (Ctrl+P)")]
+        ToolTipAddItemPackage,
+        [DefaultString("Account Search (Ctrl-F9)")]
+        ToolTipAccountSearch,
+        [DefaultString("Debtor Search (Ctrl-F9)")]
+        ToolTipDebtorSearch,
+        [DefaultString("Creditor Search (Ctrl-F9)")]
+        ToolTipCreditorSearch,
+        [DefaultString("Indent Left (Alt+Shift+Left)")]
+        ToolTipIndentLeft,
+        [DefaultString("Indent Right (Alt+Shift+Right)")]
+        ToolTipIndentRight,
+        [DefaultString("Font Style (Ctrl+2)")]
+        ToolTipFontStyle,
+        [DefaultString("Group Total (Ctrl+3)")]
+        ToolTipGroupTotal,
+        [DefaultString("Discount Item (Ctrl+4)")]
+        ToolTipDiscountItem,
+        [DefaultString("Toggle Instant Info (Ctrl+1)")]
+        ToolTipToggleInstantInfo,
+        [DefaultString("Item Package (Ctrl+I)")]
+        ToolTipItemPackage,
+        [DefaultString("Serial Number (Ctrl+S)")]
+        ToolTipSerialNumber,
+        /// <summary>
+        /// These tooltips hold only the key name. ToolTipSave and ToolTipSearchKeyword both show
+        /// F3.
+        /// </summary>
+        [DefaultString("F3")]
+        ToolTipSave,
+        [DefaultString("F7")]
+        ToolTipSaveAndPrint,
+        [DefaultString("F8")]
+        ToolTipSaveAndPreview,
+        [DefaultString("Esc")]
+        ToolTipCancelOrClose,
+        [DefaultString("F5")]
+        ToolTipReinquiry,
+        [DefaultString("F3")]
+        ToolTipSearchKeyword,
+    }
+}

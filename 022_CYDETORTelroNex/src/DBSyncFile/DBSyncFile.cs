@@ -1,0 +1,44 @@
+using System.Data.SqlClient;
+using CYDETOR.Data;
+using CYDETOR.Migration;
+
+namespace CYDETOR.TelroNex.DBSyncFile
+{
+    /// <summary>
+    /// Kind of change applied to a row.
+    /// </summary>
+    public enum RowAction
+    {
+        Insert,
+        Update,
+        Delete
+    }
+
+    /// <summary>
+    /// Each document table is followed by its detail table: QT and QTDtl, SO and SODtl, DO and
+    /// DODtl, IV and IVDtl, AgeMast and AgeDtl.
+    /// </summary>
+    public enum Table
+    {
+        Registry,
+        Currency,
+        SalesAgent,
+        Customer,
+        Supplier,
+        AgeMast,
+        AgeDtl,
+        PDCheque,
+        Item,
+        ItemPrice,
+        PriceHist,
+        StockStatus,
+        Terms,
+        QT,
+        QTDtl,
+        SO,
+        SODtl,
+        DO,
+        DODtl,
+        IV,IVDtl
+    }
+}

@@ -1,0 +1,131 @@
+using System;
+using System.Data;
+using CYDETOR.Data;
+using CYDETOR.Localization;
+using CYDETOR.Application;
+using CYDETOR.SqlFilter;
+using CYDETOR.Exceptions;
+using CYDETOR.TelroNex.ContextException;
+using CYDETOR.TelroNex.Authentication;
+using CYDETOR.TelroNex.Common;
+using CYDETOR.TelroNex.Controller;
+using CYDETOR.TelroNex.Scripting;
+using CYDETOR.TelroNex.ServiceInvoke;
+
+
+namespace CYDETOR.TelroNex.Document
+{
+    [LocalizableString]
+    public enum DocumentStringId
+    {
+        [DefaultString("Invalid Document Type {0}")]
+        InvalidDocumentType,
+
+        [DefaultString("Duplicate Document Type {0}")]
+        DuplicateDocumentType,
+
+        /// <summary>
+        /// {0} is the format name and {1} its maximum number.
+        /// </summary>
+        [DefaultString("The next number of Document Number Format {0} is greater than its maximum number {1}.")]
+        NextNumberGreaterThanMaximumNumber,
+
+        /// <summary>
+        /// {0} is the user and {1} the time of the other change; the only option left is to cancel.
+        /// </summary>
+        [DefaultString("This record was modified by {0} at {1}. And it is not possible to continue to save this record. You can only cancel the changes to this record.")]
+        Error_Save_RecordModifiedByUser,
+
+        [DefaultString("This record was deleted by other user, and it is not possible to continue to save this record. You can only cancel the changes to this record.")]
+        Error_Save_RecordDeleted,
+
+        /// <summary>
+        /// Used when it cannot be told whether the record was deleted or modified.
+        /// </summary>
+        [DefaultString("This record was either deleted or modified by other user, and it is not possible to continue to save this record. You can only cancel the changes to this record.")]
+        Error_Save_RecordDeletedOrModified,
+
+        [DefaultString("Unable to delete the record because the record was deleted by other user.")]
+        Error_Delete_RecordDeleted,
+    }
+
+    [LocalizableString]
+    public enum DocTypeCategory
+    {
+        [DefaultString("G/L")]
+        GL,
+
+        [DefaultString("Sales")]
+        Sales,
+
+        [DefaultString("Purchase")]
+        Purchase,
+
+        [DefaultString("Manufacturing")]
+        Manufacturing,
+
+        [DefaultString("Stock")]
+        Stock,
+
+        [DefaultString("Others")]
+        Others
+    }
+
+    /// <summary>
+    /// Save, optionally followed by a preview or a print.
+    /// </summary>
+    public enum SaveDocumentAction
+    {
+        Save,
+        SaveAndPreview,
+        SaveAndPrint
+    }
+
+    public enum EditWindowMode
+    {
+        New,
+        Edit,
+        View
+    }
+
+    /// <summary>
+    /// Declaration order is not version order: WholeDocument_Ver3 comes after LineByLine. Numeric
+    /// values follow declaration order, so inserting a member in the middle renumbers every later
+    /// one.
+    /// </summary>
+    [LocalizableString]
+    public enum DocumentRoundingMethod
+    {
+        [DefaultString("Old rounding used in A/R and A/P")]
+        OldARAPDocumentRounding,
+
+        [DefaultString("Whole document rounding (ver 1)")]
+        WholeDocument_Ver1,
+
+        [DefaultString("Whole document rounding (ver 2)")]
+        WholeDocument_Ver2,
+
+        [DefaultString("Line by line rounding (ver 1)")]
+        LineByLine,
+
+        [DefaultString("Whole document rounding (ver 3)")]
+        WholeDocument_Ver3,
+
+        [DefaultString("Line by line rounding (ver 2)")]
+        LineByLine_Ver2
+    }
+
+    public interface IImportExport
+    {
+        string ExportAsXml();
+        /// <summary>
+        /// The XML and DataSet imports share the same wholeDocument flag.
+        /// </summary>
+        void ImportFromXml(string xmlString, bool wholeDocument);
+        void ImportFromDataSet(DataSet newDataSet, bool wholeDocument);
+    }
+
+    public delegate string GetStockCardSerialNoListSQLDelegate(string docType);
+
+    public delegate string GetStockCardDocumentInfoSQLDelegate(string docType);
+}

@@ -1,0 +1,33 @@
+using System.Data.SqlTypes;
+using CYDETOR.Calculation;
+using CYDETOR.Data;
+using CYDETOR.Localization;
+using CYDETOR.SqlFilter;
+using CYDETOR.TelroNex.Common;
+using CYDETOR.TelroNex.ContextException;
+using CYDETOR.TelroNex.Controller;
+
+namespace CYDETOR.TelroNex.GL
+{
+    /// <summary>
+    /// All applies no dimension filter; ByRange and ByIndividual select by range or by listed
+    /// values.
+    /// </summary>
+    public enum DimensionType
+    {
+        All,
+        ByRange,
+        ByIndividual
+    }
+
+    /// <summary>
+    /// Reconciled follows Added or Modified.
+    /// </summary>
+    public enum BankReconStatus
+    {
+        Added,
+        Modified,
+        Reconciled
+    }
+
+}

@@ -1,0 +1,12 @@
+namespace CYDETOR.TelroNex.LicenseControl
+{
+    /// <summary>
+    /// LicenseCode is 0, so a field of this type left unassigned reads as LicenseCode. Values are
+    /// explicit: give new members new numbers rather than reordering.
+    /// </summary>
+    public enum LicenseControlType
+    {
+        LicenseCode = 0,
+        Dongle = 1
+    }
+}

@@ -1,0 +1,4 @@
+namespace CYDETOR.TelroNex.Notification
+{
+    public delegate void CallbackEventHandler(object sender, CallbackEventArgs e);
+}

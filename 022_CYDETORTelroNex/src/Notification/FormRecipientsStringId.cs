@@ -1,0 +1,11 @@
+using CYDETOR.Localization;
+
+namespace CYDETOR.TelroNex.Notification
+{
+    [LocalizableString]
+    enum FormRecipientsStringId
+    {
+        [DefaultString("Duplicate User ID.")]
+        DuplicateUserID
+    }
+}

@@ -1,0 +1,4 @@
+namespace CYDETOR.TelroNex.Notification
+{
+    delegate void HyperlinkEventHandler(object sender, HyperlinkEventArgs e);
+}

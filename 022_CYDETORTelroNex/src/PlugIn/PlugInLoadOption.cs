@@ -1,0 +1,12 @@
+namespace CYDETOR.TelroNex.PlugIn
+{
+    /// <summary>
+    /// No is 0, the default for an unassigned option.
+    /// </summary>
+    public enum PlugInLoadOption
+    {
+        No = 0,
+        Standard = 1,
+        DataConsistency = 2
+    }
+}

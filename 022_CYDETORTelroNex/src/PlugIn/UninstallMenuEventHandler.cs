@@ -1,0 +1,4 @@
+namespace CYDETOR.TelroNex.PlugIn
+{
+    public delegate void UninstallMenuEventHandler(PlugInInfo info);
+}

@@ -1,0 +1,4 @@
+namespace CYDETOR.TelroNex.Report
+{
+    public delegate bool CheckBeforeEventHandler(ReportInfo reportInfo);
+}

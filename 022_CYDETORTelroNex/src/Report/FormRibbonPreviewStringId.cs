@@ -1,0 +1,17 @@
+using CYDETOR.Localization;
+
+namespace CYDETOR.TelroNex.Report
+{
+    /// <summary>
+    /// Same members and texts as FormPreviewStringId. Keep both in step by hand.
+    /// </summary>
+    [LocalizableString]
+    enum FormRibbonPreviewStringId
+    {
+        [DefaultString("Failed to send email.")]
+        FailToSendMail,
+
+        [DefaultString("To use this feature, you must install Windows Fax Services.\n(Note: Windows Fax Services is available in Windows XP/7 Professional or Windows Server 2003/2008/2008 R2/2012.)")]
+        InstallWindowsFaxServices
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+
+namespace CYDETOR.TelroNex.Report
+{
+    /// <summary>
+    /// No explicit values: Currency is 0, Percent 8, Date 16, CustomDecimal 21. Inserting a member
+    /// renumbers every one after it.
+    /// </summary>
+    public enum FormatStringType
+    {
+        Currency,
+        CurrencyZeroEmpty,
+        CurrencyZeroDash,
+        CurrencyRate,
+        Quantity,
+        Cost,
+        Price,
+        PurchasePrice,
+        Percent,
+        MemberPoint,
+        /// <summary>
+        /// Three sales and three purchase footer parameters, numbered 1 to 3.
+        /// </summary>
+        SalesFooter1Param,
+        SalesFooter2Param,
+        SalesFooter3Param,
+        PurchaseFooter1Param,
+        PurchaseFooter2Param,
+        PurchaseFooter3Param,
+        Date,
+        Time,
+        TimeSecond,
+        DateTime,
+        DateTimeSecond,
+        CustomDecimal
+    }
+}

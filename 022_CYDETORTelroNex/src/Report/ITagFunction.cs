@@ -1,0 +1,7 @@
+namespace CYDETOR.TelroNex.Report
+{
+    public interface ITagFunction
+    {
+        void RemoveFunction();
+    }
+}

@@ -1,0 +1,292 @@
+namespace CYDETOR.TelroNex.SearchFilter
+{
+	using System;
+	using System.Collections;
+	using CYDETOR.Data;
+	using CYDETOR.Localization;
+
+	#region Enum
+	#region FilterControlType
+	/// <summary>
+	/// Define filter control type
+	/// </summary>
+	public enum FilterControlType
+	{
+		/// <summary>
+		/// Values are implicit, counting from None = 0 in declared order. Append new members at the
+		/// end, because inserting one renumbers every member after it.
+		/// </summary>
+		None, SalesAgent, PurchaseAgent, DebtorType, CreditorType, Area, Creditor, Currency, Date, Time, DateTime, Debtor, Department,
+		DisplayTerm, JournalType, ItemGroup, Item, Location, Project, User, CashBook, JournalEntry, Quotation, SalesOrder, DeliveryOrder,
+		Invoice, CashSale, DebitNote, CreditNote, CancelSO, DeliveryReturn, RequestQuotation, PurchaseOrder, GoodsReceive, PurchaseInvoice,
+		CashPurchase, PurchaseReturn, CancelPO, GoodsReturn, StockTransfer, StockAdjustment, StockIssue, StockReceive, StockWriteOff, StockUOMConversion,
+		UpdateStockCost, StockAssembly, StockAssemblyOrder, Consignment, SupplierConsignment, ItemType, TaxType, PaymentMethod,
+		CashBookEntrySearchAccount, ARInvoice, ARDN, ARCN, ARPayment, ARRefund, ARDeposit, ARAPContra, APInvoice, APDN,
+		APCN, APPayment, APRefund, APDeposit, PriceCategory, ShippingMethod, BonusPointRedemption, JournalEntrySearchAccount, Member,
+		BonusPointAdjustment
+	}
+	#endregion
+
+	#region MatchType
+	/// <summary>
+	/// default(MatchType) is And, the first member.
+	/// </summary>
+	[LocalizableString]
+	public enum MatchType
+	{
+		[DefaultString("AND")]
+		And, [DefaultString("OR")]
+		Or
+	}
+	#endregion
+
+	#region FilterType
+	/// <summary>
+	/// default(FilterType) is None, the first member.
+	/// </summary>
+	[LocalizableString]
+	public enum FilterType
+	{
+		[DefaultString("No filter")]
+		None,
+		[DefaultString("Filter by range")]
+		ByRange,
+		[DefaultString("Filter by multi-select")]
+		ByIndividual
+	}
+	#endregion
+
+	#region FilterStringId
+	[LocalizableString]
+	internal enum FilterStringId
+	{
+		/// <summary>
+		/// Values are explicit (0 to 9), so reordering these members does not change their numbers.
+		/// </summary>
+		[DefaultString("From '{0}'")]
+		SelectFrom = 0,
+		[DefaultString("To '{0}'")]
+		SelectTo = 1,
+		/// <summary>
+		/// This text takes two arguments: {0} is the start and {1} is the end.
+		/// </summary>
+		[DefaultString("From '{0}' to '{1}'")]
+		SelectFromTo = 2,
+		/// <summary>
+		/// There are three count texts: NoneWasSelected for zero, OneWasSelected for one, and
+		/// NWereSelected with the count as {0}.
+		/// </summary>
+		[DefaultString("None was selected")]
+		NoneWasSelected = 3,		
+		[DefaultString("1 was selected")]
+		OneWasSelected = 4,		
+		[DefaultString("{0} were selected")]
+		NWereSelected = 5,		
+		[DefaultString("{0}: No filter")]
+		NoFilter = 6,
+		/// <summary>
+		/// From and To end with a space and do not quote the value. Joining them gives "From 1 To 9
+		/// ", including the trailing space.
+		/// </summary>
+		[DefaultString("From {0} ")]
+		From = 7,
+		[DefaultString("To {0} ")]
+		To = 8,
+		[DefaultString("{0}: In ({1})")]
+		In = 9
+	}
+	#endregion
+
+	#region ActiveDocumentOption
+	[LocalizableString]
+	public enum ActiveDocumentOption
+	{
+		[DefaultString("All")]
+		All,
+		[DefaultString("Active")]		
+		Active,
+		[DefaultString("Inactive")]		
+		Inactive
+	}
+	#endregion
+
+	#region TextSearchType
+	/// <summary>
+	/// The placeholder count varies. None, IsBlank and IsNotBlank use only {0}, Between uses {0} to
+	/// {2}, and the rest use {0} and {1}. String.Format throws FormatException if a text uses more
+	/// arguments than are supplied.
+	/// </summary>
+	[LocalizableString]
+	public enum TextSearchType
+	{
+		[DefaultString("{0}: No filter")]
+		None,
+		[DefaultString("{0}: Begins with '{1}'")]
+		BeginsWith,
+		[DefaultString("{0}: Does not begin with '{1}'")]
+		DoesNotBeginWith,
+		[DefaultString("{0}: Ends with '{1}'")]
+		EndsWith,
+		[DefaultString("{0}: Does not end with '{1}'")]
+		DoesNotEndWith,
+		[DefaultString("{0}: Contains '{1}'")]
+		Contains,
+		[DefaultString("{0}: Does not contain '{1}'")]
+		DoesNotContain,
+		[DefaultString("{0}: Is exactly '{1}'")]
+		IsExactly,
+		[DefaultString("{0}: Is blank")]
+		IsBlank,
+		[DefaultString("{0}: Is not blank")]
+		IsNotBlank,
+		[DefaultString("{0}: Less than and equal to '{1}'")]
+		LessThanAndEqual,
+		[DefaultString("{0}: Greater than and equal to '{1}'")]
+		GreaterThanAndEqual,
+		[DefaultString("{0}: Between '{1}' and '{2}'")]
+		Between
+	}
+	#endregion
+
+	#region MemoSearchType
+	/// <summary>
+	/// Member names match TextSearchType, but the numbers do not: IsBlank is 7 here and 8 there.
+	/// Convert by name, not by casting.
+	/// </summary>
+	[LocalizableString]
+	public enum MemoSearchType
+	{
+		[DefaultString("{0}: No filter")]
+		None,
+		[DefaultString("{0}: Begins with '{1}'")]
+		BeginsWith,
+		[DefaultString("{0}: Does not begin with '{1}'")]
+		DoesNotBeginWith,
+		[DefaultString("{0}: Ends with '{1}'")]
+		EndsWith,
+		[DefaultString("{0}: Does not end with '{1}'")]
+		DoesNotEndWith,
+		[DefaultString("{0}: Contains '{1}'")]
+		Contains,
+		[DefaultString("{0}: Does not contain '{1}'")]
+		DoesNotContain,		
+		[DefaultString("{0}: Is blank")]
+		IsBlank,
+		[DefaultString("{0}: Is not blank")]
+		IsNotBlank
+	}
+	#endregion
+
+	#region NumberSearchType
+	/// <summary>
+	/// LessThanAndEqual is 2 here but 10 in TextSearchType, so the two enums cannot be cast into
+	/// each other.
+	/// </summary>
+	[LocalizableString]
+	public enum NumberSearchType
+	{
+		[DefaultString("{0}: No filter")]
+		None,
+		[DefaultString("{0} = {1}")]
+		Equal,
+		[DefaultString("{0} <= {1}")]
+		LessThanAndEqual,
+		[DefaultString("{0} >= {1}")]
+		GreaterThanAndEqual,
+		[DefaultString("{0} between {1} and {2}")]
+		Between
+	}
+	#endregion
+
+	#region BooleanSearchType
+	[LocalizableString]
+	public enum BooleanSearchType
+	{
+		[DefaultString("{0}: No filter")]
+		None,
+		[DefaultString("{0} = True")]
+		True,
+		[DefaultString("{0} = False")]
+		False
+	}
+	#endregion
+
+	#region YesNoOption
+	[LocalizableString]
+	public enum YesNoOption
+	{
+		[DefaultString("All")]
+		All, 
+		[DefaultString("Yes")]
+		Yes, 
+		[DefaultString("No")]
+		No
+	}
+	#endregion
+
+	#region CancelledDocumentOption
+	[LocalizableString]
+	public enum CancelledDocumentOption
+	{
+		[DefaultString("Show All")]
+		All, 
+		[DefaultString("Show Cancelled")]
+		Cancelled, 
+		[DefaultString("Show Uncancelled")]
+		UnCancelled
+	}
+	#endregion
+
+	#region ReportCriteriaStringId
+	[LocalizableString]
+	public enum ReportCriteriaStringId
+	{
+		[DefaultString("Filter Options:")]
+		FilterOptions,
+		[DefaultString("Other Options:")]
+		OtherOptions,
+		[DefaultString("Report Options:")]
+		ReportOptions,
+		[DefaultString("UOM Options:")]
+		UOMOptions,
+		[DefaultString("No Filter")]
+		NoFilter,
+		[DefaultString("Cancelled Status: {0}")]
+		CancelledStatus,
+		[DefaultString("Sort By: {0}")]
+		SortBy,
+		[DefaultString("Group By: {0}")]
+		GroupBy
+	}
+	#endregion
+	#endregion
+
+	#region Delegate GetOptionsTextDelegate
+	/// <summary>
+	/// ArrayList items are untyped, so callers must cast each element.
+	/// </summary>
+	public delegate ArrayList GetOptionsTextDelegate();
+	#endregion
+
+	/// <summary>
+	/// All fields are strings. Assigning the struct copies every field, and an unset field is null.
+	/// </summary>
+	public struct SearchCriteriaStruct
+	{
+		public string SearchElementType;
+		public string Caption;
+		public string Action;
+		public string From;
+		public string To;
+		public string MultiSelectList;
+	}
+
+	#region Interface IFilterControl
+	public interface IFilterControl
+	{
+		void Initialize(DBSetting dbSetting, Filter filter);
+		void ApplyFilter(Filter filter);
+		void Reset();
+	}
+	#endregion	
+}

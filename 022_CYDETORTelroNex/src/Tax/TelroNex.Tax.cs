@@ -1,0 +1,71 @@
+namespace CYDETOR.TelroNex.Tax {
+	using System;
+	using CYDETOR.Localization;
+
+	#region Enum TaxTransSeverity
+	/// <summary>
+	/// None is explicitly 0, so an unset severity is None. Low, Medium and High follow as 1 to 3.
+	/// </summary>
+	[LocalizableString]
+	public enum TaxTransSeverity
+	{
+		[DefaultString("None")]
+		None = 0, 
+		[DefaultString("Low")]
+		Low, 
+		[DefaultString("Medium")]
+		Medium, 
+		[DefaultString("High")]
+		High
+	}
+	#endregion
+
+	#region Enum TaxTypeStringId
+	[LocalizableString]
+	public enum TaxTypeStringId
+	{
+		[DefaultString("Tax Type {0} not found")]
+		TaxTypeNotFound
+	}
+	#endregion
+
+	#region Enum TaxTransAuditAction
+	[LocalizableString]
+	public enum TaxTransAuditAction
+	{
+		[DefaultString("Delete")]
+		Delete, 
+		[DefaultString("Insert")]
+		Insert,
+		[DefaultString("Old")]
+		Old,
+		[DefaultString("New")]
+		New
+	}
+	#endregion
+
+	#region Enum AccountingBasis
+	/// <summary>
+	/// Values are explicit: AccrualBasis is 0 and is the default, and PaymentBasis is 1.
+	/// </summary>
+	[LocalizableString]
+	public enum AccountingBasis
+	{
+		[DefaultString("Accrual Basis")]
+		AccrualBasis = 0,
+		[DefaultString("Payment Basis")]
+		PaymentBasis = 1
+	}
+	#endregion
+
+	#region Enum TaxSupplyPurchase
+	[LocalizableString]
+	public enum TaxSupplyPurchase
+	{
+		[DefaultString("Supply")]
+		Supply, 
+		[DefaultString("Purchase")]
+		Purchase
+	}
+	#endregion
+}

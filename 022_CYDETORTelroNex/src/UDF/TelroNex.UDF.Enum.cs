@@ -1,0 +1,120 @@
+namespace CYDETOR.TelroNex.UDF {
+	using System;
+	using CYDETOR.Localization;
+
+	#region Enum DateType
+	/// <summary>
+	/// Same names and numbers as UDFDateSubType, but it is a separate type, so converting needs an
+	/// explicit cast.
+	/// </summary>
+	public enum DateType
+	{ 	
+		Date, Time, DateTime 
+	}
+	#endregion
+
+	#region Enum MaskType
+	public enum MaskType
+	{
+		None, Simple, Regex
+	}
+	#endregion
+
+	#region Enum SystemType
+	/// <summary>
+	/// Values are implicit, 0 to 20 in declared order. Append new types at the end to keep the
+	/// existing numbers.
+	/// </summary>
+	[LocalizableString]
+	public enum SystemType
+	{
+		[DefaultString("Account")]
+		Account,
+		/// <summary>
+		/// The shown caption is Area, while code uses AreaCode. ItemCode likewise shows as Item.
+		/// </summary>
+		[DefaultString("Area")]
+		AreaCode,
+		[DefaultString("C/N Type")]
+		CNType,
+		[DefaultString("Creditor")]
+		Creditor, 
+		[DefaultString("Creditor Type")]
+		CreditorType, 
+		[DefaultString("Credit Term")]
+		CreditTerm, 
+		[DefaultString("Currency")]
+		Currency,
+		[DefaultString("Debtor")]
+		Debtor, 
+		[DefaultString("Debtor Type")]
+		DebtorType, 
+		[DefaultString("Department")]
+		Department, 
+		[DefaultString("D/N Type")]
+		DNType, 
+		[DefaultString("Item")]
+		ItemCode,
+		[DefaultString("Item Group")]
+		ItemGroup, 
+		[DefaultString("Item Type")]
+		ItemType,
+		[DefaultString("Location")]
+		Location,
+		[DefaultString("Payment Method")]
+		PaymentMethod,
+		[DefaultString("Price Category")]
+		PriceCategory,
+		[DefaultString("Project")]
+		Project, 
+		[DefaultString("Purchase Agent")]
+		PurchaseAgent, 
+		[DefaultString("Sales Agent")]
+		SalesAgent,
+		[DefaultString("Shipping Method")]
+		ShippingMethod
+	}
+	#endregion
+
+	#region Enum UDFDateSubType
+	[LocalizableString]
+	public enum UDFDateSubType
+	{
+		[DefaultString("Date")]
+		Date = 0, 
+		[DefaultString("Time")]
+		Time = 1, 
+		[DefaultString("DateTime")]
+		DateTime = 2
+	}
+	#endregion
+
+	#region Enum UDFType
+	/// <summary>
+	/// Values are explicit (0 to 8), so reordering members keeps their numbers. A new type should
+	/// take 9.
+	/// </summary>
+	[LocalizableString]
+	public enum UDFType
+	{
+		[DefaultString("Text")]
+		Text = 0, 
+		[DefaultString("Decimal")]
+		Decimal = 1, 
+		[DefaultString("Integer")]
+		Integer = 2, 
+		[DefaultString("Date")]
+		Date = 3, 
+		[DefaultString("Boolean")]
+		Boolean = 4, 
+		[DefaultString("Memo")]
+		Memo = 5,
+		[DefaultString("ImageLink")]
+		ImageLink = 6,
+		[DefaultString("RichText")]
+		RichText = 7,
+		[DefaultString("System")]
+		System = 8
+	}
+	#endregion
+}

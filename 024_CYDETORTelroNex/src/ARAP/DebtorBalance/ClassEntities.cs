@@ -1,0 +1,3 @@
+namespace CYDETOR.TelroNex.ARAP.DebtorBalance
+{
+}

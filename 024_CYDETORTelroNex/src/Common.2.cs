@@ -1,0 +1,6 @@
+using CYDETOR.Data;
+using CYDETOR.Localization;
+
+namespace CYDETOR.TelroNex
+{
+}

@@ -1,0 +1,6 @@
+namespace CYDETOR.TelroNex.Const
+{
+    public partial class AccessRightConst
+    {
+    }
+}

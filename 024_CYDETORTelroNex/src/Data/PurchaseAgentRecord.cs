@@ -1,0 +1,49 @@
+using System;
+using System.Data;
+
+namespace CYDETOR.TelroNex.Data
+{
+    /// <summary>
+    /// A purchase agent with descriptions and an active flag.
+    /// </summary>
+    public class PurchaseAgentRecord : BaseRecord 
+    {
+        internal PurchaseAgentRecord(DataRow row)
+            : base(row)
+        {
+        }
+
+        public string PurchaseAgent
+        {
+            get
+            {
+                return this.myRow["PurchaseAgent"].ToString();
+            }
+        }
+
+        public string Description
+        {
+            get
+            {
+                return this.myRow["Description"].ToString();
+            }
+        }
+
+        public string Desc2
+        {
+            get
+            {
+                return this.myRow["Desc2"].ToString();
+            }
+        }
+
+        public bool IsActive
+        {
+            get
+            {
+                // Stored as text and converted to a boolean.
+                return CYDETOR.Data.Convert.TextToBoolean(this.myRow["IsActive"]);
+            }
+        }
+    }
+}

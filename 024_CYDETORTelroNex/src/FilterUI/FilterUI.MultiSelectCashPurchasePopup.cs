@@ -1,0 +1,19 @@
+using CYDETOR.Localization;
+using System.Windows.Forms;
+
+namespace CYDETOR.TelroNex.FilterUI
+{
+    #region MultiSelectCashPurchaseStringId
+    /// <summary>
+    /// Cash purchase selection texts. {0} takes the selection summary.
+    /// </summary>
+    [LocalizableString]
+    public enum MultiSelectCashPurchaseStringId
+    {
+        [DefaultString("{0} selected")]
+        Selected,
+        [DefaultString("Nothing was selected.")]
+        ErrorMessage_NothingSelected
+    }
+    #endregion
+}

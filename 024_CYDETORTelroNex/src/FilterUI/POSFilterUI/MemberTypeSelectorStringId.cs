@@ -1,0 +1,13 @@
+using CYDETOR.Localization;
+namespace CYDETOR.TelroNex.FilterUI.POSFilterUI
+{
+    /// <summary>
+    /// Message text is shared word for word with the other POS selector enums.
+    /// </summary>
+    [LocalizableString]
+    public enum MemberTypeSelectorStringId
+    {
+        [DefaultString("Initialize method has not been called.")]
+        InitializeMethodHasNotBeenCalled
+    }
+}

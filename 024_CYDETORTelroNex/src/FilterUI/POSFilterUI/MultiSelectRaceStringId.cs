@@ -1,0 +1,16 @@
+using CYDETOR.Localization;
+
+namespace CYDETOR.TelroNex.FilterUI.POSFilterUI
+{
+    /// <summary>
+    /// Unlike the other pickers, this text ends in a full stop; keep {0}.
+    /// </summary>
+    [LocalizableString]
+    public enum MultiSelectRaceStringId
+    {
+        [DefaultString("{0} selected.")]
+        Selected,
+        [DefaultString("Nothing was selected.")]
+        NothingWasSelected
+    }
+}

@@ -1,0 +1,18 @@
+using CYDETOR.Localization;
+
+namespace CYDETOR.TelroNex.FilterUI
+{
+    /// <summary>
+    /// NoFilter is first, so it gets value 0, the enum default.
+    /// </summary>
+    [LocalizableString]
+    internal enum UCBooleanSearhOptions
+    {
+        [DefaultString("No Filter")]
+        NoFilter,
+        [DefaultString("True")]
+        True,
+        [DefaultString("False")]
+        False
+    }
+}

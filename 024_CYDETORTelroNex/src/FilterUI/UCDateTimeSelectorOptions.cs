@@ -1,0 +1,16 @@
+using CYDETOR.Localization;
+
+namespace CYDETOR.TelroNex.FilterUI
+{
+    /// <summary>
+    /// NoFilter is first, so it gets value 0, the enum default.
+    /// </summary>
+    [LocalizableString]
+    internal enum UCDateTimeSelectorOptions
+    {
+        [DefaultString("No Filter")]
+        NoFilter,
+        [DefaultString("Filter by range")]
+        FilterByRange
+    }
+}

@@ -1,0 +1,122 @@
+namespace CYDETOR.TelroNex.FilterUI
+{
+	partial class UCTimeSelector
+	{
+		/// <summary> 
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		/// <summary> 
+		/// Clean up any resources being used.
+		/// </summary>
+		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+				components.Dispose();
+			base.Dispose(disposing);
+		}
+
+		#region Component Designer generated code
+
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UCTimeSelector));
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.label2 = new System.Windows.Forms.Label();
+            this.label1 = new System.Windows.Forms.Label();
+            this.dateEditFrom = new DevExpress.XtraEditors.TimeEdit();
+            this.dateEditTo = new DevExpress.XtraEditors.TimeEdit();
+            this.comboBoxEditOption = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.panel1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dateEditFrom.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dateEditTo.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditOption.Properties)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(this.label2);
+            this.panel1.Controls.Add(this.label1);
+            this.panel1.Controls.Add(this.dateEditFrom);
+            this.panel1.Controls.Add(this.dateEditTo);
+            resources.ApplyResources(this.panel1, "panel1");
+            this.panel1.Name = "panel1";
+            // 
+            // label2
+            // 
+            resources.ApplyResources(this.label2, "label2");
+            this.label2.Name = "label2";
+            // 
+            // label1
+            // 
+            resources.ApplyResources(this.label1, "label1");
+            this.label1.Name = "label1";
+            // 
+            // dateEditFrom
+            // 
+            resources.ApplyResources(this.dateEditFrom, "dateEditFrom");
+            this.dateEditFrom.Name = "dateEditFrom";
+            this.dateEditFrom.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("dateEditFrom.Properties.Buttons"))))});
+            this.dateEditFrom.Properties.DisplayFormat.FormatString = "hh:mm:ss";
+            this.dateEditFrom.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+            this.dateEditFrom.Properties.EditFormat.FormatString = "hh:mm:ss";
+            this.dateEditFrom.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+            this.dateEditFrom.Validated += new System.EventHandler(this.dateEditFrom_Validated);
+            // 
+            // dateEditTo
+            // 
+            resources.ApplyResources(this.dateEditTo, "dateEditTo");
+            this.dateEditTo.Name = "dateEditTo";
+            this.dateEditTo.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("dateEditTo.Properties.Buttons"))))});
+            this.dateEditTo.Properties.DisplayFormat.FormatString = "hh:mm:ss";
+            this.dateEditTo.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+            this.dateEditTo.Properties.EditFormat.FormatString = "hh:mm:ss";
+            this.dateEditTo.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+            this.dateEditTo.Validated += new System.EventHandler(this.dateEditTo_Validated);
+            // 
+            // comboBoxEditOption
+            // 
+            resources.ApplyResources(this.comboBoxEditOption, "comboBoxEditOption");
+            this.comboBoxEditOption.Name = "comboBoxEditOption";
+            this.comboBoxEditOption.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("comboBoxEditOption.Properties.Buttons"))))});
+            this.comboBoxEditOption.Properties.Items.AddRange(new object[] {
+            resources.GetString("comboBoxEditOption.Properties.Items"),
+            resources.GetString("comboBoxEditOption.Properties.Items1")});
+            this.comboBoxEditOption.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            this.comboBoxEditOption.EditValueChanged += new System.EventHandler(this.comboBoxEditOption_EditValueChanged);
+            // 
+            // UCTimeSelector
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.Controls.Add(this.comboBoxEditOption);
+            this.Controls.Add(this.panel1);
+            this.Name = "UCTimeSelector";
+            this.panel1.ResumeLayout(false);
+            this.panel1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dateEditFrom.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dateEditTo.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditOption.Properties)).EndInit();
+            this.ResumeLayout(false);
+
+		}
+
+		#endregion
+
+		private DevExpress.XtraEditors.ComboBoxEdit comboBoxEditOption;
+		private DevExpress.XtraEditors.TimeEdit dateEditFrom;
+		private DevExpress.XtraEditors.TimeEdit dateEditTo;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Panel panel1;
+	}
+}

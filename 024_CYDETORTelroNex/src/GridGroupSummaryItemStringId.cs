@@ -1,0 +1,182 @@
+using DevExpress.XtraGrid.Menu;
+using DevExpress.Utils.Menu;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using CYDETOR.Localization;
+using DevExpress.XtraGrid;
+using CYDETOR.Localization.Shared;
+using CYDETOR.Data;
+using System.Drawing.Printing;
+using System.Reflection;
+using System.Drawing;
+using DevExpress.XtraGrid.Views.Base;
+using CYDETOR.TelroNex.Search.Filter;
+using CYDETOR.UI.AdvancedGrid;
+using DevExpress.Data.PivotGrid;
+using CYDETOR.Application;
+using DevExpress.XtraReports.UI;
+using CYDETOR.XtraReport.CustomReportServiceProvider;
+using CYDETOR.TelroNex.Printing;
+using DevExpress.XtraPrinting;
+using CYDETOR.TelroNex.Report;
+using DevExpress.XtraPivotGrid;
+using CYDETOR.UI;
+
+namespace CYDETOR.TelroNex
+{
+    /// <summary>
+    /// Captions for grid group and total summaries; every entry holds one {0} slot for the summed
+    /// or counted value.
+    /// </summary>
+    [LocalizableString]
+    public enum GridGroupSummaryItemStringId
+    {
+        [DefaultString("Count = {0}")]
+        Count,
+        [DefaultString("Gain/Loss = {0}")]
+        GainOrLoss,
+        [DefaultString("Total Gain/Loss = {0}")]
+        TotalGainLoss,
+        [DefaultString("Total = {0}")]
+        Total,
+        [DefaultString("Sub-Total (ex) = {0}")]
+        TotalExTax,
+        /// <summary>
+        /// SubTotal shows "Total" rather than "Sub-Total", and Total, NetTotal and SubTotal all
+        /// share one caption, so a grid using more than one of them cannot tell them apart by
+        /// label.
+        /// </summary>
+        [DefaultString("Total = {0}")]
+        SubTotal,
+        [DefaultString("Sub-Total = {0}")]
+        StockSubTotal,
+        [DefaultString("Local Total = {0}")]
+        LocalTotal,
+        /// <summary>
+        /// LocalSubTotal and LocalNetTotal reuse the LocalTotal caption, so editing one default
+        /// does not change the others.
+        /// </summary>
+        [DefaultString("Local Total = {0}")]
+        LocalSubTotal,
+        [DefaultString("Local Tax = {0}")]
+        LocalTax, 
+        [DefaultString("Total = {0}")]
+        NetTotal,
+        [DefaultString("Local Total = {0}")]
+        LocalNetTotal,
+        [DefaultString("Count = {0}")]
+        ItemCodeCount,
+        [DefaultString("Document No Count = {0}")]
+        DocumentNoCount,
+        [DefaultString("Unit Price = {0}")]
+        UnitPrice,
+        [DefaultString("Unit Cost = {0}")]
+        UnitCost, 
+        [DefaultString("Total Cost = {0}")]
+        TotalCost,
+        [DefaultString("Profit = {0}")]
+        Profit,
+        [DefaultString("Discount Amount = {0}")]
+        DiscountAmount,
+        [DefaultString("Tax = {0}")]
+        Tax,
+        [DefaultString("Detail Tax = {0}")]
+        DetailTax,
+        [DefaultString("Quantity = {0}")]
+        Quantity,
+        [DefaultString("ConsignQty = {0}")]
+        ConsignQty,
+        [DefaultString("ReturnQty = {0}")]
+        ReturnQty,
+        [DefaultString("FOC Quantity = {0}")]
+        FOCQuantity,
+        [DefaultString("Transferred Quantity = {0}")]
+        TransferredQuantity,
+        [DefaultString("FOC Transferred Quantity = {0}")]
+        FOCTransferredQuantity,
+        [DefaultString("Amount = {0}")]
+        Amount,
+        [DefaultString("Local Amount = {0}")]
+        LocalAmount,
+        [DefaultString("Knock-off Amount = {0}")]
+        KnockOffAmount,
+        [DefaultString("Refund Amount = {0}")]
+        RefundAmount, 
+        [DefaultString("Unapplied Amount = {0}")]
+        UnappliedAmount,
+        [DefaultString("Local Unapplied Amount = {0}")]
+        LocalUnappliedAmount,
+        [DefaultString("Payment Amount = {0}")]
+        PaymentAmount,
+        [DefaultString("Local Payment Amount = {0}")]
+        LocalPaymentAmount,
+        [DefaultString("Outstanding = {0}")]
+        Outstanding, 
+        [DefaultString("Forfeited Amount = {0}")]
+        ForfeitedAmount,
+        [DefaultString("Transfered Amount = {0}")]
+        TransferedAmount,
+        [DefaultString("AR Knock-off Amount = {0}")]
+        ARKnockOffAmount,
+        [DefaultString("AP Knock-off Amount = {0}")]
+        APKnockOffAmount,
+        [DefaultString("AR Unapplied Amount = {0}")]
+        ARUnappliedAmount,
+        [DefaultString("AP Unapplied Amount = {0}")]
+        APUnappliedAmount,
+        [DefaultString("Credit Limit = {0}")]
+        CreditLimit,
+        [DefaultString("Discount Percent = {0}")]
+        DiscountPercent,
+        [DefaultString("Overdue Limit = {0}")]
+        OverdueLimit,
+        [DefaultString("Opening Bonus Point = {0}")]
+        OpeningBonusPoint, 
+        [DefaultString("Assembly Cost = {0}")]
+        AssemblyCost,
+        [DefaultString("Item Cost = {0}")]
+        ItemCost,
+        [DefaultString("Over Head Cost = {0}")]
+        OverHeadCost,
+        [DefaultString("Sub Total Cost = {0}")]
+        SubTotalCost,
+        /// <summary>
+        /// These two use a colon rather than " = ", unlike the rest of the list.
+        /// </summary>
+        [DefaultString("Total Delivery Qty: {0}")]
+        TotalDeliveryQty,
+        [DefaultString("Total Request Qty: {0}")]
+        TotalRequestQty,
+        [DefaultString("Home DR = {0}")]
+        HomeDR,
+        [DefaultString("Home CR = {0}")]
+        HomeCR,
+        [DefaultString("Home Balance = {0}")]
+        HomeBalance,
+        [DefaultString("Taxable Amount = {0}")]
+        TaxableAmount,
+        [DefaultString("Local Taxable Amount = {0}")]
+        LocalTaxableAmount,
+        [DefaultString("B/F Qty = {0}")]
+        BFQty,
+        [DefaultString("B/F Cost = {0}")]
+        BFCost,
+        [DefaultString("Balance Qty = {0}")]
+        BalanceQty,
+        [DefaultString("Balance Cost = {0}")]
+        BalanceCost,
+		/// <summary>
+		/// Members from here on have no explicit values, so inserting one above them renumbers
+		/// them, which matters if the values are stored or compared as integers.
+		/// </summary>
+		[DefaultString("From Quantity = {0}")]
+		FromQuantity,
+		[DefaultString("To Quantity = {0}")]
+		ToQuantity,
+		[DefaultString("Old Cost = {0}")]
+		OldCost,
+		[DefaultString("New Cost = {0}")]
+		NewCost
+    }
+}

@@ -1,0 +1,13 @@
+namespace CYDETOR.TelroNex.Inquiry
+{
+    /// <summary>
+    /// Sales is value 0, the enum default; reordering changes stored numbers.
+    /// </summary>
+    public enum InquiryType
+    {
+        Sales,
+        Purchase,
+        Stock,
+        Inquiry
+    }
+}

@@ -1,0 +1,76 @@
+using System.Data.SqlClient;
+using CYDETOR.Data;
+using CYDETOR.TelroNex.LicenseControl;
+
+namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
+	/// <summary>
+	/// Lists only postable leaf accounts: any AccNo that appears as another account's ParentAccNo
+	/// is excluded, and only accounts with no special type or one of the listed special types are
+	/// offered.
+	/// </summary>
+	public class JournalEntryAccountLookupEditBuilder : AccountLookupEditBuilder {
+		public JournalEntryAccountLookupEditBuilder() {
+			myUseCaching = true;
+			myCacheFileName = "JournalEntryAccount2.Data";
+            bool showCDControlAccount = false;
+            try
+            {
+                if (System.IO.File.Exists(Application.PathHelper.GetStartupFile("ShowCDControlAccount")))
+                {
+                    showCDControlAccount = true;
+                }
+            }
+            catch { }
+            // When the ShowCDControlAccount startup file exists, accounts of type SCC and SDC are
+            // added through the outer OR even though they are outside the leaf and type rules. Any
+            // failure while checking for the file is swallowed and leaves the flag false.
+            if (showCDControlAccount)
+            {
+                myCmdString = "SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE (AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE')))) OR (SpecialAccType IN ('SCC', 'SDC')) ORDER BY AccNo";
+            }
+            else
+            {
+                myCmdString = "SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE'))) ORDER BY AccNo";
+            }
+		}
+
+		public override void SetDBSetting(DBSetting dbSetting) {
+			base.SetDBSetting(dbSetting);
+			// Cleared first so that a setting without account filtering does not keep parameters
+			// from an earlier database.
+			myCmdParamValues = null;
+			if(ModuleControl.GetOrCreate(dbSetting).ModuleController.FilterByAccount.Enable) {
+				// The visible list depends on the user, so the shared cache file is bypassed and
+				// -1 forces a reload.
+				myUseCaching = false;
+				myLastChangeCount = -1;
+				// FilterByAccount.
+				string filterAccNoList = string.Empty;
+                string whereFilterAccNo = SQLHelper.BuildFilterByAccNoSQL(null, dbSetting, string.Empty, false, "AND", out filterAccNoList);
+				myCmdParamValues = new object[1]{
+					new SqlParameter("@FilterAccNoList", filterAccNoList)
+				};
+                bool showCDControlAccount = false;
+                try
+                {
+                    if (System.IO.File.Exists(Application.PathHelper.GetStartupFile("ShowCDControlAccount")))
+                    {
+                        showCDControlAccount = true;
+                    }
+                }
+                catch { }
+                if (showCDControlAccount)
+                {
+                    // The filter clause is appended after the OR group, so with the usual
+                    // precedence of AND over OR it binds only to the SCC/SDC branch; the
+                    // non-control branch is not narrowed by it.
+                    myCmdString = string.Format("SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE (AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE')))) OR (SpecialAccType IN ('SCC', 'SDC')){0} ORDER BY AccNo", whereFilterAccNo);
+                }
+                else
+                {
+                    myCmdString = string.Format("SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE'))){0} ORDER BY AccNo", whereFilterAccNo);
+                }
+			}
+		}
+	}
+}

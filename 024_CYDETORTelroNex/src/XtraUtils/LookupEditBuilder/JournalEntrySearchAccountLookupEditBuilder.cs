@@ -1,0 +1,72 @@
+using System.Data.SqlClient;
+using CYDETOR.Data;
+using CYDETOR.TelroNex.LicenseControl;
+
+namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
+	/// <summary>
+	/// Same rules as the journal entry account list, but the allowed special types also include SDR
+	/// and SCR, so this list offers a wider set of accounts.
+	/// </summary>
+	public class JournalEntrySearchAccountLookupEditBuilder : AccountLookupEditBuilder {
+		public JournalEntrySearchAccountLookupEditBuilder() {
+			myUseCaching = true;
+			myCacheFileName = "JournalEntrySearchAccount2.Data";
+            bool showCDControlAccount = false;
+            try
+            {
+                if (System.IO.File.Exists(Application.PathHelper.GetStartupFile("ShowCDControlAccount")))
+                {
+                    showCDControlAccount = true;
+                }
+            }
+            catch { }
+            // The ShowCDControlAccount startup file adds SCC and SDC accounts through the outer
+            // OR. Errors while checking for the file leave the flag false.
+            if (showCDControlAccount)
+            {
+                myCmdString = "SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE (AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE', 'SDR', 'SCR')))) OR (SpecialAccType IN ('SCC', 'SDC')) ORDER BY AccNo";
+            }
+            else
+            {
+                myCmdString = "SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE', 'SDR', 'SCR'))) ORDER BY AccNo";
+            }
+		}
+
+		public override void SetDBSetting(DBSetting dbSetting) {
+			base.SetDBSetting(dbSetting);
+			// Reset so that parameters do not carry over when this database has no account filter.
+			myCmdParamValues = null;
+			if(ModuleControl.GetOrCreate(dbSetting).ModuleController.FilterByAccount.Enable) {
+				// A per-user filtered list must not be served from, or written to, the shared
+				// cache, and -1 forces the next load to requery.
+				myUseCaching = false;
+				myLastChangeCount = -1;
+				// FilterByAccount.
+				string filterAccNoList = string.Empty;
+                string whereFilterAccNo = SQLHelper.BuildFilterByAccNoSQL(null, dbSetting, string.Empty, false, "AND", out filterAccNoList);
+				myCmdParamValues = new object[1]{
+					new SqlParameter("@FilterAccNoList", filterAccNoList)
+				};
+                bool showCDControlAccount = false;
+                try
+                {
+                    if (System.IO.File.Exists(Application.PathHelper.GetStartupFile("ShowCDControlAccount")))
+                    {
+                        showCDControlAccount = true;
+                    }
+                }
+                catch { }
+                if (showCDControlAccount)
+                {
+                    // The filter text lands after the OR group, so under AND-before-OR precedence
+                    // it attaches only to the SCC/SDC branch.
+                    myCmdString = string.Format("SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE (AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE', 'SDR', 'SCR')))) OR (SpecialAccType IN ('SCC', 'SDC')){0} ORDER BY AccNo", whereFilterAccNo);
+                }
+                else
+                {
+                    myCmdString = string.Format("SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE', 'SDR', 'SCR'))){0} ORDER BY AccNo", whereFilterAccNo);
+                }
+			}
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace CYDETOR.TelroNex.Invoicing
+{
+    /// <summary>
+    /// AdvanceMode is 0 and BasicMode is 1, so stored values depend on this order.
+    /// </summary>
+    public enum FilterMode : int
+    {
+        AdvanceMode,
+        BasicMode,
+    }
+}

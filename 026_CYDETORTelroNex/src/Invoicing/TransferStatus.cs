@@ -1,0 +1,10 @@
+namespace CYDETOR.TelroNex.Invoicing
+{
+    /// <summary>
+    /// How far a document has been carried into later documents; None means not set.
+    /// </summary>
+    public enum TransferStatus
+    {
+        FullTransfered, PartialTransfered, NotYetTransfered, None
+    }
+}

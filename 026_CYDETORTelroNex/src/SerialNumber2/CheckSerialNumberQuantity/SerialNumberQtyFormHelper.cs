@@ -1,0 +1,226 @@
+namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
+{
+    using System;
+    using System.Data;
+    using System.Data.SqlClient;
+    using CYDETOR.TelroNex;
+    using CYDETOR.TelroNex.Report;
+    using CYDETOR.TelroNex.SearchFilter;
+    using CYDETOR.Data;
+
+    public class SerialNumberQtyFormHelper
+    {
+        public const string ReportType = "Serial Number Quantity Not Matching";
+        protected DBSetting myDBSetting;
+        protected SerialNumberQuantityCriteria myCriteria;
+        private BasicReportOption myReportOption;
+        private DataTable mySerialNoQtyTable;
+        private DataSet mySerialNoQtyDataSet;
+        private SqlCommand cmd;
+        private string myWhereSQL;
+
+        /// <summary>
+        /// Criteria are saved per database and the report option per user. Each falls back to a
+        /// default object when loading returns null.
+        /// </summary>
+        internal SerialNumberQtyFormHelper(DBSetting dbSetting)
+        {
+            this.myDBSetting = dbSetting;
+            this.myCriteria = (SerialNumberQuantityCriteria)PersistenceUtil.LoadCriteriaData(this.myDBSetting, "SerialNumberQuantityCriteria.setting");
+            if (!((this.myCriteria != null)))
+            {
+                this.myCriteria = new SerialNumberQuantityCriteria();
+            }
+            this.myReportOption = (BasicReportOption)PersistenceUtil.LoadUserSetting("SerialNumberQuantityOption.setting");
+            if (!((this.myReportOption != null)))
+            {
+                this.myReportOption = new BasicReportOption();
+            }
+        }
+
+        public void SaveSetting()
+        {
+            PersistenceUtil.SaveCriteriaData(this.myDBSetting, this.myCriteria, "SerialNumberQuantityCriteria.setting");
+        }
+
+        public void SaveReportOption()
+        {
+            PersistenceUtil.SaveUserSetting(this.myReportOption, "SerialNumberQuantityOption.setting");
+        }
+
+        /// <summary>
+        /// Builds a one-row table that echoes the chosen options for printing. Each document type
+        /// adds a Yes/No column named by its caption. Captions must therefore be unique across all
+        /// four lists and differ from "Criteria" and "ShowCriteria", or Columns.Add throws.
+        /// </summary>
+        public DataTable ReportOptions()
+        {
+            DataTable destination2 = new DataTable();
+            destination2.TableName = "Report Option";
+            this.CreateNewColumn(destination2, "Criteria", "Criteria", "System.String");
+            this.CreateNewColumn(destination2, "ShowCriteria", "Show Criteria", "System.String");
+            DataRow row1 = destination2.NewRow();
+            row1.BeginEdit();
+            row1["Criteria"] = this.Criteria.ReadableText;
+            // The list is a two-column array, so Length / 2 is its row count: 4 types give Length
+            // 8 and 4 iterations. Column 1 holds the caption, and the value list is indexed by the
+            // same row.
+            for (int salesIndex = 0; salesIndex < (this.myCriteria.SalesDocTypeList.Length / 2); salesIndex++)
+            {
+                this.CreateNewColumn(destination2, this.myCriteria.SalesDocTypeList[salesIndex, 1], this.myCriteria.SalesDocTypeList[salesIndex, 1], "System.String");
+                row1[this.myCriteria.SalesDocTypeList[salesIndex, 1]] = (bool)CYDETOR.Data.Convert.ToDBBoolean(this.myCriteria.SalesDocTypeValue[salesIndex]) ? "Yes" : "No";
+            }
+            for (int purchaseIndex = 0; purchaseIndex < (this.myCriteria.PurchaseDocTypeList.Length / 2); purchaseIndex++)
+            {
+                this.CreateNewColumn(destination2, this.myCriteria.PurchaseDocTypeList[purchaseIndex, 1], this.myCriteria.PurchaseDocTypeList[purchaseIndex, 1], "System.String");
+                row1[this.myCriteria.PurchaseDocTypeList[purchaseIndex, 1]] = (bool)CYDETOR.Data.Convert.ToDBBoolean(this.myCriteria.PurchaseDocTypeValue[purchaseIndex]) ? "Yes" : "No";
+            }
+            for (int stockIndex = 0; stockIndex < (this.myCriteria.StockDocTypeList.Length / 2); stockIndex++)
+            {
+                this.CreateNewColumn(destination2, this.myCriteria.StockDocTypeList[stockIndex, 1], this.myCriteria.StockDocTypeList[stockIndex, 1], "System.String");
+                row1[this.myCriteria.StockDocTypeList[stockIndex, 1]] = (bool)CYDETOR.Data.Convert.ToDBBoolean(this.myCriteria.StockDocTypeValue[stockIndex]) ? "Yes" : "No";
+            }
+            for (int openingIndex = 0; openingIndex < (this.myCriteria.OpeningBalanceDocTypeList.Length / 2); openingIndex++)
+            {
+                this.CreateNewColumn(destination2, this.myCriteria.OpeningBalanceDocTypeList[openingIndex, 1], this.myCriteria.OpeningBalanceDocTypeList[openingIndex, 1], "System.String");
+                row1[this.myCriteria.OpeningBalanceDocTypeList[openingIndex, 1]] = (bool)CYDETOR.Data.Convert.ToDBBoolean(this.myCriteria.OpeningBalanceDocTypeValue[openingIndex]) ? "Yes" : "No";
+            }
+            row1["ShowCriteria"] = this.myCriteria.ShowCriteriaInReport ? "Yes" : "No";
+            row1.EndEdit();
+            destination2.Rows.Add(row1);
+            return destination2;
+        }
+
+        public void CreateNewColumn(DataTable table, string ColumnName, string ColumnCaption, string ColumnType)
+        {
+            DataColumn column1 = new DataColumn();
+            column1.DataType = Type.GetType(ColumnType);
+            column1.ColumnName = ColumnName;
+            column1.Caption = ColumnCaption;
+            table.Columns.Add(column1);
+        }
+
+        public void DesignReport()
+        {
+            CYDETOR.TelroNex.Report.ReportTool.DesignReport("Serial Number Quantity Not Matching", this.GetReportDataSource(), this.myDBSetting);
+        }
+
+        public object GetReportDesignerDataSource()
+        {
+            return this.GetReportDataSource();
+        }
+
+        /// <summary>
+        /// Requires an earlier Inquire or InquireReportBuilder; until then SerialNoQtyDataSet is
+        /// null.
+        /// </summary>
+        private object GetReportDataSource()
+        {
+            DocumentReportDataSet set1 = new DocumentReportDataSet(this.myDBSetting, "Serial Number Quantity Not Matching", "Master");
+            // The table is copied because a DataTable can belong to only one DataSet. It is
+            // renamed to Master, the master table name given to the constructor above.
+            set1.Tables.Add(this.SerialNoQtyDataSet.Tables["SerialNoQty"].Copy());
+            set1.Tables["SerialNoQty"].TableName = "Master";
+            set1.Tables.Add(this.ReportOptions());
+            set1.AddDefaultTables();
+            return set1;
+        }
+
+        /// <summary>
+        /// Starts a new command on every call. BuildSQL is given this command, so any values it
+        /// binds live on it, and Inquire passes the command along with the filter text.
+        /// </summary>
+        public void ConstructWhereSQL()
+        {
+            this.cmd = new SqlCommand();
+            SearchCriteria criteria1 = new SearchCriteria();
+            string text1 = "";
+            criteria1.AddFilter(this.myCriteria.ItemCodeFilter);
+            text1 = criteria1.BuildSQL(this.cmd);
+            if (text1 != "")
+            {
+                // Prefixed with AND because it is appended after the query's existing WHERE
+                // clause.
+                this.myWhereSQL = " AND " + text1;
+            }
+            else
+            {
+                this.myWhereSQL = "";
+            }
+        }
+
+        /// <summary>
+        /// Fetches the full result set. InquireReportBuilder differs only in passing true, which
+        /// caps the result at 30 rows.
+        /// </summary>
+        public void Inquire()
+        {
+            // Must run first, because it sets cmd and myWhereSQL, which are used below.
+            this.ConstructWhereSQL();
+            SerialNumberQuantity quantity1 = SerialNumberQuantity.Create(this.myDBSetting);
+            quantity1.Inquire(this.cmd, this.myWhereSQL, this.myCriteria.SelectedSalesDocType, this.myCriteria.SelectedPurchaseDocType, this.myCriteria.SelectedStockDocType, this.myCriteria.SelectedOpeningBalanceDocType, false);
+            this.mySerialNoQtyDataSet = quantity1.SerialNumberQuantityDataSet;
+            // A null data set leaves SerialNoQtyTable null as well.
+            if ((this.mySerialNoQtyDataSet != null))
+            {
+                this.mySerialNoQtyTable = this.mySerialNoQtyDataSet.Tables["SerialNoQty"];
+            }
+            else
+            {
+                this.mySerialNoQtyTable = null;
+            }
+        }
+
+        public void InquireReportBuilder()
+        {
+            this.ConstructWhereSQL();
+            SerialNumberQuantity quantity1 = SerialNumberQuantity.Create(this.myDBSetting);
+            quantity1.Inquire(this.cmd, this.myWhereSQL, this.myCriteria.SelectedSalesDocType, this.myCriteria.SelectedPurchaseDocType, this.myCriteria.SelectedStockDocType, this.myCriteria.SelectedOpeningBalanceDocType, true);
+            this.mySerialNoQtyDataSet = quantity1.SerialNumberQuantityDataSet;
+            if ((this.mySerialNoQtyDataSet != null))
+            {
+                this.mySerialNoQtyTable = this.mySerialNoQtyDataSet.Tables["SerialNoQty"];
+            }
+            else
+            {
+                this.mySerialNoQtyTable = null;
+            }
+        }
+
+        public SerialNumberQuantityCriteria Criteria
+        {
+            get
+            {
+                return this.myCriteria;
+            }
+            set
+            {
+                this.myCriteria = value;
+            }
+        }
+
+        public BasicReportOption ReportOption
+        {
+            get
+            {
+                return this.myReportOption;
+            }
+        }
+
+        public DataTable SerialNoQtyTable
+        {
+            get
+            {
+                return this.mySerialNoQtyTable;
+            }
+        }
+
+        public DataSet SerialNoQtyDataSet
+        {
+            get
+            {
+                return this.mySerialNoQtyDataSet;
+            }
+        }
+    }
+}

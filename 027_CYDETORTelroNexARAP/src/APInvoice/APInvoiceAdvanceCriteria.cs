@@ -1,0 +1,80 @@
+using System;
+using System.Text;
+
+using CYDETOR.Data;
+using CYDETOR.Localization;
+using CYDETOR.TelroNex;
+using CYDETOR.TelroNex.SearchFilter;
+using CYDETOR.TelroNex.UDF;
+
+namespace CYDETOR.TelroNex.ARAP.APInvoice 
+{
+    /// <summary>
+    /// Field order sets the order on the search screen: master fields, then invoice UDFs, then
+    /// detail fields, then detail UDFs.
+    /// </summary>
+    [Serializable]
+    public class APInvoiceAdvanceCriteria : SearchCriteria
+    {
+        public APInvoiceAdvanceCriteria(DBSetting dbSetting)
+        {
+            // Empty table and field names mark this entry as a heading only, not a searchable
+            // column.
+            this.Add(new SearchDecorator("", "", Localizer.GetString(ARAPStringId.MasterSearchFields)));
+            // "APInvoice" is used as both the table and its alias, so master filters are written
+            // against that alias.
+            this.Add(new Filter("APInvoice", "DocNo", Localizer.GetString(ARAPStringId.APInvoiceNo), FilterControlType.CXLTransaction));
+            this.Add(new Filter("APInvoice", "DocDate", Localizer.GetString(ARAPStringId.APInvoiceDate), FilterControlType.DateRange));
+            // The creditor code uses the debtor lookup control type, so it gets the same picker as
+            // debtors.
+            this.Add(new Filter("APInvoice", "CreditorCode", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.CXLDebtor));
+            this.Add(new Filter("APInvoice", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.CXLTerm));
+            // The purchase agent uses the sales agent lookup control type.
+            this.Add(new Filter("APInvoice", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.CXLSalesAgent));
+            this.Add(new Filter("APInvoice", "JournalType", Localizer.GetString(ARAPStringId.JournalType), FilterControlType.CXLJournalType));
+            this.Add(new TextSearch("APInvoice", "Description", Localizer.GetString(ARAPStringId.Description)));
+            this.Add(new TextSearch("APInvoice", "SourceType", Localizer.GetString(ARAPStringId.SourceType)));
+            this.Add(new Filter("APInvoice", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CXLCurrency));
+            this.Add(new NumberSearch("APInvoice", "CurrencyRate", Localizer.GetString(ARAPStringId.CurrencyRate)));
+            this.Add(new NumberSearch("APInvoice", "ToTaxCurrencyRate", Localizer.GetString(ARAPStringId.ToTaxCurrencyRate)));
+            this.Add(new NumberSearch("APInvoice", "Total", Localizer.GetString(ARAPStringId.Total)));
+            this.Add(new NumberSearch("APInvoice", "LocalTotal", Localizer.GetString(ARAPStringId.LocalTotal)));
+            this.Add(new NumberSearch("APInvoice", "Tax", Localizer.GetString(ARAPStringId.Tax)));
+            this.Add(new NumberSearch("APInvoice", "LocalTax", Localizer.GetString(ARAPStringId.LocalTax)));
+            this.Add(new NumberSearch("APInvoice", "NetTotal", Localizer.GetString(ARAPStringId.NetTotal)));
+            this.Add(new NumberSearch("APInvoice", "LocalNetTotal", Localizer.GetString(ARAPStringId.LocalNetTotal)));
+            this.Add(new NumberSearch("APInvoice", "PaymentAmt", Localizer.GetString(ARAPStringId.PaymentAmount)));
+            this.Add(new NumberSearch("APInvoice", "LocalPaymentAmt", Localizer.GetString(ARAPStringId.LocalPaymentAmount)));
+            this.Add(new NumberSearch("APInvoice", "Outstanding", Localizer.GetString(ARAPStringId.Outstanding)));
+            this.Add(new MemoSearch("APInvoice", "Note", Localizer.GetString(ARAPStringId.Note)));
+            this.Add(new Filter("APInvoice", "CreatedUserID", Localizer.GetString(ARAPStringId.CreatedUserID), FilterControlType.CXLUser));
+            this.Add(new Filter("APInvoice", "LastModifiedUserID", Localizer.GetString(ARAPStringId.LastModifiedUserID), FilterControlType.CXLUser));
+            this.Add(new Filter("APInvoice", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp), FilterControlType.DateTimeRange));
+            this.Add(new Filter("APInvoice", "LastModified", Localizer.GetString(ARAPStringId.LastModified), FilterControlType.DateTimeRange));
+            this.Add(new BooleanSearch("APInvoice", "Cancelled", Localizer.GetString(ARAPStringId.CancelledDocument)));
+            //add udf
+            UDFUtil udfUtil = new UDFUtil(dbSetting);
+            // UDF columns go in right after the fixed master fields, before the detail heading,
+            // and reuse the "APInvoice" alias.
+            udfUtil.AddUDFIntoAdvancedSearch(this, "APInvoice", "APInvoice");
+
+            this.Add(new SearchDecorator("", "", Localizer.GetString(ARAPStringId.DetailSearchFields)));
+            // Detail fields use the alias "B". The detail UDF call below maps table "APInvoiceDTL"
+            // to the same alias, so both must change together.
+            this.Add(new TextSearch("B", "Description", Localizer.GetString(ARAPStringId.Description)));
+            this.Add(new Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.Project), FilterControlType.CXLProject));
+            this.Add(new Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.Department), FilterControlType.CXLDepartment));
+            this.Add(new Filter("B", "TaxType" , Localizer.GetString(ARAPStringId.TaxType), FilterControlType.CXLTaxType));
+            // Tax and LocalTax also appear among the master fields; this pair filters on
+            // detail-line values under the "B" alias instead.
+            this.Add(new NumberSearch("B", "Tax", Localizer.GetString(ARAPStringId.Tax)));
+            this.Add(new NumberSearch("B", "LocalTax", Localizer.GetString(ARAPStringId.LocalTax)));
+            this.Add(new NumberSearch("B", "Amount", Localizer.GetString(ARAPStringId.Amount)));
+            this.Add(new NumberSearch("B", "NetAmount", Localizer.GetString(ARAPStringId.NetAmount)));
+            this.Add(new NumberSearch("B", "LocalNetAmount", Localizer.GetString(ARAPStringId.LocalNetAmount)));
+            this.Add(new NumberSearch("B", "KnockOffAmount", Localizer.GetString(ARAPStringId.KnockOffAmount)));
+            //add udf
+            udfUtil.AddUDFIntoAdvancedSearch(this, "APInvoiceDTL", "B");
+        }
+    }
+}

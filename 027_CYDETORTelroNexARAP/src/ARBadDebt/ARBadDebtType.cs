@@ -1,0 +1,20 @@
+using CYDETOR.Localization;
+
+namespace CYDETOR.TelroNex.ARAP.ARBadDebt
+{
+    [LocalizableString()]
+    public enum ARBadDebtType
+    {
+        /// <summary>
+        /// None is value 0, so it is what an unset field of this type holds.
+        /// </summary>
+        [DefaultString("None")]
+        None,
+        [DefaultString("Bad Debt Relief")]
+        BDR,
+        [DefaultString("Bad Debt")]
+        BD,
+        [DefaultString("Bad Debt with Bad Debt Relief")]
+        BDWithBDR
+    }
+}

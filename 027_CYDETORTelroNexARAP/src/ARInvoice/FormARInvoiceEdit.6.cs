@@ -1,0 +1,449 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Text;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraBars;
+using DevExpress.XtraReports.UI;
+using System.IO;
+using DevExpress.Utils;
+using CYDETOR.Application;
+using CYDETOR.Controls;
+using CYDETOR.Data;
+using CYDETOR.Localization;
+using CYDETOR.TelroNex.Common;
+using CYDETOR.TelroNex.Commands;
+using CYDETOR.TelroNex.XtraUtils;
+using CYDETOR.TelroNex.Document;
+using CYDETOR.TelroNex.Notification;
+using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
+using CYDETOR.TelroNex.XtraReport.Reporting;
+using CYDETOR.TelroNex.Report;
+using CYDETOR.TelroNex.Controller;
+using CYDETOR.TelroNex.LookupForm;
+using CYDETOR.TelroNex.OEM;
+using CYDETOR.TelroNex.Search;
+using CYDETOR.TelroNex.SearchFilter;
+using CYDETOR.TelroNex.StartUp;
+using CYDETOR.XtraUtils;
+using CYDETOR.TelroNex.XtraGridLayout;
+using CYDETOR.Utils;
+using CYDETOR.TelroNex.ItemLocation;
+using CYDETOR.TelroNex.ItemBatch;
+using CYDETOR.TelroNex.Stock.StockSN;
+using CYDETOR.TelroNex.Stock;
+using CYDETOR.TelroNex.ItemAssembly;
+using CYDETOR.TelroNex.Standard.OverridableChecking;
+using CYDETOR.TelroNex.IvtAdjustment;
+using CYDETOR.TelroNex.XtraFormatter;
+using CYDETOR.XmlSchema.XtraGrid;
+using CYDETOR.TelroNex.XtraUtils.PluginFormManager;
+using CYDETOR.TelroNex.UDF;
+using CYDETOR.TelroNex.Currency;
+using CYDETOR.TelroNex.ActivityStream;
+using CYDETOR.XtraEditors;
+using CYDETOR.TelroNex.CustomizeForm;
+using System.Xml.XPath;
+using CYDETOR.Setting;
+using CYDETOR.Application.KeyboardManager;
+using CYDETOR.TelroNex.AccountLinkage;
+using CYDETOR.TelroNex.DataImport;
+using System.Diagnostics;
+using CYDETOR.TelroNex.AverageCost;
+using CYDETOR.TelroNex.UDF.UDFFieldEdit;
+using CYDETOR.TelroNex.OpenItemLinking;
+using CYDETOR.XtraUtils.PluginFormManager;
+using CYDETOR.TelroNex.XtraUtils.BuilderAndManager;
+using CYDETOR.TelroNex.GlobalAccountLinkage;
+using CYDETOR.TelroNex.ARAP.BankMatching;
+using CYDETOR.TelroNex.ARAP.Invoice;
+using CYDETOR.TelroNex.ARAP.ARSetting;
+using CYDETOR.TelroNex.XtraGrid.ZoomWindow;
+using CYDETOR.TelroNex.GL.Bypass;
+using CYDETOR.TelroNex.GL.SystemIntegration;
+using CYDETOR.TelroNex.Itinerary;
+using CYDETOR.TelroNex.Item.TaxClassification;
+using CYDETOR.TelroNex.WinForms;
+using CYDETOR.Utils.UI;
+
+namespace CYDETOR.TelroNex.ARAP.ARInvoice
+{
+    /// <summary>
+    /// This form is used by new/edit AR Invoice.
+    /// </summary>
+    public partial class FormARInvoiceEdit : XtraForm
+    {
+		#region Form's Members
+
+        private ARInvoiceEntity myInvoice = null;
+        private DBSetting myDBSetting;
+        private ARInvoiceFormAction myFormAction;
+        private bool myFormLoading;
+        private ModuleControllerListenerDelegate myModuleDelegate = null;
+        private int myToAccountRateVisibleIndex;
+        private int myProjNoVisibleIndex;
+		private int myDeptNoVisibleIndex;
+        /// <summary>
+        /// Stays true until ShowTaxDocumentFormatHandle has read the company setting.
+        /// SetTaxDocNoToolTip relies on this flag instead of reading the registry again.
+        /// </summary>
+        private bool myEnableTaxDocumentNumber = true;
+
+        private UndoManager myMasterRecordUndo;
+        private UndoManager myDetailRecordUndo;
+
+        private MRUHelper myMRUHelper;
+        private bool myFormDeactivated = false;
+        private bool mySaveKIV = false;
+
+        private TaxDocNoFormatLookupEditBuilder myTaxDocNoFormatLookupEditBuilder;
+
+        private SalesCurrencyLookupEditBuilder mySalesCurrencyLookupEdit;
+        private PurchaseCurrencyLookupEditBuilder myPurchaseCurrencyLookupEdit;
+
+        //FiscalYear cache.
+        private FiscalYear myFiscalYear;
+
+        private MouseDownHelper myMouseDownHelper;
+        private FormARInvoiceEditOption myEditOption;
+        #endregion
+
+        #region Controls
+        private System.ComponentModel.IContainer components;
+        private CYDETOR.Controls.ExternalLinkBox externalLinkBox1;
+        private CYDETOR.Controls.MemoEdit memoEditNote;
+        private CYDETOR.Controls.Navigator navigator1;
+        private DevExpress.XtraBars.Bar bar1;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem1;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem2;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem3;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemCopyFromOtherInvoice;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemCopySelectedDetails;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemCopyToNewInvoice;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemCopyWholeDocument;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemPasteItemDetail;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemPasteWholeDocument;
+        private DevExpress.XtraBars.BarButtonItem btnCopyCompanyName;
+        private DevExpress.XtraBars.BarButtonItem iEditMRUItems;
+        private DevExpress.XtraBars.BarButtonItem iUndoMaster;
+        private DevExpress.XtraBars.BarDockControl barDockControlBottom;
+        private DevExpress.XtraBars.BarDockControl barDockControlLeft;
+        private DevExpress.XtraBars.BarDockControl barDockControlRight;
+        private DevExpress.XtraBars.BarDockControl barDockControlTop;
+        private DevExpress.XtraBars.BarManager barManager1;
+        private DevExpress.XtraBars.BarSubItem barSubItem1;
+        private DevExpress.XtraBars.BarSubItem barSubItem2;
+        private DevExpress.XtraBars.BarSubItem editMenu;
+        private DevExpress.XtraBars.PopupMenu popupMenu1;
+        private DevExpress.XtraEditors.CheckEdit checkEditAfterSave;
+        private DevExpress.XtraEditors.DateEdit dateEditDocDate;
+        private DevExpress.XtraEditors.LookUpEdit lookUpEditAgent;
+        private DevExpress.XtraEditors.LookUpEdit lookUpEditCurrencyRate;
+        private DevExpress.XtraEditors.LookUpEdit lookUpEditDebtorCode;
+        private DevExpress.XtraEditors.LookUpEdit lookUpEditDisplayTerm;
+        private DevExpress.XtraEditors.LookUpEdit lookUpEditDocNoFormat;
+        private DevExpress.XtraEditors.LookUpEdit lookUpEditJournalType;
+        private DevExpress.XtraEditors.MRUEdit textEditDescription;
+        private DevExpress.XtraEditors.PanelControl panelControl1;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEditDeptNo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEditProjNo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEditSalesAccNo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEditTaxType;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEditDescription;
+        private DevExpress.XtraEditors.SimpleButton sbtnCancel;
+        private DevExpress.XtraEditors.SimpleButton sbtnClose;
+        private DevExpress.XtraEditors.SimpleButton sbtnDelete;
+        private DevExpress.XtraEditors.SimpleButton sbtnEdit;
+        private DevExpress.XtraEditors.SimpleButton sbtnSave;
+        private DevExpress.XtraEditors.SimpleButton searchButton;
+        private DevExpress.XtraEditors.SimpleButton sbtnCancelDoc;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonAdd;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonChangeLocalNetTotal;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonDelete;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonDown;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonInsertBefore;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonRangeSet;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonSelectAll;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonUndo;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonUp;
+        private DevExpress.XtraEditors.SimpleButton viewSourceButton;
+        private DevExpress.XtraEditors.TextEdit textEditCurrencyRate;
+        private DevExpress.XtraEditors.TextEdit textEditDocNo;
+        private DevExpress.XtraEditors.TextEdit textEditRefNo2;
+        private DevExpress.XtraEditors.TextEdit textEditToTaxCurrencyRate;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnAmount;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnDeptNo;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnDescription;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnProjNo;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnSalesAcc;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnSeq;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnTax;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnTaxableAmt;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnTaxAdjustment;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnTaxExportCountry;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnTaxType;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnToAccountRate;
+        private DevExpress.XtraGrid.GridControl gridControl1;
+        private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
+        private DevExpress.XtraTab.XtraTabControl tabControl1;
+        private DevExpress.XtraTab.XtraTabPage tabPageExternalLink;
+        private DevExpress.XtraTab.XtraTabPage tabPageMain;
+        private DevExpress.XtraTab.XtraTabPage tabPageNote;
+        private System.Windows.Forms.Label labelToTaxCurrency;
+        private System.Windows.Forms.Label labelTaxCurrency;
+        private System.Windows.Forms.Label labelToTaxCurrencyRate;
+        private System.Windows.Forms.Panel panelToTaxCurrencyRate;
+        private System.Windows.Forms.ImageList imageList1;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.Label label11;
+        private DevExpress.XtraEditors.LabelControl label12;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.Label label14;
+        private DevExpress.XtraEditors.LabelControl label15;
+        private System.Windows.Forms.Label label16;
+        private System.Windows.Forms.Label label18;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.Label label9;
+        private DevExpress.XtraEditors.LabelControl labelAddress1;
+        private DevExpress.XtraEditors.LabelControl labelAddress2;
+        private DevExpress.XtraEditors.LabelControl labelAddress3;
+        private DevExpress.XtraEditors.LabelControl labelAddress4;
+        private System.Windows.Forms.Label labelCancelled;
+        private DevExpress.XtraEditors.LabelControl labelCompanyName;
+        private System.Windows.Forms.Label labelCurrencyCode;
+        private System.Windows.Forms.Label labelOfLocalTax;
+        private DevExpress.XtraEditors.LabelControl labelOfTax;
+        private System.Windows.Forms.Label labelPastInvoice;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel panelCurrency;
+        private System.Windows.Forms.Panel panelGridButtons;
+        private System.Windows.Forms.Panel panelLocalFigures;
+        private System.Windows.Forms.Timer timer1;
+        private DevExpress.XtraEditors.TextEdit textEditTaxDocNo;
+        private DevExpress.XtraEditors.LookUpEdit lookUpEdit_TaxDocNoFormat;
+        private System.Windows.Forms.Label lblTaxDocNo;
+        private DevExpress.XtraEditors.CheckEdit ckEdtInclusiveTax;
+        private System.Windows.Forms.Label label19;
+        private DevExpress.XtraBars.BarButtonItem barBtnShowTaxSummary;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnTaxRate;
+        private DevExpress.XtraBars.BarSubItem barSubItemRoundingMethod;
+        private DevExpress.XtraBars.BarCheckItem barChkItmOldARAPDocumentRounding;
+        private DevExpress.XtraBars.BarCheckItem barChkItmWholeDocument_Ver1;
+        private DevExpress.XtraBars.BarButtonItem iSetTaxDate;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnLocalTaxAdjustment;
+        private DevExpress.XtraBars.BarCheckItem barChkItmWholeDocument_Ver2;
+        private DevExpress.XtraBars.BarCheckItem barChkItmLineByLine_Ver1;
+        private System.Windows.Forms.Label lblTaxDateDisplay;
+        private DevExpress.XtraBars.BarCheckItem barChkItmWholeDocument_Ver3;
+        private DevExpress.XtraBars.BarCheckItem barChkItmLineByLine_Ver2;
+        private DevExpress.XtraEditors.TextEdit txtTaxableAmt;
+        private DevExpress.XtraEditors.TextEdit txtTotal;
+        private DevExpress.XtraEditors.TextEdit txtTax;
+        private DevExpress.XtraEditors.TextEdit txtNetTotal;
+        private DevExpress.XtraEditors.TextEdit txtOutstanding;
+        private DevExpress.XtraEditors.TextEdit txtDueDate;
+        private DevExpress.XtraEditors.TextEdit txtLocalTotal;
+        private DevExpress.XtraEditors.TextEdit txtLocalTax;
+        private DevExpress.XtraEditors.TextEdit txtLocalNetTotal;
+        private DevExpress.XtraTab.XtraTabPage tabPageBadDebt;
+        private System.Windows.Forms.Panel panelBadDebtRecovery;
+        private System.Windows.Forms.Label labelBadDebtRecovery;
+        private DevExpress.XtraGrid.GridControl gctrBadDebtRecovery;
+        private DevExpress.XtraGrid.Views.Grid.GridView gvBadDebtRecovery;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnAmount2;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnDate2;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnDescription2;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnNo;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnType;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnBadDebtRecoveryNo;
+        private DevExpress.XtraEditors.SimpleButton sbtnViewBadDebtARCNSource;
+        private DevExpress.XtraEditors.SimpleButton sbtnViewBadDebtJESource;
+        private System.Windows.Forms.Label lblBadDebt;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnTaxPermitNo;
+        #endregion
+
+        #region Initialization / Activation / Deactivation
+        /// <summary>
+        /// Create FormARInvoiceEdit.
+		/// </summary>
+        public FormARInvoiceEdit(ARInvoiceFormAction action, ARInvoiceEntity invoice, DBSetting dbSetting)
+            : this(action, invoice, dbSetting, new FormARInvoiceEditOption())
+		{
+		}
+
+        long myPosPostingKey = -1;
+
+        /// <summary>
+        /// Create FormARInvoiceEdit with option.
+        /// </summary>
+        public FormARInvoiceEdit(ARInvoiceFormAction action, ARInvoiceEntity invoice, DBSetting dbSetting, FormARInvoiceEditOption editOption)
+        {
+            // Every argument is checked before any field is assigned, so a rejected call leaves no
+            // partly built form. LogActivity dereferences the invoice, so a null one has to be
+            // refused here.
+            if (invoice == null)
+            {
+                throw new ArgumentNullException("invoice");
+            }
+            if (dbSetting == null)
+            {
+                throw new ArgumentNullException("dbSetting");
+            }
+            if (editOption == null)
+            {
+                throw new ArgumentNullException("editOption");
+            }
+
+            myFormAction = action;
+            myInvoice = invoice;
+            myDBSetting = dbSetting;
+            myEditOption = editOption;
+
+            // The fiscal year is fetched once, before the controls are built, and kept in
+            // myFiscalYear for the rest of the form's life.
+            myFiscalYear = FiscalYear.GetOrCreate(dbSetting);
+
+            // Designer controls exist only after this call. Any later line that touches a control,
+            // such as memoEditNote, must stay below it.
+            InitializeComponent();
+
+            // Shared post-initialisation for the form. It has to follow InitializeComponent
+            // because it works on the controls just created.
+            FormUtils.AfterInitializeComponent(this);
+
+            // The note editor needs the database setting before the user can edit the note.
+            memoEditNote.SetDBSetting(myDBSetting);
+
+            CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(new System.Windows.Forms.HelpProvider() , this, "A_R_Invoice_Entry.htm#ar010");
+
+            // Must stay after myFormAction and myInvoice are assigned, because LogActivity reads
+            // those fields rather than only its parameters. It runs after InitializeComponent, so
+            // an entry is written only once the designer controls have been built without
+            // throwing.
+            LogActivity(dbSetting, invoice);
+        }
+
+        /// <summary>
+        /// Log activity when viewing or editing doc in Audit Trail
+        /// </summary>
+        private void LogActivity(DBSetting dbSetting, ARInvoiceEntity invoice)
+        {
+            // Only Edit and View write an audit entry. A New invoice has no saved document yet, so
+            // nothing is logged for it. Both entries use the "RI" type and the invoice DocKey, and
+            // each message gets the login user ID and the document number.
+            if (myFormAction == ARInvoiceFormAction.Edit)
+            {
+                Activity.Log(dbSetting, "RI", invoice.DocKey, 0, Localizer.GetString((ARInvoiceString.ViewARInvoiceInEditMode), myInvoice.UserAuthentication.LoginUserID, invoice.DocNo.ToString()), "");
+            }
+            else if (myFormAction == ARInvoiceFormAction.View)
+            {
+                Activity.Log(dbSetting, "RI", invoice.DocKey, 0, Localizer.GetString((ARInvoiceString.ViewARInvoice), myInvoice.UserAuthentication.LoginUserID, invoice.DocNo.ToString()), "");
+            }
+        }
+
+        private void SetWindowCaption()
+        {
+            string winCaption = "";
+
+            // The tax document number controls are refreshed every time the caption is rebuilt. A
+            // change to the registry setting therefore shows up on the next caption refresh
+            // without reopening the form.
+            ShowTaxDocumentFormatHandle();
+
+            switch (myFormAction)
+            {
+                case ARInvoiceFormAction.New:
+                    winCaption = Localizer.GetString(ARAPStringId.Code_NewARInvoiceEntry);
+                    break;
+                case ARInvoiceFormAction.Edit:
+                    winCaption = Localizer.GetString(ARAPStringId.Code_EditARInvoiceEntry);
+                    break;
+                case ARInvoiceFormAction.View:
+                    winCaption = Localizer.GetString(ARAPStringId.Code_ViewARInvoiceEntry);
+                    break;
+            }
+
+            // "<<New>>" in the document number box means no number has been assigned yet. The
+            // comparison ignores case, so "<<new>>" also counts. In that case the caption shows a
+            // preview built from the "IV" document type, the selected number format and the
+            // invoice date.
+            if (String.Compare(textEditDocNo.Text, "<<New>>", true) == 0)
+            {
+                string docNoPreview = Document.Document.CreateDocument(myDBSetting).GetDocumentNo("IV", lookUpEditDocNoFormat.Text, myInvoice.DocDate);
+                // Any suffix from the earlier branch is not used here. The localized
+                // NextPossibleNo text wraps the action caption and the preview number.
+                winCaption = Localizer.GetString(ARAPStringId.Code_NextPossibleNo, winCaption, docNoPreview);
+            }
+            else if (textEditDocNo.Text.Length > 0)
+            {
+                winCaption += " - [" + textEditDocNo.Text + "]";
+            }
+            //Setup the window title caption
+            winCaption = String.Format("{0} - {1} - {2} (Ver: {3})", winCaption, myInvoice.GeneralSetting.CompanyProfile.CompanyNameWithRemark, Application.OEM.GetCurrentOEM().ProductName, Application.ProductVersion.GetMajorMinorProductVersion());
+            // The helper may change the text so that two open windows never end up with the same
+            // caption.
+            this.Text = FormHelper.SetUniqueWindowCaption(winCaption, this);
+        }
+
+        private void ShowTaxDocumentFormatHandle()
+        {
+            // With no invoice loaded, myEnableTaxDocumentNumber keeps its previous value, which is
+            // true on a newly created form, and the controls are left as they are.
+            if (myInvoice == null)
+            {
+                return;
+            }
+
+            try
+            {
+                // The setting is read from the database registry on every call, not cached.
+                DBRegistry registry = DBRegistry.Create(myDBSetting);
+                myEnableTaxDocumentNumber = registry.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.EnableTaxDocumentNumberManagement());
+                // Editing the tax document number is allowed only outside View mode and only on an
+                // invoice that is not cancelled. Enabled and Visible are set separately, so a
+                // control can be visible but read-only.
+                lookUpEdit_TaxDocNoFormat.Enabled = ((myFormAction != ARInvoiceFormAction.View) && (!myInvoice.Cancelled));
+                textEditTaxDocNo.Enabled = ((myFormAction != ARInvoiceFormAction.View) && (!myInvoice.Cancelled));
+                // Visibility follows the company setting alone. When the setting is off, the
+                // format lookup, the number box and its label are all hidden together.
+                lookUpEdit_TaxDocNoFormat.Visible = myEnableTaxDocumentNumber;
+                textEditTaxDocNo.Visible = myEnableTaxDocumentNumber;
+                lblTaxDocNo.Visible = myEnableTaxDocumentNumber;
+            }
+            catch (AppException error)
+            {
+                AppMessage.ShowErrorMessage(error.Message);
+            }
+        }
+
+        private void SetTaxDocNoToolTip()
+        {
+            // The default number is looked up only when numbering is enabled and the box holds the
+            // "<<New>>" placeholder. Unlike the caption check, this comparison is case-sensitive.
+            // Because of the short-circuit, the database is not queried when the feature is off.
+            if (myEnableTaxDocumentNumber && textEditTaxDocNo.Text == "<<New>>")
+            {
+                // The tooltip shows the default tax document number for the user's information.
+                // The text box itself still holds the placeholder.
+                string defaultTaxDocNo = ARInvoiceDataAccess.Create(myDBSetting).GetDefaultTaxDocNo(myDBSetting);
+                textEditTaxDocNo.ToolTip = defaultTaxDocNo;
+            }
+            else
+            {
+                // The tooltip is cleared so that a stale default number does not stay visible once
+                // a real number is entered or the feature is turned off.
+                textEditTaxDocNo.ToolTip = "";
+            }
+        }
+        #endregion
+    }
+}

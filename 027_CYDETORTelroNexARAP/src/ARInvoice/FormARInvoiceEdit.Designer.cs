@@ -1,0 +1,1721 @@
+namespace CYDETOR.TelroNex.ARAP.ARInvoice
+{
+    partial class FormARInvoiceEdit
+    {
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormARInvoiceEdit));
+            this.sbtnClose = new DevExpress.XtraEditors.SimpleButton();
+            this.sbtnDelete = new DevExpress.XtraEditors.SimpleButton();
+            this.sbtnEdit = new DevExpress.XtraEditors.SimpleButton();
+            this.sbtnCancel = new DevExpress.XtraEditors.SimpleButton();
+            this.sbtnSave = new DevExpress.XtraEditors.SimpleButton();
+            this.checkEditAfterSave = new DevExpress.XtraEditors.CheckEdit();
+            this.lookUpEditDebtorCode = new DevExpress.XtraEditors.LookUpEdit();
+            this.label1 = new System.Windows.Forms.Label();
+            this.panelCurrency = new System.Windows.Forms.Panel();
+            this.label3 = new System.Windows.Forms.Label();
+            this.label2 = new System.Windows.Forms.Label();
+            this.labelCurrencyCode = new System.Windows.Forms.Label();
+            this.textEditCurrencyRate = new DevExpress.XtraEditors.TextEdit();
+            this.lookUpEditCurrencyRate = new DevExpress.XtraEditors.LookUpEdit();
+            this.label4 = new System.Windows.Forms.Label();
+            this.label5 = new System.Windows.Forms.Label();
+            this.label6 = new System.Windows.Forms.Label();
+            this.lookUpEditJournalType = new DevExpress.XtraEditors.LookUpEdit();
+            this.label7 = new System.Windows.Forms.Label();
+            this.lookUpEditAgent = new DevExpress.XtraEditors.LookUpEdit();
+            this.tabControl1 = new DevExpress.XtraTab.XtraTabControl();
+            this.tabPageMain = new DevExpress.XtraTab.XtraTabPage();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.txtDueDate = new DevExpress.XtraEditors.TextEdit();
+            this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
+            this.bar1 = new DevExpress.XtraBars.Bar();
+            this.editMenu = new DevExpress.XtraBars.BarSubItem();
+            this.barButtonItemCopyWholeDocument = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemCopySelectedDetails = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemPasteWholeDocument = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemPasteItemDetail = new DevExpress.XtraBars.BarButtonItem();
+            this.iUndoMaster = new DevExpress.XtraBars.BarButtonItem();
+            this.iEditMRUItems = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem2 = new DevExpress.XtraBars.BarButtonItem();
+            this.iSetTaxDate = new DevExpress.XtraBars.BarButtonItem();
+            this.barSubItemRoundingMethod = new DevExpress.XtraBars.BarSubItem();
+            this.barChkItmOldARAPDocumentRounding = new DevExpress.XtraBars.BarCheckItem();
+            this.barChkItmWholeDocument_Ver1 = new DevExpress.XtraBars.BarCheckItem();
+            this.barChkItmWholeDocument_Ver2 = new DevExpress.XtraBars.BarCheckItem();
+            this.barChkItmWholeDocument_Ver3 = new DevExpress.XtraBars.BarCheckItem();
+            this.barChkItmLineByLine_Ver1 = new DevExpress.XtraBars.BarCheckItem();
+            this.barChkItmLineByLine_Ver2 = new DevExpress.XtraBars.BarCheckItem();
+            this.barButtonItem1 = new DevExpress.XtraBars.BarButtonItem();
+            this.barSubItem2 = new DevExpress.XtraBars.BarSubItem();
+            this.barButtonItemCopyFromOtherInvoice = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemCopyToNewInvoice = new DevExpress.XtraBars.BarButtonItem();
+            this.barSubItem1 = new DevExpress.XtraBars.BarSubItem();
+            this.barButtonItem3 = new DevExpress.XtraBars.BarButtonItem();
+            this.barBtnShowTaxSummary = new DevExpress.XtraBars.BarButtonItem();
+            this.barDockControlTop = new DevExpress.XtraBars.BarDockControl();
+            this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
+            this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
+            this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
+            this.btnCopyCompanyName = new DevExpress.XtraBars.BarButtonItem();
+            this.labelCompanyName = new DevExpress.XtraEditors.LabelControl();
+            this.popupMenu1 = new DevExpress.XtraBars.PopupMenu(this.components);
+            this.txtNetTotal = new DevExpress.XtraEditors.TextEdit();
+            this.txtTax = new DevExpress.XtraEditors.TextEdit();
+            this.txtTotal = new DevExpress.XtraEditors.TextEdit();
+            this.txtTaxableAmt = new DevExpress.XtraEditors.TextEdit();
+            this.lblTaxDateDisplay = new System.Windows.Forms.Label();
+            this.ckEdtInclusiveTax = new DevExpress.XtraEditors.CheckEdit();
+            this.label19 = new System.Windows.Forms.Label();
+            this.textEditTaxDocNo = new DevExpress.XtraEditors.TextEdit();
+            this.lookUpEdit_TaxDocNoFormat = new DevExpress.XtraEditors.LookUpEdit();
+            this.lblTaxDocNo = new System.Windows.Forms.Label();
+            this.labelCancelled = new System.Windows.Forms.Label();
+            this.panelGridButtons = new System.Windows.Forms.Panel();
+            this.simpleButtonRangeSet = new DevExpress.XtraEditors.SimpleButton();
+            this.imageList1 = new System.Windows.Forms.ImageList(this.components);
+            this.simpleButtonSelectAll = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButtonUndo = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButtonDown = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButtonInsertBefore = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButtonUp = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButtonDelete = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButtonAdd = new DevExpress.XtraEditors.SimpleButton();
+            this.dateEditDocDate = new DevExpress.XtraEditors.DateEdit();
+            this.labelPastInvoice = new System.Windows.Forms.Label();
+            this.panelLocalFigures = new System.Windows.Forms.Panel();
+            this.txtLocalNetTotal = new DevExpress.XtraEditors.TextEdit();
+            this.txtLocalTax = new DevExpress.XtraEditors.TextEdit();
+            this.txtLocalTotal = new DevExpress.XtraEditors.TextEdit();
+            this.simpleButtonChangeLocalNetTotal = new DevExpress.XtraEditors.SimpleButton();
+            this.labelOfLocalTax = new System.Windows.Forms.Label();
+            this.label16 = new System.Windows.Forms.Label();
+            this.label18 = new System.Windows.Forms.Label();
+            this.label15 = new DevExpress.XtraEditors.LabelControl();
+            this.labelOfTax = new DevExpress.XtraEditors.LabelControl();
+            this.label12 = new DevExpress.XtraEditors.LabelControl();
+            this.gridControl1 = new DevExpress.XtraGrid.GridControl();
+            this.gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.gridColumnAmount = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.gridColumnDeptNo = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.repositoryItemLookUpEditDeptNo = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
+            this.gridColumnDescription = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.repositoryItemTextEditDescription = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
+            this.gridColumnProjNo = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.repositoryItemLookUpEditProjNo = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
+            this.gridColumnSalesAcc = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.repositoryItemLookUpEditSalesAccNo = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
+            this.gridColumnToAccountRate = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.gridColumnSeq = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.gridColumnTaxableAmt = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.gridColumnTaxType = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.repositoryItemLookUpEditTaxType = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
+            this.gridColumnTaxRate = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.gridColumnTax = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.gridColumnTaxAdjustment = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.gridColumnTaxExportCountry = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.gridColumnTaxPermitNo = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.gridColumnTariffCode = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.gridColumnLocalTaxAdjustment = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.label11 = new System.Windows.Forms.Label();
+            this.lookUpEditDisplayTerm = new DevExpress.XtraEditors.LookUpEdit();
+            this.textEditDocNo = new DevExpress.XtraEditors.TextEdit();
+            this.label10 = new System.Windows.Forms.Label();
+            this.label9 = new System.Windows.Forms.Label();
+            this.label13 = new System.Windows.Forms.Label();
+            this.labelAddress4 = new DevExpress.XtraEditors.LabelControl();
+            this.labelAddress3 = new DevExpress.XtraEditors.LabelControl();
+            this.labelAddress2 = new DevExpress.XtraEditors.LabelControl();
+            this.labelAddress1 = new DevExpress.XtraEditors.LabelControl();
+            this.label8 = new System.Windows.Forms.Label();
+            this.lookUpEditDocNoFormat = new DevExpress.XtraEditors.LookUpEdit();
+            this.tabPageExternalLink = new DevExpress.XtraTab.XtraTabPage();
+            this.externalLinkBox1 = new CYDETOR.Controls.ExternalLinkBox();
+            this.tabPageNote = new DevExpress.XtraTab.XtraTabPage();
+            this.memoEditNote = new CYDETOR.Controls.MemoEdit();
+            this.tabPageBadDebt = new DevExpress.XtraTab.XtraTabPage();
+            this.panelBadDebtRecovery = new System.Windows.Forms.Panel();
+            this.labelBadDebtRecovery = new System.Windows.Forms.Label();
+            this.gctrBadDebtRecovery = new DevExpress.XtraGrid.GridControl();
+            this.gvBadDebtRecovery = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.gridColumnAmount2 = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.gridColumnDate2 = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.gridColumnDescription2 = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.gridColumnNo = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.gridColumnType = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.gridColumnBadDebtRecoveryNo = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.sbtnViewBadDebtARCNSource = new DevExpress.XtraEditors.SimpleButton();
+            this.sbtnViewBadDebtJESource = new DevExpress.XtraEditors.SimpleButton();
+            this.lblBadDebt = new System.Windows.Forms.Label();
+            this.sbtnCancelDoc = new DevExpress.XtraEditors.SimpleButton();
+            this.textEditDescription = new DevExpress.XtraEditors.MRUEdit();
+            this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
+            this.txtOutstanding = new DevExpress.XtraEditors.TextEdit();
+            this.label14 = new System.Windows.Forms.Label();
+            this.searchButton = new DevExpress.XtraEditors.SimpleButton();
+            this.navigator1 = new CYDETOR.Controls.Navigator();
+            this.viewSourceButton = new DevExpress.XtraEditors.SimpleButton();
+            this.textEditRefNo2 = new DevExpress.XtraEditors.TextEdit();
+            this.panelToTaxCurrencyRate = new System.Windows.Forms.Panel();
+            this.labelTaxCurrency = new System.Windows.Forms.Label();
+            this.labelToTaxCurrency = new System.Windows.Forms.Label();
+            this.labelToTaxCurrencyRate = new System.Windows.Forms.Label();
+            this.textEditToTaxCurrencyRate = new DevExpress.XtraEditors.TextEdit();
+            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.repositoryItemLookUpEditTariffCode = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkEditAfterSave.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpEditDebtorCode.Properties)).BeginInit();
+            this.panelCurrency.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditCurrencyRate.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpEditCurrencyRate.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpEditJournalType.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpEditAgent.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tabControl1)).BeginInit();
+            this.tabControl1.SuspendLayout();
+            this.tabPageMain.SuspendLayout();
+            this.panel1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.txtDueDate.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.barManager1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.popupMenu1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtNetTotal.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtTax.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtTotal.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtTaxableAmt.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ckEdtInclusiveTax.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditTaxDocNo.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpEdit_TaxDocNoFormat.Properties)).BeginInit();
+            this.panelGridButtons.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dateEditDocDate.Properties.CalendarTimeProperties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dateEditDocDate.Properties)).BeginInit();
+            this.panelLocalFigures.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.txtLocalNetTotal.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtLocalTax.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtLocalTotal.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemLookUpEditDeptNo)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEditDescription)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemLookUpEditProjNo)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemLookUpEditSalesAccNo)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemLookUpEditTaxType)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpEditDisplayTerm.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditDocNo.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpEditDocNoFormat.Properties)).BeginInit();
+            this.tabPageExternalLink.SuspendLayout();
+            this.tabPageNote.SuspendLayout();
+            this.tabPageBadDebt.SuspendLayout();
+            this.panelBadDebtRecovery.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.gctrBadDebtRecovery)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gvBadDebtRecovery)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditDescription.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.panelControl1)).BeginInit();
+            this.panelControl1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.txtOutstanding.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditRefNo2.Properties)).BeginInit();
+            this.panelToTaxCurrencyRate.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditToTaxCurrencyRate.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemLookUpEditTariffCode)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // sbtnClose
+            // 
+            resources.ApplyResources(this.sbtnClose, "sbtnClose");
+            this.sbtnClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.sbtnClose.Name = "sbtnClose";
+            this.sbtnClose.Click += new System.EventHandler(this.closeButton_Click);
+            // 
+            // sbtnDelete
+            // 
+            resources.ApplyResources(this.sbtnDelete, "sbtnDelete");
+            this.sbtnDelete.Name = "sbtnDelete";
+            this.sbtnDelete.Click += new System.EventHandler(this.deleteButton_Click);
+            // 
+            // sbtnEdit
+            // 
+            resources.ApplyResources(this.sbtnEdit, "sbtnEdit");
+            this.sbtnEdit.Name = "sbtnEdit";
+            this.sbtnEdit.Click += new System.EventHandler(this.editButton_Click);
+            // 
+            // sbtnCancel
+            // 
+            resources.ApplyResources(this.sbtnCancel, "sbtnCancel");
+            this.sbtnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.sbtnCancel.Name = "sbtnCancel";
+            this.sbtnCancel.Click += new System.EventHandler(this.cancelButton_Click);
+            // 
+            // sbtnSave
+            // 
+            resources.ApplyResources(this.sbtnSave, "sbtnSave");
+            this.sbtnSave.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.sbtnSave.Name = "sbtnSave";
+            this.sbtnSave.Click += new System.EventHandler(this.okButton_Click);
+            // 
+            // checkEditAfterSave
+            // 
+            resources.ApplyResources(this.checkEditAfterSave, "checkEditAfterSave");
+            this.checkEditAfterSave.Name = "checkEditAfterSave";
+            this.checkEditAfterSave.Properties.Caption = resources.GetString("checkEditAfterSave.Properties.Caption");
+            // 
+            // lookUpEditDebtorCode
+            // 
+            resources.ApplyResources(this.lookUpEditDebtorCode, "lookUpEditDebtorCode");
+            this.lookUpEditDebtorCode.Name = "lookUpEditDebtorCode";
+            this.lookUpEditDebtorCode.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("lookUpEditDebtorCode.Properties.Buttons"))))});
+            this.lookUpEditDebtorCode.Properties.NullText = resources.GetString("lookUpEditDebtorCode.Properties.NullText");
+            this.lookUpEditDebtorCode.EditValueChanged += new System.EventHandler(this.lookUpEditDebtorCode_EditValueChanged);
+            // 
+            // label1
+            // 
+            resources.ApplyResources(this.label1, "label1");
+            this.label1.Name = "label1";
+            // 
+            // panelCurrency
+            // 
+            this.panelCurrency.Controls.Add(this.label3);
+            this.panelCurrency.Controls.Add(this.label2);
+            this.panelCurrency.Controls.Add(this.labelCurrencyCode);
+            this.panelCurrency.Controls.Add(this.textEditCurrencyRate);
+            this.panelCurrency.Controls.Add(this.lookUpEditCurrencyRate);
+            resources.ApplyResources(this.panelCurrency, "panelCurrency");
+            this.panelCurrency.Name = "panelCurrency";
+            // 
+            // label3
+            // 
+            resources.ApplyResources(this.label3, "label3");
+            this.label3.Name = "label3";
+            // 
+            // label2
+            // 
+            resources.ApplyResources(this.label2, "label2");
+            this.label2.Name = "label2";
+            // 
+            // labelCurrencyCode
+            // 
+            resources.ApplyResources(this.labelCurrencyCode, "labelCurrencyCode");
+            this.labelCurrencyCode.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.labelCurrencyCode.Name = "labelCurrencyCode";
+            // 
+            // textEditCurrencyRate
+            // 
+            resources.ApplyResources(this.textEditCurrencyRate, "textEditCurrencyRate");
+            this.textEditCurrencyRate.Name = "textEditCurrencyRate";
+            // 
+            // lookUpEditCurrencyRate
+            // 
+            resources.ApplyResources(this.lookUpEditCurrencyRate, "lookUpEditCurrencyRate");
+            this.lookUpEditCurrencyRate.Name = "lookUpEditCurrencyRate";
+            this.lookUpEditCurrencyRate.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("lookUpEditCurrencyRate.Properties.Buttons"))))});
+            this.lookUpEditCurrencyRate.TabStop = false;
+            this.lookUpEditCurrencyRate.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.lookUpEditCurrencyRate_EditValueChanging);
+            // 
+            // label4
+            // 
+            resources.ApplyResources(this.label4, "label4");
+            this.label4.Name = "label4";
+            // 
+            // label5
+            // 
+            resources.ApplyResources(this.label5, "label5");
+            this.label5.Name = "label5";
+            // 
+            // label6
+            // 
+            resources.ApplyResources(this.label6, "label6");
+            this.label6.Name = "label6";
+            // 
+            // lookUpEditJournalType
+            // 
+            resources.ApplyResources(this.lookUpEditJournalType, "lookUpEditJournalType");
+            this.lookUpEditJournalType.Name = "lookUpEditJournalType";
+            this.lookUpEditJournalType.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("lookUpEditJournalType.Properties.Buttons"))))});
+            this.lookUpEditJournalType.Properties.NullText = resources.GetString("lookUpEditJournalType.Properties.NullText");
+            // 
+            // label7
+            // 
+            resources.ApplyResources(this.label7, "label7");
+            this.label7.Name = "label7";
+            // 
+            // lookUpEditAgent
+            // 
+            resources.ApplyResources(this.lookUpEditAgent, "lookUpEditAgent");
+            this.lookUpEditAgent.Name = "lookUpEditAgent";
+            this.lookUpEditAgent.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("lookUpEditAgent.Properties.Buttons"))))});
+            this.lookUpEditAgent.Properties.NullText = resources.GetString("lookUpEditAgent.Properties.NullText");
+            // 
+            // tabControl1
+            // 
+            resources.ApplyResources(this.tabControl1, "tabControl1");
+            this.tabControl1.Name = "tabControl1";
+            this.tabControl1.SelectedTabPage = this.tabPageMain;
+            this.tabControl1.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
+            this.tabPageMain,
+            this.tabPageExternalLink,
+            this.tabPageNote,
+            this.tabPageBadDebt});
+            // 
+            // tabPageMain
+            // 
+            this.tabPageMain.Controls.Add(this.panel1);
+            this.tabPageMain.Name = "tabPageMain";
+            resources.ApplyResources(this.tabPageMain, "tabPageMain");
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(this.txtDueDate);
+            this.panel1.Controls.Add(this.txtNetTotal);
+            this.panel1.Controls.Add(this.txtTax);
+            this.panel1.Controls.Add(this.txtTotal);
+            this.panel1.Controls.Add(this.txtTaxableAmt);
+            this.panel1.Controls.Add(this.lblTaxDateDisplay);
+            this.panel1.Controls.Add(this.ckEdtInclusiveTax);
+            this.panel1.Controls.Add(this.label19);
+            this.panel1.Controls.Add(this.textEditTaxDocNo);
+            this.panel1.Controls.Add(this.lookUpEdit_TaxDocNoFormat);
+            this.panel1.Controls.Add(this.lblTaxDocNo);
+            this.panel1.Controls.Add(this.labelCancelled);
+            this.panel1.Controls.Add(this.panelGridButtons);
+            this.panel1.Controls.Add(this.dateEditDocDate);
+            this.panel1.Controls.Add(this.labelPastInvoice);
+            this.panel1.Controls.Add(this.labelCompanyName);
+            this.panel1.Controls.Add(this.panelLocalFigures);
+            this.panel1.Controls.Add(this.label15);
+            this.panel1.Controls.Add(this.labelOfTax);
+            this.panel1.Controls.Add(this.label12);
+            this.panel1.Controls.Add(this.gridControl1);
+            this.panel1.Controls.Add(this.label11);
+            this.panel1.Controls.Add(this.lookUpEditDisplayTerm);
+            this.panel1.Controls.Add(this.textEditDocNo);
+            this.panel1.Controls.Add(this.label10);
+            this.panel1.Controls.Add(this.label9);
+            this.panel1.Controls.Add(this.label13);
+            this.panel1.Controls.Add(this.labelAddress4);
+            this.panel1.Controls.Add(this.labelAddress3);
+            this.panel1.Controls.Add(this.labelAddress2);
+            this.panel1.Controls.Add(this.labelAddress1);
+            this.panel1.Controls.Add(this.label8);
+            this.panel1.Controls.Add(this.lookUpEditDocNoFormat);
+            resources.ApplyResources(this.panel1, "panel1");
+            this.panel1.Name = "panel1";
+            // 
+            // txtDueDate
+            // 
+            resources.ApplyResources(this.txtDueDate, "txtDueDate");
+            this.txtDueDate.MenuManager = this.barManager1;
+            this.txtDueDate.Name = "txtDueDate";
+            // 
+            // barManager1
+            // 
+            this.barManager1.AllowCustomization = false;
+            this.barManager1.Bars.AddRange(new DevExpress.XtraBars.Bar[] {
+            this.bar1});
+            this.barManager1.DockControls.Add(this.barDockControlTop);
+            this.barManager1.DockControls.Add(this.barDockControlBottom);
+            this.barManager1.DockControls.Add(this.barDockControlLeft);
+            this.barManager1.DockControls.Add(this.barDockControlRight);
+            this.barManager1.Form = this;
+            this.barManager1.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
+            this.editMenu,
+            this.iUndoMaster,
+            this.iEditMRUItems,
+            this.barButtonItem1,
+            this.barButtonItem2,
+            this.btnCopyCompanyName,
+            this.barSubItem1,
+            this.barButtonItem3,
+            this.barButtonItemCopyWholeDocument,
+            this.barButtonItemCopySelectedDetails,
+            this.barButtonItemPasteWholeDocument,
+            this.barButtonItemPasteItemDetail,
+            this.barSubItem2,
+            this.barButtonItemCopyFromOtherInvoice,
+            this.barButtonItemCopyToNewInvoice,
+            this.barBtnShowTaxSummary,
+            this.barSubItemRoundingMethod,
+            this.barChkItmOldARAPDocumentRounding,
+            this.barChkItmWholeDocument_Ver1,
+            this.iSetTaxDate,
+            this.barChkItmWholeDocument_Ver2,
+            this.barChkItmLineByLine_Ver1,
+            this.barChkItmWholeDocument_Ver3,
+            this.barChkItmLineByLine_Ver2});
+            this.barManager1.MainMenu = this.bar1;
+            this.barManager1.MaxItemId = 28;
+            // 
+            // bar1
+            // 
+            this.bar1.BarName = "Custom 1";
+            this.bar1.DockCol = 0;
+            this.bar1.DockRow = 0;
+            this.bar1.DockStyle = DevExpress.XtraBars.BarDockStyle.Top;
+            this.bar1.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.editMenu),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barSubItem2),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barSubItem1)});
+            this.bar1.OptionsBar.MultiLine = true;
+            this.bar1.OptionsBar.UseWholeRow = true;
+            resources.ApplyResources(this.bar1, "bar1");
+            // 
+            // editMenu
+            // 
+            resources.ApplyResources(this.editMenu, "editMenu");
+            this.editMenu.Id = 0;
+            this.editMenu.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItemCopyWholeDocument),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItemCopySelectedDetails),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItemPasteWholeDocument, true),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItemPasteItemDetail),
+            new DevExpress.XtraBars.LinkPersistInfo(this.iUndoMaster, true),
+            new DevExpress.XtraBars.LinkPersistInfo(this.iEditMRUItems),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem2),
+            new DevExpress.XtraBars.LinkPersistInfo(this.iSetTaxDate),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barSubItemRoundingMethod),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem1, true)});
+            this.editMenu.Name = "editMenu";
+            this.editMenu.Popup += new System.EventHandler(this.editMenu_Popup);
+            // 
+            // barButtonItemCopyWholeDocument
+            // 
+            resources.ApplyResources(this.barButtonItemCopyWholeDocument, "barButtonItemCopyWholeDocument");
+            this.barButtonItemCopyWholeDocument.Id = 10;
+            this.barButtonItemCopyWholeDocument.Name = "barButtonItemCopyWholeDocument";
+            this.barButtonItemCopyWholeDocument.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemCopyWholeDocument_ItemClick);
+            // 
+            // barButtonItemCopySelectedDetails
+            // 
+            resources.ApplyResources(this.barButtonItemCopySelectedDetails, "barButtonItemCopySelectedDetails");
+            this.barButtonItemCopySelectedDetails.Id = 11;
+            this.barButtonItemCopySelectedDetails.Name = "barButtonItemCopySelectedDetails";
+            this.barButtonItemCopySelectedDetails.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemCopySelectedDetails_ItemClick);
+            // 
+            // barButtonItemPasteWholeDocument
+            // 
+            resources.ApplyResources(this.barButtonItemPasteWholeDocument, "barButtonItemPasteWholeDocument");
+            this.barButtonItemPasteWholeDocument.Id = 12;
+            this.barButtonItemPasteWholeDocument.Name = "barButtonItemPasteWholeDocument";
+            this.barButtonItemPasteWholeDocument.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemPasteWholeDocument_ItemClick);
+            // 
+            // barButtonItemPasteItemDetail
+            // 
+            resources.ApplyResources(this.barButtonItemPasteItemDetail, "barButtonItemPasteItemDetail");
+            this.barButtonItemPasteItemDetail.Id = 13;
+            this.barButtonItemPasteItemDetail.Name = "barButtonItemPasteItemDetail";
+            this.barButtonItemPasteItemDetail.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemPasteItemDetail_ItemClick);
+            // 
+            // iUndoMaster
+            // 
+            resources.ApplyResources(this.iUndoMaster, "iUndoMaster");
+            this.iUndoMaster.Id = 2;
+            this.iUndoMaster.Name = "iUndoMaster";
+            this.iUndoMaster.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.iUndoMaster_ItemClick);
+            // 
+            // iEditMRUItems
+            // 
+            resources.ApplyResources(this.iEditMRUItems, "iEditMRUItems");
+            this.iEditMRUItems.Id = 4;
+            this.iEditMRUItems.Name = "iEditMRUItems";
+            this.iEditMRUItems.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.iEditMRUItems_ItemClick);
+            // 
+            // barButtonItem2
+            // 
+            resources.ApplyResources(this.barButtonItem2, "barButtonItem2");
+            this.barButtonItem2.Id = 6;
+            this.barButtonItem2.Name = "barButtonItem2";
+            this.barButtonItem2.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem2_ItemClick);
+            // 
+            // iSetTaxDate
+            // 
+            resources.ApplyResources(this.iSetTaxDate, "iSetTaxDate");
+            this.iSetTaxDate.Id = 23;
+            this.iSetTaxDate.Name = "iSetTaxDate";
+            this.iSetTaxDate.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.iSetTaxDate_ItemClick);
+            // 
+            // barSubItemRoundingMethod
+            // 
+            resources.ApplyResources(this.barSubItemRoundingMethod, "barSubItemRoundingMethod");
+            this.barSubItemRoundingMethod.Id = 18;
+            this.barSubItemRoundingMethod.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.barChkItmOldARAPDocumentRounding),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barChkItmWholeDocument_Ver1),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barChkItmWholeDocument_Ver2),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barChkItmWholeDocument_Ver3),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barChkItmLineByLine_Ver1),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barChkItmLineByLine_Ver2)});
+            this.barSubItemRoundingMethod.Name = "barSubItemRoundingMethod";
+            this.barSubItemRoundingMethod.Popup += new System.EventHandler(this.barSubItemRoundingMethod_Popup);
+            // 
+            // barChkItmOldARAPDocumentRounding
+            // 
+            resources.ApplyResources(this.barChkItmOldARAPDocumentRounding, "barChkItmOldARAPDocumentRounding");
+            this.barChkItmOldARAPDocumentRounding.Id = 19;
+            this.barChkItmOldARAPDocumentRounding.Name = "barChkItmOldARAPDocumentRounding";
+            this.barChkItmOldARAPDocumentRounding.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.barChkItmCalcFormat_CheckedChanged);
+            // 
+            // barChkItmWholeDocument_Ver1
+            // 
+            resources.ApplyResources(this.barChkItmWholeDocument_Ver1, "barChkItmWholeDocument_Ver1");
+            this.barChkItmWholeDocument_Ver1.Id = 21;
+            this.barChkItmWholeDocument_Ver1.Name = "barChkItmWholeDocument_Ver1";
+            this.barChkItmWholeDocument_Ver1.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.barChkItmCalcFormat_CheckedChanged);
+            // 
+            // barChkItmWholeDocument_Ver2
+            // 
+            resources.ApplyResources(this.barChkItmWholeDocument_Ver2, "barChkItmWholeDocument_Ver2");
+            this.barChkItmWholeDocument_Ver2.Id = 24;
+            this.barChkItmWholeDocument_Ver2.Name = "barChkItmWholeDocument_Ver2";
+            this.barChkItmWholeDocument_Ver2.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.barChkItmCalcFormat_CheckedChanged);
+            // 
+            // barChkItmWholeDocument_Ver3
+            // 
+            resources.ApplyResources(this.barChkItmWholeDocument_Ver3, "barChkItmWholeDocument_Ver3");
+            this.barChkItmWholeDocument_Ver3.Id = 26;
+            this.barChkItmWholeDocument_Ver3.Name = "barChkItmWholeDocument_Ver3";
+            this.barChkItmWholeDocument_Ver3.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.barChkItmCalcFormat_CheckedChanged);
+            // 
+            // barChkItmLineByLine_Ver1
+            // 
+            resources.ApplyResources(this.barChkItmLineByLine_Ver1, "barChkItmLineByLine_Ver1");
+            this.barChkItmLineByLine_Ver1.Id = 25;
+            this.barChkItmLineByLine_Ver1.Name = "barChkItmLineByLine_Ver1";
+            this.barChkItmLineByLine_Ver1.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.barChkItmCalcFormat_CheckedChanged);
+            // 
+            // barChkItmLineByLine_Ver2
+            // 
+            resources.ApplyResources(this.barChkItmLineByLine_Ver2, "barChkItmLineByLine_Ver2");
+            this.barChkItmLineByLine_Ver2.Id = 27;
+            this.barChkItmLineByLine_Ver2.Name = "barChkItmLineByLine_Ver2";
+            this.barChkItmLineByLine_Ver2.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.barChkItmCalcFormat_CheckedChanged);
+            // 
+            // barButtonItem1
+            // 
+            resources.ApplyResources(this.barButtonItem1, "barButtonItem1");
+            this.barButtonItem1.Id = 5;
+            this.barButtonItem1.Name = "barButtonItem1";
+            this.barButtonItem1.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem1_ItemClick);
+            // 
+            // barSubItem2
+            // 
+            resources.ApplyResources(this.barSubItem2, "barSubItem2");
+            this.barSubItem2.Id = 14;
+            this.barSubItem2.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItemCopyFromOtherInvoice),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItemCopyToNewInvoice)});
+            this.barSubItem2.Name = "barSubItem2";
+            this.barSubItem2.Popup += new System.EventHandler(this.barSubItem2_Popup);
+            // 
+            // barButtonItemCopyFromOtherInvoice
+            // 
+            resources.ApplyResources(this.barButtonItemCopyFromOtherInvoice, "barButtonItemCopyFromOtherInvoice");
+            this.barButtonItemCopyFromOtherInvoice.Id = 15;
+            this.barButtonItemCopyFromOtherInvoice.Name = "barButtonItemCopyFromOtherInvoice";
+            this.barButtonItemCopyFromOtherInvoice.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemCopyFromOtherInvoice_ItemClick);
+            // 
+            // barButtonItemCopyToNewInvoice
+            // 
+            resources.ApplyResources(this.barButtonItemCopyToNewInvoice, "barButtonItemCopyToNewInvoice");
+            this.barButtonItemCopyToNewInvoice.Id = 16;
+            this.barButtonItemCopyToNewInvoice.Name = "barButtonItemCopyToNewInvoice";
+            this.barButtonItemCopyToNewInvoice.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemCopyToNewInvoice_ItemClick);
+            // 
+            // barSubItem1
+            // 
+            resources.ApplyResources(this.barSubItem1, "barSubItem1");
+            this.barSubItem1.Id = 8;
+            this.barSubItem1.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem3),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barBtnShowTaxSummary)});
+            this.barSubItem1.Name = "barSubItem1";
+            // 
+            // barButtonItem3
+            // 
+            resources.ApplyResources(this.barButtonItem3, "barButtonItem3");
+            this.barButtonItem3.Id = 9;
+            this.barButtonItem3.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.F11 | System.Windows.Forms.Keys.Control));
+            this.barButtonItem3.Name = "barButtonItem3";
+            this.barButtonItem3.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem3_ItemClick);
+            // 
+            // barBtnShowTaxSummary
+            // 
+            resources.ApplyResources(this.barBtnShowTaxSummary, "barBtnShowTaxSummary");
+            this.barBtnShowTaxSummary.Id = 17;
+            this.barBtnShowTaxSummary.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.T | System.Windows.Forms.Keys.Control));
+            this.barBtnShowTaxSummary.Name = "barBtnShowTaxSummary";
+            this.barBtnShowTaxSummary.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barBtnShowTaxSummary_ItemClick);
+            // 
+            // barDockControlTop
+            // 
+            this.barDockControlTop.CausesValidation = false;
+            resources.ApplyResources(this.barDockControlTop, "barDockControlTop");
+            // 
+            // barDockControlBottom
+            // 
+            this.barDockControlBottom.CausesValidation = false;
+            resources.ApplyResources(this.barDockControlBottom, "barDockControlBottom");
+            // 
+            // barDockControlLeft
+            // 
+            this.barDockControlLeft.CausesValidation = false;
+            resources.ApplyResources(this.barDockControlLeft, "barDockControlLeft");
+            // 
+            // barDockControlRight
+            // 
+            this.barDockControlRight.CausesValidation = false;
+            resources.ApplyResources(this.barDockControlRight, "barDockControlRight");
+            // 
+            // btnCopyCompanyName
+            // 
+            resources.ApplyResources(this.btnCopyCompanyName, "btnCopyCompanyName");
+            this.btnCopyCompanyName.Id = 7;
+            this.btnCopyCompanyName.Name = "btnCopyCompanyName";
+            this.btnCopyCompanyName.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnCopyCompanyName_ItemClick);
+            // 
+            // labelCompanyName
+            // 
+            resources.ApplyResources(this.labelCompanyName, "labelCompanyName");
+            this.labelCompanyName.Name = "labelCompanyName";
+            this.barManager1.SetPopupContextMenu(this.labelCompanyName, this.popupMenu1);
+            this.labelCompanyName.Tag = "encoding";
+            this.labelCompanyName.UseMnemonic = false;
+            // 
+            // popupMenu1
+            // 
+            this.popupMenu1.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.btnCopyCompanyName)});
+            this.popupMenu1.Manager = this.barManager1;
+            this.popupMenu1.Name = "popupMenu1";
+            // 
+            // txtNetTotal
+            // 
+            resources.ApplyResources(this.txtNetTotal, "txtNetTotal");
+            this.txtNetTotal.MenuManager = this.barManager1;
+            this.txtNetTotal.Name = "txtNetTotal";
+            // 
+            // txtTax
+            // 
+            resources.ApplyResources(this.txtTax, "txtTax");
+            this.txtTax.MenuManager = this.barManager1;
+            this.txtTax.Name = "txtTax";
+            // 
+            // txtTotal
+            // 
+            resources.ApplyResources(this.txtTotal, "txtTotal");
+            this.txtTotal.MenuManager = this.barManager1;
+            this.txtTotal.Name = "txtTotal";
+            // 
+            // txtTaxableAmt
+            // 
+            resources.ApplyResources(this.txtTaxableAmt, "txtTaxableAmt");
+            this.txtTaxableAmt.MenuManager = this.barManager1;
+            this.txtTaxableAmt.Name = "txtTaxableAmt";
+            // 
+            // lblTaxDateDisplay
+            // 
+            resources.ApplyResources(this.lblTaxDateDisplay, "lblTaxDateDisplay");
+            this.lblTaxDateDisplay.ForeColor = System.Drawing.Color.Red;
+            this.lblTaxDateDisplay.Name = "lblTaxDateDisplay";
+            // 
+            // ckEdtInclusiveTax
+            // 
+            resources.ApplyResources(this.ckEdtInclusiveTax, "ckEdtInclusiveTax");
+            this.ckEdtInclusiveTax.Name = "ckEdtInclusiveTax";
+            this.ckEdtInclusiveTax.Properties.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("ckEdtInclusiveTax.Properties.Appearance.BackColor")));
+            this.ckEdtInclusiveTax.Properties.Appearance.Options.UseBackColor = true;
+            this.ckEdtInclusiveTax.Properties.Caption = resources.GetString("ckEdtInclusiveTax.Properties.Caption");
+            this.ckEdtInclusiveTax.Properties.NullStyle = DevExpress.XtraEditors.Controls.StyleIndeterminate.Unchecked;
+            this.ckEdtInclusiveTax.Properties.ValueChecked = "T";
+            this.ckEdtInclusiveTax.Properties.ValueUnchecked = "F";
+            this.ckEdtInclusiveTax.CheckedChanged += new System.EventHandler(this.ckEdtInclusiveTax_CheckedChanged);
+            // 
+            // label19
+            // 
+            resources.ApplyResources(this.label19, "label19");
+            this.label19.Name = "label19";
+            // 
+            // textEditTaxDocNo
+            // 
+            resources.ApplyResources(this.textEditTaxDocNo, "textEditTaxDocNo");
+            this.textEditTaxDocNo.Name = "textEditTaxDocNo";
+            this.textEditTaxDocNo.Properties.MaxLength = 20;
+            this.textEditTaxDocNo.EditValueChanged += new System.EventHandler(this.textEditTaxDocNo_EditValueChanged);
+            this.textEditTaxDocNo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textEditTaxDocNo_KeyDown);
+            // 
+            // lookUpEdit_TaxDocNoFormat
+            // 
+            resources.ApplyResources(this.lookUpEdit_TaxDocNoFormat, "lookUpEdit_TaxDocNoFormat");
+            this.lookUpEdit_TaxDocNoFormat.Name = "lookUpEdit_TaxDocNoFormat";
+            this.lookUpEdit_TaxDocNoFormat.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("lookUpEdit_TaxDocNoFormat.Properties.Buttons"))))});
+            this.lookUpEdit_TaxDocNoFormat.Properties.NullText = resources.GetString("lookUpEdit_TaxDocNoFormat.Properties.NullText");
+            this.lookUpEdit_TaxDocNoFormat.TabStop = false;
+            this.lookUpEdit_TaxDocNoFormat.EditValueChanged += new System.EventHandler(this.lookUpEdit_TaxDocNoFormat_EditValueChanged);
+            // 
+            // lblTaxDocNo
+            // 
+            resources.ApplyResources(this.lblTaxDocNo, "lblTaxDocNo");
+            this.lblTaxDocNo.BackColor = System.Drawing.Color.Transparent;
+            this.lblTaxDocNo.Name = "lblTaxDocNo";
+            // 
+            // labelCancelled
+            // 
+            resources.ApplyResources(this.labelCancelled, "labelCancelled");
+            this.labelCancelled.BackColor = System.Drawing.Color.Transparent;
+            this.labelCancelled.ForeColor = System.Drawing.Color.Red;
+            this.labelCancelled.Name = "labelCancelled";
+            // 
+            // panelGridButtons
+            // 
+            this.panelGridButtons.Controls.Add(this.simpleButtonRangeSet);
+            this.panelGridButtons.Controls.Add(this.simpleButtonSelectAll);
+            this.panelGridButtons.Controls.Add(this.simpleButtonUndo);
+            this.panelGridButtons.Controls.Add(this.simpleButtonDown);
+            this.panelGridButtons.Controls.Add(this.simpleButtonInsertBefore);
+            this.panelGridButtons.Controls.Add(this.simpleButtonUp);
+            this.panelGridButtons.Controls.Add(this.simpleButtonDelete);
+            this.panelGridButtons.Controls.Add(this.simpleButtonAdd);
+            resources.ApplyResources(this.panelGridButtons, "panelGridButtons");
+            this.panelGridButtons.Name = "panelGridButtons";
+            // 
+            // simpleButtonRangeSet
+            // 
+            resources.ApplyResources(this.simpleButtonRangeSet, "simpleButtonRangeSet");
+            this.simpleButtonRangeSet.ImageIndex = 7;
+            this.simpleButtonRangeSet.ImageList = this.imageList1;
+            this.simpleButtonRangeSet.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
+            this.simpleButtonRangeSet.Name = "simpleButtonRangeSet";
+            this.simpleButtonRangeSet.TabStop = false;
+            this.simpleButtonRangeSet.Click += new System.EventHandler(this.simpleButtonRangeSet_Click);
+            // 
+            // imageList1
+            // 
+            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            this.imageList1.TransparentColor = System.Drawing.Color.Magenta;
+            this.imageList1.Images.SetKeyName(0, "");
+            this.imageList1.Images.SetKeyName(1, "");
+            this.imageList1.Images.SetKeyName(2, "");
+            this.imageList1.Images.SetKeyName(3, "");
+            this.imageList1.Images.SetKeyName(4, "");
+            this.imageList1.Images.SetKeyName(5, "");
+            this.imageList1.Images.SetKeyName(6, "");
+            this.imageList1.Images.SetKeyName(7, "");
+            this.imageList1.Images.SetKeyName(8, "");
+            // 
+            // simpleButtonSelectAll
+            // 
+            resources.ApplyResources(this.simpleButtonSelectAll, "simpleButtonSelectAll");
+            this.simpleButtonSelectAll.ImageIndex = 6;
+            this.simpleButtonSelectAll.ImageList = this.imageList1;
+            this.simpleButtonSelectAll.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
+            this.simpleButtonSelectAll.Name = "simpleButtonSelectAll";
+            this.simpleButtonSelectAll.TabStop = false;
+            this.simpleButtonSelectAll.Click += new System.EventHandler(this.simpleButtonSelectAll_Click);
+            // 
+            // simpleButtonUndo
+            // 
+            resources.ApplyResources(this.simpleButtonUndo, "simpleButtonUndo");
+            this.simpleButtonUndo.ImageIndex = 5;
+            this.simpleButtonUndo.ImageList = this.imageList1;
+            this.simpleButtonUndo.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
+            this.simpleButtonUndo.Name = "simpleButtonUndo";
+            this.simpleButtonUndo.TabStop = false;
+            this.simpleButtonUndo.Click += new System.EventHandler(this.simpleButtonUndo_Click);
+            // 
+            // simpleButtonDown
+            // 
+            resources.ApplyResources(this.simpleButtonDown, "simpleButtonDown");
+            this.simpleButtonDown.ImageIndex = 3;
+            this.simpleButtonDown.ImageList = this.imageList1;
+            this.simpleButtonDown.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
+            this.simpleButtonDown.Name = "simpleButtonDown";
+            this.simpleButtonDown.TabStop = false;
+            this.simpleButtonDown.Click += new System.EventHandler(this.simpleButtonDown_Click);
+            // 
+            // simpleButtonInsertBefore
+            // 
+            resources.ApplyResources(this.simpleButtonInsertBefore, "simpleButtonInsertBefore");
+            this.simpleButtonInsertBefore.ImageIndex = 4;
+            this.simpleButtonInsertBefore.ImageList = this.imageList1;
+            this.simpleButtonInsertBefore.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
+            this.simpleButtonInsertBefore.Name = "simpleButtonInsertBefore";
+            this.simpleButtonInsertBefore.TabStop = false;
+            this.simpleButtonInsertBefore.Click += new System.EventHandler(this.simpleButtonInsertBefore_Click);
+            // 
+            // simpleButtonUp
+            // 
+            resources.ApplyResources(this.simpleButtonUp, "simpleButtonUp");
+            this.simpleButtonUp.ImageIndex = 2;
+            this.simpleButtonUp.ImageList = this.imageList1;
+            this.simpleButtonUp.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
+            this.simpleButtonUp.Name = "simpleButtonUp";
+            this.simpleButtonUp.TabStop = false;
+            this.simpleButtonUp.Click += new System.EventHandler(this.simpleButtonUp_Click);
+            // 
+            // simpleButtonDelete
+            // 
+            resources.ApplyResources(this.simpleButtonDelete, "simpleButtonDelete");
+            this.simpleButtonDelete.ImageIndex = 1;
+            this.simpleButtonDelete.ImageList = this.imageList1;
+            this.simpleButtonDelete.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
+            this.simpleButtonDelete.Name = "simpleButtonDelete";
+            this.simpleButtonDelete.TabStop = false;
+            this.simpleButtonDelete.Click += new System.EventHandler(this.simpleButtonDelete_Click);
+            // 
+            // simpleButtonAdd
+            // 
+            this.simpleButtonAdd.ImageIndex = 0;
+            this.simpleButtonAdd.ImageList = this.imageList1;
+            this.simpleButtonAdd.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
+            resources.ApplyResources(this.simpleButtonAdd, "simpleButtonAdd");
+            this.simpleButtonAdd.Name = "simpleButtonAdd";
+            this.simpleButtonAdd.TabStop = false;
+            this.simpleButtonAdd.Click += new System.EventHandler(this.simpleButtonAdd_Click);
+            // 
+            // dateEditDocDate
+            // 
+            resources.ApplyResources(this.dateEditDocDate, "dateEditDocDate");
+            this.dateEditDocDate.Name = "dateEditDocDate";
+            this.dateEditDocDate.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("dateEditDocDate.Properties.Buttons"))))});
+            this.dateEditDocDate.Properties.CalendarTimeProperties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("dateEditDocDate.Properties.CalendarTimeProperties.Buttons"))))});
+            this.dateEditDocDate.Validated += new System.EventHandler(this.dateEditDocDate_Validated);
+            // 
+            // labelPastInvoice
+            // 
+            resources.ApplyResources(this.labelPastInvoice, "labelPastInvoice");
+            this.labelPastInvoice.ForeColor = System.Drawing.Color.Green;
+            this.labelPastInvoice.Name = "labelPastInvoice";
+            this.labelPastInvoice.VisibleChanged += new System.EventHandler(this.labelPastInvoice_VisibleChanged);
+            // 
+            // panelLocalFigures
+            // 
+            resources.ApplyResources(this.panelLocalFigures, "panelLocalFigures");
+            this.panelLocalFigures.Controls.Add(this.txtLocalNetTotal);
+            this.panelLocalFigures.Controls.Add(this.txtLocalTax);
+            this.panelLocalFigures.Controls.Add(this.txtLocalTotal);
+            this.panelLocalFigures.Controls.Add(this.simpleButtonChangeLocalNetTotal);
+            this.panelLocalFigures.Controls.Add(this.labelOfLocalTax);
+            this.panelLocalFigures.Controls.Add(this.label16);
+            this.panelLocalFigures.Controls.Add(this.label18);
+            this.panelLocalFigures.Name = "panelLocalFigures";
+            // 
+            // txtLocalNetTotal
+            // 
+            resources.ApplyResources(this.txtLocalNetTotal, "txtLocalNetTotal");
+            this.txtLocalNetTotal.MenuManager = this.barManager1;
+            this.txtLocalNetTotal.Name = "txtLocalNetTotal";
+            // 
+            // txtLocalTax
+            // 
+            resources.ApplyResources(this.txtLocalTax, "txtLocalTax");
+            this.txtLocalTax.MenuManager = this.barManager1;
+            this.txtLocalTax.Name = "txtLocalTax";
+            // 
+            // txtLocalTotal
+            // 
+            resources.ApplyResources(this.txtLocalTotal, "txtLocalTotal");
+            this.txtLocalTotal.MenuManager = this.barManager1;
+            this.txtLocalTotal.Name = "txtLocalTotal";
+            // 
+            // simpleButtonChangeLocalNetTotal
+            // 
+            resources.ApplyResources(this.simpleButtonChangeLocalNetTotal, "simpleButtonChangeLocalNetTotal");
+            this.simpleButtonChangeLocalNetTotal.Name = "simpleButtonChangeLocalNetTotal";
+            this.simpleButtonChangeLocalNetTotal.Click += new System.EventHandler(this.simpleButtonChangeLocalNetTotal_Click);
+            // 
+            // labelOfLocalTax
+            // 
+            resources.ApplyResources(this.labelOfLocalTax, "labelOfLocalTax");
+            this.labelOfLocalTax.Name = "labelOfLocalTax";
+            // 
+            // label16
+            // 
+            resources.ApplyResources(this.label16, "label16");
+            this.label16.Name = "label16";
+            // 
+            // label18
+            // 
+            resources.ApplyResources(this.label18, "label18");
+            this.label18.Name = "label18";
+            // 
+            // label15
+            // 
+            resources.ApplyResources(this.label15, "label15");
+            this.label15.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.label15.Name = "label15";
+            // 
+            // labelOfTax
+            // 
+            resources.ApplyResources(this.labelOfTax, "labelOfTax");
+            this.labelOfTax.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.labelOfTax.Name = "labelOfTax";
+            // 
+            // label12
+            // 
+            resources.ApplyResources(this.label12, "label12");
+            this.label12.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.label12.Name = "label12";
+            // 
+            // gridControl1
+            // 
+            resources.ApplyResources(this.gridControl1, "gridControl1");
+            this.gridControl1.MainView = this.gridView1;
+            this.gridControl1.Name = "gridControl1";
+            this.gridControl1.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+            this.repositoryItemLookUpEditDeptNo,
+            this.repositoryItemLookUpEditProjNo,
+            this.repositoryItemLookUpEditSalesAccNo,
+            this.repositoryItemLookUpEditTaxType,
+            this.repositoryItemTextEditDescription,
+            this.repositoryItemLookUpEditTariffCode});
+            this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gridView1});
+            // 
+            // gridView1
+            // 
+            this.gridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.gridColumnAmount,
+            this.gridColumnDeptNo,
+            this.gridColumnDescription,
+            this.gridColumnProjNo,
+            this.gridColumnSalesAcc,
+            this.gridColumnToAccountRate,
+            this.gridColumnSeq,
+            this.gridColumnTaxableAmt,
+            this.gridColumnTaxType,
+            this.gridColumnTaxRate,
+            this.gridColumnTax,
+            this.gridColumnTaxAdjustment,
+            this.gridColumnTaxExportCountry,
+            this.gridColumnTaxPermitNo,
+            this.gridColumnTariffCode,
+            this.gridColumnLocalTaxAdjustment});
+            this.gridView1.GridControl = this.gridControl1;
+            this.gridView1.Name = "gridView1";
+            this.gridView1.OptionsCustomization.AllowFilter = false;
+            this.gridView1.OptionsCustomization.AllowGroup = false;
+            this.gridView1.OptionsCustomization.AllowSort = false;
+            this.gridView1.OptionsSelection.MultiSelect = true;
+            this.gridView1.OptionsView.ShowGroupPanel = false;
+            this.gridView1.SortInfo.AddRange(new DevExpress.XtraGrid.Columns.GridColumnSortInfo[] {
+            new DevExpress.XtraGrid.Columns.GridColumnSortInfo(this.gridColumnSeq, DevExpress.Data.ColumnSortOrder.Ascending)});
+            this.gridView1.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.gridView1_ShowingEditor);
+            this.gridView1.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.gridView1_FocusedRowChanged);
+            this.gridView1.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridView1_CellValueChanged);
+            // 
+            // gridColumnAmount
+            // 
+            resources.ApplyResources(this.gridColumnAmount, "gridColumnAmount");
+            this.gridColumnAmount.FieldName = "Amount";
+            this.gridColumnAmount.Name = "gridColumnAmount";
+            // 
+            // gridColumnDeptNo
+            // 
+            resources.ApplyResources(this.gridColumnDeptNo, "gridColumnDeptNo");
+            this.gridColumnDeptNo.ColumnEdit = this.repositoryItemLookUpEditDeptNo;
+            this.gridColumnDeptNo.FieldName = "DeptNo";
+            this.gridColumnDeptNo.Name = "gridColumnDeptNo";
+            // 
+            // repositoryItemLookUpEditDeptNo
+            // 
+            resources.ApplyResources(this.repositoryItemLookUpEditDeptNo, "repositoryItemLookUpEditDeptNo");
+            this.repositoryItemLookUpEditDeptNo.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("repositoryItemLookUpEditDeptNo.Buttons"))))});
+            this.repositoryItemLookUpEditDeptNo.Name = "repositoryItemLookUpEditDeptNo";
+            // 
+            // gridColumnDescription
+            // 
+            resources.ApplyResources(this.gridColumnDescription, "gridColumnDescription");
+            this.gridColumnDescription.ColumnEdit = this.repositoryItemTextEditDescription;
+            this.gridColumnDescription.FieldName = "Description";
+            this.gridColumnDescription.Name = "gridColumnDescription";
+            // 
+            // repositoryItemTextEditDescription
+            // 
+            resources.ApplyResources(this.repositoryItemTextEditDescription, "repositoryItemTextEditDescription");
+            this.repositoryItemTextEditDescription.MaxLength = 100;
+            this.repositoryItemTextEditDescription.Name = "repositoryItemTextEditDescription";
+            // 
+            // gridColumnProjNo
+            // 
+            resources.ApplyResources(this.gridColumnProjNo, "gridColumnProjNo");
+            this.gridColumnProjNo.ColumnEdit = this.repositoryItemLookUpEditProjNo;
+            this.gridColumnProjNo.FieldName = "ProjNo";
+            this.gridColumnProjNo.Name = "gridColumnProjNo";
+            // 
+            // repositoryItemLookUpEditProjNo
+            // 
+            resources.ApplyResources(this.repositoryItemLookUpEditProjNo, "repositoryItemLookUpEditProjNo");
+            this.repositoryItemLookUpEditProjNo.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("repositoryItemLookUpEditProjNo.Buttons"))))});
+            this.repositoryItemLookUpEditProjNo.Name = "repositoryItemLookUpEditProjNo";
+            // 
+            // gridColumnSalesAcc
+            // 
+            resources.ApplyResources(this.gridColumnSalesAcc, "gridColumnSalesAcc");
+            this.gridColumnSalesAcc.ColumnEdit = this.repositoryItemLookUpEditSalesAccNo;
+            this.gridColumnSalesAcc.FieldName = "AccNo";
+            this.gridColumnSalesAcc.Name = "gridColumnSalesAcc";
+            // 
+            // repositoryItemLookUpEditSalesAccNo
+            // 
+            resources.ApplyResources(this.repositoryItemLookUpEditSalesAccNo, "repositoryItemLookUpEditSalesAccNo");
+            this.repositoryItemLookUpEditSalesAccNo.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("repositoryItemLookUpEditSalesAccNo.Buttons"))))});
+            this.repositoryItemLookUpEditSalesAccNo.Name = "repositoryItemLookUpEditSalesAccNo";
+            // 
+            // gridColumnToAccountRate
+            // 
+            resources.ApplyResources(this.gridColumnToAccountRate, "gridColumnToAccountRate");
+            this.gridColumnToAccountRate.FieldName = "ToAccountRate";
+            this.gridColumnToAccountRate.Name = "gridColumnToAccountRate";
+            // 
+            // gridColumnSeq
+            // 
+            resources.ApplyResources(this.gridColumnSeq, "gridColumnSeq");
+            this.gridColumnSeq.FieldName = "Seq";
+            this.gridColumnSeq.Name = "gridColumnSeq";
+            this.gridColumnSeq.OptionsColumn.ShowInCustomizationForm = false;
+            // 
+            // gridColumnTaxableAmt
+            // 
+            this.gridColumnTaxableAmt.AppearanceCell.BackColor = ((System.Drawing.Color)(resources.GetObject("gridColumnTaxableAmt.AppearanceCell.BackColor")));
+            this.gridColumnTaxableAmt.AppearanceCell.Options.UseBackColor = true;
+            resources.ApplyResources(this.gridColumnTaxableAmt, "gridColumnTaxableAmt");
+            this.gridColumnTaxableAmt.FieldName = "TaxableAmt";
+            this.gridColumnTaxableAmt.Name = "gridColumnTaxableAmt";
+            // 
+            // gridColumnTaxType
+            // 
+            this.gridColumnTaxType.AppearanceCell.BackColor = ((System.Drawing.Color)(resources.GetObject("gridColumnTaxType.AppearanceCell.BackColor")));
+            this.gridColumnTaxType.AppearanceCell.Options.UseBackColor = true;
+            resources.ApplyResources(this.gridColumnTaxType, "gridColumnTaxType");
+            this.gridColumnTaxType.ColumnEdit = this.repositoryItemLookUpEditTaxType;
+            this.gridColumnTaxType.FieldName = "TaxType";
+            this.gridColumnTaxType.Name = "gridColumnTaxType";
+            // 
+            // repositoryItemLookUpEditTaxType
+            // 
+            resources.ApplyResources(this.repositoryItemLookUpEditTaxType, "repositoryItemLookUpEditTaxType");
+            this.repositoryItemLookUpEditTaxType.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("repositoryItemLookUpEditTaxType.Buttons"))))});
+            this.repositoryItemLookUpEditTaxType.Name = "repositoryItemLookUpEditTaxType";
+            // 
+            // gridColumnTaxRate
+            // 
+            this.gridColumnTaxRate.AppearanceCell.BackColor = ((System.Drawing.Color)(resources.GetObject("gridColumnTaxRate.AppearanceCell.BackColor")));
+            this.gridColumnTaxRate.AppearanceCell.Options.UseBackColor = true;
+            resources.ApplyResources(this.gridColumnTaxRate, "gridColumnTaxRate");
+            this.gridColumnTaxRate.FieldName = "TaxRate";
+            this.gridColumnTaxRate.Name = "gridColumnTaxRate";
+            // 
+            // gridColumnTax
+            // 
+            this.gridColumnTax.AppearanceCell.BackColor = ((System.Drawing.Color)(resources.GetObject("gridColumnTax.AppearanceCell.BackColor")));
+            this.gridColumnTax.AppearanceCell.Options.UseBackColor = true;
+            resources.ApplyResources(this.gridColumnTax, "gridColumnTax");
+            this.gridColumnTax.FieldName = "Tax";
+            this.gridColumnTax.Name = "gridColumnTax";
+            this.gridColumnTax.OptionsColumn.AllowEdit = false;
+            // 
+            // gridColumnTaxAdjustment
+            // 
+            this.gridColumnTaxAdjustment.AppearanceCell.BackColor = ((System.Drawing.Color)(resources.GetObject("gridColumnTaxAdjustment.AppearanceCell.BackColor")));
+            this.gridColumnTaxAdjustment.AppearanceCell.Options.UseBackColor = true;
+            resources.ApplyResources(this.gridColumnTaxAdjustment, "gridColumnTaxAdjustment");
+            this.gridColumnTaxAdjustment.FieldName = "TaxAdjustment";
+            this.gridColumnTaxAdjustment.Name = "gridColumnTaxAdjustment";
+            // 
+            // gridColumnTaxExportCountry
+            // 
+            resources.ApplyResources(this.gridColumnTaxExportCountry, "gridColumnTaxExportCountry");
+            this.gridColumnTaxExportCountry.FieldName = "TaxExportCountry";
+            this.gridColumnTaxExportCountry.Name = "gridColumnTaxExportCountry";
+            // 
+            // gridColumnTaxPermitNo
+            // 
+            resources.ApplyResources(this.gridColumnTaxPermitNo, "gridColumnTaxPermitNo");
+            this.gridColumnTaxPermitNo.FieldName = "TaxPermitNo";
+            this.gridColumnTaxPermitNo.Name = "gridColumnTaxPermitNo";
+            // 
+            // gridColumnTariffCode
+            // 
+            resources.ApplyResources(this.gridColumnTariffCode, "gridColumnTariffCode");
+            this.gridColumnTariffCode.ColumnEdit = this.repositoryItemLookUpEditTariffCode;
+            this.gridColumnTariffCode.FieldName = "TariffCode";
+            this.gridColumnTariffCode.Name = "gridColumnTariffCode";
+            // 
+            // gridColumnLocalTaxAdjustment
+            // 
+            this.gridColumnLocalTaxAdjustment.AppearanceCell.BackColor = ((System.Drawing.Color)(resources.GetObject("gridColumnLocalTaxAdjustment.AppearanceCell.BackColor")));
+            this.gridColumnLocalTaxAdjustment.AppearanceCell.Options.UseBackColor = true;
+            resources.ApplyResources(this.gridColumnLocalTaxAdjustment, "gridColumnLocalTaxAdjustment");
+            this.gridColumnLocalTaxAdjustment.FieldName = "LocalTaxAdjustment";
+            this.gridColumnLocalTaxAdjustment.Name = "gridColumnLocalTaxAdjustment";
+            // 
+            // label11
+            // 
+            resources.ApplyResources(this.label11, "label11");
+            this.label11.Name = "label11";
+            // 
+            // lookUpEditDisplayTerm
+            // 
+            resources.ApplyResources(this.lookUpEditDisplayTerm, "lookUpEditDisplayTerm");
+            this.lookUpEditDisplayTerm.Name = "lookUpEditDisplayTerm";
+            this.lookUpEditDisplayTerm.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("lookUpEditDisplayTerm.Properties.Buttons"))))});
+            this.lookUpEditDisplayTerm.Properties.NullText = resources.GetString("lookUpEditDisplayTerm.Properties.NullText");
+            // 
+            // textEditDocNo
+            // 
+            resources.ApplyResources(this.textEditDocNo, "textEditDocNo");
+            this.textEditDocNo.Name = "textEditDocNo";
+            this.textEditDocNo.Properties.MaxLength = 20;
+            this.textEditDocNo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textEditDocNo_KeyDown);
+            // 
+            // label10
+            // 
+            resources.ApplyResources(this.label10, "label10");
+            this.label10.Name = "label10";
+            // 
+            // label9
+            // 
+            resources.ApplyResources(this.label9, "label9");
+            this.label9.Name = "label9";
+            // 
+            // label13
+            // 
+            resources.ApplyResources(this.label13, "label13");
+            this.label13.Name = "label13";
+            // 
+            // labelAddress4
+            // 
+            resources.ApplyResources(this.labelAddress4, "labelAddress4");
+            this.labelAddress4.Name = "labelAddress4";
+            this.labelAddress4.Tag = "encoding";
+            // 
+            // labelAddress3
+            // 
+            resources.ApplyResources(this.labelAddress3, "labelAddress3");
+            this.labelAddress3.Name = "labelAddress3";
+            this.labelAddress3.Tag = "encoding";
+            // 
+            // labelAddress2
+            // 
+            resources.ApplyResources(this.labelAddress2, "labelAddress2");
+            this.labelAddress2.Name = "labelAddress2";
+            this.labelAddress2.Tag = "encoding";
+            // 
+            // labelAddress1
+            // 
+            resources.ApplyResources(this.labelAddress1, "labelAddress1");
+            this.labelAddress1.Name = "labelAddress1";
+            this.labelAddress1.Tag = "encoding";
+            // 
+            // label8
+            // 
+            resources.ApplyResources(this.label8, "label8");
+            this.label8.Name = "label8";
+            // 
+            // lookUpEditDocNoFormat
+            // 
+            resources.ApplyResources(this.lookUpEditDocNoFormat, "lookUpEditDocNoFormat");
+            this.lookUpEditDocNoFormat.Name = "lookUpEditDocNoFormat";
+            this.lookUpEditDocNoFormat.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("lookUpEditDocNoFormat.Properties.Buttons"))))});
+            this.lookUpEditDocNoFormat.Properties.NullText = resources.GetString("lookUpEditDocNoFormat.Properties.NullText");
+            this.lookUpEditDocNoFormat.TabStop = false;
+            this.lookUpEditDocNoFormat.EditValueChanged += new System.EventHandler(this.lookUpEditDocNoFormat_EditValueChanged);
+            // 
+            // tabPageExternalLink
+            // 
+            this.tabPageExternalLink.Controls.Add(this.externalLinkBox1);
+            this.tabPageExternalLink.Name = "tabPageExternalLink";
+            resources.ApplyResources(this.tabPageExternalLink, "tabPageExternalLink");
+            // 
+            // externalLinkBox1
+            // 
+            resources.ApplyResources(this.externalLinkBox1, "externalLinkBox1");
+            this.externalLinkBox1.Name = "externalLinkBox1";
+            // 
+            // tabPageNote
+            // 
+            this.tabPageNote.Controls.Add(this.memoEditNote);
+            this.tabPageNote.Name = "tabPageNote";
+            resources.ApplyResources(this.tabPageNote, "tabPageNote");
+            // 
+            // memoEditNote
+            // 
+            resources.ApplyResources(this.memoEditNote, "memoEditNote");
+            this.memoEditNote.Name = "memoEditNote";
+            // 
+            // tabPageBadDebt
+            // 
+            this.tabPageBadDebt.Controls.Add(this.panelBadDebtRecovery);
+            this.tabPageBadDebt.Controls.Add(this.sbtnViewBadDebtARCNSource);
+            this.tabPageBadDebt.Controls.Add(this.sbtnViewBadDebtJESource);
+            this.tabPageBadDebt.Controls.Add(this.lblBadDebt);
+            this.tabPageBadDebt.Name = "tabPageBadDebt";
+            resources.ApplyResources(this.tabPageBadDebt, "tabPageBadDebt");
+            // 
+            // panelBadDebtRecovery
+            // 
+            this.panelBadDebtRecovery.Controls.Add(this.labelBadDebtRecovery);
+            this.panelBadDebtRecovery.Controls.Add(this.gctrBadDebtRecovery);
+            resources.ApplyResources(this.panelBadDebtRecovery, "panelBadDebtRecovery");
+            this.panelBadDebtRecovery.Name = "panelBadDebtRecovery";
+            // 
+            // labelBadDebtRecovery
+            // 
+            resources.ApplyResources(this.labelBadDebtRecovery, "labelBadDebtRecovery");
+            this.labelBadDebtRecovery.BackColor = System.Drawing.SystemColors.ControlDark;
+            this.labelBadDebtRecovery.ForeColor = System.Drawing.SystemColors.ControlLightLight;
+            this.labelBadDebtRecovery.Name = "labelBadDebtRecovery";
+            // 
+            // gctrBadDebtRecovery
+            // 
+            resources.ApplyResources(this.gctrBadDebtRecovery, "gctrBadDebtRecovery");
+            this.gctrBadDebtRecovery.MainView = this.gvBadDebtRecovery;
+            this.gctrBadDebtRecovery.Name = "gctrBadDebtRecovery";
+            this.gctrBadDebtRecovery.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gvBadDebtRecovery});
+            // 
+            // gvBadDebtRecovery
+            // 
+            this.gvBadDebtRecovery.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.gridColumnAmount2,
+            this.gridColumnDate2,
+            this.gridColumnDescription2,
+            this.gridColumnNo,
+            this.gridColumnType,
+            this.gridColumnBadDebtRecoveryNo});
+            this.gvBadDebtRecovery.GridControl = this.gctrBadDebtRecovery;
+            this.gvBadDebtRecovery.Name = "gvBadDebtRecovery";
+            this.gvBadDebtRecovery.OptionsBehavior.Editable = false;
+            this.gvBadDebtRecovery.OptionsView.ShowGroupPanel = false;
+            this.gvBadDebtRecovery.DoubleClick += new System.EventHandler(this.gvBadDebtRecovery_DoubleClick);
+            // 
+            // gridColumnAmount2
+            // 
+            resources.ApplyResources(this.gridColumnAmount2, "gridColumnAmount2");
+            this.gridColumnAmount2.FieldName = "Amount";
+            this.gridColumnAmount2.Name = "gridColumnAmount2";
+            // 
+            // gridColumnDate2
+            // 
+            resources.ApplyResources(this.gridColumnDate2, "gridColumnDate2");
+            this.gridColumnDate2.FieldName = "DocDate";
+            this.gridColumnDate2.Name = "gridColumnDate2";
+            // 
+            // gridColumnDescription2
+            // 
+            resources.ApplyResources(this.gridColumnDescription2, "gridColumnDescription2");
+            this.gridColumnDescription2.FieldName = "Description";
+            this.gridColumnDescription2.Name = "gridColumnDescription2";
+            // 
+            // gridColumnNo
+            // 
+            resources.ApplyResources(this.gridColumnNo, "gridColumnNo");
+            this.gridColumnNo.FieldName = "DocNo";
+            this.gridColumnNo.Name = "gridColumnNo";
+            // 
+            // gridColumnType
+            // 
+            resources.ApplyResources(this.gridColumnType, "gridColumnType");
+            this.gridColumnType.FieldName = "Type";
+            this.gridColumnType.Name = "gridColumnType";
+            // 
+            // gridColumnBadDebtRecoveryNo
+            // 
+            resources.ApplyResources(this.gridColumnBadDebtRecoveryNo, "gridColumnBadDebtRecoveryNo");
+            this.gridColumnBadDebtRecoveryNo.FieldName = "BadDebtRecoveryDocNo";
+            this.gridColumnBadDebtRecoveryNo.Name = "gridColumnBadDebtRecoveryNo";
+            // 
+            // sbtnViewBadDebtARCNSource
+            // 
+            resources.ApplyResources(this.sbtnViewBadDebtARCNSource, "sbtnViewBadDebtARCNSource");
+            this.sbtnViewBadDebtARCNSource.Name = "sbtnViewBadDebtARCNSource";
+            this.sbtnViewBadDebtARCNSource.Click += new System.EventHandler(this.sbtnViewBadDebtARCNSource_Click);
+            // 
+            // sbtnViewBadDebtJESource
+            // 
+            resources.ApplyResources(this.sbtnViewBadDebtJESource, "sbtnViewBadDebtJESource");
+            this.sbtnViewBadDebtJESource.Name = "sbtnViewBadDebtJESource";
+            this.sbtnViewBadDebtJESource.Click += new System.EventHandler(this.sbtnViewBadDebtJESource_Click);
+            // 
+            // lblBadDebt
+            // 
+            resources.ApplyResources(this.lblBadDebt, "lblBadDebt");
+            this.lblBadDebt.Name = "lblBadDebt";
+            // 
+            // sbtnCancelDoc
+            // 
+            resources.ApplyResources(this.sbtnCancelDoc, "sbtnCancelDoc");
+            this.sbtnCancelDoc.Name = "sbtnCancelDoc";
+            this.sbtnCancelDoc.Click += new System.EventHandler(this.setCancelButton_Click);
+            // 
+            // textEditDescription
+            // 
+            resources.ApplyResources(this.textEditDescription, "textEditDescription");
+            this.textEditDescription.Name = "textEditDescription";
+            this.textEditDescription.Properties.MaxLength = 40;
+            // 
+            // panelControl1
+            // 
+            this.panelControl1.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.panelControl1.Controls.Add(this.txtOutstanding);
+            this.panelControl1.Controls.Add(this.label14);
+            this.panelControl1.Controls.Add(this.searchButton);
+            this.panelControl1.Controls.Add(this.navigator1);
+            this.panelControl1.Controls.Add(this.viewSourceButton);
+            this.panelControl1.Controls.Add(this.textEditDescription);
+            this.panelControl1.Controls.Add(this.sbtnCancelDoc);
+            this.panelControl1.Controls.Add(this.tabControl1);
+            this.panelControl1.Controls.Add(this.label7);
+            this.panelControl1.Controls.Add(this.lookUpEditAgent);
+            this.panelControl1.Controls.Add(this.label6);
+            this.panelControl1.Controls.Add(this.lookUpEditJournalType);
+            this.panelControl1.Controls.Add(this.label5);
+            this.panelControl1.Controls.Add(this.label4);
+            this.panelControl1.Controls.Add(this.panelCurrency);
+            this.panelControl1.Controls.Add(this.label1);
+            this.panelControl1.Controls.Add(this.lookUpEditDebtorCode);
+            this.panelControl1.Controls.Add(this.checkEditAfterSave);
+            this.panelControl1.Controls.Add(this.sbtnClose);
+            this.panelControl1.Controls.Add(this.sbtnDelete);
+            this.panelControl1.Controls.Add(this.sbtnEdit);
+            this.panelControl1.Controls.Add(this.sbtnCancel);
+            this.panelControl1.Controls.Add(this.sbtnSave);
+            this.panelControl1.Controls.Add(this.textEditRefNo2);
+            this.panelControl1.Controls.Add(this.panelToTaxCurrencyRate);
+            resources.ApplyResources(this.panelControl1, "panelControl1");
+            this.panelControl1.Name = "panelControl1";
+            // 
+            // txtOutstanding
+            // 
+            resources.ApplyResources(this.txtOutstanding, "txtOutstanding");
+            this.txtOutstanding.MenuManager = this.barManager1;
+            this.txtOutstanding.Name = "txtOutstanding";
+            // 
+            // label14
+            // 
+            resources.ApplyResources(this.label14, "label14");
+            this.label14.Name = "label14";
+            // 
+            // searchButton
+            // 
+            this.searchButton.ImageIndex = 8;
+            this.searchButton.ImageList = this.imageList1;
+            this.searchButton.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
+            resources.ApplyResources(this.searchButton, "searchButton");
+            this.searchButton.Name = "searchButton";
+            this.searchButton.TabStop = false;
+            this.searchButton.Click += new System.EventHandler(this.searchButton_Click);
+            // 
+            // navigator1
+            // 
+            resources.ApplyResources(this.navigator1, "navigator1");
+            this.navigator1.Name = "navigator1";
+            this.navigator1.ButtonClick += new CYDETOR.Controls.NavigatorButtonClickEventHandler(this.navigator1_ButtonClick);
+            // 
+            // viewSourceButton
+            // 
+            resources.ApplyResources(this.viewSourceButton, "viewSourceButton");
+            this.viewSourceButton.Name = "viewSourceButton";
+            this.viewSourceButton.Click += new System.EventHandler(this.viewSourceButton_Click);
+            // 
+            // textEditRefNo2
+            // 
+            resources.ApplyResources(this.textEditRefNo2, "textEditRefNo2");
+            this.textEditRefNo2.Name = "textEditRefNo2";
+            this.textEditRefNo2.Properties.MaxLength = 20;
+            // 
+            // panelToTaxCurrencyRate
+            // 
+            this.panelToTaxCurrencyRate.Controls.Add(this.labelTaxCurrency);
+            this.panelToTaxCurrencyRate.Controls.Add(this.labelToTaxCurrency);
+            this.panelToTaxCurrencyRate.Controls.Add(this.labelToTaxCurrencyRate);
+            this.panelToTaxCurrencyRate.Controls.Add(this.textEditToTaxCurrencyRate);
+            resources.ApplyResources(this.panelToTaxCurrencyRate, "panelToTaxCurrencyRate");
+            this.panelToTaxCurrencyRate.Name = "panelToTaxCurrencyRate";
+            // 
+            // labelTaxCurrency
+            // 
+            resources.ApplyResources(this.labelTaxCurrency, "labelTaxCurrency");
+            this.labelTaxCurrency.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.labelTaxCurrency.Name = "labelTaxCurrency";
+            // 
+            // labelToTaxCurrency
+            // 
+            resources.ApplyResources(this.labelToTaxCurrency, "labelToTaxCurrency");
+            this.labelToTaxCurrency.Name = "labelToTaxCurrency";
+            // 
+            // labelToTaxCurrencyRate
+            // 
+            resources.ApplyResources(this.labelToTaxCurrencyRate, "labelToTaxCurrencyRate");
+            this.labelToTaxCurrencyRate.Name = "labelToTaxCurrencyRate";
+            // 
+            // textEditToTaxCurrencyRate
+            // 
+            resources.ApplyResources(this.textEditToTaxCurrencyRate, "textEditToTaxCurrencyRate");
+            this.textEditToTaxCurrencyRate.Name = "textEditToTaxCurrencyRate";
+            // 
+            // timer1
+            // 
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            // 
+            // repositoryItemLookUpEditTariffCode
+            // 
+            resources.ApplyResources(this.repositoryItemLookUpEditTariffCode, "repositoryItemLookUpEditTariffCode");
+            this.repositoryItemLookUpEditTariffCode.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("repositoryItemLookUpEditTariffCode.Buttons"))))});
+            this.repositoryItemLookUpEditTariffCode.Name = "repositoryItemLookUpEditTariffCode";
+            // 
+            // FormARInvoiceEdit
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.CancelButton = this.sbtnCancel;
+            this.Controls.Add(this.panelControl1);
+            this.Controls.Add(this.barDockControlLeft);
+            this.Controls.Add(this.barDockControlRight);
+            this.Controls.Add(this.barDockControlBottom);
+            this.Controls.Add(this.barDockControlTop);
+            this.KeyPreview = true;
+            this.Name = "FormARInvoiceEdit";
+            this.Activated += new System.EventHandler(this.FormARInvoiceEdit_Activated);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.FormARInvoiceEdit_Closing);
+            this.Deactivate += new System.EventHandler(this.FormARInvoiceEdit_Deactivate);
+            this.Load += new System.EventHandler(this.FormARInvoiceEdit_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormARInvoiceEdit_KeyDown);
+            ((System.ComponentModel.ISupportInitialize)(this.checkEditAfterSave.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpEditDebtorCode.Properties)).EndInit();
+            this.panelCurrency.ResumeLayout(false);
+            this.panelCurrency.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditCurrencyRate.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpEditCurrencyRate.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpEditJournalType.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpEditAgent.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tabControl1)).EndInit();
+            this.tabControl1.ResumeLayout(false);
+            this.tabPageMain.ResumeLayout(false);
+            this.panel1.ResumeLayout(false);
+            this.panel1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.txtDueDate.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.barManager1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.popupMenu1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtNetTotal.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtTax.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtTotal.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtTaxableAmt.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ckEdtInclusiveTax.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditTaxDocNo.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpEdit_TaxDocNoFormat.Properties)).EndInit();
+            this.panelGridButtons.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.dateEditDocDate.Properties.CalendarTimeProperties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dateEditDocDate.Properties)).EndInit();
+            this.panelLocalFigures.ResumeLayout(false);
+            this.panelLocalFigures.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.txtLocalNetTotal.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtLocalTax.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtLocalTotal.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemLookUpEditDeptNo)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEditDescription)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemLookUpEditProjNo)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemLookUpEditSalesAccNo)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemLookUpEditTaxType)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpEditDisplayTerm.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditDocNo.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpEditDocNoFormat.Properties)).EndInit();
+            this.tabPageExternalLink.ResumeLayout(false);
+            this.tabPageNote.ResumeLayout(false);
+            this.tabPageBadDebt.ResumeLayout(false);
+            this.tabPageBadDebt.PerformLayout();
+            this.panelBadDebtRecovery.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.gctrBadDebtRecovery)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gvBadDebtRecovery)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditDescription.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.panelControl1)).EndInit();
+            this.panelControl1.ResumeLayout(false);
+            this.panelControl1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.txtOutstanding.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditRefNo2.Properties)).EndInit();
+            this.panelToTaxCurrencyRate.ResumeLayout(false);
+            this.panelToTaxCurrencyRate.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditToTaxCurrencyRate.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemLookUpEditTariffCode)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private DevExpress.XtraEditors.SimpleButton sbtnClose;
+        private DevExpress.XtraEditors.SimpleButton sbtnDelete;
+        private DevExpress.XtraEditors.SimpleButton sbtnEdit;
+        private DevExpress.XtraEditors.SimpleButton sbtnCancel;
+        private DevExpress.XtraEditors.SimpleButton sbtnSave;
+        private DevExpress.XtraEditors.LookUpEdit lookUpEditDebtorCode;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Panel panelCurrency;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label labelCurrencyCode;
+        private DevExpress.XtraEditors.TextEdit textEditCurrencyRate;
+        private DevExpress.XtraEditors.LookUpEdit lookUpEditCurrencyRate;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label6;
+        private DevExpress.XtraEditors.LookUpEdit lookUpEditJournalType;
+        private System.Windows.Forms.Label label7;
+        private DevExpress.XtraEditors.LookUpEdit lookUpEditAgent;
+        private DevExpress.XtraEditors.CheckEdit checkEditAfterSave;
+        private DevExpress.XtraTab.XtraTabControl tabControl1;
+        private DevExpress.XtraTab.XtraTabPage tabPageMain;
+        private DevExpress.XtraTab.XtraTabPage tabPageNote;
+        private CYDETOR.Controls.MemoEdit memoEditNote;
+        private DevExpress.XtraEditors.TextEdit textEditDocNo;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.Label label13;
+        private DevExpress.XtraEditors.LabelControl labelAddress4;
+        private DevExpress.XtraEditors.LabelControl labelAddress3;
+        private DevExpress.XtraEditors.LabelControl labelAddress2;
+        private DevExpress.XtraEditors.LabelControl labelAddress1;
+        private System.Windows.Forms.Label label8;
+        private DevExpress.XtraEditors.LookUpEdit lookUpEditDocNoFormat;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Label label11;
+        private DevExpress.XtraEditors.LookUpEdit lookUpEditDisplayTerm;
+        private DevExpress.XtraGrid.GridControl gridControl1;
+        private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnSeq;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnDescription;
+        private DevExpress.XtraEditors.LabelControl label15;
+        private DevExpress.XtraEditors.LabelControl labelOfTax;
+        private DevExpress.XtraEditors.LabelControl label12;
+        private System.Windows.Forms.Label label16;
+        private System.Windows.Forms.Label label18;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonChangeLocalNetTotal;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonRangeSet;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonSelectAll;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonUndo;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonDown;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonInsertBefore;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonUp;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonDelete;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonAdd;
+        private DevExpress.XtraEditors.SimpleButton sbtnCancelDoc;
+        private System.Windows.Forms.ImageList imageList1;
+        private System.Windows.Forms.Label labelOfLocalTax;
+        private System.Windows.Forms.Label labelPastInvoice;
+        private System.Windows.Forms.Label labelCancelled;
+        private DevExpress.XtraEditors.CheckEdit ckEdtInclusiveTax;
+        private System.Windows.Forms.Label label19;
+        private System.Windows.Forms.Panel panelGridButtons;
+        private System.Windows.Forms.Panel panelLocalFigures;
+        private DevExpress.XtraEditors.DateEdit dateEditDocDate;
+        private DevExpress.XtraEditors.TextEdit textEditTaxDocNo;
+        private DevExpress.XtraEditors.LookUpEdit lookUpEdit_TaxDocNoFormat;
+        private System.Windows.Forms.Label lblTaxDocNo;
+        private DevExpress.XtraEditors.LabelControl labelCompanyName;
+        private DevExpress.XtraBars.PopupMenu popupMenu1;
+        private DevExpress.XtraBars.BarManager barManager1;
+        private DevExpress.XtraBars.Bar bar1;
+        private DevExpress.XtraBars.BarSubItem editMenu;
+        private DevExpress.XtraBars.BarButtonItem iUndoMaster;
+        private DevExpress.XtraBars.BarButtonItem iEditMRUItems;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem1;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem2;
+        private DevExpress.XtraBars.BarDockControl barDockControlTop;
+        private DevExpress.XtraBars.BarDockControl barDockControlBottom;
+        private DevExpress.XtraBars.BarDockControl barDockControlLeft;
+        private DevExpress.XtraBars.BarDockControl barDockControlRight;
+        private DevExpress.XtraBars.BarButtonItem btnCopyCompanyName;
+        private DevExpress.XtraBars.BarSubItem barSubItem1;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem3;
+        private DevExpress.XtraBars.BarButtonItem barBtnShowTaxSummary;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemCopyWholeDocument;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemCopySelectedDetails;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemPasteWholeDocument;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemPasteItemDetail;
+        private DevExpress.XtraBars.BarSubItem barSubItem2;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemCopyFromOtherInvoice;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemCopyToNewInvoice;
+        private DevExpress.XtraEditors.TextEdit txtNetTotal;
+        private DevExpress.XtraEditors.TextEdit txtTax;
+        private DevExpress.XtraEditors.TextEdit txtTotal;
+        private DevExpress.XtraEditors.TextEdit txtTaxableAmt;
+        private DevExpress.XtraEditors.TextEdit txtLocalNetTotal;
+        private DevExpress.XtraEditors.TextEdit txtLocalTax;
+        private DevExpress.XtraEditors.TextEdit txtLocalTotal;
+        private System.Windows.Forms.Label lblTaxDateDisplay;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnAmount;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnDeptNo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEditDeptNo;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnProjNo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEditDescription;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEditProjNo;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnSalesAcc;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEditSalesAccNo;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnTaxableAmt;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnTaxType;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEditTaxType;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnTaxRate;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnTax;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnTaxAdjustment;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnTaxExportCountry;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnTaxPermitNo;
+        private DevExpress.XtraTab.XtraTabPage tabPageExternalLink;
+        private CYDETOR.Controls.ExternalLinkBox externalLinkBox1;
+        private DevExpress.XtraBars.BarButtonItem iSetTaxDate;
+        private DevExpress.XtraBars.BarSubItem barSubItemRoundingMethod;
+        private DevExpress.XtraBars.BarCheckItem barChkItmOldARAPDocumentRounding;
+        private DevExpress.XtraBars.BarCheckItem barChkItmWholeDocument_Ver1;
+        private DevExpress.XtraBars.BarCheckItem barChkItmWholeDocument_Ver2;
+        private DevExpress.XtraBars.BarCheckItem barChkItmWholeDocument_Ver3;
+        private DevExpress.XtraBars.BarCheckItem barChkItmLineByLine_Ver1;
+        private DevExpress.XtraBars.BarCheckItem barChkItmLineByLine_Ver2;
+        private System.Windows.Forms.Timer timer1;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnTariffCode;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEditTariffCode;
+        private DevExpress.XtraEditors.TextEdit txtDueDate;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnToAccountRate;
+        private DevExpress.XtraEditors.TextEdit txtOutstanding;
+        private System.Windows.Forms.Label label14;
+        private DevExpress.XtraEditors.SimpleButton searchButton;
+        private DevExpress.XtraEditors.SimpleButton viewSourceButton;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnLocalTaxAdjustment;
+        private System.Windows.Forms.Panel panelToTaxCurrencyRate;
+        private System.Windows.Forms.Label labelTaxCurrency;
+        private System.Windows.Forms.Label labelToTaxCurrency;
+        private System.Windows.Forms.Label labelToTaxCurrencyRate;
+        private DevExpress.XtraEditors.TextEdit textEditToTaxCurrencyRate;
+        private DevExpress.XtraTab.XtraTabPage tabPageBadDebt;
+        private System.Windows.Forms.Panel panelBadDebtRecovery;
+        private System.Windows.Forms.Label labelBadDebtRecovery;
+        private DevExpress.XtraGrid.GridControl gctrBadDebtRecovery;
+        private DevExpress.XtraGrid.Views.Grid.GridView gvBadDebtRecovery;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnAmount2;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnDate2;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnDescription2;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnNo;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnType;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnBadDebtRecoveryNo;
+        private DevExpress.XtraEditors.SimpleButton sbtnViewBadDebtARCNSource;
+        private DevExpress.XtraEditors.SimpleButton sbtnViewBadDebtJESource;
+        private System.Windows.Forms.Label lblBadDebt;
+        private DevExpress.XtraEditors.MRUEdit textEditDescription;
+        private DevExpress.XtraEditors.PanelControl panelControl1;
+        private DevExpress.XtraEditors.TextEdit textEditRefNo2;
+        private CYDETOR.Controls.Navigator navigator1;
+    }
+}

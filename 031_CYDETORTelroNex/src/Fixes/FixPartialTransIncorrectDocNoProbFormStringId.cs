@@ -1,0 +1,23 @@
+using System.Windows.Forms;
+using CYDETOR.Data;
+using CYDETOR.TelroNex.Common;
+using CYDETOR.Localization;
+using CYDETOR.Application;
+using CYDETOR.TelroNex.CommonData;
+using CYDETOR.Utils;
+using System.Data.Common;
+using CYDETOR.TelroNex.Invoicing.Purchase;
+using CYDETOR.TelroNex.Invoicing.Sales;
+
+namespace CYDETOR.TelroNex.Fixes
+{
+    [LocalizableString]
+    public enum FixPartialTransIncorrectDocNoProbFormStringId
+    {
+        [DefaultString("You must be the ADMIN user to run this function.")]
+        ErrorMessage_AdminCanPerformThisFunc,
+
+        [DefaultString("Fix Partial Transfer Incorrect From Document No. Problem completed successfully.")]
+        ShowMessage_SuccessFixPTIncorrectFromDocNo,
+    }
+}
