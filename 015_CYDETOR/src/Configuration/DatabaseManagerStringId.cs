@@ -1,7 +1,6 @@
 using System.IO;
 using System.Web.Services.Protocols;
 using CYDETOR.Localization;
-using CYDETOR.Utility;
 using System.Xml.Serialization;
 
 namespace CYDETOR.Configuration

@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace CYDETOR.Localization
+{
+	/// <summary>
+	/// Marks an enum whose members are ids of localizable strings.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Enum)]
+	public class LocalizableStringAttribute : Attribute
+	{
+	}
+
+	/// <summary>
+	/// The text of a string id when no translation replaces it.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Field)]
+	public class DefaultStringAttribute : Attribute
+	{
+		private string myText;
+
+		public DefaultStringAttribute(string text)
+		{
+			myText = text;
+		}
+
+		public string Text
+		{
+			get { return myText; }
+		}
+	}
+
+	/// <summary>
+	/// Gives the text of a string id: the DefaultString of its enum member, with the {0}, {1}...
+	/// arguments formatted in. An id with no DefaultString gives its own name.
+	/// </summary>
+	public static class Localizer
+	{
+		public static string GetString(Enum id, params object[] args)
+		{
+			string text = id.ToString();
+			FieldInfo field = id.GetType().GetField(text, BindingFlags.Public | BindingFlags.Static);
+			if (field != null)
+			{
+				DefaultStringAttribute attr = (DefaultStringAttribute)Attribute.GetCustomAttribute(field, typeof(DefaultStringAttribute));
+				if (attr != null)
+					text = attr.Text;
+			}
+			if (args != null && args.Length > 0)
+				text = string.Format(text, args);
+			return text;
+		}
+
+		/// <summary>
+		/// The text of each member of the enum, in the order of their values.
+		/// </summary>
+		public static string[] GetEnumStrings(Type enumType)
+		{
+			return GetEnumStringsWithExclude(enumType);
+		}
+
+		/// <summary>
+		/// As GetEnumStrings, leaving out the members given.
+		/// </summary>
+		public static string[] GetEnumStringsWithExclude(Type enumType, params Enum[] excludes)
+		{
+			List<string> result = new List<string>();
+			foreach (Enum value in Enum.GetValues(enumType))
+			{
+				if (Array.IndexOf(excludes, value) < 0)
+					result.Add(GetString(value));
+			}
+			return result.ToArray();
+		}
+	}
+}
