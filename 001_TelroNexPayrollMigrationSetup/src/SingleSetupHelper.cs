@@ -121,7 +121,7 @@ namespace TelroNex.Payroll.Migration.Setup
                 {
                     // If the file cannot be opened, for instance because another instance holds
                     // it, the catch below reports it and setup stops.
-                    w = File.OpenWrite(msiFile);
+                    w = File.Create(msiFile);
                     int bytesRead = 0;
                     do
                     {
