@@ -1,0 +1,11 @@
+// Stand-in for DevExpress LabelAutoSizeMode: how a LabelControl sizes itself to its text.
+namespace DevExpress.XtraEditors
+{
+    public enum LabelAutoSizeMode
+    {
+        Default,
+        None,
+        Horizontal,
+        Vertical
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for DevExpress XtraUserControl: a UserControl.
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class XtraUserControl : UserControl
+    {
+    }
+}
