@@ -1,0 +1,229 @@
+// Stand-in for DevExpress GridControl: the control hosting a main view (and detail views) over a data source; paints simply and routes mouse and keys to its views.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid
+{
+    public class GridControl : Control, ISupportInitialize
+    {
+        /// <summary>Handle returned when no row applies.</summary>
+        public const int InvalidRowHandle = -2147483648;
+        /// <summary>Handle of the "new item" row.</summary>
+        public const int NewItemRowHandle = -2147483647;
+        /// <summary>Handle of the auto-filter row.</summary>
+        public const int AutoFilterRowHandle = -2147483646;
+
+        private BaseView myMainView;
+        private BaseView myFocusedView;
+        private object myDataSource;
+        private string myDataMember = string.Empty;
+        private readonly ViewRepositoryCollection myViews = new ViewRepositoryCollection();
+        private readonly GridLevelTree myLevelTree = new GridLevelTree();
+        private readonly RepositoryItemCollection myRepositoryItems = new RepositoryItemCollection();
+
+        public GridControl()
+        {
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.Selectable | ControlStyles.UserPaint, true);
+            TabStop = true;
+            BackColor = SystemColors.Window;
+            Size = new Size(400, 200);
+        }
+
+        /// <summary>The top-level view. Assigning a view registers it in Views and binds it to DataSource.</summary>
+        public BaseView MainView
+        {
+            get { return myMainView; }
+            set
+            {
+                if (myMainView == value) return;
+                myMainView = value;
+                if (value != null)
+                {
+                    value.GridControl = this;
+                    value.ParentView = null;
+                    if (!myViews.Contains(value)) myViews.Add(value);
+                    value.SetDataSource(myDataSource, myDataMember);
+                }
+                myLevelTree.LevelTemplate = value;
+                myFocusedView = value;
+                Invalidate();
+            }
+        }
+
+        /// <summary>Same as MainView.</summary>
+        public BaseView DefaultView
+        {
+            get { return myMainView; }
+        }
+
+        /// <summary>The view that has focus (the main view unless focus moved into a detail view).</summary>
+        public BaseView FocusedView
+        {
+            get { return myFocusedView ?? myMainView; }
+            set { myFocusedView = value; Invalidate(); }
+        }
+
+        /// <summary>All views created for this grid (main, detail and level templates).</summary>
+        public ViewRepositoryCollection Views
+        {
+            get { return myViews; }
+        }
+
+        /// <summary>Designer name for Views.</summary>
+        public ViewRepositoryCollection ViewCollection
+        {
+            get { return myViews; }
+        }
+
+        public GridLevelTree LevelTree
+        {
+            get { return myLevelTree; }
+        }
+
+        public RepositoryItemCollection RepositoryItems
+        {
+            get { return myRepositoryItems; }
+        }
+
+        [AttributeProvider(typeof(IListSource))]
+        public object DataSource
+        {
+            get { return myDataSource; }
+            set
+            {
+                myDataSource = value;
+                if (myMainView != null) myMainView.SetDataSource(myDataSource, myDataMember);
+                Invalidate();
+            }
+        }
+
+        public string DataMember
+        {
+            get { return myDataMember; }
+            set
+            {
+                myDataMember = value ?? string.Empty;
+                if (myMainView != null) myMainView.SetDataSource(myDataSource, myDataMember);
+                Invalidate();
+            }
+        }
+
+        /// <summary>The view under a client point (only the main view is laid out here), or null.</summary>
+        public BaseView GetViewAt(Point pt)
+        {
+            return ClientRectangle.Contains(pt) ? myMainView : null;
+        }
+
+        public void RefreshDataSource()
+        {
+            if (myMainView != null) myMainView.RefreshData();
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { Invalidate(); }
+
+        public void BeginUpdate()
+        {
+            if (myMainView != null) myMainView.BeginUpdate();
+        }
+
+        public void EndUpdate()
+        {
+            if (myMainView != null) myMainView.EndUpdate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            Rectangle r = ClientRectangle;
+            if (myMainView != null) myMainView.Draw(e.Graphics, r);
+            ControlPaint.DrawBorder(e.Graphics, r, SystemColors.ControlDark, ButtonBorderStyle.Solid);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (CanFocus && !Focused) Focus();
+            base.OnMouseDown(e);
+            BaseView view = GetViewAt(e.Location);
+            if (view == null) return;
+            view.RaiseMouseDown(e);
+            view.ProcessMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            BaseView view = GetViewAt(e.Location);
+            if (view == null) return;
+            view.RaiseMouseUp(e);
+            view.ProcessMouseUp(e);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            BaseView view = GetViewAt(e.Location);
+            if (view != null) view.RaiseMouseMove(e);
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (FocusedView != null) FocusedView.RaiseClick(e);
+        }
+
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        {
+            base.OnMouseDoubleClick(e);
+            BaseView view = GetViewAt(e.Location);
+            if (view == null) return;
+            view.RaiseDoubleClick(e);
+            view.ProcessDoubleClick(e);
+        }
+
+        protected override bool IsInputKey(Keys keyData)
+        {
+            switch (keyData & Keys.KeyCode)
+            {
+                case Keys.Up:
+                case Keys.Down:
+                case Keys.Left:
+                case Keys.Right:
+                case Keys.Home:
+                case Keys.End:
+                case Keys.PageUp:
+                case Keys.PageDown:
+                    return true;
+            }
+            return base.IsInputKey(keyData);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            BaseView view = FocusedView;
+            if (view == null || e.Handled) return;
+            view.RaiseKeyDown(e);
+            if (!e.Handled) view.ProcessKeyDown(e);
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (FocusedView != null && !e.Handled) FocusedView.RaiseKeyPress(e);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                foreach (BaseView v in myViews) v.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,145 @@
+// Stand-in for DevExpress BaseView: a view shown by a GridControl over the grid's data (DataController); base of column, grid and card views.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.XtraExport;
+using DevExpress.XtraGrid.Export;
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public abstract class BaseView : Component, ISupportInitialize
+    {
+        private readonly DataController myDataController = new DataController();
+        private GridControl myGridControl;
+        private int myUpdateCount;
+
+        protected BaseView()
+        {
+            myDataController.ListChanged += delegate (object s, ListChangedEventArgs e) { OnDataListChanged(e); };
+        }
+
+        public string Name { get; set; }
+        public object Tag { get; set; }
+
+        /// <summary>The grid showing this view. Setting it does not make the view the grid's main view.</summary>
+        public GridControl GridControl
+        {
+            get { return myGridControl; }
+            set { myGridControl = value; }
+        }
+
+        /// <summary>The master view of a detail view; null for a grid's main view.</summary>
+        public BaseView ParentView { get; internal set; }
+
+        public bool IsDetailView
+        {
+            get { return ParentView != null; }
+        }
+
+        protected internal DataController DataController
+        {
+            get { return myDataController; }
+        }
+
+        public object DataSource
+        {
+            get { return myDataController.DataSource; }
+        }
+
+        public virtual int RowCount
+        {
+            get { return myDataController.RowCount; }
+        }
+
+        public event MouseEventHandler MouseDown;
+        public event MouseEventHandler MouseUp;
+        public event MouseEventHandler MouseMove;
+        public event EventHandler Click;
+        public event EventHandler DoubleClick;
+        public event KeyEventHandler KeyDown;
+        public event KeyPressEventHandler KeyPress;
+
+        protected internal virtual void RaiseMouseDown(MouseEventArgs e) { if (MouseDown != null) MouseDown(this, e); }
+        protected internal virtual void RaiseMouseUp(MouseEventArgs e) { if (MouseUp != null) MouseUp(this, e); }
+        protected internal virtual void RaiseMouseMove(MouseEventArgs e) { if (MouseMove != null) MouseMove(this, e); }
+        protected internal virtual void RaiseClick(EventArgs e) { if (Click != null) Click(this, e); }
+        protected internal virtual void RaiseDoubleClick(EventArgs e) { if (DoubleClick != null) DoubleClick(this, e); }
+        protected internal virtual void RaiseKeyDown(KeyEventArgs e) { if (KeyDown != null) KeyDown(this, e); }
+        protected internal virtual void RaiseKeyPress(KeyPressEventArgs e) { if (KeyPress != null) KeyPress(this, e); }
+
+        /// <summary>Binds the view to the grid's data source.</summary>
+        protected internal virtual void SetDataSource(object dataSource, string dataMember)
+        {
+            myDataController.SetDataSource(dataSource, dataMember);
+        }
+
+        protected virtual void OnDataListChanged(ListChangedEventArgs e)
+        {
+            Invalidate();
+        }
+
+        /// <summary>Re-reads the rows from the data source and repaints.</summary>
+        public virtual void RefreshData()
+        {
+            myDataController.Refresh();
+            Invalidate();
+        }
+
+        public virtual void Invalidate()
+        {
+            if (myUpdateCount == 0 && myGridControl != null) myGridControl.Invalidate();
+        }
+
+        public virtual void LayoutChanged()
+        {
+            Invalidate();
+        }
+
+        public void BeginUpdate() { myUpdateCount++; }
+
+        public void EndUpdate()
+        {
+            if (myUpdateCount > 0 && --myUpdateCount == 0) LayoutChanged();
+        }
+
+        public virtual void BeginInit() { BeginUpdate(); }
+        public virtual void EndInit() { EndUpdate(); }
+
+        // Editing: views without in-place editors never edit.
+        public virtual bool IsEditing { get { return false; } }
+        public virtual void ShowEditor() { }
+        public virtual void HideEditor() { }
+        public virtual void CloseEditor() { }
+        public virtual bool PostEditor() { return true; }
+        public virtual bool ValidateEditor() { return true; }
+
+        // Painting and mouse handling used by the GridControl.
+        protected internal virtual void Draw(Graphics g, Rectangle bounds) { }
+        protected internal virtual void ProcessMouseDown(MouseEventArgs e) { }
+        protected internal virtual void ProcessMouseUp(MouseEventArgs e) { }
+        protected internal virtual void ProcessDoubleClick(MouseEventArgs e) { }
+        protected internal virtual void ProcessKeyDown(KeyEventArgs e) { }
+
+        /// <summary>The visible data as text (columns and display texts), for export and printing.</summary>
+        public virtual ExportTable CreateExportTable()
+        {
+            return new ExportTable();
+        }
+
+        public BaseExportLink CreateExportLink(IExportProvider provider)
+        {
+            return new BaseExportLink(this, provider);
+        }
+
+        public void ExportToText(string fileName) { CreateExportTable().WriteText(fileName, "\t"); }
+        public void ExportToCsv(string fileName) { CreateExportTable().WriteText(fileName, ","); }
+        public void ExportToHtml(string fileName) { CreateExportTable().WriteHtml(fileName); }
+        public void ExportToXls(string fileName) { CreateExportTable().WriteXls(fileName); }
+        public void ExportToXlsx(string fileName) { CreateExportTable().WriteXlsx(fileName); }
+        public void ExportToRtf(string fileName) { CreateExportTable().WriteRtf(fileName); }
+        public void ExportToPdf(string fileName) { CreateExportTable().WritePdf(fileName); }
+        public void ExportToXml(string fileName) { CreateExportTable().WriteXml(fileName); }
+    }
+}

@@ -1,0 +1,457 @@
+// Stand-in for DevExpress ColumnView: a view with columns over the bound rows: focused row/column, selection, cell values, editing state, navigation.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Data;
+using DevExpress.XtraExport;
+using DevExpress.XtraGrid.Columns;
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public abstract class ColumnView : BaseView
+    {
+        private readonly GridColumnCollection myColumns;
+        private readonly ColumnViewOptionsBehavior myOptionsBehavior = new ColumnViewOptionsBehavior();
+        private readonly SortedSet<int> mySelection = new SortedSet<int>();
+        private int myFocusedRowHandle = GridControl.InvalidRowHandle;
+        private GridColumn myFocusedColumn;
+        private bool myIsEditing;
+        private object myEditingValue;
+
+        protected ColumnView()
+        {
+            myColumns = CreateColumnCollection();
+        }
+
+        protected virtual GridColumnCollection CreateColumnCollection()
+        {
+            return new GridColumnCollection(this);
+        }
+
+        public event FocusedRowChangedEventHandler FocusedRowChanged;
+        public event EventHandler FocusedColumnChanged;
+        public event CellValueChangedEventHandler CellValueChanged;
+        public event EventHandler SelectionChanged;
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public GridColumnCollection Columns
+        {
+            get { return myColumns; }
+        }
+
+        public ColumnViewOptionsBehavior OptionsBehavior
+        {
+            get { return myOptionsBehavior; }
+        }
+
+        /// <summary>Visible columns ordered by VisibleIndex.</summary>
+        public ReadOnlyCollection<GridColumn> VisibleColumns
+        {
+            get
+            {
+                List<GridColumn> list = new List<GridColumn>();
+                foreach (GridColumn c in myColumns) if (c.VisibleIndex >= 0) list.Add(c);
+                list.Sort(delegate (GridColumn a, GridColumn b) { return a.VisibleIndex.CompareTo(b.VisibleIndex); });
+                return list.AsReadOnly();
+            }
+        }
+
+        /// <summary>Moves a column to a position among the visible columns (or hides it for a negative index) and renumbers the rest.</summary>
+        protected internal void SetColumnVisibleIndex(GridColumn column, int index)
+        {
+            List<GridColumn> visible = new List<GridColumn>(VisibleColumns);
+            visible.Remove(column);
+            if (index >= 0) visible.Insert(Math.Min(index, visible.Count), column);
+            else column.SetVisibleIndexCore(-1);
+            for (int i = 0; i < visible.Count; i++) visible[i].SetVisibleIndexCore(i);
+            if (index < 0 && myFocusedColumn == column) FocusedColumn = null;
+            LayoutChanged();
+        }
+
+        /// <summary>Creates one visible column per field of the data source, replacing existing columns.</summary>
+        public virtual void PopulateColumns()
+        {
+            myColumns.Clear();
+            foreach (PropertyDescriptor pd in DataController.Columns)
+            {
+                if (typeof(System.Collections.IList).IsAssignableFrom(pd.PropertyType) && pd.PropertyType != typeof(byte[])) continue;
+                GridColumn c = myColumns.AddField(pd.Name);
+                c.Caption = pd.DisplayName;
+                c.Visible = true;
+            }
+        }
+
+        protected internal override void SetDataSource(object dataSource, string dataMember)
+        {
+            base.SetDataSource(dataSource, dataMember);
+            if (myColumns.Count == 0 && dataSource != null) PopulateColumns();
+        }
+
+        protected override void OnDataListChanged(ListChangedEventArgs e)
+        {
+            if (myIsEditing && (e.ListChangedType == ListChangedType.Reset || e.ListChangedType == ListChangedType.ItemDeleted)) myIsEditing = false;
+            int count = RowCount;
+            mySelection.RemoveWhere(delegate (int h) { return h >= count; });
+            if (count == 0)
+                SetFocusedRowHandleCore(GridControl.InvalidRowHandle);
+            else if (myFocusedRowHandle < 0)
+                SetFocusedRowHandleCore(0);
+            else if (myFocusedRowHandle >= count)
+                SetFocusedRowHandleCore(count - 1);
+            base.OnDataListChanged(e);
+        }
+
+        #region Focus and navigation
+
+        /// <summary>Handle (index in the bound list) of the focused row; GridControl.InvalidRowHandle when there are no rows.</summary>
+        public int FocusedRowHandle
+        {
+            get { return myFocusedRowHandle; }
+            set
+            {
+                int count = RowCount;
+                if (count == 0) value = GridControl.InvalidRowHandle;
+                else if (value < 0) value = value == GridControl.InvalidRowHandle ? myFocusedRowHandle : 0;
+                else if (value >= count) value = count - 1;
+                if (value == myFocusedRowHandle) return;
+                if (myIsEditing) CloseEditor();
+                SetFocusedRowHandleCore(value);
+            }
+        }
+
+        private void SetFocusedRowHandleCore(int value)
+        {
+            if (value == myFocusedRowHandle) return;
+            int prev = myFocusedRowHandle;
+            myFocusedRowHandle = value;
+            if (FocusedRowChanged != null) FocusedRowChanged(this, new FocusedRowChangedEventArgs(prev, value));
+            Invalidate();
+        }
+
+        public GridColumn FocusedColumn
+        {
+            get { return myFocusedColumn; }
+            set
+            {
+                if (myFocusedColumn == value) return;
+                if (myIsEditing) CloseEditor();
+                myFocusedColumn = value;
+                if (FocusedColumnChanged != null) FocusedColumnChanged(this, EventArgs.Empty);
+                Invalidate();
+            }
+        }
+
+        public bool IsValidRowHandle(int rowHandle)
+        {
+            return DataController.IsValidRowHandle(rowHandle);
+        }
+
+        public bool IsFirstRow { get { return RowCount > 0 && myFocusedRowHandle == 0; } }
+        public bool IsLastRow { get { return RowCount > 0 && myFocusedRowHandle == RowCount - 1; } }
+
+        public void MoveFirst() { FocusedRowHandle = 0; }
+        public void MoveLast() { FocusedRowHandle = RowCount - 1; }
+        public void MoveNext() { if (myFocusedRowHandle < RowCount - 1) FocusedRowHandle = myFocusedRowHandle + 1; }
+        public void MovePrev() { if (myFocusedRowHandle > 0) FocusedRowHandle = myFocusedRowHandle - 1; }
+
+        public void MoveBy(int delta)
+        {
+            if (RowCount > 0) FocusedRowHandle = Math.Max(0, Math.Min(RowCount - 1, myFocusedRowHandle + delta));
+        }
+
+        #endregion
+
+        #region Rows and cells
+
+        /// <summary>The row object (a DataRowView for tables), or null.</summary>
+        public object GetRow(int rowHandle)
+        {
+            return DataController.GetRow(rowHandle);
+        }
+
+        public DataRow GetDataRow(int rowHandle)
+        {
+            return DataController.GetDataRow(rowHandle);
+        }
+
+        public object GetFocusedRow()
+        {
+            return GetRow(myFocusedRowHandle);
+        }
+
+        public DataRow GetFocusedDataRow()
+        {
+            return GetDataRow(myFocusedRowHandle);
+        }
+
+        /// <summary>Handle of the row holding a row object or DataRow, or GridControl.InvalidRowHandle.</summary>
+        public int GetRowHandle(object row)
+        {
+            int h = DataController.FindRowHandle(row);
+            return h < 0 ? GridControl.InvalidRowHandle : h;
+        }
+
+        /// <summary>Handle of the first row whose field equals value, or GridControl.InvalidRowHandle.</summary>
+        public int LocateByValue(string fieldName, object value)
+        {
+            int h = DataController.FindRowByValue(fieldName, value);
+            return h < 0 ? GridControl.InvalidRowHandle : h;
+        }
+
+        public object GetRowCellValue(int rowHandle, GridColumn column)
+        {
+            if (column == null) return null;
+            return GetRowCellValue(rowHandle, column.FieldName);
+        }
+
+        public object GetRowCellValue(int rowHandle, string fieldName)
+        {
+            if (myIsEditing && rowHandle == myFocusedRowHandle && myFocusedColumn != null && myFocusedColumn.FieldName == fieldName)
+                return myEditingValue;
+            return DataController.GetRowValue(rowHandle, fieldName);
+        }
+
+        public object GetFocusedRowCellValue(GridColumn column)
+        {
+            return GetRowCellValue(myFocusedRowHandle, column);
+        }
+
+        public object GetFocusedRowCellValue(string fieldName)
+        {
+            return GetRowCellValue(myFocusedRowHandle, fieldName);
+        }
+
+        public void SetRowCellValue(int rowHandle, GridColumn column, object value)
+        {
+            if (column == null) return;
+            DataController.SetRowValue(rowHandle, column.FieldName, value);
+            OnCellValueChanged(rowHandle, column, value);
+        }
+
+        public void SetRowCellValue(int rowHandle, string fieldName, object value)
+        {
+            GridColumn column = myColumns.ColumnByFieldName(fieldName);
+            DataController.SetRowValue(rowHandle, fieldName, value);
+            if (column != null) OnCellValueChanged(rowHandle, column, value);
+            else Invalidate();
+        }
+
+        public void SetFocusedRowCellValue(GridColumn column, object value)
+        {
+            SetRowCellValue(myFocusedRowHandle, column, value);
+        }
+
+        public void SetFocusedRowCellValue(string fieldName, object value)
+        {
+            SetRowCellValue(myFocusedRowHandle, fieldName, value);
+        }
+
+        protected virtual void OnCellValueChanged(int rowHandle, GridColumn column, object value)
+        {
+            if (CellValueChanged != null) CellValueChanged(this, new CellValueChangedEventArgs(rowHandle, column, value));
+            Invalidate();
+        }
+
+        /// <summary>Cell text as shown: through the column's ColumnEdit (e.g. a lookup) when set, else the value's string.</summary>
+        public string GetRowCellDisplayText(int rowHandle, GridColumn column)
+        {
+            if (column == null) return string.Empty;
+            object v = GetRowCellValue(rowHandle, column);
+            if (column.ColumnEdit != null) return column.ColumnEdit.GetDisplayText(v);
+            if (v == null || v is DBNull) return string.Empty;
+            if (!string.IsNullOrEmpty(column.DisplayFormatString))
+            {
+                IFormattable f = v as IFormattable;
+                if (f != null) return f.ToString(column.DisplayFormatString, null);
+            }
+            return Convert.ToString(v);
+        }
+
+        public string GetRowCellDisplayText(int rowHandle, string fieldName)
+        {
+            GridColumn column = myColumns.ColumnByFieldName(fieldName);
+            if (column != null) return GetRowCellDisplayText(rowHandle, column);
+            object v = GetRowCellValue(rowHandle, fieldName);
+            return v == null || v is DBNull ? string.Empty : Convert.ToString(v);
+        }
+
+        public virtual void DeleteRow(int rowHandle)
+        {
+            if (myIsEditing && rowHandle == myFocusedRowHandle) myIsEditing = false;
+            DataController.DeleteRow(rowHandle);
+        }
+
+        public void DeleteSelectedRows()
+        {
+            int[] rows = GetSelectedRows();
+            for (int i = rows.Length - 1; i >= 0; i--) DataController.DeleteRow(rows[i]);
+            ClearSelection();
+        }
+
+        /// <summary>Adds a row through the bound list and focuses it.</summary>
+        public virtual void AddNewRow()
+        {
+            int h = DataController.AddNewRow();
+            if (h >= 0) FocusedRowHandle = h;
+        }
+
+        /// <summary>Posts the editor and commits the focused row's pending edit.</summary>
+        public virtual bool UpdateCurrentRow()
+        {
+            if (!PostEditor()) return false;
+            DataController.EndEdit(myFocusedRowHandle);
+            return true;
+        }
+
+        public void CancelUpdateCurrentRow()
+        {
+            HideEditor();
+            DataController.CancelEdit(myFocusedRowHandle);
+        }
+
+        #endregion
+
+        #region Selection
+
+        /// <summary>Selected row handles in ascending order; the focused row when nothing is explicitly selected.</summary>
+        public int[] GetSelectedRows()
+        {
+            if (mySelection.Count == 0)
+                return IsValidRowHandle(myFocusedRowHandle) ? new int[] { myFocusedRowHandle } : new int[0];
+            int[] result = new int[mySelection.Count];
+            mySelection.CopyTo(result);
+            return result;
+        }
+
+        public int SelectedRowsCount
+        {
+            get { return GetSelectedRows().Length; }
+        }
+
+        public bool IsRowSelected(int rowHandle)
+        {
+            return mySelection.Count == 0 ? rowHandle == myFocusedRowHandle && IsValidRowHandle(rowHandle) : mySelection.Contains(rowHandle);
+        }
+
+        public void SelectRow(int rowHandle)
+        {
+            if (IsValidRowHandle(rowHandle) && mySelection.Add(rowHandle)) OnSelectionChanged();
+        }
+
+        public void UnselectRow(int rowHandle)
+        {
+            if (mySelection.Remove(rowHandle)) OnSelectionChanged();
+        }
+
+        /// <summary>Selects every row between two handles, inclusive, in either order.</summary>
+        public void SelectRange(int startRowHandle, int endRowHandle)
+        {
+            int from = Math.Max(0, Math.Min(startRowHandle, endRowHandle));
+            int to = Math.Min(RowCount - 1, Math.Max(startRowHandle, endRowHandle));
+            for (int h = from; h <= to; h++) mySelection.Add(h);
+            OnSelectionChanged();
+        }
+
+        public void SelectAll()
+        {
+            SelectRange(0, RowCount - 1);
+        }
+
+        public void ClearSelection()
+        {
+            if (mySelection.Count == 0) return;
+            mySelection.Clear();
+            OnSelectionChanged();
+        }
+
+        protected virtual void OnSelectionChanged()
+        {
+            if (SelectionChanged != null) SelectionChanged(this, EventArgs.Empty);
+            Invalidate();
+        }
+
+        #endregion
+
+        #region Editing
+
+        public override bool IsEditing
+        {
+            get { return myIsEditing; }
+        }
+
+        /// <summary>The value being edited in the focused cell (written to the row by PostEditor).</summary>
+        public object EditingValue
+        {
+            get { return myEditingValue; }
+            set { if (myIsEditing) myEditingValue = value; }
+        }
+
+        /// <summary>Starts editing the focused cell when the view and column allow it.</summary>
+        public override void ShowEditor()
+        {
+            if (myIsEditing) return;
+            if (!OptionsBehavior.Editable || OptionsBehavior.ReadOnly) return;
+            if (myFocusedColumn == null || !IsValidRowHandle(myFocusedRowHandle)) return;
+            if (!myFocusedColumn.OptionsColumn.AllowEdit || myFocusedColumn.OptionsColumn.ReadOnly) return;
+            myEditingValue = DataController.GetRowValue(myFocusedRowHandle, myFocusedColumn.FieldName);
+            myIsEditing = true;
+            Invalidate();
+        }
+
+        public override void HideEditor()
+        {
+            if (!myIsEditing) return;
+            myIsEditing = false;
+            myEditingValue = null;
+            Invalidate();
+        }
+
+        public override bool PostEditor()
+        {
+            if (!myIsEditing) return true;
+            object current = DataController.GetRowValue(myFocusedRowHandle, myFocusedColumn.FieldName);
+            if (!object.Equals(current, myEditingValue))
+            {
+                object value = myEditingValue;
+                myIsEditing = false;
+                try { SetRowCellValue(myFocusedRowHandle, myFocusedColumn, value); }
+                finally { myIsEditing = true; }
+            }
+            return true;
+        }
+
+        public override void CloseEditor()
+        {
+            if (!myIsEditing) return;
+            PostEditor();
+            HideEditor();
+        }
+
+        public override bool ValidateEditor()
+        {
+            return true;
+        }
+
+        #endregion
+
+        public override ExportTable CreateExportTable()
+        {
+            ExportTable table = new ExportTable();
+            table.Title = Name;
+            ReadOnlyCollection<GridColumn> cols = VisibleColumns;
+            foreach (GridColumn c in cols)
+            {
+                table.Headers.Add(c.GetTextCaption());
+                table.Fields.Add(string.IsNullOrEmpty(c.FieldName) ? c.Name : c.FieldName);
+            }
+            for (int h = 0; h < RowCount; h++)
+            {
+                string[] row = new string[cols.Count];
+                for (int i = 0; i < cols.Count; i++) row[i] = GetRowCellDisplayText(h, cols[i]);
+                table.Rows.Add(row);
+            }
+            return table;
+        }
+    }
+}
