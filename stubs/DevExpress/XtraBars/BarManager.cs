@@ -1,0 +1,90 @@
+// Stand-in for DevExpress BarManager: owns a form's bars and bar items, hands out item ids and routes item clicks (bars are not drawn).
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraBars
+{
+    public class BarManager : Component, ISupportInitialize
+    {
+        private readonly BarItems myItems;
+        private readonly Bars myBars;
+        private Bar myMainMenu;
+        private int myMaxItemId;
+        private int myInitCount;
+
+        public BarManager()
+        {
+            myItems = new BarItems(this);
+            myBars = new Bars(this);
+        }
+
+        public BarManager(IContainer container) : this()
+        {
+            if (container != null) container.Add(this);
+        }
+
+        /// <summary>Raised after any item of this manager is clicked (after the item's own ItemClick).</summary>
+        public event ItemClickEventHandler ItemClick;
+
+        /// <summary>The form (or container control) the bars belong to.</summary>
+        public Control Form { get; set; }
+
+        /// <summary>Image list used by ImageIndex of the items.</summary>
+        public object Images { get; set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public BarItems Items { get { return myItems; } }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public Bars Bars { get { return myBars; } }
+
+        public Bar MainMenu
+        {
+            get { return myMainMenu; }
+            set
+            {
+                myMainMenu = value;
+                if (value != null && !myBars.Contains(value)) myBars.Add(value);
+            }
+        }
+
+        public Bar StatusBar { get; set; }
+
+        /// <summary>Highest item id handed out or assigned so far.</summary>
+        public int MaxItemId
+        {
+            get { return myMaxItemId; }
+            set { myMaxItemId = value; }
+        }
+
+        /// <summary>A fresh item id, larger than every id in use.</summary>
+        public int GetNewItemId()
+        {
+            foreach (BarItem item in myItems) if (item.Id >= myMaxItemId) myMaxItemId = item.Id + 1;
+            return myMaxItemId++;
+        }
+
+        internal void OnItemAdded(BarItem item)
+        {
+            if (item.Id >= myMaxItemId) myMaxItemId = item.Id + 1;
+        }
+
+        internal void RaiseItemClick(ItemClickEventArgs e)
+        {
+            if (ItemClick != null) ItemClick(this, e);
+        }
+
+        public bool IsLoading { get { return myInitCount > 0; } }
+
+        public void BeginInit() { myInitCount++; }
+
+        public void EndInit()
+        {
+            if (myInitCount > 0) myInitCount--;
+        }
+
+        public void BeginUpdate() { BeginInit(); }
+        public void EndUpdate() { EndInit(); }
+    }
+}

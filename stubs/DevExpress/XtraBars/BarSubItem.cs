@@ -1,0 +1,23 @@
+// Stand-in for DevExpress BarSubItem: a menu item opening a submenu of links.
+namespace DevExpress.XtraBars
+{
+    public class BarSubItem : BarItem
+    {
+        private readonly BarItemLinkCollection myItemLinks;
+        private readonly LinksInfo myLinksPersistInfo;
+
+        public BarSubItem()
+        {
+            myItemLinks = new BarItemLinkCollection(this);
+            myLinksPersistInfo = new LinksInfo(myItemLinks);
+        }
+
+        public BarItemLinkCollection ItemLinks { get { return myItemLinks; } }
+        public LinksInfo LinksPersistInfo { get { return myLinksPersistInfo; } }
+
+        public BarItemLink AddItem(BarItem item)
+        {
+            return myItemLinks.Add(item);
+        }
+    }
+}
