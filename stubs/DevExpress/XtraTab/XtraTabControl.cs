@@ -1,0 +1,33 @@
+// Stand-in for DevExpress XtraTabControl: a tab control (System.Windows.Forms.TabControl) of XtraTabPages.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraTab
+{
+    public class XtraTabControl : TabControl, ISupportInitialize
+    {
+        public event EventHandler SelectedPageChanged;
+
+        public XtraTabPage SelectedTabPage
+        {
+            get { return SelectedTab as XtraTabPage; }
+            set { SelectedTab = value; }
+        }
+
+        public int SelectedTabPageIndex
+        {
+            get { return SelectedIndex; }
+            set { SelectedIndex = value; }
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            if (SelectedPageChanged != null) SelectedPageChanged(this, e);
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+}

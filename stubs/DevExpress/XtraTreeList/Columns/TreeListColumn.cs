@@ -1,0 +1,60 @@
+// Stand-in for DevExpress TreeListColumn: a tree list column bound to a field, with caption, position and options.
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraTreeList.Columns
+{
+    public class TreeListColumn
+    {
+        private readonly TreeListOptionsColumn myOptionsColumn = new TreeListOptionsColumn();
+        private readonly AppearanceObject myAppearanceCell = new AppearanceObject();
+        private readonly AppearanceObject myAppearanceHeader = new AppearanceObject();
+        private int myVisibleIndex = -1;
+
+        public TreeListColumn()
+        {
+            FieldName = string.Empty;
+            Caption = string.Empty;
+            Name = string.Empty;
+            Width = 75;
+        }
+
+        public string Name { get; set; }
+        public string FieldName { get; set; }
+        public string Caption { get; set; }
+        public int Width { get; set; }
+        public object Tag { get; set; }
+        public RepositoryItem ColumnEdit { get; set; }
+        public TreeList TreeList { get; internal set; }
+
+        /// <summary>Position among visible columns; -1 when hidden.</summary>
+        public int VisibleIndex
+        {
+            get { return myVisibleIndex; }
+            set { myVisibleIndex = value < 0 ? -1 : value; }
+        }
+
+        public bool Visible
+        {
+            get { return myVisibleIndex >= 0; }
+            set
+            {
+                if (value == Visible) return;
+                if (!value) { myVisibleIndex = -1; return; }
+                int max = -1;
+                if (TreeList != null)
+                    foreach (TreeListColumn c in TreeList.Columns) if (c.VisibleIndex > max) max = c.VisibleIndex;
+                myVisibleIndex = max + 1;
+            }
+        }
+
+        public int AbsoluteIndex
+        {
+            get { return TreeList == null ? -1 : TreeList.Columns.IndexOf(this); }
+        }
+
+        public TreeListOptionsColumn OptionsColumn { get { return myOptionsColumn; } }
+        public AppearanceObject AppearanceCell { get { return myAppearanceCell; } }
+        public AppearanceObject AppearanceHeader { get { return myAppearanceHeader; } }
+    }
+}

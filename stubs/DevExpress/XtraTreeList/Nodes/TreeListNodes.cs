@@ -1,0 +1,41 @@
+// Stand-in for DevExpress TreeListNodes: the child nodes of a TreeList or of a node.
+using System.Collections;
+
+namespace DevExpress.XtraTreeList.Nodes
+{
+    public class TreeListNodes : CollectionBase
+    {
+        public TreeListNodes(TreeList treeList, TreeListNode parentNode)
+        {
+            TreeList = treeList;
+            ParentNode = parentNode;
+        }
+
+        public TreeList TreeList { get; private set; }
+        public TreeListNode ParentNode { get; private set; }
+
+        public TreeListNode this[int index]
+        {
+            get { return (TreeListNode)List[index]; }
+        }
+
+        public TreeListNode FirstNode { get { return Count == 0 ? null : this[0]; } }
+        public TreeListNode LastNode { get { return Count == 0 ? null : this[Count - 1]; } }
+
+        public int Add(TreeListNode node)
+        {
+            node.Owner = this;
+            return List.Add(node);
+        }
+
+        public void Remove(TreeListNode node)
+        {
+            List.Remove(node);
+        }
+
+        public int IndexOf(TreeListNode node)
+        {
+            return List.IndexOf(node);
+        }
+    }
+}
