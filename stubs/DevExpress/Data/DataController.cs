@@ -47,11 +47,26 @@ namespace DevExpress.Data
                     foreach (object o in (IEnumerable)list) copy.Add(o);
                     myList = copy;
                 }
-                myProperties = ListBindingHelper.GetListItemProperties(dataSource, myDataMember, null) ?? PropertyDescriptorCollection.Empty;
+                myProperties = GetItemProperties(myList);
                 myBindingList = myList as IBindingList;
                 if (myBindingList != null) myBindingList.ListChanged += BindingList_ListChanged;
             }
             OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
+        }
+
+        /// <summary>Fields of a list's items: ITypedList properties (columns of a DataView), else the item type's properties.</summary>
+        public static PropertyDescriptorCollection GetItemProperties(IList list)
+        {
+            if (list == null) return PropertyDescriptorCollection.Empty;
+            ITypedList typed = list as ITypedList;
+            if (typed != null) return typed.GetItemProperties(null) ?? PropertyDescriptorCollection.Empty;
+            if (list.Count > 0 && list[0] != null) return TypeDescriptor.GetProperties(list[0]);
+            foreach (System.Reflection.PropertyInfo pi in list.GetType().GetProperties())
+            {
+                if (pi.Name == "Item" && pi.GetIndexParameters().Length == 1 && pi.PropertyType != typeof(object))
+                    return TypeDescriptor.GetProperties(pi.PropertyType);
+            }
+            return PropertyDescriptorCollection.Empty;
         }
 
         /// <summary>Re-reads the data source (plain lists are re-enumerated).</summary>
@@ -69,7 +84,7 @@ namespace DevExpress.Data
                 || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted
                 || e.ListChangedType == ListChangedType.PropertyDescriptorChanged)
             {
-                myProperties = ListBindingHelper.GetListItemProperties(myDataSource, myDataMember, null) ?? PropertyDescriptorCollection.Empty;
+                myProperties = GetItemProperties(myList);
             }
             OnListChanged(e);
         }
