@@ -80,7 +80,7 @@ namespace CYDETOR.Data
 		public static implicit operator bool(DBBoolean aDBType)
 		{
 			// Convert.ToBoolean of DBNull throws, so test HasValue before casting.
-			return Convert.ToBoolean(aDBType.myValue);
+			return System.Convert.ToBoolean(aDBType.myValue);
 		}
 
 		public static bool operator ==(DBBoolean aDBType, System.DBNull aDBNull)

@@ -80,7 +80,7 @@ namespace CYDETOR.Data
 		public static implicit operator DateTime(DBDateTime aDBType)
 		{
 			// Convert.ToDateTime of DBNull throws, so test HasValue before casting.
-			return Convert.ToDateTime(aDBType.myValue);
+			return System.Convert.ToDateTime(aDBType.myValue);
 		}
 
 		public static bool operator ==(DBDateTime aDBType, System.DBNull aDBNull)

@@ -81,7 +81,7 @@ namespace CYDETOR.Data
 		{
 			// Convert.ToInt64 of DBNull throws, so check HasValue or compare with DBNull before
 			// casting.
-			return Convert.ToInt64(aDBType.myValue);
+			return System.Convert.ToInt64(aDBType.myValue);
 		}
 
 		public static bool operator ==(DBInt64 aDBType, System.DBNull aDBNull)
