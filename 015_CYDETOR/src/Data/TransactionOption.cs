@@ -18,6 +18,11 @@ namespace CYDETOR.Data
 		/// <summary>
 		/// The transaction would be supported during execute sql statements.
 		/// </summary>
-		Supported
+		Supported,
+
+		/// <summary>
+		/// A new transaction is always started, on its own connection.
+		/// </summary>
+		RequiresNew
 	}
 }
