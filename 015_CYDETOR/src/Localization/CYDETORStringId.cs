@@ -31,6 +31,43 @@ namespace CYDETOR.Localization
 		/// </remarks>
 		Error_Begin = 0x0FFF,
 
+		[DefaultString("Do you want to save the changes?")]
+		MsgSaveChanges,
+		[DefaultString("Do you want to cancel the changes?")]
+		MsgCancelChanges,
+		[DefaultString("Send to Back")]
+		SendToBack,
+		[DefaultString("Opened Windows")]
+		OpenedWindows,
+		[DefaultString("Window")]
+		Window,
+		[DefaultString("HTML Document")]
+		TextHTML,
+		[DefaultString("Microsoft Excel Worksheet")]
+		TextMicrosoftWorksheet,
+		[DefaultString("Plain Text")]
+		TextPlainText,
+		[DefaultString("XML Document")]
+		TextXml,
+		[DefaultString("Column Auto Width")]
+		XtraGridMenuColumnAutoWidth,
+		[DefaultString("Export to Excel (xls)")]
+		XtraGridMenuExportToXls,
+		[DefaultString("Export to Excel (xlsx)")]
+		XtraGridMenuExportToXlsx,
+		[DefaultString("Export to RTF")]
+		XtraGridMenuExportToRtf,
+		[DefaultString("Export to PDF")]
+		XtraGridMenuExportToPdf,
+		[DefaultString("Export to HTML")]
+		XtraGridMenuExportToHTML,
+		[DefaultString("Export to Text")]
+		XtraGridMenuExportToTxt,
+		[DefaultString("Export to XML")]
+		XtraGridMenuExportToXml,
+		[DefaultString("Print Grid")]
+		XtraGridMenuPrintGrid,
+
 		/// <summary>
 		/// Debug string
 		/// </summary>
