@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.Application.Localization;
 using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;

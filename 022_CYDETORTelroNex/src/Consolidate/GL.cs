@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.PluginFilter;
 using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.Consolidate

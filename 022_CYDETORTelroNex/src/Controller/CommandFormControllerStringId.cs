@@ -7,12 +7,9 @@ using DevExpress.XtraReports.UI;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Application;
-using CYDETOR.SqlFilter;
-using CYDETOR.Exceptions;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.DataImportExport;
 using CYDETOR.TelroNex.Controls;
 
 namespace CYDETOR.TelroNex.Controller

@@ -2,8 +2,6 @@ using System.IO;
 using Microsoft.Win32;
 using CYDETOR.Localization;
 using CYDETOR.Application;
-using CYDETOR.Exceptions;
-using CYDETOR.Auditing;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.ContextException;
 

@@ -6,7 +6,6 @@ using DevExpress.XtraBars;
 
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.Reporting;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.Authentication;
 using DevExpress.XtraEditors;

@@ -6,19 +6,12 @@ using DevExpress.XtraLayout;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Application;
-using CYDETOR.SqlFilter;
-using CYDETOR.Exceptions;
-using CYDETOR.Reports.Utils;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.DataImportExport;
 using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Printing;
-using CYDETOR.TelroNex.Controller.DocumentTemplate;
-using CYDETOR.TelroNex.Stock.InventoryPosting;
 
 namespace CYDETOR.TelroNex.Controller
 {

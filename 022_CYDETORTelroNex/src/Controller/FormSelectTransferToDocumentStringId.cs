@@ -3,7 +3,6 @@ using DevExpress.XtraBars;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Application;
-using CYDETOR.SqlFilter;
 using CYDETOR.TelroNex.Common;
 
 namespace CYDETOR.TelroNex.Controller

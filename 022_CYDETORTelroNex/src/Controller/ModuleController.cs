@@ -7,22 +7,16 @@ using DevExpress.XtraBars;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Application;
-using CYDETOR.Exceptions;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.AP;
-using CYDETOR.TelroNex.AR;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.POS;
-using CYDETOR.TelroNex.ServiceInvoke;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.DataImportExport;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.UserSetting;
 
 namespace CYDETOR.TelroNex.Controller
 {

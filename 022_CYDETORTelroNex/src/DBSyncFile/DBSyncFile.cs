@@ -1,6 +1,5 @@
 using System.Data.SqlClient;
 using CYDETOR.Data;
-using CYDETOR.Migration;
 
 namespace CYDETOR.TelroNex.DBSyncFile
 {

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.Application;
-using CYDETOR.Encryption;
-using CYDETOR.RegistryAccess;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;
 

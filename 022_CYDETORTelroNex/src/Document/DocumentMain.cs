@@ -3,14 +3,11 @@ using System.Data;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Application;
-using CYDETOR.SqlFilter;
-using CYDETOR.Exceptions;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.ServiceInvoke;
 
 
 namespace CYDETOR.TelroNex.Document

@@ -1,6 +1,5 @@
 using System.Data.SqlTypes;
 using CYDETOR.Localization;
-using CYDETOR.Calculation;
 using CYDETOR.TelroNex.ContextException;
 
 namespace CYDETOR.TelroNex.Evaluator

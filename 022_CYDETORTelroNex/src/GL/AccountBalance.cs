@@ -1,11 +1,8 @@
 using CYDETOR.Localization;
-using CYDETOR.Calculation;
 using CYDETOR.Data;
-using CYDETOR.SqlFilter;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.GL.RPC;
 using CYDETOR.TelroNex.Controller;
 
 namespace CYDETOR.TelroNex.GL

@@ -1,8 +1,6 @@
 using System.Data.SqlTypes;
-using CYDETOR.Calculation;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.SqlFilter;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Controller;

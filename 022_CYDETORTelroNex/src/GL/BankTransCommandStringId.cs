@@ -1,6 +1,5 @@
 using System.Data.SqlTypes;
 using System.Windows.Forms;
-using CYDETOR.Calculation;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;

@@ -1,7 +1,5 @@
-using CYDETOR.Calculation;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.SqlFilter;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Controller;

@@ -1,6 +1,5 @@
 using System;
 
-using CYDETOR.TelroNex.GL.RPC;
 
 namespace CYDETOR.TelroNex.GL
 {

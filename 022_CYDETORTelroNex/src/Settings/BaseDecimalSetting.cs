@@ -3,7 +3,6 @@
 using System;
 using System.Text;
 using CYDETOR.Data;
-using CYDETOR.Data.Utils;
 using Convert = CYDETOR.Data.Convert;
 
 

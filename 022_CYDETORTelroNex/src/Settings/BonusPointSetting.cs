@@ -1,5 +1,4 @@
 using CYDETOR.Data;
-using CYDETOR.TelroNex.DebtorCreditor;
 using CYDETOR.TelroNex.RegistryID.BonusPoint;
 
 namespace CYDETOR.TelroNex.Settings

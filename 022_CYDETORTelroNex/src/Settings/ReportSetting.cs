@@ -3,7 +3,6 @@
 using System.Collections;
 using DevExpress.XtraReports.Extensions;
 using CYDETOR.Data;
-using CYDETOR.Data.Utils;
 using CYDETOR.TelroNex.Authentication;
 
 

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 #endif
 using CYDETOR.Application;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.AutoNumber;
 
 namespace CYDETOR.TelroNex.Stock
 {

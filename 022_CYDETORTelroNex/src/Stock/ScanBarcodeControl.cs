@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.RegistryID.BarCode;
-using CYDETOR.TelroNex.UI;
 using DevExpress.XtraEditors;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Scripting;

@@ -3,7 +3,6 @@ using CYDETOR.TelroNex.Common;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPivotGrid;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.CommonForm;
 using DevExpress.XtraPivotGrid.Data;
 using CYDETOR.Application;
 using DevExpress.XtraPrinting;

@@ -13,7 +13,6 @@ using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
-using CYDETOR.XtraUtils.Exceptions;
 
 namespace CYDETOR.TelroNex.Report.BatchMail
 {

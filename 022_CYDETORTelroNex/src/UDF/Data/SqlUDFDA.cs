@@ -43,7 +43,7 @@ namespace CYDETOR.TelroNex.UDF.Data
         private static string GetDataTypeString(ColumnInfo info)
         {
             string type = null;
-            if (info.Type == DataType.Varchar)
+            if (info.Type == DataType.VarChar)
                 type = "nvarchar(" + info.Size + ")";
             else if (info.Type == DataType.Decimal)
                 type = "decimal(" + info.Precision + "," + info.Scale + ")";
