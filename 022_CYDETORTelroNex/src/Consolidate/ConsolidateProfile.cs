@@ -65,7 +65,7 @@ namespace CYDETOR.TelroNex.Consolidate {
         if (!myUseLiveDB) return null;
 
         if (myLiveDBSetting == null) {
-          myLiveDBSetting= new DBSetting(DBServerType.SQLSERVER, myLiveDBServerName, myLiveDBUserName, myLiveDBPassword, myLiveDBDatabaseName);
+          myLiveDBSetting= new DBSetting(DBServerType.SQL, myLiveDBServerName, myLiveDBUserName, myLiveDBPassword, myLiveDBDatabaseName);
         }
         return myLiveDBSetting;
       }

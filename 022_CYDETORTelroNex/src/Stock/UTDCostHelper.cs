@@ -35,7 +35,7 @@ namespace CYDETOR.TelroNex.Stock
 			UTDCostHelper setting;
 			switch (dbSetting.ServerType)
 			{
-				case DBServerType.SQLSERVER:
+				case DBServerType.SQL:
 					setting = new UTDCostHelperSQL();
 					break;
 				default:

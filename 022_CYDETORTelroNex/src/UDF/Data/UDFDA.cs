@@ -30,7 +30,7 @@ namespace CYDETOR.TelroNex.UDF.Data
             if (dbSetting == null)
                 throw new ArgumentNullException("dbSetting");
 
-            if (dbSetting.ServerType != CYDETOR.Data.DBServerType.SQLServer)
+            if (dbSetting.ServerType != CYDETOR.Data.DBServerType.SQL)
                 throw new ArgumentException("Server type: " + dbSetting.ServerType + " is not supported.");
 
             return new SqlUDFDA(dbSetting);
