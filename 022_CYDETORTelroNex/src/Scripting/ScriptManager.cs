@@ -263,7 +263,7 @@ namespace CYDETOR.TelroNex.Scripting
 				type.Members.Add(new System.CodeDom.CodeSnippetTypeMember(codes));
 
 				System.CodeDom.Compiler.CodeDomProvider codeProvider = null;
-				if (language == ScriptLanguage.C_Sharp)
+				if (language == ScriptLanguage.CS)
 					codeProvider = new Microsoft.CSharp.CSharpCodeProvider();
 				else
 					codeProvider = new Microsoft.VisualBasic.VBCodeProvider();
@@ -367,7 +367,7 @@ namespace CYDETOR.TelroNex.Scripting
 						type.Members.Add(new System.CodeDom.CodeSnippetTypeMember(codes));
 
 						System.CodeDom.Compiler.CodeDomProvider codeProvider = null;
-						if (script.Language == ScriptLanguage.C_Sharp)
+						if (script.Language == ScriptLanguage.CS)
 							codeProvider = new Microsoft.CSharp.CSharpCodeProvider();
 						else
 							codeProvider = new Microsoft.VisualBasic.VBCodeProvider();
