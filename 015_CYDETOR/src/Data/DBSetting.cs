@@ -23,7 +23,7 @@ namespace CYDETOR.Data
         /// <summary>
         /// Other names callers give the SQL Server type
         /// </summary>
-        SQL = SQL2000, MSSQL = SQL2000, MSSQL2005 = SQL2000
+        SQL = SQL2000, MSSQL = SQL2000, MSSQL2005 = SQL2000, SQLServer = SQL2000, SQLSERVER = SQL2000
     }
 
     /// <summary>
