@@ -1,7 +1,6 @@
 using TelroNex.Payroll.Migration.Models;
 using CYDETOR.Data;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;

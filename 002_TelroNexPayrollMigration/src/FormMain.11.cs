@@ -1,7 +1,6 @@
 using TelroNex.Payroll.Migration.Models;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraSplashScreen;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,7 +11,7 @@ using System.Windows.Forms;
 
 namespace TelroNex.Payroll.Migration
 {
-    public partial class FormMain : XtraForm
+    public partial class FormMain : Form
     {
         private async Task retrieveExistingLoanList()
         {

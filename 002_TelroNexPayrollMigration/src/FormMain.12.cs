@@ -1,7 +1,6 @@
 using TelroNex.Payroll.Migration.Models;
 using CYDETOR.Data;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using FirebirdSql.Data.FirebirdClient;
 using System;
@@ -153,6 +152,7 @@ namespace TelroNex.Payroll.Migration
             }
         }
 
+#if SECOND_COPY // second copy of ImportAllowance, built from FormMain.13.cs (the fuller one: ids, flags, tax rule)
         private async Task ImportAllowance()
         {
             // Only selected rows with no existing code are uploaded. The query is deferred and
@@ -177,5 +177,6 @@ namespace TelroNex.Payroll.Migration
                 this.UpdateImportResult(MappingModels.Allowance.DisplayText, result, resultModel);
             }
         }
+#endif
     }
 }

@@ -6,16 +6,12 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using TelroNex.Payroll.Migration.Models;
-using TelroNex.Payroll.Migration.Controllers;
-using TelroNex.Payroll.Migration.Helpers;
-using TelroNex.Payroll.Migration.Managers;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.CommonAccounting;
-using CYDETOR.TelroNex.Utils;
 using DevExpress.XtraGrid;
 using System.Net.Http;
 

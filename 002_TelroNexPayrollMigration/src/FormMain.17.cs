@@ -1,15 +1,12 @@
 using System;
 using System.Windows.Forms;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Utils;
-using CYDETOR.TelroNex.UI;
 using System.IO;
 using FirebirdSql.Data.FirebirdClient;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout.Events;
 using DevExpress.Utils;
 
 namespace TelroNex.Payroll.Migration
@@ -60,6 +57,7 @@ namespace TelroNex.Payroll.Migration
             }
         }
 
+#if SECOND_COPY // second copy of lkpCompanyList_EditValueChanged, built from FormMain.5.cs (the handler the designer wires)
         private async void lkpCompanyList_EditValueChanged(object sender, EventArgs e)
         {
             // Ignores changes raised while a load is running. The handler returns to the message
@@ -89,6 +87,7 @@ namespace TelroNex.Payroll.Migration
                 myRequesting = false;
             }
         }
+#endif
 
         private async void hyperLinkMaster_Click(object sender, EventArgs e)
         {

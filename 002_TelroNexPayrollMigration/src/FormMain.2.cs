@@ -1,8 +1,5 @@
 using TelroNex.Payroll.Migration.Application;
-using TelroNex.Payroll.Migration.Methods;
 using TelroNex.Payroll.Migration.Models;
-using TelroNex.Payroll.Migration.Models.MappingModels;
-using CYDETOR.TelroNex.Migration;
 using CYDETOR.Data;
 using DevExpress.XtraEditors;
 using FirebirdSql.Data.FirebirdClient;

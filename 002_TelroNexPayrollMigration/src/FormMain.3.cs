@@ -6,13 +6,9 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using TelroNex.Payroll.Migration.Application;
-using TelroNex.Payroll.Migration.Application.Cached;
-using TelroNex.Payroll.Migration.Application.Custom;
-using TelroNex.Payroll.Migration.Application.Unique;
 using TelroNex.Payroll.Migration.Models;
 using TelroNex.Payroll.Migration.Properties;
 using CYDETOR.Data;
-using CYDETOR.Utils.UI.Message;
 using DevExpress.XtraGrid.Columns;
 
 #endregion

@@ -365,6 +365,7 @@ namespace TelroNex.Payroll.Migration
             toolStripProgressBar1.Value = toolStripProgressBar1.Maximum;
         }
         
+#if SECOND_COPY // second copy of CompareDepartmentData (SQL against the accounting database), built from Program.cs (the payroll web API)
         /// <summary>
         /// Builds a quoted IN list of the imported codes, doubling single quotes for the SQL
         /// literal, so O'NEIL becomes O''NEIL. Codes found in the target are marked EXISTED,
@@ -417,7 +418,9 @@ namespace TelroNex.Payroll.Migration
                 view.BestFitColumns();
             }
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareBankData (SQL against the accounting database), built from Program.cs (the payroll web API)
         private async Task CompareBankData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.Bank.Name];
@@ -457,6 +460,7 @@ namespace TelroNex.Payroll.Migration
                 view.BestFitColumns();
             }
         }
+#endif
 
         private void CompareCompanyProfile(bool canEdit)
         {
@@ -483,6 +487,7 @@ namespace TelroNex.Payroll.Migration
             }
         }
 
+#if SECOND_COPY // second copy of CompareEPFData (SQL against the accounting database), built from Program.cs (the payroll web API)
         private async Task CompareEPFData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.EPF.Name];
@@ -532,7 +537,9 @@ namespace TelroNex.Payroll.Migration
                 view1.BestFitColumns();
             }
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareAllowanceData (SQL against the accounting database), built from Program.cs (the payroll web API)
         private async Task CompareAllowanceData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.Allowance.Name];
@@ -573,7 +580,9 @@ namespace TelroNex.Payroll.Migration
                 view.BestFitColumns();
             }
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareDeductionData (SQL against the accounting database), built from Program.cs (the payroll web API)
         async Task CompareDeductionData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.Deduction.Name];
@@ -614,7 +623,9 @@ namespace TelroNex.Payroll.Migration
                 view.BestFitColumns();
             }
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareLeaveType (SQL against the accounting database), built from Program.cs (the payroll web API)
         private async Task CompareLeaveType()
         {
             DataTable dt = myDataSet.Tables[MappingModels.LeaveType.Name];
@@ -654,7 +665,9 @@ namespace TelroNex.Payroll.Migration
                 view.BestFitColumns();
             }
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareLeaveGroup (SQL against the accounting database), built from Program.cs (the payroll web API)
         private async Task CompareLeaveGroup()
         {
             DataTable dt = myDataSet.Tables[MappingModels.LeaveGroup.Name];
@@ -727,7 +740,9 @@ namespace TelroNex.Payroll.Migration
                 viewDetail.BestFitColumns();
             }
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareEmployeeData (SQL against the accounting database), built from Program.cs (the payroll web API)
         private async Task CompareEmployeeData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.Employee.Name];
@@ -789,7 +804,9 @@ namespace TelroNex.Payroll.Migration
                 viewERate.BestFitColumns();
             }
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareLeaveTrans (SQL against the accounting database), built from Program.cs (the payroll web API)
         private async Task CompareLeaveTrans()
         {
             DataTable dt = myDataSet.Tables[MappingModels.LeaveTrans.Name];
@@ -832,5 +849,6 @@ namespace TelroNex.Payroll.Migration
                 view.BestFitColumns();
             }
         }
+#endif
     }
 }

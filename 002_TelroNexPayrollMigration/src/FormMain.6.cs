@@ -61,6 +61,7 @@ namespace TelroNex.Payroll.Migration
             }
         }
 
+#if SECOND_COPY // second copy of Dispose, built from FormMain.Designer.cs
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -69,6 +70,7 @@ namespace TelroNex.Payroll.Migration
             }
             base.Dispose(disposing);
         }
+#endif
 
         #endregion
     }

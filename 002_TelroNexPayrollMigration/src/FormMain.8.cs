@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using TelroNex.Payroll.Migration.Models;
 using DevExpress.Utils;
 using System.IO;
-using DevExpress.XtraSplashScreen;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
@@ -17,7 +16,6 @@ using Newtonsoft.Json;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Views.Base;
 using CYDETOR.Data;
-using TelroNex.Payroll.Migration.UI.Models;
 
 namespace TelroNex.Payroll.Migration
 {

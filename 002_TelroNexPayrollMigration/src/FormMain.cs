@@ -7,17 +7,11 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Net.Http.Headers;
-using TelroNex.Payroll.Migration.Classes;
-using TelroNex.Payroll.Migration.Models.APIModels;
 using System.Net.Http;
 using System.Threading.Tasks;
-using TelroNex.Payroll.Migration.Data;
 using TelroNex.Payroll.Migration.Models;
 using TelroNex.Payroll.Migration.Application;
-using TelroNex.Extension;
 using System.Management;
-using TelroNex.Extension.LicenceExtension;
-using CYDETOR.TelroNex.UI;
 using System.Collections.Concurrent;
 using System.Net.Http.Headers;
 

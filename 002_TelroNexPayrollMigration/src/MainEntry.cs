@@ -20,8 +20,8 @@ namespace TelroNex.Payroll.Migration
         [STAThread]
         static void Main()
         {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
+            System.Windows.Forms.Application.EnableVisualStyles();
+            System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
 
             SetCurrentOEM();
             // Handlers are installed before skins and the main form, so startup failures after
@@ -48,8 +48,11 @@ namespace TelroNex.Payroll.Migration
 
         private static void AddExceptionHandler()
         {
+#if TELRONEX_DATAERROR // CYDETOR.TelroNex.Data.DataError is still on the core's pending list (it needs
+            // ContextException and GeneralSetting); the csproj defines this once the core builds it.
             CYDETOR.Data.DataError.AddExceptionHandler(CYDETOR.TelroNex.Data.DataError.ExceptionHandler);
-            Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(StandardExceptionHandler.OnThreadException);
+#endif
+            System.Windows.Forms.Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(StandardExceptionHandler.OnThreadException);
             AppDomain.CurrentDomain.UnhandledException += StandardExceptionHandler.UnhandledExceptionEventHandler;
         }
 
@@ -57,9 +60,9 @@ namespace TelroNex.Payroll.Migration
         {
             // Static fields keep the filters alive for the whole process, and they see messages
             // before any form does.
-            Application.AddMessageFilter(myEnterKeyMessageFilter);
-            Application.AddMessageFilter(mySubmitErrorMessageFilter);
-            Application.AddMessageFilter(myMainPageFilter);
+            System.Windows.Forms.Application.AddMessageFilter(myEnterKeyMessageFilter);
+            System.Windows.Forms.Application.AddMessageFilter(mySubmitErrorMessageFilter);
+            System.Windows.Forms.Application.AddMessageFilter(myMainPageFilter);
         }
 
         private static void SetDefaultApplicationIcon()
@@ -89,7 +92,7 @@ namespace TelroNex.Payroll.Migration
                 OpenMainPageMessageFilter.MainForm = mainForm;
                 ThreadForm.AddForm(mainForm);
 
-                Application.Run(mainForm);
+                System.Windows.Forms.Application.Run(mainForm);
             }
         }
 

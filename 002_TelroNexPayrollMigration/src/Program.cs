@@ -3,10 +3,8 @@ using System.Data;
 using System.Data.Common;
 using System.Windows.Forms;
 using System.Linq;
-using TelroNex.AsExcel;
 using CYDETOR.Data;
 using System.Threading.Tasks;
-using FenneTec.AccPacExt;
 using TelroNex.Payroll.Migration.Models;
 
 namespace TelroNex.Payroll.Migration

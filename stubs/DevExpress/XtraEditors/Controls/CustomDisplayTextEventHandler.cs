@@ -1,0 +1,5 @@
+// Stand-in for DevExpress CustomDisplayTextEventHandler.
+namespace DevExpress.XtraEditors.Controls
+{
+    public delegate void CustomDisplayTextEventHandler(object sender, CustomDisplayTextEventArgs e);
+}

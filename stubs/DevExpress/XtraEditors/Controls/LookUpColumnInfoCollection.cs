@@ -1,0 +1,18 @@
+// Stand-in for DevExpress LookUpColumnInfoCollection: the drop-down columns of a lookup editor.
+using System.Collections.ObjectModel;
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public class LookUpColumnInfoCollection : Collection<LookUpColumnInfo>
+    {
+        public LookUpColumnInfo this[string fieldName]
+        {
+            get
+            {
+                foreach (LookUpColumnInfo c in this)
+                    if (c.FieldName == fieldName) return c;
+                return null;
+            }
+        }
+    }
+}
