@@ -58,5 +58,7 @@ namespace DevExpress.Utils
         {
             if (Changed != null) Changed(this, EventArgs.Empty);
         }
+
+        public AppearanceOptions Options { get; } = new AppearanceOptions();
     }
 }

@@ -27,5 +27,14 @@ namespace DevExpress.XtraEditors
             get { int i = SelectedIndex; return i < 0 ? null : Properties.Items[i]; }
             set { EditValue = value; }
         }
+
+        /// <summary>Raised whenever the value changes, since the value is the selected item.</summary>
+        public event System.EventHandler SelectedIndexChanged;
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            if (SelectedIndexChanged != null) SelectedIndexChanged(this, System.EventArgs.Empty);
+        }
     }
 }

@@ -30,5 +30,7 @@ namespace DevExpress.XtraEditors
             base.OnPropertiesChanged();
             if (MaskBox != null) MaskBox.WordWrap = Properties.WordWrap;
         }
+
+        public bool UseOptimizedRendering { get; set; }
     }
 }

@@ -25,5 +25,7 @@ namespace DevExpress.XtraEditors
                 if (value == BorderStyles.NoBorder) FlatAppearance.BorderSize = 0;
             }
         }
+
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }

@@ -5,5 +5,7 @@ namespace DevExpress.XtraEditors
 {
     public class XtraUserControl : UserControl
     {
+
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }

@@ -225,5 +225,8 @@ namespace DevExpress.XtraGrid
             }
             base.Dispose(disposing);
         }
+
+        public GridControlNavigator EmbeddedNavigator { get; } = new GridControlNavigator();
+        public bool UseEmbeddedNavigator { get; set; }
     }
 }

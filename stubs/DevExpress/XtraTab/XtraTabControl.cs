@@ -29,5 +29,9 @@ namespace DevExpress.XtraTab
 
         public void BeginInit() { }
         public void EndInit() { }
+
+        public PageAppearance AppearancePage { get; } = new PageAppearance();
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
     }
 }

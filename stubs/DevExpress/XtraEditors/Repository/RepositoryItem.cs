@@ -63,5 +63,19 @@ namespace DevExpress.XtraEditors.Repository
         {
             if (myInitCount == 0 && PropertiesChanged != null) PropertiesChanged(this, EventArgs.Empty);
         }
+
+        public bool AutoHeight { get; set; } = true;
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+
+        /// <summary>Lets a handler replace the text shown for a value.</summary>
+        public event DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler CustomDisplayText;
+
+        /// <summary>The text shown for a value after CustomDisplayText handlers.</summary>
+        public string GetCustomDisplayText(object value)
+        {
+            var e = new DevExpress.XtraEditors.Controls.CustomDisplayTextEventArgs(value, GetDisplayText(value));
+            if (CustomDisplayText != null) CustomDisplayText(this, e);
+            return e.DisplayText;
+        }
     }
 }

@@ -21,5 +21,7 @@ namespace DevExpress.XtraEditors.Repository
         {
             get { return myButtons; }
         }
+
+        public DevExpress.XtraEditors.Controls.TextEditStyles TextEditStyle { get; set; }
     }
 }

@@ -30,5 +30,7 @@ namespace DevExpress.XtraEditors.Repository
             }
             return -1;
         }
+
+        public DevExpress.Utils.DefaultBoolean AllowNullInput { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
     }
 }

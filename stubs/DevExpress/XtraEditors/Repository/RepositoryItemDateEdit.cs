@@ -35,5 +35,7 @@ namespace DevExpress.XtraEditors.Repository
             }
             return base.GetDisplayText(editValue);
         }
+
+        public DevExpress.Utils.FormatInfo DisplayFormat { get; } = new DevExpress.Utils.FormatInfo();
     }
 }

@@ -17,5 +17,9 @@ namespace DevExpress.XtraEditors.Repository
         {
             get { return myAppearanceDropDown; }
         }
+
+        /// <summary>Raised when the drop-down opens and closes (the stand-in shows no drop-down).</summary>
+        public event System.EventHandler Popup;
+        public event DevExpress.XtraEditors.Controls.CloseUpEventHandler CloseUp;
     }
 }

@@ -106,5 +106,8 @@ namespace DevExpress.XtraGrid.Columns
         {
             return GetTextCaption();
         }
+
+        public DevExpress.Utils.FormatInfo DisplayFormat { get; } = new DevExpress.Utils.FormatInfo();
+        public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
     }
 }

@@ -12,5 +12,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowEdit { get; set; }
         public bool AllowFocus { get; set; }
         public bool ReadOnly { get; set; }
+
+        public bool ShowCaption { get; set; } = true;
     }
 }

@@ -10,5 +10,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public bool Editable { get; set; }
         public bool ReadOnly { get; set; }
+
+        public bool AllowIncrementalSearch { get; set; }
     }
 }

@@ -14,5 +14,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ColumnAutoWidth { get; set; }
         public bool ShowGroupPanel { get; set; }
         public bool ShowIndicator { get; set; }
+
+        public bool ShowDetailButtons { get; set; } = true;
     }
 }

@@ -240,5 +240,33 @@ namespace DevExpress.XtraGrid.Views.Grid
             Invalidate();
             e.Handled = true;
         }
+
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+        public string ViewCaption { get; set; }
+        public DevExpress.XtraGrid.Columns.GridColumnSortInfoCollection SortInfo { get; } = new DevExpress.XtraGrid.Columns.GridColumnSortInfoCollection();
+
+        /// <summary>Raised before a cell editor opens; a handler may cancel it.</summary>
+        public event System.ComponentModel.CancelEventHandler ShowingEditor;
+        /// <summary>Raised for each cell about to be drawn.</summary>
+        public event DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler CustomDrawCell;
+
+        /// <summary>Asks whether the focused cell may be edited (raises ShowingEditor).</summary>
+        public bool RaiseShowingEditor()
+        {
+            System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+            if (ShowingEditor != null) ShowingEditor(this, e);
+            return !e.Cancel;
+        }
+
+        /// <summary>Lets handlers style one cell (raises CustomDrawCell) and returns the arguments they changed.</summary>
+        public DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs RaiseCustomDrawCell(System.Drawing.Graphics g, int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column)
+        {
+            var e = new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs(g, rowHandle, column, GetRowCellValue(rowHandle, column), new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridCellInfo(column, rowHandle));
+            if (CustomDrawCell != null) CustomDrawCell(this, e);
+            return e;
+        }
+
+        /// <summary>Column widths are not measured by the stand-in; nothing to do.</summary>
+        public void BestFitColumns() { }
     }
 }
