@@ -53,6 +53,9 @@ namespace TelroNex.Payroll.Migration
 				"User=SYSDBA;Password=masterkey;Database" +
 				"=" + databaseFilePath + ";DataSource=.;Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;" +
 				"MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=1;ClientLibrary=.\\fbembed.dll");
+			// Where the server is (setting FirebirdServer, or FIREBIRD_SERVER): its keys override the embedded engine above.
+			string server = System.Configuration.ConfigurationManager.AppSettings["FirebirdServer"] ?? Environment.GetEnvironmentVariable("FIREBIRD_SERVER");
+			if (!String.IsNullOrEmpty(server)) this._connectionString = new FbConnectionStringBuilder(this._connectionString + ";" + server).ToString();
 		}
 
 		public int ExecuteNonQuery(string commandText, params object[] parameters)

@@ -17,6 +17,7 @@ using System.Security.Cryptography;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
+using Convert = System.Convert;
 namespace TelroNex.Payroll.Migration
 {
    public partial class FormMain : Form

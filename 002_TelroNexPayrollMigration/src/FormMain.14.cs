@@ -164,9 +164,9 @@ namespace TelroNex.Payroll.Migration
         private async Task ImportTransactions()
         {
             await this.ImportLeaveTrans();
-            await this.ImportPRTrans();
-            await this.ImportPreviousPRTrans();
-            await this.ImportLoan();
+            await this.ImportPRTransToServer();
+            await this.ImportPreviousPRTransToServer();
+            await this.ImportLoanToServer();
         }
 
         private async Task ImportLeaveTrans()

@@ -21,7 +21,7 @@ namespace TelroNex.Payroll.Migration
     {        
         async void LoginAndGetCompanyListButton_Click(object sender, EventArgs e)
         {
-            await LoginAndGetCompanyList();
+            if (await LoginAsync()) await GetCompanyListAsync();
         }
 
         async void AsyncTextBox_KeyDown(object sender, KeyEventArgs e)
@@ -29,7 +29,7 @@ namespace TelroNex.Payroll.Migration
             // Enter (13) starts sign-in. Tab (9) moves focus by hand.
             if (e.KeyValue == 13)
             {
-                await LoginAndGetCompanyList();
+                if (await LoginAsync()) await GetCompanyListAsync();
             }
             else if (e.KeyValue == 9)
             {
@@ -48,22 +48,25 @@ namespace TelroNex.Payroll.Migration
 
         async void RefreshCompanyListButton_Click(object sender, EventArgs e)
         {
-            await LoginAndGetCompanyList();
+            if (await LoginAsync()) await GetCompanyListAsync();
         }
 
+#if SECOND_COPY // second copy of the import button (an earlier Excel import screen), built from FormMain.5.cs sbtnMigrateTransaction_Click/sbtnMigrateOthers_Click
         async void ImportButton_Click(object sender, EventArgs e)
         {
             // Both controls stay disabled until loans, PCB and CP38 imports have all finished.
             // This stops a second import starting mid-run.
             ImportButton.Enabled = false;
             cbExcel.Enabled = false;
-            await ImportLoan();
+            await ImportLoanToServer();
             await ImportPCBAndCP38Receipt();
             Alert("Import Completed.");
             ImportButton.Enabled = true;
             cbExcel.Enabled = true;
         }
+#endif
 
+#if SECOND_COPY // handler of the earlier Excel import screen (txtExcelLocation, HandleExcel), which is not part of the project
         async void btnExcelLocation_Click(object sender, EventArgs e)
         {
             var folder = "";
@@ -75,6 +78,7 @@ namespace TelroNex.Payroll.Migration
                 await HandleExcel(txtExcelLocation.Text);
             }
         }
+#endif
         #region Async Task
         /// <summary>
         /// PCB receipts are sent before CP38 receipts, each awaited in turn.
@@ -84,6 +88,7 @@ namespace TelroNex.Payroll.Migration
             await ImportPCBReceipt();
             await ImportCP38Receipt();
         }
+#if SECOND_COPY // second copy of the loan import (another API model), built from FormMain.15.cs ImportLoanToServer
         private async Task ImportLoan()
         {
             // Only rows ticked in SELECT and not mapped to an existing loan are sent. This is a
@@ -161,6 +166,7 @@ namespace TelroNex.Payroll.Migration
             
             UpdateImportResult(MappingModels.Loan.DisplayText, dataRows, results);
         }
+#endif
 
         private async Task ImportPCBReceipt()
         {

@@ -37,14 +37,14 @@ namespace TelroNex.Payroll.Migration
                     // yields 0 and the start becomes 1.
                     myPeriodStart = (myPayrollYear * 100) + 1;
 
-                    await this.GetLocalData(openFileDialog.FileName);
+                    await this.ProcessDBFileAsync(openFileDialog.FileName);
 
                     // Data is only loaded once a company is chosen and passes validation.
                     if (!(this.lkpCompanyList.EditValue == null || this.lkpCompanyList.EditValue.ToString() == ""))
                     {
                         if (this.ValidateCompanyInfo())
                         {
-                            await this.LoadAllData();
+                            await this.CompareData();
                         }
                     }
                 }
@@ -74,7 +74,7 @@ namespace TelroNex.Payroll.Migration
                     this.SetControlEnabled();
                     this.ShowWaitingPanel();
 
-                    await this.LoadAllData();
+                    await this.CompareData();
                 }
             }
             finally

@@ -11,6 +11,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
+using Convert = System.Convert;
 namespace TelroNex.Payroll.Migration
 {
     public partial class FormMain : Form
@@ -142,7 +143,7 @@ namespace TelroNex.Payroll.Migration
                 {
                     // For allowances only the XML detail lines are counted; the row's own Amount
                     // is ignored. When the detail cannot be converted, the row adds nothing.
-                    var dtDetail = row["DETAIL"].ToString().ConvertXmlToDataTable();
+                    var dtDetail = AppFunction.ConvertXmlToDataTable(row["DETAIL"].ToString());
                     if (dtDetail != null)
                     {
                         var transKey = row.Field<Int32?>("PRTRANS_KEY") ?? 0;
@@ -198,7 +199,7 @@ namespace TelroNex.Payroll.Migration
                 var prtrans_d = group.Rows.Where(w => w.Field<String>("TRANSTYPE") == "D");
                 foreach (DataRow row in prtrans_d)
                 {
-                    var dtDetail = row["DETAIL"].ToString().ConvertXmlToDataTable();
+                    var dtDetail = AppFunction.ConvertXmlToDataTable(row["DETAIL"].ToString());
                     if (dtDetail != null)
                     {
                         var transKey = row.Field<int?>("PRTRANS_KEY") ?? 0;
@@ -250,7 +251,7 @@ namespace TelroNex.Payroll.Migration
                 var prtrans_r = group.Rows.Where(w => w.Field<String>("TRANSTYPE") == "R");
                 foreach (var row in prtrans_r)
                 {
-                    var dtDetail = row["DETAIL"].ToString().ConvertXmlToDataTable();
+                    var dtDetail = AppFunction.ConvertXmlToDataTable(row["DETAIL"].ToString());
                     if (dtDetail != null)
                     {
                         foreach (DataRow dRow in dtDetail.Rows)
@@ -285,7 +286,7 @@ namespace TelroNex.Payroll.Migration
                     // K rows of zero amount are skipped entirely, including their VOLA.
                     if (bik != 0)
                     {
-                        var dtDetail = row["DETAIL"].ToString().ConvertXmlToDataTable();
+                        var dtDetail = AppFunction.ConvertXmlToDataTable(row["DETAIL"].ToString());
                         // Only the first detail line's VOLA is read. A K row without detail still
                         // adds its Amount to BIK, and an unparsable VOLA adds nothing.
                         var dRow = (dtDetail?.Rows.Count ?? 0) > 0 ? dtDetail.Rows[0] : null;

@@ -11,6 +11,7 @@ using TelroNex.Payroll.Migration.Properties;
 using CYDETOR.Data;
 using DevExpress.XtraGrid.Columns;
 
+using Convert = System.Convert;
 #endregion
 
 namespace TelroNex.Payroll.Migration

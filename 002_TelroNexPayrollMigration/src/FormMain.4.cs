@@ -346,19 +346,24 @@ namespace TelroNex.Payroll.Migration
             // The company profile is not looked up in the target database, and only the option
             // decides how it is marked.
             CompareCompanyProfile(myOption.AllowEditCompanyProfile);
-            await CompareEPFData();
-            await CompareAllowanceData();
-            await CompareDeductionData();
+            await PopulateExistingEPF();
+            await PopulateExistingAllowance();
+            await PopulateExistingDeduction();
             toolStripProgressBar1.Value = 7;
 
-            await CompareLeaveType();
+            await PopulateExistingLeaveType();
             toolStripProgressBar1.Value = 8;
 
-            await CompareLeaveGroup();
+            await LoadLeaveGroup();
             toolStripProgressBar1.Value = 9;
 
-            await CompareEmployeeData();
-            await CompareLeaveTrans();
+            await LoadEmployee();
+            await LoadLeaveTrans();
+            await LoadPRTrans();
+            await retrieveExistingPRTransList();
+            await retrieveExistingLoanList();
+            await retrieveExistingPCBReceiptList();
+            await retrieveExistingCP38ReceiptList();
             toolStripProgressBar1.Value = 29;
 
 
@@ -487,7 +492,7 @@ namespace TelroNex.Payroll.Migration
             }
         }
 
-#if SECOND_COPY // second copy of CompareEPFData (SQL against the accounting database), built from Program.cs (the payroll web API)
+#if SECOND_COPY // second copy of CompareEPFData (SQL against the accounting database), built from FormMain.9.cs PopulateExistingEPF (the payroll web API)
         private async Task CompareEPFData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.EPF.Name];
@@ -539,7 +544,7 @@ namespace TelroNex.Payroll.Migration
         }
 #endif
 
-#if SECOND_COPY // second copy of CompareAllowanceData (SQL against the accounting database), built from Program.cs (the payroll web API)
+#if SECOND_COPY // second copy of CompareAllowanceData (SQL against the accounting database), built from FormMain.9.cs PopulateExistingAllowance (the payroll web API)
         private async Task CompareAllowanceData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.Allowance.Name];
@@ -582,7 +587,7 @@ namespace TelroNex.Payroll.Migration
         }
 #endif
 
-#if SECOND_COPY // second copy of CompareDeductionData (SQL against the accounting database), built from Program.cs (the payroll web API)
+#if SECOND_COPY // second copy of CompareDeductionData (SQL against the accounting database), built from FormMain.9.cs PopulateExistingDeduction (the payroll web API)
         async Task CompareDeductionData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.Deduction.Name];
@@ -625,7 +630,7 @@ namespace TelroNex.Payroll.Migration
         }
 #endif
 
-#if SECOND_COPY // second copy of CompareLeaveType (SQL against the accounting database), built from Program.cs (the payroll web API)
+#if SECOND_COPY // second copy of CompareLeaveType (SQL against the accounting database), built from FormMain.9.cs PopulateExistingLeaveType (the payroll web API)
         private async Task CompareLeaveType()
         {
             DataTable dt = myDataSet.Tables[MappingModels.LeaveType.Name];
@@ -667,7 +672,7 @@ namespace TelroNex.Payroll.Migration
         }
 #endif
 
-#if SECOND_COPY // second copy of CompareLeaveGroup (SQL against the accounting database), built from Program.cs (the payroll web API)
+#if SECOND_COPY // second copy of CompareLeaveGroup (SQL against the accounting database), built from FormMain.10.cs LoadLeaveGroup (the payroll web API)
         private async Task CompareLeaveGroup()
         {
             DataTable dt = myDataSet.Tables[MappingModels.LeaveGroup.Name];
@@ -742,7 +747,7 @@ namespace TelroNex.Payroll.Migration
         }
 #endif
 
-#if SECOND_COPY // second copy of CompareEmployeeData (SQL against the accounting database), built from Program.cs (the payroll web API)
+#if SECOND_COPY // second copy of CompareEmployeeData (SQL against the accounting database), built from FormMain.10.cs LoadEmployee (the payroll web API)
         private async Task CompareEmployeeData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.Employee.Name];
@@ -806,7 +811,7 @@ namespace TelroNex.Payroll.Migration
         }
 #endif
 
-#if SECOND_COPY // second copy of CompareLeaveTrans (SQL against the accounting database), built from Program.cs (the payroll web API)
+#if SECOND_COPY // second copy of CompareLeaveTrans (SQL against the accounting database), built from FormMain.10.cs LoadLeaveTrans (the payroll web API)
         private async Task CompareLeaveTrans()
         {
             DataTable dt = myDataSet.Tables[MappingModels.LeaveTrans.Name];

@@ -383,7 +383,7 @@ namespace TelroNex.Payroll.Migration
 
         private async void sbtnCompareData_Click(object sender, EventArgs e)
         {
-            await CompareDataAsync();
+            await CompareData();
 
             SetControlEnabled();
         }
@@ -497,7 +497,7 @@ namespace TelroNex.Payroll.Migration
             }
             else
             {
-                HttpClientHelper.ServerUrl = "https://payroll.service.example/";
+                HttpClientHelper.ServerUrl = System.Configuration.ConfigurationManager.AppSettings["PayrollApiUrl"] ?? "https://payroll.service.example/";
             }
         }
 

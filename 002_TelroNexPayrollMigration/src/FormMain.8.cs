@@ -34,7 +34,7 @@ namespace TelroNex.Payroll.Migration
             {
                 ShowWaitingPanel();
 
-                if (await Login())
+                if (await LoginWithAPIKey())
                 {
                     RepositoryItemLookUpEdit lookUpEdit1 = lkpCompanyList.Properties;
                     List<UserCompanyModel> myUserCompanyList = await HttpClientHelper
@@ -67,7 +67,7 @@ namespace TelroNex.Payroll.Migration
         {
             // The file is read on a worker thread; the Configure calls after the await run back on
             // the UI thread and need myDataSet already assigned.
-            myDataSet = await TaskEx.Run(() =>
+            myDataSet = await Task.Run(() =>
             {
                 DataSet migratedDatabase = new DataSet();
                 FirebirdDBSetting localDatabase = null;

@@ -194,6 +194,7 @@ namespace TelroNex.Payroll.Migration
             this.grdLeaveType.DataSource = dt;
         }
 
+#if SECOND_COPY // second copy of the leave group comparison (another file layout: GROUPNAME, EmployeeGroupLeave), built from FormMain.10.cs LoadLeaveGroup
         /// <summary>
         /// Leave groups match on code only. A matched group is UPDATE only when a local entitlement
         /// rule is missing online.
@@ -295,5 +296,6 @@ namespace TelroNex.Payroll.Migration
             ((this.gvLeaveGroup.Columns["EXISTINGCODE"].ColumnEdit as RepositoryItemLookUpEdit)).DataSource = this.myLeaveGroupList;
             this.grdLeaveGroup.DataSource = dt;
         }
+#endif
     }
 }

@@ -50,6 +50,7 @@ namespace TelroNex.Payroll.Migration
 
         #region Get Tables from Api asynchronously
 
+#if SECOND_COPY // second copy of the login (an older service: zipped company data), built from FormMain.7.cs LoginWithAPIKey
         private async Task<bool> Login()
         {
             try
@@ -78,8 +79,10 @@ namespace TelroNex.Payroll.Migration
                 return false;
             }
         }
+#endif
 
 
+#if SECOND_COPY // second copy of login + company list (older service), built from FormMain.Steps.cs LoginAsync/GetCompanyListAsync
         private async Task LoginAndGetCompanyList()
         {
             // The country check runs before any network call.
@@ -111,9 +114,11 @@ namespace TelroNex.Payroll.Migration
                 return;
             }
         }
+#endif
 
 
 
+#if SECOND_COPY // second copy of reading the local data (an older zipped file), built from FormMain.8.cs ProcessDBFileAsync (Firebird)
         private async Task GetLocalData(string databaseFilePath)
         {
             try
@@ -137,6 +142,7 @@ namespace TelroNex.Payroll.Migration
                 myMessageBox.ShowError($"Error downloading data: {ex.Message}");
             }
         }
+#endif
 
         #endregion
 
@@ -273,6 +279,7 @@ namespace TelroNex.Payroll.Migration
 
         #endregion
 
+#if SECOND_COPY // second copy of loading the local data (older file), built from FormMain.Steps.cs GetCompanyListByDatabaseAsync
         private async Task LoadAllData()
         {
             // A company must be selected first, otherwise the cast yields null and the call
@@ -283,6 +290,7 @@ namespace TelroNex.Payroll.Migration
             ProcessLocalDatabase();
             isDataLoaded = true;
         }
+#endif
 
         /// <summary>
         /// Processing all tables for migration

@@ -27,7 +27,7 @@ namespace TelroNex.Payroll.Migration
         /// happen before GetOrCreate creates the helper. Later changes do not move an already
         /// connected helper.
         /// </summary>
-        internal static string ServerUrl = LiveServerUrl;
+        internal static string ServerUrl = System.Configuration.ConfigurationManager.AppSettings["PayrollApiUrl"] ?? LiveServerUrl;
         internal const string LiveServerUrl = "https://payroll.example/";
         internal const string DemoServerUrl = "http://192.168.3.5/";
         private static HttpClientHelper myHttpClientHelper;

@@ -7,6 +7,7 @@ using CYDETOR.Data;
 using System.Threading.Tasks;
 using TelroNex.Payroll.Migration.Models;
 
+using Convert = System.Convert;
 namespace TelroNex.Payroll.Migration
 {
     public partial class FormMain
@@ -141,6 +142,7 @@ namespace TelroNex.Payroll.Migration
             grdBank.DataSource = dtBank;
         }
 
+#if SECOND_COPY // second copy of CompareEPFData (for another screen layout), built from FormMain.9.cs PopulateExistingEPF
         /// <summary>
         /// Same rule as departments, keyed on scheme code and description.
         /// </summary>
@@ -169,7 +171,9 @@ namespace TelroNex.Payroll.Migration
             repo.DataSource = listEPF;
             grdEPFScheme.DataSource = dtDepartment;
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareAllowanceData (for another screen layout), built from FormMain.9.cs PopulateExistingAllowance
         /// <summary>
         /// The fetched list is kept on the form for later use, not just for this comparison.
         /// </summary>
@@ -198,7 +202,9 @@ namespace TelroNex.Payroll.Migration
             repo.DataSource = listAllowance;
             grdAllowance.DataSource = dtDepartment;
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareDeductionData (for another screen layout), built from FormMain.9.cs PopulateExistingDeduction
         public async Task CompareDeductionData()
         {
             this.listDeduction = (await httpClient.GetDeductionList(myAspNetLoginUser.CompanyId)).ToList();
@@ -224,7 +230,9 @@ namespace TelroNex.Payroll.Migration
             repo.DataSource = listDeduction;
             grdDeduction.DataSource = dtDepartment;
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareLeaveType (for another screen layout), built from FormMain.9.cs PopulateExistingLeaveType
         public async Task CompareLeaveType()
         {
             this.listLeaveType = (await httpClient.GetLeaveTypeList(myAspNetLoginUser.CompanyId)).ToList();
@@ -262,7 +270,9 @@ namespace TelroNex.Payroll.Migration
             repo.DataSource = listLeaveType;
             grdLeaveType.DataSource = dtLeaveType;
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareLeaveGroup (for another screen layout), built from FormMain.10.cs LoadLeaveGroup
         public async Task CompareLeaveGroup()
         {
             this.listLeaveGroup = (await httpClient.GetLeaveGroupList(myAspNetLoginUser.CompanyId)).ToList();
@@ -288,8 +298,10 @@ namespace TelroNex.Payroll.Migration
             repo.DataSource = listLeaveGroup;
             grdLeaveGroup.DataSource = dtLeaveGroup;
         }
+#endif
 
 
+#if SECOND_COPY // second copy of CompareEmployeeData (for another screen layout), built from FormMain.10.cs LoadEmployee
         public async Task CompareEmployeeData()
         {
             Global.CompanyEmployee = (await httpClient.GetEmployeeList(myAspNetLoginUser.CompanyId)).ToList();
@@ -362,6 +374,8 @@ namespace TelroNex.Payroll.Migration
             gridView8.Columns["EMPDISTCODE"].VisibleIndex = 8;
             gridView8.Columns["DEPTCODE"].VisibleIndex = 9;
         }
+#endif
+#if SECOND_COPY // second copy of CompareLeaveTrans (for another screen layout), built from FormMain.10.cs LoadLeaveTrans
         /// <summary>
         /// There is no online lookup here. It only ensures the error column exists and clears it.
         /// With no awaits, it runs synchronously.
@@ -380,9 +394,10 @@ namespace TelroNex.Payroll.Migration
                 }
             }
         }
+#endif
         public async Task ComparePRTrans()
         {
-            var pr = myDataSet.Tables[MappingModels.Trans.Name];
+            var pr = myDataSet.Tables[MappingModels.PRTrans.Name];
             if (pr != null && pr.Columns.Count > 0)
             {
                 if (pr.Columns["ErrorMessage"] == null)
@@ -396,7 +411,7 @@ namespace TelroNex.Payroll.Migration
         }
         public async Task ComparePreviousPRTrans()
         {
-            var pr = myDataSet.Tables[MappingModels.PrevTrans.Name];
+            var pr = myDataSet.Tables[MappingModels.PreviousPRTrans.Name];
             if (pr != null && pr.Columns.Count > 0)
             {
                 if (pr.Columns["ErrorMessage"] == null)

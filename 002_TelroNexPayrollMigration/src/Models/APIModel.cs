@@ -13,6 +13,8 @@ namespace TelroNex.Payroll.Migration.Models
         public string Type { get; set; }
         public string LocalTableName { get; set; }
         public string DisplayText { get; set; }
+        /// <summary>Picked for "Migrate All"; every kind is, unless cleared.</summary>
+        public bool IsSelect { get; set; } = true;
     }
 
     /// <summary>

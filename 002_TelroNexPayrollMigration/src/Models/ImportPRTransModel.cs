@@ -8,6 +8,9 @@ namespace TelroNex.Payroll.Migration.Models
         public string PRTransId { get; set; }
         public string EmployeeId { get; set; }
         public int Period { get; set; }
+        /// <summary>Payment date and amount of a previous-employer record (see retrieveExistingPRTransList).</summary>
+        public DateTime? PaymentDate { get; set; }
+        public decimal? Amount { get; set; }
     }
 
     /// <summary>
@@ -25,6 +28,9 @@ namespace TelroNex.Payroll.Migration.Models
         public string ErrorMessage { get; set; }
         public string EmployeeNo { get; set; }
         public string EmployeeName { get; set; }
+        /// <summary>A previous-employer record is known on the service by its date and chargeable amount.</summary>
+        public DateTime? PaymentDate { get { return Date; } }
+        public decimal? Amount { get { return PCBChargeableAmt; } }
         public List<PRAllowance> PRAllowances { get; set; }
         public List<PRDeduction> PRDeductions { get; set; }
         public List<PRPaymentOfArrears> PRPaymentOfArrears { get; set; }
@@ -143,6 +149,15 @@ namespace TelroNex.Payroll.Migration.Models
         public bool PayTax { get; set; }
         public Nullable<decimal> EPFAmt { get; set; }
         public Nullable<decimal> TaxAmt { get; set; }
+        // Arrears fields the import sends (ImportPRTransToServer).
+        public string ArrearsType { get; set; }
+        public Nullable<int> PayrollType { get; set; }
+        public Nullable<int> PeriodFrom { get; set; }
+        public Nullable<int> PeriodTo { get; set; }
+        public Nullable<DateTime> EmployeePayrollDate { get; set; }
+        public Nullable<decimal> PenaltyAmt { get; set; }
+        public Nullable<decimal> EmployerAccrued { get; set; }
+        public Nullable<decimal> EmployeeAccrued { get; set; }
     }
 
     /// <summary>

@@ -5,6 +5,11 @@ namespace DevExpress.XtraEditors.Controls
 {
     public class LookUpColumnInfoCollection : Collection<LookUpColumnInfo>
     {
+        public void AddRange(LookUpColumnInfo[] columns)
+        {
+            foreach (LookUpColumnInfo c in columns) Add(c);
+        }
+
         public LookUpColumnInfo this[string fieldName]
         {
             get
