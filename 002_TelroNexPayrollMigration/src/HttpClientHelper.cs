@@ -732,6 +732,8 @@ namespace TelroNex.Payroll.Migration
         {
             System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMedia");
             string result = "";
+            // Without WMI (Mono on Linux: searcher.Get() is not implemented) the machine is named by its host name.
+            try { searcher.Get(); } catch (NotImplementedException) { return Environment.MachineName; } catch (PlatformNotSupportedException) { return Environment.MachineName; }
             // Each disposable WMI object from searcher.Get() is left to the finalizer. The query
             // runs once per helper, so this happens once per login attempt.
             foreach (System.Management.ManagementObject wmi_HD in searcher.Get())
