@@ -1,7 +1,6 @@
 using TelroNex.Payroll.Migration.Models;
 using CYDETOR.Data;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
@@ -18,6 +17,7 @@ using System.Security.Cryptography;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
+using Convert = System.Convert;
 namespace TelroNex.Payroll.Migration
 {
    public partial class FormMain : Form

@@ -5,13 +5,11 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Collections.Generic;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using CYDETOR.TelroNex.UI;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.Utils;
 using System.Linq;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.PDF;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
 
@@ -19,7 +17,6 @@ using System.Threading.Tasks;
 using TelroNex.Payroll.Migration.Application;
 using TelroNex.Payroll.Migration.Models;
 using System.Media;
-using TelroNex.Payroll.Migration.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Management;
@@ -167,9 +164,9 @@ namespace TelroNex.Payroll.Migration
         private async Task ImportTransactions()
         {
             await this.ImportLeaveTrans();
-            await this.ImportPRTrans();
-            await this.ImportPreviousPRTrans();
-            await this.ImportLoan();
+            await this.ImportPRTransToServer();
+            await this.ImportPreviousPRTransToServer();
+            await this.ImportLoanToServer();
         }
 
         private async Task ImportLeaveTrans()

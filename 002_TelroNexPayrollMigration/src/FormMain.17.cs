@@ -1,15 +1,12 @@
 using System;
 using System.Windows.Forms;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Utils;
-using CYDETOR.TelroNex.UI;
 using System.IO;
 using FirebirdSql.Data.FirebirdClient;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout.Events;
 using DevExpress.Utils;
 
 namespace TelroNex.Payroll.Migration
@@ -40,14 +37,14 @@ namespace TelroNex.Payroll.Migration
                     // yields 0 and the start becomes 1.
                     myPeriodStart = (myPayrollYear * 100) + 1;
 
-                    await this.GetLocalData(openFileDialog.FileName);
+                    await this.ProcessDBFileAsync(openFileDialog.FileName);
 
                     // Data is only loaded once a company is chosen and passes validation.
                     if (!(this.lkpCompanyList.EditValue == null || this.lkpCompanyList.EditValue.ToString() == ""))
                     {
                         if (this.ValidateCompanyInfo())
                         {
-                            await this.LoadAllData();
+                            await this.CompareData();
                         }
                     }
                 }
@@ -60,6 +57,7 @@ namespace TelroNex.Payroll.Migration
             }
         }
 
+#if SECOND_COPY // second copy of lkpCompanyList_EditValueChanged, built from FormMain.5.cs (the handler the designer wires)
         private async void lkpCompanyList_EditValueChanged(object sender, EventArgs e)
         {
             // Ignores changes raised while a load is running. The handler returns to the message
@@ -76,7 +74,7 @@ namespace TelroNex.Payroll.Migration
                     this.SetControlEnabled();
                     this.ShowWaitingPanel();
 
-                    await this.LoadAllData();
+                    await this.CompareData();
                 }
             }
             finally
@@ -89,6 +87,7 @@ namespace TelroNex.Payroll.Migration
                 myRequesting = false;
             }
         }
+#endif
 
         private async void hyperLinkMaster_Click(object sender, EventArgs e)
         {

@@ -346,25 +346,31 @@ namespace TelroNex.Payroll.Migration
             // The company profile is not looked up in the target database, and only the option
             // decides how it is marked.
             CompareCompanyProfile(myOption.AllowEditCompanyProfile);
-            await CompareEPFData();
-            await CompareAllowanceData();
-            await CompareDeductionData();
+            await PopulateExistingEPF();
+            await PopulateExistingAllowance();
+            await PopulateExistingDeduction();
             toolStripProgressBar1.Value = 7;
 
-            await CompareLeaveType();
+            await PopulateExistingLeaveType();
             toolStripProgressBar1.Value = 8;
 
-            await CompareLeaveGroup();
+            await LoadLeaveGroup();
             toolStripProgressBar1.Value = 9;
 
-            await CompareEmployeeData();
-            await CompareLeaveTrans();
+            await LoadEmployee();
+            await LoadLeaveTrans();
+            await LoadPRTrans();
+            await retrieveExistingPRTransList();
+            await retrieveExistingLoanList();
+            await retrieveExistingPCBReceiptList();
+            await retrieveExistingCP38ReceiptList();
             toolStripProgressBar1.Value = 29;
 
 
             toolStripProgressBar1.Value = toolStripProgressBar1.Maximum;
         }
         
+#if SECOND_COPY // second copy of CompareDepartmentData (SQL against the accounting database), built from Program.cs (the payroll web API)
         /// <summary>
         /// Builds a quoted IN list of the imported codes, doubling single quotes for the SQL
         /// literal, so O'NEIL becomes O''NEIL. Codes found in the target are marked EXISTED,
@@ -417,7 +423,9 @@ namespace TelroNex.Payroll.Migration
                 view.BestFitColumns();
             }
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareBankData (SQL against the accounting database), built from Program.cs (the payroll web API)
         private async Task CompareBankData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.Bank.Name];
@@ -457,6 +465,7 @@ namespace TelroNex.Payroll.Migration
                 view.BestFitColumns();
             }
         }
+#endif
 
         private void CompareCompanyProfile(bool canEdit)
         {
@@ -483,6 +492,7 @@ namespace TelroNex.Payroll.Migration
             }
         }
 
+#if SECOND_COPY // second copy of CompareEPFData (SQL against the accounting database), built from FormMain.9.cs PopulateExistingEPF (the payroll web API)
         private async Task CompareEPFData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.EPF.Name];
@@ -532,7 +542,9 @@ namespace TelroNex.Payroll.Migration
                 view1.BestFitColumns();
             }
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareAllowanceData (SQL against the accounting database), built from FormMain.9.cs PopulateExistingAllowance (the payroll web API)
         private async Task CompareAllowanceData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.Allowance.Name];
@@ -573,7 +585,9 @@ namespace TelroNex.Payroll.Migration
                 view.BestFitColumns();
             }
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareDeductionData (SQL against the accounting database), built from FormMain.9.cs PopulateExistingDeduction (the payroll web API)
         async Task CompareDeductionData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.Deduction.Name];
@@ -614,7 +628,9 @@ namespace TelroNex.Payroll.Migration
                 view.BestFitColumns();
             }
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareLeaveType (SQL against the accounting database), built from FormMain.9.cs PopulateExistingLeaveType (the payroll web API)
         private async Task CompareLeaveType()
         {
             DataTable dt = myDataSet.Tables[MappingModels.LeaveType.Name];
@@ -654,7 +670,9 @@ namespace TelroNex.Payroll.Migration
                 view.BestFitColumns();
             }
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareLeaveGroup (SQL against the accounting database), built from FormMain.10.cs LoadLeaveGroup (the payroll web API)
         private async Task CompareLeaveGroup()
         {
             DataTable dt = myDataSet.Tables[MappingModels.LeaveGroup.Name];
@@ -727,7 +745,9 @@ namespace TelroNex.Payroll.Migration
                 viewDetail.BestFitColumns();
             }
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareEmployeeData (SQL against the accounting database), built from FormMain.10.cs LoadEmployee (the payroll web API)
         private async Task CompareEmployeeData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.Employee.Name];
@@ -789,7 +809,9 @@ namespace TelroNex.Payroll.Migration
                 viewERate.BestFitColumns();
             }
         }
+#endif
 
+#if SECOND_COPY // second copy of CompareLeaveTrans (SQL against the accounting database), built from FormMain.10.cs LoadLeaveTrans (the payroll web API)
         private async Task CompareLeaveTrans()
         {
             DataTable dt = myDataSet.Tables[MappingModels.LeaveTrans.Name];
@@ -832,5 +854,6 @@ namespace TelroNex.Payroll.Migration
                 view.BestFitColumns();
             }
         }
+#endif
     }
 }

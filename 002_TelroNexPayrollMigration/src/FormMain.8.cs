@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using TelroNex.Payroll.Migration.Models;
 using DevExpress.Utils;
 using System.IO;
-using DevExpress.XtraSplashScreen;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
@@ -17,7 +16,6 @@ using Newtonsoft.Json;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Views.Base;
 using CYDETOR.Data;
-using TelroNex.Payroll.Migration.UI.Models;
 
 namespace TelroNex.Payroll.Migration
 {
@@ -36,7 +34,7 @@ namespace TelroNex.Payroll.Migration
             {
                 ShowWaitingPanel();
 
-                if (await Login())
+                if (await LoginWithAPIKey())
                 {
                     RepositoryItemLookUpEdit lookUpEdit1 = lkpCompanyList.Properties;
                     List<UserCompanyModel> myUserCompanyList = await HttpClientHelper
@@ -69,7 +67,7 @@ namespace TelroNex.Payroll.Migration
         {
             // The file is read on a worker thread; the Configure calls after the await run back on
             // the UI thread and need myDataSet already assigned.
-            myDataSet = await TaskEx.Run(() =>
+            myDataSet = await Task.Run(() =>
             {
                 DataSet migratedDatabase = new DataSet();
                 FirebirdDBSetting localDatabase = null;

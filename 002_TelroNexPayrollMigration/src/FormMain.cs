@@ -7,17 +7,11 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Net.Http.Headers;
-using TelroNex.Payroll.Migration.Classes;
-using TelroNex.Payroll.Migration.Models.APIModels;
 using System.Net.Http;
 using System.Threading.Tasks;
-using TelroNex.Payroll.Migration.Data;
 using TelroNex.Payroll.Migration.Models;
 using TelroNex.Payroll.Migration.Application;
-using TelroNex.Extension;
 using System.Management;
-using TelroNex.Extension.LicenceExtension;
-using CYDETOR.TelroNex.UI;
 using System.Collections.Concurrent;
 using System.Net.Http.Headers;
 
@@ -56,6 +50,7 @@ namespace TelroNex.Payroll.Migration
 
         #region Get Tables from Api asynchronously
 
+#if SECOND_COPY // second copy of the login (an older service: zipped company data), built from FormMain.7.cs LoginWithAPIKey
         private async Task<bool> Login()
         {
             try
@@ -84,8 +79,10 @@ namespace TelroNex.Payroll.Migration
                 return false;
             }
         }
+#endif
 
 
+#if SECOND_COPY // second copy of login + company list (older service), built from FormMain.Steps.cs LoginAsync/GetCompanyListAsync
         private async Task LoginAndGetCompanyList()
         {
             // The country check runs before any network call.
@@ -117,9 +114,11 @@ namespace TelroNex.Payroll.Migration
                 return;
             }
         }
+#endif
 
 
 
+#if SECOND_COPY // second copy of reading the local data (an older zipped file), built from FormMain.8.cs ProcessDBFileAsync (Firebird)
         private async Task GetLocalData(string databaseFilePath)
         {
             try
@@ -143,6 +142,7 @@ namespace TelroNex.Payroll.Migration
                 myMessageBox.ShowError($"Error downloading data: {ex.Message}");
             }
         }
+#endif
 
         #endregion
 
@@ -279,6 +279,7 @@ namespace TelroNex.Payroll.Migration
 
         #endregion
 
+#if SECOND_COPY // second copy of loading the local data (older file), built from FormMain.Steps.cs GetCompanyListByDatabaseAsync
         private async Task LoadAllData()
         {
             // A company must be selected first, otherwise the cast yields null and the call
@@ -289,6 +290,7 @@ namespace TelroNex.Payroll.Migration
             ProcessLocalDatabase();
             isDataLoaded = true;
         }
+#endif
 
         /// <summary>
         /// Processing all tables for migration
