@@ -1,6 +1,8 @@
-// Stand-in for DevExpress DataController: row access over a bound data source (a DataView for DataTables); row handles are list indexes.
+// Stand-in for DevExpress DataController: row access over a bound data source (a DataView for DataTables); row handles are positions in the
+// controller's order: the list order, or the order of the sort fields when a view sorts (GetListSourceRowIndex maps a handle to its list index).
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
@@ -14,6 +16,9 @@ namespace DevExpress.Data
         private IList myList;
         private IBindingList myBindingList;
         private PropertyDescriptorCollection myProperties = PropertyDescriptorCollection.Empty;
+        private readonly List<KeyValuePair<string, bool>> mySortFields = new List<KeyValuePair<string, bool>>();
+        private int[] myOrder;
+        private Predicate<int> myFilter;
 
         /// <summary>Raised when the bound list reports a change, or after the data source is replaced (Reset).</summary>
         public event ListChangedEventHandler ListChanged;
@@ -91,6 +96,7 @@ namespace DevExpress.Data
 
         protected virtual void OnListChanged(ListChangedEventArgs e)
         {
+            RebuildOrder();
             if (ListChanged != null) ListChanged(this, e);
         }
 
@@ -108,7 +114,109 @@ namespace DevExpress.Data
 
         public int RowCount
         {
+            get { return myList == null ? 0 : myOrder != null ? myOrder.Length : myList.Count; }
+        }
+
+        /// <summary>Count of rows in the bound list, filtered out or not.</summary>
+        public int ListSourceRowCount
+        {
             get { return myList == null ? 0 : myList.Count; }
+        }
+
+        /// <summary>Sorts the rows by fields (field name, descending) in order of priority; an empty list restores the list order.</summary>
+        public void SetSort(IList<KeyValuePair<string, bool>> fields)
+        {
+            mySortFields.Clear();
+            if (fields != null) mySortFields.AddRange(fields);
+            OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
+        }
+
+        /// <summary>Keeps only the list rows (by list index) the predicate accepts; null shows all rows.</summary>
+        public void SetFilter(Predicate<int> listIndexFilter)
+        {
+            myFilter = listIndexFilter;
+            OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
+        }
+
+        private object GetListValue(int listIndex, string fieldName)
+        {
+            object row = myList[listIndex];
+            DataRowView view = row as DataRowView;
+            if (view != null)
+            {
+                DataColumn col = view.Row.Table.Columns[fieldName];
+                if (col != null)
+                {
+                    if (view.Row.RowState == DataRowState.Deleted || view.Row.RowState == DataRowState.Detached && !view.IsNew) return null;
+                    return view[col.Ordinal];
+                }
+            }
+            PropertyDescriptor pd = FindProperty(row, fieldName);
+            return pd == null ? null : pd.GetValue(row);
+        }
+
+        /// <summary>Orders two values as a grid does: null/DBNull first, then by IComparable, else by text.</summary>
+        public static int CompareValues(object a, object b)
+        {
+            if (a is DBNull) a = null;
+            if (b is DBNull) b = null;
+            if (a == null || b == null) return a == null ? (b == null ? 0 : -1) : 1;
+            IComparable c = a as IComparable;
+            if (c != null && a.GetType() == b.GetType()) return c.CompareTo(b);
+            if (a is IConvertible && b is IConvertible && !(a is string) && !(b is string))
+            {
+                try { return System.Convert.ToDecimal(a).CompareTo(System.Convert.ToDecimal(b)); }
+                catch (FormatException) { }
+                catch (InvalidCastException) { }
+                catch (OverflowException) { }
+            }
+            return string.Compare(System.Convert.ToString(a), System.Convert.ToString(b), StringComparison.CurrentCulture);
+        }
+
+        private void RebuildOrder()
+        {
+            myOrder = null;
+            if (myList == null || (mySortFields.Count == 0 && myFilter == null)) return;
+            List<int> order = new List<int>(myList.Count);
+            for (int i = 0; i < myList.Count; i++) if (myFilter == null || myFilter(i)) order.Add(i);
+            if (mySortFields.Count > 0)
+            {
+                int[] keys = order.ToArray();
+                int[] pos = new int[keys.Length];
+                for (int i = 0; i < pos.Length; i++) pos[i] = i;
+                object[][] values = new object[mySortFields.Count][];
+                for (int f = 0; f < mySortFields.Count; f++)
+                {
+                    values[f] = new object[keys.Length];
+                    for (int i = 0; i < keys.Length; i++) values[f][i] = GetListValue(keys[i], mySortFields[f].Key);
+                }
+                Array.Sort(pos, delegate (int x, int y)
+                {
+                    for (int f = 0; f < mySortFields.Count; f++)
+                    {
+                        int r = CompareValues(values[f][x], values[f][y]);
+                        if (r != 0) return mySortFields[f].Value ? -r : r;
+                    }
+                    return x.CompareTo(y);
+                });
+                order.Clear();
+                foreach (int p in pos) order.Add(keys[p]);
+            }
+            myOrder = order.ToArray();
+        }
+
+        /// <summary>Index in the bound list of the row at a handle, or -1.</summary>
+        public int GetListSourceRowIndex(int rowHandle)
+        {
+            if (!IsValidRowHandle(rowHandle)) return -1;
+            return myOrder != null ? myOrder[rowHandle] : rowHandle;
+        }
+
+        /// <summary>Handle of the row at an index of the bound list, or -1 when it is filtered out.</summary>
+        public int GetRowHandleByListIndex(int listIndex)
+        {
+            if (myList == null || listIndex < 0 || listIndex >= myList.Count) return -1;
+            return myOrder != null ? Array.IndexOf(myOrder, listIndex) : listIndex;
         }
 
         public bool IsValidRowHandle(int rowHandle)
@@ -119,7 +227,7 @@ namespace DevExpress.Data
         /// <summary>The row object (a DataRowView for tables), or null for an invalid handle.</summary>
         public object GetRow(int rowHandle)
         {
-            return IsValidRowHandle(rowHandle) ? myList[rowHandle] : null;
+            return IsValidRowHandle(rowHandle) ? myList[GetListSourceRowIndex(rowHandle)] : null;
         }
 
         public DataRow GetDataRow(int rowHandle)
@@ -137,9 +245,8 @@ namespace DevExpress.Data
             for (int i = 0; i < myList.Count; i++)
             {
                 object item = myList[i];
-                if (object.ReferenceEquals(item, row)) return i;
                 DataRowView view = item as DataRowView;
-                if (view != null && object.ReferenceEquals(view.Row, row)) return i;
+                if (object.ReferenceEquals(item, row) || view != null && object.ReferenceEquals(view.Row, row)) return GetRowHandleByListIndex(i);
             }
             return -1;
         }
@@ -209,7 +316,7 @@ namespace DevExpress.Data
             if (view != null)
                 view.Delete();
             else if (!myList.IsReadOnly && !myList.IsFixedSize)
-                myList.RemoveAt(rowHandle);
+                myList.RemoveAt(GetListSourceRowIndex(rowHandle));
         }
 
         /// <summary>Adds a row through the bound list and returns its handle, or -1 when the list cannot add.</summary>
@@ -218,7 +325,7 @@ namespace DevExpress.Data
             if (myBindingList != null && myBindingList.AllowNew)
             {
                 object row = myBindingList.AddNew();
-                return myList.IndexOf(row);
+                return FindRowHandle(row);
             }
             return -1;
         }

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress GridColumn: a view column bound to a data field, with caption, visibility/position, options and in-place editor.
 using System.ComponentModel;
+using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Base;
@@ -15,10 +16,16 @@ namespace DevExpress.XtraGrid.Columns
         private readonly OptionsColumn myOptionsColumn = new OptionsColumn();
         private readonly AppearanceObject myAppearanceCell = new AppearanceObject();
         private readonly AppearanceObject myAppearanceHeader = new AppearanceObject();
+        private readonly OptionsColumnFilter myOptionsFilter = new OptionsColumnFilter();
+        private readonly FormatInfo myDisplayFormat = new FormatInfo();
+        private readonly GridColumnSummaryItemCollection mySummary;
+        private ColumnSortOrder myPendingSortOrder;
+        private int myGroupIndex = -1;
 
         public GridColumn()
         {
             Name = string.Empty;
+            mySummary = new GridColumnSummaryItemCollection(this);
         }
 
         public string Name { get; set; }
@@ -85,8 +92,99 @@ namespace DevExpress.XtraGrid.Columns
             get { return View == null ? -1 : View.Columns.IndexOf(this); }
         }
 
-        /// <summary>.NET format string for the cell text, e.g. "n2" or "d".</summary>
-        public string DisplayFormatString { get; set; }
+        /// <summary>.NET format string for the cell text, e.g. "n2" or "d" (the same as DisplayFormat.FormatString).</summary>
+        public string DisplayFormatString
+        {
+            get { return myDisplayFormat.FormatString; }
+            set { myDisplayFormat.FormatString = value; if (!string.IsNullOrEmpty(value) && myDisplayFormat.FormatType == FormatType.None) myDisplayFormat.FormatType = FormatType.Custom; }
+        }
+
+        /// <summary>How cell values are turned into text when no ColumnEdit formats them.</summary>
+        public FormatInfo DisplayFormat { get { return myDisplayFormat; } }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public OptionsColumnFilter OptionsFilter { get { return myOptionsFilter; } }
+
+        /// <summary>Footer summaries of the column.</summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public GridColumnSummaryItemCollection Summary { get { return mySummary; } }
+
+        /// <summary>The column's first footer summary (created, of type None, when there is none).</summary>
+        public GridColumnSummaryItem SummaryItem
+        {
+            get
+            {
+                if (mySummary.Count == 0) mySummary.Add(new GridColumnSummaryItem(SummaryItemType.None, myFieldName, string.Empty));
+                return mySummary[0];
+            }
+        }
+
+        /// <summary>Sort direction; setting it adds the column to (or removes it from) the view's SortInfo.</summary>
+        public ColumnSortOrder SortOrder
+        {
+            get
+            {
+                if (View == null) return myPendingSortOrder;
+                GridColumnSortInfo info = View.SortInfo[this];
+                return info == null ? ColumnSortOrder.None : info.SortOrder;
+            }
+            set
+            {
+                if (View == null) { myPendingSortOrder = value; return; }
+                if (value == ColumnSortOrder.None) View.SortInfo.Remove(this);
+                else
+                {
+                    int index = View.SortInfo.IndexOf(this);
+                    if (index >= 0) { View.SortInfo.RemoveAt(index); View.SortInfo.List_Insert(index, new GridColumnSortInfo(this, value)); }
+                    else View.SortInfo.Add(this, value);
+                }
+            }
+        }
+
+        /// <summary>Position of the column among the sorted columns; -1 when not sorted.</summary>
+        public int SortIndex
+        {
+            get { return View == null ? -1 : View.SortInfo.IndexOf(this); }
+            set
+            {
+                if (View == null) return;
+                ColumnSortOrder order = SortOrder;
+                View.SortInfo.Remove(this);
+                if (value < 0) return;
+                View.SortInfo.List_Insert(System.Math.Min(value, View.SortInfo.Count), new GridColumnSortInfo(this, order == ColumnSortOrder.None ? ColumnSortOrder.Ascending : order));
+            }
+        }
+
+        /// <summary>Grouping level; rows are not shown in groups by this stand-in, grouped columns sort first.</summary>
+        public int GroupIndex
+        {
+            get { return myGroupIndex; }
+            set { myGroupIndex = value < 0 ? -1 : value; }
+        }
+
+        /// <summary>Applies a sort order set before the column joined a view.</summary>
+        internal void ApplyPendingSort()
+        {
+            if (myPendingSortOrder != ColumnSortOrder.None && View != null)
+            {
+                ColumnSortOrder order = myPendingSortOrder;
+                myPendingSortOrder = ColumnSortOrder.None;
+                SortOrder = order;
+            }
+        }
+
+        public string ToolTip { get; set; }
+        public int MinWidth { get; set; }
+        public int MaxWidth { get; set; }
+        public object UnboundExpression { get; set; }
+
+        /// <summary>Formats a cell value: through DisplayFormat, else its plain text.</summary>
+        public string GetDisplayText(object value)
+        {
+            if (value == null || value is System.DBNull) return string.Empty;
+            if (!myDisplayFormat.IsEmpty) return myDisplayFormat.GetDisplayText(value);
+            return System.Convert.ToString(value);
+        }
 
         /// <summary>In-place editor for the cells; its GetDisplayText formats them (e.g. a lookup's display value).</summary>
         public RepositoryItem ColumnEdit { get; set; }

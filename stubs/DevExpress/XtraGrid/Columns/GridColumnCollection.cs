@@ -101,11 +101,13 @@ namespace DevExpress.XtraGrid.Columns
             c.View = myView;
             c.SetVisibleIndexCore(-1);
             if (requested >= 0) myView.SetColumnVisibleIndex(c, requested);
+            c.ApplyPendingSort();
         }
 
         protected override void OnRemoveComplete(int index, object value)
         {
             GridColumn c = (GridColumn)value;
+            myView.SortInfo.Remove(c);
             if (c.Visible) myView.SetColumnVisibleIndex(c, -1);
             c.View = null;
         }

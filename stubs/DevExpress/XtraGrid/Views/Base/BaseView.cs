@@ -23,6 +23,16 @@ namespace DevExpress.XtraGrid.Views.Base
         public string Name { get; set; }
         public object Tag { get; set; }
 
+        /// <summary>Border of the view inside its grid (painting only).</summary>
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+
+        private readonly DevExpress.LookAndFeel.UserLookAndFeel myLookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel();
+
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel
+        {
+            get { return myLookAndFeel; }
+        }
+
         /// <summary>The grid showing this view. Setting it does not make the view the grid's main view.</summary>
         public GridControl GridControl
         {
@@ -132,6 +142,14 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             return new BaseExportLink(this, provider);
         }
+
+        /// <summary>Layout persistence is not kept by this stand-in: saving writes nothing and restoring keeps the current layout.</summary>
+        public virtual void SaveLayoutToStream(System.IO.Stream stream) { }
+        public virtual void RestoreLayoutFromStream(System.IO.Stream stream) { }
+        public virtual void SaveLayoutToXml(string xmlFile) { }
+        public virtual void RestoreLayoutFromXml(string xmlFile) { }
+        public virtual void SaveLayoutToRegistry(string path) { }
+        public virtual void RestoreLayoutFromRegistry(string path) { }
 
         public void ExportToText(string fileName) { CreateExportTable().WriteText(fileName, "\t"); }
         public void ExportToCsv(string fileName) { CreateExportTable().WriteText(fileName, ","); }

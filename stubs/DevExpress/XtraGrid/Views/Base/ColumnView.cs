@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Data;
+using DevExpress.Data;
 using DevExpress.XtraExport;
 using DevExpress.XtraGrid.Columns;
 
@@ -12,16 +13,97 @@ namespace DevExpress.XtraGrid.Views.Base
     public abstract class ColumnView : BaseView
     {
         private readonly GridColumnCollection myColumns;
-        private readonly ColumnViewOptionsBehavior myOptionsBehavior = new ColumnViewOptionsBehavior();
+        private readonly ColumnViewOptionsBehavior myOptionsBehavior;
         private readonly SortedSet<int> mySelection = new SortedSet<int>();
         private int myFocusedRowHandle = GridControl.InvalidRowHandle;
         private GridColumn myFocusedColumn;
         private bool myIsEditing;
         private object myEditingValue;
+        private readonly GridColumnSortInfoCollection mySortInfo;
+        private readonly StyleFormatConditionCollection myFormatConditions;
+        private int mySortUpdateCount;
 
         protected ColumnView()
         {
             myColumns = CreateColumnCollection();
+            myOptionsBehavior = CreateOptionsBehavior();
+            mySortInfo = new GridColumnSortInfoCollection(this);
+            myFormatConditions = new StyleFormatConditionCollection(this);
+        }
+
+        /// <summary>Sorted columns in priority order; the rows follow it.</summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public GridColumnSortInfoCollection SortInfo
+        {
+            get { return mySortInfo; }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public StyleFormatConditionCollection FormatConditions
+        {
+            get { return myFormatConditions; }
+        }
+
+        /// <summary>Caption shown above the view (detail tabs, printing).</summary>
+        public string ViewCaption { get; set; }
+
+        public void BeginSort() { mySortUpdateCount++; }
+
+        public void EndSort()
+        {
+            if (mySortUpdateCount > 0 && --mySortUpdateCount == 0) ApplySort();
+        }
+
+        public void ClearSorting()
+        {
+            mySortInfo.Clear();
+        }
+
+        /// <summary>Called when SortInfo changes: re-sorts the rows, keeping the focused row focused.</summary>
+        protected internal virtual void OnSortInfoChanged()
+        {
+            if (mySortUpdateCount == 0) ApplySort();
+        }
+
+        private void ApplySort()
+        {
+            object focused = GetRow(myFocusedRowHandle);
+            List<KeyValuePair<string, bool>> fields = new List<KeyValuePair<string, bool>>();
+            foreach (GridColumnSortInfo info in mySortInfo)
+            {
+                if (info.Column == null || info.SortOrder == ColumnSortOrder.None || string.IsNullOrEmpty(info.Column.FieldName)) continue;
+                fields.Add(new KeyValuePair<string, bool>(info.Column.FieldName, info.SortOrder == ColumnSortOrder.Descending));
+            }
+            DataController.SetSort(fields);
+            if (focused != null)
+            {
+                int h = DataController.FindRowHandle(focused);
+                if (h >= 0) SetFocusedRowHandleCore(h);
+            }
+        }
+
+        /// <summary>Index in the bound list (e.g. the DataView) of the row at a handle, or -1.</summary>
+        public int GetDataSourceRowIndex(int rowHandle)
+        {
+            return DataController.GetListSourceRowIndex(rowHandle);
+        }
+
+        /// <summary>Handle of the row at an index of the bound list, or GridControl.InvalidRowHandle.</summary>
+        public int GetRowHandle(int dataSourceRowIndex)
+        {
+            int h = DataController.GetRowHandleByListIndex(dataSourceRowIndex);
+            return h < 0 ? GridControl.InvalidRowHandle : h;
+        }
+
+        /// <summary>Count of data rows shown.</summary>
+        public int DataRowCount
+        {
+            get { return DataController.RowCount; }
+        }
+
+        protected virtual ColumnViewOptionsBehavior CreateOptionsBehavior()
+        {
+            return new ColumnViewOptionsBehavior();
         }
 
         protected virtual GridColumnCollection CreateColumnCollection()
@@ -32,7 +114,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event EventHandler FocusedColumnChanged;
         public event CellValueChangedEventHandler CellValueChanged;
-        public event EventHandler SelectionChanged;
+        public event SelectionChangedEventHandler SelectionChanged;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GridColumnCollection Columns
@@ -67,6 +149,29 @@ namespace DevExpress.XtraGrid.Views.Base
             for (int i = 0; i < visible.Count; i++) visible[i].SetVisibleIndexCore(i);
             if (index < 0 && myFocusedColumn == column) FocusedColumn = null;
             LayoutChanged();
+        }
+
+        /// <summary>Replaces the columns by copies of another view's columns (field, caption, position, width, editor, format, sorting).</summary>
+        protected internal void CopyColumnsFrom(ColumnView source)
+        {
+            myColumns.Clear();
+            foreach (GridColumn sc in source.Columns)
+            {
+                GridColumn c = myColumns.AddField(sc.FieldName);
+                c.Name = sc.Name;
+                c.Caption = sc.Caption;
+                c.Width = sc.Width;
+                c.ColumnEdit = sc.ColumnEdit;
+                c.DisplayFormat.Assign(sc.DisplayFormat);
+                c.OptionsColumn.AllowEdit = sc.OptionsColumn.AllowEdit;
+                c.OptionsColumn.ReadOnly = sc.OptionsColumn.ReadOnly;
+                c.VisibleIndex = sc.VisibleIndex;
+            }
+            foreach (GridColumnSortInfo info in source.SortInfo)
+            {
+                GridColumn c = myColumns.ColumnByName(info.Column.Name) ?? myColumns.ColumnByFieldName(info.Column.FieldName);
+                if (c != null) mySortInfo.Add(c, info.SortOrder);
+            }
         }
 
         /// <summary>Creates one visible column per field of the data source, replacing existing columns.</summary>
@@ -259,13 +364,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (column == null) return string.Empty;
             object v = GetRowCellValue(rowHandle, column);
             if (column.ColumnEdit != null) return column.ColumnEdit.GetDisplayText(v);
-            if (v == null || v is DBNull) return string.Empty;
-            if (!string.IsNullOrEmpty(column.DisplayFormatString))
-            {
-                IFormattable f = v as IFormattable;
-                if (f != null) return f.ToString(column.DisplayFormatString, null);
-            }
-            return Convert.ToString(v);
+            return column.GetDisplayText(v);
         }
 
         public string GetRowCellDisplayText(int rowHandle, string fieldName)
@@ -367,7 +466,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         protected virtual void OnSelectionChanged()
         {
-            if (SelectionChanged != null) SelectionChanged(this, EventArgs.Empty);
+            if (SelectionChanged != null) SelectionChanged(this, new SelectionChangedEventArgs());
             Invalidate();
         }
 

@@ -14,5 +14,19 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ColumnAutoWidth { get; set; }
         public bool ShowGroupPanel { get; set; }
         public bool ShowIndicator { get; set; }
+        public bool ShowFooter { get; set; }
+        public bool ShowVertLines { get; set; } = true;
+        public bool ShowHorzLines { get; set; } = true;
+        public bool ShowIndentAsRowStyle { get; set; }
+        public bool ShowColumnHeaders { get; set; } = true;
+        public bool ShowDetailButtons { get; set; } = true;
+        public bool ShowAutoFilterRow { get; set; }
+        public bool ShowGroupedColumns { get; set; }
+        public bool ShowViewCaption { get; set; }
+        public bool ShowFilterPanel { get; set; }
+        public bool RowAutoHeight { get; set; }
+        public bool EnableAppearanceEvenRow { get; set; }
+        public bool EnableAppearanceOddRow { get; set; }
+        public DevExpress.XtraGrid.Views.Grid.NewItemRowPosition NewItemRowPosition { get; set; }
     }
 }

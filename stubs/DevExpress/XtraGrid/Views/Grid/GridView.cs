@@ -1,12 +1,18 @@
 // Stand-in for DevExpress GridView: tabular column view; simple row layout for painting and hit tests, header/row popup menus, keyboard navigation.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Data;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid.Drawing;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Grid
@@ -14,14 +20,32 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridView : ColumnView
     {
         private const int HeaderHeight = 20;
-        private const int RowHeight = 18;
+        private const int DefaultRowHeight = 18;
         private const int IndicatorWidth = 12;
+
+        private const int FooterHeight = 20;
 
         private readonly GridOptionsView myOptionsView = new GridOptionsView();
         private readonly GridViewAppearances myAppearance = new GridViewAppearances();
+        private readonly GridOptionsPrint myOptionsPrint = new GridOptionsPrint();
+        private readonly GridOptionsCustomization myOptionsCustomization = new GridOptionsCustomization();
+        private readonly GridOptionsDetail myOptionsDetail = new GridOptionsDetail();
+        private readonly GridOptionsSelection myOptionsSelection = new GridOptionsSelection();
+        private readonly GridOptionsMenu myOptionsMenu = new GridOptionsMenu();
+        private readonly GridGroupSummaryItemCollection myGroupSummary;
+        private readonly Dictionary<object, BaseView> myDetailViews = new Dictionary<object, BaseView>();
+        private readonly GridPainter myPainter;
+        // Read by callers through reflection (GridViewUtils); kept up to date by Draw.
+        private GridViewInfo fViewInfo;
         private int myTopRowIndex;
+        private int mySummaryUpdateCount;
 
-        public GridView() { }
+        public GridView()
+        {
+            myGroupSummary = new GridGroupSummaryItemCollection(this);
+            myPainter = new GridPainter(this);
+            fViewInfo = new GridViewInfo(this);
+        }
 
         public GridView(GridControl grid) : this()
         {
@@ -29,8 +53,305 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public event PopupMenuShowingEventHandler PopupMenuShowing;
+        public event RowCellStyleEventHandler RowCellStyle;
+        public event RowStyleEventHandler RowStyle;
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
+        public event FooterCellCustomDrawEventHandler CustomDrawFooterCell;
+        public event FooterCellCustomDrawEventHandler CustomDrawRowFooterCell;
+        public event CustomDrawEventHandler CustomDrawGroupPanel;
+        public event CustomDrawEventHandler CustomDrawEmptyForeground;
+        public event CustomSummaryEventHandler CustomSummaryCalculate;
+        public event DragObjectDropEventHandler DragObjectDrop;
+        public event EventHandler EndSorting;
+        public event EventHandler StartSorting;
 
+        protected override ColumnViewOptionsBehavior CreateOptionsBehavior()
+        {
+            return new GridOptionsBehavior();
+        }
+
+        public new GridOptionsBehavior OptionsBehavior { get { return (GridOptionsBehavior)base.OptionsBehavior; } }
         public GridOptionsView OptionsView { get { return myOptionsView; } }
+        public GridOptionsPrint OptionsPrint { get { return myOptionsPrint; } }
+        public GridOptionsCustomization OptionsCustomization { get { return myOptionsCustomization; } }
+        public GridOptionsDetail OptionsDetail { get { return myOptionsDetail; } }
+        public GridOptionsSelection OptionsSelection { get { return myOptionsSelection; } }
+        public GridOptionsMenu OptionsMenu { get { return myOptionsMenu; } }
+
+        /// <summary>Summaries calculated per group of rows.</summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public GridGroupSummaryItemCollection GroupSummary { get { return myGroupSummary; } }
+
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
+
+        /// <summary>Height of the column header panel; 0 means the default.</summary>
+        public int ColumnPanelRowHeight { get; set; }
+        public int RowHeight { get; set; }
+        public int GroupRowHeight { get; set; }
+
+        /// <summary>Where the column customization form opens (the form itself is not provided: CustomizationForm stays null).</summary>
+        public Rectangle CustomizationFormBounds { get; set; }
+        public Form CustomizationForm { get { return null; } }
+        public void ShowCustomization() { }
+        public void HideCustomization() { }
+
+        /// <summary>The painter of this view; non-public as callers read it by reflection.</summary>
+        protected GridPainter Painter { get { return myPainter; } }
+
+        /// <summary>Columns grouped (GroupIndex >= 0), in group order.</summary>
+        public int GroupCount
+        {
+            get
+            {
+                int n = 0;
+                foreach (GridColumn c in Columns) if (c.GroupIndex >= 0) n++;
+                return n;
+            }
+        }
+
+        // Rows are shown ungrouped by this stand-in, so every group is "expanded".
+        public void ExpandAllGroups() { }
+        public void CollapseAllGroups() { }
+
+        /// <summary>The visible column at a position, or null.</summary>
+        public GridColumn GetVisibleColumn(int visibleIndex)
+        {
+            ReadOnlyCollection<GridColumn> cols = VisibleColumns;
+            return visibleIndex >= 0 && visibleIndex < cols.Count ? cols[visibleIndex] : null;
+        }
+
+        /// <summary>The first selected row's object (or the focused row when nothing is selected).</summary>
+        public object GetSelectedRow()
+        {
+            int[] rows = GetSelectedRows();
+            return rows.Length == 0 ? null : GetRow(rows[0]);
+        }
+
+        /// <summary>Handle of the first row at or after startRowHandle whose cell text equals the given text, or GridControl.InvalidRowHandle.</summary>
+        public int LocateByDisplayText(int startRowHandle, GridColumn column, string text)
+        {
+            for (int h = Math.Max(0, startRowHandle); h < RowCount; h++)
+                if (string.Equals(GetRowCellDisplayText(h, column), text, StringComparison.CurrentCulture)) return h;
+            return GridControl.InvalidRowHandle;
+        }
+
+        public void BeginDataUpdate() { BeginUpdate(); }
+        public void EndDataUpdate() { RefreshData(); EndUpdate(); }
+
+        public void BeginSummaryUpdate() { mySummaryUpdateCount++; }
+
+        public void EndSummaryUpdate()
+        {
+            if (mySummaryUpdateCount > 0 && --mySummaryUpdateCount == 0) Invalidate();
+        }
+
+        protected internal override void OnSortInfoChanged()
+        {
+            if (StartSorting != null) StartSorting(this, EventArgs.Empty);
+            base.OnSortInfoChanged();
+            if (EndSorting != null) EndSorting(this, EventArgs.Empty);
+        }
+
+        #region Summaries
+
+        /// <summary>Calculates a summary over the rows from..to (handles, inclusive); groupLevel -1 for a total summary.</summary>
+        protected internal object CalcSummary(GridSummaryItem item, int fromHandle, int toHandle, int groupLevel)
+        {
+            if (item == null) return null;
+            switch (item.SummaryType)
+            {
+                case SummaryItemType.None:
+                    return null;
+                case SummaryItemType.Count:
+                    {
+                        int n = 0;
+                        for (int h = fromHandle; h <= toHandle; h++)
+                        {
+                            if (item.FieldName.Length == 0) { n++; continue; }
+                            object v = GetRowCellValue(h, item.FieldName);
+                            if (v != null && !(v is DBNull)) n++;
+                        }
+                        return n;
+                    }
+                case SummaryItemType.Custom:
+                    {
+                        CustomSummaryEventArgs e = new CustomSummaryEventArgs(0, null, null, groupLevel < 0 ? 0 : fromHandle, CustomSummaryProcess.Start, item, groupLevel);
+                        RaiseCustomSummary(e);
+                        object total = e.TotalValue;
+                        for (int h = fromHandle; h <= toHandle; h++)
+                        {
+                            e = new CustomSummaryEventArgs(h, total, GetRowCellValue(h, item.FieldName), groupLevel < 0 ? 0 : fromHandle, CustomSummaryProcess.Calculate, item, groupLevel);
+                            RaiseCustomSummary(e);
+                            total = e.TotalValue;
+                        }
+                        e = new CustomSummaryEventArgs(0, total, null, groupLevel < 0 ? 0 : fromHandle, CustomSummaryProcess.Finalize, item, groupLevel);
+                        RaiseCustomSummary(e);
+                        return e.TotalValue;
+                    }
+            }
+            decimal sum = 0;
+            int count = 0;
+            object min = null, max = null;
+            for (int h = fromHandle; h <= toHandle; h++)
+            {
+                object v = GetRowCellValue(h, item.FieldName);
+                if (v == null || v is DBNull) continue;
+                if (item.SummaryType == SummaryItemType.Min || item.SummaryType == SummaryItemType.Max)
+                {
+                    if (min == null || DataController.CompareValues(v, min) < 0) min = v;
+                    if (max == null || DataController.CompareValues(v, max) > 0) max = v;
+                    continue;
+                }
+                try { sum += System.Convert.ToDecimal(v); count++; }
+                catch (FormatException) { }
+                catch (InvalidCastException) { }
+            }
+            switch (item.SummaryType)
+            {
+                case SummaryItemType.Sum: return sum;
+                case SummaryItemType.Average: return count == 0 ? (object)null : sum / count;
+                case SummaryItemType.Min: return min;
+                case SummaryItemType.Max: return max;
+            }
+            return null;
+        }
+
+        private void RaiseCustomSummary(CustomSummaryEventArgs e)
+        {
+            if (CustomSummaryCalculate != null) CustomSummaryCalculate(this, e);
+        }
+
+        /// <summary>Footer text of a column: its summaries over all rows, formatted.</summary>
+        public string GetColumnSummaryText(GridColumn column)
+        {
+            if (column == null) return string.Empty;
+            List<string> parts = new List<string>();
+            foreach (GridSummaryItem item in column.Summary)
+            {
+                if (item.SummaryType == SummaryItemType.None) continue;
+                parts.Add(item.GetDisplayText(CalcSummary(item, 0, RowCount - 1, -1)));
+            }
+            return string.Join(" ", parts.ToArray());
+        }
+
+        #endregion
+
+        #region Master-detail
+
+        /// <summary>Index of a child relation of the row's table by name, or -1.</summary>
+        public int GetRelationIndex(int rowHandle, string relationName)
+        {
+            DataRow row = GetDataRow(rowHandle);
+            if (row == null) return -1;
+            DataRelationCollection relations = row.Table.ChildRelations;
+            for (int i = 0; i < relations.Count; i++)
+                if (string.Equals(relations[i].RelationName, relationName, StringComparison.OrdinalIgnoreCase)) return i;
+            return -1;
+        }
+
+        public int GetRelationCount(int rowHandle)
+        {
+            DataRow row = GetDataRow(rowHandle);
+            return row == null ? 0 : row.Table.ChildRelations.Count;
+        }
+
+        public string GetRelationName(int rowHandle, int relationIndex)
+        {
+            DataRow row = GetDataRow(rowHandle);
+            if (row == null || relationIndex < 0 || relationIndex >= row.Table.ChildRelations.Count) return null;
+            return row.Table.ChildRelations[relationIndex].RelationName;
+        }
+
+        public bool GetMasterRowExpanded(int rowHandle)
+        {
+            object row = GetRow(rowHandle);
+            if (row == null) return false;
+            foreach (object key in myDetailViews.Keys)
+                if (object.ReferenceEquals(((object[])key)[0], row)) return true;
+            return false;
+        }
+
+        public void SetMasterRowExpanded(int rowHandle, bool expanded)
+        {
+            SetMasterRowExpanded(rowHandle, 0, expanded);
+        }
+
+        /// <summary>Expands a master row: creates its detail view (a copy of the level template) over the row's child rows.</summary>
+        public void SetMasterRowExpanded(int rowHandle, int relationIndex, bool expanded)
+        {
+            object row = GetRow(rowHandle);
+            if (row == null) return;
+            if (!expanded)
+            {
+                List<object> remove = new List<object>();
+                foreach (KeyValuePair<object, BaseView> kv in myDetailViews)
+                    if (object.ReferenceEquals(((object[])kv.Key)[0], row)) remove.Add(kv.Key);
+                foreach (object key in remove) { myDetailViews[key].Dispose(); myDetailViews.Remove(key); }
+                Invalidate();
+                return;
+            }
+            GetOrCreateDetailView(rowHandle, relationIndex);
+            Invalidate();
+        }
+
+        public void CollapseAllDetails()
+        {
+            foreach (BaseView v in myDetailViews.Values) v.Dispose();
+            myDetailViews.Clear();
+            Invalidate();
+        }
+
+        public void ExpandAllDetails()
+        {
+            for (int h = 0; h < RowCount; h++) SetMasterRowExpanded(h, true);
+        }
+
+        /// <summary>The detail view of an expanded master row, or null.</summary>
+        public BaseView GetDetailView(int rowHandle, int relationIndex)
+        {
+            object row = GetRow(rowHandle);
+            if (row == null) return null;
+            foreach (KeyValuePair<object, BaseView> kv in myDetailViews)
+            {
+                object[] key = (object[])kv.Key;
+                if (object.ReferenceEquals(key[0], row) && (int)key[1] == relationIndex) return kv.Value;
+            }
+            return null;
+        }
+
+        private BaseView GetOrCreateDetailView(int rowHandle, int relationIndex)
+        {
+            BaseView existing = GetDetailView(rowHandle, relationIndex);
+            if (existing != null) return existing;
+            DataRowView row = GetRow(rowHandle) as DataRowView;
+            if (row == null || relationIndex < 0 || relationIndex >= row.Row.Table.ChildRelations.Count) return null;
+            DataRelation relation = row.Row.Table.ChildRelations[relationIndex];
+            BaseView template = null;
+            if (GridControl != null)
+            {
+                GridLevelNode node = GridControl.LevelTree.Nodes[relation.RelationName];
+                if (node != null) template = node.LevelTemplate;
+            }
+            BaseView detail = template != null ? (BaseView)Activator.CreateInstance(template.GetType()) : new GridView();
+            detail.GridControl = GridControl;
+            detail.ParentView = this;
+            detail.Name = template != null ? template.Name : relation.RelationName;
+            ColumnView columnTemplate = template as ColumnView;
+            ColumnView columnDetail = detail as ColumnView;
+            if (columnTemplate != null && columnDetail != null) columnDetail.CopyColumnsFrom(columnTemplate);
+            detail.SetDataSource(row.CreateChildView(relation), string.Empty);
+            myDetailViews.Add(new object[] { row, relationIndex }, detail);
+            return detail;
+        }
+
+        /// <summary>Detail views are not drawn inside the grid by this stand-in; the view of an expanded row is returned.</summary>
+        public BaseView GetVisibleDetailView(int rowHandle)
+        {
+            return GetDetailView(rowHandle, 0);
+        }
+
+        #endregion
+
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GridViewAppearances Appearance { get { return myAppearance; } }
@@ -42,11 +363,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             set { myTopRowIndex = Math.Max(0, Math.Min(value, Math.Max(0, RowCount - 1))); Invalidate(); }
         }
 
-        /// <summary>Detail views are not expanded in this stand-in, so there is never a visible detail view.</summary>
-        public BaseView GetVisibleDetailView(int rowHandle)
-        {
-            return null;
-        }
 
         private Rectangle ViewBounds
         {
@@ -105,7 +421,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 info.HitTest = column != null ? GridHitTest.Column : GridHitTest.None;
                 return info;
             }
-            int row = myTopRowIndex + (pt.Y - bounds.Top - HeaderHeight) / RowHeight;
+            int row = myTopRowIndex + (pt.Y - bounds.Top - HeaderHeight) / RowHeightValue;
             if (row < RowCount)
             {
                 info.RowHandle = row;
@@ -124,44 +440,127 @@ namespace DevExpress.XtraGrid.Views.Grid
             ReadOnlyCollection<GridColumn> cols = VisibleColumns;
             int left = bounds.Left + IndicatorOffset;
             int[] widths = GetColumnWidths(cols, bounds.Width - IndicatorOffset);
+            fViewInfo.Update(bounds, left, HeaderHeight, RowHeightValue, cols, widths, myTopRowIndex);
+            int headerHeight = ColumnPanelRowHeight > 0 ? ColumnPanelRowHeight : HeaderHeight;
             Font headerFont = myAppearance.HeaderPanel.GetFont(font);
-            g.FillRectangle(SystemBrushes.Control, bounds.Left, bounds.Top, bounds.Width, HeaderHeight);
+            g.FillRectangle(SystemBrushes.Control, bounds.Left, bounds.Top, bounds.Width, headerHeight);
             int x = left;
             for (int i = 0; i < cols.Count; i++)
             {
-                Rectangle cell = new Rectangle(x, bounds.Top, widths[i], HeaderHeight);
+                Rectangle cell = new Rectangle(x, bounds.Top, widths[i], headerHeight);
                 TextRenderer.DrawText(g, cols[i].GetTextCaption(), cols[i].AppearanceHeader.GetFont(headerFont), cell, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.Left);
                 g.DrawLine(SystemPens.ControlDark, cell.Right - 1, cell.Top, cell.Right - 1, cell.Bottom - 1);
                 x += widths[i];
             }
-            g.DrawLine(SystemPens.ControlDark, bounds.Left, bounds.Top + HeaderHeight - 1, bounds.Right, bounds.Top + HeaderHeight - 1);
+            g.DrawLine(SystemPens.ControlDark, bounds.Left, bounds.Top + headerHeight - 1, bounds.Right, bounds.Top + headerHeight - 1);
+            int footer = myOptionsView.ShowFooter ? FooterHeight : 0;
+            Rectangle rowsArea = new Rectangle(bounds.Left, bounds.Top + headerHeight, bounds.Width, Math.Max(0, bounds.Height - headerHeight - footer));
+            if (RowCount == 0 && CustomDrawEmptyForeground != null)
+            {
+                CustomDrawEventArgs empty = new CustomDrawEventArgs(g, rowsArea, myAppearance.Empty);
+                CustomDrawEmptyForeground(this, empty);
+            }
             Font rowFont = myAppearance.Row.GetFont(font);
-            int y = bounds.Top + HeaderHeight;
-            for (int row = myTopRowIndex; row < RowCount && y < bounds.Bottom; row++, y += RowHeight)
+            int rowHeight = RowHeightValue;
+            int y = rowsArea.Top;
+            for (int row = myTopRowIndex; row < RowCount && y < rowsArea.Bottom; row++, y += rowHeight)
             {
                 bool focused = row == FocusedRowHandle;
                 bool selected = IsRowSelected(row);
                 if (selected || focused)
-                    g.FillRectangle(focused ? SystemBrushes.Highlight : SystemBrushes.ControlLight, left, y, bounds.Width - IndicatorOffset, RowHeight);
+                    g.FillRectangle(focused ? SystemBrushes.Highlight : SystemBrushes.ControlLight, left, y, bounds.Width - IndicatorOffset, rowHeight);
                 if (focused && IndicatorOffset > 0)
                     g.FillPolygon(SystemBrushes.ControlText, new Point[] { new Point(bounds.Left + 3, y + 5), new Point(bounds.Left + 3, y + 13), new Point(bounds.Left + 8, y + 9) });
-                Color textColor = focused ? SystemColors.HighlightText : SystemColors.WindowText;
                 x = left;
                 for (int i = 0; i < cols.Count; i++)
                 {
-                    Rectangle cell = new Rectangle(x, y, widths[i], RowHeight);
-                    TextRenderer.DrawText(g, GetRowCellDisplayText(row, cols[i]), cols[i].AppearanceCell.GetFont(rowFont), cell, textColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.Left);
-                    if (focused && IsEditing && cols[i] == FocusedColumn) g.DrawRectangle(SystemPens.WindowText, cell.X, cell.Y, cell.Width - 1, cell.Height - 1);
+                    Rectangle cell = new Rectangle(x, y, widths[i], rowHeight);
                     x += widths[i];
+                    AppearanceObject appearance = GetCellAppearance(row, cols[i]);
+                    Color textColor = focused ? SystemColors.HighlightText : appearance.ForeColor.IsEmpty ? SystemColors.WindowText : appearance.ForeColor;
+                    if (!focused && !selected && !appearance.BackColor.IsEmpty)
+                        using (Brush b = new SolidBrush(appearance.BackColor)) g.FillRectangle(b, cell);
+                    string text = GetRowCellDisplayText(row, cols[i]);
+                    if (CustomDrawCell != null)
+                    {
+                        RowCellCustomDrawEventArgs e = new RowCellCustomDrawEventArgs(g, cell, appearance, row, cols[i], GetRowCellValue(row, cols[i]), text);
+                        CustomDrawCell(this, e);
+                        if (e.Handled) continue;
+                        text = e.DisplayText;
+                    }
+                    TextRenderer.DrawText(g, text, appearance.GetFont(cols[i].AppearanceCell.GetFont(rowFont)), cell, textColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.Left);
+                    if (focused && IsEditing && cols[i] == FocusedColumn) g.DrawRectangle(SystemPens.WindowText, cell.X, cell.Y, cell.Width - 1, cell.Height - 1);
                 }
-                g.DrawLine(SystemPens.ControlLight, left, y + RowHeight - 1, bounds.Right, y + RowHeight - 1);
+                g.DrawLine(SystemPens.ControlLight, left, y + rowHeight - 1, bounds.Right, y + rowHeight - 1);
             }
+            if (footer > 0)
+            {
+                int fy = bounds.Bottom - footer;
+                g.FillRectangle(SystemBrushes.Control, bounds.Left, fy, bounds.Width, footer);
+                x = left;
+                for (int i = 0; i < cols.Count; i++)
+                {
+                    Rectangle cell = new Rectangle(x, fy, widths[i], footer);
+                    x += widths[i];
+                    string text = GetColumnSummaryText(cols[i]);
+                    if (CustomDrawFooterCell != null)
+                    {
+                        FooterCellCustomDrawEventArgs e = new FooterCellCustomDrawEventArgs(g, cell, myAppearance.FooterPanel, GridControl.InvalidRowHandle, cols[i], text);
+                        CustomDrawFooterCell(this, e);
+                        if (e.Handled) continue;
+                        text = e.DisplayText;
+                    }
+                    TextRenderer.DrawText(g, text, rowFont, cell, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.Right);
+                }
+            }
+        }
+
+        private int RowHeightValue
+        {
+            get { return RowHeight > 0 ? RowHeight : DefaultRowHeight; }
+        }
+
+        /// <summary>The appearance a cell is painted with: the row appearance, matching format conditions, then RowStyle and RowCellStyle handlers.</summary>
+        public AppearanceObject GetCellAppearance(int rowHandle, GridColumn column)
+        {
+            AppearanceObject a = new AppearanceObject();
+            AppearanceObject rowAppearance = myOptionsView.EnableAppearanceEvenRow && rowHandle % 2 == 0 ? myAppearance.EvenRow
+                : myOptionsView.EnableAppearanceOddRow && rowHandle % 2 == 1 ? myAppearance.OddRow : myAppearance.Row;
+            a.ForeColor = rowAppearance.ForeColor;
+            a.BackColor = rowAppearance.BackColor;
+            a.Font = rowAppearance.Font;
+            foreach (StyleFormatCondition condition in FormatConditions)
+            {
+                if (condition.Column == null || !(condition.ApplyToRow || condition.Column == column)) continue;
+                if (!condition.Check(GetRowCellValue(rowHandle, condition.Column))) continue;
+                if (!condition.Appearance.BackColor.IsEmpty) a.BackColor = condition.Appearance.BackColor;
+                if (!condition.Appearance.ForeColor.IsEmpty) a.ForeColor = condition.Appearance.ForeColor;
+                if (condition.Appearance.Font != null) a.Font = condition.Appearance.Font;
+            }
+            if (RowStyle != null) RowStyle(this, new RowStyleEventArgs(rowHandle, a));
+            if (RowCellStyle != null) RowCellStyle(this, new RowCellStyleEventArgs(rowHandle, column, GetRowCellValue(rowHandle, column), a));
+            return a;
+        }
+
+        /// <summary>Raises DragObjectDrop for an element dropped by the user (e.g. a column header).</summary>
+        protected virtual void OnDragObjectDrop(object dragObject, object dropInfo)
+        {
+            if (DragObjectDrop != null) DragObjectDrop(this, new DragObjectDropEventArgs(dragObject, dropInfo));
+        }
+
+        /// <summary>Raises CustomDrawGroupPanel; returns true when a handler painted the panel.</summary>
+        protected bool RaiseCustomDrawGroupPanel(Graphics g, Rectangle bounds)
+        {
+            if (CustomDrawGroupPanel == null) return false;
+            CustomDrawEventArgs e = new CustomDrawEventArgs(g, bounds, myAppearance.GroupPanel);
+            CustomDrawGroupPanel(this, e);
+            return e.Handled;
         }
 
         private void EnsureFocusedRowVisible()
         {
             Rectangle bounds = ViewBounds;
-            int visibleRows = Math.Max(1, (bounds.Height - HeaderHeight) / RowHeight);
+            int visibleRows = Math.Max(1, (bounds.Height - HeaderHeight) / RowHeightValue);
             if (FocusedRowHandle < myTopRowIndex) myTopRowIndex = Math.Max(0, FocusedRowHandle);
             else if (FocusedRowHandle >= myTopRowIndex + visibleRows) myTopRowIndex = FocusedRowHandle - visibleRows + 1;
         }
@@ -223,7 +622,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         protected internal override void ProcessKeyDown(KeyEventArgs e)
         {
             Rectangle bounds = ViewBounds;
-            int page = Math.Max(1, (bounds.Height - HeaderHeight) / RowHeight - 1);
+            int page = Math.Max(1, (bounds.Height - HeaderHeight) / RowHeightValue - 1);
             switch (e.KeyCode)
             {
                 case Keys.Up: MovePrev(); break;

@@ -1,0 +1,24 @@
+// Stand-in for DevExpress FooterCellCustomDrawEventArgs: a footer (or group footer) cell about to be painted.
+using System.Drawing;
+using DevExpress.Utils;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class FooterCellCustomDrawEventArgs : CustomDrawEventArgs
+    {
+        public FooterCellCustomDrawEventArgs(Graphics graphics, Rectangle bounds, AppearanceObject appearance, int rowHandle, GridColumn column, string displayText)
+            : base(graphics, bounds, appearance)
+        {
+            RowHandle = rowHandle;
+            Column = column;
+            DisplayText = displayText;
+        }
+
+        /// <summary>The group row of a group footer; GridControl.InvalidRowHandle for the view footer.</summary>
+        public int RowHandle { get; private set; }
+        public GridColumn Column { get; private set; }
+        public string DisplayText { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+// Stand-in for DevExpress GridCellInfo: where a cell of a GridView lies on screen.
+using System.Drawing;
+using DevExpress.XtraGrid.Columns;
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public class GridCellInfo
+    {
+        public GridCellInfo(int rowHandle, GridColumn column, Rectangle bounds)
+        {
+            RowHandle = rowHandle;
+            Column = column;
+            Bounds = bounds;
+        }
+
+        public int RowHandle { get; private set; }
+        public GridColumn Column { get; private set; }
+        /// <summary>Bounds in GridControl client coordinates.</summary>
+        public Rectangle Bounds { get; private set; }
+    }
+}
