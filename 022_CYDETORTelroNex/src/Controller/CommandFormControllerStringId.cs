@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.ServiceModel;
 using DevExpress.XtraPivotGrid;
-using DevExpress.XtraPivotGrid.Printing;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using CYDETOR.Data;

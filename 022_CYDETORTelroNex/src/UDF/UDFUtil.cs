@@ -12,12 +12,6 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.XtraUtils;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Alerter;
-using DevExpress.XtraBars.Docking;
-using DevExpress.XtraBars.Docking2010;
-using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraBars.Ribbon.ViewInfo;
-using DevExpress.XtraBars.ViewInfo;
 using DevExpress.XtraCharts;
 using DevExpress.XtraDataLayout;
 using DevExpress.XtraEditors;
@@ -30,8 +24,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraTabbedMdi;
-using DevExpress.XtraTabbedMdi.ViewInfo;
 using DevExpress.XtraTreeList;
 
 

@@ -13,9 +13,7 @@ using DevExpress.Utils.Paint;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraPivotGrid;
-using DevExpress.XtraGrid.Views.Layout.Customization;
 using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.XtraUtils

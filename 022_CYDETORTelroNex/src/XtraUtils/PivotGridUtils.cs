@@ -4,10 +4,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraPivotGrid;
 using System.Windows.Forms;
 using CYDETOR.TelroNex.CommonForm;
-using DevExpress.XtraPivotGrid.Data;
 using CYDETOR.Application;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPivotGrid.Forms;
 
 namespace CYDETOR.TelroNex.XtraUtils
 {

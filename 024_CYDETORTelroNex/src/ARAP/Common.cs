@@ -16,7 +16,6 @@ using CYDETOR.UI.AdvancedGrid;
 using CYDETOR.Setting;
 using CYDETOR.TelroNex.Localization;
 using CYDETOR.UI.SearchTextEdit;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace CYDETOR.TelroNex.ARAP

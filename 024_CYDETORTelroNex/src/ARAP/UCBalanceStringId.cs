@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using DevExpress.XtraGrid.Views.Layout;
 using CYDETOR.TelroNex.Common;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.TelroNex.ARAP.CreditorBalance;

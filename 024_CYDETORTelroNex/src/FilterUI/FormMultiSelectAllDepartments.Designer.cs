@@ -10,8 +10,6 @@ namespace CYDETOR.TelroNex.FilterUI
 	using DevExpress.XtraEditors.Repository;
 	using DevExpress.XtraGrid.Columns;
 	using DevExpress.XtraGrid.Views.Grid;
-	using DevExpress.XtraGrid.Views.Layout;
-	using DevExpress.XtraGrid.Layout;
   using DevExpress.XtraTreeList;
   using DevExpress.XtraTreeList.Columns;
 

@@ -27,6 +27,51 @@ namespace DevExpress.XtraBars
         /// <summary>Raised after any item of this manager is clicked (after the item's own ItemClick).</summary>
         public event ItemClickEventHandler ItemClick;
 
+        private readonly System.Collections.Generic.Dictionary<Control, PopupMenu> myContextMenus = new System.Collections.Generic.Dictionary<Control, PopupMenu>();
+
+        /// <summary>Raised before a context menu set by SetPopupContextMenu shows; handlers may cancel it or adjust its items.</summary>
+        public event QueryShowPopupMenuEventHandler QueryShowPopupMenu;
+
+        /// <summary>Makes a popup menu the context menu of a control: a right click raises QueryShowPopupMenu and, unless cancelled, shows it.</summary>
+        public void SetPopupContextMenu(Control control, PopupMenu menu)
+        {
+            if (control == null) return;
+            if (myContextMenus.ContainsKey(control))
+            {
+                control.MouseUp -= ContextControl_MouseUp;
+                myContextMenus.Remove(control);
+            }
+            if (menu == null) return;
+            if (menu.Manager == null) menu.Manager = this;
+            myContextMenus[control] = menu;
+            control.MouseUp += ContextControl_MouseUp;
+        }
+
+        public PopupMenu GetPopupContextMenu(Control control)
+        {
+            PopupMenu menu;
+            return control != null && myContextMenus.TryGetValue(control, out menu) ? menu : null;
+        }
+
+        private void ContextControl_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Right) return;
+            Control control = (Control)sender;
+            ShowContextMenu(control, control.PointToScreen(e.Location));
+        }
+
+        /// <summary>Raises QueryShowPopupMenu for the control's context menu and shows it unless cancelled; returns whether it showed.</summary>
+        public bool ShowContextMenu(Control control, System.Drawing.Point screenPoint)
+        {
+            PopupMenu menu = GetPopupContextMenu(control);
+            if (menu == null) return false;
+            QueryShowPopupMenuEventArgs args = new QueryShowPopupMenuEventArgs(menu, control, screenPoint);
+            if (QueryShowPopupMenu != null) QueryShowPopupMenu(this, args);
+            if (args.Cancel) return false;
+            menu.ShowPopup(screenPoint);
+            return true;
+        }
+
         /// <summary>The form (or container control) the bars belong to.</summary>
         public Control Form { get; set; }
 

@@ -86,6 +86,8 @@ namespace DevExpress.XtraBars
                 }
                 ToolStripMenuItem mi = new ToolStripMenuItem(item.Caption);
                 mi.Enabled = item.Enabled;
+                BarCheckItem check = item as BarCheckItem;
+                if (check != null) mi.Checked = check.Checked;
                 if (item.Glyph != null) mi.Image = item.Glyph;
                 else if (images != null && item.ImageIndex >= 0 && item.ImageIndex < images.Images.Count) mi.ImageIndex = item.ImageIndex;
                 BarSubItem sub = item as BarSubItem;

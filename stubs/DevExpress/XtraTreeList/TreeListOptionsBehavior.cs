@@ -9,5 +9,10 @@ namespace DevExpress.XtraTreeList
         }
 
         public bool Editable { get; set; }
+        public bool AllowIncrementalSearch { get; set; }
+        public bool MoveOnEdit { get; set; }
+        public bool DragNodes { get; set; }
+        public bool ImmediateEditor { get; set; } = true;
+        public bool EnableFiltering { get; set; }
     }
 }

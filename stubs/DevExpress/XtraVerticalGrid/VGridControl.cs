@@ -98,6 +98,23 @@ namespace DevExpress.XtraVerticalGrid
             }
         }
 
+        /// <summary>Raised for each cell painted; handlers change its appearance per record.</summary>
+        public event DevExpress.XtraVerticalGrid.Events.GetCustomRowCellStyleEventHandler RecordCellStyle;
+
+        /// <summary>The data row of a record (a DataRowView for tables), or null.</summary>
+        public object GetRecordObject(int recordIndex)
+        {
+            return myDataController.GetRow(recordIndex);
+        }
+
+        /// <summary>The appearance a cell is painted with after RecordCellStyle handlers changed it.</summary>
+        public DevExpress.Utils.AppearanceObject GetRecordCellAppearance(BaseRow row, int recordIndex, int cellIndex)
+        {
+            DevExpress.XtraVerticalGrid.Events.GetCustomRowCellStyleEventArgs e = new DevExpress.XtraVerticalGrid.Events.GetCustomRowCellStyleEventArgs(row, recordIndex, cellIndex, new DevExpress.Utils.AppearanceObject());
+            if (RecordCellStyle != null) RecordCellStyle(this, e);
+            return e.Appearance;
+        }
+
         /// <summary>Value of a row's (first) field in a record.</summary>
         public object GetCellValue(BaseRow row, int recordIndex)
         {

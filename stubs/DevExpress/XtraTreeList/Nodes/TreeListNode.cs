@@ -32,10 +32,32 @@ namespace DevExpress.XtraTreeList.Nodes
             get { return ParentNode == null ? 0 : ParentNode.Level + 1; }
         }
 
+        /// <summary>The data source row the node stands for (a DataRowView for tables); null for unbound nodes.</summary>
+        internal object DataRecord { get; set; }
+
+        public bool Selected
+        {
+            get { return TreeList != null && TreeList.Selection.Contains(this); }
+            set
+            {
+                if (TreeList == null) return;
+                if (value) TreeList.Selection.Add(this); else TreeList.Selection.Remove(this);
+            }
+        }
+
         public object GetValue(string fieldName)
         {
+            if (fieldName == null) return null;
+            if (DataRecord != null)
+            {
+                System.Data.DataRowView view = DataRecord as System.Data.DataRowView;
+                if (view != null && view.Row.Table.Columns.Contains(fieldName))
+                    return view.Row.RowState == System.Data.DataRowState.Deleted ? null : view[fieldName];
+                System.ComponentModel.PropertyDescriptor pd = System.ComponentModel.TypeDescriptor.GetProperties(DataRecord).Find(fieldName, true);
+                if (pd != null) return pd.GetValue(DataRecord);
+            }
             object v;
-            return fieldName != null && myValues.TryGetValue(fieldName, out v) ? v : null;
+            return myValues.TryGetValue(fieldName, out v) ? v : null;
         }
 
         public object GetValue(TreeListColumn column)
@@ -45,6 +67,17 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public void SetValue(string fieldName, object value)
         {
+            if (DataRecord != null)
+            {
+                System.Data.DataRowView view = DataRecord as System.Data.DataRowView;
+                if (view != null && view.Row.Table.Columns.Contains(fieldName))
+                {
+                    view.Row[fieldName] = value ?? System.DBNull.Value;
+                    return;
+                }
+                System.ComponentModel.PropertyDescriptor pd = System.ComponentModel.TypeDescriptor.GetProperties(DataRecord).Find(fieldName, true);
+                if (pd != null && !pd.IsReadOnly) { pd.SetValue(DataRecord, value); return; }
+            }
             myValues[fieldName] = value;
         }
 

@@ -28,6 +28,12 @@ namespace DevExpress.XtraTreeList.Nodes
             return List.Add(node);
         }
 
+        /// <summary>Adds a node with values given in column order (as TreeList.AppendNode).</summary>
+        public TreeListNode Add(object nodeData)
+        {
+            return TreeList == null ? null : TreeList.AppendNode(nodeData, ParentNode);
+        }
+
         public void Remove(TreeListNode node)
         {
             List.Remove(node);
