@@ -33,6 +33,26 @@ namespace DevExpress.XtraBars
         public string Text { get; set; }
         public bool Visible { get; set; }
         public int BarItemHorzIndent { get; set; }
+        public int BarItemVertIndent { get; set; }
+        public BarDockStyle DockStyle { get; set; }
+        public int DockRow { get; set; }
+        public int DockCol { get; set; }
+        public System.Drawing.Point FloatLocation { get; set; }
+        public int MergeOrder { get; set; }
+
+        /// <summary>Adds links to the items of another bar that this bar lacks (as MDI bar merging does).</summary>
+        public void Merge(Bar bar)
+        {
+            if (bar == null) return;
+            foreach (BarItemLink link in bar.ItemLinks)
+            {
+                bool present = false;
+                foreach (BarItemLink own in myItemLinks) if (own.Item == link.Item) { present = true; break; }
+                if (!present) myItemLinks.Add(link.Item);
+            }
+        }
+
+        public void UnMerge() { }
 
         public BarItemLinkCollection ItemLinks { get { return myItemLinks; } }
 

@@ -40,6 +40,7 @@ namespace DevExpress.XtraBars
         public System.Drawing.Image Glyph { get; set; }
         public string Hint { get; set; }
         public object Tag { get; set; }
+        public int MergeOrder { get; set; }
         public System.Windows.Forms.Shortcut ItemShortcut { get; set; }
 
         /// <summary>Clicks the item from code, as choosing it from a menu would.</summary>

@@ -96,6 +96,21 @@ namespace DevExpress.XtraBars
 
         public Bar StatusBar { get; set; }
 
+        private BarDockControls myDockControls;
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public BarDockControls DockControls { get { return myDockControls ?? (myDockControls = new BarDockControls(this)); } }
+
+        // Display settings of the bars and menus (bars are not drawn, so they are only stored).
+        public bool AllowCustomization { get; set; } = true;
+        public bool AllowQuickCustomization { get; set; } = true;
+        public bool ShowFullMenus { get; set; }
+        public bool ShowFullMenusAfterDelay { get; set; } = true;
+        public bool ShowScreenTipsInToolbars { get; set; } = true;
+        public bool ShowShortcutInScreenTips { get; set; } = true;
+        public bool LargeIcons { get; set; }
+        public AnimationType MenuAnimationType { get; set; }
+
         /// <summary>Highest item id handed out or assigned so far.</summary>
         public int MaxItemId
         {

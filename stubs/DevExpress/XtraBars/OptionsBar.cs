@@ -13,5 +13,14 @@ namespace DevExpress.XtraBars
         public bool DrawDragBorder { get; set; }
         public bool MultiLine { get; set; }
         public bool UseWholeRow { get; set; }
+
+        public void Assign(OptionsBar source)
+        {
+            if (source == null) return;
+            AllowQuickCustomization = source.AllowQuickCustomization;
+            DrawDragBorder = source.DrawDragBorder;
+            MultiLine = source.MultiLine;
+            UseWholeRow = source.UseWholeRow;
+        }
     }
 }

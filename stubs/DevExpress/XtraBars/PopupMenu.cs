@@ -26,6 +26,17 @@ namespace DevExpress.XtraBars
             if (container != null) container.Add(this);
         }
 
+        private LinksInfo myLinksPersistInfo;
+
+        public string Name { get; set; }
+
+        /// <summary>Designer form of the links: adding an entry adds a link to the item.</summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public LinksInfo LinksPersistInfo { get { return myLinksPersistInfo ?? (myLinksPersistInfo = new LinksInfo(myItemLinks)); } }
+
+        /// <summary>Raised before the menu shows; Cancel stops it.</summary>
+        public event CancelEventHandler BeforePopup;
+
         public event EventHandler Popup;
         public event EventHandler CloseUp;
 
@@ -50,6 +61,12 @@ namespace DevExpress.XtraBars
         public void ShowPopup(Point screenPoint)
         {
             HidePopup();
+            if (BeforePopup != null)
+            {
+                CancelEventArgs args = new CancelEventArgs();
+                BeforePopup(this, args);
+                if (args.Cancel) return;
+            }
             myStrip = new ContextMenuStrip();
             ImageList images = Manager == null ? null : Manager.Images as ImageList;
             if (images != null) myStrip.ImageList = images;

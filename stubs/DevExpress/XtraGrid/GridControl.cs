@@ -64,7 +64,13 @@ namespace DevExpress.XtraGrid
         public BaseView FocusedView
         {
             get { return myFocusedView ?? myMainView; }
-            set { myFocusedView = value; Invalidate(); }
+            set
+            {
+                BaseView previous = FocusedView;
+                myFocusedView = value;
+                if (previous != FocusedView && FocusedViewChanged != null) FocusedViewChanged(this, new ViewFocusEventArgs(FocusedView, previous));
+                Invalidate();
+            }
         }
 
         /// <summary>All views created for this grid (main, detail and level templates).</summary>
@@ -77,6 +83,28 @@ namespace DevExpress.XtraGrid
         public ViewRepositoryCollection ViewCollection
         {
             get { return myViews; }
+        }
+
+        private GridControlNavigator myEmbeddedNavigator;
+
+        /// <summary>Raised when FocusedView changes (e.g. focus moves into a detail view).</summary>
+        public event ViewFocusEventHandler FocusedViewChanged;
+
+        /// <summary>The record navigator under the grid (shown when UseEmbeddedNavigator; not drawn here).</summary>
+        public GridControlNavigator EmbeddedNavigator
+        {
+            get { return myEmbeddedNavigator ?? (myEmbeddedNavigator = new GridControlNavigator(this)); }
+        }
+
+        public bool UseEmbeddedNavigator { get; set; }
+
+        /// <summary>The bar manager whose menus the grid's editors use (menus are plain here).</summary>
+        public object MenuManager { get; set; }
+
+        /// <summary>Finishes initialisation now: binds the main view to the data source.</summary>
+        public void ForceInitialize()
+        {
+            if (myMainView != null) myMainView.SetDataSource(myDataSource, myDataMember);
         }
 
         public GridLevelTree LevelTree

@@ -418,7 +418,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             info.Column = column;
             if (pt.Y < bounds.Top + HeaderHeight)
             {
-                info.HitTest = column != null ? GridHitTest.Column : GridHitTest.None;
+                info.HitTest = column != null ? GridHitTest.Column : GridHitTest.ColumnPanel;
                 return info;
             }
             int row = myTopRowIndex + (pt.Y - bounds.Top - HeaderHeight) / RowHeightValue;

@@ -27,6 +27,18 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             get { return HitTest == GridHitTest.RowCell; }
         }
 
+        /// <summary>Over the column header panel (a header or the empty panel right of them).</summary>
+        public bool InColumnPanel
+        {
+            get { return HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnPanel; }
+        }
+
+        /// <summary>Over the group panel above the headers.</summary>
+        public bool InGroupPanel
+        {
+            get { return HitTest == GridHitTest.GroupPanel; }
+        }
+
         public bool InColumn
         {
             get { return HitTest == GridHitTest.Column; }

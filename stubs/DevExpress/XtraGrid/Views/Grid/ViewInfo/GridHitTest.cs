@@ -8,6 +8,9 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         RowCell,
         Row,
         RowIndicator,
-        EmptyRow
+        EmptyRow,
+        ColumnPanel,
+        GroupPanel,
+        Footer
     }
 }
