@@ -3,10 +3,8 @@ using CYDETOR.TelroNex.Common;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPivotGrid;
 using System.Windows.Forms;
-using DevExpress.XtraPivotGrid.Data;
 using CYDETOR.Application;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPivotGrid.Forms;
 
 namespace CYDETOR.TelroNex.XtraUtils
 {

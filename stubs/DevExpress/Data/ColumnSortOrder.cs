@@ -1,4 +1,4 @@
-// Stand-in for DevExpress ColumnSortOrder: the sort direction of a grid column.
+// Stand-in for DevExpress ColumnSortOrder: the sort direction of a column.
 namespace DevExpress.Data
 {
     public enum ColumnSortOrder

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress DefaultBoolean: a three-state option (true, false or the control's default).
+// Stand-in for DevExpress DefaultBoolean: a three-state switch (true, false, or the owner's default).
 namespace DevExpress.Utils
 {
     public enum DefaultBoolean

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress FormatType: how a display format string is applied (numbers, dates, custom).
+// Stand-in for DevExpress FormatType: how a FormatInfo applies its format string.
 namespace DevExpress.Utils
 {
     public enum FormatType

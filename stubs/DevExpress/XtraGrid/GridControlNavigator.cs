@@ -1,10 +1,16 @@
-// Stand-in for DevExpress GridControlNavigator: the record navigator a grid can show under its rows (not drawn).
-using DevExpress.XtraEditors;
-
+// Stand-in for DevExpress' grid embedded navigator: the record navigation buttons of a GridControl (shown when UseEmbeddedNavigator; not drawn here).
 namespace DevExpress.XtraGrid
 {
     public class GridControlNavigator
     {
-        public NavigatorButtons Buttons { get; } = new NavigatorButtons();
+        private readonly GridControlNavigatorButtons myButtons;
+
+        public GridControlNavigator(GridControl grid)
+        {
+            myButtons = new GridControlNavigatorButtons(grid);
+        }
+
+        public GridControlNavigatorButtons Buttons { get { return myButtons; } }
+        public string TextStringFormat { get; set; }
     }
 }

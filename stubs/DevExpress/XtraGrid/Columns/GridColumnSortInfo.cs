@@ -1,4 +1,4 @@
-// Stand-in for DevExpress GridColumnSortInfo: one column of a view's sort order.
+// Stand-in for DevExpress GridColumnSortInfo: a column and the direction it sorts (an entry of ColumnView.SortInfo).
 using DevExpress.Data;
 
 namespace DevExpress.XtraGrid.Columns

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress RowCellCustomDrawEventHandler.
+// Stand-in for DevExpress RowCellCustomDrawEventHandler: handler of CustomDrawCell.
 namespace DevExpress.XtraGrid.Views.Base
 {
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);

@@ -1,20 +1,25 @@
-// Stand-in for DevExpress GridCellInfo: a drawn grid cell and its editor's view info.
-using DevExpress.XtraEditors.ViewInfo;
+// Stand-in for DevExpress GridCellInfo: where a cell of a GridView lies on screen.
+using System.Drawing;
 using DevExpress.XtraGrid.Columns;
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
     public class GridCellInfo
     {
-        public GridCellInfo(GridColumn column, int rowHandle)
+        public GridCellInfo(int rowHandle, GridColumn column, Rectangle bounds)
         {
-            Column = column;
             RowHandle = rowHandle;
-            ViewInfo = new BaseEditViewInfo();
+            Column = column;
+            Bounds = bounds;
+            ViewInfo = new DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo();
         }
 
-        public GridColumn Column { get; private set; }
+        /// <summary>The view info of the cell's editor.</summary>
+        public DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo ViewInfo { get; private set; }
+
         public int RowHandle { get; private set; }
-        public BaseEditViewInfo ViewInfo { get; private set; }
+        public GridColumn Column { get; private set; }
+        /// <summary>Bounds in GridControl client coordinates.</summary>
+        public Rectangle Bounds { get; private set; }
     }
 }
