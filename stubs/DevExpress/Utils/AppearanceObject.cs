@@ -1,6 +1,7 @@
 // Stand-in for DevExpress AppearanceObject: font, colours and text options of an element; owners listen to Changed to apply them.
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 
 namespace DevExpress.Utils
 {
@@ -9,11 +10,17 @@ namespace DevExpress.Utils
         private Font myFont;
         private Color myForeColor = Color.Empty;
         private Color myBackColor = Color.Empty;
+        private Color myBackColor2 = Color.Empty;
+        private Color myBorderColor = Color.Empty;
+        private LinearGradientMode myGradientMode = LinearGradientMode.Horizontal;
+        private Image myImage;
         private readonly TextOptions myTextOptions = new TextOptions();
+        private readonly AppearanceOptions myOptions = new AppearanceOptions();
 
         public AppearanceObject()
         {
             myTextOptions.Changed += delegate { OnChanged(); };
+            myOptions.Changed += delegate { OnChanged(); };
         }
 
         /// <summary>Raised after any property of this appearance changes.</summary>
@@ -23,7 +30,7 @@ namespace DevExpress.Utils
         public Font Font
         {
             get { return myFont; }
-            set { if (!object.Equals(myFont, value)) { myFont = value; OnChanged(); } }
+            set { if (!object.Equals(myFont, value)) { myFont = value; myOptions.UseFont = value != null; OnChanged(); } }
         }
 
         public Color ForeColor
@@ -38,9 +45,40 @@ namespace DevExpress.Utils
             set { if (myBackColor != value) { myBackColor = value; OnChanged(); } }
         }
 
+        /// <summary>Second colour of a gradient background (gradients are not drawn here).</summary>
+        public Color BackColor2
+        {
+            get { return myBackColor2; }
+            set { if (myBackColor2 != value) { myBackColor2 = value; OnChanged(); } }
+        }
+
+        public Color BorderColor
+        {
+            get { return myBorderColor; }
+            set { if (myBorderColor != value) { myBorderColor = value; OnChanged(); } }
+        }
+
+        public LinearGradientMode GradientMode
+        {
+            get { return myGradientMode; }
+            set { if (myGradientMode != value) { myGradientMode = value; OnChanged(); } }
+        }
+
+        public Image Image
+        {
+            get { return myImage; }
+            set { if (!object.ReferenceEquals(myImage, value)) { myImage = value; OnChanged(); } }
+        }
+
         public TextOptions TextOptions
         {
             get { return myTextOptions; }
+        }
+
+        /// <summary>Which of the settings are in force.</summary>
+        public AppearanceOptions Options
+        {
+            get { return myOptions; }
         }
 
         public bool Options_UseFont
@@ -52,6 +90,46 @@ namespace DevExpress.Utils
         public Font GetFont(Font defaultFont)
         {
             return myFont ?? defaultFont;
+        }
+
+        public Color GetForeColor(Color defaultColor)
+        {
+            return myForeColor.IsEmpty ? defaultColor : myForeColor;
+        }
+
+        public Color GetBackColor(Color defaultColor)
+        {
+            return myBackColor.IsEmpty ? defaultColor : myBackColor;
+        }
+
+        /// <summary>Copies every setting of another appearance.</summary>
+        public virtual void Assign(AppearanceObject source)
+        {
+            if (source == null) return;
+            myFont = source.myFont;
+            myForeColor = source.myForeColor;
+            myBackColor = source.myBackColor;
+            myBackColor2 = source.myBackColor2;
+            myBorderColor = source.myBorderColor;
+            myGradientMode = source.myGradientMode;
+            myImage = source.myImage;
+            myTextOptions.HAlignment = source.myTextOptions.HAlignment;
+            myTextOptions.VAlignment = source.myTextOptions.VAlignment;
+            myTextOptions.WordWrap = source.myTextOptions.WordWrap;
+            myOptions.Assign(source.myOptions);
+            OnChanged();
+        }
+
+        public virtual void Reset()
+        {
+            myFont = null;
+            myForeColor = myBackColor = myBackColor2 = myBorderColor = Color.Empty;
+            myImage = null;
+            myTextOptions.HAlignment = HorzAlignment.Default;
+            myTextOptions.VAlignment = VertAlignment.Default;
+            myTextOptions.WordWrap = WordWrap.Default;
+            myOptions.Assign(new AppearanceOptions());
+            OnChanged();
         }
 
         protected virtual void OnChanged()

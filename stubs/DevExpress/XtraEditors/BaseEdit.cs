@@ -1,4 +1,4 @@
-// Stand-in for DevExpress BaseEdit: base of all editors; holds EditValue, raises EditValueChanged and applies its Properties.
+// Stand-in for DevExpress BaseEdit: base of all editors; holds EditValue, raises EditValueChanging/EditValueChanged (also through its Properties) and applies its Properties.
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -11,6 +11,8 @@ namespace DevExpress.XtraEditors
     {
         private RepositoryItem myProperties;
         private object myEditValue;
+        private string myToolTip = string.Empty;
+        private ToolTip myToolTipComponent;
 
         public BaseEdit()
         {
@@ -34,6 +36,9 @@ namespace DevExpress.XtraEditors
         /// <summary>Raised after EditValue changes; also the change notification for a data binding on "EditValue".</summary>
         public event EventHandler EditValueChanged;
 
+        /// <summary>Raised before EditValue changes; a handler may cancel the change.</summary>
+        public event ChangingEventHandler EditValueChanging;
+
         /// <summary>Raised when validation fails (a Validating handler cancelled or the entered text could not be parsed).</summary>
         public event InvalidValueExceptionEventHandler InvalidValue;
 
@@ -44,7 +49,14 @@ namespace DevExpress.XtraEditors
             set
             {
                 if (ValuesEqual(myEditValue, value)) return;
-                myEditValue = value;
+                ChangingEventArgs e = new ChangingEventArgs(myEditValue, value);
+                if (EditValueChanging != null) EditValueChanging(this, e);
+                if (e.Cancel || !myProperties.RaiseEditValueChanging(this, e))
+                {
+                    OnEditValueChangeCancelled();
+                    return;
+                }
+                myEditValue = e.NewValue;
                 OnEditValueChanged();
             }
         }
@@ -57,16 +69,42 @@ namespace DevExpress.XtraEditors
 
         public bool IsModified { get; set; }
 
+        /// <summary>Error text shown beside the editor (kept here; not drawn).</summary>
+        public string ErrorText { get; set; }
+
+        /// <summary>Text shown when the mouse rests on the editor.</summary>
+        public string ToolTip
+        {
+            get { return myToolTip; }
+            set
+            {
+                myToolTip = value ?? string.Empty;
+                if (myToolTipComponent == null && myToolTip.Length > 0) myToolTipComponent = new ToolTip();
+                if (myToolTipComponent != null) myToolTipComponent.SetToolTip(this, myToolTip);
+            }
+        }
+
+        /// <summary>True while the editor is in a read-only state (Properties.ReadOnly).</summary>
+        public bool ReadOnly
+        {
+            get { return myProperties.ReadOnly; }
+            set { myProperties.ReadOnly = value; }
+        }
+
         protected static bool ValuesEqual(object a, object b)
         {
             if (a == null) return b == null;
             return a.Equals(b);
         }
 
+        /// <summary>Called when a handler cancelled a change of EditValue; text editors show the kept value again.</summary>
+        protected virtual void OnEditValueChangeCancelled() { }
+
         protected virtual void OnEditValueChanged()
         {
             IsModified = true;
             if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty);
+            myProperties.RaiseEditValueChanged(this, EventArgs.Empty);
         }
 
         /// <summary>Applies Properties (read-only state, appearance font and colours) to the control.</summary>
@@ -88,6 +126,7 @@ namespace DevExpress.XtraEditors
             bool parsed = CommitEditText();
             if (!parsed) e.Cancel = true;
             base.OnValidating(e);
+            myProperties.RaiseValidating(this, e);
             if (e.Cancel)
             {
                 OnInvalidValue(new InvalidValueExceptionEventArgs("Invalid value", EditValue));
@@ -97,6 +136,60 @@ namespace DevExpress.XtraEditors
         protected virtual void OnInvalidValue(InvalidValueExceptionEventArgs e)
         {
             if (InvalidValue != null) InvalidValue(this, e);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (!e.Handled) myProperties.RaiseKeyDown(this, e);
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            base.OnKeyUp(e);
+            if (!e.Handled) myProperties.RaiseKeyUp(this, e);
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (!e.Handled) myProperties.RaiseKeyPress(this, e);
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            myProperties.RaiseClick(this, e);
+        }
+
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            myProperties.RaiseDoubleClick(this, e);
+        }
+
+        protected override void OnEnter(EventArgs e)
+        {
+            base.OnEnter(e);
+            myProperties.RaiseEnter(this, e);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            base.OnLeave(e);
+            myProperties.RaiseLeave(this, e);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            myProperties.RaiseMouseDown(this, e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            myProperties.RaiseMouseUp(this, e);
         }
 
         /// <summary>Validates the editor as leaving it would; true when the value is accepted.</summary>
@@ -111,6 +204,12 @@ namespace DevExpress.XtraEditors
         public virtual void Reset()
         {
             EditValue = null;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && myToolTipComponent != null) myToolTipComponent.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

@@ -1,10 +1,13 @@
-// Stand-in for DevExpress ComboBoxEdit: text editor choosing from Properties.Items.
+// Stand-in for DevExpress ComboBoxEdit: text editor choosing from Properties.Items; raises SelectedIndexChanged when the chosen item changes.
+using System;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
     public class ComboBoxEdit : PopupBaseEdit
     {
+        private int myLastIndex = -1;
+
         protected override RepositoryItem CreateRepositoryItem()
         {
             return new RepositoryItemComboBox();
@@ -15,10 +18,17 @@ namespace DevExpress.XtraEditors
             get { return (RepositoryItemComboBox)base.Properties; }
         }
 
-        /// <summary>Index in Properties.Items of the current text, or -1; setting it selects that item.</summary>
+        public event EventHandler SelectedIndexChanged;
+        public event EventHandler SelectedValueChanged;
+
+        /// <summary>Index in Properties.Items of the current value, or -1; setting it selects that item.</summary>
         public int SelectedIndex
         {
-            get { return Properties.FindItemIndex(Text); }
+            get
+            {
+                int i = EditValue == null ? -1 : Properties.Items.IndexOf(EditValue);
+                return i >= 0 ? i : Properties.FindItemIndex(Text);
+            }
             set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null; }
         }
 
@@ -26,6 +36,34 @@ namespace DevExpress.XtraEditors
         {
             get { int i = SelectedIndex; return i < 0 ? null : Properties.Items[i]; }
             set { EditValue = value; }
+        }
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            int index = SelectedIndex;
+            if (index == myLastIndex) return;
+            myLastIndex = index;
+            if (SelectedIndexChanged != null) SelectedIndexChanged(this, EventArgs.Empty);
+            if (SelectedValueChanged != null) SelectedValueChanged(this, EventArgs.Empty);
+            Properties.RaiseSelectedIndexChanged(this);
+        }
+
+        /// <summary>Up/Down pick the previous/next item while the list is closed.</summary>
+        protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.Handled || Properties.ReadOnly || Properties.Items.Count == 0) return;
+            if (e.KeyCode == System.Windows.Forms.Keys.Down && SelectedIndex < Properties.Items.Count - 1)
+            {
+                SelectedIndex = SelectedIndex + 1;
+                e.Handled = true;
+            }
+            else if (e.KeyCode == System.Windows.Forms.Keys.Up && SelectedIndex > 0)
+            {
+                SelectedIndex = SelectedIndex - 1;
+                e.Handled = true;
+            }
         }
     }
 }

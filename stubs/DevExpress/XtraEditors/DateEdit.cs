@@ -44,7 +44,7 @@ namespace DevExpress.XtraEditors
                 return true;
             }
             DateTime d;
-            if (DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out d))
+            if (DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out d) && Properties.IsInRange(d))
             {
                 value = d;
                 return true;

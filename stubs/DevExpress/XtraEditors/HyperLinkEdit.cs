@@ -1,4 +1,7 @@
-// Stand-in for DevExpress HyperLinkEdit: text editor showing its value as a link in Properties.LinkColor.
+// Stand-in for DevExpress HyperLinkEdit: text editor showing its value as a link in Properties.LinkColor; clicking opens it (OpenLink handlers may take over).
+using System;
+using System.Diagnostics;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
@@ -8,6 +11,7 @@ namespace DevExpress.XtraEditors
         public HyperLinkEdit()
         {
             OnPropertiesChanged();
+            MaskBox.Click += delegate { if (!string.IsNullOrEmpty(Text)) ShowBrowser(); };
         }
 
         protected override RepositoryItem CreateRepositoryItem()
@@ -18,6 +22,27 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemHyperLinkEdit Properties
         {
             get { return (RepositoryItemHyperLinkEdit)base.Properties; }
+        }
+
+        /// <summary>Raised before the link is opened; Handled stops the default.</summary>
+        public event OpenLinkEventHandler OpenLink;
+
+        /// <summary>Opens the link: OpenLink handlers first, then (unless handled) EditValue is started as a process.</summary>
+        public void ShowBrowser()
+        {
+            OpenLinkEventArgs e = new OpenLinkEventArgs(EditValue);
+            if (OpenLink != null) OpenLink(this, e);
+            if (!Properties.RaiseOpenLink(this, e) || e.Handled) return;
+            string target = Convert.ToString(e.EditValue);
+            if (string.IsNullOrEmpty(target)) return;
+            try
+            {
+                Process.Start(target);
+            }
+            catch (Exception)
+            {
+                // Nothing can open the link on this machine.
+            }
         }
 
         protected override void OnPropertiesChanged()

@@ -108,6 +108,7 @@ namespace DevExpress.XtraEditors
             object value;
             if (TryParseEditText(myMaskBox.Text, out value))
             {
+                value = base.Properties.RaiseParseEditValue(value);
                 mySyncing = true;
                 try { EditValue = value; }
                 finally { mySyncing = false; }
@@ -120,11 +121,17 @@ namespace DevExpress.XtraEditors
             if (myMaskBox.Text == DisplayText) return true;
             object value;
             if (!TryParseEditText(myMaskBox.Text, out value)) return false;
+            value = base.Properties.RaiseParseEditValue(value);
             mySyncing = true;
             try { EditValue = value; }
             finally { mySyncing = false; }
             RefreshText();
             return true;
+        }
+
+        protected override void OnEditValueChangeCancelled()
+        {
+            RefreshText();
         }
 
         protected override void OnEditValueChanged()
@@ -151,7 +158,11 @@ namespace DevExpress.XtraEditors
             if (myMaskBox == null) return;
             myMaskBox.ReadOnly = base.Properties.ReadOnly;
             RepositoryItemTextEdit p = base.Properties as RepositoryItemTextEdit;
-            if (p != null) myMaskBox.MaxLength = p.MaxLength > 0 ? p.MaxLength : 32767;
+            if (p != null)
+            {
+                myMaskBox.MaxLength = p.MaxLength > 0 ? p.MaxLength : 32767;
+                myMaskBox.CharacterCasing = p.CharacterCasing;
+            }
             if (!mySyncing) RefreshText();
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress RepositoryItemDateEdit: settings of a date editor, with the allowed range.
+// Stand-in for DevExpress RepositoryItemDateEdit: settings of a date editor, with the allowed range, display format and time part settings.
 using System;
 using System.Globalization;
 
@@ -8,6 +8,7 @@ namespace DevExpress.XtraEditors.Repository
     {
         private DateTime myMinValue = DateTime.MinValue;
         private DateTime myMaxValue = DateTime.MinValue;
+        private RepositoryItemTimeEdit myCalendarTimeProperties;
 
         /// <summary>DateTime.MinValue means no lower bound.</summary>
         public DateTime MinValue
@@ -23,17 +24,71 @@ namespace DevExpress.XtraEditors.Repository
             set { myMaxValue = value; }
         }
 
-        /// <summary>Date format used for display; the short date pattern when empty.</summary>
-        public string DisplayFormatString { get; set; }
+        /// <summary>Date format used for display (shortcut for DisplayFormat.FormatString); the short date pattern when empty.</summary>
+        public string DisplayFormatString
+        {
+            get { return DisplayFormat.FormatString; }
+            set { DisplayFormat.FormatString = value; }
+        }
 
-        public override string GetDisplayText(object editValue)
+        /// <summary>Mask text used while editing (shortcut for Mask.EditMask); also the display format when Mask.UseMaskAsDisplayFormat is set.</summary>
+        public string EditMask
+        {
+            get { return Mask.EditMask; }
+            set { Mask.EditMask = value; }
+        }
+
+        /// <summary>Settings of the time part edited inside the calendar drop-down.</summary>
+        public RepositoryItemTimeEdit CalendarTimeProperties
+        {
+            get
+            {
+                if (myCalendarTimeProperties == null) myCalendarTimeProperties = new RepositoryItemTimeEdit();
+                return myCalendarTimeProperties;
+            }
+        }
+
+        /// <summary>True when the value lies inside MinValue..MaxValue (unset bounds are open).</summary>
+        public bool IsInRange(DateTime value)
+        {
+            if (myMinValue != DateTime.MinValue && value < myMinValue) return false;
+            if (myMaxValue != DateTime.MinValue && value > myMaxValue) return false;
+            return true;
+        }
+
+        protected override string GetDisplayTextCore(object editValue)
         {
             if (editValue is DateTime)
             {
-                string format = string.IsNullOrEmpty(DisplayFormatString) ? "d" : DisplayFormatString;
-                return ((DateTime)editValue).ToString(format, CultureInfo.CurrentCulture);
+                string format = DisplayFormat.FormatString;
+                if (string.IsNullOrEmpty(format) && Mask.UseMaskAsDisplayFormat) format = Mask.EditMask;
+                if (string.IsNullOrEmpty(format)) format = "d";
+                try
+                {
+                    return ((DateTime)editValue).ToString(format, CultureInfo.CurrentCulture);
+                }
+                catch (FormatException)
+                {
+                    return ((DateTime)editValue).ToString("d", CultureInfo.CurrentCulture);
+                }
             }
-            return base.GetDisplayText(editValue);
+            return base.GetDisplayTextCore(editValue);
+        }
+
+        public override void Assign(RepositoryItem item)
+        {
+            base.Assign(item);
+            RepositoryItemDateEdit source = item as RepositoryItemDateEdit;
+            if (source == null) return;
+            myMinValue = source.myMinValue;
+            myMaxValue = source.myMaxValue;
+        }
+
+        public override BaseEdit CreateEditor()
+        {
+            DateEdit edit = new DateEdit();
+            edit.Properties.Assign(this);
+            return edit;
         }
     }
 }

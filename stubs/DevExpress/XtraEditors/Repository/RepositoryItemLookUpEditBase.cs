@@ -11,12 +11,11 @@ namespace DevExpress.XtraEditors.Repository
         private object myDataSource;
         private string myValueMember = string.Empty;
         private string myDisplayMember = string.Empty;
-        private string myNullText = string.Empty;
 
         public object DataSource
         {
             get { return myDataSource; }
-            set { if (!object.ReferenceEquals(myDataSource, value)) { myDataSource = value; OnPropertiesChanged(); } }
+            set { if (!object.ReferenceEquals(myDataSource, value)) { myDataSource = value; OnDataSourceChanged(); OnPropertiesChanged(); } }
         }
 
         public string ValueMember
@@ -31,21 +30,16 @@ namespace DevExpress.XtraEditors.Repository
             set { myDisplayMember = value ?? string.Empty; OnPropertiesChanged(); }
         }
 
-        /// <summary>Text shown when the edit value is null or DBNull.</summary>
-        public string NullText
-        {
-            get { return myNullText; }
-            set { myNullText = value ?? string.Empty; OnPropertiesChanged(); }
-        }
+        protected virtual void OnDataSourceChanged() { }
 
         /// <summary>The rows of DataSource as a list (a DataView for a DataTable), or null.</summary>
-        protected IList GetList()
+        protected internal IList GetList()
         {
             if (myDataSource == null) return null;
             return ListBindingHelper.GetList(myDataSource) as IList;
         }
 
-        private static object GetFieldValue(object row, string field)
+        protected static object GetFieldValue(object row, string field)
         {
             if (row == null || string.IsNullOrEmpty(field)) return row;
             PropertyDescriptor pd = TypeDescriptor.GetProperties(row).Find(field, true);
@@ -95,12 +89,26 @@ namespace DevExpress.XtraEditors.Repository
             return index < 0 ? null : GetList()[index];
         }
 
+        /// <summary>The data-source row at an index, or null.</summary>
+        public object GetDataSourceRowByIndex(int rowIndex)
+        {
+            IList list = GetList();
+            if (list == null || rowIndex < 0 || rowIndex >= list.Count) return null;
+            return list[rowIndex];
+        }
+
         /// <summary>Value of a field in the data-source row at rowIndex, or null.</summary>
         public object GetDataSourceValue(string fieldName, int rowIndex)
         {
             IList list = GetList();
             if (list == null || rowIndex < 0 || rowIndex >= list.Count) return null;
             return GetFieldValue(list[rowIndex], fieldName);
+        }
+
+        /// <summary>Key (ValueMember) of the data-source row at rowIndex, or null.</summary>
+        public object GetKeyValue(int rowIndex)
+        {
+            return GetDataSourceValue(myValueMember, rowIndex);
         }
 
         /// <summary>DisplayMember value of the row whose key equals keyValue, or null if no row matches.</summary>
@@ -125,12 +133,23 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         /// <summary>Display text for a key: the looked-up DisplayMember, NullText for no value, or the key itself when no row matches.</summary>
-        public override string GetDisplayText(object editValue)
+        protected override string GetDisplayTextCore(object editValue)
         {
-            if (editValue == null || editValue is DBNull) return myNullText;
-            if (GetList() == null) return base.GetDisplayText(editValue);
+            if (editValue == null || editValue is DBNull) return NullText;
+            if (GetList() == null) return base.GetDisplayTextCore(editValue);
             object display = GetDisplayValueByKeyValue(editValue);
-            return display == null ? base.GetDisplayText(editValue) : Convert.ToString(display);
+            if (display == null) return base.GetDisplayTextCore(editValue);
+            return DisplayFormat.IsEmpty ? Convert.ToString(display) : DisplayFormat.GetDisplayText(display);
+        }
+
+        public override void Assign(RepositoryItem item)
+        {
+            base.Assign(item);
+            RepositoryItemLookUpEditBase source = item as RepositoryItemLookUpEditBase;
+            if (source == null) return;
+            myDataSource = source.myDataSource;
+            myValueMember = source.myValueMember;
+            myDisplayMember = source.myDisplayMember;
         }
     }
 }

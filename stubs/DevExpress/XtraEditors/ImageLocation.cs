@@ -1,0 +1,17 @@
+// Stand-in for DevExpress ImageLocation: where a button places its image relative to its text.
+namespace DevExpress.XtraEditors
+{
+    public enum ImageLocation
+    {
+        Default,
+        TopCenter,
+        TopLeft,
+        TopRight,
+        MiddleCenter,
+        MiddleLeft,
+        MiddleRight,
+        BottomCenter,
+        BottomLeft,
+        BottomRight
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for DevExpress LookUpPopupHitType: the part of a lookup drop-down under a point.
+namespace DevExpress.XtraEditors.Popup
+{
+    public enum LookUpPopupHitType
+    {
+        None,
+        Column,
+        Row,
+        CloseButton,
+        SizeGrip
+    }
+}
