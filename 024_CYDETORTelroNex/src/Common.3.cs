@@ -2,7 +2,6 @@ using DevExpress.XtraEditors;
 using CYDETOR.Setting;
 using DevExpress.XtraEditors.Controls;
 using System.Windows.Forms;
-using DevExpress.XtraEditors.DXErrorProvider;
 using CYDETOR.Localization;
 using CYDETOR.Expression;
 using CYDETOR.TelroNex.ARAP;

@@ -13,7 +13,6 @@ using System.Drawing;
 using DevExpress.XtraGrid.Views.Base;
 using CYDETOR.TelroNex.Search.Filter;
 using CYDETOR.UI.AdvancedGrid;
-using DevExpress.Data.PivotGrid;
 using CYDETOR.Application;
 using DevExpress.XtraReports.UI;
 using CYDETOR.XtraReport.CustomReportServiceProvider;

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraBars;
 using CYDETOR.Data;
 using CYDETOR.Localization;

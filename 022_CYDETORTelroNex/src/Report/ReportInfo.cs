@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using CYDETOR.Data;
 using DevExpress;
-using DevExpress.Data.Filtering;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Drawing;
 using DevExpress.XtraPrinting.Preview;

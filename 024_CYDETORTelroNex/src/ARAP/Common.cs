@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.XmlHelpSystem;
 using CYDETOR.Localization;
-using DevExpress.XtraEditors.DXErrorProvider;
 using CYDETOR.TelroNex.Authentication;
 using System.Text.RegularExpressions;
 using CYDETOR.AccessControl;

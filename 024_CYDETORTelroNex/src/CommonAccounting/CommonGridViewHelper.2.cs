@@ -9,7 +9,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using CYDETOR.TelroNex.Authentication;
 using DevExpress.XtraGrid.Localization;
 using DevExpress.Utils.Drawing;
-using DevExpress.Utils.Paint;
 using System.Drawing;
 using DevExpress.XtraGrid.Views.Grid.Drawing;
 using DevExpress.XtraGrid.Views.Printing;

@@ -11,7 +11,6 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.DataAccess;
 using CYDETOR.Data;
-using DevExpress.XtraEditors.ViewInfo;
 using System.ComponentModel;
 
 namespace CYDETOR.TelroNex.FilterUI {

@@ -9,10 +9,7 @@ using System.Windows.Forms;
 
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.Drawing;
-using DevExpress.XtraEditors.ViewInfo;
 
 using DevExpress.XtraEditors.Repository;
 

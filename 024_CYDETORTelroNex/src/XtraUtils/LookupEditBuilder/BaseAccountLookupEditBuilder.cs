@@ -13,8 +13,6 @@ using DevExpress.XtraGrid;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.Utils;
-using DevExpress.XtraEditors.ViewInfo;
-using DevExpress.XtraEditors.Drawing;
 using DevExpress.Utils.Drawing;
 
 namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder

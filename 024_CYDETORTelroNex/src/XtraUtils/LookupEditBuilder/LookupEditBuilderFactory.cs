@@ -3,11 +3,8 @@ using System;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.Accessibility;
 
 namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
 {
