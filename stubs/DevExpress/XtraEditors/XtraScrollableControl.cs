@@ -24,5 +24,8 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get { return myAppearance; } }
 
         public UserLookAndFeel LookAndFeel { get { return myLookAndFeel; } }
+
+        /// <summary>Whether touch gestures scroll the content (kept; no touch handling here).</summary>
+        public bool AllowTouchScroll { get; set; }
     }
 }

@@ -24,11 +24,6 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>When false, looking up typed text in Items ignores case.</summary>
         public bool CaseSensitiveSearch { get; set; }
 
-        public bool HotTrackItems { get; set; } = true;
-
-        /// <summary>Whether the mouse wheel changes the value only with Ctrl held.</summary>
-        public bool UseCtrlScroll { get; set; }
-
         public int DropDownRows { get; set; } = 7;
 
         public bool Sorted { get; set; }

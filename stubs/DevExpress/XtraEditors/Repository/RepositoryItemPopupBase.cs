@@ -32,6 +32,12 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool ShowPopupShadow { get; set; } = true;
 
+        /// <summary>Whether drop-down rows highlight under the mouse.</summary>
+        public bool HotTrackItems { get; set; } = true;
+
+        /// <summary>Whether the mouse wheel changes the value only with Ctrl held.</summary>
+        public bool UseCtrlScroll { get; set; }
+
         /// <summary>Width of the drop-down; 0 means the editor's width.</summary>
         public int PopupWidth { get; set; }
 
