@@ -1,4 +1,4 @@
-// Stand-in for DevExpress CustomDisplayTextEventArgs: lets a handler replace the text an editor shows for a value.
+// Stand-in for DevExpress CustomDisplayTextEventArgs: the text shown for a value; handlers may replace DisplayText.
 using System;
 
 namespace DevExpress.XtraEditors.Controls

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress SearchMode: how a lookup editor finds a row while the user types.
+// Stand-in for DevExpress SearchMode: how a lookup editor finds rows while typing.
 namespace DevExpress.XtraEditors.Controls
 {
     public enum SearchMode
@@ -6,6 +6,6 @@ namespace DevExpress.XtraEditors.Controls
         OnlyInPopup,
         AutoComplete,
         AutoFilter,
-        AutoSuggest
+        AutoSearch
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress StyleIndeterminate: how a check editor shows a value that is neither checked nor unchecked.
+// Stand-in for DevExpress StyleIndeterminate: how a check editor shows its third (indeterminate) state.
 namespace DevExpress.XtraEditors.Controls
 {
     public enum StyleIndeterminate

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress TextEditStyles: whether a button editor's text box can be typed in.
+// Stand-in for DevExpress TextEditStyles: whether the text box of a button/popup editor can be typed into.
 namespace DevExpress.XtraEditors.Controls
 {
     public enum TextEditStyles

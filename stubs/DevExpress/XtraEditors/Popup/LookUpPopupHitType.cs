@@ -1,10 +1,13 @@
-// Stand-in for DevExpress LookUpPopupHitType: the parts of a lookup drop-down.
+// Stand-in for DevExpress LookUpPopupHitType: the part of a lookup drop-down under a point.
 namespace DevExpress.XtraEditors.Popup
 {
     public enum LookUpPopupHitType
     {
         None,
+        Column,
         Header,
-        Row
+        Row,
+        CloseButton,
+        SizeGrip
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress RepositoryItemGridLookUpEdit (shipped with the grid): lookup settings whose drop-down is a GridView over the lookup data source.
+// Stand-in for DevExpress RepositoryItemGridLookUpEdit: lookup settings whose drop-down is a grid view (View) over DataSource.
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.XtraEditors.Repository
@@ -6,34 +6,23 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEditBase
     {
         private GridView myView;
-        private readonly RepositoryItemCollection myRepositoryItems = new RepositoryItemCollection();
 
-        public RepositoryItemGridLookUpEdit()
-        {
-            View = new GridView();
-        }
-
-        /// <summary>The view listing the lookup rows in the drop-down; bound to DataSource.</summary>
+        /// <summary>The grid view shown in the drop-down.</summary>
         public GridView View
         {
-            get { return myView; }
-            set
+            get
             {
-                myView = value;
-                if (myView != null) myView.SetDataSource(DataSource, string.Empty);
+                if (myView == null) myView = new GridView();
+                return myView;
             }
+            set { myView = value; }
         }
 
-        /// <summary>In-place editors used by the drop-down view's columns.</summary>
-        public RepositoryItemCollection RepositoryItems
+        public override BaseEdit CreateEditor()
         {
-            get { return myRepositoryItems; }
-        }
-
-        protected override void OnPropertiesChanged()
-        {
-            base.OnPropertiesChanged();
-            if (myView != null && !object.ReferenceEquals(myView.DataSource, DataSource)) myView.SetDataSource(DataSource, string.Empty);
+            GridLookUpEdit edit = new GridLookUpEdit();
+            edit.Properties.Assign(this);
+            return edit;
         }
     }
 }
