@@ -27,7 +27,7 @@ namespace DevExpress.XtraExport
         {
             using (StreamWriter w = new StreamWriter(fileName, false, Encoding.UTF8))
             {
-                w.WriteLine(string.Join(separator, myHeaders.ToArray()));
+                if (myHeaders.Count > 0) w.WriteLine(string.Join(separator, myHeaders.ToArray()));
                 foreach (string[] row in myRows) w.WriteLine(string.Join(separator, row));
             }
         }
@@ -39,9 +39,12 @@ namespace DevExpress.XtraExport
                 w.WriteLine("<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\"><title>"
                     + WebUtility.HtmlEncode(Title ?? string.Empty) + "</title></head><body>");
                 w.WriteLine("<table border=\"1\" cellspacing=\"0\" cellpadding=\"2\">");
-                w.Write("<tr>");
-                foreach (string h in myHeaders) w.Write("<th>" + WebUtility.HtmlEncode(h) + "</th>");
-                w.WriteLine("</tr>");
+                if (myHeaders.Count > 0)
+                {
+                    w.Write("<tr>");
+                    foreach (string h in myHeaders) w.Write("<th>" + WebUtility.HtmlEncode(h) + "</th>");
+                    w.WriteLine("</tr>");
+                }
                 foreach (string[] row in myRows)
                 {
                     w.Write("<tr>");
@@ -69,16 +72,16 @@ namespace DevExpress.XtraExport
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0 Tahoma;}}\\fs16\n");
-            int cols = Math.Max(1, myHeaders.Count);
             List<string[]> all = new List<string[]>();
-            all.Add(myHeaders.ToArray());
+            if (myHeaders.Count > 0) all.Add(myHeaders.ToArray());
             all.AddRange(myRows);
             for (int r = 0; r < all.Count; r++)
             {
+                bool header = r == 0 && myHeaders.Count > 0;
                 sb.Append("\\trowd\\trgaph60");
-                for (int c = 1; c <= cols; c++) sb.Append("\\clbrdrt\\brdrs\\clbrdrl\\brdrs\\clbrdrb\\brdrs\\clbrdrr\\brdrs\\cellx").Append(c * 1800);
+                for (int c = 1; c <= Math.Max(1, all[r].Length); c++) sb.Append("\\clbrdrt\\brdrs\\clbrdrl\\brdrs\\clbrdrb\\brdrs\\clbrdrr\\brdrs\\cellx").Append(c * 1800);
                 sb.Append('\n');
-                foreach (string cell in all[r]) sb.Append("\\pard\\intbl ").Append(r == 0 ? "\\b " : "").Append(RtfEscape(cell)).Append(r == 0 ? "\\b0" : "").Append("\\cell ");
+                foreach (string cell in all[r]) sb.Append("\\pard\\intbl ").Append(header ? "\\b " : "").Append(RtfEscape(cell)).Append(header ? "\\b0" : "").Append("\\cell ");
                 sb.Append("\\row\n");
             }
             sb.Append("}");
@@ -120,7 +123,7 @@ namespace DevExpress.XtraExport
             sb.AppendLine("<?xml version=\"1.0\"?>");
             sb.AppendLine("<Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\">");
             sb.AppendLine("<Worksheet ss:Name=\"Sheet1\"><Table>");
-            AppendSpreadsheetRow(sb, myHeaders.ToArray());
+            if (myHeaders.Count > 0) AppendSpreadsheetRow(sb, myHeaders.ToArray());
             foreach (string[] row in myRows) AppendSpreadsheetRow(sb, row);
             sb.AppendLine("</Table></Worksheet></Workbook>");
             File.WriteAllText(fileName, sb.ToString(), Encoding.UTF8);
@@ -155,8 +158,9 @@ namespace DevExpress.XtraExport
                     + "<Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>");
                 StringBuilder sb = new StringBuilder();
                 sb.Append("<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?><worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>");
-                AppendXlsxRow(sb, 1, myHeaders.ToArray());
-                for (int r = 0; r < myRows.Count; r++) AppendXlsxRow(sb, r + 2, myRows[r]);
+                int first = 1;
+                if (myHeaders.Count > 0) AppendXlsxRow(sb, first++, myHeaders.ToArray());
+                for (int r = 0; r < myRows.Count; r++) AppendXlsxRow(sb, r + first, myRows[r]);
                 sb.Append("</sheetData></worksheet>");
                 AddEntry(zip, "xl/worksheets/sheet1.xml", sb.ToString());
             }
