@@ -1,4 +1,7 @@
-// Stand-in for DevExpress PrintableComponentLink: prints a component; a GridControl prints its main view's visible rows.
+// Stand-in for DevExpress PrintableComponentLink: prints a component; a GridControl prints its main view's visible rows, any other
+// component that offers CreateExportTable() (tree list, ...) prints the table it returns.
+using System;
+using System.Reflection;
 using DevExpress.XtraExport;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
@@ -12,7 +15,7 @@ namespace DevExpress.XtraPrintingLinks
 
         public PrintableComponentLink(PrintingSystem printingSystem) : base(printingSystem) { }
 
-        /// <summary>The component to print (a GridControl or a view).</summary>
+        /// <summary>The component to print (a GridControl, a view, a tree list, ...).</summary>
         public object Component { get; set; }
 
         protected override ExportTable CreatePrintTable()
@@ -20,7 +23,11 @@ namespace DevExpress.XtraPrintingLinks
             BaseView view = Component as BaseView;
             GridControl grid = Component as GridControl;
             if (view == null && grid != null) view = grid.MainView;
-            return view == null ? new ExportTable() : view.CreateExportTable();
+            if (view != null) return view.CreateExportTable();
+            MethodInfo create = Component == null ? null : Component.GetType().GetMethod("CreateExportTable", Type.EmptyTypes);
+            if (create != null && typeof(ExportTable).IsAssignableFrom(create.ReturnType))
+                return (ExportTable)create.Invoke(Component, null) ?? new ExportTable();
+            return new ExportTable();
         }
     }
 }
