@@ -1,6 +1,4 @@
 using DevExpress.XtraPrinting;
-using CYDETOR.Printer;
-using CYDETOR.FormulaEngine;
 using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex

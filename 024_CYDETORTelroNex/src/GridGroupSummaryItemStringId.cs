@@ -5,23 +5,17 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.Localization;
 using DevExpress.XtraGrid;
-using CYDETOR.Localization.Shared;
 using CYDETOR.Data;
 using System.Drawing.Printing;
 using System.Reflection;
 using System.Drawing;
 using DevExpress.XtraGrid.Views.Base;
-using CYDETOR.TelroNex.Search.Filter;
-using CYDETOR.UI.AdvancedGrid;
 using DevExpress.Data.PivotGrid;
 using CYDETOR.Application;
 using DevExpress.XtraReports.UI;
-using CYDETOR.XtraReport.CustomReportServiceProvider;
-using CYDETOR.TelroNex.Printing;
 using DevExpress.XtraPrinting;
 using CYDETOR.TelroNex.Report;
 using DevExpress.XtraPivotGrid;
-using CYDETOR.UI;
 
 namespace CYDETOR.TelroNex
 {

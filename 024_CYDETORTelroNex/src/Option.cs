@@ -1,6 +1,5 @@
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.Setting;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.SearchFilter;
 

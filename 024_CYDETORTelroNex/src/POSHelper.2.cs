@@ -3,7 +3,6 @@ using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.PlugIn;
-using CYDETOR.TelroNex.Controller.LicenseFile;
 
 namespace CYDETOR.TelroNex
 {

@@ -4,18 +4,11 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
-using CYDETOR.XmlHelpSystem;
 using CYDETOR.Localization;
 using DevExpress.XtraEditors.DXErrorProvider;
 using CYDETOR.TelroNex.Authentication;
 using System.Text.RegularExpressions;
-using CYDETOR.AccessControl;
-using CYDETOR.AccessRightId;
 using DevExpress.XtraGrid;
-using CYDETOR.UI.AdvancedGrid;
-using CYDETOR.Setting;
-using CYDETOR.TelroNex.Localization;
-using CYDETOR.UI.SearchTextEdit;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Grid;
 

@@ -5,8 +5,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.Invoice;
-using CYDETOR.TelroNex.Controls.InvoicingControls;
 
 namespace CYDETOR.TelroNex.ARAP
 {

@@ -5,7 +5,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.TelroNex.ARAP.CreditorBalance;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.ARAP.DebtorBalance;
-using CYDETOR.XmlHelpSystem;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.Localization;
 

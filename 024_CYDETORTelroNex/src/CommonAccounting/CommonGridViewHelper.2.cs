@@ -17,7 +17,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.CustomField;
 using CYDETOR.TelroNex.LicenseControl;
 using System.Reflection;
 

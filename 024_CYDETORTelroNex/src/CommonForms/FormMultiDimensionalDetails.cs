@@ -5,8 +5,6 @@ using CYDETOR.Data;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.MasterUI;
-using CYDETOR.TelroNex.TransactionUI;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Authentication;
 

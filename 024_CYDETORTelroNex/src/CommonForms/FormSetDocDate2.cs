@@ -10,7 +10,6 @@ using DevExpress.XtraEditors.Repository;
 
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Accounting;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Controls;
 using CYDETOR.Data;

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Accounting;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.XtraUtils;
@@ -16,8 +15,6 @@ using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.Settings;
 using System.Data;
 using DevExpress.XtraEditors.Controls;
-using CYDETOR.TelroNex.XtraUtils.Localization;
-using CYDETOR.TelroNex.XtraUtils.ControlBuilder;
 using CYDETOR.TelroNex.RegistryID.Misc;
 
 namespace CYDETOR.TelroNex.CommonForms

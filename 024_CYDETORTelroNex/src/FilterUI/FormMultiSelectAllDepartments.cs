@@ -8,8 +8,6 @@ namespace CYDETOR.TelroNex.FilterUI
   using System.Drawing;
   using System.Windows.Forms;
   using CYDETOR.Application;
-  using CYDETOR.TelroNex.Accounting;
-  using CYDETOR.TelroNex.Customisation;
   using CYDETOR.TelroNex.SearchFilter;
   using CYDETOR.TelroNex.XtraUtils;
   using CYDETOR.Data;

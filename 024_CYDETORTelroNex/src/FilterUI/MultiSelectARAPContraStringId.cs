@@ -1,4 +1,3 @@
-using CYDETOR.TelroNex.XtraFilters;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Localization;

@@ -1,6 +1,5 @@
 using CYDETOR.Localization;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.XtraFilters;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.XtraUtils;
 

@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.XtraUtils;
 
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DBUtil;
 using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.FilterUI {

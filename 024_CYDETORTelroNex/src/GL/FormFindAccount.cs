@@ -5,15 +5,11 @@ using System.Windows.Forms;
 
 using CYDETOR.Application;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Stock.StockItem;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
-using CYDETOR.XtraUtils.Dialogs;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.XtraUtils.DisplayFormat;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using CYDETOR.TelroNex.XtraUtils.ReportExtensions;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;

@@ -1,10 +1,7 @@
 using System;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.XtraFilter;
-using CYDETOR.TelroNex.DocumentFilter;
 using CYDETOR.TelroNex.POSLookupEditBuilder;
 namespace CYDETOR.TelroNex.POSFilterUI {
 	partial class UCPosPromoterSelector {

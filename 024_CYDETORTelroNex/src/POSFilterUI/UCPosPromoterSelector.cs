@@ -1,12 +1,8 @@
 using System;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.XtraFilter;
-using CYDETOR.TelroNex.DocumentFilter;
 using CYDETOR.TelroNex.POSLookupEditBuilder;
-using CYDETOR.TelroNex.POSDocFilter;
 using CYDETOR.TelroNex.Data;
 
 namespace CYDETOR.TelroNex.POSFilterUI {

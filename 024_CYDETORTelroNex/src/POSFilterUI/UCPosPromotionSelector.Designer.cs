@@ -1,10 +1,7 @@
 using System;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.XtraFilter;
-using CYDETOR.TelroNex.POSDocFilter;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex.POSLookupEditBuilder;
 

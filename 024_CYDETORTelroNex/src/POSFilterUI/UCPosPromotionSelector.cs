@@ -1,11 +1,8 @@
 using System;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.XtraFilter;
 using CYDETOR.TelroNex.POSLookupEditBuilder;
-using CYDETOR.TelroNex.POSDocFilter;
 using System.Data.SqlClient;
 
 namespace CYDETOR.TelroNex.POSFilterUI {

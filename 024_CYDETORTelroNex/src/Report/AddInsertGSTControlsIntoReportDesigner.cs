@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using DevExpress.XtraReports.UI;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UserDesigner;
-using CYDETOR.TelroNex.XtraForm;
 using CYDETOR.TelroNex.Settings;
 using DevExpress.XtraBars;
 

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Collections;
-using CYDETOR.TelroNex.XtraReports;
 using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.Report

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.XtraReports;
 using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.Report

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.DataFilters;
 using DevExpress.XtraEditors.Repository;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.XtraUtils;

@@ -1,6 +1,5 @@
 using System.Text;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.ARAP.Report.AgeingReport;
 using CYDETOR.TelroNex.ARAP.Report;
 using CYDETOR.TelroNex.Report;
 using DevExpress.XtraReports.UI;

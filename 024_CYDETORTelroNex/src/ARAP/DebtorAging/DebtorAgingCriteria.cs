@@ -19,9 +19,7 @@ using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ReportFilter;
-using CYDETOR.TelroNex.ARAP.MasterSetup;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Utils;
 
 namespace CYDETOR.TelroNex.ARAP.DebtorAging
 {

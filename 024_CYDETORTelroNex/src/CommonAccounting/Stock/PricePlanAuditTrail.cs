@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.DBUpdate;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.CommonAccounting.Stock

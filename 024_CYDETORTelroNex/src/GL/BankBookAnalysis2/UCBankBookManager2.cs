@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.ComponentModel;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.Application;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

@@ -3,7 +3,6 @@ using CYDETOR.XtraUtils;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.CommonForm;
 using CYDETOR.TelroNex.XtraUtils;
 using System.Drawing.Design;
 

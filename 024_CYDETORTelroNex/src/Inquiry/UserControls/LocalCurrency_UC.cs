@@ -7,7 +7,6 @@ using CYDETOR.TelroNex.GL;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Application;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.XtraUtils;

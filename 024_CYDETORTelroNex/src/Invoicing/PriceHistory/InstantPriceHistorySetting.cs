@@ -2,7 +2,6 @@ using System;
 
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using CYDETOR.TelroNex.DBUtils;
 using DevExpress.XtraGrid.Views.Grid;
 
 using CYDETOR.Data;

@@ -14,8 +14,6 @@ using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.XtraUtils.CustomTools;
-using CYDETOR.TelroNex.XtraUtils.FormatConfig;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.Data;
 using CYDETOR.Localization;

@@ -20,7 +20,6 @@ using CYDETOR.TelroNex.LicenseControl;
 
 using CYDETOR.Localization;
 
-using CYDETOR.XtraUtils.EditChoice;
 #endregion
 
 namespace CYDETOR.TelroNex.Invoicing.PriceHistory

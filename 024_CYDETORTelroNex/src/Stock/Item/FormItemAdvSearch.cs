@@ -1,6 +1,5 @@
 using System;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.Filters;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;

@@ -11,7 +11,6 @@ namespace CYDETOR.TelroNex.Stock.StockBalance {
 	using CYDETOR.TelroNex.Settings;
 	using CYDETOR.TelroNex.SearchFilter;
 	using CYDETOR.TelroNex.LicenseControl;
-	using CYDETOR.TelroNex.Stock.Inventory;
 	using CYDETOR.Localization;
 	using CYDETOR.Data;
 

@@ -8,7 +8,6 @@ using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.Setting;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;

@@ -6,7 +6,6 @@ using CYDETOR.Localization;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
-using CYDETOR.TelroNex.ChangeTracking;
 using CYDETOR.TelroNex.Settings;
 
 namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {

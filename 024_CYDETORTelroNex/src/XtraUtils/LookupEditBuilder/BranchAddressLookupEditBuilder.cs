@@ -3,7 +3,6 @@ using CYDETOR.TelroNex.Common;
 using System.Data;
 using CYDETOR.Data;
 using System.Data.SqlClient;
-using CYDETOR.TelroNex.XtraUtils.Localization;
 
 namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
     /// <summary>

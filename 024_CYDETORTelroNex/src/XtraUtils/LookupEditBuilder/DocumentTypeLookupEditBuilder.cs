@@ -4,7 +4,6 @@ using DevExpress.XtraEditors.Repository;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
 using System.Data;
-using CYDETOR.TelroNex.XtraUtils.Localization;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Document;

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.RegistryID.Misc;
-using CYDETOR.TelroNex.RegistryID.Field;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Data;
 using CYDETOR.Misc;

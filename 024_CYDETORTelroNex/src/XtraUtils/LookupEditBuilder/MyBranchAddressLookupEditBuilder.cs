@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.TelroNex.Common;
 using System.Data;
-using CYDETOR.TelroNex.XtraUtils.Localization;
 
 namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
     /// <summary>

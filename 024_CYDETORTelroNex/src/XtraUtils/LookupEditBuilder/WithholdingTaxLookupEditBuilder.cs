@@ -25,7 +25,6 @@ using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
-using CYDETOR.XtraUtils.DataEditTool;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Settings;
 
