@@ -11,13 +11,8 @@ namespace CYDETOR.TelroNex
     /// Date and tax-code checks around the start of the zero rate, applied only when the tax base
     /// currency, or failing that the local currency, is MYR.
     /// </summary>
-    public class GSTHelper
-    { 
-        /// <summary>
-        /// Compared against dates with the time part stripped, so any moment on this day counts as
-        /// on or after the start.
-        /// </summary>
-        private static DateTime myGSTZeroRateStartDate = new DateTime(2018, 6, 1);
+    public partial class GSTHelper
+    {
 
         /// <summary>
         /// True when the two dates fall on opposite sides of the start date, in either order; a

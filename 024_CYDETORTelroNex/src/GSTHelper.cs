@@ -24,7 +24,7 @@ namespace CYDETOR.TelroNex
     /// (SST) set, and applies date rules to them. Every date rule here applies only when the tax
     /// base currency is MYR.
     /// </summary>
-    public class GSTHelper
+    public partial class GSTHelper
     {
         /// <summary>
         /// Both bounds of the zero-rate window are inclusive. Callers compare them with

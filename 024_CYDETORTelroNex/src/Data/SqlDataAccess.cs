@@ -2,7 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Common.AuditTrail;
+using static CYDETOR.TelroNex.Common.AuditTrail;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Data
@@ -293,15 +293,15 @@ namespace CYDETOR.TelroNex.Data
             EventType eventType;
             if (masterRow.RowState == DataRowState.Added)
             {
-                eventType = EventType.Add;
+                eventType = EventType.New;
             }
             else if (Convert.TextToBoolean(masterRow["Cancelled"]) && !Convert.TextToBoolean(masterRow["Cancelled", DataRowVersion.Original]))
             {
-                eventType = EventType.Void;
+                eventType = EventType.Cancel;
             }
             else if (!Convert.TextToBoolean(masterRow["Cancelled"]) && Convert.TextToBoolean(masterRow["Cancelled", DataRowVersion.Original]))
             {
-                eventType = EventType.ReverseVoid;
+                eventType = EventType.Uncancel;
             }
             else
             {

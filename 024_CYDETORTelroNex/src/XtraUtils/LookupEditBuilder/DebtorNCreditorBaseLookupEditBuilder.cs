@@ -79,7 +79,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 			}
 		}
 
-		public override void SetDBSetting(Data.DBSetting dbSetting) {
+		public override void SetDBSetting(CYDETOR.Data.DBSetting dbSetting) {
 			base.SetDBSetting(dbSetting);
 			// Agent filtering makes the rows depend on the user, so caching is turned off and -1
 			// forces a reload.
@@ -269,7 +269,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 			}
 		}
 
-		public override void SetDBSetting(Data.DBSetting dbSetting) {
+		public override void SetDBSetting(CYDETOR.Data.DBSetting dbSetting) {
 			base.SetDBSetting(dbSetting);
 			if(DBRegistry.Create(dbSetting).GetBoolean(new ApplyFilterByAgentInLookupEdit())) {
 				myUseCaching = false;
