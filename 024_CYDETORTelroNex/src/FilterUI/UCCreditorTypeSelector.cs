@@ -5,7 +5,6 @@ using CYDETOR.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using SearchFilterCollection = CYDETOR.TelroNex.SearchFilter.FilterCollection;
 using CYDETOR.Localization;
 using System.ComponentModel;
 using System.Windows.Forms;
