@@ -35,11 +35,11 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 					new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Desc2", Localizer.GetString(GridColumnStringId.Desc2), 300));
 			}
 			lookupEdit.Columns.Add(
-				new DevExpress.XtraEditors.Controls.LookUpColumnInfo("CurrencyCode", Localizer.GetString(GridColumnStringId.Currency), 70));
+				new DevExpress.XtraEditors.Controls.LookUpColumnInfo("CurrencyCode", Localizer.GetString(GridColumnStringId.CurrencyCode), 70));
 			lookupEdit.PopupWidth = 470;
 			// Columns 0 and 1 are AccNo and CompanyName. The search and sort column must match the
 			// mode, so the other column is left unsorted.
-			if(mySearchAccountMode == SearchAccountMode.Default || mySearchAccountMode == SearchAccountMode.AlwaysAccountNo) {
+			if(mySearchAccountMode == SearchAccountMode.Smart || mySearchAccountMode == SearchAccountMode.AlwaysAccountNo) {
 				mySearchIndex = 0;
 				lookupEdit.AutoSearchColumnIndex = 0;
 				lookupEdit.SortColumnIndex = 0;
