@@ -4,17 +4,10 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
-using CYDETOR.XmlHelpSystem;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Authentication;
 using System.Text.RegularExpressions;
-using CYDETOR.AccessControl;
-using CYDETOR.AccessRightId;
 using DevExpress.XtraGrid;
-using CYDETOR.UI.AdvancedGrid;
-using CYDETOR.Setting;
-using CYDETOR.TelroNex.Localization;
-using CYDETOR.UI.SearchTextEdit;
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace CYDETOR.TelroNex.ARAP

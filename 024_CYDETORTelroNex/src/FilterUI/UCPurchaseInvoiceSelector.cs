@@ -6,10 +6,8 @@ using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using DevExpress.XtraEditors.Repository;
 using System.Globalization;
 using System.Data;
-using CYDETOR.TelroNex.Localization;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DataAccess;
 using CYDETOR.Data;
 using System.ComponentModel;
 
