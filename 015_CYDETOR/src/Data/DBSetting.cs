@@ -166,6 +166,19 @@ namespace CYDETOR.Data
             return result;
         }
 
+        /// <summary>
+        /// A copy of this setting, outside any transaction, for another database on the same
+        /// server with the same credentials.
+        /// </summary>
+        public DBSetting CopyWithNewDBName(string dbName)
+        {
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(myConnectionString);
+            builder.InitialCatalog = dbName ?? "";
+            DBSetting result = new DBSetting(myServerType, builder.ConnectionString);
+            result.myCommandTimeOut = myCommandTimeOut;
+            return result;
+        }
+
         private SqlConnection OpenNewConnection()
         {
             if (BeforeOpenConnection != null)

@@ -11,7 +11,6 @@ using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.POS;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.Controls;

@@ -490,7 +490,7 @@ namespace CYDETOR.TelroNex.LicenseControl
                     }
                 }
                 else
-                    BaseCommandCenter.ExitApplication();
+                    CommandCenter.ExitApplication();
             }
             finally
             {
