@@ -4,7 +4,7 @@ namespace CYDETOR.TelroNex.Authentication
     /// Adds no entries of its own, so it stands for an empty rights map built only from what
     /// AccessRightMap sets up.
     /// </summary>
-    public class DefaultAccessRightMap : AccessRightMap
+    public partial class DefaultAccessRightMap : AccessRightMap
     {
         public DefaultAccessRightMap()
         {
