@@ -383,6 +383,9 @@ namespace TelroNex.Payroll.Migration
 
         private async void sbtnCompareData_Click(object sender, EventArgs e)
         {
+            // Lists the recurring and pay items whose codes the source has no allowance or deduction for
+            // (as BtnValidateLocal_Click, which no control calls); migrating asks for them first.
+            ValidateLocalCode();
             await CompareData();
 
             SetControlEnabled();

@@ -175,6 +175,11 @@ namespace PayrollApi
                 }
                 if (import[0] == "EmployeeList")
                     item["ICNo"] = item["Icno"];
+                // The lists answer a leave request with its day and a loan with its employee's code.
+                if (import[0] == "LeaveTransList")
+                    item["LeaveDate"] = (DateTime?)item["HourlyDate"] ?? JArray.Parse((string)item["FullDays"] ?? "[]").FirstOrDefault();
+                if (import[0] == "LoanList")
+                    item["EmployeeCode"] = List("EmployeeList").FirstOrDefault(f => (string)f["EmployeeId"] == (string)item["EmployeeId"])?["Code"];
                 if (string.IsNullOrWhiteSpace((string)item[import[2]]))
                 {
                     results.Add(new JObject { ["Success"] = false, ["Message"] = import[2] + " is required." });
