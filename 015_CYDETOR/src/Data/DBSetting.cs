@@ -53,7 +53,7 @@ namespace CYDETOR.Data
     /// passed instead is added as it is. StartTransaction returns a DBSetting that runs every
     /// command in one transaction until Commit, Rollback or EndTransaction.
     /// </summary>
-    public class DBSetting
+    public class DBSetting : IDisposable
     {
         private DBServerType myServerType;
         private string myConnectionString;
@@ -245,6 +245,14 @@ namespace CYDETOR.Data
             myTransactionCompleted = true;
             myConnection.Close();
             myConnection = null;
+        }
+
+        /// <summary>
+        /// Ends the transaction, as EndTransaction: a using block rolls back what it did not commit.
+        /// </summary>
+        public void Dispose()
+        {
+            EndTransaction();
         }
         #endregion
 
