@@ -40,13 +40,26 @@ namespace CYDETOR.Localization
 		public static string GetString(Enum id, params object[] args)
 		{
 			string text = id.ToString();
+			DefaultStringAttribute attr = null;
 			FieldInfo field = id.GetType().GetField(text, BindingFlags.Public | BindingFlags.Static);
 			if (field != null)
+				attr = (DefaultStringAttribute)Attribute.GetCustomAttribute(field, typeof(DefaultStringAttribute));
+			// An enum may give a member other names (aliases of the same value) and ToString can
+			// return any of them: then the text is that of the name carrying a DefaultString.
+			if (attr == null)
 			{
-				DefaultStringAttribute attr = (DefaultStringAttribute)Attribute.GetCustomAttribute(field, typeof(DefaultStringAttribute));
-				if (attr != null)
-					text = attr.Text;
+				foreach (FieldInfo other in id.GetType().GetFields(BindingFlags.Public | BindingFlags.Static))
+				{
+					if (id.Equals(other.GetValue(null)))
+					{
+						attr = (DefaultStringAttribute)Attribute.GetCustomAttribute(other, typeof(DefaultStringAttribute));
+						if (attr != null)
+							break;
+					}
+				}
 			}
+			if (attr != null)
+				text = attr.Text;
 			if (args != null && args.Length > 0)
 				text = string.Format(text, args);
 			return text;
@@ -66,10 +79,15 @@ namespace CYDETOR.Localization
 		public static string[] GetEnumStringsWithExclude(Type enumType, params Enum[] excludes)
 		{
 			List<string> result = new List<string>();
+			List<Enum> seen = new List<Enum>();
 			foreach (Enum value in Enum.GetValues(enumType))
 			{
-				if (Array.IndexOf(excludes, value) < 0)
+				// An alias repeats its member's value: each value is listed once.
+				if (Array.IndexOf(excludes, value) < 0 && !seen.Contains(value))
+				{
+					seen.Add(value);
 					result.Add(GetString(value));
+				}
 			}
 			return result.ToArray();
 		}

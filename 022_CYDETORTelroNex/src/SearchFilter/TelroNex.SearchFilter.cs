@@ -52,7 +52,18 @@ namespace CYDETOR.TelroNex.SearchFilter
 		[DefaultString("Filter by range")]
 		ByRange,
 		[DefaultString("Filter by multi-select")]
-		ByIndividual
+		ByIndividual,
+		// Other names the selectors and reports use for the same three choices. They are aliases
+		// (same values), so a filter set under one name reads equal under any other of its group.
+		All = None, ALL = None, NoFilter = None, NonSpecified = None, ByFilter = None,
+		Range = ByRange, RANGE = ByRange, FromTo = ByRange, Between = ByRange, InRange = ByRange,
+		Specified = ByRange, Value = ByRange, EqualToFromTo = ByRange, MemberRange = ByRange, Date = ByRange,
+		List = ByIndividual, MultiSelect = ByIndividual, Multi = ByIndividual, MULTI = ByIndividual,
+		MULTI_SELECT = ByIndividual, MultipleSelect = ByIndividual, Multiple = ByIndividual,
+		Selected = ByIndividual, Selection = ByIndividual, ByItems = ByIndividual, CheckedListBox = ByIndividual,
+		ByEnumeration = ByIndividual, Custom = ByIndividual, Detail = ByIndividual, MemberMultiRange = ByIndividual,
+		MultiRange = ByIndividual, String = ByIndividual, Text = ByIndividual, Char = ByIndividual,
+		MultipleControlField = ByIndividual, InMultipleValueControlField = ByIndividual
 	}
 	#endregion
 

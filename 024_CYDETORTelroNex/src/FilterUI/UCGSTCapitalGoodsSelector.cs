@@ -117,7 +117,7 @@ namespace CYDETOR.TelroNex.FilterUI
             using (FormMultiSelectGSTCapitalGoods form = new FormMultiSelectGSTCapitalGoods(this.myDBSetting, this.myFilter))
                 form.ShowDialog();
             // Type becomes Value however the dialog was closed.
-            this.myFilter.Type = FilterType.Value;
+            this.myFilter.Type = FilterType.ByIndividual;
             this.lblMultiSelect.Text = this.myFilter.ToString();
         }
 

@@ -243,7 +243,7 @@ namespace CYDETOR.TelroNex.Stock.StockCard
 			tempEditor.DateTime = FiscalYear.GetOrCreate(myDBSetting).ActualDataStartDate;
 			// A From filter with a single value restricts the query to this one item.
 			Filter tempItemCodeFilter = new Filter("A", "ItemCode");
-            tempItemCodeFilter.Type = SearchFilter.FilterType.From;
+            tempItemCodeFilter.Type = SearchFilter.FilterType.ByIndividual;
 			tempItemCodeFilter.Add(myItemCode);
 
 			try

@@ -249,7 +249,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
         private void Inquire(ArrayList itemCodes)
         {
             Filter itemCodeFilter = new Filter("Item", "ItemCode", Localizer.GetString(ItemStringId.StockItem), FilterControlType.TextBox);
-            itemCodeFilter.Type = FilterType.Between;
+            itemCodeFilter.Type = FilterType.ByIndividual;
             foreach (object itemCode in itemCodes)
                 itemCodeFilter.Add(itemCode);
 
