@@ -13,6 +13,9 @@ namespace CYDETOR.TelroNex.FilterUI
         [DefaultString("Show Selected Items Only")]
         ShowSelectedItemsOnly,
         [DefaultString("Show Non-selected Items Only")]
-        ShowNonSelectedItemsOnly
+        ShowNonSelectedItemsOnly,
+        // Other names the multi-select dialogs use for the same choices (aliases, same values).
+        Selected = ShowSelectedItemsOnly, OnlyCheckedItems = ShowSelectedItemsOnly,
+        Unselected = ShowNonSelectedItemsOnly, OnlyUncheckedItems = ShowNonSelectedItemsOnly
     }
 }

@@ -35,35 +35,35 @@ namespace CYDETOR.TelroNex.FilterUI
             // null search throws on the next line.
             mySearch = search;
 
-            if (mySearch.Type == MemoSearchType.BeginWith)
+            if (mySearch.Type == MemoSearchType.None)
             {
                 this.comboBoxEditOption.SelectedIndex = 0;
             }
-            else if (mySearch.Type == MemoSearchType.Contain)
+            else if (mySearch.Type == MemoSearchType.BeginsWith)
             {
                 this.comboBoxEditOption.SelectedIndex = 1;
             }
-            else if (mySearch.Type == MemoSearchType.End)
+            else if (mySearch.Type == MemoSearchType.DoesNotBeginWith)
             {
                 this.comboBoxEditOption.SelectedIndex = 2;
             }
-            else if (mySearch.Type == MemoSearchType.Exact)
+            else if (mySearch.Type == MemoSearchType.EndsWith)
             {
                 this.comboBoxEditOption.SelectedIndex = 3;
             }
-            else if (mySearch.Type == MemoSearchType.NotBeginWith)
+            else if (mySearch.Type == MemoSearchType.DoesNotEndWith)
             {
                 this.comboBoxEditOption.SelectedIndex = 4;
             }
-            else if (mySearch.Type == MemoSearchType.NotContain)
+            else if (mySearch.Type == MemoSearchType.Contains)
             {
                 this.comboBoxEditOption.SelectedIndex = 5;
             }
-            else if (mySearch.Type == MemoSearchType.NotEnd)
+            else if (mySearch.Type == MemoSearchType.DoesNotContain)
             {
                 this.comboBoxEditOption.SelectedIndex = 6;
             }
-            else if (mySearch.Type == MemoSearchType.NotExact)
+            else if (mySearch.Type == MemoSearchType.IsBlank)
             {
                 this.comboBoxEditOption.SelectedIndex = 7;
             }
@@ -111,39 +111,39 @@ namespace CYDETOR.TelroNex.FilterUI
 
             if (this.comboBoxEditOption.SelectedIndex == 0)
             {
-                mySearch.Type = MemoSearchType.BeginWith;
+                mySearch.Type = MemoSearchType.None;
             }
             else if (this.comboBoxEditOption.SelectedIndex == 1)
             {
-                mySearch.Type = MemoSearchType.Contain;
+                mySearch.Type = MemoSearchType.BeginsWith;
             }
             else if (this.comboBoxEditOption.SelectedIndex == 2)
             {
-                mySearch.Type = MemoSearchType.End;
+                mySearch.Type = MemoSearchType.DoesNotBeginWith;
             }
             else if (this.comboBoxEditOption.SelectedIndex == 3)
             {
-                mySearch.Type = MemoSearchType.Exact;
+                mySearch.Type = MemoSearchType.EndsWith;
             }
             else if (this.comboBoxEditOption.SelectedIndex == 4)
             {
-                mySearch.Type = MemoSearchType.NotBeginWith;
+                mySearch.Type = MemoSearchType.DoesNotEndWith;
             }
             else if (this.comboBoxEditOption.SelectedIndex == 5)
             {
-                mySearch.Type = MemoSearchType.NotContain;
+                mySearch.Type = MemoSearchType.Contains;
             }
             else if (this.comboBoxEditOption.SelectedIndex == 6)
             {
-                mySearch.Type = MemoSearchType.NotEnd;
+                mySearch.Type = MemoSearchType.DoesNotContain;
             }
             else if (this.comboBoxEditOption.SelectedIndex == 7)
             {
-                mySearch.Type = MemoSearchType.NotExact;
+                mySearch.Type = MemoSearchType.IsBlank;
             }
             else if (this.comboBoxEditOption.SelectedIndex == 8)
             {
-                mySearch.Type = MemoSearchType.All;
+                mySearch.Type = MemoSearchType.IsNotBlank;
             }
 
 

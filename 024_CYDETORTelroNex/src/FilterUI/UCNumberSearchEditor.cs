@@ -36,19 +36,19 @@ namespace CYDETOR.TelroNex.FilterUI
         {
             mySearch = search;
 
-            if (mySearch.Type == NumberSearchType.EqualTo)
+            if (mySearch.Type == NumberSearchType.None)
             {
                 this.comboBoxEditOption.SelectedIndex = 0;
             }
-            else if (mySearch.Type == NumberSearchType.NotEqualTo)
+            else if (mySearch.Type == NumberSearchType.Equal)
             {
                 this.comboBoxEditOption.SelectedIndex = 1;
             }
-            else if (mySearch.Type == NumberSearchType.GreaterThan)
+            else if (mySearch.Type == NumberSearchType.LessThanAndEqual)
             {
                 this.comboBoxEditOption.SelectedIndex = 2;
             }
-            else if (mySearch.Type == NumberSearchType.LessThan)
+            else if (mySearch.Type == NumberSearchType.GreaterThanAndEqual)
             {
                 this.comboBoxEditOption.SelectedIndex = 3;
             }
@@ -91,19 +91,19 @@ namespace CYDETOR.TelroNex.FilterUI
 
             if (this.comboBoxEditOption.SelectedIndex == 0)
             {
-                mySearch.Type = NumberSearchType.EqualTo;
+                mySearch.Type = NumberSearchType.None;
             }
             else if (this.comboBoxEditOption.SelectedIndex == 1)
             {
-                mySearch.Type = NumberSearchType.NotEqualTo;
+                mySearch.Type = NumberSearchType.Equal;
             }
             else if (this.comboBoxEditOption.SelectedIndex == 2)
             {
-                mySearch.Type = NumberSearchType.GreaterThan;
+                mySearch.Type = NumberSearchType.LessThanAndEqual;
             }
             else if (this.comboBoxEditOption.SelectedIndex == 3)
             {
-                mySearch.Type = NumberSearchType.LessThan;
+                mySearch.Type = NumberSearchType.GreaterThanAndEqual;
             }
             else
             {

@@ -47,29 +47,29 @@ namespace CYDETOR.TelroNex.FilterUI
 			// EditValueChanged and the handlers write into mySearch. Any type not listed selects
 			// index 12.
 			this.mySearch = search;
-			if (mySearch.Type == TextSearchType.Contain)
+			if (mySearch.Type == TextSearchType.None)
 				comboBoxEditOption.SelectedIndex = 0;
-			else if (mySearch.Type == TextSearchType.NotContain)
+			else if (mySearch.Type == TextSearchType.IsExactly)
 				comboBoxEditOption.SelectedIndex = 1;
-			else if (mySearch.Type == TextSearchType.StartWith)
+			else if (mySearch.Type == TextSearchType.BeginsWith)
 				comboBoxEditOption.SelectedIndex = 2;
-			else if (mySearch.Type == TextSearchType.NotStartWith)
+			else if (mySearch.Type == TextSearchType.DoesNotBeginWith)
 				comboBoxEditOption.SelectedIndex = 3;
-			else if (mySearch.Type == TextSearchType.EndWith)
+			else if (mySearch.Type == TextSearchType.EndsWith)
 				comboBoxEditOption.SelectedIndex = 4;
-			else if (mySearch.Type == TextSearchType.NotEndWith)
+			else if (mySearch.Type == TextSearchType.DoesNotEndWith)
 				comboBoxEditOption.SelectedIndex = 5;
-			else if (mySearch.Type == TextSearchType.Equal)
+			else if (mySearch.Type == TextSearchType.Contains)
 				comboBoxEditOption.SelectedIndex = 6;
-			else if (mySearch.Type == TextSearchType.NotEqual)
+			else if (mySearch.Type == TextSearchType.DoesNotContain)
 				comboBoxEditOption.SelectedIndex = 7;
-			else if (mySearch.Type == TextSearchType.Match)
+			else if (mySearch.Type == TextSearchType.IsBlank)
 				comboBoxEditOption.SelectedIndex = 8;
-			else if (mySearch.Type == TextSearchType.NotMatch)
+			else if (mySearch.Type == TextSearchType.IsNotBlank)
 				comboBoxEditOption.SelectedIndex = 9;
-			else if (mySearch.Type == TextSearchType.Between)
+			else if (mySearch.Type == TextSearchType.LessThanAndEqual)
 				comboBoxEditOption.SelectedIndex = 10;
-			else if (mySearch.Type == TextSearchType.NotBetween)
+			else if (mySearch.Type == TextSearchType.GreaterThanAndEqual)
 				comboBoxEditOption.SelectedIndex = 11;
 			else
 				comboBoxEditOption.SelectedIndex = 12;
@@ -100,31 +100,31 @@ namespace CYDETOR.TelroNex.FilterUI
 			lblAnd.Visible = index == 12;
 			textEditTo.Visible = index == 12;
 			if (comboBoxEditOption.SelectedIndex == 0)
-				mySearch.Type = TextSearchType.Contain;
+				mySearch.Type = TextSearchType.None;
 			else if (comboBoxEditOption.SelectedIndex == 1)
-				mySearch.Type = TextSearchType.NotContain;
+				mySearch.Type = TextSearchType.IsExactly;
 			else if (comboBoxEditOption.SelectedIndex == 2)
-				mySearch.Type = TextSearchType.StartWith;
+				mySearch.Type = TextSearchType.BeginsWith;
 			else if (comboBoxEditOption.SelectedIndex == 3)
-				mySearch.Type = TextSearchType.NotStartWith;
+				mySearch.Type = TextSearchType.DoesNotBeginWith;
 			else if (comboBoxEditOption.SelectedIndex == 4)
-				mySearch.Type = TextSearchType.EndWith;
+				mySearch.Type = TextSearchType.EndsWith;
 			else if (comboBoxEditOption.SelectedIndex == 5)
-				mySearch.Type = TextSearchType.NotEndWith;
+				mySearch.Type = TextSearchType.DoesNotEndWith;
 			else if (comboBoxEditOption.SelectedIndex == 6)
-				mySearch.Type = TextSearchType.Equal;
+				mySearch.Type = TextSearchType.Contains;
 			else if (comboBoxEditOption.SelectedIndex == 7)
-				mySearch.Type = TextSearchType.NotEqual;
+				mySearch.Type = TextSearchType.DoesNotContain;
 			else if (comboBoxEditOption.SelectedIndex == 8)
-				mySearch.Type = TextSearchType.Match;
+				mySearch.Type = TextSearchType.IsBlank;
 			else if (comboBoxEditOption.SelectedIndex == 9)
-				mySearch.Type = TextSearchType.NotMatch;
+				mySearch.Type = TextSearchType.IsNotBlank;
 			else if (comboBoxEditOption.SelectedIndex == 10)
-				mySearch.Type = TextSearchType.Between;
+				mySearch.Type = TextSearchType.LessThanAndEqual;
 			else if (comboBoxEditOption.SelectedIndex == 11)
-				mySearch.Type = TextSearchType.NotBetween;
+				mySearch.Type = TextSearchType.GreaterThanAndEqual;
 			else
-				mySearch.Type = TextSearchType.GreaterThan;
+				mySearch.Type = TextSearchType.Between;
 			if (comboBoxEditOption.SelectedIndex > 0)
 				textEditFrom.Focus();
 		}
