@@ -40,7 +40,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 
         public static void SetAllowNullInput(DevExpress.XtraEditors.LookUpEdit lookupEdit) {
             lookupEdit.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
-            lookupEdit.ToolTip = Localization.LookupEditBuilderStringId.AllowNullInputToolTip.GetString();;
+            lookupEdit.ToolTip = CYDETOR.Localization.Localizer.GetString(LookupEditBuilderStringId.AllowNullInputToolTip);
         }
             
         /// <summary>
@@ -210,7 +210,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
             Refresh(new RepositoryItemLookUpEdit[1] { lookupEdit });
         }
 
-        public void Refresh(RepositoryItemLookUpEdit[] lookupEdits) {
+        public void Refresh(params RepositoryItemLookUpEdit[] lookupEdits) {
             Refresh();
             BindLookupEdits(lookupEdits);
         }
