@@ -292,5 +292,91 @@ namespace CYDETOR.TelroNex
         ToolTipReinquiry,
         [DefaultString("F3")]
         ToolTipSearchKeyword,
+        /// <summary>
+        /// Document names, as DataError names the document whose number is already taken (the
+        /// same texts as DataErrorStringId's).
+        /// </summary>
+        [DefaultString("Cash Book")]
+        CashBook,
+        [DefaultString("Journal Entry")]
+        JournalEntry,
+        [DefaultString("A/R Invoice")]
+        ARInvoice,
+        [DefaultString("A/R Debit Note")]
+        ARDebitNote,
+        [DefaultString("A/R Credit Note")]
+        ARCreditNote,
+        [DefaultString("A/R Payment")]
+        ARPayment,
+        [DefaultString("A/R Refund")]
+        ARRefund,
+        [DefaultString("A/R and A/P Contra")]
+        ARAPContra,
+        [DefaultString("A/P Invoice")]
+        APInvoice,
+        [DefaultString("A/P Debit Note")]
+        APDebitNote,
+        [DefaultString("A/P Credit Note")]
+        APCreditNote,
+        [DefaultString("A/P Payment")]
+        APPayment,
+        [DefaultString("A/P Refund")]
+        APRefund,
+        [DefaultString("Quotation")]
+        Quotation,
+        [DefaultString("Sales Order")]
+        SalesOrder,
+        [DefaultString("Delivery Order")]
+        DeliveryOrder,
+        [DefaultString("Invoice")]
+        Invoice,
+        [DefaultString("Cash Sale")]
+        CashSale,
+        [DefaultString("Credit Note")]
+        CreditNote,
+        [DefaultString("Debit Note")]
+        DebitNote,
+        [DefaultString("Cancel S/O")]
+        CancelSO,
+        [DefaultString("Delivery Return")]
+        DeliveryReturn,
+        [DefaultString("Consignment")]
+        Consignment,
+        [DefaultString("Request Quotation")]
+        RequestQuotation,
+        [DefaultString("Purchase Order")]
+        PurchaseOrder,
+        [DefaultString("Goods Receive")]
+        GoodsReceive,
+        [DefaultString("Purchase Invoice")]
+        PurchaseInvoice,
+        [DefaultString("Cash Purchase")]
+        CashPurchase,
+        [DefaultString("Purchase Return")]
+        PurchaseReturn,
+        [DefaultString("Cancel P/O")]
+        CancelPO,
+        [DefaultString("Goods Return")]
+        GoodsReturn,
+        [DefaultString("Supplier Consignment")]
+        SupplierConsignment,
+        [DefaultString("Stock Adjustment")]
+        StockAdjustment,
+        [DefaultString("Stock Issue")]
+        StockIssue,
+        [DefaultString("Stock Receive")]
+        StockReceive,
+        [DefaultString("Stock Transfer")]
+        StockTransfer,
+        [DefaultString("Stock Write Off")]
+        StockWriteOff,
+        [DefaultString("Stock UOM Conversion")]
+        UOMConversion,
+        [DefaultString("Stock Update Cost")]
+        UpdateCost,
+        [DefaultString("Stock Assembly")]
+        StockAssembly,
+        [DefaultString("Assembly Order")]
+        AssemblyOrder,
     }
 }

@@ -7,6 +7,7 @@ using CYDETOR.TelroNex.RegistryID;
 
 namespace CYDETOR.TelroNex
 {
+    using Misc = CYDETOR.TelroNex.RegistryID.Misc;
     /// <summary>
     /// Holds the resolved invoicing policy for one document type. Values are plain fields that are
     /// recomputed by Update, so callers always read a cached snapshot rather than querying settings

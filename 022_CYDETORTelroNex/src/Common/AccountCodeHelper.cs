@@ -12,6 +12,7 @@ using RegistryIDClass = CYDETOR.TelroNex.RegistryID;
 
 namespace CYDETOR.TelroNex.Common
 {
+    using Data = CYDETOR.Data;
     /// <summary>
     /// Builds edit masks and the next free debtor or creditor codes. The three formats are read
     /// from the registry once, in Create.

@@ -43,6 +43,25 @@ namespace CYDETOR.TelroNex.Common
         TransactionDateIsUnderGSTProcessing,
 
         [DefaultString("Transaction date {0} is under SST Processing, you are not allowed to create new, edit or delete the document.")]
-        TransactionDateIsUnderSSTProcessing
+        TransactionDateIsUnderSSTProcessing,
+
+        /// <summary>
+        /// The texts below are the fiscal-year checks' (FiscalYearStartDateNotOnDay1Exception and
+        /// its neighbours), worded as Tools' FiscalYearStringId words them.
+        /// </summary>
+        [DefaultString("Fiscal Year Start Date not on day 1.")]
+        FiscalYearStartDateNotDay1,
+
+        [DefaultString("New Fiscal Year Start Date later than active Fiscal Year End Date.")]
+        NewFiscalYearLaterThanActiveFiscalYearEndDate,
+
+        /// <summary>
+        /// {0} and {1} bound the date range in which the blocking transactions were found.
+        /// </summary>
+        [DefaultString("There are some past A/R or past A/P transactions in between {0} and {1}, cannot change Fiscal Year Start Date.")]
+        HasPastARAPTransactions,
+
+        [DefaultString("There are some G/L transactions in between {0} and {1}, cannot change Fiscal Year Start Date.")]
+        HasGLTransaction
     }
 }

@@ -7,6 +7,7 @@ using System.Data;
 
 namespace CYDETOR.TelroNex.GL
 {
+    using Data = CYDETOR.Data;
     public class BankTransCommandSQL : BankTransCommand
     {
 

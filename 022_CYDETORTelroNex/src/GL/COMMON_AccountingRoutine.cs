@@ -120,7 +120,7 @@ namespace CYDETOR.TelroNex.GL
 
             try
             {
-                SqlCommand cmdOBDTLSQL = dbsTransaction.CreateCommand(this.LoadOBDTLSQL);
+                SqlCommand cmdOBDTLSQL = dbsTransaction.CreateCommand(LoadOBDTLSQL);
                 cmdOBDTLSQL.Parameters.AddWithValue("@SourceType", sourceType);
                 cmdOBDTLSQL.Parameters.AddWithValue("@SourceKey", sourceKey);
                 DataTable dt = new DataTable();

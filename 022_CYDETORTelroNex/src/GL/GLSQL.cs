@@ -6,6 +6,7 @@ using CYDETOR.TelroNex.Settings;
 
 namespace CYDETOR.TelroNex.GL
 {
+    using Data = CYDETOR.Data;
 	/// <summary>
 	/// SQL Server implementation of GL, loading whole tables into the caches.
 	/// </summary>

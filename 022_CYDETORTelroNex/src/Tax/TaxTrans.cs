@@ -196,9 +196,8 @@ namespace CYDETOR.TelroNex.Tax
                 if (severity > highestSeverity)
                 {
                     highestSeverity = severity;
-                    // The scan stops at Error, so this assumes Error is the largest severity
-                    // value.
-                    if (highestSeverity == (byte)TaxTransSeverity.Error)
+                    // The scan stops at High, the largest severity value.
+                    if (highestSeverity == (byte)TaxTransSeverity.High)
                         break;
                 }
             }

@@ -8,6 +8,7 @@ using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.Tax
 {
+    using Data = CYDETOR.Data;
     /// <summary>
     /// The TaxTrans database command
     /// </summary>
