@@ -149,6 +149,34 @@ namespace CYDETOR.Data
         public DBSetting Owner { get { return myOwner; } }
 
         /// <summary>
+        /// The current user's folder for this database (server and database name), made if absent:
+        /// private settings and criteria. Deleting it forgets all of them.
+        /// </summary>
+        public string PrivateDataPath
+        {
+            get
+            {
+                string name = (myServerName ?? "") + "_" + (myDBName ?? "");
+                foreach (char c in System.IO.Path.GetInvalidFileNameChars())
+                    name = name.Replace(c, '_');
+                string path = System.IO.Path.Combine(System.IO.Path.Combine(CYDETOR.Application.PathHelper.ApplicationDataPath, "Data"), name);
+                System.IO.Directory.CreateDirectory(path);
+                return path;
+            }
+        }
+
+        /// <summary>The cached lookup data of this database, inside PrivateDataPath, made if absent.</summary>
+        public string PrivateCachingDataPath
+        {
+            get
+            {
+                string path = System.IO.Path.Combine(PrivateDataPath, "Cache");
+                System.IO.Directory.CreateDirectory(path);
+                return path;
+            }
+        }
+
+        /// <summary>
         /// Throws the exception for a database server type that the code does not support.
         /// </summary>
         public void ThrowServerTypeNotSupportedException()

@@ -37,7 +37,7 @@ namespace CYDETOR.Localization
 	/// </summary>
 	public static class Localizer
 	{
-		public static string GetString(Enum id, params object[] args)
+		public static string GetString(this Enum id, params object[] args)
 		{
 			string text = id.ToString();
 			FieldInfo field = id.GetType().GetField(text, BindingFlags.Public | BindingFlags.Static);

@@ -92,6 +92,18 @@ namespace DevExpress.Utils
             return myFont ?? defaultFont;
         }
 
+        /// <summary>This appearance's font, else the default control font.</summary>
+        public Font GetFont()
+        {
+            return myFont ?? System.Windows.Forms.Control.DefaultFont;
+        }
+
+        /// <summary>A brush of the fore colour (control text when unset), from the cache.</summary>
+        public Brush GetForeBrush(DevExpress.Utils.Drawing.GraphicsCache cache)
+        {
+            return cache.GetSolidBrush(GetForeColor(SystemColors.ControlText));
+        }
+
         public Color GetForeColor(Color defaultColor)
         {
             return myForeColor.IsEmpty ? defaultColor : myForeColor;

@@ -30,10 +30,10 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
             lookupEdit.ValueMember = "AccType";
 
             lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new LookUpColumnInfo("AccType", Localizer.GetString(GridColumnStringId.Col_AccType), 80));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Col_Description), 200));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("BSType", Localizer.GetString(GridColumnStringId.Col_AccountType), 120));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("SystemType", Localizer.GetString(GridColumnStringId.Col_SystemType), 130));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("AccType", Localizer.GetString(GridColumnStringId.AccType), 80));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Description), 200));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("BSType", Localizer.GetString(GridColumnStringId.BSType), 120));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("SystemType", Localizer.GetString(GridColumnStringId.SystemType), 130));
 
             // 530 is the sum of the four column widths, 80 + 200 + 120 + 130.
             lookupEdit.PopupWidth = 530;

@@ -32,9 +32,9 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
 			lookupEdit.DisplayMember = "Name";
 			lookupEdit.ValueMember = "Name";
 			lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new LookUpColumnInfo("Name", Localizer.GetString(GridColumnStringId.Col_Name), 100));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("Contact", Localizer.GetString(GridColumnStringId.Col_Contact), 100));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("Phone1", Localizer.GetString(GridColumnStringId.Col_Phone1), 100));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("Name", Localizer.GetString(GridColumnStringId.Name), 100));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("Contact", Localizer.GetString(GridColumnStringId.Contact), 100));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("Phone1", Localizer.GetString(GridColumnStringId.Phone1), 100));
 			lookupEdit.PopupWidth = 300;
 		}
 

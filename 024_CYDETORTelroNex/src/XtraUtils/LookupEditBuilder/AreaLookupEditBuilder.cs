@@ -28,8 +28,8 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
 			lookupEdit.ValueMember = "AreaCode";
 
 			lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new LookUpColumnInfo("AreaCode", Localizer.GetString(GridColumnStringId.Col_AreaCode), 100));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Col_Description), 200));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("AreaCode", Localizer.GetString(GridColumnStringId.AreaCode), 100));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Description), 200));
 			lookupEdit.PopupWidth = 300;
 			lookupEdit.AllowNullInput = DefaultBoolean.True;
 		}

@@ -3,6 +3,7 @@ using CYDETOR.TelroNex.Common;
 using System.Data;
 using CYDETOR.Data;
 using System.Data.SqlClient;
+using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
     /// <summary>

@@ -39,8 +39,8 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
 			lookupEdit.ValueMember = "CNType";
 
 			lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new LookUpColumnInfo("CNType", Localizer.GetString(GridColumnStringId.Col_CNType), 100));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Col_Description), 200));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("CNType", Localizer.GetString(GridColumnStringId.CNType), 100));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Description), 200));
 			lookupEdit.PopupWidth = 300;
 		}
 

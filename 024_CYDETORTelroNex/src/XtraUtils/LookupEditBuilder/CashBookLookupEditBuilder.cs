@@ -28,7 +28,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 			lookupEdit.Columns.Add(
 				new DevExpress.XtraEditors.Controls.LookUpColumnInfo("DocDate", Localizer.GetString(GridColumnStringId.DocDate), 80, DevExpress.Utils.FormatType.DateTime, GeneralSetting.GetOrCreate(myDBSetting).ShortDateFormat, true, DevExpress.Utils.HorzAlignment.Default));
 			lookupEdit.Columns.Add(
-				new DevExpress.XtraEditors.Controls.LookUpColumnInfo("DocType", Localizer.GetString(GridColumnStringId.Post), 40));
+				new DevExpress.XtraEditors.Controls.LookUpColumnInfo("DocType", Localizer.GetString(GridColumnStringId.DocType), 40));
 			lookupEdit.Columns.Add(
 				new DevExpress.XtraEditors.Controls.LookUpColumnInfo("DealWith", Localizer.GetString(GridColumnStringId.DealWith), 200));
 			// The popup width is about the sum of the column widths: 100 + 80 + 40 + 200 = 420.

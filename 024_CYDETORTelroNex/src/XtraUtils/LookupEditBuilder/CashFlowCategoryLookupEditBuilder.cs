@@ -7,6 +7,7 @@ using DevExpress.XtraEditors.Controls;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.GL;
 using DevExpress.XtraEditors;
+using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
     /// <summary>

@@ -27,8 +27,8 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
             lookupEdit.ValueMember = "CreditorType";
 
             lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new LookUpColumnInfo("CreditorType", Localizer.GetString(GridColumnStringId.Col_CreditorType), 100));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Col_Description), 200));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("CreditorType", Localizer.GetString(GridColumnStringId.CreditorType), 100));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Description), 200));
             lookupEdit.PopupWidth = 300;
             lookupEdit.AllowNullInput = DefaultBoolean.True;
         }

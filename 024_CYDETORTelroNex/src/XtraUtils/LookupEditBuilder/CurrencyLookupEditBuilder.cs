@@ -31,13 +31,13 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
 			lookupEdit.ValueMember = "CurrencyCode";
 
 			lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new LookUpColumnInfo("CurrencyCode", Localizer.GetString(GridColumnStringId.Col_CurrencyCode), 70));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("CurrencySymbol", Localizer.GetString(GridColumnStringId.Col_CurrencySymbol), 80));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("CurrencyWord", Localizer.GetString(GridColumnStringId.Col_CurrencyWord), 200));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("CurrencyCode", Localizer.GetString(GridColumnStringId.CurrencyCode), 70));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("CurrencySymbol", Localizer.GetString(GridColumnStringId.CurrencySymbol), 80));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("CurrencyWord", Localizer.GetString(GridColumnStringId.CurrencyWord), 200));
             // The format string is "n" plus the configured rate decimals. With 4 decimals it is
             // "n4", so 1.5 shows as 1.5000.
-            lookupEdit.Columns.Add(new LookUpColumnInfo("BankBuyRate", Localizer.GetString(GridColumnStringId.Col_BuyRate), 100, FormatType.Numeric, "n" + DecimalSetting.GetOrCreate(myDBSetting).CurrencyRateDecimal.ToString(), true, HorzAlignment.Far));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("BankSellRate", Localizer.GetString(GridColumnStringId.Col_SellRate), 100, FormatType.Numeric, "n" + DecimalSetting.GetOrCreate(myDBSetting).CurrencyRateDecimal.ToString(), true, HorzAlignment.Far));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("BankBuyRate", Localizer.GetString(GridColumnStringId.BankBuyRate), 100, FormatType.Numeric, "n" + DecimalSetting.GetOrCreate(myDBSetting).CurrencyRateDecimal.ToString(), true, HorzAlignment.Far));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("BankSellRate", Localizer.GetString(GridColumnStringId.BankSellRate), 100, FormatType.Numeric, "n" + DecimalSetting.GetOrCreate(myDBSetting).CurrencyRateDecimal.ToString(), true, HorzAlignment.Far));
 			lookupEdit.PopupWidth = 550;
 		}
 
@@ -114,9 +114,9 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
 			lookupEdit.ValueMember = "BankBuyRate";
 
 			lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new LookUpColumnInfo("FromDate", Localizer.GetString(GridColumnStringId.Col_FromDate), 80, FormatType.DateTime, generalSetting.ShortDateFormat, true, HorzAlignment.Default));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("ToDate", Localizer.GetString(GridColumnStringId.Col_ToDate), 80, FormatType.DateTime, generalSetting.ShortDateFormat, true, HorzAlignment.Default));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("BankBuyRate", Localizer.GetString(GridColumnStringId.Col_BuyRate), 100, FormatType.Numeric, "n" + DecimalSetting.GetOrCreate(myDBSetting).CurrencyRateDecimal.ToString(), true, HorzAlignment.Far));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("FromDate", Localizer.GetString(GridColumnStringId.FromDate), 80, FormatType.DateTime, generalSetting.ShortDateFormat, true, HorzAlignment.Default));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("ToDate", Localizer.GetString(GridColumnStringId.ToDate), 80, FormatType.DateTime, generalSetting.ShortDateFormat, true, HorzAlignment.Default));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("BankBuyRate", Localizer.GetString(GridColumnStringId.BankBuyRate), 100, FormatType.Numeric, "n" + DecimalSetting.GetOrCreate(myDBSetting).CurrencyRateDecimal.ToString(), true, HorzAlignment.Far));
             lookupEdit.PopupWidth = 260;
 		}
 

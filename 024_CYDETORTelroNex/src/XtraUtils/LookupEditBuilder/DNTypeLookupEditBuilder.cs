@@ -39,8 +39,8 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
 			lookupEdit.ValueMember = "DNType";
 
 			lookupEdit.Columns.Clear();
-			lookupEdit.Columns.Add(new LookUpColumnInfo("DNType", Localizer.GetString(GridColumnStringId.Col_DNType), 100));
-			lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Col_Description), 200));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("DNType", Localizer.GetString(GridColumnStringId.DNType), 100));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Description), 200));
 			lookupEdit.PopupWidth = 300;
 		}
 

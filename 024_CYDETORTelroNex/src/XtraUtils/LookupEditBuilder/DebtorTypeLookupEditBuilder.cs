@@ -27,8 +27,8 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
 			lookupEdit.ValueMember = "DebtorType";
 
 			lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new LookUpColumnInfo("DebtorType", Localizer.GetString(GridColumnStringId.Col_DebtorType), 100));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Col_Description), 200));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("DebtorType", Localizer.GetString(GridColumnStringId.DebtorType), 100));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Description), 200));
 			lookupEdit.PopupWidth = 300;
 			lookupEdit.AllowNullInput = DefaultBoolean.True;
 		}

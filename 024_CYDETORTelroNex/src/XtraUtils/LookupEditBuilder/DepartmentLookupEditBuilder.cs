@@ -41,7 +41,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
             lookupEdit.ValueMember = "DeptNo";
 
             lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new LookUpColumnInfo("DeptNo", Localizer.GetString(GridColumnStringId.DepartmentNo), 100));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("DeptNo", Localizer.GetString(GridColumnStringId.DeptNo), 100));
             lookupEdit.Columns.Add(new LookUpColumnInfo("ParentDeptNo", Localizer.GetString(GridColumnStringId.ParentDeptNo), 100));
             lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Description), 200));
             lookupEdit.PopupWidth = 400;

@@ -24,8 +24,8 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 			lookupEdit.ValueMember = "DisplayTerm";
 
 			lookupEdit.Columns.Clear();
-			lookupEdit.Columns.Add(new LookUpColumnInfo("DisplayTerm", Localizer.GetString(GridColumnStringId.ColDisplayTerm), 150));
-			lookupEdit.Columns.Add(new LookUpColumnInfo("Terms", Localizer.GetString(GridColumnStringId.ColTerms), 150));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("DisplayTerm", Localizer.GetString(GridColumnStringId.DisplayTerm), 150));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("Terms", Localizer.GetString(GridColumnStringId.Terms), 150));
 			lookupEdit.PopupWidth = 300;
 		}
 

@@ -39,9 +39,9 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
 
 			lookupEdit.Columns.Clear();
 
-			lookupEdit.Columns.Add(new LookUpColumnInfo("Name", Localizer.GetString(GridColumnStringId.Col_Name), 200));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("Format", Localizer.GetString(GridColumnStringId.Col_Format), 200));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("NextNumber", Localizer.GetString(GridColumnStringId.Col_NextNo), 80));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("Name", Localizer.GetString(GridColumnStringId.Name), 200));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("Format", Localizer.GetString(GridColumnStringId.Format), 200));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("NextNumber", Localizer.GetString(GridColumnStringId.NextNumber), 80));
 			
 			lookupEdit.PopupWidth = 380;
 		}

@@ -7,6 +7,7 @@ using System.Data;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Document;
+using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
     /// <summary>

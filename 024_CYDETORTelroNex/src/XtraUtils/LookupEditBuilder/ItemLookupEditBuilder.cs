@@ -105,11 +105,11 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
             lookupEdit.DisplayMember = "ItemCode";
             lookupEdit.ValueMember = "ItemCode";
             lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("ItemCode", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnItemCode), 100));
-            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Description", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnDescription), 300));
+            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("ItemCode", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ItemCode), 100));
+            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Description", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.Description), 300));
             if (IsShowItemDescription2(myDBSetting))
             {
-                lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Desc2", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnDescription2), 200));
+                lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Desc2", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.Desc2), 200));
                 xWidth += 200;
             }
             // The quantity columns are added only when the query selects them. They must stay in
@@ -118,14 +118,14 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
             {
                 // The number of decimals follows the quantity decimal setting, so with 2 decimals
                 // the format string is "n2".
-                lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("BalQty", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnBalanceQty), 80, DevExpress.Utils.FormatType.Numeric, "n"+decimalSetting.QuantityDecimal, true, DevExpress.Utils.HorzAlignment.Far));
+                lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("BalQty", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.BalQty), 80, DevExpress.Utils.FormatType.Numeric, "n"+decimalSetting.QuantityDecimal, true, DevExpress.Utils.HorzAlignment.Far));
                 xWidth += 80;
                 // The consignment columns depend on the licensed module, but the query always
                 // selects their data.
                 if (CYDETOR.TelroNex.LicenseControl.ModuleControl.GetOrCreate(myDBSetting).ModuleController.Consignment.Enable)
                 {
-                    lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("CSGNQty", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnConsignmentQty), 100, DevExpress.Utils.FormatType.Numeric, "n" + decimalSetting.QuantityDecimal, true, DevExpress.Utils.HorzAlignment.Far));
-                    lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("AfterCSGNQty", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnAfterCSGNQty), 100, DevExpress.Utils.FormatType.Numeric, "n" + decimalSetting.QuantityDecimal, true, DevExpress.Utils.HorzAlignment.Far));
+                    lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("CSGNQty", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.CSGNQty), 100, DevExpress.Utils.FormatType.Numeric, "n" + decimalSetting.QuantityDecimal, true, DevExpress.Utils.HorzAlignment.Far));
+                    lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("AfterCSGNQty", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.AfterCSGNQty), 100, DevExpress.Utils.FormatType.Numeric, "n" + decimalSetting.QuantityDecimal, true, DevExpress.Utils.HorzAlignment.Far));
                     xWidth += 160;
                 }
             }
@@ -287,8 +287,8 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
             lookupEdit.DisplayMember = "ItemCode";
             lookupEdit.ValueMember = "ItemCode";
             lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("ItemCode", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnItemCode), 100));
-            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Description", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnDescription), 300));
+            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("ItemCode", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ItemCode), 100));
+            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Description", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.Description), 300));
             lookupEdit.PopupWidth = 400;
         }
 
@@ -372,11 +372,11 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
             lookupEdit.DisplayMember = "ItemCode";
             lookupEdit.ValueMember = "ItemCode";
             lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("ItemCode", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnItemCode), 100));
-            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Description", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnDescription), 300));
+            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("ItemCode", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ItemCode), 100));
+            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Description", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.Description), 300));
             if (IsShowItemDescription2(myDBSetting))
             {
-                lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Desc2", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnDescription2), 200));
+                lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Desc2", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.Desc2), 200));
                 xWidth += 200;
             }
             lookupEdit.PopupWidth = xWidth;
@@ -483,14 +483,14 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
             lookupEdit.DisplayMember = "ItemCode";
             lookupEdit.ValueMember = "ItemCode";
             lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("ItemCode", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnItemCode), 100));
-            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Description", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnDescription), 300));
+            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("ItemCode", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ItemCode), 100));
+            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Description", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.Description), 300));
             if (IsShowItemDescription2(myDBSetting))
             {
-                lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Desc2", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnDescription2), 200));
+                lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Desc2", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.Desc2), 200));
                 xWidth += 200;
             }
-            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("BalQty", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnBalanceQty), 80, DevExpress.Utils.FormatType.Numeric, "n" + CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(myDBSetting).QuantityDecimal, true, DevExpress.Utils.HorzAlignment.Far));
+            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("BalQty", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.BalQty), 80, DevExpress.Utils.FormatType.Numeric, "n" + CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(myDBSetting).QuantityDecimal, true, DevExpress.Utils.HorzAlignment.Far));
             lookupEdit.PopupWidth = xWidth;
         }
 
@@ -595,10 +595,10 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
             lookupEdit.DisplayMember = "ItemCode";
             lookupEdit.ValueMember = "ItemCode";
             lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("ItemCode", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnItemCode), 100));
-            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Description", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnDescription), 200));
-            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("UOM", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnUOM), 100));
-            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("BalQty", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnBalanceQty), 100, DevExpress.Utils.FormatType.Numeric, "n" + CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(myDBSetting).QuantityDecimal, true, DevExpress.Utils.HorzAlignment.Far));
+            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("ItemCode", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ItemCode), 100));
+            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Description", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.Description), 200));
+            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("UOM", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.UOM), 100));
+            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("BalQty", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.BalQty), 100, DevExpress.Utils.FormatType.Numeric, "n" + CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(myDBSetting).QuantityDecimal, true, DevExpress.Utils.HorzAlignment.Far));
             lookupEdit.PopupWidth = 500;
         }
 
@@ -646,9 +646,9 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
             lookupEdit.DisplayMember = "UOM";
             lookupEdit.ValueMember = "UOM";
             lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("UOM", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnUOM), 100));
-            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Rate", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnRate), 100, DevExpress.Utils.FormatType.Numeric, "n" + decimalSetting.QuantityDecimal, true, DevExpress.Utils.HorzAlignment.Far));
-            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("BalQty", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.ColumnBalanceQty), 100, DevExpress.Utils.FormatType.Numeric, "n" + decimalSetting.QuantityDecimal, true, DevExpress.Utils.HorzAlignment.Far));
+            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("UOM", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.UOM), 100));
+            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Rate", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.Rate), 100, DevExpress.Utils.FormatType.Numeric, "n" + decimalSetting.QuantityDecimal, true, DevExpress.Utils.HorzAlignment.Far));
+            lookupEdit.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("BalQty", CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GridColumnStringId.BalQty), 100, DevExpress.Utils.FormatType.Numeric, "n" + decimalSetting.QuantityDecimal, true, DevExpress.Utils.HorzAlignment.Far));
             lookupEdit.PopupWidth = 300;
         }
 

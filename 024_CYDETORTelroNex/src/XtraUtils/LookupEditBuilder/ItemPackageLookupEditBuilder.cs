@@ -25,10 +25,10 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 			lookupEdit.ValueMember = "PackageCode";
 
 			lookupEdit.Columns.Clear();
-			lookupEdit.Columns.Add(new LookUpColumnInfo("PackageCode", Localizer.GetString(GridColumnStringId.ColItemPackageCode), 100));
-			lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.ColDescription), 200));
-			lookupEdit.Columns.Add(new LookUpColumnInfo("BalQty", Localizer.GetString(GridColumnStringId.ColBalQty), 80, FormatType.Numeric, "n" + sysOption.QuantityDecimal.ToString(), true, HorzAlignment.Far));
-			lookupEdit.Columns.Add(new LookUpColumnInfo("LimitedQty", Localizer.GetString(GridColumnStringId.ColLimitQty), 80, FormatType.Numeric, "n" + sysOption.QuantityDecimal.ToString(), true, HorzAlignment.Far));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("PackageCode", Localizer.GetString(GridColumnStringId.PackageCode), 100));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Description), 200));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("BalQty", Localizer.GetString(GridColumnStringId.BalQty), 80, FormatType.Numeric, "n" + sysOption.QuantityDecimal.ToString(), true, HorzAlignment.Far));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("LimitedQty", Localizer.GetString(GridColumnStringId.LimitedQty), 80, FormatType.Numeric, "n" + sysOption.QuantityDecimal.ToString(), true, HorzAlignment.Far));
 			// Matches the column widths 100 + 200 + 80 + 80.
 			lookupEdit.PopupWidth = 460;
 

@@ -44,8 +44,8 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 			lookupEdit.ValueMember = "ItemType";
 
 			lookupEdit.Columns.Clear();
-			lookupEdit.Columns.Add(new LookUpColumnInfo("ItemType", Localizer.GetString(GridColumnStringId.ColItemGroup), 100));
-			lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.ColDescription), 200));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("ItemType", Localizer.GetString(GridColumnStringId.ItemType), 100));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Description), 200));
 			lookupEdit.PopupWidth = 300;
 		}
 

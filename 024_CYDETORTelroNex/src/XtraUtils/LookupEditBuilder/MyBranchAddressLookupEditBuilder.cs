@@ -1,6 +1,7 @@
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.TelroNex.Common;
 using System.Data;
+using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
     /// <summary>

@@ -22,8 +22,8 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 			lookupEdit.ValueMember = "PriceCategory";
 
 			lookupEdit.Columns.Clear();
-			lookupEdit.Columns.Add(new LookUpColumnInfo("PriceCategory", Localizer.GetString(GridColumnStringId.ColPriceCategory), 100));
-			lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.ColDescription), 200));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("PriceCategory", Localizer.GetString(GridColumnStringId.PriceCategory), 100));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Description), 200));
 			lookupEdit.PopupWidth = 300;
 
 			// Lets the user clear the category, leaving the cell empty.

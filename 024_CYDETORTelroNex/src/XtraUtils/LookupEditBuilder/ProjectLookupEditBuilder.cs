@@ -41,7 +41,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
             lookupEdit.ValueMember = "ProjNo";
 
             lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new LookUpColumnInfo("ProjNo", Localizer.GetString(GridColumnStringId.ProjectNo), 100));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("ProjNo", Localizer.GetString(GridColumnStringId.ProjNo), 100));
             lookupEdit.Columns.Add(new LookUpColumnInfo("ParentProjNo", Localizer.GetString(GridColumnStringId.ParentProjNo), 100));
             lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Description), 200));
             lookupEdit.PopupWidth = 400;

@@ -85,9 +85,9 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
 			lookupEdit.ValueMember = "BankSellRate";
 
 			lookupEdit.Columns.Clear();
-			lookupEdit.Columns.Add(new LookUpColumnInfo("FromDate", Localizer.GetString(GridColumnStringId.ColFromDate), 80, DevExpress.Utils.FormatType.DateTime, sysOption.ShortDateFormat, true, HorzAlignment.Default));
-			lookupEdit.Columns.Add(new LookUpColumnInfo("ToDate", Localizer.GetString(GridColumnStringId.ColToDate), 80, DevExpress.Utils.FormatType.DateTime, sysOption.ShortDateFormat, true, HorzAlignment.Default));
-			lookupEdit.Columns.Add(new LookUpColumnInfo("BankSellRate", Localizer.GetString(GridColumnStringId.ColBankSellRate), 100, FormatType.Numeric, "n" + DecimalSetting.GetOrCreate(myDBSetting).CurrencyRateDecimal.ToString(), true, HorzAlignment.Far));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("FromDate", Localizer.GetString(GridColumnStringId.FromDate), 80, DevExpress.Utils.FormatType.DateTime, sysOption.ShortDateFormat, true, HorzAlignment.Default));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("ToDate", Localizer.GetString(GridColumnStringId.ToDate), 80, DevExpress.Utils.FormatType.DateTime, sysOption.ShortDateFormat, true, HorzAlignment.Default));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("BankSellRate", Localizer.GetString(GridColumnStringId.BankSellRate), 100, FormatType.Numeric, "n" + DecimalSetting.GetOrCreate(myDBSetting).CurrencyRateDecimal.ToString(), true, HorzAlignment.Far));
 			lookupEdit.PopupWidth = 260;
 		}
 

@@ -27,8 +27,8 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
             lookupEdit.ValueMember = "SalesAgent";
 
             lookupEdit.Columns.Clear();
-            lookupEdit.Columns.Add(new LookUpColumnInfo("SalesAgent", Localizer.GetString(GridColumnStringId.Col_SalesAgent), 100));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Col_Description), 200));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("SalesAgent", Localizer.GetString(GridColumnStringId.SalesAgent), 100));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Description), 200));
             lookupEdit.PopupWidth = 300;
             lookupEdit.AllowNullInput = DefaultBoolean.True;
         }

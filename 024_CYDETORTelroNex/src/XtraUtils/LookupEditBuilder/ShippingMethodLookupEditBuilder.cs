@@ -23,8 +23,8 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 			lookupEdit.ValueMember = "ShippingMethod";
 
 			lookupEdit.Columns.Clear();
-			lookupEdit.Columns.Add(new LookUpColumnInfo("ShippingMethod", Localizer.GetString(GridColumnStringId.ColShippingMethod), 100));
-			lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.ColDescription), 200));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("ShippingMethod", Localizer.GetString(GridColumnStringId.ShippingMethod), 100));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(GridColumnStringId.Description), 200));
 			lookupEdit.PopupWidth = 300;
 
 			// An empty shipping method is allowed.

@@ -5,6 +5,7 @@ using CYDETOR.TelroNex.Common;
 using System.Data;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.TelroNex;
+using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
     /// <summary>

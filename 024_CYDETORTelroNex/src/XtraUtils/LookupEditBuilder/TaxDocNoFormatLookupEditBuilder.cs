@@ -31,7 +31,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
 
 			lookupEdit.Columns.Clear();
 
-			lookupEdit.Columns.Add(new LookUpColumnInfo("Number", Localizer.GetString(GridColumnStringId.Col_Format), 200));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("Number", Localizer.GetString(GridColumnStringId.Format), 200));
 
 			lookupEdit.PopupWidth = 280;
 		}

@@ -110,7 +110,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
             lookupEdit.Columns.Add(new LookUpColumnInfo("WithholdingTaxCode", Localizer.GetString(LookupEditBuilderStringId.WithholdingTaxCode), 80));
 			// The decimal places come from the percent setting. For example, PercentDecimal 2
 			// gives format "n2", so a rate of 6 shows as 6.00.
-			lookupEdit.Columns.Add(new LookUpColumnInfo("WithholdingTaxRate", Localizer.GetString(TelroNex.GridColumnStringId.Gst1Rate), 60, FormatType.Numeric, "n" + DecimalSetting.GetOrCreate(myDBSetting).PercentDecimal.ToString(), true, HorzAlignment.Near));
+			lookupEdit.Columns.Add(new LookUpColumnInfo("WithholdingTaxRate", Localizer.GetString(TelroNex.GridColumnStringId.TaxRate), 60, FormatType.Numeric, "n" + DecimalSetting.GetOrCreate(myDBSetting).PercentDecimal.ToString(), true, HorzAlignment.Near));
             lookupEdit.Columns.Add(new LookUpColumnInfo("Description", Localizer.GetString(TelroNex.GridColumnStringId.Description), 400));
             lookupEdit.PopupWidth = 540;
 

@@ -99,7 +99,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
             // runs, so a changed short date format shows on the next setup.
             lookupEdit.Columns.Add(new LookUpColumnInfo("DocDate", Localizer.GetString(GridColumnStringId.DocDate), 80, DevExpress.Utils.FormatType.DateTime, GeneralSetting.GetOrCreate(myDBSetting).ShortDateFormat, true, DevExpress.Utils.HorzAlignment.Default));
             lookupEdit.Columns.Add(new LookUpColumnInfo("CreditorCode", Localizer.GetString(GridColumnStringId.CreditorCode), 100));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("CreditorName", Localizer.GetString(GridColumnStringId.CreditorNameField), 200));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("CreditorName", Localizer.GetString(GridColumnStringId.CreditorName), 200));
 
             // 480 is the sum of the column widths: 100 + 80 + 100 + 200.
             lookupEdit.PopupWidth = 480;

@@ -21,5 +21,12 @@ namespace DevExpress.XtraGrid.Views.Base
         public AppearanceObject Appearance { get; private set; }
         /// <summary>Set by a handler that painted the element; the view then skips its own painting.</summary>
         public bool Handled { get; set; }
+
+        private DevExpress.Utils.Drawing.GraphicsCache myCache;
+        /// <summary>A GraphicsCache over Graphics, made on first use.</summary>
+        public DevExpress.Utils.Drawing.GraphicsCache Cache
+        {
+            get { return myCache ?? (myCache = new DevExpress.Utils.Drawing.GraphicsCache(myGraphics)); }
+        }
     }
 }
