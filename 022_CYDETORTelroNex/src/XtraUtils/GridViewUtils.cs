@@ -76,7 +76,7 @@ namespace CYDETOR.TelroNex.XtraUtils
             {
                 return;
             }
-			if (Application.AppMessage.ShowConfirmMessage(Localizer.GetString(GridViewUtilsStringId.Confirm_DeleteSelectedItems)))
+			if (CYDETOR.Application.AppMessage.ShowConfirmMessage(Localizer.GetString(GridViewUtilsStringId.Confirm_DeleteSelectedItems)))
 			{
 				foreach (DataRow row in rows)
 				{

@@ -18,7 +18,7 @@ namespace CYDETOR.TelroNex.CommonForms
 		public FormMultiDimensionalDetails(DevExpress.XtraPivotGrid.PivotDrillDownDataSource ds, DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			myDBSetting = dbSetting;
 			this.Icon = CYDETOR.TelroNex.Application.Icon;

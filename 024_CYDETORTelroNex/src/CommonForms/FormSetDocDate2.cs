@@ -56,7 +56,7 @@ namespace CYDETOR.TelroNex.CommonForms
 		public FormSetDocDate2(DBSetting dbSetting, DateTime docDate)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			this.Icon = CYDETOR.TelroNex.Application.Icon;
 

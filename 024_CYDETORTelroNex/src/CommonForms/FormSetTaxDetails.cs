@@ -57,7 +57,7 @@ namespace CYDETOR.TelroNex.CommonForms
         public FormSetTaxDetails(DBSetting dbSetting, DataTable table, int rowIndex, bool canEdit,  bool showTaxBillDate)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Icon = CYDETOR.TelroNex.Application.Icon;
 

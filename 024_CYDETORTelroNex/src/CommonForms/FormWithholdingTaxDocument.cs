@@ -57,7 +57,7 @@ namespace CYDETOR.TelroNex.CommonForms
         public FormWithholdingTaxDocument(DBSetting dbSetting, WithholdingTaxReceiptPayment receiptPayment, long parentDtlKey, DataTable masterTable, DataTable detailTable, int rowIndex, bool canEdit)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.TelroNex.Application.Icon;
 
             myDBSetting = dbSetting;

@@ -8,6 +8,7 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.XtraUtils;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;

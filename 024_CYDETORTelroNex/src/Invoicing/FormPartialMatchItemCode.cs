@@ -56,7 +56,7 @@ namespace CYDETOR.TelroNex.Invoicing
         public FormPartialMatchItemCode(CYDETOR.Data.DBSetting dbSetting, DataTable t, string enteredItemCode, bool canAddNewItem)
 		{
 			InitializeComponent();
-            CYDETOR.XtraUtils.FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.Application.App.Icon;
             myDBSetting = dbSetting;
             gctrItem.DataSource = t;

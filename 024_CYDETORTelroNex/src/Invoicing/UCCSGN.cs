@@ -14,6 +14,7 @@ using CYDETOR.Misc;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.XtraUtils;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;

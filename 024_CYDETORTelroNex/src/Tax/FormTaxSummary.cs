@@ -65,7 +65,7 @@ namespace CYDETOR.TelroNex.Tax {
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			Icon = Application.Icon;
 
 			myDBSetting = dbSetting;

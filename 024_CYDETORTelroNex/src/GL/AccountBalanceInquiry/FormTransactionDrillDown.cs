@@ -7,6 +7,7 @@ using CYDETOR.TelroNex.Settings;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 using DevExpress.Data;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Controller;
@@ -90,7 +91,7 @@ namespace CYDETOR.TelroNex.GL.AccountBalanceInquiry
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			
 
 			this.Icon = CYDETOR.TelroNex.Application.Icon;

@@ -18,6 +18,7 @@ namespace CYDETOR.TelroNex.GL.Ledger {
 	using CYDETOR.Data;
 	using CYDETOR.Localization;
 	using CYDETOR.XtraUtils;
+	using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 	using CYDETOR.TelroNex.Settings;
 
 	#endregion Using Directives

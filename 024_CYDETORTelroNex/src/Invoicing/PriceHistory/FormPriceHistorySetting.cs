@@ -142,7 +142,7 @@ namespace CYDETOR.TelroNex.Invoicing.PriceHistory
         public FormPriceHistorySetting(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.myDBSetting = dbSetting;
             CYDETOR.XtraUtils.XtraEditors.SetValidSqlServerDateRange(this.Controls);

@@ -18,6 +18,7 @@ using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;

@@ -9,6 +9,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraBars;
 using CYDETOR.Data;
 using CYDETOR.XtraUtils;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 using CYDETOR.Application;
 
 using CYDETOR.TelroNex.Authentication;

@@ -217,7 +217,7 @@ namespace CYDETOR.TelroNex.Stock.Item
         public FormItemAdvSearch(ItemSearch aItemSearch, string columns, DBSetting dbSetting, ItemSearchUOMType aItemSearchUOMType)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             this.myItemSearch = aItemSearch;

@@ -20,6 +20,7 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Stock.StockCard

@@ -6,6 +6,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.XtraUtils;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Controller;

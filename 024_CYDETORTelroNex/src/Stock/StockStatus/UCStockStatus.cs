@@ -16,6 +16,7 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 using CYDETOR.TelroNex.XtraUtils;
 
 namespace CYDETOR.TelroNex.Stock.StockStatus
