@@ -13,6 +13,7 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Inquiry.UserControls;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
+using CYDETOR.TelroNex.CommonForms;
 
 namespace CYDETOR.TelroNex.Inquiry
 {
@@ -143,7 +144,7 @@ namespace CYDETOR.TelroNex.Inquiry
             // The editor works on a copy, so Cancel leaves the bound table untouched. Row 0 is the
             // account's row.
             DataTable dt = myArApNote.Table.Copy();
-            using (FormRichTextEditor frm = new FormRichTextEditor(dt, 0, "Note", Localizer.GetString(UserControlsStringId.EditNote), true, myDBSetting))
+            using (FormRichTextEditor frm = new FormRichTextEditor(myDBSetting, dt, 0, "Note", Localizer.GetString(UserControlsStringId.EditNote), true))
             {
                 if (frm.ShowDialog(ParentForm) == DialogResult.OK)
                 {
