@@ -210,7 +210,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
             Refresh(new RepositoryItemLookUpEdit[1] { lookupEdit });
         }
 
-        public void Refresh(RepositoryItemLookUpEdit[] lookupEdits) {
+        public void Refresh(params RepositoryItemLookUpEdit[] lookupEdits) {
             Refresh();
             BindLookupEdits(lookupEdits);
         }

@@ -31,7 +31,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
 		/// </summary>
 		void UnlinkEventHandlers(RepositoryItemLookUpEdit lookupEdit);
 		void Refresh(RepositoryItemLookUpEdit lookupEdit);
-		void Refresh(RepositoryItemLookUpEdit[] lookupEdits);
+		void Refresh(params RepositoryItemLookUpEdit[] lookupEdits);
 	}
 
 	#region Localized Usage StringId
