@@ -432,7 +432,7 @@ namespace CYDETOR.TelroNex.UDF {
                 }
             }
 
-            FormUtils.AfterInitializeControlComponent(gridView.GridControl);
+            System.Windows.Forms.FormUtils.AfterInitializeControlComponent(gridView.GridControl);
         }
 
         /// <summary>
@@ -702,7 +702,7 @@ namespace CYDETOR.TelroNex.UDF {
                 }
             }
 
-            FormUtils.AfterInitializeControlComponent(treeList);
+            System.Windows.Forms.FormUtils.AfterInitializeControlComponent(treeList);
         }
 
         public void SetupTabControl(DevExpress.XtraTab.XtraTabControl tabControl, string tableName, object dataSource) {
@@ -772,7 +772,7 @@ namespace CYDETOR.TelroNex.UDF {
                         // the editor text.
                         myLabel.Top = mYPos + mLabelYMargin;
                         myLabel.Tag = "encoding";
-                        FormUtils.AfterInitializeControlComponent(myLabel);
+                        System.Windows.Forms.FormUtils.AfterInitializeControlComponent(myLabel);
 
                         control.Left = mTextStart;
                         panel.Controls.Add(myLabel);
@@ -1019,7 +1019,7 @@ namespace CYDETOR.TelroNex.UDF {
             // on.
             control.Name = "UDF_" + field.Name;
             control.Tag = field;
-            FormUtils.AfterInitializeControlComponent(control);
+            System.Windows.Forms.FormUtils.AfterInitializeControlComponent(control);
             return control;
         }
 

@@ -295,7 +295,7 @@ namespace CYDETOR.TelroNex.UDF
                 DefaultLookupEditBuilder.GetOrCreate(myDBSetting).NormalAccountLookupEditBuilder.BuildLookupEdit(item, myDBSetting);
 
             // Area
-            else if (systemDataType == SystemType.Area.ToString())
+            else if (systemDataType == SystemType.AreaCode.ToString())
                 DefaultLookupEditBuilder.GetOrCreate(myDBSetting).AreaLookupEditBuilder.BuildLookupEdit(item, myDBSetting);
 
             // CNType
@@ -311,7 +311,7 @@ namespace CYDETOR.TelroNex.UDF
                 DefaultLookupEditBuilder.GetOrCreate(myDBSetting).CreditorTypeLookupEditBuilder.BuildLookupEdit(item, myDBSetting);
 
             // DisplayTerm
-            else if (systemDataType == SystemType.DisplayTerm.ToString())
+            else if (systemDataType == SystemType.CreditTerm.ToString())
                 DefaultLookupEditBuilder.GetOrCreate(myDBSetting).DisplayTermLookupEditBuilder.BuildLookupEdit(item, myDBSetting);
             
             // Currency
@@ -335,7 +335,7 @@ namespace CYDETOR.TelroNex.UDF
                 DefaultLookupEditBuilder.GetOrCreate(myDBSetting).DNTypeLookupEditBuilder.BuildLookupEdit(item, myDBSetting);
             
             // Item
-            else if (systemDataType == SystemType.Item.ToString())
+            else if (systemDataType == SystemType.ItemCode.ToString())
                 DefaultLookupEditBuilder.GetOrCreate(myDBSetting).ItemLookupEditBuilder.BuildLookupEdit(item, myDBSetting);                
             
             // ItemGroup

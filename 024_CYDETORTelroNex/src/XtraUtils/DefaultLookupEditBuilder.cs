@@ -108,11 +108,11 @@ namespace CYDETOR.TelroNex.XtraUtils {
 		/// <summary>
 		/// You can use Sales Tax Lookup Editor to search for tax type.
 		/// </summary>
-		public TaxTypeLookupEditBuilder TaxTypeSupplyLookupEditBuilder = new TaxTypeLookupEditBuilder(Tax.TaxSupplyPurchase.TaxSupply);
+		public TaxTypeLookupEditBuilder TaxTypeSupplyLookupEditBuilder = new TaxTypeLookupEditBuilder(Tax.TaxSupplyPurchase.Supply);
 		/// <summary>
 		/// You can use Purchase Tax Lookup Editor to search for tax type.
 		/// </summary>
-		public TaxTypeLookupEditBuilder TaxTypePurchaseLookupEditBuilder = new TaxTypeLookupEditBuilder(Tax.TaxSupplyPurchase.TaxPurchase);
+		public TaxTypeLookupEditBuilder TaxTypePurchaseLookupEditBuilder = new TaxTypeLookupEditBuilder(Tax.TaxSupplyPurchase.Purchase);
 		/// <summary>
 		/// You can use User Lookup Editor to search for user name.
 		/// </summary>
@@ -378,12 +378,12 @@ namespace CYDETOR.TelroNex.XtraUtils {
         /// <summary>
         /// You can use Withholding Tax Receipt Lookup Editor to search for withholding tax.
         /// </summary>
-		public WithholdingTaxLookupEditBuilder WithholdingTaxReceiptLookupEditBuilder = new WithholdingTaxLookupEditBuilder(WithholdingTax.WithholdingTaxReceiptPayment.WithholdingTaxReceipt);
+		public WithholdingTaxLookupEditBuilder WithholdingTaxReceiptLookupEditBuilder = new WithholdingTaxLookupEditBuilder(WithholdingTax.WithholdingTaxReceiptPayment.Receipt);
 
         /// <summary>
         /// You can use Withholding Tax Payment Lookup Editor to search for withholding tax.
         /// </summary>
-		public WithholdingTaxLookupEditBuilder WithholdingTaxPaymentLookupEditBuilder = new WithholdingTaxLookupEditBuilder(WithholdingTax.WithholdingTaxReceiptPayment.WithholdingTaxPayment);
+		public WithholdingTaxLookupEditBuilder WithholdingTaxPaymentLookupEditBuilder = new WithholdingTaxLookupEditBuilder(WithholdingTax.WithholdingTaxReceiptPayment.Payment);
 
         #region Item Lookup Editor Builders
 

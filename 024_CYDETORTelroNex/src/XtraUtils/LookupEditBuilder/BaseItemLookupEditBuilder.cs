@@ -183,7 +183,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
 				// after each opening.
 				foreach (Control c in popup.Controls)
 				{
-					if (c is SimpleButton && (c as SimpleButton).Text == Localizer.GetString(GridButtonStringId.BtnNew))
+					if (c is SimpleButton && (c as SimpleButton).Text == Localizer.GetString(GridButtonStringId.New))
 					{
 						newButton = (SimpleButton)c;
 						break;
@@ -200,7 +200,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
 				newButton.Width = 36;
 				newButton.Top = popup.CloseButton.Top;
 				newButton.Height = popup.CloseButton.Height;
-				newButton.Text = Localizer.GetString(GridButtonStringId.BtnNew);
+				newButton.Text = Localizer.GetString(GridButtonStringId.New);
 				newButton.ToolTip = "Alt-Insert";
 				newButton.Tag = lookupEdit;
 				newButton.TabStop = false;
@@ -247,7 +247,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
 			{
 				// The New button is found by its localized caption, so another button with that
 				// text would be moved instead.
-				if (c is SimpleButton && (c as SimpleButton).Text == Localizer.GetString(GridButtonStringId.BtnNew))
+				if (c is SimpleButton && (c as SimpleButton).Text == Localizer.GetString(GridButtonStringId.New))
 				{
 					newButton = (SimpleButton)c;
 					break;

@@ -22,9 +22,9 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
         protected override void FillDataTable(string SQLSelect) {
             myDataTable.Columns.Add("CashFlowCategory", typeof(string));
             myDataTable.Columns.Add("Description", typeof(string));
-            myDataTable.Rows.Add(new object[] { "O", CashFlowActivities.Operating.GetString() });
-            myDataTable.Rows.Add(new object[] { "I", CashFlowActivities.Investing.GetString() });
-            myDataTable.Rows.Add(new object[] { "F", CashFlowActivities.Financing.GetString() });
+            myDataTable.Rows.Add(new object[] { "O", CashFlowActivities.OperatingActivities.GetString() });
+            myDataTable.Rows.Add(new object[] { "I", CashFlowActivities.InvestingActivities.GetString() });
+            myDataTable.Rows.Add(new object[] { "F", CashFlowActivities.FinancingActivities.GetString() });
         }
 
         protected override void SetupLookupEdit(RepositoryItemLookUpEdit lookupEdit) {

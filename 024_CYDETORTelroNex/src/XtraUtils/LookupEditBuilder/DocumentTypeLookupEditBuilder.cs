@@ -35,7 +35,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
             col.ColumnName = "DocName";
             myDataTable.Columns.Add(col);
 
-            string [] docTypeList = DocumentType.GetDocTypeListForDocNoFormat();
+            string [] docTypeList = DocumentType.GetDocTypeListForDocNoFormat().ToArray();
             foreach (string docType in docTypeList) {
                 myDataTable.Rows.Add(new object[] { docType, DocumentType.ToLocalizedString(docType) });
             }

@@ -15,7 +15,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
             bool showCDControlAccount = false;
             try
             {
-                if (System.IO.File.Exists(Application.PathHelper.GetStartupFile("ShowCDControlAccount")))
+                if (System.IO.File.Exists(CYDETOR.Application.PathHelper.GetStartupFile("ShowCDControlAccount")))
                 {
                     showCDControlAccount = true;
                 }
@@ -53,7 +53,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
                 bool showCDControlAccount = false;
                 try
                 {
-                    if (System.IO.File.Exists(Application.PathHelper.GetStartupFile("ShowCDControlAccount")))
+                    if (System.IO.File.Exists(CYDETOR.Application.PathHelper.GetStartupFile("ShowCDControlAccount")))
                     {
                         showCDControlAccount = true;
                     }

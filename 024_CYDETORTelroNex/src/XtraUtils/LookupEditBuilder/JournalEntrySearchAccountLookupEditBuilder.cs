@@ -14,7 +14,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
             bool showCDControlAccount = false;
             try
             {
-                if (System.IO.File.Exists(Application.PathHelper.GetStartupFile("ShowCDControlAccount")))
+                if (System.IO.File.Exists(CYDETOR.Application.PathHelper.GetStartupFile("ShowCDControlAccount")))
                 {
                     showCDControlAccount = true;
                 }
@@ -50,7 +50,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
                 bool showCDControlAccount = false;
                 try
                 {
-                    if (System.IO.File.Exists(Application.PathHelper.GetStartupFile("ShowCDControlAccount")))
+                    if (System.IO.File.Exists(CYDETOR.Application.PathHelper.GetStartupFile("ShowCDControlAccount")))
                     {
                         showCDControlAccount = true;
                     }

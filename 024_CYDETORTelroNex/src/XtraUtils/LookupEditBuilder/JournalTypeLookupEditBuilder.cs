@@ -18,7 +18,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
         public JournalTypeLookupEditBuilder(JournalEntryType entryType)
         {
             string filter;
-            if (entryType == JournalEntryType.NormalType)
+            if (entryType == JournalEntryType.PaymentMethod)
                 filter = "'0'";
             else if (entryType == JournalEntryType.JournalEntryOnly)
                 filter = "'1'";

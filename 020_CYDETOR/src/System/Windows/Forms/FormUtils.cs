@@ -69,6 +69,19 @@ namespace System.Windows.Forms
         }
 
         /// <summary>
+        /// The counterpart of AfterInitializeComponent for a control built in code (a grid, a tree
+        /// list, a label or an editor): with the Zawgyi encoding on, the control and the controls
+        /// inside it get the Zawgyi font by the same rules.
+        /// </summary>
+        public static void AfterInitializeControlComponent(Control control)
+        {
+            if (control != null && myDataInputEncoding == "zawgyi")
+            {
+                SetControlFont(control, new System.Drawing.Font("Zawgyi-One", 8.25F));
+            }
+        }
+
+        /// <summary>
         /// The font is only set on controls that take typed or stored text, plus labels tagged
         /// "encoding"; other captions keep their own font.
         /// </summary>
@@ -86,6 +99,12 @@ namespace System.Windows.Forms
         private static void SetFont(Control containerControl, System.Drawing.Font font)
         {
             foreach (Control c in containerControl.Controls)
+                SetControlFont(c, font);
+        }
+
+        /// <summary>The rules of SetFont for one control, and then for the controls inside it.</summary>
+        private static void SetControlFont(Control c, System.Drawing.Font font)
+        {
             {
                 bool hasSpecificControl = false;
 
