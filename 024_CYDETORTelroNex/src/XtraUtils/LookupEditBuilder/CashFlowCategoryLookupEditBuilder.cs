@@ -7,6 +7,7 @@ using DevExpress.XtraEditors.Controls;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.GL;
 using DevExpress.XtraEditors;
+using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
     /// <summary>
@@ -21,9 +22,9 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
         protected override void FillDataTable(string SQLSelect) {
             myDataTable.Columns.Add("CashFlowCategory", typeof(string));
             myDataTable.Columns.Add("Description", typeof(string));
-            myDataTable.Rows.Add(new object[] { "O", CashFlowActivities.Operating.GetString() });
-            myDataTable.Rows.Add(new object[] { "I", CashFlowActivities.Investing.GetString() });
-            myDataTable.Rows.Add(new object[] { "F", CashFlowActivities.Financing.GetString() });
+            myDataTable.Rows.Add(new object[] { "O", CashFlowActivities.OperatingActivities.GetString() });
+            myDataTable.Rows.Add(new object[] { "I", CashFlowActivities.InvestingActivities.GetString() });
+            myDataTable.Rows.Add(new object[] { "F", CashFlowActivities.FinancingActivities.GetString() });
         }
 
         protected override void SetupLookupEdit(RepositoryItemLookUpEdit lookupEdit) {

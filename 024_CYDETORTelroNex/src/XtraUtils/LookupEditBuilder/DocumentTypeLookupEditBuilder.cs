@@ -7,6 +7,7 @@ using System.Data;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Document;
+using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
     /// <summary>
@@ -34,7 +35,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
             col.ColumnName = "DocName";
             myDataTable.Columns.Add(col);
 
-            string [] docTypeList = DocumentType.GetDocTypeListForDocNoFormat();
+            string [] docTypeList = DocumentType.GetDocTypeListForDocNoFormat().ToArray();
             foreach (string docType in docTypeList) {
                 myDataTable.Rows.Add(new object[] { docType, DocumentType.ToLocalizedString(docType) });
             }
