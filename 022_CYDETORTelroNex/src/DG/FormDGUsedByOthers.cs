@@ -28,7 +28,7 @@ namespace CYDETOR.TelroNex.DG
         public FormDGUsedByOthers()
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
         }
 
 
