@@ -67,6 +67,7 @@ namespace CYDETOR.TelroNex.LicenseControl
                     old.StopDGChecker();
                 myHashTable[root] = result;
             }
+            CurrentApplicationEdition.SetLicensedModuleController(result.myModuleController);
             return result;
         }
 
