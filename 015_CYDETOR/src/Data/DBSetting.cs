@@ -126,6 +126,27 @@ namespace CYDETOR.Data
         /// <summary>Database server type</summary>
         public DBServerType ServerType { get { return myServerType; } }
 
+        /// <summary>
+        /// The account book's own folder in the user's data folder (CYDETOR\server\database, the
+        /// characters a file name cannot hold becoming '_'), made when missing. Its files (such as
+        /// the plug-in cache) go with the book and are deleted with it.
+        /// </summary>
+        public string PrivateDataPath
+        {
+            get
+            {
+                string server = myServerName ?? "";
+                foreach (char c in System.IO.Path.GetInvalidFileNameChars())
+                    server = server.Replace(c, '_');
+                string db = myDBName ?? "";
+                foreach (char c in System.IO.Path.GetInvalidFileNameChars())
+                    db = db.Replace(c, '_');
+                string path = System.IO.Path.Combine(System.IO.Path.Combine(CYDETOR.Application.PathHelper.ApplicationDataPath, server.Replace('\\', '_')), db.Replace('\\', '_'));
+                System.IO.Directory.CreateDirectory(path);
+                return path;
+            }
+        }
+
         /// <summary>Connection string</summary>
         public string ConnectionString { get { return myConnectionString; } }
 

@@ -3,6 +3,7 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Web;
 using CYDETOR.Data;
+using Convert = System.Convert;
 
 namespace CYDETOR.TelroNex.Notification
 {

@@ -97,7 +97,7 @@ namespace CYDETOR.TelroNex.PlugIn
                 PlugInList.Clear();
             }
             this.myLoadPlugInAssemblyErrors.Clear();
-            if (option != PlugInLoadOption.None)
+            if (option != PlugInLoadOption.No)
             {
                 foreach (DataRow row2 in this.myDBSetting.GetDataTable("SELECT * FROM PlugIn ORDER By Seq", true, new object[0]).Rows)
                 {
