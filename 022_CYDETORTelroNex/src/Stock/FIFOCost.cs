@@ -74,6 +74,34 @@ namespace CYDETOR.TelroNex.Stock {
 		}
 
 		/// <summary>
+		/// The cost of the layers, the sum of Qty times Cost: negative for stock issued, as
+		/// ComputedCost.TotalCost counts it.
+		/// </summary>
+		public decimal TotalCost {
+			get {
+				decimal total = 0;
+				foreach (DataRow row in myTable.Rows) {
+					if (row.RowState == DataRowState.Deleted)
+						continue;
+					total += CYDETOR.Data.Convert.ToDecimal(row["Qty"]) * CYDETOR.Data.Convert.ToDecimal(row["Cost"]);
+				}
+				return total;
+			}
+		}
+
+		/// <summary>
+		/// Drops the layers a change used up (Qty 0), keeping the others in their order; the total
+		/// cost stays the same.
+		/// </summary>
+		public void Rearrange() {
+			for (int i = myTable.Rows.Count - 1; i >= 0; i--) {
+				DataRow row = myTable.Rows[i];
+				if (row.RowState != DataRowState.Deleted && CYDETOR.Data.Convert.ToDecimal(row["Qty"]) == 0)
+					myTable.Rows.Remove(row);
+			}
+		}
+
+		/// <summary>
 		/// Rewrites this detail row's layers in one transaction.
 		/// </summary>
 		public void Save() {
