@@ -48,10 +48,7 @@ namespace TelroNex.Payroll.Migration
 
         private static void AddExceptionHandler()
         {
-#if TELRONEX_DATAERROR // CYDETOR.TelroNex.Data.DataError is still on the core's pending list (it needs
-            // ContextException and GeneralSetting); the csproj defines this once the core builds it.
             CYDETOR.Data.DataError.AddExceptionHandler(CYDETOR.TelroNex.Data.DataError.ExceptionHandler);
-#endif
             System.Windows.Forms.Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(StandardExceptionHandler.OnThreadException);
             AppDomain.CurrentDomain.UnhandledException += StandardExceptionHandler.UnhandledExceptionEventHandler;
         }
