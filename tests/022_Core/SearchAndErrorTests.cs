@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using CYDETOR.Data;
+using CYDETOR.TelroNex.SearchFilter;
+using Xunit;
+
+namespace Tests.Core
+{
+	public class SearchFilterTests
+	{
+		[Fact]
+		public void FiltersBuildParameterisedSql()
+		{
+			Filter qty = new Filter("A", "Qty");
+			qty.Type = FilterType.ByRange;
+			qty.From = 5;
+			qty.To = DBNull.Value;
+			Filter item = new Filter("", "ItemCode");
+			item.Type = FilterType.ByIndividual;
+			item.Add("A1");
+			item.Add(null);
+			item.Add("B2");
+
+			List<SqlParameter> parameters = new List<SqlParameter>();
+			Assert.Equal("((((A.Qty >= @FromAQty)) OR (A.Qty IS NULL)) AND (ItemCode IN (@ItemCodeP0,@ItemCodeP1) OR ItemCode IS NULL))",
+				SearchCriteria.BuildSQL(parameters, qty, item));
+			Assert.Equal(new object[] { 5, "A1", "B2" }, parameters.ConvertAll(p => p.Value).ToArray());
+		}
+
+		[Fact]
+		public void LongListsGoThroughOneList2ParameterAndNoFilterAddsNothing()
+		{
+			Filter doc = new Filter("", "DocNo");
+			doc.Type = FilterType.ByIndividual;
+			for (int i = 0; i < 11; i++)
+				doc.Add("D" + i);
+			List<SqlParameter> parameters = new List<SqlParameter>();
+			Assert.Equal("(DocNo IN (SELECT * FROM List2(@DocNoList2)))", doc.BuildSQL(parameters));
+			Assert.Equal(string.Join("\n\r", new[] { "D0", "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D10" }), parameters[0].Value);
+
+			Filter none = new Filter("", "X");
+			none.Type = FilterType.None;
+			none.From = 1;
+			Assert.Equal("", none.BuildSQL(parameters));
+			Assert.Single(parameters);
+		}
+	}
+
+	public class DataErrorMessageTests
+	{
+		[Fact]
+		public void KeyViolationsBecomeReadableMessages()
+		{
+			ExceptionHandlerEventArgs docNo = new ExceptionHandlerEventArgs(new PrimaryKeyException("dup", "PK_CB_DocNo", null));
+			CYDETOR.TelroNex.Data.DataError.ExceptionHandler(docNo);
+			Assert.True(docNo.Handled);
+			Assert.Equal("Duplicate Cash Book No.", docNo.Exception.Message);
+
+			ExceptionHandlerEventArgs master = new ExceptionHandlerEventArgs(new ForeignKeyException("fk", "FK_Item_ItemUOM_X", null));
+			CYDETOR.TelroNex.Data.DataError.ExceptionHandler(master);
+			Assert.Contains("ItemCode and UOM", master.Exception.Message);
+
+			ExceptionHandlerEventArgs other = new ExceptionHandlerEventArgs(new PrimaryKeyException("dup", "PK_Item", null));
+			CYDETOR.TelroNex.Data.DataError.ExceptionHandler(other);
+			Assert.False(other.Handled);
+		}
+	}
+}
