@@ -1,0 +1,64 @@
+using System;
+using System.Data;
+using CYDETOR.Data;
+using CYDETOR.TelroNex.Common;
+using CYDETOR.TelroNex.GL;
+using Xunit;
+
+namespace Tests.Core
+{
+	public class GLTransTests
+	{
+		[Fact]
+		public void DoubleEntriesBalanceAndRoundToTheBooksDecimals()
+		{
+			GLTrans trans = new GLTrans("IV", 10, 0, OfflineBook.Create("GLTrans"));
+			trans.AddDoubleEntry(1, "500-000", "300-000", "SALES", null, null, "USD", 4.2m, 4.2m, 1m, 100.456m, 420.123m,
+				new DateTime(2024, 3, 5, 13, 0, 0), "Sales", "IV-1", "", null, 0);
+			Assert.Equal(2, trans.Count);
+			Assert.Equal(100.46m, trans[0].OriginalAmount);
+			Assert.Equal(-100.46m, trans[1].OriginalAmount);
+			Assert.Equal(420.12m, trans[0].HomeAmount);
+			Assert.Equal("300-000", trans[1].AccNo);
+			Assert.Equal(new DateTime(2024, 3, 5), trans[0].TransDate);
+		}
+
+		[Fact]
+		public void ZeroAmountsAddNoEntry()
+		{
+			GLTrans trans = new GLTrans("IV", 11, 0, OfflineBook.Create("GLTransZero"));
+			trans.AddDoubleEntry(1, "500-000", "300-000", "SALES", null, null, "MYR", 1m, 1m, 1m, 0m, 0m,
+				DateTime.Today, "Nothing", "", "", null, 0);
+			Assert.Equal(0, trans.Count);
+		}
+	}
+
+	public class CurrencyTests
+	{
+		private class RateTable : Currency
+		{
+			public RateTable(DBSetting dbSetting) : base(dbSetting) { }
+
+			protected override DataRow GetCurrencyRateDataRow(string currencyCode, DateTime transDate, bool getDefaultValue)
+			{
+				DataTable t = new DataTable();
+				t.Columns.Add("BankBuyRate", typeof(decimal));
+				t.Columns.Add("BankSellRate", typeof(decimal));
+				if (currencyCode == "USD") t.Rows.Add(4.2m, 4.3m);
+				else if (currencyCode == "SGD") t.Rows.Add(3.1m, 3.2m);
+				else return null;
+				return t.Rows[0];
+			}
+		}
+
+		[Fact]
+		public void CrossRatesGoThroughTheHomeCurrencyAndUnknownRatesAreOne()
+		{
+			Currency currency = new RateTable(OfflineBook.Create("Currency"));
+			Assert.Equal(1.354839m, currency.GetBankBuyCurrencyToCurrency("USD", "SGD", DateTime.Today));
+			Assert.Equal(1m, currency.GetBankBuyCurrencyToCurrency("USD", "USD", DateTime.Today));
+			Assert.Equal(1m, currency.GetBankSellRate("XYZ", DateTime.Today));
+			Assert.Equal(0m, currency.GetBankSellRateOnSpecificDate("XYZ", DateTime.Today));
+		}
+	}
+}
