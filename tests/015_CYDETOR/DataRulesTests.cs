@@ -70,3 +70,28 @@ namespace Tests.Base
 		}
 	}
 }
+
+namespace Tests.Base
+{
+	public class PasswordTests
+	{
+		[Fact]
+		public void PasswordsVerifyAgainstTheirSaltedHashOnly()
+		{
+			string hash = CYDETOR.Misc.PasswordHelper.ComputePasswordHash("Secret1!");
+			Assert.NotEqual(hash, CYDETOR.Misc.PasswordHelper.ComputePasswordHash("Secret1!"));
+			Assert.True(CYDETOR.Misc.PasswordHelper.VerifyPassword(hash, "Secret1!"));
+			Assert.False(CYDETOR.Misc.PasswordHelper.VerifyPassword(hash, "secret1!"));
+			Assert.False(CYDETOR.Misc.PasswordHelper.VerifyPassword("short", "Secret1!"));
+		}
+
+		[Fact]
+		public void StrengthNeedsLengthAndEveryKindOfCharacter()
+		{
+			Assert.Equal(CYDETOR.Misc.PasswordHelper.PasswordStrength.Weak, CYDETOR.Misc.PasswordHelper.GetPasswordStrength("Ab1!"));
+			Assert.Equal(CYDETOR.Misc.PasswordHelper.PasswordStrength.Weak, CYDETOR.Misc.PasswordHelper.GetPasswordStrength("abcdefgh1"));
+			Assert.Equal(CYDETOR.Misc.PasswordHelper.PasswordStrength.Medium, CYDETOR.Misc.PasswordHelper.GetPasswordStrength("Abcdefg1"));
+			Assert.Equal(CYDETOR.Misc.PasswordHelper.PasswordStrength.Strong, CYDETOR.Misc.PasswordHelper.GetPasswordStrength("Abcdef1!"));
+		}
+	}
+}
