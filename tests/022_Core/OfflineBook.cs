@@ -7,8 +7,8 @@ using CYDETOR.TelroNex.Settings;
 namespace Tests.Core
 {
 	/// <summary>
-	/// An account book with no server behind it: its DecimalSetting holds the defaults, put where
-	/// DecimalSetting.GetOrCreate finds it, so code that only rounds and formats runs offline.
+	/// An account book with no server behind it: its DecimalSetting and GeneralSetting hold the
+	/// defaults, put where their GetOrCreate finds them, so code that only rounds and formats runs offline.
 	/// </summary>
 	public static class OfflineBook
 	{
@@ -21,6 +21,13 @@ namespace Tests.Core
 			Hashtable table = (Hashtable)typeof(DecimalSetting).GetField("myHashTable", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 			lock (table.SyncRoot)
 				table[dbSetting.ConnectionString] = setting;
+
+			GeneralSetting general = (GeneralSetting)FormatterServices.GetUninitializedObject(typeof(GeneralSetting));
+			typeof(GeneralSetting).GetField("myDBSetting", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(general, dbSetting);
+			typeof(GeneralSetting).GetField("myShortDateFormat", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(general, "dd/MM/yyyy");
+			table = (Hashtable)typeof(GeneralSetting).GetField("myHashTable", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			lock (table.SyncRoot)
+				table[dbSetting.ConnectionString] = general;
 			return dbSetting;
 		}
 	}
