@@ -427,6 +427,17 @@ namespace CYDETOR.Misc
             }
             return validName.ToString();
         }
+
+        /// <summary>
+        /// Compares two key values (item code, location, batch no, UOM) the way the database
+        /// compares them: case-insensitive and ignoring trailing spaces, as the stock reports do
+        /// when they detect a change of group. A null counts as an empty string. Returns less than
+        /// zero, zero or greater than zero like string.Compare.
+        /// </summary>
+        public static int StringCompare(string str1, string str2)
+        {
+            return string.Compare((str1 ?? string.Empty).TrimEnd(), (str2 ?? string.Empty).TrimEnd(), true);
+        }
     
     }
 }

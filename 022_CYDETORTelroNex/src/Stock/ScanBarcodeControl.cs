@@ -284,7 +284,7 @@ namespace CYDETOR.TelroNex.Stock
                         if (!found)
                         {
                             // By Scan Mode
-                            if (myScanMode == BarCodeScanMode.All)
+                            if (myScanMode == BarCodeScanMode.Auto)
                             {
                                 String itemCode = "";
                                 String uom = "";

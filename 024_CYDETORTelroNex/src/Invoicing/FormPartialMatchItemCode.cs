@@ -57,7 +57,7 @@ namespace CYDETOR.TelroNex.Invoicing
 		{
 			InitializeComponent();
             System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
-            this.Icon = CYDETOR.Application.App.Icon;
+            this.Icon = CYDETOR.TelroNex.Application.Icon;
             myDBSetting = dbSetting;
             gctrItem.DataSource = t;
             myEnteredItemCode = enteredItemCode;

@@ -16,6 +16,7 @@ namespace CYDETOR.TelroNex.Inquiry.UserControls
     using System.Data;
     using System.Resources;
     using System.Windows.Forms;
+    using Convert = System.Convert;
 
     /// <summary>
     /// Grid of currencies with one editable bank rate column, bound to either BankBuyRate or

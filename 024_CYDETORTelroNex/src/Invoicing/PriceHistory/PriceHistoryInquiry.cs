@@ -183,7 +183,7 @@ namespace CYDETOR.TelroNex.Invoicing.PriceHistory
                 strAndWhere += "AND IPHist.ParentDtlKey IS NULL ";
             }
 
-            GL gl = GL.Create(myDBSetting);
+            CYDETOR.TelroNex.GL.GL gl = CYDETOR.TelroNex.GL.GL.Create(myDBSetting);
             string agent;
             // An item inquiry, or a blank account, can span both sides, so the sales agent rule is
             // tied to sales document types and the purchase rule to purchase types, then the two

@@ -229,8 +229,8 @@ namespace CYDETOR.TelroNex.Stock.Item
             myModuleControl = LicenseControl.ModuleControl.GetOrCreate(myDBSetting);
 
             //Add Filter at constructor
-            this.itemGroupFilter = new Filter("", "ItemGroup", Localizer.GetString((Enum)ItemStringId.ItemGroup), FilterControlType.ItemGroupLookupEdit);
-            this.itemTypeFilter = new Filter("", "ItemType", Localizer.GetString((Enum)ItemStringId.ItemType), FilterControlType.ItemTypeLookupEdit);
+            this.itemGroupFilter = new Filter("", "ItemGroup", Localizer.GetString((Enum)ItemStringId.ItemGroup), FilterControlType.ItemGroup);
+            this.itemTypeFilter = new Filter("", "ItemType", Localizer.GetString((Enum)ItemStringId.ItemType), FilterControlType.ItemType);
 
             // The selectors get the same Filter instances that the search and Criteria read later.
             this.ucItemGroupSelector1.Initialize(myDBSetting, this.itemGroupFilter);

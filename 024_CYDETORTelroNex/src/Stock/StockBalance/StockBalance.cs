@@ -110,7 +110,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalance
 			QueryMasterTable();
 			
 			//Extra handling if UOM option is not show default report and tran uom
-			if (myUOMOption != ShowUOMOption.ShowAllTransactionUOM)
+			if (myUOMOption != ShowUOMOption.ShowMultiUOM)
 			{
 				if (myZeroBalanceOption == ZeroBalanceOptions.IncludeNonTransactionItem)
 					QueryUOMNonTransactionOptions();

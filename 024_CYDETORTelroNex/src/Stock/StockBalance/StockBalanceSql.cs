@@ -89,7 +89,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalance
 		{
 			string sql = string.Empty;
 
-			if (myBatchOption == BatchOptions.PrintActiveBatchOnly)
+			if (myBatchOption == BatchOptions.PrintNullBatchNo)
 			{
 				sql += "AND " + prefixItemBatch + ".ExpiryDate IS NULL ";
 			}
@@ -143,7 +143,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalance
 
             switch (myZeroBalanceOption)
             {
-                case ZeroBalanceOptions.Default:
+                case ZeroBalanceOptions.DoNotShowZeroBalanceQuantity:
                     sql = "HAVING (SUM(" + prefixStockDtl + ".Qty) != 0) ";
                     break;
                 case ZeroBalanceOptions.DoNotShowZeroBalanceQuantityAndZeroBalanceCost:

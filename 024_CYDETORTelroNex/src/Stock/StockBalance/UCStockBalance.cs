@@ -98,10 +98,10 @@ namespace CYDETOR.TelroNex.Stock.StockBalance {
 			myItemCode = itemCode;
 			
 			try {
-				Filter itemFilter = new Filter("A", "ItemCode", Localizer.GetString(ItemStringId.StockItem), FilterControlType.ItmeCode);
+				Filter itemFilter = new Filter("A", "ItemCode", Localizer.GetString(ItemStringId.StockItem), FilterControlType.Item);
 				itemFilter.Type = FilterType.Text;
 				itemFilter.Add(myItemCode);
-				Filter locationFilter = new Filter("A", "Location", Localizer.GetString(ItemStringId.Location), FilterControlType.LocationCode);
+				Filter locationFilter = new Filter("A", "Location", Localizer.GetString(ItemStringId.Location), FilterControlType.Location);
 				Filter itemGroupFilter = new Filter("Item", "ItemGroup", Localizer.GetString(ItemStringId.StockGroup), FilterControlType.ItemGroup);
 				Filter itemTypeFilter = new Filter("Item", "ItemType", Localizer.GetString(ItemStringId.ItemType), FilterControlType.ItemType);
 				// Only the item filter restricts the query; the other three stay unset.

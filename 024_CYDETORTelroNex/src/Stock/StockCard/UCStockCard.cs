@@ -249,7 +249,7 @@ namespace CYDETOR.TelroNex.Stock.StockCard
 
 			try
 			{
-				myStockCard.Inquire(tempEditor, dateEditTo, new Filter("", ""), tempItemCodeFilter, new Filter("", ""), new Filter("", ""), true, true, true, ShowUOMOption.ShowMultiUOM, PrintBatchOption.PrintAllBatch);
+				myStockCard.Inquire(tempEditor, dateEditTo, new Filter("", ""), tempItemCodeFilter, new Filter("", ""), new Filter("", ""), true, true, true, ShowUOMOption.SeparateUOM, PrintBatchOption.PrintBatch);
 			}
 			catch (DataAccessException err)
 			{

@@ -186,7 +186,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
 					);
 				// Under this UOM option a zero AOQty is cleared to DBNull, so it displays as blank
 				// rather than 0.
-				if(this.myUOMOption == UOMOptions.Success && CYDETOR.Data.Convert.ToDecimal(this.myResultDataSet.Tables["Detail"].Rows[i]["AOQty"]) == 0M)
+				if(this.myUOMOption == UOMOptions.ShowSmallestUOM && CYDETOR.Data.Convert.ToDecimal(this.myResultDataSet.Tables["Detail"].Rows[i]["AOQty"]) == 0M)
 				{
 					this.myResultDataSet.Tables["Detail"].Rows[i]["AOQty"] = DBNull.Value;
 				}

@@ -363,7 +363,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus {
             // picks that single value instead of adding it up again. AOQty can be negative from
             // component use while batched rows hold 0. When MAX is 0, MIN is taken, so rows 0 and
             // -5 give -5.
-            if (IsShowBatch && myUOMOption == StockStatus.UOMOptions.ShowSmallestUOM) {
+            if (IsShowBatch && myUOMOption == UOMOptions.ShowSmallestUOM) {
                 sql += "MAX(A.SOQty) AS SOQty, MAX(A.POQty) AS POQty, " +
                        "AOQty = CASE MAX(A.AOQty) WHEN 0 THEN MIN(A.AOQty) ELSE MAX(A.AOQty) END, " +
                        "(SUM(COALESCE(A.OnHandQty, 0)) - COALESCE(MAX(A.SOQty), 0) + COALESCE(MAX(A.POQty), 0) + CASE MAX(A.AOQty) WHEN 0 THEN MIN(A.AOQty) ELSE MAX(A.AOQty) END) AS AvailableQty, " +
@@ -450,7 +450,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus {
                                  GetMaster("#TempStockStatus2") + "\n" +
                                  GetDetail("#TempStockStatus2") + "\n";
                 if (WithSubDetail) {
-                    if (myUOMOption == StockStatus.UOMOptions.ShowSmallestUOM)
+                    if (myUOMOption == UOMOptions.ShowSmallestUOM)
                         StockStatusSql += GetSubdetail("#TempStockStatus2");
                     else
                         StockStatusSql += GetSubDetailWithMultiUOM("#TempStockStatus2");
@@ -465,7 +465,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus {
                                 GetMaster("#TempStockStatus1")  + "\n" +
                                 GetDetail("#TempStockStatus1") + "\n";
                 if (WithSubDetail) {
-                    if (myUOMOption == StockStatus.UOMOptions.ShowSmallestUOM)
+                    if (myUOMOption == UOMOptions.ShowSmallestUOM)
                         StockStatusSql += GetSubdetail("#TempStockStatus1");
                     else
                         StockStatusSql += GetSubDetailWithMultiUOM("#TempStockStatus1");

@@ -249,14 +249,14 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
 
         private void Inquire(ArrayList itemCodes)
         {
-            Filter itemCodeFilter = new Filter("Item", "ItemCode", Localizer.GetString(ItemStringId.StockItem), FilterControlType.TextBox);
+            Filter itemCodeFilter = new Filter("Item", "ItemCode", Localizer.GetString(ItemStringId.StockItem), FilterControlType.Item);
             itemCodeFilter.Type = FilterType.ByIndividual;
             foreach (object itemCode in itemCodes)
                 itemCodeFilter.Add(itemCode);
 
-            Filter locationFilter = new Filter("A", "Location", Localizer.GetString(ItemStringId.Location), FilterControlType.Stock_Location);
-            Filter stockGroupFilter = new Filter("Item", "ItemGroup", Localizer.GetString(ItemStringId.StockGroup), FilterControlType.Stock_StockGroup);
-            Filter itemTypeFilter = new Filter("Item", "ItemType", Localizer.GetString(ItemStringId.ItemType), FilterControlType.Stock_ItemType);
+            Filter locationFilter = new Filter("A", "Location", Localizer.GetString(ItemStringId.Location), FilterControlType.Location);
+            Filter stockGroupFilter = new Filter("Item", "ItemGroup", Localizer.GetString(ItemStringId.StockGroup), FilterControlType.ItemGroup);
+            Filter itemTypeFilter = new Filter("Item", "ItemType", Localizer.GetString(ItemStringId.ItemType), FilterControlType.ItemType);
 
             // With type None, these filters place no limit on location, stock group or item type.
             locationFilter.Type = FilterType.None;
@@ -265,7 +265,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
             // The grid is unbound before the query, so it shows nothing if the query throws.
             gctrReport.DataSource = null;
             // Multi-UOM returns a row per UOM, which is why UOM joins the primary key in Reload.
-            UOMOptions uomOption = myIsMultiUOM ? UOMOptions.All : UOMOptions.Base;
+            UOMOptions uomOption = myIsMultiUOM ? UOMOptions.ShowMultiUOM : UOMOptions.ShowSmallestUOM;
             this.myStockStatus.Inquire(locationFilter, itemCodeFilter, stockGroupFilter, itemTypeFilter, true, true, true, false, uomOption, myIsWithSubDetail);
         }
 

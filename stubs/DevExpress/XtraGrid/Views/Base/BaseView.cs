@@ -159,5 +159,11 @@ namespace DevExpress.XtraGrid.Views.Base
         public void ExportToRtf(string fileName) { CreateExportTable().WriteRtf(fileName); }
         public void ExportToPdf(string fileName) { CreateExportTable().WritePdf(fileName); }
         public void ExportToXml(string fileName) { CreateExportTable().WriteXml(fileName); }
+
+        /// <summary>Posts the open editor; a ColumnView also commits the focused row's edit.</summary>
+        public virtual bool UpdateCurrentRow() { return PostEditor(); }
+
+        /// <summary>Gives the input focus to the grid showing this view; false when there is none or it can't take focus.</summary>
+        public bool Focus() { return myGridControl != null && myGridControl.Focus(); }
     }
 }

@@ -396,7 +396,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         /// <summary>Posts the editor and commits the focused row's pending edit.</summary>
-        public virtual bool UpdateCurrentRow()
+        public override bool UpdateCurrentRow()
         {
             if (!PostEditor()) return false;
             DataController.EndEdit(myFocusedRowHandle);
