@@ -52,7 +52,7 @@ namespace CYDETOR.TelroNex.Stock.Item
     /// </summary>
     public enum Action
     {
-        Find,
+        MultiSelectSearch,
         GeneralSearch,
         SelectOneSearch,
     }

@@ -239,9 +239,9 @@ namespace CYDETOR.TelroNex.Stock.Item
 
                 foreach (UDFColumn c in udfItemColums)
                 {
-                    if (c.Type == UDFType.MemoField
-                        || c.Type == UDFType.CmbTextBox
-                        || c.Type == UDFType.HyperLink)
+                    if (c.Type == UDFType.Memo
+                        || c.Type == UDFType.Text
+                        || c.Type == UDFType.ImageLink)
                     {
                         if (itemSql.Length != 0)
                         {
@@ -256,9 +256,9 @@ namespace CYDETOR.TelroNex.Stock.Item
 
                 foreach (UDFColumn c in udfItemUOMColums)
                 {
-                    if (c.Type == UDFType.MemoField
-                        || c.Type == UDFType.CmbTextBox
-                        || c.Type == UDFType.HyperLink)
+                    if (c.Type == UDFType.Memo
+                        || c.Type == UDFType.Text
+                        || c.Type == UDFType.ImageLink)
                     {
                         if (itemSql.Length != 0)
                         {
@@ -534,7 +534,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 
                     foreach (UDFColumn c in itemColumns)
                     {
-                        if (c.Type == UDFType.MemoField || c.Type == UDFType.CmbTextBox)
+                        if (c.Type == UDFType.Memo || c.Type == UDFType.Text)
                         {
                             orStatement += string.Format("A.{0} LIKE '%' + @ItemUDF{0} + '%' OR ", c.FieldName);
                             cmd.Parameters.AddWithValue("@ItemUDF" + c.FieldName, keyword);
@@ -543,7 +543,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 
                     foreach (UDFColumn c in itemUOMColumns)
                     {
-                        if (c.Type == UDFType.MemoField || c.Type == UDFType.CmbTextBox)
+                        if (c.Type == UDFType.Memo || c.Type == UDFType.Text)
                         {
                             orStatement += string.Format("B.{0} LIKE '%' + @ItemUOMUDF{0} + '%' OR ", c.FieldName);
                             cmd.Parameters.AddWithValue("@ItemUOMUDF" + c.FieldName, keyword);

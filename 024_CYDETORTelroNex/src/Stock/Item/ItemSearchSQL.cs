@@ -51,11 +51,11 @@ namespace CYDETOR.TelroNex.Stock.Item
 								") A ON Item.ItemCode = A.ItemCode " +
 								"LEFT OUTER JOIN ItemUOM ON Item.ItemCode = ItemUOM.ItemCode AND ItemUOM.UOM = Item.BaseUOM " + 
 								"ORDER BY Item.ItemCode",
-								Localizer.GetString(CostingMethod.LastCost),
-								Localizer.GetString(CostingMethod.Fifo),
-								Localizer.GetString(CostingMethod.AverageCost),
-								Localizer.GetString(CostingMethod.CostPlugging),
-								Localizer.GetString(CostingMethod.FixedAverageCost));
+								Localizer.GetString(CostingMethod.FixedCost),
+								Localizer.GetString(CostingMethod.WeightedAverage),
+								Localizer.GetString(CostingMethod.FIFO),
+								Localizer.GetString(CostingMethod.LIFO),
+								Localizer.GetString(CostingMethod.MostRecently));
 			// Clear keeps the columns, so an EncodedCost column added by an earlier load survives.
 			myItemTable.Clear();
 
@@ -76,7 +76,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 			}
 			catch (SqlException ex)
 			{
-				Data.DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 			}
 			finally
 			{
@@ -278,7 +278,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 			}
 			catch (SqlException ex)
 			{
-				Data.DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 			}
 			finally
 			{
@@ -339,7 +339,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 			}
 			catch (SqlException ex)
 			{
-				Data.DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 			}
 			finally
 			{
