@@ -10,5 +10,16 @@ namespace CYDETOR.TelroNex
     [Serializable]
     public class CustomSetting
     {
+        /// <summary>Layout version of the saved data: set by the derived constructor, saved with it.</summary>
+        protected int myVersion;
+
+        /// <summary>Layout version the running code writes: set by InitCurrentVersion, not saved.</summary>
+        [NonSerialized]
+        protected int myCurrentVersion;
+
+        /// <summary>Sets myCurrentVersion; derived settings report the version their constructor stamps.</summary>
+        public virtual void InitCurrentVersion()
+        {
+        }
     }
 }

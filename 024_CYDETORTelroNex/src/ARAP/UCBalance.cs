@@ -20,6 +20,7 @@ using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.SearchFilter;
 using DevExpress.XtraBars;
 using System.IO;
+using AccountInquiry = CYDETOR.TelroNex.GL.AccountInquiry;
 
 namespace CYDETOR.TelroNex.ARAP
 {

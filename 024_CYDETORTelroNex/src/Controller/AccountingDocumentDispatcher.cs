@@ -433,14 +433,14 @@ namespace CYDETOR.TelroNex.Controller
             // the drill-down paths.
             UserAuthentication authentication = UserAuthentication.GetOrCreate(dbSetting);
             // Ledger, receivable and payable screens open only for Agent or Admin users.
-            bool agentOrAdmin = (authentication.NetworkUserType == LicenseControl.NetworkUserType.Agent
-                || authentication.NetworkUserType == LicenseControl.NetworkUserType.Admin);
+            bool agentOrAdmin = (authentication.NetworkUserType == LicenseControl.NetworkUserType.Full
+                || authentication.NetworkUserType == LicenseControl.NetworkUserType.AccountOnly);
             // Despite its name, this flag is true for Agent or Store, not Admin. It gates
             // drill-down and every sales, purchase, stock and point-of-sale type below. An Agent
             // user passes both flags, an Admin user only the first, and a Store user only the
             // second.
-            bool adminOrStore = (authentication.NetworkUserType == LicenseControl.NetworkUserType.Agent
-                || authentication.NetworkUserType == LicenseControl.NetworkUserType.Store);
+            bool adminOrStore = (authentication.NetworkUserType == LicenseControl.NetworkUserType.Full
+                || authentication.NetworkUserType == LicenseControl.NetworkUserType.StockOnly);
 
             // Both codes open the same cash book screen. Type codes are compared case-sensitively,
             // so "je" matches nothing and Open returns false.
@@ -1017,8 +1017,8 @@ namespace CYDETOR.TelroNex.Controller
             UserAuthentication authentication = UserAuthentication.GetOrCreate(dbSetting);
             // Unlike Open, there is no Store path, so Store users can never edit through this
             // class.
-            if (authentication.NetworkUserType == LicenseControl.NetworkUserType.Agent
-                || authentication.NetworkUserType == LicenseControl.NetworkUserType.Admin)
+            if (authentication.NetworkUserType == LicenseControl.NetworkUserType.Full
+                || authentication.NetworkUserType == LicenseControl.NetworkUserType.AccountOnly)
             {
                 if (docType == "RP")
                 {
@@ -1083,8 +1083,8 @@ namespace CYDETOR.TelroNex.Controller
                 return false;
             UserAuthentication authentication = UserAuthentication.GetOrCreate(dbSetting);
             // Store users are refused for every type and always get false.
-            if (authentication.NetworkUserType == LicenseControl.NetworkUserType.Agent
-                || authentication.NetworkUserType == LicenseControl.NetworkUserType.Admin)
+            if (authentication.NetworkUserType == LicenseControl.NetworkUserType.Full
+                || authentication.NetworkUserType == LicenseControl.NetworkUserType.AccountOnly)
             {
                 if (docType == "RP")
                 {

@@ -39,7 +39,7 @@ namespace CYDETOR.TelroNex.Controller.FunctionVisibility
         /// </summary>
         protected bool IsAccountNetworkUserType()
         {
-            return  myUserAuthentication.NetworkUserType == CYDETOR.TelroNex.LicenseControl.NetworkUserType.Account ||  myUserAuthentication.NetworkUserType == CYDETOR.TelroNex.LicenseControl.NetworkUserType.AccountAndSTock;
+            return  myUserAuthentication.NetworkUserType == CYDETOR.TelroNex.LicenseControl.NetworkUserType.AccountOnly ||  myUserAuthentication.NetworkUserType == CYDETOR.TelroNex.LicenseControl.NetworkUserType.Full;
         }
         /// <summary>
         /// True for an Stock or AccountAndSTock seat; an Account-only seat never sees stock
@@ -47,7 +47,7 @@ namespace CYDETOR.TelroNex.Controller.FunctionVisibility
         /// </summary>
         protected bool IsStockNetworkUserType()
         {
-            return  myUserAuthentication.NetworkUserType == CYDETOR.TelroNex.LicenseControl.NetworkUserType.AccountAndSTock || myUserAuthentication.NetworkUserType == CYDETOR.TelroNex.LicenseControl.NetworkUserType.Stock;
+            return  myUserAuthentication.NetworkUserType == CYDETOR.TelroNex.LicenseControl.NetworkUserType.Full || myUserAuthentication.NetworkUserType == CYDETOR.TelroNex.LicenseControl.NetworkUserType.StockOnly;
         }
 
     }
