@@ -12,11 +12,8 @@ namespace CYDETOR.XtraUtils
 	/// Static helpers for DevExpress grid views; moves rotate the "Seq" column values, so the bound
 	/// DataTable must have a "Seq" column and be sorted by it.
 	/// </summary>
-	public class GridViewUtils
+	public static class GridViewUtils
 	{
-		internal GridViewUtils()
-		{ }
-
 		public static void UpdateData(GridView view)
 		{
 			try
@@ -169,7 +166,7 @@ namespace CYDETOR.XtraUtils
 			MultiSelectRows[0].EndEdit();
 		}
 
-		public static GridHitInfo GetGridHitInfo(GridView gridView)
+		public static GridHitInfo GetGridHitInfo(this GridView gridView)
 		{
 			// Mouse position is read when called, so the result is only meaningful inside a mouse
 			// event.
@@ -195,7 +192,7 @@ namespace CYDETOR.XtraUtils
 
 		// Based on
 		// http://www.devexpress.com/Support/Center/e/E928.aspx
-		public static void EnableRightMouseDownAsRowSelect(GridView gridView)
+		public static void EnableRightMouseDownAsRowSelect(this GridView gridView)
 		{
 			gridView.MouseDown += new MouseEventHandler(GridView_MouseDown);
 		}
