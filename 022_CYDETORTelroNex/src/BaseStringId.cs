@@ -378,5 +378,7 @@ namespace CYDETOR.TelroNex
         StockAssembly,
         [DefaultString("Assembly Order")]
         AssemblyOrder,
+        [DefaultString("Some other user has updated the record. Please reload it and try again.")]
+        MsgSomeOtherUsersHasUpdateTheRecord,
     }
 }

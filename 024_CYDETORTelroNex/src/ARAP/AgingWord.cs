@@ -50,7 +50,7 @@ namespace CYDETOR.TelroNex.ARAP
             myWords = new string[totalMonths];
             myAboveWords = new string[totalMonths];
 
-            if (awFormat == AgingWordFormat.Preset)
+            if (awFormat == AgingWordFormat.MonthNumber)
             #region AgingWordFormat.Preset
             {
                 for (int i = 0; i < totalMonths; i++)

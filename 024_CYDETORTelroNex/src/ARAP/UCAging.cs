@@ -140,7 +140,7 @@ namespace CYDETOR.TelroNex.ARAP
 			if (reportDate == null) 
 				return;
 				
-			DateTime newReportDate = Data.Convert.ToDateTime(reportDate);
+			DateTime newReportDate = CYDETOR.Data.Convert.ToDateTime(reportDate);
 				
 			// The inquiry is skipped when the account and the date part of the report date both
 			// match the last load, unless forceReInquiry is set. A change in time of day alone
@@ -399,7 +399,7 @@ namespace CYDETOR.TelroNex.ARAP
 				
 				// The document opens by its mapped type and DocKey, with the key converted to a
 				// long.
-				long dockey = Data.Convert.ToInt64(row["DocKey"]);
+				long dockey = CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
 				CYDETOR.TelroNex.Controller.DocumentDispatcher.Open(myDBSetting, docType, dockey);
 				
 			} 
@@ -426,7 +426,7 @@ namespace CYDETOR.TelroNex.ARAP
 					return;
 				}
 				
-				long dockey = Data.Convert.ToInt64(row["DocKey"]);
+				long dockey = CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
 				CYDETOR.TelroNex.Controller.DocumentDispatcher.Open(myDBSetting, docType, dockey);
 				
 			} 
@@ -474,7 +474,7 @@ namespace CYDETOR.TelroNex.ARAP
 				// above it in the current order.
 				for (int index = 0; index < childGridView.RowCount; index ++)
 				{
-					outstanding += Data.Convert.ToDecimal(childGridView.GetRowCellValue(index, colOutstanding));
+					outstanding += CYDETOR.Data.Convert.ToDecimal(childGridView.GetRowCellValue(index, colOutstanding));
 					childGridView.SetRowCellValue(index, colDetailBalance,outstanding);
 				}
 			}

@@ -65,7 +65,7 @@ namespace CYDETOR.TelroNex.CommonForms
 			
 			myMouseDownHelper = new CYDETOR.XtraUtils.MouseDownHelper();
 			myMouseDownHelper.Init(gridView1);
-			GridViewUtils.EnableRightMouseDownAsRowSelect(gridView1);
+			CYDETOR.XtraUtils.GridViewUtils.EnableRightMouseDownAsRowSelect(gridView1);
 		}
 
 		private void FormMultiDimensionalDetails_Load(object sender, System.EventArgs e)

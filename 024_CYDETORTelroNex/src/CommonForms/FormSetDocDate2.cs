@@ -39,7 +39,7 @@ namespace CYDETOR.TelroNex.CommonForms
 		{
 			// Read from the editor on every access, so callers get whatever is entered when they
 			// ask.
-			get { return Data.Convert.ToDBDateTime(dateEditDocDate2.EditValue); }
+			get { return CYDETOR.Data.Convert.ToDBDateTime(dateEditDocDate2.EditValue); }
 			set 
 			{ 
 				// An empty value is stored as DBNull so the editor shows blank.

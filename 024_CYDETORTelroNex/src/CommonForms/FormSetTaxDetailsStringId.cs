@@ -38,7 +38,9 @@ namespace CYDETOR.TelroNex.CommonForms
         [DefaultString("Bill Date :")]
         TaxBillDate,
         [DefaultString("Business Name :")]
-        TaxBName
+        TaxBName,
+        [DefaultString("Tariff Code :")]
+        TariffCode
     }
     #endregion
 }

@@ -251,5 +251,56 @@ namespace CYDETOR.TelroNex.ARAP.Report
 			return false;
 		}
 
+		/// <summary>
+		/// Collects into labelList the labels of the band (and of its nested controls and detail
+		/// report bands) whose Text is bound to docNoDataMember; true when any label is bound to
+		/// supplierDocNoDataMember.
+		/// </summary>
+		private static bool TraverseBand(Band band, List<XRLabel> labelList, string docNoDataMember, string supplierDocNoDataMember)
+		{
+			bool hasSupplierDocNo = TraverseControls(band.Controls, labelList, docNoDataMember, supplierDocNoDataMember);
+			if (band is DetailReportBand)
+			{
+				foreach (Band childBand in ((DetailReportBand)band).Bands)
+				{
+					if (TraverseBand(childBand, labelList, docNoDataMember, supplierDocNoDataMember))
+						hasSupplierDocNo = true;
+				}
+			}
+			return hasSupplierDocNo;
+		}
+
+		private static bool TraverseControls(XRControlCollection collection, List<XRLabel> labelList, string docNoDataMember, string supplierDocNoDataMember)
+		{
+			bool hasSupplierDocNo = false;
+			foreach (XRControl control in collection)
+			{
+				XRLabel label = control as XRLabel;
+				if (label != null)
+				{
+					XRBinding binding = label.DataBindings["Text"];
+					if (binding != null)
+					{
+						if (binding.DataMember == docNoDataMember)
+							labelList.Add(label);
+						else if (binding.DataMember == supplierDocNoDataMember)
+							hasSupplierDocNo = true;
+					}
+				}
+				// Panels and tables (rows, cells) hold their controls in Controls.
+				if (TraverseControls(control.Controls, labelList, docNoDataMember, supplierDocNoDataMember))
+					hasSupplierDocNo = true;
+			}
+			return hasSupplierDocNo;
+		}
+
+		/// <summary>
+		/// True when a label of the band (or of its nested controls and detail report bands) has
+		/// its Text bound to supplierDocNoDataMember.
+		/// </summary>
+		private static bool CheckTraverseBand(Band band, string docNoDataMember, string supplierDocNoDataMember)
+		{
+			return TraverseBand(band, new List<XRLabel>(), docNoDataMember, supplierDocNoDataMember);
+		}
 	}
 }
