@@ -271,7 +271,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
             else
                 ShowSubCompanyOnly();
 
-			if (myMultiCurrencyMethod != MultiCurrencyMethod.None)
+			if (myMultiCurrencyMethod != MultiCurrencyMethod.AccountCurrency)
 			{
 				Helper.AddColumn(myResultDataSet, "LocalCurrencyCode", "System.String",true,myGeneralSetting.LocalCurrencyCode,CreditorAging.MASTERTABLENAME);
 				Helper.AddColumn(myResultDataSet, "LocalCurrencySymbol", "System.String", true, myGeneralSetting.LocalCurrencySymbol, CreditorAging.MASTERTABLENAME);
@@ -608,7 +608,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
                                 {
                                     decimal payAmt = Convert.ToDecimal(foreignBillRows[i]["PaymentAmt"]);
                                     decimal localPayAmt = 0;
-                                    if (myMultiCurrencyMethod != MultiCurrencyMethod.None)
+                                    if (myMultiCurrencyMethod != MultiCurrencyMethod.AccountCurrency)
                                         localPayAmt = Convert.ToDecimal(foreignBillRows[i]["LocalPaymentAmt"]);
 
                                     foreignBillRows[i].BeginEdit();
@@ -2410,7 +2410,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
                 }
 
                 // "Yes" for either conversion method.
-                if (myLastInquiredCriteria.ShowMultiCurrencyMethod != MultiCurrencyMethod.None)
+                if (myLastInquiredCriteria.ShowMultiCurrencyMethod != MultiCurrencyMethod.AccountCurrency)
                 {
                     dr["ShowInLocalCurrency"] = "Yes";
                 }
@@ -2419,7 +2419,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
                     dr["ShowInLocalCurrency"] = "No";
                 }
 
-                if (myLastInquiredCriteria.ShowMultiCurrencyMethod == MultiCurrencyMethod.None)
+                if (myLastInquiredCriteria.ShowMultiCurrencyMethod == MultiCurrencyMethod.AccountCurrency)
                 {
                     dr["ShowCurrencyBy"] = "Creditor Currency";
                 }

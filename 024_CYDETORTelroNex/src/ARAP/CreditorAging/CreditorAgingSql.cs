@@ -1341,7 +1341,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
         {
             string chequeSql = string.Empty;
 
-            if (this.myMultiCurrencyMethod != MultiCurrencyMethod.SourceCurrency)
+            if (this.myMultiCurrencyMethod != MultiCurrencyMethod.AccountCurrency)
             {
                 chequeSql = ", " + sign + "(" + prefixDetail + ".PaymentAmt * " + prefixMaster + ".ToHomeRate) AS LocalOutstanding ";
             }

@@ -217,7 +217,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorBalance
             myDsCreditorBalance.Relations.Add("BalanceDetailRelation", BalDocKey, DetKnockOffDocKey);
 
             // For second currency
-            if (multiCurrencyMethod != MultiCurrencyMethod.NoConversion)
+            if (multiCurrencyMethod != MultiCurrencyMethod.AccountCurrency)
             {
                 AddColumn("LocalCurrencySymbol", "System.String", true, myGeneralSetting.LocalCurrencySymbol, BALANCEMAINTABLENAME);
                 AddColumn("LocalCurrencyCode", "System.String", true, myGeneralSetting.LocalCurrencyCode, BALANCEMAINTABLENAME);

@@ -210,7 +210,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
                 ShowSubCompanyOnly();
 
             // The local currency code and symbol become default values on every Master row.
-            if (myMultiCurrencyMethod != MultiCurrencyMethod.DebtorCurrency)
+            if (myMultiCurrencyMethod != MultiCurrencyMethod.AccountCurrency)
             {
                 Helper.AddColumn(myResultDataSet, "LocalCurrencyCode", "System.String", true, myGeneralSetting.LocalCurrencyCode, MASTERTABLENAME);
                 Helper.AddColumn(myResultDataSet, "LocalCurrencySymbol", "System.String", true, myGeneralSetting.LocalCurrencySymbol, MASTERTABLENAME);
@@ -580,7 +580,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
                                     {
                                         decimal paymentAmt = Convert.ToDecimal(drowTransactions[x]["PaymentAmt"]);
 
-                                        if (myMultiCurrencyMethod != MultiCurrencyMethod.DebtorCurrency)
+                                        if (myMultiCurrencyMethod != MultiCurrencyMethod.AccountCurrency)
                                         {
                                             decimal localPaymentAmt = Convert.ToDecimal(drowTransactions[x]["LocalPaymentAmt"]);
                                         }
@@ -2362,12 +2362,12 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
                 else
                     rowReportOptions["ShowSubCompany"] = "No";
 
-                if (myLastInquiredCriteria.ShowMultiCurrencyMethod != MultiCurrencyMethod.DebtorCurrency)
+                if (myLastInquiredCriteria.ShowMultiCurrencyMethod != MultiCurrencyMethod.AccountCurrency)
                     rowReportOptions["ShowInLocalCurrency"] = "Yes";
                 else
                     rowReportOptions["ShowInLocalCurrency"] = "No";
 
-                if (myLastInquiredCriteria.ShowMultiCurrencyMethod == MultiCurrencyMethod.DebtorCurrency)
+                if (myLastInquiredCriteria.ShowMultiCurrencyMethod == MultiCurrencyMethod.AccountCurrency)
                     rowReportOptions["ShowCurrencyBy"] = "Debtor Currency";
                 else if (myLastInquiredCriteria.ShowMultiCurrencyMethod == MultiCurrencyMethod.LocalCurrencyByDocument)
                     rowReportOptions["ShowCurrencyBy"] = "Local Currency by Document";
