@@ -2084,7 +2084,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
             {
                 // DetailSortID is typed DateTime for date sorting, so dates order chronologically
                 // rather than as text.
-                if (myLastInquiredCriteria.DetailSorting == DueDateSortOption2.DocNo)
+                if (myLastInquiredCriteria.DetailSorting == ListingSortByOption.DocumentNo)
                     dsReport.Tables[CreditorAging.DETAILTABLENAME].Columns.Add("DetailSortID", System.Type.GetType("System.String"));
                 else
                     dsReport.Tables[CreditorAging.DETAILTABLENAME].Columns.Add("DetailSortID", System.Type.GetType("System.DateTime"));
@@ -2217,7 +2217,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
                 dsReport.Tables[CreditorAging.DETAILTABLENAME].Rows[i].BeginEdit();
                 if (myLastInquiredCriteria != null)
                 {
-                    if (myLastInquiredCriteria.DetailSorting == DueDateSortOption2.DocNo)
+                    if (myLastInquiredCriteria.DetailSorting == ListingSortByOption.DocumentNo)
                         dsReport.Tables[CreditorAging.DETAILTABLENAME].Rows[i]["DetailSortID"] = dsReport.Tables[CreditorAging.DETAILTABLENAME].Rows[i]["SupplierDocNo"];
                     else
                         dsReport.Tables[CreditorAging.DETAILTABLENAME].Rows[i]["DetailSortID"] = dsReport.Tables[CreditorAging.DETAILTABLENAME].Rows[i]["DocDate"];
@@ -2301,7 +2301,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
                     dr["SortBy"] = "Creditor Type";
                 }
 
-                if (myLastInquiredCriteria.DetailSorting == DueDateSortOption2.DocNo)
+                if (myLastInquiredCriteria.DetailSorting == ListingSortByOption.DocumentNo)
                 {
                     dr["DetailSorting"] = "Document No";
                 }
@@ -2337,7 +2337,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
                     dr["WithPurchaseAnalysis"] = "No";
                 }
 
-                if (myLastInquiredCriteria.Alignment == Alignment.LeftToRight)
+                if (myLastInquiredCriteria.Alignment == AlignmentStringID.LeftToRight)
                 {
                     dr["Alignment"] = "Left to Right";
                 }

@@ -73,16 +73,16 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
         public InternalCreditorAgingCriteria(DBSetting dbSetting)
         {
             myCreditorFilter = new Filter("Creditor", "AccNo", Localizer.GetString(ARAPStringId2.AccNo),
-                    FilterControlType.SearchPanel);
+                    FilterControlType.Creditor);
 
             myPurchaseAgentFilter = new Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId2.PurchaseAgent),
-                 FilterControlType.ComboBox);
+                 FilterControlType.PurchaseAgent);
             myAreaFilter = new Filter("Creditor", "AreaCode", Localizer.GetString(ARAPStringId2.AreaCode),
-                FilterControlType.FromToControl);
+                FilterControlType.Area);
             myCurrencyFilter = new Filter("Creditor", "CurrencyCode", Localizer.GetString(ARAPStringId2.CurrencyCode),
-                FilterControlType.PickList);
+                FilterControlType.Currency);
             myCreditorTypeFilter = new Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId2.CreditorType),
-                FilterControlType.TextBox);
+                FilterControlType.CreditorType);
 
             myShowCreditorCurrency = true;
 
@@ -308,9 +308,9 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
             // The detail sort line is prefixed with the detail label so it reads apart from the
             // main sort line.
             list.Add(Localizer.GetString(ARAPStringId2.Code_Detail) + " " + GetSortByText(Localizer.GetString(myDetailSorting)));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.WithDetails), myWithDetails));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.WithPDCheque), myWithPDCheque));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.WithPurchaseAnalysis), myWithPurchaseAnalysis));
+            list.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.WithDetails), myWithDetails));
+            list.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.WithPDCheque), myWithPDCheque));
+            list.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.WithPurchaseAnalysis), myWithPurchaseAnalysis));
             // Any alignment other than LeftToRight is shown as RightToLeft.
             if (myAlignment == AlignmentStringID.LeftToRight)
             {
@@ -330,10 +330,10 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
         protected override ArrayList GetOtherOptionsText()
         {
             ArrayList list = base.GetOtherOptionsText();
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.IncludeZeroBalance), myIncludeZeroBalance));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.ShowGroupCompany), myShowGroupCompany));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.ShowSubCompany), myShowSubCompany));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.UseDocDate2), myUseDocDate2));            
+            list.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.IncludeZeroBalance), myIncludeZeroBalance));
+            list.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.ShowGroupCompany), myShowGroupCompany));
+            list.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.ShowSubCompany), myShowSubCompany));
+            list.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.UseDocDate2), myUseDocDate2));            
             if (ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiCurrency.Enable)
             {
                 // With user-defined rates, the flag picks the caption: false shows local currency

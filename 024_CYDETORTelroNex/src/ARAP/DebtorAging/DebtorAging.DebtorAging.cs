@@ -2097,10 +2097,10 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
 
         private void AddDataDictionary(DocumentReportDataSet dsARAging)
         {
-            dsARAging.AddDataDictionary("CreditLimit", Localizer.GetString(ARAPStringId.CreditLimit));
-            dsARAging.AddDataDictionary("OverdueLimit", Localizer.GetString(ARAPStringId.OverdueLimit));
-            dsARAging.AddDataDictionary("IsGroupCompany", Localizer.GetString(ARAPStringId.IsGroupCompany));
-            dsARAging.AddDataDictionary("AccNo", Localizer.GetString(ARAPStringId.DebtorAccountNo));
+            dsARAging.AddDataDictionary("CreditLimit", Localizer.GetString(ARAPStringId2.CreditLimit));
+            dsARAging.AddDataDictionary("OverdueLimit", Localizer.GetString(ARAPStringId2.OverdueLimit));
+            dsARAging.AddDataDictionary("IsGroupCompany", Localizer.GetString(ARAPStringId2.IsGroupCompany));
+            dsARAging.AddDataDictionary("AccNo", Localizer.GetString(ARAPStringId2.DebtorAccountNo));
         }
 
         private void GenerateGrouping(DocumentReportDataSet dsReport)
@@ -2114,7 +2114,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
             {
                 // DetailSortID is DateTime when sorting by date, so rows order by time rather than
                 // as text.
-                if (myLastInquiredCriteria.DetailSorting == DebtorAgingDetailSorting.DocumentNo)
+                if (myLastInquiredCriteria.DetailSorting == ListingSortByOption.DocumentNo)
                     dsReport.Tables[DETAILTABLENAME].Columns.Add("DetailSortID", System.Type.GetType("System.String"));
                 else
                     dsReport.Tables[DETAILTABLENAME].Columns.Add("DetailSortID", System.Type.GetType("System.DateTime"));
@@ -2127,25 +2127,25 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
             DataTable dtblId = new DataTable();
             if (myLastInquiredCriteria != null)
             {
-                if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption.DebtorAgent)
+                if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption2.DebtorAgent)
                 {
                     string[] columnNames = new string[1];
                     columnNames[0] = "SalesAgent";
                     dtblId = Helper.GetAllGroupIDDescription(myDBSetting, "SalesAgent", "SalesAgent, Description ", columnNames).Tables["SalesAgent"];
                 }
-                else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption.Area)
+                else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption2.Area)
                 {
                     string[] columnNames = new string[1];
                     columnNames[0] = "AreaCode";
                     dtblId = Helper.GetAllGroupIDDescription(myDBSetting, "Area", "AreaCode, Description ", columnNames).Tables["Area"];
                 }
-                else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption.DebtorType)
+                else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption2.DebtorType)
                 {
                     string[] columnNames = new string[1];
                     columnNames[0] = "DebtorType";
                     dtblId = Helper.GetAllGroupIDDescription(myDBSetting, "DebtorType", "DebtorType, Description ", columnNames).Tables["DebtorType"];
                 }
-                else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption.ControlAccount)
+                else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption2.ControlAccount)
                 {
                     string[] columnNames = new string[1];
                     columnNames[0] = "AccNo";
@@ -2159,34 +2159,34 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
 
                 if (myLastInquiredCriteria != null)
                 {
-                    if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption.None)
+                    if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption2.None)
                     {
                         rowMaster["GroupID"] = "";
-                        rowMaster["GroupIDName"] = Localizer.GetString(DebtorGroupByOption.None);
+                        rowMaster["GroupIDName"] = Localizer.GetString(DebtorGroupByOption2.None);
                         rowMaster["GroupIDDescription"] = "";
                     }
-                    else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption.DebtorAgent)
+                    else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption2.DebtorAgent)
                     {
                         rowMaster["GroupID"] = rowMaster["SalesAgent"];
-                        rowMaster["GroupIDName"] = Localizer.GetString(DebtorGroupByOption.DebtorAgent) + ":";
+                        rowMaster["GroupIDName"] = Localizer.GetString(DebtorGroupByOption2.DebtorAgent) + ":";
 
                         DataRow rowId = dtblId.Rows.Find(rowMaster["SalesAgent"]);
                         if (rowId != null)
                             rowMaster["GroupIDDescription"] = rowId["Description"];
                     }
-                    else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption.Area)
+                    else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption2.Area)
                     {
                         rowMaster["GroupID"] = rowMaster["AreaCode"];
-                        rowMaster["GroupIDName"] = Localizer.GetString(DebtorGroupByOption.Area) + ":";
+                        rowMaster["GroupIDName"] = Localizer.GetString(DebtorGroupByOption2.Area) + ":";
 
                         DataRow rowId = dtblId.Rows.Find(rowMaster["AreaCode"]);
                         if (rowId != null)
                             rowMaster["GroupIDDescription"] = rowId["Description"];
                     }
-                    else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption.ControlAccount)
+                    else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption2.ControlAccount)
                     {
                         rowMaster["GroupID"] = rowMaster["ControlAccount"];
-                        rowMaster["GroupIDName"] = Localizer.GetString(DebtorGroupByOption.ControlAccount) + ":";
+                        rowMaster["GroupIDName"] = Localizer.GetString(DebtorGroupByOption2.ControlAccount) + ":";
 
                         DataRow rowId = dtblId.Rows.Find(rowMaster["ControlAccount"]);
                         if (rowId != null)
@@ -2197,20 +2197,20 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
                         // Every GroupBy value not matched above, DebtorType included, groups by
                         // the DebtorType column.
                         rowMaster["GroupID"] = rowMaster["DebtorType"];
-                        rowMaster["GroupIDName"] = Localizer.GetString(DebtorGroupByOption.DebtorType) + ":";
+                        rowMaster["GroupIDName"] = Localizer.GetString(DebtorGroupByOption2.DebtorType) + ":";
 
                         DataRow rowId = dtblId.Rows.Find(rowMaster["DebtorType"]);
                         if (rowId != null)
                             rowMaster["GroupIDDescription"] = rowId["Description"];
                     }
 
-                    if (myLastInquiredCriteria.SortBy == DebtorSortByOption.DebtorCode)
+                    if (myLastInquiredCriteria.SortBy == DebtorSortByOption2.DebtorCode)
                         rowMaster["SortID"] = rowMaster["AccNo"];
-                    else if (myLastInquiredCriteria.SortBy == DebtorSortByOption.CompanyName)
+                    else if (myLastInquiredCriteria.SortBy == DebtorSortByOption2.CompanyName)
                         rowMaster["SortID"] = rowMaster["CompanyName"];
-                    else if (myLastInquiredCriteria.SortBy == DebtorSortByOption.DebtorAgent)
+                    else if (myLastInquiredCriteria.SortBy == DebtorSortByOption2.DebtorAgent)
                         rowMaster["SortID"] = rowMaster["SalesAgent"];
-                    else if (myLastInquiredCriteria.SortBy == DebtorSortByOption.Area)
+                    else if (myLastInquiredCriteria.SortBy == DebtorSortByOption2.Area)
                         rowMaster["SortID"] = rowMaster["AreaCode"];
                     else
                         rowMaster["SortID"] = rowMaster["DebtorType"];
@@ -2220,7 +2220,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
                     // Without criteria there is no grouping and the sort is by AccNo; DetailSortID
                     // is left empty below.
                     rowMaster["GroupID"] = "";
-                    rowMaster["GroupIDName"] = Localizer.GetString(DebtorGroupByOption.None);
+                    rowMaster["GroupIDName"] = Localizer.GetString(DebtorGroupByOption2.None);
                     rowMaster["GroupIDDescription"] = "";
                     rowMaster["SortID"] = rowMaster["AccNo"];
                 }
@@ -2233,7 +2233,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
                 dsReport.Tables[DETAILTABLENAME].Rows[x].BeginEdit();
                 if (myLastInquiredCriteria != null)
                 {
-                    if (myLastInquiredCriteria.DetailSorting == DebtorAgingDetailSorting.DocumentNo)
+                    if (myLastInquiredCriteria.DetailSorting == ListingSortByOption.DocumentNo)
                         dsReport.Tables[DETAILTABLENAME].Rows[x]["DetailSortID"] = dsReport.Tables[DETAILTABLENAME].Rows[x]["DocNo"];
                     else
                         dsReport.Tables[DETAILTABLENAME].Rows[x]["DetailSortID"] = dsReport.Tables[DETAILTABLENAME].Rows[x]["DocDate"];
@@ -2295,18 +2295,18 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
                 rowReportOptions["ReportDate"] = myLastInquiredCriteria.ReportDate;
 
                 // Option texts are fixed English strings.
-                if (myLastInquiredCriteria.SortBy == DebtorSortByOption.DebtorCode)
+                if (myLastInquiredCriteria.SortBy == DebtorSortByOption2.DebtorCode)
                     rowReportOptions["SortBy"] = "Debtor Code";
-                else if (myLastInquiredCriteria.SortBy == DebtorSortByOption.CompanyName)
+                else if (myLastInquiredCriteria.SortBy == DebtorSortByOption2.CompanyName)
                     rowReportOptions["SortBy"] = "Company Name";
-                else if (myLastInquiredCriteria.SortBy == DebtorSortByOption.DebtorAgent)
+                else if (myLastInquiredCriteria.SortBy == DebtorSortByOption2.DebtorAgent)
                     rowReportOptions["SortBy"] = "Sales Agent";
-                else if (myLastInquiredCriteria.SortBy == DebtorSortByOption.Area)
+                else if (myLastInquiredCriteria.SortBy == DebtorSortByOption2.Area)
                     rowReportOptions["SortBy"] = "Area";
                 else
                     rowReportOptions["SortBy"] = "Debtor Type";
 
-                if (myLastInquiredCriteria.DetailSorting == DebtorAgingDetailSorting.DocumentNo)
+                if (myLastInquiredCriteria.DetailSorting == ListingSortByOption.DocumentNo)
                     rowReportOptions["DetailSorting"] = "Document No";
                 else
                     rowReportOptions["DetailSorting"] = "Document Date";
@@ -2326,20 +2326,20 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
                 else
                     rowReportOptions["WithSalesAnalysis"] = "No";
 
-                if (myLastInquiredCriteria.Alignment == ReportAlignment.LeftToRight)
+                if (myLastInquiredCriteria.Alignment == AlignmentStringID.LeftToRight)
                     rowReportOptions["Alignment"] = "Left to Right";
                 else
                     rowReportOptions["Alignment"] = "Right to Left";
 
-                if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption.None)
+                if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption2.None)
                     rowReportOptions["GroupBy"] = "None";
-                else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption.DebtorAgent)
+                else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption2.DebtorAgent)
                     rowReportOptions["GroupBy"] = "Sales Agent";
-                else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption.Area)
+                else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption2.Area)
                     rowReportOptions["GroupBy"] = "Area";
-                else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption.DebtorType)
+                else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption2.DebtorType)
                     rowReportOptions["GroupBy"] = "Debtor Type";
-                else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption.ControlAccount)
+                else if (myLastInquiredCriteria.GroupBy == DebtorGroupByOption2.ControlAccount)
                     rowReportOptions["GroupBy"] = "Control Account";
                 else
                     rowReportOptions["GroupBy"] = "Debtor Code";

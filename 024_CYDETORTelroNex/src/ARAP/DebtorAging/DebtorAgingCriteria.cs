@@ -71,11 +71,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
         {
             // A new criteria defaults to today, already without a time part.
             myReportDate = DateTime.Today;
-            myDebtorFilter = new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId2.AccNo), FilterControlType.DebtorSelect);
-            mySalesAgentFilter = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId2.SalesAgent), FilterControlType.AgentSelect);
-            myAreaFilter = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId2.AreaCode), FilterControlType.AreaSelect);
-            myCurrencyFilter = new Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId2.CurrencyCode), FilterControlType.CurrencySelect);
-            myDebtorTypeFilter = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId2.DebtorType), FilterControlType.DebtorTypeSelect);
+            myDebtorFilter = new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId2.AccNo), FilterControlType.Debtor);
+            mySalesAgentFilter = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId2.SalesAgent), FilterControlType.SalesAgent);
+            myAreaFilter = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId2.AreaCode), FilterControlType.Area);
+            myCurrencyFilter = new Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId2.CurrencyCode), FilterControlType.Currency);
+            myDebtorTypeFilter = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId2.DebtorType), FilterControlType.DebtorType);
 
             // By default amounts show in the debtor's currency; all other display flags start
             // false.
@@ -315,9 +315,9 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
             // The detail sort line is prefixed with the detail label so it reads apart from the
             // main sort line.
             list.Add(Localizer.GetString(ARAPStringId2.Code_Detail) + " " + GetSortByText(Localizer.GetString(this.myDetailSorting)));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.WithDetails), this.myWithDetails));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.WithPDCheque), this.myWithPDCheque));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.WithSalesAnalysis), this.myWithSalesAnalysis));
+            list.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.WithDetails), this.myWithDetails));
+            list.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.WithPDCheque), this.myWithPDCheque));
+            list.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.WithSalesAnalysis), this.myWithSalesAnalysis));
 
             // Any alignment value other than LeftToRight is printed as RightToLeft.
             if (this.myAlignment == AlignmentStringID.LeftToRight)
@@ -330,9 +330,9 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
         protected override ArrayList GetOtherOptionsText()
         {
             ArrayList list = base.GetOtherOptionsText();
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.IncludeZeroBalance), this.myIncludeZeroBalance));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.ShowGroupCompany), this.myShowGroupCompany));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.ShowSubCompany), this.myShowSubCompany));
+            list.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.IncludeZeroBalance), this.myIncludeZeroBalance));
+            list.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.ShowGroupCompany), this.myShowGroupCompany));
+            list.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId2.ShowSubCompany), this.myShowSubCompany));
             // Currency display lines appear only when the multi-currency module is enabled.
             // Otherwise no currency wording is added at all, whatever method is chosen.
             if (LicenseControl.ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiCurrency.Enable)
