@@ -18,12 +18,27 @@ namespace DevExpress.XtraEditors.Controls
             Caption = caption ?? string.Empty;
         }
 
+        /// <summary>Width -1 means the default width; the image is shown at imageAlignment (painting only).</summary>
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, DevExpress.Utils.HorzAlignment imageAlignment, System.Drawing.Image image) : this(kind, caption)
+        {
+            Width = width;
+            Enabled = enabled;
+            Visible = visible;
+            IsLeft = isLeft;
+            ImageAlignment = imageAlignment;
+            Image = image;
+        }
+
         public ButtonPredefines Kind { get; set; }
         public string Caption { get; set; }
         public bool Visible { get; set; }
         public bool Enabled { get; set; }
         public object Tag { get; set; }
         public bool IsDefaultButton { get; set; }
+        public int Width { get; set; } = -1;
+        public bool IsLeft { get; set; }
+        public DevExpress.Utils.HorzAlignment ImageAlignment { get; set; }
+        public System.Drawing.Image Image { get; set; }
 
         /// <summary>Position of this button in its collection, or -1.</summary>
         public int Index

@@ -195,6 +195,12 @@ namespace DevExpress.XtraGrid.Columns
         public AppearanceObject AppearanceCell { get { return myAppearanceCell; } }
         public AppearanceObject AppearanceHeader { get { return myAppearanceHeader; } }
 
+        /// <summary>True when the cells can't be changed: the column's own ReadOnly option or the view's.</summary>
+        public bool ReadOnly
+        {
+            get { return OptionsColumn.ReadOnly || (View != null && View.OptionsBehavior.ReadOnly); }
+        }
+
         private void Invalidate()
         {
             if (View != null) View.Invalidate();

@@ -58,6 +58,12 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return myDataController.DataSource; }
         }
 
+        /// <summary>Whether the view lets its cells be edited; a column view answers from OptionsBehavior.</summary>
+        public virtual bool Editable
+        {
+            get { return true; }
+        }
+
         public virtual int RowCount
         {
             get { return myDataController.RowCount; }

@@ -474,6 +474,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
         #region Editing
 
+        public override bool Editable
+        {
+            get { return OptionsBehavior.Editable; }
+        }
+
         public override bool IsEditing
         {
             get { return myIsEditing; }
