@@ -271,7 +271,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
             else
                 ShowSubCompanyOnly();
 
-			if (myMultiCurrencyMethod != MultiCurrencyMethod.None)
+			if (myMultiCurrencyMethod != MultiCurrencyMethod.AccountCurrency)
 			{
 				Helper.AddColumn(myResultDataSet, "LocalCurrencyCode", "System.String",true,myGeneralSetting.LocalCurrencyCode,CreditorAging.MASTERTABLENAME);
 				Helper.AddColumn(myResultDataSet, "LocalCurrencySymbol", "System.String", true, myGeneralSetting.LocalCurrencySymbol, CreditorAging.MASTERTABLENAME);
@@ -608,7 +608,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
                                 {
                                     decimal payAmt = Convert.ToDecimal(foreignBillRows[i]["PaymentAmt"]);
                                     decimal localPayAmt = 0;
-                                    if (myMultiCurrencyMethod != MultiCurrencyMethod.None)
+                                    if (myMultiCurrencyMethod != MultiCurrencyMethod.AccountCurrency)
                                         localPayAmt = Convert.ToDecimal(foreignBillRows[i]["LocalPaymentAmt"]);
 
                                     foreignBillRows[i].BeginEdit();
@@ -2084,7 +2084,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
             {
                 // DetailSortID is typed DateTime for date sorting, so dates order chronologically
                 // rather than as text.
-                if (myLastInquiredCriteria.DetailSorting == DueDateSortOption2.DocNo)
+                if (myLastInquiredCriteria.DetailSorting == ListingSortByOption.DocumentNo)
                     dsReport.Tables[CreditorAging.DETAILTABLENAME].Columns.Add("DetailSortID", System.Type.GetType("System.String"));
                 else
                     dsReport.Tables[CreditorAging.DETAILTABLENAME].Columns.Add("DetailSortID", System.Type.GetType("System.DateTime"));
@@ -2217,7 +2217,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
                 dsReport.Tables[CreditorAging.DETAILTABLENAME].Rows[i].BeginEdit();
                 if (myLastInquiredCriteria != null)
                 {
-                    if (myLastInquiredCriteria.DetailSorting == DueDateSortOption2.DocNo)
+                    if (myLastInquiredCriteria.DetailSorting == ListingSortByOption.DocumentNo)
                         dsReport.Tables[CreditorAging.DETAILTABLENAME].Rows[i]["DetailSortID"] = dsReport.Tables[CreditorAging.DETAILTABLENAME].Rows[i]["SupplierDocNo"];
                     else
                         dsReport.Tables[CreditorAging.DETAILTABLENAME].Rows[i]["DetailSortID"] = dsReport.Tables[CreditorAging.DETAILTABLENAME].Rows[i]["DocDate"];
@@ -2301,7 +2301,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
                     dr["SortBy"] = "Creditor Type";
                 }
 
-                if (myLastInquiredCriteria.DetailSorting == DueDateSortOption2.DocNo)
+                if (myLastInquiredCriteria.DetailSorting == ListingSortByOption.DocumentNo)
                 {
                     dr["DetailSorting"] = "Document No";
                 }
@@ -2337,7 +2337,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
                     dr["WithPurchaseAnalysis"] = "No";
                 }
 
-                if (myLastInquiredCriteria.Alignment == Alignment.LeftToRight)
+                if (myLastInquiredCriteria.Alignment == AlignmentStringID.LeftToRight)
                 {
                     dr["Alignment"] = "Left to Right";
                 }
@@ -2410,7 +2410,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
                 }
 
                 // "Yes" for either conversion method.
-                if (myLastInquiredCriteria.ShowMultiCurrencyMethod != MultiCurrencyMethod.None)
+                if (myLastInquiredCriteria.ShowMultiCurrencyMethod != MultiCurrencyMethod.AccountCurrency)
                 {
                     dr["ShowInLocalCurrency"] = "Yes";
                 }
@@ -2419,7 +2419,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
                     dr["ShowInLocalCurrency"] = "No";
                 }
 
-                if (myLastInquiredCriteria.ShowMultiCurrencyMethod == MultiCurrencyMethod.None)
+                if (myLastInquiredCriteria.ShowMultiCurrencyMethod == MultiCurrencyMethod.AccountCurrency)
                 {
                     dr["ShowCurrencyBy"] = "Creditor Currency";
                 }
