@@ -1,4 +1,3 @@
-using CYDETOR.TelroNex.Setting;
 
 namespace CYDETOR.TelroNex.GL.GSTSetting
 {

@@ -26,6 +26,14 @@ namespace CYDETOR.TelroNex.GL
     public enum AccountBalanceType
     {
         Balance,
-        UpToDateBalance
+        UpToDateBalance,
+
+        /// <summary>
+        /// Names other callers read for the same two values: AccountBalance's cache says
+        /// ProfitAndLoss and BalanceSheet; drill-downs and reports say Normal, MonthOnMonth,
+        /// UpToDate, Actual and YearToDate (balance up to the end date).
+        /// </summary>
+        ProfitAndLoss = Balance, Normal = Balance, MonthOnMonth = Balance,
+        BalanceSheet = UpToDateBalance, UpToDate = UpToDateBalance, Actual = UpToDateBalance, YearToDate = UpToDateBalance
     }
 }

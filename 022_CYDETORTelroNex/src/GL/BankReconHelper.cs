@@ -15,7 +15,12 @@ namespace CYDETOR.TelroNex.GL
     {
         All,
         ByRange,
-        ByIndividual
+        ByIndividual,
+
+        /// <summary>
+        /// Names other callers read for the same values (AccountBalance, the drill-down form).
+        /// </summary>
+        NoFilter = All, Range = ByRange, List = ByIndividual
     }
 
     /// <summary>

@@ -23,7 +23,12 @@ namespace CYDETOR.TelroNex.SearchFilter
 		UpdateStockCost, StockAssembly, StockAssemblyOrder, Consignment, SupplierConsignment, ItemType, TaxType, PaymentMethod,
 		CashBookEntrySearchAccount, ARInvoice, ARDN, ARCN, ARPayment, ARRefund, ARDeposit, ARAPContra, APInvoice, APDN,
 		APCN, APPayment, APRefund, APDeposit, PriceCategory, ShippingMethod, BonusPointRedemption, JournalEntrySearchAccount, Member,
-		BonusPointAdjustment
+		BonusPointAdjustment,
+		/// <summary>
+		/// GL account lookup of the ledger criteria (account and control account filters); the
+		/// ledger names its project and department lookups ctProjectCombo and ctDeptCombo.
+		/// </summary>
+		ctAccountCombo, ctProjectCombo = Project, ctDeptCombo = Department
 	}
 	#endregion
 

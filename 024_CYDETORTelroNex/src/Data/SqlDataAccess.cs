@@ -51,7 +51,7 @@ namespace CYDETOR.TelroNex.Data
             {
                 // After a handled SqlException the method still returns the DataSet, which may be
                 // empty or hold only the tables filled before the failure.
-                DataError.HandleSqlException(e);
+                CYDETOR.Data.DataError.HandleSqlException(e);
             }
             finally
             {
@@ -100,7 +100,7 @@ namespace CYDETOR.TelroNex.Data
             }
             catch (SqlException e)
             {
-                DataError.HandleSqlException(e);
+                CYDETOR.Data.DataError.HandleSqlException(e);
             }
             finally
             {
@@ -574,7 +574,7 @@ namespace CYDETOR.TelroNex.Data
             }
             catch (SqlException e)
             {
-                DataError.HandleSqlException(e);
+                CYDETOR.Data.DataError.HandleSqlException(e);
             }
             finally
             {
@@ -613,7 +613,7 @@ namespace CYDETOR.TelroNex.Data
             }
             catch (SqlException e)
             {
-                DataError.HandleSqlException(e);
+                CYDETOR.Data.DataError.HandleSqlException(e);
             }
             finally
             {
@@ -652,7 +652,7 @@ namespace CYDETOR.TelroNex.Data
             }
             catch (SqlException e)
             {
-                DataError.HandleSqlException(e);
+                CYDETOR.Data.DataError.HandleSqlException(e);
             }
             finally
             {

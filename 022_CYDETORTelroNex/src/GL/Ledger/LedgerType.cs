@@ -9,6 +9,20 @@ namespace CYDETOR.TelroNex.GL.Ledger
         AllWithDebtorCreditorControl,
         General,
         Debtor,
-        Creditor
+        Creditor,
+
+        /// <summary>
+        /// Names the ledger criteria, its report row and the ledger SQL read for the same five
+        /// values. The SQL filters by special account type: AllTransactionLedger takes every
+        /// account, StandardLedgerAndClosingLedger adds only the SDC/SCC control accounts to the
+        /// general ones, StandardLedger the general ones, OpeningLedger the SDR (debtor) ones and
+        /// ClosingLedger the SCR (creditor) ones. Summarized is the transaction drill-down's whole
+        /// ledger of one account.
+        /// </summary>
+        AllLedger = All, AllTransactionLedger = All, Summarized = All,
+        AllLedger_DebitCreditControlOnly = AllWithDebtorCreditorControl, StandardLedgerAndClosingLedger = AllWithDebtorCreditorControl,
+        GeneralLedger = General, StandardLedger = General,
+        DebtorLedger = Debtor, OpeningLedger = Debtor,
+        CreditorLedger = Creditor, ClosingLedger = Creditor
     }
 }

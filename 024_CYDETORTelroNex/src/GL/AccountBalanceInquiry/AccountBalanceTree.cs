@@ -26,7 +26,7 @@ namespace CYDETOR.TelroNex.GL.AccountBalanceInquiry
 		private DBSetting myDBSetting;
 		private GL myGL;
 		private AccountBalance myAccBal;
-		private AccountInquiry myAccInquiry;
+		private FinancialReport.AccountInquiry myAccInquiry;
 		private AccountBalanceType myBalType;
 		private bool myIsCashTransaction;
 		#endregion
@@ -48,7 +48,7 @@ namespace CYDETOR.TelroNex.GL.AccountBalanceInquiry
 			this.myBalanceTreeTable.Columns.Add("Balance", Type.GetType("System.Decimal"));
 			this.myGL = GL.Create(this.myDBSetting);
 			this.myAccBal = AccountBalance.Create(this.myDBSetting);
-			this.myAccInquiry = AccountInquiry.Create(this.myDBSetting);
+			this.myAccInquiry = FinancialReport.AccountInquiry.Create(this.myDBSetting);
 			this.myGLTable = this.myDBSetting.GetDataTable("SELECT A.AccNo, B.IsBSType FROM GLMAST A, AccType B WHERE A.AccType=B.AccType", false);
 			this.myGLTable.PrimaryKey = new DataColumn[] {this.myGLTable.Columns["AccNo"]};
 			// The root account gets an empty parent.

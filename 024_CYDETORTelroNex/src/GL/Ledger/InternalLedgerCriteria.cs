@@ -439,6 +439,16 @@ namespace CYDETOR.TelroNex.GL.Ledger
             set { myAddProfitToRetainedEarning = value; }
         }
 
+        private bool myShowCashTransaction;
+        /// <summary>
+        /// Set by the cash-flow drill-down; AssignFrom does not carry it into the ledger inquiry.
+        /// </summary>
+        public bool ShowCashTransaction
+        {
+            get { return myShowCashTransaction; }
+            set { myShowCashTransaction = value; }
+        }
+
         public DateTime FromDate
         {
             get { return myFromDate; }

@@ -13,7 +13,7 @@ namespace CYDETOR.TelroNex.GL
 	/// <summary>
 	/// Class for GL related calculation, e.g. Opening Balance, Period Balance...
 	/// </summary>
-	public class AccountBalance_Debug : IAccountBalance
+	public class AccountBalance : IAccountBalance
 	{
 		#region Implementation of IAccountBalance
 		protected bool myIncludeAllSubAccounts = true;
@@ -61,9 +61,9 @@ namespace CYDETOR.TelroNex.GL
         /// </summary>
         /// <param name="dbSetting">Database Setting</param>
         /// <returns>AccountBalance instance created</returns>
-        public static AccountBalance_Debug Create(DBSetting dbSetting)
+        public static AccountBalance Create(DBSetting dbSetting)
         {
-            AccountBalance_Debug result;
+            AccountBalance result;
             // Only SQL2000 server types are supported. Any other server type throws before any
             // registry or fiscal year data is read.
             if (dbSetting.ServerType == DBServerType.SQL2000)
@@ -104,7 +104,7 @@ namespace CYDETOR.TelroNex.GL
         }
 		#endregion
 
-			public AccountBalance_Debug()
+			public AccountBalance()
 			{
 			}
 
@@ -1730,7 +1730,7 @@ namespace CYDETOR.TelroNex.GL
         /// SQL Server implementation. Every query runs in its own short transaction from
         /// StartTransaction and is closed in finally.
         /// </summary>
-        public class AccountBalanceSQL_Old : AccountBalance_Debug
+        public class AccountBalanceSQL_Old : AccountBalance
         {
             public AccountBalanceSQL_Old()
 			{
@@ -3060,7 +3060,7 @@ namespace CYDETOR.TelroNex.GL
         /// </summary>
         private class AccountBalanceCache
         {
-            private AccountBalance_Debug myAccountBalance;
+            private AccountBalance myAccountBalance;
             private AccountBalanceType myAccountBalanceType;
             private Dimension myProject;
             private Dimension myDepartment;
@@ -3073,7 +3073,7 @@ namespace CYDETOR.TelroNex.GL
                 get { return myBalanceTable; }
             }
 
-            public AccountBalanceCache(AccountBalance_Debug accBal, Dimension project, Dimension department, AccountBalanceType accBalType, DateTime startDate, DateTime endDate)
+            public AccountBalanceCache(AccountBalance accBal, Dimension project, Dimension department, AccountBalanceType accBalType, DateTime startDate, DateTime endDate)
             {
                 myAccountBalance = accBal;
                 myAccountBalanceType = accBalType;
