@@ -9,7 +9,7 @@ namespace CYDETOR.Misc
 	/// <summary>
 	/// String helper.
 	/// </summary>
-	public class StringHelper
+	public static class StringHelper
 	{
 
 		/// <summary>
@@ -160,7 +160,7 @@ namespace CYDETOR.Misc
 		/// </summary>
 		/// <param name="aStr">The string to be converted.</param>
 		/// <returns>A string that replaced single quote with double single quote, e.g. it's converted to it''s.</returns>
-		public static string ToSingleQuoteString (string aStr)
+		public static string ToSingleQuoteString (this string aStr)
 		{
 			if (aStr==null)
 				throw new ArgumentNullException () ;

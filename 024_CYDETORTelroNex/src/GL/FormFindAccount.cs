@@ -150,7 +150,7 @@ namespace CYDETOR.TelroNex.GL
         private void gridView1_DoubleClick(object sender, EventArgs e)
         {
             GridView view = (GridView)sender;
-            GridHitInfo hitInfo = view.GetGridHitInfo();
+            GridHitInfo hitInfo = CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo(view);
             // Only a double-click on a row confirms. Clicks on headers or empty space are ignored.
             if (hitInfo.InRow)
             {

@@ -114,6 +114,13 @@ namespace DevExpress.Utils
             return myBackColor.IsEmpty ? defaultColor : myBackColor;
         }
 
+        /// <summary>Fills bounds with the back colour (nothing when unset); no gradient.</summary>
+        public void DrawBackground(DevExpress.Utils.Drawing.GraphicsCache cache, Rectangle bounds)
+        {
+            if (cache == null || bounds.IsEmpty || myBackColor.IsEmpty) return;
+            cache.FillRectangle(myBackColor, bounds);
+        }
+
         /// <summary>Copies every setting of another appearance.</summary>
         public virtual void Assign(AppearanceObject source)
         {

@@ -20,5 +20,18 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
         public string DisplayText { get; set; }
+
+        private DevExpress.Utils.Drawing.StyleObjectInfoArgs myInfo;
+        /// <summary>The cell's painting info (bounds and appearance on Cache), for Painter.DrawObject.</summary>
+        public DevExpress.Utils.Drawing.StyleObjectInfoArgs Info
+        {
+            get { return myInfo ?? (myInfo = new DevExpress.Utils.Drawing.StyleObjectInfoArgs(Cache, Bounds, Appearance)); }
+        }
+
+        /// <summary>The default footer cell painter (a plain fill, as every stand-in painter).</summary>
+        public DevExpress.Utils.Drawing.ObjectPainter Painter
+        {
+            get { return new DevExpress.Utils.Drawing.ObjectPainter(); }
+        }
     }
 }

@@ -98,7 +98,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The painter of this view; non-public as callers read it by reflection.</summary>
         protected GridPainter Painter { get { return myPainter; } }
 
-        /// <summary>Columns grouped (GroupIndex >= 0), in group order.</summary>
+        /// <summary>Columns grouped (GroupIndex >= 0), in group order. Setting it (as designer code
+        /// does before SortInfo.AddRange) groups that many of the first sorted columns.</summary>
         public int GroupCount
         {
             get
@@ -106,6 +107,26 @@ namespace DevExpress.XtraGrid.Views.Grid
                 int n = 0;
                 foreach (GridColumn c in Columns) if (c.GroupIndex >= 0) n++;
                 return n;
+            }
+            set
+            {
+                myGroupCountToApply = value < 0 ? 0 : value;
+                ApplyGroupCount();
+            }
+        }
+
+        private int myGroupCountToApply = -1;
+
+        /// <summary>Gives the first GroupCount sorted columns group indexes 0.., the rest -1.</summary>
+        private void ApplyGroupCount()
+        {
+            if (myGroupCountToApply < 0) return;
+            foreach (GridColumn c in Columns) c.GroupIndex = -1;
+            int i = 0;
+            foreach (GridColumnSortInfo info in SortInfo)
+            {
+                if (i >= myGroupCountToApply) break;
+                if (info.Column != null) info.Column.GroupIndex = i++;
             }
         }
 
@@ -147,6 +168,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         protected internal override void OnSortInfoChanged()
         {
+            ApplyGroupCount();
             if (StartSorting != null) StartSorting(this, EventArgs.Empty);
             base.OnSortInfoChanged();
             if (EndSorting != null) EndSorting(this, EventArgs.Empty);

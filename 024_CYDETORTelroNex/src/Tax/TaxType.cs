@@ -1,0 +1,53 @@
+using System;
+using CYDETOR.Data;
+
+namespace CYDETOR.TelroNex.Tax
+{
+	/// <summary>
+	/// Tax calculation by tax rate. The rate is a percentage: 1000 at rate 6 gives tax 60
+	/// (exclusive), while 1060 inclusive of tax at rate 6 splits into taxable 1000 and tax 60.
+	/// </summary>
+	public class TaxType
+	{
+		protected DBSetting myDBSetting;
+
+		internal TaxType()
+		{
+		}
+
+		/// <summary>
+		/// Only SQL servers are supported, as for WithholdingTax.
+		/// </summary>
+		public static TaxType Create(DBSetting dbSetting)
+		{
+			if (dbSetting.ServerType == DBServerType.SQL)
+			{
+				TaxType result = new TaxType();
+				result.myDBSetting = dbSetting;
+				return result;
+			}
+			throw new ArgumentException("Server type: " + dbSetting.ServerType + " not supported.");
+		}
+
+		/// <summary>
+		/// Calculate the tax of an amount, and return the unrounded result. With inclusiveTax the
+		/// amount already holds the tax and is split into taxable amount and tax.
+		/// </summary>
+		public TaxRecord CalcTaxAmount(decimal taxRate, decimal amount, bool inclusiveTax)
+		{
+			decimal taxableAmount;
+			decimal taxAmount;
+			if (inclusiveTax)
+			{
+				taxableAmount = amount * 100 / (100 + taxRate);
+				taxAmount = amount - taxableAmount;
+			}
+			else
+			{
+				taxableAmount = amount;
+				taxAmount = amount * taxRate / 100;
+			}
+			return new TaxRecord(taxableAmount, taxAmount);
+		}
+	}
+}
