@@ -72,7 +72,7 @@ namespace CYDETOR.TelroNex.GL.AccountBalanceInquiry
             tlAccountBalance.ForceInitialize();
             tlAccountBalance.KeyFieldName = "AccNo";
             tlAccountBalance.ParentFieldName = "ParentAccNo";
-            myAccountBalanceTree = new AccountBalanceTree(myDBSetting, balType, accNo, project, department, startDate, endDate);
+            myAccountBalanceTree = new AccountBalanceTree(myDBSetting, balType, false, accNo, project, department, startDate, endDate);
             tlAccountBalance.DataSource = myAccountBalanceTree.BalanceTreeTable;
             // This is applied after binding, so the saved layout is laid over the bound columns.
             new XtraUtils.CustomizeTreeListLayout(myDBSetting, this.Name, tlAccountBalance);
