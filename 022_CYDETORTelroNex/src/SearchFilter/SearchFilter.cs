@@ -69,6 +69,7 @@ namespace CYDETOR.TelroNex.SearchFilter
 		{
 			Initialize();
 			FilterControlClassName = filterControlClassName;
+			ControlType = FilterControlType.Custom;
 		}
 
 		public Filter(string prefix, string fieldName)
@@ -93,6 +94,7 @@ namespace CYDETOR.TelroNex.SearchFilter
 			copyFilter.From = From;
 			copyFilter.To = To;
 			copyFilter.Type = Type;
+			copyFilter.FilterControlClassName = FilterControlClassName;
 			for (int i = 0; i < Count; i++)
 				copyFilter.Add(this[i]);
 			return copyFilter;

@@ -23,7 +23,11 @@ namespace CYDETOR.TelroNex.SearchFilter
 		UpdateStockCost, StockAssembly, StockAssemblyOrder, Consignment, SupplierConsignment, ItemType, TaxType, PaymentMethod,
 		CashBookEntrySearchAccount, ARInvoice, ARDN, ARCN, ARPayment, ARRefund, ARDeposit, ARAPContra, APInvoice, APDN,
 		APCN, APPayment, APRefund, APDeposit, PriceCategory, ShippingMethod, BonusPointRedemption, JournalEntrySearchAccount, Member,
-		BonusPointAdjustment
+		BonusPointAdjustment, Custom,
+		// Other names callers use (aliases, same values): FormAdvancedSearch's search-account
+		// selectors and FormItemAdvSearch's item group and item type lookups.
+		CashBookEntryAccount = CashBookEntrySearchAccount, JournalEntryAccount = JournalEntrySearchAccount,
+		ItemGroupLookupEdit = ItemGroup, ItemTypeLookupEdit = ItemType
 	}
 	#endregion
 

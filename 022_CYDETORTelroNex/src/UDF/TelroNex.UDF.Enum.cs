@@ -114,7 +114,10 @@ namespace CYDETOR.TelroNex.UDF {
 		[DefaultString("RichText")]
 		RichText = 7,
 		[DefaultString("System")]
-		System = 8
+		System = 8,
+		// Names the item keyword search uses for the text-like types (aliases, same values): a
+		// text field shown as a text box or list combo, a memo field and an image (file) link.
+		CmbTextBox = Text, MemoField = Memo, HyperLink = ImageLink
 	}
 	#endregion
 }

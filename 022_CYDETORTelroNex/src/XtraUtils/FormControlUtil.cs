@@ -1679,7 +1679,11 @@ namespace CYDETOR.TelroNex.XtraUtils {
             /// <summary>
             /// 代表不需要设置此RepositoryItemLookUpEdit的MaxLength
             /// </summary>
-            NoSetMaxLength = 0
+            NoSetMaxLength = 0,
+            /// <summary>
+            /// An ordinary lookup: its MaxLength follows the bound column like any text editor.
+            /// </summary>
+            Normal = 1
         }
     }
 }

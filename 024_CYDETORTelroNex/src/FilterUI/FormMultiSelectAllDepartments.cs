@@ -86,7 +86,7 @@ namespace CYDETOR.TelroNex.FilterUI
       // toggle a tick.
       this.myEnterKeyFilterOption.SetNoFilter("treeList1");
       this.Tag = this.myEnterKeyFilterOption;
-      this.Icon = Application.Icon;
+      this.Icon = CYDETOR.TelroNex.Application.Icon;
 
       CustomizeTreeListLayout layout = new CustomizeTreeListLayout(this.myDBSetting, this.Name, this.treeList1);
       layout.PageHeader = "Department Listing Report";

@@ -85,7 +85,7 @@ namespace CYDETOR.TelroNex.FilterUI
 
             myEnterKeyFilterOption.SetNoFilter(this.treeList1.Name);
             this.Tag = myEnterKeyFilterOption;
-            this.Icon = Application.Icon;
+            this.Icon = CYDETOR.TelroNex.Application.Icon;
 
             XtraUtils.CustomizeTreeListLayout customizeLayout = new CYDETOR.TelroNex.XtraUtils.CustomizeTreeListLayout(myDBSetting, this.Name, treeList1, default(XtraUtils.CustomizeTreeListLayoutOption));
             customizeLayout.PageHeader = "Project Listing Report"; // shall not be localized
@@ -138,7 +138,7 @@ namespace CYDETOR.TelroNex.FilterUI
             DataView theDataView = this.myDataTable.DefaultView;
 			for (int i = 0; i < theDataView.Count; i++)
 			{
-				if (Data.Convert.ToBoolean(theDataView[i]["Check"]))
+				if (CYDETOR.Data.Convert.ToBoolean(theDataView[i]["Check"]))
 				{
 					theDataView[i]["Check"] = false;
 				}
@@ -158,7 +158,7 @@ namespace CYDETOR.TelroNex.FilterUI
             DataView theDataView = this.myDataTable.DefaultView;
             for (int i = 0; i < theDataView.Count; i++)
             {
-                if (!Data.Convert.ToBoolean(theDataView[i]["Check"]))
+                if (!CYDETOR.Data.Convert.ToBoolean(theDataView[i]["Check"]))
                 {
                     theDataView[i]["Check"] = true;
                 }
@@ -199,7 +199,7 @@ namespace CYDETOR.TelroNex.FilterUI
                 if (dr != null)
                 {
                     DataRowView drView = (DataRowView)dr;
-                    drView["Check"] = !Data.Convert.ToBoolean(drView["Check"]);
+                    drView["Check"] = !CYDETOR.Data.Convert.ToBoolean(drView["Check"]);
 
                     // Commits the toggle so the count below includes it.
                     drView.EndEdit();

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.XtraUtils;
+using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;

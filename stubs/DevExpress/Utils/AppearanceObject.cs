@@ -149,5 +149,12 @@ namespace DevExpress.Utils
             if (Changed != null) Changed(this, EventArgs.Empty);
         }
 
+        /// <summary>Releases the appearance: drops its font and image references and the Changed listeners.</summary>
+        public virtual void Dispose()
+        {
+            Changed = null;
+            myFont = null;
+            myImage = null;
+        }
     }
 }

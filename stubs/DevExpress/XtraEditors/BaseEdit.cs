@@ -211,5 +211,16 @@ namespace DevExpress.XtraEditors
             if (disposing && myToolTipComponent != null) myToolTipComponent.Dispose();
             base.Dispose(disposing);
         }
+
+        /// <summary>The binding manager of the EditValue binding (the bound list's current position), else of the first binding; null when unbound.</summary>
+        public BindingManagerBase BindingManager
+        {
+            get
+            {
+                Binding b = DataBindings["EditValue"];
+                if (b == null && DataBindings.Count > 0) b = DataBindings[0];
+                return b == null ? null : b.BindingManagerBase;
+            }
+        }
     }
 }

@@ -55,6 +55,8 @@ namespace CYDETOR.TelroNex.Stock.Item
         Find,
         GeneralSearch,
         SelectOneSearch,
+        /// <summary>FormItemSearch returns every ticked ItemCode (UCItemSelector's multi-select).</summary>
+        MultiSelectSearch,
     }
 }
 

@@ -32,5 +32,23 @@ namespace DevExpress.XtraEditors.Controls
         }
 
         internal EditorButtonCollection Collection { get; set; }
+
+        /// <summary>A button of the given kind, caption, width (-1 = automatic), enabled/visible state, side and image.</summary>
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, DevExpress.Utils.HorzAlignment imageAlignment, System.Drawing.Image image) : this(kind, caption)
+        {
+            Width = width;
+            Enabled = enabled;
+            Visible = visible;
+            IsLeft = isLeft;
+            ImageAlignment = imageAlignment;
+            Image = image;
+        }
+
+        /// <summary>Width in pixels; -1 sizes the button to its content.</summary>
+        public int Width { get; set; } = -1;
+        /// <summary>True when the button stands at the editor's left edge.</summary>
+        public bool IsLeft { get; set; }
+        public DevExpress.Utils.HorzAlignment ImageAlignment { get; set; }
+        public System.Drawing.Image Image { get; set; }
     }
 }

@@ -24,5 +24,10 @@ namespace DevExpress.XtraEditors.Repository
             edit.Properties.Assign(this);
             return edit;
         }
+
+        private readonly RepositoryItemCollection myRepositoryItems = new RepositoryItemCollection();
+
+        /// <summary>In-place editors used by the drop-down grid view's columns.</summary>
+        public RepositoryItemCollection RepositoryItems { get { return myRepositoryItems; } }
     }
 }

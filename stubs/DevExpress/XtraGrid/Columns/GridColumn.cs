@@ -206,5 +206,11 @@ namespace DevExpress.XtraGrid.Columns
         }
 
         public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
+
+        /// <summary>True when the cells cannot be changed: the column is read-only or does not allow editing.</summary>
+        public bool ReadOnly
+        {
+            get { return myOptionsColumn.ReadOnly || !myOptionsColumn.AllowEdit; }
+        }
     }
 }

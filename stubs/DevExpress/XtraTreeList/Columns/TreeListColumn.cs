@@ -56,5 +56,18 @@ namespace DevExpress.XtraTreeList.Columns
         public TreeListOptionsColumn OptionsColumn { get { return myOptionsColumn; } }
         public AppearanceObject AppearanceCell { get { return myAppearanceCell; } }
         public AppearanceObject AppearanceHeader { get { return myAppearanceHeader; } }
+
+        private readonly FormatInfo myFormat = new FormatInfo();
+
+        /// <summary>Display format of the column's cells.</summary>
+        public FormatInfo Format { get { return myFormat; } }
+
+        /// <summary>Aggregate shown in each group (row) footer under this column, and its format string ("{0}" is the value).</summary>
+        public DevExpress.XtraTreeList.SummaryItemType RowFooterSummary { get; set; } = DevExpress.XtraTreeList.SummaryItemType.None;
+        public string RowFooterSummaryStrFormat { get; set; } = string.Empty;
+
+        /// <summary>Aggregate shown in the tree list's total footer under this column, and its format string.</summary>
+        public DevExpress.XtraTreeList.SummaryItemType SummaryFooter { get; set; } = DevExpress.XtraTreeList.SummaryItemType.None;
+        public string SummaryFooterStrFormat { get; set; } = string.Empty;
     }
 }

@@ -20,5 +20,10 @@ namespace DevExpress.XtraVerticalGrid.Rows
         public string Caption { get; set; }
         public RepositoryItem RowEdit { get; set; }
         public bool ReadOnly { get; set; }
+
+        private readonly DevExpress.Utils.FormatInfo myFormat = new DevExpress.Utils.FormatInfo();
+
+        /// <summary>Display format of the row's cells.</summary>
+        public DevExpress.Utils.FormatInfo Format { get { return myFormat; } }
     }
 }

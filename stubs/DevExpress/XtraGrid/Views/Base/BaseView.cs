@@ -159,5 +159,15 @@ namespace DevExpress.XtraGrid.Views.Base
         public void ExportToRtf(string fileName) { CreateExportTable().WriteRtf(fileName); }
         public void ExportToPdf(string fileName) { CreateExportTable().WritePdf(fileName); }
         public void ExportToXml(string fileName) { CreateExportTable().WriteXml(fileName); }
+
+        /// <summary>Whether the view lets its cells be edited (a column view: OptionsBehavior.Editable and not ReadOnly).</summary>
+        public virtual bool Editable
+        {
+            get
+            {
+                ColumnView cv = this as ColumnView;
+                return cv == null || (cv.OptionsBehavior.Editable && !cv.OptionsBehavior.ReadOnly);
+            }
+        }
     }
 }
