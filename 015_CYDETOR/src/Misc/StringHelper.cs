@@ -7,10 +7,19 @@ using System.IO;
 namespace CYDETOR.Misc
 {
 	/// <summary>
-	/// String helper.
+	/// String helper. Static, so ToSingleQuoteString also reads as an extension of string.
 	/// </summary>
-	public class StringHelper
+	public static class StringHelper
 	{
+		/// <summary>
+		/// Compares two codes (item code, location, batch number, UOM) as the database and a
+		/// DataTable do: ignoring case, with null the same as "". Returns 0 when they are equal,
+		/// less than 0 when a sorts before b, more than 0 after.
+		/// </summary>
+		public static int StringCompare (string a, string b)
+		{
+			return string.Compare (a ?? "", b ?? "", StringComparison.OrdinalIgnoreCase) ;
+		}
 
 		/// <summary>
 		/// Converts an IList to a string with values separated by a specified delimiter.
@@ -160,7 +169,7 @@ namespace CYDETOR.Misc
 		/// </summary>
 		/// <param name="aStr">The string to be converted.</param>
 		/// <returns>A string that replaced single quote with double single quote, e.g. it's converted to it''s.</returns>
-		public static string ToSingleQuoteString (string aStr)
+		public static string ToSingleQuoteString (this string aStr)
 		{
 			if (aStr==null)
 				throw new ArgumentNullException () ;

@@ -10,12 +10,11 @@ namespace CYDETOR.XtraUtils
 {
 	/// <summary>
 	/// Static helpers for DevExpress grid views; moves rotate the "Seq" column values, so the bound
-	/// DataTable must have a "Seq" column and be sorted by it.
+	/// DataTable must have a "Seq" column and be sorted by it. GetGridHitInfo also reads as an
+	/// extension of GridView.
 	/// </summary>
-	public class GridViewUtils
+	public static class GridViewUtils
 	{
-		internal GridViewUtils()
-		{ }
 
 		public static void UpdateData(GridView view)
 		{
@@ -169,7 +168,7 @@ namespace CYDETOR.XtraUtils
 			MultiSelectRows[0].EndEdit();
 		}
 
-		public static GridHitInfo GetGridHitInfo(GridView gridView)
+		public static GridHitInfo GetGridHitInfo(this GridView gridView)
 		{
 			// Mouse position is read when called, so the result is only meaningful inside a mouse
 			// event.

@@ -76,7 +76,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 			}
 			catch (SqlException ex)
 			{
-				Data.DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 			}
 			finally
 			{
@@ -278,7 +278,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 			}
 			catch (SqlException ex)
 			{
-				Data.DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 			}
 			finally
 			{
@@ -339,7 +339,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 			}
 			catch (SqlException ex)
 			{
-				Data.DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 			}
 			finally
 			{
