@@ -194,7 +194,7 @@ namespace CYDETOR.XtraUtils
 
 		// Based on
 		// http://www.devexpress.com/Support/Center/e/E928.aspx
-		public static void EnableRightMouseDownAsRowSelect(GridView gridView)
+		public static void EnableRightMouseDownAsRowSelect(this GridView gridView)
 		{
 			gridView.MouseDown += new MouseEventHandler(GridView_MouseDown);
 		}

@@ -36,8 +36,8 @@ namespace CYDETOR.TelroNex.Stock.Item
 
 			// BalQty sums every UOM balance of the item times its rate, so it is in base units,
 			// e.g. 2 boxes at rate 12 plus 5 units at rate 1 give 29. Costing codes 0 to 3 get
-			// their own labels and any other code shows the fixed average cost label. The last
-			// join exposes the base-unit ItemUOM row to the extra columns.
+			// their own labels and any other code (4) shows the last one, in CostingMethod's
+			// order. The last join exposes the base-unit ItemUOM row to the extra columns.
 			SQLCmd = string.Format("SELECT A.BalQty, CostingMethod = CASE WHEN Item.CostingMethod = 0 THEN '{0}' " +
 								"WHEN Item.CostingMethod = 1 THEN '{1}' " +
 								"WHEN Item.CostingMethod = 2 THEN '{2}' " +
@@ -51,11 +51,11 @@ namespace CYDETOR.TelroNex.Stock.Item
 								") A ON Item.ItemCode = A.ItemCode " +
 								"LEFT OUTER JOIN ItemUOM ON Item.ItemCode = ItemUOM.ItemCode AND ItemUOM.UOM = Item.BaseUOM " + 
 								"ORDER BY Item.ItemCode",
-								Localizer.GetString(CostingMethod.LastCost),
-								Localizer.GetString(CostingMethod.Fifo),
-								Localizer.GetString(CostingMethod.AverageCost),
-								Localizer.GetString(CostingMethod.CostPlugging),
-								Localizer.GetString(CostingMethod.FixedAverageCost));
+								Localizer.GetString(CostingMethod.FixedCost),
+								Localizer.GetString(CostingMethod.WeightedAverage),
+								Localizer.GetString(CostingMethod.FIFO),
+								Localizer.GetString(CostingMethod.LIFO),
+								Localizer.GetString(CostingMethod.MostRecently));
 			// Clear keeps the columns, so an EncodedCost column added by an earlier load survives.
 			myItemTable.Clear();
 

@@ -169,5 +169,11 @@ namespace DevExpress.XtraGrid.Views.Base
                 return cv == null || (cv.OptionsBehavior.Editable && !cv.OptionsBehavior.ReadOnly);
             }
         }
+
+        /// <summary>Moves the input focus to the grid showing this view; false when it has none or cannot take focus.</summary>
+        public bool Focus()
+        {
+            return myGridControl != null && myGridControl.Focus();
+        }
     }
 }
