@@ -7,11 +7,10 @@ using System.IO;
 namespace CYDETOR.Misc
 {
 	/// <summary>
-	/// String helper.
+	/// String helper. Static, so ToSingleQuoteString also reads as an extension of string.
 	/// </summary>
 	public static class StringHelper
 	{
-
 		/// <summary>
 		/// Converts an IList to a string with values separated by a specified delimiter.
 		/// </summary>

@@ -10,7 +10,8 @@ namespace CYDETOR.XtraUtils
 {
 	/// <summary>
 	/// Static helpers for DevExpress grid views; moves rotate the "Seq" column values, so the bound
-	/// DataTable must have a "Seq" column and be sorted by it.
+	/// DataTable must have a "Seq" column and be sorted by it. GetGridHitInfo also reads as an
+	/// extension of GridView.
 	/// </summary>
 	public static class GridViewUtils
 	{

@@ -212,5 +212,6 @@ namespace DevExpress.XtraGrid.Columns
         }
 
         public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
+
     }
 }
