@@ -52,11 +52,11 @@ namespace CYDETOR.TelroNex.Stock.Item
     /// </summary>
     public enum Action
     {
-        MultiSelectSearch,
+        Find,
         GeneralSearch,
         SelectOneSearch,
-        /// <summary>FormItemSearch returns every ticked ItemCode (UCItemSelector's multi-select).</summary>
-        MultiSelectSearch,
+        /// <summary>FormItemSearch's name for Find: it returns every ticked ItemCode (UCItemSelector's multi-select).</summary>
+        MultiSelectSearch = Find,
     }
 }
 
