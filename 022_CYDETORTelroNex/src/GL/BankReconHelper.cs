@@ -18,9 +18,10 @@ namespace CYDETOR.TelroNex.GL
         ByIndividual,
 
         /// <summary>
-        /// Names other callers read for the same values (AccountBalance, the drill-down form).
+        /// Names other callers read for the same values (AccountBalance, the drill-down form, the
+        /// financial reports' AccountInquiry: Custom and Selection are the listed values).
         /// </summary>
-        NoFilter = All, Range = ByRange, List = ByIndividual
+        NoFilter = All, Range = ByRange, List = ByIndividual, Custom = ByIndividual, Selection = ByIndividual
     }
 
     /// <summary>
