@@ -1,0 +1,290 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Text;
+using CYDETOR.Data;
+using Convert = CYDETOR.Data.Convert;
+
+namespace CYDETOR.TelroNex.Document
+{
+    /// <summary>
+    /// Document services over one database. For the stock card it fills, for each movement row,
+    /// the document number, description and reference number of the document behind it, and the
+    /// serial numbers of its line.
+    /// <para>
+    /// Which table holds a document type is told by GetStockCardDocumentInfoSQLDelegate (the SQL
+    /// of DocKey, DocNo, Description and RefDocNo for a type, one ? for the comma list of
+    /// DocKeys) and GetStockCardSerialNoListSQLDelegate (the SQL of DocType, DocKey, DtlKey and
+    /// SerialNumber, one ? for the same list). Modules may register their own; the types of the
+    /// suite's own document tables are answered by default. A type nobody answers keeps no
+    /// number, and its description is the type's name.
+    /// </para>
+    /// </summary>
+    public class Document
+    {
+        #region Stock card SQL registry
+
+        private static readonly List<GetStockCardDocumentInfoSQLDelegate> myStockCardDocumentInfoSQLList = new List<GetStockCardDocumentInfoSQLDelegate>();
+        private static readonly List<GetStockCardSerialNoListSQLDelegate> myStockCardSerialNoListSQLList = new List<GetStockCardSerialNoListSQLDelegate>();
+
+        /// <summary>
+        /// The header table of each document type that moves stock, as the suite names them.
+        /// </summary>
+        private static readonly Dictionary<string, string> myDocumentTables = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+        {
+            { DocumentType.DeliveryOrder, "DO" },
+            { DocumentType.Invoice, "IV" },
+            { DocumentType.CashSale, "CS" },
+            { DocumentType.CreditNote, "CN" },
+            { DocumentType.DebitNote, "DN" },
+            { DocumentType.DeliveryReturn, "DR" },
+            { DocumentType.Consignment, "CSGN" },
+            { DocumentType.SupplierConsignment, "SupplierCSGN" },
+            { DocumentType.GoodsReceive, "GR" },
+            { DocumentType.PurchaseInvoice, "PI" },
+            { DocumentType.CashPurchase, "CP" },
+            { DocumentType.PurchaseReturn, "PR" },
+            { DocumentType.GoodsReturn, "GT" },
+            { DocumentType.StockTransfer, "XFER" },
+            { DocumentType.StockAdjustment, "ADJ" },
+            { DocumentType.StockIssue, "ISS" },
+            { DocumentType.StockReceive, "RCV" },
+            { DocumentType.StockWriteOff, "WOFF" },
+            { DocumentType.StockAssembly, "ASM" },
+            { DocumentType.UOMConversion, "UOMConv" },
+            { DocumentType.UpdateCost, "UpdateCost" },
+        };
+
+        /// <summary>
+        /// Document types whose header has no reference number.
+        /// </summary>
+        private static readonly List<string> myTypesWithoutRefDocNo = new List<string> { DocumentType.UOMConversion, DocumentType.UpdateCost };
+
+        static Document()
+        {
+            myStockCardDocumentInfoSQLList.Add(GetDefaultStockCardDocumentInfoSQL);
+            myStockCardSerialNoListSQLList.Add(GetDefaultStockCardSerialNoListSQL);
+        }
+
+        /// <summary>
+        /// A module's answer is asked before the ones registered earlier, so it can override them.
+        /// </summary>
+        public static void RegisterStockCardDocumentInfoSQL(GetStockCardDocumentInfoSQLDelegate getSQL)
+        {
+            if (getSQL == null) throw new ArgumentNullException("getSQL");
+            lock (myStockCardDocumentInfoSQLList)
+                myStockCardDocumentInfoSQLList.Insert(0, getSQL);
+        }
+
+        public static void RegisterStockCardSerialNoListSQL(GetStockCardSerialNoListSQLDelegate getSQL)
+        {
+            if (getSQL == null) throw new ArgumentNullException("getSQL");
+            lock (myStockCardSerialNoListSQLList)
+                myStockCardSerialNoListSQLList.Insert(0, getSQL);
+        }
+
+        private static string GetDefaultStockCardDocumentInfoSQL(string docType)
+        {
+            string table;
+            if (!myDocumentTables.TryGetValue(docType, out table))
+                return null;
+            string refDocNo = myTypesWithoutRefDocNo.Contains(docType) ? "NULL AS RefDocNo" : "RefDocNo";
+            return "SELECT DocKey, DocNo, Description, " + refDocNo + " FROM " + table + " WHERE DocKey IN (SELECT * FROM List(?))";
+        }
+
+        private static string GetDefaultStockCardSerialNoListSQL(string docType)
+        {
+            if (!myDocumentTables.ContainsKey(docType))
+                return null;
+            return "SELECT DocType, DocKey, DtlKey, SerialNumber FROM SerialNoTrans WHERE DocKey IN (SELECT * FROM List(?)) ORDER BY DtlKey, SerialNumber";
+        }
+
+        /// <summary>
+        /// The first non-empty SQL the registered answers give for the type, or null.
+        /// </summary>
+        internal static string GetStockCardDocumentInfoSQL(string docType)
+        {
+            lock (myStockCardDocumentInfoSQLList)
+            {
+                foreach (GetStockCardDocumentInfoSQLDelegate getSQL in myStockCardDocumentInfoSQLList)
+                {
+                    string sql = getSQL(docType);
+                    if (!string.IsNullOrEmpty(sql))
+                        return sql;
+                }
+            }
+            return null;
+        }
+
+        internal static string GetStockCardSerialNoListSQL(string docType)
+        {
+            lock (myStockCardSerialNoListSQLList)
+            {
+                foreach (GetStockCardSerialNoListSQLDelegate getSQL in myStockCardSerialNoListSQLList)
+                {
+                    string sql = getSQL(docType);
+                    if (!string.IsNullOrEmpty(sql))
+                        return sql;
+                }
+            }
+            return null;
+        }
+
+        #endregion
+
+        protected DBSetting myDBSetting;
+
+        protected Document()
+        {
+        }
+
+        /// <summary>
+        /// Only SQL Server is handled; any other server type throws.
+        /// </summary>
+        public static Document CreateDocument(DBSetting dbSetting)
+        {
+            if (dbSetting == null) throw new ArgumentNullException("dbSetting");
+
+            Document result = null;
+            if (dbSetting.ServerType == DBServerType.SQL)
+                result = new Document();
+            else
+                dbSetting.ThrowServerTypeNotSupportedException();
+
+            result.myDBSetting = dbSetting;
+            return result;
+        }
+
+        /// <summary>
+        /// Fills DocNo, Description, RefDocNo and SerialNoList of every row of a stock card detail
+        /// table from its DocType, DocKey and DtlKey. Each document type is read with one query
+        /// for all its documents.
+        /// </summary>
+        public void FillStockCardDocumentInfo(DataTable detailTable)
+        {
+            if (detailTable == null) throw new ArgumentNullException("detailTable");
+
+            // The rows of each type, in table order.
+            Dictionary<string, List<DataRow>> rowsByType = new Dictionary<string, List<DataRow>>(StringComparer.OrdinalIgnoreCase);
+            foreach (DataRow row in detailTable.Rows)
+            {
+                if (row.RowState == DataRowState.Deleted)
+                    continue;
+                string docType = row["DocType"].ToString().Trim();
+                List<DataRow> rows;
+                if (!rowsByType.TryGetValue(docType, out rows))
+                {
+                    rows = new List<DataRow>();
+                    rowsByType.Add(docType, rows);
+                }
+                rows.Add(row);
+            }
+
+            foreach (KeyValuePair<string, List<DataRow>> pair in rowsByType)
+            {
+                Dictionary<long, StockCardDocumentInfo> infos = LoadStockCardDocumentInfo(pair.Key, pair.Value);
+                Dictionary<string, string> serialNoLists = LoadSerialNoLists(pair.Key, pair.Value);
+
+                foreach (DataRow row in pair.Value)
+                {
+                    StockCardDocumentInfo info;
+                    if (!infos.TryGetValue(Convert.ToInt64(row["DocKey"]), out info))
+                        info = new StockCardDocumentInfo(null, DocumentType.ToLocalizedString(pair.Key), null);
+
+                    row.BeginEdit();
+                    row["DocNo"] = (object)info.DocNo ?? DBNull.Value;
+                    row["Description"] = (object)info.Description ?? DBNull.Value;
+                    row["RefDocNo"] = (object)info.RefDocNo ?? DBNull.Value;
+                    if (detailTable.Columns.Contains("SerialNoList"))
+                    {
+                        string serialNoList;
+                        if (serialNoLists.TryGetValue(SerialNoKey(row["DocKey"], row["DtlKey"]), out serialNoList))
+                            row["SerialNoList"] = serialNoList;
+                    }
+                    row.EndEdit();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The comma list of the rows' distinct document keys, as List(?) takes it.
+        /// </summary>
+        private static string GetDocKeyList(List<DataRow> rows)
+        {
+            List<long> keys = new List<long>();
+            foreach (DataRow row in rows)
+            {
+                if (row["DocKey"] == DBNull.Value)
+                    continue;
+                long docKey = Convert.ToInt64(row["DocKey"]);
+                if (!keys.Contains(docKey))
+                    keys.Add(docKey);
+            }
+            StringBuilder sb = new StringBuilder();
+            foreach (long key in keys)
+            {
+                if (sb.Length > 0)
+                    sb.Append(',');
+                sb.Append(key);
+            }
+            return sb.ToString();
+        }
+
+        private Dictionary<long, StockCardDocumentInfo> LoadStockCardDocumentInfo(string docType, List<DataRow> rows)
+        {
+            Dictionary<long, StockCardDocumentInfo> result = new Dictionary<long, StockCardDocumentInfo>();
+            string sql = GetStockCardDocumentInfoSQL(docType);
+            string docKeyList = GetDocKeyList(rows);
+            if (sql == null || docKeyList.Length == 0)
+                return result;
+
+            DataTable table = myDBSetting.GetDataTable(sql, true, docKeyList);
+            foreach (DataRow row in table.Rows)
+            {
+                long docKey = Convert.ToInt64(row["DocKey"]);
+                if (!result.ContainsKey(docKey))
+                    result.Add(docKey, new StockCardDocumentInfo(NullableString(row["DocNo"]), NullableString(row["Description"]), NullableString(row["RefDocNo"])));
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The serial numbers of each document line, joined with ", " in the order the SQL gives.
+        /// Rows of other document types sharing a DocKey are left out.
+        /// </summary>
+        private Dictionary<string, string> LoadSerialNoLists(string docType, List<DataRow> rows)
+        {
+            Dictionary<string, string> result = new Dictionary<string, string>();
+            string sql = GetStockCardSerialNoListSQL(docType);
+            string docKeyList = GetDocKeyList(rows);
+            if (sql == null || docKeyList.Length == 0)
+                return result;
+
+            DataTable table = myDBSetting.GetDataTable(sql, true, docKeyList);
+            bool hasDocType = table.Columns.Contains("DocType");
+            foreach (DataRow row in table.Rows)
+            {
+                if (hasDocType && string.Compare(row["DocType"].ToString().Trim(), docType, true) != 0)
+                    continue;
+                string key = SerialNoKey(row["DocKey"], row["DtlKey"]);
+                string serialNo = row["SerialNumber"].ToString();
+                string list;
+                if (result.TryGetValue(key, out list))
+                    result[key] = list + ", " + serialNo;
+                else
+                    result.Add(key, serialNo);
+            }
+            return result;
+        }
+
+        private static string SerialNoKey(object docKey, object dtlKey)
+        {
+            return docKey.ToString() + "/" + dtlKey.ToString();
+        }
+
+        private static string NullableString(object value)
+        {
+            return value == null || value == DBNull.Value ? null : value.ToString();
+        }
+    }
+}
