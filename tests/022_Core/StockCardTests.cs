@@ -1,0 +1,138 @@
+using System;
+using System.Data;
+using System.Reflection;
+using CYDETOR.TelroNex.Document;
+using CYDETOR.TelroNex.Settings;
+using CYDETOR.TelroNex.Stock.StockCard;
+using Xunit;
+
+namespace Tests.Core
+{
+	public class StockCardTests
+	{
+		/// <summary>
+		/// A stock card whose queries hand back fixed tables, in the columns StockCardSql selects,
+		/// so the running balance runs without a server.
+		/// </summary>
+		private class InMemoryStockCard : StockCard
+		{
+			public InMemoryStockCard(CYDETOR.Data.DBSetting dbSetting)
+			{
+				myDBSetting = dbSetting;
+				myDecimalSetting = DecimalSetting.GetOrCreate(dbSetting);
+				myUOMOption = ShowUOMOption.NotMultiUOM;
+				myBatchOption = PrintBatchOption.PrintBatch;
+				myResultDataSet = new DataSet();
+			}
+
+			private static DataTable KeyTable(string name)
+			{
+				DataTable table = new DataTable(name);
+				table.Columns.Add("Location", typeof(string));
+				table.Columns.Add("ItemCode", typeof(string));
+				table.Columns.Add("BatchNo", typeof(string));
+				table.Columns.Add("UOM", typeof(string));
+				return table;
+			}
+
+			private static DataTable MasterTable(string name)
+			{
+				DataTable table = KeyTable(name);
+				foreach (string column in new[] { "Balance", "TotalCost", "BalanceQty", "BalanceCost" })
+					table.Columns.Add(column, typeof(decimal));
+				return table;
+			}
+
+			protected override void QueryMasterTable()
+			{
+				DataTable master = MasterTable(MASTERTABLE);
+				// Opening: 10 PCS costing 100.
+				master.Rows.Add("HQ", "A1", "", "PCS", 10m, 100m, 10m, 100m);
+				master.PrimaryKey = new[] { master.Columns["Location"], master.Columns["ItemCode"], master.Columns["BatchNo"], master.Columns["UOM"] };
+				master.AcceptChanges();
+				myResultDataSet.Tables.Add(master);
+			}
+
+			protected override void QueryMissingMasterTable()
+			{
+				myResultDataSet.Tables.Add(MasterTable(MASTERMISSINGTABLE));
+			}
+
+			protected override void QueryDetailTable()
+			{
+				DataTable detail = KeyTable(DETAILTABLE);
+				detail.Columns.Add("StockDTLKey", typeof(long));
+				detail.Columns.Add("DocType", typeof(string));
+				detail.Columns.Add("DocKey", typeof(long));
+				detail.Columns.Add("DtlKey", typeof(long));
+				foreach (string column in new[] { "Qty", "Cost", "TotalCost", "AdjustedCost" })
+					detail.Columns.Add(column, typeof(decimal));
+				detail.Columns.Add("FIFOSeq", typeof(long));
+				detail.Columns.Add("FIFOQty", typeof(decimal));
+				detail.Columns.Add("FIFOCost", typeof(decimal));
+				// A point-of-sale issue of 4 drawn from two cost layers (3 at 10, 1 at 10), then
+				// an opening entry of 6 costing 66.
+				detail.Rows.Add("HQ", "A1", "", "PCS", 1L, "OS", 5L, 50L, -4m, 10m, -40m, 0m, 1L, -3m, 10m);
+				detail.Rows.Add("HQ", "A1", "", "PCS", 1L, "OS", 5L, 50L, -4m, 10m, -40m, 0m, 2L, -1m, 10m);
+				detail.Rows.Add("HQ", "A1", "", "PCS", 2L, "OB", 7L, 70L, 6m, 11m, 66m, 0m, DBNull.Value, DBNull.Value, DBNull.Value);
+				// As SqlDataAdapter.Fill leaves them: StockCard deletes rows by index, which only
+				// marks unchanged rows.
+				detail.AcceptChanges();
+				myResultDataSet.Tables.Add(detail);
+			}
+
+			protected override void QueryItemSNTable()
+			{
+				DataTable itemSN = new DataTable(ITEMSNTABLE);
+				itemSN.Columns.Add("SerialNumber", typeof(string));
+				itemSN.Columns.Add("ItemCode", typeof(string));
+				itemSN.Columns.Add("BatchNo", typeof(string));
+				itemSN.Columns.Add("Location", typeof(string));
+				myResultDataSet.Tables.Add(itemSN);
+			}
+
+			public void Run()
+			{
+				foreach (string step in new[] { "GetStockCards", "CreateRelationship" })
+					typeof(StockCard).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
+			}
+		}
+
+		[Fact]
+		public void RunsBalancesOverMovementsAndSplitsFIFOLayers()
+		{
+			InMemoryStockCard card = new InMemoryStockCard(OfflineBook.Create("StockCard"));
+			card.Run();
+
+			DataTable detail = card.ResultDataSet.Tables[StockCard.DETAILTABLE];
+			Assert.Equal(2, detail.Rows.Count);
+
+			// The issue: balance 10 - 4, shown with its first layer's quantity.
+			DataRow issue = detail.Rows.Find(1L);
+			Assert.Equal(6m, issue["Balance"]);
+			Assert.Equal(60m, issue["BalanceCost"]);
+			Assert.Equal(-4m, issue["OutQty"]);
+			Assert.Equal(-3m, issue["Qty"]);
+
+			DataRow opening = detail.Rows.Find(2L);
+			Assert.Equal(12m, opening["Balance"]);
+			Assert.Equal(126m, opening["BalanceCost"]);
+			Assert.Equal(6m, opening["InQty"]);
+			Assert.Equal(10.5m, opening["AverageBalanceCost"]);
+			// No document table is known for these types, so the description is the type's name.
+			Assert.Equal(DocumentType.ToLocalizedString("OB"), opening["Description"]);
+
+			// The second cost layer moved to the subdetail, under its movement.
+			DataRow[] layers = issue.GetChildRows("DetailSubdetailRelation");
+			Assert.Single(layers);
+			Assert.Equal(-1m, layers[0]["FIFOQty"]);
+
+			DataRow master = card.ResultDataSet.Tables[StockCard.MASTERTABLE].Rows[0];
+			Assert.Equal(12m, master["BalanceQty"]);
+			Assert.Equal(126m, master["BalanceCost"]);
+			Assert.Equal(10m, master["AverageBFCost"]);
+			Assert.Equal(10.5m, master["AverageBalanceCost"]);
+			Assert.Equal(2, master.GetChildRows("MasterDetailRelation").Length);
+		}
+	}
+}
