@@ -33,6 +33,26 @@ namespace Tests.Core
 		}
 	}
 
+	public class TaxTransTests
+	{
+		private static void Add(CYDETOR.TelroNex.Tax.TaxTrans trans, long sourceDtlKey)
+		{
+			trans.Add("SR", CYDETOR.TelroNex.Tax.TaxSupplyPurchase.Supply, "IV-1", DateTime.Today, DateTime.Today, null, null, "", "", "MYR", 1m,
+				100m, 100m, 6m, 6m, sourceDtlKey, 1, 6m, "", "", "", "", "", "", "", "", null, "");
+		}
+
+		[Fact]
+		public void EachDocumentLineGivesOneTaxLine()
+		{
+			CYDETOR.TelroNex.Tax.TaxTrans trans = new CYDETOR.TelroNex.Tax.TaxTrans(OfflineBook.Create("Tax"), "IV", 10);
+			Add(trans, 1);
+			Add(trans, 2);
+			Assert.Equal(2, trans.Count);
+			Assert.Throws<ConstraintException>(() => Add(trans, 2));
+			Assert.Equal(2, trans.Count);
+		}
+	}
+
 	public class CurrencyTests
 	{
 		private class RateTable : Currency
