@@ -269,7 +269,7 @@ namespace CYDETOR.TelroNex.Scripting
 					codeProvider = new Microsoft.VisualBasic.VBCodeProvider();
 				System.CodeDom.Compiler.CompilerResults result = CYDETOR.Misc.CodeDomHelper.CompileCode(unit, codeProvider, (string[])null);
 
-				if (result.Errors.Count == 0)
+				if (!result.Errors.HasErrors) // warnings (such as CS1685 from the facade assemblies beside the program) do not stop a script
 				{
 					Type assemblyType = result.CompiledAssembly.GetExportedTypes()[0];
 					if (entry != null)
@@ -373,7 +373,7 @@ namespace CYDETOR.TelroNex.Scripting
 							codeProvider = new Microsoft.VisualBasic.VBCodeProvider();
 						System.CodeDom.Compiler.CompilerResults result = CYDETOR.Misc.CodeDomHelper.CompileCode(unit, codeProvider, (string[])null);
 
-						if (result.Errors.Count == 0)
+						if (!result.Errors.HasErrors)
 						{
 							// Only the first exported type of the compiled assembly is used.
 							Type assemblyType = result.CompiledAssembly.GetExportedTypes()[0];
