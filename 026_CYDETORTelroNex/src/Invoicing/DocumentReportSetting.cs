@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.XtraReport;
 using CYDETOR.TelroNex.Settings;
 
 namespace CYDETOR.TelroNex.Invoicing

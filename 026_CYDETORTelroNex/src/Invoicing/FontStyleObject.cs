@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using CYDETOR.Data;
-using CYDETOR.Cache;
 
 namespace CYDETOR.TelroNex.Invoicing
 {

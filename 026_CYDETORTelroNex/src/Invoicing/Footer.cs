@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 
 using CYDETOR.Data;
-using CYDETOR.Cache;
 using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.Invoicing

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.Localization.Invoicing;
 using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.Invoicing

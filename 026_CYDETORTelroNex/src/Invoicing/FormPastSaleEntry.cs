@@ -9,7 +9,6 @@ using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.Parser;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Inquiry.UserControls;

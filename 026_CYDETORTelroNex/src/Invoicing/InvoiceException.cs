@@ -5,15 +5,11 @@ using CYDETOR.TelroNex;
 using System;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Search;
-using CYDETOR.TelroNex.DataGridView;
 using CYDETOR.TelroNex.Inquiry;
 using System.Data;
 using CYDETOR.TelroNex.GeneralMaint;
 using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Inventory.SerialNo;
-using CYDETOR.TelroNex.Accounting;
 
 
 

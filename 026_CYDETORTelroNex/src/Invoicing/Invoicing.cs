@@ -583,8 +583,8 @@ namespace CYDETOR.TelroNex.Invoicing
 		{
 			get
 			{
-				if (myDocument.Action == Action.Create)
-					return TelroNex.Document.EditWindowMode.Create;
+				if (myDocument.Action == Action.New)
+					return TelroNex.Document.EditWindowMode.New;
 				else if (myDocument.Action == Action.Edit)
 					return TelroNex.Document.EditWindowMode.Edit;
 				else
@@ -667,8 +667,8 @@ namespace CYDETOR.TelroNex.Invoicing
 		{
 			get
 			{
-				if (myDocument.Action == Action.Create)
-					return TelroNex.Document.EditWindowMode.Create;
+				if (myDocument.Action == Action.New)
+					return TelroNex.Document.EditWindowMode.New;
 				else if (myDocument.Action == Action.Edit)
 					return TelroNex.Document.EditWindowMode.Edit;
 				else
@@ -744,8 +744,8 @@ namespace CYDETOR.TelroNex.Invoicing
 		{
 			get
 			{
-				if (myDocument.Action == Action.Create)
-					return TelroNex.Document.EditWindowMode.Create;
+				if (myDocument.Action == Action.New)
+					return TelroNex.Document.EditWindowMode.New;
 				else if (myDocument.Action == Action.Edit)
 					return TelroNex.Document.EditWindowMode.Edit;
 				else

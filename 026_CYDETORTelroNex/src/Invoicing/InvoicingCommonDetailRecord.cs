@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.Inventory;
 using CYDETOR.TelroNex.Settings;
 using Convert = CYDETOR.Data.Convert;
 

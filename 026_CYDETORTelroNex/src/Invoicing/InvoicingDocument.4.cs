@@ -6,7 +6,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.Utils;
-using CYDETOR.Print;
 using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.Invoicing

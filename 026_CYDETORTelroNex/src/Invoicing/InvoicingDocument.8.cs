@@ -5,24 +5,15 @@ using System.Windows.Forms;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.CommonMenu;
 using CYDETOR.Utils;
 
-using CYDETOR.TelroNex.Parameter;
 using CYDETOR.TelroNex.Tax;
-using CYDETOR.TelroNex.Print;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.Parser;
-using CYDETOR.TelroNex.Invoicing.FlexiFormDocument;
-using CYDETOR.TelroNex.Billing;
-using CYDETOR.TelroNex.XtraReport;
-using CYDETOR.TelroNex.Invoicing.Commitment;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Common;
 using DevExpress.XtraReports.UI;
 using System.Data.Common;
 using CYDETOR.TelroNex.Evaluator;
-using CYDETOR.SQLEditor;
 using CYDETOR.Application;
 using System.Globalization;
 using Convert = CYDETOR.Data.Convert;

@@ -7,7 +7,6 @@ using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.PointOfSales;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.Misc;
 

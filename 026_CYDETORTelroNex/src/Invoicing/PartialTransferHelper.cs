@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using Convert = CYDETOR.Data.Convert;
 

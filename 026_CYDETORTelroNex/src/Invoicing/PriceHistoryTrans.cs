@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.Stock.StockItem;
 using CYDETOR.TelroNex.Common;
 using Convert = CYDETOR.Data.Convert;
 

@@ -9,21 +9,11 @@ using CYDETOR.TelroNex.Authentication;
 
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.SQL;
-using CYDETOR.TelroNex.CalculationEngine;
-using CYDETOR.TelroNex.TaxProcessing;
-using CYDETOR.TelroNex.Reminder;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.Data.ClassBuilder;
 using CYDETOR.Localization;
-using CYDETOR.Util;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Stock.ItemStructure;
-using CYDETOR.TelroNex.SerialNumber.ItemStructure;
-using CYDETOR.TelroNex.Cheque;
-using CYDETOR.TelroNexMobile;
 
 namespace CYDETOR.TelroNex.Invoicing
 {

@@ -11,7 +11,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.UOMConversion;
 using DevExpress.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;

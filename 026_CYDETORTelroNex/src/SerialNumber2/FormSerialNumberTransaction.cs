@@ -13,12 +13,9 @@ using CYDETOR.Misc;
 
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using CYDETOR.TelroNex.XtraUtils.Grid;
-using CYDETOR.TelroNex.XtraUtils.GridColumn;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Stock.SerialNo;
 
 namespace CYDETOR.TelroNex.SerialNumber2 {
     [CYDETOR.Application.SingleInstanceThreadForm()]

@@ -4,16 +4,12 @@ using System.Data;
 
 using CYDETOR.Data;
 using CYDETOR.Misc;
-using CYDETOR.Debug;
-using CYDETOR.Utils.UI;
 using CYDETOR.TelroNex;
-using CYDETOR.DocumentFormatString;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.SerialNumber2;
 
-using AccountSetting = CYDETOR.TelroNex.Settings.AccountSetting;
 using Convert = CYDETOR.Data.Convert;
 #endregion
 

@@ -8,13 +8,9 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using CYDETOR.TelroNex.Reporting;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Validation;
-using CYDETOR.TelroNex.CustomizedField;
-using CYDETOR.TelroNex.UOM;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.SerialNumber2

@@ -6,14 +6,9 @@ using System.Drawing;
 
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.CustomReport;
-using CYDETOR.TelroNex.CustomMenuItem;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Security;
-using CYDETOR.TelroNex.UnitManage;
 using CYDETOR.Misc;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.AntiVirus;
 using CYDETOR.Application;
 
 namespace CYDETOR.TelroNex.SerialNumber2.RebuildSerialNoCost

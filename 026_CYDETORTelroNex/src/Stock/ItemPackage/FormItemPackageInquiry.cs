@@ -13,7 +13,6 @@ using CYDETOR.TelroNex.Controls;
 using CYDETOR.Localization;
 using System.Reflection;
 using DevExpress.XtraGrid.Views.Grid;
-using CYDETOR.TelroNex.Help;
 
 namespace CYDETOR.TelroNex.Stock.ItemPackage
 {

@@ -8,7 +8,6 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
 	using DevExpress.XtraEditors;
 	using CYDETOR.Localization;
 
-	using CYDETOR.TelroNex.Stock.StockUtils;
 	using CYDETOR.TelroNex.Report;
     using CYDETOR.TelroNex.CommonForms;
     using CYDETOR.Controls;

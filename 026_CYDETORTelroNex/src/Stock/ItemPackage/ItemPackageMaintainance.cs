@@ -11,7 +11,6 @@ using System.IO;
 using System.Xml;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.CustomField;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Localization;
 using Convert = CYDETOR.Data.Convert;

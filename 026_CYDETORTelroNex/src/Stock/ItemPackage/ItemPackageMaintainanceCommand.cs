@@ -10,12 +10,9 @@ using DevExpress.XtraEditors.Repository;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.DataGridView;
-using CYDETOR.Formula;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Scripting;
 
-using CYDETOR.Formula.Eval;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.GeneralMaint;
