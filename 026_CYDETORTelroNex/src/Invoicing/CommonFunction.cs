@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Views.Base;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.Invoicing.Utils;
 
 namespace CYDETOR.TelroNex.Invoicing
 {

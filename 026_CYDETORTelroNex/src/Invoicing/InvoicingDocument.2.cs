@@ -23,7 +23,6 @@ namespace CYDETOR.TelroNex.Invoicing
 {
 	public abstract partial class InvoicingDocument : IImportExport, IDisposable
 	{
-		bool myKeepLastModifiedInfo = false;
 		
 		void mydtPackageDetail_ColumnChanging(object sender, DataColumnChangeEventArgs e)
 		{

@@ -50,7 +50,7 @@ namespace CYDETOR.TelroNex.Invoicing
         protected DataTable myFullTransferredTable;
         protected DataRow myRow;
 
-        protected CYDETOR.TelroNex.Evaluator.FooterEvaluator myFooterEvaluator;
+        protected CYDETOR.TelroNex.Document.FooterEvaluator myFooterEvaluator;
 
         protected TaxType myTaxType;
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.XtraUtils;

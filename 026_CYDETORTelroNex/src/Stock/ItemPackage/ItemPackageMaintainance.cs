@@ -278,7 +278,7 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
             }
         }
 
-        public CYDETOR.TelroNex.Action ItemPackageAction
+        public Action ItemPackageAction
         {
             get
             {

@@ -1,0 +1,24 @@
+using System;
+
+namespace CYDETOR.TelroNex.Data
+{
+    /// <summary>
+    /// Marks a property of a record class (InvoicingCommonMasterRecord, InvoicingCommonDetailRecord):
+    /// The property is edited with a grid lookup over the given table.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Property, AllowMultiple = false)]
+    public class UseGridLookUpEditAttribute : Attribute
+    {
+        public string TableName { get; set; }
+        public string FieldName { get; set; }
+        public string DisplayMember { get; set; }
+        public string ValueMember { get; set; }
+        public string DescriptionMember { get; set; }
+        public string HideColumns { get; set; }
+        public bool UseTableDesignSetting { get; set; }
+        public bool DisplayAllValue { get; set; }
+        public bool UseVisibleIndexAsTabIndex { get; set; }
+        public bool AllowSyncColumnWidthByName { get; set; }
+        public int PopupWidth { get; set; }
+    }
+}
