@@ -182,11 +182,11 @@ namespace CYDETOR.TelroNex.Invoicing
                     // is still overridden by the lock checks that come first.
                     bool canEditUnitPrice = sopInvoicing.CanEditUnitPrice;
 
-                    if ((dtDtl.Columns.Contains("TransferedQty") && Data.Convert.ToDecimal(dr["TransferedQty"]) != 0)
+                    if ((dtDtl.Columns.Contains("TransferedQty") && CYDETOR.Data.Convert.ToDecimal(dr["TransferedQty"]) != 0)
                         || (doc.DataTableMaster.Columns.Contains("CanTransferByValue") 
                         && doc.MasterRow["CanTransferByValue"].ToString() == "T" 
                         && doc.DataTableMaster.Columns.Contains("TransferedAmt") 
-                        && Data.Convert.ToDecimal(doc.MasterRow["TransferedAmt"]) > 0
+                        && CYDETOR.Data.Convert.ToDecimal(doc.MasterRow["TransferedAmt"]) > 0
                         || doc.DataTableMaster.Columns.Contains("ToDocKey")
                         && doc.MasterRow["ToDocKey"] != DBNull.Value))
                     {
@@ -406,7 +406,7 @@ namespace CYDETOR.TelroNex.Invoicing
                                 && doc.DocType == CYDETOR.TelroNex.DocType.CreditNote)
                                 column.OptionsColumn.AllowEdit = editCost;
                             else if (string.Compare(column.FieldName, "LocalTotalCost", true) == 0)
-                                column.OptionsColumn.AllowEdit = Data.Convert.ToDecimal(dr["Qty"]) < 0;
+                                column.OptionsColumn.AllowEdit = CYDETOR.Data.Convert.ToDecimal(dr["Qty"]) < 0;
                             else if (string.Compare(column.FieldName, "FOCQty", true) == 0)
                                 column.OptionsColumn.AllowEdit = dr["ItemCode"] != DBNull.Value;
                             else
@@ -506,11 +506,11 @@ namespace CYDETOR.TelroNex.Invoicing
 
                     // Same transferred-row test as the main grid; on a match only
                     // FurtherDescription can bypass CanEditTransferredDocuments.
-                    if ((dtDtl.Columns.Contains("TransferedQty") && Data.Convert.ToDecimal(dr["TransferedQty"]) != 0)
+                    if ((dtDtl.Columns.Contains("TransferedQty") && CYDETOR.Data.Convert.ToDecimal(dr["TransferedQty"]) != 0)
                         || (doc.DataTableMaster.Columns.Contains("CanTransferByValue")
                         && doc.MasterRow["CanTransferByValue"].ToString() == "T"
                         && doc.DataTableMaster.Columns.Contains("TransferedAmt")
-                        && Data.Convert.ToDecimal(doc.MasterRow["TransferedAmt"]) > 0
+                        && CYDETOR.Data.Convert.ToDecimal(doc.MasterRow["TransferedAmt"]) > 0
                         || doc.DataTableMaster.Columns.Contains("ToDocKey")
                         && doc.MasterRow["ToDocKey"] != DBNull.Value))
                     {
@@ -540,7 +540,7 @@ namespace CYDETOR.TelroNex.Invoicing
                         && dtlType == "P")
                     {
                         //Existing DO
-                        DataRow masterDR = doc.DataTableDetail.Rows.Find(Data.Convert.ToInt64(dr["ParentDtlKey"]));
+                        DataRow masterDR = doc.DataTableDetail.Rows.Find(CYDETOR.Data.Convert.ToInt64(dr["ParentDtlKey"]));
                         ColumnLockEntity cle;
                         if (masterDR != null)
                         {
@@ -692,8 +692,8 @@ namespace CYDETOR.TelroNex.Invoicing
 
             if (dr != null)
             {
-                filteredByCreatedUserID = Data.Convert.TextToBoolean(dr["FilteredByCreatedUserID"]);
-                filteredByLastModifiedUserID = Data.Convert.TextToBoolean(dr["FilteredByLastModifiedUserID"]);
+                filteredByCreatedUserID = CYDETOR.Data.Convert.TextToBoolean(dr["FilteredByCreatedUserID"]);
+                filteredByLastModifiedUserID = CYDETOR.Data.Convert.TextToBoolean(dr["FilteredByLastModifiedUserID"]);
             }
 
             string text = "";
@@ -742,8 +742,8 @@ namespace CYDETOR.TelroNex.Invoicing
 
             if (dr != null)
             {
-                filteredByCreatedUserID = Data.Convert.TextToBoolean(dr["FilteredByCreatedUserID"]);
-                filteredByLastModifiedUserID = Data.Convert.TextToBoolean(dr["FilteredByLastModifiedUserID"]);
+                filteredByCreatedUserID = CYDETOR.Data.Convert.TextToBoolean(dr["FilteredByCreatedUserID"]);
+                filteredByLastModifiedUserID = CYDETOR.Data.Convert.TextToBoolean(dr["FilteredByLastModifiedUserID"]);
             }
 
             string text = "";

@@ -18,6 +18,7 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.ContextException;
 using System.Text;
+using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing
 {

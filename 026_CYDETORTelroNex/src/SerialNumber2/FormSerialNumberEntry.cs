@@ -26,6 +26,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
     using System.Threading;
     using System.Windows.Forms;
     using Localizer = CYDETOR.Localization.Localizer;
+    using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
     public class FormSerialNumberEntry : XtraForm
     {

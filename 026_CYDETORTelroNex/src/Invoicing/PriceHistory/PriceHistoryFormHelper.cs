@@ -469,7 +469,7 @@ namespace CYDETOR.TelroNex.Invoicing.PriceHistory
                     // Each document type adds a column named after its caption, so two types with
                     // the same caption would collide when the column is added.
                     createNewColumn(dtblSelected, myCriteria.SalesDocTypeList[i, 1], myCriteria.SalesDocTypeList[i, 1], "System.String");
-                    dr[myCriteria.SalesDocTypeList[i, 1]] = Data.Convert.ToBoolean(myCriteria.SalesDocTypeValue[i]) ? "Yes" : "No";
+                    dr[myCriteria.SalesDocTypeList[i, 1]] = CYDETOR.Data.Convert.ToBoolean(myCriteria.SalesDocTypeValue[i]) ? "Yes" : "No";
                 }
             }
             else 
@@ -477,14 +477,14 @@ namespace CYDETOR.TelroNex.Invoicing.PriceHistory
                 for (int i = 0; i < myCriteria.SalesDocTypeList.Length / 2; i++)
                 {
                     createNewColumn(dtblSelected, myCriteria.SalesDocTypeList[i, 1], myCriteria.SalesDocTypeList[i, 1], "System.String");
-                    dr[myCriteria.SalesDocTypeList[i, 1]] = Data.Convert.ToDBBoolean(myCriteria.SalesDocTypeValue[i]) ? "Yes" : "No";
+                    dr[myCriteria.SalesDocTypeList[i, 1]] = CYDETOR.Data.Convert.ToDBBoolean(myCriteria.SalesDocTypeValue[i]) ? "Yes" : "No";
                 }
             }
 
             for (int i = 0; i < myCriteria.PurchaseDocTypeList.Length / 2; i++)
             {
                 createNewColumn(dtblSelected, myCriteria.PurchaseDocTypeList[i, 1], myCriteria.PurchaseDocTypeList[i, 1], "System.String");
-                dr[myCriteria.PurchaseDocTypeList[i, 1]] = Data.Convert.ToDBBoolean(myCriteria.PurchaseDocTypeValue[i]) ? "Yes" : "No";
+                dr[myCriteria.PurchaseDocTypeList[i, 1]] = CYDETOR.Data.Convert.ToDBBoolean(myCriteria.PurchaseDocTypeValue[i]) ? "Yes" : "No";
             }
 
             dr["ShowOnlyMostRecently"] = myCriteria.ShowMostRecently ? "Yes" : "No";

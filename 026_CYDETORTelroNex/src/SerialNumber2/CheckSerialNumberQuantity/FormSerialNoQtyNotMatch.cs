@@ -20,6 +20,7 @@ using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.Authentication;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity {
     [SingleInstanceThreadForm]

@@ -111,7 +111,7 @@ namespace CYDETOR.TelroNex.SerialNumber2.RearrangeDBTables
 				myDBSetting.CommandTimeOut = 2000;
 
 				// top 0 loads only the schema; rows are filled in by mySNRearrangeDB.
-				myDtblItemSN = myDBSetting.GetDataTable("SELECT top 0 * FROM ItemSerialNo");
+				myDtblItemSN = myDBSetting.GetDataTable("SELECT top 0 * FROM ItemSerialNo", true);
                 // Setting PrimaryKey forces AllowDBNull to false on every key column, so BatchNo
                 // must be made nullable again after this line, not before.
                 myDtblItemSN.PrimaryKey = new DataColumn[] { myDtblItemSN.Columns["ItemCode"], myDtblItemSN.Columns["SerialNumber"], myDtblItemSN.Columns["BatchNo"] };
@@ -148,7 +148,7 @@ namespace CYDETOR.TelroNex.SerialNumber2.RearrangeDBTables
                     myDBSetting.ExecuteNonQuery("TRUNCATE TABLE ItemSerialNo");
                     UpdateSaveTableProgressBar(Localizer.GetString(SerialNumber2StringId.Status_DeleteItemSNDtl), 1);
                     myDBSetting.ExecuteNonQuery("TRUNCATE TABLE ItemSerialNoDtl");
-                    DataTable dtblSerialNoDtl = myDBSetting.GetDataTable("SELECT * FROM ItemSerialNoDtl");
+                    DataTable dtblSerialNoDtl = myDBSetting.GetDataTable("SELECT * FROM ItemSerialNoDtl", true);
 
                     progressBar.Properties.Maximum = myMaxRc;
                     progressBar.Position = 0;

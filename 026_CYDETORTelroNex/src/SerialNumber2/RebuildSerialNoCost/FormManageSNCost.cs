@@ -41,7 +41,7 @@ namespace CYDETOR.TelroNex.SerialNumber2.RebuildSerialNoCost
             this.AfterInitializeComponent();
 
             // The folder is created up front so the Append in WriteErrorLog can open the log file.
-            myErrorLogFileDir = System.IO.Path.Combine(CYDETOR.Application.Application.MyTelroNexFolder, "Serial Number");
+            myErrorLogFileDir = System.IO.Path.Combine(CYDETOR.TelroNex.Application.MyTelroNexFolder, "Serial Number");
 
             if (!System.IO.Directory.Exists(myErrorLogFileDir))
             {

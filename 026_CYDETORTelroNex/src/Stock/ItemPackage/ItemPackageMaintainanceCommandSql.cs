@@ -11,6 +11,7 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.SearchFilter;
+using DataError = CYDETOR.Data.DataError;
 
 
 

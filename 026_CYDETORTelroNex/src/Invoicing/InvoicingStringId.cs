@@ -1,0 +1,359 @@
+using System;
+using CYDETOR.Localization;
+
+namespace CYDETOR.TelroNex.Invoicing
+{
+    /// <summary>
+    /// Messages and captions of the invoicing documents. The member name is the key for localized
+    /// lookup; each default text was worked out from the member's name and, where the callers pass
+    /// values, ends with their placeholders in the order passed.
+    /// </summary>
+    [LocalizableString]
+    public enum InvoicingStringId
+    {
+        [DefaultString("Discount")]
+        Code_Discount,
+
+        [DefaultString("Preview receipt")]
+        Code_PreviewReceipt,
+
+        [DefaultString("Print receipt")]
+        Code_PrintReceipt,
+
+        [DefaultString("Commiting update")]
+        CommitingUpdate,
+
+        [DefaultString("Currency rate")]
+        CurrencyRate,
+
+        [DefaultString("Data entry purchase records")]
+        DataEntryPurchaseRecords,
+
+        [DefaultString("Data entry sales records")]
+        DataEntrySalesRecords,
+
+        [DefaultString("Detail item deleted")]
+        DetailItemDeleted,
+
+        [DefaultString("Detail item not found")]
+        DetailItemNotFound,
+
+        [DefaultString("Document contains accrual and payment basis tax code")]
+        DocumentContainsAccrualAndPaymentBasisTaxCode,
+
+        [DefaultString("Done")]
+        Done,
+
+        [DefaultString("Different item code.")]
+        ErrorMessage_DifferentItemCode,
+
+        [DefaultString("FOC qty less than partially transferred qty ({0}).")]
+        ErrorMessage_FOCQtyLessThanPartiallyTransferredQty,
+
+        [DefaultString("FOC qty less than partially transferred qty to PO ({0}).")]
+        ErrorMessage_FOCQtyLessThanPartiallyTransferredQtyToPO,
+
+        [DefaultString("Footer index.")]
+        ErrorMessage_FooterIndex,
+
+        [DefaultString("From doc has partial transferred ({0}).")]
+        ErrorMessage_FromDocHasPartialTransferred,
+
+        [DefaultString("From doc not transferable ({0}).")]
+        ErrorMessage_FromDocNotTransferable,
+
+        [DefaultString("From doc transferred ({0}).")]
+        ErrorMessage_FromDocTransferred,
+
+        [DefaultString("From doc transferred was cancelled ({0}).")]
+        ErrorMessage_FromDocTransferredWasCancelled,
+
+        [DefaultString("Invalid date format ({0}, {1}).")]
+        ErrorMessage_InvalidDateFormat,
+
+        [DefaultString("Invalid number format ({0}, {1}).")]
+        ErrorMessage_InvalidNumberFormat,
+
+        [DefaultString("Item code cannot partial cause detail record not transferable ({0}).")]
+        ErrorMessage_ItemCodeCannotPartialCauseDetailRecordNotTransferable,
+
+        [DefaultString("Item code cannot partial cause FOC qty over transferred ({0}).")]
+        ErrorMessage_ItemCodeCannotPartialCauseFOCQtyOverTransferred,
+
+        [DefaultString("Item code cannot partial cause full transferable ({0}, {1}).")]
+        ErrorMessage_ItemCodeCannotPartialCauseFullTransferable,
+
+        [DefaultString("Item code cannot partial cause not transferable ({0}, {1}).")]
+        ErrorMessage_ItemCodeCannotPartialCauseNotTransferable,
+
+        [DefaultString("Item code cannot partial transfer due to source document was cancelled ({0}, {1}).")]
+        ErrorMessage_ItemCodeCannotPartialTransferDueToSourceDocumentWasCancelled,
+
+        [DefaultString("Item code not same ({0}, {1}).")]
+        ErrorMessage_ItemCodeNotSame,
+
+        [DefaultString("Item code qty less than partially transferred qty ({0}).")]
+        ErrorMessage_ItemCodeQtyLessThanPartiallyTransferredQty,
+
+        [DefaultString("Item code qty less than partially transferred qty to PO ({0}).")]
+        ErrorMessage_ItemCodeQtyLessThanPartiallyTransferredQtyToPO,
+
+        [DefaultString("Missing full trasnfer form doc list.")]
+        ErrorMessage_MissingFullTrasnferFormDocList,
+
+        [DefaultString("Transfered doc not allow change creditor.")]
+        ErrorMessage_TransferedDocNotAllowChangeCreditor,
+
+        [DefaultString("Transfered doc not allow change debtor.")]
+        ErrorMessage_TransferedDocNotAllowChangeDebtor,
+
+        [DefaultString("Unable cancel cause doc was transfered.")]
+        ErrorMessage_UnableCancelCauseDocWasTransfered,
+
+        [DefaultString("Unable cancel cause GST on delivery order.")]
+        ErrorMessage_UnableCancelCauseGSTOnDeliveryOrder,
+
+        [DefaultString("Unable cancel cause sales order was transfered ({0}).")]
+        ErrorMessage_UnableCancelCauseSalesOrderWasTransfered,
+
+        [DefaultString("Unable delete cause doc was transfered.")]
+        ErrorMessage_UnableDeleteCauseDocWasTransfered,
+
+        [DefaultString("Unable delete cause GST on delivery order.")]
+        ErrorMessage_UnableDeleteCauseGSTOnDeliveryOrder,
+
+        [DefaultString("Unable delete cause sales order was transfered ({0}).")]
+        ErrorMessage_UnableDeleteCauseSalesOrderWasTransfered,
+
+        [DefaultString("Unable find asm order dtl ({0}, {1}).")]
+        ErrorMessage_UnableFindAsmOrderDtl,
+
+        [DefaultString("Unable find SO dtl ({0}, {1}).")]
+        ErrorMessage_UnableFindSODtl,
+
+        [DefaultString("Unable get full trasnfer form doc list ({0}, {1}, {2}).")]
+        ErrorMessage_UnableGetFullTrasnferFormDocList,
+
+        [DefaultString("Unable get full trasnfer form doc list2 ({0}, {1}).")]
+        ErrorMessage_UnableGetFullTrasnferFormDocList2,
+
+        [DefaultString("Unable load doc list ({0}).")]
+        ErrorMessage_UnableLoadDocList,
+
+        [DefaultString("Unable match detail record ({0}, {1}).")]
+        ErrorMessage_UnableMatchDetailRecord,
+
+        [DefaultString("Unable to delete full transferred item ({0}).")]
+        ErrorMessage_UnableToDeleteFullTransferredItem,
+
+        [DefaultString("Unable to delete partial transferred item ({0}).")]
+        ErrorMessage_UnableToDeletePartialTransferredItem,
+
+        [DefaultString("Unable to delete transferred item ({0}).")]
+        ErrorMessage_UnableToDeleteTransferredItem,
+
+        [DefaultString("Unable to delete value transferred item ({0}).")]
+        ErrorMessage_UnableToDeleteValueTransferredItem,
+
+        [DefaultString("Wrong type.")]
+        ErrorMessage_WrongType,
+
+        [DefaultString("Find and fix CN")]
+        FindAndFixCN,
+
+        [DefaultString("Find and fix CP")]
+        FindAndFixCP,
+
+        [DefaultString("Find and fix CS")]
+        FindAndFixCS,
+
+        [DefaultString("Find and fix DO")]
+        FindAndFixDO,
+
+        [DefaultString("Find and fix DR")]
+        FindAndFixDR,
+
+        [DefaultString("Find and fix GR")]
+        FindAndFixGR,
+
+        [DefaultString("Find and fix GT")]
+        FindAndFixGT,
+
+        [DefaultString("Find and fix IV")]
+        FindAndFixIV,
+
+        [DefaultString("Find and fix PI")]
+        FindAndFixPI,
+
+        [DefaultString("Find and fix PO")]
+        FindAndFixPO,
+
+        [DefaultString("Find and fix PR")]
+        FindAndFixPR,
+
+        [DefaultString("Find and fix QT")]
+        FindAndFixQT,
+
+        [DefaultString("Find and fix RQ")]
+        FindAndFixRQ,
+
+        [DefaultString("Find and fix SO")]
+        FindAndFixSO,
+
+        [DefaultString("Find and fix XP")]
+        FindAndFixXP,
+
+        [DefaultString("Find and fix XS")]
+        FindAndFixXS,
+
+        [DefaultString("Fixing CN")]
+        FixingCN,
+
+        [DefaultString("Fixing CP")]
+        FixingCP,
+
+        [DefaultString("Fixing CS")]
+        FixingCS,
+
+        [DefaultString("Fixing DO")]
+        FixingDO,
+
+        [DefaultString("Fixing DR")]
+        FixingDR,
+
+        [DefaultString("Fixing GR")]
+        FixingGR,
+
+        [DefaultString("Fixing GT")]
+        FixingGT,
+
+        [DefaultString("Fixing IV")]
+        FixingIV,
+
+        [DefaultString("Fixing PI")]
+        FixingPI,
+
+        [DefaultString("Fixing PO")]
+        FixingPO,
+
+        [DefaultString("Fixing PR")]
+        FixingPR,
+
+        [DefaultString("Fixing PR from doc type error")]
+        FixingPRFromDocTypeError,
+
+        [DefaultString("Fixing SO")]
+        FixingSO,
+
+        [DefaultString("Fixing XP")]
+        FixingXP,
+
+        [DefaultString("Fixing XS")]
+        FixingXS,
+
+        [DefaultString("Fixing XS from doc type error")]
+        FixingXSFromDocTypeError,
+
+        [DefaultString("IRAS tax code for customer accounting")]
+        IRASTaxCodeForCustomerAccounting,
+
+        [DefaultString("Info message add at least one item into list")]
+        InfoMessage_AddAtLeastOneItemIntoList,
+
+        [DefaultString("Info message select load data option")]
+        InfoMessage_SelectLoadDataOption,
+
+        [DefaultString("Key down pay ({0})")]
+        KeyDownPay,
+
+        [DefaultString("Missing some details tax type")]
+        MissingSomeDetailsTaxType,
+
+        [DefaultString("Not allow zero or negative rate")]
+        NotAllowZeroOrNegativeRate,
+
+        [DefaultString("Puting from doc in CN")]
+        PutingFromDocInCN,
+
+        [DefaultString("Puting from doc in CP")]
+        PutingFromDocInCP,
+
+        [DefaultString("Puting from doc in CS")]
+        PutingFromDocInCS,
+
+        [DefaultString("Puting from doc in DO")]
+        PutingFromDocInDO,
+
+        [DefaultString("Puting from doc in DR")]
+        PutingFromDocInDR,
+
+        [DefaultString("Puting from doc in GR")]
+        PutingFromDocInGR,
+
+        [DefaultString("Puting from doc in GT")]
+        PutingFromDocInGT,
+
+        [DefaultString("Puting from doc in IV")]
+        PutingFromDocInIV,
+
+        [DefaultString("Puting from doc in PI")]
+        PutingFromDocInPI,
+
+        [DefaultString("Puting from doc in PO")]
+        PutingFromDocInPO,
+
+        [DefaultString("Puting from doc in PR")]
+        PutingFromDocInPR,
+
+        [DefaultString("Puting from doc in SO")]
+        PutingFromDocInSO,
+
+        [DefaultString("Puting from doc in XP")]
+        PutingFromDocInXP,
+
+        [DefaultString("Puting from doc in XS")]
+        PutingFromDocInXS,
+
+        [DefaultString("Show message enter approval code")]
+        ShowMessage_EnterApprovalCode,
+
+        [DefaultString("Show message enter cash amount")]
+        ShowMessage_EnterCashAmount,
+
+        [DefaultString("Show message enter payment amount")]
+        ShowMessage_EnterPaymentAmount,
+
+        [DefaultString("Show message invalid qty")]
+        ShowMessage_InvalidQty,
+
+        [DefaultString("Show message item more than max purchase price or less than min purchase price")]
+        ShowMessage_ItemMoreThanMaxPurchasePriceOrLessThanMinPurchasePrice,
+
+        [DefaultString("Show message item more than max sales price or less than min sales price")]
+        ShowMessage_ItemMoreThanMaxSalesPriceOrLessThanMinSalesPrice,
+
+        [DefaultString("Show message payment cannot larger than final total")]
+        ShowMessage_PaymentCannotLargerThanFinalTotal,
+
+        [DefaultString("Show message payment cannot smaller than final total")]
+        ShowMessage_PaymentCannotSmallerThanFinalTotal,
+
+        [DefaultString("Show message payment less than zero")]
+        ShowMessage_PaymentLessThanZero,
+
+        [DefaultString("Show message select account")]
+        ShowMessage_SelectAccount,
+
+        [DefaultString("Show message total rows updated ({0})")]
+        ShowMessage_TotalRowsUpdated,
+
+        [DefaultString("Starting to fix")]
+        StartingToFix,
+
+        [DefaultString("Unit price greater than max price")]
+        UnitPriceGreaterThanMaxPrice,
+
+        [DefaultString("Unit price less than min price")]
+        UnitPriceLessThanMinPrice,
+    }
+}
