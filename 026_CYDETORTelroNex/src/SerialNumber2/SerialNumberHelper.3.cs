@@ -102,7 +102,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
                 string prefix = "";
                 string postfix = "";
                 long number = 0L;
-                this.GetPrefixNumberPostfix(startSN, out prefix, out postfix, out number);
+                GetPrefixNumberPostfix(startSN, out prefix, out postfix, out number);
                 this.ManageSNRange(startSN, endSN, prefix, postfix, number, count, snInfo, isAddSN, isCancelled, postToConsignment, postToSerialNoQty);
                 if (postToTransaction)
                 {
@@ -372,7 +372,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
                 long count = 1L;
                 if (previousEnd != null)
                 {
-                    count = this.GetCount(previousStart, previousEnd, true);
+                    count = GetCount(previousStart, previousEnd, true);
                 }
                 if (this.IsSNTransferedInRange(previousStart, count, transferedSN, out msg))
                 {
@@ -430,7 +430,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
             }
             else if ((previousEnd != null) && (currentEnd == null))
             {
-                long nRow = this.GetCount(previousStart, previousEnd, true);
+                long nRow = GetCount(previousStart, previousEnd, true);
                 if (this.IsSNTransferedInRange(previousStart, nRow, transferedSN, out msg))
                 {
                     throw new SNAldTransferedException(msg);
@@ -458,7 +458,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
                 bool isLocationChanged = string.Compare(originalSNInfo.Location, snInfo.Location, true) != 0;
                 if (isLocationChanged)
                 {
-                    long previousCount = this.GetCount(previousStart, previousEnd, true);
+                    long previousCount = GetCount(previousStart, previousEnd, true);
                     if (this.IsSNTransferedInRange(previousStart, previousCount, transferedSN, out msg))
                     {
                         throw new SNAldTransferedException(msg);
@@ -481,7 +481,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
                     // The two-argument GetCount is used here as a signed distance between the two
                     // start serials. Its sign decides whether serials are added before the old
                     // start or dropped from its front.
-                    startDiff = this.GetCount(previousStart, currentStart);
+                    startDiff = GetCount(previousStart, currentStart);
                     if (startDiff < 0L)
                     {
                         // The new start is earlier, so serials are added in front. Only
@@ -497,7 +497,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
                             this.ManageSingleSN(previousStart, originalSNInfo, true, isCancelled, postToConsignment, postToSerialNoQty);
                             this.ManageSNRange(currentStart, previousStart, snInfo, false, isCancelled, postToConsignment, false, postToSerialNoQty);
                         }
-                        startChangedCount = this.GetCount(currentStart, previousStart, true);
+                        startChangedCount = GetCount(currentStart, previousStart, true);
                     }
                     else if (startDiff > 0L)
                     {
@@ -520,9 +520,9 @@ namespace CYDETOR.TelroNex.SerialNumber2
                             this.ManageSNRange(previousStart, currentStart, originalSNInfo, true, isCancelled, postToConsignment, false, postToSerialNoQty);
                             this.ManageSingleSN(currentStart, snInfo, false, isCancelled, postToConsignment, postToSerialNoQty);
                         }
-                        startChangedCount = this.GetCount(previousStart, currentStart, true);
+                        startChangedCount = GetCount(previousStart, currentStart, true);
                     }
-                    endDiff = this.GetCount(previousEnd, currentEnd);
+                    endDiff = GetCount(previousEnd, currentEnd);
                     // The new end is later. previousEnd is reversed singly because the span posted
                     // next runs from previousEnd to currentEnd and includes it again.
                     if (endDiff > 0L)
@@ -538,7 +538,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
                             this.ManageSNRange(previousEnd, currentEnd, snInfo, false, isCancelled, postToConsignment, false, postToSerialNoQty);
 
                         }
-                        endChangedCount = this.GetCount(previousEnd, currentEnd, true);
+                        endChangedCount = GetCount(previousEnd, currentEnd, true);
                     }
                     else if (endDiff < 0L)
                     {
@@ -559,10 +559,10 @@ namespace CYDETOR.TelroNex.SerialNumber2
                             this.ManageSNRange(currentEnd, previousEnd, originalSNInfo, true, isCancelled, postToConsignment, false, postToSerialNoQty);
                             this.ManageSingleSN(currentEnd, snInfo, false, isCancelled, postToConsignment, postToSerialNoQty);
                         }
-                        endChangedCount = this.GetCount(currentEnd, previousEnd, true);
+                        endChangedCount = GetCount(currentEnd, previousEnd, true);
                     }
                 }
-                long currentCount = this.GetCount(currentStart, currentEnd, true);
+                long currentCount = GetCount(currentStart, currentEnd, true);
                 if (currentCount < 0L)
                 {
                     throw new SNStartLargeThanEndException();
@@ -570,7 +570,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
                 string prefix = "";
                 string postfix = "";
                 long number = 0L;
-                this.GetPrefixNumberPostfix(currentStart, out prefix, out postfix, out number);
+                GetPrefixNumberPostfix(currentStart, out prefix, out postfix, out number);
                 // When the start moved later, the first startChangedCount serials of the current
                 // range were already posted under the new info by the start adjustment above, so
                 // the update loop skips them. For example, previous 0003..0010 and current
@@ -600,7 +600,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
                         }
                         else
                         {
-                            serialNo = this.GetSNNumberInString(currentStart.Length, prefix, postfix, number + index);
+                            serialNo = GetSNNumberInString(currentStart.Length, prefix, postfix, number + index);
                         }
                         this.UpdateSNInfo(serialNo, snInfo);
                         index++;
@@ -684,7 +684,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
                 }
                 // Range ends are compared in the same way as in UpdateSNRange, so the transferred
                 // marks follow the serials that enter or leave at either end.
-                long startDiff = this.GetCount(previousStartSN, currentStartSN);
+                long startDiff = GetCount(previousStartSN, currentStartSN);
                 if (startDiff < 0L)
                 {
                     this.RemoveSNFromTransfered(previousStartSN, null, itemCode, dtlKey);
@@ -695,7 +695,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
                     this.RemoveSNFromTransfered(previousStartSN, currentStartSN, itemCode, dtlKey);
                     this.AddTransferedSN(currentStartSN, null, itemCode, dtlKey, batchNo, location);
                 }
-                long endDiff = this.GetCount(previousEndSN, currentEndSN);
+                long endDiff = GetCount(previousEndSN, currentEndSN);
                 if (endDiff > 0L)
                 {
                     this.RemoveSNFromTransfered(previousEndSN, null, itemCode, dtlKey);

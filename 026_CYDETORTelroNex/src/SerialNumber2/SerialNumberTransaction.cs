@@ -244,11 +244,13 @@ namespace CYDETOR.TelroNex.SerialNumber2 {
                 if (ignoreTransfer)
                     str += " AND A.FromDocDtlKey is null ";
                 
-                if (this.myDBSetting.LoadDataTable(dt, str, false,
+                int rowsBefore = dt.Rows.Count;
+                this.myDBSetting.LoadDataTable(dt, str, false,
                     new SqlParameter("@DtlKey", dtlKey),
                     new SqlParameter("@ItemCode", itemCode),
                     new SqlParameter("@SN", SN),
-                    new SqlParameter("@StartDate", this.myFiscalYearStartDate)) > 0) {
+                    new SqlParameter("@StartDate", this.myFiscalYearStartDate));
+                if (dt.Rows.Count > rowsBefore) {
                     // dt still holds rows of earlier document types, so only rows of this docType
                     // are marked here. Rows of other types keep the flag set by their own call,
                     // and every row starts as 'T' from the query.
