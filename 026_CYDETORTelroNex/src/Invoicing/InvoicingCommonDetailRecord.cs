@@ -1,11 +1,11 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.Inventory;
 using CYDETOR.TelroNex.Settings;
 using Convert = CYDETOR.Data.Convert;
 

@@ -9,28 +9,21 @@ using CYDETOR.TelroNex.Tax;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.RegistryID.Misc;
-using CYDETOR.TelroNex.Stock.ItemBalance;
 using CYDETOR.TelroNex.Stock.ItemPackage;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Stock.Item;
-using CYDETOR.TelroNex.CustomerSupplier.Customer;
-using CYDETOR.TelroNex.CustomerSupplier.Supplier;
-using CYDETOR.TelroNex.SearchFilter.Debtor;
-using CYDETOR.TelroNex.SearchFilter.Creditor;
 using System.IO;
-using CYDETOR.TelroNex.Stock.ItemPriceList;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.Stock.StockBranch;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.ContextException;
 using System.Text;
+using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing
 {
 	public abstract partial class InvoicingDocument : IImportExport, IDisposable
 	{
-		bool myKeepLastModifiedInfo = false;
 		
 		void mydtPackageDetail_ColumnChanging(object sender, DataColumnChangeEventArgs e)
 		{

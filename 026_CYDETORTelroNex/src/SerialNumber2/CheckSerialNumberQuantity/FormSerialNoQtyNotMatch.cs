@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.XtraUtils;
@@ -21,6 +20,7 @@ using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.Authentication;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity {
     [SingleInstanceThreadForm]

@@ -6,14 +6,9 @@ using System.Drawing;
 
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.CustomReport;
-using CYDETOR.TelroNex.CustomMenuItem;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Security;
-using CYDETOR.TelroNex.UnitManage;
 using CYDETOR.Misc;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.AntiVirus;
 using CYDETOR.Application;
 
 namespace CYDETOR.TelroNex.SerialNumber2.RebuildSerialNoCost
@@ -46,7 +41,7 @@ namespace CYDETOR.TelroNex.SerialNumber2.RebuildSerialNoCost
             this.AfterInitializeComponent();
 
             // The folder is created up front so the Append in WriteErrorLog can open the log file.
-            myErrorLogFileDir = System.IO.Path.Combine(CYDETOR.Application.Application.MyTelroNexFolder, "Serial Number");
+            myErrorLogFileDir = System.IO.Path.Combine(CYDETOR.TelroNex.Application.MyTelroNexFolder, "Serial Number");
 
             if (!System.IO.Directory.Exists(myErrorLogFileDir))
             {
