@@ -6,7 +6,6 @@ using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.EventFilter;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.GeneralMaint;
 using CYDETOR.TelroNex.Scripting;

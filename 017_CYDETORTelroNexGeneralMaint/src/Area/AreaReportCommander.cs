@@ -13,7 +13,6 @@ using CYDETOR.TelroNex.Report;
 using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.SearchFilter.UI;
 using CYDETOR.TelroNex.Stock;
 
 #endregion

@@ -9,10 +9,8 @@ using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.TelroNex.GeneralMaint.GeneralLedger;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.GeneralMaint.GeneralLedger;
 
 namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
 {

@@ -4,7 +4,6 @@ using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.GeneralMaint.GeneralLedger;
 
 namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
 {

@@ -6,14 +6,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
 	using System.Data.SqlClient;
 	using System.Windows.Forms;
 	using CYDETOR.Localization;
-	using CYDETOR.TelroNex.PDA;
 	using CYDETOR.TelroNex;
 	using CYDETOR.TelroNex.Report;
 	using CYDETOR.TelroNex.SearchFilter;
-	using CYDETOR.TelroNex.UICustomize;
-	using CYDETOR.TelroNex.CustomReport;
-	using CYDETOR.TelroNex.DocPrinting;
-	using CYDETOR.Data.SqlBuilder;
 
     public class CreditorTypeReportCommand
     {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.Controls;
 
 namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.UserInterface;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;

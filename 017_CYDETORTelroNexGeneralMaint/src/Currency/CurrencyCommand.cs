@@ -9,7 +9,6 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.Aging;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Settings;

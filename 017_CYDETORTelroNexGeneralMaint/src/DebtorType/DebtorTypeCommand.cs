@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.DocumentInfo;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Common;

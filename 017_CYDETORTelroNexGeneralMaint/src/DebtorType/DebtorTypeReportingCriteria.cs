@@ -8,7 +8,6 @@ using CYDETOR.TelroNex.Report;
 
 
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Localization;
 
 namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
 {

@@ -11,7 +11,6 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.XmlData;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Controller;

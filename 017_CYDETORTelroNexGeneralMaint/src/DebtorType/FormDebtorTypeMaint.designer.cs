@@ -8,7 +8,6 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.XmlData;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using CYDETOR.TelroNex.XtraUtils;

@@ -6,8 +6,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Localization;
 using System.IO;
-using CYDETOR.TelroNex.Client;
-using CYDETOR.Setting;
 
 namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
 {

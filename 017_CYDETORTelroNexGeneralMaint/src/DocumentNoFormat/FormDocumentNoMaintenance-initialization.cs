@@ -15,14 +15,11 @@ using DevExpress.XtraBars;
 using DevExpress.XtraLayout;
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.UI;
-using CYDETOR.TelroNex.Controls.ReportDesigner;
 using CYDETOR.TelroNex.Help;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.XtraReport;
-using CYDETOR.TelroNex.DataDictionary;
 using DevExpress.Data;
 
 #endregion

@@ -12,20 +12,16 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraGrid.Views.Printing;
-using DevExpress.XtraGrid.Views.Base.ViewInfo;
 
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Controls.ReportDesigner;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Help;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.XtraReport;
 using CYDETOR.TelroNex.GL;
 
 #endregion

@@ -8,16 +8,12 @@ using System.Collections.Generic;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Controls.TreeListView;
-using CYDETOR.TelroNex.ToolBar;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.Setting;
-using CYDETOR.Enquiry;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Tax;
 

@@ -11,7 +11,6 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Stock.StockItemMaintenance;
 using CYDETOR.TelroNex.FormUtils;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.Localization;

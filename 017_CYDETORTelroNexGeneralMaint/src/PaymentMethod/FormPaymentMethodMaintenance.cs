@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex;
 using CYDETOR.Data;
-using CYDETOR.Setting;
 using CYDETOR.Utils;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.RegistryID.Misc;

@@ -13,7 +13,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.Utils;
-using CYDETOR.Utils.Filter;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;

@@ -5,7 +5,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.DBUtils;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.Localization;

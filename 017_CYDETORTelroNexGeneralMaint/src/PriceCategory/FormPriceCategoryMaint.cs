@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Data;
 using System.Text;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Controls.DataGrid;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using DevExpress.XtraEditors;

@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.XtraUtils;
 using System.Data;
 using System.Drawing;
 using DevExpress.XtraTreeList;
-using CYDETOR.TelroNex.Managers;
 using System.Globalization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Controls;

@@ -9,7 +9,6 @@ using System.Data;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.CtrlUtils;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.UDF;
 
@@ -17,8 +16,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Data;
-using CYDETOR.TelroNex.Search;
-using CYDETOR.TelroNex.ToolBar;
 
 namespace CYDETOR.TelroNex.GeneralMaint.PurchaseAgent {
     /// <summary>

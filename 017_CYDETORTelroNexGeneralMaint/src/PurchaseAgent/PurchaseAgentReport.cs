@@ -11,7 +11,6 @@ using System.ComponentModel;
 using  CYDETOR.Data;
 using  CYDETOR.Utils;
 using  CYDETOR.TelroNex.SearchFilter;
-using  CYDETOR.TelroNex.GeneralMaint.UI;
 using  CYDETOR.TelroNex.Report;
 using DevExpress.XtraPrinting;
 using  CYDETOR.Localization;

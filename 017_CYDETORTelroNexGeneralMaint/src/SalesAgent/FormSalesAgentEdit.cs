@@ -16,7 +16,6 @@ using DevExpress.XtraTab;
 using System.Data.SqlClient;
 using System.Data;
 using DevExpress.XtraBars;
-using DevExpress.XtraNavBar;
 
 namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 {

@@ -7,14 +7,9 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.FieldProperties;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Controls.FilterSettingManager;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.ExceptionHandler;
-using CYDETOR.TelroNex.GeneralMaint.CommonForm;
-using CYDETOR.TelroNex.DefaultSetting;
 using CYDETOR.TelroNex.ARAP;
 
 namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent

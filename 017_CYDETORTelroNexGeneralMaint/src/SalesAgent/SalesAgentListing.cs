@@ -7,7 +7,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.GeneralMaint.CommonForm;
 
 namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 {

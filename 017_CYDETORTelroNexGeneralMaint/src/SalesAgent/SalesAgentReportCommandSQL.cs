@@ -14,7 +14,6 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Controls.FilterSettingManager;
 
 namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 {

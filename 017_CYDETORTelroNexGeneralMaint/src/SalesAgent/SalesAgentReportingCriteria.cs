@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections;
 using CYDETOR.TelroNex;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Controls.FilterSettingManager;
 using CYDETOR.TelroNex.SearchFilter;
 
 

@@ -10,7 +10,6 @@ using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Import;
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.Localization;
 namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod {

@@ -9,7 +9,6 @@ using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.Utils.UI;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.PlugIn;

@@ -3,10 +3,8 @@ using System.Data;
 using CYDETOR.Data;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.PO;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.DB;
 
 
 namespace CYDETOR.TelroNex.GeneralMaint.Tariff

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Application;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.GeneralMaint.TaxDocument

@@ -15,7 +15,6 @@ using CYDETOR.TelroNex.RegistryID.Security;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.Application;
-using CYDETOR.Debug;
 
 #endregion Using Directives
 

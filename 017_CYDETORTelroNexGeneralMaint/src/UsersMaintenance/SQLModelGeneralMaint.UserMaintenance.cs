@@ -6,7 +6,6 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.CustomField;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance

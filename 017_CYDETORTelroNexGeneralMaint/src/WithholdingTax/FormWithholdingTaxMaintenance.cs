@@ -7,7 +7,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraEditors.Container;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.Utils.Menu;
 using DevExpress.Utils;

@@ -23,7 +23,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 		protected UserAuthentication myUserAuthentication;
 
 		#region Static Methods & Properties
-		private static  Application.AsyncDataSetUpdate myDataSetUpdate;
+		private static  CYDETOR.Application.AsyncDataSetUpdate myDataSetUpdate;
 		#endregion
 
 		#region Constructors
@@ -56,13 +56,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 		/// <summary>
 		/// A single instance is created lazily and shared by every command for the branch sync.
 		/// </summary>
-		public static Application.AsyncDataSetUpdate DataSetUpdate
+		public static CYDETOR.Application.AsyncDataSetUpdate DataSetUpdate
 		{
 			get
 			{
 				if (myDataSetUpdate == null)
 				{
-					myDataSetUpdate = new Application.AsyncDataSetUpdate();
+					myDataSetUpdate = new CYDETOR.Application.AsyncDataSetUpdate();
 				}
 				return myDataSetUpdate;
 			}
@@ -164,7 +164,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
             //synch to BranchDB
 			DataSet ds = new DataSet();
 			ds.Tables.Add(changedTable);
-			DataSetUpdate.Update(myDBSetting, ds, Application.AsyncDataSetUpdateAction.SaveChange);
+			DataSetUpdate.Update(myDBSetting, ds, CYDETOR.Application.AsyncDataSetUpdateAction.SaveChange);
 			WithholdingTaxEventArgs eAfterSave = new WithholdingTaxEventArgs(withholdingTax);
 			withholdingTax.ScriptObject.RunMethod("AfterSave", new Type[] { eAfterSave.GetType() }, new object[] { eAfterSave });
 		}
@@ -196,7 +196,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 			//delete from database
 			this.DeleteData(withholdingTaxCode);
             //synch data to branch
-			DataSetUpdate.Update(myDBSetting, ds, Application.AsyncDataSetUpdateAction.Delete);
+			DataSetUpdate.Update(myDBSetting, ds, CYDETOR.Application.AsyncDataSetUpdateAction.Delete);
 			// The entity row is unchanged here, so the message lists every column's current value
 			// rather than differences.
 			CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Delete, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.DeleteWithholdingTaxMaintAuditTrail, withholdingTaxCode), GenerateAuditTrailEventMessage(withholdingTax.Row));

@@ -8,7 +8,6 @@ using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.CommonForms;
-using DevExpress.XtraGrid.Localization;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.Data;
