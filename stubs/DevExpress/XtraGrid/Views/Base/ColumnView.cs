@@ -112,6 +112,8 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
+        /// <summary>Raised after AddNewRow adds a row, for its initial values.</summary>
+        public event DevExpress.XtraGrid.Views.Grid.InitNewRowEventHandler InitNewRow;
         public event EventHandler FocusedColumnChanged;
         public event CellValueChangedEventHandler CellValueChanged;
         public event SelectionChangedEventHandler SelectionChanged;
@@ -393,6 +395,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             int h = DataController.AddNewRow();
             if (h >= 0) FocusedRowHandle = h;
+            if (h >= 0 && InitNewRow != null) InitNewRow(this, new DevExpress.XtraGrid.Views.Grid.InitNewRowEventArgs(h));
         }
 
         /// <summary>Posts the editor and commits the focused row's pending edit.</summary>

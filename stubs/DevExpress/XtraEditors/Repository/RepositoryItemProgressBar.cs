@@ -1,0 +1,28 @@
+// Stand-in for DevExpress RepositoryItemProgressBar: range (Minimum..Maximum) and step of a progress bar.
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemProgressBar : RepositoryItem
+    {
+        private int myMinimum;
+        private int myMaximum = 100;
+        private int myStep = 10;
+
+        public int Minimum
+        {
+            get { return myMinimum; }
+            set { if (myMinimum != value) { myMinimum = value; OnPropertiesChanged(); } }
+        }
+
+        public int Maximum
+        {
+            get { return myMaximum; }
+            set { if (myMaximum != value) { myMaximum = value; OnPropertiesChanged(); } }
+        }
+
+        public int Step
+        {
+            get { return myStep; }
+            set { if (myStep != value) { myStep = value; OnPropertiesChanged(); } }
+        }
+    }
+}
