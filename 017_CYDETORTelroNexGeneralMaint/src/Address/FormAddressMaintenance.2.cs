@@ -51,7 +51,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Address
 		public FormAddressMaintenance( DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent( this);
+			this.AfterInitializeComponent();
 			
 			myDBSetting = dbSetting;
 			this.myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);

@@ -52,7 +52,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Address
         public FormAddressMaintenance(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
@@ -81,7 +81,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Address
                 sourceTable.Rows[0]["Name"].ToString() :
                 sourceTable.Rows[0]["Name", DataRowVersion.Original].ToString();
             DataRow row = table.Rows.Find(oriName);
-            if (action == AsyncDataSetUpdateAction.Save)
+            if (action == AsyncDataSetUpdateAction.Update)
             {
                 if (row == null) row = table.NewRow();
                 foreach (DataColumn column in row.Table.Columns)

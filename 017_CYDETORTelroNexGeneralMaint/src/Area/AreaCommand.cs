@@ -148,7 +148,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area
 			SaveData(area.myDataSet);
 
 			// Listeners are told only after SaveData returns without throwing.
-			DataSetUpdate.Update(myDBSetting, updateData, AsyncDataSetUpdateAction.AddOrUpdate);
+			DataSetUpdate.Update(myDBSetting, updateData, AsyncDataSetUpdateAction.Update);
 
 			AreaEventArgs afterEventArgs = new AreaEventArgs(area);
 			area.ScriptObject.RunMethod("AfterSave", new System.Type[] {afterEventArgs.GetType()}, new object[] {afterEventArgs});

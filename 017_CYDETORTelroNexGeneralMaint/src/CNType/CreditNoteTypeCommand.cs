@@ -170,14 +170,14 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
                 key = creditNoteType.Row["CNType", DataRowVersion.Original].ToString();
                 // The audit and activity entries are written before BeforeSave runs, so a script
                 // that aborts or fails the save still leaves these log lines.
-                AuditTrail.Log(this.myDBSetting, "", 0L, AuditTrail.EventType.Update, Localizer.GetString(GeneralMaintStringId.EditCreditNoteTypeMaintAuditTrail, new object[] { key }), this.GenerateAuditTrailEventMessage(creditNoteType.Row));
+                AuditTrail.Log(this.myDBSetting, "", 0L, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditCreditNoteTypeMaintAuditTrail, new object[] { key }), this.GenerateAuditTrailEventMessage(creditNoteType.Row));
                 CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0L, 0L, Localizer.GetString(GeneralMaintStringId.UpdatedCreditNoteType, new object[] { this.myUserAuthentication.LoginUserID, key }), "");
             }
             else
             {
                 // A new row has no Original version for the audit diff, so the create entry gets
                 // an empty detail message.
-                AuditTrail.Log(this.myDBSetting, "", 0L, AuditTrail.EventType.Create, Localizer.GetString(GeneralMaintStringId.NewCreditNoteTypeMaintAuditTrail, new object[] { key }), "");
+                AuditTrail.Log(this.myDBSetting, "", 0L, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewCreditNoteTypeMaintAuditTrail, new object[] { key }), "");
                 CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0L, 0L, Localizer.GetString(GeneralMaintStringId.CreatedCreditNoteType, new object[] { this.myUserAuthentication.LoginUserID, key }), "");
             }
             CreditNoteTypeBeforeSaveEventArgs e = new CreditNoteTypeBeforeSaveEventArgs(creditNoteType);
@@ -194,7 +194,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
             // The broadcast then still carries the pending state.
             DataSet ds = creditNoteType.myDataSet.Copy();
             this.SaveData(creditNoteType.myDataSet);
-            DataSetUpdate.Update(this.myDBSetting, ds, AsyncDataSetUpdateAction.Save);
+            DataSetUpdate.Update(this.myDBSetting, ds, AsyncDataSetUpdateAction.Update);
             CreditNoteTypeEventArgs e2 = new CreditNoteTypeEventArgs(creditNoteType);
             creditNoteType.ScriptObject.RunMethod("AfterSave", new Type[] { e2.GetType() }, new object[] { e2 });
         }

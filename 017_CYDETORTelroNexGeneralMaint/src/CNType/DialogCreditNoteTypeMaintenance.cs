@@ -14,7 +14,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
         public DialogCreditNoteTypeMaintenance(CreditNoteTypeEntity entity)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             this.Icon = Application.Icon;
 
             myCNTypeEntity = entity;

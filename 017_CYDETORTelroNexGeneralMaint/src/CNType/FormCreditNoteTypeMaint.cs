@@ -68,7 +68,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
 			// rows use the original key, so a changed CNType still finds its old grid row.
 			string cnType = (updateTable.Rows[0].RowState == DataRowState.Added)? updateTable.Rows[0]["CNType"].ToString() : updateTable.Rows[0]["CNType", DataRowVersion.Original].ToString();
 			DataRow row = dataTable.Rows.Find(cnType);
-			if (action == AsyncDataSetUpdateAction.AddOrUpdate)
+			if (action == AsyncDataSetUpdateAction.Update)
 			{
 				if (row == null) 
 					row = dataTable.NewRow();

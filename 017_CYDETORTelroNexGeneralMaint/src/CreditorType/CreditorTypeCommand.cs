@@ -183,7 +183,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
             // copy keeps the pending changes needed by the Post update.
             DataSet dataSetBackup = creditorType.myDataSet.Copy();
             SaveData(creditorType.myDataSet);
-            DataSetUpdate.Update(myDBSetting, dataSetBackup, AsyncDataSetUpdateAction.Post);
+            DataSetUpdate.Update(myDBSetting, dataSetBackup, AsyncDataSetUpdateAction.Update);
 
             CreditorTypeEventArgs e2 = new CreditorTypeEventArgs(creditorType);
             creditorType.ScriptObject.RunMethod("AfterSave", new Type[] { e2.GetType() }, new object[] { e2 });

@@ -22,7 +22,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
         public DialogCreditorTypeMaintenance(CreditorTypeEntity creditorTypeEntity)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             this.Icon = Application.Icon;
 			this.myCreditorTypeEntity = creditorTypeEntity;
 			BindingData();

@@ -184,7 +184,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
             SaveData(currRateCode.myDataSet);
             // The copy, not the live data set, goes to the async update, so later edits to the
             // entity do not reach it.
-            DataSetUpdate.Update(myDBSetting, dsCurrRateCode, AsyncDataSetUpdateAction.Save);
+            DataSetUpdate.Update(myDBSetting, dsCurrRateCode, AsyncDataSetUpdateAction.Update);
 
             // AfterSave event
             CurrRateEventArgs e2 = new CurrRateEventArgs(currRateCode);

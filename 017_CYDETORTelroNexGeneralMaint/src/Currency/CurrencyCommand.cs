@@ -188,7 +188,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
             DataSet originalDs = currencyCode.myDataSet.Copy();
             SaveData(currencyCode.myDataSet);
 
-            DataSetUpdate.Update(myDBSetting, originalDs, AsyncDataSetUpdateAction.Save);
+            DataSetUpdate.Update(myDBSetting, originalDs, AsyncDataSetUpdateAction.Update);
 
             CurrencyEventArgs args = new CurrencyEventArgs(currencyCode);
             currencyCode.ScriptObject.RunMethod("AfterSave", new Type[] { args.GetType() }, new object[] { args });

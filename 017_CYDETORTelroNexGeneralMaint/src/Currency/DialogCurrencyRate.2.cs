@@ -42,7 +42,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
         public DialogCurrencyRate(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
 

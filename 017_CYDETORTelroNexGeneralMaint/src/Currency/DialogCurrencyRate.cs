@@ -33,7 +33,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency {
 
         public DialogCurrencyRate(DBSetting dbSetting) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
             base.Icon = Application.Icon;

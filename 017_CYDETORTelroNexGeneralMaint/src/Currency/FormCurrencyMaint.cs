@@ -23,7 +23,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
         public FormCurrencyMaint(DBSetting dbSetting)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
             this.myDBSetting = dbSetting;
 
@@ -67,7 +67,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
             string CurrencyCode = changedDT.Rows[0].RowState == DataRowState.Added ? changedDT.Rows[0]["CurrencyCode"].ToString() : changedDT.Rows[0]["CurrencyCode", DataRowVersion.Original].ToString();
             DataRow masterRow = dt.Rows.Find(CurrencyCode);
 
-            if (action == AsyncDataSetUpdateAction.SaveChanged)
+            if (action == AsyncDataSetUpdateAction.Update)
             {
                 // Add record
                 if (masterRow == null)

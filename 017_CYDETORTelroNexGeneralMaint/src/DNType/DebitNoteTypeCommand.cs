@@ -249,7 +249,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DNType
 			if (debitNoteType.Row.RowState == DataRowState.Modified)
 			{
 				text = debitNoteType.Row["DNType", DataRowVersion.Original].ToString();
-				CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0L, CYDETOR.TelroNex.Common.AuditTrail.EventType.Update, Localizer.GetString(GeneralMaintStringId.EditDebitNoteTypeMaintAuditTrail, new object[]
+				CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0L, CYDETOR.TelroNex.Common.AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditDebitNoteTypeMaintAuditTrail, new object[]
 				{
 					text
 				}), this.GenerateAuditTrailEventMessage(debitNoteType.Row));
@@ -262,7 +262,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DNType
 			else
 			{
 				// New rows log no field details, only the code.
-				CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0L, CYDETOR.TelroNex.Common.AuditTrail.EventType.Add, Localizer.GetString(GeneralMaintStringId.NewDebitNoteTypeMaintAuditTrail, new object[]
+				CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0L, CYDETOR.TelroNex.Common.AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewDebitNoteTypeMaintAuditTrail, new object[]
 				{
 					text
 				}), "");
@@ -294,7 +294,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DNType
 			// changes.
 			DataSet ds = debitNoteType.myDataSet.Copy();
 			this.SaveData(debitNoteType.myDataSet);
-			DebitNoteTypeCommand.DataSetUpdate.Update(this.myDBSetting, ds, AsyncDataSetUpdateAction.Save);
+			DebitNoteTypeCommand.DataSetUpdate.Update(this.myDBSetting, ds, AsyncDataSetUpdateAction.Update);
 			DebitNoteTypeEventArgs arg = new DebitNoteTypeEventArgs(debitNoteType);
 			debitNoteType.ScriptObject.RunMethod("AfterSave", new Type[]
 			{

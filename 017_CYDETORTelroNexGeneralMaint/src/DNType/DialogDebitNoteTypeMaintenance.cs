@@ -57,7 +57,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DNType {
         public DialogDebitNoteTypeMaintenance(DebitNoteTypeEntity entity) {
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
 
             this.Icon = Application.Icon;

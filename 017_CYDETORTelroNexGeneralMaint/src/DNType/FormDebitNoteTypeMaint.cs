@@ -52,7 +52,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DNType
             else
                 key = table.Rows[0]["DNType", DataRowVersion.Original].ToString();
             DataRow row = gridTable.Rows.Find(key);
-            if (action == AsyncDataSetUpdateAction.UpdateOrInsert)
+            if (action == AsyncDataSetUpdateAction.Update)
             {
                 if (row == null)
                     row = gridTable.NewRow();

@@ -152,7 +152,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
 			// edits.
 			DataSet ds = debtorType.myDataSet.Copy();
 			SaveData(debtorType.myDataSet);
-			DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Save);
+			DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Update);
 
 			DebtorTypeEventArgs args = new DebtorTypeEventArgs(debtorType);
 			debtorType.ScriptObject.RunMethod("AfterSave", new Type[] { args.GetType() }, new object[] { args });

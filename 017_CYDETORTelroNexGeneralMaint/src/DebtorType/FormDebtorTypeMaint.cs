@@ -30,7 +30,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
         public FormDebtorTypeMaint(DBSetting dbSetting)
 		{
 			InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 			this.myDBSetting = dbSetting;
 			this.myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
             this.myDebtorTypeCommand = DebtorTypeCommand.Create(dbSetting);
@@ -59,7 +59,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
             string code = (inDT.Rows[0].RowState == DataRowState.Added) ? inDT.Rows[0]["DebtorType"].ToString()
                 : inDT.Rows[0]["DebtorType", DataRowVersion.Original].ToString();
             DataRow dr = dt.Rows.Find(code);
-			if (action == AsyncDataSetUpdateAction.InsertOrUpdate)
+			if (action == AsyncDataSetUpdateAction.Update)
 			{
 				if (dr == null) {
 					dr = dt.NewRow();

@@ -84,7 +84,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
 		{
 			InitializeComponent();
 
-			FormUtils.AfterInitializeComponent(this);
+			this.AfterInitializeComponent();
 
 			myDBSetting = dbSetting;
 			this.Icon = Application.Icon;

@@ -162,14 +162,14 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
                 if (row.RowState == DataRowState.Added)
                 {
                     // An added row has no original version, so its current Name is used.
-                    AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.Create, Localizer.GetString(GeneralMaintStringId.NewDocumentNoFormatMaintAuditTrail, row["Name"].ToString()), "");
+                    AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewDocumentNoFormatMaintAuditTrail, row["Name"].ToString()), "");
                     ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedDocumentNumberFormat, this.myUserAuthentication.LoginUserID, row["Name"].ToString()), "");
                 }
                 else if (row.RowState == DataRowState.Modified)
                 {
                     // The original Name is used so that a renamed format is logged under the name
                     // it had before the change.
-                    AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.Modify, Localizer.GetString(GeneralMaintStringId.EditDocumentNoFormatMaintAuditTrail, row["Name", DataRowVersion.Original].ToString()), GenerateAuditTrailEventMessage(row));
+                    AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditDocumentNoFormatMaintAuditTrail, row["Name", DataRowVersion.Original].ToString()), GenerateAuditTrailEventMessage(row));
                     ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedDocumentNumberFormat, this.myUserAuthentication.LoginUserID, row["Name", DataRowVersion.Original].ToString()), "");
                 }
                 else if (row.RowState == DataRowState.Deleted)

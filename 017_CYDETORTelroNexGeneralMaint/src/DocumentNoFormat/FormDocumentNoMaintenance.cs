@@ -353,7 +353,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
         public FormDocumentNoMaintenance(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             // These fields must be set before the Load event, which uses myDocumentNoMaint.
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);

@@ -184,7 +184,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Footer
                             this.myDBSetting,
                             "",
                             0,
-                            AuditTrail.EventType.Modify,
+                            AuditTrail.EventType.Edit,
                             Localizer.GetString((Enum)GeneralMaintStringId.EditFooterMaintAuditTrail,
                                     dr["FooterName", DataRowVersion.Original].ToString()),
                             checkChanges);

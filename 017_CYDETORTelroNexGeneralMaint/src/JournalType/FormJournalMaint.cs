@@ -49,7 +49,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.JournalType
             string currID = (dtEntityTable.Rows[0].RowState == System.Data.DataRowState.Added) ? dtEntityTable.Rows[0]["JournalType"].ToString() : dtEntityTable.Rows[0]["JournalType", System.Data.DataRowVersion.Original].ToString();
             System.Data.DataRow rowEntity = dtJournalType.Rows.Find(currID);
 
-            if (action == AsyncDataSetUpdateAction.InsertOrUpdate)
+            if (action == AsyncDataSetUpdateAction.Update)
             {
                 if (rowEntity == null)
                     rowEntity = dtJournalType.NewRow();

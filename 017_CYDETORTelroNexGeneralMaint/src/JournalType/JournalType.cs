@@ -193,7 +193,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.JournalType
                 // screens are notified from the pre-save snapshot, which still carries the row
                 // states and original values.
                 this.SaveData(journalType.myDataSet);
-				DataSetUpdate.Update(myDBSetting, temp, CYDETOR.Application.AsyncDataSetUpdateAction.Save);
+				DataSetUpdate.Update(myDBSetting, temp, CYDETOR.Application.AsyncDataSetUpdateAction.Update);
 
                 JournalTypeEventArgs argsAfter = new JournalTypeEventArgs(journalType);
 				journalType.ScriptObject.RunMethod("AfterSave", new Type[]{argsAfter.GetType()}, new object[]{argsAfter});

@@ -194,14 +194,14 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
 				// recorded under its previous number.
 				no = member.Row["MemberNo", DataRowVersion.Original].ToString();
 				AuditTrail.Log(myDBSetting, "", 0,
-					AuditTrail.EventType.Update, Localizer.GetString(GeneralMaintStringId.EditMemberMaintAuditTrail, no), GenerateAuditTrailEventMessage(myDBSetting, member.Row));
+					AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditMemberMaintAuditTrail, no), GenerateAuditTrailEventMessage(myDBSetting, member.Row));
 
 				Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedMember, userID, no), "");
 			}
 			else
 			{
 				AuditTrail.Log(myDBSetting, "", 0,
-					AuditTrail.EventType.Add, Localizer.GetString(GeneralMaintStringId.NewMemberMaintAuditTrail, no), "");
+					AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewMemberMaintAuditTrail, no), "");
 
 				Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedMember, userID, no), "");
 			}
@@ -229,7 +229,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
 			// save to database (may throw data access exception)
 			SaveData(member.myDataSet);
 			// update all DataSet in the application
-			DataSetUpdate.Update(myDBSetting, dsCopy, AsyncDataSetUpdateAction.Save);
+			DataSetUpdate.Update(myDBSetting, dsCopy, AsyncDataSetUpdateAction.Update);
 
 			MemberEventArgs e = new MemberEventArgs(member);
 			member.ScriptObject.RunMethod("AfterSave", new Type[] { e.GetType() }, new object[] { e });

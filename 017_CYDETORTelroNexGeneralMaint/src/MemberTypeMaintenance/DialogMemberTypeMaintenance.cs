@@ -47,7 +47,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
         {
             // Controls must exist before BindingData attaches the entity's table to them.
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             this.Icon = Application.Icon;
             myMemberTypeEntity = entity;
             BindingData();

@@ -73,7 +73,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
 			string memberType = (tableToUpdate.Rows[0].RowState == DataRowState.Added) ? tableToUpdate.Rows[0]["MemberType"].ToString() : tableToUpdate.Rows[0]["MemberType", DataRowVersion.Original].ToString();
 			DataRow row2Update = t.Rows.Find(memberType);
 
-			if (action == AsyncDataSetUpdateAction.Save)
+			if (action == AsyncDataSetUpdateAction.Update)
 			{
 				if (row2Update == null)
 					row2Update = t.NewRow();

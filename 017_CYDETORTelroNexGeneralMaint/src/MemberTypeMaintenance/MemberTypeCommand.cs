@@ -158,7 +158,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
 			DataSet copy = memberType.myDataSet.Copy();
 			SaveData(memberType.myDataSet);
 
-			DataSetUpdate.Update(myDBSetting, copy, AsyncDataSetUpdateAction.Save);
+			DataSetUpdate.Update(myDBSetting, copy, AsyncDataSetUpdateAction.Update);
 		}
 
 		/// <summary>

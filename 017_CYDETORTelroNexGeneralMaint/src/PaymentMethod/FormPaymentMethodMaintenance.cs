@@ -90,7 +90,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PaymentMethod
                 dtUpdate.Rows[0]["PaymentMethod"].ToString() : dtUpdate.Rows[0]["PaymentMethod", System.Data.DataRowVersion.Original].ToString();
             DataRow row = dt.Rows.Find(key);
 
-            if (action == AsyncDataSetUpdateAction.AddOrUpdate)
+            if (action == AsyncDataSetUpdateAction.Update)
             {
                 if (row == null)
                     row = dt.NewRow();

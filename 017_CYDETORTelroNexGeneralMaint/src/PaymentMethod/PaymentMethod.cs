@@ -164,7 +164,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PaymentMethod
             SaveData(paymentMethod.myDataSet);
             // This runs only after SaveData has returned. A primary key or concurrency failure
             // throws first, so the asynchronous update is never queued.
-            DataSetUpdate.Update(myDBSetting, syncDataSet, AsyncDataSetUpdateAction.Save);
+            DataSetUpdate.Update(myDBSetting, syncDataSet, AsyncDataSetUpdateAction.Update);
 
             PaymentMethodEventArgs e = new PaymentMethodEventArgs(paymentMethod);
             paymentMethod.ScriptObject.RunMethod("AfterSave", new Type[] { e.GetType() }, new object[] { e });

@@ -41,7 +41,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 			//
 			InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             
 			// The delegate is kept in a field so FormClosed can remove this same instance from the
 			// shared registration.
@@ -68,7 +68,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
             string pId = dataSetTable.Rows[0].RowState == DataRowState.Added ?
                     dataSetTable.Rows[0]["AccountGroup"].ToString() : dataSetTable.Rows[0]["AccountGroup", DataRowVersion.Original].ToString();
 			DataRow aRow = browseTable.Rows.Find(pId);
-			if (action == AsyncDataSetUpdateAction.Updated) // Added or Edited
+			if (action == AsyncDataSetUpdateAction.Update) // Added or Edited
 			{
 				if (aRow == null)
 					// Not Exists.. need add a new one...

@@ -41,7 +41,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
             this.myPostingAccountGroupEntity = entity;
 
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             // Must be set before BindingData and InitFormControls, which both read myDBSetting.
             myDBSetting = myPostingAccountGroupEntity.Command.DBSetting;
 

@@ -119,10 +119,10 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 				// The audit and activity entries are written before the BeforeSave script runs, so
 				// they are recorded even when the script aborts or sets an error and the save
 				// throws.
-				AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.Update, Localizer.GetString(GeneralMaintStringId.EditPostingAccountGroupMaintAuditTrail, _postingAccountGroup), GenerateAuditTrailEventMessage(postingAccountGroup.Row));
+				AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditPostingAccountGroupMaintAuditTrail, _postingAccountGroup), GenerateAuditTrailEventMessage(postingAccountGroup.Row));
 					ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedPaymentMethod, this.myUserAuthentication.LoginUserID, _postingAccountGroup), "");
 			}else{
-				AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.Insert, Localizer.GetString(GeneralMaintStringId.NewPostingAccountGroupMaintAuditTrail, _postingAccountGroup), "");
+				AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewPostingAccountGroupMaintAuditTrail, _postingAccountGroup), "");
 					ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedPaymentMethod, this.myUserAuthentication.LoginUserID, _postingAccountGroup), "");
 			}//if
 
@@ -142,7 +142,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 			// or updates.
 			DataSet dsAfterSave = postingAccountGroup.myDataSet.Copy();
 			this.SaveData(postingAccountGroup.myDataSet);
-			PostingAccountGroupCommand.DataSetUpdate.Update(this.myDBSetting, dsAfterSave, AsyncDataSetUpdateAction.InsertOrUpdate);
+			PostingAccountGroupCommand.DataSetUpdate.Update(this.myDBSetting, dsAfterSave, AsyncDataSetUpdateAction.Update);
 
 			PostingAccountGroupEventArgs args2 = new PostingAccountGroupEventArgs(postingAccountGroup);
 			postingAccountGroup.ScriptObject.RunMethod("AfterSave", new Type[]{args2.GetType()}, new object[]{args2});

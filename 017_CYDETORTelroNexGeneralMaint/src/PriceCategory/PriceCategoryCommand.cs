@@ -120,7 +120,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
             if (priceCategory.Row.RowState == DataRowState.Modified)
             {
                 priceCategoryStr = Convert.ToString(priceCategory.Row["PriceCategory", DataRowVersion.Original]);
-                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Update,
+                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit,
                     Localizer.GetString(GeneralMaintStringId.EditPriceCategoryMaintAuditTrail, priceCategoryStr),
                     GenerateAuditTrailEventMessage(priceCategory.Row));
 

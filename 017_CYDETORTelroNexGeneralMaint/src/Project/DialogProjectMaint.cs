@@ -55,7 +55,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
 		public DialogProjectMaint(ProjectEntity acc, ProjectType reportType)
 		{
 			InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 			myAcc = acc;
 			myDBSetting = myAcc.Command.DBSetting;
             myReportType = reportType; 
@@ -82,7 +82,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
         public DialogProjectMaint(DepartmentEntity acc, ProjectType reportType)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             myAcc2 = acc;
             myDBSetting = myAcc2.Command.DBSetting;
             myReportType = reportType; 

@@ -90,7 +90,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
 		public FormProjectMaintenance()
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			this.AfterInitializeComponent();
 		}
 
 		/// <summary>
@@ -100,7 +100,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
 		public FormProjectMaintenance(DBSetting dbSetting, ProjectType projectType)
 		{	
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			this.AfterInitializeComponent();
 			myDBSetting = dbSetting;
 
 			myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
@@ -168,7 +168,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
 			string code = ndt.Rows[0].RowState == DataRowState.Added ? ndt.Rows[0]["ProjNo"].ToString() : ndt.Rows[0]["ProjNo", DataRowVersion.Original].ToString();
 			DataRow dr = dt.Rows.Find(code);
 			tlMain.BeginUnboundLoad();
-			if (action == AsyncDataSetUpdateAction.InsertOrUpdate)
+			if (action == AsyncDataSetUpdateAction.Update)
 			{
 				if (dr == null)
 				{
@@ -635,7 +635,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
 				// The database row is updated directly, not through SaveProject.
 				myDBSetting.ExecuteNonQuery("Update Project Set ParentProjNo=NULL Where ProjNo=?", drv["ProjNo"]);
 				// The audit entry reads the old parent before it is cleared below.
-				AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Changed, Localizer.GetString(FormProjectMaintString.ChangeProjNoToTopLevel, drv["ProjNo"].ToString()),
+				AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(FormProjectMaintString.ChangeProjNoToTopLevel, drv["ProjNo"].ToString()),
 					string.Format("Parent Project No: {0} to ''", drv["ParentProjNo"].ToString()));
 				drv[myAcc.ProjectParentCode] = System.DBNull.Value;
 				// Accepting the local change keeps it out of a later drag-drop GetChanges, because

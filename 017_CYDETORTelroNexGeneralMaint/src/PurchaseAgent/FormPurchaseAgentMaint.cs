@@ -21,7 +21,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PurchaseAgent {
 
         public FormPurchaseAgentMaint(DBSetting dbSetting) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
@@ -46,7 +46,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PurchaseAgent {
             // grid holds.
             string key = masterTable.Rows[0].RowState == DataRowState.Added ? masterTable.Rows[0]["PurchaseAgent"].ToString() : masterTable.Rows[0]["PurchaseAgent", DataRowVersion.Original].ToString();
             DataRow row = table.Rows.Find(key);
-            if (action == AsyncDataSetUpdateAction.SaveMaster) {
+            if (action == AsyncDataSetUpdateAction.Update) {
                 if (row == null)
                     row = table.NewRow();
                 // Only columns present in both tables are copied; grid columns missing from the

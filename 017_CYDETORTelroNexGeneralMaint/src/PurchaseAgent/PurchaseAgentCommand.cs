@@ -138,7 +138,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PurchaseAgent
             // the row states and values as they were before the database write.
             DataSet ds = purchaseAgent.myDataSet.Copy() ; 
             SaveData(purchaseAgent.myDataSet) ; 
-            DataSetUpdate.Update(myDBSetting , ds , AsyncDataSetUpdateAction.Save) ; 
+            DataSetUpdate.Update(myDBSetting , ds , AsyncDataSetUpdateAction.Update) ; 
             
             PurchaseAgentEventArgs e2 = new PurchaseAgentEventArgs(purchaseAgent) ; 
             purchaseAgent.ScriptObject.RunMethod("AfterSave", new Type[]{ e2.GetType()}, new object[]{ e2}) ;

@@ -207,7 +207,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 			// Deletion is done first. Dependents are notified and the audit is logged only if
 			// DeleteData did not throw.
 			DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Delete);
-			AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.DeleteRecord, Localizer.GetString(GeneralMaintStringId.DeleteRaceMaintAuditTrail, race),
+			AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Delete, Localizer.GetString(GeneralMaintStringId.DeleteRaceMaintAuditTrail, race),
 				GenerateAuditTrailEventMessage(raceEntity.Row));
             // Log into Activity Log
             ActivityStream.Activity.Log(myDBSetting, "", 0, 0,
@@ -236,7 +236,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 				if (race.Row.RowState == DataRowState.Modified)
 				{
 					credit = race.Row["Race", DataRowVersion.Original].ToString();
-					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.EditRecord, Localizer.GetString(GeneralMaintStringId.EditRaceMaintAuditTrail, credit),
+					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditRaceMaintAuditTrail, credit),
 						GenerateAuditTrailEventMessage(race.Row));
                     // Log into Activity Log
                     ActivityStream.Activity.Log(myDBSetting, "", 0, 0,
@@ -245,7 +245,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 				}
 				else
 				{
-					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.NewRecord, Localizer.GetString(GeneralMaintStringId.NewRaceMaintAuditTrail, ""), "");
+					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewRaceMaintAuditTrail, ""), "");
                     // Log into Activity Log
                     ActivityStream.Activity.Log(myDBSetting, "", 0, 0,
                         Localizer.GetString(GeneralMaintStringId.CreatedRace, myUserAuthentication.LoginUserID, ""),
@@ -258,7 +258,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 			// asynchronous update receives this snapshot instead of the saved dataset.
 			DataSet tempDS = race.myDataSet.Copy();
 			SaveData(race.myDataSet);
-			DataSetUpdate.Update(myDBSetting, tempDS, AsyncDataSetUpdateAction.Save);
+			DataSetUpdate.Update(myDBSetting, tempDS, AsyncDataSetUpdateAction.Update);
 		}
 
 		/// <summary>

@@ -31,7 +31,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 		{
 			InitializeComponent();
 
-			FormUtils.AfterInitializeComponent(this);
+			this.AfterInitializeComponent();
 
 			this.Icon = Application.Icon;
 			

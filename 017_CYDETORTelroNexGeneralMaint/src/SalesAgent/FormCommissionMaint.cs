@@ -42,7 +42,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 		{
 			InitializeComponent();
 					
-			FormUtils.AfterInitializeComponent(this);
+			this.AfterInitializeComponent();
 
 			this.myDBSetting = dbSetting;
 			this.myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);			

@@ -90,7 +90,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
         public FormSalesAgentEdit(SalesAgentEntity entity)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
             this.Icon = Application.Icon;
 

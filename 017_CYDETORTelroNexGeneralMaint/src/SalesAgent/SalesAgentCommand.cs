@@ -132,7 +132,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
             else
             {
                 sAgent = salesAgent.SalesAgent.ToString();
-                AuditTrail.Log(myDBSetting, "", 0L, AuditTrail.EventType.Add,
+                AuditTrail.Log(myDBSetting, "", 0L, AuditTrail.EventType.New,
                     Localizer.GetString(GeneralMaintStringId.NewSalesAgentMaintAuditTrail, sAgent),
                     ""
                     );
@@ -154,7 +154,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
             // The async update then still sees the row states.
             DataSet ds = salesAgent.myDataSet.Copy();
             SaveData(salesAgent.myDataSet);
-            DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.InsertOrUpdate);
+            DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Update);
 
             SalesAgentEventArgs ee = new SalesAgentEventArgs(salesAgent);
             salesAgent.ScriptObject.RunMethod("AfterSave", new Type[] { ee.GetType() }, new object[] { ee });

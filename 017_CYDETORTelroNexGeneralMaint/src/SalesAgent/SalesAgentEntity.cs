@@ -216,7 +216,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 			else
 			{
 				withinDay = salesAgentCommission.WithinDay;
-				AuditTrail.Log(myCommand.DBSetting, "", 0, AuditTrail.EventType.EnterNew, Localizer.GetString(GeneralMaintStringId.NewSalesAgentCommissionMaintAuditTrail, withinDay ), "") ;
+				AuditTrail.Log(myCommand.DBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewSalesAgentCommissionMaintAuditTrail, withinDay ), "") ;
 				ActivityStream.Activity.Log(myCommand.DBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedSalesAgentCommission, myUserAuthentication.LoginUserID, withinDay), "");
 			}
 			// Forces the commission onto this agent, whatever agent value the caller set.

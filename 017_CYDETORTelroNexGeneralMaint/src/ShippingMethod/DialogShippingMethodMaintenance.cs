@@ -34,7 +34,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod {
         //---------------------------------------------------
         public DialogShippingMethodMaintenance(ShippingMethodEntity entity) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             myShippingMethodEntity = entity;
             BindingData();

@@ -141,12 +141,12 @@ namespace CYDETOR.TelroNex.GeneralMaint.Tariff
       {
         // A renamed code is logged under the key it was loaded with, not the new one.
         tariffCode = tariff.Row["TariffCode", DataRowVersion.Original].ToString();
-        CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Update, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditTariffCodeMaintAuditTrail, tariffCode), GenerateAuditTrailEventMessage(tariff.Row));
+        CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Edit, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditTariffCodeMaintAuditTrail, tariffCode), GenerateAuditTrailEventMessage(tariff.Row));
         CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.UpdatedTariffCode, myUserAuthentication.LoginUserID, tariffCode), "");
       }
       else
       {
-        CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Add, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.NewTariffCodeMaintAuditTrail, tariffCode), "");
+        CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.New, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.NewTariffCodeMaintAuditTrail, tariffCode), "");
         CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.CreatedTariffCode, myUserAuthentication.LoginUserID, tariffCode), "");
       }
 			 
@@ -163,7 +163,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Tariff
 			// DataSetUpdate.
 			DataSet ds = tariff.myDataSet.Copy();
 			SaveData(tariff.myDataSet);
-      DataSetUpdate.Update(myDBSetting, ds, CYDETOR.Application.AsyncDataSetUpdateAction.Save);
+      DataSetUpdate.Update(myDBSetting, ds, CYDETOR.Application.AsyncDataSetUpdateAction.Update);
 			TariffEventArgs e2 = new TariffEventArgs(tariff);
 			tariff.ScriptObject.RunMethod("AfterSave", new Type[] { e2.GetType() }, new object[] { e2 });
 		}

@@ -24,7 +24,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
 		public DialogTermsMaintenance(DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			this.AfterInitializeComponent();
 			
 			myDBSetting = dbSetting;
 			this.Icon = Application.Icon;

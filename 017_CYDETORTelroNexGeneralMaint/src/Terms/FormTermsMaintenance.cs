@@ -524,19 +524,19 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
             {
                 if (row.RowState == DataRowState.Added)
                 {
-                    CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.NewRecord, Localizer.GetString(GeneralMaintStringId.NewCreditTermMaintAuditTrail, row["DisplayTerm"].ToString()));
+                    CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewCreditTermMaintAuditTrail, row["DisplayTerm"].ToString()));
                     CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedCreditTerm, myUserAuthentication.LoginUserID, row["DisplayTerm"].ToString()));
                 }
                 else if (row.RowState == DataRowState.Modified)
                 {
                     // The Original display term is used, so a renamed term is logged under the
                     // name it had before the edit.
-                    CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.EditRecord, Localizer.GetString(GeneralMaintStringId.EditCreditTermMaintAuditTrail, row["DisplayTerm", DataRowVersion.Original].ToString()), GenerateAuditTrailEventMessage(row));
+                    CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditCreditTermMaintAuditTrail, row["DisplayTerm", DataRowVersion.Original].ToString()), GenerateAuditTrailEventMessage(row));
                     CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedCreditTerm, myUserAuthentication.LoginUserID, row["DisplayTerm", DataRowVersion.Original].ToString()));
                 }
                 else
                 {
-                    CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.DeleteRecord, Localizer.GetString(GeneralMaintStringId.DeleteCreditTermMaintAuditTrail, row["DisplayTerm", DataRowVersion.Original].ToString()), GenerateAuditTrailEventMessage(row));
+                    CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Delete, Localizer.GetString(GeneralMaintStringId.DeleteCreditTermMaintAuditTrail, row["DisplayTerm", DataRowVersion.Original].ToString()), GenerateAuditTrailEventMessage(row));
                     CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.DeletedCreditTerm, myUserAuthentication.LoginUserID, row["DisplayTerm", DataRowVersion.Original].ToString()));
                 }
             }

@@ -154,7 +154,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
 
             if (auditTrailControl)
             {
-                AuditTrail.Log(myData.myDBSetting, "S1", 0, AuditTrail.EventType.Update, Localizer.GetString(GeneralMaintStringId.Code_ChangeAccessRight), GenerateGroupIDAuditTrailEventMessage(myTable));
+                AuditTrail.Log(myData.myDBSetting, "S1", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.Code_ChangeAccessRight), GenerateGroupIDAuditTrailEventMessage(myTable));
             }
 
             // Accepting here makes the rebuilt UsersGroups text the new original, so the next

@@ -17,7 +17,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
         public FormMaintainFilterByAccNo()
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
         }
 
         private void FormMaintainFilterByAccNo_Load(object sender, EventArgs e)

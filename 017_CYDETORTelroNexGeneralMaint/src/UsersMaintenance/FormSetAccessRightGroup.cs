@@ -214,7 +214,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance {
                 foreach (DataRow drvUser in dtUsersGroups.Rows) {
                     // The column lookup is case-insensitive, so "select" finds "Select".
                     if (drvUser["select"].ToString() == mySelectAdd) {
-                        AuditTrail.Log(myData.myDBSetting, "S1", 0, AuditTrail.EventType.Add, Localizer.GetString(GeneralMaintStringId.Code_AddGroupAccessRight, drvUser["ID"].ToString()), "");
+                        AuditTrail.Log(myData.myDBSetting, "S1", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.Code_AddGroupAccessRight, drvUser["ID"].ToString()), "");
                         Activity.Log(myData.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedGroupAccessRight, myUserAuthentication.LoginUserID, drvUser["ID"].ToString()), "");
                     } else if (drvUser["select"].ToString() == mySelectRemove) {
                         AuditTrail.Log(myData.myDBSetting, "S1", 0, AuditTrail.EventType.Delete, Localizer.GetString(GeneralMaintStringId.Code_RemoveGroupAccessRight, drvUser["ID"].ToString()), "");

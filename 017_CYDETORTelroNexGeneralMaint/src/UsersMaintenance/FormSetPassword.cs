@@ -34,7 +34,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
         public FormSetPassword(UsersMaintenance DataAccess, String aUserID, bool aSetOwnerPassword)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
             this.Icon = Application.Icon;
             myUserID = aUserID;

@@ -26,7 +26,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
             // Required for Win Form Designer support
             //
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
         }
 
         /// <summary>

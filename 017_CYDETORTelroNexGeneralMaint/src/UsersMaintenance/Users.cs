@@ -337,7 +337,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
                 {
                     // The audit message must be built before saving. After SaveData accepts the
                     // changes, the original row versions are gone and no differences would show.
-                    AuditTrail.Log(myMaintenance.myDBSetting, "S1", 0, AuditTrail.EventType.Modified, Localizer.GetString(GeneralMaintStringId.EditUserMaintAuditTrail, UserID), GenerateAuditTrailEventMessage(myDataSet, UserID));
+                    AuditTrail.Log(myMaintenance.myDBSetting, "S1", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditUserMaintAuditTrail, UserID), GenerateAuditTrailEventMessage(myDataSet, UserID));
 
                     string loginUserID = UserID;
                     // The activity text names the logged-in user. It falls back to the edited
@@ -358,7 +358,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
                 else
                 {
                     // Every row state other than Modified is logged as an addition.
-                    AuditTrail.Log(myMaintenance.myDBSetting, "S1", 0, AuditTrail.EventType.Added, Localizer.GetString(GeneralMaintStringId.NewUserMaintAuditTrail, UserID), "");
+                    AuditTrail.Log(myMaintenance.myDBSetting, "S1", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewUserMaintAuditTrail, UserID), "");
                     ActivityStream.Activity.Log(myMaintenance.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedUser, myUserAuthentication.LoginUserID, UserID), "");
                 }
 
@@ -704,13 +704,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
                     strUserGroupID = myRow["UserGroupID", DataRowVersion.Original].ToString();
                     // As in Users.Save, the message is built before SaveData, because saving drops
                     // the original version.
-                    AuditTrail.Log(myMaintenance.myDBSetting, "S1", 0, AuditTrail.EventType.Modified, Localizer.GetString(GeneralMaintStringId.EditUserGroupIDMaintAuditTrail, strUserGroupID), GenerateGroupIDAuditTrailEventMessage(myRow));
+                    AuditTrail.Log(myMaintenance.myDBSetting, "S1", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditUserGroupIDMaintAuditTrail, strUserGroupID), GenerateGroupIDAuditTrailEventMessage(myRow));
                     ActivityStream.Activity.Log(myMaintenance.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedUserGroupID, myUserAuthentication.LoginUserID, strUserGroupID), "");
                 }
                 else
                 {
                     strUserGroupID = myRow["UserGroupID"].ToString();
-                    AuditTrail.Log(myMaintenance.myDBSetting, "S1", 0, AuditTrail.EventType.Added, Localizer.GetString(GeneralMaintStringId.NewUserGroupIDMaintAuditTrail, strUserGroupID), "");
+                    AuditTrail.Log(myMaintenance.myDBSetting, "S1", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewUserGroupIDMaintAuditTrail, strUserGroupID), "");
                     ActivityStream.Activity.Log(myMaintenance.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedUserGroupID, myUserAuthentication.LoginUserID, strUserGroupID), "");
                 }
 

@@ -132,7 +132,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 				withholdingTaxCode = withholdingTax.Row["WithholdingTaxCode", DataRowVersion.Original].ToString();
 				// The change message lists only the columns whose original and current values
 				// differ.
-				CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Update, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditWithholdingTaxMaintAuditTrail, withholdingTaxCode), this.GenerateAuditTrailEventMessage(withholdingTax.Row));
+				CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditWithholdingTaxMaintAuditTrail, withholdingTaxCode), this.GenerateAuditTrailEventMessage(withholdingTax.Row));
                 string AuditTrailEventMessage = CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.UpdatedWithholdingTax, myUserAuthentication.LoginUserID, withholdingTaxCode);
                 CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, AuditTrailEventMessage, "");
 			}
@@ -140,7 +140,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 			{
 				// A new record has no original version to compare against, so no change message is
 				// built for it.
-				CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Add, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.NewWithholdingTaxMaintAuditTrail, withholdingTaxCode), "");
+				CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.NewWithholdingTaxMaintAuditTrail, withholdingTaxCode), "");
                 string AuditTrailEventMessage = CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.CreatedWithholdingTax, myUserAuthentication.LoginUserID, withholdingTaxCode);
                 CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, AuditTrailEventMessage, "");
 
@@ -164,7 +164,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
             //synch to BranchDB
 			DataSet ds = new DataSet();
 			ds.Tables.Add(changedTable);
-			DataSetUpdate.Update(myDBSetting, ds, CYDETOR.Application.AsyncDataSetUpdateAction.SaveChange);
+			DataSetUpdate.Update(myDBSetting, ds, CYDETOR.Application.AsyncDataSetUpdateAction.Update);
 			WithholdingTaxEventArgs eAfterSave = new WithholdingTaxEventArgs(withholdingTax);
 			withholdingTax.ScriptObject.RunMethod("AfterSave", new Type[] { eAfterSave.GetType() }, new object[] { eAfterSave });
 		}

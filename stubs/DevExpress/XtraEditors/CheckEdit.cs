@@ -76,10 +76,24 @@ namespace DevExpress.XtraEditors
         protected override void OnEditValueChanged()
         {
             SyncBox();
+            UncheckRadioGroupSiblings();
             base.OnEditValueChanged();
             if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
             if (CheckStateChanged != null) CheckStateChanged(this, EventArgs.Empty);
             Properties.RaiseCheckedChanged(this);
+        }
+
+        /// <summary>A checked editor of a radio group (Properties.RadioGroupIndex >= 0) unchecks the other editors of its group in the same container.</summary>
+        private void UncheckRadioGroupSiblings()
+        {
+            int group = Properties.RadioGroupIndex;
+            if (group < 0 || Parent == null || !Checked) return;
+            foreach (System.Windows.Forms.Control c in Parent.Controls)
+            {
+                CheckEdit other = c as CheckEdit;
+                if (other != null && other != this && other.Properties.RadioGroupIndex == group && other.Checked)
+                    other.Checked = false;
+            }
         }
 
         protected override void OnPropertiesChanged()

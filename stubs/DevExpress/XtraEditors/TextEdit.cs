@@ -162,6 +162,7 @@ namespace DevExpress.XtraEditors
             {
                 myMaskBox.MaxLength = p.MaxLength > 0 ? p.MaxLength : 32767;
                 myMaskBox.CharacterCasing = p.CharacterCasing;
+                myMaskBox.PasswordChar = p.PasswordChar;
             }
             if (!mySyncing) RefreshText();
         }

@@ -91,9 +91,9 @@ namespace DevExpress.XtraEditors.Repository
         {
             switch (GetCheckState(value))
             {
-                case CheckState.Checked: return "Checked";
-                case CheckState.Unchecked: return "Unchecked";
-                default: return "Grayed";
+                case CheckState.Checked: return DisplayValueChecked ?? "Checked";
+                case CheckState.Unchecked: return DisplayValueUnchecked ?? "Unchecked";
+                default: return DisplayValueGrayed ?? "Grayed";
             }
         }
 
@@ -114,7 +114,23 @@ namespace DevExpress.XtraEditors.Repository
             myValueGrayed = source.myValueGrayed;
             myAllowGrayed = source.myAllowGrayed;
             NullStyle = source.NullStyle;
+            DisplayValueChecked = source.DisplayValueChecked;
+            DisplayValueUnchecked = source.DisplayValueUnchecked;
+            DisplayValueGrayed = source.DisplayValueGrayed;
+            RadioGroupIndex = source.RadioGroupIndex;
         }
+
+        /// <summary>Text shown (e.g. in a grid cell's display text) for a checked value; null shows "Checked".</summary>
+        public string DisplayValueChecked { get; set; }
+
+        /// <summary>Text shown for an unchecked value; null shows "Unchecked".</summary>
+        public string DisplayValueUnchecked { get; set; }
+
+        /// <summary>Text shown for a grayed value; null shows "Grayed".</summary>
+        public string DisplayValueGrayed { get; set; }
+
+        /// <summary>Check editors with the same index (0 or more) in one container act as radio buttons: checking one unchecks the others. -1: none.</summary>
+        public int RadioGroupIndex { get; set; } = -1;
 
         public override BaseEdit CreateEditor()
         {

@@ -24,6 +24,15 @@ namespace DevExpress.XtraEditors.Repository
             set { if (myMaxLength != value) { myMaxLength = value; OnPropertiesChanged(); } }
         }
 
+        private char myPasswordChar;
+
+        /// <summary>Character shown for each typed character (a password box); '\0' shows the text.</summary>
+        public char PasswordChar
+        {
+            get { return myPasswordChar; }
+            set { if (myPasswordChar != value) { myPasswordChar = value; OnPropertiesChanged(); } }
+        }
+
         public MaskProperties Mask
         {
             get { return myMask; }
@@ -74,6 +83,7 @@ namespace DevExpress.XtraEditors.Repository
             myMask.Assign(source.myMask);
             myCharacterCasing = source.myCharacterCasing;
             myNullText = source.myNullText;
+            myPasswordChar = source.myPasswordChar;
             AllowNullInput = source.AllowNullInput;
         }
 

@@ -54,6 +54,8 @@ namespace DevExpress.XtraTreeList.Columns
         }
 
         public TreeListOptionsColumn OptionsColumn { get { return myOptionsColumn; } }
+        private readonly TreeListOptionsColumnFilter myOptionsFilter = new TreeListOptionsColumnFilter();
+        public TreeListOptionsColumnFilter OptionsFilter { get { return myOptionsFilter; } }
         public AppearanceObject AppearanceCell { get { return myAppearanceCell; } }
         public AppearanceObject AppearanceHeader { get { return myAppearanceHeader; } }
 
