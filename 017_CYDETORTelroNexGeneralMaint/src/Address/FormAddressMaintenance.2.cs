@@ -51,7 +51,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Address
 		public FormAddressMaintenance( DBSetting dbSetting)
 		{
 			InitializeComponent();
-			this.AfterInitializeComponent();
+			FormUtils.AfterInitializeComponent( this);
 			
 			myDBSetting = dbSetting;
 			this.myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);

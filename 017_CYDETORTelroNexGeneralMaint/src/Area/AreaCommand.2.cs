@@ -100,13 +100,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area
                 // The original code is used so the log names the record as it was before an edit
                 // that changes the code itself.
                 area_code = area.Row["AreaCode", DataRowVersion.Original].ToString();
-                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditAreaMaintAuditTrail, area_code), GenerateAuditTrailEventMessage(area.Row));
+                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Update, Localizer.GetString(GeneralMaintStringId.EditAreaMaintAuditTrail, area_code), GenerateAuditTrailEventMessage(area.Row));
                 ActivityStream.Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedArea, myUserAuthentication.LoginUserID, area_code), "");
             }
             else
             {
                 area_code = area.AreaCode.ToString();
-                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewAreaMaintAuditTrail, area_code), "");
+                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Insert, Localizer.GetString(GeneralMaintStringId.NewAreaMaintAuditTrail, area_code), "");
                 ActivityStream.Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedArea, myUserAuthentication.LoginUserID, area_code), "");
             }
             #endregion
@@ -129,7 +129,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area
             // copy keeps the pending changes so the asynchronous update still sees what was saved.
             DataSet dsUpdates = area.myDataSet.Copy();
             SaveData(area.myDataSet);
-            DataSetUpdate.Update(myDBSetting, dsUpdates, AsyncDataSetUpdateAction.Update);
+            DataSetUpdate.Update(myDBSetting, dsUpdates, AsyncDataSetUpdateAction.Save);
             AreaEventArgs e = new AreaEventArgs(area);
             area.ScriptObject.RunMethod("AfterSave", new Type[] { e.GetType() }, new object[] { e });
         }

@@ -253,7 +253,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area
 				// A missing area throws before the BeforeDelete script runs. The row loaded here
 				// supplies the old values for the audit detail, the script and the delete update.
 				DataSet ds = this.LoadData(areaCode);
-				if (ds.Tables[0].Rows.Count == 0) throw new DataAccessException(Localizer.GetString(BaseStringId.CannotLoad));
+				if (ds.Tables[0].Rows.Count == 0) throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 				
 				AreaEntity entity = new AreaEntity(this, ds);
 				AreaBeforeDeleteEventArgs eventArgs = new AreaBeforeDeleteEventArgs(entity);

@@ -39,7 +39,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area {
             myAreaMaint = AreaCommand.Create(dbSetting);
             // The delegate is kept in a field because removal on close needs this exact instance.
             AreaCommand.DataSetUpdate.Add(myDBSetting, myUpdateDataSetDelegate = new AsyncDataSetUpdateDelegate(UpdateDataSet));
-            HelpProvider.SetHelpTopic(panelHeader1, "Area_Maintenance.htm");
+            CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(panelHeader1, "Area_Maintenance.htm");
 
             Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.OpenedAreaMaintenanceWindow, myUserAuthentication.LoginUserID), "");
         }

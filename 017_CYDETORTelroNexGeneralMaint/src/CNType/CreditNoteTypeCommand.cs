@@ -27,7 +27,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
 
         internal CreditNoteTypeCommand()
         {
-            this.myDisplayName = Localizer.GetString(BaseStringId.SystemMaster, new object[0]);
+            this.myDisplayName = Localizer.GetString(BaseStringId.Code_CNType, new object[0]);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
             DataSet results = this.LoadData(creditNoteType);
             if (results.Tables[0].Rows.Count == 0)
             {
-                throw new DataAccessException(Localizer.GetString(BaseStringId.TheItemHasModifiedByOtherUser, new object[0]));
+                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted, new object[0]));
             }
             CreditNoteTypeEntity CreditNoteType = new CreditNoteTypeEntity(this, results);
             CreditNoteTypeBeforeDeleteEventArgs e = new CreditNoteTypeBeforeDeleteEventArgs(CreditNoteType);
@@ -319,11 +319,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
                     // Rows[0] is the key reported in the duplicate message. This table holds one
                     // row per entity.
                     string keyFieldText = CreditNoteTypeTable.Rows[0]["CNType"].ToString();
-                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.RepeatedItem, new object[] { this.myDisplayName, keyFieldText }), "", exception);
+                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, new object[] { this.myDisplayName, keyFieldText }), "", exception);
                 }
                 catch (DBConcurrencyException exception2)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.TheItemModified, new object[0]), exception2);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted, new object[0]), exception2);
                 }
             }
 
@@ -335,11 +335,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
                 }
                 catch (DBConcurrencyException)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.TheItemHasModifiedByOtherUser, new object[0]));
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted, new object[0]));
                 }
                 catch (MissingMasterDataException exception2)
                 {
-                    throw new StandardApplicationException(Localizer.GetString(BaseStringId.InUsedItemCannotDelete, new object[] { this.myDisplayName, creditNoteType, DataHelper.GetDisplayName(exception2.DepentByTableName) }));
+                    throw new StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, new object[] { this.myDisplayName, creditNoteType, DataHelper.GetDisplayName(exception2.DepentByTableName) }));
                 }
             }
         }

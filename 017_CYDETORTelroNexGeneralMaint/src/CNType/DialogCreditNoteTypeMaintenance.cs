@@ -62,7 +62,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
             catch (CYDETOR.Data.PrimaryKeyException)
             {
                 // A primary key clash is reported as a duplicate of the entered code.
-                AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.DataRecordAlreadyExists,
+                AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData,
                     myCNTypeEntity.Command.DisplayName, CNNoteType));
                 return false;
             }

@@ -199,7 +199,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
 
             if (ds.Tables[0].Rows.Count == 0)
             {
-                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorRecordNotFound));
+                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
             }
 
             CreditorTypeEntity entity = new CreditorTypeEntity(this, ds);
@@ -312,7 +312,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
                 }
                 catch (DBConcurrencyException e)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorRowUpdatedOrDeleted), e);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), e);
                 }
             }
 

@@ -104,7 +104,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
             }
             catch (SqlException sqlErr)
             {
-                DataError.HandleSqlException(sqlErr);
+                CYDETOR.Data.DataError.HandleSqlException(sqlErr);
                 throw;
             }
             finally
@@ -132,7 +132,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
             }
             catch (SqlException sqlErr)
             {
-                DataError.HandleSqlException(sqlErr);
+                CYDETOR.Data.DataError.HandleSqlException(sqlErr);
                 throw;
             }
             finally

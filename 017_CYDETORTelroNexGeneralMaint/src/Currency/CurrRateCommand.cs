@@ -22,7 +22,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
 
         internal CurrRateCommand()
         {
-            myDisplayName = Localizer.GetString(BaseStringId.CurrRate);
+            myDisplayName = Localizer.GetString(BaseStringId.Code_CurrencyRate);
         }
 
         public static CurrRateCommand Create(DBSetting dbSetting)
@@ -106,7 +106,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
             // A missing row means another user removed it first, so the delete reports it as
             // already deleted.
             if (ds == null || ds.Tables[0].Rows.Count == 0)
-                throw new DataAccessException(Localizer.GetString(BaseStringId.AlreadyDeleted));
+                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 
             CurrRateEntity currRateEntity = new CurrRateEntity(this, ds);
 
@@ -325,7 +325,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
                 }
                 catch (DBConcurrencyException err)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.AlreadyModifiedEdited), err);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), err);
                 }
             }
 
@@ -337,7 +337,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
                 }
                 catch (DBConcurrencyException err)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.AlreadyDeleted), err);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted), err);
                 }
             }
         }

@@ -30,7 +30,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
 
         internal CurrencyCommand()
         {
-            myDisplayName = Localizer.GetString(BaseStringId.Currency);
+            myDisplayName = Localizer.GetString(BaseStringId.Code_CurrencyCode);
         }
 		/// <summary>
 		/// Only SQL servers get a command; any other server type goes to
@@ -122,7 +122,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
         {
             DataSet ds = LoadData(currencyCode);
             if (ds.Tables[0].Rows.Count == 0)
-                throw new DataAccessException(Localizer.GetString(BaseStringId.NoDataToDelete));
+                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
                 
             CurrencyEntity entity = new CurrencyEntity(this, ds);
             CurrencyBeforeDeleteEventArgs args = new CurrencyBeforeDeleteEventArgs(entity);
@@ -309,11 +309,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
                     // The error names the code of the first row, which is the row the entity works
                     // on.
                     string currencyCode = dt.Rows[0]["CurrencyCode"].ToString();
-                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.PrimaryKeyConstraint, myDisplayName, currencyCode), "", ex);
+                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, currencyCode), "", ex);
                 }
                 catch (DBConcurrencyException ex)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.DBConcurrencyErrorWhileSavingData), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
                 }
             }
 
@@ -325,11 +325,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
                 }
                 catch (DBConcurrencyException)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.NoDataToDelete));
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
                 }
                 catch (MissingMasterDataException ex)
                 {
-                    throw new CYDETOR.TelroNex.ContextException.StandardApplicationException(Localizer.GetString(BaseStringId.CannotDeleteBecauseDependUponTable, myDisplayName, currencyCode, DataHelper.GetDisplayName(ex.DepentByTableName)));
+                    throw new CYDETOR.TelroNex.ContextException.StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, myDisplayName, currencyCode, DataHelper.GetDisplayName(ex.DepentByTableName)));
                 }
             }
          }

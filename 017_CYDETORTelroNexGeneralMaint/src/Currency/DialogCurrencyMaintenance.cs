@@ -265,7 +265,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
         private void btnCancel_Click(object sender, EventArgs e)
         {
             // The prompt appears only after an edit. Declining it keeps the dialog open.
-            if (myIsModified && !Application.AppMessage.ShowConfirmCancelChangesMessage())
+            if (myIsModified && !CYDETOR.Application.AppMessage.ShowConfirmCancelChangesMessage())
             {
                 DialogResult = DialogResult.None;
             }
@@ -314,7 +314,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
 			}
 			catch (PrimaryKeyException)
 			{
-                CYDETOR.Application.AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.RecordWithSameKeyFieldAlreadyExist, myCurrencyEntity.Command.DisplayName, CurrencyCode));
+                CYDETOR.Application.AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myCurrencyEntity.Command.DisplayName, CurrencyCode));
                 return false;
 			}
 			catch (CYDETOR.Application.AppException ex)

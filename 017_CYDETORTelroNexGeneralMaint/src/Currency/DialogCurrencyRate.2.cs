@@ -42,7 +42,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
         public DialogCurrencyRate(DBSetting dbSetting)
         {
             InitializeComponent();
-            this.AfterInitializeComponent();
+            FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
 

@@ -50,7 +50,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency {
             PanelHeader panelHeader = new PanelHeader(this, header, subHeader);
 
             CurrRateCommand.DataSetUpdate.Add(myDBSetting, myUpdateDataSetDelegate = new AsyncDataSetUpdateDelegate(this.UpdateDataSet));
-            HelpProvider.SetHelpTopic(panelHeader, "Currency_Maintenance.htm#gm027");
+            CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(panelHeader, "Currency_Maintenance.htm#gm027");
             Activity.Log(dbSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.OpenedCurrencyRateMaintenanceWindow, myUserAuthentication.LoginUserID), "");
         }
             

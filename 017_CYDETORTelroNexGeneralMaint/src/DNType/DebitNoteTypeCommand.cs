@@ -55,7 +55,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DNType
 					// The clashing code is read from the first row, as the data set holds a single
 					// debit note type.
 					string code = dataTable.Rows[0]["DNType"].ToString();
-					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.Code_0_Already_Exist_Please_Choose_Another_One_1, new object[]
+					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, new object[]
 					{
 						this.myDisplayName,
 						code
@@ -63,7 +63,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DNType
 				}
 				catch (DBConcurrencyException ex)
 				{
-					throw new DataAccessException(Localizer.GetString(BaseStringId.RecordChanged_0, new object[]
+					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted, new object[]
 					{
 						ex
 					}));
@@ -81,13 +81,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.DNType
 				catch (DBConcurrencyException)
 				{
 					// Raised when the row to delete is no longer in the database.
-					throw new DataAccessException(Localizer.GetString(BaseStringId.RecordNotFound_0, new object[0]));
+					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted, new object[0]));
 				}
 				catch (MissingMasterDataException ex)
 				{
 					// Reports the dependent table by its display name so the user knows where the
 					// type is still used.
-					throw new StandardApplicationException(Localizer.GetString(BaseStringId.Code_0_Cannot_Be_Deleted_Because_DebitNoteType_1_Is_Still_Used_In_Table_2, new object[]
+					throw new StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, new object[]
 					{
 						this.myDisplayName,
 						debitNoteType,
@@ -150,7 +150,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DNType
 		}
 		internal DebitNoteTypeCommand()
 		{
-			this.myDisplayName = Localizer.GetString(BaseStringId.DebitNoteType, new object[0]);
+			this.myDisplayName = Localizer.GetString(BaseStringId.Code_DNType, new object[0]);
 		}
 		public DebitNoteTypeEntity NewDebitNoteType()
 		{
@@ -192,7 +192,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DNType
 			DataSet ds = this.LoadData(debitNoteType);
 			if (ds.Tables[0].Rows.Count == 0)
 			{
-				throw new DataAccessException(Localizer.GetString(BaseStringId.RecordNotFound_0, new object[0]));
+				throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted, new object[0]));
 			}
 			DebitNoteTypeEntity entity = new DebitNoteTypeEntity(this, ds);
 			DebitNoteTypeBeforeDeleteEventArgs e = new DebitNoteTypeBeforeDeleteEventArgs(entity);

@@ -108,7 +108,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DNType {
             } catch (PrimaryKeyException) {
                 // A duplicate type code arrives as a PrimaryKeyException, and the message names
                 // the entity and the code that was typed.
-                AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.EntityExistsFormat, myDNTypeEntity.Command.DisplayName, DNNoteType));
+                AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDNTypeEntity.Command.DisplayName, DNNoteType));
                 return false;
             } catch (AppException ex) {
                 // Other AppException failures show their own message, and exceptions of any other

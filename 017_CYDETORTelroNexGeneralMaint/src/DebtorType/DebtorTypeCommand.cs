@@ -165,7 +165,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
 			// returning quietly.
 			if (ds.Tables[0].Rows.Count == 0) 
 			{
-				throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorMsgRecordMayBeDeleted));
+				throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 			}
 			DebtorTypeEntity result = new DebtorTypeEntity(this, ds);
 
@@ -283,7 +283,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
 				{
 					// Concurrency failure means another user changed or deleted the row since it
 					// was loaded.
-					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorMsgRecordMayBeEdited), e);
+					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), e);
 				}
 			}
 

@@ -33,7 +33,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
         internal DocumentNoMaintenance()
         {
             this.myDataTableDocumentNo = new DataTable();
-            this.myDisplayName = Localizer.GetString(BaseStringId.Document_Number_Format);
+            this.myDisplayName = Localizer.GetString(BaseStringId.Code_DocNoFormat);
         }
 
         /// <summary>

@@ -165,7 +165,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
                             string thenames = dialog.Names;
 
                             AppMessage.ShowErrorMessage(Localizer.GetString(
-                                BaseStringId.X_0_X_1_IsAlreadyExists, myDocumentNoMaint.DisplayName, thenames));
+                                BaseStringId.ErrorDuplicateMasterData, myDocumentNoMaint.DisplayName, thenames));
                         }
                         catch (DataAccessException ex)
                         {
@@ -250,7 +250,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
                             catch (DBConcurrencyException)
                             {
                                 AppMessage.ShowErrorMessage(Localizer.GetString(
-                                    BaseStringId.ThisRecordIsNoLongerExist));
+                                    BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted));
 
                                 myDocumentNoMaint.Load();
                                 tryAgain = false;
@@ -317,7 +317,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
                     catch (DBConcurrencyException)
                     {
                         AppMessage.ShowErrorMessage(Localizer.GetString(
-                            BaseStringId.ThisRecordIsNoLongerExist));
+                            BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 
                         myDocumentNoMaint.Load();
                     }
@@ -358,7 +358,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
             myDocumentNoMaint = DocumentNoMaintenance.CreateDocumentNoMaint(dbSetting);
-            HelpProvider.SetHelpTopic(this.panelHeader1, "Document_Numbering_Format_Main.htm");
+            CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(this.panelHeader1, "Document_Numbering_Format_Main.htm");
 
             // Opening the screen is logged with the login user.
             Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.OpenedDocumentNumberFormatWindow, myUserAuthentication.LoginUserID), "");

@@ -23,7 +23,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.JournalType
 		#region Methods
 			internal JournalTypeCommand()
 			{
-				myDisplayName = Localizer.GetString(BaseStringId.JournalType);
+				myDisplayName = Localizer.GetString(BaseStringId.Code_JournalType);
 			}
 			#region Create
 			/// <summary>
@@ -211,7 +211,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.JournalType
 				// removed it.
 				System.Data.DataSet ds = this.LoadData(journalType);
 				if (ds.Tables[0].Rows.Count == 0)
-					throw new CYDETOR.Data.DataAccessException(Localizer.GetString(BaseStringId.DeletedByAnotherUser));
+					throw new CYDETOR.Data.DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 				JournalTypeEntity JournalType = new JournalTypeEntity(this, ds);
 				JournalTypeBeforeDeleteEventArgs args = new JournalTypeBeforeDeleteEventArgs(JournalType);
 				JournalType.ScriptObject.RunMethod("BeforeDelete", new Type[]{args.GetType()}, new object[]{args});
@@ -398,12 +398,12 @@ namespace CYDETOR.TelroNex.GeneralMaint.JournalType
 					// Rows[0] is the only row, because LoadData selects by key or adds one new
 					// row.
 					string code = table.Rows[0]["JournalType"].ToString();
-					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ItemAlreadyExist, myDisplayName, code), "", ex);
+					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, code), "", ex);
 				}
 				catch (System.Data.DBConcurrencyException ex)
 				{
 					// A concurrency failure means the stored row changed since it was loaded.
-					throw new CYDETOR.Data.DataAccessException(Localizer.GetString(BaseStringId.UpdatedByAnotherUser), ex);
+					throw new CYDETOR.Data.DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
 				}
 			}
 			#endregion
@@ -420,11 +420,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.JournalType
 				}
 				catch (System.Data.DBConcurrencyException)
 				{
-					throw new CYDETOR.Data.DataAccessException(Localizer.GetString(BaseStringId.DeletedByAnotherUser));
+					throw new CYDETOR.Data.DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 				}
 				catch (TelroNex.ContextException.MissingMasterDataException ex)
 				{
-					throw new TelroNex.ContextException.StandardApplicationException(Localizer.GetString(BaseStringId.ItemInUse, this.myDisplayName, journalType, Data.DataHelper.GetDisplayName(ex.DepentByTableName)));
+					throw new TelroNex.ContextException.StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, this.myDisplayName, journalType, Data.DataHelper.GetDisplayName(ex.DepentByTableName)));
 				}
 			}
 			#endregion

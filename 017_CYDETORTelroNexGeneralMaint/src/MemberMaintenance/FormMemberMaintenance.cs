@@ -85,7 +85,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
             this.myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
             this.myScriptObject = ScriptManager.CreateObject(this.myDBSetting, "MemberCommand");
             this.myMember = MemberCommand.Create(this.myDBSetting);
-            base.Icon = Application.Icon;
+            base.Icon = CYDETOR.TelroNex.Application.Icon;
             this.InitFormControls();
             // The delegate is kept in a field so FormClosed can remove the same instance.
             // Otherwise the shared registry would keep calling a closed form.

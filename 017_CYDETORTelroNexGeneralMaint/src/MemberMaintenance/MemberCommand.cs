@@ -139,7 +139,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
 		{
 			DataSet ds = LoadData(memberNo);
 			if (ds.Tables[0].Rows.Count == 0)
-				throw new DataAccessException(Localizer.GetString(BaseStringId.RecordAlreadyBeenDeleted));
+				throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 
 			MemberEntity member = new MemberEntity(this, ds);
 
@@ -466,13 +466,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
 					string no = table.Rows[0]["MemberNo"].ToString();
 					// The key conflict is rethrown with a localized message that names the member
 					// number, and the original exception is kept as the inner one.
-					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.RecordOfExistsOtherRecordTryDiffOne, myDisplayName, no), "", e);
+					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, no), "", e);
 				}
 				catch (DBConcurrencyException e)
 				{
 					// A concurrency failure means the row changed in the database after it was
 					// loaded. The user gets the localized "already edited" message.
-					throw new DataAccessException(Localizer.GetString(BaseStringId.RecordOfAlreadyEditedSinceRetrieval), e);
+					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), e);
 				}
 			}
 

@@ -141,7 +141,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
             catch (PrimaryKeyException)
             {
                 // A duplicate key is reported with this list's display name and the key as typed.
-                AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.PrimaryKeyError, myMemberTypeEntity.Command.DisplayName, MemberType));
+                AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myMemberTypeEntity.Command.DisplayName, MemberType));
                 return false;
             }
             catch (AppException ex)

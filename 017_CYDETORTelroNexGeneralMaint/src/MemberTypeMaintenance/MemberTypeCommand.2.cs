@@ -215,7 +215,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
                     // a renamed member type is logged under its old code.
                     memberTypeCode = memberType.Row["MemberType", DataRowVersion.Original].ToString();
                     AuditTrail.Log(myDBSetting, "", 0
-                        , AuditTrail.EventType.Edit
+                        , AuditTrail.EventType.Modify
                         , Localizer.GetString(GeneralMaintStringId.EditMemberTypeMaintAuditTrail, memberTypeCode)
                         , GenerateAuditTrailEventMessage(memberType.Row));
                     Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedMemberType, myUserAuthentication.LoginUserID, memberTypeCode), "");
@@ -237,7 +237,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
             // the async update still sees the row as it was.
             DataSet dscopy = memberType.myDataSet.Copy();
             SaveData(memberType.myDataSet);
-            DataSetUpdate.Update(myDBSetting, dscopy, CYDETOR.Application.AsyncDataSetUpdateAction.Update);       
+            DataSetUpdate.Update(myDBSetting, dscopy, CYDETOR.Application.AsyncDataSetUpdateAction.Save);       
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.SearchFilter;
+using CYDETOR.TelroNex.ActivityStream;
 
 namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
 {
@@ -113,7 +114,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
 		{
 			DataSet dataSet = LoadData(memberType);
 			if (dataSet.Tables[0].Rows.Count == 0)
-				throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorRowUpdatedOrDeleted));
+				throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 
 			MemberTypeEntity entity = new MemberTypeEntity(this, dataSet);
 
@@ -250,11 +251,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
 					// The key error is rethrown with a message naming the code from row 0 of the
 					// table.
 					string id = table.Rows[0]["MemberType"].ToString();
-					throw new PrimaryKeyException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorSavingPrimaryKeyRecord, myDisplayName, id), "", ex);
+					throw new PrimaryKeyException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, id), "", ex);
 				}
 				catch (DBConcurrencyException ex)
 				{
-					throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorSaveRecordWithMessage, ex));
+					throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted, ex));
 				}
 			}
 
@@ -266,13 +267,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
 				}
 				catch (DBConcurrencyException)
 				{
-					throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorRowUpdatedOrDeleted));
+					throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 				}
 				catch (TelroNex.ContextException.MissingMasterDataException ex)
 				{
 					// A dependent record blocking the delete is reported with the name of the
 					// table that depends on this code.
-					throw new CYDETOR.TelroNex.ContextException.StandardApplicationException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorDeleteRecordDependent, myDisplayName, memberType, DataHelper.GetDisplayName(ex.DepentByTableName)));
+					throw new CYDETOR.TelroNex.ContextException.StandardApplicationException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorMissingMasterData, myDisplayName, memberType, DataHelper.GetDisplayName(ex.DepentByTableName)));
 				}
 			}
 			#endregion Protected Override Function

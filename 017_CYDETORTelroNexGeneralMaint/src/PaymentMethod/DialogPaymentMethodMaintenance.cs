@@ -99,7 +99,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PaymentMethod
 		{
 			InitializeComponent();
             System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
-			this.Icon = CYDETOR.Application.AppInfo.Icon;
+			this.Icon = CYDETOR.TelroNex.Application.Icon;
 			this.myPaymentMethodEntity = paymentMethodEntity;
 			this.myDBSetting = paymentMethodEntity.Command.DBSetting;
 			this.myDecimalSetting = CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(paymentMethodEntity.Command.DBSetting);
@@ -527,14 +527,14 @@ namespace CYDETOR.TelroNex.GeneralMaint.PaymentMethod
 			if(myIsModified == true)
 			{
 				// Setting None overrides the button's Cancel result and keeps the dialog open.
-				if (!Application.AppMessage.ShowConfirmCancelChangesMessage())
+				if (!CYDETOR.Application.AppMessage.ShowConfirmCancelChangesMessage())
 					this.DialogResult = DialogResult.None;
 			}
 		}
 		
 		private void DialogPaymentMethodMaintenance_Load(object sender, EventArgs e)
 		{
-			this.Icon = CYDETOR.Application.AppInfo.Icon;
+			this.Icon = CYDETOR.TelroNex.Application.Icon;
 			// A new record with no format chosen gets the first row of the filtered list. An empty
 			// list leaves the field blank, and the OK check then rejects it.
 			if (this.luPaymentFormName.Text.Length == 0)

@@ -32,7 +32,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PaymentMethod
 
         internal PaymentMethodCommand()
         {
-            myDisplayName = Localizer.GetString(BaseStringId.PaymentMethod);
+            myDisplayName = Localizer.GetString(BaseStringId.Code_PaymentMethod);
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PaymentMethod
             // audit trail once the database row is gone.
             DataSet ds = LoadData(paymentMethod);
             if (ds.Tables[0].Rows.Count == 0)
-                throw new DataAccessException(Localizer.GetString(BaseStringId.CannotDeleteMasterDataErrorMessage));
+                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
             PaymentMethodEntity entity = new PaymentMethodEntity(this, ds);
             PaymentMethodBeforeDeleteEventArgs args = new PaymentMethodBeforeDeleteEventArgs(entity);
             entity.ScriptObject.RunMethod("BeforeDelete", new Type[] { args.GetType() }, new object[] { args });
@@ -369,11 +369,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.PaymentMethod
                     // The key shown in the message is taken from the first row, because this
                     // dataset holds one payment method.
                     string value = cashAcct.Rows[0]["PaymentMethod"].ToString();
-                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorPrimaryKeyExceptionMessage, myDisplayName, value), "", ex);
+                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, value), "", ex);
                 }
                 catch (DBConcurrencyException ex)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDBConcurrencyException), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
                 }
             }
 
@@ -385,11 +385,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.PaymentMethod
                 }
                 catch (DBConcurrencyException ex)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.CannotDeleteMasterDataErrorMessage), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted), ex);
                 }
                 catch (CYDETOR.TelroNex.ContextException.MissingMasterDataException ex)
                 {
-                    throw new CYDETOR.TelroNex.ContextException.StandardApplicationException(Localizer.GetString(BaseStringId.CannotDeleteMasterDataReferenceErrorMessage, myDisplayName, paymentMethod, DataHelper.GetDisplayName(ex.DepentByTableName))); ;
+                    throw new CYDETOR.TelroNex.ContextException.StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, myDisplayName, paymentMethod, DataHelper.GetDisplayName(ex.DepentByTableName))); ;
                 }
             }
         }

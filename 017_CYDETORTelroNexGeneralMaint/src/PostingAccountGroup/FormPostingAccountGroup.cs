@@ -46,7 +46,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 			// The delegate is kept in a field so FormClosed can remove this same instance from the
 			// shared registration.
 			PostingAccountGroupCommand.DataSetUpdate.Add(myDBSetting, myUpdateDataSetDelegate = new AsyncDataSetUpdateDelegate(UpdateDataSet));
-            HelpProvider.SetHelpTopic(panelHeader1, "Posting_Account_Group_Maintena.htm");
+            CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(panelHeader1, "Posting_Account_Group_Maintena.htm");
 
             ActivityStream.Activity.Log(dbSetting, string.Empty, 0, 0, Localizer.GetString(GeneralMaintStringId.OpenedPostingAccountGroupWindow, myUserAuthentication.LoginUserID), string.Empty);
 		}

@@ -19,7 +19,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 		protected UserAuthentication myUserAuthentication;
 
 		internal PostingAccountGroupCommand(){
-			this.myDisplayName	= Localizer.GetString(BaseStringId.MasterData);
+			this.myDisplayName	= Localizer.GetString(BaseStringId.Code_PostingAccountGroup);
 		}
 
 		/// <summary>
@@ -153,7 +153,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 			// No row means the group was already deleted or renamed elsewhere, so this is reported
 			// as concurrent modification rather than as a missing record.
 			if(ds.Tables[0].Rows.Count == 0){
-				throw new DataAccessException(Localizer.GetString(BaseStringId.DataHasBeenModified));
+				throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 			}//if
 
 			PostingAccountGroupEntity p = new PostingAccountGroupEntity(this, ds);
@@ -278,9 +278,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 					// The first row's key is used in the duplicate-code message, since one
 					// entity's dataset holds a single row.
 					string _postingAccountGroup = t.Rows[0]["AccountGroup"].ToString();
-					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.DuplicatedCode, myDisplayName, _postingAccountGroup), "", pk);
+					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, _postingAccountGroup), "", pk);
 				}catch(DBConcurrencyException db){
-					throw new DataAccessException(Localizer.GetString(BaseStringId.ConcurrentError), db);
+					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), db);
 				}//try
 			}//func
 
@@ -288,9 +288,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 				try{
 					myDBSetting.ExecuteNonQuery("DELETE FROM PostingAccountGroup WHERE AccountGroup=?", postingAccountGroup);
 				}catch(DBConcurrencyException){
-					throw new DataAccessException(Localizer.GetString(BaseStringId.DataHasBeenModified));
+					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 				}catch(ContextException.MissingMasterDataException ex){
-					throw new ContextException.StandardApplicationException(Localizer.GetString(BaseStringId.X_IsBeingUsedByY, this.myDisplayName, postingAccountGroup, DataHelper.GetDisplayName(ex.DepentByTableName)));
+					throw new ContextException.StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, this.myDisplayName, postingAccountGroup, DataHelper.GetDisplayName(ex.DepentByTableName)));
 				}//try
 			}//func
 

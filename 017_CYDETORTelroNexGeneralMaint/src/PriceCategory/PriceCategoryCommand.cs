@@ -10,6 +10,7 @@ using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.ContextException;
+using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
 {
@@ -27,7 +28,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
 
         internal PriceCategoryCommand()
         {
-            myDisplayName = Localizer.GetString(BaseStringId.PriceCategory);
+            myDisplayName = Localizer.GetString(BaseStringId.Code_PriceCategory);
         }
 
         /// <summary>
@@ -177,7 +178,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
         {
             DataTable dt = LoadData(priceCategory);
             if (dt.Rows.Count == 0)
-                throw new DataAccessException(Localizer.GetString(BaseStringId.Error_RecordDeleted));
+                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 
             PriceCategoryEntity priceCategoryEntity = new PriceCategoryEntity(this, dt);
             BeforeDelete(priceCategoryEntity);
@@ -306,11 +307,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
                 {
                     // Rows[0] is used because the entity table holds a single category row.
                     string priceCategory = Convert.ToString(dt.Rows[0]["PriceCategory"]);
-                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.Message_PrimaryKeyDuplicated, myDisplayName, priceCategory), "", e);
+                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, priceCategory), "", e);
                 }
                 catch (DBConcurrencyException e)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.Error_RecordUpdated), e);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), e);
                 }
             }
 
@@ -326,7 +327,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
                 }
                 catch (MissingMasterDataException e)
                 {
-                    throw new ContextException.StandardApplicationException(Localizer.GetString(BaseStringId.Error_CannotDeleteBecauseDependancy, myDisplayName, priceCategory, DataHelper.GetDisplayName(e.DepentByTableName)));
+                    throw new ContextException.StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, myDisplayName, priceCategory, DataHelper.GetDisplayName(e.DepentByTableName)));
                 }
             }
         }

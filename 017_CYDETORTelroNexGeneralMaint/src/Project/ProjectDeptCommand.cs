@@ -39,7 +39,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
             // fixed literals and never come from input.
             if (projectType == ProjectType.Project)
             {
-                cmd.myDisplayName = Localizer.GetString(BaseStringId.Project);
+                cmd.myDisplayName = Localizer.GetString(BaseStringId.Code_Project);
                 cmd.myProjectTableName = "Project";
                 cmd.myProjectCode = "ProjNo";
                 cmd.myProjectParentCode = "ParentProjNo";
@@ -47,7 +47,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
             }
             else
             {
-                cmd.myDisplayName = Localizer.GetString(BaseStringId.Department);
+                cmd.myDisplayName = Localizer.GetString(BaseStringId.Code_Department);
                 cmd.myProjectTableName = "Dept";
                 cmd.myProjectCode = "DeptNo";
                 cmd.myProjectParentCode = "ParentDeptNo";
@@ -187,11 +187,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
                 }
                 catch (DBConcurrencyException ex)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.RecordNotExist), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted), ex);
                 }
                 catch (MissingMasterDataException ex)
                 {
-                    throw new StandardApplicationException(Localizer.GetString(BaseStringId.CannotDeleteMasterBecauseDependencyExist, this.myDisplayName,
+                    throw new StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, this.myDisplayName,
                         projDeptCode,
                         Data.DataHelper.GetDisplayName(ex.DepentByTableName)));
                 }
@@ -213,12 +213,12 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
                     // The message names the code in the first row, since each entity holds exactly
                     // one row.
                     string code = table.Rows[0][this.ProjectCode].ToString();
-                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.AlreadyExist, this.myDisplayName, code), "", ex);
+                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, this.myDisplayName, code), "", ex);
                 }
                 catch (DBConcurrencyException ex)
                 {
                     // A concurrency failure on save is reported as modified by someone else.
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.AlreadyModified), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
                 }
             }
 
@@ -238,7 +238,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
             // entity is created.
             DataSet ds = LoadData(projDeptCode);
             if (ds.Tables[0].Rows.Count == 0)
-                throw new DataAccessException(Localizer.GetString(BaseStringId.RecordNotExist));
+                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 
             ProjectEntity projRow = null;
             DepartmentEntity deptRow = null;

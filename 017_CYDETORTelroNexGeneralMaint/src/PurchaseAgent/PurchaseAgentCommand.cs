@@ -20,7 +20,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PurchaseAgent
 
         internal PurchaseAgentCommand()
         { 
-            myDisplayName = Localization.Localizer.GetString(BaseStringId.PurchaseAgent, new object[0 ]) ; 
+            myDisplayName = Localization.Localizer.GetString(BaseStringId.Code_PurchaseAgent, new object[0 ]) ; 
         } 
         public static PurchaseAgentCommand Create(DBSetting dbSetting)
         { 
@@ -149,7 +149,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PurchaseAgent
             // A missing row means the record is already gone. The caller gets the record-deleted
             // warning instead of a script event.
             if (ds.Tables[0 ].Rows.Count == 0)
-                throw new CYDETOR.Data.DataAccessException(Localization.Localizer.GetString(BaseStringId.WarnRecordDeleted , new object[0])) ; 
+                throw new CYDETOR.Data.DataAccessException(Localization.Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted , new object[0])) ; 
             PurchaseAgentEntity entity = new PurchaseAgentEntity(this , ds) ; 
             
 			PurchaseAgentBeforeDeleteEventArgs e = new PurchaseAgentBeforeDeleteEventArgs(entity) ; 
@@ -288,13 +288,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.PurchaseAgent
                     // The duplicate message names the first row's key, since a save here holds one
                     // record.
                     string purchaseAgent = table.Rows[0]["PurchaseAgent"].ToString();
-                    throw new PrimaryKeyException(Localization.Localizer.GetString(BaseStringId.DuplicateCode , new object[]{ myDisplayName ,  purchaseAgent}) , "" , err) ; 
+                    throw new PrimaryKeyException(Localization.Localizer.GetString(BaseStringId.ErrorDuplicateMasterData , new object[]{ myDisplayName ,  purchaseAgent}) , "" , err) ; 
                 }
                 catch (DBConcurrencyException err)
                 {
                     // A concurrency failure means the row was changed elsewhere since it was
                     // loaded.
-                    throw new DataAccessException(Localization.Localizer.GetString(BaseStringId.WarnRecordDataModifiedBySystem , new object[0]) , err) ; 
+                    throw new DataAccessException(Localization.Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted , new object[0]) , err) ; 
                 }
 			} 
 			protected override void DeleteData(string purchaseAgent)
@@ -305,11 +305,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.PurchaseAgent
 				}
 				catch (DBConcurrencyException)
 				{
-					throw new DataAccessException(Localization.Localizer.GetString(BaseStringId.WarnRecordDeleted , new object[0])) ; 
+					throw new DataAccessException(Localization.Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted , new object[0])) ; 
 				}
 				catch (MissingMasterDataException err)
 				{
-                    throw new TelroNex.ContextException.StandardApplicationException(Localization.Localizer.GetString(BaseStringId.CouldNotDeleteForRelationExist,  new object[]{ myDisplayName, purchaseAgent, DataHelper.GetDisplayName(err.DepentByTableName)}));
+                    throw new TelroNex.ContextException.StandardApplicationException(Localization.Localizer.GetString(BaseStringId.ErrorMissingMasterData,  new object[]{ myDisplayName, purchaseAgent, DataHelper.GetDisplayName(err.DepentByTableName)}));
 				}
 			} 
 

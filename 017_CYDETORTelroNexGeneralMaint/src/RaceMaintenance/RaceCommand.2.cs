@@ -163,10 +163,10 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 					// The original key value is used so the audit entry names the record as it was
 					// before the key itself was edited.
 					raceValue = race.Row["Race", DataRowVersion.Original].ToString();
-					AuditTrail.Log(myDBSetting, "", 0L, AuditTrail.EventType.Edit, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditRaceMaintAuditTrail,  raceValue),GenerateAuditTrailEventMessage(race.Row));
+					AuditTrail.Log(myDBSetting, "", 0L, AuditTrail.EventType.Update, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditRaceMaintAuditTrail,  raceValue),GenerateAuditTrailEventMessage(race.Row));
 					CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0L, 0L, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.UpdatedRace, myUserAuthentication.LoginUserID, ""), "");
 				}else {
-					AuditTrail.Log(myDBSetting, "", 0L, AuditTrail.EventType.New, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.NewRaceMaintAuditTrail,  ""),"");
+					AuditTrail.Log(myDBSetting, "", 0L, AuditTrail.EventType.Create, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.NewRaceMaintAuditTrail,  ""),"");
 					CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0L, 0L, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.CreatedRace, myUserAuthentication.LoginUserID, ""), "");
 				}
 			}
@@ -176,7 +176,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 			DataSet ds = race.myDataSet.Copy();
 			
 			SaveData(race.myDataSet);
-			DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Update);
+			DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Save);
 		}
 
 		private string GenerateAuditTrailEventMessage(DataRow row)

@@ -68,11 +68,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 					// The dataset always holds a single row, from LoadData or NewRace, so row 0 is
 					// the record whose key collided.
 					string race = table.Rows[0]["Race"].ToString();
-					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.PrimaryKeyError, myDisplayName, race), "", ex);
+					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, race), "", ex);
 				}
 				catch (DBConcurrencyException e)
 				{
-					throw new DataAccessException(Localizer.GetString(BaseStringId.DBConcurrencyError, e));
+					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted, e));
 				}
 			}
 
@@ -88,11 +88,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 				}
 				catch (DBConcurrencyException)
 				{
-					throw new DataAccessException(Localizer.GetString(BaseStringId.DeleteRecordBeingModified));
+					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 				}
 				catch (MissingMasterDataException missingEx)
 				{
-					throw new StandardApplicationException(Localizer.GetString(BaseStringId.CantDeleteBecauseExistChildRecord, myDisplayName, race, DataHelper.GetDisplayName(missingEx.DepentByTableName)));
+					throw new StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, myDisplayName, race, DataHelper.GetDisplayName(missingEx.DepentByTableName)));
 				}
 			}
 		}
@@ -201,7 +201,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 			// missing row means another user deleted it first.
 			DataSet ds = LoadData(race);
 			if (ds.Tables[0].Rows.Count == 0)
-				throw new DataAccessException(Localizer.GetString(BaseStringId.DeleteRecordBeingModified));
+				throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 			RaceEntity raceEntity = new RaceEntity(this, ds);// Create RaceEntity for get some parameter for AuditTrail
 			DeleteData(race);
 			// Deletion is done first. Dependents are notified and the audit is logged only if

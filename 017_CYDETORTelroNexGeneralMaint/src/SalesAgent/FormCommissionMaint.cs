@@ -69,9 +69,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 				// instead of showing an empty grid.
 				this.myGridControl.DataSource = this.mySalesAgentEntity.LoadCommissionBrowseTable();
 			} 
-			catch (Application.AppException ex)
+			catch (CYDETOR.Application.AppException ex)
 			{
-				Application.AppMessage.ShowErrorMessage(ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
 				this.Close();
 			}
 		}
@@ -84,9 +84,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 				// If the new tier cannot be created, the error is shown and no dialog opens.
 				entity = this.mySalesAgentEntity.NewSalesAgentCommission(); 
 			} 
-			catch (Application.AppException ex) 
+			catch (CYDETOR.Application.AppException ex) 
 			{
-				Application.AppMessage.ShowErrorMessage(ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
 				return;
 			}
 			
@@ -110,9 +110,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 					// to look the tier up again.
 					entity = this.mySalesAgentEntity.GetSalesAgentCommission(Converter.ToInt16(dataRow["WithinDay"]));
 				}
-				catch (Application.AppException ex)
+				catch (CYDETOR.Application.AppException ex)
 				{
-					Application.AppMessage.ShowErrorMessage(ex.Message);
+					CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
 					return;
 				}
 
@@ -133,15 +133,15 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 				string code = dataRow["WithinDay"].ToString();
 				string entityStr = Localization.Localizer.GetString(GeneralMaintStringId.SAgentMaint_WithinDays);
 				string message = Localization.Localizer.GetString(Localization.CYDETORStringId.Code_DeleteConfirm, entityStr, code);
-				if (Application.AppMessage.ShowConfirmMessage(message))
+				if (CYDETOR.Application.AppMessage.ShowConfirmMessage(message))
 				{
 					try
 					{
 						mySalesAgentEntity.DeleteSalesAgentCommission(Converter.ToInt16(dataRow["WithinDay"]));
 					} 
-					catch (Application.AppException ex) 
+					catch (CYDETOR.Application.AppException ex) 
 					{
-						Application.AppMessage.ShowErrorMessage(ex.Message);
+						CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
 					}
 				}
 			}

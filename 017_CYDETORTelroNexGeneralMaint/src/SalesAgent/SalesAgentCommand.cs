@@ -32,7 +32,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 
         internal SalesAgentCommand()
         {
-            myDisplayName = Localizer.GetString(BaseStringId.SalesAgent);
+            myDisplayName = Localizer.GetString(BaseStringId.Code_SalesAgent);
         }
 
         public static SalesAgentCommand Create(DBSetting dbSetting)
@@ -169,7 +169,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
             DataSet ds = LoadData(agent);
             if (ds.Tables[0].Rows.Count == 0)
             {
-                throw new DataAccessException(Localizer.GetString(BaseStringId.RecordHasBeenDeletedByAnotherUser));
+                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
             }
 
             // script
@@ -364,11 +364,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
                     // clashed when the table holds several.
                     string id = table.Rows[0]["WithinDay"].ToString();
                     string caption = Localizer.GetString(GeneralMaintStringId.SAgentMaint_WithinDays);
-                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.RecordIDCannotBeSaveSincethereIsAExistingMasterFilename_p2, caption, id), "", ex);
+                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, caption, id), "", ex);
                 }
                 catch (DBConcurrencyException ex)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.RecordHasBeenModifiedByAnotherUser), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
                 }
             }
 
@@ -382,11 +382,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
                 }
                 catch (DBConcurrencyException ex)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.RecordHasBeenDeletedByAnotherUser), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted), ex);
                 }
                 catch (MissingMasterDataException ex)
                 {
-                    throw new StandardApplicationException(Localizer.GetString(BaseStringId.MasterFileIsInUseCannotDeleted_p3, myDisplayName, agent, DataHelper.GetDisplayName(ex.DepentByTableName)));
+                    throw new StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, myDisplayName, agent, DataHelper.GetDisplayName(ex.DepentByTableName)));
                 }
             }
 
@@ -407,11 +407,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
                 }
                 catch (DBConcurrencyException ex)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.RecordHasBeenDeletedByAnotherUser), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted), ex);
                 }
                 catch (MissingMasterDataException ex)
                 {
-                    throw new StandardApplicationException(Localizer.GetString(BaseStringId.MasterFileIsInUseCannotDeleted_p3, myDisplayName, agent, DataHelper.GetDisplayName(ex.DepentByTableName)));
+                    throw new StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, myDisplayName, agent, DataHelper.GetDisplayName(ex.DepentByTableName)));
                 }
             }
 
@@ -427,11 +427,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
                 {
                     // The message names the first row, which is the only row for a single agent.
                     string id = table.Rows[0]["SalesAgent"].ToString();
-                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.RecordIDCannotBeSaveSincethereIsAExistingMasterFilename_p2, myDisplayName, id), "", ex);
+                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, id), "", ex);
                 }
                 catch (DBConcurrencyException ex)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.RecordHasBeenModifiedByAnotherUser), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
                 }
             }
         }

@@ -163,7 +163,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally
@@ -206,7 +206,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally

@@ -169,7 +169,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod
             else
             {
                 code = shippingMethod.ShippingMethod.ToString();
-                CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.New,
+                CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Add,
                     Localizer.GetString(GeneralMaintStringId.NewShippingMethodMaintAuditTrail, code), "");
                 CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0,
                     Localizer.GetString(GeneralMaintStringId.CreatedShippingMethod, myUserAuthentication.LoginUserID, code), "");
@@ -200,7 +200,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod
             this.Save(shippingMethod.myDataSet);
             // Cached data is notified only after Save returns, so a failed save never reaches the
             // cache.
-            DataSetUpdate.Update(myDBSetting, updateDataSet, AsyncDataSetUpdateAction.Update);
+            DataSetUpdate.Update(myDBSetting, updateDataSet, AsyncDataSetUpdateAction.UpdateOrAdd);
 
             ShippingMethodEventArgs ea = new ShippingMethodEventArgs(shippingMethod);
             shippingMethod.ScriptObject.RunMethod("AfterSave", new System.Type[] { ea.GetType() }, new object[] { ea });
@@ -263,7 +263,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod
             // The database row is deleted first and the cache is told afterwards. If Delete
             // throws, no cache change, audit entry or activity entry is made.
             this.Delete(shippingMethod);
-            DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Delete);
+            DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Remove);
 
             CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Delete,
                 Localizer.GetString(GeneralMaintStringId.DeleteShippingMethodMaintAuditTrail, shippingMethod),

@@ -22,7 +22,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod
         #region Command Factory
         internal ShippingMethodCommand()
         {
-            myDisplayName = Localizer.GetString(BaseStringId.ShippingMethod);
+            myDisplayName = Localizer.GetString(BaseStringId.Code_ShippingMethod);
         }
 
         public static ShippingMethodCommand Create(DBSetting dbSetting)
@@ -182,7 +182,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod
             DataSet dataSet = LoadData(shippingMethod);
             // Deleting a record that no longer exists throws instead of doing nothing.
             if (dataSet.Tables[0].Rows.Count == 0)
-                throw new DataAccessException(Localizer.GetString(BaseStringId.RecordNotFoundFromDatabase));
+                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 
             ShippingMethodEntity entity = new ShippingMethodEntity(this, dataSet);
 
@@ -281,7 +281,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod
                 {
                     // A concurrency failure on save means another user changed the record since it
                     // was loaded.
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.RecordIsModifiedByOtherUsers), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
                 }
             }
 
@@ -293,7 +293,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod
                 }
                 catch (DBConcurrencyException ex)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.RecordNotFoundFromDatabase), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted), ex);
                 }
             }
         }

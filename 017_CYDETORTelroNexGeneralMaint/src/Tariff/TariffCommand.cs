@@ -108,7 +108,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Tariff
     {
       DataSet ds = LoadData(tariffCode);
       if (ds.Tables[0].Rows.Count == 0)
-        throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.RecordNotFoundInDatabase));
+        throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
       TariffEntity entity = new TariffEntity(this, ds);
       TariffBeforeDeleteEventArgs e = new TariffBeforeDeleteEventArgs(entity);
       entity.ScriptObject.RunMethod("BeforeDelete", new Type[] { e.GetType() }, new object[] { e });
@@ -259,14 +259,14 @@ namespace CYDETOR.TelroNex.GeneralMaint.Tariff
 				/// A duplicate key is rethrown naming the code in the first row; a concurrency
 				/// conflict reports that the master data has changed.
 				/// </summary>
-				protected override void SaveData(DataSet ds)       {         DataTable aTariffTable = ds.Tables["Tariff"];         try         {           myDBSetting.SimpleSaveDataTable(aTariffTable, "SELECT * FROM Tariff");         }         catch (CYDETOR.Data.PrimaryKeyException e)         {           string tariffCode = aTariffTable.Rows[0]["TariffCode"].ToString();           throw new CYDETOR.Data.PrimaryKeyException(CYDETOR.Localization.Localizer.GetString(BaseStringId.DisplayNameWithValueAlreadyExist, myDisplayName, tariffCode), "", e);         }         catch (DBConcurrencyException e)         {           throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.MasterDataHasChanged, e));         }       }
+				protected override void SaveData(DataSet ds)       {         DataTable aTariffTable = ds.Tables["Tariff"];         try         {           myDBSetting.SimpleSaveDataTable(aTariffTable, "SELECT * FROM Tariff");         }         catch (CYDETOR.Data.PrimaryKeyException e)         {           string tariffCode = aTariffTable.Rows[0]["TariffCode"].ToString();           throw new CYDETOR.Data.PrimaryKeyException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, tariffCode), "", e);         }         catch (DBConcurrencyException e)         {           throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted, e));         }       }
 
 			
 				/// <summary>
 				/// A failure caused by a dependent table is reported with that table's display
 				/// name.
 				/// </summary>
-				protected override void DeleteData(string tariffCode)       {         try         {           myDBSetting.ExecuteNonQuery("DELETE FROM Tariff WHERE TariffCode=?", tariffCode);         }         catch (DBConcurrencyException)         {           throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.RecordNotFoundInDatabase));         }         catch (CYDETOR.TelroNex.ContextException.MissingMasterDataException e)         {           throw new CYDETOR.TelroNex.ContextException.StandardApplicationException(CYDETOR.Localization.Localizer.GetString(BaseStringId.DeleteRecordFailedDependByOtherMasterData, myDisplayName, tariffCode, CYDETOR.TelroNex.Data.DataHelper.GetDisplayName(e.DepentByTableName)));         }             }     }
+				protected override void DeleteData(string tariffCode)       {         try         {           myDBSetting.ExecuteNonQuery("DELETE FROM Tariff WHERE TariffCode=?", tariffCode);         }         catch (DBConcurrencyException)         {           throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));         }         catch (CYDETOR.TelroNex.ContextException.MissingMasterDataException e)         {           throw new CYDETOR.TelroNex.ContextException.StandardApplicationException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorMissingMasterData, myDisplayName, tariffCode, CYDETOR.TelroNex.Data.DataHelper.GetDisplayName(e.DepentByTableName)));         }             }     }
 
 		#endregion
 	}

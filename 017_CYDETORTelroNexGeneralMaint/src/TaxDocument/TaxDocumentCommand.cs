@@ -161,7 +161,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxDocument
                 {
                     // A concurrency conflict means another user changed or deleted the row since
                     // it was loaded.
-                    throw new CYDETOR.Data.DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorRowUpdatedOrDeleted), ex);
+                    throw new CYDETOR.Data.DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
                 }
                 finally
                 {

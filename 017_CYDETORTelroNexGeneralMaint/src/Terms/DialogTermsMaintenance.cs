@@ -7,6 +7,7 @@ using CYDETOR.Localization;
 using CYDETOR.Controls;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Document;
+using Convert = System.Convert;
 
 namespace CYDETOR.TelroNex.GeneralMaint.Terms
 {

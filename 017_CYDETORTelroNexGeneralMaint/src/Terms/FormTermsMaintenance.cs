@@ -83,7 +83,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
                         catch (System.Data.ConstraintException)
                         {
                             string displayTerms = dial.DisplayTerm;
-                            AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.RecordWithURecord1BeLongToRecord2, myTermsMaint.DisplayName, displayTerms));
+                            AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myTermsMaint.DisplayName, displayTerms));
                             // Reloads from the database so the grid shows the stored rows before
                             // the dialog reopens.
                             myTermsMaint.Load();
@@ -92,7 +92,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
                         catch (CYDETOR.Data.PrimaryKeyException)
                         {                            
                             string displayTerms = dial.DisplayTerm;
-                            AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.RecordWithURecord1BeLongToRecord2, myTermsMaint.DisplayName, displayTerms));
+                            AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myTermsMaint.DisplayName, displayTerms));
                             myTermsMaint.Load();
                             continue;
                         }
@@ -165,7 +165,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
                             catch (System.Data.ConstraintException)
                             {
                                 string displayTerms = dial.DisplayTerm;
-                                AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.RecordWithURecord1BeLongToRecord2, myTermsMaint.DisplayName, displayTerms));
+                                AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myTermsMaint.DisplayName, displayTerms));
                                 myTermsMaint.Load();
                                 // A constraint or concurrency failure reloads the table and ends
                                 // the edit. A data-access failure reshows the dialog with the
@@ -175,7 +175,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
                             }
                             catch (System.Data.DBConcurrencyException)
                             {
-                                AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.RecordModifiedBySomeOtherUser));
+                                AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted));
                                 myTermsMaint.Load();
                                 redo = false;
                                 continue;
@@ -223,14 +223,14 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
                     }
                     catch (System.Data.DBConcurrencyException)
                     {
-                        AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.RecordDeletedBySomeOtherUser));
+                        AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
                     }
                     catch (CYDETOR.TelroNex.ContextException.MissingMasterDataException ex)
                     {
                         // The record is still referenced elsewhere, so the row is restored in the
                         // grid.
                         row.RejectChanges();
-                        AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.RecordRecordDelataTableRecordInUse1CannotBeDeletedPleaseDeleteRelatedData3First, this.myTermsMaint.DisplayName, displayTerm, CYDETOR.TelroNex.Data.DataHelper.GetDisplayName(ex.DepentByTableName)));
+                        AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.ErrorMissingMasterData, this.myTermsMaint.DisplayName, displayTerm, CYDETOR.TelroNex.Data.DataHelper.GetDisplayName(ex.DepentByTableName)));
                     }                    
                     catch (CYDETOR.Data.DataAccessException ex)
                     {
@@ -430,7 +430,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
         public TermsMaintenance()
         {            
             myDataTableTerms = new System.Data.DataTable();
-            myDisplayTerm = Localizer.GetString(BaseStringId.CreditTerm);
+            myDisplayTerm = Localizer.GetString(BaseStringId.Code_DisplayTerm);
         }
 
         /// <summary>
@@ -525,19 +525,19 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
                 if (row.RowState == DataRowState.Added)
                 {
                     CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewCreditTermMaintAuditTrail, row["DisplayTerm"].ToString()));
-                    CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedCreditTerm, myUserAuthentication.LoginUserID, row["DisplayTerm"].ToString()));
+                    CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedCreditTerm, myUserAuthentication.LoginUserID, row["DisplayTerm"].ToString()), "");
                 }
                 else if (row.RowState == DataRowState.Modified)
                 {
                     // The Original display term is used, so a renamed term is logged under the
                     // name it had before the edit.
                     CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditCreditTermMaintAuditTrail, row["DisplayTerm", DataRowVersion.Original].ToString()), GenerateAuditTrailEventMessage(row));
-                    CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedCreditTerm, myUserAuthentication.LoginUserID, row["DisplayTerm", DataRowVersion.Original].ToString()));
+                    CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedCreditTerm, myUserAuthentication.LoginUserID, row["DisplayTerm", DataRowVersion.Original].ToString()), "");
                 }
                 else
                 {
                     CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Delete, Localizer.GetString(GeneralMaintStringId.DeleteCreditTermMaintAuditTrail, row["DisplayTerm", DataRowVersion.Original].ToString()), GenerateAuditTrailEventMessage(row));
-                    CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.DeletedCreditTerm, myUserAuthentication.LoginUserID, row["DisplayTerm", DataRowVersion.Original].ToString()));
+                    CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.DeletedCreditTerm, myUserAuthentication.LoginUserID, row["DisplayTerm", DataRowVersion.Original].ToString()), "");
                 }
             }
         }

@@ -100,13 +100,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms {
 			}
 			foreach (DataRow row in dtModified.Rows) {
 				if (row.RowState == DataRowState.Added) {
-					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewCreditTermMaintAuditTrail, row["DisplayTerm"].ToString()), "");
+					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.INSERT, Localizer.GetString(GeneralMaintStringId.NewCreditTermMaintAuditTrail, row["DisplayTerm"].ToString()), "");
 					Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedCreditTerm, myUserAuthentication.LoginUserID, row["DisplayTerm"].ToString()), "");
 				} else if (row.RowState == DataRowState.Modified) {
-					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditCreditTermMaintAuditTrail, row["DisplayTerm", DataRowVersion.Original].ToString()), GenerateAuditTrailEventMessage(row));
+					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.EDIT, Localizer.GetString(GeneralMaintStringId.EditCreditTermMaintAuditTrail, row["DisplayTerm", DataRowVersion.Original].ToString()), GenerateAuditTrailEventMessage(row));
 					Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedCreditTerm, new string[] { myUserAuthentication.LoginUserID, row["DisplayTerm", DataRowVersion.Original].ToString() }), "");
 				} else {
-					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Delete, Localizer.GetString(GeneralMaintStringId.DeleteCreditTermMaintAuditTrail, row["DisplayTerm", DataRowVersion.Original].ToString()), GenerateAuditTrailEventMessage(row));
+					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.DELETE, Localizer.GetString(GeneralMaintStringId.DeleteCreditTermMaintAuditTrail, row["DisplayTerm", DataRowVersion.Original].ToString()), GenerateAuditTrailEventMessage(row));
 					Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.DeletedCreditTerm, new string[] { myUserAuthentication.LoginUserID, row["DisplayTerm", DataRowVersion.Original].ToString() }), "");
 				}
 			}

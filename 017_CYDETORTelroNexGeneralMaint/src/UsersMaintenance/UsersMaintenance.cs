@@ -46,8 +46,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
 
 		internal UsersMaintenance()
 		{
-			myUserDisplayName = Localizer.GetString(BaseStringId.Users);
-			myUserGroupDisplayName = Localizer.GetString(BaseStringId.UserGroup);
+			myUserDisplayName = Localizer.GetString(BaseStringId.Code_User);
+			myUserGroupDisplayName = Localizer.GetString(BaseStringId.Code_UserGroup);
 		}
         
 		/// <summary>

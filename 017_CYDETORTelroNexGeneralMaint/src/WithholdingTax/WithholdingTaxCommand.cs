@@ -180,7 +180,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 			// another user.
 			if (dt.Rows.Count == 0)
 			{
-                throw new CYDETOR.Data.DataAccessException(Localization.Localizer.GetString(BaseStringId.DataAccess_WasDeletedByOtherUser));
+                throw new CYDETOR.Data.DataAccessException(Localization.Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 			}
 			WithholdingTaxEntity withholdingTax = new WithholdingTaxEntity(this, dt);
 			WithholdingTaxBeforeDeleteEventArgs eBeforeDelete = new WithholdingTaxBeforeDeleteEventArgs(withholdingTax);
@@ -380,11 +380,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 				catch (PrimaryKeyException ex)
 				{
 					string code = dt.Rows[0]["WithholdingTaxCode"].ToString();
-					throw new PrimaryKeyException(Localization.Localizer.GetString(BaseStringId.DataAccess_WhenSaving, myDisplayName, code), "", ex);
+					throw new PrimaryKeyException(Localization.Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted, myDisplayName, code), "", ex);
 				}
 				catch (System.Data.DBConcurrencyException ex)
 				{
-					throw new DataAccessException(Localization.Localizer.GetString(BaseStringId.DataAccess_CouldNotFindRecord), ex);
+					throw new DataAccessException(Localization.Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
 				}
 				finally
 				{
@@ -401,13 +401,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 				}
 				catch (System.Data.DBConcurrencyException)
 				{
-					throw new DataAccessException(Localization.Localizer.GetString(BaseStringId.DataAccess_WasDeletedByOtherUser));
+					throw new DataAccessException(Localization.Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 				}
 				catch (MissingMasterDataException ex)
 				{
 					// A delete blocked by dependent data is reported with the display name of the
 					// table that still refers to this code.
-					throw new StandardApplicationException(Localization.Localizer.GetString(BaseStringId.DataAccess_FailedToDelete,
+					throw new StandardApplicationException(Localization.Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted,
 						myDisplayName, withholdingTaxCode, CYDETOR.TelroNex.Data.DataHelper.GetDisplayName(ex.DepentByTableName)));
 				}
 			}

@@ -101,7 +101,7 @@ namespace CYDETOR.TelroNex.Controls
         {
             if (myHelpTopicId.Length == 0 || myHelpFile.Length == 0)
                 return;
-            Help.ShowHelp(this, myHelpFile, myHelpNavigator, myHelpTopicId);
+            System.Windows.Forms.Help.ShowHelp(this, myHelpFile, myHelpNavigator, myHelpTopicId);
         }
 
         protected override void OnResize(EventArgs e)
