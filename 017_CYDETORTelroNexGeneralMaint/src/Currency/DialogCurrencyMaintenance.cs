@@ -612,7 +612,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
             this.luedtGainAcc.Properties.DisplayMember = "(None)";
             this.luedtGainAcc.Properties.NullValuePrompt = resources.GetString("luedtGainAcc.Properties.NullValuePrompt");
             this.luedtGainAcc.Properties.NullValuePromptShowForEmptyValue = ((bool)(resources.GetObject("luedtGainAcc.Properties.NullValuePromptShowForEmptyValue")));
-            this.luedtGainAcc.Properties.SearchMode = DevExpress.XtraEditors.Controls.SearchMode.AutoFillAutoSuggest;
+            this.luedtGainAcc.Properties.SearchMode = DevExpress.XtraEditors.Controls.SearchMode.AutoComplete;
             this.luedtGainAcc.EditValueChanged += new System.EventHandler(this.txtedtCurrencyCode_EditValueChanged);
             // 
             // lblXChangeGainLossJournal

@@ -251,7 +251,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
             this.chkEdtIsActive.Properties.DisplayValueChecked = resources.GetString("chkEdtIsActive.Properties.DisplayValueChecked");
             this.chkEdtIsActive.Properties.DisplayValueGrayed = resources.GetString("chkEdtIsActive.Properties.DisplayValueGrayed");
             this.chkEdtIsActive.Properties.DisplayValueUnchecked = resources.GetString("chkEdtIsActive.Properties.DisplayValueUnchecked");
-            this.chkEdtIsActive.Properties.NullStyle = DevExpress.XtraEditors.Controls.StyleIndeterminate.Gray;
+            this.chkEdtIsActive.Properties.NullStyle = DevExpress.XtraEditors.Controls.StyleIndeterminate.Grayed;
             this.chkEdtIsActive.Properties.ValueChecked = "T";
             this.chkEdtIsActive.Properties.ValueUnchecked = "F";
             // 

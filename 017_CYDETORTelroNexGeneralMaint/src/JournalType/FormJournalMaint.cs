@@ -223,7 +223,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.JournalType
                         string sourceName = "";
                         // The Hashtable keys are boxed Int32, so RegID must be converted to Int32
                         // to match.
-                        object obj = mySourceTable[Data.Convert.ToInt32(sourceRow["RegID"])];
+                        object obj = mySourceTable[CYDETOR.Data.Convert.ToInt32(sourceRow["RegID"])];
                         if (obj != null)
                             sourceName = obj.ToString();
                         AppMessage.ShowErrorMessage(Localizer.GetString(GeneralMaintStringId.ErrorMsg_UnableDeleteJournalType, journalType, sourceName));

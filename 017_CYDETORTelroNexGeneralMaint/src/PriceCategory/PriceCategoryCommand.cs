@@ -10,7 +10,7 @@ using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.ContextException;
-using Convert = CYDETOR.Data.Convert;
+using Convert = System.Convert;
 
 namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
 {

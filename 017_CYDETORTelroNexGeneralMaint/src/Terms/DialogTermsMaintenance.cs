@@ -58,11 +58,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
 				{
 					chkedtCash.Checked = true;
 				}
-				else if (term.TermType == CreditTermType.CashOnDelivery)
+				else if (term.TermType == CreditTermType.COD)
 				{
 					chkedtCOD.Checked = true;
 				}
-				else if (term.TermType == CreditTermType.NoOfDays)
+				else if (term.TermType == CreditTermType.DueInNumberOfDays)
 				{
 					chkedtDuesInNoOfDay.Checked = true;
 					edtNoOfDays.Text = term.Days.ToString();
@@ -100,7 +100,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
 					}
 				}
 				
-                if ((term.TermType == CreditTermType.NoOfDays) || (term.TermType == CreditTermType.NoOfDaysMonthly))
+                if ((term.TermType == CreditTermType.DueInNumberOfDays) || (term.TermType == CreditTermType.DueOnNextMonth))
                 {
                     // A negative DiscountDays means no discount, and the discount editors keep
                     // their current text.
@@ -199,7 +199,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
 				term = new CreditTerm();
 				if (chkedtDuesInNoOfDay.Checked)
 				{
-					term.TermType = CreditTermType.NoOfDays;
+					term.TermType = CreditTermType.DueInNumberOfDays;
 					int days = ValidateNoOfDays(edtNoOfDays);
 					if (days <= 0)
 					{
@@ -212,7 +212,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
 				}
 				else if (chkedtDueNextMonth.Checked)
 				{
-					term.TermType = CreditTermType.NoOfDaysMonthly;
+					term.TermType = CreditTermType.DueOnNextMonth;
 					int days = ValidateNoOfDays(edtDaysDueNextMonth);
 					if (days <= 0)
 					{
@@ -235,7 +235,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
 				}
 				else if (chkedtDueBeforeEndOfTheMonth.Checked)
 				{
-					term.TermType = CreditTermType.NoOfDaysMonthly;
+					term.TermType = CreditTermType.DueOnNextMonth;
 					term.NumOfMonths = 0;
 						
 					int days = ValidateNoOfDays(edtDaysDueBeforeEndOfTheMonth);
@@ -253,7 +253,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
 				else
 				{
 					// This branch also runs when no option is checked.
-					term.TermType = CreditTermType.NoOfDaysMonthly;
+					term.TermType = CreditTermType.DueOnNextMonth;
 					
 					int days = ValidateNoOfDays(edtDaysDueBeforeEndOfNextMonth);
 					if (days <= 0)
@@ -476,7 +476,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
 			// -1 in both fields encodes "no discount". Cash and C.O.D. always keep -1.
 			short discountDays = -1;
 			decimal discountPercent = -1;
-			if ((creditTerm.TermType == CreditTermType.NoOfDaysMonthly) || (creditTerm.TermType == CreditTermType.NoOfDays))
+			if ((creditTerm.TermType == CreditTermType.DueOnNextMonth) || (creditTerm.TermType == CreditTermType.DueInNumberOfDays))
 			{
 				if (edtDiscountDays.Text.Trim().Length > 0)
 				{

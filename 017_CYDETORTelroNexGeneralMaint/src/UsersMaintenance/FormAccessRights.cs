@@ -146,7 +146,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
             {
                 // Command-group rows have no users of their own, so their UsersGroups text is
                 // never rebuilt.
-                if (!Data.Convert.ToBoolean(rMap["IsCmdGroup"]))
+                if (!CYDETOR.Data.Convert.ToBoolean(rMap["IsCmdGroup"]))
                 {
                     GetUsersGroupsIntoPreview(rMap);
                 }

@@ -32,5 +32,12 @@ namespace DevExpress.XtraEditors
         }
 
         public bool UseOptimizedRendering { get; set; }
+
+        /// <summary>The text as lines; setting it joins the lines with new lines.</summary>
+        public string[] Lines
+        {
+            get { return (Text ?? "").Replace("\r\n", "\n").Split('\n'); }
+            set { Text = value == null ? "" : string.Join(System.Environment.NewLine, value); }
+        }
     }
 }

@@ -10,6 +10,11 @@ namespace DevExpress.XtraGrid
 {
     public class GridControl : Control, ISupportInitialize
     {
+        private readonly DevExpress.LookAndFeel.UserLookAndFeel myLookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel();
+
+        /// <summary>Look and feel settings (painting is plain here).</summary>
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get { return myLookAndFeel; } }
+
         /// <summary>Handle returned when no row applies.</summary>
         public const int InvalidRowHandle = -2147483648;
         /// <summary>Handle of the "new item" row.</summary>

@@ -9,6 +9,10 @@ namespace DevExpress.XtraTreeList
         }
 
         public bool Editable { get; set; }
+        /// <summary>Whether Tab moves between cells.</summary>
+        public bool UseTabKey { get; set; }
+        public bool AutoChangeParent { get; set; } = true;
+        public bool AutoMoveRowFocus { get; set; }
         public bool AllowIncrementalSearch { get; set; }
         public bool MoveOnEdit { get; set; }
         public bool DragNodes { get; set; }

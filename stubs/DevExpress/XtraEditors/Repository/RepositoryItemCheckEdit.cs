@@ -123,6 +123,9 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>Text shown (e.g. in a grid cell's display text) for a checked value; null shows "Checked".</summary>
         public string DisplayValueChecked { get; set; }
 
+        /// <summary>Text for a null value in a grid cell.</summary>
+        public string NullText { get; set; }
+
         /// <summary>Text shown for an unchecked value; null shows "Unchecked".</summary>
         public string DisplayValueUnchecked { get; set; }
 

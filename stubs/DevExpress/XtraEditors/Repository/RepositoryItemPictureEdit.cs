@@ -23,6 +23,8 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool ShowMenu { get; set; } = true;
         public string NullText { get; set; }
+        /// <summary>How an image is stored in the edit value (the stand-in keeps what it is given).</summary>
+        public DevExpress.XtraEditors.Controls.PictureStoreMode PictureStoreMode { get; set; }
 
         public override BaseEdit CreateEditor()
         {

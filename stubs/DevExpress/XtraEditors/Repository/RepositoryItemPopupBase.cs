@@ -31,6 +31,11 @@ namespace DevExpress.XtraEditors.Repository
         public KeyShortcut CloseUpKey { get; set; } = new KeyShortcut(System.Windows.Forms.Keys.F4);
 
         public bool ShowPopupShadow { get; set; } = true;
+        /// <summary>Whether typing opens the drop-down at once.</summary>
+        public bool ImmediatePopup { get; set; }
+
+        /// <summary>Whether the drop-down can be resized.</summary>
+        public bool PopupSizeable { get; set; } = true;
 
         /// <summary>Whether drop-down rows highlight under the mouse.</summary>
         public bool HotTrackItems { get; set; } = true;

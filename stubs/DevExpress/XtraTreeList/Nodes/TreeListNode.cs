@@ -23,6 +23,13 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode ParentNode { get { return Owner == null ? null : Owner.ParentNode; } }
         public TreeList TreeList { get { return Owner == null ? null : Owner.TreeList; } }
         public bool Expanded { get; set; }
+
+        /// <summary>Expands this node and every node below it.</summary>
+        public void ExpandAll()
+        {
+            Expanded = true;
+            foreach (TreeListNode child in myNodes) child.ExpandAll();
+        }
         public bool Visible { get; set; }
         public object Tag { get; set; }
         public bool HasChildren { get { return myNodes.Count > 0; } }
@@ -96,6 +103,31 @@ namespace DevExpress.XtraTreeList.Nodes
         {
             get { return GetValue(column); }
             set { SetValue(column, value); }
+        }
+
+        /// <summary>The value in the tree list's column at that index.</summary>
+        public object this[int columnIndex]
+        {
+            get { return TreeList == null ? null : GetValue(TreeList.Columns[columnIndex]); }
+            set { if (TreeList != null) SetValue(TreeList.Columns[columnIndex], value); }
+        }
+
+        /// <summary>The cell's value as text (empty for null).</summary>
+        public string GetDisplayText(TreeListColumn column)
+        {
+            object v = GetValue(column);
+            return v == null || v is System.DBNull ? "" : v.ToString();
+        }
+
+        public string GetDisplayText(string fieldName)
+        {
+            object v = GetValue(fieldName);
+            return v == null || v is System.DBNull ? "" : v.ToString();
+        }
+
+        public string GetDisplayText(int columnIndex)
+        {
+            return TreeList == null ? "" : GetDisplayText(TreeList.Columns[columnIndex]);
         }
     }
 }

@@ -28,5 +28,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
         public DevExpress.XtraGrid.Views.Grid.NewItemRowPosition NewItemRowPosition { get; set; }
+        public DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode ShowFilterPanelMode { get; set; }
+        public DevExpress.Utils.DefaultBoolean ShowHorizontalLines { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
+        public DevExpress.Utils.DefaultBoolean ShowVerticalLines { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
+        public bool AutoCalcPreviewLineCount { get; set; }
     }
 }

@@ -21,7 +21,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         private const int HeaderHeight = 20;
         private const int DefaultRowHeight = 18;
-        private const int IndicatorWidth = 12;
+        private const int DefaultIndicatorWidth = 12;
 
         private const int FooterHeight = 20;
 
@@ -85,6 +85,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DrawFocusRectStyle FocusRectStyle { get; set; }
 
         /// <summary>Height of the column header panel; 0 means the default.</summary>
+        /// <summary>Width of the row indicator column (-1: default).</summary>
+        public int IndicatorWidth { get; set; } = -1;
+
+        /// <summary>The first data row of a group row; rows are not grouped here, so a data row handle comes back as it is.</summary>
+        public int GetDataRowHandleByGroupRowHandle(int groupRowHandle)
+        {
+            return groupRowHandle;
+        }
+
         public int ColumnPanelRowHeight { get; set; }
         public int RowHeight { get; set; }
         public int GroupRowHeight { get; set; }
@@ -393,7 +402,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private int IndicatorOffset
         {
-            get { return myOptionsView.ShowIndicator ? IndicatorWidth : 0; }
+            get { return myOptionsView.ShowIndicator ? (IndicatorWidth >= 0 ? IndicatorWidth : DefaultIndicatorWidth) : 0; }
         }
 
         /// <summary>Left edge and width of each visible column for the given total width.</summary>
