@@ -13,7 +13,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area
 	{
 		public AreaReportingCriteria()
 		{
-			myAreaFilter = new CYDETOR.TelroNex.SearchFilter.Filter("Area", "AreaCode", Localizer.GetString(GeneralMaintStringId.Area), CYDETOR.TelroNex.SearchFilter.FilterControlType.AreaControl);
+			myAreaFilter = new CYDETOR.TelroNex.SearchFilter.Filter("Area", "AreaCode", Localizer.GetString(GeneralMaintStringId.Area), CYDETOR.TelroNex.SearchFilter.FilterControlType.Area);
 
 			myShowCriteria = true;
 

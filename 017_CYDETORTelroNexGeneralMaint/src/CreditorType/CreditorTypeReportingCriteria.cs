@@ -62,7 +62,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
 		public CreditorTypeReportingCriteria()
 		{
 			myCreditorTypeFilter = new Filter("CreditorType", "CreditorType",
-				Localizer.GetString(GeneralMaintStringId.CreditorType), FilterControlType.TextBox);
+				Localizer.GetString(GeneralMaintStringId.CreditorType), FilterControlType.CreditorType);
 
 			myShowCriteria = true;
 			mySortBy = "Creditor Type";

@@ -82,7 +82,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
 
         public DebtorTypeReportingCriteria():base()
         {
-            myDebtorTypeFilter = new Filter("DebtorType", "DebtorType", Localizer.GetString(GeneralMaintStringId.DebtorType), FilterControlType.DropDownList);
+            myDebtorTypeFilter = new Filter("DebtorType", "DebtorType", Localizer.GetString(GeneralMaintStringId.DebtorType), FilterControlType.DebtorType);
 
             myShowCriteria = true;
 

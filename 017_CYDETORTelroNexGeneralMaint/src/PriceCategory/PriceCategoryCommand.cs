@@ -291,7 +291,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
             {
                 DataTable dt = new DataTable("PriceCategory");
                 if (priceCategory.Length == 0)
-                    myDBSetting.LoadSchema(dt, "SELECT * FROM PriceCategory");
+                    dt.Merge(myDBSetting.GetSchema("SELECT * FROM PriceCategory"));
                 else
                     myDBSetting.LoadDataTable(dt, "SELECT * FROM PriceCategory WHERE PriceCategory=?", true, priceCategory);
                 return dt;

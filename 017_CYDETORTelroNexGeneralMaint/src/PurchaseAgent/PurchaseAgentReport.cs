@@ -474,7 +474,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PurchaseAgent
 
 		public PurchaseAgentReportingCriteria()
 		{
-			myPurchaseAgentFilter = new Filter("PurchaseAgent", "PurchaseAgent", Localizer.GetString(GeneralMaintStringId.PurchaseAgent), FilterControlType.EditControl);
+			myPurchaseAgentFilter = new Filter("PurchaseAgent", "PurchaseAgent", Localizer.GetString(GeneralMaintStringId.PurchaseAgent), FilterControlType.PurchaseAgent);
 
   
 			myShowCriteria = true;

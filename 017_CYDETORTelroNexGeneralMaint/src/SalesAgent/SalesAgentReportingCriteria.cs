@@ -127,7 +127,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
             "SalesAgent",
             "SalesAgent",
             Localizer.GetString(GeneralMaintStringId.SalesAgent),
-            FilterControlType.Account);
+            FilterControlType.SalesAgent);
 
 
              

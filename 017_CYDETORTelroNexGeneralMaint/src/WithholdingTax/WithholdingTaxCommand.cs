@@ -353,7 +353,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 				DataTable result = new DataTable("WithholdingTax");
 				if (withholdingTaxCode.Length == 0)
 				{
-					myDBSetting.LoadSchema(result, "SELECT * FROM WithholdingTax");
+					result.Merge(myDBSetting.GetSchema("SELECT * FROM WithholdingTax"));
 				}
 				else
 				{

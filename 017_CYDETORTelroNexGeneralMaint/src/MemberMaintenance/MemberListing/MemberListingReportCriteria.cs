@@ -79,7 +79,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance.MemberListing
         /// </summary>
         public MemberListingReportCriteria()
         {
-            myDebtorFilter = new Filter("", "DebtorCode", Localizer.GetString(MemberListingCriteriaStringId.DebtorCode), FilterControlType.TextAndCheckBox);
+            myDebtorFilter = new Filter("", "DebtorCode", Localizer.GetString(MemberListingCriteriaStringId.DebtorCode), FilterControlType.Debtor);
             myAreaCodeFilter = new Filter("", "AreaCode", Localizer.GetString(MemberListingCriteriaStringId.AreaCode), FilterControlType.Area);
             myMemberFilter = new Filter("", "MemberNo");
             myMemberTypeFilter = new Filter("", "MemberType");
