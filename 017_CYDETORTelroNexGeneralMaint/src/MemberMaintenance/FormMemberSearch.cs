@@ -46,7 +46,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
             ucSearchResult1.Initialize(gridView1, "Tick");
             // This file name must match the one saved in FormMemberSearch_FormClosed, or the saved
             // checkbox, combo and keyword values are not restored.
-            FormSettings.Load("FormMemberSearch.setting", this);
+            FormSettings.Load("FormMemberSearch.setting", this, false);
             myGridControl.ForceInitialize();
             UDFUtil udf = new UDFUtil(dbSetting);
             // SetupReadOnlyGrid locks every column. The two lines after it must follow it so the
@@ -159,7 +159,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
             if (this.chkUDF.Checked)
             {
                 UDFUtil udfUtil = new UDFUtil(myDBSetting);
-                List<UDFColumn> udfMemberList = udfUtil.GetUDF("Member");
+                UDFColumn[] udfMemberList = udfUtil.GetUDF("Member");
                 // Every user-defined Member field joins the same OR group and is tested against
                 // the same @Keyword.
                 foreach (UDFColumn udf in udfMemberList)

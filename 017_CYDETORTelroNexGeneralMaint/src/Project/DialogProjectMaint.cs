@@ -49,7 +49,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
 		private System.Windows.Forms.Label lblCode;
 
 		/// <summary>
-		/// The caller must pass ProjectType.EntryPoint with a ProjectEntity. Any other value sends
+		/// The caller must pass ProjectType.Project with a ProjectEntity. Any other value sends
 		/// every branch to the department path, where myAcc2 is null.
 		/// </summary>
 		public DialogProjectMaint(ProjectEntity acc, ProjectType reportType)
@@ -76,7 +76,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
 		}
 
         /// <summary>
-        /// For departments, reportType must not be ProjectType.EntryPoint, or the project branches
+        /// For departments, reportType must not be ProjectType.Project, or the project branches
         /// would use the null myAcc.
         /// </summary>
         public DialogProjectMaint(DepartmentEntity acc, ProjectType reportType)
@@ -106,7 +106,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
 			txtDescription.DataBindings.Clear();
 			txtDesc2.DataBindings.Clear();
 			chkActive.DataBindings.Clear();
-            if (myReportType == ProjectType.EntryPoint)
+            if (myReportType == ProjectType.Project)
             {
                 dtMain = myAcc.ProjectTable;
 
@@ -470,7 +470,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
 
             String confirmMsg = Localizer.GetString(CYDETORStringId.CONFIRM_CANCEL_EDIT);
 
-            if (myReportType == ProjectType.EntryPoint)
+            if (myReportType == ProjectType.Project)
             {
                 if (myAcc.Row.RowState == System.Data.DataRowState.Added)
                 {
@@ -556,7 +556,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
                 txtProjNo.Text = txtProjNo.Text.Trim();
                 if (checkResult == 0)
                 {
-                    if (myReportType == ProjectType.EntryPoint)
+                    if (myReportType == ProjectType.Project)
                     {
                         // Sub-codes are updated before the entity itself is saved.
                         if (chkAllSubActive.Checked)
@@ -600,7 +600,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
         {
             DataRow[] dtrList;
             String search;
-            if (myReportType == ProjectType.EntryPoint)
+            if (myReportType == ProjectType.Project)
             {
                 // Quotes in the code are doubled so the filter expression stays valid.
                 search = String.Format("{0} = '{1}'", myAcc.Command.ProjectParentCode, StringHelper.ToSingleQuoteString(code));
@@ -616,7 +616,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
 
             foreach (DataRow dtrSelected in dtrList)
             {
-                if (myReportType == ProjectType.EntryPoint)
+                if (myReportType == ProjectType.Project)
                 {
                     AutoSetChildActive(dtrSelected[myAcc.Command.ProjectCode].ToString(), active);
                     ProjectEntity project = myAcc.Command.GetProject(dtrSelected[myAcc.Command.ProjectCode].ToString());
@@ -671,7 +671,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
                 // status, not the code.
                 case 3:
                     String message = "";
-                    if (myReportType == ProjectType.EntryPoint)
+                    if (myReportType == ProjectType.Project)
                     {
                         message = Localizer.GetString(GeneralMaintStringId.ProjectMaint_InvalidActiveStatus,
                             myAcc.Command.DisplayName);
@@ -696,7 +696,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
 		{
             DataRow dtrParent = null;
             DataRow dtrCurrent = null;
-            if (myReportType == ProjectType.EntryPoint)
+            if (myReportType == ProjectType.Project)
             {
                 // Rows.Find needs a primary key on dtMain.
                 dtrParent = dtMain.Rows.Find(myAcc.Command.ProjectParentCode);
@@ -724,7 +724,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
 		/// </summary>
 		private bool NoRepeat()
 		{
-            if (myReportType == ProjectType.EntryPoint)
+            if (myReportType == ProjectType.Project)
             {
                 return ((myAcc.Command.GetRepeatCount(txtProjNo.Text) == 0) && (txtProjNo.Enabled));
             }

@@ -80,7 +80,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxDocument
 
                 try	
                 {
-                    if (taxDocumentEntity.myAction == CYDETOR.Data.Action.New)
+                    if (taxDocumentEntity.myAction == Action.New)
                     {
                         // The first range saved when the cache is empty becomes the default, so
                         // exactly one default exists. This relies on the cache having been loaded

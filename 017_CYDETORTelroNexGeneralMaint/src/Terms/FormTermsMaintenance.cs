@@ -524,7 +524,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
             {
                 if (row.RowState == DataRowState.Added)
                 {
-                    CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewCreditTermMaintAuditTrail, row["DisplayTerm"].ToString()));
+                    CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewCreditTermMaintAuditTrail, row["DisplayTerm"].ToString()), "");
                     CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedCreditTerm, myUserAuthentication.LoginUserID, row["DisplayTerm"].ToString()), "");
                 }
                 else if (row.RowState == DataRowState.Modified)

@@ -16,7 +16,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance.MemberListing
         public override void BeforePrint(XtraReport report, System.Drawing.Printing.PrintEventArgs e)
         {
             ReportFormatter formatter = new ReportFormatter(((BaseReport)report).DBSetting);
-            formatter.AddColumnFormat("DOB", FormatStringType.AccountNoFormat);
+            formatter.AddColumnFormat("DOB", FormatStringType.Date);
             formatter.AddColumnFormat("OpeningPoints", FormatStringType.Quantity);
             formatter.InitReport(report);
         }
