@@ -60,7 +60,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Footer
                 // Only the first five characters are compared, ignoring case, so "SalesInvoice" or
                 // "SALES" picks sales tax types. Any other name, including one shorter than five
                 // characters, falls back to Purchase.
-                if (string.Compare(row["FooterName"].ToString(), 0, "Sales", 0, 5, true, System.Globalization.CultureInfo.InvariantCulture) == 0) supplyPurchase = CYDETOR.TelroNex.Tax.TaxSupplyPurchase.Sales;
+                if (string.Compare(row["FooterName"].ToString(), 0, "Sales", 0, 5, true, System.Globalization.CultureInfo.InvariantCulture) == 0) supplyPurchase = CYDETOR.TelroNex.Tax.TaxSupplyPurchase.Supply;
 
                 using (DialogFooterMaintenance dlg = new DialogFooterMaintenance(this.myDBSetting, supplyPurchase))
                 {

@@ -468,7 +468,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
 		{			
             this.EndCurrentEdit();
 
-            String confirmMsg = Localizer.GetString(CYDETORStringId.CONFIRM_CANCEL_EDIT);
+            String confirmMsg = Localizer.GetString(CYDETORStringId.MsgCancelChanges);
 
             if (myReportType == ProjectType.Project)
             {
