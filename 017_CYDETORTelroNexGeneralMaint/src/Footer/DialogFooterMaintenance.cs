@@ -278,7 +278,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Footer {
 				}
 				// An empty formula is accepted without evaluation.
 				if (txtedtFormula.Text != "") {
-					if (!(new CYDETOR.TelroNex.Evaluator.FooterEvaluator().IsValidFormula(txtedtFormula.Text))) {
+					if (!(new CYDETOR.TelroNex.Document.FooterEvaluator().IsValidFormula(txtedtFormula.Text))) {
 						String errInvalidFormula = CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.FooterMaint_InvalidFormula);
 						AppMessage.ShowMessage(this, errInvalidFormula);
 						DialogResult = DialogResult.None;
