@@ -6,7 +6,6 @@ using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.EventFilter;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.GeneralMaint;
 using CYDETOR.TelroNex.Scripting;
@@ -149,7 +148,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area
 			SaveData(area.myDataSet);
 
 			// Listeners are told only after SaveData returns without throwing.
-			DataSetUpdate.Update(myDBSetting, updateData, AsyncDataSetUpdateAction.AddOrUpdate);
+			DataSetUpdate.Update(myDBSetting, updateData, AsyncDataSetUpdateAction.Update);
 
 			AreaEventArgs afterEventArgs = new AreaEventArgs(area);
 			area.ScriptObject.RunMethod("AfterSave", new System.Type[] {afterEventArgs.GetType()}, new object[] {afterEventArgs});
@@ -254,7 +253,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area
 				// A missing area throws before the BeforeDelete script runs. The row loaded here
 				// supplies the old values for the audit detail, the script and the delete update.
 				DataSet ds = this.LoadData(areaCode);
-				if (ds.Tables[0].Rows.Count == 0) throw new DataAccessException(Localizer.GetString(BaseStringId.CannotLoad));
+				if (ds.Tables[0].Rows.Count == 0) throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 				
 				AreaEntity entity = new AreaEntity(this, ds);
 				AreaBeforeDeleteEventArgs eventArgs = new AreaBeforeDeleteEventArgs(entity);

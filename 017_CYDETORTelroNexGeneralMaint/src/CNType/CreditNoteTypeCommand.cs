@@ -27,7 +27,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
 
         internal CreditNoteTypeCommand()
         {
-            this.myDisplayName = Localizer.GetString(BaseStringId.SystemMaster, new object[0]);
+            this.myDisplayName = Localizer.GetString(BaseStringId.Code_CNType, new object[0]);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
             DataSet results = this.LoadData(creditNoteType);
             if (results.Tables[0].Rows.Count == 0)
             {
-                throw new DataAccessException(Localizer.GetString(BaseStringId.TheItemHasModifiedByOtherUser, new object[0]));
+                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted, new object[0]));
             }
             CreditNoteTypeEntity CreditNoteType = new CreditNoteTypeEntity(this, results);
             CreditNoteTypeBeforeDeleteEventArgs e = new CreditNoteTypeBeforeDeleteEventArgs(CreditNoteType);
@@ -170,14 +170,14 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
                 key = creditNoteType.Row["CNType", DataRowVersion.Original].ToString();
                 // The audit and activity entries are written before BeforeSave runs, so a script
                 // that aborts or fails the save still leaves these log lines.
-                AuditTrail.Log(this.myDBSetting, "", 0L, AuditTrail.EventType.Update, Localizer.GetString(GeneralMaintStringId.EditCreditNoteTypeMaintAuditTrail, new object[] { key }), this.GenerateAuditTrailEventMessage(creditNoteType.Row));
+                AuditTrail.Log(this.myDBSetting, "", 0L, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditCreditNoteTypeMaintAuditTrail, new object[] { key }), this.GenerateAuditTrailEventMessage(creditNoteType.Row));
                 CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0L, 0L, Localizer.GetString(GeneralMaintStringId.UpdatedCreditNoteType, new object[] { this.myUserAuthentication.LoginUserID, key }), "");
             }
             else
             {
                 // A new row has no Original version for the audit diff, so the create entry gets
                 // an empty detail message.
-                AuditTrail.Log(this.myDBSetting, "", 0L, AuditTrail.EventType.Create, Localizer.GetString(GeneralMaintStringId.NewCreditNoteTypeMaintAuditTrail, new object[] { key }), "");
+                AuditTrail.Log(this.myDBSetting, "", 0L, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewCreditNoteTypeMaintAuditTrail, new object[] { key }), "");
                 CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0L, 0L, Localizer.GetString(GeneralMaintStringId.CreatedCreditNoteType, new object[] { this.myUserAuthentication.LoginUserID, key }), "");
             }
             CreditNoteTypeBeforeSaveEventArgs e = new CreditNoteTypeBeforeSaveEventArgs(creditNoteType);
@@ -194,7 +194,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
             // The broadcast then still carries the pending state.
             DataSet ds = creditNoteType.myDataSet.Copy();
             this.SaveData(creditNoteType.myDataSet);
-            DataSetUpdate.Update(this.myDBSetting, ds, AsyncDataSetUpdateAction.Save);
+            DataSetUpdate.Update(this.myDBSetting, ds, AsyncDataSetUpdateAction.Update);
             CreditNoteTypeEventArgs e2 = new CreditNoteTypeEventArgs(creditNoteType);
             creditNoteType.ScriptObject.RunMethod("AfterSave", new Type[] { e2.GetType() }, new object[] { e2 });
         }
@@ -319,11 +319,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
                     // Rows[0] is the key reported in the duplicate message. This table holds one
                     // row per entity.
                     string keyFieldText = CreditNoteTypeTable.Rows[0]["CNType"].ToString();
-                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.RepeatedItem, new object[] { this.myDisplayName, keyFieldText }), "", exception);
+                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, new object[] { this.myDisplayName, keyFieldText }), "", exception);
                 }
                 catch (DBConcurrencyException exception2)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.TheItemModified, new object[0]), exception2);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted, new object[0]), exception2);
                 }
             }
 
@@ -335,11 +335,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
                 }
                 catch (DBConcurrencyException)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.TheItemHasModifiedByOtherUser, new object[0]));
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted, new object[0]));
                 }
                 catch (MissingMasterDataException exception2)
                 {
-                    throw new StandardApplicationException(Localizer.GetString(BaseStringId.InUsedItemCannotDelete, new object[] { this.myDisplayName, creditNoteType, DataHelper.GetDisplayName(exception2.DepentByTableName) }));
+                    throw new StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, new object[] { this.myDisplayName, creditNoteType, DataHelper.GetDisplayName(exception2.DepentByTableName) }));
                 }
             }
         }

@@ -9,10 +9,8 @@ using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.TelroNex.GeneralMaint.GeneralLedger;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.GeneralMaint.GeneralLedger;
 
 namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
 {
@@ -185,7 +183,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
             // copy keeps the pending changes needed by the Post update.
             DataSet dataSetBackup = creditorType.myDataSet.Copy();
             SaveData(creditorType.myDataSet);
-            DataSetUpdate.Update(myDBSetting, dataSetBackup, AsyncDataSetUpdateAction.Post);
+            DataSetUpdate.Update(myDBSetting, dataSetBackup, AsyncDataSetUpdateAction.Update);
 
             CreditorTypeEventArgs e2 = new CreditorTypeEventArgs(creditorType);
             creditorType.ScriptObject.RunMethod("AfterSave", new Type[] { e2.GetType() }, new object[] { e2 });
@@ -201,7 +199,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
 
             if (ds.Tables[0].Rows.Count == 0)
             {
-                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorRecordNotFound));
+                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
             }
 
             CreditorTypeEntity entity = new CreditorTypeEntity(this, ds);
@@ -314,7 +312,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
                 }
                 catch (DBConcurrencyException e)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorRowUpdatedOrDeleted), e);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), e);
                 }
             }
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.Controls;
 
 namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
 {
@@ -63,7 +62,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
 		public CreditorTypeReportingCriteria()
 		{
 			myCreditorTypeFilter = new Filter("CreditorType", "CreditorType",
-				Localizer.GetString(GeneralMaintStringId.CreditorType), FilterControlType.TextBox);
+				Localizer.GetString(GeneralMaintStringId.CreditorType), FilterControlType.CreditorType);
 
 			myShowCriteria = true;
 			mySortBy = "Creditor Type";

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.UserInterface;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
@@ -23,7 +22,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
         public DialogCreditorTypeMaintenance(CreditorTypeEntity creditorTypeEntity)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             this.Icon = Application.Icon;
 			this.myCreditorTypeEntity = creditorTypeEntity;
 			BindingData();

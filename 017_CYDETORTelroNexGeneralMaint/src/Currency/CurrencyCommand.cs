@@ -9,7 +9,6 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.Aging;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Settings;
@@ -31,7 +30,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
 
         internal CurrencyCommand()
         {
-            myDisplayName = Localizer.GetString(BaseStringId.Currency);
+            myDisplayName = Localizer.GetString(BaseStringId.Code_CurrencyCode);
         }
 		/// <summary>
 		/// Only SQL servers get a command; any other server type goes to
@@ -123,7 +122,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
         {
             DataSet ds = LoadData(currencyCode);
             if (ds.Tables[0].Rows.Count == 0)
-                throw new DataAccessException(Localizer.GetString(BaseStringId.NoDataToDelete));
+                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
                 
             CurrencyEntity entity = new CurrencyEntity(this, ds);
             CurrencyBeforeDeleteEventArgs args = new CurrencyBeforeDeleteEventArgs(entity);
@@ -189,7 +188,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
             DataSet originalDs = currencyCode.myDataSet.Copy();
             SaveData(currencyCode.myDataSet);
 
-            DataSetUpdate.Update(myDBSetting, originalDs, AsyncDataSetUpdateAction.Save);
+            DataSetUpdate.Update(myDBSetting, originalDs, AsyncDataSetUpdateAction.Update);
 
             CurrencyEventArgs args = new CurrencyEventArgs(currencyCode);
             currencyCode.ScriptObject.RunMethod("AfterSave", new Type[] { args.GetType() }, new object[] { args });
@@ -310,11 +309,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
                     // The error names the code of the first row, which is the row the entity works
                     // on.
                     string currencyCode = dt.Rows[0]["CurrencyCode"].ToString();
-                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.PrimaryKeyConstraint, myDisplayName, currencyCode), "", ex);
+                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, currencyCode), "", ex);
                 }
                 catch (DBConcurrencyException ex)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.DBConcurrencyErrorWhileSavingData), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
                 }
             }
 
@@ -326,11 +325,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
                 }
                 catch (DBConcurrencyException)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.NoDataToDelete));
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
                 }
                 catch (MissingMasterDataException ex)
                 {
-                    throw new CYDETOR.TelroNex.ContextException.StandardApplicationException(Localizer.GetString(BaseStringId.CannotDeleteBecauseDependUponTable, myDisplayName, currencyCode, DataHelper.GetDisplayName(ex.DepentByTableName)));
+                    throw new CYDETOR.TelroNex.ContextException.StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, myDisplayName, currencyCode, DataHelper.GetDisplayName(ex.DepentByTableName)));
                 }
             }
          }

@@ -33,7 +33,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency {
 
         public DialogCurrencyRate(DBSetting dbSetting) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
             base.Icon = Application.Icon;
@@ -50,7 +50,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency {
             PanelHeader panelHeader = new PanelHeader(this, header, subHeader);
 
             CurrRateCommand.DataSetUpdate.Add(myDBSetting, myUpdateDataSetDelegate = new AsyncDataSetUpdateDelegate(this.UpdateDataSet));
-            HelpProvider.SetHelpTopic(panelHeader, "Currency_Maintenance.htm#gm027");
+            CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(panelHeader, "Currency_Maintenance.htm#gm027");
             Activity.Log(dbSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.OpenedCurrencyRateMaintenanceWindow, myUserAuthentication.LoginUserID), "");
         }
             

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.DocumentInfo;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Common;
@@ -153,7 +152,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
 			// edits.
 			DataSet ds = debtorType.myDataSet.Copy();
 			SaveData(debtorType.myDataSet);
-			DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Save);
+			DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Update);
 
 			DebtorTypeEventArgs args = new DebtorTypeEventArgs(debtorType);
 			debtorType.ScriptObject.RunMethod("AfterSave", new Type[] { args.GetType() }, new object[] { args });
@@ -166,7 +165,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
 			// returning quietly.
 			if (ds.Tables[0].Rows.Count == 0) 
 			{
-				throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorMsgRecordMayBeDeleted));
+				throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 			}
 			DebtorTypeEntity result = new DebtorTypeEntity(this, ds);
 
@@ -284,7 +283,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
 				{
 					// Concurrency failure means another user changed or deleted the row since it
 					// was loaded.
-					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorMsgRecordMayBeEdited), e);
+					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), e);
 				}
 			}
 

@@ -8,7 +8,6 @@ using CYDETOR.TelroNex.Report;
 
 
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Localization;
 
 namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
 {
@@ -83,7 +82,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
 
         public DebtorTypeReportingCriteria():base()
         {
-            myDebtorTypeFilter = new Filter("DebtorType", "DebtorType", Localizer.GetString(GeneralMaintStringId.DebtorType), FilterControlType.DropDownList);
+            myDebtorTypeFilter = new Filter("DebtorType", "DebtorType", Localizer.GetString(GeneralMaintStringId.DebtorType), FilterControlType.DebtorType);
 
             myShowCriteria = true;
 

@@ -12,20 +12,16 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraGrid.Views.Printing;
-using DevExpress.XtraGrid.Views.Base.ViewInfo;
 
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Controls.ReportDesigner;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Help;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.XtraReport;
 using CYDETOR.TelroNex.GL;
 
 #endregion
@@ -169,7 +165,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
                             string thenames = dialog.Names;
 
                             AppMessage.ShowErrorMessage(Localizer.GetString(
-                                BaseStringId.X_0_X_1_IsAlreadyExists, myDocumentNoMaint.DisplayName, thenames));
+                                BaseStringId.ErrorDuplicateMasterData, myDocumentNoMaint.DisplayName, thenames));
                         }
                         catch (DataAccessException ex)
                         {
@@ -254,7 +250,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
                             catch (DBConcurrencyException)
                             {
                                 AppMessage.ShowErrorMessage(Localizer.GetString(
-                                    BaseStringId.ThisRecordIsNoLongerExist));
+                                    BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted));
 
                                 myDocumentNoMaint.Load();
                                 tryAgain = false;
@@ -321,7 +317,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
                     catch (DBConcurrencyException)
                     {
                         AppMessage.ShowErrorMessage(Localizer.GetString(
-                            BaseStringId.ThisRecordIsNoLongerExist));
+                            BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 
                         myDocumentNoMaint.Load();
                     }
@@ -357,12 +353,12 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
         public FormDocumentNoMaintenance(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             // These fields must be set before the Load event, which uses myDocumentNoMaint.
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
             myDocumentNoMaint = DocumentNoMaintenance.CreateDocumentNoMaint(dbSetting);
-            HelpProvider.SetHelpTopic(this.panelHeader1, "Document_Numbering_Format_Main.htm");
+            CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(this.panelHeader1, "Document_Numbering_Format_Main.htm");
 
             // Opening the screen is logged with the login user.
             Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.OpenedDocumentNumberFormatWindow, myUserAuthentication.LoginUserID), "");

@@ -8,16 +8,12 @@ using System.Collections.Generic;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Controls.TreeListView;
-using CYDETOR.TelroNex.ToolBar;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.Setting;
-using CYDETOR.Enquiry;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Tax;
 
@@ -282,7 +278,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Footer {
 				}
 				// An empty formula is accepted without evaluation.
 				if (txtedtFormula.Text != "") {
-					if (!(new CYDETOR.TelroNex.Evaluator.FooterEvaluator().IsValidFormula(txtedtFormula.Text))) {
+					if (!(new CYDETOR.TelroNex.Document.FooterEvaluator().IsValidFormula(txtedtFormula.Text))) {
 						String errInvalidFormula = CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.FooterMaint_InvalidFormula);
 						AppMessage.ShowMessage(this, errInvalidFormula);
 						DialogResult = DialogResult.None;

@@ -139,7 +139,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
 		{
 			DataSet ds = LoadData(memberNo);
 			if (ds.Tables[0].Rows.Count == 0)
-				throw new DataAccessException(Localizer.GetString(BaseStringId.RecordAlreadyBeenDeleted));
+				throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 
 			MemberEntity member = new MemberEntity(this, ds);
 
@@ -194,14 +194,14 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
 				// recorded under its previous number.
 				no = member.Row["MemberNo", DataRowVersion.Original].ToString();
 				AuditTrail.Log(myDBSetting, "", 0,
-					AuditTrail.EventType.Update, Localizer.GetString(GeneralMaintStringId.EditMemberMaintAuditTrail, no), GenerateAuditTrailEventMessage(myDBSetting, member.Row));
+					AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditMemberMaintAuditTrail, no), GenerateAuditTrailEventMessage(myDBSetting, member.Row));
 
 				Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedMember, userID, no), "");
 			}
 			else
 			{
 				AuditTrail.Log(myDBSetting, "", 0,
-					AuditTrail.EventType.Add, Localizer.GetString(GeneralMaintStringId.NewMemberMaintAuditTrail, no), "");
+					AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewMemberMaintAuditTrail, no), "");
 
 				Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedMember, userID, no), "");
 			}
@@ -229,7 +229,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
 			// save to database (may throw data access exception)
 			SaveData(member.myDataSet);
 			// update all DataSet in the application
-			DataSetUpdate.Update(myDBSetting, dsCopy, AsyncDataSetUpdateAction.Save);
+			DataSetUpdate.Update(myDBSetting, dsCopy, AsyncDataSetUpdateAction.Update);
 
 			MemberEventArgs e = new MemberEventArgs(member);
 			member.ScriptObject.RunMethod("AfterSave", new Type[] { e.GetType() }, new object[] { e });
@@ -466,13 +466,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
 					string no = table.Rows[0]["MemberNo"].ToString();
 					// The key conflict is rethrown with a localized message that names the member
 					// number, and the original exception is kept as the inner one.
-					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.RecordOfExistsOtherRecordTryDiffOne, myDisplayName, no), "", e);
+					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, no), "", e);
 				}
 				catch (DBConcurrencyException e)
 				{
 					// A concurrency failure means the row changed in the database after it was
 					// loaded. The user gets the localized "already edited" message.
-					throw new DataAccessException(Localizer.GetString(BaseStringId.RecordOfAlreadyEditedSinceRetrieval), e);
+					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), e);
 				}
 			}
 

@@ -47,7 +47,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
         {
             // Controls must exist before BindingData attaches the entity's table to them.
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             this.Icon = Application.Icon;
             myMemberTypeEntity = entity;
             BindingData();
@@ -141,7 +141,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
             catch (PrimaryKeyException)
             {
                 // A duplicate key is reported with this list's display name and the key as typed.
-                AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.PrimaryKeyError, myMemberTypeEntity.Command.DisplayName, MemberType));
+                AppMessage.ShowErrorMessage(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myMemberTypeEntity.Command.DisplayName, MemberType));
                 return false;
             }
             catch (AppException ex)

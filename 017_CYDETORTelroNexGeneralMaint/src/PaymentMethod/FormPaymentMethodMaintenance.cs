@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex;
 using CYDETOR.Data;
-using CYDETOR.Setting;
 using CYDETOR.Utils;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.RegistryID.Misc;
@@ -91,7 +90,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PaymentMethod
                 dtUpdate.Rows[0]["PaymentMethod"].ToString() : dtUpdate.Rows[0]["PaymentMethod", System.Data.DataRowVersion.Original].ToString();
             DataRow row = dt.Rows.Find(key);
 
-            if (action == AsyncDataSetUpdateAction.AddOrUpdate)
+            if (action == AsyncDataSetUpdateAction.Update)
             {
                 if (row == null)
                     row = dt.NewRow();

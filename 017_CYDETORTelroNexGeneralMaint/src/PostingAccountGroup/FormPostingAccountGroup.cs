@@ -13,7 +13,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.Utils;
-using CYDETOR.Utils.Filter;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
@@ -42,12 +41,12 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 			//
 			InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             
 			// The delegate is kept in a field so FormClosed can remove this same instance from the
 			// shared registration.
 			PostingAccountGroupCommand.DataSetUpdate.Add(myDBSetting, myUpdateDataSetDelegate = new AsyncDataSetUpdateDelegate(UpdateDataSet));
-            HelpProvider.SetHelpTopic(panelHeader1, "Posting_Account_Group_Maintena.htm");
+            CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(panelHeader1, "Posting_Account_Group_Maintena.htm");
 
             ActivityStream.Activity.Log(dbSetting, string.Empty, 0, 0, Localizer.GetString(GeneralMaintStringId.OpenedPostingAccountGroupWindow, myUserAuthentication.LoginUserID), string.Empty);
 		}
@@ -69,7 +68,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
             string pId = dataSetTable.Rows[0].RowState == DataRowState.Added ?
                     dataSetTable.Rows[0]["AccountGroup"].ToString() : dataSetTable.Rows[0]["AccountGroup", DataRowVersion.Original].ToString();
 			DataRow aRow = browseTable.Rows.Find(pId);
-			if (action == AsyncDataSetUpdateAction.Updated) // Added or Edited
+			if (action == AsyncDataSetUpdateAction.Update) // Added or Edited
 			{
 				if (aRow == null)
 					// Not Exists.. need add a new one...

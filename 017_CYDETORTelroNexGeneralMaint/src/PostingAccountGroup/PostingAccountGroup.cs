@@ -5,7 +5,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.DBUtils;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.Localization;
@@ -20,7 +19,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 		protected UserAuthentication myUserAuthentication;
 
 		internal PostingAccountGroupCommand(){
-			this.myDisplayName	= Localizer.GetString(BaseStringId.MasterData);
+			this.myDisplayName	= Localizer.GetString(BaseStringId.Code_PostingAccountGroup);
 		}
 
 		/// <summary>
@@ -120,10 +119,10 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 				// The audit and activity entries are written before the BeforeSave script runs, so
 				// they are recorded even when the script aborts or sets an error and the save
 				// throws.
-				AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.Update, Localizer.GetString(GeneralMaintStringId.EditPostingAccountGroupMaintAuditTrail, _postingAccountGroup), GenerateAuditTrailEventMessage(postingAccountGroup.Row));
+				AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditPostingAccountGroupMaintAuditTrail, _postingAccountGroup), GenerateAuditTrailEventMessage(postingAccountGroup.Row));
 					ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedPaymentMethod, this.myUserAuthentication.LoginUserID, _postingAccountGroup), "");
 			}else{
-				AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.Insert, Localizer.GetString(GeneralMaintStringId.NewPostingAccountGroupMaintAuditTrail, _postingAccountGroup), "");
+				AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewPostingAccountGroupMaintAuditTrail, _postingAccountGroup), "");
 					ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedPaymentMethod, this.myUserAuthentication.LoginUserID, _postingAccountGroup), "");
 			}//if
 
@@ -143,7 +142,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 			// or updates.
 			DataSet dsAfterSave = postingAccountGroup.myDataSet.Copy();
 			this.SaveData(postingAccountGroup.myDataSet);
-			PostingAccountGroupCommand.DataSetUpdate.Update(this.myDBSetting, dsAfterSave, AsyncDataSetUpdateAction.InsertOrUpdate);
+			PostingAccountGroupCommand.DataSetUpdate.Update(this.myDBSetting, dsAfterSave, AsyncDataSetUpdateAction.Update);
 
 			PostingAccountGroupEventArgs args2 = new PostingAccountGroupEventArgs(postingAccountGroup);
 			postingAccountGroup.ScriptObject.RunMethod("AfterSave", new Type[]{args2.GetType()}, new object[]{args2});
@@ -154,7 +153,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 			// No row means the group was already deleted or renamed elsewhere, so this is reported
 			// as concurrent modification rather than as a missing record.
 			if(ds.Tables[0].Rows.Count == 0){
-				throw new DataAccessException(Localizer.GetString(BaseStringId.DataHasBeenModified));
+				throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 			}//if
 
 			PostingAccountGroupEntity p = new PostingAccountGroupEntity(this, ds);
@@ -279,9 +278,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 					// The first row's key is used in the duplicate-code message, since one
 					// entity's dataset holds a single row.
 					string _postingAccountGroup = t.Rows[0]["AccountGroup"].ToString();
-					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.DuplicatedCode, myDisplayName, _postingAccountGroup), "", pk);
+					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, _postingAccountGroup), "", pk);
 				}catch(DBConcurrencyException db){
-					throw new DataAccessException(Localizer.GetString(BaseStringId.ConcurrentError), db);
+					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), db);
 				}//try
 			}//func
 
@@ -289,9 +288,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 				try{
 					myDBSetting.ExecuteNonQuery("DELETE FROM PostingAccountGroup WHERE AccountGroup=?", postingAccountGroup);
 				}catch(DBConcurrencyException){
-					throw new DataAccessException(Localizer.GetString(BaseStringId.DataHasBeenModified));
+					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 				}catch(ContextException.MissingMasterDataException ex){
-					throw new ContextException.StandardApplicationException(Localizer.GetString(BaseStringId.X_IsBeingUsedByY, this.myDisplayName, postingAccountGroup, DataHelper.GetDisplayName(ex.DepentByTableName)));
+					throw new ContextException.StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, this.myDisplayName, postingAccountGroup, DataHelper.GetDisplayName(ex.DepentByTableName)));
 				}//try
 			}//func
 

@@ -10,6 +10,7 @@ using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.ContextException;
+using Convert = System.Convert;
 
 namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
 {
@@ -27,7 +28,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
 
         internal PriceCategoryCommand()
         {
-            myDisplayName = Localizer.GetString(BaseStringId.PriceCategory);
+            myDisplayName = Localizer.GetString(BaseStringId.Code_PriceCategory);
         }
 
         /// <summary>
@@ -120,7 +121,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
             if (priceCategory.Row.RowState == DataRowState.Modified)
             {
                 priceCategoryStr = Convert.ToString(priceCategory.Row["PriceCategory", DataRowVersion.Original]);
-                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Update,
+                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit,
                     Localizer.GetString(GeneralMaintStringId.EditPriceCategoryMaintAuditTrail, priceCategoryStr),
                     GenerateAuditTrailEventMessage(priceCategory.Row));
 
@@ -177,7 +178,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
         {
             DataTable dt = LoadData(priceCategory);
             if (dt.Rows.Count == 0)
-                throw new DataAccessException(Localizer.GetString(BaseStringId.Error_RecordDeleted));
+                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 
             PriceCategoryEntity priceCategoryEntity = new PriceCategoryEntity(this, dt);
             BeforeDelete(priceCategoryEntity);
@@ -290,7 +291,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
             {
                 DataTable dt = new DataTable("PriceCategory");
                 if (priceCategory.Length == 0)
-                    myDBSetting.LoadSchema(dt, "SELECT * FROM PriceCategory");
+                    dt.Merge(myDBSetting.GetSchema("SELECT * FROM PriceCategory"));
                 else
                     myDBSetting.LoadDataTable(dt, "SELECT * FROM PriceCategory WHERE PriceCategory=?", true, priceCategory);
                 return dt;
@@ -306,11 +307,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
                 {
                     // Rows[0] is used because the entity table holds a single category row.
                     string priceCategory = Convert.ToString(dt.Rows[0]["PriceCategory"]);
-                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.Message_PrimaryKeyDuplicated, myDisplayName, priceCategory), "", e);
+                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, priceCategory), "", e);
                 }
                 catch (DBConcurrencyException e)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.Error_RecordUpdated), e);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), e);
                 }
             }
 
@@ -326,7 +327,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
                 }
                 catch (MissingMasterDataException e)
                 {
-                    throw new ContextException.StandardApplicationException(Localizer.GetString(BaseStringId.Error_CannotDeleteBecauseDependancy, myDisplayName, priceCategory, DataHelper.GetDisplayName(e.DepentByTableName)));
+                    throw new ContextException.StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, myDisplayName, priceCategory, DataHelper.GetDisplayName(e.DepentByTableName)));
                 }
             }
         }

@@ -11,7 +11,6 @@ using System.ComponentModel;
 using  CYDETOR.Data;
 using  CYDETOR.Utils;
 using  CYDETOR.TelroNex.SearchFilter;
-using  CYDETOR.TelroNex.GeneralMaint.UI;
 using  CYDETOR.TelroNex.Report;
 using DevExpress.XtraPrinting;
 using  CYDETOR.Localization;
@@ -475,7 +474,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PurchaseAgent
 
 		public PurchaseAgentReportingCriteria()
 		{
-			myPurchaseAgentFilter = new Filter("PurchaseAgent", "PurchaseAgent", Localizer.GetString(GeneralMaintStringId.PurchaseAgent), FilterControlType.EditControl);
+			myPurchaseAgentFilter = new Filter("PurchaseAgent", "PurchaseAgent", Localizer.GetString(GeneralMaintStringId.PurchaseAgent), FilterControlType.PurchaseAgent);
 
   
 			myShowCriteria = true;

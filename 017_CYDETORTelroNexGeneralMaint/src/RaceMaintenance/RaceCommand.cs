@@ -68,11 +68,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 					// The dataset always holds a single row, from LoadData or NewRace, so row 0 is
 					// the record whose key collided.
 					string race = table.Rows[0]["Race"].ToString();
-					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.PrimaryKeyError, myDisplayName, race), "", ex);
+					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, race), "", ex);
 				}
 				catch (DBConcurrencyException e)
 				{
-					throw new DataAccessException(Localizer.GetString(BaseStringId.DBConcurrencyError, e));
+					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted, e));
 				}
 			}
 
@@ -88,11 +88,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 				}
 				catch (DBConcurrencyException)
 				{
-					throw new DataAccessException(Localizer.GetString(BaseStringId.DeleteRecordBeingModified));
+					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 				}
 				catch (MissingMasterDataException missingEx)
 				{
-					throw new StandardApplicationException(Localizer.GetString(BaseStringId.CantDeleteBecauseExistChildRecord, myDisplayName, race, DataHelper.GetDisplayName(missingEx.DepentByTableName)));
+					throw new StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, myDisplayName, race, DataHelper.GetDisplayName(missingEx.DepentByTableName)));
 				}
 			}
 		}
@@ -201,13 +201,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 			// missing row means another user deleted it first.
 			DataSet ds = LoadData(race);
 			if (ds.Tables[0].Rows.Count == 0)
-				throw new DataAccessException(Localizer.GetString(BaseStringId.DeleteRecordBeingModified));
+				throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 			RaceEntity raceEntity = new RaceEntity(this, ds);// Create RaceEntity for get some parameter for AuditTrail
 			DeleteData(race);
 			// Deletion is done first. Dependents are notified and the audit is logged only if
 			// DeleteData did not throw.
 			DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Delete);
-			AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.DeleteRecord, Localizer.GetString(GeneralMaintStringId.DeleteRaceMaintAuditTrail, race),
+			AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Delete, Localizer.GetString(GeneralMaintStringId.DeleteRaceMaintAuditTrail, race),
 				GenerateAuditTrailEventMessage(raceEntity.Row));
             // Log into Activity Log
             ActivityStream.Activity.Log(myDBSetting, "", 0, 0,
@@ -236,7 +236,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 				if (race.Row.RowState == DataRowState.Modified)
 				{
 					credit = race.Row["Race", DataRowVersion.Original].ToString();
-					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.EditRecord, Localizer.GetString(GeneralMaintStringId.EditRaceMaintAuditTrail, credit),
+					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditRaceMaintAuditTrail, credit),
 						GenerateAuditTrailEventMessage(race.Row));
                     // Log into Activity Log
                     ActivityStream.Activity.Log(myDBSetting, "", 0, 0,
@@ -245,7 +245,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 				}
 				else
 				{
-					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.NewRecord, Localizer.GetString(GeneralMaintStringId.NewRaceMaintAuditTrail, ""), "");
+					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewRaceMaintAuditTrail, ""), "");
                     // Log into Activity Log
                     ActivityStream.Activity.Log(myDBSetting, "", 0, 0,
                         Localizer.GetString(GeneralMaintStringId.CreatedRace, myUserAuthentication.LoginUserID, ""),
@@ -258,7 +258,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 			// asynchronous update receives this snapshot instead of the saved dataset.
 			DataSet tempDS = race.myDataSet.Copy();
 			SaveData(race.myDataSet);
-			DataSetUpdate.Update(myDBSetting, tempDS, AsyncDataSetUpdateAction.Save);
+			DataSetUpdate.Update(myDBSetting, tempDS, AsyncDataSetUpdateAction.Update);
 		}
 
 		/// <summary>

@@ -16,7 +16,6 @@ using DevExpress.XtraTab;
 using System.Data.SqlClient;
 using System.Data;
 using DevExpress.XtraBars;
-using DevExpress.XtraNavBar;
 
 namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 {
@@ -91,7 +90,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
         public FormSalesAgentEdit(SalesAgentEntity entity)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
             this.Icon = Application.Icon;
 

@@ -7,9 +7,7 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Excel;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.ARAP;
@@ -34,7 +32,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 
         internal SalesAgentCommand()
         {
-            myDisplayName = Localizer.GetString(BaseStringId.SalesAgent);
+            myDisplayName = Localizer.GetString(BaseStringId.Code_SalesAgent);
         }
 
         public static SalesAgentCommand Create(DBSetting dbSetting)
@@ -134,7 +132,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
             else
             {
                 sAgent = salesAgent.SalesAgent.ToString();
-                AuditTrail.Log(myDBSetting, "", 0L, AuditTrail.EventType.Add,
+                AuditTrail.Log(myDBSetting, "", 0L, AuditTrail.EventType.New,
                     Localizer.GetString(GeneralMaintStringId.NewSalesAgentMaintAuditTrail, sAgent),
                     ""
                     );
@@ -156,7 +154,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
             // The async update then still sees the row states.
             DataSet ds = salesAgent.myDataSet.Copy();
             SaveData(salesAgent.myDataSet);
-            DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.InsertOrUpdate);
+            DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Update);
 
             SalesAgentEventArgs ee = new SalesAgentEventArgs(salesAgent);
             salesAgent.ScriptObject.RunMethod("AfterSave", new Type[] { ee.GetType() }, new object[] { ee });
@@ -171,7 +169,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
             DataSet ds = LoadData(agent);
             if (ds.Tables[0].Rows.Count == 0)
             {
-                throw new DataAccessException(Localizer.GetString(BaseStringId.RecordHasBeenDeletedByAnotherUser));
+                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
             }
 
             // script
@@ -366,11 +364,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
                     // clashed when the table holds several.
                     string id = table.Rows[0]["WithinDay"].ToString();
                     string caption = Localizer.GetString(GeneralMaintStringId.SAgentMaint_WithinDays);
-                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.RecordIDCannotBeSaveSincethereIsAExistingMasterFilename_p2, caption, id), "", ex);
+                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, caption, id), "", ex);
                 }
                 catch (DBConcurrencyException ex)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.RecordHasBeenModifiedByAnotherUser), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
                 }
             }
 
@@ -384,11 +382,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
                 }
                 catch (DBConcurrencyException ex)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.RecordHasBeenDeletedByAnotherUser), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted), ex);
                 }
                 catch (MissingMasterDataException ex)
                 {
-                    throw new StandardApplicationException(Localizer.GetString(BaseStringId.MasterFileIsInUseCannotDeleted_p3, myDisplayName, agent, DataHelper.GetDisplayName(ex.DepentByTableName)));
+                    throw new StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, myDisplayName, agent, DataHelper.GetDisplayName(ex.DepentByTableName)));
                 }
             }
 
@@ -409,11 +407,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
                 }
                 catch (DBConcurrencyException ex)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.RecordHasBeenDeletedByAnotherUser), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted), ex);
                 }
                 catch (MissingMasterDataException ex)
                 {
-                    throw new StandardApplicationException(Localizer.GetString(BaseStringId.MasterFileIsInUseCannotDeleted_p3, myDisplayName, agent, DataHelper.GetDisplayName(ex.DepentByTableName)));
+                    throw new StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, myDisplayName, agent, DataHelper.GetDisplayName(ex.DepentByTableName)));
                 }
             }
 
@@ -429,11 +427,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
                 {
                     // The message names the first row, which is the only row for a single agent.
                     string id = table.Rows[0]["SalesAgent"].ToString();
-                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.RecordIDCannotBeSaveSincethereIsAExistingMasterFilename_p2, myDisplayName, id), "", ex);
+                    throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, id), "", ex);
                 }
                 catch (DBConcurrencyException ex)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.RecordHasBeenModifiedByAnotherUser), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
                 }
             }
         }

@@ -14,7 +14,6 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Controls.FilterSettingManager;
 
 namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 {
@@ -164,7 +163,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally
@@ -207,7 +206,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally

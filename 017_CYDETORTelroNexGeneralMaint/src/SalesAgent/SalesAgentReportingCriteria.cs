@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections;
 using CYDETOR.TelroNex;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Controls.FilterSettingManager;
 using CYDETOR.TelroNex.SearchFilter;
 
 
@@ -128,7 +127,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
             "SalesAgent",
             "SalesAgent",
             Localizer.GetString(GeneralMaintStringId.SalesAgent),
-            FilterControlType.Account);
+            FilterControlType.SalesAgent);
 
 
              

@@ -10,7 +10,6 @@ using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Import;
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.Localization;
 namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod {
@@ -35,7 +34,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod {
         //---------------------------------------------------
         public DialogShippingMethodMaintenance(ShippingMethodEntity entity) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             myShippingMethodEntity = entity;
             BindingData();

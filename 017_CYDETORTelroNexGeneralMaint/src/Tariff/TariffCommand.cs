@@ -3,10 +3,8 @@ using System.Data;
 using CYDETOR.Data;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.PO;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.DB;
 
 
 namespace CYDETOR.TelroNex.GeneralMaint.Tariff
@@ -110,7 +108,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Tariff
     {
       DataSet ds = LoadData(tariffCode);
       if (ds.Tables[0].Rows.Count == 0)
-        throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.RecordNotFoundInDatabase));
+        throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
       TariffEntity entity = new TariffEntity(this, ds);
       TariffBeforeDeleteEventArgs e = new TariffBeforeDeleteEventArgs(entity);
       entity.ScriptObject.RunMethod("BeforeDelete", new Type[] { e.GetType() }, new object[] { e });
@@ -143,12 +141,12 @@ namespace CYDETOR.TelroNex.GeneralMaint.Tariff
       {
         // A renamed code is logged under the key it was loaded with, not the new one.
         tariffCode = tariff.Row["TariffCode", DataRowVersion.Original].ToString();
-        CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Update, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditTariffCodeMaintAuditTrail, tariffCode), GenerateAuditTrailEventMessage(tariff.Row));
+        CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Edit, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditTariffCodeMaintAuditTrail, tariffCode), GenerateAuditTrailEventMessage(tariff.Row));
         CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.UpdatedTariffCode, myUserAuthentication.LoginUserID, tariffCode), "");
       }
       else
       {
-        CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Add, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.NewTariffCodeMaintAuditTrail, tariffCode), "");
+        CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.New, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.NewTariffCodeMaintAuditTrail, tariffCode), "");
         CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.CreatedTariffCode, myUserAuthentication.LoginUserID, tariffCode), "");
       }
 			 
@@ -165,7 +163,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Tariff
 			// DataSetUpdate.
 			DataSet ds = tariff.myDataSet.Copy();
 			SaveData(tariff.myDataSet);
-      DataSetUpdate.Update(myDBSetting, ds, CYDETOR.Application.AsyncDataSetUpdateAction.Save);
+      DataSetUpdate.Update(myDBSetting, ds, CYDETOR.Application.AsyncDataSetUpdateAction.Update);
 			TariffEventArgs e2 = new TariffEventArgs(tariff);
 			tariff.ScriptObject.RunMethod("AfterSave", new Type[] { e2.GetType() }, new object[] { e2 });
 		}
@@ -261,14 +259,14 @@ namespace CYDETOR.TelroNex.GeneralMaint.Tariff
 				/// A duplicate key is rethrown naming the code in the first row; a concurrency
 				/// conflict reports that the master data has changed.
 				/// </summary>
-				protected override void SaveData(DataSet ds)       {         DataTable aTariffTable = ds.Tables["Tariff"];         try         {           myDBSetting.SimpleSaveDataTable(aTariffTable, "SELECT * FROM Tariff");         }         catch (CYDETOR.Data.PrimaryKeyException e)         {           string tariffCode = aTariffTable.Rows[0]["TariffCode"].ToString();           throw new CYDETOR.Data.PrimaryKeyException(CYDETOR.Localization.Localizer.GetString(BaseStringId.DisplayNameWithValueAlreadyExist, myDisplayName, tariffCode), "", e);         }         catch (DBConcurrencyException e)         {           throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.MasterDataHasChanged, e));         }       }
+				protected override void SaveData(DataSet ds)       {         DataTable aTariffTable = ds.Tables["Tariff"];         try         {           myDBSetting.SimpleSaveDataTable(aTariffTable, "SELECT * FROM Tariff");         }         catch (CYDETOR.Data.PrimaryKeyException e)         {           string tariffCode = aTariffTable.Rows[0]["TariffCode"].ToString();           throw new CYDETOR.Data.PrimaryKeyException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, tariffCode), "", e);         }         catch (DBConcurrencyException e)         {           throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted, e));         }       }
 
 			
 				/// <summary>
 				/// A failure caused by a dependent table is reported with that table's display
 				/// name.
 				/// </summary>
-				protected override void DeleteData(string tariffCode)       {         try         {           myDBSetting.ExecuteNonQuery("DELETE FROM Tariff WHERE TariffCode=?", tariffCode);         }         catch (DBConcurrencyException)         {           throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.RecordNotFoundInDatabase));         }         catch (CYDETOR.TelroNex.ContextException.MissingMasterDataException e)         {           throw new CYDETOR.TelroNex.ContextException.StandardApplicationException(CYDETOR.Localization.Localizer.GetString(BaseStringId.DeleteRecordFailedDependByOtherMasterData, myDisplayName, tariffCode, CYDETOR.TelroNex.Data.DataHelper.GetDisplayName(e.DepentByTableName)));         }             }     }
+				protected override void DeleteData(string tariffCode)       {         try         {           myDBSetting.ExecuteNonQuery("DELETE FROM Tariff WHERE TariffCode=?", tariffCode);         }         catch (DBConcurrencyException)         {           throw new DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));         }         catch (CYDETOR.TelroNex.ContextException.MissingMasterDataException e)         {           throw new CYDETOR.TelroNex.ContextException.StandardApplicationException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorMissingMasterData, myDisplayName, tariffCode, CYDETOR.TelroNex.Data.DataHelper.GetDisplayName(e.DepentByTableName)));         }             }     }
 
 		#endregion
 	}

@@ -80,7 +80,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxDocument
 
                 try	
                 {
-                    if (taxDocumentEntity.myAction == CYDETOR.Data.Action.New)
+                    if (taxDocumentEntity.myAction == Action.New)
                     {
                         // The first range saved when the cache is empty becomes the default, so
                         // exactly one default exists. This relies on the cache having been loaded
@@ -161,7 +161,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxDocument
                 {
                     // A concurrency conflict means another user changed or deleted the row since
                     // it was loaded.
-                    throw new CYDETOR.Data.DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorRowUpdatedOrDeleted), ex);
+                    throw new CYDETOR.Data.DataAccessException(CYDETOR.Localization.Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
                 }
                 finally
                 {

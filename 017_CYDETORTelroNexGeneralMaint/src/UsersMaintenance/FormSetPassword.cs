@@ -15,7 +15,6 @@ using CYDETOR.TelroNex.RegistryID.Security;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.Application;
-using CYDETOR.Debug;
 
 #endregion Using Directives
 
@@ -35,7 +34,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
         public FormSetPassword(UsersMaintenance DataAccess, String aUserID, bool aSetOwnerPassword)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
             this.Icon = Application.Icon;
             myUserID = aUserID;

@@ -6,11 +6,9 @@ using System.Data.OleDb;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Utils;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
-using CYDETOR.Utils.UI;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.LicenseControl;
@@ -28,7 +26,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
             // Required for Win Form Designer support
             //
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 		protected UserAuthentication myUserAuthentication;
 
 		#region Static Methods & Properties
-		private static  Application.AsyncDataSetUpdate myDataSetUpdate;
+		private static  CYDETOR.Application.AsyncDataSetUpdate myDataSetUpdate;
 		#endregion
 
 		#region Constructors
@@ -56,13 +56,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 		/// <summary>
 		/// A single instance is created lazily and shared by every command for the branch sync.
 		/// </summary>
-		public static Application.AsyncDataSetUpdate DataSetUpdate
+		public static CYDETOR.Application.AsyncDataSetUpdate DataSetUpdate
 		{
 			get
 			{
 				if (myDataSetUpdate == null)
 				{
-					myDataSetUpdate = new Application.AsyncDataSetUpdate();
+					myDataSetUpdate = new CYDETOR.Application.AsyncDataSetUpdate();
 				}
 				return myDataSetUpdate;
 			}
@@ -132,7 +132,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 				withholdingTaxCode = withholdingTax.Row["WithholdingTaxCode", DataRowVersion.Original].ToString();
 				// The change message lists only the columns whose original and current values
 				// differ.
-				CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Update, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditWithholdingTaxMaintAuditTrail, withholdingTaxCode), this.GenerateAuditTrailEventMessage(withholdingTax.Row));
+				CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditWithholdingTaxMaintAuditTrail, withholdingTaxCode), this.GenerateAuditTrailEventMessage(withholdingTax.Row));
                 string AuditTrailEventMessage = CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.UpdatedWithholdingTax, myUserAuthentication.LoginUserID, withholdingTaxCode);
                 CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, AuditTrailEventMessage, "");
 			}
@@ -140,7 +140,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 			{
 				// A new record has no original version to compare against, so no change message is
 				// built for it.
-				CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Add, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.NewWithholdingTaxMaintAuditTrail, withholdingTaxCode), "");
+				CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.NewWithholdingTaxMaintAuditTrail, withholdingTaxCode), "");
                 string AuditTrailEventMessage = CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.CreatedWithholdingTax, myUserAuthentication.LoginUserID, withholdingTaxCode);
                 CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, AuditTrailEventMessage, "");
 
@@ -164,7 +164,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
             //synch to BranchDB
 			DataSet ds = new DataSet();
 			ds.Tables.Add(changedTable);
-			DataSetUpdate.Update(myDBSetting, ds, Application.AsyncDataSetUpdateAction.SaveChange);
+			DataSetUpdate.Update(myDBSetting, ds, CYDETOR.Application.AsyncDataSetUpdateAction.Update);
 			WithholdingTaxEventArgs eAfterSave = new WithholdingTaxEventArgs(withholdingTax);
 			withholdingTax.ScriptObject.RunMethod("AfterSave", new Type[] { eAfterSave.GetType() }, new object[] { eAfterSave });
 		}
@@ -180,7 +180,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 			// another user.
 			if (dt.Rows.Count == 0)
 			{
-                throw new CYDETOR.Data.DataAccessException(Localization.Localizer.GetString(BaseStringId.DataAccess_WasDeletedByOtherUser));
+                throw new CYDETOR.Data.DataAccessException(Localization.Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 			}
 			WithholdingTaxEntity withholdingTax = new WithholdingTaxEntity(this, dt);
 			WithholdingTaxBeforeDeleteEventArgs eBeforeDelete = new WithholdingTaxBeforeDeleteEventArgs(withholdingTax);
@@ -196,7 +196,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 			//delete from database
 			this.DeleteData(withholdingTaxCode);
             //synch data to branch
-			DataSetUpdate.Update(myDBSetting, ds, Application.AsyncDataSetUpdateAction.Delete);
+			DataSetUpdate.Update(myDBSetting, ds, CYDETOR.Application.AsyncDataSetUpdateAction.Delete);
 			// The entity row is unchanged here, so the message lists every column's current value
 			// rather than differences.
 			CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Delete, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.DeleteWithholdingTaxMaintAuditTrail, withholdingTaxCode), GenerateAuditTrailEventMessage(withholdingTax.Row));
@@ -353,7 +353,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 				DataTable result = new DataTable("WithholdingTax");
 				if (withholdingTaxCode.Length == 0)
 				{
-					myDBSetting.LoadSchema(result, "SELECT * FROM WithholdingTax");
+					result.Merge(myDBSetting.GetSchema("SELECT * FROM WithholdingTax"));
 				}
 				else
 				{
@@ -380,11 +380,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 				catch (PrimaryKeyException ex)
 				{
 					string code = dt.Rows[0]["WithholdingTaxCode"].ToString();
-					throw new PrimaryKeyException(Localization.Localizer.GetString(BaseStringId.DataAccess_WhenSaving, myDisplayName, code), "", ex);
+					throw new PrimaryKeyException(Localization.Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted, myDisplayName, code), "", ex);
 				}
 				catch (System.Data.DBConcurrencyException ex)
 				{
-					throw new DataAccessException(Localization.Localizer.GetString(BaseStringId.DataAccess_CouldNotFindRecord), ex);
+					throw new DataAccessException(Localization.Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
 				}
 				finally
 				{
@@ -401,13 +401,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 				}
 				catch (System.Data.DBConcurrencyException)
 				{
-					throw new DataAccessException(Localization.Localizer.GetString(BaseStringId.DataAccess_WasDeletedByOtherUser));
+					throw new DataAccessException(Localization.Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 				}
 				catch (MissingMasterDataException ex)
 				{
 					// A delete blocked by dependent data is reported with the display name of the
 					// table that still refers to this code.
-					throw new StandardApplicationException(Localization.Localizer.GetString(BaseStringId.DataAccess_FailedToDelete,
+					throw new StandardApplicationException(Localization.Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted,
 						myDisplayName, withholdingTaxCode, CYDETOR.TelroNex.Data.DataHelper.GetDisplayName(ex.DepentByTableName)));
 				}
 			}
