@@ -19,7 +19,7 @@ namespace CYDETOR.TelroNex.HomePage
         public FormReportOrganizeList(ActionLink actionLink, HomeFormHelper homeFormHelper)
         {   
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
 
             this.myActionLink = actionLink;

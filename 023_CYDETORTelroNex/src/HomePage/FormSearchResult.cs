@@ -25,7 +25,7 @@ namespace CYDETOR.TelroNex.HomePage
         public FormSearchResult(DataTable dtblResult)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             this.gridControlSearch.DataSource = dtblResult;
             // Column 1 cannot take focus, so Code, which is the focused cell's display text, never

@@ -154,7 +154,7 @@ namespace CYDETOR.TelroNex.MainEntry
 		/// the caller. The other branches log in and run the main form themselves, then fall
 		/// through to return null.
 		/// </summary>
-		public Data.DBSetting StartCYDETORUseManagementStudio()
+		public CYDETOR.Data.DBSetting StartCYDETORUseManagementStudio()
 		{
 			if (CheckCYDETORUse())
 			{
@@ -292,7 +292,7 @@ namespace CYDETOR.TelroNex.MainEntry
 			}
 		}
 		
-		private Data.DBSetting TelroNexSupportManagementStudioStartup()
+		private CYDETOR.Data.DBSetting TelroNexSupportManagementStudioStartup()
 		{
 			DatabaseManagement.Default.DatabaseManager.AddDatabaseInfo(TelroNexServer, "sa", CYDETOR.TelroNex.Authentication.DefaultPassword.GetTelroNexPassword(), "AED_AUTOSUPPORT", "", "", "Contoso Ledger Inc.", "2007", System.Drawing.Color.Navy.ToArgb(), "1.0.9.71", false);
 			DatabaseInfo databaseInfo = DatabaseManagement.Default.DatabaseManager.GetDatabaseInfo(0);

@@ -22,7 +22,7 @@ namespace CYDETOR.TelroNex.MainEntry
     public FormAbout(DBSetting dbSetting)
     {
       InitializeComponent();
-      FormUtils.AfterInitializeComponent(this);
+      System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
       base.Icon = Application.Icon;
       string countryName = Localizer.GetString(ModuleControl.GetOrCreate(dbSetting).ModuleController.Country);
       bool forAcademic = System.IO.File.Exists(PathHelper.GetStartupFile("ForAcademic"));

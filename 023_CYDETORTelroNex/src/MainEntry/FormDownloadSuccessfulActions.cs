@@ -16,7 +16,7 @@ namespace CYDETOR.TelroNex.MainEntry
         public FormDownloadSuccessfulActions(string accSetupFile)
 		{
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             myAccSetupFile = accSetupFile;
             // Takes the part after the last backslash, so C:\Temp\setup.exe gives setup.exe. With

@@ -147,7 +147,7 @@ namespace CYDETOR.TelroNex.MainEntry {
 			}
 
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			FormUtils.SetZawgyiFont(this);
 
             bool isAcademicVersion = System.IO.File.Exists(PathHelper.GetStartupFile("ForAcademic"));

@@ -28,7 +28,7 @@ namespace CYDETOR.TelroNex.MainEntry
         public FormLoginOptions(CYDETOR.Configuration.DatabaseInfo info)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent((Form)this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent((Form)this);
             this.Icon = Application.Icon;
             myDatabaseInfo = info;
         }

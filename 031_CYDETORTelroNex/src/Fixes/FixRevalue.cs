@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using CYDETOR.Data;
 using System.Data;
-using CYDETOR.TelroNex.MessageBoxs;
 
 namespace CYDETOR.TelroNex.Fixes
 {

@@ -18,7 +18,7 @@ namespace CYDETOR.TelroNex.Fixes {
 
 		public FormFixORNoFromCashSale(DBSetting dbSetting) {
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			myDBSetting = dbSetting;
 			myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);

@@ -32,7 +32,7 @@ namespace CYDETOR.TelroNex.Fixes {
 
 		public FormFixPartialTransfer(DBSetting dbsetting) {
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			myDBSetting = dbsetting;
 			this.Icon = CYDETOR.TelroNex.Application.Icon;
 		}

@@ -15,7 +15,7 @@ namespace CYDETOR.TelroNex.Fixes {
 
 		public FormFixPartialTransferedIncorrectDocNo(DBSetting dbSetting) {
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			
 			myDBSetting = dbSetting;
 			myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);

@@ -4,12 +4,10 @@ using System.Windows.Forms;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Preference;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;
-using CYDETOR.RemovableDevice;
 using DevExpress.XtraEditors;
 using System.Threading;
 
@@ -29,7 +27,7 @@ namespace CYDETOR.TelroNex.Fixes
         public FormFixRevalue(DBSetting dbSetting)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
         }

@@ -9,10 +9,8 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.AccountInfo;
 using Microsoft.Win32;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.SOP;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Authentication;
@@ -40,7 +38,7 @@ namespace CYDETOR.TelroNex.Fixes
 		public FormFixZeroProblem(DBSetting dbSetting)
 		{
             InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
 			this.Icon = CYDETOR.TelroNex.Application.Icon;

@@ -6,12 +6,10 @@ using System.Windows.Forms;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Preference;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;
-using CYDETOR.RemovableDevice;
 using DevExpress.XtraEditors;
 
 namespace CYDETOR.TelroNex.Fixes
@@ -32,7 +30,7 @@ namespace CYDETOR.TelroNex.Fixes
         public FormResetForeignCurrencyRevaluation(DBSetting dbSetting)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);

@@ -36,7 +36,7 @@ namespace CYDETOR.TelroNex.Fixes
         public FormSetRtfValueToNull(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.myDBSetting = dbSetting;
             // Keeps the authentication object for this database so the button handler can check
             // the login ID.

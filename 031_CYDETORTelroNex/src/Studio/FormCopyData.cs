@@ -37,9 +37,9 @@ namespace CYDETOR.TelroNex.Studio
         public FormCopyData(DBSetting dbSetting)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.myDBSetting = dbSetting;
-            base.Icon = Application.Icon;
+            base.Icon = CYDETOR.TelroNex.Application.Icon;
             this.InitAccountBookList();
         }
 

@@ -145,7 +145,7 @@ namespace CYDETOR.TelroNex.Studio
                 // cannot replace the result with an error message.
                 try
                 {
-                    AuditTrail.Log(myDBSetting, "SS", 0, AuditTrail.EventType.ExecuteSQLStatement,
+                    AuditTrail.Log(myDBSetting, "SS", 0, AuditTrail.EventType.ExecuteSQL,
                         Localizer.GetString(SQLQueryFormStringId.ExecuteSQLStatement), s);
                 }
                 catch { }

@@ -147,7 +147,7 @@ namespace CYDETOR.TelroNex.Studio {
 		/// </summary>
 		public FormStudio(DBSetting dbSetting) {
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			this.DBSetting = dbSetting;
 			myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
             CYDETOR.TelroNex.Controller.ModuleController mc = ModuleControl.GetOrCreate(dbSetting).ModuleController;

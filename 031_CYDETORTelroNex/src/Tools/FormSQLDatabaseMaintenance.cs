@@ -29,7 +29,7 @@ namespace CYDETOR.TelroNex.Tools
         public FormSQLDatabaseMaintenance(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            CYDETOR.TelroNex.Controls.FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
 
             myDBSetting = dbSetting;

@@ -32,5 +32,12 @@ namespace DevExpress.XtraEditors
         }
 
         public bool UseOptimizedRendering { get; set; }
+    
+        /// <summary>The text split into lines (CR LF, LF or CR); setting it joins the lines with CR LF.</summary>
+        public string[] Lines
+        {
+            get { string t = Text ?? string.Empty; return t.Length == 0 ? new string[0] : t.Replace("\r\n", "\n").Replace('\r', '\n').Split('\n'); }
+            set { Text = value == null ? string.Empty : string.Join("\r\n", value); }
+        }
     }
 }

@@ -258,7 +258,7 @@ namespace CYDETOR.TelroNex.Tools.FixItemOpening {
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             myDBSetting = dbSetting;
         }

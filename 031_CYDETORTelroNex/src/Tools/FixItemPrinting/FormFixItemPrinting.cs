@@ -19,7 +19,7 @@ namespace CYDETOR.TelroNex.Tools.FixItemPrinting {
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             myDBSetting = dbSetting;
         }

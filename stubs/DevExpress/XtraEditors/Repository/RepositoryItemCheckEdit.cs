@@ -122,5 +122,10 @@ namespace DevExpress.XtraEditors.Repository
             edit.Properties.Assign(this);
             return edit;
         }
+    
+        /// <summary>Texts shown for the checked, grayed and unchecked states where the value is displayed as text (e.g. exported).</summary>
+        public string DisplayValueChecked { get; set; }
+        public string DisplayValueGrayed { get; set; }
+        public string DisplayValueUnchecked { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for DevExpress GridColumn: a view column bound to a data field, with caption, visibility/position, options and in-place editor.
+using System;
 using System.ComponentModel;
 using DevExpress.Data;
 using DevExpress.Utils;
@@ -213,5 +214,27 @@ namespace DevExpress.XtraGrid.Columns
 
         public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
 
+    
+        /// <summary>The type of the values in the column: the bound field's type, or the unbound type; object when unknown.</summary>
+        public Type ColumnType
+        {
+            get
+            {
+                if (View != null && !string.IsNullOrEmpty(FieldName))
+                {
+                    PropertyDescriptor pd = View.DataController.Columns[FieldName];
+                    if (pd != null) return pd.PropertyType;
+                }
+                switch (UnboundType)
+                {
+                    case DevExpress.Data.UnboundColumnType.Integer: return typeof(int);
+                    case DevExpress.Data.UnboundColumnType.Decimal: return typeof(decimal);
+                    case DevExpress.Data.UnboundColumnType.DateTime: return typeof(DateTime);
+                    case DevExpress.Data.UnboundColumnType.String: return typeof(string);
+                    case DevExpress.Data.UnboundColumnType.Boolean: return typeof(bool);
+                    default: return typeof(object);
+                }
+            }
+        }
     }
 }

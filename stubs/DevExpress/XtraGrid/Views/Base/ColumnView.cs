@@ -557,5 +557,30 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             return table;
         }
+    
+        /// <summary>The display text of the focused cell (focused row, focused column); empty when none is focused.</summary>
+        public string GetFocusedDisplayText()
+        {
+            if (FocusedColumn == null) return string.Empty;
+            return GetRowCellDisplayText(FocusedRowHandle, FocusedColumn);
+        }
+
+        /// <summary>Creates one visible column per column (or property) of the given data source, replacing existing columns.</summary>
+        public virtual void PopulateColumns(object dataSource)
+        {
+            object list = dataSource;
+            if (list is DataSet && ((DataSet)list).Tables.Count > 0) list = ((DataSet)list).Tables[0];
+            if (list is IListSource) list = ((IListSource)list).GetList();
+            PropertyDescriptorCollection props = list is ITypedList ? ((ITypedList)list).GetItemProperties(null) : null;
+            if (props == null) { PopulateColumns(); return; }
+            myColumns.Clear();
+            foreach (PropertyDescriptor pd in props)
+            {
+                if (typeof(System.Collections.IList).IsAssignableFrom(pd.PropertyType) && pd.PropertyType != typeof(byte[])) continue;
+                GridColumn c = myColumns.AddField(pd.Name);
+                c.Caption = pd.DisplayName;
+                c.Visible = true;
+            }
+        }
     }
 }
