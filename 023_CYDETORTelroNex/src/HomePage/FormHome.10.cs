@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using CYDETOR.TelroNex.Application;
-using CYDETOR.TelroNex.CompanyInfo;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.HomePage;
@@ -16,19 +15,11 @@ using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.AROverdue;
 using CYDETOR.TelroNex.Stock.ReorderAdvice;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Menu.Utils;
-using CYDETOR.TelroNex.DashBoard;
 
 using DevExpress.XtraBars;
-using CYDETOR.TelroNex.GL.BankBookAnalysis;
-using CYDETOR.TelroNex.GL.TrialBalanceAnalysis;
-using CYDETOR.TelroNex.GL.BalanceSheetAnalysis;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.GL.BankBookAnalysis2;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Shortcut;
-using CYDETOR.TelroNex.Inventory;
-using CYDETOR.TelroNex.SIMAccounting;
 
 namespace CYDETOR.TelroNex.HomePage
 {

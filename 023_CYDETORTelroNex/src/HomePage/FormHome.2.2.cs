@@ -10,7 +10,6 @@ using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.MainPageOrganizer;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Controller.F3MenuControl;
 using DevExpress.Utils;
 
 using CYDETOR.Utils;

@@ -15,7 +15,6 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.Controller;
 using System.Web.Services.Protocols;
 using ConvertUtil = CYDETOR.Data.Convert;
-using CYDETOR.Utils.UI;
 using CYDETOR.Localization;
 using CYDETOR.Utils;
 

@@ -4,24 +4,18 @@ using System.Runtime.Remoting.Messaging;
 using System.Xml.Serialization;
 using CYDETOR;
 using CYDETOR.Data;
-using CYDETOR.Data.ADODB;
-using CYDETOR.Data.Sql;
 using CYDETOR.Application;
-using CYDETOR.Setting;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.Utils.UI.Interface;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;
 using AxSHDocVw;
 using System.Web.Services;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.PAAddOn;
-using CYDETOR.Utils.UI;
 using CYDETOR.TelroNex.Application;
 
 namespace CYDETOR.TelroNex.HomePage

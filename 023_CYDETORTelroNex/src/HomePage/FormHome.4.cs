@@ -11,10 +11,8 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.PASync;
-using CYDETOR.TelroNex.PASync.Schedule;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.GL.FinancialReport;
-using RunPA;
 
 
 namespace CYDETOR.TelroNex.HomePage

@@ -5,17 +5,10 @@ using System.Reflection;
 using System.Data;
 
 using CYDETOR.TelroNex.Application;
-using CYDETOR.AppTrial;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.MainEntry.Menu;
-using CYDETOR.TelroNex.CommonMenu;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.CommonReport;
-using CYDETOR.TelroNex.PLDN;
-using CYDETOR.TelroNex.MainEntry.Favorite;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.MainEntry.QuickSearch;
 using CYDETOR.TelroNex.Manufacturing;
 using CYDETOR.Localization;
 

@@ -11,7 +11,6 @@ using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.StockMaint;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.BusinessFlow;
 using CYDETOR.TelroNex.GeneralMaint;

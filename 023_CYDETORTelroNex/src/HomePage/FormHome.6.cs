@@ -5,15 +5,10 @@ using DevExpress.XtraBars.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using CYDETOR.AudtTrailNew;
 using DevExpress.XtraBars;
-using CYDETOR.ReportAll;
-using CYDETOR.ReportPlayground;
 using System.Reflection;
 using System.Web;
-using CYDETOR.TelroNexVersion;
 using CYDETOR.TelroNex;
-using AdminPermissionControl;
 #endregion
 
 namespace CYDETOR.TelroNex.HomePage

@@ -12,13 +12,11 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using System.Data;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.Data.SqlMerge;
 using System.Text;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.MainPageOrganizer;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.MainEntry.Properties;
 using DevExpress.XtraBars;
 
 namespace CYDETOR.TelroNex.HomePage

@@ -4,15 +4,12 @@ using System.Drawing;
 using CYDETOR.Application;
 using System.Resources;
 using DevExpress.XtraBars;
-using CYDETOR.VBUtils;
 
-using CYDETOR.Application.Printing;
 using CYDETOR.TelroNex.Authentication;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports;
 using CYDETOR.Data;
-using CYDETOR.AarUtils;
 using CYDETOR.TelroNex;
 
 namespace CYDETOR.TelroNex.HomePage

@@ -8,7 +8,6 @@ using CYDETOR.TelroNex.Common;
 using System.Data;
 using CYDETOR.TelroNex.MainEntry;
 using System.Drawing;
-using CYDETOR.TelroNex.Common.UserInterface;
 using CYDETOR.TelroNex.MainPageOrganizer;
 using CYDETOR.TelroNex.Stock.ReorderAdvice;
 using CYDETOR.TelroNex.ARAP.AROverdue;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using CYDETOR.TelroNex;
 using DevExpress.XtraGrid.Views.Layout;
-using CYDETOR.IconForm;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraGrid;

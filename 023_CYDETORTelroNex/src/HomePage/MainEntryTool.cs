@@ -3,22 +3,14 @@ using System.Drawing;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using CYDETOR.Data;
-using CYDETOR.Aggregate;
-using CYDETOR.AggregateExpression;
 using CYDETOR.Application;
 using CYDETOR.Localization;
-using CYDETOR.XmlDataModel;
-using CYDETOR.Logging;
-using CYDETOR.Settings;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.Security;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.DocLinking;
 using CYDETOR.Utils;
-using CYDETOR.TelroNex.Utils;
 
 namespace CYDETOR.TelroNex.HomePage
 {

@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.MainEntry.AccountantLicenseService;
 using System.Data;
 using System.Globalization;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.HQService;
 using System.Net;
 using System.Security.Principal;
 

@@ -1,9 +1,7 @@
 using System;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.Security;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Setting;
 
 namespace CYDETOR.TelroNex.MainEntry
 {

@@ -10,7 +10,6 @@ using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.Application;
 using CYDETOR.Data;
-using CYDETOR.ErrorLog;
 using CYDETOR.Utils;
 
 using AppSetting = CYDETOR.TelroNex.XmlSetting.Setting;

@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.Controller;
 using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.Tools.AccountBookInstaller;
 
 namespace CYDETOR.TelroNex.MainEntry
 {

@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.UI.Utils;
-using CYDETOR.TelroNex.Utils.UI;
 using CYDETOR.Application;
 
 namespace CYDETOR.TelroNex.MainEntry

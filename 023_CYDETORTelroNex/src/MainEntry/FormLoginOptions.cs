@@ -12,12 +12,7 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraBars;
 using CYDETOR.Application;
 using CYDETOR.Data;
-using CYDETOR.Security;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Setting;
-using CYDETOR.TelroNex.Utils;
-using CYDETOR.TelroNex.UI.Utils;
-using CYDETOR.TelroNex.Utils.UI;
 
 namespace CYDETOR.TelroNex.MainEntry
 {

@@ -12,7 +12,6 @@ using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.Controller.TaskController;
 using CYDETOR.TelroNex.PlugIn;
 
 namespace CYDETOR.TelroNex.MainEntry {

@@ -4,21 +4,15 @@ using DevExpress.XtraTabbedMdi;
 using DevExpress.XtraBars;
 using System.IO;
 using System.Xml.Serialization;
-using CYDETOR.TelroNex.Message;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.XtraUtils;
-using CYDETOR.XtraUtils.Dialogs;
 using CYDETOR.TelroNex.PlugIn;
 using System.Data.SqlClient;
-using CYDETOR.Encryption;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.DocumentLocking;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.ModuleConfiguration;
 using CYDETOR.TelroNex.Inquiry;
 
 namespace CYDETOR.TelroNex.MainEntry

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.Help;
 using CYDETOR.TelroNex.HomePage;
 using CYDETOR.Application;
 using CYDETOR.Data;
@@ -24,10 +23,8 @@ using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.RegistryID.SystemOptionPolicy;
 using CYDETOR.TelroNex.PlugIn;
 using System.IO;
-using CYDETOR.TelroNex.RegistryID.ScheduledBackup;
 using System.Threading;
 using CYDETOR.TelroNex.Stock.ItemInquiry;
-using CYDETOR.TelroNex.DatabaseSetup;
 using CYDETOR.TelroNex.Tools;
 
 namespace CYDETOR.TelroNex.MainEntry

@@ -5,7 +5,6 @@ using DevExpress.XtraEditors;
 using CYDETOR;
 using DevExpress.XtraBars;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.UIManagement;
 using System.Text;
 using System.Collections.Generic;
 using System.Reflection;
@@ -15,17 +14,13 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.Controls.CustomColumnEdit;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.ToolExt;
 using System.ServiceModel;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice;
 using CYDETOR.Controls;
 using CYDETOR.TelroNex.Exceptions;
-using CYDETOR.TelroNex.ToolExt.Barcode;
 
 namespace CYDETOR.TelroNex.MainEntry
 {

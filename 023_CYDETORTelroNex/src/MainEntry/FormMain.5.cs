@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.XtraBars;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Manager;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;

@@ -10,82 +10,38 @@ using System.Runtime.Remoting.Messaging;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Stocked;
-using CYDETOR.TelroNex.Mail;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.GL.Report;
-using CYDETOR.TelroNex.GL.AccountPolicy;
-using CYDETOR.TelroNex.Manufacturing.BOM;
 using CYDETOR.TelroNex.PlugIn;
-using CYDETOR.TelroNex.License;
 
-using CYDETOR.TelroNex.ApplicationStartup;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.BusinessFlow;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Controls.AlertManager;
-using CYDETOR.TelroNex.Controls.StockItemPanel;
-using CYDETOR.TelroNex.Controls.StockItemGridView;
-using CYDETOR.TelroNex.Inquiry.Alert;
-using CYDETOR.TelroNex.MainEntry.BackupQueueTable;
-using CYDETOR.TelroNex.Communicator;
 using CYDETOR.TelroNex.CommonAccounting;
-using CYDETOR.TelroNex.CreditControl;
-using CYDETOR.TelroNex.DataIsland;
-using CYDETOR.TelroNex.Help;
 using CYDETOR.TelroNex.HomePage;
 using CYDETOR.TelroNex.ImportExport;
-using CYDETOR.TelroNex.InstantMessenger;
-using CYDETOR.TelroNex.Integration;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.Inquiry.Sales;
-using CYDETOR.TelroNex.Inquiry.Purchase;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.ManageAccountBook;
-using CYDETOR.TelroNex.Message;
-using CYDETOR.TelroNex.MultiDimensional;
-using CYDETOR.TelroNex.StockMaint;
 using CYDETOR.TelroNex.Stock.GlobalPriceChange;
 
 using CYDETOR.Application;
-using CYDETOR.TelroNex.UpdateStatus;
-using CYDETOR.TelroNex.Membership;
-using CYDETOR.TelroNex.Membership.Member;
-using CYDETOR.TelroNex.Membership.MemberType;
-using CYDETOR.TelroNex.PAProfile;
-using CYDETOR.TelroNex.ProEdition;
-using CYDETOR.TelroNex.Race;
 using CYDETOR.TelroNex.Scripting;
 
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.Parameters;
-using CYDETOR.TelroNex.Stock.MulticurrencyItemPrice;
 
-using CYDETOR.TelroNex.Stock.MultiLocationItemPrice;
 using System.Diagnostics;
-using CYDETOR.TelroNex.IRAS;
-using CYDETOR.TelroNex.XtraReport;
-using CYDETOR.TelroNex.Stock.PurchasePriceHistory;
-using CYDETOR.TelroNex.Manufacturing.WorkOrder;
-using CYDETOR.TelroNex.GSTReport;
-using CYDETOR.TelroNex.XtraReport.ReportPrinter.AsyncPrinting;
-using CYDETOR.TelroNex.Toolkit;
 
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Timesheet;
-using CYDETOR.TelroNex.Manufacturing.WorkCenterMaintenance;
-using CYDETOR.TelroNex.Manufacturing.RoutingGroupMaintenance;
-using CYDETOR.TelroNex.PlugIn.HookActions;
 
-using CYDETOR.TelroNex.XtraFormPlugIn;
 
-using CYDETOR.TelroNex.GL.FinancialReport.Report;
 
 namespace CYDETOR.TelroNex.MainEntry
 {

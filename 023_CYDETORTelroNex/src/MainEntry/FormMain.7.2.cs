@@ -8,7 +8,6 @@ using DevExpress.XtraWaitForm;
 
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.ErrorLog;
 using CYDETOR.Utils;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Authentication;

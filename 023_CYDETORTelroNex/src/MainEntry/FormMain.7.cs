@@ -5,57 +5,26 @@ using System.Windows.Forms;
 
 using CYDETOR;
 using CYDETOR.Data;
-using CYDETOR.UI;
 using CYDETOR.Application;
 
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.DataMaint;
-using CYDETOR.TelroNex.DataMaint.Voucher;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.OtherMaint;
-using CYDETOR.TelroNex.ReportMaint;
-using CYDETOR.TelroNex.StockMaint;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.XtraReport;
-using CYDETOR.TelroNex.ProgramOption;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.Utils;
-using CYDETOR.TelroNex.EventController;
-using CYDETOR.TelroNex.InventoryControl;
-using CYDETOR.TelroNex.CrystalReport;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.CustomField;
-using CYDETOR.TelroNex.SystemSecurity;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ManageAccountBook;
-using CYDETOR.TelroNex.PrintMaint;
 using CYDETOR.TelroNex.GeneralMaint;
-using CYDETOR.TelroNex.RelationshipManagement;
-using CYDETOR.TelroNex.Kiosk;
-using CYDETOR.TelroNex.News;
-using CYDETOR.TelroNex.License;
 using CYDETOR.TelroNex.Widget;
-using CYDETOR.TelroNex.InvokeWebService;
-using CYDETOR.Communication;
-using CYDETOR.TelroNex.PAConnect;
 
-using CYDETOR.TelroNex.Invoicing.Logic;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.Invoicing.InventoryTransfer;
-using CYDETOR.TelroNex.Invoicing.Others;
-using CYDETOR.TelroNex.Invoicing.POS;
-using CYDETOR.TelroNex.CommonControl;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Parameter;
 
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using CYDETOR.TelroNex.Search;
-using CYDETOR.TelroNex.DBAccess.DatabaseMaintenance;
-using CYDETOR.TelroNex.Setting;
 
 namespace CYDETOR.TelroNex.MainEntry
 {

@@ -2,7 +2,6 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.RegistryID.AccountBookControl;
-using CYDETOR.TelroNex.XtraReport;
 using System;
 using System.Data;
 using System.Drawing;

@@ -4,15 +4,12 @@ using DevExpress.XtraEditors.Controls;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.MemberLogin;
 using CYDETOR.TelroNex.Authentication;
 using DevExpress.Skins;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraTabbedMdi;
-using CYDETOR.AccessRight;
 using CYDETOR.Utils;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.AccessRight;
 
 namespace CYDETOR.TelroNex.MainEntry {
     /// <summary>

@@ -6,7 +6,6 @@ using System.IO;
 using System.Diagnostics;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Security;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;

@@ -6,7 +6,6 @@ using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.Setting;
 using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.MainEntry

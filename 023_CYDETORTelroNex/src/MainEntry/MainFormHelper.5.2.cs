@@ -8,9 +8,7 @@ using CYDETOR.Application;
 using CYDETOR.Localization;
 
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.CustomReport;
 using CYDETOR.TelroNex.GeneralMaint;
-using CYDETOR.TelroNex.AccountBook;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.PlugIn;
 

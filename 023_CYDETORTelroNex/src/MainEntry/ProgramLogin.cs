@@ -1,11 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using CYDETOR.AccessRight;
-using CYDETOR.TelroNex.AccessRight;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Licensing.LCPlugIn;
-using CYDETOR.TelroNex.Login;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Utils;

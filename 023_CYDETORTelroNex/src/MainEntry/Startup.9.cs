@@ -13,22 +13,14 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
 using CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder;
-using CYDETOR.TelroNex.Invoicing.Sales.Cash;
 using CYDETOR.TelroNex.Invoicing.Sales.CreditNote;
-using CYDETOR.TelroNex.Invoicing.Sales.ChequePayment;
 using CYDETOR.TelroNex.Invoicing.Sales.Quotation;
 using CYDETOR.TelroNex.Invoicing.Sales.SalesOrder;
-using CYDETOR.TelroNex.Invoicing.Purchase.Invoice;
-using CYDETOR.TelroNex.Invoicing.Purchase.DeliveryOrder;
-using CYDETOR.TelroNex.Invoicing.Purchase.Cash;
-using CYDETOR.TelroNex.Invoicing.Purchase.DebitNote;
-using CYDETOR.TelroNex.Invoicing.Purchase.ChequePayment;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
 using CYDETOR.TelroNex.UDF;
 using DevExpress.XtraBars;
 using CYDETOR.TelroNex.PlugIn;
 using CYDETOR.TelroNex.BusinessFlow;
-using CYDETOR.TelroNex.Description;
 using CYDETOR.TelroNex.MainEntry;
 using CYDETOR.Localization;
 using System.Reflection;
@@ -37,11 +29,9 @@ using DevExpress.Skins;
 using CYDETOR.TelroNex.ARAP;
 using System.Threading;
 using DevExpress.UserSkins;
-using CYDETOR.UI;
 using DevExpress.Utils;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.UserInterface;
 
 
 namespace CYDETOR.TelroNex.MainEntry

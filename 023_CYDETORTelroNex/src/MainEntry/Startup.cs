@@ -16,13 +16,11 @@ using DevExpress.XtraPrinting;
 
 using CYDETOR.Data;
 using CYDETOR.Application;
-using CYDETOR.Application.Security;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.MainEntry.AccountantLicenseService;
 
 using CYDETOR.TelroNex.LicenseControl; 
-using CYDETOR.TelroNex.Databases;
 
 using CYDETOR.Utils;
 using CYDETOR.Localization;

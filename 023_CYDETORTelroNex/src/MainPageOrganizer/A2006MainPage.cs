@@ -1,24 +1,14 @@
 using System;
 
-using CYDETOR.TelroNex.Controller.FunctionAuthorization;
 using CYDETOR.TelroNex.Controller.FunctionVisibility;
 using DevExpress.Utils;
 using CYDETOR.TelroNex.HomePage;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Invoicing.Purchase.PrintOut;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Invoicing.Sales.PrintOut;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.ARAP.PrintOut;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.Inquiry.Stock;
-using CYDETOR.TelroNex.Inquiry.Sales;
-using CYDETOR.TelroNex.Inquiry.Purchase;
-using CYDETOR.TelroNex.Inquiry.Ledger;
 using System.Drawing;
-using CYDETOR.TelroNex.Inquiry.AR;
-using CYDETOR.TelroNex.Inquiry.AP;
 
 namespace CYDETOR.TelroNex.MainPageOrganizer
 {

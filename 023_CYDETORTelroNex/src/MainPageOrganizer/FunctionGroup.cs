@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using CYDETOR.TelroNex.Others;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.Localization;
 using System.Collections;
 using CYDETOR.TelroNex.HomePage;
 

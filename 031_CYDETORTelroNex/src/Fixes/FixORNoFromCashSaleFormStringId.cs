@@ -1,7 +1,6 @@
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.CommonData;
 using CYDETOR.Utils;
 using System.Data.Common;
 using CYDETOR.Localization;

@@ -3,10 +3,8 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Localization;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.CommonData;
 using CYDETOR.Utils;
 using System.Data.Common;
-using CYDETOR.TelroNex.Invoicing.EntryForm;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Invoicing.Sales;
 

@@ -3,23 +3,10 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Localization;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.CommonData;
 using CYDETOR.Utils;
 using System.Data.Common;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.CP;
-using CYDETOR.TelroNex.CP.APPayment;
-using CYDETOR.TelroNex.CP.APRefund;
-using CYDETOR.TelroNex.CP.APDeposit;
-using CYDETOR.TelroNex.AO.APDebitNote;
-using CYDETOR.TelroNex.AO.APCreditNote;
-using CYDETOR.TelroNex.CR;
-using CYDETOR.TelroNex.CR.ARPayment;
-using CYDETOR.TelroNex.CR.ARRefund;
-using CYDETOR.TelroNex.CR.ARDeposit;
-using CYDETOR.TelroNex.AR.EntryForm.ARDebitNote;
-using CYDETOR.TelroNex.AR.EntryForm.ARCreditNote;
 
 namespace CYDETOR.TelroNex.Fixes
 {

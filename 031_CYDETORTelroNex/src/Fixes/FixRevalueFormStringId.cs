@@ -3,7 +3,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Localization;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.CommonData;
 using CYDETOR.Utils;
 using System.Data.Common;
 using CYDETOR.TelroNex.Invoicing.Purchase;

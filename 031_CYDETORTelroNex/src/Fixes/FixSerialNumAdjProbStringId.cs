@@ -6,14 +6,11 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.Data;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Globalization;
 using CYDETOR.Utils;
-using CYDETOR.TelroNex.Stock.StockRegistration;
 using CYDETOR.TelroNex.Stock.StockAdjustment;
 using CYDETOR.TelroNex.Stock.StockTransfer;
 using CYDETOR.TelroNex.Stock.StockUOMConversion;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.FixDataMigration.StringResource;
 
 namespace CYDETOR.TelroNex.Fixes
 {

@@ -8,9 +8,7 @@ using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Globalization;
 using CYDETOR.Utils;
-using CYDETOR.FixDataMigration.StringResource;
 
 namespace CYDETOR.TelroNex.Fixes
 {

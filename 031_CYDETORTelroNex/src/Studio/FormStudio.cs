@@ -19,17 +19,14 @@ using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.PlugIn;
 using CYDETOR.TelroNex.Scripting.UI;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.Tools.SQLManage;
 using CYDETOR.TelroNex.UDF.UI;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Configuration;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Utils;
-using CYDETOR.TelroNex.Tools.FormCopyData;
 using System.Collections.Generic;
 using CYDETOR.TelroNex.Tools.BackupRestore;
-using CYDETOR.TelroNex.StockBal;
 using MenuItem = CYDETOR.TelroNex.PlugIn.MenuItem;
 
 namespace CYDETOR.TelroNex.Studio {

@@ -2,7 +2,6 @@ using System;
 using CYDETOR.Localization;
 using CYDETOR.Data;
 using System.Data;
-using CYDETOR.TelroNex.CommonData;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using CYDETOR.Localization;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.CommonData;
 using CYDETOR.TelroNex.Common;
 
 namespace CYDETOR.TelroNex.Tools.FixInternalKey
