@@ -1,7 +1,5 @@
 #region Package Imports
 using System.Windows.Forms;
-using DevExpress.XtraBars.Docking;
-using DevExpress.XtraBars.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;

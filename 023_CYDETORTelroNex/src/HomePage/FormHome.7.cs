@@ -14,7 +14,6 @@ using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using System.Web;
-using DevExpress.XtraSplashScreen;
 using CYDETOR.TelroNex.PASync;
 using System.Xml.Serialization;
 using System.IO;

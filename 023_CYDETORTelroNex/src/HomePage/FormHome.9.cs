@@ -6,7 +6,6 @@ using System.Resources;
 using DevExpress.XtraBars;
 
 using CYDETOR.TelroNex.Authentication;
-using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports;
 using CYDETOR.Data;

@@ -2,9 +2,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using CYDETOR.TelroNex;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraGrid;
 using DevExpress.XtraReports.UI;
 

@@ -8,7 +8,6 @@ using DevExpress.Skins;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraBars;
 using CYDETOR.Application;
 using CYDETOR.Data;

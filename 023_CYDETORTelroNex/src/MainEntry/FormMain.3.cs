@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraTabbedMdi;
 using DevExpress.XtraBars;
 using System.IO;
 using System.Xml.Serialization;

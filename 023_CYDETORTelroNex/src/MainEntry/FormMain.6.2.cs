@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using CYDETOR.Data;

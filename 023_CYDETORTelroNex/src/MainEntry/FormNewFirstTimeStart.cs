@@ -9,7 +9,6 @@ using System.Data;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraEditors.DXErrorProvider;
 using System.Windows.Forms;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.MainEntry;

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
-using DevExpress.LookAndFeel.Helpers;
 using DevExpress.Skins;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.ViewInfo;

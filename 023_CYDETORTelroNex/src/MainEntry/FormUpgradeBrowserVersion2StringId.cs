@@ -7,7 +7,6 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Authentication;
 using DevExpress.Skins;
 using DevExpress.LookAndFeel;
-using DevExpress.XtraTabbedMdi;
 using CYDETOR.Utils;
 using CYDETOR.Data;
 
