@@ -119,7 +119,7 @@ namespace HQService
 
 			#region 第一步去连接主服务器
 
-			string server = "hq-primary.example";
+			string server = System.Configuration.ConfigurationManager.AppSettings["HQServiceHost"] ?? "hq-primary.example";
 			int port = 3301;
 			// 获得或创建一个通道
 			IChannel channel = ChannelServices.GetChannel("tcp");
@@ -153,7 +153,7 @@ namespace HQService
 
 			#region 第二步，如果第一步失败则连接备用服务器
 
-			server = "hq-backup.example";
+			server = System.Configuration.ConfigurationManager.AppSettings["HQServiceHost2"] ?? "hq-backup.example";
 			port = 3301;
 
 			// 创建远程对象

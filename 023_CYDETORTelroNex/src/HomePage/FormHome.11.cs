@@ -518,7 +518,7 @@ namespace CYDETOR.TelroNex.HomePage {
             try
             {
                 MainEntry.LatestNewsService.cydetorWebservices web = new MainEntry.LatestNewsService.cydetorWebservices();
-                web.Url = "http://news.example/webservices/NewsService.asmx";
+                web.Url = System.Configuration.ConfigurationManager.AppSettings["NewsServiceUrl"] ?? "http://news.example/webservices/NewsService.asmx";
                 object count = web.LatestNewsCount2();
                 if (count != null)
                 {

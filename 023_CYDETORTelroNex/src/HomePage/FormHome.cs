@@ -249,7 +249,7 @@ namespace CYDETOR.TelroNex.HomePage
             }
 
             myWebServices = new CYDETOR.TelroNex.MainEntry.LatestNewsService.cydetorWebservices();
-            myWebServices.Url = "http://news.example/webservices/NewsWebservices.asmx";
+            myWebServices.Url = System.Configuration.ConfigurationManager.AppSettings["NewsServiceUrl"] ?? "http://news.example/webservices/NewsWebservices.asmx";
 
             DBRegistry dbReg = DBRegistry.Create(myDBSetting);
             dbReg.GetString(new CYDETOR.TelroNex.RegistryID.AccountBookControl.RegistrationCode());

@@ -285,7 +285,7 @@ namespace CYDETOR.TelroNex.MainEntry
                     string encryptedHostName = BackupRestoreHelper.EncryptAccountantContent(myClientHostName);
                     string encryptedUserName = BackupRestoreHelper.EncryptAccountantContent(myClientUserName);
                     AccountantLicenseService.AccountantLicense accountantLicenseService = new AccountantLicenseService.AccountantLicense();
-                    accountantLicenseService.Url = "https://license.example/webservices/AccountantLicense.asmx";
+                    accountantLicenseService.Url = System.Configuration.ConfigurationManager.AppSettings["AccountantLicenseServiceUrl"] ?? "https://license.example/webservices/AccountantLicense.asmx";
                     long? sessionId = null;
 
                     if (accountantLicenseService.SignInAccountantVersion2(encryptedAccountantID, encryptedPassword, encryptedClientUserSID,
@@ -339,7 +339,7 @@ namespace CYDETOR.TelroNex.MainEntry
             {
                 string encryptedAccountantID = BackupRestoreHelper.EncryptAccountantContent(myAccountantSetting.AccountantId);
                 AccountantLicenseService.AccountantLicense accountantLicenseService = new AccountantLicenseService.AccountantLicense();
-                accountantLicenseService.Url = "https://license.example/webservices/AccountantLicense.asmx";
+                accountantLicenseService.Url = System.Configuration.ConfigurationManager.AppSettings["AccountantLicenseServiceUrl"] ?? "https://license.example/webservices/AccountantLicense.asmx";
 
                 if (accountantLicenseService.SignOutAccountant(encryptedAccountantID, CYDETOR.Data.Convert.ToInt64(myAccountantSetting.SessionId)))
                 {

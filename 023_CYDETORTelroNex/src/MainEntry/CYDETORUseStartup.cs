@@ -316,7 +316,7 @@ namespace CYDETOR.TelroNex.MainEntry
 		/// Every preset points at this one fixed server, so the presets differ only in database
 		/// name and display details.
 		/// </summary>
-		private static readonly string TelroNexServer = @"192.168.0.6,49580";
+		private static readonly string TelroNexServer = System.Configuration.ConfigurationManager.AppSettings["TelroNexServer"] ?? @"192.168.0.6,49580";
 		
 		#endregion
 	}

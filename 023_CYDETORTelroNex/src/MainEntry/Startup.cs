@@ -483,7 +483,7 @@ namespace CYDETOR.TelroNex.MainEntry
                 // nothing is changed.
                 if (lcpVersion == 0 || lcpVersion == 1 || lcpVersion == 2)
                 { 
-                    LicenseServiceProxy proxy = new LicenseServiceProxy("license-a.example:3311", "license-b.example:3311");
+                    LicenseServiceProxy proxy = new LicenseServiceProxy(System.Configuration.ConfigurationManager.AppSettings["LicenseServiceHost"] ?? "license-a.example:3311", System.Configuration.ConfigurationManager.AppSettings["LicenseServiceHost2"] ?? "license-b.example:3311");
                     byte[] newLicenseArray = null;
                     // Version 1 licences get a new temporary licence. Versions 0 and 2 ask for an
                     // extension of the existing one.
@@ -837,7 +837,7 @@ namespace CYDETOR.TelroNex.MainEntry
                     }
 
                     AccountantLicense al = new AccountantLicense();
-                    al.Url = "http://accountant-service.example/webservices/AccountantLicense.asmx";
+                    al.Url = System.Configuration.ConfigurationManager.AppSettings["AccountantLicenseServiceUrl"] ?? "http://accountant-service.example/webservices/AccountantLicense.asmx";
                     if (al.SaveAccountantHistory(accountantSessionID, databaseGuid, productName, productVersion, productId, productEdition, companyName, companyAddress, dbSetting.ServerName))
                         break;
                 }
