@@ -32,7 +32,7 @@ namespace DevExpress.XtraEditors
         }
 
         public bool UseOptimizedRendering { get; set; }
-    
+
         /// <summary>The text split into lines (CR LF, LF or CR); setting it joins the lines with CR LF.</summary>
         public string[] Lines
         {

@@ -210,7 +210,7 @@ namespace DevExpress.XtraEditors.Repository
         {
             if (myInitCount == 0 && PropertiesChanged != null) PropertiesChanged(this, EventArgs.Empty);
         }
-    
+
         /// <summary>Whether the editor may take the focus (true by default).</summary>
         public bool AllowFocused { get; set; } = true;
     }

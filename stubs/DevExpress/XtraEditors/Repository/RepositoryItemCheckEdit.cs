@@ -122,10 +122,13 @@ namespace DevExpress.XtraEditors.Repository
             edit.Properties.Assign(this);
             return edit;
         }
-    
+
         /// <summary>Texts shown for the checked, grayed and unchecked states where the value is displayed as text (e.g. exported).</summary>
         public string DisplayValueChecked { get; set; }
         public string DisplayValueGrayed { get; set; }
         public string DisplayValueUnchecked { get; set; }
+
+        /// <summary>Check editors sharing a non-negative index act as one radio group (-1: none).</summary>
+        public int RadioGroupIndex { get; set; } = -1;
     }
 }

@@ -214,7 +214,7 @@ namespace DevExpress.XtraGrid.Columns
 
         public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
 
-    
+
         /// <summary>The type of the values in the column: the bound field's type, or the unbound type; object when unknown.</summary>
         public Type ColumnType
         {

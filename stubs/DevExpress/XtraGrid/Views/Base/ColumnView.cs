@@ -557,7 +557,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             return table;
         }
-    
+
         /// <summary>The display text of the focused cell (focused row, focused column); empty when none is focused.</summary>
         public string GetFocusedDisplayText()
         {
