@@ -1,19 +1,12 @@
 #region Package Imports
 using System.Windows.Forms;
-using DevExpress.XtraBars.Docking;
-using DevExpress.XtraBars.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using CYDETOR.AudtTrailNew;
 using DevExpress.XtraBars;
-using CYDETOR.ReportAll;
-using CYDETOR.ReportPlayground;
 using System.Reflection;
 using System.Web;
-using CYDETOR.TelroNexVersion;
 using CYDETOR.TelroNex;
-using AdminPermissionControl;
 #endregion
 
 namespace CYDETOR.TelroNex.HomePage

@@ -8,7 +8,6 @@ using CYDETOR.TelroNex.Common;
 using System.Data;
 using CYDETOR.TelroNex.MainEntry;
 using System.Drawing;
-using CYDETOR.TelroNex.Common.UserInterface;
 using CYDETOR.TelroNex.MainPageOrganizer;
 using CYDETOR.TelroNex.Stock.ReorderAdvice;
 using CYDETOR.TelroNex.ARAP.AROverdue;
@@ -250,7 +249,7 @@ namespace CYDETOR.TelroNex.HomePage
             }
 
             myWebServices = new CYDETOR.TelroNex.MainEntry.LatestNewsService.cydetorWebservices();
-            myWebServices.Url = "http://news.example/webservices/NewsWebservices.asmx";
+            myWebServices.Url = System.Configuration.ConfigurationManager.AppSettings["NewsServiceUrl"] ?? "http://news.example/webservices/NewsWebservices.asmx";
 
             DBRegistry dbReg = DBRegistry.Create(myDBSetting);
             dbReg.GetString(new CYDETOR.TelroNex.RegistryID.AccountBookControl.RegistrationCode());

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.CustomerReport;
 using CYDETOR.TelroNex.XtraUtils;
 
 namespace CYDETOR.TelroNex.HomePage
@@ -19,7 +18,7 @@ namespace CYDETOR.TelroNex.HomePage
         public FormReportOrganizeList(ActionLink actionLink, HomeFormHelper homeFormHelper)
         {   
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
 
             this.myActionLink = actionLink;

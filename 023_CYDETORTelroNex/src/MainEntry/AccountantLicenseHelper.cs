@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.MainEntry.AccountantLicenseService;
 using System.Data;
 using System.Globalization;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.HQService;
 using System.Net;
 using System.Security.Principal;
 
@@ -286,7 +285,7 @@ namespace CYDETOR.TelroNex.MainEntry
                     string encryptedHostName = BackupRestoreHelper.EncryptAccountantContent(myClientHostName);
                     string encryptedUserName = BackupRestoreHelper.EncryptAccountantContent(myClientUserName);
                     AccountantLicenseService.AccountantLicense accountantLicenseService = new AccountantLicenseService.AccountantLicense();
-                    accountantLicenseService.Url = "https://license.example/webservices/AccountantLicense.asmx";
+                    accountantLicenseService.Url = System.Configuration.ConfigurationManager.AppSettings["AccountantLicenseServiceUrl"] ?? "https://license.example/webservices/AccountantLicense.asmx";
                     long? sessionId = null;
 
                     if (accountantLicenseService.SignInAccountantVersion2(encryptedAccountantID, encryptedPassword, encryptedClientUserSID,
@@ -340,7 +339,7 @@ namespace CYDETOR.TelroNex.MainEntry
             {
                 string encryptedAccountantID = BackupRestoreHelper.EncryptAccountantContent(myAccountantSetting.AccountantId);
                 AccountantLicenseService.AccountantLicense accountantLicenseService = new AccountantLicenseService.AccountantLicense();
-                accountantLicenseService.Url = "https://license.example/webservices/AccountantLicense.asmx";
+                accountantLicenseService.Url = System.Configuration.ConfigurationManager.AppSettings["AccountantLicenseServiceUrl"] ?? "https://license.example/webservices/AccountantLicense.asmx";
 
                 if (accountantLicenseService.SignOutAccountant(encryptedAccountantID, CYDETOR.Data.Convert.ToInt64(myAccountantSetting.SessionId)))
                 {

@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.UI.Utils;
-using CYDETOR.TelroNex.Utils.UI;
 using CYDETOR.Application;
 
 namespace CYDETOR.TelroNex.MainEntry
@@ -16,7 +14,7 @@ namespace CYDETOR.TelroNex.MainEntry
         public FormDownloadSuccessfulActions(string accSetupFile)
 		{
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             myAccSetupFile = accSetupFile;
             // Takes the part after the last backslash, so C:\Temp\setup.exe gives setup.exe. With

@@ -14,14 +14,11 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraBars;
 using System.Globalization;
 using System.Diagnostics;
-using CYDETOR.TelroNex.AccountBook;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.Licensing;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.SearchFilter;
@@ -147,7 +144,7 @@ namespace CYDETOR.TelroNex.MainEntry {
 			}
 
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			FormUtils.SetZawgyiFont(this);
 
             bool isAcademicVersion = System.IO.File.Exists(PathHelper.GetStartupFile("ForAcademic"));
@@ -199,7 +196,7 @@ namespace CYDETOR.TelroNex.MainEntry {
 				}
 
                 UpgradeNoticeService.UpgradeNotice service = new UpgradeNoticeService.UpgradeNotice();
-                service.Url = "http://upgrade-service.example/webservices/UpgradeNotice.asmx";
+                service.Url = System.Configuration.ConfigurationManager.AppSettings["UpgradeNoticeServiceUrl"] ?? "http://upgrade-service.example/webservices/UpgradeNotice.asmx";
                 myUpgradeNoticeTable = service.CheckForUpgradeVersion2(myCurrVersion, myIsExpress, myIs64Bit, ref myUpgradeURL);
 
 				if (myUpgradeNoticeTable == null) {

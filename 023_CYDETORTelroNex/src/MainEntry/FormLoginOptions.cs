@@ -8,16 +8,10 @@ using DevExpress.Skins;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraBars;
 using CYDETOR.Application;
 using CYDETOR.Data;
-using CYDETOR.Security;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Setting;
-using CYDETOR.TelroNex.Utils;
-using CYDETOR.TelroNex.UI.Utils;
-using CYDETOR.TelroNex.Utils.UI;
 
 namespace CYDETOR.TelroNex.MainEntry
 {
@@ -28,7 +22,7 @@ namespace CYDETOR.TelroNex.MainEntry
         public FormLoginOptions(CYDETOR.Configuration.DatabaseInfo info)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent((Form)this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent((Form)this);
             this.Icon = Application.Icon;
             myDatabaseInfo = info;
         }
