@@ -30,7 +30,8 @@ namespace CYDETOR.TelroNex.Common
             Login = 7,
             ExecuteSQL = 8,
             Others = 9,
-			ChangeCode = 10
+			ChangeCode = 10,
+			Add = New, Update = Edit
         }
 
         CYDETOR.Data.DBSetting myDBSetting;

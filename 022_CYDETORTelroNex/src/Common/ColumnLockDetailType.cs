@@ -34,6 +34,14 @@ namespace CYDETOR.TelroNex.Common
         /// <summary>
         /// Lock Column: Quantity, UnitPrice, Discount,Amount
         /// </summary>
-        ValueTransfer
+        ValueTransfer,
+
+        /// <summary>
+        /// The names the invoicing grid reads. FullTransferType1/2/3 follow FullTransferOption 1 (one
+        /// document to one item), 2 (many documents to one item) and the rest (full details); a
+        /// package line transferred from a quotation is a partial transfer.
+        /// </summary>
+        Normal = NormalItem, PackageTransfer = PartialTransferItem,
+        FullTransferType1 = FullTransferByOneDocument, FullTransferType2 = FullTransferByMultipleDocument, FullTransferType3 = FullTransferByDetail
     }
 }

@@ -7,7 +7,8 @@ namespace CYDETOR.TelroNex.Common
     {
         AboveMaximumPrice,
         BelowMinimumPrice,
-        NormalPrice
+        NormalPrice,
+        AboveMaximum = AboveMaximumPrice, BelowMinimum = BelowMinimumPrice
     }
 
     /// <summary>

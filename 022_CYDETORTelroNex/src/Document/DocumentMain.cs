@@ -109,7 +109,13 @@ namespace CYDETOR.TelroNex.Document
         WholeDocument_Ver3,
 
         [DefaultString("Line by line rounding (ver 2)")]
-        LineByLine_Ver2
+        LineByLine_Ver2,
+
+        /// <summary>
+        /// The names the invoicing total calculation reads: the two line-by-line methods round each
+        /// item on its own, the two later whole-document methods round amounts (and, in ver 3, tax).
+        /// </summary>
+        RoundByItem = LineByLine, RoundByNetTotal = LineByLine_Ver2, RoundByAmount = WholeDocument_Ver2, RoundByAmountAndTax = WholeDocument_Ver3
     }
 
     public interface IImportExport

@@ -32,6 +32,12 @@ namespace CYDETOR.TelroNex.Report
         TimeSecond,
         DateTime,
         DateTimeSecond,
-        CustomDecimal
+        CustomDecimal,
+
+        /// <summary>
+        /// The names part 026's reports read: each is the existing format of the same column kind.
+        /// </summary>
+        Amount = Currency, DocTotalAmt = Currency, Qty = Quantity, TotalCost = Cost, UnitPrice = Price, UnitCost = PurchasePrice,
+        ExchangeRate = CurrencyRate, BonusPoint = MemberPoint, TaxRate = Percent, NormalDate = Date
     }
 }

@@ -54,7 +54,8 @@ namespace CYDETOR.TelroNex.Tax {
 		[DefaultString("Accrual Basis")]
 		AccrualBasis = 0,
 		[DefaultString("Payment Basis")]
-		PaymentBasis = 1
+		PaymentBasis = 1,
+		Accrual = AccrualBasis, Payment = PaymentBasis
 	}
 	#endregion
 

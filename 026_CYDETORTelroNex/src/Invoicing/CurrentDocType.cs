@@ -25,5 +25,6 @@ namespace CYDETOR.TelroNex.Invoicing
 		GoodsReturn,
 		CancelPO,
 		SupplierConsignment,
+		None,
 	}
 }
