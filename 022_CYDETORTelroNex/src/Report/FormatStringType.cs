@@ -38,6 +38,8 @@ namespace CYDETOR.TelroNex.Report
         /// The names part 026's reports read: each is the existing format of the same column kind.
         /// </summary>
         Amount = Currency, DocTotalAmt = Currency, Qty = Quantity, TotalCost = Cost, UnitPrice = Price, UnitCost = PurchasePrice,
-        ExchangeRate = CurrencyRate, BonusPoint = MemberPoint, TaxRate = Percent, NormalDate = Date
+        ExchangeRate = CurrencyRate, BonusPoint = MemberPoint, TaxRate = Percent, NormalDate = Date,
+        SalesInvoiceFooterParam1 = SalesFooter1Param, SalesInvoiceFooterParam2 = SalesFooter2Param, SalesInvoiceFooterParam3 = SalesFooter3Param,
+        PurchaseInvoiceFooterParam1 = PurchaseFooter1Param, PurchaseInvoiceFooterParam2 = PurchaseFooter2Param, PurchaseInvoiceFooterParam3 = PurchaseFooter3Param
     }
 }
