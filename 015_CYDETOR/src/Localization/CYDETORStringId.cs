@@ -68,6 +68,44 @@ namespace CYDETOR.Localization
 		[DefaultString("Print Grid")]
 		XtraGridMenuPrintGrid,
 
+		// Maintenance forms (part 017): "delete {0} '{1}'?" with the entity's display name and the record's key
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		ConfirmDeleteDocument,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		ConfirmDeleteEntity,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		ConfirmDeleteMessage,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		ConfirmDeleteTemplate,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		ConfirmMsg_DeleteMasterDataConfirmation,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		ConfirmToDelete,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		ConfirmToXYZ,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		Confirm_Delete_NamedByKey,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		Code_DeleteConfirm,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		AreYouSureYouWantToDeleteArgs1ArgsArgs2,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		AreYouSureYouWantToDeleteThisRecord,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		DeleteConfirmationMessageFormat2,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		DisplayConfirmationMessageToDeleteDocument,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		Message_AreYouSureRecordDelete,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		MsgConfirmDelete,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		RecordARecord1YouWantToDelete,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		TheItemIdQuestionDelete,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		UsersMaint_AreYouSureToDelete,
+
 		/// <summary>
 		/// Debug string
 		/// </summary>

@@ -33,6 +33,12 @@ namespace CYDETOR.Misc
 			/// </summary>
 			[DefaultString ("Strong")]
 			Strong,
+
+			/// <summary>
+			/// The lowest level under the name the password policy reads it by (policy 0: no
+			/// strength required): the same value as Weak.
+			/// </summary>
+			NotSpecified = Weak,
 		}
 
 		/// <summary>

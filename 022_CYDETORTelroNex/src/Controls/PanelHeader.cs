@@ -56,6 +56,18 @@ namespace CYDETOR.TelroNex.Controls
             PlaceHelpLink();
         }
 
+        /// <summary>
+        /// Builds a header with the given title and hint and puts it at the top of the form (added
+        /// last, so it docks before the form's other docked controls and takes the full width).
+        /// </summary>
+        public PanelHeader(Control form, string header, string hint) : this()
+        {
+            Header = header;
+            Hint = hint;
+            if (form != null)
+                form.Controls.Add(this);
+        }
+
         /// <summary>The help file opened by every PanelHeader's Help link; empty opens nothing.</summary>
         public static string HelpFile
         {
