@@ -105,6 +105,8 @@ namespace CYDETOR.Localization
 		TheItemIdQuestionDelete,
 		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
 		UsersMaint_AreYouSureToDelete,
+		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
+		GenericDeleteConfirmMessage,
 
 		/// <summary>
 		/// Debug string

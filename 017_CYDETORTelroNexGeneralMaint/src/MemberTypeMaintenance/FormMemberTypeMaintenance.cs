@@ -10,6 +10,7 @@ using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.ActivityStream;
 using DevExpress.XtraEditors.Repository;
 using CYDETOR.Data;
+using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
 {
