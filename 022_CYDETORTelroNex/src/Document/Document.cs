@@ -140,9 +140,8 @@ namespace CYDETOR.TelroNex.Document
 
         /// <summary>
         /// Builds a document number from a numbering format (e.g. "IV-<000000>", "M-<0000>"): each
-        /// &lt;0...0&gt; takes the number, padded with zeros to that many digits; each {...} takes the
-        /// date in that date format (e.g. "IV{yyMM}-<0000>"); the rest is copied. A &lt;&gt; holding
-        /// anything but zeros, or a bracket left open, throws FormatException (callers show
+        /// &lt;0...0&gt; takes the number, padded with zeros to that many digits; the rest is copied.
+        /// A &lt;&gt; holding anything but zeros, or one left open, throws FormatException (callers show
         /// "Accept only 0 in &lt;&gt;").
         /// </summary>
         public static string FormatDocumentNo(string format, int number, DateTime date)
@@ -152,20 +151,17 @@ namespace CYDETOR.TelroNex.Document
             for (int i = 0; i < format.Length; i++)
             {
                 char c = format[i];
-                if (c != '<' && c != '{')
+                if (c != '<')
                 {
                     sb.Append(c);
                     continue;
                 }
-                int end = format.IndexOf(c == '<' ? '>' : '}', i + 1);
-                if (end < 0) throw new FormatException("Unclosed " + c + " in document number format.");
+                int end = format.IndexOf('>', i + 1);
+                if (end < 0) throw new FormatException("Unclosed < in document number format.");
                 string part = format.Substring(i + 1, end - i - 1);
-                if (c == '{')
-                    sb.Append(date.ToString(part));
-                else if (part.Length == 0 || part.Trim('0').Length > 0)
+                if (part.Length == 0 || part.Trim('0').Length > 0)
                     throw new FormatException("Only 0 is accepted in <>.");
-                else
-                    sb.Append(number.ToString(new string('0', part.Length)));
+                sb.Append(number.ToString(new string('0', part.Length)));
                 i = end;
             }
             return sb.ToString();
