@@ -21,7 +21,6 @@ using CYDETOR.Data;
 using DevExpress.XtraVerticalGrid.Events;
 using DevExpress.XtraPivotGrid;
 using System.Reflection;
-using GridLookUpEdit = DevExpress.XtraEditors.GridLookUpEdit;
 
 namespace CYDETOR.TelroNex.XtraUtils {
     /// <summary>
