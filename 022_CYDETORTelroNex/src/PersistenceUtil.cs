@@ -61,7 +61,7 @@ namespace CYDETOR.TelroNex
 
         public static void SaveUserSetting(object setting, string fileName)
         {
-            Save(setting, Path.Combine(UserSettingDataPath, fileName));
+            PathHelper.SaveUserSetting(setting, fileName);
         }
 
         /// <summary>The last criteria of a report or search, kept per user and per database.</summary>
