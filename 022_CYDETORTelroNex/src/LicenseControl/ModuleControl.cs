@@ -104,7 +104,7 @@ namespace CYDETOR.TelroNex.LicenseControl
                 serverName = registry.GetString(new RegistryID.Misc.DongleServerName());
                 serverPort = registry.GetInt32(new RegistryID.Misc.DongleServerPort());
             }
-            catch (DataAccessException)
+            catch (System.Data.SqlClient.SqlException)
             {
                 // Without the registry the book is loaded by registration code, which then finds
                 // none and stays unregistered.
@@ -242,7 +242,7 @@ namespace CYDETOR.TelroNex.LicenseControl
                     module = LCPDecrypter1_5.Decrypt(companyName + address1, registrationCode);
                 return module == null ? new LCPModule("") : module;
             }
-            catch (DataAccessException)
+            catch (System.Data.SqlClient.SqlException)
             {
                 return new LCPModule("");
             }
@@ -305,7 +305,7 @@ namespace CYDETOR.TelroNex.LicenseControl
                     registry.GetInt32(new RegistryID.AccountBookControl.Network1UsersForStock()));
                 myModuleController.SetModuleMask((ulong)registry.GetInt64(new RegistryID.Misc.ModuleID()));
             }
-            catch (DataAccessException)
+            catch (System.Data.SqlClient.SqlException)
             {
                 myModuleController.SetUserLimits(1, 0, 0, 0);
             }
