@@ -3,13 +3,11 @@ using System.Windows.Forms;
 using System.Data;
 
 using DevExpress.XtraBars;
-using DevExpress.Data.Filtering;
 using DevExpress.XtraEditors;
 
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.Data;
-using CYDETOR.Data.Export;
 using CYDETOR.XtraUtils;
 
 namespace CYDETOR.TelroNex.PASync

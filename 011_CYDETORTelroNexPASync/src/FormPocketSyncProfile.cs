@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.ControlUtils;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.Application;

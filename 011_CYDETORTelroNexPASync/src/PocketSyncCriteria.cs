@@ -3,6 +3,7 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using Convert = System.Convert;
 
 namespace CYDETOR.TelroNex.PASync
 {

@@ -6,7 +6,6 @@ using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.MasterSetup;
 
 namespace CYDETOR.TelroNex.PASync
 {
@@ -281,7 +280,7 @@ namespace CYDETOR.TelroNex.PASync
 
         private bool IsEnableMultiUOM()
         {
-            ModuleControlInstance moduleControl = ModuleControl.GetOrCreate(myDBSetting);
+            ModuleControl moduleControl = ModuleControl.GetOrCreate(myDBSetting);
             return (moduleControl.ModuleController.BasicMultiUOM.Enable || moduleControl.ModuleController.AdvancedMultiUOM.Enable);
         }
 

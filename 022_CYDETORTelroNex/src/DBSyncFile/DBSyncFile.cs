@@ -9,6 +9,7 @@ namespace CYDETOR.TelroNex.DBSyncFile
     public enum RowAction
     {
         Insert,
+        Add = Insert,
         Update,
         Delete
     }
@@ -31,6 +32,7 @@ namespace CYDETOR.TelroNex.DBSyncFile
         ItemPrice,
         PriceHist,
         StockStatus,
+        StockStat = StockStatus,
         Terms,
         QT,
         QTDtl,

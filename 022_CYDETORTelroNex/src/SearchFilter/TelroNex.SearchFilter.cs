@@ -32,7 +32,10 @@ namespace CYDETOR.TelroNex.SearchFilter
 		// Other names callers use (aliases, same values): FormAdvancedSearch's search-account
 		// selectors and FormItemAdvSearch's item group and item type lookups.
 		CashBookEntryAccount = CashBookEntrySearchAccount, JournalEntryAccount = JournalEntrySearchAccount,
-		ItemGroupLookupEdit = ItemGroup, ItemTypeLookupEdit = ItemType
+		ItemGroupLookupEdit = ItemGroup, ItemTypeLookupEdit = ItemType,
+		// The pocket PC sync profile's account, agent, area, item, item group and location filters.
+		PocketSendDebtor = ctAccountCombo + 1, PocketSendCreditor, PocketSendSalesAgent, PocketSendPurchaseAgent, PocketSendArea,
+		PocketSendItemStock, PocketSendItemGroupStock, PocketSendLocation
 	}
 	#endregion
 
@@ -72,7 +75,8 @@ namespace CYDETOR.TelroNex.SearchFilter
 		Selected = ByIndividual, Selection = ByIndividual, ByItems = ByIndividual, CheckedListBox = ByIndividual,
 		ByEnumeration = ByIndividual, Custom = ByIndividual, Detail = ByIndividual, MemberMultiRange = ByIndividual,
 		MultiRange = ByIndividual, String = ByIndividual, Text = ByIndividual, Char = ByIndividual,
-		MultipleControlField = ByIndividual, InMultipleValueControlField = ByIndividual
+		MultipleControlField = ByIndividual, InMultipleValueControlField = ByIndividual,
+		TypeRange = ByRange, TypeIndividual = ByIndividual
 	}
 	#endregion
 

@@ -7,7 +7,7 @@ namespace CYDETOR.TelroNex.FilterUI
     /// </summary>
     public enum UCLocationType
     {
-        ItemLocation, SalesLocation, PurchaseLocation
+        ItemLocation, SalesLocation, PurchaseLocation, Both
     }
 
     /// <summary>

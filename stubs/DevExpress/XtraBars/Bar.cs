@@ -17,6 +17,8 @@ namespace DevExpress.XtraBars
             BarItemHorzIndent = -1;
         }
 
+        public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
+
         public Bar(BarManager manager) : this()
         {
             if (manager != null) manager.Bars.Add(this);

@@ -19,7 +19,9 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
     {
         ShowMultiUOM,
 		ShowDefaultReportUOM,
-		ShowSmallestUOM
+		ShowSmallestUOM,
+		// Quantities in each item's base UOM, the unit of rate 1, which is its smallest.
+		BaseUOM = ShowSmallestUOM
     }
 
 	#endregion StockStatus

@@ -306,6 +306,15 @@ namespace DevExpress.XtraGrid.Views.Base
             return h < 0 ? GridControl.InvalidRowHandle : h;
         }
 
+        /// <summary>Handle of the first row from startRowHandle on whose column equals value, or GridControl.InvalidRowHandle.</summary>
+        public int LocateByValue(int startRowHandle, GridColumn column, object value)
+        {
+            for (int h = System.Math.Max(startRowHandle, 0); h < DataRowCount; h++)
+                if (object.Equals(GetRowCellValue(h, column), value))
+                    return h;
+            return GridControl.InvalidRowHandle;
+        }
+
         public object GetRowCellValue(int rowHandle, GridColumn column)
         {
             if (column == null) return null;
