@@ -14,7 +14,8 @@ namespace Tests.Core
 	{
 		public static DBSetting Create(string name)
 		{
-			DBSetting dbSetting = new DBSetting(DBServerType.SQL, "offline", "sa", "", name);
+			// No server answers "offline"; a one-second timeout keeps a test that reaches for it short.
+			DBSetting dbSetting = new DBSetting(DBServerType.SQL, "Data Source=offline;Initial Catalog=" + name + ";User ID=sa;Password=;Connect Timeout=1");
 			DecimalSetting setting = (DecimalSetting)FormatterServices.GetUninitializedObject(typeof(DecimalSetting));
 			typeof(BaseDecimalSetting).GetConstructor(System.Type.EmptyTypes).Invoke(setting, null);
 			typeof(DecimalSetting).GetField("myDBSetting", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(setting, dbSetting);
