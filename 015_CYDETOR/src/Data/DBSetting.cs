@@ -240,6 +240,21 @@ namespace CYDETOR.Data
         }
 
         /// <summary>
+        /// StartTransaction for code that also builds its own SqlCommands in the transaction: hands
+        /// out its connection and SqlTransaction. Only a new transaction (newTransaction true) is
+        /// handed out; EndTransaction ends it.
+        /// </summary>
+        public DBSetting BeginTransaction(bool newTransaction, out SqlConnection connection, out SqlTransaction transaction)
+        {
+            if (!newTransaction)
+                throw new ArgumentException("BeginTransaction hands out new transactions only.", "newTransaction");
+            DBSetting result = StartTransaction();
+            connection = result.myConnection;
+            transaction = result.myTransaction;
+            return result;
+        }
+
+        /// <summary>
         /// Commits the transaction; a nested transaction leaves it to the outermost one.
         /// </summary>
         public void Commit()

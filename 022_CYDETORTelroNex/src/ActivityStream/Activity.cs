@@ -32,7 +32,7 @@ namespace CYDETOR.TelroNex.ActivityStream
             myActivityCounter++;
         }
 
-        public static void Log(DBSetting dbSetting, string docType, long docKey, long eventKey, string description, string detail)
+        public static void Log(DBSetting dbSetting, string docType, long docKey, long eventKey, string description, string detail = "")
         {
             if (myActivityCounter != 0) return;
             // Without module control, the current or registered edition decides; with it, the

@@ -32,7 +32,16 @@ namespace CYDETOR.TelroNex.SearchFilter
 		// Other names callers use (aliases, same values): FormAdvancedSearch's search-account
 		// selectors and FormItemAdvSearch's item group and item type lookups.
 		CashBookEntryAccount = CashBookEntrySearchAccount, JournalEntryAccount = JournalEntrySearchAccount,
-		ItemGroupLookupEdit = ItemGroup, ItemTypeLookupEdit = ItemType
+		ItemGroupLookupEdit = ItemGroup, ItemTypeLookupEdit = ItemType,
+		/// <summary>
+		/// A plain text box (part 026's serial number and item package criteria).
+		/// </summary>
+		Text = ctAccountCombo + 1,
+		// The single-value lookups of part 026's price history and item package criteria (aliases,
+		// same values: the lookups are the same).
+		SingleDebtorCode = Debtor, SingleSalesAgent = SalesAgent, SingleArea = Area, SingleDebtorType = DebtorType,
+		SingleCreditorCode = Creditor, SingleCreditorType = CreditorType, SinglePurchaseAgent = PurchaseAgent,
+		SingleItemCode = Item, SingleItemType = ItemType, SingleLocation = Location, SearchPanelItemCode = Item
 	}
 	#endregion
 
@@ -253,7 +262,9 @@ namespace CYDETOR.TelroNex.SearchFilter
 		[DefaultString("Show Cancelled")]
 		Cancelled, 
 		[DefaultString("Show Uncancelled")]
-		UnCancelled
+		UnCancelled,
+		// Names part 026's price history reads (aliases, same values).
+		CancelledOnly = Cancelled, NonCancelledOnly = UnCancelled
 	}
 	#endregion
 

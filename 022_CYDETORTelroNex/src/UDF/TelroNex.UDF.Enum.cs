@@ -117,7 +117,15 @@ namespace CYDETOR.TelroNex.UDF {
 		System = 8,
 		// Names the item keyword search uses for the text-like types (aliases, same values): a
 		// text field shown as a text box or list combo, a memo field and an image (file) link.
-		CmbTextBox = Text, MemoField = Memo, HyperLink = ImageLink
+		CmbTextBox = Text, MemoField = Memo, HyperLink = ImageLink,
+		// Names part 026's document import/export and UDF transfer read (aliases, same values):
+		// list, selection, row source and dimension fields are text fields; a link is the image
+		// link; the ...Value names are the value kinds of the import tables; Custom is the
+		// system-defined kind.
+		MultiSelection = Text, List = Text, MultiList = Text, RowSource = Text, Dimension = Text, Link = ImageLink,
+		Bool = Boolean, BooleanCheckBox = Boolean, Int = Integer, Numeric = Decimal, DateTime = Date, MemoText = Memo,
+		BooleanValue = Boolean, DateValue = Date, MemoValue = Memo, MultiParagraphValue = RichText, CharValue = Text,
+		TimeValue = Text, PictureValue = ImageLink, DblValue = Decimal, IntegerValue = Integer, Custom = System
 	}
 	#endregion
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.Tax
@@ -47,7 +48,67 @@ namespace CYDETOR.TelroNex.Tax
 				taxableAmount = amount;
 				taxAmount = amount * taxRate / 100;
 			}
-			return new TaxRecord(taxableAmount, taxAmount);
+			return new TaxRecord(taxableAmount, taxAmount, myDBSetting);
+		}
+
+		private DataTable myTaxTypeTable;
+
+		/// <summary>
+		/// The book's tax types, read once and kept until Refresh; keyed by tax type code.
+		/// </summary>
+		protected DataTable TaxTypeTable
+		{
+			get
+			{
+				if (myTaxTypeTable == null)
+					Refresh();
+				return myTaxTypeTable;
+			}
+		}
+
+		/// <summary>
+		/// Reads the tax types again (after they are maintained, or when a document refreshes).
+		/// </summary>
+		public void Refresh()
+		{
+			DataTable table = myDBSetting.GetDataTable("SELECT * FROM TaxType", true);
+			table.PrimaryKey = new DataColumn[] { table.Columns["TaxType"] };
+			myTaxTypeTable = table;
+		}
+
+		private DataRow GetTaxTypeRow(string taxType)
+		{
+			DataRow row = TaxTypeTable.Rows.Find(taxType);
+			if (row == null)
+				throw new TaxTypeNotFoundException(taxType);
+			return row;
+		}
+
+		/// <summary>
+		/// The tax rate (a percentage) of a tax type; TaxTypeNotFoundException when there is none.
+		/// </summary>
+		public decimal GetTaxTypeRate(string taxType)
+		{
+			return CYDETOR.Data.Convert.ToDecimal(GetTaxTypeRow(taxType)["TaxRate"]);
+		}
+
+		/// <summary>
+		/// The accounting basis (column AccountingBasis: 0 accrual, 1 payment) of a tax type.
+		/// </summary>
+		public AccountingBasis GetAccountingBasis(string taxType)
+		{
+			return (AccountingBasis)CYDETOR.Data.Convert.ToInt32(GetTaxTypeRow(taxType)["AccountingBasis"]);
+		}
+
+		/// <summary>
+		/// The active tax type marked default for supplies ('S') or purchases ('P'); empty when
+		/// none is.
+		/// </summary>
+		public string GetDefaultTaxType(TaxSupplyPurchase supplyPurchase)
+		{
+			string kind = supplyPurchase == TaxSupplyPurchase.Supply ? "S" : "P";
+			DataRow[] rows = TaxTypeTable.Select(string.Format("IsDefault = 'T' AND IsActive = 'T' AND SupplyPurchase = '{0}'", kind), "TaxType");
+			return rows.Length > 0 ? rows[0]["TaxType"].ToString() : string.Empty;
 		}
 	}
 }

@@ -67,7 +67,7 @@ namespace CYDETOR.TelroNex.Invoicing
         public FormBatchNoTransactionInquiry(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
                        
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);            

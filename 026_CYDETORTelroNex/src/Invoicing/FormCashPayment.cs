@@ -25,7 +25,7 @@ namespace CYDETOR.TelroNex.Invoicing
         public FormCashPayment(decimal netTotal, decimal roundingAdj, decimal cashAmount, string currencyCode, bool isView, bool isSales, bool isRoundAdj, PrintOptionAfterSave printOption, DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Icon = CYDETOR.TelroNex.Application.Icon;
 

@@ -182,7 +182,7 @@ namespace CYDETOR.TelroNex.Invoicing
         public FormConsignmentRangeSet(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.myDBSetting = dbSetting;
 
             // Used by the Qty and UnitPrice setters. It must exist before RangeSet assigns those

@@ -61,7 +61,7 @@ namespace CYDETOR.TelroNex.Invoicing
         public FormLoadDataOption(string settingFileName)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Icon = Application.Icon;
             

@@ -20,6 +20,7 @@ using DevExpress.XtraGrid.Columns;
 
 using DevExpress.XtraReports;
 using DevExpress.XtraPrinting;
+using CYDETOR.Parser;
 namespace CYDETOR.TelroNex.Invoicing
 {
     public partial class FormPastSaleEntry : DevExpress.XtraEditors.XtraForm

@@ -274,7 +274,7 @@ namespace CYDETOR.TelroNex.Invoicing
                             else if (string.Compare(column.FieldName, "UnitPrice", true) == 0)
                                 column.OptionsColumn.AllowEdit = canEditUnitPrice;
                             else if (string.Compare(column.FieldName, "UnitCost", true) == 0 &&
-                                doc.DocType == CYDETOR.TelroNex.DocType.CreditNote)
+                                doc.DocType == CYDETOR.TelroNex.Document.DocumentType.CreditNote)
                                 column.OptionsColumn.AllowEdit = editCost;
                             else if (string.Compare(column.FieldName, "FOCQty", true) == 0)
                                 column.OptionsColumn.AllowEdit = dr["ItemCode"] != DBNull.Value;
@@ -324,7 +324,7 @@ namespace CYDETOR.TelroNex.Invoicing
                             else if (string.Compare(column.FieldName, "UnitPrice", true) == 0)
                                 column.OptionsColumn.AllowEdit = canEditUnitPrice;
                             else if (string.Compare(column.FieldName, "UnitCost", true) == 0
-                                 && doc.DocType == CYDETOR.TelroNex.DocType.CreditNote)
+                                 && doc.DocType == CYDETOR.TelroNex.Document.DocumentType.CreditNote)
                                 column.OptionsColumn.AllowEdit = editCost;
                             else if (string.Compare(column.FieldName, "FOCQty", true) == 0)
                                 column.OptionsColumn.AllowEdit = dr["ItemCode"] != DBNull.Value;
@@ -403,7 +403,7 @@ namespace CYDETOR.TelroNex.Invoicing
                             else if (string.Compare(column.FieldName, "UnitPrice", true) == 0)
                                 column.OptionsColumn.AllowEdit = canEditUnitPrice;
                             else if (string.Compare(column.FieldName, "UnitCost", true) == 0
-                                && doc.DocType == CYDETOR.TelroNex.DocType.CreditNote)
+                                && doc.DocType == CYDETOR.TelroNex.Document.DocumentType.CreditNote)
                                 column.OptionsColumn.AllowEdit = editCost;
                             else if (string.Compare(column.FieldName, "LocalTotalCost", true) == 0)
                                 column.OptionsColumn.AllowEdit = CYDETOR.Data.Convert.ToDecimal(dr["Qty"]) < 0;

@@ -216,9 +216,9 @@ namespace CYDETOR.TelroNex.Invoicing
 			if (myDocType == "SO")
 			{
 				if (DocumentTransferHelper.IsSODtlPartialTransferedToPO(myDBSetting, dtlKey))
-					throw new UnableToDeleteTransferredItemException(DocType.PO);
+					throw new UnableToDeleteTransferredItemException(DocumentType.PurchaseOrder);
 				if (DocumentTransferHelper.IsSODtlPartialTransferedToAO(myDBSetting, dtlKey))
-					throw new UnableToDeleteTransferredItemException(DocType.AO);
+					throw new UnableToDeleteTransferredItemException(DocumentType.StockAssemblyOrder);
 			}
 
 			// Delete marks a loaded row as Deleted so that it is removed on save; a row added in
@@ -415,7 +415,7 @@ namespace CYDETOR.TelroNex.Invoicing
 						packageDetailRecord.FurtherDescription = oldPackageDetail.FurtherDescription;
 						// Purchase-side document types take the package's PurchasePrice; all other
 						// document types take UnitPrice.
-						if (this.myDocType == DocType.RQ || this.myDocType == DocType.PO || this.myDocType == DocType.PI || this.myDocType == DocType.CP || this.myDocType == DocType.GR || this.myDocType == DocType.PR || this.myDocType == DocType.GT || this.myDocType == DocType.XP)
+						if (this.myDocType == DocumentType.RequestForQuotation || this.myDocType == DocumentType.PurchaseOrder || this.myDocType == DocumentType.PurchaseInvoice || this.myDocType == DocumentType.CashPurchase || this.myDocType == DocumentType.GoodsReceive || this.myDocType == DocumentType.PurchaseReturn || this.myDocType == DocumentType.GoodsReturn || this.myDocType == DocumentType.CancelPO)
 							// Since some screens don't have UnitPrice field on Package Items, exceptional handling is needed
 							packageDetailRecord.UnitPrice = oldPackageDetail.PurchasePrice;
 						else
@@ -477,9 +477,9 @@ namespace CYDETOR.TelroNex.Invoicing
 			if (myDocType == "SO")
 			{
 				if (DocumentTransferHelper.IsSODtlPartialTransferedToPO(myDBSetting, dtlKey))
-					throw new UnableToDeleteTransferredItemException(DocType.PO);
+					throw new UnableToDeleteTransferredItemException(DocumentType.PurchaseOrder);
 				if (DocumentTransferHelper.IsSODtlPartialTransferedToAO(myDBSetting, dtlKey))
-					throw new UnableToDeleteTransferredItemException(DocType.AO);
+					throw new UnableToDeleteTransferredItemException(DocumentType.StockAssemblyOrder);
 			}
 
 			// The parent key is read before Delete, because a deleted DataRow throws on field

@@ -386,7 +386,7 @@ namespace CYDETOR.TelroNex.Invoicing
 				if (myCommonCommand.TaxBaseCurrencyCode == "MYR")
 				{
 					DBRegistry registry = DBRegistry.Create(myDBSetting);
-					if (registry.GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0)
+					if (registry.GetInt32(new RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0)
 					{
 						string gstStartDate = registry.GetString(new GSTStartDate());
 						if (gstStartDate == "")

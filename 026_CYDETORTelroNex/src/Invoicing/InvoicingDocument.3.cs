@@ -121,7 +121,7 @@ namespace CYDETOR.TelroNex.Invoicing
 
             // Because of short-circuiting, the confirmation event is raised last. The user is
             // asked only when the tax base currency is MYR and the option reads 0.
-            return ((myCommonCommand.TaxBaseCurrencyCode == "MYR") && (DBRegistry.Create(myDBSetting).GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0) && ConfirmApplyDefaultTaxCodeEvent != null && ConfirmApplyDefaultTaxCodeEvent());
+            return ((myCommonCommand.TaxBaseCurrencyCode == "MYR") && (DBRegistry.Create(myDBSetting).GetInt32(new RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0) && ConfirmApplyDefaultTaxCodeEvent != null && ConfirmApplyDefaultTaxCodeEvent());
         }
 
         /// <summary>

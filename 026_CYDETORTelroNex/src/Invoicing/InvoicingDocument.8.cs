@@ -16,6 +16,7 @@ using System.Data.Common;
 using CYDETOR.TelroNex.Evaluator;
 using CYDETOR.Application;
 using System.Globalization;
+using CYDETOR.Parser;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing
@@ -141,7 +142,7 @@ namespace CYDETOR.TelroNex.Invoicing
                                 // A line with a PackageDocKey is a package header; its tax codes
                                 // are resolved per package detail row, each with its own
                                 // supply/purchase direction.
-                                List<DataRow> pkDtlRows = this.GetValidPackageDetailRows(Convert.ToInt64(row["DtlKey"]));
+                                DataRow[] pkDtlRows = this.GetValidPackageDetailRows(Convert.ToInt64(row["DtlKey"]));
                                 foreach (DataRow prow in pkDtlRows)
                                 {
                                     TaxSupplyPurchase pcustomturp = GetTaxSupplyPurchase(prow);
@@ -248,7 +249,7 @@ namespace CYDETOR.TelroNex.Invoicing
                             }
                             else if (row["PackageDocKey"] != DBNull.Value)
                             {
-                                List<DataRow> pkDtlRows = GetValidPackageDetailRows(Convert.ToInt64(row["DtlKey"]));
+                                DataRow[] pkDtlRows = GetValidPackageDetailRows(Convert.ToInt64(row["DtlKey"]));
                                 foreach (DataRow prow in pkDtlRows)
                                 {
                                     TaxSupplyPurchase pcustomturp = GetTaxSupplyPurchase(prow);

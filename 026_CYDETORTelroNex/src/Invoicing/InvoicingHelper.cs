@@ -160,6 +160,15 @@ namespace CYDETOR.TelroNex.Invoicing
                 dbSetting.ExecuteScalar("SELECT Rate FROM ItemUOM WHERE ItemCode=? AND UOM=?", itemCode, uom));
         }
 
+        /// <summary>
+        /// The tax exemption a debtor or creditor (accNo) holds for an item: its row, whose TaxType
+        /// replaces the item's own; null when the account has none for the item.
+        /// </summary>
+        public static DataRow GetTaxExemption(DBSetting dbSetting, string accNo, string itemCode)
+        {
+            return dbSetting.GetFirstDataRow("SELECT * FROM TaxExemption WHERE AccNo=? AND ItemCode=?", accNo, itemCode);
+        }
+
         public static DataRow GetItemRow(DBSetting dbSetting, string itemCode)
         {
             string sql;

@@ -143,7 +143,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
         public FormSerialNumberEntry(DBSetting dbSetting, string docType, long docKey, long dtlKey, string itemCode, string description, long reqQty, DataTable dtSN, bool isReadOnly, string location, string batchNo, DataTable dtDetail, DataTable dtPackageDetail)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
             this.myIsSNOut = true;
             this.Init(dbSetting, docType, docKey, dtlKey, isReadOnly, dtSN, itemCode, description, reqQty, dtDetail, dtPackageDetail);
@@ -281,7 +281,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
         public FormSerialNumberEntry(DBSetting dbSetting, string docType, long docKey, long dtlKey, DataTable dtSN, string batchNo, string itemCode, string description, long reqQty, bool isReadOnly, DataTable dtDetail, DataTable dtPackageDetail)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
             this.myIsSNOut = false;
             this.Init(dbSetting, docType, docKey, dtlKey, isReadOnly, dtSN, itemCode, description, reqQty, dtDetail, dtPackageDetail);

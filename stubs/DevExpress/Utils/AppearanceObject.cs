@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 
 namespace DevExpress.Utils
 {
-    public class AppearanceObject
+    public class AppearanceObject : IDisposable
     {
         private Font myFont;
         private Color myForeColor = Color.Empty;
@@ -119,6 +119,21 @@ namespace DevExpress.Utils
         {
             if (cache == null || bounds.IsEmpty || myBackColor.IsEmpty) return;
             cache.FillRectangle(myBackColor, bounds);
+        }
+
+        /// <summary>Draws text in bounds with the font, fore colour and text alignment.</summary>
+        public void DrawString(DevExpress.Utils.Drawing.GraphicsCache cache, string text, Rectangle bounds)
+        {
+            if (cache == null || cache.Graphics == null || bounds.IsEmpty || string.IsNullOrEmpty(text)) return;
+            using (StringFormat format = new StringFormat())
+            {
+                format.Alignment = myTextOptions.HAlignment == HorzAlignment.Far ? StringAlignment.Far
+                    : myTextOptions.HAlignment == HorzAlignment.Center ? StringAlignment.Center : StringAlignment.Near;
+                format.LineAlignment = myTextOptions.VAlignment == VertAlignment.Bottom ? StringAlignment.Far
+                    : myTextOptions.VAlignment == VertAlignment.Center ? StringAlignment.Center : StringAlignment.Near;
+                if (myTextOptions.WordWrap != WordWrap.Wrap) format.FormatFlags |= StringFormatFlags.NoWrap;
+                cache.Graphics.DrawString(text, myFont ?? SystemFonts.DefaultFont, GetForeBrush(cache), bounds, format);
+            }
         }
 
         /// <summary>Copies every setting of another appearance.</summary>

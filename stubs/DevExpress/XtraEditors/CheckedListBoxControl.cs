@@ -5,9 +5,36 @@ namespace DevExpress.XtraEditors
 {
     public class CheckedListBoxControl : CheckedListBox
     {
+        private int myChangingIndex = -1;
+        private CheckState myChangingState;
+
         public CheckedListBoxControl()
         {
             CheckOnClick = true;
+        }
+
+        /// <summary>Raised once an item's check state has changed (the WinForms event comes before).</summary>
+        public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
+
+        protected override void OnItemCheck(System.Windows.Forms.ItemCheckEventArgs ice)
+        {
+            base.OnItemCheck(ice);
+            if (ItemCheck == null) return;
+            // The list box stores the new state after this call; handlers read it already.
+            myChangingIndex = ice.Index;
+            myChangingState = ice.NewValue;
+            try { ItemCheck(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(ice.Index, ice.NewValue)); }
+            finally { myChangingIndex = -1; }
+        }
+
+        public new CheckState GetItemCheckState(int index)
+        {
+            return index == myChangingIndex ? myChangingState : base.GetItemCheckState(index);
+        }
+
+        public new bool GetItemChecked(int index)
+        {
+            return GetItemCheckState(index) != CheckState.Unchecked;
         }
     }
 }

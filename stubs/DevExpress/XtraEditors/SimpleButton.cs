@@ -66,6 +66,8 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Text shown when the mouse rests on the button.</summary>
+        public ToolTipController ToolTipController { get; set; }
+
         public string ToolTip
         {
             get { return myToolTip; }

@@ -19,6 +19,9 @@ namespace DevExpress.XtraGrid
             Edit = new GridControlNavigatorButton(delegate { With(delegate (ColumnView v) { v.ShowEditor(); }); });
             EndEdit = new GridControlNavigatorButton(delegate { With(delegate (ColumnView v) { v.UpdateCurrentRow(); }); });
             CancelEdit = new GridControlNavigatorButton(delegate { With(delegate (ColumnView v) { v.CancelUpdateCurrentRow(); }); });
+            // A page is the rows the view shows; without painting, it moves by one row.
+            NextPage = new GridControlNavigatorButton(delegate { With(delegate (ColumnView v) { v.MoveNext(); }); });
+            PrevPage = new GridControlNavigatorButton(delegate { With(delegate (ColumnView v) { v.MovePrev(); }); });
         }
 
         private void With(System.Action<ColumnView> action)
@@ -36,5 +39,7 @@ namespace DevExpress.XtraGrid
         public GridControlNavigatorButton Edit { get; private set; }
         public GridControlNavigatorButton EndEdit { get; private set; }
         public GridControlNavigatorButton CancelEdit { get; private set; }
+        public GridControlNavigatorButton NextPage { get; private set; }
+        public GridControlNavigatorButton PrevPage { get; private set; }
     }
 }

@@ -7,7 +7,6 @@ namespace CYDETOR.TelroNex.Inquiry.UserControls
 {
     using Data;
     using Utils;
-    using Utils.UI;
     using Controls;
     using Stock.Item;
     using Stock.StockLevel;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Stock.StockBalance;
 

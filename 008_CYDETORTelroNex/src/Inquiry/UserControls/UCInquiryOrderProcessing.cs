@@ -9,7 +9,6 @@ using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Stock.StockStatus;
 using CYDETOR.TelroNex.Invoicing.PriceHistory;

@@ -1,6 +1,5 @@
 using System.Data;
 
-using CYDETOR.TelroNex.Message;
 using CYDETOR.TelroNex.Scripting;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;

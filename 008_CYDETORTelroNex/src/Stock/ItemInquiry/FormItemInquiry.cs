@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.Logic;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Application;
@@ -68,7 +67,7 @@ namespace CYDETOR.TelroNex.Stock.ItemInquiry
         public FormItemInquiry(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
 
             myDecimalSetting = DecimalSetting.GetOrCreate(dbSetting);

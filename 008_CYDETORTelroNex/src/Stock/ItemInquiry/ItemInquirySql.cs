@@ -40,7 +40,7 @@ namespace CYDETOR.TelroNex.Stock.ItemInquiry
                 String udfQuery = String.Empty;
 
                 UDFUtil udfUtility = new UDFUtil(myDBSetting);
-                UDFUtil.UDFTable udfTable = udfUtility.GetUDF("Item");
+                UDFColumn[] udfTable = udfUtility.GetUDF("Item");
 
                 // Field names are joined into the SQL text rather than passed as parameters, since
                 // column names cannot be parameters.

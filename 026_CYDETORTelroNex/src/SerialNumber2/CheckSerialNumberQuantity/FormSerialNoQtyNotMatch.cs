@@ -39,7 +39,7 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity {
 
 		public FormSerialNoQtyNotMatch(DBSetting dbSetting) {
 			InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);

@@ -57,7 +57,7 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
         public FormItemPackageInquiry(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.myDBSetting = dbSetting;
             this.myUserAuthentication = CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting);
             this.myItemPackageCmd = ItemPackageMaintainanceCommand.Create(dbSetting);
@@ -88,7 +88,7 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
         public FormItemPackageInquiry(DBSetting dbSetting, ItemPackageMaintainanceCommand cmd)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.myDBSetting = dbSetting;
             this.myUserAuthentication = CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting);
             this.myItemPackageCmd = cmd;

@@ -370,7 +370,7 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
         public FormItemPackageMaintainanceCmd(CYDETOR.Data.DBSetting dbSetting)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // The tick column is hidden here because this list has no multi-row actions.
             this.itemPackageMaintainanceGrid1.ShowTickColumn = false;

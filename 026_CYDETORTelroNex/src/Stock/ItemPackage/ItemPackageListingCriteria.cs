@@ -61,7 +61,7 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
 
             if (list.Count == 0)
             {
-                list.Add(Localizer.GetString(ReportCriteriaStringId.NoFilterString));
+                list.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             }
 
             return list;

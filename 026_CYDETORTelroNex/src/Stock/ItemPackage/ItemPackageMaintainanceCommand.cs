@@ -801,7 +801,7 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
                 case DocumentAuditTrail.ColumnType.Date:
                     value = this.myGeneralSetting.FormatDate(CYDETOR.Data.Convert.ToDateTime(row[fieldName, version]));
                     break;
-                case DocumentAuditTrail.ColumnType.Id:
+                case DocumentAuditTrail.ColumnType.Int32:
                     value = CYDETOR.Data.Convert.ToInt32(row[fieldName, version]).ToString();
                     break;
                 case DocumentAuditTrail.ColumnType.String:
@@ -841,7 +841,7 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
                     return auditTrail.GetAuditBoolean(row, fieldName, fieldDesc);
                 case DocumentAuditTrail.ColumnType.Date:
                     return auditTrail.GetAuditDate(row, fieldName, fieldDesc);
-                case DocumentAuditTrail.ColumnType.Id:
+                case DocumentAuditTrail.ColumnType.Int32:
                     return auditTrail.GetAuditInt32(row, fieldName, fieldDesc);
                 case DocumentAuditTrail.ColumnType.String:
                     return auditTrail.GetAuditString(row, fieldName, fieldDesc);

@@ -52,6 +52,8 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>How a value matching neither ValueChecked nor ValueUnchecked is shown.</summary>
         public StyleIndeterminate NullStyle { get; set; } = StyleIndeterminate.Grayed;
+        /// <summary>The check glyph: a box or a radio button (drawn plain here).</summary>
+        public DevExpress.XtraEditors.Controls.CheckStyles CheckStyle { get; set; }
 
         public HorzAlignment GlyphAlignment { get; set; } = HorzAlignment.Default;
 

@@ -19,6 +19,13 @@ namespace DevExpress.XtraGrid.Columns
         private readonly AppearanceObject myAppearanceHeader = new AppearanceObject();
         private readonly OptionsColumnFilter myOptionsFilter = new OptionsColumnFilter();
         private readonly FormatInfo myDisplayFormat = new FormatInfo();
+        private readonly FormatInfo myGroupFormat = new FormatInfo();
+
+        /// <summary>Format of the group row text when the view groups by this column.</summary>
+        public FormatInfo GroupFormat
+        {
+            get { return myGroupFormat; }
+        }
         private readonly GridColumnSummaryItemCollection mySummary;
         private ColumnSortOrder myPendingSortOrder;
         private int myGroupIndex = -1;

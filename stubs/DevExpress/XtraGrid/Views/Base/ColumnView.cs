@@ -114,7 +114,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         /// <summary>Raised after AddNewRow adds a row, for its initial values.</summary>
         public event DevExpress.XtraGrid.Views.Grid.InitNewRowEventHandler InitNewRow;
-        public event EventHandler FocusedColumnChanged;
+        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event CellValueChangedEventHandler CellValueChanged;
         public event SelectionChangedEventHandler SelectionChanged;
 
@@ -243,8 +244,9 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 if (myFocusedColumn == value) return;
                 if (myIsEditing) CloseEditor();
+                GridColumn prev = myFocusedColumn;
                 myFocusedColumn = value;
-                if (FocusedColumnChanged != null) FocusedColumnChanged(this, EventArgs.Empty);
+                if (FocusedColumnChanged != null) FocusedColumnChanged(this, new FocusedColumnChangedEventArgs(prev, value));
                 Invalidate();
             }
         }
@@ -517,6 +519,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public override bool PostEditor()
         {
             if (!myIsEditing) return true;
+            if (!ValidateEditor()) return false;
             object current = DataController.GetRowValue(myFocusedRowHandle, myFocusedColumn.FieldName);
             if (!object.Equals(current, myEditingValue))
             {
@@ -535,9 +538,14 @@ namespace DevExpress.XtraGrid.Views.Base
             HideEditor();
         }
 
+        /// <summary>Raises ValidatingEditor on the value being edited; a handler may change it or refuse it.</summary>
         public override bool ValidateEditor()
         {
-            return true;
+            if (!myIsEditing || ValidatingEditor == null) return true;
+            var e = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(myEditingValue);
+            ValidatingEditor(this, e);
+            if (e.Valid) myEditingValue = e.Value;
+            return e.Valid;
         }
 
         #endregion

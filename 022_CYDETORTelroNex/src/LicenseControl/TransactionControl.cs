@@ -1,0 +1,79 @@
+using System;
+using CYDETOR.Data;
+using CYDETOR.TelroNex.Controller;
+
+namespace CYDETOR.TelroNex
+{
+    /// <summary>
+    /// The transaction counter of an account book without a licence: documents posted in a month
+    /// are counted in the registry (RegistryID.AccountBookControl.TransactionCount), and a book
+    /// whose licence grants no module may post only UnregisteredTransactionLimit of them.
+    /// Saves check the count first (CheckTransactionCount) and switch the counter off while they
+    /// write (DisableTransactionCounter ... EnableTransactionCounter in finally), so the journals
+    /// and cancellations a save makes are not counted on their own.
+    /// </summary>
+    public static class TransactionControl
+    {
+        /// <summary>
+        /// Transactions an unregistered book may post. The product's own figure is not in the
+        /// project's files; this one stands for it (see README).
+        /// </summary>
+        public const long UnregisteredTransactionLimit = 100;
+
+        [ThreadStatic]
+        private static int myDisableCount;
+
+        public static void DisableTransactionCounter()
+        {
+            myDisableCount++;
+        }
+
+        public static void EnableTransactionCounter()
+        {
+            if (myDisableCount > 0)
+                myDisableCount--;
+        }
+
+        /// <summary>
+        /// True while a save on this thread has switched the counter off.
+        /// </summary>
+        public static bool IsCounterDisabled
+        {
+            get { return myDisableCount > 0; }
+        }
+
+        /// <summary>
+        /// Throws TransactionLimitReachedException when the book has no licensed module and its
+        /// count has reached UnregisteredTransactionLimit. Inside a section that switched the
+        /// counter off the check has already been made.
+        /// </summary>
+        public static void CheckTransactionCount(DBSetting dbSetting)
+        {
+            if (IsCounterDisabled)
+                return;
+            ModuleController controller = LicenseControl.ModuleControl.GetOrCreate(dbSetting).ModuleController;
+            foreach (Module module in controller.Modules)
+            {
+                if (module.Has)
+                    return;
+            }
+            long count = DBRegistry.Create(dbSetting).GetInt64(new RegistryID.AccountBookControl.TransactionCount());
+            if (count >= UnregisteredTransactionLimit)
+                throw new TransactionLimitReachedException(UnregisteredTransactionLimit);
+        }
+    }
+
+    /// <summary>
+    /// An unregistered account book has posted as many transactions as it may.
+    /// </summary>
+    [Serializable]
+    public class TransactionLimitReachedException : ContextException.StandardApplicationException
+    {
+        public TransactionLimitReachedException(long limit)
+            : base(string.Format("This account book is not registered and has reached its limit of {0} transactions. Register it to post more.", limit))
+        {
+        }
+
+        protected TransactionLimitReachedException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt) : base(info, ctxt) { }
+    }
+}

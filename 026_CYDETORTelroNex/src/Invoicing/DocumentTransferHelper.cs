@@ -1,0 +1,107 @@
+using System;
+using System.Data;
+using CYDETOR.Data;
+
+namespace CYDETOR.TelroNex.Invoicing
+{
+    /// <summary>
+    /// Questions about a document's lines that were transferred on to other documents (the target
+    /// lines name their source by FromDocType and FromDocDtlKey; purchase orders name a sales
+    /// order line by FromSODtlKey, assembly orders by FromDocType 'SO' and FromDocDtlKey).
+    /// Only lines of documents that are not cancelled, and partial transfers (FullTransferOption
+    /// null or 0), count.
+    /// </summary>
+    public static class DocumentTransferHelper
+    {
+        /// <summary>
+        /// The documents each kind partially transfers to, as FixPartialTransferTransferedQty
+        /// lists them.
+        /// </summary>
+        public static string[] GetPartialTransferTargets(string docType)
+        {
+            switch (docType)
+            {
+                case "QT": return new string[] { "SO", "DO", "IV", "CS" };
+                case "SO": return new string[] { "DO", "IV", "CS", "XS" };
+                case "DO": return new string[] { "IV", "CS", "DR" };
+                case "IV": return new string[] { "CN" };
+                case "RQ": return new string[] { "PO", "GR", "PI", "CP" };
+                case "PO": return new string[] { "GR", "PI", "CP", "XP" };
+                case "GR": return new string[] { "PI", "CP", "GT" };
+                case "PI": return new string[] { "PR" };
+                default: return new string[0];
+            }
+        }
+
+        /// <summary>
+        /// The type of the first document a line was partially transferred to; empty when none.
+        /// </summary>
+        public static string IsDetailPartialTransfered(DBSetting dbSetting, string docType, long dtlKey)
+        {
+            foreach (string target in GetPartialTransferTargets(docType))
+            {
+                string sql = string.Format("SELECT COUNT(*) FROM {0} A INNER JOIN {0}DTL B ON A.DocKey = B.DocKey " +
+                    "WHERE B.FromDocDtlKey = ? AND B.FromDocType = ? AND (B.FullTransferOption IS NULL OR B.FullTransferOption = 0) AND A.Cancelled = 'F'", target);
+                if (CYDETOR.Data.Convert.ToInt32(dbSetting.ExecuteScalar(sql, dtlKey, docType)) > 0)
+                    return target;
+            }
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// True when a purchase order line was made from the sales order line.
+        /// </summary>
+        public static bool IsSODtlPartialTransferedToPO(DBSetting dbSetting, long dtlKey)
+        {
+            return CYDETOR.Data.Convert.ToInt32(dbSetting.ExecuteScalar(
+                "SELECT COUNT(*) FROM PO A INNER JOIN PODTL B ON A.DocKey = B.DocKey WHERE B.FromSODtlKey = ? AND A.Cancelled = 'F'", dtlKey)) > 0;
+        }
+
+        /// <summary>
+        /// True when an assembly order was made from the sales order line.
+        /// </summary>
+        public static bool IsSODtlPartialTransferedToAO(DBSetting dbSetting, long dtlKey)
+        {
+            return CYDETOR.Data.Convert.ToInt32(dbSetting.ExecuteScalar(
+                "SELECT COUNT(*) FROM ASMOrder WHERE FromDocType = 'SO' AND FromDocDtlKey = ?", dtlKey)) > 0;
+        }
+
+        /// <summary>
+        /// Before a cancelled document is taken back: true when every source line its lines were
+        /// transferred from still stands in a document that is not cancelled. The fully
+        /// transferred sources (fullTransferredTable) are checked by their document key in the
+        /// source kind of the detail lines.
+        /// </summary>
+        public static bool CheckExistenceOfTransferedDocument(DBSetting dbSetting, DataTable detailTable, DataTable fullTransferredTable, string docType, long docKey)
+        {
+            string fromDocType = null;
+            foreach (DataRow row in detailTable.Rows)
+            {
+                if (row.RowState == DataRowState.Deleted)
+                    continue;
+                if (!detailTable.Columns.Contains("FromDocType") || !detailTable.Columns.Contains("FromDocDtlKey"))
+                    break;
+                if (row["FromDocType"] == DBNull.Value || row["FromDocDtlKey"] == DBNull.Value)
+                    continue;
+                if (GetPartialTransferTargets(row["FromDocType"].ToString()).Length == 0)
+                    continue;
+                fromDocType = row["FromDocType"].ToString();
+                string sql = string.Format("SELECT COUNT(*) FROM {0} A INNER JOIN {0}DTL B ON A.DocKey = B.DocKey WHERE B.DtlKey = ? AND A.Cancelled = 'F'", fromDocType);
+                if (CYDETOR.Data.Convert.ToInt32(dbSetting.ExecuteScalar(sql, row["FromDocDtlKey"])) == 0)
+                    return false;
+            }
+            if (fullTransferredTable != null && fromDocType != null && fullTransferredTable.Columns.Contains("DocKey"))
+            {
+                foreach (DataRow row in fullTransferredTable.Rows)
+                {
+                    if (row.RowState == DataRowState.Deleted || row["DocKey"] == DBNull.Value)
+                        continue;
+                    string sql = string.Format("SELECT COUNT(*) FROM {0} WHERE DocKey = ? AND Cancelled = 'F'", fromDocType);
+                    if (CYDETOR.Data.Convert.ToInt32(dbSetting.ExecuteScalar(sql, row["DocKey"])) == 0)
+                        return false;
+                }
+            }
+            return true;
+        }
+    }
+}
