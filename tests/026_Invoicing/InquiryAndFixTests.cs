@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Reflection;
+using CYDETOR.TelroNex.Invoicing;
+using CYDETOR.TelroNex.Invoicing.PriceHistory;
+using CYDETOR.TelroNex.SearchFilter;
+using CYDETOR.TelroNex.Settings;
+using Tests.Core;
+using Xunit;
+
+namespace Tests.Invoicing
+{
+	public class PriceHistoryCriteriaTests
+	{
+		/// <summary>
+		/// The look-up's filters become the WHERE part of its queries, on the document detail
+		/// (d) and item (i) tables, with the values as parameters; the criteria text lists them.
+		/// </summary>
+		[Fact]
+		public void ItemAndDebtorFiltersBuildTheLookUpsWhereClause()
+		{
+			PriceHistoryCriteria criteria = new PriceHistoryCriteria();
+			criteria.ItemCodeFilter.Type = CYDETOR.TelroNex.SearchFilter.FilterType.ByRange;
+			criteria.ItemCodeFilter.From = "A001";
+			criteria.ItemCodeFilter.To = "A009";
+			criteria.DebtorCodeFilter.Type = CYDETOR.TelroNex.SearchFilter.FilterType.ByIndividual;
+			criteria.DebtorCodeFilter.Add("300-C001");
+
+			SearchCriteria sc = new SearchCriteria();
+			sc.AddFilter(criteria.DebtorCodeFilter);
+			sc.AddFilter(criteria.ItemCodeFilter);
+			sc.AddFilter(criteria.ItemGroupFilter);
+			List<SqlParameter> parameters = new List<SqlParameter>();
+			string sql = sc.BuildSQL(parameters);
+
+			Assert.Contains("d.AccNo IN (", sql);
+			Assert.Contains("(d.ItemCode >= @FromdItemCode) AND (d.ItemCode <= @TodItemCode)", sql);
+			Assert.DoesNotContain("i.ItemGroup", sql);
+			Assert.Contains(parameters, p => p.Value.Equals("300-C001"));
+			Assert.Single(criteria.GetItemFilter());
+			Assert.Single(criteria.GetDebtorFilter());
+		}
+	}
+
+	public class FixRecalculationTests
+	{
+		/// <summary>
+		/// The partial transfer fix recounts a line's transferred quantity as the sum of the
+		/// smallest-unit quantities transferred from it, rounded to the book's quantity decimals.
+		/// </summary>
+		[Fact]
+		public void TransferredQuantityIsTheRoundedSumOfTheTransfers()
+		{
+			FixPartialTransferTransferedQty fix = new FixPartialTransferTransferedQty();
+			typeof(FixPartialTransferTransferedQty).GetField("myDecimalSetting", BindingFlags.NonPublic | BindingFlags.Instance)
+				.SetValue(fix, DecimalSetting.GetOrCreate(OfflineBook.Create("Fix026")));
+			DataTable transfers = new DataTable();
+			transfers.Columns.Add("SmallestQty", typeof(decimal));
+			Assert.Equal(0m, fix.SumQty(transfers));
+			transfers.Rows.Add(1.25m);
+			transfers.Rows.Add(2m);
+			transfers.Rows.Add(System.DBNull.Value);
+			// 3.25, to the offline book's whole quantities.
+			Assert.Equal(3m, fix.SumQty(transfers));
+			Assert.Throws<System.ArgumentNullException>(() => fix.SumQty(null));
+		}
+	}
+}
