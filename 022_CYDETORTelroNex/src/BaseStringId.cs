@@ -380,5 +380,9 @@ namespace CYDETOR.TelroNex
         AssemblyOrder,
         [DefaultString("Some other user has updated the record. Please reload it and try again.")]
         MsgSomeOtherUsersHasUpdateTheRecord,
+        [DefaultString("Search Item")]
+        SearchItem,
+        [DefaultString("Inquire again")]
+        ButtonTooltip_ReInquiry,
     }
 }

@@ -8,6 +8,8 @@ namespace CYDETOR.TelroNex.Inquiry
         Sales,
         Purchase,
         Stock,
-        Inquiry
+        Inquiry,
+        // The name part 008's inquiry panel reads (alias, same value).
+        Sale = Sales
     }
 }

@@ -142,6 +142,8 @@ namespace CYDETOR.TelroNex.Invoicing
         PartialMatchAllItems,
         [DefaultString("Invalid or inactive item code.")]
         ErrorMessage_InvalidOrInactiveItemCode,
+        // Names parts 008 and 026 read (aliases, same value).
+        InvalidItem = ErrorMessage_InvalidOrInactiveItemCode, ItemCodeNotFound = ErrorMessage_InvalidOrInactiveItemCode,
 	}
 	#endregion
 
@@ -188,6 +190,8 @@ namespace CYDETOR.TelroNex.Invoicing.PriceHistory
 		None,
 		Item,
 		AccNo,
+		// The item inquiry's name for the item panel (alias, same value).
+		ItemInquiry = Item,
 	}
 
 	#region UCPriceHistoryLocalizedId

@@ -34,6 +34,10 @@ namespace DevExpress.XtraTab
         public void BeginInit() { }
         public void EndInit() { }
 
+        /// <summary>Holds the layout while pages are shown or hidden together.</summary>
+        public void BeginUpdate() { SuspendLayout(); }
+        public void EndUpdate() { ResumeLayout(true); }
+
         public PageAppearance AppearancePage { get; } = new PageAppearance();
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 namespace CYDETOR.TelroNex.Inquiry.UserControls
 {
     using Data;
+    using CYDETOR.Data;
     using Utils;
     using Controls;
     using Stock.Item;
@@ -275,9 +276,9 @@ namespace CYDETOR.TelroNex.Inquiry.UserControls
                 {
                     ((DevExpress.XtraEditors.SimpleButton)control).Enabled = false;
                 }
-                if (control is MemoEdit)
+                if (control is DevExpress.XtraEditors.MemoEdit)
                 {
-                    ((MemoEdit)control).ReadOnly = true;
+                    ((DevExpress.XtraEditors.MemoEdit)control).ReadOnly = true;
                 }
                 else if (control is DevExpress.XtraTab.XtraTabControl || control is DevExpress.XtraTab.XtraTabPage || control is DevExpress.XtraEditors.GroupControl || control is DevExpress.XtraEditors.PanelControl)
                 {

@@ -57,6 +57,8 @@ namespace CYDETOR.TelroNex.Stock.Item
         SelectOneSearch,
         /// <summary>FormItemSearch's name for Find: it returns every ticked ItemCode (UCItemSelector's multi-select).</summary>
         MultiSelectSearch = Find,
+        /// <summary>The item inquiry's name for SelectOneSearch: it inquires into one item.</summary>
+        Inquiry = SelectOneSearch,
     }
 }
 
