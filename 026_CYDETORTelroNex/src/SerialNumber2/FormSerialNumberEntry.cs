@@ -330,7 +330,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
             dv.RowFilter = "DtlKey = " + dtlKey;
             this.gridControlSerialNumber.DataSource = dv;
             this.mySerialNoTable.ColumnChanged += new DataColumnChangeEventHandler(this.mySerialNoTable_ColumnChanged);
-            this.Icon = Application.Icon;
+            this.Icon = CYDETOR.TelroNex.Application.Icon;
             this.gridViewSerialNumber.OptionsBehavior.Editable = !isReadOnly;
             this.sbtnAddDTL.Enabled = !isReadOnly;
             this.sbtnDeleteDTL.Enabled = !isReadOnly;

@@ -21,6 +21,9 @@ namespace DevExpress.XtraGrid.Columns
         private readonly FormatInfo myDisplayFormat = new FormatInfo();
         private readonly FormatInfo myGroupFormat = new FormatInfo();
 
+        /// <summary>Whether the column's filter compares values or display texts.</summary>
+        public ColumnFilterMode FilterMode { get; set; }
+
         /// <summary>Format of the group row text when the view groups by this column.</summary>
         public FormatInfo GroupFormat
         {
