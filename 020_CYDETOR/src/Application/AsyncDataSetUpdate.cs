@@ -5,7 +5,9 @@ namespace CYDETOR.Application
     public enum AsyncDataSetUpdateAction
     {
         Update,
-        Delete
+        Delete,
+        // Part 026's item package maintenance reads an update as AddOrEdit (alias, same value).
+        AddOrEdit = Update
     }
 
     /// <summary>
