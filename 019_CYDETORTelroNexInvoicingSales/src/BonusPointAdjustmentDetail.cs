@@ -1,6 +1,5 @@
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Controls.FormManager;
 using System.Windows.Forms;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales

@@ -2,12 +2,10 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
-using CYDETOR.TelroNex.Reporting;
 using DevExpress.XtraGrid;
 using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Controls.FormManager;
 using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales

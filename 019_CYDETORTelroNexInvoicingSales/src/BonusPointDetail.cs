@@ -1,7 +1,6 @@
 using System;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Controls.FormManager;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales
 {

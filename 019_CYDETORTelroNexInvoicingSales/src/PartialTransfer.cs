@@ -5,7 +5,6 @@ using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Document.Printouts;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales

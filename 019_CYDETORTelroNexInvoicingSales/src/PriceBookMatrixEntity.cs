@@ -5,7 +5,6 @@ using System.Data;
 using CYDETOR.Data;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.ControlPanel;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.Application;

@@ -4,7 +4,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales {
     using System.Data.SqlClient;
     using CYDETOR.Data;
     using CYDETOR.TelroNex;
-    using CYDETOR.TelroNex.CustomReport;
     using CYDETOR.TelroNex.Settings;
 
 

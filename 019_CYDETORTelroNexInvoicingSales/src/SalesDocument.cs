@@ -20,7 +20,6 @@ using CYDETOR.Misc;
 using CYDETOR.TelroNex.Tax;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.Utils;
-using CYDETOR.Parser;
 using Convert = CYDETOR.Data.Convert;
 using DateTime = System.DateTime;
 using DBNull = System.DBNull;

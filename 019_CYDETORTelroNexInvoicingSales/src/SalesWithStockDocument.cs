@@ -4,10 +4,8 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.CustomField;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Authentication.Exception;
 using CYDETOR.TelroNex.ContextException;
 
 using CYDETOR.TelroNex.SerialNumber2;

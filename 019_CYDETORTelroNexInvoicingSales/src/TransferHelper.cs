@@ -6,19 +6,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales {
   using CYDETOR.Data;
   using CYDETOR.TelroNex;
   using CYDETOR.TelroNex.Common;
-  using CYDETOR.TelroNex.ApplicationGlobalInstance;
-  using CYDETOR.TelroNex.DBUtil;
   using CYDETOR.TelroNex.Inquiry;
   using CYDETOR.TelroNex.Invoicing;
-  using CYDETOR.TelroNex.Invoicing.Transfer;
   using CYDETOR.TelroNex.Report;
   using DevExpress.XtraEditors;
   using DevExpress.XtraGrid.Columns;
-  using DevExpress.XtraGrid.Views.Layout;
   using DevExpress.XtraGrid.Views.Base;
   using DevExpress.XtraGrid.Views.Grid;
   using DevExpress.XtraReports.UI;
-  using DevExpress.XtraEditors.DXErrorProvider;
   
   public class TransferHelper {
     internal TransferHelper() {

@@ -6,14 +6,11 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.Stock.PriceCost;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.ARAP.Credit;
 using CYDETOR.TelroNex.Common.Exceptions;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.ARAP.Validation;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.ARAP.ARPayment;
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Displaying;
 using Convert=CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.DocumentFilter;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Report.DocumentListing;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
 {
@@ -10,7 +8,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
 
     public class BonusPointAdjustmentReportTypeHandler : BaseReportTypeHandler
     {
-        public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+        public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
         {
             return BonusPointAdjustmentCommand.Create(dbSetting).GetReportDesignerDataSource();
         }
@@ -33,7 +31,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
     #region Document listing
     public class BonusPointAdjustmentListingReportTypeHandler : BaseReportTypeHandler
     {
-        public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+        public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
         {
             // A fresh criteria object supplies default filter values, so the designer preview does
             // not depend on a user's current filter.
@@ -56,7 +54,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
 
     public class BonusPointAdjustmentDetailListingReportTypeHandler : BaseReportTypeHandler
     {
-        public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+        public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
         {
             BasicReportOption option = null;
             try

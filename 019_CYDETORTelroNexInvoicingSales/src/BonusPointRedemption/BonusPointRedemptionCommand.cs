@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.Inquiry.DocumentUDF;
 using CYDETOR.TelroNex.Stock;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption

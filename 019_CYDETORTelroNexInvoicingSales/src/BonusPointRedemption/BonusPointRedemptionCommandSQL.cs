@@ -8,19 +8,12 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.Alert;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.ARAP.MyInfo;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.ARAP.Validation;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.Invoicing.Posting;
-using CYDETOR.TelroNex.Invoicing.PriceCategory.PriceCategoryMyDoc;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.Data.Coordinator;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.GL.Voucher;
 using CYDETOR.TelroNex.GeneralMaint;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption

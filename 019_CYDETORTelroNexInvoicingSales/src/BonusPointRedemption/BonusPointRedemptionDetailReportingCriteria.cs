@@ -5,11 +5,9 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.Invoicing.InvoicingUtil;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Stock.Aging;
 namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption
 {
     /// <summary>

@@ -1,13 +1,8 @@
-using CYDETOR.TelroNex.Print;
 using CYDETOR.Misc;
-using CYDETOR.PluginManager;
-using CYDETOR.TelroNex.CommonReportCriteria;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Invoicing.InvoicingUtil;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.Scripting.SDK;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Invoicing.Sales.ReportOption;
-using CYDETOR.TelroNex.GeneralMaint.Report;
 using CYDETOR.Localization;
 using System.Windows.Forms;
 

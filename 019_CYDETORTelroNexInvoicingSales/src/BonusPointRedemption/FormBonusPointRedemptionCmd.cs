@@ -10,15 +10,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption
     using CYDETOR.TelroNex.ARAP;
     using CYDETOR.TelroNex.ARAP.Report;
     using CYDETOR.TelroNex.Authentication;
-    using CYDETOR.TelroNex.Authentication.Module;
     using CYDETOR.TelroNex.Common;
-    using CYDETOR.TelroNex.Common.UI;
     using CYDETOR.TelroNex.CommonForms;
     using CYDETOR.TelroNex.Controller;
-    using CYDETOR.TelroNex.CRM;
-    using CYDETOR.TelroNex.DocumentSetting;
-    using CYDETOR.TelroNex.Invoicing.Billing.Sales;
-    using CYDETOR.TelroNex.Invoicing.Swatches;
     using CYDETOR.TelroNex.RegistryID.CommandFormStartupID;
     using CYDETOR.TelroNex.Report;
     using CYDETOR.TelroNex.Scripting;

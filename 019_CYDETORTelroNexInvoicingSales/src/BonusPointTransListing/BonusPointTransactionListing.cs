@@ -2,7 +2,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointTransListing
 {
     using CYDETOR.TelroNex.Authentication;
     using CYDETOR.TelroNex.CommonAccounting;
-    using CYDETOR.TelroNex.DocNo;
     using CYDETOR.TelroNex.Report;
     using CYDETOR.TelroNex.SearchFilter;
     using CYDETOR.TelroNex.Settings;

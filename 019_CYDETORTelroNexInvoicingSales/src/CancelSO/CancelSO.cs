@@ -7,7 +7,6 @@ using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.ContextException;
-using CYDETOR.TelroNex.Message;
 using CYDETOR.TelroNex.Stock.ItemPackage;
 using CYDETOR.Localization;
 using Convert = CYDETOR.Data.Convert;

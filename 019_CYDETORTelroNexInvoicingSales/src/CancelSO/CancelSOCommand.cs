@@ -3,12 +3,8 @@ using System.Collections.Generic;
 
 using CYDETOR.Data;
 using DBConverter = CYDETOR.Data.Convert;
-using CYDETOR.TelroNex.ExceptionHandling;
 using System.Data;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.CheckBoxColumn;
-using CYDETOR.TelroNex.Stock.StockTake;
-using CYDETOR.TelroNex.Stock.StockItem;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;
 

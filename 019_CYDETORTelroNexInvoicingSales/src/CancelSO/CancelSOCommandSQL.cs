@@ -12,13 +12,11 @@ using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.CommonUI;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.PrintingFormat;
 using CYDETOR.TelroNex.Scripting;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO

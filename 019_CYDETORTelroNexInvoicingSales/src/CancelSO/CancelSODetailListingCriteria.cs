@@ -6,13 +6,10 @@ using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.UI;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Controls.ExportManager;
 
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Invoicing.CancelSO;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 {

@@ -9,7 +9,6 @@ using CYDETOR.Data;
 using System.Windows.Forms;
 using CYDETOR.Localization;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Layout;
 using CYDETOR.TelroNex.SearchFilter;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex.UDF;

@@ -19,7 +19,6 @@ using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.Misc;
 using CYDETOR.Localization;
 using DevExpress.XtraEditors;
-using CYDETOR.TelroNex.Controls.TransferStatus;
 using CYDETOR.Data;
 using Convert = CYDETOR.Data.Convert;
 namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO

@@ -6,10 +6,7 @@ using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.UI;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Controls.ExportManager;
-using CYDETOR.TelroNex.Invoicing.CancelSO;
 
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;

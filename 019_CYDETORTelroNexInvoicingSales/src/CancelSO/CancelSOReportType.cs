@@ -7,7 +7,6 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Invoicing.Sales.Reports;
 using CYDETOR.TelroNex.UDF;
 using DevExpress.XtraBars;
 using CYDETOR.TelroNex.Invoicing.Sales.CreditNote;

@@ -3,7 +3,6 @@ using System.Text;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Application;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Controls.InventoryLocationFilter;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.UDF;

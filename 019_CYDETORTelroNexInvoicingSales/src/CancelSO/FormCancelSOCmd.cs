@@ -6,7 +6,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 	using System.Text;
 	using System.Windows.Forms;
 	using DevExpress.Data;
-	using DevExpress.Data.Filtering;
 	using DevExpress.Utils;
 	using DevExpress.XtraEditors;
 	using DevExpress.XtraEditors.Controls;
@@ -24,7 +23,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 	using CYDETOR.TelroNex.Controls;
     using System.Reflection;
     using CYDETOR.TelroNex.Scripting;
-    using CYDETOR.TelroNex.EmailAndFax;
     using CYDETOR.TelroNex.ActivityStream;
     using CYDETOR.TelroNex.Data;
 

@@ -13,13 +13,9 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using CYDETOR.TelroNex.Crystal.ReportAdapter;
-using CYDETOR.TelroNex.CustomReportField;
 using CYDETOR.TelroNex.DragDrop;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Messaging;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Utils.Printing;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.XtraUtils;
@@ -30,15 +26,10 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Controls;
 using DevExpress.XtraReports.UI;
-using CYDETOR.TelroNex.Printing;
-using CYDETOR.Printing.ReportExportImport;
 using CYDETOR.TelroNex.WinForms;
 using System.Text;
-using DevExpress.XtraReports.Service;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.Misc;
-using CYDETOR.Printing.ReportExport;
-using DevExpress.XtraReports.Design;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 {
@@ -409,7 +400,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 			{
 				try
 				{
-					if (mySaveInKIV == false && myCancelSO.Action != CYDETOR.TelroNex.Document.Action.View)
+					if (mySaveInKIV == false && myCancelSO.Action != CYDETOR.TelroNex.Invoicing.Action.View)
 						DeleteTempDocument();
 
 					SaveLocalSetting();

@@ -11,10 +11,8 @@ using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.DocumentFilter;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.Invoicing.Document;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO {
     public partial class FormCancelSOEntry : DevExpress.XtraEditors.XtraForm {
@@ -38,7 +36,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO {
             // mode. Both conditions are combined into one flag, which sets each item's Enabled
             // state below.
             bool allowChangeDocumentRoundingMethod = CYDETOR.Data.DBRegistry.Create(myDBSetting).GetBoolean(new RegistryID.Misc.AllowChangeDocumentRoundingMethod());
-            allowChangeDocumentRoundingMethod = (allowChangeDocumentRoundingMethod && myCancelSO.Action != CYDETOR.TelroNex.Document.Action.View);
+            allowChangeDocumentRoundingMethod = (allowChangeDocumentRoundingMethod && myCancelSO.Action != CYDETOR.TelroNex.Invoicing.Action.View);
 
             // Unticking an item does nothing to the document. It only reaches the Enabled update
             // further down.

@@ -13,25 +13,16 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.WinForms;
-using CYDETOR.TelroNex.PrintOut;
 using DevExpress.XtraEditors.Repository;
-using CYDETOR.TelroNex.Invoicing.Sales.Sales;
 using DevExpress.XtraBars;
 using DevExpress.Utils;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.CommonForm;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.CustomizedControls.TextEditXXX;
-using CYDETOR.TelroNex.Searching;
-using DevExpress.XtraLayout.Utils;
 using CYDETOR.TelroNex.RegistryID.Misc;
-using CYDETOR.TelroNex.Invoicing.Sales.Sales.SalesEntry;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.Documents;
-using CYDETOR.TelroNex.Invoicing.Sales.Sales.PrintOut;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 {

@@ -12,7 +12,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.ExceptionHandler;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 {

@@ -9,7 +9,6 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.Utils;
 
 
 using CYDETOR.TelroNex.Common;

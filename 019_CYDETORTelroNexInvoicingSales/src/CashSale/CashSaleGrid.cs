@@ -17,7 +17,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.Data;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.ARAP.SalesEntry;
 using System.Data;
 using CYDETOR.TelroNex.UDF;
 

@@ -7,7 +7,6 @@ using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Stock;
 using DevExpress.XtraBars;
 using DevExpress.XtraReports.UserDesigner;
-using DevExpress.XtraReports.Design;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using System.Windows.Forms;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
 using CYDETOR.Data;
-using DataManagerClass = CYDETOR.TelroNex.InquiryUtils.SQLExpressionUtils.DataManagerClass;
 using System.Text;
 using System.Collections;
 using System.Windows.Forms;

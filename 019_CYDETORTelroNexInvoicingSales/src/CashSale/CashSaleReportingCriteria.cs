@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Collections;
 using CYDETOR.Data;
-using DataManagerClass = CYDETOR.TelroNex.InquiryUtils.SQLExpressionUtils.DataManagerClass;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;

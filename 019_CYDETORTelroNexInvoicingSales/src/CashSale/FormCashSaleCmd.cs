@@ -20,11 +20,7 @@ using CYDETOR.TelroNex.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.Controls;
-using CYDETOR.TelroNex.Office;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Stock.StockItem;
-using CYDETOR.TelroNex.Stock.Reports.ItemListing;
-using CYDETOR.TelroNex.Outlet;
 using CYDETOR.TelroNex.Common;
 
 using DevExpress.XtraGrid;
@@ -35,16 +31,12 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTab;
-using CYDETOR.TelroNex.UserLock;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.ARAP.ARInvoice.Exceptions;
 using DevExpress.XtraEditors.Mask;
-using CYDETOR.TelroNex.GoTo;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.EditColumnReportControl;
 using System.Xml.Serialization;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using CYDETOR.TelroNex.AdvSearchFilter;
 
 #endregion Using Directives
 

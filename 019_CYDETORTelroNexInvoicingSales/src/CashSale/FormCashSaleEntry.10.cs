@@ -18,38 +18,21 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Base;
-using CYDETOR.TelroNex.Invoicing.Reports;
-using CYDETOR.TelroNex.Invoicing.Progress;
-using CYDETOR.TelroNex.UserSetting;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Controls.RowRangeControl;
-using CYDETOR.TelroNex.Controls.FontStyleSetting;
 using System.Data.Common;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.FixedAssets;
 using CYDETOR.Data;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Controls.SelectLocation;
-using CYDETOR.TelroNex.Stock.SerialNo.SerailUI;
-using CYDETOR.Application.Resource;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.EventArgsType.Events;
-using CYDETOR.TelroNex.Invoicing.Sales.Voucher;
-using CYDETOR.TelroNex.Syntax;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.GeneralMaint;
-using CYDETOR.TelroNex.Invoicing.Payment;
-using CYDETOR.TelroNex.Invoicing.Progress.ProgressBilling;
-using CYDETOR.TelroNex.Invoicing.Progress.Quotation;
-using CYDETOR.TelroNex.Invoicing.Progress.ProgressBilling.Enum;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
 using CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder;
-using CYDETOR.TelroNex.Invoicing.Progress.SalesOrder;
 
 #endregion
 

@@ -18,10 +18,7 @@ using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales;
-using CYDETOR.TelroNex.DocSetting;
-using CYDETOR.TelroNex.ImportData;
 using CYDETOR.TelroNex.RegistryID.Misc;
-using CYDETOR.TelroNex.RegistryID.InventorySetting;
 #endregion
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale {

@@ -17,7 +17,6 @@ using DevExpress.XtraEditors.Repository;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.CustomReport;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.GeneralMaint;
@@ -25,34 +24,15 @@ using DevExpress.XtraPrinting;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Reporting;
 using DevExpress.XtraGrid;
-using CYDETOR.TelroNex.Invoicing.Alert;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Invoicing.PrintLabel;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.Trigger;
-using CYDETOR.Trigger.Context;
 using CYDETOR.Utils;
-using CYDETOR.TelroNex.MultiCurrency;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.Controls.CustomComboBox;
-using CYDETOR.Localization.Context;
-using CYDETOR.TelroNex.ScriptingContext;
-using CYDETOR.TelroNex.Invoicing.SerialNo;
-using CYDETOR.TelroNex.Invoicing.ScriptingContext;
-using CYDETOR.TelroNex.PortableFormAddOn;
-using CYDETOR.TelroNex.XtraForm.DockingManager;
 using DevExpress.XtraPivotGrid;
-using CYDETOR.TelroNex.CommonForm;
-using CYDETOR.TelroNex.CommonForm.Filter;
-using CYDETOR.Application.EnterKeyMessageFilter;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.ScriptingEditorHelper;
-using CYDETOR.TelroNex.Invoicing.ScriptingEditorHelper;
-using CYDETOR.TelroNex.Invoicing.Sales.CashSale.ScriptingContext;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale {
     public partial class FormCashSaleEntry : DevExpress.XtraEditors.XtraForm {
@@ -87,7 +67,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale {
             protected override bool CanDelete(DataRow row) {
                 // While the document is still being created (Action.New) no row is ever removed by
                 // this filter.
-                if (myDocument != null && myDocument.Action == TelroNex.Action.New)
+                if (myDocument != null && myDocument.Action == TelroNex.Invoicing.Action.New)
                     return false;
 
                 bool firstVisibleColumnHasValue = false;

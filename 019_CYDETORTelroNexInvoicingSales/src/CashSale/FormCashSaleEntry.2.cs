@@ -10,47 +10,25 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.CustomizeDocument;
-using CYDETOR.TelroNex.CustomizeDocument.Document;
-using CYDETOR.TelroNex.CustomizeDocument.Section;
-using CYDETOR.TelroNex.Customization;
-using CYDETOR.TelroNex.Customization.Report;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.DeleteActivity;
-using CYDETOR.TelroNex.DocRef;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.IntegratedController;
-using CYDETOR.TelroNex.Invoicing.Advance;
-using CYDETOR.TelroNex.Invoicing.Count;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.Printing;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Stock.Usage;
 using CYDETOR.TelroNex.Stock.Item;
-using CYDETOR.TelroNex.Stock.Other;
-using CYDETOR.TelroNex.Stock.StockVariationType;
-using CYDETOR.TelroNex.Stock.GroupType;
-using CYDETOR.TelroNex.UserDocMark;
-using CYDETOR.TelroNex.Validation;
-using CYDETOR.TelroNex.Workflow;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Data;
 using CYDETOR.Misc;
-using CYDETOR.Formula;
 using CYDETOR.Localization;
 
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Repository;
-using DevExpress.XtraLayout.Utils;
 using DevExpress.Utils;
 
-using PopupEditControl = CYDETOR.TelroNex.Controls.PopupEditControl;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 {

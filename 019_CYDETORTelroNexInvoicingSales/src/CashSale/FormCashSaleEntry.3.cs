@@ -11,19 +11,8 @@ using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.GeneralLedger;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.UserAuthentication;
-using CYDETOR.TelroNex.CommonFilter;
-using CYDETOR.TelroNex.DocNoFormat;
-using CYDETOR.TelroNex.Invoicing.DeliveryOrder;
-using CYDETOR.TelroNex.PackageInvoicing.Sales.PackageConvert;
-using CYDETOR.TelroNex.Invoicing.Sales.AccountEditor;
-using CYDETOR.TelroNex.Invoicing.Sales.CashSalePayment;
-using CYDETOR.TelroNex.Invoicing.Sales.SalesCreditControl;
-using CYDETOR.TelroNex.Inquiry.CommonFunction;
 using CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder;
-using CYDETOR.TelroNex.CashFlow;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 {

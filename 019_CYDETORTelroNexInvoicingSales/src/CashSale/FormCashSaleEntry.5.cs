@@ -10,13 +10,9 @@ using DevExpress.XtraEditors.Repository;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.XtraForm;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.DocClosed;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.TransferMatched;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.XtraUtils.ButtonEditBuilder;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 #endregion
 

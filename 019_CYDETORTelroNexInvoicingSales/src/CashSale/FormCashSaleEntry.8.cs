@@ -12,19 +12,13 @@ using System.Data;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Scripting;
 using DevExpress.XtraBars;
-using CYDETOR.TelroNex.CurrencyConverter;
-using CYDETOR.TelroNex.LocalSetting;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Invoicing.Report;
 using DevExpress.XtraReports.Parameters;
-using CYDETOR.TelroNex.ToolTips;
 using DevExpress.XtraEditors.Repository;
 using CYDETOR.Localization;
 using System.Reflection;
-using CYDETOR.TelroNex.EInvoice;
 using DevExpress.XtraGrid.Views.Grid;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.Misc;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale

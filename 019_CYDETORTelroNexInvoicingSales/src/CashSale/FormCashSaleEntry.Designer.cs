@@ -12,7 +12,6 @@ using DevExpress.XtraEditors.Controls;
 using System.Drawing;
 using CYDETOR.Controls;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraPrinting;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Stock;

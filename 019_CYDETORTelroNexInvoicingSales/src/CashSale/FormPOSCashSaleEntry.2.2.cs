@@ -13,22 +13,15 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
-using DevExpress.Accessibility;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.ProductConfig;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DocumentSetting;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.Client;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.CustomerCreditTerm;
-using CYDETOR.TelroNex.MultiLocationStock;
-using CYDETOR.TelroNex.Stock.StockItem;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 {

@@ -7,10 +7,6 @@ using System.Windows.Forms;
 
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.DocSetting;
-using CYDETOR.TelroNex.DocSetting.CashSale;
-using CYDETOR.TelroNex.DocumentSetting;
-using CYDETOR.TelroNex.EntryPoint;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Invoicing.Sales;
@@ -20,10 +16,6 @@ using CYDETOR.Localization;
 using AggregateException = System.AggregateException;
 using CYDETOR.Data;
 using Convert = CYDETOR.Data.Convert;
-using CYDETOR.TelroNex.EditStateControl;
-using CYDETOR.TelroNex.Controls.FileExplorer;
-using CYDETOR.TelroNex.Controls.StatusStrip;
-using CYDETOR.TelroNex.DocumentSetting.CashSale;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex.SerialNumber2;
 

@@ -24,14 +24,9 @@ using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Stock.Item;
-using CYDETOR.TelroNex.Stock.StockQuantType;
-using CYDETOR.TelroNex.Stock.UOM;
 using CYDETOR.TelroNex.Stock.Location;
 using CYDETOR.TelroNex.Inquiry.UserControls;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.CP.Colour;
-using CYDETOR.TelroNex.CP.Size;
-using CYDETOR.TelroNex.CP.Style;
 using CYDETOR.TelroNex.GST;
 using CYDETOR.Misc;
 using CYDETOR.Data;
@@ -40,21 +35,10 @@ using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Controller;
 
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Invoicing.GST;
-using CYDETOR.Logging;
-using CYDETOR.TelroNex.ModuleTableName;
-using CYDETOR.TelroNex.UOMQty;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.UDF.AEUDF;
-using CYDETOR.TelroNex.CP.CPService;
-using CYDETOR.TelroNex.DatabaseManager;
 using CYDETOR.TelroNex.POS;
-using CYDETOR.TelroNex.ARAP.SmartListPayment;
-using CYDETOR.Expression;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.ARAP.Payment;
 using CYDETOR.TelroNex.ARAP.Exceptions;
-using CYDETOR.TelroNex.ConsignmentStock;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 {
@@ -74,7 +58,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             if (myCashSale == null)
                 return false;
 
-            if (myCashSale.Action == CYDETOR.TelroNex.Document.Action.View)
+            if (myCashSale.Action == CYDETOR.TelroNex.Invoicing.Action.View)
                 return false;
 
             // The auto-save counter is raised for the whole save. A second Save entered while one
@@ -123,7 +107,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 
                     // The tax date prompt applies only to new documents that post to GL and only
                     // while the Set Tax Date command is shown.
-                    if (myCashSale.PostToGL && myCashSale.Action == CYDETOR.TelroNex.Document.Action.New && iSetTaxDate.Visibility == BarItemVisibility.Always)
+                    if (myCashSale.PostToGL && myCashSale.Action == CYDETOR.TelroNex.Invoicing.Action.New && iSetTaxDate.Visibility == BarItemVisibility.Always)
                     {
                         // The prompt is asked only when no tax date is set yet and the document
                         // date falls in the GST processor period. The cast assumes DocDate is not
@@ -812,7 +796,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             this.sbtnMultiPayment.Appearance.Font = new System.Drawing.Font(this.sbtnMultiPayment.Appearance.Font.FontFamily, this.sbtnMultiPayment.Appearance.Font.Size, System.Drawing.FontStyle.Regular);
             this.sbtnCreditSale.Appearance.Font = new System.Drawing.Font(this.sbtnCreditSale.Appearance.Font.FontFamily, this.sbtnCreditSale.Appearance.Font.Size, System.Drawing.FontStyle.Regular);
 
-            if (myCashSale.Action == CYDETOR.TelroNex.Document.Action.New)
+            if (myCashSale.Action == CYDETOR.TelroNex.Invoicing.Action.New)
             {
                 // Do nothing
             }

@@ -12,34 +12,22 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Repository;
 
 using CYDETOR.TelroNex;
-using CYDETOR.Report;
-using CYDETOR.Report.ReportGrid;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Invoicing.Service;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraReports.UI;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.DocNoFormat;
 using CYDETOR.TelroNex.GeneralMaint;
-using CYDETOR.TelroNex.Document.Doc;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.XtraUtils.FormItemSearch;
-using CYDETOR.Security;
-using CYDETOR.TelroNex.Checker;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.Report;
 using DevExpress.XtraGrid.Views.Base;
-using CYDETOR.TelroNex.TaxDocDateSetting;
-using CYDETOR.TelroNex.TaxDocNoFormat;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 {

@@ -22,11 +22,7 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.ARAP.Debtor;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Printing;
-using CYDETOR.TelroNex.UIValidation;
 using CYDETOR.TelroNex.Stock.ItemPackage;
-using CYDETOR.TelroNex.Invoicing.DeliveryOrder;
-using CYDETOR.TelroNex.Report.Filter;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 {

@@ -17,7 +17,6 @@ using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
-using CYDETOR.Parser;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.SerialNumber2;
 using CYDETOR.TelroNex.Authentication;

@@ -1,6 +1,4 @@
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Invoicing.Sales.Report;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.Invoicing.Sales.Consignment;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Invoicing.Report;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Data;
 

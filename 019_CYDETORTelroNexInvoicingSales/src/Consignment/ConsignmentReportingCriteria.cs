@@ -7,8 +7,6 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Printing;
-using CYDETOR.Settings;
 using CYDETOR.Utils;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment

@@ -12,17 +12,12 @@ using CYDETOR.TelroNex.UDF;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.Serialisation;
-using CYDETOR.Reporting.Actuate;
-using CYDETOR.Actuate.SharedClasses;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.Document;
 using System.IO;
 using DevExpress.XtraEditors;
-using CYDETOR.Reporting;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.Databinding;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
 {

@@ -1,8 +1,6 @@
 using System;
 using CYDETOR;
 using CYDETOR.Data;
-using CYDETOR.ScriptObject;
-using CYDETOR.SysDocProcess;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Stock;

@@ -9,18 +9,13 @@ using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Stock.Item;
-using CYDETOR.TelroNex.Stock.Item.ItemDeposit;
 using CYDETOR.TelroNex.Stock.ItemPackage;
-using CYDETOR.TelroNex.Stock.ItemBundle;
 using CYDETOR.TelroNex.Stock.Location;
-using CYDETOR.TelroNex.GeneralMaint.AccessRight;
 using CYDETOR.TelroNex.RegistryID.DefaultAccount;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.SerialNumber2;
 using CYDETOR.TelroNex.CommonAccounting;
-using CreditNoteStringId = CYDETOR.TelroNex.Invoicing.Sales.Resources.StringId.CreditNote;
-using Action = CYDETOR.TelroNex.Document.Action;
 
 
 

@@ -17,10 +17,7 @@ using CYDETOR.TelroNex.Tax;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.ARCN;
 using CYDETOR.TelroNex.SerialNumber2;
-using CYDETOR.TelroNex.AdvanceCustomFunction;
 using CYDETOR.TelroNex.ARAP.ARCN.Exceptions;
-using CYDETOR.TelroNex.CommonFunction;
-using CYDETOR.TelroNex.CommonFunction.AdvanceCustomFunction;
 using CYDETOR.TelroNex.Invoicing.Sales.CreditNote;
 using Convert = CYDETOR.Data.Convert;
 

@@ -15,7 +15,6 @@ using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder;
-using CYDETOR.TelroNex.Invoicing.Sales.Member;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 

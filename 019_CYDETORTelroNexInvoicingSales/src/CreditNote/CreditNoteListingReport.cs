@@ -13,13 +13,11 @@ using CYDETOR.TelroNex.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.CustomizedField;
 
 using CYDETOR.TelroNex.SearchFilter;
 
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Controls.DebtorSearchControl;
 using CYDETOR.TelroNex.RegistryID.Performance;
 using DevExpress.XtraEditors;
 using Convert = CYDETOR.Data.Convert;

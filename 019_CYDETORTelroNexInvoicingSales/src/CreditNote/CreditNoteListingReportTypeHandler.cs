@@ -1,13 +1,11 @@
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.CommonReport.Listing;
-using CYDETOR.TelroNex.ReportType;
 
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
 {
     public class CreditNoteListingReportTypeHandler : SalesReportTypeHandlerHelper
     {
-        public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+        public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
         {
             // Passes null as the argument for the document listing data source.
             return CreditNoteListingReport.Create(dbSetting).GetDocumentListingReportDesignerDataSource(null);

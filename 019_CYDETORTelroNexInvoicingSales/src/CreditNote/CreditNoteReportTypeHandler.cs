@@ -1,7 +1,5 @@
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.CommonReport.Listing;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.ReportType;
 
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
@@ -11,12 +9,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
         /// <summary>
         /// Builds a full CreditNoteListingReport on each call just to get the designer data source.
         /// </summary>
-        public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+        public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
         {
             return CreditNoteListingReport.Create(dbSetting).GetReportDesignerDataSource();
         }
 
-        public override void InitReportDesigner(Data.DBSetting dbSetting, DevExpress.XtraReports.UserDesigner.XRDesignBarManager xrDesignBarManager, DevExpress.XtraBars.BarSubItem editMenu, DevExpress.XtraReports.UserDesigner.XRDesignPanel designPanel)
+        public override void InitReportDesigner(CYDETOR.Data.DBSetting dbSetting, DevExpress.XtraReports.UserDesigner.XRDesignBarManager xrDesignBarManager, DevExpress.XtraBars.BarSubItem editMenu, DevExpress.XtraReports.UserDesigner.XRDesignPanel designPanel)
         {
             // Created only for its constructor's effect on the designer.
             // "CreditNoteTaxSummaryRelation" must match a relation name in the designer data

@@ -3,7 +3,6 @@ using System.Collections;
 using CYDETOR.Localization;
 
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.CommonReport.Listing;
 
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote

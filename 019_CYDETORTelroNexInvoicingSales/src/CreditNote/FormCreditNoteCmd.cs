@@ -20,7 +20,6 @@ using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.Help;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.Stock.COGS;
 using CYDETOR.TelroNex.LicenseControl;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote

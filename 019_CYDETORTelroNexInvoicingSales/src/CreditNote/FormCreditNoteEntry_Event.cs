@@ -11,9 +11,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
 	using CYDETOR.Data;
 	using DevExpress.XtraGrid.Views.Grid;
 	using DevExpress.XtraGrid.Columns;
-	using CYDETOR.TelroNex.CRUD;
 	using CYDETOR.Localization;
-	using CYDETOR.Formula;
 	using CYDETOR.TelroNex.Common;
 }
 #pragma warning restore 1591

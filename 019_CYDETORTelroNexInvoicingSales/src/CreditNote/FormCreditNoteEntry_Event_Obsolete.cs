@@ -9,9 +9,7 @@ using System.Data.SqlClient;
 using CYDETOR.Data;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
-using CYDETOR.TelroNex.CRUD;
 using CYDETOR.Localization;
-using CYDETOR.Formula;
 using CYDETOR.TelroNex.Common;
 namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
 {
@@ -77,9 +75,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
 		{
 			get
 			{
-				if(myCreditNote.Action == CYDETOR.TelroNex.Document.Action.New)
+				if(myCreditNote.Action == CYDETOR.TelroNex.Invoicing.Action.New)
 					return EditWindowMode.Add;
-				else if(myCreditNote.Action == CYDETOR.TelroNex.Document.Action.Edit)
+				else if(myCreditNote.Action == CYDETOR.TelroNex.Invoicing.Action.Edit)
 					return EditWindowMode.Edit;
 				else
 					return EditWindowMode.View;

@@ -2,7 +2,6 @@
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
 {
-    using CYDETOR.TelroNex.Formula;
     using System;
     using System.Data;
     using CYDETOR.Data;
@@ -11,8 +10,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
     using DevExpress.XtraGrid;
     using DevExpress.XtraTab;
     using CYDETOR.TelroNex.Common;
-    using CYDETOR.TelroNex.CRUD;
-    using CYDETOR.TelroNex.PreferenceSetting;
 
     ///	<summary>
     ///	FormCreditNoteFullTransferEventArgs contains event data for FormCreditNoteEntry.FormFullTransfer event.

@@ -6,7 +6,6 @@ using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Controller;

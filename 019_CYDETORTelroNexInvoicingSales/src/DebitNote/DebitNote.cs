@@ -17,10 +17,6 @@ using CYDETOR.TelroNex.Stock.ItemPackage;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.XtraUtils.Controls;
-using CYDETOR.TelroNex.XtraUtils.Grid;
-using CYDETOR.TelroNex.Utils;
-using CYDETOR.TelroNex.Controls.SearchControls;
 using CYDETOR.TelroNex.Invoicing.Sales.CreditNote;
 using CYDETOR.TelroNex.CommonAccounting;
 

@@ -1,7 +1,6 @@
 namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 {
     using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
-    using CYDETOR.TelroNex.Invoicing.Sales.ItemRegistration;
     using CYDETOR.TelroNex.SearchFilter;
     using CYDETOR.TelroNex.UDF;
     using CYDETOR.Data;

@@ -5,8 +5,6 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using System.Data;
-using CYDETOR.TelroNex.MasterRelationship;
-using DevExpress.Data.Filtering;
 using CYDETOR.TelroNex.Common;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote

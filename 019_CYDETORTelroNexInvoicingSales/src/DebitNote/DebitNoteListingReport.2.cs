@@ -7,8 +7,6 @@ using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.SearchFilter;
 using DevExpress.Data;
-using CYDETOR.TelroNex.Invoicing.Sales.DebitNote.Detail;
-using CYDETOR.XtraUtils.Report;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 {

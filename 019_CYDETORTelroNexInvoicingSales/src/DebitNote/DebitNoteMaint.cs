@@ -2,16 +2,10 @@ using System;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.Formulas;
-using CYDETOR.TelroNex.GeneralSetup;
 using System.Data;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.CN;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.Stock.ItemPackage;
-using CYDETOR.TelroNex.Stock.Categories;
- using CYDETOR.TelroNex.Stock.Groups;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote {

@@ -7,7 +7,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Data;
 
-using CYDETOR.TelroNex.GL.GLRecord;
 
 using Convert = CYDETOR.Data.Convert;
 

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.Data;
-using CYDETOR.Data.UI.Controls;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.XtraUtils;

@@ -4,17 +4,12 @@ using System.Text;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.XtraReport;
-using CYDETOR.TelroNex.Invoicing.Sales.Search;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.Invoicing.Search;
 using DevExpress.XtraReports.UI;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Data.SqlClient;
-using CYDETOR.Setting;
-using CYDETOR.TelroNex.Invoicing.Search.Criteria;
 using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Localization;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.Misc;

@@ -5,14 +5,10 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
 using System.Data;
 using DevExpress.XtraReports;
-using CYDETOR.TelroNex.SearchFilter.Document;
-using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.DocumentFilter;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.SearchFilter.Filter;
 using CYDETOR.TelroNex.Settings;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder

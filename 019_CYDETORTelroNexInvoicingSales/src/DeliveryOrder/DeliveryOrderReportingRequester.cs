@@ -6,9 +6,6 @@ using CYDETOR.Data;
 using DevExpress.XtraEditors;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.Controls;
-using CYDETOR.TelroNex.Report.Controls;
-using CYDETOR.TelroNex.ARAP.UI.Listing;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
 {

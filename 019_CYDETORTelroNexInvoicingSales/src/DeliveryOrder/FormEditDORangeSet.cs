@@ -16,7 +16,6 @@ using System.Xml.Xsl;
 using CYDETOR.TelroNex.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.Data;
-using CYDETOR.TelroNex.Controls.Report;
 using CYDETOR.XtraUtils;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder

@@ -88,9 +88,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
         {
             get
             {
-                if (myDeliveryOrder.Action == CYDETOR.TelroNex.Document.Action.New)
+                if (myDeliveryOrder.Action == CYDETOR.TelroNex.Invoicing.Action.New)
                     return EditWindowMode.NewMode;
-                else if (myDeliveryOrder.Action == CYDETOR.TelroNex.Document.Action.Edit)
+                else if (myDeliveryOrder.Action == CYDETOR.TelroNex.Invoicing.Action.Edit)
                     return EditWindowMode.EditMode;
                 else
                     return EditWindowMode.ViewMode;

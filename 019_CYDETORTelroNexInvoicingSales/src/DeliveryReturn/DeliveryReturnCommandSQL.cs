@@ -11,13 +11,11 @@ using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Stock.StockItem;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Stock.ItemPackage;
 using CYDETOR.TelroNex.SerialNumber2;
-using CYDETOR.TelroNex.SerialNumber;
 using Convert = CYDETOR.Data.Convert;
 
 

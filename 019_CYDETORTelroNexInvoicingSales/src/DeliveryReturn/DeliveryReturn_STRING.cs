@@ -6,14 +6,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
     using System.Windows.Forms;
     using CYDETOR.Application;
     using CYDETOR.TelroNex.Controls;
-    using CYDETOR.TelroNex.Controls.DatePicker;
-    using CYDETOR.TelroNex.DocSignatory;
-    using CYDETOR.TelroNex.Invoicing.ColumnSelectionPanel;
     using CYDETOR.Controls;
-    using CYDETOR.IO;
     using CYDETOR.Localization;
     using DevExpress.XtraEditors.Controls;
-    using DevExpress.XtraEditors.DXErrorProvider;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.BandedGrid;
 

@@ -6,7 +6,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Document;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using CYDETOR.TelroNex.DocumentFilter;
 using DevExpress.XtraTab;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice

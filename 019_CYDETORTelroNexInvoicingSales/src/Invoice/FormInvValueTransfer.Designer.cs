@@ -10,10 +10,8 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.XtraUtils;
 using System.Data;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DocFilter;
 using CYDETOR.TelroNex.ReportFilter;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.UserConfig;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
 {

@@ -13,7 +13,6 @@ using CYDETOR.Application;
 using DataRowState = System.Data.DataRowState;
 using DataViewRowState = System.Data.DataViewRowState;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.EntityBinding;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 

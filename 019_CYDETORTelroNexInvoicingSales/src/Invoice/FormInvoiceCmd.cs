@@ -20,36 +20,18 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Stock.Item;
 using CYDETOR.TelroNex.ARAP.ARInvoice.Exceptions;
-using CYDETOR.TelroNex.Stock.Item.Exceptions;
 using CYDETOR.TelroNex.CommonForms;
-using CYDETOR.Controls.SystemNumber;
-using CYDETOR.TelroNex.Stock.DocumentRelation;
-using CYDETOR.TelroNex.Stock.DocumentSignature;
-using CYDETOR.TelroNex.CustomField;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Help;
-using CYDETOR.TelroNex.Stock.DocumentTransferSetting;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Stock.InventoryItemWarning;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex;
-using CYDETOR.Controls.ExcelLikeEditControl;
-using CYDETOR.Common;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
-using CYDETOR.TelroNex.Finance.TaxInfo.Exceptions;
-using CYDETOR.TelroNex.Stock.TransferUtil;
-using CYDETOR.TelroNex.GL.Posting;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Inquiry.PivotGridUtil;
-using CYDETOR.TelroNex.CommonReport;
-using CYDETOR.TelroNex.CommonReport.SortDesignReport;
-using CYDETOR.TelroNex.Finance.PurchaseTermsConfig;
 using DevExpress.XtraPivotGrid;
-using CYDETOR.TelroNex.Invoicing.Settings;
-using CYDETOR.TelroNex.DocumentFilter;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
 {

@@ -4,15 +4,10 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.CommonReport;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.Report;
 using CYDETOR.TelroNex.GeneralMaint;
-using CYDETOR.TelroNex.Invoicing.Report.Template;
-using CYDETOR.TelroNex.Invoicing.Settings;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.AccessControl;
 using CYDETOR.TelroNex.ARAP;
 using NativeConvert = CYDETOR.Data.Convert;
 

@@ -12,7 +12,6 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.GeneralLedger;
 using CYDETOR.TelroNex.ARAP.ARInvoice;
 using CYDETOR.TelroNex.ARAP.ARInvoice.Exceptions;
 using CYDETOR.TelroNex.SerialNumber2;

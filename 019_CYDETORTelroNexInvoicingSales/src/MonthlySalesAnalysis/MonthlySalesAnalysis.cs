@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using CYDETOR.Settings;
 using CYDETOR.Localization;
 using System.Collections;
 using CYDETOR.Data;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Invoicing.ReportRecordSelection;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.Common;

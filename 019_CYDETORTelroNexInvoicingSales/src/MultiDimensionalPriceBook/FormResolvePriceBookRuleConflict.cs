@@ -9,7 +9,6 @@ using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.MultiDimensionalPriceBook;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;

@@ -8,13 +8,10 @@ using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.DataFilter.SqlExpressEngine;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
-using CYDETOR.Data.DataImportExport;
-using CYDETOR.Formula;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.FilterUI; 
 

@@ -11,8 +11,6 @@ using CYDETOR.TelroNex.Inquiry;
 using DevExpress.Data;
 using CYDETOR.Data;
 using DevExpress.XtraEditors.Controls;
-using CYDETOR.Controls.GridControlUI.Utils;
-using CYDETOR.Controls.ProgressBarUI;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument

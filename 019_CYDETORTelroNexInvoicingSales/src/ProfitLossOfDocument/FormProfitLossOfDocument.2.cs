@@ -17,16 +17,11 @@ using DevExpress.Utils;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.Data;
-using CYDETOR.IO;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.Controls;
 using CYDETOR.XtraUtils;
-using CYDETOR.XtraUtils.Importing.FileHandler;
-using CYDETOR.TelroNex.PreferenceOptions;
-using CYDETOR.TelroNex.ReportSetting;
 
-using CYDETOR.TelroNex.Invoicing.Sales.Billing;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument {
     public partial class FormProfitLossOfDocument : XtraForm {

@@ -5,24 +5,18 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument
 	using DevExpress.XtraEditors;
 	using DevExpress.XtraEditors.Controls;
 	using DevExpress.XtraGrid;
-	using DevExpress.XtraGrid.Repository;
 	using DevExpress.XtraGrid.Views.Base;
 	using DevExpress.XtraGrid.Views.Grid;
 	using DevExpress.XtraGrid.Columns;
 	using DevExpress.XtraEditors.Repository;
-	using DevExpress.XtraGrid.Views.Layout;
 	using DevExpress.XtraBars;
 	using DevExpress.Data;
 	using DevExpress.XtraGrid.Menu;
 	using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 	
-	using CYDETOR.TelroNex.DrillDown;
-	using CYDETOR.TelroNex.CustomReport;
-	using CYDETOR.TelroNex.CustomizeFormPolicy;
 	using CYDETOR.Data;
 	using CYDETOR.Localization;
 	using CYDETOR.XtraUtils;
-	using CYDETOR.TelroNex.Invoicing.Sales.ReportMenu;
 
 	public partial class FormProfitLossOfDocument
 	{

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.Misc;
-using CYDETOR.Report;
 using CYDETOR.Localization;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UserDesigner;

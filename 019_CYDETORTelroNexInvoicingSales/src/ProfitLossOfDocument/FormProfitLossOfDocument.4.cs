@@ -12,14 +12,12 @@ using CYDETOR.TelroNex.Common;
 
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.CommonFilter;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.Scripting;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraGrid.Views.Layout;
 using CYDETOR.TelroNex.FilterUI;
 using DevExpress.XtraBars;
 using CYDETOR.TelroNex.Report;

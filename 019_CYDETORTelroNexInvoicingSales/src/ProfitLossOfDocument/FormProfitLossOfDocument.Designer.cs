@@ -1,6 +1,5 @@
 using CYDETOR.TelroNex.FilterUI;
 namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument {
-    [CYDETOR.Application.SingleInstanceThreadForm]
     public partial class FormProfitLossOfDocument : DevExpress.XtraEditors.XtraForm {
         /// <summary>
         /// Required designer variable.

@@ -9,7 +9,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument
 	using DevExpress.XtraBars;
 	using DevExpress.XtraEditors;
 	using DevExpress.XtraPrinting;
-	using DevExpress.XtraPrinting.Control;
 	using DevExpress.XtraGrid;
 	using DevExpress.XtraGrid.Views.Grid;
 	using DevExpress.XtraGrid.Views.BandedGrid;
@@ -20,13 +19,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument
 	using CYDETOR.TelroNex.SearchFilter;
 	using CYDETOR.TelroNex.Controls;
 	using CYDETOR.TelroNex.Common;
-	using CYDETOR.TelroNex.GlobalSetting;
 	using CYDETOR.TelroNex.ActivityStream;
-	using CYDETOR.TelroNex.Invoicing.Setting;
 	using CYDETOR.TelroNex.LicenseControl;
-	using CYDETOR.TelroNex.MasterFile;
 	using CYDETOR.TelroNex.Settings;
-	using CYDETOR.TelroNex.Settings.DocTypeSettings;
 	using CYDETOR.TelroNex.Inquiry;
 	using CYDETOR.TelroNex.GL;
 	using CYDETOR.TelroNex.Invoicing;
@@ -34,7 +29,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument
 	using CYDETOR.TelroNex.XtraUtils;
 	using CYDETOR.TelroNex.Report;
 	using CYDETOR.TelroNex.CommonForms;
-	using CYDETOR.TelroNex.PivotGrid;
 	using CYDETOR.TelroNex.Help;
 	using CYDETOR.Application;
 	using CYDETOR.Data;

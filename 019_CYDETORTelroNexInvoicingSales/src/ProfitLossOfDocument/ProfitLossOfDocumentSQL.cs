@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Search;
-using CYDETOR.TelroNex.Invoicing.Sales.Report;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.DBUtility;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument
 {

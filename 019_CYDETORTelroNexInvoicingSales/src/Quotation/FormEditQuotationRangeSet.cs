@@ -12,21 +12,12 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.UOMSetup;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Invoicing.Sales.GoodsReturn;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
 using CYDETOR.TelroNex.XtraUtils;
 
 using DevExpress.XtraEditors;
-using CYDETOR.TelroNex.Invoicing.Sales.Invoice.InvoiceBatchPrinting;
-using CYDETOR.TelroNex.Invoicing.Sales.InvoiceView;
-using CYDETOR.TelroNex.Invoicing.Sales.GoodsReturnView;
-using CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrderView;
-using CYDETOR.TelroNex.Invoicing.Sales.Invoice.InvoiceBatchPosting;
-using CYDETOR.TelroNex.Invoicing.Sales.OrdersView;
-using CYDETOR.TelroNex.Invoicing.Sales.Quotation.QuotationBatchPrinting;
 using CYDETOR.TelroNex.UDF;
 
 #endregion UsingDirectives

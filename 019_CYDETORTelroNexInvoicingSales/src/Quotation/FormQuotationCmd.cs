@@ -19,8 +19,6 @@ using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.PluginManagement;
-using CYDETOR.TelroNex.Invoicing.Terms;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Help;
 

@@ -1,8 +1,6 @@
 namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation {
     using CYDETOR.TelroNex;
     using CYDETOR.TelroNex.Common;
-    using CYDETOR.TelroNex.CustomReport;
-    using CYDETOR.TelroNex.DataFilter;
     using CYDETOR.TelroNex.FilterUI;
     using CYDETOR.TelroNex.FormUtils;
     using CYDETOR.TelroNex.Invoicing;
@@ -16,7 +14,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation {
     using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Base;
-    using DevExpress.XtraGrid.Views.Layout;
     using System;
     using System.ComponentModel;
     using System.Data;

@@ -4,13 +4,9 @@ using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.RegistryID.Invoicing;
 using CYDETOR.TelroNex.RegistryID.Misc;
-using CYDETOR.TelroNex.RegistryID.MultiBranch;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Stock.ItemPackage;
-using CYDETOR.TelroNex.RegistryID.Invoicing.Quotation;
-using CYDETOR.TelroNex.Search;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 {

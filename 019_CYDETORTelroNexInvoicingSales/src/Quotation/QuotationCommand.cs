@@ -11,10 +11,6 @@ using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Common.AuditTrail;
-using CYDETOR.TelroNex.Common.UI;
-using CYDETOR.TelroNex.MeansOfPayment;
-using CYDETOR.TelroNex.CreditTerm;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 {

@@ -12,10 +12,8 @@ using CYDETOR.Localization;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Invoicing.Sales.SearchFilter;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Reporting;
 using CYDETOR.TelroNex.Controls;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation

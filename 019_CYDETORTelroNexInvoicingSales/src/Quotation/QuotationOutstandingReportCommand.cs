@@ -5,7 +5,6 @@ using System.Collections;
 
 using CYDETOR.Application;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.InvoicingAgent;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Misc;

@@ -3,7 +3,6 @@ using CYDETOR.Localization;
 
 using CYDETOR.Data;
 using System.Collections;
-using CYDETOR.SearchFilter;
 using CYDETOR.TelroNex.SearchFilter;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation

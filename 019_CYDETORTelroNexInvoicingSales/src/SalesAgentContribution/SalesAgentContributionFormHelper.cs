@@ -2,19 +2,12 @@ using System;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
-using DataSetReport;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.ReportDataSet.InvoicesByShipVia;
-using CYDETOR.TelroNex.ReportDataSet.DeliveryOrdersByShipVia;
-using CYDETOR.TelroNex.ReportDataSet.SalesOrdersByShipVia;
-using CYDETOR.TelroNex.ReportDataSet.CreditNotesByShipVia;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.StatementOfAccount;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.ReportDataSet.ProfitAndLossOfDocument;
 
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution

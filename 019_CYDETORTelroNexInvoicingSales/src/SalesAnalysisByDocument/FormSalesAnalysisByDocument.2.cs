@@ -8,15 +8,12 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.Utils;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.MasterFilter;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Controls;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.ReportDesigner;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument

@@ -16,15 +16,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument
     using CYDETOR.TelroNex.ActivityStream;
     using CYDETOR.TelroNex.Help;
     using CYDETOR.TelroNex.LicenseControl;
-    using CYDETOR.TelroNex.Persistence;
-    using CYDETOR.TelroNex.Reporting;
     using CYDETOR.Localization;
     using CYDETOR.TelroNex.SearchFilter;
     using CYDETOR.TelroNex.Settings;
-    using CYDETOR.TelroNex.UIUtils;
     using CYDETOR.TelroNex.XtraUtils; //FormControlUtil
     using CYDETOR.TelroNex.Scripting;
-    using CYDETOR.Reporting;
     using CYDETOR.XtraUtils;
 
     using DevExpress.XtraEditors;

@@ -20,11 +20,9 @@ using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.CommonForms;
-using CYDETOR.TelroNex.Localization;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Help;
-using CYDETOR.TelroNex.Invoicing.Sales.SalesInvoice;
 using CYDETOR.TelroNex.Invoicing.Sales.SalesOrder;
 
 

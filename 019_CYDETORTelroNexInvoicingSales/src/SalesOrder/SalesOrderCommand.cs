@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using CYDETOR.TelroNex.Invoicing.DataAccess;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Common.AuditTrail;
 using System.Data;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.RegistryID;

@@ -12,12 +12,10 @@ using CYDETOR.Misc;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.DocTransfer;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.ContextException;
-using CYDETOR.TelroNex.XtraReport;
 using CYDETOR.TelroNex.UDF;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder

@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.GLIntegration;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
 using CYDETOR.Application;

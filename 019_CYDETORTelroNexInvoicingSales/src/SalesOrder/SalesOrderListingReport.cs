@@ -2,7 +2,6 @@
 
 using System;
 using System.Data;
-using CYDETOR.TelroNex.Invoicing.Sales.SalesQuotation;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;

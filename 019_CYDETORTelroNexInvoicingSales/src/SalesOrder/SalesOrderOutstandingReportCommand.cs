@@ -11,9 +11,7 @@ using CYDETOR.Misc;
 using CYDETOR.TelroNex;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.CommonReport;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.Filters;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder

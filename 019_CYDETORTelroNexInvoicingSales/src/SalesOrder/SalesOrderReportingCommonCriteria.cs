@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.GLIntegration;
 using CYDETOR.TelroNex.SearchFilter;
 
 

@@ -4,7 +4,6 @@ using DevExpress.XtraEditors;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.DataFilter;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.XtraUtils;
 
