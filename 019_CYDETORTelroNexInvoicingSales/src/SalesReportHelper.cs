@@ -1057,7 +1057,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
 
                         // The month key must match GenerateSummaryTableAmount's label character
                         // for character, or one month splits into two rows.
-                        string monthString = Utils.NumberToMonth(docDate.Month) + " " + docDate.Year.ToString();
+                        string monthString = CYDETOR.Misc.Utils.NumberToMonth(docDate.Month) + " " + docDate.Year.ToString();
                         DataRow monthRow = mySummaryTableMonth.Rows.Find(monthString);
                         if (monthRow == null)
                         {
@@ -1196,7 +1196,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                 }
                 drsDebtor = null;
 
-                string monthString = Utils.NumberToMonth(docDate.Month) + " " + docDate.Year.ToString();
+                string monthString = CYDETOR.Misc.Utils.NumberToMonth(docDate.Month) + " " + docDate.Year.ToString();
                 drsDebtor = mySummaryTableMonth.Select("Month = '" + monthString + "'");
                 if (drsDebtor.Length > 0)
                 {

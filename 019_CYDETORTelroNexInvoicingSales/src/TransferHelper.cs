@@ -26,7 +26,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales {
 
       // Only SQL Server is handled. For any other server type the call throws, so the null helper
       // is never reached on the next line.
-      if(dbSetting.ServerType == DBServerType.SQLDB) {
+      if(dbSetting.ServerType == DBServerType.SQL) {
         transferHelper = new TransferHelperSQL();
       } else {
         dbSetting.ThrowServerTypeNotSupportedException();

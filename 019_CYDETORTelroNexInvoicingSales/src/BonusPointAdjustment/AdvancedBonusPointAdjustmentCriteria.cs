@@ -19,7 +19,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
             Add(new SearchDecorator("", "", Localizer.GetString(BonusPointAdjustmentStringId.MasterSearchFields)));
 
             Add(new Filter("A", "DocNo", Localizer.GetString(BonusPointAdjustmentStringId.BonusPointAdjustmentNo), FilterControlType.BonusPointAdjustment));
-            Add(new Filter("A", "DocDate", Localizer.GetString(BonusPointAdjustmentStringId.BonusPointAdjustmentDate), FilterControlType.DateTimePicker));
+            Add(new Filter("A", "DocDate", Localizer.GetString(BonusPointAdjustmentStringId.BonusPointAdjustmentDate), FilterControlType.Date));
             Add(new TextSearch("A", "Description", Localizer.GetString(BonusPointAdjustmentStringId.Description)));
             Add(new MemoSearch("A", "Note", Localizer.GetString(BonusPointAdjustmentStringId.Note)));
             Add(new TextSearch("A", "Remark1", Localizer.GetString(BonusPointAdjustmentStringId.Remark1)));
@@ -28,10 +28,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
             Add(new TextSearch("A", "Remark4", Localizer.GetString(BonusPointAdjustmentStringId.Remark4)));
             Add(new TextSearch("A", "RefDocNo", Localizer.GetString(BonusPointAdjustmentStringId.RefDocNo)));
 
-            Add(new Filter("A", "CreatedUserID", Localizer.GetString(BonusPointAdjustmentStringId.CreatedUserID), FilterControlType.UserIDTextBox));
-            Add(new Filter("A", "LastModifiedUserID", Localizer.GetString(BonusPointAdjustmentStringId.LastModifiedUserID), FilterControlType.UserIDTextBox));
-            Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(BonusPointAdjustmentStringId.CreatedTimeStamp), FilterControlType.DateRange));
-            Add(new Filter("A", "LastModified", Localizer.GetString(BonusPointAdjustmentStringId.LastModified), FilterControlType.DateRange));
+            Add(new Filter("A", "CreatedUserID", Localizer.GetString(BonusPointAdjustmentStringId.CreatedUserID), FilterControlType.User));
+            Add(new Filter("A", "LastModifiedUserID", Localizer.GetString(BonusPointAdjustmentStringId.LastModifiedUserID), FilterControlType.User));
+            Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(BonusPointAdjustmentStringId.CreatedTimeStamp), FilterControlType.DateTime));
+            Add(new Filter("A", "LastModified", Localizer.GetString(BonusPointAdjustmentStringId.LastModified), FilterControlType.DateTime));
             Add(new BooleanSearch("A", "Cancelled", Localizer.GetString(BonusPointAdjustmentStringId.CancelledDocument)));
             // Master user-defined fields are added here, after the cancelled flag and before the
             // detail heading, so they list under the master section with alias "A".
@@ -41,7 +41,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
             // "A".
             Add(new SearchDecorator("", "", Localizer.GetString(BonusPointAdjustmentStringId.DetailSearchFields)));
 
-            Add(new Filter("B", "MemberNo", Localizer.GetString(BonusPointAdjustmentStringId.MemberNo), FilterControlType.MemberTextBox));
+            Add(new Filter("B", "MemberNo", Localizer.GetString(BonusPointAdjustmentStringId.MemberNo), FilterControlType.Member));
             Add(new NumberSearch("B", "Point", Localizer.GetString(BonusPointAdjustmentStringId.Point)));
             // Detail user-defined fields come last, with alias "B", so they fall under the detail
             // heading.

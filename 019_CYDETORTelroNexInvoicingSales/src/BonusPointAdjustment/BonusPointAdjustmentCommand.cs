@@ -371,9 +371,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
             }
             revportOptionRow["DocumentFilterTypeString"] = criteria.DocumentFilter.ToFilterTypeString();
             // Any option other than ShowAll or ShowCancelled prints as "Show Uncancelled".
-            if (criteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.All)
                 revportOptionRow["CancelledStatus"] = "Show All";
-            else if (criteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.ShowCancelled)
+            else if (criteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.Cancelled)
                 revportOptionRow["CancelledStatus"] = "Show Cancelled";
             else
                 revportOptionRow["CancelledStatus"] = "Show Uncancelled";

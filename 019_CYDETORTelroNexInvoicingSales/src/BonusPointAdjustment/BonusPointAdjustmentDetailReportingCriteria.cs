@@ -15,7 +15,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment {
     public class BonusPointAdjustmentDetailReportingCriteria : ReportCriteria {
         #region Filter Fields Variable
 
-        private Filter myDocumentFilter = new Filter("A", "DocNo", Localizer.GetString(BonusPointAdjustmentStringId.DocumentNo), FilterControlType.DocNo);
+        private Filter myDocumentFilter = new Filter("A", "DocNo", Localizer.GetString(BonusPointAdjustmentStringId.DocumentNo), FilterControlType.BonusPointAdjustment);
         private Filter myDateFilter = new Filter("A", "DocDate", Localizer.GetString(BonusPointAdjustmentStringId.Date), FilterControlType.Date);
 		/// <summary>
 		/// The member filter uses alias B while document and date use A, so the detail query has to
@@ -25,7 +25,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment {
 		/// <summary>
 		/// Defaults to Uncancelled; GetWhereSQL then adds A.Cancelled = 'F'.
 		/// </summary>
-		private CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.Uncancelled;
+		private CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.UnCancelled;
 		private bool myAdvancedOptions;
 
         #endregion Filter Fields Variable
@@ -97,7 +97,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment {
 			result.Add(GetCancelledDocumentOptionText(myIsPrintCancelled));
             
             if (result.Count == 0) {
-				result.Add(Localizer.GetString(ReportCriteriaStringId.ShowAll));
+				result.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 			}
             
             return result;

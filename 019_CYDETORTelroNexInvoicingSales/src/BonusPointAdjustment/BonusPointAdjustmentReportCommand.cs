@@ -98,7 +98,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment {
             }
 
             // ShowAll adds no condition, so both cancelled and uncancelled rows are listed.
-            if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled) {
+            if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled) {
                 if (result.Length > 0) {
                     result += " AND A.Cancelled = 'F' ";
                 } else {
@@ -197,7 +197,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment {
             drOption["DocumentFilterTypeString"] = criteria.DocumentFilter.ToFilterTypeString();
             // Any value other than ShowAll or Cancelled is shown as uncancelled, which matches the
             // default Uncancelled option.
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll) {
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All) {
                 drOption["CancelledStatus"] = "Show All";
             } else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled) {
                 drOption["CancelledStatus"] = "Show Cancelled";

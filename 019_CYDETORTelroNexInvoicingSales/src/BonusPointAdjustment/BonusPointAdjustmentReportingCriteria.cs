@@ -15,12 +15,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment {
     public class BonusPointAdjustmentReportingCriteria : ReportCriteria {
         #region Filter Fields Variable
 
-		private Filter myDocumentFilter = new Filter("A", "DocNo", Localizer.GetString(BonusPointAdjustmentStringId.DocumentNo), FilterControlType.DocNo);
+		private Filter myDocumentFilter = new Filter("A", "DocNo", Localizer.GetString(BonusPointAdjustmentStringId.DocumentNo), FilterControlType.BonusPointAdjustment);
 		private Filter myDateFilter = new Filter("A", "DocDate", Localizer.GetString(BonusPointAdjustmentStringId.Date), FilterControlType.Date);        
 		/// <summary>
 		/// Cancelled documents are left out unless the caller changes this option.
 		/// </summary>
-		private CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.Uncancelled;
+		private CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.UnCancelled;
         
         #endregion Filter Fields Variable
 
@@ -84,7 +84,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment {
             result.Add(GetCancelledDocumentOptionText(myIsPrintCancelled));
             
             if (result.Count == 0) {
-				result.Add(Localizer.GetString(ReportCriteriaStringId.ShowAll));
+				result.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 			}
             
             return result;

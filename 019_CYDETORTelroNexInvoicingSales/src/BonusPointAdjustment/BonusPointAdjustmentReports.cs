@@ -18,8 +18,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
             // The cast assumes every report routed to this handler derives from BaseReport; any
             // other XtraReport throws InvalidCastException here.
             ReportFormatter formatter = new ReportFormatter(((BaseReport)report).DBSetting);
-            formatter.AddColumnFormat("DocDate", FormatStringType.ShortDate);
-            formatter.AddColumnFormat(new string[] { "Point" }, FormatStringType.Decimal);
+            formatter.AddColumnFormat("DocDate", FormatStringType.Date);
+            formatter.AddColumnFormat(new string[] { "Point" }, FormatStringType.MemberPoint);
 
             // Formats are registered first and applied here, so any AddColumnFormat call placed
             // after this line would not affect the printout.
@@ -41,8 +41,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
         public override void BeforePrint(DevExpress.XtraReports.UI.XtraReport report, System.Drawing.Printing.PrintEventArgs e)
         {
             ReportFormatter formatter = new ReportFormatter(((BaseReport)report).DBSetting);
-            formatter.AddColumnFormat("DocDate", FormatStringType.ShortDate);
-            formatter.AddColumnFormat(new string[] { "Point" }, FormatStringType.Decimal);
+            formatter.AddColumnFormat("DocDate", FormatStringType.Date);
+            formatter.AddColumnFormat(new string[] { "Point" }, FormatStringType.MemberPoint);
 
             formatter.InitReport(report);
         }
@@ -77,8 +77,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
         public override void BeforePrint(DevExpress.XtraReports.UI.XtraReport report, System.Drawing.Printing.PrintEventArgs e)
         {
             ReportFormatter formatter = new ReportFormatter(((BaseReport)report).DBSetting);
-            formatter.AddColumnFormat("DocDate", FormatStringType.ShortDate);
-            formatter.AddColumnFormat(new string[] { "Point" }, FormatStringType.Decimal);
+            formatter.AddColumnFormat("DocDate", FormatStringType.Date);
+            formatter.AddColumnFormat(new string[] { "Point" }, FormatStringType.MemberPoint);
 
             formatter.InitReport(report);
 

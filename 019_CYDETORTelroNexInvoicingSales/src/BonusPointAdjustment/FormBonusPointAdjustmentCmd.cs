@@ -61,7 +61,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
         public FormBonusPointAdjustmentCmd(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             myDBSetting = dbSetting;
             myUserAuthentication = CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting);
             myCommand = BonusPointAdjustmentCommand.Create(dbSetting);

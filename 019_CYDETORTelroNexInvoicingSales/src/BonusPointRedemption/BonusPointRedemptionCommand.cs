@@ -52,28 +52,28 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption
         {
             // The decorators only head the two groups of fields and filter on no column.
             this.Add(new TelroNex.SearchFilter.SearchDecorator("", "", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_MasterSearchFields)));
-            this.Add(new TelroNex.SearchFilter.Filter("A", "DocNo", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_BonusPointRedemptionNo), TelroNex.SearchFilter.FilterControlType.SearchPanel));
-            this.Add(new TelroNex.SearchFilter.Filter("A", "DocDate", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_BonusPointRedemptionDate), TelroNex.SearchFilter.FilterControlType.DatePicker));
-            this.Add(new TelroNex.SearchFilter.Filter("A", "DebtorCode", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_DebtorCode), TelroNex.SearchFilter.FilterControlType.TextBox));
+            this.Add(new TelroNex.SearchFilter.Filter("A", "DocNo", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_BonusPointRedemptionNo), TelroNex.SearchFilter.FilterControlType.BonusPointRedemption));
+            this.Add(new TelroNex.SearchFilter.Filter("A", "DocDate", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_BonusPointRedemptionDate), TelroNex.SearchFilter.FilterControlType.Date));
+            this.Add(new TelroNex.SearchFilter.Filter("A", "DebtorCode", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_DebtorCode), TelroNex.SearchFilter.FilterControlType.Debtor));
 
             this.Add(new TelroNex.SearchFilter.NumberSearch("A", "Total", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_TotalPointRedemption)));
 
-            this.Add(new TelroNex.SearchFilter.Filter("A", "CreatedUserID", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_CreatedUser), TelroNex.SearchFilter.FilterControlType.UserPanel));
-            this.Add(new TelroNex.SearchFilter.Filter("A", "LastModifiedUserID", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_LastModifiedUser), TelroNex.SearchFilter.FilterControlType.UserPanel));
+            this.Add(new TelroNex.SearchFilter.Filter("A", "CreatedUserID", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_CreatedUser), TelroNex.SearchFilter.FilterControlType.User));
+            this.Add(new TelroNex.SearchFilter.Filter("A", "LastModifiedUserID", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_LastModifiedUser), TelroNex.SearchFilter.FilterControlType.User));
 
-            this.Add(new TelroNex.SearchFilter.Filter("A", "CreatedTimeStamp", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_CreatedTimestamp), TelroNex.SearchFilter.FilterControlType.DatePicker));
-            this.Add(new TelroNex.SearchFilter.Filter("A", "LastModified", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_LastModifiedTime), TelroNex.SearchFilter.FilterControlType.DatePicker));
+            this.Add(new TelroNex.SearchFilter.Filter("A", "CreatedTimeStamp", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_CreatedTimestamp), TelroNex.SearchFilter.FilterControlType.DateTime));
+            this.Add(new TelroNex.SearchFilter.Filter("A", "LastModified", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_LastModifiedTime), TelroNex.SearchFilter.FilterControlType.DateTime));
 
             this.Add(new TelroNex.SearchFilter.BooleanSearch("A", "Cancelled", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_CancelledDocument)));
             this.Add(new TelroNex.SearchFilter.BooleanSearch("A", "PostToStock", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_PostToStock)));
 
             this.Add(new TelroNex.SearchFilter.SearchDecorator("", "", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_DetailSearchFields)));
-            this.Add(new TelroNex.SearchFilter.Filter("B", "ItemCode", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_ItemCode), TelroNex.SearchFilter.FilterControlType.Both));
+            this.Add(new TelroNex.SearchFilter.Filter("B", "ItemCode", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_ItemCode), TelroNex.SearchFilter.FilterControlType.Item));
             this.Add(new TelroNex.SearchFilter.TextSearch("B", "Description", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_ItemDescription)));
             this.Add(new TelroNex.SearchFilter.MemoSearch("B", "FurtherDescription", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_ItemFurtherDescription)));
-            this.Add(new TelroNex.SearchFilter.Filter("B", "Location", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_Location), TelroNex.SearchFilter.FilterControlType.LocationPanel));
-            this.Add(new TelroNex.SearchFilter.Filter("B", "ProjNo", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_Project), TelroNex.SearchFilter.FilterControlType.ProjectPanel));
-            this.Add(new TelroNex.SearchFilter.Filter("B", "DeptNo", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_Department), TelroNex.SearchFilter.FilterControlType.DepartmentPanel));
+            this.Add(new TelroNex.SearchFilter.Filter("B", "Location", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_Location), TelroNex.SearchFilter.FilterControlType.Location));
+            this.Add(new TelroNex.SearchFilter.Filter("B", "ProjNo", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_Project), TelroNex.SearchFilter.FilterControlType.Project));
+            this.Add(new TelroNex.SearchFilter.Filter("B", "DeptNo", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_Department), TelroNex.SearchFilter.FilterControlType.Department));
             this.Add(new TelroNex.SearchFilter.TextSearch("B", "UOM", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_UOM)));
             this.Add(new TelroNex.SearchFilter.NumberSearch("B", "Qty", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_Quantity)));            
             this.Add(new TelroNex.SearchFilter.NumberSearch("B", "UnitPoint", CYDETOR.Localization.Localizer.GetString(BonusPointRedemptionStringId.Code_UnitPoint)));

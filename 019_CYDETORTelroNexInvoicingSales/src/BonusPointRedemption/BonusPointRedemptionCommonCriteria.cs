@@ -29,17 +29,17 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption
           	return aSearchCriteria;
         }
         
-    	protected Filter myDateFilter = new Filter("BP", "DocDate", Localizer.GetString(CommonString.DocDate), FilterControlType.DateRange);
-    	protected Filter myDocumentNoFilter = new Filter("BP", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.DocumentNoRange);
-    	protected Filter myDebtorFilter = new Filter("BP", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.DebtorCodeRange);
+    	protected Filter myDateFilter = new Filter("BP", "DocDate", Localizer.GetString(CommonString.DocDate), FilterControlType.Date);
+    	protected Filter myDocumentNoFilter = new Filter("BP", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.BonusPointRedemption);
+    	protected Filter myDebtorFilter = new Filter("BP", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.Debtor);
 		/// <summary>
 		/// Debtor type is read from the "B" source while every other filter uses "BP", so the query
 		/// must expose both aliases.
 		/// </summary>
 		protected Filter myDebtorTypeFilter = new Filter("B", "DebtorType", Localizer.GetString(CommonString.DebtorType), FilterControlType.DebtorType);
-		protected Filter myBonusPointAccFilter = new Filter("BP", "MemberNo", Localizer.GetString(CommonString.MemberNo), FilterControlType.Text);
+		protected Filter myBonusPointAccFilter = new Filter("BP", "MemberNo", Localizer.GetString(CommonString.MemberNo), FilterControlType.Member);
         protected BonusPointRedemptionPrintOption myReportTypeOption = BonusPointRedemptionPrintOption.PrintBonusPointRedemptionListing;
-        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.IncludeCancelledDocument;
+        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.All;
         
         public BonusPointRedemptionCommonCriteria()
         {
@@ -126,7 +126,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption
         	// This fallback applies only when the base list is empty and no filter line is added.
         	if (result.Count == 0)
         	{
-        		result.Add(Localizer.GetString(ReportCriteriaStringId.Report_FilterOptDefault));
+        		result.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
         	}
         
         	return result;

@@ -20,22 +20,22 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption
         private bool myAdvancedOptions = false;
 
         #region Filters
-        protected Filter myItemCode = new Filter("C", "ItemCode", Localizer.GetString(CommonString.ItemCode), FilterControlType.ItemSearch);
+        protected Filter myItemCode = new Filter("C", "ItemCode", Localizer.GetString(CommonString.ItemCode), FilterControlType.Item);
         public Filter ItemCodeFilter { get { return myItemCode; } }
 
-        protected Filter myItemGroup = new Filter("D", "ItemGroup", Localizer.GetString(CommonString.ItemGroup), FilterControlType.ItemGroupMultiSelect);
+        protected Filter myItemGroup = new Filter("D", "ItemGroup", Localizer.GetString(CommonString.ItemGroup), FilterControlType.ItemGroup);
         public Filter ItemGroupFilter { get { return myItemGroup; } }
 
-        protected Filter myItemType = new Filter("D", "ItemType", Localizer.GetString(CommonString.ItemType), FilterControlType.Dropdown);
+        protected Filter myItemType = new Filter("D", "ItemType", Localizer.GetString(CommonString.ItemType), FilterControlType.ItemType);
         public Filter ItemTypeFilter { get { return myItemType; } }
 
-        protected Filter myLocation = new Filter("C", "Location", Localizer.GetString(CommonString.Location), FilterControlType.LocationSearch);
+        protected Filter myLocation = new Filter("C", "Location", Localizer.GetString(CommonString.Location), FilterControlType.Location);
         public Filter LocationFilter { get { return myLocation; } }
 
-        protected Filter myProjNo = new Filter("C", "ProjNo", Localizer.GetString(CommonString.ProjectNo), FilterControlType.ProjectSearch);
+        protected Filter myProjNo = new Filter("C", "ProjNo", Localizer.GetString(CommonString.ProjectNo), FilterControlType.Project);
         public Filter ProjecNoFilter { get { return myProjNo; } }
         
-        protected Filter myDeptNo = new Filter("C", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), FilterControlType.DepartmentSearch);
+        protected Filter myDeptNo = new Filter("C", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), FilterControlType.Department);
         public Filter DeptNoFilter { get { return myDeptNo; } }
 
         #endregion
@@ -101,7 +101,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption
 
             // The fallback line is added only when neither the base class nor any filter here
             // produced a line; a single base line suppresses it.
-            if (aList.Count == 0) aList.Add(Localizer.GetString(ReportCriteriaStringId.ShowAllTransactions));
+            if (aList.Count == 0) aList.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 
             return aList;
         }

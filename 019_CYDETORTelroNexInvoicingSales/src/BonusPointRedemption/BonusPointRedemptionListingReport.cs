@@ -609,7 +609,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption {
 					whereSQL = searchWhereSQL;
 				}
 
-				if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Only) {
+				if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled) {
 					if (whereSQL.Length > 0) {
 						// BP is the redemption alias in DocumentStyleReportingBasicSearchSQL, so
 						// this text works only in that query.
@@ -617,7 +617,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption {
 					} else {
 						whereSQL = " BP.Cancelled = 'T' ";
 					}
-				} else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.None) {
+				} else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled) {
 					if (whereSQL.Length > 0) {
 						whereSQL += " And BP.Cancelled = 'F' ";
 					} else {

@@ -66,7 +66,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption
         public FormBonusPointRedemptionCmd(CYDETOR.Data.DBSetting dbSetting)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             this.bonusPointRedemptionGrid1.ShowTickColumn = false;
             this.bonusPointRedemptionGrid1.Initialize(dbSetting);
 

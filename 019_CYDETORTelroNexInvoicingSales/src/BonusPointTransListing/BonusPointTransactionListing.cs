@@ -202,7 +202,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointTransListing
         protected CYDETOR.TelroNex.SearchFilter.Filter mySalesAgentFilter = new CYDETOR.TelroNex.SearchFilter.Filter("C", "SalesAgent");
         protected CYDETOR.TelroNex.SearchFilter.Filter myMemberTypeFilter = new CYDETOR.TelroNex.SearchFilter.Filter("B", "MemberType");
         protected CYDETOR.TelroNex.SearchFilter.Filter myDebtorFilter = new CYDETOR.TelroNex.SearchFilter.Filter("B", "DebtorCode");
-        protected CYDETOR.TelroNex.SearchFilter.Filter myAreaCodeFilter = new CYDETOR.TelroNex.SearchFilter.Filter("B", "AreaCode", CYDETOR.Localization.Localizer.GetString(BonusPointTransListingString.AreaCode, new object[0]), FilterControlType.RealTimeSearchControl);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myAreaCodeFilter = new CYDETOR.TelroNex.SearchFilter.Filter("B", "AreaCode", CYDETOR.Localization.Localizer.GetString(BonusPointTransListingString.AreaCode, new object[0]), FilterControlType.Area);
 
         public BonusPointTransactionListingFormCriteria(CYDETOR.Data.DBSetting dbSetting)
         {
@@ -246,7 +246,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointTransListing
             // If no filter text was added, the "no criteria" entry is listed in its place.
             if (filterOptionsText.Count == 0)
             {
-                filterOptionsText.Add(CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.SearchFilter.ReportCriteriaStringId.NoCriteria, new object[0]));
+                filterOptionsText.Add(CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.SearchFilter.ReportCriteriaStringId.NoFilter, new object[0]));
             }
             return filterOptionsText;
         }
@@ -788,7 +788,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointTransListing
             // The report must be a BaseReport, because the formatter needs its DBSetting to format
             // the point and date columns.
             ReportFormatter formatter = new ReportFormatter(((CYDETOR.TelroNex.Report.BaseReport)report).DBSetting);
-            formatter.AddColumnFormat("DocDate", FormatStringType.ShortDateTime);
+            formatter.AddColumnFormat("DocDate", FormatStringType.DateTime);
             formatter.AddColumnFormat("Points", FormatStringType.MemberPoint);
             formatter.AddColumnFormat("Balance", FormatStringType.MemberPoint);
             formatter.AddColumnFormat("TotalPoint", FormatStringType.MemberPoint);

@@ -28,8 +28,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 		protected Filter myItemGroup = new Filter("I", "ItemGroup", Localizer.GetString(DetailListingGroupByOption.ItemGroup), FilterControlType.ItemGroup);
 		protected Filter myItemType = new Filter("I", "ItemType", Localizer.GetString(DetailListingGroupByOption.ItemType), FilterControlType.ItemType);
 		protected Filter myLocation = new Filter("XSDTL", "Location", Localizer.GetString(DetailListingGroupByOption.Location), FilterControlType.Location);
-		protected Filter myProjNo = new Filter("XSDTL", "ProjNo", Localizer.GetString(DetailListingGroupByOption.ProjectNo), FilterControlType.ProjectNo);
-		protected Filter myDeptNo = new Filter("XSDTL", "DeptNo", Localizer.GetString(DetailListingGroupByOption.DepartmentNo), FilterControlType.DepartmentNo);
+		protected Filter myProjNo = new Filter("XSDTL", "ProjNo", Localizer.GetString(DetailListingGroupByOption.ProjectNo), FilterControlType.Project);
+		protected Filter myDeptNo = new Filter("XSDTL", "DeptNo", Localizer.GetString(DetailListingGroupByOption.DepartmentNo), FilterControlType.Department);
 		protected DetailListingSortByOption myDetailListingSortByOption=DetailListingSortByOption.Date;
 		protected DetailListingGroupByOption myDetailListingGroupByOption;
 

@@ -782,7 +782,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
                     strWhere = tmpString;
                 }
 
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
 
                     if (strWhere.Length > 0)

@@ -309,9 +309,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             row["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
 
             // Any option other than the two named ones is shown as uncancelled.
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
                 row["CancelledStatus"] = "Show All";
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelledOnly)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 row["CancelledStatus"] = "Show Cancelled";
             else
                 row["CancelledStatus"] = "Show Uncancelled";
@@ -998,14 +998,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
                 if (sql.Length > 0)
                     whereSQL = sql;
 
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelledOnly)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (whereSQL.Length > 0)
                         whereSQL += " And XS.Cancelled = 'T' ";
                     else
                         whereSQL = " XS.Cancelled = 'T' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUncancelledOnly)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (whereSQL.Length > 0)
                         whereSQL += " And XS.Cancelled = 'F' ";

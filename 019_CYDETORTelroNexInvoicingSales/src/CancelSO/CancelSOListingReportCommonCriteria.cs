@@ -25,10 +25,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 		/// Filter table aliases differ: "XS" filters apply to the cancelled order header, "D"
 		/// filters to the joined customer table, so the report query must join both aliases.
 		/// </summary>
-		protected Filter myDateFilter = new Filter("XS", "DocDate", Localizer.GetString(CancelSOStringId.Code_DocumentDate), FilterControlType.DateRange);
-		protected Filter myDocumentNoFilter=new Filter("XS", "DocNo", Localizer.GetString(ListingSortByOption.DocumentNo), FilterControlType.Text);
+		protected Filter myDateFilter = new Filter("XS", "DocDate", Localizer.GetString(CancelSOStringId.Code_DocumentDate), FilterControlType.Date);
+		protected Filter myDocumentNoFilter=new Filter("XS", "DocNo", Localizer.GetString(ListingSortByOption.DocumentNo), FilterControlType.CancelSO);
 		protected Filter myDebtorFilter=new Filter("XS", "DebtorCode", Localizer.GetString(ListingGroupByOption.DebtorCode), FilterControlType.Debtor);
-		protected Filter myAgentFilter=new Filter("XS", "SalesAgent", Localizer.GetString(CancelSOStringId.Code_SalesAgent), FilterControlType.Agent);
+		protected Filter myAgentFilter=new Filter("XS", "SalesAgent", Localizer.GetString(CancelSOStringId.Code_SalesAgent), FilterControlType.SalesAgent);
 		protected Filter myCurrencyFilter=new Filter("XS", "CurrencyCode", Localizer.GetString(CancelSOStringId.Code_CurrencyCode), FilterControlType.Currency);
 		protected Filter myAreaFilter=new Filter("D", "AreaCode", Localizer.GetString(CancelSOStringId.AreaCode), FilterControlType.Area);
 		protected Filter myDebtorTypeFilter=new Filter("D", "DebtorType", Localizer.GetString(ListingGroupByOption.DebtorType), FilterControlType.DebtorType);

@@ -235,16 +235,16 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             // A decorator with empty alias and column acts as a section caption, not a filter.
             this.Add(new SearchDecorator("", "", Localizer.GetString(CancelSOStringId.Code_MasterSearchFields)));
             this.Add(new Filter("XS", "DocNo", Localizer.GetString(CancelSOStringId.Code_CancelSONo),
-                FilterControlType.TextBox));
+                FilterControlType.CancelSO));
             this.Add(new Filter("XS", "DocDate", Localizer.GetString(CancelSOStringId.Code_CancelSODate),
-                FilterControlType.DateRange));
+                FilterControlType.Date));
             this.Add(new Filter("XS", "DebtorCode", Localizer.GetString(CancelSOStringId.Code_DebtorCode),
                 FilterControlType.Debtor));
             // Filters the displayed credit term column DisplayTerm rather than a stored term code.
             this.Add(new Filter("XS", "DisplayTerm", Localizer.GetString(CancelSOStringId.Code_CreditTerm),
-                FilterControlType.CreditTerm));
+                FilterControlType.DisplayTerm));
             this.Add(new Filter("XS", "SalesAgent", Localizer.GetString(CancelSOStringId.Code_SalesAgent),
-                FilterControlType.EntityComboBox));
+                FilterControlType.SalesAgent));
             this.Add(new TextSearch("XS", "DebtorName", Localizer.GetString(CancelSOStringId.Code_DebtorName)));
             this.Add(new TextSearch("XS", "Phone1", Localizer.GetString(CancelSOStringId.Code_Phone)));
             this.Add(new TextSearch("XS", "Fax1", Localizer.GetString(CancelSOStringId.Code_Fax)));
@@ -265,7 +265,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             this.Add(new TextSearch("XS", "DeliverContact", Localizer.GetString(CancelSOStringId.Code_DeliverContact)));
             this.Add(new TextSearch("XS", "SalesExemptionNo", Localizer.GetString(CancelSOStringId.Code_SalesExemptionNo)));
             this.Add(new Filter("XS", "SalesExemptionExpiryDate", Localizer.GetString(CancelSOStringId.Code_SalesExemptionExpiryDate),
-               FilterControlType.DateRange));
+               FilterControlType.Date));
             this.Add(new NumberSearch("XS", "Total", Localizer.GetString(CancelSOStringId.Code_Total)));
             this.Add(new NumberSearch("XS", "Footer1Amt", Localizer.GetString(CancelSOStringId.Code_Footer1Amount)));
             this.Add(new NumberSearch("XS", "Footer2Amt", Localizer.GetString(CancelSOStringId.Code_Footer2Amount)));
@@ -290,9 +290,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             this.Add(new Filter("XS", "LastModifiedUserID", Localizer.GetString(CancelSOStringId.Code_LastModifiedUser),
                 FilterControlType.User));
             this.Add(new Filter("XS", "CreatedTimeStamp", Localizer.GetString(CancelSOStringId.Code_CreatedTimestamp),
-                FilterControlType.DateTimeRange));
+                FilterControlType.DateTime));
             this.Add(new Filter("XS", "LastModified", Localizer.GetString(CancelSOStringId.Code_LastModifiedTime),
-                FilterControlType.DateTimeRange));
+                FilterControlType.DateTime));
             // Cancelled is offered as a yes or no choice even though these are cancelled order
             // records.
             this.Add(new BooleanSearch("XS", "Cancelled", Localizer.GetString(CancelSOStringId.Code_CancelledDocument)));
@@ -307,7 +307,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             // matches if any of its lines matches.
             this.Add(new SearchDecorator("", "", Localizer.GetString(CancelSOStringId.Code_DetailSearchFields)));
             this.Add(new Filter("B", "ItemCode", Localizer.GetString(CancelSOStringId.Code_ItemCode),
-                FilterControlType.StockItem));
+                FilterControlType.Item));
             this.Add(new TextSearch("B", "Description", Localizer.GetString(CancelSOStringId.Code_ItemDescription)));
             this.Add(new MemoSearch("B", "FurtherDescription", Localizer.GetString(CancelSOStringId.Code_ItemFurtherDescription)));
             this.Add(new Filter("B", "Location", Localizer.GetString(CancelSOStringId.Code_Location),
@@ -326,9 +326,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             this.Add(new NumberSearch("B", "Tax", Localizer.GetString(CancelSOStringId.Code_Tax)));
             this.Add(new TextSearch("B", "YourPONo", Localizer.GetString(CancelSOStringId.Code_YourPONo)));
             this.Add(new Filter("B", "YourPODate", Localizer.GetString(CancelSOStringId.Code_YourPODate),
-                FilterControlType.DateRange));
+                FilterControlType.Date));
             this.Add(new Filter("B", "DeliveryDate", Localizer.GetString(CancelSOStringId.Code_DeliveryDate),
-                FilterControlType.DateRange));
+                FilterControlType.Date));
             // EstimatedDeliveryDate is searched as free text, unlike DeliveryDate which uses a
             // date range.
             this.Add(new TextSearch("B", "EstimatedDeliveryDate", Localizer.GetString(CancelSOStringId.Code_EstimatedDeliveryDate)));

@@ -396,14 +396,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 				if (criteriaSQL.Length > 0)
 					whereSQL = criteriaSQL;
 
-				if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.ShowCancelled)
+				if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
 				{
 					if (whereSQL.Length > 0)
 						whereSQL += " And CS.Cancelled = 'T' ";
 					else
 						whereSQL = " CS.Cancelled = 'T' ";
 				}
-				else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.ShowUncancelled)
+				else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.UnCancelled)
 				{
 					if (whereSQL.Length > 0)
 						whereSQL += " And CS.Cancelled = 'F' ";
@@ -759,9 +759,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 			reportOptionRow["CurrencyFilterTypeString"] = criteria.CurrencyFilter.ToFilterTypeString();
 			reportOptionRow["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
 			reportOptionRow["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
-            if (criteria.CancelledDocumentOption == CancelledDocumentOption.ShowAll)
+            if (criteria.CancelledDocumentOption == CancelledDocumentOption.All)
                 reportOptionRow["CancelledStatus"] = "Show All";
-            else if (criteria.CancelledDocumentOption == CancelledDocumentOption.ShowCancelled)
+            else if (criteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
                 reportOptionRow["CancelledStatus"] = "Show Cancelled";
             else
                 reportOptionRow["CancelledStatus"] = "Show Uncancelled";

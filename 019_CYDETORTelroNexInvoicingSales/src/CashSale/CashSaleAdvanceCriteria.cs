@@ -38,12 +38,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             // Filter uses the picker given by FilterControlType, TextSearch takes free text,
             // NumberSearch takes numeric ranges, BooleanSearch is a yes/no flag, and MemoSearch
             // searches long text.
-            this.Add(new Filter("CS", "DocNo", Localizer.GetString(CashSaleStringId.Code_CashSaleNo), FilterControlType.DebtorDocNoFilter));
+            this.Add(new Filter("CS", "DocNo", Localizer.GetString(CashSaleStringId.Code_CashSaleNo), FilterControlType.CashSale));
             this.Add(new Filter("CS", "DocDate", Localizer.GetString(CashSaleStringId.Code_CashSaleDate), FilterControlType.Date));
             this.Add(new Filter("CS", "DebtorCode", Localizer.GetString(CashSaleStringId.Code_DebtorCode), FilterControlType.Debtor));
-            this.Add(new Filter("CS", "DisplayTerm", Localizer.GetString(CashSaleStringId.Code_CreditTerm), FilterControlType.CreditTerm));
+            this.Add(new Filter("CS", "DisplayTerm", Localizer.GetString(CashSaleStringId.Code_CreditTerm), FilterControlType.DisplayTerm));
             this.Add(new Filter("CS", "SalesAgent", Localizer.GetString(CashSaleStringId.Code_SalesAgent), FilterControlType.SalesAgent));
-            this.Add(new Filter("CS", "ShipVia", Localizer.GetString(CashSaleStringId.Code_ShipVia), FilterControlType.Shipment));
+            this.Add(new Filter("CS", "ShipVia", Localizer.GetString(CashSaleStringId.Code_ShipVia), FilterControlType.ShippingMethod));
 
             this.Add(new TextSearch("CS", "ShipInfo", Localizer.GetString(CashSaleStringId.Code_ShippingInfo)));
             this.Add(new TextSearch("CS", "DebtorName", Localizer.GetString(CashSaleStringId.Code_DebtorName)));

@@ -179,9 +179,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             drOption["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
 
             // Any option other than the two named ones is shown as "Show Uncancelled".
-            if (criteria.CancelledDocumentOption == CancelledDocumentOption.IncludeCancelledAndUncancelled)
+            if (criteria.CancelledDocumentOption == CancelledDocumentOption.All)
                 drOption["CancelledStatus"] = "Show All";
-            else if (criteria.CancelledDocumentOption == CancelledDocumentOption.CancelledOnly)
+            else if (criteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
                 drOption["CancelledStatus"] = "Show Cancelled";
             else
                 drOption["CancelledStatus"] = "Show Uncancelled";
@@ -833,14 +833,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 
                 // IncludeCancelledAndUncancelled adds no condition. 'F' keeps uncancelled lines
                 // and 'T' keeps cancelled ones.
-                if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.UnCancelledOnly)
+                if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.UnCancelled)
                 {
                     if (result.Length > 0)
                         result += " And CS.Cancelled = 'F' ";
                     else
                         result = " CS.Cancelled = 'F' ";
                 }
-                else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.CancelledOnly)
+                else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
                 {
                     if (result.Length > 0)
                         result += " And CS.Cancelled = 'T' ";

@@ -21,13 +21,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
         /// text.
         /// </summary>
         private bool myAdvancedOptions;
-        protected SearchFilter.Filter myItemCode = new SearchFilter.Filter("CSDTL", "ItemCode", Localizer.GetString(CommonString.ItemCode), CYDETOR.TelroNex.SearchFilter.FilterControlType.ItemCodeList);
-        protected SearchFilter.Filter myItemGroup = new SearchFilter.Filter("I", "ItemGroup", Localizer.GetString(CommonString.ItemGroup), CYDETOR.TelroNex.SearchFilter.FilterControlType.ItemGroupList);
-        protected SearchFilter.Filter myItemType = new SearchFilter.Filter("I", "ItemType", Localizer.GetString(CommonString.ItemType), CYDETOR.TelroNex.SearchFilter.FilterControlType.ItemTypeList);
-        protected SearchFilter.Filter myLocation = new SearchFilter.Filter("CSDTL", "Location", Localizer.GetString(CommonString.Location), CYDETOR.TelroNex.SearchFilter.FilterControlType.LocationList);
-        protected SearchFilter.Filter myProjNo = new SearchFilter.Filter("CSDTL", "ProjNo", Localizer.GetString(CommonString.ProjectNo), CYDETOR.TelroNex.SearchFilter.FilterControlType.ProjectNoList);
-        protected SearchFilter.Filter myDeptNo = new SearchFilter.Filter("CSDTL", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), CYDETOR.TelroNex.SearchFilter.FilterControlType.DepartmentList);
-        protected SearchFilter.Filter myDeliveryDateFilter = new SearchFilter.Filter("CSDTL", "DeliveryDate", Localizer.GetString(CommonString.DeliveryDate), CYDETOR.TelroNex.SearchFilter.FilterControlType.DateInterval);
+        protected SearchFilter.Filter myItemCode = new SearchFilter.Filter("CSDTL", "ItemCode", Localizer.GetString(CommonString.ItemCode), CYDETOR.TelroNex.SearchFilter.FilterControlType.Item);
+        protected SearchFilter.Filter myItemGroup = new SearchFilter.Filter("I", "ItemGroup", Localizer.GetString(CommonString.ItemGroup), CYDETOR.TelroNex.SearchFilter.FilterControlType.ItemGroup);
+        protected SearchFilter.Filter myItemType = new SearchFilter.Filter("I", "ItemType", Localizer.GetString(CommonString.ItemType), CYDETOR.TelroNex.SearchFilter.FilterControlType.ItemType);
+        protected SearchFilter.Filter myLocation = new SearchFilter.Filter("CSDTL", "Location", Localizer.GetString(CommonString.Location), CYDETOR.TelroNex.SearchFilter.FilterControlType.Location);
+        protected SearchFilter.Filter myProjNo = new SearchFilter.Filter("CSDTL", "ProjNo", Localizer.GetString(CommonString.ProjectNo), CYDETOR.TelroNex.SearchFilter.FilterControlType.Project);
+        protected SearchFilter.Filter myDeptNo = new SearchFilter.Filter("CSDTL", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), CYDETOR.TelroNex.SearchFilter.FilterControlType.Department);
+        protected SearchFilter.Filter myDeliveryDateFilter = new SearchFilter.Filter("CSDTL", "DeliveryDate", Localizer.GetString(CommonString.DeliveryDate), CYDETOR.TelroNex.SearchFilter.FilterControlType.Date);
         /// <summary>
         /// This field has no initializer, so grouping starts at the enum's default member. Sorting
         /// starts at Date.

@@ -559,9 +559,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 
             // Any option other than ShowAll or ShowCancelledDocument is shown as "Show
             // Uncancelled".
-            if (criteria.CancelledDocumentOption == CancelledDocumentOption.ShowAll)
+            if (criteria.CancelledDocumentOption == CancelledDocumentOption.All)
                 row["CancelledStatus"] = "Show All";
-            else if (criteria.CancelledDocumentOption == CancelledDocumentOption.ShowCancelledDocument)
+            else if (criteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
                 row["CancelledStatus"] = "Show Cancelled";
             else
                 row["CancelledStatus"] = "Show Uncancelled";

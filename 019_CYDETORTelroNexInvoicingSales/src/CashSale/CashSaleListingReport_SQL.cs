@@ -344,12 +344,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                     strSQL = strWhere;
                 }
 
-                if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.ShowCancelledDocument)
+                if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
                 {
                     if (strSQL.Length > 0) strSQL += " And CS.Cancelled = 'T' ";
                     else strSQL = " CS.Cancelled = 'T' ";
                 }
-                else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.NotShowCancelledDocument)
+                else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.UnCancelled)
                 {
                     if (strSQL.Length > 0) strSQL += " And CS.Cancelled = 'F' ";
                     else strSQL = " CS.Cancelled = 'F' ";

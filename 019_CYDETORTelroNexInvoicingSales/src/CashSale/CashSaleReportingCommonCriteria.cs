@@ -24,14 +24,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
         /// kind of picker control the filter uses. The caption is resolved once, when the object is
         /// constructed.
         /// </summary>
-        protected SearchFilter.Filter myAgentFilter = new SearchFilter.Filter("CS", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), SearchFilter.FilterControlType.ComboBoxList);
-        protected SearchFilter.Filter myDateFilter = new SearchFilter.Filter("CS", "DocDate", Localizer.GetString(CommonString.DocDate), SearchFilter.FilterControlType.DateInterval);
-        protected SearchFilter.Filter myDocumentNoFilter = new SearchFilter.Filter("CS", "DocNo", Localizer.GetString(CommonString.DocNo), SearchFilter.FilterControlType.DocNoInterval);
-        protected SearchFilter.Filter myDebtorFilter = new SearchFilter.Filter("CS", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), SearchFilter.FilterControlType.DebtorCodeList);
-        protected SearchFilter.Filter myCurrencyFilter = new SearchFilter.Filter("CS", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), SearchFilter.FilterControlType.CurrencyIDList);
-        protected SearchFilter.Filter myAreaFilter = new SearchFilter.Filter("D", "AreaCode", Localizer.GetString(CommonString.AreaCode), CYDETOR.TelroNex.SearchFilter.FilterControlType.CommonList);
-        protected SearchFilter.Filter myDebtorTypeFilter = new SearchFilter.Filter("D", "DebtorType", Localizer.GetString(CommonString.DebtorType), CYDETOR.TelroNex.SearchFilter.FilterControlType.CheckBoxList);
-        protected SearchFilter.Filter mySalesLocationFilter = new SearchFilter.Filter("CS", "SalesLocation", Localizer.GetString(CommonString.SalesLocation),  CYDETOR.TelroNex.SearchFilter.FilterControlType.LocationList);
+        protected SearchFilter.Filter myAgentFilter = new SearchFilter.Filter("CS", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), SearchFilter.FilterControlType.SalesAgent);
+        protected SearchFilter.Filter myDateFilter = new SearchFilter.Filter("CS", "DocDate", Localizer.GetString(CommonString.DocDate), SearchFilter.FilterControlType.Date);
+        protected SearchFilter.Filter myDocumentNoFilter = new SearchFilter.Filter("CS", "DocNo", Localizer.GetString(CommonString.DocNo), SearchFilter.FilterControlType.CashSale);
+        protected SearchFilter.Filter myDebtorFilter = new SearchFilter.Filter("CS", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), SearchFilter.FilterControlType.Debtor);
+        protected SearchFilter.Filter myCurrencyFilter = new SearchFilter.Filter("CS", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), SearchFilter.FilterControlType.Currency);
+        protected SearchFilter.Filter myAreaFilter = new SearchFilter.Filter("D", "AreaCode", Localizer.GetString(CommonString.AreaCode), CYDETOR.TelroNex.SearchFilter.FilterControlType.Area);
+        protected SearchFilter.Filter myDebtorTypeFilter = new SearchFilter.Filter("D", "DebtorType", Localizer.GetString(CommonString.DebtorType), CYDETOR.TelroNex.SearchFilter.FilterControlType.DebtorType);
+        protected SearchFilter.Filter mySalesLocationFilter = new SearchFilter.Filter("CS", "SalesLocation", Localizer.GetString(CommonString.SalesLocation),  CYDETOR.TelroNex.SearchFilter.FilterControlType.Location);
         /// <summary>
         /// These two option values start at a full listing with cancelled documents included, until
         /// the user picks otherwise.

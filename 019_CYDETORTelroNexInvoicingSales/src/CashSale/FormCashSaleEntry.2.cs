@@ -56,7 +56,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                 throw new ArgumentNullException("editOption");
             myEditOption = editOption;
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             // The hash tables are built right after the designer controls exist, before any grid
             // setup that may read them.
             InitHashTables();

@@ -48,7 +48,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             myEditOption = editOption;
 
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             InitHashTables();
 
             myDBSetting = cashSale.Command.DBSetting;

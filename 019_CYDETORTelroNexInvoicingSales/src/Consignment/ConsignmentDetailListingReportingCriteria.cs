@@ -24,31 +24,31 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
         /// consignment header, CSGNDTL for its detail lines, C and D for the joined customer and
         /// item data.
         /// </summary>
-        protected Filter myAgentFilter = new Filter("CSGN", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.ComboBox_DataSet);
-        protected Filter myDateFilter = new Filter("CSGN", "DocDate", Localizer.GetString(CommonString.DocDate), FilterControlType.DateControlPeriod);
-        protected Filter myDocumentNoFilter = new Filter("CSGN", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.SearchTextBox_CSGN);
-        protected Filter myDebtorFilter = new Filter("CSGN", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.SearchTextBox_DB);
-        protected Filter myCurrencyFilter = new Filter("C", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.ComboBox_Currency);
-        protected Filter myAreaFilter = new Filter("C", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.SearchTextBox_Area);
-        protected Filter myDebtorTypeFilter = new Filter("C", "DebtorType", Localizer.GetString(CommonString.DebtorType), FilterControlType.ComboBox_DebtorType);
+        protected Filter myAgentFilter = new Filter("CSGN", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
+        protected Filter myDateFilter = new Filter("CSGN", "DocDate", Localizer.GetString(CommonString.DocDate), FilterControlType.Date);
+        protected Filter myDocumentNoFilter = new Filter("CSGN", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.Consignment);
+        protected Filter myDebtorFilter = new Filter("CSGN", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.Debtor);
+        protected Filter myCurrencyFilter = new Filter("C", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.Currency);
+        protected Filter myAreaFilter = new Filter("C", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.Area);
+        protected Filter myDebtorTypeFilter = new Filter("C", "DebtorType", Localizer.GetString(CommonString.DebtorType), FilterControlType.DebtorType);
         /// <summary>
         /// Item, location, project and department filter on the detail line rather than the header,
         /// so one document can match on some of its lines and not others.
         /// </summary>
-        protected Filter myItemFilter = new Filter("CSGNDTL", "ItemCode", Localizer.GetString(CommonString.ItemCode), FilterControlType.SearchTextBox_Item);
-        protected Filter myItemGroupFilter = new Filter("D", "ItemGroup", Localizer.GetString(CommonString.ItemGroup), FilterControlType.SearchTextBox_ItemGroup);
-        protected Filter myItemTypeFilter = new Filter("D", "ItemType", Localizer.GetString(CommonString.ItemType), FilterControlType.SearchTextBox_ItemType);
-        protected Filter myLocationFilter = new Filter("CSGNDTL", "Location", Localizer.GetString(CommonString.Location), FilterControlType.SearchTextBox_Location);
+        protected Filter myItemFilter = new Filter("CSGNDTL", "ItemCode", Localizer.GetString(CommonString.ItemCode), FilterControlType.Item);
+        protected Filter myItemGroupFilter = new Filter("D", "ItemGroup", Localizer.GetString(CommonString.ItemGroup), FilterControlType.ItemGroup);
+        protected Filter myItemTypeFilter = new Filter("D", "ItemType", Localizer.GetString(CommonString.ItemType), FilterControlType.ItemType);
+        protected Filter myLocationFilter = new Filter("CSGNDTL", "Location", Localizer.GetString(CommonString.Location), FilterControlType.Location);
 
-        protected Filter myProjectNoFilter = new Filter("CSGNDTL", "ProjNo", Localizer.GetString(CommonString.ProjectNo), FilterControlType.SearchTextBox_Project);
-        protected Filter myDepartmentNoFilter = new Filter("CSGNDTL", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), FilterControlType.SearchTextBox_Department);
+        protected Filter myProjectNoFilter = new Filter("CSGNDTL", "ProjNo", Localizer.GetString(CommonString.ProjectNo), FilterControlType.Project);
+        protected Filter myDepartmentNoFilter = new Filter("CSGNDTL", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), FilterControlType.Department);
 
         /// <summary>
         /// Defaults apply to a fresh criteria object: sorted by date, with cancelled documents
         /// printed.
         /// </summary>
         private DetailListingSortByOption mySortBy = DetailListingSortByOption.Date;
-        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.PrintCancelled;
+        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.All;
 
 
 
@@ -287,7 +287,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             // The cancelled-document line is always added above, so this fallback can only fire if
             // that line is removed.
             if (arrayList.Count == 0)
-                arrayList.Add(Localizer.GetString(ReportCriteriaStringId.AllDocumentsForTheFollowingSearch));
+                arrayList.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 
             return arrayList;
         }

@@ -80,13 +80,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             Add(new SearchDecorator("", "", Localizer.GetString(ConsignmentStringId.Code_MasterSearchFields)));
             // Every header field uses alias "A" and every line field uses "B". A new field needs
             // the alias of the table its column belongs to.
-            Add(new Filter("A", "DocNo", Localizer.GetString(ConsignmentStringId.Code_ConsignmentNo), FilterControlType.FilterControlType_DocNo));
-            Add(new Filter("A", "DocDate", Localizer.GetString(ConsignmentStringId.Code_ConsignmentDate), FilterControlType.FilterControlType_Date));
-            Add(new Filter("A", "DebtorCode", Localizer.GetString(ConsignmentStringId.Code_DebtorCode), FilterControlType.FilterControlType_DebtorCode));
+            Add(new Filter("A", "DocNo", Localizer.GetString(ConsignmentStringId.Code_ConsignmentNo), FilterControlType.Consignment));
+            Add(new Filter("A", "DocDate", Localizer.GetString(ConsignmentStringId.Code_ConsignmentDate), FilterControlType.Date));
+            Add(new Filter("A", "DebtorCode", Localizer.GetString(ConsignmentStringId.Code_DebtorCode), FilterControlType.Debtor));
             Add(new TextSearch("A", "DebtorName", Localizer.GetString(ConsignmentStringId.Code_DebtorName)));
             Add(new TextSearch("A", "Ref", Localizer.GetString(ConsignmentStringId.Code_Ref)));
             Add(new TextSearch("A", "Description", Localizer.GetString(ConsignmentStringId.Code_Description)));
-            Add(new Filter("A", "SalesAgent", Localizer.GetString(ConsignmentStringId.Code_SalesAgent), FilterControlType.FilterControlType_SALESAGENT));
+            Add(new Filter("A", "SalesAgent", Localizer.GetString(ConsignmentStringId.Code_SalesAgent), FilterControlType.SalesAgent));
             Add(new MemoSearch("A", "Note", Localizer.GetString(ConsignmentStringId.Code_Note)));
             Add(new TextSearch("A", "Remark1", Localizer.GetString(ConsignmentStringId.Code_Remark1)));
             Add(new TextSearch("A", "Remark2", Localizer.GetString(ConsignmentStringId.Code_Remark2)));
@@ -98,12 +98,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             Add(new TextSearch("A", "RefDocNo", Localizer.GetString(ConsignmentStringId.Code_RefDocNo)));
             Add(new TextSearch("A", "SalesLocation", Localizer.GetString(ConsignmentStringId.Code_SalesLocation)));
 
-            Add(new Filter("A", "CreatedUserID", Localizer.GetString(ConsignmentStringId.Code_CreatedUserID), FilterControlType.FilterControlType_USER));
-            Add(new Filter("A", "LastModifiedUserID", Localizer.GetString(ConsignmentStringId.Code_LastModifiedUserID), FilterControlType.FilterControlType_USER));
+            Add(new Filter("A", "CreatedUserID", Localizer.GetString(ConsignmentStringId.Code_CreatedUserID), FilterControlType.User));
+            Add(new Filter("A", "LastModifiedUserID", Localizer.GetString(ConsignmentStringId.Code_LastModifiedUserID), FilterControlType.User));
             // CreatedTimeStamp and LastModified use the DateTime control type, so a time of day
             // can be given as well as a date.
-            Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(ConsignmentStringId.Code_CreatedTimestamp), FilterControlType.FilterControlType_DateTime));
-            Add(new Filter("A", "LastModified", Localizer.GetString(ConsignmentStringId.Code_LastModified), FilterControlType.FilterControlType_DateTime));
+            Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(ConsignmentStringId.Code_CreatedTimestamp), FilterControlType.DateTime));
+            Add(new Filter("A", "LastModified", Localizer.GetString(ConsignmentStringId.Code_LastModified), FilterControlType.DateTime));
 
             // Cancelled is a boolean search, unlike the other header fields, which take text,
             // lookups or dates.
@@ -115,14 +115,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             new CYDETOR.TelroNex.UDF.UDFUtil(dbSetting).AddUDFIntoAdvancedSearch(this, "CSGN", "A");
 
             Add(new SearchDecorator("", "", Localizer.GetString(ConsignmentStringId.Code_DetailSearchFields)));
-            Add(new Filter("B", "ItemCode", Localizer.GetString(ConsignmentStringId.Code_ItemCode), FilterControlType.FilterControlType_ITEM));
-            Add(new Filter("B", "Location", Localizer.GetString(ConsignmentStringId.Code_Location), FilterControlType.FilterControlType_LOCATION));
+            Add(new Filter("B", "ItemCode", Localizer.GetString(ConsignmentStringId.Code_ItemCode), FilterControlType.Item));
+            Add(new Filter("B", "Location", Localizer.GetString(ConsignmentStringId.Code_Location), FilterControlType.Location));
             // Description exists under both aliases. The "A" entry is the document description and
             // this one is the item description, and each has its own caption.
             Add(new TextSearch("B", "Description", Localizer.GetString(ConsignmentStringId.Code_ItemDescription)));
             Add(new MemoSearch("B", "FurtherDescription", Localizer.GetString(ConsignmentStringId.Code_ItemFurtherDescription)));
-            Add(new Filter("B", "ProjNo", Localizer.GetString(ConsignmentStringId.Code_Project), FilterControlType.FilterControlType_PROJECT));
-            Add(new Filter("B", "DeptNo", Localizer.GetString(ConsignmentStringId.Code_Department), FilterControlType.FilterControlType_DEPARTMENT));
+            Add(new Filter("B", "ProjNo", Localizer.GetString(ConsignmentStringId.Code_Project), FilterControlType.Project));
+            Add(new Filter("B", "DeptNo", Localizer.GetString(ConsignmentStringId.Code_Department), FilterControlType.Department));
             Add(new TextSearch("B", "BatchNo", Localizer.GetString(ConsignmentStringId.Code_BatchNo)));
             Add(new TextSearch("B", "UOM", Localizer.GetString(ConsignmentStringId.Code_UOM)));
             // Qty is the only numeric search in this class.
@@ -145,13 +145,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
         public ConsignmentDetailListingAdvancedCriteria()
         {
             Add(new SearchDecorator("", "", Localizer.GetString(ConsignmentStringId.Code_MasterSearchFields)));
-            Add(new Filter("A", "DocNo", Localizer.GetString(ConsignmentStringId.Code_ConsignmentNo), FilterControlType.FilterControlType_DocNo));
-            Add(new Filter("A", "DocDate", Localizer.GetString(ConsignmentStringId.Code_ConsignmentDate), FilterControlType.FilterControlType_Date));
-            Add(new Filter("A", "DebtorCode", Localizer.GetString(ConsignmentStringId.Code_DebtorCode), FilterControlType.FilterControlType_DebtorCode));
+            Add(new Filter("A", "DocNo", Localizer.GetString(ConsignmentStringId.Code_ConsignmentNo), FilterControlType.Consignment));
+            Add(new Filter("A", "DocDate", Localizer.GetString(ConsignmentStringId.Code_ConsignmentDate), FilterControlType.Date));
+            Add(new Filter("A", "DebtorCode", Localizer.GetString(ConsignmentStringId.Code_DebtorCode), FilterControlType.Debtor));
             Add(new TextSearch("A", "DebtorName", Localizer.GetString(ConsignmentStringId.Code_DebtorName)));
             Add(new TextSearch("A", "Ref", Localizer.GetString(ConsignmentStringId.Code_Ref)));
             Add(new TextSearch("A", "Description", Localizer.GetString(ConsignmentStringId.Code_Description)));
-            Add(new Filter("A", "SalesAgent", Localizer.GetString(ConsignmentStringId.Code_SalesAgent), FilterControlType.FilterControlType_SALESAGENT));
+            Add(new Filter("A", "SalesAgent", Localizer.GetString(ConsignmentStringId.Code_SalesAgent), FilterControlType.SalesAgent));
             Add(new MemoSearch("A", "Note", Localizer.GetString(ConsignmentStringId.Code_Note)));
             Add(new TextSearch("A", "Remark1", Localizer.GetString(ConsignmentStringId.Code_Remark1)));
             Add(new TextSearch("A", "Remark2", Localizer.GetString(ConsignmentStringId.Code_Remark2)));
@@ -159,21 +159,21 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             Add(new TextSearch("A", "Remark4", Localizer.GetString(ConsignmentStringId.Code_Remark4)));
 
             Add(new TextSearch("A", "RefDocNo", Localizer.GetString(ConsignmentStringId.Code_RefDocNo)));
-            Add(new Filter("A", "CreatedUserID", Localizer.GetString(ConsignmentStringId.Code_CreatedUserID), FilterControlType.FilterControlType_USER));
-            Add(new Filter("A", "LastModifiedUserID", Localizer.GetString(ConsignmentStringId.Code_LastModifiedUserID), FilterControlType.FilterControlType_USER));
+            Add(new Filter("A", "CreatedUserID", Localizer.GetString(ConsignmentStringId.Code_CreatedUserID), FilterControlType.User));
+            Add(new Filter("A", "LastModifiedUserID", Localizer.GetString(ConsignmentStringId.Code_LastModifiedUserID), FilterControlType.User));
             // This class uses the Date control type for both timestamp fields, while the advanced
             // consignment search uses DateTime. Only the date part can be entered here.
-            Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(ConsignmentStringId.Code_CreatedTimestamp), FilterControlType.FilterControlType_Date));
-            Add(new Filter("A", "LastModified", Localizer.GetString(ConsignmentStringId.Code_LastModified), FilterControlType.FilterControlType_Date));
+            Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(ConsignmentStringId.Code_CreatedTimestamp), FilterControlType.DateTime));
+            Add(new Filter("A", "LastModified", Localizer.GetString(ConsignmentStringId.Code_LastModified), FilterControlType.DateTime));
 
             Add(new BooleanSearch("A", "Cancelled", Localizer.GetString(ConsignmentStringId.Code_CancelledDocument)));
 
-            Add(new Filter("B", "ItemCode", Localizer.GetString(ConsignmentStringId.Code_ItemCode), FilterControlType.FilterControlType_ITEM));
-            Add(new Filter("B", "Location", Localizer.GetString(ConsignmentStringId.Code_Location), FilterControlType.FilterControlType_LOCATION));
+            Add(new Filter("B", "ItemCode", Localizer.GetString(ConsignmentStringId.Code_ItemCode), FilterControlType.Item));
+            Add(new Filter("B", "Location", Localizer.GetString(ConsignmentStringId.Code_Location), FilterControlType.Location));
             Add(new TextSearch("B", "Description", Localizer.GetString(ConsignmentStringId.Code_ItemDescription)));
             Add(new MemoSearch("B", "FurtherDescription", Localizer.GetString(ConsignmentStringId.Code_ItemFurtherDescription)));
-            Add(new Filter("B", "ProjNo", Localizer.GetString(ConsignmentStringId.Code_Project), FilterControlType.FilterControlType_PROJECT));
-            Add(new Filter("B", "DeptNo", Localizer.GetString(ConsignmentStringId.Code_Department), FilterControlType.FilterControlType_DEPARTMENT));
+            Add(new Filter("B", "ProjNo", Localizer.GetString(ConsignmentStringId.Code_Project), FilterControlType.Project));
+            Add(new Filter("B", "DeptNo", Localizer.GetString(ConsignmentStringId.Code_Department), FilterControlType.Department));
             Add(new TextSearch("B", "BatchNo", Localizer.GetString(ConsignmentStringId.Code_BatchNo)));
             Add(new TextSearch("B", "UOM", Localizer.GetString(ConsignmentStringId.Code_UOM)));
             Add(new NumberSearch("B", "Qty", Localizer.GetString(ConsignmentStringId.Code_Quantity)));

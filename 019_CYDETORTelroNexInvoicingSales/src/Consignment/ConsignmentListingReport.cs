@@ -408,7 +408,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
                     else
                         sql = " CSGN.Cancelled = 'T' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (sql.Length > 0)
                         sql += " And CSGN.Cancelled = 'F' ";

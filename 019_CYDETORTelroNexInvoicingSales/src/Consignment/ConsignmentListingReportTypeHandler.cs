@@ -28,7 +28,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             oFormatter.AddColumnFormat(new string[] { "CreditLimit", "OverdueLimit" }, FormatStringType.Currency);
             oFormatter.AddColumnFormat(new string[] { "TotalQty", "Qty", "ConsignQty", "ReturnQty", "UOMRate", "UOMBalQty" }, FormatStringType.Quantity);
             oFormatter.AddColumnFormat("UOMPrice", FormatStringType.UnitCost);
-            oFormatter.AddColumnFormat(new string[] {"UOMCost", "UOMRealCost"}, FormatStringType.UnitCostLocal);
+            oFormatter.AddColumnFormat(new string[] {"UOMCost", "UOMRealCost"}, FormatStringType.Cost);
             oFormatter.AddColumnFormat(new string[] { "BatchManufacturedDate", "BatchExpiryDate" }, FormatStringType.Date);
 
             // Call this only after all formats are registered, because it applies what has been

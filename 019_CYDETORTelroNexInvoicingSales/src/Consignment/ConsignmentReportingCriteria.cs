@@ -19,14 +19,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
     public class ConsignmentReportingCriteria : ReportCriteria
     {
         // --------- Filters
-         protected Filter myAgentFilter = new Filter("CSGN", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgentControl);
-         protected Filter myDateFilter = new Filter("CSGN", "DocDate", Localizer.GetString(CommonString.DocDate), FilterControlType.DateFromToPickerControl);
-         protected Filter myDocumentNoFilter = new Filter("CSGN", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.DocNoFromToControl);
-         protected Filter myDebtorFilter = new Filter("CSGN", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.DebtorControl);
-         protected Filter myCurrencyFilter = new Filter("B","CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.CurrencyControl);
-         protected Filter myAreaFilter = new Filter("B", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.AreaControl);
-         protected Filter myDebtorTypeFilter = new Filter("B","DebtorType", Localizer.GetString(CommonString.DebtorType), FilterControlType.DebtorTypeControl);
-         protected Filter mySalesLocationFilter = new Filter("CSGN", "SalesLocation", Localizer.GetString(CommonString.SalesLocation), FilterControlType.SalesLocationControl);
+         protected Filter myAgentFilter = new Filter("CSGN", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
+         protected Filter myDateFilter = new Filter("CSGN", "DocDate", Localizer.GetString(CommonString.DocDate), FilterControlType.Date);
+         protected Filter myDocumentNoFilter = new Filter("CSGN", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.Consignment);
+         protected Filter myDebtorFilter = new Filter("CSGN", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.Debtor);
+         protected Filter myCurrencyFilter = new Filter("B","CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.Currency);
+         protected Filter myAreaFilter = new Filter("B", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.Area);
+         protected Filter myDebtorTypeFilter = new Filter("B","DebtorType", Localizer.GetString(CommonString.DebtorType), FilterControlType.DebtorType);
+         protected Filter mySalesLocationFilter = new Filter("CSGN", "SalesLocation", Localizer.GetString(CommonString.SalesLocation), FilterControlType.Location);
 
         public Filter DateFilter
         {
@@ -107,7 +107,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
          /// <summary>
          /// By default only documents that are not cancelled are listed.
          /// </summary>
-         protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.ShowNotCancelled;
+         protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.UnCancelled;
         public CancelledDocumentOption IsPrintCancelled
         {
             get { return myIsPrintCancelled; }
@@ -175,7 +175,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
 
             // Fallback when nothing was added, including the base lines, so the header never shows
             // an empty criteria block.
-            if (aText.Count == 0) aText.Add(Localizer.GetString(ReportCriteriaStringId.ShowAllRecord));
+            if (aText.Count == 0) aText.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             
             return aText;
         }

@@ -41,7 +41,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment {
         /// </summary>
         public FormConsignmentEntry() {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
         }
         #endregion
 
@@ -77,7 +77,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment {
             }
             myEditOption = editOption;
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
             if (this.DesignMode) { return; }
 

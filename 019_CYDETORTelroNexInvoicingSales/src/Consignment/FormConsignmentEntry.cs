@@ -32,7 +32,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
 		public FormConsignmentEntry()
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			this.AfterInitializeComponent();
 		}
 
 		public FormConsignmentEntry(Consignment consignment)
@@ -53,7 +53,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
 
 			InitializeComponent();
 
-			FormUtils.AfterInitializeComponent(this);
+			this.AfterInitializeComponent();
 
 			// In the designer, everything that needs a database is skipped.
 			if (this.DesignMode)

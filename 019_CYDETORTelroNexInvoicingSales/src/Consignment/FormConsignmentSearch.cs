@@ -375,7 +375,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
         public FormConsignmentSearch(ConsignmentCommand consignmentCmd)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             this.myInSearch = false;

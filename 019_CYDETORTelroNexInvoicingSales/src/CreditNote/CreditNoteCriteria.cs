@@ -224,11 +224,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote {
             // Heading for the header group. It is not a column filter, so the table and column are
             // empty.
             Add(new SearchDecorator("", "", Localizer.GetString(CreditNoteStringId.Code_MasterSearchFields)));
-            Add(new Filter("CN", "DocNo", Localizer.GetString(CreditNoteStringId.Code_CreditNoteNo), FilterControlType.Text));
+            Add(new Filter("CN", "DocNo", Localizer.GetString(CreditNoteStringId.Code_CreditNoteNo), FilterControlType.CreditNote));
             Add(new Filter("CN", "DocDate", Localizer.GetString(CreditNoteStringId.Code_CreditNoteDate), FilterControlType.DateTime));
-            Add(new Filter("CN", "DebtorCode", Localizer.GetString(CreditNoteStringId.Code_DebtorCode), FilterControlType.DebtorCode));
-            Add(new Filter("CN", "DisplayTerm", Localizer.GetString(CreditNoteStringId.Code_CreditTerm), FilterControlType.CreditTerm));
-            Add(new Filter("CN", "SalesAgent", Localizer.GetString(CreditNoteStringId.Code_SalesAgent), FilterControlType.AgentCode));
+            Add(new Filter("CN", "DebtorCode", Localizer.GetString(CreditNoteStringId.Code_DebtorCode), FilterControlType.Debtor));
+            Add(new Filter("CN", "DisplayTerm", Localizer.GetString(CreditNoteStringId.Code_CreditTerm), FilterControlType.DisplayTerm));
+            Add(new Filter("CN", "SalesAgent", Localizer.GetString(CreditNoteStringId.Code_SalesAgent), FilterControlType.SalesAgent));
             Add(new TextSearch("CN", "DebtorName", Localizer.GetString(CreditNoteStringId.Code_DebtorName)));
             Add(new TextSearch("CN", "Phone1", Localizer.GetString(CreditNoteStringId.Code_Phone)));
             Add(new TextSearch("CN", "Fax1", Localizer.GetString(CreditNoteStringId.Code_Fax)));
@@ -291,7 +291,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote {
             Add(new SearchDecorator("", "", Localizer.GetString(CreditNoteStringId.Code_DetailSearchFields)));
             // Detail columns use alias "B" here, while the simple search names the detail table
             // "CNDTL" directly. Keep "B" consistent across every entry in this group.
-            Add(new Filter("B", "ItemCode", Localizer.GetString(CreditNoteStringId.Code_ItemCode), FilterControlType.PickItemCode));
+            Add(new Filter("B", "ItemCode", Localizer.GetString(CreditNoteStringId.Code_ItemCode), FilterControlType.Item));
             Add(new TextSearch("B", "Description", Localizer.GetString(CreditNoteStringId.Code_ItemDescription)));
             Add(new MemoSearch("B", "FurtherDescription", Localizer.GetString(CreditNoteStringId.Code_ItemFurtherDescription)));
             Add(new Filter("B", "Location", Localizer.GetString(CreditNoteStringId.Code_Location), FilterControlType.Location));

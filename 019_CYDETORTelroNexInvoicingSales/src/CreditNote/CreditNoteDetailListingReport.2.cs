@@ -198,9 +198,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
             row["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
 
             // Any option other than ShowAll or ShowCancelledOnly is labelled as uncancelled.
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
                 row["CancelledStatus"] = "Show All";
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelledOnly)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 row["CancelledStatus"] = "Show Cancelled";
             else
                 row["CancelledStatus"] = "Show Uncancelled";
@@ -745,14 +745,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                     whereSql = filterSql;
 
                 // Cancelled is compared with 'T' and 'F'. ShowAll adds no condition.
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUnCancelledOnly)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (whereSql.Length > 0)
                         whereSql += " And CN.Cancelled = 'F' ";
                     else
                         whereSql = " CN.Cancelled = 'F' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelledOnly)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (whereSql.Length > 0)
                         whereSql += " And CN.Cancelled = 'T' ";

@@ -984,7 +984,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                     whereSql = tmpSql;
                 }
 
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (whereSql.Length > 0)
                         whereSql += " And CN.Cancelled = 'F' ";

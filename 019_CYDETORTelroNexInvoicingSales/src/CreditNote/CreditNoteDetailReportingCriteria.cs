@@ -26,8 +26,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
         /// which filters the header's SalesLocation.
         /// </summary>
         protected Filter myLocation = new Filter("CNDTL", "Location", Localizer.GetString(CommonString.Location), FilterControlType.Location);
-        protected Filter myProjNo = new Filter("CNDTL", "ProjNo", Localizer.GetString(CommonString.ProjectNo), FilterControlType.ProjNo);
-        protected Filter myDeptNo = new Filter("CNDTL", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), FilterControlType.DeptNo);
+        protected Filter myProjNo = new Filter("CNDTL", "ProjNo", Localizer.GetString(CommonString.ProjectNo), FilterControlType.Project);
+        protected Filter myDeptNo = new Filter("CNDTL", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), FilterControlType.Department);
 
         /// <summary>
         /// Plain flag that only holds the value; nothing in this class reads it.

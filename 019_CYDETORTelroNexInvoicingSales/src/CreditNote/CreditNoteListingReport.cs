@@ -313,7 +313,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
             row["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
 
 			// Any option other than Both or Cancelled is shown as "Show Uncancelled".
-			if (criteria.IsPrintCancelled == CancelledDocumentOption.Both)
+			if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
 				row["CancelledStatus"] = "Show All";
 			else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
 				row["CancelledStatus"] = "Show Cancelled";
@@ -1021,7 +1021,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                     else
                         whereSQL = " CN.Cancelled = 'T' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (whereSQL.Length > 0)
                         whereSQL = whereSQL + " And CN.Cancelled = 'F' ";

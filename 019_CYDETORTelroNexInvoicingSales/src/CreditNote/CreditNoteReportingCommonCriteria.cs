@@ -17,9 +17,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
         /// debtor) that the report query must define. Renaming an alias here without changing the
         /// query breaks the filter.
         /// </summary>
-        protected Filter myAgentFilter = new Filter("CN", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.Agent);
-        protected Filter myDateFilter = new Filter("CN", "DocDate", Localizer.GetString(CommonString.DocDate), FilterControlType.DateRange);
-        protected Filter myDocumentNoFilter = new Filter("CN", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.DocNoRange);
+        protected Filter myAgentFilter = new Filter("CN", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
+        protected Filter myDateFilter = new Filter("CN", "DocDate", Localizer.GetString(CommonString.DocDate), FilterControlType.Date);
+        protected Filter myDocumentNoFilter = new Filter("CN", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.CreditNote);
         protected Filter myDebtorFilter = new Filter("CN", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.Debtor);
         protected Filter myCurrencyFilter = new Filter("CN", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.Currency);
         /// <summary>
@@ -31,7 +31,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
         protected Filter mySalesLocationFilter = new Filter("CN", "SalesLocation", Localizer.GetString(CommonString.SalesLocation), FilterControlType.Location);
 
         protected CreditNoteListingReportTypeOption myReportTypeOption = CreditNoteListingReportTypeOption.PrintCreditNoteListing;
-        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.ExcludeCancelledDocument;
+        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.UnCancelled;
 
         public CreditNoteReportingCommonCriteria()
         {

@@ -40,7 +40,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
         public FormCreditNoteCmd(DBSetting dbSetting) 
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);

@@ -18,8 +18,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CustomerPriceList
 		protected Filter mySalesAgentFilter = new Filter("B", "DebtorSalesAgent", Localization.Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
 		protected Filter myAreaFilter = new Filter("B", "DebtorAreaCode", Localization.Localizer.GetString(CommonString.AreaCode), FilterControlType.Area);
 		protected Filter myDebtorTypeFilter = new Filter("B", "DebtorType", Localization.Localizer.GetString(CommonString.DebtorType), FilterControlType.DebtorType);
-		protected Filter myItemFilter = new Filter("C", "ItemCode", Localization.Localizer.GetString(CommonString.StockItem), FilterControlType.StockItem);
-		protected Filter myItemGroupFilter = new Filter("C", "ItemGroup", Localization.Localizer.GetString(CommonString.StockGroup), FilterControlType.StockGroup);
+		protected Filter myItemFilter = new Filter("C", "ItemCode", Localization.Localizer.GetString(CommonString.StockItem), FilterControlType.Item);
+		protected Filter myItemGroupFilter = new Filter("C", "ItemGroup", Localization.Localizer.GetString(CommonString.StockGroup), FilterControlType.ItemGroup);
 		protected Filter myItemTypeFilter = new Filter("C", "ItemType", Localization.Localizer.GetString(CommonString.ItemType), FilterControlType.ItemType);
 		protected Filter myPriceCategoryFilter = new Filter("E", "PriceCategory", Localization.Localizer.GetString(CommonString.PriceCategory), FilterControlType.PriceCategory);
 

@@ -24,12 +24,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             // A SearchDecorator with an empty table and column acts as a section heading between
             // groups of fields.
             base.Add(new SearchDecorator("", "", Localizer.GetString(DebitNoteStringId.Code_MasterSearchFields)));
-            base.Add(new Filter("DN", "DocNo", Localizer.GetString(DebitNoteStringId.Code_DebitNoteNo), FilterControlType.DocNo));
+            base.Add(new Filter("DN", "DocNo", Localizer.GetString(DebitNoteStringId.Code_DebitNoteNo), FilterControlType.DebitNote));
             base.Add(new Filter("DN", "DocDate", Localizer.GetString(DebitNoteStringId.Code_DebitNoteDate), FilterControlType.Date));
-            base.Add(new Filter("DN", "DebtorCode", Localizer.GetString(DebitNoteStringId.Code_DebtorCode), FilterControlType.DebtorCode));
+            base.Add(new Filter("DN", "DebtorCode", Localizer.GetString(DebitNoteStringId.Code_DebtorCode), FilterControlType.Debtor));
             // The filter targets "DisplayTerm" rather than a term code column, and uses the Term
             // control.
-            base.Add(new Filter("DN", "DisplayTerm", Localizer.GetString(DebitNoteStringId.Code_CreditTerm), FilterControlType.Term));
+            base.Add(new Filter("DN", "DisplayTerm", Localizer.GetString(DebitNoteStringId.Code_CreditTerm), FilterControlType.DisplayTerm));
             base.Add(new Filter("DN", "SalesAgent", Localizer.GetString(DebitNoteStringId.Code_SalesAgent), FilterControlType.SalesAgent));
             base.Add(new TextSearch("DN", "DebtorName", Localizer.GetString(DebitNoteStringId.Code_DebtorName)));
             base.Add(new TextSearch("DN", "Phone1", Localizer.GetString(DebitNoteStringId.Code_Phone)));
@@ -89,7 +89,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             base.Add(new SearchDecorator("", "", Localizer.GetString(DebitNoteStringId.Code_DetailSearchFields)));
             // Detail fields use the alias "B", whereas the simple criteria class names the detail
             // table "DNDTL" directly.
-            base.Add(new Filter("B", "ItemCode", Localizer.GetString(DebitNoteStringId.Code_ItemCode), FilterControlType.ItemCode));
+            base.Add(new Filter("B", "ItemCode", Localizer.GetString(DebitNoteStringId.Code_ItemCode), FilterControlType.Item));
             base.Add(new TextSearch("B", "Description", Localizer.GetString(DebitNoteStringId.Code_ItemDescription)));
             base.Add(new MemoSearch("B", "FurtherDescription", Localizer.GetString(DebitNoteStringId.Code_ItemFurtherDescription)));
             base.Add(new Filter("B", "Location", Localizer.GetString(DebitNoteStringId.Code_Location), FilterControlType.Location));

@@ -204,9 +204,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             row["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
             row["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
             // Any option other than ShowAll or ShowCancelled is shown as "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
                 row["CancelledStatus"] = "Show All";
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 row["CancelledStatus"] = "Show Cancelled";
             else
                 row["CancelledStatus"] = "Show Uncancelled";
@@ -809,14 +809,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 
                 // ShowAll adds no condition. The other two options test the 'F' or 'T' flag,
                 // joined with And when other filters exist.
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUncancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (sqlWhere.Length > 0)
                         sqlWhere += " And DN.Cancelled = 'F' ";
                     else
                         sqlWhere = " DN.Cancelled = 'F' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (sqlWhere.Length > 0)
                         sqlWhere += " And DN.Cancelled = 'T' ";

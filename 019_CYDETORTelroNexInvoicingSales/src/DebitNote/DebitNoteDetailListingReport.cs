@@ -641,14 +641,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                     strWhere = strFilter;
                 }
                 // Cancelled is stored as 'T' or 'F'. ShowAll adds no condition.
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUncancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (strWhere.Length > 0)
                     { strWhere = strWhere + " And DN.Cancelled = 'F' "; }
                     else
                     { strWhere = " DN.Cancelled = 'F' "; }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (strWhere.Length > 0)
                     { strWhere = strWhere + " And DN.Cancelled = 'T' "; }
@@ -872,11 +872,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             row["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
             row["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
             // Any option other than ShowAll or ShowCancelled is labelled "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
             {
                 row["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 row["CancelledStatus"] = "Show Cancelled";
             }

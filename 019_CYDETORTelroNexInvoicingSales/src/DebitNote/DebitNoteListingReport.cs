@@ -315,7 +315,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             {
                 row["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.CancelledOnly)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 row["CancelledStatus"] = "Show Cancelled";
             }
@@ -1056,7 +1056,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                     whereSQL = criteriaSQL;
                 }
 
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.CancelledOnly)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (whereSQL.Length > 0)
                     {
@@ -1067,7 +1067,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                         whereSQL = " DN.Cancelled = 'T' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (whereSQL.Length > 0)
                     {

@@ -22,9 +22,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
         /// debit note header and "D" for the debtor, so area and debtor type filter on the debtor
         /// record.
         /// </summary>
-        protected Filter myAgentFilter = new Filter("DN", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.TextBox_With_LOV);
+        protected Filter myAgentFilter = new Filter("DN", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
         protected Filter myDateFilter = new Filter("DN", "DocDate", Localizer.GetString(CommonString.DocDate), FilterControlType.Date);
-        protected Filter myDocumentNoFilter = new Filter("DN", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.LOV);
+        protected Filter myDocumentNoFilter = new Filter("DN", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.DebitNote);
         protected Filter myDebtorFilter = new Filter("DN", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.Debtor);
         protected Filter myCurrencyFilter = new Filter("DN", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.Currency);
         protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.Area);
@@ -33,7 +33,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
         #endregion
 
         protected DebitNoteListingReportTypeOption myReportTypeOption = DebitNoteListingReportTypeOption.PrintDebitNoteListing;
-        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.Ignore;
+        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.UnCancelled;
         /// <summary>
         /// The constructor stamps version 3 on each new criteria object; keep it equal to
         /// InitCurrentVersion.
@@ -210,7 +210,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 
             // Show all record if no filter selected
             if (filterOptions.Count == 0)
-                filterOptions.Add(Localizer.GetString(ReportCriteriaStringId.ShowAllRecord));
+                filterOptions.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 
             return filterOptions;
         }

@@ -422,7 +422,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
         public FormDebitNoteCmd(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
             // The script object is created before any handler that calls RunMethod can run.
             myScriptObject = ScriptManager.CreateObject(dbSetting, "DebitNoteCommandForm");

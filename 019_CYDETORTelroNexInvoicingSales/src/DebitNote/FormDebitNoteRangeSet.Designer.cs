@@ -640,7 +640,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
         public FormDebitNoteRangeSet(DBSetting dbSetting, List<string> itemCodeList)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             this.myDBSetting = dbSetting;
             this.myDecimalSetting = DecimalSetting.GetOrCreate(dbSetting);
             this.myItemCodeList = itemCodeList;

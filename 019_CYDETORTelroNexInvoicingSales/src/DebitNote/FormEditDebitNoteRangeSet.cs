@@ -215,7 +215,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 		{
 			InitializeComponent();
 
-			FormUtils.AfterInitializeComponent(this);
+			this.AfterInitializeComponent();
 			this.Icon = CYDETOR.TelroNex.Application.Icon;
 			myDBSetting = dbSetting;
 		}

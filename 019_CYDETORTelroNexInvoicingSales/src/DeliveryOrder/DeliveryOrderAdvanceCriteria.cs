@@ -26,13 +26,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
             // A decorator with an empty table and column opens a section. Entries added after it,
             // up to the next decorator, are listed under the header heading.
             Add(new SearchDecorator("", "", Localizer.GetString(DeliveryOrderStringId.Code_MasterSearchFields)));
-            Add(new Filter("DO", "DocNo", Localizer.GetString(DeliveryOrderStringId.Code_DeliveryOrderNo), FilterControlType.Text));
+            Add(new Filter("DO", "DocNo", Localizer.GetString(DeliveryOrderStringId.Code_DeliveryOrderNo), FilterControlType.DeliveryOrder));
             Add(new Filter("DO", "DocDate", Localizer.GetString(DeliveryOrderStringId.Code_DeliveryOrderDate), FilterControlType.Date));
-            Add(new Filter("DO", "DebtorCode", Localizer.GetString(DeliveryOrderStringId.Code_DebtorCode), FilterControlType.DebtorOrCreditor));
-            Add(new Filter("DO", "DisplayTerm", Localizer.GetString(DeliveryOrderStringId.Code_CreditTerm), FilterControlType.Term));
+            Add(new Filter("DO", "DebtorCode", Localizer.GetString(DeliveryOrderStringId.Code_DebtorCode), FilterControlType.Debtor));
+            Add(new Filter("DO", "DisplayTerm", Localizer.GetString(DeliveryOrderStringId.Code_CreditTerm), FilterControlType.DisplayTerm));
             
-            Add(new Filter("DO", "SalesAgent", Localizer.GetString(DeliveryOrderStringId.Code_SalesAgent), FilterControlType.Agent));
-            Add(new Filter("DO", "ShipVia", Localizer.GetString(DeliveryOrderStringId.Code_ShipVia), FilterControlType.ShipVia));
+            Add(new Filter("DO", "SalesAgent", Localizer.GetString(DeliveryOrderStringId.Code_SalesAgent), FilterControlType.SalesAgent));
+            Add(new Filter("DO", "ShipVia", Localizer.GetString(DeliveryOrderStringId.Code_ShipVia), FilterControlType.ShippingMethod));
 
             Add(new TextSearch("DO", "ShipInfo", Localizer.GetString(DeliveryOrderStringId.Code_ShippingInfo)));
             Add(new TextSearch("DO", "DebtorName", Localizer.GetString(DeliveryOrderStringId.Code_DebtorName)));
@@ -96,7 +96,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
             Add(new SearchDecorator("", "", Localizer.GetString(DeliveryOrderStringId.Code_DetailSearchFields)));
             // Detail entries use alias "B", not the "DODTL" alias used by the simple search. Keep
             // new detail fields on "B" so they match the detail UDF call below.
-            Add(new Filter("B", "ItemCode", Localizer.GetString(DeliveryOrderStringId.Code_ItemCode), FilterControlType.Stock));
+            Add(new Filter("B", "ItemCode", Localizer.GetString(DeliveryOrderStringId.Code_ItemCode), FilterControlType.Item));
             Add(new TextSearch("B", "Description", Localizer.GetString(DeliveryOrderStringId.Code_ItemDescription)));
             Add(new MemoSearch("B", "FurtherDescription", Localizer.GetString(DeliveryOrderStringId.Code_ItemFurtherDescription)));
             Add(new Filter("B", "Location", Localizer.GetString(DeliveryOrderStringId.Code_Location), FilterControlType.Location));

@@ -887,7 +887,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder {
 
             // The cancelled filter is appended with And only when other filters exist, so the
             // clause never starts with a bare And.
-            if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.CancelledDocument) {
+            if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled) {
                 if (sqlWhere.Length > 0) {
                     sqlWhere += " And DO.Cancelled = 'T' ";
                 }
@@ -895,7 +895,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder {
                     sqlWhere = " DO.Cancelled = 'T' ";
                 }
             }
-            else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.NotCancelledDocument) {
+            else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled) {
                 if (sqlWhere.Length > 0) {
                     sqlWhere += " And DO.Cancelled = 'F' ";
                 }

@@ -550,14 +550,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
 
                 // Cancelled holds 'T' or 'F'; the All option adds no condition. An empty return
                 // means no condition at all, and callers substitute (1=1).
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ExcludeCancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (whereStr.Length > 0)
                         whereStr += " And DO.Cancelled = 'F' ";
                     else
                         whereStr = " DO.Cancelled = 'F' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.CancelledOnly)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (whereStr.Length > 0)
                         whereStr += " And DO.Cancelled = 'T' ";
@@ -787,7 +787,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
             // Any option other than All and CancelledOnly prints as "Show Uncancelled".
             if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
                 reportOptionRow["CancelledStatus"] = "Show All";
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.CancelledOnly)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 reportOptionRow["CancelledStatus"] = "Show Cancelled";
             else
                 reportOptionRow["CancelledStatus"] = "Show Uncancelled";

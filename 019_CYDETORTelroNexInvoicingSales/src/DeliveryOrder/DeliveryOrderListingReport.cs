@@ -331,7 +331,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
             // Any value other than All or Yes is reported as "Show Uncancelled".
             if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
                 reportOptionRow["CancelledStatus"] = "Show All";
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Yes)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 reportOptionRow["CancelledStatus"] = "Show Cancelled";
             else
                 reportOptionRow["CancelledStatus"] = "Show Uncancelled";
@@ -1048,7 +1048,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                     whereSQL = searchCriteriaSQL;
 
                 // All adds no condition, so both cancelled and uncancelled orders are returned.
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Yes)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (whereSQL.Length > 0)
                     {
@@ -1059,7 +1059,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                         whereSQL = " DO.Cancelled = 'T' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.No)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (whereSQL.Length > 0)
                     {

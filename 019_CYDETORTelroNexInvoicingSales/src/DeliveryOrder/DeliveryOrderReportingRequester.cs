@@ -23,7 +23,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
         /// </summary>
         protected Filter myAgentFilter = new Filter("DO", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
         protected Filter myDateFilter = new Filter("DO", "DocDate", Localizer.GetString(CommonString.DocDate), FilterControlType.Date);
-        protected Filter myDocumentNoFilter = new Filter("DO", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.DOEntryFilter);
+        protected Filter myDocumentNoFilter = new Filter("DO", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.DeliveryOrder);
         protected Filter myDebtorFilter = new Filter("DO", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.Debtor);
         protected Filter myCurrencyFilter = new Filter("DO", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.Currency);
         protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.Area);
@@ -33,7 +33,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
         protected OutStandingPrintingOption myOutStandingPrintingOption;
         protected UOMOption myUOMOption;
 
-        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.NotCancelledDocument;
+        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.UnCancelled;
         protected DeliveryOrderListingReportTypeOption myReportTypeOption = DeliveryOrderListingReportTypeOption.PrintDeliveryOrderListing;
 
         /// <summary>
@@ -565,7 +565,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
         protected DateTime myToDate = DateTime.MinValue;
 
         protected Filter myAgentFilter = new Filter("DO", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
-        protected Filter myDocumentNoFilter = new Filter("DO", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.DOEntryFilter);
+        protected Filter myDocumentNoFilter = new Filter("DO", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.DeliveryOrder);
         protected Filter myDebtorFilter = new Filter("DO", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.Debtor);
         protected Filter myCurrencyFilter = new Filter("DO", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.Currency);
         protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.Area);

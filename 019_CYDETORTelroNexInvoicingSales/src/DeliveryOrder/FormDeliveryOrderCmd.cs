@@ -553,7 +553,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
             //
             this.InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);

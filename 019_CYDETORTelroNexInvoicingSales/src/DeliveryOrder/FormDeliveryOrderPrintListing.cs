@@ -152,7 +152,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
         {            
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
             // Script hooks OnFormInitialize and OnFormInquiry are looked up on this object by
             // method name and parameter type.

@@ -20,15 +20,15 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
         /// The first Filter argument is a table alias: "DR" filters on the return header, "D" on
         /// the debtor joined to it.
         /// </summary>
-        protected Filter myAgentFilter = new Filter("DR", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgentComboBox);
-        protected Filter myDateFilter = new Filter("DR", "DocDate", Localizer.GetString(CommonString.DocDate), FilterControlType.DateTimePicker);
-        protected Filter myDocumentNoFilter = new Filter("DR", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.DocNo);
-        protected Filter myDebtorFilter = new Filter("DR", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.DebtorDropDown);
-        protected Filter myCurrencyFilter = new Filter("DR", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.CurrencyCodeComboBox);
-        protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.AreaCodeComboBox);
-        protected Filter myDebtorTypeFilter = new Filter("D", "DebtorType", Localizer.GetString(CommonString.DebtorType), FilterControlType.DebtorTypeComboBox);
-        protected Filter mySalesLocationFilter = new Filter("DR", "SalesLocation", Localizer.GetString(CommonString.SalesLocation), FilterControlType.SalesLocation);
-        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.NoCancelledDocument;
+        protected Filter myAgentFilter = new Filter("DR", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
+        protected Filter myDateFilter = new Filter("DR", "DocDate", Localizer.GetString(CommonString.DocDate), FilterControlType.Date);
+        protected Filter myDocumentNoFilter = new Filter("DR", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.DeliveryReturn);
+        protected Filter myDebtorFilter = new Filter("DR", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.Debtor);
+        protected Filter myCurrencyFilter = new Filter("DR", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.Currency);
+        protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.Area);
+        protected Filter myDebtorTypeFilter = new Filter("D", "DebtorType", Localizer.GetString(CommonString.DebtorType), FilterControlType.DebtorType);
+        protected Filter mySalesLocationFilter = new Filter("DR", "SalesLocation", Localizer.GetString(CommonString.SalesLocation), FilterControlType.Location);
+        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.UnCancelled;
         protected DeliveryReturnListingReportTypeOption myReportTypeOption = DeliveryReturnListingReportTypeOption.PrintDeliveryReturnListing;
         public DeliveryReturnReportingCommonCriteria()
         {
@@ -201,13 +201,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
     [Serializable]
     public class DeliveryReturnDetailReportingCriteria : DeliveryReturnReportingCommonCriteria
     {
-        protected Filter myItemCode = new Filter("DRDTL", "ItemCode", Localizer.GetString(CommonString.ItemCode), FilterControlType.ItemCodeDropDown);
-        protected Filter myDeliveryDateFilter = new Filter("DRDTL", "DeliveryDate", Localizer.GetString(CommonString.DeliveryDate), FilterControlType.DateTimePicker);
-        protected Filter myItemGroup = new Filter("I", "ItemGroup", Localizer.GetString(CommonString.ItemGroup), FilterControlType.ItemGroupComboBox);
-        protected Filter myItemType = new Filter("I", "ItemType", Localizer.GetString(CommonString.ItemType), FilterControlType.ItemTypeComboBox);
-        protected Filter myLocation = new Filter("DRDTL", "Location", Localizer.GetString(CommonString.Location), FilterControlType.LocationComboBox);
-        protected Filter myProjNo = new Filter("DRDTL", "ProjNo", Localizer.GetString(CommonString.ProjectNo), FilterControlType.ProjectNoComboBox);
-        protected Filter myDeptNo = new Filter("DRDTL", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), FilterControlType.DepartmentNoComboBox);
+        protected Filter myItemCode = new Filter("DRDTL", "ItemCode", Localizer.GetString(CommonString.ItemCode), FilterControlType.Item);
+        protected Filter myDeliveryDateFilter = new Filter("DRDTL", "DeliveryDate", Localizer.GetString(CommonString.DeliveryDate), FilterControlType.Date);
+        protected Filter myItemGroup = new Filter("I", "ItemGroup", Localizer.GetString(CommonString.ItemGroup), FilterControlType.ItemGroup);
+        protected Filter myItemType = new Filter("I", "ItemType", Localizer.GetString(CommonString.ItemType), FilterControlType.ItemType);
+        protected Filter myLocation = new Filter("DRDTL", "Location", Localizer.GetString(CommonString.Location), FilterControlType.Location);
+        protected Filter myProjNo = new Filter("DRDTL", "ProjNo", Localizer.GetString(CommonString.ProjectNo), FilterControlType.Project);
+        protected Filter myDeptNo = new Filter("DRDTL", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), FilterControlType.Department);
         protected DetailListingSortByOption mySortBy = DetailListingSortByOption.Date;
         protected DetailListingGroupByOption myGroupBy;
         private bool myAdvancedOptions = false;

@@ -368,14 +368,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
             // for the fields that follow.
             Add(new SearchDecorator("", "", Localizer.GetString(DeliveryReturnStringId.Code_MasterSearchFields)));
             //Below are DeliveryReturn
-            Add(new Filter("DR", "DocNo", Localizer.GetString(DeliveryReturnStringId.Code_DeliveryReturnNo), FilterControlType.TextEditNumber));
+            Add(new Filter("DR", "DocNo", Localizer.GetString(DeliveryReturnStringId.Code_DeliveryReturnNo), FilterControlType.DeliveryReturn));
             // Dates use DateTimePicker. The created and modified timestamps further down use
             // DateTimePickerDisplayTime, so they also show the time of day.
-            Add(new Filter("DR", "DocDate", Localizer.GetString(DeliveryReturnStringId.Code_DeliveryReturnDate), FilterControlType.DateTimePicker));
-            Add(new Filter("DR", "DebtorCode", Localizer.GetString(DeliveryReturnStringId.Code_DebtorCode), FilterControlType.DebtorComboBox));
+            Add(new Filter("DR", "DocDate", Localizer.GetString(DeliveryReturnStringId.Code_DeliveryReturnDate), FilterControlType.Date));
+            Add(new Filter("DR", "DebtorCode", Localizer.GetString(DeliveryReturnStringId.Code_DebtorCode), FilterControlType.Debtor));
             // The credit term is filtered on the DisplayTerm column with a plain text box.
-            Add(new Filter("DR", "DisplayTerm", Localizer.GetString(DeliveryReturnStringId.Code_CreditTerm), FilterControlType.TextBox));
-            Add(new Filter("DR", "SalesAgent", Localizer.GetString(DeliveryReturnStringId.Code_SalesAgent), FilterControlType.SalesAgentComboBox));
+            Add(new Filter("DR", "DisplayTerm", Localizer.GetString(DeliveryReturnStringId.Code_CreditTerm), FilterControlType.DisplayTerm));
+            Add(new Filter("DR", "SalesAgent", Localizer.GetString(DeliveryReturnStringId.Code_SalesAgent), FilterControlType.SalesAgent));
             Add(new TextSearch("DR", "DebtorName", Localizer.GetString(DeliveryReturnStringId.Code_DebtorName)));
             Add(new TextSearch("DR", "Phone1", Localizer.GetString(DeliveryReturnStringId.Code_Phone)));
             Add(new TextSearch("DR", "Fax1", Localizer.GetString(DeliveryReturnStringId.Code_Fax)));
@@ -397,7 +397,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
             Add(new TextSearch("DR", "SalesExemptionNo", Localizer.GetString(DeliveryReturnStringId.Code_SalesExemptionNo)));
             // The expiry date is a Filter with a date picker, while the exemption number above it
             // is a TextSearch.
-            Add(new Filter("DR", "SalesExemptionExpiryDate", Localizer.GetString(DeliveryReturnStringId.Code_SalesExemptionExpiryDate), FilterControlType.DateTimePicker));
+            Add(new Filter("DR", "SalesExemptionExpiryDate", Localizer.GetString(DeliveryReturnStringId.Code_SalesExemptionExpiryDate), FilterControlType.Date));
             Add(new NumberSearch("DR", "Total", Localizer.GetString(DeliveryReturnStringId.Code_Total)));
             Add(new NumberSearch("DR", "Footer1Amt", Localizer.GetString(DeliveryReturnStringId.Code_Footer1Amount)));
             Add(new NumberSearch("DR", "Footer2Amt", Localizer.GetString(DeliveryReturnStringId.Code_Footer2Amount)));
@@ -420,10 +420,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
             Add(new TextSearch("DR", "Remark4", Localizer.GetString(DeliveryReturnStringId.Code_Remark4)));
             Add(new TextSearch("DR", "RefDocNo", Localizer.GetString(DeliveryReturnStringId.Code_RefDocNo)));
             Add(new TextSearch("DR", "SalesLocation", Localizer.GetString(DeliveryReturnStringId.Code_SalesLocation)));
-            Add(new Filter("DR", "CreatedUserID", Localizer.GetString(DeliveryReturnStringId.Code_CreatedUser), FilterControlType.UserComboBox));
-            Add(new Filter("DR", "LastModifiedUserID", Localizer.GetString(DeliveryReturnStringId.Code_LastModifiedUser), FilterControlType.UserComboBox));
-            Add(new Filter("DR", "CreatedTimeStamp", Localizer.GetString(DeliveryReturnStringId.Code_CreatedTimestamp), FilterControlType.DateTimePickerDisplayTime));
-            Add(new Filter("DR", "LastModified", Localizer.GetString(DeliveryReturnStringId.Code_LastModifiedTime), FilterControlType.DateTimePickerDisplayTime));
+            Add(new Filter("DR", "CreatedUserID", Localizer.GetString(DeliveryReturnStringId.Code_CreatedUser), FilterControlType.User));
+            Add(new Filter("DR", "LastModifiedUserID", Localizer.GetString(DeliveryReturnStringId.Code_LastModifiedUser), FilterControlType.User));
+            Add(new Filter("DR", "CreatedTimeStamp", Localizer.GetString(DeliveryReturnStringId.Code_CreatedTimestamp), FilterControlType.DateTime));
+            Add(new Filter("DR", "LastModified", Localizer.GetString(DeliveryReturnStringId.Code_LastModifiedTime), FilterControlType.DateTime));
             Add(new BooleanSearch("DR", "Cancelled", Localizer.GetString(DeliveryReturnStringId.Code_CancelledDocument)));
             Add(new BooleanSearch("DR", "PostToStock", Localizer.GetString(DeliveryReturnStringId.Code_PostToStock)));
             Add(new BooleanSearch("DR", "CalcDiscountOnUnitPrice", Localizer.GetString(DeliveryReturnColumnStringId.CalcDiscountOnUnitPrice)));
@@ -436,12 +436,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
             Add(new SearchDecorator("", "", Localizer.GetString(DeliveryReturnStringId.Code_DetailSearchFields)));
             // Item-line fields use alias "B", not the "DRDTL" used by the quick search. The query
             // that consumes these criteria must expose the detail table under "B".
-            Add(new Filter("B", "ItemCode", Localizer.GetString(DeliveryReturnStringId.Code_ItemCode), FilterControlType.ItemCodeButtonEdit));
+            Add(new Filter("B", "ItemCode", Localizer.GetString(DeliveryReturnStringId.Code_ItemCode), FilterControlType.Item));
             Add(new TextSearch("B", "Description", Localizer.GetString(DeliveryReturnStringId.Code_ItemDescription)));
             Add(new MemoSearch("B", "FurtherDescription", Localizer.GetString(DeliveryReturnStringId.Code_ItemFurtherDescription)));
-            Add(new Filter("B", "Location", Localizer.GetString(DeliveryReturnStringId.Code_Location), FilterControlType.LocationButtonEdit));
-            Add(new Filter("B", "ProjNo", Localizer.GetString(DeliveryReturnStringId.Code_Project), FilterControlType.ProjectButtonEdit));
-            Add(new Filter("B", "DeptNo", Localizer.GetString(DeliveryReturnStringId.Code_Department), FilterControlType.DepartmentComboBox));
+            Add(new Filter("B", "Location", Localizer.GetString(DeliveryReturnStringId.Code_Location), FilterControlType.Location));
+            Add(new Filter("B", "ProjNo", Localizer.GetString(DeliveryReturnStringId.Code_Project), FilterControlType.Project));
+            Add(new Filter("B", "DeptNo", Localizer.GetString(DeliveryReturnStringId.Code_Department), FilterControlType.Department));
             Add(new TextSearch("B", "UOM", Localizer.GetString(DeliveryReturnStringId.Code_UOM)));
             Add(new NumberSearch("B", "Qty", Localizer.GetString(DeliveryReturnStringId.Code_Quantity)));
             Add(new NumberSearch("B", "UnitPrice", Localizer.GetString(DeliveryReturnStringId.Code_UnitCost)));
@@ -453,7 +453,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
             // through alias "B".
             Add(new TextSearch("B", "BatchNo", Localizer.GetString(DeliveryReturnStringId.Code_BatchNo)));
             Add(new TextSearch("B", "YourPONo", Localizer.GetString(DeliveryReturnStringId.Code_YourPONo)));
-            Add(new Filter("B", "YourPODate", Localizer.GetString(DeliveryReturnStringId.Code_YourPODate), FilterControlType.DateTimePicker));
+            Add(new Filter("B", "YourPODate", Localizer.GetString(DeliveryReturnStringId.Code_YourPODate), FilterControlType.Date));
             // This caption is the literal "Numbering" and is not passed through Localizer like the
             // others.
             Add(new TextSearch("B", "Numbering", "Numbering"));

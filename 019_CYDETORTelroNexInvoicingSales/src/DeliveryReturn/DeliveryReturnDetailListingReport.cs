@@ -194,9 +194,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
             drReportOption["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
             // Any value other than ShowAll or ShowCancelled is shown as uncancelled, matching
             // GetWhereSQL's 'F' filter.
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
                 drReportOption["CancelledStatus"] = "Show All";
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 drReportOption["CancelledStatus"] = "Show Cancelled";
             else
                 drReportOption["CancelledStatus"] = "Show Uncancelled";
@@ -822,14 +822,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
 
                 // OnlyUncancelled keeps 'F' rows and ShowCancelled keeps 'T' rows. ShowAll adds no
                 // condition.
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.OnlyUncancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (strWhereSQL.Length > 0)
                         strWhereSQL = strWhereSQL + " And DR.Cancelled = 'F' ";
                     else
                         strWhereSQL = " DR.Cancelled = 'F' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (strWhereSQL.Length > 0)
                         strWhereSQL = strWhereSQL + " And DR.Cancelled = 'T' ";

@@ -280,11 +280,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
             row["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
             row["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
             // Any option other than ShowAll or ShowCancelled is shown as "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
             {
                 row["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 row["CancelledStatus"] = "Show Cancelled";
             }
@@ -899,14 +899,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
                 string filterSec = reportingCriteria.GetSearchCriteria().BuildSQL(cmd);
                 if (filterSec.Length > 0)
                     sentence = filterSec;
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (sentence.Length > 0)
                         sentence += " And DR.Cancelled = 'T' ";
                     else
                         sentence = " DR.Cancelled = 'T' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUncancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (sentence.Length > 0)
                         sentence += " And DR.Cancelled = 'F' ";

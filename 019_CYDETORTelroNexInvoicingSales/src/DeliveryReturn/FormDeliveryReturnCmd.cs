@@ -461,7 +461,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
         public FormDeliveryReturnCmd(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             // The script object is created first, because every later hook (load data, initialise,
             // preview, closed) calls into it.
             myScriptObject = ScriptManager.CreateObject(dbSetting, "DeliveryReturnCommandForm");

@@ -91,7 +91,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
         public FormDeliveryReturnDetailListingAdvOptions(DBSetting dbSetting, DeliveryReturnDetailReportingCriteria myReportingCriteria)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             myModuleControl = ModuleControl.GetOrCreate(dbSetting);
             // Items are filled here, before Load, because InitializeSettings selects by index and
             // needs them in place.

@@ -226,7 +226,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn {
 
         public FormEditDeliveryReturnRangeSet(DBSetting dbSetting) {            
 			this.InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			this.AfterInitializeComponent();
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             myDBSetting = dbSetting;
         }

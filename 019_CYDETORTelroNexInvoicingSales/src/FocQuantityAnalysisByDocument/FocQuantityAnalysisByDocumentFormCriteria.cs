@@ -25,7 +25,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.FocQuantityAnalysisByDocument {
       /// <summary>
       /// By default, cancelled documents are not considered.
       /// </summary>
-      protected CancelledDocumentOption myCancelledDocumentOption = CancelledDocumentOption.NotConsider;
+      protected CancelledDocumentOption myCancelledDocumentOption = CancelledDocumentOption.All;
       private DateTime myFromDate;
       private DateTime myToDate;
       private FocQuantityAnalysisByDocumentSortByOption mySortBy;

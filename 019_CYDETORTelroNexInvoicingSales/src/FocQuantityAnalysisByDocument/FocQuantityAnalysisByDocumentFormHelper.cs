@@ -186,7 +186,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.FocQuantityAnalysisByDocument {
 
 				// The sort and group labels are plain English, not localized. An option that is
 				// not listed leaves its cell DBNull.
-				if (myCriteria.SortBy == FocQuantityAnalysisByDocumentSortByOption.DocNo) {
+				if (myCriteria.SortBy == FocQuantityAnalysisByDocumentSortByOption.DocumentNo) {
 					drReport["SortBy"] = "Document No";
 				} else if (myCriteria.SortBy == FocQuantityAnalysisByDocumentSortByOption.DocumentDate) {
 					drReport["SortBy"] = "Document Date";
@@ -266,7 +266,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.FocQuantityAnalysisByDocument {
 			// before 9.
 			foreach (DataRow dr in dsReports.Tables[0].Rows) {
 				if (Criteria != null) {
-					if (Criteria.SortBy == FocQuantityAnalysisByDocumentSortByOption.DocNo) {
+					if (Criteria.SortBy == FocQuantityAnalysisByDocumentSortByOption.DocumentNo) {
 						dr["SortID"] = dr["DocNo"].ToString();
 					} else if (Criteria.SortBy == FocQuantityAnalysisByDocumentSortByOption.DocumentDate) {
 						dr["SortID"] = dr["DocDate"].ToString();

@@ -89,7 +89,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.FocQuantityAnalysisByDocument
 
             // Any other option adds no condition, so both cancelled and uncancelled documents are
             // included.
-            if (this.myCancelledDocumentOption == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.ExcludeCancelledDocument)
+            if (this.myCancelledDocumentOption == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.UnCancelled)
             {
                 // Every query aliases its header table as A, so the same condition text works for
                 // all four document types.
@@ -98,7 +98,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.FocQuantityAnalysisByDocument
                 sqlStrFilter_CN = sqlStrFilter_CN + " AND A.Cancelled = 'F' ";
                 sqlStrFilter_DN = sqlStrFilter_DN + " AND A.Cancelled = 'F' ";
             }
-            else if (this.myCancelledDocumentOption == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.CancelledDocumentOnly)
+            else if (this.myCancelledDocumentOption == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.Cancelled)
             {
                 sqlStrFilter_IV = sqlStrFilter_IV + " AND A.Cancelled = 'T' ";
                 sqlStrFilter_CS = sqlStrFilter_CS + " AND A.Cancelled = 'T' ";

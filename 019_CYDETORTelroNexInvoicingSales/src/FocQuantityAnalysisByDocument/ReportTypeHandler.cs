@@ -39,11 +39,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.FocQuantityAnalysisByDocument
             myReportFormatter.AddColumnFormat("CNFocQty", CYDETOR.TelroNex.Report.FormatStringType.Quantity);
             myReportFormatter.AddColumnFormat("DNFocQty", CYDETOR.TelroNex.Report.FormatStringType.Quantity);
             myReportFormatter.AddColumnFormat("TotalFocQty", CYDETOR.TelroNex.Report.FormatStringType.Quantity);
-            myReportFormatter.AddColumnFormat("IVLocalFOCTotalCost", CYDETOR.TelroNex.Report.FormatStringType.LocalAmount);
-            myReportFormatter.AddColumnFormat("CSLocalFOCTotalCost", CYDETOR.TelroNex.Report.FormatStringType.LocalAmount);
-            myReportFormatter.AddColumnFormat("CNLocalFOCTotalCost", CYDETOR.TelroNex.Report.FormatStringType.LocalAmount);
-            myReportFormatter.AddColumnFormat("DNLocalFOCTotalCost", CYDETOR.TelroNex.Report.FormatStringType.LocalAmount);
-            myReportFormatter.AddColumnFormat("Total", CYDETOR.TelroNex.Report.FormatStringType.LocalAmount);
+            myReportFormatter.AddColumnFormat("IVLocalFOCTotalCost", CYDETOR.TelroNex.Report.FormatStringType.Currency);
+            myReportFormatter.AddColumnFormat("CSLocalFOCTotalCost", CYDETOR.TelroNex.Report.FormatStringType.Currency);
+            myReportFormatter.AddColumnFormat("CNLocalFOCTotalCost", CYDETOR.TelroNex.Report.FormatStringType.Currency);
+            myReportFormatter.AddColumnFormat("DNLocalFOCTotalCost", CYDETOR.TelroNex.Report.FormatStringType.Currency);
+            myReportFormatter.AddColumnFormat("Total", CYDETOR.TelroNex.Report.FormatStringType.Currency);
 
             myReportFormatter.AddColumnFormat("ToDate", CYDETOR.TelroNex.Report.FormatStringType.Date);
             myReportFormatter.AddColumnFormat("FromDate", CYDETOR.TelroNex.Report.FormatStringType.Date);

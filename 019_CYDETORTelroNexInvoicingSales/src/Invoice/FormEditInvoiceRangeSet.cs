@@ -223,7 +223,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice {
 
         public FormEditInvoiceRangeSet(CYDETOR.Data.DBSetting dbSetting) {
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			this.AfterInitializeComponent();
 			this.Icon = CYDETOR.TelroNex.Application.Icon; 
 
             // This is kept for the Load handler, which builds the shipping-method lookup when the

@@ -447,7 +447,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
         {
             myProfiler = new Profiler("Invoice", GeneralSetting.GetOrCreate(dbSetting).GetProfilerLogPath()); myProfiler.Start();
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             myScriptObject = ScriptManager.CreateObject(dbSetting, "InvoiceCommandForm");
 
             myDBSetting = dbSetting;

@@ -763,7 +763,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
         public FormInvoiceRangeSet(DBSetting dbSetting, List<string> itemCodeList)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             this.myDBSetting = dbSetting;
             this.myDecimalSetting = DecimalSetting.GetOrCreate(dbSetting);
             this.myItemCodeList = itemCodeList;

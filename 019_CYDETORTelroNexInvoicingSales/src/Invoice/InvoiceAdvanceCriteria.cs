@@ -24,12 +24,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
             // A decorator with empty table and field names, placed so the header fields that
             // follow sit under a heading and not a search field.
             Add(new SearchDecorator("", "", Localizer.GetString(InvoiceStringId.Code_MasterSearchFields)));
-            Add(new Filter("IV", "DocNo", Localizer.GetString(InvoiceStringId.Code_InvoiceNo), FilterControlType.InvInvoice));
+            Add(new Filter("IV", "DocNo", Localizer.GetString(InvoiceStringId.Code_InvoiceNo), FilterControlType.Invoice));
             Add(new Filter("IV", "DocDate", Localizer.GetString(InvoiceStringId.Code_InvoiceDate), FilterControlType.Date));
             Add(new Filter("IV", "DebtorCode", Localizer.GetString(InvoiceStringId.Code_DebtorCode), FilterControlType.Debtor));
-            Add(new Filter("IV", "DisplayTerm", Localizer.GetString(InvoiceStringId.Code_CreditTerm), FilterControlType.CreditTerm));
-            Add(new Filter("IV", "SalesAgent", Localizer.GetString(InvoiceStringId.Code_SalesAgent), FilterControlType.Agent));
-            Add(new Filter("IV", "ShipVia", Localizer.GetString(InvoiceStringId.Code_ShipVia), FilterControlType.FunctionCodeShipVia));
+            Add(new Filter("IV", "DisplayTerm", Localizer.GetString(InvoiceStringId.Code_CreditTerm), FilterControlType.DisplayTerm));
+            Add(new Filter("IV", "SalesAgent", Localizer.GetString(InvoiceStringId.Code_SalesAgent), FilterControlType.SalesAgent));
+            Add(new Filter("IV", "ShipVia", Localizer.GetString(InvoiceStringId.Code_ShipVia), FilterControlType.ShippingMethod));
             // Shipping info is free text, while ShipVia above uses a function-code filter control.
             Add(new TextSearch("IV", "ShipInfo", Localizer.GetString(InvoiceStringId.Code_ShippingInfo)));
             Add(new TextSearch("IV", "DebtorName", Localizer.GetString(InvoiceStringId.Code_DebtorName)));
@@ -74,8 +74,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
             Add(new TextSearch("IV", "Remark4", Localizer.GetString(InvoiceStringId.Code_Remark4)));
             Add(new TextSearch("IV", "RefDocNo", Localizer.GetString(InvoiceStringId.Code_RefDocNo)));
             Add(new TextSearch("IV", "SalesLocation", Localizer.GetString(InvoiceStringId.Code_SalesLocation)));
-            Add(new Filter("IV", "CreatedUserID", Localizer.GetString(InvoiceStringId.Code_CreatedUser), FilterControlType.SysAdminUser));
-            Add(new Filter("IV", "LastModifiedUserID", Localizer.GetString(InvoiceStringId.Code_LastModifiedUser), FilterControlType.SysAdminUser));
+            Add(new Filter("IV", "CreatedUserID", Localizer.GetString(InvoiceStringId.Code_CreatedUser), FilterControlType.User));
+            Add(new Filter("IV", "LastModifiedUserID", Localizer.GetString(InvoiceStringId.Code_LastModifiedUser), FilterControlType.User));
             Add(new Filter("IV", "CreatedTimeStamp", Localizer.GetString(InvoiceStringId.Code_CreatedTimestamp), FilterControlType.DateTime));
             Add(new Filter("IV", "LastModified", Localizer.GetString(InvoiceStringId.Code_LastModifiedTime), FilterControlType.DateTime));
             Add(new BooleanSearch("IV", "Cancelled", Localizer.GetString(InvoiceStringId.Code_CancelledDocument)));
@@ -90,10 +90,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
 
             // Second heading; every entry after it searches the detail alias "B".
             Add(new SearchDecorator("", "", Localizer.GetString(InvoiceStringId.Code_DetailSearchFields)));
-            Add(new Filter("B", "ItemCode", Localizer.GetString(InvoiceStringId.Code_ItemCode), FilterControlType.StockItemInvoicing));
+            Add(new Filter("B", "ItemCode", Localizer.GetString(InvoiceStringId.Code_ItemCode), FilterControlType.Item));
             Add(new TextSearch("B", "Description", Localizer.GetString(InvoiceStringId.Code_ItemDescription)));
             Add(new MemoSearch("B", "FurtherDescription", Localizer.GetString(InvoiceStringId.Code_ItemFurtherDescription)));
-            Add(new Filter("B", "Location", Localizer.GetString(InvoiceStringId.Code_Location), FilterControlType.StkLocation));
+            Add(new Filter("B", "Location", Localizer.GetString(InvoiceStringId.Code_Location), FilterControlType.Location));
             Add(new Filter("B", "ProjNo", Localizer.GetString(InvoiceStringId.Code_Project), FilterControlType.Project));
             Add(new Filter("B", "DeptNo", Localizer.GetString(InvoiceStringId.Code_Department), FilterControlType.Department));
             Add(new TextSearch("B", "UOM", Localizer.GetString(InvoiceStringId.Code_UOM)));

@@ -195,7 +195,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice {
             reportOptionRow["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
 
             // Every option other than ShowAll or Cancelled is labelled as uncancelled.
-            if (criteria.CancelledDocumentOption == CancelledDocumentOption.ShowAll) {
+            if (criteria.CancelledDocumentOption == CancelledDocumentOption.All) {
                 reportOptionRow["CancelledStatus"] = "Show All";
             }
             else if (criteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled) {
@@ -818,7 +818,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice {
 
                 // The cancelled-document condition is appended after the filters. ShowAll adds no
                 // condition at all.
-                if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.NonCancelled) {
+                if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.UnCancelled) {
 
                     if (whereSQL.Length > 0)
                         whereSQL += " And IV.Cancelled = 'F' ";

@@ -365,9 +365,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
             reportOptionRow["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
 
             // Any option other than the two named ones is shown as "Show Uncancelled".
-            if (criteria.CancelledDocumentOption == CancelledDocumentOption.ShowAll)
+            if (criteria.CancelledDocumentOption == CancelledDocumentOption.All)
                 reportOptionRow["CancelledStatus"] = "Show All";
-            else if (criteria.CancelledDocumentOption == CancelledDocumentOption.ShowCancelledOnly)
+            else if (criteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
                 reportOptionRow["CancelledStatus"] = "Show Cancelled";
             else
                 reportOptionRow["CancelledStatus"] = "Show Uncancelled";
@@ -1067,7 +1067,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                 if (searchSQL.Length > 0)
                     result = searchSQL;
 
-                if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.ShowCancelledOnly)
+                if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
                 {
                     if (result.Length > 0)
                         result += " And IV.Cancelled = 'T' ";
@@ -1075,7 +1075,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                         result = " IV.Cancelled = 'T' ";
 
                 }
-                else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.ShowUncancelledOnly)
+                else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.UnCancelled)
                 {
                     if (result.Length > 0)
                         result += " And IV.Cancelled = 'F' ";

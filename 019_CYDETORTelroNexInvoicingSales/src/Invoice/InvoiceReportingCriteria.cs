@@ -27,7 +27,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
         protected UOMOption myUOMOption;
         protected Filter myAgentFilter = new Filter("IV", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
         protected Filter myDateFilter = new Filter("IV", "DocDate", Localizer.GetString(CommonString.DocDate), FilterControlType.Date);
-        protected Filter myDocumentNoFilter = new Filter("IV", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.DocumentNo);
+        protected Filter myDocumentNoFilter = new Filter("IV", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.Invoice);
         protected Filter myDebtorFilter = new Filter("IV", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.Debtor);
         protected Filter myCurrencyFilter = new Filter("IV", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.Currency);
         /// <summary>
@@ -187,7 +187,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
             // When no filter produced text and the base added nothing, the report still shows a
             // line saying all documents are listed, so the summary is never empty.
             if (result.Count == 0)
-                result.Add(Localizer.GetString(ReportCriteriaStringId.ShowAllDocuments));
+                result.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 
             return result;			
         }

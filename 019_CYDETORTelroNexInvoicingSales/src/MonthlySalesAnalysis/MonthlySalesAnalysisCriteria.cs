@@ -20,16 +20,16 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MonthlySalesAnalysis {
         /// control type. These values tie the filter to its query column and to its editor.
         /// </summary>
         public MonthlySalesAnalysisCriteria() {
-            myDebtorCodeFilter = new Filter("d", "AccNo", Localizer.GetString(CommonString.AccNo), FilterControlType.DebtorSearch);
-            myAgentFilter = new Filter("i", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgentTextBox);
-            myAreaFilter = new Filter("d", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.AreaSearch);
-            myDebtorTypeFilter = new Filter("d", "DebtorType", Localizer.GetString(CommonString.DebtorType), FilterControlType.DebtorTypeSearch);
-            mySalesLocationFilter = new Filter("i", "SalesLocation", Localizer.GetString(CommonString.SalesLocation), FilterControlType.LocationSearch);
-            myItemLocationFilter = new Filter("v", "Location", Localizer.GetString(CommonString.Location), FilterControlType.LocationSearch);
-            myItemCodeFilter = new Filter("v", "ItemCode", Localizer.GetString(CommonString.ItemCode), FilterControlType.ItemSearch);
-            myItemGroupFilter = new Filter("m", "ItemGroup", Localizer.GetString(CommonString.StockGroup), FilterControlType.StockGroupSearch);
-            myItemTypeFilter = new Filter("m", "ItemType", Localizer.GetString(CommonString.StockItemType), FilterControlType.StockItemTypeSearch);
-            myCurrencyCodeFilter = new Filter("i", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.CurrencyCodeSearch);
+            myDebtorCodeFilter = new Filter("d", "AccNo", Localizer.GetString(CommonString.AccNo), FilterControlType.Debtor);
+            myAgentFilter = new Filter("i", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
+            myAreaFilter = new Filter("d", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.Area);
+            myDebtorTypeFilter = new Filter("d", "DebtorType", Localizer.GetString(CommonString.DebtorType), FilterControlType.DebtorType);
+            mySalesLocationFilter = new Filter("i", "SalesLocation", Localizer.GetString(CommonString.SalesLocation), FilterControlType.Location);
+            myItemLocationFilter = new Filter("v", "Location", Localizer.GetString(CommonString.Location), FilterControlType.Location);
+            myItemCodeFilter = new Filter("v", "ItemCode", Localizer.GetString(CommonString.ItemCode), FilterControlType.Item);
+            myItemGroupFilter = new Filter("m", "ItemGroup", Localizer.GetString(CommonString.StockGroup), FilterControlType.ItemGroup);
+            myItemTypeFilter = new Filter("m", "ItemType", Localizer.GetString(CommonString.StockItemType), FilterControlType.ItemType);
+            myCurrencyCodeFilter = new Filter("i", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.Currency);
 
             // These are the defaults for a new criteria object: credit/debit notes included,
             // grouping indexes at 0, the basic view, and descriptions shown.
@@ -413,13 +413,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MonthlySalesAnalysis {
             // added.
             if (myUOMVisible) {
                 switch (myUOMOption) {
-                    case (int)MonthlySalesAnalysisUOMOption.UseMultiUOM:
+                    case (int)MonthlySalesAnalysisUOMOption.ShowMultiUOM:
                         arrOptionsText.Add(Localizer.GetString(MonthlySalesAnalysisStringId.UOMOptions) + ": " + Localizer.GetString(MonthlySalesAnalysisUOMOption.ShowMultiUOM));
                         break;
-                    case (int)MonthlySalesAnalysisUOMOption.UseDefaultReportUOM:
+                    case (int)MonthlySalesAnalysisUOMOption.ShowDefaultReportUOM:
                         arrOptionsText.Add(Localizer.GetString(MonthlySalesAnalysisStringId.UOMOptions) + ": " + Localizer.GetString(MonthlySalesAnalysisUOMOption.ShowDefaultReportUOM));
                         break;
-                    case (int)MonthlySalesAnalysisUOMOption.UseSmallestUOM:
+                    case (int)MonthlySalesAnalysisUOMOption.ShowSmallestUOM:
                         arrOptionsText.Add(Localizer.GetString(MonthlySalesAnalysisStringId.UOMOptions) + ": " + Localizer.GetString(MonthlySalesAnalysisUOMOption.ShowSmallestUOM));
                         break;
 

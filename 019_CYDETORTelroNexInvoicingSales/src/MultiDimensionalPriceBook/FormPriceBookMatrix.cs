@@ -52,7 +52,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MultiDimensionalPriceBook
         public FormPriceBookMatrix(PriceBookMatrixEntity entity)
         {
         	InitializeComponent();
-        	FormUtils.AfterInitializeComponent(this);
+        	this.AfterInitializeComponent();
             myEntity = entity;
             myDBSetting = entity.PriceBookMatrix.DBSetting;
             myUserAuthentication = CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(entity.PriceBookMatrix.DBSetting);

@@ -46,7 +46,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MultiDimensionalPriceBook {
         public FormResolvePriceBookRuleConflict(DBSetting dbSetting, DataTable table) {
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             this.Icon = CYDETOR.TelroNex.Application.Icon;
 
             myDBSetting = dbSetting;

@@ -79,7 +79,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MultiDimensionalPriceBook
             DataTable highestTable)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             myDBSetting = dbSetting;
             myModuleControl = ModuleControl.GetOrCreate(dbSetting);
             this.Icon = Application.Icon;

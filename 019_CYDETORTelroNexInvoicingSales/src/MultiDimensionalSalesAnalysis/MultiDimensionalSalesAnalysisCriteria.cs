@@ -71,15 +71,15 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MultiDimensionalSalesAnalysis
 			myLayout = ""; 
 			// The first Filter argument groups filters by letter, so debtor, agent, sales location
 			// and currency share "A" while item, location, project and department share "B".
-			myDebtorFilter = new Filter("A", "DebtorCode", "Debtor Code", FilterControlType.TextFromTo);
+			myDebtorFilter = new Filter("A", "DebtorCode", "Debtor Code", FilterControlType.Debtor);
             myDebtorTypeFilter = new Filter("C", "DebtorType", "Debtor Type", FilterControlType.DebtorType);
-            myAgentFilter = new Filter("A", "SalesAgent", "Sales Agent", FilterControlType.Text);
+            myAgentFilter = new Filter("A", "SalesAgent", "Sales Agent", FilterControlType.SalesAgent);
             myAreaFilter = new Filter("C", "AreaCode", "Area Code", FilterControlType.Area);
             mySalesLocationFilter = new Filter("A", "SalesLocation", "Sales Location", FilterControlType.Location);
             myCurrencyFilter = new Filter("A", "CurrencyCode", "Currency Code", FilterControlType.Currency);
-            myItemFilter = new Filter("B", "ItemCode", "Item Code", FilterControlType.UltraTextFromTo);
-            myItemGroupFilter = new Filter("D", "ItemGroup", "Item Group", FilterControlType.Group);
-            myItemTypeFilter = new Filter("D", "ItemType", "Item Type", FilterControlType.OthersText);
+            myItemFilter = new Filter("B", "ItemCode", "Item Code", FilterControlType.Item);
+            myItemGroupFilter = new Filter("D", "ItemGroup", "Item Group", FilterControlType.ItemGroup);
+            myItemTypeFilter = new Filter("D", "ItemType", "Item Type", FilterControlType.ItemType);
             myLocationFilter = new Filter("B", "Location", "Location", FilterControlType.Location);
 			myProjectFilter = new Filter("B", "ProjNo", "Project", FilterControlType.Project);
 			myDeptFilter = new Filter("B", "DeptNo", "Department", FilterControlType.Department);
@@ -110,7 +110,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MultiDimensionalSalesAnalysis
             myIncludePOS = false;
 			myShowDescription = false;
             myExcludeNonPostToGL = false;
-			myCancelledStatus = CancelledDocumentOption.Exclude;
+			myCancelledStatus = CancelledDocumentOption.UnCancelled;
 		    // Version 3 is stamped on new instances and must match InitCurrentVersion, so a
 		    // freshly built criteria reads as already current.
 		    myVersion = 3;

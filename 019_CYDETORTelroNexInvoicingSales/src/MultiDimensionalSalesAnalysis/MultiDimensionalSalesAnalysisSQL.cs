@@ -55,9 +55,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MultiDimensionalSalesAnalysis
             string filterSQL = criteria.BuildSQL(cmd);
             string cancelledWhere;
 
-            if (myCriteria.CancelledStatus == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.IncludeCancelled)
+            if (myCriteria.CancelledStatus == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.Cancelled)
                 cancelledWhere = " AND (A.Cancelled = 'T')";
-            else if (myCriteria.CancelledStatus == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.ExcludeCancelled)
+            else if (myCriteria.CancelledStatus == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.UnCancelled)
                 cancelledWhere = " AND (A.Cancelled = 'F')";
             else
                 cancelledWhere = "";
@@ -106,9 +106,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MultiDimensionalSalesAnalysis
             string filterSQL = criteria.BuildSQL(cmd);
             string cancelledWhere;
 
-            if (myCriteria.CancelledStatus == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.IncludeCancelled)
+            if (myCriteria.CancelledStatus == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.Cancelled)
                 cancelledWhere = " AND (A.Cancelled = 'T')";
-            else if (myCriteria.CancelledStatus == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.ExcludeCancelled)
+            else if (myCriteria.CancelledStatus == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.UnCancelled)
                 cancelledWhere = " AND (A.Cancelled = 'F')";
             else
                 cancelledWhere = "";

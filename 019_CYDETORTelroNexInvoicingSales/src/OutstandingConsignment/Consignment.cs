@@ -205,17 +205,17 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.OutstandingConsignment {
         }
 
         public ConsignmentFormCriteria() {
-            this.myDebtorFilter = new SearchFilter.Filter("C", "DebtorCode", Localizer.GetString(CommonString.AccNo), SearchFilter.FilterControlType.DebtorCodeSelectControl);
-            this.mySalesAgentFilter = new SearchFilter.Filter("C", "DebtorSalesAgent", Localizer.GetString(CommonString.SalesAgent), SearchFilter.FilterControlType.ChooseTextBox_SalesAgent);
-            this.myAreaFilter = new SearchFilter.Filter("C", "DebtorAreaCode", Localizer.GetString(CommonString.AreaCode), SearchFilter.FilterControlType.ChooseTextBox_Area);
-            this.myCurrencyFilter = new SearchFilter.Filter("C", "DebtorCurrencyCode", Localizer.GetString(CommonString.CurrencyCode), SearchFilter.FilterControlType.CurrencyCodeSelectControl);
-            this.myDebtorTypeFilter = new SearchFilter.Filter("C", "DebtorType", Localizer.GetString(CommonString.DebtorType), SearchFilter.FilterControlType.ChooseTextBoxDebtorType);
-            this.myItemFilter = new SearchFilter.Filter("B", "ItemCode", Localizer.GetString(CommonString.ItemCode), SearchFilter.FilterControlType.ItemCodeSelectControl);
-            this.myItemGroupFilter = new SearchFilter.Filter("B", "ItemGroup", Localizer.GetString(CommonString.ItemGroup), SearchFilter.FilterControlType.ItemGroupSelectControl);
-            this.myItemTypeFilter = new SearchFilter.Filter("B", "ItemType", Localizer.GetString(CommonString.ItemType), SearchFilter.FilterControlType.ItemTypeSelectControl);
-            this.myLocationFilter = new SearchFilter.Filter("A", "Location", Localizer.GetString(CommonString.Location), SearchFilter.FilterControlType.LocationSelectControl);
-            this.myProjectNoFilter = new SearchFilter.Filter("A", "ProjNo", Localizer.GetString(CommonString.ProjectNo), SearchFilter.FilterControlType.ProjectNoSelectControl);
-            this.myDepartmentNoFilter = new SearchFilter.Filter("A", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), SearchFilter.FilterControlType.DepartmentNoSelectControl);
+            this.myDebtorFilter = new SearchFilter.Filter("C", "DebtorCode", Localizer.GetString(CommonString.AccNo), SearchFilter.FilterControlType.Debtor);
+            this.mySalesAgentFilter = new SearchFilter.Filter("C", "DebtorSalesAgent", Localizer.GetString(CommonString.SalesAgent), SearchFilter.FilterControlType.SalesAgent);
+            this.myAreaFilter = new SearchFilter.Filter("C", "DebtorAreaCode", Localizer.GetString(CommonString.AreaCode), SearchFilter.FilterControlType.Area);
+            this.myCurrencyFilter = new SearchFilter.Filter("C", "DebtorCurrencyCode", Localizer.GetString(CommonString.CurrencyCode), SearchFilter.FilterControlType.Currency);
+            this.myDebtorTypeFilter = new SearchFilter.Filter("C", "DebtorType", Localizer.GetString(CommonString.DebtorType), SearchFilter.FilterControlType.DebtorType);
+            this.myItemFilter = new SearchFilter.Filter("B", "ItemCode", Localizer.GetString(CommonString.ItemCode), SearchFilter.FilterControlType.Item);
+            this.myItemGroupFilter = new SearchFilter.Filter("B", "ItemGroup", Localizer.GetString(CommonString.ItemGroup), SearchFilter.FilterControlType.ItemGroup);
+            this.myItemTypeFilter = new SearchFilter.Filter("B", "ItemType", Localizer.GetString(CommonString.ItemType), SearchFilter.FilterControlType.ItemType);
+            this.myLocationFilter = new SearchFilter.Filter("A", "Location", Localizer.GetString(CommonString.Location), SearchFilter.FilterControlType.Location);
+            this.myProjectNoFilter = new SearchFilter.Filter("A", "ProjNo", Localizer.GetString(CommonString.ProjectNo), SearchFilter.FilterControlType.Project);
+            this.myDepartmentNoFilter = new SearchFilter.Filter("A", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), SearchFilter.FilterControlType.Department);
             // SortBy 0 means sort by debtor code; any other value means sort by debtor name.
             this.mySortBy = 0;
             this.myShowCriteria = true;
@@ -285,7 +285,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.OutstandingConsignment {
             }
 
             if (0 == n.Count) {
-                n.Add(Localizer.GetString(SearchFilter.ReportCriteriaStringId.AllDataIncluded));
+                n.Add(Localizer.GetString(SearchFilter.ReportCriteriaStringId.NoFilter));
             }
 
             return n;

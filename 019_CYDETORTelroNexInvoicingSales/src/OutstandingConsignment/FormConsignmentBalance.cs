@@ -21,6 +21,7 @@ using DevExpress.Utils;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.CommonForms;
+using GridViewUtils = CYDETOR.TelroNex.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.OutstandingConsignment
 {

@@ -5,6 +5,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument
     /// </summary>
     public enum ActionType
     {
-        MainControl
+        MainControl,
+        Date
     }
 }

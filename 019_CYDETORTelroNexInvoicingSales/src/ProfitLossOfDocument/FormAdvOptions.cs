@@ -89,7 +89,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument {
 
 		public FormAdvOptions(CYDETOR.Data.DBSetting dbSetting, ProfitLossOfDocumentFormHelper myFormHelper) {
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			this.AfterInitializeComponent();
 
 			myDBSetting = dbSetting;
 			// Items must be added before InitializeSettings sets SelectedIndex from the enum
@@ -501,7 +501,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument {
 
 			// Base height for the rows that are always above the currency row. This scales by
 			// Width while CalcNewY scales by Height.
-			int gbHeight = Data.Convert.ToInt32(Math.Round(AutoScaleDimensions.Width / 96F * 88));
+			int gbHeight = CYDETOR.Data.Convert.ToInt32(Math.Round(AutoScaleDimensions.Width / 96F * 88));
 
 			// The currency row keeps its designer place, so only the cursor and height advance
 			// past it.
@@ -628,7 +628,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument {
 		/// of 120, round(120 * 22 / 96) = 28.
 		/// </summary>
 		private int CalcNewY(int y) {
-			return Data.Convert.ToInt32(Math.Round(AutoScaleDimensions.Height * y / 96F));
+			return CYDETOR.Data.Convert.ToInt32(Math.Round(AutoScaleDimensions.Height * y / 96F));
 		}
 	}
 }

@@ -308,7 +308,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument {
             // main location and locked so it cannot be widened.
             myFilterByLocation = SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnableFilterByCurrentUserLocationAccessRight;
             if (myFilterByLocation) {
-                this.ucLocationSelector1.Filter.Type = SearchFilter.FilterType.From;
+                this.ucLocationSelector1.Filter.Type = SearchFilter.FilterType.ByRange;
                 this.ucLocationSelector1.Filter.From = myUserAuthentication.MainLocation;
                 this.ucLocationSelector1.Filter.To = myUserAuthentication.MainLocation;
                 this.ucLocationSelector1.ApplyFilter();

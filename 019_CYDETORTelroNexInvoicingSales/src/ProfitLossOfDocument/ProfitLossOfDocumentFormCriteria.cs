@@ -24,22 +24,22 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument
         /// The first argument of each filter is the table alias it applies to: customer fields use
         /// Debtor, document header fields A, and project and department B.
         /// </summary>
-        protected Filter myDebtorFilter = new Filter("Debtor", "AccNo", Localizer.GetString(CommonString.AccNo), FilterControlType.TextBox);
+        protected Filter myDebtorFilter = new Filter("Debtor", "AccNo", Localizer.GetString(CommonString.AccNo), FilterControlType.Debtor);
         protected Filter mySalesAgentFilter = new Filter("A", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
         protected Filter myAreaFilter = new Filter("Debtor", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.Area);
         protected Filter myCurrencyFilter = new Filter("Debtor", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.Currency);
         protected Filter myDebtorTypeFilter = new Filter("Debtor", "DebtorType", Localizer.GetString(CommonString.DebtorType), FilterControlType.DebtorType);
         protected Filter myProjectNoFilter = new Filter("B", "ProjNo", Localizer.GetString(CommonString.ProjectNo), FilterControlType.Project);
         protected Filter myDepartmentNoFilter = new Filter("B", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), FilterControlType.Department);
-        protected Filter mySalesLocationFilter = new Filter("A", "SalesLocation", Localizer.GetString(CommonString.SalesLocation), FilterControlType.StockLocation );
+        protected Filter mySalesLocationFilter = new Filter("A", "SalesLocation", Localizer.GetString(CommonString.SalesLocation), FilterControlType.Location );
         /// <summary>
         /// The four document number filters all target A.DocNo and differ only in the picker they
         /// show, so each one only means something while its document type is included.
         /// </summary>
-        protected Filter myInvoiceFilter = new Filter("A", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.InvoiceNo);
-        protected Filter myCashSaleFilter = new Filter("A", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.CashSaleNo);
-        protected Filter myDebitNoteFilter = new Filter("A", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.DebitNoteNo);
-        protected Filter myCreditNoteFilter = new Filter("A", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.CreditNoteNo);
+        protected Filter myInvoiceFilter = new Filter("A", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.Invoice);
+        protected Filter myCashSaleFilter = new Filter("A", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.CashSale);
+        protected Filter myDebitNoteFilter = new Filter("A", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.DebitNote);
+        protected Filter myCreditNoteFilter = new Filter("A", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.CreditNote);
         /// <summary>
         /// The POS filter is built without a caption or control type, unlike the other document
         /// filters.
@@ -53,7 +53,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument
         protected bool myIncludeDocDN = true;
         protected bool myIncludeDocCN = true;
         protected bool myIncludePOS = true;
-        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.Excluded;
+        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.UnCancelled;
         protected ProfitLossOfDocumentSortByOption mySortBy;
         protected ProfitLossOfDocumentGroupByOption myGroupBy;
         private bool myShowOriginCurrency;
@@ -314,7 +314,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument
             {
                 readableText.Add(
                     Misc.Utils.BooleanToReadableText(
-                        Localizer.GetString(ReportCriteriaStringId.PrintOptions) + Localizer.GetString(CommonString.ShowLocalCurrency),
+                        Localizer.GetString(ReportCriteriaStringId.ReportOptions) + Localizer.GetString(CommonString.ShowLocalCurrency),
                         myShowOriginCurrency
                     )
                 );
@@ -402,7 +402,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument
             // The date lines are always added above, so this fallback only fires if that changes.
             if (readableText.Count == 0)
             {
-                readableText.Add(Localizer.GetString(ReportCriteriaStringId.DefaultAllAvailableDoc));
+                readableText.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             }
             return readableText;
         }

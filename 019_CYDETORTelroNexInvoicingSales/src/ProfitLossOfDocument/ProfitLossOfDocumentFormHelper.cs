@@ -189,11 +189,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument {
 					row["GroupBy"] = "Sales Location";
 				}
 
-				if (myCriteria.IsPrintCancelled == CancelledDocumentOption.OnlyShowNotCancelled)
+				if (myCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
 				{
 					row["CancelledStatus"] = "Print: Show UnCancelled";
 				}
-				else if (myCriteria.IsPrintCancelled == CancelledDocumentOption.OnlyShowCancelled)
+				else if (myCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
 				{
 					row["CancelledStatus"] = "Print: Show Cancelled,";
 				}
@@ -287,7 +287,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument {
 						row["GroupID"] = Convert.ToDateTime(row["DocDate"]).ToString("yyyy/MM/dd");
 						row["GroupIDDisplay"] = Convert.ToDateTime(row["DocDate"]).ToString("dd/MM/yyyy");
 						row["GroupIDName"] = Localizer.GetString(ProfitLossOfDocumentGroupByOption.Date) + " :";
-						row["GroupIDDescription"] = Localizer.GetString(ReportCriteriaStringId.From) + dt.ToString("dd/MM/yyyy");
+						row["GroupIDDescription"] = Localizer.GetString(ProfitLossOfDocumentStringId.From) + dt.ToString("dd/MM/yyyy");
 						row.EndEdit();
 					}
 					else if (Criteria.GroupBy == ProfitLossOfDocumentGroupByOption.Month)
@@ -301,7 +301,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument {
 						// the NumberToMonth method declared in this class.
 						row["GroupIDDisplay"] = CYDETOR.Misc.Utils.NumberToMonth(dt.Month) + " " + dt.Year.ToString();
 						row["GroupIDName"] = Localizer.GetString(ProfitLossOfDocumentGroupByOption.Month) + " :";
-						row["GroupIDDescription"] = Localizer.GetString(ReportCriteriaStringId.From) + CYDETOR.Misc.Utils.NumberToMonth(dt.Month) + " " + dt.Year.ToString();
+						row["GroupIDDescription"] = Localizer.GetString(ProfitLossOfDocumentStringId.From) + CYDETOR.Misc.Utils.NumberToMonth(dt.Month) + " " + dt.Year.ToString();
 						row.EndEdit();
 					}
 					else if (Criteria.GroupBy == ProfitLossOfDocumentGroupByOption.Year)
@@ -312,7 +312,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument {
 						// Year groups show the same text they sort by, for example "2024".
 						row["GroupIDDisplay"] = row["GroupID"];
 						row["GroupIDName"] = Localizer.GetString(ProfitLossOfDocumentGroupByOption.Year) + " :";
-						row["GroupIDDescription"] = Localizer.GetString(ReportCriteriaStringId.From) + dt.Year.ToString();
+						row["GroupIDDescription"] = Localizer.GetString(ProfitLossOfDocumentStringId.From) + dt.Year.ToString();
 						row.EndEdit();
 					}
 					else if (Criteria.GroupBy == ProfitLossOfDocumentGroupByOption.DebtorCode)

@@ -163,7 +163,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument
 
 			strCancelledSQL = "";
 
-			if (myIsPrintCancelled == SearchFilter.CancelledDocumentOption.Uncancelled)
+			if (myIsPrintCancelled == SearchFilter.CancelledDocumentOption.UnCancelled)
 			{
 				strCancelledSQL = " AND Cancelled = 'F' ";
 			}
@@ -171,7 +171,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument
 			{
 				strCancelledSQL = " AND Cancelled = 'T' ";
 			}
-			else if (myIsPrintCancelled == SearchFilter.CancelledDocumentOption.Both)
+			else if (myIsPrintCancelled == SearchFilter.CancelledDocumentOption.All)
 			{
 				strCancelledSQL = "";
 			}

@@ -113,15 +113,15 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument
         string WhereMasterSql()
         {
             string sql = "";
-            if (CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.NotIncludeCancelledDocument == myIsPrintCancelled)
+            if (CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.UnCancelled == myIsPrintCancelled)
             {
                 sql = " AND Cancelled = 'F' ";
             }
-            else if (CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.OnlyIncludeCancelledDocument == myIsPrintCancelled)
+            else if (CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.Cancelled == myIsPrintCancelled)
             {
                 sql = " AND Cancelled = 'T' ";
             }
-            else if (myIsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.IncludeCancelledDocument)
+            else if (myIsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.All)
             {
                 sql = "";
             }

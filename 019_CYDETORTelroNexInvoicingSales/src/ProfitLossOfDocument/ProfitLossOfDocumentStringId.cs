@@ -30,6 +30,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument
         /// The text names IV, CS, DN and CN but not OS, matching the types the user can pick.
         /// </summary>
         [DefaultString("No any document type be selected, please select at least one of document type(IV, CS, DN, CN) to be process.")]
-        ErrorMessage_AtLeastOneDocumentType
+        ErrorMessage_AtLeastOneDocumentType,
+        /// <summary>
+        /// Starts the group caption of a date, month or year group in the profit and loss listing.
+        /// </summary>
+        [DefaultString("From ")]
+        From
     }
 }

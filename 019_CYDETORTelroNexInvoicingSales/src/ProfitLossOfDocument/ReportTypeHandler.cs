@@ -44,10 +44,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument
 
             formatter.AddColumnFormat("CurrencyRate", FormatStringType.ExchangeRate);
 
-            formatter.AddColumnFormat("DocDate", FormatStringType.ShortDate);
+            formatter.AddColumnFormat("DocDate", FormatStringType.Date);
             
-            formatter.AddColumnFormat("ToDate", FormatStringType.ShortDate);
-            formatter.AddColumnFormat("FromDate", FormatStringType.ShortDate);
+            formatter.AddColumnFormat("ToDate", FormatStringType.Date);
+            formatter.AddColumnFormat("FromDate", FormatStringType.Date);
             
             // InitReport applies the formats registered above, so every AddColumnFormat call must
             // come before it.

@@ -84,7 +84,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
         public FormEditQuotationData(QuotationCommand command, DataTable table)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             this.Icon = CYDETOR.TelroNex.Application.Icon;
 
             myCommand = command;

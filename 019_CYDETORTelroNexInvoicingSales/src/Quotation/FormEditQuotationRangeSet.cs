@@ -163,7 +163,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation {
 
     public FormEditQuotationRangeSet(CYDETOR.Data.DBSetting dbSetting) {
       InitializeComponent();
-      FormUtils.AfterInitializeComponent(this);
+      this.AfterInitializeComponent();
       this.Icon = CYDETOR.TelroNex.Application.Icon;
       myDBSetting = dbSetting;
     }

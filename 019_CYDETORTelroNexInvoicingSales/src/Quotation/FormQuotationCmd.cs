@@ -615,7 +615,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
             myProfiler.Start();
             
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
             myScriptObject = ScriptManager.CreateObject(dbSetting, "QuotationCommandForm");
 

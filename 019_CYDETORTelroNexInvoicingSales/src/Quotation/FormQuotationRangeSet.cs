@@ -281,7 +281,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
         public FormQuotationRangeSet(DBSetting dbSetting, List<string> itemCodeList)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
             myDBSetting = dbSetting;
             myDecimalSetting = TelroNex.Settings.DecimalSetting.GetOrCreate(dbSetting);

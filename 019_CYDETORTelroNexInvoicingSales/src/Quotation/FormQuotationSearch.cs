@@ -536,7 +536,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation {
 
         public FormQuotationSearch(DBSetting aDBSetting, QuotationCommand cmd, bool isSearchApprove) {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             this.Icon = TelroNex.Application.Icon;
             this.quotationGrid1.Initialize(cmd.DBSetting);
             this.myDataTable = new DataTable();

@@ -193,9 +193,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
             Add(new Filter("QT", "DebtorCode", Localizer.GetString(QuotationStringId.Code_DebtorCode), FilterControlType.Debtor));
             // The credit-term filter searches "DisplayTerm", not the "PaymentTerm" column.
             // "PaymentTerm" is added separately as free text at line 213.
-            Add(new Filter("QT", "DisplayTerm", Localizer.GetString(QuotationStringId.Code_CreditTerm), FilterControlType.Term));
-            Add(new Filter("QT", "SalesAgent", Localizer.GetString(QuotationStringId.Code_SalesAgent), FilterControlType.Agent));
-            Add(new Filter("QT", "ShipVia", Localizer.GetString(QuotationStringId.Code_ShipVia), FilterControlType.ShipVia));
+            Add(new Filter("QT", "DisplayTerm", Localizer.GetString(QuotationStringId.Code_CreditTerm), FilterControlType.DisplayTerm));
+            Add(new Filter("QT", "SalesAgent", Localizer.GetString(QuotationStringId.Code_SalesAgent), FilterControlType.SalesAgent));
+            Add(new Filter("QT", "ShipVia", Localizer.GetString(QuotationStringId.Code_ShipVia), FilterControlType.ShippingMethod));
             Add(new TextSearch("QT", "ShipInfo", Localizer.GetString(QuotationStringId.Code_ShippingInfo)));
             Add(new TextSearch("QT", "DebtorName", Localizer.GetString(QuotationStringId.Code_DebtorName)));
             Add(new TextSearch("QT", "Phone1", Localizer.GetString(QuotationStringId.Code_Phone)));

@@ -197,13 +197,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			dataRow["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
 			dataRow["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
 			// Any option other than ShowAll or ShowCancelled is labelled "Show Uncancelled".
-			if (criteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.ShowAll)
+			if (criteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.All)
 			{
 				dataRow["CancelledStatus"] = "Show All";
 			}
 			else
 			{
-				if (criteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.ShowCancelled)
+				if (criteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.Cancelled)
 				{
 					dataRow["CancelledStatus"] = "Show Cancelled";
 				}
@@ -1009,7 +1009,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 				{
 					text = text2;
 				}
-				if (reportingCriteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.ShowUncancelled)
+				if (reportingCriteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.UnCancelled)
 				{
 					if (text.Length > 0)
 					{
@@ -1022,7 +1022,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 				}
 				else
 				{
-					if (reportingCriteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.ShowCancelled)
+					if (reportingCriteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.Cancelled)
 					{
 						if (text.Length > 0)
 						{

@@ -336,11 +336,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
             optionRow["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
 
             // Any option other than the two cancelled choices is shown as "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAllCancelled)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
             { 
                 optionRow["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelledOnly)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 optionRow["CancelledStatus"] = "Show Cancelled";
             }
@@ -1066,14 +1066,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 
                 switch (reportingCriteria.IsPrintCancelled)
                 {
-                    case CancelledDocumentOption.ShowCancelledOnly:
+                    case CancelledDocumentOption.Cancelled:
                         if (sWhereSQL.Length > 0)
                             sWhereSQL = sWhereSQL + " And QT.Cancelled = 'T' ";                        
                         else
                             sWhereSQL = " QT.Cancelled = 'T' ";                        
                         break;
 
-                    case CancelledDocumentOption.ShowUncancelledOnly:
+                    case CancelledDocumentOption.UnCancelled:
 
                         if (sWhereSQL.Length > 0)
                             sWhereSQL = sWhereSQL + " And QT.Cancelled = 'F' ";

@@ -23,21 +23,21 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
         /// Each filter binds a table alias and column ("QT", "D", "QTDTL", "I") to a lookup
         /// control. The alias has to match the alias used by the query that consumes these filters.
         /// </summary>
-        protected CYDETOR.TelroNex.SearchFilter.Filter myAgentFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgentLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myDateFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "DocDate", Localizer.GetString(CommonString.DocDate), FilterControlType.DateTimeRangePicker);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myDocumentNoFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.QuotationLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myDebtorFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.DebtorLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myCurrencyFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.CurrencyRateLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myAreaFilter = new CYDETOR.TelroNex.SearchFilter.Filter("D", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.DebtorAreaLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myDebtorTypeFilter = new CYDETOR.TelroNex.SearchFilter.Filter("D", "DebtorType", Localizer.GetString(CommonString.DebtorType), FilterControlType.DebtorTypeLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter mySalesLocationFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "SalesLocation", Localizer.GetString(CommonString.SalesLocation), FilterControlType.LocationLookupEdit);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myAgentFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myDateFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "DocDate", Localizer.GetString(CommonString.DocDate), FilterControlType.Date);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myDocumentNoFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.Quotation);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myDebtorFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.Debtor);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myCurrencyFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.Currency);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myAreaFilter = new CYDETOR.TelroNex.SearchFilter.Filter("D", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.Area);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myDebtorTypeFilter = new CYDETOR.TelroNex.SearchFilter.Filter("D", "DebtorType", Localizer.GetString(CommonString.DebtorType), FilterControlType.DebtorType);
+        protected CYDETOR.TelroNex.SearchFilter.Filter mySalesLocationFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "SalesLocation", Localizer.GetString(CommonString.SalesLocation), FilterControlType.Location);
         #endregion
         /// <summary>
         /// Defaults: plain quotation listing, cancelled documents excluded, approved and unapproved
         /// both shown, from-to filter mode.
         /// </summary>
         protected QuotationListingReportTypeOption myReportTypeOption = QuotationListingReportTypeOption.PrintQuotationListing;
-        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.Exclude;
+        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.UnCancelled;
         protected IsPrintApprovedDocumentOptions myIsPrintApproved = IsPrintApprovedDocumentOptions.ShowAll;
         protected FilterMode myFilterMode = FilterMode.FromTo;
         public QuotationReportingCommonCriteria()
@@ -189,7 +189,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
             // text is always added above, the count is never zero here.
             if (filterOptionTexts.Count == 0)
             {
-                filterOptionTexts.Add(Localizer.GetString(ReportCriteriaStringId.ValueLabel));
+                filterOptionTexts.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             }
             return filterOptionTexts;
         }

@@ -60,13 +60,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
         /// Filters on the "QTDTL" alias apply to quotation detail lines, and those on "I" to the
         /// item master. The consuming query has to join those aliases.
         /// </summary>
-        protected CYDETOR.TelroNex.SearchFilter.Filter myItemCode = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "ItemCode", Localizer.GetString(CommonString.ItemCode), FilterControlType.ItemLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myDeliveryDateFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "DeliveryDate", Localizer.GetString(CommonString.DeliveryDate), FilterControlType.DateTimeRangePicker);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myItemCode = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "ItemCode", Localizer.GetString(CommonString.ItemCode), FilterControlType.Item);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myDeliveryDateFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "DeliveryDate", Localizer.GetString(CommonString.DeliveryDate), FilterControlType.Date);
         protected CYDETOR.TelroNex.SearchFilter.Filter myItemGroup = new CYDETOR.TelroNex.SearchFilter.Filter("I", "ItemGroup", Localizer.GetString(CommonString.ItemGroup), FilterControlType.ItemGroupLookupEdit);
         protected CYDETOR.TelroNex.SearchFilter.Filter myItemType = new CYDETOR.TelroNex.SearchFilter.Filter("I", "ItemType", Localizer.GetString(CommonString.ItemType), FilterControlType.ItemTypeLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myLocation = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "Location", Localizer.GetString(CommonString.Location), FilterControlType.LocationLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myProjNo = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "ProjNo", Localizer.GetString(CommonString.ProjectNo), FilterControlType.ProjectLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myDeptNo = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), FilterControlType.DepartmentLookupEdit);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myLocation = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "Location", Localizer.GetString(CommonString.Location), FilterControlType.Location);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myProjNo = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "ProjNo", Localizer.GetString(CommonString.ProjectNo), FilterControlType.Project);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myDeptNo = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), FilterControlType.Department);
 
         /// <summary>
         /// These fields hide the base sort and group fields through new declarations of the same
@@ -249,20 +249,20 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
         }
 
         #region Filter Field
-        protected CYDETOR.TelroNex.SearchFilter.Filter myAgentFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgentLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myDocumentNoFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.QuotationLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myDebtorFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.DebtorLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myCurrencyFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.CurrencyRateLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myAreaFilter = new CYDETOR.TelroNex.SearchFilter.Filter("D", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.DebtorAreaLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myDebtorTypeFilter = new CYDETOR.TelroNex.SearchFilter.Filter("D", "DebtorType", Localizer.GetString(CommonString.DebtorType), FilterControlType.DebtorTypeLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter mySalesLocationFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "SalesLocation", Localizer.GetString(CommonString.SalesLocation), FilterControlType.LocationLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myItemCode = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "ItemCode", Localizer.GetString(CommonString.ItemCode), FilterControlType.ItemLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myDeliveryDateFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "DeliveryDate", Localizer.GetString(CommonString.DeliveryDate), FilterControlType.DateTimeRangePicker);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myAgentFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myDocumentNoFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "DocNo", Localizer.GetString(CommonString.DocNo), FilterControlType.Quotation);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myDebtorFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "DebtorCode", Localizer.GetString(CommonString.DebtorCode), FilterControlType.Debtor);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myCurrencyFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.Currency);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myAreaFilter = new CYDETOR.TelroNex.SearchFilter.Filter("D", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.Area);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myDebtorTypeFilter = new CYDETOR.TelroNex.SearchFilter.Filter("D", "DebtorType", Localizer.GetString(CommonString.DebtorType), FilterControlType.DebtorType);
+        protected CYDETOR.TelroNex.SearchFilter.Filter mySalesLocationFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QT", "SalesLocation", Localizer.GetString(CommonString.SalesLocation), FilterControlType.Location);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myItemCode = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "ItemCode", Localizer.GetString(CommonString.ItemCode), FilterControlType.Item);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myDeliveryDateFilter = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "DeliveryDate", Localizer.GetString(CommonString.DeliveryDate), FilterControlType.Date);
         protected CYDETOR.TelroNex.SearchFilter.Filter myItemGroup = new CYDETOR.TelroNex.SearchFilter.Filter("I", "ItemGroup", Localizer.GetString(CommonString.ItemGroup), FilterControlType.ItemGroupLookupEdit);
         protected CYDETOR.TelroNex.SearchFilter.Filter myItemType = new CYDETOR.TelroNex.SearchFilter.Filter("I", "ItemType", Localizer.GetString(CommonString.ItemType), FilterControlType.ItemTypeLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myLocation = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "Location", Localizer.GetString(CommonString.Location), FilterControlType.LocationLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myProjNo = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "ProjNo", Localizer.GetString(CommonString.ProjectNo), FilterControlType.ProjectLookupEdit);
-        protected CYDETOR.TelroNex.SearchFilter.Filter myDeptNo = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), FilterControlType.DepartmentLookupEdit);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myLocation = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "Location", Localizer.GetString(CommonString.Location), FilterControlType.Location);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myProjNo = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "ProjNo", Localizer.GetString(CommonString.ProjectNo), FilterControlType.Project);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myDeptNo = new CYDETOR.TelroNex.SearchFilter.Filter("QTDTL", "DeptNo", Localizer.GetString(CommonString.DepartmentNo), FilterControlType.Department);
         #endregion
 
         protected DetailListingSortByOption mySortBy = DetailListingSortByOption.Date;
@@ -496,7 +496,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
             // The from and to lines are always added above, so this fallback is never reached.
             if (filterOptionTexts.Count == 0)
             {
-                filterOptionTexts.Add(Localizer.GetString(ReportCriteriaStringId.ValueLabel));
+                filterOptionTexts.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             }
             return filterOptionTexts;
         }

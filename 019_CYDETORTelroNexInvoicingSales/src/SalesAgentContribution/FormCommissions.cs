@@ -38,7 +38,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution {
 
         public FormCommissions(CYDETOR.Data.DBSetting dbSetting) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             mySalesAgentContribution = SalesAgentContribution.Create(dbSetting);
             myDBSetting = dbSetting;
             this.Icon = CYDETOR.TelroNex.Application.Icon;

@@ -23,7 +23,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution {
 
         public FormDialogCommissions(CYDETOR.Data.DBSetting dbSetting) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
              myDBSetting = dbSetting;
 
             myAccountLookupEditBuilder = new NormalAccountLookupEditBuilder();

@@ -37,15 +37,15 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution
             formatter.AddColumnFormat("LocalSubtotal", FormatStringType.Amount);
             formatter.AddColumnFormat("LocalTotalCost", FormatStringType.Amount);
             formatter.AddColumnFormat("LocalProfit", FormatStringType.Amount);
-            formatter.AddColumnFormat("LocalMargin", FormatStringType.Percentage);
+            formatter.AddColumnFormat("LocalMargin", FormatStringType.Percent);
             formatter.AddColumnFormat("Sales", FormatStringType.Amount);
             formatter.AddColumnFormat("Cost", FormatStringType.Amount);
             formatter.AddColumnFormat("GrossProfit", FormatStringType.Amount);
-            formatter.AddColumnFormat("GrossProfitMargin", FormatStringType.Percentage);
+            formatter.AddColumnFormat("GrossProfitMargin", FormatStringType.Percent);
             formatter.AddColumnFormat("Expenses", FormatStringType.Amount);
             formatter.AddColumnFormat("Commissions", FormatStringType.Amount);
             formatter.AddColumnFormat("Contributions", FormatStringType.Amount);
-            formatter.AddColumnFormat("ContributionsMargin", FormatStringType.Percentage);
+            formatter.AddColumnFormat("ContributionsMargin", FormatStringType.Percent);
             formatter.AddColumnFormat("DocDate", FormatStringType.Date);
             formatter.AddColumnFormat("ToDate", FormatStringType.Date);
             formatter.AddColumnFormat("FromDate", FormatStringType.Date);
@@ -500,7 +500,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution
     {
         #region Protected Members
 
-        protected Filter mySalesAgentFilter = new Filter("C", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SearchTextBox);
+        protected Filter mySalesAgentFilter = new Filter("C", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
         private DateTime myFromDate;
         private DateTime myEndDate;
         protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.UnCancelled;
@@ -588,11 +588,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution
             options.Add(GetCancelledDocumentOptionText(myIsPrintCancelled));
 
             if (options.Count == 0)
-                options.Add(Localizer.GetString(ReportCriteriaStringId.None));
+                options.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 
             // The ShowDetail label prefixes only the first of the three detail flags. The other
             // two follow it as separate lines.
-            options.Add(Localizer.GetString(ReportCriteriaStringId.ShowDetail) + Misc.Utils.BooleanToReadableText(Localizer.GetString(SalesAgentContributionStringId.ShowSalesDetail), myShowSalesDetail));
+            options.Add(Localizer.GetString(ReportCriteriaStringId.ReportOptions) + Misc.Utils.BooleanToReadableText(Localizer.GetString(SalesAgentContributionStringId.ShowSalesDetail), myShowSalesDetail));
             options.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(SalesAgentContributionStringId.ShowExpensesDetail), myShowExpensesDetail));
             options.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(SalesAgentContributionStringId.ShowCommissionsDetail), myShowCommissionsDetail));
 

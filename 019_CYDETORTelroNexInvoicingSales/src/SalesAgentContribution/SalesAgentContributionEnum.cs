@@ -6,7 +6,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution {
     /// Holds a single member, MainControl.
     /// </summary>
     public enum ActionType {
-        MainControl
+        MainControl,
+        All
     }
 
     /// <summary>

@@ -205,7 +205,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution
 
                 dr["Criteria"] = str;
                 // A sort option other than the two listed leaves DetailSortBy as DBNull.
-                if (Criteria.DetailSortBy == SalesAgentContributionSortByOption.DocNo)
+                if (Criteria.DetailSortBy == SalesAgentContributionSortByOption.DocumentNo)
                 {
                     dr["DetailSortBy"] = "Document No";
                 }
@@ -215,11 +215,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution
                 }
                 // Any option other than the two named, including any added later, prints as "Show
                 // All".
-                if (myCriteria.IsPrintCancelled == CancelledDocumentOption.NotCancelledDocument)
+                if (myCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     dr["CancelledStatus"] = "Print: Show UnCancelled";
                 }
-                else if (myCriteria.IsPrintCancelled == CancelledDocumentOption.CancelledDocument)
+                else if (myCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     dr["CancelledStatus"] = "Print: Show Cancelled";
                 }

@@ -128,11 +128,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution
             string strCancel = "";
 
 
-            if (this.myIsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.WithoutCancelled)
+            if (this.myIsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.UnCancelled)
             {
                 strCancel = " AND Cancelled = 'F' ";
             }
-            else if (this.myIsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.OnlyCancelled)
+            else if (this.myIsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.Cancelled)
             {
                 strCancel = " AND Cancelled = 'T' ";
             }

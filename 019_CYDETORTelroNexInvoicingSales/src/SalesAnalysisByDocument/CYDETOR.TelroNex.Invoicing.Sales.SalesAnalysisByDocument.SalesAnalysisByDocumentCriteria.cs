@@ -35,16 +35,16 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument
         private bool myIncludeDN = true;
         private bool myIncludeOS = false;
 
-        protected Filter myDebtorCodeFilter = new Filter("d", "AccNo", Localizer.GetString(CommonString.AccNo), FilterControlType.AccNo);
+        protected Filter myDebtorCodeFilter = new Filter("d", "AccNo", Localizer.GetString(CommonString.AccNo), FilterControlType.Debtor);
         private Filter myAgentFilter = new Filter("i", "SalesAgent", Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
-        private Filter myAreaFilter = new Filter("d", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.AreaCode);
+        private Filter myAreaFilter = new Filter("d", "AreaCode", Localizer.GetString(CommonString.AreaCode), FilterControlType.Area);
         private Filter myDebtorTypeFilter = new Filter("d", "DebtorType", Localizer.GetString(CommonString.DebtorType), FilterControlType.DebtorType);
-        private Filter mySalesLocationFilter = new Filter("i", "SalesLocation", Localizer.GetString(CommonString.SalesLocation), FilterControlType.StockLocation);
+        private Filter mySalesLocationFilter = new Filter("i", "SalesLocation", Localizer.GetString(CommonString.SalesLocation), FilterControlType.Location);
 
-        private Filter myItemLocationFilter = new Filter("v", "Location", Localizer.GetString(CommonString.StockLocation), FilterControlType.StockLocation);
-        private Filter myItemCodeFilter = new Filter("v", "ItemCode", Localizer.GetString(CommonString.ItemCode), FilterControlType.ItemCode);
-        private Filter myItemGroupFilter = new Filter("m", "ItemGroup", Localizer.GetString(CommonString.StockGroup), FilterControlType.StockGroup);
-        private Filter myItemTypeFilter = new Filter("m", "ItemType", Localizer.GetString(CommonString.StockItemType), FilterControlType.StockItemType);
+        private Filter myItemLocationFilter = new Filter("v", "Location", Localizer.GetString(CommonString.StockLocation), FilterControlType.Location);
+        private Filter myItemCodeFilter = new Filter("v", "ItemCode", Localizer.GetString(CommonString.ItemCode), FilterControlType.Item);
+        private Filter myItemGroupFilter = new Filter("m", "ItemGroup", Localizer.GetString(CommonString.StockGroup), FilterControlType.ItemGroup);
+        private Filter myItemTypeFilter = new Filter("m", "ItemType", Localizer.GetString(CommonString.StockItemType), FilterControlType.ItemType);
 
         /// <summary>
         /// 1 selects debtor-side filters in GetFilterOptionsText. Any other value selects item-side
@@ -77,7 +77,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument
 
         private bool myIsPOSTableInstalled;
 
-        private Filter myCurrencyCodeFilter = new Filter("i", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.CurrencyCode);
+        private Filter myCurrencyCodeFilter = new Filter("i", "CurrencyCode", Localizer.GetString(CommonString.CurrencyCode), FilterControlType.Currency);
         private ArrayList arrReadableTextList = new ArrayList();
         #endregion
 

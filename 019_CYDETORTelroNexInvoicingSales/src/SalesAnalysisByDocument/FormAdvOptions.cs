@@ -88,7 +88,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument
 		{
 			InitializeComponent();
 
-      FormUtils.AfterInitializeComponent(this);
+      this.AfterInitializeComponent();
 
       this.myDBSetting = dbSetting;
 
@@ -98,7 +98,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument
 
       this.ucLocationSelector2.Initialize(this.myDBSetting, myFormHelper.Criteria.SalesLocationFilter);
       // This overrides the ItemLocation type set in the designer.
-      this.ucLocationSelector2.LocationType = UCLocationType.Location;
+      this.ucLocationSelector2.LocationType = UCLocationType.ItemLocation;
       this.ucItemGroupSelector1.Initialize(this.myDBSetting, myFormHelper.Criteria.ItemGroupFilter);
       this.ucItemTypeSelector1.Initialize(this.myDBSetting, myFormHelper.Criteria.ItemTypeFilter);
       this.ucLocationSelector1.Initialize(this.myDBSetting, myFormHelper.Criteria.ItemLocationFilter);

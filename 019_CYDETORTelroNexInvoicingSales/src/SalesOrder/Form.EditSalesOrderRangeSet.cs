@@ -160,7 +160,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
         public FormEditSalesOrderRangeSet(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             myDBSetting = dbSetting;
         }

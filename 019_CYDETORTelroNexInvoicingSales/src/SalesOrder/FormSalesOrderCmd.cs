@@ -100,7 +100,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 
 			InitializeComponent();
 			
-			FormUtils.AfterInitializeComponent(this);
+			this.AfterInitializeComponent();
 			
 			myScriptObject = ScriptManager.CreateObject(dbSetting, "SalesOrderCommandForm");
 

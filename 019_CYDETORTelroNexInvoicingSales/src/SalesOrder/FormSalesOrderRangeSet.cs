@@ -411,7 +411,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 		public FormSalesOrderRangeSet(DBSetting dbSetting, List<string> itemCodeList)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			this.AfterInitializeComponent();
 			myDBSetting = dbSetting;
 			myDecimalSetting = CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(dbSetting);
 			myItemCodeList = itemCodeList;

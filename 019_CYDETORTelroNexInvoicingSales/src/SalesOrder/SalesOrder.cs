@@ -357,13 +357,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
         {
             // Group heading only; the empty table and column mean it filters nothing.
             Add(new SearchDecorator("", "", Localizer.GetString(SalesOrderStringId.Code_MasterSearchFields)));
-            Add(new Filter("SO", "DocNo", Localizer.GetString(SalesOrderStringId.Code_SalesOrderNo), FilterControlType.TextBox));
-            Add(new Filter("SO", "DocDate", Localizer.GetString(SalesOrderStringId.Code_SalesOrderDate), FilterControlType.DateRange));
-            Add(new Filter("SO", "DebtorCode", Localizer.GetString(SalesOrderStringId.Code_DebtorCode), FilterControlType.DebtorCodeSingleSearch));
-            Add(new Filter("SO", "DisplayTerm", Localizer.GetString(SalesOrderStringId.Code_CreditTerm), FilterControlType.CreditTermTable));
+            Add(new Filter("SO", "DocNo", Localizer.GetString(SalesOrderStringId.Code_SalesOrderNo), FilterControlType.SalesOrder));
+            Add(new Filter("SO", "DocDate", Localizer.GetString(SalesOrderStringId.Code_SalesOrderDate), FilterControlType.Date));
+            Add(new Filter("SO", "DebtorCode", Localizer.GetString(SalesOrderStringId.Code_DebtorCode), FilterControlType.Debtor));
+            Add(new Filter("SO", "DisplayTerm", Localizer.GetString(SalesOrderStringId.Code_CreditTerm), FilterControlType.DisplayTerm));
             // Uses a first-portion match control, unlike the plain text box used for DocNo.
-            Add(new Filter("SO", "SalesAgent", Localizer.GetString(SalesOrderStringId.Code_SalesAgent), FilterControlType.TextBoxMatchFirstPortion));            
-            Add(new Filter("SO", "ShipVia", Localizer.GetString(SalesOrderStringId.Code_ShipVia), FilterControlType.ShipVia));
+            Add(new Filter("SO", "SalesAgent", Localizer.GetString(SalesOrderStringId.Code_SalesAgent), FilterControlType.SalesAgent));            
+            Add(new Filter("SO", "ShipVia", Localizer.GetString(SalesOrderStringId.Code_ShipVia), FilterControlType.ShippingMethod));
             Add(new TextSearch("SO", "ShipInfo", Localizer.GetString(SalesOrderStringId.Code_ShippingInfo)));
             Add(new TextSearch("SO", "DebtorName", Localizer.GetString(SalesOrderStringId.Code_DebtorName)));
             Add(new TextSearch("SO", "Phone1", Localizer.GetString(SalesOrderStringId.Code_Phone)));
@@ -384,7 +384,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
             Add(new TextSearch("SO", "DeliverFax1", Localizer.GetString(SalesOrderStringId.Code_DeliverFax)));   
             Add(new TextSearch("SO", "DeliverContact", Localizer.GetString(SalesOrderStringId.Code_DeliverContact)));
             Add(new TextSearch("SO", "SalesExemptionNo", Localizer.GetString(SalesOrderStringId.Code_SalesExemptionNo)));
-            Add(new Filter("SO", "SalesExemptionExpiryDate", Localizer.GetString(SalesOrderStringId.Code_SalesExemptionExpiryDate), FilterControlType.DateRange)); 
+            Add(new Filter("SO", "SalesExemptionExpiryDate", Localizer.GetString(SalesOrderStringId.Code_SalesExemptionExpiryDate), FilterControlType.Date)); 
             // Amount and rate columns use NumberSearch, not TextSearch, so users can enter numeric
             // comparisons.
             Add(new NumberSearch("SO", "Total", Localizer.GetString(SalesOrderStringId.Code_Total)));
@@ -406,11 +406,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
             Add(new TextSearch("SO", "RefDocNo", Localizer.GetString(SalesOrderStringId.Code_RefDocNo)));
             Add(new TextSearch("SO", "SalesLocation", Localizer.GetString(SalesOrderStringId.Code_SalesLocation)));
             // Both user columns use the user-ID control rather than free text.
-            Add(new Filter("SO", "CreatedUserID", Localizer.GetString(SalesOrderStringId.Code_CreatedUser), FilterControlType.UserIDTextBox));
-            Add(new Filter("SO", "LastModifiedUserID", Localizer.GetString(SalesOrderStringId.Code_LastModifiedUser), FilterControlType.UserIDTextBox));
+            Add(new Filter("SO", "CreatedUserID", Localizer.GetString(SalesOrderStringId.Code_CreatedUser), FilterControlType.User));
+            Add(new Filter("SO", "LastModifiedUserID", Localizer.GetString(SalesOrderStringId.Code_LastModifiedUser), FilterControlType.User));
             // Timestamps use DateTimeRange, while document dates above use DateRange.
-            Add(new Filter("SO", "CreatedTimeStamp", Localizer.GetString(SalesOrderStringId.Code_CreatedTimestamp), FilterControlType.DateTimeRange));
-            Add(new Filter("SO", "LastModified", Localizer.GetString(SalesOrderStringId.Code_LastModifiedTime), FilterControlType.DateTimeRange));
+            Add(new Filter("SO", "CreatedTimeStamp", Localizer.GetString(SalesOrderStringId.Code_CreatedTimestamp), FilterControlType.DateTime));
+            Add(new Filter("SO", "LastModified", Localizer.GetString(SalesOrderStringId.Code_LastModifiedTime), FilterControlType.DateTime));
             Add(new BooleanSearch("SO", "Cancelled", Localizer.GetString(SalesOrderStringId.Code_CancelledDocument)));
             Add(new BooleanSearch("SO", "Transferable", Localizer.GetString(SalesOrderStringId.Code_TransferableDocument)));
             // This label comes from SalesOrderColumnStringId, not SalesOrderStringId like the
@@ -423,12 +423,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
             // added below it would show up in the detail group.
             Add(new SearchDecorator("", "", Localizer.GetString(SalesOrderStringId.Code_DetailSearchFields)));
             // Item code uses the ItemLocation control, not a plain text box.
-            Add(new Filter("B", "ItemCode", Localizer.GetString(SalesOrderStringId.Code_ItemCode), FilterControlType.ItemLocation));
+            Add(new Filter("B", "ItemCode", Localizer.GetString(SalesOrderStringId.Code_ItemCode), FilterControlType.Item));
             Add(new TextSearch("B", "Description", Localizer.GetString(SalesOrderStringId.Code_ItemDescription)));
             Add(new MemoSearch("B", "FurtherDescription", Localizer.GetString(SalesOrderStringId.Code_ItemFurtherDescription)));
-            Add(new Filter("B", "Location", Localizer.GetString(SalesOrderStringId.Code_Location), FilterControlType.LocationTable));
-            Add(new Filter("B", "ProjNo", Localizer.GetString(SalesOrderStringId.Code_Project), FilterControlType.ProjectTable));
-            Add(new Filter("B", "DeptNo", Localizer.GetString(SalesOrderStringId.Code_Department), FilterControlType.DepartmentTable));
+            Add(new Filter("B", "Location", Localizer.GetString(SalesOrderStringId.Code_Location), FilterControlType.Location));
+            Add(new Filter("B", "ProjNo", Localizer.GetString(SalesOrderStringId.Code_Project), FilterControlType.Project));
+            Add(new Filter("B", "DeptNo", Localizer.GetString(SalesOrderStringId.Code_Department), FilterControlType.Department));
             Add(new TextSearch("B", "UOM", Localizer.GetString(SalesOrderStringId.Code_UOM)));
             Add(new NumberSearch("B", "Qty", Localizer.GetString(SalesOrderStringId.Code_Quantity)));
             Add(new NumberSearch("B", "UnitPrice", Localizer.GetString(SalesOrderStringId.Code_UnitCost)));
@@ -439,8 +439,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
             // tax.
             Add(new NumberSearch("B", "Tax", Localizer.GetString(SalesOrderStringId.Code_Tax)));
             Add(new TextSearch("B", "YourPONo", Localizer.GetString(SalesOrderStringId.Code_YourPONo)));
-            Add(new Filter("B", "YourPODate", Localizer.GetString(SalesOrderStringId.Code_YourPODate), FilterControlType.DateRange));
-            Add(new Filter("B", "DeliveryDate", Localizer.GetString(SalesOrderStringId.Code_DeliveryDate), FilterControlType.DateRange));
+            Add(new Filter("B", "YourPODate", Localizer.GetString(SalesOrderStringId.Code_YourPODate), FilterControlType.Date));
+            Add(new Filter("B", "DeliveryDate", Localizer.GetString(SalesOrderStringId.Code_DeliveryDate), FilterControlType.Date));
             Add(new TextSearch("B", "EstimatedDeliveryDate", Localizer.GetString(SalesOrderStringId.Code_EstimatedDeliveryDate)));
             Add(new TextSearch("B", "Numbering", Localizer.GetString(SalesOrderStringId.Code_Numbering)));
             // Detail UDFs are read for the "SODTL" table but bound to alias "B", so they must keep

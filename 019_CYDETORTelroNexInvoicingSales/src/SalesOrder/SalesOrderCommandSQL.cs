@@ -920,12 +920,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 			string clause = criteria.BuildSQL(cmd);
 			if (clause.Length > 0) sql = clause;
 
-			if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.CancelledDocumentOnly)
+			if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
 			{
 				if (sql.Length > 0) sql += " And SO.Cancelled = 'T' ";
 				else sql = " SO.Cancelled = 'T' ";
 			}
-			else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UncancelDocumentOnly)
+			else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
 			{
 				if (sql.Length > 0) sql += " And SO.Cancelled = 'F' ";
 				else sql = " SO.Cancelled = 'F' ";

@@ -195,11 +195,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
             row["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
             row["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
             // Any option other than ShowAll or ShowCancelled is printed as "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAllDocument)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
             {
                 row["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelledDocument)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 row["CancelledStatus"] = "Show Cancelled";
             }
@@ -971,7 +971,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     }
                 }
                 // Cancelled is stored as 'T' or 'F'. ShowAll adds no condition.
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUncancelledDocument)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (wh.Length > 0)
                     {
@@ -982,7 +982,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                         wh = " SO.Cancelled = 'F' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelledDocument)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (wh.Length > 0)
                     {

@@ -33,8 +33,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 		/// "SODTL" filters read sales order detail columns and "I" filters read item columns; none
 		/// of these are added to the search built by the base class.
 		/// </summary>
-		protected Filter myItemCode = new Filter("SODTL", "ItemCode", CYDETOR.Localization.Localizer.GetString(CommonString.ItemCode), FilterControlType.ItemCodeRange);
-		protected Filter myDeliveryDateFilter = new Filter("SODTL", "DeliveryDate", CYDETOR.Localization.Localizer.GetString(CommonString.DeliveryDate), FilterControlType.DateRange);
+		protected Filter myItemCode = new Filter("SODTL", "ItemCode", CYDETOR.Localization.Localizer.GetString(CommonString.ItemCode), FilterControlType.Item);
+		protected Filter myDeliveryDateFilter = new Filter("SODTL", "DeliveryDate", CYDETOR.Localization.Localizer.GetString(CommonString.DeliveryDate), FilterControlType.Date);
 		protected Filter myItemGroup = new Filter("I", "ItemGroup", CYDETOR.Localization.Localizer.GetString(CommonString.ItemGroup), FilterControlType.ItemGroup);
 		protected Filter myItemType = new Filter("I", "ItemType", CYDETOR.Localization.Localizer.GetString(CommonString.ItemType), FilterControlType.ItemType);
 		protected Filter myLocation = new Filter("SODTL", "Location", CYDETOR.Localization.Localizer.GetString(CommonString.Location), FilterControlType.Location);

@@ -430,7 +430,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                         whereSQL = " SO.Cancelled = 'T' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (whereSQL.Length > 0)
                     {

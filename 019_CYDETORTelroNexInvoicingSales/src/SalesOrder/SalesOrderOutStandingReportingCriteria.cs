@@ -23,15 +23,15 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
     public class SalesOrderOutStandingReportingCriteria : ReportCriteria
     {
         #region Variables
-        protected Filter myAgentFilter = new Filter("SO", "SalesAgent", CYDETOR.Localization.Localizer.GetString(CommonString.SalesAgent), FilterControlType.Agent);
-		protected Filter myDocumentNoFilter = new Filter("SO", "DocNo", CYDETOR.Localization.Localizer.GetString(CommonString.DocNo), FilterControlType.DocNoRange);
-		protected Filter myDebtorFilter = new Filter("SO", "DebtorCode", CYDETOR.Localization.Localizer.GetString(CommonString.DebtorCode), FilterControlType.DebtorCodeRange);
+        protected Filter myAgentFilter = new Filter("SO", "SalesAgent", CYDETOR.Localization.Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
+		protected Filter myDocumentNoFilter = new Filter("SO", "DocNo", CYDETOR.Localization.Localizer.GetString(CommonString.DocNo), FilterControlType.SalesOrder);
+		protected Filter myDebtorFilter = new Filter("SO", "DebtorCode", CYDETOR.Localization.Localizer.GetString(CommonString.DebtorCode), FilterControlType.Debtor);
 		protected Filter myCurrencyFilter = new Filter("SO", "CurrencyCode", CYDETOR.Localization.Localizer.GetString(CommonString.CurrencyCode), FilterControlType.Currency);
 		protected Filter myAreaFilter = new Filter("D", "AreaCode", CYDETOR.Localization.Localizer.GetString(CommonString.AreaCode), FilterControlType.Area);
 		protected Filter mySalesLocationFilter = new Filter("SO", "SalesLocation", CYDETOR.Localization.Localizer.GetString(CommonString.SalesLocation), FilterControlType.Location);
 		protected Filter myDebtorTypeFilter = new Filter("D", "DebtorType", CYDETOR.Localization.Localizer.GetString(CommonString.DebtorType), FilterControlType.DebtorType);
-		protected Filter myItemCode = new Filter("SODTL", "ItemCode", CYDETOR.Localization.Localizer.GetString(CommonString.ItemCode), FilterControlType.ItemCodeRange);
-		protected Filter myDeliveryDateFilter = new Filter("SODTL", "DeliveryDate", CYDETOR.Localization.Localizer.GetString(CommonString.DeliveryDate), FilterControlType.DateRange);
+		protected Filter myItemCode = new Filter("SODTL", "ItemCode", CYDETOR.Localization.Localizer.GetString(CommonString.ItemCode), FilterControlType.Item);
+		protected Filter myDeliveryDateFilter = new Filter("SODTL", "DeliveryDate", CYDETOR.Localization.Localizer.GetString(CommonString.DeliveryDate), FilterControlType.Date);
 		
 		protected Filter myItemGroup = new Filter("I", "ItemGroup", CYDETOR.Localization.Localizer.GetString(CommonString.ItemGroup), FilterControlType.ItemGroup);
 		protected Filter myItemType = new Filter("I", "ItemType", CYDETOR.Localization.Localizer.GetString(CommonString.ItemType), FilterControlType.ItemType);
@@ -281,7 +281,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 			// Since the two date lines are always added, this test does not pass unless the base
 			// list and both dates are absent.
 			if(options.Count == 0)
-				options.Add(CYDETOR.Localization.Localizer.GetString(ReportCriteriaStringId.EverythingWillBeIncluded));
+				options.Add(CYDETOR.Localization.Localizer.GetString(ReportCriteriaStringId.NoFilter));
 
 			return options;
 		}

@@ -56,10 +56,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 		/// "SO" filters read sales order header columns, while "D" filters read debtor columns, so
 		/// the query must join the debtor table for area and debtor type.
 		/// </summary>
-		protected Filter myAgentFilter = new Filter("SO", "SalesAgent", CYDETOR.Localization.Localizer.GetString(CommonString.SalesAgent), FilterControlType.Agent);
-		protected Filter myDateFilter = new Filter("SO", "DocDate", CYDETOR.Localization.Localizer.GetString(CommonString.DocDate), FilterControlType.DateRange);
-		protected Filter myDocumentNoFilter = new Filter("SO", "DocNo", CYDETOR.Localization.Localizer.GetString(CommonString.DocNo), FilterControlType.DocNoRange);
-		protected Filter myDebtorFilter = new Filter("SO", "DebtorCode", CYDETOR.Localization.Localizer.GetString(CommonString.DebtorCode), FilterControlType.DebtorCodeRange);
+		protected Filter myAgentFilter = new Filter("SO", "SalesAgent", CYDETOR.Localization.Localizer.GetString(CommonString.SalesAgent), FilterControlType.SalesAgent);
+		protected Filter myDateFilter = new Filter("SO", "DocDate", CYDETOR.Localization.Localizer.GetString(CommonString.DocDate), FilterControlType.Date);
+		protected Filter myDocumentNoFilter = new Filter("SO", "DocNo", CYDETOR.Localization.Localizer.GetString(CommonString.DocNo), FilterControlType.SalesOrder);
+		protected Filter myDebtorFilter = new Filter("SO", "DebtorCode", CYDETOR.Localization.Localizer.GetString(CommonString.DebtorCode), FilterControlType.Debtor);
 		protected Filter myCurrencyFilter = new Filter("SO", "CurrencyCode", CYDETOR.Localization.Localizer.GetString(CommonString.CurrencyCode), FilterControlType.Currency);
 		protected Filter myAreaFilter = new Filter("D", "AreaCode", CYDETOR.Localization.Localizer.GetString(CommonString.AreaCode), FilterControlType.Area);
 		protected Filter mySalesLocationFilter = new Filter("SO", "SalesLocation", CYDETOR.Localization.Localizer.GetString(CommonString.SalesLocation), FilterControlType.Location);
@@ -71,7 +71,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 		protected DateTime myFromDate = DateTime.MinValue;
 		protected DateTime myToDate = DateTime.MinValue;
 		
-		protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.NoCancelledDocument;
+		protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.UnCancelled;
 
 		protected SalesOrderListingReportTypeOption myReportTypeOption = SalesOrderListingReportTypeOption.PrintSalesOrderListing;
 
@@ -221,7 +221,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 
 			// Only if nothing at all was added is the everything-included line shown.
 			if(options.Count == 0)
-				options.Add(CYDETOR.Localization.Localizer.GetString(ReportCriteriaStringId.EverythingWillBeIncluded));
+				options.Add(CYDETOR.Localization.Localizer.GetString(ReportCriteriaStringId.NoFilter));
 
 			return options;
 		}

@@ -27,11 +27,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
 
             // The column names must match the data source columns for these formats to take
             // effect.
-            formatter.AddColumnFormat("DocDate", FormatStringType.ShortDate);
+            formatter.AddColumnFormat("DocDate", FormatStringType.Date);
             formatter.AddColumnFormat("TotalSales", FormatStringType.Amount);
             formatter.AddColumnFormat("Qty", FormatStringType.Quantity);
-            formatter.AddColumnFormat("ToDate", FormatStringType.ShortDate);
-            formatter.AddColumnFormat("FromDate", FormatStringType.ShortDate);
+            formatter.AddColumnFormat("ToDate", FormatStringType.Date);
+            formatter.AddColumnFormat("FromDate", FormatStringType.Date);
 
             formatter.InitReport(report);
         }

@@ -206,20 +206,20 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
                     result.Add(Localizer.GetString(TopBottomSalesRankingStringId.ItemOptions, Localizer.GetString(ItemOption.ByQuantity)));
             }
 
-            result.Add(Utils.BooleanToReadableText(Localizer.GetString(TopBottomSalesRankingStringId.IncludeIV), myIncludeIV));
-            result.Add(Utils.BooleanToReadableText(Localizer.GetString(TopBottomSalesRankingStringId.IncludeCS), myIncludeCS));
-            result.Add(Utils.BooleanToReadableText(Localizer.GetString(TopBottomSalesRankingStringId.IncludeCN), myIncludeCN));
-            result.Add(Utils.BooleanToReadableText(Localizer.GetString(TopBottomSalesRankingStringId.IncludeDN), myIncludeDN));
+            result.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(TopBottomSalesRankingStringId.IncludeIV), myIncludeIV));
+            result.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(TopBottomSalesRankingStringId.IncludeCS), myIncludeCS));
+            result.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(TopBottomSalesRankingStringId.IncludeCN), myIncludeCN));
+            result.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(TopBottomSalesRankingStringId.IncludeDN), myIncludeDN));
             // The POS line is left out when the POS tables are not installed and enabled.
             if (this.myIsPOSTableInstalled)
             {
-                result.Add(Utils.BooleanToReadableText(Localizer.GetString(TopBottomSalesRankingStringId.IncludePOS), myIncludeOS));
+                result.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(TopBottomSalesRankingStringId.IncludePOS), myIncludeOS));
             }
 
             // Fallback for an empty list. With the date lines always added, this only matters if
             // the base list and these additions were both empty.
             if (result.Count == 0)
-                result.Add(Localizer.GetString(ReportCriteriaStringId.None));
+                result.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             return result;
         }
 

@@ -209,7 +209,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
 
                 // Every Sequence other than Top is shown as "Bottom", and every Item option other
                 // than ByAmountSold is shown as "By Quantity".
-                if (myCriteria.Sequence == RankingSortOrder.Top)
+                if (myCriteria.Sequence == ListingSequenceOption.Top)
                     dr["ListingSequence"] = "Top";
                 else
                     dr["ListingSequence"] = "Bottom";
@@ -231,7 +231,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
                 else if (myCriteria.RankingType == RankingTypeOption.ItemCode)
                     dr["RankingType"] = "Item Code";
 
-                if(myCriteria.Item == ItemOption.ByAmountSold)
+                if(myCriteria.Item == ItemOption.ByAmount)
                     dr["ItemOption"] = "By Amount";
                 else
                     dr["ItemOption"] = "By Quantity";
@@ -248,7 +248,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
                 dr["ShowCriteria"] = "No";
                 dr["ShowDetail"] = "No";
 
-                if (myCriteria.Sequence == RankingSortOrder.Top)
+                if (myCriteria.Sequence == ListingSequenceOption.Top)
                     dr["ListingSequence"] = "Top";
                 else
                     dr["ListingSequence"] = "Bottom";
@@ -270,7 +270,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
                 else if (myCriteria.RankingType == RankingTypeOption.ItemCode)
                     dr["RankingType"] = "Item Code";
 
-                if (myCriteria.Item == ItemOption.ByAmountSold)
+                if (myCriteria.Item == ItemOption.ByAmount)
                     dr["ItemOption"] = "By Amount";
                 else
                     dr["ItemOption"] = "By Quantity";

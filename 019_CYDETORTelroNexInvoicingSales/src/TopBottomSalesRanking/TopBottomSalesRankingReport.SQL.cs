@@ -451,7 +451,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
 
             if (mySequence == ListingSequenceOption.Top)
             {
-                if (myItem == MethodGroupingOption.AMOUNT) 
+                if (myItem == ItemOption.ByAmount) 
                 {
                     q = " ORDER BY TotalSales DESC ";
                 }
@@ -462,7 +462,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             else if (mySequence == ListingSequenceOption.Bottom)
             {
-                if (myItem == MethodGroupingOption.AMOUNT)
+                if (myItem == ItemOption.ByAmount)
                 {
                     q = " ORDER BY TotalSales ASC ";
                 }
@@ -514,7 +514,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 // Rethrowing with "throw ex" resets the stack trace to this point.
                 throw ex;
             }
@@ -560,7 +560,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw ex;
             }
             finally
@@ -604,7 +604,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw ex;
             }
             finally
@@ -648,7 +648,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw ex;
             }
             finally
@@ -701,7 +701,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw ex;
             }
             finally
@@ -747,7 +747,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw ex;
             }
             finally
@@ -792,7 +792,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw ex;
             }
             finally
@@ -837,7 +837,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw ex;
             }
             finally
@@ -872,7 +872,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw ex;
             }
             finally
@@ -904,7 +904,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw ex;
             }
             finally
@@ -936,7 +936,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw ex;
             }
             finally
@@ -969,7 +969,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw ex;
             }
             finally
@@ -1021,7 +1021,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw ex;
             }
             finally
@@ -1055,7 +1055,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw ex;
             }
             finally
@@ -1087,7 +1087,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw ex;
             }
             finally
@@ -1119,7 +1119,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw ex;
             }
             finally
@@ -1153,7 +1153,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             }
             catch (SqlException ex)
             {
-                Data.DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw ex;
             }
             finally

@@ -26,6 +26,7 @@ using DevExpress.XtraBars;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.Help;
 using CYDETOR.TelroNex.Scripting;
+using GridViewUtils = CYDETOR.TelroNex.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking {
     [SingleInstanceThreadForm]

@@ -434,6 +434,11 @@ namespace CYDETOR.TelroNex.FilterUI
     {
         private bool myShowAllLocations;
 
+        /// <summary>
+        /// Which locations the selector is for (item, sales, purchase, or both).
+        /// </summary>
+        public UCLocationType LocationType { get; set; }
+
         public void Initialize(DBSetting dbSetting, SearchFilter.Filter filter, bool showAllLocations)
         {
             myShowAllLocations = showAllLocations;

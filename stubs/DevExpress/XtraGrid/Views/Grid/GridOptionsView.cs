@@ -32,5 +32,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DevExpress.Utils.DefaultBoolean ShowHorizontalLines { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
         public DevExpress.Utils.DefaultBoolean ShowVerticalLines { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
         public bool AutoCalcPreviewLineCount { get; set; }
+        public bool ShowChildrenInGroupPanel { get; set; }
     }
 }
