@@ -1,0 +1,64 @@
+using System.Data;
+using CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument;
+using Xunit;
+
+namespace Tests.Sales
+{
+	/// <summary>
+	/// Sales analysis by document: the per-document-type totals that the queries return are summed
+	/// into one row per group and currency, credit notes counting against sales.
+	/// </summary>
+	public class SalesAnalysisTests
+	{
+		private class LoadedAnalysis : SalesAnalysisByDocument
+		{
+			public LoadedAnalysis(DataSet ds)
+			{
+				mySalesAnalysisByDocumentDataSet = ds;
+			}
+		}
+
+		private static DataTable Totals(DataSet ds, string name, params object[][] rows)
+		{
+			DataTable table = ds.Tables.Add(name);
+			table.Columns.Add("GroupID1", typeof(string));
+			table.Columns.Add("GroupIDDescription1", typeof(string));
+			table.Columns.Add("GroupIDName1", typeof(string));
+			table.Columns.Add("CurrencyCode", typeof(string));
+			table.Columns.Add("TotalAmount", typeof(decimal));
+			table.Columns.Add("BalanceCFQty", typeof(decimal));
+			foreach (object[] row in rows)
+				table.Rows.Add(row);
+			return table;
+		}
+
+		[Fact]
+		public void InvoicesAndCreditNotesAreSummedPerDebtorAndCurrency()
+		{
+			DataSet ds = new DataSet();
+			// Brought forward: two rows of the same debtor merge into one.
+			Totals(ds, SalesAnalysisByDocument.BALANCEBFTABLENAME,
+				new object[] { "D1", "Debtor 1", "Debtor", "MYR", 30m, 3m },
+				new object[] { "D1", "Debtor 1", "Debtor", "MYR", 20m, 2m });
+			Totals(ds, SalesAnalysisByDocument.IVTABLENAME,
+				new object[] { "D1", "Debtor 1", "Debtor", "MYR", 500m, 10m },
+				new object[] { "D1", "Debtor 1", "Debtor", "USD", 70m, 1m },
+				new object[] { "D2", "Debtor 2", "Debtor", "MYR", 200m, 4m });
+			Totals(ds, SalesAnalysisByDocument.CNTABLENAME,
+				new object[] { "D1", "Debtor 1", "Debtor", "MYR", 100m, 2m },
+				new object[] { "D3", "Debtor 3", "Debtor", "MYR", 40m, 1m });
+
+			new LoadedAnalysis(ds).SumUpAllTables(true, false, true, false, 1, false);
+
+			DataTable sales = ds.Tables[SalesAnalysisByDocument.TEMPSALESTABLENAME];
+			Assert.Equal(4, sales.Rows.Count);
+			Assert.Equal(450m, sales.Rows.Find(new object[] { "D1", "MYR" })["TotalAmount"]);
+			Assert.Equal(13m, sales.Rows.Find(new object[] { "D1", "MYR" })["BalanceCFQty"]);
+			Assert.Equal(70m, sales.Rows.Find(new object[] { "D1", "USD" })["TotalAmount"]);
+			Assert.Equal(200m, sales.Rows.Find(new object[] { "D2", "MYR" })["TotalAmount"]);
+			// A debtor with only a credit note shows a negative total.
+			Assert.Equal(-40m, sales.Rows.Find(new object[] { "D3", "MYR" })["TotalAmount"]);
+			Assert.Equal(1, ds.Tables[SalesAnalysisByDocument.BALANCEBFTABLENAME].Rows.Count);
+		}
+	}
+}
