@@ -1297,22 +1297,22 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             // the full-transfer grid. The column footers set in the designer cover the ungrouped
             // view.
             gridViewFull.GroupSummary.Add(DevExpress.Data.SummaryItemType.Count, "DocNo", null
-                , CYDETOR.Localization.Localizer.GetString(GridGroupSummaryItemStringId.TotalFormat, "{0}")
+                , CYDETOR.Localization.Localizer.GetString(GridGroupSummaryItemStringId.Count, "{0}")
                 );
             gridViewFull.GroupSummary.Add(DevExpress.Data.SummaryItemType.Sum, "Total", null
-                , CYDETOR.Localization.Localizer.GetString(GridGroupSummaryItemStringId.TotalCurrencyFormat
+                , CYDETOR.Localization.Localizer.GetString(GridGroupSummaryItemStringId.Total
                     , this.myDecimalSetting.GetCurrencyFormatString(0))
                 );
             gridViewFull.GroupSummary.Add(DevExpress.Data.SummaryItemType.Sum, "NetTotal", null
-                , CYDETOR.Localization.Localizer.GetString(GridGroupSummaryItemStringId.NetTotalCurrencyFormat
+                , CYDETOR.Localization.Localizer.GetString(GridGroupSummaryItemStringId.NetTotal
                     , this.myDecimalSetting.GetCurrencyFormatString(0))
                 );
             gridViewFull.GroupSummary.Add(DevExpress.Data.SummaryItemType.Sum, "LocalNetTotal", null
-                , CYDETOR.Localization.Localizer.GetString(GridGroupSummaryItemStringId.LocalNetTotalCurrencyFormat
+                , CYDETOR.Localization.Localizer.GetString(GridGroupSummaryItemStringId.LocalNetTotal
                     , this.myDecimalSetting.GetCurrencyFormatString(0))
                 );
             gridViewFull.GroupSummary.Add(DevExpress.Data.SummaryItemType.Sum, "Tax", null
-                , CYDETOR.Localization.Localizer.GetString(GridGroupSummaryItemStringId.TaxCurrencyFormat
+                , CYDETOR.Localization.Localizer.GetString(GridGroupSummaryItemStringId.Tax
                     , this.myDecimalSetting.GetCurrencyFormatString(0))
                 );
         }
