@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Displaying;
 using Convert=CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
@@ -372,9 +371,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
             }
             revportOptionRow["DocumentFilterTypeString"] = criteria.DocumentFilter.ToFilterTypeString();
             // Any option other than ShowAll or ShowCancelled prints as "Show Uncancelled".
-            if (criteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.All)
                 revportOptionRow["CancelledStatus"] = "Show All";
-            else if (criteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.ShowCancelled)
+            else if (criteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.Cancelled)
                 revportOptionRow["CancelledStatus"] = "Show Cancelled";
             else
                 revportOptionRow["CancelledStatus"] = "Show Uncancelled";

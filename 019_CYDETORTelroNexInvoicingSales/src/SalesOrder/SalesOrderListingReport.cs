@@ -2,7 +2,6 @@
 
 using System;
 using System.Data;
-using CYDETOR.TelroNex.Invoicing.Sales.SalesQuotation;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
@@ -431,7 +430,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                         whereSQL = " SO.Cancelled = 'T' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (whereSQL.Length > 0)
                     {
