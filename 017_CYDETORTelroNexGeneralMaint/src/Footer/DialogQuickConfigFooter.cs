@@ -19,7 +19,6 @@ using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.GST;
-using CYDETOR.TelroNex.GST.Settings;
 using CYDETOR.TelroNex.Tax;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraEditors;
@@ -100,8 +99,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.Footer
 
             // Both discount controls start with the Sales supply type.
             // radioGroupApplyTo_SelectedIndexChanged reinitializes them when the choice changes.
-            this.ucDiscountFooter1.Initialize(this.myDBSetting, TaxSupplyPurchase.Sales);
-            this.ucDiscountFooter2.Initialize(this.myDBSetting, TaxSupplyPurchase.Sales);
+            this.ucDiscountFooter1.Initialize(this.myDBSetting, TaxSupplyPurchase.Supply);
+            this.ucDiscountFooter2.Initialize(this.myDBSetting, TaxSupplyPurchase.Supply);
 
             this.ucTaxFooter1.Initialize(this.myDBSetting);
             this.ucTaxFooter2.Initialize(this.myDBSetting);
@@ -364,7 +363,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Footer
         {
             TaxSupplyPurchase type;
             if (this.radioGroupApplyTo.SelectedIndex == 0)
-                type = TaxSupplyPurchase.Sales;
+                type = TaxSupplyPurchase.Supply;
             else
                 type = TaxSupplyPurchase.Purchase;
 

@@ -56,5 +56,11 @@ namespace DevExpress.XtraEditors
             myBar.Maximum = max;
             myBar.Value = Math.Max(min, Math.Min(max, Position));
         }
+
+        /// <summary>Moves the position on by Properties.Step, within the range.</summary>
+        public void PerformStep()
+        {
+            Position = Position + Properties.Step;
+        }
     }
 }

@@ -19,5 +19,8 @@ namespace DevExpress.XtraEditors.Repository
             get { return myMaximum; }
             set { if (myMaximum != value) { myMaximum = value; OnPropertiesChanged(); } }
         }
+
+        /// <summary>How far PerformStep moves the position.</summary>
+        public int Step { get; set; } = 10;
     }
 }
