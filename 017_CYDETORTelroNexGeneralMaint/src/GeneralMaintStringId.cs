@@ -1451,6 +1451,17 @@ namespace CYDETOR.TelroNex.GeneralMaint {
         /// New members go after this one, so that existing members keep their numbers.
         /// </summary>
         [DefaultString("No record(s) was selected.")]
-        ShowMessage_RecordNotSelected
+        ShowMessage_RecordNotSelected,
+        // Tax code maintenance (part 006, DialogTaxTypeMaintenance).
+        [DefaultString("Tax transactions already use this tax code. Change how their tax account is taken?")]
+        Confirm_Change_UseTrxTaxAccNo,
+        [DefaultString("The Tax Account is not found in the list of tax accounts.")]
+        TaxAccNoNotFound,
+        [DefaultString("The Tax Account must be an account in the tax base currency.")]
+        TaxAccountMustBeBaseCurrencyAccount,
+        [DefaultString("The Tax Account must be an account in the local currency.")]
+        TaxAccountMustBeLocalAccount,
+        [DefaultString("The Tax Rate is not a valid number.")]
+        TaxPercentageIsNotValid
     }
 }

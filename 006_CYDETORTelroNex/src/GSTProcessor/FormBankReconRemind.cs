@@ -24,7 +24,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
         public FormBankReconRemind(DBSetting dbSetting, DateTime gstProcessorEndDate)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             myDBSetting = dbSetting;

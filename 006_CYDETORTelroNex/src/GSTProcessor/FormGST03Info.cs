@@ -11,7 +11,6 @@ using CYDETOR.TelroNex.Controls;
 using DevExpress.XtraEditors;
 
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.DebtorCreditor;
 
 namespace CYDETOR.TelroNex.GSTProcessor
 {
@@ -21,7 +20,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
         public FormGST03Info(GSTProcessorEntity entity, bool isView)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.TelroNex.Application.Icon;
 
             myEntity = entity;

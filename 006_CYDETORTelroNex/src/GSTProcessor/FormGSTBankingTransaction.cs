@@ -65,7 +65,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
         public FormGSTBankingTransaction(GSTProcessorCommand command, GSTSettingCommand gstSettingCommand, long gstKey, string fillingDate, decimal taxAmount, object cbKey)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             myCommand = command;
             myCorporateID = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CorporateID);

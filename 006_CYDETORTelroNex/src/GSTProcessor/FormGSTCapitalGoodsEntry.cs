@@ -18,7 +18,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Invoicing.GST;
 using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -136,7 +135,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 		public FormGSTCapitalGoodsEntry(CYDETOR.Data.DBSetting dbSetting, GSTCapitalGoodsMaintainance gstCapitalGoods, FormGSTCapitalGoodsCmdDataTables otherformDataTableList)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			// Forces the grid to build its views now, so that SetGSTCapitalGoods below can reach
 			// gridViewDetail.Columns["Seq"] and assign a data source before the form is shown.
 			gridControlDetail.ForceInitialize();

@@ -70,7 +70,7 @@ namespace CYDETOR.TelroNex.GSTProcessor {
 
 		public FormGSTPartialExemptionMaint(DBSetting dbSetting) {
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			// A taller header row with word wrap lets the long column captions show in full.
 			gridViewGSTPartialExemption.ColumnPanelRowHeight = 60;
 			foreach (GridColumn col in gridViewGSTPartialExemption.Columns)

@@ -32,7 +32,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
         public FormGSTPayment(DBSetting dbSetting, bool mustProcessAdvancedPayment)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(myDBSetting);

@@ -25,21 +25,16 @@ using DevExpress.XtraPrinting;
 
 //TelroNex Accounting Library
 using CYDETOR.TelroNex;
-using AppUtils = CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Controls.CustomFilterControl;
-using CYDETOR.TelroNex.EFInvoice;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.StockMaint;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.XtraUtils;
 
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Security;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.Utils;
 

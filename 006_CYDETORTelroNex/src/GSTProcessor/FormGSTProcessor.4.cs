@@ -9,12 +9,8 @@ using System.Data.SqlClient;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
 using CYDETOR.TelroNex;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
-using DevExpress.Data.Filtering;
 using System.Globalization;
-using DevExpress.XtraWizard;
 
 namespace CYDETOR.TelroNex.GSTProcessor
 {

@@ -5,7 +5,6 @@ using System.Data;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using System.Drawing;
-using DevExpress.Spreadsheet;
 using Convert = CYDETOR.Data.Convert;
 
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.MsgBox;
 using DevExpress.Data;
 using CYDETOR.Data;
 using DbConvert = CYDETOR.Data.Convert;
@@ -13,7 +12,6 @@ using DevExpress.XtraGrid.Columns;
 using System.IO;
 using CYDETOR.TelroNex.Settings;
 using System.Diagnostics;
-using SplitAndMerge;
 using System.ServiceModel;
 using CYDETOR.XtraUtils;
 using ICSharpCode.SharpZipLib.Zip;
@@ -81,7 +79,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
         {
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // A 60-pixel header row with word wrap lets long partial exemption column captions
             // show on several lines. The same settings are repeated for the annual and de minimis

@@ -20,7 +20,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
     {
         private DBSetting myDBSetting;
         private GSTProcessorCommand myCommand;
-        private Application.AsyncDataSetUpdateDelegate myUpdateDataSetDelegate;
+        private CYDETOR.Application.AsyncDataSetUpdateDelegate myUpdateDataSetDelegate;
         private GSTProcessorReport myReport;
         private TelroNex.BasicReportOption myReportOption;
         private DataSet myDataSet;

@@ -48,7 +48,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 		public FormGSTProcessorWizard(GSTProcessorCommand command)
 		{
 			this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = TelroNex.Application.Icon;
 			
 			myCommand = command;

@@ -12,7 +12,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraGrid.Views.Base;
 using CYDETOR.Localization;
-using CYDETOR.Utility;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.XtraUtils;
@@ -82,7 +81,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
         public FormJEBadDebtRecoveredTransactionDrillDown(CYDETOR.Data.DBSetting dbSetting, long docKey, string docType, string docNo, DateTime startDate, DateTime endDate)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.TelroNex.Application.Icon;
 
             myDBSetting = dbSetting;

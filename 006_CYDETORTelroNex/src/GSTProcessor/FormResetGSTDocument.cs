@@ -22,7 +22,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 		public FormResetGSTDocument()
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			this.Icon = TelroNex.Application.Icon;
 		}
 

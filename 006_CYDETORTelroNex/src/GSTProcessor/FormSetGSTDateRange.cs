@@ -34,7 +34,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 		public FormSetGSTDateRange(DBSetting dbSetting, DateTime gstProcessorStartDate, DateTime gstProcessorEndDate)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			this.Icon = TelroNex.Application.Icon;
 			myDBSetting = dbSetting;
 

@@ -46,7 +46,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 		public FormSetPartialExemptionExcludedSupplies(DBSetting dbSetting, DataTable table, int rowIndex, bool canEdit, bool canDrillDown, DateTime fromDate, DateTime toDate)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			this.Icon = TelroNex.Application.Icon;
 			myDBSetting = dbSetting;
 			myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);

@@ -3,13 +3,11 @@ namespace CYDETOR.TelroNex.GSTProcessor
     using CYDETOR.TelroNex;
     using CYDETOR.TelroNex.Authentication;
     using CYDETOR.TelroNex.Common;
-    using CYDETOR.TelroNex.DocumentType;
     using CYDETOR.TelroNex.GeneralMaint;
     using CYDETOR.TelroNex.GL;
     using CYDETOR.TelroNex.Invoicing;
     using CYDETOR.TelroNex.Report;
     using CYDETOR.TelroNex.Settings;
-    using CYDETOR.TelroNex.StockMaint;
     using CYDETOR.Data;
     using CYDETOR.Localization;
     using CYDETOR.Utils;

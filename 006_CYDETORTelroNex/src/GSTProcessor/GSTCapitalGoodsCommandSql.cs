@@ -1,7 +1,7 @@
 namespace CYDETOR.TelroNex.GSTProcessor
 {
     using CYDETOR.TelroNex;
-    using CYDETOR.TelroNex.Common.AuditTrail;
+    using static CYDETOR.TelroNex.Common.AuditTrail;
     using CYDETOR.TelroNex.ContextException;
     using CYDETOR.TelroNex.Data;
     using CYDETOR.TelroNex.LicenseControl;

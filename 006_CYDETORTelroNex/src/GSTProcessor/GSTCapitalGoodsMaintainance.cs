@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Data;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.Common.AuditTrail;
+using static CYDETOR.TelroNex.Common.AuditTrail;
 
 namespace CYDETOR.TelroNex.GSTProcessor
 {

@@ -11,7 +11,6 @@ using CYDETOR.Data;
 using CYDETOR.Misc;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.ApplicationEnvironment;
 using Convert = CYDETOR.Data.Convert;
 
 

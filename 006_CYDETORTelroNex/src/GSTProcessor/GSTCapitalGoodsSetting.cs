@@ -2,9 +2,6 @@ using System;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.UIExtension;
-using CYDETOR.Report;
-using CYDETOR.BatchRecurring;
 using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.GSTProcessor

@@ -4,10 +4,8 @@ using System.Data.SqlClient;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.CommonAccounting;
-using CYDETOR.TelroNex.Parameter;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.StockMaint;
 using CYDETOR.TelroNex.GeneralMaint;
 using CYDETOR.TelroNex.Invoicing;
 

@@ -7,17 +7,11 @@ using System.Data.SqlClient;
 using CYDETOR.Data;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.Base;
-using CYDETOR.TelroNex.MasterDefinition;
-using CYDETOR.TelroNex.PluginFramework;
-using CYDETOR.TelroNex.TaxCalc;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.AccountingModule;
 using CYDETOR.TelroNex.GeneralMaint;
 using CYDETOR.TelroNex.GL.Ledger;
-using CYDETOR.TelroNex.GSTProcessor.GafSetup;
 
 namespace CYDETOR.TelroNex.GSTProcessor
 {

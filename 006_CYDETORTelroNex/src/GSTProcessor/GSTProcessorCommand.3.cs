@@ -8,8 +8,6 @@ using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.GST;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.Search;
-using CYDETOR.TelroNex.Search.Filter;
 using CYDETOR.TelroNex.ARAP;
 using Convert = CYDETOR.Data.Convert;
 

@@ -8,7 +8,6 @@ using CYDETOR.Application;
 using CYDETOR.Localization;
 using System.IO;
 using System;
-using CYDETOR.TelroNex.GL.AccountProfile;
 using System.Linq;
 using System.Text;
 using System.Data.SqlClient;

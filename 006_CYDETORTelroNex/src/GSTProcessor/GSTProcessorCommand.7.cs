@@ -16,8 +16,6 @@ using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.DocNumbering;
-using CYDETOR.TelroNex.Returns;
 using CYDETOR.TelroNex.Invoicing;
 using ARBadDebt = CYDETOR.TelroNex.ARAP.ARBadDebt;
 using APBadDebt = CYDETOR.TelroNex.ARAP.APBadDebt;

@@ -1,16 +1,12 @@
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.IO;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Result;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.ApplicationObject;
 using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.Invoicing.DocReport;
 using ICSharpCode.SharpZipLib.Zip;
 using System;
 using System.Data;
@@ -25,12 +21,10 @@ using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.Service;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.StockMaint;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Const;
 using CYDETOR.TelroNex.GST;
 using CYDETOR.Utils;
-using CYDETOR.TelroNex.CodeGeneration;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.GSTProcessor

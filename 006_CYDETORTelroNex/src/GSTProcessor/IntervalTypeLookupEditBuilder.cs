@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.UIExtension;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;

@@ -3,7 +3,6 @@ using System.Data.Common;
 using System.Windows.Forms;
 using System.Globalization;
 using CYDETOR.Data;
-using CYDETOR.Settings;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using CYDETOR.TelroNex;

@@ -81,7 +81,7 @@ namespace CYDETOR.TelroNex.GiftRule
         {
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
 
             myDBSetting = dbSetting;

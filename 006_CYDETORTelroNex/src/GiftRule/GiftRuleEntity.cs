@@ -6,8 +6,6 @@ using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.DocumentNo;
-using CYDETOR.TelroNex.Printing;
 using	CYDETOR.TelroNex.GL;
 
 namespace CYDETOR.TelroNex.GiftRule

@@ -6,10 +6,10 @@ using CYDETOR.TelroNex.Common;
 
 
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.MasterData;
 using System.Data.SqlClient;
 using CYDETOR.Application;
 using CYDETOR.Localization;
+using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.GiftRule
 {

@@ -9,7 +9,7 @@ namespace CYDETOR.TelroNex.GiftRule
     /// </summary>
     public class ReportTypeHandler : BaseReportTypeHandler
     {
-        public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+        public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
         {
             GiftRuleCommand giftCommand = GiftRuleCommand.Create(dbSetting);
             return giftCommand.GetReportDataSource();

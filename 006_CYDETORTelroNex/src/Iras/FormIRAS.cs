@@ -6,12 +6,10 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.DXErrorProvider;
 
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.ExceptionHandling;
 using System.Collections.Generic;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex;

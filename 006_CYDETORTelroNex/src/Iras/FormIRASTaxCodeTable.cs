@@ -27,7 +27,7 @@ namespace CYDETOR.TelroNex.Iras
         public FormIRASTaxCodeTable()
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Icon = Application.Icon;
 

@@ -9,7 +9,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.PopupWindow;
 
 
 namespace CYDETOR.TelroNex.Iras
@@ -24,7 +23,7 @@ namespace CYDETOR.TelroNex.Iras
         public FormMaintainIRASTaxCode(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();            
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             
             myDBSetting = dbSetting;

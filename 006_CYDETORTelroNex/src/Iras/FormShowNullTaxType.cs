@@ -33,7 +33,7 @@ namespace CYDETOR.TelroNex.Iras
         public FormShowNullTaxType(DBSetting dbSetting, DataTable verifyTaxType, DateTime fromDate, DateTime toDate)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             myDBSetting = dbSetting;
             myFormHelper = IRASFormHelper.Create(dbSetting);

@@ -32,7 +32,7 @@ namespace CYDETOR.TelroNex.MonthlyGSTTaxableAmount {
         public FormGSTTaxableAmountAnalysis(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
             

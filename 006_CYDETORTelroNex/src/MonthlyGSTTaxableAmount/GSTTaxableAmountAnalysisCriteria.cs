@@ -16,12 +16,14 @@ using System.Windows.Forms;
 
 namespace CYDETOR.TelroNex.MonthlyGSTTaxableAmount
 {
+#if SECOND_COPY // second copy of GSTTaxableAmountAnalysisCriteriaStringId (without its texts), built from GSTTaxableAmountAnalysisCriteriaStringId.cs
     public enum GSTTaxableAmountAnalysisCriteriaStringId
     {
         IRASTaxCode,
         ShowTaxableAmount,
         ShowTaxAmount
     }
+#endif
 
     [Serializable]
     public class GSTTaxableAmountAnalysisCriteria : ReportCriteria

@@ -9,7 +9,7 @@ namespace CYDETOR.TelroNex.GL.TaxTransactionAuditTrail
   /// </summary>
   public class ReportTypeHandler : BaseReportTypeHandler
   {
-    public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+    public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
     { 
       // Builds a new instance through Create, so the designer gets the same table layout as
       // printing, and only on SQL Server.

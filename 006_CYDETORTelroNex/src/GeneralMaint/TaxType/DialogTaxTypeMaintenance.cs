@@ -66,7 +66,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
         
         public DialogTaxTypeMaintenance(TaxTypeEntity taxType)
         {
-            InitializeComponent(); FormUtils.AfterInitializeComponent(this);
+            InitializeComponent(); System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDecimalSetting = Settings.DecimalSetting.GetOrCreate(taxType.Command.DBSetting);
             myGeneralSetting = Settings.GeneralSetting.GetOrCreate(taxType.Command.DBSetting);
             this.Icon = Application.Icon;
@@ -308,7 +308,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
 
             if ((this.TaxType) == string.Empty)
             {
-                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.TaxTypeMayNotBeEmpty));
+                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.ErrorEmptyTaxType));
                 // The OK button carries DialogResult.OK, so each failed check resets it to None to
                 // keep the dialog open.
                 this.DialogResult = DialogResult.None;
@@ -320,7 +320,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
             // supply their own account. A zero-rate type may be saved without one.
             if (myDecimalSetting.RoundPercent(txtedtPercentage.Text) != 0 && TaxAccNo.ToString() == string.Empty && !UseTrxTaxAccNo)
             {
-                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.TaxAccNoCannotEmpty));
+                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.ErrorEmptyTaxAccNo));
                 this.DialogResult = DialogResult.None;
                 this.leTaxAccNo.Focus();
                 return;
@@ -412,7 +412,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
 
                 if (iPercentage < 0m)
                 {
-                    AppMessage.ShowErrorMessage(Localizer.GetString(GeneralMaintStringId.TaxPercentageCannotLessThan0));
+                    AppMessage.ShowErrorMessage(Localizer.GetString(GeneralMaintStringId.ErrorTaxRateGreaterOrEqualToZero));
                     this.txtedtPercentage.SelectAll();
                     this.txtedtPercentage.Focus();
                     this.DialogResult = DialogResult.None;

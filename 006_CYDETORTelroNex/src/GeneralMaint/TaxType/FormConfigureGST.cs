@@ -15,11 +15,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.XtraReports;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.Controls.ExcelExport;
-using CYDETOR.TelroNex.Controls.GridView;
-using CYDETOR.TelroNex.Controls.Spreadsheet;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;
@@ -32,7 +28,6 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.Search;
 using CYDETOR.TelroNex.Tax;
 using System.Linq;
 using CYDETOR.TelroNex.RegistryID.Misc;
@@ -94,7 +89,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Icon = Application.Icon;
 

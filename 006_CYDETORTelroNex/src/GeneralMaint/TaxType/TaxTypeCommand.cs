@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using CYDETOR.Data;
-using CYDETOR.Setting;
 using DataConvert = CYDETOR.Data.Convert;
 using Localizer = CYDETOR.Localization.Localizer;
 using CYDETOR.Application;
@@ -29,7 +28,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
 
         internal TaxTypeCommand()
 		{
-            myDisplayName = Localizer.GetString(BaseStringId.TaxType);
+            myDisplayName = Localizer.GetString(BaseStringId.Code_TaxType);
         }
 
 		public static TaxTypeCommand Create(DBSetting dbSetting)
@@ -162,20 +161,20 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                 // Audit trail and activity entries are written before the BeforeSave script runs.
                 // A script that aborts or reports an error still leaves these entries behind.
                 CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0,
-                AuditTrail.EventType.Modified, Localizer.GetString(GeneralMaintStringId.AuditTrailGstTaxCodeEvent_Updated, strCurrentTaxType),
+                AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditTaxTypeMaintAuditTrail, strCurrentTaxType),
                 GenerateAuditTrailEventMessage(taxType.Row));
 
                 ActivityLibrary.Log(myDBSetting, "", 0, 0,
-                    Localizer.GetString(GeneralMaintStringId.ActivityGstTaxCodeEvent_Updated, myUserAuthentication.LoginUserID, strCurrentTaxType), "");
+                    Localizer.GetString(GeneralMaintStringId.UpdatedTaxType, myUserAuthentication.LoginUserID, strCurrentTaxType), "");
             }
             else
             {
-                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Created,
-                    Localizer.GetString(GeneralMaintStringId.AuditTrailGstTaxCodeEvent_Created, strCurrentTaxType),
+                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New,
+                    Localizer.GetString(GeneralMaintStringId.NewTaxTypeMaintAuditTrail, strCurrentTaxType),
                     "");
 
                 ActivityLibrary.Log(myDBSetting, "", 0, 0,
-                    Localizer.GetString(GeneralMaintStringId.ActivityGstTaxCodeEvent_Created, myUserAuthentication.LoginUserID, strCurrentTaxType), "");
+                    Localizer.GetString(GeneralMaintStringId.CreatedTaxType, myUserAuthentication.LoginUserID, strCurrentTaxType), "");
             }
 
             TaxTypeBeforeSaveEventArgs aArgs = new TaxTypeBeforeSaveEventArgs(taxType);
@@ -197,7 +196,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
             SaveData(taxType.myDataTable);
             DataSet aDataSet = new DataSet();
             aDataSet.Tables.Add(dt);
-            DataSetUpdate.Update(myDBSetting, aDataSet, AsyncDataSetUpdateAction.Save);
+            DataSetUpdate.Update(myDBSetting, aDataSet, AsyncDataSetUpdateAction.Update);
 
             TaxTypeEventArgs aEventArgs = new TaxTypeEventArgs(taxType);
             taxType.ScriptObject.RunMethod("AfterSave", new System.Type[] { aEventArgs.GetType() }, new object[] { aEventArgs });
@@ -213,7 +212,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
 
             if (aDataTable.Rows.Count == 0)
                 throw new DataAccessException(
-                    Localizer.GetString(BaseStringId.MissingRecord));
+                    Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 
             TaxTypeEntity aTaxTypeEntity = new TaxTypeEntity(this, aDataTable);
 
@@ -233,11 +232,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
 
             // The row is unchanged here, so the message lists every field with its current value.
             CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0,
-                AuditTrail.EventType.Deleted, Localizer.GetString(GeneralMaintStringId.AuditTrailGstTaxCodeEvent_Deleted, taxType),
+                AuditTrail.EventType.Delete, Localizer.GetString(GeneralMaintStringId.DeleteTaxTypeMaintAuditTrail, taxType),
                 GenerateAuditTrailEventMessage(aTaxTypeEntity.Row));
 
             ActivityLibrary.Log(myDBSetting, "", 0, 0,
-                Localizer.GetString(GeneralMaintStringId.ActivityGstTaxCodeEvent_Deleted, myUserAuthentication.LoginUserID, taxType), "");
+                Localizer.GetString(GeneralMaintStringId.DeletedTaxType, myUserAuthentication.LoginUserID, taxType), "");
 
             TaxTypeEventArgs aEventArgs2 = new TaxTypeEventArgs(aTaxTypeEntity);
             aTaxTypeEntity.ScriptObject.RunMethod("AfterDelete", new System.Type[] { aEventArgs2.GetType() }, new object[] { aEventArgs2 });
@@ -734,19 +733,19 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                     String fieldDisplayName;
 
                     if (col.ColumnName == "TaxType")
-                        fieldDisplayName = Localizer.GetString(GeneralMaintStringId.Code);
+                        fieldDisplayName = Localizer.GetString(GeneralMaintStringId.TaxType);
                     else if (col.ColumnName == "TaxTypeCategory")
                         fieldDisplayName = Localizer.GetString(GeneralMaintStringId.TaxTypeCategory);
                     else if (col.ColumnName == "Description")
                         fieldDisplayName = Localizer.GetString(GeneralMaintStringId.Description);
                     else if (col.ColumnName == "TaxAccNo")
-                        fieldDisplayName = Localizer.GetString(GeneralMaintStringId.TaxAccNo);
+                        fieldDisplayName = Localizer.GetString(GeneralMaintStringId.TaxAccountNo);
                     else if (col.ColumnName == "SupplyPurchase")
                         fieldDisplayName = Localizer.GetString(GeneralMaintStringId.SupplyPurchase);
                     else if (col.ColumnName == "Inclusive")
                         fieldDisplayName = "Tax Calculation Method";
                     else if (col.ColumnName == "TaxRate")
-                        fieldDisplayName = Localizer.GetString(GeneralMaintStringId.TaxRate);
+                        fieldDisplayName = Localizer.GetString(GeneralMaintStringId.TaxPercentage);
                     else if (col.ColumnName == "IsActive")
                         fieldDisplayName = Localizer.GetString(GeneralMaintStringId.IsActive);
                     else if (col.ColumnName == "IsDefault")
@@ -767,18 +766,18 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                         // DBNull is kept as it is. Any non-null value other than "S" shows as a
                         // purchase code.
                         if (oldValue != DBNull.Value)
-                            oldValue = (oldValue.ToString() == "S") ? Localizer.GetString(GeneralMaintStringId.SupplyTxCode) : Localizer.GetString(GeneralMaintStringId.PurchaseTxCode);
+                            oldValue = (oldValue.ToString() == "S") ? Localizer.GetString(GeneralMaintStringId.Supply) : Localizer.GetString(GeneralMaintStringId.Purchase);
 
                         if (newValue != DBNull.Value)
-                            newValue = (newValue.ToString() == "S") ? Localizer.GetString(GeneralMaintStringId.SupplyTxCode) : Localizer.GetString(GeneralMaintStringId.PurchaseTxCode);
+                            newValue = (newValue.ToString() == "S") ? Localizer.GetString(GeneralMaintStringId.Supply) : Localizer.GetString(GeneralMaintStringId.Purchase);
                     }
                     else if (col.ColumnName == "Inclusive")
                     {
                         if (oldValue != DBNull.Value)
-                            oldValue = (oldValue.ToString() == "T") ? Localizer.GetString(GeneralMaintStringId.InclusiveTaxCalculation) : Localizer.GetString(GeneralMaintStringId.ExclusiveTaxCalculation);
+                            oldValue = (oldValue.ToString() == "T") ? Localizer.GetString(GeneralMaintStringId.Inclusive) : Localizer.GetString(GeneralMaintStringId.Exclusive);
 
                         if (newValue != DBNull.Value)
-                            newValue = (newValue.ToString() == "T") ? Localizer.GetString(GeneralMaintStringId.InclusiveTaxCalculation) : Localizer.GetString(GeneralMaintStringId.ExclusiveTaxCalculation);
+                            newValue = (newValue.ToString() == "T") ? Localizer.GetString(GeneralMaintStringId.Inclusive) : Localizer.GetString(GeneralMaintStringId.Exclusive);
                     }
                     else if (col.ColumnName == "TaxRate")
                     {
@@ -891,7 +890,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
 
                 if (taxType.Length == 0)
                 {
-                    myDBSetting.LoadSchema(dt, "SELECT * FROM TaxType");
+                    dt = myDBSetting.GetSchema("SELECT * FROM TaxType"); dt.TableName = "TaxType";
                 }
                 else
                 {
@@ -926,13 +925,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                     // clashed.
                     string key = dt.Rows[0]["TaxType"].ToString();
                     throw new PrimaryKeyException(
-                        Localizer.GetString(BaseStringId.PrimaryKeyDataAccessException,
+                        Localizer.GetString(BaseStringId.ErrorDuplicateMasterData,
                         myDisplayName, key), "", e);
                 }
                 catch (DBConcurrencyException cee)
                 {
                     throw new DataAccessException(
-                        Localizer.GetString(BaseStringId.RecordModifiedException), cee);
+                        Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), cee);
                 }
                 finally
                 {
@@ -951,12 +950,12 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                 catch (DBConcurrencyException)
                 {
                     throw new DataAccessException(
-                        Localizer.GetString(BaseStringId.MissingRecord));
+                        Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
                 }
                 catch (MissingMasterDataException e)
                 {
                     throw new StandardApplicationException(
-                        Localizer.GetString(BaseStringId.ConstraintDataAccessException,
+                        Localizer.GetString(BaseStringId.ErrorMissingMasterData,
                         myDisplayName, taxType, DataHelper.GetDisplayName(e.DepentByTableName)));
                 }
             }

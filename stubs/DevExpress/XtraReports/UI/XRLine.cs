@@ -1,0 +1,7 @@
+// Stand-in for DevExpress XRLine: a straight line drawn on a report band (nothing is drawn).
+namespace DevExpress.XtraReports.UI
+{
+    public class XRLine : XRControl
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for DevExpress XRRichText: formatted (RTF) text printed on a report.
+namespace DevExpress.XtraReports.UI
+{
+    public class XRRichText : XRControl
+    {
+    }
+}

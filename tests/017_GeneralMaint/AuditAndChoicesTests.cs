@@ -1,0 +1,51 @@
+using System.Data;
+using System.Reflection;
+using CYDETOR.TelroNex.GeneralMaint.Address;
+using CYDETOR.TelroNex.GeneralMaint.Area;
+using CYDETOR.TelroNex.GeneralMaint.JournalType;
+using Xunit;
+
+namespace Tests.GeneralMaint
+{
+	/// <summary>The audit trail text a save leaves, and the entry types a journal type offers.</summary>
+	public class AuditAndChoicesTests
+	{
+		private static DataRow Edited(string column, string before, string after)
+		{
+			DataTable table = new DataTable("Area");
+			table.Columns.Add("AreaCode", typeof(string));
+			table.Columns.Add(column, typeof(string));
+			table.Columns.Add("LastUpdate", typeof(int));
+			table.Rows.Add("N", before, 1);
+			table.AcceptChanges();
+			table.Rows[0][column] = after;
+			table.Rows[0]["LastUpdate"] = 2;
+			return table.Rows[0];
+		}
+
+		[Fact]
+		public void AnEditedAreaIsAuditedByItsChangedColumnsOnly()
+		{
+			MethodInfo generate = typeof(AreaCommand).GetMethod("GenerateAuditTrailEventMessage", BindingFlags.NonPublic | BindingFlags.Instance);
+			string text = (string)generate.Invoke(Offline.Command<AreaCommand>(), new object[] { Edited("Description", "North", "North Zone") });
+			Assert.Equal("Description: North to North Zone\r\n", text.Replace("\n", "\r\n").Replace("\r\r", "\r"));
+		}
+
+		[Fact]
+		public void AnEditedAddressIsAuditedByItsChangedColumnsOnly()
+		{
+			string text = AddressCommand.GenerateAuditTrailEventMessage(Edited("Contact", "Ann", "Bob"));
+			Assert.Equal("Contact: Ann to Bob", text.Trim());
+		}
+
+		[Fact]
+		public void EveryEntryTypeIsOfferedWithItsText()
+		{
+			DataTable table = DialogJournalTypeMaintenance.CreateEntryTypeTable();
+			Assert.Equal(4, table.Rows.Count);
+			Assert.Equal((int)EntryTypeEnum.JournalEntryOnly, table.Rows[1]["EntryType"]);
+			Assert.Equal("Journal Entry Only", table.Rows[1]["Description"]);
+			Assert.Equal("A/P Entry or Purchase Entry", table.Rows[3]["Description"]);
+		}
+	}
+}
