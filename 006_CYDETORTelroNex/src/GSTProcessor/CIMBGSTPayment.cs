@@ -54,7 +54,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                     input.MyGST_Acct_No = gstAccNo;
 
                     InitiatePaymentGST gst = new InitiatePaymentGST();
-                    gst.Url = "https://www.cimb.bizchannel.com.my/PrismaGateway/services/InitiatePaymentGST";
+                    gst.Url = global::CYDETOR.TelroNex.GST.Properties.Settings.Default.CYDETOR_TelroNex_GST_InitiatePayment_InitiatePaymentGST;
                     // The certificate is attached only if the file exists next to the executable.
                     // If it is missing, the call proceeds without a client certificate.
                     string certificatePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "www.cimb.bizchannel.com.my.cer");
@@ -165,7 +165,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                     input.InstructionDate = instructionDate;
 
                     ExecutePaymentGST gst = new ExecutePaymentGST();
-                    gst.Url = "https://www.cimb.bizchannel.com.my/PrismaGateway/services/ExecutePaymentGST";
+                    gst.Url = global::CYDETOR.TelroNex.GST.Properties.Settings.Default.CYDETOR_TelroNex_GST_ExecutePayment_ExecutePaymentGST;
                     // The client certificate is loaded from the startup folder if it is present,
                     // as in InitiatePayment.
                     string certificatePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "www.cimb.bizchannel.com.my.cer");
@@ -253,7 +253,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                     input.RTB_RefNo = refNo;
 
                     StatusInquiryGST gst = new StatusInquiryGST();
-                    gst.Url = "https://www.cimb.bizchannel.com.my/PrismaGateway/services/StatusInquiryGST";
+                    gst.Url = global::CYDETOR.TelroNex.GST.Properties.Settings.Default.CYDETOR_TelroNex_GST_StatusInquiry_StatusInquiryGST;
                     string certificatePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "www.cimb.bizchannel.com.my.cer");
                     if (File.Exists(certificatePath))
                     {

@@ -197,7 +197,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 
             if (this.myCommand.GSTDOAccNo.Length == 0)
             {
-                Application.AppMessage.ShowMessage(
+                CYDETOR.Application.AppMessage.ShowMessage(
                     this, 
                     Localizer.GetString(GSTDOStringId.ErrorMessage_MaintainGSTOnDOAccNo)
                     );
@@ -214,7 +214,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
             DataRow[] accountsHaveAbnormalBalance = GL.GL.Create(myDBSetting).GetAbnormalAccountRows(dtCheckData.Select(""), "AccNo");
 			if (accountsHaveAbnormalBalance != null && accountsHaveAbnormalBalance.Length > 0)
 			{
-                Application.AppMessage.ShowMessage(
+                CYDETOR.Application.AppMessage.ShowMessage(
                     this,
 					Localizer.GetString(GSTDOStringId.ErrorMessage_MaintainGSTOnDOAccNo)
 					);
@@ -227,7 +227,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
             DateTime mustProcessDate = myEntity.ToDate.AddDays(21);
             if (DateTime.Compare(DateTime.Today, mustProcessDate) <= 0)
             {
-                if (!Application.AppMessage.ShowConfirmMessage(
+                if (!CYDETOR.Application.AppMessage.ShowConfirmMessage(
                         Localizer.GetString(GSTDOStringId.ConfirmMessage_GSTDOMustAfter21Days)
                     )
                 )
@@ -237,7 +237,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
             }
             else
             {
-                Application.AppMessage.ShowWarningMessage(
+                CYDETOR.Application.AppMessage.ShowWarningMessage(
                     Localizer.GetString(GSTDOStringId.WarningMessage_MakeSureGSTDOTransferedToInvoice)
                 );
             }

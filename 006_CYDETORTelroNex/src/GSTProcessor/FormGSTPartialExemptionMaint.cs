@@ -32,6 +32,7 @@ using DevExpress.Data;
 using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 
 namespace CYDETOR.TelroNex.GSTProcessor {

@@ -13,6 +13,7 @@ using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 using Convert = CYDETOR.Data.Convert;
 

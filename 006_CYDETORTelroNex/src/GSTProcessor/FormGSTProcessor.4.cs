@@ -27,9 +27,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
             //make GAF file
 
             DataRow r = ds.Tables["CompanyInfo"].Rows[0];
-            DateTime PeriodStart = Data.Convert.ToDateTime(r["PeriodStart"]);
-            DateTime PeriodEnd = Data.Convert.ToDateTime(r["PeriodEnd"]);
-            DateTime FileCreationDate = Data.Convert.ToDateTime(r["GAFCreationDate"]);
+            DateTime PeriodStart = CYDETOR.Data.Convert.ToDateTime(r["PeriodStart"]);
+            DateTime PeriodEnd = CYDETOR.Data.Convert.ToDateTime(r["PeriodEnd"]);
+            DateTime FileCreationDate = CYDETOR.Data.Convert.ToDateTime(r["GAFCreationDate"]);
             // Every text field has "|" changed to "/" because "|" is the field separator. A stray
             // one would shift every later column.
             string CompanyName = r["CompanyName"].ToString().Replace("|", "/");
@@ -63,14 +63,14 @@ namespace CYDETOR.TelroNex.GSTProcessor
             //Write Purchase
             foreach (DataRow row in ds.Tables["PurchaseLines"].Rows)
             {
-                DateTime InvoiceDate = Data.Convert.ToDateTime(row["InvoiceDate"]);
-                int LineNo = Data.Convert.ToInt32(row["LineNo"]);
-                decimal PurchaseValueMYR = Data.Convert.ToDecimal(row["PurchaseValueMYR"]);
-                decimal GSTValueMYR = Data.Convert.ToDecimal(row["GSTValueMYR"]);
+                DateTime InvoiceDate = CYDETOR.Data.Convert.ToDateTime(row["InvoiceDate"]);
+                int LineNo = CYDETOR.Data.Convert.ToInt32(row["LineNo"]);
+                decimal PurchaseValueMYR = CYDETOR.Data.Convert.ToDecimal(row["PurchaseValueMYR"]);
+                decimal GSTValueMYR = CYDETOR.Data.Convert.ToDecimal(row["GSTValueMYR"]);
                 // Home-currency lines carry no foreign amounts. Both foreign values are written as
                 // 0.00 and the currency code as "XXX", so every line keeps the same field layout.
-                decimal PurchaseValue = row["CurrencyCode"].ToString() == "MYR" ? decimal.Zero : Data.Convert.ToDecimal(row["PurchaseValue"]);
-                decimal GSTValue = row["CurrencyCode"].ToString() == "MYR" ? decimal.Zero : Data.Convert.ToDecimal(row["GSTValue"]);
+                decimal PurchaseValue = row["CurrencyCode"].ToString() == "MYR" ? decimal.Zero : CYDETOR.Data.Convert.ToDecimal(row["PurchaseValue"]);
+                decimal GSTValue = row["CurrencyCode"].ToString() == "MYR" ? decimal.Zero : CYDETOR.Data.Convert.ToDecimal(row["GSTValue"]);
 
                 string SupplierName = row["SupplierName"].ToString().Replace("|", "/");
                 string SupplierID = row["SupplierID"].ToString().Replace("|", "/");
@@ -86,7 +86,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 
                 // DocDate is optional in the source table. When the column is missing it is
                 // treated as no value, and the note below is left off.
-                DBDateTime DocDate = row.Table.Columns.Contains("DocDate") ? Data.Convert.ToDBDateTime(row["DocDate"]) : DBNull.Value;
+                DBDateTime DocDate = row.Table.Columns.Contains("DocDate") ? CYDETOR.Data.Convert.ToDBDateTime(row["DocDate"]) : DBNull.Value;
                 String DateDiff = String.Empty;
                 // The note is appended only when a document date exists and differs from the
                 // invoice date, e.g. invoice 01/04/2014 with doc date 28/03/2014 gives " (Doc
@@ -107,12 +107,12 @@ namespace CYDETOR.TelroNex.GSTProcessor
             //Write Supply
             foreach (DataRow row in ds.Tables["SupplyLines"].Rows)
             {
-                DateTime InvoiceDate = Data.Convert.ToDateTime(row["InvoiceDate"]);
-                int LineNo = Data.Convert.ToInt32(row["LineNo"]);
-                decimal SupplyValueMYR = Data.Convert.ToDecimal(row["SupplyValueMYR"]);
-                decimal GSTValueMYR = Data.Convert.ToDecimal(row["GSTValueMYR"]);
-                decimal SupplyValue = row["CurrencyCode"].ToString() == "MYR" ? decimal.Zero : Data.Convert.ToDecimal(row["SupplyValue"]);
-                decimal GSTValue = row["CurrencyCode"].ToString() == "MYR" ? decimal.Zero : Data.Convert.ToDecimal(row["GSTValue"]);
+                DateTime InvoiceDate = CYDETOR.Data.Convert.ToDateTime(row["InvoiceDate"]);
+                int LineNo = CYDETOR.Data.Convert.ToInt32(row["LineNo"]);
+                decimal SupplyValueMYR = CYDETOR.Data.Convert.ToDecimal(row["SupplyValueMYR"]);
+                decimal GSTValueMYR = CYDETOR.Data.Convert.ToDecimal(row["GSTValueMYR"]);
+                decimal SupplyValue = row["CurrencyCode"].ToString() == "MYR" ? decimal.Zero : CYDETOR.Data.Convert.ToDecimal(row["SupplyValue"]);
+                decimal GSTValue = row["CurrencyCode"].ToString() == "MYR" ? decimal.Zero : CYDETOR.Data.Convert.ToDecimal(row["GSTValue"]);
 
                 string CustomerName = row["CustomerName"].ToString().Replace("|", "/");
                 string CustomerID = row["CustomerID"].ToString().Replace("|", "/");
@@ -122,7 +122,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 string Country = row["Country"].ToString().Replace("|", "/");
                 string CurrencyCode = row["CurrencyCode"].ToString() == "MYR" ? "XXX" : row["CurrencyCode"].ToString().Replace("|", "/");
 
-                DBDateTime DocDate = row.Table.Columns.Contains("DocDate") ? Data.Convert.ToDBDateTime(row["DocDate"]) : DBNull.Value;
+                DBDateTime DocDate = row.Table.Columns.Contains("DocDate") ? CYDETOR.Data.Convert.ToDBDateTime(row["DocDate"]) : DBNull.Value;
                 String DateDiff = String.Empty;
                 if (DocDate.HasValue == true && InvoiceDate.CompareTo((DateTime)DocDate) != 0)
                     DateDiff = String.Format(" (Doc Date: {0})", ((DateTime)DocDate).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
@@ -136,10 +136,10 @@ namespace CYDETOR.TelroNex.GSTProcessor
             //Write GL
             foreach (DataRow row in ds.Tables["GLDataLines"].Rows)
             {
-                DateTime TransDate = Data.Convert.ToDateTime(row["TransDate"]);
-                decimal HomeDebit = Data.Convert.ToDecimal(row["HomeDR"]);
-                decimal HomeCredit = Data.Convert.ToDecimal(row["HomeCR"]);
-                decimal HomeBalance = Data.Convert.ToDecimal(row["HomeBalance"]);
+                DateTime TransDate = CYDETOR.Data.Convert.ToDateTime(row["TransDate"]);
+                decimal HomeDebit = CYDETOR.Data.Convert.ToDecimal(row["HomeDR"]);
+                decimal HomeCredit = CYDETOR.Data.Convert.ToDecimal(row["HomeCR"]);
+                decimal HomeBalance = CYDETOR.Data.Convert.ToDecimal(row["HomeBalance"]);
 
                 // A row with no TransDate is taken as the opening balance. It is dated at the
                 // start of the selected range and given a fixed description. SourceDocumentID is
@@ -169,23 +169,23 @@ namespace CYDETOR.TelroNex.GSTProcessor
 
             //Write Checksum
             DataRow rowPurchaseSum = ds.Tables["Purchase"].Rows[0];
-            PurchaseTotalMYR = Data.Convert.ToDecimal(rowPurchaseSum["PurchaseTotalMYR"]);
-            PurchaseGSTTotalMYR = Data.Convert.ToDecimal(rowPurchaseSum["GSTTotalMYR"]);
-            PurchaseTransactionCountTotal = Data.Convert.ToDecimal(rowPurchaseSum["TransactionCountTotal"]);
+            PurchaseTotalMYR = CYDETOR.Data.Convert.ToDecimal(rowPurchaseSum["PurchaseTotalMYR"]);
+            PurchaseGSTTotalMYR = CYDETOR.Data.Convert.ToDecimal(rowPurchaseSum["GSTTotalMYR"]);
+            PurchaseTransactionCountTotal = CYDETOR.Data.Convert.ToDecimal(rowPurchaseSum["TransactionCountTotal"]);
             // All three groups of totals go on one F line, in the order purchase, supply, ledger.
             AppendText.Append(Environment.NewLine + @"F|" + PurchaseTransactionCountTotal.ToString(System.Globalization.CultureInfo.InvariantCulture) + '|' + PurchaseTotalMYR.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + '|' + PurchaseGSTTotalMYR.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + '|');
 
             DataRow rowSupplySum = ds.Tables["Supply"].Rows[0];
-            SupplyTotalMYR = Data.Convert.ToDecimal(rowSupplySum["SupplyTotalMYR"]);
-            SupplyGSTTotalMYR = Data.Convert.ToDecimal(rowSupplySum["GSTTotalMYR"]);
-            SupplyTransactionCountTotal = Data.Convert.ToInt32(rowSupplySum["TransactionCountTotal"]);
+            SupplyTotalMYR = CYDETOR.Data.Convert.ToDecimal(rowSupplySum["SupplyTotalMYR"]);
+            SupplyGSTTotalMYR = CYDETOR.Data.Convert.ToDecimal(rowSupplySum["GSTTotalMYR"]);
+            SupplyTransactionCountTotal = CYDETOR.Data.Convert.ToInt32(rowSupplySum["TransactionCountTotal"]);
             AppendText.Append(SupplyTransactionCountTotal.ToString(System.Globalization.CultureInfo.InvariantCulture) + '|' + SupplyTotalMYR.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + '|' + SupplyGSTTotalMYR.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + '|');
 
             DataRow rowGLTrxSum = ds.Tables["GLData"].Rows[0];
-            GLDebitTotalMYR = Data.Convert.ToDecimal(rowGLTrxSum["TotalDebit"]);
-            GLCreditTotalMYR = Data.Convert.ToDecimal(rowGLTrxSum["TotalCredit"]);
-            GLBalanceTotalMYR = Data.Convert.ToDecimal(rowGLTrxSum["TotalBalance"]);
-            GLTransactionCountTotal = Data.Convert.ToInt32(rowGLTrxSum["TransactionCountTotal"]);
+            GLDebitTotalMYR = CYDETOR.Data.Convert.ToDecimal(rowGLTrxSum["TotalDebit"]);
+            GLCreditTotalMYR = CYDETOR.Data.Convert.ToDecimal(rowGLTrxSum["TotalCredit"]);
+            GLBalanceTotalMYR = CYDETOR.Data.Convert.ToDecimal(rowGLTrxSum["TotalBalance"]);
+            GLTransactionCountTotal = CYDETOR.Data.Convert.ToInt32(rowGLTrxSum["TransactionCountTotal"]);
             AppendText.Append(GLTransactionCountTotal.ToString(System.Globalization.CultureInfo.InvariantCulture) + '|' + GLDebitTotalMYR.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + '|' + GLCreditTotalMYR.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + '|' + GLBalanceTotalMYR.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + '|');
 
             // The file ends with a newline after the F record.
@@ -217,9 +217,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
             AppendText.Append(@"C9_GAFVersion|");
 
             DataRow r = ds.Tables["CompanyInfo"].Rows[0];
-            DateTime PeriodStart = Data.Convert.ToDateTime(r["PeriodStart"]);
-            DateTime PeriodEnd = Data.Convert.ToDateTime(r["PeriodEnd"]);
-            DateTime FileCreationDate = Data.Convert.ToDateTime(r["GAFCreationDate"]);
+            DateTime PeriodStart = CYDETOR.Data.Convert.ToDateTime(r["PeriodStart"]);
+            DateTime PeriodEnd = CYDETOR.Data.Convert.ToDateTime(r["PeriodEnd"]);
+            DateTime FileCreationDate = CYDETOR.Data.Convert.ToDateTime(r["GAFCreationDate"]);
             string CompanyName = r["CompanyName"].ToString().Replace("|", "/");
             string CompanyID = r["CompanyID"].ToString().Replace("|", "/");
             string GSTNo = r["GSTNo"].ToString().Replace("|", "/");
@@ -269,12 +269,12 @@ namespace CYDETOR.TelroNex.GSTProcessor
             //Write Purchase
             foreach (DataRow row in ds.Tables["PurchaseLines"].Rows)
             {
-                DateTime InvoiceDate = Data.Convert.ToDateTime(row["InvoiceDate"]);
-                int LineNo = Data.Convert.ToInt32(row["LineNo"]);
-                decimal PurchaseValueMYR = Data.Convert.ToDecimal(row["PurchaseValueMYR"]);
-                decimal GSTValueMYR = Data.Convert.ToDecimal(row["GSTValueMYR"]);
-                decimal PurchaseValue = row["CurrencyCode"].ToString() == "MYR" ? decimal.Zero : Data.Convert.ToDecimal(row["PurchaseValue"]);
-                decimal GSTValue = row["CurrencyCode"].ToString() == "MYR" ? decimal.Zero : Data.Convert.ToDecimal(row["GSTValue"]);
+                DateTime InvoiceDate = CYDETOR.Data.Convert.ToDateTime(row["InvoiceDate"]);
+                int LineNo = CYDETOR.Data.Convert.ToInt32(row["LineNo"]);
+                decimal PurchaseValueMYR = CYDETOR.Data.Convert.ToDecimal(row["PurchaseValueMYR"]);
+                decimal GSTValueMYR = CYDETOR.Data.Convert.ToDecimal(row["GSTValueMYR"]);
+                decimal PurchaseValue = row["CurrencyCode"].ToString() == "MYR" ? decimal.Zero : CYDETOR.Data.Convert.ToDecimal(row["PurchaseValue"]);
+                decimal GSTValue = row["CurrencyCode"].ToString() == "MYR" ? decimal.Zero : CYDETOR.Data.Convert.ToDecimal(row["GSTValue"]);
 
                 string SupplierName = row["SupplierName"].ToString().Replace("|", "/");
                 string SupplierID = row["SupplierID"].ToString().Replace("|", "/");
@@ -285,7 +285,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 string TaxCode = row["TaxCode"].ToString().Replace("|", "/");
                 string CurrencyCode = row["CurrencyCode"].ToString() == "MYR" ? "XXX" : row["CurrencyCode"].ToString().Replace("|", "/");
 
-                DBDateTime DocDate = row.Table.Columns.Contains("DocDate") ? Data.Convert.ToDBDateTime(row["DocDate"]) : DBNull.Value;
+                DBDateTime DocDate = row.Table.Columns.Contains("DocDate") ? CYDETOR.Data.Convert.ToDBDateTime(row["DocDate"]) : DBNull.Value;
                 String DateDiff = String.Empty;
                 if (DocDate.HasValue == true && InvoiceDate.CompareTo((DateTime)DocDate) != 0)
                     DateDiff = String.Format(" (Doc Date: {0})", ((DateTime)DocDate).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
@@ -323,12 +323,12 @@ namespace CYDETOR.TelroNex.GSTProcessor
             //Write Supply
             foreach (DataRow row in ds.Tables["SupplyLines"].Rows)
             {
-                DateTime InvoiceDate = Data.Convert.ToDateTime(row["InvoiceDate"]);
-                int LineNo = Data.Convert.ToInt32(row["LineNo"]);
-                decimal SupplyValueMYR = Data.Convert.ToDecimal(row["SupplyValueMYR"]);
-                decimal GSTValueMYR = Data.Convert.ToDecimal(row["GSTValueMYR"]);
-                decimal SupplyValue = row["CurrencyCode"].ToString() == "MYR" ? decimal.Zero : Data.Convert.ToDecimal(row["SupplyValue"]);
-                decimal GSTValue = row["CurrencyCode"].ToString() == "MYR" ? decimal.Zero : Data.Convert.ToDecimal(row["GSTValue"]);
+                DateTime InvoiceDate = CYDETOR.Data.Convert.ToDateTime(row["InvoiceDate"]);
+                int LineNo = CYDETOR.Data.Convert.ToInt32(row["LineNo"]);
+                decimal SupplyValueMYR = CYDETOR.Data.Convert.ToDecimal(row["SupplyValueMYR"]);
+                decimal GSTValueMYR = CYDETOR.Data.Convert.ToDecimal(row["GSTValueMYR"]);
+                decimal SupplyValue = row["CurrencyCode"].ToString() == "MYR" ? decimal.Zero : CYDETOR.Data.Convert.ToDecimal(row["SupplyValue"]);
+                decimal GSTValue = row["CurrencyCode"].ToString() == "MYR" ? decimal.Zero : CYDETOR.Data.Convert.ToDecimal(row["GSTValue"]);
 
                 string CustomerName = row["CustomerName"].ToString().Replace("|", "/");
                 string CustomerID = row["CustomerID"].ToString().Replace("|", "/");
@@ -342,7 +342,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 string Country = row["Country"].ToString().Replace("|", "/");
                 string CurrencyCode = row["CurrencyCode"].ToString() == "MYR" ? "XXX" : row["CurrencyCode"].ToString().Replace("|", "/");
 
-                DBDateTime DocDate = row.Table.Columns.Contains("DocDate") ? Data.Convert.ToDBDateTime(row["DocDate"]) : DBNull.Value;
+                DBDateTime DocDate = row.Table.Columns.Contains("DocDate") ? CYDETOR.Data.Convert.ToDBDateTime(row["DocDate"]) : DBNull.Value;
                 String DateDiff = String.Empty;
                 if (DocDate.HasValue == true && InvoiceDate.CompareTo((DateTime)DocDate) != 0)
                     DateDiff = String.Format(" (Doc Date: {0})", ((DateTime)DocDate).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
@@ -372,10 +372,10 @@ namespace CYDETOR.TelroNex.GSTProcessor
             //Write GL
             foreach (DataRow row in ds.Tables["GLDataLines"].Rows)
             {
-                DateTime TransDate = Data.Convert.ToDateTime(row["TransDate"]);
-                decimal HomeDebit = Data.Convert.ToDecimal(row["HomeDR"]);
-                decimal HomeCredit = Data.Convert.ToDecimal(row["HomeCR"]);
-                decimal HomeBalance = Data.Convert.ToDecimal(row["HomeBalance"]);
+                DateTime TransDate = CYDETOR.Data.Convert.ToDateTime(row["TransDate"]);
+                decimal HomeDebit = CYDETOR.Data.Convert.ToDecimal(row["HomeDR"]);
+                decimal HomeCredit = CYDETOR.Data.Convert.ToDecimal(row["HomeCR"]);
+                decimal HomeBalance = CYDETOR.Data.Convert.ToDecimal(row["HomeBalance"]);
 
                 // A row with no TransDate is taken as the opening balance. It is dated at the
                 // start of the selected range and given a fixed description and an empty
@@ -402,7 +402,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 
                 //#hotfix 20121212 - GAF file got duplicated GLTrxID
                 if(row["TransDate"] != DBNull.Value)
-                    GLTrxID = String.Format("{0}-{1}", Data.Convert.ToDateTime(row["TransDate"]).ToString("yyyy-MM", System.Globalization.CultureInfo.InvariantCulture), GLTrxID);
+                    GLTrxID = String.Format("{0}-{1}", CYDETOR.Data.Convert.ToDateTime(row["TransDate"]).ToString("yyyy-MM", System.Globalization.CultureInfo.InvariantCulture), GLTrxID);
 
                 AppendText.Append(Environment.NewLine + @"L|" + TransDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + '|' + OtherAccNo + '|' + OtherAccType + '|'
                     + OtherAccName + '|' + Description + '|' + OtherEntityName + '|' + GLTrxID + '|' + SourceDocID + '|' + SourceType + '|');
@@ -424,22 +424,22 @@ namespace CYDETOR.TelroNex.GSTProcessor
 
             //Write Checksum
             DataRow rowPurchaseSum = ds.Tables["Purchase"].Rows[0];
-            PurchaseTotalMYR = Data.Convert.ToDecimal(rowPurchaseSum["PurchaseTotalMYR"]);
-            PurchaseGSTTotalMYR = Data.Convert.ToDecimal(rowPurchaseSum["GSTTotalMYR"]);
-            PurchaseTransactionCountTotal = Data.Convert.ToDecimal(rowPurchaseSum["TransactionCountTotal"]);
+            PurchaseTotalMYR = CYDETOR.Data.Convert.ToDecimal(rowPurchaseSum["PurchaseTotalMYR"]);
+            PurchaseGSTTotalMYR = CYDETOR.Data.Convert.ToDecimal(rowPurchaseSum["GSTTotalMYR"]);
+            PurchaseTransactionCountTotal = CYDETOR.Data.Convert.ToDecimal(rowPurchaseSum["TransactionCountTotal"]);
             AppendText.Append(Environment.NewLine + @"F|" + PurchaseTransactionCountTotal.ToString(System.Globalization.CultureInfo.InvariantCulture) + '|' + PurchaseTotalMYR.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + '|' + PurchaseGSTTotalMYR.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + '|');
 
             DataRow rowSupplySum = ds.Tables["Supply"].Rows[0];
-            SupplyTotalMYR = Data.Convert.ToDecimal(rowSupplySum["SupplyTotalMYR"]);
-            SupplyGSTTotalMYR = Data.Convert.ToDecimal(rowSupplySum["GSTTotalMYR"]);
-            SupplyTransactionCountTotal = Data.Convert.ToInt32(rowSupplySum["TransactionCountTotal"]);
+            SupplyTotalMYR = CYDETOR.Data.Convert.ToDecimal(rowSupplySum["SupplyTotalMYR"]);
+            SupplyGSTTotalMYR = CYDETOR.Data.Convert.ToDecimal(rowSupplySum["GSTTotalMYR"]);
+            SupplyTransactionCountTotal = CYDETOR.Data.Convert.ToInt32(rowSupplySum["TransactionCountTotal"]);
             AppendText.Append(SupplyTransactionCountTotal.ToString(System.Globalization.CultureInfo.InvariantCulture) + '|' + SupplyTotalMYR.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + '|' + SupplyGSTTotalMYR.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + '|');
 
             DataRow rowGLTrxSum = ds.Tables["GLData"].Rows[0];
-            GLDebitTotalMYR = Data.Convert.ToDecimal(rowGLTrxSum["TotalDebit"]);
-            GLCreditTotalMYR = Data.Convert.ToDecimal(rowGLTrxSum["TotalCredit"]);
-            GLBalanceTotalMYR = Data.Convert.ToDecimal(rowGLTrxSum["TotalBalance"]);
-            GLTransactionCountTotal = Data.Convert.ToInt32(rowGLTrxSum["TransactionCountTotal"]);
+            GLDebitTotalMYR = CYDETOR.Data.Convert.ToDecimal(rowGLTrxSum["TotalDebit"]);
+            GLCreditTotalMYR = CYDETOR.Data.Convert.ToDecimal(rowGLTrxSum["TotalCredit"]);
+            GLBalanceTotalMYR = CYDETOR.Data.Convert.ToDecimal(rowGLTrxSum["TotalBalance"]);
+            GLTransactionCountTotal = CYDETOR.Data.Convert.ToInt32(rowGLTrxSum["TransactionCountTotal"]);
             AppendText.Append(GLTransactionCountTotal.ToString(System.Globalization.CultureInfo.InvariantCulture) + '|' + GLDebitTotalMYR.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + '|' + GLCreditTotalMYR.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + '|' + GLBalanceTotalMYR.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + '|');
 
             AppendText.Append(Environment.NewLine);
@@ -503,11 +503,11 @@ namespace CYDETOR.TelroNex.GSTProcessor
                     if (idx < 5)
                     {
                         MSICCode[idx] = foundRowGSIC[idx]["MSICCode"].ToString();
-                        LocalGSTTax[idx] = Data.Convert.ToDecimal(foundRowGSIC[idx]["LocalTax"]);
+                        LocalGSTTax[idx] = CYDETOR.Data.Convert.ToDecimal(foundRowGSIC[idx]["LocalTax"]);
                     }
                     else
                     {
-                        OtherLocalTax += Data.Convert.ToDecimal(foundRowGSIC[idx]["LocalTax"]);
+                        OtherLocalTax += CYDETOR.Data.Convert.ToDecimal(foundRowGSIC[idx]["LocalTax"]);
                     }
                 }
                 // Exactly five code/amount pairs are always written so the field count never
@@ -524,7 +524,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 }
 
                 if (foundGSIC != null)
-                    OtherLocalTax += Data.Convert.ToDecimal(foundGSIC["LocalTax"]);
+                    OtherLocalTax += CYDETOR.Data.Convert.ToDecimal(foundGSIC["LocalTax"]);
                 // This is the last field, so it has no trailing separator, unlike every other
                 // field.
                 AppendText.Append(OtherLocalTax.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));

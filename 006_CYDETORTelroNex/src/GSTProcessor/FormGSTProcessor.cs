@@ -17,6 +17,7 @@ using CYDETOR.XtraUtils;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Linq;
 using System.Text;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.GSTProcessor
 {

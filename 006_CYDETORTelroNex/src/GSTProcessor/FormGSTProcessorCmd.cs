@@ -336,13 +336,13 @@ namespace CYDETOR.TelroNex.GSTProcessor
                             }
                             catch (OutOfMemoryException)
                             {
-                                Application.AppMessage.ShowErrorMessage(GSTProcessorString.ShowErrorMessage_OutOfMemorySolution.GetString(Application.OEM.GetCurrentOEM().ProductName));
+                                CYDETOR.Application.AppMessage.ShowErrorMessage(GSTProcessorString.ShowErrorMessage_OutOfMemorySolution.GetString(Application.OEM.GetCurrentOEM().ProductName));
                                 return;
                             }
-                            catch (Application.AppException ex)
+                            catch (CYDETOR.Application.AppException ex)
                             {
                                 Application.StandardExceptionHandler.WriteExceptionToErrorLog(ex);
-                                Application.AppMessage.ShowErrorMessage(ex.Message);
+                                CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
                                 return;
                             }
                             catch (Exception ex)
@@ -381,9 +381,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 myCommand.ValidateGSTSetting();
                 return true;
             }
-            catch (Application.AppException ex)
+            catch (CYDETOR.Application.AppException ex)
             {
-                Application.AppMessage.ShowErrorMessage(ex.Message);
+                CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
                 return false;
             }
         }
@@ -400,9 +400,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 myCommand.ValidateGSTSetting();
                 return true;
             }
-            catch (Application.AppException ex)
+            catch (CYDETOR.Application.AppException ex)
             {
-                Application.AppMessage.ShowErrorMessage(ex.Message);
+                CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
                 return false;
             }
         }
@@ -429,9 +429,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
                             GSTProcessorString.ViewedGSTProcessor.GetString(UserAuthentication.GetOrCreate(myDBSetting).LoginUserID, desc),
                             "");
                     }
-                    catch (Application.AppException ex)
+                    catch (CYDETOR.Application.AppException ex)
                     {
-                        Application.AppMessage.ShowErrorMessage(ex.Message);
+                        CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
                         return;
                     }
 
@@ -460,7 +460,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                                 + " - " +
                                   Convert.ToDateTime(dr["ToDate"]).Date.ToString("MMM yyyy", CultureInfo.InvariantCulture);
 
-                    if (Application.AppMessage.ShowConfirmMessage(CYDETORStringId.ShowConfirmMessage_ReallyDeleteItem.GetString("GST Processor", desc)))
+                    if (CYDETOR.Application.AppMessage.ShowConfirmMessage(CYDETORStringId.ShowConfirmMessage_ReallyDeleteItem.GetString("GST Processor", desc)))
                     {
                         try
                         {
@@ -469,9 +469,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
                             this.myCommand.DeleteGSTProcessor(Convert.ToInt64(dr["GSTKey"]));
 
                         }
-                        catch (Application.AppException ex)
+                        catch (CYDETOR.Application.AppException ex)
                         {
-                            Application.AppMessage.ShowErrorMessage(ex.Message);
+                            CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
                         }
                     }
                 }
@@ -499,7 +499,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                         // failed.
                         if (UserAuthentication.Authenticate(myDBSetting, frm.UserID, frm.Password) == null)
                         {
-                            Application.AppMessage.ShowErrorMessage(CYDETORStringId.ShowErrorMessage_InvalidPassword.GetString());
+                            CYDETOR.Application.AppMessage.ShowErrorMessage(CYDETORStringId.ShowErrorMessage_InvalidPassword.GetString());
                             return;
                         }
                     }
@@ -511,7 +511,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                             + " - " +
                               Convert.ToDateTime(dr["ToDate"]).Date.ToString("MMM yyyy", CultureInfo.InvariantCulture);
 
-                if (Application.AppMessage.ShowConfirmMessage(String.Format("Do you really want to commit this GST Processor '{0}'?", desc)))
+                if (CYDETOR.Application.AppMessage.ShowConfirmMessage(String.Format("Do you really want to commit this GST Processor '{0}'?", desc)))
                 {
                     // A commit needs an authorizer name, an IC or passport number, and a
                     // declaration date. If any is missing, the GST-03 info form is shown first and
@@ -520,7 +520,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                         (dr["NewICNo"].ToString().Length == 0 && dr["PassportNo"].ToString().Length == 0) ||
                         !Convert.ToDBDateTime(dr["DeclarationDate"]).HasValue)
                     {
-                        Application.AppMessage.ShowWarningMessage(String.Format("Please fill in GST - 03 Info before commit."));
+                        CYDETOR.Application.AppMessage.ShowWarningMessage(String.Format("Please fill in GST - 03 Info before commit."));
                         try
                         {
                             GSTProcessorEntity entity = this.myCommand.ViewGSTProcessor(Convert.ToInt64(dr["GSTKey"]));
@@ -532,9 +532,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
                                 }
                             }
                         }
-                        catch (Application.AppException ex)
+                        catch (CYDETOR.Application.AppException ex)
                         {
-                            Application.AppMessage.ShowErrorMessage(ex.Message);
+                            CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
                             return;
                         }
                     }
@@ -563,9 +563,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
                         // is enabled once the row shows as submitted.
                         gvMaster_FocusedRowChanged(this.gvMaster, new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs(this.gvMaster.FocusedRowHandle, this.gvMaster.FocusedRowHandle));
                     }
-                    catch (Application.AppException ex)
+                    catch (CYDETOR.Application.AppException ex)
                     {
-                        Application.AppMessage.ShowErrorMessage(ex.Message);
+                        CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
                     }
                 }
             }
@@ -611,9 +611,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
                     gvDetail_FocusedRowChanged(this.gvDetail, new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs(this.gvDetail.FocusedRowHandle, this.gvDetail.FocusedRowHandle));
                 }
             }
-            catch (Application.AppException ex)
+            catch (CYDETOR.Application.AppException ex)
             {
-                Application.AppMessage.ShowErrorMessage(ex.Message);
+                CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
             }
         }
 
@@ -640,7 +640,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 }
                 else
                 {
-                    Application.AppMessage.ShowWarningMessage("Cannot find GST Processor.");
+                    CYDETOR.Application.AppMessage.ShowWarningMessage("Cannot find GST Processor.");
                 }
             }
         }
@@ -666,7 +666,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 }
                 else
                 {
-                    Application.AppMessage.ShowWarningMessage("Cannot find GST Processor.");
+                    CYDETOR.Application.AppMessage.ShowWarningMessage("Cannot find GST Processor.");
                 }
             }
         }
@@ -778,7 +778,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 // through, so no second payment is started.
                 if (dr["CIMBStatusCode"].ToString() == "0012")
                 {
-                    Application.AppMessage.ShowInformationMessage("The transaction has been approved by the authorizer, and successfully released to core banking. The debit account number is successfully debited.");
+                    CYDETOR.Application.AppMessage.ShowInformationMessage("The transaction has been approved by the authorizer, and successfully released to core banking. The debit account number is successfully debited.");
                     return;
                 }
 
@@ -838,7 +838,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 }
                 else
                 {
-                    Application.AppMessage.ShowInformationMessage(GSTProcessorString.ShowMsg_DoNotNeedToPayTax.GetString());
+                    CYDETOR.Application.AppMessage.ShowInformationMessage(GSTProcessorString.ShowMsg_DoNotNeedToPayTax.GetString());
                 }
             }
         }
@@ -897,7 +897,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                     // description, and the stored status is left unchanged.
                     if (beResultCode != "00" && beResultCode != "0")
                     {
-                        Application.AppMessage.ShowErrorMessage(beResultDesc);
+                        CYDETOR.Application.AppMessage.ShowErrorMessage(beResultDesc);
                         return;
                     }
                     else
@@ -909,7 +909,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 }
                 catch (Exception ex)
                 {
-                    Application.AppMessage.ShowErrorMessage(ex.Message);
+                    CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
                 }
             }
         }
@@ -964,9 +964,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
                         frm.ShowDialog(this);
                     }
                 }
-                catch (Application.AppException ex)
+                catch (CYDETOR.Application.AppException ex)
                 {
-                    Application.AppMessage.ShowErrorMessage(ex.Message);
+                    CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
                 }
             }
         }

@@ -16,6 +16,7 @@ using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.XtraUtils;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.GSTProcessor
 {

@@ -82,7 +82,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
             GSTCapitalGoodsCommand newCommand = null;
             // Only SQL Server gets a command object. Every other server type goes to the
             // not-supported path.
-            if (dbSetting.ServerType == CYDETOR.Data.DBServerType.SQL_SERVER)
+            if (dbSetting.ServerType == CYDETOR.Data.DBServerType.SQL)
             {
                 newCommand = new GSTCapitalGoodsCommandSql();
             }

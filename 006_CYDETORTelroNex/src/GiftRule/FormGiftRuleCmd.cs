@@ -138,7 +138,7 @@ namespace CYDETOR.TelroNex.GiftRule
             if (dtRef.PrimaryKey.Length == 0) return;
 
             System.Data.DataTable dt = ds.Tables[0];
-            long key = Data.Convert.ToInt64(dt.Rows[0]["DocKey"]);
+            long key = CYDETOR.Data.Convert.ToInt64(dt.Rows[0]["DocKey"]);
             System.Data.DataRow row = dtRef.Rows.Find(key);
             // Any action other than Update is treated as a removal of the record.
             if (action == AsyncDataSetUpdateAction.Update)
@@ -181,7 +181,7 @@ namespace CYDETOR.TelroNex.GiftRule
                 for (int i = 0; i < gridView1.RowCount; i++)
                 {
                     System.Data.DataRow r = gridView1.GetDataRow(i);
-                    if (r != null && Data.Convert.ToInt64(r["DocKey"]) == key)
+                    if (r != null && CYDETOR.Data.Convert.ToInt64(r["DocKey"]) == key)
                     {
                         gridView1.FocusedRowHandle = i;
                         break;

@@ -65,7 +65,7 @@ FROM GiftRule A LEFT OUTER JOIN JE B ON A.JEDocKey = B.DocKey", false);
             DateTime startDate = myFiscalYear.GetStartDateOfThisFiscalYear(giftEntity.DocDate);
             DateTime docDate = giftEntity.DocDate;
 
-            decimal result = Data.Convert.ToDecimal(
+            decimal result = CYDETOR.Data.Convert.ToDecimal(
                 myDBSetting.ExecuteScalar(
 @"SELECT SUM(COALESCE(TaxCurrencyGiftTotalAmount,0))
 FROM GiftRule 
@@ -103,7 +103,7 @@ WHERE A.Name = ? AND A.DocKey <> ?", true, name, currentDocKey);
 		/// </summary>
 		internal override bool IsLatestDocumentByCreatedTime(GiftRuleEntity giftEntity)
         {
-            int recordFound = Data.Convert.ToInt32(
+            int recordFound = CYDETOR.Data.Convert.ToInt32(
                 myDBSetting.ExecuteScalar("SELECT Count(*) FROM GiftRule WHERE CreatedTimeStamp > ? AND Name = ?",
                 giftEntity.CreatedTimeStamp, giftEntity.Name));
 
@@ -122,7 +122,7 @@ WHERE A.Name = ? AND A.DocKey <> ?", true, name, currentDocKey);
                                                             giftEntity.DocDate, giftEntity.Name);
             if (result != null && result.ToString().Length > 0)
             {
-                docDate = Data.Convert.ToDateTime(result);
+                docDate = CYDETOR.Data.Convert.ToDateTime(result);
                 return false;
             }
 
@@ -147,7 +147,7 @@ ON A.JEDocKey = JE.DocKey
                     AND A.JEDocKey IS NOT NULL AND A.JEDocKey <> 0
                     AND JE.Cancelled = 'F'", new object[] { startDate, endDate, giftEntity.CreatedTimeStamp, giftEntity.Name, giftEntity.DocKey });
 
-            if (result != null && Data.Convert.ToInt32(result) > 0)
+            if (result != null && CYDETOR.Data.Convert.ToInt32(result) > 0)
                 return false;
 
             return true;
@@ -174,7 +174,7 @@ ON A.JEDocKey = JE.DocKey
                 // On any failure the journal key is cleared because the journal entry was rolled
                 // back with the transaction.
                 giftEntity.JEDocKey = 0;
-                throw new Data.DataAccessException(Localization.Localizer.GetString(BaseStringId.RecordsInTableChanged), dbcex);
+                throw new CYDETOR.Data.DataAccessException(Localization.Localizer.GetString(BaseStringId.RecordsInTableChanged), dbcex);
             }
             catch (System.Data.SqlClient.SqlException sqlex)
             {
@@ -250,7 +250,7 @@ ON A.JEDocKey = JE.DocKey
             }
             catch (DBConcurrencyException)
             {
-                throw new Data.DataAccessException(Localization.Localizer.GetString(BaseStringId.RecordDeletedByOtherUser));
+                throw new CYDETOR.Data.DataAccessException(Localization.Localizer.GetString(BaseStringId.RecordDeletedByOtherUser));
             }
             catch (System.Data.SqlClient.SqlException sqlex)
             {

@@ -69,7 +69,7 @@ namespace CYDETOR.TelroNex.GiftRule
 
 		public long DocKey
 		{
-			get {return Data.Convert.ToDBInt64(myRow["DocKey"]);}
+			get {return CYDETOR.Data.Convert.ToDBInt64(myRow["DocKey"]);}
 		}
 
 		public String DocNo
@@ -80,7 +80,7 @@ namespace CYDETOR.TelroNex.GiftRule
 
 		public DateTime DocDate
 		{
-			get {return Data.Convert.ToDateTime(myRow["DocDate"]);}
+			get {return CYDETOR.Data.Convert.ToDateTime(myRow["DocDate"]);}
 		}
 
 		public String Name
@@ -139,13 +139,13 @@ namespace CYDETOR.TelroNex.GiftRule
 
 		public Decimal GiftTotalAmount
 		{
-			get {return Data.Convert.ToDecimal(myRow["GiftTotalAmount"]);}
+			get {return CYDETOR.Data.Convert.ToDecimal(myRow["GiftTotalAmount"]);}
 			set {myRow["GiftTotalAmount"] = (decimal)value;}
 		}
 
 		public Decimal CurrencyRate
 		{
-			get {return Data.Convert.ToDecimal(myRow["CurrencyRate"]);}
+			get {return CYDETOR.Data.Convert.ToDecimal(myRow["CurrencyRate"]);}
 			set {myRow["CurrencyRate"] = (decimal)value;}
 		}
 
@@ -155,19 +155,19 @@ namespace CYDETOR.TelroNex.GiftRule
 		/// </summary>
 		public Decimal GiftTotalHomeAmount
 		{
-			get { return Data.Convert.ToDecimal(myRow["GiftTotalHomeAmount"]); }
+			get { return CYDETOR.Data.Convert.ToDecimal(myRow["GiftTotalHomeAmount"]); }
 			set { myRow["GiftTotalHomeAmount"] = (decimal)value; }
 		}
 
 		public Decimal ToTaxCurrencyRate
 		{
-			get { return Data.Convert.ToDecimal(myRow["ToTaxCurrencyRate"]); }
+			get { return CYDETOR.Data.Convert.ToDecimal(myRow["ToTaxCurrencyRate"]); }
 			set { myRow["ToTaxCurrencyRate"] = (decimal)value; }
 		}
 
 		public Decimal TaxCurrencyGiftTotalAmount
 		{
-			get { return Data.Convert.ToDecimal(myRow["TaxCurrencyGiftTotalAmount"]); }
+			get { return CYDETOR.Data.Convert.ToDecimal(myRow["TaxCurrencyGiftTotalAmount"]); }
 			set { myRow["TaxCurrencyGiftTotalAmount"] = (decimal)value; }
 		}
 
@@ -176,18 +176,18 @@ namespace CYDETOR.TelroNex.GiftRule
 		/// </summary>
 		public long JEDocKey
 		{
-			get { return Data.Convert.ToInt64(myRow["JEDocKey"]); }
+			get { return CYDETOR.Data.Convert.ToInt64(myRow["JEDocKey"]); }
 			set { myRow["JEDocKey"] = value; }
 		}
 
 		public DateTime CreatedTimeStamp
 		{
-			get { return Data.Convert.ToDateTime(myRow["CreatedTimeStamp"]); }
+			get { return CYDETOR.Data.Convert.ToDateTime(myRow["CreatedTimeStamp"]); }
 		}
 
 		public DateTime LastModifiedTime
 		{
-			get { return Data.Convert.ToDateTime(myRow["LastModified"]); }
+			get { return CYDETOR.Data.Convert.ToDateTime(myRow["LastModified"]); }
 		}
 
 		public string CreatedUserID
@@ -219,7 +219,7 @@ namespace CYDETOR.TelroNex.GiftRule
 				FiscalYear.GetOrCreate(myDBSetting).CheckTransactionDate(this.DocDate, "Gift", myDBSetting);
 
 				if (!myGiftCommand.IsLatestDocumentByCreatedTime(this))
-					throw new Application.AppException(Localization.Localizer.GetString(GiftRuleStringId.OnlyLatestDocAllowedEdit, this.Name));
+					throw new CYDETOR.Application.AppException(Localization.Localizer.GetString(GiftRuleStringId.OnlyLatestDocAllowedEdit, this.Name));
 
 				myAction = Action.Edit;
 			}

@@ -140,13 +140,13 @@ namespace CYDETOR.TelroNex.Iras
             // and it applies the localized count format.
             gvPurchase.GroupSummary.Clear();            
             gvPurchase.GroupSummary.AddRange(new DevExpress.XtraGrid.GridSummaryItem[] {
-            new GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Count, "MonthName",colDescription, Localizer.GetString(GridGroupSummaryItemStringId.CustomSummaryFormat, "{0}")),
+            new GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Count, "MonthName",colDescription, Localizer.GetString(GridGroupSummaryItemStringId.Count, "{0}")),
                 new GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Sum,"PurchaseValueSGD", colIrasTaxCode, "")});
 
             gvSupply.GroupSummary.Clear();
             gvSupply.GridControl = this.gridSupply;            
             gvSupply.GroupSummary.AddRange(new DevExpress.XtraGrid.GridSummaryItem[] {
-            new GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Count, "MonthName",gridColumn2, Localizer.GetString(GridGroupSummaryItemStringId.CustomSummaryFormat, "{0}")),
+            new GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Count, "MonthName",gridColumn2, Localizer.GetString(GridGroupSummaryItemStringId.Count, "{0}")),
                 new GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Sum,"PurchaseValueSGD", gridColumn6, "")});
         }
     }

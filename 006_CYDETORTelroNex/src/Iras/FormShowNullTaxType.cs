@@ -12,6 +12,7 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controller;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 #endregion
 

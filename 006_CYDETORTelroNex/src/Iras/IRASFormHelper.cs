@@ -124,9 +124,9 @@ namespace CYDETOR.TelroNex.Iras
             aLedgerIC.ShowZeroBalance = IsShowZeroBalance;
             aLedgerIC.ShowDEAccDescription = false;
             if (showDebtorCreditorControl)
-                aLedgerIC.LedgerType = LedgerType.DebtorCreditorControl;
+                aLedgerIC.LedgerType = LedgerType.AllWithDebtorCreditorControl;
             else
-                aLedgerIC.LedgerType = LedgerType.AccountControl;
+                aLedgerIC.LedgerType = LedgerType.General;
 
             DataTable dt = Ledger.Create(myDBSetting).Inquire(aLedgerIC);
             dt.TableName = "GL";

@@ -18,6 +18,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
+using GridViewUtils = CYDETOR.TelroNex.XtraUtils.GridViewUtils;
 #endregion
 
 namespace CYDETOR.TelroNex.MonthlyGSTTaxableAmount {

@@ -144,7 +144,9 @@ namespace CYDETOR.TelroNex.Common
 			Currency,
 			CurrencyRate,
 			Percentage,
-			Int32
+			Int32,
+			// The names part 006 reads: each is the column kind of the same name above.
+			DateType = Date, DefaultStringType = String, BoolType = Boolean, CurrencyType = Currency, IntegerType = Int32, QuantityType = Quantity
 		}
 		
 		CYDETOR.Data.DBSetting myDBSetting;

@@ -25,5 +25,6 @@ namespace DevExpress.XtraGrid
         public System.Windows.Forms.ImeMode ImeMode { get; set; } = System.Windows.Forms.ImeMode.NoControl;
         public System.Drawing.Size MaximumSize { get; set; }
         public System.Windows.Forms.Padding Margin { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -3,7 +3,8 @@ namespace CYDETOR.TelroNex.GST.Properties
     /// <summary>
     /// The settings the GST web-service proxies read their address from (the settings file that
     /// came with them is not part of the project). The bank's address is a setting: the program's
-    /// App.config key "CIMBStatusInquiryGSTUrl", else a service on this machine.
+    /// App.config keys "CIMBStatusInquiryGSTUrl", "CIMBInitiatePaymentGSTUrl" and
+    /// "CIMBExecutePaymentGSTUrl", else a service on this machine.
     /// </summary>
     internal sealed class Settings
     {
@@ -17,6 +18,16 @@ namespace CYDETOR.TelroNex.GST.Properties
         public string CYDETOR_TelroNex_GST_StatusInquiry_StatusInquiryGST
         {
             get { return System.Configuration.ConfigurationManager.AppSettings["CIMBStatusInquiryGSTUrl"] ?? "http://localhost/CIMB/StatusInquiryGST"; }
+        }
+
+        public string CYDETOR_TelroNex_GST_InitiatePayment_InitiatePaymentGST
+        {
+            get { return System.Configuration.ConfigurationManager.AppSettings["CIMBInitiatePaymentGSTUrl"] ?? "http://localhost/CIMB/InitiatePaymentGST"; }
+        }
+
+        public string CYDETOR_TelroNex_GST_ExecutePayment_ExecutePaymentGST
+        {
+            get { return System.Configuration.ConfigurationManager.AppSettings["CIMBExecutePaymentGSTUrl"] ?? "http://localhost/CIMB/ExecutePaymentGST"; }
         }
     }
 }
