@@ -1462,6 +1462,11 @@ namespace CYDETOR.TelroNex.GeneralMaint {
         [DefaultString("The Tax Account must be an account in the local currency.")]
         TaxAccountMustBeLocalAccount,
         [DefaultString("The Tax Rate is not a valid number.")]
-        TaxPercentageIsNotValid
+        TaxPercentageIsNotValid,
+        // GST configuration (part 006, FormConfigureGST).
+        [DefaultString("This account already exists in the chart of accounts. Please enter another account number.")]
+        AccountAlreadyExists,
+        [DefaultString("Tax code {0} is meant for partial exemption, which is not enabled. Do you want to keep it?")]
+        TaxCodeNotActiveForPartialExemption
     }
 }

@@ -32,7 +32,19 @@ namespace CYDETOR.TelroNex.SearchFilter
 		// Other names callers use (aliases, same values): FormAdvancedSearch's search-account
 		// selectors and FormItemAdvSearch's item group and item type lookups.
 		CashBookEntryAccount = CashBookEntrySearchAccount, JournalEntryAccount = JournalEntrySearchAccount,
-		ItemGroupLookupEdit = ItemGroup, ItemTypeLookupEdit = ItemType
+		ItemGroupLookupEdit = ItemGroup, ItemTypeLookupEdit = ItemType,
+		/// <summary>
+		/// A plain text box (part 026's serial number and item package criteria).
+		/// </summary>
+		Text = ctAccountCombo + 1,
+		// The single-value lookups of part 026's price history and item package criteria (aliases,
+		// same values: the lookups are the same).
+		SingleDebtorCode = Debtor, SingleSalesAgent = SalesAgent, SingleArea = Area, SingleDebtorType = DebtorType,
+		SingleCreditorCode = Creditor, SingleCreditorType = CreditorType, SinglePurchaseAgent = PurchaseAgent,
+		SingleItemCode = Item, SingleItemType = ItemType, SingleLocation = Location, SearchPanelItemCode = Item,
+		// The pocket PC sync profile's account, agent, area, item, item group and location filters.
+		PocketSendDebtor = Text + 1, PocketSendCreditor, PocketSendSalesAgent, PocketSendPurchaseAgent, PocketSendArea,
+		PocketSendItemStock, PocketSendItemGroupStock, PocketSendLocation
 	}
 	#endregion
 
@@ -72,7 +84,8 @@ namespace CYDETOR.TelroNex.SearchFilter
 		Selected = ByIndividual, Selection = ByIndividual, ByItems = ByIndividual, CheckedListBox = ByIndividual,
 		ByEnumeration = ByIndividual, Custom = ByIndividual, Detail = ByIndividual, MemberMultiRange = ByIndividual,
 		MultiRange = ByIndividual, String = ByIndividual, Text = ByIndividual, Char = ByIndividual,
-		MultipleControlField = ByIndividual, InMultipleValueControlField = ByIndividual
+		MultipleControlField = ByIndividual, InMultipleValueControlField = ByIndividual,
+		TypeRange = ByRange, TypeIndividual = ByIndividual
 	}
 	#endregion
 
@@ -253,7 +266,9 @@ namespace CYDETOR.TelroNex.SearchFilter
 		[DefaultString("Show Cancelled")]
 		Cancelled, 
 		[DefaultString("Show Uncancelled")]
-		UnCancelled
+		UnCancelled,
+		// Names part 026's price history reads (aliases, same values).
+		CancelledOnly = Cancelled, NonCancelledOnly = UnCancelled
 	}
 	#endregion
 

@@ -759,7 +759,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                         {
                             if (row["AccNo"].ToString() == String.Empty)
                             {
-                                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.RecordCanNotBeEmpty));
+                                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.ErrorEmptyProposedAccNo));
                                 SelectRowAndColByAccNo(xtraTabPage0, gvProposedAccount, colAccNo, row["AccNo"].ToString());
                                 return false;
                             }
@@ -924,7 +924,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                         {
                             if (Convert.ToDecimal(row["TaxRate"]) < 0)
                             {
-                                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.GSTRateMustBeGreaterOrEqualZero));
+                                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.ErrorTaxRateGreaterOrEqualToZero));
                                 SelectRowAndColByTaxType(xtraTabPage1, gvPurchase, colTaxRate, row["TaxType"].ToString());
                                 return false;
                             }
@@ -933,7 +933,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                         {
                             if (Convert.ToDecimal(row["TaxRate"]) <= 0)
                             {
-                                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.GSTRateMustBeGreaterThanZero));
+                                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.ErrorTaxRateGreaterThanZero));
                                 SelectRowAndColByTaxType(xtraTabPage1, gvPurchase, colTaxRate, row["TaxType"].ToString());
                                 return false;
                             }
@@ -943,7 +943,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                     // Check Tax Account Is Empty
                     if (myDecimalSetting.RoundPercent(row["TaxRate"]) != 0 && row["TaxAccNo"].ToString() == String.Empty && !Convert.ToBoolean(row["UseTrxTaxAccNo"]))
                     {
-                        AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.TaxAccountCanNotBeEmpty));
+                        AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.ErrorEmptyTaxAccNo));
                         SelectRowAndColByTaxType(xtraTabPage1, gvPurchase, colTaxAccNo, row["TaxType"].ToString());
                         return false;
                     }
@@ -973,7 +973,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                         DataRow accountRow = taxAccountLookupEdit.Rows.Find(row["TaxAccNo"].ToString());
                         if (accountRow == null)
                         {
-                            AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.TaxAccountDoesNotExist));
+                            AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.TaxAccNoNotFound));
                             SelectRowAndColByTaxType(xtraTabPage1, gvPurchase, colTaxAccNo, row["TaxType"].ToString());
                             return false;
                         }
@@ -989,14 +989,14 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                             {
                                 if (accountRow["CurrencyCode"].ToString().ToUpperInvariant() != myTaxBaseCurrencyCode)
                                 {
-                                    AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.TaxAccountOnlyBaseCurrency));
+                                    AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.TaxAccountMustBeBaseCurrencyAccount));
                                     SelectRowAndColByTaxType(xtraTabPage1, gvPurchase, colTaxAccNo, row["TaxType"].ToString());
                                     return false;
                                 }
                             }
                             else
                             {
-                                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.TaxAccountOnlyLocalCurrency));
+                                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.TaxAccountMustBeLocalAccount));
                                 SelectRowAndColByTaxType(xtraTabPage1, gvPurchase, colTaxAccNo, row["TaxType"].ToString());
                                 return false;
                             }
@@ -1135,7 +1135,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                     // tick column focused.
                     if (row["IRASTaxCode"].ToString() == "SR-JWS")
                     {
-                        AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.SRJWSOnlyInPO));
+                        AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.ErrorEnableSR_JS));
                         SelectRowAndColByTaxType(xtraTabPage2, gvSupply, colTick, row["TaxType"].ToString());
                         return false;
                     }
@@ -1147,7 +1147,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                         {
                             if (Convert.ToDecimal(row["TaxRate"]) < 0)
                             {
-                                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.GSTRateMustBeGreaterOrEqualZero));
+                                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.ErrorTaxRateGreaterOrEqualToZero));
                                 SelectRowAndColByTaxType(xtraTabPage2, gvSupply, gridColumn3, row["TaxType"].ToString());
                                 return false;
                             }
@@ -1156,7 +1156,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                         {
                             if (Convert.ToDecimal(row["TaxRate"]) <= 0)
                             {
-                                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.GSTRateMustBeGreaterThanZero));
+                                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.ErrorTaxRateGreaterThanZero));
                                 SelectRowAndColByTaxType(xtraTabPage2, gvSupply, gridColumn3, row["TaxType"].ToString());
                                 return false;
                             }
@@ -1166,7 +1166,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                     // Check Tax Account Is Empty
                     if (myDecimalSetting.RoundPercent(row["TaxRate"]) != 0 && row["TaxAccNo"].ToString() == String.Empty && !Convert.ToBoolean(row["UseTrxTaxAccNo"]))
                     {
-                        AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.TaxAccountCanNotBeEmpty));
+                        AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.ErrorEmptyTaxAccNo));
                         SelectRowAndColByTaxType(xtraTabPage2, gvSupply, gridColumn4, row["TaxType"].ToString());
                         return false;
                     }
@@ -1192,7 +1192,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                         DataRow accountRow = taxAccountLookupEdit.Rows.Find(row["TaxAccNo"].ToString());
                         if (accountRow == null)
                         {
-                            AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.TaxAccountDoesNotExist));
+                            AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.TaxAccNoNotFound));
                             SelectRowAndColByTaxType(xtraTabPage2, gvSupply, gridColumn4, row["TaxType"].ToString());
                             return false;
                         }
@@ -1203,14 +1203,14 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                             {
                                 if (accountRow["CurrencyCode"].ToString().ToUpperInvariant() != myTaxBaseCurrencyCode)
                                 {
-                                    AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.TaxAccountOnlyBaseCurrency));
+                                    AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.TaxAccountMustBeBaseCurrencyAccount));
                                     SelectRowAndColByTaxType(xtraTabPage2, gvSupply, gridColumn4, row["TaxType"].ToString());
                                     return false;
                                 }
                             }
                             else
                             {
-                                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.TaxAccountOnlyLocalCurrency));
+                                AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.TaxAccountMustBeLocalAccount));
                                 SelectRowAndColByTaxType(xtraTabPage2, gvSupply, gridColumn4, row["TaxType"].ToString());
                                 return false;
                             }
