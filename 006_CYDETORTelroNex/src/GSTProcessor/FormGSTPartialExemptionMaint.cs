@@ -32,6 +32,7 @@ using DevExpress.Data;
 using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 
 namespace CYDETOR.TelroNex.GSTProcessor {
@@ -70,7 +71,7 @@ namespace CYDETOR.TelroNex.GSTProcessor {
 
 		public FormGSTPartialExemptionMaint(DBSetting dbSetting) {
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			// A taller header row with word wrap lets the long column captions show in full.
 			gridViewGSTPartialExemption.ColumnPanelRowHeight = 60;
 			foreach (GridColumn col in gridViewGSTPartialExemption.Columns)

@@ -3,13 +3,11 @@ namespace CYDETOR.TelroNex.GSTProcessor
     using CYDETOR.TelroNex;
     using CYDETOR.TelroNex.Authentication;
     using CYDETOR.TelroNex.Common;
-    using CYDETOR.TelroNex.DocumentType;
     using CYDETOR.TelroNex.GeneralMaint;
     using CYDETOR.TelroNex.GL;
     using CYDETOR.TelroNex.Invoicing;
     using CYDETOR.TelroNex.Report;
     using CYDETOR.TelroNex.Settings;
-    using CYDETOR.TelroNex.StockMaint;
     using CYDETOR.Data;
     using CYDETOR.Localization;
     using CYDETOR.Utils;
@@ -84,7 +82,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
             GSTCapitalGoodsCommand newCommand = null;
             // Only SQL Server gets a command object. Every other server type goes to the
             // not-supported path.
-            if (dbSetting.ServerType == CYDETOR.Data.DBServerType.SQL_SERVER)
+            if (dbSetting.ServerType == CYDETOR.Data.DBServerType.SQL)
             {
                 newCommand = new GSTCapitalGoodsCommandSql();
             }
