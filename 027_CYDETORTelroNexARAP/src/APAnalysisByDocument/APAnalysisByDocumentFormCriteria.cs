@@ -6,7 +6,6 @@ using System.Collections;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.Agent;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Localization;

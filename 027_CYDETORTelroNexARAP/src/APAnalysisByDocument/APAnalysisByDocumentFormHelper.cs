@@ -7,7 +7,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.Agent;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;

@@ -1,11 +1,8 @@
 using System.Linq;
 using System.Data.SqlClient;
 using CYDETOR.Data;
-using CYDETOR.AccountsInfo;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.DocPayment;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.CustomField;
 using CYDETOR.TelroNex.Common;
 
 namespace CYDETOR.TelroNex.ARAP.APBadDebt

@@ -1,10 +1,7 @@
 using System.Data.SqlClient;
 using CYDETOR.Data;
-using CYDETOR.AccountsInfo;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.DocPayment;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.CustomField;
 
 namespace CYDETOR.TelroNex.ARAP.APBadDebt
 {

@@ -1,15 +1,12 @@
 using System;
 using System.Data;
-using CYDETOR.TelroNex.PrintMedia;
 using CYDETOR.Data;
 using Convert = CYDETOR.Data.Convert;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.XtraReport;
 using System.Windows.Forms;
 using System.Security.Permissions;
-using CYDETOR.TelroNex.XtraReport.Renderer;
 using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.Report;
 

@@ -8,7 +8,6 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.Application;
-using CYDETOR.Auditing;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.Document;

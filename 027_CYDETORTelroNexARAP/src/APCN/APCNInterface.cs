@@ -1,15 +1,9 @@
 using System.Data.SqlClient;
 using CYDETOR.Data;
-using CYDETOR.AccountsInfo;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.DocPayment;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.GenKeys;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.CustomField;
-using CYDETOR.TelroNex.DebtorCreditor;
 using CYDETOR.TelroNex.CommonAccounting;
-using CYDETOR.TelroNex.ReverseCharge;
 
 namespace CYDETOR.TelroNex.ARAP.APCN
 {

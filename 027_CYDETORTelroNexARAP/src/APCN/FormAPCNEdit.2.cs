@@ -16,9 +16,6 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.FormUtils;
-using CYDETOR.AITConfig;
-using CYDETOR.TelroNex.Impl;
-using CYDETOR.TelroNex.UISetting;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.SearchFilter;
@@ -26,12 +23,9 @@ using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.Report;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using CYDETOR.TelroNex.SearchFilter.ARAP;
-using CYDETOR.TelroNex.CommonControl;
 using CYDETOR.TelroNex.GST;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.Utils;
 
 namespace CYDETOR.TelroNex.ARAP.APCN
 {

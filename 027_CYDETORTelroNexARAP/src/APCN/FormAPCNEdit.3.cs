@@ -13,7 +13,6 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
     using CYDETOR.TelroNex.Application;
     using CYDETOR.TelroNex.Settings;
     using CYDETOR.TelroNex.PlugIn;
-    using CYDETOR.TelroNex.PrintOut;
     using CYDETOR.TelroNex.XtraUtils;
     using CYDETOR.TelroNex.Controller;
     using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
@@ -22,9 +21,6 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using DevExpress.XtraGrid.Views.Grid;
     using CYDETOR.TelroNex.SearchFilter;
-    using CYDETOR.TelroNex.DataGridViewUtils;
-    using CYDETOR.TelroNex.TaxUtils;
-    using CYDETOR.TelroNex.CustomField;
     using CYDETOR.TelroNex.Common;
     using CYDETOR.Application;
     using CYDETOR.TelroNex.UDF;

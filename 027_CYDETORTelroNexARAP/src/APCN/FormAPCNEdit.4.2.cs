@@ -15,7 +15,6 @@ using System.Data.SqlClient;
 using System.Globalization;
 
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Security;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex;
 
@@ -25,7 +24,6 @@ using CYDETOR.XtraUtils;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Controls;
 using GlobalStringId = CYDETOR.TelroNex.BaseStringId;
-using CYDETOR.TelroNex.ARAP.InvoiceForm;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.RegistryID;

@@ -17,10 +17,8 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.ARAP.APCN.RegistrySetting;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.DBUtils;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.XtraUtils;
@@ -28,7 +26,6 @@ using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
-using CYDETOR.XtraUtils.Handler;
 using Convert = CYDETOR.Data.Convert;
 
 

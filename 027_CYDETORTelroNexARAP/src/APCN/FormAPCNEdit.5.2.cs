@@ -13,9 +13,7 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.WinForms;
-using CYDETOR.TelroNex.Search;
 using CYDETOR.TelroNex.ARAP.Creditor;
-using CYDETOR.TelroNex.PackingLabel;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Tax;
@@ -35,9 +33,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Repository;
 using CYDETOR.Utils;
-using CYDETOR.Data.AccessControl;
-using CYDETOR.TelroNex.WinForms.ClipboardProcessors;
-using CYDETOR.TelroNex.WinForms.ExceptionHandler;
 
 namespace CYDETOR.TelroNex.ARAP.APCN
 {

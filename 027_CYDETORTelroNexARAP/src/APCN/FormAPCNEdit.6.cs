@@ -6,15 +6,12 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.Data;
-using DevExpress.Data.Filtering;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.ButtonPanel;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
@@ -27,31 +24,23 @@ using DevExpress.XtraTab;
 using CYDETOR;
 using CYDETOR.XtraUtils;
 using CYDETOR.Application;
-using CYDETOR.ARAP;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Accounting;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.TelroNex.ARAP.APCN.PrintSetting;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Communication;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.InventoryControl;
 using CYDETOR.TelroNex.RegistryID.LastSavedID;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Scripting;
 
-using CYDETOR.TelroNex.Client.WinForm;
 
 using CYDETOR.TelroNex.ARAP.Creditor;
 using CYDETOR.TelroNex.ARAP.APCN.Exceptions;
-using CYDETOR.Data.ObjectXmlMapping;
-using CYDETOR.TelroNex.CommonExceptions;
 
 using CYDETOR.Controls;
 

@@ -3,12 +3,10 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
-using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraBars;
 using DevExpress.XtraLayout;
-using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTab;
@@ -16,7 +14,6 @@ using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 
 using CYDETOR.Application;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.XtraUtils.StyleController;
 using DevExpress.XtraGrid.Views.Base;
 
 

@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.SearchFilter;
 using AppException = CYDETOR.Application.AppException;
 using CYDETOR.TelroNex.ContextException;
-using CYDETOR.TelroNex.Printing;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.Tax;
 using CYDETOR.Localization;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.IO;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Report.Options;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Controller;

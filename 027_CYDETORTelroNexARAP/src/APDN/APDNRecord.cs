@@ -10,7 +10,6 @@ using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Tax;
-using CYDETOR.TelroNex.Inventory;
 using CYDETOR.TelroNex.Settings;
 namespace CYDETOR.TelroNex.ARAP.APDN
 {

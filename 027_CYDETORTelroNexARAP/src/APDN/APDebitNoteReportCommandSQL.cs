@@ -10,7 +10,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.GL.JournalOfTransaction;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Utils;
-using CYDETOR.Data.Validators;
 
 #endregion
 

@@ -4,16 +4,12 @@ using System.Windows.Forms;
 
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.License;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Printing;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.PrintingUtils;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.Xml;
 using CYDETOR.TelroNex.ARAP.ARAnalysisByDocument;
 using CYDETOR.Localization;
 

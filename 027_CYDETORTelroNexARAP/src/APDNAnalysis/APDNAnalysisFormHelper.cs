@@ -6,30 +6,13 @@ using System.Web;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.InventoryCount;
-using CYDETOR.TelroNex.InventoryCount.Category;
-using CYDETOR.TelroNex.InventoryCount.MatrixItem;
-using CYDETOR.TelroNex.InventoryCount.Group;
-using CYDETOR.TelroNex.InventoryCount.Item;
-using CYDETOR.TelroNex.InventoryCount.ItemSearch;
-using CYDETOR.TelroNex.InventoryCount.UOM;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Stock.StockCount;
 using CYDETOR.TelroNex.Stock.StockAdjustment;
 using CYDETOR.TelroNex.Stock.StockTransfer;
-using CYDETOR.TelroNex.Stock.StockAssembly;
-using CYDETOR.TelroNex.Stock.StockAssemblyBreakdown;
-using CYDETOR.TelroNex.Stock.StockChecking.StockCheckIns;
-using CYDETOR.TelroNex.Stock.StockTake;
-using CYDETOR.TelroNex.Stock.StockChecking.StockCheckOuts;
-using CYDETOR.TelroNex.Stock.StockTransactionHistory;
-using CYDETOR.TelroNex.GotoHistory;
-using CYDETOR.TelroNex.PartialDeleted;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Payment;
 
 
 using DevExpress.XtraReports.UI;
@@ -38,7 +21,6 @@ using DevExpress.XtraPrintingLinks;
 
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.Xml;
 
 namespace CYDETOR.TelroNex.ARAP.APDNAnalysis
 {

@@ -5,11 +5,9 @@ using System.Windows.Forms;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.PrintingUtils;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.Printing;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.UDF;
 

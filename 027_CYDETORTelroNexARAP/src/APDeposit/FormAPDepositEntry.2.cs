@@ -7,9 +7,7 @@ using DevExpress.XtraEditors;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.Settings.CustomField;
 using CYDETOR.XtraUtils;
-using CYDETOR.Printing.Utils;
 
 namespace CYDETOR.TelroNex.ARAP.APDeposit
 {

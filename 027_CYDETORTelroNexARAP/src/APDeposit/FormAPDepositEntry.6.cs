@@ -4,19 +4,12 @@ using System.Windows.Forms;
 using CYDETOR.XtraUtils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraTabbedMdi;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Controls.MasterSetupPivot;
-using CYDETOR.TelroNex.CommonDatasets;
-using CYDETOR.TelroNex.CustomizedReport;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Document.ProceedMethod;
-using CYDETOR.TelroNex.UIMessage;
 using CYDETOR.Application.EnterKeyMessageFilter;
 
 namespace CYDETOR.TelroNex.ARAP.APDeposit

@@ -11,27 +11,20 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraSplashScreen;
 
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Controls.EditTabOrder;
 using CYDETOR.TelroNex.CommonForms;
-using CYDETOR.TelroNex.ARAP.APDebitNote;
 using CYDETOR.TelroNex.ARAP.APPayment;
-using CYDETOR.TelroNex.ARAP.APReturn;
-using CYDETOR.TelroNex.CreditControl;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.FormUtils;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.GL.AccountBalanceInquiry;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.IC;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.APInvoice;
-using CYDETOR.TelroNex.ARAP.APInvoice.ControlledExceptions;
 using CYDETOR.TelroNex.ARAP.APInvoice.Exceptions;
 using CYDETOR.TelroNex.ARAP.Creditor;
 using CYDETOR.TelroNex.Settings;
@@ -43,13 +36,9 @@ using CYDETOR.Data;
 using Convert = CYDETOR.Data.Convert;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.RegistryID.LastSavedID;
-using CYDETOR.TelroNex.IC.ScanBarcode;
 using CYDETOR.Controls;
-using CYDETOR.TelroNex.References;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.CustomField;
 using DevExpress.XtraEditors.Controls;
-using CYDETOR.TelroNex.Creditor;
 
 namespace CYDETOR.TelroNex.ARAP.APInvoice {
 	public partial class FormAPInvoiceEdit : DevExpress.XtraEditors.XtraForm {

@@ -1,6 +1,4 @@
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.ModuleSelection;
-using CYDETOR.TelroNex.UOM;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Controller;
@@ -13,31 +11,17 @@ using CYDETOR.Localization;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.Data;
 using DevExpress.XtraGrid.Columns;
-using CYDETOR.XtraUtils.Helpers;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Layout;
-using CYDETOR.XtraUtils.Serialization;
-using CYDETOR.Report.ReportConfig;
-using CYDETOR.Report.LayoutConfig;
 using DevExpress.XtraGrid.Views.Base;
-using CYDETOR.TelroNex.CompanyPreference;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.Reporting;
-using CYDETOR.TelroNex.Controller.MenuConfig;
 using CYDETOR.TelroNex.Authentication;
 using DevExpress.XtraBars;
 using CYDETOR.TelroNex.CommonForms;
-using CYDETOR.TelroNex.ARAP.AutoSearchText;
-using CYDETOR.TelroNex.ARAP.LinkDocument;
-using CYDETOR.Application.Security;
-using DevExpress.XtraEditors.DXErrorProvider;
-using CYDETOR.TelroNex.StartParameters;
-using CYDETOR.TelroNex.APPayment;
-using CYDETOR.TelroNex.BatchPrinting;
 
 namespace CYDETOR.TelroNex.ARAP.APInvoice
 {

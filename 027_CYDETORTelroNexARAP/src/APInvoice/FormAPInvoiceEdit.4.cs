@@ -9,7 +9,6 @@ using CYDETOR.Controls;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
-using CYDETOR.Report.Utils;
 using CYDETOR.TelroNex.SearchFilter;
 
 using DevExpress.XtraEditors;

@@ -2,26 +2,11 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
 {
     using CYDETOR.Application;
     using CYDETOR.TelroNex;
-    using CYDETOR.TelroNex.Accounting;
     using CYDETOR.TelroNex.ARAP;
     using CYDETOR.TelroNex.ARAP.APInvoice;
-    using CYDETOR.TelroNex.Attachment;
     using CYDETOR.TelroNex.Controls;
-    using CYDETOR.TelroNex.Controls.AccountComboGrid;
-    using CYDETOR.TelroNex.Controls.CurrencyRateLabel;
-    using CYDETOR.TelroNex.Controls.CurrencyTextBox;
-    using CYDETOR.TelroNex.Controls.Form;
-    using CYDETOR.TelroNex.Controls.TaxComboGrid;
-    using CYDETOR.TelroNex.Controls.Toolbar;
-    using CYDETOR.TelroNex.CustomReport;
-    using CYDETOR.TelroNex.DataGridView;
-    using CYDETOR.TelroNex.DataGridView.StringReplaceableControl;
     using CYDETOR.TelroNex.Document;
     using CYDETOR.Data;
-    using CYDETOR.PrintConfig;
-    using CYDETOR.ReportOption;
-    using CYDETOR.Scripting;
-    using CYDETOR.UIUtils;
     using CYDETOR.Utils;
     using DevExpress.Utils;
     using DevExpress.XtraEditors;

@@ -7,8 +7,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.CreditorDebtor;
-using CYDETOR.TelroNex.EventArguments;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
@@ -18,8 +16,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
-using CYDETOR.TelroNex.RegistryID.ARAP;
-using CYDETOR.Formula;
 
 namespace CYDETOR.TelroNex.ARAP.APInvoice
 {

@@ -11,7 +11,6 @@ using CYDETOR.TelroNex.ARAP.APPayment;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.XtraUtils.RepositoryItemManagers;
 using CYDETOR.TelroNex.RegistryID.LastSavedID;
 using CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;
 using CYDETOR.TelroNex.RegistryID.Misc;
@@ -21,19 +20,11 @@ using CYDETOR.TelroNex.ActivityStream;
 using DevExpress.XtraGrid.Views.Base;
 using System.ComponentModel;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.PageDesign;
 using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.ContextException;
-using CYDETOR.TelroNex.ReportDesign;
-using CYDETOR.TelroNex.ReportDesign.UI.Extends;
-using CYDETOR.TelroNex.Reporting.Parameters;
-using CYDETOR.TelroNex.Reporting.Reports;
-using CYDETOR.TelroNex.Reporting.Print;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using CYDETOR.TelroNex.Reporting.ReportPrintForm;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Reporting.PrintForm;
 
 #endregion using
 

@@ -21,8 +21,6 @@ using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.Searching;
-using CYDETOR.TelroNex.Searching.Filter;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.ActivityStream;
@@ -33,13 +31,9 @@ using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.ARAP.StatementOfAccount;
 using CYDETOR.TelroNex.ARAP.ARInvoice;
 using CYDETOR.TelroNex.ARAP.APInvoice;
-using CYDETOR.TelroNex.ARAP.DebtorAge;
-using CYDETOR.TelroNex.ARAP.ReportUIHelper;
 using CYDETOR.TelroNex.FilterUI;
-using CYDETOR.TelroNex.ARAP.ReportCommand;
 using CYDETOR.TelroNex.XtraUtils;
 
 

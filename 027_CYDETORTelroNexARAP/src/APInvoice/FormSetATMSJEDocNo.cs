@@ -8,7 +8,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.ReportTemplate;
 using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraReports.UI;
 

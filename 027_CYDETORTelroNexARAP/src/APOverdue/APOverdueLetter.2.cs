@@ -5,14 +5,12 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
-using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.UserPreference;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Inquiry.UserControls;
 

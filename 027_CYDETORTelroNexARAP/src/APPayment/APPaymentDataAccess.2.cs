@@ -7,11 +7,9 @@ using System.Data;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.CommonDataAccess;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.RegistryID.WithholdingTax;
 using CYDETOR.TelroNex.RegistryID.Misc;
-using CYDETOR.TelroNex.CashSale;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.ARAP.APPayment

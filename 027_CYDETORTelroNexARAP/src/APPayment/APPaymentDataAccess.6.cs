@@ -4,12 +4,10 @@ using System.Collections.Generic;
 using System.Text;
 using CYDETOR.TelroNex.GL.CashBook;
 using System.Data;
-using CYDETOR.TelroNex.Solution;
 using CYDETOR.TelroNex;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.GL.GLTransaction;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.ARAP.APPayment

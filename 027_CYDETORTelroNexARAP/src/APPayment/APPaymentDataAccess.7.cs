@@ -8,7 +8,6 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
 using System.Collections;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Parser;
 using CYDETOR.TelroNex.ARAP.APCN;
 using CYDETOR.TelroNex.ARAP.APCN.Exceptions;
 using CYDETOR.TelroNex.Tax;

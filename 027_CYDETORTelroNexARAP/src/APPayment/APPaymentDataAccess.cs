@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.ARAP.GlobalSetting;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.ARAP;
@@ -13,16 +12,12 @@ using CYDETOR.TelroNex.ARAP.APPayment.Exceptions;
 using CYDETOR.TelroNex.Tax;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.ARAP.PostingRule;
-using CYDETOR.Data.Xml;
 using System.Xml.Serialization;
-using CYDETOR.TelroNex.MasterFiles;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Module;
 
 
 namespace CYDETOR.TelroNex.ARAP.APPayment

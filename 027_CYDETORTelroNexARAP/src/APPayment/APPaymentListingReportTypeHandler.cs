@@ -1,8 +1,6 @@
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Report.Builder;
 using DevExpress.XtraReports.UI;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.DocumentExtension;
 
 namespace CYDETOR.TelroNex.ARAP.APPayment
 {

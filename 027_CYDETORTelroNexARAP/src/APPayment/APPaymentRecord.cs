@@ -6,7 +6,6 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.XtraReport;
 
 namespace CYDETOR.TelroNex.ARAP.APPayment
 {

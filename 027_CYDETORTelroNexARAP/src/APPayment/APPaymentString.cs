@@ -5,23 +5,12 @@ using System.Data.SqlClient;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.CommonDB;
-using CYDETOR.TelroNex.Common.Report;
-using CYDETOR.TelroNex.Reporting;
-using CYDETOR.TelroNex.Manager;
-using CYDETOR.TelroNex.ExpressNET;
 using CYDETOR.Localization;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Tax;
-using CYDETOR.ExpressResourceManage;
-using CYDETOR.TelroNex.XtraForms;
-using CYDETOR.Migration;
-using CYDETOR.TelroNex.CompanyConfiguration;
-using CYDETOR.TelroNex.CustomerAccounting;
-using CYDETOR.TelroNex.CommonAccCustomerAccounting;
 
 namespace CYDETOR.TelroNex.ARAP.APPayment
 {

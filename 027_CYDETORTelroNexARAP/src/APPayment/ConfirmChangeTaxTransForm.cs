@@ -2,17 +2,13 @@ using System.Data;
 using System.Windows.Forms;
 
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Manager;
 using CYDETOR.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using System.Data.SqlClient;
-using CYDETOR.TelroNex.CommonDB;
 using CYDETOR.TelroNex.Tax;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Common.UI;
-using CYDETOR.ExpressResourceManage;
 
 namespace CYDETOR.TelroNex.ARAP.APPayment
 {

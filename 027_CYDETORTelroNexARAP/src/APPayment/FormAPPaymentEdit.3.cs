@@ -16,7 +16,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Repositories;
 using DevExpress.XtraGrid.Views.Base;
 
 #endregion Using Directives

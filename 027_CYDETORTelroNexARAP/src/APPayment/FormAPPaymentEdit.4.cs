@@ -7,16 +7,9 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Controls.Utils;
-using CYDETOR.TelroNex.Controls.FormView;
 using CYDETOR.Application;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.KeywordParsers;
-using CYDETOR.TelroNex.CommonModule;
 using CYDETOR.TelroNex.RegistryID.Misc;
-using CYDETOR.TelroNex.RegistryID.APar;
-using CYDETOR.TelroNex.DataValidator;
-using CYDETOR.TelroNex.Validator;
 using CYDETOR.XtraUtils;
 
 using DevExpress.XtraGrid.Columns;

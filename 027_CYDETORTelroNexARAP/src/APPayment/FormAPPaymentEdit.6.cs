@@ -28,10 +28,8 @@ using CYDETOR.TelroNex.XtraUtils;
 
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Events;
 using DevExpress.XtraGrid.Views.Base;
 
-using CYDETOR.TelroNex.ARAP.RPT.APPaymentVoucher;
 
 using Convert = CYDETOR.Data.Convert;
 

@@ -19,7 +19,6 @@ using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.ActivityStream;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
-using CYDETOR.TelroNex.DocumentPanel;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Authentication;

@@ -5,12 +5,8 @@ using Convert = CYDETOR.Data.Convert;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Document.ExtraData;
 using CYDETOR.Misc;
-using CYDETOR.Raccess;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.AP;
-using CYDETOR.TelroNex.AP.ExtraData;
 
 namespace CYDETOR.TelroNex.ARAP.APPayment
 {

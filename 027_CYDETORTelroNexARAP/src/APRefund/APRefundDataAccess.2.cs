@@ -7,7 +7,6 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.CompanyInfo;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Controls;

@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.ARAP.StatusManager;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.Manager;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Data;

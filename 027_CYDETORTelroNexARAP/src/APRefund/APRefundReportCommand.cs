@@ -8,7 +8,6 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.AccountSchema;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.UDF;

@@ -4,7 +4,6 @@ using System.Collections;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.AccountSchema;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.Data;
 using CYDETOR.Localization;

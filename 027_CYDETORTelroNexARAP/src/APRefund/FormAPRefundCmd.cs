@@ -30,7 +30,6 @@ using CYDETOR.TelroNex.RegistryID.CommandFormStartupID;
 using CYDETOR.TelroNex.RegistryID.Misc;
 
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.DocumentLinking;
 
 #endregion
 

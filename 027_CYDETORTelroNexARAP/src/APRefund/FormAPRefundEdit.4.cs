@@ -14,7 +14,6 @@ using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Reporting;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ActivityStream;
@@ -24,8 +23,6 @@ using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.GL.CashBook;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.MasterDataView;
-using CYDETOR.TelroNex.Reporting.Variables;
 using CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;
 using CYDETOR.TelroNex.RegistryID.Misc;
 

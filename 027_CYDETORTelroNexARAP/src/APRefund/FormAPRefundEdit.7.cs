@@ -14,17 +14,10 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.MultiCurrency;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.UICustomization;
-using CYDETOR.TelroNex.XtraUtils.Grid;
 using CYDETOR.TelroNex.Data;
 
-using CYDETOR.TelroNex.Controls.GLAccountTextBox;
-using CYDETOR.TelroNex.Controls.AccountTextBox;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.DocConversion;
 using CYDETOR.TelroNex.Authentication;
 
 namespace CYDETOR.TelroNex.ARAP.APRefund

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.Data;
-using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting;
@@ -26,7 +25,6 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.TelroNex.Resources;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Scripting;
@@ -36,7 +34,6 @@ using CYDETOR.XtraUtils;
 using DevExpress.XtraBars;
 using System.Data;
 using CYDETOR.TelroNex.Help;
-using CYDETOR.TelroNex.ExtendedForm;
 
 namespace CYDETOR.TelroNex.ARAP.APRefund
 {

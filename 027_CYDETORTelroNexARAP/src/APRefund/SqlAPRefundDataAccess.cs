@@ -8,7 +8,6 @@ using CYDETOR.Localization;
 using System.Text;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.CN;
 using CYDETOR.TelroNex.Tax;
 
 

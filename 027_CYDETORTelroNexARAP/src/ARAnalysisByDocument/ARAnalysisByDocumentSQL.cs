@@ -5,7 +5,6 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Data;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.ARAP.ARReport;
 using CYDETOR.TelroNex.SearchFilter;
 
 namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument

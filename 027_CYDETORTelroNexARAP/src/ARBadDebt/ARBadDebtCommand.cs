@@ -7,8 +7,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.RegistryID.Misc;
-using CYDETOR.TelroNex.RegistryID.JournalEntry;
-using CYDETOR.TelroNex.RegistryID.ARAPMisc;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.GL.GSTSetting;
 using CYDETOR.TelroNex.GL.JournalEntry;

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using CYDETOR.TelroNex.Search.UserControls;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;

@@ -7,7 +7,6 @@ using CYDETOR.Data;
 using CYDETOR;
 using CYDETOR.TelroNex.Document;
 using System.Data.SqlClient;
-using CYDETOR.TelroNex.Finance;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.RegistryID.Misc;

@@ -12,8 +12,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.DocSetting;
-using CYDETOR.TelroNex.Manager;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;

@@ -2,7 +2,6 @@ using System;
 
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.DataAccess;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Common;
 

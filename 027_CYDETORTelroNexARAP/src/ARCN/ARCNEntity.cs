@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.CreditNote;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;

@@ -1,4 +1,3 @@
-using CYDETOR.TelroNex.CommonAccounting.BusinessObject;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.Data;
 using DevExpress.XtraEditors;

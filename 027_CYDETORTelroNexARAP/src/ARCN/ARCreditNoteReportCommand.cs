@@ -12,7 +12,6 @@ using CYDETOR.TelroNex.SearchFilter.Filter;
 using DevExpress.XtraReports.UI;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.CodeGeneration;
 using System.IO;
 
 

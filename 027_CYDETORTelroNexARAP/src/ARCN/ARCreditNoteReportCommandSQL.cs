@@ -14,7 +14,6 @@ using System.Windows.Forms;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Utils;
-using CYDETOR.UI;
 using CYDETOR.TelroNex.Common;
 
 namespace CYDETOR.TelroNex.ARAP.ARCN

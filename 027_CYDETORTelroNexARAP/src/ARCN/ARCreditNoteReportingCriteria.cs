@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.GL.AccountGroup;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
 

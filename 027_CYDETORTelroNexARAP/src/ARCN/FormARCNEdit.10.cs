@@ -11,31 +11,21 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.ARAP.AR;
-using CYDETOR.TelroNex.Communication;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.AccInfo;
-using CYDETOR.TelroNex.Inventory;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.ARAP.Report;
 using CYDETOR.Localization;
-using CYDETOR.Report.Renderer;
-using CYDETOR.TelroNex.Banking;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.TelroNex.ScheduleReport;
-using CYDETOR.Data.CommandBuilder;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.XtraUtils.Utils;
 using CYDETOR.TelroNex.WinForms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 
-using CYDETOR.Utils.UI;
 
 
 namespace CYDETOR.TelroNex.ARAP.ARCN

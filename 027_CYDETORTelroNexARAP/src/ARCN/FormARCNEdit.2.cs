@@ -28,24 +28,17 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 
     using CYDETOR.Data;
 	using CYDETOR.TelroNex;
-	using CYDETOR.TelroNex.XtraReports.Utils;
 	using CYDETOR.TelroNex.XtraUtils;
 	using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 	using CYDETOR.TelroNex.Authentication;
 	using CYDETOR.TelroNex.SearchFilter;
 	using CYDETOR.Application;
 	using CYDETOR.TelroNex.Common;
-    using CYDETOR.TelroNex.FindAndReplace;
 	using CYDETOR.TelroNex.Controller;
 	using CYDETOR.TelroNex.Invoicing;
-	using CYDETOR.TelroNex.CNDN;
-	using CYDETOR.TelroNex.Invoicing.Report1;
-	using CYDETOR.TelroNex.ReportCustomization;
-	using CYDETOR.TelroNex.StockControl;
 	using CYDETOR.Localization;
 	using CYDETOR.XtraUtils;
 
-	using CYDETOR.TelroNex.ARAP.ColumnSettingForm;
 
 
 	public partial class FormARCNEdit : DevExpress.XtraEditors.XtraForm

@@ -19,20 +19,12 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
 	using CYDETOR.TelroNex.UDF;
 	using CYDETOR.Application;
 	using CYDETOR.Data;
-	using CYDETOR.Export;
 	using CYDETOR.Controls;
-	using CYDETOR.Controls.GridControl;
 	using CYDETOR.Localization;
 	using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 	using CYDETOR.TelroNex.GL;
-	using CYDETOR.TelroNex.AccountingDateSetting;
-	using CYDETOR.TelroNex.DocNoFormat;
-	using CYDETOR.TelroNex.ARAP.ImportExport;
 	using DevExpress.XtraReports.UI;
-	using CYDETOR.TelroNex.Search;
-	using CYDETOR.TelroNex.ARAP.Aging;
 	using DevExpress.XtraGrid.Views.Layout;
-	using CYDETOR.Report.ReportView;
 
 	public partial class FormARCNEdit : DevExpress.XtraEditors.XtraForm {
 		private void BindDataControls() {

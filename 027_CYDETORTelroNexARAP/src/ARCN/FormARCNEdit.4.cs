@@ -2,7 +2,6 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 {
     using CYDETOR.Data;
     using CYDETOR.TelroNex;
-    using CYDETOR.TelroNex.CommonReport;
     using System;
     using System.Collections;
     using System.ComponentModel;
@@ -11,13 +10,8 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
     using System.Windows.Forms;
     using CYDETOR.TelroNex.Authentication;
     using CYDETOR.TelroNex.Common;
-    using CYDETOR.TelroNex.DAL;
-    using CYDETOR.TelroNex.DataAccess.ARAP.ARCN;
     using CYDETOR.TelroNex.Document;
-    using CYDETOR.TelroNex.DocumentInfo;
     using CYDETOR.TelroNex.GL;
-    using CYDETOR.TelroNex.GridViewReport;
-    using CYDETOR.TelroNex.Outlook;
     using CYDETOR.TelroNex.Report;
     using CYDETOR.TelroNex.SearchFilter;
     using CYDETOR.TelroNex.XtraUtils;

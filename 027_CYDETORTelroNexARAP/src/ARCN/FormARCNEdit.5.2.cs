@@ -14,7 +14,6 @@ using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.ARCN;
-using CYDETOR.TelroNex.ARAP.DebtorCreditors;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraReports.UI;

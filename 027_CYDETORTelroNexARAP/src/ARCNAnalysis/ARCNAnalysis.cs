@@ -5,9 +5,7 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.CompleteToListAnalysis;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Core;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex;
 

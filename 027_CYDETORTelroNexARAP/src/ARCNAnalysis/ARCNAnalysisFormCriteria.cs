@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Collections;
-using log4net;
 using CYDETOR.Localization;
 using CYDETOR.Data;
-using CYDETOR.Zip;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Report;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.CustomizedInquiryForm;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;

@@ -2,7 +2,6 @@ using System.Data;
 using System.Data.SqlClient;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.CompleteToListAnalysis;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.UDF;

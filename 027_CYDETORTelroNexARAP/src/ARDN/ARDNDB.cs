@@ -5,7 +5,6 @@ using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Restriction;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.ARAP.ARPayment;
 using CYDETOR.TelroNex.ARAP.ARCN;

@@ -5,7 +5,6 @@ using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Tax;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Misc;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.Data;
 using Convert = CYDETOR.Data.Convert;

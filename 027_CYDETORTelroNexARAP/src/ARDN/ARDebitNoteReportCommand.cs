@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using DevExpress.XtraPrinting;
 using System.IO;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.ARAP.AR;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.ARAP.APCN;

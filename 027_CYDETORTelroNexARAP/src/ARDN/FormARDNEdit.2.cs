@@ -1,31 +1,24 @@
 namespace CYDETOR.TelroNex.ARAP.ARDN
 {
-    using CYDETOR.AccessRight;
     using CYDETOR.Application;
     using CYDETOR.TelroNex;
     using CYDETOR.TelroNex.ARAP;
     using CYDETOR.TelroNex.Authentication;
     using CYDETOR.TelroNex.Controls;
-    using CYDETOR.TelroNex.Controls.DetailGrid;
     using CYDETOR.TelroNex.Controller;
-    using CYDETOR.TelroNex.Data.CustomField;
     using CYDETOR.TelroNex.FormUtils;
     using CYDETOR.TelroNex.LicenseControl;
-    using CYDETOR.TelroNex.PrintingUtils;
-    using CYDETOR.TelroNex.PrintingUtils.CrystalReport;
     using CYDETOR.TelroNex.RegistryID.LastSavedID;
     using CYDETOR.TelroNex.RegistryID.Misc;
     using CYDETOR.TelroNex.Report;
     using CYDETOR.TelroNex.Scripting;
     using CYDETOR.TelroNex.SearchFilter;
-    using CYDETOR.TelroNex.Utils;
     using CYDETOR.TelroNex.XtraUtils;
     using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
     using CYDETOR.Controls;
     using CYDETOR.Data;
     using CYDETOR.Localization;
     using CYDETOR.Misc;
-    using CYDETOR.Scripting;
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using System;

@@ -9,10 +9,8 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Base.Handler;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraBars;
 using DevExpress.XtraPrinting;
@@ -30,10 +28,7 @@ using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.ARAP.Utils;
-using CYDETOR.TelroNex.ARAP.ARDebtor;
 using ARDNDataAccess = CYDETOR.TelroNex.ARAP.ARDN.ARDNDataAccess;
-using CYDETOR.TelroNex.ARAP.ARMemo;
 
 namespace CYDETOR.TelroNex.ARAP.ARDN
 {

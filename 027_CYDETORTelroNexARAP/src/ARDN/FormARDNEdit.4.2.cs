@@ -12,7 +12,6 @@ using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Item;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.Application;
 using CYDETOR.Localization;
@@ -28,8 +27,6 @@ using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.RegistryID.LastSavedID;
 using CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;
 using CYDETOR.TelroNex.RegistryID.Misc;
-using CYDETOR.TelroNex.Currency;
-using CYDETOR.TelroNex.SystemOption;
 using CYDETOR.TelroNex.Data;
 using Convert = CYDETOR.Data.Convert;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.XtraFormControl;
 using CYDETOR.XtraUtils;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.ARAP.ARBadDebt;

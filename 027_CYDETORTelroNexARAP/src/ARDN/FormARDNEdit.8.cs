@@ -10,12 +10,9 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraEditors.Repository;
-using CYDETOR.TelroNex.Masters;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Reports;
 using CYDETOR.XtraUtils;
 using CYDETOR.Utils;
 

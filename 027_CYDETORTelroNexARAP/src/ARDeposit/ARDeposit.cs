@@ -3,7 +3,6 @@ using System.Data;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.XtraReport;
 using CYDETOR.TelroNex.SearchFilter;
 using Convert = CYDETOR.Data.Convert;
 

@@ -12,10 +12,8 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.GL.GLTransaction;
 using CYDETOR.TelroNex.GL.JournalOfTransaction;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.RegistryID.ARP;
 using CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.SearchFilter;
@@ -25,7 +23,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.ContextException;
-using CYDETOR.TelroNex.PaymentMethods.ChequeDepositRegister;
 using Convert = CYDETOR.Data.Convert;
 
     public class ARDepositCommandSQL : ARDepositCommand

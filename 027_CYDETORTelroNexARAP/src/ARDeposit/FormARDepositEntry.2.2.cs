@@ -15,7 +15,6 @@ using CYDETOR.TelroNex.Document;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.RegistryID.Debtor;
 using CYDETOR.TelroNex.ARAP.ARDeposit;
 using System.Reflection;
 using CYDETOR.TelroNex.RegistryID.Misc;

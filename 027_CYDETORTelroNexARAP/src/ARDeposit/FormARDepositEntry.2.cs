@@ -8,13 +8,10 @@ using System.Windows.Forms;
 
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.DragDrop;
-using CYDETOR.TelroNex.DocumentAttachment;
-using CYDETOR.TelroNex.UndoFramework;
 using CYDETOR.TelroNex.WinForms;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.Admin;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;

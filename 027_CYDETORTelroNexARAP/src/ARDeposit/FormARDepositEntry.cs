@@ -17,9 +17,7 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.Common.ExternalLink;
-using CYDETOR.TelroNex.Printing;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Controls.UserAuthentication;
 
 namespace CYDETOR.TelroNex.ARAP.ARDeposit
 {

@@ -11,7 +11,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
 using CYDETOR.Data;
-using CYDETOR.Data.DataAccess;
 using CYDETOR.Application;
 using CYDETOR.XtraUtils;
 using CYDETOR.Localization;

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.CustomField;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.Data;
 using CYDETOR.Localization;

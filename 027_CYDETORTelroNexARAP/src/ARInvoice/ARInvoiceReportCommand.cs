@@ -10,7 +10,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.CommonAccounting;
-using CYDETOR.TelroNex.XtraReport;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;

@@ -10,14 +10,12 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
     using DevExpress.XtraPrinting;
     using DevExpress.Utils;
     using DevExpress.XtraGrid;
-    using DevExpress.XtraGrid.Views.Grid.Handler;
     using CYDETOR.Data;
     using CYDETOR.Application;
     using CYDETOR.Localization;
     using CYDETOR.TelroNex.XtraUtils;
     using DevExpress.XtraReports.UI;
     using DevExpress.XtraBars;
-    using DevExpress.XtraGrid.Repository;
     using DevExpress.XtraGrid.Views.Card;
 
     public partial class FormARInvoiceEdit : DevExpress.XtraEditors.XtraForm {

@@ -5,25 +5,17 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using CYDETOR.TelroNex.AP;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Controls;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ARAP.ARInvoice;
-using CYDETOR.TelroNex.CurrencyRate;
 using CYDETOR.TelroNex.GST;
-using CYDETOR.TelroNex.GST.WithholdingTax;
-using CYDETOR.TelroNex.GST.GSTSupplies;
-using CYDETOR.TelroNex.AP.Chq;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.Controller.SummaryBox;
-using CYDETOR.TelroNex.DataImportExport;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.ScriptObject;
 using CYDETOR.TelroNex.SearchFilter;
 
 

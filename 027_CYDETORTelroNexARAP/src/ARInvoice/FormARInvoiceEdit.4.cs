@@ -4,17 +4,11 @@ using System.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.ARAP.DefaultSetting;
-using CYDETOR.TelroNex.CommonForm;
 using CYDETOR.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using DevExpress.XtraGrid;
-using CYDETOR.TelroNex.ARAP.ReportModel;
-using CYDETOR.TelroNex.ARAP.DocMenu;
 using DevExpress.XtraBars;
-using CYDETOR.TelroNex.Controls.ExtLink;
-using CYDETOR.TelroNex.Reports.ReportDataExport;
 
 namespace CYDETOR.TelroNex.ARAP.ARInvoice
 {

@@ -4,29 +4,23 @@ using CYDETOR.TelroNex;
 using CYDETOR.Data;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using CYDETOR.TelroNex.Common;
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.ControlsEx;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
-using CYDETOR.TelroNex.Controls.StockControl;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Stock.StockAdjustment;
-using CYDETOR.TelroNex.MultiCurrency;
 using CYDETOR.TelroNex.Stock;
 using DevExpress.Utils.Menu;
-using CYDETOR.TelroNex.Invoice;
-using CYDETOR.TelroNex.SOA;
 
 namespace CYDETOR.TelroNex.ARAP.ARInvoice
 {

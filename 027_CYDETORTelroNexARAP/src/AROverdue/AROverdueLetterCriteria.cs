@@ -1,6 +1,5 @@
 using System;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.ARAP.SearchFilter;
 using CYDETOR.Localization;
 using System.Collections;
 using System.Data;

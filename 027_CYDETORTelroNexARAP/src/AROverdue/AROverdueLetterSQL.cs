@@ -3,7 +3,6 @@ using System.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.XtraReport;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex;
 

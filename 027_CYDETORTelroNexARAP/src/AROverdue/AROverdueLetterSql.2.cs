@@ -6,7 +6,6 @@ namespace CYDETOR.TelroNex.ARAP.AROverdue
     using CYDETOR.TelroNex.SearchFilter.Filter;
     using CYDETOR.TelroNex.ARAP;
     using System.Data.SqlClient;
-    using CYDETOR.TelroNex.Reporting;
   
     /// <summary>
     /// Common custom AR Overdue Letter for SQL. This cannot used by Application.

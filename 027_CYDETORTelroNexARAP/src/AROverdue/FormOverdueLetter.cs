@@ -6,8 +6,6 @@ namespace CYDETOR.TelroNex.ARAP.AROverdue
     using CYDETOR.TelroNex.CommonForms;
     using CYDETOR.TelroNex.Controller;
     using CYDETOR.TelroNex.Controls;
-    using CYDETOR.TelroNex.CustomReport;
-    using CYDETOR.TelroNex.CustomReport.OverdueLetter;
     using CYDETOR.TelroNex.FilterUI;
     using CYDETOR.TelroNex.Inquiry.UserControls;
     using CYDETOR.TelroNex.LicenseControl;

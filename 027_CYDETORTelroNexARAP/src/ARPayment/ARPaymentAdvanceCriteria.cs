@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Controls.AdvancedSearch;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
 using CYDETOR.Localization;

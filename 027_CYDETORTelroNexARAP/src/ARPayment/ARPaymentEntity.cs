@@ -10,7 +10,6 @@ using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using CYDETOR.TelroNex.XtraUtils.LookupEditSupport;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;

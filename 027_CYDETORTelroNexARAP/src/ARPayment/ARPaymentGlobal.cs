@@ -5,7 +5,6 @@ using CYDETOR.Data;
 using Microsoft.Win32;
 using System.Security.AccessControl;
 using System.Security.Principal;
-using CYDETOR.TelroNex.UIConfiguration;
 using System.Windows.Forms;
 using CYDETOR.TelroNex.ARAP;
 using System.Data;

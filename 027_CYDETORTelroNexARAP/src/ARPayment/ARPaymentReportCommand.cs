@@ -9,18 +9,13 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Reporting.WordReport.InteropClass;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.GL.GLFunction;
-using CYDETOR.TelroNex.GL.Logic;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.Controls.TransactionSummaryFilter;
-using CYDETOR.TelroNex.CustomReport;
 using CYDETOR.TelroNex.Common;
 #endregion
 

@@ -5,7 +5,6 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
     using CYDETOR.TelroNex.Controller;
     using CYDETOR.TelroNex.Data;
     using CYDETOR.TelroNex.FormUtils;
-    using CYDETOR.TelroNex.ModuleFunction;
     using CYDETOR.TelroNex.Settings;
     using CYDETOR.TelroNex.UDF;
     using CYDETOR.TelroNex.XtraUtils;

@@ -11,23 +11,18 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Helpers;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.Data;
 using CYDETOR.Application;
 using CYDETOR.XtraUtils;
-using CYDETOR.Printing;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.Localization;
-using CYDETOR.Windows.Forms;
-using CYDETOR.TelroNex.ARAP.Statements;
 
 namespace CYDETOR.TelroNex.ARAP.ARPayment
 {

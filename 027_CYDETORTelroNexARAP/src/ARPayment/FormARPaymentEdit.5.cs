@@ -11,25 +11,14 @@ using CYDETOR.XtraUtils;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.GL.CashBook;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Controls.DetailGrid;
-using CYDETOR.TelroNex.Stock.StockItem;
-using CYDETOR.TelroNex.ARAP.Supplier;
 using CYDETOR.TelroNex.ARAP.Debtor;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.GL.Project;
-using CYDETOR.TelroNex.GL.Department;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Document.ARAP;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.ARAP.ARPayment.DocMatch;
-using CYDETOR.TelroNex.ARAP.ARPayment.DocFit;
-using CYDETOR.TelroNex.ARAP.ApprovalCodes;
 using CYDETOR.TelroNex.ARAP.ARPayment.Exceptions;
 using CYDETOR.Data;
-using CYDETOR.Formula;
-using CYDETOR.TelroNex.Reminder;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.ARAP.ARPayment

@@ -32,7 +32,6 @@ using CYDETOR.TelroNex.GL.CashBook;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.WinForms;
 using CYDETOR.Data;
 using CYDETOR.Localization;

@@ -6,7 +6,6 @@ using CYDETOR.TelroNex.Document;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.Utils;
 using Convert = CYDETOR.Data.Convert;
 

@@ -1,6 +1,4 @@
 using System.Data;
-using CYDETOR.TelroNex.Common.Business;
-using CYDETOR.TelroNex.Schema;
 
 namespace CYDETOR.TelroNex.ARAP.ARRefund
 {

@@ -1,10 +1,6 @@
 using System;
 using System.Data;
-using CYDETOR.TelroNex.Common.Business;
-using CYDETOR.TelroNex.Schema;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.DocSensitiveData;
-using CYDETOR.Report;
 
 namespace CYDETOR.TelroNex.ARAP.ARRefund
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Data;
-using CYDETOR.TelroNex.Common.Business;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.DocSensitiveData;
-using CYDETOR.TelroNex.Reminder;
 
 namespace CYDETOR.TelroNex.ARAP.ARRefund
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.UserForm;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;

@@ -13,15 +13,12 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Common.UI;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.ModuleID;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.AccountingPeriod;
 
 namespace CYDETOR.TelroNex.ARAP.ARRefund {
     public partial class FormARRefundEdit : DevExpress.XtraEditors.XtraForm {

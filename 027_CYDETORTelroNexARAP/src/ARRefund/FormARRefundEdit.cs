@@ -11,7 +11,6 @@ using DevExpress.Utils;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraTabbedMdi;
 using DevExpress.XtraGrid.Views.Grid; 
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraPrintingLinks;

@@ -20,7 +20,6 @@ using CYDETOR.TelroNex.Tax;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.Data;
-using CYDETOR.FixPoint;
 
 using Convert = CYDETOR.Data.Convert;
 using DataError=CYDETOR.Data.DataError;

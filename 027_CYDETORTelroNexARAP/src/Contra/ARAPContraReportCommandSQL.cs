@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using CYDETOR.Data;
 using System.Data;
 using System.Data.SqlClient;
-using CYDETOR.TelroNex.EnquiryFilter;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex;

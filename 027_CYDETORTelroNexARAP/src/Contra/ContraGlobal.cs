@@ -3,7 +3,6 @@ using CYDETOR.Data;
 using Microsoft.Win32;
 using System.Security.AccessControl;
 using System.Security.Principal;
-using CYDETOR.TelroNex.UIConfiguration;
 using System.Windows.Forms;
 
 namespace CYDETOR.TelroNex.ARAP.Contra

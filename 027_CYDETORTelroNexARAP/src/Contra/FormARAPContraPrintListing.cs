@@ -18,7 +18,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.ModuleLinker;
 using CYDETOR.TelroNex.UDF;
 
 using DevExpress.XtraGrid.Views.Grid;
@@ -28,7 +27,6 @@ using DevExpress.XtraTab;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.PaymentReceipt;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Controller;
 using DevExpress.XtraEditors.Controls;

@@ -8,7 +8,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraTab;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
@@ -17,12 +16,7 @@ using CYDETOR.TelroNex.Controls;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Controls.Common;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.Printing;
-using CYDETOR.TelroNex.Reporting;
-using CYDETOR.TelroNex.Printing;
-using CYDETOR.TelroNex.AccountingPeriod;
 
 namespace CYDETOR.TelroNex.ARAP.Contra {
     public partial class FormContraEdit : DevExpress.XtraEditors.XtraForm {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;
-using CYDETOR.IO;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;

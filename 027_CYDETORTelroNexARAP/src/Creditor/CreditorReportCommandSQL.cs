@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Controls.GridLookup;
 using System.Data;
 
 namespace CYDETOR.TelroNex.ARAP.Creditor

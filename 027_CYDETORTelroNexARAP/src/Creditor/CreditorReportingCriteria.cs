@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Controls.GridLookup;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
 

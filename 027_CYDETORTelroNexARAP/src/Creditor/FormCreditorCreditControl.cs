@@ -12,7 +12,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using CYDETOR.TelroNex.RegistryID.PasswordID;
 using CYDETOR.TelroNex.Help;
-using CYDETOR.TelroNex.EntityUtils;
 using CYDETOR.TelroNex.XtraUtils;
 
 namespace CYDETOR.TelroNex.ARAP.Creditor

@@ -12,9 +12,7 @@ using CYDETOR.TelroNex.FormUtils;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.PreventDuplication;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.RecordBrowser;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.ActivityStream;
@@ -23,8 +21,6 @@ using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.ARAP.Creditor.Exceptions;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.Application.PreventDuplicate;
-using CYDETOR.TelroNex.CustomText;
 using CYDETOR.Controls;
 
 using DevExpress.XtraPrinting;
@@ -39,11 +35,6 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Base;
 using CYDETOR.TelroNex.UDF.Field.Linking;
 using CYDETOR.TelroNex.UDF.Field;
-using CYDETOR.TelroNex.JsonBucket;
-using CYDETOR.TelroNex.CashBook.DialogueController;
-using CYDETOR.TelroNex.CashBook.DialogueController.CoreDialogue;
-using CYDETOR.TelroNex.CashBook.DialogueController.CreditorAccount;
-using CYDETOR.XmlData;
 #endregion
 
 

@@ -21,7 +21,6 @@ using CYDETOR.Localization;
 
 using Converter = CYDETOR.Data.Convert;
 using CYDETOR.Application;
-using CYDETOR.Parser;
 using CYDETOR.TelroNex.WinForms;
 using CYDETOR.Utils;
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Controls.SpreadSheetGrid;
 using DevExpress.XtraEditors;
 using CYDETOR.Localization;
 

@@ -6,7 +6,6 @@ using System.Text;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.ARAP.Creditor.Exceptions;
-using CYDETOR.TelroNex.ARAP.Agent;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Settings;

@@ -5,9 +5,7 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.ARAP.Report;
-using CYDETOR.TelroNex.ARAP.QueryDialog;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.UI;
 using System.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ActivityStream;
@@ -23,10 +21,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraReports.UI;
 using DevExpress.Data;
-using CYDETOR.TelroNex.XtraReports;
-using CYDETOR.TelroNex.XtraReports.Service;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using CYDETOR.TelroNex.CompanyPreference;
 
 namespace CYDETOR.TelroNex.ARAP.CreditorAging
 {

@@ -19,7 +19,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraEditors;
 using DevExpress.Data;
 

@@ -11,15 +11,11 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Data;
 using DevExpress.XtraGrid.Columns;
-using CYDETOR.TelroNex.Controller.PrintOutController;
 using System.Data;
 using CYDETOR.TelroNex.ARAP.Report;
-using CYDETOR.TelroNex.ReportDesigner;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.Localization.Lanugage;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.Data.Mapping;
 using DevExpress.Data;
 
 namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent {

@@ -6,18 +6,13 @@ using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.Filters;
 using CYDETOR.XtraUtils;
 using CYDETOR.Utils;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Inventory;
-using CYDETOR.TelroNex.DocumentFormatting;
 using DevExpress.XtraReports.UserDesigner;
 using DevExpress.XtraEditors;
-using CYDETOR.TelroNex.EventSink;
-using CYDETOR.TelroNex.Security;
 
 namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
 {

@@ -15,18 +15,13 @@ using DevExpress.XtraReports;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.CommonReport;
 using DevExpress.XtraBars;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.FilterUI;
-using CYDETOR.TelroNex.ARAP.CreditorAgingByAgent.Printing;
-using CYDETOR.TelroNex.MessagePopUp;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Dashboard;
 using CYDETOR.Data;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Inquiry.UserControls;
-using CYDETOR.TelroNex.ARAP.CreditorOutstanding.Printing;
 
 
 namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent

@@ -9,12 +9,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.XtraReports;
-using CYDETOR.TelroNex.DownloadFormat;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.CommonReport;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.CreatePDF;
 
 namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent {
 	public partial class FormCreditorAgingByAgent : DevExpress.XtraEditors.XtraForm {

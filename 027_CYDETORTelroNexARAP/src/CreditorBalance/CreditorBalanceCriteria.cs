@@ -6,7 +6,6 @@ using System.Collections;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Login;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Misc;
 using CYDETOR.Localization;

@@ -15,17 +15,13 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.XtraReport;
 using CYDETOR.TelroNex.SearchFilter;
 using System.Xml.Serialization;
 using System.IO;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.ARAP.XtraReportUI;
-using CYDETOR.TelroNex.CompanyPreference;
 using CYDETOR.TelroNex.Help;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Application;
-using CYDETOR.Setting;
 using CYDETOR.TelroNex.ActivityStream;
 using System.Data;
 

@@ -2,8 +2,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.ARAP.CreditorStatementRpt;
-using CYDETOR.TelroNex.UIUtils;
 using DevExpress.XtraGrid.Columns;
 
 namespace CYDETOR.TelroNex.ARAP.CreditorStatement

@@ -2,26 +2,17 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
 {
     using CYDETOR.Application;
     using CYDETOR.TelroNex;
-    using CYDETOR.TelroNex.Accounting;
     using CYDETOR.TelroNex.Common;
-    using CYDETOR.TelroNex.Common.UI;
     using CYDETOR.TelroNex.Controller;
     using CYDETOR.TelroNex.Controls;
-    using CYDETOR.TelroNex.Controls.Utils;
     using CYDETOR.TelroNex.CommonForms;
-    using CYDETOR.TelroNex.Customization;
     using CYDETOR.TelroNex.Document;
     using CYDETOR.TelroNex.LicenseControl;
-    using CYDETOR.TelroNex.MasterSetup;
-    using CYDETOR.TelroNex.MasterSetup.ARAP;
     using CYDETOR.TelroNex.Report;
     using CYDETOR.TelroNex.ReportFilter;
     using CYDETOR.TelroNex.Scripting;
     using CYDETOR.TelroNex.Settings;
-    using CYDETOR.TelroNex.Settings.LicenseSetting;
-    using CYDETOR.TelroNex.Settings.PreferenceSetting;
     using CYDETOR.TelroNex.Stock;
-    using CYDETOR.TelroNex.Stock.Inventory;
     using CYDETOR.TelroNex.Stock.Item;
     using CYDETOR.Localization;
     using DevExpress.XtraEditors;

@@ -6,11 +6,9 @@ using System.Collections.Generic;
 using System.Text;
 
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.Controller.MsgBox;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Report.BatchMail;
-using CYDETOR.TelroNex.Report.CCP;
 using CYDETOR.Application;
 using CYDETOR.Data;
 
@@ -26,18 +24,11 @@ using DevExpress.XtraPrinting;
 
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.DocumentSolution.DocumentType;
-using CYDETOR.Excel.DataToExcel;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.ClassTool;
-using CYDETOR.TelroNex.ARAP.CreditorStatement.Search;
 using CYDETOR.TelroNex.ARAP.Report;
-using CYDETOR.TelroNex.GeneralLedger.GLAccount;
 using DevExpress.XtraReports.UserDesigner;
 
-using CYDETOR.XtraReports.Charts;
 
-using CYDETOR.TelroNex.ARAP.Report.Inquiry;
 
 namespace CYDETOR.TelroNex.ARAP.CreditorStatement
 {

@@ -11,9 +11,6 @@ using DevExpress.XtraGrid.Views.Grid;
 
 using CYDETOR.Application;
 using DevControls = CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Controls.ConditionControl;
-using CYDETOR.TelroNex.Controls.CustomReportOrderControl;
-using CYDETOR.TelroNex.Controls.ScheduleReportControl;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Misc;
 using CYDETOR.Localization;

@@ -18,7 +18,6 @@ using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
 using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.ARAP.ARAPReport;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.Utils;
 

@@ -5,7 +5,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.StatementReportOption;
 using CYDETOR.TelroNex.LicenseControl;
 
 namespace CYDETOR.TelroNex.ARAP.CreditorStatement

@@ -2,10 +2,7 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.ARAP.CreditorStatementRpt;
-using CYDETOR.TelroNex.UIUtils;
 using DevExpress.XtraGrid.Columns;
-using CYDETOR.TelroNex.Extensions;
 
 namespace CYDETOR.TelroNex.ARAP.CreditorStatement
 {

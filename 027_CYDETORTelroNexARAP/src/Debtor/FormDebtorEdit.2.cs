@@ -14,7 +14,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.TelroNex.FormUtils;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.Parser;
 
 using DevExpress.Utils;
 

@@ -11,12 +11,9 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.ARAP.Debtor.MultipleCurrency;
-using CYDETOR.TelroNex.MultipleOutlet;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
-using CYDETOR.TelroNex.Email;
 using CYDETOR.Localization;
 
 #endregion

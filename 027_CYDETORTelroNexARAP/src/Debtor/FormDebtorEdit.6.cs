@@ -2,11 +2,7 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
-using CYDETOR.TelroNex.AccountingSettings.CustomizeReport;
-using CYDETOR.TelroNex.Controls.Template;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.EditingDocument;
-using CYDETOR.TelroNex.ReportSetting;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.SearchFilter;

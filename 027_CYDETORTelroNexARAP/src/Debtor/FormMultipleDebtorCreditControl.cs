@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using System.Resources;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.UI;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.CustomField;
 
 namespace CYDETOR.TelroNex.ARAP.Debtor
 {

@@ -21,7 +21,6 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.Setting;
 using CYDETOR.Utils;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex;

@@ -2,20 +2,15 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.ARAP.Document;
-using CYDETOR.TelroNex.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Background;
-using CYDETOR.TelroNex.CustomizedReport;
 using CYDETOR.XtraUtils;
 using System.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.Utils;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Outstanding;
 using CYDETOR.TelroNex.CommonForms;
 
 namespace CYDETOR.TelroNex.ARAP.DebtorAging

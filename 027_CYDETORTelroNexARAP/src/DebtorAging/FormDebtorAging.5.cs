@@ -13,14 +13,9 @@ using DevExpress.XtraBars;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.Debug;
 using DevExpress.XtraEditors;
-using TelroNex.NotifyBy.Email;
-using CYDETOR.IO;
 using CYDETOR.Utils;
-using CYDETOR.TelroNex.Statement;
 using CYDETOR.TelroNex.ARAP;
-using DevExpress.XtraBars.Localization;
 
 namespace CYDETOR.TelroNex.ARAP.DebtorAging
 {

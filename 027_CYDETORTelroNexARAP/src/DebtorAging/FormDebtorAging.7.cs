@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 using CYDETOR.Application;
-using CYDETOR.SystemParameter;
 using DevExpress.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
@@ -13,15 +12,12 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraTab;
 using DevExpress.Utils;
-using CYDETOR.AccountSystem;
-using CYDETOR.Utilities;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.DocumentPrinting;
 using CYDETOR.Utils;
 
 

@@ -22,7 +22,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.ARAP.Statement;
 using CYDETOR.TelroNex.ARAP.Report;
 using System.Windows.Forms;
 using CYDETOR.TelroNex.ActivityStream;

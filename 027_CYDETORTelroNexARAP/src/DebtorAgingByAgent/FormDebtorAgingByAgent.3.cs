@@ -1,12 +1,8 @@
 using System;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.EditionProvider;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.ARAP.InvoiceMgr;
-using CYDETOR.TelroNex.ARAP.CreditNoteMgr;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 

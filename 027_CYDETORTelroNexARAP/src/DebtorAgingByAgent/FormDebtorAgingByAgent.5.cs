@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.ARAP.Report;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Report.Reports;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using DevExpress.XtraEditors;
@@ -18,15 +17,11 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Utils;
-using CYDETOR.XmlPackage.Xsd;
 using DevExpress.XtraReports.UserDesigner;
 using CYDETOR.Utils;
-using CYDETOR.DecimalSettings;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.XtraReport;
 
 namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
 {

@@ -14,7 +14,6 @@ using DevExpress.XtraTab;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Menu;
-using DevExpress.XtraGrid.Views.Layout;
 
 namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
 {

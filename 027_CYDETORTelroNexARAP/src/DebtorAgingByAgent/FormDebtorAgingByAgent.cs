@@ -7,16 +7,10 @@ using System.Text;
 using System.Windows.Forms;
 using CYDETOR.TelroNex.ARAP.DebtorAgingByAgent;
 using CYDETOR.TelroNex.ARAP.Report;
-using CYDETOR.TelroNex.ARAP.Report.PostDated;
-using CYDETOR.TelroNex.CommonReport;
-using CYDETOR.TelroNex.CommonReports;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.DataGrid;
 using CYDETOR.TelroNex.Help;
-using CYDETOR.TelroNex.Inquiry.InquiryFilter;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.PluginFilter;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.XtraUtils;
@@ -29,10 +23,8 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Report.Common;
 using CYDETOR.TelroNex;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Report.EInvoice;
 
 namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
 {

@@ -5,7 +5,6 @@ using System.Text;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.Filters;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.LicenseControl;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Accounting;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Settings;
 using DevExpress.XtraReports;

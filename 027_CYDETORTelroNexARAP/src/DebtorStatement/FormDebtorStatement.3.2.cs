@@ -7,16 +7,8 @@ using CYDETOR.XtraUtils;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Controls.ProgressDialog;
-using CYDETOR.TelroNex.GiroFormat;
-using CYDETOR.XtraUtils.FormDesignFile;
-using CYDETOR.TelroNex.CreditControl;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.Reporting;
-using CYDETOR.TelroNex.PostToGL;
-using CYDETOR.TelroNex.CommonForm;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.Reporting.ARAging;
 
 namespace CYDETOR.TelroNex.ARAP.DebtorStatement {
     public partial class FormDebtorStatement : DevExpress.XtraEditors.XtraForm {		

@@ -10,15 +10,7 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.ARAP.DebtorStatement;
-using CYDETOR.TelroNex.Report.Print;
-using CYDETOR.TelroNex.PrintSetting.Print;
-using CYDETOR.TelroNex.ARAP.DebtorStatement.Batch;
-using CYDETOR.TelroNex.Document.Print;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Controls.Attachment;
-using CYDETOR.TelroNex.Statement.Batch;
-using CYDETOR.TelroNex.Export;
-using CYDETOR.TelroNex.ARAPMailing;
 
 namespace CYDETOR.TelroNex.ARAP.DebtorStatement
 {

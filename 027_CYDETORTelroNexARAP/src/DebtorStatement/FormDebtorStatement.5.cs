@@ -10,19 +10,10 @@ using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Controls.CustomerSearchPanel;
-using CYDETOR.TelroNex.Controls.CustomControl.HotkeyKeyLookUp;
-using CYDETOR.TelroNex.Controls.ARSalesmanSearchPanel;
-using CYDETOR.TelroNex.Controls.AccountSetSearchPanel;
-using CYDETOR.TelroNex.DocumentSetting;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Widget;
-using CYDETOR.TelroNex.GeneralLedger;
 using CYDETOR.TelroNex.ARAP;
 using System.Data;
-using CYDETOR.TelroNex.Controls.CategorySearchPanel;
-using CYDETOR.TelroNex.Controls.ProjectSearchPanel;
-using CYDETOR.TelroNex.Controls.DepartmentSearchPanel;
 
 namespace CYDETOR.TelroNex.ARAP.DebtorStatement
 {

@@ -12,8 +12,6 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.Application;
-using CYDETOR.Debug;
-using CYDETOR.TelroNex.Printing;
 using CYDETOR.TelroNex.Scripting;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;

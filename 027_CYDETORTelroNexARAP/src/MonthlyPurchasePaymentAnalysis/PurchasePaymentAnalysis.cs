@@ -16,10 +16,7 @@ using DevExpress.XtraReports.UI;
 
 #region TelroNex
 
-using CYDETOR.TelroNex.CommonReport;
-using CYDETOR.TelroNex.CommonReport.SearchFilter;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.UI;
 using CYDETOR.TelroNex.XtraUtils;
 #endregion
 
@@ -28,8 +25,6 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
 using CYDETOR.Misc;
-using CYDETOR.Report;
-using CYDETOR.SystemAction.SystemReportController;
 
 #endregion
 

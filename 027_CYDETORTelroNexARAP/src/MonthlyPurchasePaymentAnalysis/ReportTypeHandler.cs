@@ -1,5 +1,4 @@
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.CustomReportField;
 using CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis;
 using DevExpress.XtraReports.UI;
 using System.Drawing.Printing;

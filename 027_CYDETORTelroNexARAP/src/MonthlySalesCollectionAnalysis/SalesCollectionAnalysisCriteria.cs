@@ -12,7 +12,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Report;
 using System.Data;
 using DevExpress.XtraReports;
-using CYDETOR.Localization.Serialization;
 using CYDETOR.TelroNex.ARAP.MonthlySalesCollectionAnalysis;
 
 namespace CYDETOR.TelroNex.ARAP.MonthlySalesCollectionAnalysis

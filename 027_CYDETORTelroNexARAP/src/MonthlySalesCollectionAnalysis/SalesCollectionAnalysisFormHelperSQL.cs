@@ -6,7 +6,6 @@ using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Localization;
 using DevExpress.XtraReports;
-using CYDETOR.Localization.Serialization;
 using System.Data.SqlClient;
 
 namespace CYDETOR.TelroNex.ARAP.MonthlySalesCollectionAnalysis

@@ -11,7 +11,6 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
     using CYDETOR.Localization;
     using CYDETOR.Data;
     using CYDETOR.TelroNex.ARAP.Report;
-    using CYDETOR.TelroNex.ARAP.ReportParty.CreditorStatement;
 
     public partial class FormOutstandingAPInvoice : DevExpress.XtraEditors.XtraForm
     {

@@ -1,12 +1,7 @@
 using System.Data;
 using System.Windows.Forms;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Controls.ChartOfAccountSelect;
-using CYDETOR.TelroNex.Controls.CurrencyComboBox;
-using CYDETOR.TelroNex.Controls.StockItemComboSelect;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Extra;
-using CYDETOR.TelroNex.LookupEdit.Implementations;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraPrinting;
@@ -14,7 +9,6 @@ using CYDETOR.TelroNex;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
-using CYDETOR.TelroNex.Menu;
 
 namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
 {

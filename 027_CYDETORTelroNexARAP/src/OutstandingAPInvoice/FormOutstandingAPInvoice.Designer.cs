@@ -1,6 +1,5 @@
 using CYDETOR.TelroNex.FilterUI;
 
-using DevExpress.XtraPrinting.BarCode;
 using System.Windows.Forms;
 using System;
 using System.Collections.Generic;

@@ -1,12 +1,10 @@
 using System;
 using System.Text;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.AccountingPeriod;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Data;
 using System.Data;
-using CYDETOR.TelroNex.Report.OverdueDocumentListing;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.Localization;
 

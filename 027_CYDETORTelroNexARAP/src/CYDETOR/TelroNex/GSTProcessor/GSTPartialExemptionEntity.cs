@@ -3,11 +3,9 @@ using System.Text;
 using System.Data;
 using System.Windows.Forms;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.CommonUI;
 using CYDETOR.Controls;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.UIAuthentication;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.GSTProcessor
