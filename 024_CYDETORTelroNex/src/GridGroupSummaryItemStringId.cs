@@ -170,6 +170,69 @@ namespace CYDETOR.TelroNex
 		[DefaultString("Old Cost = {0}")]
 		OldCost,
 		[DefaultString("New Cost = {0}")]
-		NewCost
+		NewCost,
+		// Part 027's AR and AP listings: amount columns, counts and totals, each with its {0} slot.
+		[DefaultString("Payment = {0}")]
+		PaymentAmt,
+		[DefaultString("Local Payment = {0}")]
+		LocalPaymentAmt,
+		[DefaultString("Refund = {0}")]
+		RefundAmt,
+		[DefaultString("Knock Off = {0}")]
+		KnockOffAmt,
+		[DefaultString("Local Unapplied = {0}")]
+		LocalUnappliedAmt,
+		[DefaultString("Total Payment = {0}")]
+		TotalPaymentAmt,
+		[DefaultString("Total Local Payment = {0}")]
+		TotalLocalPaymentAmt,
+		[DefaultString("Total Refund = {0}")]
+		TotalRefundAmt,
+		[DefaultString("Total Knock Off = {0}")]
+		TotalKnockOffAmt,
+		[DefaultString("Total Local Unapplied = {0}")]
+		TotalLocalUnappliedAmt,
+		[DefaultString("Total = {0}")]
+		SumWithFormat,
+		[DefaultString("Local Total = {0}")]
+		LocalSumWithFormat,
+		[DefaultString("Tax = {0}")]
+		TaxSumWithFormat,
+		[DefaultString("Local Tax = {0}")]
+		LocalTaxSumWithFormat,
+		[DefaultString("Net Total = {0}")]
+		NetTotalSumWithFormat,
+		[DefaultString("Local Net Total = {0}")]
+		LocalNetTotalSumWithFormat,
+		[DefaultString("Outstanding = {0}")]
+		OutstandingSumWithFormat,
+		[DefaultString("Payment = {0}")]
+		PaymentAmtSumWithFormat,
+		[DefaultString("Local Payment = {0}")]
+		LocalPaymentAmtSumWithFormat,
+		[DefaultString("Knock Off Total: {0}")]
+		SumPrefixKnockOffTotalPostFixColon,
+		[DefaultString("Unapplied Amount Total: {0}")]
+		SumPrefixUnappliedAmountTotalPostFixColon,
+		[DefaultString("Refund Amount Total: {0}")]
+		SumPrefixAmountTotalAPRefundPostFixColon,
+		[DefaultString("Local Refund Amount Total: {0}")]
+		SumPrefixBaseAmountTotalAPRefundPostFixColon,
+		[DefaultString("Net Total = {0}")]
+		ShowNetTotalAmount,
+		[DefaultString("Balance = {0}")]
+		ShowBalanceAmount,
+		[DefaultString("Overdue Limit = {0}")]
+		ShowOverdueLimitAmount,
+		[DefaultString("Documents = {0}")]
+		ShowDocumentCount,
+		[DefaultString("{0} Records")]
+		RecordsWithParam,
+		[DefaultString("Records = {0}")]
+		RecordCount,
+		[DefaultString("{0} Items")]
+		Items1,
+		[DefaultString("{0} Item(s)")]
+		ItemCountPostFixItemSingular
     }
 }

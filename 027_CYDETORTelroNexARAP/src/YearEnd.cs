@@ -21,14 +21,8 @@ using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.ARAP
 {
-    /// <summary>
-    /// total is the number of rows being processed and current counts from 1 up to total.
-    /// </summary>
-    public delegate void UpdateYearEndClosingCurrentProgressEventHandler(int total, int current, string message);
-    /// <summary>
-    /// Called with the DocKey of a kept document whose opening-balance posting must be produced.
-    /// </summary>
-    public delegate void PostOBTransEventHandler(long docKey);
+    // UpdateYearEndClosingCurrentProgressEventHandler (total, current, message) and PostOBTransEventHandler
+    // are declared once, in ARAPInterface.cs.
 
     /// <summary>
     /// Has only static members, and keeps its working state in static fields that each closing run

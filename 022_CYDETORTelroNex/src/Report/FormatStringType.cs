@@ -40,6 +40,20 @@ namespace CYDETOR.TelroNex.Report
         Amount = Currency, DocTotalAmt = Currency, Qty = Quantity, TotalCost = Cost, UnitPrice = Price, UnitCost = PurchasePrice,
         ExchangeRate = CurrencyRate, BonusPoint = MemberPoint, TaxRate = Percent, NormalDate = Date,
         SalesInvoiceFooterParam1 = SalesFooter1Param, SalesInvoiceFooterParam2 = SalesFooter2Param, SalesInvoiceFooterParam3 = SalesFooter3Param,
-        PurchaseInvoiceFooterParam1 = PurchaseFooter1Param, PurchaseInvoiceFooterParam2 = PurchaseFooter2Param, PurchaseInvoiceFooterParam3 = PurchaseFooter3Param
+        PurchaseInvoiceFooterParam1 = PurchaseFooter1Param, PurchaseInvoiceFooterParam2 = PurchaseFooter2Param, PurchaseInvoiceFooterParam3 = PurchaseFooter3Param,
+
+        /// <summary>
+        /// The names part 027's reports read, the same way: amounts (balances, limits, aging columns,
+        /// payments) take the currency format, rates the currency rate format, dates and times theirs.
+        /// </summary>
+        Numeric = Currency, NumberFormat = Currency, AMOUNT = Currency, AmountFormat = Currency, AmountStringFormat = Currency,
+        C = Currency, CSymbol = Currency, CurrencyDesignDecimal = Currency, CurrencyFormat = Currency, CustomNumber = Currency,
+        DecimalFormatCount0 = Currency, DecimalNumberFormat = Currency, ForCurrency = Currency, FourPlaceDigits = Currency,
+        Money = Currency, Unit = Currency,
+        CurrencyRateFormat = CurrencyRate, DecimalFormatCount3 = CurrencyRate, Exchange = CurrencyRate, LocalExchangeRate = CurrencyRate,
+        LongRate = CurrencyRate, RATE = CurrencyRate, Rate = CurrencyRate, RateDesignDecimal = CurrencyRate, RateFormat = CurrencyRate,
+        RateStringFormat = CurrencyRate,
+        DateFormat = Date, DateTimeString = Date, LongDate = Date, LongDateFormat = Date, LongDatePattern = Date, ShortDate = Date,
+        ShortDateFormat = Date, ShortDateTime = DateTime, Percentage = Percent
     }
 }

@@ -27,6 +27,7 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.ActivityStream;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraBars;
+using GridViewUtils = CYDETOR.TelroNex.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.ARAP.APAnalysisByDocument
 {
@@ -260,7 +261,7 @@ namespace CYDETOR.TelroNex.ARAP.APAnalysisByDocument
         public FormAPAnalysisByDocument(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myModuleControl = ModuleControl.GetOrCreate(dbSetting);
             // The group-by lists drop the PurchaseAgent entry, while the sort-by lists keep every
             // option.
@@ -1017,12 +1018,12 @@ namespace CYDETOR.TelroNex.ARAP.APAnalysisByDocument
             // Converts a designer coordinate laid out at 96 DPI to the form's scale. For example,
             // with AutoScaleDimensions.Width at 120, x = 468 gives 120 * 468 / 96 = 585. The
             // division is in floating point, so the result is rounded, not truncated.
-            return Data.Convert.ToInt32(Math.Round(AutoScaleDimensions.Width * x / 96));
+            return CYDETOR.Data.Convert.ToInt32(Math.Round(AutoScaleDimensions.Width * x / 96));
         }
 
         private int CalcNewY(int y)
         {
-            return Data.Convert.ToInt32(Math.Round(AutoScaleDimensions.Height * y / 96));
+            return CYDETOR.Data.Convert.ToInt32(Math.Round(AutoScaleDimensions.Height * y / 96));
         }
 
         protected override void Dispose(bool disposing)

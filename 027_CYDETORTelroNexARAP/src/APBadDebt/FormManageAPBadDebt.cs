@@ -97,7 +97,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
 		public FormManageAPBadDebt(DBSetting dbSetting)
 		{
 			InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             // The command must exist before the control setup below, which reads its criteria.

@@ -186,7 +186,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
         public FormManageAPBadDebtWizard(DBSetting dbSetting, DateTime GSTProcessorStartDate, DateTime GSTProcessorEndDate)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.myDBSetting = dbSetting;
             this.myGSTProcessorStartDate = GSTProcessorStartDate;
@@ -489,7 +489,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                     // below.
                     if (!moreThanSixMonths)
                     {
-                        moreThanSixMonths = Data.Convert.ToDateTime(dataRow["OriginalDocDate"]) > this.mySixMonthDate;
+                        moreThanSixMonths = CYDETOR.Data.Convert.ToDateTime(dataRow["OriginalDocDate"]) > this.mySixMonthDate;
                     }
 
                     // Added rows have no Original version, and reading one would throw, so they
@@ -816,11 +816,11 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                     docType = dataRow["DocType"].ToString();
                     // This loads the stored bad-debt state for the row. Every later branch
                     // compares against it, not against the grid's original value.
-                    this.myEntity = command.LoadAPBadDebt(Data.Convert.ToInt64(dataRow["DocKey"]), dataRow["DocType"].ToString());
+                    this.myEntity = command.LoadAPBadDebt(CYDETOR.Data.Convert.ToInt64(dataRow["DocKey"]), dataRow["DocType"].ToString());
 
                     // Only untouched old rows are logged. An old row that the user moved to any
                     // status other than None is not reported.
-                    if (Data.Convert.ToBoolean(dataRow["MoreThanSixMonths"]) && status == APBadDebtType.None)
+                    if (CYDETOR.Data.Convert.ToBoolean(dataRow["MoreThanSixMonths"]) && status == APBadDebtType.None)
                     {
                         // The header is written once, before the first entry. Its period reads as,
                         // for example, "Jan - Mar 2024".
@@ -832,7 +832,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                                                        "Found some outstanding A/P Invoice or A/P Debit Note(s) which more than 6 months haven't process A/P Bad Debt Relief!\r\n\r\n", period);
                         }
                         badDebtLog += string.Format("DocNo: {0} (DocType: {1}) DocDate: {2}\r\n", dataRow["DocNo"].ToString(), dataRow["DocType"].ToString(),
-                                                    Data.Convert.ToDateTime(dataRow["OriginalDocDate"]).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
+                                                    CYDETOR.Data.Convert.ToDateTime(dataRow["OriginalDocDate"]).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                     }
 
                     // Every transition first undoes the documents of the old type and then creates
@@ -1105,7 +1105,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                     APBadDebtType status = APBadDebtType.None;
                     if (dataRow["Status"] != DBNull.Value) status = (APBadDebtType)dataRow["Status"];
 
-                    this.myEntity = command.LoadAPBadDebt(Data.Convert.ToInt64(dataRow["DocKey"]), dataRow["DocType"].ToString());
+                    this.myEntity = command.LoadAPBadDebt(CYDETOR.Data.Convert.ToInt64(dataRow["DocKey"]), dataRow["DocType"].ToString());
 
                     if (status != this.myEntity.BadDebtType) // Record has been changed
                     {
@@ -1415,7 +1415,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
             int[] intSelectedRows = view.GetSelectedRows();
             if (intSelectedRows == null || intSelectedRows.Length == 1) return;
 
-            bool check = Data.Convert.ToBoolean(dataRow["Select"]);
+            bool check = CYDETOR.Data.Convert.ToBoolean(dataRow["Select"]);
             GridColumn dataColumn = view.Columns["Select"];
 
             // BeginUpdate and EndUpdate group the cell writes into one redraw.
@@ -1447,7 +1447,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                     DataRow dataRow = view.GetDataRow(view.FocusedRowHandle);
                     if (dataRow != null)
                     {
-                        GoToDocument(dataRow["DocType"].ToString(), Data.Convert.ToInt64(dataRow["DocKey"]));
+                        GoToDocument(dataRow["DocType"].ToString(), CYDETOR.Data.Convert.ToInt64(dataRow["DocKey"]));
                     }
                 }
             }

@@ -5,7 +5,6 @@ using Convert = CYDETOR.Data.Convert;
 using System.Collections;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.GST;
 
 namespace CYDETOR.TelroNex.ARAP.APCN
 {

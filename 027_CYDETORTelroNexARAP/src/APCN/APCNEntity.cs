@@ -18,9 +18,7 @@ using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.ARAP.APCN
 {
-
-    public delegate bool ConfirmApplyCapitalGoodsTaxCodeEventHandler(string accNo, string taxCode, bool isCapitalGoodsExpAccNo);
-    public delegate bool ConfirmApplyDefaultTaxCodeEventHandler();
+    // ConfirmApplyCapitalGoodsTaxCodeEventHandler and ConfirmApplyDefaultTaxCodeEventHandler: declared in CYDETOR.TelroNex.ARAP.cs.
 
     public class APCNEntity : BaseRecord
     {

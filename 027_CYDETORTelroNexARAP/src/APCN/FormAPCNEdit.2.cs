@@ -23,7 +23,6 @@ using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.Report;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using CYDETOR.TelroNex.GST;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.LicenseControl;
 

@@ -10,7 +10,6 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
     using CYDETOR.Localization;
     using CYDETOR.Data;
     using CYDETOR.TelroNex.Controls;
-    using CYDETOR.TelroNex.Application;
     using CYDETOR.TelroNex.Settings;
     using CYDETOR.TelroNex.PlugIn;
     using CYDETOR.TelroNex.XtraUtils;
@@ -33,33 +32,33 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
             DataTable data = myCN.APCNTable;
 
             // Header
-            Utils.Bind(lookUpEditCreditorCode, data, "CreditorCode");
-            Utils.Bind(lookUpEditJournalType, data, "JournalType");
-            Utils.Bind(lookUpEditCNType, data, "CNType");
-            Utils.Bind(textEditRef, data, "Ref");
-            Utils.Bind(labelCurrencyCode, data, "CurrencyCode");
-            Utils.Bind(textEditCurrencyRate, data, "CurrencyRate");
-            Utils.Bind(textEditToTaxCurrencyRate, data, "ToTaxCurrencyRate");
-            Utils.Bind(checkEditIsJournal, data, "IsJournal");
-            Utils.Bind(textEditDescription, data, "Description");
-            Utils.Bind(textEditDocNo, data, "DocNo");
-            Utils.Bind(dateEditDocDate, data, "DocDate");
-            Utils.Bind(textTotal, data, "Total2");
-            Utils.Bind(textTax, data, "Tax");
-            Utils.Bind(textNetTotal, data, "NetTotal");
-            Utils.Bind(textLocalTotal, data, "LocalTotal2");
-            Utils.Bind(textLocalTax, data, "LocalTax");
-            Utils.Bind(textLocalNetTotal, data, "LocalNetTotal");
-            Utils.Bind(textRefundAmt, data, "RefundAmt");
-            Utils.Bind(externalLinkBox1, data, "ExternalLink");
-            Utils.Bind(memoEditNote, data, "Note");
+            CYDETOR.Controls.Utils.Bind(lookUpEditCreditorCode, data, "CreditorCode");
+            CYDETOR.Controls.Utils.Bind(lookUpEditJournalType, data, "JournalType");
+            CYDETOR.Controls.Utils.Bind(lookUpEditCNType, data, "CNType");
+            CYDETOR.Controls.Utils.Bind(textEditRef, data, "Ref");
+            CYDETOR.Controls.Utils.Bind(labelCurrencyCode, data, "CurrencyCode");
+            CYDETOR.Controls.Utils.Bind(textEditCurrencyRate, data, "CurrencyRate");
+            CYDETOR.Controls.Utils.Bind(textEditToTaxCurrencyRate, data, "ToTaxCurrencyRate");
+            CYDETOR.Controls.Utils.Bind(checkEditIsJournal, data, "IsJournal");
+            CYDETOR.Controls.Utils.Bind(textEditDescription, data, "Description");
+            CYDETOR.Controls.Utils.Bind(textEditDocNo, data, "DocNo");
+            CYDETOR.Controls.Utils.Bind(dateEditDocDate, data, "DocDate");
+            CYDETOR.Controls.Utils.Bind(textTotal, data, "Total2");
+            CYDETOR.Controls.Utils.Bind(textTax, data, "Tax");
+            CYDETOR.Controls.Utils.Bind(textNetTotal, data, "NetTotal");
+            CYDETOR.Controls.Utils.Bind(textLocalTotal, data, "LocalTotal2");
+            CYDETOR.Controls.Utils.Bind(textLocalTax, data, "LocalTax");
+            CYDETOR.Controls.Utils.Bind(textLocalNetTotal, data, "LocalNetTotal");
+            CYDETOR.Controls.Utils.Bind(textRefundAmt, data, "RefundAmt");
+            CYDETOR.Controls.Utils.Bind(externalLinkBox1, data, "ExternalLink");
+            CYDETOR.Controls.Utils.Bind(memoEditNote, data, "Note");
             
-            Utils.Bind(textEditRefNo2, data, "RefNo2");
-            Utils.Bind(textEditSupplierCNNo, data, "SupplierCNNo");
-            Utils.Bind(textEditSupplierInvoiceNo, data, "SupplierInvoiceNo");
-            Utils.Bind(textEditReason, data, "Reason");
-            Utils.Bind(ckEdtInclusiveTax, data, "InclusiveTax");
-            Utils.Bind(textTaxableAmt, data, "TaxableAmt");
+            CYDETOR.Controls.Utils.Bind(textEditRefNo2, data, "RefNo2");
+            CYDETOR.Controls.Utils.Bind(textEditSupplierCNNo, data, "SupplierCNNo");
+            CYDETOR.Controls.Utils.Bind(textEditSupplierInvoiceNo, data, "SupplierInvoiceNo");
+            CYDETOR.Controls.Utils.Bind(textEditReason, data, "Reason");
+            CYDETOR.Controls.Utils.Bind(ckEdtInclusiveTax, data, "InclusiveTax");
+            CYDETOR.Controls.Utils.Bind(textTaxableAmt, data, "TaxableAmt");
             
             UDFUtil udfUtil = new UDFUtil(myDBSetting);
             udfUtil.SetupTabControl(tabControl1, "APCN", data);

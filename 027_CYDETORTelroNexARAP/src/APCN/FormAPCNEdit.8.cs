@@ -244,7 +244,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
 
             // This must follow InitializeComponent, because it works on the controls that call
             // creates.
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // The note memo and the preview and print buttons need the database setting before
             // use. They can only receive it once InitializeComponent has created them.

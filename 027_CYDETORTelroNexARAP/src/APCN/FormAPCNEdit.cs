@@ -17,7 +17,6 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.GST;
 using CYDETOR.TelroNex.Controller;
 
 namespace CYDETOR.TelroNex.ARAP.APCN

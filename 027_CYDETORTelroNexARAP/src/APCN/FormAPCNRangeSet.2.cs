@@ -69,7 +69,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
 
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			// The editors are prefilled from the focused line, and left blank when no data row is
 			// focused.

@@ -220,11 +220,11 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                 {
                     // Lines with a knock-off amount settle earlier documents, so they keep their
                     // project and department.
-                    bool knockOffItems = Data.Convert.ToDecimal(detailRow["KnockOffAmount"]) > 0; // it is knock off items
+                    bool knockOffItems = CYDETOR.Data.Convert.ToDecimal(detailRow["KnockOffAmount"]) > 0; // it is knock off items
                     if (checkEditAccNo.Checked)
                     {
                         detailRow["AccNo"] = this.lookUpEditAccNo.EditValue;
-                        if (Data.Convert.ToDecimal(detailRow["ToAccountRate"]) != rate)
+                        if (CYDETOR.Data.Convert.ToDecimal(detailRow["ToAccountRate"]) != rate)
                         {
                             detailRow["ToAccountRate"] = rate;
                         }
@@ -243,13 +243,13 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                     bool IsEditTaxRelatedField = false;
                     if (checkEditAmount.Checked)
                     {
-                        decimal newAmount = Data.Convert.ToDecimal(this.textEditAmount.EditValue);
+                        decimal newAmount = CYDETOR.Data.Convert.ToDecimal(this.textEditAmount.EditValue);
                         // A positive amount goes only to lines with an account. Zero can be
                         // written to any line. A negative amount is never written.
                         if ((newAmount > 0 & IsExistAccNo == true) | (newAmount == 0))
                         {
                             // Tax is recomputed only when the amount actually changes.
-                            if (Data.Convert.ToDecimal(detailRow["Amount"]) != newAmount)
+                            if (CYDETOR.Data.Convert.ToDecimal(detailRow["Amount"]) != newAmount)
                             {
                                 detailRow["Amount"] = newAmount;
                                 IsEditTaxRelatedField = true;
@@ -285,12 +285,12 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                         taxAmt = 0;
                         if (detailRow["TaxType"].ToString().Length > 0)
                         {
-                            decimal amount = Data.Convert.ToDecimal(detailRow["Amount"]);
+                            decimal amount = CYDETOR.Data.Convert.ToDecimal(detailRow["Amount"]);
                             if (taxType == null)
                             {
                                 taxType = TaxType.Create(myDBSetting);
                             }
-                            decimal taxRate = Data.Convert.ToDecimal(detailRow["TaxRate"]);
+                            decimal taxRate = CYDETOR.Data.Convert.ToDecimal(detailRow["TaxRate"]);
                             // Exclusive: with amount 100 at 6%, the tax is 6.00. Inclusive: with
                             // amount 106 at 6%, the tax is 106 × 0.06 / 1.06 = 6.00. Both are
                             // rounded to the currency setting.
@@ -303,7 +303,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                                 taxAmt = myCN.DecimalSetting.RoundCurrency(amount * taxRate / 100 / (1 + taxRate / 100));
                             }
                         }
-                        if (Data.Convert.ToDecimal(detailRow["Tax"]) != taxAmt)
+                        if (CYDETOR.Data.Convert.ToDecimal(detailRow["Tax"]) != taxAmt)
                         {
                             detailRow["Tax"] = taxAmt;
                         }

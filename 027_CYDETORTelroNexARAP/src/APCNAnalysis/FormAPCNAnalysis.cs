@@ -42,7 +42,7 @@ namespace CYDETOR.TelroNex.ARAP.APCNAnalysis
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 
 			// 

@@ -21,7 +21,6 @@ using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.GL.GSTSetting;
 using CYDETOR.TelroNex.Tax;
 using CYDETOR.TelroNex.GL.JournalEntry;
-using CYDETOR.TelroNex.Common.AuditTrail;
 using CYDETOR.TelroNex.ForeignCurrencyRevaluation;
 using CYDETOR.TelroNex.ARAP.APBadDebt;
 using CYDETOR.TelroNex.ActivityStream;

@@ -171,18 +171,18 @@ namespace CYDETOR.TelroNex.ARAP.APDN
    /// </summary>
    public class BeforePreviewDocumentEventArgs
    {
-      Report.EmailAndFaxInfo myEmailAndFaxInfo = null;
+      TelroNex.Report.EmailAndFaxInfo myEmailAndFaxInfo = null;
       long myDocKey;
       bool myAllowPrint = true;
       bool myAllowPreview = true;
       bool myAllowExport = true;
-      public BeforePreviewDocumentEventArgs(Report.EmailAndFaxInfo emailAndFaxInfo, long docKey)
+      public BeforePreviewDocumentEventArgs(TelroNex.Report.EmailAndFaxInfo emailAndFaxInfo, long docKey)
       {
          myEmailAndFaxInfo = emailAndFaxInfo;
          myDocKey = docKey;
       }
 
-      public Report.EmailAndFaxInfo EmailAndFaxInfo
+      public TelroNex.Report.EmailAndFaxInfo EmailAndFaxInfo
       {
          get
          {

@@ -137,7 +137,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
                 if (row == null)
                     return -1;
 
-                return Data.Convert.ToInt64(row["DocKey"]);
+                return CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
             }
         }
 
@@ -179,7 +179,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
                 long[] docKeys = new long[count];
                 foreach (object key in ht.Keys)
                 {
-                    docKeys[i++] = Data.Convert.ToInt64(key);
+                    docKeys[i++] = CYDETOR.Data.Convert.ToInt64(key);
                 }
 
                 return docKeys;
@@ -387,7 +387,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
                 return;
 
             DateTime dtDueDate = System.Convert.ToDateTime(row["DueDate"]);
-            bool bIsOverdue = (Data.Convert.ToDecimal(row["Outstanding"])
+            bool bIsOverdue = (CYDETOR.Data.Convert.ToDecimal(row["Outstanding"])
                 > decimal.Zero && dtDueDate.CompareTo(DateTime.Now) < 0);  //overdue
             if (row["SourceType"].ToString().Length > 0)
             {
@@ -966,10 +966,10 @@ namespace CYDETOR.TelroNex.ARAP.APDN
             if (table.PrimaryKey[0].ColumnName != "DocKey")
             {
                 DataColumn col = table.Columns["DocKey"];
-                long docKey = Data.Convert.ToInt64(row["DocKey"]);
+                long docKey = CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
                 foreach (DataRow r in table.Rows)
                 {
-                    if (Data.Convert.ToInt64(r[col]) == docKey)
+                    if (CYDETOR.Data.Convert.ToInt64(r[col]) == docKey)
                         arl.Add(r);
                 }
             }
@@ -1066,7 +1066,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
                 {
                     foreach (DataRow row in table.Rows)
                     {
-                        if (row.RowState != DataRowState.Deleted && Data.Convert.ToInt64(row[col]) == docKeys[i])
+                        if (row.RowState != DataRowState.Deleted && CYDETOR.Data.Convert.ToInt64(row[col]) == docKeys[i])
                             row.Delete();
                     }
                 }

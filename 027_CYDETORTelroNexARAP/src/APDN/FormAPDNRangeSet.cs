@@ -65,7 +65,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN {
             myTaxTypeLookupEditBuilder = new TaxTypeLookupEditBuilder();
 
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             // The editors are prefilled from the focused row, which need not be among the selected
             // rows.
             DataRow currentRow = myGrid.GetDataRow(myGrid.FocusedRowHandle);

@@ -7,8 +7,6 @@ using System.Web;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Stock.StockAdjustment;
-using CYDETOR.TelroNex.Stock.StockTransfer;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Misc;
@@ -170,9 +168,9 @@ namespace CYDETOR.TelroNex.ARAP.APDNAnalysis
             // the tax option is always listed.
             if (LicenseControl.ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiCurrency.Enable)
             {
-                list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), this.myShowInLocalCurrency));
+                list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), this.myShowInLocalCurrency));
             }
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowTotalWithTaxAmount), this.myShowTotalWithTax));
+            list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowTotalWithTaxAmount), this.myShowTotalWithTax));
 
             return list;
         }

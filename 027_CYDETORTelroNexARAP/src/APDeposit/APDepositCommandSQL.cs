@@ -5,7 +5,6 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Common.AuditTrail;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.RegistryID.Misc;

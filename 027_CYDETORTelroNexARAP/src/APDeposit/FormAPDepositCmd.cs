@@ -79,7 +79,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
         public FormAPDepositCmd(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
 
             myAPDepositCmd = APDepositCommand.Create(myDBSetting);

@@ -10,7 +10,6 @@ using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.Application.EnterKeyMessageFilter;
 
 namespace CYDETOR.TelroNex.ARAP.APDeposit
 {

@@ -270,7 +270,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
             // for this reason.
             this.myEditOption = editOption;
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             // The database setting must be assigned before InitMRUHelper, SetupLookupEdit and
             // SetAPDeposit, since all of them read myDBSetting.
             this.myDBSetting = dbSetting;

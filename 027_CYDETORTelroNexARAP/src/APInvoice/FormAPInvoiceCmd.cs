@@ -34,6 +34,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
     using CYDETOR.XtraUtils;
     using System.Windows.Forms;
     using DevExpress.XtraEditors;
+    using DefaultDocumentRoundingMethod = CYDETOR.TelroNex.RegistryID.Misc.DefaultDocumentRoundingMethod;
 
     
 
@@ -562,7 +563,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
         /// </summary>
         private void FormAPInvoiceCmd_Load(object sender, EventArgs e)
         {
-            Utils.SetHottrackControls(new Control[] { this.lblNew, this.lblFind, this.lblPrint, labelShowGrid});
+            CYDETOR.Controls.Utils.SetHottrackControls(new Control[] { this.lblNew, this.lblFind, this.lblPrint, labelShowGrid});
 
             this.apInvoiceGrid1.Init(this.myDBSetting);
 

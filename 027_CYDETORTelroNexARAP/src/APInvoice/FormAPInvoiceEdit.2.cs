@@ -26,7 +26,6 @@ using CYDETOR.TelroNex.ARAP.Creditor;
 using CYDETOR.TelroNex.ARAP.APInvoice.Exceptions;
 using CYDETOR.TelroNex.FormUtils;
 using CYDETOR.TelroNex.GL.AccountBalanceInquiry;
-using CYDETOR.TelroNex.GST;
 using CYDETOR.TelroNex.WinForms;
 
 namespace CYDETOR.TelroNex.ARAP.APInvoice

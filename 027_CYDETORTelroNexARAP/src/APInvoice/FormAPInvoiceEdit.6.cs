@@ -86,7 +86,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             // Must run after the visibility changes above, because hidden buttons are skipped when
             // laying out.
             AdjustBottomButtons();
-            Utils.SetReadOnly(base.Controls, viewMode);
+            CYDETOR.Controls.Utils.SetReadOnly(base.Controls, viewMode);
             // In view mode the field stays enabled, while SetReadOnly above has made the controls
             // read-only. When editing it needs the AP_IV_EDIT_DOCNO access right.
             this.textEditDocNo.Enabled = viewMode || myInvoice.UserAuthentication.AccessRight.IsAccessible("AP_IV_EDIT_DOCNO", false); 
@@ -96,30 +96,30 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
         {
             DataTable dataTable = myInvoice.APInvoiceTable;
 
-            Utils.Bind(lookUpEditCreditorCode, dataTable, "CreditorCode");
-            Utils.Bind(lookUpEditJournalType, dataTable, "JournalType");
-            Utils.Bind(lookUpEditAgent, dataTable, "PurchaseAgent");
-            Utils.Bind(labelCurrencyCode, dataTable, "CurrencyCode");
-            Utils.Bind(textEditCurrencyRate, dataTable, "CurrencyRate");
-            Utils.Bind(textEditToTaxCurrencyRate, dataTable, "ToTaxCurrencyRate");
-            Utils.Bind(textEditDocNo, dataTable, "DocNo");
-            Utils.Bind(dateEditDocDate, dataTable, "DocDate");
-            Utils.Bind(lookUpEditDisplayTerm, dataTable, "DisplayTerm");
-            Utils.Bind(textEditDueDate, dataTable, "DueDate");
-            Utils.Bind(textEditTotal, dataTable, "Total2");
-            Utils.Bind(textEditTax, dataTable, "Tax");
-            Utils.Bind(textEditNetTotal, dataTable, "NetTotal");
-            Utils.Bind(textEditLocalTotal, dataTable, "LocalTotal2");
-            Utils.Bind(textEditLocalTax, dataTable, "LocalTax");
-            Utils.Bind(textEditLocalNetTotal, dataTable, "LocalNetTotal");
-            Utils.Bind(textEditDescription, dataTable, "Description");
-            Utils.Bind(textEditOutstanding, dataTable, "Outstanding");
-            Utils.Bind(externalLinkBox1, dataTable, "ExternalLink");
-            Utils.Bind(memoEditNote, dataTable, "Note");
-            Utils.Bind(textEditRefNo2, dataTable, "RefNo2");
-            Utils.Bind(textEditSupplierInvoiceNo, dataTable, "SupplierInvoiceNo");
-            Utils.Bind(ckEdtInclusiveTax, dataTable, "InclusiveTax");
-            Utils.Bind(textEditTaxableAmt, dataTable, "TaxableAmt");
+            CYDETOR.Controls.Utils.Bind(lookUpEditCreditorCode, dataTable, "CreditorCode");
+            CYDETOR.Controls.Utils.Bind(lookUpEditJournalType, dataTable, "JournalType");
+            CYDETOR.Controls.Utils.Bind(lookUpEditAgent, dataTable, "PurchaseAgent");
+            CYDETOR.Controls.Utils.Bind(labelCurrencyCode, dataTable, "CurrencyCode");
+            CYDETOR.Controls.Utils.Bind(textEditCurrencyRate, dataTable, "CurrencyRate");
+            CYDETOR.Controls.Utils.Bind(textEditToTaxCurrencyRate, dataTable, "ToTaxCurrencyRate");
+            CYDETOR.Controls.Utils.Bind(textEditDocNo, dataTable, "DocNo");
+            CYDETOR.Controls.Utils.Bind(dateEditDocDate, dataTable, "DocDate");
+            CYDETOR.Controls.Utils.Bind(lookUpEditDisplayTerm, dataTable, "DisplayTerm");
+            CYDETOR.Controls.Utils.Bind(textEditDueDate, dataTable, "DueDate");
+            CYDETOR.Controls.Utils.Bind(textEditTotal, dataTable, "Total2");
+            CYDETOR.Controls.Utils.Bind(textEditTax, dataTable, "Tax");
+            CYDETOR.Controls.Utils.Bind(textEditNetTotal, dataTable, "NetTotal");
+            CYDETOR.Controls.Utils.Bind(textEditLocalTotal, dataTable, "LocalTotal2");
+            CYDETOR.Controls.Utils.Bind(textEditLocalTax, dataTable, "LocalTax");
+            CYDETOR.Controls.Utils.Bind(textEditLocalNetTotal, dataTable, "LocalNetTotal");
+            CYDETOR.Controls.Utils.Bind(textEditDescription, dataTable, "Description");
+            CYDETOR.Controls.Utils.Bind(textEditOutstanding, dataTable, "Outstanding");
+            CYDETOR.Controls.Utils.Bind(externalLinkBox1, dataTable, "ExternalLink");
+            CYDETOR.Controls.Utils.Bind(memoEditNote, dataTable, "Note");
+            CYDETOR.Controls.Utils.Bind(textEditRefNo2, dataTable, "RefNo2");
+            CYDETOR.Controls.Utils.Bind(textEditSupplierInvoiceNo, dataTable, "SupplierInvoiceNo");
+            CYDETOR.Controls.Utils.Bind(ckEdtInclusiveTax, dataTable, "InclusiveTax");
+            CYDETOR.Controls.Utils.Bind(textEditTaxableAmt, dataTable, "TaxableAmt");
 
             UDF.UDFUtil udfUtil = new UDFUtil(myDBSetting);
 

@@ -39,6 +39,7 @@ using CYDETOR.TelroNex.XtraUtils;
 
 using CYDETOR.TelroNex.Report;
 using Convert = CYDETOR.Data.Convert;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 #endregion
 
 namespace CYDETOR.TelroNex.ARAP.APInvoice
@@ -260,7 +261,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             // selectors are initialized from the loaded filters. ForceInitialize creates the grid
             // columns before the search-result and UDF helpers use gridView1.
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myScriptObject = CYDETOR.TelroNex.Scripting.ScriptManager.CreateObject(dbSetting, "APInvoicePrintListingReport");
 

@@ -56,7 +56,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
         public FormSetATMSJEDocNo(DBSetting dbSetting, bool showDocNoFormat)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
             this.Icon = TelroNex.Application.Icon;
             // When the format lookup is hidden, SetWindowCaption returns early and no next-number

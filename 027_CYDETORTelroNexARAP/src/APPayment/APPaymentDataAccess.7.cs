@@ -18,6 +18,7 @@ using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.DefaultAccount;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.RegistryID.LastSavedID;
+using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.ARAP.APPayment
 {

@@ -68,9 +68,9 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             {
                 if (aRow.RowState != DataRowState.Deleted &&
                     aRow[KNOCKOFFDOCTYPE_COL].ToString() == "PB" &&
-                    Data.Convert.ToDecimal(aRow["Amount"]) != 0)
+                    CYDETOR.Data.Convert.ToDecimal(aRow["Amount"]) != 0)
                 {
-                    if ((decimal)dbSetting.ExecuteScalar("Select Coalesce(SUM(B.NetAmount), 0) From APInvoice A Inner Join APInvoiceDTL B ON A.DocKey=B.DocKey Where B.DocKey=? AND B.TaxType='IM-SVC' AND ISNull(A.ReferISJEIsPayment, 'F') = 'T'", Data.Convert.ToInt64(aRow[KNOCKOFFDOCKEY_COL])) != 0)
+                    if ((decimal)dbSetting.ExecuteScalar("Select Coalesce(SUM(B.NetAmount), 0) From APInvoice A Inner Join APInvoiceDTL B ON A.DocKey=B.DocKey Where B.DocKey=? AND B.TaxType='IM-SVC' AND ISNull(A.ReferISJEIsPayment, 'F') = 'T'", CYDETOR.Data.Convert.ToInt64(aRow[KNOCKOFFDOCKEY_COL])) != 0)
                     {
                         aPostImportedServicesJE = true;
                         break;
@@ -115,8 +115,8 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 // A journal entry that was cancelled earlier is uncancelled before Edit, so that
                 // it can be changed again and reused under the same key and number rather than
                 // replaced by a new entry.
-                aJEC.UncancelDocument(Data.Convert.ToInt64(aAPPaymentRow[REFERISJEDOCKEY_COL]), userID);//如之前打过勾，在邮回来,需先Uncancel，否不会被人改动, 再转为Edit
-                aJED = aJEC.Edit(Data.Convert.ToInt64(aAPPaymentRow[REFERISJEDOCKEY_COL]));
+                aJEC.UncancelDocument(CYDETOR.Data.Convert.ToInt64(aAPPaymentRow[REFERISJEDOCKEY_COL]), userID);//如之前打过勾，在邮回来,需先Uncancel，否不会被人改动, 再转为Edit
+                aJED = aJEC.Edit(CYDETOR.Data.Convert.ToInt64(aAPPaymentRow[REFERISJEDOCKEY_COL]));
             }
             else aJED = aJEC.AddNew();
 
@@ -124,7 +124,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             // entry is started instead.
             if (aJED == null) aJED = aJEC.AddNew();
 
-            aJED.DocDate = Data.Convert.ToDateTime(aAPPaymentRow["DocDate"]);
+            aJED.DocDate = CYDETOR.Data.Convert.ToDateTime(aAPPaymentRow["DocDate"]);
             // An existing journal number is kept. An empty number leaves numbering to the document
             // number format.
             if (aAPPaymentRow[REFERISJEDOCNO_COL].ToString().Length > 0)
@@ -134,7 +134,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             aJED.CurrencyCode = aCurrencyCode;
             // Creditor-to-home rate is the home rate divided by the creditor rate. For example,
             // 4.2 / 1.05 = 4. A zero creditor rate is treated as 1 to avoid dividing by zero.
-            aJED.CurrencyRate = Data.Convert.ToDecimal(aAPPaymentRow[TOHOMERATE_COL]) / (Data.Convert.ToDecimal(aAPPaymentRow[TOCREDITORRATE_COL]) != 0 ? Data.Convert.ToDecimal(aAPPaymentRow[TOCREDITORRATE_COL]) : 1);
+            aJED.CurrencyRate = CYDETOR.Data.Convert.ToDecimal(aAPPaymentRow[TOHOMERATE_COL]) / (CYDETOR.Data.Convert.ToDecimal(aAPPaymentRow[TOCREDITORRATE_COL]) != 0 ? CYDETOR.Data.Convert.ToDecimal(aAPPaymentRow[TOCREDITORRATE_COL]) : 1);
             // All old details are cleared and rebuilt from the current knock-offs, so removed or
             // changed knock-offs leave no stale lines.
             aJED.ClearDetails();
@@ -167,15 +167,15 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 if (aKOR.RowState == DataRowState.Deleted || aKOR[KNOCKOFFDOCTYPE_COL].ToString() != "PB")
                     continue;
 
-                decimal aAmt = Data.Convert.ToDecimal(aKOR["Amount"]);
+                decimal aAmt = CYDETOR.Data.Convert.ToDecimal(aKOR["Amount"]);
                 if (aAmt == 0)
                     continue;
                 
-                decimal aSvcAmt = (decimal)dbSetting.ExecuteScalar("Select Coalesce(SUM(B.NetAmount), 0) From APInvoice A Inner Join APInvoiceDTL B ON A.DocKey=B.DocKey Where B.DocKey=? AND B.TaxType='IM-SVC' AND ISNull(A.ReferISJEIsPayment, 'F') = 'T'", Data.Convert.ToInt64(aKOR[KNOCKOFFDOCKEY_COL]));
+                decimal aSvcAmt = (decimal)dbSetting.ExecuteScalar("Select Coalesce(SUM(B.NetAmount), 0) From APInvoice A Inner Join APInvoiceDTL B ON A.DocKey=B.DocKey Where B.DocKey=? AND B.TaxType='IM-SVC' AND ISNull(A.ReferISJEIsPayment, 'F') = 'T'", CYDETOR.Data.Convert.ToInt64(aKOR[KNOCKOFFDOCKEY_COL]));
                 if (aSvcAmt == 0)
                     continue;
 
-                decimal aNetTotal = (decimal)dbSetting.ExecuteScalar("Select Coalesce(NetTotal, 0) From APInvoice Where DocKey=?", Data.Convert.ToInt64(aKOR[KNOCKOFFDOCKEY_COL]));
+                decimal aNetTotal = (decimal)dbSetting.ExecuteScalar("Select Coalesce(NetTotal, 0) From APInvoice Where DocKey=?", CYDETOR.Data.Convert.ToInt64(aKOR[KNOCKOFFDOCKEY_COL]));
                 // This is the share of the knock-off amount that belongs to imported services, pro
                 // rata to the invoice net total. For example, services of 300 on an invoice of
                 // 1000 with 500 knocked off give 300 / 1000 * 500 = 150.
@@ -189,7 +189,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 
                 // The left join keeps the invoice even without a matching creditor, leaving the
                 // supplier fields empty. A missing invoice leaves every field empty.
-                DataRow aDocAndSupplierRow = dbSetting.GetFirstDataRow("Select A.DocNo, A.SupplierInvoiceNo, B.CompanyName, B.RegisterNo, B.TaxRegisterNo From APInvoice A Left Outer Join Creditor B On A.CreditorCode = B.AccNo Where A.DocKey=?", Data.Convert.ToInt64(aKOR[KNOCKOFFDOCKEY_COL]));
+                DataRow aDocAndSupplierRow = dbSetting.GetFirstDataRow("Select A.DocNo, A.SupplierInvoiceNo, B.CompanyName, B.RegisterNo, B.TaxRegisterNo From APInvoice A Left Outer Join Creditor B On A.CreditorCode = B.AccNo Where A.DocKey=?", CYDETOR.Data.Convert.ToInt64(aKOR[KNOCKOFFDOCKEY_COL]));
 
                 if (aDocAndSupplierRow != null)
                 {
@@ -256,7 +256,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 // swallowed and the key is treated as having no entry.
                 try
                 {
-                    aImportSvcJED = aJEC.Edit(Data.Convert.ToInt64(aAPPaymentRow[REFERISJEDOCKEY_COL]));
+                    aImportSvcJED = aJEC.Edit(CYDETOR.Data.Convert.ToInt64(aAPPaymentRow[REFERISJEDOCKEY_COL]));
                 }
                 catch (Exception)
                 {
@@ -276,9 +276,9 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             {
                 if (aRow.RowState != DataRowState.Deleted &&
                     aRow[KNOCKOFFDOCTYPE_COL].ToString() == "PB" &&
-                    Data.Convert.ToDecimal(aRow["Amount"]) != 0)
+                    CYDETOR.Data.Convert.ToDecimal(aRow["Amount"]) != 0)
                 {
-                    if ((decimal)dbSetting.ExecuteScalar("Select Coalesce(SUM(B.NetAmount), 0) From APInvoice A Inner Join APInvoiceDTL B ON A.DocKey=B.DocKey Where B.DocKey=? AND B.TaxType='IM-SVC' AND ISNull(A.ReferISJEIsPayment, 'F') = 'T'", Data.Convert.ToInt64(aRow[KNOCKOFFDOCKEY_COL])) != 0)
+                    if ((decimal)dbSetting.ExecuteScalar("Select Coalesce(SUM(B.NetAmount), 0) From APInvoice A Inner Join APInvoiceDTL B ON A.DocKey=B.DocKey Where B.DocKey=? AND B.TaxType='IM-SVC' AND ISNull(A.ReferISJEIsPayment, 'F') = 'T'", CYDETOR.Data.Convert.ToInt64(aRow[KNOCKOFFDOCKEY_COL])) != 0)
                     {
                         aCheckImportedServicesJE = true;
                         break;
@@ -304,12 +304,12 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 if (aAPPaymentRow.RowState == DataRowState.Modified)
                 {
                     #region 如尚未Cancel, 则把Cancelled转回未Cancel
-                    Boolean anOriginalCancelled = Data.Convert.TextToBoolean(aAPPaymentRow[CANCELLED_COL, DataRowVersion.Original]);
-                    Boolean aNewCancelled = Data.Convert.TextToBoolean(aAPPaymentRow[CANCELLED_COL]);
+                    Boolean anOriginalCancelled = CYDETOR.Data.Convert.TextToBoolean(aAPPaymentRow[CANCELLED_COL, DataRowVersion.Original]);
+                    Boolean aNewCancelled = CYDETOR.Data.Convert.TextToBoolean(aAPPaymentRow[CANCELLED_COL]);
 
                     if (aNewCancelled != anOriginalCancelled && !aNewCancelled)
                     {
-                        aImportSvcJED.DataTableMaster.Rows[0][CANCELLED_COL] = Data.Convert.BooleanToText(false);
+                        aImportSvcJED.DataTableMaster.Rows[0][CANCELLED_COL] = CYDETOR.Data.Convert.BooleanToText(false);
                     }
                     #endregion
                 }
@@ -333,13 +333,13 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 throw new Application.AppException(
                        Localization.Localizer.GetString(APPaymentString.ImportedServiceSalesAccNoIsEmptyOrInvalid));
 
-            aImportSvcJED.DocDate = Data.Convert.ToDateTime(aAPPaymentRow["DocDate"]);
+            aImportSvcJED.DocDate = CYDETOR.Data.Convert.ToDateTime(aAPPaymentRow["DocDate"]);
             if (aAPPaymentRow[REFERISJEDOCNO_COL].ToString().Length > 0)
                 aImportSvcJED.DocNo = aAPPaymentRow[REFERISJEDOCNO_COL].ToString();
             aImportSvcJED.DocNoFormatName = docNoFormat;
             aImportSvcJED.Description = Localization.Localizer.GetString(APPaymentString.ImportedServicesPostedFromAPPayment, new object[] { aAPPaymentRow["DocNo"].ToString() }); ;
             aImportSvcJED.CurrencyCode = aCurrencyCode;
-            aImportSvcJED.CurrencyRate = Data.Convert.ToDecimal(aAPPaymentRow[TOHOMERATE_COL]) / (Data.Convert.ToDecimal(aAPPaymentRow[TOCREDITORRATE_COL]) != 0 ? Data.Convert.ToDecimal(aAPPaymentRow[TOCREDITORRATE_COL]) : 1);
+            aImportSvcJED.CurrencyRate = CYDETOR.Data.Convert.ToDecimal(aAPPaymentRow[TOHOMERATE_COL]) / (CYDETOR.Data.Convert.ToDecimal(aAPPaymentRow[TOCREDITORRATE_COL]) != 0 ? CYDETOR.Data.Convert.ToDecimal(aAPPaymentRow[TOCREDITORRATE_COL]) : 1);
             // The details are cleared again here because the new-entry path above did not clear
             // them.
             aImportSvcJED.ClearDetails();
@@ -363,15 +363,15 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 if (aKOR.RowState == DataRowState.Deleted || aKOR[KNOCKOFFDOCTYPE_COL].ToString() != "PB")
                     continue;
 
-                decimal aAmt = Data.Convert.ToDecimal(aKOR["Amount"]);
+                decimal aAmt = CYDETOR.Data.Convert.ToDecimal(aKOR["Amount"]);
                 if (aAmt == 0)
                     continue;
 
-                decimal aSvcAmt = (decimal)dbSetting.ExecuteScalar("Select Coalesce(SUM(B.NetAmount), 0) From APInvoice A Inner Join APInvoiceDTL B ON A.DocKey=B.DocKey Where B.DocKey=? AND B.TaxType='IM-SVC' AND ISNull(A.ReferISJEIsPayment, 'F') = 'T'", Data.Convert.ToInt64(aKOR[KNOCKOFFDOCKEY_COL]));
+                decimal aSvcAmt = (decimal)dbSetting.ExecuteScalar("Select Coalesce(SUM(B.NetAmount), 0) From APInvoice A Inner Join APInvoiceDTL B ON A.DocKey=B.DocKey Where B.DocKey=? AND B.TaxType='IM-SVC' AND ISNull(A.ReferISJEIsPayment, 'F') = 'T'", CYDETOR.Data.Convert.ToInt64(aKOR[KNOCKOFFDOCKEY_COL]));
                 if (aSvcAmt == 0)
                     continue;
 
-                decimal aNetTotal = (decimal)dbSetting.ExecuteScalar("Select Coalesce(NetTotal, 0) From APInvoice Where DocKey=?", Data.Convert.ToInt64(aKOR[KNOCKOFFDOCKEY_COL]));
+                decimal aNetTotal = (decimal)dbSetting.ExecuteScalar("Select Coalesce(NetTotal, 0) From APInvoice Where DocKey=?", CYDETOR.Data.Convert.ToInt64(aKOR[KNOCKOFFDOCKEY_COL]));
                 decimal aReferAmt = aSvcAmt / aNetTotal * aAmt;
 
                 string aDocNo = string.Empty;
@@ -380,7 +380,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 string aSupplierRegNo = string.Empty;
                 string aSupplierTaxRegNo = string.Empty;
 
-                DataRow aDocAndSupplierRow = dbSetting.GetFirstDataRow("Select A.DocNo, A.SupplierInvoiceNo, B.CompanyName, B.RegisterNo, B.TaxRegisterNo From APInvoice A Left Outer Join Creditor B On A.CreditorCode = B.AccNo Where A.DocKey=?", Data.Convert.ToInt64(aKOR[KNOCKOFFDOCKEY_COL]));
+                DataRow aDocAndSupplierRow = dbSetting.GetFirstDataRow("Select A.DocNo, A.SupplierInvoiceNo, B.CompanyName, B.RegisterNo, B.TaxRegisterNo From APInvoice A Left Outer Join Creditor B On A.CreditorCode = B.AccNo Where A.DocKey=?", CYDETOR.Data.Convert.ToInt64(aKOR[KNOCKOFFDOCKEY_COL]));
 
                 if (aDocAndSupplierRow != null)
                 {
@@ -429,7 +429,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             if (referISJEDocKey == DBNull.Value)
                 return anAudit;
 
-            anAudit = CYDETOR.TelroNex.GL.JournalEntry.JournalEntryCommand.Create(dbSetting).GetDeletedTaxTrans(Data.Convert.ToInt64(referISJEDocKey), dbSetting).GetTaxTransAudit();
+            anAudit = CYDETOR.TelroNex.GL.JournalEntry.JournalEntryCommand.Create(dbSetting).GetDeletedTaxTrans(CYDETOR.Data.Convert.ToInt64(referISJEDocKey), dbSetting).GetTaxTransAudit();
 
             return anAudit;
         }
@@ -448,51 +448,51 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             if (aAPPaymentRow.RowState == DataRowState.Deleted)
             {
                 // A deleted row only exposes its original version, so the key is read from there.
-                aWHTaxTransCommand.Remove(aSourceCode, Data.Convert.ToInt64(aAPPaymentRow["DocKey", DataRowVersion.Original]));
+                aWHTaxTransCommand.Remove(aSourceCode, CYDETOR.Data.Convert.ToInt64(aAPPaymentRow["DocKey", DataRowVersion.Original]));
                 return;
             }
 
             if (aAPPaymentRow.RowState == DataRowState.Modified)
             {
-                bool aOldCancelled = Data.Convert.TextToBoolean(aAPPaymentRow[CANCELLED_COL]);
-                bool aNewCancelled = Data.Convert.TextToBoolean(aAPPaymentRow[CANCELLED_COL, DataRowVersion.Original]);
+                bool aOldCancelled = CYDETOR.Data.Convert.TextToBoolean(aAPPaymentRow[CANCELLED_COL]);
+                bool aNewCancelled = CYDETOR.Data.Convert.TextToBoolean(aAPPaymentRow[CANCELLED_COL, DataRowVersion.Original]);
                 if (aOldCancelled != aNewCancelled && aOldCancelled == true)
                 {
-                    aWHTaxTransCommand.Remove(aSourceCode, Data.Convert.ToInt64(aAPPaymentRow["DocKey"]));
+                    aWHTaxTransCommand.Remove(aSourceCode, CYDETOR.Data.Convert.ToInt64(aAPPaymentRow["DocKey"]));
                     return;
                 }
             }
 
             // A payment that stays cancelled gets no withholding records.
-            if (Data.Convert.TextToBoolean(aAPPaymentRow[CANCELLED_COL]) == true)
+            if (CYDETOR.Data.Convert.TextToBoolean(aAPPaymentRow[CANCELLED_COL]) == true)
                 return;
 
             string aCurrencyCode = aAPPaymentRow[CURRENCYCODE_COL].ToString();
-            decimal aHomeRate = Data.Convert.ToDecimal(aAPPaymentRow[TOHOMERATE_COL]);
+            decimal aHomeRate = CYDETOR.Data.Convert.ToDecimal(aAPPaymentRow[TOHOMERATE_COL]);
             string aCompanyName = GetCreditorCompanyName(aAPPaymentRow["CreditorCode"].ToString());
-            WithholdingTax.WithholdingTaxTrans aWHTaxTrans = new WithholdingTax.WithholdingTaxTrans(dbSetting, aSourceCode, Data.Convert.ToInt64(aAPPaymentRow["DocKey"]));
+            WithholdingTax.WithholdingTaxTrans aWHTaxTrans = new WithholdingTax.WithholdingTaxTrans(dbSetting, aSourceCode, CYDETOR.Data.Convert.ToInt64(aAPPaymentRow["DocKey"]));
             foreach (DataRow aDtlRow in ds.Tables[APPAYMENTDTL_TABLE].Rows)
             {
                 if (aDtlRow.RowState != DataRowState.Deleted)
                 {
-                    long anAPPaymentDtlKey = Data.Convert.ToInt64(aDtlRow["DtlKey"]);
+                    long anAPPaymentDtlKey = CYDETOR.Data.Convert.ToInt64(aDtlRow["DtlKey"]);
                     // Withholding lines are matched to a payment line by DocDtlKey equal to that
                     // line's DtlKey. A payment line with no match adds nothing.
                     var aWHTaxDocDtlQuery = from aWHTaxDocDtlRow in ds.Tables[WITHHOLDINGTAXDOCDTL_TABLE].AsEnumerable()
-                                            where Data.Convert.ToInt64(aWHTaxDocDtlRow["DocDtlKey"]) == anAPPaymentDtlKey
+                                            where CYDETOR.Data.Convert.ToInt64(aWHTaxDocDtlRow["DocDtlKey"]) == anAPPaymentDtlKey
                                             select aWHTaxDocDtlRow;
                     List<DataRow> aWhtDocDtlList = aWHTaxDocDtlQuery.ToList<DataRow>();
                     foreach (DataRow aWHTaxDocDtl in aWhtDocDtlList)
                     {
                         string aWhtCode = aWHTaxDocDtl[WTCODE_COL].ToString();
-                        decimal aWhtRate = Data.Convert.ToDecimal(aWHTaxDocDtl[WTRATE_COL]);
-                        decimal aHomePaymentAmt = Data.Convert.ToDecimal(aWHTaxDocDtl["PaymentAmt"]);
-                        decimal aHomeWithholdingTaxAmt = Data.Convert.ToDecimal(aWHTaxDocDtl["WithholdingTax"]);
+                        decimal aWhtRate = CYDETOR.Data.Convert.ToDecimal(aWHTaxDocDtl[WTRATE_COL]);
+                        decimal aHomePaymentAmt = CYDETOR.Data.Convert.ToDecimal(aWHTaxDocDtl["PaymentAmt"]);
+                        decimal aHomeWithholdingTaxAmt = CYDETOR.Data.Convert.ToDecimal(aWHTaxDocDtl["WithholdingTax"]);
 
                         // The home amounts are the stored amounts multiplied by the home rate and
                         // rounded to currency precision. For example, 100 at rate 4.2 gives
                         // 420.00.
-                        aWHTaxTrans.Add(aWhtCode, WithholdingTax.WithholdingTaxReceiptPayment.Payment, Data.Convert.ToInt64(aWHTaxDocDtl[WTTAXDOCDTLKEY_COL]), Data.Convert.ToInt32(aDtlRow[SEQ_COL]), aAPPaymentRow["DocNo"].ToString(), (DateTime)aAPPaymentRow["DocDate"],
+                        aWHTaxTrans.Add(aWhtCode, WithholdingTax.WithholdingTaxReceiptPayment.Payment, CYDETOR.Data.Convert.ToInt64(aWHTaxDocDtl[WTTAXDOCDTLKEY_COL]), CYDETOR.Data.Convert.ToInt32(aDtlRow[SEQ_COL]), aAPPaymentRow["DocNo"].ToString(), (DateTime)aAPPaymentRow["DocDate"],
                                 aAPPaymentRow["CreditorCode"].ToString(), aCompanyName, aCurrencyCode, aHomeRate, aHomePaymentAmt, myDecimalSetting.RoundCurrency(aHomeRate * aHomePaymentAmt),
                                 aHomeWithholdingTaxAmt, myDecimalSetting.RoundCurrency(aHomeWithholdingTaxAmt * aHomeRate), aWhtRate);
                     }

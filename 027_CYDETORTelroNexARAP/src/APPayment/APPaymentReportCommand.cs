@@ -336,7 +336,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             info.Email = dataRow["EmailAddress"].ToString();
             info.FaxNumber = dataRow["Fax1"].ToString();
             info.FaxRecipient = dataRow["Name"].ToString();
-            info.Subject = string.Format("{0} {1}, dated {2}, for {3}",Document.DocumentType.ToLocalizedString("PP"), dataRow["DocNo"].ToString(), TelroNex.Settings.GeneralSetting.GetOrCreate(dbSetting).FormatDate(Data.Convert.ToDateTime(dataRow["DocDate"])), dataRow["Name"].ToString());
+            info.Subject = string.Format("{0} {1}, dated {2}, for {3}",Document.DocumentType.ToLocalizedString("PP"), dataRow["DocNo"].ToString(), TelroNex.Settings.GeneralSetting.GetOrCreate(dbSetting).FormatDate(CYDETOR.Data.Convert.ToDateTime(dataRow["DocDate"])), dataRow["Name"].ToString());
             string doc = string.Format("{0} {1} for {2}", Document.DocumentType.ToLocalizedString("PP"), dataRow["DocNo"].ToString(), dataRow["Name"].ToString());
             info.AttachmentPdfFilename = Misc.StringHelper.ConvertToValidFilename(doc);
             return info;

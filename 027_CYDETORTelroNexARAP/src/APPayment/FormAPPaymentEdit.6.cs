@@ -18,7 +18,6 @@ using CYDETOR.Controls;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.Filter;
 using CYDETOR.TelroNex.ARAP.Creditor;
 using CYDETOR.TelroNex.GL.AccountBalanceInquiry;
 using CYDETOR.TelroNex.Authentication;

@@ -32,7 +32,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment {
             myDBSetting = dbSetting;
             myCreditor = creditor;
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
         }
 
         private void FormOpenPayment_Load(object sender, EventArgs e) {

@@ -18,7 +18,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using CYDETOR.TelroNex.Tax;
 using CYDETOR.TelroNex.ForeignCurrencyRevaluation;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Common.DocumentAuditTrail;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.UDF;
 using System.Linq;

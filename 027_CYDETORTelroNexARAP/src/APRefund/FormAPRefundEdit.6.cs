@@ -6,7 +6,6 @@ using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.ARAP.APInvoice;
 using CYDETOR.Controls;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.SearchFilter;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;

@@ -104,7 +104,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
         {
 
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myScriptObject = ScriptManager.CreateObject(dbSetting, "APRefundPrintListingReport");
 

@@ -257,23 +257,23 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     // The local closing balance also adds GainLoss, unlike the document-currency
                     // closing balance. For example, local BF 200, LocalInvoice 100, LocalPayment
                     // -60 and GainLoss 5 give 245.
-                    TempSummaryRow["LocalBalanceCF"] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(Row["LocalBalanceBF"]) +
-                        Data.Convert.ToDecimal(Row["LocalInvoice"]) +
-                        Data.Convert.ToDecimal(Row["LocalPayment"]) +
-                        Data.Convert.ToDecimal(Row["LocalRefund"]) +
-                        Data.Convert.ToDecimal(Row["LocalCreditNote"]) +
-                        Data.Convert.ToDecimal(Row["LocalDebitNote"]) +
-                        Data.Convert.ToDecimal(Row["LocalContra"]) +
-                        Data.Convert.ToDecimal(Row[GAINLOSSTABLENAME]));
-                    TempSummaryRow["LocalCurrentBalance"] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(Row["LocalInvoice"]) +
-                        Data.Convert.ToDecimal(Row["LocalPayment"]) +
-                        Data.Convert.ToDecimal(Row["LocalRefund"]) +
-                        Data.Convert.ToDecimal(Row["LocalCreditNote"]) +
-                        Data.Convert.ToDecimal(Row["LocalDebitNote"]) +
-                        Data.Convert.ToDecimal(Row["LocalContra"]) +
-                        Data.Convert.ToDecimal(Row[GAINLOSSTABLENAME]));
+                    TempSummaryRow["LocalBalanceCF"] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(Row["LocalBalanceBF"]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row["LocalInvoice"]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row["LocalPayment"]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row["LocalRefund"]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row["LocalCreditNote"]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row["LocalDebitNote"]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row["LocalContra"]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row[GAINLOSSTABLENAME]));
+                    TempSummaryRow["LocalCurrentBalance"] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(Row["LocalInvoice"]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row["LocalPayment"]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row["LocalRefund"]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row["LocalCreditNote"]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row["LocalDebitNote"]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row["LocalContra"]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row[GAINLOSSTABLENAME]));
                     // As in document currency, a zero local current balance is stored as DBNull.
-                    Decimal LocalCurrentBalance = Data.Convert.ToDecimal(TempSummaryRow["LocalCurrentBalance"]);
+                    Decimal LocalCurrentBalance = CYDETOR.Data.Convert.ToDecimal(TempSummaryRow["LocalCurrentBalance"]);
                     if (LocalCurrentBalance == 0)
                     {
                         TempSummaryRow["LocalCurrentBalance"] = DBNull.Value;
@@ -329,15 +329,15 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                 // A group row is kept if any document in Balance is filed under
                                 // it, or if any of its figures is nonzero.
                                 if (myDsARAnalysisByDocument.Tables[BALANCEMAINTABLENAME].Select("GroupDebtorCode = '" + tempSummaryRow["DebtorCode"].ToString().ToSingleQuoteString() + "'").Length == 0 &&
-                                    Data.Convert.ToDecimal(tempSummaryRow[BALANCECFTABLENAME]) == 0 &&
-                                    Data.Convert.ToDecimal(tempSummaryRow[BALANCEBFTABLENAME]) == 0 &&
-                                    Data.Convert.ToDecimal(tempSummaryRow[INVOICETABLENAME]) == 0 &&
-                                    Data.Convert.ToDecimal(tempSummaryRow[PAYMENTTABLENAME]) == 0 &&
-                                    Data.Convert.ToDecimal(tempSummaryRow[REFUNDTABLENAME]) == 0 &&
-                                    Data.Convert.ToDecimal(tempSummaryRow[CONTRATABLENAME]) == 0 &&
-                                    Data.Convert.ToDecimal(tempSummaryRow[DEBITNOTETABLENAME]) == 0 &&
-                                    Data.Convert.ToDecimal(tempSummaryRow[CREDITNOTETABLENAME]) == 0 &&
-                                    Data.Convert.ToDecimal(tempSummaryRow["CurrentBalance"]) == 0)
+                                    CYDETOR.Data.Convert.ToDecimal(tempSummaryRow[BALANCECFTABLENAME]) == 0 &&
+                                    CYDETOR.Data.Convert.ToDecimal(tempSummaryRow[BALANCEBFTABLENAME]) == 0 &&
+                                    CYDETOR.Data.Convert.ToDecimal(tempSummaryRow[INVOICETABLENAME]) == 0 &&
+                                    CYDETOR.Data.Convert.ToDecimal(tempSummaryRow[PAYMENTTABLENAME]) == 0 &&
+                                    CYDETOR.Data.Convert.ToDecimal(tempSummaryRow[REFUNDTABLENAME]) == 0 &&
+                                    CYDETOR.Data.Convert.ToDecimal(tempSummaryRow[CONTRATABLENAME]) == 0 &&
+                                    CYDETOR.Data.Convert.ToDecimal(tempSummaryRow[DEBITNOTETABLENAME]) == 0 &&
+                                    CYDETOR.Data.Convert.ToDecimal(tempSummaryRow[CREDITNOTETABLENAME]) == 0 &&
+                                    CYDETOR.Data.Convert.ToDecimal(tempSummaryRow["CurrentBalance"]) == 0)
                                 {
                                     tempSummaryRow.Delete();
                                 }
@@ -361,15 +361,15 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                 tempBalanceMainRows = myDsARAnalysisByDocument.Tables[BALANCEMAINTABLENAME].Select("DebtorCode = '" + tempSummaryRow["DebtorCode"].ToString().ToSingleQuoteString() + "'");
                             }
                             if (tempBalanceMainRows.Length == 0 &&
-                                Data.Convert.ToDecimal(tempSummaryRow[BALANCECFTABLENAME]) == 0 &&
-                                Data.Convert.ToDecimal(tempSummaryRow[BALANCEBFTABLENAME]) == 0 &&
-                                Data.Convert.ToDecimal(tempSummaryRow[INVOICETABLENAME]) == 0 &&
-                                Data.Convert.ToDecimal(tempSummaryRow[PAYMENTTABLENAME]) == 0 &&
-                                Data.Convert.ToDecimal(tempSummaryRow[REFUNDTABLENAME]) == 0 &&
-                                Data.Convert.ToDecimal(tempSummaryRow[CONTRATABLENAME]) == 0 &&
-                                Data.Convert.ToDecimal(tempSummaryRow[DEBITNOTETABLENAME]) == 0 &&
-                                Data.Convert.ToDecimal(tempSummaryRow[CREDITNOTETABLENAME]) == 0 &&
-                                Data.Convert.ToDecimal(tempSummaryRow["CurrentBalance"]) == 0)
+                                CYDETOR.Data.Convert.ToDecimal(tempSummaryRow[BALANCECFTABLENAME]) == 0 &&
+                                CYDETOR.Data.Convert.ToDecimal(tempSummaryRow[BALANCEBFTABLENAME]) == 0 &&
+                                CYDETOR.Data.Convert.ToDecimal(tempSummaryRow[INVOICETABLENAME]) == 0 &&
+                                CYDETOR.Data.Convert.ToDecimal(tempSummaryRow[PAYMENTTABLENAME]) == 0 &&
+                                CYDETOR.Data.Convert.ToDecimal(tempSummaryRow[REFUNDTABLENAME]) == 0 &&
+                                CYDETOR.Data.Convert.ToDecimal(tempSummaryRow[CONTRATABLENAME]) == 0 &&
+                                CYDETOR.Data.Convert.ToDecimal(tempSummaryRow[DEBITNOTETABLENAME]) == 0 &&
+                                CYDETOR.Data.Convert.ToDecimal(tempSummaryRow[CREDITNOTETABLENAME]) == 0 &&
+                                CYDETOR.Data.Convert.ToDecimal(tempSummaryRow["CurrentBalance"]) == 0)
                             {
                                 tempSummaryRow.Delete();
                             }
@@ -534,25 +534,25 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                                                 
                                 foreach (DataRow allSubRow in tempSummaryRow)
                                 {
-                                    BalanceBF = BalanceBF + Data.Convert.ToDecimal(allSubRow[BALANCEBFTABLENAME]);
-                                    BalanceCF = BalanceCF + Data.Convert.ToDecimal(allSubRow[BALANCECFTABLENAME]);
-                                    CurrentBalance = CurrentBalance + Data.Convert.ToDecimal(allSubRow["CurrentBalance"]);
-                                    Invoice = Invoice + Data.Convert.ToDecimal(allSubRow[INVOICETABLENAME]);
-                                    Payment = Payment + Data.Convert.ToDecimal(allSubRow[PAYMENTTABLENAME]);
-                                    Refund = Refund + Data.Convert.ToDecimal(allSubRow[REFUNDTABLENAME]);
-                                    Contra = Contra + Data.Convert.ToDecimal(allSubRow[CONTRATABLENAME]);
-                                    CreditNote = CreditNote + Data.Convert.ToDecimal(allSubRow[CREDITNOTETABLENAME]);
-                                    DebitNote = DebitNote + Data.Convert.ToDecimal(allSubRow[DEBITNOTETABLENAME]);
-                                    LocalBalanceBF = LocalBalanceBF + Data.Convert.ToDecimal(allSubRow["LocalBalanceBF"]);
-                                    LocalBalanceCF = LocalBalanceCF + Data.Convert.ToDecimal(allSubRow["LocalBalanceCF"]);
-                                    LocalCurrentBalance = LocalCurrentBalance + Data.Convert.ToDecimal(allSubRow["LocalCurrentBalance"]);
-                                    LocalInvoice = LocalInvoice + Data.Convert.ToDecimal(allSubRow["LocalInvoice"]);
-                                    LocalPayment = LocalPayment + Data.Convert.ToDecimal(allSubRow["LocalPayment"]);
-                                    LocalRefund = LocalRefund + Data.Convert.ToDecimal(allSubRow["LocalRefund"]);
-                                    LocalContra = LocalContra + Data.Convert.ToDecimal(allSubRow["LocalContra"]);
-                                    LocalCreditNote = LocalCreditNote + Data.Convert.ToDecimal(allSubRow["LocalCreditNote"]);
-                                    LocalDebitNote = LocalDebitNote + Data.Convert.ToDecimal(allSubRow["LocalDebitNote"]);
-                                    LocalGainLoss = LocalGainLoss + Data.Convert.ToDecimal(allSubRow[GAINLOSSTABLENAME]);
+                                    BalanceBF = BalanceBF + CYDETOR.Data.Convert.ToDecimal(allSubRow[BALANCEBFTABLENAME]);
+                                    BalanceCF = BalanceCF + CYDETOR.Data.Convert.ToDecimal(allSubRow[BALANCECFTABLENAME]);
+                                    CurrentBalance = CurrentBalance + CYDETOR.Data.Convert.ToDecimal(allSubRow["CurrentBalance"]);
+                                    Invoice = Invoice + CYDETOR.Data.Convert.ToDecimal(allSubRow[INVOICETABLENAME]);
+                                    Payment = Payment + CYDETOR.Data.Convert.ToDecimal(allSubRow[PAYMENTTABLENAME]);
+                                    Refund = Refund + CYDETOR.Data.Convert.ToDecimal(allSubRow[REFUNDTABLENAME]);
+                                    Contra = Contra + CYDETOR.Data.Convert.ToDecimal(allSubRow[CONTRATABLENAME]);
+                                    CreditNote = CreditNote + CYDETOR.Data.Convert.ToDecimal(allSubRow[CREDITNOTETABLENAME]);
+                                    DebitNote = DebitNote + CYDETOR.Data.Convert.ToDecimal(allSubRow[DEBITNOTETABLENAME]);
+                                    LocalBalanceBF = LocalBalanceBF + CYDETOR.Data.Convert.ToDecimal(allSubRow["LocalBalanceBF"]);
+                                    LocalBalanceCF = LocalBalanceCF + CYDETOR.Data.Convert.ToDecimal(allSubRow["LocalBalanceCF"]);
+                                    LocalCurrentBalance = LocalCurrentBalance + CYDETOR.Data.Convert.ToDecimal(allSubRow["LocalCurrentBalance"]);
+                                    LocalInvoice = LocalInvoice + CYDETOR.Data.Convert.ToDecimal(allSubRow["LocalInvoice"]);
+                                    LocalPayment = LocalPayment + CYDETOR.Data.Convert.ToDecimal(allSubRow["LocalPayment"]);
+                                    LocalRefund = LocalRefund + CYDETOR.Data.Convert.ToDecimal(allSubRow["LocalRefund"]);
+                                    LocalContra = LocalContra + CYDETOR.Data.Convert.ToDecimal(allSubRow["LocalContra"]);
+                                    LocalCreditNote = LocalCreditNote + CYDETOR.Data.Convert.ToDecimal(allSubRow["LocalCreditNote"]);
+                                    LocalDebitNote = LocalDebitNote + CYDETOR.Data.Convert.ToDecimal(allSubRow["LocalDebitNote"]);
+                                    LocalGainLoss = LocalGainLoss + CYDETOR.Data.Convert.ToDecimal(allSubRow[GAINLOSSTABLENAME]);
 
                                     // At most one New row is added per group code here.
                                     if (myDsARAnalysisByDocument.Tables[NEWTABLENAME].Select("DebtorCode = '" + SubDebtor.ToString().ToSingleQuoteString() + "'").Length == 0)
@@ -606,7 +606,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                 newSummaryRow[INVOICETABLENAME] = Invoice;
                                 // Each total is read back and a zero is stored as DBNull, matching
                                 // the blank-for-zero rule used for individual debtors.
-                                Invoice = Data.Convert.ToDecimal(newSummaryRow[INVOICETABLENAME]);
+                                Invoice = CYDETOR.Data.Convert.ToDecimal(newSummaryRow[INVOICETABLENAME]);
                                 if (Invoice == 0)
                                 {
                                     newSummaryRow[INVOICETABLENAME] = DBNull.Value;
@@ -616,7 +616,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                     newSummaryRow[INVOICETABLENAME] = Invoice;
                                 }
                                 newSummaryRow[PAYMENTTABLENAME] = Payment;
-                                Payment = Data.Convert.ToDecimal(newSummaryRow[PAYMENTTABLENAME]);
+                                Payment = CYDETOR.Data.Convert.ToDecimal(newSummaryRow[PAYMENTTABLENAME]);
                                 if (Payment == 0)
                                 {
                                     newSummaryRow[PAYMENTTABLENAME] = DBNull.Value;
@@ -626,7 +626,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                     newSummaryRow[PAYMENTTABLENAME] = Payment;
                                 }
                                 newSummaryRow[REFUNDTABLENAME] = Refund;
-                                Refund = Data.Convert.ToDecimal(newSummaryRow[REFUNDTABLENAME]);
+                                Refund = CYDETOR.Data.Convert.ToDecimal(newSummaryRow[REFUNDTABLENAME]);
                                 if (Refund == 0)
                                 {
                                     newSummaryRow[REFUNDTABLENAME] = DBNull.Value;
@@ -636,7 +636,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                     newSummaryRow[REFUNDTABLENAME] = Refund;
                                 }
                                 newSummaryRow[CONTRATABLENAME] = Contra;
-                                Contra = Data.Convert.ToDecimal(newSummaryRow[CONTRATABLENAME]);
+                                Contra = CYDETOR.Data.Convert.ToDecimal(newSummaryRow[CONTRATABLENAME]);
                                 if (Contra == 0)
                                 {
                                     newSummaryRow[CONTRATABLENAME] = DBNull.Value;
@@ -646,7 +646,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                     newSummaryRow[CONTRATABLENAME] = Contra;
                                 }
                                 newSummaryRow[CREDITNOTETABLENAME] = CreditNote;
-                                CreditNote = Data.Convert.ToDecimal(newSummaryRow[CREDITNOTETABLENAME]);
+                                CreditNote = CYDETOR.Data.Convert.ToDecimal(newSummaryRow[CREDITNOTETABLENAME]);
                                 if (CreditNote == 0)
                                 {
                                     newSummaryRow[CREDITNOTETABLENAME] = DBNull.Value;
@@ -656,7 +656,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                     newSummaryRow[CREDITNOTETABLENAME] = CreditNote;
                                 }
                                 newSummaryRow[DEBITNOTETABLENAME] = DebitNote;
-                                DebitNote = Data.Convert.ToDecimal(newSummaryRow[DEBITNOTETABLENAME]);
+                                DebitNote = CYDETOR.Data.Convert.ToDecimal(newSummaryRow[DEBITNOTETABLENAME]);
                                 if (DebitNote == 0)
                                 {
                                     newSummaryRow[DEBITNOTETABLENAME] = DBNull.Value;
@@ -669,7 +669,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                 newSummaryRow["LocalBalanceCF"] = LocalBalanceCF;
                                 newSummaryRow["LocalCurrentBalance"] = LocalCurrentBalance;
                                 newSummaryRow["LocalInvoice"] = LocalInvoice;
-                                LocalInvoice = Data.Convert.ToDecimal(newSummaryRow["LocalInvoice"]);
+                                LocalInvoice = CYDETOR.Data.Convert.ToDecimal(newSummaryRow["LocalInvoice"]);
                                 if (LocalInvoice == 0)
                                 {
                                     newSummaryRow["LocalInvoice"] = DBNull.Value;
@@ -679,7 +679,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                     newSummaryRow["LocalInvoice"] = LocalInvoice;
                                 }
                                 newSummaryRow["LocalPayment"] = LocalPayment;
-                                LocalPayment = Data.Convert.ToDecimal(newSummaryRow["LocalPayment"]);
+                                LocalPayment = CYDETOR.Data.Convert.ToDecimal(newSummaryRow["LocalPayment"]);
                                 if (LocalPayment == 0)
                                 {
                                     newSummaryRow["LocalPayment"] = DBNull.Value;
@@ -689,7 +689,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                     newSummaryRow["LocalPayment"] = LocalPayment;
                                 }
                                 newSummaryRow["LocalRefund"] = LocalRefund;
-                                LocalRefund = Data.Convert.ToDecimal(newSummaryRow["LocalRefund"]);
+                                LocalRefund = CYDETOR.Data.Convert.ToDecimal(newSummaryRow["LocalRefund"]);
                                 if (LocalRefund == 0)
                                 {
                                     newSummaryRow["LocalRefund"] = DBNull.Value;
@@ -699,7 +699,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                     newSummaryRow["LocalRefund"] = LocalRefund;
                                 }
                                 newSummaryRow["LocalContra"] = LocalContra;
-                                LocalContra = Data.Convert.ToDecimal(newSummaryRow["LocalContra"]);
+                                LocalContra = CYDETOR.Data.Convert.ToDecimal(newSummaryRow["LocalContra"]);
                                 if (LocalContra == 0)
                                 {
                                     newSummaryRow["LocalContra"] = DBNull.Value;
@@ -709,7 +709,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                     newSummaryRow["LocalContra"] = LocalContra;
                                 }
                                 newSummaryRow["LocalCreditNote"] = LocalCreditNote;
-                                LocalCreditNote = Data.Convert.ToDecimal(newSummaryRow["LocalCreditNote"]);
+                                LocalCreditNote = CYDETOR.Data.Convert.ToDecimal(newSummaryRow["LocalCreditNote"]);
                                 if (LocalCreditNote == 0)
                                 {
                                     newSummaryRow["LocalCreditNote"] = DBNull.Value;
@@ -719,7 +719,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                     newSummaryRow["LocalCreditNote"] = LocalCreditNote;
                                 }
                                 newSummaryRow["LocalDebitNote"] = LocalDebitNote;
-                                LocalDebitNote = Data.Convert.ToDecimal(newSummaryRow["LocalDebitNote"]);
+                                LocalDebitNote = CYDETOR.Data.Convert.ToDecimal(newSummaryRow["LocalDebitNote"]);
                                 if (LocalDebitNote == 0)
                                 {
                                     newSummaryRow["LocalDebitNote"] = DBNull.Value;
@@ -729,7 +729,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                     newSummaryRow["LocalDebitNote"] = LocalDebitNote;
                                 }
                                 newSummaryRow[GAINLOSSTABLENAME] = LocalGainLoss;
-                                LocalGainLoss = Data.Convert.ToDecimal(newSummaryRow[GAINLOSSTABLENAME]);
+                                LocalGainLoss = CYDETOR.Data.Convert.ToDecimal(newSummaryRow[GAINLOSSTABLENAME]);
                                 if (LocalGainLoss == 0)
                                 {
                                     newSummaryRow[GAINLOSSTABLENAME] = DBNull.Value;
@@ -929,12 +929,12 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     tempRow.BeginEdit();
                     // The opening-balance query can return several rows for one debtor, and these
                     // are summed into the same summary row.
-                    tempRow["LocalBalanceBF"] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(tempRow["LocalBalanceBF"]) + Data.Convert.ToDecimal(Row["LocalBalanceBF"]));
+                    tempRow["LocalBalanceBF"] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(tempRow["LocalBalanceBF"]) + CYDETOR.Data.Convert.ToDecimal(Row["LocalBalanceBF"]));
                     tempRow.EndEdit();
 
                     tempRow.BeginEdit();
-                    tempRow[BALANCEBFTABLENAME] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(tempRow[BALANCEBFTABLENAME]) + Data.Convert.ToDecimal(Row[BALANCEBFTABLENAME]));
-                    tempRow[BALANCECFTABLENAME] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(tempRow[BALANCECFTABLENAME]) + Data.Convert.ToDecimal(Row[BALANCEBFTABLENAME]));
+                    tempRow[BALANCEBFTABLENAME] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(tempRow[BALANCEBFTABLENAME]) + CYDETOR.Data.Convert.ToDecimal(Row[BALANCEBFTABLENAME]));
+                    tempRow[BALANCECFTABLENAME] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(tempRow[BALANCECFTABLENAME]) + CYDETOR.Data.Convert.ToDecimal(Row[BALANCEBFTABLENAME]));
                     tempRow.EndEdit();
                 }
             }
@@ -1133,26 +1133,26 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     // any amount that lowers the balance must already arrive with a negative sign.
                     // For example, BF 100, Invoice 50 and Payment -30 give a closing balance of
                     // 120.
-                    decimal BalanceCF = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(Row[BALANCEBFTABLENAME]) +
-                        Data.Convert.ToDecimal(Row[INVOICETABLENAME]) +
-                        Data.Convert.ToDecimal(Row[PAYMENTTABLENAME]) +
-                        Data.Convert.ToDecimal(Row[REFUNDTABLENAME]) +
-                        Data.Convert.ToDecimal(Row[CREDITNOTETABLENAME]) +
-                        Data.Convert.ToDecimal(Row[DEBITNOTETABLENAME]) +
-                        Data.Convert.ToDecimal(Row[CONTRATABLENAME]));
+                    decimal BalanceCF = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(Row[BALANCEBFTABLENAME]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row[INVOICETABLENAME]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row[PAYMENTTABLENAME]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row[REFUNDTABLENAME]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row[CREDITNOTETABLENAME]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row[DEBITNOTETABLENAME]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row[CONTRATABLENAME]));
                     Row[BALANCECFTABLENAME] = BalanceCF;
 
                     // The current balance is the period movement only, with no opening balance. In
                     // the example above it is 50 - 30 = 20. GainLoss is left out of both
                     // document-currency figures.
-                    Row["CurrentBalance"] =  myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(Row[INVOICETABLENAME]) +
-                        Data.Convert.ToDecimal(Row[PAYMENTTABLENAME]) +
-                        Data.Convert.ToDecimal(Row[REFUNDTABLENAME]) +
-                        Data.Convert.ToDecimal(Row[CREDITNOTETABLENAME]) +
-                        Data.Convert.ToDecimal(Row[DEBITNOTETABLENAME]) +
-                        Data.Convert.ToDecimal(Row[CONTRATABLENAME]));
+                    Row["CurrentBalance"] =  myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(Row[INVOICETABLENAME]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row[PAYMENTTABLENAME]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row[REFUNDTABLENAME]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row[CREDITNOTETABLENAME]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row[DEBITNOTETABLENAME]) +
+                        CYDETOR.Data.Convert.ToDecimal(Row[CONTRATABLENAME]));
                     // A zero current balance is stored as DBNull so it shows blank rather than 0.
-                    decimal CurrentBalance = Data.Convert.ToDecimal(Row["CurrentBalance"]);
+                    decimal CurrentBalance = CYDETOR.Data.Convert.ToDecimal(Row["CurrentBalance"]);
                     if (CurrentBalance == 0)
                     {
                         Row["CurrentBalance"] = DBNull.Value;
@@ -1205,8 +1205,8 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     tempRow.BeginEdit();
                     // Totals are rounded to currency after each addition. A sum that cancels to
                     // zero is then stored as DBNull so the cell shows blank.
-                    tempRow[INVOICETABLENAME] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(tempRow[INVOICETABLENAME]) + Data.Convert.ToDecimal(Row["Total"]));
-                    decimal Invoice = Data.Convert.ToDecimal(tempRow[INVOICETABLENAME]);
+                    tempRow[INVOICETABLENAME] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(tempRow[INVOICETABLENAME]) + CYDETOR.Data.Convert.ToDecimal(Row["Total"]));
+                    decimal Invoice = CYDETOR.Data.Convert.ToDecimal(tempRow[INVOICETABLENAME]);
                     if (Invoice == 0)
                     {
                         tempRow[INVOICETABLENAME] = DBNull.Value;
@@ -1220,9 +1220,9 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     tempRow.BeginEdit();
                     // Local amounts accumulate separately from the document-currency amounts and
                     // are rounded in the same way.
-                    tempRow["LocalInvoice"] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(tempRow["LocalInvoice"]) + Data.Convert.ToDecimal(Row["LocalInvoice"]));
+                    tempRow["LocalInvoice"] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(tempRow["LocalInvoice"]) + CYDETOR.Data.Convert.ToDecimal(Row["LocalInvoice"]));
                     tempRow.EndEdit();
-                    Decimal LocalInvoice = Data.Convert.ToDecimal(tempRow["LocalInvoice"]);
+                    Decimal LocalInvoice = CYDETOR.Data.Convert.ToDecimal(tempRow["LocalInvoice"]);
                     if (LocalInvoice == 0)
                     {
                         tempRow["LocalInvoice"] = DBNull.Value;
@@ -1236,7 +1236,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     tempRow.BeginEdit();
                     // This running closing total is not rounded. CurrentBalanceTable later
                     // replaces it with a rounded figure.
-                    tempRow[BALANCECFTABLENAME] = Data.Convert.ToDecimal(tempRow[BALANCECFTABLENAME]) + Data.Convert.ToDecimal(Row["Total"]);
+                    tempRow[BALANCECFTABLENAME] = CYDETOR.Data.Convert.ToDecimal(tempRow[BALANCECFTABLENAME]) + CYDETOR.Data.Convert.ToDecimal(Row["Total"]);
                     tempRow.EndEdit();
                 }
                 else
@@ -1269,8 +1269,8 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                 if (tempRow != null)
                 {
                     tempRow.BeginEdit();
-                    tempRow[DEBITNOTETABLENAME] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(tempRow[DEBITNOTETABLENAME]) + Data.Convert.ToDecimal(Row["Total"]));
-                    decimal DebitNote = Data.Convert.ToDecimal(tempRow[DEBITNOTETABLENAME]);
+                    tempRow[DEBITNOTETABLENAME] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(tempRow[DEBITNOTETABLENAME]) + CYDETOR.Data.Convert.ToDecimal(Row["Total"]));
+                    decimal DebitNote = CYDETOR.Data.Convert.ToDecimal(tempRow[DEBITNOTETABLENAME]);
                     if (DebitNote == 0)
                     {
                         tempRow[DEBITNOTETABLENAME] = DBNull.Value;
@@ -1282,8 +1282,8 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     tempRow.EndEdit();
 
                     tempRow.BeginEdit();
-                    tempRow["LocalDebitNote"] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(tempRow["LocalDebitNote"]) + Data.Convert.ToDecimal(Row["LocalDebitNote"]));
-                    decimal LocalDebitNote = Data.Convert.ToDecimal(tempRow["LocalDebitNote"]);
+                    tempRow["LocalDebitNote"] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(tempRow["LocalDebitNote"]) + CYDETOR.Data.Convert.ToDecimal(Row["LocalDebitNote"]));
+                    decimal LocalDebitNote = CYDETOR.Data.Convert.ToDecimal(tempRow["LocalDebitNote"]);
                     if (LocalDebitNote == 0)
                     {
                         tempRow["LocalDebitNote"] = DBNull.Value;
@@ -1295,7 +1295,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     tempRow.EndEdit();
 
                     tempRow.BeginEdit();
-                    tempRow[BALANCECFTABLENAME] = Data.Convert.ToDecimal(tempRow[BALANCECFTABLENAME]) + Data.Convert.ToDecimal(Row["Total"]);
+                    tempRow[BALANCECFTABLENAME] = CYDETOR.Data.Convert.ToDecimal(tempRow[BALANCECFTABLENAME]) + CYDETOR.Data.Convert.ToDecimal(Row["Total"]);
                     tempRow.EndEdit();
                 }
                 else
@@ -1326,8 +1326,8 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                 if (tempRow != null)
                 {
                     tempRow.BeginEdit();
-                    tempRow[CREDITNOTETABLENAME] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(tempRow[CREDITNOTETABLENAME]) + Data.Convert.ToDecimal(Row["Total"]));
-                    decimal CreditNote = Data.Convert.ToDecimal(tempRow[CREDITNOTETABLENAME]);
+                    tempRow[CREDITNOTETABLENAME] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(tempRow[CREDITNOTETABLENAME]) + CYDETOR.Data.Convert.ToDecimal(Row["Total"]));
+                    decimal CreditNote = CYDETOR.Data.Convert.ToDecimal(tempRow[CREDITNOTETABLENAME]);
                     if (CreditNote == 0)
                     {
                         tempRow[CREDITNOTETABLENAME] = DBNull.Value;
@@ -1339,8 +1339,8 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     tempRow.EndEdit();
 
                     tempRow.BeginEdit();
-                    tempRow["LocalCreditNote"] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(tempRow["LocalCreditNote"]) + Data.Convert.ToDecimal(Row["LocalCreditNote"]));
-                    decimal LocalCreditNote = Data.Convert.ToDecimal(tempRow["LocalCreditNote"]);
+                    tempRow["LocalCreditNote"] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(tempRow["LocalCreditNote"]) + CYDETOR.Data.Convert.ToDecimal(Row["LocalCreditNote"]));
+                    decimal LocalCreditNote = CYDETOR.Data.Convert.ToDecimal(tempRow["LocalCreditNote"]);
                     if (LocalCreditNote == 0)
                     {
                         tempRow["LocalCreditNote"] = DBNull.Value;
@@ -1352,7 +1352,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     tempRow.EndEdit();
 
                     tempRow.BeginEdit();
-                    tempRow[BALANCECFTABLENAME] = Data.Convert.ToDecimal(tempRow[BALANCECFTABLENAME]) + Data.Convert.ToDecimal(Row["Total"]);
+                    tempRow[BALANCECFTABLENAME] = CYDETOR.Data.Convert.ToDecimal(tempRow[BALANCECFTABLENAME]) + CYDETOR.Data.Convert.ToDecimal(Row["Total"]);
                     tempRow.EndEdit();
                 }
                 else
@@ -1383,8 +1383,8 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                 if (tempRow != null)
                 {
                     tempRow.BeginEdit();
-                    tempRow[PAYMENTTABLENAME] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(tempRow[PAYMENTTABLENAME]) + Data.Convert.ToDecimal(Row["Total"]));
-                    decimal Payment = Data.Convert.ToDecimal(tempRow[PAYMENTTABLENAME]);
+                    tempRow[PAYMENTTABLENAME] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(tempRow[PAYMENTTABLENAME]) + CYDETOR.Data.Convert.ToDecimal(Row["Total"]));
+                    decimal Payment = CYDETOR.Data.Convert.ToDecimal(tempRow[PAYMENTTABLENAME]);
                     if (Payment == 0)
                     {
                         tempRow[PAYMENTTABLENAME] = DBNull.Value;
@@ -1396,8 +1396,8 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     tempRow.EndEdit();
 
                     tempRow.BeginEdit();
-                    tempRow["LocalPayment"] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(tempRow["LocalPayment"]) + Data.Convert.ToDecimal(Row["LocalPayment"]));
-                    decimal LocalPayment = Data.Convert.ToDecimal(tempRow["LocalPayment"]);
+                    tempRow["LocalPayment"] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(tempRow["LocalPayment"]) + CYDETOR.Data.Convert.ToDecimal(Row["LocalPayment"]));
+                    decimal LocalPayment = CYDETOR.Data.Convert.ToDecimal(tempRow["LocalPayment"]);
                     if (LocalPayment == 0)
                     {
                         tempRow["LocalPayment"] = DBNull.Value;
@@ -1409,7 +1409,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     tempRow.EndEdit();
 
                     tempRow.BeginEdit();
-                    tempRow[BALANCECFTABLENAME] = Data.Convert.ToDecimal(tempRow[BALANCECFTABLENAME]) + Data.Convert.ToDecimal(Row["Total"]);
+                    tempRow[BALANCECFTABLENAME] = CYDETOR.Data.Convert.ToDecimal(tempRow[BALANCECFTABLENAME]) + CYDETOR.Data.Convert.ToDecimal(Row["Total"]);
                     tempRow.EndEdit();
                 }
                 else
@@ -1440,8 +1440,8 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                 if (tempRow != null)
                 {
                     tempRow.BeginEdit();
-                    tempRow[REFUNDTABLENAME] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(tempRow[REFUNDTABLENAME]) + Data.Convert.ToDecimal(Row["Total"]));
-                    decimal Refund = Data.Convert.ToDecimal(tempRow[REFUNDTABLENAME]);
+                    tempRow[REFUNDTABLENAME] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(tempRow[REFUNDTABLENAME]) + CYDETOR.Data.Convert.ToDecimal(Row["Total"]));
+                    decimal Refund = CYDETOR.Data.Convert.ToDecimal(tempRow[REFUNDTABLENAME]);
                     if (Refund == 0)
                     {
                         tempRow[REFUNDTABLENAME] = DBNull.Value;
@@ -1453,8 +1453,8 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     tempRow.EndEdit();
 
                     tempRow.BeginEdit();
-                    tempRow["LocalRefund"] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(tempRow["LocalRefund"]) + Data.Convert.ToDecimal(Row["LocalRefund"]));
-                    decimal LocalRefund = Data.Convert.ToDecimal(tempRow["LocalRefund"]);
+                    tempRow["LocalRefund"] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(tempRow["LocalRefund"]) + CYDETOR.Data.Convert.ToDecimal(Row["LocalRefund"]));
+                    decimal LocalRefund = CYDETOR.Data.Convert.ToDecimal(tempRow["LocalRefund"]);
                     if (LocalRefund == 0)
                     {
                         tempRow["LocalRefund"] = DBNull.Value;
@@ -1466,7 +1466,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     tempRow.EndEdit();
 
                     tempRow.BeginEdit();
-                    tempRow[BALANCECFTABLENAME] = Data.Convert.ToDecimal(tempRow[BALANCECFTABLENAME]) + Data.Convert.ToDecimal(Row["Total"]);
+                    tempRow[BALANCECFTABLENAME] = CYDETOR.Data.Convert.ToDecimal(tempRow[BALANCECFTABLENAME]) + CYDETOR.Data.Convert.ToDecimal(Row["Total"]);
                     tempRow.EndEdit();
                 }
                 else
@@ -1497,8 +1497,8 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                 if (tempRow != null)
                 {
                     tempRow.BeginEdit();
-                    tempRow[CONTRATABLENAME] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(tempRow[CONTRATABLENAME]) + Data.Convert.ToDecimal(Row["Total"]));
-                    decimal Contra = Data.Convert.ToDecimal(tempRow[CONTRATABLENAME]);
+                    tempRow[CONTRATABLENAME] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(tempRow[CONTRATABLENAME]) + CYDETOR.Data.Convert.ToDecimal(Row["Total"]));
+                    decimal Contra = CYDETOR.Data.Convert.ToDecimal(tempRow[CONTRATABLENAME]);
                     if (Contra == 0)
                     {
                         tempRow[CONTRATABLENAME] = DBNull.Value;
@@ -1510,8 +1510,8 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     tempRow.EndEdit();
 
                     tempRow.BeginEdit();
-                    tempRow["LocalContra"] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(tempRow["LocalContra"]) + Data.Convert.ToDecimal(Row["LocalContra"]));
-                    decimal LocalContra = Data.Convert.ToDecimal(tempRow["LocalContra"]);
+                    tempRow["LocalContra"] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(tempRow["LocalContra"]) + CYDETOR.Data.Convert.ToDecimal(Row["LocalContra"]));
+                    decimal LocalContra = CYDETOR.Data.Convert.ToDecimal(tempRow["LocalContra"]);
                     if (LocalContra == 0)
                     {
                         tempRow["LocalContra"] = DBNull.Value;
@@ -1523,7 +1523,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     tempRow.EndEdit();
 
                     tempRow.BeginEdit();
-                    tempRow[BALANCECFTABLENAME] = Data.Convert.ToDecimal(tempRow[BALANCECFTABLENAME]) + Data.Convert.ToDecimal(Row["Total"]);
+                    tempRow[BALANCECFTABLENAME] = CYDETOR.Data.Convert.ToDecimal(tempRow[BALANCECFTABLENAME]) + CYDETOR.Data.Convert.ToDecimal(Row["Total"]);
                     tempRow.EndEdit();
                 }
                 else
@@ -1554,8 +1554,8 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                 if (tempRow != null)
                 {
                     tempRow.BeginEdit();
-                    tempRow[GAINLOSSTABLENAME] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(tempRow[GAINLOSSTABLENAME]) + Data.Convert.ToDecimal(Row[GAINLOSSTABLENAME]));
-                    decimal GainLoss = Data.Convert.ToDecimal(tempRow[GAINLOSSTABLENAME]);
+                    tempRow[GAINLOSSTABLENAME] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(tempRow[GAINLOSSTABLENAME]) + CYDETOR.Data.Convert.ToDecimal(Row[GAINLOSSTABLENAME]));
+                    decimal GainLoss = CYDETOR.Data.Convert.ToDecimal(tempRow[GAINLOSSTABLENAME]);
                     if (GainLoss == 0)
                     {
                         tempRow[GAINLOSSTABLENAME] = DBNull.Value;
@@ -1569,7 +1569,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                     tempRow.BeginEdit();
                     // The closing balance takes the row's Total column, while the GainLoss column
                     // above takes the row's GainLoss value.
-                    tempRow[BALANCECFTABLENAME] = Data.Convert.ToDecimal(tempRow[BALANCECFTABLENAME]) + Data.Convert.ToDecimal(Row["Total"]);
+                    tempRow[BALANCECFTABLENAME] = CYDETOR.Data.Convert.ToDecimal(tempRow[BALANCECFTABLENAME]) + CYDETOR.Data.Convert.ToDecimal(Row["Total"]);
                     tempRow.EndEdit();
                 }
                 else

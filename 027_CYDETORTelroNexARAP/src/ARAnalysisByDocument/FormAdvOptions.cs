@@ -57,7 +57,7 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument {
 
         public FormAdvOptions(DBSetting dbSetting, ARAnalysisByDocumentFormHelper myFormHelper) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
             myModuleControl = ModuleControl.GetOrCreate(myDBSetting);
             myARAnalysisByDocumentHelper = myFormHelper;

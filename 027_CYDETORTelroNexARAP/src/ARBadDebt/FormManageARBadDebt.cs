@@ -92,7 +92,7 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt {
         /// </summary>
         public FormManageARBadDebt(DBSetting dbSetting){
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myCommand = ARBadDebtCommand.Create(myDBSetting);

@@ -8,7 +8,6 @@ using System.Drawing.Drawing2D;
 using System.Windows;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.Filter;
 using DevExpress.XtraReports.UI;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;

@@ -15,7 +15,6 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.RegistryID.CommandFormStartupID;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Stock.Item;
-using CYDETOR.TelroNex.Stock.ItemGroup;
 using CYDETOR.TelroNex.Tax;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Help;

@@ -338,9 +338,9 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             this.myFiscalYear = FiscalYear.GetOrCreate(dbSetting);
             this.myReg = DBRegistry.Create(dbSetting);            
             this.InitializeComponent();
-            // FormUtils.AfterInitializeComponent runs straight after the designer code and before
+            // System.Windows.Forms.FormUtils.AfterInitializeComponent runs straight after the designer code and before
             // the controls get their DB settings.
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // The note editor and the preview and print buttons need the DB setting before they
             // are used.

@@ -27,6 +27,7 @@ using DevExpress.XtraBars;
 
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.LicenseControl;
+using MRUHelper = CYDETOR.TelroNex.XtraUtils.MRUHelper;
 
 namespace CYDETOR.TelroNex.ARAP.ARCN {
 	/// <summary>

@@ -66,7 +66,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 			myTaxTypeLookupEditBuilder = new TaxTypeLookupEditBuilder();
 
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // The editors are prefilled from the focused line, not from every selected line.
             DataRow rowData = myGrid.GetDataRow(myGrid.FocusedRowHandle);

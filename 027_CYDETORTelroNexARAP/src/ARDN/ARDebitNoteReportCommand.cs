@@ -417,7 +417,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 			info.Subject = string.Format("{0} {1}, dated {2}, for {3}",
 				TelroNex.Document.DocumentType.ToLocalizedString("RD"),
 				dr["DocNo"].ToString(),
-				TelroNex.Settings.GeneralSetting.GetOrCreate(dbSetting).FormatDate(Data.Convert.ToDateTime(dr["DocDate"])),
+				TelroNex.Settings.GeneralSetting.GetOrCreate(dbSetting).FormatDate(CYDETOR.Data.Convert.ToDateTime(dr["DocDate"])),
 				dr["Name"].ToString());
 			string filename = string.Format("{0} {1} for {2}", TelroNex.Document.DocumentType.ToLocalizedString("RD"), dr["DocNo"].ToString(), dr["Name"].ToString());
 			// The filename carries the debtor name and document number, which may hold characters

@@ -147,7 +147,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 								DataRow[] rows = resultDataTable.Select(string.Format("{0} = true", checkEditColumnName));
 								selectedList = new long[rows.Length];
 								for (int i = 0; i < rows.Length; i++)
-									selectedList[i] = Data.Convert.ToInt64(rows[i]["DocKey"]);
+									selectedList[i] = CYDETOR.Data.Convert.ToInt64(rows[i]["DocKey"]);
 							}
 						}
 					}
@@ -274,7 +274,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 							DataRow[] rows = resultDataTable.Select(string.Format("{0} = true", checkEditColumnName));
 							selectedList = new long[rows.Length];
 							for (int i = 0; i < rows.Length; i++)
-								selectedList[i] = Data.Convert.ToInt64(rows[i]["DocKey"]);
+								selectedList[i] = CYDETOR.Data.Convert.ToInt64(rows[i]["DocKey"]);
 						}
 					}
 				}
@@ -478,7 +478,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 		/// </summary>
 		private void RearrangeDebitAndCreditRow(DataRow r, string drColName, string crColName)
 		{
-			decimal balance = Data.Convert.ToDecimal(r[drColName]) - Data.Convert.ToDecimal(r[crColName]);
+			decimal balance = CYDETOR.Data.Convert.ToDecimal(r[drColName]) - CYDETOR.Data.Convert.ToDecimal(r[crColName]);
 			if (balance > 0)
 			{
 				r[drColName] = balance;

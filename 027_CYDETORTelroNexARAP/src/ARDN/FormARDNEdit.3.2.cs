@@ -38,39 +38,39 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
         private void BindDataControls()
         {
             DataTable dt = myDN.ARDNTable;
-            Utils.Bind(lookUpEditDebtorCode, dt, "DebtorCode");
-            Utils.Bind(lookUpEditJournalType, dt, "JournalType");
-            Utils.Bind(lookUpEditDNType, dt, "DNType");
-            Utils.Bind(textEditRef, dt, "Ref");
-            Utils.Bind(lookUpEditAgent, dt, "SalesAgent");
-            Utils.Bind(labelCurrencyCode, dt, "CurrencyCode");
-            Utils.Bind(textEditCurrencyRate, dt, "CurrencyRate");
-            Utils.Bind(textEditToTaxCurrencyRate, dt, "ToTaxCurrencyRate");
-            Utils.Bind(textEditDocNo, dt, "DocNo");
-            Utils.Bind(dateEditDocDate, dt, "DocDate");
-            Utils.Bind(lookUpEditDisplayTerm, dt, "DisplayTerm");
-            Utils.Bind(txtDueDate, dt, "DueDate");
-            Utils.Bind(txtTotal, dt, "Total2");
-            Utils.Bind(txtTax, dt, "Tax");
-            Utils.Bind(txtNetTotal, dt, "NetTotal");
+            CYDETOR.Controls.Utils.Bind(lookUpEditDebtorCode, dt, "DebtorCode");
+            CYDETOR.Controls.Utils.Bind(lookUpEditJournalType, dt, "JournalType");
+            CYDETOR.Controls.Utils.Bind(lookUpEditDNType, dt, "DNType");
+            CYDETOR.Controls.Utils.Bind(textEditRef, dt, "Ref");
+            CYDETOR.Controls.Utils.Bind(lookUpEditAgent, dt, "SalesAgent");
+            CYDETOR.Controls.Utils.Bind(labelCurrencyCode, dt, "CurrencyCode");
+            CYDETOR.Controls.Utils.Bind(textEditCurrencyRate, dt, "CurrencyRate");
+            CYDETOR.Controls.Utils.Bind(textEditToTaxCurrencyRate, dt, "ToTaxCurrencyRate");
+            CYDETOR.Controls.Utils.Bind(textEditDocNo, dt, "DocNo");
+            CYDETOR.Controls.Utils.Bind(dateEditDocDate, dt, "DocDate");
+            CYDETOR.Controls.Utils.Bind(lookUpEditDisplayTerm, dt, "DisplayTerm");
+            CYDETOR.Controls.Utils.Bind(txtDueDate, dt, "DueDate");
+            CYDETOR.Controls.Utils.Bind(txtTotal, dt, "Total2");
+            CYDETOR.Controls.Utils.Bind(txtTax, dt, "Tax");
+            CYDETOR.Controls.Utils.Bind(txtNetTotal, dt, "NetTotal");
 
-            Utils.Bind(txtLocalTotal, dt, "LocalTotal2");
-            Utils.Bind(txtLocalTax, dt, "LocalTax");
-            Utils.Bind(txtLocalNetTotal, dt, "LocalNetTotal");
+            CYDETOR.Controls.Utils.Bind(txtLocalTotal, dt, "LocalTotal2");
+            CYDETOR.Controls.Utils.Bind(txtLocalTax, dt, "LocalTax");
+            CYDETOR.Controls.Utils.Bind(txtLocalNetTotal, dt, "LocalNetTotal");
 
-            Utils.Bind(textEditDescription, dt, "Description");
-            Utils.Bind(txtOutstanding, dt, "Outstanding");
-            Utils.Bind(externalLinkBox1, dt, "ExternalLink");
-            Utils.Bind(memoEditNote, dt, "Note");
+            CYDETOR.Controls.Utils.Bind(textEditDescription, dt, "Description");
+            CYDETOR.Controls.Utils.Bind(txtOutstanding, dt, "Outstanding");
+            CYDETOR.Controls.Utils.Bind(externalLinkBox1, dt, "ExternalLink");
+            CYDETOR.Controls.Utils.Bind(memoEditNote, dt, "Note");
 
-            Utils.Bind(checkEditIsJournal, dt, "IsJournal");
-            Utils.Bind(textEditRefNo2, dt, "RefNo2");
-            Utils.Bind(textEditTaxDocNo, dt, "TaxDocNo");
-            Utils.Bind(textEditOurInvoiceNo, dt, "OurInvoiceNo");
-            Utils.Bind(textEditReason, dt, "Reason");
+            CYDETOR.Controls.Utils.Bind(checkEditIsJournal, dt, "IsJournal");
+            CYDETOR.Controls.Utils.Bind(textEditRefNo2, dt, "RefNo2");
+            CYDETOR.Controls.Utils.Bind(textEditTaxDocNo, dt, "TaxDocNo");
+            CYDETOR.Controls.Utils.Bind(textEditOurInvoiceNo, dt, "OurInvoiceNo");
+            CYDETOR.Controls.Utils.Bind(textEditReason, dt, "Reason");
            
-            Utils.Bind(ckEdtInclusiveTax, dt, "InclusiveTax");
-            Utils.Bind(txtTaxableAmt, dt, "TaxableAmt");
+            CYDETOR.Controls.Utils.Bind(ckEdtInclusiveTax, dt, "InclusiveTax");
+            CYDETOR.Controls.Utils.Bind(txtTaxableAmt, dt, "TaxableAmt");
           
 
             UDFUtil udfUtil = new UDFUtil(myDBSetting);

@@ -19,36 +19,36 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 		{
 			DataTable table = myDN.ARDNTable;
 
-			Utils.Bind(lookUpEditDebtorCode, table, ARDNTable._DebtorCode);
-			Utils.Bind(lookUpEditJournalType, table, ARDNTable._JournalType);
-			Utils.Bind(lookUpEditDNType, table, ARDNTable._DNType);
-			Utils.Bind(textEditRef, table, ARDNTable._Ref);
-			Utils.Bind(lookUpEditAgent, table, ARDNTable._SalesAgent);
-			Utils.Bind(labelCurrencyCode, table, ARDNTable._CurrencyCode);
-			Utils.Bind(textEditCurrencyRate, table, ARDNTable._CurrencyRate);
-			Utils.Bind(textEditToTaxCurrencyRate, table, ARDNTable._ToTaxCurrencyRate);
-			Utils.Bind(textEditDocNo, table, ARDNTable._DocNo);
-			Utils.Bind(dateEditDocDate, table, ARDNTable._DocDate);
-			Utils.Bind(lookUpEditDisplayTerm, table, ARDNTable._DisplayTerm);
-			Utils.Bind(txtDueDate, table, ARDNTable._DueDate);
-			Utils.Bind(txtTotal, table, ARDNTable._Total2);
-			Utils.Bind(txtTax, table, ARDNTable._Tax);
-			Utils.Bind(txtNetTotal, table, ARDNTable._NetTotal);
-			Utils.Bind(txtLocalTotal, table, ARDNTable._LocalTotal2);
-			Utils.Bind(txtLocalTax, table, ARDNTable._LocalTax);
-			Utils.Bind(txtLocalNetTotal, table, ARDNTable._LocalNetTotal);
-			Utils.Bind(textEditDescription, table, ARDNTable._Description);
-			Utils.Bind(txtOutstanding, table, ARDNTable._Outstanding);
-			Utils.Bind(externalLinkBox1, table, ARDNTable._ExternalLink);
-			Utils.Bind(memoEditNote, table, ARDNTable._Note);
-			Utils.Bind(checkEditIsJournal, table, ARDNTable._IsJournal);
-			Utils.Bind(textEditRefNo2, table, ARDNTable._RefNo2);
-			Utils.Bind(textEditTaxDocNo, table, ARDNTable._TaxDocNo);
-			Utils.Bind(textEditOurInvoiceNo, table, ARDNTable._OurInvoiceNo);
-			Utils.Bind(textEditReason, table, ARDNTable._Reason);
+			CYDETOR.Controls.Utils.Bind(lookUpEditDebtorCode, table, ARDNTable._DebtorCode);
+			CYDETOR.Controls.Utils.Bind(lookUpEditJournalType, table, ARDNTable._JournalType);
+			CYDETOR.Controls.Utils.Bind(lookUpEditDNType, table, ARDNTable._DNType);
+			CYDETOR.Controls.Utils.Bind(textEditRef, table, ARDNTable._Ref);
+			CYDETOR.Controls.Utils.Bind(lookUpEditAgent, table, ARDNTable._SalesAgent);
+			CYDETOR.Controls.Utils.Bind(labelCurrencyCode, table, ARDNTable._CurrencyCode);
+			CYDETOR.Controls.Utils.Bind(textEditCurrencyRate, table, ARDNTable._CurrencyRate);
+			CYDETOR.Controls.Utils.Bind(textEditToTaxCurrencyRate, table, ARDNTable._ToTaxCurrencyRate);
+			CYDETOR.Controls.Utils.Bind(textEditDocNo, table, ARDNTable._DocNo);
+			CYDETOR.Controls.Utils.Bind(dateEditDocDate, table, ARDNTable._DocDate);
+			CYDETOR.Controls.Utils.Bind(lookUpEditDisplayTerm, table, ARDNTable._DisplayTerm);
+			CYDETOR.Controls.Utils.Bind(txtDueDate, table, ARDNTable._DueDate);
+			CYDETOR.Controls.Utils.Bind(txtTotal, table, ARDNTable._Total2);
+			CYDETOR.Controls.Utils.Bind(txtTax, table, ARDNTable._Tax);
+			CYDETOR.Controls.Utils.Bind(txtNetTotal, table, ARDNTable._NetTotal);
+			CYDETOR.Controls.Utils.Bind(txtLocalTotal, table, ARDNTable._LocalTotal2);
+			CYDETOR.Controls.Utils.Bind(txtLocalTax, table, ARDNTable._LocalTax);
+			CYDETOR.Controls.Utils.Bind(txtLocalNetTotal, table, ARDNTable._LocalNetTotal);
+			CYDETOR.Controls.Utils.Bind(textEditDescription, table, ARDNTable._Description);
+			CYDETOR.Controls.Utils.Bind(txtOutstanding, table, ARDNTable._Outstanding);
+			CYDETOR.Controls.Utils.Bind(externalLinkBox1, table, ARDNTable._ExternalLink);
+			CYDETOR.Controls.Utils.Bind(memoEditNote, table, ARDNTable._Note);
+			CYDETOR.Controls.Utils.Bind(checkEditIsJournal, table, ARDNTable._IsJournal);
+			CYDETOR.Controls.Utils.Bind(textEditRefNo2, table, ARDNTable._RefNo2);
+			CYDETOR.Controls.Utils.Bind(textEditTaxDocNo, table, ARDNTable._TaxDocNo);
+			CYDETOR.Controls.Utils.Bind(textEditOurInvoiceNo, table, ARDNTable._OurInvoiceNo);
+			CYDETOR.Controls.Utils.Bind(textEditReason, table, ARDNTable._Reason);
 
-			Utils.Bind(ckEdtInclusiveTax, table, ARDNTable._InclusiveTax);
-			Utils.Bind(txtTaxableAmt, table, ARDNTable._TaxableAmt);
+			CYDETOR.Controls.Utils.Bind(ckEdtInclusiveTax, table, ARDNTable._InclusiveTax);
+			CYDETOR.Controls.Utils.Bind(txtTaxableAmt, table, ARDNTable._TaxableAmt);
 
 			// UDF Panel ==========================================================
 			TelroNex.UDF.UDFUtil udfUtil = new TelroNex.UDF.UDFUtil(myDBSetting);

@@ -72,11 +72,11 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                 // opens the row's own document by its Type and DocKey.
                 if (gvBadDebtRecovery.FocusedColumn == gridColumnBadDebtRecoveryNo)
                 {
-                    GoToDocument("JE", Data.Convert.ToInt64(dataRow["BadDebtRecoveryDocKey"]));
+                    GoToDocument("JE", CYDETOR.Data.Convert.ToInt64(dataRow["BadDebtRecoveryDocKey"]));
                 }
                 else
                 {
-                    GoToDocument(dataRow["Type"].ToString(), Data.Convert.ToInt64(dataRow["DocKey"]));
+                    GoToDocument(dataRow["Type"].ToString(), CYDETOR.Data.Convert.ToInt64(dataRow["DocKey"]));
                 }        
             }
         }
@@ -90,12 +90,12 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
         {
             // Converts a value laid out at 96 DPI to the form's scale, e.g. width 120 and x 100
             // give 125. Math.Round rounds halves to even, so x 2 gives 2.5 and then 2.
-            return Data.Convert.ToInt32(Math.Round(AutoScaleDimensions.Width * x / 96f));
+            return CYDETOR.Data.Convert.ToInt32(Math.Round(AutoScaleDimensions.Width * x / 96f));
         }
 
         int CalcNewY(int y)
         {
-            return Data.Convert.ToInt32(Math.Round(AutoScaleDimensions.Height * y / 96f));
+            return CYDETOR.Data.Convert.ToInt32(Math.Round(AutoScaleDimensions.Height * y / 96f));
         }
 
 		protected override void Dispose( bool disposing )

@@ -255,7 +255,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 			this.myScriptObject = CYDETOR.TelroNex.Scripting.ScriptManager.CreateObject(dbSetting, "ARDN");
 
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			// These controls need the database setting before they load data or reports.
 			memoEditNote.SetDBSetting(myDBSetting);

@@ -250,7 +250,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
             // The controls used below are created by InitializeComponent, so these calls must stay
             // after it.
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.memoEditNote.SetDBSetting(this.myDBSetting);
             this.btnPreview.SetDBSetting(this.myDBSetting);
             this.btnPrint.SetDBSetting(this.myDBSetting);

@@ -74,7 +74,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
             this.myTaxTypeLookupEditBuilder = new TaxTypeLookupEditBuilder();
 
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // The editors are pre-filled from the focused row so the user starts from its values.
             // With no focused row, they stay empty.

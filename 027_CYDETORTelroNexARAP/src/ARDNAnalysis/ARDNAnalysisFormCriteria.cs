@@ -186,10 +186,10 @@ namespace CYDETOR.TelroNex.ARAP.ARDNAnalysis
             // The local currency option is listed only when multi-currency is enabled.
             if (ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiCurrency.Enable)
             {
-                tmpConditionList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), myShowInLocalCurrency));
+                tmpConditionList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), myShowInLocalCurrency));
             }
 
-            tmpConditionList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowTotalWithTaxAmount), myShowTotalWithTax));
+            tmpConditionList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowTotalWithTaxAmount), myShowTotalWithTax));
 
             return tmpConditionList;
         }

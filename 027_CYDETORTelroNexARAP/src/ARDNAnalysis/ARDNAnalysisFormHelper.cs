@@ -267,7 +267,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDNAnalysis
                 {
                     if (Criteria.SortBy == ListingSortByOption.DocDate)
                     {
-                        DateTime datetime = Data.Convert.ToDateTime(row1["DocDate"]);
+                        DateTime datetime = CYDETOR.Data.Convert.ToDateTime(row1["DocDate"]);
                         // The yyyyMMdd format makes a text sort match date order, for example
                         // 20240105 before 20241201.
                         string docdate = datetime.ToString("yyyyMMdd");
@@ -313,7 +313,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDNAnalysis
                     row1["GroupIDName"] = Localizer.GetString(ARAnalysisGroupByOption2.DebtorCode) + ":";
                     row1["GroupIDDescription"] = row1["DebtorCompanyName"].ToString();
 
-                    DateTime datetime = Data.Convert.ToDateTime(row1["DocDate"]);
+                    DateTime datetime = CYDETOR.Data.Convert.ToDateTime(row1["DocDate"]);
                     string docdate = datetime.ToString("yyyyMMdd");
                     row1["SortID"] = docdate;
 

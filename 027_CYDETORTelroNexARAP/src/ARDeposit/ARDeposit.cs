@@ -970,7 +970,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
 	public class BeforePreviewDocumentEventArgs 
 	{
 		#region Private Fields
-		private Report.EmailAndFaxInfo myEmailAndFaxInfo;
+		private TelroNex.Report.EmailAndFaxInfo myEmailAndFaxInfo;
 		private long myDocKey;
 		/// <summary>
 		/// Print, preview and export are all allowed unless a handler turns them off.
@@ -981,7 +981,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
 		#endregion
 
 		#region Constructor
-		public BeforePreviewDocumentEventArgs (Report.EmailAndFaxInfo emailAndFaxInfo, long docKey) 
+		public BeforePreviewDocumentEventArgs (TelroNex.Report.EmailAndFaxInfo emailAndFaxInfo, long docKey) 
 		{
 			myEmailAndFaxInfo = emailAndFaxInfo;
 			myDocKey = docKey;
@@ -989,7 +989,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
 		#endregion
 
 		#region Public Properties
-		public Report.EmailAndFaxInfo EmailAndFaxInfo 
+		public TelroNex.Report.EmailAndFaxInfo EmailAndFaxInfo 
 		{
 			get {return myEmailAndFaxInfo;}
 		}

@@ -112,7 +112,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
         {            
 			InitializeComponent();
 			
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			
 			this.myDBSetting = dbSetting;            			
             this.myARDepositCmd = ARDepositCommand.Create(this.myDBSetting);

@@ -294,7 +294,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
             // Designer controls must exist before anything below touches them. The settings, the
             // MRU helper, the lookups and the data binding all reach into these controls.
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.myDBSetting = dbSetting;
             this.myEditOption = editOption;

@@ -16,7 +16,6 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
-using CYDETOR.TelroNex.Common.ExternalLink;
 using CYDETOR.Application;
 
 namespace CYDETOR.TelroNex.ARAP.ARDeposit

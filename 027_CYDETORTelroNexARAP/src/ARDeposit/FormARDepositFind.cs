@@ -102,7 +102,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
         public FormARDepositFind(ARDepositCommand ARDepositCmd)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             base.Icon = CYDETOR.TelroNex.Application.Icon;
             this.myInSearch = false;
             this.mySearchDataTable = new DataTable();

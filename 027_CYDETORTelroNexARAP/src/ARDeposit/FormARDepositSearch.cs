@@ -50,7 +50,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = TelroNex.Application.Icon;
             myInSearch = false;
             mySearchDataTable = new DataTable();
@@ -138,7 +138,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
                 {
                     DataRow row = gridViewARDeposit.GetDataRow(gridViewARDeposit.FocusedRowHandle);
                     mySelectedDocKeys = new long[1];
-                    mySelectedDocKeys[0] = Data.Convert.ToInt64(row["DocKey"]);
+                    mySelectedDocKeys[0] = CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
                 }
                 else
                 {
@@ -169,7 +169,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
             mySelectedDocNos = "";
             foreach (DataRow row in rows)
             {
-                mySelectedDocKeys[i++] = Data.Convert.ToInt64(row["DocKey"]);
+                mySelectedDocKeys[i++] = CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
                 if (mySelectedDocNos.Length != 0)
                     mySelectedDocNos += ", ";
                 // Builds a quoted, comma-separated list. For example, ticked rows D1 and D2 give

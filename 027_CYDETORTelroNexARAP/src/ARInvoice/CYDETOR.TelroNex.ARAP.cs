@@ -94,7 +94,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
                     // This only touches lines whose account is in local currency and whose rate
                     // differs from the invoice rate. It is meant to follow a change of the invoice
                     // CurrencyRate without recomputing foreign account lines.
-                    if ((salesAccCurrencyCode == myInvoice.GeneralSetting.LocalCurrencyCode) && (Data.Convert.ToDecimal(dtlRow["ToAccountRate"]) != myInvoice.CurrencyRate))
+                    if ((salesAccCurrencyCode == myInvoice.GeneralSetting.LocalCurrencyCode) && (CYDETOR.Data.Convert.ToDecimal(dtlRow["ToAccountRate"]) != myInvoice.CurrencyRate))
                     {
                         dtlRow["ToAccountRate"] = myInvoice.CurrencyRate;
                         dtlRow.EndEdit();
@@ -130,7 +130,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
                 }
 
                 string toCurrencyCode = myInvoice.CurrencyCode;
-                decimal inputRate = Data.Convert.ToDecimal(e.Value);
+                decimal inputRate = CYDETOR.Data.Convert.ToDecimal(e.Value);
                 // The typed rate is kept unless the account currency forces it. Same currency as
                 // the invoice gives 1, local currency gives the invoice rate. Otherwise a zero or
                 // negative entry is replaced by the bank cross rate.
@@ -191,10 +191,10 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
                 else if (e.Column.FieldName == "Amount")
                 {
                     DataRow dataRow = gridView1.GetDataRow(e.RowHandle);
-                    decimal knockOffAmount = Data.Convert.ToDecimal(dataRow["KnockOffAmount"]);
+                    decimal knockOffAmount = CYDETOR.Data.Convert.ToDecimal(dataRow["KnockOffAmount"]);
                     // Net amount below the already knocked-off amount only triggers a warning, and
                     // the value is kept.
-                    if (Data.Convert.ToDecimal(dataRow["NetAmount"]) < knockOffAmount)
+                    if (CYDETOR.Data.Convert.ToDecimal(dataRow["NetAmount"]) < knockOffAmount)
                     {
                         AppMessage.ShowMessage(this, Localizer.GetString(ARAPStringId.ShowMsg_NetAmountLessThanKnockoffAmount));
                     }
@@ -209,7 +209,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
             {
                 // Project and department cannot be edited on a line that has been partly knocked
                 // off.
-                if (Data.Convert.ToDecimal(gridView1.GetDataRow(this.gridView1.FocusedRowHandle)["KnockOffAmount"]) > 0m)
+                if (CYDETOR.Data.Convert.ToDecimal(gridView1.GetDataRow(this.gridView1.FocusedRowHandle)["KnockOffAmount"]) > 0m)
                 {
                     e.Cancel = true;
                 }
@@ -249,7 +249,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
             {
                 // If any selected line has a knocked-off amount, nothing is deleted, not even the
                 // other selected lines.
-                if (Data.Convert.ToDecimal(gridView1.GetDataRow(selectedRows[i])["KnockOffAmount"]) > 0)
+                if (CYDETOR.Data.Convert.ToDecimal(gridView1.GetDataRow(selectedRows[i])["KnockOffAmount"]) > 0)
                 {
                     AppMessage.ShowMessage(this, Localizer.GetString(ARAPStringId.ShowMsg_CannotDeleteDetailRecordCauseKnockoffAmount));
                     return;
@@ -685,7 +685,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
                 // handler both cancels and restores. Each catch block below writes the inverse
                 // again, which puts the row back to its value before the click when the save
                 // fails.
-                myInvoice.ARInvoiceTable.Rows[0]["Cancelled"] = Data.Convert.BooleanToText(!myInvoice.Cancelled);
+                myInvoice.ARInvoiceTable.Rows[0]["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(!myInvoice.Cancelled);
 
                 ARInvoiceDataAccess bpDa = ARInvoiceDataAccess.Create(myDBSetting);
                 bpDa.ConfirmChangeTaxTransFormEvent += new ConfirmChangeTaxTransFormEventHandler(CYDETOR.TelroNex.CommonForms.FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm);
@@ -697,12 +697,12 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
             catch (DBConcurrencyException)
             {
                 HandleDBConcurrencyException();
-                myInvoice.ARInvoiceTable.Rows[0]["Cancelled"] = Data.Convert.BooleanToText(!myInvoice.Cancelled);
+                myInvoice.ARInvoiceTable.Rows[0]["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(!myInvoice.Cancelled);
             }
             catch (Exception ex)
             {
                 AppMessage.ShowErrorMessage(this, ex.Message);
-                myInvoice.ARInvoiceTable.Rows[0]["Cancelled"] = Data.Convert.BooleanToText(!myInvoice.Cancelled);
+                myInvoice.ARInvoiceTable.Rows[0]["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(!myInvoice.Cancelled);
             }
 
             // This runs after the try block whether or not the save succeeded. It reads Cancelled

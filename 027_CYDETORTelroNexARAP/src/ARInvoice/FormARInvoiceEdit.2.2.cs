@@ -19,6 +19,7 @@ using CYDETOR.Utils;
 using CYDETOR.XtraUtils;
 using CYDETOR.Application;
 using CYDETOR.Controls;
+using MRUHelper = CYDETOR.TelroNex.XtraUtils.MRUHelper;
 
 namespace CYDETOR.TelroNex.ARAP.ARInvoice {
 	public partial class FormARInvoiceEdit : DevExpress.XtraEditors.XtraForm {

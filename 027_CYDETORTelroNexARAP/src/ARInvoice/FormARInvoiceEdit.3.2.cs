@@ -10,7 +10,6 @@ using CYDETOR.Application;
 using CYDETOR.Controls;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ARAP.ARInvoice;
-using CYDETOR.TelroNex.GST;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.UDF;
@@ -29,31 +28,31 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 		{
 		    DataTable table = myInvoice.ARInvoiceTable;
             //---------------------------
-            Utils.Bind(lookUpEditDebtorCode, table, "DebtorCode");
-            Utils.Bind(lookUpEditJournalType, table, "JournalType");
-            Utils.Bind(lookUpEditAgent, table, "SalesAgent");
-            Utils.Bind(labelCurrencyCode, table, "CurrencyCode");
-            Utils.Bind(textEditCurrencyRate, table, "CurrencyRate");
-            Utils.Bind(textEditToTaxCurrencyRate, table, "ToTaxCurrencyRate");
-            Utils.Bind(textEditDocNo, table, "DocNo");
-			Utils.Bind(dateEditDocDate, table, "DocDate");
-            Utils.Bind(lookUpEditDisplayTerm, table, "DisplayTerm");
-            Utils.Bind(txtDueDate, table, "DueDate");
-			Utils.Bind(txtTotal, table, "Total2");
-			Utils.Bind(txtTax, table, "Tax");
-			Utils.Bind(txtNetTotal, table, "NetTotal");
-			Utils.Bind(txtLocalTotal, table, "LocalTotal2");
-			Utils.Bind(txtLocalTax, table, "LocalTax");
-			Utils.Bind(txtLocalNetTotal, table, "LocalNetTotal");
-			Utils.Bind(textEditDescription, table, "Description");
-			Utils.Bind(txtOutstanding, table, "Outstanding");
-            Utils.Bind(externalLinkBox1, table, "ExternalLink");
-            Utils.Bind(memoEditNote, table, "Note");
-			Utils.Bind(textEditRefNo2, table, "RefNo2");
+            CYDETOR.Controls.Utils.Bind(lookUpEditDebtorCode, table, "DebtorCode");
+            CYDETOR.Controls.Utils.Bind(lookUpEditJournalType, table, "JournalType");
+            CYDETOR.Controls.Utils.Bind(lookUpEditAgent, table, "SalesAgent");
+            CYDETOR.Controls.Utils.Bind(labelCurrencyCode, table, "CurrencyCode");
+            CYDETOR.Controls.Utils.Bind(textEditCurrencyRate, table, "CurrencyRate");
+            CYDETOR.Controls.Utils.Bind(textEditToTaxCurrencyRate, table, "ToTaxCurrencyRate");
+            CYDETOR.Controls.Utils.Bind(textEditDocNo, table, "DocNo");
+			CYDETOR.Controls.Utils.Bind(dateEditDocDate, table, "DocDate");
+            CYDETOR.Controls.Utils.Bind(lookUpEditDisplayTerm, table, "DisplayTerm");
+            CYDETOR.Controls.Utils.Bind(txtDueDate, table, "DueDate");
+			CYDETOR.Controls.Utils.Bind(txtTotal, table, "Total2");
+			CYDETOR.Controls.Utils.Bind(txtTax, table, "Tax");
+			CYDETOR.Controls.Utils.Bind(txtNetTotal, table, "NetTotal");
+			CYDETOR.Controls.Utils.Bind(txtLocalTotal, table, "LocalTotal2");
+			CYDETOR.Controls.Utils.Bind(txtLocalTax, table, "LocalTax");
+			CYDETOR.Controls.Utils.Bind(txtLocalNetTotal, table, "LocalNetTotal");
+			CYDETOR.Controls.Utils.Bind(textEditDescription, table, "Description");
+			CYDETOR.Controls.Utils.Bind(txtOutstanding, table, "Outstanding");
+            CYDETOR.Controls.Utils.Bind(externalLinkBox1, table, "ExternalLink");
+            CYDETOR.Controls.Utils.Bind(memoEditNote, table, "Note");
+			CYDETOR.Controls.Utils.Bind(textEditRefNo2, table, "RefNo2");
             //GST
-			Utils.Bind(textEditTaxDocNo, table, "TaxDocNo");
-			Utils.Bind(ckEdtInclusiveTax, table, "InclusiveTax");
-			Utils.Bind(txtTaxableAmt, table, "TaxableAmt");
+			CYDETOR.Controls.Utils.Bind(textEditTaxDocNo, table, "TaxDocNo");
+			CYDETOR.Controls.Utils.Bind(ckEdtInclusiveTax, table, "InclusiveTax");
+			CYDETOR.Controls.Utils.Bind(txtTaxableAmt, table, "TaxableAmt");
             //---------------------------
 
             UDF.UDFUtil udfUtil = new UDFUtil(myDBSetting);

@@ -280,7 +280,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 
             // Shared post-initialisation for the form. It has to follow InitializeComponent
             // because it works on the controls just created.
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // The note editor needs the database setting before the user can edit the note.
             memoEditNote.SetDBSetting(myDBSetting);

@@ -567,41 +567,41 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
             // option leaves GroupBy unchanged.
             if (myReportingCriteria != null)
             {
-                if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARInvoice.ARListingGroupByOption.None))
+                if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARListingGroupByOption.None))
                 {
-                    myReportingCriteria.GroupBy = ARInvoice.ARListingGroupByOption.None;
+                    myReportingCriteria.GroupBy = ARListingGroupByOption.None;
                 }
-                else if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARInvoice.ARListingGroupByOption.DebtorCode))
+                else if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARListingGroupByOption.DebtorCode))
                 {
-                    myReportingCriteria.GroupBy = ARInvoice.ARListingGroupByOption.DebtorCode;
+                    myReportingCriteria.GroupBy = ARListingGroupByOption.DebtorCode;
                 }
-                else if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARInvoice.ARListingGroupByOption.DebtorType))
+                else if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARListingGroupByOption.DebtorType))
                 {
-                    myReportingCriteria.GroupBy = ARInvoice.ARListingGroupByOption.DebtorType;
+                    myReportingCriteria.GroupBy = ARListingGroupByOption.DebtorType;
                 }
-                else if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARInvoice.ARListingGroupByOption.Agent))
+                else if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARListingGroupByOption.Agent))
                 {
-                    myReportingCriteria.GroupBy = ARInvoice.ARListingGroupByOption.Agent;
+                    myReportingCriteria.GroupBy = ARListingGroupByOption.Agent;
                 }
-                else if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARInvoice.ARListingGroupByOption.Currency))
+                else if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARListingGroupByOption.Currency))
                 {
-                    myReportingCriteria.GroupBy = ARInvoice.ARListingGroupByOption.Currency;
+                    myReportingCriteria.GroupBy = ARListingGroupByOption.Currency;
                 }
-                else if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARInvoice.ARListingGroupByOption.Area))
+                else if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARListingGroupByOption.Area))
                 {
-                    myReportingCriteria.GroupBy = ARInvoice.ARListingGroupByOption.Area;
+                    myReportingCriteria.GroupBy = ARListingGroupByOption.Area;
                 }
-                else if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARInvoice.ARListingGroupByOption.Date))
+                else if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARListingGroupByOption.Date))
                 {
-                    myReportingCriteria.GroupBy = ARInvoice.ARListingGroupByOption.Date;
+                    myReportingCriteria.GroupBy = ARListingGroupByOption.Date;
                 }
-                else if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARInvoice.ARListingGroupByOption.Month))
+                else if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARListingGroupByOption.Month))
                 {
-                    myReportingCriteria.GroupBy = ARInvoice.ARListingGroupByOption.Month;
+                    myReportingCriteria.GroupBy = ARListingGroupByOption.Month;
                 }
-                else if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARInvoice.ARListingGroupByOption.Year))
+                else if (cbEditGroupBy.SelectedItem.ToString() == Localizer.GetString(ARListingGroupByOption.Year))
                 {
-                    myReportingCriteria.GroupBy = ARInvoice.ARListingGroupByOption.Year;
+                    myReportingCriteria.GroupBy = ARListingGroupByOption.Year;
                 }
             }
         }

@@ -3,7 +3,6 @@ namespace CYDETOR.TelroNex.ARAP.AROverdue
     using System;
     using System.Data;
     using CYDETOR.Data;
-    using CYDETOR.TelroNex.SearchFilter.Filter;
     using CYDETOR.TelroNex.ARAP;
     using System.Data.SqlClient;
   

@@ -43,7 +43,7 @@ namespace CYDETOR.TelroNex.ARAP.AROverdue
 
 		public FormAdvancedOptions(DBSetting DBSetting, AROverdueLetterFormHelper formHelper) {
 			InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			myFormHelper = formHelper;
 

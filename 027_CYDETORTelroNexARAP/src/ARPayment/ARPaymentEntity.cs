@@ -17,7 +17,6 @@ using CYDETOR.TelroNex.RegistryID.WithholdingTax;
 using CYDETOR.TelroNex.Tax;
 using CYDETOR.TelroNex.WithholdingTax;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Scripting;

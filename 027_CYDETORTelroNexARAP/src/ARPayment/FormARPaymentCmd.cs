@@ -142,7 +142,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
 
         private void FormARPaymentCmd_Load(object sender, EventArgs e)
         {
-            Utils.SetHottrackControls(new Control[] { lblNew, lblFind, lblPrint, labelShowGrid });
+            CYDETOR.Controls.Utils.SetHottrackControls(new Control[] { lblNew, lblFind, lblPrint, labelShowGrid });
 
             ARPaymentGrid1.Init(myDBSetting);
             // Both handlers are attached only after Init, so Init does not raise FocusedRowChanged

@@ -85,7 +85,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
             this.simpleButtonChangeLocalPayment.Visible = this.textEditLocalPaymentAmt.Visible && (this.myFormAction != ARPaymentFormAction.View);
             // Must follow the Visible changes above, because layout skips hidden buttons.
             this.AdjustBottomButtons();
-            Utils.SetReadOnly(base.Controls, flag);
+            CYDETOR.Controls.Utils.SetReadOnly(base.Controls, flag);
             // Always enabled when browsing; while editing it needs the AR_PMT_EDIT_DOCNO access
             // right. This runs after SetReadOnly so it sets the final state of this control.
             this.textEditDocNo.Enabled = flag || this.myPayment.UserAuthentication.AccessRight.IsAccessible("AR_PMT_EDIT_DOCNO", false);
@@ -94,21 +94,21 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
         private void BindDataControls()
         {
             DataTable aRPaymentTable = this.myPayment.ARPaymentTable;
-            Utils.Bind(this.lookUpEditDebtorCode, aRPaymentTable, "DebtorCode");
-            Utils.Bind(this.lookUpEditProjNo, aRPaymentTable, "ProjNo");
-            Utils.Bind(this.lookUpEditDeptNo, aRPaymentTable, "DeptNo");
-            Utils.Bind(this.lookUpEditCurrencyCode, aRPaymentTable, "CurrencyCode");
-            Utils.Bind(this.textEditToDebtorRate, aRPaymentTable, "ToDebtorRate");
-            Utils.Bind(this.textEditToHomeRate, aRPaymentTable, "ToHomeRate");
-            Utils.Bind(this.textEditDescription, aRPaymentTable, "Description");
-            Utils.Bind(this.textEditDocNo, aRPaymentTable, "DocNo");
-            Utils.Bind(this.dateEditDocDate, aRPaymentTable, "DocDate");
-            Utils.Bind(this.textEditLocalPaymentAmt, aRPaymentTable, "LocalPaymentAmt");
-            Utils.Bind(this.textEditRefundAmt, aRPaymentTable, "RefundAmt");
-            Utils.Bind(this.textEditPaymentAmt, aRPaymentTable, "PaymentAmt");
-            Utils.Bind(this.memoEditNote, aRPaymentTable, "Note");
-            Utils.Bind(this.externalLinkBox1, aRPaymentTable, "ExternalLink");
-            Utils.Bind(this.textEditDocNo2, aRPaymentTable, "DocNo2");
+            CYDETOR.Controls.Utils.Bind(this.lookUpEditDebtorCode, aRPaymentTable, "DebtorCode");
+            CYDETOR.Controls.Utils.Bind(this.lookUpEditProjNo, aRPaymentTable, "ProjNo");
+            CYDETOR.Controls.Utils.Bind(this.lookUpEditDeptNo, aRPaymentTable, "DeptNo");
+            CYDETOR.Controls.Utils.Bind(this.lookUpEditCurrencyCode, aRPaymentTable, "CurrencyCode");
+            CYDETOR.Controls.Utils.Bind(this.textEditToDebtorRate, aRPaymentTable, "ToDebtorRate");
+            CYDETOR.Controls.Utils.Bind(this.textEditToHomeRate, aRPaymentTable, "ToHomeRate");
+            CYDETOR.Controls.Utils.Bind(this.textEditDescription, aRPaymentTable, "Description");
+            CYDETOR.Controls.Utils.Bind(this.textEditDocNo, aRPaymentTable, "DocNo");
+            CYDETOR.Controls.Utils.Bind(this.dateEditDocDate, aRPaymentTable, "DocDate");
+            CYDETOR.Controls.Utils.Bind(this.textEditLocalPaymentAmt, aRPaymentTable, "LocalPaymentAmt");
+            CYDETOR.Controls.Utils.Bind(this.textEditRefundAmt, aRPaymentTable, "RefundAmt");
+            CYDETOR.Controls.Utils.Bind(this.textEditPaymentAmt, aRPaymentTable, "PaymentAmt");
+            CYDETOR.Controls.Utils.Bind(this.memoEditNote, aRPaymentTable, "Note");
+            CYDETOR.Controls.Utils.Bind(this.externalLinkBox1, aRPaymentTable, "ExternalLink");
+            CYDETOR.Controls.Utils.Bind(this.textEditDocNo2, aRPaymentTable, "DocNo2");
             UDFUtil df = new UDFUtil(this.myDBSetting);
             df.SetupTabControl(this.tabControl1, "ARPayment", aRPaymentTable);
             df.SetupGrid(this.gridView1, "ARPaymentDTL");

@@ -33,7 +33,6 @@ using CYDETOR.TelroNex.Common;
 using DevExpress.XtraGrid;
 using CYDETOR.XtraUtils;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using CYDETOR.TelroNex.POS;
 using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraLayout;
 using DevExpress.XtraEditors.Repository;

@@ -42,7 +42,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
 			myDebtor = debtor;
 			
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 		}
 
 		private void FormOpenPayment_Load(object sender, EventArgs e)

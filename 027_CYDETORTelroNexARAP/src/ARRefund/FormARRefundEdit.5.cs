@@ -28,7 +28,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.Debtor;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.GL.AccountBalanceInquiry;
 using CYDETOR.TelroNex.SearchFilter;

@@ -1,7 +1,6 @@
 namespace CYDETOR.TelroNex.ARAP.Contra
 {
     using CYDETOR.TelroNex;
-    using CYDETOR.TelroNex.Application;
     using CYDETOR.TelroNex.Common;
     using CYDETOR.TelroNex.Document;
     using CYDETOR.TelroNex.Report;

@@ -203,7 +203,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
 						selectedDocKeys = new long[listOfRows.Length];
 						for (int i = 0; i < listOfRows.Length; i++)
 						{
-							selectedDocKeys[i] = Data.Convert.ToInt64(listOfRows[i]["DocKey"]);
+							selectedDocKeys[i] = CYDETOR.Data.Convert.ToInt64(listOfRows[i]["DocKey"]);
 						}
 					}
 				}
@@ -380,7 +380,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
 					selectedDocKeys = new long[listOfRows.Length];
 					for (int i = 0; i < listOfRows.Length; i++)
 					{
-						selectedDocKeys[i] = Data.Convert.ToInt64(listOfRows[i]["DocKey"]);
+						selectedDocKeys[i] = CYDETOR.Data.Convert.ToInt64(listOfRows[i]["DocKey"]);
 					}
 				}
 
@@ -629,7 +629,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
 		/// </summary>
 		private void RearrangeDebitAndCreditRow(DataRow r, string drColName, string crColName)
 		{
-			decimal balanceAmt = Data.Convert.ToDecimal(r[drColName]) - Data.Convert.ToDecimal(r[crColName]);
+			decimal balanceAmt = CYDETOR.Data.Convert.ToDecimal(r[drColName]) - CYDETOR.Data.Convert.ToDecimal(r[crColName]);
 			if (balanceAmt > 0)
 			{
 				r[drColName] = balanceAmt;

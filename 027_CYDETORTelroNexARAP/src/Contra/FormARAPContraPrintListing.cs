@@ -103,7 +103,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
         public FormARAPContraPrintListing(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // The script object is created before anything can fire its OnFormInitialize or
             // OnFormInquiry hooks.
@@ -871,38 +871,38 @@ namespace CYDETOR.TelroNex.ARAP.Contra
                 // Layout numbers are 96-DPI units scaled by AutoScaleDimensions / 96. For example,
                 // if AutoScaleDimensions is 120x120 the factor is 1.25, so x 128 becomes 160 and y
                 // 114 becomes 142.5, which Math.Round takes to 142 (half to even).
-                x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4));
+                x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4));
                 // With the currency row hidden, Area, Cancelled and Advanced Search move up 22
                 // units into its slot (136 to 114, 158 to 136, 156 to 134). The filter group
                 // height shrinks from 202 to 184.
-                y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 114));
+                y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 114));
                 lblArea.Location = new Point(x, y);
 
-                x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 128));
-                y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 112));
+                x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 128));
+                y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 112));
                 this.ucAreaSelector1.Location = new Point(x, y);
 
-                x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4));
-                y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 136));
+                x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4));
+                y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 136));
                 this.lblCancelled.Location = new Point(x, y);
 
-                x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 128));
-                y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 134));
+                x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 128));
+                y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 134));
                 this.cbCancelledOption.Location = new Point(x, y);
-                x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 378));
-                y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 134));
+                x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 378));
+                y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 134));
                 this.simpleButtonAdvanceSearch.Location = new Point(x, y);
 
-                x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 270));
-                y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 100));
+                x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 270));
+                y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 100));
                 this.gbDetailedGL.Size = new Size(x, y);
 
-                x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 270));
-                y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 90));
+                x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 270));
+                y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 90));
                 this.gbReportOption.Size = new Size(x, y);
 
-                x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 510));
-                y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 184));
+                x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 510));
+                y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 184));
                 this.gbFilter.Size = new Size(x, y); 
 
                 if(this.cbEditGroupBy.Properties.Items.Contains(Localizer.GetString(ARListingGroupByOption.Currency)))
@@ -917,36 +917,36 @@ namespace CYDETOR.TelroNex.ARAP.Contra
                 lblCurrency.Visible = true;
                 ucCurrencySelector1.Visible = true;
 
-                x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4));
-                y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 136));
+                x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4));
+                y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 136));
                 lblArea.Location = new Point(x, y);
 
-                x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 128));
-                y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 134));
+                x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 128));
+                y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 134));
                 this.ucAreaSelector1.Location = new Point(x, y);
 
-                x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4));
-                y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 158));
+                x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4));
+                y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 158));
                 this.lblCancelled.Location = new Point(x, y);
 
-                x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 128));
-                y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 156));
+                x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 128));
+                y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 156));
                 this.cbCancelledOption.Location = new Point(x, y);
 
-                x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 378));
-                y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 154));
+                x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 378));
+                y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 154));
                 this.simpleButtonAdvanceSearch.Location = new Point(x, y);
 
-                x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 270));
-                y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 100));
+                x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 270));
+                y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 100));
                 this.gbDetailedGL.Size = new Size(x, y);
 
-                x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 270));
-                y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 90));
+                x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 270));
+                y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 90));
                 this.gbReportOption.Size = new Size(x, y);
 
-                x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 510));
-                y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 202));
+                x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 510));
+                y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 202));
                 this.gbFilter.Size = new Size(x, y);
 
                 if (!this.cbEditGroupBy.Properties.Items.Contains(Localizer.GetString(ARListingGroupByOption.Currency)))
@@ -1022,7 +1022,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
             {
                 // Contra documents are opened with document type "CT" and their DocKey.
                 string DocType = "CT";
-                long DocKey = Data.Convert.ToInt64(dataRow["DocKey"]);
+                long DocKey = CYDETOR.Data.Convert.ToInt64(dataRow["DocKey"]);
                 TelroNex.Controller.DocumentDispatcher.Open(myDBSetting, DocType, DocKey);
             }
         }

@@ -11,7 +11,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.Data;
 using CYDETOR.Localization;

@@ -30,7 +30,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra {
             myTempAccNo = tempAccNo;
             Icon = global::CYDETOR.TelroNex.Application.Icon;
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
         }
 
         /// <summary>

@@ -15,7 +15,6 @@ using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.ARAP.Creditor;
 using CYDETOR.TelroNex.RegistryID.CreditorDefault;
 using CYDETOR.TelroNex.ARAP.Creditor.Exceptions;
-using CYDETOR.TelroNex.Common.DocumentAuditTrail;
 using CYDETOR.TelroNex.ActivityStream;
 using AuditColumnMap = CYDETOR.TelroNex.Common.AuditColumnMap;
 using AuditColumn = CYDETOR.TelroNex.Common.AuditColumn;

@@ -133,21 +133,21 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
             if (str.Length > 0)
             { arraylist.Add(str); }
 
-            if (myIsPrintActive == Controls.GridLookup.ActiveOption.Active)
-                arraylist.Add(Localizer.GetString(Controls.GridLookup.ActiveOption.Active));
-            else if (myIsPrintActive == Controls.GridLookup.ActiveOption.All)
-                arraylist.Add(Localizer.GetString(Controls.GridLookup.ActiveOption.All));
-            else if (myIsPrintActive == Controls.GridLookup.ActiveOption.Inactive)
-                arraylist.Add(Localizer.GetString(Controls.GridLookup.ActiveOption.Inactive));
+            if (myIsPrintActive == ActiveOption.Active)
+                arraylist.Add(Localizer.GetString(ActiveOption.Active));
+            else if (myIsPrintActive == ActiveOption.All)
+                arraylist.Add(Localizer.GetString(ActiveOption.All));
+            else if (myIsPrintActive == ActiveOption.Inactive)
+                arraylist.Add(Localizer.GetString(ActiveOption.Inactive));
 
             // The branch option prints the same words as the supplier option, so the two lines can
             // only be told apart by their position.
-            if (myIsPrintBranchActive == Controls.GridLookup.ActiveOption.Active)
-                arraylist.Add(Localizer.GetString(Controls.GridLookup.ActiveOption.Active));
-            else if (myIsPrintBranchActive == Controls.GridLookup.ActiveOption.All)
-                arraylist.Add(Localizer.GetString(Controls.GridLookup.ActiveOption.All));
-            else if (myIsPrintBranchActive == Controls.GridLookup.ActiveOption.Inactive)
-                arraylist.Add(Localizer.GetString(Controls.GridLookup.ActiveOption.Inactive));
+            if (myIsPrintBranchActive == ActiveOption.Active)
+                arraylist.Add(Localizer.GetString(ActiveOption.Active));
+            else if (myIsPrintBranchActive == ActiveOption.All)
+                arraylist.Add(Localizer.GetString(ActiveOption.All));
+            else if (myIsPrintBranchActive == ActiveOption.Inactive)
+                arraylist.Add(Localizer.GetString(ActiveOption.Inactive));
 
             return arraylist;
         }

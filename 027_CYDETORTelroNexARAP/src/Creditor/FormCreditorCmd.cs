@@ -594,7 +594,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 		public virtual void RefreshDesignReport()
 		{
 			bool accessible = myUserAuthentication.AccessRight.IsAccessible("TOOLS_RPT_SHOW");
-			barBtnDesignListingStyleReport.Visibility = XtraUtils.XtraBarsUtils.ToBarItemVisibility(accessible);
+			barBtnDesignListingStyleReport.Visibility = CYDETOR.XtraUtils.XtraBarsUtils.ToBarItemVisibility(accessible);
 		}
 
         #endregion

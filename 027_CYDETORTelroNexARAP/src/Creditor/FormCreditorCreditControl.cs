@@ -156,7 +156,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
             // is reassigned so that Escape still closes the form.
             if (myFormAction == CreditorFormAction.View)
             {
-                Utils.SetReadOnly(this.Controls, true);
+                CYDETOR.Controls.Utils.SetReadOnly(this.Controls, true);
                 this.okButton.Visible = false;
                 this.cancelButton.Visible = false;
                 this.closeButton.Visible = true;
@@ -213,8 +213,8 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
         private void BindDataControls()
         {
             DataTable aDT = myCreditor.CreditorTable;
-            Utils.Bind(this.textEditCreditLimit, aDT, "CreditLimit");
-            Utils.Bind(this.textEditOverdueLimit, aDT, "OverdueLimit");
+            CYDETOR.Controls.Utils.Bind(this.textEditCreditLimit, aDT, "CreditLimit");
+            CYDETOR.Controls.Utils.Bind(this.textEditOverdueLimit, aDT, "OverdueLimit");
 
             // Unlike the Edit branch of InitForm, these are the entity's current values, so
             // unsaved changes are shown here.

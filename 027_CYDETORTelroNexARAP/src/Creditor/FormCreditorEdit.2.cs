@@ -18,7 +18,6 @@ using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.ARAP.Creditor.Exceptions;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.Controls;
@@ -34,7 +33,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Base;
 using CYDETOR.TelroNex.UDF.Field.Linking;
-using CYDETOR.TelroNex.UDF.Field;
 #endregion
 
 

@@ -22,6 +22,7 @@ using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.ActivityStream;
 using DevExpress.XtraGrid.Columns;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.ARAP.Creditor
 {

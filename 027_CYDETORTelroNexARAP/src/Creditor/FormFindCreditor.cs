@@ -14,6 +14,7 @@ using CYDETOR.Localization;
 namespace CYDETOR.TelroNex.ARAP.Creditor
 {
     using DevExpress.XtraEditors;
+    using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
     public partial class FormFindCreditor : DevExpress.XtraEditors.XtraForm
     {
         private bool myInitialized = false;

@@ -30,7 +30,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
 		public FormCreditorAging(DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			myScriptObject = ScriptManager.CreateObject(dbSetting, "CreditorAgingReport");
 

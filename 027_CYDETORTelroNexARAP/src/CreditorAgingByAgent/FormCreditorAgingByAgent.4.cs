@@ -252,7 +252,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent {
                     return;
                 }
 
-                long dockey = Data.Convert.ToInt64(focusedDataRow["DocKey"]);
+                long dockey = CYDETOR.Data.Convert.ToInt64(focusedDataRow["DocKey"]);
                 DocumentDispatcher.Open(myDBSetting, DocType, dockey);
             }
         }

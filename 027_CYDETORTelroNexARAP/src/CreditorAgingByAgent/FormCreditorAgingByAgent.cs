@@ -17,7 +17,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent {
  
         public FormCreditorAgingByAgent(DBSetting dbSetting) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myScriptObject = CYDETOR.TelroNex.Scripting.ScriptManager.CreateObject(dbSetting, "CreditorAgingByAgentReport");
 

@@ -276,10 +276,10 @@ namespace CYDETOR.TelroNex.ARAP.CreditorBalance
         {
             ArrayList list = base.GetOtherOptionsText();
 
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludeZeroBalance), myIncludeZeroBalance));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.UseDocDate2), myUseDocDate2));
+            list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludeZeroBalance), myIncludeZeroBalance));
+            list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
+            list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
+            list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.UseDocDate2), myUseDocDate2));
 
             // Currency options are only shown when the multi-currency module is enabled. This call
             // needs myDBSetting, so it fails on deserialized criteria whose DBSetting was not set

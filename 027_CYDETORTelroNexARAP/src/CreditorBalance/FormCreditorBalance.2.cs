@@ -186,7 +186,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorBalance
         public FormCreditorBalance(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             cbGroupBy.Properties.Items.AddRange(Localizer.GetEnumStrings(typeof(CreditorGroupByOption2)));
             // SaveReportCriteria casts SelectedIndex straight to CreditorGroupByOption2. List

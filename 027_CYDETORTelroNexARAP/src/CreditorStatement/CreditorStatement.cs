@@ -572,19 +572,19 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                     {
                         myRow.BeginEdit();
                         myRow["LocalCurrencyRate"] = dtRow["BankSellRate"];
-                        myRow["LocalBalance"] = Data.Convert.ToDecimal(myRow["Balance"]) * Data.Convert.ToDecimal(dtRow["BankSellRate"]);
-                        myRow["LocalBalanceInCurrentCultureInfo"] = cur.ToCurrentCultureInfoNumberWording(myRow["LocalCurrencyCode"].ToString(), Data.Convert.ToDecimal(myRow["LocalBalance"]));
-                        myRow["LocalBalanceInEnglish"] = cur.ToEnglish(myRow["LocalCurrencyCode"].ToString(), Data.Convert.ToDecimal(myRow["LocalBalance"]));
-                        myRow["LocalBalanceInBahasa"] = cur.ToBahasa(myRow["LocalCurrencyCode"].ToString(), Data.Convert.ToDecimal(myRow["LocalBalance"]));
-                        myRow["LocalBalanceInIndonesian"] = cur.ToIndonesian(myRow["LocalCurrencyCode"].ToString(), Data.Convert.ToDecimal(myRow["LocalBalance"]));
-                        myRow["LocalBalanceInChineseSim"] = cur.ToChinese(myRow["LocalCurrencyCode"].ToString(), Data.Convert.ToDecimal(myRow["LocalBalance"]), true);
-                        myRow["LocalBalanceInChineseTra"] = cur.ToChinese(myRow["LocalCurrencyCode"].ToString(), Data.Convert.ToDecimal(myRow["LocalBalance"]), false);
-                        myRow["LocalBalanceInCurrentCultureInfoNoCurrencyWord"] = Data.Convert.ToCultureInfoNumberWording(Data.Convert.ToDecimal(myRow["LocalBalance"]), System.Globalization.CultureInfo.CurrentUICulture);
-                        myRow["LocalBalanceInEnglishNoCurrencyWord"] = Data.Convert.ToEnglish(Data.Convert.ToDecimal(myRow["LocalBalance"]));
-                        myRow["LocalBalanceInBahasaNoCurrencyWord"] = Data.Convert.ToBahasa(Data.Convert.ToDecimal(myRow["LocalBalance"]));
-                        myRow["LocalBalanceInIndonesianNoCurrencyWord"] = Data.Convert.ToIndonesian(Data.Convert.ToDecimal(myRow["LocalBalance"]));
-                        myRow["LocalBalanceInChineseSimNoCurrencyWord"] = Data.Convert.ToChinese(Data.Convert.ToDecimal(myRow["LocalBalance"]), true);
-                        myRow["LocalBalanceInChineseTraNoCurrencyWord"] = Data.Convert.ToChinese(Data.Convert.ToDecimal(myRow["LocalBalance"]), false);
+                        myRow["LocalBalance"] = CYDETOR.Data.Convert.ToDecimal(myRow["Balance"]) * CYDETOR.Data.Convert.ToDecimal(dtRow["BankSellRate"]);
+                        myRow["LocalBalanceInCurrentCultureInfo"] = cur.ToCurrentCultureInfoNumberWording(myRow["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(myRow["LocalBalance"]));
+                        myRow["LocalBalanceInEnglish"] = cur.ToEnglish(myRow["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(myRow["LocalBalance"]));
+                        myRow["LocalBalanceInBahasa"] = cur.ToBahasa(myRow["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(myRow["LocalBalance"]));
+                        myRow["LocalBalanceInIndonesian"] = cur.ToIndonesian(myRow["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(myRow["LocalBalance"]));
+                        myRow["LocalBalanceInChineseSim"] = cur.ToChinese(myRow["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(myRow["LocalBalance"]), true);
+                        myRow["LocalBalanceInChineseTra"] = cur.ToChinese(myRow["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(myRow["LocalBalance"]), false);
+                        myRow["LocalBalanceInCurrentCultureInfoNoCurrencyWord"] = CYDETOR.Data.Convert.ToCultureInfoNumberWording(CYDETOR.Data.Convert.ToDecimal(myRow["LocalBalance"]), System.Globalization.CultureInfo.CurrentUICulture);
+                        myRow["LocalBalanceInEnglishNoCurrencyWord"] = CYDETOR.Data.Convert.ToEnglish(CYDETOR.Data.Convert.ToDecimal(myRow["LocalBalance"]));
+                        myRow["LocalBalanceInBahasaNoCurrencyWord"] = CYDETOR.Data.Convert.ToBahasa(CYDETOR.Data.Convert.ToDecimal(myRow["LocalBalance"]));
+                        myRow["LocalBalanceInIndonesianNoCurrencyWord"] = CYDETOR.Data.Convert.ToIndonesian(CYDETOR.Data.Convert.ToDecimal(myRow["LocalBalance"]));
+                        myRow["LocalBalanceInChineseSimNoCurrencyWord"] = CYDETOR.Data.Convert.ToChinese(CYDETOR.Data.Convert.ToDecimal(myRow["LocalBalance"]), true);
+                        myRow["LocalBalanceInChineseTraNoCurrencyWord"] = CYDETOR.Data.Convert.ToChinese(CYDETOR.Data.Convert.ToDecimal(myRow["LocalBalance"]), false);
                         myRow.EndEdit();
                     }
 
@@ -595,9 +595,9 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                         // Debit and Credit are nullable, because a line fills only one side. The
                         // local value is set only where the source side is present, which keeps
                         // the other side null.
-                        if (myRow["Credit"] != System.DBNull.Value) myRow["LocalCredit"] = Data.Convert.ToDecimal(myRow["Credit"]) * Data.Convert.ToDecimal(dtRow["BankSellRate"]);
-                        if (myRow["Debit"] != System.DBNull.Value) myRow["LocalDebit"] = Data.Convert.ToDecimal(myRow["Debit"]) * Data.Convert.ToDecimal(dtRow["BankSellRate"]);
-                        myRow["LocalBalance"] = Data.Convert.ToDecimal(myRow["Balance"]) * Data.Convert.ToDecimal(dtRow["BankSellRate"]);
+                        if (myRow["Credit"] != System.DBNull.Value) myRow["LocalCredit"] = CYDETOR.Data.Convert.ToDecimal(myRow["Credit"]) * CYDETOR.Data.Convert.ToDecimal(dtRow["BankSellRate"]);
+                        if (myRow["Debit"] != System.DBNull.Value) myRow["LocalDebit"] = CYDETOR.Data.Convert.ToDecimal(myRow["Debit"]) * CYDETOR.Data.Convert.ToDecimal(dtRow["BankSellRate"]);
+                        myRow["LocalBalance"] = CYDETOR.Data.Convert.ToDecimal(myRow["Balance"]) * CYDETOR.Data.Convert.ToDecimal(dtRow["BankSellRate"]);
                         myRow.EndEdit();
                     }
 
@@ -605,9 +605,9 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                     foreach (DataRow myRow in dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select(myFilterString))
                     {
                         myRow.BeginEdit();
-                        if (myRow["Credit"] != System.DBNull.Value) myRow["LocalCredit"] = Data.Convert.ToDecimal(myRow["Credit"]) * Data.Convert.ToDecimal(dtRow["BankSellRate"]);
-                        if (myRow["Debit"] != System.DBNull.Value) myRow["LocalDebit"] = Data.Convert.ToDecimal(myRow["Debit"]) * Data.Convert.ToDecimal(dtRow["BankSellRate"]);
-                        myRow["LocalBalance"] = Data.Convert.ToDecimal(myRow["Balance"]) * Data.Convert.ToDecimal(dtRow["BankSellRate"]);
+                        if (myRow["Credit"] != System.DBNull.Value) myRow["LocalCredit"] = CYDETOR.Data.Convert.ToDecimal(myRow["Credit"]) * CYDETOR.Data.Convert.ToDecimal(dtRow["BankSellRate"]);
+                        if (myRow["Debit"] != System.DBNull.Value) myRow["LocalDebit"] = CYDETOR.Data.Convert.ToDecimal(myRow["Debit"]) * CYDETOR.Data.Convert.ToDecimal(dtRow["BankSellRate"]);
+                        myRow["LocalBalance"] = CYDETOR.Data.Convert.ToDecimal(myRow["Balance"]) * CYDETOR.Data.Convert.ToDecimal(dtRow["BankSellRate"]);
                         myRow.EndEdit();
                     }
                 }
@@ -629,18 +629,18 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                 {
                     dtRowArray[i].BeginEdit();
                     dtRowArray[i]["LocalBalance"] = dtRowArray[i]["Balance"];
-                    dtRowArray[i]["LocalBalanceInCurrentCultureInfo"] = cur.ToCurrentCultureInfoNumberWording(dtRowArray[i]["LocalCurrencyCode"].ToString(), Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
-                    dtRowArray[i]["LocalBalanceInEnglish"] = cur.ToEnglish(dtRowArray[i]["LocalCurrencyCode"].ToString(), Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
-                    dtRowArray[i]["LocalBalanceInBahasa"] = cur.ToBahasa(dtRowArray[i]["LocalCurrencyCode"].ToString(), Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
-                    dtRowArray[i]["LocalBalanceInIndonesian"] = cur.ToIndonesian(dtRowArray[i]["LocalCurrencyCode"].ToString(), Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
-                    dtRowArray[i]["LocalBalanceInChineseSim"] = cur.ToChinese(dtRowArray[i]["LocalCurrencyCode"].ToString(), Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]), true);
-                    dtRowArray[i]["LocalBalanceInChineseTra"] = cur.ToChinese(dtRowArray[i]["LocalCurrencyCode"].ToString(), Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]), false);
-                    dtRowArray[i]["LocalBalanceInCurrentCultureInfoNoCurrencyWord"] = Data.Convert.ToCultureInfoNumberWording(Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]), System.Globalization.CultureInfo.CurrentUICulture);
-                    dtRowArray[i]["LocalBalanceInEnglishNoCurrencyWord"] = Data.Convert.ToEnglish(Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
-                    dtRowArray[i]["LocalBalanceInBahasaNoCurrencyWord"] = Data.Convert.ToBahasa(Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
-                    dtRowArray[i]["LocalBalanceInIndonesianNoCurrencyWord"] = Data.Convert.ToIndonesian(Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
-                    dtRowArray[i]["LocalBalanceInChineseSimNoCurrencyWord"] = Data.Convert.ToChinese(Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]), true);
-                    dtRowArray[i]["LocalBalanceInChineseTraNoCurrencyWord"] = Data.Convert.ToChinese(Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]), false);
+                    dtRowArray[i]["LocalBalanceInCurrentCultureInfo"] = cur.ToCurrentCultureInfoNumberWording(dtRowArray[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
+                    dtRowArray[i]["LocalBalanceInEnglish"] = cur.ToEnglish(dtRowArray[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
+                    dtRowArray[i]["LocalBalanceInBahasa"] = cur.ToBahasa(dtRowArray[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
+                    dtRowArray[i]["LocalBalanceInIndonesian"] = cur.ToIndonesian(dtRowArray[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
+                    dtRowArray[i]["LocalBalanceInChineseSim"] = cur.ToChinese(dtRowArray[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]), true);
+                    dtRowArray[i]["LocalBalanceInChineseTra"] = cur.ToChinese(dtRowArray[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]), false);
+                    dtRowArray[i]["LocalBalanceInCurrentCultureInfoNoCurrencyWord"] = CYDETOR.Data.Convert.ToCultureInfoNumberWording(CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]), System.Globalization.CultureInfo.CurrentUICulture);
+                    dtRowArray[i]["LocalBalanceInEnglishNoCurrencyWord"] = CYDETOR.Data.Convert.ToEnglish(CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
+                    dtRowArray[i]["LocalBalanceInBahasaNoCurrencyWord"] = CYDETOR.Data.Convert.ToBahasa(CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
+                    dtRowArray[i]["LocalBalanceInIndonesianNoCurrencyWord"] = CYDETOR.Data.Convert.ToIndonesian(CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
+                    dtRowArray[i]["LocalBalanceInChineseSimNoCurrencyWord"] = CYDETOR.Data.Convert.ToChinese(CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]), true);
+                    dtRowArray[i]["LocalBalanceInChineseTraNoCurrencyWord"] = CYDETOR.Data.Convert.ToChinese(CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]), false);
                     dtRowArray[i].EndEdit();
                 }
 
@@ -687,7 +687,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                 {
                     // A group company's lines are matched by GroupCreditorCode, because its
                     // statement holds rows from all its sub-accounts.
-                    if (dtRow["IsGroupCompany"].ToString() == "T" && Data.Convert.ToDecimal(dtRow["Balance"]) != 0)
+                    if (dtRow["IsGroupCompany"].ToString() == "T" && CYDETOR.Data.Convert.ToDecimal(dtRow["Balance"]) != 0)
                     {
                         if (IsShowGroupCompany)
                         {
@@ -705,7 +705,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                     {
                                         dtRow.Delete();
                                     }
-                                    else if (tmpDT.Length == 1 && Data.Convert.ToBoolean(tmpDT[0]["IsBalanceBF"]) && Data.Convert.ToDecimal(tmpDT[0]["Balance"]) == 0)
+                                    else if (tmpDT.Length == 1 && CYDETOR.Data.Convert.ToBoolean(tmpDT[0]["IsBalanceBF"]) && CYDETOR.Data.Convert.ToDecimal(tmpDT[0]["Balance"]) == 0)
                                     {
                                         myDeleteCreditorCode.Add(dtRow["AccNo"].ToString());
                                         dtRow.Delete();
@@ -725,7 +725,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                 {
                                     dtRow.Delete();
                                 }
-                                else if (tmpDT.Length == 1 && Data.Convert.ToBoolean(tmpDT[0]["IsBalanceBF"]) && Data.Convert.ToDecimal(tmpDT[0]["Balance"]) == 0)
+                                else if (tmpDT.Length == 1 && CYDETOR.Data.Convert.ToBoolean(tmpDT[0]["IsBalanceBF"]) && CYDETOR.Data.Convert.ToDecimal(tmpDT[0]["Balance"]) == 0)
                                 {
                                     myDeleteCreditorCode.Add(dtRow["AccNo"].ToString());
                                     dtRow.Delete();
@@ -737,7 +737,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                             dtRow.Delete();
                         }
                     }
-                    else if (Data.Convert.ToDecimal(dtRow["Balance"]) != 0)
+                    else if (CYDETOR.Data.Convert.ToDecimal(dtRow["Balance"]) != 0)
                     {
                         DataRow[] tmpDT;
                         // With group companies shown, a sub-company's own lines are those where
@@ -760,7 +760,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                 {
                                     dtRow.Delete();
                                 }
-                                else if (tmpDT.Length == 1 && Data.Convert.ToBoolean(tmpDT[0]["IsBalanceBF"]) && Data.Convert.ToDecimal(tmpDT[0]["Balance"]) == 0)
+                                else if (tmpDT.Length == 1 && CYDETOR.Data.Convert.ToBoolean(tmpDT[0]["IsBalanceBF"]) && CYDETOR.Data.Convert.ToDecimal(tmpDT[0]["Balance"]) == 0)
                                 {
                                     myDeleteCreditorCode.Add(dtRow["AccNo"].ToString());
                                     dtRow.Delete();
@@ -773,7 +773,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                             {
                                 dtRow.Delete();
                             }
-                            else if (tmpDT.Length == 1 && Data.Convert.ToBoolean(tmpDT[0]["IsBalanceBF"]) && Data.Convert.ToDecimal(tmpDT[0]["Balance"]) == 0)
+                            else if (tmpDT.Length == 1 && CYDETOR.Data.Convert.ToBoolean(tmpDT[0]["IsBalanceBF"]) && CYDETOR.Data.Convert.ToDecimal(tmpDT[0]["Balance"]) == 0)
                             {
                                 myDeleteCreditorCode.Add(dtRow["AccNo"].ToString());
                                 dtRow.Delete();
@@ -795,7 +795,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                         else
                             rows = dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TABLE_NAME].Select("CreditorCode = '" + StringHelper.ToSingleQuoteString(dtRow["AccNo"].ToString()) + "'");
 
-                        if (rows.Length == 0 || (rows.Length == 1 && Data.Convert.ToBoolean(rows[0]["IsBalanceBF"])))
+                        if (rows.Length == 0 || (rows.Length == 1 && CYDETOR.Data.Convert.ToBoolean(rows[0]["IsBalanceBF"])))
                         {
                             myDeleteCreditorCode.Add(dtRow["AccNo"].ToString());
                             dtRow.Delete();
@@ -848,7 +848,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                         if (!myFilterCreditorCode.Contains((string)dtRow["AccNo"].ToString()))
                                             dtRow.Delete();
                                     }
-                                    else if (tmpDT.Length == 1 && Data.Convert.ToBoolean(tmpDT[0]["IsBalanceBF"]) && Data.Convert.ToDecimal(tmpDT[0]["Balance"]) == 0 && !myFilterCreditorCode.Contains((string)dtRow["AccNo"].ToString()))
+                                    else if (tmpDT.Length == 1 && CYDETOR.Data.Convert.ToBoolean(tmpDT[0]["IsBalanceBF"]) && CYDETOR.Data.Convert.ToDecimal(tmpDT[0]["Balance"]) == 0 && !myFilterCreditorCode.Contains((string)dtRow["AccNo"].ToString()))
                                     {
                                         myDeleteCreditorCode.Add(dtRow["AccNo"].ToString());
                                         dtRow.Delete();
@@ -870,7 +870,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                     if (!myFilterCreditorCode.Contains((string)dtRow["AccNo"].ToString()))
                                         dtRow.Delete();
                                 }
-                                else if (tmpDT.Length == 1 && Data.Convert.ToBoolean(tmpDT[0]["IsBalanceBF"]) && Data.Convert.ToDecimal(tmpDT[0]["Balance"]) == 0 && !myFilterCreditorCode.Contains((string)dtRow["AccNo"].ToString()))
+                                else if (tmpDT.Length == 1 && CYDETOR.Data.Convert.ToBoolean(tmpDT[0]["IsBalanceBF"]) && CYDETOR.Data.Convert.ToDecimal(tmpDT[0]["Balance"]) == 0 && !myFilterCreditorCode.Contains((string)dtRow["AccNo"].ToString()))
                                 {
                                     myDeleteCreditorCode.Add(dtRow["AccNo"].ToString());
                                     dtRow.Delete();
@@ -900,7 +900,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                     if (!myFilterCreditorCode.Contains((string)dtRow["AccNo"].ToString()))
                                         dtRow.Delete();
                                 }
-                                else if (tmpDT.Length == 1 && Data.Convert.ToBoolean(tmpDT[0]["IsBalanceBF"]) && Data.Convert.ToDecimal(tmpDT[0]["Balance"]) == 0 && !myFilterCreditorCode.Contains((string)dtRow["AccNo"].ToString()))
+                                else if (tmpDT.Length == 1 && CYDETOR.Data.Convert.ToBoolean(tmpDT[0]["IsBalanceBF"]) && CYDETOR.Data.Convert.ToDecimal(tmpDT[0]["Balance"]) == 0 && !myFilterCreditorCode.Contains((string)dtRow["AccNo"].ToString()))
                                 {
                                     myDeleteCreditorCode.Add(dtRow["AccNo"].ToString());
                                     dtRow.Delete();
@@ -919,7 +919,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                 if (!myFilterCreditorCode.Contains((string)dtRow["AccNo"].ToString()))
                                     dtRow.Delete();
                             }
-                            else if (tmpDT.Length == 1 && Data.Convert.ToBoolean(tmpDT[0]["IsBalanceBF"]) && Data.Convert.ToDecimal(tmpDT[0]["Balance"]) == 0 && !myFilterCreditorCode.Contains((string)dtRow["AccNo"].ToString()))
+                            else if (tmpDT.Length == 1 && CYDETOR.Data.Convert.ToBoolean(tmpDT[0]["IsBalanceBF"]) && CYDETOR.Data.Convert.ToDecimal(tmpDT[0]["Balance"]) == 0 && !myFilterCreditorCode.Contains((string)dtRow["AccNo"].ToString()))
                             {
                                 myDeleteCreditorCode.Add(dtRow["AccNo"].ToString());
                                 dtRow.Delete();
@@ -967,7 +967,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
             {
                 foreach (DataRow dtRow in dsCreditorStatement.Tables[CreditorStatement.CREDITOR_MAIN_TABLE_NAME].Rows)
                 {
-                    if (Data.Convert.ToDecimal(dtRow["Balance"]) == 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(dtRow["Balance"]) == 0)
                     {
                         this.KnockOffDeleteCompany(dtRow, true);
                     }
@@ -1107,7 +1107,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                 // next invoice 100 gives balances 500, 300, 400.
                                 foreach (DataRow tmpDT in dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TRANSACTION_TABLE_NAME].Select(strFilter, strSort))
                                 {
-                                    balance += Data.Convert.ToDecimal(tmpDT["Amount"]);
+                                    balance += CYDETOR.Data.Convert.ToDecimal(tmpDT["Amount"]);
 
                                     // The first time a DocKey appears it is imported with its own
                                     // key. Within one group, Select on MasterMainTransaction
@@ -1131,7 +1131,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                         //knock off related
                                         foreach (DataRow tmpDT1 in dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select("KnockOffDocKey = '" + tmpDT["DocKey"] + "'", strSort))
                                         {
-                                            balance += Data.Convert.ToDecimal(tmpDT1["Amount"]);
+                                            balance += CYDETOR.Data.Convert.ToDecimal(tmpDT1["Amount"]);
 
                                             tmpDT1.BeginEdit();
                                             tmpDT1["GroupCreditorCode"] = objCode.ToString();
@@ -1150,7 +1150,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                         //knock off related
                                         foreach (DataRow tmpDT1 in dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select("KnockOffDocKey = '" + tmpDT["DocKey"] + "'", strSort))
                                         {
-                                            balance += Data.Convert.ToDecimal(tmpDT1["Amount"]);
+                                            balance += CYDETOR.Data.Convert.ToDecimal(tmpDT1["Amount"]);
                                             object oldKnockOffDocKey = tmpDT1["KnockOffDocKey"];
                                             object oldGroupCreditorCode = tmpDT1["GroupCreditorCode"];
                                             object oldBalance1 = tmpDT1["Balance"];
@@ -1206,9 +1206,9 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                 decimal localBalance = 0;
                                 foreach (DataRow tmpDT in dtblPDCPayment.Select(strFilter))
                                 {
-                                    balance += Data.Convert.ToDecimal(tmpDT["PaymentAmt"]);
+                                    balance += CYDETOR.Data.Convert.ToDecimal(tmpDT["PaymentAmt"]);
                                     if (IsInLocalCurrency)
-                                        localBalance += Data.Convert.ToDecimal(tmpDT["LocalPaymentAmt"]);
+                                        localBalance += CYDETOR.Data.Convert.ToDecimal(tmpDT["LocalPaymentAmt"]);
 
                                     DataRow tmpDT1 = dsCreditorStatement.Tables[CreditorStatement.PDC_PAYMENT_TABLE_NAME].NewRow();
                                     tmpDT1.BeginEdit();
@@ -1232,9 +1232,9 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                 balance = 0;
                                 foreach (DataRow tmpDT in dtblPDCRefund.Select(strFilter))
                                 {
-                                    balance += Data.Convert.ToDecimal(tmpDT["PaymentAmt"]);
+                                    balance += CYDETOR.Data.Convert.ToDecimal(tmpDT["PaymentAmt"]);
                                     if (IsInLocalCurrency)
-                                        localBalance += Data.Convert.ToDecimal(tmpDT["LocalPaymentAmt"]);
+                                        localBalance += CYDETOR.Data.Convert.ToDecimal(tmpDT["LocalPaymentAmt"]);
 
                                     DataRow tmpDT1 = dsCreditorStatement.Tables[CreditorStatement.PDC_REFUND_TABLE_NAME].NewRow();
                                     tmpDT1.BeginEdit();
@@ -1274,7 +1274,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                 decimal balance = 0;
                                 foreach (DataRow tmpDT in dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TRANSACTION_TABLE_NAME].Select("CreditorCode = '" + StringHelper.ToSingleQuoteString(objCode.ToString()) + "'"))
                                 {
-                                    balance += Data.Convert.ToDecimal(tmpDT["Amount"]);
+                                    balance += CYDETOR.Data.Convert.ToDecimal(tmpDT["Amount"]);
                                     if (!dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TABLE_NAME].Rows.Contains(tmpDT["DocKey"]))
                                     {
                                         tmpDT.BeginEdit();
@@ -1290,7 +1290,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                         //knock off related
                                         foreach (DataRow tmpDT1 in dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select("KnockOffDocKey = '" + tmpDT["DocKey"] + "'"))
                                         {
-                                            balance += Data.Convert.ToDecimal(tmpDT1["Amount"]);
+                                            balance += CYDETOR.Data.Convert.ToDecimal(tmpDT1["Amount"]);
 
                                             object oldKnockOffDocKey = tmpDT1["KnockOffDocKey"];
                                             object oldGroupCreditorCode = tmpDT1["GroupCreditorCode"];
@@ -1447,7 +1447,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
 
                                 foreach (DataRow tmpDT in dtRowArray)
                                 {
-                                    balance += Data.Convert.ToDecimal(tmpDT["Amount"]);
+                                    balance += CYDETOR.Data.Convert.ToDecimal(tmpDT["Amount"]);
 
                                     DataRow newRow = dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TABLE_NAME].NewRow();
                                     newRow.BeginEdit();
@@ -1491,9 +1491,9 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                 decimal localBalance = 0;
                                 for (int i = 0; i < dtRowArray.Length; i++)
                                 {
-                                    balance += Data.Convert.ToDecimal(dtRowArray[i]["PaymentAmt"]);
+                                    balance += CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["PaymentAmt"]);
                                     if (IsInLocalCurrency)
-                                        localBalance += Data.Convert.ToDecimal(dtRowArray[i]["LocalPaymentAmt"]);
+                                        localBalance += CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalPaymentAmt"]);
 
                                     DataRow newRow = dsCreditorStatement.Tables[CreditorStatement.PDC_PAYMENT_TABLE_NAME].NewRow();
                                     newRow.BeginEdit();
@@ -1515,9 +1515,9 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                 balance = 0;
                                 for (int i = 0; i < dtRowArray.Length; i++)
                                 {
-                                    balance += Data.Convert.ToDecimal(dtRowArray[i]["PaymentAmt"]);
+                                    balance += CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["PaymentAmt"]);
                                     if (IsInLocalCurrency)
-                                        localBalance += Data.Convert.ToDecimal(dtRowArray[i]["LocalPaymentAmt"]);
+                                        localBalance += CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalPaymentAmt"]);
 
                                     DataRow newRow = dsCreditorStatement.Tables[CreditorStatement.PDC_REFUND_TABLE_NAME].NewRow();
                                     newRow.BeginEdit();
@@ -1558,7 +1558,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                     DataRow[] dtRowArray1 = dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TABLE_NAME].Select(strFilter, strSort);
                                     for (int i = 0; i < dtRowArray1.Length; i++)
                                     {
-                                        subBalance += Data.Convert.ToDecimal(dtRowArray1[i]["Amount"]);
+                                        subBalance += CYDETOR.Data.Convert.ToDecimal(dtRowArray1[i]["Amount"]);
 
                                         if (i != dtRowArray1.Length - 1)
                                         {
@@ -2160,11 +2160,11 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
             decimal balance = 0;
             foreach (DataRow dtRow in dtRowArray)
             {
-                balance -= Data.Convert.ToDecimal(dtRow["Amount"]);
+                balance -= CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
             }
             foreach (DataRow dtRow in dtRowArray1)
             {
-                balance -= Data.Convert.ToDecimal(dtRow["Amount"]);
+                balance -= CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
             }
 
             DataRow newRow = dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TRANSACTION_TABLE_NAME].NewRow();
@@ -2223,10 +2223,10 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                         // supplier. Payments, credit notes, contras and refunded received cheques
                         // reduce it, so they are shown on the Debit side as -Amount.
                         if (dtRow["DocType"].ToString() == CreditorStatement.PAYMENTTYPE || dtRow["DocType"].ToString() == CreditorStatement.CNTYPE || dtRow["DocType"].ToString() == CreditorStatement.CONTRATYPE || dtRow["DocType"].ToString() == CreditorStatement.REFUNDRCHQTYPE)
-                            tmpRow["Debit"] = Data.Convert.ToDecimal(tmpRow["Debit"]) - Data.Convert.ToDecimal(dtRow["Amount"]);
+                            tmpRow["Debit"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Debit"]) - CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
                         else
-                            tmpRow["Credit"] = Data.Convert.ToDecimal(tmpRow["Credit"]) + Data.Convert.ToDecimal(dtRow["Amount"]);
-                        tmpRow["Amount"] = Data.Convert.ToDecimal(tmpRow["Amount"]) + Data.Convert.ToDecimal(dtRow["Amount"]);
+                            tmpRow["Credit"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Credit"]) + CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
+                        tmpRow["Amount"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Amount"]) + CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
                         tmpRow.EndEdit();
 
                         //Add ChequeNo into hashtable
@@ -2253,7 +2253,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                         if (dtRow.Table.Columns.Contains("PurchaseAgent"))
                             newRow1["PurchaseAgent"] = dtRow["PurchaseAgent"];
                         if (dtRow["DocType"].ToString() == CreditorStatement.PAYMENTTYPE || dtRow["DocType"].ToString() == CreditorStatement.CNTYPE || dtRow["DocType"].ToString() == CreditorStatement.CONTRATYPE || dtRow["DocType"].ToString() == CreditorStatement.REFUNDRCHQTYPE)
-                            newRow1["Debit"] = -(Data.Convert.ToDecimal(dtRow["Amount"]));
+                            newRow1["Debit"] = -(CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]));
                         else
                             newRow1["Credit"] = dtRow["Amount"];
                         newRow1["CurrencyCode"] = dtRow["CurrencyCode"];
@@ -2290,7 +2290,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                 if (dtRow["DocType"].ToString() == CreditorStatement.PAYMENTRCHQTYPE)
                     newRow1["Credit"] = dtRow["Amount"];
                 else
-                    newRow1["Debit"] = -(Data.Convert.ToDecimal(dtRow["Amount"]));
+                    newRow1["Debit"] = -(CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]));
                 newRow1["DocType"] = dtRow["DocType"];
                 newRow1["DocTypeString"] = dtRow["DocTypeString"];
                 newRow1["CurrencyCode"] = dtRow["CurrencyCode"];
@@ -2305,7 +2305,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
 
                 dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TRANSACTION_TABLE_NAME].Rows.Add(newRow1);
 
-                if (Data.Convert.ToDateTime(dtRow["DocDate"]) >= myStartDate && Data.Convert.ToDateTime(dtRow["DocDate"]) <= myEndDate)
+                if (CYDETOR.Data.Convert.ToDateTime(dtRow["DocDate"]) >= myStartDate && CYDETOR.Data.Convert.ToDateTime(dtRow["DocDate"]) <= myEndDate)
                 {
                     DataRow tmpRow = dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TRANSACTION_TABLE_NAME].Rows.Find(dtRow["DocKey"]);
                     if (tmpRow == null)
@@ -2328,12 +2328,12 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                         }
                         else
                         {
-                            newRow2["Credit"] = -(Data.Convert.ToDecimal(dtRow["Amount"]));
+                            newRow2["Credit"] = -(CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]));
                             newRow2["DocType"] = CreditorStatement.REFUNDTYPE;
                             newRow2["DocTypeString"] = CreditorStatement.REFUNDTYPESTRING;
                         }
                         newRow2["CurrencyCode"] = dtRow["CurrencyCode"];
-                        newRow2["Amount"] = Data.Convert.ToDecimal(dtRow["Amount"]) * (-1);
+                        newRow2["Amount"] = CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]) * (-1);
                         newRow2.EndEdit();
 
                         //Add ChequeNo into hashtable
@@ -2348,10 +2348,10 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                     {
                         tmpRow.BeginEdit();
                         if (dtRow["DocType"].ToString() == CreditorStatement.PAYMENTRCHQTYPE)
-                            tmpRow["Debit"] = Data.Convert.ToDecimal(tmpRow["Debit"]) + Data.Convert.ToDecimal(dtRow["Amount"]);
+                            tmpRow["Debit"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Debit"]) + CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
                         else
-                            tmpRow["Credit"] = Data.Convert.ToDecimal(tmpRow["Credit"]) - Data.Convert.ToDecimal(dtRow["Amount"]);
-                        tmpRow["Amount"] = Data.Convert.ToDecimal(tmpRow["Amount"]) - Data.Convert.ToDecimal(dtRow["Amount"]);
+                            tmpRow["Credit"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Credit"]) - CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
+                        tmpRow["Amount"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Amount"]) - CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
                         tmpRow.EndEdit();
 
                         //Add ChequeNo into hashtable
@@ -2401,10 +2401,10 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                     {
                         tmpRow.BeginEdit();
                         if (dtRow["DocType"].ToString() == CreditorStatement.PAYMENTTYPE || dtRow["DocType"].ToString() == CreditorStatement.CNTYPE || dtRow["DocType"].ToString() == CreditorStatement.CONTRATYPE || dtRow["DocType"].ToString() == CreditorStatement.REFUNDRCHQTYPE)
-                            tmpRow["Debit"] = Data.Convert.ToDecimal(tmpRow["Debit"]) - Data.Convert.ToDecimal(dtRow["Amount"]);
+                            tmpRow["Debit"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Debit"]) - CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
                         else
-                            tmpRow["Credit"] = Data.Convert.ToDecimal(tmpRow["Credit"]) + Data.Convert.ToDecimal(dtRow["Amount"]);
-                        tmpRow["Amount"] = Data.Convert.ToDecimal(tmpRow["Amount"]) + Data.Convert.ToDecimal(dtRow["Amount"]);
+                            tmpRow["Credit"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Credit"]) + CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
+                        tmpRow["Amount"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Amount"]) + CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
                         tmpRow.EndEdit();
 
                         //Add ChequeNo into hashtable
@@ -2431,7 +2431,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                         if (dtRow.Table.Columns.Contains("PurchaseAgent"))
                             newRow["PurchaseAgent"] = dtRow["PurchaseAgent"];
                         if (dtRow["DocType"].ToString() == CreditorStatement.PAYMENTTYPE || dtRow["DocType"].ToString() == CreditorStatement.CNTYPE || dtRow["DocType"].ToString() == CreditorStatement.CONTRATYPE || dtRow["DocType"].ToString() == CreditorStatement.REFUNDRCHQTYPE)
-                            newRow["Debit"] = -(Data.Convert.ToDecimal(dtRow["Amount"]));
+                            newRow["Debit"] = -(CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]));
                         else
                             newRow["Credit"] = dtRow["Amount"];
                         newRow["CurrencyCode"] = dtRow["CurrencyCode"];
@@ -2468,7 +2468,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                 if (dtRow["DocType"].ToString() == CreditorStatement.PAYMENTRCHQTYPE)
                     newRow["Credit"] = dtRow["Amount"];
                 else
-                    newRow["Debit"] = -(Data.Convert.ToDecimal(dtRow["Amount"]));
+                    newRow["Debit"] = -(CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]));
                 newRow["DocType"] = dtRow["DocType"];
                 newRow["DocTypeString"] = dtRow["DocTypeString"];
                 newRow["CurrencyCode"] = dtRow["CurrencyCode"];
@@ -2483,7 +2483,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
 
                 dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TRANSACTION_TABLE_NAME].Rows.Add(newRow);
 
-                if (Data.Convert.ToDateTime(dtRow["DocDate"]) >= myStartDate && Data.Convert.ToDateTime(dtRow["DocDate"]) <= myEndDate)
+                if (CYDETOR.Data.Convert.ToDateTime(dtRow["DocDate"]) >= myStartDate && CYDETOR.Data.Convert.ToDateTime(dtRow["DocDate"]) <= myEndDate)
                 {
                     DataRow tmpRow = dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TRANSACTION_TABLE_NAME].Rows.Find(dtRow["DocKey"]);
                     if (tmpRow == null)
@@ -2509,12 +2509,12 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                         }
                         else
                         {
-                            newRow1["Credit"] = -(Data.Convert.ToDecimal(dtRow["Amount"]));
+                            newRow1["Credit"] = -(CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]));
                             newRow1["DocType"] = CreditorStatement.PAYMENTTYPE;
                             newRow1["DocTypeString"] = CreditorStatement.PAYMENTTYPESTRING;
                         }
                         newRow1["CurrencyCode"] = dtRow["CurrencyCode"];
-                        newRow1["Amount"] = Data.Convert.ToDecimal(dtRow["Amount"]) * (-1);
+                        newRow1["Amount"] = CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]) * (-1);
                         newRow1.EndEdit();
 
                         //Add ChequeNo into hashtable
@@ -2529,10 +2529,10 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                     {
                         tmpRow.BeginEdit();
                         if (dtRow["DocType"].ToString() == CreditorStatement.PAYMENTRCHQTYPE)
-                            tmpRow["Debit"] = Data.Convert.ToDecimal(tmpRow["Debit"]) + Data.Convert.ToDecimal(dtRow["Amount"]);
+                            tmpRow["Debit"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Debit"]) + CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
                         else
-                            tmpRow["Credit"] = Data.Convert.ToDecimal(tmpRow["Credit"]) - Data.Convert.ToDecimal(dtRow["Amount"]);
-                        tmpRow["Amount"] = Data.Convert.ToDecimal(tmpRow["Amount"]) - Data.Convert.ToDecimal(dtRow["Amount"]);
+                            tmpRow["Credit"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Credit"]) - CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
+                        tmpRow["Amount"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Amount"]) - CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
                         tmpRow.EndEdit();
 
                         //Add ChequeNo into hashtable
@@ -2578,14 +2578,14 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                         DataRow[] tmpDT = dsCreditorStatement.Tables[strTableName].Select(strFilter);
                         foreach (DataRow dtRow1 in tmpDT)
                         {
-                            decAmount += Data.Convert.ToDecimal(dtRow1["Amount"]);
+                            decAmount += CYDETOR.Data.Convert.ToDecimal(dtRow1["Amount"]);
                         }
                         if (tmpDT.Length != 0) isFoundInPaymentTable = true;
                     }
 
                     if (isFoundInPaymentTable)
                     {
-                        if (Data.Convert.ToDecimal(dtRow["Amount"]) + decAmount > 0)
+                        if (CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]) + decAmount > 0)
                             dtRow["NPStatus"] = "P";
                         else
                             dtRow["NPStatus"] = "N";
@@ -2675,13 +2675,13 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                         if (i == 0 || strChequeNo.Length == 0)
                         {
                             if (dtRowArray.Length > 1)
-                                strChequeNo = dtRowArray[i]["ChequeNo"].ToString() + " (" + dtRowArray[i]["CurrencySymbol"].ToString() + ((BaseDecimalSetting)DecimalSetting.GetOrCreate(myDBSetting)).FormatCurrency(Data.Convert.ToDecimal(dtRowArray[i]["CreditorPaymentAmt"])) + ")";
+                                strChequeNo = dtRowArray[i]["ChequeNo"].ToString() + " (" + dtRowArray[i]["CurrencySymbol"].ToString() + ((BaseDecimalSetting)DecimalSetting.GetOrCreate(myDBSetting)).FormatCurrency(CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["CreditorPaymentAmt"])) + ")";
                             else
                                 strChequeNo = dtRowArray[i]["ChequeNo"].ToString();
                         }
                         else
                         {
-                            strChequeNo = strChequeNo + ", " + dtRowArray[i]["ChequeNo"].ToString() + " (" + dtRowArray[i]["CurrencySymbol"].ToString() + ((BaseDecimalSetting)DecimalSetting.GetOrCreate(myDBSetting)).FormatCurrency(Data.Convert.ToDecimal(dtRowArray[i]["CreditorPaymentAmt"])) + ")";
+                            strChequeNo = strChequeNo + ", " + dtRowArray[i]["ChequeNo"].ToString() + " (" + dtRowArray[i]["CurrencySymbol"].ToString() + ((BaseDecimalSetting)DecimalSetting.GetOrCreate(myDBSetting)).FormatCurrency(CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["CreditorPaymentAmt"])) + ")";
                         }
                     }
                 }
@@ -2721,12 +2721,12 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
             string strSort = "DocDate, DocType, DocNo";
 
             DataRow[] dtRowArray = dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TRANSACTION_TABLE_NAME].Select(strFilter, strSort);
-            decimal balance = Data.Convert.ToDecimal(dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TRANSACTION_TABLE_NAME].Select(strFilter1, strSort)[0]["Balance"]);
+            decimal balance = CYDETOR.Data.Convert.ToDecimal(dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TRANSACTION_TABLE_NAME].Select(strFilter1, strSort)[0]["Balance"]);
             for (int i = 0; i < dtRowArray.Length; i++)
             {
-                if (!Data.Convert.ToBoolean(dtRowArray[i]["IsBalanceBF"]))
+                if (!CYDETOR.Data.Convert.ToBoolean(dtRowArray[i]["IsBalanceBF"]))
                 {
-                    balance += Data.Convert.ToDecimal(dtRowArray[i]["Amount"]);
+                    balance += CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["Amount"]);
                     dtRowArray[i].BeginEdit();
                     dtRowArray[i]["Balance"] = balance;
                     dtRowArray[i].EndEdit();
@@ -2751,7 +2751,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
             decimal balance = 0;
             for (int i = 0; i < dtRowArray.Length; i++)
             {
-                balance += Data.Convert.ToDecimal(dtRowArray[i]["Amount"]);
+                balance += CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["Amount"]);
                 dtRowArray[i].BeginEdit();
                 dtRowArray[i]["Balance"] = balance;
                 dtRowArray[i].EndEdit();
@@ -2842,7 +2842,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                 if (dtRow["DocType"].ToString() == CreditorStatement.PAYMENTRCHQTYPE)
                     newRow["Credit"] = dtRow["Amount"];
                 else
-                    newRow["Debit"] = -(Data.Convert.ToDecimal(dtRow["Amount"]));
+                    newRow["Debit"] = -(CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]));
                 newRow["DocType"] = dtRow["DocType"];
                 newRow["DocTypeString"] = dtRow["DocTypeString"];
                 newRow["CurrencyCode"] = dtRow["CurrencyCode"];
@@ -2857,7 +2857,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
 
                 dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TRANSACTION_TABLE_NAME].Rows.Add(newRow);
 
-                if (Data.Convert.ToDateTime(dtRow["DocDate"]) >= myStartDate && Data.Convert.ToDateTime(dtRow["DocDate"]) <= myEndDate)
+                if (CYDETOR.Data.Convert.ToDateTime(dtRow["DocDate"]) >= myStartDate && CYDETOR.Data.Convert.ToDateTime(dtRow["DocDate"]) <= myEndDate)
                 {
                     DataRow tmpRow = dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TRANSACTION_TABLE_NAME].Rows.Find(dtRow["DocKey"]);
                     if (tmpRow == null)
@@ -2880,12 +2880,12 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                         }
                         else
                         {
-                            newRow1["Credit"] = -(Data.Convert.ToDecimal(dtRow["Amount"]));
+                            newRow1["Credit"] = -(CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]));
                             newRow1["DocType"] = CreditorStatement.REFUNDTYPE;
                             newRow1["DocTypeString"] = CreditorStatement.REFUNDTYPESTRING;
                         }
                         newRow1["CurrencyCode"] = dtRow["CurrencyCode"];
-                        newRow1["Amount"] = Data.Convert.ToDecimal(dtRow["Amount"]) * (-1);
+                        newRow1["Amount"] = CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]) * (-1);
                         newRow1.EndEdit();
 
                         //Add ChequeNo into hashtable
@@ -2900,10 +2900,10 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                     {
                         tmpRow.BeginEdit();
                         if (dtRow["DocType"].ToString() == CreditorStatement.PAYMENTRCHQTYPE)
-                            tmpRow["Debit"] = Data.Convert.ToDecimal(tmpRow["Debit"]) + Data.Convert.ToDecimal(dtRow["Amount"]);
+                            tmpRow["Debit"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Debit"]) + CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
                         else
-                            tmpRow["Credit"] = Data.Convert.ToDecimal(tmpRow["Credit"]) - Data.Convert.ToDecimal(dtRow["Amount"]);
-                        tmpRow["Amount"] = Data.Convert.ToDecimal(tmpRow["Amount"]) - Data.Convert.ToDecimal(dtRow["Amount"]);
+                            tmpRow["Credit"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Credit"]) - CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
+                        tmpRow["Amount"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Amount"]) - CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
                         tmpRow.EndEdit();
 
                         //Add ChequeNo into hashtable
@@ -2923,10 +2923,10 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
             {
                 tmpRow.BeginEdit();
                 if (dtRow["DocType"].ToString() == CreditorStatement.PAYMENTTYPE || dtRow["DocType"].ToString() == CreditorStatement.CNTYPE || dtRow["DocType"].ToString() == CreditorStatement.CONTRATYPE || dtRow["DocType"].ToString() == CreditorStatement.REFUNDRCHQTYPE)
-                    tmpRow["Debit"] = Data.Convert.ToDecimal(tmpRow["Debit"]) - Data.Convert.ToDecimal(dtRow["Amount"]);
+                    tmpRow["Debit"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Debit"]) - CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
                 else
-                    tmpRow["Credit"] = Data.Convert.ToDecimal(tmpRow["Credit"]) + Data.Convert.ToDecimal(dtRow["Amount"]);
-                tmpRow["Amount"] = Data.Convert.ToDecimal(tmpRow["Amount"]) + Data.Convert.ToDecimal(dtRow["Amount"]);
+                    tmpRow["Credit"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Credit"]) + CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
+                tmpRow["Amount"] = CYDETOR.Data.Convert.ToDecimal(tmpRow["Amount"]) + CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]);
                 tmpRow.EndEdit();
 
                 //Add ChequeNo into hashtable
@@ -2951,7 +2951,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                 if (dtRow.Table.Columns.Contains("PurchaseAgent"))
                     newRow["PurchaseAgent"] = dtRow["PurchaseAgent"];
                 if (dtRow["DocType"].ToString() == CreditorStatement.PAYMENTTYPE || dtRow["DocType"].ToString() == CreditorStatement.CNTYPE || dtRow["DocType"].ToString() == CreditorStatement.CONTRATYPE || dtRow["DocType"].ToString() == CreditorStatement.REFUNDRCHQTYPE)
-                    newRow["Debit"] = -(Data.Convert.ToDecimal(dtRow["Amount"]));
+                    newRow["Debit"] = -(CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]));
                 else
                     newRow["Credit"] = dtRow["Amount"];
                 newRow["CurrencyCode"] = dtRow["CurrencyCode"];
@@ -3014,7 +3014,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                     newRow["RefNo2"] = dtRow["RefNo2"];
                     newRow["Description"] = dtRow["Description"];
                     if (dtRow["DocType"].ToString() == CreditorStatement.PAYMENTTYPE || dtRow["DocType"].ToString() == CreditorStatement.CNTYPE || dtRow["DocType"].ToString() == CreditorStatement.CONTRATYPE || dtRow["DocType"].ToString() == CreditorStatement.REFUNDRCHQTYPE)
-                        newRow["Debit"] = -(Data.Convert.ToDecimal(dtRow["Amount"]));
+                        newRow["Debit"] = -(CYDETOR.Data.Convert.ToDecimal(dtRow["Amount"]));
                     else
                         newRow["Credit"] = dtRow["Amount"];
                     newRow["CurrencyCode"] = dtRow["CurrencyCode"];
@@ -3049,7 +3049,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
             decimal balance = 0;
             for (int i = 0; i < dtRowArray.Length; i++)
             {
-                balance += Data.Convert.ToDecimal(dtRowArray[i]["Amount"]);
+                balance += CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["Amount"]);
                 dtRowArray[i].BeginEdit();
                 dtRowArray[i]["Balance"] = balance;
                 dtRowArray[i].EndEdit();
@@ -3060,7 +3060,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                 DataRow[] dtRowArray1 = dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select(strFilter, strSort);
                 for (int j = 0; j < dtRowArray1.Length; j++)
                 {
-                    balance += Data.Convert.ToDecimal(dtRowArray1[j]["Amount"]);
+                    balance += CYDETOR.Data.Convert.ToDecimal(dtRowArray1[j]["Amount"]);
                     dtRowArray1[j].BeginEdit();
                     dtRowArray1[j]["Balance"] = balance;
                     dtRowArray1[j].EndEdit();

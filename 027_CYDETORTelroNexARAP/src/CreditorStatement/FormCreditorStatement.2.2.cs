@@ -33,7 +33,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
         public FormCreditorStatement(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myScriptObject = ScriptManager.CreateObject(dbSetting, "CreditorStatementReport");
 

@@ -629,12 +629,12 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                 if (dataRow.Table.Columns.Contains("DocTypeString"))
                 {
                     documentType = dataRow["DocTypeString"].ToString();
-                    num = Data.Convert.ToInt64(dataRow["SourceDocKey"]);
+                    num = CYDETOR.Data.Convert.ToInt64(dataRow["SourceDocKey"]);
                 }
                 else
                 {
                     documentType = dataRow["DocType"].ToString();
-                    num = Data.Convert.ToInt64(dataRow["DocKey"]);
+                    num = CYDETOR.Data.Convert.ToInt64(dataRow["DocKey"]);
                 }
                 // Each statement code maps to exactly one dispatcher code. PV and RCHQ both go to
                 // PP, and RF and RFRQ both go to PF. A code missing from this chain shows the

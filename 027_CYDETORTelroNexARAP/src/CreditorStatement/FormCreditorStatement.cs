@@ -35,7 +35,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
             InitializeComponent();
 
             //Added the following line to enable the auto sizing and resizing of footer notes
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myScriptObject = ScriptManager.CreateObject(dbSetting, "CreditorStatementReport");
 

@@ -281,10 +281,10 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                 textArray.Add(Localizer.GetString(ARAPStringId.ZeroBalance) + Localizer.GetString(StatementZeroBalanceMethod.IncludeWithActiveTransactionOnly));
             }
             
-            textArray.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludeZeroAmountTransaction), myIsIncludeZeroAmountTransaction));
-			textArray.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
-			textArray.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
-			textArray.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.UseDocDate2), myUseDocDate2));
+            textArray.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludeZeroAmountTransaction), myIsIncludeZeroAmountTransaction));
+			textArray.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
+			textArray.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
+			textArray.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.UseDocDate2), myUseDocDate2));
 			
 			// The statement type is added as the enum name, after the localized label. Any value
 			// other than CreditorDefault or OpenItemOnly prints as BalanceBF.
@@ -315,7 +315,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
 			// myDBSetting to be set.
 			if (ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiCurrency.Enable)
 			{
-                textArray.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), myShowInLocalCurrency));
+                textArray.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), myShowInLocalCurrency));
 				
 				// A null rate text array adds nothing. Each entry becomes its own criteria line.
 				if (myShowInLocalCurrency && myLocalCurrencyReadableTextArray != null)

@@ -49,215 +49,215 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         /// <remarks>From COA master file</remarks>
         public DBString AccNo
         {
-            get { return Data.Convert.ToDBString(myRow["AccNo"]); }
-            set { myRow["AccNo"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["AccNo"]); }
+            set { myRow["AccNo"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Name of the Debtor
         /// </summary>
         public DBString CompanyName
         {
-            get { return Data.Convert.ToDBString(myRow["CompanyName"]); }
-            set { myRow["CompanyName"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["CompanyName"]); }
+            set { myRow["CompanyName"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Name of the Debtor (In BM)
         /// </summary>
         public DBString Desc2
         {
-            get { return Data.Convert.ToDBString(myRow["Desc2"]); }
-            set { myRow["Desc2"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["Desc2"]); }
+            set { myRow["Desc2"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Debtor Business Registration No
         /// </summary>
         public DBString RegisterNo
         {
-            get { return Data.Convert.ToDBString(myRow["RegisterNo"]); }
-            set { myRow["RegisterNo"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["RegisterNo"]); }
+            set { myRow["RegisterNo"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Address Line 1
         /// </summary>
         public DBString Address1
         {
-            get { return Data.Convert.ToDBString(myRow["Address1"]); }
-            set { myRow["Address1"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["Address1"]); }
+            set { myRow["Address1"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Address Line 2
         /// </summary>
         public DBString Address2
         {
-            get { return Data.Convert.ToDBString(myRow["Address2"]); }
-            set { myRow["Address2"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["Address2"]); }
+            set { myRow["Address2"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Address Line 3
         /// </summary>
         public DBString Address3
         {
-            get { return Data.Convert.ToDBString(myRow["Address3"]); }
-            set { myRow["Address3"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["Address3"]); }
+            set { myRow["Address3"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Address Line 4
         /// </summary>
         public DBString Address4
         {
-            get { return Data.Convert.ToDBString(myRow["Address4"]); }
-            set { myRow["Address4"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["Address4"]); }
+            set { myRow["Address4"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Post Code
         /// </summary>
         public DBString PostCode
         {
-            get { return Data.Convert.ToDBString(myRow["PostCode"]); }
-            set { myRow["PostCode"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["PostCode"]); }
+            set { myRow["PostCode"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Delivery Address Line 1
         /// </summary>
         public DBString DeliverAddr1
         {
-            get { return Data.Convert.ToDBString(myRow["DeliverAddr1"]); }
-            set { myRow["DeliverAddr1"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["DeliverAddr1"]); }
+            set { myRow["DeliverAddr1"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Delivery Address Line 2
         /// </summary>
         public DBString DeliverAddr2
         {
-            get { return Data.Convert.ToDBString(myRow["DeliverAddr2"]); }
-            set { myRow["DeliverAddr2"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["DeliverAddr2"]); }
+            set { myRow["DeliverAddr2"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Delivery Address Line 3
         /// </summary>
         public DBString DeliverAddr3
         {
-            get { return Data.Convert.ToDBString(myRow["DeliverAddr3"]); }
-            set { myRow["DeliverAddr3"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["DeliverAddr3"]); }
+            set { myRow["DeliverAddr3"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Delivery Address Line 4
         /// </summary>
         public DBString DeliverAddr4
         {
-            get { return Data.Convert.ToDBString(myRow["DeliverAddr4"]); }
-            set { myRow["DeliverAddr4"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["DeliverAddr4"]); }
+            set { myRow["DeliverAddr4"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Delivery Post Code
         /// </summary>
         public DBString DeliverPostCode
         {
-            get { return Data.Convert.ToDBString(myRow["DeliverPostCode"]); }
-            set { myRow["DeliverPostCode"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["DeliverPostCode"]); }
+            set { myRow["DeliverPostCode"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// General Attention
         /// </summary>
         public DBString Attention
         {
-            get { return Data.Convert.ToDBString(myRow["Attention"]); }
-            set { myRow["Attention"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["Attention"]); }
+            set { myRow["Attention"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Contact Number 1
         /// </summary>
         public DBString Phone1
         {
-            get { return Data.Convert.ToDBString(myRow["Phone1"]); }
-            set { myRow["Phone1"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["Phone1"]); }
+            set { myRow["Phone1"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Contact Number 2
         /// </summary>
         public DBString Phone2
         {
-            get { return Data.Convert.ToDBString(myRow["Phone2"]); }
-            set { myRow["Phone2"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["Phone2"]); }
+            set { myRow["Phone2"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Fax Number 1
         /// </summary>
         public DBString Fax1
         {
-            get { return Data.Convert.ToDBString(myRow["Fax1"]); }
-            set { myRow["Fax1"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["Fax1"]); }
+            set { myRow["Fax1"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Fax Number 2
         /// </summary>
         public DBString Fax2
         {
-            get { return Data.Convert.ToDBString(myRow["Fax2"]); }
-            set { myRow["Fax2"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["Fax2"]); }
+            set { myRow["Fax2"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Area Code
         /// </summary>
         public DBString AreaCode
         {
-            get { return Data.Convert.ToDBString(myRow["AreaCode"]); }
-            set { myRow["AreaCode"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["AreaCode"]); }
+            set { myRow["AreaCode"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Sales Representative
         /// </summary>
         public DBString SalesAgent
         {
-            get { return Data.Convert.ToDBString(myRow["SalesAgent"]); }
-            set { myRow["SalesAgent"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["SalesAgent"]); }
+            set { myRow["SalesAgent"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Type of Debtor
         /// </summary>
         public DBString DebtorType
         {
-            get { return Data.Convert.ToDBString(myRow["DebtorType"]); }
-            set { myRow["DebtorType"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["DebtorType"]); }
+            set { myRow["DebtorType"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Nature of Business
         /// </summary>
         public DBString NatureOfBusiness
         {
-            get { return Data.Convert.ToDBString(myRow["NatureOfBusiness"]); }
-            set { myRow["NatureOfBusiness"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["NatureOfBusiness"]); }
+            set { myRow["NatureOfBusiness"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Website address
         /// </summary>
         public DBString WebURL
         {
-            get { return Data.Convert.ToDBString(myRow["WebURL"]); }
-            set { myRow["WebURL"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["WebURL"]); }
+            set { myRow["WebURL"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Email Address
         /// </summary>
         public DBString EmailAddress
         {
-            get { return Data.Convert.ToDBString(myRow["EmailAddress"]); }
-            set { myRow["EmailAddress"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["EmailAddress"]); }
+            set { myRow["EmailAddress"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// No rounding or formatting is applied; the value is stored as given.
         /// </summary>
         public DBString DisplayTerm
         {
-            get { return Data.Convert.ToDBString(myRow["DisplayTerm"]); }
-            set { myRow["DisplayTerm"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["DisplayTerm"]); }
+            set { myRow["DisplayTerm"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Credit Limit
         /// </summary>
         public DBDecimal CreditLimit
         {
-            get { return Data.Convert.ToDBDecimal(myRow["CreditLimit"]); }
+            get { return CYDETOR.Data.Convert.ToDBDecimal(myRow["CreditLimit"]); }
             // Rounded to currency precision before storing, so a value read back may differ from
             // the one assigned.
             set { myRow["CreditLimit"] = myDecimalSetting.RoundToCurrencyDBObject(value); }
@@ -267,8 +267,8 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         /// </summary>
         public DBString AgingOn
         {
-            get { return Data.Convert.ToDBString(myRow["AgingOn"]); }
-            set { myRow["AgingOn"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["AgingOn"]); }
+            set { myRow["AgingOn"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Statement Printing Type
@@ -278,8 +278,8 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         /// </remarks>
         public DBString StatementType
         {
-            get { return Data.Convert.ToDBString(myRow["StatementType"]); }
-            set { myRow["StatementType"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["StatementType"]); }
+            set { myRow["StatementType"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Currency Code
@@ -289,15 +289,15 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         /// </remarks>
         public DBString CurrencyCode
         {
-            get { return Data.Convert.ToDBString(myRow["CurrencyCode"]); }
-            set { myRow["CurrencyCode"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["CurrencyCode"]); }
+            set { myRow["CurrencyCode"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// Text Note
         /// </summary>
         public DBString Note
         {
-            get { return Data.Convert.ToDBString(myRow["Note"]); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["Note"]); }
             set
             {
                 // Plain text is converted to Arial rich text on the way in, so reading Note
@@ -306,69 +306,69 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
                 if (value.HasValue)
                     myRow["Note"] = Rtf.ToArialRichText((string)value);
                 else
-                    myRow["Note"] = Data.Convert.ToDBObject(value);
+                    myRow["Note"] = CYDETOR.Data.Convert.ToDBObject(value);
             }
         }
         public DBString ExemptNo
         {
-            get { return Data.Convert.ToDBString(myRow["ExemptNo"]); }
-            set { myRow["ExemptNo"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["ExemptNo"]); }
+            set { myRow["ExemptNo"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBDateTime ExpiryDate
         {
-            get { return Data.Convert.ToDBDateTime(myRow["ExpiryDate"]); }
+            get { return CYDETOR.Data.Convert.ToDBDateTime(myRow["ExpiryDate"]); }
             set
             {
                 // Only the date part is kept; any time of day passed in is dropped before storing.
                 if (!value.HasValue)
                     myRow["ExpiryDate"] = DBNull.Value;
                 else
-                    myRow["ExpiryDate"] = Data.Convert.ToDBObject(((DateTime)value).Date);
+                    myRow["ExpiryDate"] = CYDETOR.Data.Convert.ToDBObject(((DateTime)value).Date);
             }
         }
         public DBString PriceCategory
         {
-            get { return Data.Convert.ToDBString(myRow["PriceCategory"]); }
-            set { myRow["PriceCategory"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["PriceCategory"]); }
+            set { myRow["PriceCategory"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBString TaxType
         {
-            get { return Data.Convert.ToDBString(myRow["TaxType"]); }
-            set { myRow["TaxType"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["TaxType"]); }
+            set { myRow["TaxType"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBDecimal DiscountPercent
         {
-            get { return Data.Convert.ToDBDecimal(myRow["DiscountPercent"]); }
+            get { return CYDETOR.Data.Convert.ToDBDecimal(myRow["DiscountPercent"]); }
             // Rounded to percent precision, which can differ from currency precision.
             set { myRow["DiscountPercent"] = myDecimalSetting.RoundToPercentDBDecimal(value); }
         }
         public DBString DetailDiscount
         {
-            get { return Data.Convert.ToDBString(myRow["DetailDiscount"]); }
-            set { myRow["DetailDiscount"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["DetailDiscount"]); }
+            set { myRow["DetailDiscount"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// The audit fields have getters only; they are not set through this record.
         /// </summary>
         public DBDateTime LastModified
         {
-            get { return Data.Convert.ToDBDateTime(myRow["LastModified"]); }
+            get { return CYDETOR.Data.Convert.ToDBDateTime(myRow["LastModified"]); }
         }
         public DBString LastModifiedUserID
         {
-            get { return Data.Convert.ToDBString(myRow["LastModifiedUserID"]); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["LastModifiedUserID"]); }
         }
         public DBDateTime CreatedTimeStamp
         {
-            get { return Data.Convert.ToDBDateTime(myRow["CreatedTimeStamp"]); }
+            get { return CYDETOR.Data.Convert.ToDBDateTime(myRow["CreatedTimeStamp"]); }
         }
         public DBString CreatedUserID
         {
-            get { return Data.Convert.ToDBString(myRow["CreatedUserID"]); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["CreatedUserID"]); }
         }
         public DBDecimal OverdueLimit
         {
-            get { return Data.Convert.ToDBDecimal(myRow["OverdueLimit"]); }
+            get { return CYDETOR.Data.Convert.ToDBDecimal(myRow["OverdueLimit"]); }
             // Rounded the same way as CreditLimit, using currency precision.
             set { myRow["OverdueLimit"] = myDecimalSetting.RoundToCurrencyDBObject(value); }
         }
@@ -376,12 +376,12 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         {
             // Flags are stored as text in the row and converted to and from bool, so a missing or
             // null value reads as whatever TextToBoolean returns for it.
-            get { return Data.Convert.TextToBoolean(myRow["HasBonusPoint"]); }
-            set { myRow["HasBonusPoint"] = Data.Convert.BooleanToText(value); }
+            get { return CYDETOR.Data.Convert.TextToBoolean(myRow["HasBonusPoint"]); }
+            set { myRow["HasBonusPoint"] = CYDETOR.Data.Convert.BooleanToText(value); }
         }
         public DBDecimal OpeningBonusPoint
         {
-            get { return Data.Convert.ToDBDecimal(myRow["OpeningBonusPoint"]); }
+            get { return CYDETOR.Data.Convert.ToDBDecimal(myRow["OpeningBonusPoint"]); }
             // Points use their own member-point precision, not currency precision.
             set { myRow["OpeningBonusPoint"] = myDecimalSetting.RoundToMemberPointDBObject(value); }
         }
@@ -391,53 +391,53 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         /// </summary>
         public DBInt32 QTBlockStatus
         {
-            get { return Data.Convert.ToDBInt32(myRow["QTBlockStatus"]); }
-            set { myRow["QTBlockStatus"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBInt32(myRow["QTBlockStatus"]); }
+            set { myRow["QTBlockStatus"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBInt32 SOBlockStatus
         {
-            get { return Data.Convert.ToDBInt32(myRow["SOBlockStatus"]); }
-            set { myRow["SOBlockStatus"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBInt32(myRow["SOBlockStatus"]); }
+            set { myRow["SOBlockStatus"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBInt32 DOBlockStatus
         {
-            get { return Data.Convert.ToDBInt32(myRow["DOBlockStatus"]); }
-            set { myRow["DOBlockStatus"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBInt32(myRow["DOBlockStatus"]); }
+            set { myRow["DOBlockStatus"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBInt32 IVBlockStatus
         {
-            get { return Data.Convert.ToDBInt32(myRow["IVBlockStatus"]); }
-            set { myRow["IVBlockStatus"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBInt32(myRow["IVBlockStatus"]); }
+            set { myRow["IVBlockStatus"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBInt32 CSBlockStatus
         {
-            get { return Data.Convert.ToDBInt32(myRow["CSBlockStatus"]); }
-            set { myRow["CSBlockStatus"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBInt32(myRow["CSBlockStatus"]); }
+            set { myRow["CSBlockStatus"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBString QTBlockMessage
         {
-            get { return Data.Convert.ToDBString(myRow["QTBlockMessage"]); }
-            set { myRow["QTBlockMessage"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["QTBlockMessage"]); }
+            set { myRow["QTBlockMessage"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBString SOBlockMessage
         {
-            get { return Data.Convert.ToDBString(myRow["SOBlockMessage"]); }
-            set { myRow["SOBlockMessage"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["SOBlockMessage"]); }
+            set { myRow["SOBlockMessage"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBString DOBlockMessage
         {
-            get { return Data.Convert.ToDBString(myRow["DOBlockMessage"]); }
-            set { myRow["DOBlockMessage"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["DOBlockMessage"]); }
+            set { myRow["DOBlockMessage"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBString IVBlockMessage
         {
-            get { return Data.Convert.ToDBString(myRow["IVBlockMessage"]); }
-            set { myRow["IVBlockMessage"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["IVBlockMessage"]); }
+            set { myRow["IVBlockMessage"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBString CSBlockMessage
         {
-            get { return Data.Convert.ToDBString(myRow["CSBlockMessage"]); }
-            set { myRow["CSBlockMessage"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["CSBlockMessage"]); }
+            set { myRow["CSBlockMessage"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         /// <summary>
         /// External Link
@@ -445,8 +445,8 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         public DBString ExternalLinkText
         {
             // Same underlying column as ExternalLink; this property exposes the raw stored text.
-            get { return Data.Convert.ToDBString(myRow["ExternalLink"]); }
-            set { myRow["ExternalLink"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["ExternalLink"]); }
+            set { myRow["ExternalLink"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public Common.ExternalLink ExternalLink
         {
@@ -456,71 +456,71 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         }
         public bool IsGroupCompany
         {
-            get { return Data.Convert.TextToBoolean(myRow["IsGroupCompany"]); }
-            set { myRow["IsGroupCompany"] = Data.Convert.BooleanToText(value); }
+            get { return CYDETOR.Data.Convert.TextToBoolean(myRow["IsGroupCompany"]); }
+            set { myRow["IsGroupCompany"] = CYDETOR.Data.Convert.BooleanToText(value); }
         }
         public bool IsActive
         {
-            get { return Data.Convert.TextToBoolean(myRow["IsActive"]); }
-            set { myRow["IsActive"] = Data.Convert.BooleanToText(value); }
+            get { return CYDETOR.Data.Convert.TextToBoolean(myRow["IsActive"]); }
+            set { myRow["IsActive"] = CYDETOR.Data.Convert.BooleanToText(value); }
         }
         public DBString ControlAccount
         {
             // Stored on the general-ledger row as ParentAccNo, not on the debtor row.
-            get { return Data.Convert.ToDBString(myGLMastRow["ParentAccNo"]); }
-            set { myGLMastRow["ParentAccNo"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myGLMastRow["ParentAccNo"]); }
+            set { myGLMastRow["ParentAccNo"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBString ContactInfo
         {
-            get { return Data.Convert.ToDBString(myRow["ContactInfo"]); }
-            set { myRow["ContactInfo"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["ContactInfo"]); }
+            set { myRow["ContactInfo"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBString AccountGroup
         {
-            get { return Data.Convert.ToDBString(myRow["AccountGroup"]); }
-            set { myRow["AccountGroup"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["AccountGroup"]); }
+            set { myRow["AccountGroup"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBString TaxRegisterNo
         {
-            get { return Data.Convert.ToDBString(myRow["TaxRegisterNo"]); }
-            set { myRow["TaxRegisterNo"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["TaxRegisterNo"]); }
+            set { myRow["TaxRegisterNo"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBString SelfBilledApprovalNo
         {
-            get { return Data.Convert.ToDBString(myRow["SelfBilledApprovalNo"]); }
-            set { myRow["SelfBilledApprovalNo"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["SelfBilledApprovalNo"]); }
+            set { myRow["SelfBilledApprovalNo"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBString ReceiptWithholdingTaxCode
         {
-            get { return Data.Convert.ToDBString(myRow["ReceiptWithholdingTaxCode"]); }
-            set { myRow["ReceiptWithholdingTaxCode"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["ReceiptWithholdingTaxCode"]); }
+            set { myRow["ReceiptWithholdingTaxCode"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public DBString PaymentWithholdingTaxCode
         {
-            get { return Data.Convert.ToDBString(myRow["PaymentWithholdingTaxCode"]); }
-            set { myRow["PaymentWithholdingTaxCode"] = Data.Convert.ToDBObject(value); }
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["PaymentWithholdingTaxCode"]); }
+            set { myRow["PaymentWithholdingTaxCode"] = CYDETOR.Data.Convert.ToDBObject(value); }
         }
         public bool CalcDiscountOnUnitPrice
         {
-            get { return Data.Convert.TextToBoolean(myRow["CalcDiscountOnUnitPrice"]); }
-            set { myRow["CalcDiscountOnUnitPrice"] = Data.Convert.BooleanToText(value); }
+            get { return CYDETOR.Data.Convert.TextToBoolean(myRow["CalcDiscountOnUnitPrice"]); }
+            set { myRow["CalcDiscountOnUnitPrice"] = CYDETOR.Data.Convert.BooleanToText(value); }
         }
         public DBDateTime GSTStatusVerifiedDate
         {
-            get { return Data.Convert.ToDBDateTime(myRow["GSTStatusVerifiedDate"]); }
+            get { return CYDETOR.Data.Convert.ToDBDateTime(myRow["GSTStatusVerifiedDate"]); }
             // Time of day is dropped, as with ExpiryDate.
             set
             {
                 if (!value.HasValue)
                     myRow["GSTStatusVerifiedDate"] = DBNull.Value;
                 else
-                    myRow["GSTStatusVerifiedDate"] = Data.Convert.ToDBObject(((DateTime)value).Date);
+                    myRow["GSTStatusVerifiedDate"] = CYDETOR.Data.Convert.ToDBObject(((DateTime)value).Date);
             }
         }
         public bool InclusiveTax
         {
-            get { return Data.Convert.TextToBoolean(myRow["InclusiveTax"]); }
-            set { myRow["InclusiveTax"] = Data.Convert.BooleanToText(value); }
+            get { return CYDETOR.Data.Convert.TextToBoolean(myRow["InclusiveTax"]); }
+            set { myRow["InclusiveTax"] = CYDETOR.Data.Convert.BooleanToText(value); }
         }
         public DefaultDocumentRoundingMethod RoundingMethod
         {
@@ -533,8 +533,8 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
 
         public bool IsTaxRegistered
         {
-            get { return Data.Convert.TextToBoolean(myRow["IsTaxRegistered"]); }
-            set { myRow["IsTaxRegistered"] = Data.Convert.BooleanToText(value); }
+            get { return CYDETOR.Data.Convert.TextToBoolean(myRow["IsTaxRegistered"]); }
+            set { myRow["IsTaxRegistered"] = CYDETOR.Data.Convert.BooleanToText(value); }
         }
 
         #endregion

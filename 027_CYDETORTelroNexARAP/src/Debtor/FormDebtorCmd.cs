@@ -492,7 +492,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         {
             // The design-report item follows the TOOLS_RPT_SHOW right and is hidden without it.
             bool shorted = myUserAuthentication.AccessRight.IsAccessible("TOOLS_RPT_SHOW");
-            barBtnDesignListingStyleReport.Visibility = XtraUtils.XtraBarsUtils.ToBarItemVisibility(shorted);
+            barBtnDesignListingStyleReport.Visibility = CYDETOR.XtraUtils.XtraBarsUtils.ToBarItemVisibility(shorted);
         }
 
         private void barBtnGrabGSTIDFromCustomWebsite_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -817,7 +817,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
                 for (int rowHandle = 0; rowHandle < gridViewContact.RowCount; rowHandle++)
                 {
                     DataRow dr = gridViewContact.GetDataRow(rowHandle);
-                    if (Data.Convert.TextToBoolean(dr["IncludeInContactInfo"]))
+                    if (CYDETOR.Data.Convert.TextToBoolean(dr["IncludeInContactInfo"]))
                     {
                         string format2 = format;
                         format2 = format2.Replace("[Name]", dr["Name"].ToString());

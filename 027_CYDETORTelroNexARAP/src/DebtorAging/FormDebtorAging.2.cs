@@ -29,6 +29,7 @@ using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.CommonForms;
+using HelpProvider = CYDETOR.TelroNex.Help.HelpProvider;
 
 namespace CYDETOR.TelroNex.ARAP.DebtorAging
 {
@@ -37,7 +38,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
         public FormDebtorAging(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             // The script object is created first so that FormDebtorAging_Load can call its
             // OnFormInitialize hook.
             myScriptObject = ScriptManager.CreateObject(dbSetting, "DebtorAgingReport");

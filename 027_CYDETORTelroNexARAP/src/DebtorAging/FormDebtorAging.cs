@@ -33,7 +33,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
 		public FormDebtorAging(Data.DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			myScriptObject = CYDETOR.TelroNex.Scripting.ScriptManager.CreateObject(dbSetting, "DebtorAgingReport");
 
 			cbedtAlignment.Properties.Items.AddRange(Localizer.GetEnumStrings(typeof(AlignmentStringID)));

@@ -148,7 +148,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
                 for (int j = 0; j < resultRows.Length; j++)
                 {
                     resultRows[j].BeginEdit();
-                    resultRows[j][localColumnName] = Data.Convert.ToDecimal(resultRows[j][columnName]) * Data.Convert.ToDecimal(this.myLocalCurrencyDataTable.Rows[i]["BankBuyRate"]);
+                    resultRows[j][localColumnName] = CYDETOR.Data.Convert.ToDecimal(resultRows[j][columnName]) * CYDETOR.Data.Convert.ToDecimal(this.myLocalCurrencyDataTable.Rows[i]["BankBuyRate"]);
                     resultRows[j].EndEdit();
                 }
             }
@@ -238,13 +238,13 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
                             if (myMultiCurrencyMethod != MultiCurrencyMethod.UseOriginal)
                             {
                                 chequeNo1 += myGeneralSetting.LocalCurrencySymbol;
-                                chequeNo1 += myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(myView[j]["LocalPaymentAmt"])) + ")";
+                                chequeNo1 += myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(myView[j]["LocalPaymentAmt"])) + ")";
                             }
 
                             if (myMultiCurrencyMethod != MultiCurrencyMethod.UseLocal)
                             {
                                 chequeNo1 += myView[j]["CurrencySymbol"].ToString();
-                                chequeNo1 += myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(myView[j]["PaymentAmt"])) + ")";
+                                chequeNo1 += myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(myView[j]["PaymentAmt"])) + ")";
                             }                            
                         }
                         else
@@ -259,23 +259,23 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
                     if (myMultiCurrencyMethod != MultiCurrencyMethod.UseOriginal)
                     {
                         chequeNo1 += myGeneralSetting.LocalCurrencySymbol;
-                        chequeNo1 += myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(myView[j]["LocalPaymentAmt"])) + ")";
+                        chequeNo1 += myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(myView[j]["LocalPaymentAmt"])) + ")";
                     }
 
                     if (myMultiCurrencyMethod != MultiCurrencyMethod.UseLocal)
                     {
                         chequeNo1 += myView[j]["CurrencySymbol"].ToString();
-                        chequeNo1 += myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(myView[j]["PaymentAmt"])) + ")";
+                        chequeNo1 += myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(myView[j]["PaymentAmt"])) + ")";
                     } 
                 }
 
                 // Amounts from every detail row are summed, including rows whose cheque number is
                 // empty, so the merged total can exceed the sum of the listed cheques.
-                paymentAmt += Data.Convert.ToDecimal(myView[j]["PaymentAmt"]);
+                paymentAmt += CYDETOR.Data.Convert.ToDecimal(myView[j]["PaymentAmt"]);
                 // LocalPaymentAmt exists only when a local view was applied, either added in code
                 // for UseLocal or selected in SQL for UseLocalOriginalRate, so it is read only
                 // outside UseOriginal.
-                if (myMultiCurrencyMethod != MultiCurrencyMethod.UseOriginal) localPaymentAmt += Data.Convert.ToDecimal(myView[j]["LocalPaymentAmt"]);
+                if (myMultiCurrencyMethod != MultiCurrencyMethod.UseOriginal) localPaymentAmt += CYDETOR.Data.Convert.ToDecimal(myView[j]["LocalPaymentAmt"]);
             }
             DataRow newRow;
             newRow = myResultDataSet.Tables[tableName].NewRow();
@@ -323,13 +323,13 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
                         if (myMultiCurrencyMethod != MultiCurrencyMethod.UseOriginal)
                         {
                             knockOffDocNo += myGeneralSetting.LocalCurrencySymbol;
-                            knockOffDocNo += myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(knockOffDocNoRow["LocalAmount"])) + ")";
+                            knockOffDocNo += myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(knockOffDocNoRow["LocalAmount"])) + ")";
 
                         }
                         else
                         {
                             knockOffDocNo += knockOffDocNoRow["CurrencySymbol"].ToString();
-                            knockOffDocNo += myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(knockOffDocNoRow["Amount"])) + ")";
+                            knockOffDocNo += myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(knockOffDocNoRow["Amount"])) + ")";
                         }
                         pDChequeRow["KnockOffDocNo"] += knockOffDocNo;
                     }
@@ -339,12 +339,12 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
                         if (myMultiCurrencyMethod != MultiCurrencyMethod.UseOriginal)
                         {
                             knockOffDocNo += myGeneralSetting.LocalCurrencySymbol;
-                            knockOffDocNo += myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(knockOffDocNoRow["LocalAmount"])) + ")";
+                            knockOffDocNo += myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(knockOffDocNoRow["LocalAmount"])) + ")";
                         }
                         else
                         {
                             knockOffDocNo += knockOffDocNoRow["CurrencySymbol"].ToString();
-                            knockOffDocNo += myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(knockOffDocNoRow["Amount"])) + ")";
+                            knockOffDocNo += myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(knockOffDocNoRow["Amount"])) + ")";
                         }                        
                         pDChequeRow["KnockOffDocNo"] = knockOffDocNo;
                     }

@@ -31,7 +31,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
         {
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myScriptObject = ScriptManager.CreateObject(dbSetting, "DebtorAgingByAgentReport");
 

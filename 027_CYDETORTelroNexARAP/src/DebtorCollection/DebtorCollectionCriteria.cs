@@ -176,8 +176,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
                 aList.Add(Localizer.GetString(ARAPStringId.CancelledType, Localizer.GetString(CancelledDocumentOption.Exclude)));
             }
 
-            aList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.NormalPayment), myIsNormalPayment));
-            aList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ReturnChequePayment), myIsRCHQPayment));
+            aList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.NormalPayment), myIsNormalPayment));
+            aList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ReturnChequePayment), myIsRCHQPayment));
             return aList;
         }
 
@@ -196,13 +196,13 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
         protected override System.Collections.ArrayList GetOtherOptionsText()
         {
             ArrayList aList = base.GetOtherOptionsText();
-            aList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
-            aList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
+            aList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
+            aList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
             // The local-currency line only appears when multi-currency is enabled for this
             // database, although ShowInLocalCurrency keeps whatever value was set; this needs a
             // non-null DBSetting.
             if (ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiCurrency.Enable)
-                aList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), myShowInLocalCurrency));
+                aList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), myShowInLocalCurrency));
 
             return aList;
         }

@@ -245,7 +245,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                     {
                         // A payment row is dropped only when both its prepayment and its payment
                         // amount are zero.
-                        if (Data.Convert.ToDecimal(drChild[j]["Prepayment"]) == decimal.Zero && Data.Convert.ToDecimal(drChild[j]["PaymentAmt"]) == decimal.Zero)
+                        if (CYDETOR.Data.Convert.ToDecimal(drChild[j]["Prepayment"]) == decimal.Zero && CYDETOR.Data.Convert.ToDecimal(drChild[j]["PaymentAmt"]) == decimal.Zero)
                         {
                             drChild[j].Delete();
                             totalZeroTrans++;
@@ -440,10 +440,10 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                                             dr = AddNewMasterRow(debtor.ToString(), debtorAgent, foundRow["SalesAgent"].ToString());
                                         }
                                     }
-                                    prepayment += Data.Convert.ToDecimal(mainRow["PrePayment"]);
-                                    paymentAmt += Data.Convert.ToDecimal(mainRow["PaymentAmt"]);
-                                    localprepayment += Data.Convert.ToDecimal(mainRow["LocalPrePayment"]);
-                                    localpaymentAmt += Data.Convert.ToDecimal(mainRow["LocalPaymentAmt"]);
+                                    prepayment += CYDETOR.Data.Convert.ToDecimal(mainRow["PrePayment"]);
+                                    paymentAmt += CYDETOR.Data.Convert.ToDecimal(mainRow["PaymentAmt"]);
+                                    localprepayment += CYDETOR.Data.Convert.ToDecimal(mainRow["LocalPrePayment"]);
+                                    localpaymentAmt += CYDETOR.Data.Convert.ToDecimal(mainRow["LocalPaymentAmt"]);
                                     if (!myResultDataSet.Tables[NORMALPAYMENTTABLENAME].Rows.Contains(new object[2] { mainRow["DocKey"], debtorAgent }))
                                     {
                                         mainRow.BeginEdit();
@@ -746,18 +746,18 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                     }
                     // Converts to home currency by dividing by the debtor rate and multiplying by
                     // the home rate. For example, 100 / 2 * 3 = 150. A zero ToDebtorRate throws.
-                    localPaymentAmt = Data.Convert.ToDecimal(paymentAmt) / Data.Convert.ToDecimal(drv["ToDebtorRate"]) * Data.Convert.ToDecimal(drv["ToHomeRate"]);
+                    localPaymentAmt = CYDETOR.Data.Convert.ToDecimal(paymentAmt) / CYDETOR.Data.Convert.ToDecimal(drv["ToDebtorRate"]) * CYDETOR.Data.Convert.ToDecimal(drv["ToHomeRate"]);
                     drv.BeginEdit();
                     if (drv["ChequeNo"] != DBNull.Value)
                     {
                         tempChequeNo = drv["ChequeNo"].ToString() + " (";
                         if (IsInLocalCurrency)
                         {
-                            tempChequeNo += myGeneralSetting.LocalCurrencySymbol + myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(drv["LocalChequeAmt"])) + ")";
+                            tempChequeNo += myGeneralSetting.LocalCurrencySymbol + myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(drv["LocalChequeAmt"])) + ")";
                         }
                         else
                         {
-                            tempChequeNo += drv["ChequeCurrencySymbol"].ToString() + myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(drv["ChequeAmt"])) + ")";
+                            tempChequeNo += drv["ChequeCurrencySymbol"].ToString() + myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(drv["ChequeAmt"])) + ")";
                         }
                     }
                     drv["ChequeNo"] = tempChequeNo;
@@ -767,10 +767,10 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                     drv["OriginalLocalPaymentAmt"] = localPaymentAmt;
                     // Prepayment is the part not used for knock-off or refund. For example, 1,000
                     // - 700 - 100 = 200. The local amount uses the same conversion on each part.
-                    drv["PrePayment"] = Data.Convert.ToDecimal(drv["PaymentAmt"]) - Data.Convert.ToDecimal(drv["KnockOffAmt"]) - Data.Convert.ToDecimal(drv["RefundAmt"]);
+                    drv["PrePayment"] = CYDETOR.Data.Convert.ToDecimal(drv["PaymentAmt"]) - CYDETOR.Data.Convert.ToDecimal(drv["KnockOffAmt"]) - CYDETOR.Data.Convert.ToDecimal(drv["RefundAmt"]);
                     drv["LocalPrepayment"] = localPaymentAmt
-                                                - (Data.Convert.ToDecimal(drv["KnockOffAmt"]) / Data.Convert.ToDecimal(drv["ToDebtorRate"]) * Data.Convert.ToDecimal(drv["ToHomeRate"]))
-                                                - (Data.Convert.ToDecimal(drv["RefundAmt"]) / Data.Convert.ToDecimal(drv["ToDebtorRate"]) * Data.Convert.ToDecimal(drv["ToHomeRate"]));
+                                                - (CYDETOR.Data.Convert.ToDecimal(drv["KnockOffAmt"]) / CYDETOR.Data.Convert.ToDecimal(drv["ToDebtorRate"]) * CYDETOR.Data.Convert.ToDecimal(drv["ToHomeRate"]))
+                                                - (CYDETOR.Data.Convert.ToDecimal(drv["RefundAmt"]) / CYDETOR.Data.Convert.ToDecimal(drv["ToDebtorRate"]) * CYDETOR.Data.Convert.ToDecimal(drv["ToHomeRate"]));
                     drv.EndEdit();
                     myResultDataSet.Tables[NORMALPAYMENTTEMPTABLENAME].ImportRow(drv.Row);
                 }
@@ -781,11 +781,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                         tempChequeNo = ", " + drv["ChequeNo"].ToString() + " (";
                         if (IsInLocalCurrency)
                         {
-                            tempChequeNo += myGeneralSetting.LocalCurrencySymbol + myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(drv["LocalChequeAmt"])) + ")";
+                            tempChequeNo += myGeneralSetting.LocalCurrencySymbol + myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(drv["LocalChequeAmt"])) + ")";
                         }
                         else
                         {
-                            tempChequeNo += drv["ChequeCurrencySymbol"].ToString() + myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(drv["ChequeAmt"])) + ")";
+                            tempChequeNo += drv["ChequeCurrencySymbol"].ToString() + myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(drv["ChequeAmt"])) + ")";
                         }
                         // Substring(1) drops only the comma, so the entry is appended after a
                         // single space. For example, "A (10.00)" becomes "A (10.00) B (5.00)".
@@ -828,11 +828,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                                 string tempChequeNo = ", " + drPayment["ChequeNo"].ToString() + " (";
                                 if (IsInLocalCurrency)
                                 {
-                                    tempChequeNo += myGeneralSetting.LocalCurrencySymbol + myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(drPayment["LocalChequeAmt"])) + ")";
+                                    tempChequeNo += myGeneralSetting.LocalCurrencySymbol + myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(drPayment["LocalChequeAmt"])) + ")";
                                 }
                                 else
                                 {
-                                    tempChequeNo += drPayment["ChequeCurrencySymbol"].ToString() + myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(drPayment["ChequeAmt"])) + ")";
+                                    tempChequeNo += drPayment["ChequeCurrencySymbol"].ToString() + myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(drPayment["ChequeAmt"])) + ")";
                                 }
                                 dr.BeginEdit();
                                 tempDoc = drPayment["ChequeNo"].ToString();
@@ -845,11 +845,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                             string tempChequeNo = drPayment["ChequeNo"].ToString() + " (";
                             if (IsInLocalCurrency)
                             {
-                                tempChequeNo += myGeneralSetting.LocalCurrencySymbol + myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(drPayment["LocalChequeAmt"])) + ")";
+                                tempChequeNo += myGeneralSetting.LocalCurrencySymbol + myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(drPayment["LocalChequeAmt"])) + ")";
                             }
                             else
                             {
-                                tempChequeNo += drPayment["ChequeCurrencySymbol"].ToString() + myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(drPayment["ChequeAmt"])) + ")";
+                                tempChequeNo += drPayment["ChequeCurrencySymbol"].ToString() + myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(drPayment["ChequeAmt"])) + ")";
                             }
                             dr.BeginEdit();
                             dr["ChequeNo"] = tempChequeNo;
@@ -864,11 +864,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                         string tempChequeNo = drPayment["ChequeNo"].ToString() + " (";
                         if (IsInLocalCurrency)
                         {
-                            tempChequeNo += myGeneralSetting.LocalCurrencySymbol + myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(drPayment["LocalChequeAmt"])) + ")";
+                            tempChequeNo += myGeneralSetting.LocalCurrencySymbol + myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(drPayment["LocalChequeAmt"])) + ")";
                         }
                         else
                         {
-                            tempChequeNo += drPayment["ChequeCurrencySymbol"].ToString() + myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(drPayment["ChequeAmt"])) + ")";
+                            tempChequeNo += drPayment["ChequeCurrencySymbol"].ToString() + myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(drPayment["ChequeAmt"])) + ")";
                         }
                         drPayment.BeginEdit();
                         // tempDoc is set so that a repeat of this cheque on the next rows of the
@@ -905,11 +905,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                 // A returned cheque's DocKey is mapped to -DocKey - 1 so it cannot share a key
                 // with a receipt row that keeps its own DocKey. For example, 25 becomes -26 and 0
                 // becomes -1. Returned cheques that map to the same key are merged into one row.
-                DataRow dr = myResultDataSet.Tables[NORMALPAYMENTTEMPTABLENAME].Rows.Find(Data.Convert.ToDecimal(drNormalPayment["DocKey"]) * -1 - 1);
+                DataRow dr = myResultDataSet.Tables[NORMALPAYMENTTEMPTABLENAME].Rows.Find(CYDETOR.Data.Convert.ToDecimal(drNormalPayment["DocKey"]) * -1 - 1);
                 if (dr != null)
                 {
                     dr.BeginEdit();
-                    dr["PaymentAmt"] = Data.Convert.ToDecimal(dr["PaymentAmt"]) + Data.Convert.ToDecimal(drNormalPayment["PaymentAmt"]);
+                    dr["PaymentAmt"] = CYDETOR.Data.Convert.ToDecimal(dr["PaymentAmt"]) + CYDETOR.Data.Convert.ToDecimal(drNormalPayment["PaymentAmt"]);
                     // For a returned-cheque row the whole payment counts as prepayment, because
                     // nothing is knocked off against it.
                     dr["PrePayment"] = dr["PaymentAmt"];
@@ -921,11 +921,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                             tempChequeNo = ", " + drNormalPayment["ChequeNo"].ToString() + " (";
                             if (IsInLocalCurrency)
                             {
-                                tempChequeNo += myGeneralSetting.LocalCurrencySymbol + myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(drNormalPayment["LocalPrePayment"])) + ")";
+                                tempChequeNo += myGeneralSetting.LocalCurrencySymbol + myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(drNormalPayment["LocalPrePayment"])) + ")";
                             }
                             else
                             {
-                                tempChequeNo += drNormalPayment["CurrencySymbol"].ToString() + myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(drNormalPayment["ChequeAmt"])) + ")";
+                                tempChequeNo += drNormalPayment["CurrencySymbol"].ToString() + myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(drNormalPayment["ChequeAmt"])) + ")";
                             }
                             dr["ChequeNo"] += tempChequeNo;
                         }
@@ -934,11 +934,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                             tempChequeNo = drNormalPayment["ChequeNo"].ToString() + " (";
                             if (IsInLocalCurrency)
                             {
-                                tempChequeNo += myGeneralSetting.LocalCurrencySymbol + myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(drNormalPayment["LocalPrePayment"])) + ")";
+                                tempChequeNo += myGeneralSetting.LocalCurrencySymbol + myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(drNormalPayment["LocalPrePayment"])) + ")";
                             }
                             else
                             {
-                                tempChequeNo += drNormalPayment["CurrencySymbol"].ToString() + myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(drNormalPayment["ChequeAmt"])) + ")";
+                                tempChequeNo += drNormalPayment["CurrencySymbol"].ToString() + myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(drNormalPayment["ChequeAmt"])) + ")";
                             }
                             dr["ChequeNo"] = tempChequeNo;
                         }
@@ -951,17 +951,17 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                     // The key is rewritten on the source row before import, so it must stay in
                     // step with the lookup above. Otherwise a later returned cheque with the same
                     // DocKey would not find this row.
-                    drNormalPayment["DocKey"] = Data.Convert.ToDecimal(drNormalPayment["DocKey"]) * -1 - 1;
+                    drNormalPayment["DocKey"] = CYDETOR.Data.Convert.ToDecimal(drNormalPayment["DocKey"]) * -1 - 1;
                     if (drNormalPayment["ChequeNo"] != DBNull.Value)
                     {
                         string tempChequeNo = drNormalPayment["ChequeNo"].ToString() + " (";
                         if (IsInLocalCurrency)
                         {
-                            tempChequeNo += myGeneralSetting.LocalCurrencySymbol + myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(drNormalPayment["LocalPrePayment"])) + ")";
+                            tempChequeNo += myGeneralSetting.LocalCurrencySymbol + myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(drNormalPayment["LocalPrePayment"])) + ")";
                         }
                         else
                         {
-                            tempChequeNo += drNormalPayment["CurrencySymbol"].ToString() + myDecimalSetting.FormatCurrency(Data.Convert.ToDecimal(drNormalPayment["ChequeAmt"])) + ")";
+                            tempChequeNo += drNormalPayment["CurrencySymbol"].ToString() + myDecimalSetting.FormatCurrency(CYDETOR.Data.Convert.ToDecimal(drNormalPayment["ChequeAmt"])) + ")";
                         }
                         drNormalPayment["ChequeNo"] = tempChequeNo;
                     }
@@ -1020,8 +1020,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                         myResultDataSet.Tables[NORMALPAYMENTTEMPTABLENAME].Rows.Add(dr);
 
                         drNormalPayment.BeginEdit();
-                        drNormalPayment["PaymentAmt"] = Data.Convert.ToDecimal(drNormalPayment["PaymentAmt"]) - Data.Convert.ToDecimal(drNormalInvoice["PaymentAmt"]);
-                        drNormalPayment["LocalPaymentAmt"] = Data.Convert.ToDecimal(drNormalPayment["LocalPaymentAmt"]) - Data.Convert.ToDecimal(drNormalInvoice["LocalPaymentAmt"]);
+                        drNormalPayment["PaymentAmt"] = CYDETOR.Data.Convert.ToDecimal(drNormalPayment["PaymentAmt"]) - CYDETOR.Data.Convert.ToDecimal(drNormalInvoice["PaymentAmt"]);
+                        drNormalPayment["LocalPaymentAmt"] = CYDETOR.Data.Convert.ToDecimal(drNormalPayment["LocalPaymentAmt"]) - CYDETOR.Data.Convert.ToDecimal(drNormalInvoice["LocalPaymentAmt"]);
                         drNormalPayment.EndEdit();
                     }
 
@@ -1057,16 +1057,16 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                     if (String.Compare(drNormalInvoice["SalesAgent"].ToString().TrimEnd(), drNormalInvoice["DebtorAgent"].ToString().TrimEnd(), true) != 0)
                     {
                         drNormalPayment.BeginEdit();
-                        drNormalPayment["PaymentAmt"] = Data.Convert.ToDecimal(drNormalPayment["PaymentAmt"]) + Data.Convert.ToDecimal(drNormalInvoice["PaymentAmt"]);
-                        drNormalPayment["LocalPaymentAmt"] = Data.Convert.ToDecimal(drNormalPayment["LocalPaymentAmt"]) + Data.Convert.ToDecimal(drNormalInvoice["LocalPaymentAmt"]);
+                        drNormalPayment["PaymentAmt"] = CYDETOR.Data.Convert.ToDecimal(drNormalPayment["PaymentAmt"]) + CYDETOR.Data.Convert.ToDecimal(drNormalInvoice["PaymentAmt"]);
+                        drNormalPayment["LocalPaymentAmt"] = CYDETOR.Data.Convert.ToDecimal(drNormalPayment["LocalPaymentAmt"]) + CYDETOR.Data.Convert.ToDecimal(drNormalInvoice["LocalPaymentAmt"]);
                         drNormalPayment.EndEdit();
 
                         // The amount added to the sales agent's row above is taken off the debtor
                         // agent's row, which must exist here.
                         drNormalPayment = myResultDataSet.Tables[NORMALPAYMENTTEMPTABLENAME].Rows.Find(new object[2] { drNormalInvoice["KnockOffDocKey"], drNormalInvoice["DebtorAgent"] });
                         drNormalPayment.BeginEdit();
-                        drNormalPayment["PaymentAmt"] = Data.Convert.ToDecimal(drNormalPayment["PaymentAmt"]) - Data.Convert.ToDecimal(drNormalInvoice["PaymentAmt"]);
-                        drNormalPayment["LocalPaymentAmt"] = Data.Convert.ToDecimal(drNormalPayment["LocalPaymentAmt"]) - Data.Convert.ToDecimal(drNormalInvoice["LocalPaymentAmt"]);
+                        drNormalPayment["PaymentAmt"] = CYDETOR.Data.Convert.ToDecimal(drNormalPayment["PaymentAmt"]) - CYDETOR.Data.Convert.ToDecimal(drNormalInvoice["PaymentAmt"]);
+                        drNormalPayment["LocalPaymentAmt"] = CYDETOR.Data.Convert.ToDecimal(drNormalPayment["LocalPaymentAmt"]) - CYDETOR.Data.Convert.ToDecimal(drNormalInvoice["LocalPaymentAmt"]);
                         drNormalPayment.EndEdit();
                     }
                 }
@@ -1096,10 +1096,10 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                 decimal prepayment = 0, paymentAmt = 0, localprepayment = 0, localpaymentAmt = 0;
                 for (int j = 0; j < filteredTable.Length; j++)
                 {
-                    prepayment += Data.Convert.ToDecimal(filteredTable[j]["PrePayment"]);
-                    paymentAmt += Data.Convert.ToDecimal(filteredTable[j]["PaymentAmt"]);
-                    localprepayment += Data.Convert.ToDecimal(filteredTable[j]["LocalPrePayment"]);
-                    localpaymentAmt += Data.Convert.ToDecimal(filteredTable[j]["LocalPaymentAmt"]);
+                    prepayment += CYDETOR.Data.Convert.ToDecimal(filteredTable[j]["PrePayment"]);
+                    paymentAmt += CYDETOR.Data.Convert.ToDecimal(filteredTable[j]["PaymentAmt"]);
+                    localprepayment += CYDETOR.Data.Convert.ToDecimal(filteredTable[j]["LocalPrePayment"]);
+                    localpaymentAmt += CYDETOR.Data.Convert.ToDecimal(filteredTable[j]["LocalPaymentAmt"]);
                 }
                 drMaster.BeginEdit();
                 drMaster["Prepayment"] = prepayment;
@@ -1128,8 +1128,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                     totalCount += drSubDetail.Length;
                     for (int j = 0; j < drSubDetail.Length; j++)
                     {
-                        totalAge += Data.Convert.ToDecimal(drSubDetail[j]["Age"]);
-                        totalPaymentDays += Data.Convert.ToDecimal(drSubDetail[j]["PaymentDays"]);
+                        totalAge += CYDETOR.Data.Convert.ToDecimal(drSubDetail[j]["Age"]);
+                        totalPaymentDays += CYDETOR.Data.Convert.ToDecimal(drSubDetail[j]["PaymentDays"]);
                     }
                 }
                 // A master row with no settled invoices keeps DBNull averages, which also avoids

@@ -179,8 +179,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                 aFilter.Add(Localizer.GetString(ARAPStringId.CancelledType, Localizer.GetString(SearchFilter.CancelledDocumentOption.ExcludeCancelled)));
             }
 
-            aFilter.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.NormalPayment), myIsNormalPayment));
-            aFilter.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ReturnChequePayment), myIsRCHQPayment));
+            aFilter.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.NormalPayment), myIsNormalPayment));
+            aFilter.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ReturnChequePayment), myIsRCHQPayment));
 
             return aFilter;
         }
@@ -199,14 +199,14 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
         protected override ArrayList GetOtherOptionsText()
         {
             ArrayList aOtherOptions = base.GetOtherOptionsText();
-            aOtherOptions.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
-            aOtherOptions.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
+            aOtherOptions.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
+            aOtherOptions.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
             // Local-currency display is listed only when the multi-currency module is enabled;
             // this needs myDBSetting to be non-null, which does not hold right after
             // deserialization.
             if (LicenseControl.ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiCurrency.Enable)
             {
-                aOtherOptions.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), myShowInLocalCurrency));
+                aOtherOptions.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), myShowInLocalCurrency));
             }
 
             return aOtherOptions;

@@ -129,7 +129,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorStatement
         public FormAdvOptions(DBSetting dbSetting, InternalDebtorStatementCriteria aCriteria, UCLocalCurrency aUCLocalCurrency)
 		{
 			InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.cbZeroBalance.Properties.Items.AddRange(Localizer.GetEnumStrings(typeof(StatementZeroBalanceMethod)));
             // Selecting the first item means ZeroBalanceMethod is never -1 before Load applies the
             // criteria.

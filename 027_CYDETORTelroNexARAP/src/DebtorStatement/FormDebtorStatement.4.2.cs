@@ -195,7 +195,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorStatement
         {
             // The design-report button is shown only to users with the report-show right.
             bool tRptShowCondition = myUserAuthentication.AccessRight.IsAccessible("TOOLS_RPT_SHOW");
-            barBtnDesignReport.Visibility = XtraUtils.XtraBarsUtils.ToBarItemVisibility(tRptShowCondition);
+            barBtnDesignReport.Visibility = CYDETOR.XtraUtils.XtraBarsUtils.ToBarItemVisibility(tRptShowCondition);
         }
 
         /// <summary>

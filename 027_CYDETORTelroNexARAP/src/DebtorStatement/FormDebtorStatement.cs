@@ -23,7 +23,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorStatement{
 	public partial class FormDebtorStatement : DevExpress.XtraEditors.XtraForm{
 		public FormDebtorStatement(DBSetting dbSetting){
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			myScriptObject = ScriptManager.CreateObject(dbSetting, "DebtorStatementReport");
 

@@ -201,10 +201,10 @@ namespace CYDETOR.TelroNex.ARAP.DebtorStatement
             {
                 returnList.Add(Localizer.GetString(ARAPStringId.ZeroBalance) + Localizer.GetString(StatementZeroBalanceMethod.IncludeWithActiveTransactionOnly));
             }
-            returnList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludeZeroAmountTransaction), myIsIncludeZeroAmountTransaction));
-            returnList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), this.myShowGroupCompany));
-            returnList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), this.myShowSubCompany));
-            returnList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowPaidTransaction), this.myShowPaidTransaction));
+            returnList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludeZeroAmountTransaction), myIsIncludeZeroAmountTransaction));
+            returnList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), this.myShowGroupCompany));
+            returnList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), this.myShowSubCompany));
+            returnList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowPaidTransaction), this.myShowPaidTransaction));
             if (this.myStatementType == DebtorStatementStringID.DebtorDefault)
             {
                 // The statement type is joined as the enum name, not a localized string, so this
@@ -232,7 +232,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorStatement
             // its DBSetting set before this runs.
             if (TelroNex.LicenseControl.ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiCurrency.Enable)
             {
-                returnList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), myShowInLocalCurrency));
+                returnList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), myShowInLocalCurrency));
                 // The rate lines are skipped when no array has been given, and also when local
                 // currency is off even though an array is set.
                 if (this.myShowInLocalCurrency && myLocalCurrencyReadableTextArray != null)

@@ -50,7 +50,7 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis
         public FormAdvancedOptions(CYDETOR.Data.DBSetting DBSetting, PurchasePaymentAnalysisFormHelper formHelper)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             cboPurchasePaymentStatus.Properties.Items.AddRange(Localizer.GetEnumStrings(typeof(CancelledDocumentOption)));
             cboPurchasePaymentStatus.SelectedIndex = 0;
             this.myFormHelper = formHelper;
@@ -163,7 +163,7 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis
         /// </summary>
         private int CalcNewY(int y)
         {
-            return Data.Convert.ToInt32(Math.Round((double)(this.AutoScaleDimensions.Height * y / 96f)));
+            return CYDETOR.Data.Convert.ToInt32(Math.Round((double)(this.AutoScaleDimensions.Height * y / 96f)));
         }
 
         protected override void Dispose(bool disposing)

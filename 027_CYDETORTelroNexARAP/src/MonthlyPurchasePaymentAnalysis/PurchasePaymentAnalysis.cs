@@ -453,7 +453,7 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis {
                 // Rows with a non-zero total keep their group creditor in Creditor, added once
                 // thanks to the AccNo key. Deleting a row during the loop only marks it, since the
                 // rows were not accepted after import.
-                if (Data.Convert.ToDecimal(dRow["TotalAmount"]) != 0) 
+                if (CYDETOR.Data.Convert.ToDecimal(dRow["TotalAmount"]) != 0) 
                 {
                     DataRow[] str = dtblTempCreditor.Select("AccNo = '" + StringHelper.ToSingleQuoteString(dRow["GroupCreditorCode"].ToString()) + "'");
                     if (!myPurchasePaymentAnalysisDataSet.Tables[CREDITORTABLENAME].Rows.Contains(dRow["GroupCreditorCode"]))
@@ -806,15 +806,15 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis {
                     // A credit note for the same creditor and month lowers the invoice total, and
                     // a debit note raises it. Only the first match is used, so each table is
                     // expected to hold at most one row per creditor and month.
-                    dRow["TotalAmount"] = Data.Convert.ToDecimal(dRow["TotalAmount"]) - Data.Convert.ToDecimal(dRowFilterCN[0]["TotalAmount"]);
-                    dRow["LocalTotalAmount"] = Data.Convert.ToDecimal(dRow["LocalTotalAmount"]) - Data.Convert.ToDecimal(dRowFilterCN[0]["LocalTotalAmount"]);
+                    dRow["TotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["TotalAmount"]) - CYDETOR.Data.Convert.ToDecimal(dRowFilterCN[0]["TotalAmount"]);
+                    dRow["LocalTotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["LocalTotalAmount"]) - CYDETOR.Data.Convert.ToDecimal(dRowFilterCN[0]["LocalTotalAmount"]);
                     dRowFilterCN[0]["Included"] = true;
                 }
 
                 if (dRowFilterDN.Length != 0)
                 {
-                    dRow["TotalAmount"] = Data.Convert.ToDecimal(dRow["TotalAmount"]) + Data.Convert.ToDecimal(dRowFilterDN[0]["TotalAmount"]);
-                    dRow["LocalTotalAmount"] = Data.Convert.ToDecimal(dRow["LocalTotalAmount"]) + Data.Convert.ToDecimal(dRowFilterDN[0]["LocalTotalAmount"]);
+                    dRow["TotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["TotalAmount"]) + CYDETOR.Data.Convert.ToDecimal(dRowFilterDN[0]["TotalAmount"]);
+                    dRow["LocalTotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["LocalTotalAmount"]) + CYDETOR.Data.Convert.ToDecimal(dRowFilterDN[0]["LocalTotalAmount"]);
                     dRowFilterDN[0]["Included"] = true;
                 }
 
@@ -834,8 +834,8 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis {
                     DataRow[] dRowFilter = dtblCN.Select("CreditorCode = '" + StringHelper.ToSingleQuoteString(dRow["CreditorCode"].ToString()) + "' AND Date = '" + StringHelper.ToSingleQuoteString(dRow["Date"].ToString()) + "'");
                     if (dRowFilter.Length != 0)
                     {
-                        dRow["TotalAmount"] = Data.Convert.ToDecimal(dRow["TotalAmount"].ToString()) - Data.Convert.ToDecimal(dRowFilter[0]["TotalAmount"].ToString());
-                        dRow["LocalTotalAmount"] = Data.Convert.ToDecimal(dRow["LocalTotalAmount"].ToString()) - Data.Convert.ToDecimal(dRowFilter[0]["LocalTotalAmount"].ToString());
+                        dRow["TotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["TotalAmount"].ToString()) - CYDETOR.Data.Convert.ToDecimal(dRowFilter[0]["TotalAmount"].ToString());
+                        dRow["LocalTotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["LocalTotalAmount"].ToString()) - CYDETOR.Data.Convert.ToDecimal(dRowFilter[0]["LocalTotalAmount"].ToString());
                         dRowFilter[0]["Included"] = true;
                     }
                     dtblInvoice.ImportRow(dRow);
@@ -851,8 +851,8 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis {
                 { 
                     // Credit notes still unmatched after both passes become negative invoice rows,
                     // so the monthly total still goes down.
-                    dRow["TotalAmount"] = -Data.Convert.ToDecimal(dRow["TotalAmount"].ToString());
-                    dRow["LocalTotalAmount"] = -Data.Convert.ToDecimal(dRow["LocalTotalAmount"].ToString());
+                    dRow["TotalAmount"] = -CYDETOR.Data.Convert.ToDecimal(dRow["TotalAmount"].ToString());
+                    dRow["LocalTotalAmount"] = -CYDETOR.Data.Convert.ToDecimal(dRow["LocalTotalAmount"].ToString());
                     dtblInvoice.ImportRow(dRow);
                 }
             }

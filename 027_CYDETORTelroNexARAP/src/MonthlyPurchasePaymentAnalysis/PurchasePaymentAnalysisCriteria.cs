@@ -448,10 +448,10 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis
         protected override System.Collections.ArrayList GetOtherOptionsText()
         {
             ArrayList otherOptionsText = base.GetOtherOptionsText();
-            otherOptionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludeZeroBalance, new object[0]), this.myIncludeZeroBalance));
-            otherOptionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany, new object[0]), this.myShowGroupCompany));
-            otherOptionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany, new object[0]), this.myShowSubCompany));
-            otherOptionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowTotalWithTaxAmount, new object[0]), this.myShowTotalWithTax));
+            otherOptionsText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludeZeroBalance, new object[0]), this.myIncludeZeroBalance));
+            otherOptionsText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany, new object[0]), this.myShowGroupCompany));
+            otherOptionsText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany, new object[0]), this.myShowSubCompany));
+            otherOptionsText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowTotalWithTaxAmount, new object[0]), this.myShowTotalWithTax));
 
             // A report type outside these three cases adds no line.
             switch (this.myReportType)
@@ -471,13 +471,13 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis
 
             // Reads the property here, while the lines above read the field. Both give the same
             // value.
-            otherOptionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludeCNDN, new object[0]), this.IncludeCNDN));
+            otherOptionsText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludeCNDN, new object[0]), this.IncludeCNDN));
 
             // The local-currency line is hidden when currency is not shown. The currency info line
             // also needs ShowInLocalCurrency to be true.
             if (this.myCurrencyVisible == true)
             {
-                otherOptionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency, new object[0]), this.myShowInLocalCurrency));
+                otherOptionsText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency, new object[0]), this.myShowInLocalCurrency));
 
                 if (this.myShowInLocalCurrency == true)
                 {

@@ -24,7 +24,7 @@ namespace CYDETOR.TelroNex.ARAP.MonthlySalesCollectionAnalysis
         public FormAdvancedOptions(DBSetting DBSetting, SalesCollectionAnalysisFormHelper formHelper)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // The items must exist before SelectedIndex is set.
             this.cboSalesCollectionStatus.Properties.Items.AddRange(Localizer.GetEnumStrings(typeof(CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption)));

@@ -36,7 +36,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
         public FormAdvOptions(DBSetting aDBSetting, OutstandingAPInvoiceHelper aFormHelper, CYDETOR.TelroNex.Inquiry.UserControls.UCLocalCurrency aUCLocalCurrency)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = TelroNex.Application.Icon;
 
             myDBSetting = aDBSetting;

@@ -15,7 +15,6 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.ARAP.Report;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.ARAP;
 using DevExpress.XtraGrid.Banded;
@@ -256,7 +255,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
         public FormOutstandingAPInvoice(DBSetting dbSetting)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myScriptObject = ScriptManager.CreateObject(dbSetting, "OutstandingAPInvoiceReport");
 
             cbGroupBy.Properties.Items.AddRange(Localizer.GetEnumStrings(typeof(OutstandingAPInvoiceGroupOption)));

@@ -341,9 +341,9 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
             ArrayList reportOption = base.GetOtherOptionsText();
             // These three flags are always printed, as a yes or no line each, whatever their
             // values.
-            reportOption.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
-            reportOption.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
-            reportOption.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludePostDatedCheque), myIncludePDCheque));
+            reportOption.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
+            reportOption.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
+            reportOption.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludePostDatedCheque), myIncludePDCheque));
             // The local currency lines are added only when the multi-currency module is enabled
             // for this database. Otherwise the currency method is not printed at all.
             if (ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiCurrency.Enable == true)

@@ -24,7 +24,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
         public FormOutstandingARInvoice(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // The script object's OnFormInitialize and OnFormInquiry methods are called at load
             // and after each successful inquiry.
@@ -1084,7 +1084,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
                     Application.AppMessage.ShowErrorMessage(this, Localizer.GetString(ARAPStringId.ErrorMsg_DrillDownNotAvailable));
                     return;
                 }
-                long lngID = Data.Convert.ToInt64(row["DocKey"]);
+                long lngID = CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
                 DocumentDispatcher.Open(myDBSetting, TranType, lngID);
             }
         }

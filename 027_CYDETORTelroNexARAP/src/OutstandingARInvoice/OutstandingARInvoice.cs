@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.ARAP.Report;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.GST;
 using CYDETOR.TelroNex.Settings;
 
 namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice

@@ -270,9 +270,9 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
 		{
 			ArrayList arrayText = base.GetOtherOptionsText();
             // These three flags are always printed, whether true or false.
-            arrayText.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
-            arrayText.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
-            arrayText.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludePostDatedCheque), myIncludePDCheque));
+            arrayText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
+            arrayText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
+            arrayText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludePostDatedCheque), myIncludePDCheque));
                        
             // Currency display lines appear only when the multi-currency module is enabled for
             // this database. A null DBSetting fails here.

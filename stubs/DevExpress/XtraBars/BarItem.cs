@@ -41,7 +41,8 @@ namespace DevExpress.XtraBars
         public string Hint { get; set; }
         public object Tag { get; set; }
         public int MergeOrder { get; set; }
-        public System.Windows.Forms.Shortcut ItemShortcut { get; set; }
+        public BarShortcut ItemShortcut { get; set; }
+        public Guid CategoryGuid { get; set; }
 
         /// <summary>Clicks the item from code, as choosing it from a menu would.</summary>
         public void PerformClick()

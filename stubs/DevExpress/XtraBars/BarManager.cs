@@ -84,6 +84,8 @@ namespace DevExpress.XtraBars
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public Bars Bars { get { return myBars; } }
 
+        public BarManagerCategoryCollection Categories { get; } = new BarManagerCategoryCollection();
+
         public Bar MainMenu
         {
             get { return myMainMenu; }

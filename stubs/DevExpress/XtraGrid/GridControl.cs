@@ -95,6 +95,9 @@ namespace DevExpress.XtraGrid
         /// <summary>Raised when FocusedView changes (e.g. focus moves into a detail view).</summary>
         public event ViewFocusEventHandler FocusedViewChanged;
 
+        /// <summary>True while the grid or an editor inside it has the input focus.</summary>
+        public bool IsFocused { get { return ContainsFocus; } }
+
         /// <summary>The record navigator under the grid (shown when UseEmbeddedNavigator; not drawn here).</summary>
         public GridControlNavigator EmbeddedNavigator
         {

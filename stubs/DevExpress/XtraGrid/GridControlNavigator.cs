@@ -18,6 +18,7 @@ namespace DevExpress.XtraGrid
         public DevExpress.Utils.ToolTipIconType ToolTipIconType { get; set; }
         public DevExpress.Utils.DefaultBoolean AllowHtmlTextInToolTip { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
         public string AccessibleName { get; set; }
+        public string Name { get; set; }
         public string AccessibleDescription { get; set; }
         public System.Windows.Forms.AnchorStyles Anchor { get; set; } = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left;
         public System.Drawing.Image BackgroundImage { get; set; }

@@ -108,9 +108,13 @@ namespace DevExpress.XtraGrid.Views.Base
             if (myUpdateCount == 0 && myGridControl != null) myGridControl.Invalidate();
         }
 
+        /// <summary>Raised when the view's layout has changed (LayoutChanged, or EndUpdate closing an update).</summary>
+        public event EventHandler Layout;
+
         public virtual void LayoutChanged()
         {
             Invalidate();
+            if (Layout != null) Layout(this, EventArgs.Empty);
         }
 
         public void BeginUpdate() { myUpdateCount++; }

@@ -114,7 +114,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         /// <summary>Raised after AddNewRow adds a row, for its initial values.</summary>
         public event DevExpress.XtraGrid.Views.Grid.InitNewRowEventHandler InitNewRow;
-        public event EventHandler FocusedColumnChanged;
+        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+        /// <summary>Raised when the grid binds the view to another data source.</summary>
+        public event EventHandler DataSourceChanged;
         public event CellValueChangedEventHandler CellValueChanged;
         public event SelectionChangedEventHandler SelectionChanged;
 
@@ -193,6 +195,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             base.SetDataSource(dataSource, dataMember);
             if (myColumns.Count == 0 && dataSource != null) PopulateColumns();
+            if (DataSourceChanged != null) DataSourceChanged(this, EventArgs.Empty);
         }
 
         protected override void OnDataListChanged(ListChangedEventArgs e)
@@ -243,8 +246,9 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 if (myFocusedColumn == value) return;
                 if (myIsEditing) CloseEditor();
+                GridColumn prev = myFocusedColumn;
                 myFocusedColumn = value;
-                if (FocusedColumnChanged != null) FocusedColumnChanged(this, EventArgs.Empty);
+                if (FocusedColumnChanged != null) FocusedColumnChanged(this, new FocusedColumnChangedEventArgs(prev, value));
                 Invalidate();
             }
         }

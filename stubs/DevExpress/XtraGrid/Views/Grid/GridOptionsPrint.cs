@@ -13,6 +13,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public bool PrintDetails { get; set; }
         public bool ExpandAllDetails { get; set; }
+        public bool ExpandAllGroups { get; set; } = true;
         public bool PrintHeader { get; set; }
         public bool PrintFooter { get; set; }
         public bool PrintGroupFooter { get; set; }
