@@ -1,0 +1,48 @@
+using System;
+using CYDETOR.TelroNex.ARAP;
+using Xunit;
+
+namespace Tests.ARAP
+{
+	/// <summary>Aging: the column captions debtor and creditor aging reports bucket their amounts under.</summary>
+	public class AgingWordTests
+	{
+		[Fact]
+		public void MonthBucketsRunFromCurrentToTheLastAndOver()
+		{
+			AgingWord word = new AgingWord(AgingWordFormat.MonthNumber, 4, new DateTime(2024, 6, 15));
+			Assert.Equal("CURRENT", word.GetWord(0));
+			Assert.Equal("1 MONTH", word.GetWord(1));
+			Assert.Equal("2 MONTHS", word.GetWord(2));
+			Assert.Equal("3 & OVER", word.GetWord(3));
+			Assert.Equal("2 & OVER", word.GetAboveWord(2));
+		}
+
+		[Fact]
+		public void DayBucketsStepByThirtyDaysWithCurrentFirst()
+		{
+			AgingWord word = new AgingWord(AgingWordFormat.BetweenDaysWithCurrent, 4, new DateTime(2024, 6, 15));
+			Assert.Equal(new[] { "CURRENT", "1-30 DAYS", "31-60", "61 DAYS+" },
+				new[] { word.GetWord(0), word.GetWord(1), word.GetWord(2), word.GetWord(3) });
+			Assert.Equal("31 DAYS+", word.GetAboveWord(2));
+		}
+
+		[Fact]
+		public void MonthYearBucketsCountBackFromTheAgingDate()
+		{
+			AgingWord word = new AgingWord(AgingWordFormat.MonthYear, 3, new DateTime(2024, 1, 20));
+			Assert.Equal("Jan 2024", word.GetWord(0));
+			Assert.Equal("Dec 2023", word.GetWord(1));
+			Assert.Equal("Nov 2023+", word.GetWord(2));
+		}
+
+		[Fact]
+		public void NoMonthsOrAnIndexOutsideTheBucketsIsRefused()
+		{
+			Assert.Throws<InvalidTotalMonthException>(() => new AgingWord(AgingWordFormat.MonthNumber, 0, DateTime.Today));
+			AgingWord word = new AgingWord(AgingWordFormat.GreaterThanDays, 3, DateTime.Today);
+			Assert.Throws<InvalidIndexException>(() => word.GetWord(3));
+			Assert.Throws<InvalidIndexException>(() => word.GetAboveWord(-1));
+		}
+	}
+}
