@@ -253,7 +253,15 @@ namespace CYDETOR.TelroNex.SearchFilter
 		[DefaultString("Show Cancelled")]
 		Cancelled, 
 		[DefaultString("Show Uncancelled")]
-		UnCancelled
+		UnCancelled,
+		// Names part 027's AR and AP listings use for the same three choices (aliases, same values).
+		Both = All, Include = All, IncludeCancelled = All, AllDocument = All, ShowCancelledDocument = All,
+		Only = Cancelled, CancelledOnly = Cancelled, OnlyCancelled = Cancelled, OnlyCancelledDocument = Cancelled, PrintCancelled = Cancelled,
+		NotCancelled = UnCancelled, ExcludeCancelled = UnCancelled, Exclude = UnCancelled, NonCancelled = UnCancelled,
+		Uncancelled = UnCancelled, NotIn = UnCancelled, NotCancelledOnly = UnCancelled, NoCancelledDocument = UnCancelled,
+		PrintUnCancelledOnly = UnCancelled, OnlyUncancelledDocument = UnCancelled, OnlyUnCancelled = UnCancelled,
+		OnlyNonCancelledDocument = UnCancelled, Not_Cancelled = UnCancelled, NotShowCancelledDocument = UnCancelled,
+		NotIncludeCancelledDocument = UnCancelled, IgnoreCancelled = UnCancelled
 	}
 	#endregion
 

@@ -219,7 +219,9 @@ namespace CYDETOR.TelroNex.ARAP
         [DefaultString("Document No")]
         DocumentNo,
         [DefaultString("Document Date")]
-        Date
+        Date,
+        // Names part 027's listings use for the same two orders (aliases, same values).
+        DocNo = DocumentNo, ByDocNo = DocumentNo, DocDate = Date, ByDocDate = Date, DocumentDate = Date
     }
 }
 

@@ -49,5 +49,36 @@ namespace CYDETOR.TelroNex.Tax
 			}
 			return new TaxRecord(taxableAmount, taxAmount);
 		}
+
+		/// <summary>
+		/// The rate (a percentage) of a tax code from the TaxType table. An empty or unknown code
+		/// raises TaxTypeNotFoundException, which the document forms catch to leave the rate empty.
+		/// </summary>
+		public decimal GetTaxTypeRate(string taxType)
+		{
+			object rate = taxType == null || taxType.Length == 0 ? null
+				: myDBSetting.ExecuteScalar("SELECT TaxRate FROM TaxType WHERE TaxType=?", taxType);
+			if (rate == null || rate == DBNull.Value)
+				throw new TaxTypeNotFoundException(taxType);
+			return CYDETOR.Data.Convert.ToDecimal(rate);
+		}
+	}
+
+	/// <summary>
+	/// A tax code that the TaxType table does not hold; the message names the code.
+	/// </summary>
+	[Serializable]
+	public class TaxTypeNotFoundException : CYDETOR.TelroNex.ContextException.StandardApplicationException
+	{
+		public TaxTypeNotFoundException(string taxType)
+			: base(CYDETOR.Localization.Localizer.GetString(TaxTypeStringId.TaxTypeNotFound, taxType))
+		{
+			TaxTypeCode = taxType;
+		}
+
+		protected TaxTypeNotFoundException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt)
+			: base(info, ctxt) { }
+
+		public string TaxTypeCode { get; private set; }
 	}
 }

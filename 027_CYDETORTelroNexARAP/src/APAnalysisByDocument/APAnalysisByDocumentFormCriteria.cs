@@ -27,9 +27,9 @@ namespace CYDETOR.TelroNex.ARAP.APAnalysisByDocument
         /// Each filter targets a column of the creditor table under alias "A", so any query using
         /// these filters must alias that table as "A".
         /// </summary>
-        private Filter myCreditorFilter = new Filter("A", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.Text);
+        private Filter myCreditorFilter = new Filter("A", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.Creditor);
         private Filter myPurchaseAgentFilter = new Filter("A", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent);
-        private Filter myAreaFilter = new Filter("A", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.AreaCode);
+        private Filter myAreaFilter = new Filter("A", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
         private Filter myCurrencyFilter = new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
         private Filter myCreditorTypeFilter = new Filter("A", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorType);
 

@@ -18,7 +18,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
         /// <summary>
         /// The creditor filter is fixed at creation time, so it is exposed read-only.
         /// </summary>
-        private Filter myCreditorFilter = new Filter("Doc", "CreditorCode", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.CreationTimeOnly);
+        private Filter myCreditorFilter = new Filter("Doc", "CreditorCode", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.Creditor);
         private bool myIsMoreThanSixMonth;
         /// <summary>
         /// Both dates default to today and are kept without time by their setters, so comparisons

@@ -17,7 +17,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
             Add(new TextSearch("A", "SupplierCNNo", Localizer.GetString(ARAPStringId.SupplierCNNo)));
             // Date, creditor, currency, project and department use Filter with a picker control
             // rather than free text.
-            AddFilter(new Filter("A", "DocDate", Localizer.GetString(ARAPStringId.Date), FilterControlType.DateRanger));
+            AddFilter(new Filter("A", "DocDate", Localizer.GetString(ARAPStringId.Date), FilterControlType.Date));
             AddFilter(new Filter("A", "CreditorCode", Localizer.GetString(ARAPStringId.Creditor), FilterControlType.Creditor));
             Add(new TextSearch("A", "CompanyName", Localizer.GetString(ARAPStringId.CompanyName)));
             Add(new TextSearch("A", "JournalType", Localizer.GetString(ARAPStringId.JournalType)));

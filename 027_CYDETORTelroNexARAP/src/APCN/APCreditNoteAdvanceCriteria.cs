@@ -20,10 +20,10 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
             // A decorator has empty table and field names and only a caption, so it marks the
             // start of a group rather than a searchable column.
             this.Add(new SearchDecorator("", "", Localizer.GetString(ARAPStringId.MasterSearchFields)));
-            this.Add(new Filter("APCN", "DocNo", Localizer.GetString(ARAPStringId.APCreditNoteNo), FilterControlType.APCreditNote));
+            this.Add(new Filter("APCN", "DocNo", Localizer.GetString(ARAPStringId.APCreditNoteNo), FilterControlType.APCN));
             this.Add(new Filter("APCN", "DocDate", Localizer.GetString(ARAPStringId.APCreditNoteDate), FilterControlType.Date));
             this.Add(new Filter("APCN", "CreditorCode", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.Creditor));
-            this.Add(new Filter("APCN", "JournalType", Localizer.GetString(ARAPStringId.JournalType), FilterControlType.SelectCode));
+            this.Add(new Filter("APCN", "JournalType", Localizer.GetString(ARAPStringId.JournalType), FilterControlType.JournalType));
             this.Add(new TextSearch("APCN", "CNType", Localizer.GetString(ARAPStringId.CNType)));
             this.Add(new TextSearch("APCN", "Ref", Localizer.GetString(ARAPStringId.Ref)));
             this.Add(new TextSearch("APCN", "Description", Localizer.GetString(ARAPStringId.Description)));
@@ -58,9 +58,9 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
             // LocalTax and KnockOffAmount also exist on the header under "APCN", so only the alias
             // prefix tells the two apart.
             this.Add(new TextSearch("B", "Description", Localizer.GetString(ARAPStringId.Description)));
-            this.Add(new Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.Project), FilterControlType.ProjNoNoDefaultValue));
-            this.Add(new Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.Department), FilterControlType.DeptNo));
-            this.Add(new Filter("B", "TaxType", Localizer.GetString(ARAPStringId.TaxType), FilterControlType.Tax));
+            this.Add(new Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.Project), FilterControlType.Project));
+            this.Add(new Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.Department), FilterControlType.Department));
+            this.Add(new Filter("B", "TaxType", Localizer.GetString(ARAPStringId.TaxType), FilterControlType.TaxType));
             this.Add(new NumberSearch("B", "Tax", Localizer.GetString(ARAPStringId.Tax)));
             this.Add(new NumberSearch("B", "LocalTax", Localizer.GetString(ARAPStringId.LocalTax)));
             this.Add(new NumberSearch("B", "Amount", Localizer.GetString(ARAPStringId.Amount)));

@@ -10,15 +10,15 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 	[Serializable]
     public class APCreditNoteReportingCriteria : ReportCriteria {
 		//Filter
-		protected Filter	myDateFilter 			= new Filter("APCN", "DocDate",			Localizer.GetString(ARAPStringId.DocDate), FilterControlType.DateRange);
-		protected Filter	myDocumentNoFilter 		= new Filter("APCN", "DocNo",			Localizer.GetString(ARAPStringId.DocNo), FilterControlType.DocNoRange);
+		protected Filter	myDateFilter 			= new Filter("APCN", "DocDate",			Localizer.GetString(ARAPStringId.DocDate), FilterControlType.Date);
+		protected Filter	myDocumentNoFilter 		= new Filter("APCN", "DocNo",			Localizer.GetString(ARAPStringId.DocNo), FilterControlType.APCN);
 		protected Filter	myCreditorFilter 		= new Filter("APCN", "CreditorCode",	Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.Creditor);
 		/// <summary>
 		/// The agent and creditor-type filters act on the Creditor table and the area filter on the
 		/// Area table, not on APCN, so the report query must join those tables for these filters to
 		/// apply.
 		/// </summary>
-		protected Filter	myAgentFilter 			= new Filter("Creditor", "PurchaseAgent",		Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.Agent);
+		protected Filter	myAgentFilter 			= new Filter("Creditor", "PurchaseAgent",		Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent);
 		protected Filter	myCurrencyFilter		= new Filter("APCN", "CurrencyCode",		Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
 		protected Filter	myAreaFilter			= new Filter("Area", "AreaCode",		Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
 		protected Filter	myCreditorTypeFilter	= new Filter("Creditor", "CreditorType",Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorType);

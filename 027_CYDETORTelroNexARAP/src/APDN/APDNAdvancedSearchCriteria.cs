@@ -20,17 +20,17 @@ namespace CYDETOR.TelroNex.ARAP.APDN
 			this.Add(new TextSearch("A", "SupplierDNNo", Localizer.GetString(ARAPStringId.SupplierDNNo)));
 			// Dates, creditor, agent, credit term, currency, project and department go through
 			// AddFilter with a picker control instead of free text search.
-			this.AddFilter(new CYDETOR.TelroNex.SearchFilter.Filter("A", "DocDate", Localizer.GetString(ARAPStringId.Date), FilterControlType.DateControl));
-			this.AddFilter(new CYDETOR.TelroNex.SearchFilter.Filter("A", "DueDate", Localizer.GetString(ARAPStringId.DueDate), FilterControlType.DateControl));
-			this.AddFilter(new CYDETOR.TelroNex.SearchFilter.Filter("A", "CreditorCode", Localizer.GetString(ARAPStringId.Creditor), FilterControlType.TextLookupControl));
+			this.AddFilter(new CYDETOR.TelroNex.SearchFilter.Filter("A", "DocDate", Localizer.GetString(ARAPStringId.Date), FilterControlType.Date));
+			this.AddFilter(new CYDETOR.TelroNex.SearchFilter.Filter("A", "DueDate", Localizer.GetString(ARAPStringId.DueDate), FilterControlType.Date));
+			this.AddFilter(new CYDETOR.TelroNex.SearchFilter.Filter("A", "CreditorCode", Localizer.GetString(ARAPStringId.Creditor), FilterControlType.Creditor));
 			this.Add(new TextSearch("A", "CompanyName", Localizer.GetString(ARAPStringId.CompanyName)));
 			this.Add(new TextSearch("A", "JournalType", Localizer.GetString(ARAPStringId.JournalType)));
 			this.Add(new TextSearch("A", "DNType", Localizer.GetString(ARAPStringId.DNType)));
 			this.Add(new TextSearch("A", "Ref", Localizer.GetString(ARAPStringId.Ref)));
-			this.AddFilter(new CYDETOR.TelroNex.SearchFilter.Filter("A", "PurchaseAgent", Localizer.GetString(ARAPStringId.Agent), FilterControlType.Agent));
-			this.AddFilter(new CYDETOR.TelroNex.SearchFilter.Filter("A", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.CreditTerm));
+			this.AddFilter(new CYDETOR.TelroNex.SearchFilter.Filter("A", "PurchaseAgent", Localizer.GetString(ARAPStringId.Agent), FilterControlType.PurchaseAgent));
+			this.AddFilter(new CYDETOR.TelroNex.SearchFilter.Filter("A", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.DisplayTerm));
 			this.Add(new TextSearch("A", "Description", Localizer.GetString(ARAPStringId.Description)));
-			this.AddFilter(new CYDETOR.TelroNex.SearchFilter.Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyControl));
+			this.AddFilter(new CYDETOR.TelroNex.SearchFilter.Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency));
 			this.Add(new NumberSearch("A", "CurrencyRate", Localizer.GetString(ARAPStringId.CurrencyRate)));
 			// Amounts use NumberSearch so they can be filtered as numbers. The Local columns are
 			// separate entries from the plain ones, and each is searched on its own.
@@ -58,8 +58,8 @@ namespace CYDETOR.TelroNex.ARAP.APDN
 			this.Add(new TextSearch("B", "AccNo", Localizer.GetString(ARAPStringId.DebitAC)));
 			this.Add(new TextSearch("B", "Description", Localizer.GetString(ARAPStringId.Description)));
 			this.Add(new NumberSearch("B", "ToAccountRate", Localizer.GetString(ARAPStringId.ToAccRate)));
-			this.AddFilter(new CYDETOR.TelroNex.SearchFilter.Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo), FilterControlType.ProjectControl));
-			this.AddFilter(new CYDETOR.TelroNex.SearchFilter.Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.DepartmentNo), FilterControlType.DepartmentControl));
+			this.AddFilter(new CYDETOR.TelroNex.SearchFilter.Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo), FilterControlType.Project));
+			this.AddFilter(new CYDETOR.TelroNex.SearchFilter.Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.DepartmentNo), FilterControlType.Department));
 			this.Add(new NumberSearch("B", "Amount", Localizer.GetString(ARAPStringId.Amount)));
 			this.Add(new TextSearch("B", "TaxType", Localizer.GetString(ARAPStringId.TaxType)));
 			this.Add(new NumberSearch("B", "TaxRate", Localizer.GetString(ARAPStringId.TaxRate)));

@@ -86,8 +86,8 @@ namespace CYDETOR.TelroNex.ARAP.APDN {
             Add(new TextSearch("A", "JournalType",  Localizer.GetString(ARAPStringId.JournalType)));
             Add(new TextSearch("A", "DNType",  Localizer.GetString(ARAPStringId.DNType)));
             Add(new TextSearch("A", "Ref",  Localizer.GetString(ARAPStringId.Ref)));
-            AddFilter(new Filter("A", "PurchaseAgent", Localizer.GetString(ARAPStringId.Agent), FilterControlType.Agent));
-            AddFilter(new Filter("A", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.Term));
+            AddFilter(new Filter("A", "PurchaseAgent", Localizer.GetString(ARAPStringId.Agent), FilterControlType.PurchaseAgent));
+            AddFilter(new Filter("A", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.DisplayTerm));
             Add(new TextSearch("A", "Description", Localizer.GetString(ARAPStringId.Description)));
             AddFilter(new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency));
             Add(new NumberSearch("A", "CurrencyRate", Localizer.GetString(ARAPStringId.CurrencyRate)));
@@ -113,7 +113,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN {
             Add(new TextSearch("B", "Description", Localizer.GetString(ARAPStringId.Description)));
             Add(new NumberSearch("B", "ToAccountRate",  Localizer.GetString(ARAPStringId.ToAccRate)));
             AddFilter(new Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo), FilterControlType.Project));
-            AddFilter(new Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.DepartmentNo), FilterControlType.Dept));
+            AddFilter(new Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.DepartmentNo), FilterControlType.Department));
             Add(new NumberSearch("B", "Amount", Localizer.GetString(ARAPStringId.Amount)));
             Add(new TextSearch("B", "TaxType", Localizer.GetString(ARAPStringId.TaxType)));
             Add(new NumberSearch("B", "TaxRate", Localizer.GetString(ARAPStringId.TaxRate)));

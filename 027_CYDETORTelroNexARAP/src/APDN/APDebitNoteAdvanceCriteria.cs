@@ -26,17 +26,17 @@ namespace CYDETOR.TelroNex.ARAP.APDN
             Add(new SearchDecorator("", "", Localizer.GetString(ARAPStringId.MasterSearchFields)));
             // Master fields use the alias "APDN"; the search query must expose the debit note
             // header under that alias.
-            Add(new Filter("APDN", "DocNo", Localizer.GetString(ARAPStringId.APDebitNoteNo), FilterControlType.DocNoRange));
-            Add(new Filter("APDN", "DocDate", Localizer.GetString(ARAPStringId.APDebitNoteDate), FilterControlType.DateRange));
-            Add(new Filter("APDN", "CreditorCode", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.CreditorCodeLongTextBox));
-            Add(new Filter("APDN", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.OutlookTextBox));
-            Add(new Filter("APDN", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.Agent));
+            Add(new Filter("APDN", "DocNo", Localizer.GetString(ARAPStringId.APDebitNoteNo), FilterControlType.APDN));
+            Add(new Filter("APDN", "DocDate", Localizer.GetString(ARAPStringId.APDebitNoteDate), FilterControlType.Date));
+            Add(new Filter("APDN", "CreditorCode", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.Creditor));
+            Add(new Filter("APDN", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.DisplayTerm));
+            Add(new Filter("APDN", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent));
             Add(new Filter("APDN", "JournalType", Localizer.GetString(ARAPStringId.JournalType), FilterControlType.JournalType));
             Add(new TextSearch("APDN", "DNType", Localizer.GetString(ARAPStringId.DNType)));
             Add(new TextSearch("APDN", "Ref", Localizer.GetString(ARAPStringId.Ref)));
             Add(new TextSearch("APDN", "Description", Localizer.GetString(ARAPStringId.Description)));
             Add(new TextSearch("APDN", "SourceType", Localizer.GetString(ARAPStringId.SourceType)));
-            Add(new Filter("APDN", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyCode));
+            Add(new Filter("APDN", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency));
             Add(new NumberSearch("APDN", "CurrencyRate", Localizer.GetString(ARAPStringId.CurrencyRate)));
             Add(new NumberSearch("APDN", "ToTaxCurrencyRate", Localizer.GetString(ARAPStringId.ToTaxCurrencyRate)));
             Add(new NumberSearch("APDN", "Total", Localizer.GetString(ARAPStringId.Total)));
@@ -49,10 +49,10 @@ namespace CYDETOR.TelroNex.ARAP.APDN
             Add(new NumberSearch("APDN", "LocalPaymentAmt", Localizer.GetString(ARAPStringId.LocalPaymentAmount)));            
             Add(new NumberSearch("APDN", "Outstanding", Localizer.GetString(ARAPStringId.Outstanding)));
             Add(new MemoSearch("APDN", "Note", Localizer.GetString(ARAPStringId.Note)));
-            Add(new Filter("APDN", "CreatedUserID", Localizer.GetString(ARAPStringId.CreatedUserID), FilterControlType.UserID));
-            Add(new Filter("APDN", "LastModifiedUserID", Localizer.GetString(ARAPStringId.LastModifiedUserID), FilterControlType.UserID));
-            Add(new Filter("APDN", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp), FilterControlType.TimeStampRange));
-            Add(new Filter("APDN", "LastModified", Localizer.GetString(ARAPStringId.LastModified), FilterControlType.TimeStampRange));
+            Add(new Filter("APDN", "CreatedUserID", Localizer.GetString(ARAPStringId.CreatedUserID), FilterControlType.User));
+            Add(new Filter("APDN", "LastModifiedUserID", Localizer.GetString(ARAPStringId.LastModifiedUserID), FilterControlType.User));
+            Add(new Filter("APDN", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp), FilterControlType.DateTime));
+            Add(new Filter("APDN", "LastModified", Localizer.GetString(ARAPStringId.LastModified), FilterControlType.DateTime));
             Add(new BooleanSearch("APDN", "Cancelled", Localizer.GetString(ARAPStringId.CancelledDocument)));            
             // User-defined fields of table APDN are appended after the built-in master fields, so
             // they appear before the detail heading.
@@ -62,7 +62,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
             // Detail fields use the alias "B", so the query must join the detail lines under that
             // alias.
             Add(new TextSearch("B", "Description", Localizer.GetString(ARAPStringId.Description)));
-            Add(new Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.Project), FilterControlType.LongTextBox));
+            Add(new Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.Project), FilterControlType.Project));
             Add(new Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.Department), FilterControlType.Department));
             Add(new Filter("B", "TaxType", Localizer.GetString(ARAPStringId.TaxType), FilterControlType.TaxType));
             Add(new NumberSearch("B", "Tax", Localizer.GetString(ARAPStringId.Tax)));

@@ -11,17 +11,17 @@ namespace CYDETOR.TelroNex.ARAP.APDN {
     /// </summary>
     [Serializable]
     public class APDebitNoteReportingCriteria : ReportCriteria {
-        protected Filter myDateFilter = new Filter("APDN", "DocDate", Localizer.GetString(ARAPStringId.DocDate), FilterControlType.DateFilter);
-        protected Filter myDocumentNoFilter = new Filter("APDN", "DocNo", Localizer.GetString(ARAPStringId.DocNo), FilterControlType.DocNoFilter);
-        protected Filter myCreditorFilter = new Filter("APDN", "CreditorCode", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.CreditorCodeFilter);
-        protected Filter myAgentFilter = new Filter("APDN", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.AgentCodeFilter);
-        protected Filter myCurrencyFilter = new Filter("APDN", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyCodeFilter);
+        protected Filter myDateFilter = new Filter("APDN", "DocDate", Localizer.GetString(ARAPStringId.DocDate), FilterControlType.Date);
+        protected Filter myDocumentNoFilter = new Filter("APDN", "DocNo", Localizer.GetString(ARAPStringId.DocNo), FilterControlType.APDN);
+        protected Filter myCreditorFilter = new Filter("APDN", "CreditorCode", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.Creditor);
+        protected Filter myAgentFilter = new Filter("APDN", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent);
+        protected Filter myCurrencyFilter = new Filter("APDN", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
         /// <summary>
         /// Area and creditor type filter on the "Area" and "Creditor" tables rather than "APDN", so
         /// the report query must join those tables for these filters to apply.
         /// </summary>
-        protected Filter myAreaFilter = new Filter("Area", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.AreaCodeFilter);
-        protected Filter myCreditorTypeFilter = new Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorTypeFilter);
+        protected Filter myAreaFilter = new Filter("Area", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
+        protected Filter myCreditorTypeFilter = new Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorType);
         protected bool myShowProject = true;
         protected bool myShowDepartment = true;
 

@@ -35,11 +35,11 @@ namespace CYDETOR.TelroNex.ARAP.APDNAnalysis
         protected APAnalysisGroupByOption2 myAPAnalysisGroupByOption;
         protected ListingSortByOption myListingSortByOption;
 
-        private Filter myCreditorFilter = new Filter("vAPDebitNote", "CreditorCode", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.CreditorComboBox);
-        private Filter myPurchaseAgentFilter = new Filter("vAPDebitNote", "CreditorPurchaseAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.PurchaseAgentComboBox);
-        private Filter myAreaFilter = new Filter("vAPDebitNote", "CreditorAreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.AreaComboBox);
-        private Filter myCreditorTypeFilter = new Filter("vAPDebitNote", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorTypeComboBox);
-        private Filter myCurrencyFilter = new Filter("vAPDebitNote", "CreditorCurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyComboBox);   
+        private Filter myCreditorFilter = new Filter("vAPDebitNote", "CreditorCode", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.Creditor);
+        private Filter myPurchaseAgentFilter = new Filter("vAPDebitNote", "CreditorPurchaseAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.PurchaseAgent);
+        private Filter myAreaFilter = new Filter("vAPDebitNote", "CreditorAreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
+        private Filter myCreditorTypeFilter = new Filter("vAPDebitNote", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorType);
+        private Filter myCurrencyFilter = new Filter("vAPDebitNote", "CreditorCurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);   
     
         private bool myShowInLocalCurrency;
         private bool myShowTotalWithTax;

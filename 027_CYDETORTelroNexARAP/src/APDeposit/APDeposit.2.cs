@@ -837,15 +837,15 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 
         private CYDETOR.TelroNex.SearchFilter.Filter myDateFilter = new CYDETOR.TelroNex.SearchFilter.Filter("APDeposit", "DocDate",
         CYDETOR.Localization.Localizer.GetString(ARAPStringId.DocDate),
-        CYDETOR.TelroNex.SearchFilter.FilterControlType.DateRange);
+        CYDETOR.TelroNex.SearchFilter.FilterControlType.Date);
 
         private CYDETOR.TelroNex.SearchFilter.Filter myDocumentNoFilter = new CYDETOR.TelroNex.SearchFilter.Filter("APDeposit", "DocNo",
         CYDETOR.Localization.Localizer.GetString(ARAPStringId.DocNo),
-        CYDETOR.TelroNex.SearchFilter.FilterControlType.TextRange);
+        CYDETOR.TelroNex.SearchFilter.FilterControlType.APDeposit);
 
         private CYDETOR.TelroNex.SearchFilter.Filter myCreditorFilter = new CYDETOR.TelroNex.SearchFilter.Filter("APDeposit", "CreditorCode",
         CYDETOR.Localization.Localizer.GetString(ARAPStringId.CreditorCode),
-        CYDETOR.TelroNex.SearchFilter.FilterControlType.TextRangeLookUpEdit);
+        CYDETOR.TelroNex.SearchFilter.FilterControlType.Creditor);
 
         /// <summary>
         /// The agent and creditor type filters target the Creditor table, and the area filter
@@ -854,19 +854,19 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
         /// </summary>
         private CYDETOR.TelroNex.SearchFilter.Filter myAgentFilter = new CYDETOR.TelroNex.SearchFilter.Filter("Creditor", "PurchaseAgent",
         CYDETOR.Localization.Localizer.GetString(ARAPStringId.PurchaseAgent),
-        CYDETOR.TelroNex.SearchFilter.FilterControlType.MultiSelect);
+        CYDETOR.TelroNex.SearchFilter.FilterControlType.PurchaseAgent);
 
         private CYDETOR.TelroNex.SearchFilter.Filter myCurrencyFilter = new CYDETOR.TelroNex.SearchFilter.Filter("APDeposit", "CurrencyCode",
         CYDETOR.Localization.Localizer.GetString(ARAPStringId.CurrencyCode),
-        CYDETOR.TelroNex.SearchFilter.FilterControlType.TextRangeComboBoxEdit);
+        CYDETOR.TelroNex.SearchFilter.FilterControlType.Currency);
 
         private CYDETOR.TelroNex.SearchFilter.Filter myAreaFilter = new CYDETOR.TelroNex.SearchFilter.Filter("Area", "AreaCode",
         CYDETOR.Localization.Localizer.GetString(ARAPStringId.AreaCode),
-        CYDETOR.TelroNex.SearchFilter.FilterControlType.TextRangeSubTableLookupEdit);
+        CYDETOR.TelroNex.SearchFilter.FilterControlType.Area);
 
         private CYDETOR.TelroNex.SearchFilter.Filter myCreditorTypeFilter = new CYDETOR.TelroNex.SearchFilter.Filter("Creditor", "CreditorType",
         CYDETOR.Localization.Localizer.GetString(ARAPStringId.CreditorType),
-        CYDETOR.TelroNex.SearchFilter.FilterControlType.MultiSelectSubTable);
+        CYDETOR.TelroNex.SearchFilter.FilterControlType.CreditorType);
 
         protected bool myShowTransDesc = true;
         protected bool myShowProject = true;

@@ -39,7 +39,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
             Add( new Filter( "A", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo), FilterControlType.Project));
             Add( new Filter( "A", "DeptNo", Localizer.GetString(ARAPStringId.DepartmentNo), FilterControlType.Department));
             Add( new TextSearch("A", "DepositPaymentMethod", Localizer.GetString(ARAPStringId.DepositPaymentMethod)));
-            Add( new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyRate));
+            Add( new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency));
             Add( new NumberSearch("A", "ToDepositRate", Localizer.GetString(ARAPStringId.ToDepositRate)));
             Add( new NumberSearch("A", "ToHomeRate", Localizer.GetString(ARAPStringId.ToHomeRate)));            
             Add( new NumberSearch("A", "PaymentAmt", Localizer.GetString(ARAPStringId.PaymentAmount)));
@@ -77,7 +77,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
             // PaymentAmt filters apart, so the aliases must stay distinct.
             Add( new NumberSearch("B", "PaymentAmt", Localizer.GetString(ARAPStringId.PaymentAmount)));
             Add( new BooleanSearch("B", "IsRCHQ", Localizer.GetString(ARAPStringId.ReturnCheque)));
-            Add( new Filter("B", "RCHQDate", Localizer.GetString(ARAPStringId.ReturnChequeDate), FilterControlType.DateRange));
+            Add( new Filter("B", "RCHQDate", Localizer.GetString(ARAPStringId.ReturnChequeDate), FilterControlType.Date));
             // Detail user-defined fields use alias "B", matching the detail filters above, and are
             // added last, so they end the list.
             new UDFUtil( dbSetting ).AddUDFIntoAdvancedSearch( this, "APDepositDTL", "B" );

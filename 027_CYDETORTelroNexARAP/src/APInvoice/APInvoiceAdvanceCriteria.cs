@@ -23,18 +23,18 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             this.Add(new SearchDecorator("", "", Localizer.GetString(ARAPStringId.MasterSearchFields)));
             // "APInvoice" is used as both the table and its alias, so master filters are written
             // against that alias.
-            this.Add(new Filter("APInvoice", "DocNo", Localizer.GetString(ARAPStringId.APInvoiceNo), FilterControlType.CXLTransaction));
-            this.Add(new Filter("APInvoice", "DocDate", Localizer.GetString(ARAPStringId.APInvoiceDate), FilterControlType.DateRange));
+            this.Add(new Filter("APInvoice", "DocNo", Localizer.GetString(ARAPStringId.APInvoiceNo), FilterControlType.APInvoice));
+            this.Add(new Filter("APInvoice", "DocDate", Localizer.GetString(ARAPStringId.APInvoiceDate), FilterControlType.Date));
             // The creditor code uses the debtor lookup control type, so it gets the same picker as
             // debtors.
-            this.Add(new Filter("APInvoice", "CreditorCode", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.CXLDebtor));
-            this.Add(new Filter("APInvoice", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.CXLTerm));
+            this.Add(new Filter("APInvoice", "CreditorCode", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.Creditor));
+            this.Add(new Filter("APInvoice", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.DisplayTerm));
             // The purchase agent uses the sales agent lookup control type.
-            this.Add(new Filter("APInvoice", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.CXLSalesAgent));
-            this.Add(new Filter("APInvoice", "JournalType", Localizer.GetString(ARAPStringId.JournalType), FilterControlType.CXLJournalType));
+            this.Add(new Filter("APInvoice", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent));
+            this.Add(new Filter("APInvoice", "JournalType", Localizer.GetString(ARAPStringId.JournalType), FilterControlType.JournalType));
             this.Add(new TextSearch("APInvoice", "Description", Localizer.GetString(ARAPStringId.Description)));
             this.Add(new TextSearch("APInvoice", "SourceType", Localizer.GetString(ARAPStringId.SourceType)));
-            this.Add(new Filter("APInvoice", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CXLCurrency));
+            this.Add(new Filter("APInvoice", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency));
             this.Add(new NumberSearch("APInvoice", "CurrencyRate", Localizer.GetString(ARAPStringId.CurrencyRate)));
             this.Add(new NumberSearch("APInvoice", "ToTaxCurrencyRate", Localizer.GetString(ARAPStringId.ToTaxCurrencyRate)));
             this.Add(new NumberSearch("APInvoice", "Total", Localizer.GetString(ARAPStringId.Total)));
@@ -47,10 +47,10 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             this.Add(new NumberSearch("APInvoice", "LocalPaymentAmt", Localizer.GetString(ARAPStringId.LocalPaymentAmount)));
             this.Add(new NumberSearch("APInvoice", "Outstanding", Localizer.GetString(ARAPStringId.Outstanding)));
             this.Add(new MemoSearch("APInvoice", "Note", Localizer.GetString(ARAPStringId.Note)));
-            this.Add(new Filter("APInvoice", "CreatedUserID", Localizer.GetString(ARAPStringId.CreatedUserID), FilterControlType.CXLUser));
-            this.Add(new Filter("APInvoice", "LastModifiedUserID", Localizer.GetString(ARAPStringId.LastModifiedUserID), FilterControlType.CXLUser));
-            this.Add(new Filter("APInvoice", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp), FilterControlType.DateTimeRange));
-            this.Add(new Filter("APInvoice", "LastModified", Localizer.GetString(ARAPStringId.LastModified), FilterControlType.DateTimeRange));
+            this.Add(new Filter("APInvoice", "CreatedUserID", Localizer.GetString(ARAPStringId.CreatedUserID), FilterControlType.User));
+            this.Add(new Filter("APInvoice", "LastModifiedUserID", Localizer.GetString(ARAPStringId.LastModifiedUserID), FilterControlType.User));
+            this.Add(new Filter("APInvoice", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp), FilterControlType.DateTime));
+            this.Add(new Filter("APInvoice", "LastModified", Localizer.GetString(ARAPStringId.LastModified), FilterControlType.DateTime));
             this.Add(new BooleanSearch("APInvoice", "Cancelled", Localizer.GetString(ARAPStringId.CancelledDocument)));
             //add udf
             UDFUtil udfUtil = new UDFUtil(dbSetting);
@@ -62,8 +62,8 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             // Detail fields use the alias "B". The detail UDF call below maps table "APInvoiceDTL"
             // to the same alias, so both must change together.
             this.Add(new TextSearch("B", "Description", Localizer.GetString(ARAPStringId.Description)));
-            this.Add(new Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.Project), FilterControlType.CXLProject));
-            this.Add(new Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.Department), FilterControlType.CXLDepartment));
+            this.Add(new Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.Project), FilterControlType.Project));
+            this.Add(new Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.Department), FilterControlType.Department));
             this.Add(new Filter("B", "TaxType" , Localizer.GetString(ARAPStringId.TaxType), FilterControlType.CXLTaxType));
             // Tax and LocalTax also appear among the master fields; this pair filters on
             // detail-line values under the "B" alias instead.

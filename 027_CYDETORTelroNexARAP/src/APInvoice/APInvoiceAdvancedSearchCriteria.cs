@@ -22,15 +22,15 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             Add(new TextSearch("A", "SupplierInvoiceNo", Localizer.GetString(ARAPStringId.SupplierInvoiceNo)));
             // AddFilter entries use a control of the given type instead of a typed value. DocDate
             // and DueDate take a from-to date range, and the others pick from a lookup.
-            AddFilter(new Filter("A", "DocDate", Localizer.GetString(ARAPStringId.Date), FilterControlType.fcDateRange));
-            AddFilter(new Filter("A", "DueDate", Localizer.GetString(ARAPStringId.DueDate), FilterControlType.fcDateRange));
-            AddFilter(new Filter("A", "CreditorCode", Localizer.GetString(ARAPStringId.Creditor), FilterControlType.fcCreditor));
+            AddFilter(new Filter("A", "DocDate", Localizer.GetString(ARAPStringId.Date), FilterControlType.Date));
+            AddFilter(new Filter("A", "DueDate", Localizer.GetString(ARAPStringId.DueDate), FilterControlType.Date));
+            AddFilter(new Filter("A", "CreditorCode", Localizer.GetString(ARAPStringId.Creditor), FilterControlType.Creditor));
             Add(new TextSearch("A", "CompanyName", Localizer.GetString(ARAPStringId.CompanyName)));
             Add(new TextSearch("A", "JournalType", Localizer.GetString(ARAPStringId.JournalType)));
-            AddFilter(new Filter("A", "PurchaseAgent", Localizer.GetString(ARAPStringId.Agent), FilterControlType.fcAgent));
-            AddFilter(new Filter("A", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.fcDisplayTerm));
+            AddFilter(new Filter("A", "PurchaseAgent", Localizer.GetString(ARAPStringId.Agent), FilterControlType.PurchaseAgent));
+            AddFilter(new Filter("A", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.DisplayTerm));
             Add(new TextSearch("A", "Description", Localizer.GetString(ARAPStringId.Description)));
-            AddFilter(new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.fcCurrency));
+            AddFilter(new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency));
             Add(new NumberSearch("A", "CurrencyRate", Localizer.GetString(ARAPStringId.CurrencyRate)));
             Add(new NumberSearch("A", "Total2", Localizer.GetString(ARAPStringId.Total)));
             Add(new NumberSearch("A", "Tax", Localizer.GetString(ARAPStringId.Tax)));
@@ -50,8 +50,8 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             Add(new TextSearch("B", "AccNo", Localizer.GetString(ARAPStringId.PurchaseAcc)));
             Add(new TextSearch("B", "Description", Localizer.GetString(ARAPStringId.Description)));
             Add(new NumberSearch("B", "ToAccountRate", Localizer.GetString(ARAPStringId.ToAccRate)));
-            AddFilter(new Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo), FilterControlType.fcProject));
-            AddFilter(new Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.DepartmentNo), FilterControlType.fcDepartment));
+            AddFilter(new Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo), FilterControlType.Project));
+            AddFilter(new Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.DepartmentNo), FilterControlType.Department));
             Add(new NumberSearch("B", "Amount", Localizer.GetString(ARAPStringId.Amount)));
             Add(new TextSearch("B", "TaxType", Localizer.GetString(ARAPStringId.TaxType)));
             Add(new NumberSearch("B", "TaxRate", Localizer.GetString(ARAPStringId.TaxRate)));

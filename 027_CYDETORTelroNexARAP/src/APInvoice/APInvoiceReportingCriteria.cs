@@ -18,9 +18,9 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
 	{
 		#region Properties
         private Filter myDateFilter = new Filter("APInvoice", "DocDate", Localizer.GetString(ARAPStringId.DocDate), FilterControlType.Date);
-        private Filter myDocumentNoFilter = new Filter("APInvoice", "DocNo", Localizer.GetString(ARAPStringId.DocNo), FilterControlType.TypeCombo);
+        private Filter myDocumentNoFilter = new Filter("APInvoice", "DocNo", Localizer.GetString(ARAPStringId.DocNo), FilterControlType.APInvoice);
         private Filter myCreditorFilter = new Filter("APInvoice", "CreditorCode", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.Creditor);
-        private Filter myAgentFilter = new Filter("APInvoice", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.Agent);
+        private Filter myAgentFilter = new Filter("APInvoice", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent);
         private Filter myCurrencyFilter = new Filter("APInvoice", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
         private Filter myAreaFilter = new Filter("Area", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
         private Filter myCreditorTypeFilter = new Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorType);

@@ -147,11 +147,11 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             this.Add(new TextSearch("A", "SupplierInvoiceNo", Localizer.GetString(ARAPStringId.SupplierInvoiceNo)));
 			this.AddFilter(new Filter("A", "DocDate", Localizer.GetString(ARAPStringId.Date), FilterControlType.Date));
 			this.AddFilter(new Filter("A", "DueDate", Localizer.GetString(ARAPStringId.DueDate), FilterControlType.Date));
-			this.AddFilter(new Filter("A", "CreditorCode", Localizer.GetString(ARAPStringId.Creditor), FilterControlType.CreditorCode));	
+			this.AddFilter(new Filter("A", "CreditorCode", Localizer.GetString(ARAPStringId.Creditor), FilterControlType.Creditor));	
             this.Add(new TextSearch("A", "CompanyName", Localizer.GetString(ARAPStringId.CompanyName)));
             this.Add(new TextSearch("A", "JournalType", Localizer.GetString(ARAPStringId.JournalType)));
             this.AddFilter(new Filter("A", "PurchaseAgent", Localizer.GetString(ARAPStringId.Agent), FilterControlType.SalesAgent));
-            this.AddFilter(new Filter("A", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.CreditTerm));
+            this.AddFilter(new Filter("A", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.DisplayTerm));
             this.Add(new TextSearch("A", "Description", Localizer.GetString(ARAPStringId.Description)));
 			this.AddFilter(new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency));			
             this.Add(new NumberSearch("A", "CurrencyRate", Localizer.GetString(ARAPStringId.CurrencyRate)));
@@ -175,8 +175,8 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             this.Add(new TextSearch("B", "AccNo", Localizer.GetString(ARAPStringId.PurchaseAcc)));
             this.Add(new TextSearch("B", "Description", Localizer.GetString(ARAPStringId.Description)));
             this.Add(new NumberSearch("B", "ToAccountRate", Localizer.GetString(ARAPStringId.ToAccRate)));
-            this.AddFilter(new Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo), FilterControlType.ProjectNo));
-            this.AddFilter(new Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.DepartmentNo), FilterControlType.DepartmentNo));
+            this.AddFilter(new Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo), FilterControlType.Project));
+            this.AddFilter(new Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.DepartmentNo), FilterControlType.Department));
             this.Add(new NumberSearch("B", "Amount", Localizer.GetString(ARAPStringId.Amount))); 
             this.Add(new TextSearch("B", "TaxType", Localizer.GetString(ARAPStringId.TaxType)));            
             this.Add(new NumberSearch("B", "TaxRate", Localizer.GetString(ARAPStringId.TaxRate)));

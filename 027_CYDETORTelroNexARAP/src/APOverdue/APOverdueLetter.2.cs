@@ -19,10 +19,10 @@ namespace CYDETOR.TelroNex.ARAP.APOverdue
     [Serializable]
     public class APOverdueLetterCriteria : ReportCriteria
     {
-        private SearchFilter.Filter myCreditorFilter = new SearchFilter.Filter("Creditor", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.FromTo);
-        private SearchFilter.Filter myPurchaseAgentFilter = new SearchFilter.Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.Equal);
-        private SearchFilter.Filter myAreaFilter = new SearchFilter.Filter("Creditor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.AreaTextEdit);
-        private SearchFilter.Filter myCurrencyFilter = new SearchFilter.Filter("Creditor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.TextBox);
+        private SearchFilter.Filter myCreditorFilter = new SearchFilter.Filter("Creditor", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.Creditor);
+        private SearchFilter.Filter myPurchaseAgentFilter = new SearchFilter.Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent);
+        private SearchFilter.Filter myAreaFilter = new SearchFilter.Filter("Creditor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
+        private SearchFilter.Filter myCurrencyFilter = new SearchFilter.Filter("Creditor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
         private SearchFilter.Filter myCreditorTypeFilter = new SearchFilter.Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorType);
 
         private int mySortBy;

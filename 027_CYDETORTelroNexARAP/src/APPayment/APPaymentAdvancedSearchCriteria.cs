@@ -21,13 +21,13 @@ namespace CYDETOR.TelroNex.ARAP.APPayment {
             this.Add(new TextSearch("A", "DocNo", Localizer.GetString(ARAPStringId.PVNo)));
             this.Add(new TextSearch("A", "DocNo2", Localizer.GetString(ARAPStringId.DocNo2B)));
             // Date, creditor and currency use dedicated filter controls rather than free text.
-            this.AddFilter(new Filter("A", "DocDate", Localizer.GetString(ARAPStringId.Date), FilterControlType.AccountingPeriod));
+            this.AddFilter(new Filter("A", "DocDate", Localizer.GetString(ARAPStringId.Date), FilterControlType.Date));
             this.AddFilter(new Filter("A", "CreditorCode", Localizer.GetString(ARAPStringId.Creditor), FilterControlType.Creditor));
             this.Add(new TextSearch("A", "CompanyName", Localizer.GetString(ARAPStringId.CompanyName)));
             this.Add(new TextSearch("A", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo)));
             this.Add(new TextSearch("A", "DeptNo", Localizer.GetString(ARAPStringId.DepartmentNo)));
             this.Add(new TextSearch("A", "Description", Localizer.GetString(ARAPStringId.Description)));
-            this.AddFilter(new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyRate));
+            this.AddFilter(new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency));
             this.Add(new NumberSearch("A", "ToCreditorRate", Localizer.GetString(ARAPStringId.ToCreditorRate)));
             this.Add(new NumberSearch("A", "ToHomeRate", Localizer.GetString(ARAPStringId.ToHomeRate)));
             this.Add(new NumberSearch("A", "PaymentAmt", Localizer.GetString(ARAPStringId.Amount)));
@@ -51,7 +51,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment {
             // apart, so it must stay distinct.
             this.Add(new NumberSearch("B", "PaymentAmt", Localizer.GetString(ARAPStringId.PaymentAmount)));
             this.Add(new BooleanSearch("B", "IsRCHQ", Localizer.GetString(ARAPStringId.IsReturnedCheque)));
-            this.Add(new Filter("B", "RCHQDate", Localizer.GetString(ARAPStringId.ReturnChequeDate), FilterControlType.AccountingPeriod));
+            this.Add(new Filter("B", "RCHQDate", Localizer.GetString(ARAPStringId.ReturnChequeDate), FilterControlType.Date));
             #endregion
         }
     }

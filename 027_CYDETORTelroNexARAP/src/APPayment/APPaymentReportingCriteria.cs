@@ -13,17 +13,17 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
     [Serializable]
     public class APPaymentReportingCriteria : ReportCriteria
     {
-        private Filter myDateFilter = new Filter("APPayment", "DocDate", Localizer.GetString(ARAPStringId.DocDate, new object[0]), FilterControlType.DatePicker);
-        private Filter myDocumentNoFilter = new Filter("APPayment", "DocNo", Localizer.GetString(ARAPStringId.DocNo, new object[0]), FilterControlType.TextEdit);
-        private Filter myCreditorFilter = new Filter("APPayment", "CreditorCode", Localizer.GetString(ARAPStringId.CreditorCode, new object[0]), FilterControlType.DebtorButtonEdit);
+        private Filter myDateFilter = new Filter("APPayment", "DocDate", Localizer.GetString(ARAPStringId.DocDate, new object[0]), FilterControlType.Date);
+        private Filter myDocumentNoFilter = new Filter("APPayment", "DocNo", Localizer.GetString(ARAPStringId.DocNo, new object[0]), FilterControlType.APPayment);
+        private Filter myCreditorFilter = new Filter("APPayment", "CreditorCode", Localizer.GetString(ARAPStringId.CreditorCode, new object[0]), FilterControlType.Creditor);
         /// <summary>
         /// The agent and creditor type filters are on Creditor columns, and the area filter is on
         /// Area. Their SQL only binds when the query joins those tables.
         /// </summary>
-        private Filter myAgentFilter = new Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent, new object[0]), FilterControlType.SalesPurchaseAgentLookupEdit);
-        private Filter myCurrencyFilter = new Filter("APPayment", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode, new object[0]), FilterControlType.CurrencyLookupEdit);
-        private Filter myAreaFilter = new Filter("Area", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode, new object[0]), FilterControlType.AreaLookupEdit);
-        private Filter myCreditorTypeFilter = new Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType, new object[0]), FilterControlType.DebtorTypeLookEdit);
+        private Filter myAgentFilter = new Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent, new object[0]), FilterControlType.PurchaseAgent);
+        private Filter myCurrencyFilter = new Filter("APPayment", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode, new object[0]), FilterControlType.Currency);
+        private Filter myAreaFilter = new Filter("Area", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode, new object[0]), FilterControlType.Area);
+        private Filter myCreditorTypeFilter = new Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType, new object[0]), FilterControlType.CreditorType);
         protected ListingGroupByOption myListingGroupByOption;
         /// <summary>
         /// By default the range runs from the first day of the current month to today.

@@ -27,7 +27,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
             base.Add(new TextSearch("A", "DocNo2", Localizer.GetString(ARAPStringId.DocNo2A)));
             // Date, creditor and currency go through AddFilter with their own control types. The
             // other header fields are plain text, number, boolean or memo searches.
-            base.AddFilter(new Filter("A", "DocDate", Localizer.GetString(ARAPStringId.Date), FilterControlType.ConditionalDate));
+            base.AddFilter(new Filter("A", "DocDate", Localizer.GetString(ARAPStringId.Date), FilterControlType.Date));
             base.AddFilter(new Filter("A", "CreditorCode", Localizer.GetString(ARAPStringId.Creditor), FilterControlType.Creditor));
             base.Add(new TextSearch("A", "CompanyName", Localizer.GetString(ARAPStringId.CompanyName)));
             base.Add(new TextSearch("A", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo)));
@@ -60,7 +60,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
             base.Add(new NumberSearch("B", "PaymentAmt", Localizer.GetString(ARAPStringId.PaymentAmount)));
             base.Add(new BooleanSearch("B", "IsRCHQ", Localizer.GetString(ARAPStringId.IsReturnedCheque)));
             // This detail date filter is added with Add, unlike the header filters above.
-            base.Add(new Filter("B", "RCHQDate", Localizer.GetString(ARAPStringId.ReturnChequeDate), FilterControlType.ConditionalDate));
+            base.Add(new Filter("B", "RCHQDate", Localizer.GetString(ARAPStringId.ReturnChequeDate), FilterControlType.Date));
 
 			#endregion
 		}

@@ -676,9 +676,9 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
         protected ListingGroupByOption myListingGroupByOption;
 
         CYDETOR.TelroNex.SearchFilter.Filter myDateFilter = new CYDETOR.TelroNex.SearchFilter.Filter("APRefund", "DocDate", CYDETOR.Localization.Localizer.GetString(ARAPStringId.DocDate), CYDETOR.TelroNex.SearchFilter.FilterControlType.Date);
-        CYDETOR.TelroNex.SearchFilter.Filter myDocumentNoFilter = new CYDETOR.TelroNex.SearchFilter.Filter("APRefund", "DocNo", CYDETOR.Localization.Localizer.GetString(ARAPStringId.DocNo), CYDETOR.TelroNex.SearchFilter.FilterControlType.DocumentNo);
+        CYDETOR.TelroNex.SearchFilter.Filter myDocumentNoFilter = new CYDETOR.TelroNex.SearchFilter.Filter("APRefund", "DocNo", CYDETOR.Localization.Localizer.GetString(ARAPStringId.DocNo), CYDETOR.TelroNex.SearchFilter.FilterControlType.APRefund);
         CYDETOR.TelroNex.SearchFilter.Filter myCreditorFilter = new CYDETOR.TelroNex.SearchFilter.Filter("APRefund", "CreditorCode", CYDETOR.Localization.Localizer.GetString(ARAPStringId.CreditorCode), CYDETOR.TelroNex.SearchFilter.FilterControlType.Creditor);
-        CYDETOR.TelroNex.SearchFilter.Filter myAgentFilter = new CYDETOR.TelroNex.SearchFilter.Filter("Creditor", "PurchaseAgent", CYDETOR.Localization.Localizer.GetString(ARAPStringId.PurchaseAgent), CYDETOR.TelroNex.SearchFilter.FilterControlType.Agent);
+        CYDETOR.TelroNex.SearchFilter.Filter myAgentFilter = new CYDETOR.TelroNex.SearchFilter.Filter("Creditor", "PurchaseAgent", CYDETOR.Localization.Localizer.GetString(ARAPStringId.PurchaseAgent), CYDETOR.TelroNex.SearchFilter.FilterControlType.PurchaseAgent);
         CYDETOR.TelroNex.SearchFilter.Filter myCurrencyFilter = new CYDETOR.TelroNex.SearchFilter.Filter("APRefund", "CurrencyCode", CYDETOR.Localization.Localizer.GetString(ARAPStringId.CurrencyCode), CYDETOR.TelroNex.SearchFilter.FilterControlType.Currency);
         /// <summary>
         /// The area filter names the Area table, so the SQL it builds relies on that table being

@@ -12,7 +12,7 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt {
 
         private Filter myDebtorFilter = new CYDETOR.TelroNex.SearchFilter.Filter("Doc", "DebtorCode",
                                                               Localizer.GetString(ARAPStringId.DebtorCode),
-                                                              FilterControlType.DebtorFilterControl);
+                                                              FilterControlType.Debtor);
 
         /// <summary>
         /// Both dates default to today with the time removed, and the setters also drop the time

@@ -88,14 +88,14 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             // fields on alias A that follow.
             this.Add(new SearchFilter.SearchDecorator("", "", Localizer.GetString(ARAPStringId.MasterSearchFields)));
             this.Add(new SearchFilter.TextSearch("A", "DocNo", Localizer.GetString(ARAPStringId.CNNo)));
-            this.AddFilter(new SearchFilter.Filter("A", "DocDate", Localizer.GetString(ARAPStringId.Date), SearchFilter.FilterControlType._DateRange));
-            this.AddFilter(new SearchFilter.Filter("A", "DebtorCode", Localizer.GetString(ARAPStringId.Debtor), SearchFilter.FilterControlType._TextLookup));
+            this.AddFilter(new SearchFilter.Filter("A", "DocDate", Localizer.GetString(ARAPStringId.Date), SearchFilter.FilterControlType.Date));
+            this.AddFilter(new SearchFilter.Filter("A", "DebtorCode", Localizer.GetString(ARAPStringId.Debtor), SearchFilter.FilterControlType.Debtor));
             this.Add(new SearchFilter.TextSearch("A", "CompanyName", Localizer.GetString(ARAPStringId.CompanyName)));
             this.Add(new SearchFilter.TextSearch("A", "JournalType", Localizer.GetString(ARAPStringId.JournalType)));
             this.Add(new SearchFilter.TextSearch("A", "CNType", Localizer.GetString(ARAPStringId.CNType)));
             this.Add(new SearchFilter.TextSearch("A", "Ref", Localizer.GetString(ARAPStringId.Ref)));
             this.Add(new SearchFilter.TextSearch("A", "Description", Localizer.GetString(ARAPStringId.Description)));
-            this.AddFilter(new SearchFilter.Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), SearchFilter.FilterControlType._TextQuery));
+            this.AddFilter(new SearchFilter.Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), SearchFilter.FilterControlType.Currency));
             this.Add(new SearchFilter.NumberSearch("A", "CurrencyRate", Localizer.GetString(ARAPStringId.CurrencyRate)));
 
             this.Add(new SearchFilter.NumberSearch("A", "Total2", Localizer.GetString(ARAPStringId.Total)));
@@ -119,8 +119,8 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             this.Add(new SearchFilter.TextSearch("B", "AccNo", Localizer.GetString(ARAPStringId.DebitAC)));
             this.Add(new SearchFilter.TextSearch("B", "Description", Localizer.GetString(ARAPStringId.Description)));
             this.Add(new SearchFilter.NumberSearch("B", "ToAccountRate", Localizer.GetString(ARAPStringId.ToAccRate)));
-            this.AddFilter(new SearchFilter.Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo), SearchFilter.FilterControlType._ProjectLookup));
-            this.AddFilter(new SearchFilter.Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.DepartmentNo), SearchFilter.FilterControlType._DepartmentQuery));
+            this.AddFilter(new SearchFilter.Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo), SearchFilter.FilterControlType.Project));
+            this.AddFilter(new SearchFilter.Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.DepartmentNo), SearchFilter.FilterControlType.Department));
             this.Add(new SearchFilter.NumberSearch("B", "Amount", Localizer.GetString(ARAPStringId.Amount)));
             this.Add(new SearchFilter.TextSearch("B", "TaxType", Localizer.GetString(ARAPStringId.TaxType)));
             this.Add(new SearchFilter.NumberSearch("B", "TaxRate", Localizer.GetString(ARAPStringId.TaxRate)));

@@ -23,8 +23,8 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
             // and column and carries only a localized caption, acting as a heading for the fields
             // after it.
             base.Add(new SearchDecorator("", "", Localizer.GetString(ARAPStringId.MasterSearchFields, new object[0])));
-            base.Add(new Filter("ARCN", "DocNo", Localizer.GetString(ARAPStringId.ARCreditNoteNo, new object[0]), FilterControlType.CreditNoteDetail));
-            base.Add(new Filter("ARCN", "DocDate", Localizer.GetString(ARAPStringId.ARCreditNoteDate, new object[0]), FilterControlType.DateTimePickerDate));
+            base.Add(new Filter("ARCN", "DocNo", Localizer.GetString(ARAPStringId.ARCreditNoteNo, new object[0]), FilterControlType.ARCN));
+            base.Add(new Filter("ARCN", "DocDate", Localizer.GetString(ARAPStringId.ARCreditNoteDate, new object[0]), FilterControlType.Date));
             base.Add(new Filter("ARCN", "DebtorCode", Localizer.GetString(ARAPStringId.DebtorCode, new object[0]), FilterControlType.Debtor));
             base.Add(new Filter("ARCN", "JournalType", Localizer.GetString(ARAPStringId.JournalType, new object[0]), FilterControlType.JournalType));
             base.Add(new TextSearch("ARCN", "CNType", Localizer.GetString(ARAPStringId.CNType, new object[0])));
@@ -47,8 +47,8 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
             base.Add(new Filter("ARCN", "LastModifiedUserID", Localizer.GetString(ARAPStringId.LastModifiedUserID, new object[0]), FilterControlType.User));
             // The timestamp fields use the date-and-time picker, while DocDate above uses the
             // date-only picker.
-            base.Add(new Filter("ARCN", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp, new object[0]), FilterControlType.DateTimePickerDateTime));
-            base.Add(new Filter("ARCN", "LastModified", Localizer.GetString(ARAPStringId.LastModified, new object[0]), FilterControlType.DateTimePickerDateTime));
+            base.Add(new Filter("ARCN", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp, new object[0]), FilterControlType.DateTime));
+            base.Add(new Filter("ARCN", "LastModified", Localizer.GetString(ARAPStringId.LastModified, new object[0]), FilterControlType.DateTime));
             base.Add(new BooleanSearch("ARCN", "Cancelled", Localizer.GetString(ARAPStringId.CancelledDocument, new object[0])));
             // The master UDFs go here, after the last master field and before the detail header,
             // so they are listed in the master section. The table name and alias are both "ARCN".
@@ -63,7 +63,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
             base.Add(new TextSearch("B", "Description", Localizer.GetString(ARAPStringId.Description, new object[0])));
             base.Add(new Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.Project, new object[0]), FilterControlType.Project));
             base.Add(new Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.Department, new object[0]), FilterControlType.Department));
-            base.Add(new Filter("B", "TaxType", Localizer.GetString(ARAPStringId.TaxType, new object[0]), FilterControlType.SalesTaxType));
+            base.Add(new Filter("B", "TaxType", Localizer.GetString(ARAPStringId.TaxType, new object[0]), FilterControlType.TaxType));
             base.Add(new NumberSearch("B", "Tax", Localizer.GetString(ARAPStringId.Tax, new object[0])));
             base.Add(new NumberSearch("B", "LocalTax", Localizer.GetString(ARAPStringId.LocalTax, new object[0])));
             base.Add(new NumberSearch("B", "Amount", Localizer.GetString(ARAPStringId.Amount, new object[0])));

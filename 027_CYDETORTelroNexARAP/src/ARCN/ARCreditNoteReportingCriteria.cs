@@ -17,13 +17,13 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
         /// Each filter names the table and column it applies to; Debtor columns only work where the
         /// SQL joins Debtor.
         /// </summary>
-        protected Filter myDateFilter = new Filter("ARCN", "DocDate", Localizer.GetString(ARAPStringId.DocDate), FilterControlType.DateComboBox);
-        protected Filter myDocumentNoFilter = new Filter("ARCN", "DocNo", Localizer.GetString(ARAPStringId.DocNo), FilterControlType.DocNoComboBox);
-        protected Filter myDebtorFilter = new Filter("ARCN", "DebtorCode", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.DebtorListCheckEdit);
-        protected Filter myAgentFilter = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.AgentListCheckEdit);
-        protected Filter myCurrencyFilter = new Filter("ARCN", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyListCheckEdit);
-        protected Filter myAreaFilter = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.AreaListCheckEdit);
-        protected Filter myDebtorTypeFilter = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorTypeListCheckEdit);
+        protected Filter myDateFilter = new Filter("ARCN", "DocDate", Localizer.GetString(ARAPStringId.DocDate), FilterControlType.Date);
+        protected Filter myDocumentNoFilter = new Filter("ARCN", "DocNo", Localizer.GetString(ARAPStringId.DocNo), FilterControlType.ARCN);
+        protected Filter myDebtorFilter = new Filter("ARCN", "DebtorCode", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);
+        protected Filter myAgentFilter = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
+        protected Filter myCurrencyFilter = new Filter("ARCN", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
+        protected Filter myAreaFilter = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
+        protected Filter myDebtorTypeFilter = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);
 
         /// <summary>
         /// By default the range runs from the first of the current month to today.

@@ -43,12 +43,12 @@ namespace CYDETOR.TelroNex.ARAP.ARCNAnalysis
 				/// selects from.
 				/// </summary>
 				private CYDETOR.TelroNex.SearchFilter.Filter myDebtorFilter = new Filter("vARCreditNote", "DebtorCode",
-						Localizer.GetString(ARAPStringId.AccNo), FilterControlType.AccNoSearchEdit);
+						Localizer.GetString(ARAPStringId.AccNo), FilterControlType.Debtor);
 				private CYDETOR.TelroNex.SearchFilter.Filter mySalesAgentFilter = new Filter("vARCreditNote", "DebtorSalesAgent", Localizer.GetString(ARAPStringId.SalesAgent),
-						FilterControlType.SalesAgentSearchEdit);
-				private CYDETOR.TelroNex.SearchFilter.Filter myAreaFilter = new Filter("vARCreditNote", "DebtorAreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.AreaSearchEdit);
-				private CYDETOR.TelroNex.SearchFilter.Filter myDebtorTypeFilter = new Filter("vARCreditNote", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorTypeSearchEdit);
-				private CYDETOR.TelroNex.SearchFilter.Filter myCurrencyFilter = new Filter("vARCreditNote", "DebtorCurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyRateSearchEdit);
+						FilterControlType.SalesAgent);
+				private CYDETOR.TelroNex.SearchFilter.Filter myAreaFilter = new Filter("vARCreditNote", "DebtorAreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
+				private CYDETOR.TelroNex.SearchFilter.Filter myDebtorTypeFilter = new Filter("vARCreditNote", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);
+				private CYDETOR.TelroNex.SearchFilter.Filter myCurrencyFilter = new Filter("vARCreditNote", "DebtorCurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
 
 				public ARCNAnalysisFormCriteria(CYDETOR.Data.DBSetting dbSetting)
 				{

@@ -21,12 +21,12 @@ namespace CYDETOR.TelroNex.ARAP.ARDN {
 			Add(new TextSearch("A", "JournalType", Localizer.GetString(ARAPStringId.JournalType)));
 			Add(new TextSearch("A", "DNType", Localizer.GetString(ARAPStringId.DNType)));
 			Add(new TextSearch("A", "Ref", Localizer.GetString(ARAPStringId.Ref)));
-			AddFilter(new Filter("A", "SalesAgent", Localizer.GetString(ARAPStringId.Agent), FilterControlType.Agent));
-			AddFilter(new Filter("A", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.CreditTerm));
+			AddFilter(new Filter("A", "SalesAgent", Localizer.GetString(ARAPStringId.Agent), FilterControlType.SalesAgent));
+			AddFilter(new Filter("A", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.DisplayTerm));
 			Add(new TextSearch("A", "Description", Localizer.GetString(ARAPStringId.Description)));
 			// The currency code filter uses the CurrencyRate control type, not a plain code
 			// picker.
-			AddFilter(new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyRate));
+			AddFilter(new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency));
 			Add(new NumberSearch("A", "CurrencyRate", Localizer.GetString(ARAPStringId.CurrencyRate)));
 			// The Total label maps to Total2, and LocalTotal to LocalTotal2.
 			Add(new NumberSearch("A", "Total2", Localizer.GetString(ARAPStringId.Total)));

@@ -30,10 +30,10 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 			this.Add(new TextSearch("A", "JournalType", Localizer.GetString(ARAPStringId.JournalType)));
 			this.Add(new TextSearch("A", "DNType", Localizer.GetString(ARAPStringId.DNType)));
 			this.Add(new TextSearch("A", "Ref", Localizer.GetString(ARAPStringId.Ref)));
-			this.AddFilter(new Filter("A", "SalesAgent", Localizer.GetString(ARAPStringId.Agent), FilterControlType.SalesPerson));
-			this.AddFilter(new Filter("A", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.Term));
+			this.AddFilter(new Filter("A", "SalesAgent", Localizer.GetString(ARAPStringId.Agent), FilterControlType.SalesAgent));
+			this.AddFilter(new Filter("A", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.DisplayTerm));
 			this.Add(new TextSearch("A", "Description", Localizer.GetString(ARAPStringId.Description)));
-			this.AddFilter(new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyFilter));
+			this.AddFilter(new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency));
 			this.Add(new NumberSearch("A", "CurrencyRate", Localizer.GetString(ARAPStringId.CurrencyRate)));
             this.Add(new NumberSearch("A", "Total2", Localizer.GetString(ARAPStringId.Total)));
 			this.Add(new NumberSearch("A", "Tax", Localizer.GetString(ARAPStringId.Tax)));

@@ -18,17 +18,17 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 			// Decorators only head a group in the search form; the empty table and column mark
 			// them as no filter at all.
 			Add(new SearchDecorator("", "", Localizer.GetString(ARAPStringId.MasterSearchFields)));
-			Add(new Filter("ARDN", "DocNo", Localizer.GetString(ARAPStringId.ARDebitNoteNo), FilterControlType.DefaultDocument));
-			Add(new Filter("ARDN", "DocDate", Localizer.GetString(ARAPStringId.ARDebitNoteDate), FilterControlType.DateCriteria));
+			Add(new Filter("ARDN", "DocNo", Localizer.GetString(ARAPStringId.ARDebitNoteNo), FilterControlType.ARDN));
+			Add(new Filter("ARDN", "DocDate", Localizer.GetString(ARAPStringId.ARDebitNoteDate), FilterControlType.Date));
 			Add(new Filter("ARDN", "DebtorCode", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor));
-			Add(new Filter("ARDN", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.CreditTerm));
-			Add(new Filter("ARDN", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.Agent));
+			Add(new Filter("ARDN", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.DisplayTerm));
+			Add(new Filter("ARDN", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent));
 			Add(new Filter("ARDN", "JournalType", Localizer.GetString(ARAPStringId.JournalType), FilterControlType.JournalType));
 			Add(new TextSearch("ARDN", "DNType", Localizer.GetString(ARAPStringId.DNType)));
 			Add(new TextSearch("ARDN", "Ref", Localizer.GetString(ARAPStringId.Ref)));
 			Add(new TextSearch("ARDN", "Description", Localizer.GetString(ARAPStringId.Description)));
 			Add(new TextSearch("ARDN", "SourceType", Localizer.GetString(ARAPStringId.SourceType)));
-			Add(new Filter("ARDN", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyRate));
+			Add(new Filter("ARDN", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency));
 			Add(new NumberSearch("ARDN", "CurrencyRate", Localizer.GetString(ARAPStringId.CurrencyRate)));
 			Add(new NumberSearch("ARDN", "ToTaxCurrencyRate", Localizer.GetString(ARAPStringId.ToTaxCurrencyRate)));
 			Add(new NumberSearch("ARDN", "Total", Localizer.GetString(ARAPStringId.Total)));
@@ -41,10 +41,10 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 			Add(new NumberSearch("ARDN", "LocalPaymentAmt", Localizer.GetString(ARAPStringId.LocalPaymentAmount)));
 			Add(new NumberSearch("ARDN", "Outstanding", Localizer.GetString(ARAPStringId.Outstanding)));
 			Add(new MemoSearch("ARDN", "Note", Localizer.GetString(ARAPStringId.Note)));
-			Add(new Filter("ARDN", "CreatedUserID", Localizer.GetString(ARAPStringId.CreatedUserID), FilterControlType.UserIDSearch));
-			Add(new Filter("ARDN", "LastModifiedUserID", Localizer.GetString(ARAPStringId.LastModifiedUserID), FilterControlType.UserIDSearch));
-			Add(new Filter("ARDN", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp), FilterControlType.TimeSearch));
-			Add(new Filter("ARDN", "LastModified", Localizer.GetString(ARAPStringId.LastModified), FilterControlType.TimeSearch));
+			Add(new Filter("ARDN", "CreatedUserID", Localizer.GetString(ARAPStringId.CreatedUserID), FilterControlType.User));
+			Add(new Filter("ARDN", "LastModifiedUserID", Localizer.GetString(ARAPStringId.LastModifiedUserID), FilterControlType.User));
+			Add(new Filter("ARDN", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp), FilterControlType.DateTime));
+			Add(new Filter("ARDN", "LastModified", Localizer.GetString(ARAPStringId.LastModified), FilterControlType.DateTime));
 			Add(new BooleanSearch("ARDN", "Cancelled", Localizer.GetString(ARAPStringId.CancelledDocument)));
 			// User-defined header fields are appended after the fixed ones, so they show at the
 			// end of the master group and before the detail decorator.
@@ -55,7 +55,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 			Add(new TextSearch("B", "Description", Localizer.GetString(ARAPStringId.Description)));
 			Add(new Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.Project), FilterControlType.Project));
 			Add(new Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.Department), FilterControlType.Department));
-			Add(new Filter("B", "TaxType", Localizer.GetString(ARAPStringId.TaxType), FilterControlType.TaxCode));
+			Add(new Filter("B", "TaxType", Localizer.GetString(ARAPStringId.TaxType), FilterControlType.TaxType));
 			Add(new NumberSearch("B", "Tax", Localizer.GetString(ARAPStringId.Tax)));
 			Add(new NumberSearch("B", "LocalTax", Localizer.GetString(ARAPStringId.LocalTax)));
 			Add(new NumberSearch("B", "Amount", Localizer.GetString(ARAPStringId.Amount)));

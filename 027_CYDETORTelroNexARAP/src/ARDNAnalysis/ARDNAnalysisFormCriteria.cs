@@ -33,31 +33,31 @@ namespace CYDETOR.TelroNex.ARAP.ARDNAnalysis
         /// Every filter points at vARDebitNote columns, so these field names must exist in that
         /// view.
         /// </summary>
-        private SearchFilter.Filter myDebtorFilter = new Filter("vARDebitNote", "DebtorCode", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.DEBTOR);
+        private SearchFilter.Filter myDebtorFilter = new Filter("vARDebitNote", "DebtorCode", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.Debtor);
         public SearchFilter.Filter DebtorFilter
         {
             get { return myDebtorFilter; }
         }
 
-        private SearchFilter.Filter mySalesAgentFilter = new Filter("vARDebitNote", "DebtorSalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SALESAGENT);
+        private SearchFilter.Filter mySalesAgentFilter = new Filter("vARDebitNote", "DebtorSalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
         public SearchFilter.Filter SalesAgentFilter
         {
             get { return mySalesAgentFilter; }
         }
 
-        private SearchFilter.Filter myAreaFilter = new Filter("vARDebitNote", "DebtorAreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.AREA);
+        private SearchFilter.Filter myAreaFilter = new Filter("vARDebitNote", "DebtorAreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
         public SearchFilter.Filter AreaFilter
         {
             get { return myAreaFilter; }
         }
 
-        private SearchFilter.Filter myDebtorTypeFilter = new Filter("vARDebitNote", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DEBTORTYPE);
+        private SearchFilter.Filter myDebtorTypeFilter = new Filter("vARDebitNote", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);
         public SearchFilter.Filter DebtorTypeFilter
         {
             get { return myDebtorTypeFilter; }
         }
 
-        private SearchFilter.Filter myCurrencyFilter = new Filter("vARDebitNote", "DebtorCurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CURRENCY);
+        private SearchFilter.Filter myCurrencyFilter = new Filter("vARDebitNote", "DebtorCurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
         public SearchFilter.Filter CurrencyFilter
         {
             get { return myCurrencyFilter; }

@@ -1024,10 +1024,10 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
 	{
 		#region Protected Fields
 		protected Filter myDateFilter = 
-			new Filter("ARDeposit", "DocDate", Localization.Localizer.GetString(ARAPStringId.DocDate), FilterControlType.DateFilter);
+			new Filter("ARDeposit", "DocDate", Localization.Localizer.GetString(ARAPStringId.DocDate), FilterControlType.Date);
 
 		protected Filter myDocumentNoFilter =
-			new Filter("ARDeposit", "DocNo", Localization.Localizer.GetString(ARAPStringId.DocNo), FilterControlType.DocumentFilter);
+			new Filter("ARDeposit", "DocNo", Localization.Localizer.GetString(ARAPStringId.DocNo), FilterControlType.ARDeposit);
 
 		protected Filter myDebtorFilter =
 			new Filter("ARDeposit", "DebtorCode", Localization.Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);

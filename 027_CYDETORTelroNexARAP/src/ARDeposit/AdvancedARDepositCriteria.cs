@@ -23,10 +23,10 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
             // where a group of fields starts, and moving an Add call moves that field to another
             // group.
             Add(new SearchDecorator("", "", Localizer.GetString(ARAPStringId.MasterSearchFields)));
-            Add(new Filter("A", "DocNo", Localizer.GetString(ARAPStringId.ARDepositNo), FilterControlType.DocNo));
+            Add(new Filter("A", "DocNo", Localizer.GetString(ARAPStringId.ARDepositNo), FilterControlType.ARDeposit));
             Add(new Filter("A", "DocDate", Localizer.GetString(ARAPStringId.ARDepositDate), FilterControlType.Date));
             Add(new TextSearch("A", "Description", Localizer.GetString(ARAPStringId.Description)));
-            Add(new Filter("A", "DebtorCode", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.DebtorCode));
+            Add(new Filter("A", "DebtorCode", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor));
             Add(new TextSearch("A", "DebtorName", Localizer.GetString(ARAPStringId.DebtorName)));
             Add(new TextSearch("A", "InvAddr1", Localizer.GetString(ARAPStringId.InvoiceAddress1)));
             Add(new TextSearch("A", "InvAddr2", Localizer.GetString(ARAPStringId.InvoiceAddress2)));
@@ -35,8 +35,8 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
             Add(new TextSearch("A", "Phone1", Localizer.GetString(ARAPStringId.Phone)));
             Add(new TextSearch("A", "Fax1", Localizer.GetString(ARAPStringId.Fax)));
             Add(new TextSearch("A", "Attention", Localizer.GetString(ARAPStringId.Attention)));
-            Add(new Filter("A", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo), FilterControlType.ProjNo));
-            Add(new Filter("A", "DeptNo", Localizer.GetString(ARAPStringId.DepartmentNo), FilterControlType.DeptNo));
+            Add(new Filter("A", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo), FilterControlType.Project));
+            Add(new Filter("A", "DeptNo", Localizer.GetString(ARAPStringId.DepartmentNo), FilterControlType.Department));
             Add(new TextSearch("A", "DepositPaymentMethod", Localizer.GetString(ARAPStringId.DepositPaymentMethod)));
             Add(new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency));
             Add(new NumberSearch("A", "ToDepositRate", Localizer.GetString(ARAPStringId.ToDepositRate)));
@@ -72,8 +72,8 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
             Add(new TextSearch("B", "ChequeNo", Localizer.GetString(ARAPStringId.ChequeNo)));
             Add(new NumberSearch("B", "FloatDay", Localizer.GetString(ARAPStringId.FloatDay)));
             Add(new NumberSearch("B", "BankCharge", Localizer.GetString(ARAPStringId.BankCharge)));
-            Add(new Filter("B", "BankChargeProjNo", Localizer.GetString(ARAPStringId.BankChargeProjNo), FilterControlType.ProjNo));
-            Add(new Filter("B", "BankChargeDeptNo", Localizer.GetString(ARAPStringId.BankChargeDeptNo), FilterControlType.DeptNo));
+            Add(new Filter("B", "BankChargeProjNo", Localizer.GetString(ARAPStringId.BankChargeProjNo), FilterControlType.Project));
+            Add(new Filter("B", "BankChargeDeptNo", Localizer.GetString(ARAPStringId.BankChargeDeptNo), FilterControlType.Department));
             // Same column name as the header PaymentAmt filter; only alias "B" makes this one
             // match detail rows, so the two aliases must stay distinct.
             Add(new NumberSearch("B", "PaymentAmt", Localizer.GetString(ARAPStringId.PaymentAmount)));

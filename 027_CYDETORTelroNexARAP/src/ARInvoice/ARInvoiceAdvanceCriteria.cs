@@ -24,11 +24,11 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
             // A decorator with empty table and column names acts as a section heading, not as a
             // searchable field.
             Add(new SearchDecorator("", "", Localizer.GetString(ARAPStringId.MasterSearchFields)));           
-            Add(new Filter("ARInvoice", "DocNo", Localizer.GetString(ARAPStringId.ARInvoiceNo), FilterControlType.String));
+            Add(new Filter("ARInvoice", "DocNo", Localizer.GetString(ARAPStringId.ARInvoiceNo), FilterControlType.ARInvoice));
             Add(new Filter("ARInvoice", "DocDate", Localizer.GetString(ARAPStringId.ARInvoiceDate), FilterControlType.DateTime));
-            Add(new Filter("ARInvoice", "DebtorCode", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.DebtorCode));
-            Add(new Filter("ARInvoice", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.CreditTerm));
-            Add(new Filter("ARInvoice", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgentCode));
+            Add(new Filter("ARInvoice", "DebtorCode", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor));
+            Add(new Filter("ARInvoice", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.DisplayTerm));
+            Add(new Filter("ARInvoice", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent));
             Add(new Filter("ARInvoice", "JournalType", Localizer.GetString(ARAPStringId.JournalType), FilterControlType.JournalType));
             Add(new TextSearch("ARInvoice", "Description", Localizer.GetString(ARAPStringId.Description)));
             Add(new TextSearch("ARInvoice", "SourceType", Localizer.GetString(ARAPStringId.SourceType)));
@@ -45,10 +45,10 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
             Add(new NumberSearch("ARInvoice", "LocalPaymentAmt", Localizer.GetString(ARAPStringId.LocalPaymentAmount)));
             Add(new NumberSearch("ARInvoice", "Outstanding", Localizer.GetString(ARAPStringId.Outstanding)));
             Add(new MemoSearch("ARInvoice", "Note", Localizer.GetString(ARAPStringId.Note)));
-            Add(new Filter("ARInvoice", "CreatedUserID", Localizer.GetString(ARAPStringId.CreatedUserID), FilterControlType.LocalUser));
-            Add(new Filter("ARInvoice", "LastModifiedUserID", Localizer.GetString(ARAPStringId.LastModifiedUserID), FilterControlType.LocalUser));
-            Add(new Filter("ARInvoice", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp), FilterControlType.DateRange));
-            Add(new Filter("ARInvoice", "LastModified", Localizer.GetString(ARAPStringId.LastModified), FilterControlType.DateRange));            
+            Add(new Filter("ARInvoice", "CreatedUserID", Localizer.GetString(ARAPStringId.CreatedUserID), FilterControlType.User));
+            Add(new Filter("ARInvoice", "LastModifiedUserID", Localizer.GetString(ARAPStringId.LastModifiedUserID), FilterControlType.User));
+            Add(new Filter("ARInvoice", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp), FilterControlType.DateTime));
+            Add(new Filter("ARInvoice", "LastModified", Localizer.GetString(ARAPStringId.LastModified), FilterControlType.DateTime));            
             Add(new BooleanSearch("ARInvoice", "Cancelled", Localizer.GetString(ARAPStringId.CancelledDocument)));
             UDFUtil udfUtil = new UDFUtil(dbSetting);
             // Header user-defined fields are added here, before the detail decorator, so they

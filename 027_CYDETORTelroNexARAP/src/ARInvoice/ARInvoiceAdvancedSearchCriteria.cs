@@ -20,15 +20,15 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
             Add(new SearchDecorator("", "", Localizer.GetString(ARAPStringId.MasterSearchFields)));
             Add(new TextSearch("A", "DocNo", Localizer.GetString(ARAPStringId.InvoiceNo)));
             // Dates use range filters, so a search can bound both ends.
-            AddFilter(new Filter("A", "DocDate", Localizer.GetString(ARAPStringId.Date), FilterControlType.DateRange));
-            AddFilter(new Filter("A", "DueDate", Localizer.GetString(ARAPStringId.DueDate), FilterControlType.DateRange));
+            AddFilter(new Filter("A", "DocDate", Localizer.GetString(ARAPStringId.Date), FilterControlType.Date));
+            AddFilter(new Filter("A", "DueDate", Localizer.GetString(ARAPStringId.DueDate), FilterControlType.Date));
             // Debtor, agent, term, currency, project and department go through AddFilter with
             // their own picker controls instead of free-text search.
             AddFilter(new Filter("A", "DebtorCode", Localizer.GetString(ARAPStringId.Debtor), FilterControlType.Debtor));
             Add(new TextSearch("A", "CompanyName", Localizer.GetString(ARAPStringId.CompanyName)));
             Add(new TextSearch("A", "JournalType", Localizer.GetString(ARAPStringId.JournalType)));
-            AddFilter(new Filter("A", "SalesAgent", Localizer.GetString(ARAPStringId.Agent), FilterControlType.Agent));
-            AddFilter(new Filter("A", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.Term));
+            AddFilter(new Filter("A", "SalesAgent", Localizer.GetString(ARAPStringId.Agent), FilterControlType.SalesAgent));
+            AddFilter(new Filter("A", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.DisplayTerm));
             Add(new TextSearch("A", "Description", Localizer.GetString(ARAPStringId.Description)));
             AddFilter(new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency));
             Add(new NumberSearch("A", "CurrencyRate", Localizer.GetString(ARAPStringId.CurrencyRate)));

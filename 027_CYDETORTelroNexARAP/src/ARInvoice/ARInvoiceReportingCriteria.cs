@@ -10,29 +10,29 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
 	/// </summary>
 	[Serializable]
 	public class ARInvoiceReportingCriteria : ReportCriteria {
-		protected Filter myDateFilter = new Filter("ARInvoice", "DocDate", Localizer.GetString(ARAPStringId.DocDate), FilterControlType.DateBox);
+		protected Filter myDateFilter = new Filter("ARInvoice", "DocDate", Localizer.GetString(ARAPStringId.DocDate), FilterControlType.Date);
 		public Filter DateFilter { get { return this.myDateFilter; } }
 
-		protected Filter myDocumentNoFilter = new Filter("ARInvoice", "DocNo", Localizer.GetString(ARAPStringId.DocNo), FilterControlType.AutoCompleteBoxStart);
+		protected Filter myDocumentNoFilter = new Filter("ARInvoice", "DocNo", Localizer.GetString(ARAPStringId.DocNo), FilterControlType.ARInvoice);
 		public Filter DocumentFilter { get { return this.myDocumentNoFilter; } }
 
-		protected Filter myDebtorFilter = new Filter("ARInvoice", "DebtorCode", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.DebtorBox);
+		protected Filter myDebtorFilter = new Filter("ARInvoice", "DebtorCode", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);
 		public Filter DebtorFilter { get { return this.myDebtorFilter; } }
 
-		protected Filter myAgentFilter = new Filter("ARInvoice", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.AgentBox);
+		protected Filter myAgentFilter = new Filter("ARInvoice", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
 		public Filter AgentFilter { get { return this.myAgentFilter; } }
 
-		protected Filter myCurrencyFilter = new Filter("ARInvoice", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyBox);
+		protected Filter myCurrencyFilter = new Filter("ARInvoice", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
 		public Filter CurrencyFilter { get { return this.myCurrencyFilter; } }
 
 		/// <summary>
 		/// Area and debtor type filter on the Debtor table, so any query using these needs the
 		/// Debtor join.
 		/// </summary>
-		protected Filter myAreaFilter = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.AreaBox);
+		protected Filter myAreaFilter = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
 		public Filter AreaFilter { get { return this.myAreaFilter; } }
 
-		protected Filter myDebtorTypeFilter = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorTypeBox);
+		protected Filter myDebtorTypeFilter = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);
 		public Filter DebtorTypeFilter { get { return this.myDebtorTypeFilter; } }
 
 		/// <summary>

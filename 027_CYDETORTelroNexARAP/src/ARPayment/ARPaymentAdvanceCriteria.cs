@@ -31,9 +31,9 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
             Add(new SearchDecorator("", "", Localizer.GetString(ARAPStringId.MasterSearchFields)));
             // From here on, the first argument is the alias of the table that owns the column, and
             // the second argument must match a column name in that table.
-            Add(new Filter("A", "DocNo", Localizer.GetString(ARAPStringId.ARPaymentNo), FilterControlType.DocSeekHistory));
-            Add(new Filter("A", "DocDate", Localizer.GetString(ARAPStringId.ARPaymentDate), FilterControlType.CalendarSpin));
-            Add(new Filter("A", "DebtorCode", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.AccNo));
+            Add(new Filter("A", "DocNo", Localizer.GetString(ARAPStringId.ARPaymentNo), FilterControlType.ARPayment));
+            Add(new Filter("A", "DocDate", Localizer.GetString(ARAPStringId.ARPaymentDate), FilterControlType.Date));
+            Add(new Filter("A", "DebtorCode", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor));
             Add(new TextSearch("A", "Description", Localizer.GetString(ARAPStringId.Description)));
             // PaymentAmt is listed under both "A" and "B". The alias is what tells the master
             // total apart from the detail line amount.
@@ -42,18 +42,18 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
             Add(new NumberSearch("A", "KnockOffAmt", Localizer.GetString(ARAPStringId.KnockOffAmount)));
             Add(new NumberSearch("A", "LocalUnappliedAmount", Localizer.GetString(ARAPStringId.LocalUnappliedAmount)));
             Add(new NumberSearch("A", "RefundAmt", Localizer.GetString(ARAPStringId.RefundAmount)));
-            Add(new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyCode));
+            Add(new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency));
             Add(new NumberSearch("A", "ToDebtorRate", Localizer.GetString(ARAPStringId.ToDebtorRate)));
             Add(new NumberSearch("A", "ToHomeRate", Localizer.GetString(ARAPStringId.ToHomeRate)));
-            Add(new Filter("A", "ProjNo", Localizer.GetString(ARAPStringId.Project), FilterControlType.ProjectNo));
-            Add(new Filter("A", "DeptNo", Localizer.GetString(ARAPStringId.Department), FilterControlType.DeptNo));
+            Add(new Filter("A", "ProjNo", Localizer.GetString(ARAPStringId.Project), FilterControlType.Project));
+            Add(new Filter("A", "DeptNo", Localizer.GetString(ARAPStringId.Department), FilterControlType.Department));
 
-            Add(new Filter("A", "CreatedUserID", Localizer.GetString(ARAPStringId.CreatedUserID), FilterControlType.UserID));
-            Add(new Filter("A", "LastModifiedUserID", Localizer.GetString(ARAPStringId.LastModifiedUserID), FilterControlType.UserID));
+            Add(new Filter("A", "CreatedUserID", Localizer.GetString(ARAPStringId.CreatedUserID), FilterControlType.User));
+            Add(new Filter("A", "LastModifiedUserID", Localizer.GetString(ARAPStringId.LastModifiedUserID), FilterControlType.User));
             // The two timestamp fields use LoginNameSpin instead of CalendarSpin, unlike the
             // DocDate and RCHQDate date filters.
-            Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp), FilterControlType.LoginNameSpin));
-            Add(new Filter("A", "LastModified", Localizer.GetString(ARAPStringId.LastModified), FilterControlType.LoginNameSpin));
+            Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp), FilterControlType.DateTime));
+            Add(new Filter("A", "LastModified", Localizer.GetString(ARAPStringId.LastModified), FilterControlType.DateTime));
 
             //other
             Add(new BooleanSearch("A", "Cancelled", Localizer.GetString(ARAPStringId.CancelledDocument)));
@@ -72,7 +72,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
             Add(new TextSearch("B", "ChequeNo", Localizer.GetString(ARAPStringId.ChequeNo)));
             Add(new NumberSearch("B", "BankCharge", Localizer.GetString(ARAPStringId.BankCharge)));
             Add(new BooleanSearch("B", "IsRCHQ", Localizer.GetString(ARAPStringId.ReturnCheque)));
-            Add(new Filter("B", "RCHQDate", Localizer.GetString(ARAPStringId.ReturnChequeDate), FilterControlType.CalendarSpin));
+            Add(new Filter("B", "RCHQDate", Localizer.GetString(ARAPStringId.ReturnChequeDate), FilterControlType.Date));
             // This adds the custom detail-line fields under alias "B", at the end of the detail
             // section.
             new UDFUtil(dbSetting).AddUDFIntoAdvancedSearch(this, "ARPaymentDTL", "B");

@@ -621,12 +621,12 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
         /// SQL they build depends on the query joining those tables.
         /// </summary>
         protected Filter myDateFilter = new Filter("ARPayment", "DocDate", Localization.Localizer.GetString(ARAPStringId.DocDate), FilterControlType.Date);
-        protected Filter myDocumentNoFilter = new Filter("ARPayment", "DocNo", Localization.Localizer.GetString(ARAPStringId.DocNo), FilterControlType.DocumentNoRange);
-        protected Filter myDebtorFilter = new Filter("ARPayment", "DebtorCode", Localization.Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.DebtorCodeRange);
-        protected Filter myAgentFilter = new Filter("Debtor", "SalesAgent", Localization.Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.AgentRange);
-        protected Filter myCurrencyFilter = new Filter("ARPayment", "CurrencyCode", Localization.Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyRange);
-        protected Filter myAreaFilter = new Filter("Area", "AreaCode", Localization.Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.AreaRange);
-        protected Filter myDebtorTypeFilter = new Filter("Debtor", "DebtorType", Localization.Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorTypeRange);
+        protected Filter myDocumentNoFilter = new Filter("ARPayment", "DocNo", Localization.Localizer.GetString(ARAPStringId.DocNo), FilterControlType.ARPayment);
+        protected Filter myDebtorFilter = new Filter("ARPayment", "DebtorCode", Localization.Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);
+        protected Filter myAgentFilter = new Filter("Debtor", "SalesAgent", Localization.Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
+        protected Filter myCurrencyFilter = new Filter("ARPayment", "CurrencyCode", Localization.Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
+        protected Filter myAreaFilter = new Filter("Area", "AreaCode", Localization.Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
+        protected Filter myDebtorTypeFilter = new Filter("Debtor", "DebtorType", Localization.Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);
 
         /// <summary>
         /// The default range runs from the first of the current month to today.

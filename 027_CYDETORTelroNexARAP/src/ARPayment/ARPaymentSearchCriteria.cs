@@ -119,7 +119,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
             this.Add(new TextSearch("A", "DocNo", Localizer.GetString(ARAPStringId.ORNo)));
             this.Add(new TextSearch("A", "DocNo2", Localizer.GetString(ARAPStringId.DocNo2A)));
             this.AddFilter(new Filter("A", "DocDate", Localizer.GetString(ARAPStringId.Date), FilterControlType.Date));
-            this.AddFilter(new Filter("A", "DebtorCode", Localizer.GetString(ARAPStringId.Debtor), FilterControlType.ARAPAccount));
+            this.AddFilter(new Filter("A", "DebtorCode", Localizer.GetString(ARAPStringId.Debtor), FilterControlType.Debtor));
             this.Add(new TextSearch("A", "CompanyName", Localizer.GetString(ARAPStringId.CompanyName)));
             this.Add(new TextSearch("A", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo)));
             this.Add(new TextSearch("A", "DeptNo", Localizer.GetString(ARAPStringId.DepartmentNo)));

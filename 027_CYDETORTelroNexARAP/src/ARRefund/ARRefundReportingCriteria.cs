@@ -22,13 +22,13 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
         /// Agent and debtor type refer to Debtor, and area refers to Area, so a query using these
         /// filters must join those tables under those names.
         /// </summary>
-        protected Filter myDateFilter = new Filter("ARRefund", "DocDate", Localizer.GetString(ARAPStringId.DocDate), FilterControlType.DateRangeControl);
-        protected Filter myDocumentNoFilter = new Filter("ARRefund", "DocNo", Localizer.GetString(ARAPStringId.DocNo), FilterControlType.FromToControl);
-        protected Filter myDebtorFilter = new Filter("ARRefund", "DebtorCode", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.DebtorPickerControl);
-        protected Filter myAgentFilter = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.AgentPickerControl);
-        protected Filter myCurrencyFilter = new Filter("ARRefund", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyPickerControl);
-        protected Filter myAreaFilter = new Filter("Area", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.AreaPickerControl);
-        protected Filter myDebtorTypeFilter = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorTypePickerControl);
+        protected Filter myDateFilter = new Filter("ARRefund", "DocDate", Localizer.GetString(ARAPStringId.DocDate), FilterControlType.Date);
+        protected Filter myDocumentNoFilter = new Filter("ARRefund", "DocNo", Localizer.GetString(ARAPStringId.DocNo), FilterControlType.ARRefund);
+        protected Filter myDebtorFilter = new Filter("ARRefund", "DebtorCode", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);
+        protected Filter myAgentFilter = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
+        protected Filter myCurrencyFilter = new Filter("ARRefund", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
+        protected Filter myAreaFilter = new Filter("Area", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
+        protected Filter myDebtorTypeFilter = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);
 
         /// <summary>
         /// The default range runs from the first of the current month to today.

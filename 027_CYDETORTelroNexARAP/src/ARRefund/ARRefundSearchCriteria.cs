@@ -94,13 +94,13 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
 			Add(new SearchFilter.SearchDecorator("", "", Localization.Localizer.GetString(ARAPStringId.MasterSearchFields)));
 			Add(new SearchFilter.TextSearch("A", "DocNo", Localization.Localizer.GetString(ARAPStringId.PVNo)));
 			Add(new SearchFilter.TextSearch("A", "DocNo2", Localization.Localizer.GetString(ARAPStringId.DocNo2B)));
-			AddFilter(new SearchFilter.Filter("A", "DocDate", Localization.Localizer.GetString(ARAPStringId.Date), SearchFilter.FilterControlType.SearchableMonthYearPicker));
-			AddFilter(new SearchFilter.Filter("A", "DebtorCode", Localization.Localizer.GetString(ARAPStringId.Debtor), SearchFilter.FilterControlType.SearchableDebtorComboBox));
+			AddFilter(new SearchFilter.Filter("A", "DocDate", Localization.Localizer.GetString(ARAPStringId.Date), SearchFilter.FilterControlType.Date));
+			AddFilter(new SearchFilter.Filter("A", "DebtorCode", Localization.Localizer.GetString(ARAPStringId.Debtor), SearchFilter.FilterControlType.Debtor));
 			Add(new SearchFilter.TextSearch("A", "CompanyName", Localization.Localizer.GetString(ARAPStringId.CompanyName)));
 			Add(new SearchFilter.TextSearch("A", "ProjNo", Localization.Localizer.GetString(ARAPStringId.ProjectNo))); 
 			Add(new SearchFilter.TextSearch("A", "DeptNo", Localization.Localizer.GetString(ARAPStringId.DepartmentNo)));
 			Add(new SearchFilter.TextSearch("A", "Description", Localization.Localizer.GetString(ARAPStringId.Description)));
-			AddFilter(new SearchFilter.Filter("A", "CurrencyCode", Localization.Localizer.GetString(ARAPStringId.CurrencyCode), SearchFilter.FilterControlType.SearchableCurrencyComboBox));
+			AddFilter(new SearchFilter.Filter("A", "CurrencyCode", Localization.Localizer.GetString(ARAPStringId.CurrencyCode), SearchFilter.FilterControlType.Currency));
 			Add(new SearchFilter.NumberSearch("A", "ToDebtorRate", Localization.Localizer.GetString(ARAPStringId.ToDebtorRate)));
 			Add(new SearchFilter.NumberSearch("A", "ToHomeRate", Localization.Localizer.GetString(ARAPStringId.ToHomeRate)));
 			Add(new SearchFilter.NumberSearch("A", "PaymentAmt", Localization.Localizer.GetString(ARAPStringId.Amount)));
@@ -121,7 +121,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
 			Add(new SearchFilter.NumberSearch("B", "PaymentAmt", Localization.Localizer.GetString(ARAPStringId.PaymentAmount)));
 
 			Add(new SearchFilter.BooleanSearch("B", "IsRCHQ", Localization.Localizer.GetString(ARAPStringId.IsReturnedCheque)));
-			Add(new SearchFilter.Filter("B", "RCHQDate", Localization.Localizer.GetString(ARAPStringId.ReturnChequeDate), SearchFilter.FilterControlType.SearchableMonthYearPicker));           
+			Add(new SearchFilter.Filter("B", "RCHQDate", Localization.Localizer.GetString(ARAPStringId.ReturnChequeDate), SearchFilter.FilterControlType.Date));           
 
 		}
 	}
@@ -137,23 +137,23 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
 		public ARRefundAdvanceCriteria(CYDETOR.Data.DBSetting dbSetting):base()
 		{
 			Add(new SearchFilter.SearchDecorator("", "", Localization.Localizer.GetString(ARAPStringId.MasterSearchFields)));
-			Add(new SearchFilter.Filter("A", "DocNo", Localization.Localizer.GetString(ARAPStringId.ARRefundNo), SearchFilter.FilterControlType.SearchableDocNoFilter));
-			Add(new SearchFilter.Filter("A", "DocDate", Localization.Localizer.GetString(ARAPStringId.ARRefundDate), SearchFilter.FilterControlType.SearchableMonthYearPicker));
-			Add(new SearchFilter.Filter("A", "DebtorCode", Localization.Localizer.GetString(ARAPStringId.DebtorCode), SearchFilter.FilterControlType.SearchableDebtorComboBox));
+			Add(new SearchFilter.Filter("A", "DocNo", Localization.Localizer.GetString(ARAPStringId.ARRefundNo), SearchFilter.FilterControlType.ARRefund));
+			Add(new SearchFilter.Filter("A", "DocDate", Localization.Localizer.GetString(ARAPStringId.ARRefundDate), SearchFilter.FilterControlType.Date));
+			Add(new SearchFilter.Filter("A", "DebtorCode", Localization.Localizer.GetString(ARAPStringId.DebtorCode), SearchFilter.FilterControlType.Debtor));
 			Add(new SearchFilter.TextSearch("A", "Description", Localization.Localizer.GetString(ARAPStringId.Description)));
 			Add(new SearchFilter.NumberSearch("A", "PaymentAmt", Localization.Localizer.GetString(ARAPStringId.PaymentAmount)));
 			Add(new SearchFilter.NumberSearch("A", "LocalPaymentAmt", Localization.Localizer.GetString(ARAPStringId.LocalPaymentAmount)));
 			Add(new SearchFilter.NumberSearch("A", "KnockOffAmt", Localization.Localizer.GetString(ARAPStringId.KnockOffAmount)));
-			Add(new SearchFilter.Filter("A", "CurrencyCode", Localization.Localizer.GetString(ARAPStringId.CurrencyCode), SearchFilter.FilterControlType.SearchableCurrencyComboBox));
+			Add(new SearchFilter.Filter("A", "CurrencyCode", Localization.Localizer.GetString(ARAPStringId.CurrencyCode), SearchFilter.FilterControlType.Currency));
 			Add(new SearchFilter.NumberSearch("A", "ToDebtorRate", Localization.Localizer.GetString(ARAPStringId.ToDebtorRate)));
 			Add(new SearchFilter.NumberSearch("A", "ToHomeRate", Localization.Localizer.GetString(ARAPStringId.ToHomeRate)));
-			Add(new SearchFilter.Filter("A", "ProjNo", Localization.Localizer.GetString(ARAPStringId.Project), SearchFilter.FilterControlType.SearchableProjectNoComboBox));
-			Add(new SearchFilter.Filter("A", "DeptNo", Localization.Localizer.GetString(ARAPStringId.Department), SearchFilter.FilterControlType.SearchableDepartmentPicker));
+			Add(new SearchFilter.Filter("A", "ProjNo", Localization.Localizer.GetString(ARAPStringId.Project), SearchFilter.FilterControlType.Project));
+			Add(new SearchFilter.Filter("A", "DeptNo", Localization.Localizer.GetString(ARAPStringId.Department), SearchFilter.FilterControlType.Department));
 			Add(new SearchFilter.MemoSearch("A", "Note", Localization.Localizer.GetString(ARAPStringId.Note)));
-			Add(new SearchFilter.Filter("A", "CreatedUserID", Localization.Localizer.GetString(ARAPStringId.CreatedUserID), SearchFilter.FilterControlType.SearchableUserPicker));
-			Add(new SearchFilter.Filter("A", "LastModifiedUserID", Localization.Localizer.GetString(ARAPStringId.LastModifiedUserID), SearchFilter.FilterControlType.SearchableUserPicker));            
-			Add(new SearchFilter.Filter("A", "CreatedTimeStamp", Localization.Localizer.GetString(ARAPStringId.CreatedTimestamp), SearchFilter.FilterControlType.SearchableDatePicker));
-			Add(new SearchFilter.Filter("A", "LastModified", Localization.Localizer.GetString(ARAPStringId.LastModified), SearchFilter.FilterControlType.SearchableDatePicker));
+			Add(new SearchFilter.Filter("A", "CreatedUserID", Localization.Localizer.GetString(ARAPStringId.CreatedUserID), SearchFilter.FilterControlType.User));
+			Add(new SearchFilter.Filter("A", "LastModifiedUserID", Localization.Localizer.GetString(ARAPStringId.LastModifiedUserID), SearchFilter.FilterControlType.User));            
+			Add(new SearchFilter.Filter("A", "CreatedTimeStamp", Localization.Localizer.GetString(ARAPStringId.CreatedTimestamp), SearchFilter.FilterControlType.DateTime));
+			Add(new SearchFilter.Filter("A", "LastModified", Localization.Localizer.GetString(ARAPStringId.LastModified), SearchFilter.FilterControlType.DateTime));
 
 			Add(new SearchFilter.BooleanSearch("A", "Cancelled", Localization.Localizer.GetString(ARAPStringId.CancelledDocument)));
             // Runs before the detail heading is added, so the "ARRefund" UDF fields land at the
@@ -161,14 +161,14 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
             new UDF.UDFUtil(dbSetting).AddUDFIntoAdvancedSearch(this, "ARRefund", "A");
 
 			Add(new SearchFilter.SearchDecorator("", "", Localization.Localizer.GetString(ARAPStringId.DetailSearchFields)));
-			Add(new SearchFilter.Filter("B", "PaymentMethod", Localization.Localizer.GetString(ARAPStringId.PaymentMethod), SearchFilter.FilterControlType.SearchableRefundModeTypeComboBox));
+			Add(new SearchFilter.Filter("B", "PaymentMethod", Localization.Localizer.GetString(ARAPStringId.PaymentMethod), SearchFilter.FilterControlType.PaymentMethod));
 			Add(new SearchFilter.TextSearch("B", "PaymentBy", Localization.Localizer.GetString(ARAPStringId.PaymentBy)));
 			Add(new SearchFilter.NumberSearch("B", "PaymentAmt", Localization.Localizer.GetString(ARAPStringId.PaymentAmount)));
 			Add(new SearchFilter.NumberSearch("B", "DebtorPaymentAmt", Localization.Localizer.GetString(ARAPStringId.DebtorPaymentAmount)));
 			Add(new SearchFilter.TextSearch("B", "ChequeNo", Localization.Localizer.GetString(ARAPStringId.ChequeNo)));
 			Add(new SearchFilter.NumberSearch("B", "BankCharge", Localization.Localizer.GetString(ARAPStringId.BankCharge)));
 			Add(new SearchFilter.BooleanSearch("B", "IsRCHQ", Localization.Localizer.GetString(ARAPStringId.ReturnCheque)));
-			Add(new SearchFilter.Filter("B", "RCHQDate", Localization.Localizer.GetString(ARAPStringId.ReturnChequeDate), SearchFilter.FilterControlType.SearchableMonthYearPicker));
+			Add(new SearchFilter.Filter("B", "RCHQDate", Localization.Localizer.GetString(ARAPStringId.ReturnChequeDate), SearchFilter.FilterControlType.Date));
 			// Runs last, so the "ARRefundDTL" UDF fields close the "B" group.
 			new UDF.UDFUtil(dbSetting).AddUDFIntoAdvancedSearch(this, "ARRefundDTL", "B");
         

@@ -73,15 +73,15 @@ namespace CYDETOR.TelroNex.ARAP.Contra {
 
         public ContraAdvancedSearchCriteria() {
             Add(new TextSearch("", "DocNo", Localizer.GetString(ARAPStringId.ContraNo)));
-            AddFilter(new Filter("", "DocDate", Localizer.GetString(ARAPStringId.Date), FilterControlType.DateEdit));
-            AddFilter(new Filter("", "DebtorCode", Localizer.GetString(ARAPStringId.Debtor), FilterControlType.DebtorLookupEdit));
-            AddFilter(new Filter("", "CreditorCode", Localizer.GetString(ARAPStringId.Creditor), FilterControlType.CreditorLookupEdit));
+            AddFilter(new Filter("", "DocDate", Localizer.GetString(ARAPStringId.Date), FilterControlType.Date));
+            AddFilter(new Filter("", "DebtorCode", Localizer.GetString(ARAPStringId.Debtor), FilterControlType.Debtor));
+            AddFilter(new Filter("", "CreditorCode", Localizer.GetString(ARAPStringId.Creditor), FilterControlType.Creditor));
             Add(new TextSearch("", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo)));
             Add(new TextSearch("", "DeptNo", Localizer.GetString(ARAPStringId.DepartmentNo)));
             Add(new TextSearch("", "JournalType", Localizer.GetString(ARAPStringId.JournalType)));
             Add(new TextSearch("", "Ref", Localizer.GetString(ARAPStringId.Ref)));
             Add(new TextSearch("", "Description", Localizer.GetString(ARAPStringId.Description)));
-            AddFilter(new Filter("", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyComboBox));
+            AddFilter(new Filter("", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency));
             Add(new NumberSearch("", "CurrencyRate", Localizer.GetString(ARAPStringId.CurrencyRate)));
             Add(new NumberSearch("", "NetTotal", Localizer.GetString(ARAPStringId.NetTotal)));
             Add(new NumberSearch("", "ARKnockoffAmt", Localizer.GetString(ARAPStringId.ARKnockoffAmount)));

@@ -23,9 +23,9 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
             this.Add(new SearchDecorator("", "", Localizer.GetString(ARAPStringId.MasterSearchFields)));
             // Each entry pairs a table and column name with a localized caption, and the control
             // type decides how the user enters the value for that column.
-            this.Add(new Filter("Creditor", "AccNo", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.TextBox));
-            this.Add(new Filter("Creditor", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.ComboBox));
-            this.Add(new Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.MaintenanceTable));
+            this.Add(new Filter("Creditor", "AccNo", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.Creditor));
+            this.Add(new Filter("Creditor", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.DisplayTerm));
+            this.Add(new Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent));
             this.Add(new TextSearch("Creditor", "CompanyName", Localizer.GetString(ARAPStringId.CompanyName)));
             this.Add(new TextSearch("Creditor", "Phone1", Localizer.GetString(ARAPStringId.Phone1)));
             this.Add(new TextSearch("Creditor", "Phone2", Localizer.GetString(ARAPStringId.Phone2)));
@@ -39,7 +39,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
             this.Add(new TextSearch("Creditor", "Address4", Localizer.GetString(ARAPStringId.Address4)));
             // The note column is searched with a memo search rather than a plain text search.
             this.Add(new MemoSearch("Creditor", "Note", Localizer.GetString(ARAPStringId.Note)));
-            this.Add(new Filter("Creditor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.PopupDataDictionary));
+            this.Add(new Filter("Creditor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency));
             this.Add(new Filter("Creditor", "CreatedUserID", Localizer.GetString(ARAPStringId.CreatedUserID), FilterControlType.User));
             this.Add(new Filter("Creditor", "LastModifiedUserID", Localizer.GetString(ARAPStringId.LastModifiedUserID), FilterControlType.User));
             this.Add(new Filter("Creditor", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp), FilterControlType.Date));

@@ -17,8 +17,8 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
         /// </summary>
         public CreditorAdvancedSearchCriteria()
         {
-            AddFilter(new Filter("a", "AccNo", Localizer.GetString(ARAPStringId.Code), FilterControlType.CodeSearch));
-            AddFilter(new Filter("a", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.Combo));
+            AddFilter(new Filter("a", "AccNo", Localizer.GetString(ARAPStringId.Code), FilterControlType.Creditor));
+            AddFilter(new Filter("a", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorType));
             Add(new TextSearch("a", "CompanyName", Localizer.GetString(ARAPStringId.CompanyName)));
             Add(new TextSearch("a", "Desc2", Localizer.GetString(ARAPStringId.SecondCompanyName)));
             Add(new TextSearch("a", "Address1", Localizer.GetString(ARAPStringId.Address1)));
@@ -28,7 +28,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
             Add(new TextSearch("a", "PostCode", Localizer.GetString(ARAPStringId.PostCode)));
             // Area, agent, currency and credit term use lookup controls through Filter, while free
             // text columns use TextSearch.
-            Add(new Filter("a", "AreaCode", Localizer.GetString(ARAPStringId.Area), FilterControlType.AreaSearch));
+            Add(new Filter("a", "AreaCode", Localizer.GetString(ARAPStringId.Area), FilterControlType.Area));
             Add(new TextSearch("a", "Phone1", Localizer.GetString(ARAPStringId.Phone1)));
             Add(new TextSearch("a", "Phone2", Localizer.GetString(ARAPStringId.Phone2)));
             Add(new TextSearch("a", "Fax1", Localizer.GetString(ARAPStringId.Fax1)));
@@ -38,16 +38,16 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
             Add(new TextSearch("a", "RegisterNo", Localizer.GetString(ARAPStringId.RegistrationNo)));
             Add(new TextSearch("a", "Attention",Localizer.GetString( ARAPStringId.Attention)));
             Add(new TextSearch("a", "NatureOfBusiness",Localizer.GetString( ARAPStringId.BusinessNature)));
-            AddFilter(new Filter("a", "PurchaseAgent",Localizer.GetString( ARAPStringId.Agent), FilterControlType.AgentSearch));
-            AddFilter(new Filter("a", "CurrencyCode",Localizer.GetString( ARAPStringId.Currency), FilterControlType.CurrencySearch));
-            AddFilter(new Filter("a", "DisplayTerm",Localizer.GetString( ARAPStringId.CreditTerm), FilterControlType.CreditTermCombo));
+            AddFilter(new Filter("a", "PurchaseAgent",Localizer.GetString( ARAPStringId.Agent), FilterControlType.PurchaseAgent));
+            AddFilter(new Filter("a", "CurrencyCode",Localizer.GetString( ARAPStringId.Currency), FilterControlType.Currency));
+            AddFilter(new Filter("a", "DisplayTerm",Localizer.GetString( ARAPStringId.CreditTerm), FilterControlType.DisplayTerm));
             // Credit and overdue limits are compared as numbers, not matched as text.
             Add(new NumberSearch("a", "CreditLimit",Localizer.GetString( ARAPStringId.CreditLimit)));
             Add(new NumberSearch("a", "OverdueLimit",Localizer.GetString( ARAPStringId.OverdueLimit)));
             Add(new TextSearch("a", "ExemptNo",Localizer.GetString( ARAPStringId.SalesTaxExemptionNo)));
             // Expiry date and GST status verified date take a date range rather than a single
             // value.
-            AddFilter(new Filter("a", "ExpiryDate",Localizer.GetString( ARAPStringId.ExpiredDate), FilterControlType.DateRange));
+            AddFilter(new Filter("a", "ExpiryDate",Localizer.GetString( ARAPStringId.ExpiredDate), FilterControlType.Date));
             Add(new TextSearch("a", "TaxRegisterNo",Localizer.GetString( ARAPStringId.TaxRegisterNo)));
             Add(new TextSearch("a", "SelfBilledApprovalNo", Localizer.GetString(ARAPStringId.SelfBilledApprovalNo)));
             // The note column gets MemoSearch rather than TextSearch.
@@ -61,7 +61,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
             // Discount on unit price and inclusive tax are yes/no flags, searched through
             // BooleanSearch.
             Add(new BooleanSearch("a", "CalcDiscountOnUnitPrice", Localizer.GetString(ARAPStringId.CalcDiscountOnUnitPrice)));
-            AddFilter(new Filter("a", "GSTStatusVerifiedDate", Localizer.GetString(ARAPStringId.GSTStatusVerifiedDate), FilterControlType.DateRange));
+            AddFilter(new Filter("a", "GSTStatusVerifiedDate", Localizer.GetString(ARAPStringId.GSTStatusVerifiedDate), FilterControlType.Date));
             Add(new BooleanSearch("a", "InclusiveTax", Localizer.GetString(ARAPStringId.InclusiveTax)));
 		}
     }

@@ -16,10 +16,10 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
     {
         #region Criteria
         private Filter myCreditorFilter = new Filter("Creditor", "AccNo",
-                                                      Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.AccountNumber);
+                                                      Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.Creditor);
 
         private Filter myAgentFilter = new Filter("Creditor", "PurchaseAgent",
-                                                      Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.Agent);
+                                                      Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent);
 
         private Filter myCurrencyFilter = new Filter("Creditor", "CurrencyCode",
                                                       Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);

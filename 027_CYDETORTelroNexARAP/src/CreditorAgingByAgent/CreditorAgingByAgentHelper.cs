@@ -162,11 +162,11 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
 
             //prepare filter
             
-            Filter aCreditorFilter = new Filter("Creditor", "AccNo", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.TextFilterControl);
-            Filter aPurchaseAgentFilter = new Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgentAgentFilterControl);
-            Filter aAreaFilter = new Filter("Creditor", "AreaCode", Localizer.GetString(ARAPStringId.Area), FilterControlType.AreaFilterControl);
-            Filter aCurrencyFilter = new Filter("Creditor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyFilterControl);
-            Filter aCreditorTypeFilter = new Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorTypeFilterControl);
+            Filter aCreditorFilter = new Filter("Creditor", "AccNo", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.Creditor);
+            Filter aPurchaseAgentFilter = new Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent);
+            Filter aAreaFilter = new Filter("Creditor", "AreaCode", Localizer.GetString(ARAPStringId.Area), FilterControlType.Area);
+            Filter aCurrencyFilter = new Filter("Creditor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
+            Filter aCreditorTypeFilter = new Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorType);
             // Each filter is set to NoFilter so the inquiry adds no restriction of its own.
             aCreditorFilter.Type = FilterType.NoFilter;
             aPurchaseAgentFilter.Type = FilterType.NoFilter;

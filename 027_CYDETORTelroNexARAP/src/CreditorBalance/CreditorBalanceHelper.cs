@@ -148,7 +148,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorBalance
 			myReportStartDate = new DateTime(DateTime.Now.Year, 1, 1);
 			myReportEndDate = DateTime.Now;
 			
-			Filter crdFilter = new Filter("Creditor", "AccNo", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.CreditorCode);
+			Filter crdFilter = new Filter("Creditor", "AccNo", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.Creditor);
 			Filter agentFilter = new Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent);
 			Filter areaFilter = new Filter("Creditor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
 			Filter currencyFilter = new Filter("Creditor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);

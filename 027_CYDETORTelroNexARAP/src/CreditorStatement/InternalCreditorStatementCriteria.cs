@@ -12,11 +12,11 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
 	[Serializable]
 	public class InternalCreditorStatementCriteria : ReportCriteria
 	{
-        private Filter myCreditorFilter = new Filter("Creditor", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.SearchField);
-        private Filter myPurchaseAgentFilter = new Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.TextBox);
-        private Filter myAreaFilter = new Filter("Creditor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.ComboBox);
-        private Filter myCurrencyFilter = new Filter("Creditor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.TextBoxDouble);
-        private Filter myCreditorTypeFilter = new Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.UDF);
+        private Filter myCreditorFilter = new Filter("Creditor", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.Creditor);
+        private Filter myPurchaseAgentFilter = new Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent);
+        private Filter myAreaFilter = new Filter("Creditor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
+        private Filter myCurrencyFilter = new Filter("Creditor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
+        private Filter myCreditorTypeFilter = new Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorType);
 
 		private DateTime myFromDate;
 		private DateTime myToDate;

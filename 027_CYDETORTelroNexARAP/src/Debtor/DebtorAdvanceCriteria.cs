@@ -23,8 +23,8 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         public DebtorAdvanceCriteria(DBSetting dbSetting)
         {
             this.Add(new SearchDecorator("", "", Localizer.GetString(ARAPStringId.MasterSearchFields)));
-            this.Add(new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.DebtorFilter));
-            this.Add(new Filter("Debtor", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.ARCreditTerm));
+            this.Add(new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor));
+            this.Add(new Filter("Debtor", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.DisplayTerm));
             this.Add(new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent));
 
             // Free-text fields for company name, phones, faxes and attention, followed by the

@@ -21,7 +21,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         {
             // Code, type, agent, currency, term and date fields use AddFilter with a dedicated
             // control type so the user picks from a lookup rather than typing free text.
-            this.AddFilter(new Filter("a", "AccNo", Localizer.GetString(ARAPStringId.Code), FilterControlType.DebtorSelect));
+            this.AddFilter(new Filter("a", "AccNo", Localizer.GetString(ARAPStringId.Code), FilterControlType.Debtor));
             this.AddFilter(new Filter("a", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType));
             this.Add(new TextSearch("a", "CompanyName", Localizer.GetString(ARAPStringId.CompanyName)));
             this.Add(new TextSearch("a", "Desc2", Localizer.GetString(ARAPStringId.SecondCompanyName)));
@@ -36,7 +36,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
             this.Add(new TextSearch("a", "DeliverAddr4", Localizer.GetString(ARAPStringId.DeliveryAddress4)));
             this.Add(new TextSearch("a", "DeliverPostCode", Localizer.GetString(ARAPStringId.DeliveryPostCode)));
             // Area is a Filter like the ones above, yet it goes through Add instead of AddFilter.
-            this.Add(new Filter("a", "AreaCode", Localizer.GetString(ARAPStringId.Area), FilterControlType.AreaSelect));
+            this.Add(new Filter("a", "AreaCode", Localizer.GetString(ARAPStringId.Area), FilterControlType.Area));
             this.Add(new TextSearch("a", "Phone1", Localizer.GetString(ARAPStringId.Phone1)));
             this.Add(new TextSearch("a", "Phone2", Localizer.GetString(ARAPStringId.Phone2)));
             this.Add(new TextSearch("a", "Fax1", Localizer.GetString(ARAPStringId.Fax1)));
@@ -47,17 +47,17 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
             this.Add(new TextSearch("a", "Attention", Localizer.GetString(ARAPStringId.Attention)));
             this.Add(new TextSearch("a", "NatureOfBusiness", Localizer.GetString(ARAPStringId.BusinessNature)));
             this.AddFilter(new Filter("a", "SalesAgent", Localizer.GetString(ARAPStringId.Agent), FilterControlType.SalesAgent));
-            this.AddFilter(new Filter("a", "CurrencyCode", Localizer.GetString(ARAPStringId.Currency), FilterControlType.CurrencyRate));
+            this.AddFilter(new Filter("a", "CurrencyCode", Localizer.GetString(ARAPStringId.Currency), FilterControlType.Currency));
             // The filter targets DisplayTerm, the column shown to the user, with the Term picker
             // control.
-            Filter m = new Filter("a", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.Term);
+            Filter m = new Filter("a", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.DisplayTerm);
             this.AddFilter(m);
             // Limit and bonus point amounts use NumberSearch so they are compared as numbers
             // rather than as text.
             Add(new NumberSearch("a", "CreditLimit", Localizer.GetString(ARAPStringId.CreditLimit)));
             Add(new NumberSearch("a", "OverdueLimit", Localizer.GetString(ARAPStringId.OverdueLimit)));
             Add(new TextSearch("a", "ExemptNo", Localizer.GetString(ARAPStringId.SalesTaxExemptionNo)));
-            this.AddFilter(new Filter("a", "ExpiryDate", Localizer.GetString(ARAPStringId.ExpiredDate), FilterControlType.CalendarControl));
+            this.AddFilter(new Filter("a", "ExpiryDate", Localizer.GetString(ARAPStringId.ExpiredDate), FilterControlType.Date));
             Add(new BooleanSearch("a", "HasBonusPoint", Localizer.GetString(ARAPStringId.HasBonusPoint)));
             Add(new NumberSearch("a", "OpeningBonusPoint", Localizer.GetString(ARAPStringId.OpeningBonusPoint)));
             this.Add(new TextSearch("a", "TaxRegisterNo", Localizer.GetString(ARAPStringId.TaxRegisterNo)));
@@ -70,7 +70,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
             Add(new TextSearch("b", "ParentAccNo", Localizer.GetString(ARAPStringId.ControlAccount)));
             Add(new TextSearch("c", "BranchCode", Localizer.GetString(ARAPStringId.BranchCode)));
             Add(new BooleanSearch("a", "CalcDiscountOnUnitPrice", Localizer.GetString(ARAPStringId.CalcDiscountOnUnitPrice)));
-            this.AddFilter(new Filter("a", "GSTStatusVerifiedDate", Localizer.GetString(ARAPStringId.GSTStatusVerifiedDate), FilterControlType.CalendarControl));
+            this.AddFilter(new Filter("a", "GSTStatusVerifiedDate", Localizer.GetString(ARAPStringId.GSTStatusVerifiedDate), FilterControlType.Date));
             Add(new BooleanSearch("a", "InclusiveTax", Localizer.GetString(ARAPStringId.InclusiveTax)));
             Add(new BooleanSearch("a", "IsTaxRegistered", Localizer.GetString(ARAPStringId.IsTaxRegistered)));
         }

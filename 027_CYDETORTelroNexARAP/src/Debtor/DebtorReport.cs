@@ -587,7 +587,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         protected bool myIsShowCancelled = false;
 
         protected Filter myDebtorFilter = new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);
-        protected Filter myAgentFilter = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.Agent);
+        protected Filter myAgentFilter = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
         protected Filter myCurrencyFilter = new Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
         /// <summary>
         /// Unlike the other filters, the area filter is built on the Area table, not on Debtor.

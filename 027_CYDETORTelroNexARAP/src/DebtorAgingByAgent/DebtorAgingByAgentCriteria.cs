@@ -34,11 +34,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
 		/// Unlike the other filters, the debtor filter has no setter, so callers change its
 		/// contents rather than replace it.
 		/// </summary>
-		private Filter myDebtorFilter = new Filter("Debtor", "AccNo", Localization.Localizer.GetString(ARAPStringId.AccNo), FilterControlType.AccNoWithCustom); 
-		private Filter mySalesAgentFilter = new Filter("Debtor", "SalesAgent", Localization.Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.Agent);
+		private Filter myDebtorFilter = new Filter("Debtor", "AccNo", Localization.Localizer.GetString(ARAPStringId.AccNo), FilterControlType.Debtor); 
+		private Filter mySalesAgentFilter = new Filter("Debtor", "SalesAgent", Localization.Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
 		private Filter myAreaFilter = new Filter("Debtor", "AreaCode", Localization.Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
 		private Filter myCurrencyFilter = new Filter("Debtor", "CurrencyCode", Localization.Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
-		private Filter myDebtorTypeFilter = new Filter("Debtor", "DebtorType", Localization.Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.Category);
+		private Filter myDebtorTypeFilter = new Filter("Debtor", "DebtorType", Localization.Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);
 		
 		protected DebtorSortByOption mySortBy;
 		protected ListingSortByOption myDetailSorting;

@@ -154,11 +154,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
             ArrayList temp = new ArrayList();
             GetDebtorCode(true, temp);
 
-            Filter debtorCodeFilter = new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.MasterDetailSelect);
-            Filter salesAgentFilter = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.List);
-            Filter areaFilter = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.Area), FilterControlType.ComboCheck);
+            Filter debtorCodeFilter = new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);
+            Filter salesAgentFilter = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
+            Filter areaFilter = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.Area), FilterControlType.Area);
             Filter currFilter = new Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
-            Filter debtorTypeFilter = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.CheckBox);
+            Filter debtorTypeFilter = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);
             debtorCodeFilter.Type = FilterType.Report;
             salesAgentFilter.Type = FilterType.Report;
             areaFilter.Type = FilterType.Report;

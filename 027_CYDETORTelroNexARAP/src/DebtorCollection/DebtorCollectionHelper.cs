@@ -138,8 +138,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
       myReportStartDate = new DateTime(DateTime.Now.Year, 1, 1);
       myReportEndDate = DateTime.Now;
 
-      Filter debtorFilter = new Filter("Debtor", "AccNo",  Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.DebtorAutoComplete);
-      Filter salesAgentFilter =new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.Agent);
+      Filter debtorFilter = new Filter("Debtor", "AccNo",  Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);
+      Filter salesAgentFilter =new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
       Filter areaFilter = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
       Filter currencyFilter=new Filter("Debtor", "CurrencyCode",  Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
       Filter debtorTypeFilter=new Filter("Debtor", "DebtorType",Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);

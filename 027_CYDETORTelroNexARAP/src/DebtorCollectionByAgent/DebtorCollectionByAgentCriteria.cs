@@ -27,7 +27,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
         /// This filter reads the agent from the invoice/debit-note table, while the area, currency
         /// and type filters read from the debtor table.
         /// </summary>
-        private SearchFilter.Filter mySalesAgentFilter = new SearchFilter.Filter("IVDN", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), SearchFilter.FilterControlType.Agent);
+        private SearchFilter.Filter mySalesAgentFilter = new SearchFilter.Filter("IVDN", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), SearchFilter.FilterControlType.SalesAgent);
         private SearchFilter.Filter myAreaFilter = new SearchFilter.Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), SearchFilter.FilterControlType.Area);
         private SearchFilter.Filter myCurrencyFilter = new SearchFilter.Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), SearchFilter.FilterControlType.Currency);
         private SearchFilter.Filter myDebtorTypeFilter = new SearchFilter.Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), SearchFilter.FilterControlType.DebtorType);

@@ -116,11 +116,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
 			myReportStartDate	= new DateTime(DateTime.Now.Year,1,1); ;
 			myReportEndDate	    = DateTime.Now;
 
-			Filter filter1 = new Filter("Debtor", "AccNo",  Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.DebtorSelect);
-			Filter filter2 = new Filter("IVDN", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SearchAgent);
-			Filter filter4 = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.AreaSelect);
-			Filter filter5 = new Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencySelect);
-            Filter filter6 = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorTypeSelect);
+			Filter filter1 = new Filter("Debtor", "AccNo",  Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);
+			Filter filter2 = new Filter("IVDN", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
+			Filter filter4 = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
+			Filter filter5 = new Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
+            Filter filter6 = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);
             filter1.Type = FilterType.All;
             filter2.Type = FilterType.All;
             filter4.Type = FilterType.All;

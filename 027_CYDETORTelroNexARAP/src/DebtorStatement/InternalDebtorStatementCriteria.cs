@@ -34,10 +34,10 @@ namespace CYDETOR.TelroNex.ARAP.DebtorStatement
 		DateTime myToDate;
 		protected DebtorSortByOption2 mySortBy;
 		
-		SearchFilter.Filter myDebtorFilter = new SearchFilter.Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.AccNo), SearchFilter.FilterControlType.DebtorAccNo);
-		SearchFilter.Filter mySalesAgentFilter = new SearchFilter.Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), SearchFilter.FilterControlType.SalesAgentCode);
-		SearchFilter.Filter myAreaFilter = new SearchFilter.Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), SearchFilter.FilterControlType.AreaCode);
-		SearchFilter.Filter myCurrencyFilter = new SearchFilter.Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), SearchFilter.FilterControlType.CurrencyCode);
+		SearchFilter.Filter myDebtorFilter = new SearchFilter.Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.AccNo), SearchFilter.FilterControlType.Debtor);
+		SearchFilter.Filter mySalesAgentFilter = new SearchFilter.Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), SearchFilter.FilterControlType.SalesAgent);
+		SearchFilter.Filter myAreaFilter = new SearchFilter.Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), SearchFilter.FilterControlType.Area);
+		SearchFilter.Filter myCurrencyFilter = new SearchFilter.Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), SearchFilter.FilterControlType.Currency);
 		SearchFilter.Filter myDebtorTypeFilter = new SearchFilter.Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), SearchFilter.FilterControlType.DebtorType);
 		bool myIsNormalStatement;
 		bool myIsIncludeZeroAmountTransaction;

@@ -41,13 +41,13 @@ namespace CYDETOR.TelroNex.ARAP.MonthlySalesCollectionAnalysis
         private DateTime myToDate;
 
         private Filter myDebtorFilter = new Filter("A", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.EditTableSearchGrid);
-        private Filter mySalesAgentFilter = new Filter("A", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.DropDownList);
+        private Filter mySalesAgentFilter = new Filter("A", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
         /// <summary>
         /// Second sales agent filter, applied only to the collection query; SalesAgentFilter
         /// applies to the sales query.
         /// </summary>
-        private Filter mySalesAgentFilter2 = new Filter("A", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.DropDownList);
-        private Filter myAreaFilter = new Filter("A", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.AreaCode);
+        private Filter mySalesAgentFilter2 = new Filter("A", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
+        private Filter myAreaFilter = new Filter("A", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
         private Filter myCurrencyFilter = new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
         private Filter myDebtorTypeFilter = new Filter("A", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);
 

@@ -19,15 +19,15 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPDeposit
         protected APAnalysisGroupByOption3 myGroupBy;
         private bool myShowInLocalCurrency;
         private string mylocalCurrency;
-        private Filter myCreditorFilter = new Filter("Creditor", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.ClosedQuery);
-        private Filter myPurchaseAgentFilter = new Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.InputBox);
-        private Filter myAreaFilter = new Filter("Creditor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.ClosedList);
-        private Filter myCurrencyFilter = new Filter("Creditor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyCodeList);
-        private Filter myCreditorTypeFilter = new Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.OpenList);
+        private Filter myCreditorFilter = new Filter("Creditor", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.Creditor);
+        private Filter myPurchaseAgentFilter = new Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent);
+        private Filter myAreaFilter = new Filter("Creditor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
+        private Filter myCurrencyFilter = new Filter("Creditor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
+        private Filter myCreditorTypeFilter = new Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorType);
         /// <summary>
         /// Unlike the other filters this one points at table alias "A" rather than Creditor.
         /// </summary>
-        private Filter myProjectFilter = new Filter("A", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo), FilterControlType.ProjectList);
+        private Filter myProjectFilter = new Filter("A", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo), FilterControlType.Project);
         private DateTime myToDate;
 
         // The follow property will not serialize by .Net framework

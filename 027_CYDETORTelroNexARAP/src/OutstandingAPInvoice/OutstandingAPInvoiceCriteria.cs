@@ -20,17 +20,17 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
         /// There is no setter for this filter, so callers change its criteria in place rather than
         /// replacing it.
         /// </summary>
-        private Filter myCreditorFilter = new Filter("Creditor", "AccNo",Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.AutoText);
-        private Filter myPurchaseAgentFilter = new Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent),FilterControlType.LookupTable);
+        private Filter myCreditorFilter = new Filter("Creditor", "AccNo",Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.Creditor);
+        private Filter myPurchaseAgentFilter = new Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent),FilterControlType.PurchaseAgent);
         /// <summary>
         /// Same purchase agent column as myPurchaseAgentFilter but bound to table alias "A" instead
         /// of "Creditor". It is kept for compatibility with saved criteria, and both filters are
         /// printed when set.
         /// </summary>
-        private Filter myPurchaseAgentFilter2 = new Filter("A", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.LookupTable);
-        private Filter myAreaFilter = new Filter("Creditor", "AreaCode", Localizer.GetString(ARAPStringId.Area), FilterControlType.AutoTextList);
-        private Filter myCurrencyFilter = new Filter("Creditor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.ComboBox);
-        private Filter myCreditorTypeFilter = new Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.LookupTable);
+        private Filter myPurchaseAgentFilter2 = new Filter("A", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent);
+        private Filter myAreaFilter = new Filter("Creditor", "AreaCode", Localizer.GetString(ARAPStringId.Area), FilterControlType.Area);
+        private Filter myCurrencyFilter = new Filter("Creditor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
+        private Filter myCreditorTypeFilter = new Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorType);
         private DateTime myReportDate;
         /// <summary>
         /// Sorting defaults to creditor code. The detail sort, due type and group fields start at

@@ -21,16 +21,16 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARDeposit
         #region Members
 
         //Filter
-        private Filter myDebtorFilter = new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.DebtorCode);
+        private Filter myDebtorFilter = new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.Debtor);
         /// <summary>
         /// All of these filters except the project filter apply to the Debtor table. The project
         /// filter uses the alias A, so the query that consumes it must expose that alias.
         /// </summary>
-        private Filter mySalesAgentFilter = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.Salesman);
+        private Filter mySalesAgentFilter = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
         private Filter myAreaFilter = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
         private Filter myCurrencyFilter = new Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
         private Filter myDebtorTypeFilter = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);
-        private Filter myProjectFilter = new Filter("A", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo), FilterControlType.ProjectNo);
+        private Filter myProjectFilter = new Filter("A", "ProjNo", Localizer.GetString(ARAPStringId.ProjectNo), FilterControlType.Project);
 
         //parameters
         protected DebtorSortByOption3 mySortBy;

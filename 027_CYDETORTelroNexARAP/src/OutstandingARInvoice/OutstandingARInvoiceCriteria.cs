@@ -18,7 +18,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
 	[Serializable]
     public class OutstandingARInvoiceCriteria : ReportCriteria 
 	{
-        private Filter myDebtorFilter = new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.DebtorOrGroup);
+        private Filter myDebtorFilter = new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);
 		private Filter mySalesAgentFilter = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
         /// <summary>
         /// Same sales agent field as the filter above, but on table "A" instead of "Debtor". It is

@@ -114,12 +114,12 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
             // invoices and debit notes, ignoring the saved due type.
             myReportDate = DateTime.Now;
 
-            Filter debtor = new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.DebtorCodeList);
-            Filter sales = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgentComboBox);
-            Filter sales2 = new Filter("A", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgentComboBox);
-            Filter area = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.Area), FilterControlType.AreaComboBox);
-            Filter currency = new Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyComboBox);
-            Filter debtortype = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorTypeComboBox);
+            Filter debtor = new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);
+            Filter sales = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
+            Filter sales2 = new Filter("A", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
+            Filter area = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.Area), FilterControlType.Area);
+            Filter currency = new Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
+            Filter debtortype = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);
 
             // All six filters are set to text type in one chained assignment before being passed
             // to the inquiry.
