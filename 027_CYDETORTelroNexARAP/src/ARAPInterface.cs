@@ -40,6 +40,7 @@ namespace CYDETOR.TelroNex.ARAP
     {
         [DefaultString("None")]
         None,
+        NoGroup = None,
 
         [DefaultString("Creditor Code")]
         CreditorCode,
@@ -71,6 +72,7 @@ namespace CYDETOR.TelroNex.ARAP
     {
         [DefaultString("None")]
         None,
+        NoGrouping = None,
 
         [DefaultString("Debtor Code")]
         DebtorCode,

@@ -77,7 +77,9 @@ namespace CYDETOR.TelroNex.ARAP
         [DefaultString("Area")]
         Area,
         [DefaultString("Creditor Type")]
-        CreditorType
+        CreditorType,
+        // The creditor's agent under the name part 027 uses (alias, same value).
+        PurchaseAgent = CreditorAgent
     }
 
     /// <summary>
@@ -130,7 +132,9 @@ namespace CYDETOR.TelroNex.ARAP
         [DefaultString("Creditor Type")]
         CreditorType,
         [DefaultString("Control Account")]
-        ControlAccount
+        ControlAccount,
+        // Names part 027 uses (aliases, same values).
+        NoGroup = None, PurchaseAgent = CreditorAgent
     }
 
     /// <summary>
@@ -164,7 +168,9 @@ namespace CYDETOR.TelroNex.ARAP
         [DefaultString("Area")]
         Area,
         [DefaultString("Debtor Type")]
-        DebtorType
+        DebtorType,
+        // The debtor's agent under the name part 027 uses (alias, same value).
+        SalesAgent = DebtorAgent
     }
 
     [LocalizableString]

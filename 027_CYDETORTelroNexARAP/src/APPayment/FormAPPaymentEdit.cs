@@ -14,6 +14,7 @@ using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.XtraUtils;
+using MRUHelper = CYDETOR.TelroNex.XtraUtils.MRUHelper;
 
 namespace CYDETOR.TelroNex.ARAP.APPayment
 {

@@ -22,6 +22,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.XtraUtils;
+using MRUHelper = CYDETOR.TelroNex.XtraUtils.MRUHelper;
 
 namespace CYDETOR.TelroNex.ARAP.APRefund
 {

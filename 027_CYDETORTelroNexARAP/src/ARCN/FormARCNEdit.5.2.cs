@@ -17,6 +17,7 @@ using CYDETOR.TelroNex.ARAP.ARCN;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraReports.UI;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.ARAP.ARCN
 {

@@ -15,6 +15,7 @@ using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.XtraUtils;
 using CYDETOR.Utils;
+using MRUHelper = CYDETOR.TelroNex.XtraUtils.MRUHelper;
 
 namespace CYDETOR.TelroNex.ARAP.ARDN
 {

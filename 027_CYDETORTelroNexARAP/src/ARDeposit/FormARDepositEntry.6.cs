@@ -20,6 +20,7 @@ using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Authentication;
 using DevExpress.XtraEditors;
+using MRUHelper = CYDETOR.TelroNex.XtraUtils.MRUHelper;
 
 
 namespace CYDETOR.TelroNex.ARAP.ARDeposit

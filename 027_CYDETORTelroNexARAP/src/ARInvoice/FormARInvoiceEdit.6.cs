@@ -29,6 +29,7 @@ using CYDETOR.TelroNex.ActivityStream;
 using System.Xml.XPath;
 using System.Diagnostics;
 using CYDETOR.TelroNex.WinForms;
+using MRUHelper = CYDETOR.TelroNex.XtraUtils.MRUHelper;
 
 namespace CYDETOR.TelroNex.ARAP.ARInvoice
 {

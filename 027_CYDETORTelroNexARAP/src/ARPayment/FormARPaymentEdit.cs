@@ -38,6 +38,7 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTab;
 using DevExpress.XtraBars;
+using MRUHelper = CYDETOR.TelroNex.XtraUtils.MRUHelper;
 
 
 

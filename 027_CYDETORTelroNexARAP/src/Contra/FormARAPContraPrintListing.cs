@@ -34,6 +34,7 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Scripting;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 #endregion
 
 namespace CYDETOR.TelroNex.ARAP.Contra

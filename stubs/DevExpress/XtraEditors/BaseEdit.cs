@@ -68,6 +68,8 @@ namespace DevExpress.XtraEditors
         }
 
         public bool IsModified { get; set; }
+        /// <summary>Enter moves the focus to the next control (as Tab does) when set.</summary>
+        public bool EnterMoveNextControl { get; set; }
 
         /// <summary>Error text shown beside the editor (kept here; not drawn).</summary>
         public string ErrorText { get; set; }
@@ -142,6 +144,13 @@ namespace DevExpress.XtraEditors
         {
             base.OnKeyDown(e);
             if (!e.Handled) myProperties.RaiseKeyDown(this, e);
+            if (!e.Handled && EnterMoveNextControl && e.KeyCode == Keys.Enter && e.Modifiers == Keys.None)
+            {
+                Control container = Parent;
+                while (container != null && !(container is ContainerControl)) container = container.Parent;
+                if (container != null) container.SelectNextControl(this, true, true, true, true);
+                e.Handled = true;
+            }
         }
 
         protected override void OnKeyUp(KeyEventArgs e)

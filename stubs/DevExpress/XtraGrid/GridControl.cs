@@ -95,6 +95,9 @@ namespace DevExpress.XtraGrid
         /// <summary>Raised when FocusedView changes (e.g. focus moves into a detail view).</summary>
         public event ViewFocusEventHandler FocusedViewChanged;
 
+        /// <summary>Raised after DataSource is assigned.</summary>
+        public event EventHandler DataSourceChanged;
+
         /// <summary>True while the grid or an editor inside it has the input focus.</summary>
         public bool IsFocused { get { return ContainsFocus; } }
 
@@ -134,6 +137,7 @@ namespace DevExpress.XtraGrid
                 myDataSource = value;
                 if (myMainView != null) myMainView.SetDataSource(myDataSource, myDataMember);
                 Invalidate();
+                if (DataSourceChanged != null) DataSourceChanged(this, EventArgs.Empty);
             }
         }
 

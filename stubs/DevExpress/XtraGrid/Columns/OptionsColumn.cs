@@ -24,6 +24,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowMoveToCustomizationForm { get; set; }
 
         public bool AllowEdit { get; set; }
+        public bool AllowIncrementalSearch { get; set; } = true;
         public bool AllowFocus { get; set; }
         public bool ReadOnly { get; set; }
 
