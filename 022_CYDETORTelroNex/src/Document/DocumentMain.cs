@@ -115,7 +115,17 @@ namespace CYDETOR.TelroNex.Document
         /// The names the invoicing total calculation reads: the two line-by-line methods round each
         /// item on its own, the two later whole-document methods round amounts (and, in ver 3, tax).
         /// </summary>
-        RoundByItem = LineByLine, RoundByNetTotal = LineByLine_Ver2, RoundByAmount = WholeDocument_Ver2, RoundByAmountAndTax = WholeDocument_Ver3
+        RoundByItem = LineByLine, RoundByNetTotal = LineByLine_Ver2, RoundByAmount = WholeDocument_Ver2, RoundByAmountAndTax = WholeDocument_Ver3,
+        /// <summary>
+        /// The names part 027's AR and AP documents use for the same six methods, by their
+        /// versions (aliases, same values).
+        /// </summary>
+        OldARAPRounding = OldARAPDocumentRounding, OldARAPRoundingMethod = OldARAPDocumentRounding,
+        WholeDocumentVer1 = WholeDocument_Ver1, WholeDocumentVersion1 = WholeDocument_Ver1, WholeDocumentRoundingMethodVer1 = WholeDocument_Ver1, NewARAPWholeDocRounding_Ver1 = WholeDocument_Ver1,
+        WholeDocumentVer2 = WholeDocument_Ver2, WholeDocumentVersion2 = WholeDocument_Ver2, WholeDocumentRoundingMethodVer2 = WholeDocument_Ver2, NewARAPWholeDocRounding_Ver2 = WholeDocument_Ver2,
+        WholeDocumentVer3 = WholeDocument_Ver3, WholeDocumentVersion3 = WholeDocument_Ver3, WholeDocumentRoundingMethodVer3 = WholeDocument_Ver3, NewARAPWholeDocRounding_Ver3 = WholeDocument_Ver3,
+        LineByLineVer1 = LineByLine, LineByLine_Ver1 = LineByLine, LineByLineVersion1 = LineByLine, LineByLineRoundingMethodVer1 = LineByLine, NewARAPLineByLineRounding_Ver1 = LineByLine,
+        LineByLineVer2 = LineByLine_Ver2, LineByLineVersion2 = LineByLine_Ver2, LineByLineRoundingMethodVer2 = LineByLine_Ver2, NewARAPLineByLineRounding_Ver2 = LineByLine_Ver2
     }
 
     public interface IImportExport

@@ -66,7 +66,10 @@ namespace CYDETOR.TelroNex.Tax {
 		[DefaultString("Supply")]
 		Supply, 
 		[DefaultString("Purchase")]
-		Purchase
+		Purchase,
+		// Names part 027's documents use for the same two sides (aliases, same values).
+		SUPPLY = Supply, S = Supply, Sale = Supply, Sales = Supply,
+		PURCHASE = Purchase, P = Purchase, Purchasing = Purchase, TaxablePurchase = Purchase
 	}
 	#endregion
 }

@@ -117,12 +117,7 @@ namespace CYDETOR.TelroNex.UDF {
 		System = 8,
 		// Names the item keyword search uses for the text-like types (aliases, same values): a
 		// text field shown as a text box or list combo, a memo field and an image (file) link.
-		CmbTextBox = Text, MemoField = Memo, HyperLink = ImageLink,
-		// Names part 027's debtor and creditor UDF columns use for the same kinds (aliases, same values).
-		CheckBox = Boolean, utBoolean = Boolean, Number = Integer, Int = Integer, ftInteger = Integer,
-		Float = Decimal, Numeric = Decimal, Money = Decimal, Currency = Decimal, Amount = Decimal, ftNumeric = Decimal, ftDecimal = Decimal,
-		DateTime = Date, utDate = Date, ftDateTime = Date, utMemo = Memo, ftMemo = Memo,
-		utText = Text, ftString = Text, ftChar = Text, _String = Text, Image = ImageLink
+		CmbTextBox = Text, MemoField = Memo, HyperLink = ImageLink
 	}
 	#endregion
 }
