@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.Tax
@@ -47,38 +48,67 @@ namespace CYDETOR.TelroNex.Tax
 				taxableAmount = amount;
 				taxAmount = amount * taxRate / 100;
 			}
-			return new TaxRecord(taxableAmount, taxAmount);
+			return new TaxRecord(taxableAmount, taxAmount, myDBSetting);
+		}
+
+		private DataTable myTaxTypeTable;
+
+		/// <summary>
+		/// The book's tax types, read once and kept until Refresh; keyed by tax type code.
+		/// </summary>
+		protected DataTable TaxTypeTable
+		{
+			get
+			{
+				if (myTaxTypeTable == null)
+					Refresh();
+				return myTaxTypeTable;
+			}
 		}
 
 		/// <summary>
-		/// The rate (a percentage) of a tax code from the TaxType table. An empty or unknown code
-		/// raises TaxTypeNotFoundException, which the document forms catch to leave the rate empty.
+		/// Reads the tax types again (after they are maintained, or when a document refreshes).
+		/// </summary>
+		public void Refresh()
+		{
+			DataTable table = myDBSetting.GetDataTable("SELECT * FROM TaxType", true);
+			table.PrimaryKey = new DataColumn[] { table.Columns["TaxType"] };
+			myTaxTypeTable = table;
+		}
+
+		private DataRow GetTaxTypeRow(string taxType)
+		{
+			DataRow row = TaxTypeTable.Rows.Find(taxType);
+			if (row == null)
+				throw new TaxTypeNotFoundException(taxType);
+			return row;
+		}
+
+		/// <summary>
+		/// The tax rate (a percentage) of a tax type; TaxTypeNotFoundException when there is none.
 		/// </summary>
 		public decimal GetTaxTypeRate(string taxType)
 		{
-			object rate = taxType == null || taxType.Length == 0 ? null
-				: myDBSetting.ExecuteScalar("SELECT TaxRate FROM TaxType WHERE TaxType=?", taxType);
-			if (rate == null || rate == DBNull.Value)
-				throw new TaxTypeNotFoundException(taxType);
-			return CYDETOR.Data.Convert.ToDecimal(rate);
+			return CYDETOR.Data.Convert.ToDecimal(GetTaxTypeRow(taxType)["TaxRate"]);
 		}
-	}
 
-	/// <summary>
-	/// A tax code that the TaxType table does not hold; the message names the code.
-	/// </summary>
-	[Serializable]
-	public class TaxTypeNotFoundException : CYDETOR.TelroNex.ContextException.StandardApplicationException
-	{
-		public TaxTypeNotFoundException(string taxType)
-			: base(CYDETOR.Localization.Localizer.GetString(TaxTypeStringId.TaxTypeNotFound, taxType))
+		/// <summary>
+		/// The accounting basis (column AccountingBasis: 0 accrual, 1 payment) of a tax type.
+		/// </summary>
+		public AccountingBasis GetAccountingBasis(string taxType)
 		{
-			TaxTypeCode = taxType;
+			return (AccountingBasis)CYDETOR.Data.Convert.ToInt32(GetTaxTypeRow(taxType)["AccountingBasis"]);
 		}
 
-		protected TaxTypeNotFoundException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt)
-			: base(info, ctxt) { }
-
-		public string TaxTypeCode { get; private set; }
+		/// <summary>
+		/// The active tax type marked default for supplies ('S') or purchases ('P'); empty when
+		/// none is.
+		/// </summary>
+		public string GetDefaultTaxType(TaxSupplyPurchase supplyPurchase)
+		{
+			string kind = supplyPurchase == TaxSupplyPurchase.Supply ? "S" : "P";
+			DataRow[] rows = TaxTypeTable.Select(string.Format("IsDefault = 'T' AND IsActive = 'T' AND SupplyPurchase = '{0}'", kind), "TaxType");
+			return rows.Length > 0 ? rows[0]["TaxType"].ToString() : string.Empty;
+		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress TabPageChangedEventArgs: the page selected before and the page selected now.
+// Stand-in for DevExpress TabPageChangedEventArgs: the page left and the page selected when a tab control's page changes.
 using System;
 
 namespace DevExpress.XtraTab

@@ -8,6 +8,7 @@ namespace DevExpress.XtraTab
     public class XtraTabControl : TabControl, ISupportInitialize
     {
         public event TabPageChangedEventHandler SelectedPageChanged;
+
         private XtraTabPage myPrevPage;
 
         public XtraTabPage SelectedTabPage
@@ -25,13 +26,17 @@ namespace DevExpress.XtraTab
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            XtraTabPage page = SelectedTabPage;
-            if (SelectedPageChanged != null) SelectedPageChanged(this, new TabPageChangedEventArgs(myPrevPage, page));
-            myPrevPage = page;
+            XtraTabPage prev = myPrevPage;
+            myPrevPage = SelectedTabPage;
+            if (SelectedPageChanged != null) SelectedPageChanged(this, new TabPageChangedEventArgs(prev, myPrevPage));
         }
 
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>Holds the layout while pages are shown or hidden together.</summary>
+        public void BeginUpdate() { SuspendLayout(); }
+        public void EndUpdate() { ResumeLayout(true); }
 
         public PageAppearance AppearancePage { get; } = new PageAppearance();
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }

@@ -117,6 +117,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;
         /// <summary>Raised when the grid binds the view to another data source.</summary>
         public event EventHandler DataSourceChanged;
+        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event CellValueChangedEventHandler CellValueChanged;
         public event SelectionChangedEventHandler SelectionChanged;
 
@@ -308,6 +309,15 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             int h = DataController.FindRowByValue(fieldName, value);
             return h < 0 ? GridControl.InvalidRowHandle : h;
+        }
+
+        /// <summary>Handle of the first row from startRowHandle on whose column equals value, or GridControl.InvalidRowHandle.</summary>
+        public int LocateByValue(int startRowHandle, GridColumn column, object value)
+        {
+            for (int h = System.Math.Max(startRowHandle, 0); h < DataRowCount; h++)
+                if (object.Equals(GetRowCellValue(h, column), value))
+                    return h;
+            return GridControl.InvalidRowHandle;
         }
 
         public object GetRowCellValue(int rowHandle, GridColumn column)
@@ -521,6 +531,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public override bool PostEditor()
         {
             if (!myIsEditing) return true;
+            if (!ValidateEditor()) return false;
             object current = DataController.GetRowValue(myFocusedRowHandle, myFocusedColumn.FieldName);
             if (!object.Equals(current, myEditingValue))
             {
@@ -539,9 +550,14 @@ namespace DevExpress.XtraGrid.Views.Base
             HideEditor();
         }
 
+        /// <summary>Raises ValidatingEditor on the value being edited; a handler may change it or refuse it.</summary>
         public override bool ValidateEditor()
         {
-            return true;
+            if (!myIsEditing || ValidatingEditor == null) return true;
+            var e = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(myEditingValue);
+            ValidatingEditor(this, e);
+            if (e.Valid) myEditingValue = e.Value;
+            return e.Valid;
         }
 
         #endregion
