@@ -7,7 +7,6 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.Authentication;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports.Design;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
