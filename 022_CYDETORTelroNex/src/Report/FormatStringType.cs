@@ -41,9 +41,21 @@ namespace CYDETOR.TelroNex.Report
         ExchangeRate = CurrencyRate, BonusPoint = MemberPoint, TaxRate = Percent, NormalDate = Date,
         SalesInvoiceFooterParam1 = SalesFooter1Param, SalesInvoiceFooterParam2 = SalesFooter2Param, SalesInvoiceFooterParam3 = SalesFooter3Param,
         PurchaseInvoiceFooterParam1 = PurchaseFooter1Param, PurchaseInvoiceFooterParam2 = PurchaseFooter2Param, PurchaseInvoiceFooterParam3 = PurchaseFooter3Param,
+
         /// <summary>
-        /// The names part 006's reports read (tax rate columns as Rate and Percentage, local amounts).
+        /// The names part 027's reports read, the same way: amounts (balances, limits, aging columns,
+        /// payments) take the currency format, rates the currency rate format, dates and times theirs.
         /// </summary>
-        ShortDate = Date, Percentage = Percent, Rate = Percent, LocalFormattedAmount = Currency
+        Numeric = Currency, NumberFormat = Currency, AMOUNT = Currency, AmountFormat = Currency, AmountStringFormat = Currency,
+        C = Currency, CSymbol = Currency, CurrencyDesignDecimal = Currency, CurrencyFormat = Currency, CustomNumber = Currency,
+        DecimalFormatCount0 = Currency, DecimalNumberFormat = Currency, ForCurrency = Currency, FourPlaceDigits = Currency,
+        Money = Currency, Unit = Currency,
+        CurrencyRateFormat = CurrencyRate, DecimalFormatCount3 = CurrencyRate, Exchange = CurrencyRate, LocalExchangeRate = CurrencyRate,
+        LongRate = CurrencyRate, RATE = CurrencyRate, Rate = CurrencyRate, RateDesignDecimal = CurrencyRate, RateFormat = CurrencyRate,
+        RateStringFormat = CurrencyRate,
+        DateFormat = Date, DateTimeString = Date, LongDate = Date, LongDateFormat = Date, LongDatePattern = Date, ShortDate = Date,
+        ShortDateFormat = Date, ShortDateTime = DateTime, Percentage = Percent,
+        // Part 006's local amounts.
+        LocalFormattedAmount = Currency
     }
 }

@@ -8,7 +8,6 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.Application;
-using CYDETOR.Auditing;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.Document;
@@ -19,9 +18,7 @@ using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.ARAP.APCN
 {
-
-    public delegate bool ConfirmApplyCapitalGoodsTaxCodeEventHandler(string accNo, string taxCode, bool isCapitalGoodsExpAccNo);
-    public delegate bool ConfirmApplyDefaultTaxCodeEventHandler();
+    // ConfirmApplyCapitalGoodsTaxCodeEventHandler and ConfirmApplyDefaultTaxCodeEventHandler: declared in CYDETOR.TelroNex.ARAP.cs.
 
     public class APCNEntity : BaseRecord
     {

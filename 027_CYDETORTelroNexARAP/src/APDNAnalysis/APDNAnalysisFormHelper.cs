@@ -6,30 +6,11 @@ using System.Web;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.InventoryCount;
-using CYDETOR.TelroNex.InventoryCount.Category;
-using CYDETOR.TelroNex.InventoryCount.MatrixItem;
-using CYDETOR.TelroNex.InventoryCount.Group;
-using CYDETOR.TelroNex.InventoryCount.Item;
-using CYDETOR.TelroNex.InventoryCount.ItemSearch;
-using CYDETOR.TelroNex.InventoryCount.UOM;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Stock.StockCount;
-using CYDETOR.TelroNex.Stock.StockAdjustment;
-using CYDETOR.TelroNex.Stock.StockTransfer;
-using CYDETOR.TelroNex.Stock.StockAssembly;
-using CYDETOR.TelroNex.Stock.StockAssemblyBreakdown;
-using CYDETOR.TelroNex.Stock.StockChecking.StockCheckIns;
-using CYDETOR.TelroNex.Stock.StockTake;
-using CYDETOR.TelroNex.Stock.StockChecking.StockCheckOuts;
-using CYDETOR.TelroNex.Stock.StockTransactionHistory;
-using CYDETOR.TelroNex.GotoHistory;
-using CYDETOR.TelroNex.PartialDeleted;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Payment;
 
 
 using DevExpress.XtraReports.UI;
@@ -38,7 +19,6 @@ using DevExpress.XtraPrintingLinks;
 
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.Xml;
 
 namespace CYDETOR.TelroNex.ARAP.APDNAnalysis
 {
@@ -55,11 +35,11 @@ namespace CYDETOR.TelroNex.ARAP.APDNAnalysis
         protected APAnalysisGroupByOption2 myAPAnalysisGroupByOption;
         protected ListingSortByOption myListingSortByOption;
 
-        private Filter myCreditorFilter = new Filter("vAPDebitNote", "CreditorCode", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.CreditorComboBox);
-        private Filter myPurchaseAgentFilter = new Filter("vAPDebitNote", "CreditorPurchaseAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.PurchaseAgentComboBox);
-        private Filter myAreaFilter = new Filter("vAPDebitNote", "CreditorAreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.AreaComboBox);
-        private Filter myCreditorTypeFilter = new Filter("vAPDebitNote", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorTypeComboBox);
-        private Filter myCurrencyFilter = new Filter("vAPDebitNote", "CreditorCurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyComboBox);   
+        private Filter myCreditorFilter = new Filter("vAPDebitNote", "CreditorCode", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.Creditor);
+        private Filter myPurchaseAgentFilter = new Filter("vAPDebitNote", "CreditorPurchaseAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.PurchaseAgent);
+        private Filter myAreaFilter = new Filter("vAPDebitNote", "CreditorAreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
+        private Filter myCreditorTypeFilter = new Filter("vAPDebitNote", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorType);
+        private Filter myCurrencyFilter = new Filter("vAPDebitNote", "CreditorCurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);   
     
         private bool myShowInLocalCurrency;
         private bool myShowTotalWithTax;
@@ -188,9 +168,9 @@ namespace CYDETOR.TelroNex.ARAP.APDNAnalysis
             // the tax option is always listed.
             if (LicenseControl.ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiCurrency.Enable)
             {
-                list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), this.myShowInLocalCurrency));
+                list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), this.myShowInLocalCurrency));
             }
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowTotalWithTaxAmount), this.myShowTotalWithTax));
+            list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowTotalWithTaxAmount), this.myShowTotalWithTax));
 
             return list;
         }

@@ -8,7 +8,6 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
 using System.Collections;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Parser;
 using CYDETOR.TelroNex.ARAP.APCN;
 using CYDETOR.TelroNex.ARAP.APCN.Exceptions;
 using CYDETOR.TelroNex.Tax;
@@ -19,6 +18,7 @@ using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.DefaultAccount;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.RegistryID.LastSavedID;
+using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.ARAP.APPayment
 {

@@ -18,7 +18,6 @@ using CYDETOR.Controls;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.Filter;
 using CYDETOR.TelroNex.ARAP.Creditor;
 using CYDETOR.TelroNex.GL.AccountBalanceInquiry;
 using CYDETOR.TelroNex.Authentication;
@@ -28,10 +27,8 @@ using CYDETOR.TelroNex.XtraUtils;
 
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Events;
 using DevExpress.XtraGrid.Views.Base;
 
-using CYDETOR.TelroNex.ARAP.RPT.APPaymentVoucher;
 
 using Convert = CYDETOR.Data.Convert;
 

@@ -16,10 +16,7 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
-using CYDETOR.TelroNex.Common.ExternalLink;
-using CYDETOR.TelroNex.Printing;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Controls.UserAuthentication;
 
 namespace CYDETOR.TelroNex.ARAP.ARDeposit
 {

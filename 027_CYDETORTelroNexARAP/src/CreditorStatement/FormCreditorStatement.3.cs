@@ -2,26 +2,17 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
 {
     using CYDETOR.Application;
     using CYDETOR.TelroNex;
-    using CYDETOR.TelroNex.Accounting;
     using CYDETOR.TelroNex.Common;
-    using CYDETOR.TelroNex.Common.UI;
     using CYDETOR.TelroNex.Controller;
     using CYDETOR.TelroNex.Controls;
-    using CYDETOR.TelroNex.Controls.Utils;
     using CYDETOR.TelroNex.CommonForms;
-    using CYDETOR.TelroNex.Customization;
     using CYDETOR.TelroNex.Document;
     using CYDETOR.TelroNex.LicenseControl;
-    using CYDETOR.TelroNex.MasterSetup;
-    using CYDETOR.TelroNex.MasterSetup.ARAP;
     using CYDETOR.TelroNex.Report;
     using CYDETOR.TelroNex.ReportFilter;
     using CYDETOR.TelroNex.Scripting;
     using CYDETOR.TelroNex.Settings;
-    using CYDETOR.TelroNex.Settings.LicenseSetting;
-    using CYDETOR.TelroNex.Settings.PreferenceSetting;
     using CYDETOR.TelroNex.Stock;
-    using CYDETOR.TelroNex.Stock.Inventory;
     using CYDETOR.TelroNex.Stock.Item;
     using CYDETOR.Localization;
     using DevExpress.XtraEditors;
@@ -638,12 +629,12 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                 if (dataRow.Table.Columns.Contains("DocTypeString"))
                 {
                     documentType = dataRow["DocTypeString"].ToString();
-                    num = Data.Convert.ToInt64(dataRow["SourceDocKey"]);
+                    num = CYDETOR.Data.Convert.ToInt64(dataRow["SourceDocKey"]);
                 }
                 else
                 {
                     documentType = dataRow["DocType"].ToString();
-                    num = Data.Convert.ToInt64(dataRow["DocKey"]);
+                    num = CYDETOR.Data.Convert.ToInt64(dataRow["DocKey"]);
                 }
                 // Each statement code maps to exactly one dispatcher code. PV and RCHQ both go to
                 // PP, and RF and RFRQ both go to PF. A code missing from this chain shows the

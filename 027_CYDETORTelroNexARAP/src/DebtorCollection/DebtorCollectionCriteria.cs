@@ -5,7 +5,6 @@ using System.Text;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.Filters;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.LicenseControl;
@@ -42,11 +41,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
         private DBSetting myDBSetting;
 
         //Filter items
-        private Filter myDebtorFilter = new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.DebtorTextBox);
-        private Filter mySalesAgentFilter = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgentCombo);
-        private Filter myAreaFilter = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.AreaComboBox);
-        private Filter myCurrencyFilter = new Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.CurrencyComboBox);
-        private Filter myDebtorTypeFilter = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorTypeCombo);        
+        private Filter myDebtorFilter = new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);
+        private Filter mySalesAgentFilter = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
+        private Filter myAreaFilter = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
+        private Filter myCurrencyFilter = new Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
+        private Filter myDebtorTypeFilter = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);        
 
         #region *** Methods ***
 
@@ -177,8 +176,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
                 aList.Add(Localizer.GetString(ARAPStringId.CancelledType, Localizer.GetString(CancelledDocumentOption.Exclude)));
             }
 
-            aList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.NormalPayment), myIsNormalPayment));
-            aList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ReturnChequePayment), myIsRCHQPayment));
+            aList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.NormalPayment), myIsNormalPayment));
+            aList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ReturnChequePayment), myIsRCHQPayment));
             return aList;
         }
 
@@ -197,13 +196,13 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
         protected override System.Collections.ArrayList GetOtherOptionsText()
         {
             ArrayList aList = base.GetOtherOptionsText();
-            aList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
-            aList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
+            aList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
+            aList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
             // The local-currency line only appears when multi-currency is enabled for this
             // database, although ShowInLocalCurrency keeps whatever value was set; this needs a
             // non-null DBSetting.
             if (ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiCurrency.Enable)
-                aList.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), myShowInLocalCurrency));
+                aList.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), myShowInLocalCurrency));
 
             return aList;
         }

@@ -12,8 +12,6 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.Application;
-using CYDETOR.Debug;
-using CYDETOR.TelroNex.Printing;
 using CYDETOR.TelroNex.Scripting;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
@@ -25,7 +23,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorStatement{
 	public partial class FormDebtorStatement : DevExpress.XtraEditors.XtraForm{
 		public FormDebtorStatement(DBSetting dbSetting){
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			myScriptObject = ScriptManager.CreateObject(dbSetting, "DebtorStatementReport");
 

@@ -4,9 +4,7 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.Reporting;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.Filters;
 using CYDETOR.TelroNex.ARAP.Report;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
@@ -38,7 +36,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
         public FormAdvOptions(DBSetting aDBSetting, OutstandingAPInvoiceHelper aFormHelper, CYDETOR.TelroNex.Inquiry.UserControls.UCLocalCurrency aUCLocalCurrency)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = TelroNex.Application.Icon;
 
             myDBSetting = aDBSetting;

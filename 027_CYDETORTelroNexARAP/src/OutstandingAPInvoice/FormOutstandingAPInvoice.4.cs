@@ -6,25 +6,16 @@ using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Help;
-using CYDETOR.TelroNex.CommonReport;
-using CYDETOR.TelroNex.CommonSearch;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.Inquiry.FormUtils;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.CommonReport.UI;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.ARAP.Report;
-using CYDETOR.TelroNex.ARAP.Statement;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.WebBrowser;
 using CYDETOR.XtraUtils;
-using CYDETOR.TelroNex.Application;
-using CYDETOR.TelroNex.PrintingPreview;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.TelroNex.ARAP.Report.UI;
 using CYDETOR.TelroNex.ARAP;
 using DevExpress.XtraGrid.Banded;
 
@@ -264,7 +255,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
         public FormOutstandingAPInvoice(DBSetting dbSetting)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myScriptObject = ScriptManager.CreateObject(dbSetting, "OutstandingAPInvoiceReport");
 
             cbGroupBy.Properties.Items.AddRange(Localizer.GetEnumStrings(typeof(OutstandingAPInvoiceGroupOption)));

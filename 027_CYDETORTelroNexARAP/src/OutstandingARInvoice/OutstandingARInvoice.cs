@@ -6,12 +6,9 @@ using CYDETOR.Data;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ARAP.Report;
-using CYDETOR.TelroNex.CommonAccountingLogic;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Search;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.GST;
 using CYDETOR.TelroNex.Settings;
 
 namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice

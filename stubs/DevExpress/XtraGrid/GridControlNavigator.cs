@@ -18,6 +18,7 @@ namespace DevExpress.XtraGrid
         public DevExpress.Utils.ToolTipIconType ToolTipIconType { get; set; }
         public DevExpress.Utils.DefaultBoolean AllowHtmlTextInToolTip { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
         public string AccessibleName { get; set; }
+        public string Name { get; set; }
         public string AccessibleDescription { get; set; }
         public System.Windows.Forms.AnchorStyles Anchor { get; set; } = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left;
         public System.Drawing.Image BackgroundImage { get; set; }
@@ -25,6 +26,5 @@ namespace DevExpress.XtraGrid
         public System.Windows.Forms.ImeMode ImeMode { get; set; } = System.Windows.Forms.ImeMode.NoControl;
         public System.Drawing.Size MaximumSize { get; set; }
         public System.Windows.Forms.Padding Margin { get; set; }
-        public string Name { get; set; }
     }
 }

@@ -115,6 +115,8 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Raised after AddNewRow adds a row, for its initial values.</summary>
         public event DevExpress.XtraGrid.Views.Grid.InitNewRowEventHandler InitNewRow;
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+        /// <summary>Raised when the grid binds the view to another data source.</summary>
+        public event EventHandler DataSourceChanged;
         public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event CellValueChangedEventHandler CellValueChanged;
         public event SelectionChangedEventHandler SelectionChanged;
@@ -194,6 +196,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             base.SetDataSource(dataSource, dataMember);
             if (myColumns.Count == 0 && dataSource != null) PopulateColumns();
+            if (DataSourceChanged != null) DataSourceChanged(this, EventArgs.Empty);
         }
 
         protected override void OnDataListChanged(ListChangedEventArgs e)
