@@ -18,7 +18,6 @@ using CYDETOR.TelroNex.GL.FinancialReport.Model;
 using CYDETOR.TelroNex.GL.FinancialReport.Util;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Report.ReportTool;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
@@ -113,7 +112,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
 		public FormBalanceSheetCmd(DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			myDBSetting = dbSetting;
 			DBRegistry reg = DBRegistry.Create(myDBSetting);

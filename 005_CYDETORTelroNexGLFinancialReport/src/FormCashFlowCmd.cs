@@ -9,7 +9,6 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraReports.UI;
 
 using CYDETOR.Application;
@@ -24,7 +23,6 @@ using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.Data;
@@ -46,7 +44,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
 		public FormCashFlowCmd(DBSetting dbSetting)
 		{
 			InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			myDBSetting = dbSetting;
 			DBRegistry registry = DBRegistry.Create(myDBSetting);
 			myUseNewFRSFormat = registry.GetBoolean(new TelroNex.RegistryID.Misc.UseNewFRSFormat());

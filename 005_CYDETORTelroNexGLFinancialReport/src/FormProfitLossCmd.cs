@@ -10,7 +10,6 @@ using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Report.ReportTool;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Data;

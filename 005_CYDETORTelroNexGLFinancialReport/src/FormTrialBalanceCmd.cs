@@ -101,7 +101,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
         public FormTrialBalanceCmd(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;            
             // This is the default option; InitForm swaps in the saved one when it exists.

@@ -20,7 +20,7 @@ namespace CYDETOR.TelroNex.GL
         public FormFindTaxDocument(DBSetting dbSetting, DateTime docDate)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             this.myDBSetting = dbSetting;

@@ -67,7 +67,7 @@ namespace CYDETOR.TelroNex.GL {
 
         public FormTaxTransactionPaymentBasisDrillDown(DBSetting dbSetting, string[] taxCodes, DateTime startDate, DateTime endDate) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             myDBSetting = dbSetting;
             myDecimalSetting = CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(dbSetting);
@@ -126,7 +126,7 @@ namespace CYDETOR.TelroNex.GL {
         /// </summary>
         public FormTaxTransactionPaymentBasisDrillDown(DBSetting dbSetting, string supplyPurchase, string[] codes, string[] taxCodes, DateTime startDate, DateTime endDate, bool isTariffCode) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             myDBSetting = dbSetting;
             myDecimalSetting = CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(myDBSetting);

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.CommonResource;
 using CYDETOR.TelroNex.RegistryID.Report;
 using System.Drawing;
 using CYDETOR.TelroNex.GL.FinancialReport.Model;

@@ -23,7 +23,8 @@ namespace CYDETOR.Data
         /// <summary>
         /// Other names callers give the SQL Server type
         /// </summary>
-        SQL = SQL2000, MSSQL = SQL2000, MSSQL2005 = SQL2000, SQLServer = SQL2000, SQLSERVER = SQL2000
+        SQL = SQL2000, MSSQL = SQL2000, MSSQL2005 = SQL2000, SQLServer = SQL2000, SQLSERVER = SQL2000,
+        SQL_SERVER = SQL2000, SQL2K = SQL2000
     }
 
     /// <summary>

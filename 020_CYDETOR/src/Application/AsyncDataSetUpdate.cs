@@ -5,7 +5,9 @@ namespace CYDETOR.Application
     public enum AsyncDataSetUpdateAction
     {
         Update,
-        Delete
+        Delete,
+        // Other names the GL (021) commands pass for the same two actions (aliases, same values).
+        Save = Update, AddOrUpdate = Update, Insert = Update, InsertOrReplace = Update, Changed = Update, Removed = Delete
     }
 
     /// <summary>

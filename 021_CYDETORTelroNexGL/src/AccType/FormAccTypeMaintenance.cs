@@ -10,7 +10,6 @@ using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Data;
 
-using CYDETOR.TelroNex.GL.SystemAccount;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.GL.AccType;
@@ -27,7 +26,7 @@ namespace CYDETOR.TelroNex.GL.AccType
         public FormAccTypeMaintenance(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.myAccTypeMaint = AccTypeMaintenance.CreateAccTypeMaint(dbSetting);
             this.myDBSetting = dbSetting;

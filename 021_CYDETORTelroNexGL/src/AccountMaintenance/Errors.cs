@@ -10,7 +10,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
     #region InvalidPaymentMethodSpecialAccTypeException
 
     [Serializable]
-    public class InvalidPaymentMethodSpecialAccTypeException : Application.AppException
+    public class InvalidPaymentMethodSpecialAccTypeException : CYDETOR.Application.AppException
     {
         /// <summary>
         /// No account number is taken here, so this message cannot name an account.

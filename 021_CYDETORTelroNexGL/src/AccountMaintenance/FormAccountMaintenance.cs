@@ -13,7 +13,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraPivotGrid;
-using DevExpress.XtraTreeList.StyleFormatConditions;
 using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.GL.AccountMaintenance

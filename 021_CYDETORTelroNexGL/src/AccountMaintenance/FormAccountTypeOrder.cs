@@ -45,7 +45,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
         public FormAccountTypeOrder(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.myDBSetting = dbSetting;
             myPrintChartAcc = PrintChartAccount.Create(dbSetting);

@@ -24,7 +24,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
         public FormFixedAssetLinks(AccountCommand accCommand)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             myAccountCommand = accCommand;
 

@@ -89,7 +89,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
 		public FormNormalAccounts(AccountCommand accCommand, string parentAccNo, string selectedAccType, string currencyCode, string cashFlowCategory)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.TelroNex.Application.Icon;
 			
 			this.myAccountCommand = accCommand;

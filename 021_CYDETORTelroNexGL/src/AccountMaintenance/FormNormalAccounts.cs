@@ -101,7 +101,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance {
 
         public FormNormalAccounts(AccountCommand accCommand, string parentAccNo, string selectedAccType, string currencyCode, string cashFlowCategory) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             Icon = global::CYDETOR.TelroNex.Application.Icon;
 

@@ -62,7 +62,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
         public FormPrintChartOfAccount(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // Clear first so the localized enum names are not added after any items the designer
             // set.

@@ -7,12 +7,10 @@ using CYDETOR.Misc;
 using System.ComponentModel;
 using System.Data;
 using DevExpress.XtraGrid.Columns;
-using CYDETOR.XtraUtils.StringHelpValidator;
 using CYDETOR.Application;
 
 using CYDETOR.Data;
 using DevExpress.XtraGrid.Views.Grid;
-using CYDETOR.XtraUtils.Repository;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.Help;
 using CYDETOR.Localization;

@@ -177,7 +177,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
                         myParentRow1["OrderIndex"] = iTempIndex.ToString().PadLeft(4, '0');
                         myParentRow1["GroupID"] = iGroupIndex.ToString().PadLeft(4, '0');
                         // Turns a null ChildCount into a number so that children can increment it.
-                        myParentRow1["ChildCount"] = Data.Convert.ToInt16(myParentRow1["ChildCount"]);
+                        myParentRow1["ChildCount"] = CYDETOR.Data.Convert.ToInt16(myParentRow1["ChildCount"]);
                         myParentRow1.EndEdit();
                     }
                 }
@@ -198,7 +198,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
                             // parent.
                             myParentRow["ChildNode"] = myParentRow["ChildNode"].ToString() + "," +
                                 myParentRow1["AccNo"].ToString();
-                            myParentRow["ChildCount"] = Data.Convert.ToInt16(myParentRow["ChildCount"]) + 1;
+                            myParentRow["ChildCount"] = CYDETOR.Data.Convert.ToInt16(myParentRow["ChildCount"]) + 1;
                             myParentRow.EndEdit();
                             myParentRow1["TempIndex"] = myParentRow["ChildCount"].ToString();
                         }

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Accounting;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
@@ -16,7 +15,6 @@ using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Text;
 
@@ -34,7 +32,7 @@ namespace CYDETOR.TelroNex.GL.AssetDisposal
         public FormGainLossOnAssetDisposal(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // The combo items are filled in enum order because the handlers cast SelectedIndex
             // straight to AccountOptions. Reordering the items changes which sort is stored.

@@ -8,7 +8,6 @@ using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Reporting;
 using DevExpress.XtraReports.UI;
 
 namespace CYDETOR.TelroNex.GL.AssetDisposal

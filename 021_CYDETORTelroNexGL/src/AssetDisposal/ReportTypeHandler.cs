@@ -1,7 +1,6 @@
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Localization;
 using CYDETOR.TelroNex.Report;
 
 namespace CYDETOR.TelroNex.GL.AssetDisposal

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Collections;
 using CYDETOR.Data;
-using CYDETOR.Filter;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.SearchFilter;

@@ -7,14 +7,10 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
 using DevExpress.XtraReports.UI;
-using CYDETOR.TelroNex.ReportingExtension;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.EInvoice;
 using CYDETOR.Application;
 
 using CYDETOR.TelroNex.GL.AuditTrailListing;
-using CYDETOR.TelroNex.Controls.CommonControl;
-using CYDETOR.TelroNex.Reporting;
 namespace CYDETOR.TelroNex.GL.AuditTrailListing
 {
     public partial class AuditTrailListingSQL : AuditTrailListing

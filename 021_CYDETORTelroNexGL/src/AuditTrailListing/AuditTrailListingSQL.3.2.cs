@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraLayout;
-using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraEditors;
 
 using CYDETOR.Data;
@@ -16,16 +15,12 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.CommonReport;
-using CYDETOR.TelroNex.CommonReport.ParameterForm;
-using CYDETOR.TelroNex.CommonReport.ReportTemplate;
 
 using System.Data.SqlClient;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Core;
 
 using DevExpress.XtraGrid.Columns;
-using CYDETOR.TelroNex.Report.PrintingSystem;
 #endregion
 
 namespace CYDETOR.TelroNex.GL.AuditTrailListing

@@ -2,14 +2,11 @@ using System;
 using System.ComponentModel;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.GL.Report.Document;
-using DevExpress.Printing;
 using CYDETOR.Data;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex.Common;
 using DevExpress.XtraPrinting;
 using ICSharpCode.SharpZipLib.Zip;
-using CYDETOR.TelroNex.XtraReport;
 
 namespace CYDETOR.TelroNex.GL.AuditTrailListing
 {

@@ -3,58 +3,23 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 
 using CYDETOR.Data;
-using CYDETOR.AppConfig;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
-using CYDETOR.Data.Configuration;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Inventory;
 using CYDETOR.Localization;
 using DevExpress.XtraGrid.Views.Base;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Stock;
-using DevExpress.XtraReports.Design;
-using CYDETOR.TelroNex.CustomReport;
-using CYDETOR.TelroNex.DocReportServicePackage;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Parameters;
-using CYDETOR.TelroNex.DocReportServicePackage.GIRO;
-using CYDETOR.TelroNex.StockGroupListing;
-using CYDETOR.TelroNex.Controls.DocScopeAndNoControl;
-using CYDETOR.TelroNex.Reporting;
-using CYDETOR.TelroNex.Controls.ReportFilterControls;
-using CYDETOR.TelroNex.GL.GLListing.TrialBalance;
-using CYDETOR.TelroNex.GL.GLListing.ProfitAndLossStatement;
-using CYDETOR.TelroNex.GL.GLListing.BalanceSheet;
-using CYDETOR.TelroNex.GL.GLListing.AccountSummary;
-using CYDETOR.TelroNex.GL.GLListing.AccountMovement;
-using CYDETOR.TelroNex.GL.GLListing.GeneralLedger;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Accounting;
-using CYDETOR.TelroNex.ConsolidationAccounting;
-using CYDETOR.TelroNex.GL.ConfigGrp;
-using CYDETOR.TelroNex.GL.TopMenuGrp;
-using CYDETOR.TelroNex.GL.DebitCreditNote;
-using CYDETOR.TelroNex.GL.RecurringEntry;
 using CYDETOR.TelroNex.GL.JournalEntry;
-using CYDETOR.TelroNex.GL.GLListing.JournalListing;
-using CYDETOR.TelroNex.GL.GLListing.JournalCategorizedByVoucherNoListing;
-using CYDETOR.TelroNex.JournalEntry;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.CommonStockReports;
 using System.Transactions;
-using CYDETOR.TelroNex.Common.Contra;
-using CYDETOR.TelroNex.GL.ContraGrp;
 using CYDETOR.TelroNex.CommonAccounting;
-using CYDETOR.TelroNex.CommonAccounting.ConsoTopMenuGrp;
-using CYDETOR.TelroNex.FormSelector;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.GL.MasterMenu;
-using CYDETOR.TelroNex.Common.Query;
-using CYDETOR.TelroNex.GroupMenu;
-using CYDETOR.TelroNex.JournalEntry.JournalEntryGroup;
 
 namespace CYDETOR.TelroNex.GL.AuditTrailListing
 {
@@ -106,7 +71,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 // Fill appends to the same MASTERTABLE that the other queries fill, adding any
                 // columns it lacks. Columns this query does not return stay null on its rows, and
                 // row order follows the order in which the queries run.
-                da.Fill(myResultDataSet, this.MASTERTABLE);
+                da.Fill(myResultDataSet, MASTERTABLE);
 	        }
 	        catch (System.Data.SqlClient.SqlException ex)
 	        {
@@ -158,7 +123,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
-                da.Fill(myResultDataSet, this.MASTERTABLE);
+                da.Fill(myResultDataSet, MASTERTABLE);
             }
 	        catch (System.Data.SqlClient.SqlException ex)
 	        {
@@ -207,7 +172,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
-                da.Fill(myResultDataSet, this.MASTERTABLE);
+                da.Fill(myResultDataSet, MASTERTABLE);
 	        }
 	        catch (System.Data.SqlClient.SqlException ex)
 	        {
@@ -260,7 +225,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
-                da.Fill(myResultDataSet, this.MASTERTABLE);
+                da.Fill(myResultDataSet, MASTERTABLE);
 	        }
 	        catch (System.Data.SqlClient.SqlException ex)
 	        {
@@ -309,7 +274,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
-                da.Fill(myResultDataSet, this.MASTERTABLE);
+                da.Fill(myResultDataSet, MASTERTABLE);
 	        }
 	        catch (System.Data.SqlClient.SqlException ex)
 	        {
@@ -372,7 +337,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
-                da.Fill(myResultDataSet, this.MASTERTABLE);
+                da.Fill(myResultDataSet, MASTERTABLE);
 	        }
 	        catch (System.Data.SqlClient.SqlException ex)
 	        {
@@ -431,7 +396,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
-                da.Fill(myResultDataSet, this.MASTERTABLE);
+                da.Fill(myResultDataSet, MASTERTABLE);
 	        }
 	        catch (System.Data.SqlClient.SqlException ex)
 	        {
@@ -485,7 +450,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
-                da.Fill(myResultDataSet, this.MASTERTABLE);
+                da.Fill(myResultDataSet, MASTERTABLE);
 	        }
 	        catch (System.Data.SqlClient.SqlException ex)
 	        {
@@ -531,7 +496,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
-                da.Fill(myResultDataSet, this.MASTERTABLE);
+                da.Fill(myResultDataSet, MASTERTABLE);
 	        }
 	        catch (System.Data.SqlClient.SqlException ex)
 	        {
@@ -577,7 +542,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
-                da.Fill(myResultDataSet, this.MASTERTABLE);
+                da.Fill(myResultDataSet, MASTERTABLE);
 	        }
 	        catch (System.Data.SqlClient.SqlException ex)
 	        {
@@ -622,7 +587,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
-                da.Fill(myResultDataSet, this.MASTERTABLE);
+                da.Fill(myResultDataSet, MASTERTABLE);
 	        }
 	        catch (System.Data.SqlClient.SqlException ex)
 	        {
@@ -667,7 +632,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
-                da.Fill(myResultDataSet, this.MASTERTABLE);
+                da.Fill(myResultDataSet, MASTERTABLE);
 	        }
 	        catch (System.Data.SqlClient.SqlException ex)
 	        {
@@ -714,7 +679,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
-                da.Fill(myResultDataSet, this.MASTERTABLE);
+                da.Fill(myResultDataSet, MASTERTABLE);
 	        }
 	        catch (System.Data.SqlClient.SqlException ex)
 	        {

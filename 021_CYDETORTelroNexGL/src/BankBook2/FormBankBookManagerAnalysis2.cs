@@ -416,7 +416,7 @@ namespace CYDETOR.TelroNex.GL.BankBook2
 		public FormBankBookManagerAnalysis2(DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			this.previewButton1.ReportType = "Bank Book Manager Analysis";
 			this.previewButton1.SetDBSetting(dbSetting);
 			this.printButton1.ReportType = "Bank Book Manager Analysis";
@@ -533,7 +533,7 @@ namespace CYDETOR.TelroNex.GL.BankBook2
 			// date.
 			if (this.dateEditTo.EditValue == null || this.dateEditTo.EditValue == DBNull.Value)
 			{
-				Application.AppMessage.ShowErrorMessage(this,
+				CYDETOR.Application.AppMessage.ShowErrorMessage(this,
 					Localizer.GetString(BankBookManagerStringId.ErrorMessage_SetReportDate));
 				this.dateEditTo.Focus();
 				return;
@@ -546,7 +546,7 @@ namespace CYDETOR.TelroNex.GL.BankBook2
 				DateTime startDate = Common.FiscalYear.GetOrCreate(this.myDBSetting).ActualDataStartDate;
 				if (this.dateEditTo.DateTime < startDate)
 				{
-					Application.AppMessage.ShowErrorMessage(this,
+					CYDETOR.Application.AppMessage.ShowErrorMessage(this,
 						Localizer.GetString(BankBookManagerStringId.ErrorMessage_DateRangeIncorrect, startDate.ToLongDateString()));
 					this.dateEditTo.DateTime = startDate;
 					this.dateEditTo.Focus();

@@ -1,6 +1,5 @@
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Security;
 using CYDETOR.Data;
 using System;
 using System.Collections.Generic;

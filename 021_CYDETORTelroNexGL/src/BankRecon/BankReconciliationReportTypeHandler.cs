@@ -5,7 +5,6 @@ using DevExpress.XtraReports.UI;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Report;
-using DevExpress.Data.Filtering;
 
 namespace CYDETOR.TelroNex.GL.BankRecon
 {

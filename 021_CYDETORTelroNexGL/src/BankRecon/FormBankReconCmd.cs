@@ -633,7 +633,7 @@ namespace CYDETOR.TelroNex.GL.BankRecon
                     {
                         if (f.ShowDialog() == DialogResult.OK)
                         {
-                            if (f.reportType == FormSelectReportType.ReportType.BankReconciliation)
+                            if (f.reportType == BankReconReportType.BankReconciliationReport)
                             {
                                 // The handler is kept in a field, so the report option menu works
                                 // on the last report handler shown.

@@ -587,7 +587,7 @@ namespace CYDETOR.TelroNex.GL.BankRecon {
                 if (form.ShowDialog() == DialogResult.OK) {
                     // Any result other than BankReconciliationReport previews the reconciled
                     // transaction report.
-                    if (form.reportType == SelectReportType.BankReconciliationReport) { 
+                    if (form.reportType == BankReconReportType.BankReconciliationReport) { 
                         Cursor oldCursor = Cursor.Current;
                         Cursor.Current = Cursors.WaitCursor;
 
@@ -690,7 +690,7 @@ namespace CYDETOR.TelroNex.GL.BankRecon {
 
             using (FormSelectReportType form = new FormSelectReportType()) {
                 if (form.ShowDialog() == DialogResult.OK) {
-                    if (form.reportType == SelectReportType.BankReconciliationReport) { 
+                    if (form.reportType == BankReconReportType.BankReconciliationReport) { 
                         Cursor oldCursor = Cursor.Current;
                         Cursor.Current = Cursors.WaitCursor;
 

@@ -51,7 +51,7 @@ namespace CYDETOR.TelroNex.GL.BankRecon {
 			//
 			InitializeComponent();
 
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			myEntity = entity;
 			myDBSetting = entity.BankSlipCommand.DBSetting;

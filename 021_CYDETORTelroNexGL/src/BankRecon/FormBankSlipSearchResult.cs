@@ -54,7 +54,7 @@ namespace CYDETOR.TelroNex.GL.BankRecon
         public FormBankSlipSearchResult(BankSlipEntity entity, DataTable dtblSearchResult)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myEntity = entity;
             myDtblSearchResult = dtblSearchResult;

@@ -18,6 +18,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 
 namespace CYDETOR.TelroNex.GL.BankRecon

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;
-using DevExpress.XtraBars.Alerter;
 using DevExpress.Utils;
 
 namespace CYDETOR.TelroNex.GL.Budget

@@ -38,7 +38,7 @@ namespace CYDETOR.TelroNex.GL.Budget
         public FormBudgetEntry(DataTable DtblBudgetName)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDtblBudgetName = DtblBudgetName;
         }
 

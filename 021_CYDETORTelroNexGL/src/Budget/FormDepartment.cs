@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using CYDETOR.TelroNex;
 using CYDETOR.Data;
-using CYDETOR.AppConst;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using DevExpress.XtraTreeList.Nodes;
@@ -46,7 +45,7 @@ namespace CYDETOR.TelroNex.GL.Budget
         {
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             // The table needs DeptNo and ParentDeptNo to build the tree.
             treeListDepartment.DataSource = TreeListSource;
         }

@@ -13,22 +13,20 @@ using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.CommonForms;
-using CYDETOR.TelroNex.ToolsCommon;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.LicenseControl;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList.Columns;
+using FormProject = CYDETOR.TelroNex.GL.YearToDate.FormProject;
 #endregion
 
 namespace CYDETOR.TelroNex.GL.Budget {
@@ -105,7 +103,7 @@ namespace CYDETOR.TelroNex.GL.Budget {
         #region Constructor
         public FormModifyBudget(BudgetDetail budgetDetail, CYDETOR.Data.DBSetting dbSetting, String budgetName) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myDecimalSetting = DecimalSetting.GetOrCreate(dbSetting);

@@ -5,7 +5,6 @@ namespace CYDETOR.TelroNex.GL.Budget
     using CYDETOR.TelroNex.Authentication;
     using CYDETOR.Data;
     using CYDETOR.Localization;
-    using DevExpress.Data.Filtering;
     using DevExpress.XtraEditors;
     using CYDETOR.Application;
     using CYDETOR.Misc;
@@ -15,6 +14,7 @@ namespace CYDETOR.TelroNex.GL.Budget
     using CYDETOR.TelroNex;
     using CYDETOR.TelroNex.ActivityStream;
     using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
+    using Convert = CYDETOR.Data.Convert;
 
     [SingleInstanceThreadForm]
     public partial class Form_Budget : DevExpress.XtraEditors.XtraForm

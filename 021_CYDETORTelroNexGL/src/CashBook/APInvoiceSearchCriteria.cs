@@ -1,6 +1,5 @@
 using System;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.Predefined;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.UDF;
 using System.Collections;

@@ -9,7 +9,6 @@ using System.Xml;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.Settings.UserPreferenceSetting;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;
@@ -24,9 +23,7 @@ using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Exceptions;
 
 using CYDETOR.TelroNex.ContextException;
-using CYDETOR.TelroNex.GL.LocalizeStrId;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
-using CYDETOR.TelroNex.CommonMasterRecord;
 #endregion
 
 namespace CYDETOR.TelroNex.GL.CashBook
@@ -102,7 +99,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 
             // These settings are read once when the object is built. Registry changes made later
             // do not reach an open document.
-            Data.DBRegistry registry = Data.DBRegistry.Create(command.DBSetting);
+            CYDETOR.Data.DBRegistry registry = CYDETOR.Data.DBRegistry.Create(command.DBSetting);
             myEnableAutoUpdateFirstPaymentAmount = registry.GetBoolean(new CYDETOR.TelroNex.RegistryID.GLLogic.EnableAutoUpdateFirstPaymentAmountInCashBookEntry());
             myUseTaxType = registry.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.UseTaxType());
             myUseWithholdingTaxCode = registry.GetBoolean(new CYDETOR.TelroNex.RegistryID.WithholdingTax.EnableWithholdingTax());
@@ -356,7 +353,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
             {
                 if (myCommand.TaxBaseCurrencyCode == "MYR")
                 {
-                    Data.DBRegistry registry = Data.DBRegistry.Create(myCommand.DBSetting);
+                    CYDETOR.Data.DBRegistry registry = CYDETOR.Data.DBRegistry.Create(myCommand.DBSetting);
                     if (registry.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0)
                     {
                         string startDateString = registry.GetString(new CYDETOR.TelroNex.RegistryID.Misc.GSTStartDate());
@@ -536,7 +533,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 }                
             }
 
-            Data.DBRegistry registry = Data.DBRegistry.Create(myCommand.DBSetting);
+            CYDETOR.Data.DBRegistry registry = CYDETOR.Data.DBRegistry.Create(myCommand.DBSetting);
 
             if (PaymentCount == 0)
             {
@@ -622,21 +619,21 @@ namespace CYDETOR.TelroNex.GL.CashBook
 
             foreach (DataRow row in GetValidDetailRows())
             {
-                if (Data.Convert.ToDecimal(row["Amount"]) != 0 && row["AccNo"] == DBNull.Value)
+                if (CYDETOR.Data.Convert.ToDecimal(row["Amount"]) != 0 && row["AccNo"] == DBNull.Value)
                 {
                     throw new CYDETOR.TelroNex.GL.CashBook.Exceptions.MissingAccountCodeForNonZeroAmountException();
                 }
 
-                bool inclusiveTax = Data.Convert.TextToBoolean(row["InclusiveTax"]);
+                bool inclusiveTax = CYDETOR.Data.Convert.TextToBoolean(row["InclusiveTax"]);
                 string taxType = row["TaxType"].ToString();
-                decimal rchqAmount = Data.Convert.ToDecimal(row["RCHQAmount"]);
-                decimal amount = Data.Convert.ToDecimal(row["Amount"]);
-                decimal amountWithTax = Data.Convert.ToDecimal(row["AmountWithTax"]);
-                decimal taxAdjustment = Data.Convert.ToDecimal(row["TaxAdjustment"]);
-                decimal localTaxAdjustment = Data.Convert.ToDecimal(row["LocalTaxAdjustment"]);
+                decimal rchqAmount = CYDETOR.Data.Convert.ToDecimal(row["RCHQAmount"]);
+                decimal amount = CYDETOR.Data.Convert.ToDecimal(row["Amount"]);
+                decimal amountWithTax = CYDETOR.Data.Convert.ToDecimal(row["AmountWithTax"]);
+                decimal taxAdjustment = CYDETOR.Data.Convert.ToDecimal(row["TaxAdjustment"]);
+                decimal localTaxAdjustment = CYDETOR.Data.Convert.ToDecimal(row["LocalTaxAdjustment"]);
 
                 bool importedGoodsTax = false;
-                foreach (DataRow taxRow in GetValidImportedGoodsDetailRows(Data.Convert.ToInt64(row["DtlKey"])))
+                foreach (DataRow taxRow in GetValidImportedGoodsDetailRows(CYDETOR.Data.Convert.ToInt64(row["DtlKey"])))
                 {
                     if (taxRow["TaxType"].ToString().Length > 0)
                     {
@@ -685,15 +682,15 @@ namespace CYDETOR.TelroNex.GL.CashBook
                     // The rate is forced to match the currencies. An account in the document
                     // currency takes 1, and an account in local currency takes the document rate.
                     // Other currencies keep the rate already set, which must still be positive.
-                    if (accRow["CurrencyCode"].ToString() == (string)CurrencyCode && Data.Convert.ToDecimal(row["ToAccountRate"]) != 1)
+                    if (accRow["CurrencyCode"].ToString() == (string)CurrencyCode && CYDETOR.Data.Convert.ToDecimal(row["ToAccountRate"]) != 1)
                     {
                         row["ToAccountRate"] = 1;
                     }
-                    else if (accRow["CurrencyCode"].ToString() == myCommand.LocalCurrencyCode && Data.Convert.ToDecimal(row["ToAccountRate"]) != CurrencyRate)
+                    else if (accRow["CurrencyCode"].ToString() == myCommand.LocalCurrencyCode && CYDETOR.Data.Convert.ToDecimal(row["ToAccountRate"]) != CurrencyRate)
                     {
                         row["ToAccountRate"] = CurrencyRate;
                     }
-                    if (Data.Convert.ToDecimal(row["ToAccountRate"]) <= 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(row["ToAccountRate"]) <= 0)
                     {
                         throw new ZeroNegativeCurrencyRateException(Localizer.GetString(CashBookStringId.Code_ToAccountCurrencyRate));
                     }
@@ -711,15 +708,15 @@ namespace CYDETOR.TelroNex.GL.CashBook
                     // bill date. Otherwise the document date is used. The bill date cannot be
                     // later than that date.
                     DateTime docOrTaxDate = (myCommand.TaxBaseCurrencyCode != "MYR" || !TaxDate.HasValue ? (DateTime)DocDate : (DateTime)TaxDate);
-                    if (docOrTaxDate.CompareTo(Data.Convert.ToDateTime(row["TaxBillDate"])) < 0)
+                    if (docOrTaxDate.CompareTo(CYDETOR.Data.Convert.ToDateTime(row["TaxBillDate"])) < 0)
                     {
                         if (myCommand.TaxBaseCurrencyCode == "MYR")
                         {
-                            throw new CYDETOR.Application.AppException(Localizer.GetString(CashBookStringId.TaxDateCantBeforeTaxBillDate, GeneralSetting.GetOrCreate(myCommand.DBSetting).FormatDate(Data.Convert.ToDateTime(row["TaxBillDate"]))));
+                            throw new CYDETOR.Application.AppException(Localizer.GetString(CashBookStringId.TaxDateCantBeforeTaxBillDate, GeneralSetting.GetOrCreate(myCommand.DBSetting).FormatDate(CYDETOR.Data.Convert.ToDateTime(row["TaxBillDate"]))));
                         }
                         else
                         {
-                            throw new CYDETOR.Application.AppException(Localizer.GetString(CashBookStringId.DocDateCantBeforeTaxBillDate, GeneralSetting.GetOrCreate(myCommand.DBSetting).FormatDate(Data.Convert.ToDateTime(row["TaxBillDate"]))));
+                            throw new CYDETOR.Application.AppException(Localizer.GetString(CashBookStringId.DocDateCantBeforeTaxBillDate, GeneralSetting.GetOrCreate(myCommand.DBSetting).FormatDate(CYDETOR.Data.Convert.ToDateTime(row["TaxBillDate"]))));
                         }
                     }
                 }
@@ -736,15 +733,15 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 // date.
                 if (!SourceType.HasValue && registry.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.UseTaxType()) && registry.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.MustSpecifyTaxType()) && IsAllowRunTaxType && taxType.Length == 0 && amount != 0)
                 {
-                    throw new Application.AppException(Localizer.GetString(CashBookStringId.TaxTypeMustSelected));
+                    throw new CYDETOR.Application.AppException(Localizer.GetString(CashBookStringId.TaxTypeMustSelected));
                 }
 
                 //check for import goods tax
-                foreach (DataRow itemRow in GetValidImportedGoodsDetailRows(Data.Convert.ToInt64(row["DtlKey"])))
+                foreach (DataRow itemRow in GetValidImportedGoodsDetailRows(CYDETOR.Data.Convert.ToInt64(row["DtlKey"])))
                 {
                     string itemGoodTaxType = itemRow["TaxType"].ToString();
 
-                    if (Data.Convert.ToDecimal(itemRow["CurrencyRate"]) <= 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(itemRow["CurrencyRate"]) <= 0)
                     {
                         throw new ZeroNegativeCurrencyRateException(Localizer.GetString(CashBookStringId.Code_CustomAssessedCurrencyRate));
                     }
@@ -795,20 +792,20 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 }
                 // Same rule as ToAccountRate: a bank in the document currency uses rate 1, and a
                 // bank in local currency uses the document rate.
-                if (entity.CurrencyCode.ToString() == (string)CurrencyCode && Data.Convert.ToDecimal(row["ToBankRate"]) != 1)
+                if (entity.CurrencyCode.ToString() == (string)CurrencyCode && CYDETOR.Data.Convert.ToDecimal(row["ToBankRate"]) != 1)
                 {
                     row["ToBankRate"] = 1;
                 }
-                else if ((string)entity.CurrencyCode == myCommand.LocalCurrencyCode && Data.Convert.ToDecimal(row["ToBankRate"]) != CurrencyRate)
+                else if ((string)entity.CurrencyCode == myCommand.LocalCurrencyCode && CYDETOR.Data.Convert.ToDecimal(row["ToBankRate"]) != CurrencyRate)
                 {
                     row["ToBankRate"] = CurrencyRate;
                 }
-                if (Data.Convert.ToDecimal(row["ToBankRate"]) <= 0)
+                if (CYDETOR.Data.Convert.ToDecimal(row["ToBankRate"]) <= 0)
                 {
                     throw new ZeroNegativeCurrencyRateException(Localizer.GetString(CashBookStringId.Code_ToBankCurrencyRate));
                 }
 
-                decimal bankCharge = Data.Convert.ToDecimal(row["BankCharge"]);
+                decimal bankCharge = CYDETOR.Data.Convert.ToDecimal(row["BankCharge"]);
                 if (bankCharge < 0)
                 {
                     throw new NegativeBankChargeException();
@@ -817,14 +814,14 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 // The payment is converted at ToBankRate before comparing, so the bank charge is
                 // checked in the bank's currency. Example: payment 100 at rate 4.2 gives 420.00,
                 // and any charge above that fails.
-                decimal paymentAmt = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(row["PaymentAmt"]) * Data.Convert.ToDecimal(row["ToBankRate"]));
+                decimal paymentAmt = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(row["PaymentAmt"]) * CYDETOR.Data.Convert.ToDecimal(row["ToBankRate"]));
                 if (bankCharge > paymentAmt)
                 {
                     throw new BankChargeGreaterThanPaymentAmountException();
                 }
 
                 string bankChargeTaxType = row["BankChargeTaxType"].ToString();
-                decimal bankChargeTax = Data.Convert.ToDecimal(row["BankChargeTax"]);
+                decimal bankChargeTax = CYDETOR.Data.Convert.ToDecimal(row["BankChargeTax"]);
                 if (bankChargeTax < 0)
                 {
                     throw new AppException(Localizer.GetString(CashBookStringId.BankChargeTaxSmallerThanZero));
@@ -849,7 +846,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 // An existing key is kept, so a resave does not assign a new one.
                 if (bankCharge > 0 && !entity.MergeBankChargeTrans && row["BankChargeDtlKey"] == System.DBNull.Value)
                 {
-                    Data.DBRegistry globalKeyRegistry = Data.DBRegistry.Create(myCommand.myDBSetting);
+                    CYDETOR.Data.DBRegistry globalKeyRegistry = CYDETOR.Data.DBRegistry.Create(myCommand.myDBSetting);
                     row["BankChargeDtlKey"] = globalKeyRegistry.IncOne(new CYDETOR.TelroNex.RegistryID.PrimaryKeyID.GlobalUniqueKey());
                 }
 
@@ -862,19 +859,19 @@ namespace CYDETOR.TelroNex.GL.CashBook
                     {
                         throw new CYDETOR.TelroNex.Exceptions.NullRCHQDateException();
                     }
-                    else if (Data.Convert.ToDateTime(row["RCHQDate"]) < (DateTime)DocDate)
+                    else if (CYDETOR.Data.Convert.ToDateTime(row["RCHQDate"]) < (DateTime)DocDate)
                     {
                         throw new CYDETOR.TelroNex.Exceptions.RCHQDateEarlierThanDocDateException();
                     }
                     // RCHQ payments are counted gross, with withholding tax, to match against the
                     // RCHQ amounts of the lines.
-                    totalDRCHQAmount -= Data.Convert.ToDecimal(row["PaymentAmt"]) + Data.Convert.ToDecimal(row["WithholdingTax"]);
+                    totalDRCHQAmount -= CYDETOR.Data.Convert.ToDecimal(row["PaymentAmt"]) + CYDETOR.Data.Convert.ToDecimal(row["WithholdingTax"]);
                 }
                 if (registry.GetBoolean(new CYDETOR.TelroNex.RegistryID.WithholdingTax.EnableWithholdingTax()))
                 {
-                    long dtlKey = Data.Convert.ToInt64(row["DtlKey"]);
-                    decimal whTax = Data.Convert.ToDecimal(row["WithholdingTax"]);
-                    decimal totalWHAmt = Data.Convert.ToDecimal(row["PaymentAmt"]) + whTax;
+                    long dtlKey = CYDETOR.Data.Convert.ToInt64(row["DtlKey"]);
+                    decimal whTax = CYDETOR.Data.Convert.ToDecimal(row["WithholdingTax"]);
+                    decimal totalWHAmt = CYDETOR.Data.Convert.ToDecimal(row["PaymentAmt"]) + whTax;
                     decimal subTotalWHAmt = 0;
                     decimal subTotalWHTax = 0;
 
@@ -883,8 +880,8 @@ namespace CYDETOR.TelroNex.GL.CashBook
                         if (whRow.RowState != DataRowState.Deleted)
                         {
                             string whtCode = whRow["WithholdingTaxCode"].ToString();
-                            decimal whAmt = Data.Convert.ToDecimal(whRow["PaymentAmt"]);
-                            decimal whRowTax = Data.Convert.ToDecimal(whRow["WithholdingTax"]);
+                            decimal whAmt = CYDETOR.Data.Convert.ToDecimal(whRow["PaymentAmt"]);
+                            decimal whRowTax = CYDETOR.Data.Convert.ToDecimal(whRow["WithholdingTax"]);
 
                             if (whtCode.Length == 0)
                             {
@@ -948,7 +945,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 }
                 // Created values are only filled when empty, so they come from the first save's
                 // last-modified values.
-                if (Data.Convert.ToDateTime(myRow["CreatedTimeStamp"]) == DateTime.MinValue)
+                if (CYDETOR.Data.Convert.ToDateTime(myRow["CreatedTimeStamp"]) == DateTime.MinValue)
                 {
                     myRow["CreatedTimeStamp"] = myRow["LastModified"];
                 }
@@ -958,7 +955,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 }
 
                 // LastUpdate goes up by one on every real save.
-                myRow["LastUpdate"] = Data.Convert.ToInt32(myRow["LastUpdate"]) + 1;
+                myRow["LastUpdate"] = CYDETOR.Data.Convert.ToInt32(myRow["LastUpdate"]) + 1;
                 myRow.EndEdit();
 
                 myCommand.SaveData(this);
@@ -1017,7 +1014,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 		{
 			if (myAction == CashBookAction.View)
 			{
-                myCommand.Delete(Data.Convert.ToInt64(myMasterTable.Rows[0]["DocKey"]));
+                myCommand.Delete(CYDETOR.Data.Convert.ToInt64(myMasterTable.Rows[0]["DocKey"]));
 			}
 			else
 			{
@@ -1584,7 +1581,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
         private CashBookPaymentDetail InternalAddPaymentDetail(int seq)
         {
             DataRow row = myPaymentTable.NewRow();
-            Data.DBRegistry registry = Data.DBRegistry.Create(myCommand.myDBSetting);
+            CYDETOR.Data.DBRegistry registry = CYDETOR.Data.DBRegistry.Create(myCommand.myDBSetting);
             // Each row gets a new global key from the registry. Keys are taken even for rows that
             // are never saved.
             row["DtlKey"] = registry.IncOne(new CYDETOR.TelroNex.RegistryID.PrimaryKeyID.GlobalUniqueKey());
@@ -1592,7 +1589,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
             row["Seq"] = seq;
             // An empty method marks the row as a placeholder, which import removes first.
             row["PaymentMethod"] = "";
-            row["IsRCHQ"] = Data.Convert.BooleanToText(false);
+            row["IsRCHQ"] = CYDETOR.Data.Convert.BooleanToText(false);
             row["ToBankRate"] = 1;
             row["PaymentAmt"] = 0d;
             row["WithholdingTax"] = 0d;
@@ -1722,7 +1719,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
         private CashBookDetail InternalAddDetail(int seq)
         {
             DataRow row = myDetailTable.NewRow();
-            Data.DBRegistry registry = Data.DBRegistry.Create(myCommand.myDBSetting);
+            CYDETOR.Data.DBRegistry registry = CYDETOR.Data.DBRegistry.Create(myCommand.myDBSetting);
             row["DtlKey"] = registry.IncOne(new CYDETOR.TelroNex.RegistryID.PrimaryKeyID.GlobalUniqueKey());
             row["DocKey"] = myRow["DocKey"];
             row["Seq"] = seq;
@@ -1812,7 +1809,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
             String docTaxType = myDetailTable.Rows.Find(parentDtlKey)["TaxType"].ToString();
 
             DataRow row = myImportedGoodsDetailTable.NewRow();
-            Data.DBRegistry registry = Data.DBRegistry.Create(myCommand.myDBSetting);
+            CYDETOR.Data.DBRegistry registry = CYDETOR.Data.DBRegistry.Create(myCommand.myDBSetting);
             row["DtlKey"] = registry.IncOne(new CYDETOR.TelroNex.RegistryID.PrimaryKeyID.GlobalUniqueKey());
             row["DocKey"] = myRow["DocKey"];
             row["Seq"] = seq;
@@ -1929,7 +1926,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
             }
 
             DataRow row = myWithholdingTaxDocDtlTable.NewRow();
-            Data.DBRegistry registry = Data.DBRegistry.Create(myCommand.myDBSetting);
+            CYDETOR.Data.DBRegistry registry = CYDETOR.Data.DBRegistry.Create(myCommand.myDBSetting);
             row["TaxDocDtlKey"] = registry.IncOne(new CYDETOR.TelroNex.RegistryID.PrimaryKeyID.GlobalUniqueKey());
             row["DocType"] = docBillType;
             row["DocKey"] = this.DocKey;
@@ -1986,7 +1983,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
             }
             if (myCommand.TaxBaseCurrencyCode == "MYR")
             {
-                Data.DBRegistry registry = Data.DBRegistry.Create(myCommand.DBSetting);
+                CYDETOR.Data.DBRegistry registry = CYDETOR.Data.DBRegistry.Create(myCommand.DBSetting);
                 if (registry.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0)
                 {
                     return ConfirmApplyDefaultTaxCodeEvent != null && ConfirmApplyDefaultTaxCodeEvent();
@@ -2206,7 +2203,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 					// accounts keep their rate.
 					if ((string)CurrencyCode == myCommand.LocalCurrencyCode)
 					{			
-						row["ToAccountRate"] = Data.Convert.ToDecimal(e.Row[e.Column]);
+						row["ToAccountRate"] = CYDETOR.Data.Convert.ToDecimal(e.Row[e.Column]);
 						row.EndEdit();
 					}
 					else
@@ -2222,7 +2219,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 							}
 							else if (accRow["CurrencyCode"].ToString() == myCommand.LocalCurrencyCode)
 							{
-								row["ToAccountRate"] = Data.Convert.ToDecimal(e.Row[e.Column]);
+								row["ToAccountRate"] = CYDETOR.Data.Convert.ToDecimal(e.Row[e.Column]);
 								row.EndEdit();
 							}
 						}
@@ -2250,7 +2247,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                         }
                         else if (currencyCode == myCommand.LocalCurrencyCode)
                         {
-                            paymentRow["ToBankRate"] = Data.Convert.ToDecimal(e.Row[e.Column]);
+                            paymentRow["ToBankRate"] = CYDETOR.Data.Convert.ToDecimal(e.Row[e.Column]);
                             paymentRow.EndEdit();
                         }
                     }
@@ -2331,7 +2328,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 {
                     // A tax date equal to the document date is stored as null, which Save also
                     // expects.
-                    if (e.Row["TaxDate"] != System.DBNull.Value && Data.Convert.ToDateTime(e.Row["DocDate"]).CompareTo(Data.Convert.ToDateTime(e.Row["TaxDate"])) == 0)
+                    if (e.Row["TaxDate"] != System.DBNull.Value && CYDETOR.Data.Convert.ToDateTime(e.Row["DocDate"]).CompareTo(CYDETOR.Data.Convert.ToDateTime(e.Row["TaxDate"])) == 0)
                     {
                         e.Row["TaxDate"] = System.DBNull.Value;
                     }
@@ -2380,7 +2377,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
             // stored as null.
             if (String.Compare(e.Column.ColumnName, "LocalTaxAdjustment", true) == 0 && e.ProposedValue != null && e.ProposedValue != System.DBNull.Value)
             {
-                Data.Convert.ToDecimal(e.ProposedValue);
+                CYDETOR.Data.Convert.ToDecimal(e.ProposedValue);
                 if (myCommand.myTaxBaseCurrencyCode == (string)this.CurrencyCode)
                 {
                     e.ProposedValue = DBNull.Value;
@@ -2499,7 +2496,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                             e.Row["TaxRate"] = System.DBNull.Value;
                             e.Row.EndEdit();
                         }
-                        else if (e.Row["TaxType"].ToString().Length > 0 && Data.Convert.TextToBoolean(myCommand.DBSetting.ExecuteScalar("Select IsZeroRate From TaxType Where TaxType=?", e.Row["TaxType"].ToString())))
+                        else if (e.Row["TaxType"].ToString().Length > 0 && CYDETOR.Data.Convert.TextToBoolean(myCommand.DBSetting.ExecuteScalar("Select IsZeroRate From TaxType Where TaxType=?", e.Row["TaxType"].ToString())))
                         {
                             e.Row["TaxRate"] = 0;
                             e.Row.EndEdit();
@@ -2534,7 +2531,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 		{
 			// Goods rows under the line are deleted with it. This must run in RowDeleting, while
 			// the DtlKey can still be read.
-			ClearImportedGoodsDetails(Data.Convert.ToInt64(e.Row["DtlKey"]));
+			ClearImportedGoodsDetails(CYDETOR.Data.Convert.ToInt64(e.Row["DtlKey"]));
 		}
 
 
@@ -2578,7 +2575,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
         {
             if (String.Compare(e.Column.ColumnName, "LocalTaxAdjustment", true) == 0 && e.ProposedValue != null && e.ProposedValue != System.DBNull.Value)
             {
-                Data.Convert.ToDecimal(e.ProposedValue);
+                CYDETOR.Data.Convert.ToDecimal(e.ProposedValue);
                 if (myCommand.myTaxBaseCurrencyCode == (string)this.CurrencyCode)
                 {
                     e.ProposedValue = DBNull.Value;
@@ -2597,10 +2594,10 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			{
 				if (e.Row[e.Column] != System.DBNull.Value)
 				{
-					DataRow pbDtlRow = myCommand.LoadImportedGoodsPBData(Data.Convert.ToInt64(e.Row[e.Column]), e.Row["SourceDtlType"].ToString());					
+					DataRow pbDtlRow = myCommand.LoadImportedGoodsPBData(CYDETOR.Data.Convert.ToInt64(e.Row[e.Column]), e.Row["SourceDtlType"].ToString());					
 					if(pbDtlRow != null)
 					{
-                        decimal rate = Data.Convert.ToDecimal(pbDtlRow["CurrencyRate"]);
+                        decimal rate = CYDETOR.Data.Convert.ToDecimal(pbDtlRow["CurrencyRate"]);
 
                         // The source rate is changed into a rate from the source currency to this
                         // document's currency. Example: source rate 4.2 and document rate 1.4 give
@@ -2639,7 +2636,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			else if (String.Compare(e.Column.ColumnName, "CurrencyRate", true) == 0)
 			{
                 // Taxable amount = source subtotal × rate. Example: 1000 × 3.0 = 3000.00.
-                e.Row["TaxableAmt"] = myDecimalSetting.RoundToCurrencyDBObject((DBDecimal)(Data.Convert.ToDecimal(e.Row["PBDtlSubTotal"]) * Data.Convert.ToDecimal(e.Row["CurrencyRate"])));
+                e.Row["TaxableAmt"] = myDecimalSetting.RoundToCurrencyDBObject((DBDecimal)(CYDETOR.Data.Convert.ToDecimal(e.Row["PBDtlSubTotal"]) * CYDETOR.Data.Convert.ToDecimal(e.Row["CurrencyRate"])));
 				e.Row.EndEdit();			
 			}
 			else if (String.Compare(e.Column.ColumnName, "TaxType", true) == 0)
@@ -2673,7 +2670,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                             e.Row["TaxRate"] = System.DBNull.Value;
                             e.Row.EndEdit();
                         }
-                        else if (e.Row["TaxType"].ToString().Length > 0 && Data.Convert.TextToBoolean(myCommand.DBSetting.ExecuteScalar("Select IsZeroRate From TaxType Where TaxType=?", e.Row["TaxType"].ToString())))
+                        else if (e.Row["TaxType"].ToString().Length > 0 && CYDETOR.Data.Convert.TextToBoolean(myCommand.DBSetting.ExecuteScalar("Select IsZeroRate From TaxType Where TaxType=?", e.Row["TaxType"].ToString())))
                         {
                             e.Row["TaxRate"] = 0;
                             e.Row.EndEdit();
@@ -2857,7 +2854,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 {
                     if (allowDefault)
                     {
-                        if (Data.Convert.ToDecimal(row["BankCharge"]) == 0)
+                        if (CYDETOR.Data.Convert.ToDecimal(row["BankCharge"]) == 0)
                         {
                             row["BankChargeTaxType"] = System.DBNull.Value;
                         }
@@ -2985,17 +2982,17 @@ namespace CYDETOR.TelroNex.GL.CashBook
                     {
                         foreach (DataRow row in detailRows)
                         {
-                            bool inclusiveTax = Data.Convert.TextToBoolean(row["InclusiveTax"]);
-                            decimal amount = Data.Convert.ToDecimal(row["Amount"]);
+                            bool inclusiveTax = CYDETOR.Data.Convert.TextToBoolean(row["InclusiveTax"]);
+                            decimal amount = CYDETOR.Data.Convert.ToDecimal(row["Amount"]);
 
                             // For DocumentLevelAmountAndTax the full amount goes into the
                             // pre-pass. For other methods that reach here, inclusive tax is taken
                             // off the amount first, so only the net part is converted.
                             if (roundingMethod != DocumentRoundingMethod.DocumentLevelAmountAndTax && inclusiveTax)
                             {
-                                decimal taxRate = Data.Convert.ToDecimal(row["TaxRate"]);
-                                decimal taxableAmt = Data.Convert.ToDecimal(row["TaxableAmt"]);
-                                decimal taxAmount = myCommand.myTaxTypeHelper.CalcTaxAmount(taxRate, taxableAmt, inclusiveTax).UnroundedTaxAmount + Data.Convert.ToDecimal(row["TaxAdjustment"]);
+                                decimal taxRate = CYDETOR.Data.Convert.ToDecimal(row["TaxRate"]);
+                                decimal taxableAmt = CYDETOR.Data.Convert.ToDecimal(row["TaxableAmt"]);
+                                decimal taxAmount = myCommand.myTaxTypeHelper.CalcTaxAmount(taxRate, taxableAmt, inclusiveTax).UnroundedTaxAmount + CYDETOR.Data.Convert.ToDecimal(row["TaxAdjustment"]);
 
                                 decimal taxToBaseCurrency = CalcRoundedValue(ref accTax, ref prevTax, taxAmount);
 
@@ -3015,7 +3012,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 
 			foreach (DataRow row in detailRows)
 			{
-				bool inclusiveTax = Data.Convert.TextToBoolean(row["InclusiveTax"]);
+				bool inclusiveTax = CYDETOR.Data.Convert.TextToBoolean(row["InclusiveTax"]);
 
                 decimal subTax = 0;
                 decimal subLocalTax = 0;
@@ -3035,8 +3032,8 @@ namespace CYDETOR.TelroNex.GL.CashBook
 
                 foreach (DataRow taxRow in this.GetValidImportedGoodsDetailRows(CYDETOR.Data.Convert.ToInt64(row["DtlKey"])))
                 {
-                    decimal goodsTaxRate = Data.Convert.ToDecimal(taxRow["TaxRate"]);
-                    decimal goodsTaxableAmt = Data.Convert.ToDecimal(taxRow["TaxableAmt"]);
+                    decimal goodsTaxRate = CYDETOR.Data.Convert.ToDecimal(taxRow["TaxRate"]);
+                    decimal goodsTaxableAmt = CYDETOR.Data.Convert.ToDecimal(taxRow["TaxableAmt"]);
 
                     TaxRecord goodsTaxRecord = myCommand.myTaxTypeHelper.CalcTaxAmount(goodsTaxRate, goodsTaxableAmt, inclusiveTax);
                     // In line-level modes, each imported-goods row rounds on its own. In the other
@@ -3057,14 +3054,14 @@ namespace CYDETOR.TelroNex.GL.CashBook
                         prevGoodsCurrencyTaxableAmt = 0;
                     }
                     
-                    decimal goodsTaxAmount = goodsTaxRecord.UnroundedTaxAmount + Data.Convert.ToDecimal(taxRow["TaxAdjustment"]);
+                    decimal goodsTaxAmount = goodsTaxRecord.UnroundedTaxAmount + CYDETOR.Data.Convert.ToDecimal(taxRow["TaxAdjustment"]);
 
                     decimal goodsTax = CalcRoundedValue(ref accGoodsTax, ref prevGoodsTax, goodsTaxAmount);
                     // The local tax adjustment is only added when local currency is the tax base
                     // and the document is in another currency. In every other case it is ignored,
                     // to match the ColumnChanging handlers that set it to null once the document
                     // currency equals the tax base.
-                    decimal goodsLocalTax = CalcRoundedValue(ref accGoodsLocalTax, ref prevGoodsLocalTax, goodsTax * gstCurrencyRate + (myCommand.myTaxBaseCurrencyCode == myCommand.LocalCurrencyCode && myCommand.myTaxBaseCurrencyCode != (string)CurrencyCode ? Data.Convert.ToDecimal(taxRow["LocalTaxAdjustment"]) : 0));
+                    decimal goodsLocalTax = CalcRoundedValue(ref accGoodsLocalTax, ref prevGoodsLocalTax, goodsTax * gstCurrencyRate + (myCommand.myTaxBaseCurrencyCode == myCommand.LocalCurrencyCode && myCommand.myTaxBaseCurrencyCode != (string)CurrencyCode ? CYDETOR.Data.Convert.ToDecimal(taxRow["LocalTaxAdjustment"]) : 0));
                     decimal goodsCurrencyTax;
                     // When the tax base currency is the local currency, the tax-currency figures
                     // equal the local ones, so they are copied rather than computed twice.
@@ -3074,7 +3071,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                     }
                     else
                     {
-                        goodsCurrencyTax = CalcRoundedValue(ref accGoodsCurrencyTax, ref prevGoodsCurrencyTax, goodsTax * toTaxCurrencyRate + (myCommand.myTaxBaseCurrencyCode != (string)CurrencyCode ? Data.Convert.ToDecimal(taxRow["LocalTaxAdjustment"]) : 0));
+                        goodsCurrencyTax = CalcRoundedValue(ref accGoodsCurrencyTax, ref prevGoodsCurrencyTax, goodsTax * toTaxCurrencyRate + (myCommand.myTaxBaseCurrencyCode != (string)CurrencyCode ? CYDETOR.Data.Convert.ToDecimal(taxRow["LocalTaxAdjustment"]) : 0));
                     }
                     taxRow["Tax"] = goodsTax;
                     taxRow["LocalTax"] = goodsLocalTax;
@@ -3114,7 +3111,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                     }
                 }
 
-                decimal amount = Data.Convert.ToDecimal(row["Amount"]);
+                decimal amount = CYDETOR.Data.Convert.ToDecimal(row["Amount"]);
                 total += amount;
                 // Resetting here gives each detail line its own rounding in line-level modes.
                 // Because the goods figures are added after this point, goods tax never shares an
@@ -3140,13 +3137,13 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 decimal localAmount = CalcRoundedValue(ref accLocalTotal, ref prevLocalTotal, amount * currencyRate);
                 row["LocalAmount"] = localAmount;
                 localTotal += localAmount;                
-                decimal taxRate2 = Data.Convert.ToDecimal(row["TaxRate"]);
-                decimal taxableAmt2 = Data.Convert.ToDecimal(row["TaxableAmt"]);
+                decimal taxRate2 = CYDETOR.Data.Convert.ToDecimal(row["TaxRate"]);
+                decimal taxableAmt2 = CYDETOR.Data.Convert.ToDecimal(row["TaxableAmt"]);
 
                 TaxRecord taxRecord2 = myCommand.myTaxTypeHelper.CalcTaxAmount(taxRate2, taxableAmt2, inclusiveTax);
-                decimal taxAmount2 = taxRecord2.UnroundedTaxAmount + Data.Convert.ToDecimal(row["TaxAdjustment"]);
+                decimal taxAmount2 = taxRecord2.UnroundedTaxAmount + CYDETOR.Data.Convert.ToDecimal(row["TaxAdjustment"]);
                 decimal taxToBaseCurrency2 = CalcRoundedValue(ref accTax, ref prevTax, taxAmount2);
-                decimal localTaxAdjustment = (myCommand.myTaxBaseCurrencyCode == myCommand.LocalCurrencyCode && myCommand.myTaxBaseCurrencyCode != (string)CurrencyCode ? Data.Convert.ToDecimal(row["LocalTaxAdjustment"]) : 0);
+                decimal localTaxAdjustment = (myCommand.myTaxBaseCurrencyCode == myCommand.LocalCurrencyCode && myCommand.myTaxBaseCurrencyCode != (string)CurrencyCode ? CYDETOR.Data.Convert.ToDecimal(row["LocalTaxAdjustment"]) : 0);
                 decimal localTax2;
                 switch (roundingMethod)
                 {
@@ -3182,7 +3179,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 }
                 else
                 {
-                    currencyTax2 = CalcRoundedValue(ref accCurrencyTax, ref prevCurrencyTax, taxToBaseCurrency2 * toTaxCurrencyRate + (myCommand.myTaxBaseCurrencyCode != (string)CurrencyCode ? Data.Convert.ToDecimal(row["LocalTaxAdjustment"]) : 0));
+                    currencyTax2 = CalcRoundedValue(ref accCurrencyTax, ref prevCurrencyTax, taxToBaseCurrency2 * toTaxCurrencyRate + (myCommand.myTaxBaseCurrencyCode != (string)CurrencyCode ? CYDETOR.Data.Convert.ToDecimal(row["LocalTaxAdjustment"]) : 0));
                 }
                 row["Tax"] = taxToBaseCurrency2;
                 row["LocalTax"] = localTax2;
@@ -3301,7 +3298,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                     if (total + exTax != (decimal)TotalPayment)
                     {
                         validPaymentRows[0].BeginEdit();
-                        validPaymentRows[0]["PaymentAmt"] = Data.Convert.ToDecimal(validPaymentRows[0]["PaymentAmt"]) + total + exTax - (decimal)TotalPayment;
+                        validPaymentRows[0]["PaymentAmt"] = CYDETOR.Data.Convert.ToDecimal(validPaymentRows[0]["PaymentAmt"]) + total + exTax - (decimal)TotalPayment;
                         validPaymentRows[0].EndEdit();
                     }
                 }
@@ -3327,8 +3324,8 @@ namespace CYDETOR.TelroNex.GL.CashBook
 				{
 					if ((CashBookType)DocType == CashBookType.CashPayment)
 					{
-						e.Row["PaymentBy"] = Data.Convert.ToDBObject(entity.PaymentBy);
-						e.Row["ChequeNo"] = Data.Convert.ToDBObject(entity.NextChequeNo);
+						e.Row["PaymentBy"] = CYDETOR.Data.Convert.ToDBObject(entity.PaymentBy);
+						e.Row["ChequeNo"] = CYDETOR.Data.Convert.ToDBObject(entity.NextChequeNo);
 					}
 
 					if (entity.CurrencyCode.ToString() == myCommand.LocalCurrencyCode)
@@ -3355,7 +3352,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 					// Charge = gross payment in bank currency × percent / 100, rounded. Example:
 					// 95 + 5 at rate 1 with 1.5% gives 1.50. A zero percent keeps any charge
 					// already entered.
-					decimal sum = myDecimalSetting.RoundCurrency((Data.Convert.ToDecimal(e.Row["PaymentAmt"]) + Data.Convert.ToDecimal(e.Row["WithholdingTax"])) * Data.Convert.ToDecimal(e.Row["ToBankRate"]));
+					decimal sum = myDecimalSetting.RoundCurrency((CYDETOR.Data.Convert.ToDecimal(e.Row["PaymentAmt"]) + CYDETOR.Data.Convert.ToDecimal(e.Row["WithholdingTax"])) * CYDETOR.Data.Convert.ToDecimal(e.Row["ToBankRate"]));
 					if (charge != 0)
 					{
                         e.Row["BankCharge"] = myDecimalSetting.RoundCurrency(sum * charge / 100);
@@ -3364,7 +3361,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 
                 if (myUseTaxType && this.IsAllowRunTaxType)
                 {
-                    if (Data.Convert.ToDecimal(e.Row["BankCharge"]) == 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(e.Row["BankCharge"]) == 0)
                     {
                         e.Row["BankChargeTaxType"] = System.DBNull.Value;
                     }
@@ -3388,7 +3385,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 				if (entity != null)
 				{
 					decimal charge = entity.BankChargePercent;
-					decimal sum = myDecimalSetting.RoundCurrency((Data.Convert.ToDecimal(e.Row["PaymentAmt"]) + Data.Convert.ToDecimal(e.Row["WithholdingTax"])) * Data.Convert.ToDecimal(e.Row["ToBankRate"]));
+					decimal sum = myDecimalSetting.RoundCurrency((CYDETOR.Data.Convert.ToDecimal(e.Row["PaymentAmt"]) + CYDETOR.Data.Convert.ToDecimal(e.Row["WithholdingTax"])) * CYDETOR.Data.Convert.ToDecimal(e.Row["ToBankRate"]));
 					if (charge != 0)
 					{
                         e.Row["BankCharge"] = myDecimalSetting.RoundCurrency(sum * charge / 100);
@@ -3403,9 +3400,9 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			else if (String.Compare(e.Column.ColumnName, "IsRCHQ", true) == 0)
 			{
 				// Marking a payment RCHQ dates it on the document date. Unmarking clears the date.
-				if (Data.Convert.TextToBoolean(e.Row[e.Column]))
+				if (CYDETOR.Data.Convert.TextToBoolean(e.Row[e.Column]))
 				{
-					e.Row["RCHQDate"] = Data.Convert.ToDBObject(DocDate);
+					e.Row["RCHQDate"] = CYDETOR.Data.Convert.ToDBObject(DocDate);
 				}
 				else
 				{
@@ -3417,7 +3414,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			{
                 if (String.Compare(e.Column.ColumnName, "BankCharge", true) == 0 && myUseTaxType && this.IsAllowRunTaxType)
                 {
-                    if (Data.Convert.ToDecimal(e.Row["BankCharge"]) == 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(e.Row["BankCharge"]) == 0)
                     {
                         e.Row["BankChargeTaxType"] = System.DBNull.Value;
                     }
@@ -3467,14 +3464,14 @@ namespace CYDETOR.TelroNex.GL.CashBook
                             e.Row["BankChargeTaxRate"] = System.DBNull.Value;
                             e.Row.EndEdit();
                         }
-                        else if (e.Row["BankChargeTaxType"].ToString().Length > 0 && Data.Convert.TextToBoolean(myCommand.DBSetting.ExecuteScalar("Select IsZeroRate From TaxType Where TaxType=?", e.Row["BankChargeTaxType"].ToString())))
+                        else if (e.Row["BankChargeTaxType"].ToString().Length > 0 && CYDETOR.Data.Convert.TextToBoolean(myCommand.DBSetting.ExecuteScalar("Select IsZeroRate From TaxType Where TaxType=?", e.Row["BankChargeTaxType"].ToString())))
                         {
                             e.Row["BankChargeTaxRate"] = 0;
                             e.Row.EndEdit();
                         }
                     }
 
-                    e.Row["BankChargeTax"] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(e.Row["BankCharge"]) * Data.Convert.ToDecimal(e.Row["BankChargeTaxRate"]) / 100);
+                    e.Row["BankChargeTax"] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(e.Row["BankCharge"]) * CYDETOR.Data.Convert.ToDecimal(e.Row["BankChargeTaxRate"]) / 100);
                     e.Row.EndEdit();
                 }
                 finally
@@ -3490,7 +3487,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 		private void myPaymentTable_RowDeleting(object sender, DataRowChangeEventArgs e)
 		{
 			// Withholding rows are removed while the payment's DtlKey can still be read.
-			ClearWithholdingTaxDocDtls(Data.Convert.ToInt64(e.Row["DtlKey"]));
+			ClearWithholdingTaxDocDtls(CYDETOR.Data.Convert.ToInt64(e.Row["DtlKey"]));
 		}
 
 		private void myPaymentTable_RowDeleted(object sender, DataRowChangeEventArgs e)
@@ -3513,7 +3510,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                     {
                         // Negative amounts are raised to 0. Tax = amount × rate / 100. Example:
                         // 1000 at 2% gives 20.00.
-                        if (Data.Convert.ToDecimal(e.Row["PaymentAmt"]) < 0)
+                        if (CYDETOR.Data.Convert.ToDecimal(e.Row["PaymentAmt"]) < 0)
                         {
                             e.Row["PaymentAmt"] = 0;
                             e.Row.EndEdit();
@@ -3555,7 +3552,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                     this.EnableColumnChanged();
                 }
 
-                e.Row["WithholdingTax"] = myDecimalSetting.RoundCurrency(Data.Convert.ToDecimal(e.Row["PaymentAmt"]) * Data.Convert.ToDecimal(e.Row["WithholdingTaxRate"]) / 100);
+                e.Row["WithholdingTax"] = myDecimalSetting.RoundCurrency(CYDETOR.Data.Convert.ToDecimal(e.Row["PaymentAmt"]) * CYDETOR.Data.Convert.ToDecimal(e.Row["WithholdingTaxRate"]) / 100);
                 e.Row.EndEdit();
             }
             else if (String.Compare(e.Column.ColumnName, "WithholdingTax", true) == 0)
@@ -3642,7 +3639,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			decimal totalPayment = 0;
 			foreach (DataRow row in GetValidPaymentRows())
 			{
-				totalPayment += Data.Convert.ToDecimal(row["PaymentAmt"]) + Data.Convert.ToDecimal(row["WithholdingTax"]);
+				totalPayment += CYDETOR.Data.Convert.ToDecimal(row["PaymentAmt"]) + CYDETOR.Data.Convert.ToDecimal(row["WithholdingTax"]);
 			}
 			myRow.BeginEdit();
 			myRow["TotalPayment"] = totalPayment;
@@ -3658,7 +3655,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			DataRow[] paymentRows = GetValidPaymentRows();
 			if (paymentRows.Length == 1)
 			{
-				bool isRCHQ = Data.Convert.TextToBoolean(paymentRows[0]["IsRCHQ"]);
+				bool isRCHQ = CYDETOR.Data.Convert.TextToBoolean(paymentRows[0]["IsRCHQ"]);
 				foreach (DataRow row in GetValidDetailRows())
 				{
 					if (isRCHQ)

@@ -6,7 +6,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
-using CYDETOR.Setting;
 
 namespace CYDETOR.TelroNex.GL.CashBook {
     #region CashBookCriteria

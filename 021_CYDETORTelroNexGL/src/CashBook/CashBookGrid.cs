@@ -12,9 +12,7 @@ using CYDETOR.Localization;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.License;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.AuxControl;
 
 namespace CYDETOR.TelroNex.GL.CashBook
 {

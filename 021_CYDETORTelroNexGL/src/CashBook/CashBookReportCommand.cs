@@ -9,12 +9,8 @@ namespace CYDETOR.TelroNex.GL.CashBook {
     using CYDETOR.TelroNex.Settings;
     using CYDETOR.TelroNex.Authentication;
     using CYDETOR.TelroNex.Controls;
-    using CYDETOR.TelroNex.Controls.QueryObject;
     using CYDETOR.TelroNex.Common;
     using CYDETOR.TelroNex.Document;
-    using CYDETOR.TelroNex.Document.Filter;
-    using CYDETOR.TelroNex.DataGridViewProperties;
-    using CYDETOR.TelroNex.Forms;
     using CYDETOR.TelroNex.Report;
     using CYDETOR.TelroNex.Data;
     using Convert = CYDETOR.Data.Convert;

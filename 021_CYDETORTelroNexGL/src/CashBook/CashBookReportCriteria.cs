@@ -45,9 +45,9 @@ namespace CYDETOR.TelroNex.GL.CashBook
 		/// GetFilterOptionsText reads it for the date format.
 		/// </summary>
 		[NonSerialized]
-		protected Data.DBSetting myDBSetting;
+		protected CYDETOR.Data.DBSetting myDBSetting;
 
-		public CashBookReportCriteria(Data.DBSetting dbSetting) : base()
+		public CashBookReportCriteria(CYDETOR.Data.DBSetting dbSetting) : base()
 		{
 			myDBSetting = dbSetting;
             // Criteria version written with these options; InitCurrentVersion reports the same

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
@@ -13,11 +12,9 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.ExceptionHandling;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.GeneralLedger;
 
 
 namespace CYDETOR.TelroNex.GL.CashBook
@@ -61,7 +58,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 // A detail row counts as blank, and so deletable, only when it has no account, an
                 // empty description, and zero amount and taxable amount; any one filled value
                 // keeps the row.
-                return (row["AccNo"] == DBNull.Value && row["Description"].ToString().Length == 0 && Data.Convert.ToDecimal(row["Amount"]) == decimal.Zero && Data.Convert.ToDecimal(row["TaxableAmt"]) == decimal.Zero);
+                return (row["AccNo"] == DBNull.Value && row["Description"].ToString().Length == 0 && CYDETOR.Data.Convert.ToDecimal(row["Amount"]) == decimal.Zero && CYDETOR.Data.Convert.ToDecimal(row["TaxableAmt"]) == decimal.Zero);
             }
         }
         #endregion
@@ -163,7 +160,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 {
                     // Any action other than Add or Edit, including View, is reported as View mode.
                     if (myCashBook.Action == CashBookAction.Add)
-                        return EditWindowMode.Add;
+                        return EditWindowMode.New;
                     else if (myCashBook.Action == CashBookAction.Edit)
                         return EditWindowMode.Edit;
                     else
@@ -405,7 +402,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 // Same mapping as the nested argument class: anything but Add or Edit is treated
                 // as View.
                 if (myCashBook.Action == CashBookAction.Add)
-                    return EditWindowMode.Add;
+                    return EditWindowMode.New;
                 else if (myCashBook.Action == CashBookAction.Edit)
                     return EditWindowMode.Edit;
                 else

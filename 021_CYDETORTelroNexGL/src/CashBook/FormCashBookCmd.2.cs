@@ -157,7 +157,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			myDBSetting = dbSetting;
 			myDecimalSetting = Settings.DecimalSetting.GetOrCreate(dbSetting);

@@ -5,16 +5,12 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.IO;
 using System.Data.SqlTypes;
-using CYDETOR.TelroNex.JavaScript;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DataValidation;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.Invoicing.Purchase.Payment;
-using CYDETOR.Editors;
 using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.GL.CashBook

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.CashBook;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using DevExpress.XtraBars;
@@ -312,7 +311,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 				}
 
 			} catch (CYDETOR.Data.DataAccessException ex) {
-				Application.AppMessage.ShowErrorMessage(ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
 			}
 		}
 
@@ -425,7 +424,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			}
 		}
 		private bool ConfirmApplyDefaultTaxCode() {
-			return Application.AppMessage.ShowConfirmMessage(Localizer.GetString(CashBookStringId.ConfirmMessage_ApplyDefaultTaxLogic));
+			return CYDETOR.Application.AppMessage.ShowConfirmMessage(Localizer.GetString(CashBookStringId.ConfirmMessage_ApplyDefaultTaxLogic));
 		}
 		/// <summary>
 		/// isCapitalGoodsTaxCode chooses the message. True means a capital-goods tax code is being
@@ -435,10 +434,10 @@ namespace CYDETOR.TelroNex.GL.CashBook
 		private bool ConfirmApplyCapitalGoodsTaxCode(string accNo, string taxCode, bool isCapitalGoodsTaxCode) {
 			bool Yes = true;
 			if (isCapitalGoodsTaxCode) {
-				Yes = Application.AppMessage.ShowConfirmMessage(
+				Yes = CYDETOR.Application.AppMessage.ShowConfirmMessage(
 					Localizer.GetString(CashBookStringId.ConfirmMsg_ApplyCapitalGoodsTaxCodeForNormalAccount, taxCode, accNo));
 			} else {
-				Yes = Application.AppMessage.ShowConfirmMessage(
+				Yes = CYDETOR.Application.AppMessage.ShowConfirmMessage(
 					Localizer.GetString(CashBookStringId.ConfirmMsg_ApplyNormalTaxCodeForCapitalGoodsAccount, taxCode, accNo));
 			}
 			return Yes;

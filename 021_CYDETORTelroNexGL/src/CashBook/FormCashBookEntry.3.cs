@@ -25,13 +25,8 @@ using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.GL.CashBook;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Document.Styling;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.Utils;
-using CYDETOR.TelroNex.ResourcesString;
-using CYDETOR.TelroNex.Stream;
-using CYDETOR.TelroNex.DeleteRecord;
 
 namespace CYDETOR.TelroNex.GL.CashBook
 {

@@ -6,15 +6,12 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.ExchangeRate;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.XtraUtils;
 using CYDETOR.Localization;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.RegistryID.GL.CashBook;
 
 namespace CYDETOR.TelroNex.GL.CashBook
 {
@@ -127,11 +124,11 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 // makes room for the tax total rows.
                 if (!useTaxType)
                 {
-                    panelFooter.Height = Data.Convert.ToInt32(Math.Round(AutoScaleDimensions.Height / 96.0f * 24));
+                    panelFooter.Height = CYDETOR.Data.Convert.ToInt32(Math.Round(AutoScaleDimensions.Height / 96.0f * 24));
                 }
                 else
                 {
-                    panelFooter.Height = Data.Convert.ToInt32(Math.Round(AutoScaleDimensions.Height / 96.0f * 68));
+                    panelFooter.Height = CYDETOR.Data.Convert.ToInt32(Math.Round(AutoScaleDimensions.Height / 96.0f * 68));
                 }
 
                 // The grid footer shows tax totals, so it is shown only when tax is used.
@@ -234,8 +231,8 @@ namespace CYDETOR.TelroNex.GL.CashBook
                     // row holding any one of them is kept.
                     if (row["AccNo"] == System.DBNull.Value
                         && row["Description"].ToString().Length == 0
-                        && Data.Convert.ToDecimal(row["Amount"]) == 0 
-                        && Data.Convert.ToDecimal(row["TaxableAmt"]) == 0)
+                        && CYDETOR.Data.Convert.ToDecimal(row["Amount"]) == 0 
+                        && CYDETOR.Data.Convert.ToDecimal(row["TaxableAmt"]) == 0)
                     {
                         row.Delete();
                     }
@@ -666,7 +663,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			{
 				try
 				{
-                    Data.Convert.ToInt64(myCashBook.DataTableMaster.Rows[0]["DocKey"]);
+                    CYDETOR.Data.Convert.ToInt64(myCashBook.DataTableMaster.Rows[0]["DocKey"]);
 					myCashBook.Delete();
 					AppMessage.ShowMessage(this, Localizer.GetString(CashBookStringId.ShowMessage_DeleteSuccessfully));
 					// The form closes only after a successful delete. On failure it stays open.

@@ -21,15 +21,10 @@ using CYDETOR.TelroNex.Controls;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.AccountingPeriod;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Export;
-using DevExpress.XtraGrid.Views.Layout;
-using CYDETOR.TelroNex.Invoicing.Invoice;
-using CYDETOR.TelroNex.AccessRight;
 using CYDETOR.TelroNex.XtraUtils;
 
 namespace CYDETOR.TelroNex.GL.CashBook

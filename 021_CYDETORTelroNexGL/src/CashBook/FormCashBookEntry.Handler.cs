@@ -12,17 +12,12 @@ using System.ComponentModel;
 using CYDETOR.TelroNex.WinForms;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.PivotGrid;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
-using CYDETOR.Data.RestrictionBarItem;
 using System.Data;
 using CYDETOR.TelroNex.CommonForms;
-using CYDETOR.TelroNex.DocNoListForm;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.XtraForms;
-using CYDETOR.TelroNex.Stock.Document;
 using System.Diagnostics;
 
 namespace CYDETOR.TelroNex.GL.CashBook
@@ -340,9 +335,9 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			{
 				this.myCashBook.CheckForCancel();
 			}
-			catch (Application.AppException ex)
+			catch (CYDETOR.Application.AppException ex)
 			{
-				Application.AppMessage.ShowErrorMessage(this, ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(this, ex.Message);
 				return;
 			}
 
@@ -358,7 +353,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			else
 				msgConfirmAction = Localizer.GetString(CashBookStringId.ConfirmMessage_CancelCashTransactionAction, this.myCashBook.DocNo);
 
-			if (Application.AppMessage.ShowConfirmMessage(msgConfirmAction))
+			if (CYDETOR.Application.AppMessage.ShowConfirmMessage(msgConfirmAction))
 			{
 				try
 				{
@@ -405,9 +400,9 @@ namespace CYDETOR.TelroNex.GL.CashBook
 				{
 					DocumentEditHelper.HandleDBConcurrencyException(this.myDBSetting, "CB", this.myCashBook.DocKey);
 				}
-				catch (Application.AppException ex)
+				catch (CYDETOR.Application.AppException ex)
 				{
-					Application.AppMessage.ShowErrorMessage(this, ex.Message);
+					CYDETOR.Application.AppMessage.ShowErrorMessage(this, ex.Message);
 				}
 			}
 		}
@@ -456,7 +451,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			}
 			catch (DataException ex)
 			{
-				Application.AppMessage.ShowErrorMessage(ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
 			}
 		}
 
@@ -476,9 +471,9 @@ namespace CYDETOR.TelroNex.GL.CashBook
 
 				sDelegate();
 			}
-			catch (Application.AppException ex)
+			catch (CYDETOR.Application.AppException ex)
 			{
-				Application.AppMessage.ShowErrorMessage(this, ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(this, ex.Message);
 			}
 			finally
 			{
@@ -653,7 +648,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			}
 			catch (Exception ex)
 			{
-				Application.AppMessage.ShowErrorMessage(this, ex.Message + Localizer.GetString(CashBookStringId.ErrorMessage_PleaseTryAgain));
+				CYDETOR.Application.AppMessage.ShowErrorMessage(this, ex.Message + Localizer.GetString(CashBookStringId.ErrorMessage_PleaseTryAgain));
 				return;
 			}
 
@@ -795,9 +790,9 @@ namespace CYDETOR.TelroNex.GL.CashBook
 					FormCashBookCmd.StartEntryForm(cb);
 				}
 			}
-			catch (Application.AppException ex)
+			catch (CYDETOR.Application.AppException ex)
 			{
-				Application.AppMessage.ShowErrorMessage(this, ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(this, ex.Message);
 			}
 		}
 
@@ -816,9 +811,9 @@ namespace CYDETOR.TelroNex.GL.CashBook
 					FormCashBookCmd.StartEntryForm(cb);
 				}
 			}
-			catch (Application.AppException ex)
+			catch (CYDETOR.Application.AppException ex)
 			{
-				Application.AppMessage.ShowErrorMessage(this, ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(this, ex.Message);
 			}
 		}
 
@@ -837,9 +832,9 @@ namespace CYDETOR.TelroNex.GL.CashBook
 					FormCashBookCmd.StartEntryForm(cb);
 				}
 			}
-			catch (Application.AppException ex)
+			catch (CYDETOR.Application.AppException ex)
 			{
-				Application.AppMessage.ShowErrorMessage(this, ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(this, ex.Message);
 			}
 		}
 

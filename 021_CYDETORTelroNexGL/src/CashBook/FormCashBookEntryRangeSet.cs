@@ -7,7 +7,6 @@ using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using CYDETOR.TelroNex.XtraUtils.Constants;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Data;

@@ -8,7 +8,6 @@ namespace CYDETOR.TelroNex.GL.CashBook
     using System.Windows.Forms;
 	using DevExpress.XtraGrid.Columns;
     using CYDETOR.TelroNex.GL;
-    using CYDETOR.TelroNex.Controls.AccountComboBox;
     using CYDETOR.TelroNex.Stock;
     using CYDETOR.Localization;
     using CYDETOR.XtraUtils;   
@@ -18,15 +17,11 @@ namespace CYDETOR.TelroNex.GL.CashBook
     using CYDETOR.TelroNex.Document;
     using System.Data;
     using DevExpress.XtraEditors.Controls;
-    using CYDETOR.TelroNex.Reconciliation;
-    using Controls.XtraDateEdit;
     using TelroNex.Controls;
     using ControlsPopuoEditType = CYDETOR.TelroNex.Controls.PopupEditType;
     using ControlsDateEdit = CYDETOR.TelroNex.Controls.AdvanceDateEdit;
     using ControlsAccountComboBox = CYDETOR.TelroNex.Controls.AccountComboBox.AccountComboBox;
     using ControlsItemCodeEdit = CYDETOR.TelroNex.Controls.ItemCodeEdit.ItemCodeEdit;
-    using CYDETOR.TelroNex.Localization;
-    using CYDETOR.XtraUtils.Editor;
     using CYDETOR.TelroNex.Data;
     using System.Data.SqlClient;
 

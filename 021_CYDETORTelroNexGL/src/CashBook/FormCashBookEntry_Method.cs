@@ -13,41 +13,30 @@ namespace CYDETOR.TelroNex.GL.CashBook
     using CYDETOR.Localization;
     using CYDETOR.Data;
     using CYDETOR.TelroNex.Stock;
-    using CYDETOR.TelroNex.PromotionDiscount;
     using DevExpress.XtraEditors.Controls;
     using CYDETOR.TelroNex.Stock.ItemGroup;
     using DevExpress.XtraGrid.Columns;
-    using CYDETOR.TelroNex.Controls.AccountComboBox;
     using CYDETOR.TelroNex.Stock.Location;
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using System.Data;
     using System.Data.SqlClient;
     using System.IO;
-    using CYDETOR.TelroNex.Reminder;
-    using CYDETOR.TelroNex.Utils;
-    using CYDETOR.TelroNex.GL.Component;
     using CYDETOR.TelroNex.GL.Budget;
     using System.Reflection;
-    using CYDETOR.TelroNex.SearchFilter.Filter;
     using DevExpress.XtraGrid;
     using System.Xml.XPath;
     using DevExpress.XtraEditors;
     using System.Xml;
     using CYDETOR.TelroNex.Common;
-    using CYDETOR.Common;
     using CYDETOR.TelroNex.DragDrop;
     using CYDETOR.TelroNex.GL;
     using DevExpress.XtraGrid.Views.Base;
-    using CYDETOR.TelroNex.Localization;
     using CYDETOR.TelroNex.CommonAccounting;
     using System.Drawing.Printing;
     using System.Reflection.Emit;
-    using CYDETOR.TelroNex.Reconciliation;
     using CYDETOR.TelroNex.Controls;
-    using CYDETOR.TelroNex.Controls.XtraDateEdit;
     using CYDETOR.TelroNex.Report;
-    using CYDETOR.TelroNex.IdentityPolicy;
 	
 	// Method
     partial class FormCashBookEntry

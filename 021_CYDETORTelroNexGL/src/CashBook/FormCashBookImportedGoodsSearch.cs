@@ -13,23 +13,13 @@ using ICSharpCode.SharpZipLib.Zip;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.UDF.Core;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Core;
-using CYDETOR.TelroNex.Localization;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.APInvoice;
-using CYDETOR.TelroNex.SearchFilter.APDebitNote;
-using CYDETOR.TelroNex.SearchFilter.APCreditNote;
-using CYDETOR.TelroNex.SearchFilter.BaseFilterAndSorter;
-using CYDETOR.TelroNex.ToolForm;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.RecordLock;
 using CYDETOR.TelroNex.GL.GSTSetting;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.CredentialControl.UI;
 using RegID = CYDETOR.TelroNex.RegistryID;
 using CYDETOR.XtraUtils;
 using DevExpress.Data;
@@ -321,7 +311,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			}
 			catch (DataAccessException ex)
 			{
-				Application.AppMessage.ShowErrorMessage(ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
 			}
 		}
 
@@ -484,7 +474,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			}
 			catch (Exception ex)
 			{
-				Application.AppMessage.ShowErrorMessage(this.ParentForm, ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(this.ParentForm, ex.Message);
 			}
 		}
 
@@ -680,7 +670,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			}
 			catch (Exception ex)
 			{
-				Application.AppMessage.ShowErrorMessage(this.ParentForm, ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(this.ParentForm, ex.Message);
 			}
 		}
 
@@ -750,7 +740,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 				this.checkEditUDF.Checked == false
 				)
 			{
-				Application.AppMessage.ShowMessage(this, "Please tick a search criteria.");
+				CYDETOR.Application.AppMessage.ShowMessage(this, "Please tick a search criteria.");
 				return;
 			}
 			APInvoiceSearchCriteria criteria = new APInvoiceSearchCriteria(myDBSetting);
@@ -810,7 +800,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			// Nothing is saved and the dialog stays open unless at least one line is ticked.
 			if (SelectedPITable == null)
 			{
-				Application.AppMessage.ShowMessage(this, "No A/P invoice record is selected.");
+				CYDETOR.Application.AppMessage.ShowMessage(this, "No A/P invoice record is selected.");
 				// The button's DialogResult is OK, so the result has to be reset here to stop the
 				// form from closing.
 				this.DialogResult = DialogResult.None;
@@ -950,7 +940,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 				decimal? charge = GetCustomCharge();
 				if (charge == null)
 				{
-					Application.AppMessage.ShowErrorMessage(this, "Invalid input type");
+					CYDETOR.Application.AppMessage.ShowErrorMessage(this, "Invalid input type");
 					txtCharge.Text = myDecimalSetting.FormatCurrency(myCustomCharge);
 					txtCharge.Focus();
 					e.Cancel = true;

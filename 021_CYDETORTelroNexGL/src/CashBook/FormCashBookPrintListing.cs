@@ -13,11 +13,8 @@ using DevExpress.XtraGrid;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
 using System.Data;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.XtraUtils.DevExViews;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
@@ -30,8 +27,8 @@ using CYDETOR.TelroNex.Help;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Utils;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraBars;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.GL.CashBook
 {
@@ -98,7 +95,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
         public FormCashBookPrintListing(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.myDBSetting = dbSetting;
             this.myUserAuthentication = CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting);
             // This runs while myReportingCriteria is still null, so the SelectedIndexChanged

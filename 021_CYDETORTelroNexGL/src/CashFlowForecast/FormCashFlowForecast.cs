@@ -78,7 +78,7 @@ namespace CYDETOR.TelroNex.GL.CashFlowForecast {
 
         public FormCashFlowForecast( CYDETOR.Data.DBSetting dbSetting ) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent( this );
+            System.Windows.Forms.FormUtils.AfterInitializeComponent( this );
             
             this.cbFrequency.Properties.Items.Clear();
             this.cbFrequency.Properties.Items.AddRange( Localization.Localizer.GetEnumStrings( typeof( Frequency ) ) );
@@ -346,7 +346,7 @@ namespace CYDETOR.TelroNex.GL.CashFlowForecast {
             // With one period selected, the loop adds nothing and only Column0 exists. Example:
             // monthly, four periods, from the 15th of a month gives "Current Month", then the 1st
             // of each of the next three months.
-            for ( int i = 1; i < Data.Convert.ToInt32( cbColumn.EditValue ); i++ ) {
+            for ( int i = 1; i < CYDETOR.Data.Convert.ToInt32( cbColumn.EditValue ); i++ ) {
                 col = new GridColumn();
                 col.FieldName = "Column" + i.ToString();
                 col.Caption = myGeneralSetting.FormatDate( CalculateDateByFrequency( i ) );

@@ -152,7 +152,7 @@ namespace CYDETOR.TelroNex.GL.ChequeListing
                 optionsText.Add(Localizer.GetString(CommonStringId.ChequeOptions, Localizer.GetString(CommonStringId.ChequeReceived)));
             }
             optionsText.Add(GetCancelledDocumentOptionText(myIsPrintCancelled));
-            optionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(CommonStringId.ShowCashAccount), myShowCashAccount));
+            optionsText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(CommonStringId.ShowCashAccount), myShowCashAccount));
             return optionsText;
         }
 

@@ -6,8 +6,6 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Printing;
-using CYDETOR.TelroNex.Export;
 
 namespace CYDETOR.TelroNex.GL.ChequeListing
 {

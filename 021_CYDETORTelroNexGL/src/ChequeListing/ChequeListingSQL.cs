@@ -1,6 +1,5 @@
 using System.Data.SqlClient;
 
-using CYDETOR.Text;
 using CYDETOR.Misc;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;

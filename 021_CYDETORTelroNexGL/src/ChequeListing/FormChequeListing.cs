@@ -97,7 +97,7 @@ namespace CYDETOR.TelroNex.GL.ChequeListing
         public FormChequeListing(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // The script object is created first because the Load and inquiry handlers call its
             // hooks.

@@ -32,7 +32,7 @@ namespace CYDETOR.TelroNex.GL.FADisposal
             InitializeFormControl();
             // Must follow InitializeComponent, because the currency columns only exist after it.
             SetModuleFeatures();
-            HelpProvider.SetHelpTopic(this.panelHeader1, "Fixed_Asset_Disposal_Entry.htm");
+            CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(this.panelHeader1, "Fixed_Asset_Disposal_Entry.htm");
             Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(FADisposalStringId.OpenedFixedAssetDisposalWindow, myUserAuthentication.LoginUserID), "");
         }
 

@@ -23,11 +23,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using CYDETOR.TelroNex.CommonForm;
-using CYDETOR.TelroNex.CommonForm.IVCommonForm;
-using CYDETOR.TelroNex.Search;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DocumentSetting;
 
 #endregion
 
@@ -67,7 +63,7 @@ namespace CYDETOR.TelroNex.GL.FADisposal
         public FormFADisposalEntry(DBSetting dbSetting, FADisposalEntity FADisposalEntity)
         {
             InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.myDBSetting = dbSetting;
             this.myGeneralSetting = GeneralSetting.GetOrCreate(dbSetting);

@@ -36,7 +36,7 @@ namespace CYDETOR.TelroNex.GL.GSTSetting
         public FormGSTControlAccNoSetting(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myCommand = GSTSettingCommand.Create(dbSetting);

@@ -24,7 +24,7 @@ namespace CYDETOR.TelroNex.GL.GSTSetting
         {
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myCommand = GSTSettingCommand.Create(dbSetting);

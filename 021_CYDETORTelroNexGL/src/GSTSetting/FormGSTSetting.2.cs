@@ -5,7 +5,6 @@ using CYDETOR.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.CommonForm;
 using CYDETOR.TelroNex;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.GL.AccountMaintenance;

@@ -231,9 +231,9 @@ namespace CYDETOR.TelroNex.GL.GSTSetting
         public FormGSTSetting(DBSetting dbSetting)
         {
             // InitializeComponent has to run first so the designer controls exist before
-            // FormUtils.AfterInitializeComponent works on them.
+            // System.Windows.Forms.FormUtils.AfterInitializeComponent works on them.
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // These fields are assigned before InitializeUserControls, so anything that method
             // does with the database setting, command or authentication finds them already set.

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Controls;
 

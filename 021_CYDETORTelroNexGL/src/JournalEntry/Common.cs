@@ -2,14 +2,10 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Setting;
 using CYDETOR.Utils;
 using System.Data;
 
-using CYDETOR.TelroNex.DocNumbering;
-using CYDETOR.TelroNex.AccountInfo;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Reminder;
 
 namespace CYDETOR.TelroNex.GL.JournalEntry
 {

@@ -11,7 +11,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.Utils;
 
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.Controls;
@@ -19,7 +18,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.Message;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.MRU;
 using CYDETOR.TelroNex.RegistryID.Misc;
@@ -28,8 +26,6 @@ using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.CommonAccounting;
-using CYDETOR.TelroNex.CommonAccounting.TaxUtils;
-using CYDETOR.TelroNex.Stock.StockTake;
 #endregion
 
 namespace CYDETOR.TelroNex.GL.JournalEntry

@@ -12,25 +12,15 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 
-using CYDETOR.TelroNex.Application;
-using CYDETOR.TelroNex.GL.Journals;
-using CYDETOR.TelroNex.GL.Accounts;
-using CYDETOR.TelroNex.GL.Currencies;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.DocNo;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.Inventory;
 
-using CYDETOR.TelroNex.Search;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.CommonAccounting;
-using CYDETOR.TelroNex.MRU;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Printing;
 using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.EInvoice;
 
 namespace CYDETOR.TelroNex.GL.JournalEntry
 {

@@ -15,7 +15,6 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
 
     using CYDETOR.Application;
     using CYDETOR.TelroNex.Document;
-    using CYDETOR.TelroNex.Localization;
     using CYDETOR.TelroNex.RegistryID.Misc;
     using CYDETOR.Data;
     using CYDETOR.Localization;

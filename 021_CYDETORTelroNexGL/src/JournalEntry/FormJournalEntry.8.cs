@@ -6,11 +6,9 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Threading;
 using DevExpress.Data;
-using DevExpress.Data.Helpers;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.Filtering;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
@@ -19,8 +17,6 @@ using DevExpress.XtraGrid.Columns;
 using System.IO;
 using System.Globalization;
 
-using CYDETOR.TelroNex.XtraUtils.Grid;
-using CYDETOR.TelroNex.MultiCurrency;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.UDF;
 
@@ -245,7 +241,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
 
             InitializeComponent();
             //初始时候画ui 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.gridViewJournalEntryDetail.ColumnPanelRowHeight = 40; //设置grid列头行高,不然单行时候物件显示不全
             //wordwrap设置

@@ -32,7 +32,7 @@ using CYDETOR.TelroNex.Help;
 
 namespace CYDETOR.TelroNex.GL.JournalEntry
 {
-    [Application.SingleInstanceThreadForm()]
+    [CYDETOR.Application.SingleInstanceThreadForm()]
 	public partial class FormJournalEntryCmd : DevExpress.XtraEditors.XtraForm
 	{
         /// <summary>
@@ -102,7 +102,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
         public FormJournalEntryCmd(DBSetting dbSetting)
 		{
 			InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myDecimalSetting = DecimalSetting.GetOrCreate(dbSetting);

@@ -44,7 +44,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
         public FormJournalEntryFind(JournalEntryCommand JournalEntryCmd)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             Icon = CYDETOR.TelroNex.Application.Icon;
             myInSearch = false;

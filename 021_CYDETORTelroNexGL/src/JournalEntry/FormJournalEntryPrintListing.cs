@@ -25,6 +25,7 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Help;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.GL.JournalEntry
 {
@@ -186,7 +187,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
 			// construction.
 			myUserAuthentication.AccessRight.AddListener(new AccessRightListenerDelegate(RefreshDesignReport), this);
 
-            HelpProvider.SetHelpTopic(this.panelHeader1, "Journal_Entry.htm#gl021");
+            CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(this.panelHeader1, "Journal_Entry.htm#gl021");
 		}
 
 		private void AddNewColumn()

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Client;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
 using DevExpress.XtraEditors;
@@ -48,7 +47,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
             get
             {
                 if (myJournalEntry.Action == JournalEntryAction.New)
-                    return CYDETOR.TelroNex.Document.EditWindowMode.Add;
+                    return CYDETOR.TelroNex.Document.EditWindowMode.New;
                 else if (myJournalEntry.Action == JournalEntryAction.Edit)
                     return CYDETOR.TelroNex.Document.EditWindowMode.Edit;
                 else

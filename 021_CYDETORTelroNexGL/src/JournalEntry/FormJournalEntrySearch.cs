@@ -56,7 +56,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
 		public FormJournalEntrySearch(JournalEntryCommand journalEntryCmd, DBSetting dbSetting, string caption, bool multiSelect)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			this.Icon = Application.Icon;
 			myInSearch = false;
 			mySearchDataTable = new DataTable();

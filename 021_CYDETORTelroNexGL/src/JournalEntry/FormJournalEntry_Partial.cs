@@ -2,34 +2,21 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.XtraUtils.FormState;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.Data;
 using DevExpress.XtraBars;
 using DevExpress.XtraReports.UI;
 using DevExpress.Utils;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.IPCClient;
-using CYDETOR.TelroNex.JournalEntry;
-using CYDETOR.TelroNex.JournalEntry.Report;
-using CYDETOR.TelroNex.XtraForms.ReportForm;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.RegistryID.MRU;
 using CYDETOR.TelroNex.RegistryID.Misc;
-using CYDETOR.Data.Misc;
-using CYDETOR.TelroNex.TaxSupply;
-using CYDETOR.TelroNex.TaxPurchase;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using CYDETOR.Controls.InterfaceControl;
-using CYDETOR.TelroNex.XtraUtils.VoidDocForm;
 using CYDETOR.Utils;
-using CYDETOR.TelroNex.CrossModule.OtherLoanAndAdvance;
-using CYDETOR.Application.MasterReg;
 
 namespace CYDETOR.TelroNex.GL.JournalEntry {
     public partial class FormJournalEntry : XtraForm {

@@ -8,7 +8,6 @@ using DevExpress.XtraGrid;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.Localization;
-using CYDETOR.Util;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Common;

@@ -214,7 +214,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
 			// The tax summary is worked out from the Master and Detail tables, so a Detail table
 			// is expected to exist here. A TaxSummary table already in the set is kept in place of
 			// the computed one.
-			DataTable dtTaxSummary = CommonFunction.CalculateTaxSummary(myDBSetting, myReportDataSet.Tables[MasterTableName], myReportDataSet.Tables[DetailTableName], TaxSummaryCallerType._Invoice);
+			DataTable dtTaxSummary = CommonFunction.CalculateTaxSummary(myDBSetting, myReportDataSet.Tables[MasterTableName], myReportDataSet.Tables[DetailTableName], TaxSummaryCallerType.GL);
 			if (!myReportDataSet.Tables.Contains("TaxSummary")) myReportDataSet.Tables.Add(dtTaxSummary);
 
 			// The relation needs a TaxSummary table with a DocKey column, whether it came from the

@@ -438,7 +438,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
                masterDataSubQuery = ", convert(nvarchar(10),vJournalEntry.DocDate,112) AS SortID ";
             }
 
-            if (criteria.GroupBy == JournalGroupByOption.NoGrouping)
+            if (criteria.GroupBy == JournalGroupByOption.None)
             {
                masterDataGroupingQuery = ",'' AS GroupID, '' AS GroupIDName, '' AS GroupIDDisplay, '' AS GroupIDDescription ";
             }

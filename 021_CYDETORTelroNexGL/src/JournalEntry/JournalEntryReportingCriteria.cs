@@ -19,10 +19,10 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
       /// </summary>
       private Filter myDateFilter = new Filter("JE", "DocDate", 
                            Localizer.GetString(CommonStringId.DocDate),
-                           FilterControlType.DateRangeControl);
+                           FilterControlType.Date);
       private Filter myDocumentNoFilter = new Filter("JE", "DocNo", 
                            Localizer.GetString(CommonStringId.DocNo),
-                           FilterControlType.StringRangeControl);
+                           FilterControlType.JournalEntry);
       private Filter myCurrencyFilter = new Filter("JE", "CurrencyCode",
                            Localizer.GetString(CommonStringId.CurrencyCode),
                            FilterControlType.Currency);

@@ -13,7 +13,6 @@ using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.DataFilter;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.LicenseControl;

@@ -159,7 +159,7 @@ namespace CYDETOR.TelroNex.GL.JournalOfTransaction
             string text = myJournalTypeFilter.BuildReadableText(false);
             if (text.Length > 0)
                 list.Add(text);
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(CommonStringId.ShowProject), myShowProject));
+            list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(CommonStringId.ShowProject), myShowProject));
             // Project and department filter text is listed only when the column is shown, matching
             // the filters applied in GetWhereSQL.
             if (myShowProject)
@@ -168,7 +168,7 @@ namespace CYDETOR.TelroNex.GL.JournalOfTransaction
                 if (text.Length > 0)
                     list.Add(text);
             }           
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(CommonStringId.ShowDepartment), myShowDepartment));
+            list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(CommonStringId.ShowDepartment), myShowDepartment));
             if (myShowDepartment)
             {
                 text = myDeptFilter.BuildReadableText(false);

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.Data;
 
 namespace CYDETOR.TelroNex.GL.LastYearBalance
 {
@@ -35,7 +34,7 @@ namespace CYDETOR.TelroNex.GL.LastYearBalance
         public FormDepartment(DataTable TreeListSource)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             treeListDepartment.DataSource = TreeListSource;
             this.Icon = CYDETOR.TelroNex.Application.Icon;

@@ -22,6 +22,7 @@ using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Help;
 using DevExpress.XtraBars;
+using FormProject = CYDETOR.TelroNex.GL.YearToDate.FormProject;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.GL.LastYearBalance {
@@ -74,7 +75,7 @@ namespace CYDETOR.TelroNex.GL.LastYearBalance {
 
     public FormLastYearBalance(DBSetting dbSetting) {
       InitializeComponent();
-      FormUtils.AfterInitializeComponent(this);      
+      System.Windows.Forms.FormUtils.AfterInitializeComponent(this);      
       myDBSetting = dbSetting;
       myLastYearBalance = LastYearBalance.Create(myDBSetting);
       myGeneralSetting = GeneralSetting.GetOrCreate(myDBSetting);

@@ -8,7 +8,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.ImportExport;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.Controls.ImportExport;
 
 namespace CYDETOR.TelroNex.GL.LastYearBalance
 {

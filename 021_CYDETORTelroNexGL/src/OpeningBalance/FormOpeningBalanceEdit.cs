@@ -9,7 +9,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.Nodes.Operations;
 
 using CYDETOR.Localization;
 using CYDETOR.Application;
@@ -74,7 +73,7 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
         public FormOpeningBalanceEdit(OpeningBalance anOpeningBalance, DBSetting dbSetting)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.treeListOpeningBalance.ForceInitialize();
             myOpeningBalance = anOpeningBalance;
             myDBSetting = dbSetting;
@@ -108,7 +107,7 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
         public FormOpeningBalanceEdit(DBSetting dbSetting)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.treeListOpeningBalance.ForceInitialize();
             myDBSetting = dbSetting;
             myDecimalSetting = DecimalSetting.GetOrCreate(dbSetting);

@@ -5,7 +5,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Accounting;
 using CYDETOR.TelroNex.ARAP;
 
 namespace CYDETOR.TelroNex.GL.OpeningBalance

@@ -6,7 +6,6 @@ using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.Data;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.RegistryID.SM;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.CommonForms;
 using DevExpress.XtraReports.UI;

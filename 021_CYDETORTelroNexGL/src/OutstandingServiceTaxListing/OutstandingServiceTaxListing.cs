@@ -96,7 +96,7 @@ namespace CYDETOR.TelroNex.GL.OutstandingServiceTaxListing
             foreach (DataRow masterRow in dtblMaster.Rows)
             {
                 string sourceType = masterRow["SourceType"].ToString();
-                long sourceKey = Data.Convert.ToInt64(masterRow["SourceKey"]);
+                long sourceKey = CYDETOR.Data.Convert.ToInt64(masterRow["SourceKey"]);
 
                 decimal collectedTaxableAmt = 0;
                 decimal collectedLocalTaxableAmt = 0;
@@ -105,12 +105,12 @@ namespace CYDETOR.TelroNex.GL.OutstandingServiceTaxListing
                 decimal collectedTotal = 0;
                 decimal collectedLocalTotal = 0;
 
-                decimal taxableAmt = Data.Convert.ToDecimal(masterRow["TaxableAmt"]);
-                decimal localTaxableAmt = Data.Convert.ToDecimal(masterRow["LocalTaxableAmt"]);
-                decimal tax = Data.Convert.ToDecimal(masterRow["Tax"]);
-                decimal localTax = Data.Convert.ToDecimal(masterRow["LocalTax"]);
-                decimal total = Data.Convert.ToDecimal(masterRow["Total"]);
-                decimal localTotal = Data.Convert.ToDecimal(masterRow["LocalTotal"]);
+                decimal taxableAmt = CYDETOR.Data.Convert.ToDecimal(masterRow["TaxableAmt"]);
+                decimal localTaxableAmt = CYDETOR.Data.Convert.ToDecimal(masterRow["LocalTaxableAmt"]);
+                decimal tax = CYDETOR.Data.Convert.ToDecimal(masterRow["Tax"]);
+                decimal localTax = CYDETOR.Data.Convert.ToDecimal(masterRow["LocalTax"]);
+                decimal total = CYDETOR.Data.Convert.ToDecimal(masterRow["Total"]);
+                decimal localTotal = CYDETOR.Data.Convert.ToDecimal(masterRow["LocalTotal"]);
 
                 // Rows marked deleted are skipped because reading their fields throws.
                 foreach (DataRow taxPaymentRow in taxPaymentCollectionMasterTable.AsEnumerable().Where(x =>
@@ -134,12 +134,12 @@ namespace CYDETOR.TelroNex.GL.OutstandingServiceTaxListing
                     dr["CollectedLocalTotal"] = taxPaymentRow["CollectedLocalTotal"];
                     dtblDetail.Rows.Add(dr);
 
-                    collectedTaxableAmt += Data.Convert.ToDecimal(taxPaymentRow["CollectedTaxableAmt"]);
-                    collectedLocalTaxableAmt += Data.Convert.ToDecimal(taxPaymentRow["CollectedLocalTaxableAmt"]);
-                    collectedTax += Data.Convert.ToDecimal(taxPaymentRow["CollectedTax"]);
-                    collectedLocalTax += Data.Convert.ToDecimal(taxPaymentRow["CollectedLocalTax"]);
-                    collectedTotal += Data.Convert.ToDecimal(taxPaymentRow["CollectedTotal"]);
-                    collectedLocalTotal += Data.Convert.ToDecimal(taxPaymentRow["CollectedLocalTotal"]);
+                    collectedTaxableAmt += CYDETOR.Data.Convert.ToDecimal(taxPaymentRow["CollectedTaxableAmt"]);
+                    collectedLocalTaxableAmt += CYDETOR.Data.Convert.ToDecimal(taxPaymentRow["CollectedLocalTaxableAmt"]);
+                    collectedTax += CYDETOR.Data.Convert.ToDecimal(taxPaymentRow["CollectedTax"]);
+                    collectedLocalTax += CYDETOR.Data.Convert.ToDecimal(taxPaymentRow["CollectedLocalTax"]);
+                    collectedTotal += CYDETOR.Data.Convert.ToDecimal(taxPaymentRow["CollectedTotal"]);
+                    collectedLocalTotal += CYDETOR.Data.Convert.ToDecimal(taxPaymentRow["CollectedLocalTotal"]);
                 }
 
                 // Outstanding is the document amount less everything collected. For example, tax
@@ -187,7 +187,7 @@ namespace CYDETOR.TelroNex.GL.OutstandingServiceTaxListing
             // enumeration.
             foreach (DataRow row in myOutstandingServiceTaxListing.Tables[MASTERTABLENAME].Select("", "", DataViewRowState.CurrentRows))
             {
-                if (Data.Convert.ToDecimal(row["OutstandingLocalTax"]) <= 0)
+                if (CYDETOR.Data.Convert.ToDecimal(row["OutstandingLocalTax"]) <= 0)
                     row.Delete();
             }
             // Removes the deleted rows for good, so they no longer appear in Rows.

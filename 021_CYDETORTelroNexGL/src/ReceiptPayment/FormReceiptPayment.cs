@@ -123,7 +123,7 @@ namespace CYDETOR.TelroNex.GL.ReceiptPayment
         public FormReceiptPayment(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             //Load AccountOptions
             cboSortBy.Properties.Items.Clear();

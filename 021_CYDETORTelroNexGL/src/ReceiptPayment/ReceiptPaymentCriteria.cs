@@ -164,9 +164,9 @@ namespace CYDETOR.TelroNex.GL.ReceiptPayment{
                 strAcc = "(" + strAcc.Substring(0, strAcc.Length - 1) + ")";
             }
             filterOps.Add(Localizer.GetString(CommonStringId.BankCashAccounts, strAcc));
-            filterOps.Add(Utils.BooleanToReadableText(Localizer.GetString(CommonStringId.ShowTotal),myShowTotal));
-            filterOps.Add(Utils.BooleanToReadableText(Localizer.GetString(CommonStringId.DisplayTradeDebtorInDetails), myShowTradeDebtorDetails));
-            filterOps.Add(Utils.BooleanToReadableText(Localizer.GetString(CommonStringId.DisplayTradeCreditorInDetails), myShowTradeCreditorDetails));
+            filterOps.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(CommonStringId.ShowTotal),myShowTotal));
+            filterOps.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(CommonStringId.DisplayTradeDebtorInDetails), myShowTradeDebtorDetails));
+            filterOps.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(CommonStringId.DisplayTradeCreditorInDetails), myShowTradeCreditorDetails));
             string filterString;
 
             // An empty project or department filter gives empty text and adds no line.

@@ -2,13 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.UIHelper;
-using CYDETOR.TelroNex.Search;
-using CYDETOR.TelroNex.Search.RecordType;
-using CYDETOR.TelroNex.Search.SearchCriteria;
-using CYDETOR.TelroNex.Search.ResultColumn;
-using CYDETOR.TelroNex.UIHelper.Columns;
-using CYDETOR.TelroNex.TableCommand;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Data;
 

@@ -1,6 +1,5 @@
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.UIHelper;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
 using System.Drawing.Printing;

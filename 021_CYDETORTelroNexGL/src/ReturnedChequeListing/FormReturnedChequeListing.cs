@@ -159,7 +159,7 @@ namespace CYDETOR.TelroNex.GL.ReturnedChequeListing
 		{			
 			InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             //
             // build up script object

@@ -1,7 +1,6 @@
 using System;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.TelroNexSchema;
 using System.Drawing.Printing;
 using DevExpress.XtraReports.UI;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.IO;
-using CYDETOR.Util;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Report;

@@ -1,6 +1,5 @@
 using System.Data.SqlClient;
 using CYDETOR.Data;
-using CYDETOR.Setting;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.SearchFilter;
 

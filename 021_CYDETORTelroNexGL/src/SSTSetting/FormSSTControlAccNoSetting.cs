@@ -21,7 +21,7 @@ namespace CYDETOR.TelroNex.GL.SSTSetting {
 
         public FormSSTControlAccNoSetting(DBSetting dbSetting) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting       = dbSetting;
             myCommand         = SSTSettingCommand.Create(dbSetting);

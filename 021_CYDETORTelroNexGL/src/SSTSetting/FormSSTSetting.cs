@@ -6,7 +6,6 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.CommonData;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Authentication;
@@ -49,7 +48,7 @@ namespace CYDETOR.TelroNex.GL.SSTSetting
         public FormSSTSetting(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.myDBSetting = dbSetting;
             this.myCommand = SSTSettingCommand.Create(dbSetting);
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);

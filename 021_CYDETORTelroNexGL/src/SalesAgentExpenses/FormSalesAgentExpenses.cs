@@ -69,7 +69,7 @@ namespace CYDETOR.TelroNex.GL.SalesAgentExpenses
         public FormSalesAgentExpenses(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);

@@ -86,7 +86,7 @@ namespace CYDETOR.TelroNex.GL.StockValueMaint
         public FormStockValueMaintenance(CYDETOR.Data.DBSetting dbSetting)
 		{
 			InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.myDBSetting = dbSetting;
             this.myDecimalSetting = CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(dbSetting);

@@ -6,15 +6,9 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Registrator;
 
-using CYDETOR.TelroNex.CommonForm;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Document.Aging;
-using CYDETOR.TelroNex.SearchTool;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Controls;
@@ -22,10 +16,7 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Localization;
 using DevExpress.XtraReports.UI;
-using CYDETOR.TelroNex.XtraFinancialReport;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.GL.Preference;
-using CYDETOR.TelroNex.Reporting;
 
 namespace CYDETOR.TelroNex.GL.StockValueMaint
 {

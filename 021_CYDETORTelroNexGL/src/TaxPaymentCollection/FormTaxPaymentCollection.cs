@@ -237,11 +237,11 @@ namespace CYDETOR.TelroNex.GL.TaxPaymentCollection
                         // column opens the source document.
                         if (gvTaxPaymentCollection.FocusedColumn == colPaymentDocDate2 || gvTaxPaymentCollection.FocusedColumn == colPaymentDocNo2 || gvTaxPaymentCollection.FocusedColumn == colPaymentDocType2)
                         {
-                            GoToDocument(dataRow["PaymentDocType"].ToString(), Data.Convert.ToInt64(dataRow["PaymentDocKey"]));
+                            GoToDocument(dataRow["PaymentDocType"].ToString(), CYDETOR.Data.Convert.ToInt64(dataRow["PaymentDocKey"]));
                         }
                         else
                         {
-                            GoToDocument(dataRow["SourceType"].ToString(), Data.Convert.ToInt64(dataRow["SourceKey"]));
+                            GoToDocument(dataRow["SourceType"].ToString(), CYDETOR.Data.Convert.ToInt64(dataRow["SourceKey"]));
                         }
                     }
                 }

@@ -8,16 +8,12 @@ using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.CommonUI;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.Accounting;
 
 using DevExpress.XtraReports.UI;
-using CYDETOR.XtraRpt;
 using CYDETOR.TelroNex.GL.TaxTransListing;
 using DevExpress.XtraEditors;
-using CYDETOR.TelroNex.GL.TermDepositListing;
 
 namespace CYDETOR.TelroNex.GL.TaxPaymentCollection
 {

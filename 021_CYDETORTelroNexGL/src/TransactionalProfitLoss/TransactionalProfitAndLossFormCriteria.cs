@@ -104,8 +104,8 @@ namespace CYDETOR.TelroNex.GL.TransactionalProfitLoss
             s = myDepartmentNoFilter.BuildReadableText(false);
             if (s.Length > 0) retValue.Add(s);
                        
-            retValue.Add(Utils.BooleanToReadableText(Localizer.GetString(CommonStringId.ShowTransactionDescription), myShowTransactionDescription));
-            retValue.Add(Utils.BooleanToReadableText(Localizer.GetString(CommonStringId.ShowDoubleEntryAccoutDescription), myShowDEAccDescription));
+            retValue.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(CommonStringId.ShowTransactionDescription), myShowTransactionDescription));
+            retValue.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(CommonStringId.ShowDoubleEntryAccoutDescription), myShowDEAccDescription));
             return retValue;
         }
     }

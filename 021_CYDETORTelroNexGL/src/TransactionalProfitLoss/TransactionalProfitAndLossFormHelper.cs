@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.SearchFilter;
 using System.Collections.Generic;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.Reporting;
 using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Common;

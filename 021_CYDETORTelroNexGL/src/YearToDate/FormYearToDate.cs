@@ -11,7 +11,6 @@ using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.Localization.Localizations;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.ActivityStream;
@@ -401,7 +400,7 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 				// index and is used to name it in the prompt.
 				foreach (TreeListColumn col in treeListPBalance.Columns)
 				{
-					if (Data.Convert.ToDecimal(treeListPBalance.GetSummaryValue(col, false)) != 0)
+					if (CYDETOR.Data.Convert.ToDecimal(treeListPBalance.GetSummaryValue(col, false)) != 0)
 					{
 						canSave = false;
 						break;
@@ -428,8 +427,8 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 					{
 						for (int i = 1; i <= myPBalanceDetail.NoOfMonth - 1; i++)
 						{
-							if (Data.Convert.ToDecimal(dr["Month" + i + "Amt"]) != 0
-								|| Data.Convert.ToDecimal(dr["Month" + i + "HomeAmt"]) != 0)
+							if (CYDETOR.Data.Convert.ToDecimal(dr["Month" + i + "Amt"]) != 0
+								|| CYDETOR.Data.Convert.ToDecimal(dr["Month" + i + "HomeAmt"]) != 0)
 							{
 								rowIdx = i;
 								break;
@@ -472,8 +471,8 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 					{
 						for (int i = 1; i <= myPBalanceDetail.NoOfMonth; i++)
 						{
-							if (Data.Convert.ToDecimal(item["Month" + i + "Amt"]) != 0
-								|| Data.Convert.ToDecimal(item["Month" + i + "HomeAmt"]) != 0)
+							if (CYDETOR.Data.Convert.ToDecimal(item["Month" + i + "Amt"]) != 0
+								|| CYDETOR.Data.Convert.ToDecimal(item["Month" + i + "HomeAmt"]) != 0)
 							{
 								rowIdx = i;
 								displayAccountNo = item["AccNo"].ToString();
@@ -771,7 +770,7 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 			}
 			myCurrentNodeID = e.Node.Id;
 
-			if (Data.Convert.ToBoolean(dr["CanEdit"]) == true && myCanEdit == true)
+			if (CYDETOR.Data.Convert.ToBoolean(dr["CanEdit"]) == true && myCanEdit == true)
 			{
 				foreach (TreeListColumn col in this.treeListPBalance.Columns)
 				{

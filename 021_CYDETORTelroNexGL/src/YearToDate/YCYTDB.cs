@@ -197,7 +197,7 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 					if (row["ParentAccNo"] != System.DBNull.Value)
 					{
 						DataRow parentRow = chartOfAccountTable.Rows.Find(row["ParentAccNo"].ToString());	// Check Parent Acc				
-						if (parentRow != null && Data.Convert.ToBoolean(parentRow["CanEdit"]))
+						if (parentRow != null && CYDETOR.Data.Convert.ToBoolean(parentRow["CanEdit"]))
 						{								
 							parentRow.BeginEdit();
 							parentRow["CanEdit"] = false;
@@ -228,7 +228,7 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 				{
 					foreach (DataRow row in chartOfAccountTable.Rows)
 					{
-						if (Data.Convert.ToBoolean(row["CanEdit"]))
+						if (CYDETOR.Data.Convert.ToBoolean(row["CanEdit"]))
 						{
 							row.BeginEdit();
 							row["CanEdit"] = false;
@@ -618,7 +618,7 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 				{
 					foreach	(DataRow changesRow in changesTable.Rows)
 					{
-						if (Data.Convert.ToBoolean(changesRow["CanEdit"]))
+						if (CYDETOR.Data.Convert.ToBoolean(changesRow["CanEdit"]))
 						{
 							for (int i = 0; i < anPBalanceDetail.NoOfMonth; i++)
 							{
@@ -639,7 +639,7 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 									filterExpression += " AND DeptNo='" + StringHelper.ToSingleQuoteString(anPBalanceDetail.DepartmentNo) + "'";
 						
 								// Value Is Zero
-								if (Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "Amt"]) == 0)
+								if (CYDETOR.Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "Amt"]) == 0)
 								{
 									// A zero amount removes the stored row instead of keeping a
 									// zero balance.
@@ -672,17 +672,17 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 										// absolute values, with the other side set to null. E.g.
 										// -250 stores CR 250 and a null DR. The home amount
 										// follows the sign of Amt.
-										if (Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "Amt"]) > 0)
+										if (CYDETOR.Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "Amt"]) > 0)
 										{
-											row["DR"] = Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "Amt"]);
-											row["HomeDR"] = Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "HomeAmt"]);
+											row["DR"] = CYDETOR.Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "Amt"]);
+											row["HomeDR"] = CYDETOR.Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "HomeAmt"]);
 											row["CR"] = DBNull.Value;
 											row["HomeCR"] = DBNull.Value;
 										}
 										else
 										{
-											row["CR"] = Math.Abs(Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "Amt"]));
-											row["HomeCR"] = Math.Abs(Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "HomeAmt"]));
+											row["CR"] = Math.Abs(CYDETOR.Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "Amt"]));
+											row["HomeCR"] = Math.Abs(CYDETOR.Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "HomeAmt"]));
 											row["DR"] = DBNull.Value;
 											row["HomeDR"] = DBNull.Value;
 										}
@@ -696,17 +696,17 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 									{
 										dataRowArr[0].BeginEdit();
 
-										if (Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "Amt"]) > 0)
+										if (CYDETOR.Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "Amt"]) > 0)
 										{
-											dataRowArr[0]["DR"] = Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "Amt"]);
-											dataRowArr[0]["HomeDR"] = Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "HomeAmt"]);
+											dataRowArr[0]["DR"] = CYDETOR.Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "Amt"]);
+											dataRowArr[0]["HomeDR"] = CYDETOR.Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "HomeAmt"]);
 											dataRowArr[0]["CR"] = DBNull.Value;
 											dataRowArr[0]["HomeCR"] = DBNull.Value;
 										}
 										else
 										{
-											dataRowArr[0]["CR"] = Math.Abs(Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "Amt"]));
-											dataRowArr[0]["HomeCR"] = Math.Abs(Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "HomeAmt"]));
+											dataRowArr[0]["CR"] = Math.Abs(CYDETOR.Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "Amt"]));
+											dataRowArr[0]["HomeCR"] = Math.Abs(CYDETOR.Data.Convert.ToDecimal(changesRow["Month" + (i + 1) + "HomeAmt"]));
 											dataRowArr[0]["DR"] = DBNull.Value;
 											dataRowArr[0]["HomeDR"] = DBNull.Value;
 										}
@@ -745,7 +745,7 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 				cmd.Transaction = tran;
                 
 			cmd.CommandText = "DELETE FROM PBalance WHERE PeriodNo=@PeriodNo AND AccNo=@AccNo";
-			cmd.Parameters.AddWithValue("@PeriodNo", Data.Convert.ToInt32(row["PeriodNo"]));
+			cmd.Parameters.AddWithValue("@PeriodNo", CYDETOR.Data.Convert.ToInt32(row["PeriodNo"]));
 			cmd.Parameters.AddWithValue("@AccNo", row["AccNo"].ToString());
 			// A NULL key needs IS NULL, since "= NULL" never matches in SQL.
 			if (row["ProjNo"] == DBNull.Value)
@@ -776,7 +776,7 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 			// Insert New Row
 			cmd.CommandText = "INSERT PBalance (PeriodNo, AccNo, ProjNo, DeptNo, DR, CR," +
 				" HomeDR, HomeCR) VALUES (@PeriodNo, @AccNo, @ProjNo, @DeptNo, @DR, @CR, @HomeDR, @HomeCR)";
-			cmd.Parameters.AddWithValue("@PeriodNo", Data.Convert.ToInt64(row["PeriodNo"]));
+			cmd.Parameters.AddWithValue("@PeriodNo", CYDETOR.Data.Convert.ToInt64(row["PeriodNo"]));
 			cmd.Parameters.AddWithValue("@AccNo", row["AccNo"].ToString());
 			// DBNull values reach SQL Server as NULL.
 			cmd.Parameters.AddWithValue("@ProjNo", row["ProjNo"]);
@@ -802,7 +802,7 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 			cmd.Parameters.AddWithValue("@CR", row["CR"]);
 			cmd.Parameters.AddWithValue("@HomeDR", row["HomeDR"]);
 			cmd.Parameters.AddWithValue("@HomeCR", row["HomeCR"]);
-			cmd.Parameters.AddWithValue("@PeriodNo", Data.Convert.ToInt64(row["PeriodNo"]));
+			cmd.Parameters.AddWithValue("@PeriodNo", CYDETOR.Data.Convert.ToInt64(row["PeriodNo"]));
 			cmd.Parameters.AddWithValue("@AccNo", row["AccNo"].ToString());
 			// A NULL key needs IS NULL, since "= NULL" never matches in SQL.
 			if (row["ProjNo"] == DBNull.Value)

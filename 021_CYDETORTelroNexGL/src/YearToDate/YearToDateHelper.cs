@@ -8,7 +8,6 @@ using System.Drawing.Printing;
 using CYDETOR.TelroNex;
 using CYDETOR.Data;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Find;
 using CYDETOR.TelroNex.Report;
 using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.Common;

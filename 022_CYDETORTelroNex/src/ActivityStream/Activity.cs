@@ -32,6 +32,12 @@ namespace CYDETOR.TelroNex.ActivityStream
             myActivityCounter++;
         }
 
+        /// <summary>An activity with no detail text.</summary>
+        public static void Log(DBSetting dbSetting, string docType, long docKey, long eventKey, string description)
+        {
+            Log(dbSetting, docType, docKey, eventKey, description, "");
+        }
+
         public static void Log(DBSetting dbSetting, string docType, long docKey, long eventKey, string description, string detail)
         {
             if (myActivityCounter != 0) return;

@@ -21,7 +21,9 @@ namespace CYDETOR.TelroNex.GL
         /// Names other callers read for the same values (AccountBalance, the drill-down form, the
         /// financial reports' AccountInquiry: Custom and Selection are the listed values).
         /// </summary>
-        NoFilter = All, Range = ByRange, List = ByIndividual, Custom = ByIndividual, Selection = ByIndividual
+        NoFilter = All, Range = ByRange, List = ByIndividual, Custom = ByIndividual, Selection = ByIndividual,
+        // and the GL (021) classes' names for a list of values.
+        Explicit = ByIndividual, ListItems = ByIndividual, Multiple = ByIndividual, Selected = ByIndividual, Select = ByIndividual
     }
 
     /// <summary>

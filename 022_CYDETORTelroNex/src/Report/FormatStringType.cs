@@ -40,6 +40,13 @@ namespace CYDETOR.TelroNex.Report
         Amount = Currency, DocTotalAmt = Currency, Qty = Quantity, TotalCost = Cost, UnitPrice = Price, UnitCost = PurchasePrice,
         ExchangeRate = CurrencyRate, BonusPoint = MemberPoint, TaxRate = Percent, NormalDate = Date,
         SalesInvoiceFooterParam1 = SalesFooter1Param, SalesInvoiceFooterParam2 = SalesFooter2Param, SalesInvoiceFooterParam3 = SalesFooter3Param,
-        PurchaseInvoiceFooterParam1 = PurchaseFooter1Param, PurchaseInvoiceFooterParam2 = PurchaseFooter2Param, PurchaseInvoiceFooterParam3 = PurchaseFooter3Param
+        PurchaseInvoiceFooterParam1 = PurchaseFooter1Param, PurchaseInvoiceFooterParam2 = PurchaseFooter2Param, PurchaseInvoiceFooterParam3 = PurchaseFooter3Param,
+        /// <summary>
+        /// The names part 021's (GL) reports read, likewise: amounts, dates, rates and percentages.
+        /// </summary>
+        CurrencyAmount = Currency, MoneyAmount = Currency, Money = Currency, MONEY = Currency, DecimalAmount = Currency,
+        DocumentDecimal = Currency, DecimalPlace = Currency, TrimDecimal = Currency,
+        ShortDate = Date, LongDate = Date, GeneralDate = Date, GlobalDate = Date, DATE = Date,
+        Rate = CurrencyRate, LocalRate = CurrencyRate, Number_9v5 = CurrencyRate, Percentage = Percent
     }
 }

@@ -32,7 +32,14 @@ namespace CYDETOR.TelroNex.SearchFilter
 		// Other names callers use (aliases, same values): FormAdvancedSearch's search-account
 		// selectors and FormItemAdvSearch's item group and item type lookups.
 		CashBookEntryAccount = CashBookEntrySearchAccount, JournalEntryAccount = JournalEntrySearchAccount,
-		ItemGroupLookupEdit = ItemGroup, ItemTypeLookupEdit = ItemType
+		ItemGroupLookupEdit = ItemGroup, ItemTypeLookupEdit = ItemType,
+		// The GL (021) criteria's names: account, project, department, user, tax type, currency and
+		// journal entry lookups, and plain text boxes (no lookup).
+		Account = ctAccountCombo, AccountNo = ctAccountCombo, GLAccount = ctAccountCombo, _Account = ctAccountCombo,
+		ProjectNo = Project, _Project = Project, ProjectSelectControl = Project,
+		DepartmentNo = Department, _Department = Department, DepartmentSelectControl = Department,
+		DateRange = Date, UserID = User, _JournalEntry = JournalEntry, _TaxType = TaxType, TaxTypeComboBox = TaxType,
+		DocumentCurrency = Currency, Text = None, TextBox = None
 	}
 	#endregion
 
@@ -72,7 +79,8 @@ namespace CYDETOR.TelroNex.SearchFilter
 		Selected = ByIndividual, Selection = ByIndividual, ByItems = ByIndividual, CheckedListBox = ByIndividual,
 		ByEnumeration = ByIndividual, Custom = ByIndividual, Detail = ByIndividual, MemberMultiRange = ByIndividual,
 		MultiRange = ByIndividual, String = ByIndividual, Text = ByIndividual, Char = ByIndividual,
-		MultipleControlField = ByIndividual, InMultipleValueControlField = ByIndividual
+		MultipleControlField = ByIndividual, InMultipleValueControlField = ByIndividual,
+		NONE = None, List2 = ByIndividual, ListItems = ByIndividual, MultipleValues = ByIndividual
 	}
 	#endregion
 
@@ -253,7 +261,11 @@ namespace CYDETOR.TelroNex.SearchFilter
 		[DefaultString("Show Cancelled")]
 		Cancelled, 
 		[DefaultString("Show Uncancelled")]
-		UnCancelled
+		UnCancelled,
+		// Other names the GL reports use for the same choices (aliases, same values).
+		OnlyCancelled = Cancelled, PrintCancelled = Cancelled, CancelledDocumentOnly = Cancelled,
+		NotIncludeCancelled = UnCancelled, DoNotPrintCancelled = UnCancelled, Uncancelled = UnCancelled,
+		ExcludeCancelledDocument = UnCancelled, UnCancelledDocumentOny = UnCancelled
 	}
 	#endregion
 

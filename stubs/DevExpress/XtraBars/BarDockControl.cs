@@ -12,5 +12,6 @@ namespace DevExpress.XtraBars
         }
 
         public BarManager Manager { get; set; }
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }

@@ -9,5 +9,17 @@ namespace DevExpress.XtraEditors
         {
             CheckOnClick = true;
         }
+
+        /// <summary>Raised after an item's check state has changed (the list box's own ItemCheck comes before).</summary>
+        public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
+
+        protected override void OnItemCheck(System.Windows.Forms.ItemCheckEventArgs ice)
+        {
+            base.OnItemCheck(ice);
+            if (ItemCheck == null) return;
+            DevExpress.XtraEditors.Controls.ItemCheckEventArgs e = new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(ice.Index, ice.NewValue);
+            // The new state is set once this returns: tell the listeners after it.
+            if (IsHandleCreated) BeginInvoke((MethodInvoker)delegate { ItemCheck(this, e); });
+        }
     }
 }

@@ -203,6 +203,13 @@ namespace DevExpress.XtraGrid
             if (view != null) view.RaiseMouseMove(e);
         }
 
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            DevExpress.XtraGrid.Views.Grid.GridView view = myMainView as DevExpress.XtraGrid.Views.Grid.GridView;
+            if (view != null) view.RaiseGotFocus();
+        }
+
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);

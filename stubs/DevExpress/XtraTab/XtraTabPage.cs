@@ -13,6 +13,8 @@ namespace DevExpress.XtraTab
 
         public XtraTabPage(string text) : base(text) { }
 
+        public PageAppearance Appearance { get; } = new PageAppearance();
+
         public bool PageEnabled
         {
             get { return Enabled; }

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Data;
-using CYDETOR.TelroNex.DBUtility;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;

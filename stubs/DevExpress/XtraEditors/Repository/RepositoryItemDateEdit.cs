@@ -10,6 +10,9 @@ namespace DevExpress.XtraEditors.Repository
         private DateTime myMaxValue = DateTime.MinValue;
         private RepositoryItemTimeEdit myCalendarTimeProperties;
 
+        /// <summary>The value the editor shows as empty.</summary>
+        public object NullDate { get; set; }
+
         /// <summary>DateTime.MinValue means no lower bound.</summary>
         public DateTime MinValue
         {

@@ -28,5 +28,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool ReadOnly { get; set; }
 
         public bool ShowCaption { get; set; } = true;
+        /// <summary>Whether equal neighbouring cells of the column merge (painting only).</summary>
+        public DevExpress.Utils.DefaultBoolean AllowMerge { get; set; }
     }
 }

@@ -105,7 +105,7 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
             DataRow lastRevalueRow = myCommand.LoadLastFCRevalueRow();
             if (lastRevalueRow != null)
             {
-                DateTime prevRevalueDate = Data.Convert.ToDateTime(lastRevalueRow["DocDate"]);
+                DateTime prevRevalueDate = CYDETOR.Data.Convert.ToDateTime(lastRevalueRow["DocDate"]);
                 if (revalueDate <= prevRevalueDate)
                     throw new CYDETOR.Application.AppException(CYDETOR.Localization.Localizer.GetString(ForeignCurrencyRevaluationStringId.ErrorMessage_RevaluationDateMustLaterThanPrevious, myGeneralSetting.FormatDate(prevRevalueDate)));
             }
@@ -133,7 +133,7 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
             // ToSingleQuoteString escapes quotes so the code cannot break the Select filter.
             DataRow[] arr = myCurrencyRateTable.Select("CurrencyCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(currencyCode) + "'");
             if (arr.Length > 0)
-                return Data.Convert.ToDecimal(arr[0]["BankBuyRate"]);
+                return CYDETOR.Data.Convert.ToDecimal(arr[0]["BankBuyRate"]);
             else
                 throw new CYDETOR.Application.AppException(CYDETOR.Localization.Localizer.GetString(ForeignCurrencyRevaluationStringId.ErrorMessage_InvalidCurrencyCode));
         }
@@ -142,7 +142,7 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
         {
             DataRow[] arr = myCurrencyRateTable.Select("CurrencyCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(currencyCode) + "'");
             if (arr.Length > 0)
-                return Data.Convert.ToDecimal(arr[0]["BankSellRate"]);
+                return CYDETOR.Data.Convert.ToDecimal(arr[0]["BankSellRate"]);
             else
                 throw new CYDETOR.Application.AppException(CYDETOR.Localization.Localizer.GetString(ForeignCurrencyRevaluationStringId.ErrorMessage_InvalidCurrencyCode));
         }
@@ -200,10 +200,10 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
 
             foreach (DataRow row in table.Rows)
             {
-                long docKey = Data.Convert.ToInt64(row["DocKey"]);
-                DateTime docDate = Data.Convert.ToDateTime(row["DocDate"]);
-                decimal currencyRate = Data.Convert.ToDecimal(row["CurrencyRate"]);
-                decimal outstanding = Data.Convert.ToDecimal(row["Outstanding"]);
+                long docKey = CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
+                DateTime docDate = CYDETOR.Data.Convert.ToDateTime(row["DocDate"]);
+                decimal currencyRate = CYDETOR.Data.Convert.ToDecimal(row["CurrencyRate"]);
+                decimal outstanding = CYDETOR.Data.Convert.ToDecimal(row["Outstanding"]);
                 decimal revalue = AddRevalueDocument(row["Category"].ToString(), row["DocType"].ToString(), docKey, 
                     docDate, row["DocNo"].ToString(), row["AccNo"].ToString(), row["CompanyName"].ToString(), 
                     row["CurrencyCode"].ToString(), currencyRate, outstanding, row["ProjNo"], row["DeptNo"]);
@@ -274,7 +274,7 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
             }
 
             // Adds to the document total already stored instead of replacing it.
-            myRevalueRow["TotalGainLoss"] = Data.Convert.ToDecimal(myRevalueRow["TotalGainLoss"]) + totalGainLoss;
+            myRevalueRow["TotalGainLoss"] = CYDETOR.Data.Convert.ToDecimal(myRevalueRow["TotalGainLoss"]) + totalGainLoss;
             myRevalueRow.EndEdit();
         }
 
@@ -309,7 +309,7 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
         {
             foreach (DataRow row in table.Rows)
             {
-                long docKey = Data.Convert.ToInt64(row["DocKey"]);
+                long docKey = CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
                 AddLock(row["Category"].ToString(), row["DocType"].ToString(), docKey, row["Revalue"], row["RevalueRate"], row["CurrencyCode"].ToString());
             }
         }
@@ -320,14 +320,14 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
         {
             get
             {
-                return Data.Convert.ToInt64(myRevalueRow["FCRevalueKey"]);
+                return CYDETOR.Data.Convert.ToInt64(myRevalueRow["FCRevalueKey"]);
             }
         }
-        public Data.DBInt64 GLTrxID
+        public CYDETOR.Data.DBInt64 GLTrxID
         {
             get
             {
-                return Data.Convert.ToDBInt64(this.myRevalueRow["GLTrxID"]);
+                return CYDETOR.Data.Convert.ToDBInt64(this.myRevalueRow["GLTrxID"]);
             }
         }
         #endregion
@@ -346,7 +346,7 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
         {
             get
             {
-                return Data.Convert.ToDateTime(myRevalueRow["DocDate"]);
+                return CYDETOR.Data.Convert.ToDateTime(myRevalueRow["DocDate"]);
             }
             set
             {
@@ -356,58 +356,58 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
             }
         }
 
-        public Data.DBString UnrealizedGainAccount
+        public CYDETOR.Data.DBString UnrealizedGainAccount
         {
             get
             {
-                return Data.Convert.ToDBString(myRevalueRow["UnrealizedGainAccount"]);
+                return CYDETOR.Data.Convert.ToDBString(myRevalueRow["UnrealizedGainAccount"]);
             }
             set
             {
-                myRevalueRow["UnrealizedGainAccount"] = Data.Convert.ToDBObject(value);
+                myRevalueRow["UnrealizedGainAccount"] = CYDETOR.Data.Convert.ToDBObject(value);
             }
         }
 
-        public Data.DBString UnrealizedLossAccount
+        public CYDETOR.Data.DBString UnrealizedLossAccount
         {
             get
             {
-                return Data.Convert.ToDBString(myRevalueRow["UnrealizedLossAccount"]);
+                return CYDETOR.Data.Convert.ToDBString(myRevalueRow["UnrealizedLossAccount"]);
             }
             set
             {
-                myRevalueRow["UnrealizedLossAccount"] = Data.Convert.ToDBObject(value);
+                myRevalueRow["UnrealizedLossAccount"] = CYDETOR.Data.Convert.ToDBObject(value);
             }
         }
 
-        public Data.DBString GainLossJournalType
+        public CYDETOR.Data.DBString GainLossJournalType
         {
             get
             {
-                return Data.Convert.ToDBString(myRevalueRow["GainLossJournalType"]);
+                return CYDETOR.Data.Convert.ToDBString(myRevalueRow["GainLossJournalType"]);
             }
             set
             {
-                myRevalueRow["GainLossJournalType"] = Data.Convert.ToDBObject(value);
+                myRevalueRow["GainLossJournalType"] = CYDETOR.Data.Convert.ToDBObject(value);
             }
         }
 
-        public Data.DBString Description
+        public CYDETOR.Data.DBString Description
         {
             get
             {
-                return Data.Convert.ToDBString(myRevalueRow["Description"]);
+                return CYDETOR.Data.Convert.ToDBString(myRevalueRow["Description"]);
             }
             set
             {
-                myRevalueRow["Description"] = Data.Convert.ToDBObject(value);
+                myRevalueRow["Description"] = CYDETOR.Data.Convert.ToDBObject(value);
             }
         }
-        public Data.DBString Note
+        public CYDETOR.Data.DBString Note
         {
             get
             {
-                return Data.Convert.ToDBString(myRevalueRow["Note"]);
+                return CYDETOR.Data.Convert.ToDBString(myRevalueRow["Note"]);
             }
             set
             {
@@ -416,7 +416,7 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
                 if (value.HasValue)
                     myRevalueRow["Note"] = CYDETOR.Misc.Rtf.ToArialRichText((string)value);
                 else
-                    myRevalueRow["Note"] = Data.Convert.ToDBObject(value);
+                    myRevalueRow["Note"] = CYDETOR.Data.Convert.ToDBObject(value);
             }
         }
 
@@ -424,7 +424,7 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
         {
             get
             {
-                return Data.Convert.ToDecimal(myRevalueRow["TotalGainLoss"]);
+                return CYDETOR.Data.Convert.ToDecimal(myRevalueRow["TotalGainLoss"]);
             }
         }
 
@@ -433,11 +433,11 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
             get
             {
                 // Stored as text and converted to and from bool on each access.
-                return Data.Convert.TextToBoolean(myRevalueRow["UseSingleGainLossAccount"]);
+                return CYDETOR.Data.Convert.TextToBoolean(myRevalueRow["UseSingleGainLossAccount"]);
             }
             set
             {
-                myRevalueRow["UseSingleGainLossAccount"] = Data.Convert.BooleanToText(value);
+                myRevalueRow["UseSingleGainLossAccount"] = CYDETOR.Data.Convert.BooleanToText(value);
             }
         }
         #endregion

@@ -15,7 +15,6 @@ using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.GL.JournalEntry;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Report.ReportObject;
 using CYDETOR.TelroNex.Settings;
 using Convert = CYDETOR.Data.Convert;
 

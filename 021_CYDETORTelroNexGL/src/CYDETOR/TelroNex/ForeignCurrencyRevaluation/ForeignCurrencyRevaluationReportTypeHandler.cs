@@ -25,7 +25,7 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
             reportFormatter.InitReport(report);
         }
 
-        public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+        public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
         {
             // Builds a new command for the database just to supply sample data to the report
             // designer.

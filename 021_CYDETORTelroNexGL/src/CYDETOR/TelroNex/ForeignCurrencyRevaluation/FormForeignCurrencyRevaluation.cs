@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.Accounting;
-using CYDETOR.TelroNex.Accounting.ForeignCurrency;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controller;

@@ -11,26 +11,19 @@ using Convert = CYDETOR.Data.Convert;
 using DevExpress.XtraGrid.Views.Base;
 using System.Windows.Forms;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.ProgramSecurity;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.Application.RecordValidator;
 using CYDETOR.TelroNex.CommonForms;
 using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Settings;
 using System.Data;
-using CYDETOR.TelroNex.Others;
-using CYDETOR.TelroNex.Controls.StatusIndicatorGridView;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.Report;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.Debug;
-using CYDETOR.TelroNex.Ui;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.GL.Report;
 using CYDETOR.Localization;
 
 
@@ -54,7 +47,7 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
         public FormForeignCurrencyRevaluationCmd(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myDecimalSetting = DecimalSetting.GetOrCreate(dbSetting);

@@ -6,18 +6,11 @@ using System.Collections.Generic;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Search;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Outlook;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.Data.ExpressionBuilder;
-using CYDETOR.Printing;
-using CYDETOR.TelroNex.DBUtils;
-using CYDETOR.TelroNex.CustomReport;
 using CYDETOR.TelroNex.UnrealizedGainLoss;
 
 using DevExpress.XtraReports.UI;

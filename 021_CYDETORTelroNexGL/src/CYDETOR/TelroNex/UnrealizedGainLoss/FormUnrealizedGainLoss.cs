@@ -19,11 +19,9 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using DevExpress.XtraGrid.Views.Printing;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Card;
-using DevExpress.XtraGrid.Views.Card.ViewInfo;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.WinForms;
@@ -51,7 +49,7 @@ namespace CYDETOR.TelroNex.UnrealizedGainLoss
 		public FormUnrealizedGainLoss( UnrealizedGainLoss revaluation, FormUnrealizedGainLossAction action )
          {
             InitializeComponent( );
-            FormUtils.AfterInitializeComponent( this );
+            System.Windows.Forms.FormUtils.AfterInitializeComponent( this );
 
             // myDBSetting must be set before InitMRUHelper and SetupLookupEdit, which both read
             // it.

@@ -23,7 +23,6 @@ using Localizer = CYDETOR.Localization.Localizer;
 using DevExpress.XtraBars;
 using ReportTool = CYDETOR.TelroNex.Report.ReportTool;
 using DevExpress.XtraGrid.Views.Grid;
-using CYDETOR.TelroNex.MultiCurrency;
 using CYDETOR.TelroNex.Help;
 
 #endregion
@@ -44,7 +43,7 @@ namespace CYDETOR.TelroNex.UnrealizedGainLoss
         public FormUnrealizedGainLossCmd(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myDecimalSetting = DecimalSetting.GetOrCreate(dbSetting);

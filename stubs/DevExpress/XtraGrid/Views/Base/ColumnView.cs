@@ -114,7 +114,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         /// <summary>Raised after AddNewRow adds a row, for its initial values.</summary>
         public event DevExpress.XtraGrid.Views.Grid.InitNewRowEventHandler InitNewRow;
-        public event EventHandler FocusedColumnChanged;
+        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
         public event CellValueChangedEventHandler CellValueChanged;
         public event SelectionChangedEventHandler SelectionChanged;
 
@@ -243,8 +243,9 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 if (myFocusedColumn == value) return;
                 if (myIsEditing) CloseEditor();
+                GridColumn prev = myFocusedColumn;
                 myFocusedColumn = value;
-                if (FocusedColumnChanged != null) FocusedColumnChanged(this, EventArgs.Empty);
+                if (FocusedColumnChanged != null) FocusedColumnChanged(this, new FocusedColumnChangedEventArgs(prev, value));
                 Invalidate();
             }
         }

@@ -64,6 +64,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event DragObjectDropEventHandler DragObjectDrop;
         public event EventHandler EndSorting;
         public event EventHandler StartSorting;
+        /// <summary>Raised when the view's layout changes; the stand-in keeps no layout, so never.</summary>
+        public event EventHandler Layout;
+        /// <summary>Raised when the view's grid control takes the focus.</summary>
+        public event EventHandler GotFocus;
+
+        internal void RaiseGotFocus()
+        {
+            if (GotFocus != null) GotFocus(this, EventArgs.Empty);
+        }
 
         protected override ColumnViewOptionsBehavior CreateOptionsBehavior()
         {
@@ -300,6 +309,16 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (object key in myDetailViews.Keys)
                 if (object.ReferenceEquals(((object[])key)[0], row)) return true;
             return false;
+        }
+
+        public void ExpandMasterRow(int rowHandle)
+        {
+            SetMasterRowExpanded(rowHandle, true);
+        }
+
+        public void CollapseMasterRow(int rowHandle)
+        {
+            SetMasterRowExpanded(rowHandle, false);
         }
 
         public void SetMasterRowExpanded(int rowHandle, bool expanded)
