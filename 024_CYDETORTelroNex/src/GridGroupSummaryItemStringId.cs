@@ -170,6 +170,8 @@ namespace CYDETOR.TelroNex
 		[DefaultString("Old Cost = {0}")]
 		OldCost,
 		[DefaultString("New Cost = {0}")]
-		NewCost
+		NewCost,
+		// The names the GL (021) grids read for the count and total lines (aliases, same texts).
+		ItemCount = Count, Sum = Total
     }
 }

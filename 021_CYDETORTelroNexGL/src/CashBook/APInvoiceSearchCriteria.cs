@@ -116,7 +116,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			Add(new TextSearch("A", "CompanyName", "Company Name"));
 			Add(new TextSearch("A", "JournalType", "Journal Type"));
             AddFilter(new Filter("A", "PurchaseAgent", "Agent", FilterControlType.PurchaseAgent));
-            AddFilter(new Filter("A", "DisplayTerm", "Credit Term", FilterControlType.APCreditTerm));
+            AddFilter(new Filter("A", "DisplayTerm", "Credit Term", FilterControlType.DisplayTerm));
 			Add(new TextSearch("A", "Description", "Description"));
 			AddFilter(new Filter("A", "CurrencyCode", "Currency Code", FilterControlType.Currency));
 			Add(new NumberSearch("A", "CurrencyRate", "Currency Rate"));

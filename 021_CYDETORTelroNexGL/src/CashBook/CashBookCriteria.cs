@@ -97,7 +97,7 @@ namespace CYDETOR.TelroNex.GL.CashBook {
             // payment.
             Add(new SearchDecorator("", "", Localizer.GetString(CommonStringId.MasterSearchFields)));
 
-            Add(new Filter("A", "DocNo", Localizer.GetString(CommonStringId.VoucherNo), FilterControlType.IDObject));
+            Add(new Filter("A", "DocNo", Localizer.GetString(CommonStringId.VoucherNo), FilterControlType.CashBook));
             Add(new Filter("A", "DocDate", Localizer.GetString(CommonStringId.VoucherDate), FilterControlType.Date));
             Add(new TextSearch("A", "DocNo2", Localizer.GetString(CommonStringId.SecondVoucherNo)));
             Add(new TextSearch("A", "DealWith", Localizer.GetString(CommonStringId.ReceiveFromPayTo)));

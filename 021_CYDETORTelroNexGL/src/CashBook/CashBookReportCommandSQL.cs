@@ -684,7 +684,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
             // and no SortID or GroupID column is returned.
             if (myCriteria != null)
             {
-                if (myCriteria.SortBy == SortByOption.voucherIndex)
+                if (myCriteria.SortBy == SortByOption.DocumentNo)
                 {
                     sortSQLPart = ",vCashBook.DocNo AS SortID";
                 }
@@ -694,7 +694,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                     sortSQLPart = ", convert(nvarchar(10),vCashBook.DocDate,112) AS SortID ";
                 }
 
-                if (myCriteria.GroupBy == GroupByOption.NoGrouping)
+                if (myCriteria.GroupBy == GroupByOption.None)
                 {
                     // Every group column is still returned, empty, so the report layout finds the
                     // same fields whatever the grouping.

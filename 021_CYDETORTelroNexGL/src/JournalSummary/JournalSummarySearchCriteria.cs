@@ -64,7 +64,7 @@ namespace CYDETOR.TelroNex.GL.JournalSummary
             : base()
         {
             Add(new SearchDecorator("", "", CYDETOR.Localization.Localizer.GetString(CommonStringId.SearchFields)));
-            Add(new Filter("A", "JournalType", CYDETOR.Localization.Localizer.GetString(CommonStringId.JournalType), FilterControlType.DataLookupEdit));
+            Add(new Filter("A", "JournalType", CYDETOR.Localization.Localizer.GetString(CommonStringId.JournalType), FilterControlType.JournalType));
             Add(new TextSearch("A", "Description", CYDETOR.Localization.Localizer.GetString(CommonStringId.Description)));
             Add(new TextSearch("A", "RefNo1", CYDETOR.Localization.Localizer.GetString(CommonStringId.RefNo1)));
             Add(new TextSearch("A", "RefNo2", CYDETOR.Localization.Localizer.GetString(CommonStringId.RefNo2)));

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.ImportExport;
 using CYDETOR.Misc;
 
 namespace CYDETOR.TelroNex.GL.LastYearBalance

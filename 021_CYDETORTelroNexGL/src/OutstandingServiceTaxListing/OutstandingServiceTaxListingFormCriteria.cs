@@ -20,7 +20,7 @@ namespace CYDETOR.TelroNex.GL.OutstandingServiceTaxListing
         {
             // "G" is the alias of the invoice and debit note subquery in the master SQL, so the
             // filter applies to its DebtorCode.
-            myDebtorFilter = new Filter("G", "DebtorCode", Localizer.GetString(CommonStringId.AccountNo), FilterControlType.COMBOSELECT);
+            myDebtorFilter = new Filter("G", "DebtorCode", Localizer.GetString(CommonStringId.AccountNo), FilterControlType.Debtor);
             myVersion = 2;
         }
 

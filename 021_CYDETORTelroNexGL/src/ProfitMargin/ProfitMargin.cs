@@ -79,7 +79,7 @@ namespace CYDETOR.TelroNex.GL.ProfitMargin {
             bool isOutsideRange = false;
 
             if (myCriteria.ProfitMarginType == ProfitMargin.Type.Project) {
-                if (myCriteria.ProjectFilter.Type == CYDETOR.TelroNex.SearchFilter.FilterType.IsNull) {
+                if (myCriteria.ProjectFilter.Type == CYDETOR.TelroNex.SearchFilter.FilterType.None) {
                     isOutsideRange = true;
                 } else if (myCriteria.ProjectFilter.Type == CYDETOR.TelroNex.SearchFilter.FilterType.MultipleValues) {
                     for (int i = 0; i < myCriteria.ProjectFilter.Count; i++) {
@@ -91,7 +91,7 @@ namespace CYDETOR.TelroNex.GL.ProfitMargin {
                     isOutsideRange = true;
                 }
             } else {
-                if (myCriteria.DepartmentFilter.Type == CYDETOR.TelroNex.SearchFilter.FilterType.IsNull) {
+                if (myCriteria.DepartmentFilter.Type == CYDETOR.TelroNex.SearchFilter.FilterType.None) {
                     isOutsideRange = true;
                 } else if (myCriteria.DepartmentFilter.Type == CYDETOR.TelroNex.SearchFilter.FilterType.MultipleValues) {
                     for (int i = 0; i < myCriteria.DepartmentFilter.Count; i++) {

@@ -54,7 +54,7 @@ namespace CYDETOR.TelroNex.GL.TaxPaymentCollection
 
     public TaxPaymentCollectionFormCriteria()
     {
-      myDebtorFilter = new Filter("G", "DebtorCode", Localizer.GetString(CommonStringId.AccountNo), FilterControlType.CustomDataView);
+      myDebtorFilter = new Filter("G", "DebtorCode", Localizer.GetString(CommonStringId.AccountNo), FilterControlType.Debtor);
       myTaxTypeFilter = new Filter("A", "TaxType", Localizer.GetString(CommonStringId.TaxType), FilterControlType.TaxTypeComboBox);
       // Both version numbers are set to 2; keep them equal when the saved criteria layout changes.
       myVersion = 2;

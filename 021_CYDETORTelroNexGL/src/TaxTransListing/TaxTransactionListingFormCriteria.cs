@@ -16,7 +16,7 @@ namespace CYDETOR.TelroNex.GL.TaxTransListing
 
         public TaxTransactionListingFormCriteria()
         {
-            myTaxTypeFilter = new Filter("A", "TaxType", Localizer.GetString(CommonStringId.TaxType), FilterControlType.MultiCorporateSelect);
+            myTaxTypeFilter = new Filter("A", "TaxType", Localizer.GetString(CommonStringId.TaxType), FilterControlType.TaxType);
             myVersion = 2;
         }
 
