@@ -13,6 +13,7 @@ using CYDETOR.TelroNex.GL.TaxTransListing;
 using CYDETOR.TelroNex.GL.TaxPaymentCollection;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.XtraUtils;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 using Converter = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.GL {

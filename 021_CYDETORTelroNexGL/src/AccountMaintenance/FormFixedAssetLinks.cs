@@ -44,7 +44,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
             repItemLuEdtAssetDeprnAccNo.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
 
             System.Windows.Forms.HelpProvider hProvider = new System.Windows.Forms.HelpProvider();
-            hProvider.SetHelpTopic(this, @"Account_Maintenance.htm#gl004");
+            CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(hProvider, this, @"Account_Maintenance.htm#gl004");
         }
 
         /// <summary>

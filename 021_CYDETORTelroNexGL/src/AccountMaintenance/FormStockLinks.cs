@@ -45,7 +45,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
             this.repItemLuEdtBalanceStock.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
             //Help Provider
             System.Windows.Forms.HelpProvider hp = new System.Windows.Forms.HelpProvider();
-            hp.SetHelpTopic(this, "Account_Maintenance.htm#gl009");
+            CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(hp, this, "Account_Maintenance.htm#gl009");
         }
 
         /// <summary>

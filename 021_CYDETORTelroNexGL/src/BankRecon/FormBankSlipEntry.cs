@@ -13,6 +13,7 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 using Convert = CYDETOR.Data.Convert;
 using Binding = System.Windows.Forms.Binding;

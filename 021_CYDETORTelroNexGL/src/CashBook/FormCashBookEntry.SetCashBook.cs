@@ -95,7 +95,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
           this.myLastSupplyPurchase = "S";
         }
         DefaultLookupEditBuilder.GetOrCreate(this.myDBSetting).CashReceiptDocNoFormatLookupEditBuilder.BuildLookupEdit(this.luEdtDocNoFormat.Properties, this.myDBSetting);
-        HelpProvider.SetHelpTopic(this.helpProvider, (System.Windows.Forms.Control) this, "Cash_Book_Entry.htm#gl016");
+        CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(this.helpProvider, (System.Windows.Forms.Control) this, "Cash_Book_Entry.htm#gl016");
       }
       else
       {
@@ -110,7 +110,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
           this.myLastSupplyPurchase = "P";
         }
         DefaultLookupEditBuilder.GetOrCreate(this.myDBSetting).CashPaymentDocNoFormatLookupEditBuilder.BuildLookupEdit(this.luEdtDocNoFormat.Properties, this.myDBSetting);
-        HelpProvider.SetHelpTopic(this.helpProvider, (System.Windows.Forms.Control) this, "Cash_Book_Entry.htm#gl017");
+        CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(this.helpProvider, (System.Windows.Forms.Control) this, "Cash_Book_Entry.htm#gl017");
       }
       this.RefreshLookupEdit();
       this.ControlCurrencyRateLookupEdit();

@@ -24,6 +24,7 @@ using RegID = CYDETOR.TelroNex.RegistryID;
 using CYDETOR.XtraUtils;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.GL.CashBook
 {

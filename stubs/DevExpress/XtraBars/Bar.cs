@@ -35,6 +35,7 @@ namespace DevExpress.XtraBars
         public int BarItemHorzIndent { get; set; }
         public int BarItemVertIndent { get; set; }
         public BarDockStyle DockStyle { get; set; }
+        public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
         public int DockRow { get; set; }
         public int DockCol { get; set; }
         public System.Drawing.Point FloatLocation { get; set; }

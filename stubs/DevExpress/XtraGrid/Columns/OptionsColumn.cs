@@ -30,5 +30,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool ShowCaption { get; set; } = true;
         /// <summary>Whether equal neighbouring cells of the column merge (painting only).</summary>
         public DevExpress.Utils.DefaultBoolean AllowMerge { get; set; }
+        /// <summary>Whether typing in the column's cells jumps to the first row that starts with the text.</summary>
+        public bool AllowIncrementalSearch { get; set; }
     }
 }

@@ -3,6 +3,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     public class GridOptionsView
     {
+        public GroupFooterShowMode GroupFooterShowMode { get; set; } = GroupFooterShowMode.VisibleIfExpanded;
+
         public GridOptionsView()
         {
             ColumnAutoWidth = true;

@@ -26,6 +26,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private const int FooterHeight = 20;
 
         private readonly GridOptionsView myOptionsView = new GridOptionsView();
+        private readonly GridOptionsNavigation myOptionsNavigation = new GridOptionsNavigation();
         private readonly GridViewAppearances myAppearance = new GridViewAppearances();
         private readonly GridOptionsPrint myOptionsPrint = new GridOptionsPrint();
         private readonly GridOptionsCustomization myOptionsCustomization = new GridOptionsCustomization();
@@ -84,6 +85,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsPrint OptionsPrint { get { return myOptionsPrint; } }
         public GridOptionsCustomization OptionsCustomization { get { return myOptionsCustomization; } }
         public GridOptionsDetail OptionsDetail { get { return myOptionsDetail; } }
+        public GridOptionsNavigation OptionsNavigation { get { return myOptionsNavigation; } }
         public GridOptionsSelection OptionsSelection { get { return myOptionsSelection; } }
         public GridOptionsMenu OptionsMenu { get { return myOptionsMenu; } }
 

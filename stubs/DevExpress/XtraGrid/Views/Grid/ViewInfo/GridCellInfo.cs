@@ -21,5 +21,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridColumn Column { get; private set; }
         /// <summary>Bounds in GridControl client coordinates.</summary>
         public Rectangle Bounds { get; private set; }
+        /// <summary>Where the cell's editor button is drawn; Empty draws none.</summary>
+        public Rectangle CellButtonRect { get; set; }
     }
 }
