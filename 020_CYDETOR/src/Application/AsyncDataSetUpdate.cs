@@ -6,6 +6,8 @@ namespace CYDETOR.Application
     {
         Update,
         Delete,
+        // Part 026's item package maintenance reads an update as AddOrEdit (alias, same value).
+        AddOrEdit = Update,
         // Other names the GL (021) commands pass for the same two actions (aliases, same values).
         Save = Update, AddOrUpdate = Update, Insert = Update, InsertOrReplace = Update, Changed = Update, Removed = Delete
     }

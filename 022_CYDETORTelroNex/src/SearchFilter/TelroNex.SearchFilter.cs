@@ -33,13 +33,25 @@ namespace CYDETOR.TelroNex.SearchFilter
 		// selectors and FormItemAdvSearch's item group and item type lookups.
 		CashBookEntryAccount = CashBookEntrySearchAccount, JournalEntryAccount = JournalEntrySearchAccount,
 		ItemGroupLookupEdit = ItemGroup, ItemTypeLookupEdit = ItemType,
+		/// <summary>
+		/// A plain text box (part 026's serial number and item package criteria).
+		/// </summary>
+		Text = ctAccountCombo + 1,
+		// The single-value lookups of part 026's price history and item package criteria (aliases,
+		// same values: the lookups are the same).
+		SingleDebtorCode = Debtor, SingleSalesAgent = SalesAgent, SingleArea = Area, SingleDebtorType = DebtorType,
+		SingleCreditorCode = Creditor, SingleCreditorType = CreditorType, SinglePurchaseAgent = PurchaseAgent,
+		SingleItemCode = Item, SingleItemType = ItemType, SingleLocation = Location, SearchPanelItemCode = Item,
+		// The pocket PC sync profile's account, agent, area, item, item group and location filters.
+		PocketSendDebtor = Text + 1, PocketSendCreditor, PocketSendSalesAgent, PocketSendPurchaseAgent, PocketSendArea,
+		PocketSendItemStock, PocketSendItemGroupStock, PocketSendLocation,
 		// The GL (021) criteria's names: account, project, department, user, tax type, currency and
-		// journal entry lookups, and plain text boxes (no lookup).
+		// journal entry lookups, and the text box.
 		Account = ctAccountCombo, AccountNo = ctAccountCombo, GLAccount = ctAccountCombo, _Account = ctAccountCombo,
 		ProjectNo = Project, _Project = Project, ProjectSelectControl = Project,
 		DepartmentNo = Department, _Department = Department, DepartmentSelectControl = Department,
 		DateRange = Date, UserID = User, _JournalEntry = JournalEntry, _TaxType = TaxType, TaxTypeComboBox = TaxType,
-		DocumentCurrency = Currency, Text = None, TextBox = None
+		DocumentCurrency = Currency, TextBox = Text
 	}
 	#endregion
 
@@ -80,6 +92,7 @@ namespace CYDETOR.TelroNex.SearchFilter
 		ByEnumeration = ByIndividual, Custom = ByIndividual, Detail = ByIndividual, MemberMultiRange = ByIndividual,
 		MultiRange = ByIndividual, String = ByIndividual, Text = ByIndividual, Char = ByIndividual,
 		MultipleControlField = ByIndividual, InMultipleValueControlField = ByIndividual,
+		TypeRange = ByRange, TypeIndividual = ByIndividual,
 		NONE = None, List2 = ByIndividual, ListItems = ByIndividual, MultipleValues = ByIndividual
 	}
 	#endregion
@@ -262,6 +275,8 @@ namespace CYDETOR.TelroNex.SearchFilter
 		Cancelled, 
 		[DefaultString("Show Uncancelled")]
 		UnCancelled,
+		// Names part 026's price history reads (aliases, same values).
+		CancelledOnly = Cancelled, NonCancelledOnly = UnCancelled,
 		// Other names the GL reports use for the same choices (aliases, same values).
 		OnlyCancelled = Cancelled, PrintCancelled = Cancelled, CancelledDocumentOnly = Cancelled,
 		NotIncludeCancelled = UnCancelled, DoNotPrintCancelled = UnCancelled, Uncancelled = UnCancelled,

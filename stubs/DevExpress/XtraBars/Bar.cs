@@ -17,6 +17,8 @@ namespace DevExpress.XtraBars
             BarItemHorzIndent = -1;
         }
 
+        public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
+
         public Bar(BarManager manager) : this()
         {
             if (manager != null) manager.Bars.Add(this);
@@ -35,7 +37,6 @@ namespace DevExpress.XtraBars
         public int BarItemHorzIndent { get; set; }
         public int BarItemVertIndent { get; set; }
         public BarDockStyle DockStyle { get; set; }
-        public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
         public int DockRow { get; set; }
         public int DockCol { get; set; }
         public System.Drawing.Point FloatLocation { get; set; }

@@ -5,21 +5,36 @@ namespace DevExpress.XtraEditors
 {
     public class CheckedListBoxControl : CheckedListBox
     {
+        private int myChangingIndex = -1;
+        private CheckState myChangingState;
+
         public CheckedListBoxControl()
         {
             CheckOnClick = true;
         }
 
-        /// <summary>Raised after an item's check state has changed (the list box's own ItemCheck comes before).</summary>
+        /// <summary>Raised once an item's check state has changed (the WinForms event comes before).</summary>
         public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
 
         protected override void OnItemCheck(System.Windows.Forms.ItemCheckEventArgs ice)
         {
             base.OnItemCheck(ice);
             if (ItemCheck == null) return;
-            DevExpress.XtraEditors.Controls.ItemCheckEventArgs e = new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(ice.Index, ice.NewValue);
-            // The new state is set once this returns: tell the listeners after it.
-            if (IsHandleCreated) BeginInvoke((MethodInvoker)delegate { ItemCheck(this, e); });
+            // The list box stores the new state after this call; handlers read it already.
+            myChangingIndex = ice.Index;
+            myChangingState = ice.NewValue;
+            try { ItemCheck(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(ice.Index, ice.NewValue)); }
+            finally { myChangingIndex = -1; }
+        }
+
+        public new CheckState GetItemCheckState(int index)
+        {
+            return index == myChangingIndex ? myChangingState : base.GetItemCheckState(index);
+        }
+
+        public new bool GetItemChecked(int index)
+        {
+            return GetItemCheckState(index) != CheckState.Unchecked;
         }
     }
 }

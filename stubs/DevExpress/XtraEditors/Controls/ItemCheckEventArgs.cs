@@ -1,4 +1,4 @@
-// Stand-in for DevExpress XtraEditors.Controls.ItemCheckEventArgs: the index and the new check state of a list item.
+// Stand-in for DevExpress ItemCheckEventArgs: the item of a checked list box whose check state has changed, with its new state.
 using System;
 using System.Windows.Forms;
 

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress XtraEditors.Controls.ItemCheckEventHandler: handler of CheckedListBoxControl.ItemCheck.
+// Stand-in for DevExpress ItemCheckEventHandler: handler of CheckedListBoxControl.ItemCheck.
 namespace DevExpress.XtraEditors.Controls
 {
     public delegate void ItemCheckEventHandler(object sender, ItemCheckEventArgs e);

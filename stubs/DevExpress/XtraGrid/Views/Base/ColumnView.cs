@@ -115,6 +115,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Raised after AddNewRow adds a row, for its initial values.</summary>
         public event DevExpress.XtraGrid.Views.Grid.InitNewRowEventHandler InitNewRow;
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event CellValueChangedEventHandler CellValueChanged;
         public event SelectionChangedEventHandler SelectionChanged;
 
@@ -305,6 +306,15 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             int h = DataController.FindRowByValue(fieldName, value);
             return h < 0 ? GridControl.InvalidRowHandle : h;
+        }
+
+        /// <summary>Handle of the first row from startRowHandle on whose column equals value, or GridControl.InvalidRowHandle.</summary>
+        public int LocateByValue(int startRowHandle, GridColumn column, object value)
+        {
+            for (int h = System.Math.Max(startRowHandle, 0); h < DataRowCount; h++)
+                if (object.Equals(GetRowCellValue(h, column), value))
+                    return h;
+            return GridControl.InvalidRowHandle;
         }
 
         public object GetRowCellValue(int rowHandle, GridColumn column)
@@ -518,6 +528,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public override bool PostEditor()
         {
             if (!myIsEditing) return true;
+            if (!ValidateEditor()) return false;
             object current = DataController.GetRowValue(myFocusedRowHandle, myFocusedColumn.FieldName);
             if (!object.Equals(current, myEditingValue))
             {
@@ -536,9 +547,14 @@ namespace DevExpress.XtraGrid.Views.Base
             HideEditor();
         }
 
+        /// <summary>Raises ValidatingEditor on the value being edited; a handler may change it or refuse it.</summary>
         public override bool ValidateEditor()
         {
-            return true;
+            if (!myIsEditing || ValidatingEditor == null) return true;
+            var e = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(myEditingValue);
+            ValidatingEditor(this, e);
+            if (e.Valid) myEditingValue = e.Value;
+            return e.Valid;
         }
 
         #endregion
