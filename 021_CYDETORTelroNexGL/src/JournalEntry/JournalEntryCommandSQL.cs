@@ -11,6 +11,7 @@ using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Tax;
+using DataError = CYDETOR.Data.DataError;
 namespace CYDETOR.TelroNex.GL.JournalEntry {
 	/// <summary>
 	/// SQL Server implementation of journal entry persistence: load, browse by document number,

@@ -7,6 +7,7 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.Misc;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.GL.LastYearBalance
 {
