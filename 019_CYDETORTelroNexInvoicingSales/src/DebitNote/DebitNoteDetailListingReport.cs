@@ -6,13 +6,7 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.PlugIn;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Invoicing.ApTools;
-using CYDETOR.TelroNex.Invoicing.ArTools;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
-using CYDETOR.TelroNex.Invoicing.Reports;
-using CYDETOR.TelroNex.CommonReportForm;
-using CYDETOR.TelroNex.Stock.ViewStockMovement;
-using CYDETOR.TelroNex.CommonReportForm.CommonRpt;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;
@@ -647,14 +641,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                     strWhere = strFilter;
                 }
                 // Cancelled is stored as 'T' or 'F'. ShowAll adds no condition.
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUncancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (strWhere.Length > 0)
                     { strWhere = strWhere + " And DN.Cancelled = 'F' "; }
                     else
                     { strWhere = " DN.Cancelled = 'F' "; }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (strWhere.Length > 0)
                     { strWhere = strWhere + " And DN.Cancelled = 'T' "; }
@@ -878,11 +872,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             row["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
             row["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
             // Any option other than ShowAll or ShowCancelled is labelled "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
             {
                 row["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 row["CancelledStatus"] = "Show Cancelled";
             }

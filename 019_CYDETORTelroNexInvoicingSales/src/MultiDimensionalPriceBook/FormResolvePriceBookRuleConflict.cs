@@ -9,7 +9,6 @@ using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.MultiDimensionalPriceBook;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -47,7 +46,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MultiDimensionalPriceBook {
         public FormResolvePriceBookRuleConflict(DBSetting dbSetting, DataTable table) {
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             this.Icon = CYDETOR.TelroNex.Application.Icon;
 
             myDBSetting = dbSetting;

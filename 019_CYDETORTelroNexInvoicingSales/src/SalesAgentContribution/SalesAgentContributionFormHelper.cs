@@ -2,19 +2,12 @@ using System;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
-using DataSetReport;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.ReportDataSet.InvoicesByShipVia;
-using CYDETOR.TelroNex.ReportDataSet.DeliveryOrdersByShipVia;
-using CYDETOR.TelroNex.ReportDataSet.SalesOrdersByShipVia;
-using CYDETOR.TelroNex.ReportDataSet.CreditNotesByShipVia;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.StatementOfAccount;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.ReportDataSet.ProfitAndLossOfDocument;
 
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution
@@ -212,7 +205,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution
 
                 dr["Criteria"] = str;
                 // A sort option other than the two listed leaves DetailSortBy as DBNull.
-                if (Criteria.DetailSortBy == SalesAgentContributionSortByOption.DocNo)
+                if (Criteria.DetailSortBy == SalesAgentContributionSortByOption.DocumentNo)
                 {
                     dr["DetailSortBy"] = "Document No";
                 }
@@ -222,11 +215,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution
                 }
                 // Any option other than the two named, including any added later, prints as "Show
                 // All".
-                if (myCriteria.IsPrintCancelled == CancelledDocumentOption.NotCancelledDocument)
+                if (myCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     dr["CancelledStatus"] = "Print: Show UnCancelled";
                 }
-                else if (myCriteria.IsPrintCancelled == CancelledDocumentOption.CancelledDocument)
+                else if (myCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     dr["CancelledStatus"] = "Print: Show Cancelled";
                 }
