@@ -13,6 +13,7 @@ using CYDETOR.TelroNex.GL.TaxTransListing;
 using CYDETOR.TelroNex.GL.TaxPaymentCollection;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.XtraUtils;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 using Converter = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.GL {
@@ -67,7 +68,7 @@ namespace CYDETOR.TelroNex.GL {
 
         public FormTaxTransactionPaymentBasisDrillDown(DBSetting dbSetting, string[] taxCodes, DateTime startDate, DateTime endDate) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             myDBSetting = dbSetting;
             myDecimalSetting = CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(dbSetting);
@@ -126,7 +127,7 @@ namespace CYDETOR.TelroNex.GL {
         /// </summary>
         public FormTaxTransactionPaymentBasisDrillDown(DBSetting dbSetting, string supplyPurchase, string[] codes, string[] taxCodes, DateTime startDate, DateTime endDate, bool isTariffCode) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             myDBSetting = dbSetting;
             myDecimalSetting = CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(myDBSetting);

@@ -233,6 +233,8 @@ namespace CYDETOR.TelroNex
 		[DefaultString("{0} Items")]
 		Items1,
 		[DefaultString("{0} Item(s)")]
-		ItemCountPostFixItemSingular
+		ItemCountPostFixItemSingular,
+		// The names the GL (021) grids read for the count and total lines (aliases, same texts).
+		ItemCount = Count, Sum = Total
     }
 }

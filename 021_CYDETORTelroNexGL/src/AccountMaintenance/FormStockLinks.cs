@@ -7,12 +7,10 @@ using CYDETOR.Misc;
 using System.ComponentModel;
 using System.Data;
 using DevExpress.XtraGrid.Columns;
-using CYDETOR.XtraUtils.StringHelpValidator;
 using CYDETOR.Application;
 
 using CYDETOR.Data;
 using DevExpress.XtraGrid.Views.Grid;
-using CYDETOR.XtraUtils.Repository;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.Help;
 using CYDETOR.Localization;
@@ -47,7 +45,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
             this.repItemLuEdtBalanceStock.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
             //Help Provider
             System.Windows.Forms.HelpProvider hp = new System.Windows.Forms.HelpProvider();
-            hp.SetHelpTopic(this, "Account_Maintenance.htm#gl009");
+            CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(hp, this, "Account_Maintenance.htm#gl009");
         }
 
         /// <summary>

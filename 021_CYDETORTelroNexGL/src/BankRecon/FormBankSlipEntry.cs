@@ -13,6 +13,7 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 using Convert = CYDETOR.Data.Convert;
 using Binding = System.Windows.Forms.Binding;
@@ -51,7 +52,7 @@ namespace CYDETOR.TelroNex.GL.BankRecon {
 			//
 			InitializeComponent();
 
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			myEntity = entity;
 			myDBSetting = entity.BankSlipCommand.DBSetting;

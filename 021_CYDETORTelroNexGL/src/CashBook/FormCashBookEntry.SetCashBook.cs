@@ -1,26 +1,15 @@
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.GL.CashBook.UpdateChequeNo;
 using CYDETOR.TelroNex.Help;
-using CYDETOR.TelroNex.Licensing.ModuleKey;
-using CYDETOR.TelroNex.Localization;
-using CYDETOR.TelroNex.PackageManager;
-using CYDETOR.TelroNex.PackageManager.UI.FormUpdateFromPackage;
-using CYDETOR.TelroNex.Query;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.WinForms;
-using CYDETOR.TelroNex.WinFormSetting;
-using CYDETOR.TelroNex.WinFormSetting.SaveAndLoadWinForm;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Controls;
 using CYDETOR.Data;
-using CYDETOR.LinkedDocView;
 using CYDETOR.Localization;
-using CYDETOR.Script.LinkedDocScript;
 using DevExpress.XtraBars;
-using DevExpress.XtraNavBar;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -106,7 +95,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
           this.myLastSupplyPurchase = "S";
         }
         DefaultLookupEditBuilder.GetOrCreate(this.myDBSetting).CashReceiptDocNoFormatLookupEditBuilder.BuildLookupEdit(this.luEdtDocNoFormat.Properties, this.myDBSetting);
-        HelpProvider.SetHelpTopic(this.helpProvider, (System.Windows.Forms.Control) this, "Cash_Book_Entry.htm#gl016");
+        CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(this.helpProvider, (System.Windows.Forms.Control) this, "Cash_Book_Entry.htm#gl016");
       }
       else
       {
@@ -121,7 +110,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
           this.myLastSupplyPurchase = "P";
         }
         DefaultLookupEditBuilder.GetOrCreate(this.myDBSetting).CashPaymentDocNoFormatLookupEditBuilder.BuildLookupEdit(this.luEdtDocNoFormat.Properties, this.myDBSetting);
-        HelpProvider.SetHelpTopic(this.helpProvider, (System.Windows.Forms.Control) this, "Cash_Book_Entry.htm#gl017");
+        CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(this.helpProvider, (System.Windows.Forms.Control) this, "Cash_Book_Entry.htm#gl017");
       }
       this.RefreshLookupEdit();
       this.ControlCurrencyRateLookupEdit();

@@ -6,9 +6,8 @@ using System.Data.SqlClient;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.ImportExport;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.Controls.ImportExport;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.GL.LastYearBalance
 {

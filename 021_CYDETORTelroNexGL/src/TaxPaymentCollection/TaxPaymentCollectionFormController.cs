@@ -11,18 +11,12 @@ using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.CommonUI;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.Accounting;
 
 using DevExpress.XtraReports.UI;
-using CYDETOR.XtraRpt;
 using CYDETOR.TelroNex.GL.TaxTransListing;
 using DevExpress.XtraEditors;
-using CYDETOR.TelroNex.GL.TermDepositListing;
-using CYDETOR.TelroNex.CommonTaxSchemeMigration.Collection;
-using CYDETOR.TelroNex.CommonTaxSchemeMigration;
 
 namespace CYDETOR.TelroNex.GL.TaxPaymentCollection
 {
@@ -60,7 +54,7 @@ namespace CYDETOR.TelroNex.GL.TaxPaymentCollection
 
     public TaxPaymentCollectionFormCriteria()
     {
-      myDebtorFilter = new Filter("G", "DebtorCode", Localizer.GetString(CommonStringId.AccountNo), FilterControlType.CustomDataView);
+      myDebtorFilter = new Filter("G", "DebtorCode", Localizer.GetString(CommonStringId.AccountNo), FilterControlType.Debtor);
       myTaxTypeFilter = new Filter("A", "TaxType", Localizer.GetString(CommonStringId.TaxType), FilterControlType.TaxTypeComboBox);
       // Both version numbers are set to 2; keep them equal when the saved criteria layout changes.
       myVersion = 2;

@@ -56,6 +56,10 @@ namespace CYDETOR.TelroNex.Report
         DateFormat = Date, DateTimeString = Date, LongDate = Date, LongDateFormat = Date, LongDatePattern = Date, ShortDate = Date,
         ShortDateFormat = Date, ShortDateTime = DateTime, Percentage = Percent,
         // Part 006's local amounts.
-        LocalFormattedAmount = Currency
+        LocalFormattedAmount = Currency,
+        // The names part 021's (GL) reports read, likewise.
+        CurrencyAmount = Currency, MoneyAmount = Currency, MONEY = Currency, DecimalAmount = Currency, DocumentDecimal = Currency,
+        DecimalPlace = Currency, TrimDecimal = Currency, GeneralDate = Date, GlobalDate = Date, DATE = Date,
+        LocalRate = CurrencyRate, Number_9v5 = CurrencyRate
     }
 }

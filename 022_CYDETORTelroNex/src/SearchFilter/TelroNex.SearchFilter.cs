@@ -44,7 +44,14 @@ namespace CYDETOR.TelroNex.SearchFilter
 		SingleItemCode = Item, SingleItemType = ItemType, SingleLocation = Location, SearchPanelItemCode = Item,
 		// The pocket PC sync profile's account, agent, area, item, item group and location filters.
 		PocketSendDebtor = Text + 1, PocketSendCreditor, PocketSendSalesAgent, PocketSendPurchaseAgent, PocketSendArea,
-		PocketSendItemStock, PocketSendItemGroupStock, PocketSendLocation
+		PocketSendItemStock, PocketSendItemGroupStock, PocketSendLocation,
+		// The GL (021) criteria's names: account, project, department, user, tax type, currency and
+		// journal entry lookups, and the text box.
+		Account = ctAccountCombo, AccountNo = ctAccountCombo, GLAccount = ctAccountCombo, _Account = ctAccountCombo,
+		ProjectNo = Project, _Project = Project, ProjectSelectControl = Project,
+		DepartmentNo = Department, _Department = Department, DepartmentSelectControl = Department,
+		DateRange = Date, UserID = User, _JournalEntry = JournalEntry, _TaxType = TaxType, TaxTypeComboBox = TaxType,
+		DocumentCurrency = Currency, TextBox = Text
 	}
 	#endregion
 
@@ -85,7 +92,8 @@ namespace CYDETOR.TelroNex.SearchFilter
 		ByEnumeration = ByIndividual, Custom = ByIndividual, Detail = ByIndividual, MemberMultiRange = ByIndividual,
 		MultiRange = ByIndividual, String = ByIndividual, Text = ByIndividual, Char = ByIndividual,
 		MultipleControlField = ByIndividual, InMultipleValueControlField = ByIndividual,
-		TypeRange = ByRange, TypeIndividual = ByIndividual
+		TypeRange = ByRange, TypeIndividual = ByIndividual,
+		NONE = None, List2 = ByIndividual, ListItems = ByIndividual, MultipleValues = ByIndividual
 	}
 	#endregion
 
@@ -276,7 +284,9 @@ namespace CYDETOR.TelroNex.SearchFilter
 		Uncancelled = UnCancelled, NotIn = UnCancelled, NotCancelledOnly = UnCancelled, NoCancelledDocument = UnCancelled,
 		PrintUnCancelledOnly = UnCancelled, OnlyUncancelledDocument = UnCancelled, OnlyUnCancelled = UnCancelled,
 		OnlyNonCancelledDocument = UnCancelled, Not_Cancelled = UnCancelled, NotShowCancelledDocument = UnCancelled,
-		NotIncludeCancelledDocument = UnCancelled, IgnoreCancelled = UnCancelled
+		NotIncludeCancelledDocument = UnCancelled, IgnoreCancelled = UnCancelled,
+		// Other names the GL reports use for the same choices.
+		CancelledDocumentOnly = Cancelled, NotIncludeCancelled = UnCancelled, DoNotPrintCancelled = UnCancelled, ExcludeCancelledDocument = UnCancelled, UnCancelledDocumentOny = UnCancelled
 	}
 	#endregion
 

@@ -26,6 +26,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private const int FooterHeight = 20;
 
         private readonly GridOptionsView myOptionsView = new GridOptionsView();
+        private readonly GridOptionsNavigation myOptionsNavigation = new GridOptionsNavigation();
         private readonly GridViewAppearances myAppearance = new GridViewAppearances();
         private readonly GridOptionsPrint myOptionsPrint = new GridOptionsPrint();
         private readonly GridOptionsCustomization myOptionsCustomization = new GridOptionsCustomization();
@@ -64,6 +65,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event DragObjectDropEventHandler DragObjectDrop;
         public event EventHandler EndSorting;
         public event EventHandler StartSorting;
+        /// <summary>Raised when the view's layout changes; the stand-in keeps no layout, so never.</summary>
+        public event EventHandler Layout;
+        /// <summary>Raised when the view's grid control takes the focus.</summary>
+        public event EventHandler GotFocus;
+
+        internal void RaiseGotFocus()
+        {
+            if (GotFocus != null) GotFocus(this, EventArgs.Empty);
+        }
 
         protected override ColumnViewOptionsBehavior CreateOptionsBehavior()
         {
@@ -75,6 +85,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsPrint OptionsPrint { get { return myOptionsPrint; } }
         public GridOptionsCustomization OptionsCustomization { get { return myOptionsCustomization; } }
         public GridOptionsDetail OptionsDetail { get { return myOptionsDetail; } }
+        public GridOptionsNavigation OptionsNavigation { get { return myOptionsNavigation; } }
         public GridOptionsSelection OptionsSelection { get { return myOptionsSelection; } }
         public GridOptionsMenu OptionsMenu { get { return myOptionsMenu; } }
 
@@ -300,6 +311,16 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (object key in myDetailViews.Keys)
                 if (object.ReferenceEquals(((object[])key)[0], row)) return true;
             return false;
+        }
+
+        public void ExpandMasterRow(int rowHandle)
+        {
+            SetMasterRowExpanded(rowHandle, true);
+        }
+
+        public void CollapseMasterRow(int rowHandle)
+        {
+            SetMasterRowExpanded(rowHandle, false);
         }
 
         public void SetMasterRowExpanded(int rowHandle, bool expanded)
