@@ -78,7 +78,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
         /// </summary>
         public void GetCreditorAging(ArrayList creditorCode)
         {
-            this.GetCreditorAging(creditorCode, MultiCurrencyMethod.ConvertToLocalCurrency);
+            this.GetCreditorAging(creditorCode, MultiCurrencyMethod.LocalCurrencyByDocument);
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
         public void GetCreditorAging(ArrayList creditorCode, MultiCurrencyMethod currencyMethod)
         {
             Filter filter = new Filter("Creditor", "AccNo");
-            filter.Type = FilterType.IndividualString;
+            filter.Type = FilterType.ByIndividual;
             foreach (string str in creditorCode)
             {
                 // Codes already collected in an earlier call are skipped here, so the lookup table

@@ -6,7 +6,6 @@ using CYDETOR.TelroNex.ARAP.Creditor;
 using CYDETOR.TelroNex.ARAP.Debtor;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.Setting;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.RegistryID.PurchaseCreditControl;
 using Convert = CYDETOR.Data.Convert;

@@ -11,7 +11,6 @@ using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.Controller.MasterDataController;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Authentication;
 

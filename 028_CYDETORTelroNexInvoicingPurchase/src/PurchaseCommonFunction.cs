@@ -9,7 +9,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
     using CYDETOR.Data;
     using CYDETOR.TelroNex;
     using CYDETOR.TelroNex.Notification;
-    using CYDETOR.TelroNex.DataAging;
 	using CYDETOR.Localization;
     using CYDETOR.Misc;
     using CYDETOR.TelroNex.Invoicing;

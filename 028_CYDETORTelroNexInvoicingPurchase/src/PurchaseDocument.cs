@@ -4,34 +4,18 @@ using System.Text;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.GeneralMaint.AccountGroup;
-using CYDETOR.TelroNex.RegistryID.Authorization.Authority;
-using CYDETOR.TelroNex.RegistryID.Maintenance;
 using CYDETOR.TelroNex.RegistryID.PurchaseCreditControl;
-using CYDETOR.TelroNex.GeneralSetting;
-using CYDETOR.TelroNex.Invoicing.Purchase.PublicFunction;
 using CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup;
 using Convert = CYDETOR.Data.Convert;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.Transfer;
-using CYDETOR.TelroNex.Invoicing.Purchase.Helper.Transfer;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.RegistryID.Form;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Invoicing.Purchase.DocumentTransfer;
-using CYDETOR.TelroNex.CreditControlValidator;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.RegistryID.ToolbarMenu;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Printing.Setting;
-using CYDETOR.Parser;
 using CYDETOR.TelroNex.RegistryID.AutoPriceID;
 using CYDETOR.TelroNex.RegistryID.Misc;
-using CYDETOR.TelroNex.RegistryID.DocumentFormat.Purchase;
-using CYDETOR.TelroNex.RegistryID.AutoNumbering;
-using CYDETOR.TelroNex.Invoicing.Helper;
 
 
 

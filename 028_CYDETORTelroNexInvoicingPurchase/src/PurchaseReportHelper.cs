@@ -1107,7 +1107,7 @@ WHERE A.DocKey IN (SELECT * FROM LIST(@DocKeyList)) AND A.ItemCode=B.ItemCode AN
                         }
                         summaryRow["Qty"] = CYDETOR.Data.Convert.ToDecimal(summaryRow["Qty"]) + CYDETOR.Data.Convert.ToDecimal(row["Qty"]);
 
-                        string month = Utils.NumberToMonth(docDate.Month) + " " + docDate.Year.ToString();
+                        string month = CYDETOR.Misc.Utils.NumberToMonth(docDate.Month) + " " + docDate.Year.ToString();
                         summaryRow = mySummaryTableMonth.Rows.Find(month);
                         if (summaryRow == null)
                         {
@@ -1238,7 +1238,7 @@ WHERE A.DocKey IN (SELECT * FROM LIST(@DocKeyList)) AND A.ItemCode=B.ItemCode AN
                 }
 
                 drs = null;
-                string month = Utils.NumberToMonth(docDate.Month) + " " + docDate.Year.ToString();
+                string month = CYDETOR.Misc.Utils.NumberToMonth(docDate.Month) + " " + docDate.Year.ToString();
                 drs = mySummaryTableMonth.Select("Month = '" + month + "'");
                 if (drs.Length > 0)
                 {

@@ -8,7 +8,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.Localization;
 using DbConvert = CYDETOR.Data.Convert;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.Data.DataResolver;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase
 {

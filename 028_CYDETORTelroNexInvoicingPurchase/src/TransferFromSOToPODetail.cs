@@ -8,7 +8,6 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.Data.DataResolver;
 using DbConvert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase

@@ -7,7 +7,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
     using System.Data;
     using CYDETOR.Data;
     using CYDETOR.TelroNex;
-    using CYDETOR.TelroNex.CustomizedInvoicing;
     using CYDETOR.TelroNex.Invoicing;
     using CYDETOR.TelroNex.Invoicing.Purchase;
     using CYDETOR.TelroNex.Data;
@@ -15,11 +14,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
     using CYDETOR.TelroNex.Stock.ItemPackage;
     using CYDETOR.TelroNex.Document;
     using CYDETOR.Localization;
-    using CYDETOR.TelroNex.Document.GridColDesign;
     using CYDETOR.TelroNex.RegistryID;
     using CYDETOR.TelroNex.RegistryID.Misc;
     using CYDETOR.TelroNex.ContextException;
-    using CYDETOR.TelroNex.Utils;
 
     public class CancelPO : PurchaseDocument, IImportExport
     {

@@ -32,21 +32,21 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO {
         /// The first Filter argument is the table alias the filter is applied under. The report
         /// query must expose the XP alias for these columns.
         /// </summary>
-        protected Filter myDateFilter = new Filter("XP", "DocDate", Localizer.GetString(FilterString.DocumentDate), FilterControlType.DateRange);
-        protected Filter myDocumentNoFilter = new Filter("XP", "DocNo", Localizer.GetString(FilterString.DocumentNo), FilterControlType.Document);
+        protected Filter myDateFilter = new Filter("XP", "DocDate", Localizer.GetString(FilterString.DocumentDate), FilterControlType.Date);
+        protected Filter myDocumentNoFilter = new Filter("XP", "DocNo", Localizer.GetString(FilterString.DocumentNo), FilterControlType.CancelPO);
         protected Filter myCreditorFilter = new Filter("XP", "CreditorCode", Localizer.GetString(FilterString.CreditorCode), FilterControlType.Creditor);
         /// <summary>
         /// Creditor type is filtered under the D alias, not XP, so the query must also join a table
         /// under that alias.
         /// </summary>
         protected Filter myCreditorTypeFilter = new Filter("D", "CreditorType", Localizer.GetString(FilterString.CreditorType), FilterControlType.CreditorType);
-        protected Filter myAgentFilter = new Filter("XP", "PurchaseAgent", Localizer.GetString(FilterString.PurchaseAgent), FilterControlType.Agent);
+        protected Filter myAgentFilter = new Filter("XP", "PurchaseAgent", Localizer.GetString(FilterString.PurchaseAgent), FilterControlType.PurchaseAgent);
         protected Filter myCurrencyFilter = new Filter("XP", "CurrencyCode", Localizer.GetString(FilterString.CurrencyCode), FilterControlType.Currency);
         /// <summary>
         /// Area uses the D alias as well.
         /// </summary>
-        protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(FilterString.AreaCode), FilterControlType.CreditorArea);
-        protected Filter myPurchaseLocationFilter = new Filter("XP", "PurchaseLocation", Localizer.GetString(FilterString.PurchaseLocation), FilterControlType.PurchaseLocation);
+        protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(FilterString.AreaCode), FilterControlType.Area);
+        protected Filter myPurchaseLocationFilter = new Filter("XP", "PurchaseLocation", Localizer.GetString(FilterString.PurchaseLocation), FilterControlType.Location);
         /// <summary>
         /// By default, cancelled documents are included.
         /// </summary>
@@ -250,7 +250,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO {
         /// query must provide both aliases.
         /// </summary>
         protected Filter myItemCode = new Filter("XPDTL", "ItemCode", Localizer.GetString(FilterString.ItemCode), FilterControlType.Item);
-        protected Filter myDeliveryDateFilter = new Filter("XPDTL", "DeliveryDate", Localizer.GetString(FilterString.DeliveryDate), FilterControlType.DateRange);
+        protected Filter myDeliveryDateFilter = new Filter("XPDTL", "DeliveryDate", Localizer.GetString(FilterString.DeliveryDate), FilterControlType.Date);
         protected Filter myItemGroup = new Filter("I", "ItemGroup", Localizer.GetString(FilterString.ItemGroup), FilterControlType.ItemGroup);
         protected Filter myItemType = new Filter("I", "ItemType", Localizer.GetString(FilterString.ItemType), FilterControlType.ItemType);
         protected Filter myLocation = new Filter("XPDTL", "Location", Localizer.GetString(FilterString.Location), FilterControlType.Location);

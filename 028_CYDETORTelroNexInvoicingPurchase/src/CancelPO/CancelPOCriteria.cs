@@ -125,13 +125,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
         {
             // Empty table and column names mark this entry as a heading, not a filter.
             Add(new SearchDecorator("", "", Localizer.GetString(CancelPOStringId.Code_MasterSearchFields)));
-            Add(new Filter("XP", "DocNo", Localizer.GetString(CancelPOStringId.Code_CancelPONo), FilterControlType.crtInvDocNo));
-            Add(new Filter("XP", "DocDate", Localizer.GetString(CancelPOStringId.Code_CancelPODate), FilterControlType.crtDate));
-            Add(new Filter("XP", "CreditorCode", Localizer.GetString(CancelPOStringId.Code_CreditorCode), FilterControlType.crtDebCredCode));
+            Add(new Filter("XP", "DocNo", Localizer.GetString(CancelPOStringId.Code_CancelPONo), FilterControlType.CancelPO));
+            Add(new Filter("XP", "DocDate", Localizer.GetString(CancelPOStringId.Code_CancelPODate), FilterControlType.Date));
+            Add(new Filter("XP", "CreditorCode", Localizer.GetString(CancelPOStringId.Code_CreditorCode), FilterControlType.Creditor));
             // Filters on DisplayTerm, the shown term text, using the credit term picker.
-            Add(new Filter("XP", "DisplayTerm", Localizer.GetString(CancelPOStringId.Code_CreditTerm), FilterControlType.crtCreditTerm));
+            Add(new Filter("XP", "DisplayTerm", Localizer.GetString(CancelPOStringId.Code_CreditTerm), FilterControlType.DisplayTerm));
             // The purchase agent filter reuses the sales agent picker control.
-            Add(new Filter("XP", "PurchaseAgent", Localizer.GetString(CancelPOStringId.Code_PurchaseAgent), FilterControlType.crtSalesAgent));
+            Add(new Filter("XP", "PurchaseAgent", Localizer.GetString(CancelPOStringId.Code_PurchaseAgent), FilterControlType.PurchaseAgent));
             Add(new TextSearch("XP", "CreditorName", Localizer.GetString(CancelPOStringId.Code_CreditorName)));
             Add(new TextSearch("XP", "Phone1", Localizer.GetString(CancelPOStringId.Code_Phone)));
             Add(new TextSearch("XP", "Fax1", Localizer.GetString(CancelPOStringId.Code_Fax)));
@@ -163,10 +163,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
             Add(new TextSearch("XP", "Remark4", Localizer.GetString(CancelPOStringId.Code_Remark4)));
             Add(new TextSearch("XP", "RefDocNo", Localizer.GetString(CancelPOStringId.Code_RefDocNo)));
             Add(new TextSearch("XP", "PurchaseLocation", Localizer.GetString(CancelPOStringId.Code_PurchaseLocation)));
-            Add(new Filter("XP", "CreatedUserID", Localizer.GetString(CancelPOStringId.Code_CreatedUser), FilterControlType.crtUser));
-            Add(new Filter("XP", "LastModifiedUserID", Localizer.GetString(CancelPOStringId.Code_LastModifiedUser), FilterControlType.crtUser));
-            Add(new Filter("XP", "CreatedTimeStamp", Localizer.GetString(CancelPOStringId.Code_CreatedTimestamp), FilterControlType.crtDateTime));
-            Add(new Filter("XP", "LastModified", Localizer.GetString(CancelPOStringId.Code_LastModifiedTime), FilterControlType.crtDateTime));
+            Add(new Filter("XP", "CreatedUserID", Localizer.GetString(CancelPOStringId.Code_CreatedUser), FilterControlType.User));
+            Add(new Filter("XP", "LastModifiedUserID", Localizer.GetString(CancelPOStringId.Code_LastModifiedUser), FilterControlType.User));
+            Add(new Filter("XP", "CreatedTimeStamp", Localizer.GetString(CancelPOStringId.Code_CreatedTimestamp), FilterControlType.DateTime));
+            Add(new Filter("XP", "LastModified", Localizer.GetString(CancelPOStringId.Code_LastModifiedTime), FilterControlType.DateTime));
             Add(new BooleanSearch("XP", "Cancelled", Localizer.GetString(CancelPOStringId.Code_CancelledDocument)));
             // The label for this entry comes from CancelPOColumnStringId, not CancelPOStringId.
             Add(new BooleanSearch("XP", "CalcDiscountOnUnitPrice", Localizer.GetString(CancelPOColumnStringId.CalcDiscountOnUnitPrice)));
@@ -178,12 +178,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
             // Everything after this heading filters on detail lines under alias "B", so one match
             // on any line selects the whole document.
             Add(new SearchDecorator("", "", Localizer.GetString(CancelPOStringId.Code_DetailSearchFields)));
-            Add(new Filter("B", "ItemCode", Localizer.GetString(CancelPOStringId.Code_ItemCode), FilterControlType.crtItemCode));
+            Add(new Filter("B", "ItemCode", Localizer.GetString(CancelPOStringId.Code_ItemCode), FilterControlType.Item));
             Add(new TextSearch("B", "Description", Localizer.GetString(CancelPOStringId.Code_ItemDescription)));
             Add(new MemoSearch("B", "FurtherDescription", Localizer.GetString(CancelPOStringId.Code_ItemFurtherDescription)));
-            Add(new Filter("B", "Location", Localizer.GetString(CancelPOStringId.Code_Location), FilterControlType.crtLocation));
-            Add(new Filter("B", "ProjNo", Localizer.GetString(CancelPOStringId.Code_Project), FilterControlType.crtProject));
-            Add(new Filter("B", "DeptNo", Localizer.GetString(CancelPOStringId.Code_Department), FilterControlType.crtDept));
+            Add(new Filter("B", "Location", Localizer.GetString(CancelPOStringId.Code_Location), FilterControlType.Location));
+            Add(new Filter("B", "ProjNo", Localizer.GetString(CancelPOStringId.Code_Project), FilterControlType.Project));
+            Add(new Filter("B", "DeptNo", Localizer.GetString(CancelPOStringId.Code_Department), FilterControlType.Department));
             Add(new TextSearch("B", "UOM", Localizer.GetString(CancelPOStringId.Code_UOM)));
             Add(new NumberSearch("B", "Qty", Localizer.GetString(CancelPOStringId.Code_Quantity)));
             Add(new NumberSearch("B", "UnitPrice", Localizer.GetString(CancelPOStringId.Code_UnitCost)));
@@ -191,7 +191,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
             Add(new TextSearch("B", "TaxType", Localizer.GetString(CancelPOStringId.Code_TaxType)));
             Add(new NumberSearch("B", "TaxRate", Localizer.GetString(CancelPOStringId.Code_TaxRate)));
             Add(new NumberSearch("B", "Tax", Localizer.GetString(CancelPOStringId.Code_Tax)));
-            Add(new Filter("B", "DeliveryDate", Localizer.GetString(CancelPOStringId.Code_DeliveryDate), FilterControlType.crtDate));
+            Add(new Filter("B", "DeliveryDate", Localizer.GetString(CancelPOStringId.Code_DeliveryDate), FilterControlType.Date));
             // EstimatedDeliveryDate is searched as text, while DeliveryDate above uses a date
             // picker.
             Add(new TextSearch("B", "EstimatedDeliveryDate", Localizer.GetString(CancelPOStringId.Code_EstimatedDeliveryDate)));

@@ -5,7 +5,6 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using System.Windows.Forms;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.PreventEditLockedTableUtil;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Utils;
 

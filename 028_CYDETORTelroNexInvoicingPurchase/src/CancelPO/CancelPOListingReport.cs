@@ -16,7 +16,6 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Invoicing.Sales.CreditNote;
 

@@ -10,29 +10,18 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.AccountingPeriod;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.DataGridView;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.SearchAndReplace;
-using CYDETOR.TelroNex.Controls.UserAuthenticationOption;
 using CYDETOR.Controls;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Utils;
 using CYDETOR.XtraUtils;
-using CYDETOR.Setting;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.InvoicingUserControls;
-using CYDETOR.TelroNex.Invoicing.InvoicingUserControls.HandlingFromTransferr;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.Invoicing.Purchase.InvoicingUserControls;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.XtraUtils.MouseWheel;
-using CYDETOR.TelroNex.XtraUtils.Localization;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using CYDETOR.TelroNex.Invoicing.Purchase.SelectPODocNo;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 {

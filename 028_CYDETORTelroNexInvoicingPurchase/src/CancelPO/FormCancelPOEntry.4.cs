@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Container;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -26,20 +25,10 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.GeneralMaint.Creditor;
-using CYDETOR.TelroNex.GeneralMaint.Item;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.Purchase.Purchase;
-using CYDETOR.TelroNex.Invoicing.Sales.CustomerAlert;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Invoicing.SpecialPriceBook;
-using CYDETOR.TelroNex.Invoicing.SpecialCustomPriceBook;
-using CYDETOR.Data.Cache;
-using CYDETOR.TelroNex.Invoicing.Event;
-using CYDETOR.Data.DataTable;
 using CYDETOR.TelroNex.SearchFilter;
 
-using ValidationError = CYDETOR.TelroNex.Invoicing.ValidationError;
 namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 {
 	public partial class FormCancelPOEntry : DevExpress.XtraEditors.XtraForm

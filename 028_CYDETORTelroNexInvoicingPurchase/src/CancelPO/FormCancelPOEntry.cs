@@ -7,17 +7,11 @@ using System.Windows.Forms;
 using CYDETOR;
 using CYDETOR.Application;
 using CYDETOR.Data;
-using CYDETOR.Formula;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.InvoiceTaking;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Invoicing.Credit;
-using CYDETOR.TelroNex.Utils;
-using CYDETOR.TelroNex.Invoicing.SalesOrder;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.TemporaryDocument;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.Controls;
@@ -29,12 +23,10 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.Utils.InputMessage;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.DragDrop;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.Invoicing.Invoice;
 
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO

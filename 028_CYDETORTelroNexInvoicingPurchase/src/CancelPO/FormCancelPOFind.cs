@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.FormUtils;
-using CYDETOR.TelroNex.PurchaseSearchFilter;
 using CYDETOR.TelroNex.Invoicing;
 
 using CYDETOR.Data;

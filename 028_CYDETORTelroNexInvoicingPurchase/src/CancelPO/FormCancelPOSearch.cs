@@ -12,7 +12,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.FormUtils;
-using CYDETOR.TelroNex.Invoicing.Inquiry;
 using CYDETOR.TelroNex.SearchFilter;
 
 #endregion

@@ -26,11 +26,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             // All header entries, including the header user-defined fields, are added after it and
             // before the detail decorator.
             Add(new SearchDecorator("", "", Localizer.GetString(CashPurchaseStringId.Code_MasterSearchFields)));
-            Add(new Filter("CP", "DocNo", Localizer.GetString(CashPurchaseStringId.Code_CashPurchaseNo), FilterControlType.DocKey));
-            Add(new Filter("CP", "DocDate", Localizer.GetString(CashPurchaseStringId.Code_CashPurchaseDate), FilterControlType.DateRange));
+            Add(new Filter("CP", "DocNo", Localizer.GetString(CashPurchaseStringId.Code_CashPurchaseNo), FilterControlType.CashPurchase));
+            Add(new Filter("CP", "DocDate", Localizer.GetString(CashPurchaseStringId.Code_CashPurchaseDate), FilterControlType.Date));
             Add(new Filter("CP", "CreditorCode", Localizer.GetString(CashPurchaseStringId.Code_CreditorCode), FilterControlType.Creditor));                        
-            Add(new Filter("CP", "DisplayTerm", Localizer.GetString(CashPurchaseStringId.Code_CreditTerm), FilterControlType.CreditTerm));
-            Add(new Filter("CP", "PurchaseAgent", Localizer.GetString(CashPurchaseStringId.Code_PurchaseAgent), FilterControlType.Agent));
+            Add(new Filter("CP", "DisplayTerm", Localizer.GetString(CashPurchaseStringId.Code_CreditTerm), FilterControlType.DisplayTerm));
+            Add(new Filter("CP", "PurchaseAgent", Localizer.GetString(CashPurchaseStringId.Code_PurchaseAgent), FilterControlType.PurchaseAgent));
             Add(new Filter("CP", "ShipVia", Localizer.GetString(CashPurchaseStringId.Code_ShipVia), FilterControlType.ShippingMethod));
             Add(new TextSearch("CP", "ShipInfo", Localizer.GetString(CashPurchaseStringId.Code_ShippingInfo)));
             Add(new TextSearch("CP", "SupplierInvoiceNo", Localizer.GetString(CashPurchaseStringId.Code_SupplierInvoiceNo)));
@@ -62,10 +62,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             Add(new TextSearch("CP", "Remark4", Localizer.GetString(CashPurchaseStringId.Code_Remark4)));
             Add(new TextSearch("CP", "RefDocNo", Localizer.GetString(CashPurchaseStringId.Code_RefDocNo)));
             Add(new TextSearch("CP", "PurchaseLocation", Localizer.GetString(CashPurchaseStringId.Code_PurchaseLocation)));
-            Add(new Filter("CP", "CreatedUserID", Localizer.GetString(CashPurchaseStringId.Code_CreatedUser), FilterControlType.UserID));
-            Add(new Filter("CP", "LastModifiedUserID", Localizer.GetString(CashPurchaseStringId.Code_LastModifiedUser), FilterControlType.UserID));            
-            Add(new Filter("CP", "CreatedTimeStamp", Localizer.GetString(CashPurchaseStringId.Code_CreatedTimestamp), FilterControlType.DateTimeRange));
-            Add(new Filter("CP", "LastModified", Localizer.GetString(CashPurchaseStringId.Code_LastModifiedTime), FilterControlType.DateTimeRange));
+            Add(new Filter("CP", "CreatedUserID", Localizer.GetString(CashPurchaseStringId.Code_CreatedUser), FilterControlType.User));
+            Add(new Filter("CP", "LastModifiedUserID", Localizer.GetString(CashPurchaseStringId.Code_LastModifiedUser), FilterControlType.User));            
+            Add(new Filter("CP", "CreatedTimeStamp", Localizer.GetString(CashPurchaseStringId.Code_CreatedTimestamp), FilterControlType.DateTime));
+            Add(new Filter("CP", "LastModified", Localizer.GetString(CashPurchaseStringId.Code_LastModifiedTime), FilterControlType.DateTime));
             Add(new BooleanSearch("CP", "Cancelled", Localizer.GetString(CashPurchaseStringId.Code_CancelledDocument)));
             Add(new BooleanSearch("CP", "Transferable", Localizer.GetString(CashPurchaseStringId.Code_TransferableDocument)));
             // This label comes from CashPurchaseColumnStringId, while every other label in this
@@ -78,7 +78,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             new UDFUtil(dbSetting).AddUDFIntoAdvancedSearch(this, "CP", "CP");
 
             Add(new SearchDecorator("", "", Localizer.GetString(CashPurchaseStringId.Code_DetailSearchFields)));
-            Add(new Filter("B", "ItemCode", Localizer.GetString(CashPurchaseStringId.Code_ItemCode), FilterControlType.ItemCode));
+            Add(new Filter("B", "ItemCode", Localizer.GetString(CashPurchaseStringId.Code_ItemCode), FilterControlType.Item));
             Add(new TextSearch("B", "Description", Localizer.GetString(CashPurchaseStringId.Code_ItemDescription)));
             Add(new MemoSearch("B", "FurtherDescription", Localizer.GetString(CashPurchaseStringId.Code_ItemFurtherDescription)));
             Add(new Filter("B", "Location", Localizer.GetString(CashPurchaseStringId.Code_Location), FilterControlType.Location));
@@ -94,8 +94,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             // the section heading tell the two apart.
             Add(new NumberSearch("B", "Tax", Localizer.GetString(CashPurchaseStringId.Code_Tax)));
             Add(new TextSearch("B", "OurPONo", Localizer.GetString(CashPurchaseStringId.Code_OurPONo)));
-            Add(new Filter("B", "OurPODate", Localizer.GetString(CashPurchaseStringId.Code_OurPODate), FilterControlType.DateRange));
-            Add(new Filter("B", "DeliveryDate", Localizer.GetString(CashPurchaseStringId.Code_DeliveryDate), FilterControlType.DateRange));
+            Add(new Filter("B", "OurPODate", Localizer.GetString(CashPurchaseStringId.Code_OurPODate), FilterControlType.Date));
+            Add(new Filter("B", "DeliveryDate", Localizer.GetString(CashPurchaseStringId.Code_DeliveryDate), FilterControlType.Date));
             Add(new TextSearch("B", "EstimatedDeliveryDate", Localizer.GetString(CashPurchaseStringId.Code_EstimatedDeliveryDate)));
             Add(new TextSearch("B", "BatchNo", Localizer.GetString(CashPurchaseStringId.Code_BatchNo)));
             Add(new BooleanSearch("B", "ForConsignment", Localizer.GetString(CashPurchaseStringId.Code_ForConsignment)));

@@ -8,13 +8,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
     using CYDETOR.TelroNex.Invoicing.Purchase;
     using CYDETOR.TelroNex.RegistryID.Performance;
     using CYDETOR.TelroNex.Report;
-    using CYDETOR.TelroNex.Report.ReportingFilter;
     using CYDETOR.TelroNex.SearchFilter;
     using CYDETOR.TelroNex.Settings;
     using CYDETOR.Data;
     using CYDETOR.Localization;
     using CYDETOR.Misc;
-    using CYDETOR.SmartSQL;
     using DevExpress.XtraEditors;
     using System;
     using System.Collections;

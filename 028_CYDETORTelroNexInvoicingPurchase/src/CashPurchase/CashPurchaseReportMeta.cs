@@ -11,11 +11,8 @@ using System.Xml.Serialization;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.XtraReport;
-using CYDETOR.TelroNex.CommonReport;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase;
@@ -40,15 +37,15 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
 		/// Every filter starts out unset. An unset filter yields empty readable text, and the
 		/// summary then leaves it out.
 		/// </summary>
-		protected Filter myDateFilter = new Filter("CP", "DocDate", Localizer.GetString(FilterString.DocumentDate), FilterControlType.DateTimeRange);
-		protected Filter myDocumentNoFilter = new Filter("CP", "DocNo", Localizer.GetString(FilterString.DocumentNo), FilterControlType.Document);
+		protected Filter myDateFilter = new Filter("CP", "DocDate", Localizer.GetString(FilterString.DocumentDate), FilterControlType.Date);
+		protected Filter myDocumentNoFilter = new Filter("CP", "DocNo", Localizer.GetString(FilterString.DocumentNo), FilterControlType.CashPurchase);
 		protected Filter myCreditorFilter = new Filter("CP", "CreditorCode", Localizer.GetString(FilterString.CreditorCode), FilterControlType.Creditor);
 		/// <summary>
 		/// CreditorType and AreaCode are qualified with "D" rather than "CP". These two filters
 		/// therefore rely on the report query exposing a source under that alias alongside "CP".
 		/// </summary>
-		protected Filter myCreditorTypeFilter = new Filter("D", "CreditorType", Localizer.GetString(FilterString.CreditorType), FilterControlType.ARAPType);
-		protected Filter myAgentFilter = new Filter("CP", "PurchaseAgent", Localizer.GetString(FilterString.PurchaseAgent), FilterControlType.Agent);
+		protected Filter myCreditorTypeFilter = new Filter("D", "CreditorType", Localizer.GetString(FilterString.CreditorType), FilterControlType.CreditorType);
+		protected Filter myAgentFilter = new Filter("CP", "PurchaseAgent", Localizer.GetString(FilterString.PurchaseAgent), FilterControlType.PurchaseAgent);
 		protected Filter myCurrencyFilter = new Filter("CP", "CurrencyCode", Localizer.GetString(FilterString.CurrencyCode), FilterControlType.Currency);
 		protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(FilterString.AreaCode), FilterControlType.Area);
 		protected Filter myPurchaseLocationFilter = new Filter("CP", "PurchaseLocation", Localizer.GetString(FilterString.PurchaseLocation), FilterControlType.Location);
@@ -216,9 +213,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
         /// sources for these filters to resolve.
         /// </summary>
         protected Filter myItemCode = new Filter("CPDTL", "ItemCode", Localizer.GetString(FilterString.ItemCode), FilterControlType.Item);
-        protected Filter myDeliveryDateFilter = new Filter("CPDTL", "DeliveryDate", Localizer.GetString(FilterString.DeliveryDate), FilterControlType.DateTimeRange);
+        protected Filter myDeliveryDateFilter = new Filter("CPDTL", "DeliveryDate", Localizer.GetString(FilterString.DeliveryDate), FilterControlType.Date);
         protected Filter myItemGroup = new Filter("I", "ItemGroup", Localizer.GetString(FilterString.ItemGroup), FilterControlType.ItemGroup);
-        protected Filter myItemType = new Filter("I", "ItemType", Localizer.GetString(FilterString.ItemType), FilterControlType.SearchText);
+        protected Filter myItemType = new Filter("I", "ItemType", Localizer.GetString(FilterString.ItemType), FilterControlType.ItemType);
         protected Filter myLocation = new Filter("CPDTL", "Location", Localizer.GetString(FilterString.Location), FilterControlType.Location);
         protected Filter myProjNo = new Filter("CPDTL", "ProjNo", Localizer.GetString(FilterString.ProjectNo), FilterControlType.Project);
         protected Filter myDeptNo = new Filter("CPDTL", "DeptNo", Localizer.GetString(FilterString.DepartmentNo), FilterControlType.Department);

@@ -1,28 +1,18 @@
 using System;
-using CYDETOR.AppFramework;
 using DevExpress.XtraEditors;
 using CYDETOR.Localization;
-using AppCtrl = CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase.Controller;
 using AppNS = CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase;
 using CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
 using CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.Controller;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.Printing;
-using CYDETOR.TelroNex.Invoicing.Purchase.Personalized;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.MultiLanguage;
 using System.Windows.Forms;
-using DMD = CYDETOR.TelroNex.Invoicing.InvoicingDataModule;
 using DevExpress.XtraBars;
-using CYDETOR.TelroNex.Invoicing.Purchase.HistoryPrice;
 using CYDETOR.Utils;
 using CYDETOR.Data;
 using Creditor_Ctrl = CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.Invoicing.Purchase.CashPayment;
-using PR_DMD = CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn.PurchaseReturnDataModule;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn;
 using CYDETOR.TelroNex.ARAP;
 

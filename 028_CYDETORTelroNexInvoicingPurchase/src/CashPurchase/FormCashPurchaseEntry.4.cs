@@ -2,29 +2,24 @@ using System;
 using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Controls.GLSearchControl;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.Controls;
-using CYDETOR.TelroNex.XtraGrid.CustomControls;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using System.Collections.Generic;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.SearchFilter.Filter;
 
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraEditors.Repository;
-using CYDETOR.UI;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
 {

@@ -15,7 +15,6 @@ using CYDETOR.Misc;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.Utils;
-using CYDETOR.UIUtils;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Settings;
@@ -23,8 +22,6 @@ using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.InvoicingUtils;
-using CYDETOR.TelroNex.Invoicing.UI;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.RegistryID;
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
@@ -22,30 +21,22 @@ using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using DevExpress.XtraPrinting.Control;
 using CYDETOR.TelroNex.Controls;
 using System.IO;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Scripting.Meta;
-using CYDETOR.TelroNex.Scripting.Forms;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Localization;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.BatchPrintDocument;
-using CYDETOR.TelroNex.Inquiry.ColumnCustomization;
-using CYDETOR.TelroNex.Invoicing.Inquiry.InquirySetting;
 
 
 
 using Convert = CYDETOR.Data.Convert;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.XtraControls;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.Invoicing.PurchasePoint;
-using CYDETOR.TelroNex.Controls.AccNoControl;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Controls;

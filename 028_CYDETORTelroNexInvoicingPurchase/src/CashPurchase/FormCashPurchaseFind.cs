@@ -13,11 +13,9 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.FormUtils;
-using CYDETOR.TelroNex.SearchFilter.Invoicing;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.SearchFilter.EntryForm;
 using CYDETOR.TelroNex.Data;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase

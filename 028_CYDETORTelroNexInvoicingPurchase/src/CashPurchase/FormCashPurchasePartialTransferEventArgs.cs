@@ -4,13 +4,9 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors;
-using CYDETOR.TelroNex.Controls.AccNoControl;
 using System.Data;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.Controls.ItemControl;
-using CYDETOR.TelroNex.Invoicing.PurchasePoint;
-using CYDETOR.TelroNex.Controls.AccNoColumnControl;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
 {

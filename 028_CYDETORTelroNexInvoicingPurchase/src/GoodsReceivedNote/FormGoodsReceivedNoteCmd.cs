@@ -16,7 +16,6 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Accounting;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Scripting;

@@ -9,45 +9,26 @@ using System.Text;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.UIUtils;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.Invoicing.Purchase.ItemDetails;
-using CYDETOR.TelroNex.DocNumberFormat;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.EventMap;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Customization;
-using CYDETOR.TelroNex.ToolBar;
 using CYDETOR.TelroNex;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.XmlConfig;
-using CYDETOR.TelroNex.Security;
 using CYDETOR.TelroNex.GeneralMaint;
-using CYDETOR.TelroNex.Controls.DateTimePickerControl;
-using CYDETOR.TelroNex.AppSetting;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.DocumentFooter;
-using CYDETOR.TelroNex.DocumentSetting;
-using CYDETOR.TelroNex.PhysicalDistribution;
-using CYDETOR.TelroNex.LocalInfo;
 
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Card;
-using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraEditors.Repository;
 
 
-using CYDETOR.TelroNex.Invoicing.SellingAndBuying.CommonFunction;
-using CYDETOR.TelroNex.CashDiscount;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.GRNApprovalService;
 using System.Linq;
 using CYDETOR.TelroNex.Stock;
 

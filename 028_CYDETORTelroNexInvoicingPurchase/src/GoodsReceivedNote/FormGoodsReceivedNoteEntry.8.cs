@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraBars;
 
 using CYDETOR.Application;
-using CYDETOR.Parser;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;

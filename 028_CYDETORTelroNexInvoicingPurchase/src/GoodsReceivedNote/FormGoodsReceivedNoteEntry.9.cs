@@ -17,13 +17,8 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.UI;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Purchase;
 using CYDETOR.TelroNex.RegistryID.Misc;
-using CYDETOR.TelroNex.RegistryID.RptSetting;
-using CYDETOR.TelroNex.RegistryID.Keyboard;
-using CYDETOR.TelroNex.RegistryID.Keyboard.PurchaseModule;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 {

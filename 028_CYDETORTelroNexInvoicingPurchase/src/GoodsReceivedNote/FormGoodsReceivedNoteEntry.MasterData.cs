@@ -1,17 +1,12 @@
 using System.Collections.Generic;
-using CYDETOR.TelroNex.Invoicing.Purchase.Base;
-using CYDETOR.TelroNex.Invoicing.Purchase.DataClasses;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.XtraUtils;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using CYDETOR.TelroNex.Controls.Grid;
-using CYDETOR.TelroNex.Invoicing.Purchase.Print;
 using CYDETOR.TelroNex.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
-using CYDETOR.Controls.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Utils;

@@ -1,23 +1,17 @@
 namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 {
     using CYDETOR.TelroNex;
-    using CYDETOR.TelroNex.APTransaction;
     using CYDETOR.TelroNex.Authentication;
     using CYDETOR.TelroNex.Common;
-    using CYDETOR.TelroNex.Component.ReportTools;
     using CYDETOR.TelroNex.DragDrop;
     using CYDETOR.TelroNex.GeneralMaint;
     using CYDETOR.TelroNex.Help;
     using CYDETOR.TelroNex.Inquiry.UserControls;
-    using CYDETOR.TelroNex.ItemTransaction;
     using CYDETOR.TelroNex.Scripting;
-    using CYDETOR.TelroNex.Serializer;
     using CYDETOR.TelroNex.Settings;
     using CYDETOR.TelroNex.Stock.Item;
-    using CYDETOR.TelroNex.UIPro;
     using CYDETOR.TelroNex.XtraUtils;
     using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-    using CYDETOR.TelroNex.XtraUtils.LookupEditUtil;
     using CYDETOR.Controls;
     using CYDETOR.Data;
     using CYDETOR.Localization;

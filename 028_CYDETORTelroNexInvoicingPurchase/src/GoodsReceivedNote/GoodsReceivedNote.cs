@@ -7,7 +7,6 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.Invoicing.Sales.SalesQuotation;
 using CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
 using CYDETOR.TelroNex.Invoicing.Sales.CreditNote;

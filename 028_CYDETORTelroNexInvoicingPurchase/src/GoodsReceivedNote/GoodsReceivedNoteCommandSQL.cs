@@ -16,7 +16,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.ScriptObject;
 using CYDETOR.TelroNex.ContextException;
 
 using CYDETOR.TelroNex.RegistryID;

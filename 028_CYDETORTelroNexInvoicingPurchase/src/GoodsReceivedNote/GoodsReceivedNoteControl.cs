@@ -2,30 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using CYDETOR.AppFramework;
 using DevExpress.XtraEditors;
 using CYDETOR.Localization;
-using AppCtrl = CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote.Controller;
-using AppDMD = CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote.GoodsReceivedNoteDataModule;
 using AppNS = CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote;
-using CYDETOR.TelroNex.Invoicing.Sales.CashSales;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
 using CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.DocumentNumbering;
-using CYDETOR.TelroNex.Model;
 using DevExpress.XtraBars;
-using CYDETOR.TelroNex.Reporting;
-using DevExpress.Data.Filtering;
-using CYDETOR.TelroNex.Invoicing.Purchase.Adjustment;
 using CYDETOR.Data;
 using ItemCode_Ctrl = CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
-using CYDETOR.TelroNex.Invoicing.Purchase.ItemChecklist;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 {

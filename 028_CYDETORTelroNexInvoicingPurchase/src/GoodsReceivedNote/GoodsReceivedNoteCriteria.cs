@@ -203,12 +203,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             Add(new SearchDecorator("", "", Localizer.GetString(GoodsReceivedNoteStringId.Code_MasterSearchFields)));
             // Header filters use the GR alias; the controls chosen here decide how each value is
             // entered, for example a date period for the document date.
-            Add(new Filter("GR", "DocNo", Localizer.GetString(GoodsReceivedNoteStringId.Code_GoodsReceivedNoteNo), FilterControlType.DocNoComboEdit));
-            Add(new Filter("GR", "DocDate", Localizer.GetString(GoodsReceivedNoteStringId.Code_GoodsReceivedNoteDate), FilterControlType.DatePeriod));
-            Add(new Filter("GR", "CreditorCode", Localizer.GetString(GoodsReceivedNoteStringId.Code_CreditorCode), FilterControlType.SearchTextBox));
-            Add(new Filter("GR", "DisplayTerm", Localizer.GetString(GoodsReceivedNoteStringId.Code_CreditTerm), FilterControlType.ComboEditPartialSupport));
-            Add(new Filter("GR", "PurchaseAgent", Localizer.GetString(GoodsReceivedNoteStringId.Code_PurchaseAgent), FilterControlType.ComboEditWithMatchingOption));
-            Add(new Filter("GR", "ShipVia", Localizer.GetString(GoodsReceivedNoteStringId.Code_ShipVia), FilterControlType.ShipViaTypeEditor));
+            Add(new Filter("GR", "DocNo", Localizer.GetString(GoodsReceivedNoteStringId.Code_GoodsReceivedNoteNo), FilterControlType.GoodsReceive));
+            Add(new Filter("GR", "DocDate", Localizer.GetString(GoodsReceivedNoteStringId.Code_GoodsReceivedNoteDate), FilterControlType.Date));
+            Add(new Filter("GR", "CreditorCode", Localizer.GetString(GoodsReceivedNoteStringId.Code_CreditorCode), FilterControlType.Creditor));
+            Add(new Filter("GR", "DisplayTerm", Localizer.GetString(GoodsReceivedNoteStringId.Code_CreditTerm), FilterControlType.DisplayTerm));
+            Add(new Filter("GR", "PurchaseAgent", Localizer.GetString(GoodsReceivedNoteStringId.Code_PurchaseAgent), FilterControlType.PurchaseAgent));
+            Add(new Filter("GR", "ShipVia", Localizer.GetString(GoodsReceivedNoteStringId.Code_ShipVia), FilterControlType.ShippingMethod));
             Add(new TextSearch("GR", "ShipInfo", Localizer.GetString(GoodsReceivedNoteStringId.Code_ShippingInfo)));
             Add(new TextSearch("GR", "SupplierDONo", Localizer.GetString(GoodsReceivedNoteStringId.Code_SupplierDONo)));
             Add(new TextSearch("GR", "CreditorName", Localizer.GetString(GoodsReceivedNoteStringId.Code_CreditorName)));
@@ -238,12 +238,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             Add(new TextSearch("GR", "Remark4", Localizer.GetString(GoodsReceivedNoteStringId.Code_Remark4)));
             Add(new TextSearch("GR", "RefDocNo", Localizer.GetString(GoodsReceivedNoteStringId.Code_RefDocNo)));
             Add(new TextSearch("GR", "PurchaseLocation", Localizer.GetString(GoodsReceivedNoteStringId.Code_PurchaseLocation)));
-            Add(new Filter("GR", "CreatedUserID", Localizer.GetString(GoodsReceivedNoteStringId.Code_CreatedUser), FilterControlType.ComboEdit));
-            Add(new Filter("GR", "LastModifiedUserID", Localizer.GetString(GoodsReceivedNoteStringId.Code_LastModifiedUser), FilterControlType.ComboEdit));
+            Add(new Filter("GR", "CreatedUserID", Localizer.GetString(GoodsReceivedNoteStringId.Code_CreatedUser), FilterControlType.User));
+            Add(new Filter("GR", "LastModifiedUserID", Localizer.GetString(GoodsReceivedNoteStringId.Code_LastModifiedUser), FilterControlType.User));
             // Created and last-modified times use a date-and-time period, unlike the date-only
             // period used for the document date.
-            Add(new Filter("GR", "CreatedTimeStamp", Localizer.GetString(GoodsReceivedNoteStringId.Code_CreatedTimestamp), FilterControlType.DateTimePeriod));
-            Add(new Filter("GR", "LastModified", Localizer.GetString(GoodsReceivedNoteStringId.Code_LastModifiedTime), FilterControlType.DateTimePeriod));
+            Add(new Filter("GR", "CreatedTimeStamp", Localizer.GetString(GoodsReceivedNoteStringId.Code_CreatedTimestamp), FilterControlType.DateTime));
+            Add(new Filter("GR", "LastModified", Localizer.GetString(GoodsReceivedNoteStringId.Code_LastModifiedTime), FilterControlType.DateTime));
             Add(new BooleanSearch("GR", "Cancelled", Localizer.GetString(GoodsReceivedNoteStringId.Code_CancelledDocument)));
             Add(new BooleanSearch("GR", "Transferable", Localizer.GetString(GoodsReceivedNoteStringId.Code_TransferableDocument)));
             Add(new BooleanSearch("GR", "CalcDiscountOnUnitPrice", Localizer.GetString(CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote.GoodsReceivedNoteColumnStringId.CalcDiscountOnUnitPrice)));
@@ -256,12 +256,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             Add(new SearchDecorator("", "", Localizer.GetString(GoodsReceivedNoteStringId.Code_DetailSearchFields)));
             // Line-item filters use the alias B, which must match the alias passed for custom
             // line-item fields at the end of the constructor.
-            Add(new Filter("B", "ItemCode", Localizer.GetString(GoodsReceivedNoteStringId.Code_ItemCode), FilterControlType.SearchTextBoxWithButtonAndLink));
+            Add(new Filter("B", "ItemCode", Localizer.GetString(GoodsReceivedNoteStringId.Code_ItemCode), FilterControlType.Item));
             Add(new TextSearch("B", "Description", Localizer.GetString(GoodsReceivedNoteStringId.Code_ItemDescription)));
             Add(new MemoSearch("B", "FurtherDescription", Localizer.GetString(GoodsReceivedNoteStringId.Code_ItemFurtherDescription)));
-            Add(new Filter("B", "Location", Localizer.GetString(GoodsReceivedNoteStringId.Code_Location), FilterControlType.SearchTextBoxWithButton));
-            Add(new Filter("B", "ProjNo", Localizer.GetString(GoodsReceivedNoteStringId.Code_Project), FilterControlType.SearchTextBoxWithButtonAndHideCodeOption));
-            Add(new Filter("B", "DeptNo", Localizer.GetString(GoodsReceivedNoteStringId.Code_Department), FilterControlType.ComboEditWithHideCodeOption));
+            Add(new Filter("B", "Location", Localizer.GetString(GoodsReceivedNoteStringId.Code_Location), FilterControlType.Location));
+            Add(new Filter("B", "ProjNo", Localizer.GetString(GoodsReceivedNoteStringId.Code_Project), FilterControlType.Project));
+            Add(new Filter("B", "DeptNo", Localizer.GetString(GoodsReceivedNoteStringId.Code_Department), FilterControlType.Department));
             Add(new TextSearch("B", "UOM", Localizer.GetString(GoodsReceivedNoteStringId.Code_UOM)));
             Add(new NumberSearch("B", "Qty", Localizer.GetString(GoodsReceivedNoteStringId.Code_Quantity)));
             Add(new NumberSearch("B", "UnitPrice", Localizer.GetString(GoodsReceivedNoteStringId.Code_UnitCost)));
@@ -272,8 +272,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             Add(new TextSearch("B", "OurPONo", Localizer.GetString(GoodsReceivedNoteStringId.Code_OurPONo)));
             // Purchase order and delivery dates are filtered as date periods, while the estimated
             // delivery date is a plain text search.
-            Add(new Filter("B", "OurPODate", Localizer.GetString(GoodsReceivedNoteStringId.Code_OurPODate), FilterControlType.DatePeriod));
-            Add(new Filter("B", "DeliveryDate", Localizer.GetString(GoodsReceivedNoteStringId.Code_DeliveryDate), FilterControlType.DatePeriod));
+            Add(new Filter("B", "OurPODate", Localizer.GetString(GoodsReceivedNoteStringId.Code_OurPODate), FilterControlType.Date));
+            Add(new Filter("B", "DeliveryDate", Localizer.GetString(GoodsReceivedNoteStringId.Code_DeliveryDate), FilterControlType.Date));
             Add(new TextSearch("B", "EstimatedDeliveryDate", Localizer.GetString(GoodsReceivedNoteStringId.Code_EstimatedDeliveryDate)));
             Add(new TextSearch("B", "BatchNo", Localizer.GetString(GoodsReceivedNoteStringId.Code_BatchNo)));
 

@@ -1,11 +1,9 @@
 #region Using
-using CYDETOR.TelroNex.Invoicing.Reporting;
 using CYDETOR.Data;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;
-using CYDETOR.Excel;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
 using System.Data.SqlClient;

@@ -11,8 +11,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Invoicing.InventoryMaster;
-using CYDETOR.TelroNex.Invoicing.Purchase.Creditor;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Data;

@@ -5,9 +5,7 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
 using System.Data;
-using CYDETOR.TelroNex.DocNo;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.DocSecurity;
 using CYDETOR.TelroNex.Report;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
@@ -22,18 +20,18 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
     {
         #region Filter Definition
         protected Filter myDateFilter = new Filter("GR", "DocDate", Localizer.GetString(FilterString.DocumentDate), FilterControlType.Date);
-        protected Filter myDocumentNoFilter = new Filter("GR", "DocNo", Localizer.GetString(FilterString.DocumentNo), FilterControlType.SelectDocument);
-        protected Filter myCreditorFilter = new Filter("GR", "CreditorCode", Localizer.GetString(FilterString.CreditorCode), FilterControlType.SelectCreditor);
+        protected Filter myDocumentNoFilter = new Filter("GR", "DocNo", Localizer.GetString(FilterString.DocumentNo), FilterControlType.GoodsReceive);
+        protected Filter myCreditorFilter = new Filter("GR", "CreditorCode", Localizer.GetString(FilterString.CreditorCode), FilterControlType.Creditor);
         /// <summary>
         /// The first Filter argument is the table alias the query uses for the column. "GR" is the
         /// note header, while creditor type and area come from the "D" alias, so the query behind
         /// this report must join that alias.
         /// </summary>
-        protected Filter myCreditorTypeFilter = new Filter("D", "CreditorType", Localizer.GetString(FilterString.CreditorType), FilterControlType.SelectType);
-        protected Filter myAgentFilter = new Filter("GR", "PurchaseAgent", Localizer.GetString(FilterString.PurchaseAgent), FilterControlType.SelectAgent);
-        protected Filter myCurrencyFilter = new Filter("GR", "CurrencyCode", Localizer.GetString(FilterString.CurrencyCode), FilterControlType.SelectCurrency);
-        protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(FilterString.AreaCode), FilterControlType.SelectArea);
-        protected Filter myPurchaseLocationFilter = new Filter("GR", "PurchaseLocation", Localizer.GetString(FilterString.PurchaseLocation), FilterControlType.SelectLocation);
+        protected Filter myCreditorTypeFilter = new Filter("D", "CreditorType", Localizer.GetString(FilterString.CreditorType), FilterControlType.CreditorType);
+        protected Filter myAgentFilter = new Filter("GR", "PurchaseAgent", Localizer.GetString(FilterString.PurchaseAgent), FilterControlType.PurchaseAgent);
+        protected Filter myCurrencyFilter = new Filter("GR", "CurrencyCode", Localizer.GetString(FilterString.CurrencyCode), FilterControlType.Currency);
+        protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(FilterString.AreaCode), FilterControlType.Area);
+        protected Filter myPurchaseLocationFilter = new Filter("GR", "PurchaseLocation", Localizer.GetString(FilterString.PurchaseLocation), FilterControlType.Location);
         /// <summary>
         /// Cancelled documents are included by default, and the summary always states this choice.
         /// </summary>
@@ -361,13 +359,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
         /// Detail filters use the "GRDTL" alias for line columns and "I" for item group and type,
         /// so the detail query must expose both aliases under these names.
         /// </summary>
-        protected Filter myItemCode = new Filter("GRDTL", "ItemCode", Localizer.GetString(FilterString.ItemCode), FilterControlType.SelectItem);
+        protected Filter myItemCode = new Filter("GRDTL", "ItemCode", Localizer.GetString(FilterString.ItemCode), FilterControlType.Item);
         protected Filter myDeliveryDateFilter = new Filter("GRDTL", "DeliveryDate", Localizer.GetString(FilterString.DeliveryDate), FilterControlType.Date);
-        protected Filter myItemGroup = new Filter("I", "ItemGroup", Localizer.GetString(FilterString.ItemGroup), FilterControlType.SelectItemGroup);
-        protected Filter myItemType = new Filter("I", "ItemType", Localizer.GetString(FilterString.ItemType), FilterControlType.SelectItemType);
-        protected Filter myLocation = new Filter("GRDTL", "Location", Localizer.GetString(FilterString.Location), FilterControlType.SelectLocation);
-        protected Filter myProjNo = new Filter("GRDTL", "ProjNo", Localizer.GetString(FilterString.ProjectNo), FilterControlType.SelectProject);
-        protected Filter myDeptNo = new Filter("GRDTL", "DeptNo", Localizer.GetString(FilterString.DepartmentNo), FilterControlType.SelectDepartment);
+        protected Filter myItemGroup = new Filter("I", "ItemGroup", Localizer.GetString(FilterString.ItemGroup), FilterControlType.ItemGroup);
+        protected Filter myItemType = new Filter("I", "ItemType", Localizer.GetString(FilterString.ItemType), FilterControlType.ItemType);
+        protected Filter myLocation = new Filter("GRDTL", "Location", Localizer.GetString(FilterString.Location), FilterControlType.Location);
+        protected Filter myProjNo = new Filter("GRDTL", "ProjNo", Localizer.GetString(FilterString.ProjectNo), FilterControlType.Project);
+        protected Filter myDeptNo = new Filter("GRDTL", "DeptNo", Localizer.GetString(FilterString.DepartmentNo), FilterControlType.Department);
 
 
         public Filter ItemCodeFilter
@@ -578,26 +576,26 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 
         #region Filter Definition
         protected Filter myDateFilter = new Filter("GR", "DocDate", Localizer.GetString(FilterString.DocumentDate), FilterControlType.Date);
-        protected Filter myDocumentNoFilter = new Filter("GR", "DocNo", Localizer.GetString(FilterString.DocumentNo), FilterControlType.SelectDocument);
-        protected Filter myCreditorFilter = new Filter("GR", "CreditorCode", Localizer.GetString(FilterString.CreditorCode), FilterControlType.SelectCreditor);
-        protected Filter myCreditorTypeFilter = new Filter("D", "CreditorType", Localizer.GetString(FilterString.CreditorType), FilterControlType.SelectType);
-        protected Filter myAgentFilter = new Filter("GR", "PurchaseAgent", Localizer.GetString(FilterString.PurchaseAgent), FilterControlType.SelectAgent);
-        protected Filter myCurrencyFilter = new Filter("GR", "CurrencyCode", Localizer.GetString(FilterString.CurrencyCode), FilterControlType.SelectCurrency);
-        protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(FilterString.AreaCode), FilterControlType.SelectArea);
-        protected Filter myPurchaseLocationFilter = new Filter("GR", "PurchaseLocation", Localizer.GetString(FilterString.PurchaseLocation), FilterControlType.SelectLocation);
+        protected Filter myDocumentNoFilter = new Filter("GR", "DocNo", Localizer.GetString(FilterString.DocumentNo), FilterControlType.GoodsReceive);
+        protected Filter myCreditorFilter = new Filter("GR", "CreditorCode", Localizer.GetString(FilterString.CreditorCode), FilterControlType.Creditor);
+        protected Filter myCreditorTypeFilter = new Filter("D", "CreditorType", Localizer.GetString(FilterString.CreditorType), FilterControlType.CreditorType);
+        protected Filter myAgentFilter = new Filter("GR", "PurchaseAgent", Localizer.GetString(FilterString.PurchaseAgent), FilterControlType.PurchaseAgent);
+        protected Filter myCurrencyFilter = new Filter("GR", "CurrencyCode", Localizer.GetString(FilterString.CurrencyCode), FilterControlType.Currency);
+        protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(FilterString.AreaCode), FilterControlType.Area);
+        protected Filter myPurchaseLocationFilter = new Filter("GR", "PurchaseLocation", Localizer.GetString(FilterString.PurchaseLocation), FilterControlType.Location);
 
         /// <summary>
         /// The outstanding criteria do not derive from the common class, so they repeat the header
         /// and detail filter definitions. A change to one filter's alias or column has to be made
         /// in both places.
         /// </summary>
-        protected Filter myItemCode = new Filter("GRDTL", "ItemCode", Localizer.GetString(FilterString.ItemCode), FilterControlType.SelectItem);
+        protected Filter myItemCode = new Filter("GRDTL", "ItemCode", Localizer.GetString(FilterString.ItemCode), FilterControlType.Item);
         protected Filter myDeliveryDateFilter = new Filter("GRDTL", "DeliveryDate", Localizer.GetString(FilterString.DeliveryDate), FilterControlType.Date);
-        protected Filter myItemGroup = new Filter("I", "ItemGroup", Localizer.GetString(FilterString.ItemGroup), FilterControlType.SelectItemGroup);
-        protected Filter myItemType = new Filter("I", "ItemType", Localizer.GetString(FilterString.ItemType), FilterControlType.SelectItemType);
-        protected Filter myLocation = new Filter("GRDTL", "Location", Localizer.GetString(FilterString.Location), FilterControlType.SelectLocation);
-        protected Filter myProjNo = new Filter("GRDTL", "ProjNo", Localizer.GetString(FilterString.ProjectNo), FilterControlType.SelectProject);
-        protected Filter myDeptNo = new Filter("GRDTL", "DeptNo", Localizer.GetString(FilterString.DepartmentNo), FilterControlType.SelectDepartment);
+        protected Filter myItemGroup = new Filter("I", "ItemGroup", Localizer.GetString(FilterString.ItemGroup), FilterControlType.ItemGroup);
+        protected Filter myItemType = new Filter("I", "ItemType", Localizer.GetString(FilterString.ItemType), FilterControlType.ItemType);
+        protected Filter myLocation = new Filter("GRDTL", "Location", Localizer.GetString(FilterString.Location), FilterControlType.Location);
+        protected Filter myProjNo = new Filter("GRDTL", "ProjNo", Localizer.GetString(FilterString.ProjectNo), FilterControlType.Project);
+        protected Filter myDeptNo = new Filter("GRDTL", "DeptNo", Localizer.GetString(FilterString.DepartmentNo), FilterControlType.Department);
 
         #endregion
 

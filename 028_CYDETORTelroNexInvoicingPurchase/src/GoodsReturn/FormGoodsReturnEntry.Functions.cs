@@ -12,22 +12,9 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.GeneralMaint.Top.ExchangeRate;
-using CYDETOR.TelroNex.Invoicing.Controls;
-using CYDETOR.TelroNex.Stock.StockItem;
-using CYDETOR.TelroNex.Stock.StockValue;
-using CYDETOR.TelroNex.Invoicing.Sales.Filter;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.Invoicing.ItemDeliveryPlan;
-using CYDETOR.TelroNex.Invoicing.ItemReceivePlan;
-using CYDETOR.TelroNex.Invoicing.SST;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
-using CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceived;
-using CYDETOR.TelroNex.Invoicing.Sales.PrintOut.SalesOrderAux;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder.Report;
-using CYDETOR.TelroNex.UOM;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn.Filter;
 
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Popup;
@@ -36,23 +23,14 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder.Adjustment;
-using CYDETOR.TelroNex.Invoicing.Sales.StockTransfer;
-using CYDETOR.TelroNex.Projects;
-using CYDETOR.TelroNex.Common.Footer;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn;
 using CYDETOR.TelroNex.WinForms;
-using CYDETOR.TelroNex.XtraReports.DevExpress;
 using DevExpress.XtraReports.UI;
-using CYDETOR.TelroNex.XtraUtils.Barcode;
 using CYDETOR.Localization;
 
-using ExchangeRateException = CYDETOR.TelroNex.Maintenance.Top.ExchangeRate.Exceptions;
 using Maintenance = CYDETOR.TelroNex.Maintenance;
-using MaintenanceException = CYDETOR.TelroNex.Maintenance.Exceptions;
 using CYDETOR.TelroNex.SerialNumber2;
-using CYDETOR.TelroNex.Invoicing.Purchase.Utils;
 
 #endregion
 

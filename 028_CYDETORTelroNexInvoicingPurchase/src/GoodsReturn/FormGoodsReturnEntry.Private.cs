@@ -12,7 +12,6 @@ using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.TelroNex.Inquiry;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraTab;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.XtraUtils;
@@ -27,11 +26,8 @@ using System.Text;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.GeneralMaint;
-using CYDETOR.TelroNex.EventLogging;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceive;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.Reporting;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 {

@@ -7,16 +7,8 @@ using DevExpress.XtraReports.UI;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Invoicing.Purchase.Invoice;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
-using CYDETOR.TelroNex.Invoicing.Purchase.Quotation;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrderMaintenance;
-using CYDETOR.TelroNex.Invoicing.Purchase.Delivery;
-using CYDETOR.TelroNex.Invoicing.Purchase.CreditNote;
-using CYDETOR.TelroNex.Invoicing.Purchase.DebitNote;
-using CYDETOR.TelroNex.Invoicing.Purchase.Cheque;
 using CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseSettings;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.Localization;

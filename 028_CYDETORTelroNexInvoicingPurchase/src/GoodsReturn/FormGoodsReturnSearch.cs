@@ -6,16 +6,12 @@ using System.Data;
 
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.CommonReport;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Controls.AgentSalesmanSelector;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.Reporting;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Purchasing;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.FormUtils;

@@ -4,12 +4,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
     using CYDETOR.TelroNex.ActivityStream;
     using CYDETOR.TelroNex.Authentication;
     using CYDETOR.TelroNex.Common;
-    using CYDETOR.TelroNex.Common.AuditTrail;
-    using CYDETOR.TelroNex.Common.DocumentAuditTrail;
     using CYDETOR.TelroNex.Invoicing;
     using CYDETOR.TelroNex.LicenseControl;
     using CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;
-    using CYDETOR.TelroNex.ReportOption;
     using CYDETOR.TelroNex.SerialNumber2;
     using CYDETOR.TelroNex.Settings;
     using CYDETOR.TelroNex.Stock;

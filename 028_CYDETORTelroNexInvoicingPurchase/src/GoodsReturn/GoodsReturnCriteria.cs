@@ -267,13 +267,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
             // This caption-only decorator opens the header section. Every entry up to the header
             // user-defined fields is read from the "GT" table.
             Add(new SearchDecorator("", "", Localizer.GetString(GoodsReturnStringId.Code_MasterSearchFields)));
-            Add(new Filter("GT", "DocNo", Localizer.GetString(GoodsReturnStringId.Code_GoodsReturnNo), FilterControlType.NumberSeries));
+            Add(new Filter("GT", "DocNo", Localizer.GetString(GoodsReturnStringId.Code_GoodsReturnNo), FilterControlType.GoodsReturn));
             Add(new Filter("GT", "DocDate", Localizer.GetString(GoodsReturnStringId.Code_GoodsReturnDate), FilterControlType.Date));
             Add(new Filter("GT", "CreditorCode", Localizer.GetString(GoodsReturnStringId.Code_CreditorCode), FilterControlType.Creditor));
-            Add(new Filter("GT", "DisplayTerm", Localizer.GetString(GoodsReturnStringId.Code_CreditTerm), FilterControlType.CreditTerm));
+            Add(new Filter("GT", "DisplayTerm", Localizer.GetString(GoodsReturnStringId.Code_CreditTerm), FilterControlType.DisplayTerm));
             // The column is "PurchaseAgent" and not "Agent". The quick-search Agent property
             // points at the same column.
-            Add(new Filter("GT", "PurchaseAgent", Localizer.GetString(GoodsReturnStringId.Code_PurchaseAgent), FilterControlType.Agent));
+            Add(new Filter("GT", "PurchaseAgent", Localizer.GetString(GoodsReturnStringId.Code_PurchaseAgent), FilterControlType.PurchaseAgent));
             Add(new TextSearch("GT", "CreditorName", Localizer.GetString(GoodsReturnStringId.Code_CreditorName)));
             Add(new TextSearch("GT", "Phone1", Localizer.GetString(GoodsReturnStringId.Code_Phone)));
             Add(new TextSearch("GT", "Fax1", Localizer.GetString(GoodsReturnStringId.Code_Fax)));
@@ -320,7 +320,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
             // This decorator has no table or column and only carries a caption. It divides the
             // list into a header part and a detail part, so line-item entries must come after it.
             Add(new SearchDecorator("", "", Localizer.GetString(GoodsReturnStringId.Code_DetailSearchFields)));
-            Add(new Filter("B", "ItemCode", Localizer.GetString(GoodsReturnStringId.Code_ItemCode), FilterControlType.ItemCode));
+            Add(new Filter("B", "ItemCode", Localizer.GetString(GoodsReturnStringId.Code_ItemCode), FilterControlType.Item));
             Add(new TextSearch("B", "Description", Localizer.GetString(GoodsReturnStringId.Code_ItemDescription)));
             Add(new MemoSearch("B", "FurtherDescription", Localizer.GetString(GoodsReturnStringId.Code_ItemFurtherDescription)));
             Add(new Filter("B", "Location", Localizer.GetString(GoodsReturnStringId.Code_Location), FilterControlType.Location));

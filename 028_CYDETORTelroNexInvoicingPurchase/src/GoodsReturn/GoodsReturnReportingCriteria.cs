@@ -21,14 +21,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 		/// </summary>
 		protected OutStandingPrintingOption myOutStandingPrintingOption;
 
-		protected Filter myDateFilter = new Filter("GT", "DocDate", Localizer.GetString(FilterString.DocumentDate), FilterControlType.DateRange);
-		protected Filter myDocumentNoFilter = new Filter("GT", "DocNo", Localizer.GetString(FilterString.DocumentNo), FilterControlType.DocNoRange);
-		protected Filter myCreditorFilter = new Filter("GT", "CreditorCode", Localizer.GetString(FilterString.CreditorCode), FilterControlType.CreditorCodeRange);
+		protected Filter myDateFilter = new Filter("GT", "DocDate", Localizer.GetString(FilterString.DocumentDate), FilterControlType.Date);
+		protected Filter myDocumentNoFilter = new Filter("GT", "DocNo", Localizer.GetString(FilterString.DocumentNo), FilterControlType.GoodsReturn);
+		protected Filter myCreditorFilter = new Filter("GT", "CreditorCode", Localizer.GetString(FilterString.CreditorCode), FilterControlType.Creditor);
 		protected Filter myCreditorTypeFilter = new Filter("D", "CreditorType", Localizer.GetString(FilterString.CreditorType), FilterControlType.CreditorType);
-		protected Filter myAgentFilter = new Filter("GT", "PurchaseAgent", Localizer.GetString(FilterString.PurchaseAgent), FilterControlType.AgentRange);
-		protected Filter myCurrencyFilter = new Filter("GT", "CurrencyCode", Localizer.GetString(FilterString.CurrencyCode), FilterControlType.CurrencyCodeRange);
-		protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(FilterString.AreaCode), FilterControlType.AreaCode);
-		protected Filter myPurchaseLocationFilter = new Filter("GT", "PurchaseLocation", Localizer.GetString(FilterString.PurchaseLocation), FilterControlType.LocationRange);
+		protected Filter myAgentFilter = new Filter("GT", "PurchaseAgent", Localizer.GetString(FilterString.PurchaseAgent), FilterControlType.PurchaseAgent);
+		protected Filter myCurrencyFilter = new Filter("GT", "CurrencyCode", Localizer.GetString(FilterString.CurrencyCode), FilterControlType.Currency);
+		protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(FilterString.AreaCode), FilterControlType.Area);
+		protected Filter myPurchaseLocationFilter = new Filter("GT", "PurchaseLocation", Localizer.GetString(FilterString.PurchaseLocation), FilterControlType.Location);
 		/// <summary>
 		/// New criteria leave cancelled documents out until the option is changed.
 		/// </summary>
@@ -141,7 +141,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 			}
 			if (vOptions.Count == 0)
 			{
-				vOptions.Add(Localizer.GetString(ReportCriteriaStringId.NoFilterIsApplied));
+				vOptions.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 			}
 			return vOptions;
 		}
@@ -182,13 +182,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 	[Serializable]
 	public class GoodsReturnDetailReportingCriteria : GoodsReturnReportingCommonCriteria
 	{
-		protected Filter myItemCode = new Filter("GTDTL", "ItemCode", Localizer.GetString(FilterString.ItemCode), FilterControlType.ItemCodeRange);
-		protected Filter myDeliveryDateFilter = new Filter("GTDTL", "DeliveryDate", Localizer.GetString(FilterString.DeliveryDate), FilterControlType.DateRange);
+		protected Filter myItemCode = new Filter("GTDTL", "ItemCode", Localizer.GetString(FilterString.ItemCode), FilterControlType.Item);
+		protected Filter myDeliveryDateFilter = new Filter("GTDTL", "DeliveryDate", Localizer.GetString(FilterString.DeliveryDate), FilterControlType.Date);
 		protected Filter myItemGroup = new Filter("I", "ItemGroup", Localizer.GetString(FilterString.ItemGroup), FilterControlType.ItemGroup);
 		protected Filter myItemType = new Filter("I", "ItemType", Localizer.GetString(FilterString.ItemType), FilterControlType.ItemType);
-		protected Filter myLocation = new Filter("GTDTL", "Location", Localizer.GetString(FilterString.Location), FilterControlType.LocationRange);
-		protected Filter myProjNo = new Filter("GTDTL", "ProjNo", Localizer.GetString(FilterString.ProjectNo), FilterControlType.ProjectNoRange);
-		protected Filter myDeptNo = new Filter("GTDTL", "DeptNo", Localizer.GetString(FilterString.DepartmentNo), FilterControlType.DepartmentNoRange);
+		protected Filter myLocation = new Filter("GTDTL", "Location", Localizer.GetString(FilterString.Location), FilterControlType.Location);
+		protected Filter myProjNo = new Filter("GTDTL", "ProjNo", Localizer.GetString(FilterString.ProjectNo), FilterControlType.Project);
+		protected Filter myDeptNo = new Filter("GTDTL", "DeptNo", Localizer.GetString(FilterString.DepartmentNo), FilterControlType.Department);
 
 		/// <summary>
 		/// These group and sort options use the detail-listing enums. The common base class has

@@ -315,7 +315,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
         {
             //Creditor Filter
             myCreditorCodeFilter = new Filter("d", "AccNo", Localizer.GetString(MonthlyPurchaseAnalysisStringId.Code_AccNo), FilterControlType.Creditor);
-            myAgentFilter = new Filter("i", "PurchaseAgent", Localizer.GetString(MonthlyPurchaseAnalysisStringId.Code_PurchaseAgent), FilterControlType.Agent);
+            myAgentFilter = new Filter("i", "PurchaseAgent", Localizer.GetString(MonthlyPurchaseAnalysisStringId.Code_PurchaseAgent), FilterControlType.PurchaseAgent);
             myAreaFilter = new Filter("d", "AreaCode", Localizer.GetString(MonthlyPurchaseAnalysisStringId.Code_AreaCode), FilterControlType.Area);
             myCreditorTypeFilter = new Filter("d", "CreditorType", Localizer.GetString(MonthlyPurchaseAnalysisStringId.Code_CreditorType), FilterControlType.CreditorType);
             myPurchaseLocationFilter = new Filter("i", "PurchaseLocation", Localizer.GetString(MonthlyPurchaseAnalysisStringId.Code_PurchaseLocation), FilterControlType.Location);

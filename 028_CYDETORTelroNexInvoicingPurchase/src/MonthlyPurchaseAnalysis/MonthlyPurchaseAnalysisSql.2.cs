@@ -170,7 +170,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
                     DataRow row = table1.Rows.Find(keys);
                     if (row != null)
                     {
-                        row["TotalAmount"] = Data.Convert.ToDecimal(row["TotalAmount"]) + Data.Convert.ToDecimal(fRow["TotalAmount"]);
+                        row["TotalAmount"] = CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]) + CYDETOR.Data.Convert.ToDecimal(fRow["TotalAmount"]);
                     }
                     else
                     {
@@ -516,12 +516,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
                     DataRow row = table1.Rows.Find(keys);
                     if (row != null)
                     {
-                        row["TotalAmount"] = Data.Convert.ToDecimal(row["TotalAmount"]) + Data.Convert.ToDecimal(fRow["TotalAmount"]);
+                        row["TotalAmount"] = CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]) + CYDETOR.Data.Convert.ToDecimal(fRow["TotalAmount"]);
                         // TotalQty is added only when both tables have it, which means only when a
                         // UOM option produced that column.
                         if (table1.Columns.Contains("TotalQty") && table2.Columns.Contains("TotalQty"))
                         {
-                            row["TotalQty"] = Data.Convert.ToDecimal(row["TotalQty"]) + Data.Convert.ToDecimal(fRow["TotalQty"]);
+                            row["TotalQty"] = CYDETOR.Data.Convert.ToDecimal(row["TotalQty"]) + CYDETOR.Data.Convert.ToDecimal(fRow["TotalQty"]);
                         }
                     }
                     else
@@ -559,7 +559,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
             }
             catch (SqlException exc)
             {
-                Data.DataError.HandleSqlException(exc);
+                CYDETOR.Data.DataError.HandleSqlException(exc);
             }
             finally
             {

@@ -41,9 +41,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
             {
 
                 colName = "LocalMonth" + (i+1);
-                rptFormatter.AddColumnFormat(colName, FormatStringType.CurrencyDecimal);
+                rptFormatter.AddColumnFormat(colName, FormatStringType.Currency);
             }
-            rptFormatter.AddColumnFormat(Localizer.GetString(MonthlyPurchaseAnalysisStringId.Code_TotalPurchase), FormatStringType.CurrencyDecimal);
+            rptFormatter.AddColumnFormat(Localizer.GetString(MonthlyPurchaseAnalysisStringId.Code_TotalPurchase), FormatStringType.Currency);
 
             System.Data.DataSet muLt = (DataSet)report.DataSource;
             // IndexOf returns -1 when the Report Option table has no UOMOptions column. In that
@@ -54,9 +54,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
             {
 
                 colName =  "LocalMonthQty" + (i+1);
-                rptFormatter.AddColumnFormat(colName, FormatStringType.QuantityDecimal);
+                rptFormatter.AddColumnFormat(colName, FormatStringType.Quantity);
             }
-            rptFormatter.AddColumnFormat(Localizer.GetString(MonthlyPurchaseAnalysisStringId.Code_TotalQty), FormatStringType.QuantityDecimal);
+            rptFormatter.AddColumnFormat(Localizer.GetString(MonthlyPurchaseAnalysisStringId.Code_TotalQty), FormatStringType.Quantity);
 
             if (UOMIndex != -1)
             {
@@ -73,8 +73,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
                 }
             }
 
-            rptFormatter.AddColumnFormat("FromDate", FormatStringType.DocDate);
-            rptFormatter.AddColumnFormat("ToDate", FormatStringType.DocDate);
+            rptFormatter.AddColumnFormat("FromDate", FormatStringType.Date);
+            rptFormatter.AddColumnFormat("ToDate", FormatStringType.Date);
             rptFormatter.InitReport(report);
         }
 	}

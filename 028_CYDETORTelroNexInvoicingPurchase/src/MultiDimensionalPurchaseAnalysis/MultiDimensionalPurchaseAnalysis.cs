@@ -11,7 +11,6 @@ using CYDETOR.TelroNex.Settings;
 using CYDETOR;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.CommonAccounting;
 
@@ -73,14 +72,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MultiDimensionalPurchaseAnalysis
 			// for creditor, agent, purchase location and currency, "B" for item, location, project
 			// and department, "C" for creditor type and area, "D" for item group and item type. A
 			// new filter should use the letter of the group its field belongs to.
-			myCreditorFilter = new Filter("A", "CreditorCode", Localizer.GetString(MultiDimensionalPurchaseAnalysisStringId.Code_CreditorCode), FilterControlType.CreditorCode);
+			myCreditorFilter = new Filter("A", "CreditorCode", Localizer.GetString(MultiDimensionalPurchaseAnalysisStringId.Code_CreditorCode), FilterControlType.Creditor);
 			myCreditorTypeFilter = new Filter("C", "CreditorType", Localizer.GetString(MultiDimensionalPurchaseAnalysisStringId.Code_CreditorType), FilterControlType.CreditorType);
 			myAgentFilter = new Filter("A", "PurchaseAgent", Localizer.GetString(MultiDimensionalPurchaseAnalysisStringId.Code_PurchaseAgent), FilterControlType.PurchaseAgent);
-			myAreaFilter = new Filter("C", "AreaCode", Localizer.GetString(MultiDimensionalPurchaseAnalysisStringId.Code_AreaCode), FilterControlType.PurchaseArea);
+			myAreaFilter = new Filter("C", "AreaCode", Localizer.GetString(MultiDimensionalPurchaseAnalysisStringId.Code_AreaCode), FilterControlType.Area);
 			myPurchaseLocationFilter = new Filter("A", "PurchaseLocation", Localizer.GetString(MultiDimensionalPurchaseAnalysisStringId.Code_PurchaseLocation), FilterControlType.Location);
 			myCurrencyFilter = new Filter("A", "CurrencyCode", Localizer.GetString(MultiDimensionalPurchaseAnalysisStringId.Code_CurrencyCode), FilterControlType.Currency);
 			
-			myItemFilter = new Filter("B", "ItemCode", Localizer.GetString(MultiDimensionalPurchaseAnalysisStringId.Code_ItemCode), FilterControlType.ItemCode);
+			myItemFilter = new Filter("B", "ItemCode", Localizer.GetString(MultiDimensionalPurchaseAnalysisStringId.Code_ItemCode), FilterControlType.Item);
 			myItemGroupFilter = new Filter("D", "ItemGroup", Localizer.GetString(MultiDimensionalPurchaseAnalysisStringId.Code_ItemGroup), FilterControlType.ItemGroup);
 			myItemTypeFilter = new Filter("D", "ItemType", Localizer.GetString(MultiDimensionalPurchaseAnalysisStringId.Code_ItemType), FilterControlType.ItemType);
 			
@@ -106,7 +105,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MultiDimensionalPurchaseAnalysis
 			myIncludePO = false;
 
 			// Cancelled documents are left out unless the user chooses otherwise.
-			myCancelledStatus = CancelledDocumentOption.Exclude;
+			myCancelledStatus = CancelledDocumentOption.UnCancelled;
 
 			// The saved version is set to 3, matching the current version set in
 			// InitCurrentVersion; these two numbers must change together.

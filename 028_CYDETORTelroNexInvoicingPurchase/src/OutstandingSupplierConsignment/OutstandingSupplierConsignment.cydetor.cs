@@ -154,12 +154,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.OutstandingSupplierConsignment
 		   // The first Filter argument is the table alias that the SQL text uses. "C" is
 		   // vCreditor, "B" is vItem and "A" is CSGNItemBalQty. It must match the alias in the
 		   // query that consumes the filter.
-		   myCreditorFilter = new Filter("C", "CreditorCode", Localizer.GetString(OutstandingSupplierConsignmentStringId.Code_AccNo), FilterControlType.SearchBox);
-		   myPurchaseAgentFilter = new Filter("C", "CreditorPurchaseAgent", Localizer.GetString(OutstandingSupplierConsignmentStringId.Code_PurchaseAgent), FilterControlType.SalesPerson);
+		   myCreditorFilter = new Filter("C", "CreditorCode", Localizer.GetString(OutstandingSupplierConsignmentStringId.Code_AccNo), FilterControlType.Creditor);
+		   myPurchaseAgentFilter = new Filter("C", "CreditorPurchaseAgent", Localizer.GetString(OutstandingSupplierConsignmentStringId.Code_PurchaseAgent), FilterControlType.PurchaseAgent);
 		   myAreaFilter = new Filter("C", "CreditorAreaCode", Localizer.GetString(OutstandingSupplierConsignmentStringId.Code_AreaCode), FilterControlType.Area);
 		   myCurrencyFilter = new Filter("C", "CreditorCurrencyCode", Localizer.GetString(OutstandingSupplierConsignmentStringId.Code_CurrencyCode), FilterControlType.Currency);
-		   myCreditorTypeFilter = new Filter("C", "CreditorType", Localizer.GetString(OutstandingSupplierConsignmentStringId.Code_CreditorType), FilterControlType.CustomerType);
-		   myItemFilter = new Filter("B", "ItemCode", Localizer.GetString(OutstandingSupplierConsignmentStringId.Code_ItemCode), FilterControlType.SearchBox2);
+		   myCreditorTypeFilter = new Filter("C", "CreditorType", Localizer.GetString(OutstandingSupplierConsignmentStringId.Code_CreditorType), FilterControlType.CreditorType);
+		   myItemFilter = new Filter("B", "ItemCode", Localizer.GetString(OutstandingSupplierConsignmentStringId.Code_ItemCode), FilterControlType.Item);
 		   myItemGroupFilter = new Filter("B", "ItemGroup", Localizer.GetString(OutstandingSupplierConsignmentStringId.Code_ItemGroup), FilterControlType.ItemGroup);
 		   myItemTypeFilter = new Filter("B", "ItemType", Localizer.GetString(OutstandingSupplierConsignmentStringId.Code_ItemType), FilterControlType.ItemType);
 		   myLocationFilter = new Filter("A", "Location", Localizer.GetString(OutstandingSupplierConsignmentStringId.Code_Location), FilterControlType.Location);
@@ -291,7 +291,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.OutstandingSupplierConsignment
 				_list.Add(text);
 
 			if (_list.Count == 0)
-				_list.Add(Localizer.GetString(ReportCriteriaStringId.NoSearchFilter));
+				_list.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 
 			return _list;
 		}

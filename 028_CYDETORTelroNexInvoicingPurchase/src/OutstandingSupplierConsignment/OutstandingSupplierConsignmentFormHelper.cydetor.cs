@@ -8,7 +8,6 @@ using CYDETOR.Localization;
 using System.Windows.Forms;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.Report;
 using DevExpress.XtraReports.UI;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.OutstandingSupplierConsignment

@@ -1,7 +1,6 @@
 using System.Data.Common;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
-using CYDETOR.Report;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Authentication;

@@ -6,7 +6,6 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
-using CYDETOR.Report;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.OutstandingSupplierConsignment
 {

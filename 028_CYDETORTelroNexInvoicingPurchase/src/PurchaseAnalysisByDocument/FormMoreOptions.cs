@@ -8,7 +8,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.FilterUI;
-using CYDETOR.TelroNex.Invoicing.Inquiry.InquiryUI;
 using CYDETOR.TelroNex.LicenseControl;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument

@@ -6,13 +6,8 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.PrintOut;
-using CYDETOR.TelroNex.XtraReport;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.Report;
-using CYDETOR.TelroNex.Invoicing.Report.GeneralReportTemplate;
-using CYDETOR.TelroNex.Invoicing.ReportHelper;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
 {

@@ -10,13 +10,9 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.CustomReport;
-using CYDETOR.TelroNex.CustomReport.EditorData;
-using CYDETOR.TelroNex.DBSetting;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument;
@@ -25,13 +21,8 @@ using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.XtraUtils;
-using CYDETOR.XtraUtils.Grid;
-using CYDETOR.XtraUtils.StatusStrip;
-using CYDETOR.XtraUtils.UserMessage;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument.Properties;
 using ActivityStream = CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.Common.LookAndFeel;
 using CYDETOR.TelroNex.Scripting;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument

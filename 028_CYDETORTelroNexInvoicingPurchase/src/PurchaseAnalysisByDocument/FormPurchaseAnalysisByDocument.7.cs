@@ -5,17 +5,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
     using CYDETOR.TelroNex.ActivityStream;
     using CYDETOR.TelroNex.Authentication;
     using CYDETOR.TelroNex.Controls;
-    using CYDETOR.TelroNex.CustomReport;
-    using CYDETOR.TelroNex.DocumentFilter;
     using CYDETOR.TelroNex.FilterUI;
     using CYDETOR.TelroNex.Help;
-    using CYDETOR.TelroNex.Invoicing.Utils;
     using CYDETOR.TelroNex.LicenseControl;
     using CYDETOR.TelroNex.Scripting;
     using CYDETOR.TelroNex.SearchFilter;
-    using CYDETOR.TelroNex.SearchFilter.Filter;
     using CYDETOR.TelroNex.Settings;
-    using CYDETOR.TelroNex.Utils;
     using CYDETOR.TelroNex.XtraUtils;
     using CYDETOR.Data;
     using CYDETOR.Localization;

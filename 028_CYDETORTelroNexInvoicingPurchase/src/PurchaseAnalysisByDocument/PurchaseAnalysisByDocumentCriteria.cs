@@ -4,11 +4,9 @@ using System.Collections;
 using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Invoicing.InvoicingReport;
 using CYDETOR.Misc;
 
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.Invoicing.InvoicingStockReport;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
 {
@@ -268,20 +266,20 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
         public PurchaseAnalysisByDocumentCriteria(DBSetting dbSetting)
         {
             // Create each component of each filter
-            myCreditorCodeFilter = new Filter("d", "AccNo", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_AccNo), FilterControlType.SupplierRange);
-            myAgentFilter = new Filter("i", "PurchaseAgent", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_PurchaseAgent), FilterControlType.PurchaseAgentRange);
-            myAreaFilter = new Filter("d", "AreaCode", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_AreaCode), FilterControlType.AreaRange);
-            myCreditorTypeFilter = new Filter("d", "CreditorType", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_CreditorType), FilterControlType.CreditorTypeRange);
-            myPurchaseLocationFilter = new Filter("i", "PurchaseLocation", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_PurchaseLocation), FilterControlType.StockLocationRange);
+            myCreditorCodeFilter = new Filter("d", "AccNo", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_AccNo), FilterControlType.Creditor);
+            myAgentFilter = new Filter("i", "PurchaseAgent", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_PurchaseAgent), FilterControlType.PurchaseAgent);
+            myAreaFilter = new Filter("d", "AreaCode", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_AreaCode), FilterControlType.Area);
+            myCreditorTypeFilter = new Filter("d", "CreditorType", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_CreditorType), FilterControlType.CreditorType);
+            myPurchaseLocationFilter = new Filter("i", "PurchaseLocation", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_PurchaseLocation), FilterControlType.Location);
 
             // The item filters use aliases v and m, while the creditor filters use d and i. The
             // alias must match the query that consumes these filters.
-            myItemLocationFilter = new Filter("v", "Location", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_StockLocation), FilterControlType.StockLocationRange);
-            myItemCodeFilter = new Filter("v", "ItemCode", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ItemCode), FilterControlType.ItemRange);
-            myItemGroupFilter = new Filter("m", "ItemGroup", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_StockGroup), FilterControlType.ItemGroupRange);
-            myItemTypeFilter = new Filter("m", "ItemType", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_StockItemType), (FilterControlType.ItemTypeRange));
+            myItemLocationFilter = new Filter("v", "Location", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_StockLocation), FilterControlType.Location);
+            myItemCodeFilter = new Filter("v", "ItemCode", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ItemCode), FilterControlType.Item);
+            myItemGroupFilter = new Filter("m", "ItemGroup", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_StockGroup), FilterControlType.ItemGroup);
+            myItemTypeFilter = new Filter("m", "ItemType", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_StockItemType), (FilterControlType.ItemType));
 
-            myCurrencyCodeFilter = new Filter("i", "CurrencyCode", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_CurrencyCode), FilterControlType.CurrencyRange);
+            myCurrencyCodeFilter = new Filter("i", "CurrencyCode", Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_CurrencyCode), FilterControlType.Currency);
 
             // Assign the default value
             myIncludePI = true;
@@ -439,9 +437,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
         {
             ArrayList AL = base.GetReportOptionsText();
 
-            AL.Add(Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.ShowCriteriaInReport), myShowCriteriaInReport));
-            AL.Add(Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.ShowPurchaseSummary), myShowAsPurchaseSummary));
-            AL.Add(Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.ShowDescription), myShowDescription));
+            AL.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.ShowCriteriaInReport), myShowCriteriaInReport));
+            AL.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.ShowPurchaseSummary), myShowAsPurchaseSummary));
+            AL.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.ShowDescription), myShowDescription));
 
             return AL;
         }
@@ -457,14 +455,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
         {
             ArrayList AL = base.GetOtherOptionsText();
 
-            AL.Add(Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.IncludePI), myIncludePI));
-            AL.Add(Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.IncludeCP), myIncludeCP));
-            AL.Add(Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.IncludePR), myIncludePR));
+            AL.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.IncludePI), myIncludePI));
+            AL.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.IncludeCP), myIncludeCP));
+            AL.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.IncludePR), myIncludePR));
 
             // The local currency option is shown only when multi-currency is on, matching the
             // currency filter line.
             if (myModuleControl.ModuleController.MultiCurrency.Enable)
-                AL.Add(Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.ShowInLocalCurrency), ShowLocalCurrency));
+                AL.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.ShowInLocalCurrency), ShowLocalCurrency));
 
             AL.Add(Localizer.GetString(PurchaseAnalysisByDocumentStringId.GroupLevel1, GetGroupingName(this.myGroupLevel1)));
             // Only grouping 0 (creditor code) and grouping 5 (item group) have extra detail flags
@@ -473,13 +471,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
             {
                 if (myGroupLevel1 == 0)
                 {
-                    AL.Add(Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ShowBranch), ShowDetail1));
-                    AL.Add(Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ShowEmptyBranch), IncludeEmpty1));
+                    AL.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ShowBranch), ShowDetail1));
+                    AL.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ShowEmptyBranch), IncludeEmpty1));
                 }
                 else if (myBatchNoVisible)
                 {
-                    AL.Add(Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ShowBatch), ShowDetail1));
-                    AL.Add(Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ShowEmptyBatch), IncludeEmpty1));
+                    AL.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ShowBatch), ShowDetail1));
+                    AL.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ShowEmptyBatch), IncludeEmpty1));
                 }
             }
 
@@ -497,13 +495,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
                 {
                     if (myGroupLevel2 == 1)
                     {
-                        AL.Add(Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ShowBranch), ShowDetail2));
-                        AL.Add(Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ShowEmptyBranch), IncludeEmpty2));
+                        AL.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ShowBranch), ShowDetail2));
+                        AL.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ShowEmptyBranch), IncludeEmpty2));
                     }
                     else if (BatchNoVisible)
                     {
-                        AL.Add(Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ShowBatch), ShowDetail2));
-                        AL.Add(Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ShowEmptyBatch), IncludeEmpty2));
+                        AL.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ShowBatch), ShowDetail2));
+                        AL.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(PurchaseAnalysisByDocumentStringId.Code_ShowEmptyBatch), IncludeEmpty2));
                     }
                 }
             }

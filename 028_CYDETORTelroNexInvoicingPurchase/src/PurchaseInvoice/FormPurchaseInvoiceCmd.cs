@@ -19,7 +19,6 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.Sales;
 using CYDETOR.TelroNex.Invoicing;
 
 using DevExpress.XtraEditors;
@@ -29,7 +28,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraBars;
 
-using AccountingCommon =  CYDETOR.TelroNex.CommonAccounting.AccountingCommon;
 using System.IO;
 using CYDETOR.TelroNex.ARAP.APInvoice.Exceptions;
 

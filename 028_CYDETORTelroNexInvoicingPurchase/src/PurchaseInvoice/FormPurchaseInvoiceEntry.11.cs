@@ -7,13 +7,10 @@ using CYDETOR;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Application;
-using CYDETOR.Common;
 
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.GLChartOfAccount;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.ExtLink;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
@@ -23,10 +20,8 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraTab;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
-using DevExpress.XtraGrid.Edit;
 using DevExpress.XtraBars;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.RecurringInvoice;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice {
     public partial class FormPurchaseInvoiceEntry : DevExpress.XtraEditors.XtraForm {

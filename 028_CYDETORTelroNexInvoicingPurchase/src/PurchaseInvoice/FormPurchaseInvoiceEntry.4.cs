@@ -4,12 +4,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
     using CYDETOR.Application;
     using CYDETOR.TelroNex;
     using CYDETOR.TelroNex.Common;
-    using CYDETOR.TelroNex.Common.Row;
-    using CYDETOR.TelroNex.CommonControls;
-    using CYDETOR.TelroNex.DebtorCreditor;
-    using CYDETOR.TelroNex.GeneralLedger;
     using CYDETOR.TelroNex.Invoicing;
-    using CYDETOR.TelroNex.Invoicing.Reporting;
     using CYDETOR.TelroNex.Scripting;
     using CYDETOR.TelroNex.Settings;
     using CYDETOR.TelroNex.XtraUtils;

@@ -1,29 +1,18 @@
 #region Using Directives
 
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.CodeSearching;
-using CYDETOR.TelroNex.CustomField;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.ImportExport;
-using CYDETOR.TelroNex.Invoicing.Maintenance;
-using CYDETOR.TelroNex.Invoicing.Maintenance.Address;
-using CYDETOR.TelroNex.MOF.Invoicing.UI;
-using CYDETOR.TelroNex.MOF.eInvoice.UI;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.UIStateStorage;
 using CYDETOR.TelroNex.WinForms;
 using CYDETOR.Application;
 using CYDETOR.Data;
-using CYDETOR.Log;
 using CYDETOR.Localization;
-using CYDETOR.AccountInfo;
 
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.ARAP;
@@ -31,7 +20,6 @@ using CYDETOR.TelroNex.ARAP;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
@@ -48,12 +36,8 @@ using System.Globalization;
 using System.Windows.Forms;
 
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice.Item_Serial;
 using CYDETOR.TelroNex.CommonAccounting;
-using CYDETOR.TelroNex.Stock.StockItem.StockItemSeq;
 using CYDETOR.TelroNex.GeneralMaint;
-using CYDETOR.TelroNex.GeneralMaint.BranchAddress;
-using CYDETOR.TelroNex.eInvoice.UI;
 
 #endregion
 

@@ -8,7 +8,6 @@ using DevExpress.LookAndFeel;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Base;
@@ -28,25 +27,12 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.ARAP.APInvoice;
-using CYDETOR.TelroNex.ARAP.APCreditNote;
-using CYDETOR.TelroNex.ARAP.APDebitNote;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.Controls.InquiryPanel;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.PersistentSetting;
-using CYDETOR.TelroNex.Controls.AuditTrail;
-using CYDETOR.TelroNex.ResourceLibrary;
-using CYDETOR.TelroNex.Inquiry.SalesDocumentStatus;
-using CYDETOR.TelroNex.Inquiry.PurchasesDocumentStatus;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Utils;
-using CYDETOR.TelroNex.Printing;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.TelroNex.CustomField;
-using CYDETOR.TelroNex.Attachment;
-using CYDETOR.TelroNex.SerialNo;
-using CYDETOR.TelroNex.Invoicing.DocTransfer;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 {

@@ -10,7 +10,6 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.MasterFilter;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Purchase;

@@ -262,17 +262,17 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             // they are added, up to the detail heading below.
             this.Add(new SearchDecorator("", "", Localizer.GetString(PurchaseInvoiceStringId.Code_MasterSearchFields)));
 
-            this.Add(new Filter("PI", "DocNo", Localizer.GetString(PurchaseInvoiceStringId.Code_PurchaseInvoiceNo), FilterControlType.TextBox));
+            this.Add(new Filter("PI", "DocNo", Localizer.GetString(PurchaseInvoiceStringId.Code_PurchaseInvoiceNo), FilterControlType.PurchaseInvoice));
 
-            this.Add(new Filter("PI", "DocDate", Localizer.GetString(PurchaseInvoiceStringId.Code_PurchaseInvoiceDate), FilterControlType.DatePicker));
+            this.Add(new Filter("PI", "DocDate", Localizer.GetString(PurchaseInvoiceStringId.Code_PurchaseInvoiceDate), FilterControlType.Date));
 
-            this.Add(new Filter("PI", "CreditorCode", Localizer.GetString(PurchaseInvoiceStringId.Code_CreditorCode), FilterControlType.SearchPanel));
+            this.Add(new Filter("PI", "CreditorCode", Localizer.GetString(PurchaseInvoiceStringId.Code_CreditorCode), FilterControlType.Creditor));
 
-            this.Add(new Filter("PI", "DisplayTerm", Localizer.GetString(PurchaseInvoiceStringId.Code_CreditTerm), FilterControlType.ComboBoxView));
+            this.Add(new Filter("PI", "DisplayTerm", Localizer.GetString(PurchaseInvoiceStringId.Code_CreditTerm), FilterControlType.DisplayTerm));
 
-            this.Add(new Filter("PI", "PurchaseAgent", Localizer.GetString(PurchaseInvoiceStringId.Code_PurchaseAgent), FilterControlType.ComboBox));
+            this.Add(new Filter("PI", "PurchaseAgent", Localizer.GetString(PurchaseInvoiceStringId.Code_PurchaseAgent), FilterControlType.PurchaseAgent));
 
-            this.Add(new Filter("PI", "ShipVia", Localizer.GetString(PurchaseInvoiceStringId.Code_ShipVia), FilterControlType.SearchPanelCodeOnly));
+            this.Add(new Filter("PI", "ShipVia", Localizer.GetString(PurchaseInvoiceStringId.Code_ShipVia), FilterControlType.ShippingMethod));
 
             this.Add(new TextSearch("PI", "ShipInfo", Localizer.GetString(PurchaseInvoiceStringId.Code_ShippingInfo)));
 
@@ -340,9 +340,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 
             this.Add(new Filter("PI", "LastModifiedUserID", Localizer.GetString(PurchaseInvoiceStringId.Code_LastModifiedUser), FilterControlType.User));
 
-            this.Add(new Filter("PI", "CreatedTimeStamp", Localizer.GetString(PurchaseInvoiceStringId.Code_CreatedTimestamp), FilterControlType.DateTimePicker));
+            this.Add(new Filter("PI", "CreatedTimeStamp", Localizer.GetString(PurchaseInvoiceStringId.Code_CreatedTimestamp), FilterControlType.DateTime));
 
-            this.Add(new Filter("PI", "LastModified", Localizer.GetString(PurchaseInvoiceStringId.Code_LastModifiedTime), FilterControlType.DateTimePicker));
+            this.Add(new Filter("PI", "LastModified", Localizer.GetString(PurchaseInvoiceStringId.Code_LastModifiedTime), FilterControlType.DateTime));
 
             this.Add(new BooleanSearch("PI", "Cancelled", Localizer.GetString(PurchaseInvoiceStringId.Code_CancelledDocument)));  
                       
@@ -380,7 +380,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 
             this.Add(new Filter("B", "ProjNo", Localizer.GetString(PurchaseInvoiceStringId.Code_Project), FilterControlType.Project));
 
-            this.Add(new Filter("B", "DeptNo", Localizer.GetString(PurchaseInvoiceStringId.Code_Department), FilterControlType.ComboBoxCode));
+            this.Add(new Filter("B", "DeptNo", Localizer.GetString(PurchaseInvoiceStringId.Code_Department), FilterControlType.Department));
 
             this.Add(new TextSearch("B", "UOM", Localizer.GetString(PurchaseInvoiceStringId.Code_UOM)));
 
@@ -400,9 +400,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 
             this.Add(new TextSearch("B", "OurPONo", Localizer.GetString(PurchaseInvoiceStringId.Code_OurPONo)));
 
-            this.Add(new Filter("B", "OurPODate", Localizer.GetString(PurchaseInvoiceStringId.Code_OurPODate), FilterControlType.DatePicker));
+            this.Add(new Filter("B", "OurPODate", Localizer.GetString(PurchaseInvoiceStringId.Code_OurPODate), FilterControlType.Date));
 
-            this.Add(new Filter("B", "DeliveryDate", Localizer.GetString(PurchaseInvoiceStringId.Code_DeliveryDate), FilterControlType.DatePicker));
+            this.Add(new Filter("B", "DeliveryDate", Localizer.GetString(PurchaseInvoiceStringId.Code_DeliveryDate), FilterControlType.Date));
 
             this.Add(new TextSearch("B", "EstimatedDeliveryDate", Localizer.GetString(PurchaseInvoiceStringId.Code_EstimatedDeliveryDate)));
 

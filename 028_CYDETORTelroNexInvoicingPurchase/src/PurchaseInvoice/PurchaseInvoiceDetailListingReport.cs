@@ -2,13 +2,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 {
     using CYDETOR.TelroNex;
     using CYDETOR.TelroNex.Controls;
-    using CYDETOR.TelroNex.DocNoFormat;
-    using CYDETOR.TelroNex.Invoicing.AP;
-    using CYDETOR.TelroNex.Invoicing.AP.Credit;
-    using CYDETOR.TelroNex.Invoicing.AP.Debit;
     using CYDETOR.TelroNex.Invoicing.Purchase;
-    using CYDETOR.TelroNex.Invoicing.Purchase.DebitNote;
-    using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice.Report;
     using CYDETOR.TelroNex.Report;
     using CYDETOR.TelroNex.SearchFilter;
     using CYDETOR.TelroNex.UDF;

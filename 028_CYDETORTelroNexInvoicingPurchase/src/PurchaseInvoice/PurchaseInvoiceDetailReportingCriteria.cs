@@ -14,13 +14,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 	[Serializable()]
 	public class PurchaseInvoiceDetailReportingCriteria : PurchaseInvoiceReportingCommonCriteria
 	{
-		protected Filter myItemCode = new Filter("PIDTL", "ItemCode", Localizer.GetString(FilterString.ItemCode), FilterControlType.ItemCodeLookupControl);
-		protected Filter myDeliveryDateFilter = new Filter("PIDTL", "DeliveryDate", Localizer.GetString(FilterString.DeliveryDate), FilterControlType.DateRangeControl);
-		protected Filter myItemGroup = new Filter("I", "ItemGroup", Localizer.GetString(FilterString.ItemGroup), FilterControlType.ItemGroupLookupControl);
-		protected Filter myItemType = new Filter("I", "ItemType", Localizer.GetString(FilterString.ItemType), FilterControlType.ItemTypeLookupControl);
-		protected Filter myLocation = new Filter("PIDTL", "Location", Localizer.GetString(FilterString.Location), FilterControlType.AssignLocationLookupControl);
-		protected Filter myProjNo = new Filter("PIDTL", "ProjNo", Localizer.GetString(FilterString.ProjectNo), FilterControlType.AssignProjectLookupControl);
-		protected Filter myDeptNo = new Filter("PIDTL", "DeptNo", Localizer.GetString(FilterString.DepartmentNo), FilterControlType.AssignDepartmentLookupControl);
+		protected Filter myItemCode = new Filter("PIDTL", "ItemCode", Localizer.GetString(FilterString.ItemCode), FilterControlType.Item);
+		protected Filter myDeliveryDateFilter = new Filter("PIDTL", "DeliveryDate", Localizer.GetString(FilterString.DeliveryDate), FilterControlType.Date);
+		protected Filter myItemGroup = new Filter("I", "ItemGroup", Localizer.GetString(FilterString.ItemGroup), FilterControlType.ItemGroup);
+		protected Filter myItemType = new Filter("I", "ItemType", Localizer.GetString(FilterString.ItemType), FilterControlType.ItemType);
+		protected Filter myLocation = new Filter("PIDTL", "Location", Localizer.GetString(FilterString.Location), FilterControlType.Location);
+		protected Filter myProjNo = new Filter("PIDTL", "ProjNo", Localizer.GetString(FilterString.ProjectNo), FilterControlType.Project);
+		protected Filter myDeptNo = new Filter("PIDTL", "DeptNo", Localizer.GetString(FilterString.DepartmentNo), FilterControlType.Department);
 		/// <summary>
 		/// Uses the detail-specific group and sort enums rather than the ones used by the listing
 		/// criteria.

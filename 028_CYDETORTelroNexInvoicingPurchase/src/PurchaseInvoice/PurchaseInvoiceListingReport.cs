@@ -18,7 +18,6 @@ using System.Collections;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.RegistryID.Performance;
-using CYDETOR.TelroNex.RegistryID.Invoicing.Purchase;
 #endregion
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice

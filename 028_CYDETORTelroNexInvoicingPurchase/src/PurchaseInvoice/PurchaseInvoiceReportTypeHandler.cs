@@ -1,7 +1,6 @@
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.SearchFilter;
 using System.Data.SqlClient;
-using CYDETOR.TelroNex.XtraReport;
 using System.IO;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;

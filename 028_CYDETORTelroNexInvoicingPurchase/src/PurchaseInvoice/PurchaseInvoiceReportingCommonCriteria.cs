@@ -18,18 +18,18 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 		/// The first Filter argument is the table alias the report query must use: "PI" for the
 		/// invoice header, "D" for the supplier record (type and area).
 		/// </summary>
-		protected Filter myDateFilter = new Filter("PI", "DocDate", Localizer.GetString(FilterString.DocumentDate), FilterControlType.DateRangeControl);
-		protected Filter myDocumentNoFilter = new Filter("PI","DocNo", Localizer.GetString(FilterString.DocumentNo), FilterControlType.TextMatchSingleBox);
-		protected Filter myCreditorFilter = new Filter("PI", "CreditorCode", Localizer.GetString(FilterString.CreditorCode), FilterControlType.SingleCreditorLookupControl);
-		protected Filter myCreditorTypeFilter = new Filter("D", "CreditorType", Localizer.GetString(FilterString.CreditorType), FilterControlType.CreditorTypesLookupControl);
-		protected Filter myAgentFilter = new Filter("PI", "PurchaseAgent", Localizer.GetString(FilterString.PurchaseAgent), FilterControlType.AssignPurchaseAgentLookupControl);
-		protected Filter myCurrencyFilter = new Filter("PI", "CurrencyCode", Localizer.GetString(FilterString.CurrencyCode), FilterControlType.CurrencyLookupControl);
-		protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(FilterString.AreaCode), FilterControlType.AreasLookupControl);
-		protected Filter myPurchaseLocationFilter = new Filter("PI", "PurchaseLocation", Localizer.GetString(FilterString.PurchaseLocation), FilterControlType.AssignLocationLookupControl);
+		protected Filter myDateFilter = new Filter("PI", "DocDate", Localizer.GetString(FilterString.DocumentDate), FilterControlType.Date);
+		protected Filter myDocumentNoFilter = new Filter("PI","DocNo", Localizer.GetString(FilterString.DocumentNo), FilterControlType.PurchaseInvoice);
+		protected Filter myCreditorFilter = new Filter("PI", "CreditorCode", Localizer.GetString(FilterString.CreditorCode), FilterControlType.Creditor);
+		protected Filter myCreditorTypeFilter = new Filter("D", "CreditorType", Localizer.GetString(FilterString.CreditorType), FilterControlType.CreditorType);
+		protected Filter myAgentFilter = new Filter("PI", "PurchaseAgent", Localizer.GetString(FilterString.PurchaseAgent), FilterControlType.PurchaseAgent);
+		protected Filter myCurrencyFilter = new Filter("PI", "CurrencyCode", Localizer.GetString(FilterString.CurrencyCode), FilterControlType.Currency);
+		protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(FilterString.AreaCode), FilterControlType.Area);
+		protected Filter myPurchaseLocationFilter = new Filter("PI", "PurchaseLocation", Localizer.GetString(FilterString.PurchaseLocation), FilterControlType.Location);
 		/// <summary>
 		/// Cancelled documents are left out unless the user asks otherwise.
 		/// </summary>
-		protected CancelledDocumentOption myCancelledDocumentOption = CancelledDocumentOption.ExcludeCancelledDocument;
+		protected CancelledDocumentOption myCancelledDocumentOption = CancelledDocumentOption.UnCancelled;
 		protected OutStandingPrintingOption myOutStandingPrintingOption;
 		protected PurchaseInvoiceReportTypeOption myReportTypeOption = PurchaseInvoiceReportTypeOption.PrintPurchaseInvoiceListing;
 
@@ -214,7 +214,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 			// Because the cancelled-document line is always present, this "all records" fallback
 			// is reached only if that line is counted, so it never fires as written.
 			if(aTextList.Count == 0)
-				aTextList.Add(Localizer.GetString(ReportCriteriaStringId.ReportAllRecords));
+				aTextList.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 
 			return aTextList;
 		}

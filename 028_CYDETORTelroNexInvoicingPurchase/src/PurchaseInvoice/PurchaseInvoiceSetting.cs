@@ -1,7 +1,6 @@
 using System;
 
 using CYDETOR.TelroNex;
-using CYDETOR.IO;
 
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice

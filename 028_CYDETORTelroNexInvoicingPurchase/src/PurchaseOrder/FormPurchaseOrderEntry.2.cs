@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
-using DevExpress.Data.PivotGrid;
 
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Authentication;
@@ -20,21 +19,13 @@ using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Inquiry.DetailInformation;
-using CYDETOR.TelroNex.SearchFilter.UIDataAccessor;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.XtraUtils;
 using CYDETOR.Localization;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Document.Linkage;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.CRM;
-using CYDETOR.TelroNex.Extension;
-using CYDETOR.TelroNex.GSTPurchase;
-using CYDETOR.Data.ExceptionHandler;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 {

@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Columns;
 
 using DevExpress.XtraEditors.Repository;
@@ -22,8 +21,6 @@ using CYDETOR.TelroNex.Settings;
 
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
-using CYDETOR.TelroNex.Invoicing.Stock;
-using CYDETOR.TelroNex.Invoicing.Purchase.Creditor;
 using CYDETOR.TelroNex.Stock;
 
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
@@ -32,8 +29,6 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Document;
 
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.ReportListing;
-using CYDETOR.TelroNex.Printing;
 
 using CYDETOR.TelroNex.WinForms;
 

@@ -6,17 +6,12 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.MessageDialog;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.DocumentFilter;
-using CYDETOR.TelroNex.EditionController;
 using CYDETOR.Application;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid;
 
 

@@ -3,17 +3,14 @@ using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Print;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.ARAP;
 using System.Data;
 using CYDETOR.Data;
-using CYDETOR.TextBox.TextSetting;
 using DevExpress.XtraEditors;
 using System.ComponentModel;
 using System.Windows.Forms;
-using CYDETOR.EmailUtils;
 using CYDETOR.TelroNex.Scripting;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder

@@ -13,7 +13,6 @@ using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.ContextException;
-using CYDETOR.TelroNex.ManagementReport;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 {

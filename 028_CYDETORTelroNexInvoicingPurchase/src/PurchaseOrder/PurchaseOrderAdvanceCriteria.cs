@@ -25,13 +25,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			// A decorator with empty table and column names serves as a section heading, not as a
 			// searchable field.
 			this.Add(new SearchDecorator("", "", Localizer.GetString(PurchaseOrderStringId.Code_MasterSearchFields)));
-			this.Add(new Filter("PO", "DocNo", Localizer.GetString(PurchaseOrderStringId.Code_PurchaseOrderNo), FilterControlType.Document));
+			this.Add(new Filter("PO", "DocNo", Localizer.GetString(PurchaseOrderStringId.Code_PurchaseOrderNo), FilterControlType.PurchaseOrder));
 			this.Add(new Filter("PO", "DocDate", Localizer.GetString(PurchaseOrderStringId.Code_PurchaseOrderDate), FilterControlType.Date));
 			this.Add(new Filter("PO", "CreditorCode", Localizer.GetString(PurchaseOrderStringId.Code_CreditorCode), FilterControlType.Creditor));
 			// Filters on DisplayTerm rather than a raw term code column.
-			this.Add(new Filter("PO", "DisplayTerm", Localizer.GetString(PurchaseOrderStringId.Code_CreditTerm), FilterControlType.Term));
-			this.Add(new Filter("PO", "PurchaseAgent", Localizer.GetString(PurchaseOrderStringId.Code_PurchaseAgent), FilterControlType.Agent));
-			this.Add(new Filter("PO", "ShipVia", Localizer.GetString(PurchaseOrderStringId.Code_ShipVia), FilterControlType.Shipping));
+			this.Add(new Filter("PO", "DisplayTerm", Localizer.GetString(PurchaseOrderStringId.Code_CreditTerm), FilterControlType.DisplayTerm));
+			this.Add(new Filter("PO", "PurchaseAgent", Localizer.GetString(PurchaseOrderStringId.Code_PurchaseAgent), FilterControlType.PurchaseAgent));
+			this.Add(new Filter("PO", "ShipVia", Localizer.GetString(PurchaseOrderStringId.Code_ShipVia), FilterControlType.ShippingMethod));
 			this.Add(new TextSearch("PO", "ShipInfo", Localizer.GetString(PurchaseOrderStringId.Code_ShippingInfo)));
 			this.Add(new TextSearch("PO", "CreditorName", Localizer.GetString(PurchaseOrderStringId.Code_CreditorName)));
 			this.Add(new TextSearch("PO", "Phone1", Localizer.GetString(PurchaseOrderStringId.Code_Phone)));

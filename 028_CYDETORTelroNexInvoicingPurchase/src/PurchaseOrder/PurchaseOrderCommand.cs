@@ -3,9 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Invoicing.Criteria;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Common.AuditTrail;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;
 using Convert = CYDETOR.Data.Convert;

@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Invoicing.Service;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.SearchFilter;

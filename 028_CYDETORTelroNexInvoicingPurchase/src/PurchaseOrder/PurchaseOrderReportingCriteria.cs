@@ -19,14 +19,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 		#endregion
 
 		#region Protected Variables
-		protected Filter myDateFilter = new Filter ("PO", "DocDate", Localizer.GetString (FilterString.DocumentDate),	FilterControlType.DateCombo);
-		protected Filter myDocumentNoFilter = new Filter ("PO", "DocNo", Localizer.GetString (FilterString.DocumentNo)		 ,FilterControlType.DocNoCombo);
-		protected Filter myCreditorFilter = new Filter ("PO", "CreditorCode", Localizer.GetString (FilterString.CreditorCode),FilterControlType.DebtorCombo);
-		protected Filter myCreditorTypeFilter = new Filter ("D", "CreditorType", Localizer.GetString (FilterString.CreditorType)	,FilterControlType.DebtorTypeCombo);
-		protected Filter myAgentFilter = new Filter ("PO", "PurchaseAgent", Localizer.GetString (FilterString.PurchaseAgent) ,FilterControlType.AgentCombo);
-		protected Filter myCurrencyFilter = new Filter ("PO", "CurrencyCode", Localizer.GetString (FilterString.CurrencyCode),FilterControlType.CurrencyCombo);
-		protected Filter myAreaFilter = new Filter ("D", "AreaCode", Localizer.GetString (FilterString.AreaCode)			,FilterControlType.AreaCombo);
-		protected Filter myPurchaseLocationFilter = new Filter ("PO", "PurchaseLocation", Localizer.GetString (FilterString.PurchaseLocation),FilterControlType.PurchaseLocationCombo);
+		protected Filter myDateFilter = new Filter ("PO", "DocDate", Localizer.GetString (FilterString.DocumentDate),	FilterControlType.Date);
+		protected Filter myDocumentNoFilter = new Filter ("PO", "DocNo", Localizer.GetString (FilterString.DocumentNo)		 ,FilterControlType.PurchaseOrder);
+		protected Filter myCreditorFilter = new Filter ("PO", "CreditorCode", Localizer.GetString (FilterString.CreditorCode),FilterControlType.Creditor);
+		protected Filter myCreditorTypeFilter = new Filter ("D", "CreditorType", Localizer.GetString (FilterString.CreditorType)	,FilterControlType.CreditorType);
+		protected Filter myAgentFilter = new Filter ("PO", "PurchaseAgent", Localizer.GetString (FilterString.PurchaseAgent) ,FilterControlType.PurchaseAgent);
+		protected Filter myCurrencyFilter = new Filter ("PO", "CurrencyCode", Localizer.GetString (FilterString.CurrencyCode),FilterControlType.Currency);
+		protected Filter myAreaFilter = new Filter ("D", "AreaCode", Localizer.GetString (FilterString.AreaCode)			,FilterControlType.Area);
+		protected Filter myPurchaseLocationFilter = new Filter ("PO", "PurchaseLocation", Localizer.GetString (FilterString.PurchaseLocation),FilterControlType.Location);
 		protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.NonCancelledDocumentOnly;
 		protected PurchaseOrderReportTypeOption myReportTypeOption = PurchaseOrderReportTypeOption.PrintPurchaseOrderListing;
 		protected FilterMode myFilterMode = FilterMode.SearchCriteria;
@@ -274,13 +274,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 
 		#region Protected Variables
 		
-		protected Filter myItemCode = new Filter ("PODTL", "ItemCode", Localizer.GetString (FilterString.ItemCode),FilterControlType.ItemCodeCombo);
-		protected Filter myDeliveryDateFilter = new Filter ("PODTL", "DeliveryDate", Localizer.GetString (FilterString.DeliveryDate),FilterControlType.DateCombo);
-		protected Filter myItemGroup = new Filter ("I", "ItemGroup", Localizer.GetString (FilterString.ItemGroup),FilterControlType.ItemGroupCombo);
-		protected Filter myItemType = new Filter ("I", "ItemType", Localizer.GetString (FilterString.ItemType),FilterControlType.ItemTypeCombo);
-		protected Filter myLocation = new Filter ("PODTL", "Location", Localizer.GetString (FilterString.Location),FilterControlType.LocationCombo);
-		protected Filter myProjNo = new Filter ("PODTL", "ProjNo", Localizer.GetString (FilterString.ProjectNo) ,FilterControlType.ProjectCombo);
-		protected Filter myDeptNo = new Filter ("PODTL", "DeptNo", Localizer.GetString (FilterString.DepartmentNo),FilterControlType.DepartmentCombo);
+		protected Filter myItemCode = new Filter ("PODTL", "ItemCode", Localizer.GetString (FilterString.ItemCode),FilterControlType.Item);
+		protected Filter myDeliveryDateFilter = new Filter ("PODTL", "DeliveryDate", Localizer.GetString (FilterString.DeliveryDate),FilterControlType.Date);
+		protected Filter myItemGroup = new Filter ("I", "ItemGroup", Localizer.GetString (FilterString.ItemGroup),FilterControlType.ItemGroup);
+		protected Filter myItemType = new Filter ("I", "ItemType", Localizer.GetString (FilterString.ItemType),FilterControlType.ItemType);
+		protected Filter myLocation = new Filter ("PODTL", "Location", Localizer.GetString (FilterString.Location),FilterControlType.Location);
+		protected Filter myProjNo = new Filter ("PODTL", "ProjNo", Localizer.GetString (FilterString.ProjectNo) ,FilterControlType.Project);
+		protected Filter myDeptNo = new Filter ("PODTL", "DeptNo", Localizer.GetString (FilterString.DepartmentNo),FilterControlType.Department);
 		protected DetailListingGroupByOption myGroupBy;
 		protected DetailListingSortByOption mySortBy = DetailListingSortByOption.Date;
 		#endregion
@@ -455,21 +455,21 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 		/// </summary>
 		protected DateTime myFromDate = DateTime.MinValue;
 		protected DateTime myToDate = DateTime.MinValue;
-		protected Filter myDateFilter = new Filter ("PO", "DocDate", Localizer.GetString (FilterString.DocumentDate),	FilterControlType.DateCombo);
-		protected Filter myDocumentNoFilter = new Filter ("PO", "DocNo", Localizer.GetString (FilterString.DocumentNo)		 ,FilterControlType.DocNoCombo);
-		protected Filter myCreditorFilter = new Filter ("PO", "CreditorCode", Localizer.GetString (FilterString.CreditorCode),FilterControlType.DebtorCombo);
-		protected Filter myCreditorTypeFilter = new Filter ("D", "CreditorType", Localizer.GetString (FilterString.CreditorType)	,FilterControlType.DebtorTypeCombo);
-		protected Filter myAgentFilter = new Filter ("PO", "PurchaseAgent", Localizer.GetString (FilterString.PurchaseAgent) ,FilterControlType.AgentCombo);
-		protected Filter myCurrencyFilter = new Filter ("PO", "CurrencyCode", Localizer.GetString (FilterString.CurrencyCode),FilterControlType.CurrencyCombo);
-		protected Filter myAreaFilter = new Filter ("D", "AreaCode", Localizer.GetString (FilterString.AreaCode)			,FilterControlType.AreaCombo);
-		protected Filter myPurchaseLocationFilter = new Filter ("PO", "PurchaseLocation", Localizer.GetString (FilterString.PurchaseLocation),FilterControlType.PurchaseLocationCombo);
-		protected Filter myItemCode = new Filter ("PODTL", "ItemCode", Localizer.GetString (FilterString.ItemCode),FilterControlType.ItemCodeCombo);
-		protected Filter myDeliveryDateFilter = new Filter ("PODTL", "DeliveryDate", Localizer.GetString (FilterString.DeliveryDate),FilterControlType.DateCombo);
-		protected Filter myItemGroup = new Filter ("I", "ItemGroup", Localizer.GetString (FilterString.ItemGroup),FilterControlType.ItemGroupCombo);
-		protected Filter myItemType = new Filter ("I", "ItemType", Localizer.GetString (FilterString.ItemType),FilterControlType.ItemTypeCombo);
-		protected Filter myLocation = new Filter ("PODTL", "Location", Localizer.GetString (FilterString.Location),FilterControlType.LocationCombo);
-		protected Filter myProjNo = new Filter ("PODTL", "ProjNo", Localizer.GetString (FilterString.ProjectNo) ,FilterControlType.ProjectCombo);
-		protected Filter myDeptNo = new Filter ("PODTL", "DeptNo", Localizer.GetString (FilterString.DepartmentNo),FilterControlType.DepartmentCombo);
+		protected Filter myDateFilter = new Filter ("PO", "DocDate", Localizer.GetString (FilterString.DocumentDate),	FilterControlType.Date);
+		protected Filter myDocumentNoFilter = new Filter ("PO", "DocNo", Localizer.GetString (FilterString.DocumentNo)		 ,FilterControlType.PurchaseOrder);
+		protected Filter myCreditorFilter = new Filter ("PO", "CreditorCode", Localizer.GetString (FilterString.CreditorCode),FilterControlType.Creditor);
+		protected Filter myCreditorTypeFilter = new Filter ("D", "CreditorType", Localizer.GetString (FilterString.CreditorType)	,FilterControlType.CreditorType);
+		protected Filter myAgentFilter = new Filter ("PO", "PurchaseAgent", Localizer.GetString (FilterString.PurchaseAgent) ,FilterControlType.PurchaseAgent);
+		protected Filter myCurrencyFilter = new Filter ("PO", "CurrencyCode", Localizer.GetString (FilterString.CurrencyCode),FilterControlType.Currency);
+		protected Filter myAreaFilter = new Filter ("D", "AreaCode", Localizer.GetString (FilterString.AreaCode)			,FilterControlType.Area);
+		protected Filter myPurchaseLocationFilter = new Filter ("PO", "PurchaseLocation", Localizer.GetString (FilterString.PurchaseLocation),FilterControlType.Location);
+		protected Filter myItemCode = new Filter ("PODTL", "ItemCode", Localizer.GetString (FilterString.ItemCode),FilterControlType.Item);
+		protected Filter myDeliveryDateFilter = new Filter ("PODTL", "DeliveryDate", Localizer.GetString (FilterString.DeliveryDate),FilterControlType.Date);
+		protected Filter myItemGroup = new Filter ("I", "ItemGroup", Localizer.GetString (FilterString.ItemGroup),FilterControlType.ItemGroup);
+		protected Filter myItemType = new Filter ("I", "ItemType", Localizer.GetString (FilterString.ItemType),FilterControlType.ItemType);
+		protected Filter myLocation = new Filter ("PODTL", "Location", Localizer.GetString (FilterString.Location),FilterControlType.Location);
+		protected Filter myProjNo = new Filter ("PODTL", "ProjNo", Localizer.GetString (FilterString.ProjectNo) ,FilterControlType.Project);
+		protected Filter myDeptNo = new Filter ("PODTL", "DeptNo", Localizer.GetString (FilterString.DepartmentNo),FilterControlType.Department);
 		protected DetailListingGroupByOption myGroupBy;
 		protected DetailListingSortByOption mySortBy = DetailListingSortByOption.Date;
 		protected FilterMode myFilterMode = FilterMode.SearchCriteria;

@@ -16,7 +16,6 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.CommonForms;
 using DevExpress.XtraBars;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.Common.TitlebarAction;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Help;
 using CYDETOR.TelroNex.LicenseControl;

@@ -24,8 +24,6 @@ using CYDETOR.TelroNex.Document;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraPrinting.BarCode;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraGrid.Views.Base;

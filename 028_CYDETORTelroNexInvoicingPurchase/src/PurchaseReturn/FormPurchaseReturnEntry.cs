@@ -8,14 +8,9 @@ using System.Windows.Forms;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Controls.SearchPanel;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Management;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.SalesOrder;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseCreditNote;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseDebitNote;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
@@ -24,13 +19,9 @@ using CYDETOR.Localization;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 
-using AppSystemSummary = CYDETOR.TelroNex.Invoicing.Purchase.ApplicationSummary;
 using Convert = CYDETOR.Data.Convert;
-using CYDETOR.TelroNex.GeneralMaint.CloseRecord;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.Inquiry.QuickInquiry;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice;
-using CYDETOR.TelroNex.GeneralMaint.AccessRight;
 using CYDETOR.TelroNex.SerialNumber2;
 using CYDETOR.TelroNex.Common;
 

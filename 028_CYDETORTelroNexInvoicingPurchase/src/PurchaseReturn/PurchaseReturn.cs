@@ -2,25 +2,16 @@ using System;
 using System.Text;
 using System.Data;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.CollectionUtils;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.Invoicing.Purchase.Report;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.PartialPosting;
-using CYDETOR.Xml.XPath;
-using CYDETOR.Data.SqlHelper;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Report.ReportDocument;
-using CYDETOR.XmlPath;
-using CYDETOR.PDF;
 using System.IO;
 using CYDETOR.TelroNex.ContextException;
-using CYDETOR.TelroNex.Invoicing.RecordEffectDateTime;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn

@@ -28,7 +28,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             base.Add(new Filter("PR", "DocNo", Localizer.GetString(PurchaseReturnStringId.Code_PurchaseReturnNo), FilterControlType.PurchaseReturn));
             base.Add(new Filter("PR", "DocDate", Localizer.GetString(PurchaseReturnStringId.Code_PurchaseReturnDate), FilterControlType.Date));
             base.Add(new Filter("PR", "CreditorCode", Localizer.GetString(PurchaseReturnStringId.Code_CreditorCode), FilterControlType.Creditor));
-            base.Add(new Filter("PR", "DisplayTerm", Localizer.GetString(PurchaseReturnStringId.Code_CreditTerm), FilterControlType.CreditTerm));
+            base.Add(new Filter("PR", "DisplayTerm", Localizer.GetString(PurchaseReturnStringId.Code_CreditTerm), FilterControlType.DisplayTerm));
             base.Add(new Filter("PR", "PurchaseAgent", Localizer.GetString(PurchaseReturnStringId.Code_PurchaseAgent), FilterControlType.PurchaseAgent));
             base.Add(new TextSearch("PR", "SupplierCNNo", Localizer.GetString(PurchaseReturnStringId.Code_SupplierCNNo)));
             base.Add(new TextSearch("PR", "CreditorName", Localizer.GetString(PurchaseReturnStringId.Code_CreditorName)));

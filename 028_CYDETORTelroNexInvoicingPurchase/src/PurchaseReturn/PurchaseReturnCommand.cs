@@ -7,7 +7,6 @@ using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Data;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.InquiryDesigner;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.Localization;
@@ -16,7 +15,6 @@ using CYDETOR.Misc;
 using CYDETOR.TelroNex.Tax;
 using CYDETOR.TelroNex.ARAP.APCN;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.Scripting;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 {

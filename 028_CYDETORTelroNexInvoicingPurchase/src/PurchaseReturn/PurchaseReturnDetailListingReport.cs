@@ -6,12 +6,10 @@ using System.Data.SqlClient;
 
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.Data.Mapping;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.DocumentSettings;
 
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Report;

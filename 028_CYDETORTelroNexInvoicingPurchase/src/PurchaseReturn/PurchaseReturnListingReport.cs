@@ -16,11 +16,7 @@ using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.Common;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Report.DatabaseSchema;
-using CYDETOR.TelroNex.Report.Filter;
-using CYDETOR.TelroNex.Report.ReportSpec;
 using CYDETOR.TelroNex.SearchFilter;
 
 using CYDETOR.TelroNex.RegistryID.Performance;

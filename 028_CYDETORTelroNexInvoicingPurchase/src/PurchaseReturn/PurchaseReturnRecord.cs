@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.LinkedInvoicing;
 using CYDETOR.TelroNex.Inquiry;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn

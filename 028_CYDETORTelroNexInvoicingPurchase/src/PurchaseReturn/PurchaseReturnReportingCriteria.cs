@@ -24,9 +24,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
         /// while creditor type and area use "D". Changing an alias needs the matching alias in the
         /// query.
         /// </summary>
-        protected Filter myDateFilter = new Filter("PR", "DocDate", Localization.Localizer.GetString((CYDETOR.TelroNex.Invoicing.Purchase.FilterString.DocumentDate)), FilterControlType.DateRange);
-        protected Filter myDocumentNoFilter = new Filter("PR", "DocNo", Localization.Localizer.GetString((CYDETOR.TelroNex.Invoicing.Purchase.FilterString.DocumentNo)), FilterControlType.FreeText);
-        protected Filter myCreditorFilter = new Filter("PR", "CreditorCode", Localization.Localizer.GetString((CYDETOR.TelroNex.Invoicing.Purchase.FilterString.CreditorCode)), FilterControlType.DebtorDropDown);
+        protected Filter myDateFilter = new Filter("PR", "DocDate", Localization.Localizer.GetString((CYDETOR.TelroNex.Invoicing.Purchase.FilterString.DocumentDate)), FilterControlType.Date);
+        protected Filter myDocumentNoFilter = new Filter("PR", "DocNo", Localization.Localizer.GetString((CYDETOR.TelroNex.Invoicing.Purchase.FilterString.DocumentNo)), FilterControlType.PurchaseReturn);
+        protected Filter myCreditorFilter = new Filter("PR", "CreditorCode", Localization.Localizer.GetString((CYDETOR.TelroNex.Invoicing.Purchase.FilterString.CreditorCode)), FilterControlType.Creditor);
         protected Filter myCreditorTypeFilter = new Filter("D", "CreditorType", Localization.Localizer.GetString((CYDETOR.TelroNex.Invoicing.Purchase.FilterString.CreditorType)), FilterControlType.CreditorType);
         protected Filter myAgentFilter = new Filter("PR", "PurchaseAgent", Localization.Localizer.GetString((CYDETOR.TelroNex.Invoicing.Purchase.FilterString.PurchaseAgent)), FilterControlType.SalesAgent);
         protected Filter myCurrencyFilter = new Filter("PR", "CurrencyCode", Localization.Localizer.GetString((CYDETOR.TelroNex.Invoicing.Purchase.FilterString.CurrencyCode)), FilterControlType.Currency);
@@ -229,7 +229,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
     [Serializable]
     public class PurchaseReturnDetailReportingCriteria : PurchaseReturnReportingCommonCriteria
     {
-        protected Filter myItemCode = new Filter("PRDTL", "ItemCode", Localization.Localizer.GetString((CYDETOR.TelroNex.Invoicing.Purchase.FilterString.ItemCode)), FilterControlType.FreeText);
+        protected Filter myItemCode = new Filter("PRDTL", "ItemCode", Localization.Localizer.GetString((CYDETOR.TelroNex.Invoicing.Purchase.FilterString.ItemCode)), FilterControlType.Item);
         protected Filter myItemGroup = new Filter("I", "ItemGroup", Localization.Localizer.GetString((CYDETOR.TelroNex.Invoicing.Purchase.FilterString.ItemGroup)), FilterControlType.ItemGroup);
         protected Filter myItemType = new Filter("I", "ItemType", Localization.Localizer.GetString((CYDETOR.TelroNex.Invoicing.Purchase.FilterString.ItemType)), FilterControlType.ItemType);
         protected Filter myLocation = new Filter("PRDTL", "Location", Localization.Localizer.GetString((CYDETOR.TelroNex.Invoicing.Purchase.FilterString.Location)), FilterControlType.Location);

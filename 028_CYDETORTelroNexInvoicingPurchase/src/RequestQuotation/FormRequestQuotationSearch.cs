@@ -7,8 +7,6 @@ using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.GridUtils;
-using CYDETOR.TelroNex.Manager;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Scripting;

@@ -7,9 +7,6 @@ using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.Document.Validation;
-using CYDETOR.TelroNex.Outlet;
-using CYDETOR.TelroNex.Invoicing.Outlet;
 using CYDETOR.TelroNex.Stock.ItemPackage;
 using Convert = CYDETOR.Data.Convert;
 

@@ -11,17 +11,10 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.Invoicing.PurchaseOrder;
-using CYDETOR.TelroNex.Invoicing.GoodsReceived;
-using CYDETOR.TelroNex.Invoicing.PurchaseInvoice;
-using CYDETOR.TelroNex.Invoicing.PurchaseReturn;
-using CYDETOR.TelroNex.Invoicing.CreditNote;
-using CYDETOR.TelroNex.CustomReport;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.XtraReport;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation

@@ -247,8 +247,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
     {
       // A decorator with an empty alias and column acts as a heading for the fields that follow.
       Add(new SearchDecorator("", "", Localizer.GetString(RequestQuotationStringId.Code_MasterSearchFields)));
-      Add(new Filter("RQ", "DocNo", Localizer.GetString(RequestQuotationStringId.Code_RequestQuotationNo), FilterControlType.DocNo));
-      Add(new Filter("RQ", "DocDate", Localizer.GetString(RequestQuotationStringId.Code_RequestQuotationDate), FilterControlType.DateRange));
+      Add(new Filter("RQ", "DocNo", Localizer.GetString(RequestQuotationStringId.Code_RequestQuotationNo), FilterControlType.RequestQuotation));
+      Add(new Filter("RQ", "DocDate", Localizer.GetString(RequestQuotationStringId.Code_RequestQuotationDate), FilterControlType.Date));
       Add(new Filter("RQ", "CreditorCode", Localizer.GetString(RequestQuotationStringId.Code_CreditorCode), FilterControlType.Creditor));
       Add(new Filter("RQ", "DisplayTerm", Localizer.GetString(RequestQuotationStringId.Code_CreditTerm), FilterControlType.DisplayTerm));
       Add(new Filter("RQ", "PurchaseAgent", Localizer.GetString(RequestQuotationStringId.Code_PurchaseAgent), FilterControlType.PurchaseAgent));
@@ -288,10 +288,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
       Add(new TextSearch("RQ", "Remark4", Localizer.GetString(RequestQuotationStringId.Code_Remark4)));
       Add(new TextSearch("RQ", "RefDocNo", Localizer.GetString(RequestQuotationStringId.Code_RefDocNo)));
       Add(new TextSearch("RQ", "PurchaseLocation", Localizer.GetString(RequestQuotationStringId.Code_PurchaseLocation)));
-      Add(new Filter("RQ", "CreatedUserID", Localizer.GetString(RequestQuotationStringId.Code_CreatedUser), FilterControlType.UserID));
-      Add(new Filter("RQ", "LastModifiedUserID", Localizer.GetString(RequestQuotationStringId.Code_LastModifiedUser), FilterControlType.UserID));
-      Add(new Filter("RQ", "CreatedTimeStamp", Localizer.GetString(RequestQuotationStringId.Code_CreatedTimestamp), FilterControlType.DateTimeRange));
-      Add(new Filter("RQ", "LastModified", Localizer.GetString(RequestQuotationStringId.Code_LastModifiedTime), FilterControlType.DateTimeRange));
+      Add(new Filter("RQ", "CreatedUserID", Localizer.GetString(RequestQuotationStringId.Code_CreatedUser), FilterControlType.User));
+      Add(new Filter("RQ", "LastModifiedUserID", Localizer.GetString(RequestQuotationStringId.Code_LastModifiedUser), FilterControlType.User));
+      Add(new Filter("RQ", "CreatedTimeStamp", Localizer.GetString(RequestQuotationStringId.Code_CreatedTimestamp), FilterControlType.DateTime));
+      Add(new Filter("RQ", "LastModified", Localizer.GetString(RequestQuotationStringId.Code_LastModifiedTime), FilterControlType.DateTime));
       Add(new BooleanSearch("RQ", "Cancelled", Localizer.GetString(RequestQuotationStringId.Code_CancelledDocument)));
       Add(new BooleanSearch("RQ", "Transferable", Localizer.GetString(RequestQuotationStringId.Code_TransferableDocument)));
       // This label is taken from RequestQuotationColumnStringId rather than
@@ -308,10 +308,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
       // From here on, the alias "B" refers to the detail lines. Both header and detail have
       // Description and Tax columns, and the alias is what tells them apart.
       Add(new SearchDecorator("", "", Localizer.GetString(RequestQuotationStringId.Code_DetailSearchFields)));
-      Add(new Filter("B", "ItemCode", Localizer.GetString(RequestQuotationStringId.Code_ItemCode), FilterControlType.StockItemCode));
+      Add(new Filter("B", "ItemCode", Localizer.GetString(RequestQuotationStringId.Code_ItemCode), FilterControlType.Item));
       Add(new TextSearch("B", "Description", Localizer.GetString(RequestQuotationStringId.Code_ItemDescription)));
       Add(new MemoSearch("B", "FurtherDescription", Localizer.GetString(RequestQuotationStringId.Code_ItemFurtherDescription)));
-      Add(new Filter("B", "Location", Localizer.GetString(RequestQuotationStringId.Code_Location), FilterControlType.StkLocation));
+      Add(new Filter("B", "Location", Localizer.GetString(RequestQuotationStringId.Code_Location), FilterControlType.Location));
       Add(new Filter("B", "ProjNo", Localizer.GetString(RequestQuotationStringId.Code_Project), FilterControlType.Project));
       Add(new Filter("B", "DeptNo", Localizer.GetString(RequestQuotationStringId.Code_Department), FilterControlType.Department));
       Add(new TextSearch("B", "UOM", Localizer.GetString(RequestQuotationStringId.Code_UOM)));
@@ -323,7 +323,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
       // The label string is the same as the header Tax entry, so the two can only be told apart by
       // the group heading above them.
       Add(new NumberSearch("B", "Tax", Localizer.GetString(RequestQuotationStringId.Code_Tax)));
-      Add(new Filter("B", "DeliveryDate", Localizer.GetString(RequestQuotationStringId.Code_DeliveryDate), FilterControlType.DateRange));
+      Add(new Filter("B", "DeliveryDate", Localizer.GetString(RequestQuotationStringId.Code_DeliveryDate), FilterControlType.Date));
       // EstimatedDeliveryDate is searched as text, while DeliveryDate above uses a date range.
       Add(new TextSearch("B", "EstimatedDeliveryDate", Localizer.GetString(RequestQuotationStringId.Code_EstimatedDeliveryDate)));
       Add(new TextSearch("B", "Numbering", Localizer.GetString(RequestQuotationStringId.Code_Numbering)));

@@ -1,6 +1,4 @@
 using CYDETOR.Data;
-using CYDETOR.Report;
-using CYDETOR.TelroNex.Invoicing.Purchase.ReportUtil;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 {

@@ -2,13 +2,9 @@ using System;
 using System.Text;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Booking;
 using System.Data.SqlClient;
 using System.Data;
-using CYDETOR.TelroNex.FormExport;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Invoicing.Purchase.ReportUtil;
-using CYDETOR.Report;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 {
@@ -32,17 +28,17 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
         /// header, and "D" marks a creditor column. The alias must match the one the report query
         /// uses, or the filter targets the wrong column.
         /// </summary>
-        protected Filter myDateFilter = new Filter("RQ", "DocDate", Localizer.GetString(FilterString.DocumentDate), FilterControlType.DateTerm); 
-        protected Filter myDocumentNoFilter = new Filter("RQ", "DocNo", Localizer.GetString(FilterString.DocumentNo), FilterControlType.DocumentNo);
-        protected Filter myCreditorFilter = new Filter("RQ", "CreditorCode", Localizer.GetString(FilterString.CreditorCode), FilterControlType.CreditorCode);
+        protected Filter myDateFilter = new Filter("RQ", "DocDate", Localizer.GetString(FilterString.DocumentDate), FilterControlType.Date); 
+        protected Filter myDocumentNoFilter = new Filter("RQ", "DocNo", Localizer.GetString(FilterString.DocumentNo), FilterControlType.RequestQuotation);
+        protected Filter myCreditorFilter = new Filter("RQ", "CreditorCode", Localizer.GetString(FilterString.CreditorCode), FilterControlType.Creditor);
         /// <summary>
         /// Creditor type and area use the "D" alias instead of "RQ". These two filters depend on
         /// the query joining that table under exactly that alias.
         /// </summary>
         protected Filter myCreditorTypeFilter = new Filter("D", "CreditorType", Localizer.GetString(FilterString.CreditorType), FilterControlType.CreditorType);
         protected Filter myAgentFilter = new Filter("RQ", "PurchaseAgent", Localizer.GetString(FilterString.PurchaseAgent), FilterControlType.PurchaseAgent);
-        protected Filter myCurrencyFilter = new Filter("RQ", "CurrencyCode", Localizer.GetString(FilterString.CurrencyCode), FilterControlType.CurrencyCode); 
-        protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(FilterString.AreaCode), FilterControlType.AreaCode);
+        protected Filter myCurrencyFilter = new Filter("RQ", "CurrencyCode", Localizer.GetString(FilterString.CurrencyCode), FilterControlType.Currency); 
+        protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(FilterString.AreaCode), FilterControlType.Area);
         protected Filter myPurchaseLocationFilter = new Filter("RQ", "PurchaseLocation", Localizer.GetString(FilterString.PurchaseLocation), FilterControlType.Location);
         /// <summary>
         /// By default cancelled documents are left out, so a fresh criteria object never prints
@@ -308,13 +304,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
         #region Protected Data Members
 
         //Filter
-        protected Filter myItemCode = new Filter("RQDTL", "ItemCode", Localizer.GetString(FilterString.ItemCode), FilterControlType.ItemCode); 
-        protected Filter myDeliveryDateFilter = new Filter("RQDTL", "DeliveryDate", Localizer.GetString(FilterString.DeliveryDate), FilterControlType.DateTerm);
+        protected Filter myItemCode = new Filter("RQDTL", "ItemCode", Localizer.GetString(FilterString.ItemCode), FilterControlType.Item); 
+        protected Filter myDeliveryDateFilter = new Filter("RQDTL", "DeliveryDate", Localizer.GetString(FilterString.DeliveryDate), FilterControlType.Date);
         protected Filter myItemGroup = new Filter("I", "ItemGroup", Localizer.GetString(FilterString.ItemGroup), FilterControlType.ItemGroup);
         protected Filter myItemType = new Filter("I", "ItemType", Localizer.GetString(FilterString.ItemType), FilterControlType.ItemType);
         protected Filter myLocation = new Filter("RQDTL", "Location", Localizer.GetString(FilterString.Location), FilterControlType.Location);
-        protected Filter myProjNo = new Filter("RQDTL", "ProjNo", Localizer.GetString(FilterString.ProjectNo), FilterControlType.ProjNo);
-        protected Filter myDeptNo = new Filter("RQDTL", "DeptNo", Localizer.GetString(FilterString.DepartmentNo), FilterControlType.DeptNo);
+        protected Filter myProjNo = new Filter("RQDTL", "ProjNo", Localizer.GetString(FilterString.ProjectNo), FilterControlType.Project);
+        protected Filter myDeptNo = new Filter("RQDTL", "DeptNo", Localizer.GetString(FilterString.DepartmentNo), FilterControlType.Department);
         /// <summary>
         /// Only stored here. Nothing in this class reads this flag when building text.
         /// </summary>
@@ -502,21 +498,21 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
         /// lines are added without any check.
         /// </summary>
         protected DateTime myToDate = DateTime.MinValue;
-        protected Filter myDateFilter = new Filter("RQ", "DocDate", Localizer.GetString(FilterString.DocumentDate), FilterControlType.DateTerm);
-        protected Filter myDocumentNoFilter = new Filter("RQ", "DocNo", Localizer.GetString(FilterString.DocumentNo), FilterControlType.DocumentNo);
-        protected Filter myCreditorFilter = new Filter("RQ", "CreditorCode", Localizer.GetString(FilterString.CreditorCode), FilterControlType.CreditorCode);
+        protected Filter myDateFilter = new Filter("RQ", "DocDate", Localizer.GetString(FilterString.DocumentDate), FilterControlType.Date);
+        protected Filter myDocumentNoFilter = new Filter("RQ", "DocNo", Localizer.GetString(FilterString.DocumentNo), FilterControlType.RequestQuotation);
+        protected Filter myCreditorFilter = new Filter("RQ", "CreditorCode", Localizer.GetString(FilterString.CreditorCode), FilterControlType.Creditor);
         protected Filter myCreditorTypeFilter = new Filter("D", "CreditorType", Localizer.GetString(FilterString.CreditorType), FilterControlType.CreditorType);
         protected Filter myAgentFilter = new Filter("RQ", "PurchaseAgent", Localizer.GetString(FilterString.PurchaseAgent), FilterControlType.PurchaseAgent);
-        protected Filter myCurrencyFilter = new Filter("RQ", "CurrencyCode", Localizer.GetString(FilterString.CurrencyCode), FilterControlType.CurrencyCode);
-        protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(FilterString.AreaCode), FilterControlType.AreaCode);
+        protected Filter myCurrencyFilter = new Filter("RQ", "CurrencyCode", Localizer.GetString(FilterString.CurrencyCode), FilterControlType.Currency);
+        protected Filter myAreaFilter = new Filter("D", "AreaCode", Localizer.GetString(FilterString.AreaCode), FilterControlType.Area);
         protected Filter myPurchaseLocationFilter = new Filter("RQ", "PurchaseLocation", Localizer.GetString(FilterString.PurchaseLocation), FilterControlType.Location);
-        protected Filter myItemCode = new Filter("RQDTL", "ItemCode", Localizer.GetString(FilterString.ItemCode), FilterControlType.ItemCode);
-        protected Filter myDeliveryDateFilter = new Filter("RQDTL", "DeliveryDate", Localizer.GetString(FilterString.DeliveryDate), FilterControlType.DateTerm);
+        protected Filter myItemCode = new Filter("RQDTL", "ItemCode", Localizer.GetString(FilterString.ItemCode), FilterControlType.Item);
+        protected Filter myDeliveryDateFilter = new Filter("RQDTL", "DeliveryDate", Localizer.GetString(FilterString.DeliveryDate), FilterControlType.Date);
         protected Filter myItemGroup = new Filter("I", "ItemGroup", Localizer.GetString(FilterString.ItemGroup), FilterControlType.ItemGroup);
         protected Filter myItemType = new Filter("I", "ItemType", Localizer.GetString(FilterString.ItemType), FilterControlType.ItemType);
         protected Filter myLocation = new Filter("RQDTL", "Location", Localizer.GetString(FilterString.Location), FilterControlType.Location);
-        protected Filter myProjNo = new Filter("RQDTL", "ProjNo", Localizer.GetString(FilterString.ProjectNo), FilterControlType.ProjNo);
-        protected Filter myDeptNo = new Filter("RQDTL", "DeptNo", Localizer.GetString(FilterString.DepartmentNo), FilterControlType.DeptNo);
+        protected Filter myProjNo = new Filter("RQDTL", "ProjNo", Localizer.GetString(FilterString.ProjectNo), FilterControlType.Project);
+        protected Filter myDeptNo = new Filter("RQDTL", "DeptNo", Localizer.GetString(FilterString.DepartmentNo), FilterControlType.Department);
         private bool myAdvancedOptions = false;
         private bool myIncludePartialCompleted = false;
         protected FilterMode myFilterMode = FilterMode.FilterBySelectedDoc;

@@ -10,14 +10,11 @@ using System.ComponentModel;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.PrintOut;
 
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.DocumentSetting;
-using CYDETOR.TelroNex.GeneralReport;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Stock;
@@ -32,10 +29,8 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using CYDETOR.UserAuthentication;
 using CYDETOR.TelroNex.Report;
 
 #endregion

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using CYDETOR.TelroNex.ResourceStrings;
 using CYDETOR.TelroNex.Invoicing;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
@@ -14,7 +13,6 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Invoicing.ImportExport;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
 {

@@ -12,7 +12,6 @@ using System.Data.SqlClient;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTab;
-using DevExpress.XtraSplashScreen;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using DevExpress.Utils;

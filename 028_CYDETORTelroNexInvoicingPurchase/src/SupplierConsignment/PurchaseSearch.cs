@@ -68,13 +68,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
 			// The order of Add calls is the order fields appear, and each SearchDecorator with
 			// empty table and column starts a labelled group rather than a searchable field.
 			this.Add(new SearchDecorator("","", Localizer.GetString(SupplierConsignmentStringId.Code_MasterSearchFields)));
-			this.Add(new Filter("A","DocNo",Localizer.GetString(SupplierConsignmentStringId.Code_SupplierConsignmentNo),FilterControlType.TextAndFindBtn));
+			this.Add(new Filter("A","DocNo",Localizer.GetString(SupplierConsignmentStringId.Code_SupplierConsignmentNo),FilterControlType.SupplierConsignment));
 			this.Add(new Filter("A", "DocDate",Localizer.GetString(SupplierConsignmentStringId.Code_SupplierConsignmentDate),FilterControlType.Date));
-			this.Add(new Filter("A", "CreditorCode", Localizer.GetString(SupplierConsignmentStringId.Code_CreditorCode),FilterControlType.CreditorDropDown));
+			this.Add(new Filter("A", "CreditorCode", Localizer.GetString(SupplierConsignmentStringId.Code_CreditorCode),FilterControlType.Creditor));
 			this.Add(new TextSearch("A","CreditorName",Localizer.GetString(SupplierConsignmentStringId.Code_CreditorName)));
 			this.Add(new TextSearch("A", "Ref",Localizer.GetString(SupplierConsignmentStringId.Code_Ref)));
 			this.Add(new TextSearch("A", "Description",Localizer.GetString(SupplierConsignmentStringId.Code_Description)));
-			this.Add(new Filter("A", "PurchaseAgent",Localizer.GetString(SupplierConsignmentStringId.Code_PurchaseAgent),FilterControlType.PurchaseAgentDropDown));
+			this.Add(new Filter("A", "PurchaseAgent",Localizer.GetString(SupplierConsignmentStringId.Code_PurchaseAgent),FilterControlType.PurchaseAgent));
 			this.Add(new MemoSearch("A", "Note",Localizer.GetString(SupplierConsignmentStringId.Code_Note)));
 			this.Add(new TextSearch("A", "Remark1",Localizer.GetString(SupplierConsignmentStringId.Code_Remark1)));
 			this.Add(new TextSearch("A", "Remark2",Localizer.GetString(SupplierConsignmentStringId.Code_Remark2)));
@@ -82,10 +82,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
 			this.Add(new TextSearch("A", "Remark4",Localizer.GetString(SupplierConsignmentStringId.Code_Remark4)));
 			this.Add(new TextSearch("A", "RefDocNo",Localizer.GetString(SupplierConsignmentStringId.Code_RefDocNo)));
 			this.Add(new TextSearch("A", "PurchaseLocation",Localizer.GetString(SupplierConsignmentStringId.Code_PurchaseLocation)));
-			this.Add(new Filter("A", "CreatedUserID",Localizer.GetString(SupplierConsignmentStringId.Code_CreatedUserID),FilterControlType.UserDropDown));
-			this.Add(new Filter("A", "LastModifiedUserID",Localizer.GetString(SupplierConsignmentStringId.Code_LastModifiedUserID),FilterControlType.UserDropDown));
-			this.Add(new Filter("A", "CreatedTimeStamp",Localizer.GetString(SupplierConsignmentStringId.Code_CreatedTimestamp),FilterControlType.Timestamp));
-			this.Add(new Filter("A", "LastModified",Localizer.GetString(SupplierConsignmentStringId.Code_LastModified),FilterControlType.Timestamp));
+			this.Add(new Filter("A", "CreatedUserID",Localizer.GetString(SupplierConsignmentStringId.Code_CreatedUserID),FilterControlType.User));
+			this.Add(new Filter("A", "LastModifiedUserID",Localizer.GetString(SupplierConsignmentStringId.Code_LastModifiedUserID),FilterControlType.User));
+			this.Add(new Filter("A", "CreatedTimeStamp",Localizer.GetString(SupplierConsignmentStringId.Code_CreatedTimestamp),FilterControlType.DateTime));
+			this.Add(new Filter("A", "LastModified",Localizer.GetString(SupplierConsignmentStringId.Code_LastModified),FilterControlType.DateTime));
 			this.Add(new BooleanSearch("A","Cancelled",Localizer.GetString(SupplierConsignmentStringId.Code_CancelledDocument)));
 			// Header user-defined fields go here, after the fixed header fields and before the
 			// detail separator, so they are listed under the header section. Their columns are
@@ -95,12 +95,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
 			// moved above it would still query detail columns but would be shown under the header
 			// section.
 			this.Add(new SearchDecorator("","", Localizer.GetString(SupplierConsignmentStringId.Code_DetailSearchFields)));
-			this.Add(new Filter("B","ItemCode",Localizer.GetString(SupplierConsignmentStringId.Code_ItemCode),FilterControlType.ButtonEdit));
-			this.Add(new Filter("B","Location",Localizer.GetString(SupplierConsignmentStringId.Code_Location),FilterControlType.LocationDropDown));
+			this.Add(new Filter("B","ItemCode",Localizer.GetString(SupplierConsignmentStringId.Code_ItemCode),FilterControlType.Item));
+			this.Add(new Filter("B","Location",Localizer.GetString(SupplierConsignmentStringId.Code_Location),FilterControlType.Location));
 			this.Add(new TextSearch("B","Description",Localizer.GetString(SupplierConsignmentStringId.Code_ItemDescription)));
 			this.Add(new MemoSearch("B","FurtherDescription",Localizer.GetString(SupplierConsignmentStringId.Code_ItemFurtherDescription)));
-			this.Add(new Filter("B","ProjNo",Localizer.GetString(SupplierConsignmentStringId.Code_Project),FilterControlType.ProjectDropDown));
-			this.Add(new Filter("B","DeptNo",Localizer.GetString(SupplierConsignmentStringId.Code_Department),FilterControlType.DepartmentDropDown));
+			this.Add(new Filter("B","ProjNo",Localizer.GetString(SupplierConsignmentStringId.Code_Project),FilterControlType.Project));
+			this.Add(new Filter("B","DeptNo",Localizer.GetString(SupplierConsignmentStringId.Code_Department),FilterControlType.Department));
 			this.Add(new TextSearch("B","BatchNo",Localizer.GetString(SupplierConsignmentStringId.Code_BatchNo)));
 			this.Add(new TextSearch("B","UOM",Localizer.GetString(SupplierConsignmentStringId.Code_UOM)));
 			this.Add(new NumberSearch("B","Qty",Localizer.GetString(SupplierConsignmentStringId.Code_Quantity)));

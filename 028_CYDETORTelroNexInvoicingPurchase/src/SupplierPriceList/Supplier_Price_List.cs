@@ -53,13 +53,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierPriceList
             objReportFormatter.AddColumnFormat("Price3", FormatStringType.UnitCost);
             objReportFormatter.AddColumnFormat("Price4", FormatStringType.UnitCost);
             objReportFormatter.AddColumnFormat("LastPurchaseUnitPrice", FormatStringType.UnitCost);
-            objReportFormatter.AddColumnFormat("DetailDiscount1", FormatStringType.Percentage);
-            objReportFormatter.AddColumnFormat("DetailDiscount2", FormatStringType.Percentage);
-            objReportFormatter.AddColumnFormat("DetailDiscount3", FormatStringType.Percentage);
-            objReportFormatter.AddColumnFormat("DetailDiscount4", FormatStringType.Percentage);
+            objReportFormatter.AddColumnFormat("DetailDiscount1", FormatStringType.Percent);
+            objReportFormatter.AddColumnFormat("DetailDiscount2", FormatStringType.Percent);
+            objReportFormatter.AddColumnFormat("DetailDiscount3", FormatStringType.Percent);
+            objReportFormatter.AddColumnFormat("DetailDiscount4", FormatStringType.Percent);
             objReportFormatter.AddColumnFormat("FixedPrice", FormatStringType.UnitCost);
-            objReportFormatter.AddColumnFormat("FixedDetailDiscount", FormatStringType.Percentage);
-            objReportFormatter.AddColumnFormat("LastPurchaseDiscount", FormatStringType.Percentage);
+            objReportFormatter.AddColumnFormat("FixedDetailDiscount", FormatStringType.Percent);
+            objReportFormatter.AddColumnFormat("LastPurchaseDiscount", FormatStringType.Percent);
             objReportFormatter.AddColumnFormat("CreditorCreditLimit", FormatStringType.Amount);
             objReportFormatter.AddColumnFormat("CreditorOverdueLimit", FormatStringType.Amount);
             objReportFormatter.AddColumnFormat("LastPurchaseDate", FormatStringType.Date);
@@ -216,11 +216,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierPriceList
         /// vCreditor, C is vItem. Renaming an alias in the SQL means changing it here too.
         /// </summary>
         private Filter myCreditorFilter = new Filter("A", "AccNo", Localizer.GetString(SupplierPriceListStringId.Code_AccNo), FilterControlType.Creditor);
-        private Filter myPurchaseAgentFilter = new Filter("B", "CreditorPurchaseAgent", Localizer.GetString(SupplierPriceListStringId.Code_PurchaseAgent), FilterControlType.Agent);
+        private Filter myPurchaseAgentFilter = new Filter("B", "CreditorPurchaseAgent", Localizer.GetString(SupplierPriceListStringId.Code_PurchaseAgent), FilterControlType.PurchaseAgent);
         private Filter myAreaFilter = new Filter("B", "CreditorAreaCode", Localizer.GetString(SupplierPriceListStringId.Code_AreaCode), FilterControlType.Area);
         private Filter myCreditorTypeFilter = new Filter("B", "CreditorType", Localizer.GetString(SupplierPriceListStringId.Code_CreditorType), FilterControlType.CreditorType);
-        private Filter myItemFilter = new Filter("C", "ItemCode", Localizer.GetString(SupplierPriceListStringId.Code_StockItem), FilterControlType.StockItem);
-        private Filter myItemGroupFilter = new Filter("C", "ItemGroup", Localizer.GetString(SupplierPriceListStringId.Code_StockGroup), FilterControlType.StockGrp);
+        private Filter myItemFilter = new Filter("C", "ItemCode", Localizer.GetString(SupplierPriceListStringId.Code_StockItem), FilterControlType.Item);
+        private Filter myItemGroupFilter = new Filter("C", "ItemGroup", Localizer.GetString(SupplierPriceListStringId.Code_StockGroup), FilterControlType.ItemGroup);
         private Filter myItemTypeFilter = new Filter("C", "ItemType", Localizer.GetString(SupplierPriceListStringId.Code_ItemType), FilterControlType.ItemType);
 
         #region Public Properties & Functions
@@ -363,7 +363,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierPriceList
             }
             if (str.Count == 0)
             {
-                str.Add(Localizer.GetString(ReportCriteriaStringId.DefaultReportCriteria));
+                str.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             }
             return str;
             

@@ -8,7 +8,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.TopBottomPurchaseRanking
     using CYDETOR.TelroNex.CommonAccounting;
     using CYDETOR.TelroNex.CommonForms;
     using CYDETOR.TelroNex.Controls;
-    using CYDETOR.TelroNex.DataImportExport;
     using CYDETOR.TelroNex.Report;
     using CYDETOR.TelroNex.Scripting;
     using CYDETOR.TelroNex.XtraUtils;

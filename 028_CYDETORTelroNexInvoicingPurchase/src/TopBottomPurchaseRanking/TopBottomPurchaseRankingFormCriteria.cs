@@ -159,12 +159,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.TopBottomPurchaseRanking
                     filter.Add(Localizer.GetString(TopBottomPurchaseRankingStringId.ItemOptions, Localizer.GetString(ItemOption.ByQuantity)));
                 }
             }
-            filter.Add(Utils.BooleanToReadableText(Localizer.GetString(TopBottomPurchaseRankingStringId.IncludeCP), myIncludeCP));
-            filter.Add(Utils.BooleanToReadableText(Localizer.GetString(TopBottomPurchaseRankingStringId.IncludePI), myIncludePI));
-            filter.Add(Utils.BooleanToReadableText(Localizer.GetString(TopBottomPurchaseRankingStringId.IncludePR), myIncludePR));
+            filter.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(TopBottomPurchaseRankingStringId.IncludeCP), myIncludeCP));
+            filter.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(TopBottomPurchaseRankingStringId.IncludePI), myIncludePI));
+            filter.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(TopBottomPurchaseRankingStringId.IncludePR), myIncludePR));
             if (filter.Count == 0)
             {
-                filter.Add(Localizer.GetString(ReportCriteriaStringId.NoneFilter));
+                filter.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             }
             return filter;
 
