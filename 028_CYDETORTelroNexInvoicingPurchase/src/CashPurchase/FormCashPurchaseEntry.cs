@@ -53,12 +53,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
         private CYDETOR.Application.UndoManager myDetailRecordUndo;
         private CYDETOR.Application.UndoManager myPackageDetailRecordUndo;
         private ItemController myItemController;
-        private MRUHelper myMRUHelperDescription;
-        private MRUHelper myMRUHelperRef;
-        private MRUHelper myMRUHelperRemark1;
-        private MRUHelper myMRUHelperRemark2;
-        private MRUHelper myMRUHelperRemark3;
-        private MRUHelper myMRUHelperRemark4;
         private DocumentCarrier myDocCarrier;
         private ConsignmentCarrierCollection myConsignmentCollection;
         private bool myHasDeactivated;

@@ -28,7 +28,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         /// <summary>
         /// Item codes are not entered through the lookup editor unless this is turned on.
         /// </summary>
-        private bool myUseLookupEditToInputItemCode = false;
         /// <summary>
         /// The activated handler's work is not skipped unless this is set.
         /// </summary>
@@ -41,20 +40,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         /// </summary>
         private CYDETOR.TelroNex.XtraUtils.CustomizeGridLayout myGridLayout = null;
         private CYDETOR.TelroNex.XtraUtils.CustomizeGridLayout myPackageGridLayout = null;
-        private DBSetting myDBSetting = null;
         #endregion
         /// <summary>
         /// The command, document and listing-report references start as null. Anything reading them
         /// during early form construction has to allow for that.
         /// </summary>
-        private PurchaseInvoiceCommand myPurchaseInvoiceCommand = null;
-        private PurchaseInvoice myPurchaseInvoice = null;
         private PurchaseInvoiceListingReport myPurchaseInvoiceListingReport = null;
 
-        private BranchAddressLookupEditBuilder myBranchAddressLookupEdit = null;
-        private PurchaseCurrencyLookupEditBuilder myPurchaseCurrencyLookupEditBuilder = null;
 
-        private ItemBatchForReceiveLookupEditBuilder myBatchNoLookupEdit = null;
 
         /// <summary>
         /// Null until something assigns it, so a read before any drag gets nothing.
@@ -156,7 +149,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         /// Serial-number and item-package handling both start turned off.
         /// </summary>
         private bool myIsSerialNoEnable = false;
-        private bool myIsItemPackageEnable = false;
         private PurchaseInvoice myPassInPurchaseInvoice = null;
 
         /// <summary>
@@ -199,7 +191,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         /// <summary>
         /// The script object starts as null.
         /// </summary>
-        private CYDETOR.TelroNex.Scripting.ScriptObject myScriptObject = null;
         /// <summary>
         /// Starts false.
         /// </summary>
@@ -232,7 +223,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         /// Protected, not private, so forms derived from this one can read the decimal, general and
         /// user-authentication settings directly.
         /// </summary>
-        protected CYDETOR.TelroNex.Settings.DecimalSetting myDecimalSetting = null;
         protected CYDETOR.TelroNex.Settings.GeneralSetting myGeneralSetting = null;
         protected CYDETOR.TelroNex.Authentication.UserAuthentication myUserAuthentication = null;
         /// <summary>
@@ -293,7 +283,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Label label7;
-        private DevExpress.XtraTab.XtraTabControl tabControl1;
         private System.Windows.Forms.Label labelFax;
         private System.Windows.Forms.Label labelPhone;
         private System.Windows.Forms.Label labelAttention;
@@ -333,10 +322,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         private DevExpress.XtraEditors.TextEdit textEditInvAddr2;
         private DevExpress.XtraEditors.TextEdit textEditInvAddr3;
         private DevExpress.XtraEditors.TextEdit textEditInvAddr4;
-        private DevExpress.XtraEditors.LookUpEdit lookUpEditCreditorCode;
         private DevExpress.XtraEditors.TextEdit textEditDocNo;
-        private DevExpress.XtraEditors.LookUpEdit lookUpEditDisplayTerm;
-        private DevExpress.XtraEditors.LookUpEdit lookUpEditAgent;
         private DevExpress.XtraEditors.DateEdit dateEditDocDate;
         private DevExpress.XtraEditors.CalcEdit calcEditLocalNetTotal;
         private DevExpress.XtraEditors.CalcEdit calcEditCurrencyRate;
@@ -349,7 +335,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         private DevExpress.XtraEditors.TextEdit textEditPhone1;
         private DevExpress.XtraEditors.TextEdit textEditAttention;
         private DevExpress.XtraEditors.TextEdit textEditRefDocNo;
-        private DevExpress.XtraGrid.GridControl gridControlDetail;
         private DevExpress.XtraEditors.TextEdit textEditCurrencyCode;
         private DevExpress.XtraEditors.SimpleButton sbtnDiscount;
         private DevExpress.XtraEditors.SimpleButton sbtnGroupTotal;
@@ -361,9 +346,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         private System.Windows.Forms.Label labelTaxTypeFooter3;
         private DevExpress.XtraEditors.PanelControl panelFooter4_Tax;
         private System.Windows.Forms.Label labelTax;
-        private DevExpress.XtraEditors.LookUpEdit lookUpEdit_TaxTypeFooter2;
-        private DevExpress.XtraEditors.LookUpEdit lookUpEdit_TaxTypeFooter3;
-        private DevExpress.XtraEditors.LookUpEdit lookUpEdit_TaxTypeFooter1;
         private DevExpress.XtraEditors.CalcEdit calcEditTax;
         private DevExpress.XtraEditors.CheckEdit chkedtSaveNew;
         private CYDETOR.Controls.MemoEdit memoEditNote;
@@ -401,10 +383,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         private System.Windows.Forms.Label label4;
         private DevExpress.XtraEditors.TextEdit textEdit_SupplierInvoiceNo;
         private DevExpress.XtraEditors.TextEdit textEdit_SupplierDONo;
-        private DevExpress.XtraEditors.LookUpEdit lookUpEdit_Branch;
         private System.Windows.Forms.Label label8;
         private DevExpress.XtraEditors.SimpleButton sbtnLandedCost;
-        private DevExpress.XtraEditors.LookUpEdit luEdtDocNoFormat;
         private DevExpress.XtraEditors.PanelControl panelControl1;
         private DevExpress.XtraEditors.SimpleButton sbtnCancelDoc;
         private DevExpress.XtraEditors.SimpleButton sbtnDelete;
@@ -415,7 +395,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         private System.Windows.Forms.Label lblShipInfo;
         private DevExpress.XtraEditors.TextEdit txtEdtShipInfo;
         private System.Windows.Forms.Label label12;
-        private DevExpress.XtraEditors.LookUpEdit lkpEdtShipVia;
         private DevExpress.XtraEditors.SplitterControl splitterControl1;
         private System.Windows.Forms.Timer timer1;
         private CYDETOR.Controls.Navigator navigator1;
@@ -423,10 +402,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         private DevExpress.XtraEditors.SimpleButton sbtnFindCreditor;
         private CYDETOR.TelroNex.Controls.PrintButton btnPrint;
         private CYDETOR.TelroNex.Controls.PreviewButton btnPreview;
-        private DevExpress.XtraEditors.LookUpEdit lookUpEditCurrency;
         private DevExpress.XtraEditors.SimpleButton sbtnItemPackage;
         private CYDETOR.TelroNex.Stock.ScanBarcodeControl scanBarcodeControl1;
-        private DevExpress.XtraEditors.LookUpEdit lookUpEdit_PurchaseLocation;
         private System.Windows.Forms.Label lblPurchaseLocation;
         private DevExpress.XtraEditors.SimpleButton sbtnFontStyle;
         private DevExpress.XtraEditors.SimpleButton sbtnLeftIndent;
@@ -440,7 +417,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         private System.Windows.Forms.Label labelToTaxCurrencyRate;
         private System.Windows.Forms.Label labelTaxableAmt;
         private DevExpress.XtraEditors.CalcEdit calcEditTaxableAmt;
-        private DevExpress.XtraGrid.Views.Grid.GridView gvDetail;
         private DevExpress.XtraGrid.Columns.GridColumn colMainItem;
         private DevExpress.XtraGrid.Columns.GridColumn colNumbering;
         private DevExpress.XtraGrid.Columns.GridColumn colItemCode;
@@ -466,13 +442,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         private DevExpress.XtraGrid.Columns.GridColumn colFromDocType;
         private DevExpress.XtraGrid.Columns.GridColumn colFromDocNo;
         private DevExpress.XtraGrid.Columns.GridColumn colFromDocDtlKey;
-        private RepositoryItemLookUpEdit repItemLkEdt_ItemCode;
-        private RepositoryItemLookUpEdit repItemLkEdt_ProjNo;
-        private RepositoryItemLookUpEdit repItemLkEdt_DeptNo;
-        private RepositoryItemLookUpEdit repItemLkEdt_Location;
-        private RepositoryItemLookUpEdit repItemLkEdt_TaxType;
         private DevExpress.XtraGrid.Columns.GridColumn colSeq;
-        private RepositoryItemLookUpEdit repItemLkEdt_UOM;
         private RepositoryItemButtonEdit repItemBtnEdt_FurtherDescription;
         private DevExpress.XtraBars.BarManager barManager1;
         private DevExpress.XtraBars.Bar bar1;
@@ -497,7 +467,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         private DevExpress.XtraGrid.Columns.GridColumn colOurPONo;
         private DevExpress.XtraGrid.Columns.GridColumn colOurPODate;
         private DevExpress.XtraGrid.Columns.GridColumn colBatchNo;
-        private RepositoryItemLookUpEdit repItemLkEdt_BatchNo;
         private DevExpress.XtraBars.BarButtonItem barBtnTransferFromGR;
         private DevExpress.XtraBars.BarButtonItem iUndoMaster;
         private DevExpress.XtraBars.BarSubItem barSubItem6;
@@ -508,7 +477,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         private DevExpress.XtraBars.BarButtonItem barButtonItem14;
         private DevExpress.XtraBars.BarButtonItem barButtonItem15;
         private DevExpress.XtraGrid.Columns.GridColumn colAccNo;
-        private RepositoryItemLookUpEdit repItemLkEdt_AccNo;
         private DevExpress.XtraGrid.Columns.GridColumn colLocalSubTotal;
         private DevExpress.XtraGrid.Columns.GridColumn colLocalCharges;
         private DevExpress.XtraGrid.Columns.GridColumn colForeignCharges;
@@ -527,7 +495,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         private DevExpress.XtraGrid.Columns.GridColumn colSerialNoList;
         private DevExpress.XtraBars.BarSubItem barSubItem7;
         private DevExpress.XtraBars.BarButtonItem barButtonItem18;
-        private DevExpress.XtraGrid.Views.Grid.GridView gvPackageDetail;
         private DevExpress.XtraGrid.Columns.GridColumn colDetailItemCode;
         private DevExpress.XtraGrid.Columns.GridColumn colDetailDescription;
         private DevExpress.XtraGrid.Columns.GridColumn colDetailFurtherDescription;

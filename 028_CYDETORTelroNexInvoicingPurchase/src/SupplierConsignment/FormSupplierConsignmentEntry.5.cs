@@ -33,9 +33,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
     public partial class FormSupplierConsignmentEntry : DevExpress.XtraEditors.XtraForm
     {
         #region Private Variables
-        private bool myLastValidationSuccess;
-        private int myInstantInfoHeight;
-        private int myFooterHeight;
         #endregion Private Variables
 
         #region FormControlEvents
