@@ -12,6 +12,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
     using CYDETOR.TelroNex.Data;
     using CYDETOR.TelroNex.Stock;
     using CYDETOR.TelroNex.Stock.ItemPackage;
+    using Action = CYDETOR.TelroNex.Invoicing.Action;
     using CYDETOR.TelroNex.Document;
     using CYDETOR.Localization;
     using CYDETOR.TelroNex.RegistryID;

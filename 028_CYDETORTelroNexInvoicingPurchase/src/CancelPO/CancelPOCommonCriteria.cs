@@ -50,7 +50,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO {
         /// <summary>
         /// By default, cancelled documents are included.
         /// </summary>
-        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.IncludeCancelledDocuments;
+        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.All;
         protected CancelPOReportTypeOption myReportTypeOption = CancelPOReportTypeOption.PrintCancelPOListing ;
 
 

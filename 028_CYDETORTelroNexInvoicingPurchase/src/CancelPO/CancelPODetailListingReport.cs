@@ -614,14 +614,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 
                 // The cancelled option adds XP.Cancelled = 'F' or 'T'. The All option adds no
                 // condition.
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.NoShowCancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (strWhere.Length > 0)
                         strWhere = strWhere + " And XP.Cancelled = 'F' ";
                     else
                         strWhere = " XP.Cancelled = 'F' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (strWhere.Length > 0)
                         strWhere = strWhere + " And XP.Cancelled = 'T' ";
@@ -853,7 +853,7 @@ LEFT OUTER JOIN vTaxType J ON (A.TaxType=J.TaxType)";
             // Any value other than All or ShowCancelled is shown as uncancelled.
             if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
                 dr["CancelledStatus"] = "Show All";
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 dr["CancelledStatus"] = "Show Cancelled";
             else
                 dr["CancelledStatus"] = "Show Uncancelled";

@@ -333,11 +333,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
             rowReportOption["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
 
             // Any option other than ShowAll and ShowCancelledOnly is labelled "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
             {
                 rowReportOption["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelledOnly)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 rowReportOption["CancelledStatus"] = "Show Cancelled";
             }
@@ -1062,7 +1062,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 
                 // ShowAll adds no condition. An empty result means no filter, and the caller then
                 // uses "1=1".
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelledOnly)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (sql.Length > 0)
                     {
@@ -1073,7 +1073,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
                         sql = " XP.Cancelled = 'T' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUncancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (sql.Length > 0)
                     {

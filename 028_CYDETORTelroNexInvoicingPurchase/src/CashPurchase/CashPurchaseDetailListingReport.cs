@@ -676,7 +676,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 }
 
                 // Cancelled
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (sql.Length > 0)
                     {

@@ -449,11 +449,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             row["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
             row["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
             // Any value other than ShowAll or ShowCancelled is shown as "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
             {
                 row["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 row["CancelledStatus"] = "Show Cancelled";
             }
@@ -963,7 +963,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 {
                     str = str2;
                 }
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (str.Length > 0)
                     {
@@ -975,7 +975,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                     }
                     return str;
                 }
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUncancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (str.Length > 0)
                     {

@@ -52,7 +52,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
 		/// <summary>
 		/// The default includes cancelled documents alongside normal ones.
 		/// </summary>
-		protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.NormalInclCancelled;
+		protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.All;
 		protected CashPurchaseReportTypeOption myReportTypeOption = CashPurchaseReportTypeOption.PrintCashPurchaseListing;
 
 		public CashPurchaseReportingCommonCriteria()

@@ -1043,7 +1043,7 @@ Where ItemCode in ";
 
             // Any other cancelled option adds no condition, so both cancelled and uncancelled
             // notes are included.
-            if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.YesOnly) {
+            if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled) {
                 if (whereString.Length > 0) {
                     whereString += " And GR.Cancelled = 'T' ";
                 }
@@ -1051,7 +1051,7 @@ Where ItemCode in ";
                     whereString = " GR.Cancelled = 'T' ";
                 }
             }
-            else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.NoOnly) {
+            else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled) {
                 if (whereString.Length > 0) {
                     whereString += " And GR.Cancelled = 'F' ";
                 }

@@ -688,7 +688,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                 }
                 // Cancelled is stored as 'T' or 'F'. The show-all option adds no condition, and
                 // the result can then be empty.
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelledOption)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (wText.Length > 0)
                     {
@@ -699,7 +699,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                         wText = " GR.Cancelled = 'F' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.CancelledOnlyOption)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (wText.Length > 0)
                     {
@@ -937,11 +937,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             dr["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
 
             // Any option other than both or cancelled-only is shown as "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.CancelledBothOption)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
             {
                 dr["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.CancelledOnlyOption)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 dr["CancelledStatus"] = "Show Cancelled";
             }

@@ -300,7 +300,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             {
                 drReportOption["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.CancelledOnly)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 drReportOption["CancelledStatus"] = "Show Cancelled";
             }
@@ -1009,7 +1009,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 
                 // The All option adds no cancelled condition. The other two add the 'T' or 'F'
                 // flag with And when criteria already exist.
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.CancelledOnly)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (ret.Length > 0)
                     {
@@ -1020,7 +1020,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                         ret = " GR.Cancelled = 'T' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UncancelledOnly)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (ret.Length > 0)
                     {

@@ -342,11 +342,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 
             // Any option other than ShowAll or ShowCancelledOnly is reported as "Show
             // Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
             {
                 dr["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelledOnly)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 dr["CancelledStatus"] = "Show Cancelled";
             }
@@ -1176,7 +1176,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                     cmdWhereSQL = searchCriteriaWhereSQL;
                 }
 
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelledOnly)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (cmdWhereSQL.Length > 0)
                     {
@@ -1187,7 +1187,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                         cmdWhereSQL = " GR.Cancelled = 'T' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUnCancelledOnly)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (cmdWhereSQL.Length > 0)
                     {

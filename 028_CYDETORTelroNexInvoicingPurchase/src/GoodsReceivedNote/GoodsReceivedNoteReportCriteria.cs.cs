@@ -35,7 +35,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
         /// <summary>
         /// Cancelled documents are included by default, and the summary always states this choice.
         /// </summary>
-        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.PrintCancelled;
+        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.Cancelled;
 
         private OutStandingPrintingOption myOutStandingPrintingOption;
         #endregion

@@ -29,7 +29,6 @@ using CYDETOR.TelroNex.WinForms;
 using DevExpress.XtraReports.UI;
 using CYDETOR.Localization;
 
-using Maintenance = CYDETOR.TelroNex.Maintenance;
 using CYDETOR.TelroNex.SerialNumber2;
 
 #endregion

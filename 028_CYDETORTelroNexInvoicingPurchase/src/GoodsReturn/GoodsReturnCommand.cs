@@ -397,7 +397,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
         #endregion
 
         #region Audit Trail
-        protected void PostAuditLog(DataSet ds, DBSetting dbSetting, EventType eventType)
+        protected void PostAuditLog(DataSet ds, DBSetting dbSetting, AuditTrail.EventType eventType)
         {
             DataRow masterRow = ds.Tables["Master"].Rows[0];
             AuditColumnMap masterMap = new AuditColumnMap(Localizer.GetString(GoodsReturnColumnStringId.GoodsReturn), ds.Tables["Master"]);
@@ -482,12 +482,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
                 actualDocKey = CYDETOR.Data.Convert.ToInt64(masterRow["DocKey"]);
 
             string concString = "";
-            if (eventType == EventType.ADD)
+            if (eventType == AuditTrail.EventType.New)
             {
                 concString = Localizer.GetString(GoodsReturnString.CreateNewGoodsReturn, myUserAuthentication.LoginUserID, masterRow["DocNo"].ToString());
                 Activity.Log(myDBSetting, "GT", actualDocKey, 0, concString, tempString);
             }
-            else if (eventType == EventType.EDIT)
+            else if (eventType == AuditTrail.EventType.Edit)
             {
                 // An edit is only written to the activity stream when the audit build found a
                 // change. An unchanged save logs nothing.
@@ -499,7 +499,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
                     Activity.Log(myDBSetting, "GT", actualDocKey, 0, concString, tempString);
                 }
             }
-            else if (eventType == EventType.DELETE)
+            else if (eventType == AuditTrail.EventType.Delete)
             {
                 concString = Localizer.GetString(GoodsReturnString.DeletedGoodsReturn, myUserAuthentication.LoginUserID, masterRow["DocNo", DataRowVersion.Original].ToString());
                 Activity.Log(myDBSetting, "GT", actualDocKey, 0, concString, tempString);

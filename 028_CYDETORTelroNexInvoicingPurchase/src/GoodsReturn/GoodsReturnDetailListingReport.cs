@@ -219,11 +219,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
             dr["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
 
             // Any option other than ShowAll or ShowCancelled is written as "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
             {
                 dr["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 dr["CancelledStatus"] = "Show Cancelled";
             }
@@ -926,7 +926,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 
                 // ShowAll adds no condition. The other two options test GT.Cancelled against 'F'
                 // or 'T'.
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUncancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (sqlWhere.Length > 0)
                     {
@@ -937,7 +937,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
                         sqlWhere = " GT.Cancelled = 'F' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (sqlWhere.Length > 0)
                     {

@@ -298,9 +298,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn {
 			drow["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
 			// IgnoreCancelled shows as "Show All". Any value other than ShowCancelled falls to
 			// "Show Uncancelled".
-			if (criteria.IsPrintCancelled == CancelledDocumentOption.IgnoreCancelled) {
+			if (criteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled) {
 				drow["CancelledStatus"] = "Show All";
-			} else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled) {
+			} else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled) {
 				drow["CancelledStatus"] = "Show Cancelled";
 			} else {
 				drow["CancelledStatus"] = "Show Uncancelled";
@@ -912,13 +912,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn {
 				}
 
 				// apply cancelled filter
-				if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled) {
+				if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled) {
 					if (sWhere.Length > 0) {
 						sWhere += " And GT.Cancelled = 'T' ";
 					} else {
 						sWhere = " GT.Cancelled = 'T' ";
 					}
-				} else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUncancelled) {
+				} else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled) {
 					if (sWhere.Length > 0) {
 						sWhere += " And GT.Cancelled = 'F' ";
 					} else {

@@ -32,7 +32,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 		/// <summary>
 		/// New criteria leave cancelled documents out until the option is changed.
 		/// </summary>
-		protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.PrintActiveOnly;
+		protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.UnCancelled;
 		protected GoodsReturnReportTypeOption myReportTypeOption = GoodsReturnReportTypeOption.PrintGoodsReturnListing;
 
 		public GoodsReturnReportingCommonCriteria()

@@ -55,11 +55,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MultiDimensionalPurchaseAnalysis
             String aExtraSQL = aCriteria.BuildSQL(cmd);
             
             String aCancelledSQL;
-            if (myCriteria.CancelledStatus == CancelledDocumentOption.CancelledOnly)
+            if (myCriteria.CancelledStatus == CancelledDocumentOption.Cancelled)
             {
                 aCancelledSQL = " AND (A.Cancelled = 'T')";
             } else
-            if (myCriteria.CancelledStatus == CancelledDocumentOption.UnCancelledOnly)
+            if (myCriteria.CancelledStatus == CancelledDocumentOption.UnCancelled)
             {
                 aCancelledSQL = " AND (A.Cancelled = 'F')";
             } else

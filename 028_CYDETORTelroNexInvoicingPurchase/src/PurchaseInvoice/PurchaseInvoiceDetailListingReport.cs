@@ -174,11 +174,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             row["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
             row["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
             // Any option other than ShowAll or ShowCancelled prints as "Show Uncancelled".
-            if (criteria.CancelledDocumentOption == CancelledDocumentOption.ShowAll)
+            if (criteria.CancelledDocumentOption == CancelledDocumentOption.All)
             {
                 row["CancelledStatus"] = "Show All";
             }
-            else if (criteria.CancelledDocumentOption == CancelledDocumentOption.ShowCancelled)
+            else if (criteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
             {
                 row["CancelledStatus"] = "Show Cancelled";
             }
@@ -652,7 +652,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 {
                     str = str2;
                 }
-                if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.ShowUncancelled)
+                if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.UnCancelled)
                 {
                     if (str.Length > 0)
                     {
@@ -663,7 +663,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                         str = " PI.Cancelled = 'F' ";
                     }
                 }
-                else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.ShowCancelled)
+                else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
                 {
                     if (str.Length > 0)
                     {

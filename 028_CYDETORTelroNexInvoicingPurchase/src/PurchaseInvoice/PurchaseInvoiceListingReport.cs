@@ -337,9 +337,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             row["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
             row["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
             // Any option other than ShowAll or ShowCancelled is labelled "Show Uncancelled".
-            if (criteria.CancelledDocumentOption == CancelledDocumentOption.ShowAll)
+            if (criteria.CancelledDocumentOption == CancelledDocumentOption.All)
                 row["CancelledStatus"] = "Show All";
-            else if (criteria.CancelledDocumentOption == CancelledDocumentOption.ShowCancelled)
+            else if (criteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
                 row["CancelledStatus"] = "Show Cancelled";
             else
                 row["CancelledStatus"] = "Show Uncancelled";
@@ -1032,7 +1032,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     whereSQL = criteriaSQL;
                 }
 
-                if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.ShowCancelled)
+                if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
                 {
                     if (whereSQL.Length > 0)
                     {
@@ -1043,7 +1043,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                         whereSQL = " PI.Cancelled = 'T' ";
                     }
                 }
-                else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.ShowNotCancelled)
+                else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.UnCancelled)
                 {
                     if (whereSQL.Length > 0)
                     {

@@ -345,7 +345,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 		/// Expects a Master table with one row at index zero and a Detail table. The audit trail is
 		/// posted first; then the activity log text is built from the same column maps.
 		/// </summary>
-		protected void PostAuditLog(DataSet ds, DBSetting dbSetting, EventType eventType)
+		protected void PostAuditLog(DataSet ds, DBSetting dbSetting, AuditTrail.EventType eventType)
 		{
 			DataRow masterRow = ds.Tables["Master"].Rows[0];
 
@@ -446,13 +446,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 
 			string message = "";
 
-			if (eventType == EventType.Create)
+			if (eventType == AuditTrail.EventType.New)
 			{
 				message = CYDETOR.Localization.Localizer.GetString(PurchaseOrderString.CreateNewPurchaseOrder,
 					myUserAuthentication.LoginUserID, masterRow["DocNo"].ToString());
 				CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, DocumentType.PurchaseOrder, docKey, 0, message, activityLog);
 			}
-			else if (eventType == EventType.Modify)
+			else if (eventType == AuditTrail.EventType.Edit)
 			{
 				// A modify with no changed audited columns leaves the log empty, so no activity
 				// entry is written for a save that changed nothing tracked.
@@ -466,7 +466,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 					CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, DocumentType.PurchaseOrder, docKey, 0, message, activityLog);
 				}
 			}
-			else if (eventType == EventType.Delete)
+			else if (eventType == AuditTrail.EventType.Delete)
 			{
 				message = CYDETOR.Localization.Localizer.GetString(PurchaseOrderString.DeletedPurchaseOrder,
 					myUserAuthentication.LoginUserID, masterRow["DocNo", DataRowVersion.Original].ToString());

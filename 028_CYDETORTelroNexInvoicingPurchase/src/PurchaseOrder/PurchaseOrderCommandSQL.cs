@@ -1020,7 +1020,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 				else
 					str = " PO.Cancelled = 'T' ";
 			}
-			else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+			else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
 			{
 				if (str.Length > 0)
 					str += " And PO.Cancelled = 'F' ";

@@ -205,11 +205,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			dr["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
 			
 			// Any value other than ShowAll or ShowCancelled is shown as "Show Uncancelled".
-			if (criteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.ShowAll)
+			if (criteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.All)
 			{
 				dr["CancelledStatus"] = "Show All";
 			}
-			else if (criteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.ShowCancelled)
+			else if (criteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.Cancelled)
 			{
 				dr["CancelledStatus"] = "Show Cancelled";
 			}
@@ -1039,7 +1039,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 					
 				// ShowAll adds no condition. The other two options test the 'F' or 'T' flag,
 				// joined with And when other filters exist.
-				if (reportingCriteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.ShowUncancelled)
+				if (reportingCriteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.UnCancelled)
 				{
 					if (strSQL.Length > 0)
 					{
@@ -1050,7 +1050,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 						strSQL = " PO.Cancelled = 'F' ";
 					}
 				}
-				else if (reportingCriteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.ShowCancelled)
+				else if (reportingCriteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.Cancelled)
 				{
 					if (strSQL.Length > 0)
 					{

@@ -398,7 +398,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             strWhere = " PO.Cancelled = 'T' ";
           }
         }
-        else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+        else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
         {
           if (strWhere.Length > 0)
           {
@@ -707,7 +707,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
       drReportOption["CurrencyFilterTypeString"] = criteria.CurrencyFilter.ToFilterTypeString();
       drReportOption["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
       drReportOption["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
-      if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowBoth)
+      if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
       {
         drReportOption["CancelledStatus"] = "Show All";
       }

@@ -27,7 +27,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 		protected Filter myCurrencyFilter = new Filter ("PO", "CurrencyCode", Localizer.GetString (FilterString.CurrencyCode),FilterControlType.Currency);
 		protected Filter myAreaFilter = new Filter ("D", "AreaCode", Localizer.GetString (FilterString.AreaCode)			,FilterControlType.Area);
 		protected Filter myPurchaseLocationFilter = new Filter ("PO", "PurchaseLocation", Localizer.GetString (FilterString.PurchaseLocation),FilterControlType.Location);
-		protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.NonCancelledDocumentOnly;
+		protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.UnCancelled;
 		protected PurchaseOrderReportTypeOption myReportTypeOption = PurchaseOrderReportTypeOption.PrintPurchaseOrderListing;
 		protected FilterMode myFilterMode = FilterMode.SearchCriteria;
 		#endregion

@@ -215,9 +215,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 
             // Anything other than ShowAll and ShowOnlyCancelled is labelled "Show Uncancelled",
             // including any later enum value.
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
                 drReportOption["CancelledStatus"] = "Show All";
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowOnlyCancelled)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 drReportOption["CancelledStatus"] = "Show Cancelled";
             else
                 drReportOption["CancelledStatus"] = "Show Uncancelled";
@@ -854,14 +854,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                     strWhere = strTempWhere;
 
                 //Search for cancelled & uncancelled documents
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowOnlyUncancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (strWhere.Length > 0)
                         strWhere = strWhere + " And PR.Cancelled = 'F' ";
                     else
                         strWhere = " PR.Cancelled = 'F' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowOnlyCancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (strWhere.Length > 0)
                         strWhere = strWhere + " And PR.Cancelled = 'T' ";

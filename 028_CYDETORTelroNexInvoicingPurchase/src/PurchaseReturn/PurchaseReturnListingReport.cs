@@ -330,11 +330,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             rowOption["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
 
             // Any option other than ShowAll or ShowCancelled is shown as "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.All)
             {
                 rowOption["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.ShowCancelled)
+            else if (criteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.Cancelled)
             {
                 rowOption["CancelledStatus"] = "Show Cancelled";
             }
@@ -1069,7 +1069,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 }
 
                 //filter cancelled documents
-                if (reportingCriteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.ShowCancelled)
+                if (reportingCriteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.Cancelled)
                 {
                     if (sCriteria.Length > 0)
                     {
@@ -1080,7 +1080,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                         sCriteria = " PR.Cancelled = 'T' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.ShowUnCancelled)
+                else if (reportingCriteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.UnCancelled)
                 {
                     if (sCriteria.Length > 0)
                     {

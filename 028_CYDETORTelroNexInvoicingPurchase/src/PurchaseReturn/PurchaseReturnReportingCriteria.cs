@@ -35,7 +35,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
         /// <summary>
         /// Cancelled documents are included unless the caller changes this option.
         /// </summary>
-        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.IncludeCancelled;
+        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.All;
         protected PurchaseReturnReportTypeOption myReportTypeOption = PurchaseReturnReportTypeOption.PrintPurchaseReturnListing;
         
         public PurchaseReturnReportingCommonCriteria()

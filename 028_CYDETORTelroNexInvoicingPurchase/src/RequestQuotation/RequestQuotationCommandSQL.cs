@@ -1226,14 +1226,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
                 sSQL = whereSL;
             }
 
-            if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.CancelledDocOnly)
+            if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 if (sSQL.Length > 0)
                     sSQL += " And RQ.Cancelled = 'T' ";
                 else
                     sSQL = " RQ.Cancelled = 'T' ";
             }
-            else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ExcludeCancelledDoc)
+            else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
             {
                 if (sSQL.Length > 0)
                     sSQL += " And RQ.Cancelled = 'F' ";

@@ -201,9 +201,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             row3["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
 
             // Any value other than ShowAll or ShowCancelled is reported as "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
                 row3["CancelledStatus"] = "Show All";
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 row3["CancelledStatus"] = "Show Cancelled";
             else
                 row3["CancelledStatus"] = "Show Uncancelled";
@@ -764,14 +764,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
                     WhereClause = sqlWhere;
 
                 // Cancelled is stored as 'T' or 'F'. ShowAll adds no condition.
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUncancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (WhereClause.Length > 0)
                         WhereClause += " And RQ.Cancelled = 'F' ";
                     else
                         WhereClause = " RQ.Cancelled = 'F' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (WhereClause.Length > 0)
                         WhereClause += " And RQ.Cancelled = 'T' ";

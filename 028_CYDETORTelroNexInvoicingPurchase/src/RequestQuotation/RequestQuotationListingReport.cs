@@ -324,11 +324,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             newRow["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
 
             // Any option other than ShowAll or ShowCancelled is labelled "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
             {
                 newRow["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 newRow["CancelledStatus"] = "Show Cancelled";
 
@@ -1123,7 +1123,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 
                 // ShowAll adds no condition, so both cancelled and uncancelled documents are
                 // returned.
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (sqlSearchCriteria.Length > 0)
                     {
@@ -1134,7 +1134,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
                         sqlSearchCriteria = " RQ.Cancelled = 'T' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.HideCancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (sqlSearchCriteria.Length > 0)
                     {

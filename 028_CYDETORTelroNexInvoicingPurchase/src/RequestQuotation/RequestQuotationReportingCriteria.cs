@@ -44,7 +44,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
         /// By default cancelled documents are left out, so a fresh criteria object never prints
         /// them.
         /// </summary>
-        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.NoCancelledDoc;
+        protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.UnCancelled;
         protected RequestQuotationReportTypeOption myReportTypeOption = RequestQuotationReportTypeOption.PrintRequestQuotationListing;
         /// <summary>
         /// The default filter mode is by selected document, not by criteria.

@@ -81,7 +81,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
         bool myFilterByLocation;
 
         CYDETOR.TelroNex.Scripting.ScriptObject myScriptObject;
-        XtraUtils.MouseDownHelper myMouseDownHelper;
+        CYDETOR.XtraUtils.MouseDownHelper myMouseDownHelper;
         /// <summary>
         /// This holds the advanced criteria from the last accepted advanced search. It is cleared
         /// by a basic search and passed to the listing report data source.
@@ -203,7 +203,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             // ReportType of the preview and print buttons.
             cbEditReportType.SelectedIndex = 1;
             RefreshDesignReport();
-            myMouseDownHelper = new XtraUtils.MouseDownHelper();
+            myMouseDownHelper = new CYDETOR.XtraUtils.MouseDownHelper();
             myMouseDownHelper.Init(supplierConsignmentGrid.GridView);
             supplierConsignmentGrid.GridView.DoubleClick += new EventHandler(GridView_DoubleClick);
             // This is re-run whenever access rights change, so the design menu and the location

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using CYDETOR.Localization;
 using CYDETOR.Data;
-using AppUtils = CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.SearchFilter;
@@ -206,7 +205,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             newRow["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
 
             // Any option other than Show or Cancelled is printed as "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.Show)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
                 newRow["CancelledStatus"] = "Show All";
             else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 newRow["CancelledStatus"] = "Show Cancelled";
@@ -721,7 +720,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
                     else
                         retStr = " SupplierCSGN.Cancelled = 'T' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (retStr.Length > 0)
                         retStr += " And SupplierCSGN.Cancelled = 'F' ";

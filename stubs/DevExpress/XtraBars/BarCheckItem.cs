@@ -37,5 +37,8 @@ namespace DevExpress.XtraBars
             Checked = !Checked;
             base.OnClick(link);
         }
+
+        /// <summary>Whether a click on the item closes the submenu it sits in.</summary>
+        public bool CloseSubMenuOnClick { get; set; } = true;
     }
 }

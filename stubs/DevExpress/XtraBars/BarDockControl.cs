@@ -12,5 +12,8 @@ namespace DevExpress.XtraBars
         }
 
         public BarManager Manager { get; set; }
+
+        /// <summary>Background look of the dock area; the stand-in paints it plain.</summary>
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }

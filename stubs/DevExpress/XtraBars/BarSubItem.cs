@@ -19,5 +19,13 @@ namespace DevExpress.XtraBars
         {
             return myItemLinks.Add(item);
         }
+
+        /// <summary>Raised before the submenu opens so handlers can set its items up.</summary>
+        public event System.EventHandler Popup;
+
+        protected virtual void OnPopup()
+        {
+            if (Popup != null) Popup(this, System.EventArgs.Empty);
+        }
     }
 }

@@ -13,5 +13,28 @@ namespace DevExpress.XtraBars
 
         public BarItem Item { get; private set; }
         public bool BeginGroup { get; private set; }
+
+        /// <summary>A link whose caption (or other user-defined part) differs from its item's.</summary>
+        public LinkPersistInfo(BarLinkUserDefines userDefines, BarItem item, string caption)
+            : this(item, false)
+        {
+            UserDefines = userDefines;
+            UserCaption = caption;
+        }
+
+        public LinkPersistInfo(BarLinkUserDefines userDefines, BarItem item, string caption, bool beginGroup,
+            bool mostRecentlyUsed, bool visible, int width, object glyph, BarItemPaintStyle paintStyle)
+            : this(item, beginGroup)
+        {
+            UserDefines = userDefines;
+            UserCaption = caption;
+            Visible = visible;
+            PaintStyle = paintStyle;
+        }
+
+        public BarLinkUserDefines UserDefines { get; private set; }
+        public string UserCaption { get; private set; }
+        public bool Visible { get; private set; } = true;
+        public BarItemPaintStyle PaintStyle { get; private set; }
     }
 }

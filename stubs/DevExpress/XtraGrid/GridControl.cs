@@ -259,5 +259,10 @@ namespace DevExpress.XtraGrid
             base.Dispose(disposing);
         }
 
+        /// <summary>Whether the grid or one of its editors has the input focus.</summary>
+        public bool IsFocused
+        {
+            get { return ContainsFocus; }
+        }
     }
 }

@@ -51,5 +51,8 @@ namespace DevExpress.XtraTab
         {
             get { return (Parent ?? myHiddenFrom) as XtraTabControl; }
         }
+
+        /// <summary>Header and client area looks of the page; the stand-in paints them plain.</summary>
+        public PageAppearance Appearance { get; } = new PageAppearance();
     }
 }

@@ -686,5 +686,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>Column widths are not measured by the stand-in; nothing to do.</summary>
         public void BestFitColumns() { }
+
+        /// <summary>Asks handlers for a row's height; the stand-in paints rows at one height, so it is never raised.</summary>
+        public event RowHeightEventHandler CalcRowHeight;
+
+        /// <summary>Raised after an in-place editor has been shown in a cell.</summary>
+        public event EventHandler ShownEditor;
     }
 }

@@ -21,5 +21,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridColumn Column { get; private set; }
         /// <summary>Bounds in GridControl client coordinates.</summary>
         public Rectangle Bounds { get; private set; }
+
+        /// <summary>Bounds of the cell's editor button; empty when the cell shows none.</summary>
+        public System.Drawing.Rectangle CellButtonRect { get; set; }
     }
 }
