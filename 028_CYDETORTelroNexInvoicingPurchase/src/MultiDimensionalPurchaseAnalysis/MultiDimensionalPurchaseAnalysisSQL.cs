@@ -53,9 +53,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MultiDimensionalPurchaseAnalysis
             string cancelledSQL;
             // Any option other than CancelledDoc or NormalDoc adds no condition, so both cancelled
             // and normal documents are returned.
-            if (myCriteria.CancelledStatus == SearchFilter.CancelledDocumentOption.Cancelled)
+            if (myCriteria.CancelledStatus == SearchFilter.CancelledDocumentOption.CancelledDoc)
                 cancelledSQL = " AND (A.Cancelled = 'T')";
-            else if (myCriteria.CancelledStatus == SearchFilter.CancelledDocumentOption.UnCancelled)
+            else if (myCriteria.CancelledStatus == SearchFilter.CancelledDocumentOption.NormalDoc)
                 cancelledSQL = " AND (A.Cancelled = 'F')";
             else
                 cancelledSQL = "";

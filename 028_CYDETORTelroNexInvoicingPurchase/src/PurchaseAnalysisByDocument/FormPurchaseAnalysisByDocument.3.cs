@@ -12,17 +12,21 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.Report;
+using CYDETOR.TelroNex.UIUtils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.Localization;
 using System.Collections;
+using CYDETOR.Excel;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.LicenseControl;
+using DevExpress.XtraGrid.Card;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
 {
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
+    [SingleInstanceThreadForm]
     public partial class FormPurchaseAnalysisByDocument : DevExpress.XtraEditors.XtraForm
     {
         /// <summary>
