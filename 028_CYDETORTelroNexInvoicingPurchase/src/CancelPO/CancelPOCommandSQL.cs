@@ -180,7 +180,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 			}
 			finally
 			{
@@ -285,7 +285,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 			}
 			finally
 			{
@@ -395,7 +395,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally
@@ -542,7 +542,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally
@@ -623,7 +623,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally
@@ -648,7 +648,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally

@@ -195,7 +195,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO {
             }
 
             if (returnStrings.Count == 0) {
-                returnStrings.Add(Localizer.GetString(ReportCriteriaStringId.NoReportOptionsSelected));
+                returnStrings.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             }
 
             return returnStrings;

@@ -821,7 +821,7 @@ LEFT OUTER JOIN vTaxType J ON (A.TaxType=J.TaxType)";
             dr["ShowCriteria"] = (criteria.IsShowCriteria ? "Yes" : "No");
             dr["GroupBy"] = criteria.GroupBy;
             dr["SortBy"] = criteria.SortBy;
-            if (criteria.DateFilter.Type == FilterType.FromToDate)
+            if (criteria.DateFilter.Type == FilterType.ByRange)
             {
                 // A blank or missing bound marks an open range. DateTime.MinValue stands for no
                 // lower limit and DateTime.MaxValue for no upper limit.

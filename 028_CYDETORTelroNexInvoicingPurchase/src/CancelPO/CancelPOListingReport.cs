@@ -768,7 +768,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
                     }
 
                     // The sort applies only to DefaultView, not to the row order in the table.
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                         resultDataTable.DefaultView.Sort = "DocNo";
                     else
                         resultDataTable.DefaultView.Sort = "DocDate";
@@ -979,7 +979,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 
                 if (criteria != null)
                 {
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     {
                         sortingStr = @",vCancelPO.DocNo AS SortID";
                     }

@@ -58,7 +58,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 string sortByExp = "";
                 string groupByExp = "";
 
-                if (DetailListingSortByOption.DocNo == criteria.SortBy)
+                if (DetailListingSortByOption.DocumentNo == criteria.SortBy)
                 {
                     sortByExp = ",A.DocNo AS SortID";
                 }
@@ -563,7 +563,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
 
                     // Sorting goes on the DefaultView only. The rows keep their fill order, and
                     // grids bound to the view show the sort.
-                    if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                    if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                     {
                         table.DefaultView.Sort = "DocNo";
                     }

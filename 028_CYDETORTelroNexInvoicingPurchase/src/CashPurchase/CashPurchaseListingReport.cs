@@ -417,7 +417,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             // An open-ended date range is stored as MinValue or MaxValue, so the report always
             // gets a full pair of bounds. For example, a range with only a To date gives FromDate
             // = DateTime.MinValue. Any non-range filter gives the full span.
-            if (criteria.DateFilter.Type == FilterType.DateRange)
+            if (criteria.DateFilter.Type == FilterType.ByRange)
             {
                 if ((criteria.DateFilter.From == null) || (criteria.DateFilter.From.ToString().Length == 0))
                 {
@@ -695,7 +695,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 {
                     // SortID is a text value. For dates, style 112 gives yyyymmdd, so 2 March 2024
                     // becomes "20240302" and text order matches date order.
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     {
                         str4 = ",vCashPurchase.DocNo AS SortID";
                     }
@@ -832,7 +832,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                     {
                         resultDataTable.PrimaryKey = new DataColumn[] { resultDataTable.Columns["DocKey"] };
                     }
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     {
                         resultDataTable.DefaultView.Sort = "DocNo";
                     }
@@ -859,7 +859,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                     // The SQL error is passed to the shared handler first and then thrown again,
                     // so the caller still sees the failure. The connection is closed in every
                     // case.
-                    DataError.HandleSqlException(exception);
+                    CYDETOR.Data.DataError.HandleSqlException(exception);
                     throw;
                 }
                 finally
@@ -942,7 +942,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 }
                 catch (SqlException exception)
                 {
-                    DataError.HandleSqlException(exception);
+                    CYDETOR.Data.DataError.HandleSqlException(exception);
                     throw;
                 }
                 finally

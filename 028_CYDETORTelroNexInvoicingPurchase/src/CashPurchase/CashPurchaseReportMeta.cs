@@ -167,7 +167,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 list.Add(readableFilterText);
 
             if (list.Count == 0)
-                list.Add(Localizer.GetString(ReportCriteriaStringId.NoFilterRule));
+                list.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 
             return list;
         }

@@ -253,7 +253,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             catch (SqlException sqlEx) {
                 // SQL errors go to the shared handler. Other exceptions, including script aborts,
                 // pass straight through, and EndTransaction still runs.
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
             }
             finally {
                 TransactionControl.EnableTransactionCounter();
@@ -313,7 +313,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                 newDBSetting.Commit();
             }
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
             }
             finally {
                 TransactionControl.EnableTransactionCounter();
@@ -366,7 +366,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             }
             catch (SqlException sqlEx)
             {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
             }
             finally
             {
@@ -466,7 +466,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                 newDBSetting.Commit();
             }
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
             }
             finally {
                 newDBSetting.EndTransaction();
@@ -637,7 +637,7 @@ ORDER BY C.DocKey", false);
                 }
             }
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
                 throw;
             }
             finally {
@@ -781,7 +781,7 @@ ORDER BY C.DocKey", false);
                 }
             }
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
                 throw;
             }
             finally {
@@ -866,7 +866,7 @@ ORDER BY C.DocKey", false);
                 }
             }
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
                 throw;
             }
             finally {
@@ -915,7 +915,7 @@ ORDER BY C.DocKey", false);
                 return returnTable;
             }
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
                 // If the SQL error handler returns, the caller receives null rather than a table.
                 return null;
             }
@@ -955,7 +955,7 @@ ORDER BY C.DocKey", false);
                 return returnTable;
             }
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
                 return null;
             }
             finally {
@@ -1009,7 +1009,7 @@ Where ItemCode in ";
                 }
             }
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
                 return null;
             }
             finally {
@@ -1217,7 +1217,7 @@ Where ItemCode in ";
             }
 
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
                 throw;
             }
             finally {
@@ -1370,7 +1370,7 @@ Where ItemCode in ";
             }
 
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
                 throw;
             }
             finally {

@@ -62,7 +62,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                 string sortID = "";
                 string group = "";
 
-                if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                 {
                     sortID = ",A.DocNo AS SortID";
                 }
@@ -605,7 +605,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 
                     // Sorting is done on the default view in memory, not in SQL. An unmatched
                     // SortBy leaves the earlier sort in place.
-                    if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                    if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                         headerTable.DefaultView.Sort = "DocNo";
                     else if (criteria.SortBy == DetailListingSortByOption.Date)
                         headerTable.DefaultView.Sort = "DocDate";

@@ -7,13 +7,19 @@ using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.SearchFilter;
+using CYDETOR.TelroNex.ListingFilter;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.RegistryID.Performance;
 using CYDETOR.TelroNex.RegistryID;
+using CYDETOR.TelroNex.Login;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Report;
+using CYDETOR.TelroNex.ControlPanel;
 using CYDETOR.Localization;
 using DevExpress.XtraEditors;
+using CYDETOR.TelroNex.Invoicing.Purchase.Workflow;
+using CYDETOR.TelroNex.Accounting;
+using CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote.SearchFilter;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Data;
 using Convert = CYDETOR.Data.Convert;
@@ -300,7 +306,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             {
                 drReportOption["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.CancelledOnly)
             {
                 drReportOption["CancelledStatus"] = "Show Cancelled";
             }
@@ -1009,7 +1015,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 
                 // The All option adds no cancelled condition. The other two add the 'T' or 'F'
                 // flag with And when criteria already exist.
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.CancelledOnly)
                 {
                     if (ret.Length > 0)
                     {
@@ -1020,7 +1026,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                         ret = " GR.Cancelled = 'T' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UncancelledOnly)
                 {
                     if (ret.Length > 0)
                     {

@@ -827,7 +827,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 
                             // Only DocNo and Date set a sort. Other options leave any previous
                             // DefaultView sort in place.
-                            if (criteria.SortBy == ListingSortByOption.DocNo)
+                            if (criteria.SortBy == ListingSortByOption.DocumentNo)
                             {
                                 resultDataTable.DefaultView.Sort = "DocNo";
                             }
@@ -850,7 +850,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                         }
                         catch (SqlException ex)
                         {
-                            DataError.HandleSqlException(ex);
+                            CYDETOR.Data.DataError.HandleSqlException(ex);
                             throw;
                         }
                         finally
@@ -947,7 +947,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                         }
                         catch (SqlException ex)
                         {
-                            DataError.HandleSqlException(ex);
+                            CYDETOR.Data.DataError.HandleSqlException(ex);
                             throw;
                         }
                         finally
@@ -1076,7 +1076,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 
                     if (criteria != null)
                     {
-                        if (criteria.SortBy == ListingSortByOption.DocNo)
+                        if (criteria.SortBy == ListingSortByOption.DocumentNo)
                         {
                             sortBy = new string[] { ",vGoodsReceivedNote.DocNo AS SortID" };
                         }
@@ -1085,7 +1085,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                             sortBy = new string[] { ",convert(nvarchar(10),vGoodsReceivedNote.DocDate,112) AS SortID " };
                         }
 
-                        if (criteria.GroupBy == ListingGroupByOption.NoGroup)
+                        if (criteria.GroupBy == ListingGroupByOption.None)
                         {
                             groupByInfo = new string[] { ",'' AS GroupID, '' AS GroupIDName, '' AS GroupIDDisplay, '' AS GroupIDDescription " };
                         }

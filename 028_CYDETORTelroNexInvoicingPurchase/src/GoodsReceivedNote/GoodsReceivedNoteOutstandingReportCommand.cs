@@ -222,7 +222,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                     if (dtMaster.PrimaryKey.Length == 0)
                         dtMaster.PrimaryKey = new DataColumn[] { dtMaster.Columns["DocKey"] };
 
-                    if (criteria.SortBy == DetailListingSortByOption.DocumentNumber)
+                    if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                         dtMaster.DefaultView.Sort = "DocNo";
                     else if (criteria.SortBy == DetailListingSortByOption.Date)
                         dtMaster.DefaultView.Sort = "DocDate";
@@ -443,7 +443,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                     if (dtMaster.PrimaryKey.Length == 0)
                         dtMaster.PrimaryKey = new DataColumn[] { dtMaster.Columns["DocKey"] };
 
-                    if (criteria.SortBy == DetailListingSortByOption.DocumentNumber)
+                    if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                         dtMaster.DefaultView.Sort = "DocNo";
                     else if (criteria.SortBy == DetailListingSortByOption.Date)
                         dtMaster.DefaultView.Sort = "DocDate";
@@ -1007,7 +1007,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                         string sDate = theDate.ToString("yyyyMMdd");
                         theRow["SortID"] = sDate;
                     }
-                    else if (criteria.SortBy == DetailListingSortByOption.DocumentNumber)
+                    else if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                     {
                         theRow["SortID"] = theRow["DocNo"].ToString();
                     }

@@ -271,7 +271,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             // this fallback only shows when all of those are also empty.
             if (readableText.Count == 0)
             {
-                readableText.Add(Localizer.GetString(ReportCriteriaStringId.ShowAllDocuments));
+                readableText.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             }
 
             return readableText;
@@ -962,7 +962,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             // class; it stays for the case where those two lines are removed.
             if (readableText.Count == 0)
             {
-                readableText.Add(Localizer.GetString(ReportCriteriaStringId.ShowAllDocuments));
+                readableText.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             }
 
             return readableText;

@@ -97,7 +97,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 	        }
 	        catch (SqlException e)
 	        {
-	            DataError.HandleSqlException(e);
+	            CYDETOR.Data.DataError.HandleSqlException(e);
 	            throw;
 	        }
 	        finally
@@ -222,7 +222,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 	        }
 	        catch (SqlException e)
 	        {
-	            DataError.HandleSqlException(e);
+	            CYDETOR.Data.DataError.HandleSqlException(e);
 	            throw;
 	        }
 	        finally
@@ -294,7 +294,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 	        }
 	        catch (SqlException e)
 	        {
-	            DataError.HandleSqlException(e);
+	            CYDETOR.Data.DataError.HandleSqlException(e);
 	            throw;
 	        }
 	        finally
@@ -448,7 +448,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 	        }
 	        catch (SqlException e)
 	        {
-	            DataError.HandleSqlException(e);
+	            CYDETOR.Data.DataError.HandleSqlException(e);
 	        }
 	        finally
 	        {
@@ -554,7 +554,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 	        }
 	        catch (SqlException e)
 	        {
-	            DataError.HandleSqlException(e);
+	            CYDETOR.Data.DataError.HandleSqlException(e);
 	        }
 	        finally
 	        {
@@ -609,7 +609,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 	        }
 	        catch (SqlException e)
 	        {
-	            DataError.HandleSqlException(e);
+	            CYDETOR.Data.DataError.HandleSqlException(e);
 	            throw;
 	        }
 	        finally

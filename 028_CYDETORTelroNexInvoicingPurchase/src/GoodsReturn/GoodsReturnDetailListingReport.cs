@@ -183,7 +183,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
             dr["ShowCriteria"] = criteria.IsShowCriteria ? "Yes" : "No";
             dr["GroupBy"] = criteria.GroupBy;
             dr["SortBy"] = criteria.SortBy;
-            if (criteria.DateFilter.Type == FilterType.Dated)
+            if (criteria.DateFilter.Type == FilterType.ByRange)
             {
                 // An empty From leaves the range open at DateTime.MinValue. An empty To below
                 // leaves it open at DateTime.MaxValue. Any non-dated filter also gets the full
@@ -311,7 +311,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 
                 // If SortBy matches none of these options, sortCmd stays empty and no SortID
                 // column is returned.
-                if (criteria.SortBy == DetailListingSortByOption.None)
+                if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                 {
                     sortCmd = ",A.DocNo AS SortID";
                 }
@@ -815,7 +815,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
                     // This sorts only the table's DefaultView, not the rows. The column named here
                     // must be among the selected columns, otherwise setting Sort throws. Area uses
                     // AreaCode from Creditor here.
-                    if (criteria.SortBy == DetailListingSortByOption.None)
+                    if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                     {
                         dtTemp.DefaultView.Sort = "DocNo";
                     }

@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 
 using CYDETOR.TelroNex.Common;
+using CYDETOR.TelroNex.Message;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Authentication;

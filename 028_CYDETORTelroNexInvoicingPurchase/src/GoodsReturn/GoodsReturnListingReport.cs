@@ -273,7 +273,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn {
 			
 			// Missing or empty bounds become DateTime.MinValue or MaxValue, so the report always
 			// has a full range. A filter that is not from/to gives the widest range.
-			if (criteria.DateFilter.Type == FilterType.FromToDateFilter) {
+			if (criteria.DateFilter.Type == FilterType.ByRange) {
 				if (criteria.DateFilter.From == null || criteria.DateFilter.From.ToString().Length == 0) {
 					drow["FromDate"] = DateTime.MinValue;
 				} else {
@@ -638,7 +638,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn {
 
 					// Only DocNo and Date set a sort. For other SortBy values the view keeps its
 					// current sort.
-					if (criteria.SortBy == ListingSortByOption.DocNo) {
+					if (criteria.SortBy == ListingSortByOption.DocumentNo) {
 						resultDataTable.DefaultView.Sort = "DocNo";
 					} else if (criteria.SortBy == ListingSortByOption.Date) {
 						resultDataTable.DefaultView.Sort = "DocDate";
@@ -850,7 +850,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn {
 
 				// With null criteria, no SortID or group columns are added.
 				if (criteria != null) {
-					if (criteria.SortBy == ListingSortByOption.DocNo) {
+					if (criteria.SortBy == ListingSortByOption.DocumentNo) {
 						selectExtra = ",vGoodsReturn.DocNo AS SortID";
 					} else if (criteria.SortBy == ListingSortByOption.Date) {
 						selectExtra = ",convert(nvarchar(10),vGoodsReturn.DocDate,112) AS SortID ";

@@ -14,9 +14,12 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.LicenseControl;
 
+using CYDETOR.TelroNex.Invoicing.Purchase.Report;
+using CYDETOR.TelroNex.Invoicing.Reports;
 
 using CYDETOR.Application;
 using CYDETOR.Localization;
+using CYDETOR.TelroNex.XtraReport;
 
 using DevExpress.XtraReports.Parameters;
 using System.Data.SqlClient;

@@ -15,9 +15,11 @@ using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.Data;
+using CYDETOR.ExceptionHandle;
 using CYDETOR.Localization;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Base;
 using System.Windows.Forms;
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
 {

@@ -228,7 +228,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
             }
             finally
             {
@@ -315,7 +315,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
             }
             finally
             {
@@ -435,7 +435,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
             }
             finally
             {
@@ -601,7 +601,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -644,7 +644,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -776,7 +776,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -862,7 +862,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -891,7 +891,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -1145,7 +1145,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 return null;
             }
             finally

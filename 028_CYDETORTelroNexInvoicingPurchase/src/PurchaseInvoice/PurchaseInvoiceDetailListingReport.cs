@@ -142,7 +142,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             row["SortBy"] = criteria.SortBy;
             // An open end of a date range becomes MinValue or MaxValue, so the layout always
             // receives a real date. A non-range filter gets the full span.
-            if (criteria.DateFilter.Type == FilterType.DateRange)
+            if (criteria.DateFilter.Type == FilterType.ByRange)
             {
                 if ((criteria.DateFilter.From == null) || (criteria.DateFilter.From.ToString().Length == 0))
                 {
@@ -528,7 +528,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     }
                     // Only the default view is sorted; the rows themselves stay in fill order, so
                     // Rows.Find and the tick restore below do not depend on the sort.
-                    if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                    if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                     {
                         table.DefaultView.Sort = "DocNo";
                     }
@@ -710,7 +710,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 }
                 string str3 = "";
                 string str4 = "";
-                if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                 {
                     str3 = ",A.DocNo AS SortID";
                 }

@@ -735,7 +735,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 
                     // Only DocNo and Date sort the view; any other option leaves the current sort
                     // unchanged.
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     {
                         resultDataTable.DefaultView.Sort = "DocNo";
                     }
@@ -755,7 +755,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 }
                 catch (SqlException sqlException)
                 {
-                    DataError.HandleSqlException(sqlException);
+                    CYDETOR.Data.DataError.HandleSqlException(sqlException);
                     // The error is handled for display first and then rethrown, so callers still
                     // see the failure.
                     throw;
@@ -853,7 +853,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 }
                 catch (SqlException sqlException)
                 {
-                    DataError.HandleSqlException(sqlException);
+                    CYDETOR.Data.DataError.HandleSqlException(sqlException);
                     throw;
                 }
                 finally
@@ -973,7 +973,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 if (criteria != null)
                 {
                     #region sortBy
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                         sortBy = @",vPurchaseInvoice.DocNo AS SortID";
                     else if (criteria.SortBy == ListingSortByOption.Date)
                         sortBy = @",convert(nvarchar(10),vPurchaseInvoice.DocDate,112) AS SortID ";

@@ -397,7 +397,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder {
 			myFilterByLocation = SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnableFilterByCurrentUserLocationAccessRight;
 			if(myFilterByLocation)
 			{
-				ucLocationSelector1.Filter.Type = CYDETOR.TelroNex.SearchFilter.FilterType.RangeFilter;
+				ucLocationSelector1.Filter.Type = CYDETOR.TelroNex.SearchFilter.FilterType.ByRange;
 				ucLocationSelector1.Filter.From = myUserAuthentication.MainLocation;
 				ucLocationSelector1.Filter.To = myUserAuthentication.MainLocation;
 				ucLocationSelector1.ApplyFilter();

@@ -282,7 +282,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 			}
 			finally
 			{
@@ -381,7 +381,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 			}
 			finally
 			{
@@ -538,7 +538,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally
@@ -684,7 +684,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally
@@ -773,7 +773,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally
@@ -910,7 +910,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				// Returns null after HandleSqlException, so callers must handle a null table.
 				return null;
 			}
@@ -948,7 +948,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				return null;
 			}
 			finally
@@ -984,7 +984,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				return null;
 			}
 			finally
@@ -1198,7 +1198,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally
@@ -1366,7 +1366,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally

@@ -288,7 +288,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 				newColumns = "";
 				newGroupBy = "";
 
-				if (criteria.SortBy == DetailListingSortByOption.DocNo)
+				if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
 				{
 					newColumns = ",A.DocNo AS SortID";
 				}
@@ -922,7 +922,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 					//Handle Sorting..
 
 
-					if (criteria.SortBy == DetailListingSortByOption.DocNo)
+					if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
 					{
 						dtMaster.DefaultView.Sort = "DocNo";
 					}

@@ -113,7 +113,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
           if (resultDataTable.PrimaryKey.Length == 0)
             resultDataTable.PrimaryKey = new DataColumn[] { resultDataTable.Columns["DocKey"] };
 
-          if (criteria.SortBy == ListingSortByOption.DocNo)
+          if (criteria.SortBy == ListingSortByOption.DocumentNo)
             resultDataTable.DefaultView.Sort = "DocNo";
           else if (criteria.SortBy == ListingSortByOption.Date)
             resultDataTable.DefaultView.Sort = "DocDate";
@@ -132,7 +132,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
         }
         catch (SqlException ex)
         {
-          DataError.HandleSqlException(ex);
+          CYDETOR.Data.DataError.HandleSqlException(ex);
           // The exception is still rethrown after handling, so callers see the failure; the
           // connection is closed in finally either way.
           throw;
@@ -219,7 +219,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
         }
         catch (SqlException ex)
         {
-          DataError.HandleSqlException(ex);
+          CYDETOR.Data.DataError.HandleSqlException(ex);
           throw;
         }
         finally
@@ -335,7 +335,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 
         if (criteria != null)
         {
-          if (criteria.SortBy == ListingSortByOption.DocNo)
+          if (criteria.SortBy == ListingSortByOption.DocumentNo)
             partMaster_SortID = ",vPurchaseOrder.DocNo AS SortID";
           else if (criteria.SortBy == ListingSortByOption.Date)
             partMaster_SortID = ",convert(nvarchar(10),vPurchaseOrder.DocDate,112) AS SortID ";

@@ -270,7 +270,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                     if (itsTable.PrimaryKey.Length == 0)
                         itsTable.PrimaryKey = new DataColumn[] { itsTable.Columns["DocKey"] };
 
-                    if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                    if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                         itsTable.DefaultView.Sort = "DocNo";
                     else if (criteria.SortBy == DetailListingSortByOption.Date)
                         itsTable.DefaultView.Sort = "DocDate";
@@ -501,7 +501,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                     if (itsTable.PrimaryKey.Length == 0)
                         itsTable.PrimaryKey = new DataColumn[] { itsTable.Columns["DocKey"] };
 
-                    if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                    if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                         itsTable.DefaultView.Sort = "DocNo";
                     else if (criteria.SortBy == DetailListingSortByOption.Date)
                         itsTable.DefaultView.Sort = "DocDate";
@@ -1131,7 +1131,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                 // example, 3 Feb 2021 becomes "20210203".
                 if (criteria.SortBy == DetailListingSortByOption.Date)
                     masterRow["SortID"] = CYDETOR.Data.Convert.ToDateTime(masterRow["DocDate"]).ToString("yyyyMMdd");
-                else if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                else if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                     masterRow["SortID"] = masterRow["DocNo"].ToString();
                 else if (criteria.SortBy == DetailListingSortByOption.CreditorCode)
                     masterRow["SortID"] = masterRow["CreditorCode"].ToString();

@@ -1,5 +1,6 @@
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Report;
+using CYDETOR.TelroNex.Report.XtraReport;
 using DevExpress.XtraReports.UI;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn {

@@ -216,7 +216,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
             catch (SqlException e1)
             {
-                DataError.HandleSqlException(e1);
+                CYDETOR.Data.DataError.HandleSqlException(e1);
             }
             finally
             {
@@ -342,7 +342,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
             catch (SqlException e)
             {
-                DataError.HandleSqlException(e);
+                CYDETOR.Data.DataError.HandleSqlException(e);
             }
             finally
             {
@@ -454,7 +454,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			}
 			catch (SqlException e)
 			{
-				DataError.HandleSqlException(e);
+				CYDETOR.Data.DataError.HandleSqlException(e);
 				throw;
 			}
 			finally
@@ -502,7 +502,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
             catch (SqlException e)
             {
-                DataError.HandleSqlException(e);
+                CYDETOR.Data.DataError.HandleSqlException(e);
                 throw;
             }
             finally
@@ -648,7 +648,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			}
 			catch (SqlException e)
 			{
-				DataError.HandleSqlException(e);
+				CYDETOR.Data.DataError.HandleSqlException(e);
 				throw;
 			}
 			finally
@@ -734,7 +734,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			}
 			catch (SqlException e)
 			{
-				DataError.HandleSqlException(e);
+				CYDETOR.Data.DataError.HandleSqlException(e);
 				throw;
 			}
 			finally
@@ -762,7 +762,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			}
 			catch (SqlException e)
 			{
-				DataError.HandleSqlException(e);
+				CYDETOR.Data.DataError.HandleSqlException(e);
 				throw;
 			}
 			finally

@@ -55,7 +55,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
         /// Set to DocNo so a first print with DocNo sort and otherwise default options counts as
         /// unchanged.
         /// </summary>
-        protected DetailListingSortByOption oldSortBy = DetailListingSortByOption.DocNo;
+        protected DetailListingSortByOption oldSortBy = DetailListingSortByOption.DocumentNo;
         protected Boolean oldShowCriteria;
         protected Boolean oldIncItemPackageDetail;
         protected Boolean oldExcItemPackageMaster;
@@ -185,7 +185,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             // example "DocNo".
             drReportOption["GroupBy"] = criteria.GroupBy;
             drReportOption["SortBy"] = criteria.SortBy;
-            if (criteria.DateFilter.Type == FilterType.Period)
+            if (criteria.DateFilter.Type == FilterType.ByRange)
             {
                 // An empty From or To stands for an open bound. MinValue and MaxValue let the
                 // report print the range without a null check.
@@ -291,7 +291,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 String strSortID = "", strGroupBy = "";
 
                 // SortBy
-                if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                     strSortID = ",A.DocNo AS SortID";
                 else if (criteria.SortBy == DetailListingSortByOption.Date)
                     strSortID = ",convert(nvarchar(10),A.DocDate,112) AS SortID ";
@@ -773,7 +773,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                         dt.PrimaryKey = new DataColumn[] { dt.Columns["DtlKey"] };
 
                     //Sorting
-                    if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                    if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                         dt.DefaultView.Sort = "DocNo";
                     else if (criteria.SortBy == DetailListingSortByOption.Date)
                         dt.DefaultView.Sort = "DocDate";

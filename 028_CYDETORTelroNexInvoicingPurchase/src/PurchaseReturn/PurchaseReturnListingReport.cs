@@ -785,7 +785,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 
                     // Only the default view is sorted; the row order in the table stays as it was
                     // filled.
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     {
                         resultDataTable.DefaultView.Sort = "DocNo";
                     }
@@ -809,7 +809,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 }
                 catch (SqlException e)
                 {
-                    DataError.HandleSqlException(e);
+                    CYDETOR.Data.DataError.HandleSqlException(e);
                     throw;
                 }
                 finally
@@ -898,7 +898,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 }
                 catch (SqlException e)
                 {
-                    DataError.HandleSqlException(e);
+                    CYDETOR.Data.DataError.HandleSqlException(e);
                     throw;
                 }
                 finally
@@ -985,7 +985,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 // not listed here also leaves the group columns out.
                 if (criteria != null)
                 {
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     {
                         sortID = ",vPurchaseReturn.DocNo AS SortID";
                     }

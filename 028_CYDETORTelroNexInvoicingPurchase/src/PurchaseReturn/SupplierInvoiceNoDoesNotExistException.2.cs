@@ -2,11 +2,21 @@ using System;
 using System.Text;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Invoicing;
+using CYDETOR.TelroNex.Invoicing.CreditNote;
 using CYDETOR.TelroNex.Common;
+using CYDETOR.TelroNex.Controls.DeliveryOrderSelect;
 
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.Application;
 using DevExpress.XtraEditors;
+using CYDETOR.TelroNex.Controls.UserFormSelect;
+using CYDETOR.TelroNex.Controls.DebtorCreditorSelect;
+using CYDETOR.TelroNex.Controls.LocationSelect;
+using CYDETOR.TelroNex.Controls.ProjectSelect;
+using CYDETOR.TelroNex.Controls.AreaSelect;
+using CYDETOR.TelroNex.Controls.ItemSelect;
+using CYDETOR.TelroNex.Controls.AccountSelect;
+using CYDETOR.TelroNex.Controls.DepartmentSelect;
 using CYDETOR.TelroNex;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn

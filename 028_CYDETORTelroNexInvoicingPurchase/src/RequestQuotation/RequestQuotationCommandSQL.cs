@@ -157,7 +157,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             {
                 // SqlException is passed to HandleSqlException and is not rethrown here. Any other
                 // exception still rolls back through EndTransaction and propagates.
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
             }
             finally
             {
@@ -260,7 +260,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
             }
             finally
             {
@@ -427,7 +427,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -577,7 +577,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -669,7 +669,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -832,7 +832,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -989,7 +989,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -1107,7 +1107,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -1193,7 +1193,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally

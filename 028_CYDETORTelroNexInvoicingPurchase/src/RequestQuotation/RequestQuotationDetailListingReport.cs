@@ -273,7 +273,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
                 string groupSQL = "";
 
                 #region "Code for SortByOption"
-                if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                     sortSQL = ",A.DocNo AS SortID";
                 else if (criteria.SortBy == DetailListingSortByOption.Date)
                     sortSQL = ",convert(nvarchar(10),A.DocDate,112) AS SortID ";
@@ -681,7 +681,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
                     if (dtHeader.PrimaryKey.Length == 0) dtHeader.PrimaryKey = new DataColumn[] { dtHeader.Columns["DtlKey"] };
 
                     //Sorting
-                    if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                    if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                         dtHeader.DefaultView.Sort = "DocNo";
                     else if (criteria.SortBy == DetailListingSortByOption.Date)
                         dtHeader.DefaultView.Sort = "DocDate";

@@ -776,7 +776,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 
 					// The sort affects only the default view. Other sort options leave any
 					// existing view sort unchanged.
-					if (criteria.SortBy == ListingSortByOption.DocNo)
+					if (criteria.SortBy == ListingSortByOption.DocumentNo)
 					{
 						resultDataTable.DefaultView.Sort = "DocNo";
 					}
@@ -803,7 +803,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 				{
 					// The SQL error is passed to the shared handler and then rethrown. Callers
 					// still see the failure, and the connection is closed in finally.
-					DataError.HandleSqlException(se);
+					CYDETOR.Data.DataError.HandleSqlException(se);
 					throw;
 				}
 				finally
@@ -895,7 +895,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 				}
 				catch (SqlException se)
 				{
-					DataError.HandleSqlException(se);
+					CYDETOR.Data.DataError.HandleSqlException(se);
 					throw;
 				}
 				finally
@@ -1030,7 +1030,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
                 // read the master GroupID column then cannot find it.
                 if (criteria != null)
                 {
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     {
                         sortIdSql = @",vRequestForQuotation.DocNo AS SortID";
                     }
@@ -1039,7 +1039,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
                         sortIdSql = ",convert(nvarchar(10),vRequestForQuotation.DocDate,112) AS SortID ";
                     }
 
-                    if (criteria.GroupBy == ListingGroupByOption.NA)
+                    if (criteria.GroupBy == ListingGroupByOption.None)
                     {
                         groupIdSql = ",'' AS GroupID, '' AS GroupIDName, '' AS GroupIDDisplay, '' AS GroupIDDescription ";
                     }

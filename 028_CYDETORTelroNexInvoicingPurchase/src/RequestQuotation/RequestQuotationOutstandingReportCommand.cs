@@ -237,7 +237,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 						string formattedDate = tempDate.ToString("yyyyMMdd");
 						row["SortID"] = formattedDate;
 					}
-					else if (criteria.SortBy == DetailListingSortByOption.DocNo)
+					else if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
 						row["SortID"] = row["DocNo"].ToString();
 					else if (criteria.SortBy == DetailListingSortByOption.CreditorCode)
 						row["SortID"] = row["CreditorCode"].ToString();
@@ -489,7 +489,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 					if (dtMaster.PrimaryKey.Length == 0)
 						dtMaster.PrimaryKey = new DataColumn[] { dtMaster.Columns["DocKey"] };
 
-					if (criteria.SortBy == DetailListingSortByOption.DocNo)
+					if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
 						dtMaster.DefaultView.Sort = "DocNo";
 					else if (criteria.SortBy == DetailListingSortByOption.Date)
 						dtMaster.DefaultView.Sort = "DocDate";
@@ -687,7 +687,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 					if (dtMaster.PrimaryKey.Length == 0)
 						dtMaster.PrimaryKey = new DataColumn[] { dtMaster.Columns["DocKey"] };
 
-					if (criteria.SortBy == DetailListingSortByOption.DocNo)
+					if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
 						dtMaster.DefaultView.Sort = "DocNo";
 					else if (criteria.SortBy == DetailListingSortByOption.Date)
 						dtMaster.DefaultView.Sort = "DocDate";

@@ -171,7 +171,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
                 dbSetting.Commit();
             }
             catch (SqlException e) {
-                DataError.HandleSqlException(e);
+                CYDETOR.Data.DataError.HandleSqlException(e);
             }
             finally {
                 dbSetting.EndTransaction();
@@ -261,7 +261,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
                 dbSetting.Commit();
             }
             catch (SqlException e) {
-                DataError.HandleSqlException(e);
+                CYDETOR.Data.DataError.HandleSqlException(e);
             }
             finally {
                 dbSetting.EndTransaction();
@@ -294,7 +294,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
                     return null;
             }
             catch (SqlException e) {
-                DataError.HandleSqlException(e);
+                CYDETOR.Data.DataError.HandleSqlException(e);
                 // Rethrow after handling so the caller never takes a failed lookup for "not
                 // found". Only an empty result returns null.
                 throw;
@@ -322,7 +322,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
                     return null;
             }
             catch (SqlException e) {
-                DataError.HandleSqlException(e);
+                CYDETOR.Data.DataError.HandleSqlException(e);
                 throw;
             }
             finally {
@@ -349,7 +349,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
                     return null;
             }
             catch (SqlException e) {
-                DataError.HandleSqlException(e);
+                CYDETOR.Data.DataError.HandleSqlException(e);
                 throw;
             }
             finally {
@@ -416,7 +416,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
                 return myDataTableAllMaster.Rows.Count;
             }
             catch (SqlException sqle) {
-                DataError.HandleSqlException(sqle);
+                CYDETOR.Data.DataError.HandleSqlException(sqle);
                 throw;
             }
             finally {
@@ -510,7 +510,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
                 return resultTable.Rows.Count;
             }
             catch (SqlException sqle) {
-                DataError.HandleSqlException(sqle);
+                CYDETOR.Data.DataError.HandleSqlException(sqle);
                 // On a SQL error, SearchMaster reports zero rows instead of rethrowing, while the
                 // other queries here rethrow.
                 return 0;
@@ -577,7 +577,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
                 }
             }
             catch (SqlException e) {
-                DataError.HandleSqlException(e);
+                CYDETOR.Data.DataError.HandleSqlException(e);
                 throw;
             }
             finally {

@@ -359,7 +359,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
 
                     // Sort options other than DocNo and Date leave the view's existing sort
                     // unchanged.
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     {
                         resultDataTable.DefaultView.Sort = "DocNo";
                     }
@@ -606,7 +606,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
                 String sortBySQL1 = "";
                 String sortBySQL2 = "";
 
-                if (criteria.SortBy == ListingSortByOption.DocNo)
+                if (criteria.SortBy == ListingSortByOption.DocumentNo)
                 {
                     sortBySQL1 = ",vSupplierConsignment.DocNo AS SortID";
                 }
