@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.DocumentFilter;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Report.DocumentListing;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
 {
@@ -10,7 +8,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
 
     public class BonusPointAdjustmentReportTypeHandler : BaseReportTypeHandler
     {
-        public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+        public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
         {
             return BonusPointAdjustmentCommand.Create(dbSetting).GetReportDesignerDataSource();
         }
@@ -20,8 +18,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
             // The cast assumes every report routed to this handler derives from BaseReport; any
             // other XtraReport throws InvalidCastException here.
             ReportFormatter formatter = new ReportFormatter(((BaseReport)report).DBSetting);
-            formatter.AddColumnFormat("DocDate", FormatStringType.ShortDate);
-            formatter.AddColumnFormat(new string[] { "Point" }, FormatStringType.Decimal);
+            formatter.AddColumnFormat("DocDate", FormatStringType.Date);
+            formatter.AddColumnFormat(new string[] { "Point" }, FormatStringType.MemberPoint);
 
             // Formats are registered first and applied here, so any AddColumnFormat call placed
             // after this line would not affect the printout.
@@ -33,7 +31,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
     #region Document listing
     public class BonusPointAdjustmentListingReportTypeHandler : BaseReportTypeHandler
     {
-        public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+        public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
         {
             // A fresh criteria object supplies default filter values, so the designer preview does
             // not depend on a user's current filter.
@@ -43,8 +41,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
         public override void BeforePrint(DevExpress.XtraReports.UI.XtraReport report, System.Drawing.Printing.PrintEventArgs e)
         {
             ReportFormatter formatter = new ReportFormatter(((BaseReport)report).DBSetting);
-            formatter.AddColumnFormat("DocDate", FormatStringType.ShortDate);
-            formatter.AddColumnFormat(new string[] { "Point" }, FormatStringType.Decimal);
+            formatter.AddColumnFormat("DocDate", FormatStringType.Date);
+            formatter.AddColumnFormat(new string[] { "Point" }, FormatStringType.MemberPoint);
 
             formatter.InitReport(report);
         }
@@ -56,7 +54,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
 
     public class BonusPointAdjustmentDetailListingReportTypeHandler : BaseReportTypeHandler
     {
-        public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+        public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
         {
             BasicReportOption option = null;
             try
@@ -79,8 +77,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
         public override void BeforePrint(DevExpress.XtraReports.UI.XtraReport report, System.Drawing.Printing.PrintEventArgs e)
         {
             ReportFormatter formatter = new ReportFormatter(((BaseReport)report).DBSetting);
-            formatter.AddColumnFormat("DocDate", FormatStringType.ShortDate);
-            formatter.AddColumnFormat(new string[] { "Point" }, FormatStringType.Decimal);
+            formatter.AddColumnFormat("DocDate", FormatStringType.Date);
+            formatter.AddColumnFormat(new string[] { "Point" }, FormatStringType.MemberPoint);
 
             formatter.InitReport(report);
 

@@ -9,7 +9,6 @@ using CYDETOR.Data;
 using System.Windows.Forms;
 using CYDETOR.Localization;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Layout;
 using CYDETOR.TelroNex.SearchFilter;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex.UDF;
@@ -783,7 +782,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
                     strWhere = tmpString;
                 }
 
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
 
                     if (strWhere.Length > 0)

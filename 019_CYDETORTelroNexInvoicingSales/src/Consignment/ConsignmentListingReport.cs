@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Invoicing.Report;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Data;
 
@@ -409,7 +408,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
                     else
                         sql = " CSGN.Cancelled = 'T' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (sql.Length > 0)
                         sql += " And CSGN.Cancelled = 'F' ";

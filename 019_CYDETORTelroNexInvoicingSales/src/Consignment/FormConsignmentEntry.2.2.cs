@@ -9,12 +9,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraReports;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPivotGrid;
-using DevExpress.XtraBars.Alerter;
-using DevExpress.XtraBars.Localization;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraPivotGrid.Data;
-using DevExpress.XtraPivotGrid.Localization;
 
 using CYDETOR.Data;
 using CYDETOR.Misc;
@@ -23,10 +19,8 @@ using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.XtraUtils;
-using CYDETOR.TelroNex.DAO;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.Reports;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Authentication;
@@ -47,7 +41,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment {
         /// </summary>
         public FormConsignmentEntry() {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
         }
         #endregion
 
@@ -83,7 +77,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment {
             }
             myEditOption = editOption;
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
             if (this.DesignMode) { return; }
 

@@ -13,13 +13,11 @@ using CYDETOR.TelroNex.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.CustomizedField;
 
 using CYDETOR.TelroNex.SearchFilter;
 
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Controls.DebtorSearchControl;
 using CYDETOR.TelroNex.RegistryID.Performance;
 using DevExpress.XtraEditors;
 using Convert = CYDETOR.Data.Convert;
@@ -315,7 +313,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
             row["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
 
 			// Any option other than Both or Cancelled is shown as "Show Uncancelled".
-			if (criteria.IsPrintCancelled == CancelledDocumentOption.Both)
+			if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
 				row["CancelledStatus"] = "Show All";
 			else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
 				row["CancelledStatus"] = "Show Cancelled";
@@ -1023,7 +1021,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                     else
                         whereSQL = " CN.Cancelled = 'T' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (whereSQL.Length > 0)
                         whereSQL = whereSQL + " And CN.Cancelled = 'F' ";

@@ -17,16 +17,11 @@ using DevExpress.Utils;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.Data;
-using CYDETOR.IO;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.Controls;
 using CYDETOR.XtraUtils;
-using CYDETOR.XtraUtils.Importing.FileHandler;
-using CYDETOR.TelroNex.PreferenceOptions;
-using CYDETOR.TelroNex.ReportSetting;
 
-using CYDETOR.TelroNex.Invoicing.Sales.Billing;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument {
     public partial class FormProfitLossOfDocument : XtraForm {
@@ -313,7 +308,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument {
             // main location and locked so it cannot be widened.
             myFilterByLocation = SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnableFilterByCurrentUserLocationAccessRight;
             if (myFilterByLocation) {
-                this.ucLocationSelector1.Filter.Type = SearchFilter.FilterType.From;
+                this.ucLocationSelector1.Filter.Type = SearchFilter.FilterType.ByRange;
                 this.ucLocationSelector1.Filter.From = myUserAuthentication.MainLocation;
                 this.ucLocationSelector1.Filter.To = myUserAuthentication.MainLocation;
                 this.ucLocationSelector1.ApplyFilter();

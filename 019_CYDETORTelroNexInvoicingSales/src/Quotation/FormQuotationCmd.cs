@@ -19,8 +19,6 @@ using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.PluginManagement;
-using CYDETOR.TelroNex.Invoicing.Terms;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Help;
 
@@ -617,7 +615,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
             myProfiler.Start();
             
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
 
             myScriptObject = ScriptManager.CreateObject(dbSetting, "QuotationCommandForm");
 

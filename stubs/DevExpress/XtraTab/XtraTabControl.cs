@@ -7,7 +7,9 @@ namespace DevExpress.XtraTab
 {
     public class XtraTabControl : TabControl, ISupportInitialize
     {
-        public event EventHandler SelectedPageChanged;
+        public event TabPageChangedEventHandler SelectedPageChanged;
+
+        private XtraTabPage myPrevPage;
 
         public XtraTabPage SelectedTabPage
         {
@@ -24,11 +26,17 @@ namespace DevExpress.XtraTab
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            if (SelectedPageChanged != null) SelectedPageChanged(this, e);
+            XtraTabPage prev = myPrevPage;
+            myPrevPage = SelectedTabPage;
+            if (SelectedPageChanged != null) SelectedPageChanged(this, new TabPageChangedEventArgs(prev, myPrevPage));
         }
 
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>Holds the layout while pages are shown or hidden together.</summary>
+        public void BeginUpdate() { SuspendLayout(); }
+        public void EndUpdate() { ResumeLayout(true); }
 
         public PageAppearance AppearancePage { get; } = new PageAppearance();
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }
