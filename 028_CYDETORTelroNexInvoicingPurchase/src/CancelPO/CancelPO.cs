@@ -279,7 +279,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
             return result; 
         }
 
-        protected override bool RunBeforeEditEvent()
+        protected internal override bool RunBeforeEditEvent()
         {
             CancelPOBeforeEditEventArgs arg = new CancelPOBeforeEditEventArgs(this);
             // Script hooks receive a fresh argument object each time. Setting Cancel there stops

@@ -231,7 +231,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 		/// DeleteData reloads the document first, so the audit log and scripts see the stored state
 		/// and not the on-screen edits.
 		/// </summary>
-		protected override void DeleteData(long docKey)
+		protected internal override void DeleteData(long docKey)
 		{
 			CancelPO cancelPO = this.View(docKey);
 			if (cancelPO == null)

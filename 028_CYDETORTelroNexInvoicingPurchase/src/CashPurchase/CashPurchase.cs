@@ -299,7 +299,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
         /// Script hooks: each Before hook returns false when the script sets Cancel, stopping the
         /// action.
         /// </summary>
-        protected override bool RunBeforeEditEvent()
+        protected internal override bool RunBeforeEditEvent()
         {
             CashPurchaseBeforeEditEventArgs e = new CashPurchaseBeforeEditEventArgs(this);
             base.ScriptObject.RunMethod("BeforeEdit", new Type[] { e.GetType() }, new object[] { e });

@@ -465,7 +465,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
         /// <summary>
         /// Fire before edit event.
         /// </summary>
-        protected override bool RunBeforeEditEvent()
+        protected internal override bool RunBeforeEditEvent()
         {
             GoodsReceivedNoteBeforeEditEventArgs aEvent = new GoodsReceivedNoteBeforeEditEventArgs(this);
             base.ScriptObject.RunMethod("BeforeEdit", new Type[] { aEvent.GetType() }, new object[] { aEvent });

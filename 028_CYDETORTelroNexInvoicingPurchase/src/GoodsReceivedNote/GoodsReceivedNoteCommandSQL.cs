@@ -400,7 +400,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
         /// Deletes a note after checking the fiscal period and that the note has not been
         /// transferred onward.
         /// </summary>
-        protected override void DeleteData(long docKey) {
+        protected internal override void DeleteData(long docKey) {
             GoodsReceivedNote goodsReceivedNote = this.Edit(docKey);
             if (goodsReceivedNote == null) {
                 // If the note can no longer be loaded, it is reported as a concurrency conflict.

@@ -296,7 +296,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 
         // Script Event
         
-        protected override bool RunBeforeEditEvent()
+        protected internal override bool RunBeforeEditEvent()
         {
             GoodsReturnBeforeEditEventArgs arg = new GoodsReturnBeforeEditEventArgs(this);
             this.ScriptObject.RunMethod("BeforeEdit", new Type[] { arg.GetType() }, new object[] { arg });

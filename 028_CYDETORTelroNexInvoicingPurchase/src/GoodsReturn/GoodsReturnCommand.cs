@@ -79,7 +79,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
         }
 
 
-        protected override InvoicingDocument CreateDocument(DataSet newDataSet, InvoicingCommonCommand.Action action)
+        protected override InvoicingDocument CreateDocument(DataSet newDataSet, CYDETOR.TelroNex.Invoicing.Action action)
         {
             return new GoodsReturn(this, newDataSet, action);
         }

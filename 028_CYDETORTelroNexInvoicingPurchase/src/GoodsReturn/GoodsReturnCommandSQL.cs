@@ -496,7 +496,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 	        }
 	    }
 
-	    protected override void DeleteData(long docKey)
+	    protected internal override void DeleteData(long docKey)
 	    {
 	        GoodsReturn document = Edit(docKey);
 

@@ -801,7 +801,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         /// A script can cancel the edit by setting Cancel; the return value is true when editing
         /// may go on.
         /// </summary>
-        protected override bool RunBeforeEditEvent()
+        protected internal override bool RunBeforeEditEvent()
         {
             PurchaseInvoiceBeforeEditEventArgs args = new PurchaseInvoiceBeforeEditEventArgs(this);
 

@@ -347,7 +347,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         /// <summary>
         /// A document that can no longer be viewed is treated as a concurrency conflict.
         /// </summary>
-        protected override void DeleteData(long docKey)
+        protected internal override void DeleteData(long docKey)
         {
             PurchaseInvoice purchaseInvoice = View(docKey);
             if (purchaseInvoice == null)

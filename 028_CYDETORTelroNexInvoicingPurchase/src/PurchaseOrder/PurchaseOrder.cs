@@ -677,7 +677,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
         /// <summary>
         /// The script can set Cancel to veto the edit; true means the edit may proceed.
         /// </summary>
-        protected override bool RunBeforeEditEvent()
+        protected internal override bool RunBeforeEditEvent()
         {
             PurchaseOrderBeforeEditEventArgs args = new PurchaseOrderBeforeEditEventArgs(this);
             ScriptObject.RunMethod("BeforeEdit", new Type[] { args.GetType() }, new object[] { args });

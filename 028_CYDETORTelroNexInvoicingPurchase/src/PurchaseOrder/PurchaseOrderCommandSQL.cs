@@ -334,7 +334,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 		}
 
-		protected override void DeleteData(long docKey)
+		protected internal override void DeleteData(long docKey)
 		{
 			// A document that no longer exists is reported as a concurrency conflict.
 			PurchaseOrder purchaseOrder = Edit(docKey);

@@ -527,7 +527,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
         /// Script hooks: each wraps its data in a typed argument and calls the named script method.
         /// The Before... hooks return false when the script sets Cancel.
         /// </summary>
-        protected override bool RunBeforeEditEvent()
+        protected internal override bool RunBeforeEditEvent()
         {
             PurchaseReturnBeforeEditEventArgs e = new PurchaseReturnBeforeEditEventArgs(this);
             this.ScriptObject.RunMethod("BeforeEdit", new Type[] { e.GetType() }, new Object[] { e });

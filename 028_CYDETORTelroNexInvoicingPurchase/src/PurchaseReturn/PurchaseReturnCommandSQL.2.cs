@@ -215,7 +215,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
             }
             finally
             {
@@ -264,7 +264,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
         #endregion
 
         #region Other
-        protected override void DeleteData(long docKey)
+        protected internal override void DeleteData(long docKey)
         {
             // Edit returns null when the row no longer exists, and that case is reported as a
             // concurrency conflict.
@@ -336,7 +336,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
             }
             finally
             {
@@ -430,7 +430,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -478,7 +478,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -611,7 +611,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -692,7 +692,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -728,7 +728,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally

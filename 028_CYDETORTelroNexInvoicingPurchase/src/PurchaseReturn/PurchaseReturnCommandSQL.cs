@@ -6,6 +6,8 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Document;
+using CYDETOR.TelroNex.DocumentFormat;
+using CYDETOR.TelroNex.DocumentFormat.Replacement;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;
 using CYDETOR.TelroNex.Data;
@@ -13,6 +15,8 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Tax;
 using CYDETOR.TelroNex.UDF;
+using CYDETOR.TelroNex.Search;
+using CYDETOR.TelroNex.CustomField;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Stock.ItemPackage;
 using CYDETOR.TelroNex.XtraUtils;
@@ -216,7 +220,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
             catch (SqlException e1)
             {
-                CYDETOR.Data.DataError.HandleSqlException(e1);
+                DataError.HandleSqlException(e1);
             }
             finally
             {
@@ -342,7 +346,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
             catch (SqlException e)
             {
-                CYDETOR.Data.DataError.HandleSqlException(e);
+                DataError.HandleSqlException(e);
             }
             finally
             {
@@ -454,7 +458,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			}
 			catch (SqlException e)
 			{
-				CYDETOR.Data.DataError.HandleSqlException(e);
+				DataError.HandleSqlException(e);
 				throw;
 			}
 			finally
@@ -502,7 +506,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
             catch (SqlException e)
             {
-                CYDETOR.Data.DataError.HandleSqlException(e);
+                DataError.HandleSqlException(e);
                 throw;
             }
             finally
@@ -648,7 +652,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			}
 			catch (SqlException e)
 			{
-				CYDETOR.Data.DataError.HandleSqlException(e);
+				DataError.HandleSqlException(e);
 				throw;
 			}
 			finally
@@ -734,7 +738,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			}
 			catch (SqlException e)
 			{
-				CYDETOR.Data.DataError.HandleSqlException(e);
+				DataError.HandleSqlException(e);
 				throw;
 			}
 			finally
@@ -762,7 +766,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			}
 			catch (SqlException e)
 			{
-				CYDETOR.Data.DataError.HandleSqlException(e);
+				DataError.HandleSqlException(e);
 				throw;
 			}
 			finally

@@ -276,7 +276,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 		/// Runs the BeforeEdit script; returning false means the script set Cancel and editing
 		/// should not start.
 		/// </summary>
-		protected override bool RunBeforeEditEvent ()
+		protected internal override bool RunBeforeEditEvent ()
 		{
 			RequestQuotationBeforeEditEventArgs args = new RequestQuotationBeforeEditEventArgs(this);
 			

@@ -214,7 +214,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
         }
 
-        protected override void DeleteData(long docKey)
+        protected internal override void DeleteData(long docKey)
         {
             // The document is reloaded by key. A null result means another user already deleted
             // it, and that is reported as a concurrency conflict.

@@ -196,7 +196,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
                 new object[] { savedEventArgs });
         }
 
-        protected override void DeleteData(long docKey) {
+        protected internal override void DeleteData(long docKey) {
             SupplierConsignment consignment = View(docKey);
             // A null result means the document is already gone, so this is reported as a
             // concurrency conflict.
