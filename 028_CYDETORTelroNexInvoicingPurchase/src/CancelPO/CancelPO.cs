@@ -7,19 +7,17 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
     using System.Data;
     using CYDETOR.Data;
     using CYDETOR.TelroNex;
-    using CYDETOR.TelroNex.CustomizedInvoicing;
     using CYDETOR.TelroNex.Invoicing;
     using CYDETOR.TelroNex.Invoicing.Purchase;
     using CYDETOR.TelroNex.Data;
     using CYDETOR.TelroNex.Stock;
     using CYDETOR.TelroNex.Stock.ItemPackage;
+    using Action = CYDETOR.TelroNex.Invoicing.Action;
     using CYDETOR.TelroNex.Document;
     using CYDETOR.Localization;
-    using CYDETOR.TelroNex.Document.GridColDesign;
     using CYDETOR.TelroNex.RegistryID;
     using CYDETOR.TelroNex.RegistryID.Misc;
     using CYDETOR.TelroNex.ContextException;
-    using CYDETOR.TelroNex.Utils;
 
     public class CancelPO : PurchaseDocument, IImportExport
     {
@@ -281,7 +279,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
             return result; 
         }
 
-        protected override bool RunBeforeEditEvent()
+        protected internal override bool RunBeforeEditEvent()
         {
             CancelPOBeforeEditEventArgs arg = new CancelPOBeforeEditEventArgs(this);
             // Script hooks receive a fresh argument object each time. Setting Cancel there stops

@@ -8,12 +8,8 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.CustomField;
-using CYDETOR.TelroNex.MasterDataSetting;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.CommonInvoicing;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.Application;
 using CYDETOR.Misc;
@@ -184,7 +180,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 			}
 			finally
 			{
@@ -235,7 +231,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 		/// DeleteData reloads the document first, so the audit log and scripts see the stored state
 		/// and not the on-screen edits.
 		/// </summary>
-		protected override void DeleteData(long docKey)
+		protected internal override void DeleteData(long docKey)
 		{
 			CancelPO cancelPO = this.View(docKey);
 			if (cancelPO == null)
@@ -289,7 +285,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 			}
 			finally
 			{
@@ -399,7 +395,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally
@@ -546,7 +542,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally
@@ -627,7 +623,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally
@@ -652,7 +648,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally

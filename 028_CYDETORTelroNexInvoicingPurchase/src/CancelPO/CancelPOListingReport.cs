@@ -16,7 +16,6 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Invoicing.Sales.CreditNote;
 
@@ -334,11 +333,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
             rowReportOption["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
 
             // Any option other than ShowAll and ShowCancelledOnly is labelled "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
             {
                 rowReportOption["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelledOnly)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 rowReportOption["CancelledStatus"] = "Show Cancelled";
             }
@@ -769,7 +768,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
                     }
 
                     // The sort applies only to DefaultView, not to the row order in the table.
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                         resultDataTable.DefaultView.Sort = "DocNo";
                     else
                         resultDataTable.DefaultView.Sort = "DocDate";
@@ -980,7 +979,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 
                 if (criteria != null)
                 {
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     {
                         sortingStr = @",vCancelPO.DocNo AS SortID";
                     }
@@ -1063,7 +1062,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 
                 // ShowAll adds no condition. An empty result means no filter, and the caller then
                 // uses "1=1".
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelledOnly)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (sql.Length > 0)
                     {
@@ -1074,7 +1073,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
                         sql = " XP.Cancelled = 'T' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUncancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (sql.Length > 0)
                     {

@@ -8,13 +8,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
     using CYDETOR.TelroNex.Invoicing.Purchase;
     using CYDETOR.TelroNex.RegistryID.Performance;
     using CYDETOR.TelroNex.Report;
-    using CYDETOR.TelroNex.Report.ReportingFilter;
     using CYDETOR.TelroNex.SearchFilter;
     using CYDETOR.TelroNex.Settings;
     using CYDETOR.Data;
     using CYDETOR.Localization;
     using CYDETOR.Misc;
-    using CYDETOR.SmartSQL;
     using DevExpress.XtraEditors;
     using System;
     using System.Collections;
@@ -419,7 +417,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             // An open-ended date range is stored as MinValue or MaxValue, so the report always
             // gets a full pair of bounds. For example, a range with only a To date gives FromDate
             // = DateTime.MinValue. Any non-range filter gives the full span.
-            if (criteria.DateFilter.Type == FilterType.DateRange)
+            if (criteria.DateFilter.Type == FilterType.ByRange)
             {
                 if ((criteria.DateFilter.From == null) || (criteria.DateFilter.From.ToString().Length == 0))
                 {
@@ -451,11 +449,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             row["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
             row["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
             // Any value other than ShowAll or ShowCancelled is shown as "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
             {
                 row["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 row["CancelledStatus"] = "Show Cancelled";
             }
@@ -697,7 +695,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 {
                     // SortID is a text value. For dates, style 112 gives yyyymmdd, so 2 March 2024
                     // becomes "20240302" and text order matches date order.
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     {
                         str4 = ",vCashPurchase.DocNo AS SortID";
                     }
@@ -834,7 +832,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                     {
                         resultDataTable.PrimaryKey = new DataColumn[] { resultDataTable.Columns["DocKey"] };
                     }
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     {
                         resultDataTable.DefaultView.Sort = "DocNo";
                     }
@@ -861,7 +859,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                     // The SQL error is passed to the shared handler first and then thrown again,
                     // so the caller still sees the failure. The connection is closed in every
                     // case.
-                    DataError.HandleSqlException(exception);
+                    CYDETOR.Data.DataError.HandleSqlException(exception);
                     throw;
                 }
                 finally
@@ -944,7 +942,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 }
                 catch (SqlException exception)
                 {
-                    DataError.HandleSqlException(exception);
+                    CYDETOR.Data.DataError.HandleSqlException(exception);
                     throw;
                 }
                 finally
@@ -965,7 +963,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 {
                     str = str2;
                 }
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (str.Length > 0)
                     {
@@ -977,7 +975,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                     }
                     return str;
                 }
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUncancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (str.Length > 0)
                     {

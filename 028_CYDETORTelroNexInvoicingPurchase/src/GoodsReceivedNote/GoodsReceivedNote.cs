@@ -7,7 +7,6 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.Invoicing.Sales.SalesQuotation;
 using CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
 using CYDETOR.TelroNex.Invoicing.Sales.CreditNote;
@@ -466,7 +465,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
         /// <summary>
         /// Fire before edit event.
         /// </summary>
-        protected override bool RunBeforeEditEvent()
+        protected internal override bool RunBeforeEditEvent()
         {
             GoodsReceivedNoteBeforeEditEventArgs aEvent = new GoodsReceivedNoteBeforeEditEventArgs(this);
             base.ScriptObject.RunMethod("BeforeEdit", new Type[] { aEvent.GetType() }, new object[] { aEvent });

@@ -16,7 +16,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.ScriptObject;
 using CYDETOR.TelroNex.ContextException;
 
 using CYDETOR.TelroNex.RegistryID;
@@ -254,7 +253,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             catch (SqlException sqlEx) {
                 // SQL errors go to the shared handler. Other exceptions, including script aborts,
                 // pass straight through, and EndTransaction still runs.
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
             }
             finally {
                 TransactionControl.EnableTransactionCounter();
@@ -314,7 +313,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                 newDBSetting.Commit();
             }
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
             }
             finally {
                 TransactionControl.EnableTransactionCounter();
@@ -367,7 +366,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             }
             catch (SqlException sqlEx)
             {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
             }
             finally
             {
@@ -401,7 +400,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
         /// Deletes a note after checking the fiscal period and that the note has not been
         /// transferred onward.
         /// </summary>
-        protected override void DeleteData(long docKey) {
+        protected internal override void DeleteData(long docKey) {
             GoodsReceivedNote goodsReceivedNote = this.Edit(docKey);
             if (goodsReceivedNote == null) {
                 // If the note can no longer be loaded, it is reported as a concurrency conflict.
@@ -467,7 +466,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                 newDBSetting.Commit();
             }
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
             }
             finally {
                 newDBSetting.EndTransaction();
@@ -638,7 +637,7 @@ ORDER BY C.DocKey", false);
                 }
             }
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
                 throw;
             }
             finally {
@@ -782,7 +781,7 @@ ORDER BY C.DocKey", false);
                 }
             }
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
                 throw;
             }
             finally {
@@ -867,7 +866,7 @@ ORDER BY C.DocKey", false);
                 }
             }
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
                 throw;
             }
             finally {
@@ -916,7 +915,7 @@ ORDER BY C.DocKey", false);
                 return returnTable;
             }
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
                 // If the SQL error handler returns, the caller receives null rather than a table.
                 return null;
             }
@@ -956,7 +955,7 @@ ORDER BY C.DocKey", false);
                 return returnTable;
             }
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
                 return null;
             }
             finally {
@@ -1010,7 +1009,7 @@ Where ItemCode in ";
                 }
             }
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
                 return null;
             }
             finally {
@@ -1044,7 +1043,7 @@ Where ItemCode in ";
 
             // Any other cancelled option adds no condition, so both cancelled and uncancelled
             // notes are included.
-            if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.YesOnly) {
+            if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled) {
                 if (whereString.Length > 0) {
                     whereString += " And GR.Cancelled = 'T' ";
                 }
@@ -1052,7 +1051,7 @@ Where ItemCode in ";
                     whereString = " GR.Cancelled = 'T' ";
                 }
             }
-            else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.NoOnly) {
+            else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled) {
                 if (whereString.Length > 0) {
                     whereString += " And GR.Cancelled = 'F' ";
                 }
@@ -1218,7 +1217,7 @@ Where ItemCode in ";
             }
 
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
                 throw;
             }
             finally {
@@ -1371,7 +1370,7 @@ Where ItemCode in ";
             }
 
             catch (SqlException sqlEx) {
-                DataError.HandleSqlException(sqlEx);
+                CYDETOR.Data.DataError.HandleSqlException(sqlEx);
                 throw;
             }
             finally {

@@ -1,11 +1,9 @@
 #region Using
-using CYDETOR.TelroNex.Invoicing.Reporting;
 using CYDETOR.Data;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;
-using CYDETOR.Excel;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
 using System.Data.SqlClient;
@@ -64,7 +62,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                 string sortID = "";
                 string group = "";
 
-                if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                 {
                     sortID = ",A.DocNo AS SortID";
                 }
@@ -607,7 +605,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 
                     // Sorting is done on the default view in memory, not in SQL. An unmatched
                     // SortBy leaves the earlier sort in place.
-                    if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                    if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                         headerTable.DefaultView.Sort = "DocNo";
                     else if (criteria.SortBy == DetailListingSortByOption.Date)
                         headerTable.DefaultView.Sort = "DocDate";
@@ -690,7 +688,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                 }
                 // Cancelled is stored as 'T' or 'F'. The show-all option adds no condition, and
                 // the result can then be empty.
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelledOption)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (wText.Length > 0)
                     {
@@ -701,7 +699,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                         wText = " GR.Cancelled = 'F' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.CancelledOnlyOption)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (wText.Length > 0)
                     {
@@ -939,11 +937,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             dr["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
 
             // Any option other than both or cancelled-only is shown as "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.CancelledBothOption)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
             {
                 dr["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.CancelledOnlyOption)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 dr["CancelledStatus"] = "Show Cancelled";
             }

@@ -11,8 +11,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Invoicing.InventoryMaster;
-using CYDETOR.TelroNex.Invoicing.Purchase.Creditor;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Data;
@@ -344,11 +342,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 
             // Any option other than ShowAll or ShowCancelledOnly is reported as "Show
             // Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
             {
                 dr["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelledOnly)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 dr["CancelledStatus"] = "Show Cancelled";
             }
@@ -829,7 +827,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 
                             // Only DocNo and Date set a sort. Other options leave any previous
                             // DefaultView sort in place.
-                            if (criteria.SortBy == ListingSortByOption.DocNo)
+                            if (criteria.SortBy == ListingSortByOption.DocumentNo)
                             {
                                 resultDataTable.DefaultView.Sort = "DocNo";
                             }
@@ -852,7 +850,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                         }
                         catch (SqlException ex)
                         {
-                            DataError.HandleSqlException(ex);
+                            CYDETOR.Data.DataError.HandleSqlException(ex);
                             throw;
                         }
                         finally
@@ -949,7 +947,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                         }
                         catch (SqlException ex)
                         {
-                            DataError.HandleSqlException(ex);
+                            CYDETOR.Data.DataError.HandleSqlException(ex);
                             throw;
                         }
                         finally
@@ -1078,7 +1076,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 
                     if (criteria != null)
                     {
-                        if (criteria.SortBy == ListingSortByOption.DocNo)
+                        if (criteria.SortBy == ListingSortByOption.DocumentNo)
                         {
                             sortBy = new string[] { ",vGoodsReceivedNote.DocNo AS SortID" };
                         }
@@ -1087,7 +1085,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                             sortBy = new string[] { ",convert(nvarchar(10),vGoodsReceivedNote.DocDate,112) AS SortID " };
                         }
 
-                        if (criteria.GroupBy == ListingGroupByOption.NoGroup)
+                        if (criteria.GroupBy == ListingGroupByOption.None)
                         {
                             groupByInfo = new string[] { ",'' AS GroupID, '' AS GroupIDName, '' AS GroupIDDisplay, '' AS GroupIDDescription " };
                         }
@@ -1178,7 +1176,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                     cmdWhereSQL = searchCriteriaWhereSQL;
                 }
 
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelledOnly)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (cmdWhereSQL.Length > 0)
                     {
@@ -1189,7 +1187,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                         cmdWhereSQL = " GR.Cancelled = 'T' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUnCancelledOnly)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (cmdWhereSQL.Length > 0)
                     {

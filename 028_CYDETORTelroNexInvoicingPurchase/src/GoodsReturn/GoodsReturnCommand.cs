@@ -4,12 +4,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
     using CYDETOR.TelroNex.ActivityStream;
     using CYDETOR.TelroNex.Authentication;
     using CYDETOR.TelroNex.Common;
-    using CYDETOR.TelroNex.Common.AuditTrail;
-    using CYDETOR.TelroNex.Common.DocumentAuditTrail;
     using CYDETOR.TelroNex.Invoicing;
     using CYDETOR.TelroNex.LicenseControl;
     using CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;
-    using CYDETOR.TelroNex.ReportOption;
     using CYDETOR.TelroNex.SerialNumber2;
     using CYDETOR.TelroNex.Settings;
     using CYDETOR.TelroNex.Stock;
@@ -82,7 +79,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
         }
 
 
-        protected override InvoicingDocument CreateDocument(DataSet newDataSet, InvoicingCommonCommand.Action action)
+        protected override InvoicingDocument CreateDocument(DataSet newDataSet, CYDETOR.TelroNex.Invoicing.Action action)
         {
             return new GoodsReturn(this, newDataSet, action);
         }
@@ -400,7 +397,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
         #endregion
 
         #region Audit Trail
-        protected void PostAuditLog(DataSet ds, DBSetting dbSetting, EventType eventType)
+        protected void PostAuditLog(DataSet ds, DBSetting dbSetting, AuditTrail.EventType eventType)
         {
             DataRow masterRow = ds.Tables["Master"].Rows[0];
             AuditColumnMap masterMap = new AuditColumnMap(Localizer.GetString(GoodsReturnColumnStringId.GoodsReturn), ds.Tables["Master"]);
@@ -485,12 +482,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
                 actualDocKey = CYDETOR.Data.Convert.ToInt64(masterRow["DocKey"]);
 
             string concString = "";
-            if (eventType == EventType.ADD)
+            if (eventType == AuditTrail.EventType.New)
             {
                 concString = Localizer.GetString(GoodsReturnString.CreateNewGoodsReturn, myUserAuthentication.LoginUserID, masterRow["DocNo"].ToString());
                 Activity.Log(myDBSetting, "GT", actualDocKey, 0, concString, tempString);
             }
-            else if (eventType == EventType.EDIT)
+            else if (eventType == AuditTrail.EventType.Edit)
             {
                 // An edit is only written to the activity stream when the audit build found a
                 // change. An unchanged save logs nothing.
@@ -502,7 +499,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
                     Activity.Log(myDBSetting, "GT", actualDocKey, 0, concString, tempString);
                 }
             }
-            else if (eventType == EventType.DELETE)
+            else if (eventType == AuditTrail.EventType.Delete)
             {
                 concString = Localizer.GetString(GoodsReturnString.DeletedGoodsReturn, myUserAuthentication.LoginUserID, masterRow["DocNo", DataRowVersion.Original].ToString());
                 Activity.Log(myDBSetting, "GT", actualDocKey, 0, concString, tempString);

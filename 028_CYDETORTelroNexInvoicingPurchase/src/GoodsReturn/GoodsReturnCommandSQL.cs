@@ -7,18 +7,14 @@ using System.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.SerialNumber;
-using CYDETOR.TelroNex.Stock.StockItem;
 using CYDETOR.TelroNex.Common;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Stock.ItemPackage;
-using CYDETOR.TelroNex.GeneralLedger;
 using CYDETOR.TelroNex.SerialNumber2;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.Application.BusObjIdGen;
 using CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;
 using CYDETOR.TelroNex.UDF;
 using Convert = CYDETOR.Data.Convert;
@@ -101,7 +97,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 	        }
 	        catch (SqlException e)
 	        {
-	            DataError.HandleSqlException(e);
+	            CYDETOR.Data.DataError.HandleSqlException(e);
 	            throw;
 	        }
 	        finally
@@ -226,7 +222,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 	        }
 	        catch (SqlException e)
 	        {
-	            DataError.HandleSqlException(e);
+	            CYDETOR.Data.DataError.HandleSqlException(e);
 	            throw;
 	        }
 	        finally
@@ -298,7 +294,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 	        }
 	        catch (SqlException e)
 	        {
-	            DataError.HandleSqlException(e);
+	            CYDETOR.Data.DataError.HandleSqlException(e);
 	            throw;
 	        }
 	        finally
@@ -452,7 +448,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 	        }
 	        catch (SqlException e)
 	        {
-	            DataError.HandleSqlException(e);
+	            CYDETOR.Data.DataError.HandleSqlException(e);
 	        }
 	        finally
 	        {
@@ -500,7 +496,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 	        }
 	    }
 
-	    protected override void DeleteData(long docKey)
+	    protected internal override void DeleteData(long docKey)
 	    {
 	        GoodsReturn document = Edit(docKey);
 
@@ -558,7 +554,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 	        }
 	        catch (SqlException e)
 	        {
-	            DataError.HandleSqlException(e);
+	            CYDETOR.Data.DataError.HandleSqlException(e);
 	        }
 	        finally
 	        {
@@ -613,7 +609,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 	        }
 	        catch (SqlException e)
 	        {
-	            DataError.HandleSqlException(e);
+	            CYDETOR.Data.DataError.HandleSqlException(e);
 	            throw;
 	        }
 	        finally

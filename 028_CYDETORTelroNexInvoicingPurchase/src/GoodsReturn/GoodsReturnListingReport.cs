@@ -273,7 +273,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn {
 			
 			// Missing or empty bounds become DateTime.MinValue or MaxValue, so the report always
 			// has a full range. A filter that is not from/to gives the widest range.
-			if (criteria.DateFilter.Type == FilterType.FromToDateFilter) {
+			if (criteria.DateFilter.Type == FilterType.ByRange) {
 				if (criteria.DateFilter.From == null || criteria.DateFilter.From.ToString().Length == 0) {
 					drow["FromDate"] = DateTime.MinValue;
 				} else {
@@ -298,9 +298,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn {
 			drow["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
 			// IgnoreCancelled shows as "Show All". Any value other than ShowCancelled falls to
 			// "Show Uncancelled".
-			if (criteria.IsPrintCancelled == CancelledDocumentOption.IgnoreCancelled) {
+			if (criteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled) {
 				drow["CancelledStatus"] = "Show All";
-			} else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled) {
+			} else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled) {
 				drow["CancelledStatus"] = "Show Cancelled";
 			} else {
 				drow["CancelledStatus"] = "Show Uncancelled";
@@ -638,7 +638,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn {
 
 					// Only DocNo and Date set a sort. For other SortBy values the view keeps its
 					// current sort.
-					if (criteria.SortBy == ListingSortByOption.DocNo) {
+					if (criteria.SortBy == ListingSortByOption.DocumentNo) {
 						resultDataTable.DefaultView.Sort = "DocNo";
 					} else if (criteria.SortBy == ListingSortByOption.Date) {
 						resultDataTable.DefaultView.Sort = "DocDate";
@@ -850,7 +850,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn {
 
 				// With null criteria, no SortID or group columns are added.
 				if (criteria != null) {
-					if (criteria.SortBy == ListingSortByOption.DocNo) {
+					if (criteria.SortBy == ListingSortByOption.DocumentNo) {
 						selectExtra = ",vGoodsReturn.DocNo AS SortID";
 					} else if (criteria.SortBy == ListingSortByOption.Date) {
 						selectExtra = ",convert(nvarchar(10),vGoodsReturn.DocDate,112) AS SortID ";
@@ -912,13 +912,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn {
 				}
 
 				// apply cancelled filter
-				if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowCancelled) {
+				if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled) {
 					if (sWhere.Length > 0) {
 						sWhere += " And GT.Cancelled = 'T' ";
 					} else {
 						sWhere = " GT.Cancelled = 'T' ";
 					}
-				} else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowUncancelled) {
+				} else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled) {
 					if (sWhere.Length > 0) {
 						sWhere += " And GT.Cancelled = 'F' ";
 					} else {

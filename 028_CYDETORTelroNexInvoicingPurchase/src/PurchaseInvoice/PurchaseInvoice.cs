@@ -8,44 +8,22 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.InventoryAllocation;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.CreditControl;
-using CYDETOR.TelroNex.Stock.Adjustment;
-using CYDETOR.TelroNex.PriceSettings;
 using CYDETOR.TelroNex.Stock.StockReceive;
-using CYDETOR.TelroNex.Stock.StockClaim;
 using CYDETOR.TelroNex.Stock.StockIssue;
 using CYDETOR.TelroNex.Stock.StockTransfer;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.DefaultAccount;
 using CYDETOR.TelroNex.RegistryID.Misc;
-using CYDETOR.TelroNex.Invoicing.Quotation;
-using CYDETOR.TelroNex.Invoicing.SalesOrder;
-using CYDETOR.TelroNex.Invoicing.DeliveryOrder;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales;
-using CYDETOR.TelroNex.Invoicing.Sales.SalesInvoice;
-using CYDETOR.TelroNex.Invoicing.Consignment.ConsignmentSales;
-using CYDETOR.TelroNex.Invoicing.Consignment.ConsignmentSalesReturn;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseDebitNote;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseCreditNote;
-using CYDETOR.TelroNex.Invoicing.Consignment.ConsignmentPurchase;
-using CYDETOR.TelroNex.Invoicing.Consignment.ConsignmentPurchaseReturn;
-using CYDETOR.TelroNex.Invoicing.Consignment.ConsignInventory;
-using CYDETOR.TelroNex.Invoicing.Purchase.ReceivedGoods;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchasePackage;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Stock.ItemPackage;
-using CYDETOR.TelroNex.Stock.Transfer;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseRequisition;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
 using CYDETOR.TelroNex.ARAP.APPayment;
-using CYDETOR.TelroNex.ARAP.APChequeMaintain;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.GST.Adjustment;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Document;
 using Convert = CYDETOR.Data.Convert;
@@ -823,7 +801,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         /// A script can cancel the edit by setting Cancel; the return value is true when editing
         /// may go on.
         /// </summary>
-        protected override bool RunBeforeEditEvent()
+        protected internal override bool RunBeforeEditEvent()
         {
             PurchaseInvoiceBeforeEditEventArgs args = new PurchaseInvoiceBeforeEditEventArgs(this);
 

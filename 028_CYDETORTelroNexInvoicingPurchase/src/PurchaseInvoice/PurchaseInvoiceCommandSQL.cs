@@ -17,14 +17,8 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.General;
-using CYDETOR.TelroNex.CrossDBRef;
-using CYDETOR.Data.Core;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Stock.ItemPackage;
-using CYDETOR.TelroNex.Stock.StockItem;
-using CYDETOR.TelroNex.Office.LH;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice.PreferenceSetting;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
@@ -234,7 +228,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
             }
             finally
             {
@@ -321,7 +315,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
             }
             finally
             {
@@ -353,7 +347,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         /// <summary>
         /// A document that can no longer be viewed is treated as a concurrency conflict.
         /// </summary>
-        protected override void DeleteData(long docKey)
+        protected internal override void DeleteData(long docKey)
         {
             PurchaseInvoice purchaseInvoice = View(docKey);
             if (purchaseInvoice == null)
@@ -441,7 +435,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
             }
             finally
             {
@@ -607,7 +601,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -650,7 +644,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -782,7 +776,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -868,7 +862,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -897,7 +891,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -1151,7 +1145,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 return null;
             }
             finally

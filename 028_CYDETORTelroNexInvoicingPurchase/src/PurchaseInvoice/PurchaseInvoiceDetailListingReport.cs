@@ -2,13 +2,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 {
     using CYDETOR.TelroNex;
     using CYDETOR.TelroNex.Controls;
-    using CYDETOR.TelroNex.DocNoFormat;
-    using CYDETOR.TelroNex.Invoicing.AP;
-    using CYDETOR.TelroNex.Invoicing.AP.Credit;
-    using CYDETOR.TelroNex.Invoicing.AP.Debit;
     using CYDETOR.TelroNex.Invoicing.Purchase;
-    using CYDETOR.TelroNex.Invoicing.Purchase.DebitNote;
-    using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice.Report;
     using CYDETOR.TelroNex.Report;
     using CYDETOR.TelroNex.SearchFilter;
     using CYDETOR.TelroNex.UDF;
@@ -148,7 +142,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             row["SortBy"] = criteria.SortBy;
             // An open end of a date range becomes MinValue or MaxValue, so the layout always
             // receives a real date. A non-range filter gets the full span.
-            if (criteria.DateFilter.Type == FilterType.DateRange)
+            if (criteria.DateFilter.Type == FilterType.ByRange)
             {
                 if ((criteria.DateFilter.From == null) || (criteria.DateFilter.From.ToString().Length == 0))
                 {
@@ -180,11 +174,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             row["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
             row["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
             // Any option other than ShowAll or ShowCancelled prints as "Show Uncancelled".
-            if (criteria.CancelledDocumentOption == CancelledDocumentOption.ShowAll)
+            if (criteria.CancelledDocumentOption == CancelledDocumentOption.All)
             {
                 row["CancelledStatus"] = "Show All";
             }
-            else if (criteria.CancelledDocumentOption == CancelledDocumentOption.ShowCancelled)
+            else if (criteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
             {
                 row["CancelledStatus"] = "Show Cancelled";
             }
@@ -534,7 +528,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     }
                     // Only the default view is sorted; the rows themselves stay in fill order, so
                     // Rows.Find and the tick restore below do not depend on the sort.
-                    if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                    if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                     {
                         table.DefaultView.Sort = "DocNo";
                     }
@@ -658,7 +652,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 {
                     str = str2;
                 }
-                if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.ShowUncancelled)
+                if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.UnCancelled)
                 {
                     if (str.Length > 0)
                     {
@@ -669,7 +663,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                         str = " PI.Cancelled = 'F' ";
                     }
                 }
-                else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.ShowCancelled)
+                else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
                 {
                     if (str.Length > 0)
                     {
@@ -716,7 +710,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 }
                 string str3 = "";
                 string str4 = "";
-                if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                 {
                     str3 = ",A.DocNo AS SortID";
                 }

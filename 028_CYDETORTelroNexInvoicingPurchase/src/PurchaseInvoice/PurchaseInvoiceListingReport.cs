@@ -18,7 +18,6 @@ using System.Collections;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.RegistryID.Performance;
-using CYDETOR.TelroNex.RegistryID.Invoicing.Purchase;
 #endregion
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
@@ -338,9 +337,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             row["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
             row["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
             // Any option other than ShowAll or ShowCancelled is labelled "Show Uncancelled".
-            if (criteria.CancelledDocumentOption == CancelledDocumentOption.ShowAll)
+            if (criteria.CancelledDocumentOption == CancelledDocumentOption.All)
                 row["CancelledStatus"] = "Show All";
-            else if (criteria.CancelledDocumentOption == CancelledDocumentOption.ShowCancelled)
+            else if (criteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
                 row["CancelledStatus"] = "Show Cancelled";
             else
                 row["CancelledStatus"] = "Show Uncancelled";
@@ -736,7 +735,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 
                     // Only DocNo and Date sort the view; any other option leaves the current sort
                     // unchanged.
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     {
                         resultDataTable.DefaultView.Sort = "DocNo";
                     }
@@ -756,7 +755,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 }
                 catch (SqlException sqlException)
                 {
-                    DataError.HandleSqlException(sqlException);
+                    CYDETOR.Data.DataError.HandleSqlException(sqlException);
                     // The error is handled for display first and then rethrown, so callers still
                     // see the failure.
                     throw;
@@ -854,7 +853,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 }
                 catch (SqlException sqlException)
                 {
-                    DataError.HandleSqlException(sqlException);
+                    CYDETOR.Data.DataError.HandleSqlException(sqlException);
                     throw;
                 }
                 finally
@@ -974,7 +973,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 if (criteria != null)
                 {
                     #region sortBy
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                         sortBy = @",vPurchaseInvoice.DocNo AS SortID";
                     else if (criteria.SortBy == ListingSortByOption.Date)
                         sortBy = @",convert(nvarchar(10),vPurchaseInvoice.DocDate,112) AS SortID ";
@@ -1033,7 +1032,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     whereSQL = criteriaSQL;
                 }
 
-                if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.ShowCancelled)
+                if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
                 {
                     if (whereSQL.Length > 0)
                     {
@@ -1044,7 +1043,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                         whereSQL = " PI.Cancelled = 'T' ";
                     }
                 }
-                else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.ShowNotCancelled)
+                else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.UnCancelled)
                 {
                     if (whereSQL.Length > 0)
                     {

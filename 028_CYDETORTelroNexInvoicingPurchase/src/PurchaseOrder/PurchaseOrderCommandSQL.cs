@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Invoicing.Service;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.SearchFilter;
@@ -283,7 +282,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 			}
 			finally
 			{
@@ -335,7 +334,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 		}
 
-		protected override void DeleteData(long docKey)
+		protected internal override void DeleteData(long docKey)
 		{
 			// A document that no longer exists is reported as a concurrency conflict.
 			PurchaseOrder purchaseOrder = Edit(docKey);
@@ -382,7 +381,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 			}
 			finally
 			{
@@ -539,7 +538,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally
@@ -685,7 +684,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally
@@ -774,7 +773,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally
@@ -911,7 +910,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				// Returns null after HandleSqlException, so callers must handle a null table.
 				return null;
 			}
@@ -949,7 +948,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				return null;
 			}
 			finally
@@ -985,7 +984,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				return null;
 			}
 			finally
@@ -1021,7 +1020,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 				else
 					str = " PO.Cancelled = 'T' ";
 			}
-			else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+			else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
 			{
 				if (str.Length > 0)
 					str += " And PO.Cancelled = 'F' ";
@@ -1199,7 +1198,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally
@@ -1367,7 +1366,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 			catch (SqlException ex)
 			{
-				DataError.HandleSqlException(ex);
+				CYDETOR.Data.DataError.HandleSqlException(ex);
 				throw;
 			}
 			finally

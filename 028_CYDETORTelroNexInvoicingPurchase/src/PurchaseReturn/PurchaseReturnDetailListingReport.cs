@@ -6,12 +6,10 @@ using System.Data.SqlClient;
 
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.Data.Mapping;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.DocumentSettings;
 
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Report;
@@ -57,7 +55,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
         /// Set to DocNo so a first print with DocNo sort and otherwise default options counts as
         /// unchanged.
         /// </summary>
-        protected DetailListingSortByOption oldSortBy = DetailListingSortByOption.DocNo;
+        protected DetailListingSortByOption oldSortBy = DetailListingSortByOption.DocumentNo;
         protected Boolean oldShowCriteria;
         protected Boolean oldIncItemPackageDetail;
         protected Boolean oldExcItemPackageMaster;
@@ -187,7 +185,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             // example "DocNo".
             drReportOption["GroupBy"] = criteria.GroupBy;
             drReportOption["SortBy"] = criteria.SortBy;
-            if (criteria.DateFilter.Type == FilterType.Period)
+            if (criteria.DateFilter.Type == FilterType.ByRange)
             {
                 // An empty From or To stands for an open bound. MinValue and MaxValue let the
                 // report print the range without a null check.
@@ -217,9 +215,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 
             // Anything other than ShowAll and ShowOnlyCancelled is labelled "Show Uncancelled",
             // including any later enum value.
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
                 drReportOption["CancelledStatus"] = "Show All";
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.ShowOnlyCancelled)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 drReportOption["CancelledStatus"] = "Show Cancelled";
             else
                 drReportOption["CancelledStatus"] = "Show Uncancelled";
@@ -293,7 +291,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 String strSortID = "", strGroupBy = "";
 
                 // SortBy
-                if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                     strSortID = ",A.DocNo AS SortID";
                 else if (criteria.SortBy == DetailListingSortByOption.Date)
                     strSortID = ",convert(nvarchar(10),A.DocDate,112) AS SortID ";
@@ -775,7 +773,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                         dt.PrimaryKey = new DataColumn[] { dt.Columns["DtlKey"] };
 
                     //Sorting
-                    if (criteria.SortBy == DetailListingSortByOption.DocNo)
+                    if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                         dt.DefaultView.Sort = "DocNo";
                     else if (criteria.SortBy == DetailListingSortByOption.Date)
                         dt.DefaultView.Sort = "DocDate";
@@ -856,14 +854,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                     strWhere = strTempWhere;
 
                 //Search for cancelled & uncancelled documents
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowOnlyUncancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (strWhere.Length > 0)
                         strWhere = strWhere + " And PR.Cancelled = 'F' ";
                     else
                         strWhere = " PR.Cancelled = 'F' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ShowOnlyCancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (strWhere.Length > 0)
                         strWhere = strWhere + " And PR.Cancelled = 'T' ";

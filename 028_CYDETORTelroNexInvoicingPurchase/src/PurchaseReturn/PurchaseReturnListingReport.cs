@@ -16,11 +16,7 @@ using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.Common;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Report.DatabaseSchema;
-using CYDETOR.TelroNex.Report.Filter;
-using CYDETOR.TelroNex.Report.ReportSpec;
 using CYDETOR.TelroNex.SearchFilter;
 
 using CYDETOR.TelroNex.RegistryID.Performance;
@@ -334,11 +330,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             rowOption["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
 
             // Any option other than ShowAll or ShowCancelled is shown as "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.ShowAll)
+            if (criteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.All)
             {
                 rowOption["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.ShowCancelled)
+            else if (criteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.Cancelled)
             {
                 rowOption["CancelledStatus"] = "Show Cancelled";
             }
@@ -789,7 +785,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 
                     // Only the default view is sorted; the row order in the table stays as it was
                     // filled.
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     {
                         resultDataTable.DefaultView.Sort = "DocNo";
                     }
@@ -813,7 +809,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 }
                 catch (SqlException e)
                 {
-                    DataError.HandleSqlException(e);
+                    CYDETOR.Data.DataError.HandleSqlException(e);
                     throw;
                 }
                 finally
@@ -902,7 +898,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 }
                 catch (SqlException e)
                 {
-                    DataError.HandleSqlException(e);
+                    CYDETOR.Data.DataError.HandleSqlException(e);
                     throw;
                 }
                 finally
@@ -989,7 +985,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 // not listed here also leaves the group columns out.
                 if (criteria != null)
                 {
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     {
                         sortID = ",vPurchaseReturn.DocNo AS SortID";
                     }
@@ -1073,7 +1069,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 }
 
                 //filter cancelled documents
-                if (reportingCriteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.ShowCancelled)
+                if (reportingCriteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.Cancelled)
                 {
                     if (sCriteria.Length > 0)
                     {
@@ -1084,7 +1080,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                         sCriteria = " PR.Cancelled = 'T' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.ShowUnCancelled)
+                else if (reportingCriteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.UnCancelled)
                 {
                     if (sCriteria.Length > 0)
                     {

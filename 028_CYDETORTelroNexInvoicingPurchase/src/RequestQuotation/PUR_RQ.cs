@@ -7,9 +7,6 @@ using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.Document.Validation;
-using CYDETOR.TelroNex.Outlet;
-using CYDETOR.TelroNex.Invoicing.Outlet;
 using CYDETOR.TelroNex.Stock.ItemPackage;
 using Convert = CYDETOR.Data.Convert;
 
@@ -279,7 +276,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 		/// Runs the BeforeEdit script; returning false means the script set Cancel and editing
 		/// should not start.
 		/// </summary>
-		protected override bool RunBeforeEditEvent ()
+		protected internal override bool RunBeforeEditEvent ()
 		{
 			RequestQuotationBeforeEditEventArgs args = new RequestQuotationBeforeEditEventArgs(this);
 			

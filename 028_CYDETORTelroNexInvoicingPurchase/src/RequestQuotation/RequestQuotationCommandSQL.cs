@@ -11,17 +11,10 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.Invoicing.PurchaseOrder;
-using CYDETOR.TelroNex.Invoicing.GoodsReceived;
-using CYDETOR.TelroNex.Invoicing.PurchaseInvoice;
-using CYDETOR.TelroNex.Invoicing.PurchaseReturn;
-using CYDETOR.TelroNex.Invoicing.CreditNote;
-using CYDETOR.TelroNex.CustomReport;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.XtraReport;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
@@ -164,7 +157,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             {
                 // SqlException is passed to HandleSqlException and is not rethrown here. Any other
                 // exception still rolls back through EndTransaction and propagates.
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
             }
             finally
             {
@@ -221,7 +214,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
         }
 
-        protected override void DeleteData(long docKey)
+        protected internal override void DeleteData(long docKey)
         {
             // The document is reloaded by key. A null result means another user already deleted
             // it, and that is reported as a concurrency conflict.
@@ -267,7 +260,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
             }
             finally
             {
@@ -434,7 +427,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -584,7 +577,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -676,7 +669,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -839,7 +832,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -996,7 +989,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -1114,7 +1107,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -1200,7 +1193,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             }
             catch (SqlException ex)
             {
-                DataError.HandleSqlException(ex);
+                CYDETOR.Data.DataError.HandleSqlException(ex);
                 throw;
             }
             finally
@@ -1233,14 +1226,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
                 sSQL = whereSL;
             }
 
-            if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.CancelledDocOnly)
+            if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 if (sSQL.Length > 0)
                     sSQL += " And RQ.Cancelled = 'T' ";
                 else
                     sSQL = " RQ.Cancelled = 'T' ";
             }
-            else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ExcludeCancelledDoc)
+            else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
             {
                 if (sSQL.Length > 0)
                     sSQL += " And RQ.Cancelled = 'F' ";

@@ -2,19 +2,14 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Controls.DetailGrid;
-using CYDETOR.TelroNex.Invoicing.Purchase.Creditor;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Invoicing.GoodsReceipt;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Settings;
 using System.Collections;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.Filters;
-using CYDETOR.TelroNex.PDA;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using Convert = CYDETOR.Data.Convert;
@@ -242,7 +237,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 						string formattedDate = tempDate.ToString("yyyyMMdd");
 						row["SortID"] = formattedDate;
 					}
-					else if (criteria.SortBy == DetailListingSortByOption.DocNo)
+					else if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
 						row["SortID"] = row["DocNo"].ToString();
 					else if (criteria.SortBy == DetailListingSortByOption.CreditorCode)
 						row["SortID"] = row["CreditorCode"].ToString();
@@ -494,7 +489,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 					if (dtMaster.PrimaryKey.Length == 0)
 						dtMaster.PrimaryKey = new DataColumn[] { dtMaster.Columns["DocKey"] };
 
-					if (criteria.SortBy == DetailListingSortByOption.DocNo)
+					if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
 						dtMaster.DefaultView.Sort = "DocNo";
 					else if (criteria.SortBy == DetailListingSortByOption.Date)
 						dtMaster.DefaultView.Sort = "DocDate";
@@ -692,7 +687,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 					if (dtMaster.PrimaryKey.Length == 0)
 						dtMaster.PrimaryKey = new DataColumn[] { dtMaster.Columns["DocKey"] };
 
-					if (criteria.SortBy == DetailListingSortByOption.DocNo)
+					if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
 						dtMaster.DefaultView.Sort = "DocNo";
 					else if (criteria.SortBy == DetailListingSortByOption.Date)
 						dtMaster.DefaultView.Sort = "DocDate";

@@ -7,49 +7,32 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.FileManager;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.AccountingPeriod;
-using CYDETOR.TelroNex.Message;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Hints;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.XtraUtils.ColumnSetting;
-using CYDETOR.TelroNex.Inquiry.Inquiry_Temp;
 using CYDETOR.TelroNex.Inquiry.UserControls;
 using CYDETOR.TelroNex.Stock;
 using System.Data;
 using CYDETOR.TelroNex.Stock.Item;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.UOM;
-using CYDETOR.Application.Language.String;
 using CYDETOR.TelroNex.ARAP.Creditor;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.Setting;
 using CYDETOR.Localization;
-using CYDETOR.Parser;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Stock.ScanBarcodeHelper;
-using CYDETOR.TelroNex.Invoicing.Purchase.SupplierDebitNote;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.License;
-using CYDETOR.TelroNex.SysAdmin.HostPortalMaint;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
 {
     public partial class FormSupplierConsignmentEntry : DevExpress.XtraEditors.XtraForm
     {
         #region Private Variables
-        private bool myLastValidationSuccess;
-        private int myInstantInfoHeight;
-        private int myFooterHeight;
         #endregion Private Variables
 
         #region FormControlEvents

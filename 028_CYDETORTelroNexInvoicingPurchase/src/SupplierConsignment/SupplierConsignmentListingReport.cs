@@ -4,11 +4,8 @@ using System.Data;
 using System.Data.SqlClient;
 using CYDETOR.Localization;
 using CYDETOR.Data;
-using AppUtils = CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Invoicing.Report;
 using CYDETOR.XtraUtils;
-using CYDETOR.TelroNex.Reporting;
 using CYDETOR.TelroNex.SearchFilter;
 using DataError = CYDETOR.Data.DataError;
 using Convert = CYDETOR.Data.Convert;
@@ -208,7 +205,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             newRow["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
 
             // Any option other than Show or Cancelled is printed as "Show Uncancelled".
-            if (criteria.IsPrintCancelled == CancelledDocumentOption.Show)
+            if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
                 newRow["CancelledStatus"] = "Show All";
             else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 newRow["CancelledStatus"] = "Show Cancelled";
@@ -362,7 +359,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
 
                     // Sort options other than DocNo and Date leave the view's existing sort
                     // unchanged.
-                    if (criteria.SortBy == ListingSortByOption.DocNo)
+                    if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     {
                         resultDataTable.DefaultView.Sort = "DocNo";
                     }
@@ -609,7 +606,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
                 String sortBySQL1 = "";
                 String sortBySQL2 = "";
 
-                if (criteria.SortBy == ListingSortByOption.DocNo)
+                if (criteria.SortBy == ListingSortByOption.DocumentNo)
                 {
                     sortBySQL1 = ",vSupplierConsignment.DocNo AS SortID";
                 }
@@ -723,7 +720,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
                     else
                         retStr = " SupplierCSGN.Cancelled = 'T' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (retStr.Length > 0)
                         retStr += " And SupplierCSGN.Cancelled = 'F' ";

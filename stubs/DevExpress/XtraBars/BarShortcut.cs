@@ -1,4 +1,5 @@
-// Stand-in for DevExpress BarShortcut: the key combination that runs a bar item.
+// Stand-in for DevExpress BarShortcut: the key combination that runs a bar item; it converts to the
+// Windows Forms Shortcut of the same keys.
 using System.Windows.Forms;
 
 namespace DevExpress.XtraBars
@@ -18,6 +19,11 @@ namespace DevExpress.XtraBars
         public override string ToString()
         {
             return IsExist ? new KeysConverter().ConvertToString(Key) : string.Empty;
+        }
+
+        public static implicit operator Shortcut(BarShortcut shortcut)
+        {
+            return shortcut == null ? Shortcut.None : (Shortcut)shortcut.Key;
         }
     }
 }

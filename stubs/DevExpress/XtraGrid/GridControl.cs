@@ -272,6 +272,5 @@ namespace DevExpress.XtraGrid
             }
             base.Dispose(disposing);
         }
-
     }
 }

@@ -53,5 +53,6 @@ namespace DevExpress.XtraTab
         {
             get { return (Parent ?? myHiddenFrom) as XtraTabControl; }
         }
+
     }
 }
