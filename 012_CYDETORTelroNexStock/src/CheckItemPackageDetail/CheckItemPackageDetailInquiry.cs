@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using CYDETOR.TelroNex.Document.Inquiry;
 using CYDETOR.Misc;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Settings;

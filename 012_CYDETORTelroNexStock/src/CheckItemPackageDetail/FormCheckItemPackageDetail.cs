@@ -17,7 +17,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
-using DevExpress.XtraSplashScreen;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Stock.CheckItemPackageDetail

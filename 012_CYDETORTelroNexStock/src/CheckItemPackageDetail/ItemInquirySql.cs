@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using CYDETOR.TelroNex.Document.Inquiry;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Misc;
 using CYDETOR.Data;

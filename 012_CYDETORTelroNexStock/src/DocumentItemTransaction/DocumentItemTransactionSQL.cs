@@ -1,5 +1,4 @@
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.Filters;
 using CYDETOR.Data;
 using System.Data.SqlClient;
 

@@ -2,7 +2,6 @@ namespace CYDETOR.TelroNex.Stock.DocumentItemTransaction
 {
     using Application = TelroNex.Application;
     using CYDETOR.TelroNex.Controller;
-    using CYDETOR.TelroNex.Inquiry.DocumentItemTransaction;
     using CYDETOR.TelroNex.LicenseControl;
     using CYDETOR.TelroNex.SearchFilter;
     using CYDETOR.Data;

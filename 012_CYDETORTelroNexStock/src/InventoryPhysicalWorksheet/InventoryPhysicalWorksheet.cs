@@ -1,9 +1,6 @@
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.XtraUtils.StatusControl;
 using CYDETOR.Data;
-using CYDETOR.Data.UI;
-using CYDETOR.Setting;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;

@@ -1,6 +1,5 @@
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.Localization;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Data;

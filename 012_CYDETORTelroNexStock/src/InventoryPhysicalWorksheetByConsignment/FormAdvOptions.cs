@@ -1,7 +1,6 @@
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.Localization;
 using CYDETOR.XtraUtils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;

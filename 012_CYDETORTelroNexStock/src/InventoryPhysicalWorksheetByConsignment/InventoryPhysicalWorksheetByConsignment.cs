@@ -3,11 +3,9 @@ using System.Data;
 using System.ComponentModel;
 using CYDETOR;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Stock.InventoryValuation;
 using CYDETOR.TelroNex.Report;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.XtraForms;
 using CYDETOR.TelroNex.Settings;
 using DevExpress.XtraReports.UI;
 namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment

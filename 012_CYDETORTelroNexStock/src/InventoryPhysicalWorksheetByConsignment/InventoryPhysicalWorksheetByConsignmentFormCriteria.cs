@@ -5,7 +5,6 @@ using System.Data;
 using CYDETOR.Misc;
 using CYDETOR.Localization;
 using System.Collections;
-using CYDETOR.TelroNex.Stock.Commonly;
 using CYDETOR.TelroNex.SearchFilter;
 
 namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment

@@ -1,10 +1,8 @@
 using System;
-using CYDETOR.TelroNex.Client;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.ReportTools;
 using DevExpress.XtraReports.UI;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.SearchFilter;

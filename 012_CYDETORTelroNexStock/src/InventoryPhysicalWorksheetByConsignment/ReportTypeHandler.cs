@@ -3,9 +3,7 @@ using CYDETOR.TelroNex.Report;
 using System.Drawing.Printing;
 using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DBUtil;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.Stock.InventoryCheckBalanceWithAdjustment;
 using CYDETOR.TelroNex.Stock;
 
 namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment

@@ -9,7 +9,6 @@ using DevExpress.XtraEditors.Controls;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Invoicing.Sales.FormHelper;
 using CYDETOR.TelroNex.Stock.StockBalance;
 
 namespace CYDETOR.TelroNex.Stock.ItemProfitMargin

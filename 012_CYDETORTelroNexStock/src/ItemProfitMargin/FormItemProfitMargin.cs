@@ -8,14 +8,12 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Settings;
 using System.Data;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.Utils;
 using CYDETOR.Controls;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.CommonReport;
 
 namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 {

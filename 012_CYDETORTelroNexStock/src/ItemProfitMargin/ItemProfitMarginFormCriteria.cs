@@ -18,7 +18,6 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Localization;
-using CYDETOR.XtraUtils.Dialog;
 
 namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 {

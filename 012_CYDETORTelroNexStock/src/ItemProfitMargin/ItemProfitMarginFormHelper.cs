@@ -11,7 +11,6 @@ using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.Localization;
-using CYDETOR.XtraUtils.Dialog;
 using CYDETOR.XtraUtils;
 using DevExpress.XtraEditors;
 

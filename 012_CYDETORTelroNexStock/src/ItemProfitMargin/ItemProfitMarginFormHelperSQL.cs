@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Localization;
 using System.Data.SqlClient;
-using CYDETOR.XtraUtils.Dialog;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 namespace CYDETOR.TelroNex.Stock.ItemProfitMargin

@@ -3,15 +3,10 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
-using CYDETOR.TelroNex.StockItemPackage;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using DevExpress.XtraGrid.Views.Grid;
-using Newtonsoft.Json.Linq;
-using Newtonsoft.Json;
-using CYDETOR.TelroNex.Stock.StockItemMenu;
-using CYDETOR.TelroNex.UOM;
 
 
 namespace CYDETOR.TelroNex.Stock.PrintBarCode

@@ -5,7 +5,6 @@ using CYDETOR.Data;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;
-using CYDETOR.ReportObject;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Controller;

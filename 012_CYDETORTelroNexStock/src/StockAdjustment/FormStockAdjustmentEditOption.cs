@@ -1,5 +1,4 @@
 using System;
-using CYDETOR.TelroNex.XtraFormExt;
 using System.Windows.Forms;
 
 namespace CYDETOR.TelroNex.Stock.StockAdjustment

@@ -10,7 +10,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Stock.Settings;
 using CYDETOR.TelroNex.Stock.Item;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Authentication;
@@ -19,24 +18,14 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using CYDETOR.TelroNex.Common.PrintOutPosting;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.DocumentSetting;
 using CYDETOR.TelroNex.WinForms;
 using CYDETOR.Application;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Base;
-using CYDETOR.TelroNex.DocumentSetting.CustomField;
-using CYDETOR.TelroNex.DocumentSetting.CustomColumn;
-using CYDETOR.TelroNex.ProfileService;
-using CYDETOR.TelroNex.EmailProfile;
-using CYDETOR.TelroNex.ApplicationDocument;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.SerialNoFeature;
-using CYDETOR.TelroNex.SerialNoFeature.SerialNoSetup;
-using CYDETOR.TelroNex.SystemOption;
 
 namespace CYDETOR.TelroNex.Stock.StockAdjustment
 {

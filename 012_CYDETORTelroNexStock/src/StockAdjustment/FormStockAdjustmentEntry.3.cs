@@ -13,11 +13,9 @@ using DevExpress.XtraEditors.Controls;
 
 using CYDETOR.Application;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Authorization;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.Controls.StockControl;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Document;

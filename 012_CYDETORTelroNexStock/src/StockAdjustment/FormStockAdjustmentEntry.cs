@@ -12,7 +12,6 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.DragDrop;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.Inquiry.Sales;
 using CYDETOR.TelroNex.Inquiry.UserControls;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Settings;

@@ -10,22 +10,17 @@ using System.Xml.Schema;
 using System.IO;
 
 using CYDETOR;
-using CYDETOR.JSON;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.Localization;
-using CYDETOR.Application.GlobalSettings;
-using CYDETOR.TelroNex.Controls.StockControls;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.DebtorCreditor;
 using CYDETOR.TelroNex.SerialNumber2;
 using CYDETOR.TelroNex.Controls;
 
 using System.Windows.Forms;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.KeyField;
 
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;

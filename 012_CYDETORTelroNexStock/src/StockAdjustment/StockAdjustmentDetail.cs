@@ -9,15 +9,11 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.CommonData;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Common.XmlData;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.SerialNumber2;
-using CYDETOR.TelroNex.RegistryID.RunningNumberID.Document;
 using CYDETOR.Utils;
 using Convert = CYDETOR.Data.Convert;
 

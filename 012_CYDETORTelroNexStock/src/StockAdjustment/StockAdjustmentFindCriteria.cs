@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using DevExpress.XtraEditors;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.XtraForm;
 
 namespace CYDETOR.TelroNex.Stock.StockAdjustment
 {

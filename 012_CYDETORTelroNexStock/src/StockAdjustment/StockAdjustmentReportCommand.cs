@@ -6,11 +6,8 @@ using System.Windows.Forms;
 using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.UIManager;
-using CYDETOR.TelroNex.Security;
 
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Printer;
 using CYDETOR.TelroNex.SearchFilter;
 
 

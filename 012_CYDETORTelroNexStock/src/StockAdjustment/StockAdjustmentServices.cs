@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.CommonData;
 using CYDETOR.TelroNex.Document;
 using Convert = CYDETOR.Data.Convert;
 

@@ -13,17 +13,11 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.DBUtils;
 using CYDETOR.Misc;
 using System.Diagnostics;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.Auditing;
-using CYDETOR.TelroNex.PrintingSetting;
-using CYDETOR.TelroNex.ViewPolicy;
-using CYDETOR.TelroNex.EventTracing;
-using CYDETOR.TelroNex.ControlPanel;
 using DevExpress.XtraEditors;
 
 #endregion

@@ -11,16 +11,10 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.CommonUI;
 using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Stock.Location;
-using CYDETOR.TelroNex.Document.Filter;
-using CYDETOR.TelroNex.Document.Group;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Stock.Batch;
-using CYDETOR.TelroNex.Stock.Inventory;
-using CYDETOR.TelroNex.Stock.ViewProfile;
 using CYDETOR.TelroNex.GL;
 
 namespace CYDETOR.TelroNex.Stock.StockAging

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using CYDETOR.Data;
-using CYDETOR.Excel;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Controls;

@@ -5,7 +5,6 @@ using CYDETOR.Misc;
 using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.ResultControl;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.Application;

@@ -20,17 +20,14 @@ using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.ReportExtension.XtraReports;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.Stock.ItemSerialNo;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Help;
-using CYDETOR.TelroNex.Anniversary;
 using CYDETOR.TelroNex.Settings;
 
 

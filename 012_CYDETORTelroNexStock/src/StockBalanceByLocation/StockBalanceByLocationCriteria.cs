@@ -4,7 +4,6 @@ using System.Collections;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.AccountID;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Common;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Stock.Inquiry;
 
 namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation
 {

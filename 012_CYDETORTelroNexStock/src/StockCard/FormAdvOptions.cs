@@ -8,8 +8,6 @@ using DevExpress.XtraEditors.Controls;
 using System.Reflection;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.XtraReports;
-using CYDETOR.Utils.UI;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting;
 using CYDETOR.TelroNex.SearchFilter;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 
 using CYDETOR.Data;
-using CYDETOR.Util;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Report;

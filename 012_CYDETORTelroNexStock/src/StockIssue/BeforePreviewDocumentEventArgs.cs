@@ -1,7 +1,6 @@
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
-using CYDETOR.TelroNex.AutoNumber;
 using CYDETOR.TelroNex.Report;
 
 namespace CYDETOR.TelroNex.Stock.StockIssue

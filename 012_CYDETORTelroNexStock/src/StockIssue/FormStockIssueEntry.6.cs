@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
-using Newtonsoft.Json;
 
 using CYDETOR.Application;
 
@@ -23,14 +22,11 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.UICustomization;
-using CYDETOR.TelroNex.Common.AccessRightModuleConfig;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Stock.StockIssue;
-using CYDETOR.TelroNex.EntryUtils;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Controls;

@@ -17,7 +17,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.DataGrid;
 using System.Data;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;

@@ -19,11 +19,9 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.Stock.Adjust;
 using CYDETOR.TelroNex.SerialNumber2;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.GL.Reallocation;
 using Convert = CYDETOR.Data.Convert;
 
 

@@ -6,7 +6,6 @@ using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
 using CYDETOR.TelroNex.SerialNumber2;
-using CYDETOR.TelroNex.AutoNumber;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 

@@ -6,9 +6,7 @@ using CYDETOR.Misc;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
-using CYDETOR.TelroNex.AutoNumber;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.UOM;
 
 namespace CYDETOR.TelroNex.Stock.StockIssue
 {

@@ -7,7 +7,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.CommonUI;
 using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.Stock.StockIssue

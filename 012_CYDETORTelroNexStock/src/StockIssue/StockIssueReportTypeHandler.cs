@@ -1,8 +1,6 @@
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.UIUtil;
-using CYDETOR.TelroNex.UI;
 
 namespace CYDETOR.TelroNex.Stock.StockIssue
 {

@@ -19,12 +19,9 @@ using CYDETOR.TelroNex.SearchFilter;
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.Localization;
 using System.Text;
-using CYDETOR.Util;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Report.DataDefinition;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.Application.AppSetting;
 
 namespace CYDETOR.TelroNex.Stock.StockMovement
 {

@@ -17,7 +17,6 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.Localization;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.SerialNumber2;
 using CYDETOR.Localization;

@@ -29,7 +29,6 @@ using CYDETOR.TelroNex.WinForms;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraEditors.Repository;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using CYDETOR.Auditing;
 using CYDETOR.TelroNex.Scripting;
 
 namespace CYDETOR.TelroNex.Stock.StockReceive

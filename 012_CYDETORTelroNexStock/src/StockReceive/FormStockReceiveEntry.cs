@@ -12,14 +12,10 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
 	using CYDETOR.TelroNex.Common;
 	using CYDETOR.TelroNex.Controls;
 	using CYDETOR.Localization;
-	using CYDETOR.Setting;
-	using CYDETOR.Excel;
-	using CYDETOR.Excel.BIFF8;
     using System.IO;
     using CYDETOR.TelroNex.Scripting;
     using DevExpress.XtraBars;
     using DevExpress.XtraGrid.Columns;
-    using CYDETOR.TelroNex.Search;
     using CYDETOR.Utils;
     using DevExpress.XtraGrid.Views.Grid;
 	

@@ -9,11 +9,7 @@ using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.ReportSetting;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Inventory;
-using CYDETOR.TelroNex.Reporting;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.Application;
 using Convert = CYDETOR.Data.Convert;
 

@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.PrintFormat;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SerialNumber2;
 using CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Text;
-using CYDETOR.TelroNex.Finance;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CommonLocalizedStrings = CYDETOR.TelroNex.Finance.LocalizedStrings;

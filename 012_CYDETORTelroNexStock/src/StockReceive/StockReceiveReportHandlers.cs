@@ -2,7 +2,6 @@ using CYDETOR.TelroNex.Invoicing;
 using System.IO;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Invoicing.ProjectDocument;
 
 namespace CYDETOR.TelroNex.Stock.StockReceive
 {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.IDGenerator;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 #endregion

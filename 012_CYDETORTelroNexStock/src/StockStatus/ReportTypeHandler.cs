@@ -4,7 +4,6 @@ using DevExpress.XtraReports.UI;
 using CYDETOR.Data;
 using CYDETOR.Misc;
 using CYDETOR.Localization;
-using CYDETOR.Setting;
 using CYDETOR.TelroNex.Settings;
  using CYDETOR.TelroNex.Report;
 

@@ -4,8 +4,6 @@ using System.Collections;
 using CYDETOR.Data;
 using CYDETOR.Misc;
 using CYDETOR.Localization;
-using CYDETOR.Setting;
-using CYDETOR.Printing;
  using CYDETOR.TelroNex.LicenseControl;
  using CYDETOR.TelroNex.Controller;
  using CYDETOR.TelroNex.SearchFilter;

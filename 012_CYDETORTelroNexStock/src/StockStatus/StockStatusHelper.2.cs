@@ -1,7 +1,6 @@
 using CYDETOR.Data;
 using CYDETOR.Misc;
 using CYDETOR.Localization;
-using CYDETOR.Setting;
  using CYDETOR.TelroNex.SearchFilter;
  using CYDETOR.TelroNex.LicenseControl;
  using CYDETOR.TelroNex.Controller;

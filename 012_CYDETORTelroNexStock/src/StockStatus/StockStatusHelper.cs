@@ -10,16 +10,13 @@ using CYDETOR.Data;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Localization;
-using CYDETOR.Setting;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.CommonForm;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.Report;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.Printing.Preview;
 using uiCriteria = CYDETOR.TelroNex.Stock.StockStatus.StockStatusUICriteriaForm;
  
 namespace CYDETOR.TelroNex.Stock.StockStatus

@@ -11,8 +11,6 @@ using CYDETOR.TelroNex.Document;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Common2;
-using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Controls;

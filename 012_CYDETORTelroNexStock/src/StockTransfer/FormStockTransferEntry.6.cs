@@ -7,7 +7,6 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controller;
 using DevExpress.Utils;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.DataImportExport;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.XtraUtils;
@@ -16,22 +15,15 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraEditors.DXErrorProvider;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors.ViewInfo;
-using DevExpress.XtraGrid.Repository;
 using CYDETOR.TelroNex.LicenseControl;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.WinForms;
-using CYDETOR.XtraPrinting.FriendlyException;
 using CYDETOR.TelroNex.Common;
 using DevExpress.XtraEditors.Controls;
-using CYDETOR.Export;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Printing;
 using CYDETOR.TelroNex.SerialNumber2;
-using CYDETOR.Import;
-using CYDETOR.Exim;
 
 namespace CYDETOR.TelroNex.Stock.StockTransfer
 {

@@ -11,7 +11,6 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.ManagementPeriod;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.UDF;

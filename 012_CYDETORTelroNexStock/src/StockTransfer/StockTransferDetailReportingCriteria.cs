@@ -4,9 +4,7 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.UDFUtil;
 using CYDETOR.Data;
-using CYDETOR.Setting;
 using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.Stock.StockTransfer {

@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Stock.InventoryItem;
 namespace CYDETOR.TelroNex.Stock.StockTransfer
 {
 	/// <summary>

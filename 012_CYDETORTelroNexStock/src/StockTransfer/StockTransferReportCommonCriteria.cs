@@ -6,12 +6,10 @@ using System.Collections;
 
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.GenerateEntry;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Stock.InventoryItem;
 namespace CYDETOR.TelroNex.Stock.StockTransfer
 {
     /// <summary>

@@ -17,8 +17,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Controls.Report;
-using CYDETOR.TelroNex.CommonForm;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.SearchFilter;

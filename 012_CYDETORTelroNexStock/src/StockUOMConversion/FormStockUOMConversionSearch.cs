@@ -7,14 +7,9 @@ using System.Windows.Forms;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.XtraUtils;
-using CYDETOR.FormUtils;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.CommonReport;
-using CYDETOR.TelroNex.ModuleUtil;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.StockTransaction;
-using CYDETOR.TelroNex.StockTransferTransaction;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.CommonAccounting;
 

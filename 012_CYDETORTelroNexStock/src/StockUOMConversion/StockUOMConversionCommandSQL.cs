@@ -6,12 +6,10 @@ using System.Data;
 using System.Collections;
 
 using CYDETOR.Data;
-using CYDETOR.TelroNex.CommonAccounting.TaxCode;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.Setting;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.Misc;

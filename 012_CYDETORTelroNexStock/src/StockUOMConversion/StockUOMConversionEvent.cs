@@ -1,10 +1,7 @@
 using System;
 using System.Data;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.PPE.UI;
-using CYDETOR.TelroNex.PPE;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Docking;
 using CYDETOR.TelroNex.Report;
 using DevExpress.XtraEditors;
 namespace CYDETOR.TelroNex.Stock.StockUOMConversion

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Settings.TaxSetting.UI;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.Data;
 using Convert = CYDETOR.Data.Convert;

@@ -13,10 +13,7 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.Authorization;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.DocSetting;
-using CYDETOR.TelroNex.DocTemplateDesignUI;
 
 namespace CYDETOR.TelroNex.Stock.StockUpdateCost {
     public class FormStockUpdateCostFind : DevExpress.XtraEditors.XtraForm {

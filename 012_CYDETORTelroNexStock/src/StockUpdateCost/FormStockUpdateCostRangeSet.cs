@@ -12,12 +12,10 @@ using System.ComponentModel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.Controls.Designer;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Controls;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Controls.Localization;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.Settings;
 

@@ -5,10 +5,7 @@ using System.Text;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.DataImportExport;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.PermissionControl;
-using CYDETOR.TelroNex.PersistenceObjectTracker;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Localization;
@@ -20,7 +17,6 @@ using CYDETOR.TelroNex.Report;
 using CYDETOR.Application;
 using CYDETOR.Misc;
 using DevExpress.XtraReports.UI;
-using Newtonsoft.Json;
 using Convert = CYDETOR.Data.Convert;
 using EventType = CYDETOR.TelroNex.Common.AuditTrail.EventType;
 

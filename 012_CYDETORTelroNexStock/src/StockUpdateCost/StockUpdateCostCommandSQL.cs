@@ -8,7 +8,6 @@ using System.IO;
 using System.Data;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.ImportExport;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;

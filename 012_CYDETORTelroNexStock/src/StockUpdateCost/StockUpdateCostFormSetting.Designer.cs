@@ -1,4 +1,3 @@
-using CYDETOR.TelroNex.Invoicing.MasterSetting.DocFormat;
 
 namespace CYDETOR.TelroNex.Stock.StockUpdateCost
 {

@@ -6,16 +6,12 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.Stock.CostAdjustment;
 using System.Data;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
 using DevExpress.XtraPrinting;
-using CYDETOR.TelroNex.Stock.UpdateCost;
 using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.Stock.StockUpdateCost

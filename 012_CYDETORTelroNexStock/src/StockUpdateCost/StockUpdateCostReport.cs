@@ -8,10 +8,8 @@ using CYDETOR.TelroNex;
 using CYDETOR.Data;
 using DevExpress.XtraReports.UI;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.XtraReports.StandardFormatting;
 using CYDETOR.TelroNex.SearchFilter;
 using DevExpress.XtraPrinting;
-using CYDETOR.Formatting;
 
 namespace CYDETOR.TelroNex.Stock.StockUpdateCost
 {

@@ -1,5 +1,4 @@
 using CYDETOR.Data;
-using CYDETOR.Util;
 using CYDETOR.TelroNex.Report;
 
 namespace CYDETOR.TelroNex.Stock.StockWriteOff

@@ -15,7 +15,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Inquiry.RegistryID;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.CommonForms;

@@ -10,33 +10,25 @@ using DevExpress.Utils;
 
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.CommonDataEntry;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.DocumentRecordUndo;
-using CYDETOR.TelroNex.EmailAndFax;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.GridViewLayout;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Search;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Stock.Item;
 using CYDETOR.TelroNex.Stock.StockWriteOff;
-using CYDETOR.TelroNex.StyleGridView;
 using CYDETOR.TelroNex.SerialNumber2;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.UDF;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.WinForms;
 using CYDETOR.TelroNex.XtraUtils;
-using Newtonsoft.Json;
 
 namespace CYDETOR.TelroNex.Stock.StockWriteOff {
 	public partial class FormStockWriteOffEntry : DevExpress.XtraEditors.XtraForm {

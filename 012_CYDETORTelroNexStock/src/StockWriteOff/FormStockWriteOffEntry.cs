@@ -652,14 +652,5 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
     /// Options passed by the caller of the entry form. With the defaults, the "proceed with a new
     /// write-off" checkbox stays hidden.
     /// </summary>
-    public class FormStockWriteOffEditOption
-    {
-        private bool myShowProceedNewStockWriteOff = false;
-
-        public bool ShowProceedNewStockWriteOff
-        {
-            get { return myShowProceedNewStockWriteOff; }
-            set { myShowProceedNewStockWriteOff = value; }
-        }
-    }
+    // FormStockWriteOffEditOption is built from FormStockWriteOffEditOption.cs.
 }

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Controls.CommonNo;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;

@@ -1,5 +1,4 @@
 using CYDETOR.Data;
-using CYDETOR.TelroNex.DocumentReporting;
 
 
 namespace CYDETOR.TelroNex.Stock.StockWriteOff

@@ -1,7 +1,6 @@
 using System;
 
 using CYDETOR.Data;
-using CYDETOR.Util;
 
 namespace CYDETOR.TelroNex.Stock.StockWriteOff
 {

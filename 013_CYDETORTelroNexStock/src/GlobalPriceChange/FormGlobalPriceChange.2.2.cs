@@ -11,9 +11,6 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Stock;
 using System.Windows.Forms;
 using CP = CYDETOR.TelroNex.Stock.CalculatorParser;
-using CYDETOR.TelroNex.Accounting;
-using CYDETOR.TelroNex.Stock.Reports;
-using Newtonsoft.Json;
 
 namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 {

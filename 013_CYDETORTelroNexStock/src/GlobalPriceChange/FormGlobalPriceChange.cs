@@ -15,7 +15,6 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.TelroNex.Controls.BasicSearchForm;
 using System.Drawing.Drawing2D;
 using CYDETOR.Localization;
 

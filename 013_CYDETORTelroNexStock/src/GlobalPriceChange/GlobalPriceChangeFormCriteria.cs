@@ -1,12 +1,8 @@
 using System;
 using System.Text;
-using CYDETOR.TelroNex.Utils;
-using CYDETOR.TelroNex.CommonForm;
 using CYDETOR.Localization;
 using DevExpress.XtraReports.Parameters;
-using CYDETOR.TelroNex.Stock.PriceCategory;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Accounting;
 using CYDETOR.TelroNex.Stock.Item;
 using CYDETOR.TelroNex.Stock;
 

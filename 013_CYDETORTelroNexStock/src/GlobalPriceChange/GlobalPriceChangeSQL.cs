@@ -1,11 +1,9 @@
 using System;
 using System.Data;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Stock.Item;
 using CYDETOR.Data;
 using System.Data.SqlClient;
-using CYDETOR.TelroNex.Manufacturing.PriceUpdate;
 using System.Data.Common;
 
 namespace CYDETOR.TelroNex.Stock.GlobalPriceChange

@@ -24,7 +24,6 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.Stock.ItemMaintenance;
 #endregion
 
 namespace CYDETOR.TelroNex.Stock.Item

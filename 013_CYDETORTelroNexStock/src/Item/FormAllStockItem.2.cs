@@ -13,16 +13,11 @@ using DevExpress.XtraBars;
 using CYDETOR;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Application;
-using CYDETOR.TelroNex.Options;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.UserPreference;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Controls.ExternalListForm;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.DateSetFilter;
 using CYDETOR.Data;
-using CYDETOR.Excel;
 using CYDETOR.Controls;
 using CYDETOR.Localization;
 

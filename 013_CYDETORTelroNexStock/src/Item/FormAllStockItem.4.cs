@@ -8,7 +8,6 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Master;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraEditors.Repository;
@@ -17,10 +16,8 @@ using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Grid;
 
 using CYDETOR.Data;
-using CYDETOR.TelroNex.MasterMaint.AP;
 using System.Drawing.Design;
 using System.Drawing.Imaging;
-using CYDETOR.TelroNex.MasterMaint.AR;
 using CYDETOR.Controls;
 
 namespace CYDETOR.TelroNex.Stock.Item

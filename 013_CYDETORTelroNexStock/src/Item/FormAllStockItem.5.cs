@@ -9,7 +9,6 @@ using DevExpress.XtraTab;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.UDF;
-using DevExpress.Data.Filtering;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex.Invoicing;
 using System.Data.SqlTypes;

@@ -7,14 +7,10 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DialogResult = System.Windows.Forms.DialogResult;
 
 using CYDETOR.Application;
 using CYDETOR.Localization;
-using CYDETOR.Misc.Enum;
-using CYDETOR.TelroNex.Misc.Command;
-using CYDETOR.TelroNex.Reporting.PrintOut.PrintService;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.UDF;

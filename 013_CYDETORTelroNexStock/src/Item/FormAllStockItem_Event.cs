@@ -9,8 +9,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.Application;
 using System.Data;
 using CYDETOR.XtraUtils;
-using CYDETOR.XtraUtils.Util;
-using CYDETOR.XtraUtils.Dialog;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Invoicing.Sales;
@@ -23,14 +21,10 @@ using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Locations;
-using CYDETOR.TelroNex.Controls.XtraGrid;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Stock.Images;
 using System.IO;
-using CYDETOR.TelroNex.Controls.XtraGrid.RepositoryItemControls;
 
 namespace CYDETOR.TelroNex.Stock.Item
 {

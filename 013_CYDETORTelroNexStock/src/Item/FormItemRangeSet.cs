@@ -5,7 +5,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.TelroNex.Common;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.Data.Filtering;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Authentication;

@@ -10,18 +10,11 @@ using System.Collections;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.DBCache;
-using CYDETOR.TelroNex.EntityInfo;
-using CYDETOR.TelroNex.EntityManager;
 using CYDETOR.TelroNex.WinForms;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.XtraUtils._BaseForm;
-using CYDETOR.TelroNex.GridUtils;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.Enum;
 using CYDETOR.Controls;
 using Enum = System.Enum;
 using DevExpress.XtraEditors;
@@ -33,9 +26,7 @@ using CYDETOR.TelroNex.Scripting;
 using CYDETOR.Localization;
 
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.CommonReport;
 
-using CYDETOR.TelroNex.SearchGridControl;
 
 
 namespace CYDETOR.TelroNex.Stock.Item

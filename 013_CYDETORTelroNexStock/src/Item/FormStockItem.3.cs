@@ -6,7 +6,6 @@ using DevExpress.XtraBars;
 
 using System.Text;
 
-using CYDETOR.TelroNex.Item;
 using CYDETOR.Data;
 using System.Data.SqlClient;
 using System.Drawing.Imaging;
@@ -17,39 +16,20 @@ using System.Windows.Forms;
 
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
-using CYDETOR.Reports;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales;
-using CYDETOR.TelroNex.Invoicing.Sales.Order;
-using CYDETOR.TelroNex.Invoicing.Sales.Delivery;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
-using CYDETOR.TelroNex.Invoicing.Sales.CashSales;
 using CYDETOR.TelroNex.Invoicing.Sales.CreditNote;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.Invoicing.Purchase.Invoice;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
 using CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase;
-using CYDETOR.TelroNex.Invoicing.Purchase.DebitNote;
-using CYDETOR.TelroNex.Invoicing.Purchase.Goods;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Plugin;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Search.PredefinedCondition;
-using CYDETOR.TelroNex.Manufacturing.ProductionOrder;
 using CYDETOR.TelroNex.Manufacturing;
-using CYDETOR.TelroNex.Manufacturing.BillOfMaterial;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.FormUtils;
 using CYDETOR.Misc;
 using DevExpress.XtraEditors.Repository;
-using CYDETOR.TelroNex.Manufacturing.ProductionTransfer;
-using CYDETOR.TelroNex.Manufacturing.MaterialAdjustment;
-using CYDETOR.TelroNex.Manufacturing.MaterialReserved;
-using CYDETOR.TelroNex.Manufacturing.MaterialRequirement;
-using CYDETOR.TelroNex.Stock.StockTransferOut;
-using CYDETOR.TelroNex.Stock.StockTransferIn;
-using CYDETOR.TelroNex.Stock.StockUsage;
-using CYDETOR.TelroNex.DataUpdater;
 using CYDETOR.TelroNex.Invoicing.Sales.Quotation;
 using CYDETOR.TelroNex.Invoicing.Sales.SalesOrder;
 
@@ -59,10 +39,7 @@ using CYDETOR.TelroNex.Authentication;
 
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.SimpleAccounting;
 using CYDETOR.Utils;
-using CYDETOR.TelroNex.MultiCurrency;
-using CYDETOR.TelroNex.UI; 
 
 
 namespace CYDETOR.TelroNex.Stock.Item

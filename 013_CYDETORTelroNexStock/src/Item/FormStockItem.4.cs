@@ -16,15 +16,12 @@ using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Controls.GridLookupEdits;
 using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Plugin;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.DBUtils;
 using CYDETOR.XtraUtils;
 using CYDETOR.Localization;
 using DevExpress.XtraBars;
@@ -33,23 +30,12 @@ using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.ARAP.GridLookupEdits;
 using CYDETOR.Utils;
-using CYDETOR.TelroNex.CustomerSupplier;
 
-using CYDETOR.TelroNex.Controls.GridLookupEdits.ARAP;
-using CYDETOR.TelroNex.Controls.GridLookupEdits.Invoicing;
-using CYDETOR.TelroNex.Controls.GridLookupEdits.Invoicing.Purchase;
-using CYDETOR.TelroNex.Controls.GridLookupEdits.Invoicing.Sales;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.Invoicing.Purchase.Repeating;
-using CYDETOR.TelroNex.Invoicing.Sales.Repeating;
-using CYDETOR.TelroNex.ARAP.Repeating;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.GLChartOfAccount;
 using System.IO.Ports;
-using CYDETOR.Application.Utils;
 
 #endregion
 

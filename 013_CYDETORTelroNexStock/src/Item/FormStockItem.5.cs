@@ -14,17 +14,10 @@ using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.DocPrinting;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Stock.StockItem;
-using CYDETOR.TelroNex.Document.Voucher;
-using CYDETOR.TelroNex.DocPrinting.Design;
-using CYDETOR.TelroNex.DebtorCreditor.Setting;
-using CYDETOR.TelroNex.XtraUtils.LookUpEditor;
 //
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using CYDETOR.TelroNex.Stock.Setting;
 
 namespace CYDETOR.TelroNex.Stock.Item
 {

@@ -17,12 +17,8 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DataClasses;
 using CYDETOR.TelroNex.Document ;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.CommonForm;
-using CYDETOR.TelroNex.UIDataValidation ;
-using CYDETOR.TelroNex.Stock.StockTransaction ;
 using CYDETOR.TelroNex.Stock;
 
 namespace CYDETOR.TelroNex.Stock.Item {

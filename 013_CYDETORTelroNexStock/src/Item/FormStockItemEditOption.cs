@@ -3,7 +3,6 @@ using CYDETOR;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.DataClasses;
 
 namespace CYDETOR.TelroNex.Stock.Item {
    /// <summary>

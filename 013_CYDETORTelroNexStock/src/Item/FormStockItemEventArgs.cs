@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
-using CYDETOR.TelroNex.DataClasses;
 using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.Stock.Item {

@@ -10,17 +10,12 @@ using CYDETOR.TelroNex.Stock.StockBalance;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
 using CYDETOR.TelroNex.RegistryID.LastSavedID;
-using CYDETOR.TelroNex.Invoicing.Sales.DataAccess;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.Search;
-using CYDETOR.TelroNex.DataValidation;
 using CYDETOR.Localization;
-using CYDETOR.Localization.MessageBoxPreset;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.Stock.ItemVariation;
 using CYDETOR.XtraUtils;
 
 namespace CYDETOR.TelroNex.Stock.Item

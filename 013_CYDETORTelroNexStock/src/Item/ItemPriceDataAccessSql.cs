@@ -6,11 +6,8 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Utils;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.Search;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.Stock.ItemPriceList;
-using CYDETOR.TelroNex.Search.StandardSearches;
 
 namespace CYDETOR.TelroNex.Stock.Item
 {

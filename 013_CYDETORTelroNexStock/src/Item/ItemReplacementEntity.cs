@@ -3,7 +3,6 @@ using System.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.UOM;
 
 namespace CYDETOR.TelroNex.Stock.Item
 {

@@ -1,4 +1,3 @@
-using CYDETOR.TelroNex.DataAccess.SettingsDataAccess;
 using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.Stock.Item

@@ -8,7 +8,6 @@ using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.Stock.StockMaint;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.ContextException;
 

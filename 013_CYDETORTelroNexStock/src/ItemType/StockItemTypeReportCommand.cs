@@ -9,10 +9,8 @@ using CYDETOR.TelroNex;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.DocPrinting;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.Report;
 
 namespace CYDETOR.TelroNex.Stock.ItemType
 {

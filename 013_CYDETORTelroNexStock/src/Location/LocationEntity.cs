@@ -9,8 +9,6 @@ using CYDETOR.TelroNex.ContextException;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.CustomReport;
-using CYDETOR.TelroNex.Localization;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Stock.Location;
 

@@ -5,7 +5,6 @@ using CYDETOR.Data;
 using DataConvert=CYDETOR.Data.Convert;
 
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.CustomReport;
 
 namespace CYDETOR.TelroNex.Stock.Location
 {

@@ -8,7 +8,6 @@ using CYDETOR.Misc;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.Security;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Stock;
 

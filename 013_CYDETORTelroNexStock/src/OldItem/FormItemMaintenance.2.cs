@@ -15,12 +15,10 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraTab;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.UOM;
 #endregion
 
 namespace CYDETOR.TelroNex.Stock.OldItem

@@ -13,22 +13,12 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.EIS;
-using CYDETOR.TelroNex.DocPrinting;
 using CYDETOR.Data;
-using CYDETOR.DataGridView;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Controls.UserSearch;
-using CYDETOR.TelroNex.Controls.FindReplace;
-using DevExpress.XtraGrid.Localization;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.Controls.UDFControls;
-using CYDETOR.TelroNex.Stock.QuickAccess;
-using CYDETOR.Auditing;
-using CYDETOR.TelroNex.UIUtils;
 
 
 namespace CYDETOR.TelroNex.Stock.OldItem

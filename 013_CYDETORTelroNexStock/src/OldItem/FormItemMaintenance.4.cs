@@ -18,47 +18,19 @@ namespace CYDETOR.TelroNex.Stock.OldItem {
 	using DevExpress.XtraTab;
 	using DevExpress.XtraEditors.DXErrorProvider;
 	using CYDETOR.TelroNex.ContextException;
-	using CYDETOR.TelroNex.MRU;
 	using CYDETOR.TelroNex.Document;
 	using CYDETOR.TelroNex.Authentication;
 	using DevExpress.XtraReports.UI;
 	using CYDETOR.TelroNex.UDF;
-	using CYDETOR.TelroNex.Item.ItemLookup;
-	using CYDETOR.TelroNex.Doc;
-	using CYDETOR.TelroNex.Item.ItemClass;
 	using CYDETOR.TelroNex.Stock;
-	using CYDETOR.TelroNex.Item.ItemGroup;
-	using CYDETOR.TelroNex.Item.VariationGroup;
-	using CYDETOR.TelroNex.Stock.GST;
-	using CYDETOR.TelroNex.BuildNo;
 	using System.Collections.Generic;
-	using CYDETOR.TelroNex.Customer.CustomerLookup;
-	using CYDETOR.TelroNex.Supplier.SupplierLookup;
-	using CYDETOR.TelroNex.Stock.UOMMaintenance;
 	using CYDETOR.TelroNex.Stock.OldItem;
-	using CYDETOR.TelroNex.Stock.Item.ItemGeneralView;
-	using CYDETOR.TelroNex.Stock.Categories;
 	using CYDETOR.TelroNex.RegistryID.Misc;
 	using CYDETOR.TelroNex.SerialNumber2;
-	using CYDETOR.TelroNex.UOM;
-	using CYDETOR.TelroNex.Item.Item;
-	using CYDETOR.UI.UDFForm;
 	using CYDETOR.TelroNex.POS;
-	using CYDETOR.TelroNex.Invoicing.Sales.Cashier;
-	using CYDETOR.TelroNex.Stock.Item.FormCompile;
 	using CYDETOR.TelroNex.Stock.Item;
-	using CYDETOR.TelroNex.Manufacturing.BOM;
-	using CYDETOR.TelroNex.Stock.Item.GenerateRangeBarCode;
-	using CYDETOR.TelroNex.Stock.Item.SerialNumber;
-	using CYDETOR.TelroNex.Stock.GroupingLabel;
-	using CYDETOR.TelroNex.Item.ItemVariation;
-	using CYDETOR.TelroNex.Item;
-	using CYDETOR.TelroNex.Security;
 	using DevExpress.XtraGrid.Columns;
-	using CYDETOR.TelroNex.Stock.Item.ItemLookup;
 	using DevExpress.XtraEditors.Repository;
-	using CYDETOR.TelroNex.Stock.Item.AutoRunNo;
-	using CYDETOR.TelroNex.POS.InvokePrintJob;
 
 	public partial class FormItemMaintenance : DevExpress.XtraEditors.XtraForm {
 		/// <summary>

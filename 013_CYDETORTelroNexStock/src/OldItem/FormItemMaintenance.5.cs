@@ -13,17 +13,11 @@ using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.EntityManager;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.CommonReport;
-using CYDETOR.TelroNex.CommonReport.UDD;
 using CYDETOR.TelroNex.Manufacturing;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.Maintenance.ItemMaint;
 using StartingUp = CYDETOR.TelroNex.Stock.StartingUp;
-using CYDETOR.TelroNex.Stock.ReportPreview;
-using CYDETOR.TelroNex.CustomColumn;
 
 namespace CYDETOR.TelroNex.Stock.OldItem
 {

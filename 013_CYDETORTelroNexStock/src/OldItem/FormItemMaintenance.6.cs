@@ -15,64 +15,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
 {
     public partial class FormItemMaintenance : DevExpress.XtraEditors.XtraForm
 	{
-        private FormEntryAction myAction;
-        private bool myIsNew;
-        private bool myIsSaved;
-        private DBSetting myDBSetting;
-        private UndoManager myItemUndo;
-        private UndoManager myOpeningBalanceUndo;
-        private UndoManager myPriceBookUndo;
-        private UndoManager myCustomerUndo;
-        private UndoManager mySupplierUndo;
-        private UndoManager myItemReplacementUndo;
-        private UndoManager myItemSubCodeUndo;
-        private UndoManager myItemBatchUndo;
-        private UndoManager myItemBOMUndo;
-        private StockItemMaintenance myItemMaint;
-
-        private DevExpress.XtraGrid.Views.Grid.GridView gvSubCode;
-
-        private DevExpress.XtraGrid.Views.Grid.GridView gvItemUOM;
-        private DevExpress.XtraGrid.Views.Grid.GridView gvOBal;
-        private DevExpress.XtraGrid.Views.Grid.GridView gvItemPrice;
-        private DevExpress.XtraGrid.Views.Grid.GridView gvCust;
-        private DevExpress.XtraGrid.Views.Grid.GridView gvSupplier;
-        private DevExpress.XtraGrid.Views.Grid.GridView gvItemBatch;
-        private DevExpress.XtraGrid.Views.Grid.GridView gvReplacement;
-        private DevExpress.XtraGrid.Columns.GridColumn colSubItemCode;
-        private DevExpress.XtraGrid.Columns.GridColumn colQty;
-        private DevExpress.XtraGrid.Views.Grid.GridView gvItemBOM;
-
-        private DevExpress.XtraEditors.ButtonEdit txtItemCode;
-        private DevExpress.XtraEditors.TextEdit txtCustFixedPrice;
-        private DevExpress.XtraEditors.TextEdit txtSuppFixedPrice;
-        private DevExpress.XtraEditors.CheckEdit chkEdtStkCtl;
-        private XtraTabPage tabOpenBal;
-        private DevExpress.XtraEditors.TextEdit txtFixedPrice;
-        private DevExpress.XtraEditors.TextEdit txtUOM;
-        private DevExpress.XtraEditors.SimpleButton sbtnUp;
-        private DevExpress.XtraEditors.SimpleButton sbtnDown;
-        private XtraTabControl tabCtrDtlItem;
-        private XtraTabControl tabCtrDtlUOM;
-        private CheckEdit chkedtHasBatchNo;
-        private XtraTabPage tabItemBatch;
-        private XtraTabPage tabReplacementItem;
-        private XtraTabPage tabBOM;
-        private SimpleButton sbtnItemBatchDel;
-        private DevExpress.XtraGrid.GridControl grdctrItemBatch;
-        private SimpleButton sbtnReplacementDel;
-        private DevExpress.XtraGrid.GridControl grdctrReplacementItem;
-        private DevExpress.XtraGrid.GridControl grdctrItemBOM;
-        private SimpleButton sbtnBOMDel;
-        private XtraTabPage tabSubCode;
-        private DevExpress.XtraGrid.GridControl gridctrSubCode;
-        private SimpleButton sbtnSubCodeDel;
-        private CYDETOR.TelroNex.CommonAccounting.Stock.UCPOSPricePlan ucposPricePlan1;
-
-        internal string ItemCode
-        {
-            get { return txtItemCode.Text; }
-        }
+        // The form's fields and ItemCode are declared in FormItemMaintenance.11.cs and .2.2.cs.
 
         /// <summary>
         /// Checks the batch tab before save. Returns false on the first failure, after showing the

@@ -12,22 +12,17 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.XtraUtils;
-using CYDETOR.Data.DataMigration;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraReports.UI;
-using CYDETOR.Report;
 using CYDETOR.TelroNex.Report;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
 using DevExpress.XtraTab;
 using DevExpress.XtraLayout;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraEditors.Repository;
-using CYDETOR.TelroNex.UOM;
-using CYDETOR.TelroNex.Manufacturing.BOM;
 
 namespace CYDETOR.TelroNex.Stock.OldItem
 {

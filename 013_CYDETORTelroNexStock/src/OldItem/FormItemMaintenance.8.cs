@@ -12,18 +12,12 @@ using DevExpress.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Inventory;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Sales;
-using CYDETOR.TelroNex.Utils;
 //CFIF-Manufacturing-BEGIN
 using CYDETOR.TelroNex.Manufacturing;
-using CYDETOR.TelroNex.Manufacturing.BillOfMaterial;
-using CYDETOR.TelroNex.Manufacturing.StandardCost;
 //CFIF-Manufacturing-END
 using CYDETOR.XtraUtils;
-using CYDETOR.TelroNex.DocumentImportExport;
 
 
 namespace CYDETOR.TelroNex.Stock.OldItem

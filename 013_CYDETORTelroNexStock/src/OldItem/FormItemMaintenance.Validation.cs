@@ -14,16 +14,9 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.UOM;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.Parser;
-using CYDETOR.TelroNex.ControlStock;
-using CYDETOR.Usability;
-using CYDETOR.TelroNex.ReportUtils;
-using CYDETOR.TelroNex.Utils;
-using CYDETOR.TelroNex.MessageService;
 
 namespace CYDETOR.TelroNex.Stock.OldItem {
     public partial class FormItemMaintenance : XtraForm {

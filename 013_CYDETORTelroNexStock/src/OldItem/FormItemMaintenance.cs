@@ -3,17 +3,11 @@ using System.Text;
 using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.UserInterface;
-using CYDETOR.TelroNex.DatabaseUpgrade;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.StockQuantAdjust;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.Utils;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Security;
-using CYDETOR.UIExt;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.Manufacturing;
 
 namespace CYDETOR.TelroNex.Stock.OldItem

@@ -2,32 +2,8 @@ using System;
 using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Client;
 using CYDETOR.TelroNex.Manufacturing;
-using CYDETOR.TelroNex.DebtorCreditor;
-using CYDETOR.TelroNex.Manufacturing.StockTransferIn;
-using CYDETOR.TelroNex.Manufacturing.StockTransferOut;
 using CYDETOR.TelroNex.Stock.StockTransfer;
-using CYDETOR.TelroNex.Invoicing.Sales.PostSalesInvoice;
-using CYDETOR.TelroNex.Stock.PurchaseOrder;
-using CYDETOR.TelroNex.Invoicing.Purchase.PostPurchaseCreditNote;
-using CYDETOR.TelroNex.Invoicing.Purchase.PostPurchaseDebitNote;
-using CYDETOR.TelroNex.Invoicing.Purchase.PostPurchaseInvoice;
-using CYDETOR.TelroNex.Invoicing.Sales.PostSalesCreditNote;
-using CYDETOR.TelroNex.Invoicing.Sales.PostSalesDebitNote;
-using CYDETOR.TelroNex.Invoicing.Sales.PostSalesDownPaymentInvoice;
-using CYDETOR.TelroNex.Invoicing.Sales.PostSalesQuotation;
-using CYDETOR.TelroNex.Invoicing.Sales.PostSalesRefundInvoice;
-using CYDETOR.TelroNex.Invoicing.Sales.PostSalesQuotationFromSalesOrder;
-using CYDETOR.TelroNex.Invoicing.Purchase.PostPurchaseQuotation;
-using CYDETOR.TelroNex.Invoicing.Purchase.PostPurchaseQuotationFromPurchaseRequest;
-using CYDETOR.TelroNex.Invoicing.Purchase.PostPurchaseDownPaymentInvoice;
-using CYDETOR.TelroNex.Invoicing.Purchase.PostPurchaseRefundInvoice;
-using CYDETOR.TelroNex.Invoicing.Sales.PostPostSalesDownPaymentInvoiceRefund;
-using CYDETOR.TelroNex.Invoicing.Purchase.PostPostPurchaseDownPaymentInvoiceRefund;
-using CYDETOR.TelroNex.Stock.PostPurchaseOrder;
-using CYDETOR.TelroNex.DeliveryOrder;
-using CYDETOR.TelroNex.GoodsReceivedNote;
 
 namespace CYDETOR.TelroNex.Tools
 {
