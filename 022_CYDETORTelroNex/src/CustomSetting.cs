@@ -21,5 +21,15 @@ namespace CYDETOR.TelroNex
         public virtual void InitCurrentVersion()
         {
         }
+
+        /// <summary>
+        /// Whether the saved data has the layout version the running code writes. Derived criteria
+        /// first reset saved values their code no longer defines, then ask the base.
+        /// </summary>
+        protected virtual bool IsVersionMatch()
+        {
+            InitCurrentVersion();
+            return myVersion == myCurrentVersion;
+        }
     }
 }

@@ -19,7 +19,6 @@ using CYDETOR.TelroNex.Stock.StockAdjustment;
 using DevExpress.XtraEditors.Repository;
 using CYDETOR.Localization;
 using DevExpress.XtraGrid;
-using CYDETOR.Application.EnterKeyMessageFilter;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraPrinting;
 using CYDETOR.XtraUtils;

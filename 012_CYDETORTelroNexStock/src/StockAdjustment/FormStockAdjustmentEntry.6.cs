@@ -14,11 +14,8 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Controls;
 using CYDETOR.Utils;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.SearchFilter.Filter;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Application.Serialize;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.WinForms;
 
 

@@ -11,7 +11,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Stock.Location;
 using CYDETOR.TelroNex.SearchFilter;

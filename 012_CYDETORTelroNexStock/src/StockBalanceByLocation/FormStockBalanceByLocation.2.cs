@@ -2,7 +2,6 @@ using System.Data;
 using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.LicenseControl;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Text;
 
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.Controls;

@@ -11,7 +11,6 @@ using DevExpress.XtraTab;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Stock.Item;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Controls;

@@ -15,7 +15,6 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Manufacturing;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.XtraUtils;

@@ -16,7 +16,6 @@ using System.Data.SqlClient;
 using CYDETOR.Misc;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SerialNumber2;
-using CYDETOR.TelroNex.Common.AuditTrail;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.LicenseControl;

@@ -6,7 +6,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CommonLocalizedStrings = CYDETOR.TelroNex.Finance.LocalizedStrings;
 using CYDETOR.TelroNex.SearchFilter;
-using OfflineNetworkAccessControl = CYDETOR.TelroNex.Controller.OfflineNetworkAccessControl ;
 using CYDETOR.TelroNex.Inquiry;
 
 

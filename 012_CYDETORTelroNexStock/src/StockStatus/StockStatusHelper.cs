@@ -17,7 +17,6 @@ using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.Report;
 using CYDETOR.TelroNex.Controls;
-using uiCriteria = CYDETOR.TelroNex.Stock.StockStatus.StockStatusUICriteriaForm;
  
 namespace CYDETOR.TelroNex.Stock.StockStatus
 {

@@ -14,7 +14,6 @@ using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors.ViewInfo;
 using CYDETOR.TelroNex.LicenseControl;

@@ -20,7 +20,6 @@ using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.LicenseControl;
 using System.Collections.Generic;
 using DevExpress.XtraReports.UI;
-using CYDETOR.TelroNex.Common.AuditTrail;
 using CYDETOR.TelroNex.Stock.StockBalance;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.Stock.StockLevel;

@@ -3,7 +3,7 @@ using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.Stock.StockTransfer {
-    public class StockTransferListingReportTypeHandler : CYDETOR.TelroNex.Invoicing.StockDocumentReportTypeHandler{
+    public class StockTransferListingReportTypeHandler : CYDETOR.TelroNex.Stock.StockDocumentReportTypeHandler{
         /// <summary>
         /// Listing designer data comes from the transfer command, called with null for its
         /// argument.

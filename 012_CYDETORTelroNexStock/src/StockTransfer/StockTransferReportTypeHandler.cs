@@ -3,7 +3,7 @@ using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.Stock.StockTransfer {
-    public class StockTransferReportTypeHandler : CYDETOR.TelroNex.Invoicing.StockDocumentReportTypeHandler{
+    public class StockTransferReportTypeHandler : CYDETOR.TelroNex.Stock.StockDocumentReportTypeHandler{
         /// <summary>
         /// The designer gets its sample data from the transfer command for this database.
         /// </summary>

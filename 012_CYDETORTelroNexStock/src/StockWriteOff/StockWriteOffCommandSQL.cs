@@ -10,7 +10,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Common.AuditTrail;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Scripting;

@@ -1,7 +1,6 @@
 using System;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Data;
-using DevExpress.XtraEditors.DXErrorProvider;
 using CYDETOR.Application;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex;
@@ -10,7 +9,6 @@ using DevExpress.XtraGrid.Columns;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Stock;
 using System.Windows.Forms;
-using CP = CYDETOR.TelroNex.Stock.CalculatorParser;
 
 namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 {

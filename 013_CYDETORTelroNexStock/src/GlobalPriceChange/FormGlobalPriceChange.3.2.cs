@@ -17,7 +17,6 @@ using CYDETOR.XtraUtils;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Manufacturing;
 using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.Stock.GlobalPriceChange

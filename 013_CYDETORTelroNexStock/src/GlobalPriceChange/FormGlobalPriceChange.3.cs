@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using CYDETOR.TelroNex.Data;
 using DevExpress.XtraEditors;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Manufacturing;
 using System.Windows.Forms;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Authentication;
@@ -15,11 +14,9 @@ using CYDETOR.Data;
 using DevExpress.XtraBars;
 using CYDETOR.Utils;
 using DevExpress.XtraEditors.Controls;
-using Config = CYDETOR.TelroNex.Stock.GlobalPriceChange.GlobalPriceConfig.ConfigManager;
 
 namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 {
-    [SingleInstanceThreadForm]
     public partial class FormGlobalPriceChange : DevExpress.XtraEditors.XtraForm
     {
         /// <summary>

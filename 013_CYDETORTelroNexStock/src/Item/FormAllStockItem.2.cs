@@ -12,7 +12,6 @@ using DevExpress.XtraTab;
 using DevExpress.XtraBars;
 using CYDETOR;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Document;

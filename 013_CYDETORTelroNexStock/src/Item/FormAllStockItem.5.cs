@@ -16,6 +16,7 @@ using CYDETOR.TelroNex.LicenseControl;
 using DevExpress.Utils;
 using System.Data.Common;
 using CYDETOR.Controls;
+using MemoEdit = CYDETOR.Controls.MemoEdit;
 
 namespace CYDETOR.TelroNex.Stock.Item {
     public partial class FormAllStockItem : XtraForm {

@@ -11,7 +11,6 @@ using System.Data;
 using CYDETOR.XtraUtils;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.CommonForms;

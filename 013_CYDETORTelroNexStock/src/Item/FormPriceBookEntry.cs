@@ -10,7 +10,6 @@ using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Application;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.LicenseControl;
 
 namespace CYDETOR.TelroNex.Stock.Item

@@ -28,8 +28,6 @@ using DevExpress.XtraBars;
 
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.Sales;
-using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.Utils;
 
 using CYDETOR.TelroNex.Authentication;

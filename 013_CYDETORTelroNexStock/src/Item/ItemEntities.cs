@@ -10,7 +10,6 @@ using CYDETOR.TelroNex.Stock.StockBalance;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
 using CYDETOR.TelroNex.RegistryID.LastSavedID;
-using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Authentication;

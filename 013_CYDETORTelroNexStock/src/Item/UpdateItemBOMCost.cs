@@ -9,7 +9,6 @@ using System.Windows.Forms ;
 using CYDETOR.Application;
 using CYDETOR.Misc;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Manufacturing;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Stock.Item

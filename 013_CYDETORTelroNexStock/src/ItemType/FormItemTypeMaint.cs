@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Manufacturing;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Scripting;

@@ -20,7 +20,7 @@ namespace CYDETOR.TelroNex.Stock.ItemType {
 		protected DBSetting myDBSetting;
 		protected String myDisplayName;
         protected CYDETOR.TelroNex.Authentication.UserAuthentication myUserAuthentication;
-		private static Application.AsyncDataSetUpdate myDataSetUpdate;
+		private static CYDETOR.Application.AsyncDataSetUpdate myDataSetUpdate;
 
 		internal ItemTypeCommand() {
 			myDisplayName = Localizer.GetString(BaseStringId.DataDisplayName_ItemType);

@@ -16,7 +16,6 @@ namespace CYDETOR.TelroNex.Stock.OldItem {
 	using DevExpress.XtraGrid;
 	using DevExpress.XtraGrid.Views.Grid;
 	using DevExpress.XtraTab;
-	using DevExpress.XtraEditors.DXErrorProvider;
 	using CYDETOR.TelroNex.ContextException;
 	using CYDETOR.TelroNex.Document;
 	using CYDETOR.TelroNex.Authentication;

@@ -15,9 +15,7 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Manufacturing;
 using CYDETOR.TelroNex.Invoicing;
-using StartingUp = CYDETOR.TelroNex.Stock.StartingUp;
 
 namespace CYDETOR.TelroNex.Stock.OldItem
 {

@@ -15,7 +15,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.SearchFilter;
 //CFIF-Manufacturing-BEGIN
-using CYDETOR.TelroNex.Manufacturing;
 //CFIF-Manufacturing-END
 using CYDETOR.XtraUtils;
 

@@ -14,7 +14,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.Utils;
 using CYDETOR.TelroNex.SerialNumber2;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Stock.Item;

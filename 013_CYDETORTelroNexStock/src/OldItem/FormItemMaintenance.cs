@@ -8,7 +8,6 @@ using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.Utils;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Manufacturing;
 
 namespace CYDETOR.TelroNex.Stock.OldItem
 {

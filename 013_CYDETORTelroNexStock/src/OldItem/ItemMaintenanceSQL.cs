@@ -13,7 +13,6 @@ using CYDETOR.TelroNex.CommonAccounting.Stock;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.SearchFilter.Filter;
 using CYDETOR.Localization;
 using DataConvert = CYDETOR.Data.Convert;
 

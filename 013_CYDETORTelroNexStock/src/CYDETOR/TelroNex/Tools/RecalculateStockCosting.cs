@@ -12,6 +12,7 @@ using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.RegistryID;
 using Convert = CYDETOR.Data.Convert;
+using CostingMethod = CYDETOR.TelroNex.Stock.CostingMethod;
 
 namespace CYDETOR.TelroNex.Tools
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Manufacturing;
 using CYDETOR.TelroNex.Stock.StockTransfer;
 
 namespace CYDETOR.TelroNex.Tools

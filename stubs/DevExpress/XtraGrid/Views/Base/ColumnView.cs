@@ -114,7 +114,11 @@ namespace DevExpress.XtraGrid.Views.Base
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         /// <summary>Raised after AddNewRow adds a row, for its initial values.</summary>
         public event DevExpress.XtraGrid.Views.Grid.InitNewRowEventHandler InitNewRow;
-        public event EventHandler FocusedColumnChanged;
+        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+        /// <summary>Raised before the focused row moves to another row; Allow = false keeps it.</summary>
+        public event RowAllowEventHandler BeforeLeaveRow;
+        /// <summary>Raised when the focused cell's edit value is posted; Valid = false keeps it out of the row.</summary>
+        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event CellValueChangedEventHandler CellValueChanged;
         public event SelectionChangedEventHandler SelectionChanged;
 
@@ -223,6 +227,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 else if (value >= count) value = count - 1;
                 if (value == myFocusedRowHandle) return;
                 if (myIsEditing) CloseEditor();
+                if (BeforeLeaveRow != null && IsValidRowHandle(myFocusedRowHandle))
+                {
+                    RowAllowEventArgs leave = new RowAllowEventArgs(myFocusedRowHandle, GetRow(myFocusedRowHandle));
+                    BeforeLeaveRow(this, leave);
+                    if (!leave.Allow) return;
+                }
                 SetFocusedRowHandleCore(value);
             }
         }
@@ -243,8 +253,9 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 if (myFocusedColumn == value) return;
                 if (myIsEditing) CloseEditor();
+                GridColumn prev = myFocusedColumn;
                 myFocusedColumn = value;
-                if (FocusedColumnChanged != null) FocusedColumnChanged(this, EventArgs.Empty);
+                if (FocusedColumnChanged != null) FocusedColumnChanged(this, new FocusedColumnChangedEventArgs(prev, value));
                 Invalidate();
             }
         }
@@ -517,6 +528,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public override bool PostEditor()
         {
             if (!myIsEditing) return true;
+            if (!ValidateEditor()) return false;
             object current = DataController.GetRowValue(myFocusedRowHandle, myFocusedColumn.FieldName);
             if (!object.Equals(current, myEditingValue))
             {
@@ -537,6 +549,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public override bool ValidateEditor()
         {
+            if (!myIsEditing || ValidatingEditor == null) return true;
+            DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs e = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(myEditingValue);
+            ValidatingEditor(this, e);
+            if (!e.Valid) return false;
+            myEditingValue = e.Value;
             return true;
         }
 
