@@ -1201,8 +1201,8 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
         protected CYDETOR.TelroNex.Settings.DecimalSetting myDecimalSetting;
 
         protected CYDETOR.TelroNex.Authentication.UserAuthentication myUserAuthentication;
-        private Data.DBRegistry myDBReg;
-        public Data.DBRegistry DBReg
+        private CYDETOR.Data.DBRegistry myDBReg;
+        public CYDETOR.Data.DBRegistry DBReg
         {
             get { return myDBReg; }
         }

@@ -110,7 +110,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
 		private long[] mySelectedDocKeylist;
         private StockIssueReportingCriteria myReportingCriteria;
 		private CYDETOR.TelroNex.Scripting.ScriptObject myScriptObject;
-        private XtraUtils.MouseDownHelper myMouseDownHelper;
+        private CYDETOR.XtraUtils.MouseDownHelper myMouseDownHelper;
         protected CYDETOR.TelroNex.Authentication.UserAuthentication myUserAuthentication;
 		#endregion
 
@@ -251,7 +251,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
 
             RefreshDesignReport();  
 
-            myMouseDownHelper = new XtraUtils.MouseDownHelper();
+            myMouseDownHelper = new CYDETOR.XtraUtils.MouseDownHelper();
             myMouseDownHelper.Init(this.stockIssueGrid1.GridView);
             this.stockIssueGrid1.GridView.DoubleClick += new EventHandler(GridView_DoubleClick);
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CommonLocalizedStrings = CYDETOR.TelroNex.Finance.LocalizedStrings;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Inquiry;
 

@@ -120,7 +120,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
 
         private DevExpress.XtraBars.BarButtonItem barBtnDesignReport;
 
-        private Data.DBSetting myDBSetting;
+        private CYDETOR.Data.DBSetting myDBSetting;
         private StockStatusHelper myFormHelper;
         private MouseDownHelper myMouseDownHelper;
         private ScriptObject myScriptObject;
@@ -141,7 +141,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
 		/// Order matters: the criteria controls are filled from the helper's saved criteria before
 		/// the grids, script hooks and module listeners are set up.
 		/// </summary>
-		public FormStockStatus(Data.DBSetting dbSetting)
+		public FormStockStatus(CYDETOR.Data.DBSetting dbSetting)
 		{
 			InitializeComponent();
 			FormUtils.AfterInitializeComponent(this);

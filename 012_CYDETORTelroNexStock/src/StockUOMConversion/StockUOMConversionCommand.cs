@@ -201,7 +201,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
 		#endregion SQL Constants
 
 		#region Members
-		protected internal Util.StockHelper myHelper;		
+		protected internal StockHelper myHelper;		
 		protected internal DBSetting myDBSetting;
 		protected internal DBRegistry myDBReg;
 
@@ -247,7 +247,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
 
 			cmd.myDBSetting = dbSetting;
 			cmd.myDBReg = DBRegistry.Create(dbSetting);
-			cmd.myHelper = Util.StockHelper.Create(dbSetting);
+			cmd.myHelper = StockHelper.Create(dbSetting);
 			cmd.myFiscalYear = TelroNex.Common.FiscalYear.GetOrCreate(dbSetting);
 			cmd.myGeneralSetting = TelroNex.Settings.GeneralSetting.GetOrCreate(dbSetting);
 			cmd.myUserAuthentication = TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting);

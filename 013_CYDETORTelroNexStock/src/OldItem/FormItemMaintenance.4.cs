@@ -26,7 +26,6 @@ namespace CYDETOR.TelroNex.Stock.OldItem {
 	using CYDETOR.TelroNex.Stock.OldItem;
 	using CYDETOR.TelroNex.RegistryID.Misc;
 	using CYDETOR.TelroNex.SerialNumber2;
-	using CYDETOR.TelroNex.POS;
 	using CYDETOR.TelroNex.Stock.Item;
 	using DevExpress.XtraGrid.Columns;
 	using DevExpress.XtraEditors.Repository;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.GST;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.SerialNumber2;

@@ -7,7 +7,8 @@ namespace DevExpress.XtraTab
 {
     public class XtraTabControl : TabControl, ISupportInitialize
     {
-        public event EventHandler SelectedPageChanged;
+        public event TabPageChangedEventHandler SelectedPageChanged;
+        private XtraTabPage myPrevPage;
 
         public XtraTabPage SelectedTabPage
         {
@@ -24,7 +25,9 @@ namespace DevExpress.XtraTab
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            if (SelectedPageChanged != null) SelectedPageChanged(this, e);
+            XtraTabPage prev = myPrevPage;
+            myPrevPage = SelectedTabPage;
+            if (SelectedPageChanged != null) SelectedPageChanged(this, new TabPageChangedEventArgs(prev, SelectedTabPage));
         }
 
         public void BeginInit() { }
