@@ -217,7 +217,7 @@ namespace CYDETOR.TelroNex.Stock.ExpiredItemBatch
         public FormExpiredItemBatch(DBSetting dbSetting)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             cbExpiryItemBy.Properties.Items.Clear();
             // Selected indexes are cast straight to ExpiryItemBy, ShowUOMOption, BatchGroupOption

@@ -59,7 +59,7 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet
         public FormAdvancedOptions(DBSetting DBSetting, InventoryPhysicalWorksheetFormHelper formHelper)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             cboedtUOMOption.Properties.Items.AddRange(Localization.Localizer.GetEnumStrings(typeof(ShowUOMOption)));
             cboedtBatchOptions.Properties.Items.AddRange(Localization.Localizer.GetEnumStrings(typeof(PrintBatchOption)));
             // Index 0 is only a default until Load applies the saved criteria.

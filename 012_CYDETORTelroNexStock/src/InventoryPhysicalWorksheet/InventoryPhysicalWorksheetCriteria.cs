@@ -315,7 +315,7 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet
 			// otherwise the option has no effect.
 			if (moduleController.MultiLocationStock.Enable)
 			{
-				filterOptionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.ByLocation), this.myByLocation));
+				filterOptionsText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.ByLocation), this.myByLocation));
 			}
 			// Batch choice is described only when batches are shown; a value outside the four
 			// cases adds no line.
@@ -350,8 +350,8 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet
 				}
 			}
 			// Both active and inactive flags are always listed, even when both are false.
-			filterOptionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintActiveItem), this.myPrintActiveItem));
-			filterOptionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintInactiveItem), this.myPrintInactiveItem));
+			filterOptionsText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintActiveItem), this.myPrintActiveItem));
+			filterOptionsText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintInactiveItem), this.myPrintInactiveItem));
 			if (filterOptionsText.Count == 0)
 			{
 				filterOptionsText.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
@@ -361,7 +361,7 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet
 		protected override ArrayList GetOtherOptionsText()
 		{
 			ArrayList otherOptionsText = base.GetOtherOptionsText();
-			otherOptionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.IncludeZeroBalance), this.myIncludeZeroBalance));
+			otherOptionsText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.IncludeZeroBalance), this.myIncludeZeroBalance));
 			// Any UOM option other than the three shown adds no line.
 			switch (this.myUOMOption)
 			{

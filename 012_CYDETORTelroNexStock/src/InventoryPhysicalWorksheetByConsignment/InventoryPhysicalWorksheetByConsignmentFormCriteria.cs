@@ -229,13 +229,13 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
          
             // These four flags are always added, whether true or false, so the empty-list check
             // below fires only if no lines at all were added.
-            OptionTexts.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintActiveItem),
+            OptionTexts.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintActiveItem),
                 myPrintActiveItem));
-            OptionTexts.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintInactiveItem),
+            OptionTexts.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintInactiveItem),
                 myPrintInactiveItem));
-            OptionTexts.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.SalesConsignment),
+            OptionTexts.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.SalesConsignment),
                 mySalesConsignment));
-            OptionTexts.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PurchaseConsignment),
+            OptionTexts.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PurchaseConsignment),
                 myPurchaseConsignment));
             // Fallback text for an empty option list. It can only apply when the base list and
             // every added line are missing.
@@ -251,11 +251,11 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
         {
             CYDETOR.TelroNex.Controller.ModuleController mc = CYDETOR.TelroNex.LicenseControl.ModuleControl.GetOrCreate(myDBSetting).ModuleController;
             ArrayList OptionTexts = base.GetOtherOptionsText();
-            OptionTexts.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.ShowByLocation), myShowByLocation));
-            OptionTexts.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.ShowByBranch), myShowByBranch));
-            OptionTexts.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.UseDesc2ForHeader), myUseDesc2));
-            OptionTexts.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.IncludeZeroBalance), myIncludeZeroBalance));
-            OptionTexts.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.UseCompanyName), myUseCompanyName));
+            OptionTexts.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.ShowByLocation), myShowByLocation));
+            OptionTexts.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.ShowByBranch), myShowByBranch));
+            OptionTexts.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.UseDesc2ForHeader), myUseDesc2));
+            OptionTexts.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.IncludeZeroBalance), myIncludeZeroBalance));
+            OptionTexts.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.UseCompanyName), myUseCompanyName));
             
             if (mc.MultiUOM.Enable)
             {

@@ -492,7 +492,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 		public FormItemProfitMargin(DBSetting dbSetting)
 		{
 			InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			
 			myDBSetting = dbSetting;
 			myDecimalSetting = DecimalSetting.GetOrCreate(dbSetting);
@@ -1024,423 +1024,423 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 			if (!controller.MultiUOM.Enable && !controller.MultiLocationStock.Enable
 				 && !controller.BatchNo.Enable)
 			{
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 4F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 4F));
 				gbReport.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 488F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 228F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 488F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 228F));
 				gbFilter.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 824F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 239F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 824F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 239F));
 				panelCriteria.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 103F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 103F));
 				pnCancelled.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 125F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 125F));
 				pnItemActiveOption.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 151F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 151F));
 				pnStockControlOption.Location = new Point(x, y);
 
 				// The other-options group is shown only when at least one of the three features is
 				// on.
 				gbOther.Visible = false;
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 480F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 200F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 480F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 200F));
                 xtraTabControl1.Size = new Size(x, y);
 			}
 			else if (controller.MultiUOM.Enable && controller.MultiLocationStock.Enable
 				 && controller.BatchNo.Enable)
 			{
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 488F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 290F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 488F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 290F));
 				gbFilter.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 100F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 100F));
 				gbOther.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 4F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 4F));
 				gbOther.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 98F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 98F));
 				gbReport.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 114F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 114F));
 				gbReport.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 792F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 300F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 792F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 300F));
 				panelCriteria.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 104F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 104F));
 				pnLocation.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 12F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 28F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 12F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 28F));
 				chkedtShowLocation.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 8F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 74F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 8F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 74F));
 				pnOptionBottom.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 12F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 52F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 12F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 52F));
 				chkedtBatchNo.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 128F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 128F));
 				pnBatch.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 156F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 156F));
 				pnCancelled.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 184F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 184F));
 				pnItemActiveOption.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 210F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 210F));
 				pnStockControlOption.Location = new Point(x, y);
 
 				gbOther.Visible = true;
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 480F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 260F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 480F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 260F));
                 xtraTabControl1.Size = new Size(x, y);
 			}
 			else if (controller.MultiUOM.Enable && controller.MultiLocationStock.Enable 
 				&& !controller.BatchNo.Enable)
 			{
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 488F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 253F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 488F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 253F));
 				gbFilter.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 78F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 78F));
 				gbOther.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 4F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 4F));
 				gbOther.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 98F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 98F));
 				gbReport.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 90F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 90F));
 				gbReport.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 12F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 28F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 12F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 28F));
 				chkedtShowLocation.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 10F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 52F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 10F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 52F));
 				pnOptionBottom.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 127F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 127F));
 				pnCancelled.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 151F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 151F));
 				pnItemActiveOption.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 177F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 177F));
 				pnStockControlOption.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 824F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 264F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 824F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 264F));
 				panelCriteria.Size = new Size(x, y);
 
 				gbOther.Visible = true;
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 480F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 223F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 480F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 223F));
                 xtraTabControl1.Size = new Size(x, y); 
 			}
 			else if (controller.MultiUOM.Enable && !controller.MultiLocationStock.Enable
 				 && !controller.BatchNo.Enable)
 			{
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 488F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 228F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 488F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 228F));
 				gbFilter.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 50F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 50F));
 				gbOther.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 4F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 4F));
 				gbOther.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 98F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 98F));
 				gbReport.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 60F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 60F));
 				gbReport.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 824F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 239F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 824F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 239F));
 				panelCriteria.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 10F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 23F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 10F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 23F));
 				pnOptionBottom.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 103F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 103F));
 				pnCancelled.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 125F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 125F));
 				pnItemActiveOption.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 151F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 151F));
 				pnStockControlOption.Location = new Point(x, y);
 
 				gbOther.Visible = true;
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 480F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 198F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 480F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 198F));
                 xtraTabControl1.Size = new Size(x, y);
 			}
 			else if (!controller.MultiUOM.Enable && !controller.MultiLocationStock.Enable
 				 && controller.BatchNo.Enable)
 			{
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 488F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 253F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 488F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 253F));
 				gbFilter.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 50F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 50F));
 				gbOther.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 4F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 4F));
 				gbOther.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 98F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 98F));
 				gbReport.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 60F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 60F));
 				gbReport.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 824F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 264F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 824F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 264F));
 				panelCriteria.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 12F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 28F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 12F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 28F));
 				chkedtBatchNo.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 100F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 100F));
 				pnBatch.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 127F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 127F));
 				pnCancelled.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 151F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 151F));
 				pnItemActiveOption.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 177F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 177F));
 				pnStockControlOption.Location = new Point(x, y);
 
 				gbOther.Visible = true;
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 480F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 223F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 480F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 223F));
                 xtraTabControl1.Size = new Size(x, y);
 			}
 			else if (!controller.MultiUOM.Enable && controller.MultiLocationStock.Enable
 				 && !controller.BatchNo.Enable)
 			{
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 488F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 253F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 488F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 253F));
 				gbFilter.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 50F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 50F));
 				gbOther.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 4F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 4F));
 				gbOther.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 98F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 98F));
 				gbReport.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 60F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 60F));
 				gbReport.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 824F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 264F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 824F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 264F));
 				panelCriteria.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 12F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 28F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 12F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 28F));
 				chkedtShowLocation.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 127F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 127F));
 				pnCancelled.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 151F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 151F));
 				pnItemActiveOption.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 177F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 177F));
 				pnStockControlOption.Location = new Point(x, y);
 
 				gbOther.Visible = true;
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 480F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 223F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 480F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 223F));
                 xtraTabControl1.Size = new Size(x, y);
 			}
 			else if (controller.MultiUOM.Enable && !controller.MultiLocationStock.Enable
 				 && controller.BatchNo.Enable)
 			{
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 488F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 253F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 488F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 253F));
 				gbFilter.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 80F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 80F));
 				gbOther.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 4F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 4F));
 				gbOther.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 98F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 98F));
 				gbReport.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 92F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 92F));
 				gbReport.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 10F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 50F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 10F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 50F));
 				pnOptionBottom.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 824F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 264F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 824F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 264F));
 				panelCriteria.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 12F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 28F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 12F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 28F));
 				chkedtBatchNo.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 100F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 100F));
 				pnBatch.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 127F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 127F));
 				pnCancelled.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 151F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 151F));
 				pnItemActiveOption.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 177F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 177F));
 				pnStockControlOption.Location = new Point(x, y);
 
 				gbOther.Visible = true;
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 480F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 223F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 480F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 223F));
                 xtraTabControl1.Size = new Size(x, y);
 			}
 			else if (!controller.MultiUOM.Enable && controller.MultiLocationStock.Enable
 				 && controller.BatchNo.Enable)
 			{
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 488F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 290F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 488F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 290F));
 				gbFilter.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 80F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 80F));
 				gbOther.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 495F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 4F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 495F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 4F));
 				gbOther.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 98F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 289F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 98F));
 				gbReport.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 95F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 498F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 95F));
 				gbReport.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 792F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 300F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 792F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 300F));
 				panelCriteria.Size = new Size(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 104F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 104F));
 				pnLocation.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 12F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 28F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 12F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 28F));
 				chkedtShowLocation.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 12F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 52F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 12F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 52F));
 				chkedtBatchNo.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 128F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 128F));
 				pnBatch.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 156F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 4F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 156F));
 				pnCancelled.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 184F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 184F));
 				pnItemActiveOption.Location = new Point(x, y);
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 210F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 2F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 210F));
 				pnStockControlOption.Location = new Point(x, y);
 
 				gbOther.Visible = true;
 
-				x = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 480F));
-				y = Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 260F));
+				x = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Width / 96) * 480F));
+				y = CYDETOR.Data.Convert.ToInt32(Math.Round((this.AutoScaleDimensions.Height / 96) * 260F));
                 xtraTabControl1.Size = new Size(x, y); 
 			} 
 		}

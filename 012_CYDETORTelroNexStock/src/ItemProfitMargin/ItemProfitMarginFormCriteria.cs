@@ -151,10 +151,10 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 			}
 
 			list.Add(GetCancelledDocumentOptionText(myIsPrintCancelled));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintActiveItem), myActiveItem));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintInactiveItem), myInactiveItem));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintStockControl), myStockControl));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintNonStockControl), myNonStockControl));
+            list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintActiveItem), myActiveItem));
+            list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintInactiveItem), myInactiveItem));
+            list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintStockControl), myStockControl));
+            list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintNonStockControl), myNonStockControl));
 
 			// The active, inactive, stock control and non-stock control lines are always added
 			// above, so this default line is only reached if those additions are removed.
@@ -167,9 +167,9 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 			ModuleController mc = ModuleControl.GetOrCreate(myDBSetting).ModuleController;
 			ArrayList list = base.GetOtherOptionsText();
 
-			list.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.ShowByLocation), myShowLocation));
+			list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.ShowByLocation), myShowLocation));
             
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.ShowBatchNo), myBatchNo));
+            list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.ShowBatchNo), myBatchNo));
 
             // With multi-UOM off the UOM option is left out of the summary, although the inquiry
             // still receives it.

@@ -144,7 +144,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalance{
 
         public FormStockBalance(DBSetting dbSetting) {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.cbBatchNo.Properties.Items.Clear();
             this.cbBatchNo.Properties.Items.AddRange(Localizer.GetEnumStrings(typeof(StockBalancePrintBatchOption)));

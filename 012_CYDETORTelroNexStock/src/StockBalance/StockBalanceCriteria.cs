@@ -186,8 +186,8 @@ namespace CYDETOR.TelroNex.Stock.StockBalance
                 }
             }
 
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintActiveItem), myActiveItem));
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintInactiveItem), myInactiveItem));
+            list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintActiveItem), myActiveItem));
+            list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintInactiveItem), myInactiveItem));
             // The active and inactive lines are always added just above, so this fallback is
             // reached only if those adds are removed.
             if (list.Count == 0)
@@ -208,22 +208,22 @@ namespace CYDETOR.TelroNex.Stock.StockBalance
             if (myZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroBalanceQuantity)
             {
                 list.Add(Localizer.GetString(StockStringId.DoNotShowZeroBalanceQuantity));
-                list.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.IncludeNonTransactionItem), false));
+                list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.IncludeNonTransactionItem), false));
             }
             else if (myZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroBalanceQuantityAndZeroBalanceCost)
             {
                 list.Add(Localizer.GetString(StockStringId.DoNotShowZeroBalanceQuantityAndZeroBalanceCost));
-                list.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.IncludeNonTransactionItem), false));
+                list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.IncludeNonTransactionItem), false));
             }
            else if (myZeroBalanceOption == ZeroBalanceOptions.ShowAllRecords)
             {
                 list.Add(Localizer.GetString(StockStringId.ShowAllRecords));
-                list.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.IncludeNonTransactionItem), false));
+                list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.IncludeNonTransactionItem), false));
             }
             else
             {
                 list.Add(Localizer.GetString(StockStringId.ShowAllRecords));
-                list.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.IncludeNonTransactionItem), true));
+                list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.IncludeNonTransactionItem), true));
             }
 
             // The UOM option is listed only when multi-UOM is enabled.

@@ -158,7 +158,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation
             this.myDecimalSetting = DecimalSetting.GetOrCreate(dbSetting);
             this.myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 
             // Combo items come from the localized enum names in declaration order; SaveCriteria
@@ -459,7 +459,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation
             {
                 // Tick holds 'T' or 'F' text, not a bool, so it is read through TextToBoolean.
                 // chkedtAll_CheckedChanged writes it back with BooleanToText.
-                if (Data.Convert.TextToBoolean(dr["Tick"]))
+                if (CYDETOR.Data.Convert.TextToBoolean(dr["Tick"]))
                 {
                     stockLocationDisplayList.Add(dr[useItem].ToString());
                     stockLocationList.Add(dr["Location"].ToString());
@@ -516,7 +516,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation
         {
             foreach (DataRow dr in myStockLocation.Rows)
             {
-                dr["Tick"] = Data.Convert.BooleanToText(chkedtAll.Checked);
+                dr["Tick"] = CYDETOR.Data.Convert.BooleanToText(chkedtAll.Checked);
             }
         }
 

@@ -231,8 +231,8 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation {
                     lines.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintBatchWithoutRunningNoOnly)));
             }       
 
-            lines.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintActiveItem), myActiveItem));
-            lines.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintInactiveItem), myInactiveItem));
+            lines.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintActiveItem), myActiveItem));
+            lines.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintInactiveItem), myInactiveItem));
             lines.Add(Localizer.GetString(StockStringId.StockLocation, StringHelper.IListToCommaString(myStockLocationDisplayList)));
 
             // This fallback appears only if nothing was added at all; the active, inactive and
@@ -255,24 +255,24 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation {
             if (myZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroTotalQty)
             {
                 others.Add(Localizer.GetString(ZeroBalanceOptions.DoNotShowZeroTotalQty));
-                others.Add(Utils.BooleanToReadableText(Localizer.GetString(ZeroBalanceOptions.IncludeNonTransactionItem), false));
+                others.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ZeroBalanceOptions.IncludeNonTransactionItem), false));
             }
             else if (myZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroTotalQtyCost)
             {
                 others.Add(Localizer.GetString(ZeroBalanceOptions.DoNotShowZeroTotalQtyCost));
-                others.Add(Utils.BooleanToReadableText(Localizer.GetString(ZeroBalanceOptions.IncludeNonTransactionItem), false));
+                others.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ZeroBalanceOptions.IncludeNonTransactionItem), false));
             }
             else if (myZeroBalanceOption == ZeroBalanceOptions.ShowAllRecords)
             {
                 others.Add(Localizer.GetString(ZeroBalanceOptions.ShowAllRecords));
-                others.Add(Utils.BooleanToReadableText(Localizer.GetString(ZeroBalanceOptions.IncludeNonTransactionItem), false));
+                others.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ZeroBalanceOptions.IncludeNonTransactionItem), false));
             }
             else
             {
                 others.Add(Localizer.GetString(ZeroBalanceOptions.ShowAllRecords));
-                others.Add(Utils.BooleanToReadableText(Localizer.GetString(ZeroBalanceOptions.IncludeNonTransactionItem), true));
+                others.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ZeroBalanceOptions.IncludeNonTransactionItem), true));
             }
-            others.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.UseDescForHeader), myUseDescForHeader));
+            others.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.UseDescForHeader), myUseDescForHeader));
             // The unit-of-measure line appears only when the multi-UOM module is enabled; any
             // value other than stock or report UOM is printed as base UOM.
             if (moduleController.MultiUOM.Enable)

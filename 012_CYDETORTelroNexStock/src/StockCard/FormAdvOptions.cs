@@ -47,7 +47,7 @@ namespace CYDETOR.TelroNex.Stock.StockCard
         public FormAdvOptions(CYDETOR.Data.DBSetting dbSetting, StockCardFormHelper myFormHelper)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             this.myDBSetting = dbSetting;

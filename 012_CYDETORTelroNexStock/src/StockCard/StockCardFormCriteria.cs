@@ -155,8 +155,8 @@ namespace CYDETOR.TelroNex.Stock.StockCard
             if (moduleController.ModuleController.BatchNo.Enable)
                 txtFilterOptions.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(myBatchOption)));
 
-            txtFilterOptions.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintActiveItem), myActiveItem));
-            txtFilterOptions.Add(Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintInactiveItem), myInactiveItem));
+            txtFilterOptions.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintActiveItem), myActiveItem));
+            txtFilterOptions.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintInactiveItem), myInactiveItem));
 
             // The active and inactive item lines are always added above, so this count is never
             // zero here.
@@ -171,11 +171,11 @@ namespace CYDETOR.TelroNex.Stock.StockCard
             ArrayList txtOtherOptions = base.GetOtherOptionsText();
 
             txtOtherOptions.Add(
-                Utils.BooleanToReadableText(Localizer.GetString(StockStringId.MergeSameCostFIFOAndLIFO), myMergeSameCost));
+                CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.MergeSameCostFIFOAndLIFO), myMergeSameCost));
             txtOtherOptions.Add(
-                Utils.BooleanToReadableText(Localizer.GetString(StockStringId.IncludeZeroBalance), myIncludeZeroBalance));
+                CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.IncludeZeroBalance), myIncludeZeroBalance));
             txtOtherOptions.Add(
-                Utils.BooleanToReadableText(Localizer.GetString(StockStringId.IncludeNonTransactionItem), myIncludeNonTransactionItem));
+                CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.IncludeNonTransactionItem), myIncludeNonTransactionItem));
 
             ModuleControl moduleController = ModuleControl.GetOrCreate(myDBSetting);
 

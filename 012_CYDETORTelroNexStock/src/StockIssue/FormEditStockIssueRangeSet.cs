@@ -199,7 +199,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue {
 		#region Constructors
 		public FormEditStockIssueRangeSet(DBSetting dbSetting) {
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			this.Icon = TelroNex.Application.Icon;
 			myDBSetting = dbSetting;
 		}

@@ -257,8 +257,8 @@ namespace CYDETOR.TelroNex.Stock.StockReceive {
 			// even if it is never saved.
 			row["DocKey"] = reg.IncOne(new CYDETOR.TelroNex.RegistryID.PrimaryKeyID.GlobalUniqueKey());
 			row["PrintCount"] = 0;
-			row["Cancelled"] = Data.Convert.BooleanToText(false);
-			row["CanSync"] = Data.Convert.BooleanToText(true);
+			row["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(false);
+			row["CanSync"] = CYDETOR.Data.Convert.BooleanToText(true);
 			// The real document number is not set here; "<<New>>" only marks the document as
 			// unnumbered.
 			row["DocNo"] = "<<New>>";
@@ -354,7 +354,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive {
 			}
 			// Editing is refused when the date falls outside what the fiscal year allows;
 			// CheckTransactionDate is expected to throw, which stops the document being opened.
-			DateTime docDate = Data.Convert.ToDateTime(newDataSet.Tables[MasterTableName].Rows[0]["DocDate"]);
+			DateTime docDate = CYDETOR.Data.Convert.ToDateTime(newDataSet.Tables[MasterTableName].Rows[0]["DocDate"]);
 			myFiscalYear.CheckTransactionDate(docDate,"StockReceive", myDBSetting);
 			CreateShadowMasterTable(newDataSet);
 			return new StockReceive(this, newDataSet, StockReceiveAction.Edit);
@@ -366,7 +366,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive {
 			if (result == null) {
 				return -1;
 			} else {
-				return Data.Convert.ToInt64(result);
+				return CYDETOR.Data.Convert.ToInt64(result);
 			}
 		}
 		#endregion Edit
@@ -436,7 +436,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive {
 				return;
 			}
 			// A cancelled document keeps its serial numbers out of stock.
-			if (Data.Convert.TextToBoolean(ds.Tables[MasterTableName].Rows[0]["Cancelled"])) {
+			if (CYDETOR.Data.Convert.TextToBoolean(ds.Tables[MasterTableName].Rows[0]["Cancelled"])) {
 				return;
 			}
 			SerialNumberHelper snHelper = new SerialNumberHelper(newDBSetting, "SR");
@@ -476,9 +476,9 @@ namespace CYDETOR.TelroNex.Stock.StockReceive {
 			DataRow masterRow = ds.Tables[MasterTableName].Rows[0];
 			// The helper is told whether the document was cancelled, because the serial numbers of
 			// a cancelled document are handled differently when deleted.
-			bool isCancelled = Data.Convert.TextToBoolean(masterRow["Cancelled"]);
+			bool isCancelled = CYDETOR.Data.Convert.TextToBoolean(masterRow["Cancelled"]);
 			SerialNumberHelper snHelper = new SerialNumberHelper(newDBSetting, "SR");
-			long docKey = Data.Convert.ToInt64(masterRow["DocKey"]);
+			long docKey = CYDETOR.Data.Convert.ToInt64(masterRow["DocKey"]);
 			foreach (DataRow dtlRow in dtlTable.Rows) {
 				snHelper.DeleteSN(docKey,dtlRow,snTable, isCancelled, true);
 			}
@@ -501,12 +501,12 @@ namespace CYDETOR.TelroNex.Stock.StockReceive {
 		protected void PostToStockCosting(DataSet ds, DBSetting newDBSetting) {
 			DataRow masterRow = ds.Tables[MasterTableName].Rows[0];
 			DataTable dtlTable = ds.Tables[DetailTableName];
-			DateTime docDate = Data.Convert.ToDateTime(masterRow["DocDate"]);
-			long docKey = Data.Convert.ToInt64(masterRow["DocKey"]);
+			DateTime docDate = CYDETOR.Data.Convert.ToDateTime(masterRow["DocDate"]);
+			long docKey = CYDETOR.Data.Convert.ToInt64(masterRow["DocKey"]);
 			// A document dated before the actual data start date, or a cancelled one, is taken out
 			// of stock costing rather than posted, so that saving it again clears any earlier
 			// posting.
-			if ((docDate>=myFiscalYear.ActualDataStartDate ) &&  !Data.Convert.TextToBoolean(masterRow["Cancelled"])) {
+			if ((docDate>=myFiscalYear.ActualDataStartDate ) &&  !CYDETOR.Data.Convert.TextToBoolean(masterRow["Cancelled"])) {
                 bool advanceMultiUOM = ModuleControl.GetOrCreate(newDBSetting).ModuleController.AdvancedMultiUOM.Enable;
                 StockTrans stockTrans = new StockTrans(newDBSetting, "SR", docKey);
 				
@@ -514,8 +514,8 @@ namespace CYDETOR.TelroNex.Stock.StockReceive {
 				// Rows are taken in Seq order and from the current row versions, so lines deleted
 				// but not yet accepted are left out.
 				foreach(DataRow dtlRow in dtlTable.Select("ItemCode IS NOT NULL", "Seq", DataViewRowState.CurrentRows)) {
-					decimal unitCost = Data.Convert.ToDecimal(dtlRow["UnitCost"]);
-					decimal qty = Data.Convert.ToDecimal(dtlRow["Qty"]);
+					decimal unitCost = CYDETOR.Data.Convert.ToDecimal(dtlRow["UnitCost"]);
+					decimal qty = CYDETOR.Data.Convert.ToDecimal(dtlRow["Qty"]);
 					string itemCode = dtlRow["ItemCode"].ToString();
 					string uom = dtlRow["UOM"].ToString();
                     if (!advanceMultiUOM)
@@ -534,7 +534,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive {
                             unitCost = myDecimalSetting.RoundCost(unitCost / uomRate);
                         }
                     }
-					stockTrans.Add(Data.Convert.ToInt64(dtlRow["DtlKey"]), itemCode, uom, 
+					stockTrans.Add(CYDETOR.Data.Convert.ToInt64(dtlRow["DtlKey"]), itemCode, uom, 
 						dtlRow["Location"].ToString(), dtlRow["BatchNo"], dtlRow["ProjNo"], dtlRow["DeptNo"] ,
 						docDate, qty, unitCost, 0);
 
@@ -606,9 +606,9 @@ namespace CYDETOR.TelroNex.Stock.StockReceive {
 			// A deleted row throws when read with the current version, so the key of a deleted
 			// document is read from its original version.
 			if (masterRow.RowState == DataRowState.Deleted) {
-				docKey = Data.Convert.ToInt64(masterRow["DocKey", DataRowVersion.Original]);
+				docKey = CYDETOR.Data.Convert.ToInt64(masterRow["DocKey", DataRowVersion.Original]);
 			} else {
-				docKey = Data.Convert.ToInt64(masterRow["DocKey"]);
+				docKey = CYDETOR.Data.Convert.ToInt64(masterRow["DocKey"]);
 			}
 			string activityMsg = "";
 			if (eventType ==  TelroNex.Common.AuditTrail.EventType.New) {
@@ -722,7 +722,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive {
             {
                 Subject = string.Format("{0} {1}, dated {2}",
                     Document.DocumentType.ToLocalizedString("SR"), row["DocNo"].ToString(),
-                    GeneralSetting.GetOrCreate(dbSetting).FormatDate(Data.Convert.ToDateTime(row["DocDate"])))
+                    GeneralSetting.GetOrCreate(dbSetting).FormatDate(CYDETOR.Data.Convert.ToDateTime(row["DocDate"])))
             };
             
             string fileName = string.Format("{0} {1}", 
@@ -832,7 +832,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive {
 				// values.
 				if (criteria != null) {
 					if (criteria.SortBy == ListingSortByOption.Date) {
-						DateTime docDate = Data.Convert.ToDateTime(row["DocDate"]);
+						DateTime docDate = CYDETOR.Data.Convert.ToDateTime(row["DocDate"]);
 						// The date is written as yyyyMMdd so that text order matches date order.
 						// Example: 5 March 2023 gives "20230305".
 						string sortID = docDate.ToString("yyyyMMdd");
@@ -844,17 +844,17 @@ namespace CYDETOR.TelroNex.Stock.StockReceive {
 						row["SortID"] = row["DocNo"].ToString();
 					}
 					if (criteria.GroupBy == ListingGroupByOption.Date) {
-						DateTime docDate = Data.Convert.ToDateTime(row["DocDate"]);
+						DateTime docDate = CYDETOR.Data.Convert.ToDateTime(row["DocDate"]);
 						// The group key uses year-first order for sorting, while the label shown
 						// uses day-first order.
-						row["GroupID"] = Data.Convert.ToDateTime(row["DocDate"]).ToString("yyyy/MM/dd");
-						row["GroupIDDisplay"] = Data.Convert.ToDateTime(row["DocDate"]).ToString("dd/MM/yyyy");
+						row["GroupID"] = CYDETOR.Data.Convert.ToDateTime(row["DocDate"]).ToString("yyyy/MM/dd");
+						row["GroupIDDisplay"] = CYDETOR.Data.Convert.ToDateTime(row["DocDate"]).ToString("dd/MM/yyyy");
 						row["GroupIDName"] = Localizer.GetString(ListingGroupByOption.Date) + ":";
 						row["GroupIDDescription"] = Localizer.GetString(StockStringId.GroupBy) + " " + docDate.ToString("dd/MM/yyyy");
 						row.EndEdit();
 					}
 					else if (criteria.GroupBy == ListingGroupByOption.Month) {
-						DateTime docDate = Data.Convert.ToDateTime(row["DocDate"]);
+						DateTime docDate = CYDETOR.Data.Convert.ToDateTime(row["DocDate"]);
 						// The yyyyMM key keeps the months in date order. Example: March 2023 gives
 						// "202303".
 						string groupID = docDate.ToString("yyyyMM");
@@ -865,7 +865,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive {
 						row.EndEdit();
 					}
 					else if (criteria.GroupBy == ListingGroupByOption.Year) {
-						DateTime docDate = Data.Convert.ToDateTime(row["DocDate"]);
+						DateTime docDate = CYDETOR.Data.Convert.ToDateTime(row["DocDate"]);
 						row["GroupID"] = docDate.Year.ToString();
 						row["GroupIDDisplay"] = row["GroupID"];
 						row["GroupIDName"] = Localizer.GetString(ListingGroupByOption.Year) + ":";

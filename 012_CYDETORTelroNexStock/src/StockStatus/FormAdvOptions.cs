@@ -131,7 +131,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus {
         public FormAdvOptions(DBSetting dbSetting, StockStatusHelper myFormHelper) {
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
             myStockStatusHelper = myFormHelper;
 

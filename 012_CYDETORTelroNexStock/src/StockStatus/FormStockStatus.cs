@@ -144,7 +144,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
 		public FormStockStatus(CYDETOR.Data.DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);

@@ -59,7 +59,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer {
 		public FormStockTransferSearch(StockTransferCommand stockTransferCmd, string caption) {
 			InitializeComponent();
 
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			this.Icon = CYDETOR.TelroNex.Application.Icon;
 
 			myInSearch = false;

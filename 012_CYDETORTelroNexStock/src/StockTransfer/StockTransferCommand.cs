@@ -772,21 +772,21 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
                     string fromSerialNo = row["FromSerialNo"].ToString();
                     string toSerialNo = row["ToSerialNo"].ToString();
                     CYDETOR.TelroNex.SerialNumber2.SerialNumberInfo snTransInfo = new CYDETOR.TelroNex.SerialNumber2.SerialNumberInfo(itemCode, batchNo, toLocation, row["Remarks"].ToString(),
-                                                      Data.Convert.ToDBDateTime(row["ManufacturedDate"]),
-                                                      Data.Convert.ToDBDateTime(row["ExpiryDate"]),
-                                                      Data.Convert.ToDBDateTime(row["LastSalesDate"]),
-                                                      Data.Convert.ToInt64(masterRow["DocKey"]),
-                                                      Data.Convert.ToInt64(dtlKey),
+                                                      CYDETOR.Data.Convert.ToDBDateTime(row["ManufacturedDate"]),
+                                                      CYDETOR.Data.Convert.ToDBDateTime(row["ExpiryDate"]),
+                                                      CYDETOR.Data.Convert.ToDBDateTime(row["LastSalesDate"]),
+                                                      CYDETOR.Data.Convert.ToInt64(masterRow["DocKey"]),
+                                                      CYDETOR.Data.Convert.ToInt64(dtlKey),
                                                       null,
-                                                      Data.Convert.ToGuid(row["Guid"]), row["Note"].ToString(), DBNull.Value, DBNull.Value, false);
+                                                      CYDETOR.Data.Convert.ToGuid(row["Guid"]), row["Note"].ToString(), DBNull.Value, DBNull.Value, false);
                     CYDETOR.TelroNex.SerialNumber2.SerialNumberInfo snInfo = new CYDETOR.TelroNex.SerialNumber2.SerialNumberInfo(itemCode, batchNo, fromLocation, row["Remarks"].ToString(),
-                                                  Data.Convert.ToDBDateTime(row["ManufacturedDate"]),
-                                                  Data.Convert.ToDBDateTime(row["ExpiryDate"]),
-                                                  Data.Convert.ToDBDateTime(row["LastSalesDate"]),
-                                                  Data.Convert.ToInt64(masterRow["DocKey"]),
-                                                  Data.Convert.ToInt64(dtlKey),
+                                                  CYDETOR.Data.Convert.ToDBDateTime(row["ManufacturedDate"]),
+                                                  CYDETOR.Data.Convert.ToDBDateTime(row["ExpiryDate"]),
+                                                  CYDETOR.Data.Convert.ToDBDateTime(row["LastSalesDate"]),
+                                                  CYDETOR.Data.Convert.ToInt64(masterRow["DocKey"]),
+                                                  CYDETOR.Data.Convert.ToInt64(dtlKey),
                                                   null,
-                                                  Data.Convert.ToGuid(row["Guid"]), row["Note"].ToString(), DBNull.Value, DBNull.Value, false);
+                                                  CYDETOR.Data.Convert.ToGuid(row["Guid"]), row["Note"].ToString(), DBNull.Value, DBNull.Value, false);
                     // On cancel, the ToLocation record is handled first and then the FromLocation
                     // record. On uncancel, FromLocation comes first and then ToLocation. Keep each
                     // branch's order paired with its boolean arguments.
@@ -803,7 +803,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
 
                     // The serial transaction itself is flagged after both range updates for this
                     // serial row.
-                    serialNoHelper.CancelTransaction(Data.Convert.ToInt64(row["TransKey"]), isCancelled);
+                    serialNoHelper.CancelTransaction(CYDETOR.Data.Convert.ToInt64(row["TransKey"]), isCancelled);
                 }
             }
         }
@@ -819,7 +819,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
             if (dt.Rows.Count == 0) return;
             if (dtSerialNo.Rows.Count == 0) return;
 
-            bool isCancelled = Data.Convert.TextToBoolean(ds.Tables[MasterTableName].Rows[0]["Cancelled"]);
+            bool isCancelled = CYDETOR.Data.Convert.TextToBoolean(ds.Tables[MasterTableName].Rows[0]["Cancelled"]);
             CYDETOR.TelroNex.SerialNumber2.SerialNumberHelper serialNoHelper = new CYDETOR.TelroNex.SerialNumber2.SerialNumberHelper(newDBSetting, "ST");
             string itemCode = "", batchNo = "";
             DataRow masterRow = ds.Tables[MasterTableName].Rows[0];
@@ -836,28 +836,28 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
                     string fromSerialNo = row["FromSerialNo"].ToString();
                     string toSerialNo = row["ToSerialNo"].ToString();
                     CYDETOR.TelroNex.SerialNumber2.SerialNumberInfo snTransInfo = new CYDETOR.TelroNex.SerialNumber2.SerialNumberInfo(itemCode, batchNo, toLocation, row["Remarks"].ToString(),
-                                                      Data.Convert.ToDBDateTime(row["ManufacturedDate"]),
-                                                      Data.Convert.ToDBDateTime(row["ExpiryDate"]),
-                                                      Data.Convert.ToDBDateTime(row["LastSalesDate"]),
-                                                      Data.Convert.ToInt64(masterRow["DocKey"]),
-                                                      Data.Convert.ToInt64(dtlKey),
+                                                      CYDETOR.Data.Convert.ToDBDateTime(row["ManufacturedDate"]),
+                                                      CYDETOR.Data.Convert.ToDBDateTime(row["ExpiryDate"]),
+                                                      CYDETOR.Data.Convert.ToDBDateTime(row["LastSalesDate"]),
+                                                      CYDETOR.Data.Convert.ToInt64(masterRow["DocKey"]),
+                                                      CYDETOR.Data.Convert.ToInt64(dtlKey),
                                                       null,
-                                                      Data.Convert.ToGuid(row["Guid"]), row["Note"].ToString(), DBNull.Value, DBNull.Value, false);
+                                                      CYDETOR.Data.Convert.ToGuid(row["Guid"]), row["Note"].ToString(), DBNull.Value, DBNull.Value, false);
                     CYDETOR.TelroNex.SerialNumber2.SerialNumberInfo snInfo = new CYDETOR.TelroNex.SerialNumber2.SerialNumberInfo(itemCode, batchNo, fromLocation, row["Remarks"].ToString(),
-                                                      Data.Convert.ToDBDateTime(row["ManufacturedDate"]),
-                                                      Data.Convert.ToDBDateTime(row["ExpiryDate"]),
-                                                      Data.Convert.ToDBDateTime(row["LastSalesDate"]),
-                                                      Data.Convert.ToInt64(masterRow["DocKey"]),
-                                                      Data.Convert.ToInt64(dtlKey),
+                                                      CYDETOR.Data.Convert.ToDBDateTime(row["ManufacturedDate"]),
+                                                      CYDETOR.Data.Convert.ToDBDateTime(row["ExpiryDate"]),
+                                                      CYDETOR.Data.Convert.ToDBDateTime(row["LastSalesDate"]),
+                                                      CYDETOR.Data.Convert.ToInt64(masterRow["DocKey"]),
+                                                      CYDETOR.Data.Convert.ToInt64(dtlKey),
                                                       null,
-                                                      Data.Convert.ToGuid(row["Guid"]), row["Note"].ToString(), DBNull.Value, DBNull.Value, false);
+                                                      CYDETOR.Data.Convert.ToGuid(row["Guid"]), row["Note"].ToString(), DBNull.Value, DBNull.Value, false);
                     if (!isCancelled)
                     {
                         serialNoHelper.ManageSNRange(fromSerialNo, toSerialNo, snTransInfo, false, isCancelled, false, false, true);
                         serialNoHelper.ManageSNRange(fromSerialNo, toSerialNo, snInfo, true, isCancelled, false, false, true);
                     }
                     // The serial transaction is deleted whether or not the document was cancelled.
-                    serialNoHelper.DeleteSNTrans(Data.Convert.ToInt64(row["TransKey"]));
+                    serialNoHelper.DeleteSNTrans(CYDETOR.Data.Convert.ToInt64(row["TransKey"]));
                 }
             }
         }

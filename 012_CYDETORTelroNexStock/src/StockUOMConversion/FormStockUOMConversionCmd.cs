@@ -61,7 +61,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
         public FormStockUOMConversionCmd(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // Created first because the initialize, load-data, preview and close hooks all call
             // into this object.

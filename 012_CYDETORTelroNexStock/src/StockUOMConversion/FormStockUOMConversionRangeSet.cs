@@ -125,7 +125,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
 		public FormStockUOMConversionRangeSet(CYDETOR.Data.DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
             myDecimalSetting = CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(dbSetting);
         }

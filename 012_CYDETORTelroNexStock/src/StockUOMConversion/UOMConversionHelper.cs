@@ -91,7 +91,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
             if (row != null)
             {
                 row.BeginEdit();
-                row["Qty"] = Data.Convert.ToDecimal(row["Qty"]) + qty;
+                row["Qty"] = CYDETOR.Data.Convert.ToDecimal(row["Qty"]) + qty;
                 row.EndEdit();
             }
             else
@@ -152,7 +152,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                     }
 
                     //Same as below.
-                    qty = -Data.Convert.ToDecimal(row["Qty", DataRowVersion.Original]);
+                    qty = -CYDETOR.Data.Convert.ToDecimal(row["Qty", DataRowVersion.Original]);
 
                     UpdateToSameDetailTable(sameDetailTable, itemCode, uom, location, batchNo, qty);
 
@@ -165,7 +165,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                         }
                         //else uom already base UOM.
 
-                        qty = -Data.Convert.ToDecimal(row["FOCQty", DataRowVersion.Original]);
+                        qty = -CYDETOR.Data.Convert.ToDecimal(row["FOCQty", DataRowVersion.Original]);
                         UpdateToSameDetailTable(sameDetailTable, itemCode, uom, location, batchNo, qty);
                     }
                 }
@@ -195,7 +195,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                         }
 
                         //Since modified, reverse the balance qty back with a negative value.
-                        qty = -Data.Convert.ToDecimal(row["Qty", DataRowVersion.Original]);
+                        qty = -CYDETOR.Data.Convert.ToDecimal(row["Qty", DataRowVersion.Original]);
 
                         UpdateToSameDetailTable(sameDetailTable, itemCode, uom, location, batchNo, qty);
 
@@ -207,7 +207,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                                 uom = stockHelper.GetBaseUOM(itemCode);
                             }
             
-                            qty = -Data.Convert.ToDecimal(row["FOCQty", DataRowVersion.Original]);
+                            qty = -CYDETOR.Data.Convert.ToDecimal(row["FOCQty", DataRowVersion.Original]);
                             UpdateToSameDetailTable(sameDetailTable, itemCode, uom, location, batchNo, qty);
                         }
                     }
@@ -233,7 +233,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                     }
 
                     //Other processes will use this combined detail table to calc the qty.
-                    qty = Data.Convert.ToDecimal(row["Qty"]);
+                    qty = CYDETOR.Data.Convert.ToDecimal(row["Qty"]);
 
                     UpdateToSameDetailTable(sameDetailTable, itemCode, uom, location, batchNo, qty);
 
@@ -245,7 +245,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                             uom = stockHelper.GetBaseUOM(itemCode);
                         }
 
-                        qty = Data.Convert.ToDecimal(row["FOCQty"]);
+                        qty = CYDETOR.Data.Convert.ToDecimal(row["FOCQty"]);
                         UpdateToSameDetailTable(sameDetailTable, itemCode, uom, location, batchNo, qty);
                     }
                 }
@@ -271,7 +271,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                     }
 
                     //Other processes will use this combined detail table to calc the qty.
-                    qty = Data.Convert.ToDecimal(row["Qty"]);
+                    qty = CYDETOR.Data.Convert.ToDecimal(row["Qty"]);
 
                     UpdateToSameDetailTable(sameDetailTable, itemCode, uom, location, batchNo, qty);
 
@@ -283,7 +283,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                             uom = stockHelper.GetBaseUOM(itemCode);
                         }
 
-                        qty = Data.Convert.ToDecimal(row["FOCQty"]);
+                        qty = CYDETOR.Data.Convert.ToDecimal(row["FOCQty"]);
                         UpdateToSameDetailTable(sameDetailTable, itemCode, uom, location, batchNo, qty);
                     }
                 }
@@ -320,7 +320,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
         private static decimal GetSmallestBalQtyAfterApply(DBSetting dbSetting, DataTable tempTable2, DataRow row)
         {
             DecimalSetting decimalSetting = DecimalSetting.GetOrCreate(dbSetting);
-            Decimal smallestBalQty = Data.Convert.ToDecimal(row["SmallestBalQty"]);
+            Decimal smallestBalQty = CYDETOR.Data.Convert.ToDecimal(row["SmallestBalQty"]);
             // With nothing planned yet, the database balance is returned unchanged.
             if (tempTable2 == null || tempTable2.Rows.Count == 0)
                 return smallestBalQty;
@@ -335,8 +335,8 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
             filter = String.Format("ItemCode = '{0}' AND FromUOM = '{1}' AND Location = '{2}' AND BatchNo = '{3}'", itemCode, uom, location, batchNo);
             foreach (DataRow row2 in tempTable2.Select(filter))
             {
-                Decimal fromQty = Data.Convert.ToDecimal(row2["FromQty"]);
-                Decimal rate = Data.Convert.ToDecimal(row2["Rate"]);
+                Decimal fromQty = CYDETOR.Data.Convert.ToDecimal(row2["FromQty"]);
+                Decimal rate = CYDETOR.Data.Convert.ToDecimal(row2["Rate"]);
                 //FromQty and FromRate will be negative, so just Subtract.
                 Decimal amount = decimalSetting.RoundQuantity(fromQty * rate);
                 smallestBalQty -= amount;
@@ -346,8 +346,8 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
             filter = String.Format("ItemCode = '{0}' AND ToUOM = '{1}' AND Location = '{2}' AND BatchNo = '{3}'", itemCode, uom, location, batchNo);
             foreach (DataRow row2 in tempTable2.Select(filter))
             {
-                Decimal fromQty = Data.Convert.ToDecimal(row2["FromQty"]);
-                Decimal rate = Data.Convert.ToDecimal(row2["Rate"]);
+                Decimal fromQty = CYDETOR.Data.Convert.ToDecimal(row2["FromQty"]);
+                Decimal rate = CYDETOR.Data.Convert.ToDecimal(row2["Rate"]);
                 Decimal amount = decimalSetting.RoundQuantity(fromQty * rate);
 
                 smallestBalQty += amount;
@@ -373,7 +373,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                 Object tempObj = myDBSetting.ExecuteScalar("SELECT AutoUOMConversion FROM Item WHERE ItemCode=?", new Object[] {row["ItemCode"].ToString()});
                 // An item missing from the Item table returns null and is treated like one with
                 // auto conversion off.
-                if (tempObj == null || ! Data.Convert.TextToBoolean(tempObj))
+                if (tempObj == null || ! CYDETOR.Data.Convert.TextToBoolean(tempObj))
                 {
                     row.Delete();
                 }
@@ -405,12 +405,12 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                         batchNo = row["BatchNo"].ToString();
                     }
 
-                    Decimal rate = Data.Convert.ToDecimal(row["Rate"]);
+                    Decimal rate = CYDETOR.Data.Convert.ToDecimal(row["Rate"]);
                     Decimal onHandQty = stockHelper.GetOnHandQty(itemCode, uom, location, batchNo);
                     Decimal consignmentQty = stockHelper.GetConsignmentQty(itemCode, uom, location, batchNo);
 
                     //Not enough qty, try to apply UOM conversion.
-                    Decimal uomQty = onHandQty - consignmentQty - Data.Convert.ToDecimal(row["Qty"]);
+                    Decimal uomQty = onHandQty - consignmentQty - CYDETOR.Data.Convert.ToDecimal(row["Qty"]);
                     if (uomQty < 0)
                     {
                         //Convert to smallest UOM Bal Qty, because all qty in Item Bal table is tracked using smallest UOM Bal Qty.
@@ -431,7 +431,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                         {
                             //Get tempTable2 comb Solution.
                             Decimal rateAfterApply = GetSmallestBalQtyAfterApply(myDBSetting, tempTable2, row2);
-                            Decimal fromRate = Data.Convert.ToDecimal(row2["Rate"]);
+                            Decimal fromRate = CYDETOR.Data.Convert.ToDecimal(row2["Rate"]);
                             String fromUOM = row2["UOM"].ToString();
 
                             //Can't apply because don't have enough qty in FromUOM; eg FromUOM = CTN, Qty = 1 and rate = 10, TOUOM = PCE Qty = 5 and Rate = 1, can't apply because Qty = 1 but needed Qty = 5
@@ -465,7 +465,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                                 tempTable2.Rows.Add(row3);
                             }
 
-                            row3["FromQty"] = Data.Convert.ToDecimal(row3["FromQty"]) + fromQty;
+                            row3["FromQty"] = CYDETOR.Data.Convert.ToDecimal(row3["FromQty"]) + fromQty;
                             row3.EndEdit();
 
                             converted = true;
@@ -481,7 +481,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                             {
                                 //Get tempTable2 comb Solution.
                                 Decimal rateAfterApply = GetSmallestBalQtyAfterApply(myDBSetting, tempTable2, row2);
-                                Decimal fromRate = Data.Convert.ToDecimal(row2["Rate"]);
+                                Decimal fromRate = CYDETOR.Data.Convert.ToDecimal(row2["Rate"]);
                                 String fromUOM = row2["UOM"].ToString();
 
                                 //Can't apply because don't have enough qty in FromUOM; eg FromUOM = CTN, Qty = 1 and rate = 10, TOUOM = PCE Qty = 5 and Rate = 1, can't apply because Qty = 1 but needed Qty = 5
@@ -506,7 +506,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                                     tempTable2.Rows.Add(row3);
                                 }
 
-                                row3["FromQty"] = Data.Convert.ToDecimal(row3["FromQty"]) + fromQty;
+                                row3["FromQty"] = CYDETOR.Data.Convert.ToDecimal(row3["FromQty"]) + fromQty;
                                 row3.EndEdit();
 
                                 converted = true;
@@ -537,17 +537,17 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                 foreach (DataRow row in tempTable2.Rows)
                 {
                     StockUOMConversionDetail detail = stockUOMConversion.AddDetail();
-                    detail.ItemCode = Data.Convert.ToDBString(row["ItemCode"]);
-                    detail.Location = Data.Convert.ToDBString(row["Location"]);
+                    detail.ItemCode = CYDETOR.Data.Convert.ToDBString(row["ItemCode"]);
+                    detail.Location = CYDETOR.Data.Convert.ToDBString(row["Location"]);
                     // Sales orders are not matched by batch (see GetItemBalQtyTable), so their
                     // conversions carry no batch.
                     if (myDocType != "SO" && row["BatchNo"].ToString().Length > 0)
                     {
-                        detail.BatchNo = Data.Convert.ToDBString(row["BatchNo"]);
+                        detail.BatchNo = CYDETOR.Data.Convert.ToDBString(row["BatchNo"]);
                     }
-                    detail.FromUOM = Data.Convert.ToDBString(row["FromUOM"]);
-                    detail.ToUOM = Data.Convert.ToDBString(row["ToUOM"]);
-                    detail.FromQty = Data.Convert.ToDBDecimal(row["FromQty"]);
+                    detail.FromUOM = CYDETOR.Data.Convert.ToDBString(row["FromUOM"]);
+                    detail.ToUOM = CYDETOR.Data.Convert.ToDBString(row["ToUOM"]);
+                    detail.FromQty = CYDETOR.Data.Convert.ToDBDecimal(row["FromQty"]);
                 }
 
                 FormStockUOMConversionEntry form = new FormStockUOMConversionEntry(stockUOMConversion);

@@ -152,7 +152,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
 
             myEditOption = editOption;
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = stockUpdateCost.Command.DBSetting;
             myDBReg = stockUpdateCost.Command.DBReg;

@@ -199,7 +199,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
         public FormStockUpdateCostPrintListing(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myScriptObject = ScriptManager.CreateObject(dbSetting, "StockUpdateCostListing");
             previewButton.ReportType = "Stock Update Cost Document";

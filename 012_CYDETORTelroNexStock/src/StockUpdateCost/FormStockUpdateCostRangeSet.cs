@@ -68,7 +68,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost {
         public FormStockUpdateCostRangeSet(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
             // Must be set before OldCost or NewCost are assigned, since both setters round through
             // it.

@@ -193,7 +193,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
         public FormEditStockWriteOffRangeSet(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             this.myDBSetting = dbSetting;
         }

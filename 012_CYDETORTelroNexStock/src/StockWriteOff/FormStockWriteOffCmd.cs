@@ -66,7 +66,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
 		public FormStockWriteOffCmd(DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myScriptObject = ScriptManager.CreateObject(dbSetting, "StockWriteOffCommandForm");
             myDBSetting = dbSetting;
 			myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);	

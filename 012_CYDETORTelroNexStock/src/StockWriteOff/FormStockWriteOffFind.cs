@@ -55,7 +55,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff {
 
         public FormStockWriteOffFind(StockWriteOffCommand stockWriteOffCmd) {
             InitializeComponent();			
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			
             this.Icon = Application.Icon;
             myInSearch = false;

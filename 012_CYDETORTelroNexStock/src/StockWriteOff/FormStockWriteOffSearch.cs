@@ -122,7 +122,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
 
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Icon = CYDETOR.TelroNex.Application.Icon;
 

@@ -272,7 +272,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
             InitializeComponent();
             // This must follow InitializeComponent, because it is handed the form only after all
             // designer controls exist.
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myCmd = cmd;

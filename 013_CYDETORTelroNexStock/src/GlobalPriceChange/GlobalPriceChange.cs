@@ -316,8 +316,8 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                 foreach(DataRow r in utdTable.Rows)
                 {
-                    totalCost += Data.Convert.ToDecimal(r["cost"]) * Data.Convert.ToDecimal(r["Qty"]);
-                    totalQty += Data.Convert.ToDecimal(r["Qty"]);
+                    totalCost += CYDETOR.Data.Convert.ToDecimal(r["cost"]) * CYDETOR.Data.Convert.ToDecimal(r["Qty"]);
+                    totalQty += CYDETOR.Data.Convert.ToDecimal(r["Qty"]);
                 }
 
                 // This is a quantity-weighted average of the rows returned for the item and UOM.
@@ -333,7 +333,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
         /// <param name="myCriteria">ItemTable , ItemGroupTable and ItemTypeTable</param>
         private void GetStandardCost(System.Data.DataRow row, GlobalPriceChangeFormCriteria myCriteria)
         {
-            decimal costBeforeCalculate = Data.Convert.ToDecimal(row["Cost"]);
+            decimal costBeforeCalculate = CYDETOR.Data.Convert.ToDecimal(row["Cost"]);
             decimal markupRatio = GetMarkupRatio(row["ItemCode"].ToString(), row["ItemType"].ToString(), row["ItemGroup"].ToString(), myCriteria); 
             decimal valueAfterCalculate = GetValueAfterCalculateMethods(costBeforeCalculate, markupRatio, myCriteria);
 
@@ -345,9 +345,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
             // Rounding is applied only for a positive Cents value. With zero or less, the new
             // price equals the raw result.
-            if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+            if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
             {
-                valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
             }
 
             // Standard prices are floored at 0, which matters when Subtract or Add uses a negative
@@ -361,7 +361,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
             // base.
             decimal price = GetPrice(row, myCriteria);
 
-            UpdateStandardPrice(row["ItemCode"].ToString(), row["UOM"].ToString(), row["Description"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), price, Data.Convert.ToDecimal(row["Cost"]), markupRatio, GetRoundingString(myCriteria), valueAfterCalculate1, valueAfterCalculate2);
+            UpdateStandardPrice(row["ItemCode"].ToString(), row["UOM"].ToString(), row["Description"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), price, CYDETOR.Data.Convert.ToDecimal(row["Cost"]), markupRatio, GetRoundingString(myCriteria), valueAfterCalculate1, valueAfterCalculate2);
         }
 
         /// <summary>
@@ -376,27 +376,27 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
             decimal price = 0;
             if (myCriteria.UpdateStandardPrice)
             {
-                price = Data.Convert.ToDecimal(row["Price"]);
+                price = CYDETOR.Data.Convert.ToDecimal(row["Price"]);
             }
             else if (myCriteria.UpdateStandardPrice2)
             {
-                price = Data.Convert.ToDecimal(row["Price2"]);
+                price = CYDETOR.Data.Convert.ToDecimal(row["Price2"]);
             }
             else if (myCriteria.UpdateMinSalePrice)
             {
-                price = Data.Convert.ToDecimal(row["MinSalePrice"]);
+                price = CYDETOR.Data.Convert.ToDecimal(row["MinSalePrice"]);
             }
             else if (myCriteria.UpdateMaxSalePrice)
             {
-                price = Data.Convert.ToDecimal(row["MaxSalePrice"]);
+                price = CYDETOR.Data.Convert.ToDecimal(row["MaxSalePrice"]);
             }
             else if (myCriteria.UpdateMinPurchasePrice)
             {
-                price = Data.Convert.ToDecimal(row["MinPurchasePrice"]);
+                price = CYDETOR.Data.Convert.ToDecimal(row["MinPurchasePrice"]);
             }
             else if (myCriteria.UpdateMaxPurchasePrice)
             {
-                price = Data.Convert.ToDecimal(row["MaxPurchasePrice"]);
+                price = CYDETOR.Data.Convert.ToDecimal(row["MaxPurchasePrice"]);
             }
             return price;
         }
@@ -409,7 +409,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
         private void GetRealCost(System.Data.DataRow row, GlobalPriceChangeFormCriteria myCriteria)
         {
-            decimal costBeforeCalculate = Data.Convert.ToDecimal(row["RealCost"]);
+            decimal costBeforeCalculate = CYDETOR.Data.Convert.ToDecimal(row["RealCost"]);
             decimal markupRatio = GetMarkupRatio(row["ItemCode"].ToString(), row["ItemType"].ToString(), row["ItemGroup"].ToString(), myCriteria);
             decimal valueAfterCalculate = GetValueAfterCalculateMethods(costBeforeCalculate, markupRatio, myCriteria);
 
@@ -417,9 +417,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
             decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-            if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+            if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
             {
-                valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
             }
 
             if (valueAfterCalculate1 < 0)
@@ -429,7 +429,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
             decimal price = GetPrice(row, myCriteria);
 
-            UpdateStandardPrice(row["ItemCode"].ToString(), row["UOM"].ToString(), row["Description"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), price, Data.Convert.ToDecimal(row["RealCost"]), markupRatio, GetRoundingString(myCriteria), valueAfterCalculate1, valueAfterCalculate2);
+            UpdateStandardPrice(row["ItemCode"].ToString(), row["UOM"].ToString(), row["Description"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), price, CYDETOR.Data.Convert.ToDecimal(row["RealCost"]), markupRatio, GetRoundingString(myCriteria), valueAfterCalculate1, valueAfterCalculate2);
         }
 
         /// <summary>
@@ -439,7 +439,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
         /// <param name="myCriteria">ItemTable , ItemGroupTable and ItemTypeTable</param>
         private void GetUpToDateCost(System.Data.DataRow row, GlobalPriceChangeFormCriteria myCriteria)
         {
-            decimal costBeforeCalculate = Data.Convert.ToDecimal(row["UTDCost"]);
+            decimal costBeforeCalculate = CYDETOR.Data.Convert.ToDecimal(row["UTDCost"]);
             decimal markupRatio = GetMarkupRatio(row["ItemCode"].ToString(), row["ItemType"].ToString(), row["ItemGroup"].ToString(), myCriteria);
             decimal valueAfterCalculate = GetValueAfterCalculateMethods(costBeforeCalculate, markupRatio, myCriteria);
 
@@ -447,9 +447,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
             decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-            if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+            if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
             {
-                valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
             }
 
             if (valueAfterCalculate1 < 0)
@@ -459,7 +459,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
             decimal price = GetPrice(row, myCriteria);
 
-            UpdateStandardPrice(row["ItemCode"].ToString(), row["UOM"].ToString(), row["Description"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), price, Data.Convert.ToDecimal(row["UTDCost"]), markupRatio, GetRoundingString(myCriteria), valueAfterCalculate1, valueAfterCalculate2);
+            UpdateStandardPrice(row["ItemCode"].ToString(), row["UOM"].ToString(), row["Description"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), price, CYDETOR.Data.Convert.ToDecimal(row["UTDCost"]), markupRatio, GetRoundingString(myCriteria), valueAfterCalculate1, valueAfterCalculate2);
         }
 
         /// <summary>
@@ -479,9 +479,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
             decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-            if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+            if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
             {
-                valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
             }
 
             if (valueAfterCalculate1 < 0)
@@ -537,9 +537,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                         decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                        if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                        if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                         {
-                            valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                            valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                         }
 
                         UpdatePriceBook(row["ItemCode"].ToString(), row["UOM"].ToString(), r["PriceCategory"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), true, 0, valueAfterCalculate1, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, pricebookmarkupRatio, GetRoundingString(myCriteria));
@@ -550,7 +550,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                 // An existing row that uses a fixed price of zero is treated like a new entry. Its
                 // fixed price is recalculated from the item base, and Price1 to Price4 are left
                 // empty.
-                if (priceBook[0]["UseFixedPrice"].ToString() == "T" && Data.Convert.ToDecimal(priceBook[0]["FixedPrice"]) == 0)
+                if (priceBook[0]["UseFixedPrice"].ToString() == "T" && CYDETOR.Data.Convert.ToDecimal(priceBook[0]["FixedPrice"]) == 0)
                 {
                     decimal valueAfterCalculate = GetValueAfterCalculateMethods(costBeforeCalculate, pricebookmarkupRatio, myCriteria);
 
@@ -558,9 +558,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     UpdatePriceBook(row["ItemCode"].ToString(), row["UOM"].ToString(), r["PriceCategory"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), true, 0, valueAfterCalculate1, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, pricebookmarkupRatio, GetRoundingString(myCriteria));
@@ -571,72 +571,72 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                 // with the same markup, so their relative gaps are kept.
                 if (myCriteria.CalculateOnPrice)
                 {
-                    decimal fixedPrice = Data.Convert.ToDecimal(priceBook[0]["FixedPrice"]);
+                    decimal fixedPrice = CYDETOR.Data.Convert.ToDecimal(priceBook[0]["FixedPrice"]);
                     decimal valueAfterCalculate = GetValueAfterCalculateMethods(fixedPrice, pricebookmarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate1 = valueAfterCalculate;
 
                     decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     // Price1 to Price4 each get their own markup and rounding pass, in the same
                     // order as the fixed price.
-                    decimal price1 = Data.Convert.ToDecimal(priceBook[0]["Price1"]);
+                    decimal price1 = CYDETOR.Data.Convert.ToDecimal(priceBook[0]["Price1"]);
                     decimal valueAfterCalculate3 = GetValueAfterCalculateMethods(price1, pricebookmarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate4 = valueAfterCalculate3;
 
                     decimal valueAfterCalculate5 = valueAfterCalculate4;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate4 = GetRounding(valueAfterCalculate3, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate4 = GetRounding(valueAfterCalculate3, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
-                    decimal price2 = Data.Convert.ToDecimal(priceBook[0]["Price2"]);
+                    decimal price2 = CYDETOR.Data.Convert.ToDecimal(priceBook[0]["Price2"]);
                     decimal valueAfterCalculate6 = GetValueAfterCalculateMethods(price2, pricebookmarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate7 = valueAfterCalculate6;
 
                     decimal valueAfterCalculate8 = valueAfterCalculate7;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate7 = GetRounding(valueAfterCalculate6, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate7 = GetRounding(valueAfterCalculate6, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
-                    decimal price3 = Data.Convert.ToDecimal(priceBook[0]["Price3"]);
+                    decimal price3 = CYDETOR.Data.Convert.ToDecimal(priceBook[0]["Price3"]);
                     decimal valueAfterCalculate9 = GetValueAfterCalculateMethods(price3, pricebookmarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate10 = valueAfterCalculate9;
 
                     decimal valueAfterCalculate11 = valueAfterCalculate10;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate10 = GetRounding(valueAfterCalculate9, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate10 = GetRounding(valueAfterCalculate9, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
-                    decimal price4 = Data.Convert.ToDecimal(priceBook[0]["Price4"]);
+                    decimal price4 = CYDETOR.Data.Convert.ToDecimal(priceBook[0]["Price4"]);
                     decimal valueAfterCalculate12 = GetValueAfterCalculateMethods(price4, pricebookmarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate13 = valueAfterCalculate12;
 
                     decimal valueAfterCalculate14 = valueAfterCalculate13;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate13 = GetRounding(valueAfterCalculate12, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate13 = GetRounding(valueAfterCalculate12, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
 
                     // The old values are passed as stored objects, so an empty stored value stays
                     // empty in the preview.
-                    UpdatePriceBook(priceBook[0]["ItemCode"].ToString(), priceBook[0]["UOM"].ToString(), r["PriceCategory"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), Data.Convert.TextToBoolean(priceBook[0]["UseFixedPrice"]), priceBook[0]["FixedPrice"], valueAfterCalculate1, priceBook[0]["Price1"], valueAfterCalculate4, priceBook[0]["Price2"], valueAfterCalculate7, priceBook[0]["Price3"], valueAfterCalculate10, priceBook[0]["Price4"], valueAfterCalculate13, pricebookmarkupRatio, GetRoundingString(myCriteria));
+                    UpdatePriceBook(priceBook[0]["ItemCode"].ToString(), priceBook[0]["UOM"].ToString(), r["PriceCategory"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), CYDETOR.Data.Convert.TextToBoolean(priceBook[0]["UseFixedPrice"]), priceBook[0]["FixedPrice"], valueAfterCalculate1, priceBook[0]["Price1"], valueAfterCalculate4, priceBook[0]["Price2"], valueAfterCalculate7, priceBook[0]["Price3"], valueAfterCalculate10, priceBook[0]["Price4"], valueAfterCalculate13, pricebookmarkupRatio, GetRoundingString(myCriteria));
                 }
                 else
                 {
@@ -648,9 +648,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     decimal valueAfterCalculate3 = GetValueAfterCalculateMethods(costBeforeCalculate, pricebookmarkupRatio, myCriteria);
@@ -659,9 +659,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate5 = valueAfterCalculate4;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate4 = GetRounding(valueAfterCalculate3, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate4 = GetRounding(valueAfterCalculate3, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
 
@@ -671,9 +671,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate8 = valueAfterCalculate7;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate7 = GetRounding(valueAfterCalculate6, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate7 = GetRounding(valueAfterCalculate6, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     decimal valueAfterCalculate9 = GetValueAfterCalculateMethods(costBeforeCalculate, pricebookmarkupRatio, myCriteria);
@@ -682,9 +682,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate11 = valueAfterCalculate10;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate10 = GetRounding(valueAfterCalculate9, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate10 = GetRounding(valueAfterCalculate9, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     decimal valueAfterCalculate12 = GetValueAfterCalculateMethods(costBeforeCalculate, pricebookmarkupRatio, myCriteria);
@@ -693,14 +693,14 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate14 = valueAfterCalculate13;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate13 = GetRounding(valueAfterCalculate12, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate13 = GetRounding(valueAfterCalculate12, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     // Where a stored value is empty, the new value is 0 rather than the calculated
                     // one.
-                    UpdatePriceBook(priceBook[0]["ItemCode"].ToString(), priceBook[0]["UOM"].ToString(), r["PriceCategory"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), Data.Convert.TextToBoolean(priceBook[0]["UseFixedPrice"]), priceBook[0]["FixedPrice"], priceBook[0]["FixedPrice"] == DBNull.Value ? 0 : valueAfterCalculate1, priceBook[0]["Price1"], priceBook[0]["Price1"] == DBNull.Value ? 0 : valueAfterCalculate4, priceBook[0]["Price2"], priceBook[0]["Price2"] == DBNull.Value ? 0 : valueAfterCalculate7, priceBook[0]["Price3"], priceBook[0]["Price3"] == DBNull.Value ? 0 : valueAfterCalculate10, priceBook[0]["Price4"], priceBook[0]["Price4"] == DBNull.Value ? 0 : valueAfterCalculate13, pricebookmarkupRatio, GetRoundingString(myCriteria));
+                    UpdatePriceBook(priceBook[0]["ItemCode"].ToString(), priceBook[0]["UOM"].ToString(), r["PriceCategory"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), CYDETOR.Data.Convert.TextToBoolean(priceBook[0]["UseFixedPrice"]), priceBook[0]["FixedPrice"], priceBook[0]["FixedPrice"] == DBNull.Value ? 0 : valueAfterCalculate1, priceBook[0]["Price1"], priceBook[0]["Price1"] == DBNull.Value ? 0 : valueAfterCalculate4, priceBook[0]["Price2"], priceBook[0]["Price2"] == DBNull.Value ? 0 : valueAfterCalculate7, priceBook[0]["Price3"], priceBook[0]["Price3"] == DBNull.Value ? 0 : valueAfterCalculate10, priceBook[0]["Price4"], priceBook[0]["Price4"] == DBNull.Value ? 0 : valueAfterCalculate13, pricebookmarkupRatio, GetRoundingString(myCriteria));
                 }
             }
         }
@@ -738,9 +738,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                         decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                        if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                        if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                         {
-                            valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                            valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                         }
 
                         UpdateCustomerPrice(row["ItemCode"].ToString(), row["UOM"].ToString(), r["AccNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), true, 0, valueAfterCalculate1, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, customerpricemarkupRatio, GetRoundingString(myCriteria));
@@ -750,7 +750,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                 // The same rule as for price books: a fixed-price row with a zero fixed price is
                 // rebuilt from the item base.
-                if (customerPrice[0]["UseFixedPrice"].ToString() == "T" && Data.Convert.ToDecimal(customerPrice[0]["FixedPrice"]) == 0)
+                if (customerPrice[0]["UseFixedPrice"].ToString() == "T" && CYDETOR.Data.Convert.ToDecimal(customerPrice[0]["FixedPrice"]) == 0)
                 {
                     decimal valueAfterCalculate = GetValueAfterCalculateMethods(costBeforeCalculate, customerpricemarkupRatio, myCriteria);
 
@@ -758,9 +758,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     UpdateCustomerPrice(row["ItemCode"].ToString(), row["UOM"].ToString(), r["AccNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), true, 0, valueAfterCalculate1, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, customerpricemarkupRatio, GetRoundingString(myCriteria));
@@ -771,68 +771,68 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                 // value, or derive all values from the item base.
                 if (myCriteria.CalculateOnPrice)
                 {
-                    decimal fixedPrice = Data.Convert.ToDecimal(customerPrice[0]["FixedPrice"]);
+                    decimal fixedPrice = CYDETOR.Data.Convert.ToDecimal(customerPrice[0]["FixedPrice"]);
                     decimal valueAfterCalculate = GetValueAfterCalculateMethods(fixedPrice, customerpricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate1 = valueAfterCalculate;
 
                     decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
-                    decimal price1 = Data.Convert.ToDecimal(customerPrice[0]["Price1"]);
+                    decimal price1 = CYDETOR.Data.Convert.ToDecimal(customerPrice[0]["Price1"]);
                     decimal valueAfterCalculate3 = GetValueAfterCalculateMethods(price1, customerpricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate4 = valueAfterCalculate3;
 
                     decimal valueAfterCalculate5 = valueAfterCalculate4;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate4 = GetRounding(valueAfterCalculate3, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate4 = GetRounding(valueAfterCalculate3, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
-                    decimal price2 = Data.Convert.ToDecimal(customerPrice[0]["Price2"]);
+                    decimal price2 = CYDETOR.Data.Convert.ToDecimal(customerPrice[0]["Price2"]);
                     decimal valueAfterCalculate6 = GetValueAfterCalculateMethods(price2, customerpricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate7 = valueAfterCalculate6;
 
                     decimal valueAfterCalculate8 = valueAfterCalculate7;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate7 = GetRounding(valueAfterCalculate6, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate7 = GetRounding(valueAfterCalculate6, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
-                    decimal price3 = Data.Convert.ToDecimal(customerPrice[0]["Price3"]);
+                    decimal price3 = CYDETOR.Data.Convert.ToDecimal(customerPrice[0]["Price3"]);
                     decimal valueAfterCalculate9 = GetValueAfterCalculateMethods(price3, customerpricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate10 = valueAfterCalculate9;
 
                     decimal valueAfterCalculate11 = valueAfterCalculate10;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate10 = GetRounding(valueAfterCalculate9, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate10 = GetRounding(valueAfterCalculate9, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
-                    decimal price4 = Data.Convert.ToDecimal(customerPrice[0]["Price4"]);
+                    decimal price4 = CYDETOR.Data.Convert.ToDecimal(customerPrice[0]["Price4"]);
                     decimal valueAfterCalculate12 = GetValueAfterCalculateMethods(price4, customerpricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate13 = valueAfterCalculate12;
 
                     decimal valueAfterCalculate14 = valueAfterCalculate13;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate13 = GetRounding(valueAfterCalculate12, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate13 = GetRounding(valueAfterCalculate12, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
 
-                    UpdateCustomerPrice(customerPrice[0]["ItemCode"].ToString(), customerPrice[0]["UOM"].ToString(), r["AccNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), Data.Convert.TextToBoolean(customerPrice[0]["UseFixedPrice"]), customerPrice[0]["FixedPrice"], valueAfterCalculate1, customerPrice[0]["Price1"], valueAfterCalculate4, customerPrice[0]["Price2"], valueAfterCalculate7, customerPrice[0]["Price3"], valueAfterCalculate10, customerPrice[0]["Price4"], valueAfterCalculate13, customerpricemarkupRatio, GetRoundingString(myCriteria));
+                    UpdateCustomerPrice(customerPrice[0]["ItemCode"].ToString(), customerPrice[0]["UOM"].ToString(), r["AccNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), CYDETOR.Data.Convert.TextToBoolean(customerPrice[0]["UseFixedPrice"]), customerPrice[0]["FixedPrice"], valueAfterCalculate1, customerPrice[0]["Price1"], valueAfterCalculate4, customerPrice[0]["Price2"], valueAfterCalculate7, customerPrice[0]["Price3"], valueAfterCalculate10, customerPrice[0]["Price4"], valueAfterCalculate13, customerpricemarkupRatio, GetRoundingString(myCriteria));
                 }
                 else
                 {
@@ -842,9 +842,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     decimal valueAfterCalculate3 = GetValueAfterCalculateMethods(costBeforeCalculate, customerpricemarkupRatio, myCriteria);
@@ -853,9 +853,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate5 = valueAfterCalculate4;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate4 = GetRounding(valueAfterCalculate3, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate4 = GetRounding(valueAfterCalculate3, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
 
@@ -865,9 +865,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate8 = valueAfterCalculate7;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate7 = GetRounding(valueAfterCalculate6, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate7 = GetRounding(valueAfterCalculate6, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     decimal valueAfterCalculate9 = GetValueAfterCalculateMethods(costBeforeCalculate, customerpricemarkupRatio, myCriteria);
@@ -876,9 +876,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate11 = valueAfterCalculate10;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate10 = GetRounding(valueAfterCalculate9, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate10 = GetRounding(valueAfterCalculate9, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     decimal valueAfterCalculate12 = GetValueAfterCalculateMethods(costBeforeCalculate, customerpricemarkupRatio, myCriteria);
@@ -887,13 +887,13 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate14 = valueAfterCalculate13;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate13 = GetRounding(valueAfterCalculate12, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate13 = GetRounding(valueAfterCalculate12, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     // Empty stored values give a new value of 0, as for price books.
-                    UpdateCustomerPrice(customerPrice[0]["ItemCode"].ToString(), customerPrice[0]["UOM"].ToString(), r["AccNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), Data.Convert.TextToBoolean(customerPrice[0]["UseFixedPrice"]), customerPrice[0]["FixedPrice"], customerPrice[0]["FixedPrice"] == DBNull.Value ? 0 : valueAfterCalculate1, customerPrice[0]["Price1"], customerPrice[0]["Price1"] == DBNull.Value ? 0 : valueAfterCalculate4, customerPrice[0]["Price2"], customerPrice[0]["Price2"] == DBNull.Value ? 0 : valueAfterCalculate7, customerPrice[0]["Price3"], customerPrice[0]["Price3"] == DBNull.Value ? 0 : valueAfterCalculate10, customerPrice[0]["Price4"], customerPrice[0]["Price4"] == DBNull.Value ? 0 : valueAfterCalculate13, customerpricemarkupRatio, GetRoundingString(myCriteria));
+                    UpdateCustomerPrice(customerPrice[0]["ItemCode"].ToString(), customerPrice[0]["UOM"].ToString(), r["AccNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), CYDETOR.Data.Convert.TextToBoolean(customerPrice[0]["UseFixedPrice"]), customerPrice[0]["FixedPrice"], customerPrice[0]["FixedPrice"] == DBNull.Value ? 0 : valueAfterCalculate1, customerPrice[0]["Price1"], customerPrice[0]["Price1"] == DBNull.Value ? 0 : valueAfterCalculate4, customerPrice[0]["Price2"], customerPrice[0]["Price2"] == DBNull.Value ? 0 : valueAfterCalculate7, customerPrice[0]["Price3"], customerPrice[0]["Price3"] == DBNull.Value ? 0 : valueAfterCalculate10, customerPrice[0]["Price4"], customerPrice[0]["Price4"] == DBNull.Value ? 0 : valueAfterCalculate13, customerpricemarkupRatio, GetRoundingString(myCriteria));
                 }
             }
         }
@@ -931,9 +931,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                         decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                        if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                        if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                         {
-                            valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                            valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                         }
 
                         UpdateSupplierPrice(row["ItemCode"].ToString(), row["UOM"].ToString(), r["AccNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), true, 0, valueAfterCalculate1, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, supplierpricemarkupRatio, GetRoundingString(myCriteria));
@@ -943,7 +943,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                 // A supplier row with a fixed price of zero is rebuilt from the item base, as for
                 // customers.
-                if (supplierPrice[0]["UseFixedPrice"].ToString() == "T" && Data.Convert.ToDecimal(supplierPrice[0]["FixedPrice"]) == 0)
+                if (supplierPrice[0]["UseFixedPrice"].ToString() == "T" && CYDETOR.Data.Convert.ToDecimal(supplierPrice[0]["FixedPrice"]) == 0)
                 {
                     decimal valueAfterCalculate = GetValueAfterCalculateMethods(costBeforeCalculate, supplierpricemarkupRatio, myCriteria);
 
@@ -951,9 +951,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     UpdateSupplierPrice(row["ItemCode"].ToString(), row["UOM"].ToString(), r["AccNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), true, 0, valueAfterCalculate1, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, supplierpricemarkupRatio, GetRoundingString(myCriteria));
@@ -962,68 +962,68 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                 if (myCriteria.CalculateOnPrice)
                 {
-                    decimal fixedPrice = Data.Convert.ToDecimal(supplierPrice[0]["FixedPrice"]);
+                    decimal fixedPrice = CYDETOR.Data.Convert.ToDecimal(supplierPrice[0]["FixedPrice"]);
                     decimal valueAfterCalculate = GetValueAfterCalculateMethods(fixedPrice, supplierpricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate1 = valueAfterCalculate;
 
                     decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
-                    decimal price1 = Data.Convert.ToDecimal(supplierPrice[0]["Price1"]);
+                    decimal price1 = CYDETOR.Data.Convert.ToDecimal(supplierPrice[0]["Price1"]);
                     decimal valueAfterCalculate3 = GetValueAfterCalculateMethods(price1, supplierpricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate4 = valueAfterCalculate3;
 
                     decimal valueAfterCalculate5 = valueAfterCalculate4;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate4 = GetRounding(valueAfterCalculate3, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate4 = GetRounding(valueAfterCalculate3, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
-                    decimal price2 = Data.Convert.ToDecimal(supplierPrice[0]["Price2"]);
+                    decimal price2 = CYDETOR.Data.Convert.ToDecimal(supplierPrice[0]["Price2"]);
                     decimal valueAfterCalculate6 = GetValueAfterCalculateMethods(price2, supplierpricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate7 = valueAfterCalculate6;
 
                     decimal valueAfterCalculate8 = valueAfterCalculate7;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate7 = GetRounding(valueAfterCalculate6, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate7 = GetRounding(valueAfterCalculate6, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
-                    decimal price3 = Data.Convert.ToDecimal(supplierPrice[0]["Price3"]);
+                    decimal price3 = CYDETOR.Data.Convert.ToDecimal(supplierPrice[0]["Price3"]);
                     decimal valueAfterCalculate9 = GetValueAfterCalculateMethods(price3, supplierpricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate10 = valueAfterCalculate9;
 
                     decimal valueAfterCalculate11 = valueAfterCalculate10;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate10 = GetRounding(valueAfterCalculate9, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate10 = GetRounding(valueAfterCalculate9, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
-                    decimal price4 = Data.Convert.ToDecimal(supplierPrice[0]["Price4"]);
+                    decimal price4 = CYDETOR.Data.Convert.ToDecimal(supplierPrice[0]["Price4"]);
                     decimal valueAfterCalculate12 = GetValueAfterCalculateMethods(price4, supplierpricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate13 = valueAfterCalculate12;
 
                     decimal valueAfterCalculate14 = valueAfterCalculate13;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate13 = GetRounding(valueAfterCalculate12, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate13 = GetRounding(valueAfterCalculate12, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
 
-                    UpdateSupplierPrice(supplierPrice[0]["ItemCode"].ToString(), supplierPrice[0]["UOM"].ToString(), r["AccNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), Data.Convert.TextToBoolean(supplierPrice[0]["UseFixedPrice"]), supplierPrice[0]["FixedPrice"], valueAfterCalculate1, supplierPrice[0]["Price1"], valueAfterCalculate4, supplierPrice[0]["Price2"], valueAfterCalculate7, supplierPrice[0]["Price3"], valueAfterCalculate10, supplierPrice[0]["Price4"], valueAfterCalculate13, supplierpricemarkupRatio, GetRoundingString(myCriteria));
+                    UpdateSupplierPrice(supplierPrice[0]["ItemCode"].ToString(), supplierPrice[0]["UOM"].ToString(), r["AccNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), CYDETOR.Data.Convert.TextToBoolean(supplierPrice[0]["UseFixedPrice"]), supplierPrice[0]["FixedPrice"], valueAfterCalculate1, supplierPrice[0]["Price1"], valueAfterCalculate4, supplierPrice[0]["Price2"], valueAfterCalculate7, supplierPrice[0]["Price3"], valueAfterCalculate10, supplierPrice[0]["Price4"], valueAfterCalculate13, supplierpricemarkupRatio, GetRoundingString(myCriteria));
                 }
                 else
                 {
@@ -1033,9 +1033,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     decimal valueAfterCalculate3 = GetValueAfterCalculateMethods(costBeforeCalculate, supplierpricemarkupRatio, myCriteria);
@@ -1044,9 +1044,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate5 = valueAfterCalculate4;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate4 = GetRounding(valueAfterCalculate3, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate4 = GetRounding(valueAfterCalculate3, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
 
@@ -1056,9 +1056,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate8 = valueAfterCalculate7;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate7 = GetRounding(valueAfterCalculate6, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate7 = GetRounding(valueAfterCalculate6, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     decimal valueAfterCalculate9 = GetValueAfterCalculateMethods(costBeforeCalculate, supplierpricemarkupRatio, myCriteria);
@@ -1067,9 +1067,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate11 = valueAfterCalculate10;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate10 = GetRounding(valueAfterCalculate9, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate10 = GetRounding(valueAfterCalculate9, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     decimal valueAfterCalculate12 = GetValueAfterCalculateMethods(costBeforeCalculate, supplierpricemarkupRatio, myCriteria);
@@ -1078,13 +1078,13 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate14 = valueAfterCalculate13;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate13 = GetRounding(valueAfterCalculate12, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate13 = GetRounding(valueAfterCalculate12, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     // Empty stored values give a new value of 0, as for price books.
-                    UpdateSupplierPrice(supplierPrice[0]["ItemCode"].ToString(), supplierPrice[0]["UOM"].ToString(), r["AccNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), Data.Convert.TextToBoolean(supplierPrice[0]["UseFixedPrice"]), supplierPrice[0]["FixedPrice"], supplierPrice[0]["FixedPrice"] == DBNull.Value ? 0 : valueAfterCalculate1, supplierPrice[0]["Price1"], supplierPrice[0]["Price1"] == DBNull.Value ? 0 : valueAfterCalculate4, supplierPrice[0]["Price2"], supplierPrice[0]["Price2"] == DBNull.Value ? 0 : valueAfterCalculate7, supplierPrice[0]["Price3"], supplierPrice[0]["Price3"] == DBNull.Value ? 0 : valueAfterCalculate10, supplierPrice[0]["Price4"], supplierPrice[0]["Price4"] == DBNull.Value ? 0 : valueAfterCalculate13, supplierpricemarkupRatio, GetRoundingString(myCriteria));
+                    UpdateSupplierPrice(supplierPrice[0]["ItemCode"].ToString(), supplierPrice[0]["UOM"].ToString(), r["AccNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), CYDETOR.Data.Convert.TextToBoolean(supplierPrice[0]["UseFixedPrice"]), supplierPrice[0]["FixedPrice"], supplierPrice[0]["FixedPrice"] == DBNull.Value ? 0 : valueAfterCalculate1, supplierPrice[0]["Price1"], supplierPrice[0]["Price1"] == DBNull.Value ? 0 : valueAfterCalculate4, supplierPrice[0]["Price2"], supplierPrice[0]["Price2"] == DBNull.Value ? 0 : valueAfterCalculate7, supplierPrice[0]["Price3"], supplierPrice[0]["Price3"] == DBNull.Value ? 0 : valueAfterCalculate10, supplierPrice[0]["Price4"], supplierPrice[0]["Price4"] == DBNull.Value ? 0 : valueAfterCalculate13, supplierpricemarkupRatio, GetRoundingString(myCriteria));
                 }
             }
         }
@@ -1123,9 +1123,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                         decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                        if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                        if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                         {
-                            valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                            valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                         }
 
                         // Currency prices have a single Price value. A new entry shows an old
@@ -1139,16 +1139,16 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                 // item base is used.
                 if (myCriteria.CalculateOnPrice)
                 {
-                    decimal price = Data.Convert.ToDecimal(currencyPrice[0]["Price"]);
+                    decimal price = CYDETOR.Data.Convert.ToDecimal(currencyPrice[0]["Price"]);
                     decimal valueAfterCalculate = GetValueAfterCalculateMethods(price, currencypricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate1 = valueAfterCalculate;
 
                     decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     UpdateCurrencyPrice(currencyPrice[0]["ItemCode"].ToString(), currencyPrice[0]["UOM"].ToString(), r["CurrencyCode"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), currencyPrice[0]["Price"], valueAfterCalculate1, currencypricemarkupRatio, GetRoundingString(myCriteria));
@@ -1161,9 +1161,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     // An empty stored price gives a new price of 0.
@@ -1207,9 +1207,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                         decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                        if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                        if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                         {
-                            valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                            valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                         }
 
                         UpdateLocationPrice(row["ItemCode"].ToString(), row["UOM"].ToString(), r["Location"].ToString(),  row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), 0, valueAfterCalculate1, locationpricemarkupRatio, GetRoundingString(myCriteria));
@@ -1221,16 +1221,16 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                 // item base is used.
                 if (myCriteria.CalculateOnPrice)
                 {
-                    decimal price = Data.Convert.ToDecimal(locationPrice[0]["Price"]);
+                    decimal price = CYDETOR.Data.Convert.ToDecimal(locationPrice[0]["Price"]);
                     decimal valueAfterCalculate = GetValueAfterCalculateMethods(price, locationpricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate1 = valueAfterCalculate;
 
                     decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     UpdateLocationPrice(locationPrice[0]["ItemCode"].ToString(), locationPrice[0]["UOM"].ToString(), r["Location"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), locationPrice[0]["Price"], valueAfterCalculate1, locationpricemarkupRatio, GetRoundingString(myCriteria));
@@ -1243,9 +1243,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     // An empty stored price gives a new price of 0.
@@ -1288,9 +1288,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                         decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                        if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                        if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                         {
-                            valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                            valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                         }
 
                         UpdateMemberPrice(row["ItemCode"].ToString(), row["UOM"].ToString(), r["MemberNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), true, 0, valueAfterCalculate1, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, memberpricemarkupRatio, GetRoundingString(myCriteria));
@@ -1300,7 +1300,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                 // A member row with a fixed price of zero is rebuilt from the item base, as for
                 // price books.
-                if (memberPrice[0]["UseFixedPrice"].ToString() == "T" && Data.Convert.ToDecimal(memberPrice[0]["FixedPrice"]) == 0)
+                if (memberPrice[0]["UseFixedPrice"].ToString() == "T" && CYDETOR.Data.Convert.ToDecimal(memberPrice[0]["FixedPrice"]) == 0)
                 {
                     decimal valueAfterCalculate = GetValueAfterCalculateMethods(costBeforeCalculate, memberpricemarkupRatio, myCriteria);
 
@@ -1308,9 +1308,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     UpdateMemberPrice(row["ItemCode"].ToString(), row["UOM"].ToString(), r["MemberNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), true, 0, valueAfterCalculate1, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, memberpricemarkupRatio, GetRoundingString(myCriteria));
@@ -1319,68 +1319,68 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                 if (myCriteria.CalculateOnPrice)
                 {
-                    decimal fixedPrice = Data.Convert.ToDecimal(memberPrice[0]["FixedPrice"]);
+                    decimal fixedPrice = CYDETOR.Data.Convert.ToDecimal(memberPrice[0]["FixedPrice"]);
                     decimal valueAfterCalculate = GetValueAfterCalculateMethods(fixedPrice, memberpricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate1 = valueAfterCalculate;
 
                     decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
-                    decimal price1 = Data.Convert.ToDecimal(memberPrice[0]["Price1"]);
+                    decimal price1 = CYDETOR.Data.Convert.ToDecimal(memberPrice[0]["Price1"]);
                     decimal valueAfterCalculate3 = GetValueAfterCalculateMethods(price1, memberpricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate4 = valueAfterCalculate3;
 
                     decimal valueAfterCalculate5 = valueAfterCalculate4;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate4 = GetRounding(valueAfterCalculate3, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate4 = GetRounding(valueAfterCalculate3, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
-                    decimal price2 = Data.Convert.ToDecimal(memberPrice[0]["Price2"]);
+                    decimal price2 = CYDETOR.Data.Convert.ToDecimal(memberPrice[0]["Price2"]);
                     decimal valueAfterCalculate6 = GetValueAfterCalculateMethods(price2, memberpricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate7 = valueAfterCalculate6;
 
                     decimal valueAfterCalculate8 = valueAfterCalculate7;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate7 = GetRounding(valueAfterCalculate6, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate7 = GetRounding(valueAfterCalculate6, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
-                    decimal price3 = Data.Convert.ToDecimal(memberPrice[0]["Price3"]);
+                    decimal price3 = CYDETOR.Data.Convert.ToDecimal(memberPrice[0]["Price3"]);
                     decimal valueAfterCalculate9 = GetValueAfterCalculateMethods(price3, memberpricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate10 = valueAfterCalculate9;
 
                     decimal valueAfterCalculate11 = valueAfterCalculate10;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate10 = GetRounding(valueAfterCalculate9, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate10 = GetRounding(valueAfterCalculate9, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
-                    decimal price4 = Data.Convert.ToDecimal(memberPrice[0]["Price4"]);
+                    decimal price4 = CYDETOR.Data.Convert.ToDecimal(memberPrice[0]["Price4"]);
                     decimal valueAfterCalculate12 = GetValueAfterCalculateMethods(price4, memberpricemarkupRatio, myCriteria);
 
                     decimal valueAfterCalculate13 = valueAfterCalculate12;
 
                     decimal valueAfterCalculate14 = valueAfterCalculate13;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate13 = GetRounding(valueAfterCalculate12, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate13 = GetRounding(valueAfterCalculate12, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
 
-                    UpdateMemberPrice(memberPrice[0]["ItemCode"].ToString(), memberPrice[0]["UOM"].ToString(), r["MemberNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), Data.Convert.TextToBoolean(memberPrice[0]["UseFixedPrice"]), memberPrice[0]["FixedPrice"], valueAfterCalculate1, memberPrice[0]["Price1"], valueAfterCalculate4, memberPrice[0]["Price2"], valueAfterCalculate7, memberPrice[0]["Price3"], valueAfterCalculate10, memberPrice[0]["Price4"], valueAfterCalculate13, memberpricemarkupRatio, GetRoundingString(myCriteria));
+                    UpdateMemberPrice(memberPrice[0]["ItemCode"].ToString(), memberPrice[0]["UOM"].ToString(), r["MemberNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), CYDETOR.Data.Convert.TextToBoolean(memberPrice[0]["UseFixedPrice"]), memberPrice[0]["FixedPrice"], valueAfterCalculate1, memberPrice[0]["Price1"], valueAfterCalculate4, memberPrice[0]["Price2"], valueAfterCalculate7, memberPrice[0]["Price3"], valueAfterCalculate10, memberPrice[0]["Price4"], valueAfterCalculate13, memberpricemarkupRatio, GetRoundingString(myCriteria));
                 }
                 else
                 {
@@ -1390,9 +1390,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate2 = valueAfterCalculate1;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate1 = GetRounding(valueAfterCalculate, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     decimal valueAfterCalculate3 = GetValueAfterCalculateMethods(costBeforeCalculate, memberpricemarkupRatio, myCriteria);
@@ -1401,9 +1401,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate5 = valueAfterCalculate4;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate4 = GetRounding(valueAfterCalculate3, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate4 = GetRounding(valueAfterCalculate3, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
 
@@ -1413,9 +1413,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate8 = valueAfterCalculate7;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate7 = GetRounding(valueAfterCalculate6, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate7 = GetRounding(valueAfterCalculate6, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     decimal valueAfterCalculate9 = GetValueAfterCalculateMethods(costBeforeCalculate, memberpricemarkupRatio, myCriteria);
@@ -1424,9 +1424,9 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate11 = valueAfterCalculate10;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate10 = GetRounding(valueAfterCalculate9, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate10 = GetRounding(valueAfterCalculate9, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     decimal valueAfterCalculate12 = GetValueAfterCalculateMethods(costBeforeCalculate, memberpricemarkupRatio, myCriteria);
@@ -1435,13 +1435,13 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                     decimal valueAfterCalculate14 = valueAfterCalculate13;
 
-                    if (Data.Convert.ToDecimal(myCriteria.Cents) > 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents) > 0)
                     {
-                        valueAfterCalculate13 = GetRounding(valueAfterCalculate12, Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
+                        valueAfterCalculate13 = GetRounding(valueAfterCalculate12, CYDETOR.Data.Convert.ToDecimal(myCriteria.Cents), myCriteria);
                     }
 
                     // Empty stored values give a new value of 0, as for price books.
-                    UpdateMemberPrice(memberPrice[0]["ItemCode"].ToString(), memberPrice[0]["UOM"].ToString(), r["MemberNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), Data.Convert.TextToBoolean(memberPrice[0]["UseFixedPrice"]), memberPrice[0]["FixedPrice"], memberPrice[0]["FixedPrice"] == DBNull.Value ? 0 : valueAfterCalculate1, memberPrice[0]["Price1"], memberPrice[0]["Price1"] == DBNull.Value ? 0 : valueAfterCalculate4, memberPrice[0]["Price2"], memberPrice[0]["Price2"] == DBNull.Value ? 0 : valueAfterCalculate7, memberPrice[0]["Price3"], memberPrice[0]["Price3"] == DBNull.Value ? 0 : valueAfterCalculate10, memberPrice[0]["Price4"], memberPrice[0]["Price4"] == DBNull.Value ? 0 : valueAfterCalculate13, memberpricemarkupRatio, GetRoundingString(myCriteria));
+                    UpdateMemberPrice(memberPrice[0]["ItemCode"].ToString(), memberPrice[0]["UOM"].ToString(), r["MemberNo"].ToString(), row["TaxType"].ToString(), row["PurchaseTaxType"].ToString(), CYDETOR.Data.Convert.TextToBoolean(memberPrice[0]["UseFixedPrice"]), memberPrice[0]["FixedPrice"], memberPrice[0]["FixedPrice"] == DBNull.Value ? 0 : valueAfterCalculate1, memberPrice[0]["Price1"], memberPrice[0]["Price1"] == DBNull.Value ? 0 : valueAfterCalculate4, memberPrice[0]["Price2"], memberPrice[0]["Price2"] == DBNull.Value ? 0 : valueAfterCalculate7, memberPrice[0]["Price3"], memberPrice[0]["Price3"] == DBNull.Value ? 0 : valueAfterCalculate10, memberPrice[0]["Price4"], memberPrice[0]["Price4"] == DBNull.Value ? 0 : valueAfterCalculate13, memberpricemarkupRatio, GetRoundingString(myCriteria));
                 }
             }
         }
@@ -1475,7 +1475,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                     }
                     if (r["ItemCode"].ToString() == itemCode)
                     {
-                        return Data.Convert.ToDecimal(r["MarkupRatio"]);
+                        return CYDETOR.Data.Convert.ToDecimal(r["MarkupRatio"]);
                     }
                 }
                 // Returning here stops the group and type modes from being tried when item code
@@ -1493,7 +1493,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                     }
                     if (r["ItemGroup"].ToString() == itemGroup)
                     {
-                        return Data.Convert.ToDecimal(r["MarkupRatio"]);
+                        return CYDETOR.Data.Convert.ToDecimal(r["MarkupRatio"]);
                     }
                 }
                 return 0;
@@ -1509,7 +1509,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                     }
                     if (r["ItemType"].ToString() == itemType)
                     {
-                        return Data.Convert.ToDecimal(r["MarkupRatio"]);
+                        return CYDETOR.Data.Convert.ToDecimal(r["MarkupRatio"]);
                     }
                 }
                 return 0;
@@ -1541,7 +1541,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                     }
                     if (r["PriceCategory"].ToString() == priceCategory)
                     {
-                        return Data.Convert.ToDecimal(r["MarkupRatio"]);
+                        return CYDETOR.Data.Convert.ToDecimal(r["MarkupRatio"]);
                     }
                 }
                 return 0;
@@ -1573,7 +1573,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                     }
                     if (r["AccNo"].ToString() == accNo)
                     {
-                        return Data.Convert.ToDecimal(r["MarkupRatio"]);
+                        return CYDETOR.Data.Convert.ToDecimal(r["MarkupRatio"]);
                     }
                 }
                 return 0;
@@ -1606,7 +1606,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                     }
                     if (r["AccNo"].ToString() == accNo)
                     {
-                        return Data.Convert.ToDecimal(r["MarkupRatio"]);
+                        return CYDETOR.Data.Convert.ToDecimal(r["MarkupRatio"]);
                     }
                 }
                 return 0;
@@ -1638,7 +1638,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                     }
                     if (r["CurrencyCode"].ToString() == currency)
                     {
-                        return Data.Convert.ToDecimal(r["MarkupRatio"]);
+                        return CYDETOR.Data.Convert.ToDecimal(r["MarkupRatio"]);
                     }
                 }
                 return 0;
@@ -1670,7 +1670,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                     }
                     if (r["Location"].ToString() == location)
                     {
-                        return Data.Convert.ToDecimal(r["MarkupRatio"]);
+                        return CYDETOR.Data.Convert.ToDecimal(r["MarkupRatio"]);
                     }
                 }
                 return 0;
@@ -1702,7 +1702,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                     }
                     if (r["MemberNo"].ToString() == member)
                     {
-                        return Data.Convert.ToDecimal(r["MarkupRatio"]);
+                        return CYDETOR.Data.Convert.ToDecimal(r["MarkupRatio"]);
                     }
                 }
                 return 0;
@@ -1732,19 +1732,19 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
             // loop.
             if (criteria.CalculateOnStandardCost)
             {
-                return Data.Convert.ToDecimal(row[0]["Cost"]);
+                return CYDETOR.Data.Convert.ToDecimal(row[0]["Cost"]);
             }
             if (criteria.CalculateOnRealCost)
             {
-                return Data.Convert.ToDecimal(row[0]["RealCost"]);
+                return CYDETOR.Data.Convert.ToDecimal(row[0]["RealCost"]);
             }
             if (criteria.CalculateOnUpToDateCost)
             {
-                return Data.Convert.ToDecimal(row[0]["UTDCost"]);
+                return CYDETOR.Data.Convert.ToDecimal(row[0]["UTDCost"]);
             }
             if (criteria.CalculateOnPrice)
             {
-                return Data.Convert.ToDecimal(row[0]["Price"]);
+                return CYDETOR.Data.Convert.ToDecimal(row[0]["Price"]);
             }
             return 0;
         }
@@ -2012,7 +2012,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                 {
                     currencypricerows[0]["Price"] = row["NewPrice"];
                     // The stored counter is read and raised by one for every price written.
-                    int lastUpdate = Data.Convert.ToInt32(currencypricerows[0]["LastUpdate"]);
+                    int lastUpdate = CYDETOR.Data.Convert.ToInt32(currencypricerows[0]["LastUpdate"]);
                     currencypricerows[0]["LastUpdate"] = lastUpdate + 1;
                 }
             }
@@ -2053,7 +2053,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                     locationpricerows[0]["Price"] = row["NewPrice"];
                     // Each change to an existing location price adds 1 to LastUpdate. New rows
                     // start at 0.
-                    int lastUpdate = Data.Convert.ToInt32(locationpricerows[0]["LastUpdate"]);
+                    int lastUpdate = CYDETOR.Data.Convert.ToInt32(locationpricerows[0]["LastUpdate"]);
                     locationpricerows[0]["LastUpdate"] = lastUpdate + 1;
                 }
             }
@@ -2088,7 +2088,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                         newrow["MemberNo"] = row["MemberNo"].ToString();
                         // New member rows are stored as fixed-price entries.
                         newrow["UseFixedPrice"] = "T";
-                        newrow["FixedPrice"] = Data.Convert.ToDecimal(row["NewFixedPrice"]);
+                        newrow["FixedPrice"] = CYDETOR.Data.Convert.ToDecimal(row["NewFixedPrice"]);
                         newrow["Price1"] = row["NewPrice1"];
                         newrow["Price2"] = row["NewPrice2"];
                         newrow["Price3"] = row["NewPrice3"];
@@ -2106,7 +2106,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
                     memberpricerows[0]["Price3"] = row["NewPrice3"];
                     memberpricerows[0]["Price4"] = row["NewPrice4"];
                     // Each change to an existing member price adds 1 to LastUpdate.
-                    int lastUpdate = Data.Convert.ToInt32(memberpricerows[0]["LastUpdate"]);
+                    int lastUpdate = CYDETOR.Data.Convert.ToInt32(memberpricerows[0]["LastUpdate"]);
                     memberpricerows[0]["LastUpdate"] = lastUpdate + 1;
                 }
             }

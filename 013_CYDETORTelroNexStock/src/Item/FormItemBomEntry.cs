@@ -85,7 +85,7 @@ namespace CYDETOR.TelroNex.Stock.Item {
 
         public FormItemBomEntry(ItemBomEntity itemBomEntity, DBSetting dbSetting) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myScriptObject = ScriptManager.CreateObject(dbSetting, "ItemBOMEditForm");
 

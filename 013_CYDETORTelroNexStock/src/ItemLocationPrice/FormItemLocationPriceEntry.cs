@@ -38,7 +38,7 @@ namespace CYDETOR.TelroNex.Stock.ItemLocationPrice
 		public FormItemLocationPriceEntry(CYDETOR.TelroNex.Stock.ItemLocationPrice.ItemLocationPriceEntity aEntity)
 		{
 			this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.myItemLocationPriceEntity = aEntity;
             this.myDBSetting = aEntity.ItemLocationPriceCmd.dbSetting;
             this.Icon = CYDETOR.TelroNex.Application.Icon;

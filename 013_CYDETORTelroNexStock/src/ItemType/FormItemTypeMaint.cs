@@ -89,7 +89,7 @@ namespace CYDETOR.TelroNex.Stock.ItemType
         public FormItemTypeMaint(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
             myScriptObject = ScriptManager.CreateObject(dbSetting, "ItemTypeCommand");
 

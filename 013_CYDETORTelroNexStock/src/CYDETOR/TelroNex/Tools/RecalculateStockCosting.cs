@@ -629,7 +629,7 @@ namespace CYDETOR.TelroNex.Tools
 
 				if (postAuditLog)
 				{
-					log.AppendLine(Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.AutomaticReorderTransactionSequence), autoReorder));
+					log.AppendLine(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.AutomaticReorderTransactionSequence), autoReorder));
 					if (endDate != DateTime.MinValue)
 						log.AppendLine(Localizer.GetString(RecalculateStockCostingStringId.EndDate, endDate.ToLongDateString()));
 					AuditTrail.Log(dbSetting, "", 0, AuditTrail.EventType.SV, Localizer.GetString(RecalculateStockCostingStringId.RecalculateStockCosting) + ": " + itemCode, log.ToString());
@@ -852,28 +852,28 @@ namespace CYDETOR.TelroNex.Tools
 			log.AppendLine(prefix + criteria.ItemGroupFilter.BuildReadableText());
 			log.AppendLine(prefix + criteria.ItemTypeFilter.BuildReadableText());
 			log.AppendLine(prefix + costingMethod + 
-				Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.FixedCost), criteria.FixedCost));
+				CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.FixedCost), criteria.FixedCost));
 			prefix += "".PadLeft(costingMethod.Length, ' ');
 			log.AppendLine(prefix + 
-				Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.WeightedAverage), criteria.WeightedAverage));
+				CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.WeightedAverage), criteria.WeightedAverage));
 			log.AppendLine(prefix +
-				Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.FIFO), criteria.FIFO));
+				CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.FIFO), criteria.FIFO));
 			log.AppendLine(prefix +
-				Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.LIFO), criteria.LIFO));
+				CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.LIFO), criteria.LIFO));
 			log.AppendLine(prefix +
-				Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.MostRecently), criteria.MostRecently));
+				CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.MostRecently), criteria.MostRecently));
 			if (changeToNewCostingMethod)
 				log.AppendLine(changeToNewMethod + Localizer.GetString((Enum)newCostingMethod));
 			
 			prefix = "".PadLeft(updateDocumentCostOptions.Length, ' ');
 			log.AppendLine(updateDocumentCostOptions +
-				Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.UpdateDocumentCost), updateDocumentCost));
+				CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.UpdateDocumentCost), updateDocumentCost));
 			log.AppendLine(prefix +
-				Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.UpdateStockDocumentCost), updateStockDocumentCost));
+				CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.UpdateStockDocumentCost), updateStockDocumentCost));
 
 			prefix = "".PadLeft(recalculateOptions.Length, ' ');
 			log.AppendLine(recalculateOptions +
-				Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.AutomaticReorderTransactionSequence), criteria.AutoReorder));
+				CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.AutomaticReorderTransactionSequence), criteria.AutoReorder));
 			if (criteria.EndDate != DateTime.MinValue)
 				log.AppendLine(prefix + Localizer.GetString(RecalculateStockCostingStringId.EndDate, criteria.EndDate.ToLongDateString()));
 
