@@ -34,7 +34,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
         {
             UOMConversionHelper obj = null;
 
-            if (dbSetting.ServerType == DBServerType.SQL2K)
+            if (dbSetting.ServerType == DBServerType.SQL)
             {
                 obj = new UOMConversionHelperSQL();
             }

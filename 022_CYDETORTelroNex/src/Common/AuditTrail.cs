@@ -31,7 +31,7 @@ namespace CYDETOR.TelroNex.Common
             ExecuteSQL = 8,
             Others = 9,
 			ChangeCode = 10,
-			Add = New, Update = Edit
+			Add = New, Update = Edit, Remove = Delete
         }
 
         CYDETOR.Data.DBSetting myDBSetting;

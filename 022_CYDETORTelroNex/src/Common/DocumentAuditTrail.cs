@@ -144,7 +144,10 @@ namespace CYDETOR.TelroNex.Common
 			Currency,
 			CurrencyRate,
 			Percentage,
-			Int32
+			Int32,
+			// Other names callers use (aliases, same values): the item price book's audit map and the
+			// stock documents' audit trails.
+			Unknown = String, Text = String, Varchar = String, Integer = Int32, Percent = Percentage, DateTime = Date
 		}
 		
 		CYDETOR.Data.DBSetting myDBSetting;

@@ -32,7 +32,9 @@ namespace CYDETOR.TelroNex.SearchFilter
 		// Other names callers use (aliases, same values): FormAdvancedSearch's search-account
 		// selectors and FormItemAdvSearch's item group and item type lookups.
 		CashBookEntryAccount = CashBookEntrySearchAccount, JournalEntryAccount = JournalEntrySearchAccount,
-		ItemGroupLookupEdit = ItemGroup, ItemTypeLookupEdit = ItemType
+		ItemGroupLookupEdit = ItemGroup, ItemTypeLookupEdit = ItemType,
+		// The global price change criteria's search boxes.
+		ItemSKUBaseSearchBox = Item, ItemGroupSearchBox = ItemGroup, ItemTypeSearchBox = ItemType, TaxTypeSearchBox = TaxType
 	}
 	#endregion
 

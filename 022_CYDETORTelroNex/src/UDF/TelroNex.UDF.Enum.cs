@@ -117,7 +117,11 @@ namespace CYDETOR.TelroNex.UDF {
 		System = 8,
 		// Names the item keyword search uses for the text-like types (aliases, same values): a
 		// text field shown as a text box or list combo, a memo field and an image (file) link.
-		CmbTextBox = Text, MemoField = Memo, HyperLink = ImageLink
+		CmbTextBox = Text, MemoField = Memo, HyperLink = ImageLink,
+		// Names the stock documents' UDF column mappings use for the same types.
+		Char = Text, String = Text, LongString = Text, CompactString = Text, Bool = Boolean, Bit = Boolean,
+		Int = Integer, Float = Decimal, DateTime = Date, Rtf = RichText, RTF = RichText,
+		MultipleLineString = Memo, StringMultiline = Memo
 	}
 	#endregion
 }

@@ -42,9 +42,9 @@ namespace CYDETOR.TelroNex.Tools
 
 		public RecalculateStockCostingCriteria()
 		{
-			myItemFilter = new Filter("", "ItemCode", Localizer.GetString(RecalculateStockCostingStringId.ItemCode), FilterControlType.Text);
-			myItemGroupFilter = new Filter("", "ItemGroup", Localizer.GetString(RecalculateStockCostingStringId.ItemGroup), FilterControlType.ComboBox);
-			myItemTypeFilter = new Filter("", "ItemType", Localizer.GetString(RecalculateStockCostingStringId.ItemType), FilterControlType.TextViewEdit);
+			myItemFilter = new Filter("", "ItemCode", Localizer.GetString(RecalculateStockCostingStringId.ItemCode), FilterControlType.Item);
+			myItemGroupFilter = new Filter("", "ItemGroup", Localizer.GetString(RecalculateStockCostingStringId.ItemGroup), FilterControlType.ItemGroup);
+			myItemTypeFilter = new Filter("", "ItemType", Localizer.GetString(RecalculateStockCostingStringId.ItemType), FilterControlType.ItemType);
 
 			myFixedCost = true;
 			myWeightedAverage = true;
@@ -172,9 +172,9 @@ namespace CYDETOR.TelroNex.Tools
 			recalculate.myDBSetting = dbSetting;
 
 			DBRegistry reg = DBRegistry.Create(dbSetting);
-			recalculate.myIgnoreLocationInCostingCalculation = reg.GetBoolean(new CostingOption.IgnoreLocationInCostingCalculation());
-			recalculate.myIgnoreBatchNumberInCostingCalculation = reg.GetBoolean(new CostingOption.IgnoreBatchNumberInCostingCalculation());
-			recalculate.myDefaultLocationInCostingCalculation = reg.GetString(new CostingOption.DefaultLocationInCostingCalculation());
+			recalculate.myIgnoreLocationInCostingCalculation = reg.GetBoolean(new RegistryID.CostingOption.IgnoreLocationInCostingCalculation());
+			recalculate.myIgnoreBatchNumberInCostingCalculation = reg.GetBoolean(new RegistryID.CostingOption.IgnoreBatchNumberInCostingCalculation());
+			recalculate.myDefaultLocationInCostingCalculation = reg.GetString(new RegistryID.CostingOption.DefaultLocationInCostingCalculation());
 
 			return recalculate;
 		}
@@ -540,7 +540,7 @@ namespace CYDETOR.TelroNex.Tools
 
 							row["Cost"] = cost;
 							outCost.TotalCost = qty * cost;					
-							row["CostType"] = (int)CostType.Fixed;
+							row["CostType"] = (int)CostType.UseFixedCost;
 						}
 						else if (uTDCostHelper.CostingMethod == CostingMethod.MostRecently)
 						{
@@ -553,9 +553,9 @@ namespace CYDETOR.TelroNex.Tools
 						else
 						{
 							if (Convert.ToInt64(row["ReferTo"]) > 0)
-								row["CostType"] = CostType.InputCost;
+								row["CostType"] = CostType.UseReferCost;
 							else
-								row["CostType"] = CostType.Actual;
+								row["CostType"] = CostType.NewInputCost;
 
 							// A zero quantity leaves Cost unchanged, which avoids a division by
 							// zero.
@@ -632,7 +632,7 @@ namespace CYDETOR.TelroNex.Tools
 					log.AppendLine(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.AutomaticReorderTransactionSequence), autoReorder));
 					if (endDate != DateTime.MinValue)
 						log.AppendLine(Localizer.GetString(RecalculateStockCostingStringId.EndDate, endDate.ToLongDateString()));
-					AuditTrail.Log(dbSetting, "", 0, AuditTrail.EventType.SV, Localizer.GetString(RecalculateStockCostingStringId.RecalculateStockCosting) + ": " + itemCode, log.ToString());
+					AuditTrail.Log(dbSetting, "", 0, AuditTrail.EventType.Others, Localizer.GetString(RecalculateStockCostingStringId.RecalculateStockCosting) + ": " + itemCode, log.ToString());
 				}
 
 				dbSetting.Commit();
@@ -888,7 +888,7 @@ namespace CYDETOR.TelroNex.Tools
 				log.AppendLine(Localizer.GetString(RecalculateStockCostingStringId.FailItems, failItems));
 			}
 
-			CYDETOR.TelroNex.Common.AuditTrail.Log(dbSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.SV, Localizer.GetString(RecalculateStockCostingStringId.RecalculateStockCosting), log.ToString());
+			CYDETOR.TelroNex.Common.AuditTrail.Log(dbSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Others, Localizer.GetString(RecalculateStockCostingStringId.RecalculateStockCosting), log.ToString());
 		}
 	}
 
