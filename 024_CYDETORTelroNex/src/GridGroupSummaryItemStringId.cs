@@ -170,6 +170,8 @@ namespace CYDETOR.TelroNex
 		[DefaultString("Old Cost = {0}")]
 		OldCost,
 		[DefaultString("New Cost = {0}")]
-		NewCost
+		NewCost,
+		// The stock document lists' group row count (alias, same value).
+		RecordCount = Count
     }
 }

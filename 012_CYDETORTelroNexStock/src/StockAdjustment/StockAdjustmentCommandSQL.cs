@@ -12,6 +12,7 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.SerialNumber2;
 using CYDETOR.TelroNex.UDF;
 using Convert = CYDETOR.Data.Convert;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.Stock.StockAdjustment
 {

@@ -19,6 +19,7 @@ using CYDETOR.TelroNex.SerialNumber2;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.LicenseControl;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.Stock.StockReceive
 {

@@ -24,6 +24,7 @@ using CYDETOR.TelroNex.Stock.StockBalance;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.Stock.StockLevel;
 using Convert = CYDETOR.Data.Convert;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.Stock.StockTransfer
 {

@@ -20,6 +20,7 @@ using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.GL;
 using Convert = CYDETOR.Data.Convert;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.Stock.StockWriteOff
 {

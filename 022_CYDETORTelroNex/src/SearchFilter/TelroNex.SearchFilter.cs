@@ -255,7 +255,17 @@ namespace CYDETOR.TelroNex.SearchFilter
 		[DefaultString("Show Cancelled")]
 		Cancelled, 
 		[DefaultString("Show Uncancelled")]
-		UnCancelled
+		UnCancelled,
+		// Other names the stock reports and their criteria use (aliases, same values).
+		ShowAll = All, ShowAllDocument = All, ShowBoth = All, BothCancelledAndUncancelled = All, IncludeCancelled = All,
+		CancelledDocumentNone = All,
+		ShowCancelled = Cancelled, ShowCancelledDocumentOnly = Cancelled, OnlyShowCancelledDocument = Cancelled,
+		CancelledOnly = Cancelled, OnlyCancelled = Cancelled, OnlyCancelledDoc = Cancelled, CancelledDocumentOnly = Cancelled,
+		CancelledDocumentCancelled = Cancelled, Only = Cancelled, Yes = Cancelled, YesOnly = Cancelled,
+		Uncancelled = UnCancelled, ShowUncancelled = UnCancelled, OnlyUnCancelled = UnCancelled, UncancelledDocument = UnCancelled,
+		CancelledDocumentUncancelled = UnCancelled, NotCancelled = UnCancelled, NotCancelledOnly = UnCancelled, NonCancelled = UnCancelled,
+		NoCancelledDoc = UnCancelled, Exclude = UnCancelled, ExcludeCancelled = UnCancelled, FilterOutCancelled = UnCancelled,
+		No = UnCancelled, NoOnly = UnCancelled
 	}
 	#endregion
 

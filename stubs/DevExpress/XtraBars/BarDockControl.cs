@@ -12,5 +12,8 @@ namespace DevExpress.XtraBars
         }
 
         public BarManager Manager { get; set; }
+
+        /// <summary>The strip's look (back colour, gradient, image); painting is plain.</summary>
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }
