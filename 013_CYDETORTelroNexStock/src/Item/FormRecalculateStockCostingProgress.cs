@@ -34,7 +34,7 @@ namespace CYDETOR.TelroNex.Stock.Item
             myProgressBar.Maximum = max < 1 ? 1 : max;
             myProgressBar.Value = current < 0 ? 0 : (current > myProgressBar.Maximum ? myProgressBar.Maximum : current);
             myLabel.Text = current + " / " + max;
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
         }
     }
 }

@@ -175,7 +175,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 
             // A new document reuses the loaded schema but drops any rows and seeds one blank
             // header. LastUpdate 0 starts the concurrency counter.
-            if (itemBomEntryAction == ItemBomEntryAction.NewDocument)
+            if (itemBomEntryAction == ItemBomEntryAction.New)
             {
                 myDataSet.Tables["SubItemBomTable"].Clear();
                 myDataSet.Tables["ItemBomTable"].Clear();
@@ -191,7 +191,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 
             ItemBomEntity itemBomEntity = new ItemBomEntity(myDataSet, myDBSetting);
             itemBomEntity.ItemBomEntryAction = itemBomEntryAction;
-            if (itemBomEntryAction == ItemBomEntryAction.NewDocument)
+            if (itemBomEntryAction == ItemBomEntryAction.New)
             {
                 ItemBomEventArgs e = new ItemBomEventArgs(itemBomEntity);
                 // OnNewDocument runs only after the entity exists, so scripts can fill defaults on
@@ -220,7 +220,7 @@ namespace CYDETOR.TelroNex.Stock.Item
                     // An empty message signals a silent abort requested by the script.
                     throw new StandardApplicationException("");
                 }
-                if (itemBomEntity.ItemBomEntryAction == ItemBomEntryAction.NewDocument)
+                if (itemBomEntity.ItemBomEntryAction == ItemBomEntryAction.New)
                 {
                     SqlCommand cmd = newDbSetting.CreateCommand(ValidateItemBomExistSql);
                     cmd.Parameters.AddWithValue("@ItemCode", itemBomEntity.ItemCode);
