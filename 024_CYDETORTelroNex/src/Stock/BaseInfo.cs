@@ -49,6 +49,9 @@ namespace CYDETOR.TelroNex.Stock
         [DefaultString("Show Multi-UOM")]ShowMultiUOM,
         [DefaultString("Show Default Report UOM")] ShowDefaultReportUOM,
         [DefaultString("Show Smallest UOM")] ShowSmallestUOM,
+        // Other names the stock reports use (aliases, same values).
+        AllStockUOM = ShowMultiUOM, ReportUOM = ShowDefaultReportUOM, ShowDefaultUOM = ShowDefaultReportUOM,
+        BasicUOM = ShowSmallestUOM, OnlySmallest = ShowSmallestUOM,
     }
 
 	#endregion Localized String

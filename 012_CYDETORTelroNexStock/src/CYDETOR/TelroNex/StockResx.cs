@@ -226,7 +226,13 @@ namespace CYDETOR.TelroNex
             /// Unlike the three filters before it, this one adds rows rather than hiding them.
             /// </summary>
             [DefaultStringAttribute("Include Non Transaction Item(s)")]
-            IncludeNonTransactionItem
+            IncludeNonTransactionItem,
+
+            // Other names the stock balance, status and worksheet reports use (aliases, same values).
+            DoNotShowZeroBalanceQty = DoNotShowZeroTotalQty, DoNotShowZeroBalanceQuantity = DoNotShowZeroTotalQty,
+            DoNotShowZeroBalanceQtyAndCost = DoNotShowZeroTotalQtyCost, DoNotShowZeroBalanceQuantityAndZeroBalanceCost = DoNotShowZeroTotalQtyCost,
+            ShowAll = ShowAllRecords, ShowAllZeroBalanceQtyAndCostRecords = ShowAllRecords,
+            IncludeNoTransactionsItem = IncludeNonTransactionItem, ShowAllWithNoTransactionItem = IncludeNonTransactionItem
         }
     }
 }
