@@ -33,6 +33,18 @@ namespace CYDETOR.TelroNex.SearchFilter
 		// selectors and FormItemAdvSearch's item group and item type lookups.
 		CashBookEntryAccount = CashBookEntrySearchAccount, JournalEntryAccount = JournalEntrySearchAccount,
 		ItemGroupLookupEdit = ItemGroup, ItemTypeLookupEdit = ItemType,
+		/// <summary>
+		/// A plain text box (part 026's serial number and item package criteria).
+		/// </summary>
+		Text = ctAccountCombo + 1,
+		// The single-value lookups of part 026's price history and item package criteria (aliases,
+		// same values: the lookups are the same).
+		SingleDebtorCode = Debtor, SingleSalesAgent = SalesAgent, SingleArea = Area, SingleDebtorType = DebtorType,
+		SingleCreditorCode = Creditor, SingleCreditorType = CreditorType, SinglePurchaseAgent = PurchaseAgent,
+		SingleItemCode = Item, SingleItemType = ItemType, SingleLocation = Location, SearchPanelItemCode = Item,
+		// The pocket PC sync profile's account, agent, area, item, item group and location filters.
+		PocketSendDebtor = Text + 1, PocketSendCreditor, PocketSendSalesAgent, PocketSendPurchaseAgent, PocketSendArea,
+		PocketSendItemStock, PocketSendItemGroupStock, PocketSendLocation,
 		// The global price change criteria's search boxes.
 		ItemSKUBaseSearchBox = Item, ItemGroupSearchBox = ItemGroup, ItemTypeSearchBox = ItemType, TaxTypeSearchBox = TaxType
 	}
@@ -74,7 +86,8 @@ namespace CYDETOR.TelroNex.SearchFilter
 		Selected = ByIndividual, Selection = ByIndividual, ByItems = ByIndividual, CheckedListBox = ByIndividual,
 		ByEnumeration = ByIndividual, Custom = ByIndividual, Detail = ByIndividual, MemberMultiRange = ByIndividual,
 		MultiRange = ByIndividual, String = ByIndividual, Text = ByIndividual, Char = ByIndividual,
-		MultipleControlField = ByIndividual, InMultipleValueControlField = ByIndividual
+		MultipleControlField = ByIndividual, InMultipleValueControlField = ByIndividual,
+		TypeRange = ByRange, TypeIndividual = ByIndividual
 	}
 	#endregion
 
@@ -256,11 +269,13 @@ namespace CYDETOR.TelroNex.SearchFilter
 		Cancelled, 
 		[DefaultString("Show Uncancelled")]
 		UnCancelled,
+		// Names part 026's price history reads (aliases, same values).
+		CancelledOnly = Cancelled, NonCancelledOnly = UnCancelled,
 		// Other names the stock reports and their criteria use (aliases, same values).
 		ShowAll = All, ShowAllDocument = All, ShowBoth = All, BothCancelledAndUncancelled = All, IncludeCancelled = All,
 		CancelledDocumentNone = All,
 		ShowCancelled = Cancelled, ShowCancelledDocumentOnly = Cancelled, OnlyShowCancelledDocument = Cancelled,
-		CancelledOnly = Cancelled, OnlyCancelled = Cancelled, OnlyCancelledDoc = Cancelled, CancelledDocumentOnly = Cancelled,
+		OnlyCancelled = Cancelled, OnlyCancelledDoc = Cancelled, CancelledDocumentOnly = Cancelled,
 		CancelledDocumentCancelled = Cancelled, Only = Cancelled, Yes = Cancelled, YesOnly = Cancelled,
 		Uncancelled = UnCancelled, ShowUncancelled = UnCancelled, OnlyUnCancelled = UnCancelled, UncancelledDocument = UnCancelled,
 		CancelledDocumentUncancelled = UnCancelled, NotCancelled = UnCancelled, NotCancelledOnly = UnCancelled, NonCancelled = UnCancelled,

@@ -118,10 +118,17 @@ namespace CYDETOR.TelroNex.UDF {
 		// Names the item keyword search uses for the text-like types (aliases, same values): a
 		// text field shown as a text box or list combo, a memo field and an image (file) link.
 		CmbTextBox = Text, MemoField = Memo, HyperLink = ImageLink,
+		// Names part 026's document import/export and UDF transfer read (aliases, same values):
+		// list, selection, row source and dimension fields are text fields; a link is the image
+		// link; the ...Value names are the value kinds of the import tables; Custom is the
+		// system-defined kind.
+		MultiSelection = Text, List = Text, MultiList = Text, RowSource = Text, Dimension = Text, Link = ImageLink,
+		Bool = Boolean, BooleanCheckBox = Boolean, Int = Integer, Numeric = Decimal, DateTime = Date, MemoText = Memo,
+		BooleanValue = Boolean, DateValue = Date, MemoValue = Memo, MultiParagraphValue = RichText, CharValue = Text,
+		TimeValue = Text, PictureValue = ImageLink, DblValue = Decimal, IntegerValue = Integer, Custom = System,
 		// Names the stock documents' UDF column mappings use for the same types.
-		Char = Text, String = Text, LongString = Text, CompactString = Text, Bool = Boolean, Bit = Boolean,
-		Int = Integer, Float = Decimal, DateTime = Date, Rtf = RichText, RTF = RichText,
-		MultipleLineString = Memo, StringMultiline = Memo
+		Char = Text, String = Text, LongString = Text, CompactString = Text, Bit = Boolean,
+		Float = Decimal, Rtf = RichText, RTF = RichText, MultipleLineString = Memo, StringMultiline = Memo
 	}
 	#endregion
 }

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress BarStaticItem: a bar item that shows text and does nothing when clicked.
+// Stand-in for DevExpress BarStaticItem: a bar item that only shows its caption.
 namespace DevExpress.XtraBars
 {
     public class BarStaticItem : BarItem

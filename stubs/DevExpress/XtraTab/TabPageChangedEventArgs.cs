@@ -1,4 +1,4 @@
-// Stand-in for DevExpress TabPageChangedEventArgs: the previously and the newly selected tab pages.
+// Stand-in for DevExpress TabPageChangedEventArgs: the page left and the page selected when a tab control's page changes.
 using System;
 
 namespace DevExpress.XtraTab

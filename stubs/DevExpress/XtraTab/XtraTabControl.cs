@@ -8,6 +8,7 @@ namespace DevExpress.XtraTab
     public class XtraTabControl : TabControl, ISupportInitialize
     {
         public event TabPageChangedEventHandler SelectedPageChanged;
+
         private XtraTabPage myPrevPage;
 
         public XtraTabPage SelectedTabPage
@@ -27,11 +28,15 @@ namespace DevExpress.XtraTab
             base.OnSelectedIndexChanged(e);
             XtraTabPage prev = myPrevPage;
             myPrevPage = SelectedTabPage;
-            if (SelectedPageChanged != null) SelectedPageChanged(this, new TabPageChangedEventArgs(prev, SelectedTabPage));
+            if (SelectedPageChanged != null) SelectedPageChanged(this, new TabPageChangedEventArgs(prev, myPrevPage));
         }
 
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>Holds the layout while pages are shown or hidden together.</summary>
+        public void BeginUpdate() { SuspendLayout(); }
+        public void EndUpdate() { ResumeLayout(true); }
 
         public PageAppearance AppearancePage { get; } = new PageAppearance();
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }

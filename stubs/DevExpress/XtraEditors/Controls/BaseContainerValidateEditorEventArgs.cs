@@ -1,5 +1,4 @@
-// Stand-in for DevExpress BaseContainerValidateEditorEventArgs: the value being posted from a view's editor;
-// a handler may change Value, or set Valid = false (with ErrorText) to keep it out of the row.
+// Stand-in for DevExpress BaseContainerValidateEditorEventArgs: the value an in-place editor is about to post; Valid = false keeps it from the row.
 using System;
 
 namespace DevExpress.XtraEditors.Controls
@@ -10,6 +9,7 @@ namespace DevExpress.XtraEditors.Controls
         {
             Value = value;
             Valid = true;
+            ErrorText = string.Empty;
         }
 
         public object Value { get; set; }

@@ -317,6 +317,15 @@ namespace DevExpress.XtraGrid.Views.Base
             return h < 0 ? GridControl.InvalidRowHandle : h;
         }
 
+        /// <summary>Handle of the first row from startRowHandle on whose column equals value, or GridControl.InvalidRowHandle.</summary>
+        public int LocateByValue(int startRowHandle, GridColumn column, object value)
+        {
+            for (int h = System.Math.Max(startRowHandle, 0); h < DataRowCount; h++)
+                if (object.Equals(GetRowCellValue(h, column), value))
+                    return h;
+            return GridControl.InvalidRowHandle;
+        }
+
         public object GetRowCellValue(int rowHandle, GridColumn column)
         {
             if (column == null) return null;
@@ -547,14 +556,14 @@ namespace DevExpress.XtraGrid.Views.Base
             HideEditor();
         }
 
+        /// <summary>Raises ValidatingEditor on the value being edited; a handler may change it or refuse it.</summary>
         public override bool ValidateEditor()
         {
             if (!myIsEditing || ValidatingEditor == null) return true;
-            DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs e = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(myEditingValue);
+            var e = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(myEditingValue);
             ValidatingEditor(this, e);
-            if (!e.Valid) return false;
-            myEditingValue = e.Value;
-            return true;
+            if (e.Valid) myEditingValue = e.Value;
+            return e.Valid;
         }
 
         #endregion

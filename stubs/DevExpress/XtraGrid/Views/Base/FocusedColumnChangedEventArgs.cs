@@ -1,4 +1,4 @@
-// Stand-in for DevExpress FocusedColumnChangedEventArgs: previous and new focused columns.
+// Stand-in for DevExpress FocusedColumnChangedEventArgs: the column left and the column focused in a view.
 using System;
 using DevExpress.XtraGrid.Columns;
 
