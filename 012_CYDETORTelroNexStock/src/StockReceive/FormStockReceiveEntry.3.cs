@@ -30,6 +30,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraEditors.Repository;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.Scripting;
+using GridViewUtils = CYDETOR.TelroNex.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Stock.StockReceive
 {

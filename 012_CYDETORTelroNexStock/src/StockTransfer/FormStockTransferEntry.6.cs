@@ -22,6 +22,7 @@ using CYDETOR.TelroNex.WinForms;
 using CYDETOR.TelroNex.Common;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.Localization;
+using GridViewUtils = CYDETOR.TelroNex.XtraUtils.GridViewUtils;
 using CYDETOR.TelroNex.SerialNumber2;
 
 namespace CYDETOR.TelroNex.Stock.StockTransfer

@@ -31,6 +31,7 @@ using CYDETOR.Misc;
 using CYDETOR.TelroNex.Stock.StockUpdateCost;
 using CYDETOR.TelroNex.Help;
 using CYDETOR.TelroNex.CommonAccounting;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 #endregion
 

@@ -25,6 +25,7 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.CommonAccounting;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Stock.StockWriteOff
 {

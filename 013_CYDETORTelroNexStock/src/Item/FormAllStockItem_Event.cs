@@ -24,6 +24,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.TelroNex.Stock;
 using System.IO;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Stock.Item
 {

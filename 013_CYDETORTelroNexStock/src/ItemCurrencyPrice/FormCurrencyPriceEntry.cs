@@ -10,6 +10,7 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Stock.Item;
 using System.Runtime.CompilerServices;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Stock.ItemCurrencyPrice
 {

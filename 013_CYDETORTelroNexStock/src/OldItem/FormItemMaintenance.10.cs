@@ -23,6 +23,7 @@ using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.XtraUtils;
 using System.Reflection;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Stock.OldItem
 {

@@ -22,6 +22,7 @@ using CYDETOR.XtraUtils;
 using CYDETOR.Utils;
 using CYDETOR.Data;
 using System.Linq;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 using Convert = CYDETOR.Data.Convert;
 using Localizer = CYDETOR.Localization.Localizer;
 

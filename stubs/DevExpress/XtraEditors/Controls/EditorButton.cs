@@ -29,6 +29,20 @@ namespace DevExpress.XtraEditors.Controls
             Image = image;
         }
 
+        /// <summary>The designer's full form: also the image location, shortcut, appearance, tool tips and tag (painting and tips are plain).</summary>
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+            DevExpress.XtraEditors.ImageLocation imageLocation, System.Drawing.Image image, DevExpress.Utils.KeyShortcut shortcut,
+            DevExpress.Utils.AppearanceObject appearance, string toolTip, object tag, DevExpress.Utils.SuperToolTip superTip, bool enableImageTransparency)
+            : this(kind, caption)
+        {
+            Width = width;
+            Enabled = enabled;
+            Visible = visible;
+            IsLeft = isLeft;
+            Image = image;
+            Tag = tag;
+        }
+
         public ButtonPredefines Kind { get; set; }
         public string Caption { get; set; }
         public bool Visible { get; set; }
