@@ -11,22 +11,11 @@ using DevExpress.XtraEditors;
 using CYDETOR.Data;
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.Utils.UI;
-using CYDETOR.TelroNex.ExtensionFilter;
 using CYDETOR.Controls;
-using CYDETOR.TelroNex.XtraUtils.ImageRes;
-using CYDETOR.Retail.LocalizedMessage;
 using CYDETOR.Utils;
 using CYDETOR.Misc;
-using CYDETOR.Utils.Yield;
-using CYDETOR.TelroNex.SearchFilter.Filter;
-using CYDETOR.Migration;
 using CYDETOR.TelroNex.Document;
-using DevExpress.XtraGrid.Views.Layout;
-using CYDETOR.TelroNex.Application.Serialize;
-using DevExpress.XtraGrid.Columns.Implementation;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.WinForms;
 
 

@@ -11,10 +11,8 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.XtraFormUtils;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.SerialNumber2;
-using CYDETOR.TelroNex.ScriptObject;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
 using CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;
@@ -1203,8 +1201,8 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
         protected CYDETOR.TelroNex.Settings.DecimalSetting myDecimalSetting;
 
         protected CYDETOR.TelroNex.Authentication.UserAuthentication myUserAuthentication;
-        private Data.DBRegistry myDBReg;
-        public Data.DBRegistry DBReg
+        private CYDETOR.Data.DBRegistry myDBReg;
+        public CYDETOR.Data.DBRegistry DBReg
         {
             get { return myDBReg; }
         }

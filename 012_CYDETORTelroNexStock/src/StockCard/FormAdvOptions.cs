@@ -8,8 +8,6 @@ using DevExpress.XtraEditors.Controls;
 using System.Reflection;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.XtraReports;
-using CYDETOR.Utils.UI;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting;
 using CYDETOR.TelroNex.SearchFilter;
@@ -49,7 +47,7 @@ namespace CYDETOR.TelroNex.Stock.StockCard
         public FormAdvOptions(CYDETOR.Data.DBSetting dbSetting, StockCardFormHelper myFormHelper)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             this.myDBSetting = dbSetting;

@@ -17,7 +17,6 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.Localization;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.SerialNumber2;
 using CYDETOR.Localization;
@@ -600,7 +599,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
             // touched.
             this.myUserAuthentication.CheckHasLogined();
 
-            LicenseControl.TransactionControl.CheckTransactionCount(this.myCommand.DBSetting);
+            CYDETOR.TelroNex.TransactionControl.CheckTransactionCount(this.myCommand.DBSetting);
             // The cast requires DocDate to have a value. A null DocDate fails here.
             this.myCommand.myFiscalYear.CheckTransactionDate((DateTime)this.DocDate, "StockReceive", this.myCommand.DBSetting);
             CheckSerialNumberQuantityNotMatch();

@@ -29,8 +29,8 @@ using CYDETOR.TelroNex.WinForms;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraEditors.Repository;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using CYDETOR.Auditing;
 using CYDETOR.TelroNex.Scripting;
+using GridViewUtils = CYDETOR.TelroNex.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Stock.StockReceive
 {

@@ -4,28 +4,22 @@ using System.Text;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.CommonAccounting;
-using CYDETOR.TelroNex.Setting;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.DocumentFilter;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;
 using CYDETOR.TelroNex.ContextException;
-using CYDETOR.TelroNex.UDF.SQL;
 using System.Data.SqlClient;
-using CYDETOR.TelroNex.SQL;
 using CYDETOR.Misc;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SerialNumber2;
-using CYDETOR.TelroNex.ChineseQuotation;
-using CYDETOR.TelroNex.Common.AuditTrail;
-using CYDETOR.TelroNex.ProjectAccounting;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.LicenseControl;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.Stock.StockReceive
 {

@@ -2,12 +2,9 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Text;
-using CYDETOR.TelroNex.Finance;
 using CYDETOR.Data;
 using CYDETOR.Localization;
-using CommonLocalizedStrings = CYDETOR.TelroNex.Finance.LocalizedStrings;
 using CYDETOR.TelroNex.SearchFilter;
-using OfflineNetworkAccessControl = CYDETOR.TelroNex.Controller.OfflineNetworkAccessControl ;
 using CYDETOR.TelroNex.Inquiry;
 
 

@@ -11,7 +11,6 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.ManagementPeriod;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.UDF;
@@ -305,7 +304,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
 
             myUserAuthentication.CheckHasLogined();
 
-            CYDETOR.TelroNex.LicenseControl.TransactionControl.CheckTransactionCount(myCommand.DBSetting);
+            CYDETOR.TelroNex.TransactionControl.CheckTransactionCount(myCommand.DBSetting);
 
             // The posting period is checked against DocDate before anything is written.
             myCommand.myFiscalYear.CheckTransactionDate((DateTime)this.DocDate, "StockTransfer", myCommand.DBSetting);

@@ -5,28 +5,21 @@ using System.Data.SqlClient;
 using System.Text;
 using CYDETOR;
 using CYDETOR.Data;
-using CYDETOR.Data.Query;
 using CYDETOR.Application;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Search;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.TelroNex.DataGridView;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Finance.Currency;
-using CYDETOR.TelroNex.Finance.Agent;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.CommonAccounting;
-using CYDETOR.TelroNex.CommonAccounting.StockValueTracking;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Reporting;
 using CYDETOR.TelroNex.Report;
 using Convert = CYDETOR.Data.Convert;
 
@@ -208,7 +201,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
 		#endregion SQL Constants
 
 		#region Members
-		protected internal Util.StockHelper myHelper;		
+		protected internal StockHelper myHelper;		
 		protected internal DBSetting myDBSetting;
 		protected internal DBRegistry myDBReg;
 
@@ -254,7 +247,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
 
 			cmd.myDBSetting = dbSetting;
 			cmd.myDBReg = DBRegistry.Create(dbSetting);
-			cmd.myHelper = Util.StockHelper.Create(dbSetting);
+			cmd.myHelper = StockHelper.Create(dbSetting);
 			cmd.myFiscalYear = TelroNex.Common.FiscalYear.GetOrCreate(dbSetting);
 			cmd.myGeneralSetting = TelroNex.Settings.GeneralSetting.GetOrCreate(dbSetting);
 			cmd.myUserAuthentication = TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting);

@@ -9,55 +9,29 @@ using CYDETOR.Localization;
 using System.Drawing.Design;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.PurchaseOrder;
-using CYDETOR.TelroNex.UOM;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.ReportSetting;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.DocumentNoFormat;
-using CYDETOR.TelroNex.InvoiceTerm;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Stock.DeliveryOrder;
-using CYDETOR.TelroNex.Stock.PurchaseDocument;
 using CYDETOR.TelroNex.Stock.StockIssue;
 using CYDETOR.TelroNex.Stock.StockReceive;
-using CYDETOR.TelroNex.Stock.CrossTerminal;
-using CYDETOR.TelroNex.Stock.CreditNote;
-using CYDETOR.TelroNex.Stock.DebitNote;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.AP;
-using CYDETOR.TelroNex.AR;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Search;
-using CYDETOR.TelroNex.Misc;
-using CYDETOR.TelroNex.DocumentTemplate;
 using CYDETOR.TelroNex.Stock.StockTransfer;
 using System.ComponentModel;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.TelroNex.XtraReportUI;
-using CYDETOR.TelroNex.Accounting;
-using CYDETOR.Data.PreservableOption;
-using CYDETOR.TelroNex.SystemConfig;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.Report.Slip;
-using CYDETOR.TelroNex.Report.SchemaBuilding.Document;
-using CYDETOR.TelroNex.Report.SchemaBuilding.List;
 using CYDETOR.Misc;
-using CYDETOR.Data.Utility;
 using CYDETOR.TelroNex.Stock.StockUpdateCost;
-using CYDETOR.TelroNex.DefaultFilter;
 using CYDETOR.TelroNex.Help;
-using CYDETOR.TelroNex.Common.FormPanel;
 using CYDETOR.TelroNex.CommonAccounting;
-using CYDETOR.TelroNex.User;
-using CYDETOR.Application.Sequence;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 #endregion
 
@@ -226,7 +200,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
         public FormStockUpdateCostPrintListing(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myScriptObject = ScriptManager.CreateObject(dbSetting, "StockUpdateCostListing");
             previewButton.ReportType = "Stock Update Cost Document";

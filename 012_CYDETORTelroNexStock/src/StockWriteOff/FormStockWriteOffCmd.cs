@@ -15,7 +15,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Inquiry.RegistryID;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.CommonForms;
@@ -67,7 +66,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
 		public FormStockWriteOffCmd(DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myScriptObject = ScriptManager.CreateObject(dbSetting, "StockWriteOffCommandForm");
             myDBSetting = dbSetting;
 			myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);	

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Controls.CommonNo;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
@@ -56,7 +55,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff {
 
         public FormStockWriteOffFind(StockWriteOffCommand stockWriteOffCmd) {
             InitializeComponent();			
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			
             this.Icon = Application.Icon;
             myInSearch = false;

@@ -25,6 +25,7 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.CommonAccounting;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Stock.StockWriteOff
 {
@@ -122,7 +123,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
 
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Icon = CYDETOR.TelroNex.Application.Icon;
 

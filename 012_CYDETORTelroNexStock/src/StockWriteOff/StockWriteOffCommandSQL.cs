@@ -10,20 +10,17 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Common.AuditTrail;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.ControlUtil;
-using CYDETOR.TelroNex.DocNoFormat;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.SerialNumber2;
-using CYDETOR.TelroNex.Stock.StockValue;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.GL;
 using Convert = CYDETOR.Data.Convert;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.Stock.StockWriteOff
 {

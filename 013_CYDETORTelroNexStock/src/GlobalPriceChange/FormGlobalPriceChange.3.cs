@@ -5,27 +5,18 @@ using System.Collections.Generic;
 using CYDETOR.TelroNex.Data;
 using DevExpress.XtraEditors;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Controls.SearchBox;
-using CYDETOR.TelroNex.Manufacturing;
 using System.Windows.Forms;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.CurrencyFormat;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Stock.GlobalPriceChange.LineInfo;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.Data;
 using DevExpress.XtraBars;
 using CYDETOR.Utils;
-using CYDETOR.TelroNex.Accounting;
-using CYDETOR.Controls.UserControls;
-using CYDETOR.Controls.CustomControls;
 using DevExpress.XtraEditors.Controls;
-using Config = CYDETOR.TelroNex.Stock.GlobalPriceChange.GlobalPriceConfig.ConfigManager;
 
 namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 {
-    [SingleInstanceThreadForm]
     public partial class FormGlobalPriceChange : DevExpress.XtraEditors.XtraForm
     {
         /// <summary>

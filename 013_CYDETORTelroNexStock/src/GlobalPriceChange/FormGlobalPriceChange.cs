@@ -15,7 +15,6 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.TelroNex.Controls.BasicSearchForm;
 using System.Drawing.Drawing2D;
 using CYDETOR.Localization;
 
@@ -273,7 +272,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
             InitializeComponent();
             // This must follow InitializeComponent, because it is handed the form only after all
             // designer controls exist.
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myCmd = cmd;

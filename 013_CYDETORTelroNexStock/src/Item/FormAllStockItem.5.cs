@@ -9,7 +9,6 @@ using DevExpress.XtraTab;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.UDF;
-using DevExpress.Data.Filtering;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex.Invoicing;
 using System.Data.SqlTypes;
@@ -17,6 +16,7 @@ using CYDETOR.TelroNex.LicenseControl;
 using DevExpress.Utils;
 using System.Data.Common;
 using CYDETOR.Controls;
+using MemoEdit = CYDETOR.Controls.MemoEdit;
 
 namespace CYDETOR.TelroNex.Stock.Item {
     public partial class FormAllStockItem : XtraForm {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Manufacturing;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Scripting;
@@ -90,7 +89,7 @@ namespace CYDETOR.TelroNex.Stock.ItemType
         public FormItemTypeMaint(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
             myScriptObject = ScriptManager.CreateObject(dbSetting, "ItemTypeCommand");
 

@@ -8,7 +8,6 @@ using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.Stock.StockMaint;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.ContextException;
 
@@ -21,7 +20,7 @@ namespace CYDETOR.TelroNex.Stock.ItemType {
 		protected DBSetting myDBSetting;
 		protected String myDisplayName;
         protected CYDETOR.TelroNex.Authentication.UserAuthentication myUserAuthentication;
-		private static Application.AsyncDataSetUpdate myDataSetUpdate;
+		private static CYDETOR.Application.AsyncDataSetUpdate myDataSetUpdate;
 
 		internal ItemTypeCommand() {
 			myDisplayName = Localizer.GetString(BaseStringId.DataDisplayName_ItemType);

@@ -146,7 +146,10 @@ namespace CYDETOR.TelroNex.Common
 			Percentage,
 			Int32,
 			// The names part 006 reads: each is the column kind of the same name above.
-			DateType = Date, DefaultStringType = String, BoolType = Boolean, CurrencyType = Currency, IntegerType = Int32, QuantityType = Quantity
+			DateType = Date, DefaultStringType = String, BoolType = Boolean, CurrencyType = Currency, IntegerType = Int32, QuantityType = Quantity,
+			// Other names the item price book's audit map and the stock documents' audit trails use.
+			Unknown = String, Text = String, Varchar = String, Integer = Int32, Percent = Percentage,
+			DateTime = Date
 		}
 		
 		CYDETOR.Data.DBSetting myDBSetting;

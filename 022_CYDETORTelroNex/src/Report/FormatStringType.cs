@@ -60,6 +60,8 @@ namespace CYDETOR.TelroNex.Report
         // The names part 021's (GL) reports read, likewise.
         CurrencyAmount = Currency, MoneyAmount = Currency, MONEY = Currency, DecimalAmount = Currency, DocumentDecimal = Currency,
         DecimalPlace = Currency, TrimDecimal = Currency, GeneralDate = Date, GlobalDate = Date, DATE = Date,
-        LocalRate = CurrencyRate, Number_9v5 = CurrencyRate
+        LocalRate = CurrencyRate, Number_9v5 = CurrencyRate,
+        // The names parts 012 and 013's stock reports read.
+        DateWithoutTime = Date, NumberQty = Quantity, ShowQuantityDecimal = Quantity, NumberUnitCost = UnitCost
     }
 }

@@ -51,7 +51,9 @@ namespace CYDETOR.TelroNex.SearchFilter
 		ProjectNo = Project, _Project = Project, ProjectSelectControl = Project,
 		DepartmentNo = Department, _Department = Department, DepartmentSelectControl = Department,
 		DateRange = Date, UserID = User, _JournalEntry = JournalEntry, _TaxType = TaxType, TaxTypeComboBox = TaxType,
-		DocumentCurrency = Currency, TextBox = Text
+		DocumentCurrency = Currency, TextBox = Text,
+		// Other names of the stock reports, their criteria and the global price change's search boxes.
+		ItemSKUBaseSearchBox = Item, ItemGroupSearchBox = ItemGroup, ItemTypeSearchBox = ItemType, TaxTypeSearchBox = TaxType
 	}
 	#endregion
 
@@ -286,7 +288,12 @@ namespace CYDETOR.TelroNex.SearchFilter
 		OnlyNonCancelledDocument = UnCancelled, Not_Cancelled = UnCancelled, NotShowCancelledDocument = UnCancelled,
 		NotIncludeCancelledDocument = UnCancelled, IgnoreCancelled = UnCancelled,
 		// Other names the GL reports use for the same choices.
-		CancelledDocumentOnly = Cancelled, NotIncludeCancelled = UnCancelled, DoNotPrintCancelled = UnCancelled, ExcludeCancelledDocument = UnCancelled, UnCancelledDocumentOny = UnCancelled
+		CancelledDocumentOnly = Cancelled, NotIncludeCancelled = UnCancelled, DoNotPrintCancelled = UnCancelled, ExcludeCancelledDocument = UnCancelled, UnCancelledDocumentOny = UnCancelled,
+		// Other names the stock reports and their criteria use (aliases, same values).
+		ShowAll = All, ShowAllDocument = All, ShowBoth = All, BothCancelledAndUncancelled = All, CancelledDocumentNone = All,
+		ShowCancelled = Cancelled, ShowCancelledDocumentOnly = Cancelled, OnlyShowCancelledDocument = Cancelled, OnlyCancelledDoc = Cancelled, CancelledDocumentCancelled = Cancelled,
+		Yes = Cancelled, YesOnly = Cancelled, ShowUncancelled = UnCancelled, UncancelledDocument = UnCancelled, CancelledDocumentUncancelled = UnCancelled,
+		NoCancelledDoc = UnCancelled, FilterOutCancelled = UnCancelled, No = UnCancelled, NoOnly = UnCancelled
 	}
 	#endregion
 

@@ -125,7 +125,10 @@ namespace CYDETOR.TelroNex.UDF {
 		MultiSelection = Text, List = Text, MultiList = Text, RowSource = Text, Dimension = Text, Link = ImageLink,
 		Bool = Boolean, BooleanCheckBox = Boolean, Int = Integer, Numeric = Decimal, DateTime = Date, MemoText = Memo,
 		BooleanValue = Boolean, DateValue = Date, MemoValue = Memo, MultiParagraphValue = RichText, CharValue = Text,
-		TimeValue = Text, PictureValue = ImageLink, DblValue = Decimal, IntegerValue = Integer, Custom = System
+		TimeValue = Text, PictureValue = ImageLink, DblValue = Decimal, IntegerValue = Integer, Custom = System,
+		// Names the stock documents' UDF column mappings use for the same types.
+		Char = Text, String = Text, LongString = Text, CompactString = Text, Bit = Boolean,
+		Float = Decimal, Rtf = RichText, RTF = RichText, MultipleLineString = Memo, StringMultiline = Memo
 	}
 	#endregion
 }

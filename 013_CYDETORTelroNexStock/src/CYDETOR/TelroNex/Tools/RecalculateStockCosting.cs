@@ -12,6 +12,7 @@ using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.RegistryID;
 using Convert = CYDETOR.Data.Convert;
+using CostingMethod = CYDETOR.TelroNex.Stock.CostingMethod;
 
 namespace CYDETOR.TelroNex.Tools
 {
@@ -41,9 +42,9 @@ namespace CYDETOR.TelroNex.Tools
 
 		public RecalculateStockCostingCriteria()
 		{
-			myItemFilter = new Filter("", "ItemCode", Localizer.GetString(RecalculateStockCostingStringId.ItemCode), FilterControlType.Text);
-			myItemGroupFilter = new Filter("", "ItemGroup", Localizer.GetString(RecalculateStockCostingStringId.ItemGroup), FilterControlType.ComboBox);
-			myItemTypeFilter = new Filter("", "ItemType", Localizer.GetString(RecalculateStockCostingStringId.ItemType), FilterControlType.TextViewEdit);
+			myItemFilter = new Filter("", "ItemCode", Localizer.GetString(RecalculateStockCostingStringId.ItemCode), FilterControlType.Item);
+			myItemGroupFilter = new Filter("", "ItemGroup", Localizer.GetString(RecalculateStockCostingStringId.ItemGroup), FilterControlType.ItemGroup);
+			myItemTypeFilter = new Filter("", "ItemType", Localizer.GetString(RecalculateStockCostingStringId.ItemType), FilterControlType.ItemType);
 
 			myFixedCost = true;
 			myWeightedAverage = true;
@@ -171,9 +172,9 @@ namespace CYDETOR.TelroNex.Tools
 			recalculate.myDBSetting = dbSetting;
 
 			DBRegistry reg = DBRegistry.Create(dbSetting);
-			recalculate.myIgnoreLocationInCostingCalculation = reg.GetBoolean(new CostingOption.IgnoreLocationInCostingCalculation());
-			recalculate.myIgnoreBatchNumberInCostingCalculation = reg.GetBoolean(new CostingOption.IgnoreBatchNumberInCostingCalculation());
-			recalculate.myDefaultLocationInCostingCalculation = reg.GetString(new CostingOption.DefaultLocationInCostingCalculation());
+			recalculate.myIgnoreLocationInCostingCalculation = reg.GetBoolean(new RegistryID.CostingOption.IgnoreLocationInCostingCalculation());
+			recalculate.myIgnoreBatchNumberInCostingCalculation = reg.GetBoolean(new RegistryID.CostingOption.IgnoreBatchNumberInCostingCalculation());
+			recalculate.myDefaultLocationInCostingCalculation = reg.GetString(new RegistryID.CostingOption.DefaultLocationInCostingCalculation());
 
 			return recalculate;
 		}
@@ -539,7 +540,7 @@ namespace CYDETOR.TelroNex.Tools
 
 							row["Cost"] = cost;
 							outCost.TotalCost = qty * cost;					
-							row["CostType"] = (int)CostType.Fixed;
+							row["CostType"] = (int)CostType.UseFixedCost;
 						}
 						else if (uTDCostHelper.CostingMethod == CostingMethod.MostRecently)
 						{
@@ -552,9 +553,9 @@ namespace CYDETOR.TelroNex.Tools
 						else
 						{
 							if (Convert.ToInt64(row["ReferTo"]) > 0)
-								row["CostType"] = CostType.InputCost;
+								row["CostType"] = CostType.UseReferCost;
 							else
-								row["CostType"] = CostType.Actual;
+								row["CostType"] = CostType.NewInputCost;
 
 							// A zero quantity leaves Cost unchanged, which avoids a division by
 							// zero.
@@ -628,10 +629,10 @@ namespace CYDETOR.TelroNex.Tools
 
 				if (postAuditLog)
 				{
-					log.AppendLine(Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.AutomaticReorderTransactionSequence), autoReorder));
+					log.AppendLine(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.AutomaticReorderTransactionSequence), autoReorder));
 					if (endDate != DateTime.MinValue)
 						log.AppendLine(Localizer.GetString(RecalculateStockCostingStringId.EndDate, endDate.ToLongDateString()));
-					AuditTrail.Log(dbSetting, "", 0, AuditTrail.EventType.SV, Localizer.GetString(RecalculateStockCostingStringId.RecalculateStockCosting) + ": " + itemCode, log.ToString());
+					AuditTrail.Log(dbSetting, "", 0, AuditTrail.EventType.Others, Localizer.GetString(RecalculateStockCostingStringId.RecalculateStockCosting) + ": " + itemCode, log.ToString());
 				}
 
 				dbSetting.Commit();
@@ -851,28 +852,28 @@ namespace CYDETOR.TelroNex.Tools
 			log.AppendLine(prefix + criteria.ItemGroupFilter.BuildReadableText());
 			log.AppendLine(prefix + criteria.ItemTypeFilter.BuildReadableText());
 			log.AppendLine(prefix + costingMethod + 
-				Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.FixedCost), criteria.FixedCost));
+				CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.FixedCost), criteria.FixedCost));
 			prefix += "".PadLeft(costingMethod.Length, ' ');
 			log.AppendLine(prefix + 
-				Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.WeightedAverage), criteria.WeightedAverage));
+				CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.WeightedAverage), criteria.WeightedAverage));
 			log.AppendLine(prefix +
-				Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.FIFO), criteria.FIFO));
+				CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.FIFO), criteria.FIFO));
 			log.AppendLine(prefix +
-				Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.LIFO), criteria.LIFO));
+				CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.LIFO), criteria.LIFO));
 			log.AppendLine(prefix +
-				Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.MostRecently), criteria.MostRecently));
+				CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.MostRecently), criteria.MostRecently));
 			if (changeToNewCostingMethod)
 				log.AppendLine(changeToNewMethod + Localizer.GetString((Enum)newCostingMethod));
 			
 			prefix = "".PadLeft(updateDocumentCostOptions.Length, ' ');
 			log.AppendLine(updateDocumentCostOptions +
-				Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.UpdateDocumentCost), updateDocumentCost));
+				CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.UpdateDocumentCost), updateDocumentCost));
 			log.AppendLine(prefix +
-				Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.UpdateStockDocumentCost), updateStockDocumentCost));
+				CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.UpdateStockDocumentCost), updateStockDocumentCost));
 
 			prefix = "".PadLeft(recalculateOptions.Length, ' ');
 			log.AppendLine(recalculateOptions +
-				Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.AutomaticReorderTransactionSequence), criteria.AutoReorder));
+				CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(RecalculateStockCostingStringId.AutomaticReorderTransactionSequence), criteria.AutoReorder));
 			if (criteria.EndDate != DateTime.MinValue)
 				log.AppendLine(prefix + Localizer.GetString(RecalculateStockCostingStringId.EndDate, criteria.EndDate.ToLongDateString()));
 
@@ -887,7 +888,7 @@ namespace CYDETOR.TelroNex.Tools
 				log.AppendLine(Localizer.GetString(RecalculateStockCostingStringId.FailItems, failItems));
 			}
 
-			CYDETOR.TelroNex.Common.AuditTrail.Log(dbSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.SV, Localizer.GetString(RecalculateStockCostingStringId.RecalculateStockCosting), log.ToString());
+			CYDETOR.TelroNex.Common.AuditTrail.Log(dbSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Others, Localizer.GetString(RecalculateStockCostingStringId.RecalculateStockCosting), log.ToString());
 		}
 	}
 

@@ -117,6 +117,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;
         /// <summary>Raised when the grid binds the view to another data source.</summary>
         public event EventHandler DataSourceChanged;
+        /// <summary>Raised before the focused row moves to another row; Allow = false keeps it.</summary>
+        public event RowAllowEventHandler BeforeLeaveRow;
+        /// <summary>Raised when the focused cell's edit value is posted; Valid = false keeps it out of the row.</summary>
         public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event CellValueChangedEventHandler CellValueChanged;
         public event SelectionChangedEventHandler SelectionChanged;
@@ -227,6 +230,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 else if (value >= count) value = count - 1;
                 if (value == myFocusedRowHandle) return;
                 if (myIsEditing) CloseEditor();
+                if (BeforeLeaveRow != null && IsValidRowHandle(myFocusedRowHandle))
+                {
+                    RowAllowEventArgs leave = new RowAllowEventArgs(myFocusedRowHandle, GetRow(myFocusedRowHandle));
+                    BeforeLeaveRow(this, leave);
+                    if (!leave.Allow) return;
+                }
                 SetFocusedRowHandleCore(value);
             }
         }

@@ -1,11 +1,12 @@
 namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 	/// <summary>
-	/// Lists the balance sheet stock accounts (special account type SBS) for the account links of the chart of accounts.
+	/// Lists the leaf balance stock accounts (special account type SBS, GL.SpecialAccType_BalanceStock),
+	/// e.g. for an item group's or the default balance stock account.
 	/// </summary>
 	public class BalanceStockAccountLookupEditBuilder : AccountLookupEditBuilder {
 		public BalanceStockAccountLookupEditBuilder() {
 			myUseCaching = true;
-			myCacheFileName = "BalanceStockAccount2.Data";
+			myCacheFileName = "BalanceStockAccount.Data";
 			myCmdString = LeafAccountSQL + " AND SpecialAccType = 'SBS' ORDER BY AccNo";
 		}
 	}
