@@ -109,7 +109,7 @@ namespace CYDETOR.TelroNex.ManageAccountBook
                                 isNewAccountBook = false;
                                 // RemarkColor is stored as a packed ARGB integer, so a value of 0
                                 // (for example) becomes a fully transparent black.
-                                Color color = Color.FromArgb(Data.Convert.ToInt32(dr["RemarkColor"]));
+                                Color color = Color.FromArgb(CYDETOR.Data.Convert.ToInt32(dr["RemarkColor"]));
                                 // The entry is rewritten and the list saved only when one of these
                                 // fields differs, which avoids writing the file when nothing
                                 // changed.
@@ -130,7 +130,7 @@ namespace CYDETOR.TelroNex.ManageAccountBook
                         {
                             DatabaseManagement.Default.DatabaseManager.AddDatabaseInfo(
                                 serverName, "sa", saPassword, dr["DatabaseName"].ToString(), "", "",
-                                dr["CompanyName"].ToString(), dr["Remark"].ToString(), Data.Convert.ToInt32(dr["RemarkColor"]), dr["DatabaseVersion"].ToString(), false);
+                                dr["CompanyName"].ToString(), dr["Remark"].ToString(), CYDETOR.Data.Convert.ToInt32(dr["RemarkColor"]), dr["DatabaseVersion"].ToString(), false);
                             isSave = true;
                         }
                     }

@@ -39,7 +39,7 @@ namespace CYDETOR.TelroNex.ManageAccountBook
         public FormEditAccountBook(CYDETOR.Configuration.DatabaseInfo info)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
 
             // Kept so OK can write back to it, and so a blank password box can fall back to the

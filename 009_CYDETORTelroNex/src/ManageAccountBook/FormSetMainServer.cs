@@ -15,7 +15,7 @@ namespace CYDETOR.TelroNex.ManageAccountBook
 		public FormSetMainServer(string serverName, string saPassword)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             base.Icon = Application.Icon;
 
 			// Passed-in values fill the fields only when no main server is stored yet.

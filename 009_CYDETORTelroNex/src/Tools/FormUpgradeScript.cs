@@ -142,11 +142,11 @@ namespace CYDETOR.TelroNex.Tools
                 CompilerResults results = CodeDomHelper.CompileCode(compileUnit, provider, null);
                 if (results.Errors.Count > 0)
                 {
-                    row["Result"] = Data.Convert.BooleanToText(false);
+                    row["Result"] = CYDETOR.Data.Convert.BooleanToText(false);
                 }
                 else
                 {
-                    row["Result"] = Data.Convert.BooleanToText(true);
+                    row["Result"] = CYDETOR.Data.Convert.BooleanToText(true);
                 }
 
                 script.Save();
@@ -213,13 +213,13 @@ namespace CYDETOR.TelroNex.Tools
                     Report.ReportTemplate template = rptObj.GetReport(row["ReportName"].ToString(), null, myDBSetting, false);
                     if (template.Report.ValidateScripts().Count > 0)
                     {
-                        row["Result"] = Data.Convert.BooleanToText(false);
+                        row["Result"] = CYDETOR.Data.Convert.BooleanToText(false);
                     }
                     util.SaveReport(row["ReportName"].ToString(), template);
                 }
                 catch
                 {
-                    row["Result"] = Data.Convert.BooleanToText(false);
+                    row["Result"] = CYDETOR.Data.Convert.BooleanToText(false);
                     allLoad = false;
                 }
             }

@@ -17,7 +17,7 @@ namespace CYDETOR.TelroNex.ActivityStream
 		{
 			ActivityStreamInquiry inquiry = null;
 
-			if (dbSetting.ServerType == Data.DBServerType.SQLServer)
+			if (dbSetting.ServerType == CYDETOR.Data.DBServerType.SQLServer)
 			{
 				inquiry = new ActivityStreamInquirySQL();
 			}

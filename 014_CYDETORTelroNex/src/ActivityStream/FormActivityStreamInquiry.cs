@@ -43,7 +43,7 @@ namespace CYDETOR.TelroNex.ActivityStream
             this.myDBSetting = dbSetting;
             this.myInquiry = ActivityStreamInquiry.Create(dbSetting);
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             // Both dates default to today, so the initial search covers only today's entries.
             DateTime dtNow = DateTime.Today;
             this.dateEditFrom.DateTime = dtNow;

@@ -11,7 +11,7 @@ using CYDETOR.TelroNex;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
 
-namespace CYDETOR.TelroNex.AuditTrail
+namespace CYDETOR.TelroNex.AuditTrailInquiry
 {
     public class AuditTrail
     {

@@ -2,7 +2,7 @@ using System;
 using System.Xml.Serialization;
 using CYDETOR.Localization;
 
-namespace CYDETOR.TelroNex.AuditTrail
+namespace CYDETOR.TelroNex.AuditTrailInquiry
 {
     /// <summary>
     /// Texts that build the printed summary of audit trail filters; lines with {0} take the chosen

@@ -6,7 +6,7 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 
-namespace CYDETOR.TelroNex.AuditTrail
+namespace CYDETOR.TelroNex.AuditTrailInquiry
 {
 	#region AuditTrailFormCriteria
 	/// <summary>
@@ -963,15 +963,15 @@ namespace CYDETOR.TelroNex.AuditTrail
 
 				// The first event type shares a line with the EventType heading; the later types
 				// are indented under it.
-				textArray.Add("                " + Localizer.GetString(AuditTrailCriteriaStringId.EventType, Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.New), this.myNew)));
-				textArray.Add("                            " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Edit), this.myEdit));
-				textArray.Add("                            " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Delete), this.myDelete));
-				textArray.Add("                            " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Cancel), this.myCancel));
-				textArray.Add("                            " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Uncancel), this.myUncancel));
-				textArray.Add("                            " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Approve), this.myApprove));
-				textArray.Add("                            " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Print), this.myPrint));
-				textArray.Add("                            " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Login), this.myLogin));
-				textArray.Add("                            " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ExecuteSQL), this.myExecuteSQL));
+				textArray.Add("                " + Localizer.GetString(AuditTrailCriteriaStringId.EventType, Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.New), this.myNew)));
+				textArray.Add("                            " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Edit), this.myEdit));
+				textArray.Add("                            " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Delete), this.myDelete));
+				textArray.Add("                            " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Cancel), this.myCancel));
+				textArray.Add("                            " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Uncancel), this.myUncancel));
+				textArray.Add("                            " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Approve), this.myApprove));
+				textArray.Add("                            " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Print), this.myPrint));
+				textArray.Add("                            " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Login), this.myLogin));
+				textArray.Add("                            " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ExecuteSQL), this.myExecuteSQL));
 
 				// The first non-empty text search uses the SearchCriteria heading form. Later ones
 				// use the plain label and are indented beneath it. Searches with empty text are
@@ -1020,68 +1020,68 @@ namespace CYDETOR.TelroNex.AuditTrail
 			
 				// Each document group prints its heading together with its first flag, then
 				// indents the rest of that group.
-				textArray.Add(Localizer.GetString(AuditTrailCriteriaStringId.ObjectTypeGL, Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ReceiptVoucher), this.myReceiptVoucher)));
-				textArray.Add("                  " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.PaymentVoucher), this.myPaymentVoucher));
-				textArray.Add("                  " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.JournalVoucher), this.myJournalVoucher));
+				textArray.Add(Localizer.GetString(AuditTrailCriteriaStringId.ObjectTypeGL, Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ReceiptVoucher), this.myReceiptVoucher)));
+				textArray.Add("                  " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.PaymentVoucher), this.myPaymentVoucher));
+				textArray.Add("                  " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.JournalVoucher), this.myJournalVoucher));
 
 				
 				// The debtor maintenance flag is shown as the first item under the AR heading.
-				textArray.Add("             " + Localizer.GetString(AuditTrailCriteriaStringId.AR, Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.DebtorMaintenance), this.myDebtorMaintenance)));
-				textArray.Add("                  " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ARInvoice), this.myARInvoice));
-				textArray.Add("                  " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ARPayment), this.myARReceivePayment));
-				textArray.Add("                  " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ARDebitNote), this.myARDebitNote));
-				textArray.Add("                  " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ARCreditNote), this.myARCreditNote));
-				textArray.Add("                  " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ARRefund), this.myARRefund));
-				textArray.Add("                  " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ARAndAPContra), this.myARAPContra));
-				textArray.Add("                  " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ARDeposit), this.myARDeposit));
+				textArray.Add("             " + Localizer.GetString(AuditTrailCriteriaStringId.AR, Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.DebtorMaintenance), this.myDebtorMaintenance)));
+				textArray.Add("                  " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ARInvoice), this.myARInvoice));
+				textArray.Add("                  " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ARPayment), this.myARReceivePayment));
+				textArray.Add("                  " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ARDebitNote), this.myARDebitNote));
+				textArray.Add("                  " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ARCreditNote), this.myARCreditNote));
+				textArray.Add("                  " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ARRefund), this.myARRefund));
+				textArray.Add("                  " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ARAndAPContra), this.myARAPContra));
+				textArray.Add("                  " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ARDeposit), this.myARDeposit));
 
 				// The creditor maintenance flag is shown as the first item under the AP heading.
-				textArray.Add("             " + Localizer.GetString(AuditTrailCriteriaStringId.AP, Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.CreditorMaintenance), this.myCreditorMaintenance)));
-				textArray.Add("                  " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.APInvoice), this.myAPInvoice));
-				textArray.Add("                  " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.APPayment), this.myAPPayment));
-				textArray.Add("                  " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.APDebitNote), this.myAPDebitNote));
-				textArray.Add("                  " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.APCreditNote), this.myAPCreditNote));
-				textArray.Add("                  " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.APRefund), this.myAPRefund));
-				textArray.Add("                  " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.APDeposit), this.myAPDeposit));
+				textArray.Add("             " + Localizer.GetString(AuditTrailCriteriaStringId.AP, Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.CreditorMaintenance), this.myCreditorMaintenance)));
+				textArray.Add("                  " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.APInvoice), this.myAPInvoice));
+				textArray.Add("                  " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.APPayment), this.myAPPayment));
+				textArray.Add("                  " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.APDebitNote), this.myAPDebitNote));
+				textArray.Add("                  " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.APCreditNote), this.myAPCreditNote));
+				textArray.Add("                  " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.APRefund), this.myAPRefund));
+				textArray.Add("                  " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.APDeposit), this.myAPDeposit));
 
-				textArray.Add("             " + Localizer.GetString(AuditTrailCriteriaStringId.Sales, Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Quotation), this.myQuotation)));
-				textArray.Add("                    " +Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.SalesOrder), this.mySalesOrder));
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.DeliveryOrder), this.myDeliveryOrder));
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Invoice), this.myInvoice)); 
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.CashSales), this.myCashSale)); 
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.CreditNote), this.myCreditNote)); 
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.DebitNote), this.myDebitNote)); 
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.CancelSO), this.myCancelSalesOrder)); 
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.DeliveryReturn), this.myDeliveryReturn)); 
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Consignment), this.myConsignment));  
+				textArray.Add("             " + Localizer.GetString(AuditTrailCriteriaStringId.Sales, Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Quotation), this.myQuotation)));
+				textArray.Add("                    " +Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.SalesOrder), this.mySalesOrder));
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.DeliveryOrder), this.myDeliveryOrder));
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Invoice), this.myInvoice)); 
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.CashSales), this.myCashSale)); 
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.CreditNote), this.myCreditNote)); 
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.DebitNote), this.myDebitNote)); 
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.CancelSO), this.myCancelSalesOrder)); 
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.DeliveryReturn), this.myDeliveryReturn)); 
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Consignment), this.myConsignment));  
 
-				textArray.Add("             " + Localizer.GetString(AuditTrailCriteriaStringId.Purchase, Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.RequestQuotation), this.myRequestQuotation)));
-				textArray.Add("                       " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.PurchaseOrder), this.myPurchaseOrder));
-				textArray.Add("                       " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.GoodsReceivedNote), this.myGoodsReceivedNote));
-				textArray.Add("                       " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.PurchaseInvoice), this.myPurchaseInvoice)); 
-				textArray.Add("                       " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.CashPurchase), this.myCashPurchase)); 
-				textArray.Add("                       " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.PurchaseReturn), this.myPurchaseReturn)); 
-				textArray.Add("                       " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.CancelPO), this.myCancelPurchaseOrder)); 
-				textArray.Add("                       " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.GoodsReturn), this.myGoodsReturn)); 
-				textArray.Add("                       " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.SupplierConsignment), this.mySupplierConsignment));   
+				textArray.Add("             " + Localizer.GetString(AuditTrailCriteriaStringId.Purchase, Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.RequestQuotation), this.myRequestQuotation)));
+				textArray.Add("                       " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.PurchaseOrder), this.myPurchaseOrder));
+				textArray.Add("                       " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.GoodsReceivedNote), this.myGoodsReceivedNote));
+				textArray.Add("                       " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.PurchaseInvoice), this.myPurchaseInvoice)); 
+				textArray.Add("                       " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.CashPurchase), this.myCashPurchase)); 
+				textArray.Add("                       " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.PurchaseReturn), this.myPurchaseReturn)); 
+				textArray.Add("                       " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.CancelPO), this.myCancelPurchaseOrder)); 
+				textArray.Add("                       " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.GoodsReturn), this.myGoodsReturn)); 
+				textArray.Add("                       " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.SupplierConsignment), this.mySupplierConsignment));   
 
 				// The item maintenance flag is shown as the first item under the Stock heading.
-				textArray.Add("             " + Localizer.GetString(AuditTrailCriteriaStringId.Stock, Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ItemMaintenance), this.myItemMaintenance)));
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockAdjustment), this.myStockAdjustment));
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockTransfer), this.myStockTransfer));
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockIssue), this.myStockIssue));
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockReceive), this.myStockReceive));
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockWriteOff), this.myStockWriteOff));
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockUOMConversion), this.myStockUOMConversion));
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockUpdateCost), this.myStockUpdateCost));
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockAssembly), this.myStockAssembly));
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockAssemblyOrder), this.myStockAssemblyOrder)); 			
+				textArray.Add("             " + Localizer.GetString(AuditTrailCriteriaStringId.Stock, Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.ItemMaintenance), this.myItemMaintenance)));
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockAdjustment), this.myStockAdjustment));
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockTransfer), this.myStockTransfer));
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockIssue), this.myStockIssue));
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockReceive), this.myStockReceive));
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockWriteOff), this.myStockWriteOff));
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockUOMConversion), this.myStockUOMConversion));
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockUpdateCost), this.myStockUpdateCost));
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockAssembly), this.myStockAssembly));
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.StockAssemblyOrder), this.myStockAssemblyOrder)); 			
 
 				// The Security, System and PlugIns lines follow straight after the stock items,
 				// using the same indent.
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Security), this.mySecurity));
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.System), this.mySystem));
-				textArray.Add("                    " + Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.PlugIns), this.myPlugIns));
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.Security), this.mySecurity));
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.System), this.mySystem));
+				textArray.Add("                    " + Misc.Utils.BooleanToReadableText(Localizer.GetString(AuditTrailCriteriaStringId.PlugIns), this.myPlugIns));
 
 				global::System.Collections.ArrayList text = new global::System.Collections.ArrayList();
 				if(textArray.Count == 0)

@@ -13,7 +13,7 @@ using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Authentication;
 
-namespace CYDETOR.TelroNex.AuditTrail
+namespace CYDETOR.TelroNex.AuditTrailInquiry
 {
     /// <summary>
     /// Holds the audit trail inquiry criteria, the last result table and the report options for the

@@ -14,7 +14,7 @@ using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Authentication;
 
-namespace CYDETOR.TelroNex.AuditTrail
+namespace CYDETOR.TelroNex.AuditTrailInquiry
 {
     /// <summary>
     /// SQL Server implementation of the audit trail queries against the EventLog table.

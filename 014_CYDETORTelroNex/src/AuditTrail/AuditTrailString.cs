@@ -1,6 +1,6 @@
 using CYDETOR.Localization;
 
-namespace CYDETOR.TelroNex.AuditTrail
+namespace CYDETOR.TelroNex.AuditTrailInquiry
 {
     /// <summary>
     /// Localizable texts for the Audit Trail window log entry and its printed report title.

@@ -2,7 +2,7 @@ using System;
 using System.Xml.Serialization;
 using CYDETOR.Localization;
 
-namespace CYDETOR.TelroNex.AuditTrail
+namespace CYDETOR.TelroNex.AuditTrailInquiry
 {
     /// <summary>
     /// Validation messages shown before an audit trail search runs.

@@ -1,4 +1,4 @@
-namespace CYDETOR.TelroNex.AuditTrail
+namespace CYDETOR.TelroNex.AuditTrailInquiry
 {
     partial class FormMoreObjectType
     {

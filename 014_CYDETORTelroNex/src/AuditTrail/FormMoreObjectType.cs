@@ -17,7 +17,7 @@ using DevExpress.XtraEditors.Repository;
 
 #endregion Using DevExpress Library
 
-namespace CYDETOR.TelroNex.AuditTrail
+namespace CYDETOR.TelroNex.AuditTrailInquiry
 {
     [SingleInstanceThreadForm]
     public partial class FormMoreObjectType : XtraForm
@@ -40,7 +40,7 @@ namespace CYDETOR.TelroNex.AuditTrail
             // To simulate HostFormIsMdiMdiForm property
             // It should be placed after InitializeComponent()
             //
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myCriteria = formCriteria;

@@ -1,6 +1,6 @@
 using CYDETOR.Localization;
 
-namespace CYDETOR.TelroNex.AuditTrail
+namespace CYDETOR.TelroNex.AuditTrailInquiry
 {
     /// <summary>
     /// Object type labels for the audit trail filter: the first eight are group names, the rest are

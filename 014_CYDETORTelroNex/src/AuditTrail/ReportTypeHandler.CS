@@ -4,7 +4,7 @@ using CYDETOR.TelroNex;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Report;
 
-namespace CYDETOR.TelroNex.AuditTrail
+namespace CYDETOR.TelroNex.AuditTrailInquiry
 {
     public class ReportTypeHandler : BaseReportTypeHandler
     {

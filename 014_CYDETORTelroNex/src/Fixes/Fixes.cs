@@ -142,7 +142,7 @@ namespace CYDETOR.TelroNex.Fixes
       // Required for Windows Form Designer support
       //
       InitializeComponent();
-      FormUtils.AfterInitializeComponent(this);
+      System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
       myDBSetting = dbSetting;
       myDecimalSetting = DecimalSetting.GetOrCreate(myDBSetting);
       this.Icon = CYDETOR.Application.Application.Icon;
@@ -473,7 +473,7 @@ namespace CYDETOR.TelroNex.Fixes
       // Required for Windows Form Designer support
       //
       InitializeComponent();
-      FormUtils.AfterInitializeComponent(this);
+      System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
       myDBSetting = dbSetting;
       this.Icon = CYDETOR.Application.Application.Icon;
     }

@@ -44,7 +44,7 @@ namespace CYDETOR.TelroNex.Fixes
         public FormARAPCurrencyRateProblem(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
             myGeneralSetting = TelroNex.Settings.GeneralSetting.GetOrCreate(dbSetting);
             this.Icon = CYDETOR.Application.Application.Icon;

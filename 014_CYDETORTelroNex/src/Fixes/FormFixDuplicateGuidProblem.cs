@@ -113,7 +113,7 @@ namespace CYDETOR.TelroNex.Fixes
         public FormFixDuplicateGuidProblem(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
             this.Icon = Application.Icon;
         }

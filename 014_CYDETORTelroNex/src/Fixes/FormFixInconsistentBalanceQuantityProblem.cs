@@ -23,7 +23,7 @@ namespace CYDETOR.TelroNex.Fixes
         public FormFixInconsistentBalanceQuantityProblem(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
             this.Icon = Application.Icon;
         }

@@ -42,7 +42,7 @@ namespace CYDETOR.TelroNex.LicenseControl
         public FormEnterRegistrationCode(DBSetting dbSetting, string identity)
 		{
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = global::CYDETOR.TelroNex.Application.Icon;
             myIdentity = identity;
             myDBSetting = dbSetting;

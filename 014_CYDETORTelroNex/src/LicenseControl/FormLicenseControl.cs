@@ -56,7 +56,7 @@ namespace CYDETOR.TelroNex.LicenseControl
         public FormLicenseControl(DBSetting dbSetting, bool callFromAccounting)
 		{
 			InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);		
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);		
             this.Icon = global::CYDETOR.TelroNex.Application.Icon;
             myDBSetting = dbSetting;
             myCallFromAccounting = callFromAccounting;

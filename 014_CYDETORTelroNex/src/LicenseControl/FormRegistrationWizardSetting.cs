@@ -40,7 +40,7 @@ namespace CYDETOR.TelroNex.LicenseControl
         public FormRegistrationWizardSetting(RegistrationInternetRequestSetting setting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             mySetting = setting;
             // Milliseconds to seconds; integer division drops the remainder, e.g. 30500 shows as
             // 30.

@@ -508,7 +508,7 @@ namespace CYDETOR.TelroNex.Option
 		public FormEditColumnLock(CYDETOR.Data.DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             // The grid is bound directly to this table, so cell edits change it in place. Save
             // later receives the same table.
             myColumnLock = ColumnLock.GetOrCreate(dbSetting);

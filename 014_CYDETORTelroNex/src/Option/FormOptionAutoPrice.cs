@@ -36,7 +36,7 @@ namespace CYDETOR.TelroNex.Option {
         {
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myAutoPrice = AutoPrice.Create(dbSetting);

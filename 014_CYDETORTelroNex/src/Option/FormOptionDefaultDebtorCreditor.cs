@@ -496,7 +496,7 @@ namespace CYDETOR.TelroNex.Option
 		public FormOptionDefaultDebtorCreditor(DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			myDBSetting = dbSetting;
 
             //Apply Lookup Editer buidler

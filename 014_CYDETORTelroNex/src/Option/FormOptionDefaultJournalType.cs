@@ -36,7 +36,7 @@ namespace CYDETOR.TelroNex.Option
 		public FormOptionDefaultJournalType(DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			
 			myDBSetting = dbSetting;
 		}

@@ -19,7 +19,7 @@ namespace CYDETOR.TelroNex.Option
         public FormOptionDocumentControl(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myModuleControl = ModuleControl.GetOrCreate(myDBSetting);

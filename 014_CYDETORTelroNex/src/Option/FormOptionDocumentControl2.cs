@@ -7,7 +7,7 @@ namespace CYDETOR.TelroNex.Option {
     public partial class FormOptionDocumentControl2 : DevExpress.XtraEditors.XtraForm {
         public FormOptionDocumentControl2(DBSetting dbSetting) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // Remember
             myDBSetting = dbSetting;

@@ -26,7 +26,7 @@ namespace CYDETOR.TelroNex.Option
         public FormOptionGeneral(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.myDBSetting = dbSetting;
             // Hidden in Express edition. With POS enabled, it is shown only if FilterByAgent is
             // also enabled.

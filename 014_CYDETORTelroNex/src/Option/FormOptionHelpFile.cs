@@ -18,7 +18,7 @@ namespace CYDETOR.TelroNex.Option
         public FormOptionHelpFile(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
         }

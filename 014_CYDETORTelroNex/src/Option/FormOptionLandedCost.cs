@@ -15,7 +15,7 @@ namespace CYDETOR.TelroNex.Option {
 
         public FormOptionLandedCost(CYDETOR.Data.DBSetting dbSetting) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
 

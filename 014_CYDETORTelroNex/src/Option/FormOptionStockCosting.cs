@@ -60,7 +60,7 @@ namespace CYDETOR.TelroNex.Option
         public FormOptionStockCosting(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
 

@@ -35,7 +35,7 @@ namespace CYDETOR.TelroNex.Tools
         public FormBackupServicePort(String servername, String database, String companyName, Int32 serverPort)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myServerName = servername;
             myDatabase = database;
             myCompanyName = companyName;

@@ -56,7 +56,7 @@ namespace CYDETOR.TelroNex.Tools
         {
             myDBSetting = dbSetting;
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.TelroNex.Application.Icon;
 
             myClearSN = new ClearNoTransactionSerialNumber(dbSetting);

@@ -36,7 +36,7 @@ namespace CYDETOR.TelroNex.Tools
         public FormCurrentUserDeviceSetting()
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
 
             // This must run after InitializeComponent, because it writes to the editors created

@@ -206,7 +206,7 @@ namespace CYDETOR.TelroNex.Tools
             // Must run first; every control used by LoadApplicationSettings is created here.
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.myDBSetting = dbSetting;
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             // Must come after myDBSetting is assigned, since the report settings are looked up

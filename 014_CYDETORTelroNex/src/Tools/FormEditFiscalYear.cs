@@ -29,7 +29,7 @@ namespace CYDETOR.TelroNex.Tools
         public FormEditFiscalYear(DBSetting dbSetting, ManageFiscalYear manageFiscalYear, EditFiscalYearAction action, string editFiscalYearName)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.TelroNex.Application.Icon;
 
             myDBSetting = dbSetting;

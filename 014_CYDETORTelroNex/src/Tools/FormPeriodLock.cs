@@ -187,7 +187,7 @@ namespace CYDETOR.TelroNex.Tools
         public FormPeriodLock(DBSetting dbSetting, DateTime fromDate, DateTime toDate)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myPeriodLock = ManagePeriodLock.Create(dbSetting);
@@ -248,7 +248,7 @@ namespace CYDETOR.TelroNex.Tools
             {
                 // The exception dialog is keyed by the focused row's PeriodNo, not by the
                 // displayed period text.
-                using (FormPeriodLockException frm = new FormPeriodLockException(myDBSetting, Data.Convert.ToInt32(drError["PeriodNo"])))
+                using (FormPeriodLockException frm = new FormPeriodLockException(myDBSetting, CYDETOR.Data.Convert.ToInt32(drError["PeriodNo"])))
                 {
                     frm.ShowDialog(this);
                 }
@@ -349,7 +349,7 @@ namespace CYDETOR.TelroNex.Tools
                 {
                     // Lock is stored as text in the database, while this column is Boolean, hence
                     // the conversion.
-                    row["Lock"] = Data.Convert.TextToBoolean(rowLock["Lock"]);
+                    row["Lock"] = CYDETOR.Data.Convert.TextToBoolean(rowLock["Lock"]);
                 }
                 else
                 {
@@ -418,8 +418,8 @@ namespace CYDETOR.TelroNex.Tools
 
                     foreach (DataRow row in myPeriodLockTable.Rows)
                     {
-                        bool lockPeriod = Data.Convert.ToBoolean(row["Lock"]);
-                        int periodNo = Data.Convert.ToInt32(row["PeriodNo"]);
+                        bool lockPeriod = CYDETOR.Data.Convert.ToBoolean(row["Lock"]);
+                        int periodNo = CYDETOR.Data.Convert.ToInt32(row["PeriodNo"]);
 
                         if (lockPeriod == true)
                         {
@@ -427,16 +427,16 @@ namespace CYDETOR.TelroNex.Tools
                             {
                                 // Only a stored false is rewritten, so an already locked row stays
                                 // unmodified and adds nothing to GetChanges.
-                                if (Data.Convert.TextToBoolean(tblPeriodLock.Rows.Find(periodNo)["Lock"]) == false)
+                                if (CYDETOR.Data.Convert.TextToBoolean(tblPeriodLock.Rows.Find(periodNo)["Lock"]) == false)
                                 {
-                                    tblPeriodLock.Rows.Find(periodNo)["Lock"] = Data.Convert.BooleanToText(true);
+                                    tblPeriodLock.Rows.Find(periodNo)["Lock"] = CYDETOR.Data.Convert.BooleanToText(true);
                                 }
                             }
                             else
                             {
                                 DataRow drNewPeriodLock = tblPeriodLock.NewRow();
                                 drNewPeriodLock["PeriodNo"] = periodNo;
-                                drNewPeriodLock["Lock"] = Data.Convert.BooleanToText(true);
+                                drNewPeriodLock["Lock"] = CYDETOR.Data.Convert.BooleanToText(true);
                                 tblPeriodLock.Rows.Add(drNewPeriodLock);
                             }
                         }

@@ -72,7 +72,7 @@ namespace CYDETOR.TelroNex.Tools
     public FormYearEndClosing(DBSetting dbSetting)
 		{
       InitializeComponent();
-      FormUtils.AfterInitializeComponent(this);
+      System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
       this.Icon = TelroNex.Application.Icon;
 
 			this.myDBSetting = dbSetting;			
@@ -128,7 +128,7 @@ namespace CYDETOR.TelroNex.Tools
       var rows = table.Select("", "FromDate");
       for (int i = 0; i < rows.Length; ++i)
       {
-        if (Data.Convert.TextToBoolean(rows[i]["IsActive"]))
+        if (CYDETOR.Data.Convert.TextToBoolean(rows[i]["IsActive"]))
           break;
         else
           rows[i].Delete();
@@ -199,7 +199,7 @@ namespace CYDETOR.TelroNex.Tools
         // local currency code is used instead.
         if (taxBaseCurrenceyCode == "MYR")
         {
-          DateTime yearEndDate = Data.Convert.ToDateTime(rowFiscal["ToDate"]);
+          DateTime yearEndDate = CYDETOR.Data.Convert.ToDateTime(rowFiscal["ToDate"]);
           DBDateTime gstEndDate = DBNull.Value;
           string gstStartDate = reg.GetString(new RegistryID.Misc.GSTStartDate());
           if (gstStartDate == "")
@@ -208,12 +208,12 @@ namespace CYDETOR.TelroNex.Tools
           // Only the year and month of the stored yyyyMMdd value are used, and the day is forced
           // to 1. For example, "20150415" becomes 1 Apr 2015. The GST check applies only when that
           // date is on or before the fiscal year end.
-          if (new DateTime(Data.Convert.ToInt32(gstStartDate.Substring(0, 4)), Data.Convert.ToInt32(gstStartDate.Substring(4, 2)), 1) <= yearEndDate)
+          if (new DateTime(CYDETOR.Data.Convert.ToInt32(gstStartDate.Substring(0, 4)), CYDETOR.Data.Convert.ToInt32(gstStartDate.Substring(4, 2)), 1) <= yearEndDate)
           {
             string sql = "SELECT MAX(ToDate) FROM GSTProcessor Where Submitted = 'T'";
             var oo = myDBSetting.ExecuteScalar(sql);
             if (oo != null)
-              gstEndDate = Data.Convert.ToDateTime(oo);
+              gstEndDate = CYDETOR.Data.Convert.ToDateTime(oo);
 
             // Both a missing submitted GST return and one ending before the fiscal year end count
             // as gaps. The user must confirm and then give the ADMIN password. Declining,
@@ -277,7 +277,7 @@ namespace CYDETOR.TelroNex.Tools
 				// after the form opened are included.
 				myYearEndClosingOption.DeleteCompletedQuotation = ckEdtDeleteCompletedQuotation.Checked;
         myYearEndClosingOption.CreateNegativeQuantityItemOpening = ckEdtCreateNegativeQuantityItemOpening.Checked;
-				myYearEndDate = Data.Convert.ToDateTime(rowFiscal["ToDate"]);
+				myYearEndDate = CYDETOR.Data.Convert.ToDateTime(rowFiscal["ToDate"]);
 
 				myCurrentAction = "";
 				myTotalRecords = 0;

@@ -58,7 +58,7 @@ namespace CYDETOR.TelroNex.Tools
 		/// An empty or null affected-table list means every table counts as affected; otherwise
 		/// names match case-insensitively against any entry.
 		/// </summary>
-		public bool IsTableAffected(string[] tableNames)
+		public bool IsTableAffected(params string[] tableNames)
 		{
 			if (this.myAffectedTables == null || this.myAffectedTables.Length == 0)
 			{

@@ -9,10 +9,7 @@ using System.Data.SqlClient;
 using System.Data;
 
 using CYDETOR.Application;
-using Schema = CYDETOR.TelroNex.SearchFilter.Schema;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Application;
-using CYDETOR.TelroNex.EFIN;
 
 namespace CYDETOR.TelroNex.Tools
 {

@@ -64,7 +64,7 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myDBInfo = dbInfo;

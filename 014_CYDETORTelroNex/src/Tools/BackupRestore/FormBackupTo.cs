@@ -45,7 +45,7 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
 		public FormBackupTo(string backupTo)
 		{
 			this.InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			this.myBackupTo = backupTo;
 			this.Icon = TelroNex.Application.Icon;
 			// backupTo must not be null. Blank or whitespace-only pieces are dropped. Kept pieces

@@ -24,7 +24,7 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
         public FormNewDirectory(string title)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             // Must follow InitializeComponent, which creates lblTitle and applies its resource
             // text.
             lblTitle.Text = title;

@@ -39,7 +39,7 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore {
 
         public FormRestoreWizard(DBSetting dbSetting) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
             // The academic mode depends only on whether this startup file exists. It hides the
             // server options and picks a different local server name.

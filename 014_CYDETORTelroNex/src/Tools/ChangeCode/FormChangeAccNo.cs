@@ -218,7 +218,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         public FormChangeAccNo(DBSetting aDBSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = TelroNex.Application.Icon;
 
             myDBSetting = aDBSetting;

@@ -208,7 +208,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         public FormChangeBranch(DBSetting aDBSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Icon = Application.Icon;
             // myDBSetting must be assigned before ChangeCode.Create and before Load, which reads

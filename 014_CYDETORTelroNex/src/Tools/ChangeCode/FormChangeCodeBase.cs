@@ -190,7 +190,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         public FormChangeCodeBase()
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = TelroNex.Application.Icon;
         }
 

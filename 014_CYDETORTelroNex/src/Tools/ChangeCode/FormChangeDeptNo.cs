@@ -164,7 +164,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         {
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             // These base-class fields must be set before Load, which uses myDBSetting and
             // myChangeCode.

@@ -20,7 +20,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode {
 
 		public FormChangeItemBatch(CYDETOR.Data.DBSetting aDBSetting) {
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             Icon = CYDETOR.TelroNex.Application.Icon;
 
 			myDBSetting = aDBSetting;

@@ -30,7 +30,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         public FormChangeItemCode(DBSetting aDBSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             Icon = TelroNex.Application.Icon;
             myDBSetting = aDBSetting;
             myChangeCode = ChangeCode.Create(myDBSetting);

@@ -40,7 +40,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         public FormChangeItemUom(CYDETOR.Data.DBSetting aDBSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = TelroNex.Application.Icon;
             this.myDBSetting = aDBSetting;
 

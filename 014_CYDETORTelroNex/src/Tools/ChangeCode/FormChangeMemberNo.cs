@@ -22,7 +22,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         MemberLookupEditBuilder myMemberLookupEditBuilder;
         private DevExpress.XtraEditors.CheckEdit ckEdtChangeOperation;
 
-        public FormChangeMemberNo(Data.DBSetting aDBSetting)
+        public FormChangeMemberNo(CYDETOR.Data.DBSetting aDBSetting)
         {
             this.InitializeComponent();
 

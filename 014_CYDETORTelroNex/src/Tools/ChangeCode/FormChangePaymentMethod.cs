@@ -30,7 +30,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         public FormChangePaymentMethod(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = TelroNex.Application.Icon;
 
             myDBSetting = dbSetting;

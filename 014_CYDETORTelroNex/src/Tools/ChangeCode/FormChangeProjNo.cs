@@ -30,7 +30,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         public FormChangeProjNo(CYDETOR.Data.DBSetting aDBSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             
             this.myDBSetting = aDBSetting;

@@ -29,7 +29,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         public FormChangeTaxType(DBSetting aDBSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = TelroNex.Application.Icon;
             this.myDBSetting = aDBSetting;
 

@@ -25,7 +25,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeSize {
         /// </summary>
         public FormChangeUDDTSize(DBSetting dbSetting) {
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			this.Icon = CYDETOR.TelroNex.Application.Icon;
 
 			this.myDBSetting = dbSetting;

@@ -10,7 +10,6 @@ using CYDETOR.Misc;
 using CYDETOR.Utils;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.UserSetting;
 #endregion Using Clause
 
 namespace CYDETOR.TelroNex.Tools.ProductLicenseService
