@@ -380,5 +380,14 @@ namespace CYDETOR.TelroNex
         AssemblyOrder,
         [DefaultString("Some other user has updated the record. Please reload it and try again.")]
         MsgSomeOtherUsersHasUpdateTheRecord,
+        [DefaultString("The record is not found; it may have been deleted by other user.")]
+        SystemErrorMsg_RecordNotFound,
+        [DefaultString("An error occurred while updating the database.")]
+        Error_UpdatingDatabase,
+        /// <summary>
+        /// {0} is the duplicated key (callers may pass the record kind first and the key after it).
+        /// </summary>
+        [DefaultString("Duplicate key: {0}")]
+        DuplicateKey,
     }
 }

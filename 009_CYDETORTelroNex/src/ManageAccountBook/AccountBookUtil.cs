@@ -8,7 +8,6 @@ using CYDETOR.TelroNex.ManageAccountBook;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.Application;
-using CYDETOR.Setting;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Configuration;
 

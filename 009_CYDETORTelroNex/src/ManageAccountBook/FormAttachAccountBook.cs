@@ -59,7 +59,7 @@ namespace CYDETOR.TelroNex.ManageAccountBook
                 CYDETOR.Application.OEM.GetCurrentOEM().ProductName);
 
             System.Windows.Forms.HelpProvider helpProvider1 = new System.Windows.Forms.HelpProvider();
-            helpProvider1.SetHelpTopic(this, "Attach_Account_Book.htm");
+            Help.HelpProvider.SetHelpTopic(helpProvider1, this, "Attach_Account_Book.htm");
         }
 
         #endregion

@@ -6,7 +6,6 @@ using CYDETOR.XtraUtils;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Help;
-using CYDETOR.Application.DataEntryFramework;
 #region Using DevExpress Library
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;

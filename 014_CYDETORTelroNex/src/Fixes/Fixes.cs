@@ -145,7 +145,7 @@ namespace CYDETOR.TelroNex.Fixes
       System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
       myDBSetting = dbSetting;
       myDecimalSetting = DecimalSetting.GetOrCreate(myDBSetting);
-      this.Icon = CYDETOR.Application.Application.Icon;
+      this.Icon = CYDETOR.TelroNex.Application.Icon;
     }
 
 
@@ -475,7 +475,7 @@ namespace CYDETOR.TelroNex.Fixes
       InitializeComponent();
       System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
       myDBSetting = dbSetting;
-      this.Icon = CYDETOR.Application.Application.Icon;
+      this.Icon = CYDETOR.TelroNex.Application.Icon;
     }
 
 

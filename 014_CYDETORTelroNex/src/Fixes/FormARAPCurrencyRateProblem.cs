@@ -8,7 +8,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.Stock.StockItem;
 using CYDETOR.TelroNex.Tools;
 using CYDETOR.Misc;
 using Convert = CYDETOR.Data.Convert;
@@ -47,7 +46,7 @@ namespace CYDETOR.TelroNex.Fixes
             System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
             myGeneralSetting = TelroNex.Settings.GeneralSetting.GetOrCreate(dbSetting);
-            this.Icon = CYDETOR.Application.Application.Icon;
+            this.Icon = CYDETOR.TelroNex.Application.Icon;
         }
 
         private void InitializeComponent()
@@ -179,7 +178,7 @@ namespace CYDETOR.TelroNex.Fixes
                 {
                     try
                     {
-                        string dir = Path.Combine(CYDETOR.Application.Application.MyTelroNexFolder, "RunFix");
+                        string dir = Path.Combine(CYDETOR.TelroNex.Application.MyTelroNexFolder, "RunFix");
                         // The time uses hyphens instead of colons because Windows file names
                         // cannot contain colons. Including seconds gives each run its own file.
                         myLogFilename = Path.Combine(dir, string.Format("Fix AR and AP Currency Rate Problem of {0} at {1}.log", companyFilename, DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss")));

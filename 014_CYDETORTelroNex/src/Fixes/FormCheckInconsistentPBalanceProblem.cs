@@ -2,16 +2,13 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.Data;
 using DevExpress.XtraEditors;
-using CYDETOR.Printing;
 using CYDETOR.TelroNex.XtraUtils;
 using System.Drawing;
-using CYDETOR.TelroNex.Printing;
 using DevExpress.XtraReports.UI;
 using Convert = CYDETOR.Data.Convert;
 

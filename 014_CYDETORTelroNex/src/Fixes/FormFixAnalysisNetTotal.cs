@@ -5,7 +5,6 @@ namespace CYDETOR.TelroNex.Fixes
     using CYDETOR.TelroNex.Settings;
     using CYDETOR.TelroNex.Tax;
     using CYDETOR.TelroNex.Tools;
-    using CYDETOR.TelroNex.Utils;
     using CYDETOR.Data;
     using CYDETOR.Localization;
     using DevExpress.XtraEditors;
@@ -59,7 +58,7 @@ namespace CYDETOR.TelroNex.Fixes
         {
             this.InitializeComponent();
             System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
-            base.Icon = Application.Icon;
+            base.Icon = CYDETOR.TelroNex.Application.Icon;
             this.myDBSetting = dbSetting;
             // Footer settings are loaded once here. Changes made while this form is open are not
             // seen.

@@ -14,7 +14,6 @@ namespace CYDETOR.TelroNex.LicenseControl
     using CYDETOR.TelroNex;
     using CYDETOR.TelroNex.Controller;
     using CYDETOR.TelroNex.Settings;
-    using CYDETOR.TelroNex.GeneralLedger;
     using CYDETOR.TelroNex.Help;
     using CYDETOR.Localization;
 

@@ -12,7 +12,6 @@ namespace CYDETOR.TelroNex.LicenseControl
     using CYDETOR.TelroNex.Authentication;
     using System.Reflection;
     using CYDETOR.TelroNex.DG;
-    using CYDETOR.TelroNex.GeneralLedger;
     using CYDETOR.Application;
     using CYDETOR.Localization;
     using CYDETOR.TelroNex.RegistryID.Misc;

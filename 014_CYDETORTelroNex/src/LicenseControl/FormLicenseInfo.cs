@@ -12,9 +12,8 @@ using CYDETOR.TelroNex.Controller;
 using CYDETOR.LCP;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.CommonReport;
-using CYDETOR.TelroNex.Settings.AccountingModules;
 using CYDETOR.Application;
+using ApplicationEdition = CYDETOR.TelroNex.Controller.ApplicationEdition;
 
 namespace CYDETOR.TelroNex.LicenseControl
 {

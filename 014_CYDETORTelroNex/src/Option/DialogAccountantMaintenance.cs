@@ -7,7 +7,6 @@ using DevExpress.XtraEditors;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using CYDETOR.TelroNex.Admin;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Application;

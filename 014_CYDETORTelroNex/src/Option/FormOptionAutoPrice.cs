@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraPrinting;

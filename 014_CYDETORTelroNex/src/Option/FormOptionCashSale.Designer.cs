@@ -5,7 +5,6 @@ namespace CYDETOR.TelroNex.Option {
     using System.Windows.Forms;
     using System.Data;
     using DevExpress.Utils.Menu;
-    using DevExpress.Accessibility;
 
     using CYDETOR.Data;
     using CYDETOR.TelroNex.XtraUtils;

@@ -4,8 +4,6 @@ using CYDETOR.Localization;
 using DevExpress.XtraEditors;
 using CYDETOR.Data;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Forms;
-using CYDETOR.TelroNex.Option.Publisher;
 using CYDETOR.TelroNex.LicenseControl;
 
 namespace CYDETOR.TelroNex.Option

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Settings;
+using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Option
 {

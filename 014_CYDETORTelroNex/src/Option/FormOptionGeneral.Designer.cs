@@ -8,7 +8,6 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.Authentication;
 using System.Collections.Generic;
 using System.Text;
-using CYDETOR.Application.Sql;
 
 namespace CYDETOR.TelroNex.Option
 {

@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using DevExpress.XtraEditors;
-using DevExpress.XtraWizard;
 using System.Windows.Forms;
 using System.Globalization;
-using CYDETOR.TelroNex.Setting;
 
-using CYDETOR.TelroNex.Options;
-using CYDETOR.TelroNex.Setting.Options;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;

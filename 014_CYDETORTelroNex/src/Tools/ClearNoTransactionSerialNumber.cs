@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using CYDETOR.Data;
 using System.Data;
 using System.Data.SqlClient;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.SearchFilter;
 
 namespace CYDETOR.TelroNex.Tools

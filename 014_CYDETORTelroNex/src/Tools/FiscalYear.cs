@@ -1,10 +1,8 @@
 using System;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.License;
 using CYDETOR.Localization;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.XtraReport;
 using DevExpress.XtraEditors;
 
 namespace CYDETOR.TelroNex.Tools

@@ -8,7 +8,6 @@ using CYDETOR.Localization;
 using System.Data.SqlClient;
 using System.Data;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.TelroNex.Invoicing.Report;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Tools.BackupRestore;
 using CYDETOR.TelroNex.Tools.BackupServiceReference;

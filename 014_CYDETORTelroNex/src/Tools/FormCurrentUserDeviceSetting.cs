@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using CYDETOR.Data;
+using Convert = System.Convert;
 
 namespace CYDETOR.TelroNex.Tools
 {

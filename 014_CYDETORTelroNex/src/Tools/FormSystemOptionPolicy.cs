@@ -14,11 +14,6 @@ using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Express001;
-using CYDETOR.TelroNex.DocFilter;
-using CYDETOR.TelroNex.Reminder;
-using CYDETOR.TelroNex.Reminder.UI;
-using CYDETOR.TelroNex.XtraFormExt;
 
 using CYDETOR.Application;
 using CYDETOR.Localization;
@@ -28,8 +23,6 @@ using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.TelroNex.AP;
-using CYDETOR.TelroNex.AR;
 using CYDETOR.TelroNex.GL;
 
 using Newtonsoft.Json;

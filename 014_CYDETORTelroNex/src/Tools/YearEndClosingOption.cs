@@ -1,11 +1,9 @@
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraBars;
-using DevExpress.XtraGrid.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.GeneralMaint;
 using CYDETOR.TelroNex.GL;
@@ -13,9 +11,7 @@ using CYDETOR.TelroNex.ARAP;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.StockMaint;
 using CYDETOR.TelroNex.XtraUtils;
-using DevExpress.XtraSplashScreen;
 
 namespace CYDETOR.TelroNex.Tools
 {

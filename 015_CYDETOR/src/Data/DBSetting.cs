@@ -23,7 +23,12 @@ namespace CYDETOR.Data
         /// <summary>
         /// Other names callers give the SQL Server type
         /// </summary>
-        SQL = SQL2000, MSSQL = SQL2000, MSSQL2005 = SQL2000, SQLServer = SQL2000, SQLSERVER = SQL2000
+        SQL = SQL2000, MSSQL = SQL2000, MSSQL2005 = SQL2000, SQLServer = SQL2000, SQLSERVER = SQL2000, MSSQLServerDatabaseServer = SQL2000,
+
+        /// <summary>
+        /// Not said (the attach-database form): DBUtils.Create takes it as SQL Server, the only server these tools reach
+        /// </summary>
+        Unknown = 2
     }
 
     /// <summary>
@@ -212,7 +217,14 @@ namespace CYDETOR.Data
             if (BeforeOpenConnection != null)
                 BeforeOpenConnection(this);
             SqlConnection conn = new SqlConnection(myConnectionString);
-            conn.Open();
+            try
+            {
+                conn.Open();
+            }
+            catch (SqlException ex)
+            {
+                throw new CriticalSqlException(ex.Message, ex);
+            }
             return conn;
         }
 
@@ -236,6 +248,17 @@ namespace CYDETOR.Data
                 result.myConnection = myConnection;
                 result.myTransaction = myTransaction;
             }
+            return result;
+        }
+
+        /// <summary>
+        /// As StartTransaction, with the commands of the transaction given that timeout in seconds
+        /// (long work such as renaming a code in every table).
+        /// </summary>
+        public DBSetting StartTransaction(int commandTimeOut)
+        {
+            DBSetting result = StartTransaction();
+            result.myCommandTimeOut = commandTimeOut;
             return result;
         }
 

@@ -108,6 +108,64 @@ namespace CYDETOR.Localization
 		[DefaultString("Are you sure you want to delete {0} '{1}'?")]
 		GenericDeleteConfirmMessage,
 
+		// Account books, backup and restore (parts 009 and 014)
+		[DefaultString("The database server does not respond. Check the server name and password.")]
+		DatabaseServerNoResponse,
+		[DefaultString("No")]
+		Display_No,
+		[DefaultString("Yes")]
+		Display_Yes,
+		[DefaultString("The user ID or password is not correct.")]
+		Err_UserIDPasswordIsNotCorrect,
+		[DefaultString("Wrong password.")]
+		WrongPassword,
+		[DefaultString("Cannot connect to the database server. Check the server name and password.")]
+		ErrorMessage_CheckDBServerFailed,
+		[DefaultString("The server or the database does not exist.")]
+		ErrorMessage_ServerDatabaseNotExist,
+		[DefaultString("Cannot connect to the database server.")]
+		ReportErrorMessage,
+		[DefaultString("Cannot access the remote SQL Server.")]
+		ErrorMessage_RemoteSQLSvrCannotAccess,
+		[DefaultString("The SQL Server backup file is not found.")]
+		ErrorMessage_SQLBackupFileNotFound,
+		[DefaultString("Cannot get the file size.")]
+		ErrorMessage_CannotGetFileSize,
+		[DefaultString("Cannot create the directory.")]
+		ErrorMessage_CannotCreateDirectory,
+		[DefaultString("Cannot create the backup or restore directory.")]
+		ErrorMessage_CreateBackupOrRestoreDierctoryError,
+		[DefaultString("No read or write permission to copy '{0}' to '{1}'.")]
+		ErrorMessage_NoWriteReadPermissionInDestinationFolder,
+		[DefaultString("The path and file name are too long; try a shorter path.")]
+		ErrorMessage_PathAndFilenameTooLongTryToShorterPath,
+		[DefaultString("The directory is not found.")]
+		ErrorMessage_DirectoryNotFound,
+		[DefaultString("The file to copy is not found.")]
+		ErrorMessage_FileNotFoundWhenCopyError,
+		[DefaultString("Cannot copy '{0}' to '{1}': the file already exists.")]
+		ErrorMessage_FileIsAlreadyExistCannotOverwrite,
+		[DefaultString("Unexpected error: {0}")]
+		ErrorMessage_UnknownException,
+		[DefaultString("No write permission in '{0}'.")]
+		ErrorMessage_NoWritePermissionInFolder,
+		[DefaultString("The directory of the file to delete is not found.")]
+		ErrorMessage_DeleteFileDirectoryNotFound,
+		[DefaultString("Cannot delete the database file '{0}'.")]
+		ErrorMessage_CannotDeleteDatabaseFile,
+		[DefaultString("No write access to '{0}' or '{1}'.")]
+		ErrorMessage_NoWriteAccessToPath,
+		[DefaultString("The path contains an invalid character or is too long.")]
+		ErrorMessage_PathContainsInvalidCharacterOrTooLong,
+		[DefaultString("The path cannot be found.")]
+		ErrorMessage_PathCannotBeFound,
+		[DefaultString("The file is not found.")]
+		ErrorMessage_FileNotFound,
+		[DefaultString("'{0}' or '{1}' is locked by another program.")]
+		ErrorMessage_FileHaveBeenLocked,
+		[DefaultString("Copying the file failed: {0}")]
+		ErrorMessage_FileCopyProcessFail,
+
 		/// <summary>
 		/// Debug string
 		/// </summary>

@@ -15,7 +15,7 @@ namespace CYDETOR.XtraUtils
 	/// </summary>
 	public static class GridViewUtils
 	{
-		public static void UpdateData(GridView view)
+		public static void UpdateData(this GridView view)
 		{
 			try
 			{

@@ -31,7 +31,9 @@ namespace CYDETOR.TelroNex.Common
             ExecuteSQL = 8,
             Others = 9,
 			ChangeCode = 10,
-			Add = New, Update = Edit
+			Add = New, Update = Edit,
+			// Other names the tools (part 014) give the same events.
+			Modified = Edit, UpdateMaster = Edit, Void = Delete, ChangeSerialNo = ChangeCode
         }
 
         CYDETOR.Data.DBSetting myDBSetting;

@@ -6,7 +6,6 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.SearchFilter;
 using System.Data;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Utils;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace CYDETOR.TelroNex.ImportExport.DBSync

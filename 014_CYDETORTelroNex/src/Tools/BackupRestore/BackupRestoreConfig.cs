@@ -3,7 +3,6 @@ using System.Text;
 using CYDETOR.Configuration;
 using System.Xml;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Toolbox;
 using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.Tools.BackupRestore {

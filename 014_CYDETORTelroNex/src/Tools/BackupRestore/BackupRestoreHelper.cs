@@ -25,7 +25,6 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
     using CYDETOR.Localization;
     using CYDETOR.Misc;
 
-    using Schematrix;
 
     #endregion
 

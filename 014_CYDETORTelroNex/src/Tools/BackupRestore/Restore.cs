@@ -5,7 +5,6 @@ using System.IO;
 using System.Collections;
 using System.Xml.Serialization;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.DatabaseManagement;
 using CYDETOR.TelroNex.GeneralMaint.CompanyProfile;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Settings;

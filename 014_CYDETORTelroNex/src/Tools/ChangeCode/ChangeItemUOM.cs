@@ -12,8 +12,6 @@ using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.Utils;
-using CYDETOR.TelroNex.StockMaint;
 using CYDETOR.TelroNex.GeneralMaint;
 using CYDETOR.Localization;
 

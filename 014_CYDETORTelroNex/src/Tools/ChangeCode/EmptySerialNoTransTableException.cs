@@ -10,18 +10,13 @@ using CYDETOR.TelroNex.Invoicing;
 
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using DevExpress.XtraWizard;
-using CYDETOR.TelroNex.Utils;
-using CYDETOR.TelroNex.StockMaint;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.Reporting;
 using CYDETOR.TelroNex.Document;
 
 using CYDETOR.TelroNex.GeneralMaint;
 using CYDETOR.TelroNex.CommonAccounting;
 using System.Management;
-using CYDETOR.Exceptions;
 using CYDETOR.Localization;
 namespace CYDETOR.TelroNex.Tools.ChangeCode
 {

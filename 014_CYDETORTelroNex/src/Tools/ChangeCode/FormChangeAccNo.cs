@@ -28,6 +28,8 @@ using CYDETOR.TelroNex.Help;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 
 using CYDETOR.Application;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
+using HelpProvider = CYDETOR.TelroNex.Help.HelpProvider;
 
 namespace CYDETOR.TelroNex.Tools.ChangeCode
 {

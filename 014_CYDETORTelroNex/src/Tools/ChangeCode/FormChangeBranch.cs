@@ -16,6 +16,7 @@ using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using Microsoft.Win32;
 using System.Windows;
 using System.ComponentModel;
+using CYDETOR.TelroNex.Authentication;
 
 namespace CYDETOR.TelroNex.Tools.ChangeCode
 {

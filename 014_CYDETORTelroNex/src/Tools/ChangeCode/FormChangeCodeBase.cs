@@ -10,7 +10,6 @@ using CYDETOR.Data;
 using System.Reflection;
 using CYDETOR.TelroNex.Controls;
 using System.Globalization;
-using CYDETOR.TelroNex.UserRight;
 
 namespace CYDETOR.TelroNex.Tools.ChangeCode
 {

@@ -14,6 +14,7 @@ using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.Localization;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Tools.ChangeCode
 {

@@ -9,7 +9,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Help;
-using CYDETOR.TelroNex.UserPermissionGrouping;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.XtraUtils;
@@ -20,7 +19,7 @@ using DevExpress.XtraEditors.Repository;
 using CYDETOR.TelroNex.ActivityStream;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using CYDETOR.TelroNex.DataDeleteGuard;
+using HelpProvider = CYDETOR.TelroNex.Help.HelpProvider;
 
 namespace CYDETOR.TelroNex.Tools.ChangeCode
 {

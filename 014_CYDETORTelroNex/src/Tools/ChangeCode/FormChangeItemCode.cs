@@ -17,6 +17,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using ItemDescSelectorLookupEditBuilder =
     CYDETOR.TelroNex.XtraUtils.LookupEditBuilder.ItemDescSelectorLookupEditBuilder;
 using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
+using HelpProvider = CYDETOR.TelroNex.Help.HelpProvider;
 
 #endregion
 

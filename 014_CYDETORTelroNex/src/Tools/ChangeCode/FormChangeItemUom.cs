@@ -18,6 +18,8 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
+using HelpProvider = CYDETOR.TelroNex.Help.HelpProvider;
 
 #endregion Imports...
 

@@ -9,6 +9,7 @@ using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.Localization;
+using CYDETOR.TelroNex.Authentication;
 namespace CYDETOR.TelroNex.Tools.ChangeCode
 {
     public partial class FormChangeSalesAgent : FormChangeCodeBase

@@ -16,6 +16,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
     using CYDETOR.Localization;
     using CYDETOR.XtraUtils;
     using CYDETOR.TelroNex.ActivityStream;
+    using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 
     public partial class FormChangeTaxType : FormChangeCodeBase

@@ -11,6 +11,7 @@ using CYDETOR.TelroNex.ActivityStream;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.Localization;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Tools.ChangeCode
 {

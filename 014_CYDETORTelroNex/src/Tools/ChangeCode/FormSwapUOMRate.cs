@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.XtraUtils.Resources;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;

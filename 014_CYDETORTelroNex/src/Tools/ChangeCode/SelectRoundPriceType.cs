@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.UserSetting;
 #endregion Using Clause
 
 namespace CYDETOR.TelroNex.Tools.ChangeCode

@@ -3,7 +3,6 @@ using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Stock.StockAdjustment;
-using CYDETOR.TelroNex.Stock.Reports.StockTransReport;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Authentication;
 

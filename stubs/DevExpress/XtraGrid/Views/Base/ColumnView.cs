@@ -117,6 +117,12 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler FocusedColumnChanged;
         public event CellValueChangedEventHandler CellValueChanged;
         public event SelectionChangedEventHandler SelectionChanged;
+        /// <summary>Raised when an in-place editor's value is validated (the stand-in has no in-place editors).</summary>
+        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
+        /// <summary>Raised when an in-place editor is shown (the stand-in has no in-place editors).</summary>
+        public event EventHandler ShownEditor;
+        /// <summary>The in-place editor in use: none in the stand-in, cells are edited through SetRowCellValue.</summary>
+        public DevExpress.XtraEditors.BaseEdit ActiveEditor { get { return null; } }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GridColumnCollection Columns
