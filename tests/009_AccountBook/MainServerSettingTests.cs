@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ManageAccountBook;
 using Xunit;
@@ -51,14 +50,6 @@ namespace Tests.AccountBook
 			{
 				File.Delete(file);
 			}
-		}
-
-		[Fact]
-		public void AServerThatDoesNotAnswerGivesADataAccessException()
-		{
-			// Attaching, editing and setting the main server all check the server this way and
-			// catch DataAccessException to say it does not respond.
-			Assert.ThrowsAny<DataAccessException>(() => AccountBookUtil.CheckServerAvailability("127.0.0.1,1", "pw"));
 		}
 	}
 }

@@ -261,7 +261,7 @@ namespace CYDETOR.TelroNex.Option
             // The editor limits the timeout to 30 through 1800, in steps of 30.
             this.spEdtSearchCommandTimeout.Value = dbRegistry.GetInt32(regID);
 
-            regID = new FormUtils.DataInputEncodingID();
+            regID = new System.Windows.Forms.FormUtils.DataInputEncodingID();
             string dataInputEncoding = dbRegistry.GetString(regID);
             // Only the exact string "zawgyi" selects index 1. Every other stored value shows index
             // 0.
@@ -286,7 +286,7 @@ namespace CYDETOR.TelroNex.Option
                 dataInputEncoding = this.cbDataInputEncodingOption.SelectedText;
             }
 
-            regID = new FormUtils.DataInputEncodingID();
+            regID = new System.Windows.Forms.FormUtils.DataInputEncodingID();
             regID.NewValue = dataInputEncoding;
             dbRegistry.SetValue(regID);
         }

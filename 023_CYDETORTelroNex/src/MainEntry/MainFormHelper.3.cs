@@ -303,7 +303,7 @@ namespace CYDETOR.TelroNex.MainEntry
             if (!CanAccess("TOOLS_AUDITTRAIL_OPEN"))
                 return;
             // The audit trail is gated by the access right only, with no user-type check.
-            this.LaunchAppForm(typeof(CYDETOR.TelroNex.AuditTrail.FormAuditTrail).AssemblyQualifiedName);
+            this.LaunchAppForm(typeof(CYDETOR.TelroNex.AuditTrailInquiry.FormAuditTrail).AssemblyQualifiedName);
         }
 
 

@@ -136,7 +136,7 @@ namespace CYDETOR.TelroNex.MainEntry
         {
             if (!CanAccess("TOOLS_AUDITTRAIL_OPEN")) return;
 
-            LaunchAppForm(typeof(CYDETOR.TelroNex.AuditTrail.FormAuditTrail).AssemblyQualifiedName);
+            LaunchAppForm(typeof(CYDETOR.TelroNex.AuditTrailInquiry.FormAuditTrail).AssemblyQualifiedName);
         }
 
         public void ReturnedChequeListing()

@@ -13,7 +13,6 @@ using CYDETOR.TelroNex.ARAP.APInvoice;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.ARAP.APInvoice.Exceptions;
-using CYDETOR.TelroNex.AuditTrail;
 
 namespace CYDETOR.TelroNex.ARAP.APInvoice {
     /// <summary>

@@ -222,5 +222,11 @@ namespace DevExpress.XtraEditors
                 return b == null ? null : b.BindingManagerBase;
             }
         }
+    
+        /// <summary>Raised by the real editor on the user's first change; the stand-in declares it only.</summary>
+        public event EventHandler Modified;
+
+        /// <summary>Whether tool tips show for the editor (kept, not drawn).</summary>
+        public bool ShowToolTips { get; set; }
     }
 }

@@ -95,11 +95,11 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore {
             // The root must be TelroNexDatabase and its first child Application, otherwise the
             // file is rejected as the wrong kind.
             if (xtr.NodeType != XmlNodeType.Element || (string.Compare(xtr.Name, "TelroNexDatabase", true) != 0))
-                throw new InvalidDatabaseManagementFileException(Application.OEM.GetCurrentOEM().ProductName);
+                throw new InvalidDatabaseManagementFileException(CYDETOR.Application.OEM.GetCurrentOEM().ProductName);
 
             xtr.Read();
             if (xtr.NodeType != XmlNodeType.Element || (string.Compare(xtr.Name, "Application", true) != 0))
-                throw new InvalidDatabaseManagementFileException(Application.OEM.GetCurrentOEM().ProductName);
+                throw new InvalidDatabaseManagementFileException(CYDETOR.Application.OEM.GetCurrentOEM().ProductName);
             while (xtr.Read() && xtr.NodeType != XmlNodeType.EndElement) ;
             xtr.Read();
             // A file with no BackupDatabaseInfo element loads nothing and leaves myDBInfo

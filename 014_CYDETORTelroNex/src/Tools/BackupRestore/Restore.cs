@@ -413,17 +413,17 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
                 // Otherwise they are left empty.
                 if (isCreateToAnyPC)
                 {
-                    Default.DatabaseManager.AddDatabaseInfo(serverName,
+                    DatabaseManagement.Default.DatabaseManager.AddDatabaseInfo(serverName,
                         "sa", saPassword, dbName, serverDir, clientPath,
                         dbBackupInfo.CompanyName, remark, Color.White.ToArgb(), dbBackupInfo.DatabaseVersion, dbBackupInfo.IsRegistered);
                 }
                 else
                 {
-                    Default.DatabaseManager.AddDatabaseInfo(serverName,
+                    DatabaseManagement.Default.DatabaseManager.AddDatabaseInfo(serverName,
                         "sa", saPassword, dbName, "", "",
                         dbBackupInfo.CompanyName, remark, Color.White.ToArgb(), dbBackupInfo.DatabaseVersion, dbBackupInfo.IsRegistered);
                 }
-                Default.DatabaseManager.Save();
+                DatabaseManagement.Default.DatabaseManager.Save();
                 #endregion
 
                 #region "Is OldVersion ?"
@@ -626,11 +626,11 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
 
                 // Books restored through the service are always registered without server or
                 // client paths, whatever isCreateToAnyPC says.
-                Default.DatabaseManager.AddDatabaseInfo(serverName,
+                DatabaseManagement.Default.DatabaseManager.AddDatabaseInfo(serverName,
                     "sa", saPassword, dbName, "", "",
                     backupRestoreDBInfo.CompanyName, remark, Color.White.ToArgb(), backupRestoreDBInfo.DatabaseVersion, backupRestoreDBInfo.IsRegistered);
 
-                Default.DatabaseManager.Save();
+                DatabaseManagement.Default.DatabaseManager.Save();
                 #endregion
 
                 #region "Is Old Version ?"

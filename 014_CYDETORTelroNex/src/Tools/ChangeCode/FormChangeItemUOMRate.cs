@@ -42,7 +42,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
             ClearScreen();
             InitControls();
 
-            ActivityStream.Log( 
+            ActivityStream.Activity.Log( 
                 myDBSetting,
                 "",
                 0,
@@ -136,7 +136,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
             memoEditLog.Text += System.Environment.NewLine + Localizer.GetString( ChangeItemUOMRateString.DtlDocumentsSaveComplete );
             memoEditLog.Text += System.Environment.NewLine + Localizer.GetString( ChangeItemUOMRateString.StockDtlSaveComplete );
             AppMessage.ShowMessage( Localizer.GetString( ChangeItemUOMRateString.SaveCompleteMessage, newRate, itemCode, uom ) );
-            ActivityStream.Log(
+            ActivityStream.Activity.Log(
                 myDBSetting,
                 "",
                 0,

@@ -73,5 +73,22 @@ namespace DevExpress.XtraEditors.Controls
         {
             if (myUpdateCount == 0 && CollectionChanged != null) CollectionChanged(this, EventArgs.Empty);
         }
+    
+        /// <summary>Replaces the items with those of another collection.</summary>
+        public void Assign(ComboBoxItemCollection source)
+        {
+            BeginUpdate();
+            try
+            {
+                Clear();
+                if (source != null)
+                    foreach (object item in source)
+                        Add(item);
+            }
+            finally
+            {
+                EndUpdate();
+            }
+        }
     }
 }

@@ -141,5 +141,8 @@ namespace DevExpress.XtraEditors.Repository
             edit.Properties.Assign(this);
             return edit;
         }
+    
+        /// <summary>Check box or radio look (kept, not drawn).</summary>
+        public DevExpress.XtraEditors.Controls.CheckStyles CheckStyle { get; set; }
     }
 }

@@ -92,5 +92,8 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public DevExpress.Utils.FormatInfo DisplayFormat { get; } = new DevExpress.Utils.FormatInfo();
+    
+        /// <summary>When the calendar drops down (kept; the stand-in has no drop-down calendar).</summary>
+        public DevExpress.XtraEditors.Controls.ShowDropDown ShowDropDown { get; set; }
     }
 }
