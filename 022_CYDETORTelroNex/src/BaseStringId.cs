@@ -389,5 +389,9 @@ namespace CYDETOR.TelroNex
         /// </summary>
         [DefaultString("Duplicate key: {0}")]
         DuplicateKey,
+        [DefaultString("Search Item")]
+        SearchItem,
+        [DefaultString("Inquire again")]
+        ButtonTooltip_ReInquiry,
     }
 }

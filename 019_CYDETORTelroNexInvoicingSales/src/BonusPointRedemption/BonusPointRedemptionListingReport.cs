@@ -8,10 +8,8 @@ using System.Text.RegularExpressions;
 using System.IO;
 using DevExpress.Data;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using CYDETOR;
@@ -19,12 +17,9 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.DataGridView;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Data;
-using CYDETOR.Data.DataTypeConverter;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Controls.DocumentItem;
 using CYDETOR.TelroNex.Stock;
 using DevExpress.XtraPivotGrid;
 using CYDETOR.Localization;
@@ -614,7 +609,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption {
 					whereSQL = searchWhereSQL;
 				}
 
-				if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Only) {
+				if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled) {
 					if (whereSQL.Length > 0) {
 						// BP is the redemption alias in DocumentStyleReportingBasicSearchSQL, so
 						// this text works only in that query.
@@ -622,7 +617,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption {
 					} else {
 						whereSQL = " BP.Cancelled = 'T' ";
 					}
-				} else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.None) {
+				} else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled) {
 					if (whereSQL.Length > 0) {
 						whereSQL += " And BP.Cancelled = 'F' ";
 					} else {

@@ -12,12 +12,9 @@ using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.PrintOut;
 using System.IO;
-using CYDETOR.TelroNex.OLEDocument;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Settings.GeneralSettingUI;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.RegistryID.Performance;
 using CYDETOR.TelroNex.Data;
@@ -318,7 +315,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             {
                 row["CancelledStatus"] = "Show All";
             }
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.CancelledOnly)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
             {
                 row["CancelledStatus"] = "Show Cancelled";
             }
@@ -1059,7 +1056,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                     whereSQL = criteriaSQL;
                 }
 
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.CancelledOnly)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (whereSQL.Length > 0)
                     {
@@ -1070,7 +1067,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                         whereSQL = " DN.Cancelled = 'T' ";
                     }
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Uncancelled)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (whereSQL.Length > 0)
                     {

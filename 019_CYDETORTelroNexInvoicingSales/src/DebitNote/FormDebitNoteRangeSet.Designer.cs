@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.Data;
-using CYDETOR.Data.UI.Controls;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.XtraUtils;
@@ -641,7 +640,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
         public FormDebitNoteRangeSet(DBSetting dbSetting, List<string> itemCodeList)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            this.AfterInitializeComponent();
             this.myDBSetting = dbSetting;
             this.myDecimalSetting = DecimalSetting.GetOrCreate(dbSetting);
             this.myItemCodeList = itemCodeList;

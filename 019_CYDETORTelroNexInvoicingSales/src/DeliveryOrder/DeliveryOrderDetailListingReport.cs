@@ -4,17 +4,12 @@ using System.Text;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.XtraReport;
-using CYDETOR.TelroNex.Invoicing.Sales.Search;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.Invoicing.Search;
 using DevExpress.XtraReports.UI;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Data.SqlClient;
-using CYDETOR.Setting;
-using CYDETOR.TelroNex.Invoicing.Search.Criteria;
 using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
@@ -555,14 +550,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
 
                 // Cancelled holds 'T' or 'F'; the All option adds no condition. An empty return
                 // means no condition at all, and callers substitute (1=1).
-                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.ExcludeCancelled)
+                if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
                     if (whereStr.Length > 0)
                         whereStr += " And DO.Cancelled = 'F' ";
                     else
                         whereStr = " DO.Cancelled = 'F' ";
                 }
-                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.CancelledOnly)
+                else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
                     if (whereStr.Length > 0)
                         whereStr += " And DO.Cancelled = 'T' ";
@@ -792,7 +787,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
             // Any option other than All and CancelledOnly prints as "Show Uncancelled".
             if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
                 reportOptionRow["CancelledStatus"] = "Show All";
-            else if (criteria.IsPrintCancelled == CancelledDocumentOption.CancelledOnly)
+            else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 reportOptionRow["CancelledStatus"] = "Show Cancelled";
             else
                 reportOptionRow["CancelledStatus"] = "Show Uncancelled";

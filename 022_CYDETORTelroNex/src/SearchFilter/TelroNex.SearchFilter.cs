@@ -34,7 +34,19 @@ namespace CYDETOR.TelroNex.SearchFilter
 		CashBookEntryAccount = CashBookEntrySearchAccount, JournalEntryAccount = JournalEntrySearchAccount,
 		ItemGroupLookupEdit = ItemGroup, ItemTypeLookupEdit = ItemType,
 		// The audit trail inquiry's user filter and the serial number tools' item filter.
-		UserLOV = User, StockItem = Item
+		UserLOV = User, StockItem = Item,
+		/// <summary>
+		/// A plain text box (part 026's serial number and item package criteria).
+		/// </summary>
+		Text = ctAccountCombo + 1,
+		// The single-value lookups of part 026's price history and item package criteria (aliases,
+		// same values: the lookups are the same).
+		SingleDebtorCode = Debtor, SingleSalesAgent = SalesAgent, SingleArea = Area, SingleDebtorType = DebtorType,
+		SingleCreditorCode = Creditor, SingleCreditorType = CreditorType, SinglePurchaseAgent = PurchaseAgent,
+		SingleItemCode = Item, SingleItemType = ItemType, SingleLocation = Location, SearchPanelItemCode = Item,
+		// The pocket PC sync profile's account, agent, area, item, item group and location filters.
+		PocketSendDebtor = Text + 1, PocketSendCreditor, PocketSendSalesAgent, PocketSendPurchaseAgent, PocketSendArea,
+		PocketSendItemStock, PocketSendItemGroupStock, PocketSendLocation
 	}
 	#endregion
 
@@ -74,7 +86,8 @@ namespace CYDETOR.TelroNex.SearchFilter
 		Selected = ByIndividual, Selection = ByIndividual, ByItems = ByIndividual, CheckedListBox = ByIndividual,
 		ByEnumeration = ByIndividual, Custom = ByIndividual, Detail = ByIndividual, MemberMultiRange = ByIndividual,
 		MultiRange = ByIndividual, String = ByIndividual, Text = ByIndividual, Char = ByIndividual,
-		MultipleControlField = ByIndividual, InMultipleValueControlField = ByIndividual
+		MultipleControlField = ByIndividual, InMultipleValueControlField = ByIndividual,
+		TypeRange = ByRange, TypeIndividual = ByIndividual
 	}
 	#endregion
 
@@ -255,7 +268,9 @@ namespace CYDETOR.TelroNex.SearchFilter
 		[DefaultString("Show Cancelled")]
 		Cancelled, 
 		[DefaultString("Show Uncancelled")]
-		UnCancelled
+		UnCancelled,
+		// Names part 026's price history reads (aliases, same values).
+		CancelledOnly = Cancelled, NonCancelledOnly = UnCancelled
 	}
 	#endregion
 

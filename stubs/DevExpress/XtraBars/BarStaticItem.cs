@@ -1,19 +1,16 @@
-// Stand-in for DevExpress BarStaticItem: a caption on a bar (status text); border, alignment and appearance are kept, not painted.
+// Stand-in for DevExpress BarStaticItem: a bar item that only shows its caption.
 namespace DevExpress.XtraBars
 {
     public class BarStaticItem : BarItem
     {
-        private DevExpress.Utils.AppearanceObject myAppearance = new DevExpress.Utils.AppearanceObject();
-
-        public BarStaticItem()
-        {
-            Border = DevExpress.XtraEditors.Controls.BorderStyles.Default;
-            TextAlignment = System.Drawing.StringAlignment.Center;
-        }
-
-        public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
         public System.Drawing.StringAlignment TextAlignment { get; set; }
 
+        private DevExpress.Utils.AppearanceObject myAppearance = new DevExpress.Utils.AppearanceObject();
+
+        /// <summary>Border around the caption (kept, not painted).</summary>
+        public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
+
+        /// <summary>Font and colours of the caption (kept, not painted).</summary>
         public DevExpress.Utils.AppearanceObject Appearance
         {
             get { return myAppearance; }

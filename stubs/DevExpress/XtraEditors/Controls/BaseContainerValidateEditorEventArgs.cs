@@ -1,13 +1,15 @@
-// Stand-in for DevExpress BaseContainerValidateEditorEventArgs: the value an in-place editor is about to post; Valid false with ErrorText rejects it.
+// Stand-in for DevExpress BaseContainerValidateEditorEventArgs: the value an in-place editor is about to post; Valid = false keeps it from the row.
+using System;
+
 namespace DevExpress.XtraEditors.Controls
 {
-    public class BaseContainerValidateEditorEventArgs : System.EventArgs
+    public class BaseContainerValidateEditorEventArgs : EventArgs
     {
         public BaseContainerValidateEditorEventArgs(object value)
         {
             Value = value;
             Valid = true;
-            ErrorText = "";
+            ErrorText = string.Empty;
         }
 
         public object Value { get; set; }

@@ -1,9 +1,10 @@
-// Stand-in for DevExpress CheckStyles: the look of a check editor (kept, not drawn).
+// Stand-in for DevExpress CheckStyles: the glyph a check editor shows (a check box or radio button; drawn plain).
 namespace DevExpress.XtraEditors.Controls
 {
     public enum CheckStyles
     {
         Standard,
-        Radio
+        Radio,
+        UserDefined
     }
 }

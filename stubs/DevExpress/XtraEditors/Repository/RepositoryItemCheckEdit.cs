@@ -52,6 +52,8 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>How a value matching neither ValueChecked nor ValueUnchecked is shown.</summary>
         public StyleIndeterminate NullStyle { get; set; } = StyleIndeterminate.Grayed;
+        /// <summary>The check glyph: a box or a radio button (drawn plain here).</summary>
+        public DevExpress.XtraEditors.Controls.CheckStyles CheckStyle { get; set; }
 
         public HorzAlignment GlyphAlignment { get; set; } = HorzAlignment.Default;
 
@@ -141,8 +143,5 @@ namespace DevExpress.XtraEditors.Repository
             edit.Properties.Assign(this);
             return edit;
         }
-    
-        /// <summary>Check box or radio look (kept, not drawn).</summary>
-        public DevExpress.XtraEditors.Controls.CheckStyles CheckStyle { get; set; }
     }
 }

@@ -114,14 +114,13 @@ namespace DevExpress.XtraGrid.Views.Base
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         /// <summary>Raised after AddNewRow adds a row, for its initial values.</summary>
         public event DevExpress.XtraGrid.Views.Grid.InitNewRowEventHandler InitNewRow;
-        public event EventHandler FocusedColumnChanged;
+        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event CellValueChangedEventHandler CellValueChanged;
         public event SelectionChangedEventHandler SelectionChanged;
-        /// <summary>Raised when an in-place editor's value is validated (the stand-in has no in-place editors).</summary>
-        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
-        /// <summary>Raised when an in-place editor is shown (the stand-in has no in-place editors).</summary>
+        /// <summary>Raised by the real grid when its in-place editor control is shown; the stand-in edits values (EditingValue), shows no editor control, and does not raise it.</summary>
         public event EventHandler ShownEditor;
-        /// <summary>The in-place editor in use: none in the stand-in, cells are edited through SetRowCellValue.</summary>
+        /// <summary>The in-place editor control: none in the stand-in, which edits values through EditingValue and SetRowCellValue.</summary>
         public DevExpress.XtraEditors.BaseEdit ActiveEditor { get { return null; } }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -249,8 +248,9 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 if (myFocusedColumn == value) return;
                 if (myIsEditing) CloseEditor();
+                GridColumn prev = myFocusedColumn;
                 myFocusedColumn = value;
-                if (FocusedColumnChanged != null) FocusedColumnChanged(this, EventArgs.Empty);
+                if (FocusedColumnChanged != null) FocusedColumnChanged(this, new FocusedColumnChangedEventArgs(prev, value));
                 Invalidate();
             }
         }
@@ -310,6 +310,15 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             int h = DataController.FindRowByValue(fieldName, value);
             return h < 0 ? GridControl.InvalidRowHandle : h;
+        }
+
+        /// <summary>Handle of the first row from startRowHandle on whose column equals value, or GridControl.InvalidRowHandle.</summary>
+        public int LocateByValue(int startRowHandle, GridColumn column, object value)
+        {
+            for (int h = System.Math.Max(startRowHandle, 0); h < DataRowCount; h++)
+                if (object.Equals(GetRowCellValue(h, column), value))
+                    return h;
+            return GridControl.InvalidRowHandle;
         }
 
         public object GetRowCellValue(int rowHandle, GridColumn column)
@@ -523,6 +532,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public override bool PostEditor()
         {
             if (!myIsEditing) return true;
+            if (!ValidateEditor()) return false;
             object current = DataController.GetRowValue(myFocusedRowHandle, myFocusedColumn.FieldName);
             if (!object.Equals(current, myEditingValue))
             {
@@ -541,9 +551,14 @@ namespace DevExpress.XtraGrid.Views.Base
             HideEditor();
         }
 
+        /// <summary>Raises ValidatingEditor on the value being edited; a handler may change it or refuse it.</summary>
         public override bool ValidateEditor()
         {
-            return true;
+            if (!myIsEditing || ValidatingEditor == null) return true;
+            var e = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(myEditingValue);
+            ValidatingEditor(this, e);
+            if (e.Valid) myEditingValue = e.Value;
+            return e.Valid;
         }
 
         #endregion
