@@ -4,10 +4,11 @@ using System.Runtime.Serialization;
 namespace CYDETOR.Data
 {
 	/// <summary>
-	/// The database server could not be reached: DBSetting gives this when opening a connection
-	/// fails, with the SqlException as InnerException. Callers that reach another server (a POS
-	/// sync HQ database, a bank's account book) catch it to warn and carry on. Written from its
-	/// callers (parts 014 and 021).
+	/// The database server could not be reached, with the SqlException as InnerException. Callers
+	/// that reach another server (a POS sync HQ database, a bank's account book) catch it to warn
+	/// and carry on. Written from its callers (parts 014 and 021); DBSetting itself still lets the
+	/// SqlException through (callers such as ModuleControl catch that), so code that wants this one
+	/// throws it.
 	/// </summary>
 	[Serializable]
 	public class CriticalSqlException : DataAccessException

@@ -217,14 +217,7 @@ namespace CYDETOR.Data
             if (BeforeOpenConnection != null)
                 BeforeOpenConnection(this);
             SqlConnection conn = new SqlConnection(myConnectionString);
-            try
-            {
-                conn.Open();
-            }
-            catch (SqlException ex)
-            {
-                throw new CriticalSqlException(ex.Message, ex);
-            }
+            conn.Open();
             return conn;
         }
 
