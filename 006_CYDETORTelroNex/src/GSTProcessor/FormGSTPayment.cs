@@ -13,6 +13,7 @@ using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 using Convert = CYDETOR.Data.Convert;
 
@@ -32,7 +33,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
         public FormGSTPayment(DBSetting dbSetting, bool mustProcessAdvancedPayment)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(myDBSetting);

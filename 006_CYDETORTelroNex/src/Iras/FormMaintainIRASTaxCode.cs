@@ -9,7 +9,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.PopupWindow;
 
 
 namespace CYDETOR.TelroNex.Iras
@@ -24,7 +23,7 @@ namespace CYDETOR.TelroNex.Iras
         public FormMaintainIRASTaxCode(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();            
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             
             myDBSetting = dbSetting;
@@ -141,13 +140,13 @@ namespace CYDETOR.TelroNex.Iras
             // and it applies the localized count format.
             gvPurchase.GroupSummary.Clear();            
             gvPurchase.GroupSummary.AddRange(new DevExpress.XtraGrid.GridSummaryItem[] {
-            new GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Count, "MonthName",colDescription, Localizer.GetString(GridGroupSummaryItemStringId.CustomSummaryFormat, "{0}")),
+            new GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Count, "MonthName",colDescription, Localizer.GetString(GridGroupSummaryItemStringId.Count, "{0}")),
                 new GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Sum,"PurchaseValueSGD", colIrasTaxCode, "")});
 
             gvSupply.GroupSummary.Clear();
             gvSupply.GridControl = this.gridSupply;            
             gvSupply.GroupSummary.AddRange(new DevExpress.XtraGrid.GridSummaryItem[] {
-            new GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Count, "MonthName",gridColumn2, Localizer.GetString(GridGroupSummaryItemStringId.CustomSummaryFormat, "{0}")),
+            new GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Count, "MonthName",gridColumn2, Localizer.GetString(GridGroupSummaryItemStringId.Count, "{0}")),
                 new GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Sum,"PurchaseValueSGD", gridColumn6, "")});
         }
     }

@@ -12,6 +12,7 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controller;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 #endregion
 
@@ -33,7 +34,7 @@ namespace CYDETOR.TelroNex.Iras
         public FormShowNullTaxType(DBSetting dbSetting, DataTable verifyTaxType, DateTime fromDate, DateTime toDate)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             myDBSetting = dbSetting;
             myFormHelper = IRASFormHelper.Create(dbSetting);

@@ -18,6 +18,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
+using GridViewUtils = CYDETOR.TelroNex.XtraUtils.GridViewUtils;
 #endregion
 
 namespace CYDETOR.TelroNex.MonthlyGSTTaxableAmount {
@@ -32,7 +33,7 @@ namespace CYDETOR.TelroNex.MonthlyGSTTaxableAmount {
         public FormGSTTaxableAmountAnalysis(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.myDBSetting = dbSetting;
             myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
             

@@ -6,7 +6,6 @@ using System.Collections;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.Agent;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Localization;
@@ -28,9 +27,9 @@ namespace CYDETOR.TelroNex.ARAP.APAnalysisByDocument
         /// Each filter targets a column of the creditor table under alias "A", so any query using
         /// these filters must alias that table as "A".
         /// </summary>
-        private Filter myCreditorFilter = new Filter("A", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.Text);
+        private Filter myCreditorFilter = new Filter("A", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.Creditor);
         private Filter myPurchaseAgentFilter = new Filter("A", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent);
-        private Filter myAreaFilter = new Filter("A", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.AreaCode);
+        private Filter myAreaFilter = new Filter("A", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
         private Filter myCurrencyFilter = new Filter("A", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
         private Filter myCreditorTypeFilter = new Filter("A", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorType);
 
@@ -212,13 +211,13 @@ namespace CYDETOR.TelroNex.ARAP.APAnalysisByDocument
         {
             ArrayList otherOptionsText = base.GetOtherOptionsText();
 
-            otherOptionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludeZeroBalance), myIncludeZeroBalance));
-            otherOptionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
-            otherOptionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
+            otherOptionsText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludeZeroBalance), myIncludeZeroBalance));
+            otherOptionsText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
+            otherOptionsText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
             // The local currency line is shown only when multi-currency is licensed; the flag
             // itself is still saved and carried either way.
             if (LicenseControl.ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiCurrency.Enable)
-                otherOptionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), myShowInLocalCurrency));
+                otherOptionsText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), myShowInLocalCurrency));
 
             return otherOptionsText;
         }

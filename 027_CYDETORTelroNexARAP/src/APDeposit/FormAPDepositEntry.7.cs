@@ -6,21 +6,17 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
     using CYDETOR.TelroNex.ARAP;
     using CYDETOR.TelroNex.Authentication;
     using CYDETOR.TelroNex.CommonForms;
-    using CYDETOR.TelroNex.Component;
     using CYDETOR.TelroNex.Controller;
     using CYDETOR.TelroNex.Controls;
     using CYDETOR.TelroNex.DragDrop;
     using CYDETOR.TelroNex.Help;
-    using CYDETOR.TelroNex.PaymentMethod;
     using CYDETOR.TelroNex.Report;
     using CYDETOR.TelroNex.Settings;
-    using CYDETOR.TelroNex.TaxForms;
     using CYDETOR.TelroNex.UDF;
     using CYDETOR.TelroNex.XtraUtils;
     using CYDETOR.Data;
     using CYDETOR.Localization;
     using CYDETOR.Misc;
-    using CYDETOR.Utils.UI;
     using DevExpress.XtraBars;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Repository;
@@ -274,7 +270,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
             // for this reason.
             this.myEditOption = editOption;
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             // The database setting must be assigned before InitMRUHelper, SetupLookupEdit and
             // SetAPDeposit, since all of them read myDBSetting.
             this.myDBSetting = dbSetting;

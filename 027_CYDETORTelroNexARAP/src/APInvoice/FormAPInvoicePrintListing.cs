@@ -21,8 +21,6 @@ using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Scripting;
-using CYDETOR.TelroNex.Searching;
-using CYDETOR.TelroNex.Searching.Filter;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.ActivityStream;
@@ -33,18 +31,15 @@ using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.ARAP.StatementOfAccount;
 using CYDETOR.TelroNex.ARAP.ARInvoice;
 using CYDETOR.TelroNex.ARAP.APInvoice;
-using CYDETOR.TelroNex.ARAP.DebtorAge;
-using CYDETOR.TelroNex.ARAP.ReportUIHelper;
 using CYDETOR.TelroNex.FilterUI;
-using CYDETOR.TelroNex.ARAP.ReportCommand;
 using CYDETOR.TelroNex.XtraUtils;
 
 
 using CYDETOR.TelroNex.Report;
 using Convert = CYDETOR.Data.Convert;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 #endregion
 
 namespace CYDETOR.TelroNex.ARAP.APInvoice
@@ -266,7 +261,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             // selectors are initialized from the loaded filters. ForceInitialize creates the grid
             // columns before the search-result and UDF helpers use gridView1.
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myScriptObject = CYDETOR.TelroNex.Scripting.ScriptManager.CreateObject(dbSetting, "APInvoicePrintListingReport");
 

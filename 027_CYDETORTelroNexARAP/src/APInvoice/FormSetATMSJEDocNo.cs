@@ -8,7 +8,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.ReportTemplate;
 using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraReports.UI;
 
@@ -57,7 +56,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
         public FormSetATMSJEDocNo(DBSetting dbSetting, bool showDocNoFormat)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
             this.Icon = TelroNex.Application.Icon;
             // When the format lookup is hidden, SetWindowCaption returns early and no next-number

@@ -14,10 +14,10 @@ using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.ARCN;
-using CYDETOR.TelroNex.ARAP.DebtorCreditors;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraReports.UI;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.ARAP.ARCN
 {

@@ -10,14 +10,12 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraEditors.Repository;
-using CYDETOR.TelroNex.Masters;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Reports;
 using CYDETOR.XtraUtils;
 using CYDETOR.Utils;
+using MRUHelper = CYDETOR.TelroNex.XtraUtils.MRUHelper;
 
 namespace CYDETOR.TelroNex.ARAP.ARDN
 {
@@ -258,7 +256,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 			this.myScriptObject = CYDETOR.TelroNex.Scripting.ScriptManager.CreateObject(dbSetting, "ARDN");
 
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			// These controls need the database setting before they load data or reports.
 			memoEditNote.SetDBSetting(myDBSetting);

@@ -3,7 +3,6 @@ using System.Data;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.XtraReport;
 using CYDETOR.TelroNex.SearchFilter;
 using Convert = CYDETOR.Data.Convert;
 
@@ -971,7 +970,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
 	public class BeforePreviewDocumentEventArgs 
 	{
 		#region Private Fields
-		private Report.EmailAndFaxInfo myEmailAndFaxInfo;
+		private TelroNex.Report.EmailAndFaxInfo myEmailAndFaxInfo;
 		private long myDocKey;
 		/// <summary>
 		/// Print, preview and export are all allowed unless a handler turns them off.
@@ -982,7 +981,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
 		#endregion
 
 		#region Constructor
-		public BeforePreviewDocumentEventArgs (Report.EmailAndFaxInfo emailAndFaxInfo, long docKey) 
+		public BeforePreviewDocumentEventArgs (TelroNex.Report.EmailAndFaxInfo emailAndFaxInfo, long docKey) 
 		{
 			myEmailAndFaxInfo = emailAndFaxInfo;
 			myDocKey = docKey;
@@ -990,7 +989,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
 		#endregion
 
 		#region Public Properties
-		public Report.EmailAndFaxInfo EmailAndFaxInfo 
+		public TelroNex.Report.EmailAndFaxInfo EmailAndFaxInfo 
 		{
 			get {return myEmailAndFaxInfo;}
 		}
@@ -1025,10 +1024,10 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
 	{
 		#region Protected Fields
 		protected Filter myDateFilter = 
-			new Filter("ARDeposit", "DocDate", Localization.Localizer.GetString(ARAPStringId.DocDate), FilterControlType.DateFilter);
+			new Filter("ARDeposit", "DocDate", Localization.Localizer.GetString(ARAPStringId.DocDate), FilterControlType.Date);
 
 		protected Filter myDocumentNoFilter =
-			new Filter("ARDeposit", "DocNo", Localization.Localizer.GetString(ARAPStringId.DocNo), FilterControlType.DocumentFilter);
+			new Filter("ARDeposit", "DocNo", Localization.Localizer.GetString(ARAPStringId.DocNo), FilterControlType.ARDeposit);
 
 		protected Filter myDebtorFilter =
 			new Filter("ARDeposit", "DebtorCode", Localization.Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);

@@ -1,33 +1,26 @@
 using System;
 using System.Windows.Forms;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.ARAP.Reports;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.Resources;
 using CYDETOR.Localization;
 using System.Data;
 using CYDETOR.Controls;
 using SD = System.Drawing;
-using CYDETOR.TelroNex.Menu;
 using CYDETOR.XtraUtils;
-using CYDETOR.XtraUtils.Forms;
 using CYDETOR.TelroNex.DragDrop;
-using CYDETOR.TelroNex.Reports;
-using CYDETOR.XtraUtils.Dialogs;
 using CYDETOR.TelroNex.Help;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.GL.BankTrans;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.EventArguments;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Authentication;
 using DevExpress.XtraEditors;
+using MRUHelper = CYDETOR.TelroNex.XtraUtils.MRUHelper;
 
 
 namespace CYDETOR.TelroNex.ARAP.ARDeposit
@@ -302,7 +295,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
             // Designer controls must exist before anything below touches them. The settings, the
             // MRU helper, the lookups and the data binding all reach into these controls.
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.myDBSetting = dbSetting;
             this.myEditOption = editOption;

@@ -14,59 +14,22 @@ using CYDETOR.Controls;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Commands;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Notification;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using CYDETOR.TelroNex.XtraReport.Reporting;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.LookupForm;
-using CYDETOR.TelroNex.OEM;
-using CYDETOR.TelroNex.Search;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.StartUp;
 using CYDETOR.XtraUtils;
-using CYDETOR.TelroNex.XtraGridLayout;
 using CYDETOR.Utils;
-using CYDETOR.TelroNex.ItemLocation;
-using CYDETOR.TelroNex.ItemBatch;
-using CYDETOR.TelroNex.Stock.StockSN;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.ItemAssembly;
-using CYDETOR.TelroNex.Standard.OverridableChecking;
-using CYDETOR.TelroNex.IvtAdjustment;
-using CYDETOR.TelroNex.XtraFormatter;
-using CYDETOR.XmlSchema.XtraGrid;
-using CYDETOR.TelroNex.XtraUtils.PluginFormManager;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.Currency;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.XtraEditors;
-using CYDETOR.TelroNex.CustomizeForm;
 using System.Xml.XPath;
-using CYDETOR.Setting;
-using CYDETOR.Application.KeyboardManager;
-using CYDETOR.TelroNex.AccountLinkage;
-using CYDETOR.TelroNex.DataImport;
 using System.Diagnostics;
-using CYDETOR.TelroNex.AverageCost;
-using CYDETOR.TelroNex.UDF.UDFFieldEdit;
-using CYDETOR.TelroNex.OpenItemLinking;
-using CYDETOR.XtraUtils.PluginFormManager;
-using CYDETOR.TelroNex.XtraUtils.BuilderAndManager;
-using CYDETOR.TelroNex.GlobalAccountLinkage;
-using CYDETOR.TelroNex.ARAP.BankMatching;
-using CYDETOR.TelroNex.ARAP.Invoice;
-using CYDETOR.TelroNex.ARAP.ARSetting;
-using CYDETOR.TelroNex.XtraGrid.ZoomWindow;
-using CYDETOR.TelroNex.GL.Bypass;
-using CYDETOR.TelroNex.GL.SystemIntegration;
-using CYDETOR.TelroNex.Itinerary;
-using CYDETOR.TelroNex.Item.TaxClassification;
 using CYDETOR.TelroNex.WinForms;
-using CYDETOR.Utils.UI;
+using MRUHelper = CYDETOR.TelroNex.XtraUtils.MRUHelper;
 
 namespace CYDETOR.TelroNex.ARAP.ARInvoice
 {
@@ -318,7 +281,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 
             // Shared post-initialisation for the form. It has to follow InitializeComponent
             // because it works on the controls just created.
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // The note editor needs the database setting before the user can edit the note.
             memoEditNote.SetDBSetting(myDBSetting);

@@ -9,19 +9,15 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.XtraReports;
-using CYDETOR.TelroNex.DownloadFormat;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.CommonReport;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.CreatePDF;
 
 namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent {
 	public partial class FormCreditorAgingByAgent : DevExpress.XtraEditors.XtraForm {
  
         public FormCreditorAgingByAgent(DBSetting dbSetting) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myScriptObject = CYDETOR.TelroNex.Scripting.ScriptManager.CreateObject(dbSetting, "CreditorAgingByAgentReport");
 

@@ -18,7 +18,6 @@ using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
 using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.ARAP.ARAPReport;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.Utils;
 
@@ -36,7 +35,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
             InitializeComponent();
 
             //Added the following line to enable the auto sizing and resizing of footer notes
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myScriptObject = ScriptManager.CreateObject(dbSetting, "CreditorStatementReport");
 

@@ -5,7 +5,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.StatementReportOption;
 using CYDETOR.TelroNex.LicenseControl;
 
 namespace CYDETOR.TelroNex.ARAP.CreditorStatement
@@ -13,11 +12,11 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
 	[Serializable]
 	public class InternalCreditorStatementCriteria : ReportCriteria
 	{
-        private Filter myCreditorFilter = new Filter("Creditor", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.SearchField);
-        private Filter myPurchaseAgentFilter = new Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.TextBox);
-        private Filter myAreaFilter = new Filter("Creditor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.ComboBox);
-        private Filter myCurrencyFilter = new Filter("Creditor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.TextBoxDouble);
-        private Filter myCreditorTypeFilter = new Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.UDF);
+        private Filter myCreditorFilter = new Filter("Creditor", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.Creditor);
+        private Filter myPurchaseAgentFilter = new Filter("Creditor", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent);
+        private Filter myAreaFilter = new Filter("Creditor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
+        private Filter myCurrencyFilter = new Filter("Creditor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
+        private Filter myCreditorTypeFilter = new Filter("Creditor", "CreditorType", Localizer.GetString(ARAPStringId.CreditorType), FilterControlType.CreditorType);
 
 		private DateTime myFromDate;
 		private DateTime myToDate;
@@ -282,10 +281,10 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                 textArray.Add(Localizer.GetString(ARAPStringId.ZeroBalance) + Localizer.GetString(StatementZeroBalanceMethod.IncludeWithActiveTransactionOnly));
             }
             
-            textArray.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludeZeroAmountTransaction), myIsIncludeZeroAmountTransaction));
-			textArray.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
-			textArray.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
-			textArray.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.UseDocDate2), myUseDocDate2));
+            textArray.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludeZeroAmountTransaction), myIsIncludeZeroAmountTransaction));
+			textArray.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
+			textArray.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
+			textArray.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.UseDocDate2), myUseDocDate2));
 			
 			// The statement type is added as the enum name, after the localized label. Any value
 			// other than CreditorDefault or OpenItemOnly prints as BalanceBF.
@@ -316,7 +315,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
 			// myDBSetting to be set.
 			if (ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiCurrency.Enable)
 			{
-                textArray.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), myShowInLocalCurrency));
+                textArray.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowInLocalCurrency), myShowInLocalCurrency));
 				
 				// A null rate text array adds nothing. Each entry becomes its own criteria line.
 				if (myShowInLocalCurrency && myLocalCurrencyReadableTextArray != null)

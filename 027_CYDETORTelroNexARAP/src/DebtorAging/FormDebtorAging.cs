@@ -22,7 +22,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.LicenseControl;
-using CYDETOR.TelroNex.ARAP.Statement;
 using CYDETOR.TelroNex.ARAP.Report;
 using System.Windows.Forms;
 using CYDETOR.TelroNex.ActivityStream;
@@ -34,7 +33,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
 		public FormDebtorAging(Data.DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			myScriptObject = CYDETOR.TelroNex.Scripting.ScriptManager.CreateObject(dbSetting, "DebtorAgingReport");
 
 			cbedtAlignment.Properties.Items.AddRange(Localizer.GetEnumStrings(typeof(AlignmentStringID)));

@@ -11,14 +11,12 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.XtraUtils;
-using CYDETOR.XtraUtils.Grid;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.ARAP.Report;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using DevExpress.XtraGrid.Views.Layout.ViewInfo;
-using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.Controls;
 using DevExpress.XtraGrid.Views.Base;
@@ -33,7 +31,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
         {
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myScriptObject = ScriptManager.CreateObject(dbSetting, "DebtorAgingByAgentReport");
 

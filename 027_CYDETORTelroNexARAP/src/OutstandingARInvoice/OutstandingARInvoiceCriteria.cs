@@ -18,7 +18,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
 	[Serializable]
     public class OutstandingARInvoiceCriteria : ReportCriteria 
 	{
-        private Filter myDebtorFilter = new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.DebtorOrGroup);
+        private Filter myDebtorFilter = new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);
 		private Filter mySalesAgentFilter = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
         /// <summary>
         /// Same sales agent field as the filter above, but on table "A" instead of "Debtor". It is
@@ -270,9 +270,9 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
 		{
 			ArrayList arrayText = base.GetOtherOptionsText();
             // These three flags are always printed, whether true or false.
-            arrayText.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
-            arrayText.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
-            arrayText.Add(Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludePostDatedCheque), myIncludePDCheque));
+            arrayText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowGroupCompany), myShowGroupCompany));
+            arrayText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.ShowSubCompany), myShowSubCompany));
+            arrayText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(ARAPStringId.IncludePostDatedCheque), myIncludePDCheque));
                        
             // Currency display lines appear only when the multi-currency module is enabled for
             // this database. A null DBSetting fails here.

@@ -95,6 +95,12 @@ namespace DevExpress.XtraGrid
         /// <summary>Raised when FocusedView changes (e.g. focus moves into a detail view).</summary>
         public event ViewFocusEventHandler FocusedViewChanged;
 
+        /// <summary>Raised after DataSource is assigned.</summary>
+        public event EventHandler DataSourceChanged;
+
+        /// <summary>True while the grid or an editor inside it has the input focus.</summary>
+        public bool IsFocused { get { return ContainsFocus; } }
+
         /// <summary>The record navigator under the grid (shown when UseEmbeddedNavigator; not drawn here).</summary>
         public GridControlNavigator EmbeddedNavigator
         {
@@ -131,6 +137,7 @@ namespace DevExpress.XtraGrid
                 myDataSource = value;
                 if (myMainView != null) myMainView.SetDataSource(myDataSource, myDataMember);
                 Invalidate();
+                if (DataSourceChanged != null) DataSourceChanged(this, EventArgs.Empty);
             }
         }
 
