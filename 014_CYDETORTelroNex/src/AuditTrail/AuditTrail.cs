@@ -2,16 +2,13 @@ using System.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
 using System.Xml.Serialization;
-using CYDETOR.TelroNex.XtraReport;
-using CYDETOR.TelroNex.CustomReport;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
 
-namespace CYDETOR.TelroNex.AuditTrail
+namespace CYDETOR.TelroNex.AuditTrailInquiry
 {
     public class AuditTrail
     {

@@ -6,7 +6,6 @@ using CYDETOR.XtraUtils;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Help;
-using CYDETOR.Application.DataEntryFramework;
 #region Using DevExpress Library
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
@@ -17,7 +16,7 @@ using DevExpress.XtraEditors.Repository;
 
 #endregion Using DevExpress Library
 
-namespace CYDETOR.TelroNex.AuditTrail
+namespace CYDETOR.TelroNex.AuditTrailInquiry
 {
     [SingleInstanceThreadForm]
     public partial class FormMoreObjectType : XtraForm
@@ -40,7 +39,7 @@ namespace CYDETOR.TelroNex.AuditTrail
             // To simulate HostFormIsMdiMdiForm property
             // It should be placed after InitializeComponent()
             //
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myCriteria = formCriteria;

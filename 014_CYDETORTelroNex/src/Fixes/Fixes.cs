@@ -142,10 +142,10 @@ namespace CYDETOR.TelroNex.Fixes
       // Required for Windows Form Designer support
       //
       InitializeComponent();
-      FormUtils.AfterInitializeComponent(this);
+      System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
       myDBSetting = dbSetting;
       myDecimalSetting = DecimalSetting.GetOrCreate(myDBSetting);
-      this.Icon = CYDETOR.Application.Application.Icon;
+      this.Icon = CYDETOR.TelroNex.Application.Icon;
     }
 
 
@@ -473,9 +473,9 @@ namespace CYDETOR.TelroNex.Fixes
       // Required for Windows Form Designer support
       //
       InitializeComponent();
-      FormUtils.AfterInitializeComponent(this);
+      System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
       myDBSetting = dbSetting;
-      this.Icon = CYDETOR.Application.Application.Icon;
+      this.Icon = CYDETOR.TelroNex.Application.Icon;
     }
 
 

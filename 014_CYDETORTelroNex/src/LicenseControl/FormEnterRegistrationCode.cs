@@ -14,7 +14,6 @@ namespace CYDETOR.TelroNex.LicenseControl
     using CYDETOR.TelroNex;
     using CYDETOR.TelroNex.Controller;
     using CYDETOR.TelroNex.Settings;
-    using CYDETOR.TelroNex.GeneralLedger;
     using CYDETOR.TelroNex.Help;
     using CYDETOR.Localization;
 
@@ -42,7 +41,7 @@ namespace CYDETOR.TelroNex.LicenseControl
         public FormEnterRegistrationCode(DBSetting dbSetting, string identity)
 		{
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = global::CYDETOR.TelroNex.Application.Icon;
             myIdentity = identity;
             myDBSetting = dbSetting;

@@ -12,7 +12,6 @@ namespace CYDETOR.TelroNex.LicenseControl
     using CYDETOR.TelroNex.Authentication;
     using System.Reflection;
     using CYDETOR.TelroNex.DG;
-    using CYDETOR.TelroNex.GeneralLedger;
     using CYDETOR.Application;
     using CYDETOR.Localization;
     using CYDETOR.TelroNex.RegistryID.Misc;
@@ -56,7 +55,7 @@ namespace CYDETOR.TelroNex.LicenseControl
         public FormLicenseControl(DBSetting dbSetting, bool callFromAccounting)
 		{
 			InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);		
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);		
             this.Icon = global::CYDETOR.TelroNex.Application.Icon;
             myDBSetting = dbSetting;
             myCallFromAccounting = callFromAccounting;

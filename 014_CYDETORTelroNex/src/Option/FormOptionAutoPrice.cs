@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraPrinting;
@@ -36,7 +35,7 @@ namespace CYDETOR.TelroNex.Option {
         {
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myAutoPrice = AutoPrice.Create(dbSetting);

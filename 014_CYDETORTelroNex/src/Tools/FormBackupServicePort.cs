@@ -8,7 +8,6 @@ using CYDETOR.Localization;
 using System.Data.SqlClient;
 using System.Data;
 using CYDETOR.TelroNex.ActivityStream;
-using CYDETOR.TelroNex.Invoicing.Report;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Tools.BackupRestore;
 using CYDETOR.TelroNex.Tools.BackupServiceReference;
@@ -35,7 +34,7 @@ namespace CYDETOR.TelroNex.Tools
         public FormBackupServicePort(String servername, String database, String companyName, Int32 serverPort)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myServerName = servername;
             myDatabase = database;
             myCompanyName = companyName;

@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using CYDETOR.Data;
+using Convert = System.Convert;
 
 namespace CYDETOR.TelroNex.Tools
 {
@@ -36,7 +37,7 @@ namespace CYDETOR.TelroNex.Tools
         public FormCurrentUserDeviceSetting()
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
 
             // This must run after InitializeComponent, because it writes to the editors created

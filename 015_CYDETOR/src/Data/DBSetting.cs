@@ -24,7 +24,12 @@ namespace CYDETOR.Data
         /// Other names callers give the SQL Server type
         /// </summary>
         SQL = SQL2000, MSSQL = SQL2000, MSSQL2005 = SQL2000, SQLServer = SQL2000, SQLSERVER = SQL2000,
-        SQL_SERVER = SQL2000, SQL2K = SQL2000
+        SQL_SERVER = SQL2000, SQL2K = SQL2000, MSSQLServerDatabaseServer = SQL2000,
+
+        /// <summary>
+        /// Not said (the attach-database form): DBUtils.Create takes it as SQL Server, the only server these tools reach
+        /// </summary>
+        Unknown = 2
     }
 
     /// <summary>
@@ -237,6 +242,17 @@ namespace CYDETOR.Data
                 result.myConnection = myConnection;
                 result.myTransaction = myTransaction;
             }
+            return result;
+        }
+
+        /// <summary>
+        /// As StartTransaction, with the commands of the transaction given that timeout in seconds
+        /// (long work such as renaming a code in every table).
+        /// </summary>
+        public DBSetting StartTransaction(int commandTimeOut)
+        {
+            DBSetting result = StartTransaction();
+            result.myCommandTimeOut = commandTimeOut;
             return result;
         }
 

@@ -33,6 +33,8 @@ namespace CYDETOR.TelroNex.SearchFilter
 		// selectors and FormItemAdvSearch's item group and item type lookups.
 		CashBookEntryAccount = CashBookEntrySearchAccount, JournalEntryAccount = JournalEntrySearchAccount,
 		ItemGroupLookupEdit = ItemGroup, ItemTypeLookupEdit = ItemType,
+		// The audit trail inquiry's user filter and the serial number tools' item filter.
+		UserLOV = User, StockItem = Item,
 		/// <summary>
 		/// A plain text box (part 026's serial number and item package criteria).
 		/// </summary>

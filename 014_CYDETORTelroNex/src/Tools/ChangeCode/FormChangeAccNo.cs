@@ -28,6 +28,8 @@ using CYDETOR.TelroNex.Help;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 
 using CYDETOR.Application;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
+using HelpProvider = CYDETOR.TelroNex.Help.HelpProvider;
 
 namespace CYDETOR.TelroNex.Tools.ChangeCode
 {
@@ -218,7 +220,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         public FormChangeAccNo(DBSetting aDBSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = TelroNex.Application.Icon;
 
             myDBSetting = aDBSetting;

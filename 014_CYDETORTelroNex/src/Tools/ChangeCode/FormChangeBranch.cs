@@ -16,6 +16,7 @@ using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using Microsoft.Win32;
 using System.Windows;
 using System.ComponentModel;
+using CYDETOR.TelroNex.Authentication;
 
 namespace CYDETOR.TelroNex.Tools.ChangeCode
 {
@@ -208,7 +209,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         public FormChangeBranch(DBSetting aDBSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Icon = Application.Icon;
             // myDBSetting must be assigned before ChangeCode.Create and before Load, which reads

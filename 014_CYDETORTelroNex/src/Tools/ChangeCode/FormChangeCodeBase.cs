@@ -10,7 +10,6 @@ using CYDETOR.Data;
 using System.Reflection;
 using CYDETOR.TelroNex.Controls;
 using System.Globalization;
-using CYDETOR.TelroNex.UserRight;
 
 namespace CYDETOR.TelroNex.Tools.ChangeCode
 {
@@ -190,7 +189,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         public FormChangeCodeBase()
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = TelroNex.Application.Icon;
         }
 

@@ -17,6 +17,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using ItemDescSelectorLookupEditBuilder =
     CYDETOR.TelroNex.XtraUtils.LookupEditBuilder.ItemDescSelectorLookupEditBuilder;
 using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
+using HelpProvider = CYDETOR.TelroNex.Help.HelpProvider;
 
 #endregion
 
@@ -30,7 +31,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         public FormChangeItemCode(DBSetting aDBSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             Icon = TelroNex.Application.Icon;
             myDBSetting = aDBSetting;
             myChangeCode = ChangeCode.Create(myDBSetting);

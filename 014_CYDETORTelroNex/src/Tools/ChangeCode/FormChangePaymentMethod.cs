@@ -10,10 +10,8 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Data;
 using CYDETOR.XtraUtils;
 using DevExpress.Utils;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Callback;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
@@ -30,7 +28,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         public FormChangePaymentMethod(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = TelroNex.Application.Icon;
 
             myDBSetting = dbSetting;

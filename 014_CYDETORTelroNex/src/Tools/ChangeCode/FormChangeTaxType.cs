@@ -16,6 +16,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
     using CYDETOR.Localization;
     using CYDETOR.XtraUtils;
     using CYDETOR.TelroNex.ActivityStream;
+    using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 
     public partial class FormChangeTaxType : FormChangeCodeBase
@@ -29,7 +30,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         public FormChangeTaxType(DBSetting aDBSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = TelroNex.Application.Icon;
             this.myDBSetting = aDBSetting;
 

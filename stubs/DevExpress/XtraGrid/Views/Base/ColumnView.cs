@@ -123,6 +123,10 @@ namespace DevExpress.XtraGrid.Views.Base
         public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event CellValueChangedEventHandler CellValueChanged;
         public event SelectionChangedEventHandler SelectionChanged;
+        /// <summary>Raised by the real grid when its in-place editor control is shown; the stand-in edits values (EditingValue), shows no editor control, and does not raise it.</summary>
+        public event EventHandler ShownEditor;
+        /// <summary>The in-place editor control: none in the stand-in, which edits values through EditingValue and SetRowCellValue.</summary>
+        public DevExpress.XtraEditors.BaseEdit ActiveEditor { get { return null; } }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GridColumnCollection Columns
