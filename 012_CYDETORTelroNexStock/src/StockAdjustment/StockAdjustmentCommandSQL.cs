@@ -91,7 +91,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
 
             // The transaction counter stays off while saving and is switched back on in finally.
             // It is counted once with IncTransactionCount only after the transaction has ended.
-            CYDETOR.TelroNex.TransactionControl.DisableTransactionCounter();
+            CYDETOR.TelroNex.LicenseControl.TransactionControl.DisableTransactionCounter();
             DBSetting localTransaction = this.myDBSetting.StartTransaction();
             try
             {
@@ -191,7 +191,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
             finally
             {
                 localTransaction.EndTransaction();
-                CYDETOR.TelroNex.TransactionControl.EnableTransactionCounter();
+                CYDETOR.TelroNex.LicenseControl.TransactionControl.EnableTransactionCounter();
             }
 
             // The generated number is written back with column change events off, so setting it
@@ -207,7 +207,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
             // by the adapters.
             stockAdjustment.StockAdjustmentDataSet.AcceptChanges();
 
-            CYDETOR.TelroNex.TransactionControl.IncTransactionCount(myDBSetting);
+            CYDETOR.TelroNex.LicenseControl.TransactionControl.IncTransactionCount(myDBSetting);
 
             // Other open views are told about the saved rows.
             DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Update);

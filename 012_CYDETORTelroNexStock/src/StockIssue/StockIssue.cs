@@ -300,7 +300,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 throw new Exception("Cannot save read-only Stock Issue.");
 
             myUserAuthentication.CheckHasLogined();
-            CYDETOR.TelroNex.TransactionControl.CheckTransactionCount(myCommand.DBSetting);
+            CYDETOR.TelroNex.LicenseControl.TransactionControl.CheckTransactionCount(myCommand.DBSetting);
             myCommand.myFiscalYear.CheckTransactionDate((DateTime)DocDate, "StockIssue", myCommand.DBSetting);
             // A mismatch between quantities and serial numbers only stops the save if a handler is
             // attached and it answers no. If no handler is attached, the save goes ahead.

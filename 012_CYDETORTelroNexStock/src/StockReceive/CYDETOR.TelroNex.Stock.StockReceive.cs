@@ -599,7 +599,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
             // touched.
             this.myUserAuthentication.CheckHasLogined();
 
-            CYDETOR.TelroNex.TransactionControl.CheckTransactionCount(this.myCommand.DBSetting);
+            LicenseControl.TransactionControl.CheckTransactionCount(this.myCommand.DBSetting);
             // The cast requires DocDate to have a value. A null DocDate fails here.
             this.myCommand.myFiscalYear.CheckTransactionDate((DateTime)this.DocDate, "StockReceive", this.myCommand.DBSetting);
             CheckSerialNumberQuantityNotMatch();

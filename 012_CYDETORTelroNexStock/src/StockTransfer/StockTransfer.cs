@@ -304,7 +304,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
 
             myUserAuthentication.CheckHasLogined();
 
-            CYDETOR.TelroNex.TransactionControl.CheckTransactionCount(myCommand.DBSetting);
+            CYDETOR.TelroNex.LicenseControl.TransactionControl.CheckTransactionCount(myCommand.DBSetting);
 
             // The posting period is checked against DocDate before anything is written.
             myCommand.myFiscalYear.CheckTransactionDate((DateTime)this.DocDate, "StockTransfer", myCommand.DBSetting);

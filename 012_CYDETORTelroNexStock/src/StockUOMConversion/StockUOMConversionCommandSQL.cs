@@ -66,7 +66,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
             // The license transaction counter is off while the transaction runs and is turned back
             // on in the finally block, even on failure. The count is raised only once, after the
             // save succeeds.
-            CYDETOR.TelroNex.TransactionControl.DisableTransactionCounter();
+            CYDETOR.TelroNex.LicenseControl.TransactionControl.DisableTransactionCounter();
 
             DBSetting dbSetting = myDBSetting.StartTransaction();
             try
@@ -158,7 +158,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                 // ends without being committed.
                 dbSetting.EndTransaction();
 
-                CYDETOR.TelroNex.TransactionControl.EnableTransactionCounter();
+                CYDETOR.TelroNex.LicenseControl.TransactionControl.EnableTransactionCounter();
             }
 
             if (hasNewDocNo)
@@ -178,7 +178,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
             // license count.
             if (!stockUOMConversion.DisableTransactionCountChecking)
             {
-                CYDETOR.TelroNex.TransactionControl.IncTransactionCount(myDBSetting);
+                CYDETOR.TelroNex.LicenseControl.TransactionControl.IncTransactionCount(myDBSetting);
             }
 
 			// The async update is given the saved copy, because only the copy holds the new number

@@ -97,7 +97,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
 
             // The transaction counter stays off for the whole save and is turned back on in
             // finally, even when the save throws.
-            CYDETOR.TelroNex.TransactionControl.DisableTransactionCounter();
+            LicenseControl.TransactionControl.DisableTransactionCounter();
             DBSetting dbSetting = myDBSetting.StartTransaction();
             try
             {
@@ -169,7 +169,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
             finally
             {
                 dbSetting.EndTransaction();
-                CYDETOR.TelroNex.TransactionControl.EnableTransactionCounter();
+                LicenseControl.TransactionControl.EnableTransactionCounter();
             }
 
             //Update Doc No after save
@@ -186,7 +186,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
 
             // This point is reached only when the save did not throw, so the count rises once per
             // completed save.
-            CYDETOR.TelroNex.TransactionControl.IncTransactionCount(myDBSetting);
+            LicenseControl.TransactionControl.IncTransactionCount(myDBSetting);
             // The copy is passed here because it carries the generated DocNo and the saved row
             // states.
             DataSetUpdate.Update(myDBSetting, originalDataSet, AsyncDataSetUpdateAction.UpdateAll);

@@ -199,7 +199,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff {
 			}
 
 			myUserAuthentication.CheckHasLogined() ;
-			CYDETOR.TelroNex.TransactionControl.CheckTransactionCount(myCommand.DBSetting) ;
+			LicenseControl.TransactionControl.CheckTransactionCount(myCommand.DBSetting) ;
 			// The document date must lie in an open fiscal period before saving. Edit applies the
 			// same check before editing starts.
 			myCommand.myFiscalYear.CheckTransactionDate((DateTime) this.DocDate , "StockWriteOff" , myCommand.DBSetting);

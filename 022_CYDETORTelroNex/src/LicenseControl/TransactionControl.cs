@@ -2,7 +2,7 @@ using System;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Controller;
 
-namespace CYDETOR.TelroNex
+namespace CYDETOR.TelroNex.LicenseControl
 {
     /// <summary>
     /// The transaction counter of an account book without a licence: documents posted in a month
@@ -40,6 +40,16 @@ namespace CYDETOR.TelroNex
         public static bool IsCounterDisabled
         {
             get { return myDisableCount > 0; }
+        }
+
+        /// <summary>
+        /// Counts one posted document, after its save has ended; a save inside a section that
+        /// switched the counter off is part of another document's and is not counted.
+        /// </summary>
+        public static void IncTransactionCount(DBSetting dbSetting)
+        {
+            if (!IsCounterDisabled)
+                DBRegistry.Create(dbSetting).IncOne(new RegistryID.AccountBookControl.TransactionCount());
         }
 
         /// <summary>
