@@ -15,6 +15,7 @@ using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Invoicing;
 using Convert = CYDETOR.Data.Convert;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.ARAP.APCN
 {

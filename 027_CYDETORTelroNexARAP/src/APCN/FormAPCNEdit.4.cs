@@ -33,12 +33,6 @@ namespace CYDETOR.TelroNex.ARAP.APCN
 {
 	public partial class FormAPCNEdit : XtraForm
 	{
-		/// <summary>
-		/// Holds the SupplyPurchase value of the row whose tax type lookup is currently built on
-		/// repositoryItemLookUpEditTaxType, so the editor is rebuilt only when the focused row
-		/// switches between supply and purchase.
-		/// </summary>
-		private string myLastSupplyPurchase;
 
 		#region Event Handling
 

@@ -15,81 +15,12 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
     /// <summary>
     /// AP Payment Data Access
     /// </summary>
-    public abstract class APPaymentDataAccess
+    public abstract partial class APPaymentDataAccess
     { 
-        internal Period ActualDataStartPeriod;
-        internal bool YearEndClosing;
-        internal DateTime YearEndDate;
 
-        internal Settings.GeneralSetting myGeneralSetting;
-        internal Settings.DecimalSetting myDecimalSetting;
 
-        /// <summary>AP Payment表名</summary>
-        public const string APPAYMENT_TABLE = "APPayment";
-        /// <summary>AP Payment明细表名</summary>
-        public const string APPAYMENTDTL_TABLE = "APPaymentDTL";
-        /// <summary>预付税表名</summary>
-        public const string WITHHOLDINGTAXDOCDTL_TABLE = "WithholdingTaxDocDTL";
 
-        /// <summary>参考号码列名</summary>
-        public const string DOCNO2_COL = "DocNo2";
-        /// <summary>备注列名</summary>
-        public const string DESCRIPTION_COL = "Description";
-        /// <summary>币制代码列名</summary>
-        public const string CURRENCYCODE_COL = "CurrencyCode";
-        /// <summary>兑债务人汇率列名</summary>
-        public const string TOCREDITORRATE_COL = "ToCreditorRate";
-        /// <summary>对本币汇率列名</summary>
-        public const string TOHOMERATE_COL = "ToHomeRate";
-        /// <summary>现金簿交易凭证代号列名</summary>
-        public const string CBKEY_COL = "CBKey";
-        /// <summary>已作废列名</summary>
-        public const string CANCELLED_COL = "Cancelled";
-        /// <summary>附注列名</summary>
-        public const string NOTE_COL = "Note";
-        /// <summary>对应总账交易代号列名</summary>
-        public const string GLTRXID_COL = "GLTrxID";
-        /// <summary>付款方式列名</summary>
-        public const string PAYMENTMETHOD_COL = "PaymentMethod";
-        /// <summary>名称/账号列名</summary>
-        public const string PAYMENTBY_COL = "PaymentBy";
-        /// <summary>对银行账户汇率列名</summary>
-        public const string TOBANKRATE_COL = "ToBankRate";
-        /// <summary>支票编号列名</summary>
-        public const string CHEQUENO_COL = "ChequeNo";
-        /// <summary>浮动日数列名</summary>
-        public const string FLOATDAY_COL = "FloatDay";
-        /// <summary>银行费用列名</summary>
-        public const string BANKCHARGE_COL = "BankCharge";
-        /// <summary>是退支票列名</summary>
-        public const string ISRCHQ_COL = "IsRCHQ";
-        /// <summary>退票日期列名</summary>
-        public const string RCHQDATE_COL = "RCHQDate";
-        /// <summary>预支款交易凭证代号</summary>
-        public const string DEPOSITDOCKEY_COL = "DepositDocKey";
-        /// <summary>银行费用物料案件编号</summary>
-        public const string BANKCHARGEPROJNO_COL = "BankChargeProjNo";
-        /// <summary>银行费用部门编号列名</summary>
-        public const string BANKCHARGEDEPTNO_COL = "BankChargeDeptNo";
-        /// <summary>银行费用税项编号列名</summary>
-        public const string BANKCHARGETAXTYPE_COL = "BankChargeTaxType";
-        /// <summary>银行费用税率列名</summary>
-        public const string BANKCHARGETAXRATE_COL = "BankChargeTaxRate";
-        /// <summary>银行费用税额列名</summary>
-        public const string BANKCHARGETAX_COL = "BankChargeTax";
-        /// <summary>银行费用税单号列名</summary>
-        public const string BANKCHARGETAXREFNO_COL = "BankChargeTaxRefNo";
-        /// <summary>预付税代号列名</summary>
-        public const string WTCODE_COL = "WithholdingTaxCode";
-        /// <summary>预付税率列名</summary>
-        public const string WTRATE_COL = "WithholdingTaxRate";
 
-        /// <summary>获取债务人名称，如在BCE.TelroNex.Express中即是数据库中保存的Creditor.CompanyName</summary>
-        protected abstract string GetCreditorCompanyName(string accNo);
-        /// <summary>获取收付款方式数据，如在BCE.TelroNex.ARAP中会Union Salesman和Bank数据</summary>
-        internal abstract DataTable GetPaymentMethodData();
-        /// <summary>更新AP预支款数据</summary>
-        protected abstract void UpdateAPDeposit(DataTable data, string creditor, DBSetting dbSetting);
 
         /// <summary>将AP Payment的数据保存至现金簿</summary>
         /// <param name="ds">包含AP Payment及明细的DataSet</param>

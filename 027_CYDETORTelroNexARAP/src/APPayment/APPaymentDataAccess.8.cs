@@ -8,49 +8,22 @@ using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.ARAP.APPayment
 {
-    public abstract class APPaymentDataAccess
+    public abstract partial class APPaymentDataAccess
     {
         #region Main Table
-        public const string APPAYMENT_TABLE = "APPayment";
-        public const string CURRENCYCODE_COL = "CurrencyCode";
-        public const string TOCREDITORRATE_COL = "ToCreditorRate";
-        public const string TOHOMERATE_COL = "ToHomeRate";
-        public const string CANCELLED_COL = "Cancelled";
-        public const string REFERISJEDOCKEY_COL = "ReferISJEDocKey";
-        public const string REFERISJEDOCNO_COL = "ReferISJEDocNo";
-        public const string REFERISJEISNONTaxableSupply_COL = "ReferISJEIsNonTaxableSupply";
         #endregion
 
         #region Detail Table
-        public const string APPAYMENTDTL_TABLE = "APPaymentDTL";
         #endregion
 
         #region Withholding Tax Detail Table
-        public const string WITHHOLDINGTAXDOCDTL_TABLE = "WithholdingTaxDocDTL";
-        public const string SEQ_COL = "Seq";
-        public const string WTTAXDOCDTLKEY_COL = "TaxDocDtlKey";
-        public const string WTCODE_COL = "WithholdingTaxCode";
-        public const string WTRATE_COL = "WithholdingTaxRate";
         #endregion
 
         #region Knock Off Table
-        public const string APPAYMENTKNOCKOFF_TABLE = "APPaymentKnockOff";
-        public const string KNOCKOFFDOCTYPE_COL = "KnockOffDocType";
-        public const string KNOCKOFFDOCKEY_COL = "KnockOffDocKey";
         #endregion
 
-        internal Settings.GeneralSetting myGeneralSetting;
-        internal Settings.DecimalSetting myDecimalSetting;
 
-        /// <summary>
-        /// This supplies the creditor's company name stored on each withholding record.
-        /// </summary>
-        protected abstract string GetCreditorCompanyName(string accNo);
 
-        /// <summary>
-        /// 是否忽略沽税类报表相关错误讯息, default 值为 false
-        /// </summary>
-        public bool AllowByPassTaxTransSeverity { get; set; }
 
         protected void PostImportedServicesJE(DataSet ds, string userID, DBSetting dbSetting, string docNoFormat)
         {

@@ -20,38 +20,13 @@ using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.ARAP.APPayment
 {
-    public abstract class APPaymentDataAccess
+    public abstract partial class APPaymentDataAccess
     {
         internal bool CheckKnockOffBadDebt = true;
-        internal Period FiscalYearStartPeriod;
-        internal Period ActualDataStartPeriod;
-        internal FiscalYear myFiscalYear;
-        internal bool YearEndClosing = false;
 
-        internal GeneralSetting myGeneralSetting;
-        internal DecimalSetting myDecimalSetting;
-        internal UserAuthentication myUserAuthentication;
 
-        public const string APPAYMENT_TABLE = "APPayment";
-        public const string APPAYMENTKNOCKOFF_TABLE = "APPaymentKnockOff";
-        public const string TOCREDITORRATE_COL = "ToCreditorRate";
-        public const string TOHOMERATE_COL = "ToHomeRate";
-        public const string CANCELLED_COL = "Cancelled";
-        public const string REFERCAJEDOCKEY_COL = "ReferCAJEDocKey";
-        public const string REFERCAJEDOCNO_COL = "ReferCAJEDocNo";
-        public const string KNOCKOFFDOCTYPE_COL = "KnockOffDocType";
-        public const string KNOCKOFFDOCKEY_COL = "KnockOffDocKey";
-        public const string KNOCKOFFDOCNO_COL = "KnockOffDocNo";
-        public const string GAINLOSSDATE_COL = "GainLossDate";
 
-        public abstract APPaymentEntity GetAPPayment(long docKey);
-        public abstract void SaveAPPayment(APPaymentEntity aPayment, string userID);
-        public abstract void DeleteAPPayment(long docKey, string userID);
-        public abstract APPaymentEntity GetAPPayment(string docNo);
-        public abstract void DeleteAPPayment(string docNo, string userID);
-        protected abstract long GetDocKey(string docNo);
 
-        public bool AllowByPassTaxTransSeverity { get; set; }
 
         /// <summary>
         /// Refuses to add, remove or change a knock-off of an A/P invoice or debit note when its

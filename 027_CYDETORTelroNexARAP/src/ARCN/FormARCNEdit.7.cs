@@ -157,7 +157,6 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
             }
         }
 
-        private bool bCustomForm = false;
         
         private void gridView2_DoubleClick(object sender, EventArgs e) {
             if (gridView2.RowCount == 0) {

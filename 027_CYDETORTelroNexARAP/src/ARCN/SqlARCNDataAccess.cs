@@ -1859,7 +1859,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 		/// Throws when the debtor's currency has no Currency record. Otherwise the gain and loss
 		/// accounts and the journal type are returned as strings, empty when they are null.
 		/// </summary>
-		protected override void GetGainLossAccData(string accNo, ref string gainAccount, ref string lossAccount, ref string gainLossJournalType)
+		protected override void GetGainLossAccData(string accNo, out string gainAccount, out string lossAccount, out string gainLossJournalType)
 		{
 			DataRow gainLossAccRow = myDBSetting.GetFirstDataRow(GAINLOSSACCDATA_SQL, new SqlParameter("@AccNo", accNo));
 			if (gainLossAccRow == null)

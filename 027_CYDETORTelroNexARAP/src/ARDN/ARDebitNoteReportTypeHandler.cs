@@ -12,7 +12,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 	/// </summary>
 	public class ARDebitNoteReportTypeHandler : BaseReportTypeHandler
 	{
-		public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+		public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
 		{
 			return ARDebitNoteReportCommand.Create(dbSetting).GetReportDesignerDataSource();
 		}
@@ -68,7 +68,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 			format.InitReport(report);
 		}
 
-		public override void InitReportDesigner(Data.DBSetting dbSetting, XRDesignBarManager xrDesignBarManager, DevExpress.XtraBars.BarSubItem editMenu, XRDesignPanel designPanel)
+		public override void InitReportDesigner(CYDETOR.Data.DBSetting dbSetting, XRDesignBarManager xrDesignBarManager, DevExpress.XtraBars.BarSubItem editMenu, XRDesignPanel designPanel)
 		{
 			// Adds GST insert controls to the designer, bound through the
 			// "ARDebitNoteTaxSummaryRelation" relation name.
@@ -82,7 +82,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 	/// </summary>
 	public class ARDebitNoteListingReportTypeHandler : ARDebitNoteReportTypeHandler
 	{
-		public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+		public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
 		{
 			// A fresh criteria object gives the designer preview default filter, sort and group
 			// settings.

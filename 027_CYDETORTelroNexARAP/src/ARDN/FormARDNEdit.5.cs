@@ -43,11 +43,6 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
         public class FormEventArgs
         {
             private FormARDNEdit myForm;
-            private ARDNEntity myDN;
-            private PanelControl myHeaderPanel;
-            private GridControl myGridControlDN;
-            private XtraTabControl myTabControl;
-            private ARDNFormAction myAction;
 
             public FormEventArgs(FormARDNEdit form, ARDNEntity doc, PanelControl headerPanel, GridControl gridControl, XtraTabControl tabControl, ARDNFormAction action)
             {

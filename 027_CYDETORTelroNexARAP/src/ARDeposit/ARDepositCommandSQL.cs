@@ -24,6 +24,7 @@ using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.ContextException;
 using Convert = CYDETOR.Data.Convert;
+using DataError = CYDETOR.Data.DataError;
 
     public class ARDepositCommandSQL : ARDepositCommand
     {

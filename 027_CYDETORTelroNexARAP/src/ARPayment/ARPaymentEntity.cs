@@ -21,6 +21,7 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Scripting;
 using Convert = CYDETOR.Data.Convert;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.ARAP.ARPayment {
     public class ARPaymentEntity {

@@ -6,7 +6,6 @@ using CYDETOR.TelroNex;
 
 namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
 {
-	[SingleInstanceThreadForm]
     public partial class FormCreditorAgingByAgent : DevExpress.XtraEditors.XtraForm
     {
         private System.ComponentModel.IContainer components = null;

@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.Scripting;
 
 namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
 {
-	[SingleInstanceThreadForm]
 	public partial class FormCreditorAgingByAgent : DevExpress.XtraEditors.XtraForm
 	{
 		private DBSetting myDBSetting;
@@ -403,11 +402,6 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
 		private DevExpress.XtraGrid.Columns.GridColumn colLocalPaymentAmt3;
 		private DevExpress.XtraGrid.Columns.GridColumn colDetailOutstanding;
 
-		/// <summary>
-		/// This is the designer container for components that are not controls. It is declared here
-		/// next to the controls that use it.
-		/// </summary>
-		private System.ComponentModel.IContainer components;
 		private DevExpress.XtraEditors.GroupControl gbGripOption;
 		private DevExpress.XtraEditors.ComboBoxEdit cbedtAgingMonths;
 		private System.Windows.Forms.Label label7;

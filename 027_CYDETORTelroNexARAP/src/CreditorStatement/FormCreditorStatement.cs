@@ -23,7 +23,6 @@ using CYDETOR.Utils;
 
 namespace CYDETOR.TelroNex.ARAP.CreditorStatement
 {
-    [SingleInstanceThreadForm]
     public partial class FormCreditorStatement : DevExpress.XtraEditors.XtraForm
     {
         /// <summary>

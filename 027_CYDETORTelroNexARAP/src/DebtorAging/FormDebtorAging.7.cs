@@ -25,7 +25,6 @@ using CYDETOR.Utils;
 
 namespace CYDETOR.TelroNex.ARAP.DebtorAging
 {
-    [SingleInstanceThreadForm]
     public partial class FormDebtorAging :DevExpress.XtraEditors.XtraForm
     {
         #region ThreadForm

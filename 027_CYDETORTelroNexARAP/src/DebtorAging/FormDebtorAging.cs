@@ -30,7 +30,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
 {
 	public partial class FormDebtorAging : DevExpress.XtraEditors.XtraForm
 	{
-		public FormDebtorAging(Data.DBSetting dbSetting)
+		public FormDebtorAging(CYDETOR.Data.DBSetting dbSetting)
 		{
 			InitializeComponent();
 			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);

@@ -15,7 +15,7 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis
         /// Builds a criteria with every section enabled so the designer sees all tables and columns
         /// available.
         /// </summary>
-        public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+        public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
         {
             PurchasePaymentAnalysisFormHelper form = PurchasePaymentAnalysisFormHelper.Create(dbSetting);
             form.Criteria = new PurchasePaymentAnalysisCriteria();
@@ -60,7 +60,7 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis
     /// </summary>
     public class ReportTypeHandlerPurchaseAnalysis : BaseReportTypeHandler
     {
-        public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+        public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
         {
             PurchasePaymentAnalysisFormHelper form = PurchasePaymentAnalysisFormHelper.Create(dbSetting);
             form.Criteria = new PurchasePaymentAnalysisCriteria();
@@ -99,7 +99,7 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis
     /// </summary>
     public class ReportTypeHandlerPaymentAnalysis : BaseReportTypeHandler
     {
-        public override object GetDesignerDataSource(Data.DBSetting dbSetting)
+        public override object GetDesignerDataSource(CYDETOR.Data.DBSetting dbSetting)
         {
             PurchasePaymentAnalysisFormHelper form = PurchasePaymentAnalysisFormHelper.Create(dbSetting);
             form.Criteria = new PurchasePaymentAnalysisCriteria();

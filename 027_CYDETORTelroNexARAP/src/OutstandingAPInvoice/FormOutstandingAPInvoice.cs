@@ -26,7 +26,6 @@ using CYDETOR.Localization;
 
 namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
 {
-    [SingleInstanceThreadForm]
     public partial class FormOutstandingAPInvoice : DevExpress.XtraEditors.XtraForm
     {
         private DBSetting myDBSetting = null;
