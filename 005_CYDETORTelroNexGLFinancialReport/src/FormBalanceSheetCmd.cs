@@ -26,7 +26,6 @@ using AccessRight = CYDETOR.TelroNex.Authentication.AccessRightStringId;
 using FilterControlType = CYDETOR.TelroNex.SearchFilter.FilterControlType;
 using FilterType = CYDETOR.TelroNex.SearchFilter.FilterType;
 using Filter = CYDETOR.TelroNex.SearchFilter.Filter;
-using DepartmentFilter = CYDETOR.TelroNex.SearchFilter.DepartmentFilter;
 using CYDETOR.TelroNex;
 using DevExpress.XtraBars;
 

@@ -18,6 +18,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
     using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
     using CYDETOR.Data;
     using CYDETOR.Localization;
+    using Filter = CYDETOR.TelroNex.SearchFilter.Filter;
     using DevExpress.XtraBars;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;

@@ -25,6 +25,7 @@ using CYDETOR.TelroNex.GL.FinancialReport.Model;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.LicenseControl;
+using Filter = CYDETOR.TelroNex.SearchFilter.Filter;
 
 namespace CYDETOR.TelroNex.GL.FinancialReport
 {
@@ -259,8 +260,8 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
             myOption.Use2ndDescription = checkEdit2ndDesc.Checked;
             // The index order follows the radio items added in the constructor: 0 is All, 1 is
             // Debtor, 2 is Creditor.
-            myOption.ReportType = (radioGroupReportType.SelectedIndex == 0 ? TBReportType.OverAllTrialBalance :
-                (radioGroupReportType.SelectedIndex == 1 ? TBReportType.DebtorsBalance : TBReportType.CreditorsBalance));
+            myOption.ReportType = (radioGroupReportType.SelectedIndex == 0 ? TBReportType.All :
+                (radioGroupReportType.SelectedIndex == 1 ? TBReportType.Debtor : TBReportType.Creditor));
             // The spin editor only takes whole numbers from 1 to 100, so the text parses as int.
             myOption.Periods = int.Parse(spinEditNumber.Text);
             myOption.Ascending = checkEditAscending.Checked;

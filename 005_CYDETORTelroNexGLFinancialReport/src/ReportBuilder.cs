@@ -12,6 +12,7 @@ using CYDETOR.TelroNex.GL.FinancialReport.Model;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.Data;
 using CYDETOR.Misc;
+using ReportSetting = CYDETOR.TelroNex.GL.FinancialReport.Model.ReportSetting;
 
 using DevExpress.XtraReports.UI;
 
@@ -280,7 +281,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
                             }
                             accounts = inquiry.GetReportCategoryAccounts(row.ReportCategory);
                         }
-                        else if (row.CashFlowCategory != CashFlowCategory.NONE)
+                        else if (row.CashFlowCategory != CashFlowCategory.None)
                         {
                             // Operating is the default, so any cash flow category other than
                             // Investing or Financing maps to "O".
@@ -697,7 +698,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
                 return;
             }
             
-            if (column.Project.Option == FilterOption.Inherit)
+            if (column.Project.Option == FilterOption.Runtime)
             {
                 project = myOption.Project;
             }
@@ -719,7 +720,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
                 }
             }
             
-            if (column.Department.Option == FilterOption.Inherit)
+            if (column.Department.Option == FilterOption.Runtime)
             {
                 department = myOption.Department;
             }
@@ -1297,7 +1298,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
                         UnderlineStyle ul = UnderlineStyle.None;
                         if (!reportRow.HiddenColumns.Contains(column) && !HasSameRowBelow(data, i))
                         {
-                            if (reportRow.UnderlineMode == UnderlineMode.All || (reportRow.UnderlineMode == UnderlineMode.Default && column.Type == ColumnType.PeriodRange || reportRow.UnderlineMode == UnderlineMode.Numeric && column.Type != ColumnType.Description))
+                            if (reportRow.UnderlineMode == UnderlineMode.All || (reportRow.UnderlineMode == UnderlineMode.PeriodRange && column.Type == ColumnType.PeriodRange || reportRow.UnderlineMode == UnderlineMode.Numeric && column.Type != ColumnType.Description))
                             {
                                 ul = reportRow.Underline;
                             }
@@ -1722,7 +1723,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
                         table[i, j] = ((decimal) table[i, j])/myOption.CurrencyRate;
                         
                         RoundingType rounding = table.GetColumn(j).Rounding;
-                        if (rounding != RoundingType.NONE) 
+                        if (rounding != RoundingType.None) 
                         {
                             // The rounding value is used as a divisor. For example, an amount of
                             // 1,234,000 in a column whose rounding enum value is 1000 is shown as
@@ -2067,7 +2068,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
                         {
                             balance = 0;
                         }
-                        else if (row.Amount == AmountType.Normal || row.Amount == AmountType.End)
+                        else if (row.Amount == AmountType.Difference || row.Amount == AmountType.End)
                         {
                             balance = myAccountBalance.GetBalance(accNo, project, department, startDate, endDate).LocalValue;
                             // An excluded account is subtracted only when it sits below this
@@ -2100,7 +2101,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
                         return balance;
                     }
                 }
-                if (row.Amount == AmountType.Normal)
+                if (row.Amount == AmountType.Difference)
                 {
                     balance = myAccountBalance.GetBalance(accNo, project, department, startDate, endDate).LocalValue;
                     for (int i = 0; i < row.ExcludeAccounts.Count; i++)

@@ -24,8 +24,8 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
         {
             myDBSetting = dbSetting;
             myDate = DateTime.Today;
-            myProject = new CYDETOR.TelroNex.GL.FinancialReport.Dimension();
-            myDepartment = new CYDETOR.TelroNex.GL.FinancialReport.Dimension();
+            myProject = new CYDETOR.TelroNex.GL.Dimension();
+            myDepartment = new CYDETOR.TelroNex.GL.Dimension();
             // Names are case-insensitive, so "Year" and "YEAR" address the same runtime variable.
             myRuntimeVariables = CollectionsUtil.CreateCaseInsensitiveHashtable();
 
@@ -62,7 +62,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
             set { myCurrencyRate = value; }
         }
 
-        public CYDETOR.TelroNex.GL.FinancialReport.Dimension Project
+        public CYDETOR.TelroNex.GL.Dimension Project
         {
             get { return myProject; }
             set
@@ -75,7 +75,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
             }
         }
 
-        public CYDETOR.TelroNex.GL.FinancialReport.Dimension Department
+        public CYDETOR.TelroNex.GL.Dimension Department
         {
             get { return myDepartment; }
             set

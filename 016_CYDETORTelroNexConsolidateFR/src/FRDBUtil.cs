@@ -5,8 +5,9 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
-using CYDETOR.TelroNex.ConsolidateFR.Model;
+using CYDETOR.TelroNex.GL.FinancialReport.Model;
 using CYDETOR.TelroNex.ConsolidateFR.Util;
+using CYDETOR.TelroNex.GL.FinancialReport.Util;
 using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.ConsolidateFR

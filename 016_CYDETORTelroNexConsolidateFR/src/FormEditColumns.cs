@@ -6,6 +6,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.TelroNex.ConsolidateFR.Util;
+using CYDETOR.TelroNex.GL.FinancialReport.Util;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.GL.FinancialReport;
 

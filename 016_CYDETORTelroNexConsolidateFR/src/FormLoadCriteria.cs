@@ -7,6 +7,7 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.ConsolidateFR.Util;
+using CYDETOR.TelroNex.GL.FinancialReport.Util;
 
 namespace CYDETOR.TelroNex.ConsolidateFR {
     public class FormLoadCriteria : DevExpress.XtraEditors.XtraForm {

@@ -8,6 +8,7 @@ using System.IO;
 using DevExpress.XtraReports.UI;
 
 using CYDETOR.TelroNex.ConsolidateFR.Util;
+using CYDETOR.TelroNex.GL.FinancialReport.Util;
 using CYDETOR.TelroNex.Consolidate;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
@@ -15,7 +16,7 @@ using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Application;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.ConsolidateFR.Model;
+using CYDETOR.TelroNex.GL.FinancialReport.Model;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.XtraUtils;

@@ -25,6 +25,10 @@ namespace CYDETOR.TelroNex.ConsolidateFR
         /// </summary>
         public const string ConsolidateDatabaseName = "TELRONEX_CONSOLIDATE";
 
+        /// <summary>SQL Server instance and sa password of the consolidation database (App.config).</summary>
+        private static readonly string ServerName = System.Configuration.ConfigurationManager.AppSettings["ConsolidateServer"];
+        private static readonly string ServerPassword = System.Configuration.ConfigurationManager.AppSettings["ConsolidatePassword"];
+
         [STAThread]
         static void Main()
         {
@@ -32,7 +36,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
             System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
 
             DBSetting dbSetting ;
-            dbSetting = new DBSetting(DBServerType.MSSQL2005, @"(local)\A2006", "sa", "<DB_PASSWORD>", "", false);
+            dbSetting = new DBSetting(DBServerType.MSSQL2005, ServerName, "sa", ServerPassword, "", false);
             DBUtils dbUtils = DBUtils.Create(dbSetting);
             try
             {
@@ -43,13 +47,13 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                     // runs once.
                     dbUtils.CreateDatabase(MainEntry.ConsolidateDatabaseName, "");
 
-                    dbSetting = new DBSetting(DBServerType.MSSQL2005, @"(local)\A2006", "sa", "<DB_PASSWORD>", MainEntry.ConsolidateDatabaseName);
+                    dbSetting = new DBSetting(DBServerType.MSSQL2005, ServerName, "sa", ServerPassword, MainEntry.ConsolidateDatabaseName);
                     RunEmbeddedDatabaseSchema(dbSetting, "Consolidate.SQL");
                 }
 
                 // These scripts run on every start, in numbered order, so each must be rerunnable
                 // against a schema that already contains it.
-                dbSetting = new DBSetting(DBServerType.MSSQL2005, @"(local)\A2006", "sa", "<DB_PASSWORD>", MainEntry.ConsolidateDatabaseName);
+                dbSetting = new DBSetting(DBServerType.MSSQL2005, ServerName, "sa", ServerPassword, MainEntry.ConsolidateDatabaseName);
                 RunEmbeddedDatabaseSchema(dbSetting, "Consolidate-1.SQL");
                 RunEmbeddedDatabaseSchema(dbSetting, "Consolidate-2.SQL");
                 RunEmbeddedDatabaseSchema(dbSetting, "Consolidate-3.SQL");

@@ -16,7 +16,7 @@ using CYDETOR.TelroNex.Evaluator;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Consolidate;
-using CYDETOR.TelroNex.ConsolidateFR.Model;
+using CYDETOR.TelroNex.GL.FinancialReport.Model;
 using CYDETOR.TelroNex.Settings;
 
 namespace CYDETOR.TelroNex.ConsolidateFR

@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.ConsolidateFR.Model;
+using CYDETOR.TelroNex.GL.FinancialReport.Model;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.GL.AccountBalanceInquiry;
 using CYDETOR.Data;

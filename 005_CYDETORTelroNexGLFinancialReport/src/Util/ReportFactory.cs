@@ -9,6 +9,8 @@ using CYDETOR.TelroNex.GL.FinancialReport.Model;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.LicenseControl;
 using System.Text;
+using ReportSetting = CYDETOR.TelroNex.GL.FinancialReport.Model.ReportSetting;
+using Convert = System.Convert;
 
 namespace CYDETOR.TelroNex.GL.FinancialReport.Util
 {
@@ -1303,7 +1305,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport.Util
 				r.UnderlineMode = UnderlineMode.All;
 				r.Underline = UnderlineStyle.Full;
 				r.SuppressZero = !option.ShowZeroBalance;
-				r.ShowAccount = (option.ShowMultiLevel ? ShowAccountMode.MultiLevel : ShowAccountMode.Both);
+				r.ShowAccount = (option.ShowMultiLevel ? ShowAccountMode.Both : ShowAccountMode.Both);
 				if (option.ShowMultiLevel)
 				{
 					r.Level = option.AccountLevel;
@@ -1397,7 +1399,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport.Util
 					}
 					r.SuppressZero = !option.ShowZeroBalance;
 					r.Amount = AmountType.End;
-					r.ShowAccount = (option.ShowMultiLevel ? ShowAccountMode.MultiLevel : ShowAccountMode.Both);
+					r.ShowAccount = (option.ShowMultiLevel ? ShowAccountMode.Both : ShowAccountMode.Both);
 					if (option.ShowMultiLevel)
 					{
 						r.Level = option.AccountLevel;
@@ -1437,7 +1439,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport.Util
 					}
 					r.SuppressZero = !option.ShowZeroBalance;
 					r.Amount = AmountType.End;
-					r.ShowAccount = (option.ShowMultiLevel ? ShowAccountMode.MultiLevel : ShowAccountMode.Both);
+					r.ShowAccount = (option.ShowMultiLevel ? ShowAccountMode.Both : ShowAccountMode.Both);
 					if (option.ShowMultiLevel)
 					{
 						r.Level = option.AccountLevel;

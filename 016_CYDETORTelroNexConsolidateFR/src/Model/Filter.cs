@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 using System.Collections.Specialized;
 using System.ComponentModel;
 
-namespace CYDETOR.TelroNex.ConsolidateFR.Model
+namespace CYDETOR.TelroNex.GL.FinancialReport.Model
 {
 	/// <summary>
 	/// Either an inclusive From/To range or an explicit item list, chosen by Option.

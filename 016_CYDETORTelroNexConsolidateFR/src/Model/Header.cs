@@ -2,7 +2,7 @@ using System;
 using System.Xml.Serialization;
 using System.ComponentModel;
 
-namespace CYDETOR.TelroNex.ConsolidateFR.Model
+namespace CYDETOR.TelroNex.GL.FinancialReport.Model
 {
 	/// <summary>
 	/// A column header cell: text, style, alignment, width and optional top and bottom rules.

@@ -6,7 +6,7 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.GL.AccountBalanceInquiry;
 
-namespace CYDETOR.TelroNex.ConsolidateFR.Model
+namespace CYDETOR.TelroNex.GL.FinancialReport.Model
 {
     /// <summary>
     /// One line of title or report-footer text. Height is in report units (tenths of a millimetre).
@@ -551,7 +551,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR.Model
     {
         int myAlignment = 0;
         TextStyle myTextStyle = null;
-        UnderlineStyle myUnderline = CYDETOR.TelroNex.ConsolidateFR.Model.UnderlineStyle.None;
+        UnderlineStyle myUnderline = UnderlineStyle.None;
         string myText = null;
         bool myHasAmount = false;
         decimal myAmount = 0m;

@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Report;
 
-namespace CYDETOR.TelroNex.ConsolidateFR.Model
+namespace CYDETOR.TelroNex.GL.FinancialReport.Model
 {
 	/// <summary>
 	/// A column of a consolidated report; most getters return a fixed value unless Type matches, so
@@ -156,7 +156,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR.Model
 			// Account columns never report a format, so one stored while the column had another
 			// type is not saved.
 			get
-			{ if (Type == ColumnType.Account)
+			{ if (Type == ColumnType.Description)
 					return "";
 				else
 					return myFormat; }
@@ -181,7 +181,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR.Model
 		{
 			get
 			{
-				if (Type == ColumnType.Account)
+				if (Type == ColumnType.Description)
 					return RoundingType.None;
 				else
 					return myRounding;
@@ -194,7 +194,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR.Model
 		{
 			get
 			{
-				if (Type == ColumnType.Account)
+				if (Type == ColumnType.Description)
 					return myUse2ndDescription;
 				else
 					return false;
@@ -207,7 +207,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR.Model
 		{
 			get
 			{
-				if (Type == ColumnType.Account)
+				if (Type == ColumnType.Description)
 					return myShowAccNo;
 				else
 					return false;
@@ -220,7 +220,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR.Model
 		{
 			get
 			{
-				if (Type == ColumnType.Account)
+				if (Type == ColumnType.Description)
 					return myShowDescription;
 				else
 					return true;
@@ -237,7 +237,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR.Model
 		{
 			get
 			{
-				if (Type == ColumnType.Account)
+				if (Type == ColumnType.Description)
 					return mySpace;
 				else
 					return 1;

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing.Printing;
 
-namespace CYDETOR.TelroNex.ConsolidateFR.Model
+namespace CYDETOR.TelroNex.GL.FinancialReport.Model
 {
 	/// <summary>
 	/// Root of a report layout. The constructor creates the header, footer, title list, report

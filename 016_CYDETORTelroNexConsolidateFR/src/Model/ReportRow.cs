@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Specialized;
 using System.ComponentModel;
 
-namespace CYDETOR.TelroNex.ConsolidateFR.Model
+namespace CYDETOR.TelroNex.GL.FinancialReport.Model
 {
 	/// <summary>
 	/// One report line. Many getters report a fixed value unless Type matches, but the setters

@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 
 
 
-namespace CYDETOR.TelroNex.ConsolidateFR.Model
+namespace CYDETOR.TelroNex.GL.FinancialReport.Model
 {
 	/// <summary>
 	/// Text style, having attributes like font and colour.

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 
 
-namespace CYDETOR.TelroNex.ConsolidateFR.Model
+namespace CYDETOR.TelroNex.GL.FinancialReport.Model
 {
 	/// <summary>
 	/// A report title: text plus a text style saved by name only.

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Globalization;
 using System.Xml.Serialization;
 
-namespace CYDETOR.TelroNex.ConsolidateFR.Model
+namespace CYDETOR.TelroNex.GL.FinancialReport.Model
 {
 	/// <summary>
 	/// A collection in which embedded objects have to support Name property and unique names.

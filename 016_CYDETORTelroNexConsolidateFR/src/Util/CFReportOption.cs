@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace CYDETOR.TelroNex.ConsolidateFR.Util
+namespace CYDETOR.TelroNex.GL.FinancialReport.Util
 {
     // CF report's print option
     [Serializable()]

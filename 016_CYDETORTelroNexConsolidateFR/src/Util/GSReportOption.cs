@@ -1,6 +1,6 @@
 using System;
 
-namespace CYDETOR.TelroNex.ConsolidateFR.Util
+namespace CYDETOR.TelroNex.GL.FinancialReport.Util
 {
     // General Statement report's print option
     [Serializable()]

@@ -1,8 +1,8 @@
 using System;
-using CYDETOR.TelroNex.ConsolidateFR.Model;
+using CYDETOR.TelroNex.GL.FinancialReport.Model;
 using System.Drawing;
 
-namespace CYDETOR.TelroNex.ConsolidateFR.Util
+namespace CYDETOR.TelroNex.GL.FinancialReport.Util
 {
     // PL report's print option
     [Serializable()]

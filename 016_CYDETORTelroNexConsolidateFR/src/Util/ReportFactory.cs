@@ -6,7 +6,8 @@ namespace CYDETOR.TelroNex.ConsolidateFR.Util
 	using System.Text;
 	using CYDETOR.Data;
 	using CYDETOR.Localization;
-	using CYDETOR.TelroNex.ConsolidateFR.Model;
+	using CYDETOR.TelroNex.GL.FinancialReport.Model;
+	using CYDETOR.TelroNex.GL.FinancialReport.Util;
 	using CYDETOR.TelroNex.GL;
 	using CYDETOR.TelroNex.Settings;
 	using CYDETOR.TelroNex.LicenseControl;

@@ -1,6 +1,6 @@
 using System;
 
-namespace CYDETOR.TelroNex.ConsolidateFR.Util
+namespace CYDETOR.TelroNex.GL.FinancialReport.Util
 {
     /// <summary>
     /// Immutable description of a report column format. All four values are fixed by the

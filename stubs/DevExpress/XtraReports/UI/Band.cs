@@ -9,5 +9,15 @@ namespace DevExpress.XtraReports.UI
         }
 
         public abstract BandKind BandKind { get; }
-    }
+    
+        /// <summary>HeightF in whole units.</summary>
+        public int Height
+        {
+            get { return (int)System.Math.Round(HeightF); }
+            set { HeightF = value; }
+        }
+
+        /// <summary>Whether a new page starts before or after the band.</summary>
+        public PageBreak PageBreak { get; set; }
+}
 }

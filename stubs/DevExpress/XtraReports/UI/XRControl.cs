@@ -206,5 +206,25 @@ namespace DevExpress.XtraReports.UI
             get { return new DevExpress.Utils.PointFloat(myLocation); }
             set { myLocation = value.ToPointF(); }
         }
-    }
+    
+        /// <summary>Units per inch of Location and Size (254 = tenths of a millimetre); stored only, no conversion.</summary>
+        public float Dpi { get; set; }
+
+        /// <summary>LocationF in whole units.</summary>
+        public System.Drawing.Point Location
+        {
+            get { return System.Drawing.Point.Round(myLocation); }
+            set { myLocation = value; }
+        }
+
+        /// <summary>SizeF in whole units.</summary>
+        public System.Drawing.Size Size
+        {
+            get { return System.Drawing.Size.Round(SizeF); }
+            set { SizeF = value; }
+        }
+
+        /// <summary>Name of the report style-sheet entry the control prints with.</summary>
+        public string StyleName { get; set; }
+}
 }

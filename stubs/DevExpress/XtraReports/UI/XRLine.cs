@@ -3,5 +3,7 @@ namespace DevExpress.XtraReports.UI
 {
     public class XRLine : XRControl
     {
-    }
+            /// <summary>Line thickness in pixels.</summary>
+        public int LineWidth { get; set; }
+}
 }

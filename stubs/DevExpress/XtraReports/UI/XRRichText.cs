@@ -3,5 +3,7 @@ namespace DevExpress.XtraReports.UI
 {
     public class XRRichText : XRControl
     {
-    }
+            /// <summary>The text in RTF; stored as given.</summary>
+        public string Rtf { get; set; }
+}
 }

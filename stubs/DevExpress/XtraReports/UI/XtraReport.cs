@@ -157,5 +157,14 @@ namespace DevExpress.XtraReports.UI
             if (disposing && myPrintingSystem != null) myPrintingSystem.Dispose();
             base.Dispose(disposing);
         }
-    }
+    
+        private XRControlStyleSheet myStyleSheet = new XRControlStyleSheet();
+
+        /// <summary>Measurement unit of the report's sizes.</summary>
+        public ReportUnit ReportUnit { get; set; }
+        /// <summary>Name of a custom paper size.</summary>
+        public string PaperName { get; set; }
+        /// <summary>The named styles controls refer to by StyleName.</summary>
+        public XRControlStyleSheet StyleSheet { get { return myStyleSheet; } }
+}
 }
