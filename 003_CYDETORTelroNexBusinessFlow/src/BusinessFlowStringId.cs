@@ -1,9 +1,7 @@
 using System.ComponentModel;
 using CYDETOR.Application;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Localization;
 using CYDETOR.Localization;
-using CYDETOR.Extension;
 
 namespace CYDETOR.TelroNex.BusinessFlow
 {

@@ -3,10 +3,7 @@
 using System;
 using System.Data.SqlClient;
 
-using CYDETOR.TelroNex.DocumentFiltering;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DefaultValue;
-using CYDETOR.TelroNex.InventorySetting;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.Data;

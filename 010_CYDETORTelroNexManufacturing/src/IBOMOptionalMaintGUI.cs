@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.UserMaint;
-using CYDETOR.TelroNex.RecurringDocument;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Localization;

@@ -1,5 +1,4 @@
 using CYDETOR.Data;
-using CYDETOR.TelroNex.UserMaint;
 
 namespace CYDETOR.TelroNex.Manufacturing
 {

@@ -4,17 +4,14 @@ using System.Xml.Serialization;
 using CYDETOR.TelroNex;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.ContextValue;
 using CYDETOR.TelroNex.Manufacturing;
 using CYDETOR.Data;
 using CYDETOR.Misc;
-using CYDETOR.Debug;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.Settings;
 
-using System.Data.SqlClient;
 
 using MasterData = CYDETOR.Data;
+using System.Data.SqlClient;
 
 namespace CYDETOR.TelroNex.Manufacturing
 {

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using CYDETOR.Data;
 using System.Data;
-using CYDETOR.TelroNex.ARAPSearch;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Localization;
 using Convert = CYDETOR.Data.Convert;

@@ -10,7 +10,6 @@ using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.CommonDataEntries;
 
 namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
 {

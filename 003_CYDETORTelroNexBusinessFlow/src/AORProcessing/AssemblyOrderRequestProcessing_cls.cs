@@ -6,7 +6,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.CommonAccounting;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.Data;

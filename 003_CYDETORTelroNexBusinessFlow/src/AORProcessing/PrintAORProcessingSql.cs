@@ -1,7 +1,6 @@
 using System.Data;
 using System.Data.SqlClient;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.DAL.SqlClient;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Data;

@@ -9,16 +9,10 @@ using System.Data.SqlClient;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.Xml;
-using CYDETOR.Utility;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DocumentSchema;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.InventorySystem;
-using CYDETOR.TelroNex.Inventory;
 using CYDETOR.TelroNex.Manufacturing.StockAssembly;
-using CYDETOR.TelroNex.DocumentConversion;
 
 
 

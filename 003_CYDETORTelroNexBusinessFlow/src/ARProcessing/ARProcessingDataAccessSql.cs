@@ -14,17 +14,12 @@ using System.Data.SqlClient;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.Xml;
-using CYDETOR.Utility;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DocumentSchema;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.InventorySystem;
-using CYDETOR.TelroNex.Inventory;
 using CYDETOR.TelroNex.Manufacturing.StockAssembly;
 using CYDETOR.TelroNex.BusinessFlow.AOProcessing;
-using CYDETOR.TelroNex.DocumentConversion;
 using Convert = CYDETOR.Data.Convert;
+using DataError = CYDETOR.Data.DataError;
 
 #endregion
 

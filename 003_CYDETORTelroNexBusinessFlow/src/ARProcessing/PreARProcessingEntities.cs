@@ -10,8 +10,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DocumentSchema;
-using CYDETOR.TelroNex.DocumentConversion;
 
 #endregion
 

@@ -7,8 +7,6 @@ using CYDETOR.TelroNex.SearchFilter;
 using System.Data;
 using System.Data.SqlClient;
 using DevExpress.XtraReports.UI;
-using CYDETOR.Util;
-using System.Drawing.Printing;
 
 namespace CYDETOR.TelroNex.BusinessFlow.ARProcessing
 {
@@ -508,7 +506,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.ARProcessing
         /// <summary>
         /// Applies the program's number and timestamp formats to these columns before printing.
         /// </summary>
-        public override void BeforePrint(XtraReport report, PrintEventArgs e)
+        public override void BeforePrint(XtraReport report, System.Drawing.Printing.PrintEventArgs e)
         {
             ReportFormatter formatter = new ReportFormatter(((BaseReport)report).DBSetting);
             formatter.AddColumnFormat("RequestQty", FormatStringType.Qty);

@@ -8,7 +8,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.UOM;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder;

@@ -6,14 +6,11 @@ using CYDETOR;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.InventoryMovement;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Invoicing.PO;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.BusinessFlow.SOProcessing;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Manufacturing.DocFilter;
 using CYDETOR.TelroNex.Common;
 using Convert = CYDETOR.Data.Convert;
 

@@ -15,11 +15,9 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.Xml;
-using CYDETOR.Utility;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DocumentSchema;
 using CYDETOR.TelroNex.Authentication;
+using DataError = CYDETOR.Data.DataError;
 
 #endregion
 

@@ -5,7 +5,6 @@ using CYDETOR.TelroNex.Document;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using System.Drawing.Printing;
-using CYDETOR.TelroNex.DocumentSchema;
 
 namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
 {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.Data;
-using CYDETOR.Data.PatchManager;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.XtraUtils;

@@ -4,11 +4,6 @@ using System.Text;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.CreditorCreditNote;
-using CYDETOR.TelroNex.Stock.ItemAdjustment;
-using CYDETOR.TelroNex.CreditCollection;
-using CYDETOR.TelroNex.StockTake;
-using CYDETOR.TelroNex.Result;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing

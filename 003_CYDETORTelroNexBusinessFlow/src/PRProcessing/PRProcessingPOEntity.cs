@@ -1,12 +1,6 @@
 using System;
 using System.Data;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.CreditorCreditNote;
-using CYDETOR.TelroNex.CreditorDebitNote;
-using CYDETOR.TelroNex.Stock.ItemAdjustment;
-using CYDETOR.TelroNex.CreditCollection;
-using CYDETOR.TelroNex.StockTake;
-using CYDETOR.TelroNex.Result;
 using Convert = CYDETOR.Data.Convert;
 
 

@@ -4,9 +4,6 @@ using System.Data.SqlClient;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DebtorCreditor.Debtor;
-using CYDETOR.TelroNex.DebtorCreditor.Creditor;
-using CYDETOR.TelroNex.Stock.StockItem;
 
 namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 {

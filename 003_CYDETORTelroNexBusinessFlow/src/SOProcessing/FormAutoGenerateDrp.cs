@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Design;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;

@@ -2,9 +2,6 @@ using System;
 using System.Data;
 
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
-using CYDETOR.TelroNex.RegistryID.TransactionNo;
-using CYDETOR.TelroNex.RegistryID.HighLowID;
-using CYDETOR.TelroNex.RegistryID.DetailID;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
 using Convert = CYDETOR.Data.Convert;

@@ -4,9 +4,6 @@ using System.Text;
 
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
-using CYDETOR.TelroNex.RegistryID.TransactionNo;
-using CYDETOR.TelroNex.RegistryID.HighLowID;
-using CYDETOR.TelroNex.RegistryID.DetailID;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Data;
 using Convert = CYDETOR.Data.Convert;

@@ -8,9 +8,7 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DocNo;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Manufacturing.Helper;
 
 namespace CYDETOR.TelroNex.Manufacturing.BOMOptional {
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.CommonMaster.RegistryID;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
 using CYDETOR.Localization;
 using System.IO;

@@ -11,8 +11,6 @@ using CYDETOR.Misc;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.ClassNumber;
-using CYDETOR.TelroNex.CommonMaster;
 
 namespace CYDETOR.TelroNex.Manufacturing.BOMOptional {
 	public class FormHelper {

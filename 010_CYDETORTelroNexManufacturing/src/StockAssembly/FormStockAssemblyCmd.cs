@@ -8,7 +8,6 @@ using System.Data;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Application;
-using CYDETOR.Formula;
 using CYDETOR.TelroNex.Help;
 using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.Data;
@@ -17,7 +16,6 @@ using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.RegistryID.CommandFormStartupID;
 using CYDETOR.TelroNex.Report;
 using System.ComponentModel;
-using CYDETOR.Controls.FormLocator;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Data;
 

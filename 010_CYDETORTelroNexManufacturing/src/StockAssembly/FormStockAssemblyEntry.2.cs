@@ -6,25 +6,16 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Common.PrintLayout;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Stock.BatchMaintenance;
-using CYDETOR.TelroNex.Stock.StockItemMaintenance;
-using CYDETOR.TelroNex.UOM;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.XtraUtils.FormInquiryRange;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using CYDETOR.TelroNex.XtraUtils.PopupMenuHelper;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 
-using CYDETOR.TelroNex.Controls.InstantInformation;
-using CYDETOR.TelroNex.InstantInfo;
-using CYDETOR.TelroNex.StockItem;
 using DevExpress.XtraEditors.Controls;
 
 namespace CYDETOR.TelroNex.Manufacturing.StockAssembly

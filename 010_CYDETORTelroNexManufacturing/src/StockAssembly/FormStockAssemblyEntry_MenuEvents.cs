@@ -14,7 +14,6 @@ using DevExpress.XtraTreeList.Menu;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.Data;
-using CYDETOR.SystemManager;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Scripting;
@@ -22,10 +21,7 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Controls.LookUpEditExtension;
-using CYDETOR.TelroNex.Invoicing.ReportSource;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.Printing;
 
 namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
 {

@@ -9,7 +9,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraTab;
-using CYDETOR.TelroNex.CommonSetting;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
@@ -27,7 +26,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Invoicing.Recent;
 using DevExpress.Utils.Menu;
 using CYDETOR.TelroNex.WinForms;
 using CYDETOR.TelroNex.SerialNumber2;
@@ -37,22 +35,9 @@ using CYDETOR.TelroNex.Stock.Item;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.PluginFactory;
 using CYDETOR.TelroNex.Inquiry;
-using DevExpress.XtraTreeList.ViewInfo;
-using CYDETOR.TelroNex.XtraInquiry;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.AccountingPolicy;
-using CYDETOR.TelroNex.SearchFilter.StockAssembly;
-using CYDETOR.TelroNex.Stock.StockAssembly;
-using CYDETOR.TelroNex.Miscellaneous;
-using CYDETOR.TelroNex.Menu;
-using CYDETOR.TelroNex.InvoicingUI;
-using CYDETOR.TelroNex.XtraPivot;
-using CYDETOR.TelroNex.ToolBar;
-using CYDETOR.TelroNex.Application;
-using CYDETOR.TelroNex.CashFlow;
 
 namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
 {

@@ -3,7 +3,6 @@ using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Controls;
 using System.Windows.Forms;
-using CYDETOR.TelroNex.DB.Callback;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Common;

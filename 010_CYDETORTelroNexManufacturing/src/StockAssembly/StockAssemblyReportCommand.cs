@@ -2,7 +2,6 @@ using System.Text;
 using System.Data;
 using CYDETOR.Data;
 using System.Data.SqlClient;
-using CYDETOR.TelroNex.DataAccess;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Report;

@@ -1,7 +1,6 @@
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Data;
 using System.Windows.Forms;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 using CYDETOR.Localization;

@@ -12,7 +12,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraReports.Design;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
 
@@ -21,16 +20,11 @@ using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.XtraFormAttributes;
-using CYDETOR.TelroNex.XtraReports.UI;
-using CYDETOR.TelroNex.XtraReports.Parameters;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.XtraUtils.Grid;
-using CYDETOR.TelroNex.XtraUtils.Printing;
 
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales;
@@ -38,18 +32,13 @@ using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Stock;
 
 using CYDETOR.TelroNex.Inquiry;
-using CYDETOR.TelroNex.XtraUtils.Inquiry;
-using CYDETOR.TelroNex.XtraUtils.Miscellaneous;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 
-using CYDETOR.TelroNex.CFG;
 
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.LicenseControl;
 
-using CYDETOR.TelroNex.CommonAccounting.CurrencyConversion;
 
-using CYDETOR.TelroNex.XtraUtils.PrintLayout;
 
 
 #endregion Imports

@@ -17,13 +17,10 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.DrawNodes;
 using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraTreeList.ViewInfo;
 
 using CYDETOR;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.XtraUtils;
@@ -36,7 +33,6 @@ using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.Formatter;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.Invoicing;
 

@@ -34,7 +34,6 @@ using CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder;
 using CYDETOR.TelroNex.Manufacturing.BOMOptional;
 using CYDETOR.TelroNex.Stock.Item;
 using CYDETOR.TelroNex.Inquiry.UserControls;
-using CYDETOR.TelroNex.EntityGraph.EntityXMLs;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.CommonForms;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.Controls.DetailGrid;
 using CYDETOR.Data;
 using DevExpress.XtraTab;
 using DevExpress.XtraEditors;
@@ -15,19 +14,14 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Menu;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.ViewInfo;
-using DevExpress.XtraEditors.ButtonPanel;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
-using DevExpress.Utils.Paint;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.Application.EnterKeyMessageFilter;
-using CYDETOR.Utils;
-using CYDETOR.TelroNex.Manufacturing.Settings;
+using static CYDETOR.Application.EnterKeyMessageFilter;
 using CYDETOR.TelroNex.Document;
+using CYDETOR.Utils;
 
 namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
 {

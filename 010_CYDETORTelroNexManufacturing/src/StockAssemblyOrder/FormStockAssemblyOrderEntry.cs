@@ -27,7 +27,6 @@ using CYDETOR.TelroNex.ActivityStream;
 
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Data;
-using CYDETOR.TelroNex.Manufacturing.BillOfMaterial;
 using CYDETOR.TelroNex.Invoicing;
 
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;

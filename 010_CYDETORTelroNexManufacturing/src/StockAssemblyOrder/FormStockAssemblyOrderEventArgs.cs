@@ -4,25 +4,19 @@ using System.Windows.Forms;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.Controls.DetailGrid;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraTab.ViewInfo;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Menu;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.ViewInfo;
 using DevExpress.XtraTab;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.SearchFilter;
-using DevExpress.XtraEditors.ButtonPanel;
-using System.Drawing.Drawing2D;
-using CYDETOR.TelroNex.Manufacturing.Settings;
 
 namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
 {

@@ -7,7 +7,7 @@ using DevExpress.XtraTreeList.Nodes;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using StringId = CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder.StockAssemblyOrderStringId;
+using StringId = CYDETOR.TelroNex.Manufacturing.StockAssemblyOrderStringId;
 
 namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
 {

@@ -17,7 +17,7 @@ using DataViewRowState = System.Data.DataViewRowState;
 using DataColumnChangeEventHandler = System.Data.DataColumnChangeEventHandler;
 using DataColumnChangeEventArgs = System.Data.DataColumnChangeEventArgs;
 using Convert = CYDETOR.Data.Convert;
-using DBSetting = CYDETOR.TelroNex.Data.DBSetting;
+using DBSetting = CYDETOR.Data.DBSetting;
 using StringHelper = CYDETOR.Misc.StringHelper;
 using Rtf = CYDETOR.Misc.Rtf;
 using CYDETOR.Localization;

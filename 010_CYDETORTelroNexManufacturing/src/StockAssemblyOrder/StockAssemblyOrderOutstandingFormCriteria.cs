@@ -11,8 +11,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.EditForm;
-using DevExpress.XtraGrid.Scrolling;
 using DevExpress.Utils;
 using DevExpress.XtraReports.UI;
 
@@ -21,19 +19,15 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.Localization;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.UI;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.CommonAccounting;
-using CYDETOR.Usage;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.Accounting;
 using CYDETOR.Utils ;
 using CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder;
-using CYDETOR.TelroNex.XtraReport;
 
 namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
 {

@@ -1,14 +1,10 @@
 using System;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DocumentFilter;
-using CYDETOR.TelroNex.ManufacturingSetting;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.UOMSetting;
 using CYDETOR.Misc;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.CustomizedGridView;
 
 namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
 {

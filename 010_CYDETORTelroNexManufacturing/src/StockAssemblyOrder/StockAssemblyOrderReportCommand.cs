@@ -3,7 +3,6 @@ using System.Data;
 using CYDETOR.TelroNex;
 using CYDETOR.Data;
 using System.Data.SqlClient;
-using CYDETOR.TelroNex.CustomMessageBox;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Stock;

@@ -31,6 +31,12 @@ namespace CYDETOR.Data
 			myValue = newValue;
 		}
 
+		/// <summary>The value as Int64 (the stock assembly's detail keys read it so); like the cast, it throws while null.</summary>
+		public Int64 Value
+		{
+			get { return (Int64)this; }
+		}
+
 		public bool HasValue
 		{
 			get { return myValue != System.DBNull.Value; }

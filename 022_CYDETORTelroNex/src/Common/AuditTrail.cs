@@ -33,7 +33,9 @@ namespace CYDETOR.TelroNex.Common
 			ChangeCode = 10,
 			Add = New, Update = Edit, Remove = Delete,
 			// Other names the tools (part 014) give the same events.
-			Modified = Edit, UpdateMaster = Edit, Void = Delete, ChangeSerialNo = ChangeCode
+			Modified = Edit, UpdateMaster = Edit, Void = Delete, ChangeSerialNo = ChangeCode,
+			// The business flows' (part 003) names.
+			Insert = New, Modify = Edit
         }
 
         CYDETOR.Data.DBSetting myDBSetting;

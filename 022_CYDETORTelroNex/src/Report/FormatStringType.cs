@@ -62,6 +62,8 @@ namespace CYDETOR.TelroNex.Report
         DecimalPlace = Currency, TrimDecimal = Currency, GeneralDate = Date, GlobalDate = Date, DATE = Date,
         LocalRate = CurrencyRate, Number_9v5 = CurrencyRate,
         // The names parts 012 and 013's stock reports read.
-        DateWithoutTime = Date, NumberQty = Quantity, ShowQuantityDecimal = Quantity, NumberUnitCost = UnitCost
+        DateWithoutTime = Date, NumberQty = Quantity, ShowQuantityDecimal = Quantity, NumberUnitCost = UnitCost,
+        // The names parts 010 (manufacturing) and 003 (business flows) read.
+        FormatDate = Date, FormatQuantity = Quantity, FormatUnitCost = UnitCost, FormatUnitPrice = UnitPrice, TimeStamp = DateTime
     }
 }

@@ -55,7 +55,17 @@ namespace CYDETOR.TelroNex.SearchFilter
 		DateRange = Date, UserID = User, _JournalEntry = JournalEntry, _TaxType = TaxType, TaxTypeComboBox = TaxType,
 		DocumentCurrency = Currency, TextBox = Text,
 		// Other names of the stock reports, their criteria and the global price change's search boxes.
-		ItemSKUBaseSearchBox = Item, ItemGroupSearchBox = ItemGroup, ItemTypeSearchBox = ItemType, TaxTypeSearchBox = TaxType
+		ItemSKUBaseSearchBox = Item, ItemGroupSearchBox = ItemGroup, ItemTypeSearchBox = ItemType, TaxTypeSearchBox = TaxType,
+		// Names the manufacturing (010) and business flow (003) criteria use (aliases, same values).
+		FCT_DATE = Date, DateSelection = Date, DateTimeRange = Date, FCT_DATETIME = DateTime, Timestamp = DateTime,
+		FCT_DEPARTMENT = Department, DepartmentNoEditor = Department, DepartmentTextBox = Department, txtDepartmentSearchText = Department,
+		FCT_LOCATION = Location, LocationEditor = Location, LocationTextBox = Location, txtLocationSearchText = Location,
+		FCT_PROJECT = Project, ProjectNoEditor = Project, ProjectTextBox = Project, txtProjectSearchText = Project,
+		FCT_STOCKITEM = Item, ItemCode = Item, ItemCodeEditor = Item, ItemTextBox = Item, SingleItem = Item, txtItemCodeSearchText = Item,
+		ItemGroupEditor = ItemGroup, cmbItemGroup = ItemGroup, ItemTypeEditor = ItemType, chkListItemType = ItemType,
+		FCT_USER = User, UserIDTextBox = User, UserList = User, SingleCreditor = Creditor, SingleDebtor = Debtor,
+		FCT_TEXT = Text, txtReferenceSearchText = Text, DocNoTextBox = Text, Agent = SalesAgent, Term = DisplayTerm, CreditTerm = DisplayTerm,
+		ASMORDER = StockAssemblyOrder, AssemblyOrderNo = StockAssemblyOrder, SalesOrderNo = SalesOrder, SalesOrderTransaction = SalesOrder
 	}
 	#endregion
 
@@ -295,7 +305,10 @@ namespace CYDETOR.TelroNex.SearchFilter
 		ShowAll = All, ShowAllDocument = All, ShowBoth = All, BothCancelledAndUncancelled = All, CancelledDocumentNone = All,
 		ShowCancelled = Cancelled, ShowCancelledDocumentOnly = Cancelled, OnlyShowCancelledDocument = Cancelled, OnlyCancelledDoc = Cancelled, CancelledDocumentCancelled = Cancelled,
 		Yes = Cancelled, YesOnly = Cancelled, ShowUncancelled = UnCancelled, UncancelledDocument = UnCancelled, CancelledDocumentUncancelled = UnCancelled,
-		NoCancelledDoc = UnCancelled, FilterOutCancelled = UnCancelled, No = UnCancelled, NoOnly = UnCancelled
+		NoCancelledDoc = UnCancelled, FilterOutCancelled = UnCancelled, No = UnCancelled, NoOnly = UnCancelled,
+		// Names the manufacturing reports (part 010) use (aliases, same values).
+		CancelledDocument = Cancelled, ShowCancelledDocuments = Cancelled, HideCancelled = UnCancelled, NotCancelledDocument = UnCancelled,
+		UncancelledOnly = UnCancelled, ShowUncancelledDocuments = UnCancelled
 	}
 	#endregion
 
