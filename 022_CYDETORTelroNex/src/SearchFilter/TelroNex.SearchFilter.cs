@@ -65,7 +65,8 @@ namespace CYDETOR.TelroNex.SearchFilter
 		ItemGroupEditor = ItemGroup, cmbItemGroup = ItemGroup, ItemTypeEditor = ItemType, chkListItemType = ItemType,
 		FCT_USER = User, UserIDTextBox = User, UserList = User, SingleCreditor = Creditor, SingleDebtor = Debtor,
 		FCT_TEXT = Text, txtReferenceSearchText = Text, DocNoTextBox = Text, Agent = SalesAgent, Term = DisplayTerm, CreditTerm = DisplayTerm,
-		ASMORDER = StockAssemblyOrder, AssemblyOrderNo = StockAssemblyOrder, SalesOrderNo = SalesOrder, SalesOrderTransaction = SalesOrder
+		ASMORDER = StockAssemblyOrder, AssemblyOrderNo = StockAssemblyOrder, SalesOrderNo = SalesOrder, SalesOrderTransaction = SalesOrder,
+		DocNo = Text, DocNoSelection = Text
 	}
 	#endregion
 
@@ -331,7 +332,9 @@ namespace CYDETOR.TelroNex.SearchFilter
 		[DefaultString("Sort By: {0}")]
 		SortBy,
 		[DefaultString("Group By: {0}")]
-		GroupBy
+		GroupBy,
+		// The business flows' (part 003) names for the text shown when nothing is filtered (aliases).
+		ShowAll = NoFilter, AllItems = NoFilter, DateNoLimit = NoFilter
 	}
 	#endregion
 	#endregion
