@@ -33,7 +33,12 @@ namespace CYDETOR.TelroNex.Common
 			ChangeCode = 10,
 			Add = New, Update = Edit, Remove = Delete,
 			// Other names the tools (part 014) give the same events.
-			Modified = Edit, UpdateMaster = Edit, Void = Delete, ChangeSerialNo = ChangeCode
+			Modified = Edit, UpdateMaster = Edit, Void = Delete, ChangeSerialNo = ChangeCode,
+			// Names the documents' and maintenances' audit trails of the other parts use.
+			Create = New, CreateNew = New, Created = New, CREATE = New, Insert = New, ADD = New, AddNew = New, CreateDocument = New, DocumentNew = New,
+			Modify = Edit, Updated = Edit, UPDATE = Edit, EDIT = Edit, ModifyDocument = Edit, DocumentEdit = Edit,
+			Deleted = Delete, DELETE = Delete, DeleteDocument = Delete, DocumentDelete = Delete, RemoveDocument = Delete,
+			Cancelled = Cancel, CANCEL = Cancel, CancelDocument = Cancel, UnCancelled = Uncancel, UNCANCEL = Uncancel, UncancelDocument = Uncancel
         }
 
         CYDETOR.Data.DBSetting myDBSetting;

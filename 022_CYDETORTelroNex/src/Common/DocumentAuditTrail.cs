@@ -149,7 +149,14 @@ namespace CYDETOR.TelroNex.Common
 			DateType = Date, DefaultStringType = String, BoolType = Boolean, CurrencyType = Currency, IntegerType = Int32, QuantityType = Quantity,
 			// Other names the item price book's audit map and the stock documents' audit trails use.
 			Unknown = String, Text = String, Varchar = String, Integer = Int32, Percent = Percentage,
-			DateTime = Date
+			DateTime = Date,
+			// Names the A/R, A/P, stock and invoicing documents' audit trails read for the same
+			// kinds: text, yes/no, amounts in the document currency, currency (exchange) rates,
+			// tax rates as percentages, prices, costs and quantities.
+			STRING = String, TEXT = String, DATE = Date, Bool = Boolean, BOOL = Boolean, BOOLEAN = Boolean, Checkbox = Boolean, CHECKBOX = Boolean,
+			TrueFalse = Boolean, YesNo = Boolean, YesNoCheckBox = Boolean, Amount = Currency, AMOUNT = Currency, Money = Currency, MONEY = Currency, LOCALCUR = Currency,
+			Rate = CurrencyRate, RATE = CurrencyRate, CURRENCYRATE = CurrencyRate, ExchangeRate = CurrencyRate, TaxRate = Percentage, TAXRATE = Percentage,
+			UnitPrice = Price, UNITPRICE = Price, SalesPrice = Price, UnitCost = Cost, Cost5 = Cost, QUANTITY = Quantity, INTEGER = Int32, Int = Int32, Long = Int32
 		}
 		
 		CYDETOR.Data.DBSetting myDBSetting;

@@ -17,5 +17,13 @@ namespace CYDETOR.TelroNex.Controls
                     ClearDataBinding(control.Controls);
             }
         }
+
+        /// <summary>
+        /// The name the entry forms call for the same clearing (every control and its children).
+        /// </summary>
+        public static void ClearAllDataBinding(Control.ControlCollection controls)
+        {
+            ClearDataBinding(controls);
+        }
     }
 }

@@ -306,6 +306,126 @@ namespace CYDETOR.TelroNex.Document
             return result;
         }
 
+        #region Document numbering
+
+        /// <summary>
+        /// The number the next document of the type would take under the format (by name, or the
+        /// type's default format when the name is empty), without taking it. Empty when the type
+        /// has no such format.
+        /// </summary>
+        public string GetDocumentNo(string docType, string docNoFormatName, DateTime docDate)
+        {
+            DataRow format = LoadDocNoFormat(docType, docNoFormatName);
+            if (format == null)
+                return string.Empty;
+            DataRow yearly = LoadYearlyNumber(format, docDate);
+            return FormatDocumentNo(format["Format"].ToString(), GetNextNumber(format, yearly, docDate), docDate);
+        }
+
+        /// <summary>
+        /// Takes the next number of the format for a new document: returns it formatted and moves
+        /// the counter on by one. A format whose counter has passed its maximum throws
+        /// NextNumberGreaterThanMaximumNumberException.
+        /// </summary>
+        public string IncreaseNextNumber(string docType, string docNoFormatName, DateTime docDate)
+        {
+            for (int attempt = 0; ; attempt++)
+            {
+                DataRow format = LoadDocNoFormat(docType, docNoFormatName);
+                if (format == null)
+                    return string.Empty;
+                DataRow yearly = LoadYearlyNumber(format, docDate);
+                string name = format["Name"].ToString();
+                if (yearly == null && IsOneMonthOneSet(format))
+                {
+                    // A year's first document starts its row, every month at 1, as the maintenance screen does.
+                    myDBSetting.ExecuteNonQuery("INSERT INTO DocNoFormatYearlyNumber (Name, Year, M1NextNumber, M2NextNumber, M3NextNumber, M4NextNumber, M5NextNumber, M6NextNumber, " +
+                        "M7NextNumber, M8NextNumber, M9NextNumber, M10NextNumber, M11NextNumber, M12NextNumber) VALUES (?, ?, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1)", name, docDate.Year);
+                    continue;
+                }
+                int number = GetNextNumber(format, yearly, docDate);
+                CheckMaxNumber(name, Convert.ToInt32(format["MaxNumber"]), number);
+
+                // The counter moves only if nobody took the number meanwhile; otherwise read again.
+                int updated;
+                if (yearly != null)
+                {
+                    string column = MonthNextNumberColumn(docDate);
+                    updated = myDBSetting.ExecuteNonQuery("UPDATE DocNoFormatYearlyNumber SET " + column + "=? WHERE Name=? AND Year=? AND " + column + "=?",
+                        number + 1, name, docDate.Year, number);
+                }
+                else
+                    updated = myDBSetting.ExecuteNonQuery("UPDATE DocNoFormat SET NextNumber=? WHERE Name=? AND NextNumber=?", number + 1, name, number);
+                if (updated > 0 || attempt >= 10)
+                    return FormatDocumentNo(format["Format"].ToString(), number, docDate);
+            }
+        }
+
+        /// <summary>
+        /// The next receipt (OR) or payment voucher (PV) number of a payment method: its Receipt or
+        /// Payment format, as set in Payment Method Maintenance (the type's default when none).
+        /// </summary>
+        public string IncreaseNextNumber(string paymentMethod, bool isPaymentVoucher, DateTime docDate)
+        {
+            string formatColumn = isPaymentVoucher ? "PaymentFormatName" : "ReceiptFormatName";
+            object formatName = myDBSetting.ExecuteScalar("SELECT " + formatColumn + " FROM PaymentMethod WHERE PaymentMethod=?", paymentMethod ?? string.Empty);
+            return IncreaseNextNumber(isPaymentVoucher ? "PV" : "OR", formatName == null || formatName == DBNull.Value ? string.Empty : formatName.ToString(), docDate);
+        }
+
+        /// <summary>
+        /// The DocNoFormat row named, or the default one of the document type when no name is given.
+        /// </summary>
+        private DataRow LoadDocNoFormat(string docType, string docNoFormatName)
+        {
+            DataTable table = docNoFormatName != null && docNoFormatName.Trim().Length > 0
+                ? myDBSetting.GetDataTable("SELECT * FROM DocNoFormat WHERE Name=?", false, docNoFormatName.Trim())
+                : myDBSetting.GetDataTable("SELECT * FROM DocNoFormat WHERE DocType=? ORDER BY IsDefault DESC, Name", false, docType ?? string.Empty);
+            return table.Rows.Count > 0 ? table.Rows[0] : null;
+        }
+
+        /// <summary>
+        /// The year's row of monthly counters, for a format that keeps one set of numbers a month.
+        /// </summary>
+        private DataRow LoadYearlyNumber(DataRow format, DateTime docDate)
+        {
+            if (!IsOneMonthOneSet(format))
+                return null;
+            DataTable table = myDBSetting.GetDataTable("SELECT * FROM DocNoFormatYearlyNumber WHERE Name=? AND Year=?", false, format["Name"].ToString(), docDate.Year);
+            return table.Rows.Count > 0 ? table.Rows[0] : null;
+        }
+
+        internal static bool IsOneMonthOneSet(DataRow format)
+        {
+            return format.Table.Columns.Contains("OneMonthOneSet") && string.Compare(format["OneMonthOneSet"].ToString().Trim(), "T", true) == 0;
+        }
+
+        internal static string MonthNextNumberColumn(DateTime docDate)
+        {
+            return "M" + docDate.Month.ToString() + "NextNumber";
+        }
+
+        /// <summary>
+        /// A format with one set a month counts from the month's column of the document year's
+        /// row (a year with no row yet starts at 1); any other from its NextNumber.
+        /// </summary>
+        internal static int GetNextNumber(DataRow format, DataRow yearly, DateTime docDate)
+        {
+            if (IsOneMonthOneSet(format))
+                return yearly == null ? 1 : Math.Max(1, Convert.ToInt32(yearly[MonthNextNumberColumn(docDate)]));
+            return Math.Max(1, Convert.ToInt32(format["NextNumber"]));
+        }
+
+        /// <summary>
+        /// A maximum of 0 or less sets no limit.
+        /// </summary>
+        internal static void CheckMaxNumber(string docNoFormatName, int maxNumber, int number)
+        {
+            if (maxNumber > 0 && number > maxNumber)
+                throw new NextNumberGreaterThanMaximumNumberException(docNoFormatName, maxNumber);
+        }
+
+        #endregion
+
         private static string SerialNoKey(object docKey, object dtlKey)
         {
             return docKey.ToString() + "/" + dtlKey.ToString();

@@ -75,7 +75,14 @@ namespace CYDETOR.TelroNex.Document
     {
         Save,
         SaveAndPreview,
-        SaveAndPrint
+        SaveAndPrint,
+        /// <summary>
+        /// The names the entry forms of the parts read for the same three actions (aliases, same
+        /// values): save only (nothing shown or printed after), save and preview, save and print.
+        /// </summary>
+        None = Save, Normal = Save, No = Save, Nil = Save, NoAction = Save, DoNothing = Save, NoPreviewOrPrint = Save, Undefine = Save, Close = Save, SaveAndClose = Save, DocumentSaved = Save, JustSave = Save, Default = Save,
+        Preview = SaveAndPreview, PreviewOnly = SaveAndPreview, SavePreview = SaveAndPreview, PrintPreview = SaveAndPreview, SaveAndPrintPreview = SaveAndPreview, ShowPrintPreview = SaveAndPreview, Review = SaveAndPreview,
+        Print = SaveAndPrint, SavePrint = SaveAndPrint, Printout = SaveAndPrint, PrintouDocument = SaveAndPrint, DirectPrint = SaveAndPrint, PrintAfterSave = SaveAndPrint, PrintInvoice = SaveAndPrint
     }
 
     public enum EditWindowMode
@@ -125,7 +132,10 @@ namespace CYDETOR.TelroNex.Document
         WholeDocumentVer2 = WholeDocument_Ver2, WholeDocumentVersion2 = WholeDocument_Ver2, WholeDocumentRoundingMethodVer2 = WholeDocument_Ver2, NewARAPWholeDocRounding_Ver2 = WholeDocument_Ver2,
         WholeDocumentVer3 = WholeDocument_Ver3, WholeDocumentVersion3 = WholeDocument_Ver3, WholeDocumentRoundingMethodVer3 = WholeDocument_Ver3, NewARAPWholeDocRounding_Ver3 = WholeDocument_Ver3,
         LineByLineVer1 = LineByLine, LineByLine_Ver1 = LineByLine, LineByLineVersion1 = LineByLine, LineByLineRoundingMethodVer1 = LineByLine, NewARAPLineByLineRounding_Ver1 = LineByLine,
-        LineByLineVer2 = LineByLine_Ver2, LineByLineVersion2 = LineByLine_Ver2, LineByLineRoundingMethodVer2 = LineByLine_Ver2, NewARAPLineByLineRounding_Ver2 = LineByLine_Ver2
+        LineByLineVer2 = LineByLine_Ver2, LineByLineVersion2 = LineByLine_Ver2, LineByLineRoundingMethodVer2 = LineByLine_Ver2, NewARAPLineByLineRounding_Ver2 = LineByLine_Ver2,
+        // The invoicing and stock documents' names of the same methods, by their versions.
+        WholeDocumentRounding_Ver1 = WholeDocument_Ver1, WholeDocumentRounding_Ver2 = WholeDocument_Ver2, WholeDocumentRounding_Ver3 = WholeDocument_Ver3,
+        LineByLineRounding_Ver1 = LineByLine, LineByLineRounding_Ver2 = LineByLine_Ver2
     }
 
     public interface IImportExport

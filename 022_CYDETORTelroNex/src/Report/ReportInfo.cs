@@ -42,6 +42,14 @@ namespace CYDETOR.TelroNex.Report
 
         public ParameterCollection ReportParameters { get; } = new ParameterCollection();
 
+        /// <summary>
+        /// A document report, which has no criteria text.
+        /// </summary>
+        public ReportInfo(string reportTitle, string printAccessRight, string exportAccessRight)
+            : this(reportTitle, printAccessRight, exportAccessRight, "")
+        {
+        }
+
         public ReportInfo(string reportTitle, string printAccessRight, string exportAccessRight, string criteriaText)
         {
             myReportTitle = reportTitle;

@@ -55,7 +55,9 @@ namespace CYDETOR.TelroNex.SearchFilter
 		DateRange = Date, UserID = User, _JournalEntry = JournalEntry, _TaxType = TaxType, TaxTypeComboBox = TaxType,
 		DocumentCurrency = Currency, TextBox = Text,
 		// Other names of the stock reports, their criteria and the global price change's search boxes.
-		ItemSKUBaseSearchBox = Item, ItemGroupSearchBox = ItemGroup, ItemTypeSearchBox = ItemType, TaxTypeSearchBox = TaxType
+		ItemSKUBaseSearchBox = Item, ItemGroupSearchBox = ItemGroup, ItemTypeSearchBox = ItemType, TaxTypeSearchBox = TaxType,
+		// The stock documents' item code filters.
+		ItemCode = Item
 	}
 	#endregion
 
@@ -97,7 +99,9 @@ namespace CYDETOR.TelroNex.SearchFilter
 		MultiRange = ByIndividual, String = ByIndividual, Text = ByIndividual, Char = ByIndividual,
 		MultipleControlField = ByIndividual, InMultipleValueControlField = ByIndividual,
 		TypeRange = ByRange, TypeIndividual = ByIndividual,
-		NONE = None, List2 = ByIndividual, ListItems = ByIndividual, MultipleValues = ByIndividual
+		NONE = None, List2 = ByIndividual, ListItems = ByIndividual, MultipleValues = ByIndividual,
+		// The report criteria's date filter set to a from-to range.
+		DateRange = ByRange
 	}
 	#endregion
 

@@ -128,7 +128,10 @@ namespace CYDETOR.TelroNex.UDF {
 		TimeValue = Text, PictureValue = ImageLink, DblValue = Decimal, IntegerValue = Integer, Custom = System,
 		// Names the stock documents' UDF column mappings use for the same types.
 		Char = Text, String = Text, LongString = Text, CompactString = Text, Bit = Boolean,
-		Float = Decimal, Rtf = RichText, RTF = RichText, MultipleLineString = Memo, StringMultiline = Memo
+		Float = Decimal, Rtf = RichText, RTF = RichText, MultipleLineString = Memo, StringMultiline = Memo,
+		// Names the document entities and their audit trails read: an image (link) field, a
+		// check box (yes/no) field, and money amounts, which are decimal fields.
+		Image = ImageLink, CheckBox = Boolean, Money = Decimal, Amount = Decimal
 	}
 	#endregion
 }

@@ -7,7 +7,12 @@ namespace CYDETOR.TelroNex.FilterUI
     /// </summary>
     public enum UCLocationType
     {
-        ItemLocation, SalesLocation, PurchaseLocation, Both
+        ItemLocation, SalesLocation, PurchaseLocation, Both,
+        /// <summary>
+        /// The names the stock and sales report criteria set for the item locations, the whole
+        /// list not limited to sales or purchase locations (aliases, same value).
+        /// </summary>
+        Normal = ItemLocation, All = ItemLocation
     }
 
     /// <summary>

@@ -184,8 +184,30 @@ namespace CYDETOR.TelroNex.FilterUI
 
     public class UCDebtorSelector : UCLookupSelector
     {
+        private bool myOwnList;
+        private bool myShowGroupCompany;
+        private bool myShowActiveOnly;
+
+        /// <summary>
+        /// Report criteria pick from a list of their own: with showGroupCompany the group
+        /// companies too, with showActiveOnly only the active accounts.
+        /// </summary>
+        public void Initialize(DBSetting dbSetting, SearchFilter.Filter filter, bool showGroupCompany, bool showActiveOnly)
+        {
+            myOwnList = true;
+            myShowGroupCompany = showGroupCompany;
+            myShowActiveOnly = showActiveOnly;
+            Initialize(dbSetting, filter);
+        }
+
         protected override ILookupEditBuilder CreateLookupEditBuilder(DBSetting dbSetting)
         {
+            if (myOwnList)
+            {
+                DebtorLookupEditBuilder builder = new DebtorLookupEditBuilder(myShowGroupCompany, myShowActiveOnly);
+                builder.SetDBSetting(dbSetting);
+                return builder;
+            }
             return XtraUtils.DefaultLookupEditBuilder.GetOrCreate(dbSetting).DebtorLookupEditBuilder;
         }
     }
@@ -200,8 +222,30 @@ namespace CYDETOR.TelroNex.FilterUI
 
     public class UCCreditorSelector : UCLookupSelector
     {
+        private bool myOwnList;
+        private bool myShowGroupCompany;
+        private bool myShowActiveOnly;
+
+        /// <summary>
+        /// Report criteria pick from a list of their own: with showGroupCompany the group
+        /// companies too, with showActiveOnly only the active accounts.
+        /// </summary>
+        public void Initialize(DBSetting dbSetting, SearchFilter.Filter filter, bool showGroupCompany, bool showActiveOnly)
+        {
+            myOwnList = true;
+            myShowGroupCompany = showGroupCompany;
+            myShowActiveOnly = showActiveOnly;
+            Initialize(dbSetting, filter);
+        }
+
         protected override ILookupEditBuilder CreateLookupEditBuilder(DBSetting dbSetting)
         {
+            if (myOwnList)
+            {
+                CreditorLookupEditBuilder builder = new CreditorLookupEditBuilder(myShowGroupCompany, myShowActiveOnly);
+                builder.SetDBSetting(dbSetting);
+                return builder;
+            }
             return XtraUtils.DefaultLookupEditBuilder.GetOrCreate(dbSetting).CreditorLookupEditBuilder;
         }
     }

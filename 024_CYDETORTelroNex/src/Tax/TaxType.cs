@@ -110,5 +110,38 @@ namespace CYDETOR.TelroNex.Tax
 			DataRow[] rows = TaxTypeTable.Select(string.Format("IsDefault = 'T' AND IsActive = 'T' AND SupplyPurchase = '{0}'", kind), "TaxType");
 			return rows.Length > 0 ? rows[0]["TaxType"].ToString() : string.Empty;
 		}
+
+		/// <summary>
+		/// The G/L account (column TaxAccNo) the tax of a tax type posts to; empty when it has
+		/// none. An unknown tax type throws TaxTypeNotFoundException, so callers use it to check
+		/// a tax type before posting.
+		/// </summary>
+		public string GetTaxAccount(string taxType)
+		{
+			return GetTaxTypeRow(taxType)["TaxAccNo"].ToString().Trim();
+		}
+
+		/// <summary>
+		/// Whether the tax of a tax type posts to the transaction's own account (the bank or
+		/// payment account) instead of its tax account (column UseTrxTaxAccNo, 'T').
+		/// </summary>
+		public bool GetUseTransactionTaxAccount(string taxType)
+		{
+			DataRow row = GetTaxTypeRow(taxType);
+			return row.Table.Columns.Contains("UseTrxTaxAccNo") && string.Compare(row["UseTrxTaxAccNo"].ToString().Trim(), "T", true) == 0;
+		}
+
+		/// <summary>
+		/// The currency of the tax type's tax account; empty when the account has none or the
+		/// tax type has no account.
+		/// </summary>
+		public string GetTaxAccountCurrencyCode(string taxType)
+		{
+			string accNo = GetTaxAccount(taxType);
+			if (accNo.Length == 0)
+				return string.Empty;
+			object currencyCode = myDBSetting.ExecuteScalar("SELECT CurrencyCode FROM GLMast WHERE AccNo=?", accNo);
+			return currencyCode == null || currencyCode == DBNull.Value ? string.Empty : currencyCode.ToString().Trim();
+		}
 	}
 }

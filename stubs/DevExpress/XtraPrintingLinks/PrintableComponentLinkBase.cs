@@ -1,4 +1,4 @@
-// Stand-in for DevExpress PrintableComponentLink: prints a component; a GridControl prints its main view's visible rows, any other
+// Stand-in for DevExpress PrintableComponentLinkBase (the printing of XtraPrinting.PrintableComponentLink): prints a component; a GridControl prints its main view's visible rows, any other
 // component that offers CreateExportTable() (tree list, ...) prints the table it returns.
 using System;
 using System.Reflection;
@@ -9,11 +9,11 @@ using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraPrintingLinks
 {
-    public class PrintableComponentLink : LinkBase
+    public class PrintableComponentLinkBase : LinkBase
     {
-        public PrintableComponentLink() { }
+        public PrintableComponentLinkBase() { }
 
-        public PrintableComponentLink(PrintingSystem printingSystem) : base(printingSystem) { }
+        public PrintableComponentLinkBase(PrintingSystem printingSystem) : base(printingSystem) { }
 
         /// <summary>The component to print (a GridControl, a view, a tree list, ...).</summary>
         public object Component { get; set; }
