@@ -362,6 +362,22 @@ namespace CYDETOR.TelroNex.Document
         }
 
         /// <summary>
+        /// The next number of the document type's default format, without taking it.
+        /// </summary>
+        public string GetDocumentNo(string docType, DateTime docDate)
+        {
+            return GetDocumentNo(docType, string.Empty, docDate);
+        }
+
+        /// <summary>
+        /// Takes the next number of the document type's default format.
+        /// </summary>
+        public string IncreaseNextNumber(string docType, DateTime docDate)
+        {
+            return IncreaseNextNumber(docType, string.Empty, docDate);
+        }
+
+        /// <summary>
         /// The next receipt (OR) or payment voucher (PV) number of a payment method: its Receipt or
         /// Payment format, as set in Payment Method Maintenance (the type's default when none).
         /// </summary>
