@@ -35,7 +35,12 @@ namespace CYDETOR.TelroNex.Common
 			// Other names the tools (part 014) give the same events.
 			Modified = Edit, UpdateMaster = Edit, Void = Delete, ChangeSerialNo = ChangeCode,
 			// The business flows' (part 003) names.
-			Insert = New, Modify = Edit
+			Insert = New, Modify = Edit,
+			// Names the documents' and maintenances' audit trails of the other parts use.
+			Create = New, CreateNew = New, Created = New, CREATE = New, ADD = New, AddNew = New,
+			CreateDocument = New, DocumentNew = New, Updated = Edit, UPDATE = Edit, EDIT = Edit, ModifyDocument = Edit,
+			DocumentEdit = Edit, Deleted = Delete, DELETE = Delete, DeleteDocument = Delete, DocumentDelete = Delete, RemoveDocument = Delete,
+			Cancelled = Cancel, CANCEL = Cancel, CancelDocument = Cancel, UnCancelled = Uncancel, UNCANCEL = Uncancel, UncancelDocument = Uncancel
         }
 
         CYDETOR.Data.DBSetting myDBSetting;

@@ -108,7 +108,9 @@ namespace CYDETOR.TelroNex.SearchFilter
 		MultiRange = ByIndividual, String = ByIndividual, Text = ByIndividual, Char = ByIndividual,
 		MultipleControlField = ByIndividual, InMultipleValueControlField = ByIndividual,
 		TypeRange = ByRange, TypeIndividual = ByIndividual,
-		NONE = None, List2 = ByIndividual, ListItems = ByIndividual, MultipleValues = ByIndividual
+		NONE = None, List2 = ByIndividual, ListItems = ByIndividual, MultipleValues = ByIndividual,
+		// The report criteria's date filter set to a from-to range.
+		DateRange = ByRange
 	}
 	#endregion
 
