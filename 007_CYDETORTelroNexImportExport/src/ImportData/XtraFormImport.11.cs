@@ -3,17 +3,14 @@ using System.Windows.Forms;
 
 using CYDETOR;
 using CYDETOR.Utils;
-using CYDETOR.Utils.Xml;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.StockMaint;
 using CYDETOR.TelroNex.Manufacturing.ProductionOrder;
 using CYDETOR.TelroNex.Manufacturing;
-using DevExpress.XtraSplashScreen;
 using DevExpress.XtraEditors.Repository;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.CommonAccounting;

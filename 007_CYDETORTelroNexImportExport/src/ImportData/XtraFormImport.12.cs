@@ -9,16 +9,13 @@ using DevExpress.XtraTab;
 
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.Controls.SearchFilter;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Manufacturing;
-using CYDETOR.TelroNex.StockMaint;
 
 using CYDETOR.Application;
 using CYDETOR.Data;
 using Document = CYDETOR.Data.Document;
 using CYDETOR.XtraUtils;
-using CYDETOR.TelroNex.UOM;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportData
 {

@@ -7,13 +7,10 @@ using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.ImportExport.Xml;
-using CYDETOR.TelroNex.ImportExport.ImportExportExceptions;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Attachment;
 using CYDETOR.TelroNex.Tax;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.UserDefinedFunction;
 
 
 

@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Help;
-using CYDETOR.TelroNex.Import.Xml;
 using CYDETOR.TelroNex.ImportExport.Xml;
 using CYDETOR.Application;
 using CYDETOR.Data;

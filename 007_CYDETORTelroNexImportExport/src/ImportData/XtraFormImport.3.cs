@@ -6,35 +6,22 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.XtraFormExt;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.ImportExport;
-using CYDETOR.TelroNex.ImportExport.ImportPage;
 using System.Security.Cryptography;
 using CYDETOR.Utils;
 using ICSharpCode.SharpZipLib.Zip;
 using DevExpress.XtraBars;
-using DevExpress.Utils.ViewInfo;
 using CYDETOR.Localization;
 using DevExpress.XtraPrinting;
 using DevExpress.Utils;
 using DevExpress.XtraGrid;
-using DevExpress.XtraEditors.DXErrorProvider;
-using CYDETOR.TelroNex.AccountingParty;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.ImportExport.Resources;
-using CYDETOR.TelroNex.ImportExport.ImportFiles;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.ImportExport.Universal;
 using DevExpress.XtraGrid.Views.Card;
-using CYDETOR.TelroNex.PreferenceSetup.Posting;
-using CYDETOR.TelroNex.PreferenceSetup;
-using DevExpress.XtraGrid.Layout;
-using DevExpress.XtraGrid.Views.Layout;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportData {
-    [CYDETOR.Application.SingleInstanceThreadForm]
     public partial class XtraFormImport : DevExpress.XtraEditors.XtraForm {
         /// <summary>
         /// Fills the AR debit note tab from a DataSet that has "master" and "detail" tables. When

@@ -11,7 +11,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Controller;
@@ -28,7 +27,6 @@ using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.StockMaint;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.CommonAccounting;

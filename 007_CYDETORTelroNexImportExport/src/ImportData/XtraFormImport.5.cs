@@ -11,10 +11,8 @@ using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.GeneralSetting;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
-using CYDETOR.TelroNex.Invoicing.Sales.Billing;
 using CYDETOR.TelroNex.Manufacturing.Maintenance;
 using CYDETOR.TelroNex.Manufacturing.Management;
 using CYDETOR.TelroNex.Manufacturing;
@@ -22,7 +20,6 @@ using CYDETOR.TelroNex.POS;
 using CYDETOR.TelroNex.Stock;
 
 using ICSharpCode.SharpZipLib.Zip;
-using CYDETOR.TelroNex.ImportExport.Base;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;

@@ -13,7 +13,6 @@ using CYDETOR.TelroNex.ImportExport.Xml;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportData
 {
-	[SingleInstanceThreadForm]
     public partial class XtraFormImport : DevExpress.XtraEditors.XtraForm
 	{
         /// <summary>

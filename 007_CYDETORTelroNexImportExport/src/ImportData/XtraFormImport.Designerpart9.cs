@@ -5,33 +5,25 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
     using CYDETOR.TelroNex.ARAP;
     using CYDETOR.TelroNex.CommonAccounting;
     using CYDETOR.TelroNex.Controls;
-    using CYDETOR.TelroNex.Controls.GridControl;
     using CYDETOR.TelroNex.Invoicing;
     using CYDETOR.TelroNex.Invoicing.Purchase;
     using CYDETOR.TelroNex.Invoicing.Sales;
     using CYDETOR.TelroNex.Manufacturing.BillOfMaterials;
     using CYDETOR.TelroNex.Manufacturing.StockAssembly;
-    using CYDETOR.TelroNex.PopUpSearch;
     using CYDETOR.TelroNex.Stock;
-    using CYDETOR.TelroNex.Stock.StkBalance;
-    using CYDETOR.TelroNex.Stock.PurchasePrice;
-    using CYDETOR.TelroNex.Stock.SalesPrice;
     using CYDETOR.TelroNex.Stock.StockAdjustment;
     using CYDETOR.TelroNex.Stock.StockIssue;
-    using CYDETOR.TelroNex.Stock.StockItem;
     using CYDETOR.TelroNex.Stock.StockReceive;
     using CYDETOR.TelroNex.Stock.StockTransfer;
     using CYDETOR.TelroNex.Stock.StockUpdateCost;
     using CYDETOR.TelroNex.Stock.StockUOMConversion;
     using CYDETOR.TelroNex.Stock.StockWriteOff;
-    using CYDETOR.TelroNex.StockMaint;
 
     using CYDETOR.Data;
     using DevExpress.Utils;
     using DevExpress.Utils.Menu;
     using DevExpress.XtraBars;
     using DevExpress.XtraEditors;
-    using DevExpress.XtraEditors.Container;
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraGrid;
@@ -40,7 +32,6 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
     using DevExpress.XtraGrid.Views.BandedGrid;
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraTab;
-    using GeneralMaintenance;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -750,9 +741,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
 
         #region 成员变量声明
 
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumn55;
 
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumn56;
         private DevExpress.XtraGrid.Columns.GridColumn gridColumn89;
         private DevExpress.XtraGrid.Columns.GridColumn gridColumn90;
         private DevExpress.XtraGrid.Columns.GridColumn gridColumn91;
@@ -763,37 +752,21 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
         private DevExpress.XtraGrid.Columns.GridColumn gridColumn96;
         private DevExpress.XtraGrid.Columns.GridColumn gridColumn97;
 
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumn57;
 
         private DevExpress.XtraGrid.Columns.GridColumn gridColumn98;
 
-        private DevExpress.XtraBars.Bar bar1;
-        private DevExpress.XtraBars.BarSubItem barSubItem1;
         /// <summary>
         /// Only this item is linked into the Tools menu, through barSubItem1. Clicking it runs
         /// barButtonItem2_ItemClick.
         /// </summary>
-        private DevExpress.XtraBars.BarButtonItem barButtonItem2;
         /// <summary>
         /// MaxItemId of 6 stays above the highest item Id assigned here, which is 5 on
         /// barButtonItem2. This keeps Ids for items added later from clashing with 0, 2, 4 and 5.
         /// </summary>
-        private DevExpress.XtraBars.BarManager barManager1;
-        private DevExpress.XtraBars.BarDockControl barDockControlTop;
-        private DevExpress.XtraBars.BarDockControl barDockControlBottom;
-        private DevExpress.XtraBars.BarDockControl barDockControlLeft;
-        private DevExpress.XtraBars.BarDockControl barDockControlRight;
-        private DevExpress.XtraBars.BarCheckItem barChkShowStackTrack;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem1;
 
 
 
-        private LabelControl lblTablePercentage;
-        private LabelControl lblTableStatus;
-        private LabelControl labelControl12;
-        private DevExpress.XtraEditors.ProgressBarControl progressBarCtlTable;
 
-        private GridView gvWithholdingTaxGLCashBook;
         #endregion 成员变量声明
 
 

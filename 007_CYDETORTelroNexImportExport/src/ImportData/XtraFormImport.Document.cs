@@ -17,17 +17,10 @@ using DevExpress.XtraGrid;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;
-using CYDETOR.Application.DocumentReport;
-using CYDETOR.Application.DocFlowDiagram;
 
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Controls.StockControl;
-using CYDETOR.TelroNex.DocNoFormatSetting;
-using CYDETOR.TelroNex.DocNoProcess;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.StockAdjustment;
-using CYDETOR.TelroNex.SysDBInfo;
 
 #endregion
 

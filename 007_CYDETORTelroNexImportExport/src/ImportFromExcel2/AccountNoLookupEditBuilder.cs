@@ -4,8 +4,6 @@ using DevExpress.XtraEditors.Repository;
 using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Controls.GridViewColumnCommon;
-using CYDETOR.TelroNex.Stock.ImportExcel;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;
-using CYDETOR.TelroNex.ImportExport.ImportFromExcel.Fields;
 using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Misc;

@@ -11,14 +11,8 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.SearchFilter;
-using CYDETOR.TelroNex.DocumentSetting;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.ReportDesign;
-using CYDETOR.TelroNex.UI;
-using CYDETOR.TelroNex.StockMaint;
-using CYDETOR.TelroNex.Controls.StockItemMaint;
-using CYDETOR.XmlDoc;
 using CYDETOR.Misc;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
@@ -29,7 +23,6 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.ImportExport.Xml;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Core;
-using CYDETOR.TelroNex.Restriction;
 
 #endregion
 

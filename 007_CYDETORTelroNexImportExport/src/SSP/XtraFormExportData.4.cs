@@ -16,7 +16,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CYDETOR.TelroNex.ImportExport.SSP;
 
-using CYDETOR.TelroNex.XtraFormComponents;
 
 namespace CYDETOR.TelroNex.ImportExport.SSP
 {

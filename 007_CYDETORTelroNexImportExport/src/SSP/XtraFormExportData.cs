@@ -12,7 +12,6 @@ using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.Utils;
 using System.Data.SqlClient;
-using CYDETOR.TelroNex.AccessRight;
 using CYDETOR.TelroNex.Authentication;
 using DevExpress.XtraEditors;
 

@@ -11,14 +11,12 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.XtraUtils;
-using CYDETOR.XtraUtils.LoadingMsg;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Settings;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.TelroNex.UDF;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using CYDETOR.XtraUtils.EditorUtils;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Mask;
@@ -29,10 +27,7 @@ using System.IO;
 using CYDETOR.TelroNex.Invoicing;
 using ICSharpCode.SharpZipLib.Zip;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Invoice;
 using System.Globalization;
-using CYDETOR.TelroNex.ImportExport.CustomerInvoice;
-using CYDETOR.Data.ParameterizedCommand;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APInvoice
 {

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 
 using CYDETOR.Data;
 
-using CYDETOR.IO;
 using CYDETOR.XtraUtils;
 
 using CYDETOR.Localization;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using CYDETOR.TelroNex.Stock.StockAdjustment;
 using CYDETOR.Utils;
-using CYDETOR.TelroNex.CommonForm;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
 {

@@ -3,15 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using CYDETOR.TelroNex.GeneralLedger;
 using CYDETOR.TelroNex.Invoicing.Sales;
-using CYDETOR.TelroNex.Invoicing.Sales.ARDebitNote;
-using CYDETOR.TelroNex.ARAP.Posting;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Invoicing.Purchase.APDebitNote;
-using CYDETOR.TelroNex.Invoicing.Sales.ARCreditNote;
-using CYDETOR.TelroNex.Invoicing.Purchase.APCreditNote;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARDN
 {

@@ -13,7 +13,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Utils;
 using DevExpress.XtraBars;
-using CYDETOR.TelroNex.Misc;
 using CYDETOR.TelroNex.Tax;
 using System.Reflection;
 using CYDETOR.TelroNex.RegistryID.Misc;

@@ -4,7 +4,6 @@ using System;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Setting;
 using CYDETOR.Application;
 
 #endregion

@@ -6,7 +6,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.Localization;
 
-using Model = CYDETOR.TelroNex.CommonAccounting.ModuleController;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Branch
 {

@@ -9,20 +9,13 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.Misc;
-using Model = CYDETOR.TelroNex.CommonAccounting.ModuleController;
-using StockModel = CYDETOR.TelroNex.Stock.ModuleController;
 
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
-using CYDETOR.TelroNex.ImportExport.ImportFromExcel.TrialBalance;
-using CYDETOR.TelroNex.Stock.StockTake;
 using DevExpress.XtraEditors;
-using CYDETOR.TelroNex.CN;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.Misc.Collections;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.CurrencyRate;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Branch
 {

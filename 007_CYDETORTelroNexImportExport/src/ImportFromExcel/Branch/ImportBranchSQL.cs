@@ -8,12 +8,8 @@ using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Misc;
 
-using StockModel = CYDETOR.TelroNex.Stock.ModuleController;
-using Model = CYDETOR.TelroNex.CommonAccounting.ModuleController;
 
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Stock.StockTake;
-using CYDETOR.TelroNex.DataGridView;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Branch
 {

@@ -4,12 +4,9 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.CommonReport;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.CompanyNews;
-using CYDETOR.TelroNex.ChartOfAccount;
 using CYDETOR.TelroNex.Manufacturing;
 
 

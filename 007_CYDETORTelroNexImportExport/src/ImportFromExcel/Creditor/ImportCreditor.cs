@@ -12,7 +12,6 @@ using DevExpress.XtraEditors.Repository;
 using CYDETOR.TelroNex.ARAP.Creditor;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.Stock.StockItem;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Creditor
 {

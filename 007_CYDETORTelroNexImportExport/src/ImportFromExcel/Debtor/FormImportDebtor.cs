@@ -11,7 +11,6 @@ using CYDETOR.Misc;
 using System.Text;
 using CYDETOR.XtraUtils;
 using System.Runtime.InteropServices;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.Localization;

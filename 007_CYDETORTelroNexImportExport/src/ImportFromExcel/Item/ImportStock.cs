@@ -7,10 +7,8 @@ using CYDETOR.Misc;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.Stock.StockItem;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
 using CYDETOR.Controls;
-using CYDETOR.Forms;
 using CYDETOR.Application;
 using Convert = CYDETOR.Data.Convert;
 

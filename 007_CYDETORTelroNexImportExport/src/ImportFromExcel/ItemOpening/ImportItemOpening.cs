@@ -9,16 +9,10 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Invoicing.Sales;
-using CYDETOR.TelroNex.DocNo;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
-using CYDETOR.TelroNex.Core.SourceInfo;
-using CYDETOR.TelroNex.LocationMinMax;
 using CYDETOR.TelroNex.Stock.Location;
 using CYDETOR.TelroNex.Stock.Item;
-using CYDETOR.TelroNex.Stock.UOM;
 using CYDETOR.TelroNex.ImportExport.ImportFromExcel.Item;
-using CYDETOR.Application.SQL;
-using CYDETOR.DAO;
 using CYDETOR.Data;
 using CYDETOR.Misc;
 

@@ -11,7 +11,6 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.JournalEntry
     using CYDETOR.Application;
     using CYDETOR.TelroNex;
     using CYDETOR.TelroNex.Controls;
-    using CYDETOR.TelroNex.ImportExport.Properties;
     using CYDETOR.TelroNex.RegistryID.Misc;
     using CYDETOR.TelroNex.Settings;
     using CYDETOR.TelroNex.UDF;

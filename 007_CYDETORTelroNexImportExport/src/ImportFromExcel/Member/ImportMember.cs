@@ -8,7 +8,6 @@ using System.Globalization;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
-using CYDETOR.XmlPropertyAccessor;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.ARAP.Debtor;
@@ -16,7 +15,6 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.GeneralMaint.MemberMaintenance;
 using CYDETOR.TelroNex.RegistryID.DefaultAccount;
 using CYDETOR.TelroNex.UDF;
-using Utils = CYDETOR.TelroNex.XtraUtils.Utils;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Member
 {

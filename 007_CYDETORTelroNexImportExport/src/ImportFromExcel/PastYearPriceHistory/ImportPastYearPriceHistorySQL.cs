@@ -2,12 +2,10 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using CYDETOR.Excel;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.StockMaint;
 using CYDETOR.TelroNex.Invoicing;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PastYearPriceHistory

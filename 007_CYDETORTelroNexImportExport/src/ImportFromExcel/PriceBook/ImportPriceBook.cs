@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using CYDETOR.Localization;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.DataMigration;
 using CYDETOR.Misc;
 using System.Windows.Forms;
 using System.Security;

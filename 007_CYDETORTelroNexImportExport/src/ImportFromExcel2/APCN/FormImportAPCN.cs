@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using CYDETOR.Data;
-using CYDETOR.XtraUtils.GridBand;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.TelroNex.Manufacturing;
 using CYDETOR.Localization;

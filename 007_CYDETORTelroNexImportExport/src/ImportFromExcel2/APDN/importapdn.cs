@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 
-using CYDETOR.TelroNex.Localization;
 using CYDETOR.Misc;
 using CYDETOR.Localization;
 using Convert = CYDETOR.Data.Convert;

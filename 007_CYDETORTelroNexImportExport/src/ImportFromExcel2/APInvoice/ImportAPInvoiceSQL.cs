@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.StockMaint;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Common;

@@ -15,11 +15,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APPayment
 
     using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Views.Grid;
-    using DevExpress.XtraGrid.Views.Layout;
     using DevExpress.XtraGrid.Columns;
 
     using DevExpress.XtraEditors;
-    using DevExpress.XtraEditors.DXErrorProvider;
 
 	
 	using CYDETOR.Application;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using CYDETOR.TelroNex.Controller;
-using CYDETOR.TelroNex.DocSetting;
 using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARCN

@@ -7,7 +7,6 @@ using CYDETOR.TelroNex.ARAP.ARDN;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.Data;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.ARAP.Company;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Authentication;
 using Convert = CYDETOR.Data.Convert;

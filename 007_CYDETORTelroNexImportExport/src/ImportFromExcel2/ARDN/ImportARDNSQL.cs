@@ -1,8 +1,6 @@
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARDN
 {
     using CYDETOR.TelroNex.Data;
-    using CYDETOR.TelroNex.DBUtils;
-    using CYDETOR.ExcelReader;
     using CYDETOR.Misc;
     using System;
     using System.Collections.Generic;

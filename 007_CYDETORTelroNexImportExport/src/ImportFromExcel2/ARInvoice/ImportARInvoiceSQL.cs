@@ -10,13 +10,10 @@ using CYDETOR.Application;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.DocNoFormat;
 using CYDETOR.TelroNex.Invoicing.Sales;
-using CYDETOR.TelroNex.Invoicing.Sales.ARInvoice;
 using CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.ImportExport;
-using CYDETOR.TelroNex.ImportExport.Bases.UserDefinedFields;
 using CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice;
 using CYDETOR.TelroNex.Manufacturing;
 

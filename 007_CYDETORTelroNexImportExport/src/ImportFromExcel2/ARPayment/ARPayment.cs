@@ -12,7 +12,6 @@ using CYDETOR.TelroNex.ARAP.ARPayment;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Data;
-using CYDETOR.TelroNex.Document.Aging;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Manufacturing.Product;

@@ -10,16 +10,12 @@ using System.IO;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Data;
-using CYDETOR.Excel;
 using CYDETOR.XtraUtils;
-using CYDETOR.TelroNex.Localization;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Common2;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using CYDETOR.TelroNex.CustomizeForm;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARPayment
 {

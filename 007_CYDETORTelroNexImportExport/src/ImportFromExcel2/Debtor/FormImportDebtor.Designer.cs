@@ -1277,7 +1277,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Debtor
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Label label7;
-        private CYDETOR.TelroNex.ImportExport.ImportFromExcel2.UCClipboardDataEncoding ucClipboardDataEncoding;
+        private CYDETOR.TelroNex.ImportExport.UCClipboardDataEncoding ucClipboardDataEncoding;
         private DevExpress.XtraGrid.Columns.GridColumn colGSTStatusVerifiedDate;
         private DevExpress.XtraGrid.Columns.GridColumn colInclusiveTax;
         private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repositoryItemCheckEdit4;

@@ -12,7 +12,6 @@ using CYDETOR.Misc;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.Utils;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex;
 using DevExpress.XtraEditors.Repository;
 

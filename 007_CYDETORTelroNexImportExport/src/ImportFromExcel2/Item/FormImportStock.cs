@@ -16,7 +16,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Stock.ItemMaintenance;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Help;
@@ -24,6 +23,7 @@ using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.UDF;
 
 using Convert = CYDETOR.Data.Convert;
+using LookupEditBuilder = CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Item {
     /// <summary>

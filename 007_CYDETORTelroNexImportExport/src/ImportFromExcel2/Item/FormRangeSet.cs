@@ -9,6 +9,7 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using LookupEditBuilder = CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Item
 {

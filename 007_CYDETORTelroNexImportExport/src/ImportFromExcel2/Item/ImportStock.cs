@@ -1,6 +1,5 @@
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Stock.CostingMethods;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.Data;
 using System;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.UIResources;
 using CYDETOR.Misc;
 using CYDETOR.Localization;
 

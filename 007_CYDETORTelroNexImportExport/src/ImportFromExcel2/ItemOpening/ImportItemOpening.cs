@@ -8,8 +8,6 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Stock.Item;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.DocumentSetting;
-using CYDETOR.TelroNex.UOMSetting;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ItemOpening
 {

@@ -11,7 +11,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.DBUtils;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
@@ -28,7 +27,8 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraLayout;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Layout;
+using MemberTypeLookupEditBuilder = CYDETOR.TelroNex.XtraUtils.LookupEditBuilder.MemberTypeLookupEditBuilder;
+using RaceLookupEditBuilder = CYDETOR.TelroNex.XtraUtils.LookupEditBuilder.RaceLookupEditBuilder;
 
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Member

@@ -13,6 +13,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Member
     using CYDETOR.TelroNex.XtraUtils;
     using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
     using CYDETOR.TelroNex.POSLookupEditBuilder;
+    using MemberTypeLookupEditBuilder = CYDETOR.TelroNex.XtraUtils.LookupEditBuilder.MemberTypeLookupEditBuilder;
+    using RaceLookupEditBuilder = CYDETOR.TelroNex.XtraUtils.LookupEditBuilder.RaceLookupEditBuilder;
     using CYDETOR.Localization;
     using CYDETOR.Data;
     using CYDETOR.Application;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using CYDETOR.Data;
-using CYDETOR.Excel;
 using System.Collections.Generic;
 using System.Diagnostics;
 using CYDETOR.TelroNex.UDF;

@@ -52,7 +52,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.ARAP
         /// It then adds the codes each document refers to to masterXmlDocInput, so the related
         /// master records can be exported along with them.
         /// </summary>
-        public void WriteXML(DBSetting dbSetting, XmlWriter xmlWriter, ref List<ImportExport.XmlDocumentInput> masterXmlDocInput, XmlAction xmlAction, params string[] keys)
+        public void WriteXML(DBSetting dbSetting, XmlWriter xmlWriter, ref List<XmlDocumentInput> masterXmlDocInput, XmlAction xmlAction, params string[] keys)
         {
             myDBSetting = dbSetting;
             XmlAction overrideXmlAction = xmlAction;

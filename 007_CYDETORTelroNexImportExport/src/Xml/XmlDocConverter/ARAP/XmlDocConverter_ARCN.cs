@@ -11,7 +11,6 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.ARAP
 	using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
 	using CYDETOR.TelroNex.Document;
 	using CYDETOR.TelroNex.Invoicing;
-	using CYDETOR.TelroNex.UserPreferenceUI;
 	using CYDETOR.Application;
 	using CYDETOR.Misc;
 	using System.Xml;

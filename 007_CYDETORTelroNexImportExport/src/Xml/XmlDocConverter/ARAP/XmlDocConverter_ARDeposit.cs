@@ -5,7 +5,6 @@ using System.Xml;
 using System.Collections.Generic;
 using CYDETOR.Misc;
 using CYDETOR.Data;
-using CYDETOR.XmlDocumentParser;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.ARAP.ARDeposit;
 using CYDETOR.Localization;

@@ -11,7 +11,6 @@ using CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.ImportExport.ImportData;
 using CYDETOR.TelroNex.Authentication;
-using CYDETOR.TelroNex.ImportExport.XmlDocConverter;
 using CYDETOR.Application;
 using Convert = CYDETOR.Data.Convert;
 

@@ -4,7 +4,6 @@ using System.Xml;
 
 using CYDETOR.Data;
 using CYDETOR.Misc;
-using CYDETOR.TelroNex.ImportExport.XmlOutput;
 using CYDETOR.TelroNex.ImportExport.ImportData;
 
 namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos

@@ -11,7 +11,6 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.Stock.SerialNoInfo;
 using CYDETOR.TelroNex.Stock.ItemPackage;
 using System.Threading;
 using CYDETOR.TelroNex.ImportExport.ImportData;

@@ -18,7 +18,6 @@ using CYDETOR.TelroNex.ImportExport.ImportData;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn;
-using CYDETOR.TelroNex.Invoicing.Purchase.DebitNote;
 using CYDETOR.TelroNex.Stock.ItemPackage;
 using Convert = CYDETOR.Data.Convert;
 

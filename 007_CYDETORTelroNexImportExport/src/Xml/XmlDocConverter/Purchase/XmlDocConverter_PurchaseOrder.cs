@@ -14,8 +14,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using System.Data;
 using CYDETOR.Application;
-using CYDETOR.TelroNex.IE;
-using CYDETOR.TelroNex.IE.XML;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase

@@ -6,7 +6,6 @@ using System.Xml;
 using CYDETOR.Data;
 using CYDETOR.Misc;
 using CYDETOR.Localization;
-using CYDETOR.Auditing;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.ImportExport.ImportData;

@@ -12,7 +12,6 @@ using CYDETOR.TelroNex.ImportExport;
 using CYDETOR.TelroNex.ImportExport.ImportData;
 using CYDETOR.TelroNex.Manufacturing.StockAssembly;
 using CYDETOR.TelroNex.Manufacturing;
-using CYDETOR.TelroNex.Inventory;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Application;
 using CYDETOR.Localization;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Xml;
 
 using CYDETOR.Application;
-using CYDETOR.Application.Services;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.ImportExport.ImportData;
 using CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder;

@@ -6,13 +6,11 @@ using System.Data;
 
 using CYDETOR.Data;
 using CYDETOR.Misc;
-using CYDETOR.StringId;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Stock.StockIssue;
-using CYDETOR.TelroNex.Stock.Transaction;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Stock

@@ -14,7 +14,6 @@ using CYDETOR.TelroNex.ImportExport.ImportData;
 using CYDETOR.TelroNex.Stock.StockTransfer;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.Stock.SerialNo;
 
 namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Stock
 {

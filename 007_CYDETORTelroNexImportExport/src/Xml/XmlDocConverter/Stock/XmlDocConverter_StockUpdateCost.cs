@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Common;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.ImportExport.ImportData;
-using CYDETOR.TelroNex.CustomizeField;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.Misc;
 using CYDETOR.Application;
@@ -18,7 +16,7 @@ using System.Threading;
 
 namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Stock
 {
-    public class XmlDocConverter_StockUpdateCost : Common.IXmlDocumentConverter
+    public class XmlDocConverter_StockUpdateCost : IXmlDocumentConverter
     {
         private DataSet myParseDs;
         private DBSetting myDBSetting;
@@ -86,7 +84,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Stock
             return ds;
         }
 
-        public void WriteXML(DBSetting dbSetting, System.Xml.XmlWriter xmlWriter, ref List<CYDETOR.TelroNex.ImportExport.ImportData.XmlDocumentInput> masterXmlDocInput, XmlAction xmlAction, params string[] keys)
+        public void WriteXML(DBSetting dbSetting, System.Xml.XmlWriter xmlWriter, ref List<CYDETOR.TelroNex.ImportExport.Xml.XmlDocumentInput> masterXmlDocInput, XmlAction xmlAction, params string[] keys)
         {
 
             myDBSetting = dbSetting;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using System.Data;
-using CYDETOR.TelroNex.ImportExport.SQLAccountToTelroNex;
 using CYDETOR.TelroNex.Stock.StockWriteOff;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Authentication;

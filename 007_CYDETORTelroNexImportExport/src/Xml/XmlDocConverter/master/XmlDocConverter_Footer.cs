@@ -4,8 +4,6 @@ using System.Data;
 using CYDETOR.Data;
 using System.Xml;
 using CYDETOR.TelroNex.ImportExport.ImportData;
-using CYDETOR.Import;
-using CYDETOR.TelroNex.XtraUtils.Progress;
 
 namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
 {

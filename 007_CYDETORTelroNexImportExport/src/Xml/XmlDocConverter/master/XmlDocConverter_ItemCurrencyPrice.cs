@@ -8,7 +8,6 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.ImportExport.XML.Comparer;
 
 namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
 {

@@ -9,7 +9,6 @@ using CYDETOR.Misc;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.ImportExport.XML.Comparer;
 
 namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
 {

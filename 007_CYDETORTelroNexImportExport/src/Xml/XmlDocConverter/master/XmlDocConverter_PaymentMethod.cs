@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Xml;
 
-using CYDETOR.AccountApp;
-using CYDETOR.AccountApp.CashBook;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Misc;

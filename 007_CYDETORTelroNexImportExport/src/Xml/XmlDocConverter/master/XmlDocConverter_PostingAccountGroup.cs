@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Xml;
 
-using CYDETOR.AccountApp;
 using CYDETOR.Data;
 using CYDETOR.Misc;
 using CYDETOR.Localization;

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Xml;
 
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.ImportExport.Xml.XmlDocumentCreator;
 using CYDETOR.TelroNex.ImportExport;
 using CYDETOR.TelroNex.ImportExport.ImportData;
 using CYDETOR.TelroNex.ImportExport.Xml;

@@ -713,5 +713,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>Raised after an in-place editor has been shown in a cell.</summary>
         public event EventHandler ShownEditor;
+
+        /// <summary>Raised to pick a cell's editor: handlers may put another in e.RepositoryItem.</summary>
+        public event CustomRowCellEditEventHandler CustomRowCellEdit;
+
+        /// <summary>The editor a cell is edited and shown with: the column's ColumnEdit, or the one CustomRowCellEdit handlers choose.</summary>
+        public DevExpress.XtraEditors.Repository.RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
+        {
+            CustomRowCellEditEventArgs e = new CustomRowCellEditEventArgs(rowHandle, column, GetRowCellValue(rowHandle, column), column.ColumnEdit);
+            if (CustomRowCellEdit != null) CustomRowCellEdit(this, e);
+            return e.RepositoryItem;
+        }
     }
 }
