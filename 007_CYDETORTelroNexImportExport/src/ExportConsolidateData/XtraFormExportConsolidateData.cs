@@ -31,7 +31,7 @@ namespace CYDETOR.TelroNex.ImportExport.ExportConsolidateData
             Icon = Application.Icon;
             myDBSetting = dbSetting;
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
         }
 
         private void sBtnLoadDb_Click(object sender, EventArgs e)
@@ -137,8 +137,8 @@ namespace CYDETOR.TelroNex.ImportExport.ExportConsolidateData
             dr["CurrencyDecimal"] = registry.GetInt16(new RegistryID.DecimalID.CurrencyDecimal());
             // Always exported as 'F' and not read from the registry.
             dr["UseLiveStockBalance"] = 'F';
-            dr["UseBankerRounding"] = Data.Convert.BooleanToText(registry.GetBoolean(new RegistryID.BankerRounding()));
-            dr["OpeningBalanceInYTD"] = Data.Convert.BooleanToText(registry.GetBoolean(new RegistryID.Misc.OpeningBalanceInYTD()));
+            dr["UseBankerRounding"] = CYDETOR.Data.Convert.BooleanToText(registry.GetBoolean(new RegistryID.BankerRounding()));
+            dr["OpeningBalanceInYTD"] = CYDETOR.Data.Convert.BooleanToText(registry.GetBoolean(new RegistryID.Misc.OpeningBalanceInYTD()));
             dr["BalanceStockAccountNo"] = registry.GetString(new RegistryID.DefaultAccount.BalanceStockAccountID());
             
             

@@ -23,7 +23,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
         public FormAddAgingOn(string message)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             lblMessage.Text = message;
         }
 

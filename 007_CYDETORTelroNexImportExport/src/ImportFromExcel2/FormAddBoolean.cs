@@ -26,7 +26,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
         public FormAddBoolean(string message, string caption, string fieldText)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Text = caption;
             chkedtValue.Text = fieldText;

@@ -57,7 +57,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
         public FormAddDutyRate(string message,  DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
 

@@ -51,7 +51,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
         public FormAddStatementType(string message)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             lblMessage.Text = message;
         }
 

@@ -69,7 +69,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportUBS
         public FormItemFieldsMatching(OleDbConnection ubsConn, CYDETOR.Data.DBSetting dbSetting, string ubsData, Encoding encoding)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             
             myDBSetting = dbSetting;
 

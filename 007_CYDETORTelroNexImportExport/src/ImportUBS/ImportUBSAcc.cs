@@ -322,7 +322,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportUBS {
         /// </summary>
         internal static void ConvertTable(DataTable t, Encoding encoding)
         {
-            if (encoding == Encoding.None) {
+            if (encoding == Encoding.Unicode) {
                 return;
             }
             foreach (DataRow dr in t.Rows) {

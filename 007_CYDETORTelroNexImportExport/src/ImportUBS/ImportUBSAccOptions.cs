@@ -1,5 +1,3 @@
-using System.Text;
-
 namespace CYDETOR.TelroNex.ImportExport.ImportUBS
 {
     /// <summary>

@@ -22,7 +22,7 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
 		public XtraFormExportData(DBSetting dbSetting, XmlCreator xmlCreator)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			this.Icon = Application.Icon;
 

@@ -13,7 +13,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml
 		/// The first attribute column is kept even when excluded, because rows are matched by it on
 		/// import.
 		/// </summary>
-		public static void RemoveExcludeColumn(System.Collections.Generic.List<string> excludeColumn, DataTable table, string firstAttribute)
+		public static void RemoveExcludeColumn(System.Collections.Generic.List<string> excludeColumn, DataTable table, string firstAttribute = null)
 		{
 			if (table == null)
 				return;

@@ -198,7 +198,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml
         /// xmlProvidedColumns, when not null, must be a List&lt;string&gt;, and only those columns
         /// are copied.
         /// </summary>
-        public static void UpdateRow(DataRow rwSave, DataRow rwSource, List<string> excludeColumns, List<string> booleanColumns, List<XmlCustomDataTypeColumnConverter> customDataTypeColumnsConverter, object xmlProvidedColumns)
+        public static void UpdateRow(DataRow rwSave, DataRow rwSource, List<string> excludeColumns, List<string> booleanColumns, List<XmlCustomDataTypeColumnConverter> customDataTypeColumnsConverter, object xmlProvidedColumns = null)
         {
             foreach (DataColumn col in rwSource.Table.Columns)
             {

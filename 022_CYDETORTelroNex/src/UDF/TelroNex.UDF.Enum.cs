@@ -128,7 +128,10 @@ namespace CYDETOR.TelroNex.UDF {
 		TimeValue = Text, PictureValue = ImageLink, DblValue = Decimal, IntegerValue = Integer, Custom = System,
 		// Names the stock documents' UDF column mappings use for the same types.
 		Char = Text, String = Text, LongString = Text, CompactString = Text, Bit = Boolean,
-		Float = Decimal, Rtf = RichText, RTF = RichText, MultipleLineString = Memo, StringMultiline = Memo
+		Float = Decimal, Rtf = RichText, RTF = RichText, MultipleLineString = Memo, StringMultiline = Memo,
+		// Names part 007's Excel importers read for the same types.
+		YesNo = Boolean, CheckBox = Boolean, UitCheckEdit = Boolean, Flag = Boolean, Currency = Decimal, Money = Decimal,
+		Number = Decimal, Value = Decimal, LongDate = Date, YearMonth = Date, Time = Text, MultipleLineText = Memo, Html = RichText
 	}
 	#endregion
 }

@@ -153,7 +153,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
 			DevExpress.XtraBars.BarManager mainBarManager)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			myDBSetting = aDBSetting;
 			myMainFormText = mainFormText;
@@ -242,7 +242,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
 			// IsJournal; see gvMaster_CustomRowCellEdit.
 			myJournalTypeAPCNLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.APCN);
 			myJournalTypeAPCNLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditJournalTypeAPCN, myDBSetting);
-			myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.JournalEntry);
+			myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.JournalEntryOnly);
 			myJournalTypeLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditJournalType, myDBSetting);
 			myProjNoLookupEditBuilder = new ProjectLookupEditBuilder();
 			myProjNoLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditProjNo, myDBSetting);
@@ -353,9 +353,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
 			{
 				// Pending editor values in all three views are committed first, so an edit still
 				// in progress is included in the save.
-				GridViewUtils.UpdateData(gvMaster);
-				GridViewUtils.UpdateData(gvDetail);
-				GridViewUtils.UpdateData(gvKnockOff);
+				CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvMaster);
+				CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvDetail);
+				CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvKnockOff);
 
 				myImportAPCN.AllowByPassTaxTransSeverity = chkedtAllowByPassTaxTransSeverity.Checked;
 				// Only DataAccessException is caught; any other exception propagates to the

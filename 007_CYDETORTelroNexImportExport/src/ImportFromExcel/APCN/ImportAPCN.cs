@@ -539,7 +539,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                 foreach (DataRow rDetail in myAPCNDetail.Select("DocKey = '" + rCN["DocKey"].ToString() + "'"))
                 {
                     UpdateDataSet(rCN, rDetail, statusDesc, true);
-                    totalAmount += Data.Convert.ToDecimal(rDetail["Amount"]);
+                    totalAmount += CYDETOR.Data.Convert.ToDecimal(rDetail["Amount"]);
                 }
                 rCN["TotalAmount"] = totalAmount;
             }
@@ -587,7 +587,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                         // treated as new.
                         DataRow[] rows = APCNTable.Select("(SupplierCNNo ='" + StringHelper.ToSingleQuoteString(rowCurrent["SupplierCNNo"].ToString().Trim()) + "' AND CreditorCode ='" + StringHelper.ToSingleQuoteString(rowCurrent["CreditorCode"].ToString().Trim()) + "') OR DocNo = '" + StringHelper.ToSingleQuoteString(rowCurrent["DocNo"].ToString()) + "'");
                         if (rows.Length > 0)
-                            apcnEntity = apcnDataAccess.GetAPCN(Data.Convert.ToInt64(rows[0]["DocKey"]));
+                            apcnEntity = apcnDataAccess.GetAPCN(CYDETOR.Data.Convert.ToInt64(rows[0]["DocKey"]));
                         else
                             apcnEntity = null;
                     }
@@ -613,7 +613,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                                 pbNumber = d.IncreaseNextNumber(
                                     "JE",
                                     "",
-                                    Data.Convert.ToDateTime(rowCurrent["DocDate"])
+                                    CYDETOR.Data.Convert.ToDateTime(rowCurrent["DocDate"])
                                     );
                             }
                             else
@@ -621,23 +621,23 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                                 pbNumber = d.IncreaseNextNumber(
                                     "PR",
                                     "",
-                                    Data.Convert.ToDateTime(rowCurrent["DocDate"])
+                                    CYDETOR.Data.Convert.ToDateTime(rowCurrent["DocDate"])
                                     );
                             }
                             rowCurrent["DocNo"] = pbNumber;
                         }
                         apcnEntity.DocNo = rowCurrent["DocNo"].ToString();
-                        apcnEntity.DocDate = Data.Convert.ToDateTime(rowCurrent["DocDate"]);
-                        apcnEntity.TaxDate = Data.Convert.ToDBDateTime(rowCurrent["TaxDate"]);
+                        apcnEntity.DocDate = CYDETOR.Data.Convert.ToDateTime(rowCurrent["DocDate"]);
+                        apcnEntity.TaxDate = CYDETOR.Data.Convert.ToDBDateTime(rowCurrent["TaxDate"]);
                         apcnEntity.CreditorCode = rowCurrent["CreditorCode"].ToString();
                         apcnEntity.Description = rowCurrent["Description"].ToString();
                         apcnEntity.CurrencyCode = rowCurrent["CurrencyCode"].ToString();
-                        apcnEntity.CurrencyRate = Data.Convert.ToDecimal(rowCurrent["CurrencyRate"]);
+                        apcnEntity.CurrencyRate = CYDETOR.Data.Convert.ToDecimal(rowCurrent["CurrencyRate"]);
                         // A missing or zero rate to tax currency is left unset, so the entity
                         // keeps its own default instead of being given 0.
-                        if (Data.Convert.ToDecimal(rowCurrent["ToTaxCurrencyRate"]) != 0 && rowCurrent["ToTaxCurrencyRate"] != System.DBNull.Value && rowCurrent["ToTaxCurrencyRate"].ToString().Trim() != "")
+                        if (CYDETOR.Data.Convert.ToDecimal(rowCurrent["ToTaxCurrencyRate"]) != 0 && rowCurrent["ToTaxCurrencyRate"] != System.DBNull.Value && rowCurrent["ToTaxCurrencyRate"].ToString().Trim() != "")
                         {
-                            apcnEntity.ToTaxCurrencyRate = Data.Convert.ToDecimal(rowCurrent["ToTaxCurrencyRate"]);
+                            apcnEntity.ToTaxCurrencyRate = CYDETOR.Data.Convert.ToDecimal(rowCurrent["ToTaxCurrencyRate"]);
                         }
                         apcnEntity.JournalType = rowCurrent["JournalType"].ToString();
                         apcnEntity.SupplierCNNo = rowCurrent["SupplierCNNo"].ToString();
@@ -654,7 +654,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                         apcnEntity.RefNo2 = rowCurrent["RefNo2"].ToString();
                         apcnEntity.Note = rowCurrent["Note"].ToString();
                         apcnEntity.Reason = rowCurrent["Reason"].ToString();
-                        apcnEntity.InclusiveTax = Data.Convert.TextToBoolean(rowCurrent["InclusiveTax"]);
+                        apcnEntity.InclusiveTax = CYDETOR.Data.Convert.TextToBoolean(rowCurrent["InclusiveTax"]);
 
                         foreach (DataRow rowDetail in myAPCNDetail.Select("DocKey = '" + rowCurrent["DocKey"].ToString() + "'"))
                         {
@@ -663,7 +663,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                                 apcnDtlEntity.AccNo = null;
                             else
                                 apcnDtlEntity.AccNo = rowDetail["AccNo"].ToString();
-                            apcnDtlEntity.ToAccountRate = Data.Convert.ToDecimal(rowDetail["ToAccountRate"]);
+                            apcnDtlEntity.ToAccountRate = CYDETOR.Data.Convert.ToDecimal(rowDetail["ToAccountRate"]);
                             apcnDtlEntity.Description = rowDetail["DetailDescription"].ToString();
                             if (rowDetail["DeptNo"].ToString().Trim().Length == 0)
                                 apcnDtlEntity.DeptNo = null;
@@ -681,13 +681,13 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                                 apcnDtlEntity.TaxPermitNo = null;
                             else
                                 apcnDtlEntity.TaxPermitNo = rowDetail["TaxPermitNo"].ToString();
-                            apcnDtlEntity.Amount = Data.Convert.ToDecimal(rowDetail["Amount"].ToString());
+                            apcnDtlEntity.Amount = CYDETOR.Data.Convert.ToDecimal(rowDetail["Amount"].ToString());
                             if (rowDetail["TaxableAmt"] != System.DBNull.Value || rowDetail["TaxableAmt"].ToString() != "")
-                                apcnDtlEntity.TaxableAmt = Data.Convert.ToDecimal(rowDetail["TaxableAmt"].ToString());
+                                apcnDtlEntity.TaxableAmt = CYDETOR.Data.Convert.ToDecimal(rowDetail["TaxableAmt"].ToString());
                             if (rowDetail["Tax"] != System.DBNull.Value || rowDetail["Tax"].ToString() != "")
-                                apcnDtlEntity.Tax = Data.Convert.ToDecimal(rowDetail["Tax"].ToString());
+                                apcnDtlEntity.Tax = CYDETOR.Data.Convert.ToDecimal(rowDetail["Tax"].ToString());
                             if (rowDetail["TaxAdjustment"] != System.DBNull.Value || rowDetail["TaxAdjustment"].ToString() != "")
-                                apcnDtlEntity.TaxAdjustment = Data.Convert.ToDecimal(rowDetail["TaxAdjustment"].ToString());
+                                apcnDtlEntity.TaxAdjustment = CYDETOR.Data.Convert.ToDecimal(rowDetail["TaxAdjustment"].ToString());
 
                             for (int j = 0; j < myAPCNDTLUDFTable.Count; j++)
                             {
@@ -711,7 +711,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                             apcnEntity.KnockOff(
                                 rowKnockOff["KnockOffDocType"].ToString(),
                                 rowKnockOff["KnockOffDocNo"].ToString(),
-                                Data.Convert.ToDecimal(rowKnockOff["KnockOffAmt"])
+                                CYDETOR.Data.Convert.ToDecimal(rowKnockOff["KnockOffAmt"])
                                 );
                         }
                     }
@@ -721,12 +721,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
 
                         if (rowCurrent["DocDate"] != System.DBNull.Value)
                         {
-                            apcnEntity.DocDate = Data.Convert.ToDateTime(rowCurrent["DocDate"]);
+                            apcnEntity.DocDate = CYDETOR.Data.Convert.ToDateTime(rowCurrent["DocDate"]);
                         }
 
                         if (rowCurrent["TaxDate"] != System.DBNull.Value)
                         {
-                            apcnEntity.TaxDate = Data.Convert.ToDBDateTime(rowCurrent["TaxDate"]);
+                            apcnEntity.TaxDate = CYDETOR.Data.Convert.ToDBDateTime(rowCurrent["TaxDate"]);
                         }
 
                         if (rowCurrent["CreditorCode"] != System.DBNull.Value && rowCurrent["CreditorCode"].ToString().Trim() != "")
@@ -759,14 +759,14 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                         // On update, a blank or zero currency rate keeps the rate already stored.
                         // Text fields follow the same rule: a blank cell leaves the stored value
                         // unchanged.
-                        if (Data.Convert.ToDecimal(rowCurrent["CurrencyRate"]) != 0 && rowCurrent["CurrencyRate"] != System.DBNull.Value && rowCurrent["CurrencyRate"].ToString().Trim() != "")
+                        if (CYDETOR.Data.Convert.ToDecimal(rowCurrent["CurrencyRate"]) != 0 && rowCurrent["CurrencyRate"] != System.DBNull.Value && rowCurrent["CurrencyRate"].ToString().Trim() != "")
                         {
-                            apcnEntity.CurrencyRate = Data.Convert.ToDecimal(rowCurrent["CurrencyRate"].ToString());
+                            apcnEntity.CurrencyRate = CYDETOR.Data.Convert.ToDecimal(rowCurrent["CurrencyRate"].ToString());
                         }
 
-                        if (Data.Convert.ToDecimal(rowCurrent["ToTaxCurrencyRate"]) != 0 && rowCurrent["ToTaxCurrencyRate"] != System.DBNull.Value && rowCurrent["ToTaxCurrencyRate"].ToString().Trim() != "")
+                        if (CYDETOR.Data.Convert.ToDecimal(rowCurrent["ToTaxCurrencyRate"]) != 0 && rowCurrent["ToTaxCurrencyRate"] != System.DBNull.Value && rowCurrent["ToTaxCurrencyRate"].ToString().Trim() != "")
                         {
-                            apcnEntity.ToTaxCurrencyRate = Data.Convert.ToDecimal(rowCurrent["ToTaxCurrencyRate"].ToString());
+                            apcnEntity.ToTaxCurrencyRate = CYDETOR.Data.Convert.ToDecimal(rowCurrent["ToTaxCurrencyRate"].ToString());
                         }
 
                         // Unlike the other header fields, a blank JournalType or CNType clears the
@@ -805,7 +805,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                             apcnEntity.Reason = rowCurrent["Reason"].ToString();
                         }
 
-                        apcnEntity.InclusiveTax = Data.Convert.TextToBoolean(rowCurrent["InclusiveTax"]);
+                        apcnEntity.InclusiveTax = CYDETOR.Data.Convert.TextToBoolean(rowCurrent["InclusiveTax"]);
 
                         // Lines and settlements are always replaced in full on update. A document
                         // re-imported with fewer lines loses the lines it leaves out.
@@ -819,7 +819,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                                 dtl.AccNo = null;
                             else
                                 dtl.AccNo = drDtl["AccNo"].ToString();
-                            dtl.ToAccountRate = Data.Convert.ToDecimal(drDtl["ToAccountRate"]);
+                            dtl.ToAccountRate = CYDETOR.Data.Convert.ToDecimal(drDtl["ToAccountRate"]);
                             dtl.Description = drDtl["DetailDescription"].ToString();
                             if (drDtl["DeptNo"].ToString().Trim().Length == 0)
                                 dtl.DeptNo = null;
@@ -837,13 +837,13 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                                 dtl.TaxPermitNo = null;
                             else
                                 dtl.TaxPermitNo = drDtl["TaxPermitNo"].ToString();
-                            dtl.Amount = Data.Convert.ToDecimal(drDtl["Amount"].ToString());
+                            dtl.Amount = CYDETOR.Data.Convert.ToDecimal(drDtl["Amount"].ToString());
                             if (drDtl["TaxableAmt"] != System.DBNull.Value || drDtl["TaxableAmt"].ToString() != "")
-                                dtl.TaxableAmt = Data.Convert.ToDecimal(drDtl["TaxableAmt"].ToString());
+                                dtl.TaxableAmt = CYDETOR.Data.Convert.ToDecimal(drDtl["TaxableAmt"].ToString());
                             if (drDtl["Tax"] != System.DBNull.Value || drDtl["Tax"].ToString() != "")
-                                dtl.Tax = Data.Convert.ToDecimal(drDtl["Tax"].ToString());
+                                dtl.Tax = CYDETOR.Data.Convert.ToDecimal(drDtl["Tax"].ToString());
                             if (drDtl["TaxAdjustment"] != System.DBNull.Value || drDtl["TaxAdjustment"].ToString() != "")
-                                dtl.TaxAdjustment = Data.Convert.ToDecimal(drDtl["TaxAdjustment"].ToString());
+                                dtl.TaxAdjustment = CYDETOR.Data.Convert.ToDecimal(drDtl["TaxAdjustment"].ToString());
 
                             for (int j = 0; j < myAPCNDTLUDFTable.Count; j++)
                             {
@@ -867,7 +867,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                             apcnEntity.KnockOff(
                                 rowKnockOff["KnockOffDocType"].ToString(),
                                 rowKnockOff["KnockOffDocNo"].ToString(),
-                                Data.Convert.ToDecimal(rowKnockOff["KnockOffAmt"])
+                                CYDETOR.Data.Convert.ToDecimal(rowKnockOff["KnockOffAmt"])
                                 );
                         }
 
@@ -968,7 +968,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                 }
                 // A missing rate is filled in: 1 for the local currency, otherwise the rate from
                 // the currency table. An unknown currency with no rate is an error.
-                if (Data.Convert.ToDecimal(rCurrent["CurrencyRate"]) == 0
+                if (CYDETOR.Data.Convert.ToDecimal(rCurrent["CurrencyRate"]) == 0
                     && rCurrent["CurrencyCode"].ToString().Trim().Length != 0)
                 {
                     string currencyCode = rCurrent["CurrencyCode"].ToString();
@@ -1037,7 +1037,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
 
             // Only negative rates are rejected here. A zero rate has already been replaced for new
             // documents, and on update it keeps the stored rate.
-            if (rCurrent["CurrencyRate"].ToString().Trim().Length != 0 && rCurrent["CurrencyRate"].ToString() != "" && Data.Convert.ToDecimal(rCurrent["CurrencyRate"]) < 0)
+            if (rCurrent["CurrencyRate"].ToString().Trim().Length != 0 && rCurrent["CurrencyRate"].ToString() != "" && CYDETOR.Data.Convert.ToDecimal(rCurrent["CurrencyRate"]) < 0)
             {
                 canUpdate = false;
                 rCurrent.BeginEdit();
@@ -1045,7 +1045,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                 rCurrent.EndEdit();
             }
 
-            if (rCurrent["ToTaxCurrencyRate"].ToString().Trim().Length != 0 && rCurrent["ToTaxCurrencyRate"].ToString() != "" && Data.Convert.ToDecimal(rCurrent["ToTaxCurrencyRate"]) < 0)
+            if (rCurrent["ToTaxCurrencyRate"].ToString().Trim().Length != 0 && rCurrent["ToTaxCurrencyRate"].ToString() != "" && CYDETOR.Data.Convert.ToDecimal(rCurrent["ToTaxCurrencyRate"]) < 0)
             {
                 canUpdate = false;
                 rCurrent.BeginEdit();
@@ -1095,14 +1095,14 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                 }
                 // ToAccountRate defaults to 1 in the import table, so only an explicit zero or
                 // negative value fails.
-                if (Data.Convert.ToDecimal(rDetail["ToAccountRate"]) <= 0)
+                if (CYDETOR.Data.Convert.ToDecimal(rDetail["ToAccountRate"]) <= 0)
                 {
                     canUpdate = false;
                     rCurrent.BeginEdit();
                     rCurrent["StatusDesc"] += Localizer.GetString((Enum)ImportExportStringId.ErrorMessage_ToAccountRateMustLargerThan0) + System.Environment.NewLine;
                     rCurrent.EndEdit();
                 }
-                if (Data.Convert.ToDateTime(rCurrent["DocDate"]) >= ActualDataStartDate && rDetail["AccNo"].ToString().Trim().Length == 0 && Data.Convert.ToDecimal(rDetail["Amount"]) != 0)
+                if (CYDETOR.Data.Convert.ToDateTime(rCurrent["DocDate"]) >= ActualDataStartDate && rDetail["AccNo"].ToString().Trim().Length == 0 && CYDETOR.Data.Convert.ToDecimal(rDetail["Amount"]) != 0)
                 {
                     canUpdate = false;
                     rCurrent.BeginEdit();
@@ -1172,7 +1172,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
 
                 if (rDetail != null)
                 {
-                    if (Data.Convert.ToDateTime(rCurrent["DocDate"]) >= ActualDataStartDate)
+                    if (CYDETOR.Data.Convert.ToDateTime(rCurrent["DocDate"]) >= ActualDataStartDate)
                     {
                         CheckRequiredColumnforAPCNDetail("AccNo", rCurrent, rDetail, ref canUpdate);
                     }
@@ -1543,12 +1543,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                     rCurrent["DocKey"] = dockey;
                 }
                 else if (rCurrent["DocNo"].ToString() != prevDocNo
-                   || Data.Convert.ToDateTime(rCurrent["DocDate"]) != prevDocDate
-                   || Data.Convert.ToDateTime(rCurrent["TaxDate"]) != prevTaxDate
+                   || CYDETOR.Data.Convert.ToDateTime(rCurrent["DocDate"]) != prevDocDate
+                   || CYDETOR.Data.Convert.ToDateTime(rCurrent["TaxDate"]) != prevTaxDate
                    || rCurrent["CreditorCode"].ToString() != prevCreditorCode
                    || rCurrent["Description"].ToString() != prevDescription
                    || rCurrent["CurrencyCode"].ToString() != prevCurrencyCode
-                   || Data.Convert.ToDecimal(rCurrent["CurrencyRate"]) != prevCurrencyRate
+                   || CYDETOR.Data.Convert.ToDecimal(rCurrent["CurrencyRate"]) != prevCurrencyRate
                    || rCurrent["JournalType"].ToString() != prevJournalType
                    || rCurrent[CNTYPETABLENAME].ToString() != prevCNType
                    || rCurrent["IsJournal"].ToString() != prevIsJournal
@@ -1557,7 +1557,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                    || rCurrent["InclusiveTax"].ToString() != prevInclusiveTax
                    || rCurrent["SupplierInvoiceNo"].ToString() != prevInvoiceNo
                    || rCurrent["Reason"].ToString() != prevReason
-                   || Data.Convert.ToDecimal(rCurrent["ToTaxCurrencyRate"]) != prevToTaxCurrencyRate
+                   || CYDETOR.Data.Convert.ToDecimal(rCurrent["ToTaxCurrencyRate"]) != prevToTaxCurrencyRate
                    )
                 {
 
@@ -1568,14 +1568,14 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                     dockey = dtlkey++;
                     rCurrent["DocKey"] = dockey;
                     prevDocNo = rCurrent["DocNo"].ToString();
-                    prevDocDate = Data.Convert.ToDateTime(rCurrent["DocDate"]);
-                    prevTaxDate = Data.Convert.ToDateTime(rCurrent["TaxDate"]);
+                    prevDocDate = CYDETOR.Data.Convert.ToDateTime(rCurrent["DocDate"]);
+                    prevTaxDate = CYDETOR.Data.Convert.ToDateTime(rCurrent["TaxDate"]);
                     prevCreditorCode = rCurrent["CreditorCode"].ToString();
                     prevSupplierCN = rCurrent["SupplierCNNo"].ToString();
                     prevDescription = rCurrent["Description"].ToString();
                     prevCurrencyCode = rCurrent["CurrencyCode"].ToString();
-                    prevCurrencyRate = Data.Convert.ToDecimal(rCurrent["CurrencyRate"]);
-                    prevToTaxCurrencyRate = Data.Convert.ToDecimal(rCurrent["ToTaxCurrencyRate"]);
+                    prevCurrencyRate = CYDETOR.Data.Convert.ToDecimal(rCurrent["CurrencyRate"]);
+                    prevToTaxCurrencyRate = CYDETOR.Data.Convert.ToDecimal(rCurrent["ToTaxCurrencyRate"]);
                     prevJournalType = rCurrent["JournalType"].ToString();
                     prevCNType = rCurrent[CNTYPETABLENAME].ToString();
                     prevIsJournal = rCurrent["IsJournal"].ToString();
@@ -1604,7 +1604,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
         private bool CheckBlank(DataRow rCurrent)
         {
             if (rCurrent["DocNo"].ToString().Length == 0
-                && (rCurrent["DocDate"] == System.DBNull.Value || Data.Convert.ToDateTime(rCurrent["DocDate"]).Date == System.DateTime.Today)
+                && (rCurrent["DocDate"] == System.DBNull.Value || CYDETOR.Data.Convert.ToDateTime(rCurrent["DocDate"]).Date == System.DateTime.Today)
                 && rCurrent["TaxDate"] == System.DBNull.Value
                 && rCurrent["CreditorCode"].ToString().Length == 0
                 && rCurrent["SupplierCNNo"].ToString().Length == 0
@@ -1612,7 +1612,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                 && rCurrent["JournalType"].ToString().Length == 0
                 && rCurrent[CNTYPETABLENAME].ToString().Length == 0
                 && rCurrent["CurrencyCode"].ToString().Length == 0
-                && Data.Convert.ToDecimal(rCurrent["CurrencyRate"]) == 0
+                && CYDETOR.Data.Convert.ToDecimal(rCurrent["CurrencyRate"]) == 0
                 && rCurrent["Note"].ToString().Length == 0
                 && rCurrent["InclusiveTax"].ToString().Length == 0)
             {
@@ -1644,7 +1644,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
             // and settlements still receive its DocKey, but they have no master row. IsJournal
             // must be "F", the column default.
             if (rCurrent["DocNo"].ToString().Length == 0
-                && (rCurrent["DocDate"] == System.DBNull.Value || Data.Convert.ToDateTime(rCurrent["DocDate"]).Date == System.DateTime.Today)
+                && (rCurrent["DocDate"] == System.DBNull.Value || CYDETOR.Data.Convert.ToDateTime(rCurrent["DocDate"]).Date == System.DateTime.Today)
                 && rCurrent["TaxDate"] == System.DBNull.Value
                 && rCurrent["CreditorCode"].ToString().Length == 0
                 && rCurrent["SupplierCNNo"].ToString().Length == 0
@@ -1697,7 +1697,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                     {
                         // A YesNo UDF is stored as text because the cloned master schema holds the
                         // flag in text form. The import column holds a bool.
-                        rNewRow["UDF_" + myAPCNUDFTable[i].Name] = Data.Convert.BooleanToText(Data.Convert.ToBoolean(rCurrent["UDF_" + myAPCNUDFTable[i].Name]));
+                        rNewRow["UDF_" + myAPCNUDFTable[i].Name] = CYDETOR.Data.Convert.BooleanToText(CYDETOR.Data.Convert.ToBoolean(rCurrent["UDF_" + myAPCNUDFTable[i].Name]));
                     }
                     else if (myAPCNUDFTable[i].Type == UDFType.RichText)
                     {
@@ -1730,10 +1730,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                 && rCurrent["DeptNo"].ToString().Length == 0
                 && rCurrent[TAXTYPETABLENAME].ToString().Length == 0
                 && rCurrent["TaxPermitNo"].ToString().Length == 0
-                && Data.Convert.ToDecimal(rCurrent["TaxableAmt"]) == 0
-                && Data.Convert.ToDecimal(rCurrent["TaxAdjustment"]) == 0
-                && Data.Convert.ToDecimal(rCurrent["Tax"]) == 0
-                && Data.Convert.ToDecimal(rCurrent["Amount"]) == 0)
+                && CYDETOR.Data.Convert.ToDecimal(rCurrent["TaxableAmt"]) == 0
+                && CYDETOR.Data.Convert.ToDecimal(rCurrent["TaxAdjustment"]) == 0
+                && CYDETOR.Data.Convert.ToDecimal(rCurrent["Tax"]) == 0
+                && CYDETOR.Data.Convert.ToDecimal(rCurrent["Amount"]) == 0)
             {
                 return;
             }
@@ -1761,7 +1761,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                 {
                     if (myAPCNDTLUDFTable[i].Type == UDFType.YesNo)
                     {
-                        rNewRow["UDF_" + myAPCNDTLUDFTable[i].Name] = Data.Convert.BooleanToText(Data.Convert.ToBoolean(rCurrent["UDF_DETAIL_" + myAPCNDTLUDFTable[i].Name]));
+                        rNewRow["UDF_" + myAPCNDTLUDFTable[i].Name] = CYDETOR.Data.Convert.BooleanToText(CYDETOR.Data.Convert.ToBoolean(rCurrent["UDF_DETAIL_" + myAPCNDTLUDFTable[i].Name]));
                     }
                     else if (myAPCNDTLUDFTable[i].Type == UDFType.RichText)
                     {

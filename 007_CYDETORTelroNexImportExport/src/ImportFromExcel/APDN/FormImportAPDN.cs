@@ -46,7 +46,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APDN
         public FormImportAPDN(DBSetting aDBSetting, string mainFormText, DevExpress.XtraBars.BarManager mainBarManager)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
 
             myDBSetting = aDBSetting;
@@ -120,10 +120,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APDN
 		#region Private Methods
 		private void InitLookupEdit()
 		{
-			myJournalTypeAPDNLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.APDN);
+			myJournalTypeAPDNLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.APBillDN);
             myJournalTypeAPDNLookupEditBuilder.BuildLookupEdit(this.repositoryItemLookUpEditJournalTypeAPDN, myDBSetting);
 
-			myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.JournalEntry);
+			myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.JournalEntryOnly);
 			myJournalTypeLookupEditBuilder.BuildLookupEdit(this.repositoryItemLookUpEditJournalType, myDBSetting);
 
             myPurchaseAgentLookupEditBuilder = new PurchaseAgentLookupEditBuilder();
@@ -287,8 +287,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APDN
             {
                 // Pending cell edits in both views are posted before saving, otherwise the last
                 // typed value would not reach the DataSet.
-                GridViewUtils.UpdateData(gvMaster);
-                GridViewUtils.UpdateData(gvDetail);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvMaster);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvDetail);
 
                 // The checkbox is read again at save time, so a change made after the paste still
                 // takes effect.

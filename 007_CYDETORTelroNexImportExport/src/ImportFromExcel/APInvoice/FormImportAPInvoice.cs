@@ -144,7 +144,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APInvoice
         public FormImportAPInvoice(DBSetting aDBSetting, String mainFormText, DevExpress.XtraBars.BarManager mainBarManager)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = aDBSetting;
             myMainFormText = mainFormText;
             myMainBarManager = mainBarManager;
@@ -225,7 +225,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APInvoice
         private void InitLookupEdit()
         {
             // Journal types are built for AP invoice entries only.
-            myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.APInvoice);
+            myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.APBillDN);
             myJournalTypeLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditJournalType, myDBSetting);
 
             myPurchaseAgentLookupEditBuilder = new PurchaseAgentLookupEditBuilder();

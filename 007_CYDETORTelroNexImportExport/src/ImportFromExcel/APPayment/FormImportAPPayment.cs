@@ -543,15 +543,15 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APPayment
       // Statuses not matching one of these are left out of every total.
       foreach (DataRow dataRow in dataTable.Select("Status = 'New'"))
       {
-        newTotalAmt += Data.Convert.ToDecimal(dataRow["TotalAmount"]);
+        newTotalAmt += CYDETOR.Data.Convert.ToDecimal(dataRow["TotalAmount"]);
       }
       foreach (DataRow dataRow in dataTable.Select("Status = 'Update'"))
       {
-        updateTotalAmt += Data.Convert.ToDecimal(dataRow["TotalAmount"]);
+        updateTotalAmt += CYDETOR.Data.Convert.ToDecimal(dataRow["TotalAmount"]);
       }
       foreach (DataRow dataRow in dataTable.Select("Status = 'Error'"))
       {
-        errorTotalAmt += Data.Convert.ToDecimal(dataRow["TotalAmount"]);
+        errorTotalAmt += CYDETOR.Data.Convert.ToDecimal(dataRow["TotalAmount"]);
       }
 
       // Invariant culture gives a dot decimal whatever the user's locale, so 1500.5 shows as
@@ -575,7 +575,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APPayment
         decimal totalAmount = 0;
         foreach (DataRow dataRowDetail in dataRowsDetail)
         {
-          totalAmount += Data.Convert.ToDecimal(dataRowDetail["PaymentAmt"]);
+          totalAmount += CYDETOR.Data.Convert.ToDecimal(dataRowDetail["PaymentAmt"]);
         }
         dataRowMaster["TotalAmount"] = totalAmount;
       }

@@ -151,7 +151,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             myJournalTypeARCNLookupEditBuilder = new JournalTypeLookupEditBuilder(CYDETOR.TelroNex.XtraUtils.LookupEditBuilder.JournalEntryType.ARCN);
             myJournalTypeARCNLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditJournalTypeARCN, myDBSetting);
 
-            myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(CYDETOR.TelroNex.XtraUtils.LookupEditBuilder.JournalEntryType.JournalEntry);
+            myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(CYDETOR.TelroNex.XtraUtils.LookupEditBuilder.JournalEntryType.JournalEntryOnly);
             myJournalTypeLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditJournalType, myDBSetting);
 
             myProjNoLookupEditBuilder = new ProjectLookupEditBuilder();
@@ -264,9 +264,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             {
                 // All three views commit their pending edits, so cell values still being edited
                 // reach the tables before saving.
-                GridViewUtils.UpdateData(this.gvMaster);
-                GridViewUtils.UpdateData(this.gvDetail);
-                GridViewUtils.UpdateData(this.gvKnockOff);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvMaster);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvDetail);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvKnockOff);
 
                 myImportARCN.AllowByPassTaxTransSeverity = chkedtAllowByPassTaxTransSeverity.Checked;
                 if (myImportARCN.SaveDataSet())

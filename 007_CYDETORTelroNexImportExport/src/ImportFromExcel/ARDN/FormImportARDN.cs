@@ -161,7 +161,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARDN
         /// </summary>
         public FormImportARDN(CYDETOR.Data.DBSetting aDBSetting, string mainFormText, DevExpress.XtraBars.BarManager mainBarManager)
         {
-            InitializeComponent(); 	FormUtils.AfterInitializeComponent(this);
+            InitializeComponent(); 	System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.Application.Application.Icon;
 
             this.myDBSetting = aDBSetting;
@@ -252,10 +252,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARDN
         /// </summary>
         private void InitLookupEdit()
         {
-            myJournalTypeARDNLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.ARDN);
+            myJournalTypeARDNLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.ARInvoiceDN);
             myJournalTypeARDNLookupEditBuilder.BuildLookupEdit(this.repositoryItemLookUpEditJournalTypeARDN, myDBSetting);
 
-            myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.Journal);
+            myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.JournalEntryOnly);
             myJournalTypeLookupEditBuilder.BuildLookupEdit(this.repositoryItemLookUpEditJournalType, myDBSetting);
 
             mySalesAgentLookupEditBuilder = new SalesAgentLookupEditBuilder();

@@ -43,7 +43,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARInvoice
         public FormImportARInvoice(DBSetting aDBSetting, string mainFormText, BarManager mainBarManager)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             myDBSetting = aDBSetting;
 

@@ -306,9 +306,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARPayment {
             try {
                 // Commits any open cell edit in all three views. Without this, a value still in
                 // the editor would not reach the DataTables before saving.
-                GridViewUtils.UpdateData(gvMaster);
-                GridViewUtils.UpdateData(gvDetail);
-                GridViewUtils.UpdateData(gvKnockOff);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvMaster);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvDetail);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvKnockOff);
 
                 // The checkbox only reaches the importer at save time, even while it is hidden.
                 myImportARPayment.AllowByPassTaxTransSeverity = chkedtAllowByPassTaxTransSeverity.Checked;

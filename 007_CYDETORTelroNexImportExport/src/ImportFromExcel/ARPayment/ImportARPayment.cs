@@ -878,7 +878,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARPayment
                     // IsImported marks the rows that ClearRowThatImported removes after the loop.
                     rMaster["IsImported"] = true;
                 }
-                catch (Application.AppException e1)
+                catch (CYDETOR.Application.AppException e1)
                 {
                     rMaster["StatusDesc"] = e1.Message;
                 }

@@ -1280,7 +1280,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.CashBook
         {
             // The designer layout is built first, because the setup below changes those controls.
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.myDBSetting = aDBSetting;
             this.myMainFormText = mainFormText;
@@ -1474,9 +1474,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.CashBook
             {
                 // Pending edits in all three views are pushed to the tables before saving,
                 // otherwise the value in an open editor would not be saved.
-                GridViewUtils.UpdateData(this.gvMaster);
-                GridViewUtils.UpdateData(this.gvDetail);
-                GridViewUtils.UpdateData(this.gvPaymentDetail);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvMaster);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvDetail);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvPaymentDetail);
 
                 // The bypass choice is read at save time, so toggling the box after an import
                 // still applies.
@@ -1753,17 +1753,17 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.CashBook
 
             foreach (DataRow row in aDataTable.Select("Status = 'New'"))
             {
-                lvNew += Data.Convert.ToDecimal(row["TotalAmount"]);
+                lvNew += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
 
             foreach (DataRow row in aDataTable.Select("Status = 'Update'"))
             {
-                lvUpdate += Data.Convert.ToDecimal(row["TotalAmount"]);
+                lvUpdate += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
 
             foreach (DataRow row in aDataTable.Select("Status = 'Error'"))
             {
-                lvError += Data.Convert.ToDecimal(row["TotalAmount"]);
+                lvError += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
 
             this.lblNew.Text = lvNew.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
@@ -1787,7 +1787,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.CashBook
 
                 foreach (DataRow detailRow in detailRows)
                 {
-                    total += Data.Convert.ToDecimal(detailRow["Amount"]);
+                    total += CYDETOR.Data.Convert.ToDecimal(detailRow["Amount"]);
                 }
 
                 masterRow["TotalAmount"] = total;

@@ -237,7 +237,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Debtor
             {
                 // The grid's pending edit is committed into the table first, or the last typed
                 // value would not be saved.
-                GridViewUtils.UpdateData(this.gridView1);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gridView1);
                 
                 if (myImportDebtor.SaveDataSet())
                 {

@@ -27,7 +27,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Debtor
         public FormImportDebtorRangeSet(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
         }
 

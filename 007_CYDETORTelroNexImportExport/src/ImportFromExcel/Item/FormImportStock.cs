@@ -365,7 +365,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Item
             {
                 // Pending grid edits are pushed into the table before saving, so the value still
                 // in an open cell is included.
-                GridViewUtils.UpdateData(gvStockItem);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvStockItem);
                 if (myImportStock.SaveDataSet(chkedtPriceZero.Checked))
                 {
                     AppMessage.ShowInformationMessage(this, Localizer.GetString(ImportExportStringId.ShowMessage_ImportSuccess));
@@ -775,7 +775,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Item
         /// </summary>
         private void gvStockItem_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
-            GridViewUtils.UpdateData(this.gvStockItem);
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvStockItem);
             myImportStock.ValidateDataSet();
         }
 

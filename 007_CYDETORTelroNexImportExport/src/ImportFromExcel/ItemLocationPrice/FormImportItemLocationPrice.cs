@@ -154,13 +154,13 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice {
         private void gvMaster_FocusedColumnChanged(object sender, FocusedColumnChangedEventArgs e) {
             // Commits the pending editor value first, so a just-changed ItemCode is what the UOM
             // filter reads.
-            GridViewUtils.UpdateData(this.gvMaster);
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvMaster);
             this.FilterItemCode();
         }
 
         private void gvMaster_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e) {
             if (sender is GridView) {
-                GridViewUtils.UpdateData(this.gvMaster);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvMaster);
                 this.FilterItemCode();
             }
         }
@@ -306,7 +306,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice {
             Cursor.Current = Cursors.WaitCursor;
             try {
                 // Commits the cell being edited so the save sees it.
-                GridViewUtils.UpdateData(this.gvMaster);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvMaster);
                 if (this.myImportItemLocationPrice.SaveDataSet()) {
                     // Keeps the form open after a successful save so the user sees the message and
                     // the refreshed counts.

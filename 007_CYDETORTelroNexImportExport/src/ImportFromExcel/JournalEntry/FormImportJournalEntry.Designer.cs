@@ -225,7 +225,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.JournalEntry
         {
             this.myCurrencyLookupEditBuilder = new CurrencyLookupEditBuilder();
             this.myCurrencyLookupEditBuilder.BuildLookupEdit(this.repositoryItemLookUpEditCurrencyCode, this.myDBSetting);
-            this.myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.Normal);
+            this.myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.JournalEntryOnly);
             this.myJournalTypeLookupEditBuilder.BuildLookupEdit(this.repositoryItemLookUpEditJournalType, this.myDBSetting);
             this.mySupplyPurchaseLookupEditBuilder = new SupplyPurchaseLookupEditBuilder();
             this.mySupplyPurchaseLookupEditBuilder.BuildLookupEdit(this.repositoryItemLookUpEditSupplyPurchase, this.myDBSetting);
@@ -318,8 +318,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.JournalEntry
             Cursor.Current = Cursors.WaitCursor;
             try
             {
-                GridViewUtils.UpdateData(this.gvMaster);
-                GridViewUtils.UpdateData(this.gvDetail);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvMaster);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvDetail);
                 this.myImportJournalEntry.AllowByPassTaxTransSeverity = this.chkedtAllowByPassTaxTransSeverity.Checked;
                 if (this.myImportJournalEntry.SaveDataSet())
                 {

@@ -67,7 +67,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Member
             //
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
         }
 
         #region Dispose

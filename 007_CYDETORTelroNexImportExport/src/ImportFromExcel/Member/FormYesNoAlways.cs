@@ -4,7 +4,7 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using DevExpress.XtraEditors;
 
-namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Member
+namespace CYDETOR.TelroNex.ImportExport
 {
 	/// <summary>
 	/// Summary description for FormYesNoAlways.
@@ -39,7 +39,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Member
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Text = caption;
             lblMessage.Text = text;
         }

@@ -154,7 +154,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APDN
 		public FormImportAPDN(DBSetting aDBSetting, string mainFormText, BarManager mainBarManager)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			Icon = Application.Icon;
 			myDBSetting = aDBSetting;
 			
@@ -237,10 +237,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APDN
 
 		private void InitLookupEdit()
 		{
-			myJournalTypeAPDNLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.APDebitNote);
+			myJournalTypeAPDNLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.APBillDN);
 			myJournalTypeAPDNLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditJournalTypeAPDN, myDBSetting);
 			
-			myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.JournalEntry);
+			myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.JournalEntryOnly);
 			myJournalTypeLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditJournalType, myDBSetting);
 
 			myPurchaseAgentLookupEditBuilder = new PurchaseAgentLookupEditBuilder();
@@ -386,8 +386,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APDN
 			{
 				// Pending edits in both views are pushed into the tables before the save reads
 				// them.
-				GridViewUtils.UpdateData(gvMaster);
-				GridViewUtils.UpdateData(gvDetail);
+				CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvMaster);
+				CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvDetail);
 
 				myImportAPDN.AllowByPassTaxTransSeverity = chkedtAllowByPassTaxTransSeverity.Checked;
 				if (myImportAPDN.SaveDataSet() == true)
@@ -569,17 +569,17 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APDN
 
 			foreach (DataRow row in summaryTable.Select("Status = 'New'"))
 			{
-				newTotal = newTotal + Data.Convert.ToDecimal(row["TotalAmount"]);
+				newTotal = newTotal + CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
 			}
 
 			foreach (DataRow row in summaryTable.Select("Status = 'Update'"))
 			{
-				udpateTotal = udpateTotal + Data.Convert.ToDecimal(row["TotalAmount"]);
+				udpateTotal = udpateTotal + CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
 			}
 
 			foreach (DataRow row in summaryTable.Select("Status = 'Error'"))
 			{
-				errorTotal = errorTotal + Data.Convert.ToDecimal(row["TotalAmount"]);
+				errorTotal = errorTotal + CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
 			}
 			lblNew.Text = newTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
 			lblUpdate.Text = udpateTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
@@ -599,7 +599,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APDN
 				decimal amount = 0;
 				foreach (DataRow subRow in detailRows)
 				{
-					amount = amount + Data.Convert.ToDecimal(subRow["Amount"]);
+					amount = amount + CYDETOR.Data.Convert.ToDecimal(subRow["Amount"]);
 				}
 				row["TotalAmount"] = amount;
 			}

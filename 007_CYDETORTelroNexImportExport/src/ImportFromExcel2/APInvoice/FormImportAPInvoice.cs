@@ -137,7 +137,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APInvoice
         public FormImportAPInvoice(CYDETOR.Data.DBSetting aDBSetting, string mainFormText, BarManager mainBarManager)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.myDBSetting = aDBSetting;
 
@@ -230,7 +230,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APInvoice
 
         void InitLookupEdit()
         {
-            myJournalTypeLookupEditBuilder = new TelroNex.XtraUtils.LookupEditBuilder.JournalTypeLookupEditBuilder(TelroNex.XtraUtils.LookupEditBuilder.JournalEntryType.AccountPayable);
+            myJournalTypeLookupEditBuilder = new TelroNex.XtraUtils.LookupEditBuilder.JournalTypeLookupEditBuilder(TelroNex.XtraUtils.LookupEditBuilder.JournalEntryType.APBillDN);
             myJournalTypeLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditJournalType, myDBSetting);
 
             myPurchaseAgentLookupEditBuilder = new TelroNex.XtraUtils.LookupEditBuilder.PurchaseAgentLookupEditBuilder();

@@ -331,9 +331,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APPayment
             {
                 // Post pending in-cell edits in all three views so the values being edited reach
                 // the tables before saving.
-                GridViewUtils.UpdateData(gvMaster);
-                GridViewUtils.UpdateData(gvDetail);
-                GridViewUtils.UpdateData(gvKnockOff);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvMaster);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvDetail);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvKnockOff);
 
 
                 myImportAPPayment.AllowByPassTaxTransSeverity = this.chkedtAllowByPassTaxTransSeverity.Checked;

@@ -241,10 +241,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARCN {
 
             // Two journal type editors are kept because the JournalType column offers a different
             // list depending on IsJournal.
-            myJournalTypeARCNLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.ARCNTransaction);
+            myJournalTypeARCNLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.ARCN);
             myJournalTypeARCNLookupEditBuilder.BuildLookupEdit(this.repositoryItemLookUpEditJournalTypeARCN, myDBSetting);
 
-            myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.JournalEntryTransaction);
+            myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.JournalEntryOnly);
             myJournalTypeLookupEditBuilder.BuildLookupEdit(this.repositoryItemLookUpEditJournalType, myDBSetting);
 
             myProjNoLookupEditBuilder = new ProjectLookupEditBuilder();
@@ -604,15 +604,15 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARCN {
             // Expects gctrReport.DataSource to be the DataTable bound by ProcessClipboard.
             DataTable dtSummary = (DataTable)gctrReport.DataSource;
             foreach (DataRow drNew in dtSummary.Select("Status = 'New'")) {
-                totalNew = totalNew + Data.Convert.ToDecimal(drNew["TotalAmount"]);
+                totalNew = totalNew + CYDETOR.Data.Convert.ToDecimal(drNew["TotalAmount"]);
             }
 
             foreach (DataRow drUpdate in dtSummary.Select("Status = 'Update'")) {
-                totalUpdate = totalUpdate + Data.Convert.ToDecimal(drUpdate["TotalAmount"]);
+                totalUpdate = totalUpdate + CYDETOR.Data.Convert.ToDecimal(drUpdate["TotalAmount"]);
             }
 
             foreach (DataRow drError in dtSummary.Select("Status = 'Error'")) {
-                totalError = totalError + Data.Convert.ToDecimal(drError["TotalAmount"]);
+                totalError = totalError + CYDETOR.Data.Convert.ToDecimal(drError["TotalAmount"]);
             }
 
             // Invariant "0.00" gives a period decimal and no grouping, whatever the user's locale.
@@ -637,7 +637,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARCN {
                 totalAmount = 0m;
 
                 foreach (DataRow row in drDetail) {
-                    totalAmount += Data.Convert.ToDecimal(row["Amount"]);
+                    totalAmount += CYDETOR.Data.Convert.ToDecimal(row["Amount"]);
                 }
                 header["TotalAmount"] = totalAmount;
             }

@@ -46,7 +46,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARDN {
 
 		public FormImportARDN(DBSetting aDBSetting, string mainFormText, DevExpress.XtraBars.BarManager mainBarManager) {
 			this.InitializeComponent();
-   		FormUtils.AfterInitializeComponent(this);
+   		System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			this.Icon = Application.Icon;
 
 			myDBSetting = aDBSetting;
@@ -131,10 +131,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARDN {
 		private void InitLookupEdit() {
       // Two journal type editors are built. gvMaster_CustomRowCellEdit swaps between them per row
       // on IsJournal.
-      myJournalTypeARDNLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.ARDN);
+      myJournalTypeARDNLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.ARInvoiceDN);
       myJournalTypeARDNLookupEditBuilder.BuildLookupEdit(this.repositoryItemLookUpEditJournalTypeARDN, myDBSetting);
 
-      myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.JournalEntry);
+      myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.JournalEntryOnly);
       myJournalTypeLookupEditBuilder.BuildLookupEdit(this.repositoryItemLookUpEditJournalType, myDBSetting);
 
       mySalesAgentLookupEditBuilder = new SalesAgentLookupEditBuilder();
@@ -276,8 +276,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARDN {
 			try {
 				// Commit edits still open in either view, so the value being typed is part of the
 				// save.
-				GridViewUtils.UpdateData(this.gvMaster);
-				GridViewUtils.UpdateData(this.gvDetail);
+				CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvMaster);
+				CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvDetail);
 				// The bypass flag is read only at save time, so toggling it after a save affects
 				// the next save only.
 				myImportARDN.AllowByPassTaxTransSeverity = chkedtAllowByPassTaxTransSeverity.Checked;

@@ -164,7 +164,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
 			InitializeComponent();
 
 			// Add any constructor code after InitializeComponent call
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			
 			Icon = Application.Icon;
 
@@ -486,8 +486,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
 			{
 				// Pending cell edits in both views are committed before saving so they reach the
 				// tables.
-				GridViewUtils.UpdateData(gvMaster);
-				GridViewUtils.UpdateData(gvDetail);
+				CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvMaster);
+				CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvDetail);
 
 				// The checkbox is read only here, so its state at save time is what counts.
 				myImportARInvoice.AllowByPassTaxTransSeverity = chkedtAllowByPassTaxTransSeverity.Checked;
@@ -595,17 +595,17 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
 
 			foreach (DataRow row in newRows)
 			{
-				totalNew += Data.Convert.ToDecimal(row["TotalAmount"]);
+				totalNew += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
 			}
 
 			foreach (DataRow row in updateRows)
 			{
-				totalUpdate += Data.Convert.ToDecimal(row["TotalAmount"]);
+				totalUpdate += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
 			}
 
 			foreach (DataRow row in errorRows)
 			{
-				totalError += Data.Convert.ToDecimal(row["TotalAmount"]);
+				totalError += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
 			}
 
 			lblNew.Text = totalNew.ToString("0.00", CultureInfo.InvariantCulture);
@@ -628,7 +628,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
 				decimal totalAmount = 0;
 				foreach (DataRow detailRow in detailRows)
 				{
-					totalAmount += Data.Convert.ToDecimal(detailRow["Amount"]);
+					totalAmount += CYDETOR.Data.Convert.ToDecimal(detailRow["Amount"]);
 
 				}
 

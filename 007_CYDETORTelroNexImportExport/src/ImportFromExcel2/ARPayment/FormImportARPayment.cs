@@ -246,9 +246,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARPayment
             {
                 // Pending edits in all three views are pushed into their DataTables first,
                 // otherwise a cell still being edited would not be saved.
-                GridViewUtils.UpdateData(gvMaster);
-                GridViewUtils.UpdateData(gvDetail);
-                GridViewUtils.UpdateData(gvKnockOff);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvMaster);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvDetail);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvKnockOff);
 
                 myImportARPayment.AllowByPassTaxTransSeverity = chkedtAllowByPassTaxTransSeverity.Checked;
 

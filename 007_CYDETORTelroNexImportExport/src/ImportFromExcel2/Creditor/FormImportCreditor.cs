@@ -306,7 +306,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor
             {
                 // Pushes the focused row's pending edit into the data table. Without it,
                 // SaveDataSet would miss the last typed value.
-                GridViewUtils.UpdateData(this.gridView1);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gridView1);
                 if (this.myImportCreditor.SaveDataSet())
                 {
                     // Clears any dialog result so the form stays open after a successful save.

@@ -25,7 +25,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor
 		public FormImportCreditorRangeSet(DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			this.myDBSetting = dbSetting;
 		}

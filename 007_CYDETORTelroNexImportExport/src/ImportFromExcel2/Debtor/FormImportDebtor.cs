@@ -196,7 +196,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Debtor
             try
             {
                 // Commits the cell being edited so it is saved with the rest.
-                GridViewUtils.UpdateData(gridView1);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gridView1);
 
                 if (myImportDebtor.SaveDataSet())
                 {

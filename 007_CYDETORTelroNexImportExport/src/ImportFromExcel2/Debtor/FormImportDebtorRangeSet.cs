@@ -264,7 +264,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Debtor
         public FormImportDebtorRangeSet(DBSetting dbSetting)   
         {           
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
         }
 

@@ -374,7 +374,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Item {
             try {
                 // Commits the cell being edited into the table, so SaveDataSet sees the last
                 // change.
-                GridViewUtils.UpdateData(gvStockItem);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvStockItem);
                 myImportStock.IsSetPriceToZero = chkedtPriceZero.Checked;
                 if (myImportStock.SaveDataSet()) {
                     AppMessage.ShowInformationMessage(this, Localizer.GetString(ImportExportStringId.ShowMessage_ImportSuccess));
@@ -731,7 +731,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Item {
         /// one row's duplicate state changes another's.
         /// </summary>
         private void gvStockItem_CellValueChanged(object sender, CellValueChangedEventArgs e) {
-            GridViewUtils.UpdateData(this.gvStockItem);
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvStockItem);
             myImportStock.ValidateDataSet();
         }
 

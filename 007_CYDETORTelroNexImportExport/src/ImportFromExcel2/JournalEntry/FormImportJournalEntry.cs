@@ -25,7 +25,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.JournalEntry
         public FormImportJournalEntry(DBSetting aDBSetting, string mainFormText, DevExpress.XtraBars.BarManager mainBarManager)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = aDBSetting;
             myMainFormText = mainFormText;
             myMainBarManager = mainBarManager;
@@ -116,7 +116,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.JournalEntry
             myCurrencyLookupEditBuilder = new CurrencyLookupEditBuilder();
             myCurrencyLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditCurrencyCode, myDBSetting);
 
-            myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.JournalEntry);
+            myJournalTypeLookupEditBuilder = new JournalTypeLookupEditBuilder(JournalEntryType.JournalEntryOnly);
             myJournalTypeLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditJournalType, myDBSetting);
             mySupplyPurchaseLookupEditBuilder = new SupplyPurchaseLookupEditBuilder();
             mySupplyPurchaseLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditSupplyPurchase, myDBSetting);

@@ -404,7 +404,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Member
         /// </summary>
         private void simpleButtonRangeSet_Click(object sender, EventArgs e)
         {
-            GridViewUtils.UpdateData(gridView1);
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(gridView1);
 
             if (gridView1.SelectedRowsCount > 0)
             {
@@ -426,7 +426,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Member
             try
             {
                 // Posts the cell being edited, so its value is included in the save.
-                GridViewUtils.UpdateData(gridView1);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gridView1);
 
                 // The success message appears only when SaveDataSet returns true.
                 if (myImportMember.SaveDataSet())

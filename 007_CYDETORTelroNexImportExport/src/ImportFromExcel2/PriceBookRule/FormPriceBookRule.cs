@@ -46,7 +46,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
         public FormPriceBookRule(DBSetting aDBSetting, string mainFormText, BarManager mainBarManager)
 		{
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
 
             myDBSetting = aDBSetting;
@@ -240,7 +240,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
             try
             {
                 // Commits the cell being edited so the last typed value is part of the save.
-                GridViewUtils.UpdateData(gvMaster);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvMaster);
 
                 // SaveDataSet returning false shows no message here; the grid and the counters are
                 // still refreshed in the finally block.

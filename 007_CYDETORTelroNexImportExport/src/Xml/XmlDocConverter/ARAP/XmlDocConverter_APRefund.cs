@@ -516,7 +516,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.ARAP
                         Thread.Sleep(importCriteria.SleepTime);
                     }
                 }
-                catch (Application.AppException ex)
+                catch (CYDETOR.Application.AppException ex)
                 {
                     string stackTrace = "";
                     if (importCriteria.ShowStackTrack)

@@ -165,7 +165,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
                     continue;
                 }
 
-                if (Data.Convert.ToInt32(num) > 0)
+                if (CYDETOR.Data.Convert.ToInt32(num) > 0)
                 {
                     // The loaded rows replace the tables of any earlier record, so each
                     // transaction saves only this record's master and detail rows.
@@ -182,9 +182,9 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
                             {
                                 // Booleans are compared in their stored text form, so a value that
                                 // is already the same does not mark the row as changed.
-                                if (!myUpdateMasterRow[col.ColumnName].Equals(Data.Convert.BooleanToText(Data.Convert.ToBoolean(row[col.ColumnName]))))
+                                if (!myUpdateMasterRow[col.ColumnName].Equals(CYDETOR.Data.Convert.BooleanToText(CYDETOR.Data.Convert.ToBoolean(row[col.ColumnName]))))
                                 {
-                                    myUpdateMasterRow[col.ColumnName] = Data.Convert.BooleanToText(Data.Convert.ToBoolean(row[col.ColumnName]));
+                                    myUpdateMasterRow[col.ColumnName] = CYDETOR.Data.Convert.BooleanToText(CYDETOR.Data.Convert.ToBoolean(row[col.ColumnName]));
                                 }
                             }
                             else
@@ -228,7 +228,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
                     {
                         // Example: a stored LastUpdate of 7 becomes 8 when the master or any
                         // detail line changed, and stays 7 otherwise.
-                        myUpdateMasterRow["LastUpdate"] = Data.Convert.ToInt32(myUpdateMasterRow["LastUpdate"]) + 1;
+                        myUpdateMasterRow["LastUpdate"] = CYDETOR.Data.Convert.ToInt32(myUpdateMasterRow["LastUpdate"]) + 1;
                     }
                 }
                 else
@@ -240,7 +240,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
                         {
                             if (myMasterBooleanColumn.Contains(col.ColumnName))
                             {
-                                myMasterRow[col.ColumnName] = Data.Convert.BooleanToText(Data.Convert.ToBoolean(row[col.ColumnName]));
+                                myMasterRow[col.ColumnName] = CYDETOR.Data.Convert.BooleanToText(CYDETOR.Data.Convert.ToBoolean(row[col.ColumnName]));
                             }
                             else
                             {

@@ -379,7 +379,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
                                     new string[] { DOCUMENTTYPE, drMaster[FIRSTATTRIBUTE].ToString() }), counter);
                             }
                         }
-                        catch (Application.AppException e)
+                        catch (CYDETOR.Application.AppException e)
                         {
                             string stackTrace = "";
 

@@ -994,7 +994,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                     if (importCriteria.SleepTime > 0)
                         System.Threading.Thread.Sleep(importCriteria.SleepTime);
                 }
-                catch (Application.AppException ex)
+                catch (CYDETOR.Application.AppException ex)
                 {
                     string appexErrorMessage = ex.Message;
                     // A serial number that is missing for a transfer needs its stock in document

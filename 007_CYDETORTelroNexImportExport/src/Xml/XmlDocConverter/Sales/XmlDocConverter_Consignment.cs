@@ -115,7 +115,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                 if (salesAgentList.Contains(masterRow["SalesAgent"].ToString()) == false)
                     salesAgentList.Add(masterRow["SalesAgent"].ToString());
 
-                if (Data.Convert.TextToBoolean(masterRow["Cancelled"]) == true)
+                if (CYDETOR.Data.Convert.TextToBoolean(masterRow["Cancelled"]) == true)
                 {
                     xmlAction = XmlAction.Cancel; 
                 }
@@ -385,12 +385,12 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
 
                             if (string.Compare(masterRow["ImportAction"].ToString(), XmlAction.Cancel.ToString(), true) == 0)
                             {
-                                consignment.MasterRow["Cancelled"] = Data.Convert.BooleanToText(true);
+                                consignment.MasterRow["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(true);
                                 consignment.Save(lastModifiedUserId);
                             }
                             else if (string.Compare(masterRow["ImportAction"].ToString(), XmlAction.UnCancel.ToString(), true) == 0)
                             {
-                                consignment.MasterRow["Cancelled"] = Data.Convert.BooleanToText(false);
+                                consignment.MasterRow["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(false);
                                 consignment.Save(lastModifiedUserId);
                             }
 
@@ -400,11 +400,11 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         {
                             if (string.Compare(masterRow["ImportAction"].ToString(), XmlAction.Cancel.ToString(), true) == 0)
                             {
-                                consignment.MasterRow["Cancelled"] = Data.Convert.BooleanToText(true);
+                                consignment.MasterRow["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(true);
                             }
                             else if (string.Compare(masterRow["ImportAction"].ToString(), XmlAction.UnCancel.ToString(), true) == 0)
                             {
-                                consignment.MasterRow["Cancelled"] = Data.Convert.BooleanToText(false);
+                                consignment.MasterRow["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(false);
                             }
 
                         }
@@ -447,7 +447,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         object objReferAdjDocKey = dbSetting.ExecuteScalar("SELECT DocKey FROM ADJ WHERE GUID=?", new object[] { masterRow["ReferAdjDocGuid"].ToString() });
                         if (objReferAdjDocKey != null)
                         {
-                            consignment.MasterRow["ReferAdjDocKey"] = Data.Convert.ToInt64(objReferAdjDocKey);
+                            consignment.MasterRow["ReferAdjDocKey"] = CYDETOR.Data.Convert.ToInt64(objReferAdjDocKey);
                         }
                         else
                         {
@@ -646,7 +646,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                 DataRow[] dtSerialSubDetails = ds.Tables["serialNoTransSubDetail"].Select(String.Concat("DtlKey", "=", sourceRow["DtlKey"]));
                 if (dtSerialSubDetails.Length != 0)
                 {
-                    XmlDocConverterHelper.AddSerialNoTrans(dtSerialSubDetails, dtblSerialNo, docKey, Data.Convert.ToInt64(saveRow["DtlKey"]), saveRow["ItemCode"].ToString(), DBNull.Value, saveProgress, code_import_message, dbSetting);
+                    XmlDocConverterHelper.AddSerialNoTrans(dtSerialSubDetails, dtblSerialNo, docKey, CYDETOR.Data.Convert.ToInt64(saveRow["DtlKey"]), saveRow["ItemCode"].ToString(), DBNull.Value, saveProgress, code_import_message, dbSetting);
                 }
             }
         }

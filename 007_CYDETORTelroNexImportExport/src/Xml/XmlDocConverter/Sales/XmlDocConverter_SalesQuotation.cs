@@ -543,7 +543,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         System.Threading.Thread.Sleep(importCriteria.SleepTime);
                     }
                 }
-                catch (Application.AppException appEx)
+                catch (CYDETOR.Application.AppException appEx)
                 {
                     string stackTrack = "";
                     if (importCriteria.ShowStackTrack)

@@ -264,7 +264,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
 
                     ItemPackageMaintainance cmd;
 
-                    if (Data.Convert.ToInt32(dangKey) > 0)   //already exists, switch to edit mode
+                    if (CYDETOR.Data.Convert.ToInt32(dangKey) > 0)   //already exists, switch to edit mode
                     {
                         cmd = command.Edit(row[FIRSTATTRIBUTE].ToString());
                     }
@@ -305,14 +305,14 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
                         }
                             ItemPackageMaintainanceDetail cmdDet = cmd.AddDetail();
 
-                            cmdDet.ItemCode = Data.Convert.ToDBString(rowDet["ItemCode"]);
-                            cmdDet.Description = Data.Convert.ToDBString(rowDet["Description"]);
-                            cmdDet.FurtherDescription = Data.Convert.ToDBString(rowDet["FurtherDescription"]);
-                            cmdDet.UOM = Data.Convert.ToDBString(rowDet["UOM"]);
-                            cmdDet.Qty = Data.Convert.ToDBDecimal(rowDet["Qty"]);
-                            cmdDet.UnitPrice = Data.Convert.ToDBDecimal(rowDet["UnitPrice"]);
-                            cmdDet.PrintOut = Data.Convert.ToBoolean(rowDet["PrintOut"]);
-                            cmdDet.SubTotal = Data.Convert.ToDBDecimal(rowDet["SubTotal"]);
+                            cmdDet.ItemCode = CYDETOR.Data.Convert.ToDBString(rowDet["ItemCode"]);
+                            cmdDet.Description = CYDETOR.Data.Convert.ToDBString(rowDet["Description"]);
+                            cmdDet.FurtherDescription = CYDETOR.Data.Convert.ToDBString(rowDet["FurtherDescription"]);
+                            cmdDet.UOM = CYDETOR.Data.Convert.ToDBString(rowDet["UOM"]);
+                            cmdDet.Qty = CYDETOR.Data.Convert.ToDBDecimal(rowDet["Qty"]);
+                            cmdDet.UnitPrice = CYDETOR.Data.Convert.ToDBDecimal(rowDet["UnitPrice"]);
+                            cmdDet.PrintOut = CYDETOR.Data.Convert.ToBoolean(rowDet["PrintOut"]);
+                            cmdDet.SubTotal = CYDETOR.Data.Convert.ToDBDecimal(rowDet["SubTotal"]);
 
                             XmlDocumentSaveData.AssignUDF(cmdDet.DetailRow, rowDet);
                         }

@@ -1,0 +1,75 @@
+using System.Data;
+using CYDETOR.TelroNex.ImportExport.ImportFromExcel2;
+using Xunit;
+
+namespace Tests.ImportExport
+{
+	/// <summary>
+	/// Import from Excel: the rows pasted from a sheet (tab-delimited, header first) are put into
+	/// the importer's table by column name, each cell converted by its field's type.
+	/// </summary>
+	public class ExcelColumnMappingTests
+	{
+		/// <summary>An importer with some of the stock import's fields; its own checks pass.</summary>
+		private class ItemSheet : Import
+		{
+			public ItemSheet(params string[] mustHave)
+			{
+				myFieldMustHave = mustHave;
+				myFields.AddRange(new ColumnField[]
+				{
+					new StringField("ItemCode", true, null, ""),
+					new DecimalField("Price", true, null, ""),
+					new BoolField("IsActive", true, "T", ""),
+					new Int32Field("CostingMethod", true, null, ""),
+					new Int32Field("RowNo", true, null, ""),
+				});
+				myImportTable = new DataTable();
+				foreach (ColumnField field in myFields)
+					myImportTable.Columns.Add(AddColumn(field.Name, field.Type, field.AllowNull, field.DefaultValue));
+			}
+
+			public DataTable Table { get { return myImportTable; } }
+			public ColumnField Field(string name) { return myFields.Find(f => f.Name == name); }
+			protected override bool Process() { return true; }
+			protected override bool Save() { return true; }
+		}
+
+		[Fact]
+		public void PastedColumnsMatchFieldsByNameAndCellsConvertByType()
+		{
+			ItemSheet sheet = new ItemSheet("ITEMCODE");
+			string text = " itemcode \tPRICE\tIsActive\tCostingMethod\tColour\r\n"
+				+ "A-100\t12.50\tYes\tfifo\tRed\r\n"
+				+ "A-200\tcheap\tmaybe\tanything\tBlue\r\n";
+
+			Assert.True(sheet.ImportFromTabDelimitedText(text));
+
+			Assert.Equal(2, sheet.Table.Rows.Count);
+			DataRow first = sheet.Table.Rows[0];
+			Assert.Equal("A-100", first["ItemCode"]);
+			Assert.Equal(12.50m, first["Price"]);
+			Assert.Equal(true, first["IsActive"]);
+			Assert.Equal((int)CostingMethod.FIFO, first["CostingMethod"]);
+			Assert.Equal(1, first["RowNo"]);
+			// Cells that do not convert keep the column's default; unknown text is weighted average.
+			DataRow second = sheet.Table.Rows[1];
+			Assert.Equal(System.DBNull.Value, second["Price"]);
+			Assert.Equal(true, second["IsActive"]);
+			Assert.Equal((int)CostingMethod.WeightedAverage, second["CostingMethod"]);
+			Assert.Equal(2, second["RowNo"]);
+			Assert.True(sheet.Field("Price").Visible);
+			// A header that is no field is reported and its cells left out.
+			Assert.Contains("COLOUR", sheet.Error);
+		}
+
+		[Fact]
+		public void ASheetWithoutAColumnTheImportMustHaveIsRefused()
+		{
+			ItemSheet sheet = new ItemSheet("ITEMCODE");
+			Assert.False(sheet.ImportFromTabDelimitedText("Description\tPrice\r\nWidget\t3\r\n"));
+			Assert.Equal(0, sheet.Table.Rows.Count);
+			Assert.False(new ItemSheet("ITEMCODE").ImportFromTabDelimitedText(""));
+		}
+	}
+}
