@@ -24,46 +24,46 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
         /// </summary>
         private void InitializeUserControls()
         {
-            this.ucDebtorSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterDebtor);
-            this.ucCreditorSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterCreditor);
+            this.ucDebtorSelector1.Initialize(this.myDBSetting, this.sFilterDebtor);
+            this.ucCreditorSelector1.Initialize(this.myDBSetting, this.sFilterCreditor);
             this.ucDebtorSelector1.Enabled = this.chkedtDebtor.Checked;
             this.ucCreditorSelector1.Enabled = this.chkedtCreditor.Checked;
-            this.ucCashBookSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterGLCashBook);
-            this.ucJournalEntrySelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterGLJournalEntry);
-            this.ucarInvoiceSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterArInvoice);
-            this.ucarPaymentSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterArPayment);
-            this.ucardnSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterArDN);
-            this.ucarcnSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterArCN);
-            this.ucarRefundSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterArRefund);
-            this.ucarDepositSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterArDeposit);
-            this.ucarapContraSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterArApContra);
-            this.ucapInvoiceSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterApInvoice);
-            this.ucapPaymentSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterApPayment);
-            this.ucapdnSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterApDN);
-            this.ucapcnSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterApCN);
-            this.ucapRefundSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterApRefund);
-            this.ucapDepositSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterApDeposit);
-            this.ucInvoiceSelectorARInv.Initialize(XtraFormExportData.myDBSetting, this.sFilterSalesInvoiceArInv);
-            this.ucInvoiceSelectorARPay.Initialize(XtraFormExportData.myDBSetting, this.sFilterSalesInvoiceArPay);
-            this.ucCashSaleSelectorARInv.Initialize(XtraFormExportData.myDBSetting, this.sFilterCashSaleArInv);
-            this.ucCashSaleSelectorARPay.Initialize(XtraFormExportData.myDBSetting, this.sFilterCashSaleArPay);
-            this.ucDebitNoteSelectorARDN.Initialize(XtraFormExportData.myDBSetting, this.sFilterDebitNoteArDn);
-            this.ucCreditNoteSelectorARCN.Initialize(XtraFormExportData.myDBSetting, this.sFilterCreditNoteArCN);
-            this.ucPurchaseInvoiceSelectorAPInv.Initialize(XtraFormExportData.myDBSetting, this.sFilterPurchaseInvoiceAPInv);
-            this.ucCashPurchaseSelectorAPInv.Initialize(XtraFormExportData.myDBSetting, this.sFilterCashPurchaseAPInv);
-            this.ucPurchaseInvoiceSelectorAPPay.Initialize(XtraFormExportData.myDBSetting, this.sFilterPurchaseInvoiceAPPay);
-            this.ucCashPurchaseSelectorAPPay.Initialize(XtraFormExportData.myDBSetting, this.sFilterCashPurchaseAPPay);
-            this.ucPurchaseReturnSelectorAPCN.Initialize(XtraFormExportData.myDBSetting, this.sFilterPurchaseReturnAPCN);
-            this.ucStockAdjustmentSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterStockAdjustment);
-            this.ucStockIssueSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterStockIssue);
-            this.ucStockReceiveSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterStockReceive);
-            this.ucStockWriteOffSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterStockWriteOff);
-            this.ucUpdateStockCostSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterStockUpdateCost);
-            this.ucStockTransferSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterStockTransfer);
-            this.ucStockUOMConversionSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterStockUOMConversion);
-            this.ucbomOptionalSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterStockBOMOptional);
-            this.ucStockAssemblyOrderSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterStockAssemblyOrder);
-            this.ucStockAssemblySelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterStockAssembly);
+            this.ucCashBookSelector1.Initialize(this.myDBSetting, this.sFilterGLCashBook);
+            this.ucJournalEntrySelector1.Initialize(this.myDBSetting, this.sFilterGLJournalEntry);
+            this.ucarInvoiceSelector1.Initialize(this.myDBSetting, this.sFilterArInvoice);
+            this.ucarPaymentSelector1.Initialize(this.myDBSetting, this.sFilterArPayment);
+            this.ucardnSelector1.Initialize(this.myDBSetting, this.sFilterArDN);
+            this.ucarcnSelector1.Initialize(this.myDBSetting, this.sFilterArCN);
+            this.ucarRefundSelector1.Initialize(this.myDBSetting, this.sFilterArRefund);
+            this.ucarDepositSelector1.Initialize(this.myDBSetting, this.sFilterArDeposit);
+            this.ucarapContraSelector1.Initialize(this.myDBSetting, this.sFilterArApContra);
+            this.ucapInvoiceSelector1.Initialize(this.myDBSetting, this.sFilterApInvoice);
+            this.ucapPaymentSelector1.Initialize(this.myDBSetting, this.sFilterApPayment);
+            this.ucapdnSelector1.Initialize(this.myDBSetting, this.sFilterApDN);
+            this.ucapcnSelector1.Initialize(this.myDBSetting, this.sFilterApCN);
+            this.ucapRefundSelector1.Initialize(this.myDBSetting, this.sFilterApRefund);
+            this.ucapDepositSelector1.Initialize(this.myDBSetting, this.sFilterApDeposit);
+            this.ucInvoiceSelectorARInv.Initialize(this.myDBSetting, this.sFilterSalesInvoiceArInv);
+            this.ucInvoiceSelectorARPay.Initialize(this.myDBSetting, this.sFilterSalesInvoiceArPay);
+            this.ucCashSaleSelectorARInv.Initialize(this.myDBSetting, this.sFilterCashSaleArInv);
+            this.ucCashSaleSelectorARPay.Initialize(this.myDBSetting, this.sFilterCashSaleArPay);
+            this.ucDebitNoteSelectorARDN.Initialize(this.myDBSetting, this.sFilterDebitNoteArDn);
+            this.ucCreditNoteSelectorARCN.Initialize(this.myDBSetting, this.sFilterCreditNoteArCN);
+            this.ucPurchaseInvoiceSelectorAPInv.Initialize(this.myDBSetting, this.sFilterPurchaseInvoiceAPInv);
+            this.ucCashPurchaseSelectorAPInv.Initialize(this.myDBSetting, this.sFilterCashPurchaseAPInv);
+            this.ucPurchaseInvoiceSelectorAPPay.Initialize(this.myDBSetting, this.sFilterPurchaseInvoiceAPPay);
+            this.ucCashPurchaseSelectorAPPay.Initialize(this.myDBSetting, this.sFilterCashPurchaseAPPay);
+            this.ucPurchaseReturnSelectorAPCN.Initialize(this.myDBSetting, this.sFilterPurchaseReturnAPCN);
+            this.ucStockAdjustmentSelector1.Initialize(this.myDBSetting, this.sFilterStockAdjustment);
+            this.ucStockIssueSelector1.Initialize(this.myDBSetting, this.sFilterStockIssue);
+            this.ucStockReceiveSelector1.Initialize(this.myDBSetting, this.sFilterStockReceive);
+            this.ucStockWriteOffSelector1.Initialize(this.myDBSetting, this.sFilterStockWriteOff);
+            this.ucUpdateStockCostSelector1.Initialize(this.myDBSetting, this.sFilterStockUpdateCost);
+            this.ucStockTransferSelector1.Initialize(this.myDBSetting, this.sFilterStockTransfer);
+            this.ucStockUOMConversionSelector1.Initialize(this.myDBSetting, this.sFilterStockUOMConversion);
+            this.ucbomOptionalSelector1.Initialize(this.myDBSetting, this.sFilterStockBOMOptional);
+            this.ucStockAssemblyOrderSelector1.Initialize(this.myDBSetting, this.sFilterStockAssemblyOrder);
+            this.ucStockAssemblySelector1.Initialize(this.myDBSetting, this.sFilterStockAssembly);
             this.ucStockAdjustmentSelector1.Enabled = this.chkedtStockAdjustment.Checked;
             this.ucStockIssueSelector1.Enabled = this.chkedtStockIssue.Checked;
             this.ucStockReceiveSelector1.Enabled = this.chkedtStockReceive.Checked;
@@ -74,17 +74,17 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
             this.ucbomOptionalSelector1.Enabled = this.chkedtStockBOMOptional.Checked;
             this.ucStockAssemblyOrderSelector1.Enabled = this.chkedtStockAssemblyOrder.Checked;
             this.ucStockAssemblySelector1.Enabled = this.chkedtStockAssembly.Checked;
-            this.ucQuotationSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterSalesQuotation);
-            this.ucSalesOrderSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterSalesOrder);
-            this.ucDeliveryOrderSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterDeliveryOrder);
-            this.ucInvoiceSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterInvoice);
-            this.ucCashSaleSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterCashSale);
-            this.ucCreditNoteSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterCreditNote);
-            this.ucDebitNoteSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterDebitNote);
-            this.ucCancelSOSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterCancelSalesOrder);
-            this.ucDeliveryReturnSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterDeliveryReturn);
-            this.ucBonusPointRedemptionSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterBonusPointRedemption);
-            this.ucConsignmentSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterConsignment);
+            this.ucQuotationSelector1.Initialize(this.myDBSetting, this.sFilterSalesQuotation);
+            this.ucSalesOrderSelector1.Initialize(this.myDBSetting, this.sFilterSalesOrder);
+            this.ucDeliveryOrderSelector1.Initialize(this.myDBSetting, this.sFilterDeliveryOrder);
+            this.ucInvoiceSelector1.Initialize(this.myDBSetting, this.sFilterInvoice);
+            this.ucCashSaleSelector1.Initialize(this.myDBSetting, this.sFilterCashSale);
+            this.ucCreditNoteSelector1.Initialize(this.myDBSetting, this.sFilterCreditNote);
+            this.ucDebitNoteSelector1.Initialize(this.myDBSetting, this.sFilterDebitNote);
+            this.ucCancelSOSelector1.Initialize(this.myDBSetting, this.sFilterCancelSalesOrder);
+            this.ucDeliveryReturnSelector1.Initialize(this.myDBSetting, this.sFilterDeliveryReturn);
+            this.ucBonusPointRedemptionSelector1.Initialize(this.myDBSetting, this.sFilterBonusPointRedemption);
+            this.ucConsignmentSelector1.Initialize(this.myDBSetting, this.sFilterConsignment);
             this.ucQuotationSelector1.Enabled = this.chkedtSalesQuotation.Checked;
             this.ucSalesOrderSelector1.Enabled = this.chkedtSalesOrder.Checked;
             this.ucDeliveryOrderSelector1.Enabled = this.chkedtDeliveryOrder.Checked;
@@ -96,15 +96,15 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
             this.ucDeliveryReturnSelector1.Enabled = this.chkedtDeliveryReturn.Checked;
             this.ucBonusPointRedemptionSelector1.Enabled = this.chkedtBonusPointRedemption.Checked;
             this.ucConsignmentSelector1.Enabled = this.chkedtCsgn.Checked;
-            this.ucRequestQuotationSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterRequestQuotation);
-            this.ucPurchaseOrderSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterPurchaseOrder);
-            this.ucGoodsReceiveSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterGoodReceived);
-            this.ucPurchaseInvoiceSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterPurchaseInvoice);
-            this.ucCashPurchaseSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterCashPurchase);
-            this.ucPurchaseReturnSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterPurchaseReturn);
-            this.ucCancelPOSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterCancelPurchaseOrder);
-            this.ucGoodsReturnSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterGoodReturn);
-            this.ucSupplierConsignmentSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterSupplierConsignment);
+            this.ucRequestQuotationSelector1.Initialize(this.myDBSetting, this.sFilterRequestQuotation);
+            this.ucPurchaseOrderSelector1.Initialize(this.myDBSetting, this.sFilterPurchaseOrder);
+            this.ucGoodsReceiveSelector1.Initialize(this.myDBSetting, this.sFilterGoodReceived);
+            this.ucPurchaseInvoiceSelector1.Initialize(this.myDBSetting, this.sFilterPurchaseInvoice);
+            this.ucCashPurchaseSelector1.Initialize(this.myDBSetting, this.sFilterCashPurchase);
+            this.ucPurchaseReturnSelector1.Initialize(this.myDBSetting, this.sFilterPurchaseReturn);
+            this.ucCancelPOSelector1.Initialize(this.myDBSetting, this.sFilterCancelPurchaseOrder);
+            this.ucGoodsReturnSelector1.Initialize(this.myDBSetting, this.sFilterGoodReturn);
+            this.ucSupplierConsignmentSelector1.Initialize(this.myDBSetting, this.sFilterSupplierConsignment);
             this.ucRequestQuotationSelector1.Enabled = this.chkedtRequestQuotation.Checked;
             this.ucPurchaseOrderSelector1.Enabled = this.chkedtPurchaseOrder.Checked;
             this.ucGoodsReceiveSelector1.Enabled = this.chkedtPurchaseGoodReceivedNote.Checked;
@@ -114,49 +114,49 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
             this.ucCancelPOSelector1.Enabled = this.chkedtCancelPurchaseOrder.Checked;
             this.ucGoodsReturnSelector1.Enabled = this.chkedtGoodReturn.Checked;
             this.ucSupplierConsignmentSelector1.Enabled = this.chkedtSupplierCsgn.Checked;
-            this.ucAllAccountSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterAccount);
-            this.ucAreaSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterArea);
-            this.uccnTypeSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterCNType);
-            this.ucCreditorSelectorMaster.Initialize(XtraFormExportData.myDBSetting, this.sFilterMasterCreditor);
-            this.ucCreditorTypeSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterCreditorType);
-            this.ucCurrencySelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterCurrency);
-            this.ucDebtorSelectorMaster.Initialize(XtraFormExportData.myDBSetting, this.sFilterMasterDebtor);
-            this.ucDebtorTypeSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterDebtorType);
-            this.ucDepartmentSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterDepartment);
-            this.ucDisplayTermSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterDisplayTerm);
-            this.ucdnTypeSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterDNType);
-            this.ucItemSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterItem);
-            this.ucItemGroupSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterItemGroup);
-            this.ucItemPackageSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterItemPackage);
-            this.ucItemTypeSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterItemType);
-            this.ucJournalTypeSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterJournalType);
-            this.ucLocationSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterLocation);
-            this.ucPaymentMethodSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterPaymentMethod);
-            this.ucPostingAccountGroupSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterPostingAccountGroup);
-            this.ucPriceCategorySelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterPriceCategory);
-            this.ucProjectSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterProject);
-            this.ucPurchaseAgentSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterPurchaseAgent);
-            this.ucSalesAgentSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterSalesAgent);
-            this.ucShippingMethodSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterShippingMethod);
-            this.ucTaxTypeSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterTaxType);
-            this.ucWithholdingTaxSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterWithholdingTax);
-            this.ucUserSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterUser);
-            this.ucMemberSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterMember);
-            this.ucMemberTypeSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterMemberType);
+            this.ucAllAccountSelector1.Initialize(this.myDBSetting, this.sFilterAccount);
+            this.ucAreaSelector1.Initialize(this.myDBSetting, this.sFilterArea);
+            this.uccnTypeSelector1.Initialize(this.myDBSetting, this.sFilterCNType);
+            this.ucCreditorSelectorMaster.Initialize(this.myDBSetting, this.sFilterMasterCreditor);
+            this.ucCreditorTypeSelector1.Initialize(this.myDBSetting, this.sFilterCreditorType);
+            this.ucCurrencySelector1.Initialize(this.myDBSetting, this.sFilterCurrency);
+            this.ucDebtorSelectorMaster.Initialize(this.myDBSetting, this.sFilterMasterDebtor);
+            this.ucDebtorTypeSelector1.Initialize(this.myDBSetting, this.sFilterDebtorType);
+            this.ucDepartmentSelector1.Initialize(this.myDBSetting, this.sFilterDepartment);
+            this.ucDisplayTermSelector1.Initialize(this.myDBSetting, this.sFilterDisplayTerm);
+            this.ucdnTypeSelector1.Initialize(this.myDBSetting, this.sFilterDNType);
+            this.ucItemSelector1.Initialize(this.myDBSetting, this.sFilterItem);
+            this.ucItemGroupSelector1.Initialize(this.myDBSetting, this.sFilterItemGroup);
+            this.ucItemPackageSelector1.Initialize(this.myDBSetting, this.sFilterItemPackage);
+            this.ucItemTypeSelector1.Initialize(this.myDBSetting, this.sFilterItemType);
+            this.ucJournalTypeSelector1.Initialize(this.myDBSetting, this.sFilterJournalType);
+            this.ucLocationSelector1.Initialize(this.myDBSetting, this.sFilterLocation);
+            this.ucPaymentMethodSelector1.Initialize(this.myDBSetting, this.sFilterPaymentMethod);
+            this.ucPostingAccountGroupSelector1.Initialize(this.myDBSetting, this.sFilterPostingAccountGroup);
+            this.ucPriceCategorySelector1.Initialize(this.myDBSetting, this.sFilterPriceCategory);
+            this.ucProjectSelector1.Initialize(this.myDBSetting, this.sFilterProject);
+            this.ucPurchaseAgentSelector1.Initialize(this.myDBSetting, this.sFilterPurchaseAgent);
+            this.ucSalesAgentSelector1.Initialize(this.myDBSetting, this.sFilterSalesAgent);
+            this.ucShippingMethodSelector1.Initialize(this.myDBSetting, this.sFilterShippingMethod);
+            this.ucTaxTypeSelector1.Initialize(this.myDBSetting, this.sFilterTaxType);
+            this.ucWithholdingTaxSelector1.Initialize(this.myDBSetting, this.sFilterWithholdingTax);
+            this.ucUserSelector1.Initialize(this.myDBSetting, this.sFilterUser);
+            this.ucMemberSelector1.Initialize(this.myDBSetting, this.sFilterMember);
+            this.ucMemberTypeSelector1.Initialize(this.myDBSetting, this.sFilterMemberType);
             // POS selectors get a filter only when POS tables are installed. Their Enabled state
             // is still set from the checkboxes further down.
             if (this.myIsPosTableInstalled)
             {
-                this.ucPosUserSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterPosUser);
-                this.ucTerminalSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterPosTerminal);
-                this.ucPosCreditCardSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterPosCreditCard);
-                this.ucPosPromoterSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterPosPromoter);
-                this.ucPosDocNoSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterPosSalesTrans);
-                this.ucPosPromotionSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterPosPromotion);
-                this.ucPosDebitCardSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterPosDebitCard);
-                this.ucPosVoucherSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterPosVoucher);
-                this.ucPosAutoPromptSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterPosAutoPrompt);
-                this.ucFastSelectionMenuSelector1.Initialize(XtraFormExportData.myDBSetting, this.sFilterFastSelectionMenu);
+                this.ucPosUserSelector1.Initialize(this.myDBSetting, this.sFilterPosUser);
+                this.ucTerminalSelector1.Initialize(this.myDBSetting, this.sFilterPosTerminal);
+                this.ucPosCreditCardSelector1.Initialize(this.myDBSetting, this.sFilterPosCreditCard);
+                this.ucPosPromoterSelector1.Initialize(this.myDBSetting, this.sFilterPosPromoter);
+                this.ucPosDocNoSelector1.Initialize(this.myDBSetting, this.sFilterPosSalesTrans);
+                this.ucPosPromotionSelector1.Initialize(this.myDBSetting, this.sFilterPosPromotion);
+                this.ucPosDebitCardSelector1.Initialize(this.myDBSetting, this.sFilterPosDebitCard);
+                this.ucPosVoucherSelector1.Initialize(this.myDBSetting, this.sFilterPosVoucher);
+                this.ucPosAutoPromptSelector1.Initialize(this.myDBSetting, this.sFilterPosAutoPrompt);
+                this.ucFastSelectionMenuSelector1.Initialize(this.myDBSetting, this.sFilterFastSelectionMenu);
             }
             this.ucCashBookSelector1.Enabled = this.chkedtGLCashBook.Checked;
             this.ucJournalEntrySelector1.Enabled = this.chkedtGLJournalEntry.Checked;
@@ -336,7 +336,7 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
             bool flag3 = false;
             bool flag4 = false;
             bool flag5 = false;
-            if (this.myXmlCreator == XmlCreatorType.ACCOUNTING)
+            if (this.myXmlCreator == XmlCreator.TelroNex)
             {
                 flag3 = orCreate.AccessRight.IsAccessible("IE_EXPORT_SSP_SHOW", false);
                 flag4 = orCreate.AccessRight.IsAccessible("IE_EXPORT_GRP_SHOW", false);
@@ -391,7 +391,7 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
             }
             // GL can be ticked only for accounting exports, whereas AR and AP below follow flag4
             // for every creator.
-            if (this.myXmlCreator == XmlCreatorType.ACCOUNTING)
+            if (this.myXmlCreator == XmlCreator.TelroNex)
             {
                 if (((moduleController.GL.Enable || moduleController.POSAccount.Enable) && moduleController.ExportGLARAP.Enable) && flag4)
                 {
@@ -432,7 +432,7 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
                 // Accounting exports end up as a compressed .acx file, while other creators get a
                 // plain .xml file. OverwritePrompt makes the dialog ask before replacing an
                 // existing file.
-                if (this.myXmlCreator == XmlCreatorType.ACCOUNTING)
+                if (this.myXmlCreator == XmlCreator.TelroNex)
                 {
                     dialog.Filter = "TelroNex Compressed Xml Files (*.acx)|*.acx|All Files (*.*)|*.*";
                     dialog.DefaultExt = ".acx";
@@ -440,14 +440,14 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
                     // The default name is the company name and remark made into a file name, then
                     // local time to the second. The hyphenated format avoids colons, which Windows
                     // file names cannot contain, and sorts in time order.
-                    dialog.FileName = Utils.ConvertCompanyNameRemarkToFilename(GeneralSetting.GetOrCreate(XtraFormExportData.myDBSetting).CompanyProfile.CompanyName, GeneralSetting.GetOrCreate(XtraFormExportData.myDBSetting).CompanyProfile.Remark) + " " + DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".acx";
+                    dialog.FileName = Utils.ConvertCompanyNameRemarkToFilename(GeneralSetting.GetOrCreate(this.myDBSetting).CompanyProfile.CompanyName, GeneralSetting.GetOrCreate(this.myDBSetting).CompanyProfile.Remark) + " " + DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".acx";
                 }
                 else
                 {
                     dialog.Filter = "TelroNex Compressed Xml Files (*.xml)|*.xml|All Files (*.*)|*.*";
                     dialog.DefaultExt = ".xml";
                     dialog.OverwritePrompt = true;
-                    dialog.FileName = Utils.ConvertCompanyNameRemarkToFilename(GeneralSetting.GetOrCreate(XtraFormExportData.myDBSetting).CompanyProfile.CompanyName, GeneralSetting.GetOrCreate(XtraFormExportData.myDBSetting).CompanyProfile.Remark) + " " + DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".xml";
+                    dialog.FileName = Utils.ConvertCompanyNameRemarkToFilename(GeneralSetting.GetOrCreate(this.myDBSetting).CompanyProfile.CompanyName, GeneralSetting.GetOrCreate(this.myDBSetting).CompanyProfile.Remark) + " " + DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".xml";
                 }
                 // Cancelling the dialog returns without building inputs or touching any file.
                 if (dialog.ShowDialog() == DialogResult.OK)
@@ -470,7 +470,7 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
                         // writes plain XML beside the chosen name. For accounting exports the .acx
                         // file is produced afterwards by ZipXmlFile. A path without ".acx" is used
                         // as it stands.
-                        XMLConverter converter = new XMLConverter(XtraFormExportData.myDBSetting, xmlFileName.Replace(".acx", ".xml"));
+                        XMLConverter converter = new XMLConverter(this.myDBSetting, xmlFileName.Replace(".acx", ".xml"));
                         // Captured right after construction so the out-of-memory handler below can
                         // delete the half-written XML file.
                         str3 = converter.XmlFileName;
@@ -482,7 +482,7 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
                         // finished document.
                         converter.EndXmlWriter();
                         string fileName = converter.XmlFileName;
-                        if (this.myXmlCreator == XmlCreatorType.ACCOUNTING)
+                        if (this.myXmlCreator == XmlCreator.TelroNex)
                         {
                             // Only accounting exports are compressed, and myNeedToEncrypt decides
                             // whether the archive is also encrypted. The returned path replaces
@@ -490,7 +490,7 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
                             fileName = converter.ZipXmlFile(this.myNeedToEncrypt);
                         }
                         AppMessage.ShowInformationMessage(Localizer.GetString(ImportExportStringId.ShowMessage_ExportDataSuccessfully, new object[] { fileName }));
-                        if (this.myXmlCreator == XmlCreatorType.ACCOUNTING)
+                        if (this.myXmlCreator == XmlCreator.TelroNex)
                         {
                             // Logged only after the file was written and the user was told, since
                             // any exception above skips this line. The entry records the login

@@ -180,7 +180,7 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
             this.xtraTabPgMasterI = new DevExpress.XtraTab.XtraTabPage();
             this.gCtlMasterI = new DevExpress.XtraEditors.GroupControl();
             this.ucAllAccountSelector1 = new CYDETOR.TelroNex.FilterUI.UCAllAccountSelector();
-            this.ucItemPackageSelector1 = new CYDETOR.TelroNex.FilterUI.UCItemPackageSelector();
+            this.ucItemPackageSelector1 = new CYDETOR.TelroNex.Stock.ItemPackage.UCItemPackageSelector();
             this.chkedtMasItemPackage = new DevExpress.XtraEditors.CheckEdit();
             this.ucItemGroupSelector1 = new CYDETOR.TelroNex.FilterUI.UCItemGroupSelector();
             this.chkedtMasItemGroup = new DevExpress.XtraEditors.CheckEdit();
