@@ -54,7 +54,7 @@ namespace Tests.ImportExport
 			XmlDocConverter_Currency converter = new XmlDocConverter_Currency();
 			// The table the server would give ("SELECT top 0 * FROM Currency"), minus the key element.
 			converter.DS.Tables.Add(CurrencyTable());
-			converter.ParseXML(null, XmlReader.Create(new StringReader(xml)), null);
+			converter.ParseXML(null, XmlReader.Create(new StringReader(xml)), XmlCreator.TelroNex);
 
 			DataRow parsed = converter.DS.Tables["master"].Rows[0];
 			Assert.Equal("USD", parsed["CurrencyCode"]);

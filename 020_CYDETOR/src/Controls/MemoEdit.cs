@@ -112,6 +112,15 @@ namespace CYDETOR.Controls
             set { myRichTextBox.SelectedText = value ?? ""; }
         }
 
+        /// <summary>
+        /// The font of the selection, and of text typed or set through SelectedText after it.
+        /// </summary>
+        public Font SelectionFont
+        {
+            get { return myRichTextBox.SelectionFont; }
+            set { myRichTextBox.SelectionFont = value; }
+        }
+
         protected override void OnReadOnlyChanged()
         {
             myRichTextBox.ReadOnly = ReadOnly;
