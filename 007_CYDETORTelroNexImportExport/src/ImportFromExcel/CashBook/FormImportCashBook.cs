@@ -264,7 +264,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.CashBook
             this.colRCHQDate = new DevExpress.XtraGrid.Columns.GridColumn();
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
             this.chkedtAllowByPassTaxTransSeverity = new DevExpress.XtraEditors.CheckEdit();
-            this.ucClipboardDataEncoding = new global::CYDETOR.TelroNex.ImportExport.ImportFromExcel.CashBook.UCClipboardDataEncoding();
+            this.ucClipboardDataEncoding = new global::CYDETOR.TelroNex.ImportExport.UCClipboardDataEncoding();
             this.sbtnCopy = new DevExpress.XtraEditors.SimpleButton();
             this.cbDuplicateDocNoAction = new DevExpress.XtraEditors.ComboBoxEdit();
             this.cbDateTime = new DevExpress.XtraEditors.ComboBoxEdit();

@@ -852,7 +852,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Item
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormImportStock));
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
-            this.ucClipboardDataEncoding = new CYDETOR.TelroNex.ImportExport.ImportFromExcel.UCClipboardDataEncoding();
+            this.ucClipboardDataEncoding = new CYDETOR.TelroNex.ImportExport.UCClipboardDataEncoding();
             this.chkedtPriceZero = new DevExpress.XtraEditors.CheckEdit();
             this.label7 = new System.Windows.Forms.Label();
             this.spinedtRichTextSize = new DevExpress.XtraEditors.SpinEdit();

@@ -245,7 +245,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APInvoice
             myDeptNoLookupEditBuilder = new TelroNex.XtraUtils.LookupEditBuilder.DepartmentLookupEditBuilder();
             myDeptNoLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditDeptNo, myDBSetting);
 
-            myTaxTypeLookupEditBuilder = new TelroNex.XtraUtils.LookupEditBuilder.TaxTypeLookupEditBuilder(CYDETOR.TelroNex.Tax.TaxSupplyPurchase.InputTax);
+            myTaxTypeLookupEditBuilder = new TelroNex.XtraUtils.LookupEditBuilder.TaxTypeLookupEditBuilder(CYDETOR.TelroNex.Tax.TaxSupplyPurchase.Purchase);
             myTaxTypeLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditTaxType, myDBSetting);
 
             myNormalAccountLookupEditBuilder = new TelroNex.XtraUtils.LookupEditBuilder.NormalAccountLookupEditBuilder();

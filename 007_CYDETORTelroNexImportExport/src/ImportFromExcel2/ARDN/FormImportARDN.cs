@@ -150,7 +150,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARDN {
 			myDeptNoLookupEditBuilder.BuildLookupEdit(this.repositoryItemLookUpEditDeptNo, myDBSetting);
 
       // Tax types are limited to the sales side.
-      myTaxTypeLookupEditBuilder = new TaxTypeLookupEditBuilder(CYDETOR.TelroNex.Tax.TaxSupplyPurchase.Salse);
+      myTaxTypeLookupEditBuilder = new TaxTypeLookupEditBuilder(CYDETOR.TelroNex.Tax.TaxSupplyPurchase.Sales);
       myTaxTypeLookupEditBuilder.BuildLookupEdit(this.repositoryItemLookUpEditTaxType, myDBSetting);
 
       myNormalAccountLookupEditBuilder = new NormalAccountLookupEditBuilder();

@@ -830,7 +830,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.CashBook
             this.colRCHQDate = new DevExpress.XtraGrid.Columns.GridColumn();
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
             this.chkedtAllowByPassTaxTransSeverity = new DevExpress.XtraEditors.CheckEdit();
-            this.ucClipboardDataEncoding = new CYDETOR.TelroNex.ImportExport.ImportFromExcel2.CashBook.UCClipboardDataEncoding();
+            this.ucClipboardDataEncoding = new CYDETOR.TelroNex.ImportExport.UCClipboardDataEncoding();
             this.sbtnCopy = new DevExpress.XtraEditors.SimpleButton();
             this.cbDuplicateDocNoAction = new DevExpress.XtraEditors.ComboBoxEdit();
             this.cbDateTime = new DevExpress.XtraEditors.ComboBoxEdit();

@@ -531,7 +531,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor.FormImportCreditor));
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
-            this.ucClipboardDataEncoding = new CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor.UCClipboardDataEncoding();
+            this.ucClipboardDataEncoding = new CYDETOR.TelroNex.ImportExport.UCClipboardDataEncoding();
             this.label6 = new System.Windows.Forms.Label();
             this.cbDateTime = new DevExpress.XtraEditors.ComboBoxEdit();
             this.label5 = new System.Windows.Forms.Label();

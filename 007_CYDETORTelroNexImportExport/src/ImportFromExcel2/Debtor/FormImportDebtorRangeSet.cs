@@ -395,7 +395,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Debtor
             new CurrencyLookupEditBuilder().BuildLookupEdit(lookUpEditCurrency.Properties, myDBSetting);
             new PriceCategoryLookupEditBuilder().BuildLookupEdit(lookUpEditPriceCategory.Properties, myDBSetting);
             // The tax lookup is built for the supply side only.
-            new TaxTypeLookupEditBuilder(TaxSupplyPurchase.TaxSupply).BuildLookupEdit(lookUpEditTaxType.Properties, myDBSetting);
+            new TaxTypeLookupEditBuilder(TaxSupplyPurchase.Supply).BuildLookupEdit(lookUpEditTaxType.Properties, myDBSetting);
             Import.AgingOnLookupEditBuilder(lookUpEditAgingOn.Properties);
             Import.StatementTypeLookupEditBuilder(lookUpEditStatementType.Properties); 
         }

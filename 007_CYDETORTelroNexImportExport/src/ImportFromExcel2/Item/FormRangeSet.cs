@@ -249,9 +249,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Item
 			this.myItemTypeLookupEdit = LookupEditBuilder.ItemTypeLookupEditBuilder.Create();
 			((LookupEditBuilder.LookupEditBuilderEx)this.myItemTypeLookupEdit).BuildLookupEdit(this.luedtItemType.Properties, this.myDBSetting);
 			// Two separate builders give the sales and purchase tax lookups their own lists.
-			this.myTaxTypeLookupEdit = new LookupEditBuilder.TaxTypeLookupEditBuilder(CYDETOR.TelroNex.Tax.TaxSupplyPurchase.TaxSupply);
+			this.myTaxTypeLookupEdit = new LookupEditBuilder.TaxTypeLookupEditBuilder(CYDETOR.TelroNex.Tax.TaxSupplyPurchase.Supply);
 			((LookupEditBuilder.LookupEditBuilderEx)this.myTaxTypeLookupEdit).BuildLookupEdit(this.luedtTaxType.Properties, this.myDBSetting);
-			this.myPurchaseTaxTypeLookupEdit = new LookupEditBuilder.TaxTypeLookupEditBuilder(CYDETOR.TelroNex.Tax.TaxSupplyPurchase.TaxPurchase);
+			this.myPurchaseTaxTypeLookupEdit = new LookupEditBuilder.TaxTypeLookupEditBuilder(CYDETOR.TelroNex.Tax.TaxSupplyPurchase.Purchase);
 			((LookupEditBuilder.LookupEditBuilderEx)this.myPurchaseTaxTypeLookupEdit).BuildLookupEdit(this.luedtPurchaseTaxType.Properties, this.myDBSetting);
 		}
 

@@ -86,7 +86,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.JournalEntry
          this.spinedtRichTextSize = new DevExpress.XtraEditors.SpinEdit();
          this.cbRichTextFont = new DevExpress.XtraEditors.ComboBoxEdit();
          this.label12 = new System.Windows.Forms.Label();
-         this.ucClipboardDataEncoding = new CYDETOR.TelroNex.ImportExport.ImportFromExcel2.UCClipboardDataEncoding();
+         this.ucClipboardDataEncoding = new CYDETOR.TelroNex.ImportExport.UCClipboardDataEncoding();
          this.sbtnCopy = new DevExpress.XtraEditors.SimpleButton();
          this.cbDuplicateDocNoAction = new DevExpress.XtraEditors.ComboBoxEdit();
          this.cbDateTime = new DevExpress.XtraEditors.ComboBoxEdit();
