@@ -12,7 +12,6 @@ using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.Utils;
 using System.Data.SqlClient;
-using CYDETOR.TelroNex.AccessRight;
 using CYDETOR.TelroNex.Authentication;
 using DevExpress.XtraEditors;
 
@@ -23,7 +22,7 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
 		public XtraFormExportData(DBSetting dbSetting, XmlCreator xmlCreator)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			this.Icon = Application.Icon;
 

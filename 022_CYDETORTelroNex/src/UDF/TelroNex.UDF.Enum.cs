@@ -131,7 +131,10 @@ namespace CYDETOR.TelroNex.UDF {
 		Float = Decimal, Rtf = RichText, RTF = RichText, MultipleLineString = Memo, StringMultiline = Memo,
 		// Names the document entities and their audit trails read: an image (link) field, a
 		// check box (yes/no) field, and money amounts, which are decimal fields.
-		Image = ImageLink, CheckBox = Boolean, Money = Decimal, Amount = Decimal
+		Image = ImageLink, CheckBox = Boolean, Money = Decimal, Amount = Decimal,
+		// Names part 007's Excel importers read for the same types.
+		YesNo = Boolean, UitCheckEdit = Boolean, Flag = Boolean, Currency = Decimal, Number = Decimal, Value = Decimal,
+		LongDate = Date, YearMonth = Date, Time = Text, MultipleLineText = Memo, Html = RichText
 	}
 	#endregion
 }

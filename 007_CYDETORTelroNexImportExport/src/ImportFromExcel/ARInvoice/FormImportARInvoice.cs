@@ -13,7 +13,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Utils;
 using DevExpress.XtraBars;
-using CYDETOR.TelroNex.Misc;
 using CYDETOR.TelroNex.Tax;
 using System.Reflection;
 using CYDETOR.TelroNex.RegistryID.Misc;
@@ -44,7 +43,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARInvoice
         public FormImportARInvoice(DBSetting aDBSetting, string mainFormText, BarManager mainBarManager)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             myDBSetting = aDBSetting;
 

@@ -11,7 +11,6 @@ using CYDETOR.Misc;
 using System.Text;
 using CYDETOR.XtraUtils;
 using System.Runtime.InteropServices;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.Localization;
@@ -238,7 +237,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Debtor
             {
                 // The grid's pending edit is committed into the table first, or the last typed
                 // value would not be saved.
-                GridViewUtils.UpdateData(this.gridView1);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gridView1);
                 
                 if (myImportDebtor.SaveDataSet())
                 {

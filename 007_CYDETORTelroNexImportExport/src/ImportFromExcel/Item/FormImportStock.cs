@@ -365,7 +365,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Item
             {
                 // Pending grid edits are pushed into the table before saving, so the value still
                 // in an open cell is included.
-                GridViewUtils.UpdateData(gvStockItem);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvStockItem);
                 if (myImportStock.SaveDataSet(chkedtPriceZero.Checked))
                 {
                     AppMessage.ShowInformationMessage(this, Localizer.GetString(ImportExportStringId.ShowMessage_ImportSuccess));
@@ -775,7 +775,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Item
         /// </summary>
         private void gvStockItem_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
-            GridViewUtils.UpdateData(this.gvStockItem);
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvStockItem);
             myImportStock.ValidateDataSet();
         }
 
@@ -852,7 +852,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Item
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormImportStock));
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
-            this.ucClipboardDataEncoding = new CYDETOR.TelroNex.ImportExport.ImportFromExcel.UCClipboardDataEncoding();
+            this.ucClipboardDataEncoding = new CYDETOR.TelroNex.ImportExport.UCClipboardDataEncoding();
             this.chkedtPriceZero = new DevExpress.XtraEditors.CheckEdit();
             this.label7 = new System.Windows.Forms.Label();
             this.spinedtRichTextSize = new DevExpress.XtraEditors.SpinEdit();

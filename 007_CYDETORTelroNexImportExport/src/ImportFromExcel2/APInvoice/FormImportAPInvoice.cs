@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
@@ -138,7 +137,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APInvoice
         public FormImportAPInvoice(CYDETOR.Data.DBSetting aDBSetting, string mainFormText, BarManager mainBarManager)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.myDBSetting = aDBSetting;
 
@@ -231,7 +230,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APInvoice
 
         void InitLookupEdit()
         {
-            myJournalTypeLookupEditBuilder = new TelroNex.XtraUtils.LookupEditBuilder.JournalTypeLookupEditBuilder(TelroNex.XtraUtils.LookupEditBuilder.JournalEntryType.AccountPayable);
+            myJournalTypeLookupEditBuilder = new TelroNex.XtraUtils.LookupEditBuilder.JournalTypeLookupEditBuilder(TelroNex.XtraUtils.LookupEditBuilder.JournalEntryType.APBillDN);
             myJournalTypeLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditJournalType, myDBSetting);
 
             myPurchaseAgentLookupEditBuilder = new TelroNex.XtraUtils.LookupEditBuilder.PurchaseAgentLookupEditBuilder();
@@ -246,7 +245,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APInvoice
             myDeptNoLookupEditBuilder = new TelroNex.XtraUtils.LookupEditBuilder.DepartmentLookupEditBuilder();
             myDeptNoLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditDeptNo, myDBSetting);
 
-            myTaxTypeLookupEditBuilder = new TelroNex.XtraUtils.LookupEditBuilder.TaxTypeLookupEditBuilder(CYDETOR.TelroNex.Tax.TaxSupplyPurchase.InputTax);
+            myTaxTypeLookupEditBuilder = new TelroNex.XtraUtils.LookupEditBuilder.TaxTypeLookupEditBuilder(CYDETOR.TelroNex.Tax.TaxSupplyPurchase.Purchase);
             myTaxTypeLookupEditBuilder.BuildLookupEdit(repositoryItemLookUpEditTaxType, myDBSetting);
 
             myNormalAccountLookupEditBuilder = new TelroNex.XtraUtils.LookupEditBuilder.NormalAccountLookupEditBuilder();

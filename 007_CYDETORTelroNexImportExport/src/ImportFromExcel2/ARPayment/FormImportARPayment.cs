@@ -10,16 +10,12 @@ using System.IO;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Data;
-using CYDETOR.Excel;
 using CYDETOR.XtraUtils;
-using CYDETOR.TelroNex.Localization;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Common2;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
-using CYDETOR.TelroNex.CustomizeForm;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARPayment
 {
@@ -250,9 +246,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARPayment
             {
                 // Pending edits in all three views are pushed into their DataTables first,
                 // otherwise a cell still being edited would not be saved.
-                GridViewUtils.UpdateData(gvMaster);
-                GridViewUtils.UpdateData(gvDetail);
-                GridViewUtils.UpdateData(gvKnockOff);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvMaster);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvDetail);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvKnockOff);
 
                 myImportARPayment.AllowByPassTaxTransSeverity = chkedtAllowByPassTaxTransSeverity.Checked;
 

@@ -5,20 +5,16 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor
     using CYDETOR.TelroNex.Authentication;
     using CYDETOR.TelroNex.Controls;
     using CYDETOR.TelroNex.Invoicing;
-    using CYDETOR.TelroNex.PersonalizedSetting;
     using CYDETOR.TelroNex.Tax;
     using CYDETOR.TelroNex.UDF;
-    using CYDETOR.TelroNex.Utils;
     using CYDETOR.TelroNex.XtraUtils;
     using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
     using CYDETOR.Controls;
     using CYDETOR.Data;
     using CYDETOR.Localization;
     using CYDETOR.Misc;
-    using CYDETOR.XtraForm;
     using DevExpress.XtraBars;
     using DevExpress.XtraEditors;
-    using DevExpress.XtraEditors.Container;
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraGrid;
@@ -310,7 +306,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor
             {
                 // Pushes the focused row's pending edit into the data table. Without it,
                 // SaveDataSet would miss the last typed value.
-                GridViewUtils.UpdateData(this.gridView1);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gridView1);
                 if (this.myImportCreditor.SaveDataSet())
                 {
                     // Clears any dialog result so the form stays open after a successful save.
@@ -535,7 +531,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor.FormImportCreditor));
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
-            this.ucClipboardDataEncoding = new CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor.UCClipboardDataEncoding();
+            this.ucClipboardDataEncoding = new CYDETOR.TelroNex.ImportExport.UCClipboardDataEncoding();
             this.label6 = new System.Windows.Forms.Label();
             this.cbDateTime = new DevExpress.XtraEditors.ComboBoxEdit();
             this.label5 = new System.Windows.Forms.Label();

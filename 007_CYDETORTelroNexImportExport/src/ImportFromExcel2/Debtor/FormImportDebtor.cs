@@ -12,7 +12,6 @@ using CYDETOR.Misc;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.Utils;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex;
 using DevExpress.XtraEditors.Repository;
 
@@ -197,7 +196,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Debtor
             try
             {
                 // Commits the cell being edited so it is saved with the rest.
-                GridViewUtils.UpdateData(gridView1);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gridView1);
 
                 if (myImportDebtor.SaveDataSet())
                 {

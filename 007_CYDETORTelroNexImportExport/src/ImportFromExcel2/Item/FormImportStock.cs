@@ -16,7 +16,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.Stock.ItemMaintenance;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Help;
@@ -24,6 +23,7 @@ using CYDETOR.TelroNex.CommonForms;
 using CYDETOR.TelroNex.UDF;
 
 using Convert = CYDETOR.Data.Convert;
+using LookupEditBuilder = CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Item {
     /// <summary>
@@ -374,7 +374,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Item {
             try {
                 // Commits the cell being edited into the table, so SaveDataSet sees the last
                 // change.
-                GridViewUtils.UpdateData(gvStockItem);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvStockItem);
                 myImportStock.IsSetPriceToZero = chkedtPriceZero.Checked;
                 if (myImportStock.SaveDataSet()) {
                     AppMessage.ShowInformationMessage(this, Localizer.GetString(ImportExportStringId.ShowMessage_ImportSuccess));
@@ -731,7 +731,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Item {
         /// one row's duplicate state changes another's.
         /// </summary>
         private void gvStockItem_CellValueChanged(object sender, CellValueChangedEventArgs e) {
-            GridViewUtils.UpdateData(this.gvStockItem);
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvStockItem);
             myImportStock.ValidateDataSet();
         }
 
