@@ -82,7 +82,9 @@ namespace CYDETOR.TelroNex.UDF
 			row["Caption"] = caption == null ? (object)DBNull.Value : caption;
 			DataColumn typeColumn = myTable.Columns["Type"];
 			if (typeColumn.DataType == typeof(string))
-				row["Type"] = type.ToString();
+				// The type's own name, declared first: ToString may give one of its alias names.
+				row["Type"] = Array.Find(typeof(UDFType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static),
+					f => (UDFType)f.GetValue(null) == type).Name;
 			else
 				row["Type"] = System.Convert.ChangeType((int)type, typeColumn.DataType);
 			if (myTable.Columns.Contains("Seq"))
