@@ -23,6 +23,12 @@ namespace DevExpress.XtraBars
         }
 
         public LinkPersistInfo(BarLinkUserDefines userDefines, BarItem item, string caption, bool beginGroup,
+            bool mostRecentlyUsed, bool visible, int width)
+            : this(userDefines, item, caption, beginGroup, mostRecentlyUsed, visible, width, null, BarItemPaintStyle.Standard)
+        {
+        }
+
+        public LinkPersistInfo(BarLinkUserDefines userDefines, BarItem item, string caption, bool beginGroup,
             bool mostRecentlyUsed, bool visible, int width, object glyph, BarItemPaintStyle paintStyle)
             : this(item, beginGroup)
         {
