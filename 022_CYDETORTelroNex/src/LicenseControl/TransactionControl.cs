@@ -1,13 +1,12 @@
 using System;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Controller;
 
 namespace CYDETOR.TelroNex.LicenseControl
 {
     /// <summary>
-    /// The transaction counter of an account book without a licence: documents posted in a month
-    /// are counted in the registry (RegistryID.AccountBookControl.TransactionCount), and a book
-    /// whose licence grants no module may post only UnregisteredTransactionLimit of them.
+    /// The transaction counter of an account book without a licence: documents posted are counted
+    /// in the registry (RegistryID.AccountBookControl.TransactionCount), and a book
+    /// that is not registered may post only UnregisteredTransactionLimit of them.
     /// Saves check the count first (CheckTransactionCount) and switch the counter off while they
     /// write (DisableTransactionCounter ... EnableTransactionCounter in finally), so the journals
     /// and cancellations a save makes are not counted on their own.
@@ -53,7 +52,7 @@ namespace CYDETOR.TelroNex.LicenseControl
         }
 
         /// <summary>
-        /// Throws TransactionLimitReachedException when the book has no licensed module and its
+        /// Throws TransactionLimitReachedException when the book is not registered and its
         /// count has reached UnregisteredTransactionLimit. Inside a section that switched the
         /// counter off the check has already been made.
         /// </summary>
@@ -61,12 +60,8 @@ namespace CYDETOR.TelroNex.LicenseControl
         {
             if (IsCounterDisabled)
                 return;
-            ModuleController controller = LicenseControl.ModuleControl.GetOrCreate(dbSetting).ModuleController;
-            foreach (Module module in controller.Modules)
-            {
-                if (module.Has)
-                    return;
-            }
+            if (ModuleControl.GetOrCreate(dbSetting).ModuleController.IsRegistered)
+                return;
             long count = DBRegistry.Create(dbSetting).GetInt64(new RegistryID.AccountBookControl.TransactionCount());
             if (count >= UnregisteredTransactionLimit)
                 throw new TransactionLimitReachedException(UnregisteredTransactionLimit);
