@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using CYDETOR.Controls;
-using CYDETOR.TelroNex.UI;
 using DevExpress.XtraEditors;
 using CYDETOR.Localization;
 using CYDETOR.Application;

@@ -5,10 +5,8 @@ using System.Data.SqlClient;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex.DataUpgrade;
-using CYDETOR.TelroNex.Core;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Invoicing.Sales.CreditNote;
-using CYDETOR.TelroNex.Invoicing.InvoiceAging;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.DataUpgrade

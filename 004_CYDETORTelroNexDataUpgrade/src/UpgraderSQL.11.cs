@@ -16,16 +16,12 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.SQLConverter;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase;
 using CYDETOR.TelroNex.Manufacturing;
 using Convert = CYDETOR.Data.Convert;
-using CYDETOR.TelroNex.Invoicing.Sales.DefaultValueDef;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.DebitNote;
-using CYDETOR.TelroNex.CreditNote;
 
 
 namespace CYDETOR.TelroNex.DataUpgrade

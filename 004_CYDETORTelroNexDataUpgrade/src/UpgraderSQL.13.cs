@@ -5,11 +5,8 @@ using System.Data.Odbc;
 
 namespace CYDETOR.TelroNex.DataUpgrade
 {
-    public class UpgraderSQL : Upgrader
+    public partial class UpgraderSQL : Upgrader
     {
-        private string myOleDbConnString;
-        private OdbcConnection myParadoxConn;
-        private System.Data.SqlClient.SqlConnection myConn;
 
         /// <summary>
         /// Copies each quotation from the old QT2/QTDTL2 tables into the current database, one

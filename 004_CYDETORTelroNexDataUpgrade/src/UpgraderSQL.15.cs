@@ -12,14 +12,10 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.CustomizedForm;
-using CYDETOR.TelroNex.GUI;
 using CYDETOR.TelroNex.SearchFilter;
 using en = CYDETOR.TelroNex.Invoicing.Sales.Invoice;
 using UDF = CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.DocNo;
 using CYDETOR.TelroNex.XtraUtils;
-using CYDETOR.TelroNex.UDF.Controls;
 using System.Data.OleDb;
 using Convert = CYDETOR.Data.Convert;
 

@@ -7,7 +7,6 @@ using CYDETOR.TelroNex;
 using System.Windows.Forms;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.Configuration;
-using Database = CYDETOR.TelroNex.Common.Database;
 using Currency = CYDETOR.TelroNex.Common.Currency;
 using System.Drawing;
 

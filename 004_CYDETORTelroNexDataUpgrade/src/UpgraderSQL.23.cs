@@ -5,31 +5,19 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.BatchProcessing;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
 using CYDETOR.TelroNex.Invoicing.Sales.SalesOrder;
 using CYDETOR.TelroNex.Invoicing.Sales.CreditNote;
 using CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder;
 using CYDETOR.TelroNex.Invoicing.Sales.Quotation;
-using CYDETOR.TelroNex.Invoicing.Sales.Payment;
-using CYDETOR.TelroNex.Invoicing.Sales.Receipt;
-using CYDETOR.TelroNex.Invoicing.Purchase.DebitNote;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn;
-using CYDETOR.TelroNex.Invoicing.Purchase.Reject;
-using CYDETOR.TelroNex.Invoicing.Purchase.Receiving;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.ARAP.PaymentVoucher;
 using CYDETOR.TelroNex.Stock.StockIssue;
 using CYDETOR.TelroNex.Stock.StockReceive;
-using CYDETOR.TelroNex.Stock.Assembly;
-using CYDETOR.TelroNex.Stock.Process;
 using CYDETOR.TelroNex.Manufacturing;
-using CYDETOR.TelroNex.Manufacturing.ManufacturingOrder;
-using CYDETOR.TelroNex.Manufacturing.ManufacturingCompletion;
 using CYDETOR.TelroNex.GL.JournalEntry;
-using CYDETOR.TelroNex.Invoicing.Purchase.Payment;
 
 namespace CYDETOR.TelroNex.DataUpgrade
 {

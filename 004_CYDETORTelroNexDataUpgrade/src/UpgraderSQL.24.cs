@@ -16,7 +16,7 @@ using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.DataUpgrade
 {
-	public class UpgraderSQL : Upgrader
+	public partial class UpgraderSQL : Upgrader
 	{
 		#region Upgrade Premier Invoice
 		private void UpgradePremierInvoice () {

@@ -17,15 +17,8 @@ using CYDETOR.TelroNex.Invoicing.Sales.CreditNote;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.Stock.SelectItemAs;
-using CYDETOR.TelroNex.Stock.StockItem;
-using CYDETOR.TelroNex.Stock.Setup;
 using CYDETOR.TelroNex.Manufacturing;
-using CYDETOR.TelroNex.Manufacturing.BillOfMaterials;
-using CYDETOR.TelroNex.Manufacturing.ProductionOrders;
-using CYDETOR.TelroNex.Manufacturing.JobCosting;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.Manufacturing.StandardCosting;
 using Convert = CYDETOR.Data.Convert;
 
 #endregion

@@ -8,22 +8,13 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
-using CYDETOR.TelroNex.Invoicing.Purchase.Invoice;
-using CYDETOR.TelroNex.Invoicing.Purchase.CreditNote;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
 using CYDETOR.TelroNex.Invoicing.Sales.CreditNote;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation;
-using CYDETOR.TelroNex.Invoicing.Purchase.Debit;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseQuotation;
 
-using CYDETOR.TelroNex.Manufacturing.BillOfMaterials;
-using CYDETOR.TelroNex.ARAP.Payment;
-using CYDETOR.TelroNex.ARAP.Receipt;
 
-using CYDETOR.TelroNex.ARAP.CreditNote;
-using CYDETOR.TelroNex.ARAP.DebitNote;
 
 using CYDETOR.TelroNex.ARAP;
 

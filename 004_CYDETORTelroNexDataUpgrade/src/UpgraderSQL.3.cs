@@ -13,29 +13,14 @@ using CYDETOR.Data;
 using CYDETOR.Misc;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.CustomField;
 using CYDETOR.TelroNex.DataUpgrade;
-using CYDETOR.TelroNex.IC;
 using CYDETOR.TelroNex.Manufacturing;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.ARAP;
-using CYDETOR.TelroNex.AR;
-using CYDETOR.TelroNex.AP;
-using CYDETOR.TelroNex.AR.Cash;
-using CYDETOR.TelroNex.AP.Cash;
-using CYDETOR.TelroNex.SqlAccounting;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
-using CYDETOR.TelroNex.Invoicing.Sales.Transaction;
-using CYDETOR.TelroNex.Invoicing.Sales.Others;
-using CYDETOR.TelroNex.Invoicing.Sales.ARDown;
-using CYDETOR.TelroNex.Invoicing.Sales.POS;
-using CYDETOR.TelroNex.Invoicing.Purchase.PInvoice;
-using CYDETOR.TelroNex.Invoicing.Purchase.Transaction;
-using CYDETOR.TelroNex.Invoicing.Purchase.Others;
-using CYDETOR.TelroNex.Invoicing.Purchase.APDown;
 
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
@@ -43,7 +28,6 @@ using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.UDF;
-using UDFUtil = CYDETOR.TelroNex.UDF.Utils;
 using System.Windows.Forms;
 
 namespace CYDETOR.TelroNex.DataUpgrade 

@@ -10,9 +10,7 @@ using System.Data.Odbc;
 using System.Data.OleDb;
 using System.Globalization;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.DataUpgrade.Premier;
 using System.Text;
-using CYDETOR.TelroNex.DocNoFormat;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote;
 using CYDETOR.TelroNex.Stock;
@@ -23,7 +21,7 @@ using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.DataUpgrade
 {
-    public class UpgraderSQL : Upgrader
+    public partial class UpgraderSQL : Upgrader
     {
         /// <summary>
         /// Copies every goods-received header and its detail lines from the old tables into the new

@@ -4,15 +4,11 @@ using System.ComponentModel;
 
 using CYDETOR.Localization;
 using CYDETOR.TelroNex;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.Controls;
 using CYDETOR.TelroNex.Common;
-using CYDETOR.TelroNex.Common.UI;
-using CYDETOR.TelroNex.DBUti.UI;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Stock.StockAdjustment;
-using CYDETOR.TelroNex.Stock.StockBalanceMeta;
 using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.DataUpgrade

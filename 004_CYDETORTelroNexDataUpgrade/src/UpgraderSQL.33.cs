@@ -8,12 +8,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.UDF;
-using CYDETOR.TelroNex.UDF.Invoicing;
-using CYDETOR.TelroNex.UDF.Invoicing.Sales;
-using CYDETOR.TelroNex.UDF.Invoicing.Purchase;
-using CYDETOR.TelroNex.UDF.ARAP;
-using CYDETOR.TelroNex.UDF.Stock;
-using CYDETOR.TelroNex.UDF.Manufacturing;
 using CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase;
 using Convert = CYDETOR.Data.Convert;
 namespace CYDETOR.TelroNex.DataUpgrade

@@ -8,7 +8,6 @@ using System.Text;
 using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.AccountInfo;
 using CYDETOR.TelroNex.Manufacturing;
 using CYDETOR.TelroNex.Common;
 using Convert = CYDETOR.Data.Convert;

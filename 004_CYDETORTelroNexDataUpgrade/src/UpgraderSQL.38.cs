@@ -8,7 +8,6 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Invoicing.Sales.Quotation;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseQuotation;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
 using CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote;
 using CYDETOR.Utils;
@@ -16,24 +15,12 @@ using CYDETOR.TelroNex.Invoicing.Sales.SalesOrder;
 using CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder;
 using CYDETOR.TelroNex.Invoicing.Sales.CreditNote;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice;
-using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseCreditNote;
 using CYDETOR.TelroNex.ARAP.ARPayment;
-using CYDETOR.TelroNex.ARAP.ARDebitNote;
-using CYDETOR.TelroNex.ARAP.ARCreditNote;
 using CYDETOR.TelroNex.ARAP.APPayment;
-using CYDETOR.TelroNex.ARAP.APCreditNote;
-using CYDETOR.TelroNex.ARAP.APDebitNote;
 using CYDETOR.TelroNex.Stock.StockTransfer;
-using CYDETOR.TelroNex.Stock.StockAssemblyOrder;
-using CYDETOR.TelroNex.Stock.StockAssembly;
-using CYDETOR.TelroNex.Stock.InventoryItem;
-using CYDETOR.TelroNex.Stock.StockDemandOrder;
-using CYDETOR.TelroNex.Stock.StockBalanceSetup;
 using CYDETOR.TelroNex.ARAP.ARInvoice;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
-using CYDETOR.TelroNex.Manufacturing.BillOfMaterial;
 using CYDETOR.TelroNex.GL.JournalEntry;
-using CYDETOR.TelroNex.Manufacturing.ProductionOrder;
 
 namespace CYDETOR.TelroNex.DataUpgrade
 {

@@ -11,10 +11,8 @@ using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.DataUpgrade
 {
-    public class UpgraderSQL : Upgrader
+    public partial class UpgraderSQL : Upgrader
     {
-        private OdbcConnection myParadoxConn;
-        private SqlConnection myConn;
 
         /// <summary>
         /// Runs in two passes. The first pass clears earlier knock-offs on every credit note that

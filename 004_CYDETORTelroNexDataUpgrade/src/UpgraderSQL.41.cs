@@ -10,7 +10,6 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Document;
-using CYDETOR.TelroNex.DBUtil;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.APDN;

@@ -12,7 +12,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
-using DevExpress.XtraGrid.Views.Layout;
 
 using CYDETOR.Application;
 using CYDETOR.Data;
@@ -20,17 +19,10 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.DataUpgrade;
-using CYDETOR.TelroNex.DataUpgrade.Helper;
-using CYDETOR.TelroNex.DataUpgrade.CheckList;
-using CYDETOR.TelroNex.DataUpgrade.SystemCodeNames;
 using CYDETOR.TelroNex.Manufacturing;
-using CYDETOR.TelroNex.Manufacturing.WorkOrder;
-using CYDETOR.TelroNex.Manufacturing.JobSheet;
-using CYDETOR.TelroNex.Manufacturing.JobDetail;
 
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.ARInvoice;
-using CYDETOR.TelroNex.ARAP.ARCreditNote;
 using CYDETOR.TelroNex.ARAP.ARDN;
 using CYDETOR.TelroNex.ARAP.ARPayment;
 

@@ -7,12 +7,8 @@ using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales.DebitNote;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Purchase;
-using CYDETOR.TelroNex.Invoicing.Purchase.Debit;
 using System.Data.SqlClient;
 using CYDETOR.Localization;
-using CYDETOR.SQLRetriever;
-using CYDETOR.Controls.ProgressForm;
-using CYDETOR.TelroNex.Invoicing.Purchase.Purchase;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.DataUpgrade

@@ -9,7 +9,6 @@ using System.Data.Odbc;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using CYDETOR.TelroNex.Setting;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.UDF;

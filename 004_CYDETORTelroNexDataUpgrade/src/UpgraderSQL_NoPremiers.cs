@@ -7,7 +7,6 @@ using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.DataUpgrade;
 using System.Data.Odbc;
 using CYDETOR.TelroNex.ARAP.ARInvoice;
-using CYDETOR.Auditing;
 using CYDETOR.TelroNex.Invoicing;
 
 namespace CYDETOR.TelroNex.DataUpgrade

@@ -12,11 +12,9 @@ using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
-using CYDETOR.SQLParser;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Settings;
-using CYDETOR.TelroNex.WindowsState;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
 
 using CYDETOR.TelroNex.Common;

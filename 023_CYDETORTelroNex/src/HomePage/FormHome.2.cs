@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.MainPageOrganizer;
-using CYDETOR.TelroNex.Application;
 using CYDETOR.TelroNex.BusinessFlow;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;

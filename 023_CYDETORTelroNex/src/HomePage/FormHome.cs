@@ -82,7 +82,6 @@ namespace CYDETOR.TelroNex.HomePage
         private Label lblTipsLoadMore;
         private int myNewsCurrentLoop;
         private int myTipsCurrentLoop;
-        private System.ComponentModel.IContainer components;
         private UCOverdueAPInvoice ucOverdueAPInvoice1;
         private UCOverdueARInvoice ucOverdueARInvoice1;
         private UCBankBookManager2 ucBankBookManager21;
@@ -457,8 +456,8 @@ namespace CYDETOR.TelroNex.HomePage
                 // Scales the image's physical size by AutoScaleDimensions relative to 96. For
                 // example a 40-pixel-high image with an AutoScaleDimensions height of 120 gives 40
                 // * 120 / 96 = 50.
-                int pictHeight = Data.Convert.ToInt32(Math.Round(imageCollectionEdition.Images[editionIconIndex].PhysicalDimension.Height * this.AutoScaleDimensions.Height / 96.0f));
-                int pictWidth = Data.Convert.ToInt32(Math.Round(imageCollectionEdition.Images[editionIconIndex].PhysicalDimension.Width * this.AutoScaleDimensions.Width / 96.0f));
+                int pictHeight = CYDETOR.Data.Convert.ToInt32(Math.Round(imageCollectionEdition.Images[editionIconIndex].PhysicalDimension.Height * this.AutoScaleDimensions.Height / 96.0f));
+                int pictWidth = CYDETOR.Data.Convert.ToInt32(Math.Round(imageCollectionEdition.Images[editionIconIndex].PhysicalDimension.Width * this.AutoScaleDimensions.Width / 96.0f));
 
                 // This method can be called from outside the UI thread. Once the handle exists the
                 // change is made synchronously through Invoke; before that the control is set
@@ -508,12 +507,12 @@ namespace CYDETOR.TelroNex.HomePage
                 object news = myWebServices.LatestNewsCount2();
                 if (news != null)
                 {
-                    myLastNewsCount = Data.Convert.ToInt64(news);
+                    myLastNewsCount = CYDETOR.Data.Convert.ToInt64(news);
                 }
                 object tips = myWebServices.LatestTipsCount();
                 if (tips != null)
                 {
-                    myLastTipsCount = Data.Convert.ToInt64(tips);
+                    myLastTipsCount = CYDETOR.Data.Convert.ToInt64(tips);
                 }
 
                 // Counts stay at their previous values (zero on first run) when the service
@@ -652,7 +651,7 @@ namespace CYDETOR.TelroNex.HomePage
             {
                 // Converts the open flag to 1 or 0, which are the expanded and collapsed slots in
                 // imageCollection1; slot 2 marks a panel with no access.
-                int iconIndex = Data.Convert.ToInt32(HomePointPanelISOpen);
+                int iconIndex = CYDETOR.Data.Convert.ToInt32(HomePointPanelISOpen);
                 aPic.Image = imageCollection1.Images[iconIndex];
                 aHomeInfo = new HomeInfo(iconIndex, HomePointPanelISOpen, HomePointPanelISOpen, gridEnabled);
             }

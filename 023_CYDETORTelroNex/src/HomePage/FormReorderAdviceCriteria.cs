@@ -13,7 +13,7 @@ namespace CYDETOR.TelroNex.HomePage
     public class FormReorderAdviceCriteria : DevExpress.XtraEditors.XtraForm
     {
         private Stock.ReorderAdvice.ReorderAdviceFormHelper myFormHelper;
-        private Data.DBSetting myDBSetting;
+        private CYDETOR.Data.DBSetting myDBSetting;
 
         private bool myIsChange;
 
@@ -56,7 +56,7 @@ namespace CYDETOR.TelroNex.HomePage
             get { return myIsChange; }
         }
 
-       public FormReorderAdviceCriteria(Stock.ReorderAdvice.ReorderAdviceFormHelper formHelper, Data.DBSetting dbSetting)
+       public FormReorderAdviceCriteria(Stock.ReorderAdvice.ReorderAdviceFormHelper formHelper, CYDETOR.Data.DBSetting dbSetting)
         {
             this.Icon = Application.Icon;
             myFormHelper = formHelper;

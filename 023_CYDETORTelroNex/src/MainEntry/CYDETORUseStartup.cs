@@ -196,7 +196,7 @@ namespace CYDETOR.TelroNex.MainEntry
 			// Index 0 is read on the assumption that the entry just added is the first in the
 			// manager. Each startup path runs once per process, so only one preset is registered.
 			DatabaseInfo databaseInfo = DatabaseManagement.Default.DatabaseManager.GetDatabaseInfo(0);
-			Data.DBSetting dbSetting = new Data.DBSetting(Data.DBServerType.SQL, databaseInfo.ServerName, databaseInfo.SAName, databaseInfo.SAPassword, databaseInfo.DatabaseName);
+			CYDETOR.Data.DBSetting dbSetting = new CYDETOR.Data.DBSetting(CYDETOR.Data.DBServerType.SQL, databaseInfo.ServerName, databaseInfo.SAName, databaseInfo.SAPassword, databaseInfo.DatabaseName);
 			// The active database is set before Login so code reached during login sees the same
 			// entry.
 			DatabaseManagement.ActiveDatabaseInfo = databaseInfo;
@@ -216,7 +216,7 @@ namespace CYDETOR.TelroNex.MainEntry
 		{
 			DatabaseManagement.Default.DatabaseManager.AddDatabaseInfo(TelroNexServer, "sa", CYDETOR.TelroNex.Authentication.DefaultPassword.GetTelroNexPassword(), "AED_K", "", "", "Fabrikam Systems", "2005", System.Drawing.Color.White.ToArgb(), "1.0.9.71", false);
 			DatabaseInfo databaseInfo = DatabaseManagement.Default.DatabaseManager.GetDatabaseInfo(0);
-			Data.DBSetting dbSetting = new Data.DBSetting(Data.DBServerType.SQL, databaseInfo.ServerName, databaseInfo.SAName, databaseInfo.SAPassword, databaseInfo.DatabaseName);
+			CYDETOR.Data.DBSetting dbSetting = new CYDETOR.Data.DBSetting(CYDETOR.Data.DBServerType.SQL, databaseInfo.ServerName, databaseInfo.SAName, databaseInfo.SAPassword, databaseInfo.DatabaseName);
 			DatabaseManagement.ActiveDatabaseInfo = databaseInfo;
 			
 			if (dbSetting != null)
@@ -232,7 +232,7 @@ namespace CYDETOR.TelroNex.MainEntry
 		{
 			DatabaseManagement.Default.DatabaseManager.AddDatabaseInfo(TelroNexServer, "sa", CYDETOR.TelroNex.Authentication.DefaultPassword.GetTelroNexPassword(), "AED_AUTO", "", "", "Contoso Ledger Inc.", "2007", System.Drawing.Color.Navy.ToArgb(), "1.0.9.71", false);
 			DatabaseInfo databaseInfo = DatabaseManagement.Default.DatabaseManager.GetDatabaseInfo(0);
-			Data.DBSetting dbSetting = new Data.DBSetting(Data.DBServerType.SQL, databaseInfo.ServerName, databaseInfo.SAName, databaseInfo.SAPassword, databaseInfo.DatabaseName);
+			CYDETOR.Data.DBSetting dbSetting = new CYDETOR.Data.DBSetting(CYDETOR.Data.DBServerType.SQL, databaseInfo.ServerName, databaseInfo.SAName, databaseInfo.SAPassword, databaseInfo.DatabaseName);
 			DatabaseManagement.ActiveDatabaseInfo = databaseInfo;
 			
 			if (dbSetting != null)
@@ -248,7 +248,7 @@ namespace CYDETOR.TelroNex.MainEntry
 		{
 			DatabaseManagement.Default.DatabaseManager.AddDatabaseInfo(TelroNexServer, "sa", CYDETOR.TelroNex.Authentication.DefaultPassword.GetTelroNexPassword(), "AED_AUTOSUPPORT", "", "", "Contoso Ledger Inc.", "2007", System.Drawing.Color.Navy.ToArgb(), "1.0.9.71", false);
 			DatabaseInfo databaseInfo = DatabaseManagement.Default.DatabaseManager.GetDatabaseInfo(0);
-			Data.DBSetting dbSetting = new Data.DBSetting(Data.DBServerType.SQL, databaseInfo.ServerName, databaseInfo.SAName, databaseInfo.SAPassword, databaseInfo.DatabaseName);
+			CYDETOR.Data.DBSetting dbSetting = new CYDETOR.Data.DBSetting(CYDETOR.Data.DBServerType.SQL, databaseInfo.ServerName, databaseInfo.SAName, databaseInfo.SAPassword, databaseInfo.DatabaseName);
 			DatabaseManagement.ActiveDatabaseInfo = databaseInfo;
 			
 			if (dbSetting != null)
@@ -264,7 +264,7 @@ namespace CYDETOR.TelroNex.MainEntry
 		{
 			DatabaseManagement.Default.DatabaseManager.AddDatabaseInfo(TelroNexServer, "sa", CYDETOR.TelroNex.Authentication.DefaultPassword.GetTelroNexPassword(), "AED_AC_SING", "", "", "CONTOSO ASIA CORP.", "2017", System.Drawing.Color.Navy.ToArgb(), "1.0.9.71", false);
 			DatabaseInfo databaseInfo = DatabaseManagement.Default.DatabaseManager.GetDatabaseInfo(0);
-			Data.DBSetting dbSetting = new Data.DBSetting(Data.DBServerType.SQL, databaseInfo.ServerName, databaseInfo.SAName, databaseInfo.SAPassword, databaseInfo.DatabaseName);
+			CYDETOR.Data.DBSetting dbSetting = new CYDETOR.Data.DBSetting(CYDETOR.Data.DBServerType.SQL, databaseInfo.ServerName, databaseInfo.SAName, databaseInfo.SAPassword, databaseInfo.DatabaseName);
 			DatabaseManagement.ActiveDatabaseInfo = databaseInfo;
 			
 			if (dbSetting != null)
@@ -280,7 +280,7 @@ namespace CYDETOR.TelroNex.MainEntry
 		{
 			DatabaseManagement.Default.DatabaseManager.AddDatabaseInfo(TelroNexServer, "sa", CYDETOR.TelroNex.Authentication.DefaultPassword.GetTelroNexPassword(), "AED_AC_MMK", "", "", "CONTOSO NORTH CORP.", "2017", System.Drawing.Color.Navy.ToArgb(), "1.0.9.71", false);
 			DatabaseInfo databaseInfo = DatabaseManagement.Default.DatabaseManager.GetDatabaseInfo(0);
-			Data.DBSetting dbSetting = new Data.DBSetting(Data.DBServerType.SQL, databaseInfo.ServerName, databaseInfo.SAName, databaseInfo.SAPassword, databaseInfo.DatabaseName);
+			CYDETOR.Data.DBSetting dbSetting = new CYDETOR.Data.DBSetting(CYDETOR.Data.DBServerType.SQL, databaseInfo.ServerName, databaseInfo.SAName, databaseInfo.SAPassword, databaseInfo.DatabaseName);
 			DatabaseManagement.ActiveDatabaseInfo = databaseInfo;
 			
 			if (dbSetting != null)
@@ -296,7 +296,7 @@ namespace CYDETOR.TelroNex.MainEntry
 		{
 			DatabaseManagement.Default.DatabaseManager.AddDatabaseInfo(TelroNexServer, "sa", CYDETOR.TelroNex.Authentication.DefaultPassword.GetTelroNexPassword(), "AED_AUTOSUPPORT", "", "", "Contoso Ledger Inc.", "2007", System.Drawing.Color.Navy.ToArgb(), "1.0.9.71", false);
 			DatabaseInfo databaseInfo = DatabaseManagement.Default.DatabaseManager.GetDatabaseInfo(0);
-			Data.DBSetting dbSetting = new Data.DBSetting(Data.DBServerType.SQL, databaseInfo.ServerName, databaseInfo.SAName, databaseInfo.SAPassword, databaseInfo.DatabaseName);
+			CYDETOR.Data.DBSetting dbSetting = new CYDETOR.Data.DBSetting(CYDETOR.Data.DBServerType.SQL, databaseInfo.ServerName, databaseInfo.SAName, databaseInfo.SAPassword, databaseInfo.DatabaseName);
 			DatabaseManagement.ActiveDatabaseInfo = databaseInfo;
 			
 			if (dbSetting != null)
