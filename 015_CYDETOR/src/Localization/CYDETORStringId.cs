@@ -165,6 +165,11 @@ namespace CYDETOR.Localization
 		ErrorMessage_FileHaveBeenLocked,
 		[DefaultString("Copying the file failed: {0}")]
 		ErrorMessage_FileCopyProcessFail,
+		// The login window's account book list shows each book's registration with these.
+		[DefaultString("Registered")]
+		ShowMessage_Registered,
+		[DefaultString("Not Registered")]
+		ShowMessage_NotRegistered,
 
 		/// <summary>
 		/// Debug string

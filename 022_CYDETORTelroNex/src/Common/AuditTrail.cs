@@ -40,7 +40,9 @@ namespace CYDETOR.TelroNex.Common
 			Create = New, CreateNew = New, Created = New, CREATE = New, ADD = New, AddNew = New,
 			CreateDocument = New, DocumentNew = New, Updated = Edit, UPDATE = Edit, EDIT = Edit, ModifyDocument = Edit,
 			DocumentEdit = Edit, Deleted = Delete, DELETE = Delete, DeleteDocument = Delete, DocumentDelete = Delete, RemoveDocument = Delete,
-			Cancelled = Cancel, CANCEL = Cancel, CancelDocument = Cancel, UnCancelled = Uncancel, UNCANCEL = Uncancel, UncancelDocument = Uncancel
+			Cancelled = Cancel, CANCEL = Cancel, CancelDocument = Cancel, UnCancelled = Uncancel, UNCANCEL = Uncancel, UncancelDocument = Uncancel,
+			// The main program's login writes a refused login as a login event, its message saying why.
+			FailedLogin = Login
         }
 
         CYDETOR.Data.DBSetting myDBSetting;

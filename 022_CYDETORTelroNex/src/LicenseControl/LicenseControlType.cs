@@ -7,6 +7,13 @@ namespace CYDETOR.TelroNex.LicenseControl
     public enum LicenseControlType
     {
         LicenseCode = 0,
-        Dongle = 1
+        Dongle = 1,
+
+        /// <summary>
+        /// The names the main program's login reads: licence code (database) control, and the USB
+        /// key (dongle) that replaces it once found.
+        /// </summary>
+        StandardLicenseControl = LicenseCode, NotLicenseControl = Dongle,
+        UseLicenseCodeControl = LicenseCode, UseUSBKeyCodeControl = Dongle
     }
 }

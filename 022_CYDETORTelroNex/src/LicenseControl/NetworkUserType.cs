@@ -7,6 +7,15 @@ namespace CYDETOR.TelroNex.LicenseControl
     {
         Full = 0,
         AccountOnly = 1,
-        StockOnly = 2
+        StockOnly = 2,
+
+        /// <summary>
+        /// The names the main program reads: the login's seat types, the main window's account and
+        /// stock groups, and the home page's panels (NotApplicable sees both groups, Standard the
+        /// accounting panels, GL the stock panel).
+        /// </summary>
+        FullUser = Full, AccountOnlyUser = AccountOnly, StockOnlyUser = StockOnly,
+        Both = Full, Account = AccountOnly, Stock = StockOnly,
+        NotApplicable = Full, Standard = AccountOnly, GL = StockOnly
     }
 }

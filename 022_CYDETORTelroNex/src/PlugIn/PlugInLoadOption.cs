@@ -7,6 +7,11 @@ namespace CYDETOR.TelroNex.PlugIn
     {
         No = 0,
         Standard = 1,
-        DataConsistency = 2
+        DataConsistency = 2,
+
+        /// <summary>
+        /// The names Startup reads.
+        /// </summary>
+        None = No, Full = Standard, DataConsistencyChecking = DataConsistency
     }
 }
