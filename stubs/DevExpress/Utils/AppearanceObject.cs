@@ -92,10 +92,19 @@ namespace DevExpress.Utils
             return myFont ?? defaultFont;
         }
 
-        /// <summary>This appearance's font, else the default control font.</summary>
+        /// <summary>This appearance's font, else the default font.</summary>
         public Font GetFont()
         {
-            return myFont ?? System.Windows.Forms.Control.DefaultFont;
+            return myFont ?? DefaultFont;
+        }
+
+        private static Font myDefaultFont;
+
+        /// <summary>The font of appearances that set none; the control font until the program sets another.</summary>
+        public static Font DefaultFont
+        {
+            get { return myDefaultFont ?? System.Windows.Forms.Control.DefaultFont; }
+            set { myDefaultFont = value; }
         }
 
         /// <summary>A brush of the fore colour (control text when unset), from the cache.</summary>

@@ -67,5 +67,24 @@ namespace DevExpress.XtraBars
         {
             return myItemLinks.Add(item);
         }
+
+        /// <summary>Places item in front of beforeLink (at the end when that link is not on this bar) and returns its link.</summary>
+        public BarItemLink InsertItem(BarItemLink beforeLink, BarItem item)
+        {
+            int index = beforeLink == null ? -1 : myItemLinks.IndexOf(beforeLink);
+            if (index < 0)
+                return myLinksPersistInfo[myLinksPersistInfo.Add(new LinkPersistInfo(item))].Link;
+            BarItemLink link = myItemLinks.Insert(index, item);
+            int infoIndex = 0;
+            while (infoIndex < myLinksPersistInfo.Count && myLinksPersistInfo[infoIndex].Link != beforeLink) infoIndex++;
+            myLinksPersistInfo.Insert(infoIndex, new LinkPersistInfo(item) { Link = link });
+            return link;
+        }
+
+        public void RemoveLink(BarItemLink link)
+        {
+            myItemLinks.Remove(link);
+            myLinksPersistInfo.RemoveLink(link);
+        }
     }
 }

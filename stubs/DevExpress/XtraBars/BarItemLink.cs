@@ -14,6 +14,8 @@ namespace DevExpress.XtraBars
         public bool BeginGroup { get; set; }
         /// <summary>The bar, submenu or popup menu holding this link.</summary>
         public object Owner { get; private set; }
+        /// <summary>The bar holding this link; null on a submenu or popup menu.</summary>
+        public Bar Bar { get { return Owner as Bar; } }
 
         public BarManager Manager
         {

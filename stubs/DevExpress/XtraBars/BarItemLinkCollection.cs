@@ -29,6 +29,18 @@ namespace DevExpress.XtraBars
             return link;
         }
 
+        public BarItemLink Insert(int index, BarItem item)
+        {
+            BarItemLink link = new BarItemLink(item, false, myOwner);
+            List.Insert(index, link);
+            return link;
+        }
+
+        public int IndexOf(BarItemLink link)
+        {
+            return List.IndexOf(link);
+        }
+
         public void Remove(BarItemLink link)
         {
             List.Remove(link);

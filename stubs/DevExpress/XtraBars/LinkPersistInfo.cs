@@ -42,5 +42,7 @@ namespace DevExpress.XtraBars
         public string UserCaption { get; private set; }
         public bool Visible { get; private set; } = true;
         public BarItemPaintStyle PaintStyle { get; private set; }
+        /// <summary>The link made from this record once it is on a bar.</summary>
+        public BarItemLink Link { get; internal set; }
     }
 }

@@ -19,8 +19,21 @@ namespace DevExpress.XtraBars
 
         public int Add(LinkPersistInfo info)
         {
-            myTarget.Add(info.Item, info.BeginGroup);
+            info.Link = myTarget.Add(info.Item, info.BeginGroup);
             return List.Add(info);
+        }
+
+        /// <summary>Puts a record (its link already made) at index, keeping records in link order.</summary>
+        internal void Insert(int index, LinkPersistInfo info)
+        {
+            List.Insert(index, info);
+        }
+
+        /// <summary>Drops the record of a link that was removed.</summary>
+        internal void RemoveLink(BarItemLink link)
+        {
+            for (int i = List.Count - 1; i >= 0; i--)
+                if (this[i].Link == link) List.RemoveAt(i);
         }
 
         public void AddRange(LinkPersistInfo[] infos)

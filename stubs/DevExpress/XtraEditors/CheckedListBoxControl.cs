@@ -36,5 +36,19 @@ namespace DevExpress.XtraEditors
         {
             return GetItemCheckState(index) != CheckState.Unchecked;
         }
+
+        /// <summary>The value of the item at index (a CheckedListBoxItem's Value, else the item itself).</summary>
+        public object GetItemValue(int index)
+        {
+            DevExpress.XtraEditors.Controls.CheckedListBoxItem item = Items[index] as DevExpress.XtraEditors.Controls.CheckedListBoxItem;
+            return item != null ? item.Value : Items[index];
+        }
+
+        /// <summary>Ascending or descending both keep the list sorted; None leaves the items in the order added.</summary>
+        public SortOrder SortOrder
+        {
+            get { return Sorted ? SortOrder.Ascending : SortOrder.None; }
+            set { Sorted = value != SortOrder.None; }
+        }
     }
 }

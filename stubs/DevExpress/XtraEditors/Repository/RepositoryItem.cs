@@ -10,6 +10,9 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItem : Component, ISupportInitialize
     {
+        /// <summary>The accessibility role given to editors made from this item.</summary>
+        public System.Windows.Forms.AccessibleRole AccessibleRole { get; set; }
+
         private readonly AppearanceObject myAppearance = new AppearanceObject();
         private readonly AppearanceObject myAppearanceDisabled = new AppearanceObject();
         private readonly AppearanceObject myAppearanceFocused = new AppearanceObject();
