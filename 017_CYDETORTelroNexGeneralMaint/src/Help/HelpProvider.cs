@@ -29,5 +29,22 @@ namespace CYDETOR.TelroNex.Help
             helpProvider.SetHelpKeyword(control, topic);
             helpProvider.SetShowHelp(control, helpFile.Length > 0 && !string.IsNullOrEmpty(topic));
         }
+
+        /// <summary>
+        /// The help file the main window's Help menu opens (its contents, index and search).
+        /// </summary>
+        public static string HelpFileNamespace
+        {
+            get { return PanelHeader.HelpFile; }
+        }
+
+        /// <summary>
+        /// Opens topic in the help file over parent.
+        /// </summary>
+        public static void ShowHelp(Control parent, string topic)
+        {
+            if (PanelHeader.HelpFile.Length > 0)
+                System.Windows.Forms.Help.ShowHelp(parent, PanelHeader.HelpFile, HelpNavigator.Topic, topic);
+        }
     }
 }

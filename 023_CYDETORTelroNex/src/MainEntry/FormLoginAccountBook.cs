@@ -185,7 +185,7 @@ namespace CYDETOR.TelroNex.MainEntry {
 		private void StartCheckingForUpgradeThread() {
 			try {
 				myUpgradeURL = string.Empty;
-				myCurrVersion = ProductVersion.GetFullProductVersion();
+				myCurrVersion = CYDETOR.Application.ProductVersion.GetFullProductVersion();
                 myCurrDBVersion = "1.0.9.78";
 
 				if (CurrentApplicationEdition.Edition == ApplicationEdition.Express) {
@@ -822,7 +822,7 @@ namespace CYDETOR.TelroNex.MainEntry {
 			}
 			EnableLoginExpiredTimer();
 
-			string version = string.Format("Ver: {0}", ProductVersion.GetMajorMinorProductVersion());
+			string version = string.Format("Ver: {0}", CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
 			lblVersion.Text = version;
 			lbl64Bit.Visible = IntPtr.Size == 8;
 		}

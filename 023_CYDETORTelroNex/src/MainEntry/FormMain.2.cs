@@ -172,14 +172,14 @@ namespace CYDETOR.TelroNex.MainEntry
 		}
 
 		private void PromptUpgrade(string setupFilePath, string setupFileversion) {
-			if (Application.AppMessage.ShowConfirmMessage(this, Localizer.GetString(LoginStringId.ShowMessage_SetupFileVersionDifferent, setupFilePath, setupFileversion, CYDETOR.Application.ProductVersion.GetFullProductVersion()))) {
+			if (CYDETOR.Application.AppMessage.ShowConfirmMessage(this, Localizer.GetString(LoginStringId.ShowMessage_SetupFileVersionDifferent, setupFilePath, setupFileversion, CYDETOR.Application.ProductVersion.GetFullProductVersion()))) {
 				try {
 					System.Diagnostics.Process.Start(setupFilePath);
 					// The form closes only after the installer process starts. A Win32Exception
 					// shows the message and leaves the form open.
 					this.BeginInvokeCloseForm();
 				} catch (Win32Exception ex) {
-					Application.AppMessage.ShowErrorMessage(ex.Message);
+					CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
 				}
 			}
 		}
@@ -195,7 +195,7 @@ namespace CYDETOR.TelroNex.MainEntry
 			try {
 				return this.myUserAuthentication.AccessRight.IsAccessible(cmdID, this);
 			} catch(AppException ex) {
-				Application.AppMessage.ShowErrorMessage(ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
 				return false;
 			}
 		}
@@ -216,9 +216,9 @@ namespace CYDETOR.TelroNex.MainEntry
 				string schemaInfo = "";
 				string[] verComponents = CYDETOR.Application.ProductVersion.GetFullProductVersion().Split('.');
 				if (verComponents.Length >= 4) {
-					this.Text = string.Format("{0} - {1} (Ver: {2}){3} (Rev: {4})", dbInfo.FullCompanyName, OEM.GetCurrentOEM().ProductName, Application.ProductVersion.GetMajorMinorProductVersion(), schemaInfo, verComponents[3]);
+					this.Text = string.Format("{0} - {1} (Ver: {2}){3} (Rev: {4})", dbInfo.FullCompanyName, OEM.GetCurrentOEM().ProductName, CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion(), schemaInfo, verComponents[3]);
 				} else {
-					this.Text = string.Format("{0} - {1} (Ver: {2}){3}", dbInfo.FullCompanyName, OEM.GetCurrentOEM().ProductName, Application.ProductVersion.GetMajorMinorProductVersion(), schemaInfo);
+					this.Text = string.Format("{0} - {1} (Ver: {2}){3}", dbInfo.FullCompanyName, OEM.GetCurrentOEM().ProductName, CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion(), schemaInfo);
 				}
 			}
 		}

@@ -97,7 +97,7 @@ namespace CYDETOR.TelroNex.MainEntry
         }
         private void barBtnLoginToNewAccountBook_ItemClick( object sender, ItemClickEventArgs e )
         {
-            if( Application.AppMessage.ShowConfirmMessage(Localizer.GetString(MainEntryStringId.ConfirmMsg_ExitCurrentAccountBook) ) )
+            if( CYDETOR.Application.AppMessage.ShowConfirmMessage(Localizer.GetString(MainEntryStringId.ConfirmMsg_ExitCurrentAccountBook) ) )
                 ExitApplication();
 
             // The command line is rebuilt from the original startup arguments, each wrapped in
