@@ -165,6 +165,26 @@ namespace CYDETOR.TelroNex.LicenseControl
             get { return myLoadResult; }
         }
 
+        /// <summary>
+        /// The licence line the home page shows: registered (and through what) or not, with the
+        /// USB key's failure when it could not be read.
+        /// </summary>
+        public string LastLicenseInfo
+        {
+            get
+            {
+                string source = myLicenseControlType == LicenseControlType.Dongle ? "USB key" : "registration code";
+                if (myModuleController.IsRegistered)
+                    return "Registered (" + source + ")";
+                return myLoadResult == LoadLCPModulesResult.Success ? "Unregistered" : "Unregistered (" + source + ": " + myLoadResult + ")";
+            }
+        }
+
+        /// <summary>
+        /// Raised with LastLicenseInfo after each load of the licence.
+        /// </summary>
+        public event UpdateLicenseInfoEventHandler UpdateLicenseInfoEvent;
+
         #endregion
 
         /// <summary>
@@ -214,6 +234,9 @@ namespace CYDETOR.TelroNex.LicenseControl
 
             ApplyRegistry();
             myModuleController.NotifyListener();
+            UpdateLicenseInfoEventHandler handler = UpdateLicenseInfoEvent;
+            if (handler != null)
+                handler(LastLicenseInfo);
         }
 
         /// <summary>

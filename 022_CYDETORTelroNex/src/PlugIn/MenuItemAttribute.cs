@@ -70,5 +70,17 @@ namespace CYDETOR.TelroNex.PlugIn
             get { return myParentBeginNewGroup; }
             set { myParentBeginNewGroup = value; }
         }
+
+        /// <summary>
+        /// The rights to show and to open the item, as IMenuItem's; empty needs none.
+        /// </summary>
+        public string VisibleAccessRight { get; set; } = "";
+
+        public string OpenAccessRight { get; set; } = "";
+
+        /// <summary>
+        /// The main window opens the item's form as a dialog instead of a window of its own.
+        /// </summary>
+        public bool ShowAsDialog { get; set; }
     }
 }
