@@ -171,6 +171,17 @@ namespace CYDETOR.Data
             }
         }
 
+        /// <summary>The saved criteria and window settings of this database, inside PrivateDataPath, made if absent.</summary>
+        public string PrivateCriteriaDataPath
+        {
+            get
+            {
+                string path = System.IO.Path.Combine(PrivateDataPath, "Criteria");
+                System.IO.Directory.CreateDirectory(path);
+                return path;
+            }
+        }
+
         /// <summary>The cached lookup data of this database, inside PrivateDataPath, made if absent.</summary>
         public string PrivateCachingDataPath
         {

@@ -960,7 +960,7 @@ namespace CYDETOR.TelroNex.MainEntry
             // Only the login ID "ADMIN" is blocked, and only under an accountant licence. The
             // match is an exact, case-sensitive string comparison. Because of the &&, the licence
             // module is fetched only when the user is ADMIN.
-            if (myUserAuthentication.LoginUserID == "ADMIN" && LicenseControl.ModuleControl.GetOrCreate(myDBSetting).IsAccountantLicense)
+            if (myUserAuthentication.LoginUserID == "ADMIN" && CYDETOR.TelroNex.LicenseControl.ModuleControl.GetOrCreate(myDBSetting).IsAccountantLicense)
             {
                 AppMessage.ShowErrorMessage(Localizer.GetString(GeneralMaint.GeneralMaintStringId.CannotSetPasswordForAccountantLicense));
                 return;
