@@ -166,5 +166,12 @@ namespace CYDETOR.TelroNex
 		/// </summary>
 		[DefaultString("Omani")]
 		Omani
+		,
+		/// <summary>
+		/// A registration code tied to no country (accepted whatever the system currency, see
+		/// FormEnterRegistrationCode); -1, so it numbers no country.
+		/// </summary>
+		[DefaultString("None")]
+		None = -1
 	}
 }

@@ -18,9 +18,9 @@ namespace CYDETOR.TelroNex
         [DefaultString("Invoicing")]
         Invoicing,
         [DefaultString("A/R & A/P")]
-        ARAP,
+        Accounting,
         [DefaultString("Stock")]
-        Stock
+        StockMaintenance
     }
 
     /// <summary>
@@ -33,23 +33,23 @@ namespace CYDETOR.TelroNex
         [DefaultString("Application Settings")]
         ApplicationSettings,
         [DefaultString("Decimals")]
-        Decimals,
+        Decimal,
         [DefaultString("Account Code Format")]
         AccountCodeFormat,
         [DefaultString("Miscellaneous")]
-        Miscellaneous,
+        Misc,
         [DefaultString("Goods and Services Tax")]
-        GoodsAndServicesTax,
+        TaxCodeSetting,
         [DefaultString("Withholding Tax")]
-        WithholdingTax,
+        WithholdingTaxCodeSetting,
         [DefaultString("Security Policy")]
-        SecurityPolicy,
+        Security,
         [DefaultString("Help File")]
         HelpFile,
         [DefaultString("Default Accounts")]
-        DefaultAccounts,
+        Account,
         [DefaultString("Default Journals")]
-        DefaultJournals,
+        Journal,
         [DefaultString("G/L Posting")]
         GLPosting,
         [DefaultString("Auto Price")]
@@ -57,7 +57,7 @@ namespace CYDETOR.TelroNex
         [DefaultString("Bonus Point")]
         BonusPoint,
         [DefaultString("Landing Cost")]
-        LandingCost,
+        LandedCost,
         [DefaultString("Customize Invoicing")]
         CustomizeInvoicing,
         [DefaultString("Customize Invoicing 2")]
@@ -71,13 +71,13 @@ namespace CYDETOR.TelroNex
         [DefaultString("Cash Sale")]
         CashSale,
         [DefaultString("5 Cents Rounding")]
-        FiveCentsRounding,
+        Cents5RoundingSettings,
         [DefaultString("Aging and Statement")]
-        AgingAndStatement,
+        ARAPAgingAndStatement,
         [DefaultString("Default Debtor & Creditor")]
-        DefaultDebtor_Creditor,
+        DefaultDebtorCreditor,
         [DefaultString("General Stock Setting")]
-        GeneralStockSetting,
+        GeneralStocksSettings,
         [DefaultString("Bar Code")]
         BarCode,
         [DefaultString("Stock Costing")]

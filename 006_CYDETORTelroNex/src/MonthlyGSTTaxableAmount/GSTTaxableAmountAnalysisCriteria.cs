@@ -119,8 +119,8 @@ namespace CYDETOR.TelroNex.MonthlyGSTTaxableAmount
             if (readableText.Length > 0)
                 optionsText.Add(readableText);
 
-            optionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(GSTTaxableAmountAnalysisCriteriaStringId.ShowTaxableAmount), myShowTaxableAmount));
-            optionsText.Add(Utils.BooleanToReadableText(Localizer.GetString(GSTTaxableAmountAnalysisCriteriaStringId.ShowTaxAmount), myShowTaxAmount));
+            optionsText.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(GSTTaxableAmountAnalysisCriteriaStringId.ShowTaxableAmount), myShowTaxableAmount));
+            optionsText.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(GSTTaxableAmountAnalysisCriteriaStringId.ShowTaxAmount), myShowTaxAmount));
 
             return optionsText;
         }

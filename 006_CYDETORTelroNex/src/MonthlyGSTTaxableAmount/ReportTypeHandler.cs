@@ -33,7 +33,7 @@ namespace CYDETOR.TelroNex.MonthlyGSTTaxableAmount
             reportFormat.AddColumnFormat("ToDate", FormatStringType.ShortDate);
 
             // Tax rates use the eight-decimal format, not currency.
-            reportFormat.AddColumnFormat("TaxRate", FormatStringType.Decimal8);
+            reportFormat.AddColumnFormat("TaxRate", FormatStringType.CustomDecimal, 8);
             reportFormat.InitReport(report);
         }
     }

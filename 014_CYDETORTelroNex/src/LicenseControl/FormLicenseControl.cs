@@ -216,7 +216,7 @@ namespace CYDETOR.TelroNex.LicenseControl
                     // Only DongleFileNotMatch blocks here; every other status from CheckID goes on
                     // to saving.
                     string localDongleServerID = ModuleControl.GetDongleServerID(this.myDBSetting);
-                    if (DongleLicenseHelper.CheckID(sServerName, iServerPort, localDongleServerID) == DetectDGStatus.DongleFileNotMatch)
+                    if (DongleLicenseHelper.CheckID(sServerName, iServerPort, localDongleServerID) == DetectDGStatus.DGUsedByOthers)
                     {
                         AppMessage.ShowErrorMessage(this, Localizer.GetString(DongleHelperStringId.ErrorMessage_RemoteUSBKeyIDNotSame));
                         return;

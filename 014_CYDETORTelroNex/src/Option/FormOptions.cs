@@ -248,7 +248,7 @@ namespace CYDETOR.TelroNex.Option
             InitializeComponent();
             this.AfterInitializeComponent();
 
-            this.Icon = CYDETOR.Application.Application.Icon;
+            this.Icon = CYDETOR.TelroNex.Application.Icon;
 
             myDBSetting = dbSetting;
             myFormOptionGeneral = new FormOptionGeneral(dbSetting);

@@ -24,18 +24,18 @@ namespace CYDETOR.TelroNex.Tools
                 for (int i = 0; i < 3; i++)
                 {
                     DetectDGStatus dgStatus = DongleLicenseHelper.CheckID(dongleServerName, dongleServerPort, dongleServerID);
-                    if (dgStatus == DetectDGStatus.StatusNotSame)
+                    if (dgStatus == DetectDGStatus.DGUsedByOthers)
                     {
                         AppMessage.ShowErrorMessage(Localizer.GetString(DongleHelperStringId.ErrorMessage_RemoteUSBKeyIDNotSame));
                         return "";
                     }
-                    else if (dgStatus == DetectDGStatus.OK)
+                    else if (dgStatus == DetectDGStatus.Success)
                     {
                         break;
                     }
                     Thread.Sleep(100);
                 }
-                // After three checks that return neither OK nor StatusNotSame, the stored ID is
+                // After three checks that return neither Success nor DGUsedByOthers, the stored ID is
                 // still returned; only a mismatch returns an empty string.
                 return dongleServerID;
             }

@@ -25,6 +25,7 @@ using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Tools.Exceptions;
 using CYDETOR.Localization;
 using Convert = CYDETOR.Data.Convert;
+using FiscalYearStartDateNotOnDay1Exception = CYDETOR.TelroNex.Common.Exceptions.FiscalYearStartDateNotOnDay1Exception;
 
 namespace CYDETOR.TelroNex.Tools
 {

@@ -150,6 +150,8 @@ namespace CYDETOR.TelroNex.Common
 			// Other names the item price book's audit map and the stock documents' audit trails use.
 			Unknown = String, Text = String, Varchar = String, Integer = Int32, Percent = Percentage,
 			DateTime = Date,
+			// The name 014's period lock exceptions read for their text key columns.
+			DocPrimaryKey = String,
 			// Names the A/R, A/P, stock and invoicing documents' audit trails read for the same
 			// kinds: text, yes/no, amounts in the document currency, currency (exchange) rates,
 			// tax rates as percentages, prices, costs and quantities.

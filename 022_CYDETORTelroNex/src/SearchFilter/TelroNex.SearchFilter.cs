@@ -54,6 +54,8 @@ namespace CYDETOR.TelroNex.SearchFilter
 		DepartmentNo = Department, _Department = Department, DepartmentSelectControl = Department,
 		DateRange = Date, UserID = User, _JournalEntry = JournalEntry, _TaxType = TaxType, TaxTypeComboBox = TaxType,
 		DocumentCurrency = Currency, TextBox = Text,
+		// The typed-in (auto-complete) code boxes of 006's monthly GST taxable amount criteria.
+		AutoCompleteControl = Text,
 		// Other names of the stock reports, their criteria and the global price change's search boxes.
 		ItemSKUBaseSearchBox = Item, ItemGroupSearchBox = ItemGroup, ItemTypeSearchBox = ItemType, TaxTypeSearchBox = TaxType,
 		// Names the manufacturing (010) and business flow (003) criteria use (aliases, same values).

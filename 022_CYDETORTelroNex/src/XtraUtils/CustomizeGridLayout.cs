@@ -63,6 +63,15 @@ namespace CYDETOR.TelroNex.XtraUtils
 		{
 		}
 
+		/// <summary>As the four-argument form; NoReport leaves the Print Grid command off the column menu.</summary>
+		public CustomizeGridLayout(DBSetting dbSetting, string formName, GridView gridView, EventHandler reloadAllColumns, CustomizeGridLayoutOption option)
+			: this(dbSetting, formName, gridView, reloadAllColumns)
+		{
+			myOption = option;
+		}
+
+		private CustomizeGridLayoutOption myOption = CustomizeGridLayoutOption.Default;
+
 		public CustomizeGridLayout(DBSetting dbSetting, string formName, GridView gridView, EventHandler reloadAllColumns)
 		{
 			if (dbSetting == null)
@@ -154,7 +163,7 @@ namespace CYDETOR.TelroNex.XtraUtils
 				AddItem(menu, CustomizeGridLayoutStringId.ExportToXml, ExportToXml_Click, false);
 			}
 
-			if (printGridContentAccessible)
+			if (printGridContentAccessible && myOption != CustomizeGridLayoutOption.NoReport)
 				AddItem(menu, CustomizeGridLayoutStringId.PrintGrid, PrintGrid_Click, true);
 		}
 

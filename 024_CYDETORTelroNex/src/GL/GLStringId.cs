@@ -59,6 +59,8 @@ namespace CYDETOR.TelroNex.GL
         /// </summary>
         [DefaultString("From Date: {0} to {1}")]
         DateFromTo,
+        /// <summary>The name 006's monthly GST taxable amount criteria read (alias, same text).</summary>
+        DateRange = DateFromTo,
 
         /// <summary>
         /// Three arguments in order: journal type {0}, year {1}, month {2}.

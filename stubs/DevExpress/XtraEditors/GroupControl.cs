@@ -45,6 +45,9 @@ namespace DevExpress.XtraEditors
             set { myShowCaption = value; base.Text = value ? myCaption : string.Empty; }
         }
 
+        /// <summary>Whether a disabled control is painted in the disabled state (painting is plain here).</summary>
+        public bool UseDisabledStatePainter { get; set; } = true;
+
         public void BeginInit() { }
         public void EndInit() { }
     }

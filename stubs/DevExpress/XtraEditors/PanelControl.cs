@@ -47,6 +47,9 @@ namespace DevExpress.XtraEditors
             get { return myLookAndFeel; }
         }
 
+        /// <summary>Whether a disabled control is painted in the disabled state (painting is plain here).</summary>
+        public bool UseDisabledStatePainter { get; set; } = true;
+
         public void BeginInit() { }
         public void EndInit() { }
     }

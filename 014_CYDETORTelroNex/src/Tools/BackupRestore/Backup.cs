@@ -264,7 +264,7 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
                     manifestFile = tempPath + @"\BackupTelroNex.manifest";
                     // The archive stores the manifest next to the .bak. The compression method is
                     // recorded so the archive can be read back the same way.
-                    BackupRestoreConfig.Save(manifestFile, serverBackupDirectory, clientBackupNetworkPath, dbInfo, isUseRar ? CompressionMethod.Rar : CompressionMethod.Zip410);
+                    BackupRestoreConfig.Save(manifestFile, serverBackupDirectory, clientBackupNetworkPath, dbInfo, isUseRar ? CompressionMethod.Rar : CompressionMethod.Zip);
                 }
                 catch (Exception ex)
                 {

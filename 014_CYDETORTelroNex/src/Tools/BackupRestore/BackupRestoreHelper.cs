@@ -24,6 +24,7 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
     using CYDETOR.Data;
     using CYDETOR.Localization;
     using CYDETOR.Misc;
+    using Schematrix;
 
 
     #endregion

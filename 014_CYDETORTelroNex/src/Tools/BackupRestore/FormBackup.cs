@@ -121,7 +121,7 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
             Help.HelpProvider.SetHelpTopic(this.panelHeader1, "Backup.htm");
 
 
-            User currentUser = UserAuthentication.GetOrCreate(myDBSetting);
+            UserAuthentication currentUser = UserAuthentication.GetOrCreate(myDBSetting);
             if (currentUser != null)
             {
                 Activity.Log(dbSetting, "", 0, 0, Localization.Localizer.GetString(Schematrix.UnrarStringId.OpenedBackupWindow, currentUser.LoginUserID), "");
@@ -196,7 +196,7 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
                 // This finally block runs on every exit, including the early returns from password
                 // validation. So the activity entry and the re-enabling of the panel happen
                 // whether or not a backup ran.
-                User currentUser = UserAuthentication.GetOrCreate(myDBSetting);
+                UserAuthentication currentUser = UserAuthentication.GetOrCreate(myDBSetting);
                 if (currentUser != null)
                 {
                     Activity.Log(myDBSetting, "", 0, 0, Localization.Localizer.GetString(Schematrix.UnrarStringId.BackupAtLocation, currentUser.LoginUserID, backupTo), "");

@@ -793,11 +793,11 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore {
             wzPage2.Enabled = false;
             SaveSetting();
 
-            // Close only closes this form. Restart starts a new instance and exits the
+            // Close only closes this form. ExitAndLogin starts a new instance and exits the
             // application. Any other action starts a new instance and closes just this form.
             if (action == RestoreAction.Close) {
                 this.Close();
-            } else if (action == RestoreAction.Restart) {
+            } else if (action == RestoreAction.ExitAndLogin) {
                 Process.Start(System.Windows.Forms.Application.ExecutablePath);
                 TelroNex.Controller.CommandCenter.ExitApplication();
             } else {

@@ -98,5 +98,8 @@ namespace DevExpress.XtraEditors.Repository
     
         /// <summary>When the calendar drops down (kept; the stand-in has no drop-down calendar).</summary>
         public DevExpress.XtraEditors.Controls.ShowDropDown ShowDropDown { get; set; }
+
+        /// <summary>When EditValueChanged is raised (kept; the stand-in raises it at once).</summary>
+        public DevExpress.XtraEditors.Controls.EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
     }
 }

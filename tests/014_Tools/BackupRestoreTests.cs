@@ -1,0 +1,65 @@
+using System.IO;
+using CYDETOR.Configuration;
+using CYDETOR.TelroNex.Tools.BackupRestore;
+using Xunit;
+
+namespace Tests.Tools
+{
+	/// <summary>Backup and restore: the manifest a backup writes beside the database is what the restore reads back.</summary>
+	public class BackupRestoreTests
+	{
+		[Fact]
+		public void TheBackupManifestIsReadBackByTheRestore()
+		{
+			string file = Path.GetTempFileName();
+			try
+			{
+				DatabaseBackupInfo saved = new DatabaseBackupInfo();
+				saved.FileName = file;
+				saved.ProductName = "TelroNex";
+				saved.ServerName = @"HQ\SQL2014";
+				saved.DatabaseName = "AED_ACME";
+				saved.DatabaseVersion = "1.8.30";
+				saved.CompanyName = "ACME";
+				saved.FullCompanyName = "ACME SDN BHD";
+				saved.Remark = "Year 2025";
+				saved.RemarkColor = "-65536";
+				saved.ServerBackupFolder = @"D:\Backup";
+				saved.ClientBackupFolder = @"\\HQ\Backup";
+				saved.IsRegistered = false;
+				saved.CompressionMethod = CompressionMethod.Rar;
+				BackupRestoreConfig.Save(saved);
+
+				DatabaseBackupInfo loaded = new DatabaseBackupInfo();
+				loaded.IsRegistered = true;
+				BackupRestoreConfig.Load(file, loaded);
+				Assert.Equal("AED_ACME", loaded.DatabaseName);
+				Assert.Equal("ACME SDN BHD", loaded.FullCompanyName);
+				Assert.Equal(@"\\HQ\Backup", loaded.ClientBackupFolder);
+				Assert.Equal("-65536", loaded.RemarkColor);
+				Assert.False(loaded.IsRegistered);
+				Assert.Equal(CompressionMethod.Rar, loaded.CompressionMethod);
+				Assert.Matches(@"^\d{4}-\d{2}-\d{2} \d{2}:\d{2}:\d{2}$", loaded.BackupTime);
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void AFileThatIsNoBackupManifestIsRefused()
+		{
+			string file = Path.GetTempFileName();
+			try
+			{
+				File.WriteAllText(file, "<?xml version=\"1.0\"?><Other><Application>X</Application></Other>");
+				Assert.Throws<InvalidDatabaseManagementFileException>(() => BackupRestoreConfig.Load(file, new DatabaseBackupInfo()));
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+	}
+}
