@@ -1,4 +1,5 @@
 using System.IO;
+using CYDETOR.Application;
 using CYDETOR.Configuration;
 using CYDETOR.TelroNex.Tools.BackupRestore;
 using Xunit;
@@ -53,8 +54,11 @@ namespace Tests.Tools
 			string file = Path.GetTempFileName();
 			try
 			{
+				// The refusal names the product, as the program's start sets it.
+				OEM.SetCurrentOEM(new OEM("CYDETOR", "TelroNex Accounting", "TelroNex"));
 				File.WriteAllText(file, "<?xml version=\"1.0\"?><Other><Application>X</Application></Other>");
-				Assert.Throws<InvalidDatabaseManagementFileException>(() => BackupRestoreConfig.Load(file, new DatabaseBackupInfo()));
+				InvalidDatabaseManagementFileException e = Assert.Throws<InvalidDatabaseManagementFileException>(() => BackupRestoreConfig.Load(file, new DatabaseBackupInfo()));
+				Assert.Contains("TelroNex Accounting", e.Message);
 			}
 			finally
 			{
