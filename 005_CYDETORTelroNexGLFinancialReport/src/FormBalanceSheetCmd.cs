@@ -28,6 +28,7 @@ using FilterType = CYDETOR.TelroNex.SearchFilter.FilterType;
 using Filter = CYDETOR.TelroNex.SearchFilter.Filter;
 using CYDETOR.TelroNex;
 using DevExpress.XtraBars;
+using static CYDETOR.TelroNex.Report.ReportTool;
 
 namespace CYDETOR.TelroNex.GL.FinancialReport
 {

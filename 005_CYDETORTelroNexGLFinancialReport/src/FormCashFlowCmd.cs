@@ -27,6 +27,7 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 using CYDETOR.Data;
 using CYDETOR.Localization;
+using static CYDETOR.TelroNex.Report.ReportTool;
 using Filter = CYDETOR.TelroNex.SearchFilter.Filter;
 
 namespace CYDETOR.TelroNex.GL.FinancialReport

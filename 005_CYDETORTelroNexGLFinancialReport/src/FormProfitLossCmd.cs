@@ -18,6 +18,7 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.GL.FinancialReport.Util;
 using CYDETOR.TelroNex.GL.FinancialReport.Model;
 using System.Globalization;
+using static CYDETOR.TelroNex.Report.ReportTool;
 
 namespace CYDETOR.TelroNex.GL.FinancialReport {
   [SingleInstanceThreadForm]

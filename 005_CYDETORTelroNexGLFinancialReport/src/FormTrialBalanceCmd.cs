@@ -25,6 +25,7 @@ using CYDETOR.TelroNex.GL.FinancialReport.Model;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.LicenseControl;
+using static CYDETOR.TelroNex.Report.ReportTool;
 using Filter = CYDETOR.TelroNex.SearchFilter.Filter;
 
 namespace CYDETOR.TelroNex.GL.FinancialReport

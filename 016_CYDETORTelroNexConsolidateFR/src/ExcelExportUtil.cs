@@ -8,6 +8,7 @@ using System.Xml;
 
 namespace CYDETOR.TelroNex.ConsolidateFR
 {
+    using Model = CYDETOR.TelroNex.GL.FinancialReport.Model;
     /// <summary>
     /// 支援 TelroNex Report 輸出 Excel 檔案的輔助類別。
     /// </summary>

@@ -21,14 +21,15 @@ using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.ConsolidateFR.Util;
 using CYDETOR.TelroNex.GL.FinancialReport.Util;
 using CYDETOR.TelroNex.GL.FinancialReport.Model;
-using CYDETOR.TelroNex.CustomizeCriteria;
 using CYDETOR.TelroNex.Report;
-using CYDETOR.TelroNex.Report.ReportTool;
 using CYDETOR.TelroNex.ImportExport;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Localization;
+using static CYDETOR.TelroNex.Report.ReportTool;
+using Filter = CYDETOR.TelroNex.SearchFilter.Filter;
+using ReportFactory = CYDETOR.TelroNex.ConsolidateFR.Util.ReportFactory;
 #endregion
 
 namespace CYDETOR.TelroNex.ConsolidateFR {
@@ -112,7 +113,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR {
                 string localCurrencyCode = "";
                 Currency cur = Currency.Create(myDBSetting);
                 foreach (DataRow row in dtList.Rows) {
-                    ConsolidateProfile profile = new ConsolidateProfile(myDBSetting2, CYDETOR.Data.Convert.ToInt64(row["AccountBookKey"]));
+                    Consolidate.ConsolidateProfile profile = new Consolidate.ConsolidateProfile(myDBSetting2, CYDETOR.Data.Convert.ToInt64(row["AccountBookKey"]));
                     // For live-database profiles the currency comes from that book's registry and
                     // overwrites the stored CurrencyCode, so the grid shows the book's current
                     // local currency.

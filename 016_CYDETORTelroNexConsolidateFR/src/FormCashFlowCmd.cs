@@ -36,6 +36,9 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraBars;
 using DevExpress.XtraReports.UI;
+using static CYDETOR.TelroNex.Report.ReportTool;
+using Filter = CYDETOR.TelroNex.SearchFilter.Filter;
+using ReportFactory = CYDETOR.TelroNex.ConsolidateFR.Util.ReportFactory;
 
 namespace CYDETOR.TelroNex.ConsolidateFR
 {
@@ -164,7 +167,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                 Currency cur = Currency.Create(myDBSetting);
                 foreach (DataRow row in dtConsolidationtProfile.Rows)
                 {
-                    ConsolidateProfile profile = new ConsolidateProfile(myDBSetting2, CYDETOR.Data.Convert.ToInt64(row["AccountBookKey"]));
+                    Consolidate.ConsolidateProfile profile = new Consolidate.ConsolidateProfile(myDBSetting2, CYDETOR.Data.Convert.ToInt64(row["AccountBookKey"]));
                     // Live-database profiles take their currency from the book's own registry,
                     // which replaces the code stored in the profile table.
                     if (profile.UseLiveDB == true)

@@ -12,7 +12,7 @@ using CYDETOR.TelroNex.GL.FinancialReport;
 
 namespace CYDETOR.TelroNex.ConsolidateFR
 {
-    public class FormEditColumns : XtraForm
+    public partial class FormEditColumns : XtraForm
     {
         BaseReportOption myOption;
         DBSetting myDBSetting, myDBSetting2;
@@ -98,7 +98,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                     // the enum names exactly.
                     myTable.Rows.Add(col.Header, "Expression", col.Expression, null, col.Percent, col.Project, GetString(col.ProjOrDeptList), col.Budget == null ? "" : col.Budget);
                 }
-                else if (col.PeriodType == CYDETOR.TelroNex.ConsolidateFR.Model.PeriodType.FixedDate)
+                else if (col.PeriodType == CYDETOR.TelroNex.GL.FinancialReport.Model.PeriodType.FixedDate)
                 {
                     myTable.Rows.Add(col.Header, col.PeriodType.ToString(), col.FromDate, col.ToDate, col.Percent, col.Project, GetString(col.ProjOrDeptList), col.Budget == null ? "" : col.Budget);
                 }
@@ -367,13 +367,13 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                     else
                     {
                         // Throws if Type is not "Expression" and not a PeriodType name.
-                        cuscol.PeriodType = (CYDETOR.TelroNex.ConsolidateFR.Model.PeriodType)Enum.Parse(typeof(CYDETOR.TelroNex.ConsolidateFR.Model.PeriodType), row["Type"].ToString());
+                        cuscol.PeriodType = (CYDETOR.TelroNex.GL.FinancialReport.Model.PeriodType)Enum.Parse(typeof(CYDETOR.TelroNex.GL.FinancialReport.Model.PeriodType), row["Type"].ToString());
                     }
                     if (cuscol.ExpressionColumn)
                     {
                         cuscol.Expression = row["Param1"].ToString();
                     }
-                    else if (cuscol.PeriodType == CYDETOR.TelroNex.ConsolidateFR.Model.PeriodType.FixedDate)
+                    else if (cuscol.PeriodType == CYDETOR.TelroNex.GL.FinancialReport.Model.PeriodType.FixedDate)
                     {
                         // These casts and the int.Parse below depend on CellValueChanging having
                         // set Param1 and Param2 to the form the Type expects.

@@ -28,6 +28,9 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
+using static CYDETOR.TelroNex.Report.ReportTool;
+using Filter = CYDETOR.TelroNex.SearchFilter.Filter;
+using ReportFactory = CYDETOR.TelroNex.ConsolidateFR.Util.ReportFactory;
 
 namespace CYDETOR.TelroNex.ConsolidateFR
 {
@@ -184,7 +187,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                 CYDETOR.TelroNex.Common.Currency currency = Currency.Create(this.myDBSetting);
                 foreach (DataRow row in dt.Rows)
                 {
-                    ConsolidateProfile profile = new ConsolidateProfile(myDBSetting2, CYDETOR.Data.Convert.ToInt64(row["AccountBookKey"]));
+                    Consolidate.ConsolidateProfile profile = new Consolidate.ConsolidateProfile(myDBSetting2, CYDETOR.Data.Convert.ToInt64(row["AccountBookKey"]));
 
                     // Profiles that use a live database take their currency from that database's
                     // local currency setting. The value stored in the profile row is overwritten

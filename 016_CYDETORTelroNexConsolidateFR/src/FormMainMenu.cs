@@ -214,7 +214,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
             // leaves haveSystemCurrency false.
             foreach (DataRow row in table.Rows)
             {
-                ConsolidateProfile profile = new ConsolidateProfile(dbSetting, CYDETOR.Data.Convert.ToInt64(row["AccountBookKey"]));
+                Consolidate.ConsolidateProfile profile = new Consolidate.ConsolidateProfile(dbSetting, CYDETOR.Data.Convert.ToInt64(row["AccountBookKey"]));
                 // A book read from a live database takes its currency from that database's
                 // registry rather than from the stored CurrencyCode column.
                 if (profile.UseLiveDB)
@@ -406,7 +406,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
             string currencyCode = "";
             foreach (DataRow row in table.Rows)
             {
-                ConsolidateProfile profile = new ConsolidateProfile(myDBSetting, CYDETOR.Data.Convert.ToInt64(row["AccountBookKey"]));
+                Consolidate.ConsolidateProfile profile = new Consolidate.ConsolidateProfile(myDBSetting, CYDETOR.Data.Convert.ToInt64(row["AccountBookKey"]));
                 if (profile.UseLiveDB)
                 {
                     currencyCode = DBRegistry.Create(profile.LiveDBSetting).GetString(new CYDETOR.TelroNex.RegistryID.LocalCurrencyCode());

@@ -21,10 +21,12 @@ using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR.TelroNex.ConsolidateFR.Report;
 using CYDETOR.TelroNex.Help;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
+using static CYDETOR.TelroNex.Report.ReportTool;
+using Filter = CYDETOR.TelroNex.SearchFilter.Filter;
+using ReportFactory = CYDETOR.TelroNex.ConsolidateFR.Util.ReportFactory;
 
 namespace CYDETOR.TelroNex.ConsolidateFR {
 	[SingleInstanceThreadForm]
@@ -164,7 +166,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR {
 					// Profiles set to use a live book take their currency code from that book's
 					// own local-currency registry entry. This overwrites the code stored in the
 					// profile row before its rate is looked up.
-					ConsolidateProfile profile = new ConsolidateProfile(myDBSetting2, CYDETOR.Data.Convert.ToInt64(row["AccountBookKey"]));
+					Consolidate.ConsolidateProfile profile = new Consolidate.ConsolidateProfile(myDBSetting2, CYDETOR.Data.Convert.ToInt64(row["AccountBookKey"]));
 					if (profile.UseLiveDB) {
 						localCurrencyCode = DBRegistry.Create(profile.LiveDBSetting).GetString(new CYDETOR.TelroNex.RegistryID.LocalCurrencyCode());
 						row["CurrencyCode"] = localCurrencyCode;

@@ -16,7 +16,6 @@ using CYDETOR.TelroNex.Help;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.ConsolidateFR.Util;
 using CYDETOR.TelroNex.GL.FinancialReport.Util;
-using CYDETOR.TelroNex.Localization;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.GL.FinancialReport.Model;
@@ -24,10 +23,12 @@ using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.GL.FinancialReport;
-using CYDETOR.TelroNex.Client;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Consolidate;
+using static CYDETOR.TelroNex.Report.ReportTool;
+using Filter = CYDETOR.TelroNex.SearchFilter.Filter;
+using ReportFactory = CYDETOR.TelroNex.ConsolidateFR.Util.ReportFactory;
 
 #endregion
 
@@ -195,7 +196,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR {
 				// For a profile that uses a live database, the stored CurrencyCode is overwritten
 				// with that database's local currency before its rate is looked up.
 				foreach (DataRow foo in dt.Rows) {
-					ConsolidateProfile profile = new ConsolidateProfile(myDBSetting2, CYDETOR.Data.Convert.ToInt64(foo["AccountBookKey"]));
+					Consolidate.ConsolidateProfile profile = new Consolidate.ConsolidateProfile(myDBSetting2, CYDETOR.Data.Convert.ToInt64(foo["AccountBookKey"]));
 					if (profile.UseLiveDB) {
 						DBRegistry registry = DBRegistry.Create(profile.LiveDBSetting);
 						localCurrencyCode = registry.GetString(new RegistryID.LocalCurrencyCode());

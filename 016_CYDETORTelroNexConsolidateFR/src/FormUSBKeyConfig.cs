@@ -7,14 +7,11 @@ using DevExpress.XtraEditors;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.Data;
-using CYDETOR.Debug;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.GL;
 using System.Data;
 using CYDETOR.TelroNex;
-using CYDETOR.XtraUtils.Grid;
-using CYDETOR.XtraUtils.Grid.Design;
 using CYDETOR.TelroNex.ConsolidateFR;
 
 #endregion

@@ -5,14 +5,11 @@ using DevExpress.XtraEditors;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.Data;
-using CYDETOR.Xml;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.MainEntry;
 using CYDETOR.XtraUtils;
 using DevExpress.XtraBars;
-using CYDETOR.TelroNex.CommonReport;
 using CYDETOR.TelroNex.ManageAccountBook;
-using CYDETOR.TelroNex.Utils;
 using CYDETOR.TelroNex.GL.FinancialReport;
 
 namespace CYDETOR.TelroNex.ConsolidateFR

@@ -18,6 +18,7 @@ using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Consolidate;
 using CYDETOR.TelroNex.GL.FinancialReport.Model;
 using CYDETOR.TelroNex.Settings;
+using ReportSetting = CYDETOR.TelroNex.GL.FinancialReport.Model.ReportSetting;
 
 namespace CYDETOR.TelroNex.ConsolidateFR
 {
@@ -310,7 +311,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 				// cross into other fiscal years.
 				fy.GetDate(fiscalYear, quarter, column.PeriodValue, ref startDate, ref endDate);
 			}
-			else if (column.PeriodType == CYDETOR.TelroNex.ConsolidateFR.Model.PeriodType.Year)
+			else if (column.PeriodType == CYDETOR.TelroNex.GL.FinancialReport.Model.PeriodType.Year)
 			{
 				// Year columns take PeriodValue only as an offset. There is no absolute-year form
 				// as in the branches above.
@@ -1452,7 +1453,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 			}
 			foreach (long key in column.AccountBookKeys)
 			{
-				IAccountBalance balance = new ConsolidateProfile(myDBSetting2, key).AccountBalance;
+				IAccountBalance balance = new Consolidate.ConsolidateProfile(myDBSetting2, key).AccountBalance;
 				decimal rate = 1;
 				if (myOption.ConsolidationProfileTable != null)
 				{
@@ -1742,7 +1743,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 						decimal p = 0;
 						foreach (long key in column.AccountBookKeys)
 						{
-							IAccountBalance balance = new ConsolidateProfile(myDBSetting2, key).AccountBalance;
+							IAccountBalance balance = new Consolidate.ConsolidateProfile(myDBSetting2, key).AccountBalance;
 							decimal rate = 1;
 							if (myOption.ConsolidationProfileTable != null)
 							{
@@ -1761,7 +1762,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 						decimal p = 0;
 						foreach (long key in column.AccountBookKeys)
 						{
-							IAccountBalance balance = new ConsolidateProfile(myDBSetting2, key).AccountBalance;
+							IAccountBalance balance = new Consolidate.ConsolidateProfile(myDBSetting2, key).AccountBalance;
 							decimal rate = 1;
 							if (myOption.ConsolidationProfileTable != null)
 							{
@@ -1811,7 +1812,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 								DateTime date = fd.AddDays(-1);
 								foreach (long key in column.AccountBookKeys)
 								{
-									IAccountBalance balance = new ConsolidateProfile(myDBSetting2, key).AccountBalance;
+									IAccountBalance balance = new Consolidate.ConsolidateProfile(myDBSetting2, key).AccountBalance;
 									decimal rate = 1;
 									if (myOption.ConsolidationProfileTable != null)
 									{
@@ -1855,7 +1856,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 								string accNo = drs[i]["AccNo"].ToString();
 								foreach (long key in column.AccountBookKeys)
 								{
-									IAccountBalance balance = new ConsolidateProfile(myDBSetting2, key).AccountBalance;
+									IAccountBalance balance = new Consolidate.ConsolidateProfile(myDBSetting2, key).AccountBalance;
 									decimal rate = 1;
 									if (myOption.ConsolidationProfileTable != null)
 									{
@@ -1978,7 +1979,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 								string accNo = drs[i]["AccNo"].ToString();
 								foreach (long key in column.AccountBookKeys)
 								{
-									IAccountBalance balance = new ConsolidateProfile(myDBSetting2, key).AccountBalance;
+									IAccountBalance balance = new Consolidate.ConsolidateProfile(myDBSetting2, key).AccountBalance;
 									decimal rate = 1;
 									if (myOption.ConsolidationProfileTable != null)
 									{

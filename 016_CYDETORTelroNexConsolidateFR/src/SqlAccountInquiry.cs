@@ -90,7 +90,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 			DataTable result = myDBSetting.GetSchema(sql);
 			foreach (DataRow profileRow in profiles.Rows) 
 			{
-				ConsolidateProfile profile = new ConsolidateProfile(myDBSetting2, (long)profileRow[0]);
+				Consolidate.ConsolidateProfile profile = new Consolidate.ConsolidateProfile(myDBSetting2, (long)profileRow[0]);
 				DataTable temp;
 				if (profile.UseLiveDB) 
 				{
@@ -143,7 +143,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 			DataTable result = myDBSetting.GetSchema(LOADGLMAST_SQL);
 			foreach (DataRow profileRow in profiles.Rows) 
 			{
-				ConsolidateProfile profile = new ConsolidateProfile(myDBSetting2, (long)profileRow[0]);
+				Consolidate.ConsolidateProfile profile = new Consolidate.ConsolidateProfile(myDBSetting2, (long)profileRow[0]);
 				DataTable temp;
 				if (profile.UseLiveDB) 
 				{
@@ -232,7 +232,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 		/// <returns>Bank transaction</returns>
 		protected override DataTable LoadBankTransaction(CYDETOR.TelroNex.GL.Dimension project, CYDETOR.TelroNex.GL.Dimension department, DateTime startDate, DateTime endDate, long accountBookKey) 
 		{
-			ConsolidateProfile profile = new ConsolidateProfile(myDBSetting2, accountBookKey);
+			Consolidate.ConsolidateProfile profile = new Consolidate.ConsolidateProfile(myDBSetting2, accountBookKey);
 						
 			DataTable result;
 			if (profile.UseLiveDB) 

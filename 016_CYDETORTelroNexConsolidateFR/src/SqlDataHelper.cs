@@ -32,7 +32,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
         {
             DataTable accountBookKeys;
             DataTable dt;
-            ConsolidateProfile profile;
+            Consolidate.ConsolidateProfile profile;
             DataTable allData;
 
             accountBookKeys = myDBSetting2.GetDataTable("SELECT AccountBookKey FROM ConsolidateProfile", false);
@@ -43,7 +43,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
             // a key, the row from the earlier book is kept and later ones are dropped.
             foreach (DataRow row in accountBookKeys.Rows)
             {
-                profile = new ConsolidateProfile(myDBSetting2, (long)row[0]);
+                profile = new Consolidate.ConsolidateProfile(myDBSetting2, (long)row[0]);
                 if (profile.UseLiveDB)
                 {
                     allData = profile.LiveDBSetting.GetDataTable(sql2, true);

@@ -9,14 +9,11 @@ using DevExpress.XtraEditors;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.Data;
-using CYDETOR.Debug;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.GL;
 using DevExpress.XtraEditors.Repository;
 using CYDETOR.TelroNex;
-using CYDETOR.XtraUtils.Grid;
-using CYDETOR.XtraUtils.Grid.Design;
 using CYDETOR.TelroNex.Document;
 
 #endregion

@@ -17,7 +17,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 
 using PageBreak = DevExpress.XtraReports.UI.PageBreak;
-using PageInfo = CYDETOR.TelroNex.ConsolidateFR.Model.PageInfo;
+using PageInfo = CYDETOR.TelroNex.GL.FinancialReport.Model.PageInfo;
 
 namespace CYDETOR.TelroNex.ConsolidateFR
 {

@@ -393,5 +393,14 @@ namespace CYDETOR.TelroNex
         SearchItem,
         [DefaultString("Inquire again")]
         ButtonTooltip_ReInquiry,
+        /// <summary>The reasons the bank reconciliation (021) gives when it asks for the right to print or export a printed document again.</summary>
+        [DefaultString("This document has been printed. You are not allowed to print it again.")]
+        HintDocumentHasBeenPrintedUnableToPerformAction,
+        [DefaultString("This document has been printed. You are not allowed to export it.")]
+        HintDocumentHasBeenPrintedUnableToExport,
+        [DefaultString("Reprinting a printed document is not allowed.")]
+        ReprintNotAllowed,
+        [DefaultString("Exporting a printed document again is not allowed.")]
+        ReexportNotAllowed,
     }
 }

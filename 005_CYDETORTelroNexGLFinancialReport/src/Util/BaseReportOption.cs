@@ -287,6 +287,17 @@ namespace CYDETOR.TelroNex.GL.FinancialReport.Util
             set { this.myNotes = value; }
         }
 
+        private ArrayList myAccountBookKeys;
+
+        /// <summary>
+        /// The account books a consolidated report prints (016's criteria fill it); empty for a
+        /// single book's report.
+        /// </summary>
+        public ArrayList AccountBookKeys
+        {
+            get { return this.myAccountBookKeys; }
+        }
+
 		protected BaseReportOption()
 		{
             // The constructor goes through the property setters, so the null and range checks
@@ -309,6 +320,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport.Util
             this.myAccountIndent = 4;
             this.myAutoAdjustSize = true;
             this.myRowHeight = 38;
+            this.myAccountBookKeys = new ArrayList();
 
 			// Every style name added here must be unique within the collection. Derived
 			// constructors remove some of them by name, so the names must stay in step with those

@@ -11,7 +11,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR.Util
 	using CYDETOR.TelroNex.GL;
 	using CYDETOR.TelroNex.Settings;
 	using CYDETOR.TelroNex.LicenseControl;
-	using CYDETOR.TelroNex.GL.Controller;
+	using ReportSetting = CYDETOR.TelroNex.GL.FinancialReport.Model.ReportSetting;
 
 	public class ReportFactory
 	{

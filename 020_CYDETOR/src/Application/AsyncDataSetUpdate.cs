@@ -8,8 +8,10 @@ namespace CYDETOR.Application
         Delete,
         // Part 026's item package maintenance reads an update as AddOrEdit (alias, same value).
         AddOrEdit = Update,
-        // Other names the GL (021) commands pass for the same two actions (aliases, same values).
-        Save = Update, AddOrUpdate = Update, Insert = Update, InsertOrReplace = Update, Changed = Update, Removed = Delete
+        // Other names the GL (021) commands pass for the same two actions (aliases, same values);
+        // the bank reconciliation window reads an update as BeforeTask (refresh the row).
+        Save = Update, AddOrUpdate = Update, Insert = Update, InsertOrReplace = Update, Changed = Update, Removed = Delete,
+        BeforeTask = Update
     }
 
     /// <summary>

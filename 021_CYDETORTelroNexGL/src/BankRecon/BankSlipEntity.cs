@@ -38,7 +38,7 @@ namespace CYDETOR.TelroNex.GL.BankRecon
             // Copied before any edit so the original detail lines stay available after the live
             // table changes.
             myDetailTableBeforeEdit = ds.Tables["Detail"].Copy();
-            if (action == BankSlipCommand.Action.AddNew) 
+            if (action == BankSlipCommand.Action.New) 
             {
                 // Only new slips get a proposed number, taken from the header date at
                 // construction; a later date change does not refresh it.

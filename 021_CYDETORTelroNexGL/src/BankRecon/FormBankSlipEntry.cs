@@ -184,7 +184,7 @@ namespace CYDETOR.TelroNex.GL.BankRecon {
 
 			formControlUtil.InitControls(this);
 
-			if(myEntity.Action == BankSlipEntity.ActionType.New)
+			if(myEntity.Action == BankSlipCommand.Action.New)
 			{
 				// A new slip shows the next possible number. A saved one shows its own number and
 				// gets its report prepared up front.

@@ -671,7 +671,7 @@ namespace CYDETOR.TelroNex.GL.CashBook {
             }
 
             row["LastUpdate"] = -1;
-            if (aType == CashBookType.CashReceive) {
+            if (aType == CashBookType.CashReceipt) {
                 row["DocType"] = "OR";
             } else {
                 row["DocType"] = "PV";

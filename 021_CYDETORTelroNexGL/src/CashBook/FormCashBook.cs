@@ -159,7 +159,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 get
                 {
                     // Any action other than Add or Edit, including View, is reported as View mode.
-                    if (myCashBook.Action == CashBookAction.Add)
+                    if (myCashBook.Action == CashBookAction.New)
                         return EditWindowMode.New;
                     else if (myCashBook.Action == CashBookAction.Edit)
                         return EditWindowMode.Edit;
@@ -401,7 +401,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
             {
                 // Same mapping as the nested argument class: anything but Add or Edit is treated
                 // as View.
-                if (myCashBook.Action == CashBookAction.Add)
+                if (myCashBook.Action == CashBookAction.New)
                     return EditWindowMode.New;
                 else if (myCashBook.Action == CashBookAction.Edit)
                     return EditWindowMode.Edit;

@@ -26,7 +26,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
             {
                 // The POS posting key is looked up with "OR" for receipts and "PV" for payments;
                 // the view-source button further down is shown only when this key is above zero.
-                myPosPostingDocKey = CYDETOR.TelroNex.POSHelper.GetPosPostingDocumentKey(myDBSetting, newCashBook.DocType == CashBookType.CashReceive ? "OR" : "PV", newCashBook.DocKey);
+                myPosPostingDocKey = CYDETOR.TelroNex.POSHelper.GetPosPostingDocumentKey(myDBSetting, newCashBook.DocType == CashBookType.CashReceipt ? "OR" : "PV", newCashBook.DocKey);
 				CYDETOR.Data.DBRegistry reg = CYDETOR.Data.DBRegistry.Create(myDBSetting);
 
 				luEdtDocNoFormat.EditValue = null;
@@ -44,7 +44,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 				gridViewCashBookDetail.Columns["Seq"].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
 				gridViewCashBookIGDetail.Columns["Seq"].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
 
-				chkedtNextRecord.Visible = ((myCashBook.Action == CashBookAction.Add) && myEditOption.ShowProceedNewCashBookEntry);
+				chkedtNextRecord.Visible = ((myCashBook.Action == CashBookAction.New) && myEditOption.ShowProceedNewCashBookEntry);
 				viewSourceButton.Visible = myPosPostingDocKey > 0;
 
                 myIsCashPayment = myCashBook.DocType == CashBookType.CashPayment;
@@ -85,7 +85,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 				InitUndoManager();
 				InitDelegate();
 
-                if (myCashBook.DocType == CashBookType.CashReceive)
+                if (myCashBook.DocType == CashBookType.CashReceipt)
                 {
 					mySalesCurrencyRateLookupEditBuilder.BuildLookupEdit(this.luEdtCurrencyRate.Properties, myDBSetting);
                     // myLastSupplyPurchase records which tax type builder is linked to the shared
@@ -129,7 +129,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 				myCashBook.DataTablePayment.ColumnChanged += DataTablePayment_ColumnChanged;
 
 				//Force Add
-				if (myCashBook.Action == CashBookAction.Add && myCashBook.PaymentCount == 0)
+				if (myCashBook.Action == CashBookAction.New && myCashBook.PaymentCount == 0)
 				{
 					AddNewPayment();
 					myCashBook.Command.RecreateShadowTable(myCashBook.myDataSet);
@@ -502,7 +502,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 				}
 				if (docNo.Length == 0)
 				{
-					if (myCashBook.DocType == CashBookType.CashReceive)
+					if (myCashBook.DocType == CashBookType.CashReceipt)
 						docNo = Localizer.GetString(CashBookStringId.Code_NextPossibleNo, document.GetDocumentNo("OR", (string)luEdtDocNoFormat.Text, (System.DateTime)myCashBook.DocDate));
 					else
 						docNo = Localizer.GetString(CashBookStringId.Code_NextPossibleNo, document.GetDocumentNo("PV", (string)luEdtDocNoFormat.Text, (System.DateTime)myCashBook.DocDate));

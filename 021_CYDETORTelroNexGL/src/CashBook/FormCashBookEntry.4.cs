@@ -669,21 +669,21 @@ namespace CYDETOR.TelroNex.GL.CashBook
             CashBook loadDocument = null;
             try
             {
-                if (e.ButtonType == NavigatorButtonType.GotoFirst)
+                if (e.ButtonType == NavigatorButtonType.First)
                 {
                     loadDocument = myCashBook.Command.ViewFirst();
                 }
-                else if (e.ButtonType == NavigatorButtonType.GotoPrevious)
+                else if (e.ButtonType == NavigatorButtonType.Prev)
                 {
                     // Previous and next are relative to the current document number. A null result
                     // keeps the current document shown.
                     loadDocument = myCashBook.Command.ViewPrev(myCashBook.DocNo);
                 }
-                else if (e.ButtonType == NavigatorButtonType.GotoNext)
+                else if (e.ButtonType == NavigatorButtonType.Next)
                 {
                     loadDocument = myCashBook.Command.ViewNext(myCashBook.DocNo);
                 }
-                else if (e.ButtonType == NavigatorButtonType.GotoLast)
+                else if (e.ButtonType == NavigatorButtonType.Last)
                 {
                     loadDocument = myCashBook.Command.ViewLast();
                 }

@@ -88,7 +88,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
             if (!enableAutoIG)
                 return;
             // Imported goods can be pulled in only while adding or editing, never in View mode.
-            if ((int)myCashBook.Action == (int)CashBookAction.Add || myCashBook.Action == CashBookAction.Edit)
+            if ((int)myCashBook.Action == (int)CashBookAction.New || myCashBook.Action == CashBookAction.Edit)
             {
                 using (FormCashBookImportedGoodsSearch myForm = new FormCashBookImportedGoodsSearch(myCashBook))
                 {

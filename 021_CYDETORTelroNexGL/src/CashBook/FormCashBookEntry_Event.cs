@@ -18,10 +18,6 @@ namespace CYDETOR.TelroNex.GL.CashBook
     using System.Data;
     using DevExpress.XtraEditors.Controls;
     using TelroNex.Controls;
-    using ControlsPopuoEditType = CYDETOR.TelroNex.Controls.PopupEditType;
-    using ControlsDateEdit = CYDETOR.TelroNex.Controls.AdvanceDateEdit;
-    using ControlsAccountComboBox = CYDETOR.TelroNex.Controls.AccountComboBox.AccountComboBox;
-    using ControlsItemCodeEdit = CYDETOR.TelroNex.Controls.ItemCodeEdit.ItemCodeEdit;
     using CYDETOR.TelroNex.Data;
     using System.Data.SqlClient;
 

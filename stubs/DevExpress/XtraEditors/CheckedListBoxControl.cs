@@ -36,5 +36,14 @@ namespace DevExpress.XtraEditors
         {
             return GetItemCheckState(index) != CheckState.Unchecked;
         }
+
+        /// <summary>The number of items in the list.</summary>
+        public int ItemCount { get { return Items.Count; } }
+
+        /// <summary>The item at the index.</summary>
+        public object GetItem(int index)
+        {
+            return Items[index];
+        }
     }
 }

@@ -112,6 +112,8 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
+        /// <summary>Raised by the real grid to format a cell's text when it paints; the stand-in paints no cells and does not raise it.</summary>
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         /// <summary>Raised after AddNewRow adds a row, for its initial values.</summary>
         public event DevExpress.XtraGrid.Views.Grid.InitNewRowEventHandler InitNewRow;
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;

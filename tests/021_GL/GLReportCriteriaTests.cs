@@ -1,0 +1,75 @@
+using System;
+using CYDETOR.TelroNex.GL.AuditTrailListing;
+using CYDETOR.TelroNex.GL.BankBook;
+using CYDETOR.TelroNex.GL.TransactionalProfitLoss;
+using CYDETOR.TelroNex.SearchFilter;
+using Xunit;
+
+namespace Tests.GL
+{
+	/// <summary>What the GL listings print as their criteria, and the rules the criteria keep.</summary>
+	public class GLReportCriteriaTests
+	{
+		private class AuditTrail : AuditTrailListingCriteria
+		{
+			public AuditTrail() : base(Tests.Core.OfflineBook.Create("AuditTrail")) { }
+			public string[] Filters() { return (string[])GetFilterOptionsText().ToArray(typeof(string)); }
+		}
+
+		private class TransactionalPL : TransactionalProfitAndLossFormCriteria
+		{
+			public string[] Filters() { return (string[])GetFilterOptionsText().ToArray(typeof(string)); }
+		}
+
+		private class BankBook : BankBookManagerAnalysisFormCriteria
+		{
+			public string[] Filters() { return (string[])GetFilterOptionsText().ToArray(typeof(string)); }
+		}
+
+		[Fact]
+		public void TheAuditTrailListsTheChosenDocumentTypesAndOffersEachTypeOnce()
+		{
+			AuditTrail criteria = new AuditTrail();
+			// Every document type of the list starts chosen, one flag per type.
+			Assert.Equal(criteria.DocTypeList.GetLength(0), criteria.DocTypeValue.Count);
+			Assert.Equal("JE", criteria.DocTypeList[1, 1]);
+
+			criteria.FromDate = new DateTime(2024, 1, 1);
+			criteria.SelectedDocType.Add("CB");
+			criteria.SelectedDocType.Add("JE");
+			string[] text = criteria.Filters();
+			Assert.Contains("Doc. Type: ('CB','JE')", text);
+			Assert.Contains("From Date: " + new DateTime(2024, 1, 1).ToLongDateString(), text);
+
+			criteria.SelectedDocType.Clear();
+			Assert.Contains("Doc. Type: None", criteria.Filters());
+		}
+
+		[Fact]
+		public void TransactionalProfitAndLossStatesItsProjectRangeAndBothDescriptionChoices()
+		{
+			TransactionalPL criteria = new TransactionalPL();
+			criteria.ProjectNoFilter.Type = FilterType.ByRange;
+			criteria.ProjectNoFilter.From = "P01";
+			criteria.ProjectNoFilter.To = "P09";
+			criteria.ShowDEAccDescription = false;
+
+			string[] text = criteria.Filters();
+
+			Assert.Contains(text, s => s.Contains("P01") && s.Contains("P09"));
+			Assert.Contains("Show Transaction Description: Yes", text);
+			Assert.Contains("Show Double Entry Accout Description: No", text);
+			// A department filter left empty adds no line.
+			Assert.Equal(5, text.Length);
+		}
+
+		[Fact]
+		public void TheBankBookAnalysisRunsToTheStartOfItsReportDate()
+		{
+			BankBook criteria = new BankBook();
+			criteria.ToDate = new DateTime(2024, 5, 31, 14, 30, 0);
+			Assert.Equal(new DateTime(2024, 5, 31), criteria.ToDate);
+			Assert.Contains("Report Date: " + new DateTime(2024, 5, 31).ToLongDateString(), criteria.Filters());
+		}
+	}
+}
