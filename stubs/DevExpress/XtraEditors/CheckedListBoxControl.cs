@@ -13,6 +13,15 @@ namespace DevExpress.XtraEditors
             CheckOnClick = true;
         }
 
+        /// <summary>The number of items in the list.</summary>
+        public int ItemCount { get { return Items.Count; } }
+
+        /// <summary>The item at the index.</summary>
+        public object GetItem(int index)
+        {
+            return Items[index];
+        }
+
         /// <summary>Raised once an item's check state has changed (the WinForms event comes before).</summary>
         public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
 
@@ -35,15 +44,6 @@ namespace DevExpress.XtraEditors
         public new bool GetItemChecked(int index)
         {
             return GetItemCheckState(index) != CheckState.Unchecked;
-        }
-
-        /// <summary>The number of items in the list.</summary>
-        public int ItemCount { get { return Items.Count; } }
-
-        /// <summary>The item at the index.</summary>
-        public object GetItem(int index)
-        {
-            return Items[index];
         }
     }
 }
