@@ -88,7 +88,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
         private void Init(CreditControl creditControl, InvoicingDocument doc)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDocument = doc;
 

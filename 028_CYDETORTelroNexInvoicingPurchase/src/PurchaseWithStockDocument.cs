@@ -70,7 +70,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
             long qty = 0;
             // Adds up the Count column, since one serial row may stand for more than one unit. If
             // the line has no serial rows, this returns 0.
-            Array.ForEach<DataRow>(this.mydtSerialNo.Select(string.Format("DtlKey = {0}", dtlKey)), delegate(DataRow serialNoRow) { qty += Data.Convert.ToInt64(serialNoRow["Count"]); });
+            Array.ForEach<DataRow>(this.mydtSerialNo.Select(string.Format("DtlKey = {0}", dtlKey)), delegate(DataRow serialNoRow) { qty += CYDETOR.Data.Convert.ToInt64(serialNoRow["Count"]); });
             return qty;
         }
         protected override void ShowSerialNumberEntryForm(long dtlKey)
@@ -114,7 +114,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
         }
         public override void GoodsReturnChanged_Detail(DataRow row)
         {
-            if (Data.Convert.TextToBoolean(row["GoodsReturn"]))
+            if (CYDETOR.Data.Convert.TextToBoolean(row["GoodsReturn"]))
             {
                 if (this.IsSerialNumberSupported() && InvoicingHelper.HasSerialNo(this.myDBSetting, row["ItemCode"].ToString()))
                 {
@@ -170,15 +170,15 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
                 {
                     // newQty is not used below. Qty passes through ToInt64, so a fractional
                     // quantity such as 2.5 is passed on as a whole number.
-                    decimal newQty = Data.Convert.ToInt32(newRow["Qty"]);
-                    long toQty = Data.Convert.ToInt64(newRow["Qty"]);
+                    decimal newQty = CYDETOR.Data.Convert.ToInt32(newRow["Qty"]);
+                    long toQty = CYDETOR.Data.Convert.ToInt64(newRow["Qty"]);
                     SerialNumberHelper helper = new SerialNumberHelper(this.myDBSetting, this.myDocType);
                     // Moves up to toQty serials from the source line (fromRow DtlKey) onto the new
                     // line in mydtSerialNo.
-                    helper.PartialTransferSN(Data.Convert.ToInt64(newRow["DocKey"]), Data.Convert.ToInt64(newRow["DtlKey"]), this.myDocType, this.mydtSerialNo, Data.Convert.ToInt64(fromRow["DtlKey"]), toQty);
+                    helper.PartialTransferSN(CYDETOR.Data.Convert.ToInt64(newRow["DocKey"]), CYDETOR.Data.Convert.ToInt64(newRow["DtlKey"]), this.myDocType, this.mydtSerialNo, CYDETOR.Data.Convert.ToInt64(fromRow["DtlKey"]), toQty);
                     // SerialNoList is rebuilt from mydtSerialNo after the move, so the memo text
                     // matches the serial rows now linked to this line.
-                    newRow["SerialNoList"] = SerialNumberHelper.GenerateSNMemoString(this.mydtSerialNo, Data.Convert.ToInt64(newRow["DtlKey"]));
+                    newRow["SerialNoList"] = SerialNumberHelper.GenerateSNMemoString(this.mydtSerialNo, CYDETOR.Data.Convert.ToInt64(newRow["DtlKey"]));
                 }
             }
         }
@@ -188,8 +188,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
             if (this.IsSerialNumberSupported() && InvoicingHelper.HasSerialNo(this.myDBSetting, newRow["ItemCode"].ToString()))
             {
                 SerialNumberHelper helper = new SerialNumberHelper(this.myDBSetting, this.myDocType);
-                helper.TransferSN(Data.Convert.ToInt64(newRow["DocKey"]), Data.Convert.ToInt64(newRow["DtlKey"]), this.myDocType, Data.Convert.ToInt64(fromRow["DtlKey"]), this.mydtSerialNo);
-                newRow["SerialNoList"] = SerialNumberHelper.GenerateSNMemoString(this.mydtSerialNo, Data.Convert.ToInt64(newRow["DtlKey"]));
+                helper.TransferSN(CYDETOR.Data.Convert.ToInt64(newRow["DocKey"]), CYDETOR.Data.Convert.ToInt64(newRow["DtlKey"]), this.myDocType, CYDETOR.Data.Convert.ToInt64(fromRow["DtlKey"]), this.mydtSerialNo);
+                newRow["SerialNoList"] = SerialNumberHelper.GenerateSNMemoString(this.mydtSerialNo, CYDETOR.Data.Convert.ToInt64(newRow["DtlKey"]));
             }
         }
         #endregion

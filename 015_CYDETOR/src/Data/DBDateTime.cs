@@ -31,6 +31,15 @@ namespace CYDETOR.Data
 			myValue = newValue;
 		}
 
+		/// <summary>
+		/// The date held (as the DateTime cast; a DBNull throws, so test HasValue first), read as Value by the
+		/// purchase document records.
+		/// </summary>
+		public DateTime Value
+		{
+			get { return this; }
+		}
+
 		public bool HasValue
 		{
 			get { return myValue != System.DBNull.Value; }

@@ -31,6 +31,14 @@ namespace CYDETOR.Data
 			myValue = newValue;
 		}
 
+		/// <summary>
+		/// The text held (as the string cast gives it), read as Value by the purchase document records.
+		/// </summary>
+		public String Value
+		{
+			get { return this; }
+		}
+
 		public bool HasValue
 		{
 			// A null string passed to the constructor counts as having a value here, since only

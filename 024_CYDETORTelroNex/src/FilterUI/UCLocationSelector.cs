@@ -12,7 +12,13 @@ namespace CYDETOR.TelroNex.FilterUI
         /// The names the stock and sales report criteria set for the item locations, the whole
         /// list not limited to sales or purchase locations (aliases, same value).
         /// </summary>
-        Normal = ItemLocation, All = ItemLocation
+        Normal = ItemLocation, All = ItemLocation,
+        /// <summary>
+        /// The names the purchase report forms set (aliases, same value): the whole item location
+        /// list, or the purchase locations for their purchase location filters.
+        /// </summary>
+        General = ItemLocation, SearchLocation = ItemLocation, BranchPrimary = ItemLocation,
+        Purchase = PurchaseLocation, PurchaseLocationOnly = PurchaseLocation, LocationSource = PurchaseLocation
     }
 
     /// <summary>

@@ -436,7 +436,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
                 {
                     System.Data.DataRow dr = cancelPOGrid1.GetFocusedDataRow();
                     mySelectedDocKeylist = new long[1];
-                    mySelectedDocKeylist[0] = Data.Convert.ToInt64(dr["DocKey"]);
+                    mySelectedDocKeylist[0] = CYDETOR.Data.Convert.ToInt64(dr["DocKey"]);
                 }
                 else
                 {

@@ -44,7 +44,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
 
             InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // The database setting and registry come from the document's command, so the form
             // always works against the same database as the document it was given.

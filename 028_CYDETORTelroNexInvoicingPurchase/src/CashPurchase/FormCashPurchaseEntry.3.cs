@@ -228,9 +228,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 return;
             // SmallestQty is a decimal and is converted to a whole count here. Convert.ToInt64
             // rounds to the nearest even number, so 2.5 becomes 2 and 3.5 becomes 4.
-            long qty = Convert.ToInt64(Data.Convert.ToDecimal(dr["SmallestQty"]));
-            long dtlKey = Data.Convert.ToInt64(dr["DtlKey"]);
-            DBInt64 docDtlKey = Data.Convert.ToDBInt64(dr["FromDocDtlKey"]);
+            long qty = Convert.ToInt64(CYDETOR.Data.Convert.ToDecimal(dr["SmallestQty"]));
+            long dtlKey = CYDETOR.Data.Convert.ToInt64(dr["DtlKey"]);
+            DBInt64 docDtlKey = CYDETOR.Data.Convert.ToDBInt64(dr["FromDocDtlKey"]);
             string fromDocType = dr["FromDocType"].ToString();
             bool needToUpdateQty = true;
             bool isQtyPositive = true;
@@ -240,9 +240,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 // This reads the source goods received document's PostToStock flag through the
                 // source detail key. When the query returns null, isPostToStock keeps its default
                 // of true, so the transfer form is still used.
-                object objPostToStock = myDBSetting.ExecuteScalar("Select PostToStock From GR Where DocKey = (Select DocKey From GRDTL Where DtlKey=?)", new object[] { Data.Convert.ToInt64(dr["FromDocDtlKey"]) });
+                object objPostToStock = myDBSetting.ExecuteScalar("Select PostToStock From GR Where DocKey = (Select DocKey From GRDTL Where DtlKey=?)", new object[] { CYDETOR.Data.Convert.ToInt64(dr["FromDocDtlKey"]) });
                 if (objPostToStock != null)
-                    isPostToStock = Data.Convert.TextToBoolean(objPostToStock);
+                    isPostToStock = CYDETOR.Data.Convert.TextToBoolean(objPostToStock);
             }
             // The transfer form is used only when all three hold: the row has a source detail key,
             // the source type is GR, and that GR posted to stock. Otherwise the plain entry form
@@ -278,7 +278,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 // the line keeps a negative quantity.
                 if (!isQtyPositive)
                     snCount = -snCount;
-                decimal rate = Data.Convert.ToDecimal(dr["Rate"]);
+                decimal rate = CYDETOR.Data.Convert.ToDecimal(dr["Rate"]);
                 // Qty is derived from the serial count divided by the UOM rate. For example, 12
                 // serial numbers at a rate of 6 gives 2. A rate of 0 would make this division
                 // throw.
@@ -342,7 +342,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             // message.
             if (myCashPurchase.MasterRow["ToDocType"] == DBNull.Value && myCashPurchase.MasterRow["ToDocKey"] == DBNull.Value)
             {
-                if (DocumentTransferHelper.IsCPPartialTransfered(myDBSetting, Data.Convert.ToInt64(row["DtlKey"])))
+                if (DocumentTransferHelper.IsCPPartialTransfered(myDBSetting, CYDETOR.Data.Convert.ToInt64(row["DtlKey"])))
                 {
                     using (FormConfirmModify frm = new FormConfirmModify(Localizer.GetString(InvoicingStringId.ConfirmMessage_ItemTransferred)))
                     {

@@ -60,18 +60,18 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                 // of 5 give 8, not 13. Rows with no DataRow are skipped too.
                 if (row != null && row["DtlType"].ToString() != "S")
                 {
-                    if (totalSummary.FieldName == "Tax") { myTotalOfTax += Data.Convert.ToDecimal(row["Tax"]); return; }
-                    if (totalSummary.FieldName == "LocalTax") { myTotalOfLocalTax += Data.Convert.ToDecimal(row["LocalTax"]); return; }
-                    if (totalSummary.FieldName == "SubTotalExTax") { myTotalOfSubTotalExTax += Data.Convert.ToDecimal(row["SubTotalExTax"]); return; }
-                    if (totalSummary.FieldName == "SubTotalWithTax") { myTotalOfSubTotalWithTax += Data.Convert.ToDecimal(row["SubTotalWithTax"]); return; }
-                    if (totalSummary.FieldName == "Qty") { myTotalOfQty += Data.Convert.ToDecimal(row["Qty"]); return; }
-                    if (totalSummary.FieldName == "FOCQty") { myTotalOfFOCQty += Data.Convert.ToDecimal(row["FOCQty"]); return; }
-                    if (totalSummary.FieldName == "SmallestQty") { myTotalOfSmallestQty += Data.Convert.ToDecimal(row["SmallestQty"]); return; }
-                    if (totalSummary.FieldName == "TaxableAmt") { myTotalOfTaxableAmt += Data.Convert.ToDecimal(row["TaxableAmt"]); return; }
-                    if (totalSummary.FieldName == "SubTotal") { myTotalOfSubTotal += Data.Convert.ToDecimal(row["SubTotal"]); return; }
-                    if (totalSummary.FieldName == "LocalSubTotal") { myTotalOfLocalSubTotal += Data.Convert.ToDecimal(row["LocalSubTotal"]); return; }
-                    if (totalSummary.FieldName == "LocalTotalCost") { myTotalOfLocalTotalCost += Data.Convert.ToDecimal(row["LocalTotalCost"]); return; }
-                    if (totalSummary.FieldName == "DiscountAmt") { myTotalOfDiscountAmt += Data.Convert.ToDecimal(row["DiscountAmt"]); return; }
+                    if (totalSummary.FieldName == "Tax") { myTotalOfTax += CYDETOR.Data.Convert.ToDecimal(row["Tax"]); return; }
+                    if (totalSummary.FieldName == "LocalTax") { myTotalOfLocalTax += CYDETOR.Data.Convert.ToDecimal(row["LocalTax"]); return; }
+                    if (totalSummary.FieldName == "SubTotalExTax") { myTotalOfSubTotalExTax += CYDETOR.Data.Convert.ToDecimal(row["SubTotalExTax"]); return; }
+                    if (totalSummary.FieldName == "SubTotalWithTax") { myTotalOfSubTotalWithTax += CYDETOR.Data.Convert.ToDecimal(row["SubTotalWithTax"]); return; }
+                    if (totalSummary.FieldName == "Qty") { myTotalOfQty += CYDETOR.Data.Convert.ToDecimal(row["Qty"]); return; }
+                    if (totalSummary.FieldName == "FOCQty") { myTotalOfFOCQty += CYDETOR.Data.Convert.ToDecimal(row["FOCQty"]); return; }
+                    if (totalSummary.FieldName == "SmallestQty") { myTotalOfSmallestQty += CYDETOR.Data.Convert.ToDecimal(row["SmallestQty"]); return; }
+                    if (totalSummary.FieldName == "TaxableAmt") { myTotalOfTaxableAmt += CYDETOR.Data.Convert.ToDecimal(row["TaxableAmt"]); return; }
+                    if (totalSummary.FieldName == "SubTotal") { myTotalOfSubTotal += CYDETOR.Data.Convert.ToDecimal(row["SubTotal"]); return; }
+                    if (totalSummary.FieldName == "LocalSubTotal") { myTotalOfLocalSubTotal += CYDETOR.Data.Convert.ToDecimal(row["LocalSubTotal"]); return; }
+                    if (totalSummary.FieldName == "LocalTotalCost") { myTotalOfLocalTotalCost += CYDETOR.Data.Convert.ToDecimal(row["LocalTotalCost"]); return; }
+                    if (totalSummary.FieldName == "DiscountAmt") { myTotalOfDiscountAmt += CYDETOR.Data.Convert.ToDecimal(row["DiscountAmt"]); return; }
                 }
             }
             else if (e.SummaryProcess == CustomSummaryProcess.Finalize)

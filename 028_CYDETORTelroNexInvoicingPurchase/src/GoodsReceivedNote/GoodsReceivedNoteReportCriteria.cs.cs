@@ -47,10 +47,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
         private GoodsReceivedNoteReportTypeOption myReportTypeOption = GoodsReceivedNoteReportTypeOption.PrintGoodsReceivedNoteListing;
 
         /// <summary>
-        /// FilterMode defaults to Any. This class only stores it and leaves its meaning to the code
+        /// FilterMode defaults to AdvanceMode (0). This class only stores it and leaves its meaning to the code
         /// that runs the report.
         /// </summary>
-        protected FilterMode myFilterMode = FilterMode.Any;
+        protected FilterMode myFilterMode = FilterMode.AdvanceMode;
 
         public GoodsReceivedNoteReportingCommonCriteria()
         {
@@ -606,7 +606,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 
         #endregion
 
-        protected FilterMode myFilterMode = FilterMode.Any;
+        protected FilterMode myFilterMode = FilterMode.AdvanceMode;
 
         /// <summary>
         /// Both bounds start at DateTime.MinValue, and GetFilterOptionsText prints them even when

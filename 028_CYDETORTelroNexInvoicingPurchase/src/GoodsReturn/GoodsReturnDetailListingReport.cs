@@ -586,7 +586,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
                             drArray = dtTemp.Select(string.Format("{0} = true", checkEditColumnName));
                             testCheckedItem = new long[drArray.Length];
                             for (int i = 0; i < drArray.Length; i++)
-                                testCheckedItem[i] = Data.Convert.ToInt64(drArray[i]["DtlKey"]);
+                                testCheckedItem[i] = CYDETOR.Data.Convert.ToInt64(drArray[i]["DtlKey"]);
                         }
                     }
 
@@ -800,7 +800,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
                             drArray = dtTemp.Select(string.Format("{0} = true", chkEditColumnName));
                             testCheckedItem = new long[drArray.Length];
                             for (int i = 0; i < drArray.Length; i++)
-                                testCheckedItem[i] = Data.Convert.ToInt64(drArray[i]["DtlKey"]);
+                                testCheckedItem[i] = CYDETOR.Data.Convert.ToInt64(drArray[i]["DtlKey"]);
                         }
                     }
 

@@ -145,7 +145,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
         public FormPurchaseAnalysisByDocument(DBSetting dbSetting)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.myDBSetting = dbSetting;
             // Preview and print share one report type name, so both use the same set of report
             // designs.

@@ -168,7 +168,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			myScriptObject = CYDETOR.TelroNex.Scripting.ScriptManager.CreateObject(dbSetting, "PurchaseInvoiceCommandForm");
 
 			this.myDBSetting = dbSetting;

@@ -113,7 +113,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             myProfiler = new Profiler("Purchase Order", CYDETOR.TelroNex.Settings.GeneralSetting.GetOrCreate(dbSetting).GetProfilerLogPath());
             myProfiler.Start();
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             // The script object must exist before Load and FormClosed run, because both call into
             // it unconditionally.
             myScriptObject = CYDETOR.TelroNex.Scripting.ScriptManager.CreateObject(dbSetting, "PurchaseOrderCommandForm");

@@ -137,7 +137,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder {
         #region Constructor
         public FormPurchaseOrderPrintListing(DBSetting dbSetting) {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this); //Runtime NLS
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this); //Runtime NLS
 
             // The script object receives the OnFormInitialize and OnFormInquiry calls made by this
             // form.

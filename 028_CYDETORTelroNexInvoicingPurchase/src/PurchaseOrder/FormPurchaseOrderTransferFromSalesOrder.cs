@@ -11,6 +11,7 @@ using CYDETOR.XtraUtils;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.UDF;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 {
@@ -41,7 +42,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                 typeof(DataTable) }) == null) throw new ArgumentException("formPOTransferFromSOEventArgsType does not have a correct constructor.");
 
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Icon = Application.Icon;
 
@@ -107,8 +108,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             {
                 foreach (DataRow row in myDataTablePartial.Rows)
                 {
-                    decimal smallestQty = Data.Convert.ToDecimal(row["SmallestQty"]);
-                    decimal transferedPOQty = Data.Convert.ToDecimal(row["TransferedPOQty"]);
+                    decimal smallestQty = CYDETOR.Data.Convert.ToDecimal(row["SmallestQty"]);
+                    decimal transferedPOQty = CYDETOR.Data.Convert.ToDecimal(row["TransferedPOQty"]);
 
                     row["RemainingSmallestQty"] = smallestQty - transferedPOQty;
 
@@ -122,16 +123,16 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                         {
                             // A deleted row's current values cannot be read, so its key and
                             // quantity are taken from the Original version.
-                            if (Data.Convert.ToInt64(podRow["FromSODtlKey", System.Data.DataRowVersion.Original]) == Data.Convert.ToInt64(row["DtlKey"]))
+                            if (CYDETOR.Data.Convert.ToInt64(podRow["FromSODtlKey", System.Data.DataRowVersion.Original]) == CYDETOR.Data.Convert.ToInt64(row["DtlKey"]))
                             {
-                                row["RemainingSmallestQty"] = Data.Convert.ToDecimal(row["RemainingSmallestQty"]) + Data.Convert.ToDecimal(podRow["SmallestQty", System.Data.DataRowVersion.Original]);
+                                row["RemainingSmallestQty"] = CYDETOR.Data.Convert.ToDecimal(row["RemainingSmallestQty"]) + CYDETOR.Data.Convert.ToDecimal(podRow["SmallestQty", System.Data.DataRowVersion.Original]);
                             }
                         }
-                        else if (Data.Convert.ToInt64(podRow["FromSODtlKey"]) == Data.Convert.ToInt64(row["DtlKey"]))
+                        else if (CYDETOR.Data.Convert.ToInt64(podRow["FromSODtlKey"]) == CYDETOR.Data.Convert.ToInt64(row["DtlKey"]))
                         {
                             if (podRow.RowState == DataRowState.Added)
                             {
-                                row["RemainingSmallestQty"] = Data.Convert.ToDecimal(row["RemainingSmallestQty"]) - Data.Convert.ToDecimal(podRow["SmallestQty"]);
+                                row["RemainingSmallestQty"] = CYDETOR.Data.Convert.ToDecimal(row["RemainingSmallestQty"]) - CYDETOR.Data.Convert.ToDecimal(podRow["SmallestQty"]);
                             }
                             else if (podRow.RowState == DataRowState.Modified)
                             {
@@ -139,11 +140,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                                 // because the original amount is already included in
                                 // TransferedPOQty. For example, 20 edited to 25 takes 5 more off
                                 // the remainder.
-                                decimal newQty = Data.Convert.ToDecimal(podRow["SmallestQty"]);
-                                decimal originalQty = Data.Convert.ToDecimal(podRow["SmallestQty", DataRowVersion.Original]);
+                                decimal newQty = CYDETOR.Data.Convert.ToDecimal(podRow["SmallestQty"]);
+                                decimal originalQty = CYDETOR.Data.Convert.ToDecimal(podRow["SmallestQty", DataRowVersion.Original]);
                                 decimal diff = newQty - originalQty;
 
-                                row["RemainingSmallestQty"] = Data.Convert.ToDecimal(row["RemainingSmallestQty"]) - diff;
+                                row["RemainingSmallestQty"] = CYDETOR.Data.Convert.ToDecimal(row["RemainingSmallestQty"]) - diff;
                             }
                         }
                     }
@@ -178,8 +179,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 
             foreach (DataRow dr in drs)
             {
-                decimal newQty = Data.Convert.ToDecimal(dr["NewQty"]);
-                decimal remainQty = Data.Convert.ToDecimal(dr["RemainingSmallestQty"]);
+                decimal newQty = CYDETOR.Data.Convert.ToDecimal(dr["NewQty"]);
+                decimal remainQty = CYDETOR.Data.Convert.ToDecimal(dr["RemainingSmallestQty"]);
                 decimal rate = 1;
 
 
@@ -206,7 +207,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                         break;
                     }
 
-                    rate = Data.Convert.ToDecimal(dr["Rate"]);
+                    rate = CYDETOR.Data.Convert.ToDecimal(dr["Rate"]);
                 }
 
                 // Convert the entered quantity to the smallest unit before comparing it with
@@ -238,14 +239,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                     };
                 }
 
-                if (Data.Convert.ToDecimal(dr["NewQty"]) == 0)
+                if (CYDETOR.Data.Convert.ToDecimal(dr["NewQty"]) == 0)
                 {
                     infoCase = 4;
                     infoItem = dr["ItemCode"].ToString();
                     break;
                 }
 
-                if (Data.Convert.ToDecimal(dr["NewQty"]) < 0)
+                if (CYDETOR.Data.Convert.ToDecimal(dr["NewQty"]) < 0)
                 {
                     infoCase = 5;
                     infoItem = dr["ItemCode"].ToString();
@@ -416,7 +417,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                 myPurchaseOrder.DisableCalcNetTotal();
                 try
                 {
-                    if (Data.Convert.TextToBoolean(e.Row["Transfer"]))
+                    if (CYDETOR.Data.Convert.TextToBoolean(e.Row["Transfer"]))
                     {
                         // Defaults are filled in only when no quantity has been typed yet, so
                         // ticking a line keeps any quantity the user entered.
@@ -453,7 +454,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                 {
                     // A blank or zero quantity clears the unit, and the NewUOM branch then runs
                     // with an empty unit.
-                    if (Data.Convert.ToDecimal(e.Row["NewQty"]) == 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(e.Row["NewQty"]) == 0)
                     {
                         e.Row.BeginEdit();
                         e.Row["NewUOM"] = System.DBNull.Value;
@@ -483,15 +484,15 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                     // When the unit has no rate for the item, fall back to the line's own Rate.
                     if (rate == 0)
                     {
-                        rate = Data.Convert.ToDecimal(e.Row["Rate"]);
+                        rate = CYDETOR.Data.Convert.ToDecimal(e.Row["Rate"]);
                     }
 
-                    decimal remainingSmallestQty = Data.Convert.ToDecimal(e.Row["RemainingSmallestQty"]);
+                    decimal remainingSmallestQty = CYDETOR.Data.Convert.ToDecimal(e.Row["RemainingSmallestQty"]);
 
                     // The price is read from the Original version, so repeated unit changes always
                     // scale from the loaded price and never compound on an earlier conversion.
                     decimal originalRate = myDecimalSetting.RoundSalesPrice(e.Row["UnitPrice", System.Data.DataRowVersion.Original]);
-                    decimal rateColumnChanged = Data.Convert.ToDecimal(e.Row["Rate"]);
+                    decimal rateColumnChanged = CYDETOR.Data.Convert.ToDecimal(e.Row["Rate"]);
 
                     e.Row.BeginEdit();
                     e.Row["ModifiedUnitPrice"] = CalculateModifiedUnitPrice(rateColumnChanged, rate, originalRate);
@@ -506,13 +507,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                     {
                         decimal consignmentQty = myStockHelper.GetConsignmentQty(itemCode, uom, e.Row["Location"].ToString(), e.Row["BatchNo"].ToString());
                         e.Row["OnHandQty"] = myStockHelper.GetOnHandQty(itemCode, uom, e.Row["Location"].ToString(), e.Row["BatchNo"].ToString());
-                        e.Row["OnHandQtyAfterCSGN"] = Data.Convert.ToDecimal(e.Row["OnHandQty"]) - consignmentQty;
+                        e.Row["OnHandQtyAfterCSGN"] = CYDETOR.Data.Convert.ToDecimal(e.Row["OnHandQty"]) - consignmentQty;
                     }
                     else
                     {
                         decimal consignmentQty = myStockHelper.GetConsignmentQty(itemCode, uom, e.Row["Location"].ToString(), "");
                         e.Row["OnHandQty"] = myStockHelper.GetOnHandQty(itemCode, uom, e.Row["Location"].ToString(), "");
-                        e.Row["OnHandQtyAfterCSGN"] = Data.Convert.ToDecimal(e.Row["OnHandQty"]) - consignmentQty;
+                        e.Row["OnHandQtyAfterCSGN"] = CYDETOR.Data.Convert.ToDecimal(e.Row["OnHandQty"]) - consignmentQty;
                     }
 
                     e.Row.EndEdit();

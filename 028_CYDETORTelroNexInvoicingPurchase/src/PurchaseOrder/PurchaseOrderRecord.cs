@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Data;
+using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 {

@@ -29,7 +29,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 		protected Filter myPurchaseLocationFilter = new Filter ("PO", "PurchaseLocation", Localizer.GetString (FilterString.PurchaseLocation),FilterControlType.Location);
 		protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.UnCancelled;
 		protected PurchaseOrderReportTypeOption myReportTypeOption = PurchaseOrderReportTypeOption.PrintPurchaseOrderListing;
-		protected FilterMode myFilterMode = FilterMode.SearchCriteria;
+		protected FilterMode myFilterMode = FilterMode.AdvanceMode;
 		#endregion
 
 		#region Constructor
@@ -195,7 +195,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			// Because of the line above that always adds the cancelled-document text, the list is
 			// never empty here unless the base returned nothing and that text was dropped, so the
 			// "all data included" line seldom shows.
-			if (list.Count == 0) list.Add(Localizer.GetString(ReportCriteriaStringId.AllDataIncluded));
+			if (list.Count == 0) list.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 
 			return list;
 		}
@@ -472,7 +472,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 		protected Filter myDeptNo = new Filter ("PODTL", "DeptNo", Localizer.GetString (FilterString.DepartmentNo),FilterControlType.Department);
 		protected DetailListingGroupByOption myGroupBy;
 		protected DetailListingSortByOption mySortBy = DetailListingSortByOption.Date;
-		protected FilterMode myFilterMode = FilterMode.SearchCriteria;
+		protected FilterMode myFilterMode = FilterMode.AdvanceMode;
 		#endregion
 
 		#region Constructor
@@ -711,7 +711,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			
 			// Because the from and to dates are added on every call, the list is never empty at
 			// this point unless the base returned nothing and those dates were dropped.
-			if (list.Count == 0) list.Add(Localizer.GetString(ReportCriteriaStringId.AllDataIncluded));
+			if (list.Count == 0) list.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 
 			return list;
 		}

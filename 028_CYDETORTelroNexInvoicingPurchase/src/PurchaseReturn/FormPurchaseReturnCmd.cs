@@ -118,7 +118,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn {
 
 		public FormPurchaseReturnCmd(CYDETOR.Data.DBSetting dbSetting) {
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			myScriptObject = ScriptManager.CreateObject(dbSetting, "PurchaseReturnCommandForm");
 

@@ -22,7 +22,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
         public FormPurchaseReturnFind(PurchaseReturnCommand cmd)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             purchaseReturnGrid1.Initialize(cmd.DBSetting);
             myPurchaseReturnCommand = cmd;

@@ -75,7 +75,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
         public FormPurchaseReturnSearch(DBSetting dbSetting, PurchaseReturnCommand cmd)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             base.Icon = CYDETOR.TelroNex.Application.Icon;
             this.purchaseReturnGrid1.Initialize(dbSetting);
             this.myDataTable = new DataTable();

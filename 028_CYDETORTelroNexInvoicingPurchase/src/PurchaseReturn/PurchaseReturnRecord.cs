@@ -25,14 +25,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 
 		public DBString BatchNo
 		{
-			get { return Data.Convert.ToDBString(myRow["BatchNo"]); }
-			set { myRow["BatchNo"] = Data.Convert.ToDBObject(value); }
+			get { return CYDETOR.Data.Convert.ToDBString(myRow["BatchNo"]); }
+			set { myRow["BatchNo"] = CYDETOR.Data.Convert.ToDBObject(value); }
 		}
 
 		public DBString SerialNoList
 		{
-			get { return Data.Convert.ToDBString(myRow["SerialNoList"]); }
-			set { myRow["SerialNoList"] = Data.Convert.ToDBObject(value); }
+			get { return CYDETOR.Data.Convert.ToDBString(myRow["SerialNoList"]); }
+			set { myRow["SerialNoList"] = CYDETOR.Data.Convert.ToDBObject(value); }
 		}
 
 		/// <summary>
@@ -40,8 +40,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public DBString AccNo
 		{
-			get { return Data.Convert.ToDBString(myRow["AccNo"]); }
-			set { myRow["AccNo"] = Data.Convert.ToDBObject(value); }
+			get { return CYDETOR.Data.Convert.ToDBString(myRow["AccNo"]); }
+			set { myRow["AccNo"] = CYDETOR.Data.Convert.ToDBObject(value); }
 		}
 
 		/// <summary>
@@ -49,8 +49,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public DBString OurPONo
 		{
-			get { return Data.Convert.ToDBString(myRow["OurPONo"]); }
-			set { myRow["OurPONo"] = Data.Convert.ToDBObject(value); }
+			get { return CYDETOR.Data.Convert.ToDBString(myRow["OurPONo"]); }
+			set { myRow["OurPONo"] = CYDETOR.Data.Convert.ToDBObject(value); }
 		}
 
 		/// <summary>
@@ -58,11 +58,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public DBDateTime OurPODate
 		{
-			get { return Data.Convert.ToDBDateTime(myRow["OurPODate"]); }
+			get { return CYDETOR.Data.Convert.ToDBDateTime(myRow["OurPODate"]); }
 			set
 			{
 				if (value.HasValue)
-					myRow["OurPODate"] = Data.Convert.ToDBObject(((DBDateTime)value.Value.Date));
+					myRow["OurPODate"] = CYDETOR.Data.Convert.ToDBObject(((DBDateTime)value.Value.Date));
 				else
 					myRow["OurPODate"] = DBNull.Value;
 			}
@@ -75,7 +75,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		{
 			// This is read-only. The link to a source document is set elsewhere, not through this
 			// record.
-			get { return Data.Convert.ToDBString(myRow["FromDocType"]); }
+			get { return CYDETOR.Data.Convert.ToDBString(myRow["FromDocType"]); }
 		}
 
 		/// <summary>
@@ -83,7 +83,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public DBString FromDocNo
 		{
-			get { return Data.Convert.ToDBString(myRow["FromDocNo"]); }
+			get { return CYDETOR.Data.Convert.ToDBString(myRow["FromDocNo"]); }
 		}
 
 		/// <summary>
@@ -92,7 +92,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		public long FromDocDtlKey
 		{
 			// This returns zero when no source detail is linked, so zero means no link.
-			get { return Data.Convert.ToInt64(myRow["FromDocDtlKey"]); }
+			get { return CYDETOR.Data.Convert.ToInt64(myRow["FromDocDtlKey"]); }
 		}
 
 		/// <summary>
@@ -101,8 +101,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		public bool GoodsReturn
 		{
 			// The flag is stored as text in the row and converted back to a bool on read.
-			get { return Data.Convert.TextToBoolean(myRow["GoodsReturn"]); }
-			set	{ myRow["GoodsReturn"] = Data.Convert.BooleanToText(value); }
+			get { return CYDETOR.Data.Convert.TextToBoolean(myRow["GoodsReturn"]); }
+			set	{ myRow["GoodsReturn"] = CYDETOR.Data.Convert.BooleanToText(value); }
 		}
 
 		/// <summary>
@@ -112,11 +112,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		{
 			get
 			{
-				return Data.Convert.ToDBString(myRow["SupplyPurchase"]);
+				return CYDETOR.Data.Convert.ToDBString(myRow["SupplyPurchase"]);
 			}
 			set
 			{
-				myRow["SupplyPurchase"] = Data.Convert.ToDBObject(value);
+				myRow["SupplyPurchase"] = CYDETOR.Data.Convert.ToDBObject(value);
 			}
 		}
 		
@@ -127,11 +127,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		{
 			get
 			{
-				return Data.Convert.ToDBString(myRow["TaxPermitNo"]);
+				return CYDETOR.Data.Convert.ToDBString(myRow["TaxPermitNo"]);
 			}
 			set
 			{
-				myRow["TaxPermitNo"] = Data.Convert.ToDBObject(value);
+				myRow["TaxPermitNo"] = CYDETOR.Data.Convert.ToDBObject(value);
 			}
 		}
 
@@ -157,8 +157,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public DBString AccNo
 		{
-			get { return Data.Convert.ToDBString(myRow["AccNo"]); }
-			set { myRow["AccNo"] = Data.Convert.ToDBObject(value); }
+			get { return CYDETOR.Data.Convert.ToDBString(myRow["AccNo"]); }
+			set { myRow["AccNo"] = CYDETOR.Data.Convert.ToDBObject(value); }
 		}
 
 		/// <summary>
@@ -166,8 +166,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public DBString OurPONo
 		{
-			get { return Data.Convert.ToDBString(myRow["OurPONo"]); }
-			set { myRow["OurPONo"] = Data.Convert.ToDBObject(value); }
+			get { return CYDETOR.Data.Convert.ToDBString(myRow["OurPONo"]); }
+			set { myRow["OurPONo"] = CYDETOR.Data.Convert.ToDBObject(value); }
 		}
 
 		/// <summary>
@@ -175,11 +175,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public DBDateTime OurPODate
 		{
-			get { return Data.Convert.ToDBDateTime(myRow["OurPODate"]); }
+			get { return CYDETOR.Data.Convert.ToDBDateTime(myRow["OurPODate"]); }
 			set
 			{
 				if (value.HasValue)
-					myRow["OurPODate"] = Data.Convert.ToDBObject(((DBDateTime)value.Value.Date));
+					myRow["OurPODate"] = CYDETOR.Data.Convert.ToDBObject(((DBDateTime)value.Value.Date));
 				else
 					myRow["OurPODate"] = DBNull.Value;
 			}
@@ -190,7 +190,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public DBString FromDocType
 		{
-			get { return Data.Convert.ToDBString(myRow["FromDocType"]); }
+			get { return CYDETOR.Data.Convert.ToDBString(myRow["FromDocType"]); }
 		}
 
 		/// <summary>
@@ -198,7 +198,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public DBString FromDocNo
 		{
-			get { return Data.Convert.ToDBString(myRow["FromDocNo"]); }
+			get { return CYDETOR.Data.Convert.ToDBString(myRow["FromDocNo"]); }
 		}
 
 		/// <summary>
@@ -206,7 +206,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public long FromDocDtlKey
 		{
-			get { return Data.Convert.ToInt64(myRow["FromDocDtlKey"]); }
+			get { return CYDETOR.Data.Convert.ToInt64(myRow["FromDocDtlKey"]); }
 		}
 
 		/// <summary>
@@ -214,8 +214,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public bool GoodsReturn
 		{
-			get { return Data.Convert.TextToBoolean(myRow["GoodsReturn"]); }
-			set	{ myRow["GoodsReturn"] = Data.Convert.BooleanToText(value); }
+			get { return CYDETOR.Data.Convert.TextToBoolean(myRow["GoodsReturn"]); }
+			set	{ myRow["GoodsReturn"] = CYDETOR.Data.Convert.BooleanToText(value); }
 		}
 
 		/// <summary>
@@ -225,11 +225,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		{
 			get
 			{
-				return Data.Convert.ToDBString(myRow["TaxPermitNo"]);
+				return CYDETOR.Data.Convert.ToDBString(myRow["TaxPermitNo"]);
 			}
 			set
 			{
-				myRow["TaxPermitNo"] = Data.Convert.ToDBObject(value);
+				myRow["TaxPermitNo"] = CYDETOR.Data.Convert.ToDBObject(value);
 			}
 		}
 	}
@@ -249,14 +249,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 
 		public DBString BatchNo
 		{
-			get { return Data.Convert.ToDBString(myRow["BatchNo"]); }
-			set { myRow["BatchNo"] = Data.Convert.ToDBObject(value); }
+			get { return CYDETOR.Data.Convert.ToDBString(myRow["BatchNo"]); }
+			set { myRow["BatchNo"] = CYDETOR.Data.Convert.ToDBObject(value); }
 		}
 
 		public DBString SerialNoList
 		{
-			get { return Data.Convert.ToDBString(myRow["SerialNoList"]); }
-			set { myRow["SerialNoList"] = Data.Convert.ToDBObject(value); }
+			get { return CYDETOR.Data.Convert.ToDBString(myRow["SerialNoList"]); }
+			set { myRow["SerialNoList"] = CYDETOR.Data.Convert.ToDBObject(value); }
 		}
 
 		/// <summary>
@@ -264,8 +264,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public DBString AccNo
 		{
-			get { return Data.Convert.ToDBString(myRow["AccNo"]); }
-			set { myRow["AccNo"] = Data.Convert.ToDBObject(value); }
+			get { return CYDETOR.Data.Convert.ToDBString(myRow["AccNo"]); }
+			set { myRow["AccNo"] = CYDETOR.Data.Convert.ToDBObject(value); }
 		}
 
 		/// <summary>
@@ -273,8 +273,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public DBString OurPONo
 		{
-			get { return Data.Convert.ToDBString(myRow["OurPONo"]); }
-			set { myRow["OurPONo"] = Data.Convert.ToDBObject(value); }
+			get { return CYDETOR.Data.Convert.ToDBString(myRow["OurPONo"]); }
+			set { myRow["OurPONo"] = CYDETOR.Data.Convert.ToDBObject(value); }
 		}
 
 		/// <summary>
@@ -282,11 +282,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public DBDateTime OurPODate
 		{
-			get { return Data.Convert.ToDBDateTime(myRow["OurPODate"]); }
+			get { return CYDETOR.Data.Convert.ToDBDateTime(myRow["OurPODate"]); }
 			set
 			{
 				if (value.HasValue)
-					myRow["OurPODate"] = Data.Convert.ToDBObject(((DBDateTime)value.Value.Date));
+					myRow["OurPODate"] = CYDETOR.Data.Convert.ToDBObject(((DBDateTime)value.Value.Date));
 				else
 					myRow["OurPODate"] = DBNull.Value;
 			}
@@ -297,7 +297,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public DBString FromDocType
 		{
-			get { return Data.Convert.ToDBString(myRow["FromDocType"]); }
+			get { return CYDETOR.Data.Convert.ToDBString(myRow["FromDocType"]); }
 		}
 
 		/// <summary>
@@ -305,7 +305,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public DBString FromDocNo
 		{
-			get { return Data.Convert.ToDBString(myRow["FromDocNo"]); }
+			get { return CYDETOR.Data.Convert.ToDBString(myRow["FromDocNo"]); }
 		}
 
 		/// <summary>
@@ -313,7 +313,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		/// </summary>
 		public long FromDocDtlKey
 		{
-			get { return Data.Convert.ToInt64(myRow["FromDocDtlKey"]); }
+			get { return CYDETOR.Data.Convert.ToInt64(myRow["FromDocDtlKey"]); }
 		}
 
 		/// <summary>
@@ -323,11 +323,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		{
 			get
 			{
-				return Data.Convert.ToDBString(myRow["SupplyPurchase"]);
+				return CYDETOR.Data.Convert.ToDBString(myRow["SupplyPurchase"]);
 			}
 			set
 			{
-				myRow["SupplyPurchase"] = Data.Convert.ToDBObject(value);
+				myRow["SupplyPurchase"] = CYDETOR.Data.Convert.ToDBObject(value);
 			}
 		}
 	    

@@ -177,7 +177,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 Result.Add(FilterText);
 
             if (Result.Count == 0)
-                Result.Add(Localization.Localizer.GetString(ReportCriteriaStringId.NoFilterOption));
+                Result.Add(Localization.Localizer.GetString(ReportCriteriaStringId.NoFilter));
 
             return Result;
         }

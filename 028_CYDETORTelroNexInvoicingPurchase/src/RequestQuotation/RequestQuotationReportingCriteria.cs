@@ -49,7 +49,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
         /// <summary>
         /// The default filter mode is by selected document, not by criteria.
         /// </summary>
-        protected FilterMode myFilterMode = FilterMode.FilterBySelectedDoc;
+        protected FilterMode myFilterMode = FilterMode.AdvanceMode;
         #endregion
 
         #region Constructors
@@ -237,7 +237,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             // text lead to a single "All documents" line.
             if (result.Count == 0)
             {
-                result.Add(Localizer.GetString(CYDETOR.TelroNex.SearchFilter.ReportCriteriaStringId.AllDocuments));
+                result.Add(Localizer.GetString(CYDETOR.TelroNex.SearchFilter.ReportCriteriaStringId.NoFilter));
             }
             return result;
         }
@@ -515,7 +515,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
         protected Filter myDeptNo = new Filter("RQDTL", "DeptNo", Localizer.GetString(FilterString.DepartmentNo), FilterControlType.Department);
         private bool myAdvancedOptions = false;
         private bool myIncludePartialCompleted = false;
-        protected FilterMode myFilterMode = FilterMode.FilterBySelectedDoc;
+        protected FilterMode myFilterMode = FilterMode.AdvanceMode;
 
         // Report
         protected DetailListingGroupByOption myGroupBy;
@@ -778,7 +778,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             // at least two.
             if (result.Count == 0)
             {
-                result.Add(Localizer.GetString(CYDETOR.TelroNex.SearchFilter.ReportCriteriaStringId.AllDocuments));
+                result.Add(Localizer.GetString(CYDETOR.TelroNex.SearchFilter.ReportCriteriaStringId.NoFilter));
             }
 
             return result;

@@ -139,7 +139,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
         public FormSupplierConsignmentCmd(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.myScriptObject = ScriptManager.CreateObject(dbSetting, "SupplierConsignmentCommandForm");
 

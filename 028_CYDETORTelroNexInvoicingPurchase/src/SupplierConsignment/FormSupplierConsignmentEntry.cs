@@ -288,7 +288,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
 			InitializeComponent();
 			// Grid, lookup and remark setup below needs the designer controls to exist, so it must
 			// come after this call.
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			//create script object
 			myScriptObject = ScriptManager.CreateObject(dbSetting, "SupplierConsignmentEditForm");

@@ -133,7 +133,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
 
         public FormSupplierConsignmentFind(SupplierConsignmentCommand SupplierConsignmentCmd) {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             this.myInSearch = false;
             this.mySearchDataTable = new DataTable();

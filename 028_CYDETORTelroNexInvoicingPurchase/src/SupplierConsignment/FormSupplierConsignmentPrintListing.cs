@@ -170,7 +170,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
         public FormSupplierConsignmentPrintListing(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myScriptObject = CYDETOR.TelroNex.Scripting.ScriptManager.CreateObject(dbSetting, "SupplierConsignmentListing");
             myReportCommand = SupplierConsignmentListingReport.Create(dbSetting);

@@ -116,7 +116,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
         public FormSupplierConsignmentSearch(SupplierConsignmentCommand consignmentCmd)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Icon = CYDETOR.TelroNex.Application.Icon;
 

@@ -512,10 +512,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.TopBottomPurchaseRanking
 
             // Amount rankings always show the total purchase and hide the quantity. A hidden
             // column is also removed from the customization form, so users cannot bring it back.
-            if (cbRankingType.SelectedIndex == (int)RankingTypeOption.TopCustomerPurchaseAmount ||
-                cbRankingType.SelectedIndex == (int)RankingTypeOption.TopSupplierPurchaseAmount ||
-                cbRankingType.SelectedIndex == (int)RankingTypeOption.BottomCustomerPurchaseAmount ||
-                cbRankingType.SelectedIndex == (int)RankingTypeOption.BottomSupplierPurchaseAmount)
+            if (cbRankingType.SelectedIndex == (int)RankingTypeOption.Creditor ||
+                cbRankingType.SelectedIndex == (int)RankingTypeOption.PurchaseAgent ||
+                cbRankingType.SelectedIndex == (int)RankingTypeOption.Area ||
+                cbRankingType.SelectedIndex == (int)RankingTypeOption.CreditorType)
             {
                 this.colTotalPurchase.VisibleIndex = 3;
                 this.colTotalPurchase1.VisibleIndex = 2;
@@ -539,13 +539,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.TopBottomPurchaseRanking
                 height = CYDETOR.Data.Convert.ToInt32(Math.Round((float)base.AutoScaleDimensions.Height / 96f * 130f));
                 gbFilter.Size = new Size(width, height);
             }
-            else if (cbRankingType.SelectedIndex == (int)RankingTypeOption.TopCustomerPurchaseByItem ||
-                cbRankingType.SelectedIndex == (int)RankingTypeOption.TopSupplierPurchaseByItem ||
-                cbRankingType.SelectedIndex == (int)RankingTypeOption.BottomCustomerPurchaseByItem)
+            else if (cbRankingType.SelectedIndex == (int)RankingTypeOption.ItemGroup ||
+                cbRankingType.SelectedIndex == (int)RankingTypeOption.ItemType ||
+                cbRankingType.SelectedIndex == (int)RankingTypeOption.ItemCode)
             {
                 // For item rankings, the item combo decides whether amount or quantity is shown,
                 // in both views.
-                if (cbItem.SelectedIndex == (int)ItemOption.Amount)
+                if (cbItem.SelectedIndex == (int)ItemOption.ByAmount)
                 {
                     this.colTotalPurchase.VisibleIndex = 3;
                     this.colQty.VisibleIndex = -1;

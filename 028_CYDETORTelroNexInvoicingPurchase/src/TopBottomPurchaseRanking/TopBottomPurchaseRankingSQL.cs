@@ -386,14 +386,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.TopBottomPurchaseRanking
 
             if (mySequence == ListingSequenceOption.Top)
             {
-                if (myItem == TopBottomPurchaseRankingOption.ByValue)
+                if (myItem == ItemOption.ByAmount)
                 { sSQL = " ORDER BY TotalPurchase DESC "; }
                 else
                 { sSQL = " ORDER BY Qty DESC "; }
             }
             else if (mySequence == ListingSequenceOption.Bottom)
             {
-                if (myItem == TopBottomPurchaseRankingOption.ByValue)
+                if (myItem == ItemOption.ByAmount)
                 { sSQL = " ORDER BY TotalPurchase ASC "; }
                 else
                 { sSQL = " ORDER BY Qty ASC "; }

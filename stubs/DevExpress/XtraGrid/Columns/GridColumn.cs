@@ -116,6 +116,9 @@ namespace DevExpress.XtraGrid.Columns
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public OptionsColumnFilter OptionsFilter { get { return myOptionsFilter; } }
 
+        /// <summary>Takes off the column's filter; the stand-in's views keep no column filters, so there is none to take off.</summary>
+        public void ClearFilter() { }
+
         /// <summary>Footer summaries of the column.</summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GridColumnSummaryItemCollection Summary { get { return mySummary; } }
