@@ -133,7 +133,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 
             // Runs while Master and Detail have no relations yet. The tax description columns are
             // added before CalculateTaxSummary reads these tables.
-            CommonFunction.AddTaxDescription(myDBSetting, reportDataSet.Tables["Master"], reportDataSet.Tables["Detail"]);
+            CYDETOR.TelroNex.Common.CommonFunction.AddTaxDescription(myDBSetting, reportDataSet.Tables["Master"], reportDataSet.Tables["Detail"]);
 
             // Aging is only computed when the registry option read in Create is on. With it off,
             // the Aging, Aging Options and Aging Detail tables and their relations are absent, so
@@ -185,7 +185,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
             // The tax summary is built after the Master/Detail/PackageDetail relations are in
             // place. The table is added only when no table named TaxSummary is present yet, which
             // avoids a duplicate-name exception on Tables.Add.
-            DataTable taxSummaryTable = CommonFunction.CalculateTaxSummary(myDBSetting, reportDataSet.Tables["Master"]
+            DataTable taxSummaryTable = CYDETOR.TelroNex.Common.CommonFunction.CalculateTaxSummary(myDBSetting, reportDataSet.Tables["Master"]
                 , reportDataSet.Tables["Detail"], reportDataSet.Tables["PackageDetail"]);
             if (!reportDataSet.Tables.Contains("TaxSummary"))
             {

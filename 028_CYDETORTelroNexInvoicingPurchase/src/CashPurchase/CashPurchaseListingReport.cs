@@ -552,7 +552,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             }
             // Tax descriptions are added to Master and Detail before the tax summary below is
             // calculated from those same tables.
-            CommonFunction.AddTaxDescription(this.myDBSetting, set.Tables["Master"], set.Tables["Detail"]);
+            CYDETOR.TelroNex.Common.CommonFunction.AddTaxDescription(this.myDBSetting, set.Tables["Master"], set.Tables["Detail"]);
             if (this.myCalculateAging)
             {
                 CalculateAging aging = new CalculateAging(this.myDBSetting);
@@ -577,7 +577,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             // Detail.DtlKey to PackageDetail.ParentDtlKey.
             DataRelation relation4 = new DataRelation("SubDetailRelation", set.Tables["Detail"].Columns["DtlKey"], set.Tables["PackageDetail"].Columns["ParentDtlKey"], false);
             set.Relations.Add(relation4);
-            DataTable table7 = CommonFunction.CalculateTaxSummary(this.myDBSetting, set.Tables["Master"], set.Tables["Detail"], set.Tables["PackageDetail"]);
+            DataTable table7 = CYDETOR.TelroNex.Common.CommonFunction.CalculateTaxSummary(this.myDBSetting, set.Tables["Master"], set.Tables["Detail"], set.Tables["PackageDetail"]);
             // A table named TaxSummary may already be in the set. If so, that table is kept, and
             // the newly calculated one is used only when none exists. In both cases the relation
             // below always binds to the set's TaxSummary table.

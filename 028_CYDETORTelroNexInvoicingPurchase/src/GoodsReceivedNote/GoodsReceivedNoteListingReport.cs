@@ -164,7 +164,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                 creditorCodes.Add(r["CreditorCode"].ToString());
             }
 
-            CommonFunction.AddTaxDescription(myDBSetting,
+            CYDETOR.TelroNex.Common.CommonFunction.AddTaxDescription(myDBSetting,
                  result.Tables["Master"],
                  result.Tables["Detail"],
                  result.Tables["PackageDetail"]);
@@ -204,7 +204,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                 result.Tables["Detail"].Columns["DtlKey"], result.Tables["PackageDetail"].Columns["ParentDtlKey"], false);
             result.Relations.Add(subDetailRelation);
 
-            DataTable taxSummaryDataTable = CommonFunction.CalculateTaxSummary(myDBSetting,
+            DataTable taxSummaryDataTable = CYDETOR.TelroNex.Common.CommonFunction.CalculateTaxSummary(myDBSetting,
                 result.Tables["Master"],
                 result.Tables["Detail"],
                 result.Tables["PackageDetail"]);

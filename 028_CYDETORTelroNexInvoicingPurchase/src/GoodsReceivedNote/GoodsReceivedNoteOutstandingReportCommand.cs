@@ -55,7 +55,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                 // new search even when the key list is unchanged.
                 oldDocKeyList = "";
 
-                if (criteria.OutStandingGoodsReceivedNotePrintOption == GoodsReceivedNoteOutStandingReportingCriteria.PrintOption.OutStanding)
+                if (criteria.OutStandingGoodsReceivedNotePrintOption == GoodsReceivedNoteOutStandingReportingCriteria.PrintOption.Outstanding)
                 {
                     this.OutStandingBasicSearch(criteria, columnNames, newDS, chkEditColumnName);
                     return;

@@ -185,7 +185,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn {
 
 			result.Relations.Add(subRelation);
 
-			DataTable taxSummaryTable = CommonFunction.CalculateTaxSummary(myDBSetting, result.Tables["Master"], result.Tables["Detail"], result.Tables["PackageDetail"]);
+			DataTable taxSummaryTable = CYDETOR.TelroNex.Common.CommonFunction.CalculateTaxSummary(myDBSetting, result.Tables["Master"], result.Tables["Detail"], result.Tables["PackageDetail"]);
 
 			// A TaxSummary table already in the set is kept. The relation below looks up
 			// "TaxSummary" by name, so whichever table holds that name is the one related to

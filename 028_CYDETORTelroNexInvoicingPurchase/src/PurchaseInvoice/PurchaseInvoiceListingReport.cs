@@ -181,7 +181,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             // changed and they can be added to this set without being shared with another DataSet.
             if (myCalculateAging)
             {
-                CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice.CalculateAging CalculateAging = new CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice.CalculateAging(myDBSetting);
+                CYDETOR.TelroNex.Invoicing.Purchase.CalculateAging CalculateAging = new CYDETOR.TelroNex.Invoicing.Purchase.CalculateAging(myDBSetting);
                 CalculateAging.GetCreditorAging(AccNoList);
 
                 DataTable dtAging = CalculateAging.AgingDataTable.Copy();
@@ -214,7 +214,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             DataRelation dataRelation1 = new DataRelation("SubDetailRelation", retValue.Tables["Detail"].Columns["DtlKey"], retValue.Tables["PackageDetail"].Columns["ParentDtlKey"], false);
             retValue.Relations.Add(dataRelation1);
 
-            DataTable dtTaxSummary = CommonFunction.CalculateTaxSummary(myDBSetting, retValue.Tables["Master"], retValue.Tables["Detail"], retValue.Tables["PackageDetail"]);
+            DataTable dtTaxSummary = CYDETOR.TelroNex.Common.CommonFunction.CalculateTaxSummary(myDBSetting, retValue.Tables["Master"], retValue.Tables["Detail"], retValue.Tables["PackageDetail"]);
             // The tax summary table is added only if it is not already in the set, but the
             // relation below is built in either case. It uses whichever table named "TaxSummary"
             // the set already holds.
@@ -366,7 +366,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     AccNoList.Add(dr["CreditorCode"].ToString());
                 }
 
-                CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice.CalculateAging CalculateAging = new CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice.CalculateAging(myDBSetting);
+                CYDETOR.TelroNex.Invoicing.Purchase.CalculateAging CalculateAging = new CYDETOR.TelroNex.Invoicing.Purchase.CalculateAging(myDBSetting);
                 CalculateAging.GetCreditorAging(AccNoList);
 
                 DataTable dtAging = CalculateAging.AgingDataTable.Copy();

@@ -540,7 +540,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
       }
 
       //Added various tax descriptions
-      CommonFunction.AddTaxDescription(myDBSetting, rds.Tables["Master"], rds.Tables["Detail"]);
+      CYDETOR.TelroNex.Common.CommonFunction.AddTaxDescription(myDBSetting, rds.Tables["Master"], rds.Tables["Detail"]);
 	  
       if (myCalculateAging)
       {
@@ -583,7 +583,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
       rds.Relations.Add(drSubDetail);
 
       //Tax Summary info.
-      DataTable taxSummaryTable = CommonFunction.CalculateTaxSummary(myDBSetting, rds.Tables["Master"], rds.Tables["Detail"], rds.Tables["PackageDetail"]);
+      DataTable taxSummaryTable = CYDETOR.TelroNex.Common.CommonFunction.CalculateTaxSummary(myDBSetting, rds.Tables["Master"], rds.Tables["Detail"], rds.Tables["PackageDetail"]);
       // CalculateTaxSummary may already have placed a table named TaxSummary in rds; adding it
       // again would throw a duplicate-name error, and the relation below needs that table by name
       // either way.
@@ -738,9 +738,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
       {
         CalculateAging ca;
         System.Collections.ArrayList al = new System.Collections.ArrayList(rds.Tables[0].Rows.Count);
-        foreach (DataRow dr in rds.Tables[0].Rows)
+        foreach (DataRow creditorRow in rds.Tables[0].Rows)
         {
-          al.Add(dr["CreditorCode"].ToString());
+          al.Add(creditorRow["CreditorCode"].ToString());
         }
         ca = new CalculateAging(myDBSetting);
 

@@ -109,7 +109,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             {
                 this.oldDocKeyList = "";
 
-                if (criteria.OutStandingPurchaseOrderPrintOption == PurchaseOrderOutStandingReportingCriteria.PrintOption.OutStanding)
+                if (criteria.OutStandingPurchaseOrderPrintOption == PurchaseOrderOutStandingReportingCriteria.PrintOption.Outstanding)
                     OutStandingBasicSearch(criteria, columnNames, newDS, chkEditColumnName);
                 else
                     CompletedBasicSearch(criteria, columnNames, newDS, chkEditColumnName);

@@ -143,7 +143,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 creditorCodeList.Add(row["CreditorCode"].ToString());
             }
 
-            CommonFunction.AddTaxDescription(this.myDBSetting, rd.Tables["Master"], rd.Tables["Detail"]);
+            CYDETOR.TelroNex.Common.CommonFunction.AddTaxDescription(this.myDBSetting, rd.Tables["Master"], rd.Tables["Detail"]);
 
             // Aging tables are added only when the registry option read in Create is on, so report
             // layouts cannot rely on them being present.
@@ -197,7 +197,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 false);
             rd.Relations.Add(subDetailRelation);
 
-            DataTable taxSummaryTable = CommonFunction.CalculateTaxSummary(this.myDBSetting,
+            DataTable taxSummaryTable = CYDETOR.TelroNex.Common.CommonFunction.CalculateTaxSummary(this.myDBSetting,
                 rd.Tables["Master"], rd.Tables["Detail"], rd.Tables["PackageDetail"]);
 
             // The tax summary is added only if no table of that name exists yet. The relation

@@ -144,7 +144,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 
             // This runs on the tables by name, so it relies on the loader having named them
             // "Master" and "Detail".
-            CommonFunction.AddTaxDescription(myDBSetting, reportDataSet.Tables["Master"], reportDataSet.Tables["Detail"]);
+            CYDETOR.TelroNex.Common.CommonFunction.AddTaxDescription(myDBSetting, reportDataSet.Tables["Master"], reportDataSet.Tables["Detail"]);
 
             #region Aging
             if (myCalculateAging)
@@ -190,7 +190,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
                 reportDataSet.Tables["Detail"].Columns["DtlKey"], reportDataSet.Tables["PackageDetail"].Columns["ParentDtlKey"], false);
             reportDataSet.Relations.Add(packageDetailRelation);
 
-            DataTable dtTaxSummary = CommonFunction.CalculateTaxSummary(myDBSetting, reportDataSet.Tables["Master"], reportDataSet.Tables["Detail"], reportDataSet.Tables["PackageDetail"]);
+            DataTable dtTaxSummary = CYDETOR.TelroNex.Common.CommonFunction.CalculateTaxSummary(myDBSetting, reportDataSet.Tables["Master"], reportDataSet.Tables["Detail"], reportDataSet.Tables["PackageDetail"]);
             // The tax summary is added only if no table of that name exists yet. The relation
             // below needs a "TaxSummary" table either way, so the table returned must carry that
             // name.

@@ -341,7 +341,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 			{
 
 				oldDocKeyList = "";
-				if (criteria.OutStandingRequestQuotationPrintOption == RequestQuotationOutstandingReportingCriteria.PrintOption.OutStanding)
+				if (criteria.OutStandingRequestQuotationPrintOption == RequestQuotationOutstandingReportingCriteria.PrintOption.Outstanding)
 					OutStandingBasicSearch(criteria, columnNames, newDS, chkEditColumnName);
 				else
 					CompletedBasicSearch(criteria, columnNames, newDS, chkEditColumnName);
