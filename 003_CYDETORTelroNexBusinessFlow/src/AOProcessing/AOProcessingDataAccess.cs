@@ -59,7 +59,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
                 // The title and each audit action use DocNo from the first row of AsmOrderTable,
                 // so that table needs at least one row whenever any request row changed.
                 string aTitle = Localizer.GetString(BusinessFlowStringId.NewAssemblyRequestFrom, aAOEntities.AsmOrderTable.Rows[0]["DocNo"]);
-                string link = Notification.NotifHelper.BuildHyperlink(Localizer.GetString(BusinessFlowStringId.AssemblyRequestProcessing), typeof(BusinessFlow.ARProcessing.FormARProcessingCmd), "StartARProcessingCmd");
+                string link = Notification.NotifHelper.BuildHyperlink(Localizer.GetString(BusinessFlowStringId.AssemblyRequestProcessing), typeof(CYDETOR.TelroNex.BusinessFlow.ARProcessing.FormARProcessingCmd), "StartARProcessingCmd");
                 string itemCode = "";
 
                 // Each added row gets its own Insert audit entry, but only one notification is
@@ -154,7 +154,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
             if (addedRows.Length > 0)
             {
                 string aTitle = Localizer.GetString(BusinessFlowStringId.NewPurchaseRequestFrom, aAsmOrderDtlEntity.AsmOrderTable.Rows[0]["DocNo"]);
-                string link = Notification.NotifHelper.BuildHyperlink(Localizer.GetString(BusinessFlowStringId.PurchaseRequestProcessing), typeof(BusinessFlow.PRProcessing.FormPRProcessingCmd), "StartPRProcessingCmd");
+                string link = Notification.NotifHelper.BuildHyperlink(Localizer.GetString(BusinessFlowStringId.PurchaseRequestProcessing), typeof(CYDETOR.TelroNex.BusinessFlow.PRProcessing.FormPRProcessingCmd), "StartPRProcessingCmd");
                 string itemCode = "";
 
                 for (int i = 0; i < addedRows.Length; i++)
@@ -226,7 +226,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
             if (addedRows.Length > 0)
             {
                 string aTitle = Localizer.GetString(BusinessFlowStringId.NewAssemblyOrderRequestFrom, aAsmOrderDtlEntity.AsmOrderTable.Rows[0]["DocNo"]);
-                string link = Notification.NotifHelper.BuildHyperlink(Localizer.GetString(BusinessFlowStringId.AssemblyOrderRequestProcessing), typeof(BusinessFlow.AORProcessing.FormAORProcessingCmd), "StartAORProcessingCmd");
+                string link = Notification.NotifHelper.BuildHyperlink(Localizer.GetString(BusinessFlowStringId.AssemblyOrderRequestProcessing), typeof(CYDETOR.TelroNex.BusinessFlow.AORProcessing.FormAORProcessingCmd), "StartAORProcessingCmd");
                 string itemCode = "";
 
                 for (int i = 0; i < addedRows.Length; i++)

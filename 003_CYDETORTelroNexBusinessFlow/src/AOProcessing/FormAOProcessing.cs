@@ -35,7 +35,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
                         // The detail is removed through a new entity wrapped around the focused
                         // line, then saved at once, so a cancel is persisted rather than left
                         // pending.
-                        aop.DeletePRDetail(Data.Convert.ToInt64(dataRowPRP["DocKey"]));
+                        aop.DeletePRDetail(CYDETOR.Data.Convert.ToInt64(dataRowPRP["DocKey"]));
                         SavePurchaseRequest();
                     }
                     catch (BusinessFlowException err)
@@ -73,7 +73,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
         private void gvPRP_ShowingEditor(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // Cells are editable only where the row's IsAllowOPEdit flag converts to true.
-            if (!Data.Convert.TextToBoolean(((GridView)sender).GetRowCellValue(((GridView)sender).FocusedRowHandle, this.colIsAllowOPEdit)))
+            if (!CYDETOR.Data.Convert.TextToBoolean(((GridView)sender).GetRowCellValue(((GridView)sender).FocusedRowHandle, this.colIsAllowOPEdit)))
                 e.Cancel = true;
         }
 
@@ -117,7 +117,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
             // quantity cell and the save stops there.
             for (int i = 0; i < gvAORP.RowCount; i++)
             {
-                if (Data.Convert.ToDecimal(gvAORP.GetRowCellValue(i, colASMRequestQty)) <= 0)
+                if (CYDETOR.Data.Convert.ToDecimal(gvAORP.GetRowCellValue(i, colASMRequestQty)) <= 0)
                 {
                     AppMessage.ShowErrorMessage(this, Localizer.GetString(BusinessFlowStringId.ErrorMsg_EnterRequestQtyLargerThanZero));
                     gvAORP.ClearSelection();
@@ -139,7 +139,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
                 {
                     // Saves only the detail for the focused line's DtlKey, not the whole entity
                     // set.
-                    myAOPDataAccess.SaveAssemblyOrderRequest(myAOPEntities.GetDetail(Data.Convert.ToInt64(dataRow["DtlKey"])));
+                    myAOPDataAccess.SaveAssemblyOrderRequest(myAOPEntities.GetDetail(CYDETOR.Data.Convert.ToInt64(dataRow["DtlKey"])));
                     taskbarNotifier1.Show(Localizer.GetString(BusinessFlowStringId.ShowMsg_AssemblyOrderRequestProcessingSavedSuccessfully));
                 }
                 catch (DBConcurrencyException)
@@ -185,7 +185,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
                 try
                 {
                     // The new request row is attached to the detail of the focused main line.
-                    myAOPEntities.GetDetail(Data.Convert.ToInt64(dataRow["DtlKey"])).NewAORDetail();
+                    myAOPEntities.GetDetail(CYDETOR.Data.Convert.ToInt64(dataRow["DtlKey"])).NewAORDetail();
                 }
                 finally
                 {
@@ -208,7 +208,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
                 {
                     // Delete only marks the change in memory; it is stored when the request is
                     // saved.
-                    aop.DeleteAORDetail(Data.Convert.ToInt64(dataRowAORP["DocKey"]));
+                    aop.DeleteAORDetail(CYDETOR.Data.Convert.ToInt64(dataRowAORP["DocKey"]));
                 }
                 catch (BusinessFlowException err)
                 {
@@ -232,7 +232,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
                     AsmOrderDtlEntity aop = new AsmOrderDtlEntity(dataRow, myAOPEntities.Data, myDBSetting);
                     try
                     {
-                        aop.DeleteAORDetail(Data.Convert.ToInt64(dataRowAORP["DocKey"]));
+                        aop.DeleteAORDetail(CYDETOR.Data.Convert.ToInt64(dataRowAORP["DocKey"]));
                         // Cancelling saves straight away, so the cancel and the save run as one
                         // user action.
                         SaveAssemblyOrderRequest();
@@ -309,7 +309,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
             {
                 try
                 {
-                    myAOPEntities.DeleteAsmRDetail(Data.Convert.ToInt64(dataRow["DocKey"]));
+                    myAOPEntities.DeleteAsmRDetail(CYDETOR.Data.Convert.ToInt64(dataRow["DocKey"]));
                 }
                 catch (BusinessFlowException err)
                 {
@@ -340,7 +340,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
 
             for (int i = 0; i < gvARP.RowCount; i++)
             {
-                if (Data.Convert.ToDecimal(gvARP.GetRowCellValue(i, colAsmOPRequestQty)) <= 0)
+                if (CYDETOR.Data.Convert.ToDecimal(gvARP.GetRowCellValue(i, colAsmOPRequestQty)) <= 0)
                 {
                     AppMessage.ShowErrorMessage(this, Localizer.GetString(BusinessFlowStringId.ErrorMsg_EnterRequestQtyLargerThanZero));
                     gvARP.ClearSelection();
@@ -443,7 +443,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
                     {
                         // The row is removed from the entity set and saved immediately; a save
                         // failure is reported by SaveAssemblyRequest itself.
-                        myAOPEntities.DeleteAsmRDetail(Data.Convert.ToInt64(dataRow["DocKey"]));
+                        myAOPEntities.DeleteAsmRDetail(CYDETOR.Data.Convert.ToInt64(dataRow["DocKey"]));
                         SaveAssemblyRequest();
                     }
                     catch (BusinessFlowException err)
@@ -493,7 +493,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
 
                 //Refresh existing PRP and PRDetail
                 foreach (System.Data.DataRow dataRow in dataSet.Tables["PurchaseRequestProcessing"].Rows)
-                if (Data.Convert.ToInt64(dataRow["FromDocKey"]) == aopEntities.DocKey)
+                if (CYDETOR.Data.Convert.ToInt64(dataRow["FromDocKey"]) == aopEntities.DocKey)
                 {
                     // Rows.Find needs a primary key on the copied table; Copy keeps the key of the
                     // source table, so lookups by DocKey still work.
@@ -510,7 +510,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
                 }
 
                 foreach (System.Data.DataRow dataRow in dataSet.Tables["PurchaseRequestProcessingPO"].Rows)
-                if (Data.Convert.ToInt64(dataRow["FromDocKey"]) == aopEntities.DocKey)
+                if (CYDETOR.Data.Convert.ToInt64(dataRow["FromDocKey"]) == aopEntities.DocKey)
                 {
                     System.Data.DataRow existingRow = existingPRDetail.Rows.Find(dataRow["DocKey"]);
                     if (existingRow == null)
@@ -559,7 +559,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
             {
                 System.Data.DataTable existingAOP = aopEntities.Data.Tables["AssemblyRequestProcessing"].Copy();
                 foreach (System.Data.DataRow dataRow in dataSet.Tables["AssemblyRequestProcessing"].Rows)
-                if (Data.Convert.ToInt64(dataRow["AODocKey"]) == aopEntities.DocKey)
+                if (CYDETOR.Data.Convert.ToInt64(dataRow["AODocKey"]) == aopEntities.DocKey)
                 {
                     System.Data.DataRow existingRow = existingAOP.Rows.Find(dataRow["DocKey"]);
                     if (existingRow == null)
@@ -603,7 +603,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
                 System.Data.DataTable existingAORP = aopEntities.Data.Tables["AssemblyOrderRequestProcessing"].Copy();
                 //Refresh existing Assembly Order Request assigned by AOProcessing
                 foreach (System.Data.DataRow dataRow in dataSet.Tables["AssemblyOrderRequestProcessing"].Rows)
-                if (Data.Convert.ToInt64(dataRow["FromDocKey"]) == aopEntities.DocKey)
+                if (CYDETOR.Data.Convert.ToInt64(dataRow["FromDocKey"]) == aopEntities.DocKey)
                 {
                     System.Data.DataRow existingRow = existingAORP.Rows.Find(dataRow["DocKey"]);
                     if (existingRow == null)

@@ -451,7 +451,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AORProcessing
 				filterOptions.Add(Localizer.GetString(ReportCriteriaStringId.NoFiltersApplied));
 			}
 
-			filterOptions.Add(Utils.BooleanToReadableText(Localizer.GetString(BusinessFlowStringId.ShowUnfinishProcessingOnly), myShowUnfinishProcessingOnly));
+			filterOptions.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(BusinessFlowStringId.ShowUnfinishProcessingOnly), myShowUnfinishProcessingOnly));
 			return filterOptions;
 		}
 

@@ -99,7 +99,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AORProcessing
             SetAssemblyOrder(aEntities);
 			
             // 建立 Group Summary
-            this.gvAORP.GroupSummary.Add(DevExpress.Data.SummaryItemType.Count, "ItemCode", null, Localizer.GetString(GridGroupSummaryItemStringId.ItemCount1, "{0}"));
+            this.gvAORP.GroupSummary.Add(DevExpress.Data.SummaryItemType.Count, "ItemCode", null, Localizer.GetString(GridGroupSummaryItemStringId.ItemCodeCount, "{0}"));
 			
             // Stored grid layout is applied after the group summary is added, so the summary
             // exists when the layout is loaded.

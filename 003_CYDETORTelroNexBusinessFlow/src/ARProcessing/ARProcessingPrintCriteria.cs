@@ -75,7 +75,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.ARProcessing
             if (list.Count == 0) { list.Add(Localizer.GetString(ReportCriteriaStringId.DateNoLimit)); }
             // This flag line is added last and always, so it follows the no-limit line when that
             // is shown.
-            list.Add(Utils.BooleanToReadableText(Localizer.GetString(BusinessFlowStringId.ShowUnfinishProcessingOnly), myShowUnfinishProcessingOnly));
+            list.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(BusinessFlowStringId.ShowUnfinishProcessingOnly), myShowUnfinishProcessingOnly));
 
             return list;
         }

@@ -92,7 +92,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.ARProcessing
         public FormAssembly(AssemblyEntities aEntities, DBSetting dbSetting, FormARProcessingCmd aCmd)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = dbSetting;
             myCmdForm = aCmd;
             myDataAccess = ARProcessingDataAccess.Create(myDBSetting);
@@ -239,7 +239,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.ARProcessing
                 this.BindingContext[myEntities.InfoTable].EndCurrentEdit();
             }
 
-            GridViewUtils.UpdateData(gvAsm);
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvAsm);
         }
 
         private void ClearDataBinding(IEnumerable controls)
@@ -318,8 +318,8 @@ namespace CYDETOR.TelroNex.BusinessFlow.ARProcessing
             ArrayList docKeys = new ArrayList();
             foreach (DataRow dr in aEntities.ARProcessingTable.Rows)
             {
-                if (Data.Convert.TextToBoolean(dr["Checked"]))
-                    docKeys.Add(Data.Convert.ToInt64(dr["DocKey"]));
+                if (CYDETOR.Data.Convert.TextToBoolean(dr["Checked"]))
+                    docKeys.Add(CYDETOR.Data.Convert.ToInt64(dr["DocKey"]));
             }
 
             FormARProcessingCmd.RecordDeleted(docKeys);
@@ -336,11 +336,11 @@ namespace CYDETOR.TelroNex.BusinessFlow.ARProcessing
 
                 foreach (DataRow drdetail in aEntities.ARProcessingTable.Rows)
                 {
-                    if (Data.Convert.TextToBoolean(drdetail["Checked"]))
+                    if (CYDETOR.Data.Convert.TextToBoolean(drdetail["Checked"]))
                         updateQty++;
                 }
 
-                int remainingPendingQty = Data.Convert.ToInt32(dr["PendingRequest"]) - updateQty;
+                int remainingPendingQty = CYDETOR.Data.Convert.ToInt32(dr["PendingRequest"]) - updateQty;
                 if (remainingPendingQty > 0)
                 {
                     dr.BeginEdit();

@@ -465,7 +465,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
                 SqlDataAdapter da = new SqlDataAdapter(cmd);
                 da.MissingSchemaAction = MissingSchemaAction.AddWithKey;
 
-                if (aAction == PreDRProcessingAction.DRProcessingKIV)
+                if (aAction == PreDRProcessingAction.KIV)
                 {
                     cmd.CommandText = PreDRProcessingKIVSql;
                 }
@@ -633,7 +633,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
 
                 SqlCommand cmd = dbSetting.CreateCommand(PreSaveDRProcessingSql);
                 cmd.Parameters.AddWithValue("@DocKey", aEntity.DocKey);
-                cmd.Parameters.AddWithValue("@IsAllowOPEdit", Data.Convert.BooleanToText(isAllowOPEdit));
+                cmd.Parameters.AddWithValue("@IsAllowOPEdit", CYDETOR.Data.Convert.BooleanToText(isAllowOPEdit));
                 // The original flag is sent as T or F, the text form stored in the column.
                 cmd.Parameters.AddWithValue("@OldIsAllowOPEdit", aEntity.OriginalIsAllowOPEdit == true ? "T" : "F");
                 cmd.Parameters.AddWithValue("@Remark", aEntity.Remark);

@@ -96,7 +96,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
                 filterOptions.Add(Localizer.GetString(ReportCriteriaStringId.ShowAll));
             }
 
-            filterOptions.Add(Utils.BooleanToReadableText(Localizer.GetString(BusinessFlowStringId.ShowUnfinishProcessingOnly), myShowUnfinishProcessingOnly));
+            filterOptions.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(BusinessFlowStringId.ShowUnfinishProcessingOnly), myShowUnfinishProcessingOnly));
 
             return filterOptions;
         }

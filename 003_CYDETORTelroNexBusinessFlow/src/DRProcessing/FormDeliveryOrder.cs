@@ -137,7 +137,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
                 // read.
                 this.BindingContext[myEntities.InfoTable].EndCurrentEdit();
             }
-            GridViewUtils.UpdateData(this.gvItemGroup);
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvItemGroup);
         }
 
         private void ClearDataBinding(IEnumerable controls)
@@ -226,13 +226,13 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
         private void gvItemGroup_FocusedColumnChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedColumnChangedEventArgs e)
         {
             // Commits the grid's pending edit before the UOM filter reads the focused row.
-            GridViewUtils.UpdateData(this.gvItemGroup);
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvItemGroup);
             FilterItemUOM();
         }
 
         private void gvItemGroup_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
         {
-            GridViewUtils.UpdateData(this.gvItemGroup);
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.gvItemGroup);
             FilterItemUOM();
         }
     }

@@ -113,7 +113,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 			//
 			InitializeComponent();
 			
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			myDBSetting = dbSetting;
 			myUserAuthentication = UserAuthentication.GetOrCreate(myDBSetting);
@@ -260,10 +260,10 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 					if (r != null)
 					{
 						DataRow parent = r.GetParentRow("MasterDetailRelation");
-						if (Data.Convert.ToInt32(parent["PendingRequest"]) > 1)
+						if (CYDETOR.Data.Convert.ToInt32(parent["PendingRequest"]) > 1)
 						{
 							parent.BeginEdit();
-							parent["PendingRequest"] = Data.Convert.ToInt32(parent["PendingRequest"]) - 1;
+							parent["PendingRequest"] = CYDETOR.Data.Convert.ToInt32(parent["PendingRequest"]) - 1;
 							parent.EndEdit();
 							// The detail row is deleted after its parent's count changes, while
 							// the parent row is still unchanged and reachable through the
@@ -362,7 +362,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 				{
 					OnRecordUpdatedDeleteRow(cmdDataSet, i, detailTable);
 				}
-				else if (detailTable.Rows[i].RowState == DataRowState.Added && !Data.Convert.TextToBoolean(detailTable.Rows[i]["KIV"]))
+				else if (detailTable.Rows[i].RowState == DataRowState.Added && !CYDETOR.Data.Convert.TextToBoolean(detailTable.Rows[i]["KIV"]))
 				{
 					OnRecordUpdatedAddNewRow(cmdDataSet, i, detailTable);
 				}
@@ -379,7 +379,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 						{
 							if (detailTable.Rows[i]["KIV", DataRowVersion.Original] == detailTable.Rows[i]["KIV", DataRowVersion.Current])
 							{
-								if (!Data.Convert.TextToBoolean(detailTable.Rows[i]["KIV", DataRowVersion.Current]))
+								if (!CYDETOR.Data.Convert.TextToBoolean(detailTable.Rows[i]["KIV", DataRowVersion.Current]))
 								{
 									foreach (DataColumn c in detailTable.Columns)
 									{
@@ -402,7 +402,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 								// KIV was set before and is now cleared, so the request is pending
 								// again and is added. The other way round, it is put on hold and
 								// removed.
-								if (Data.Convert.TextToBoolean(detailTable.Rows[i]["KIV", DataRowVersion.Original]))
+								if (CYDETOR.Data.Convert.TextToBoolean(detailTable.Rows[i]["KIV", DataRowVersion.Original]))
 								{
 									OnRecordUpdatedAddNewRow(cmdDataSet, i, detailTable);
 								}
@@ -421,7 +421,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 								// the new one, and PendingRequest shifts by one on each side.
 								cmdDataSet.Tables["Master"].BeginLoadData();
 								
-								if (!Data.Convert.TextToBoolean(detailTable.Rows[i]["KIV", DataRowVersion.Current]))
+								if (!CYDETOR.Data.Convert.TextToBoolean(detailTable.Rows[i]["KIV", DataRowVersion.Current]))
 								{
 									foreach (DataColumn c in detailTable.Columns)
 									{
@@ -455,10 +455,10 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 									// A count of 1 or less means this was the old supplier's last
 									// request, so its master row is removed instead of being set
 									// to zero.
-									if (Data.Convert.ToInt32(origParentRow["PendingRequest"]) > 1)
+									if (CYDETOR.Data.Convert.ToInt32(origParentRow["PendingRequest"]) > 1)
 									{
 										origParentRow.BeginEdit();
-										origParentRow["PendingRequest"] = Data.Convert.ToInt32(origParentRow["PendingRequest"]) - 1;
+										origParentRow["PendingRequest"] = CYDETOR.Data.Convert.ToInt32(origParentRow["PendingRequest"]) - 1;
 										origParentRow.EndEdit();
 									}
 									else
@@ -473,7 +473,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 								if (currentParentRow != null)
 								{
 									currentParentRow.BeginEdit();
-									currentParentRow["PendingRequest"] = Data.Convert.ToInt32(currentParentRow["PendingRequest"]) + 1;
+									currentParentRow["PendingRequest"] = CYDETOR.Data.Convert.ToInt32(currentParentRow["PendingRequest"]) + 1;
 									currentParentRow.EndEdit();
 								}
 								else if (currentParentRow == null)
@@ -487,7 +487,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 							}
 							else
 							{
-								if (Data.Convert.TextToBoolean(detailTable.Rows[i]["KIV", DataRowVersion.Original]))
+								if (CYDETOR.Data.Convert.TextToBoolean(detailTable.Rows[i]["KIV", DataRowVersion.Original]))
 								{
 									OnRecordUpdatedAddNewRow(cmdDataSet, i, detailTable);
 								}
@@ -504,7 +504,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 					{
 						// A modified request with no matching grid row is treated as newly
 						// pending, unless it is on hold.
-						if (!Data.Convert.TextToBoolean(detailTable.Rows[i]["KIV", DataRowVersion.Current]))
+						if (!CYDETOR.Data.Convert.TextToBoolean(detailTable.Rows[i]["KIV", DataRowVersion.Current]))
 						{
 							OnRecordUpdatedAddNewRow(cmdDataSet, i, detailTable);		
 						}
@@ -557,7 +557,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 			if (parentRow != null)
 			{
 				parentRow.BeginEdit();
-				parentRow["PendingRequest"] = Data.Convert.ToInt32(parentRow["PendingRequest"]) + 1;
+				parentRow["PendingRequest"] = CYDETOR.Data.Convert.ToInt32(parentRow["PendingRequest"]) + 1;
 				parentRow.EndEdit();
 
 				OnRecordUpdatedAddChildNewRow(creditorCode, dataSet, i, table);
@@ -610,14 +610,14 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 		{
 			DataRow deleteRow = dataSet.Tables["Detail"].Rows.Find(table.Rows[i]["DocKey", DataRowVersion.Original]);
 			
-			if (deleteRow != null && !Data.Convert.TextToBoolean(deleteRow["KIV", DataRowVersion.Original]))
+			if (deleteRow != null && !CYDETOR.Data.Convert.TextToBoolean(deleteRow["KIV", DataRowVersion.Original]))
 			{
 				DataRow parentRow = deleteRow.GetParentRow("MasterDetailRelation");
 			// if PendingRequest > 1, then only minus one
-				if (Data.Convert.ToInt32(parentRow["PendingRequest"]) > 1)
+				if (CYDETOR.Data.Convert.ToInt32(parentRow["PendingRequest"]) > 1)
 				{
 					parentRow.BeginEdit();
-					parentRow["PendingRequest"] = Data.Convert.ToInt32(parentRow["PendingRequest"]) - 1;
+					parentRow["PendingRequest"] = CYDETOR.Data.Convert.ToInt32(parentRow["PendingRequest"]) - 1;
 					parentRow.EndEdit();
 					deleteRow.Delete();
 				}
@@ -649,7 +649,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 
 			// Only a double-click on a row opens the source document, not one on a header or empty
 			// space.
-			if (GridViewUtils.GetGridHitInfo((GridView)sender).InRow)
+			if (CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo((GridView)sender).InRow)
 			{
 				if (myUserAuthentication.AccessRight.IsAccessible("SYS_BHV_DRILLDOWN"))
 				{
@@ -665,7 +665,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 			// Rows without a source type or key cannot be opened and are skipped.
 			if (r != null && r["FromDocType"] != DBNull.Value && r["FromDocKey"] != DBNull.Value)
 			{
-				CYDETOR.TelroNex.Controller.DocumentDispatcher.Open(myDBSetting, r["FromDocType"].ToString(), Data.Convert.ToInt64(r["FromDocKey"]));
+				CYDETOR.TelroNex.Controller.DocumentDispatcher.Open(myDBSetting, r["FromDocType"].ToString(), CYDETOR.Data.Convert.ToInt64(r["FromDocKey"]));
 			}
 		}		
 		

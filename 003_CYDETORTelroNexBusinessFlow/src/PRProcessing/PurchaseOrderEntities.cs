@@ -380,7 +380,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
                     if (InvalidTotalOrderQtyEvent != null)
                         InvalidTotalOrderQtyEvent(CYDETOR.Data.Convert.ToDecimal(e.Row["TotalOrderQty", DataRowVersion.Original]));
                     else
-                        throw new BusinessFlowException(CYDETOR.Localization.Localizer.GetString(BusinessFlow.BusinessFlowStringId.ErrorMsg_EnterTotalOrderQtyLargerThanDetailQty));
+                        throw new BusinessFlowException(CYDETOR.Localization.Localizer.GetString(BusinessFlowStringId.ErrorMsg_EnterTotalOrderQtyLargerThanDetailQty));
                 }
                 else
                 {
@@ -404,7 +404,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
                     {
                         e.Row.CancelEdit();
                         string error =
-                            Localizer.GetString(BusinessFlow.BusinessFlowStringId.ErrorMsg_NotAllowChangePurchaseUOMContainItemFromAssemblyOrder);
+                            Localizer.GetString(BusinessFlowStringId.ErrorMsg_NotAllowChangePurchaseUOMContainItemFromAssemblyOrder);
                         if (InvalidValueEvent != null)
                             InvalidValueEvent(error);
                         else
@@ -437,7 +437,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
                 {
                     // Called with zero only to check the formula; an invalid formula is raised to
                     // InvalidDiscountEvent and caught below, so subtotal and total stay unchanged.
-                    CommonFunction.GetSubTotalFromDiscountFormula(0, e.Row["Discount"].ToString(), InvalidDiscountEvent);
+                    CYDETOR.TelroNex.Invoicing.CommonFunction.GetSubTotalFromDiscountFormula(0, e.Row["Discount"].ToString(), InvalidDiscountEvent);
                     BeginLoadItemGroupData();
 
                     CalculateSubTotal(e.Row);
@@ -514,7 +514,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
                 {
                     e.Row.CancelEdit();
                     string error =
-                        Localizer.GetString(BusinessFlow.BusinessFlowStringId.ErrorMsg_NotAllowChangeCausePurchaseUOMAlreadyChanged);
+                        Localizer.GetString(BusinessFlowStringId.ErrorMsg_NotAllowChangeCausePurchaseUOMAlreadyChanged);
                     if (InvalidValueEvent != null)
                         InvalidValueEvent(error);
                     else
@@ -563,7 +563,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
             decimal subTotal = totalOrderQty * unitPrice;
             // Quantity times price, then the discount formula, e.g. 3 at 10.00 with a 10% formula
             // gives 27.00 before rounding.
-            subTotal = CommonFunction.GetSubTotalFromDiscountFormula(subTotal, discountFormula, this.InvalidDiscountEvent);
+            subTotal = CYDETOR.TelroNex.Invoicing.CommonFunction.GetSubTotalFromDiscountFormula(subTotal, discountFormula, this.InvalidDiscountEvent);
             CYDETOR.TelroNex.Tax.TaxType taxType = CYDETOR.TelroNex.Tax.TaxType.Create(myDBSetting);
             CYDETOR.TelroNex.Settings.DecimalSetting setting = CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(myDBSetting);
 
@@ -649,7 +649,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
                 // A missing ItemUOM row for the item and unit is a business error rather than a
                 // zero rate.
                 if (value == null)
-                    throw new BusinessFlowException(Localizer.GetString(BusinessFlow.BusinessFlowStringId.ErrorMsg_ItemCodeAndUOMNotExist));
+                    throw new BusinessFlowException(Localizer.GetString(BusinessFlowStringId.ErrorMsg_ItemCodeAndUOMNotExist));
 
                 return CYDETOR.Data.Convert.ToDecimal(value);
             }

@@ -20,7 +20,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.SOProcessing
         public FormAutoGeneratePrp(FormSOProcessing formOwner, SOProcessingDataAccess sopDataAccess, DBSetting dbSetting)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             
             myDBSetting = dbSetting;
             this.myFormOwner = formOwner;

@@ -289,14 +289,14 @@ namespace CYDETOR.TelroNex.BusinessFlow.SOProcessing {
         private void gvDRP_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e) {
             // The edited cell is committed before the focus moves, so the UOM filter and button
             // state read the current values.
-            GridViewUtils.UpdateData(gvDRP);
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvDRP);
             ToggleDRPButton();
             SetViewMode();
             FilterItemUOM();
         }
 
         private void gvDRP_FocusedColumnChanged(object sender, FocusedColumnChangedEventArgs e) {
-            GridViewUtils.UpdateData(gvDRP);
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvDRP);
             FilterItemUOM();
         }
 

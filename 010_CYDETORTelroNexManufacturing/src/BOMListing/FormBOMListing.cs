@@ -24,7 +24,7 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMListing
 		public FormBOMListing(DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			this.myDBSetting = dbSetting;
             this.myUserAuthentication = UserAuthentication.GetOrCreate(this.myDBSetting);
 			this.myFormHelper = new BOMListingFormHelper(this.myDBSetting);

@@ -48,7 +48,7 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMMaterialUsage
 			//
 			InitializeComponent();
 
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDataSet = new DataSet();
 			// The inquiry object keeps its ResultDataSet, which the detail fields and grid bind to
@@ -139,7 +139,7 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMMaterialUsage
             // minutes) without a search.
             if (myFormItemSearch == null)
             {
-                myFormItemSearch = new FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.Search);
+                myFormItemSearch = new FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.SelectOneSearch);
             }
 
             if (myFormItemSearch.ShowDialog() == DialogResult.OK)

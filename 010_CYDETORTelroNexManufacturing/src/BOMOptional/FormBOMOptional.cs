@@ -26,7 +26,7 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMOptional
         public FormBOMOptional(string BOMItemCode, DBSetting aDBSetting, decimal Qty, DataTable dtblASMBOMOptional, Object docKey)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = Application.Icon;
             this.Text = this.Text + " - " + BOMItemCode;
 

@@ -112,17 +112,17 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMOptional
             if (myEntity.Action == BOMOptionalCommand.Action.New)
             {
                 strWindowCaption = Localizer.GetString(BOMOptionalMaintStringId.Code_NewBOMOptional);
-                this.Text = FormHelper.SetUniqueWindowCaption(strWindowCaption, this);
+                this.Text = CYDETOR.TelroNex.WinForms.FormHelper.SetUniqueWindowCaption(strWindowCaption, this);
             }
             else if (isReadOnlyMode)
             {
                 strWindowCaption = Localizer.GetString(BOMOptionalMaintStringId.Code_ViewBOMOptional);
-                this.Text = FormHelper.SetUniqueWindowCaption(string.Format(strWindowCaption, myEntity.BOMOptionalCode.ToString()), this);
+                this.Text = CYDETOR.TelroNex.WinForms.FormHelper.SetUniqueWindowCaption(string.Format(strWindowCaption, myEntity.BOMOptionalCode.ToString()), this);
             }
             else
             {
                 strWindowCaption = Localizer.GetString(BOMOptionalMaintStringId.Code_EditBOMOptional);
-                this.Text = FormHelper.SetUniqueWindowCaption(string.Format(strWindowCaption, myEntity.BOMOptionalCode.ToString()), this);
+                this.Text = CYDETOR.TelroNex.WinForms.FormHelper.SetUniqueWindowCaption(string.Format(strWindowCaption, myEntity.BOMOptionalCode.ToString()), this);
             }
         }
 

@@ -165,7 +165,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
         public FormStockAssemblyCmd(CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             // The script object is created before any hook is raised. OnFormInitialize is raised

@@ -387,7 +387,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
             {
                 // 156 pixels at 96 DPI is scaled to the form's DPI, e.g. 120 DPI gives round(1.25
                 // × 156) = 195.
-                panBottom.Height = Data.Convert.ToInt32(Math.Round(this.AutoScaleDimensions.Height / 96f * 156f));
+                panBottom.Height = CYDETOR.Data.Convert.ToInt32(Math.Round(this.AutoScaleDimensions.Height / 96f * 156f));
                 sBtnShowInstant.Text = Localizer.GetString(StockAssemblyStringId.Code_ShowFooter);
             }
             else
@@ -718,7 +718,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                                  orgBOMOptional, masterKey);
                     bomNode = treeListDetail.FocusedNode;
                     childNodes = treeListDetail.FocusedNode.Nodes;
-                    rootQty = Data.Convert.ToDecimal(childNodes.ParentNode["Qty"]);
+                    rootQty = CYDETOR.Data.Convert.ToDecimal(childNodes.ParentNode["Qty"]);
                 }
             }
             else
@@ -732,7 +732,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                                 luAssemblyItem.EditValue.ToString(), this.myDBSetting, (decimal)myStockAssembly.Qty,
                                 orgBOMOptional, masterKey);
                     childNodes = treeListDetail.Nodes;
-                    rootQty = Data.Convert.ToDecimal(txtedtQuantity.EditValue);
+                    rootQty = CYDETOR.Data.Convert.ToDecimal(txtedtQuantity.EditValue);
                 }
             }
             if (form != null)
@@ -745,7 +745,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                         form.Close();
                         // Previously saved selections for this key are read before the table is
                         // updated below, so the old quantities can be compared with the new ones.
-                        DataRow[] drs = orgBOMOptional.Select("DocKey=" + Data.Convert.ToInt64(masterKey));
+                        DataRow[] drs = orgBOMOptional.Select("DocKey=" + CYDETOR.Data.Convert.ToInt64(masterKey));
                         ApplyBOMOptional(dtblBOMOptional, drs, childNodes, rootQty, masterKey);
                         UpdateASMBOMOptional(dtblBOMOptional, masterKey);
                         if (bomNode == null)
@@ -766,7 +766,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                             for (int i = childNodes.Count - 1; i >= 0; i--)
                             {
                                 TreeListNode  childNode = childNodes[i];
-                                if ( Data.Convert.ToDecimal(childNode["Qty"]) == 0)
+                                if ( CYDETOR.Data.Convert.ToDecimal(childNode["Qty"]) == 0)
                                 {
                                     ((DataRowView)treeListDetail.GetDataRecordByNode(childNode)).Delete();                                
                                 }
@@ -787,7 +787,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
             // Only rows the user changed in the option dialog are applied.
             foreach (DataRow selectedDr in dtblSelectedBOMOptional.Select("", "", DataViewRowState.ModifiedCurrent))
             {
-                DataRow[] drAsmBOMOptional = orgBOMOptional.Select("BOMOptionalKey=" + Data.Convert.ToInt64(selectedDr["BOMOptionalKey"]) + " AND DocKey=" + Data.Convert.ToInt64(docKey));
+                DataRow[] drAsmBOMOptional = orgBOMOptional.Select("BOMOptionalKey=" + CYDETOR.Data.Convert.ToInt64(selectedDr["BOMOptionalKey"]) + " AND DocKey=" + CYDETOR.Data.Convert.ToInt64(docKey));
                 if (drAsmBOMOptional.Length == 0)
                 {   //New Record
                     DataRow addRecord = orgBOMOptional.NewRow();
@@ -795,23 +795,23 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                     // A new row gets a key from the registry counter rather than from the local
                     // table.
                     addRecord["DtlKey"] = reg.IncOne(new CYDETOR.TelroNex.RegistryID.PrimaryKeyID.GlobalUniqueKey());
-                    addRecord["DocKey"] = Data.Convert.ToInt64(docKey);
-                    addRecord["BOMOptionalKey"] = Data.Convert.ToInt64(selectedDr["BOMOptionalKey"]);
+                    addRecord["DocKey"] = CYDETOR.Data.Convert.ToInt64(docKey);
+                    addRecord["BOMOptionalKey"] = CYDETOR.Data.Convert.ToInt64(selectedDr["BOMOptionalKey"]);
                     // Quantities are stored as whole numbers here; any fraction is dropped.
-                    addRecord["Qty"] = Data.Convert.ToInt32(selectedDr["Qty"]);
+                    addRecord["Qty"] = CYDETOR.Data.Convert.ToInt32(selectedDr["Qty"]);
                     orgBOMOptional.Rows.Add(addRecord);
                 }
                 else
                 {
                     // A quantity set to zero removes an existing selection rather than storing
                     // zero.
-                    if (Data.Convert.ToInt32(selectedDr["Qty"]) == 0)
+                    if (CYDETOR.Data.Convert.ToInt32(selectedDr["Qty"]) == 0)
                     {
                         drAsmBOMOptional[0].Delete();
                     }
                     else
                     {   //Update Qty
-                        drAsmBOMOptional[0]["Qty"] = Data.Convert.ToInt32(selectedDr["Qty"]);
+                        drAsmBOMOptional[0]["Qty"] = CYDETOR.Data.Convert.ToInt32(selectedDr["Qty"]);
                     }
                 }
             }
@@ -851,12 +851,12 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                 // sub-items are changed; Qty and OrderQty both rise by the same sum.
                 if (totalQty != DBNull.Value)
                 {
-                    node["Qty"] = Data.Convert.ToDecimal(node["Qty"]) + Data.Convert.ToDecimal(totalQty);
-                    node["OrderQty"] = Data.Convert.ToDecimal(node["OrderQty"]) + Data.Convert.ToDecimal(totalQty);
+                    node["Qty"] = CYDETOR.Data.Convert.ToDecimal(node["Qty"]) + CYDETOR.Data.Convert.ToDecimal(totalQty);
+                    node["OrderQty"] = CYDETOR.Data.Convert.ToDecimal(node["OrderQty"]) + CYDETOR.Data.Convert.ToDecimal(totalQty);
                 }
                 if (totalOverheadCost != DBNull.Value)
                 {
-                    node["OverHeadCost"] = Data.Convert.ToDecimal(node["OverHeadCost"]) + Data.Convert.ToDecimal(totalOverheadCost);
+                    node["OverHeadCost"] = CYDETOR.Data.Convert.ToDecimal(node["OverHeadCost"]) + CYDETOR.Data.Convert.ToDecimal(totalOverheadCost);
                 }
                 foundList[foundCount++] = node["ItemCode"].ToString();
 
@@ -866,8 +866,8 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                 // Sub-items with no line already in this level become new lines.
                 if (Array.IndexOf(foundList, dr["SubItemCode"]) == -1)
                 {
-                    AddNewSubItem(ref list, dr["SubItemCode"].ToString(), Data.Convert.ToDecimal(dr["Rate"]),
-                        Data.Convert.ToDecimal(dr["Qty"]), Data.Convert.ToDecimal(dr["OverheadCost"]));
+                    AddNewSubItem(ref list, dr["SubItemCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dr["Rate"]),
+                        CYDETOR.Data.Convert.ToDecimal(dr["Qty"]), CYDETOR.Data.Convert.ToDecimal(dr["OverheadCost"]));
                 }
             }
         }

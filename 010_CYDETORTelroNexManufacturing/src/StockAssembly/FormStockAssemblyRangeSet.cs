@@ -86,7 +86,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
 		public FormStockAssemblyRangeSet(DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			myDBSetting = dbSetting;
 		}
@@ -189,7 +189,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
 
 		private void FormStockDocumentBulkSet_Load(object sender, EventArgs e)
 		{
-			this.Icon = CYDETOR.Application.Icon;
+			this.Icon = CYDETOR.TelroNex.Application.Icon;
 
 			// The lookups are built on Load, which runs inside ShowDialog after RangeSet has
 			// already assigned the EditValues.

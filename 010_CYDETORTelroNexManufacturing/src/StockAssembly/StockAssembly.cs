@@ -381,7 +381,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
             {
                 myRow["Remark4"] = rMaster["Remark4"];
             }
-            CommonFunction.TransferUDF(myCommand.DBSetting, "ASMOrder", "ASM", rMaster, myRow);
+            CYDETOR.TelroNex.Invoicing.CommonFunction.TransferUDF(myCommand.DBSetting, "ASMOrder", "ASM", rMaster, myRow);
             myRow.EndEdit();
 
             decimal aoMasterQty = Convert.ToDecimal(rMaster["Qty"]);
@@ -433,7 +433,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                 detail.DeptNo = Convert.ToDBString(rd["DeptNo"]);
                 detail.BatchNo = Convert.ToDBString(rd["BatchNo"]);
 
-                CommonFunction.PerformUDFTransfer("ASMOrderDTL", "ASMDTL", rd, detail.Row, myCommand.DBSetting, true);
+                CYDETOR.TelroNex.Invoicing.CommonFunction.PerformUDFTransfer("ASMOrderDTL", "ASMDTL", rd, detail.Row, myCommand.DBSetting, true);
             }
 
             if (selectedCost == 1)
@@ -481,7 +481,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
             myRow["Qty"] = newQty;
             myRow["FromAsmOrderDocKey"] = ds.Tables[MasterTableName].Rows[0]["DocKey"];
             myRow["IsMultilevel"] = "F";
-            CommonFunction.TransferUDF(myCommand.DBSetting, "AO", "AS", ds.Tables[MasterTableName].Rows[0], myRow);
+            CYDETOR.TelroNex.Invoicing.CommonFunction.TransferUDF(myCommand.DBSetting, "AO", "AS", ds.Tables[MasterTableName].Rows[0], myRow);
             myRow.EndEdit();
 
             foreach (DataRow rd in ds.Tables[DetailTableName].Rows)
@@ -497,7 +497,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                 detail.IsBOMItem = Convert.TextToBoolean(rd["IsBOMItem"]);
                 detail.ParentDtlKey = Convert.ToInt64(rd["ParentDtlKey"]);
 
-                CommonFunction.PerformUDFTransfer("ASMOrderDTL", "ASMDTL", rd, detail.Row, myCommand.DBSetting, true);
+                CYDETOR.TelroNex.Invoicing.CommonFunction.PerformUDFTransfer("ASMOrderDTL", "ASMDTL", rd, detail.Row, myCommand.DBSetting, true);
             }
 
             FilterDataTableDetail();
@@ -2885,7 +2885,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                 // A Note that has a value is stored as Arial rich text; null is stored as null.
                 if (value.HasValue)
                 {
-                    myRow["Note"] = Misc.Rtf.ToArialRichText(value.Value);
+                    myRow["Note"] = Misc.Rtf.ToArialRichText(value.ToString());
                 }
                 else
                 {

@@ -366,8 +366,8 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
             StockAssemblyEventArgs eventArgs = new StockAssemblyEventArgs(document);
             // Script hooks run after the master row is set up, so OnNewDocument sees the default
             // values.
-            document.ScriptObject.RunMethod("OnNewDocument", new Type[] { eventArgs.GetType() },
-                eventArgs);
+            document.ScriptObject.RunMethod("OnNewDocument", new Type[] { eventArgs.GetType() }, new object[] {
+                eventArgs });
             return document;
         }
 

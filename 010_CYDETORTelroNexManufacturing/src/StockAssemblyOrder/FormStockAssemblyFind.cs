@@ -213,7 +213,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
                 // Commit any pending cell edit, such as a half-clicked tick box, before the table
                 // is refilled. The grid is then detached so the refill does not raise a grid
                 // update for every row.
-                GridViewUtils.UpdateData(gridViewStockAssembly);
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(gridViewStockAssembly);
                 this.myStockAssemblyGridControl.DataSource = null;
                 myStockAssemblyOrderCmd.SearchMaster(criteria, columnSQL, mySearchDataTable, "Tick");
             }
@@ -402,7 +402,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
 
         private bool CheckSelection()
         {
-            GridViewUtils.UpdateData(gridViewStockAssembly);
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(gridViewStockAssembly);
             // CheckSelection reads the Tick column, not the grid's row selection. UpdateData first
             // commits a tick still being edited so it is counted.
             DataRow[] rows = mySearchDataTable.Select("Tick = True");

@@ -140,12 +140,12 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
                 {
                     // Add and Edit map to their own modes; any other action, including View, maps
                     // to Show.
-                    if (myStockAssemblyOrder.Action == TelroNex.Manufacturing.StockAssemblyOrder.StockAssemblyOrderAction.Add)
-                        return EditWindowMode.Add;
+                    if (myStockAssemblyOrder.Action == TelroNex.Manufacturing.StockAssemblyOrder.StockAssemblyOrderAction.New)
+                        return EditWindowMode.New;
                     else if (myStockAssemblyOrder.Action == TelroNex.Manufacturing.StockAssemblyOrder.StockAssemblyOrderAction.Edit)
                         return EditWindowMode.Edit;
                     else
-                        return EditWindowMode.Show;
+                        return EditWindowMode.View;
                 }
             }
 

@@ -73,12 +73,12 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
             {
                 // Same mapping as the nested class: any action other than Add or Edit maps to
                 // Show.
-                if (myStockAssemblyOrder.Action == StockAssemblyOrderAction.Add)
-                    return EditWindowMode.Add;
+                if (myStockAssemblyOrder.Action == StockAssemblyOrderAction.New)
+                    return EditWindowMode.New;
                 else if (myStockAssemblyOrder.Action == StockAssemblyOrderAction.Edit)
                     return EditWindowMode.Edit;
                 else
-                    return EditWindowMode.Show;
+                    return EditWindowMode.View;
             }
         }
 

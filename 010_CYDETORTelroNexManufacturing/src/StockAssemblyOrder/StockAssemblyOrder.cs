@@ -1801,8 +1801,8 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
                             // quantity. For example, a rate of 0.5 and a header of 4 give 2.
                             detail.Qty = detail.Rate * roundedMasterQty;
 
-                            StockAssemblyOrderAssignNewDetailFromRawMaterialRecordEventArgs arg = new StockAssemblyOrderAssignNewDetailFromRawMaterialRecordEventArgs(this, detail.Row, subItemRow);
-                            this.ScriptObject.RunMethod("OnAssignNewDetailFromRawMaterialRecord", new System.Type[] { arg.GetType() }, new object[] { arg });
+                            StockAssemblyOrderAssignNewDetailFromRawMaterialRecordEventArgs rawMaterialArg = new StockAssemblyOrderAssignNewDetailFromRawMaterialRecordEventArgs(this, detail.Row, subItemRow);
+                            this.ScriptObject.RunMethod("OnAssignNewDetailFromRawMaterialRecord", new System.Type[] { rawMaterialArg.GetType() }, new object[] { rawMaterialArg });
                         }
                     }
                 }

@@ -156,7 +156,9 @@ namespace CYDETOR.TelroNex.Common
 			STRING = String, TEXT = String, DATE = Date, Bool = Boolean, BOOL = Boolean, BOOLEAN = Boolean, Checkbox = Boolean, CHECKBOX = Boolean,
 			TrueFalse = Boolean, YesNo = Boolean, YesNoCheckBox = Boolean, Amount = Currency, AMOUNT = Currency, Money = Currency, MONEY = Currency, LOCALCUR = Currency,
 			Rate = CurrencyRate, RATE = CurrencyRate, CURRENCYRATE = CurrencyRate, ExchangeRate = CurrencyRate, TaxRate = Percentage, TAXRATE = Percentage,
-			UnitPrice = Price, UNITPRICE = Price, SalesPrice = Price, UnitCost = Cost, Cost5 = Cost, QUANTITY = Quantity, INTEGER = Int32, Int = Int32, Long = Int32
+			UnitPrice = Price, UNITPRICE = Price, SalesPrice = Price, UnitCost = Cost, Cost5 = Cost, QUANTITY = Quantity, INTEGER = Int32, Int = Int32, Long = Int32,
+			// The stock assembly's (part 010) name for its quantity columns.
+			Number = Quantity
 		}
 		
 		CYDETOR.Data.DBSetting myDBSetting;

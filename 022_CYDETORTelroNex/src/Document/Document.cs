@@ -362,6 +362,50 @@ namespace CYDETOR.TelroNex.Document
         }
 
         /// <summary>
+        /// Takes count consecutive numbers of the format named (an item's serial number format)
+        /// for one document: from and to get the first and last, formatted, and the counter moves
+        /// on by count. False, leaving from and to as they were, when no format has that name or
+        /// count is not positive; past the format's maximum it throws as IncreaseNextNumber does.
+        /// </summary>
+        public bool IncreaseNextNumberByCount(string formatName, DateTime docDate, int count, ref string from, ref string to)
+        {
+            if (count <= 0 || formatName == null || formatName.Trim().Length == 0)
+                return false;
+            for (int attempt = 0; ; attempt++)
+            {
+                DataRow format = LoadDocNoFormat(string.Empty, formatName);
+                if (format == null)
+                    return false;
+                DataRow yearly = LoadYearlyNumber(format, docDate);
+                string name = format["Name"].ToString();
+                if (yearly == null && IsOneMonthOneSet(format))
+                {
+                    // A year's first use starts its row, every month at 1, as IncreaseNextNumber does.
+                    myDBSetting.ExecuteNonQuery("INSERT INTO DocNoFormatYearlyNumber (Name, Year, M1NextNumber, M2NextNumber, M3NextNumber, M4NextNumber, M5NextNumber, M6NextNumber, " +
+                        "M7NextNumber, M8NextNumber, M9NextNumber, M10NextNumber, M11NextNumber, M12NextNumber) VALUES (?, ?, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1)", name, docDate.Year);
+                    continue;
+                }
+                int number = GetNextNumber(format, yearly, docDate);
+                CheckMaxNumber(name, Convert.ToInt32(format["MaxNumber"]), number + count - 1);
+                int updated;
+                if (yearly != null)
+                {
+                    string column = MonthNextNumberColumn(docDate);
+                    updated = myDBSetting.ExecuteNonQuery("UPDATE DocNoFormatYearlyNumber SET " + column + "=? WHERE Name=? AND Year=? AND " + column + "=?",
+                        number + count, name, docDate.Year, number);
+                }
+                else
+                    updated = myDBSetting.ExecuteNonQuery("UPDATE DocNoFormat SET NextNumber=? WHERE Name=? AND NextNumber=?", number + count, name, number);
+                if (updated > 0 || attempt >= 10)
+                {
+                    from = FormatDocumentNo(format["Format"].ToString(), number, docDate);
+                    to = FormatDocumentNo(format["Format"].ToString(), number + count - 1, docDate);
+                    return true;
+                }
+            }
+        }
+
+        /// <summary>
         /// The next number of the document type's default format, without taking it.
         /// </summary>
         public string GetDocumentNo(string docType, DateTime docDate)

@@ -62,7 +62,7 @@ namespace CYDETOR.TelroNex.Notification
 		/// <param name="methodName">The entry point method name to invoke</param>
 		/// <param name="parameters">Array of object to pass into the entry point method</param>
 		/// <returns>TelroNex System Framework-defined hyperlink that consists of HTML syntax and embedded method to be invoked.</returns>
-		public static string BuildHyperlink(string displayText, Type type, string methodName, object[] parameters)
+		public static string BuildHyperlink(string displayText, Type type, string methodName, params object[] parameters)
 		{
 			if (displayText == null)
 			{

@@ -66,7 +66,9 @@ namespace CYDETOR.TelroNex.SearchFilter
 		FCT_USER = User, UserIDTextBox = User, UserList = User, SingleCreditor = Creditor, SingleDebtor = Debtor,
 		FCT_TEXT = Text, txtReferenceSearchText = Text, DocNoTextBox = Text, Agent = SalesAgent, Term = DisplayTerm, CreditTerm = DisplayTerm,
 		ASMORDER = StockAssemblyOrder, AssemblyOrderNo = StockAssemblyOrder, SalesOrderNo = SalesOrder, SalesOrderTransaction = SalesOrder,
-		DocNo = Text, DocNoSelection = Text
+		DocNo = Text, DocNoSelection = Text,
+		// The stock assembly order number lookup of its reporting criteria (part 010).
+		ProgrammaticalSingleObjectWithDesc = StockAssemblyOrder
 	}
 	#endregion
 
@@ -336,7 +338,7 @@ namespace CYDETOR.TelroNex.SearchFilter
 		[DefaultString("Group By: {0}")]
 		GroupBy,
 		// The business flows' (part 003) names for the text shown when nothing is filtered (aliases).
-		ShowAll = NoFilter, AllItems = NoFilter, DateNoLimit = NoFilter
+		ShowAll = NoFilter, AllItems = NoFilter, DateNoLimit = NoFilter, NoFiltersApplied = NoFilter
 	}
 	#endregion
 	#endregion

@@ -90,6 +90,15 @@ namespace CYDETOR.TelroNex.Stock {
 		}
 
 		/// <summary>
+		/// Adds a layer of qty at cost after the others, with no cost type; a negative qty takes
+		/// stock back out, as an edited line's old quantity is reversed before its cost is worked
+		/// out again.
+		/// </summary>
+		public void AppendCost(decimal qty, decimal cost) {
+			myTable.Rows.Add(new object[] { qty, cost, "" });
+		}
+
+		/// <summary>
 		/// Drops the layers a change used up (Qty 0), keeping the others in their order; the total
 		/// cost stays the same.
 		/// </summary>

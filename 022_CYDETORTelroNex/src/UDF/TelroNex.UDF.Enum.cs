@@ -134,7 +134,12 @@ namespace CYDETOR.TelroNex.UDF {
 		Image = ImageLink, CheckBox = Boolean, Money = Decimal, Amount = Decimal,
 		// Names part 007's Excel importers read for the same types.
 		YesNo = Boolean, UitCheckEdit = Boolean, Flag = Boolean, Currency = Decimal, Number = Decimal, Value = Decimal,
-		LongDate = Date, YearMonth = Date, Time = Text, MultipleLineText = Memo, Html = RichText
+		LongDate = Date, YearMonth = Date, Time = Text, MultipleLineText = Memo, Html = RichText,
+		// Names part 010's stock assembly order import/export reads: a long text field is a text
+		// field, a big text a plain memo, a long text kept as rich text (TextLong) a rich text field.
+		LongText = Text, BigText = Memo, TextLong = RichText,
+		// And its stock assembly's: a combo (list) field is text, plain and rich memos, a short number an integer.
+		Combo = Text, MemoPlainText = Memo, LongMemoRichText = RichText, ShortNumeric = Integer
 	}
 	#endregion
 }

@@ -237,5 +237,8 @@ namespace DevExpress.XtraEditors
 
         /// <summary>Whether tool tips show for the editor (kept, not drawn).</summary>
         public bool ShowToolTips { get; set; }
+
+        /// <summary>Hands a key to the editor as if typed (its KeyPress handling runs, as an open drop-down's search).</summary>
+        public void SendKey(Message message, KeyPressEventArgs e) { OnKeyPress(e); }
     }
 }

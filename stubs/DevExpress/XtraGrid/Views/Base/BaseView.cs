@@ -175,5 +175,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
         /// <summary>Gives the input focus to the grid showing this view; false when there is none or it can't take focus.</summary>
         public bool Focus() { return myGridControl != null && myGridControl.Focus(); }
+
+        /// <summary>Opens the focused cell's editor for the key that asked for it.</summary>
+        public void ShowEditorByKey(System.Windows.Forms.KeyEventArgs e) { ShowEditor(); }
+
+        /// <summary>Opens the focused cell's editor for a typed character.</summary>
+        public void ShowEditorByKeyPress(System.Windows.Forms.KeyPressEventArgs e) { ShowEditor(); }
     }
 }

@@ -5,6 +5,8 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         Default,
         ShowAlways,
-        Never
+        Never,
+        /// <summary>Shown once a column or group row filter is set (the manufacturing BOM listing's choice).</summary>
+        ColumnAndGroupRowsUsed
     }
 }

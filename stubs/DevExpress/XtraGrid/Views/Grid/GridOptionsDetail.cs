@@ -15,5 +15,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableMasterViewMode { get; set; }
         public bool AllowExpandEmptyDetails { get; set; }
         public bool SmartDetailExpand { get; set; }
+        /// <summary>Whether an opened detail fills the grid (kept, not drawn).</summary>
+        public bool AutoZoomDetail { get; set; }
     }
 }
