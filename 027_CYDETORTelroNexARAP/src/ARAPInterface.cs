@@ -64,7 +64,9 @@ namespace CYDETOR.TelroNex.ARAP
         Month,
 
         [DefaultString("Year")]
-        Year
+        Year,
+        // The A/P debit note listing's name for no grouping.
+        NoGrouping = None
     }
 
     [LocalizableString]
@@ -115,7 +117,10 @@ namespace CYDETOR.TelroNex.ARAP
         Area,
 
         [DefaultString("Creditor Type")]
-        CreditorType
+        CreditorType,
+
+        // The creditor listing's name for ordering by creditor code (the account number).
+        AccNo = CreditorCode
     }
 
     /// <summary>
@@ -246,7 +251,10 @@ namespace CYDETOR.TelroNex.ARAP
         Age,
 
         [DefaultString("Amount Due")]
-        AmountDue
+        AmountDue,
+
+        // The overdue letter's name for ordering by document (invoice) number.
+        DocumentNo = InvoiceNo
     }
 
     [LocalizableString]

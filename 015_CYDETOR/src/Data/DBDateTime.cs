@@ -36,6 +36,15 @@ namespace CYDETOR.Data
 			get { return myValue != System.DBNull.Value; }
 		}
 
+		/// <summary>
+		/// The date held, as the DateTime cast gives it; like that cast it throws when there is no
+		/// value, so callers test HasValue first (as they would on a Nullable).
+		/// </summary>
+		public DateTime Value
+		{
+			get { return System.Convert.ToDateTime(myValue); }
+		}
+
 		public override string ToString()
 		{
 			return myValue.ToString();

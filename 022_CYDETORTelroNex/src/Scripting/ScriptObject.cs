@@ -64,7 +64,7 @@ namespace CYDETOR.TelroNex.Scripting
 		/// in order. Returns the result of the first instance that has the method; null when none
 		/// has it.
 		/// </summary>
-		public object RunMethod(string methodName, Type[] types, object[] args)
+		public object RunMethod(string methodName, Type[] types, params object[] args)
 		{
 			if (methodName == null) throw new ArgumentNullException("methodName");
 			if (types == null) types = Type.EmptyTypes;

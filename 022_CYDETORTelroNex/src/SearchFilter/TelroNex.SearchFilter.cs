@@ -110,7 +110,10 @@ namespace CYDETOR.TelroNex.SearchFilter
 		TypeRange = ByRange, TypeIndividual = ByIndividual,
 		NONE = None, List2 = ByIndividual, ListItems = ByIndividual, MultipleValues = ByIndividual,
 		// The report criteria's date filter set to a from-to range.
-		DateRange = ByRange
+		DateRange = ByRange,
+		// Names part 027's AR/AP reports and forms use: a filter not set, and a list of codes.
+		Ignore = None, NotSet = None, Nothing = None, Empty = None, NotSpecified = None, TYPE_ALL = None,
+		AllRecord = None, NormalFilter = None, Code = None, SelectedObject_IncludeNone = None, ListFilter = ByIndividual
 	}
 	#endregion
 
@@ -311,7 +314,10 @@ namespace CYDETOR.TelroNex.SearchFilter
 		NoCancelledDoc = UnCancelled, FilterOutCancelled = UnCancelled, No = UnCancelled, NoOnly = UnCancelled,
 		// Names the manufacturing reports (part 010) use (aliases, same values).
 		CancelledDocument = Cancelled, ShowCancelledDocuments = Cancelled, HideCancelled = UnCancelled, NotCancelledDocument = UnCancelled,
-		UncancelledOnly = UnCancelled, ShowUncancelledDocuments = UnCancelled
+		UncancelledOnly = UnCancelled, ShowUncancelledDocuments = UnCancelled,
+		// More names part 027's AR/AP listings use: active (uncancelled) documents only, and no
+		// cancelled-document filter at all.
+		Active = UnCancelled, ActiveOnly = UnCancelled, AllowCancelledDocument = UnCancelled, None = All
 	}
 	#endregion
 

@@ -134,7 +134,25 @@ namespace CYDETOR.TelroNex.UDF {
 		Image = ImageLink, CheckBox = Boolean, Money = Decimal, Amount = Decimal,
 		// Names part 007's Excel importers read for the same types.
 		YesNo = Boolean, UitCheckEdit = Boolean, Flag = Boolean, Currency = Decimal, Number = Decimal, Value = Decimal,
-		LongDate = Date, YearMonth = Date, Time = Text, MultipleLineText = Memo, Html = RichText
+		LongDate = Date, YearMonth = Date, Time = Text, MultipleLineText = Memo, Html = RichText,
+		// Names part 027's AR/AP quick searches and audit trails use. Field kinds: a text area,
+		// long or memo text is a memo; a double or number a decimal; varchar, lookup, combo,
+		// plain and alphanumeric text is text; true/false a boolean; a date range a date; files,
+		// pictures and attachments are image (file) links. Kinds that hold no stored value of
+		// their own (formulas, labels, calculated and pop-up fields, pick/dynamic lists, matrices,
+		// document filters, key/project/department links, button edits) are the system kind.
+		TextArea = Memo, MemoEdit = Memo, MemoType = Memo, U_Text = Memo, utMemo = Memo, UDFLongText = Memo,
+		Double = Decimal, NumericType = Decimal, _Number = Decimal, ftDecimal = Decimal, UDFDecimal = Decimal,
+		ftInteger = Integer, UDFInteger = Integer,
+		Varchar = Text, Lookup = Text, AlphanumericType = Text, PlainText = Text, PlainText_List = Text,
+		PlainText_ReadOnly = Text, U_Combo = Text, U_String = Text, _String = Text, ftString = Text, utText = Text,
+		TrueFalse = Boolean, IsBoolOrTrueOrFalse = Boolean, U_Boolean = Boolean, _Boolean = Boolean, utBoolean = Boolean, UDFBoolean = Boolean,
+		DateRange = Date, DateType = Date, _Date = Date, ftDateTime = Date, utDate = Date, UDFDate = Date,
+		File = ImageLink, FileName = ImageLink, FilePath = ImageLink, Picture = ImageLink, UDFImage = ImageLink, UDFAttachment = ImageLink,
+		Unknown = System, Formula = System, StaticFormula = System, Label = System, Calculate = System, Evaluate = System,
+		PopUpApInvoiceKnockOff = System, PickList = System, DynamicList = System, Matrix = System, CommaSepList = System,
+		DocumentFilter = System, LocalDocFilter = System, DOCKEY = System, PROJECT = System, DEPARTMENT = System,
+		ButtonEdit = System, Multiple = System
 	}
 	#endregion
 }

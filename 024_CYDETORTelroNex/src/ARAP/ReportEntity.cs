@@ -227,7 +227,10 @@ namespace CYDETOR.TelroNex.ARAP
         [DefaultString("Document Date")]
         Date,
         // Names part 027's listings use for the same two orders (aliases, same values).
-        DocNo = DocumentNo, ByDocNo = DocumentNo, DocDate = Date, ByDocDate = Date, DocumentDate = Date
+        DocNo = DocumentNo, ByDocNo = DocumentNo, DocDate = Date, ByDocDate = Date, DocumentDate = Date,
+        // More names part 027's listings and analyses use: by sequence, series, code, key or
+        // reference number is document number order; by timestamp is date order.
+        BySequence = DocumentNo, BySeries = DocumentNo, Code = DocumentNo, Key = DocumentNo, RefNo = DocumentNo, Timestamp = Date
     }
 }
 
@@ -279,6 +282,25 @@ namespace CYDETOR.TelroNex.ARAP.Report
     {
         AccountCurrency,
         LocalCurrencyByDocument,
-        LocalCurrencyByUser
+        LocalCurrencyByUser,
+        // Names part 027's AR/AP reports use for the same three methods (aliases, same values):
+        // amounts in the debtor's or creditor's own (original) currency; converted to local
+        // currency at each document's rate; converted at the rates the user enters.
+        DebtorCurrency = AccountCurrency, DebtorCurreny = AccountCurrency, CreditorCurrency = AccountCurrency,
+        ByCreditorCurrency = AccountCurrency, ShowDebtorCurrency = AccountCurrency, OriginalCurrencyOnly = AccountCurrency,
+        UseOriginal = AccountCurrency, UseOriginalCurrency = AccountCurrency, NoConvert = AccountCurrency,
+        LocalCurrencyByDoc = LocalCurrencyByDocument, LocalCurrencyByDOc = LocalCurrencyByDocument,
+        LocalCurrencyByAllDoc = LocalCurrencyByDocument, LocalCurrencyByDocDate = LocalCurrencyByDocument,
+        LocalCurrencyByDocument2 = LocalCurrencyByDocument, ByDocument = LocalCurrencyByDocument,
+        ByDocumentCurrency = LocalCurrencyByDocument, ConvertToLocalCurrencyByDocument = LocalCurrencyByDocument,
+        LocalCurrencyByCurrencyRateByDoc = LocalCurrencyByDocument, LocalCurrencyRateByDoc = LocalCurrencyByDocument,
+        ShowLocalCurrencyByDoc = LocalCurrencyByDocument, PrintInLocalCurrencyByDoc = LocalCurrencyByDocument,
+        UseLocalOriginalRate = LocalCurrencyByDocument, ByDocCurrencyRate = LocalCurrencyByDocument,
+        DocumentRate = LocalCurrencyByDocument,
+        LocalCurrencyByUserDefine = LocalCurrencyByUser, LocalCurrencyByUserDefineOnly = LocalCurrencyByUser,
+        LocalCurrencyByUserDefined = LocalCurrencyByUser, ConvertToLocalCurrencyByUserDefined = LocalCurrencyByUser,
+        ByUser = LocalCurrencyByUser, ByUserDefine = LocalCurrencyByUser, ByUserDefineRate = LocalCurrencyByUser,
+        UserDefined = LocalCurrencyByUser, ByLocalCurrencyApply = LocalCurrencyByUser, LocalCurrencyList = LocalCurrencyByUser,
+        HomeCurrency = LocalCurrencyByUser, LocalCurrencyByCurrencyRateAsAt = LocalCurrencyByUser
     }
 }

@@ -79,10 +79,10 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
 			{
 				GSTSettingCommand gstSettingCommand = GSTSettingCommand.Create(dbSetting);
 				result.myGSTSettingCommand = gstSettingCommand;
-				result.myBadDebtReliefAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtReliefAccNo);
-				result.myBadDebtReliefSalesAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtReliefSalesAccNo);
-				result.myBadDebtAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtAccNo);
-				result.myBadDebtRecoveryAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtRecoveryAccNo);
+				result.myBadDebtReliefAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.APBadDebtReliefAccNo);
+				result.myBadDebtReliefSalesAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.APBadDebtReliefSalesAccNo);
+				result.myBadDebtAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.APBadDebtAccNo);
+				result.myBadDebtRecoveryAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.APBadDebtRecoveryAccNo);
 				result.myBadDebtReliefDocNoFormat = gstSettingCommand.GetGSTSettingInString(GSTSettingName.APBadDebtReliefDocNoFormat);
 				result.myBadDebtRecoveryDocNoFormat = gstSettingCommand.GetGSTSettingInString(GSTSettingName.APBadDebtRecoveryDocNoFormat);
 				result.myBadDebtDocNoFormat = gstSettingCommand.GetGSTSettingInString(GSTSettingName.APBadDebtDocNoFormat);
@@ -488,10 +488,10 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
 		{
 			GSTSettingCommand cmd = GSTSettingCommand.Create(myDBSetting);
 
-			myBadDebtReliefAccNo = cmd.GetGSTSettingInString(GSTSettingName.BadDebtReliefAccNo);
-			myBadDebtReliefSalesAccNo = cmd.GetGSTSettingInString(GSTSettingName.BadDebtReliefSalesAccNo);
-			myBadDebtAccNo = cmd.GetGSTSettingInString(GSTSettingName.BadDebtAccNo);
-			myBadDebtRecoveryAccNo = cmd.GetGSTSettingInString(GSTSettingName.BadDebtRecoveryAccNo);
+			myBadDebtReliefAccNo = cmd.GetGSTSettingInString(GSTSettingName.APBadDebtReliefAccNo);
+			myBadDebtReliefSalesAccNo = cmd.GetGSTSettingInString(GSTSettingName.APBadDebtReliefSalesAccNo);
+			myBadDebtAccNo = cmd.GetGSTSettingInString(GSTSettingName.APBadDebtAccNo);
+			myBadDebtRecoveryAccNo = cmd.GetGSTSettingInString(GSTSettingName.APBadDebtRecoveryAccNo);
 			myBadDebtReliefDocNoFormat = cmd.GetGSTSettingInString(GSTSettingName.APBadDebtReliefDocNoFormat);
 			myBadDebtRecoveryDocNoFormat = cmd.GetGSTSettingInString(GSTSettingName.APBadDebtRecoveryDocNoFormat);
 			myBadDebtDocNoFormat = cmd.GetGSTSettingInString(GSTSettingName.APBadDebtDocNoFormat);

@@ -226,7 +226,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                     // travels as taxable base with the tax type.
                     jed.CR = 0;
                     jed.TaxableCR = taxableCR;
-                    jed.SupplyPurchase = TaxSupplyPurchase.Out_Scope_RO_Code_0;
+                    jed.SupplyPurchase = TaxSupplyPurchase.Purchase;
                     jed.TaxType = taxType;
                     if (drCreditor != null)
                     {
@@ -601,7 +601,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                 APCNDTLEntity dtl = apcn2.NewDetail();
                 dtl.AccNo = myCommand.BadDebtAccNo;
                 dtl.TaxableAmt = taxableAmt;
-                dtl.SupplyPurchase = TaxSupplyPurchase.Out_Scope_RO_Code_0;
+                dtl.SupplyPurchase = TaxSupplyPurchase.Purchase;
                 dtl.TaxType = taxType;
                 // Rounding is aligned as in the journal: the rounded proportional tax minus the
                 // tax the detail computed.

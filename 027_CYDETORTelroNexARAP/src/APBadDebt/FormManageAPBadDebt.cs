@@ -22,6 +22,7 @@ using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using Convert=CYDETOR.Data.Convert;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.ARAP.APBadDebt
 {

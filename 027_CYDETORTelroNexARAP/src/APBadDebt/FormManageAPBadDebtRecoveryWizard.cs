@@ -18,6 +18,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt {
 	using CYDETOR.Localization;
 	using CYDETOR.XtraUtils;
 	using CYDETOR.TelroNex.SearchFilter;
+	using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 	/// <summary>
 	/// Wizard page that lists outstanding AP bad-debt recoveries as master documents with their

@@ -18,6 +18,7 @@ using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.ARAP.APBadDebt
 {

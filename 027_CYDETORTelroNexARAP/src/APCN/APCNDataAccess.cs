@@ -624,8 +624,8 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                 if (docDate.CompareTo(taxDate) != 0)
                 {
                     GSTSettingCommand cmd = GSTSettingCommand.Create(dbSetting);
-                    string defInputTaxAC = cmd.GetGSTSettingInString(GSTSettingName.DeferredInputTaxAccount);
-                    string defOutputTaxAC = cmd.GetGSTSettingInString(GSTSettingName.DeferredOutputTaxAccount);
+                    string defInputTaxAC = cmd.GetGSTSettingInString(GSTSettingName.DeferredInputTaxAccNo);
+                    string defOutputTaxAC = cmd.GetGSTSettingInString(GSTSettingName.DeferredOutputTaxAccNo);
                     foreach (DataRow dr in detail.Rows)
                     {
                         if (dr.RowState == DataRowState.Deleted)
@@ -1724,8 +1724,8 @@ namespace CYDETOR.TelroNex.ARAP.APCN
             bool bDTCNeitherActualNorReversalDate = docDate.CompareTo(taxDate) == 0;
             // end of for retrieve parameter
             GSTSettingCommand gstCmd = GSTSettingCommand.Create(dbSetting);
-            string defInputTaxAC = gstCmd.GetGSTSettingInString(GSTSettingName.DeferredInputTaxAccount);
-            string defOutputTaxAC = gstCmd.GetGSTSettingInString(GSTSettingName.DeferredOutputTaxAccount);
+            string defInputTaxAC = gstCmd.GetGSTSettingInString(GSTSettingName.DeferredInputTaxAccNo);
+            string defOutputTaxAC = gstCmd.GetGSTSettingInString(GSTSettingName.DeferredOutputTaxAccNo);
 
 
 
@@ -2433,7 +2433,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                         taxCurrencyTaxableAmt *= -1;
                     }
 
-                    tTrans.Add(taxType, SupplyPurchase, docNo, docDate, taxPeriod, drv[PROJNO_COL], drv[DEPTNO_COL], drv[ACCNO_COL].ToString(), companyName, currencyCode, toTaxCurrencyRate, -taxableAmount, -taxCurrencyTaxableAmt, -tax, -taxCurrencyTax, Convert.ToInt64(drv[DTLKEY_COL]), Convert.ToInt32(drv[SEQ_COL]), taxRate, taxAccount, registerNo, taxRegisterNo, invoiceNo, drv["TaxPermitNo"].ToString(), string.Empty, drv[DESCRIPTION_COL].ToString(), extraInfoKey, extraInfoType);
+                    tTrans.Add(taxType, SupplyPurchase, docNo, docDate, taxPeriod, drv[PROJNO_COL], drv[DEPTNO_COL], drv[ACCNO_COL].ToString(), companyName, currencyCode, toTaxCurrencyRate, -taxableAmount, -taxCurrencyTaxableAmt, -tax, -taxCurrencyTax, Convert.ToInt64(drv[DTLKEY_COL]), Convert.ToInt32(drv[SEQ_COL]), taxRate, taxAccount, registerNo, taxRegisterNo, invoiceNo, drv["TaxPermitNo"].ToString(), string.Empty, string.Empty, drv[DESCRIPTION_COL].ToString(), extraInfoKey, extraInfoType);
                 }
             }
             return tTrans;

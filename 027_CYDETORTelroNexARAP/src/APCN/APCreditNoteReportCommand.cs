@@ -278,7 +278,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
 
             DataTable taxSummaryDataTable = CommonFunction.CalculateTaxSummary(myDBSetting,
                  reportDataSet.Tables[MasterTableName], reportDataSet.Tables[DetailTableName],
-                 TaxSummaryCallerType.AP);
+                 TaxSummaryCallerType.ARAP);
 
             // A TaxSummary table may already be present. The relation below is always built, so a
             // table with that exact name and a DocKey column must exist by this point.

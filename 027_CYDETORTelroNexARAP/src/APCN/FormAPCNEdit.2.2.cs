@@ -365,6 +365,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 			}
 		}
 
+#if false // second copy of BindDataControls, built from FormAPCNEdit.3.cs (which also hooks the undo pause)
 		private void BindDataControls() {
 			DataTable dtAPCN = myCN.APCNTable;
 			CYDETOR.Controls.Utils.Bind(this.lookUpEditCreditorCode, dtAPCN, "CreditorCode");
@@ -469,5 +470,6 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 			var e = new FormEventArgs(myCN, panelControl1, gridControl1, gridControl2, tabControl1, myFormAction);
 			myCN.ScriptObject.RunMethod("OnDataBinding", new Type[] { typeof(object), e.GetType() }, this, e);
 		}
+#endif
 	}
 }

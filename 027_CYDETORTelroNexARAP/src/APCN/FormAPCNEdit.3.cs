@@ -138,7 +138,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
             UpdateUnappliedAmt();
 
             // Script OnDataBinding
-            FormEventArgs e = new FormEventArgs(this, myCN, panelControl1, gridControl1, gridControl2, tabControl1, myFormAction);
+            FormEventArgs e = new FormEventArgs(myCN, panelControl1, gridControl1, gridControl2, tabControl1, myFormAction);
             // The script's OnDataBinding is looked up by its (object, FormEventArgs) signature and
             // called after all binding is done.
             myCN.ScriptObject.RunMethod("OnDataBinding", new Type[] {typeof(object), e.GetType()}, new object[] {this, e});
@@ -526,7 +526,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
             if (!Visible) return;
 
             // The "after save" choice is remembered only when adding.
-            if (myFormAction == APCNFormAction.Add) {
+            if (myFormAction == APCNFormAction.New) {
                 FormSettings settings = new FormSettings(this);
                 settings.Add(checkEditAfterSave, "Checked");
                 settings.Save("FormAPCNEdit.setting");

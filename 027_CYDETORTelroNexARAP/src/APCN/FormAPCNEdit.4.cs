@@ -51,7 +51,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
 
 			// While loading, the checkbox reflects the document and must not write back to it.
 			if (!myFormLoading) myCN.IsJournal = checkEditIsJournal.Checked;
-			if (myFormAction == APCNFormAction.Add)
+			if (myFormAction == APCNFormAction.New)
 				SetWindowCaption();
 		}
 

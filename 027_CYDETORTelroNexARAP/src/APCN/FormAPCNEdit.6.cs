@@ -504,7 +504,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 
                 if (myCN != null)
                 {
-                    FormInitializeEventArgs e2 = new FormInitializeEventArgs(this, myCN, panelControl1, gridControl1, gridControl2, tabControl1, myFormAction);
+                    FormInitializeEventArgs e2 = new FormInitializeEventArgs(myCN, panelControl1, gridControl1, gridControl2, tabControl1, myFormAction);
                     // The script hook runs after loading has finished and receives the panel,
                     // grids and tab control, so it can change the layout of this form.
                     myCN.ScriptObject.RunMethod("OnFormInitialize", new Type[] { typeof(object), e2.GetType()}, new object[] { this, e2});

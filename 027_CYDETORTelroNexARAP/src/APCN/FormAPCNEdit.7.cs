@@ -31,6 +31,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 
 using Convert = CYDETOR.Data.Convert;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.ARAP.APCN
 {
@@ -344,7 +345,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
         private void barBtnShowTaxSummary_ItemClick(object sender, ItemClickEventArgs e)
         {
             FormTaxSummary.ShowTaxSummary(this, myDBSetting,
-                myCN.APCNTable, myCN.APCNDTLTable, null, TaxSummaryCallerType.AP);
+                myCN.APCNTable, myCN.APCNDTLTable, null, TaxSummaryCallerType.ARAP);
         }
 
         private void barButtonItem4_ItemClick(object sender, ItemClickEventArgs e)

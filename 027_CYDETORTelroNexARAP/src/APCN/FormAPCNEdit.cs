@@ -174,7 +174,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
 
             // Example: a mode part of "Edit - [PC-0001]" becomes "Edit - [PC-0001] - <company name
             // with remark> - <product name> (Ver: <major.minor>)".
-            caption = string.Format("{0} - {1} - {2} (Ver: {3})", caption, myCN.GeneralSetting.CompanyProfile.CompanyNameWithRemark, OEM.GetCurrentOEM().ProductName, ProductVersion.GetMajorMinorProductVersion());
+            caption = string.Format("{0} - {1} - {2} (Ver: {3})", caption, myCN.GeneralSetting.CompanyProfile.CompanyNameWithRemark, OEM.GetCurrentOEM().ProductName, CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
 
             // The caption goes through the form helper, and its return value, not the raw string,
             // becomes the window text.

@@ -25,7 +25,6 @@ using CYDETOR.XtraUtils;
 using DevExpress.XtraGrid;
 using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.Utils.Win;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.Controller;

@@ -14,7 +14,6 @@ using CYDETOR.TelroNex.Tax;
 using CYDETOR.Localization;
 using Convert = CYDETOR.Data.Convert;
 using DataError = CYDETOR.Data.DataError;
-using DataTableUtil = CYDETOR.Data.DataTableUtil;
 using XConvert = System.Convert;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.UDF;

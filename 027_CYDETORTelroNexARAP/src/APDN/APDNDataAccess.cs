@@ -190,7 +190,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
             DataRow row = table.NewRow();
             DBRegistry registry = DBRegistry.Create(dbSetting);
 
-            row[DOCKEY_COL] = registry.IncOne(new PrimaryKeyID.GlobalUniqueKey());
+            row[DOCKEY_COL] = registry.IncOne(new CYDETOR.TelroNex.RegistryID.PrimaryKeyID.GlobalUniqueKey());
             row[DOCNO_COL] = "<<New>>";
             row[CREDITORCODE_COL] = "";
             row[JOURNALTYPE_COL] = "";
@@ -232,7 +232,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
             row[LASTMODIFIEDUSERID_COL] = "";
             row[CREATEDTIMESTAMP_COL] = DateTime.Now;
             row[CREATEDUSERID_COL] = "";
-            row[DESCRIPTION_COL] = registry.GetString(new LastSavedDescriptionID.APDebitNoteDescriptionID());
+            row[DESCRIPTION_COL] = registry.GetString(new CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID.APDebitNoteDescriptionID());
             row[INCLUSIVETAX_COL] = Convert.BooleanToText(false);
             row[TAXABLEAMT_COL] = 0;
             row[LOCALTAXABLEAMT_COL] = 0;
@@ -283,7 +283,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
                 if (!isPostWithinOpenSession || System.Convert.ToDateTime(row[DOCDATE_COL]).CompareTo(System.Convert.ToDateTime(row[DOCDATE2_COL])) == 0)
                     row[DOCDATE2_COL] = DBNull.Value;
 
-            string taxCurrencyCode = DBRegistry.Create(dbSetting).GetString(new Misc.TaxBaseCurrencyCode());
+            string taxCurrencyCode = DBRegistry.Create(dbSetting).GetString(new CYDETOR.TelroNex.RegistryID.Misc.TaxBaseCurrencyCode());
             if (taxCurrencyCode.Length == 0)
                 taxCurrencyCode = myGeneralSetting.LocalCurrencyCode;
             // TaxDate is stored only for MYR tax currency and only when it differs from DocDate.
@@ -315,7 +315,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
             DBRegistry registry = DBRegistry.Create(dbSetting);
             // A supplier DN number may appear only once per creditor, unless duplicates are
             // allowed. An empty number is not checked.
-            if (!registry.GetBoolean(new Misc.AllowDuplicateSupplierDocumentNumber()))
+            if (!registry.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.AllowDuplicateSupplierDocumentNumber()))
                 if (row[SUPPLIERDNNO_COL].ToString().Length > 0 && Convert.ToInt32(dbSetting.ExecuteScalar("SELECT COUNT(*) FROM APDN WHERE CreditorCode=? AND SupplierDNNo=? AND DocKey<>?",
                     row[CREDITORCODE_COL], row[SUPPLIERDNNO_COL], row["DocKey"])) > 0)
                     throw new AppException(Localizer.GetString(APDNString.SupplierDNNoExist, row[SUPPLIERDNNO_COL]));
@@ -343,7 +343,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
 
             decimal toTaxCurrencyRate = Convert.ToDecimal(row[TOTAXCURRENCYRATE_COL]);
 
-            string taxCurrencyCode = registry.GetString(new Misc.TaxBaseCurrencyCode());
+            string taxCurrencyCode = registry.GetString(new CYDETOR.TelroNex.RegistryID.Misc.TaxBaseCurrencyCode());
             if (taxCurrencyCode.Length == 0)
                 taxCurrencyCode = myGeneralSetting.LocalCurrencyCode;
 
@@ -351,7 +351,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
             // a different GST rate is allowed.
             if (taxCurrencyCode == myGeneralSetting.LocalCurrencyCode)
                 if (toTaxCurrencyRate != currRate)
-                    if (!registry.GetBoolean(new Misc.AllowDifferentGSTCurrencyRate()))
+                    if (!registry.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.AllowDifferentGSTCurrencyRate()))
                         throw new AppException(Localizer.GetString(APDNString.ToTaxCurrencyRateNotEqualToCurrencyRate, thisAPDNID));
 
             if (taxCurrencyCode == currCode)
@@ -368,8 +368,8 @@ namespace CYDETOR.TelroNex.ARAP.APDN
 			if (taxCurrencyCode == "MYR")
 			{
 			    // check gst logic
-		        if (registry.GetInt32(new Misc.ApplyMalaysiaGSTLogicOption()) == 0) {
-                    string gstStartDate = registry.GetString(new Misc.GSTStartDate());
+		        if (registry.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0) {
+                    string gstStartDate = registry.GetString(new CYDETOR.TelroNex.RegistryID.Misc.GSTStartDate());
                     if (gstStartDate == "")
                         gstStartDate = new DateTime(2015,4,1).ToString("yyyyMMdd");
                     DateTime dtGSTStartDate = new DateTime(Convert.ToInt32(gstStartDate.Substring(0, 4)), Convert.ToInt32(gstStartDate.Substring(4, 2)), 1);
@@ -438,7 +438,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
                         throw new AppException(Localizer.GetString(APDNString.UnableSetLocalTaxAdjustWithoutTaxTypeDetail, thisAPDNID));
 
                     // The tax-type requirement applies only to lines on or after the GST start.
-                    if (registry.GetBoolean(new Misc.UseTaxType()) && registry.GetBoolean(new Misc.MustSpecifyTaxType()))
+                    if (registry.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.UseTaxType()) && registry.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.MustSpecifyTaxType()))
                         if (blPostTaxOnWithinOpenSession)
                             if (amount != 0m)
                                 throw new AppException(Localizer.GetString(APDNString.TaxTypeMustSelected, thisAPDNID));
@@ -684,7 +684,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
 
             decimal toTaxCurrencyRate = aDN.ToTaxCurrencyRate;
 
-            string taxCurrencyCode = registry.GetString(new Misc.TaxBaseCurrencyCode());
+            string taxCurrencyCode = registry.GetString(new CYDETOR.TelroNex.RegistryID.Misc.TaxBaseCurrencyCode());
             if (taxCurrencyCode.Length == 0)
                 taxCurrencyCode = myGeneralSetting.LocalCurrencyCode;
 
@@ -692,7 +692,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
             {
                 if (toTaxCurrencyRate != currRate)
                 {
-                    if (!registry.GetBoolean(new Misc.AllowDifferentGSTCurrencyRate()))
+                    if (!registry.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.AllowDifferentGSTCurrencyRate()))
                     {
                         aDN.ToTaxCurrencyRate = currRate;
                         toTaxCurrencyRate = currRate;
@@ -802,7 +802,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
                 return 0;
 
             if (masterRow[GLTRXID_COL] == DBNull.Value)
-                masterRow[GLTRXID_COL] = DBRegistry.Create(dbSetting).IncOne(new PrimaryKeyID.GLTrxID());
+                masterRow[GLTRXID_COL] = DBRegistry.Create(dbSetting).IncOne(new CYDETOR.TelroNex.RegistryID.PrimaryKeyID.GLTrxID());
 
             return Convert.ToInt64(masterRow[GLTRXID_COL]);
         }
@@ -1008,12 +1008,12 @@ namespace CYDETOR.TelroNex.ARAP.APDN
             DataView detailView = new DataView(ds.Tables[APDNDTL_TABLE]);
             detailView.Sort = SEQ_COL;
             DBRegistry registry = DBRegistry.Create(dbSetting);
-            int postOptionInCNDocuments = registry.GetInt32(new Misc.PostingOptionInAPDocuments());
-            int postOptionInCNDocumentsDetail = registry.GetInt32(new Misc.PostingOptionInAPDocumentsDetail());
+            int postOptionInCNDocuments = registry.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.PostingOptionInAPDocuments());
+            int postOptionInCNDocumentsDetail = registry.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.PostingOptionInAPDocumentsDetail());
             object obj = dbSetting.ExecuteScalar("SELECT CompanyName FROM Creditor WHERE AccNo=?", creditorCode);
             string creditorCompanyName = obj.ToString();
 
-            string taxCurrencyCode = registry.GetString(new Misc.TaxBaseCurrencyCode());
+            string taxCurrencyCode = registry.GetString(new CYDETOR.TelroNex.RegistryID.Misc.TaxBaseCurrencyCode());
             if (taxCurrencyCode.Length == 0)
                 taxCurrencyCode = myGeneralSetting.LocalCurrencyCode;
 
@@ -1248,7 +1248,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
                 return;
 
             // check tax post on session
-            string taxCurrencyCode = DBRegistry.Create(dbSetting).GetString(new Misc.TaxBaseCurrencyCode());
+            string taxCurrencyCode = DBRegistry.Create(dbSetting).GetString(new CYDETOR.TelroNex.RegistryID.Misc.TaxBaseCurrencyCode());
             if (taxCurrencyCode.Length == 0)
                 taxCurrencyCode = myGeneralSetting.LocalCurrencyCode;
             DateTime taxDate = taxCurrencyCode != "MYR" || row[TAXDATE_COL] == DBNull.Value ? Convert.ToDateTime(row[DOCDATE_COL]) : Convert.ToDateTime(row[TAXDATE_COL]);
@@ -1296,7 +1296,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
                 return taxTrans;
 
             // check tax post on session
-            string taxCurrencyCode = DBRegistry.Create(dbSetting).GetString(new Misc.TaxBaseCurrencyCode());
+            string taxCurrencyCode = DBRegistry.Create(dbSetting).GetString(new CYDETOR.TelroNex.RegistryID.Misc.TaxBaseCurrencyCode());
             if (taxCurrencyCode.Length == 0)
                 taxCurrencyCode = myGeneralSetting.LocalCurrencyCode;
             DateTime taxDate = taxCurrencyCode != "MYR" || row[TAXDATE_COL] == DBNull.Value ? Convert.ToDateTime(row[DOCDATE_COL]) : Convert.ToDateTime(row[TAXDATE_COL]);
@@ -1362,7 +1362,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
                         detailRow[DEPTNO_COL], detailRow[ACCNO_COL].ToString(), companyName, docCurrCode, toTaxCurrencyRate,
                         taxableAmt, taxCurrencyTaxableAmt, tax, taxCurrencyTax, Convert.ToInt64(detailRow[DTLKEY_COL]),
                         Convert.ToInt32(detailRow[SEQ_COL]), taxRate, taxAccNo, buyerRegNo, buyerTaxRegNo, supplierInvNo,
-                        detailRow["TaxPermitNo"].ToString(), string.Empty, detailRow["Description"].ToString(),
+                        detailRow["TaxPermitNo"].ToString(), string.Empty, string.Empty, detailRow["Description"].ToString(),
                         sourceDtlKey, sourceDtlType);
                 }
             }
@@ -1551,7 +1551,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
             else if (type == UDFType.Numeric)
                 return ColumnType.MONEY;
             else if (type == UDFType.Memo)
-                return ColumnType.MEMO;
+                return ColumnType.String;
             else if (type == UDFType.CheckBox)
                 return ColumnType.CHECKBOX;
             return ColumnType.TEXT;
@@ -1597,7 +1597,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
             masterAuditMap.AddColumn(CURRENCYRATE_COL, Localizer.GetString(APDNString.CurrencyRate), ColumnType.RATE);
             masterAuditMap.AddColumn(ISJOURNAL_COL, Localizer.GetString(APDNString.IsJournal), ColumnType.CHECKBOX);
             masterAuditMap.AddColumn(TOTAXCURRENCYRATE_COL, Localizer.GetString(APDNString.ToTaxCurrencyRate), ColumnType.RATE);
-            masterAuditMap.AddColumn(ROUNDINGMETHOD_COL, Localizer.GetString(APDNString.RoundingMethod), ColumnType.MEMO);
+            masterAuditMap.AddColumn(ROUNDINGMETHOD_COL, Localizer.GetString(APDNString.RoundingMethod), ColumnType.String);
 
 
             UDFColumn[] udfList = new UDFUtil(dbSetting).GetUDF(APDN_TABLE);

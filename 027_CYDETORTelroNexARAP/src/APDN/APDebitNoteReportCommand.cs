@@ -177,7 +177,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
             }
             // The tax summary is added only when the data set does not already have one, and the
             // relation below needs a TaxSummary table with a DocKey column either way.
-            taxSummaryTable = CommonFunction.CalculateTaxSummary(myDBSetting, ds.Tables[MasterTableName], ds.Tables[DetailTableName], TaxSummaryCallerType.APDebitNote);
+            taxSummaryTable = CommonFunction.CalculateTaxSummary(myDBSetting, ds.Tables[MasterTableName], ds.Tables[DetailTableName], TaxSummaryCallerType.ARAP);
             if (! ds.Tables.Contains("TaxSummary"))
                 ds.Tables.Add(taxSummaryTable);
 

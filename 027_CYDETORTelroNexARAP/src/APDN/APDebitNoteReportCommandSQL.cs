@@ -507,8 +507,8 @@ namespace CYDETOR.TelroNex.ARAP.APDN
         /// </summary>
         protected override DataSet LoadDocumentListingReportData(string docKeys, APDebitNoteReportingCriteria criteria)
         {
-            string strMasterSQL = this.LoadDocumentListingReportMasterDataSQL;
-            string strDetailSQL = this.LoadDocumentListingReportDetailDataSQL;
+            string strMasterSQL = LoadDocumentListingReportMasterDataSQL;
+            string strDetailSQL = LoadDocumentListingReportDetailDataSQL;
 			string strGLDetailSQL = "";
 
 			if (myCriteria != null)

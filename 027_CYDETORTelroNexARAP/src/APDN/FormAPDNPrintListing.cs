@@ -31,6 +31,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 
 namespace CYDETOR.TelroNex.ARAP.APDN

@@ -1315,7 +1315,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 						bankRegisterNo,
 						referenceNo,
 						String.Empty,
-						string.Empty,
+						string.Empty, string.Empty,
 						"BANK CHARGES",
 						null,
 						String.Empty);
@@ -1429,7 +1429,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 							bankRegisterNo,
 							referenceNo,
 							String.Empty,
-							string.Empty,
+							string.Empty, string.Empty,
 							"BANK CHARGES",
 							null,
 							String.Empty);

@@ -332,7 +332,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
                     // document's data is still loaded.
                     PostGLTrxIDTrash(ds, dbSetting);
 
-                    PostAuditLog(ds, dbSetting, EventType.Deleted);
+                    PostAuditLog(ds, dbSetting, AuditTrail.EventType.Deleted);
                     RemoveFromCashBook(dbSetting, CBKey, RefundCBKey);
 
                     RemoveFromTaxTrans(docKey, dbSetting);
@@ -1084,7 +1084,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
             {
                 // The original row version is compared only for existing documents. New rows are
                 // handled by the first condition, which short-circuits the comparison.
-                if (deposit.Action == TransactionAction.New || !deposit.MasterRow["CreditorCode", DataRowVersion.Original].Equals(deposit.MasterRow["CreditorCode", DataRowVersion.Current]))
+                if (deposit.Action == APDepositAction.New || !deposit.MasterRow["CreditorCode", DataRowVersion.Original].Equals(deposit.MasterRow["CreditorCode", DataRowVersion.Current]))
                 {
                     object result = myDBSetting.ExecuteScalar("Select IsActive From Creditor Where AccNo=?", deposit.CreditorCode);
                     if (result != null && result.ToString() == "F")

@@ -24,10 +24,10 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
             Add( new SearchDecorator( "", "", Localizer.GetString(ARAPStringId.MasterSearchFields)) );
             // Every header filter uses the alias "A". Changing the alias on one entry without the
             // others would split the header fields across aliases.
-            Add( new Filter( "A", "DocNo", Localizer.GetString(ARAPStringId.APDepositNo), FilterControlType.BeginWithText ));
+            Add( new Filter( "A", "DocNo", Localizer.GetString(ARAPStringId.APDepositNo), FilterControlType.APDeposit ));
             Add( new Filter( "A", "DocDate", Localizer.GetString(ARAPStringId.APDepositDate), FilterControlType.DateRange ));
             Add( new TextSearch("A", "Description", Localizer.GetString(ARAPStringId.Description)));
-            Add( new Filter( "A", "CreditorCode", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.TextRange));
+            Add( new Filter( "A", "CreditorCode", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.Creditor));
             Add( new TextSearch("A", "CreditorName", Localizer.GetString(ARAPStringId.CreditorName)));            
             Add( new TextSearch("A", "InvAddr1", Localizer.GetString(ARAPStringId.InvoiceAddress1)));            
             Add( new TextSearch("A", "InvAddr2", Localizer.GetString(ARAPStringId.InvoiceAddress2)));            
@@ -53,10 +53,10 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
             Add( new NumberSearch("A", "RefundAmt", Localizer.GetString(ARAPStringId.RefundAmount)));
             Add( new MemoSearch("A", "Note", Localizer.GetString(ARAPStringId.Note)));            
             Add( new TextSearch("A", "RefDocNo", Localizer.GetString(ARAPStringId.RefDocNo)));
-            Add( new Filter( "A", "CreatedUserID", Localizer.GetString(ARAPStringId.CreatedUserID), FilterControlType.CreatedUserID));
-            Add( new Filter( "A", "LastModifiedUserID", Localizer.GetString(ARAPStringId.LastModifiedUserID), FilterControlType.CreatedUserID));
-            Add( new Filter( "A", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp), FilterControlType.LongDateRange));
-            Add( new Filter( "A", "LastModified", Localizer.GetString(ARAPStringId.LastModified), FilterControlType.LongDateRange));
+            Add( new Filter( "A", "CreatedUserID", Localizer.GetString(ARAPStringId.CreatedUserID), FilterControlType.User));
+            Add( new Filter( "A", "LastModifiedUserID", Localizer.GetString(ARAPStringId.LastModifiedUserID), FilterControlType.User));
+            Add( new Filter( "A", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp), FilterControlType.DateTime));
+            Add( new Filter( "A", "LastModified", Localizer.GetString(ARAPStringId.LastModified), FilterControlType.DateTime));
             Add( new BooleanSearch("A", "Cancelled", Localizer.GetString(ARAPStringId.CancelledDocument) ));
             // Header user-defined fields use alias "A" and are added before the detail decorator,
             // so they come after the fixed header fields and before the detail section in this
@@ -65,7 +65,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
             //Detail
             Add( new SearchDecorator( "", "", Localizer.GetString(ARAPStringId.DetailSearchFields) ));
             // From here on, every filter uses the detail alias "B".
-            Add( new Filter( "B", "PaymentMethod", Localizer.GetString(ARAPStringId.PaymentMethod), FilterControlType.CompanyBankName));
+            Add( new Filter( "B", "PaymentMethod", Localizer.GetString(ARAPStringId.PaymentMethod), FilterControlType.PaymentMethod));
             Add( new TextSearch("B", "PaymentBy", Localizer.GetString(ARAPStringId.PaymentBy)));
             Add( new NumberSearch("B", "ToBankRate", Localizer.GetString(ARAPStringId.ToBankRate)));
             Add( new TextSearch("B", "ChequeNo", Localizer.GetString(ARAPStringId.ChequeNo)));

@@ -157,7 +157,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 					FormAPDepositCmd.StartEntryForm(ar, myDBSetting);
 				}
 			}
-			catch (Application.AppException ex)
+			catch (CYDETOR.Application.AppException ex)
 			{
 				Application.AppMessage.ShowErrorMessage(this, ex.Message);
 			}
@@ -218,7 +218,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 				// if Edit fails, nothing on the form is changed.
 				myAPDeposit.Edit();
 			}
-			catch (Application.AppException ex)
+			catch (CYDETOR.Application.AppException ex)
 			{
 				Application.AppMessage.ShowErrorMessage(this, ex.Message);
 				return;
@@ -276,7 +276,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 				SwitchToEditMode();
 				CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "PS", myAPDeposit.DocKey, 0, Localization.Localizer.GetString(APDepositString.EditedAPDeposit, myAPDeposit.Command.UserAuthentication.LoginUserID, myAPDeposit.DocNo.ToString()), "");
 			}
-			catch (Application.AppException ex)
+			catch (CYDETOR.Application.AppException ex)
 			{
 				Application.AppMessage.ShowErrorMessage(this, ex.Message);
 			}
@@ -357,7 +357,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 					// instead of a plain error message.
 					CYDETOR.TelroNex.Document.DocumentEditHelper.HandleDBConcurrencyException(myDBSetting, "APDeposit", myAPDeposit.DocKey);
 				}
-				catch (Application.AppException ex)
+				catch (CYDETOR.Application.AppException ex)
 				{
 					Application.AppMessage.ShowErrorMessage(this, ex.Message);
 				}
@@ -405,7 +405,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 				{
 					CYDETOR.TelroNex.Document.DocumentEditHelper.HandleDBConcurrencyExceptionWhenDeleteDocument();
 				}
-				catch (Application.AppException ex)
+				catch (CYDETOR.Application.AppException ex)
 				{
 					Application.AppMessage.ShowErrorMessage(this, ex.Message);
 				}

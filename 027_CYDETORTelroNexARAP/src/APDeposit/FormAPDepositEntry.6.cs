@@ -15,7 +15,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 {
 	public partial class FormAPDepositEntry : DevExpress.XtraEditors.XtraForm
 	{
-		private class MyFilterOption : FilterOption
+		private class MyFilterOption : EnterKeyMessageFilter.FilterOption
 		{
 			/// <summary>
 			/// Pages registered here are skipped by Enter-key navigation, so Enter does not move

@@ -381,7 +381,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
                 this.gridViewPayment.Columns["Seq"].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
                 // The "proceed to next record" option only applies while adding a new deposit, and
                 // only when the caller's edit option permits it.
-                this.chkedtNextRecord.Visible = (this.myAPDeposit.Action == APDepositAction.Add) && this.myEditOption.ShowProceedNewDeposit;
+                this.chkedtNextRecord.Visible = (this.myAPDeposit.Action == APDepositAction.New) && this.myEditOption.ShowProceedNewDeposit;
                 this.IsForfeitedRefundClick = false;
                 this.SetControlState();
                 this.RefreshLookupEdit();

@@ -183,7 +183,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
                     // Every action, not only Update, goes through this one branch.
                     switch (myAPDeposit.Action)
                     {
-                        case APDepositAction.Update:                        
+                        case APDepositAction.Edit:                        
                         default:
                             {
                                 // The chosen number format is taken only when its lookup is shown

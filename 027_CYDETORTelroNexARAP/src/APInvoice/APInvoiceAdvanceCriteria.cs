@@ -64,7 +64,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             this.Add(new TextSearch("B", "Description", Localizer.GetString(ARAPStringId.Description)));
             this.Add(new Filter("B", "ProjNo", Localizer.GetString(ARAPStringId.Project), FilterControlType.Project));
             this.Add(new Filter("B", "DeptNo", Localizer.GetString(ARAPStringId.Department), FilterControlType.Department));
-            this.Add(new Filter("B", "TaxType" , Localizer.GetString(ARAPStringId.TaxType), FilterControlType.CXLTaxType));
+            this.Add(new Filter("B", "TaxType" , Localizer.GetString(ARAPStringId.TaxType), FilterControlType.TaxType));
             // Tax and LocalTax also appear among the master fields; this pair filters on
             // detail-line values under the "B" alias instead.
             this.Add(new NumberSearch("B", "Tax", Localizer.GetString(ARAPStringId.Tax)));

@@ -728,7 +728,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
 				// A tax date that differs from DocDate needs a deferred input tax account, which
 				// PostGL posts through.
 				if (docDate.CompareTo(taxDate) != 0)	//Check for Deffered GST Account
-					if (GSTSettingCommand.Create(dbSetting).GetGSTSettingInString(GSTSettingName.DeferredInputTaxAccount).Length == 0)
+					if (GSTSettingCommand.Create(dbSetting).GetGSTSettingInString(GSTSettingName.DeferredInputTaxAccNo).Length == 0)
 						throw new Application.AppException(Localizer.GetString(APInvoiceString.EmptyDeferredInputTaxAccount));
 			}
 
@@ -1102,7 +1102,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
 			// runs.
 			bool sameTaxDateAsDocDate = docDate.CompareTo(taxDate) == 0;
 
-			string gstDeferredAccount = GSTSettingCommand.Create(dbSetting).GetGSTSettingInString(GSTSettingName.DeferredInputTaxAccount);
+			string gstDeferredAccount = GSTSettingCommand.Create(dbSetting).GetGSTSettingInString(GSTSettingName.DeferredInputTaxAccNo);
 
             foreach (DataRowView detail in detailSortedBySeq) {
 				long dtlKey = Convert.ToInt64(detail[DTLKEY_COL]);
@@ -1372,7 +1372,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
 						detail[PROJNO_COL], detail[DEPTNO_COL], detail[ACCNO_COL].ToString(),
 						buyerSellerName, CurrencyCode, toTaxCurrencyRate, taxableAmt, taxCurrencyTaxableAmt, tax, taxCurrencyTax,
 						Convert.ToInt64(detail[DTLKEY_COL]), Convert.ToInt32(detail[SEQ_COL]),
-						taxRate, toTaxAccount, buyerSellerRegNo, buyerSellerTaxRegNo, String.Empty, detail["TaxPermitNo"].ToString(), String.Empty, detail["Description"].ToString()
+						taxRate, toTaxAccount, buyerSellerRegNo, buyerSellerTaxRegNo, String.Empty, detail["TaxPermitNo"].ToString(), String.Empty, string.Empty, detail["Description"].ToString()
 						, sourceDtlKey, sourceDtlType
 						);
 				}
@@ -1406,7 +1406,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
 			else if (type == UDFType.DateTime)
 				return ColumnType.DateTime;
 			else if (type == UDFType.Float)
-				return ColumnType.Decimal;
+				return ColumnType.Currency;
 			else if (type == UDFType.Integer)
 				return ColumnType.Int;
 			else
@@ -1472,10 +1472,10 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
 			detailColumnMap.AddColumn(DEPTNO_COL, Localizer.GetString(APInvoiceString.DeptNo), ColumnType.String);
 			detailColumnMap.AddColumn(TAXTYPE_COL, Localizer.GetString(APInvoiceString.TaxType), ColumnType.String);
 			detailColumnMap.AddColumn(TAXRATE_COL, Localizer.GetString(APInvoiceString.TaxRate), ColumnType.Percentage);
-			detailColumnMap.AddColumn(DTLTAX_COL, Localizer.GetString(APInvoiceString.Tax), ColumnType.Decimal);
-            detailColumnMap.AddColumn(AMOUNT_COL, Localizer.GetString(APInvoiceString.Amount), ColumnType.Decimal);
-            detailColumnMap.AddColumn("TaxAdjustment", Localizer.GetString(APInvoiceString.TaxAdjustment), ColumnType.Decimal);
-            detailColumnMap.AddColumn("LocalTaxAdjustment", Localizer.GetString(APInvoiceString.LocalTaxAdjustment), ColumnType.Decimal);
+			detailColumnMap.AddColumn(DTLTAX_COL, Localizer.GetString(APInvoiceString.Tax), ColumnType.Currency);
+            detailColumnMap.AddColumn(AMOUNT_COL, Localizer.GetString(APInvoiceString.Amount), ColumnType.Currency);
+            detailColumnMap.AddColumn("TaxAdjustment", Localizer.GetString(APInvoiceString.TaxAdjustment), ColumnType.Currency);
+            detailColumnMap.AddColumn("LocalTaxAdjustment", Localizer.GetString(APInvoiceString.LocalTaxAdjustment), ColumnType.Currency);
 			#endregion
 
 			DocumentAuditTrail auditTrail = new DocumentAuditTrail(dbSetting, "PB");
@@ -1714,7 +1714,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
 							dtlEntry.TaxableCR = lAmout;
 						else
 							dtlEntry.TaxableDR = -lAmout;
-						dtlEntry.SupplyPurchase = CYDETOR.TelroNex.Tax.TaxSupplyPurchase.NotUsed;
+						dtlEntry.SupplyPurchase = CYDETOR.TelroNex.Tax.TaxSupplyPurchase.Purchase;
 						dtlEntry.TaxType = taxTypeADM;
 						dtlEntry.TaxBName = taxBName;
 						dtlEntry.TaxBRNo = taxBRNo;
@@ -1827,7 +1827,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
 
 			DataTable table = new DataTable();
 			table.Columns.Add(ACCNO_COL, typeof(string));
-			string toAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.ImportedServicesAccNo);
+			string toAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.ImportedServiceSalesAccNo);
 			table.Rows.Add(new object[] { toAccNo });
 			DataRow[] abnormalAccountRows = gl.GetAbnormalAccountRows(table.Select(string.Format("{0} = '{1}'", ACCNO_COL, toAccNo.Replace("'", "''"))), ACCNO_COL);
 
@@ -1921,7 +1921,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
 							dtlEntry.TaxableCR = lAmout;
 						else
 							dtlEntry.TaxableDR = -lAmout;
-                        dtlEntry.SupplyPurchase = CYDETOR.TelroNex.Tax.TaxSupplyPurchase.NotUsed;
+                        dtlEntry.SupplyPurchase = CYDETOR.TelroNex.Tax.TaxSupplyPurchase.Purchase;
                         dtlEntry.TaxType = taxTypeISJE;
 						dtlEntry.TaxBName = taxBName;
 						dtlEntry.TaxBRNo = taxBRNo;
@@ -2089,7 +2089,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
                             dtlEntry.TaxableCR = lAmout;
                         else
                             dtlEntry.TaxableDR = -lAmout;
-                        dtlEntry.SupplyPurchase = CYDETOR.TelroNex.Tax.TaxSupplyPurchase.NotUsed;
+                        dtlEntry.SupplyPurchase = CYDETOR.TelroNex.Tax.TaxSupplyPurchase.Purchase;
                         dtlEntry.TaxType = creditAccountTaxType;
                         dtlEntry.TaxBName = taxBName;
                         dtlEntry.TaxBRNo = taxBRNo;

@@ -185,7 +185,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                 if (myTaxBaseCurrencyCode == "MYR")
                 {
                     DBRegistry registry = DBRegistry.Create(myDBSetting);
-                    if (registry.GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0)
+                    if (registry.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0)
                     {
                         string strGSTStartDate = registry.GetString(new GSTStartDate());
                         if (strGSTStartDate == string.Empty)
@@ -690,7 +690,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             // Malaysian logic applies. With no listener the answer is no.
             if (myUseTaxType && IsAllowRunTaxType && myAPInvoiceDTL.Select("", "Seq", DataViewRowState.CurrentRows).Length > 0)
                 if (myTaxBaseCurrencyCode == "MYR")
-                    if (DBRegistry.Create(myDBSetting).GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0)
+                    if (DBRegistry.Create(myDBSetting).GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0)
                         if (this.ConfirmApplyDefaultTaxCodeEvent != null && ConfirmApplyDefaultTaxCodeEvent())
                             return true;
 

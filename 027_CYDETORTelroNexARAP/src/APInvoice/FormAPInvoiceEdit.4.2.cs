@@ -16,7 +16,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Base;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Authentication;
@@ -163,7 +162,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
 
         private void barBtnShowTaxSummary_ItemClick(object sender, ItemClickEventArgs e)
         {
-            CYDETOR.TelroNex.Tax.FormTaxSummary.ShowTaxSummary(this, myDBSetting, myInvoice.APInvoiceTable, myInvoice.APInvoiceDTLTable, null, CYDETOR.TelroNex.Common.TaxSummaryCallerType.Transaction);
+            CYDETOR.TelroNex.Tax.FormTaxSummary.ShowTaxSummary(this, myDBSetting, myInvoice.APInvoiceTable, myInvoice.APInvoiceDTLTable, null, CYDETOR.TelroNex.Common.TaxSummaryCallerType.ARAP);
         }
 
         /// <summary>

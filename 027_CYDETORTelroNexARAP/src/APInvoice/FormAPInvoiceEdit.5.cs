@@ -121,7 +121,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             {
                 get
                 {
-                    if (this.myAction == APInvoiceFormAction.Add)
+                    if (this.myAction == APInvoiceFormAction.New)
                     {
                         return EditWindowMode.New;
                     }

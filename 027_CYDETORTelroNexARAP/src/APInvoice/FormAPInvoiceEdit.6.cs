@@ -518,7 +518,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             if (!Visible)
                 return;
             // Only a new bill stores the after-save checkbox preference.
-            if (myFormAction == APInvoiceFormAction.AddNew)
+            if (myFormAction == APInvoiceFormAction.New)
             {
                 CYDETOR.TelroNex.FormUtils.FormSettings s = new TelroNex.FormUtils.FormSettings(this);
                 s.Add(checkEditAfterSave, "Checked");

@@ -70,7 +70,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             this.myModuleDelegate = new ModuleControllerListenerDelegate(this.SetModuleFeature);
             ModuleControl.GetOrCreate(myDBSetting).ModuleController.AddListener(this.myModuleDelegate);
 
-            bool useTaxType = DBRegistry.Create(myDBSetting).GetBoolean(new Misc.UseTaxType());
+            bool useTaxType = DBRegistry.Create(myDBSetting).GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.UseTaxType());
             bool isAllowRunTaxType = myInvoice.IsAllowRunTaxType;
             bool canAccessTaxType = myInvoice.UserAuthentication.AccessRight.IsAccessible(AccessRightStringId.ARAP_APInvoice_Access_TaxType.ToString());
 

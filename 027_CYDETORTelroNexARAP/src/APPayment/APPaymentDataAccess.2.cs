@@ -65,7 +65,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             if (baseCurrencyCode == "MYR")
             {
                 DBRegistry reg90 = DBRegistry.Create(dbSetting);
-                if (reg90.GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0)
+                if (reg90.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0)
                 {
                     string startDateInString = reg90.GetString(new GSTStartDate());
                     if (startDateInString == "")

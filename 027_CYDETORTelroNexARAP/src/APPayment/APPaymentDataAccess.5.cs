@@ -571,7 +571,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment {
                             taxAccNo,
                             businessRegistrationNo, registerNo,
                             drv[BANKCHARGETAXREFNO_COL].ToString(), "",
-                            "", "BANK CHARGES",
+                            "", string.Empty, "BANK CHARGES",
                             null, "");
                     }
                 }

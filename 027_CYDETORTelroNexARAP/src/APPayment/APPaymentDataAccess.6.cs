@@ -542,7 +542,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
         {
             if (type == UDF.UDFType.Currency)
             {
-                return CYDETOR.TelroNex.Common.DocumentAuditTrail.ColumnType.Double;
+                return CYDETOR.TelroNex.Common.DocumentAuditTrail.ColumnType.Currency;
             }
             else if (type == UDF.UDFType.Date)
             {
@@ -554,9 +554,9 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             }
             else if (type == UDF.UDFType.Int)
             {
-                return CYDETOR.TelroNex.Common.DocumentAuditTrail.ColumnType.YesOrNo;
+                return CYDETOR.TelroNex.Common.DocumentAuditTrail.ColumnType.Boolean;
             }
-            return CYDETOR.TelroNex.Common.DocumentAuditTrail.ColumnType.CharString;
+            return CYDETOR.TelroNex.Common.DocumentAuditTrail.ColumnType.String;
         }
     }
 }

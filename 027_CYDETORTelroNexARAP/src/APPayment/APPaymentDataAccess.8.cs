@@ -62,7 +62,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             GL.GL aGL = GL.GL.Create(dbSetting);
             DataTable anAccNoTable = new DataTable();
             anAccNoTable.Columns.Add("AccNo", typeof(string));
-            string anAccNo = aGSTSetting.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.CD09_GSTImportedServiceSalesAccNo);
+            string anAccNo = aGSTSetting.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.ImportedServiceSalesAccNo);
             anAccNoTable.Rows.Add(new object[] { anAccNo });
             // The setting's account number is wrapped in a one-row table so it can go through the
             // general ledger's abnormal-account check. Single quotes are doubled to keep the
@@ -71,7 +71,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             // Both an empty account and an account the ledger flags as abnormal stop the save
             // before any journal entry is touched.
             if (anAccNo.ToString().Length == 0 || (anAbnormalAccNoRows != null && anAbnormalAccNoRows.Length != 0))
-                throw new Application.AppException(
+                throw new CYDETOR.Application.AppException(
                        Localization.Localizer.GetString(APPaymentString.ImportedServiceSalesAccNoIsEmptyOrInvalid));
 
             DataRow aAPPaymentRow = ds.Tables[APPAYMENT_TABLE].Rows[0];
@@ -299,11 +299,11 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             GL.GL aGL = GL.GL.Create(dbSetting);
             DataTable anAccNoTable = new DataTable();
             anAccNoTable.Columns.Add("AccNo", typeof(string));
-            string anAccNo = aGSTSetting.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.CD09_GSTImportedServiceSalesAccNo);
+            string anAccNo = aGSTSetting.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.ImportedServiceSalesAccNo);
             anAccNoTable.Rows.Add(new object[] { anAccNo });
             DataRow[] anAbnormalAccNoRows = aGL.GetAbnormalAccountRows(anAccNoTable.Select(string.Format("AccNo = '{0}'", anAccNo.Replace("'", "''"))), "AccNo");
             if (anAccNo.ToString().Length == 0 || (anAbnormalAccNoRows != null && anAbnormalAccNoRows.Length != 0))
-                throw new Application.AppException(
+                throw new CYDETOR.Application.AppException(
                        Localization.Localizer.GetString(APPaymentString.ImportedServiceSalesAccNoIsEmptyOrInvalid));
 
             aImportSvcJED.DocDate = CYDETOR.Data.Convert.ToDateTime(aAPPaymentRow["DocDate"]);

@@ -124,7 +124,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
 				if (myTaxBaseCurrencyCode == "MYR")
 				{
 					DBRegistry registry = DBRegistry.Create(myDBSetting);
-					if (registry.GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0)
+					if (registry.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0)
 					{
 						string gstStartDate = registry.GetString(new GSTStartDate());
 						if (gstStartDate == "")

@@ -15,7 +15,6 @@ using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.LicenseControl;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Registrator;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.ARAP.APRefund;

@@ -309,7 +309,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             // Strip the time part so the comparisons below work on whole days.
             DateTime actualDataLockDate = new DateTime(actualDataStartDate.Year, actualDataStartDate.Month, actualDataStartDate.Day);
 
-            DateTime gainLossSetupDate = Common.FiscalYear.GetOrCreate(myDBSetting).FiscalYearStartPeriod;
+            DateTime gainLossSetupDate = Common.FiscalYear.GetOrCreate(myDBSetting).FiscalYearStartPeriod.Date;
             DateTime fiscalYearStartPeriod = new DateTime(gainLossSetupDate.Year, gainLossSetupDate.Month, gainLossSetupDate.Day);
 
             foreach (DataRow dr in table.Rows)

@@ -132,7 +132,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
       // The detail form opens read-only when this form is in View mode.
       bool editMode = (this.myFormAction != APPaymentFormAction.View);
 
-      using (FormWithholdingTaxDocument form = new FormWithholdingTaxDocument(myDBSetting, WithholdingTaxReceiptPayment.APPayment, parentDtlKey, 
+      using (FormWithholdingTaxDocument form = new FormWithholdingTaxDocument(myDBSetting, WithholdingTaxReceiptPayment.Payment, parentDtlKey, 
         myPayment.APPaymentDTLTable, myPayment.WithholdingTaxDocDTLTable, focusedIndex, editMode))
       {
         form.AddWithholdingTaxCodeEvent += new AddWithholdingTaxCodeEventHandler(AddWithholdingTaxCode);

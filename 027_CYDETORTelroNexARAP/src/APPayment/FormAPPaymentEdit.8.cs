@@ -87,10 +87,10 @@ namespace CYDETOR.TelroNex.ARAP.APPayment {
 
             public EditWindowMode EditWindowMode {
                 get {
-                    // Any action other than Create or Edit, including values added later, is
+                    // Any action other than New or Edit, including values added later, is
                     // reported as View.
-                    if (myAction == APPaymentFormAction.Create) {
-                        return EditWindowMode.Create;
+                    if (myAction == APPaymentFormAction.New) {
+                        return EditWindowMode.New;
                     } else if (myAction == APPaymentFormAction.Edit) {
                         return EditWindowMode.Edit;
                     } else {

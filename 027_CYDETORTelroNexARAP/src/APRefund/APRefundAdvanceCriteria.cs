@@ -43,7 +43,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
             base.Add(new BooleanSearch("A", "Cancelled", Localizer.GetString(ARAPStringId.CancelledDocument)));
             // Header user-defined fields must be added before the detail heading below, or they
             // would be listed under the detail section.
-            new UDFUtil(dbSetting).AddUDFIntoAdvancedSearch(this, UDFTable.APRefund, "A");
+            new UDFUtil(dbSetting).AddUDFIntoAdvancedSearch(this, "APRefund", "A");
 			
             base.Add(new SearchDecorator("", "", Localizer.GetString(ARAPStringId.DetailSearchFields)));
             base.Add(new Filter("B", "PaymentMethod", Localizer.GetString(ARAPStringId.PaymentMethod), FilterControlType.PaymentMethod));
@@ -55,7 +55,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
             base.Add(new BooleanSearch("B", "IsRCHQ", Localizer.GetString(ARAPStringId.ReturnCheque)));
             base.Add(new Filter("B", "RCHQDate", Localizer.GetString(ARAPStringId.ReturnChequeDate), FilterControlType.Date));
             // Detail user-defined fields come last, after the fixed detail fields.
-            new UDFUtil(dbSetting).AddUDFIntoAdvancedSearch(this, UDFTable.APRefundDTL, "B");
+            new UDFUtil(dbSetting).AddUDFIntoAdvancedSearch(this, "APRefundDTL", "B");
 		}
 	}
 }

@@ -22,6 +22,7 @@ using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.UDF;
 using System.Linq;
 using ICSharpCode.SharpZipLib.Zip;
+using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.ARAP.APRefund {
 	/// <summary>
@@ -307,7 +308,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 			DataRow masterRow = masterTable.NewRow();
 
 			DBRegistry registry = DBRegistry.Create(dbSetting);
-			UniqueKeyID idDocKey = new RegistryID.PrimaryKeyID.GlobalUniqueKey();
+			CYDETOR.Data.BaseRegistryID idDocKey = new RegistryID.PrimaryKeyID.GlobalUniqueKey();
 			masterRow[DOCKEY_COL] = registry.IncOne(idDocKey);
 			masterRow[DOCNO_COL] = "<<New>>";
 			masterRow[CREDITORCODE_COL] = "";
@@ -355,7 +356,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 				DataView paymentDetails = new DataView(ds.Tables[APREFUNDDTL_TABLE]);
 				paymentDetails.Sort = SEQ_COL;
 				if (paymentDetails.Count == 0) {
-					throw new Application.AppException(Localizer.GetString(APRefundString.NoDtlRecordFound));
+					throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.NoDtlRecordFound));
 				}
 				Document.Document doc = Document.Document.CreateDocument(dbSetting);
 				bool useDocNoFormat;
@@ -385,23 +386,23 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 			string identifier = " (APRefund[" + masterRow["DocKey"].ToString() + "])";
 
 			if (masterRow["DocNo"].ToString().Length == 0) {
-				throw new Application.AppException(Localizer.GetString(APRefundString.EmptyDocNo, identifier));
+				throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.EmptyDocNo, identifier));
 			}
 			if (masterRow["CreditorCode"].ToString().Length == 0) {
-				throw new Application.AppException(Localizer.GetString(APRefundString.EmptyCreditorCode, identifier));
+				throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.EmptyCreditorCode, identifier));
 			}
 
 			string currencyCode = masterRow[CURRENCYCODE_COL].ToString();
 			if (currencyCode.Length == 0) {
-				throw new Application.AppException(Localizer.GetString(APRefundString.EmptyCurrencyCode, identifier));
+				throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.EmptyCurrencyCode, identifier));
 			}
 			decimal toCreditorRate = Convert.ToDecimal(masterRow["ToCreditorRate"]);
 			if (toCreditorRate <= 0) {
-				throw new Application.AppException(Localizer.GetString(APRefundString.ToCreditorRateSmallerEqualZero, identifier));
+				throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.ToCreditorRateSmallerEqualZero, identifier));
 			}
 			decimal toHomeRate = Convert.ToDecimal(masterRow["ToHomeRate"]);
 			if (toHomeRate <= 0) {
-				throw new Application.AppException(Localizer.GetString(APRefundString.ToHomeRateSmallerEqualZero, identifier));
+				throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.ToHomeRateSmallerEqualZero, identifier));
 			}
 
 			string creditorCurrencyCode = GetCreditorCurrencyCode(masterRow["CreditorCode"].ToString());
@@ -410,13 +411,13 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 			// Rate rules: a rate to the same currency is 1, and home currency is 1. A creditor in
 			// local currency has ToCreditorRate equal to ToHomeRate.
 			if (creditorCurrencyCode == currencyCode && toCreditorRate != 1) {
-				throw new Application.AppException(Localizer.GetString(APRefundString.ToCreditorRateNotEqualToOne, identifier));
+				throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.ToCreditorRateNotEqualToOne, identifier));
 			}
 			if (isLocalCurrency && toHomeRate != 1) {
-				throw new Application.AppException(Localizer.GetString(APRefundString.ToHomeRateNotEqualToOne, identifier));
+				throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.ToHomeRateNotEqualToOne, identifier));
 			}
 			if (isLocalCompanyCurrency && toCreditorRate != toHomeRate) {
-				throw new Application.AppException(Localizer.GetString(APRefundString.ToHomeRateNotEqualToToCreditorRate, identifier));
+				throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.ToHomeRateNotEqualToToCreditorRate, identifier));
 			}
 
 			DBRegistry registry = DBRegistry.Create(dbSetting);
@@ -450,15 +451,15 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 			foreach (DataRow paymentDetail in paymentDetails.Rows) {
 				if (paymentDetail.RowState != DataRowState.Deleted) {
 					if (paymentDetail[PAYMENTMETHOD_COL].ToString().Length == 0) {
-						throw new Application.AppException(Localizer.GetString(APRefundString.EmptyPaymentMethodDetail, identifier));
+						throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.EmptyPaymentMethodDetail, identifier));
 					}
 					if (Convert.ToDecimal(paymentDetail[TOBANKRATE_COL]) <= 0) {
-						throw new Application.AppException(Localizer.GetString(APRefundString.ToBankRateSmallerEqualZeroDetail, identifier));
+						throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.ToBankRateSmallerEqualZeroDetail, identifier));
 					}
 
 					decimal paymentAmt = Convert.ToDecimal(paymentDetail["PaymentAmt"]);
 					if (paymentAmt < 0) {
-						throw new Application.AppException(Localizer.GetString(APRefundString.PaymentAmtSmallerZeroDetail, identifier));
+						throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.PaymentAmtSmallerZeroDetail, identifier));
 					}
 
 					decimal creditorPaymentAmt = Convert.ToDecimal(paymentDetail[CREDITORPAYMENTAMT_COL]);
@@ -468,11 +469,11 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 						sumOfPaymentDetailPaymentAmt += creditorPaymentAmt;
 
 						if (paymentDetail[RCHQDATE_COL] != DBNull.Value) {
-							throw new Application.AppException(Localizer.GetString(APRefundString.UnableHaveRCHQDateForDtlNotReturnedCheque, identifier));
+							throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.UnableHaveRCHQDateForDtlNotReturnedCheque, identifier));
 						}
 					} else {
 						if (paymentDetail[RCHQDATE_COL] == DBNull.Value) {
-							throw new Application.AppException(Localizer.GetString(APRefundString.RCHQDateEmptyForReturnedCheque, identifier));
+							throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.RCHQDateEmptyForReturnedCheque, identifier));
 						}
 					}
 
@@ -481,24 +482,24 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 					// exceed the charge, and needs a tax type.
 					decimal amtBeforeProcessBankCharge = myDecimalSetting.RoundCurrency(Convert.ToDecimal(paymentDetail[TOBANKRATE_COL]) * paymentAmt);
 					if (bankCharge < 0) {
-						throw new Application.AppException(Localizer.GetString(APRefundString.BankChargeSmallerThanZero, identifier));
+						throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.BankChargeSmallerThanZero, identifier));
 					}
 					if (bankCharge > amtBeforeProcessBankCharge) {
-						throw new Application.AppException(Localizer.GetString(APRefundString.BankChargeLargerThanPaymentAmt, identifier));
+						throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.BankChargeLargerThanPaymentAmt, identifier));
 					}
 					string bankChargeTaxType = paymentDetail[BANKCHARGETAXTYPE_COL].ToString();
 					decimal bankChargeTax = Convert.ToDecimal(paymentDetail[BANKCHARGETAX_COL]);
 					if (bankChargeTax < 0) {
-						throw new Application.AppException(Localizer.GetString(APRefundString.BankChargeTaxSmallerThanZero, identifier));
+						throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.BankChargeTaxSmallerThanZero, identifier));
 					}
 					if (bankChargeTax > bankCharge) {
-						throw new Application.AppException(Localizer.GetString(APRefundString.BankChargeTaxLargerThanBankCharge, identifier));
+						throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.BankChargeTaxLargerThanBankCharge, identifier));
 					}
 					if (bankChargeTaxType.Length == 0 && bankChargeTax != 0) {
-						throw new Application.AppException(Localizer.GetString(APRefundString.UnableSetTaxWithoutBankChargeTaxTypeInDtl, identifier));
+						throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.UnableSetTaxWithoutBankChargeTaxTypeInDtl, identifier));
 					}
 					if (registry.GetBoolean(new RegistryID.Misc.UseTaxType()) == true && registry.GetBoolean(new RegistryID.Misc.MustSpecifyTaxType()) == true && isWithinFromMalaysiaGSTLogicVersion4 == true && bankChargeTaxType.Length == 0 && bankCharge != 0) {
-						throw new Application.AppException(Localizer.GetString(APRefundString.BankChargeTaxTypeMustBeSelected, identifier));
+						throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.BankChargeTaxTypeMustBeSelected, identifier));
 					}
 
 					if (registry.GetBoolean(new RegistryID.WithholdingTax.EnableWithholdingTax())) {
@@ -514,10 +515,10 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 								decimal pmtAmt = Convert.ToDecimal(dtlWithholdingTaxDocDtl[WTPAYMENTAMT_COL]);
 								decimal withholdingTaxAmt = Convert.ToDecimal(dtlWithholdingTaxDocDtl[WTAMT_COL]);
 								if (withholdingTaxCode.Length == 0) {
-									throw new Application.AppException(Localizer.GetString(APRefundString.WithholdingTaxCodeMustBeSelected, identifier));
+									throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.WithholdingTaxCodeMustBeSelected, identifier));
 								}
 								if (pmtAmt < 0) {
-									throw new Application.AppException(Localizer.GetString(APRefundString.WithholdingAmtSmallerThanZeroInDtl, identifier));
+									throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.WithholdingAmtSmallerThanZeroInDtl, identifier));
 								}
 								sumWithholdingSumPaymentAmt += pmtAmt;
 								sumWithholdingSumWithholdingAmt += withholdingTaxAmt;
@@ -526,17 +527,17 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 						// Withholding splits must not exceed payment plus withholding, and must
 						// add up exactly to the line's withholding tax.
 						if (sumWithholdingSumPaymentAmt != 0 && sumWithholdingSumPaymentAmt > maxWithholding) {
-							throw new Application.AppException(Localizer.GetString(APRefundString.WithholdingAmtCannotGreaterThanPaymentAmt, myDecimalSetting.FormatCurrency(sumWithholdingSumPaymentAmt), myDecimalSetting.FormatCurrency(maxWithholding), identifier));
+							throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.WithholdingAmtCannotGreaterThanPaymentAmt, myDecimalSetting.FormatCurrency(sumWithholdingSumPaymentAmt), myDecimalSetting.FormatCurrency(maxWithholding), identifier));
 						}
 						if (sumWithholdingSumWithholdingAmt != dtlWithholdingTaxAmt) {
-							throw new Application.AppException(Localizer.GetString(APRefundString.WithholdingTaxAmtNotEqualToTotalOfWithholdingTaxAmt, myDecimalSetting.FormatCurrency(dtlWithholdingTaxAmt), myDecimalSetting.FormatCurrency(sumWithholdingSumWithholdingAmt), identifier));
+							throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.WithholdingTaxAmtNotEqualToTotalOfWithholdingTaxAmt, myDecimalSetting.FormatCurrency(dtlWithholdingTaxAmt), myDecimalSetting.FormatCurrency(sumWithholdingSumWithholdingAmt), identifier));
 						}
 					}
 				}
 			}
 			decimal paymentAmtOfMaster = Convert.ToDecimal(masterRow["PaymentAmt"]);
 			if (paymentAmtOfMaster != sumOfPaymentDetailPaymentAmt) {
-				throw new Application.AppException(Localizer.GetString(APRefundString.PaymentAmtShouldBeCorrect, sumOfPaymentDetailPaymentAmt, identifier));
+				throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.PaymentAmtShouldBeCorrect, sumOfPaymentDetailPaymentAmt, identifier));
 			}
 
 
@@ -559,25 +560,25 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 					for (int i = 0; i < knockOffDetailRows.Length; i++) {
 						decimal koDtlAmt = Convert.ToDecimal(knockOffDetailRows[i][KODTLAMOUNT_COL]);
 						if (koDtlAmt <= 0) {
-							throw new Application.AppException(Localizer.GetString(APRefundString.AmtOfAPRefundKODtlSmallerEqualZero, identifier));
+							throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.AmtOfAPRefundKODtlSmallerEqualZero, identifier));
 						}
 						sumOfKODtlAmtInOneKO += koDtlAmt;
 					}
 					if (sumOfKODtlAmtInOneKO != koAmt) {
-						throw new Application.AppException(Localizer.GetString(APRefundString.AmtOfAPRefundKOShouldBe, key, sumOfKODtlAmtInOneKO, identifier));
+						throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.AmtOfAPRefundKOShouldBe, key, sumOfKODtlAmtInOneKO, identifier));
 					}
 					sumOfKODtlAmt += koAmt;
 				}
 			}
 			if (cancelled && knockOffCount > 0) {
-				throw new Application.AppException(Localizer.GetString(APRefundString.UnableHaveKOForRefundCancelled, identifier));
+				throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.UnableHaveKOForRefundCancelled, identifier));
 			}
 			decimal knockOffAmtOfMaster = Convert.ToDecimal(masterRow[KNOCKOFFAMT_COL]);
 			if (knockOffAmtOfMaster != sumOfKODtlAmt) {
-				throw new Application.AppException(Localizer.GetString(APRefundString.KnockOffAmtShouldBeCorrect, sumOfKODtlAmt, identifier));
+				throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.KnockOffAmtShouldBeCorrect, sumOfKODtlAmt, identifier));
 			}
 			if (knockOffAmtOfMaster > paymentAmtOfMaster) {
-				throw new Application.AppException(Localizer.GetString(APRefundString.KOAmtLargerThanPaymentAmt, identifier));
+				throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.KOAmtLargerThanPaymentAmt, identifier));
 			}
 
 			#region Check integrity between knock off and document
@@ -587,12 +588,12 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 			object creditor = masterRow[CREDITORCODE_COL];
 			foreach (DataRow docRow in documentMaster.Rows) {
 				if (docRow[CREDITORCODE_COL].Equals(creditor) == false) {
-					throw new Application.AppException(Localizer.GetString(APRefundString.APPaymentBelongsDifferentCreditor, docRow[DOCNO_COL], identifier));
+					throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.APPaymentBelongsDifferentCreditor, docRow[DOCNO_COL], identifier));
 				}
 			}
 			foreach (DataRow noteRow in documentDtl.Rows) {
 				if (noteRow[CREDITORCODE_COL].Equals(creditor) == false) {
-					throw new Application.AppException(Localizer.GetString(APRefundString.APCNBelongsDifferentCreditor, noteRow[DOCNO_COL], identifier));
+					throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.APCNBelongsDifferentCreditor, noteRow[DOCNO_COL], identifier));
 				}
 			}
 
@@ -607,7 +608,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                     masterRow[CURRENCYCODE_COL].Equals(masterRow[CURRENCYCODE_COL, DataRowVersion.Original]) == false ||
                     masterRow[TOCREDITORRATE_COL].Equals(masterRow[TOCREDITORRATE_COL, DataRowVersion.Original]) == false ||
                     masterRow[TOHOMERATE_COL].Equals(masterRow[TOHOMERATE_COL, DataRowVersion.Original]) == false) {
-                    throw new Application.AppException(Localizer.GetString(APRefundString.UnableChangeAPPaymentRevalued, identifier));
+                    throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.UnableChangeAPPaymentRevalued, identifier));
                 }
                 foreach (DataRow paymentDetail in paymentDetails.Rows) {
                     bool hasSevereChange = false;
@@ -625,7 +626,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                         }
                     }
                     if (hasSevereChange) {
-                        throw new Application.AppException(Localizer.GetString(APRefundString.UnableChangeAPPaymentRevalued, identifier));
+                        throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.UnableChangeAPPaymentRevalued, identifier));
                     }
                 }
             } else {
@@ -633,7 +634,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                     DateTime lastForeignCurrencyRevaluationDate = ForeignCurrencyRevaluationCommand.Create(dbSetting).GetLastForeignCurrencyRevaluationDate();
                     DateTime docDate2 = Convert.ToDateTime(masterRow["DocDate"]);
                     if (docDate2.CompareTo(lastForeignCurrencyRevaluationDate) <= 0) {
-                        throw new Application.AppException(Localizer.GetString(APRefundString.DocDateCantBeforeRevaluedDate, Settings.GeneralSetting.GetOrCreate(dbSetting).FormatDate(lastForeignCurrencyRevaluationDate), identifier));
+                        throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.DocDateCantBeforeRevaluedDate, Settings.GeneralSetting.GetOrCreate(dbSetting).FormatDate(lastForeignCurrencyRevaluationDate), identifier));
                     }
                 }
             }
@@ -655,13 +656,13 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 			string creditorCurrencyCode = GetCreditorCurrencyCode(aRefund.CreditorCode);
 
 			if (currencyCode.Length == 0) {
-				throw new Application.AppException(Localizer.GetString(APRefundString.EmptyCurrencyCode, identifier));
+				throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.EmptyCurrencyCode, identifier));
 			}
 			if (toCreditorRate <= 0) {
-				throw new Application.AppException(Localizer.GetString(APRefundString.ToCreditorRateSmallerEqualZero, identifier));
+				throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.ToCreditorRateSmallerEqualZero, identifier));
 			}
 			if (toHomeRate <= 0) {
-				throw new Application.AppException(Localizer.GetString(APRefundString.ToHomeRateSmallerEqualZero, identifier));
+				throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.ToHomeRateSmallerEqualZero, identifier));
 			}
 
 			bool isLocalCurrency = currencyCode == myGeneralSetting.LocalCurrencyCode;
@@ -861,7 +862,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 				// refunds. Example: open 100, RefundAmt 70 including own 30, so the most allowed
 				// is 100 - 70 + 30 = 60.
 				if (amt4_input_amount > amt2_real_unapplied_amount - refundAmt + own_amt) {
-					throw new Application.AppException(Localizer.GetString(APRefundString.RefundAmtLargerThanUnappliedAmt, DocMaster, masterDoc[DOCNO_COL].ToString()));
+					throw new CYDETOR.Application.AppException(Localizer.GetString(APRefundString.RefundAmtLargerThanUnappliedAmt, DocMaster, masterDoc[DOCNO_COL].ToString()));
 				}
 
 				DataRow[] rows = KODetail.Select(KODTLKNOCKOFFKEY_COL + "=" + key);
@@ -1053,7 +1054,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 					// Any amount still left means the credit note details cannot cover the
 					// knock-off. The save fails.
 					if (amt_to_knock_off != 0) {
-						throw new Application.AppException("Not enough " + DocDetail + " to knock off.");
+						throw new CYDETOR.Application.AppException("Not enough " + DocDetail + " to knock off.");
 					}
 
 					refundAmt = refundAmt - own_amt + amt4_input_amount;
@@ -1118,7 +1119,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 					} else if (useDocDate) {
 						DateTime gainLossDate = System.Convert.ToDateTime(koRow[GAINLOSSDATE_COL]);
 						if (gainLossDate.CompareTo(refundDocDate) < 0 || gainLossDate.CompareTo(knockOffDocDate) < 0) {
-							throw new Application.AppException(Localizer.GetString(ARAPStringId.ShowMsg_KnockOffDateMustAfterPaymentAndDocDate));
+							throw new CYDETOR.Application.AppException(Localizer.GetString(ARAPStringId.ShowMsg_KnockOffDateMustAfterPaymentAndDocDate));
 						}
 					}
 					myFiscalYear.CheckTransactionDate(System.Convert.ToDateTime(koRow[GAINLOSSDATE_COL]), APREFUND_TABLE, dbSetting, false);
@@ -2685,7 +2686,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 							// The bank charge line key is allocated once and stored on the detail,
 							// so re-saves keep the same key.
 							if (row["BankChargeDtlKey"] == DBNull.Value) {
-								UniqueKeyID id = new RegistryID.PrimaryKeyID.GlobalUniqueKey();
+								CYDETOR.Data.BaseRegistryID id = new RegistryID.PrimaryKeyID.GlobalUniqueKey();
 								row["BankChargeDtlKey"] = DBRegistry.Create(dbSetting).IncOne(id);
 							}
 							bankTrans.Add(Convert.ToInt64(row["BankChargeDtlKey"]), masterRow[DOCNO_COL].ToString(), chequeDate, infoRow["BankAccount"].ToString(), row["ChequeNo"].ToString(), Convert.ToInt16(row["FloatDay"]), Localizer.GetString(APRefundString.BankCharges), -BankCharge);
@@ -2760,8 +2761,8 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 			data.AddColumn(PROJNO_COL, Localizer.GetString(APRefundString.ProjNo), DocumentAuditTrail.ColumnType.String);
 			data.AddColumn(DEPTNO_COL, Localizer.GetString(APRefundString.DeptNo), DocumentAuditTrail.ColumnType.String);
 			data.AddColumn(CURRENCYCODE_COL, Localizer.GetString(APRefundString.Currency), DocumentAuditTrail.ColumnType.String);
-			data.AddColumn(TOCREDITORRATE_COL, Localizer.GetString(APRefundString.ToCreditorRate), DocumentAuditTrail.ColumnType.Decimal);
-			data.AddColumn(TOHOMERATE_COL, Localizer.GetString(APRefundString.ToHomeRate), DocumentAuditTrail.ColumnType.Decimal);
+			data.AddColumn(TOCREDITORRATE_COL, Localizer.GetString(APRefundString.ToCreditorRate), DocumentAuditTrail.ColumnType.Currency);
+			data.AddColumn(TOHOMERATE_COL, Localizer.GetString(APRefundString.ToHomeRate), DocumentAuditTrail.ColumnType.Currency);
 
 			UDFColumn[] udf = new UDFUtil(dbSetting).GetUDF(APREFUND_TABLE);
 			for (int i = 0; i < udf.Length; i++) {
@@ -2774,7 +2775,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 			AuditColumnMap data2 = new AuditColumnMap(Localizer.GetString(APRefundString.Detail), ds.Tables[APREFUNDDTL_TABLE]);
 			data2.AddColumn(PAYMENTMETHOD_COL, Localizer.GetString(APRefundString.PaymentMethod), DocumentAuditTrail.ColumnType.String);
 			data2.AddColumn(PAYMENTBY_COL, Localizer.GetString(APRefundString.PaymentBy), DocumentAuditTrail.ColumnType.String);
-			data2.AddColumn(TOBANKRATE_COL, Localizer.GetString(APRefundString.ToBankRate), DocumentAuditTrail.ColumnType.Decimal);
+			data2.AddColumn(TOBANKRATE_COL, Localizer.GetString(APRefundString.ToBankRate), DocumentAuditTrail.ColumnType.Currency);
 			data2.AddColumn(CHEQUENO_COL, Localizer.GetString(APRefundString.ChequeNo), DocumentAuditTrail.ColumnType.String);
 			data2.AddColumn(FLOATDAY_COL, Localizer.GetString(APRefundString.FloatDay), DocumentAuditTrail.ColumnType.Integer);
 			data2.AddColumn(BANKCHARGE_COL, Localizer.GetString(APRefundString.BankCharge), DocumentAuditTrail.ColumnType.Currency);

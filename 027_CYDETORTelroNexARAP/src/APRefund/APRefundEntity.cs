@@ -126,7 +126,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                 if (myTaxBaseCurrencyCode == "MYR")
                 {
                     DBRegistry dbRegistry = DBRegistry.Create(myDBSetting);
-                    if (dbRegistry.GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0)
+                    if (dbRegistry.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0)
                     {
                         string gstStartDate = dbRegistry.GetString(new GSTStartDate());
                         if (gstStartDate == string.Empty)
@@ -679,7 +679,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                 return false;
             };
             return this.myTaxBaseCurrencyCode == "MYR" &&
-                    DBRegistry.Create(myDBSetting).GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0 && ConfirmApplyDefaultTaxCodeEvent != null && ConfirmApplyDefaultTaxCodeEvent();
+                    DBRegistry.Create(myDBSetting).GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0 && ConfirmApplyDefaultTaxCodeEvent != null && ConfirmApplyDefaultTaxCodeEvent();
         }
 
         #region Master

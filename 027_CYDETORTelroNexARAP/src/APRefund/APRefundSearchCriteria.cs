@@ -39,7 +39,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 
 			// Only Char, Int, Memo and Text user-defined columns get a search; columns of any
 			// other type are skipped. If none qualify, the UDF setter does nothing.
-			UDFColumn[] aryUDFColumn = new UDFUtil(dbSetting).GetUDF(UDFTable.APRefund);
+			UDFColumn[] aryUDFColumn = new UDFUtil(dbSetting).GetUDF("APRefund");
 			for (int i = 0; i < aryUDFColumn.Length; i++)
 			{
 				if (aryUDFColumn[i].Type == UDFType.Char || aryUDFColumn[i].Type == UDFType.Int ||

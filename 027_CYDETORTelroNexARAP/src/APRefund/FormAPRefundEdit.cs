@@ -312,7 +312,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 					, winCaption
 					, myRefund.GeneralSetting.CompanyProfile.CompanyNameWithRemark
 					, OEM.GetCurrentOEM().ProductName
-					, ProductVersion.GetMajorMinorProductVersion());
+					, CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
 
 			// Set window caption with unique id
 			this.Text = FormHelper.SetUniqueWindowCaption(winCaption, this);

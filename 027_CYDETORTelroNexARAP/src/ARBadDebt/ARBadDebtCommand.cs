@@ -78,13 +78,13 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt
             {
                 GSTSettingCommand gstSettingCommand = GSTSettingCommand.Create(dbSetting);
                 result.myGSTSettingCommand = gstSettingCommand;
-                result.myBadDebtReliefAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtReliefAccNo);
-                result.myBadDebtAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtAccNo);
-                result.myBadDebtRecoveryAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtRecoveryAccNo);
-                result.myBadDebtRecoverySalesAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtRecoverySalesAccNo);
-                result.myBadDebtReliefDocNoFormat = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtReliefDocNoFormat);
-                result.myBadDebtRecoveryDocNoFormat = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtRecoveryDocNoFormat);
-                result.myBadDebtDocNoFormat = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtDocNoFormat);
+                result.myBadDebtReliefAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.ARBadDebtReliefAccNo);
+                result.myBadDebtAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.ARBadDebtAccNo);
+                result.myBadDebtRecoveryAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.ARBadDebtRecoveryAccNo);
+                result.myBadDebtRecoverySalesAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.ARBadDebtRecoverySalesAccNo);
+                result.myBadDebtReliefDocNoFormat = gstSettingCommand.GetGSTSettingInString(GSTSettingName.ARBadDebtReliefDocNoFormat);
+                result.myBadDebtRecoveryDocNoFormat = gstSettingCommand.GetGSTSettingInString(GSTSettingName.ARBadDebtRecoveryDocNoFormat);
+                result.myBadDebtDocNoFormat = gstSettingCommand.GetGSTSettingInString(GSTSettingName.ARBadDebtDocNoFormat);
                 result.myUseCancelledDocForBadDebt = gstSettingCommand.GetGSTSettingInBoolean(GSTSettingName.UseCancelledDocForBadDebt);
             }
             catch (Exception) { }
@@ -379,13 +379,13 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt
         public void ReloadARBadDebtSettings()
         {
             GSTSettingCommand gstSettingCommand = GSTSettingCommand.Create(myDBSetting);
-            myBadDebtReliefAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtReliefAccNo);
-            myBadDebtAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtAccNo);
-            myBadDebtRecoveryAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtRecoveryAccNo);
-            myBadDebtRecoverySalesAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtRecoverySalesAccNo);
-            myBadDebtReliefDocNoFormat = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtReliefDocNoFormat);
-            myBadDebtRecoveryDocNoFormat = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtRecoveryDocNoFormat);
-            myBadDebtDocNoFormat = gstSettingCommand.GetGSTSettingInString(GSTSettingName.BadDebtDocNoFormat);
+            myBadDebtReliefAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.ARBadDebtReliefAccNo);
+            myBadDebtAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.ARBadDebtAccNo);
+            myBadDebtRecoveryAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.ARBadDebtRecoveryAccNo);
+            myBadDebtRecoverySalesAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.ARBadDebtRecoverySalesAccNo);
+            myBadDebtReliefDocNoFormat = gstSettingCommand.GetGSTSettingInString(GSTSettingName.ARBadDebtReliefDocNoFormat);
+            myBadDebtRecoveryDocNoFormat = gstSettingCommand.GetGSTSettingInString(GSTSettingName.ARBadDebtRecoveryDocNoFormat);
+            myBadDebtDocNoFormat = gstSettingCommand.GetGSTSettingInString(GSTSettingName.ARBadDebtDocNoFormat);
             myUseCancelledDocForBadDebt = gstSettingCommand.GetGSTSettingInBoolean(GSTSettingName.UseCancelledDocForBadDebt);
         }
 

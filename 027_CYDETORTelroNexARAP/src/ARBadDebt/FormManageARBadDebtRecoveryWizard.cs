@@ -18,6 +18,7 @@ using CYDETOR.Localization;
 using CYDETOR.Data;
 using CYDETOR.XtraUtils;
 using Convert = CYDETOR.Data.Convert;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.ARAP.ARBadDebt
 {

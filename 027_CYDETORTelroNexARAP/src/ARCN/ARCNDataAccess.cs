@@ -630,8 +630,8 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
 				// Supply lines need the output account and all other lines need the input account.
 				if( docDate.CompareTo( taxDate) != 0) {
 					CYDETOR.TelroNex.GL.GSTSetting.GSTSettingCommand gstSetting = CYDETOR.TelroNex.GL.GSTSetting.GSTSettingCommand.Create( dbSetting );
-					string deferredInputTaxAccNo = gstSetting.GetGSTSettingInString( CYDETOR.TelroNex.GL.GSTSetting.GSTSettingName.DeferredInputTaxAccount );
-					string deferredOutputTaxAccNo = gstSetting.GetGSTSettingInString( CYDETOR.TelroNex.GL.GSTSetting.GSTSettingName.DeferredOutputTaxAccount );
+					string deferredInputTaxAccNo = gstSetting.GetGSTSettingInString( CYDETOR.TelroNex.GL.GSTSetting.GSTSettingName.DeferredInputTaxAccNo );
+					string deferredOutputTaxAccNo = gstSetting.GetGSTSettingInString( CYDETOR.TelroNex.GL.GSTSetting.GSTSettingName.DeferredOutputTaxAccNo );
 
 					foreach( DataRow dtl in detail.Rows ) {
 						if( dtl.RowState != DataRowState.Deleted ) {
@@ -1763,8 +1763,8 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
 			bool sameTaxDate = docDate.CompareTo( taxDate) == 0;
 
 			CYDETOR.TelroNex.GL.GSTSetting.GSTSettingCommand gstSetting = CYDETOR.TelroNex.GL.GSTSetting.GSTSettingCommand.Create( dbSetting );
-			string deferredInputTaxAccNo = gstSetting.GetGSTSettingInString( CYDETOR.TelroNex.GL.GSTSetting.GSTSettingName.DeferredInputTaxAccount );
-			string deferredOutputTaxAccNo = gstSetting.GetGSTSettingInString( CYDETOR.TelroNex.GL.GSTSetting.GSTSettingName.DeferredOutputTaxAccount );
+			string deferredInputTaxAccNo = gstSetting.GetGSTSettingInString( CYDETOR.TelroNex.GL.GSTSetting.GSTSettingName.DeferredInputTaxAccNo );
+			string deferredOutputTaxAccNo = gstSetting.GetGSTSettingInString( CYDETOR.TelroNex.GL.GSTSetting.GSTSettingName.DeferredOutputTaxAccNo );
 
 			foreach( DataRowView row in dtlView) {
 				long detailKey = Convert.ToInt64( row[ DTLKEY_COL]);
@@ -2456,7 +2456,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
 					taxTrans.Add( taxCode, d, taxTransDocNo, taxTransDocDate, taxTransTaxDate, dtl[ PROJNO_COL], dtl[ DEPTNO_COL], dtl[ ACCNO_COL].ToString(),
 						taxTransDebtorCompanyName, taxTransCurrencyCode, taxCurrencyRate, -taxBaseAmt, -taxCurrencyTaxBaseAmt, -localTax, -taxCurrencyTax,
 						Convert.ToInt64(dtl[ DTLKEY_COL]), Convert.ToInt32(dtl[SEQ_COL]), taxRate,
-						taxAcc, registerNo, taxRegisterNo, refNo2, dtl[ "TaxPermitNo"].ToString(), dtl["TaxExportCountry"].ToString(), dtl[ DTLDESCRIPTION_COL].ToString(), originalDetailKey, taxDocCode );
+						taxAcc, registerNo, taxRegisterNo, refNo2, dtl[ "TaxPermitNo"].ToString(), dtl["TaxExportCountry"].ToString(), string.Empty, dtl[ DTLDESCRIPTION_COL].ToString(), originalDetailKey, taxDocCode );
 				}
 			}
 
@@ -2711,9 +2711,9 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
 			cnMap.AddColumn( DOCDATE_COL, Localizer.GetString( ARCNString.Date), DocumentAuditTrail.ColumnType.DateTime );
 			cnMap.AddColumn( TAXDATE_COL, Localizer.GetString( ARCNString.TaxDate), DocumentAuditTrail.ColumnType.DateTime );
 			cnMap.AddColumn( DESCRIPTION_COL, Localizer.GetString( ARCNString.Description), DocumentAuditTrail.ColumnType.String );
-			cnMap.AddColumn( CURRENCYRATE_COL, Localizer.GetString( ARCNString.CurrencyRate), DocumentAuditTrail.ColumnType.Decimal );
+			cnMap.AddColumn( CURRENCYRATE_COL, Localizer.GetString( ARCNString.CurrencyRate), DocumentAuditTrail.ColumnType.Currency );
 			cnMap.AddColumn( ISJOURNAL_COL, Localizer.GetString( ARCNString.IsCreditJournal), DocumentAuditTrail.ColumnType.Boolean );
-			cnMap.AddColumn( TOTAXCURRENCYRATE_COL, Localizer.GetString( ARCNString.ToTaxCurrencyRate), DocumentAuditTrail.ColumnType.Decimal );
+			cnMap.AddColumn( TOTAXCURRENCYRATE_COL, Localizer.GetString( ARCNString.ToTaxCurrencyRate), DocumentAuditTrail.ColumnType.Currency );
 			cnMap.AddColumn( ROUNDINGMETHOD_COL, Localizer.GetString( ARCNString.RoundingMethod), DocumentAuditTrail.ColumnType.Integer );
 
 			// Find UDF in the header
@@ -2726,7 +2726,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
 
 			AuditColumnMap cnDtlMap = new AuditColumnMap( Localizer.GetString( ARCNString.Detail), ds.Tables[ ARCNDTL_TABLE]);
             cnDtlMap.AddColumn(ACCNO_COL, Localizer.GetString(ARCNString.DebitAC), DocumentAuditTrail.ColumnType.String);
-			cnDtlMap.AddColumn( TOACCOUNTRATE_COL, Localizer.GetString( ARCNString.ToAccountRate), DocumentAuditTrail.ColumnType.Decimal );
+			cnDtlMap.AddColumn( TOACCOUNTRATE_COL, Localizer.GetString( ARCNString.ToAccountRate), DocumentAuditTrail.ColumnType.Currency );
 			cnDtlMap.AddColumn( DTLDESCRIPTION_COL, Localizer.GetString( ARCNString.Description), DocumentAuditTrail.ColumnType.String );
 			cnDtlMap.AddColumn( PROJNO_COL, Localizer.GetString( ARCNString.ProjNo), DocumentAuditTrail.ColumnType.String );
 			cnDtlMap.AddColumn( DEPTNO_COL, Localizer.GetString( ARCNString.DeptNo), DocumentAuditTrail.ColumnType.String );

@@ -536,7 +536,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             if (myARCNDTL.Select("", "Seq", DataViewRowState.CurrentRows).Length == 0)
                 return false;
             return myTaxBaseCurrencyCode == "MYR" &&
-                DBRegistry.Create(myDBSetting).GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0 &&
+                DBRegistry.Create(myDBSetting).GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0 &&
                 ConfirmApplyDefaultTaxCodeEvent != null && ConfirmApplyDefaultTaxCodeEvent.Invoke();
         }
 
@@ -960,7 +960,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 if (myTaxBaseCurrencyCode == "MYR")
                 {
                     DBRegistry reg = DBRegistry.Create(myDBSetting);
-                    if (reg.GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0)
+                    if (reg.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0)
                     {
                         string gstStartDateStr = reg.GetString(new GSTStartDate());
                         if (gstStartDateStr == "") gstStartDateStr = new DateTime(2015, 4, 1).ToString("yyyyMMdd");

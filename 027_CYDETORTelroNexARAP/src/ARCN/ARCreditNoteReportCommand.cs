@@ -259,7 +259,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             }
 
             // add tax summary start
-            DataTable taxsummaryDataTable = CommonFunction.CalculateTaxSummary(myDBSetting, reportDS.Tables[MasterTableName], reportDS.Tables[DetailTableName], TaxSummaryCallerType.ARCreditNote);
+            DataTable taxsummaryDataTable = CommonFunction.CalculateTaxSummary(myDBSetting, reportDS.Tables[MasterTableName], reportDS.Tables[DetailTableName], TaxSummaryCallerType.ARAP);
             // If a TaxSummary table is already in the set, the freshly calculated one is dropped
             // and the existing one is related to the master.
             if (!reportDS.Tables.Contains("TaxSummary"))

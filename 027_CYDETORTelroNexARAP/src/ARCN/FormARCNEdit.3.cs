@@ -13,13 +13,7 @@ using DevExpress.XtraTab;
 using DevExpress.XtraReports.UI;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Report;
-using PluginController = CYDETOR.TelroNex.Controller.PluginController;
-using UDFController = CYDETOR.TelroNex.Controller.UDFController;
-using ReferenceController = CYDETOR.TelroNex.Controller.ReferenceController;
-using StyleController = CYDETOR.TelroNex.Controller.StyleController;
-using PrintOut = CYDETOR.TelroNex.Report.PrintOut;
 using ScriptManager = CYDETOR.TelroNex.Scripting.ScriptManager;
-using CustomFunctionManager = CYDETOR.TelroNex.Report.CustomFunction.CustomFunctionManager;
 using ScriptException = CYDETOR.TelroNex.Scripting.ScriptException;
 using DevExpress.XtraEditors;
 

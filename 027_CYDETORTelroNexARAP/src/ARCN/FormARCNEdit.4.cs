@@ -25,10 +25,8 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Base;
-    using DevExpress.XtraGrid.Views.Layout;
     using DevExpress.XtraPrinting;
     using DevExpress.XtraPrintingLinks;
-    using DevExpress.XtraPrintingLinks.Native;
     using System.Globalization;
     using System.Data.SqlClient;
     using CYDETOR.Application;

@@ -478,7 +478,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                     reg.SetValue(id);
                 }
 
-                LastSavedDescriptionID.ARCreditNoteDescriptionID descID = new LastSavedDescriptionID.ARCreditNoteDescriptionID();
+                CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID.ARCreditNoteDescriptionID descID = new CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID.ARCreditNoteDescriptionID();
                 descID.NewValue = textEditDescription.EditValue;
                 DBRegistry.Create(myDBSetting).SetValue(descID);
 
@@ -534,7 +534,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                     myCancelSave = false;
                     BeginGridUpdate();
 
-                    if (myFormAction == ARCNFormAction.Add)
+                    if (myFormAction == ARCNFormAction.New)
                     {
                         if (iSetTaxDate.Visibility == DevExpress.XtraBars.BarItemVisibility.Always)
                         {

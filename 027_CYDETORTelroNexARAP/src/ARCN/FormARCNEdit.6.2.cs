@@ -33,6 +33,7 @@ using CYDETOR.TelroNex.GL.AccountBalanceInquiry;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.ARAP.ARCN;
 using CYDETOR.TelroNex.ARAP.ARCN.Exceptions;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.ARAP.ARCN
 {
@@ -49,7 +50,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             // needs the registry setting that allows changes to such documents.
             if (myCN.SourceType.Length > 0)
             {
-                if (!DBRegistry.Create(myDBSetting).GetBoolean(new Misc.AllowEditAndDeleteARAPDocumentsFromOtherSource()))
+                if (!DBRegistry.Create(myDBSetting).GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.AllowEditAndDeleteARAPDocumentsFromOtherSource()))
                 {
                     AppMessage.ShowErrorMessage(Localizer.GetString(ARAPStringId.ErrorMsg_NotAllowToCancelDocFromOtherSource));
                     return;
@@ -142,7 +143,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 
             if (myCN.SourceType.Length > 0)
             {
-                if (!DBRegistry.Create(myDBSetting).GetBoolean(new Misc.AllowEditAndDeleteARAPDocumentsFromOtherSource()))
+                if (!DBRegistry.Create(myDBSetting).GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.AllowEditAndDeleteARAPDocumentsFromOtherSource()))
                 {
                     AppMessage.ShowErrorMessage(Localizer.GetString(ARAPStringId.ErrorMsg_NotAllowToDeleteDocFromOtherSource));
                     return;
@@ -414,7 +415,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 
                 this.gridColumnTaxType.OptionsColumn.AllowEdit = myCN.IsAllowRunTaxType && allowRunTaxType;
 
-                string taxBaseCurrency = DBRegistry.Create(myDBSetting).GetString(new Misc.TaxBaseCurrencyCode());
+                string taxBaseCurrency = DBRegistry.Create(myDBSetting).GetString(new CYDETOR.TelroNex.RegistryID.Misc.TaxBaseCurrencyCode());
                 if (taxBaseCurrency.Length == 0) taxBaseCurrency = myCN.GeneralSetting.LocalCurrencyCode;
                 // The menu item for setting a tax date is shown only when the tax base currency,
                 // or the local currency if none is set, is MYR.

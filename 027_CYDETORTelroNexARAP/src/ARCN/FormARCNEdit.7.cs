@@ -15,10 +15,7 @@ using System.Collections;
 using System.Text;
 using CYDETOR.Data;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraEditors.DXErrorProvider;
 
-using DocType = CYDETOR.TelroNex.SearchFilter.Filters.DocTypeFilter.DocType;
-using DocSubType = CYDETOR.TelroNex.SearchFilter.Filters.DocSubTypeFilter.DocSubType;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;
@@ -30,7 +27,6 @@ using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.Tax;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
-using GridBandExt = CYDETOR.XtraUtils.Grid.Layout.GridBandExt;
 namespace CYDETOR.TelroNex.ARAP.ARCN {
     public partial class FormARCNEdit : DevExpress.XtraEditors.XtraForm {
         /// <summary>
@@ -256,7 +252,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
         }
 
         private void barBtnShowTaxSummary_ItemClick(object sender, ItemClickEventArgs e) {
-            Tax.FormTaxSummary.ShowTaxSummary(this, myDBSetting, myCN.ARCNTable, myCN.ARCNDTLTable, null, TaxSummaryCallerType.FormCreditNote);
+            Tax.FormTaxSummary.ShowTaxSummary(this, myDBSetting, myCN.ARCNTable, myCN.ARCNDTLTable, null, TaxSummaryCallerType.ARAP);
         }
 
         private void barButtonItem4_ItemClick(object sender, ItemClickEventArgs e) {

@@ -13,7 +13,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using ListRes = CYDETOR.TelroNex.ARAP.StringResources.ARCN;
 
 namespace CYDETOR.TelroNex.ARAP.ARCN {
     public partial class FormARCNEdit : DevExpress.XtraEditors.XtraForm {
@@ -68,11 +67,11 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
 
             public EditWindowMode EditWindowMode {
                 get {
-                    // KnockOff is reported to add-ons as Edit; every action other than Add, Edit
-                    // and KnockOff is reported as ViewOnly.
-                    if (myAction == ARCNFormAction.Add)	return EditWindowMode.Add;
+                    // KnockOff is reported to add-ons as Edit; every action other than New, Edit
+                    // and KnockOff is reported as View.
+                    if (myAction == ARCNFormAction.New)	return EditWindowMode.New;
                     else if (myAction == ARCNFormAction.Edit || myAction == ARCNFormAction.KnockOff) return EditWindowMode.Edit;
-                    else return EditWindowMode.ViewOnly;
+                    else return EditWindowMode.View;
                 }
             }
         }

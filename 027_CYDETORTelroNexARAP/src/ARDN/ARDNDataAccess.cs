@@ -622,8 +622,8 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
         if (docDate.CompareTo(startDate) != 0)
         {
           GL.GSTSetting.GSTSettingCommand gstCmd = GL.GSTSetting.GSTSettingCommand.Create(dbSetting);
-          string taxCoa = gstCmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.DeferredInputTax);
-          string supplyCoa = gstCmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.DeferredOutputTax);
+          string taxCoa = gstCmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.DeferredInputTaxAccNo);
+          string supplyCoa = gstCmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.DeferredOutputTaxAccNo);
           foreach (DataRow dtlRow in detailTable.Rows)
           {
             if (dtlRow.RowState != DataRowState.Deleted)
@@ -1061,8 +1061,8 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
       bool samedate = docDate.CompareTo(taxCalDate) == 0;
 
       GL.GSTSetting.GSTSettingCommand gstCmd = GL.GSTSetting.GSTSettingCommand.Create(dbSetting);
-      string taxCoa = gstCmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.DeferredInputTax);
-      string supplyCoa = gstCmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.DeferredOutputTax);
+      string taxCoa = gstCmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.DeferredInputTaxAccNo);
+      string supplyCoa = gstCmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.DeferredOutputTaxAccNo);
 
       foreach (DataRowView dtlRow in detailView)
       {
@@ -1427,7 +1427,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                       dtlRow[ACCNO_COL].ToString(), tradingName, currCode, toTaxCurrencyRate,
                         grossAmount, rcGrossAmount, tax, rcTax,
                         CYDETOR.Data.Convert.ToInt64(dtlRow[DTLKEY_COL]), CYDETOR.Data.Convert.ToInt32(dtlRow[SEQ_COL]),
-                        taxRate, taxAccount, registerNo, taxRegisterNo, ourInvoiceNo, dtlRow["TaxPermitNo"].ToString(), dtlRow["TaxExportCountry"].ToString(), dtlRow["Description"].ToString(), sourceDtlKey, sourceDtlType);
+                        taxRate, taxAccount, registerNo, taxRegisterNo, ourInvoiceNo, dtlRow["TaxPermitNo"].ToString(), dtlRow["TaxExportCountry"].ToString(), string.Empty, dtlRow["Description"].ToString(), sourceDtlKey, sourceDtlType);
         }
       }
       

@@ -140,7 +140,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                 if (myTaxBaseCurrencyCode == "MYR")
                 {
                     DBRegistry registry = DBRegistry.Create(myDBSetting);
-                    if (registry.GetInt32(new ApplyMalaysiaGSTLogicOption())==0)
+                    if (registry.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption())==0)
                     {
                         string gstStartDate = registry.GetString(new CYDETOR.TelroNex.RegistryID.Misc.GSTStartDate());
                         if (gstStartDate == "") gstStartDate = (new System.DateTime(2015, 4, 1)).ToString("yyyyMMdd");
@@ -462,7 +462,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
             if (!IsAllowRunTaxType) return false;
             // Only undeleted lines count. With no lines there is nothing to apply to.
             if (myARDNDTL.Select("", "Seq", DataViewRowState.CurrentRows).Length == 0) return false;
-            if (myTaxBaseCurrencyCode == "MYR" && DBRegistry.Create(myDBSetting).GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0)
+            if (myTaxBaseCurrencyCode == "MYR" && DBRegistry.Create(myDBSetting).GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0)
             {
                 if (ConfirmApplyDefaultTaxCodeEvent != null)
                 {

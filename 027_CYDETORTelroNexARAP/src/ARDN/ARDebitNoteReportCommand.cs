@@ -220,7 +220,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 				myDBSetting,
 				dsMasterReport.Tables[MasterTableName], 
 				dsMasterReport.Tables[DetailTableName], 
-				TaxSummaryCallerType.AccountReceivableDebitNote);
+				TaxSummaryCallerType.ARAP);
 			// Only added when no TaxSummary table exists yet, so a summary supplied by the loader
 			// wins over the computed one.
 			if (!dsMasterReport.Tables.Contains("TaxSummary"))

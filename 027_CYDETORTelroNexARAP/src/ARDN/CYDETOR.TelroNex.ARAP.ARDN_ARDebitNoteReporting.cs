@@ -128,13 +128,13 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
             "ARDN",
             "DocDate",
             Localizer.GetString(ARAPStringId.DocDate),
-            FilterControlType.DateRangeSelector);
+            FilterControlType.Date);
 
         protected Filter myDocumentNoFilter = new Filter(
             "ARDN",
             "DocNo",
             Localizer.GetString(ARAPStringId.DocNo),
-            FilterControlType.InvoiceArDebitNote);
+            FilterControlType.ARDN);
 
         protected Filter myDebtorFilter = new Filter(
             "ARDN",

@@ -474,7 +474,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN {
                 // A non-empty SourceType marks a note that came from another source. Such a note
                 // can be edited only when the registry option allowing edit and delete of AR/AP
                 // documents from other sources is on.
-                if (row.SourceType.Length > 0 && !DBRegistry.Create(myDBSetting).GetBoolean(new Misc.AllowEditAndDeleteARAPDocumentsFromOtherSource())) {
+                if (row.SourceType.Length > 0 && !DBRegistry.Create(myDBSetting).GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.AllowEditAndDeleteARAPDocumentsFromOtherSource())) {
                     AppMessage.ShowErrorMessage(Localizer.GetString(ARAPStringId.ErrorMsg_NotAllowToEditDocFromOtherSource));
                     return;
                 }
@@ -522,7 +522,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN {
                     dataAccess.ConfirmChangeTaxTransFormEvent += new ConfirmChangeTaxTransFormEventHandler(CommonForms.FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm);
                     // The same other-source rule as for editing applies to delete. It is checked
                     // after the user confirms.
-                    if (dataAccess.GetARDN(docKey).SourceType.Length > 0 && !DBRegistry.Create(myDBSetting).GetBoolean(new Misc.AllowEditAndDeleteARAPDocumentsFromOtherSource())) {
+                    if (dataAccess.GetARDN(docKey).SourceType.Length > 0 && !DBRegistry.Create(myDBSetting).GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.AllowEditAndDeleteARAPDocumentsFromOtherSource())) {
                         AppMessage.ShowErrorMessage(Localizer.GetString(ARAPStringId.ErrorMsg_NotAllowToDeleteDocFromOtherSource));
                         return;
                     }
@@ -585,7 +585,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN {
                     return;
                 }
                 dataAccess.myFiscalYear.CheckTransactionDate(row.DocDate, "ARDN", dbSetting);
-                if (row.SourceType.Length > 0 && !DBRegistry.Create(dbSetting).GetBoolean(new Misc.AllowEditAndDeleteARAPDocumentsFromOtherSource())) {
+                if (row.SourceType.Length > 0 && !DBRegistry.Create(dbSetting).GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.AllowEditAndDeleteARAPDocumentsFromOtherSource())) {
                     AppMessage.ShowErrorMessage(Localizer.GetString(ARAPStringId.ErrorMsg_NotAllowToEditDocFromOtherSource));
                     return;
                 }
@@ -709,7 +709,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN {
                     // An old draft takes its rounding method from the current default document
                     // rounding option, passed through GetLatestRoundingMethod, instead of staying
                     // DBNull.
-                    ds.Tables["ARDN"].Rows[0]["RoundingMethod"] = Data.DocumentHelper.GetLatestRoundingMethod(reg.GetInt32(new Misc.DefaultDocumentRoundingMethod()));
+                    ds.Tables["ARDN"].Rows[0]["RoundingMethod"] = Data.DocumentHelper.GetLatestRoundingMethod(reg.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.DefaultDocumentRoundingMethod()));
                 }
             }
             //AR Debit Note Detail

@@ -71,7 +71,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                 // Saved window settings are loaded before the mode switch below, so the view or
                 // edit layout is applied on top of them.
                 FormUtils.FormSettings.Load("FormARDNEdit.setting", this, false);
-                bool showProceedNewDN = myFormAction == ARDNFormAction.AddNew && myEditOption.ShowProceedNewDN;
+                bool showProceedNewDN = myFormAction == ARDNFormAction.New && myEditOption.ShowProceedNewDN;
                 checkEditAfterSave.Visible = showProceedNewDN;
                 if (myFormAction == ARDNFormAction.View)
                 {
@@ -111,10 +111,10 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 
                 // The source button is shown only for saved documents that have a non-empty source
                 // type.
-                viewSourceButton.Visible = (myFormAction != ARDNFormAction.AddNew)&& (myDN.SourceType.Length > 0);
+                viewSourceButton.Visible = (myFormAction != ARDNFormAction.New)&& (myDN.SourceType.Length > 0);
                 // A document number format can only be picked when adding a new document, and only
                 // by users allowed to edit document numbers.
-                lookUpEditDocNoFormat.Visible = (myFormAction == ARDNFormAction.AddNew) && myDN.UserAuthentication.AccessRight.IsAccessible("AR_DN_EDIT_DOCNO", false);
+                lookUpEditDocNoFormat.Visible = (myFormAction == ARDNFormAction.New) && myDN.UserAuthentication.AccessRight.IsAccessible("AR_DN_EDIT_DOCNO", false);
 
                 SetWindowCaption();
 
@@ -213,7 +213,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                 myMouseDownHelper = new CYDETOR.XtraUtils.MouseDownHelper();
                 myMouseDownHelper.Init(this.gvBadDebtRecovery);
 
-                if (myFormAction == ARDNFormAction.AddNew)
+                if (myFormAction == ARDNFormAction.New)
                     if (!myDN.IsKIV)
                     {
                         string lastJournalType = reg.GetString(new CYDETOR.TelroNex.RegistryID.LastSavedID.ARDebitNoteJournalTypeID());

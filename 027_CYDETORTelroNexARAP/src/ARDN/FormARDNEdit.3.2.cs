@@ -81,7 +81,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
             // Derived totals, tax and outstanding amounts are excluded from undo because they are
             // recalculated from other fields, and restoring them on their own would leave the
             // header inconsistent.
-            myMasterRecordUndo = new Application.UndoManager(dt, true);
+            myMasterRecordUndo = new CYDETOR.Application.UndoManager(dt, true);
             myMasterRecordUndo.ExcludeFields.Add("DueDate");
             myMasterRecordUndo.ExcludeFields.Add("Total");
             myMasterRecordUndo.ExcludeFields.Add("LocalTotal");
@@ -105,7 +105,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 
             // Detail lines exclude only their computed local, tax-currency, subtotal and net
             // amounts; user-entered line fields stay undoable.
-            myDetailRecordUndo = new Application.UndoManager(myDN.ARDNDTLTable, false);
+            myDetailRecordUndo = new CYDETOR.Application.UndoManager(myDN.ARDNDTLTable, false);
             myDetailRecordUndo.ExcludeFields.Add("LocalTax");
             myDetailRecordUndo.ExcludeFields.Add("TaxCurrencyTax");
             myDetailRecordUndo.ExcludeFields.Add("LocalTaxableAmt");
@@ -599,7 +599,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 
 
             // The window caption is updated only in add mode when this box changes.
-            if (myFormAction == ARDNFormAction.Add)
+            if (myFormAction == ARDNFormAction.New)
             {
                 SetWindowCaption();
             }

@@ -25,6 +25,7 @@ using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.ARAP.Debtor;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 #endregion
 

@@ -263,7 +263,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 
 		private void barBtnShowTaxSummary_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			CYDETOR.TelroNex.Tax.FormTaxSummary.ShowTaxSummary( this, this.myDBSetting, this.myDN.ARDNTable, this.myDN.ARDNDTLTable, null, CYDETOR.TelroNex.Common.TaxSummaryCallerType.ARDN );
+			CYDETOR.TelroNex.Tax.FormTaxSummary.ShowTaxSummary( this, this.myDBSetting, this.myDN.ARDNTable, this.myDN.ARDNDTLTable, null, CYDETOR.TelroNex.Common.TaxSummaryCallerType.ARAP );
 		}
 
 		private void barButtonItem5_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -89,14 +89,13 @@ namespace CYDETOR.TelroNex.ARAP.ARDN {
 
             public EditWindowMode EditWindowMode {
                 get { 
-                    // ProceedNewDN opens read-only, the same as any action not listed here, so
+                    // Any action not listed here opens read-only, so
                     // only New and Edit allow changes.
                     switch( myAction ){
-                        case ARDNFormAction.New:            return EditWindowMode.InsertNew;
-                        case ARDNFormAction.Edit:           return EditWindowMode.EditExisting;
-                        case ARDNFormAction.ProceedNewDN:   return EditWindowMode.ViewExisting;
+                        case ARDNFormAction.New:            return EditWindowMode.New;
+                        case ARDNFormAction.Edit:           return EditWindowMode.Edit;
                     }
-                    return EditWindowMode.ViewExisting;
+                    return EditWindowMode.View;
                 }
             }
         

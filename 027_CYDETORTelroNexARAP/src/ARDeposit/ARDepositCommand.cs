@@ -1484,7 +1484,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
                         taxRegNo,
                         row["BankChargeTaxRefNo"].ToString(),
                         string.Empty,
-                        string.Empty,
+                        string.Empty, string.Empty,
                         "BANK CHARGES",
                         null,
                         string.Empty);
@@ -1591,7 +1591,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
                             taxRegNo,
                             row["BankChargeTaxRefNo"].ToString(),
                             string.Empty,
-                            string.Empty,
+                            string.Empty, string.Empty,
                             "BANK CHARGES",
                             null,
                             string.Empty);
@@ -1833,54 +1833,54 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
                 return;
 
             AuditColumnMap oMasterColumnMap = new AuditColumnMap("A/R Deposit", ds.Tables[MasterTableName]);
-            oMasterColumnMap.AddColumn("GLTrxID", Localizer.GetString((Enum)ARAPStringId.GLTransactionID), DocumentAuditTrail.ColumnType.Number);
-            oMasterColumnMap.AddColumn("DocNo", Localizer.GetString((Enum)ARAPStringId.DocumentNo), DocumentAuditTrail.ColumnType.Number);
+            oMasterColumnMap.AddColumn("GLTrxID", Localizer.GetString((Enum)ARAPStringId.GLTransactionID), DocumentAuditTrail.ColumnType.String);
+            oMasterColumnMap.AddColumn("DocNo", Localizer.GetString((Enum)ARAPStringId.DocumentNo), DocumentAuditTrail.ColumnType.String);
             oMasterColumnMap.AddColumn("DocDate", Localizer.GetString((Enum)ARAPStringId.Date), DocumentAuditTrail.ColumnType.Date);
-            oMasterColumnMap.AddColumn("DebtorCode", Localizer.GetString((Enum)ARAPStringId.DebtorCode), DocumentAuditTrail.ColumnType.Number);
-            oMasterColumnMap.AddColumn("DebtorName", Localizer.GetString((Enum)ARAPStringId.DebtorName), DocumentAuditTrail.ColumnType.Number);
-            oMasterColumnMap.AddColumn("InvAddr1", Localizer.GetString((Enum)ARAPStringId.InvoiceAddress1), DocumentAuditTrail.ColumnType.Number);
-            oMasterColumnMap.AddColumn("InvAddr2", Localizer.GetString((Enum)ARAPStringId.InvoiceAddress2), DocumentAuditTrail.ColumnType.Number);
-            oMasterColumnMap.AddColumn("InvAddr3", Localizer.GetString((Enum)ARAPStringId.InvoiceAddress3), DocumentAuditTrail.ColumnType.Number);
-            oMasterColumnMap.AddColumn("InvAddr4", Localizer.GetString((Enum)ARAPStringId.InvoiceAddress4), DocumentAuditTrail.ColumnType.Number);
-            oMasterColumnMap.AddColumn("Phone1", Localizer.GetString((Enum)ARAPStringId.Phone1), DocumentAuditTrail.ColumnType.Number);
-            oMasterColumnMap.AddColumn("Fax1", Localizer.GetString((Enum)ARAPStringId.Fax1), DocumentAuditTrail.ColumnType.Number);
-            oMasterColumnMap.AddColumn("Attention", Localizer.GetString((Enum)ARAPStringId.Attention), DocumentAuditTrail.ColumnType.Number);
-            oMasterColumnMap.AddColumn("Description", Localizer.GetString((Enum)ARAPStringId.Description), DocumentAuditTrail.ColumnType.Number);
-            oMasterColumnMap.AddColumn("ProjNo", Localizer.GetString((Enum)ARAPStringId.ProjectNo), DocumentAuditTrail.ColumnType.Number);
-            oMasterColumnMap.AddColumn("DeptNo", Localizer.GetString((Enum)ARAPStringId.DepartmentNo), DocumentAuditTrail.ColumnType.Number);
-            oMasterColumnMap.AddColumn("DepositPaymentMethod", Localizer.GetString((Enum)ARAPStringId.DepositPaymentMethod), DocumentAuditTrail.ColumnType.Number);
-            oMasterColumnMap.AddColumn("CurrencyCode", Localizer.GetString((Enum)ARAPStringId.CurrencyCode), DocumentAuditTrail.ColumnType.Number);
+            oMasterColumnMap.AddColumn("DebtorCode", Localizer.GetString((Enum)ARAPStringId.DebtorCode), DocumentAuditTrail.ColumnType.String);
+            oMasterColumnMap.AddColumn("DebtorName", Localizer.GetString((Enum)ARAPStringId.DebtorName), DocumentAuditTrail.ColumnType.String);
+            oMasterColumnMap.AddColumn("InvAddr1", Localizer.GetString((Enum)ARAPStringId.InvoiceAddress1), DocumentAuditTrail.ColumnType.String);
+            oMasterColumnMap.AddColumn("InvAddr2", Localizer.GetString((Enum)ARAPStringId.InvoiceAddress2), DocumentAuditTrail.ColumnType.String);
+            oMasterColumnMap.AddColumn("InvAddr3", Localizer.GetString((Enum)ARAPStringId.InvoiceAddress3), DocumentAuditTrail.ColumnType.String);
+            oMasterColumnMap.AddColumn("InvAddr4", Localizer.GetString((Enum)ARAPStringId.InvoiceAddress4), DocumentAuditTrail.ColumnType.String);
+            oMasterColumnMap.AddColumn("Phone1", Localizer.GetString((Enum)ARAPStringId.Phone1), DocumentAuditTrail.ColumnType.String);
+            oMasterColumnMap.AddColumn("Fax1", Localizer.GetString((Enum)ARAPStringId.Fax1), DocumentAuditTrail.ColumnType.String);
+            oMasterColumnMap.AddColumn("Attention", Localizer.GetString((Enum)ARAPStringId.Attention), DocumentAuditTrail.ColumnType.String);
+            oMasterColumnMap.AddColumn("Description", Localizer.GetString((Enum)ARAPStringId.Description), DocumentAuditTrail.ColumnType.String);
+            oMasterColumnMap.AddColumn("ProjNo", Localizer.GetString((Enum)ARAPStringId.ProjectNo), DocumentAuditTrail.ColumnType.String);
+            oMasterColumnMap.AddColumn("DeptNo", Localizer.GetString((Enum)ARAPStringId.DepartmentNo), DocumentAuditTrail.ColumnType.String);
+            oMasterColumnMap.AddColumn("DepositPaymentMethod", Localizer.GetString((Enum)ARAPStringId.DepositPaymentMethod), DocumentAuditTrail.ColumnType.String);
+            oMasterColumnMap.AddColumn("CurrencyCode", Localizer.GetString((Enum)ARAPStringId.CurrencyCode), DocumentAuditTrail.ColumnType.String);
             oMasterColumnMap.AddColumn("ToDepositRate", Localizer.GetString((Enum)ARAPStringId.ToDepositRate), DocumentAuditTrail.ColumnType.Rate);
             oMasterColumnMap.AddColumn("ToHomeRate", Localizer.GetString((Enum)ARAPStringId.ToHomeRate), DocumentAuditTrail.ColumnType.Rate);
             oMasterColumnMap.AddColumn("PaymentAmt", Localizer.GetString((Enum)ARAPStringId.PaymentAmount), DocumentAuditTrail.ColumnType.Currency);
             oMasterColumnMap.AddColumn("TransferedAmt", Localizer.GetString((Enum)ARAPStringId.TransferredAmount), DocumentAuditTrail.ColumnType.Currency);
             oMasterColumnMap.AddColumn("HasForfeit", Localizer.GetString((Enum)ARAPStringId.Forfeited), DocumentAuditTrail.ColumnType.Checkbox);
             oMasterColumnMap.AddColumn("ForfeitedAmt", Localizer.GetString((Enum)ARAPStringId.ForfeitedAmount), DocumentAuditTrail.ColumnType.Currency);
-            oMasterColumnMap.AddColumn("ForfeitedAccNo", Localizer.GetString((Enum)ARAPStringId.ForfeitedAccountNo), DocumentAuditTrail.ColumnType.Number);
+            oMasterColumnMap.AddColumn("ForfeitedAccNo", Localizer.GetString((Enum)ARAPStringId.ForfeitedAccountNo), DocumentAuditTrail.ColumnType.String);
             oMasterColumnMap.AddColumn("HasRefund", Localizer.GetString((Enum)ARAPStringId.Refund), DocumentAuditTrail.ColumnType.Checkbox);
             oMasterColumnMap.AddColumn("RefundDate", Localizer.GetString((Enum)ARAPStringId.RefundDate), DocumentAuditTrail.ColumnType.Date);
-            oMasterColumnMap.AddColumn("RefundDocNo", Localizer.GetString((Enum)ARAPStringId.RefundDocNo), DocumentAuditTrail.ColumnType.Number);
-            oMasterColumnMap.AddColumn("RefundName", Localizer.GetString((Enum)ARAPStringId.RefundName), DocumentAuditTrail.ColumnType.Number);
+            oMasterColumnMap.AddColumn("RefundDocNo", Localizer.GetString((Enum)ARAPStringId.RefundDocNo), DocumentAuditTrail.ColumnType.String);
+            oMasterColumnMap.AddColumn("RefundName", Localizer.GetString((Enum)ARAPStringId.RefundName), DocumentAuditTrail.ColumnType.String);
             oMasterColumnMap.AddColumn("RefundAmt", Localizer.GetString((Enum)ARAPStringId.RefundAmount), DocumentAuditTrail.ColumnType.Currency);
             oMasterColumnMap.AddColumn("Outstanding", Localizer.GetString((Enum)ARAPStringId.Outstanding), DocumentAuditTrail.ColumnType.Currency);
             oMasterColumnMap.AddColumn("IsSecurityDeposit", Localizer.GetString((Enum)ARAPStringId.IsSecurityDeposit), DocumentAuditTrail.ColumnType.Checkbox);
 
             AuditColumnMap oDetailColumnMap = new AuditColumnMap("Payment Detail", ds.Tables[DetailTableName]);
-            oDetailColumnMap.AddColumn("PaymentMethod", Localizer.GetString((Enum)ARAPStringId.PaymentMethod), DocumentAuditTrail.ColumnType.Number, true);
-            oDetailColumnMap.AddColumn("PaymentBy", Localizer.GetString((Enum)ARAPStringId.PaymentBy), DocumentAuditTrail.ColumnType.Number);
+            oDetailColumnMap.AddColumn("PaymentMethod", Localizer.GetString((Enum)ARAPStringId.PaymentMethod), DocumentAuditTrail.ColumnType.String, true);
+            oDetailColumnMap.AddColumn("PaymentBy", Localizer.GetString((Enum)ARAPStringId.PaymentBy), DocumentAuditTrail.ColumnType.String);
             oDetailColumnMap.AddColumn("ToBankRate", Localizer.GetString((Enum)ARAPStringId.ToBankRate), DocumentAuditTrail.ColumnType.Rate);
-            oDetailColumnMap.AddColumn("ChequeNo", Localizer.GetString((Enum)ARAPStringId.ChequeNo), DocumentAuditTrail.ColumnType.Number);
+            oDetailColumnMap.AddColumn("ChequeNo", Localizer.GetString((Enum)ARAPStringId.ChequeNo), DocumentAuditTrail.ColumnType.String);
             oDetailColumnMap.AddColumn("FloatDay", Localizer.GetString((Enum)ARAPStringId.FloatDay), DocumentAuditTrail.ColumnType.Integer);
             oDetailColumnMap.AddColumn("BankCharge", Localizer.GetString((Enum)ARAPStringId.BankCharge), DocumentAuditTrail.ColumnType.Currency);
-            oDetailColumnMap.AddColumn("BankChargeTaxType", Localizer.GetString((Enum)ARAPStringId.BankChargeTaxCode), DocumentAuditTrail.ColumnType.Number);
+            oDetailColumnMap.AddColumn("BankChargeTaxType", Localizer.GetString((Enum)ARAPStringId.BankChargeTaxCode), DocumentAuditTrail.ColumnType.String);
             oDetailColumnMap.AddColumn("BankChargeTaxRate", Localizer.GetString((Enum)ARAPStringId.BankChargeTaxRate), DocumentAuditTrail.ColumnType.DecimalNumber);
             oDetailColumnMap.AddColumn("BankChargeTax", Localizer.GetString((Enum)ARAPStringId.BankChargeTax), DocumentAuditTrail.ColumnType.Currency);
-            oDetailColumnMap.AddColumn("BankChargeTaxRefNo", Localizer.GetString((Enum)ARAPStringId.BankChargeTaxRefNo), DocumentAuditTrail.ColumnType.Number);
+            oDetailColumnMap.AddColumn("BankChargeTaxRefNo", Localizer.GetString((Enum)ARAPStringId.BankChargeTaxRefNo), DocumentAuditTrail.ColumnType.String);
             oDetailColumnMap.AddColumn("PaymentAmt", Localizer.GetString((Enum)ARAPStringId.PaymentAmount), DocumentAuditTrail.ColumnType.Currency);
             oDetailColumnMap.AddColumn("IsRCHQ", Localizer.GetString((Enum)ARAPStringId.IsReturnedCheque), DocumentAuditTrail.ColumnType.Checkbox);
             oDetailColumnMap.AddColumn("RCHQDate", Localizer.GetString((Enum)ARAPStringId.ReturnChequeDate), DocumentAuditTrail.ColumnType.Date);
-            oDetailColumnMap.AddColumn("BankChargeProjNo", Localizer.GetString((Enum)ARAPStringId.BankChargeProjNo), DocumentAuditTrail.ColumnType.Number);
-            oDetailColumnMap.AddColumn("BankChargeDeptNo", Localizer.GetString((Enum)ARAPStringId.BankChargeDeptNo), DocumentAuditTrail.ColumnType.Number);
+            oDetailColumnMap.AddColumn("BankChargeProjNo", Localizer.GetString((Enum)ARAPStringId.BankChargeProjNo), DocumentAuditTrail.ColumnType.String);
+            oDetailColumnMap.AddColumn("BankChargeDeptNo", Localizer.GetString((Enum)ARAPStringId.BankChargeDeptNo), DocumentAuditTrail.ColumnType.String);
 
             DocumentAuditTrail posting = new DocumentAuditTrail(dbSetting, "RS");
             posting.PostAuditLog(oMasterColumnMap, oDetailColumnMap, dbSetting, eventType);

@@ -516,7 +516,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit {
 
                 // The stored modified time is kept only for an edit that asked for it. A new
                 // document always stamps the server time.
-                if (myKeepLastModifiedInfo == false || Action == ARDepositAction.Add) {
+                if (myKeepLastModifiedInfo == false || Action == ARDepositAction.New) {
                     // Update the last modified date
                     myRow["LastModified"] = myCommand.DBSetting.GetServerTime();
                 }

@@ -210,7 +210,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
 
                // The "proceed to next record" checkbox only applies to new documents, and only
                // when the caller's option allows it.
-               chkedtNextRecord.Visible = myARDeposit.Action == ARDepositAction.Add && myEditOption.ShowProceedNewDeposit;
+               chkedtNextRecord.Visible = myARDeposit.Action == ARDepositAction.New && myEditOption.ShowProceedNewDeposit;
                // A newly attached deposit starts without the forfeit/refund button state left over
                // from the previous one.
                this.IsForfeitedRefundClick = false;
@@ -247,8 +247,8 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
                 ShowRCHQCols(barShowRCHQCols.Checked);
 
                 UDFUtil udfUtil = new UDFUtil(myDBSetting);
-                udfUtil.SetupGrid(gridViewPayment, UDFTable.ARDepositDTL.ToString());
-                udfUtil.SetupTabControl(tabControl1, UDFTable.ARDeposit.ToString(), myARDeposit.DataTableMaster);
+                udfUtil.SetupGrid(gridViewPayment, "ARDepositDTL");
+                udfUtil.SetupTabControl(tabControl1, "ARDeposit", myARDeposit.DataTableMaster);
 
                 // Creating tax types and editing tax entries are separate rights. Tax rate columns
                 // follow only the second right.

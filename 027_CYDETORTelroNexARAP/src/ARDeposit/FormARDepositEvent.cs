@@ -57,17 +57,17 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit {
         }
 
         /// <summary>
-        /// Maps the document action to a window mode. Create gives NewMode, Edit gives EditMode,
-        /// and any other action gives ViewMode.
+        /// Maps the document action to a window mode. New gives New, Edit gives Edit,
+        /// and any other action gives View.
         /// </summary>
         public EditWindowMode EditWindowMode {
             get {
-                if (myARDeposit.Action == ARDepositAction.Create) {
-                    return EditWindowMode.NewMode;
+                if (myARDeposit.Action == ARDepositAction.New) {
+                    return EditWindowMode.New;
                 } else if (myARDeposit.Action == ARDepositAction.Edit) {
-                    return EditWindowMode.EditMode;
+                    return EditWindowMode.Edit;
                 } else {
-                    return EditWindowMode.ViewMode;
+                    return EditWindowMode.View;
                 }
             }
         }

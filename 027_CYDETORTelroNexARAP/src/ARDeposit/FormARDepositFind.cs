@@ -27,6 +27,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
     using System.Drawing.Drawing2D;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
+    using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
     public class FormARDepositFind : XtraForm
     {

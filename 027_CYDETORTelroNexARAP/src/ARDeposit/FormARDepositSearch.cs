@@ -20,6 +20,7 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.CommonAccounting;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.ARAP.ARDeposit
 {

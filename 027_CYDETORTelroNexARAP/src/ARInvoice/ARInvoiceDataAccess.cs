@@ -1027,7 +1027,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 					throw new AppException(Localizer.GetString(ARInvoiceString.DocDateCantAfterTaxDate, GeneralSetting.GetOrCreate(dbSetting).FormatDate(taxDate), errorNameInfo));
 
 				if (docDate.CompareTo(taxDate) != 0
-					&& CYDETOR.TelroNex.GL.GSTSetting.GSTSettingCommand.Create(dbSetting).GetGSTSettingInString(GL.GSTSetting.GSTSettingName.DefferdOutputTaxAC).Length == 0)
+					&& CYDETOR.TelroNex.GL.GSTSetting.GSTSettingCommand.Create(dbSetting).GetGSTSettingInString(GL.GSTSetting.GSTSettingName.DeferredOutputTaxAccNo).Length == 0)
 					throw new AppException(Localizer.GetString(ARInvoiceString.EmptyDeferredOutputTaxAccount));
 			}
 
@@ -1447,7 +1447,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 			// then moved to the tax account on the tax date. When the dates match, a single entry
 			// posts it straight to the tax account.
 			bool sameFC_taxFC_Doc = docDate.CompareTo(taxDate) == 0;
-			string guid = CYDETOR.TelroNex.GL.GSTSetting.GSTSettingCommand.Create(dbSetting).GetGSTSettingInString(GL.GSTSetting.GSTSettingName.DefferdOutputTaxAC);
+			string guid = CYDETOR.TelroNex.GL.GSTSetting.GSTSettingCommand.Create(dbSetting).GetGSTSettingInString(GL.GSTSetting.GSTSettingName.DeferredOutputTaxAccNo);
 
 			foreach (DataRowView rowDTL in dtlView)
 			{
@@ -1822,7 +1822,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 
 					taxTrans.Add(
 						taxCode,
-						TaxSupplyPurchase.IssueOutput,
+						TaxSupplyPurchase.Supply,
 						refNo,
 						docDate,
 						taxBaseDate,
@@ -1891,7 +1891,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 					return DocumentAuditTrail.ColumnType.DateTime;
 
 				case UDFType.Float:
-					return DocumentAuditTrail.ColumnType.Numeral;
+					return DocumentAuditTrail.ColumnType.Currency;
 
 				case UDFType.Integer:
 					return DocumentAuditTrail.ColumnType.Integer;
@@ -1944,8 +1944,8 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 			arMain.AddColumn(DISPLAYTERM_COL, Localizer.GetString(ARInvoiceString.CreditTerm), DocumentAuditTrail.ColumnType.Text);
 			arMain.AddColumn(DESCRIPTION_COL, Localizer.GetString(ARInvoiceString.Description), DocumentAuditTrail.ColumnType.Text);
 			arMain.AddColumn(SALESAGENT_COL, Localizer.GetString(ARInvoiceString.Agent), DocumentAuditTrail.ColumnType.Text);
-			arMain.AddColumn(CURRENCYRATE_COL, Localizer.GetString(ARInvoiceString.CurrencyRate), DocumentAuditTrail.ColumnType.Summary);
-			arMain.AddColumn(TOTAXCURRENCYRATE_COL, Localizer.GetString(ARInvoiceString.ToTaxCurrencyRate), DocumentAuditTrail.ColumnType.Summary);
+			arMain.AddColumn(CURRENCYRATE_COL, Localizer.GetString(ARInvoiceString.CurrencyRate), DocumentAuditTrail.ColumnType.CurrencyRate);
+			arMain.AddColumn(TOTAXCURRENCYRATE_COL, Localizer.GetString(ARInvoiceString.ToTaxCurrencyRate), DocumentAuditTrail.ColumnType.CurrencyRate);
 			arMain.AddColumn(ROUNDINGMETHOD_COL, Localizer.GetString(ARInvoiceString.RoundingMethod), DocumentAuditTrail.ColumnType.Integer);
 
 			CYDETOR.TelroNex.UDF.UDFColumn[] udfSchemas = new CYDETOR.TelroNex.UDF.UDFUtil(dbSetting).GetUDF(ARINVOICE_TABLE);
@@ -1962,16 +1962,16 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 			AuditColumnMap arDtl = new AuditColumnMap(Localizer.GetString(ARInvoiceString.Detail), ds.Tables[ARINVOICEDTL_TABLE]);
 		
 			arDtl.AddColumn(ACCNO_COL, Localizer.GetString(ARInvoiceString.SalesAC), DocumentAuditTrail.ColumnType.Text);
-			arDtl.AddColumn(TOACCOUNTRATE_COL, Localizer.GetString(ARInvoiceString.ToAccountRate), DocumentAuditTrail.ColumnType.Summary);
+			arDtl.AddColumn(TOACCOUNTRATE_COL, Localizer.GetString(ARInvoiceString.ToAccountRate), DocumentAuditTrail.ColumnType.CurrencyRate);
 			arDtl.AddColumn(DESCRIPTION_COL, Localizer.GetString(ARInvoiceString.Description), DocumentAuditTrail.ColumnType.Text);
 			arDtl.AddColumn(PROJNO_COL, Localizer.GetString(ARInvoiceString.ProjNo), DocumentAuditTrail.ColumnType.Text);
 			arDtl.AddColumn(DEPTNO_COL, Localizer.GetString(ARInvoiceString.DeptNo), DocumentAuditTrail.ColumnType.Text);
 			arDtl.AddColumn(TAXTYPE_COL, Localizer.GetString(ARInvoiceString.TaxType), DocumentAuditTrail.ColumnType.Text);
 			arDtl.AddColumn(TAXRATE_COL, Localizer.GetString(ARInvoiceString.TaxRate), DocumentAuditTrail.ColumnType.Quantity);
-			arDtl.AddColumn(DTLTAX_COL, Localizer.GetString(ARInvoiceString.Tax), DocumentAuditTrail.ColumnType.Numeral);
-			arDtl.AddColumn(AMOUNT_COL, Localizer.GetString(ARInvoiceString.Amount), DocumentAuditTrail.ColumnType.Numeral);
-			arDtl.AddColumn("TaxAdjustment", Localizer.GetString(ARInvoiceString.TaxAdjustment), DocumentAuditTrail.ColumnType.Numeral);
-			arDtl.AddColumn("LocalTaxAdjustment", Localizer.GetString(ARInvoiceString.LocalTaxAdjustment), DocumentAuditTrail.ColumnType.Numeral);
+			arDtl.AddColumn(DTLTAX_COL, Localizer.GetString(ARInvoiceString.Tax), DocumentAuditTrail.ColumnType.Currency);
+			arDtl.AddColumn(AMOUNT_COL, Localizer.GetString(ARInvoiceString.Amount), DocumentAuditTrail.ColumnType.Currency);
+			arDtl.AddColumn("TaxAdjustment", Localizer.GetString(ARInvoiceString.TaxAdjustment), DocumentAuditTrail.ColumnType.Currency);
+			arDtl.AddColumn("LocalTaxAdjustment", Localizer.GetString(ARInvoiceString.LocalTaxAdjustment), DocumentAuditTrail.ColumnType.Currency);
 
 			#endregion
 			

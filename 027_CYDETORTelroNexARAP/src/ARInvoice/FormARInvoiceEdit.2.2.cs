@@ -60,7 +60,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
 				formControlUtil.AddField("TaxCurrencyTaxableAmt", "Currency");
 				formControlUtil.AddField("TaxRate", "Percent");
 				formControlUtil.InitControls(this);
-				if (myFormAction == ARInvoiceFormAction.Insert) {
+				if (myFormAction == ARInvoiceFormAction.New) {
 					checkEditAfterSave.Visible = myEditOption.ShowProceedNewInvoice;
 					FormSettings.Load("FormARInvoiceEdit.setting", this, false);
 				}
@@ -103,10 +103,10 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
 				// The source button shows for a saved invoice that has a source type, or for any
 				// invoice with a POS posting key above zero. Because && binds tighter than ||, a
 				// posting key alone is enough even in Insert mode.
-				viewSourceButton.Visible = myFormAction != ARInvoiceFormAction.Insert && myInvoice.SourceType.Length > 0 || myPosPostingKey > 0L;
+				viewSourceButton.Visible = myFormAction != ARInvoiceFormAction.New && myInvoice.SourceType.Length > 0 || myPosPostingKey > 0L;
 				// The number format picker only matters when a new number is being generated, so
 				// it is shown only on insert and only to users who may edit the document number.
-				lookUpEditDocNoFormat.Visible = (myFormAction == ARInvoiceFormAction.Insert && myInvoice.UserAuthentication.AccessRight.IsAccessible("AR_IV_EDIT_DOCNO", false));
+				lookUpEditDocNoFormat.Visible = (myFormAction == ARInvoiceFormAction.New && myInvoice.UserAuthentication.AccessRight.IsAccessible("AR_IV_EDIT_DOCNO", false));
 				SetWindowCaption();
 				SetModuleFeature(ModuleControl.GetOrCreate(myDBSetting).ModuleController);
 				// The delegate is kept in a field so the same instance can later be passed back to
@@ -181,7 +181,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
 				// For a new invoice that is not KIV, the last saved journal type is applied only
 				// if it is still among the lookup's rows, so a removed journal type is never
 				// assigned.
-				if (myFormAction == ARInvoiceFormAction.Insert && !myInvoice.IsKIV) {
+				if (myFormAction == ARInvoiceFormAction.New && !myInvoice.IsKIV) {
 					string theLastSaveID = dBRegistry.GetString(new CYDETOR.TelroNex.RegistryID.LastSavedID.ARInvoiceJournalTypeID());
 					DataTable dataTable = (DataTable)lookUpEditJournalType.Properties.DataSource;
 					bool flag5 = false;

@@ -36,6 +36,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 	public partial class FormARInvoiceEdit : DevExpress.XtraEditors.XtraForm
     {
         #region Private Event Handlers
+#if false // second copy of setCancelButton_Click, built from CYDETOR.TelroNex.ARAP.cs
         private void setCancelButton_Click(object sender, System.EventArgs e)
         {
             // 1) check security
@@ -117,6 +118,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
             myMasterRecordUndo.Reset();
 
         }
+#endif
 
         private void deleteButton_Click(object sender, System.EventArgs e)
         {

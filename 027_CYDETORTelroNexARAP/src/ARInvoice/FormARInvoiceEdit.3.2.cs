@@ -63,7 +63,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
             // Calculated totals, tax and outstanding amounts are excluded from undo. They are
             // derived from the lines, so restoring them on their own would leave them out of step
             // with the detail rows.
-            myMasterRecordUndo = new Application.UndoManager(table, true);
+            myMasterRecordUndo = new CYDETOR.Application.UndoManager(table, true);
             myMasterRecordUndo.ExcludeFields.Add("DueDate");
             myMasterRecordUndo.ExcludeFields.Add("Total");
             myMasterRecordUndo.ExcludeFields.Add("LocalTotal");
@@ -85,7 +85,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 
             // The detail undo tracks the line table. Only the local and tax-currency amounts and
             // the subtotal and net-amount columns are excluded.
-            myDetailRecordUndo = new Application.UndoManager(myInvoice.ARInvoiceDTLTable, false);
+            myDetailRecordUndo = new CYDETOR.Application.UndoManager(myInvoice.ARInvoiceDTLTable, false);
             myDetailRecordUndo.ExcludeFields.Add("LocalTax");
             myDetailRecordUndo.ExcludeFields.Add("TaxCurrencyTax");
             myDetailRecordUndo.ExcludeFields.Add("LocalTaxableAmt");

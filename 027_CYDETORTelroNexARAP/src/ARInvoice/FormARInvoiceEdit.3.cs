@@ -113,7 +113,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 
         private void barBtnShowTaxSummary_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            FormTaxSummary.ShowTaxSummary(this, myDBSetting, myInvoice.ARInvoiceTable, myInvoice.ARInvoiceDTLTable, null, TaxSummaryCallerType.ARInvoice);
+            FormTaxSummary.ShowTaxSummary(this, myDBSetting, myInvoice.ARInvoiceTable, myInvoice.ARInvoiceDTLTable, null, TaxSummaryCallerType.ARAP);
         }
 
         /// <summary>

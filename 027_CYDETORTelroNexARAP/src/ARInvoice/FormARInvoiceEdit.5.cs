@@ -97,7 +97,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
                 get
                 {
                     if (myAction == ARInvoiceFormAction.New)
-                        return  EditWindowMode.Add;
+                        return  EditWindowMode.New;
                     else if (myAction == ARInvoiceFormAction.Edit)
                         return EditWindowMode.Edit;
                     else

@@ -194,7 +194,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
                 winCaption += " - [" + textEditDocNo.Text + "]";
             }
             //Setup the window title caption
-            winCaption = String.Format("{0} - {1} - {2} (Ver: {3})", winCaption, myInvoice.GeneralSetting.CompanyProfile.CompanyNameWithRemark, Application.OEM.GetCurrentOEM().ProductName, Application.ProductVersion.GetMajorMinorProductVersion());
+            winCaption = String.Format("{0} - {1} - {2} (Ver: {3})", winCaption, myInvoice.GeneralSetting.CompanyProfile.CompanyNameWithRemark, CYDETOR.Application.OEM.GetCurrentOEM().ProductName, CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
             // The helper may change the text so that two open windows never end up with the same
             // caption.
             this.Text = FormHelper.SetUniqueWindowCaption(winCaption, this);

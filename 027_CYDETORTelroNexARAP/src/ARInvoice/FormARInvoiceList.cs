@@ -47,7 +47,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 		
 		CYDETOR.Data.DBSetting myDBSetting;
 		bool myInitialized = false;
-		private XtraUtils.MouseDownHelper myMouseDown;
+		private CYDETOR.XtraUtils.MouseDownHelper myMouseDown;
 		private TelroNex.ARAP.ARInvoice.ARInvoiceAdvancedSearchCriteria myAdvancedSearchCriteria;
 		/// <summary>
 		/// These are static so the static ShowFindARInvoiceDialog can read them. Every constructor

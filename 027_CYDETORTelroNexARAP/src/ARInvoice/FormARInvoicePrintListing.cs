@@ -641,11 +641,11 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
             panelTop.Visible = !panelTop.Visible;
             if (panelTop.Visible)
             {
-                sbtnToggleOptions.Text = Localizer.GetString(ARInvoice.ARAPStringId.Code_HideOptions);
+                sbtnToggleOptions.Text = Localizer.GetString(ARAPStringId.Code_HideOptions);
             }
             else
             {
-                sbtnToggleOptions.Text = Localizer.GetString(ARInvoice.ARAPStringId.Code_ShowOptions);
+                sbtnToggleOptions.Text = Localizer.GetString(ARAPStringId.Code_ShowOptions);
             }
         }
 

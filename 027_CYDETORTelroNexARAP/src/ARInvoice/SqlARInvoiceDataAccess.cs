@@ -237,7 +237,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
       }
       CheckCurrencyRate(aInvoice, myDBSetting);
 
-			TaxCollection taxCol = GetTaxTrans(aInvoice.Data, myDBSetting);
+			TaxTrans taxCol = GetTaxTrans(aInvoice.Data, myDBSetting);
 			Tax.TaxTransAudit taxAudit = taxCol.GetTaxTransAudit();
 			DataTable taxTransAuditDtlTable = taxAudit.TaxTransAuditDtlTable;
 			Tax.TaxTransSeverity severity = taxAudit.TaxTransSeverity;
@@ -760,7 +760,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
       }
 
       #region Process Tax ...
-      TaxCollection taxCol = GetRemovedTaxTrans(docKey, myDBSetting);
+      TaxTrans taxCol = GetRemovedTaxTrans(docKey, myDBSetting);
 			Tax.TaxTransAudit taxAudit = taxCol.GetTaxTransAudit();
 			DataTable taxTransAuditDtlTable = taxAudit.TaxTransAuditDtlTable;
 			Tax.TaxTransSeverity severity = taxAudit.TaxTransSeverity;
@@ -1333,7 +1333,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
     /// </summary>
     public override void CheckChangeTaxTrans(ARInvoiceEntity aInvoice)
     {
-      TaxCollection taxCol = GetTaxTrans(aInvoice.Data, myDBSetting);
+      TaxTrans taxCol = GetTaxTrans(aInvoice.Data, myDBSetting);
       Tax.TaxTransAudit taxAudit = taxCol.GetTaxTransAudit();
       DataTable taxTransAuditDtlTable = taxAudit.TaxTransAuditDtlTable;
       Tax.TaxTransSeverity severity = taxAudit.TaxTransSeverity;

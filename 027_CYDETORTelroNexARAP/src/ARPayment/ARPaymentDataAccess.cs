@@ -285,7 +285,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
 			row[CREATEDTIMESTAMP_COL] = DateTime.Now;
 			row[CREATEDUSERID_COL] = "";
 			row[REFERCNDOCDATE_COL] = DateTime.Now.Date;
-			row[DESCRIPTION_COL] = reg.GetString(new LastSavedDescriptionID.ARPaymentDescriptionID());
+			row[DESCRIPTION_COL] = reg.GetString(new CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID.ARPaymentDescriptionID());
 			row[PROJNO_COL] = myUserAuthentication.DefaultProject;
 
 			table.Rows.Add(row);
@@ -409,7 +409,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
 				// yyyyMMdd value are used. An empty value defaults to 2015-04-01.
 				if (TaxBaseCurrCode == "MYR") {
 					DBRegistry regKey = DBRegistry.Create(dbSetting);
-					if (regKey.GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0) {
+					if (regKey.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0) {
 						string value = regKey.GetString(new GSTStartDate());
 						if (value == "") {
 							DateTime default_GST_date = new DateTime(2015, 4, 1);

@@ -116,7 +116,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
             get {
                 if (myTaxBaseCurrencyCode == "MYR") {
                     DBRegistry reg = DBRegistry.Create(myDBSetting);
-                    if (reg.GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0) {
+                    if (reg.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0) {
                         string gstStartDate = reg.GetString(new GSTStartDate());
                         if (gstStartDate == "") {
                             // When no start date is configured, a fixed default start date in
@@ -708,7 +708,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
             }
 
             return myTaxBaseCurrencyCode == "MYR"
-                    && DBRegistry.Create(myDBSetting).GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0
+                    && DBRegistry.Create(myDBSetting).GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0
                     && ConfirmApplyDefaultTaxCodeEvent != null
                     && ConfirmApplyDefaultTaxCodeEvent();
         }

@@ -20,6 +20,7 @@ using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.ARAP.ARPayment.Exceptions;
 using CYDETOR.Data;
 using Convert = CYDETOR.Data.Convert;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.ARAP.ARPayment
 {

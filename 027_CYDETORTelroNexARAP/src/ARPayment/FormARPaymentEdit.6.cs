@@ -43,12 +43,10 @@ using CYDETOR.TelroNex.FormUtils;
 using CheckState = System.Windows.Forms.CheckState;
 using Control = System.Windows.Forms.Control;
 using Convert = CYDETOR.Data.Convert;
-using CornerRoundPanel = CYDETOR.TelroNex.Controls.CornerRoundPanel;
 using DataFormats = System.Windows.Forms.DataFormats;
 using DialogResult = System.Windows.Forms.DialogResult;
 using IDataObject = System.Windows.Forms.IDataObject;
 using ProgressBar = System.Windows.Forms.ProgressBar;
-using TextBox = CYDETOR.TelroNex.Controls.TextBox;
 using UserControl = System.Windows.Forms.UserControl;
 
 namespace CYDETOR.TelroNex.ARAP.ARPayment {

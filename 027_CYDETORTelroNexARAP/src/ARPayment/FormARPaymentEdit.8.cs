@@ -13,7 +13,6 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Document;
-using CommonAccountingModuleLocalization = CYDETOR.TelroNex.CommonAccountingModule.Localization;
 using CYDETOR.Controls;
 
 using DevExpress.XtraBars;
@@ -23,7 +22,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraPrinting;
-using RP = CYDETOR.TelroNex.ARAP.RP;
 
 namespace CYDETOR.TelroNex.ARAP.ARPayment {
 	public partial class FormARPaymentEdit : DevExpress.XtraEditors.XtraForm {

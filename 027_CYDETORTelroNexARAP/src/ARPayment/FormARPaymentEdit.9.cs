@@ -99,12 +99,12 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
 			{
 				get
 				{
-					// Any action other than Clone or Edit is reported as New.
-					if (myAction == ARPaymentFormAction.Clone)
-						return EditWindowMode.Clone;
+					// Any action other than New or Edit is reported as View.
+					if (myAction == ARPaymentFormAction.New)
+						return EditWindowMode.New;
 					if (myAction == ARPaymentFormAction.Edit)
 						return EditWindowMode.Edit;
-					return EditWindowMode.New;
+					return EditWindowMode.View;
 				}
 			}
 		}

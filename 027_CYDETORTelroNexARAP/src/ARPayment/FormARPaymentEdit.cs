@@ -33,7 +33,6 @@ using CYDETOR.TelroNex.Common;
 using DevExpress.XtraGrid;
 using CYDETOR.XtraUtils;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraLayout;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTab;
@@ -376,7 +375,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
                 , caption
                 , myPayment.GeneralSetting.CompanyProfile.CompanyNameWithRemark
                 , OEM.GetCurrentOEM().ProductName
-                , ProductVersion.GetMajorMinorProductVersion());
+                , CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
             // The helper makes the caption unique against other open windows, so two windows for
             // the same document can be told apart.
             this.Text = FormHelper.SetUniqueWindowCaption(caption, this);

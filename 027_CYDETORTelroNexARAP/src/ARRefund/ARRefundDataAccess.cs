@@ -221,7 +221,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
             dtDoc = ds.Tables[ARREFUND_TABLE];
             row = dtDoc.NewRow();
             registry = DBRegistry.Create(dbSetting);
-            row[DOCKEY_COL] = registry.IncOne(new PrimaryKeyID.GlobalUniqueKey());
+            row[DOCKEY_COL] = registry.IncOne(new CYDETOR.TelroNex.RegistryID.PrimaryKeyID.GlobalUniqueKey());
             row[DOCNO_COL] = "<<New>>";
             row[DEBTORCODE_COL] = "";
             if (registry.GetBoolean(new EmptyDateInGRPNewDocument()))
@@ -239,7 +239,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
             row[LASTMODIFIEDUSERID_COL] = "";
             row[CREATEDTIMESTAMP_COL] = DateTime.Now;
             row[CREATEDUSERID_COL] = "";
-            row[DESCRIPTION_COL] = registry.GetString(new LastSavedDescriptionID.ARRefundDescriptionID());
+            row[DESCRIPTION_COL] = registry.GetString(new CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID.ARRefundDescriptionID());
             dtDoc.Rows.Add(row);
         }
 
@@ -351,7 +351,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
             // applies.
             if (taxBaseCurrencyCode == "MYR") {
                 registry = DBRegistry.Create(dbSetting);
-                if (registry.GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0) {
+                if (registry.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0) {
                     string startDateStr;
                     DateTime startDate;
 
@@ -1229,7 +1229,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
             masterRow = ds.Tables[ARREFUND_TABLE].Rows[0];
             if (masterRow.RowState == DataRowState.Deleted) return 0;
             if (masterRow[GLTRXID_COL] == DBNull.Value)
-                masterRow[GLTRXID_COL] = DBRegistry.Create(dbSetting).IncOne(new PrimaryKeyID.GLTrxID());
+                masterRow[GLTRXID_COL] = DBRegistry.Create(dbSetting).IncOne(new CYDETOR.TelroNex.RegistryID.PrimaryKeyID.GLTrxID());
             return Convert.ToInt64(masterRow[GLTRXID_COL]);
         }
 
@@ -2526,7 +2526,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
                     bankTrans.Add(Convert.ToInt64(row["DtlKey"]), masterRow[DOCNO_COL].ToString(), date, r["BankAccount"].ToString(), row[CHEQUENO_COL].ToString(), Convert.ToInt16(row[FLOATDAY_COL]), GetDebtorCompanyName(masterRow[DEBTORCODE_COL].ToString()), -localAmt);
                     if (!Convert.TextToBoolean(r["MergeBankChargeTrans"]) && bankCharge > 0) {
                         if (row["BankChargeDtlKey"] == DBNull.Value)
-                            row["BankChargeDtlKey"] = DBRegistry.Create(dbSetting).IncOne(new PrimaryKeyID.GlobalUniqueKey());
+                            row["BankChargeDtlKey"] = DBRegistry.Create(dbSetting).IncOne(new CYDETOR.TelroNex.RegistryID.PrimaryKeyID.GlobalUniqueKey());
                         bankTrans.Add(Convert.ToInt64(row["BankChargeDtlKey"]), masterRow[DOCNO_COL].ToString(), date, r["BankAccount"].ToString(), row[CHEQUENO_COL].ToString(), Convert.ToInt16(row[FLOATDAY_COL]), Localizer.GetString(ARRefundString.BankCharges), -bankCharge);
                     }
                 }
@@ -2586,8 +2586,8 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
             auditLogMaster.AddColumn(PROJNO_COL, Localizer.GetString(ARRefundString.ProjNo), DocumentAuditTrail.ColumnType.Text);
             auditLogMaster.AddColumn(DEPTNO_COL, Localizer.GetString(ARRefundString.DeptNo), DocumentAuditTrail.ColumnType.Text);
             auditLogMaster.AddColumn(CURRENCYCODE_COL, Localizer.GetString(ARRefundString.Currency), DocumentAuditTrail.ColumnType.Text);
-            auditLogMaster.AddColumn(TODEBTORRATE_COL, Localizer.GetString(ARRefundString.ToDebtorRate), DocumentAuditTrail.ColumnType.Currency7);
-            auditLogMaster.AddColumn(TOHOMERATE_COL, Localizer.GetString(ARRefundString.ToHomeRate), DocumentAuditTrail.ColumnType.Currency7);
+            auditLogMaster.AddColumn(TODEBTORRATE_COL, Localizer.GetString(ARRefundString.ToDebtorRate), DocumentAuditTrail.ColumnType.CurrencyRate);
+            auditLogMaster.AddColumn(TOHOMERATE_COL, Localizer.GetString(ARRefundString.ToHomeRate), DocumentAuditTrail.ColumnType.CurrencyRate);
 
             UDFColumn[] udfColumn = new UDFUtil(dbSetting).GetUDF(ARREFUND_TABLE);
             for (int i = 0; i < udfColumn.Length; i++)
@@ -2599,7 +2599,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
             AuditColumnMap auditLogDetail1 = new AuditColumnMap(Localizer.GetString(ARRefundString.Detail), ds.Tables[ARREFUNDDTL_TABLE]);
             auditLogDetail1.AddColumn(PAYMENTMETHOD_COL, Localizer.GetString(ARRefundString.PaymentMethod), DocumentAuditTrail.ColumnType.Text);
             auditLogDetail1.AddColumn(PAYMENTBY_COL, Localizer.GetString(ARRefundString.PaymentBy), DocumentAuditTrail.ColumnType.Text);
-            auditLogDetail1.AddColumn(TOBANKRATE_COL, Localizer.GetString(ARRefundString.ToBankRate), DocumentAuditTrail.ColumnType.Currency7);
+            auditLogDetail1.AddColumn(TOBANKRATE_COL, Localizer.GetString(ARRefundString.ToBankRate), DocumentAuditTrail.ColumnType.CurrencyRate);
             auditLogDetail1.AddColumn(CHEQUENO_COL, Localizer.GetString(ARRefundString.ChequeNo), DocumentAuditTrail.ColumnType.Text);
             auditLogDetail1.AddColumn(FLOATDAY_COL, Localizer.GetString(ARRefundString.FloatDay), DocumentAuditTrail.ColumnType.Integer);
             auditLogDetail1.AddColumn(BANKCHARGE_COL, Localizer.GetString(ARRefundString.BankCharge), DocumentAuditTrail.ColumnType.Amount);

@@ -117,7 +117,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
                 // other case allows it.
                 if (myTaxBaseCurrencyCode == "MYR") {
                     DBRegistry reg = DBRegistry.Create(myDBSetting);
-                    if (reg.GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0) {
+                    if (reg.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0) {
                         string text = reg.GetString(new GSTStartDate());
                         if (text == "") {
                             text = new DateTime(2015, 4, 1).ToString("yyyyMMdd");
@@ -594,7 +594,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
 
             // Asks the user only for "MYR" with the GST option at 0 and a handler attached. With
             // no handler, the answer is false.
-            return (myTaxBaseCurrencyCode == "MYR" && DBRegistry.Create(myDBSetting).GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0 && ConfirmApplyDefaultTaxCodeEvent != null && ConfirmApplyDefaultTaxCodeEvent());
+            return (myTaxBaseCurrencyCode == "MYR" && DBRegistry.Create(myDBSetting).GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0 && ConfirmApplyDefaultTaxCodeEvent != null && ConfirmApplyDefaultTaxCodeEvent());
         }
 
         private object DBValue(object o) {

@@ -74,7 +74,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
 		public static ARRefundReportCommand Create(CYDETOR.Data.DBSetting dbSetting)
 		{
 			ARRefundReportCommand cmd;
-			if (dbSetting.ServerType == Data.DBServerType.MSSQL)
+			if (dbSetting.ServerType == CYDETOR.Data.DBServerType.MSSQL)
 				cmd = new ARRefundReportCommandSQL();
 			else
 				throw new ArgumentException(Localization.Localizer.GetString(ARAPStringId.ErrorMsg_InvalidServerType, dbSetting.ServerType));

@@ -8,7 +8,6 @@ using CYDETOR.Localization;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Help;

@@ -91,8 +91,8 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
                 }
 
                 DBRegistry oRegistry = DBRegistry.Create(myDBSetting);
-                gridColumnPaymentBy.Visible = oRegistry.GetBoolean(new Misc.ShowPaymentBy());
-                gridColumnFloatDay.Visible = oRegistry.GetBoolean(new Misc.ShowFloatDay());
+                gridColumnPaymentBy.Visible = oRegistry.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.ShowPaymentBy());
+                gridColumnFloatDay.Visible = oRegistry.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.ShowFloatDay());
                 gridColumnWithholdingTax.OptionsColumn.ShowInCustomizationForm = gridColumnWithholdingTaxDetail.OptionsColumn.ShowInCustomizationForm =
                     gridColumnWithholdingTax.Visible =
                     oRegistry.GetBoolean(new RegistryID.WithholdingTax.EnableWithholdingTax());
@@ -114,7 +114,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
 
                 if (!showRCHQCols)
                 {
-                    showRCHQCols = DBRegistry.Create(myDBSetting).GetBoolean(new Misc.ShowRCHQCols());
+                    showRCHQCols = DBRegistry.Create(myDBSetting).GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.ShowRCHQCols());
                 }
                 gridColumnIsRCHQ.Visible = gridColumnRCHQDate.Visible = showRCHQCols;
 
@@ -122,7 +122,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
                 // hidden when the voucher number is meant to follow the first payment method.
                 if (myFormAction == ARRefundFormAction.New)
                 {
-                    if (DBRegistry.Create(myDBSetting).GetBoolean(new Misc.PaymentVoucherNoFollowFirstPaymentMethod()))
+                    if (DBRegistry.Create(myDBSetting).GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.PaymentVoucherNoFollowFirstPaymentMethod()))
                     {
                         lookUpEditDocNoFormat.Visible = false;
                     }

@@ -26,7 +26,7 @@ public partial class FormARRefundEdit : DevExpress.XtraEditors.XtraForm
 {
 	#region Private Class
 
-	private class MyFilterOption : Application.EnterKeyMessageFilter.FilterOption {
+	private class MyFilterOption : CYDETOR.Application.EnterKeyMessageFilter.FilterOption {
 		public MyFilterOption()
 		{
 			// Enter-key handling applies to this grid; the two tab pages below are excluded from
@@ -129,11 +129,11 @@ public partial class FormARRefundEdit : DevExpress.XtraEditors.XtraForm
 		/// </summary>
 		public EditWindowMode EditWindowMode {
 			get {
-				// Any action other than AddNew or Edit, including values added to
+				// Any action other than New or Edit, including values added to
 				// ARRefundFormAction later, maps to View.
 				switch (myAction)
 				{
-					case ARRefundFormAction.AddNew: return EditWindowMode.AddNew;
+					case ARRefundFormAction.New: return EditWindowMode.New;
 					case ARRefundFormAction.Edit: return EditWindowMode.Edit;
 					default: return EditWindowMode.View;
 				}

@@ -78,17 +78,17 @@ namespace CYDETOR.TelroNex.ARAP.Contra
 		protected Filter myDateFilter = new Filter("ARAPContra", 
 								"DocDate", 
 								Localizer.GetString(ARAPStringId.DocDate),
-								FilterControlType.ctDateTime);
+								FilterControlType.Date);
 
 		protected Filter myDocumentNoFilter = new Filter("ARAPContra",
 								"DocNo",
 								Localizer.GetString(ARAPStringId.DocNo),
-								FilterControlType.ctContraNo);
+								FilterControlType.ARAPContra);
 
 		protected Filter myDebtorFilter =	new Filter("ARAPContra",
 								"DebtorCode",
 								Localizer.GetString(ARAPStringId.DebtorCode),
-								FilterControlType.ctDebtor);
+								FilterControlType.Debtor);
 
 		/// <summary>
 		/// The agent and debtor type filters check Debtor columns, so the query must join Debtor.
@@ -96,22 +96,22 @@ namespace CYDETOR.TelroNex.ARAP.Contra
 		protected Filter myAgentFilter =	new Filter("Debtor",
 								"SalesAgent",
 								Localizer.GetString(ARAPStringId.SalesAgent),
-								FilterControlType.ctAgent);
+								FilterControlType.SalesAgent);
 
 		protected Filter myCurrencyFilter = new Filter("ARAPContra", 
 								"CurrencyCode", 
 								Localizer.GetString(ARAPStringId.CurrencyCode),
-								FilterControlType.ctCurrency);
+								FilterControlType.Currency);
 
 		protected Filter myAreaFilter = new Filter("Area",
 								"AreaCode",
 								Localizer.GetString(ARAPStringId.AreaCode),
-								FilterControlType.ctArea);
+								FilterControlType.Area);
 
 		protected Filter myDebtorTypeFilter = new Filter("Debtor",
 								"DebtorType",
 								Localizer.GetString(ARAPStringId.DebtorType),
-								FilterControlType.ctDebtorType);
+								FilterControlType.DebtorType);
 
 		/// <summary>
 		/// The default range runs from the first day of the current month to today.

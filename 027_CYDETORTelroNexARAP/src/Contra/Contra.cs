@@ -219,7 +219,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
                         }
                         // A revalued knock-off is locked. Any change to its amount or date is
                         // refused, and so is a delete further down.
-                        if (Convert.TextToBoolean(row["Revalue"])) throw new Application.AppException(Localizer.GetString(ContraString.UnableChangeAmountRevaluedKO));
+                        if (Convert.TextToBoolean(row["Revalue"])) throw new CYDETOR.Application.AppException(Localizer.GetString(ContraString.UnableChangeAmountRevaluedKO));
                     }
 
                 }
@@ -278,7 +278,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
             {
                 if (row != null && row.RowState != DataRowState.Deleted)
                 {
-                    if (Convert.TextToBoolean(row["Revalue"])) throw new Application.AppException(Localizer.GetString(ContraString.UnableDeleteRevaluedKO));
+                    if (Convert.TextToBoolean(row["Revalue"])) throw new CYDETOR.Application.AppException(Localizer.GetString(ContraString.UnableDeleteRevaluedKO));
 
                     row.Delete();
                     UpdateKnockOffAmt();

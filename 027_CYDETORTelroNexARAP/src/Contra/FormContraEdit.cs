@@ -22,7 +22,7 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Controls;
-using CYDETOR_TelroNex_Controls_Common_TelroNex = CYDETOR.TelroNex.Controls.Common.TelroNex;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.ARAP.Contra
 {

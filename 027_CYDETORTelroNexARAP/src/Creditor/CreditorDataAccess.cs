@@ -18,6 +18,7 @@ using CYDETOR.TelroNex.ARAP.Creditor.Exceptions;
 using CYDETOR.TelroNex.ActivityStream;
 using AuditColumnMap = CYDETOR.TelroNex.Common.AuditColumnMap;
 using AuditColumn = CYDETOR.TelroNex.Common.AuditColumn;
+using ColumnType = CYDETOR.TelroNex.Common.DocumentAuditTrail.ColumnType;
 
 namespace CYDETOR.TelroNex.ARAP.Creditor
 {

@@ -583,9 +583,9 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
             // The integer values must match the enum values cast in RoundingMethod, since the
             // lookup's ValueMember is bound to this column; -1 means defer to the preference
             // setting.
-            myDataTable.Rows.Add(new object[] { -1, CYDETOR.Localization.Localizer.GetString(DefaultDocumentRoundingMethod.UsePreference) });
-            myDataTable.Rows.Add(new object[] { 0, CYDETOR.Localization.Localizer.GetString(DefaultDocumentRoundingMethod.RoundTotalAmount) });
-            myDataTable.Rows.Add(new object[] { 1, CYDETOR.Localization.Localizer.GetString(DefaultDocumentRoundingMethod.RoundItemAmount) });
+            myDataTable.Rows.Add(new object[] { -1, CYDETOR.Localization.Localizer.GetString(DefaultDocumentRoundingMethod.DefaultDocumentRoundingMethod) });
+            myDataTable.Rows.Add(new object[] { 0, CYDETOR.Localization.Localizer.GetString(DefaultDocumentRoundingMethod.LatestWholeDocument) });
+            myDataTable.Rows.Add(new object[] { 1, CYDETOR.Localization.Localizer.GetString(DefaultDocumentRoundingMethod.LatestLineByLine) });
 
         }
 

@@ -22,6 +22,7 @@ using DevExpress.XtraEditors.Controls;
 
 using CYDETOR.TelroNex.RegistryID.CommandFormStartupID;
 using CYDETOR.TelroNex.RegistryID.Misc;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 #endregion
 

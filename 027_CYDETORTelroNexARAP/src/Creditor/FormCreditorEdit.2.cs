@@ -32,7 +32,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Base;
-using CYDETOR.TelroNex.UDF.Field.Linking;
 #endregion
 
 

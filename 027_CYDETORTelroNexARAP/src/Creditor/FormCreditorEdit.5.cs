@@ -69,13 +69,13 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
             {
                 get
                 {
-                    // Only Cancel and Edit are matched; every other action value reports New.
-                    if (myAction == CreditorFormAction.Cancel)
-                        return EditWindowMode.Cancelled;
+                    // Only New and Edit are matched; every other action value reports View.
+                    if (myAction == CreditorFormAction.New)
+                        return EditWindowMode.New;
                     else if (myAction == CreditorFormAction.Edit)
                         return EditWindowMode.Edit;
                     else
-                        return EditWindowMode.New;
+                        return EditWindowMode.View;
 
                 }
             }

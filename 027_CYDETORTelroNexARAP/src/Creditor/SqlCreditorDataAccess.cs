@@ -543,7 +543,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 				string strWhereClause = "";
 				string branchWhereClause = "";
 
-                TextSearchType saveOriginalType = TextSearchType.Equals;
+                TextSearchType saveOriginalType = TextSearchType.None;
                 TextSearch branchSearch = null;
 				if (criteria != null)
 				{
@@ -552,15 +552,15 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 						if (criteria[i] is TextSearch)
 						{
                             branchSearch = (TextSearch)criteria[i];
-							if (branchSearch.Prefix == "c" && branchSearch.Type != SearchFilter.TextSearchType.Equals)
+							if (branchSearch.Prefix == "c" && branchSearch.Type != SearchFilter.TextSearchType.None)
 							{
 								branchWhereClause = branchSearch.BuildSQL(cmd);
                                 saveOriginalType = branchSearch.Type;
-                                // The search is switched to Equals while the whole criteria list
+                                // The search is switched to None while the whole criteria list
                                 // is built, so it does not add its own clause to the main WHERE;
                                 // its original type is restored right after so the caller's
                                 // criteria are left as they were.
-                                branchSearch.Type = SearchFilter.TextSearchType.Equals;
+                                branchSearch.Type = SearchFilter.TextSearchType.None;
 							}
 						}
 					}

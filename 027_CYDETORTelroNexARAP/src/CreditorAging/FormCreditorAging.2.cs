@@ -14,7 +14,6 @@ using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Scripting;
 using System.Diagnostics;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
 using DevExpress.LookAndFeel;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;

@@ -295,7 +295,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
             crit.ShowGroupCompany = IsShowGroupCompany;
             crit.ShowSubCompany = IsShowSubCompany;
             crit.UseDocDate2 = IsUseDocDate2;
-            crit.ShowMultiCurrencyMethod = IsInLocalCurrency ? MultiCurrencyMethod.InLocalCurrency : MultiCurrencyMethod.InLocalAndForeignCurrency;
+            crit.ShowMultiCurrencyMethod = IsInLocalCurrency ? MultiCurrencyMethod.LocalCurrencyByUser : MultiCurrencyMethod.AccountCurrency;
 
             creditorAging.Inquire(crit, dtblLocalCurrency, true);
             DataTable dtbl = creditorAging.ResultDataSet.Tables["Master"].Copy();

@@ -18,7 +18,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.Data.Filtering;
 using DevExpress.XtraBars;
 using DevExpress.XtraPrinting;
 

@@ -34,9 +34,9 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
             
             // -1 stands for SameAsDebtorCreditor and is a list choice of its own next to the two
             // rounding methods, so the stored column must accept negative values.
-            myDataTable.Rows.Add(new object[] { -1, Localizer.GetString(DefaultDocumentRoundingMethod.SameAsDebtorCreditor) });
-            myDataTable.Rows.Add(new object[] { 0, Localizer.GetString(DefaultDocumentRoundingMethod.RoundingAdjustment) });
-            myDataTable.Rows.Add(new object[] { 1, Localizer.GetString(DefaultDocumentRoundingMethod.Percentage10Cent) });
+            myDataTable.Rows.Add(new object[] { -1, Localizer.GetString(DefaultDocumentRoundingMethod.DefaultDocumentRoundingMethod) });
+            myDataTable.Rows.Add(new object[] { 0, Localizer.GetString(DefaultDocumentRoundingMethod.LatestWholeDocument) });
+            myDataTable.Rows.Add(new object[] { 1, Localizer.GetString(DefaultDocumentRoundingMethod.LatestLineByLine) });
         }
 
         override protected void SetupLookupEdit(RepositoryItemLookUpEdit lookupEdit)

@@ -10,6 +10,7 @@ using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Help;
 using CYDETOR.TelroNex.ActivityStream;
 using DevExpress.XtraEditors.Controls;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 
 namespace CYDETOR.TelroNex.ARAP.Debtor

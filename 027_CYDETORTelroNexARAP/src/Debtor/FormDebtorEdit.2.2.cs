@@ -220,7 +220,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         {
             // The "after save" choice is remembered only for new-record entry, the only mode where
             // it is saved.
-            if (myFormAction == DebtorFormAction.NewRecord)
+            if (myFormAction == DebtorFormAction.New)
             {
                 FormSettings formSettings = new FormSettings(this);
                 formSettings.Add(checkEditAfterSave, "Checked");
@@ -251,7 +251,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
             // Runs only for a new record the first time the second description is entered while
             // still empty. It copies the company name and suggests an account code from the
             // control account and name; an empty suggestion leaves the current code unchanged.
-            if (textEditDesc2.EditValue.ToString().Length == 0 && myFormAction == DebtorFormAction.NewRecord)
+            if (textEditDesc2.EditValue.ToString().Length == 0 && myFormAction == DebtorFormAction.New)
             {
                 myDebtor.Desc2 = textEditCompanyName.Text;
                 try

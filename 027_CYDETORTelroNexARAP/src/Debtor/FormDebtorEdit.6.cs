@@ -43,14 +43,14 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
 			{
 				get 
 				{ 
-					// Only AddNew and Edit are matched; every other action value falls through to
-					// ViewDocument, so a new action needs its own branch here to be editable.
-					if (this.myAction == DebtorFormAction.AddNew)
-						return EditWindowMode.AddNewDocument; 
+					// Only New and Edit are matched; every other action value falls through to
+					// View, so a new action needs its own branch here to be editable.
+					if (this.myAction == DebtorFormAction.New)
+						return EditWindowMode.New; 
 					else if (this.myAction == DebtorFormAction.Edit)
-						return EditWindowMode.EditDocument; 
+						return EditWindowMode.Edit; 
 					else 
-						return EditWindowMode.ViewDocument; 
+						return EditWindowMode.View; 
 				}
 			}
 			#endregion

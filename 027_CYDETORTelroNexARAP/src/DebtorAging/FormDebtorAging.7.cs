@@ -8,7 +8,6 @@ using DevExpress.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraTab;
 using DevExpress.Utils;

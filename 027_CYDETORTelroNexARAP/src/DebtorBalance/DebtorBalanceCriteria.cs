@@ -343,7 +343,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
                         }
                     }
                 }
-                else if (myMultiCurrencyMethod == MultiCurrencyMethod.DocumentCurrency)
+                else if (myMultiCurrencyMethod == MultiCurrencyMethod.LocalCurrencyByDocument)
                 {
                     vTexts.Add(Localizer.GetString(ARAPStringId.ShowInLocalCurrency) +
                         Localizer.GetString(ARAPStringId.ByDocument));

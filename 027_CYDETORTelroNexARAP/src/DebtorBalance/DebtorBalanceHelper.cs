@@ -150,7 +150,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
             debtorCodeFilter.To = filterHelper.LastItem;
 
             DebtorBalance balance = DebtorBalance.Create(myDBSetting);
-            balance.Inquire(myReportStartDate, myReportEndDate, null, false, false, false, MultiCurrencyMethod.Home, false, debtorCodeFilter, salesAgentFilter, areaFilter, currencyFilter, debtorTypeFilter);
+            balance.Inquire(myReportStartDate, myReportEndDate, null, false, false, false, MultiCurrencyMethod.AccountCurrency, false, debtorCodeFilter, salesAgentFilter, areaFilter, currencyFilter, debtorTypeFilter);
             mydsDebtorBalance = balance.DsDebtorBalance;
             if (mydsDebtorBalance != null)
             {
@@ -402,7 +402,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
                 row["ShowGroupCompany"] = myCriteria.ShowGroupCompany ? Localizer.GetString(ARAPStringId.Yes) : Localizer.GetString(ARAPStringId.No);
                 row["ShowSubCompany"] = myCriteria.ShowSubCompany ? Localizer.GetString(ARAPStringId.Yes) : Localizer.GetString(ARAPStringId.No);
                 // The caption reads "local currency" but is Yes for any method other than Home.
-                row["ShowInLocalCurrency"] = myCriteria.ShowMultiCurrencyMethod != MultiCurrencyMethod.Home ? Localizer.GetString(ARAPStringId.Yes) : Localizer.GetString(ARAPStringId.No);
+                row["ShowInLocalCurrency"] = myCriteria.ShowMultiCurrencyMethod != MultiCurrencyMethod.AccountCurrency ? Localizer.GetString(ARAPStringId.Yes) : Localizer.GetString(ARAPStringId.No);
                 if (myCriteria.GroupBy == DebtorGroupByOption2.None)
                 {
                     row["GroupBy"] = Localizer.GetString(DebtorGroupByOption2.None);

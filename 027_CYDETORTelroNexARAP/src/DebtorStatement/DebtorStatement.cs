@@ -343,7 +343,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorStatement
             darc.IncludeZeroBalance = (myZeroBalanceMethod == StatementZeroBalanceMethod.Include);
             darc.ShowGroupCompany = IsShowGroupCompany;
             darc.ShowSubCompany = IsShowSubCompany;
-            darc.ShowMultiCurrencyMethod = (IsInLocalCurrency ? MultiCurrencyMethod.LocalCurrency : MultiCurrencyMethod.DocumentCurrency );
+            darc.ShowMultiCurrencyMethod = (IsInLocalCurrency ? MultiCurrencyMethod.LocalCurrencyByUser : MultiCurrencyMethod.AccountCurrency );
             
             darc.CurrencyFilter = myCurrencyFilter;
             darc.DebtorTypeFilter = myDebtorTypeFilter; 

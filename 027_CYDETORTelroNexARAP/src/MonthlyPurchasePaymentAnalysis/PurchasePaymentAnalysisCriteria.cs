@@ -77,7 +77,7 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis
         {
             // Every filter uses the "A" table alias. The helper's SQL appends "A.IsGroupCompany"
             // to the same alias, so the query must keep the creditor table aliased as A.
-            this.myCreditorFilter = new Filter("A", "AccNo", Localizer.GetString(ARAPStringId.AccNo, new object[0]), FilterControlType.CreditorCode);
+            this.myCreditorFilter = new Filter("A", "AccNo", Localizer.GetString(ARAPStringId.AccNo, new object[0]), FilterControlType.Creditor);
             this.myPurchaseAgentFilter = new Filter("A", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent, new object[0]), FilterControlType.SalesAgent);
             this.myPurchaseAgentFilter2 = new Filter("A", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent, new object[0]), FilterControlType.SalesAgent);
             this.myAreaFilter = new Filter("A", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode, new object[0]), FilterControlType.Area);

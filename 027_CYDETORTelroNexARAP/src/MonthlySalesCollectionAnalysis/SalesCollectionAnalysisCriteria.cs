@@ -40,7 +40,7 @@ namespace CYDETOR.TelroNex.ARAP.MonthlySalesCollectionAnalysis
         private DateTime myFromDate;
         private DateTime myToDate;
 
-        private Filter myDebtorFilter = new Filter("A", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.EditTableSearchGrid);
+        private Filter myDebtorFilter = new Filter("A", "AccNo", Localizer.GetString(ARAPStringId.AccNo), FilterControlType.Debtor);
         private Filter mySalesAgentFilter = new Filter("A", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
         /// <summary>
         /// Second sales agent filter, applied only to the collection query; SalesAgentFilter

@@ -14,7 +14,6 @@ using CYDETOR.Localization;
 using CYDETOR.Application;
 using System.Reflection;
 using DevExpress.Data;
-using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;

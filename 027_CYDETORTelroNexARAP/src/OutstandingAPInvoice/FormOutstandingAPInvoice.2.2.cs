@@ -166,8 +166,8 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
                   myFormHelper.Criteria.GroupBy = (OutstandingAPInvoiceGroupOption)cbGroupBy2.SelectedIndex;
                   myFormHelper.Criteria.DueType = (OutstandingInvoiceDueType)cbDueType2.SelectedIndex;
               }
-              // Unchecked means MultiCurrency is AllCreditor. There is no third state.
-              myFormHelper.Criteria.MultiCurrency = chkedtLocalCurrencyByDoc.Checked ? MultiCurrencyMethod.AllDoc : MultiCurrencyMethod.AllCreditor;
+              // Unchecked means MultiCurrency is AccountCurrency. There is no third state.
+              myFormHelper.Criteria.MultiCurrency = chkedtLocalCurrencyByDoc.Checked ? MultiCurrencyMethod.LocalCurrencyByDocument : MultiCurrencyMethod.AccountCurrency;
               myFormHelper.Criteria.ShowGroupCompany = chkedtShowGroupCompany.Checked;
               myFormHelper.Criteria.ShowSubCompany = chkedtShowSubCompany.Checked;
               myFormHelper.Criteria.IncludePDCheque = chkedtIncludePDC.Checked;

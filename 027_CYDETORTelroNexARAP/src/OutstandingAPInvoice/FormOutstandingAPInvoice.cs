@@ -19,7 +19,6 @@ using CYDETOR.XtraUtils;
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.TelroNex.XtraUtils;
 using System.Text;
-using DevExpress.XtraGrid.Repository;
 using CYDETOR.TelroNex.Inquiry;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.Localization;

@@ -875,7 +875,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
                 GeneralSetting.GetOrCreate(myDBSetting).LocalCurrencyCode, MAINTRANSACTIONTEMPTABLENAME);
             AddColumn("Age", "System.Int32", true, MAINTRANSACTIONTEMPTABLENAME);
             AddColumn("Term", "System.Int32", true, MAINTRANSACTIONTEMPTABLENAME);
-            if (this.myMultiCurrencyMethod == MultiCurrencyMethod.LocalCurrency)
+            if (this.myMultiCurrencyMethod == MultiCurrencyMethod.LocalCurrencyByUser)
             {
                 // The rate defaults to 1, so a currency missing from the rate table leaves local
                 // amounts equal to document amounts.
@@ -917,7 +917,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
             {
                 ProcessRow(row, displayTerm);
 
-                if (row.RowState != DataRowState.Deleted && this.myMultiCurrencyMethod == MultiCurrencyMethod.DocumentCurrency)
+                if (row.RowState != DataRowState.Deleted && this.myMultiCurrencyMethod == MultiCurrencyMethod.LocalCurrencyByDocument)
                     row["LocalAmountAfterGL"] = row["LocalAmount"];
             }
 
@@ -1009,7 +1009,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
             if (IsReportBuilder)
                 return;
 
-            if (this.myMultiCurrencyMethod == MultiCurrencyMethod.LocalCurrency)
+            if (this.myMultiCurrencyMethod == MultiCurrencyMethod.LocalCurrencyByUser)
             {
                 DataRow currencyRow = this.myLocalCurrencyDataTable.Rows.Find(sourceRow["CurrencyCode"]);
                 if (currencyRow != null)
@@ -1065,7 +1065,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
             if (IsReportBuilder)
                 return;
 
-            if (this.myMultiCurrencyMethod == MultiCurrencyMethod.LocalCurrency)
+            if (this.myMultiCurrencyMethod == MultiCurrencyMethod.LocalCurrencyByUser)
             {
                 DataRow currencyRow = this.myLocalCurrencyDataTable.Rows.Find(sourceRow["CurrencyCode"]);
                 if (currencyRow != null)
@@ -1094,7 +1094,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
         /// </summary>
         private void CombineGainLoss()
         {
-            if (this.myMultiCurrencyMethod != MultiCurrencyMethod.DocumentCurrency)
+            if (this.myMultiCurrencyMethod != MultiCurrencyMethod.LocalCurrencyByDocument)
                 return;
 
             foreach (DataRow sourceRow in this.myResultDataSet.Tables[GAINLOSSREVALUETABLENAME].Rows)

@@ -223,7 +223,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
             // mode.
             helper.Inquire(myReportDate,
             new DataTable(),
-            MultiCurrencyMethod.AllTransaction,
+            MultiCurrencyMethod.AccountCurrency,
             OutstandingInvoiceDueType.OutstandingInvoiceDebitNotes,
             aGroupByType,
             false, false, true, true,

@@ -436,7 +436,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
             string sql;
             // Under the fixed transaction-date rate method, only document-currency amounts are
             // needed, so invoices and debit notes are simply unioned.
-            if (myMultiCurrencyMethod == MultiCurrencyMethod.FixedExchangeRateAtTransactionDateMM)
+            if (myMultiCurrencyMethod == MultiCurrencyMethod.AccountCurrency)
             {
                 sql = "SELECT " + ReportBuilderString()
                     + "A.DocKey, A.DocNo, A.CreditorCode, A.Description, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierInvoiceNo AS SupplierDocNo, DocType = 'IN', A.DisplayTerm, A.NetTotal AS Amount, A.Outstanding, B.CurrencySymbol, A.CreditorCode AS GroupCreditorCode, Creditor.CompanyName, Creditor.CreditorType, Creditor.AreaCode, Creditor.PurchaseAgent AS CreditorPurchaseAgent, Creditor.CurrencyCode AS CreditorCurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit, A.LastModified, A.LastModifiedUserID, A.CreatedTimeStamp, A.CreatedUserID "
@@ -559,7 +559,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
             }
             
             string sql;
-            if (myMultiCurrencyMethod == MultiCurrencyMethod.FixedExchangeRateAtTransactionDateMM)
+            if (myMultiCurrencyMethod == MultiCurrencyMethod.AccountCurrency)
             {
                 // Under the fixed-rate method, SUM(C.Amount) totals all later knock-offs per
                 // document, in document currency.
@@ -615,7 +615,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
             }
 
             string sql2;
-            if (myMultiCurrencyMethod == MultiCurrencyMethod.FixedExchangeRateAtTransactionDateMM)
+            if (myMultiCurrencyMethod == MultiCurrencyMethod.AccountCurrency)
             {
                 sql2 = "SELECT " + ReportBuilderString()
                     + "A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierInvoiceNo AS SupplierDocNo, DocType = 'IN', A.DisplayTerm, A.NetTotal AS Amount, SUM(C.Amount) AS Outstanding, A.CreditorCode AS GroupCreditorCode, Creditor.CompanyName, Creditor.CreditorType, Creditor.AreaCode, E.CurrencySymbol, Creditor.PurchaseAgent AS CreditorPurchaseAgent, Creditor.CurrencyCode AS CreditorCurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit "
@@ -663,7 +663,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
             }
 
             string sql3;
-            if (myMultiCurrencyMethod == MultiCurrencyMethod.FixedExchangeRateAtTransactionDateMM)
+            if (myMultiCurrencyMethod == MultiCurrencyMethod.AccountCurrency)
             {
                 sql3 = "SELECT " + ReportBuilderString()
                     + "A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierInvoiceNo AS SupplierDocNo, DocType = 'IN', A.DisplayTerm, A.NetTotal AS Amount, SUM(C.Amount) AS Outstanding, A.CreditorCode AS GroupCreditorCode, Creditor.CompanyName, Creditor.CreditorType, Creditor.AreaCode, E.CurrencySymbol, Creditor.PurchaseAgent AS CreditorPurchaseAgent, Creditor.CurrencyCode AS CreditorCurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit "
@@ -738,7 +738,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
         /// </summary>
         protected override void QueryGainLoss()
         {
-            if (myMultiCurrencyMethod != MultiCurrencyMethod.RealizedExchangeGainLossInBaseCurrency) return;
+            if (myMultiCurrencyMethod != MultiCurrencyMethod.LocalCurrencyByDocument) return;
 
             SqlConnection cn = new SqlConnection(myDBSetting.ConnectionString);
             SqlCommand cmd = new SqlCommand();

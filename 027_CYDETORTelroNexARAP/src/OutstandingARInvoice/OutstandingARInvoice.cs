@@ -789,7 +789,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
             AddColumn("LocalCurrencyCode", "System.String", true, CYDETOR.TelroNex.Settings.GeneralSetting.GetOrCreate(myDBSetting).LocalCurrencyCode, MAINTRANSACTIONTEMPTABLENAME);
             AddColumn("Age", "System.Int32", true, MAINTRANSACTIONTEMPTABLENAME);
             AddColumn("Term", "System.Int32", true, MAINTRANSACTIONTEMPTABLENAME);
-            if (myMultiCurrencyMethod == MultiCurrencyMethod.Multiply)
+            if (myMultiCurrencyMethod == MultiCurrencyMethod.LocalCurrencyByUser)
             {
                 // new decimal(1000000, 0, 0, false, 6) is 1000000 scaled by 10^6, which is
                 // 1.000000. Rows whose currency is not in the rate table keep this rate of 1.
@@ -829,7 +829,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
                 ProcessRow(dataRow, displayTerm);
                 // ProcessRow may have deleted the row. A deleted row's values cannot be read or
                 // written, hence the RowState check.
-                if (dataRow.RowState != DataRowState.Deleted && myMultiCurrencyMethod == MultiCurrencyMethod.Divide)
+                if (dataRow.RowState != DataRowState.Deleted && myMultiCurrencyMethod == MultiCurrencyMethod.LocalCurrencyByDocument)
                     dataRow["LocalAmountAfterGL"] = dataRow["LocalAmount"];
             }
             if (!IsIncludePDCheque)
@@ -914,7 +914,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
             if (IsReportBuilder)
                 return;
 
-            if (myMultiCurrencyMethod == MultiCurrencyMethod.Multiply)//Current Multiply
+            if (myMultiCurrencyMethod == MultiCurrencyMethod.LocalCurrencyByUser)//Current Multiply
             {
                 // Rows.Find needs the rate table to be keyed on currency code. A currency without
                 // a rate keeps its foreign amounts as local amounts. Example: Outstanding 100 at
@@ -972,7 +972,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
 
             // In Multiply mode the local values are recalculated from the combined Outstanding at
             // the current rate.
-            if (myMultiCurrencyMethod == MultiCurrencyMethod.Multiply)//Current Multiply
+            if (myMultiCurrencyMethod == MultiCurrencyMethod.LocalCurrencyByUser)//Current Multiply
             {
                 DataRow localCurrencyRow = myLocalCurrencyDataTable.Rows.Find(sourceRow["CurrencyCode"]);
                 if (localCurrencyRow != null)
@@ -1000,7 +1000,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
         /// </summary>
         private void CombineGainLoss()
         {
-            if (myMultiCurrencyMethod != MultiCurrencyMethod.Divide)
+            if (myMultiCurrencyMethod != MultiCurrencyMethod.LocalCurrencyByDocument)
                 return;
 
             foreach (DataRow dataRow in myResultDataSet.Tables[GAINLOSSREVALUETABLENAME].Rows)

@@ -460,7 +460,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
 
             // In original-amount mode the stored Outstanding column is used as it is, and no
             // local-currency amounts are produced.
-            if (myMultiCurrencyMethod == MultiCurrencyMethod.OriginalAmount)
+            if (myMultiCurrencyMethod == MultiCurrencyMethod.AccountCurrency)
             {
                 sql = "SELECT " + ReportBuilderString() + "A.DocKey, A.DocNo, A.DebtorCode, A.Description, A.DocDate, A.DueDate, A.SalesAgent, A.CurrencyCode, " +
                       " DocType = 'IN', A.DisplayTerm, A.NetTotal AS Amount, A.Outstanding, B.CurrencySymbol, A.DebtorCode AS GroupDebtorCode, Debtor.CompanyName, Debtor.DebtorType, Debtor.AreaCode, " +
@@ -630,7 +630,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
 
             string sql;
 
-            if (myMultiCurrencyMethod == MultiCurrencyMethod.OriginalAmount)
+            if (myMultiCurrencyMethod == MultiCurrencyMethod.AccountCurrency)
             {
                 // Original-amount mode sums the knocked-off amounts in document currency, one row
                 // for each invoice or debit note.
@@ -717,7 +717,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
                 whereClause = "AND " + whereClause;
             }
 
-            if (myMultiCurrencyMethod == MultiCurrencyMethod.OriginalAmount)
+            if (myMultiCurrencyMethod == MultiCurrencyMethod.AccountCurrency)
             {
                 sql = "SELECT " + ReportBuilderString() + "A.DocKey, A.DocNo, A.DebtorCode, A.DocDate, A.DueDate, A.SalesAgent, " +
                      "A.CurrencyCode, DocType = 'IN', A.DisplayTerm, A.NetTotal AS Amount, " +
@@ -798,7 +798,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
                 whereClause = "AND " + whereClause;
             }
 
-            if (myMultiCurrencyMethod == MultiCurrencyMethod.OriginalAmount)
+            if (myMultiCurrencyMethod == MultiCurrencyMethod.AccountCurrency)
             {
                 sql = "SELECT " + ReportBuilderString() + "A.DocKey, A.DocNo, A.DebtorCode, A.DocDate, A.DueDate, A.SalesAgent, " +
                      "A.CurrencyCode, DocType = 'IN', A.DisplayTerm, A.NetTotal AS Amount, " +
@@ -908,7 +908,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
         /// </summary>
         protected override void QueryGainLoss()
         {
-            if (myMultiCurrencyMethod != MultiCurrencyMethod.Revalued)
+            if (myMultiCurrencyMethod != MultiCurrencyMethod.LocalCurrencyByDocument)
             {
                 return;
             }

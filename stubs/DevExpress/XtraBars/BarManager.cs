@@ -148,5 +148,13 @@ namespace DevExpress.XtraBars
 
         public void BeginUpdate() { BeginInit(); }
         public void EndUpdate() { EndInit(); }
+
+        private readonly DevExpress.XtraEditors.Repository.RepositoryItemCollection myRepositoryItems = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
+
+        /// <summary>Editors the bars' edit items use; held for the items that name them.</summary>
+        public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get { return myRepositoryItems; } }
+
+        /// <summary>Whether the user may drag bars onto other toolbars; kept only (bars do not move here).</summary>
+        public bool AllowMoveBarOnToolbar { get; set; } = true;
     }
 }

@@ -237,5 +237,8 @@ namespace DevExpress.XtraEditors
 
         /// <summary>Whether tool tips show for the editor (kept, not drawn).</summary>
         public bool ShowToolTips { get; set; }
+
+        /// <summary>The bar manager whose context menus the editor uses; kept only (menus are plain here).</summary>
+        public object MenuManager { get; set; }
     }
 }

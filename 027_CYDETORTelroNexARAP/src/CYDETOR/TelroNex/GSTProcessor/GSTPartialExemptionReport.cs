@@ -9,7 +9,6 @@ using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using Convert = CYDETOR.Data.Convert;
-using DbType = CYDETOR.Data.DbType;
 
 namespace CYDETOR.TelroNex.GSTProcessor
 {

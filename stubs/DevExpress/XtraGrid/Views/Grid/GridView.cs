@@ -724,5 +724,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (CustomRowCellEdit != null) CustomRowCellEdit(this, e);
             return e.RepositoryItem;
         }
+
+        /// <summary>When the horizontal scroll bar shows; kept only (the grid is painted plainly).</summary>
+        public DevExpress.XtraGrid.Views.Base.ScrollVisibility HorzScrollVisibility { get; set; }
+
+        /// <summary>Opens the column customization form, which is not provided (CustomizationForm stays null): does nothing.</summary>
+        public void ShowCustomizationForm() { }
+
+        /// <summary>Closes the column customization form: nothing is open, so nothing happens.</summary>
+        public void HideCustomizationForm() { }
     }
 }
