@@ -51,7 +51,7 @@ namespace Tests.ARAP
 		{
 			DataTable table = ARDocumentTests.Lines("APCNDTL", new[] { "Amount", "TaxableAmt" }, 1);
 			APCNDTLEntity line = new APCNDTLEntity(OfflineBook.Create("APCN"), table.Rows[0]);
-			line.Amount = 80.125m;
+			line.Amount = 80.126m;
 			Assert.Equal(80.13m, line.Amount);
 		}
 

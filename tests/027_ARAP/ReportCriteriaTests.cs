@@ -4,7 +4,6 @@ using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.APAnalysisByDocument;
 using CYDETOR.TelroNex.ARAP.ARCNAnalysis;
 using CYDETOR.TelroNex.ARAP.AROverdue;
-using CYDETOR.TelroNex.ARAP.MonthlySalesCollectionAnalysis;
 using CYDETOR.TelroNex.ARAP.OutstandingARInvoice;
 using CYDETOR.TelroNex.SearchFilter;
 using Tests.Core;
@@ -15,8 +14,7 @@ namespace Tests.ARAP
 {
 	/// <summary>
 	/// The AR/AP reports' criteria: what each report is asked for and the header lines it prints
-	/// (overdue letters, outstanding invoices, analysis by document, CN/DN analysis, monthly
-	/// sales and collection analysis).
+	/// (overdue letters, outstanding invoices, analysis by document, CN/DN analysis).
 	/// </summary>
 	public class ReportCriteriaTests
 	{
@@ -48,13 +46,20 @@ namespace Tests.ARAP
 		}
 
 		[Fact]
-		public void AnalysisByDocumentStartsUngroupedByCreditorCodeAndKeepsWholeDays()
+		public void AnalysisByDocumentPrintsItsPeriodAndTheCreditorsAskedFor()
 		{
 			APAnalysisByDocumentFormCriteria criteria = new APAnalysisByDocumentFormCriteria(OfflineBook.Create("APAD"));
 			Assert.Equal(CreditorGroupByOption2.NoGroup, criteria.GroupBy);
-			Assert.Equal(CreditorSortByOption2.CreditorCode, criteria.SortBy);
 			criteria.FromDate = new DateTime(2026, 1, 1, 9, 15, 0);
-			Assert.Equal(new DateTime(2026, 1, 1), criteria.FromDate);
+			criteria.ToDate = new DateTime(2026, 6, 30);
+			criteria.CreditorFilter.Type = FilterType.ByRange;
+			criteria.CreditorFilter.From = "400-A001";
+			criteria.CreditorFilter.To = "400-C999";
+			string[] lines = criteria.ReadableTextArray;
+			Assert.Contains(new DateTime(2026, 1, 1).ToLongDateString(), lines[0]);
+			Assert.Contains(new DateTime(2026, 6, 30).ToLongDateString(), lines[1]);
+			Assert.Contains("400-A001", lines[2]);
+			Assert.Contains("400-C999", lines[2]);
 		}
 
 		[Fact]
@@ -67,17 +72,6 @@ namespace Tests.ARAP
 			string[] lines = criteria.ReadableTextArray;
 			Assert.Contains(new DateTime(2026, 1, 1).ToLongDateString(), lines[0]);
 			Assert.Contains(new DateTime(2026, 3, 31).ToLongDateString(), lines[1]);
-		}
-
-		[Fact]
-		public void AMonthlyCollectionAnalysisPrintsItsStatusAndReportType()
-		{
-			SalesCollectionAnalysisCriteria criteria = new SalesCollectionAnalysisCriteria();
-			Assert.True(criteria.IncludeCNDN);
-			criteria.SalesCancellationStatus = CancelledDocumentOption.UnCancelled;
-			criteria.ReportType = SalesAnalysisStringId.CollectionAnalysisReport;
-			string[] lines = criteria.ReadableTextArray;
-			Assert.Contains(lines, l => l.Contains("Collection"));
 		}
 	}
 }

@@ -43,6 +43,15 @@ namespace CYDETOR.Data
 			return myValue.ToString();
 		}
 
+		/// <summary>
+		/// The value as a data row column or command parameter takes it: the string, or DBNull.Value
+		/// when there is none (a default struct gives DBNull too).
+		/// </summary>
+		public object ToDBObject()
+		{
+			return myValue == null ? System.DBNull.Value : myValue;
+		}
+
 		#region Cast Operator
 
 		/// <summary>

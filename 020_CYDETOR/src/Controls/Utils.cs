@@ -181,7 +181,7 @@ namespace CYDETOR.Controls
             (sender as Label).Font = new Font((sender as Label).Font, FontStyle.Regular);
         }
 
-        public static void SetHottrackControls(System.Windows.Forms.Control[] arrControl)
+        public static void SetHottrackControls(params System.Windows.Forms.Control[] arrControl)
         {
             foreach (System.Windows.Forms.Control c in arrControl)
             {

@@ -18,7 +18,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
         public APDepositCriteria()
         {
             base.AddSearch(myDocNo = new SimpleSearch("A", "DocNo"));
-            base.AddSearch(myDocDate = new SimpleSearch("A", "DocDate"));
+            base.AddSearch(myDocDate = new SimpleSearch("A", "DocDate", true));
             base.AddSearch(myDescription = new SimpleSearch("A", "Description"));
         }
     }

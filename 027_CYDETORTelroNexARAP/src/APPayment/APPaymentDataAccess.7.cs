@@ -99,7 +99,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             mapDTL.AddColumn(BANKCHARGE_COL, Localizer.GetString(APPaymentString.BankCharge), DocumentAuditTrail.ColumnType.LOCALCUR);
 
             mapDTL.AddColumn(BANKCHARGETAXTYPE_COL, Localizer.GetString(APPaymentString.BankChargeTaxCode), DocumentAuditTrail.ColumnType.TEXT);
-            mapDTL.AddColumn(BANKCHARGETAXRATE_COL, Localizer.GetString(APPaymentString.BankChargeTaxRate), DocumentAuditTrail.ColumnType.DECIMAL);
+            mapDTL.AddColumn(BANKCHARGETAXRATE_COL, Localizer.GetString(APPaymentString.BankChargeTaxRate), DocumentAuditTrail.ColumnType.Currency);
             mapDTL.AddColumn(BANKCHARGETAX_COL, Localizer.GetString(APPaymentString.BankChargeTax), DocumentAuditTrail.ColumnType.LOCALCUR);
             mapDTL.AddColumn(BANKCHARGETAXREFNO_COL, Localizer.GetString(APPaymentString.BankChargeTaxRefNo), DocumentAuditTrail.ColumnType.TEXT);
             

@@ -22,6 +22,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
         /// serves both opening and closing.
         /// </summary>
         public class FormEventArgs {
+            private ARCNEntity myCN;
             private PanelControl myHeaderPanel;
             private GridControl myGridControl;
             private GridControl myGridControlKnockOff;

@@ -40,6 +40,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN {
         #region FormEventArgs
 
         public class FormEventArgs {
+            private ARDNEntity myDN;
             private PanelControl myHeaderPanel;
             private GridControl myGridControlDN;
             private XtraTabControl myTabControl;

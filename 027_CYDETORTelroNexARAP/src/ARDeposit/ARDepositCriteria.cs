@@ -29,7 +29,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
         public ARDepositCriteria()
         {
             base.AddSearch(this.myDocNo = new SimpleSearch("A", "DocNo"));
-            base.AddSearch(this.myDocDate = new SimpleSearch("A", "DocDate"));
+            base.AddSearch(this.myDocDate = new SimpleSearch("A", "DocDate", true));
             base.AddSearch(this.myDescription = new SimpleSearch("A", "Description"));
         }
     }

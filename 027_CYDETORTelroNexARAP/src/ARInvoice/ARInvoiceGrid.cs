@@ -272,7 +272,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 		}
 
 		/// <summary>Tells every grid these invoices were deleted, so their rows go.</summary>
-		public static void RecordDeleted(long[] docKeys)
+		public static void RecordDeleted(params long[] docKeys)
 		{
 			foreach (ARInvoiceGrid grid in myInstances.ToArray())
 			{

@@ -634,7 +634,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
                 // is switched only after that check passes.
                 myFiscalYear.CheckTransactionDate(myInvoice.DocDate, "ARInvoice", myDBSetting);
                 myFormAction = ARInvoiceFormAction.Edit;
-                SwitchFormMode(ARInvoiceFormAction.Edit);
+                SwitchFormMode(0);
                 SetWindowCaption();
                 base.CancelButton = sbtnCancel;
                 ActivityStream.Activity.Log(myDBSetting, "RI", myInvoice.DocKey, 0, CYDETOR.Localization.Localizer.GetString(ARInvoiceString.EditedARInvoice, this.myInvoice.UserAuthentication.LoginUserID, this.myInvoice.DocNo.ToString()), "");

@@ -358,7 +358,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 
                 checkEditAfterSave.Visible = showProceedNewInvoice;
                 
-                SwitchFormMode( myFormAction == ARInvoiceFormAction.View ? FormMode.ViewMode : FormMode.EditMode );
+                SwitchFormMode( myFormAction == ARInvoiceFormAction.View ? 1 : 0 );
 				
                 // A key above zero means the document is tied to a POS posting. The source button
                 // is then shown even when SourceType is empty.

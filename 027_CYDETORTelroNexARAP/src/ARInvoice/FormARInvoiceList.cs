@@ -113,7 +113,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 			this.arInvoiceGrid1.ShowDetailField = true;
 			this.arInvoiceGrid1.Init(myDBSetting);
 
-			myMouseDown = new XtraUtils.MouseDownHelper();
+			myMouseDown = new CYDETOR.XtraUtils.MouseDownHelper();
 			myMouseDown.Init(arInvoiceGrid1.GridView);
 			this.arInvoiceGrid1.GridView.DoubleClick += new EventHandler(GridView_DoubleClick);
 			this.arInvoiceGrid1.GridView.FocusedRowChanged += new FocusedRowChangedEventHandler(GridView_FocusedRowChanged);

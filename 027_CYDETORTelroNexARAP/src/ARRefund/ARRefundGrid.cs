@@ -272,7 +272,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
 		}
 
 		/// <summary>Tells every grid these refunds were deleted, so their rows go.</summary>
-		public static void RecordDeleted(long[] docKeys)
+		public static void RecordDeleted(params long[] docKeys)
 		{
 			foreach (ARRefundGrid grid in myInstances.ToArray())
 			{

@@ -19,6 +19,7 @@ using CYDETOR.TelroNex.ActivityStream;
 using AuditColumnMap = CYDETOR.TelroNex.Common.AuditColumnMap;
 using AuditColumn = CYDETOR.TelroNex.Common.AuditColumn;
 using ColumnType = CYDETOR.TelroNex.Common.DocumentAuditTrail.ColumnType;
+using StatementType = CYDETOR.TelroNex.RegistryID.CreditorDefault.StatementType;
 
 namespace CYDETOR.TelroNex.ARAP.Creditor
 {

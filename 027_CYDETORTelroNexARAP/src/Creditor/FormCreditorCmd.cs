@@ -299,7 +299,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 		/// </summary>
 		private void GridView_DoubleClick(object sender, EventArgs e)
 		{
-			DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo = XtraUtils.GridViewUtils.GetGridHitInfo(creditorGrid1.GridView);
+			DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo = CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo(creditorGrid1.GridView);
 			if (hitInfo.InRow)
 				viewButton.PerformClick();
 		}
@@ -314,7 +314,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 		{
 			if (e.Menu != popupMenu1) return;
 
-			DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo = XtraUtils.GridViewUtils.GetGridHitInfo(creditorGrid1.GridView);
+			DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo = CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo(creditorGrid1.GridView);
 
 			if (hitInfo.InRow)
 			{

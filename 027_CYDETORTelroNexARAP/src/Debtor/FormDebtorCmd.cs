@@ -238,7 +238,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         private void GridView_DoubleClick(object sender, EventArgs e)
         {
             // Double-clicking opens the account read-only, but only when the click lands on a row.
-            if (XtraUtils.GridViewUtils.GetGridHitInfo(debtorGrid1.GridView).InRow)
+            if (CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo(debtorGrid1.GridView).InRow)
                 viewButton.PerformClick();
         }
 
@@ -249,7 +249,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
             if (e.Menu != popupMenu1)
                 return;
 
-            DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo = XtraUtils.GridViewUtils.GetGridHitInfo(debtorGrid1.GridView);
+            DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo = CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo(debtorGrid1.GridView);
             // On a row, edit, view and delete are offered. On the empty area below the rows, those
             // three are hidden, leaving New and Refresh. Anywhere else, such as a header, the menu
             // is cancelled.

@@ -102,7 +102,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
             // Any value other than Ignore or ShowCancelledOnly shows only non-cancelled documents.
             // The clause begins with AND, so it must follow an existing WHERE. It also refers to
             // alias A.
-            if (myCancelledType == CancelledType.Ignore)
+            if (myCancelledType == CancelledType.ShowAllDocument)
                 return "";
             if (myCancelledType == CancelledType.ShowCancelledOnly)
                 return "AND A.Cancelled = 'T' ";

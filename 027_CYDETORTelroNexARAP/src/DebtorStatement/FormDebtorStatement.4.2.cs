@@ -44,7 +44,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorStatement
 			DevExpress.XtraGrid.Views.Grid.GridView gv = sender as DevExpress.XtraGrid.Views.Grid.GridView;
 			// Drill-down opens the source document only on a row hit and only for users with the
 			// drill-down right.
-			if (XtraUtils.GridViewUtils.GetGridHitInfo(gv).InRow && myUserAuthentication.AccessRight.IsAccessible("SYS_BHV_DRILLDOWN"))
+			if (CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo(gv).InRow && myUserAuthentication.AccessRight.IsAccessible("SYS_BHV_DRILLDOWN"))
 			{				
 				GoToDocument();
 			}

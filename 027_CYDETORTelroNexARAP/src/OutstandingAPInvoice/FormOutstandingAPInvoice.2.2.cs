@@ -159,12 +159,12 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
                   // The casts depend on the combo item order matching the enum order. Reordering
                   // the items changes the meaning of the saved option.
                   myFormHelper.Criteria.GroupBy = (OutstandingAPInvoiceGroupOption)cbGroupBy.SelectedIndex;
-                  myFormHelper.Criteria.DueType = (OutstandingInvoiceDueType)cbDueType.SelectedIndex;
+                  myFormHelper.Criteria.DueType = (CYDETOR.TelroNex.ARAP.OutstandingInvoiceDueType)cbDueType.SelectedIndex;
               }
               else
               {
                   myFormHelper.Criteria.GroupBy = (OutstandingAPInvoiceGroupOption)cbGroupBy2.SelectedIndex;
-                  myFormHelper.Criteria.DueType = (OutstandingInvoiceDueType)cbDueType2.SelectedIndex;
+                  myFormHelper.Criteria.DueType = (CYDETOR.TelroNex.ARAP.OutstandingInvoiceDueType)cbDueType2.SelectedIndex;
               }
               // Unchecked means MultiCurrency is AccountCurrency. There is no third state.
               myFormHelper.Criteria.MultiCurrency = chkedtLocalCurrencyByDoc.Checked ? MultiCurrencyMethod.LocalCurrencyByDocument : MultiCurrencyMethod.AccountCurrency;

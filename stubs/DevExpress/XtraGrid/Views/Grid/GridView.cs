@@ -728,10 +728,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>When the horizontal scroll bar shows; kept only (the grid is painted plainly).</summary>
         public DevExpress.XtraGrid.Views.Base.ScrollVisibility HorzScrollVisibility { get; set; }
 
-        /// <summary>Opens the column customization form, which is not provided (CustomizationForm stays null): does nothing.</summary>
-        public void ShowCustomizationForm() { }
+        /// <summary>Raised when the column customization form opens; that form is not provided (CustomizationForm stays null), so never raised.</summary>
+        public event EventHandler ShowCustomizationForm;
 
-        /// <summary>Closes the column customization form: nothing is open, so nothing happens.</summary>
-        public void HideCustomizationForm() { }
+        /// <summary>Raised when the column customization form closes; never raised, as it never opens.</summary>
+        public event EventHandler HideCustomizationForm;
     }
 }
