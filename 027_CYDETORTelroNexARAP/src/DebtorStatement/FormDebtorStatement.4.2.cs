@@ -8,6 +8,7 @@ using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.Application;
 using CYDETOR.TelroNex;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.ARAP.DebtorStatement
 {
@@ -43,7 +44,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorStatement
 			DevExpress.XtraGrid.Views.Grid.GridView gv = sender as DevExpress.XtraGrid.Views.Grid.GridView;
 			// Drill-down opens the source document only on a row hit and only for users with the
 			// drill-down right.
-			if (XtraUtils.GridViewUtils.GetGridHitInfo(gv).InRow && myUserAuthentication.AccessRight.IsAccessible("SYS_BHV_DRILLDOWN"))
+			if (CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo(gv).InRow && myUserAuthentication.AccessRight.IsAccessible("SYS_BHV_DRILLDOWN"))
 			{				
 				GoToDocument();
 			}
