@@ -97,7 +97,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                 else
                 {
                     // Takes the next key from the global registry counter before inserting.
-                    long pointTransKey = DBRegistry.Create(this.myDBSetting).IncOne(new PrimaryKeyID.GlobalUniqueKey());
+                    long pointTransKey = DBRegistry.Create(this.myDBSetting).IncOne(new RegistryID.PrimaryKeyID.GlobalUniqueKey());
                     this.myDBSetting.ExecuteNonQuery("INSERT INTO PointTrans(PointTransKey, SourceType, SourceGuid, MemberNo, DocNo, DocDate, Points, Guid, PointType) VALUES(?, ?, ?, ?, ?, ?, ?, ?, ?)",
                         pointTransKey, sourceType, sourceGUID, row["MemberNo"], row["DocNo"].ToString(), (DateTime)row["DocDate"],
                         point, Guid.NewGuid(), bonusPointType);

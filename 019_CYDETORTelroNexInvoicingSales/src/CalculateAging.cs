@@ -86,7 +86,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
 
         public void GetDebtorAging(ArrayList debtorCode)
         {
-            GetDebtorAging(debtorCode, MultiCurrencyMethod.Separate);
+            GetDebtorAging(debtorCode, MultiCurrencyMethod.AccountCurrency);
         }
 
         public void GetDebtorAging(ArrayList debtorCode, MultiCurrencyMethod currencyMethod)

@@ -391,7 +391,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             // The entry is written to the document's audit cache only on the approved path; every
             // refusal returns before this point.
             myDocument.AuditTrail.LogToCacheTable(myDocument.DocType, myDocument.DocKey,
-                AuditTrail.EventType.UserAction, Localizer.GetString(CommonStringId.ApproveCreditLimit), desp);
+                AuditTrail.EventType.Approve, Localizer.GetString(CommonStringId.ApproveCreditLimit), desp);
         }
 
         private void SetModuleFeature()

@@ -292,6 +292,12 @@ namespace CYDETOR.TelroNex
         ToolTipReinquiry,
         [DefaultString("F3")]
         ToolTipSearchKeyword,
+        // The names 026's item package entry gives its detail and bottom buttons' tooltips
+        // (aliases, same values).
+        AddButton = ToolTipAddDetail, InsertButton = ToolTipInsertBefore, DeleteButton = ToolTipDeleteDetail,
+        MoveUpButton = ToolTipMoveUp, MoveDownButton = ToolTipMoveDown, UndolastChangesButton = ToolTipUndoDetail,
+        SelectAllButton = ToolTipSelectAllDetail, RangeSetButton = ToolTipRangeSet, ItemSearchButton = ToolTipItemSearch,
+        SaveButton = ToolTipSave, CancelButton = ToolTipCancelOrClose,
         /// <summary>
         /// Document names, as DataError names the document whose number is already taken (the
         /// same texts as DataErrorStringId's).

@@ -312,7 +312,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
         /// Each Run method wraps the document in event args and calls the script method with that
         /// name. The Before* hooks let the script veto the action by setting Cancel.
         /// </summary>
-        protected override bool RunBeforeEditEvent()
+        protected internal override bool RunBeforeEditEvent()
         {
             CancelSOBeforeEditEventArgs arg = new CancelSOBeforeEditEventArgs(this);
             this.ScriptObject.RunMethod("BeforeEdit", new Type[] { arg.GetType() }, new object[] { arg });

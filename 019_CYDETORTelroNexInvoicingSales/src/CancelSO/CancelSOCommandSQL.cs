@@ -196,7 +196,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             TransactionControl.IncTransactionCount(myDBSetting);
             // Passes the copied DataSet, which holds the stored values including any number set by
             // a script.
-            DataSetUpdate.Update(myDBSetting, dataSet, Application.AsyncDataSetUpdateAction.NewOrUpdate);
+            DataSetUpdate.Update(myDBSetting, dataSet, CYDETOR.Application.AsyncDataSetUpdateAction.NewOrUpdate);
 
             CancelSOEventArgs afterEventArgs2 = new CancelSOEventArgs(cancelSO);
             cancelSO.ScriptObject.RunMethod("AfterSave", new System.Type[] { afterEventArgs2.GetType() }, new object[] { afterEventArgs2 });	  
@@ -256,7 +256,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 		}
 		#endregion
 
-		protected override void DeleteData(long docKey)
+		protected internal override void DeleteData(long docKey)
 		{
 			// A missing document is reported as a concurrency failure, as if another user had
 			// deleted it.
@@ -308,7 +308,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 
 			// Runs only after EndTransaction, so listeners are only told about a delete that went
 			// through.
-			DataSetUpdate.Update(myDBSetting, cancelSO.DataSet, Application.AsyncDataSetUpdateAction.Delete);
+			DataSetUpdate.Update(myDBSetting, cancelSO.DataSet, CYDETOR.Application.AsyncDataSetUpdateAction.Delete);
 
             CancelSOEventArgs afterEventArgs2 = new CancelSOEventArgs(cancelSO);
             cancelSO.ScriptObject.RunMethod("AfterDelete", new System.Type[] { afterEventArgs2.GetType() }, new object[] { afterEventArgs2 });

@@ -1072,7 +1072,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
         /// method of the same name. The Before* hooks veto the action by setting Cancel, and
         /// CalcSubTotal reports through Handled whether the script took over the calculation.
         /// </summary>
-        protected override bool RunBeforeEditEvent() {
+        protected internal override bool RunBeforeEditEvent() {
             CashSaleBeforeEditEventArgs eventArgs = new CashSaleBeforeEditEventArgs(this);
             base.ScriptObject.RunMethod("BeforeEdit", new System.Type[] {
                         eventArgs.GetType()}, new object[] {

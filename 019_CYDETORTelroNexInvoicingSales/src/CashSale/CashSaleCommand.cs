@@ -37,7 +37,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 		protected const string LoadTransferedSOSQL = "SELECT * FROM SO WHERE ToDocKey = @DocKey AND ToDocType = @DocType ";
 		protected const string LoadTransferedDOSQL = "SELECT * FROM DO WHERE ToDocKey = @DocKey AND ToDocType = @DocType ";
 		
-		static Application.AsyncDataSetUpdate myDataSetUpdate;
+		static CYDETOR.Application.AsyncDataSetUpdate myDataSetUpdate;
 
 		private bool myShowBigNetTotal;
 
@@ -78,7 +78,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 			return command;
 		}
 
-		static public Application.AsyncDataSetUpdate DataSetUpdate
+		static public CYDETOR.Application.AsyncDataSetUpdate DataSetUpdate
 		{
 			get
 			{

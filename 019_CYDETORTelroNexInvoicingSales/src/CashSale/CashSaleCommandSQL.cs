@@ -856,7 +856,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
         /// <summary>
         /// Deletes the document, reversing all postings and transfer links within one transaction.
         /// </summary>
-        protected override void DeleteData(long docKey)
+        protected internal override void DeleteData(long docKey)
         {
             CashSale cs = this.View(docKey);
             if (cs == null)

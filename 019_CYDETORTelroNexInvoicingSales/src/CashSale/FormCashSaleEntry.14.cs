@@ -40,7 +40,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale {
         /// Decides, for the Enter-key filter, which empty detail rows of the cash sale grid may be
         /// dropped; Document and GridView must be set before CanDelete runs.
         /// </summary>
-        private class MyFilterOption : EnterKeyMessageFilter.FilterOption {
+        internal class MyFilterOption : EnterKeyMessageFilter.FilterOption {
             CashSale myDocument;
             public CashSale Document {
                 get { return myDocument; }

@@ -33,39 +33,7 @@ using CYDETOR.TelroNex.Inquiry;
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale {
     public partial class FormCashSaleEntry : DevExpress.XtraEditors.XtraForm {
 
-        #region Fields
-
-        private CashOption myCashSaleOption;
-        private DBSetting myDBSetting;
-        private CashSaleListingReport myCashSaleListingCommand;
-        private CashSaleCommand myCashSaleCommand;
-        private CashSale myCashSale;
-        private UndoManager myMasterRecordUndo;
-        private UndoManager myDetailRecordUndo;
-        private UndoManager myPackageDetailRecordUndo;
-        private UCInquiryCSGN myUCInquiry;
-        private int myInProcessTempDocument;
-        private bool mySaveInKIV;
-        private int myDisableAutoSaveCounter;
-        private CYDETOR.Misc.Profiler myProfiler;
-        private CYDETOR.TelroNex.Scripting.ScriptObject myScriptObject;
-        private bool myIsBeforeStartDate;      
-        private CYDETOR.TelroNex.Stock.Item.FormItemSearch myFormItemSearch;
-        private DevExpress.XtraEditors.PanelControl panelFooter_Parent;
-        private DevExpress.XtraEditors.SimpleButton sbtnUndo;
-        protected CYDETOR.TelroNex.Authentication.UserAuthentication myUserAuthentication;
-        private DevExpress.XtraEditors.SimpleButton sbtnCash;
-        private DevExpress.XtraEditors.SimpleButton sbtnCreditCard;
-        private DevExpress.XtraEditors.SimpleButton sbtnMultiPayment;
-        private DevExpress.XtraEditors.SimpleButton sbtnCreditSale;
-        private DevExpress.XtraBars.BarButtonItem iUndoMaster;
-        private System.Windows.Forms.Timer timer2;
-        private DevExpress.XtraGrid.GridControl gridControlDetail;
-        private DevExpress.XtraGrid.Views.Grid.GridView gvPackageDetail;
-        private DevExpress.XtraGrid.Views.Grid.GridView gvDetail;
-        private DevExpress.XtraBars.BarButtonItem iSetTaxDate;
-
-        #endregion
+        // The form's fields are declared in FormCashSaleEntry.cs (this piece repeated them).
 
         #region Private Methods
 

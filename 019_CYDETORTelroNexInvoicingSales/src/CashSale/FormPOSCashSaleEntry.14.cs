@@ -19,6 +19,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
+using MyFilterOption = CYDETOR.TelroNex.Invoicing.Sales.CashSale.FormCashSaleEntry.MyFilterOption;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 {

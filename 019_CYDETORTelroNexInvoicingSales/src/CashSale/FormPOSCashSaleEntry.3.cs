@@ -19,6 +19,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using CYDETOR.TelroNex.Common;
+using MyFilterOption = CYDETOR.TelroNex.Invoicing.Sales.CashSale.FormCashSaleEntry.MyFilterOption;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 {

@@ -244,7 +244,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
         /// These are the Enter-key filter settings for this form: the grid gets Enter handling, and
         /// the external-link and note tabs are left out.
         /// </summary>
-        private class MyFilterOption : Application.EnterKeyMessageFilter.FilterOption
+        private class MyFilterOption : CYDETOR.Application.EnterKeyMessageFilter.FilterOption
         {
             private Consignment myDocument;
             public Consignment Document

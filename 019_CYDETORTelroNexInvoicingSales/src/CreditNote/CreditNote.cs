@@ -651,7 +651,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
 
         #region RunEvent
 
-        protected override bool RunBeforeEditEvent()
+        protected internal override bool RunBeforeEditEvent()
         {
             CreditNoteBeforeEditEventArgs eventArg = new CreditNoteBeforeEditEventArgs(this);
             ScriptObject.RunMethod("BeforeEdit", new Type[] { eventArg.GetType() }, new object[] { eventArg });

@@ -325,7 +325,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
         /// Note: This overridden function may throw SQLException
         /// </summary>
         //********************************************************************************
-        protected override void DeleteData(long docKey) 
+        protected internal override void DeleteData(long docKey) 
         {
             // A credit note that can no longer be viewed is treated as deleted by someone else.
             CreditNote creditNote = this.View(docKey);

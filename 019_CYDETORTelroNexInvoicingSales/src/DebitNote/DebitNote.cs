@@ -340,7 +340,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
         /// <summary>
         /// Returns false when the script sets Cancel, which stops the edit.
         /// </summary>
-        protected override bool RunBeforeEditEvent()
+        protected internal override bool RunBeforeEditEvent()
         {
             DebitNoteBeforeEditEventArgs e = new DebitNoteBeforeEditEventArgs(this);
             ScriptObject.RunMethod("BeforeEdit", new Type[] { e.GetType() }, new object[] { e });

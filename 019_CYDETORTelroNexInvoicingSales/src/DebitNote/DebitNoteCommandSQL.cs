@@ -250,7 +250,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             }
         }
 
-        protected override void DeleteData(long docKey)
+        protected internal override void DeleteData(long docKey)
         {
             DebitNote debitNote = View(docKey);
 

@@ -347,7 +347,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder {
 
 		#region DocScriptMesthods
 
-		protected override bool RunBeforeEditEvent() {
+		protected internal override bool RunBeforeEditEvent() {
 			DeliveryOrderBeforeEditEventArgs ge = new DeliveryOrderBeforeEditEventArgs(this);
 			// A script can set Cancel to stop the edit; the method returns true when it does not.
 			ScriptObject.RunMethod("BeforeEdit", new Type[] { ge.GetType() }, new object[] { ge });

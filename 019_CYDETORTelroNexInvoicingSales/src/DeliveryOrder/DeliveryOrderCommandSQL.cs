@@ -258,7 +258,7 @@ public class DeliveryOrderCommandSQL : DeliveryOrderCommand{
     /// fiscal period, and it must not have been transferred or carry GST. Any failure throws before
     /// anything is written.
     /// </summary>
-    protected override void DeleteData(long docKey)
+    protected internal override void DeleteData(long docKey)
     {
         DeliveryOrder deliveryOrder = View(docKey);
         // A missing order counts as a concurrency conflict, since another user may have deleted

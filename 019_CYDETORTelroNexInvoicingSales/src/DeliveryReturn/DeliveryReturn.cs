@@ -355,7 +355,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
         /// <summary>
         /// A script that sets Cancel stops the edit.
         /// </summary>
-        protected override bool RunBeforeEditEvent()
+        protected internal override bool RunBeforeEditEvent()
         {
             DeliveryReturnBeforeEditEventArgs e = new DeliveryReturnBeforeEditEventArgs(this);
             this.ScriptObject.RunMethod("BeforeEdit", new Type[] { e.GetType() }, new object[] { e });

@@ -264,7 +264,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
 
 		#region Delete
 
-		protected override void DeleteData(long docKey)
+		protected internal override void DeleteData(long docKey)
 		{
 			// View returns null when another user has already removed the document, which is
 			// reported as a concurrency conflict.

@@ -355,7 +355,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice {
 		/// <summary>
 		/// Script events return the script's Cancel flag inverted, so true means continue.
 		/// </summary>
-		protected override bool RunBeforeEditEvent() {
+		protected internal override bool RunBeforeEditEvent() {
 			InvoiceBeforeEditEventArgs args = new InvoiceBeforeEditEventArgs(this);
 			ScriptObject.RunMethod("BeforeEdit", new Type[] { args.GetType() }, new object[] { args });
 			return !args.Cancel;

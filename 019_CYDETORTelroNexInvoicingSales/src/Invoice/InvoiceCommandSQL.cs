@@ -908,7 +908,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
 
         #endregion
 
-        protected override void DeleteData(long docKey)
+        protected internal override void DeleteData(long docKey)
         {
             // A missing invoice is reported as a concurrency conflict, meaning someone else
             // deleted it.

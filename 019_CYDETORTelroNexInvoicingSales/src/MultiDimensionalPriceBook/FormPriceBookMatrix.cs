@@ -15,6 +15,7 @@ using CYDETOR.Application;
 using DevExpress.XtraEditors;
 using CYDETOR.TelroNex.XtraUtils;
 using DevExpress.XtraEditors.Repository;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.MultiDimensionalPriceBook
 {
@@ -285,7 +286,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MultiDimensionalPriceBook
 
             util.InitControls(this);
 
-            if (myEntity.Action == PriceBookMatrix.Action.Add)
+            if (myEntity.Action == PriceBookMatrix.Action.New)
             {
                 Text = Localizer.GetString(MultiDimensionalPriceBookStringId.NewTitle);
                 sBtnDelete.Enabled = false;

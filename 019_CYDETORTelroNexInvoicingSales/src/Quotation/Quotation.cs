@@ -427,7 +427,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			return base.InternalInsertPackageDetailBefore(dtlKey,index);			
 		}
 
-		protected override bool RunBeforeEditEvent()
+		protected internal override bool RunBeforeEditEvent()
 		{
  			QuotationBeforeEditEventArgs e=new QuotationBeforeEditEventArgs(this);
 			// Only the script can cancel an edit. There is no .NET event for BeforeEdit.

@@ -11,6 +11,7 @@ using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Report;
+using EventType = CYDETOR.TelroNex.Common.AuditTrail.EventType;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 {

@@ -219,7 +219,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			DataSetUpdate.Update(myDBSetting, dataSet, CYDETOR.Application.AsyncDataSetUpdateAction.Insert);
 		}
 
-		protected override void DeleteData(long docKey)
+		protected internal override void DeleteData(long docKey)
 		{
 			// The quotation is reloaded before deleting. If it is gone, another user deleted it
 			// first, and this is reported as a concurrency conflict.

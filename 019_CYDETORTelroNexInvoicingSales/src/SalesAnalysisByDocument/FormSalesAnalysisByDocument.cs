@@ -26,6 +26,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraGrid.Views.Grid;
+    using GridViewUtils = CYDETOR.TelroNex.XtraUtils.GridViewUtils;
 
     #endregion
     

@@ -452,7 +452,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 
         // events
         /// <exclude/>
-        protected override bool RunBeforeEditEvent()
+        protected internal override bool RunBeforeEditEvent()
         {
             SalesOrderBeforeEditEventArgs e = new SalesOrderBeforeEditEventArgs(this);
             this.ScriptObject.RunMethod("BeforeEdit", new Type[] { e.GetType() }, new object[] { e });

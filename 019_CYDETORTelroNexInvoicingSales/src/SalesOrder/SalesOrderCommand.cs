@@ -11,6 +11,7 @@ using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.Localization;
 using Convert = CYDETOR.Data.Convert;
 using ColumnType = CYDETOR.TelroNex.Common.DocumentAuditTrail.ColumnType;
+using EventType = CYDETOR.TelroNex.Common.AuditTrail.EventType;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 {

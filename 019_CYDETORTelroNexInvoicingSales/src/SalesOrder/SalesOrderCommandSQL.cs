@@ -233,13 +233,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 		    // Counting and the asynchronous DataSet update run on myDBSetting, outside the
 		    // finished transaction, and only when no exception has left the method.
 		    LicenseControl.TransactionControl.IncTransactionCount(myDBSetting);
-            SalesOrderCommand.DataSetUpdate.Update(myDBSetting, dataSetForSaveAfterCommit, Application.AsyncDataSetUpdateAction.Save);
+            SalesOrderCommand.DataSetUpdate.Update(myDBSetting, dataSetForSaveAfterCommit, CYDETOR.Application.AsyncDataSetUpdateAction.Save);
 
             EventArgs afterSaveEventArgs = new SalesOrderEventArgs(salesOrder);
             salesOrder.ScriptObject.RunMethod("AfterSave", new Type[] { afterSaveEventArgs.GetType() }, new object[] { afterSaveEventArgs });
 		}
 
-		protected override void DeleteData(long docKey)
+		protected internal override void DeleteData(long docKey)
 		{
 			// The order is loaded again from the database; if it is gone, another user has already
 			// deleted it, which is reported as a concurrency error.
@@ -327,7 +327,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 
             // The asynchronous update and AfterDelete run only after the transaction has ended and
             // the delete got through without an exception.
-            SalesOrderCommand.DataSetUpdate.Update(myDBSetting, salesOrder.DataSet, Application.AsyncDataSetUpdateAction.Delete);
+            SalesOrderCommand.DataSetUpdate.Update(myDBSetting, salesOrder.DataSet, CYDETOR.Application.AsyncDataSetUpdateAction.Delete);
 
             EventArgs afterDeleteEventArgs = new SalesOrderEventArgs(salesOrder);
             salesOrder.ScriptObject.RunMethod("AfterDelete", new Type[] { afterDeleteEventArgs.GetType() }, new object[] { afterDeleteEventArgs });

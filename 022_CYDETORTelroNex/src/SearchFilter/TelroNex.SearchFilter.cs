@@ -110,7 +110,10 @@ namespace CYDETOR.TelroNex.SearchFilter
 		TypeRange = ByRange, TypeIndividual = ByIndividual,
 		NONE = None, List2 = ByIndividual, ListItems = ByIndividual, MultipleValues = ByIndividual,
 		// The report criteria's date filter set to a from-to range.
-		DateRange = ByRange
+		DateRange = ByRange,
+		// A currency filter with multi-currency off (019's sales analysis): every document is in
+		// the company's currency, so nothing is filtered.
+		CompanyCurrency = None
 	}
 	#endregion
 

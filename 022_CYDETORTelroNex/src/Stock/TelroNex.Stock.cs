@@ -62,7 +62,10 @@ namespace CYDETOR.TelroNex.Stock {
 		[DefaultString("Healthy Level")]
 		HealthyLevel, 
 		[DefaultString("High Level")]
-		HighLevel
+		HighLevel,
+		// The names 026's ItemController gives the levels its quantity check keeps (aliases, same
+		// values): more requested than available, at the reorder level, below the minimum.
+		Overstocked = BackorderLevel, ExactRestockLevel = ReorderLevel, BelowRestockLevel = CriticalLevel
 	}
 	#endregion
 

@@ -334,6 +334,23 @@ namespace CYDETOR.TelroNex.Invoicing
         EmptyDeferredOutputTaxAccount,
 
         [DefaultString("Empty Deferred Input Tax Account in GST Setting.")]
-        EmptyDeferredInputTaxAccount
+        EmptyDeferredInputTaxAccount,
+
+        /// <summary>
+        /// Texts of 019's sales exceptions and credit limit approval. {0} is the Your P/O No. and
+        /// {1} the document that already uses it; {0} in ExceptionOurInvoiceNoDoesNotExist is the
+        /// invoice number.
+        /// </summary>
+        [DefaultString("Your P/O No. {0} has already been used in {1}.")]
+        ExceptionDuplicateYourPONo,
+
+        [DefaultString("Our Invoice No. {0} does not exist.")]
+        ExceptionOurInvoiceNoDoesNotExist,
+
+        [DefaultString("Our Invoice No. cannot be empty.")]
+        ExceptionOurInvoiceNoCannotBeEmpty,
+
+        [DefaultString("Approve Credit Limit")]
+        ApproveCreditLimit
     }
 }

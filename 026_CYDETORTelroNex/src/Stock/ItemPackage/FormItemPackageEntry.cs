@@ -629,7 +629,7 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
             timer2.Stop();
             int lastSeq = -1;
             if (myFormItemSearch == null)
-                myFormItemSearch = new CYDETOR.TelroNex.Stock.Item.FormItemSearch(this.myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.Select);
+                myFormItemSearch = new CYDETOR.TelroNex.Stock.Item.FormItemSearch(this.myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.MultiSelectSearch);
             myFormItemSearch.ShowDialog(this);
             if (myFormItemSearch.DialogResult == DialogResult.OK)
             {
@@ -756,7 +756,7 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
                 catch (DBConcurrencyException)
                 {
                     ret = false;
-                    AppMessage.ShowErrorMessage(Localizer.GetString(CYDETOR.TelroNex.Document.DocumentStringId.RecordChanged));
+                    AppMessage.ShowErrorMessage(Localizer.GetString(CYDETOR.TelroNex.Document.DocumentStringId.Error_Save_RecordDeletedOrModified));
                 }
                 catch (AppException ex)
                 {

@@ -20,6 +20,15 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public bool Visible { get; set; }
         public int Width { get; set; }
         public object Tag { get; set; }
+        /// <summary>The lines of header text the band shows (plain: kept, not laid out).</summary>
+        public int RowCount { get; set; }
+        /// <summary>The band's position among the visible bands; -1 hides it, like Visible = false.</summary>
+        public int VisibleIndex
+        {
+            get { return Visible ? myVisibleIndex : -1; }
+            set { myVisibleIndex = value; Visible = value >= 0; }
+        }
+        private int myVisibleIndex;
 
         public AppearanceObject AppearanceHeader { get { return myAppearanceHeader; } }
         public GridBandColumnCollection Columns { get { return myColumns; } }

@@ -340,11 +340,18 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (object.ReferenceEquals(((object[])kv.Key)[0], row)) remove.Add(kv.Key);
                 foreach (object key in remove) { myDetailViews[key].Dispose(); myDetailViews.Remove(key); }
                 Invalidate();
+                if (remove.Count > 0 && MasterRowCollapsed != null) MasterRowCollapsed(this, new CustomMasterRowEventArgs(rowHandle, relationIndex));
                 return;
             }
             GetOrCreateDetailView(rowHandle, relationIndex);
             Invalidate();
+            if (MasterRowExpanded != null) MasterRowExpanded(this, new CustomMasterRowEventArgs(rowHandle, relationIndex));
         }
+
+        /// <summary>Raised after SetMasterRowExpanded collapses an expanded master row.</summary>
+        public event CustomMasterRowEventHandler MasterRowCollapsed;
+        /// <summary>Raised after SetMasterRowExpanded expands a master row.</summary>
+        public event CustomMasterRowEventHandler MasterRowExpanded;
 
         public void CollapseAllDetails()
         {
