@@ -117,7 +117,10 @@ namespace CYDETOR.TelroNex.SearchFilter
 		DateRange = ByRange,
 		// Names part 027's AR/AP reports and forms use: a filter not set, and a list of codes.
 		Ignore = None, NotSet = None, Nothing = None, Empty = None, NotSpecified = None, TYPE_ALL = None,
-		AllRecord = None, NormalFilter = None, Code = None, SelectedObject_IncludeNone = None, ListFilter = ByIndividual
+		AllRecord = None, NormalFilter = None, Code = None, SelectedObject_IncludeNone = None, ListFilter = ByIndividual,
+		// A currency filter with multi-currency off (019's sales analysis): every document is in
+		// the company's currency, so nothing is filtered.
+		CompanyCurrency = None
 	}
 	#endregion
 
