@@ -1,4 +1,6 @@
 using System.Data;
+using CYDETOR.Data;
+using CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice;
 using CYDETOR.TelroNex.ImportExport.ImportFromExcel2;
 using Xunit;
 
@@ -70,6 +72,23 @@ namespace Tests.ImportExport
 			Assert.False(sheet.ImportFromTabDelimitedText("Description\tPrice\r\nWidget\t3\r\n"));
 			Assert.Equal(0, sheet.Table.Rows.Count);
 			Assert.False(new ItemSheet("ITEMCODE").ImportFromTabDelimitedText(""));
+		}
+
+		[Fact]
+		public void TheFirstImportersLocationPriceSheetWithoutAnItemCodeColumnIsRefusedBeforeTheBookIsRead()
+		{
+			// The first importer (ImportFromExcel): a SQL book gets the SQL importer; the header
+			// check runs before any table of the book is loaded, so no server is reached.
+			DBSetting book = new DBSetting(DBServerType.SQL, "Data Source=offline;Initial Catalog=r6imp;User ID=sa;Password=;Connect Timeout=1");
+			ImportItemLocationPrice import = ImportItemLocationPrice.Create(book);
+			Assert.IsType<ImportItemLocationPriceSQL>(import);
+
+			Assert.False(import.ImportFromTabDelimitedText(" Location \tPrice\tColour\r\nHQ\t3.50\tRed\r\n"));
+
+			Assert.Equal(new[] { "LOCATION", "PRICE", "COLOUR" }, import.TextCols);
+			Assert.Contains("COLOUR", import.Error);
+			Assert.DoesNotContain("PRICE", import.Error);
+			Assert.Equal(0, import.ImportItemLocationPriceTable.Rows.Count);
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace CYDETOR.TelroNex.ImportExport.ExportConsolidateData
                 // The same timestamp goes into the suggested file name and the LastUpdatedData
                 // field, so the two match.
                 var createdDate = DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss");
-                objSFD.FileName = Utils.ConvertCompanyNameRemarkToFilename((string)GeneralSetting.GetOrCreate(myDBSetting).CompanyProfile.CompanyName,(string)GeneralSetting.GetOrCreate(myDBSetting).CompanyProfile.Remark) + " " + createdDate;
+                objSFD.FileName = CYDETOR.Misc.Utils.ConvertCompanyNameRemarkToFilename((string)GeneralSetting.GetOrCreate(myDBSetting).CompanyProfile.CompanyName,(string)GeneralSetting.GetOrCreate(myDBSetting).CompanyProfile.Remark) + " " + createdDate;
 
                 // Cancelling returns here, and the finally block still disposes the dialog and
                 // restores the cursor.
@@ -131,7 +131,7 @@ namespace CYDETOR.TelroNex.ImportExport.ExportConsolidateData
             dtStartPeriod.Columns.Add("CurrencyCode", System.Type.GetType("System.String"));
 
             DataRow dr = dtStartPeriod.NewRow();
-            dr["ActualDataStartPeriod"] = FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.PeriodNo;
+            dr["ActualDataStartPeriod"] = CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.PeriodNo;
             dr["LastUpdatedData"] = createdDate;
             dr["FiscalYearStartPeriod"] = registry.GetInt32(new RegistryID.FiscalYearStartPeriod());
             dr["CurrencyDecimal"] = registry.GetInt16(new RegistryID.DecimalID.CurrencyDecimal());

@@ -119,5 +119,18 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
             get { return this.myAllowByPassTaxTransSeverity; }
             set { this.myAllowByPassTaxTransSeverity = value; }
         }
+
+        /// <summary>
+        /// The values of UserAccessRightUpdateMode and UserGroupAccessRightUpdateMode, one per
+        /// choice of the access right option form: add only the users (groups) with no rights yet
+        /// (1, the default), add and update (2, IncludeAdmin2/IncludeAdmins2 decide ADMIN), or add
+        /// and update deleting the rest (3, IncludeAdmin3/IncludeAdmins3).
+        /// </summary>
+        public static class UpdateMode
+        {
+            public const int Add = 1;
+            public const int AddAndUpdate = 2;
+            public const int AddAndUpdate_DeleteRestMaster = 3;
+        }
     }
 }

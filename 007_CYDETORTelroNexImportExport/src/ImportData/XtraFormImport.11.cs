@@ -9,7 +9,6 @@ using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Stock;
-using CYDETOR.TelroNex.Manufacturing.ProductionOrder;
 using CYDETOR.TelroNex.Manufacturing;
 using DevExpress.XtraEditors.Repository;
 using CYDETOR.TelroNex.GL;

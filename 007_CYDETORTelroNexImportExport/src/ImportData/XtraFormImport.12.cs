@@ -14,7 +14,6 @@ using CYDETOR.TelroNex.Manufacturing;
 
 using CYDETOR.Application;
 using CYDETOR.Data;
-using Document = CYDETOR.Data.Document;
 using CYDETOR.XtraUtils;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportData

@@ -14,7 +14,6 @@ using CYDETOR.Application;
 using CYDETOR.Data;
 using DevExpress.XtraEditors;
 using CYDETOR.Localization;
-using CYDETOR.TelroNex.Manufacturing.TableCoverage;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportData
 {

@@ -13,8 +13,6 @@ using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
-using CYDETOR.TelroNex.Manufacturing.Maintenance;
-using CYDETOR.TelroNex.Manufacturing.Management;
 using CYDETOR.TelroNex.Manufacturing;
 using CYDETOR.TelroNex.POS;
 using CYDETOR.TelroNex.Stock;

@@ -34,7 +34,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
         /// </summary>
         private void XtraFormImportGPR_Load(object sender, EventArgs e)
         {
-            if (myXmlCreator == XmlCreator.ACSoftware)
+            if (myXmlCreator == XmlCreator.TelroNex)
             {
                 string header = Localizer.GetString(ImportExportStringId.Header_ImportACAccountingData, OEM.GetCurrentOEM().ProductName);
 

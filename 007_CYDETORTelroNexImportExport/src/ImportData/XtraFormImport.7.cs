@@ -48,7 +48,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
                         return;
             }
             int footerCount = 0;
-            if (this.myXmlCreator == XmlCreator.ACAccounting)
+            if (this.myXmlCreator == XmlCreator.TelroNex)
             {
                 if (!this.ValidateFooter(out footerCount))
                 {
@@ -122,7 +122,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
                     
                     AppMessage.ShowInformationMessage(Localizer.GetString(ImportExportStringId.ShowInfoMessage_OpenImportLogFileCompleted));
 
-                    if (this.myXmlCreator == XmlCreator.ACAccounting)
+                    if (this.myXmlCreator == XmlCreator.TelroNex)
                     {
                         ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(ImportExportStringId.ImportedACAccountingData, CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(this.myDBSetting).LoginUserID), "");
                     }
@@ -217,12 +217,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
                                 // difference.
                                 if (dc.ColumnName == "ParamDecimal")
                                 {
-                                    if (Data.Convert.ToInt32(islkRow["ParamDecimal"]) != Data.Convert.ToInt32(dr["ParamDecimal"]))
+                                    if (CYDETOR.Data.Convert.ToInt32(islkRow["ParamDecimal"]) != CYDETOR.Data.Convert.ToInt32(dr["ParamDecimal"]))
                                         return false;
                                 }
                                 else if (dc.ColumnName == "ParamDefaultValue")
                                 {
-                                    if (Data.Convert.ToDecimal(islkRow["ParamDefaultValue"]) != Data.Convert.ToDecimal(dr["ParamDefaultValue"]))
+                                    if (CYDETOR.Data.Convert.ToDecimal(islkRow["ParamDefaultValue"]) != CYDETOR.Data.Convert.ToDecimal(dr["ParamDefaultValue"]))
                                         return false;
                                 }
                                 else if (dc.ColumnName == "AddToNetTotal" || dc.ColumnName == "AddToAnalysisNetTotal" ||

@@ -8,7 +8,6 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
     using CYDETOR.TelroNex.Invoicing;
     using CYDETOR.TelroNex.Invoicing.Purchase;
     using CYDETOR.TelroNex.Invoicing.Sales;
-    using CYDETOR.TelroNex.Manufacturing.BillOfMaterials;
     using CYDETOR.TelroNex.Manufacturing.StockAssembly;
     using CYDETOR.TelroNex.Stock;
     using CYDETOR.TelroNex.Stock.StockAdjustment;

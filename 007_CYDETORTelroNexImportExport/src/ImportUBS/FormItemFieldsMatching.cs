@@ -180,7 +180,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportUBS
                 dlgSave.Filter = "Xml Files (*.xml)|*.xml|All Files (*.*)|*.*";
                 dlgSave.DefaultExt = ".xml";
                 dlgSave.OverwritePrompt = true;
-                dlgSave.FileName = Utils.ConvertCompanyNameRemarkToFilename(GeneralSetting.GetOrCreate(myDBSetting).CompanyProfile.CompanyName, GeneralSetting.GetOrCreate(myDBSetting).CompanyProfile.Remark) + " " + XMLFILENAME;
+                dlgSave.FileName = CYDETOR.Misc.Utils.ConvertCompanyNameRemarkToFilename(GeneralSetting.GetOrCreate(myDBSetting).CompanyProfile.CompanyName, GeneralSetting.GetOrCreate(myDBSetting).CompanyProfile.Remark) + " " + XMLFILENAME;
 
                 if (dlgSave.ShowDialog() != DialogResult.OK)
                     return;

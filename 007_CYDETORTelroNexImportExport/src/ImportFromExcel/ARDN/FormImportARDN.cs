@@ -162,7 +162,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARDN
         public FormImportARDN(CYDETOR.Data.DBSetting aDBSetting, string mainFormText, DevExpress.XtraBars.BarManager mainBarManager)
         {
             InitializeComponent(); 	System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
-            this.Icon = CYDETOR.Application.Application.Icon;
+            this.Icon = CYDETOR.TelroNex.Application.Icon;
 
             this.myDBSetting = aDBSetting;
             this.myMainFormText = mainFormText;

@@ -83,7 +83,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice {
         public FormImportItemLocationPrice(DBSetting aDBSetting, string mainFormText, BarManager mainBarManager) {
             this.InitializeComponent();
             FormUtils.AfterInitializeComponent(this);
-            base.Icon = Application.Icon;
+            base.Icon = CYDETOR.TelroNex.Application.Icon;
             this.myDBSetting = aDBSetting;
             this.myMainFormText = mainFormText;
             this.myMainBarManager = mainBarManager;
@@ -99,7 +99,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice {
         /// </summary>
         private void barButtonItem1_ItemClick(object sender, ItemClickEventArgs e) {
             base.Close();
-            this.LaunchAppForm(typeof(ImportExport.ImportFromExcel2.ItemLocationPrice.FormImportItemLocationPrice).AssemblyQualifiedName);
+            this.LaunchAppForm(typeof(FormImportItemLocationPrice).AssemblyQualifiedName);
         }
 
         /// <summary>

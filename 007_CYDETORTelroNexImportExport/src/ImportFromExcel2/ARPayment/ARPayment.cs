@@ -14,7 +14,6 @@ using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Invoicing;
-using CYDETOR.TelroNex.Manufacturing.Product;
 using CYDETOR.TelroNex.UDF;
 using Convert = CYDETOR.Data.Convert;
 
