@@ -36,7 +36,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportUBS
         public static ImportUBSStock Create(DBSetting dbSetting)
         {
             ImportUBSStock result = null;
-            if (dbSetting.ServerType == DBServerType.SQL2005)
+            if (dbSetting.ServerType == DBServerType.MSSQL2005)
             {
                 result = new ImportUBSStockSQL();
             }
