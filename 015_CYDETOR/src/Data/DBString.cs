@@ -31,6 +31,14 @@ namespace CYDETOR.Data
 			myValue = newValue;
 		}
 
+		/// <summary>
+		/// The text held (as the string cast gives it), read as Value by the purchase document records.
+		/// </summary>
+		public String Value
+		{
+			get { return this; }
+		}
+
 		public bool HasValue
 		{
 			// A null string passed to the constructor counts as having a value here, since only
@@ -41,6 +49,15 @@ namespace CYDETOR.Data
 		public override string ToString()
 		{
 			return myValue.ToString();
+		}
+
+		/// <summary>
+		/// The value as a data row column or command parameter takes it: the string, or DBNull.Value
+		/// when there is none (a default struct gives DBNull too).
+		/// </summary>
+		public object ToDBObject()
+		{
+			return myValue == null ? System.DBNull.Value : myValue;
 		}
 
 		#region Cast Operator

@@ -54,6 +54,8 @@ namespace CYDETOR.TelroNex.SearchFilter
 		DepartmentNo = Department, _Department = Department, DepartmentSelectControl = Department,
 		DateRange = Date, UserID = User, _JournalEntry = JournalEntry, _TaxType = TaxType, TaxTypeComboBox = TaxType,
 		DocumentCurrency = Currency, TextBox = Text,
+		// The typed-in (auto-complete) code boxes of 006's monthly GST taxable amount criteria.
+		AutoCompleteControl = Text,
 		// Other names of the stock reports, their criteria and the global price change's search boxes.
 		ItemSKUBaseSearchBox = Item, ItemGroupSearchBox = ItemGroup, ItemTypeSearchBox = ItemType, TaxTypeSearchBox = TaxType,
 		// Names the manufacturing (010) and business flow (003) criteria use (aliases, same values).
@@ -66,7 +68,9 @@ namespace CYDETOR.TelroNex.SearchFilter
 		FCT_USER = User, UserIDTextBox = User, UserList = User, SingleCreditor = Creditor, SingleDebtor = Debtor,
 		FCT_TEXT = Text, txtReferenceSearchText = Text, DocNoTextBox = Text, Agent = SalesAgent, Term = DisplayTerm, CreditTerm = DisplayTerm,
 		ASMORDER = StockAssemblyOrder, AssemblyOrderNo = StockAssemblyOrder, SalesOrderNo = SalesOrder, SalesOrderTransaction = SalesOrder,
-		DocNo = Text, DocNoSelection = Text
+		DocNo = Text, DocNoSelection = Text,
+		// The stock assembly order number lookup of its reporting criteria (part 010).
+		ProgrammaticalSingleObjectWithDesc = StockAssemblyOrder
 	}
 	#endregion
 
@@ -110,7 +114,10 @@ namespace CYDETOR.TelroNex.SearchFilter
 		TypeRange = ByRange, TypeIndividual = ByIndividual,
 		NONE = None, List2 = ByIndividual, ListItems = ByIndividual, MultipleValues = ByIndividual,
 		// The report criteria's date filter set to a from-to range.
-		DateRange = ByRange
+		DateRange = ByRange,
+		// Names part 027's AR/AP reports and forms use: a filter not set, and a list of codes.
+		Ignore = None, NotSet = None, Nothing = None, Empty = None, NotSpecified = None, TYPE_ALL = None,
+		AllRecord = None, NormalFilter = None, Code = None, SelectedObject_IncludeNone = None, ListFilter = ByIndividual
 	}
 	#endregion
 
@@ -311,7 +318,10 @@ namespace CYDETOR.TelroNex.SearchFilter
 		NoCancelledDoc = UnCancelled, FilterOutCancelled = UnCancelled, No = UnCancelled, NoOnly = UnCancelled,
 		// Names the manufacturing reports (part 010) use (aliases, same values).
 		CancelledDocument = Cancelled, ShowCancelledDocuments = Cancelled, HideCancelled = UnCancelled, NotCancelledDocument = UnCancelled,
-		UncancelledOnly = UnCancelled, ShowUncancelledDocuments = UnCancelled
+		UncancelledOnly = UnCancelled, ShowUncancelledDocuments = UnCancelled,
+		// More names part 027's AR/AP listings use: active (uncancelled) documents only, and no
+		// cancelled-document filter at all.
+		Active = UnCancelled, ActiveOnly = UnCancelled, AllowCancelledDocument = UnCancelled, None = All
 	}
 	#endregion
 
@@ -336,7 +346,7 @@ namespace CYDETOR.TelroNex.SearchFilter
 		[DefaultString("Group By: {0}")]
 		GroupBy,
 		// The business flows' (part 003) names for the text shown when nothing is filtered (aliases).
-		ShowAll = NoFilter, AllItems = NoFilter, DateNoLimit = NoFilter
+		ShowAll = NoFilter, AllItems = NoFilter, DateNoLimit = NoFilter, NoFiltersApplied = NoFilter
 	}
 	#endregion
 	#endregion

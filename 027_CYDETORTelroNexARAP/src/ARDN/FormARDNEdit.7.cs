@@ -40,6 +40,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN {
         #region FormEventArgs
 
         public class FormEventArgs {
+            private ARDNEntity myDN;
             private PanelControl myHeaderPanel;
             private GridControl myGridControlDN;
             private XtraTabControl myTabControl;
@@ -89,14 +90,13 @@ namespace CYDETOR.TelroNex.ARAP.ARDN {
 
             public EditWindowMode EditWindowMode {
                 get { 
-                    // ProceedNewDN opens read-only, the same as any action not listed here, so
+                    // Any action not listed here opens read-only, so
                     // only New and Edit allow changes.
                     switch( myAction ){
-                        case ARDNFormAction.New:            return EditWindowMode.InsertNew;
-                        case ARDNFormAction.Edit:           return EditWindowMode.EditExisting;
-                        case ARDNFormAction.ProceedNewDN:   return EditWindowMode.ViewExisting;
+                        case ARDNFormAction.New:            return EditWindowMode.New;
+                        case ARDNFormAction.Edit:           return EditWindowMode.Edit;
                     }
-                    return EditWindowMode.ViewExisting;
+                    return EditWindowMode.View;
                 }
             }
         

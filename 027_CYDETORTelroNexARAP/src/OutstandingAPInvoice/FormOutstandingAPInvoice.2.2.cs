@@ -159,15 +159,15 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
                   // The casts depend on the combo item order matching the enum order. Reordering
                   // the items changes the meaning of the saved option.
                   myFormHelper.Criteria.GroupBy = (OutstandingAPInvoiceGroupOption)cbGroupBy.SelectedIndex;
-                  myFormHelper.Criteria.DueType = (OutstandingInvoiceDueType)cbDueType.SelectedIndex;
+                  myFormHelper.Criteria.DueType = (CYDETOR.TelroNex.ARAP.OutstandingInvoiceDueType)cbDueType.SelectedIndex;
               }
               else
               {
                   myFormHelper.Criteria.GroupBy = (OutstandingAPInvoiceGroupOption)cbGroupBy2.SelectedIndex;
-                  myFormHelper.Criteria.DueType = (OutstandingInvoiceDueType)cbDueType2.SelectedIndex;
+                  myFormHelper.Criteria.DueType = (CYDETOR.TelroNex.ARAP.OutstandingInvoiceDueType)cbDueType2.SelectedIndex;
               }
-              // Unchecked means MultiCurrency is AllCreditor. There is no third state.
-              myFormHelper.Criteria.MultiCurrency = chkedtLocalCurrencyByDoc.Checked ? MultiCurrencyMethod.AllDoc : MultiCurrencyMethod.AllCreditor;
+              // Unchecked means MultiCurrency is AccountCurrency. There is no third state.
+              myFormHelper.Criteria.MultiCurrency = chkedtLocalCurrencyByDoc.Checked ? MultiCurrencyMethod.LocalCurrencyByDocument : MultiCurrencyMethod.AccountCurrency;
               myFormHelper.Criteria.ShowGroupCompany = chkedtShowGroupCompany.Checked;
               myFormHelper.Criteria.ShowSubCompany = chkedtShowSubCompany.Checked;
               myFormHelper.Criteria.IncludePDCheque = chkedtIncludePDC.Checked;

@@ -237,5 +237,10 @@ namespace DevExpress.XtraEditors
 
         /// <summary>Whether tool tips show for the editor (kept, not drawn).</summary>
         public bool ShowToolTips { get; set; }
+
+        /// <summary>Hands a key to the editor as if typed (its KeyPress handling runs, as an open drop-down's search).</summary>
+        public void SendKey(Message message, KeyPressEventArgs e) { OnKeyPress(e); }
+        /// <summary>The bar manager whose context menus the editor uses; kept only (menus are plain here).</summary>
+        public object MenuManager { get; set; }
     }
 }

@@ -13,6 +13,15 @@ namespace DevExpress.XtraEditors
             CheckOnClick = true;
         }
 
+        /// <summary>The number of items in the list.</summary>
+        public int ItemCount { get { return Items.Count; } }
+
+        /// <summary>The item at the index.</summary>
+        public object GetItem(int index)
+        {
+            return Items[index];
+        }
+
         /// <summary>Raised once an item's check state has changed (the WinForms event comes before).</summary>
         public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
 
@@ -35,6 +44,20 @@ namespace DevExpress.XtraEditors
         public new bool GetItemChecked(int index)
         {
             return GetItemCheckState(index) != CheckState.Unchecked;
+        }
+
+        /// <summary>The value of the item at index (a CheckedListBoxItem's Value, else the item itself).</summary>
+        public object GetItemValue(int index)
+        {
+            DevExpress.XtraEditors.Controls.CheckedListBoxItem item = Items[index] as DevExpress.XtraEditors.Controls.CheckedListBoxItem;
+            return item != null ? item.Value : Items[index];
+        }
+
+        /// <summary>Ascending or descending both keep the list sorted; None leaves the items in the order added.</summary>
+        public SortOrder SortOrder
+        {
+            get { return Sorted ? SortOrder.Ascending : SortOrder.None; }
+            set { Sorted = value != SortOrder.None; }
         }
     }
 }

@@ -724,5 +724,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (CustomRowCellEdit != null) CustomRowCellEdit(this, e);
             return e.RepositoryItem;
         }
+
+        /// <summary>When the horizontal scroll bar shows; kept only (the grid is painted plainly).</summary>
+        public DevExpress.XtraGrid.Views.Base.ScrollVisibility HorzScrollVisibility { get; set; }
+
+        /// <summary>Raised when the column customization form opens; that form is not provided (CustomizationForm stays null), so never raised.</summary>
+        public event EventHandler ShowCustomizationForm;
+
+        /// <summary>Raised when the column customization form closes; never raised, as it never opens.</summary>
+        public event EventHandler HideCustomizationForm;
     }
 }

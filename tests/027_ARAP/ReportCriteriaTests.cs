@@ -1,0 +1,77 @@
+using System;
+using System.Linq;
+using CYDETOR.TelroNex.ARAP;
+using CYDETOR.TelroNex.ARAP.APAnalysisByDocument;
+using CYDETOR.TelroNex.ARAP.ARCNAnalysis;
+using CYDETOR.TelroNex.ARAP.AROverdue;
+using CYDETOR.TelroNex.ARAP.OutstandingARInvoice;
+using CYDETOR.TelroNex.SearchFilter;
+using Tests.Core;
+using Xunit;
+using MultiCurrencyMethod = CYDETOR.TelroNex.ARAP.Report.MultiCurrencyMethod;
+
+namespace Tests.ARAP
+{
+	/// <summary>
+	/// The AR/AP reports' criteria: what each report is asked for and the header lines it prints
+	/// (overdue letters, outstanding invoices, analysis by document, CN/DN analysis).
+	/// </summary>
+	public class ReportCriteriaTests
+	{
+		[Fact]
+		public void AnOverdueLetterRunPrintsItsDateDebtorsAndPostDatedCheques()
+		{
+			AROverdueLetterCriteria criteria = new AROverdueLetterCriteria();
+			criteria.ReportDate = new DateTime(2026, 4, 30);
+			criteria.DebtorFilter.Type = FilterType.ByIndividual;
+			criteria.DebtorFilter.Add("300-A001");
+			string[] lines = criteria.ReadableTextArray;
+			Assert.StartsWith("Filter Options: ", lines[0]);
+			Assert.Contains(new DateTime(2026, 4, 30).ToLongDateString(), lines[0]);
+			Assert.Contains(lines, l => l.Contains("300-A001"));
+			Assert.True(criteria.ShowPostDatedCheque);
+		}
+
+		[Fact]
+		public void OutstandingInvoicesForOverdueDocumentsGroupedByDebtorPrintTheDetailSort()
+		{
+			OutstandingARInvoiceCriteria criteria = new OutstandingARInvoiceCriteria(OfflineBook.Create("OSIV"));
+			Assert.Equal(MultiCurrencyMethod.LocalCurrencyByUser, criteria.MultiCurrency);
+			Assert.True(criteria.IncludePDCheque);
+			criteria.DueType = OutstandingInvoiceDueType.OverdueInvoiceDebitNotes;
+			criteria.GroupBy = OutstandingARInvoiceGroupOption.DebtorCode;
+			string[] lines = criteria.ReadableTextArray;
+			Assert.Contains(lines, l => l.Contains("Overdue"));
+			Assert.Contains(lines, l => l.Contains("Detail"));
+		}
+
+		[Fact]
+		public void AnalysisByDocumentPrintsItsPeriodAndTheCreditorsAskedFor()
+		{
+			APAnalysisByDocumentFormCriteria criteria = new APAnalysisByDocumentFormCriteria(OfflineBook.Create("APAD"));
+			Assert.Equal(CreditorGroupByOption2.NoGroup, criteria.GroupBy);
+			criteria.FromDate = new DateTime(2026, 1, 1, 9, 15, 0);
+			criteria.ToDate = new DateTime(2026, 6, 30);
+			criteria.CreditorFilter.Type = FilterType.ByRange;
+			criteria.CreditorFilter.From = "400-A001";
+			criteria.CreditorFilter.To = "400-C999";
+			string[] lines = criteria.ReadableTextArray;
+			Assert.Contains(new DateTime(2026, 1, 1).ToLongDateString(), lines[0]);
+			Assert.Contains(new DateTime(2026, 6, 30).ToLongDateString(), lines[1]);
+			Assert.Contains("400-A001", lines[2]);
+			Assert.Contains("400-C999", lines[2]);
+		}
+
+		[Fact]
+		public void CreditNoteAnalysisPrintsItsDateRangeFirst()
+		{
+			ARCNAnalysisFormCriteria criteria = new ARCNAnalysisFormCriteria(OfflineBook.Create("ARCA"));
+			criteria.FromDate = new DateTime(2026, 1, 1);
+			criteria.ToDate = new DateTime(2026, 3, 31, 18, 0, 0);
+			Assert.Equal(new DateTime(2026, 3, 31), criteria.ToDate);
+			string[] lines = criteria.ReadableTextArray;
+			Assert.Contains(new DateTime(2026, 1, 1).ToLongDateString(), lines[0]);
+			Assert.Contains(new DateTime(2026, 3, 31).ToLongDateString(), lines[1]);
+		}
+	}
+}
