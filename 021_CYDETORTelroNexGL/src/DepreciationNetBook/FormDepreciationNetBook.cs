@@ -1,0 +1,147 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using CYDETOR.Application;
+using CYDETOR.Data;
+using CYDETOR.TelroNex.Report;
+
+namespace CYDETOR.TelroNex.GL.DepreciationNetBook
+{
+    /// <summary>
+    /// Depreciation & Net Book Value: lists the fixed asset accounts' depreciation and net book value at a report date (sort
+    /// order and currency from the saved DepreciationNetBookCriteria) through
+    /// DepreciationNetBookFormHelper, and previews or designs its report over the result.
+    /// </summary>
+    [SingleInstanceThreadForm]
+    public class FormDepreciationNetBook : DevExpress.XtraEditors.XtraForm
+    {
+        private DBSetting myDBSetting;
+        private DepreciationNetBookFormHelper myHelper;
+
+        private DevExpress.XtraEditors.PanelControl panelCriteria;
+        private DevExpress.XtraEditors.DateEdit dateEditReport;
+        private DevExpress.XtraEditors.SimpleButton sbtnInquiry;
+        private DevExpress.XtraEditors.SimpleButton sbtnPreview;
+        private DevExpress.XtraEditors.SimpleButton sbtnDesign;
+        private DevExpress.XtraEditors.SimpleButton sbtnClose;
+        private DevExpress.XtraGrid.GridControl gridControl1;
+        private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
+
+        public FormDepreciationNetBook(DBSetting dbSetting)
+        {
+            myDBSetting = dbSetting;
+            myHelper = new DepreciationNetBookFormHelper(dbSetting);
+            InitializeComponent();
+            dateEditReport.DateTime = myHelper.Criteria.ReportDate == DateTime.MinValue ? DateTime.Today : myHelper.Criteria.ReportDate;
+        }
+
+        private void InitializeComponent()
+        {
+            panelCriteria = new DevExpress.XtraEditors.PanelControl();
+            dateEditReport = NewDateEdit(8);
+            sbtnInquiry = NewButton("&Inquiry", 136, new EventHandler(sbtnInquiry_Click));
+            sbtnPreview = NewButton("Pre&view", 136 + 88, new EventHandler(sbtnPreview_Click));
+            sbtnDesign = NewButton("&Design", 136 + 176, new EventHandler(sbtnDesign_Click));
+            sbtnClose = NewButton("&Close", 136 + 264, new EventHandler(sbtnClose_Click));
+            gridControl1 = new DevExpress.XtraGrid.GridControl();
+            gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
+
+            panelCriteria.Dock = DockStyle.Top;
+            panelCriteria.Height = 40;
+            panelCriteria.Controls.AddRange(new Control[] { dateEditReport, sbtnInquiry, sbtnPreview, sbtnDesign, sbtnClose });
+            gridView1.GridControl = gridControl1;
+            gridView1.OptionsBehavior.Editable = false;
+            gridControl1.MainView = gridView1;
+            gridControl1.Dock = DockStyle.Fill;
+
+            Controls.Add(gridControl1);
+            Controls.Add(panelCriteria);
+            CancelButton = sbtnClose;
+            KeyPreview = true;
+            Name = "FormDepreciationNetBook";
+            Text = "Depreciation & Net Book Value";
+            ClientSize = new System.Drawing.Size(760, 480);
+            KeyDown += new KeyEventHandler(FormDepreciationNetBook_KeyDown);
+            FormClosed += new FormClosedEventHandler(FormDepreciationNetBook_FormClosed);
+        }
+
+        private DevExpress.XtraEditors.SimpleButton NewButton(string text, int left, EventHandler click)
+        {
+            DevExpress.XtraEditors.SimpleButton button = new DevExpress.XtraEditors.SimpleButton();
+            button.Text = text;
+            button.SetBounds(left, 8, 80, 24);
+            button.Click += click;
+            return button;
+        }
+
+        private DevExpress.XtraEditors.DateEdit NewDateEdit(int left)
+        {
+            DevExpress.XtraEditors.DateEdit edit = new DevExpress.XtraEditors.DateEdit();
+            edit.SetBounds(left, 10, 112, 20);
+            edit.DateTime = DateTime.Today;
+            return edit;
+        }
+
+        private void sbtnInquiry_Click(object sender, EventArgs e)
+        {
+            Cursor.Current = Cursors.WaitCursor;
+            try
+            {
+                myHelper.Criteria.ReportDate = dateEditReport.DateTime.Date;
+                myHelper.Inquire();
+                gridControl1.DataSource = myHelper.DtblCommission;
+            }
+            catch (AppException ex)
+            {
+                AppMessage.ShowErrorMessage(ex.Message);
+            }
+            finally
+            {
+                Cursor.Current = Cursors.Default;
+            }
+        }
+
+        private void sbtnPreview_Click(object sender, EventArgs e)
+        {
+            // The report is built from the last inquiry's result.
+            if (gridControl1.DataSource == null)
+                sbtnInquiry.PerformClick();
+            if (gridControl1.DataSource == null)
+                return;
+            ReportTool.PreviewReport(DepreciationNetBookFormHelper.ReportType, myHelper.GetReportDesignerDataSource(), myDBSetting, true, false, myHelper.ReportOption,
+                new ReportInfo("Depreciation & Net Book Value", "GL_REPORT_NETBOOK_OPEN", "GL_REPORT_NETBOOK_OPEN"));
+        }
+
+        private void sbtnDesign_Click(object sender, EventArgs e)
+        {
+            if (myHelper.dsOverdueLetter == null)
+                myHelper.InquireReportBuilder();
+            myHelper.DesignReport();
+        }
+
+        private void sbtnClose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void FormDepreciationNetBook_KeyDown(object sender, KeyEventArgs e)
+        {
+            // F5 runs the inquiry, as on the sibling listing windows.
+            if (e.KeyCode == Keys.F5 && sbtnInquiry.Enabled)
+                sbtnInquiry.PerformClick();
+        }
+
+        private void FormDepreciationNetBook_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // Criteria and report options are saved on close; a failure never blocks closing.
+            try
+            {
+                myHelper.SaveSetting();
+                myHelper.SaveReportOption();
+            }
+            catch
+            {
+            }
+        }
+    }
+}
