@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using CYDETOR.Application;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Authentication;
 
 namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
 {
@@ -17,7 +16,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
     {
         private DBSetting myDBSetting;
         private CreditorTypeCommand myCommand;
-        private UserAuthentication myUserAuthentication;
         private AsyncDataSetUpdateDelegate myUpdateDataSetDelegate;
 
         private DevExpress.XtraEditors.PanelControl panelButtons;
@@ -32,7 +30,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
         {
             InitializeComponent();
             myDBSetting = dbSetting;
-            myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
             myCommand = CreditorTypeCommand.Create(dbSetting);
             CreditorTypeCommand.DataSetUpdate.Add(myDBSetting, myUpdateDataSetDelegate = UpdateDataSet);
         }

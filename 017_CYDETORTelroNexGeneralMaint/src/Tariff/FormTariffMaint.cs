@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using CYDETOR.Application;
 using CYDETOR.Data;
-using CYDETOR.TelroNex.Authentication;
 
 namespace CYDETOR.TelroNex.GeneralMaint.Tariff
 {
@@ -17,7 +16,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.Tariff
     {
         private DBSetting myDBSetting;
         private TariffCommand myCommand;
-        private UserAuthentication myUserAuthentication;
         private AsyncDataSetUpdateDelegate myUpdateDataSetDelegate;
 
         private DevExpress.XtraEditors.PanelControl panelButtons;
@@ -32,7 +30,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.Tariff
         {
             InitializeComponent();
             myDBSetting = dbSetting;
-            myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
             myCommand = TariffCommand.Create(dbSetting);
             TariffCommand.DataSetUpdate.Add(myDBSetting, myUpdateDataSetDelegate = UpdateDataSet);
         }
