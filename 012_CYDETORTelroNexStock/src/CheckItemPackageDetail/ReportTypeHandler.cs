@@ -32,8 +32,8 @@ namespace CYDETOR.TelroNex.Stock.CheckItemPackageDetail
 
             // Money columns use document amount precision, while quantity columns below use
             // quantity precision.
-            helper.AddColumnFormat("UnitPrice", Report.FormatStringType.DocAmount);
-            helper.AddColumnFormat("SubTotal", Report.FormatStringType.DocAmount);
+            helper.AddColumnFormat("UnitPrice", Report.FormatStringType.Price);
+            helper.AddColumnFormat("SubTotal", Report.FormatStringType.Price);
             helper.AddColumnFormat("RequiredQty", Report.FormatStringType.Quantity);
             helper.AddColumnFormat("AvailableQty", Report.FormatStringType.Quantity);
             helper.AddColumnFormat("MaxQty", Report.FormatStringType.Quantity);

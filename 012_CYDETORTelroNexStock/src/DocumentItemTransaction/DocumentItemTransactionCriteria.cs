@@ -41,7 +41,7 @@ namespace CYDETOR.TelroNex.Stock.DocumentItemTransaction
 
         
         protected Filter myGoodsReceivedNoteNoFilter = new Filter("A", "DocNo", Localizer.GetString(DocumentItemTransactionString.GoodsReceivedNo),
-            FilterControlType.GoodsReceivedNote);
+            FilterControlType.GoodsReceive);
 
         protected Filter myPurchaseInvoiceNoFilter = new Filter("A", "DocNo", Localizer.GetString(DocumentItemTransactionString.PurchaseInvoiceNo),
             FilterControlType.PurchaseInvoice);
@@ -382,7 +382,7 @@ namespace CYDETOR.TelroNex.Stock.DocumentItemTransaction
 
             if (list.Count == 0)
             {
-                list.Add(Localizer.GetString(ReportCriteriaStringId.All));
+                list.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             }
 
             return list;

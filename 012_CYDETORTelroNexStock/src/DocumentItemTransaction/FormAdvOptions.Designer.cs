@@ -185,7 +185,7 @@ namespace CYDETOR.TelroNex.Stock.DocumentItemTransaction
             this.ucLocationSelector1.Appearance.GradientMode = ((System.Drawing.Drawing2D.LinearGradientMode)(resources.GetObject("ucLocationSelector1.Appearance.GradientMode")));
             this.ucLocationSelector1.Appearance.Image = ((System.Drawing.Image)(resources.GetObject("ucLocationSelector1.Appearance.Image")));
             this.ucLocationSelector1.Appearance.Options.UseBackColor = true;
-            this.ucLocationSelector1.LocationType = CYDETOR.TelroNex.FilterUI.UCLocationType.TypeAndLocation;
+            this.ucLocationSelector1.LocationType = CYDETOR.TelroNex.FilterUI.UCLocationType.ItemLocation;
             this.ucLocationSelector1.Name = "ucLocationSelector1";
             // 
             // label9

@@ -496,7 +496,7 @@ namespace CYDETOR.TelroNex.Stock.DocumentItemTransaction
             {
                 // Tabs are addressed by position: 1 is the sales tab and 2 is the purchase tab, as
                 // added in the designer. Reordering or inserting tab pages breaks these indices.
-                xtraTabControl1.TabPages[1].PageVisible = false;
+                ((DevExpress.XtraTab.XtraTabPage)xtraTabControl1.TabPages[1]).PageVisible = false;
                 // Unchecking raises CheckedChanged, which disables the matching selector. Reset
                 // below then clears any number range, so a hidden tab adds nothing to the inquiry.
                 chkDO.Checked = false;
@@ -515,12 +515,12 @@ namespace CYDETOR.TelroNex.Stock.DocumentItemTransaction
             }
             else
             {
-                xtraTabControl1.TabPages[1].PageVisible = true;
+                ((DevExpress.XtraTab.XtraTabPage)xtraTabControl1.TabPages[1]).PageVisible = true;
             }
 
             if (!moduleController.Purchase.Enable)
             {
-                xtraTabControl1.TabPages[2].PageVisible = false;
+                ((DevExpress.XtraTab.XtraTabPage)xtraTabControl1.TabPages[2]).PageVisible = false;
                 chkGR.Checked = false;
                 chkPI.Checked = false;
                 chkCP.Checked = false;
@@ -535,7 +535,7 @@ namespace CYDETOR.TelroNex.Stock.DocumentItemTransaction
             }
             else
             {
-                xtraTabControl1.TabPages[2].PageVisible = true;
+                ((DevExpress.XtraTab.XtraTabPage)xtraTabControl1.TabPages[2]).PageVisible = true;
             }
 
         }

@@ -555,7 +555,7 @@ namespace CYDETOR.TelroNex.Stock.DocumentItemTransaction
             {
                 // TabPages[1] and TabPages[2] are the sales and purchase pages by the order of the
                 // AddRange call in InitializeComponent. Reordering the tabs breaks this.
-                this.xtraTabControl1.TabPages[1].PageVisible = false;
+                ((DevExpress.XtraTab.XtraTabPage)this.xtraTabControl1.TabPages[1]).PageVisible = false;
                 this.chkDO.Checked = false;
                 this.chkIV.Checked = false;
                 this.chkCS.Checked = false;
@@ -572,11 +572,11 @@ namespace CYDETOR.TelroNex.Stock.DocumentItemTransaction
             }
             else
             {
-                this.xtraTabControl1.TabPages[1].PageVisible = true;
+                ((DevExpress.XtraTab.XtraTabPage)this.xtraTabControl1.TabPages[1]).PageVisible = true;
             }            
             if (!moduleController.Purchase.Enable)
             {
-                this.xtraTabControl1.TabPages[2].PageVisible = false;
+                ((DevExpress.XtraTab.XtraTabPage)this.xtraTabControl1.TabPages[2]).PageVisible = false;
                 this.chkGR.Checked = false;
                 this.chkPI.Checked = false;
                 this.chkCP.Checked = false;
@@ -591,7 +591,7 @@ namespace CYDETOR.TelroNex.Stock.DocumentItemTransaction
             }
             else
             {
-                this.xtraTabControl1.TabPages[2].PageVisible = true;
+                ((DevExpress.XtraTab.XtraTabPage)this.xtraTabControl1.TabPages[2]).PageVisible = true;
             }
             
         }

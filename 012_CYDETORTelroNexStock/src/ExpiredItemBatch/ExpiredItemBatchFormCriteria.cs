@@ -157,7 +157,7 @@ namespace CYDETOR.TelroNex.Stock.ExpiredItemBatch
             #region If nothing
             if (filterOptions.Count == 0)
             {
-                filterOptions.Add(Localizer.GetString(ReportCriteriaStringId.FilterNone));
+                filterOptions.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             }
             #endregion
 
@@ -174,18 +174,18 @@ namespace CYDETOR.TelroNex.Stock.ExpiredItemBatch
             // The UOM line is added only when multi-UOM is enabled.
             if (moduleController.MultiUOM.Enable)
             {
-                if (myUOMOption == ShowUOMOption.UOM)
+                if (myUOMOption == ShowUOMOption.ShowMultiUOM)
                 {
-                    otherOptions.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.UOM)));
+                    otherOptions.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowMultiUOM)));
                 }
-                else if (myUOMOption == ShowUOMOption.UOMByBaseQty)
+                else if (myUOMOption == ShowUOMOption.ShowDefaultReportUOM)
                 {
-                    otherOptions.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.UOMByBaseQty)));
+                    otherOptions.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowDefaultReportUOM)));
                 }
                 else
                 {
                     // Any option other than UOM and UOMByBaseQty is described as base UOM.
-                    otherOptions.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.BaseUOM)));
+                    otherOptions.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowSmallestUOM)));
                 }
             }
 

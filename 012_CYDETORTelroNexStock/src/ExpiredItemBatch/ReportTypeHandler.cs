@@ -29,7 +29,7 @@ namespace CYDETOR.TelroNex.Stock.ExpiredItemBatch
         public override void BeforePrint(XtraReport report, PrintEventArgs e)
         {
             ReportFormatter reportFormatter = new ReportFormatter(((BaseReport)report).DBSetting);
-            reportFormatter.AddColumnFormat("BalQty", FormatStringType.Number);
+            reportFormatter.AddColumnFormat("BalQty", FormatStringType.Quantity);
 
             reportFormatter.AddColumnFormat("ManufacturedDate", FormatStringType.Date);
             reportFormatter.AddColumnFormat("ExpiryDate", FormatStringType.Date);

@@ -195,7 +195,7 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet {
                 // Without multi-UOM the option panel is hidden later, so the base UOM is forced
                 // here; otherwise a saved report-UOM choice would stay in force with no way to
                 // change it.
-                myFormHelper.Criteria.UOMOption = ShowUOMOption.BaseUOM;
+                myFormHelper.Criteria.UOMOption = ShowUOMOption.ShowSmallestUOM;
             }
 			// Order matters here. Selectors bind to the Criteria filters first, then the controls
 			// load from Criteria, and only then does SetModuleFeatures hide the panels and set the
@@ -205,7 +205,7 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet {
             InitializeFormControl();
 			SetModuleFeatures();
 			new CustomizeGridLayout(myDBSetting, this.Name, gvInventoryItem);
-			gvInventoryItem.SetEvenOddRowAppearance();
+			CYDETOR.TelroNex.XtraUtils.GridViewUtils.SetEvenOddRowAppearance(gvInventoryItem);
 			RefreshDesignReport();
 
 			//Hook Onto AccessRight OnChanged event
@@ -416,7 +416,7 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet {
                 FormInquiryEventArgs e2 = new FormInquiryEventArgs(this, myFormHelper.dtblPurchase);
                 myScriptObject.RunMethod("OnFormInquiry",
                     new Type[] { typeof(Object), e2.GetType() },
-                    this, e2);
+                    new object[] { this, e2 });
 
                 ActivityStream.Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(InventoryPhysicalWorksheetStringId.InquiredInventoryPhysicalWorksheet, myUserAuthentication.LoginUserID), myFormHelper.Criteria.ReadableText);
             } catch (DataAccessException dataAccessEx) {
@@ -714,7 +714,7 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet {
 			FormInitializeEventArgs e2 = new FormInitializeEventArgs(this);
 			myScriptObject.RunMethod("OnFormInitialize",
 				new Type[] { typeof(Object), e2.GetType() },
-				this, e2);
+				new object[] { this, e2 });
 		}
 
 		private void previewButton1_Preview(object sender, CYDETOR.TelroNex.Controls.PrintEventArgs e) {

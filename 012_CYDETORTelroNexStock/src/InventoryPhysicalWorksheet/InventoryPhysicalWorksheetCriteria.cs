@@ -23,17 +23,17 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet
 		/// Location has an empty table alias while the item filters use "i" and batch uses "u"; the
 		/// query these filters feed must expose columns under matching names.
 		/// </summary>
-		private Filter myItemLocationFilter = new Filter("", "Location", Localizer.GetString(StockStringId.LocationCode), FilterControlType.FilterLocation);
-		private Filter myItemCodeFilter = new Filter("i", "ItemCode", Localizer.GetString(StockStringId.ItemCode), FilterControlType.FilterItem);
-		private Filter myItemGroupFilter = new Filter("i", "ItemGroup", Localizer.GetString(StockStringId.StockGroup), FilterControlType.FilterItemGroup);
+		private Filter myItemLocationFilter = new Filter("", "Location", Localizer.GetString(StockStringId.LocationCode), FilterControlType.Location);
+		private Filter myItemCodeFilter = new Filter("i", "ItemCode", Localizer.GetString(StockStringId.ItemCode), FilterControlType.Item);
+		private Filter myItemGroupFilter = new Filter("i", "ItemGroup", Localizer.GetString(StockStringId.StockGroup), FilterControlType.ItemGroup);
 		/// <summary>
 		/// Batch has no caption or control type and never appears in the readable filter text.
 		/// </summary>
 		private Filter myItemBatchNoFilter = new Filter("u", "BatchNo");
-		private Filter myItemTypeFilter = new Filter("i", "ItemType", Localizer.GetString(StockStringId.StockItemType), FilterControlType.FilterStockItemType);
+		private Filter myItemTypeFilter = new Filter("i", "ItemType", Localizer.GetString(StockStringId.StockItemType), FilterControlType.ItemType);
 		private bool myIncludePOSO = true;
 		protected ShowUOMOption myUOMOption;
-		protected PrintBatchOption myBatchOption = PrintBatchOption.ByBatchNo;
+		protected PrintBatchOption myBatchOption = PrintBatchOption.PrintExpiredBatch;
 		private bool myPrintInactiveItem;
 		private bool myPrintActiveItem = true;
 		protected InventorySortByOption mySortBy;
@@ -323,28 +323,28 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet
 			{
 				switch (this.myBatchOption)
 				{
-				case PrintBatchOption.AllBatch:
+				case PrintBatchOption.PrintAllBatch:
 					filterOptionsText.Add(Localizer.GetString(StockStringId.BatchOption, new object[]
 					{
-						Localizer.GetString(PrintBatchOption.AllBatch)
+						Localizer.GetString(PrintBatchOption.PrintAllBatch)
 					}));
 					break;
-				case PrintBatchOption.NoBatch:
+				case PrintBatchOption.PrintEmptyBatch:
 					filterOptionsText.Add(Localizer.GetString(StockStringId.BatchOption, new object[]
 					{
-						Localizer.GetString(PrintBatchOption.NoBatch)
+						Localizer.GetString(PrintBatchOption.PrintEmptyBatch)
 					}));
 					break;
-				case PrintBatchOption.BatchOnly:
+				case PrintBatchOption.PrintActiveBatch:
 					filterOptionsText.Add(Localizer.GetString(StockStringId.BatchOption, new object[]
 					{
-						Localizer.GetString(PrintBatchOption.BatchOnly)
+						Localizer.GetString(PrintBatchOption.PrintActiveBatch)
 					}));
 					break;
-				case PrintBatchOption.ByBatchNo:
+				case PrintBatchOption.PrintExpiredBatch:
 					filterOptionsText.Add(Localizer.GetString(StockStringId.BatchOption, new object[]
 					{
-						Localizer.GetString(PrintBatchOption.ByBatchNo)
+						Localizer.GetString(PrintBatchOption.PrintExpiredBatch)
 					}));
 					break;
 				}
@@ -365,22 +365,22 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet
 			// Any UOM option other than the three shown adds no line.
 			switch (this.myUOMOption)
 			{
-			case ShowUOMOption.ByBalanceQty:
+			case ShowUOMOption.ShowMultiUOM:
 				otherOptionsText.Add(Localizer.GetString(StockStringId.UOMOption, new object[]
 				{
-					Localizer.GetString(ShowUOMOption.ByBalanceQty)
+					Localizer.GetString(ShowUOMOption.ShowMultiUOM)
 				}));
 				break;
-			case ShowUOMOption.ByBaseQty1:
+			case ShowUOMOption.ShowDefaultReportUOM:
 				otherOptionsText.Add(Localizer.GetString(StockStringId.UOMOption, new object[]
 				{
-					Localizer.GetString(ShowUOMOption.ByBaseQty1)
+					Localizer.GetString(ShowUOMOption.ShowDefaultReportUOM)
 				}));
 				break;
-			case ShowUOMOption.ByBaseQty2:
+			case ShowUOMOption.ShowSmallestUOM:
 				otherOptionsText.Add(Localizer.GetString(StockStringId.UOMOption, new object[]
 				{
-					Localizer.GetString(ShowUOMOption.ByBaseQty2)
+					Localizer.GetString(ShowUOMOption.ShowSmallestUOM)
 				}));
 				break;
 			}

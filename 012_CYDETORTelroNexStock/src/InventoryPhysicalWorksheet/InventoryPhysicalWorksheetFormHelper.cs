@@ -224,15 +224,15 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet
 				// The no-expiry choice keeps only stock without a batch. The not-expired choice
 				// also keeps unbatched stock. The expired choice drops unbatched rows, because a
 				// NULL expiry date fails the comparison.
-				if (myCriteria.BatchOption == PrintBatchOption.NoneExpiryBatch)
+				if (myCriteria.BatchOption == PrintBatchOption.PrintEmptyBatch)
 				{
 					extraFilter = "AND s.BatchNo IS NULL ";
 				}
-				else if (myCriteria.BatchOption == PrintBatchOption.NotExpiredBatch)
+				else if (myCriteria.BatchOption == PrintBatchOption.PrintActiveBatch)
 				{
 					extraFilter = "AND (s.BatchNo IS NULL OR bc.ExpiryDate >= @ToDate) ";
 				}
-				else if (myCriteria.BatchOption == PrintBatchOption.ExpiredBatch)
+				else if (myCriteria.BatchOption == PrintBatchOption.PrintExpiredBatch)
 				{
 					extraFilter = "AND bc.ExpiryDate < @ToDate ";
 				}

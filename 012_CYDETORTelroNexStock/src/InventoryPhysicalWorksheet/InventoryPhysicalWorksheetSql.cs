@@ -25,7 +25,7 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet
 
 			// Per-UOM output needs no conversion, so a single statement fills #TempInventory and
 			// the aggregation steps are left empty.
-			if (myUOMOption == ShowUOMOption.ItemUOM)
+			if (myUOMOption == ShowUOMOption.ShowMultiUOM)
 			{
                 if (!myIncludeNonTransactionItem)
                 {

@@ -376,12 +376,12 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
             if (LicenseControl.ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiUOM.Enable)
                 myFormHelper.Criteria.UOMOption = (ShowUOMOption)cbUOMOption.SelectedIndex;
             else
-                myFormHelper.Criteria.UOMOption = ShowUOMOption.NoUOM;
+                myFormHelper.Criteria.UOMOption = ShowUOMOption.ShowMultiUOM;
 
             if (LicenseControl.ModuleControl.GetOrCreate(myDBSetting).ModuleController.BatchNo.Enable)
                 myFormHelper.Criteria.BatchOption = (PrintBatchOption)cbBatchOption.SelectedIndex;
             else
-                myFormHelper.Criteria.BatchOption = PrintBatchOption.NA;
+                myFormHelper.Criteria.BatchOption = PrintBatchOption.PrintAllBatch;
         }
 
         /// <summary>

@@ -42,7 +42,7 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
         /// </summary>
         [NonSerialized]
         protected CYDETOR.Data.DBSetting myDBSetting;
-        private Filter myLocationFilter = new Filter("L", "Location", Localizer.GetString(StockStringId.LocationCode), FilterControlType.LocationCodeEditor);
+        private Filter myLocationFilter = new Filter("L", "Location", Localizer.GetString(StockStringId.LocationCode), FilterControlType.Location);
         private Filter myItemCodeFilter = new Filter("Item", "ItemCode", Localizer.GetString(StockStringId.ItemCode), FilterControlType.ItemCodeEditor);
         private Filter myItemGroupFilter = new Filter("Item", "ItemGroup", Localizer.GetString(StockStringId.StockGroup), FilterControlType.ItemGroupEditor);
         private Filter myItemTypeFilter = new Filter("Item", "ItemType", Localizer.GetString(StockStringId.StockItemType), FilterControlType.ItemTypeEditor);
@@ -53,7 +53,7 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
         /// Defaults for a new criteria: both batch and non-batch items, active items included, and
         /// sales consignment on. Purchase consignment defaults to off.
         /// </summary>
-        protected PrintBatchOption myBatchOption = PrintBatchOption.Both;
+        protected PrintBatchOption myBatchOption = PrintBatchOption.PrintAllBatch;
         private bool myPrintActiveItem = true;
         private bool mySalesConsignment = true;
         public InventoryPhysicalWorksheetByConsignmentFormCriteria(CYDETOR.Data.DBSetting dbSetting)
@@ -208,21 +208,21 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
             // Any batch option besides BatchOnly, Both and NonBatchOnly is shown as All.
             if (mc.BatchNo.Enable)
             {
-                if (myBatchOption == PrintBatchOption.BatchOnly)
+                if (myBatchOption == PrintBatchOption.PrintActiveBatch)
                 {
-                    OptionTexts.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.BatchOnly)));
+                    OptionTexts.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintActiveBatch)));
                 }
-                else if (myBatchOption == PrintBatchOption.Both)
+                else if (myBatchOption == PrintBatchOption.PrintAllBatch)
                 {
-                    OptionTexts.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.Both)));
+                    OptionTexts.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintAllBatch)));
                 }
-                else if (myBatchOption == PrintBatchOption.NonBatchOnly)
+                else if (myBatchOption == PrintBatchOption.PrintEmptyBatch)
                 {
-                    OptionTexts.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.NonBatchOnly)));
+                    OptionTexts.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintEmptyBatch)));
                 }
                 else
                 {
-                    OptionTexts.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.All)));
+                    OptionTexts.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintExpiredBatch)));
                 }
             }
           
@@ -240,7 +240,7 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
             // Fallback text for an empty option list. It can only apply when the base list and
             // every added line are missing.
             if (OptionTexts.Count == 0)
-                OptionTexts.Add(Localizer.GetString(ReportCriteriaStringId.NoOptionsSelected));
+                OptionTexts.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             return OptionTexts;
         }
         /// <summary>
@@ -259,17 +259,17 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
             
             if (mc.MultiUOM.Enable)
             {
-                if (myUOMOption == ShowUOMOption.Both)
+                if (myUOMOption == ShowUOMOption.ShowMultiUOM)
                 {
-                    OptionTexts.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.Both)));
+                    OptionTexts.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowMultiUOM)));
                 }
-                else if (myUOMOption == ShowUOMOption.InventoryUOM)
+                else if (myUOMOption == ShowUOMOption.ShowDefaultReportUOM)
                 {
-                    OptionTexts.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.InventoryUOM)));
+                    OptionTexts.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowDefaultReportUOM)));
                 }
                 else
                 {
-                    OptionTexts.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.PurchaseSaleUOM)));
+                    OptionTexts.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowSmallestUOM)));
                 }
             }
             return OptionTexts;

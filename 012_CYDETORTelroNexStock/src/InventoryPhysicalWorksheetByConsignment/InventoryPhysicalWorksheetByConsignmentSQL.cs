@@ -20,11 +20,11 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
 		{
 			string strGetUOM = string.Empty;
 
-			if (myUOMOption == ShowUOMOption.ItemBase)
+			if (myUOMOption == ShowUOMOption.ShowMultiUOM)
 			{
 				strGetUOM = "I.UOM AS UOM ";
 			}
-			else if (ShowUOMOption.ItemReport == myUOMOption)
+			else if (ShowUOMOption.ShowDefaultReportUOM == myUOMOption)
 			{
 				strGetUOM = "Item.ReportUOM AS UOM ";
 			}
@@ -56,15 +56,15 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
 		{
 			string strGetUOMCondition = string.Empty;
 
-			if (myUOMOption == ShowUOMOption.ItemBase)
+			if (myUOMOption == ShowUOMOption.ShowMultiUOM)
 			{
 				strGetUOMCondition = "ISNULL(SUM(StockDTL.AvailableQty), 0) AS AvailableQty, ";
 			}
-			else if (ShowUOMOption.ItemReport == myUOMOption)
+			else if (ShowUOMOption.ShowDefaultReportUOM == myUOMOption)
 			{
 				strGetUOMCondition = " (SUM(StockDTL.AvailableQty * I.Rate /J.Rate)) AS AvailableQty, ";
 			}
-			else if (ShowUOMOption.StockControl == myUOMOption)
+			else if (ShowUOMOption.ShowSmallestUOM == myUOMOption)
 			{
 				strGetUOMCondition = "(SUM(StockDTL.AvailableQty * I.Rate)) AS AvailableQty, ";
 			}
@@ -75,15 +75,15 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
 		{
 			string strGetUOMCondition = string.Empty;
 
-			if (myUOMOption == ShowUOMOption.ItemBase)
+			if (myUOMOption == ShowUOMOption.ShowMultiUOM)
 			{
 				strGetUOMCondition = ",SUM(COALESCE(" + name + ".Qty,0)) AS " + columnName + " ";
 			}
-			else if (ShowUOMOption.ItemReport == myUOMOption)
+			else if (ShowUOMOption.ShowDefaultReportUOM == myUOMOption)
 			{
 				strGetUOMCondition = ",SUM(COALESCE(" + name + ".Qty,0)* I.Rate/J.Rate) AS " + columnName + " ";
 			}
-			else if (ShowUOMOption.StockControl == myUOMOption)
+			else if (ShowUOMOption.ShowSmallestUOM == myUOMOption)
 			{
 				strGetUOMCondition = ",SUM(COALESCE(" + name + ".Qty,0)* I.Rate) AS " + columnName + " ";
 			}
@@ -94,11 +94,11 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
 		{
 			string strGroupUOM = string.Empty;
 
-			if (myUOMOption == ShowUOMOption.ItemBase)
+			if (myUOMOption == ShowUOMOption.ShowMultiUOM)
 			{
 				strGroupUOM = ",I.UOM ";
 			}
-			else if (ShowUOMOption.ItemReport == myUOMOption)
+			else if (ShowUOMOption.ShowDefaultReportUOM == myUOMOption)
 			{
 				strGroupUOM = ",Item.ReportUOM ";
 			}
@@ -131,15 +131,15 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
 		{
 			string strMasterSql = string.Empty;
 
-			if (PrintBatchOption.IncludeExpiredBatch == myBatchOption)
+			if (PrintBatchOption.PrintAllBatch == myBatchOption)
 			{
 				strMasterSql += " AND (O.BatchNo IS NULL OR O.ExpiryDate >= @ToDate) ";
 			}
-			else if (myBatchOption == PrintBatchOption.ExcludeExpiredBatch)
+			else if (myBatchOption == PrintBatchOption.PrintActiveBatch)
 			{
 				strMasterSql += " AND O.ExpiryDate IS NULL ";
 			}
-			else if (PrintBatchOption.ExpiredBatchOnly == myBatchOption)
+			else if (PrintBatchOption.PrintExpiredBatch == myBatchOption)
 			{
 				strMasterSql += " AND O.ExpiryDate < @ToDate ";
 			}

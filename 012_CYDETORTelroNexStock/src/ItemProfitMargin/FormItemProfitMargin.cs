@@ -223,7 +223,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 			if (colEditGroupBy.SelectedIndex == (int)ItemProfitMarginGroupByOption.Location && !chkedtShowLocation.Checked)
 			{
 				AppMessage.ShowInformationMessage(Localizer.GetString(ItemProfitMarginStringId.ErrorMessage_SelectShowLocation));
-				colEditGroupBy.SelectedIndex = (int)ItemProfitMarginGroupByOption.None;
+				colEditGroupBy.SelectedIndex = (int)ItemProfitMarginGroupByOption.ItemGroup;
 			}
 		}
 
@@ -232,7 +232,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 			if (colEditGroupBy.SelectedIndex == (int)ItemProfitMarginGroupByOption.Location && !chkedtShowLocation.Checked)
 			{
 				AppMessage.ShowInformationMessage(Localizer.GetString(ItemProfitMarginStringId.ErrorMessage_SelectShowLocation));
-				colEditGroupBy.SelectedIndex = (int)ItemProfitMarginGroupByOption.None;
+				colEditGroupBy.SelectedIndex = (int)ItemProfitMarginGroupByOption.ItemGroup;
 			}
 		}
 		#endregion
@@ -671,7 +671,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 				// With multi-location on, the location filter starts as show all at every opening.
 				// RefreshDesignReport runs later in the constructor and may still restrict the
 				// selector to the user's main location.
-				myFormHelper.Criteria.LocationFilter.Type = FilterType.ShowAll;
+				myFormHelper.Criteria.LocationFilter.Type = FilterType.None;
 			}
 		}
 
@@ -842,7 +842,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 			gctrReport.DataSource = myFormHelper.dtblItemProfitMargin;
  
 			FormInquiryEventArgs e1 = new FormInquiryEventArgs(this, myFormHelper.dsItemProfitMargin);
-			myScriptObject.RunMethod("OnFormInquiry", new Type[] {typeof(object), e1.GetType()}, this, e1);
+			myScriptObject.RunMethod("OnFormInquiry", new Type[] {typeof(object), e1.GetType()}, new object[] { this, e1 });
 
 			 //View Details
 			this.gctrReport.ForceInitialize();
@@ -903,7 +903,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 		{
 			myFormHelper.Criteria.DetailSorting = (ListingSortByOption)colEditSortBy.SelectedIndex;
 			// Detail rows sort ascending by one column at a time, either DocNo or DocDate.
-			if (colEditSortBy.SelectedIndex == (int)ListingSortByOption.DocNo)
+			if (colEditSortBy.SelectedIndex == (int)ListingSortByOption.DocumentNo)
 			{
 				gvsummary.Columns["DocNo"].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
 				gvsummary.Columns["DocDate"].SortOrder = DevExpress.Data.ColumnSortOrder.None;
@@ -959,7 +959,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 				// never points at a missing entry.
 				if (colEditGroupBy.SelectedIndex == (int)ItemProfitMarginGroupByOption.Location)
 				{
-					colEditGroupBy.SelectedIndex = (int)ItemProfitMarginGroupByOption.None;
+					colEditGroupBy.SelectedIndex = (int)ItemProfitMarginGroupByOption.ItemGroup;
 				}
 				if ((colEditGroupBy.Properties.Items.Contains(Localizer.GetString(ItemProfitMarginGroupByOption.Location)))
 						&& (!controller.MultiLocationStock.Enable))
@@ -1486,7 +1486,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 		{
 			// The script initialize hook runs at load, after the module layout has been applied.
 			FormItemProfitMargin.FormInitializeEventArgs e = new FormItemProfitMargin.FormInitializeEventArgs(this);
-			myScriptObject.RunMethod("OnFormInitialize", new Type[] { typeof(object), e.GetType() }, this, e);
+			myScriptObject.RunMethod("OnFormInitialize", new Type[] { typeof(object), e.GetType() }, new object[] { this, e });
 		}
 
 		private void FormItemProfitMargin_KeyDown(object sender, KeyEventArgs e)
@@ -1691,7 +1691,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 			myFilterByLocation = CYDETOR.TelroNex.SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnableFilterByCurrentUserLocationAccessRight;
 			if (myFilterByLocation)
 			{
-				ucLocationSelector1.Filter.Type = FilterType.SelectRange;
+				ucLocationSelector1.Filter.Type = FilterType.ByRange;
 				ucLocationSelector1.Filter.From = myUserAuthentication.MainLocation;
 				ucLocationSelector1.Filter.To = myUserAuthentication.MainLocation;
 				ucLocationSelector1.ApplyFilter();

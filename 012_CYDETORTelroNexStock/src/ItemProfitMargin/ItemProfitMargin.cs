@@ -206,7 +206,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
             // the summary rows at the zeros New() set.
             if (myShowLocation == true && myBatchNo == true)
             {
-                if (myUOMOption == ShowUOMOption.Separate)
+                if (myUOMOption == ShowUOMOption.ShowMultiUOM)
                 {
                     Calculate1();
                 }
@@ -214,14 +214,14 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
                 {
                     CalculateItemProfit();
                 }
-                if (ShowUOMOption.OnlyBiggest == myUOMOption)
+                if (ShowUOMOption.ShowDefaultReportUOM == myUOMOption)
                 {
                     CalculateItemProfit();
                 }
             }
             if (myShowLocation == true && myBatchNo == false)
             {
-                if (myUOMOption == ShowUOMOption.Separate)
+                if (myUOMOption == ShowUOMOption.ShowMultiUOM)
                 {
                     Calculate2();
                 }
@@ -229,14 +229,14 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
                 {
                     CalculateItemProfit2();
                 }
-                if (ShowUOMOption.OnlyBiggest == myUOMOption)
+                if (ShowUOMOption.ShowDefaultReportUOM == myUOMOption)
                 {
                     CalculateItemProfit2();
                 }
             }
             if (myShowLocation == false && myBatchNo == true)
             {
-                if (myUOMOption == ShowUOMOption.Separate)
+                if (myUOMOption == ShowUOMOption.ShowMultiUOM)
                 {
                     Calculate3();
                 }
@@ -244,14 +244,14 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
                 {
                     CalculateItemProfit3();
                 }
-                if (ShowUOMOption.OnlyBiggest == myUOMOption)
+                if (ShowUOMOption.ShowDefaultReportUOM == myUOMOption)
                 {
                     CalculateItemProfit3();
                 }
             }
             if (myShowLocation == false && myBatchNo == false)
             {
-                if (myUOMOption == ShowUOMOption.Separate)
+                if (myUOMOption == ShowUOMOption.ShowMultiUOM)
                 {
                     Calculate4();
                 }
@@ -259,7 +259,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
                 {
                     CalculateItemProfit4();
                 }
-                if (ShowUOMOption.OnlyBiggest == myUOMOption)
+                if (ShowUOMOption.ShowDefaultReportUOM == myUOMOption)
                 {
                     CalculateItemProfit4();
                 }
@@ -1430,7 +1430,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
             // The key chosen here must match the one the matching Calculate method sets later.
             // Separate mode includes UOM in the key; the other two modes leave it out, so one row
             // per item, location or batch remains.
-            if (myUOMOption == ShowUOMOption.Separate)
+            if (myUOMOption == ShowUOMOption.ShowMultiUOM)
             {
                 if (myBatchNo == true && myShowLocation == true)
                 {
@@ -1535,7 +1535,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
                     }
                 }
             }
-            else if (ShowUOMOption.OnlyBiggest == myUOMOption)
+            else if (ShowUOMOption.ShowDefaultReportUOM == myUOMOption)
             {
                 if (myBatchNo == true && myShowLocation == true)
                 {
@@ -1615,7 +1615,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
         /// </summary>
         void Main()
         {
-            if (myUOMOption == ShowUOMOption.Separate)
+            if (myUOMOption == ShowUOMOption.ShowMultiUOM)
             {
                 if (myBatchNo == true && myShowLocation == true)
                 {
@@ -1718,7 +1718,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
                     }
                 }
             }
-            else if (ShowUOMOption.OnlyBiggest == myUOMOption)
+            else if (ShowUOMOption.ShowDefaultReportUOM == myUOMOption)
             {
                 if (myBatchNo == true && myShowLocation == true)
                 {

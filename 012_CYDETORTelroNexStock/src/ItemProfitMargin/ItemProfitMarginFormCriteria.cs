@@ -158,7 +158,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 
 			// The active, inactive, stock control and non-stock control lines are always added
 			// above, so this default line is only reached if those additions are removed.
-			if (list.Count == 0) list.Add(Localizer.GetString(ReportCriteriaStringId.DefaultOptions));
+			if (list.Count == 0) list.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 			return list;
 		}
 

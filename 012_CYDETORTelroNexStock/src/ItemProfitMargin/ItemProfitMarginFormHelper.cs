@@ -13,6 +13,7 @@ using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
 using DevExpress.XtraEditors;
+using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 {

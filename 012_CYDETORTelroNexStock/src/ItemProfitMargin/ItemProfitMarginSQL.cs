@@ -160,7 +160,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
                 // zero rate the CASE then gives 0 instead of dividing.
                 sSelection = "CASE When COALESCE(J.Rate,0) = 0 Then 0 else (COALESCE(SUM(B.Qty),0) * I.Rate)/J.Rate END AS Qty, ";
             }
-            else if (ShowUOMOption.SmallestUOM == this.myUOMOption)
+            else if (ShowUOMOption.ShowSmallestUOM == this.myUOMOption)
             {
                 // 3 units with Rate 12 give 36, labelled with the UOM joined as K on Item.BaseUOM.
                 sSelection = "(COALESCE(SUM(B.Qty),0) * I.Rate) as Qty, ";
@@ -187,7 +187,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
                 // negated: 3 returned at Rate 12 with ReportUOM Rate 6 give −6.
                 sSelection = "CASE When COALESCE(J.Rate,0) = 0 Then 0 else -((COALESCE(SUM(CASE WHEN (B.GoodsReturn = 'F') THEN 0 ELSE B.Qty END),0) * I.Rate)/J.Rate) END AS Qty, ";
             }
-            else if (ShowUOMOption.SmallestUOM == this.myUOMOption)
+            else if (ShowUOMOption.ShowSmallestUOM == this.myUOMOption)
             {
                 sSelection = "-(COALESCE(SUM(CASE WHEN (B.GoodsReturn = 'F') THEN 0 ELSE B.Qty END),0) * I.Rate) as Qty, ";
             }
@@ -275,7 +275,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
         {
             string sSelection = string.Empty;
 
-            if (this.myBatchOption == PrintBatchOption.NotExpiredBalance)
+            if (this.myBatchOption == PrintBatchOption.PrintActiveBatch)
             {
                 // A line whose item has no batch row has O.BatchNo NULL, because O is a LEFT JOIN,
                 // and counts as not expired. Expiry is judged against the report's from date.
@@ -283,12 +283,12 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
                 // need one.
                 sSelection += " AND (O.BatchNo IS NULL OR O.ExpiryDate >= @FromDate) ";
             }
-            else if (this.myBatchOption == PrintBatchOption.NoExpiryBalance)
+            else if (this.myBatchOption == PrintBatchOption.PrintEmptyBatch)
             {
                 // Lines without a batch row pass as well, since their ExpiryDate is NULL.
                 sSelection += " AND O.ExpiryDate IS NULL ";
             }
-            else if (this.myBatchOption == PrintBatchOption.ExpiredBalance)
+            else if (this.myBatchOption == PrintBatchOption.PrintExpiredBatch)
             {
                 // A NULL expiry date fails the comparison, so lines without a batch row or without
                 // an expiry date are left out.

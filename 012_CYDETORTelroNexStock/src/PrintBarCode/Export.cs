@@ -175,12 +175,12 @@ namespace CYDETOR.TelroNex.Stock.PrintBarCode
                     {
                         createTable_sql += String.Format("UDF_{0} int,", udfTable[i].Caption);
                     }
-                    else if (udfTable[i].Type == UDFType.ImageFile || udfTable[i].Type == UDFType.ImageBinary)
+                    else if (udfTable[i].Type == UDFType.ImageLink || udfTable[i].Type == UDFType.ImageLink)
                     {
                         // Both kinds of image UDF are stored as ntext.
                         createTable_sql += String.Format("UDF_{0} ntext,", udfTable[i].Caption);
                     }
-                    else if (udfTable[i].Type == UDFType.TextFile)
+                    else if (udfTable[i].Type == UDFType.Text)
                     {
                         createTable_sql += String.Format("UDF_{0} nvarchar(255),", udfTable[i].Caption);
                     }

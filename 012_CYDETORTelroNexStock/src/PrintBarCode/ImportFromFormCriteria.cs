@@ -298,29 +298,29 @@ namespace CYDETOR.TelroNex.Stock.PrintBarCode
             // Each filter's first argument is the source key and its second is the column it
             // matches on. Document sources match DocNo, and items match ItemCode.
             myDeliveryOrderFilter = new Filter(
-                "DO", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.SelectDeliveryOrder);
+                "DO", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.DeliveryOrder);
             myInvoiceFilter = new Filter(
-                "IV", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.SelectInvoice);
+                "IV", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.Invoice);
             myCashSaleFilter = new Filter(
-                "CS", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.SelectCashSale);
+                "CS", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.CashSale);
             myItemFilter = new Filter(
-                "Item", "ItemCode", Localizer.GetString(StockStringId.StockItem), FilterControlType.SelectStockItem);
+                "Item", "ItemCode", Localizer.GetString(StockStringId.StockItem), FilterControlType.Item);
             // Packages have no picker control, so this filter is FilterControlType.None while
             // every other source uses a selection control.
             myItemPackageFilter = new Filter(
                 "Package", "PackageCode", Localizer.GetString(ImportFromFromStringId.PackageCode), FilterControlType.None);
             myGoodsReceiveNoteFilter = new Filter(
-                "GR", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.SelectGoodsReceiveNote);
+                "GR", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.GoodsReceive);
             myPurchaseInvoiceFilter = new Filter(
-                "PI", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.SelectPurchaseInvoice);
+                "PI", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.PurchaseInvoice);
             myCashPurchaseFilter = new Filter(
-                "CP", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.SelectCashPurchase);
+                "CP", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.CashPurchase);
             myPurchaseOrderFilter = new Filter(
-                "PO", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.SelectPurchaseOrder);
+                "PO", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.PurchaseOrder);
             myStockReceiveFilter = new Filter(
-                "RCV", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.SelectStockReceive);
+                "RCV", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.StockReceive);
             myStockTransferFilter = new Filter(
-                "XFER", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.SelectStockTransfer);
+                "XFER", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.StockTransfer);
 
             // All sources start hidden and only the criteria panel is shown. The date fields keep
             // DateTime.MinValue until they are set.

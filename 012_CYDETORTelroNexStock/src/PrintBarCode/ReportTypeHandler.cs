@@ -25,9 +25,9 @@ namespace CYDETOR.TelroNex.Stock.PrintBarCode
             formatter.AddColumnFormat("MinSalePrice", TelroNex.Report.FormatStringType.UnitCost);
             formatter.AddColumnFormat("MaxSalePrice", TelroNex.Report.FormatStringType.UnitCost);
             // Cost uses the line-total format, unlike the unit-cost format given to the prices.
-            formatter.AddColumnFormat("Cost", TelroNex.Report.FormatStringType.LineTotal);
-            formatter.AddColumnFormat("ToDate", TelroNex.Report.FormatStringType.DateOnly);
-            formatter.AddColumnFormat("FromDate", TelroNex.Report.FormatStringType.DateOnly);
+            formatter.AddColumnFormat("Cost", TelroNex.Report.FormatStringType.Cost);
+            formatter.AddColumnFormat("ToDate", TelroNex.Report.FormatStringType.Date);
+            formatter.AddColumnFormat("FromDate", TelroNex.Report.FormatStringType.Date);
             formatter.InitReport(report);
        }
     }

@@ -178,7 +178,7 @@ namespace CYDETOR.TelroNex.Stock.ReorderAdvice
             // that code changes.
             if (arrReadableTextList.Count == 0)
             {
-                arrReadableTextList.Add(Localizer.GetString(ReportCriteriaStringId.NoFilterIsSpecified));
+                arrReadableTextList.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             }
 
             return arrReadableTextList;

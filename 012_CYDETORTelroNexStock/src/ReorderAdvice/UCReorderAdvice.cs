@@ -169,7 +169,7 @@ namespace CYDETOR.TelroNex.Stock.ReorderAdvice
             // This first assignment is always overwritten by one of the branches below.
             colItemCode.SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
 
-            if (myFormHelper.Criteria.SortBy == ReorderAdviceCriteria.SortType.ItemCode)
+            if (myFormHelper.Criteria.SortBy == CYDETOR.TelroNex.Stock.InventorySortByOption.ItemCode)
             {
                 colItemCode.SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
                 colItemDesc.SortOrder = DevExpress.Data.ColumnSortOrder.None;

@@ -327,7 +327,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
                             DataTable itemCodeTable = Invoicing.FormPartialMatchItemCode.GetPartialMatchItemCode(myDBSetting, e.Value.ToString());
                             if (itemCodeTable == null || itemCodeTable.Rows.Count == 0)
                             {
-                                e.ErrorText = Localizer.GetString(Invoicing.FormPartialMatchItemCodeStringId.NoMatchItemCodeFound);
+                                e.ErrorText = Localizer.GetString(Invoicing.FormPartialMatchItemCodeStringId.ErrorMessage_InvalidOrInactiveItemCode);
                                 AppMessage.ShowErrorMessage(e.ErrorText);
                                 e.Valid = false;
                                 return;
@@ -350,7 +350,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
                                     {
                                         // Closing the picker without OK rejects the value, but
                                         // unlike the no-match case it shows no message box.
-                                        e.ErrorText = Localizer.GetString(Invoicing.FormPartialMatchItemCodeStringId.NoMatchItemCodeFound);
+                                        e.ErrorText = Localizer.GetString(Invoicing.FormPartialMatchItemCodeStringId.ErrorMessage_InvalidOrInactiveItemCode);
                                         e.Valid = false;
                                         return;
                                     }

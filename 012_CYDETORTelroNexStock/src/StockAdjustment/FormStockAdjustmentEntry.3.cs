@@ -827,7 +827,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
                 {
                     sa = myStockAdjustment.Command.ViewFirst();
                 }
-                else if (e.ButtonType == CYDETOR.Controls.NavigatorButtonType.Previous)
+                else if (e.ButtonType == CYDETOR.Controls.NavigatorButtonType.Prev)
                 {
                     // Previous and next are found relative to the current document number. A null
                     // result, such as at either end, leaves the current document in place.

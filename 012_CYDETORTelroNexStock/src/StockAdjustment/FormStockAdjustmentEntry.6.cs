@@ -176,7 +176,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
             windowCaption = string.Format("{0} - {1} - {2} (Ver: {3})", windowCaption,
                 myStockAdjustment.GeneralSetting.CompanyProfile.CompanyNameWithRemark,
                 OEM.GetCurrentOEM().ProductName,
-                ProductVersion.GetMajorMinorProductVersion());
+                CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
             // The caption is made unique among open windows, so two windows on the same document
             // can be told apart.
             this.Text = FormHelper.SetUniqueWindowCaption(windowCaption, this);

@@ -361,7 +361,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
 			// Controls exist only after InitializeComponent. Every step below reads or configures
 			// them, so nothing that touches a control may move above this call.
 			this.InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			this.myDBSetting = stockAdjustment.Command.DBSetting;
 			this.myDBReg = stockAdjustment.Command.DBReg;
 			this.myScriptObject = ScriptManager.CreateObject(this.myDBSetting, "StockAdjustmentEditForm");

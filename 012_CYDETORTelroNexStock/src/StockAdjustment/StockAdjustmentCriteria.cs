@@ -121,7 +121,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment {
             base.Add(new Filter("B", "ItemCode", Localization.Localizer.GetString(StockAdjustmentDetailColumnStringId.ItemCode), FilterControlType.Item));
             base.Add(new TextSearch("B", "Description", Localization.Localizer.GetString(StockAdjustmentDetailColumnStringId.ItemDescription)));
             base.Add(new MemoSearch("B", "FurtherDescription", Localization.Localizer.GetString(StockAdjustmentDetailColumnStringId.ItemFurtherDescription)));
-            base.Add(new Filter("B", "Location", Localization.Localizer.GetString(StockAdjustmentDetailColumnStringId.Location), FilterControlType.WarehouseLocation));
+            base.Add(new Filter("B", "Location", Localization.Localizer.GetString(StockAdjustmentDetailColumnStringId.Location), FilterControlType.Location));
             base.Add(new Filter("B", "ProjNo", Localization.Localizer.GetString(StockAdjustmentDetailColumnStringId.Project), FilterControlType.Project));
             base.Add(new Filter("B", "DeptNo", Localization.Localizer.GetString(StockAdjustmentDetailColumnStringId.Department), FilterControlType.Department));
             base.Add(new TextSearch("B", "BatchNo", Localization.Localizer.GetString(StockAdjustmentDetailColumnStringId.BatchNo)));

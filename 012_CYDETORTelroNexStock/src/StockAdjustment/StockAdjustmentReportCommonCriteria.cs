@@ -17,7 +17,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
         /// The "ADJ" and "ADJDTL" aliases must match the aliases used in the queries these filters
         /// are applied to.
         /// </summary>
-        protected Filter myDateFilter = new Filter("ADJ", "DocDate", Localizer.GetString(StockStringId.DocDate), FilterControlType.NullableDateRange);
+        protected Filter myDateFilter = new Filter("ADJ", "DocDate", Localizer.GetString(StockStringId.DocDate), FilterControlType.Date);
         protected Filter myDocumentNoFilter = new Filter("ADJ", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.StockAdjustment);
         protected CancelledDocumentOption myIsPrintCancelled = CancelledDocumentOption.No;
      

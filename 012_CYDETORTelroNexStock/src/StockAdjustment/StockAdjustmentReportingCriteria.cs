@@ -41,7 +41,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
 
             if (filterOptions.Count == 0)
             {
-                filterOptions.Add(Localizer.GetString(ReportCriteriaStringId.DefaultCriteria));
+                filterOptions.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             }
 
             return filterOptions;

@@ -206,7 +206,7 @@ namespace CYDETOR.TelroNex.Stock.StockAging
         public FormStockAging(DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             // Initialize static choice of combobox
             cboedtUOMOption.Properties.Items.Clear();
@@ -264,7 +264,7 @@ namespace CYDETOR.TelroNex.Stock.StockAging
             }
             if (!controller.MultiUOM.Enable)
             {
-                myFormHelper.Criteria.UOMOption = ShowUOMOption.NoFiltering;
+                myFormHelper.Criteria.UOMOption = ShowUOMOption.ShowMultiUOM;
             }
             // Criteria defaults have to be settled above before the controls are filled from them.
             InitializeUserControls();
@@ -549,7 +549,7 @@ namespace CYDETOR.TelroNex.Stock.StockAging
             }
             // The quantity-and-unit-cost UOM option shows two extra decimals on quantity columns.
             // All other options show none.
-            if (myFormHelper.Criteria.UOMOption == ShowUOMOption.ByQuantityAndUnitCost)
+            if (myFormHelper.Criteria.UOMOption == ShowUOMOption.ShowMultiUOM)
             {
                 SetExtraDecimal(2);
             }
@@ -1260,7 +1260,7 @@ namespace CYDETOR.TelroNex.Stock.StockAging
             myFilterByLocation = SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnableFilterByCurrentUserLocationAccessRight;
             if (myFilterByLocation)
             {
-                ucLocationSelector1.Filter.Type = CYDETOR.TelroNex.SearchFilter.FilterType.From;
+                ucLocationSelector1.Filter.Type = CYDETOR.TelroNex.SearchFilter.FilterType.ByRange;
                 ucLocationSelector1.Filter.From = myUserAuthentication.MainLocation;
                 ucLocationSelector1.Filter.To = myUserAuthentication.MainLocation;
                 ucLocationSelector1.ApplyFilter();

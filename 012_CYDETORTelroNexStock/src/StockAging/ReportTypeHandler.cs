@@ -50,11 +50,11 @@ namespace CYDETOR.TelroNex.Stock.StockAging
                 aging_CostFields2[i] = "AgingCost" + ((i + 1) + "&Above");
             }
             formatter.AddColumnFormat(aging_QtyFields, FormatStringType.Qty);
-            formatter.AddColumnFormat(aging_CostFields, FormatStringType.Amt);
+            formatter.AddColumnFormat(aging_CostFields, FormatStringType.Cost);
             formatter.AddColumnFormat(aging_QtyFields2, FormatStringType.Qty);
-            formatter.AddColumnFormat(aging_CostFields2, FormatStringType.Amt);
+            formatter.AddColumnFormat(aging_CostFields2, FormatStringType.Cost);
             formatter.AddColumnFormat("BalanceQty", FormatStringType.Qty);
-            formatter.AddColumnFormat("TotalCost", FormatStringType.Amt);
+            formatter.AddColumnFormat("TotalCost", FormatStringType.Cost);
             DataSet ds = (DataSet)report.DataSource;
             // If the option table has no UOMOption column, QuantityDecimal keeps the formatter's
             // default.

@@ -388,7 +388,7 @@ namespace CYDETOR.TelroNex.Stock.StockAging
 
             // Adjustment must run before the UOM conversion. Conversion rewrites UOM, and that
             // would merge groups whose balances were computed separately.
-            if (UOMOption != ShowUOMOption.RecordedUOM)
+            if (UOMOption != ShowUOMOption.ShowMultiUOM)
             {
                 DataTable dtblDistinct = DistinctRowTable(itemRowFilter, myTblSource, "ItemCode, UOM, Location, BatchNo");
 
@@ -452,7 +452,7 @@ namespace CYDETOR.TelroNex.Stock.StockAging
             string itemRowFilter = "ItemCode = '{0}' AND UOM = '{1}' AND Location = '{2}'";
             DataTable obj;
 
-            if (UOMOption != ShowUOMOption.RecordedUOM)
+            if (UOMOption != ShowUOMOption.ShowMultiUOM)
             {
                 DataTable dtblDistinct = DistinctRowTable(itemRowFilter, myTblSource, "ItemCode, UOM, Location");
                 foreach (DataRow row in dtblDistinct.Rows)
@@ -507,7 +507,7 @@ namespace CYDETOR.TelroNex.Stock.StockAging
             string itemRowFilter = "ItemCode = '{0}' AND UOM = '{1}' AND BatchNo = '{2}'";
             DataTable obj;
 
-            if (UOMOption != ShowUOMOption.RecordedUOM)
+            if (UOMOption != ShowUOMOption.ShowMultiUOM)
             {
                 DataTable dtblDistinct = DistinctRowTable(itemRowFilter, myTblSource, "ItemCode, UOM, BatchNo");
                 foreach (DataRow row in dtblDistinct.Rows)
@@ -562,7 +562,7 @@ namespace CYDETOR.TelroNex.Stock.StockAging
             string itemRowFilter = "ItemCode = '{0}' AND UOM = '{1}'";
             DataTable obj;
 
-            if(UOMOption != ShowUOMOption.RecordedUOM)
+            if(UOMOption != ShowUOMOption.ShowMultiUOM)
             {
                 DataTable dtblDistinct = DistinctRowTable(itemRowFilter, myTblSource, "ItemCode, UOM");
 

@@ -41,10 +41,10 @@ namespace CYDETOR.TelroNex.Stock.StockAging
         private bool myShowQuantity = true;
         private bool myShowCost;
 
-        private Filter myItemLocationFilter = new Filter("s1", "Location", Localizer.GetString(StockStringId.LocationCode), FilterControlType.SourceLocationFilter);
-        private Filter myItemCodeFilter = new Filter("s1", "ItemCode", Localizer.GetString(StockStringId.ItemCode), FilterControlType.ItemCodeFilter);
-        private Filter myItemGroupFilter = new Filter("i", "ItemGroup", Localizer.GetString(StockStringId.StockGroup), FilterControlType.ItemGroupFilter);
-        private Filter myItemTypeFilter = new Filter("i", "ItemType", Localizer.GetString(StockStringId.StockItemType), FilterControlType.ItemTypeFilter);
+        private Filter myItemLocationFilter = new Filter("s1", "Location", Localizer.GetString(StockStringId.LocationCode), FilterControlType.Location);
+        private Filter myItemCodeFilter = new Filter("s1", "ItemCode", Localizer.GetString(StockStringId.ItemCode), FilterControlType.Item);
+        private Filter myItemGroupFilter = new Filter("i", "ItemGroup", Localizer.GetString(StockStringId.StockGroup), FilterControlType.ItemGroup);
+        private Filter myItemTypeFilter = new Filter("i", "ItemType", Localizer.GetString(StockStringId.StockItemType), FilterControlType.ItemType);
         #endregion
 
         #region Public Properties
@@ -211,7 +211,7 @@ namespace CYDETOR.TelroNex.Stock.StockAging
 
             // Kept as a safeguard, since the active and inactive lines above are always added.
             if (oList.Count == 0)
-                oList.Add(Localizer.GetString(ReportCriteriaStringId.None));
+                oList.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 
             return oList;
         }
@@ -224,8 +224,8 @@ namespace CYDETOR.TelroNex.Stock.StockAging
                 case ShowUOMOption.BasicUOM:
                     oList.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.BasicUOM)));
                     break;
-                case ShowUOMOption.DisplayUOM:
-                    oList.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.DisplayUOM)));
+                case ShowUOMOption.ShowMultiUOM:
+                    oList.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowMultiUOM)));
                     break;
                 case ShowUOMOption.ReportUOM:
                     oList.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ReportUOM)));

@@ -43,13 +43,13 @@ namespace CYDETOR.TelroNex.Stock.StockBalance
                 // when neither hide option is checked. If nothing matches, the result is
                 // ShowAllZeroBalanceQtyAndCostRecords.
                 if (this.chkedtDoNotShowZeroBalanceQty.Checked)
-                    return ZeroBalanceOptions.DoNotShowZeroBalanceQty;
+                    return ZeroBalanceOptions.DoNotShowZeroBalanceQuantity;
                 else if (this.chkedtDoNotShowZeroBalanceQtyAndCost.Checked)
-                    return ZeroBalanceOptions.DoNotShowZeroBalanceQtyAndCost;
+                    return ZeroBalanceOptions.DoNotShowZeroBalanceQuantityAndZeroBalanceCost;
 				else if (this.chkIncludeNoTransactionItem.Checked)
-					return ZeroBalanceOptions.IncludeNoTransactionsItem;
+					return ZeroBalanceOptions.IncludeNonTransactionItem;
 				else
-					return ZeroBalanceOptions.ShowAllZeroBalanceQtyAndCostRecords;
+					return ZeroBalanceOptions.ShowAllRecords;
             }
         }
 
@@ -160,7 +160,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalance
 
             // Setting Checked here raises the CheckedChanged handlers, which write the same option
             // back into the criteria.
-            if (myFormHelper.Criteria.ZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroBalanceQty)
+            if (myFormHelper.Criteria.ZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroBalanceQuantity)
             {
                 this.chkedtDoNotShowZeroBalanceQty.Checked = true;
                 this.chkIncludeNoTransactionItem.Checked = false;
@@ -168,13 +168,13 @@ namespace CYDETOR.TelroNex.Stock.StockBalance
                 // it is cleared and disabled when a hide option is restored.
                 this.chkIncludeNoTransactionItem.Enabled = false;
             }
-            else if (myFormHelper.Criteria.ZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroBalanceQtyAndCost)
+            else if (myFormHelper.Criteria.ZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroBalanceQuantityAndZeroBalanceCost)
             {
                 this.chkedtDoNotShowZeroBalanceQtyAndCost.Checked = true;
                 this.chkIncludeNoTransactionItem.Checked = false;
                 this.chkIncludeNoTransactionItem.Enabled = false;
             }
-            else if (myFormHelper.Criteria.ZeroBalanceOption == ZeroBalanceOptions.ShowAllZeroBalanceQtyAndCostRecords)
+            else if (myFormHelper.Criteria.ZeroBalanceOption == ZeroBalanceOptions.ShowAllRecords)
             {
                 this.chkedtShowAllRecords.Checked = true;
                 this.chkIncludeNoTransactionItem.Checked = false;
@@ -432,7 +432,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalance
 				// These check handlers write ZeroBalanceOption into the shared criteria as soon as
 				// the box changes, not on OK, so closing with Cancel leaves the new value in
 				// place.
-				this.myStockBalanceHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.IncludeNoTransactionsItem;
+				this.myStockBalanceHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.IncludeNonTransactionItem;
 				// Ticking the no-transaction box also selects show-all records, so the radio group
 				// and this box stay consistent.
 				chkedtShowAllRecords.Checked = true;
@@ -451,7 +451,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalance
 				// If the no-transaction box is already ticked, IncludeNoTransactionsItem is kept
 				// rather than overwritten.
 				if (chkIncludeNoTransactionItem.Checked == false)
-					this.myStockBalanceHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.ShowAllZeroBalanceQtyAndCostRecords;
+					this.myStockBalanceHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.ShowAllRecords;
 			}
 			// The no-transaction box can be used only while show-all records is checked.
 			chkIncludeNoTransactionItem.Enabled = chkedtShowAllRecords.Checked;
@@ -463,7 +463,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalance
 			// group leaves them alone.
 			if (chkedtDoNotShowZeroBalanceQty.Checked)
 			{
-				this.myStockBalanceHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.DoNotShowZeroBalanceQty;
+				this.myStockBalanceHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.DoNotShowZeroBalanceQuantity;
 			}
 			
 		}
@@ -472,7 +472,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalance
 		{
 			if (chkedtDoNotShowZeroBalanceQtyAndCost.Checked)
 			{
-				this.myStockBalanceHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.DoNotShowZeroBalanceQtyAndCost;
+				this.myStockBalanceHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.DoNotShowZeroBalanceQuantityAndZeroBalanceCost;
 			}
 		}
     }

@@ -223,19 +223,19 @@ namespace CYDETOR.TelroNex.Stock.StockBalance{
 
             // The fourth zero-balance state is show-all plus the no-transaction box, which is how
             // SaveCriteria reads it back. The no-transaction box is enabled only under show-all.
-            if (myFormHelper.Criteria.ZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroBalanceQty)
+            if (myFormHelper.Criteria.ZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroBalanceQuantity)
             {
                 this.chkedtDoNotShowZeroBalanceQty.Checked = true;
                 this.chkIncludeNoTransactionItem.Checked = false;
                 this.chkIncludeNoTransactionItem.Enabled = false;
             }
-            else if (myFormHelper.Criteria.ZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroBalanceQtyAndCost)
+            else if (myFormHelper.Criteria.ZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroBalanceQuantityAndZeroBalanceCost)
             {
                 this.chkedtDoNotShowZeroBalanceQtyAndCost.Checked = true;
                 this.chkIncludeNoTransactionItem.Checked = false;
                 this.chkIncludeNoTransactionItem.Enabled = false;
             }
-            else if (myFormHelper.Criteria.ZeroBalanceOption == ZeroBalanceOptions.ShowAll)
+            else if (myFormHelper.Criteria.ZeroBalanceOption == ZeroBalanceOptions.ShowAllRecords)
             {
                 this.chkedtShowAllRecords.Checked = true;
                 this.chkIncludeNoTransactionItem.Checked = false;
@@ -323,15 +323,15 @@ namespace CYDETOR.TelroNex.Stock.StockBalance{
                 if (colTotalCost1.Visible)
                 {
                     gvMaster.GroupSummary.AddRange(new DevExpress.XtraGrid.GridSummaryItem[] {
-                        new DevExpress.XtraGrid.GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Count, "ItemCode", null, Localizer.GetString(GridGroupSummaryItemStringId.Custom, "{0}")),
-                        new DevExpress.XtraGrid.GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Sum, "Balance", null, Localizer.GetString(GridGroupSummaryItemStringId.QuantitySum, this.myDecimalSetting.GetQuantityFormatString(0))),
+                        new DevExpress.XtraGrid.GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Count, "ItemCode", null, Localizer.GetString(GridGroupSummaryItemStringId.ItemCodeCount, "{0}")),
+                        new DevExpress.XtraGrid.GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Sum, "Balance", null, Localizer.GetString(GridGroupSummaryItemStringId.Quantity, this.myDecimalSetting.GetQuantityFormatString(0))),
                         new DevExpress.XtraGrid.GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Sum, "TotalCost", null, Localizer.GetString(GridGroupSummaryItemStringId.Sum, this.myDecimalSetting.GetCurrencyFormatString(0)))});
                 }                
                 else
                 {
                     gvMaster.GroupSummary.AddRange(new DevExpress.XtraGrid.GridSummaryItem[] {
-                        new DevExpress.XtraGrid.GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Count, "ItemCode", null, Localizer.GetString(GridGroupSummaryItemStringId.Custom, "{0}")),
-                        new DevExpress.XtraGrid.GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Sum, "Balance", null, Localizer.GetString(GridGroupSummaryItemStringId.QuantitySum, this.myDecimalSetting.GetQuantityFormatString(0)))});
+                        new DevExpress.XtraGrid.GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Count, "ItemCode", null, Localizer.GetString(GridGroupSummaryItemStringId.ItemCodeCount, "{0}")),
+                        new DevExpress.XtraGrid.GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Sum, "Balance", null, Localizer.GetString(GridGroupSummaryItemStringId.Quantity, this.myDecimalSetting.GetQuantityFormatString(0)))});
                 }
                 
             }
@@ -381,9 +381,9 @@ namespace CYDETOR.TelroNex.Stock.StockBalance{
                 // The count checks keep the ByLocation item from being removed or inserted twice
                 // on repeated calls. Inserting at 3 puts it back as the fourth item, matching its
                 // enum index.
-                if (cbGroupBy.Properties.Items.Count == 4 && cbGroupBy.Properties.Items.Contains(Localizer.GetString(GroupByItemGroupTypeLocationOption.ByLocation)))
+                if (cbGroupBy.Properties.Items.Count == 4 && cbGroupBy.Properties.Items.Contains(Localizer.GetString(GroupByItemGroupTypeLocationOption.Location)))
                 {
-                    cbGroupBy.Properties.Items.Remove(Localizer.GetString(GroupByItemGroupTypeLocationOption.ByLocation));
+                    cbGroupBy.Properties.Items.Remove(Localizer.GetString(GroupByItemGroupTypeLocationOption.Location));
                 }
 
                 this.colLocation1.VisibleIndex = -1;
@@ -398,7 +398,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalance{
                 this.pnLocation.Visible = true;
 
                 if(cbGroupBy.Properties.Items.Count == 3)
-                    cbGroupBy.Properties.Items.Insert(3, Localizer.GetString(GroupByItemGroupTypeLocationOption.ByLocation));
+                    cbGroupBy.Properties.Items.Insert(3, Localizer.GetString(GroupByItemGroupTypeLocationOption.Location));
 
                 // When a module is enabled, only the key column is shown at a fixed index; the
                 // description and date columns are only offered in the chooser.
@@ -723,20 +723,20 @@ namespace CYDETOR.TelroNex.Stock.StockBalance{
             // The two hide options win, in this order. The no-transaction box counts only when
             // neither hide option is checked.
             if (chkedtDoNotShowZeroBalanceQty.Checked)
-                myFormHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.DoNotShowZeroBalanceQty;
+                myFormHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.DoNotShowZeroBalanceQuantity;
             else if (chkedtDoNotShowZeroBalanceQtyAndCost.Checked)
-                myFormHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.DoNotShowZeroBalanceQtyAndCost;
+                myFormHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.DoNotShowZeroBalanceQuantityAndZeroBalanceCost;
             else if (chkIncludeNoTransactionItem.Checked)
-                myFormHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.ShowAllWithNoTransactionItem;
+                myFormHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.IncludeNonTransactionItem;
             else
-                myFormHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.ShowAll;
+                myFormHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.ShowAllRecords;
 
             myFormHelper.Criteria.UOMOption = (ShowUOMOption)this.cbUOMOption.SelectedIndex;
             // Any index other than 0 means HideBatch.
             if (this.cbBatchNo.SelectedIndex == 0)
-                myFormHelper.Criteria.BatchOption = BatchOptions.ShowAllBatch;
+                myFormHelper.Criteria.BatchOption = BatchOptions.PrintAllBatch;
             else
-                myFormHelper.Criteria.BatchOption = BatchOptions.HideBatch;
+                myFormHelper.Criteria.BatchOption = BatchOptions.PrintNullBatchNo;
         }
 
         private void sbtnPreview_Preview(object sender, PrintEventArgs e)
@@ -869,17 +869,17 @@ namespace CYDETOR.TelroNex.Stock.StockBalance{
                     this.cbUOMOption.SelectedIndex = (int)formOption.UOMOption;
                     this.cbGroupBy.SelectedIndex = (int)formOption.GroupBy;
                     this.chkedtShowCriteria.Checked = formOption.ShowCriteria;
-                    if (formOption.ZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroBalanceQty)
+                    if (formOption.ZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroBalanceQuantity)
                     {
                         chkedtDoNotShowZeroBalanceQty.Checked = true;
                         chkIncludeNoTransactionItem.Checked = false;
                     }
-                    else if (formOption.ZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroBalanceQtyAndCost)
+                    else if (formOption.ZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroBalanceQuantityAndZeroBalanceCost)
                     {
                         chkedtDoNotShowZeroBalanceQtyAndCost.Checked = true;
                         chkIncludeNoTransactionItem.Checked = false;
                     }
-                    else if (formOption.ZeroBalanceOption == ZeroBalanceOptions.ShowAll)
+                    else if (formOption.ZeroBalanceOption == ZeroBalanceOptions.ShowAllRecords)
                     {
                         chkedtShowAllRecords.Checked = true;
                         chkIncludeNoTransactionItem.Checked = false;
@@ -970,7 +970,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalance{
             else
             {
                 if (!this.chkIncludeNoTransactionItem.Checked)
-                    myFormHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.ShowAll;
+                    myFormHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.ShowAllRecords;
             }
             this.chkIncludeNoTransactionItem.Enabled = this.chkedtShowAllRecords.Checked;
         }
@@ -983,7 +983,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalance{
         {
             if (this.chkIncludeNoTransactionItem.Checked)
             {
-                myFormHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.ShowAllWithNoTransactionItem;
+                myFormHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.IncludeNonTransactionItem;
                 this.chkedtShowAllRecords.Checked = true;
             }
         }
@@ -992,7 +992,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalance{
         {
             if (this.chkedtDoNotShowZeroBalanceQtyAndCost.Checked)
             {
-                myFormHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.DoNotShowZeroBalanceQtyAndCost;
+                myFormHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.DoNotShowZeroBalanceQuantityAndZeroBalanceCost;
             }
         }
 
@@ -1000,7 +1000,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalance{
         {
             if (this.chkedtDoNotShowZeroBalanceQty.Checked)
             {
-                myFormHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.DoNotShowZeroBalanceQty;
+                myFormHelper.Criteria.ZeroBalanceOption = ZeroBalanceOptions.DoNotShowZeroBalanceQuantity;
             }
         }
 

@@ -20,10 +20,10 @@ namespace CYDETOR.TelroNex.Stock.StockBalance
     [Serializable()]
     public class StockBalanceCriteria : ReportCriteria
     {
-        private Filter myLocationFilter = new Filter("A", "Location", Localizer.GetString(StockStringId.Location), FilterControlType.LocationNoExMultiSelect);
-        private Filter myStockItemFilter = new Filter("A", "ItemCode", Localizer.GetString(StockStringId.StockItem), FilterControlType.ItemCodeNoExMultiSelect); 
-        private Filter myStockGroupFilter = new Filter("Item", "ItemGroup", Localizer.GetString(StockStringId.StockGroup), FilterControlType.ItemGroupMultiSelect);
-        private Filter myStockItemTypeFilter = new Filter("Item", "ItemType", Localizer.GetString(StockStringId.ItemType), FilterControlType.ItemTypeMultiSelect);
+        private Filter myLocationFilter = new Filter("A", "Location", Localizer.GetString(StockStringId.Location), FilterControlType.Location);
+        private Filter myStockItemFilter = new Filter("A", "ItemCode", Localizer.GetString(StockStringId.StockItem), FilterControlType.Item); 
+        private Filter myStockGroupFilter = new Filter("Item", "ItemGroup", Localizer.GetString(StockStringId.StockGroup), FilterControlType.ItemGroup);
+        private Filter myStockItemTypeFilter = new Filter("Item", "ItemType", Localizer.GetString(StockStringId.ItemType), FilterControlType.ItemType);
 
         /// <summary>
         /// Held as object so it can be null; a non-null value must be a DateTime or the options
@@ -178,11 +178,11 @@ namespace CYDETOR.TelroNex.Stock.StockBalance
             {
                 if (myBatchOption == BatchOptions.PrintAllBatch)
                 {
-                    list.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.Print_All_Batch)));
+                    list.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintAllBatch)));
                 }
                 else
                 {
-                    list.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.Print_Empty_Batch)));
+                    list.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintEmptyBatch)));
                 }
             }
 
@@ -192,7 +192,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalance
             // reached only if those adds are removed.
             if (list.Count == 0)
             {
-                list.Add(Localizer.GetString(ReportCriteriaStringId.NoFilterSelected));
+                list.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             }
 
             return list;

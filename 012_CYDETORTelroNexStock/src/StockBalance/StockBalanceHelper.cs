@@ -142,17 +142,17 @@ namespace CYDETOR.TelroNex.Stock.StockBalance
             }
 
 
-            Filter locationFilter = new Filter("A", "Location", Localizer.GetString(StockStringId.Location), FilterControlType.LocationNoExMultiSelect);
-            Filter stockItemFilter = new Filter("A", "ItemCode", Localizer.GetString(StockStringId.StockItem), FilterControlType.ItemCodeNoExMultiSelect);
-            Filter stockGroupFilter = new Filter("Item", "ItemGroup", Localizer.GetString(StockStringId.StockGroup), FilterControlType.ItemGroupMultiSelect);
-            Filter stockItemTypeFilter = new Filter("Item", "ItemType", Localizer.GetString(StockStringId.ItemType), FilterControlType.ItemTypeMultiSelect);
+            Filter locationFilter = new Filter("A", "Location", Localizer.GetString(StockStringId.Location), FilterControlType.Location);
+            Filter stockItemFilter = new Filter("A", "ItemCode", Localizer.GetString(StockStringId.StockItem), FilterControlType.Item);
+            Filter stockGroupFilter = new Filter("Item", "ItemGroup", Localizer.GetString(StockStringId.StockGroup), FilterControlType.ItemGroup);
+            Filter stockItemTypeFilter = new Filter("Item", "ItemType", Localizer.GetString(StockStringId.ItemType), FilterControlType.ItemType);
 
 
             locationFilter.Type = FilterType.None;
 
             // Only the item range is checked; other filters are set to None so every location,
             // group and type is included.
-            stockItemFilter.Type = FilterType.ItemRangeCheckOnly;
+            stockItemFilter.Type = FilterType.ByRange;
 
             ReportBuilderFilter repBuilderFilter = ReportBuilderFilter.Create(myDBSetting);
             // Limits the designer sample to a range of items whose first and last codes come from

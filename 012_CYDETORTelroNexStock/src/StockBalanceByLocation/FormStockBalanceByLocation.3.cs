@@ -205,9 +205,9 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation
             this.barBtnDesignReport.Enabled = false;
             XtraEditors.SetValidSqlServerDateRange(this.Controls);
 
-            gvItemSN.SetEvenOddRowAppearanceForDetailView();
-            this.gvLocation.SetEvenOddRowAppearanceForDetailView();
-            gvMaster.SetEvenOddRowAppearance();
+            CYDETOR.TelroNex.XtraUtils.GridViewUtils.SetEvenOddRowAppearanceForDetailView(gvItemSN);
+            CYDETOR.TelroNex.XtraUtils.GridViewUtils.SetEvenOddRowAppearanceForDetailView(this.gvLocation);
+            CYDETOR.TelroNex.XtraUtils.GridViewUtils.SetEvenOddRowAppearance(gvMaster);
             this.RefreshDesignReport();
 
 
@@ -258,11 +258,11 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation
             this.gvMaster.GroupSummary.Clear();
             this.gvMaster.GroupSummary.AddRange(new GridSummaryItem[] {
                 new GridGroupSummaryItem(SummaryItemType.Count,
-                    "ItemCode", null, Localizer.GetString(GridGroupSummaryItemStringId.GroupSummaryTotalCount, "{0}")),
+                    "ItemCode", null, Localizer.GetString(GridGroupSummaryItemStringId.ItemCodeCount, "{0}")),
                 new GridGroupSummaryItem(SummaryItemType.Sum,
-                    "Balance", null, Localizer.GetString(GridGroupSummaryItemStringId.ItemGroupSummaryTotalQtyBalanceWithFormatString, this.myDecimalSetting.GetQuantityFormatString())),
+                    "Balance", null, Localizer.GetString(GridGroupSummaryItemStringId.Quantity, this.myDecimalSetting.GetQuantityFormatString())),
                 new GridGroupSummaryItem(SummaryItemType.Sum,
-                    "TotalCost", null, Localizer.GetString(GridGroupSummaryItemStringId.ItemGroupSummaryTotalCostWithFormatString, this.myDecimalSetting.GetCurrencyFormatString()))
+                    "TotalCost", null, Localizer.GetString(GridGroupSummaryItemStringId.TotalCost, this.myDecimalSetting.GetCurrencyFormatString()))
             });
         }
 

@@ -60,7 +60,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation {
                     whereSQL = " AND i.IsActive='T'";
             }
 
-            if (myCriteria.BatchOption == StockBalancePrintBatchOption.PrintBatchWithoutRunningNo)
+            if (myCriteria.BatchOption == StockBalancePrintBatchOption.PrintEmptyBatch)
                 whereSQL += " AND s.BatchNo IS NULL";
 
             // Stock Location Filter
@@ -76,9 +76,9 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation {
             }
 
 			string UOMOptionWhereSQL = "";
-			if(myCriteria.UOMOption == ShowUOMOption.ShowReportUOM)
+			if(myCriteria.UOMOption == ShowUOMOption.ShowDefaultReportUOM)
 				UOMOptionWhereSQL = "u1.UOM=i.ReportUOM";
-            else if (myCriteria.UOMOption == ShowUOMOption.ShowStockUOM)
+            else if (myCriteria.UOMOption == ShowUOMOption.ShowMultiUOM)
                 UOMOptionWhereSQL = "u1.UOM=s.UOM";
             else
                 UOMOptionWhereSQL = "u1.UOM=i.BaseUOM";

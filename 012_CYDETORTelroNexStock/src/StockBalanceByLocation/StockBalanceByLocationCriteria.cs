@@ -164,7 +164,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation {
             // batch and all records.
             myActiveItem = true;
             myInactiveItem = false;
-            myUOMOption = ShowUOMOption.ShowStockUOM;
+            myUOMOption = ShowUOMOption.ShowMultiUOM;
             myBatchOption = StockBalancePrintBatchOption.PrintALLBatch;
             myGroupBy = GroupByItemGroupTypeLocationOption.None;
             myZeroBalanceOption = ZeroBalanceOptions.ShowAllRecords;
@@ -179,7 +179,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation {
 		/// </summary>
 		protected override bool IsVersionMatch() {
 			if(!Enum.IsDefined(myUOMOption.GetType(), myUOMOption))
-				myUOMOption = ShowUOMOption.ShowStockUOM;
+				myUOMOption = ShowUOMOption.ShowMultiUOM;
 
             if (!Enum.IsDefined(myBatchOption.GetType(), myBatchOption))
                 myBatchOption = StockBalancePrintBatchOption.PrintALLBatch;
@@ -226,9 +226,9 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation {
             if (moduleController.BatchNo.Enable)
             {
                 if (myBatchOption == StockBalancePrintBatchOption.PrintALLBatch)
-                    lines.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.ShowAllCombinationOfBatchNo)));
-                else if (myBatchOption == StockBalancePrintBatchOption.PrintBatchWithoutRunningNo)
-                    lines.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintBatchWithoutRunningNoOnly)));
+                    lines.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintAllBatch)));
+                else if (myBatchOption == StockBalancePrintBatchOption.PrintEmptyBatch)
+                    lines.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintEmptyBatch)));
             }       
 
             lines.Add(CYDETOR.Misc.Utils.BooleanToReadableText(Localizer.GetString(StockStringId.PrintActiveItem), myActiveItem));
@@ -239,7 +239,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation {
             // location lines are always added here, so it shows only if the base adds none and
             // these additions are removed.
             if (lines.Count == 0)
-                lines.Add(Localizer.GetString(ReportCriteriaStringId.ShowInAllRecords));
+                lines.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 
             return lines;
         }
@@ -277,12 +277,12 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation {
             // value other than stock or report UOM is printed as base UOM.
             if (moduleController.MultiUOM.Enable)
             {
-                if (myUOMOption == ShowUOMOption.ShowStockUOM)
-                    others.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString((ShowUOMOption.ShowStockUOM))));
-                else if (myUOMOption == ShowUOMOption.ShowReportUOM)
-                    others.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString((ShowUOMOption.ShowReportUOM))));
+                if (myUOMOption == ShowUOMOption.ShowMultiUOM)
+                    others.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString((ShowUOMOption.ShowMultiUOM))));
+                else if (myUOMOption == ShowUOMOption.ShowDefaultReportUOM)
+                    others.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString((ShowUOMOption.ShowDefaultReportUOM))));
                 else
-                    others.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString((ShowUOMOption.ShowBaseUOM))));
+                    others.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString((ShowUOMOption.ShowSmallestUOM))));
             }
 
             return others;

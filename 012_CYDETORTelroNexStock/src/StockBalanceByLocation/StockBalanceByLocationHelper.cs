@@ -253,7 +253,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation
 
             if (myCriteria.UOMOption == ShowUOMOption.ShowMultiUOM)
                 row["UOMOption"] = "Show Multi-UOM";
-            else if (myCriteria.UOMOption == ShowUOMOption.ShowReportUOM)
+            else if (myCriteria.UOMOption == ShowUOMOption.ShowDefaultReportUOM)
                 row["UOMOption"] = "Show Default Report UOM";
             else
                 row["UOMOption"] = "Show Smallest UOM";
@@ -342,7 +342,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation
                     dsReport.Tables["Master"].Rows[i]["GroupID"] = String.Empty;
 
                     //Set GroupIDCaption
-                    dsReport.Tables["Master"].Rows[i]["GroupIDName"] = CYDETOR.Localization.Localizer.GetString(GroupByItemGroupTypeOption.NoGroup);
+                    dsReport.Tables["Master"].Rows[i]["GroupIDName"] = CYDETOR.Localization.Localizer.GetString(GroupByItemGroupTypeOption.None);
 
                     //SetDescription
                     dsReport.Tables["Master"].Rows[i]["GroupIDDescription"] = String.Empty;

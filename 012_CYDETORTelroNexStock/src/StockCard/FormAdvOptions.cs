@@ -172,7 +172,7 @@ namespace CYDETOR.TelroNex.Stock.StockCard
             // to the selector.
             if (!ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiLocationStock.Enable)
             {
-                myStockCardHelper.Criteria.LocationFilter.Type = FilterType.Unspecified;
+                myStockCardHelper.Criteria.LocationFilter.Type = FilterType.None;
             }
 
             if (moduleController.MultiLocationStock.Enable)

@@ -27,7 +27,7 @@ namespace CYDETOR.TelroNex.Stock.StockCard
 
         private bool myAdvancedOptions;
 
-        protected PrintBatchOption myBatchOption = PrintBatchOption.None;
+        protected PrintBatchOption myBatchOption = PrintBatchOption.NotPrintBatch;
 
         [NonSerialized]
         private DBSetting myDBSetting;
@@ -37,11 +37,11 @@ namespace CYDETOR.TelroNex.Stock.StockCard
         /// the aliases must match the query these filters feed.
         /// </summary>
         private Filter myLocationFilter = 
-            new Filter("A", "Location", Localizer.GetString(StockStringId.Location), FilterControlType.StockLocation);
+            new Filter("A", "Location", Localizer.GetString(StockStringId.Location), FilterControlType.Location);
         private Filter myStockItemFilter = 
             new Filter("A", "ItemCode", Localizer.GetString(StockStringId.StockItem), FilterControlType.StockItem);
         private Filter myStockGroupFilter = 
-            new Filter("Item", "ItemGroup", Localizer.GetString(StockStringId.StockGroup), FilterControlType.StockGroup);
+            new Filter("Item", "ItemGroup", Localizer.GetString(StockStringId.StockGroup), FilterControlType.ItemGroup);
         private Filter myStockItemTypeFilter =
             new Filter("Item", "ItemType", Localizer.GetString(StockStringId.ItemType), FilterControlType.ItemType);
 
@@ -75,11 +75,11 @@ namespace CYDETOR.TelroNex.Stock.StockCard
         protected override bool IsVersionMatch()
         {
             if (!Enum.IsDefined(myUOMOption.GetType(), myUOMOption))
-                myUOMOption = ShowUOMOption.ShowDefaultUOM;
+                myUOMOption = ShowUOMOption.NotMultiUOM;
             if (!Enum.IsDefined(myBatchOption.GetType(), myBatchOption))
-                myBatchOption = PrintBatchOption.None;
+                myBatchOption = PrintBatchOption.NotPrintBatch;
             if (!Enum.IsDefined(myGroupBy.GetType(), myGroupBy))
-                myGroupBy = GroupByItemGroupTypeLocationOption.NoGroup;
+                myGroupBy = GroupByItemGroupTypeLocationOption.None;
 
             return base.IsVersionMatch();
         }
@@ -183,12 +183,12 @@ namespace CYDETOR.TelroNex.Stock.StockCard
             // or both is reported as transaction UOM.
             if (moduleController.ModuleController.MultiUOM.Enable)
             {
-                if (myUOMOption == ShowUOMOption.ShowDefaultUOM)
-                    txtOtherOptions.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowDefaultUOM)));
-                else if (myUOMOption == ShowUOMOption.ShowBothUOM)
-                    txtOtherOptions.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowBothUOM)));
+                if (myUOMOption == ShowUOMOption.NotMultiUOM)
+                    txtOtherOptions.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.NotMultiUOM)));
+                else if (myUOMOption == ShowUOMOption.SeparateUOM)
+                    txtOtherOptions.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.SeparateUOM)));
                 else
-                    txtOtherOptions.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowTransactionUOM)));
+                    txtOtherOptions.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ConvertToBase)));
             }
 
             return txtOtherOptions;
@@ -201,7 +201,7 @@ namespace CYDETOR.TelroNex.Stock.StockCard
             // A negative group-by value falls back to no grouping before its text is looked up.
             // The stored field is updated too.
             if (myGroupBy < 0)
-                myGroupBy = GroupByItemGroupTypeLocationOption.NoGroup;
+                myGroupBy = GroupByItemGroupTypeLocationOption.None;
             txtReportOptions.Add(GetGroupByText(Localizer.GetString(myGroupBy)));
             return txtReportOptions;
         }

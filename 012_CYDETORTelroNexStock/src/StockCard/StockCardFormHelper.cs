@@ -143,14 +143,14 @@ namespace CYDETOR.TelroNex.Stock.StockCard {
             myToDate = new DateEdit();
             myToDate.DateTime = DateTime.Now.Date;
 
-            Filter locIFilter = new Filter("A", "Location", Localizer.GetString(StockStringId.Location), FilterControlType.LocationForecastFilter);
-            Filter itemIFilter = new Filter("A", "ItemCode", Localizer.GetString(StockStringId.StockItem), FilterControlType.StkItemForecastFilter);
-            Filter itemGroupIFilter = new Filter("Item", "ItemGroup", Localizer.GetString(StockStringId.StockGroup), FilterControlType.ItemGroupFilter);
-            Filter itemTypeIFilter = new Filter("Item", "ItemType", Localizer.GetString(StockStringId.ItemType), FilterControlType.ItemTypeForecastFilter);
-            locIFilter.Type = FilterType.Default;
+            Filter locIFilter = new Filter("A", "Location", Localizer.GetString(StockStringId.Location), FilterControlType.Location);
+            Filter itemIFilter = new Filter("A", "ItemCode", Localizer.GetString(StockStringId.StockItem), FilterControlType.Item);
+            Filter itemGroupIFilter = new Filter("Item", "ItemGroup", Localizer.GetString(StockStringId.StockGroup), FilterControlType.ItemGroup);
+            Filter itemTypeIFilter = new Filter("Item", "ItemType", Localizer.GetString(StockStringId.ItemType), FilterControlType.ItemType);
+            locIFilter.Type = FilterType.None;
             itemIFilter.Type = FilterType.Range;
-            itemGroupIFilter.Type = FilterType.Default;
-            itemTypeIFilter.Type = FilterType.Default;
+            itemGroupIFilter.Type = FilterType.None;
+            itemTypeIFilter.Type = FilterType.None;
 
             ReportBuilderFilter rbFilter = ReportBuilderFilter.Create(myDBSetting);
             // Limits the sample to 25 item codes so the designer gets some data without running
@@ -174,8 +174,8 @@ namespace CYDETOR.TelroNex.Stock.StockCard {
                 false,
                 true,
                 false,
-                ShowUOMOption.MultipleUOM,
-                PrintBatchOption.Active
+                ShowUOMOption.SeparateUOM,
+                PrintBatchOption.PrintBatch
             );
 
             myResultDataSet = inquiry.ResultDataSet;
@@ -339,9 +339,9 @@ namespace CYDETOR.TelroNex.Stock.StockCard {
                 } else {
                     row["IncludeNonTransactionItem"] = "No";
                 }
-                if (myCriteria.UOMOption == ShowUOMOption.MultipleUOM) {
+                if (myCriteria.UOMOption == ShowUOMOption.SeparateUOM) {
                     row["UOMOption"] = "Show Multi-UOM";
-                } else if (myCriteria.UOMOption == ShowUOMOption.ReportUOM) {
+                } else if (myCriteria.UOMOption == ShowUOMOption.NotMultiUOM) {
                     row["UOMOption"] = "Show Default Report UOM";
                 } else {
                     row["UOMOption"] = "Show Smallest UOM";

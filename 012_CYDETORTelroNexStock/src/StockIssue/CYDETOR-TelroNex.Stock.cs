@@ -488,7 +488,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 this.gridViewStockDetail.Columns["Seq"].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
                 // The "proceed to next record" box only makes sense when adding, and the caller
                 // can still hide it.
-                this.chkedtNextRecord.Visible = (this.myStockIssue.Action == StockIssueAction.Add) && this.myEditOption.ShowProceedNewStockIssue;
+                this.chkedtNextRecord.Visible = (this.myStockIssue.Action == StockIssueAction.New) && this.myEditOption.ShowProceedNewStockIssue;
                 this.SetControlState();
                 this.RefreshLookupEdit();
                 // Undo managers are rebuilt for each document after the lookups are refreshed, so
@@ -549,7 +549,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 // The dialog opens only when the window handle already exists. On the first load
                 // from the constructor there is no handle yet, so this prompt appears only when an
                 // open form is given a new Add document through StartForm.
-                if (((this.myStockIssue.Action == StockIssueAction.Add) && this.myStockIssue.ReallocatePurchaseByProject) && base.IsHandleCreated)
+                if (((this.myStockIssue.Action == StockIssueAction.New) && this.myStockIssue.ReallocatePurchaseByProject) && base.IsHandleCreated)
                 {
                     this.SelectReallocatePurchaseByProjectNo();
                 }

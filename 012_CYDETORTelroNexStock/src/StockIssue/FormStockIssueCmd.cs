@@ -178,7 +178,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
 		public FormStockIssueCmd(CYDETOR.Data.DBSetting dbSetting)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			this.myScriptObject = CYDETOR.TelroNex.Scripting.ScriptManager.CreateObject(dbSetting, "StockIssueCommandForm");
 

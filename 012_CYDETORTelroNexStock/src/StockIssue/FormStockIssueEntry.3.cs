@@ -839,7 +839,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
             {
                 if (e.ButtonType == CYDETOR.Controls.NavigatorButtonType.First)
                     stockIssue = myStockIssue.Command.ViewFirst();
-                else if (e.ButtonType == CYDETOR.Controls.NavigatorButtonType.Previous)
+                else if (e.ButtonType == CYDETOR.Controls.NavigatorButtonType.Prev)
                     stockIssue = myStockIssue.Command.ViewPrev((string)myStockIssue.DocNo);
                 else if (e.ButtonType == CYDETOR.Controls.NavigatorButtonType.Next)
                     stockIssue = myStockIssue.Command.ViewNext((string)myStockIssue.DocNo);

@@ -248,7 +248,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
 
         #region gridViewStockDetail_CellValueChanged
 
-        private void gridViewStockDetail_CellValueChanged(object sender, CellValueChangedEventArgs e)
+        private void gridViewStockDetail_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
             // A null item code skips the serial-number button update.
             if (e.Column == colItemCode && e.Value != null)
@@ -393,7 +393,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                         DataTable dt = FormPartialMatchItemCode.GetPartialMatchItemCode(myDBSetting, e.Value.ToString());
                         if ((dt == null) || (dt.Rows.Count == 0))
                         {
-                            e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorMessage);
+                            e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorMessage_InvalidOrInactiveItemCode);
                             AppMessage.ShowErrorMessage(e.ErrorText);
                             e.Valid = false;
                             return;
@@ -417,7 +417,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                                     // Cancelling the dialog leaves the cell invalid with the same
                                     // error text, but without the extra message box shown for no
                                     // match.
-                                    e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorMessage);
+                                    e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorMessage_InvalidOrInactiveItemCode);
                                     e.Valid = false;
                                     return;
                                 }

@@ -207,7 +207,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         public FormStockIssuePrintListing(CYDETOR.Data.DBSetting dbSetting)
 		{
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 			myDBSetting = dbSetting;
             myUserAuthentication = CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting);

@@ -17,6 +17,7 @@ using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.FilterUI;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Stock.StockIssue {
 	public class FormStockIssueSearch : DevExpress.XtraEditors.XtraForm {

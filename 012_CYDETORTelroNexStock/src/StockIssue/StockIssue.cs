@@ -658,18 +658,18 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 // Acquire UDF Fields
                 foreach (UDFColumn udf in new UDFUtil(myCommand.myDBSetting).GetUDF("ISS"))
                 {
-                    if (udf.Type == UDFType.BooleanType)
+                    if (udf.Type == UDFType.Boolean)
                         tableBoolean.Add(udf.FieldName.ToLowerInvariant(), null);
-                    else if (udf.Type == UDFType.DateTimeType)
+                    else if (udf.Type == UDFType.Date)
                         tableDate.Add(udf.FieldName.ToLowerInvariant(), null);
-                    else if (udf.Type == UDFType.NumberType)
+                    else if (udf.Type == UDFType.Decimal)
                         tableDecimal.Add(udf.FieldName.ToLowerInvariant(), null);
-                    else if (udf.Type == UDFType.NumberType2)
+                    else if (udf.Type == UDFType.Decimal)
                         tableInt.Add(udf.FieldName.ToLowerInvariant(), null);
-                    else if (udf.Type == UDFType.MultiLineTextType ||
-                        udf.Type == UDFType.TextType)
+                    else if (udf.Type == UDFType.Memo ||
+                        udf.Type == UDFType.Text)
                         tableText.Add(udf.FieldName.ToLowerInvariant(), null);
-                    else if (udf.Type == UDFType.ButtonType)
+                    else if (udf.Type == UDFType.Text)
                         tableText.Add(udf.FieldName.ToLowerInvariant(), null);
                 }
 
@@ -813,21 +813,21 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 // Acquire UDF Fields
                 foreach (UDFColumn udf in new UDFUtil(myCommand.myDBSetting).GetUDF("ISSDTL"))
                 {
-                    if (udf.Type == UDFType.BooleanType)
+                    if (udf.Type == UDFType.Boolean)
                         tableBoolean.Add(udf.FieldName.ToLowerInvariant(), null);
-                    else if (udf.Type == UDFType.DateTimeType)
+                    else if (udf.Type == UDFType.Date)
                         tableDate.Add(udf.FieldName.ToLowerInvariant(), null);
-                    else if (udf.Type == UDFType.ValueListType)
+                    else if (udf.Type == UDFType.Text)
                         tableValueList.Add(udf.FieldName.ToLowerInvariant(), null);
-                    else if (udf.Type == UDFType.StringWithoutZerosType)
+                    else if (udf.Type == UDFType.Text)
                         tableStringWithoutZeros.Add(udf.FieldName.ToLowerInvariant(), null);
-                    else if (udf.Type == UDFType.TextType ||
-                        udf.Type == UDFType.MultiLineTextType ||
-                        udf.Type == UDFType.ButtonType)
+                    else if (udf.Type == UDFType.Text ||
+                        udf.Type == UDFType.Memo ||
+                        udf.Type == UDFType.Text)
                         tableText.Add(udf.FieldName.ToLowerInvariant(), null);
-                    else if (udf.Type == UDFType.NumberType)
+                    else if (udf.Type == UDFType.Decimal)
                         tableDecimal.Add(udf.FieldName.ToLowerInvariant(), null);
-                    else if (udf.Type == UDFType.NumberType2)
+                    else if (udf.Type == UDFType.Decimal)
                         tableInt.Add(udf.FieldName.ToLowerInvariant(), null);
                 }
 
@@ -1033,14 +1033,14 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
             {
                 if (masterTable.Columns.Contains(udf.FieldName))
                 {
-                    if (udf.Type == UDFType.TextType ||
-                        udf.Type == UDFType.MultiLineTextType ||
-                        udf.Type == UDFType.ValueListType ||
-                        udf.Type == UDFType.ButtonType)
+                    if (udf.Type == UDFType.Text ||
+                        udf.Type == UDFType.Memo ||
+                        udf.Type == UDFType.Text ||
+                        udf.Type == UDFType.Text)
                         stringBuilder.AppendLine(udf.FieldName + "\t" + CYDETOR.Misc.StringHelper.AddDoubleQuoteString(masterRow[udf.FieldName].ToString()));
-                    else if (udf.Type == UDFType.BooleanType)
+                    else if (udf.Type == UDFType.Boolean)
                         stringBuilder.AppendLine(udf.FieldName + "\t" + CYDETOR.Data.Convert.TextToBoolean(masterRow[udf.FieldName]).ToString());
-                    else if (udf.Type == UDFType.DateTimeType)
+                    else if (udf.Type == UDFType.Date)
                     {
                         string dateTimeString = "";
                         if (masterRow[udf.FieldName] != DBNull.Value)
@@ -1049,9 +1049,9 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                         }
                         stringBuilder.AppendLine(udf.FieldName + "\t" + dateTimeString);
                     }
-                    else if (udf.Type == UDFType.NumberType)
+                    else if (udf.Type == UDFType.Decimal)
                         stringBuilder.AppendLine(udf.FieldName + "\t" + CYDETOR.Data.Convert.ToDecimal(masterRow[udf.FieldName]));
-                    else if (udf.Type == UDFType.NumberType2)
+                    else if (udf.Type == UDFType.Decimal)
                         stringBuilder.AppendLine(udf.FieldName + "\t" + CYDETOR.Data.Convert.ToInt32(masterRow[udf.FieldName]));
                 }
             }
@@ -1150,12 +1150,12 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 {
                     if (detailRow.Table.Columns.Contains(udf.FieldName))
                     {
-                        if (udf.Type == UDFType.TextType ||
-                            udf.Type == UDFType.MultiLineTextType ||
-                            udf.Type == UDFType.ValueListType ||
-                            udf.Type == UDFType.ButtonType)
+                        if (udf.Type == UDFType.Text ||
+                            udf.Type == UDFType.Memo ||
+                            udf.Type == UDFType.Text ||
+                            udf.Type == UDFType.Text)
                             newDetailLine += "\t" + CYDETOR.Misc.StringHelper.AddDoubleQuoteString(detailRow[udf.FieldName].ToString());
-                        else if (udf.Type == UDFType.StringWithoutZerosType)
+                        else if (udf.Type == UDFType.Text)
                         {
                             string encodedForUDF = detailRow[udf.FieldName].ToString();
                             int length = encodedForUDF.Length;
@@ -1166,9 +1166,9 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                             encodedForUDF = encodedForUDF.Substring(0, length);
                             newDetailLine += "\t" + CYDETOR.Misc.StringHelper.AddDoubleQuoteString(encodedForUDF);
                         }
-                        else if (udf.Type == UDFType.BooleanType)
+                        else if (udf.Type == UDFType.Boolean)
                             newDetailLine += "\t" + CYDETOR.Data.Convert.TextToBoolean(detailRow[udf.FieldName]).ToString();
-                        else if (udf.Type == UDFType.DateTimeType)
+                        else if (udf.Type == UDFType.Date)
                         {
                             string dateTimeString = "";
                             if (detailRow[udf.FieldName] != DBNull.Value)
@@ -1177,9 +1177,9 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                             }
                             newDetailLine += "\t" + dateTimeString;
                         }
-                        else if (udf.Type == UDFType.NumberType)
+                        else if (udf.Type == UDFType.Decimal)
                             newDetailLine += "\t" + CYDETOR.Data.Convert.ToDecimal(detailRow[udf.FieldName]);
-                        else if (udf.Type == UDFType.NumberType2)
+                        else if (udf.Type == UDFType.Decimal)
                             newDetailLine += "\t" + CYDETOR.Data.Convert.ToInt32(detailRow[udf.FieldName]);
                     }
                 }

@@ -996,7 +996,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
 			drow["GroupBy"] = criteria.GroupBy;
 			drow["SortBy"] = criteria.SortBy;
 
-			if (criteria.DateFilter.Type == FilterType.DateFilter)
+			if (criteria.DateFilter.Type == FilterType.ByRange)
 			{
                 // An empty From or To widens the range to DateTime.MinValue or MaxValue so the
                 // report shows it as open-ended.

@@ -90,8 +90,8 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         public AdvancedStockIssueCriteria(DBSetting dbSetting)
         {
             Add(new SearchDecorator("", "", Localizer.GetString(StockIssueColumnStringId.MasterSearchFields)));
-            Add(new Filter("A", "DocNo", Localizer.GetString(StockIssueColumnStringId.StockIssueNo), FilterControlType.FindIssue));
-            Add(new Filter("A", "DocDate", Localizer.GetString(StockIssueColumnStringId.StockIssueDate), FilterControlType.DateTimePicker));
+            Add(new Filter("A", "DocNo", Localizer.GetString(StockIssueColumnStringId.StockIssueNo), FilterControlType.StockIssue));
+            Add(new Filter("A", "DocDate", Localizer.GetString(StockIssueColumnStringId.StockIssueDate), FilterControlType.Date));
             Add(new TextSearch("A", "Description", Localizer.GetString(StockIssueColumnStringId.Description)));
             Add(new NumberSearch("A", "Total", Localizer.GetString(StockIssueColumnStringId.Total)));
             Add(new MemoSearch("A", "Note", Localizer.GetString(StockIssueColumnStringId.Note)));
@@ -100,11 +100,11 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
             Add(new TextSearch("A", "Remark3", Localizer.GetString(StockIssueColumnStringId.Remark3)));
             Add(new TextSearch("A", "Remark4", Localizer.GetString(StockIssueColumnStringId.Remark4)));
             Add(new TextSearch("A", "RefDocNo", Localizer.GetString(StockIssueColumnStringId.RefDocNo)));
-            Add(new Filter("A", "CreatedUserID", Localizer.GetString(StockIssueColumnStringId.CreatedUserID), FilterControlType.EmployeeSelector));
-            Add(new Filter("A", "LastModifiedUserID", Localizer.GetString(StockIssueColumnStringId.LastModifiedUserID), FilterControlType.EmployeeSelector));
+            Add(new Filter("A", "CreatedUserID", Localizer.GetString(StockIssueColumnStringId.CreatedUserID), FilterControlType.User));
+            Add(new Filter("A", "LastModifiedUserID", Localizer.GetString(StockIssueColumnStringId.LastModifiedUserID), FilterControlType.User));
             // The timestamp fields use a number filter rather than a date picker.
-            Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(StockIssueColumnStringId.CreatedTimestamp), FilterControlType.NumberFilter));
-            Add(new Filter("A", "LastModified", Localizer.GetString(StockIssueColumnStringId.LastModified), FilterControlType.NumberFilter));
+            Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(StockIssueColumnStringId.CreatedTimestamp), FilterControlType.DateTime));
+            Add(new Filter("A", "LastModified", Localizer.GetString(StockIssueColumnStringId.LastModified), FilterControlType.DateTime));
             Add(new BooleanSearch("A", "Cancelled", Localizer.GetString(StockIssueColumnStringId.CancelledDocument)));
 
             // Adds user-defined header fields for the "ISS" table under alias "A", so they are
@@ -114,12 +114,12 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
             // Section heading for line-item fields; every entry added after it uses alias "B", so
             // the order of Add calls decides which heading a field sits under.
             Add(new SearchDecorator("", "", Localizer.GetString(StockIssueDetailColumnStringId.DetailSearchFields)));
-            Add(new Filter("B", "ItemCode", Localizer.GetString(StockIssueDetailColumnStringId.ItemCode), FilterControlType.FindItem));
+            Add(new Filter("B", "ItemCode", Localizer.GetString(StockIssueDetailColumnStringId.ItemCode), FilterControlType.Item));
             Add(new TextSearch("B", "Description", Localizer.GetString(StockIssueDetailColumnStringId.ItemDescription)));
             Add(new MemoSearch("B", "FurtherDescription", Localizer.GetString(StockIssueDetailColumnStringId.ItemFurtherDescription)));
-            Add(new Filter("B", "Location", Localizer.GetString(StockIssueDetailColumnStringId.Location), FilterControlType.FindLocation));
-            Add(new Filter("B", "ProjNo", Localizer.GetString(StockIssueDetailColumnStringId.Project), FilterControlType.FindProject));
-            Add(new Filter("B", "DeptNo", Localizer.GetString(StockIssueDetailColumnStringId.Department), FilterControlType.FindDepartment));
+            Add(new Filter("B", "Location", Localizer.GetString(StockIssueDetailColumnStringId.Location), FilterControlType.Location));
+            Add(new Filter("B", "ProjNo", Localizer.GetString(StockIssueDetailColumnStringId.Project), FilterControlType.Project));
+            Add(new Filter("B", "DeptNo", Localizer.GetString(StockIssueDetailColumnStringId.Department), FilterControlType.Department));
             Add(new TextSearch("B", "BatchNo", Localizer.GetString(StockIssueDetailColumnStringId.BatchNo)));
             Add(new TextSearch("B", "UOM", Localizer.GetString(StockIssueDetailColumnStringId.UOM)));
             Add(new NumberSearch("B", "Qty", Localizer.GetString(StockIssueDetailColumnStringId.Quantity)));

@@ -19,12 +19,12 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
 		/// Item code, location, project and department filter on the issue detail alias, while item
 		/// group and item type filter on the "D" alias.
 		/// </summary>
-		protected Filter myItemCode = new Filter("ISSDTL", "ItemCode", Localizer.GetString(StockStringId.ItemCode), FilterControlType.ItemRange);
-		protected Filter myItemGroup = new Filter("D", "ItemGroup", Localizer.GetString(StockStringId.ItemGroup), FilterControlType.ItemGroupRange);
-		protected Filter myItemType = new Filter("D", "ItemType", Localizer.GetString(StockStringId.ItemType), FilterControlType.ItemTypeRange);
-		protected Filter myLocation = new Filter("ISSDTL", "Location", Localizer.GetString(StockStringId.Location), FilterControlType.LocationRange);
-		protected Filter myProjNo = new Filter("ISSDTL", "ProjNo", Localizer.GetString(StockStringId.ProjectNo), FilterControlType.ProjectRange);
-		protected Filter myDeptNo = new Filter("ISSDTL", "DeptNo", Localizer.GetString(StockStringId.DepartmentNo), FilterControlType.DepartmentRange);
+		protected Filter myItemCode = new Filter("ISSDTL", "ItemCode", Localizer.GetString(StockStringId.ItemCode), FilterControlType.Item);
+		protected Filter myItemGroup = new Filter("D", "ItemGroup", Localizer.GetString(StockStringId.ItemGroup), FilterControlType.ItemGroup);
+		protected Filter myItemType = new Filter("D", "ItemType", Localizer.GetString(StockStringId.ItemType), FilterControlType.ItemType);
+		protected Filter myLocation = new Filter("ISSDTL", "Location", Localizer.GetString(StockStringId.Location), FilterControlType.Location);
+		protected Filter myProjNo = new Filter("ISSDTL", "ProjNo", Localizer.GetString(StockStringId.ProjectNo), FilterControlType.Project);
+		protected Filter myDeptNo = new Filter("ISSDTL", "DeptNo", Localizer.GetString(StockStringId.DepartmentNo), FilterControlType.Department);
 		protected DetailListingGroupByOption myGroupBy;
 		/// <summary>
 		/// Sort defaults to date; group-by keeps the enum's default value until set.
@@ -84,7 +84,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
 			// The cancelled-document line is always added, so the "None" fallback below never
 			// fires from this override.
 			ret.Add(GetCancelledDocumentOptionText(myIsPrintCancelled));
-			if (ret.Count == 0) ret.Add(Localizer.GetString(ReportCriteriaStringId.None));
+			if (ret.Count == 0) ret.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 
 			return ret;
 		}

@@ -210,7 +210,7 @@ namespace CYDETOR.TelroNex.Stock.StockMovement
 			//
 			InitializeComponent();
 
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			myDBSetting = dbSetting;
 			myDecimalSetting = CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(dbSetting);
 			myUserAuthentication = CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting);

@@ -31,9 +31,9 @@ namespace CYDETOR.TelroNex.Stock.StockMovement
             CYDETOR.Data.DBSetting dbSetting = ((Report.BaseReport)report).DBSetting;
             Settings.DecimalSetting decimalSetting = Settings.DecimalSetting.GetOrCreate(dbSetting);
             Report.ReportFormatter formatter = new Report.ReportFormatter(dbSetting);
-            formatter.AddColumnFormat("ExpiryDate", Report.FormatStringType.DateText);
-            formatter.AddColumnFormat("ReportUOMRate", Report.FormatStringType.TrueRateText);
-            formatter.AddColumnFormat(StockMovementCols.ArrCol, Report.FormatStringType.TrueRateText);
+            formatter.AddColumnFormat("ExpiryDate", Report.FormatStringType.Date);
+            formatter.AddColumnFormat("ReportUOMRate", Report.FormatStringType.Quantity);
+            formatter.AddColumnFormat(StockMovementCols.ArrCol, Report.FormatStringType.Quantity);
 
             DataSet _DataSet = (DataSet)report.DataSource;
             // The option column may be absent from the data set, in which case the formatter keeps

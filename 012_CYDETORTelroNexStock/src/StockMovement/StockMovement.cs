@@ -149,7 +149,7 @@ namespace CYDETOR.TelroNex.Stock.StockMovement
         private void UOMConvert(ShowUOMOption ShowUOMOption)
         {
             //UOM Filter, convert main Table data
-            if (ShowUOMOption != ShowUOMOption.Normal)
+            if (ShowUOMOption != ShowUOMOption.ShowMultiUOM)
             {
                 DataTable itemDt = myStockMovementDataSet.Tables[ITEMTABLENAME];
                 DataTable tempItemDt = itemDt.Clone();
@@ -157,7 +157,7 @@ namespace CYDETOR.TelroNex.Stock.StockMovement
                 DataColumn[] dc2 = { tempItemDt.Columns["ItemCode"], tempItemDt.Columns["Location"], tempItemDt.Columns["UOM"], tempItemDt.Columns["BatchNo"] };
                 itemDt.PrimaryKey = dc1;
                 tempItemDt.PrimaryKey = dc2;
-                if (ShowUOMOption == ShowUOMOption.ShowReportUOM)
+                if (ShowUOMOption == ShowUOMOption.ShowDefaultReportUOM)
                 {
                     //to Report UOM
                     foreach (DataRow sourceRow in itemDt.Select("UOM <> ReportUOM"))

@@ -30,7 +30,7 @@ namespace CYDETOR.TelroNex.Stock.StockMovement
         /// <summary>
         /// Defaults: print only batches with quantity, and include both active and inactive items.
         /// </summary>
-        protected PrintBatchOption myPrintBatch = PrintBatchOption.PrintBatchesWithQuantity;
+        protected PrintBatchOption myPrintBatch = PrintBatchOption.PrintActiveBatch;
         private bool myPrintActiveItem = true;
         private bool myPrintInactiveItem = true;
         private bool myIncludeZeroBalance;
@@ -123,23 +123,23 @@ namespace CYDETOR.TelroNex.Stock.StockMovement
             {
                 switch (myPrintBatch)
                 {
-                    case PrintBatchOption.DontPrintBatches:
-                        filterOptionList.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.DontPrintBatches)));
+                    case PrintBatchOption.PrintEmptyBatch:
+                        filterOptionList.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintEmptyBatch)));
                         break;
-                    case PrintBatchOption.PrintAllBatches:
-                        filterOptionList.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintAllBatches)));
+                    case PrintBatchOption.PrintAllBatch:
+                        filterOptionList.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintAllBatch)));
                         break;
-                    case PrintBatchOption.PrintZeroQuantityBatches:
-                        filterOptionList.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintZeroQuantityBatches)));
+                    case PrintBatchOption.PrintExpiredBatch:
+                        filterOptionList.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintExpiredBatch)));
                         break;
-                    case PrintBatchOption.PrintBatchesWithQuantity:
-                        filterOptionList.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintBatchesWithQuantity)));
+                    case PrintBatchOption.PrintActiveBatch:
+                        filterOptionList.Add(Localizer.GetString(StockStringId.BatchOption, Localizer.GetString(PrintBatchOption.PrintActiveBatch)));
                         break;
                 }
             }
             // When nothing has been added at all, the text says full list.
             if (filterOptionList.Count == 0)
-                filterOptionList.Add(Localizer.GetString(ReportCriteriaStringId.FullList));
+                filterOptionList.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             return filterOptionList;
         }
 
@@ -155,11 +155,11 @@ namespace CYDETOR.TelroNex.Stock.StockMovement
             {
                 switch (myShowUOM)
                 {
-                    case ShowUOMOption.Normal:
-                        otherOptionsList.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.Normal)));
+                    case ShowUOMOption.ShowMultiUOM:
+                        otherOptionsList.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowMultiUOM)));
                         break;
-                    case ShowUOMOption.ShowReportUOM:
-                        otherOptionsList.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowReportUOM)));
+                    case ShowUOMOption.ShowDefaultReportUOM:
+                        otherOptionsList.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowDefaultReportUOM)));
                         break;
                     case ShowUOMOption.ShowSmallestUOM:
                         otherOptionsList.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowSmallestUOM)));

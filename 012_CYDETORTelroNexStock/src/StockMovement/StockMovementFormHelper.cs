@@ -216,7 +216,7 @@ namespace CYDETOR.TelroNex.Stock.StockMovement
             groupByFields = "s.ItemCode";
 
             StockMovement mov = StockMovement.Create(myDBSetting);
-            mov.Inquire(cmd, dateSQL, "", groupingSQL, groupByFields, fromDate, toDate, ShowUOMOption.ShowInReportUOM, GroupByItemGroupTypeLocationOption.None, myArrCol, this.Criteria.LocationVisible, this.Criteria.BatchVisible, this.Criteria.UOMVisible, true, Criteria.IncludeZeroBalance, Criteria.IncludeNonTransactionItem);
+            mov.Inquire(cmd, dateSQL, "", groupingSQL, groupByFields, fromDate, toDate, ShowUOMOption.ShowDefaultReportUOM, GroupByItemGroupTypeLocationOption.None, myArrCol, this.Criteria.LocationVisible, this.Criteria.BatchVisible, this.Criteria.UOMVisible, true, Criteria.IncludeZeroBalance, Criteria.IncludeNonTransactionItem);
 
             mydsStockMovement = mov.StockMovementDataSet;
             if (mydsStockMovement != null)
@@ -257,17 +257,17 @@ namespace CYDETOR.TelroNex.Stock.StockMovement
                 sql = itemFilterSql;
             }
             itemFilterSql = "";
-            if (Criteria.PrintBatchOptions == PrintBatchOption.PrintOnlyTransactionWithoutBatch)
+            if (Criteria.PrintBatchOptions == PrintBatchOption.PrintEmptyBatch)
             {
                 itemFilterSql += "s.BatchNo IS NULL";
             }
-            else if (Criteria.PrintBatchOptions == PrintBatchOption.PrintAllTransaction)
+            else if (Criteria.PrintBatchOptions == PrintBatchOption.PrintAllBatch)
             {
                 // Batch rows whose expiry is on or after the from date are kept, along with rows
                 // that have no batch. Relies on @FromDate being set on the command.
                 itemFilterSql += "(s.BatchNo IS NULL OR b.ExpiryDate >= @FromDate)";
             }
-            else if (Criteria.PrintBatchOptions == PrintBatchOption.PrintOnlyExpiredTransaction)
+            else if (Criteria.PrintBatchOptions == PrintBatchOption.PrintExpiredBatch)
             {
                 itemFilterSql += "b.ExpiryDate < @FromDate";
             }

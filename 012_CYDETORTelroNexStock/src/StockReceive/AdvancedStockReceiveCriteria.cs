@@ -41,8 +41,8 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
             Add(new TextSearch("A", "RefDocNo", Localizer.GetString(StockReceiveColumnStringId.RefDocNo)));
             Add(new Filter("A", "CreatedUserID", Localizer.GetString(StockReceiveColumnStringId.CreatedUserID), FilterControlType.User));
             Add(new Filter("A", "LastModifiedUserID", Localizer.GetString(StockReceiveColumnStringId.LastModifiedUserID), FilterControlType.User));            
-            Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(StockReceiveColumnStringId.CreatedTimestamp), FilterControlType.DateTimeDetailed));
-            Add(new Filter("A", "LastModified", Localizer.GetString(StockReceiveColumnStringId.LastModified), FilterControlType.DateTimeDetailed));
+            Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(StockReceiveColumnStringId.CreatedTimestamp), FilterControlType.DateTime));
+            Add(new Filter("A", "LastModified", Localizer.GetString(StockReceiveColumnStringId.LastModified), FilterControlType.DateTime));
             Add(new BooleanSearch("A", "Cancelled", Localizer.GetString(StockReceiveColumnStringId.CancelledDocument)));
             // Master user-defined fields are added here, straight after the fixed master filters.
             // Moving this call would move them into another group.

@@ -1027,9 +1027,9 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
                         booleanTable.Add(col.FieldName.ToLowerInvariant(), null);
                     else if (col.Type == UDFType.DateTime)
                         dateTimeTable.Add(col.FieldName.ToLowerInvariant(), null);
-                    else if (col.Type == UDFType.Varchar
-                        || col.Type == UDFType.DocNoType
-                        || col.Type == UDFType.ItemCodeType)
+                    else if (col.Type == UDFType.Text
+                        || col.Type == UDFType.Text
+                        || col.Type == UDFType.Text)
                         stringTable.Add(col.FieldName.ToLowerInvariant(), null);
                     else if (col.Type == UDFType.Decimal)
                         decimalTable.Add(col.FieldName.ToLowerInvariant(), null);
@@ -1174,9 +1174,9 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
                         memoTable.Add(col.FieldName.ToLowerInvariant(), null);
                     else if (col.Type == UDFType.Text)
                         furtherDescTable.Add(col.FieldName.ToLowerInvariant(), null);
-                    else if (col.Type == UDFType.Varchar
-                        || col.Type == UDFType.DocNoType
-                        || col.Type == UDFType.ItemCodeType)
+                    else if (col.Type == UDFType.Text
+                        || col.Type == UDFType.Text
+                        || col.Type == UDFType.Text)
                         stringTable.Add(col.FieldName.ToLowerInvariant(), null);
                     else if (col.Type == UDFType.Decimal)
                         decimalTable.Add(col.FieldName.ToLowerInvariant(), null);
@@ -1426,10 +1426,10 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
             {
                 if (masterTable.Columns.Contains(col.FieldName))
                 {
-                    if (col.Type == UDFType.Varchar
-                        || col.Type == UDFType.DocNoType
+                    if (col.Type == UDFType.Text
+                        || col.Type == UDFType.Text
                         || col.Type == UDFType.Memo
-                        || col.Type == UDFType.ItemCodeType)
+                        || col.Type == UDFType.Text)
                     {
                         writer.AppendLine(col.FieldName + "\t"
                             + StringHelper.AddDoubleQuoteString(masterRow[col.FieldName].ToString()));
@@ -1543,10 +1543,10 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
                 {
                     if (row.Table.Columns.Contains(detailCol.FieldName))
                     {
-                        if (detailCol.Type == UDFType.Varchar
-                            || detailCol.Type == UDFType.DocNoType
+                        if (detailCol.Type == UDFType.Text
+                            || detailCol.Type == UDFType.Text
                             || detailCol.Type == UDFType.Memo
-                            || detailCol.Type == UDFType.ItemCodeType)
+                            || detailCol.Type == UDFType.Text)
                         {
                             detailRow += "\t" + StringHelper.AddDoubleQuoteString(row[detailCol.FieldName].ToString());
                         }

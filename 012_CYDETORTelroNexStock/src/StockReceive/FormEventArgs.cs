@@ -69,7 +69,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
         {
             get
             {
-                if (myStockReceive.Action == StockReceiveAction.AddNew) return EditWindowMode.AddNew;
+                if (myStockReceive.Action == StockReceiveAction.New) return EditWindowMode.New;
                 else if (myStockReceive.Action == StockReceiveAction.Edit) return EditWindowMode.Edit;
                 else return EditWindowMode.View;
             }

@@ -310,7 +310,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
                             DataTable table = FormPartialMatchItemCode.GetPartialMatchItemCode(myDBSetting, e.Value.ToString());
                             if (table == null || table.Rows.Count == 0)
                             {
-                                e.ErrorText = CYDETOR.Localization.Localizer.GetString(FormPartialMatchItemCodeStringId.ValidationMessageItemCodeNotFound);
+                                e.ErrorText = CYDETOR.Localization.Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorMessage_InvalidOrInactiveItemCode);
                                 // The message is shown here as well as set in ErrorText. In the
                                 // multiple-match path, a cancelled dialog sets the error without
                                 // showing a message box.
@@ -331,7 +331,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
                                     }
                                     else
                                     {
-                                        e.ErrorText = CYDETOR.Localization.Localizer.GetString(FormPartialMatchItemCodeStringId.ValidationMessageItemCodeNotFound);
+                                        e.ErrorText = CYDETOR.Localization.Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorMessage_InvalidOrInactiveItemCode);
                                         e.Valid = false;
                                     }
                                 }

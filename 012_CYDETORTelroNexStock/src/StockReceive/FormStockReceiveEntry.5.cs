@@ -108,7 +108,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
             {
                 get
                 {
-                    if (myStockReceive.Action == StockReceiveAction.AddNew) return CYDETOR.TelroNex.Document.EditWindowMode.AddNew;
+                    if (myStockReceive.Action == StockReceiveAction.New) return CYDETOR.TelroNex.Document.EditWindowMode.New;
                     else if (myStockReceive.Action == StockReceiveAction.Edit) return CYDETOR.TelroNex.Document.EditWindowMode.Edit;
                     else return CYDETOR.TelroNex.Document.EditWindowMode.View;
                 }

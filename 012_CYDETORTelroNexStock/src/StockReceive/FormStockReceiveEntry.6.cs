@@ -146,7 +146,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive {
             }
 
             caption = string.Format("{0} - {1} - {2} (Ver: {3})", caption,
-                myStockReceive.Command.GeneralSetting.CompanyProfile.CompanyNameWithRemark, OEM.GetCurrentOEM().ProductName, ProductVersion.GetMajorMinorProductVersion());
+                myStockReceive.Command.GeneralSetting.CompanyProfile.CompanyNameWithRemark, OEM.GetCurrentOEM().ProductName, CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
 
             // The helper may change the caption so that two open windows can be told apart.
             this.Text = WinForms.FormHelper.SetUniqueWindowCaption(caption, this);

@@ -222,7 +222,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
 
 			this.SetupLookupEdit();
 
-            this.ucInquiryStock.Initialize(myDBSetting, "", "", "", "", CYDETOR.TelroNex.Inquiry.InquiryType.Adjust);
+            this.ucInquiryStock.Initialize(myDBSetting, "", "", "", "", CYDETOR.TelroNex.Inquiry.InquiryType.Stock);
 
             CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(new HelpProvider(), this, "Stock_Receive.htm#stk030");
 			
@@ -356,7 +356,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
 
                 // "Proceed with new" is offered only for a new document, and only when the edit
                 // option allows it.
-                chkedtNextRecord.Visible = (myStockReceive.Action == StockReceiveAction.AddNew && myEditOption.ShowProceedNewStockReceive);
+                chkedtNextRecord.Visible = (myStockReceive.Action == StockReceiveAction.New && myEditOption.ShowProceedNewStockReceive);
 
                 this.SetControlState();
 

@@ -590,7 +590,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive {
             dtlColumnMap.AddColumn("BatchNo", Localizer.GetString(StockReceiveDetailColumnStringId.BatchNo), Common.DocumentAuditTrail.ColumnType.Text);
             dtlColumnMap.AddColumn("ProjNo", Localizer.GetString(StockReceiveDetailColumnStringId.ProjectNo), Common.DocumentAuditTrail.ColumnType.Text);
             dtlColumnMap.AddColumn("DeptNo", Localizer.GetString(StockReceiveDetailColumnStringId.DepartmentNo), Common.DocumentAuditTrail.ColumnType.Text);
-            dtlColumnMap.AddColumn("Qty", Localizer.GetString(StockReceiveDetailColumnStringId.Quantity), Common.DocumentAuditTrail.ColumnType.Decimal);
+            dtlColumnMap.AddColumn("Qty", Localizer.GetString(StockReceiveDetailColumnStringId.Quantity), Common.DocumentAuditTrail.ColumnType.Quantity);
             dtlColumnMap.AddColumn("UnitCost", Localizer.GetString(StockReceiveDetailColumnStringId.UnitCost), Common.DocumentAuditTrail.ColumnType.Money);
             dtlColumnMap.AddColumn("SerialNoList", Localizer.GetString(StockReceiveDetailColumnStringId.SerialNoList), Common.DocumentAuditTrail.ColumnType.Text);
             dtlColumnMap.AddColumn("Numbering", Localizer.GetString(StockReceiveDetailColumnStringId.Numbering), Common.DocumentAuditTrail.ColumnType.Text);

@@ -231,7 +231,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
 
 				// The audit log is written from the loaded data before the rows are deleted, while
 				// the content is still available.
-				PostAuditLog(stockReceiveDataSet, dbSetting, EventType.Delete);
+				PostAuditLog(stockReceiveDataSet, dbSetting, AuditTrail.EventType.Delete);
 
 				SqlCommand cmdDeleteMasterData = dbSetting.CreateCommand(DeleteMasterDataSQL);
 				cmdDeleteMasterData.Parameters.AddWithValue("@DocKey", docKey);

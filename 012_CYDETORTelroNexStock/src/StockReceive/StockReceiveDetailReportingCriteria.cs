@@ -21,7 +21,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
         /// Item code and location, project and department filter on the RCVDTL alias. Item group
         /// and type filter on the D alias, so a query built from these must define both aliases.
         /// </summary>
-        protected CYDETOR.TelroNex.SearchFilter.Filter myItemCode = new CYDETOR.TelroNex.SearchFilter.Filter("RCVDTL", "ItemCode", Localizer.GetString(StockStringId.ItemCode), FilterControlType.MultipleItemCodeWithRange);
+        protected CYDETOR.TelroNex.SearchFilter.Filter myItemCode = new CYDETOR.TelroNex.SearchFilter.Filter("RCVDTL", "ItemCode", Localizer.GetString(StockStringId.ItemCode), FilterControlType.Item);
         protected CYDETOR.TelroNex.SearchFilter.Filter myItemGroup = new CYDETOR.TelroNex.SearchFilter.Filter("D", "ItemGroup", Localizer.GetString(StockStringId.ItemGroup), FilterControlType.ItemGroup);
         protected CYDETOR.TelroNex.SearchFilter.Filter myItemType = new CYDETOR.TelroNex.SearchFilter.Filter("D", "ItemType", Localizer.GetString(StockStringId.ItemType), FilterControlType.ItemType);
         protected CYDETOR.TelroNex.SearchFilter.Filter myLocation = new CYDETOR.TelroNex.SearchFilter.Filter("RCVDTL", "Location", Localizer.GetString(StockStringId.Location), FilterControlType.Location);
@@ -106,7 +106,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
             // Only reached empty if a later change stops adding the cancelled-document text; it
             // then shows a not-applicable entry.
             if (filterOptionsText.Count == 0)
-                filterOptionsText.Add(Localizer.GetString(ReportCriteriaStringId.NotApplicable));
+                filterOptionsText.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             return filterOptionsText;
         }
         /// <summary>

@@ -23,7 +23,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive {
 		public Filter DateFilter {
 			get { return myDateFilter; }
 		}
-		protected Filter myDocumentNoFilter = new Filter("RCV", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.DoubleSpin);
+		protected Filter myDocumentNoFilter = new Filter("RCV", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.StockReceive);
 		public Filter DocumentFilter {
 			get { return myDocumentNoFilter; }
 		}

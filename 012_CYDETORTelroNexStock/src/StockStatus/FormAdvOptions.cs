@@ -238,7 +238,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus {
             // With multi-location off, the location filter is hidden. It is forced to all data so
             // a hidden restriction cannot narrow the report.
             if (!controller.MultiLocationStock.Enable) {
-                myStockStatusHelper.Criteria.LocationFilter.Type = TelroNex.SearchFilter.FilterType.AllData;
+                myStockStatusHelper.Criteria.LocationFilter.Type = TelroNex.SearchFilter.FilterType.None;
             }
 
             if (!controller.MultiUOM.Enable) {

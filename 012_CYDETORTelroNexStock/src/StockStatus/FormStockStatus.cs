@@ -1128,7 +1128,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
             myFilterByLocation = SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnableFilterByCurrentUserLocationAccessRight;
             if (myFilterByLocation)
             {
-                this.ucLocationSelector1.Filter.Type = SearchFilter.FilterType.From;
+                this.ucLocationSelector1.Filter.Type = SearchFilter.FilterType.ByRange;
                 this.ucLocationSelector1.Filter.From = this.myUserAuthentication.MainLocation;
                 this.ucLocationSelector1.Filter.To = this.myUserAuthentication.MainLocation;
                 this.ucLocationSelector1.ApplyFilter();

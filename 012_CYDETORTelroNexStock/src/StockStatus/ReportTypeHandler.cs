@@ -45,8 +45,8 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
             reportFormatter.AddColumnFormat("MaxQty", FormatStringType.ShowQuantityDecimal);
             reportFormatter.AddColumnFormat("NormalLevel", FormatStringType.ShowQuantityDecimal);
             reportFormatter.AddColumnFormat("ReOLevel", FormatStringType.ShowQuantityDecimal);
-            reportFormatter.AddColumnFormat("DocDate", FormatStringType.ShowDate);
-            reportFormatter.AddColumnFormat("DeliveryDate", FormatStringType.ShowDate);
+            reportFormatter.AddColumnFormat("DocDate", FormatStringType.Date);
+            reportFormatter.AddColumnFormat("DeliveryDate", FormatStringType.Date);
             reportFormatter.AddColumnFormat("Rate", FormatStringType.ShowQuantityDecimal);
 
             // This text must match the value GenerateReportOptions writes for

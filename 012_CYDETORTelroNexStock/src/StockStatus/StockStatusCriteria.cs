@@ -193,7 +193,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
 
 			if (optionTextList.Count == 0)
 			{
-				optionTextList.Add(Localizer.GetString(ReportCriteriaStringId.AcceptAllRecords));
+				optionTextList.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 			}
 			return optionTextList;
 		}
@@ -213,15 +213,15 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
             {
                 if (myUOMOption == UOMOptions.ShowMultiUOM)
                 {
-                    optionTextList.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.Multi)));
+                    optionTextList.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowMultiUOM)));
                 }
-                else if (myUOMOption == UOMOptions.ShowDefaultUOM)
+                else if (myUOMOption == UOMOptions.ShowDefaultReportUOM)
                 {
-                    optionTextList.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.Default)));
+                    optionTextList.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowDefaultReportUOM)));
                 }
                 else
                 {
-                    optionTextList.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.Smallest)));
+                    optionTextList.Add(Localizer.GetString(StockStringId.UOMOption, Localizer.GetString(ShowUOMOption.ShowSmallestUOM)));
                 }
             }
 

@@ -117,10 +117,10 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
             Filter groupFilter = new Filter("Item", "ItemGroup", Localizer.GetString(StockStringId.StockGroup), FilterControlType.ItemGroup);
             Filter itemTypeFilter = new Filter("Item", "ItemType", Localizer.GetString(StockStringId.ItemType), FilterControlType.ItemType);
 
-            locationFilter.Type = FilterType.MasterTable;
-            itemFilter.Type = FilterType.DetailTable;
-            groupFilter.Type = FilterType.MasterTable;
-            itemTypeFilter.Type = FilterType.MasterTable;
+            locationFilter.Type = FilterType.None;
+            itemFilter.Type = FilterType.ByRange;
+            groupFilter.Type = FilterType.None;
+            itemTypeFilter.Type = FilterType.None;
 
             ReportBuilderFilter builderFilter = ReportBuilderFilter.Create(myDBSetting);
             builderFilter.GetFilter(ReportBuilderTable.StockItem, "ItemCode", "Item");
@@ -394,7 +394,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
                 {
                     reportOptionRow["UOMOption"] = "Show Multi-UOM";
                 }
-                else if (myCriteria.UOMOption == UOMOptions.ShowDefaultUOM)
+                else if (myCriteria.UOMOption == UOMOptions.ShowDefaultReportUOM)
                 {
                     reportOptionRow["UOMOption"] = "Show Default Report UOM";
                 }

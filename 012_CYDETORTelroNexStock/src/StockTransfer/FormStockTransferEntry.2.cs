@@ -302,7 +302,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer {
 						if(!FormPartialMatchItemCode.IsValidAndActiveItemCode(myDBSetting, e.Value.ToString())) {
 							DataTable dt = FormPartialMatchItemCode.GetPartialMatchItemCode(myDBSetting, e.Value.ToString());
 							if(dt == null || dt.Rows.Count == 0) {
-								e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.FieldError_ItemCode_InvalidItemCode);
+								e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorMessage_InvalidOrInactiveItemCode);
 								AppMessage.ShowErrorMessage(e.ErrorText);
 								e.Valid = false;
 								return;
@@ -315,7 +315,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer {
 									} else {
 										// Cancelling the picker marks the cell invalid without the
 										// message box shown when nothing matches.
-										e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.FieldError_ItemCode_InvalidItemCode);
+										e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorMessage_InvalidOrInactiveItemCode);
 										e.Valid = false;
 										return;
 									}

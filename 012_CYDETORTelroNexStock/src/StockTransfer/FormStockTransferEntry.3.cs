@@ -1056,7 +1056,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
                     case CYDETOR.Controls.NavigatorButtonType.First:
                         sourceSalesDoc = (StockTransfer)myStockTransfer.Command.ViewFirst();
                         break;
-                    case CYDETOR.Controls.NavigatorButtonType.Previous:
+                    case CYDETOR.Controls.NavigatorButtonType.Prev:
                         sourceSalesDoc = (StockTransfer)myStockTransfer.Command.ViewPrev((string)myStockTransfer.DocNo);
                         break;
                     case CYDETOR.Controls.NavigatorButtonType.Next:

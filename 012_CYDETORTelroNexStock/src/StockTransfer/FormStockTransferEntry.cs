@@ -212,7 +212,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = stockTransfer.Command.DBSetting;
             myDBReg = stockTransfer.Command.DBReg;
             // The script object for "StockTransferEditForm" is created per database setting and
@@ -233,7 +233,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
             InitRemark();               
             InitMRUHelper();
             SetupLookupEdit();
-            ucInquiryStock.Initialize(myDBSetting, "", "", "", "", TelroNex.Inquiry.InquiryType.ItemTransaction);
+            ucInquiryStock.Initialize(myDBSetting, "", "", "", "", TelroNex.Inquiry.InquiryType.Stock);
             TelroNex.Help.HelpProvider.SetHelpTopic(new System.Windows.Forms.HelpProvider(), this, "Multi_Location_Stock.htm");
 
             // These scripts run before SetStockTransfer, so they see the form before any data is

@@ -682,7 +682,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
                     {
                         virtualIntFieldHash.Add(column.FieldName.ToLowerInvariant(), null);
                     }
-                    else if (column.Type == UDFType.String || column.Type == UDFType.MultipleUserValue || column.Type == UDFType.SingleUserValue)
+                    else if (column.Type == UDFType.String || column.Type == UDFType.Text || column.Type == UDFType.Text)
                     {
                         stringFieldHash.Add(column.FieldName.ToLowerInvariant(), null);
                     }
@@ -834,7 +834,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
                     {
                         memoFieldHash.Add(column.FieldName.ToLowerInvariant(), null);
                     }
-                    else if (column.Type == UDFType.String || column.Type == UDFType.MultipleUserValue || column.Type == UDFType.SingleUserValue)
+                    else if (column.Type == UDFType.String || column.Type == UDFType.Text || column.Type == UDFType.Text)
                     {
                         stringFieldHash.Add(column.FieldName.ToLowerInvariant(), null);
                     }
@@ -1009,7 +1009,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
         {
             string tableName = "Stock Transfer";
             StringBuilder builder = new StringBuilder();
-            builder.AppendLine(string.Format("{0} {1}", Application.OEM.GetCurrentOEM().ProductName, tableName));
+            builder.AppendLine(string.Format("{0} {1}", CYDETOR.Application.OEM.GetCurrentOEM().ProductName, tableName));
             builder.AppendLine();
 
             DataTable masterTable = this.myDataSet.Tables["Master"];
@@ -1036,7 +1036,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
             {
                 if (masterTable.Columns.Contains(column.FieldName))
                 {
-                    if (column.Type == UDFType.String || column.Type == UDFType.MultipleUserValue || column.Type == UDFType.ImageLink || column.Type == UDFType.SingleUserValue)
+                    if (column.Type == UDFType.String || column.Type == UDFType.Text || column.Type == UDFType.ImageLink || column.Type == UDFType.Text)
                     {
                         builder.AppendLine(column.FieldName + "\t" + Misc.StringHelper.AddDoubleQuoteString(row[column.FieldName].ToString()));
                     }
@@ -1202,7 +1202,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
                 {
                     if (detailRow.Table.Columns.Contains(column.FieldName))
                     {
-                        if (column.Type == UDFType.String || column.Type == UDFType.MultipleUserValue || column.Type == UDFType.ImageLink || column.Type == UDFType.SingleUserValue)
+                        if (column.Type == UDFType.String || column.Type == UDFType.Text || column.Type == UDFType.ImageLink || column.Type == UDFType.Text)
                         {
                             line += "\t" + Misc.StringHelper.AddDoubleQuoteString(detailRow[column.FieldName].ToString());
                         }

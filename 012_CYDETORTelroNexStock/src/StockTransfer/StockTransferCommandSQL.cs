@@ -271,7 +271,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
 
                 // The audit log is posted before the rows are deleted, while the loaded DataSet
                 // still holds the full document.
-                PostAuditLog(ds, myMntDBSetting, EventType.Delete);
+                PostAuditLog(ds, myMntDBSetting, AuditTrail.EventType.Delete);
 
                 // Delete Master
                 SqlCommand cmdMaster = myMntDBSetting.CreateCommand(DeleteMasterDataSQL);
@@ -726,7 +726,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
                 }
                 // Only the default view is sorted. The row order in the table itself stays as
                 // returned.
-                if (criteria.SortBy == StockTransferListingSortByOption.DocNo)
+                if (criteria.SortBy == StockTransferListingSortByOption.DocumentNo)
                 {
                     resultDataTable.DefaultView.Sort = "DocNo";
                 }
@@ -1115,7 +1115,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
             if (criteria != null)
             {
                 #region Sorting
-                if (criteria.SortBy == StockTransferListingSortByOption.DocNo)
+                if (criteria.SortBy == StockTransferListingSortByOption.DocumentNo)
                 {
                     sortableSQL = ",vStockTransfer.DocNo AS SortID";
                 }

@@ -98,7 +98,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer {
 			// The decorators act as section headings in the advanced search form. The fields that
 			// follow each heading belong to that section.
 			this.Add(new SearchDecorator("", "", Localizer.GetString(StockTransferColumnStringId.MasterSearchFields)));
-			this.Add(new Filter("A", "DocNo", Localizer.GetString(StockTransferColumnStringId.StockTransferNo), FilterControlType.HybridSearch | FilterControlType.IndexBased));
+			this.Add(new Filter("A", "DocNo", Localizer.GetString(StockTransferColumnStringId.StockTransferNo), FilterControlType.StockTransfer));
 			this.Add(new Filter("A", "DocDate", Localizer.GetString(StockTransferColumnStringId.StockTransferDate), FilterControlType.DateRange));
 			this.Add(new Filter("A", "FromLocation", Localizer.GetString(StockTransferColumnStringId.FromLocation), FilterControlType.Location));
 			this.Add(new Filter("A", "ToLocation", Localizer.GetString(StockTransferColumnStringId.ToLocation), FilterControlType.Location));
@@ -125,7 +125,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer {
 			// Alias B refers to the detail rows. The search command is expected to join B to A, so
 			// a match on any line returns its parent document.
 			this.Add(new SearchDecorator("", "", Localizer.GetString(StockTransferDetailColumnStringId.DetailSearchFields)));
-			this.Add(new Filter("B", "ItemCode", Localizer.GetString(StockTransferDetailColumnStringId.ItemCode), FilterControlType.Item | FilterControlType.HybridSearch));
+			this.Add(new Filter("B", "ItemCode", Localizer.GetString(StockTransferDetailColumnStringId.ItemCode), FilterControlType.Item));
 			this.Add(new TextSearch("B", "Description", Localizer.GetString(StockTransferDetailColumnStringId.ItemDescription)));
 			this.Add(new MemoSearch("B", "FurtherDescription", Localizer.GetString(StockTransferDetailColumnStringId.ItemFurtherDescription)));
 			this.Add(new Filter("B", "ProjNo", Localizer.GetString(StockTransferDetailColumnStringId.Project), FilterControlType.Project));

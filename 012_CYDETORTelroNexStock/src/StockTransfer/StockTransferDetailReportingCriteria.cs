@@ -65,7 +65,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer {
 		/// and type filter on alias "D". The query these filters join must expose both aliases.
 		/// </summary>
 		public StockTransferDetailReportingCriteria() : base () {
-			myItemCode = new Filter("XFERDTL", "ItemCode",Localizer.GetString(StockStringId.ItemCode),FilterControlType.ItemString);
+			myItemCode = new Filter("XFERDTL", "ItemCode",Localizer.GetString(StockStringId.ItemCode),FilterControlType.Item);
 			myItemGroup = new Filter("D", "ItemGroup", Localizer.GetString(StockStringId.ItemGroup), FilterControlType.ItemGroup);
 			myItemType = new Filter("D", "ItemType", Localizer.GetString(StockStringId.ItemType), FilterControlType.ItemType);
 			myProjNo = new Filter("XFERDTL", "ProjNo",Localizer.GetString(StockStringId.ProjectNo),FilterControlType.Project);
@@ -102,7 +102,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer {
 			}	
 			list.Add(GetCancelledDocumentOptionText(IsPrintCancelled));			
 			if (list.Count == 0) {
-				list.Add(Localizer.GetString(ReportCriteriaStringId.AllRecords));
+				list.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 			}
 
 			return list;

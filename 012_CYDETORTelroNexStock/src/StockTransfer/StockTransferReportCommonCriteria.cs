@@ -23,10 +23,10 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
         /// Each filter targets a column on the XFER alias. That alias must match the table alias
         /// used in the report SQL and in the Cancelled condition built by GetWhereSQL.
         /// </summary>
-        protected Filter myDateFilter = new Filter("XFER", "DocDate", Localizer.GetString(StockStringId.DocDate), FilterControlType.DateFilter);
-		protected Filter myDocumentNoFilter = new Filter("XFER", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.DocumentNumberingFilter);
-		protected Filter myFromLocation = new Filter("XFER", "FromLocation", Localizer.GetString(StockStringId.FromLocation), FilterControlType.InventoryLocationFilter);
-		protected Filter myToLocation = new Filter("XFER", "ToLocation", Localizer.GetString(StockStringId.ToLocation), FilterControlType.InventoryLocationFilter);
+        protected Filter myDateFilter = new Filter("XFER", "DocDate", Localizer.GetString(StockStringId.DocDate), FilterControlType.Date);
+		protected Filter myDocumentNoFilter = new Filter("XFER", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.StockTransfer);
+		protected Filter myFromLocation = new Filter("XFER", "FromLocation", Localizer.GetString(StockStringId.FromLocation), FilterControlType.Location);
+		protected Filter myToLocation = new Filter("XFER", "ToLocation", Localizer.GetString(StockStringId.ToLocation), FilterControlType.Location);
 
 		/// <summary>
 		/// By default only uncancelled documents are included.

@@ -33,7 +33,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer {
 			ArrayList list = base.GetFilterOptionsText();			
 			list.Add(GetCancelledDocumentOptionText(IsPrintCancelled));			
 			if (list.Count == 0) {
-				list.Add(Localizer.GetString(ReportCriteriaStringId.AllRecords));
+				list.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
 			}
 			return list;
 		}

@@ -575,7 +575,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
 
             caption = string.Format("{0} - {1} - {2} (Ver: {3})", caption,
                 myStockUOMConversion.Command.GeneralSetting.CompanyProfile.CompanyNameWithRemark, OEM.GetCurrentOEM().ProductName,
-                ProductVersion.GetMajorMinorProductVersion());
+                CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
             // The helper makes the caption unique among open windows.
             this.Text = FormHelper.SetUniqueWindowCaption(caption, this);
         }
@@ -2742,7 +2742,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                         DataTable matchTable = FormPartialMatchItemCode.GetPartialMatchItemCode(myDBSetting, e.Value.ToString());
                         if (matchTable == null ||  matchTable.Rows.Count == 0)
                         {
-                            e.ErrorText = FormPartialMatchItemCodeStringId.NoPartialMatchItemCode.Text();
+                            e.ErrorText = FormPartialMatchItemCodeStringId.ErrorMessage_InvalidOrInactiveItemCode.Text();
                             AppMessage.ShowErrorMessage(e.ErrorText);
                             e.Valid = false;
                         }
@@ -2760,7 +2760,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                                 }
                                 else
                                 {
-                                    e.ErrorText = FormPartialMatchItemCodeStringId.NoPartialMatchItemCode.Text();
+                                    e.ErrorText = FormPartialMatchItemCodeStringId.ErrorMessage_InvalidOrInactiveItemCode.Text();
                                     e.Valid = false;
                                 }
                             }

@@ -442,19 +442,19 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion {
 				Hashtable dateTimeTypeHash = new Hashtable();
 
 				foreach (UDFColumn udfColumn in new UDFUtil(myCommand.myDBSetting).GetUDF("UOMConv")) {
-					if (udfColumn.Type == UDFType.utBoolean) {
+					if (udfColumn.Type == UDFType.Boolean) {
 						boolTypeHash.Add(udfColumn.FieldName.ToLowerInvariant(), null);
 					}
-					else if (udfColumn.Type == UDFType.utNumber) {
+					else if (udfColumn.Type == UDFType.Decimal) {
 						decimalTypeHash.Add(udfColumn.FieldName.ToLowerInvariant(), null);
 					}
-					else if (udfColumn.Type == UDFType.utDate) {
+					else if (udfColumn.Type == UDFType.Date) {
 						dateTimeTypeHash.Add(udfColumn.FieldName.ToLowerInvariant(), null);
 					}
-					else if (udfColumn.Type == UDFType.utString || udfColumn.Type == UDFType.utMultilineString || udfColumn.Type == UDFType.utImageMemo) {
+					else if (udfColumn.Type == UDFType.Text || udfColumn.Type == UDFType.Memo || udfColumn.Type == UDFType.ImageLink) {
 						stringTypeHash.Add(udfColumn.FieldName.ToLowerInvariant(), null);
 					}
-					else if (udfColumn.Type == UDFType.utInteger) {
+					else if (udfColumn.Type == UDFType.Integer) {
 						intTypeHash.Add(udfColumn.FieldName.ToLowerInvariant(), null);
 					}
 				}
@@ -555,25 +555,25 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion {
 				Hashtable intTypeHash = new Hashtable();
 				
 				foreach (UDFColumn udfColumn in new UDFUtil(myCommand.myDBSetting).GetUDF("UOMConvDTL")) {
-					if (udfColumn.Type == UDFType.utBoolean) {
+					if (udfColumn.Type == UDFType.Boolean) {
 						boolTypeHash.Add(udfColumn.FieldName.ToLowerInvariant(), null);
 					}
-					else if (udfColumn.Type == UDFType.utDate) {
+					else if (udfColumn.Type == UDFType.Date) {
 						dateTimeTypeHash.Add(udfColumn.FieldName.ToLowerInvariant(), null);
 					}
-					else if (udfColumn.Type == UDFType.utMemo) {
+					else if (udfColumn.Type == UDFType.Memo) {
 						memoTypeHash.Add(udfColumn.FieldName.ToLowerInvariant(), null);
 					}
-					else if (udfColumn.Type == UDFType.utRichText) {
+					else if (udfColumn.Type == UDFType.RichText) {
 						richTextTypeHash.Add(udfColumn.FieldName.ToLowerInvariant(), null);
 					}
-					else if (udfColumn.Type == UDFType.utString || udfColumn.Type == UDFType.utMultilineString || udfColumn.Type == UDFType.utImageMemo) {
+					else if (udfColumn.Type == UDFType.Text || udfColumn.Type == UDFType.Memo || udfColumn.Type == UDFType.ImageLink) {
 						stringTypeHash.Add(udfColumn.FieldName.ToLowerInvariant(), null);
 					}
-					else if (udfColumn.Type == UDFType.utNumber) {
+					else if (udfColumn.Type == UDFType.Decimal) {
 						decimalTypeHash.Add(udfColumn.FieldName.ToLowerInvariant(), null);
 					}
-					else if (udfColumn.Type == UDFType.utInteger) {
+					else if (udfColumn.Type == UDFType.Integer) {
 						intTypeHash.Add(udfColumn.FieldName.ToLowerInvariant(), null);
 					}
 				}
@@ -686,21 +686,21 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion {
 			
 			foreach (UDFColumn udfColumn in new UDFUtil(myCommand.myDBSetting).GetUDF("UOMCONV")) {
 				if (masterTable.Columns.Contains(udfColumn.FieldName)) {
-					if (udfColumn.Type == UDFType.utString || udfColumn.Type == UDFType.utMultilineString || udfColumn.Type == UDFType.utMemo || udfColumn.Type == UDFType.utImageMemo) {
+					if (udfColumn.Type == UDFType.Text || udfColumn.Type == UDFType.Memo || udfColumn.Type == UDFType.Memo || udfColumn.Type == UDFType.ImageLink) {
 						tempString.AppendLine(udfColumn.FieldName + "\t" + StringHelper.AddDoubleQuoteString(masterRow[udfColumn.FieldName].ToString()));
 					}
-					else if (udfColumn.Type == UDFType.utBoolean) {
+					else if (udfColumn.Type == UDFType.Boolean) {
 						tempString.AppendLine(udfColumn.FieldName + "\t" + Convert.TextToBoolean(masterRow[udfColumn.FieldName]).ToString());
 					}
-					else if (udfColumn.Type == UDFType.utDate) {
+					else if (udfColumn.Type == UDFType.Date) {
 						object ret = "";
 						if (masterRow[udfColumn.FieldName] != DBNull.Value) ret = myCommand.GeneralSetting.FormatDate(Convert.ToDateTime(masterRow[udfColumn.FieldName]));
 						tempString.AppendLine(udfColumn.FieldName + "\t" + ret);
 					}
-					else if (udfColumn.Type == UDFType.utNumber) {
+					else if (udfColumn.Type == UDFType.Decimal) {
 						tempString.AppendLine(udfColumn.FieldName + "\t" + Convert.ToDecimal(masterRow[udfColumn.FieldName]));
 					}
-					else if (udfColumn.Type == UDFType.utInteger) {
+					else if (udfColumn.Type == UDFType.Integer) {
 						tempString.AppendLine(udfColumn.FieldName + "\t" + Convert.ToInt32(masterRow[udfColumn.FieldName]));
 					}
 				}
@@ -808,28 +808,28 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion {
 
 				foreach (UDFColumn udfColumn in stockUDFColumns) {
 					if (detailRow.Table.Columns.Contains(udfColumn.FieldName)) {
-						if (udfColumn.Type == UDFType.utString || udfColumn.Type == UDFType.utMultilineString || udfColumn.Type == UDFType.utMemo || udfColumn.Type == UDFType.utImageMemo) {
+						if (udfColumn.Type == UDFType.Text || udfColumn.Type == UDFType.Memo || udfColumn.Type == UDFType.Memo || udfColumn.Type == UDFType.ImageLink) {
 							detailString += "\t" + StringHelper.AddDoubleQuoteString(detailRow[udfColumn.FieldName].ToString());
 						}
-						else if (udfColumn.Type == UDFType.utRichText) {
+						else if (udfColumn.Type == UDFType.RichText) {
 							string rtfStr = detailRow[udfColumn.FieldName].ToString();
 							int index = rtfStr.Length;
 							while (index > 0 && rtfStr[index - 1] == '\0') index--;
 							rtfStr = rtfStr.Substring(0, index);
 							detailString += "\t" + StringHelper.AddDoubleQuoteString(rtfStr);
 						}
-						else if (udfColumn.Type == UDFType.utBoolean) {
+						else if (udfColumn.Type == UDFType.Boolean) {
 							detailString += "\t" + Convert.TextToBoolean(detailRow[udfColumn.FieldName]).ToString();
 						}
-						else if (udfColumn.Type == UDFType.utDate) {
+						else if (udfColumn.Type == UDFType.Date) {
 							object ret = "";
 							if (detailRow[udfColumn.FieldName] != DBNull.Value) ret = myCommand.GeneralSetting.FormatDate(Convert.ToDateTime(detailRow[udfColumn.FieldName]));
 							detailString += "\t" + ret;
 						}
-						else if (udfColumn.Type == UDFType.utNumber) {
+						else if (udfColumn.Type == UDFType.Decimal) {
 							detailString += "\t" + Convert.ToDecimal(detailRow[udfColumn.FieldName]);
 						}
-						else if (udfColumn.Type == UDFType.utInteger) {
+						else if (udfColumn.Type == UDFType.Integer) {
 							detailString += "\t" + Convert.ToInt32(detailRow[udfColumn.FieldName]);
 						}
 					}

@@ -706,9 +706,9 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
 			// each detail row in the audit map.
 			newDetailColumnMap.AddColumn("ItemCode", Localizer.GetString(StockUOMConversionDetailColumnStringId.ItemCode), DocumentAuditTrail.ColumnType.Varchar, true);
 			newDetailColumnMap.AddColumn("FromUOM", Localizer.GetString(StockUOMConversionDetailColumnStringId.FromUOM), DocumentAuditTrail.ColumnType.Varchar);
-			newDetailColumnMap.AddColumn("FromQty", Localizer.GetString(StockUOMConversionDetailColumnStringId.FromQuantity), DocumentAuditTrail.ColumnType.Float);
+			newDetailColumnMap.AddColumn("FromQty", Localizer.GetString(StockUOMConversionDetailColumnStringId.FromQuantity), DocumentAuditTrail.ColumnType.Quantity);
 			newDetailColumnMap.AddColumn("ToUOM", Localizer.GetString(StockUOMConversionDetailColumnStringId.ToUOM), DocumentAuditTrail.ColumnType.Varchar);
-			newDetailColumnMap.AddColumn("ToQty", Localizer.GetString(StockUOMConversionDetailColumnStringId.ToQuantity), DocumentAuditTrail.ColumnType.Float);			
+			newDetailColumnMap.AddColumn("ToQty", Localizer.GetString(StockUOMConversionDetailColumnStringId.ToQuantity), DocumentAuditTrail.ColumnType.Quantity);			
 			newDetailColumnMap.AddColumn("Location", Localizer.GetString(StockUOMConversionDetailColumnStringId.Location), DocumentAuditTrail.ColumnType.Varchar);
 			newDetailColumnMap.AddColumn("BatchNo", Localizer.GetString(StockUOMConversionDetailColumnStringId.BatchNo), DocumentAuditTrail.ColumnType.Varchar);
 			newDetailColumnMap.AddColumn("ProjNo", Localizer.GetString(StockUOMConversionDetailColumnStringId.ProjectNo), DocumentAuditTrail.ColumnType.Varchar);

@@ -645,7 +645,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
 
                 // Sorting only sets the default view; the rows stay in the order they were
                 // fetched.
-                if (criteria.SortBy == SortByOption.DocNo)
+                if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     resultDataTable.DefaultView.Sort = "DocNo";
                 else
                     resultDataTable.DefaultView.Sort = "DocDate";

@@ -28,7 +28,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
 			"UOMCONV"
 			, "DocNo"
 			, Localizer.GetString(StockStringId.DocNo)
-			, FilterControlType.QueryPanel);
+			, FilterControlType.StockUOMConversion);
 
 		/// <summary>
 		///	Gets the Date Filter for Stock UOM Conversion.

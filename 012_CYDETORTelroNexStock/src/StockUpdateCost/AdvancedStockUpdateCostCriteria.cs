@@ -20,14 +20,14 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
             // Empty table and column: this entry only heads the master group in the search list
             // and filters nothing.
             this.Add(new SearchDecorator("", "", Localizer.GetString(StockUpdateCostColumnStringId.MasterSearchFields)));
-            this.Add(new Filter("A", "DocNo", Localizer.GetString(StockUpdateCostColumnStringId.StockUpdateCostNo), FilterControlType.Document));
+            this.Add(new Filter("A", "DocNo", Localizer.GetString(StockUpdateCostColumnStringId.StockUpdateCostNo), FilterControlType.UpdateStockCost));
             this.Add(new Filter("A", "DocDate", Localizer.GetString(StockUpdateCostColumnStringId.StockUpdateCostDate), FilterControlType.DateTime));
             this.Add(new TextSearch("A", "Description", Localizer.GetString(StockUpdateCostColumnStringId.Description)));
             this.Add(new MemoSearch("A", "Note", Localizer.GetString(StockUpdateCostColumnStringId.Note)));
             this.Add(new Filter("A", "CreatedUserID", Localizer.GetString(StockUpdateCostColumnStringId.CreatedUserID), FilterControlType.User));
             this.Add(new Filter("A", "LastModifiedUserID", Localizer.GetString(StockUpdateCostColumnStringId.LastModifiedUserID), FilterControlType.User));
-            this.Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(StockUpdateCostColumnStringId.CreatedTimestamp), FilterControlType.DateTimeMinute));
-            this.Add(new Filter("A", "LastModified", Localizer.GetString(StockUpdateCostColumnStringId.LastModified), FilterControlType.DateTimeMinute));
+            this.Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(StockUpdateCostColumnStringId.CreatedTimestamp), FilterControlType.DateTime));
+            this.Add(new Filter("A", "LastModified", Localizer.GetString(StockUpdateCostColumnStringId.LastModified), FilterControlType.DateTime));
             this.Add(new BooleanSearch("A", "Cancelled", Localizer.GetString(StockUpdateCostColumnStringId.CancelledDocument)));
             this.Add(new BooleanSearch("A", "UpdateToRealCost", Localizer.GetString(StockUpdateCostColumnStringId.UpdateToRealCost)));
             // Master user-defined fields are added here, after the fixed master fields and before

@@ -98,7 +98,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
             // one master row.
             long docKey = CYDETOR.Data.Convert.ToInt64(viewUpdateRow.Rows[0]["DocKey"]);
             DataRow viewRow = view.Rows.Find(docKey);
-            if (action == AsyncDataSetUpdateAction.AddNew)
+            if (action == AsyncDataSetUpdateAction.Update)
             {
                 if (viewRow == null)
                     viewRow = view.NewRow();

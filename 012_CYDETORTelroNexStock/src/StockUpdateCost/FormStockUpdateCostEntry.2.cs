@@ -478,7 +478,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
                 caption = Localizer.GetString(StockUpdateCostStringId.Code_NewStockUpdateCost) + caption;
             }
 
-            caption = string.Format("{0} - {1} - {2} (Ver: {3})", caption, myStockUpdateCost.Command.GeneralSetting.CompanyProfile.CompanyNameWithRemark, OEM.GetCurrentOEM().ProductName, ProductVersion.GetMajorMinorProductVersion());
+            caption = string.Format("{0} - {1} - {2} (Ver: {3})", caption, myStockUpdateCost.Command.GeneralSetting.CompanyProfile.CompanyNameWithRemark, OEM.GetCurrentOEM().ProductName, CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
             // Keeps the captions of several open entry forms distinct.
             this.Text = FormHelper.SetUniqueWindowCaption(caption, this);
         }
@@ -2659,7 +2659,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
 
                         if (dt == null || dt.Rows.Count == 0)
                         {
-                            e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.NoPartialMatchItemCodeFound);
+                            e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorMessage_InvalidOrInactiveItemCode);
                             AppMessage.ShowErrorMessage(e.ErrorText);
                             e.Valid = false;
                         }
@@ -2677,7 +2677,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
                                 }
                                 else
                                 {
-                                    e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.NoPartialMatchItemCodeFound);
+                                    e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorMessage_InvalidOrInactiveItemCode);
                                     e.Valid = false;
                                 }
                             }

@@ -32,6 +32,7 @@ using CYDETOR.TelroNex.Stock.StockUpdateCost;
 using CYDETOR.TelroNex.Help;
 using CYDETOR.TelroNex.CommonAccounting;
 using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
+using CommonFunction = CYDETOR.TelroNex.Common.CommonFunction;
 
 #endregion
 

@@ -548,7 +548,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
                     {
                         dateTimeFields.Add(udf.FieldName.ToLowerInvariant(), null);
                     }
-                    else if (udf.Type == UDFType.String || udf.Type == UDFType.Memo || udf.Type == UDFType.ImageMemo)
+                    else if (udf.Type == UDFType.String || udf.Type == UDFType.Memo || udf.Type == UDFType.ImageLink)
                     {
                         stringFields.Add(udf.FieldName.ToLowerInvariant(), null);
                     }
@@ -700,7 +700,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
                     {
                         dateTimeFields.Add(udf.FieldName.ToLowerInvariant(), null);
                     }
-                    else if (udf.Type == UDFType.String || udf.Type == UDFType.Memo || udf.Type == UDFType.ImageMemo)
+                    else if (udf.Type == UDFType.String || udf.Type == UDFType.Memo || udf.Type == UDFType.ImageLink)
                     {
                         stringFields.Add(udf.FieldName.ToLowerInvariant(), null);
                     }
@@ -712,11 +712,11 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
                     {
                         intFields.Add(udf.FieldName.ToLowerInvariant(), null);
                     }
-                    else if (udf.Type == UDFType.RTFMemo)
+                    else if (udf.Type == UDFType.RichText)
                     {
                         memoFields.Add(udf.FieldName.ToLowerInvariant(), null);
                     }
-                    else if (udf.Type == UDFType.TelroNexLink)
+                    else if (udf.Type == UDFType.ImageLink)
                     {
                         guidField.Add(udf.FieldName.ToLowerInvariant(), null);
                     }
@@ -888,7 +888,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
             {
                 if (exportMasterTable.Columns.Contains(udf.FieldName))
                 {
-                    if (udf.Type == UDFType.String || udf.Type == UDFType.Memo || udf.Type == UDFType.TelroNexLink ||udf.Type== UDFType.ImageMemo)
+                    if (udf.Type == UDFType.String || udf.Type == UDFType.Memo || udf.Type == UDFType.ImageLink ||udf.Type== UDFType.ImageLink)
                     {
                         // Text values are passed through AddDoubleQuoteString so that embedded
                         // tabs or line breaks do not split the row.
@@ -1000,11 +1000,11 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
                 {
                     if (rowDetail.Table.Columns.Contains(udfDtl.FieldName))
                     {
-                        if (udfDtl.Type == UDFType.String || udfDtl.Type == UDFType.Memo || udfDtl.Type == UDFType.TelroNexLink || udfDtl.Type == UDFType.ImageMemo)
+                        if (udfDtl.Type == UDFType.String || udfDtl.Type == UDFType.Memo || udfDtl.Type == UDFType.ImageLink || udfDtl.Type == UDFType.ImageLink)
                         {
                             detailStr = detailStr + "\t" + StringHelper.AddDoubleQuoteString(rowDetail[udfDtl.FieldName].ToString());
                         }
-                        else if (udfDtl.Type == UDFType.RTFMemo)
+                        else if (udfDtl.Type == UDFType.RichText)
                         {
                             string rowValue = rowDetail[udfDtl.FieldName].ToString();
                             // Trailing NUL characters are removed from the end of RTF values. For

@@ -601,7 +601,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
 				Localizer.GetString(StockUpdateCostColumnStringId.Description, new object[] { }),
 				DocumentAuditTrail.ColumnType.String);
 			masterMap.AddColumn("UpdateToRealCost", Localizer.GetString(StockUpdateCostColumnStringId.UpdateToRealCost, new object[] { }),
-				DocumentAuditTrail.ColumnType.TwoEnglishCharYesNo);
+				DocumentAuditTrail.ColumnType.Boolean);
 
 			AuditColumnMap detailMap = new AuditColumnMap(
 				Localizer.GetString(StockUpdateCostDetailColumnStringId.Detail, new object[] { }),
@@ -614,9 +614,9 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
 			detailMap.AddColumn("Description", Localizer.GetString(StockUpdateCostDetailColumnStringId.Description, new object[] { }),
 				DocumentAuditTrail.ColumnType.String);
 			detailMap.AddColumn("OldCost", Localizer.GetString(StockUpdateCostDetailColumnStringId.OldCost, new object[] { }),
-				DocumentAuditTrail.ColumnType.FourDecimal);
+				DocumentAuditTrail.ColumnType.Cost);
 			detailMap.AddColumn("NewCost", Localizer.GetString(StockUpdateCostDetailColumnStringId.NewCost, new object[] { }),
-				DocumentAuditTrail.ColumnType.FourDecimal);
+				DocumentAuditTrail.ColumnType.Cost);
 
 			#endregion
 

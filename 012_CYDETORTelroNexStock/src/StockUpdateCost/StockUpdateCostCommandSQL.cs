@@ -189,7 +189,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
             LicenseControl.TransactionControl.IncTransactionCount(myDBSetting);
             // The copy is passed here because it carries the generated DocNo and the saved row
             // states.
-            DataSetUpdate.Update(myDBSetting, originalDataSet, AsyncDataSetUpdateAction.UpdateAll);
+            DataSetUpdate.Update(myDBSetting, originalDataSet, AsyncDataSetUpdateAction.Update);
             StockUpdateCostEventArgs saveEvent = new StockUpdateCostEventArgs(stockUpdateCost);
             stockUpdateCost.ScriptObject.RunMethod("AfterSave", new Type[] { saveEvent.GetType() }, new Object[] { saveEvent });
         }
@@ -707,7 +707,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
                     resultDataTable.PrimaryKey = new DataColumn[] { resultDataTable.Columns["DocKey"] };
 
                 // Only the default view is sorted. The table's row order stays as filled.
-                if (criteria.SortBy == DateType.DocNo)
+                if (criteria.SortBy == ListingSortByOption.DocumentNo)
                 {
                     resultDataTable.DefaultView.Sort = "DocNo";
                 }

@@ -66,7 +66,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
 			
 			if (list.Count == 0)
 			{
-				list.Add (Localizer.GetString (CYDETOR.TelroNex.SearchFilter.ReportCriteriaStringId.AllDocument));
+				list.Add (Localizer.GetString (CYDETOR.TelroNex.SearchFilter.ReportCriteriaStringId.NoFilter));
 			}
 			return list;
 		}

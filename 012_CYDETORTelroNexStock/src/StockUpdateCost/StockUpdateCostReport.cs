@@ -289,8 +289,8 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
         /// Both filters refer to the UPDATECOST table alias, so the query that uses GetWhereSQL
         /// must alias the table under that name.
         /// </summary>
-        protected Filter myDateFilter = new Filter("UPDATECOST", "DocDate", Localizer.GetString(StockStringId.DocDate), FilterControlType.DateDropDownList);
-        protected Filter myDocumentNoFilter = new Filter("UPDATECOST", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.DocumentNumberDropDownList);
+        protected Filter myDateFilter = new Filter("UPDATECOST", "DocDate", Localizer.GetString(StockStringId.DocDate), FilterControlType.Date);
+        protected Filter myDocumentNoFilter = new Filter("UPDATECOST", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.UpdateStockCost);
 		/// <summary>
 		/// Defaults to uncancelled documents only, which matches the fallback label in the option
 		/// sheet.

@@ -273,7 +273,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
 						// No match rejects the value; one match replaces it; several open a
 						// picker, and cancelling the picker rejects the value.
 						if (dt == null || dt.Rows.Count == 0) {
-							e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorMessage_InvalidItemCode);
+							e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorMessage_InvalidOrInactiveItemCode);
 							AppMessage.ShowErrorMessage(e.ErrorText);
 							e.Valid = false;
 							return;
@@ -286,7 +286,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
 									e.Value = form.SelectedItemCode;
 									return;
 								} else {
-									e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorMessage_InvalidItemCode);
+									e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorMessage_InvalidOrInactiveItemCode);
 									e.Valid = false;
 									return;
 								}

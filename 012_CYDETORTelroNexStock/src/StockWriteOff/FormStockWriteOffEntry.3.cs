@@ -787,7 +787,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
             {
                 if (e.ButtonType == CYDETOR.Controls.NavigatorButtonType.First)
                     stockWriteOff = (StockWriteOff)myStockWriteOff.Command.ViewFirst();
-                else if (e.ButtonType == CYDETOR.Controls.NavigatorButtonType.Previous)
+                else if (e.ButtonType == CYDETOR.Controls.NavigatorButtonType.Prev)
                     stockWriteOff = (StockWriteOff)myStockWriteOff.Command.ViewPrev((string)myStockWriteOff.DocNo);
                 else if (e.ButtonType == CYDETOR.Controls.NavigatorButtonType.Next)
                     stockWriteOff = (StockWriteOff)myStockWriteOff.Command.ViewNext((string)myStockWriteOff.DocNo);

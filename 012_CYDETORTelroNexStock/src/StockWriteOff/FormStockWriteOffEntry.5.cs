@@ -74,7 +74,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
                     else if (myStockWriteOff.Action == StockWriteOffAction.Edit)
                         return CYDETOR.TelroNex.Document.EditWindowMode.Edit;
                     else
-                        return CYDETOR.TelroNex.Document.EditWindowMode.ReadOnly;
+                        return CYDETOR.TelroNex.Document.EditWindowMode.View;
                 }
             }
             /// <summary>

@@ -123,7 +123,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff {
 				caption = Localizer.GetString(StockWriteOffStringId.Code_NewStockWriteOff) + caption;
 			}
 			caption = string.Format("{0} - {1} - {2} (Ver: {3})", caption, myStockWriteOff.Command.GeneralSetting.CompanyProfile.CompanyNameWithRemark,
-				OEM.GetCurrentOEM().ProductName, ProductVersion.GetMajorMinorProductVersion());
+				OEM.GetCurrentOEM().ProductName, CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
 			// The caption is passed through SetUniqueWindowCaption so that several entry windows
 			// can be told apart.
 			this.Text = FormHelper.SetUniqueWindowCaption(caption, this);

@@ -215,7 +215,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
             myEditOption = editOption;
 
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             myDBSetting = stockWriteOff.Command.DBSetting;
             myDBReg = stockWriteOff.Command.DBReg;
             myScriptObject = ScriptManager.CreateObject(myDBSetting, "StockWriteOffEditForm");
@@ -238,7 +238,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
             InitMRUHelper();
             SetupLookupEdit();
 
-            ucInquiryStock.Initialize(myDBSetting, "", "", "", "", InquiryType.Normal);
+            ucInquiryStock.Initialize(myDBSetting, "", "", "", "", InquiryType.Stock);
 
             CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(
             new System.Windows.Forms.HelpProvider(), this, "Stock_Write_Off.htm#stk033");

@@ -40,7 +40,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
                 else if (this.myStockWriteOff.Action == StockWriteOffAction.Edit)
                     return CYDETOR.TelroNex.Document.EditWindowMode.Edit;
                 else
-                    return CYDETOR.TelroNex.Document.EditWindowMode.ReadOnly;
+                    return CYDETOR.TelroNex.Document.EditWindowMode.View;
             }
         }
         /// <summary>

@@ -823,7 +823,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
             detailColumnMap.AddColumn("BatchNo", Localizer.GetString(StockWriteOffDetailColumnStringId.BatchNo), DocumentAuditTrail.ColumnType.String);
             detailColumnMap.AddColumn("ProjNo", Localizer.GetString(StockWriteOffDetailColumnStringId.ProjectNo), DocumentAuditTrail.ColumnType.String);
             detailColumnMap.AddColumn("DeptNo", Localizer.GetString(StockWriteOffDetailColumnStringId.DepartmentNo), DocumentAuditTrail.ColumnType.String);
-            detailColumnMap.AddColumn("Qty", Localizer.GetString(StockWriteOffDetailColumnStringId.Quantity), DocumentAuditTrail.ColumnType.Number);
+            detailColumnMap.AddColumn("Qty", Localizer.GetString(StockWriteOffDetailColumnStringId.Quantity), DocumentAuditTrail.ColumnType.Quantity);
             detailColumnMap.AddColumn("UnitCost", Localizer.GetString(StockWriteOffDetailColumnStringId.UnitCost), DocumentAuditTrail.ColumnType.Currency);
             detailColumnMap.AddColumn("SerialNoList", Localizer.GetString(StockWriteOffDetailColumnStringId.SerialNoList), DocumentAuditTrail.ColumnType.String);
             detailColumnMap.AddColumn("Numbering", Localizer.GetString(StockWriteOffDetailColumnStringId.Numbering), DocumentAuditTrail.ColumnType.String);

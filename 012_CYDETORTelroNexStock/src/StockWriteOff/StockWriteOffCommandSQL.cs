@@ -219,7 +219,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
 
                 // The audit entry is written while the data set still holds the full document
                 // being deleted.
-                PostAuditLog(dataSetForDelete, dbSetting, EventType.DeleteDocument);
+                PostAuditLog(dataSetForDelete, dbSetting, AuditTrail.EventType.Delete);
 
                 SqlCommand sqlCommand = dbSetting.CreateCommand(DeleteMasterDataSQL);
                 sqlCommand.Parameters.AddWithValue("@DocKey", docKey);

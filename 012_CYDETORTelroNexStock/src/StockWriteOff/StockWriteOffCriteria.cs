@@ -105,7 +105,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
 			// Header criteria come first and every one is bound to alias "A"; line criteria below
 			// use alias "B", so the two groups need their aliases to stay distinct.
 			this.Add(new SearchDecorator("", "", Localizer.GetString(StockWriteOffColumnStringId.MasterSearchFields)));
-			this.Add(new Filter("A", "DocNo", Localizer.GetString(StockWriteOffColumnStringId.StockWriteOffNo), FilterControlType.WriteOff));
+			this.Add(new Filter("A", "DocNo", Localizer.GetString(StockWriteOffColumnStringId.StockWriteOffNo), FilterControlType.StockWriteOff));
 			this.Add(new Filter("A", "DocDate", Localizer.GetString(StockWriteOffColumnStringId.StockWriteOffDate), FilterControlType.DateTime));
 			this.Add(new TextSearch("A", "Description", Localizer.GetString(StockWriteOffColumnStringId.Description)));
 			this.Add(new NumberSearch("A", "Total", Localizer.GetString(StockWriteOffColumnStringId.Total)));
@@ -117,8 +117,8 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
 			this.Add(new TextSearch("A", "RefDocNo", Localizer.GetString(StockWriteOffColumnStringId.RefDocNo)));
 			this.Add(new Filter("A", "CreatedUserID", Localizer.GetString(StockWriteOffColumnStringId.CreatedUserID), FilterControlType.UserID));
 			this.Add(new Filter("A", "LastModifiedUserID", Localizer.GetString(StockWriteOffColumnStringId.LastModifiedUserID), FilterControlType.UserID));
-			this.Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(StockWriteOffColumnStringId.CreatedTimestamp), FilterControlType.DateTimeOnly));
-			this.Add(new Filter("A", "LastModified", Localizer.GetString(StockWriteOffColumnStringId.LastModified), FilterControlType.DateTimeOnly));
+			this.Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(StockWriteOffColumnStringId.CreatedTimestamp), FilterControlType.DateTime));
+			this.Add(new Filter("A", "LastModified", Localizer.GetString(StockWriteOffColumnStringId.LastModified), FilterControlType.DateTime));
 			this.Add(new BooleanSearch("A", "Cancelled", Localizer.GetString(StockWriteOffColumnStringId.CancelledDocument)));
 
 			UDFUtil udfUtil = new UDFUtil(dbSetting);

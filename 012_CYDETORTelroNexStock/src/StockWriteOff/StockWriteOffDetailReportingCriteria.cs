@@ -56,7 +56,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
 			}
 		}
 
-		protected Filter myLocation = new Filter("WOFFDTL", "Location", Localizer.GetString(StockStringId.Location), FilterControlType.StockLocation);
+		protected Filter myLocation = new Filter("WOFFDTL", "Location", Localizer.GetString(StockStringId.Location), FilterControlType.Location);
 		public Filter LocationFilter
 		{
 			get

@@ -13,7 +13,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
         /// Both filters use the WOFF alias, which GetWhereSQL also uses for the cancelled clause.
         /// </summary>
         protected Filter myDateFilter = new Filter("WOFF", "DocDate", Localizer.GetString(StockStringId.DocDate), FilterControlType.Date);
-        protected Filter myDocumentNoFilter = new Filter("WOFF", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.Document);
+        protected Filter myDocumentNoFilter = new Filter("WOFF", "DocNo", Localizer.GetString(StockStringId.DocNo), FilterControlType.StockWriteOff);
         /// <summary>
         /// New criteria exclude cancelled documents by default.
         /// </summary>
@@ -85,7 +85,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
             // The cancelled option is always listed, including when it is All.
             rText.Add(GetCancelledDocumentOptionText(myIsPrintCancelled));
             if (rText.Count == 0)
-                rText.Add(Localizer.GetString(ReportCriteriaStringId.ShowAllRecord));
+                rText.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             return rText;
         }
         protected override ArrayList GetReportOptionsText()

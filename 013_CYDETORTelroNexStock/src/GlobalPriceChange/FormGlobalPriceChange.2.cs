@@ -54,7 +54,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange{
                 if (pageIndex < 0) {
                     return 0;
                 } else {
-                    if (xtraTabControl1.TabPages[pageIndex].PageVisible == true) {
+                    if (((DevExpress.XtraTab.XtraTabPage)xtraTabControl1.TabPages[pageIndex]).PageVisible == true) {
                         return pageIndex;
                     }
                 }
@@ -73,7 +73,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange{
                 if (pageIndex >= xtraTabControl1.TabPages.Count) {
                     return xtraTabControl1.TabPages.Count - 1;
                 } else {
-                    if (xtraTabControl1.TabPages[pageIndex].PageVisible == true) {
+                    if (((DevExpress.XtraTab.XtraTabPage)xtraTabControl1.TabPages[pageIndex]).PageVisible == true) {
                         return pageIndex;
                     }
                 }
@@ -102,7 +102,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange{
                 this.sbtnUpdate.Visible = false;
             } else if (xtraTabControl1.SelectedTabPageIndex == 2) {
                 // Page 2 is the final step only when pages 3 and 4 are both hidden.
-                if (xtraTabControl1.TabPages[3].PageVisible || xtraTabControl1.TabPages[4].PageVisible) {
+                if (((DevExpress.XtraTab.XtraTabPage)xtraTabControl1.TabPages[3]).PageVisible || ((DevExpress.XtraTab.XtraTabPage)xtraTabControl1.TabPages[4]).PageVisible) {
                     this.sbtnBack.Enabled = true;
                     this.sbtnNext.Enabled = true;
                     this.sbtnNext.Visible = true;
@@ -116,7 +116,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange{
                     this.sbtnUpdate.Visible = true;
                 }
             } else if (xtraTabControl1.SelectedTabPageIndex == 3) {
-                if (xtraTabControl1.TabPages[4].PageVisible) {
+                if (((DevExpress.XtraTab.XtraTabPage)xtraTabControl1.TabPages[4]).PageVisible) {
                     this.sbtnBack.Enabled = true;
                     this.sbtnNext.Enabled = true;
                     this.sbtnNext.Visible = true;

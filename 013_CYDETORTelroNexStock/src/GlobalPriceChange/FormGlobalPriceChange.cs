@@ -412,7 +412,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
             // Index 0 is no rounding, 1 rounds up and 2 rounds down. The cents spinner and its
             // label are shown only for the two rounding modes. Any other Rounding value leaves the
             // combo selection and the visibility as the designer set them.
-            if (myCriteria.Rounding == (Roundings.None))
+            if (myCriteria.Rounding == (Roundings.StandardRounding))
             {
                 cbRound.SelectedIndex = 0;
                 spinEditCents.Visible = false;

@@ -11,6 +11,7 @@ using System.Data.SqlClient;
 using CYDETOR.TelroNex.Common;
 using System.Windows.Forms;
 using CYDETOR.Utils;
+using Newtonsoft.Json;
 
 namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 {

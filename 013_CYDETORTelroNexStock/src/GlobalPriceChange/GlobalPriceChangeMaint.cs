@@ -5,6 +5,7 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Stock.GlobalPriceChange;
+using Newtonsoft.Json;
 namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 {
     /// <summary>
@@ -287,7 +288,7 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
             // The row is written to the database before the async update is queued with the same
             // DataSet.
             SaveData(entity.Ds);
-            DataSetUpdate.Update(myDBSetting, entity.Ds, AsyncDataSetUpdateAction.Edit);
+            DataSetUpdate.Update(myDBSetting, entity.Ds, AsyncDataSetUpdateAction.Update);
         }
 
         /// <summary>

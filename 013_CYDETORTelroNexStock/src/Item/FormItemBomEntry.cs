@@ -960,7 +960,7 @@ namespace CYDETOR.TelroNex.Stock.Item {
             finally {
                 // A finally block runs on every path out of the try, so this logging also runs
                 // after a caught exception has already returned false.
-                if (myItemBomEntity.ItemBomEntryAction == ItemBomEntryAction.Add) {
+                if (myItemBomEntity.ItemBomEntryAction == ItemBomEntryAction.New) {
                     ActivityStream.Activity.Log(myDBSetting, string.Empty, 0, 0, Localizer.GetString(ItemBomString.CreatedItemBom, myUserAuthentication.LoginUserID, myItemBomEntity.ItemCode), string.Empty);
                 } else if (myItemBomEntity.ItemBomEntryAction == ItemBomEntryAction.Edit) {
                     ActivityStream.Activity.Log(myDBSetting, string.Empty, 0, 0, Localizer.GetString(ItemBomString.EditedItemBom, myUserAuthentication.LoginUserID, myItemBomEntity.ItemCode), string.Empty);

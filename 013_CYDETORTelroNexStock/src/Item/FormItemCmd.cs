@@ -47,7 +47,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 			//
 			InitializeComponent();
 
-			FormUtils.AfterInitializeComponent(this) ;
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this) ;
 
 			myScriptObject = ScriptManager.CreateObject(dbSetting, "ItemCommand");
 			myDBSetting =dbSetting;

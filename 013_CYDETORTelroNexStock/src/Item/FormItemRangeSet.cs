@@ -46,7 +46,7 @@ namespace CYDETOR.TelroNex.Stock.Item
         public FormItemRangeSet(GridView gridView, ItemEntities item, CYDETOR.Data.DBSetting dbSetting)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             this.myGridView = gridView;

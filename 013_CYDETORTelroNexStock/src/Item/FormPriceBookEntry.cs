@@ -11,6 +11,7 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Application;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.LicenseControl;
+using CYDETOR.Parser;
 
 namespace CYDETOR.TelroNex.Stock.Item
 {

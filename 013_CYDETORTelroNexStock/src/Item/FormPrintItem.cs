@@ -147,7 +147,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 			InitFormControls();
 
 			// Group Summary
-			gridView1.GroupSummary.Add(DevExpress.Data.SummaryItemType.Count, "ItemCode", null, Localizer.GetString(GridGroupSummaryItemStringId.GroupSummary_Count_Text_Format_String, "{0}"));		
+			gridView1.GroupSummary.Add(DevExpress.Data.SummaryItemType.Count, "ItemCode", null, Localizer.GetString(GridGroupSummaryItemStringId.Count, "{0}"));		
 			
 			// Customize Grid Layout
 			new	CustomizeGridLayout(
@@ -1191,7 +1191,7 @@ namespace CYDETOR.TelroNex.Stock.Item
             Hashtable		options = new Hashtable();
             string          qoQtyFieldName = string.Empty;
 			string columns = Common.BuildItemSqlStatement(this.gridView1.Columns.View);
-			myItemSearch.SearchItem(inputs, options, qoQtyFieldName, columns, "AND", ucSearchResult1.KeepSearchResult, myItemPrinting.Criteria.ItemGroupFilter, myItemPrinting.Criteria.ItemCodeFilter, myItemPrinting.Criteria.ItemTypeFilter, true, ItemSearchUOMType.BASE, false);
+			myItemSearch.SearchItem(inputs, options, qoQtyFieldName, columns, "AND", ucSearchResult1.KeepSearchResult, myItemPrinting.Criteria.ItemGroupFilter, myItemPrinting.Criteria.ItemCodeFilter, myItemPrinting.Criteria.ItemTypeFilter, true, ItemSearchUOMType.BaseUOM, false);
 			gctrItem.DataSource = myItemSearch.ItemTable;
 			// Every result row starts ticked, so printing straight after an inquiry covers all
 			// found items.

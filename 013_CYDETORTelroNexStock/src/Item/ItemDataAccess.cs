@@ -99,7 +99,7 @@ namespace CYDETOR.TelroNex.Stock.Item
                 string lastItemType = registry.GetString(new CYDETOR.TelroNex.RegistryID.LastSavedID.ItemTypeID());
                 if (lastItemType.Length > 0) itemRow["ItemType"] = lastItemType;
 
-                itemRow["StockControl"] = Data.Convert.BooleanToText(true);
+                itemRow["StockControl"] = CYDETOR.Data.Convert.BooleanToText(true);
 
                 // Registry values outside 0 to 4 fall back to costing method 1.
                 sbyte defaultCostingMethod = registry.GetSByte(new CYDETOR.TelroNex.RegistryID.CostingMethod());
@@ -113,15 +113,15 @@ namespace CYDETOR.TelroNex.Stock.Item
                 itemRow["SalesUOM"] = "";
                 itemRow["PurchaseUOM"] = "";
                 itemRow["ReportUOM"] = "";
-                itemRow["HasSerialNo"] = Data.Convert.BooleanToText(false);
-                itemRow["HasBatchNo"] = Data.Convert.BooleanToText(false);
-                itemRow["IsCalcBonusPoint"] = Data.Convert.BooleanToText(true);
+                itemRow["HasSerialNo"] = CYDETOR.Data.Convert.BooleanToText(false);
+                itemRow["HasBatchNo"] = CYDETOR.Data.Convert.BooleanToText(false);
+                itemRow["IsCalcBonusPoint"] = CYDETOR.Data.Convert.BooleanToText(true);
                 itemRow["DutyRate"] = 0;
                 itemRow["LastModified"] = DateTime.Now;
                 itemRow["LastModifiedUserID"] = myUserAuthentication.LoginUserID;
-                itemRow["IsActive"] = Data.Convert.BooleanToText(true);
-                itemRow["Discontinued"] = Data.Convert.BooleanToText(false);
-                itemRow["BackOrderControl"] = Data.Convert.BooleanToText(true);
+                itemRow["IsActive"] = CYDETOR.Data.Convert.BooleanToText(true);
+                itemRow["Discontinued"] = CYDETOR.Data.Convert.BooleanToText(false);
+                itemRow["BackOrderControl"] = CYDETOR.Data.Convert.BooleanToText(true);
                 itemRow["LastUpdate"] = 0;
                 itemRow["CreatedTimeStamp"] = DateTime.Now;
                 itemRow["CreatedUserID"] = myUserAuthentication.LoginUserID;
@@ -129,11 +129,11 @@ namespace CYDETOR.TelroNex.Stock.Item
                 // still work.
                 if (itemRow.Table.Columns.Contains("HasPromoter"))
                 {
-                    itemRow["HasPromoter"] = Data.Convert.BooleanToText(false);
+                    itemRow["HasPromoter"] = CYDETOR.Data.Convert.BooleanToText(false);
                 }
                 if (itemRow.Table.Columns.Contains("AutoUOMConversion"))
                 {
-                    itemRow["AutoUOMConversion"] = Data.Convert.BooleanToText(true);
+                    itemRow["AutoUOMConversion"] = CYDETOR.Data.Convert.BooleanToText(true);
                 }
                 itemRow.EndEdit();
 
@@ -338,7 +338,7 @@ namespace CYDETOR.TelroNex.Stock.Item
             // LastUpdate is bumped on every save, together with the modified time and user.
             // Creation stamps are only rewritten for New items, so they also reflect the user who
             // actually saves the item, not only the one who opened the form.
-            itemEntity.ItemTable.Rows[0]["LastUpdate"] = Data.Convert.ToInt32(itemEntity.ItemTable.Rows[0]["LastUpdate"]) + 1;
+            itemEntity.ItemTable.Rows[0]["LastUpdate"] = CYDETOR.Data.Convert.ToInt32(itemEntity.ItemTable.Rows[0]["LastUpdate"]) + 1;
             itemEntity.ItemTable.Rows[0]["LastModified"] = DateTime.Now;
             itemEntity.ItemTable.Rows[0]["LastModifiedUserID"] = userID;
             if (itemEntity.ItemEntryAction == ItemEntryAction.New)
@@ -355,7 +355,7 @@ namespace CYDETOR.TelroNex.Stock.Item
                 if (itemUomRow.RowState == DataRowState.Modified)
                 {
                     itemUomRow.BeginEdit();
-                    itemUomRow["LastUpdate"] = Data.Convert.ToInt32(itemUomRow["LastUpdate"]) + 1;
+                    itemUomRow["LastUpdate"] = CYDETOR.Data.Convert.ToInt32(itemUomRow["LastUpdate"]) + 1;
                     itemUomRow.EndEdit();
                 }
             }
@@ -395,7 +395,7 @@ namespace CYDETOR.TelroNex.Stock.Item
                     {
                         if (dr["ItemCode"].ToString().Equals(itemUomDr["ItemCode"].ToString()))
                         {
-                            totalBalQty += Data.Convert.ToDecimal(itemUomDr["BalQty"]) * Data.Convert.ToDecimal(itemUomDr["Rate"]);
+                            totalBalQty += CYDETOR.Data.Convert.ToDecimal(itemUomDr["BalQty"]) * CYDETOR.Data.Convert.ToDecimal(itemUomDr["Rate"]);
                         }
                     }
                     dr["TotalBalQty"] = totalBalQty;
@@ -420,7 +420,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 
                 foreach (DataRow itemUomDr in itemEntity.ItemUomTable.Rows)
                 {
-                    totalBalQty += Data.Convert.ToDecimal(itemUomDr["BalQty"]) * Data.Convert.ToDecimal(itemUomDr["Rate"]);
+                    totalBalQty += CYDETOR.Data.Convert.ToDecimal(itemUomDr["BalQty"]) * CYDETOR.Data.Convert.ToDecimal(itemUomDr["Rate"]);
                 }
 
                 itemEntity.ItemTable.Rows[0]["TotalBalQty"] = totalBalQty;
@@ -481,7 +481,7 @@ namespace CYDETOR.TelroNex.Stock.Item
         {
             string itemCode = LoadPrev(currentItemCode);
 
-            StockItemOnNavigateEventArgs e = new StockItemOnNavigateEventArgs(NavigatorButtonType.Previous, currentItemCode, itemCode, myDBSetting);
+            StockItemOnNavigateEventArgs e = new StockItemOnNavigateEventArgs(NavigatorButtonType.Prev, currentItemCode, itemCode, myDBSetting);
             myScriptObject.RunMethod("OnNavigate", new Type[] { e.GetType() }, new object[] { e });
 
             itemCode = e.NextItemCode;
@@ -526,7 +526,7 @@ namespace CYDETOR.TelroNex.Stock.Item
                     if (string.Compare(row["UOM"].ToString(), uomCode, true, CultureInfo.InvariantCulture) == 0)
                     {
                         isUomCodeExist = true;
-                        if (checkIsRateOne && Data.Convert.ToDecimal(row["Rate"]) != 1)
+                        if (checkIsRateOne && CYDETOR.Data.Convert.ToDecimal(row["Rate"]) != 1)
                         {
                             throw new ItemValidationException(Localization.Localizer.GetString(OldItemStringId.ErrorMessage_BaseUomRateNotEqualOne, uomCode));
                         }
@@ -591,7 +591,7 @@ namespace CYDETOR.TelroNex.Stock.Item
             {
                 // Image, Lookup and RTF UDF fields are left out of the audit map. Only fields
                 // whose value can be shown as a short formatted string are logged.
-                if (masterUDFColumn[i].Type != UDFType.Image && masterUDFColumn[i].Type != UDFType.Lookup && masterUDFColumn[i].Type != UDFType.RTF)
+                if (masterUDFColumn[i].Type != UDFType.Image && masterUDFColumn[i].Type != UDFType.Text && masterUDFColumn[i].Type != UDFType.RTF)
                 {
                     masterColMap.AddColumn(masterUDFColumn[i].FieldName, Localization.Localizer.GetString(ItemDataAccessColumnStringId.UDF, masterUDFColumn[i].Caption), GetType(masterUDFColumn[i].Type));
                 }
@@ -635,7 +635,7 @@ namespace CYDETOR.TelroNex.Stock.Item
             UDFColumn[] uomUDFColumn = new UDFUtil(dbSetting).GetUDF("ItemUOM");
             for (int i = 0; i < uomUDFColumn.Length; i++)
             {
-                if (uomUDFColumn[i].Type != UDFType.Image && uomUDFColumn[i].Type != UDFType.Lookup && uomUDFColumn[i].Type != UDFType.RTF)
+                if (uomUDFColumn[i].Type != UDFType.Image && uomUDFColumn[i].Type != UDFType.Text && uomUDFColumn[i].Type != UDFType.RTF)
                 {
                     detailColMap.AddColumn(uomUDFColumn[i].FieldName, Localization.Localizer.GetString(ItemDataAccessDetailColumnStringId.UDF, uomUDFColumn[i].Caption), GetType(uomUDFColumn[i].Type));
                 }
@@ -739,7 +739,7 @@ namespace CYDETOR.TelroNex.Stock.Item
             UDFColumn[] masterUDFColumn = new UDFUtil(dbSetting).GetUDF("Item");
             for (int i = 0; i < masterUDFColumn.Length; i++)
             {
-                if (masterUDFColumn[i].Type != UDFType.Image && masterUDFColumn[i].Type != UDFType.Lookup && masterUDFColumn[i].Type != UDFType.RTF)
+                if (masterUDFColumn[i].Type != UDFType.Image && masterUDFColumn[i].Type != UDFType.Text && masterUDFColumn[i].Type != UDFType.RTF)
                 {
                     masterColMap.AddColumn(masterUDFColumn[i].FieldName, Localization.Localizer.GetString(ItemDataAccessColumnStringId.UDF, masterUDFColumn[i].Caption), GetType(masterUDFColumn[i].Type));
                 }
@@ -782,7 +782,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 
             for (int i = 0; i < uomUDF.Length; i++)
             {
-                if (uomUDF[i].Type != UDFType.Image && uomUDF[i].Type != UDFType.Lookup && uomUDF[i].Type != UDFType.RTF)
+                if (uomUDF[i].Type != UDFType.Image && uomUDF[i].Type != UDFType.Text && uomUDF[i].Type != UDFType.RTF)
                 {
                     detailColMap.AddColumn(uomUDF[i].FieldName, Localization.Localizer.GetString(ItemDataAccessDetailColumnStringId.UDF, uomUDF[i].Caption), GetType(uomUDF[i].Type));
                 }
@@ -803,7 +803,7 @@ namespace CYDETOR.TelroNex.Stock.Item
             UDFColumn[] batchUDFColumn = new UDFUtil(dbSetting).GetUDF("ItemBatch");
             for (int i = 0; i < batchUDFColumn.Length; i++)
             {
-                if (batchUDFColumn[i].Type != UDFType.Image && batchUDFColumn[i].Type != UDFType.Lookup && batchUDFColumn[i].Type != UDFType.RTF)
+                if (batchUDFColumn[i].Type != UDFType.Image && batchUDFColumn[i].Type != UDFType.Text && batchUDFColumn[i].Type != UDFType.RTF)
                 {
                     itemBatchColMap.AddColumn(batchUDFColumn[i].FieldName, Localization.Localizer.GetString(ItemDataAccessBatchColumnStringId.UDF, batchUDFColumn[i].Caption), GetType(batchUDFColumn[i].Type));
                 }
@@ -1325,7 +1325,7 @@ namespace CYDETOR.TelroNex.Stock.Item
             {
                 return CYDETOR.TelroNex.Common.DocumentAuditTrail.ColumnType.Date;
             }
-            else if (type == UDFType.Double)
+            else if (type == UDFType.Decimal)
             {
                 return CYDETOR.TelroNex.Common.DocumentAuditTrail.ColumnType.Currency;
             }

@@ -735,13 +735,13 @@ namespace CYDETOR.TelroNex.Stock.Item
             switch (col.ColumnType)
             {
                 case DocumentAuditTrail.ColumnType.Boolean:
-                    result = Data.Convert.TextToBoolean(row[columnName, version]) ? "True" : "False";
+                    result = CYDETOR.Data.Convert.TextToBoolean(row[columnName, version]) ? "True" : "False";
                     break;
                 case DocumentAuditTrail.ColumnType.Date:
                     result = CYDETOR.TelroNex.Settings.GeneralSetting.GetOrCreate(myDBSetting).FormatDate(CYDETOR.Data.Convert.ToDateTime(row[columnName, version]));
                     break;
                 case DocumentAuditTrail.ColumnType.Integer:
-                    result = Data.Convert.ToInt32(row[columnName, version]).ToString();
+                    result = CYDETOR.Data.Convert.ToInt32(row[columnName, version]).ToString();
                     break;
                 case DocumentAuditTrail.ColumnType.Text:
                     result = row[columnName, version].ToString();

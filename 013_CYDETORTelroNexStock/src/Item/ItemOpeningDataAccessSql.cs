@@ -137,14 +137,14 @@ namespace CYDETOR.TelroNex.Stock.Item
         {
             // For a range filter the bounds are compared as strings, so locations are ordered by
             // text and not by any numeric meaning.
-            if (itemOpeningCriteria.LocationFilter.Type == SearchFilter.FilterType.ListRange)
+            if (itemOpeningCriteria.LocationFilter.Type == SearchFilter.FilterType.ByRange)
             {
                 myEntities.ItemOpeningTable.DefaultView.RowFilter =
                     string.Format("Location >= '{0}' AND Location <= '{1}'",
                     StringHelper.ToSingleQuoteString(itemOpeningCriteria.LocationFilter.From.ToString()),
                     StringHelper.ToSingleQuoteString(itemOpeningCriteria.LocationFilter.To.ToString()));
             }
-            else if ((itemOpeningCriteria.LocationFilter.Type == SearchFilter.FilterType.ListInclusion)
+            else if ((itemOpeningCriteria.LocationFilter.Type == SearchFilter.FilterType.ByIndividual)
                  && dsItemOpening.Tables["LocationFilterTable"].Rows.Count > 0)
             {
                 string strLocationList = "";

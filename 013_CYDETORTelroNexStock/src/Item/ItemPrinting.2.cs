@@ -50,9 +50,9 @@ namespace CYDETOR.TelroNex.Stock.Item
 
         public ItemPrintingCriteria()
         {
-            myItemCodeFilter = new Filter("Item", "ItemCode", Localizer.GetString(ItemPrintingCriteriaStringId.ItemCode),FilterControlType.TextBoxID);
-            myItemGroupFilter = new Filter("Item", "ItemGroup", Localizer.GetString(ItemPrintingCriteriaStringId.ItemGroup) , FilterControlType.TextBoxName);
-            myItemTypeFilter = new Filter("Item", "ItemType", Localizer.GetString(ItemPrintingCriteriaStringId.ItemType), FilterControlType.ComboBoxList);
+            myItemCodeFilter = new Filter("Item", "ItemCode", Localizer.GetString(ItemPrintingCriteriaStringId.ItemCode),FilterControlType.Item);
+            myItemGroupFilter = new Filter("Item", "ItemGroup", Localizer.GetString(ItemPrintingCriteriaStringId.ItemGroup) , FilterControlType.ItemGroup);
+            myItemTypeFilter = new Filter("Item", "ItemType", Localizer.GetString(ItemPrintingCriteriaStringId.ItemType), FilterControlType.ItemType);
 
             // Zero for GroupBy and SortBy selects no grouping and item code order in
             // ReadableTextArray.
@@ -200,11 +200,11 @@ namespace CYDETOR.TelroNex.Stock.Item
             objReportFormatter.AddColumnFormat("Price", FormatStringType.NumberUnitCost);
             objReportFormatter.AddColumnFormat("MinSalePrice", FormatStringType.NumberUnitCost);
             objReportFormatter.AddColumnFormat("MaxSalePrice", FormatStringType.NumberUnitCost);
-            objReportFormatter.AddColumnFormat("Cost", FormatStringType.NumberCost);
-            objReportFormatter.AddColumnFormat("TotalCost", FormatStringType.NumberCost);
-            objReportFormatter.AddColumnFormat("RealCost", FormatStringType.NumberCost);
-            objReportFormatter.AddColumnFormat("MinPurchasePrice", FormatStringType.NumberCost);
-            objReportFormatter.AddColumnFormat("MaxPurchasePrice", FormatStringType.NumberCost);
+            objReportFormatter.AddColumnFormat("Cost", FormatStringType.Cost);
+            objReportFormatter.AddColumnFormat("TotalCost", FormatStringType.Cost);
+            objReportFormatter.AddColumnFormat("RealCost", FormatStringType.Cost);
+            objReportFormatter.AddColumnFormat("MinPurchasePrice", FormatStringType.Cost);
+            objReportFormatter.AddColumnFormat("MaxPurchasePrice", FormatStringType.Cost);
             objReportFormatter.AddColumnFormat("MinQty", FormatStringType.NumberQty);
             objReportFormatter.AddColumnFormat("MaxQty", FormatStringType.NumberQty);
             objReportFormatter.AddColumnFormat("NormalLevel", FormatStringType.NumberQty);

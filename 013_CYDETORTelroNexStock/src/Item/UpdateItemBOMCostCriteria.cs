@@ -27,9 +27,9 @@ namespace CYDETOR.TelroNex.Stock.Item
 
 		public UpdateItemBOMCostCriteria() : base ()
 		{			
-			myItemCodeFilter = new Filter("A", "ItemCode",CYDETOR.Localization.Localizer.GetString(ItemPrintingCriteriaStringId.ItemCode), FilterControlType.EditSearchFilter);
-			myItemGroupFilter = new Filter("A", "ItemGroup", CYDETOR.Localization.Localizer.GetString(ItemPrintingCriteriaStringId.ItemGroup), FilterControlType.LookupListFilter);
-			myItemTypeFilter = new Filter("A", "ItemType", CYDETOR.Localization.Localizer.GetString(ItemPrintingCriteriaStringId.ItemType), FilterControlType.LookupAddressListFilter);			
+			myItemCodeFilter = new Filter("A", "ItemCode",CYDETOR.Localization.Localizer.GetString(ItemPrintingCriteriaStringId.ItemCode), FilterControlType.Item);
+			myItemGroupFilter = new Filter("A", "ItemGroup", CYDETOR.Localization.Localizer.GetString(ItemPrintingCriteriaStringId.ItemGroup), FilterControlType.ItemGroup);
+			myItemTypeFilter = new Filter("A", "ItemType", CYDETOR.Localization.Localizer.GetString(ItemPrintingCriteriaStringId.ItemType), FilterControlType.ItemType);			
 			
 			// Standard cost is the default.
 			myUpdateItemBOMCostMethod = UpdateItemBOMCostMethod.StandardCost;

@@ -255,7 +255,7 @@ namespace CYDETOR.TelroNex.Stock.ItemCurrencyPrice {
 
       // The cache refresh uses the entity's own data before AcceptChanges clears its pending
       // changes.
-      FormCurrencyPriceCmd.CmdDataSetUpdate.Update(myDBSetting, itemCurrencyPriceEntities.Data, CYDETOR.Application.AsyncDataSetUpdateAction.AutoOrForceUpdate);
+      FormCurrencyPriceCmd.CmdDataSetUpdate.Update(myDBSetting, itemCurrencyPriceEntities.Data, CYDETOR.Application.AsyncDataSetUpdateAction.Update);
 
       itemCurrencyPriceEntities.Data.AcceptChanges();
     }

@@ -2,6 +2,7 @@ using System;
 using CYDETOR.Data;
 using System.Data;
 using CYDETOR.Misc;
+using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Stock.ItemCurrencyPrice
 {

@@ -23,7 +23,7 @@ namespace CYDETOR.TelroNex.Stock.ItemGroup
         public StockGroupReportingCriteria()
         {
             // Range filter on ItemGroup; an unset range adds no WHERE condition.
-            myItemGroupFilter = new Filter("ItemGroup", "ItemGroup", Localizer.GetString(StockGroupReportingCriteriaStringId.ItemGroup), FilterControlType.RANGEFILTER);
+            myItemGroupFilter = new Filter("ItemGroup", "ItemGroup", Localizer.GetString(StockGroupReportingCriteriaStringId.ItemGroup), FilterControlType.ItemGroup);
             
             myShowCriteria = true;
 

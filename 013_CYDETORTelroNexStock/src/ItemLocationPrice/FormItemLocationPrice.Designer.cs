@@ -87,7 +87,7 @@ namespace CYDETOR.TelroNex.Stock.ItemLocationPrice
             // ucLocationSelector1
             // 
             resources.ApplyResources(this.ucLocationSelector1, "ucLocationSelector1");
-            this.ucLocationSelector1.LocationType = CYDETOR.TelroNex.FilterUI.UCLocationType.Sale;
+            this.ucLocationSelector1.LocationType = CYDETOR.TelroNex.FilterUI.UCLocationType.SalesLocation;
             this.ucLocationSelector1.Name = "ucLocationSelector1";
             // 
             // ucItemSelector1

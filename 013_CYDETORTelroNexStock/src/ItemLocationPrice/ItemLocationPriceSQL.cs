@@ -52,7 +52,7 @@ namespace CYDETOR.TelroNex.Stock.ItemLocationPrice {
 
          // Pushes the changed dataset to cached copies before AcceptChanges clears the change
          // state they are built from.
-         FormItemLocationPrice.CmdDataSetUpdate.Update(myDBSetting, entity.DsItemLocationPrice, CYDETOR.Application.AsyncDataSetUpdateAction.AutoOrForceUpdate);
+         FormItemLocationPrice.CmdDataSetUpdate.Update(myDBSetting, entity.DsItemLocationPrice, CYDETOR.Application.AsyncDataSetUpdateAction.Update);
 
          entity.ItemLocationPriceTable.AcceptChanges();
          entity.ItemLocationPriceDisplayTable.AcceptChanges();

@@ -118,7 +118,7 @@ namespace CYDETOR.TelroNex.Stock.ItemType
 
             switch(action)
             {
-                case AsyncDataSetUpdateAction.InsertOrUpdate:
+                case AsyncDataSetUpdateAction.Update:
                     if (row == null)
                     {
                         row = gridTable.NewRow();

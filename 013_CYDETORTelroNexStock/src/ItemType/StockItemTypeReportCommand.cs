@@ -456,7 +456,7 @@ namespace CYDETOR.TelroNex.Stock.ItemType
 
             if (list.Count == 0)
             {
-                list.Add(Localizer.GetString(ReportCriteriaStringId.AllStockItemTypes));
+                list.Add(Localizer.GetString(ReportCriteriaStringId.NoFilter));
             }
             return list;
         }

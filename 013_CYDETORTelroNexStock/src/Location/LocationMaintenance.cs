@@ -183,7 +183,7 @@ namespace CYDETOR.TelroNex.Stock.Location
 
             SaveData(location.myDataSet);
 
-            DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.SaveOrDelete);
+            DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Update);
 
             LocationEventArgs ev = new LocationEventArgs(location);
             location.ScriptObject.RunMethod("AfterSave", new Type[] { ev.GetType() }, new object[] { ev });

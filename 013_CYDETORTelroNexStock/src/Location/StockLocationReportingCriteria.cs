@@ -14,7 +14,7 @@ namespace CYDETOR.TelroNex.Stock.Location
         protected LocationListingSortByOptions mySortBy;
         protected int myReportTypeOption;
         protected Filter myLocationFilter = new Filter("Location", "Location", Localizer.GetString(LocationListingSortByOptions.Location),
-            FilterControlType.FromToTextBox);
+            FilterControlType.Location);
 
         #region Getter/Setter
         public Filter LocationFilter

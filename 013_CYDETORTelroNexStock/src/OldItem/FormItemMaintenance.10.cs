@@ -67,7 +67,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
 			{
 				myItemMaint.ViewFirst();
 			}
-			else if (e.ButtonType == NavigatorButtonType.Previous)
+			else if (e.ButtonType == NavigatorButtonType.Prev)
 			{
 				// Previous and Next need the current code to find the neighbour, while First and
 				// Last need none.

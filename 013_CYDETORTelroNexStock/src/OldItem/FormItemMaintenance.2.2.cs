@@ -69,7 +69,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
             myDBSetting = dbSetting;
             myItemMaint = aItemMaint;
             myItemMaint.ShowRecalculateStockCostingProgressWindow = true;
-            myItemMaint.ConfirmSerialNumberQuantityNotMatchEvent += TelroNex.Stock.Item.FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent;
+            myItemMaint.ConfirmSerialNumberQuantityNotMatchEvent += TelroNex.SerialNumber2.FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent;
             SetupLookUpEdit();
             SetCustomizeGridLayout();
             myUomBlinkTimer = new Timer();
@@ -141,7 +141,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
             this.myDBSetting = aDBSetting;
             this.myItemMaint = aItemMaint;
             this.myItemMaint.ShowRecalculateStockCostingProgressWindow = true;
-            myItemMaint.ConfirmSerialNumberQuantityNotMatchEvent += TelroNex.Stock.Item.FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent;
+            myItemMaint.ConfirmSerialNumberQuantityNotMatchEvent += TelroNex.SerialNumber2.FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent;
             SetItem();
         }
 

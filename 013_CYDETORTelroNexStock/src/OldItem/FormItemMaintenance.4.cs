@@ -326,7 +326,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem {
 			myUomBlinkTimer.Enabled = false;		
             myUomBlinkTimer.Stop();
 			myUomBlinkTimer.Dispose();
-			myItemMaint.ConfirmSerialNumberQuantityNotMatchEvent -= new CYDETOR.TelroNex.Invoicing.ConfirmSerialNumberQuantityNotMatchEventHandler(CYDETOR.TelroNex.Stock.Item.FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent);
+			myItemMaint.ConfirmSerialNumberQuantityNotMatchEvent -= new CYDETOR.TelroNex.Invoicing.ConfirmSerialNumberQuantityNotMatchEventHandler(CYDETOR.TelroNex.SerialNumber2.FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent);
 			myStockHelper = null;
 			ControlsHelper.ClearDataBinding(this.Controls);
 			if (this.Visible) {

@@ -17,6 +17,7 @@ using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.Data;
 using CYDETOR.Localization;
+using CYDETOR.Parser;
 
 namespace CYDETOR.TelroNex.Stock.OldItem {
     public partial class FormItemMaintenance : XtraForm {

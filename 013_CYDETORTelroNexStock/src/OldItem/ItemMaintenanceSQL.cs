@@ -177,7 +177,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
         {
             // The flag starts as DBNull, so it stays DBNull if an exception leaves this method
             // before the recalculation step is reached.
-            isSuccessRecalculate = DBBoolean.DBNull;
+            isSuccessRecalculate = System.DBNull.Value;
 
             CheckOpeningBalanceNotEqualZero();
             CheckSerialNumberQuantityNotMatch();

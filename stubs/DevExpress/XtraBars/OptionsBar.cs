@@ -13,6 +13,7 @@ namespace DevExpress.XtraBars
         public bool DrawDragBorder { get; set; }
         public bool MultiLine { get; set; }
         public bool UseWholeRow { get; set; }
+        public bool DisableCustomization { get; set; }
 
         public void Assign(OptionsBar source)
         {

@@ -37,6 +37,15 @@ namespace DevExpress.XtraEditors
             set { EditValue = Properties.CheckValue(value); }
         }
 
+        /// <summary>Raised after Value (the edit value) changes, with EditValueChanged.</summary>
+        public event EventHandler ValueChanged;
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            if (ValueChanged != null) ValueChanged(this, EventArgs.Empty);
+        }
+
         protected override bool UpdateEditValueWhileTyping
         {
             get { return false; }

@@ -23,6 +23,13 @@ namespace DevExpress.XtraPrinting
             myLinks = new LinkCollection(this);
         }
 
+        /// <summary>The designer's form: the printing system joins the form's components container.</summary>
+        public PrintingSystem(System.ComponentModel.IContainer container)
+            : this()
+        {
+            if (container != null) container.Add(this);
+        }
+
         public LinkCollection Links { get { return myLinks; } }
 
         /// <summary>The document created by the last CreateDocument call (empty before it).</summary>

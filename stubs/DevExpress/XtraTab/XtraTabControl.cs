@@ -41,5 +41,8 @@ namespace DevExpress.XtraTab
         public PageAppearance AppearancePage { get; } = new PageAppearance();
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+
+        /// <summary>The control's own appearance (colours, gradient, image); it hides TabControl's tab style.</summary>
+        public new DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }

@@ -18,5 +18,7 @@ namespace DevExpress.XtraEditors.Controls
         public string ErrorText { get; set; }
         public object Value { get; private set; }
         public Exception Exception { get; private set; }
+        /// <summary>What the editor does with the invalid value; DisplayError by default.</summary>
+        public ExceptionMode ExceptionMode { get; set; }
     }
 }

@@ -34,6 +34,16 @@ namespace DevExpress.XtraTreeList.Columns
             return List.Add(column);
         }
 
+        /// <summary>Adds a visible column bound to the field, captioned with its name.</summary>
+        public TreeListColumn AddField(string fieldName)
+        {
+            TreeListColumn c = Add();
+            c.FieldName = fieldName;
+            c.Caption = fieldName;
+            c.Visible = true;
+            return c;
+        }
+
         public void AddRange(TreeListColumn[] columns)
         {
             foreach (TreeListColumn c in columns) Add(c);

@@ -12,6 +12,7 @@ using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using Convert = CYDETOR.Data.Convert;
 using SqlClient = System.Data.SqlClient;
+using DataError = CYDETOR.Data.DataError;
 
 
 namespace CYDETOR.TelroNex.Tools

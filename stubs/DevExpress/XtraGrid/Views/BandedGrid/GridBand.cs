@@ -20,6 +20,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public bool Visible { get; set; }
         public int Width { get; set; }
         public object Tag { get; set; }
+        /// <summary>Position among the view's visible bands (stored; bands are not drawn).</summary>
+        public int VisibleIndex { get; set; }
 
         public AppearanceObject AppearanceHeader { get { return myAppearanceHeader; } }
         public GridBandColumnCollection Columns { get { return myColumns; } }

@@ -122,6 +122,10 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Raised when the focused cell's edit value is posted; Valid = false keeps it out of the row.</summary>
         public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event CellValueChangedEventHandler CellValueChanged;
+        /// <summary>Raised when ValidatingEditor rejects the edited value (its ErrorText and value).</summary>
+        public event DevExpress.XtraEditors.Controls.InvalidValueExceptionEventHandler InvalidValueException;
+        /// <summary>Raised when the view's row count may have changed (the stand-in raises it when the data source changes).</summary>
+        public event EventHandler RowCountChanged;
         public event SelectionChangedEventHandler SelectionChanged;
         /// <summary>Raised by the real grid when its in-place editor control is shown; the stand-in edits values (EditingValue), shows no editor control, and does not raise it.</summary>
         public event EventHandler ShownEditor;
@@ -204,6 +208,7 @@ namespace DevExpress.XtraGrid.Views.Base
             base.SetDataSource(dataSource, dataMember);
             if (myColumns.Count == 0 && dataSource != null) PopulateColumns();
             if (DataSourceChanged != null) DataSourceChanged(this, EventArgs.Empty);
+            if (RowCountChanged != null) RowCountChanged(this, EventArgs.Empty);
         }
 
         protected override void OnDataListChanged(ListChangedEventArgs e)
@@ -570,6 +575,8 @@ namespace DevExpress.XtraGrid.Views.Base
             var e = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(myEditingValue);
             ValidatingEditor(this, e);
             if (e.Valid) myEditingValue = e.Value;
+            else if (InvalidValueException != null)
+                InvalidValueException(this, new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(e.ErrorText, e.Value));
             return e.Valid;
         }
 
