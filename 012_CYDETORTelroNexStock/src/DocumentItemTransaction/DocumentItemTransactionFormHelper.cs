@@ -224,8 +224,6 @@ namespace CYDETOR.TelroNex.Stock.DocumentItemTransaction
                 false,
                 false,
                 false,
-                false,
-                false,
                 false);
             myDocumentItemTransactionTable = myItemTransaction.DocumentItemTransactionTable;
         }

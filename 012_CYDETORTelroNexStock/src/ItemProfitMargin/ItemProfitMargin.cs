@@ -1781,7 +1781,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
         /// </summary>
         protected string ReportBuilderString(ActionType action)
         {
-            if (action == ActionType.Delphi)
+            if (action == ActionType.MainControl)
             {
                 if (IsReportBuilder == true)
                 {

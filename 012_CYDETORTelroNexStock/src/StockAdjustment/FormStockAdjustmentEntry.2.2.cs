@@ -840,7 +840,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
             // The search form is created once and reused, so its state carries over between
             // searches. Cleanup disposes it.
             if (myFormItemSearch == null)
-                myFormItemSearch = new FormItemSearch(myDBSetting, Item.Action.View);
+                myFormItemSearch = new FormItemSearch(myDBSetting, Item.Action.Find);
 
             myFormItemSearch.ShowDialog(this);
             if (myFormItemSearch.DialogResult == DialogResult.OK)

@@ -7,6 +7,7 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Common;
+using CYDETOR.TelroNex.Controller;
 
 namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation {
 	[Serializable]

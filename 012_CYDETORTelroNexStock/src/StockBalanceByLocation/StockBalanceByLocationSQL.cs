@@ -95,7 +95,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation
             String uomOption = String.Empty;
             // Chooses which UOM rows are candidates and how u1 is joined, matching the UOM option
             // used for items with movements.
-            if (myCriteria.UOMOption == TelroNex.Stock.Inquiry.ShowUOMOption.ShowReportUOM)
+            if (myCriteria.UOMOption == TelroNex.Stock.ShowUOMOption.ShowDefaultReportUOM)
             {
                 u1UOM = "u1.UOM=Item.ReportUOM";
                 // Every UOM row is paired with every location, once per batch and once with no
@@ -103,7 +103,7 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation
                 // movements.
                 uomOption = "SELECT x.ItemCode, x.UOM, x.Rate, x.Shelf, ba.BatchNo, ba.ExpiryDate, l.Location from location l, itemuom x, itembatch ba, Item i where x.itemcode=ba.itemcode and x.itemcode=i.itemcode and x.uom=i.reportuom union all SELECT x.ItemCode, x.UOM, x.Rate, x.Shelf, null as BatchNo, null as ExpiryDate, l.Location from Location l, ItemUom x, Item i Where x.itemcode=i.itemcode and x.uom=i.reportuom";
             }
-            else if (myCriteria.UOMOption == TelroNex.Stock.Inquiry.ShowUOMOption.ShowMultiUOM)
+            else if (myCriteria.UOMOption == TelroNex.Stock.ShowUOMOption.ShowMultiUOM)
             {
                 u1UOM = "u1.UOM=sd.UOM";
                 uomOption = "SELECT x.ItemCode, x.UOM, x.Rate, x.Shelf, ba.BatchNo, ba.ExpiryDate, l.Location from location l, itemuom x, itembatch ba where x.itemcode=ba.itemcode union all SELECT x.ItemCode, x.UOM, x.Rate, x.Shelf, null as BatchNo, null as ExpiryDate, l.Location from Location l, ItemUom x";

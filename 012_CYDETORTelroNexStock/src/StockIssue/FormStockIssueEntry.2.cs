@@ -927,7 +927,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
             // disposes it.
             if (myFormItemSearch == null)
             {
-                myFormItemSearch = new FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.AddItem);
+                myFormItemSearch = new FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.Find);
             }
 
             myFormItemSearch.ShowDialog(this);

@@ -977,7 +977,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
             {
                 // The search form is created once and reused for the form's lifetime, so its state
                 // carries over between searches. Cleanup disposes it.
-                myFormItemSearch = new CYDETOR.TelroNex.Stock.Item.FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.ItemSearch);
+                myFormItemSearch = new CYDETOR.TelroNex.Stock.Item.FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.Find);
             }
             myFormItemSearch.ShowDialog(this);
             if (myFormItemSearch.DialogResult == DialogResult.OK)

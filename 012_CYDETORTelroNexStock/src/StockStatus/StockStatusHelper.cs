@@ -123,7 +123,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
             itemTypeFilter.Type = FilterType.None;
 
             ReportBuilderFilter builderFilter = ReportBuilderFilter.Create(myDBSetting);
-            builderFilter.GetFilter(ReportBuilderTable.StockItem, "ItemCode", "Item");
+            builderFilter.GetFilter(25, "ItemCode", "Item");
             itemFilter.From = builderFilter.FirstItem;
             itemFilter.To = builderFilter.LastItem;
 

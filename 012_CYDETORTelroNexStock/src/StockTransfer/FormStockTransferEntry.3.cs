@@ -25,7 +25,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
             // The search form is created once and reused, so its state is kept between searches.
             if (myFormItemSearch == null)
             {
-                myFormItemSearch = new FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.Other);
+                myFormItemSearch = new FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.Find);
                 
             }
             myFormItemSearch.ShowDialog();

@@ -196,7 +196,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
 
             try
             {
-                stockTransferGrid.EndEdit();
+                CYDETOR.XtraUtils.GridViewUtils.UpdateData(stockTransferGrid.GridView);
                 // The grid is unbound while the command refills the table. This way it does not
                 // react to every row change during the fill.
                 stockTransferGrid.DataSource = null;
@@ -371,7 +371,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
 
         private bool CheckSelection()
         {
-            stockTransferGrid.EndEdit();
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(stockTransferGrid.GridView);
             // EndEdit commits any pending checkbox edit first, so a tick the user just made is
             // counted. With nothing ticked, DialogResult is reset to None and the form stays open.
             DataRow[] rows = mySearchDataTable.Select( "Tick = True" );

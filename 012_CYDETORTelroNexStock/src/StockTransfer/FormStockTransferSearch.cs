@@ -108,7 +108,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer {
 		}
 
 		private void btnOK_Click(object sender, System.EventArgs e) {
-			DataRow row = stockTransferGrid.GetFocusedDataRow();
+			DataRow row = stockTransferGrid.GridView.GetFocusedDataRow();
 
 			if (row != null) {
 				mySelectedDocKeys = new long[1];
@@ -164,7 +164,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer {
 				}
 			}
 			try {
-				stockTransferGrid.EndEdit();
+				CYDETOR.XtraUtils.GridViewUtils.UpdateData(stockTransferGrid.GridView);
 				// The grid is detached while the command refills the table, so it does not redraw
 				// on every row. The finally block reattaches it even when the search throws.
 				stockTransferGrid.DataSource = null;

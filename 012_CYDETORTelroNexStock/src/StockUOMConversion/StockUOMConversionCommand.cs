@@ -919,9 +919,9 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
 						// 2024.
 						string docDate = date.ToString("yyyyMM");
 						row["GroupID"] = docDate;
-						row["GroupIDDisplay"] = Utils.NumberToMonth(date.Month) + " " + date.Year.ToString();
+						row["GroupIDDisplay"] = CYDETOR.Misc.Utils.NumberToMonth(date.Month) + " " + date.Year.ToString();
 						row["GroupIDName"] = Localizer.GetString(ListingGroupByOption.Month) + " :";
-						row["GroupIDDescription"] = Localizer.GetString(StockStringId.GroupBy) + " " + Utils.NumberToMonth(date.Month) + " " + date.Year.ToString();
+						row["GroupIDDescription"] = Localizer.GetString(StockStringId.GroupBy) + " " + CYDETOR.Misc.Utils.NumberToMonth(date.Month) + " " + date.Year.ToString();
 						row.EndEdit();
 					}
 					else if (criteria.GroupBy == ListingGroupByOption.Year)

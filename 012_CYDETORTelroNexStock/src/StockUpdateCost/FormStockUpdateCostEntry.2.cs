@@ -1435,7 +1435,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
 
             if (myFormItemSearch == null)
             {
-                myFormItemSearch = new FormItemSearch(myDBSetting, Item.Action.New);
+                myFormItemSearch = new FormItemSearch(myDBSetting, Item.Action.Find);
             }
 
             myFormItemSearch.ShowDialog(this);

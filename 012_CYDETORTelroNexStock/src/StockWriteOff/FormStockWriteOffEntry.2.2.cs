@@ -595,7 +595,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff {
 
 			if (( myFormItemSearch == null )) {
 				// The search form is created once, reused on later calls, and disposed in Cleanup.
-				myFormItemSearch = new FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.View);
+				myFormItemSearch = new FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.Find);
 			}
 
 

@@ -55,7 +55,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
             StockWriteOffReportCommand reportCommand = null;
             // The concrete subclass is picked by server type, so callers never construct the
             // SQL-specific command themselves.
-            if (dbSetting.ServerType == DBServerType.SQL2000TCP)
+            if (dbSetting.ServerType == DBServerType.SQL2000)
             {
                 reportCommand = new StockWriteOffReportCommandSQL();
             }

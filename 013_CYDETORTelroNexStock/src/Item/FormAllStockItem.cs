@@ -87,7 +87,7 @@ namespace CYDETOR.TelroNex.Stock.Item {
                 string UOM = "";
                 using (FormUomName _form = new FormUomName(dr["ItemCode"].ToString(), myItemEntities.ItemTable)) {
                     if (_form.ShowDialog(this) == DialogResult.OK) {
-                        UOM = _form.UOM2;
+                        UOM = _form.UOM;
                     }
                     else
                         return;

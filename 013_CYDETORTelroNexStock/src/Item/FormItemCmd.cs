@@ -1401,7 +1401,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 			timer1.Stop();
 			if (myItemSearchForm == null)
 			{
-				myItemSearchForm = new FormItemSearch(myDBSetting, Action.Edit);
+				myItemSearchForm = new FormItemSearch(myDBSetting, Action.GeneralSearch);
 			}
 
 			if (DialogResult.OK == myItemSearchForm.ShowDialog(this))

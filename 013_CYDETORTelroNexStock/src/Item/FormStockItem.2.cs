@@ -511,7 +511,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 		private void SetWindowsCaption()
 		{
 			string strHeader;
-			if (myItemEntity.ItemEntryAction == ItemEntryActionEnum.New)
+			if (myItemEntity.ItemEntryAction == ItemEntryAction.New)
 				strHeader = Localizer.GetString(OldItemStringId.Code_NewStockItem);
 			else
 			{

@@ -481,7 +481,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 		{
 			// A new item starts on the code field. An existing item's code is not the field to
 			// edit, so focus goes to the group lookup instead.
-			if(myItemEntity.ItemEntryAction == ItemEntryMode.Add) 
+			if(myItemEntity.ItemEntryAction == ItemEntryAction.New) 
 				this.txtItemCode.Focus();
 			else
 				this.luedtItemGroup.Focus();

@@ -591,7 +591,7 @@ namespace CYDETOR.TelroNex.Stock.Item
             {
                 // Image, Lookup and RTF UDF fields are left out of the audit map. Only fields
                 // whose value can be shown as a short formatted string are logged.
-                if (masterUDFColumn[i].Type != UDFType.Image && masterUDFColumn[i].Type != UDFType.Text && masterUDFColumn[i].Type != UDFType.RTF)
+                if (masterUDFColumn[i].Type != UDFType.Image && masterUDFColumn[i].Type != UDFType.System && masterUDFColumn[i].Type != UDFType.RTF)
                 {
                     masterColMap.AddColumn(masterUDFColumn[i].FieldName, Localization.Localizer.GetString(ItemDataAccessColumnStringId.UDF, masterUDFColumn[i].Caption), GetType(masterUDFColumn[i].Type));
                 }
@@ -635,7 +635,7 @@ namespace CYDETOR.TelroNex.Stock.Item
             UDFColumn[] uomUDFColumn = new UDFUtil(dbSetting).GetUDF("ItemUOM");
             for (int i = 0; i < uomUDFColumn.Length; i++)
             {
-                if (uomUDFColumn[i].Type != UDFType.Image && uomUDFColumn[i].Type != UDFType.Text && uomUDFColumn[i].Type != UDFType.RTF)
+                if (uomUDFColumn[i].Type != UDFType.Image && uomUDFColumn[i].Type != UDFType.System && uomUDFColumn[i].Type != UDFType.RTF)
                 {
                     detailColMap.AddColumn(uomUDFColumn[i].FieldName, Localization.Localizer.GetString(ItemDataAccessDetailColumnStringId.UDF, uomUDFColumn[i].Caption), GetType(uomUDFColumn[i].Type));
                 }
@@ -739,7 +739,7 @@ namespace CYDETOR.TelroNex.Stock.Item
             UDFColumn[] masterUDFColumn = new UDFUtil(dbSetting).GetUDF("Item");
             for (int i = 0; i < masterUDFColumn.Length; i++)
             {
-                if (masterUDFColumn[i].Type != UDFType.Image && masterUDFColumn[i].Type != UDFType.Text && masterUDFColumn[i].Type != UDFType.RTF)
+                if (masterUDFColumn[i].Type != UDFType.Image && masterUDFColumn[i].Type != UDFType.System && masterUDFColumn[i].Type != UDFType.RTF)
                 {
                     masterColMap.AddColumn(masterUDFColumn[i].FieldName, Localization.Localizer.GetString(ItemDataAccessColumnStringId.UDF, masterUDFColumn[i].Caption), GetType(masterUDFColumn[i].Type));
                 }
@@ -782,7 +782,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 
             for (int i = 0; i < uomUDF.Length; i++)
             {
-                if (uomUDF[i].Type != UDFType.Image && uomUDF[i].Type != UDFType.Text && uomUDF[i].Type != UDFType.RTF)
+                if (uomUDF[i].Type != UDFType.Image && uomUDF[i].Type != UDFType.System && uomUDF[i].Type != UDFType.RTF)
                 {
                     detailColMap.AddColumn(uomUDF[i].FieldName, Localization.Localizer.GetString(ItemDataAccessDetailColumnStringId.UDF, uomUDF[i].Caption), GetType(uomUDF[i].Type));
                 }
@@ -803,7 +803,7 @@ namespace CYDETOR.TelroNex.Stock.Item
             UDFColumn[] batchUDFColumn = new UDFUtil(dbSetting).GetUDF("ItemBatch");
             for (int i = 0; i < batchUDFColumn.Length; i++)
             {
-                if (batchUDFColumn[i].Type != UDFType.Image && batchUDFColumn[i].Type != UDFType.Text && batchUDFColumn[i].Type != UDFType.RTF)
+                if (batchUDFColumn[i].Type != UDFType.Image && batchUDFColumn[i].Type != UDFType.System && batchUDFColumn[i].Type != UDFType.RTF)
                 {
                     itemBatchColMap.AddColumn(batchUDFColumn[i].FieldName, Localization.Localizer.GetString(ItemDataAccessBatchColumnStringId.UDF, batchUDFColumn[i].Caption), GetType(batchUDFColumn[i].Type));
                 }

@@ -169,7 +169,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 
                 if (subBomList.Contains(itemCode))
                 {
-                    throw new CYDETOR.TelroNex.Stock.ItemValidationException(CYDETOR.Localization.Localizer.GetString(
+                    throw new CYDETOR.TelroNex.Stock.Item.ItemValidationException(CYDETOR.Localization.Localizer.GetString(
                         CYDETOR.TelroNex.Stock.ItemBomStringId.ErrorMessage_CircularProblem, itemCode, i.ToString()));
                 }
 

@@ -633,7 +633,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
                 this.txtSuppFixedPrice.BindingManager.EndCurrentEdit();
 
             AcceptGridEdit();
-            using (TelroNex.Stock.Item.FormItemSearch f = new TelroNex.Stock.Item.FormItemSearch(myDBSetting, TelroNex.Stock.Item.Action.Edit))
+            using (TelroNex.Stock.Item.FormItemSearch f = new TelroNex.Stock.Item.FormItemSearch(myDBSetting, TelroNex.Stock.Item.Action.GeneralSearch))
             {
                 if (f.ShowDialog() == DialogResult.OK)
                 {

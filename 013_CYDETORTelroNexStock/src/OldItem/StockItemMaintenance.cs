@@ -2248,7 +2248,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
             masterColMap.AddColumn("PurchaseTaxType", Localizer.GetString(StockItemMaintenanceColumnStringId.PurchaseTaxType), DocumentAuditTrail.ColumnType.String);
             masterColMap.AddColumn("Note", Localizer.GetString(StockItemMaintenanceColumnStringId.Note), DocumentAuditTrail.ColumnType.String);
             masterColMap.AddColumn("ImageFileName", Localizer.GetString(StockItemMaintenanceColumnStringId.ImageFileName), DocumentAuditTrail.ColumnType.String);
-            masterColMap.AddColumn("CostingMethod", Localizer.GetString(StockItemMaintenanceColumnStringId.CostingMethod), DocumentAuditTrail.ColumnType.String);
+            masterColMap.AddColumn("CostingMethod", Localizer.GetString(StockItemMaintenanceColumnStringId.CostingMethod), DocumentAuditTrail.ColumnType.Int32);
             masterColMap.AddColumn("SalesUOM", Localizer.GetString(StockItemMaintenanceColumnStringId.SalesUOM), DocumentAuditTrail.ColumnType.String);
             masterColMap.AddColumn("PurchaseUOM", Localizer.GetString(StockItemMaintenanceColumnStringId.PurchaseUOM), DocumentAuditTrail.ColumnType.String);
             masterColMap.AddColumn("ReportUOM", Localizer.GetString(StockItemMaintenanceColumnStringId.ReportUOM), DocumentAuditTrail.ColumnType.String);
@@ -2260,7 +2260,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
             masterColMap.AddColumn("GlobalCode", Localizer.GetString(StockItemMaintenanceColumnStringId.GlobalCode), DocumentAuditTrail.ColumnType.String);
             masterColMap.AddColumn("ItemBrand", Localizer.GetString(StockItemMaintenanceColumnStringId.ItemBrand), DocumentAuditTrail.ColumnType.String);
             masterColMap.AddColumn("ItemModel", Localizer.GetString(StockItemMaintenanceColumnStringId.ItemModel), DocumentAuditTrail.ColumnType.String);
-            masterColMap.AddColumn("LeadTimeDay", Localizer.GetString(StockItemMaintenanceColumnStringId.LeadTimeDay), DocumentAuditTrail.ColumnType.String);
+            masterColMap.AddColumn("LeadTimeDay", Localizer.GetString(StockItemMaintenanceColumnStringId.LeadTimeDay), DocumentAuditTrail.ColumnType.Int32);
             masterColMap.AddColumn("AutoUOMConversion", Localizer.GetString(StockItemMaintenanceColumnStringId.AutoUOMConversion), DocumentAuditTrail.ColumnType.Boolean);
             masterColMap.AddColumn("ExternalLink", Localizer.GetString(StockItemMaintenanceColumnStringId.ExternalLink), DocumentAuditTrail.ColumnType.String);
             masterColMap.AddColumn("Discontinued", Localizer.GetString(StockItemMaintenanceColumnStringId.Discontinued), DocumentAuditTrail.ColumnType.Boolean);
@@ -2269,7 +2269,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
             for (int i = 0; i < udfs.Length; i++)
             {
                 // Image, memo and SQL-command UDFs are not audited.
-                if (udfs[i].Type != UDFType.Image && udfs[i].Type != UDFType.Memo && udfs[i].Type != UDFType.Text)
+                if (udfs[i].Type != UDFType.Image && udfs[i].Type != UDFType.Memo && udfs[i].Type != UDFType.System)
                 {
                     masterColMap.AddColumn(udfs[i].FieldName, Localizer.GetString(StockItemMaintenanceColumnStringId.UDF, udfs[i].Caption), GetType(udfs[i].Type));
                 }
@@ -2302,12 +2302,12 @@ namespace CYDETOR.TelroNex.Stock.OldItem
             uomColMap.AddColumn("Volume", Localizer.GetString(StockItemMaintenanceDetailColumnStringId.Volume), DocumentAuditTrail.ColumnType.Quantity);
             uomColMap.AddColumn("VolumeUOM", Localizer.GetString(StockItemMaintenanceDetailColumnStringId.VolumeUOM), DocumentAuditTrail.ColumnType.String);
             uomColMap.AddColumn("BarCode", Localizer.GetString(StockItemMaintenanceDetailColumnStringId.BarCode), DocumentAuditTrail.ColumnType.String);
-            uomColMap.AddColumn("RedeemBonusPoint", Localizer.GetString(StockItemMaintenanceDetailColumnStringId.RedeemBonusPoint), DocumentAuditTrail.ColumnType.String);
+            uomColMap.AddColumn("RedeemBonusPoint", Localizer.GetString(StockItemMaintenanceDetailColumnStringId.RedeemBonusPoint), DocumentAuditTrail.ColumnType.Int32);
             uomColMap.AddColumn("CSGNQty", Localizer.GetString(StockItemMaintenanceDetailColumnStringId.CSGNQty), DocumentAuditTrail.ColumnType.Quantity);
             udfs = new UDFUtil(dbSetting).GetUDF("ItemUOM");
             for (int i = 0; i < udfs.Length; i++)
             {
-                if (udfs[i].Type != UDFType.Image && udfs[i].Type != UDFType.Memo && udfs[i].Type != UDFType.Text)
+                if (udfs[i].Type != UDFType.Image && udfs[i].Type != UDFType.Memo && udfs[i].Type != UDFType.System)
                 {
                     uomColMap.AddColumn(udfs[i].FieldName, Localizer.GetString(StockItemMaintenanceDetailColumnStringId.UDF, udfs[i].Caption), GetType(udfs[i].Type));
                 }
@@ -2322,7 +2322,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
             udfs = new UDFUtil(dbSetting).GetUDF("ItemBatch");
             for (int i = 0; i < udfs.Length; i++)
             {
-                if (udfs[i].Type != UDFType.Image && udfs[i].Type != UDFType.Memo && udfs[i].Type != UDFType.Text)
+                if (udfs[i].Type != UDFType.Image && udfs[i].Type != UDFType.Memo && udfs[i].Type != UDFType.System)
                 {
                     batchColMap.AddColumn(udfs[i].FieldName, Localizer.GetString(StockItemMaintenanceBatchColumnStringId.UDF, udfs[i].Caption), GetType(udfs[i].Type));
                 }
@@ -2340,7 +2340,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
             bomColMap.AddColumn("SubItemCode", Localizer.GetString(StockItemMaintenanceBOMColumnStringId.SubItemCode), DocumentAuditTrail.ColumnType.String, true);
             bomColMap.AddColumn("Qty", Localizer.GetString(StockItemMaintenanceBOMColumnStringId.Qty), DocumentAuditTrail.ColumnType.Quantity);
             bomColMap.AddColumn("OverheadCost", Localizer.GetString(StockItemMaintenanceBOMColumnStringId.OverheadCost), DocumentAuditTrail.ColumnType.Cost);
-            bomColMap.AddColumn("Seq", Localizer.GetString(StockItemMaintenanceBOMColumnStringId.Seq), DocumentAuditTrail.ColumnType.String);
+            bomColMap.AddColumn("Seq", Localizer.GetString(StockItemMaintenanceBOMColumnStringId.Seq), DocumentAuditTrail.ColumnType.Int32);
 
             AuditColumnMap priceColMap = GetPriceColMap(priceTable);
 
@@ -2352,7 +2352,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
             openingColMap.AddColumn("UOM", Localizer.GetString(StockItemMaintenanceOpeningColumnStringId.UOM), DocumentAuditTrail.ColumnType.String, true);
             openingColMap.AddColumn("Location", Localizer.GetString(StockItemMaintenanceOpeningColumnStringId.Location), DocumentAuditTrail.ColumnType.String);
             openingColMap.AddColumn("BatchNo", Localizer.GetString(StockItemMaintenanceOpeningColumnStringId.BatchNo), DocumentAuditTrail.ColumnType.String);
-            openingColMap.AddColumn("Seq", Localizer.GetString(StockItemMaintenanceOpeningColumnStringId.Seq), DocumentAuditTrail.ColumnType.String);
+            openingColMap.AddColumn("Seq", Localizer.GetString(StockItemMaintenanceOpeningColumnStringId.Seq), DocumentAuditTrail.ColumnType.Int32);
             openingColMap.AddColumn("Qty", Localizer.GetString(StockItemMaintenanceOpeningColumnStringId.Qty), DocumentAuditTrail.ColumnType.Quantity);
             openingColMap.AddColumn("Cost", Localizer.GetString(StockItemMaintenanceOpeningColumnStringId.Cost), DocumentAuditTrail.ColumnType.Cost);
 
@@ -2628,7 +2628,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
                     value = myGeneralSetting.FormatDate(Convert.ToDateTime(row[columnName, version]));
                     break;
 
-                case DocumentAuditTrail.ColumnType.String:
+                case DocumentAuditTrail.ColumnType.Int32:
                     value = Convert.ToInt32(row[columnName, version]).ToString();
                     break;
 
@@ -2683,7 +2683,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
                 case DocumentAuditTrail.ColumnType.Date:
                     return auditTrail.GetAuditDate(row, columnName, displayName);
 
-                case DocumentAuditTrail.ColumnType.String:
+                case DocumentAuditTrail.ColumnType.Int32:
                     return auditTrail.GetAuditInt32(row, columnName, displayName);
 
                 case DocumentAuditTrail.ColumnType.String:
@@ -2732,7 +2732,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
             }
             else if (type == UDFType.Integer)
             {
-                return DocumentAuditTrail.ColumnType.String;
+                return DocumentAuditTrail.ColumnType.Int32;
             }
             else
             {

@@ -494,6 +494,20 @@ namespace CYDETOR.Data
             }
         }
 
+        /// <summary>Adds the columns of the SQL to the table (the barcode import's rows are copied into them).</summary>
+        public void LoadSchema(DataTable table, string sql, params object[] args)
+        {
+            SqlCommand cmd = CreateCommand(sql, args);
+            try
+            {
+                new SqlDataAdapter(cmd).FillSchema(table, SchemaType.Source);
+            }
+            finally
+            {
+                Finish(cmd);
+            }
+        }
+
         /// <summary>
         /// Saves the table's added, changed and deleted rows to the table the SELECT reads.
         /// </summary>

@@ -69,6 +69,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event EventHandler Layout;
         /// <summary>Raised when the view's grid control takes the focus.</summary>
         public event EventHandler GotFocus;
+        /// <summary>When the horizontal scroll bar shows (stored; the stand-in draws none).</summary>
+        public DevExpress.XtraGrid.Views.Base.ScrollVisibility HorzScrollVisibility { get; set; } = DevExpress.XtraGrid.Views.Base.ScrollVisibility.Auto;
 
         internal void RaiseGotFocus()
         {
