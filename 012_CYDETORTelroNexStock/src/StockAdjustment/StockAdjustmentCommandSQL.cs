@@ -733,7 +733,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
                     resultDataTable.PrimaryKey = new DataColumn[] { resultDataTable.Columns["DocKey"] };
 
                 // Sorting is applied on the view only. The table's row order stays as loaded.
-                if (criteria.SortBy == DocumentStyleReportingCriteria.SortOption.DocNo)
+                if (criteria.SortBy == ListingSortByOption.DocumentNo)
                 {
                     resultDataTable.DefaultView.Sort = "DocNo";
                 }

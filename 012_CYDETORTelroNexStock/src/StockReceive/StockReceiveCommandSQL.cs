@@ -669,7 +669,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
 					resultDataTable.PrimaryKey = new DataColumn[]{resultDataTable.Columns["DocKey"]};
 				}
 				// Sorting uses the default view only. The rows stay in fill order.
-				if ((DocumentReportSortOption)criteria.SortBy == DocumentReportSortOption.SortByDocNo)
+				if (criteria.SortBy == ListingSortByOption.DocumentNo)
 				{
 					resultDataTable.DefaultView.Sort = "DocNo";
 				}

@@ -614,7 +614,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
                 if (whereSQL == string.Empty)
                     SQL = string.Format("Select DISTINCT {0}, DocKey From WOFF Where (1=1)", columnName);
                 else
-                    SQL = string.Format(this.DocumentStyleReportingBasicSearchSQL, columnName, whereSQL);
+                    SQL = string.Format(DocumentStyleReportingBasicSearchSQL, columnName, whereSQL);
 
                 string filteredByUserSQL = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "WOFF");
 
@@ -652,7 +652,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
 
                 // Only the default view is sorted; the rows of the table keep the order they were
                 // loaded in.
-                if (criteria.SortBy == CYDETOR.TelroNex.SearchFilter.SortBy.DocNo)
+                if (criteria.SortBy == ListingSortByOption.DocumentNo)
                 {
                     resultDataTable.DefaultView.Sort = "DocNo";
                 }
