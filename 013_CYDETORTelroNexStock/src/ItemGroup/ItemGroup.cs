@@ -80,7 +80,7 @@ namespace CYDETOR.TelroNex.Stock.ItemGroup
 
         internal ItemGroupCommand()
         {
-            this.myDisplayName = Localizer.GetString((Enum)BaseStringId.ItemGroup);
+            this.myDisplayName = Localizer.GetString((Enum)BaseStringId.Code_ItemGroup);
         }
 
         public DBSetting DBSetting
@@ -182,7 +182,7 @@ namespace CYDETOR.TelroNex.Stock.ItemGroup
             // A missing row is reported as a change by someone else, since the caller asked to
             // delete a code it expected to exist.
             if (dataSet.Tables[0].Rows.Count == 0)
-                throw new DataAccessException(Localizer.GetString(BaseStringId.RecordChangedBySomeOneElse));
+                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted));
 
             ItemGroupEntity entity = new ItemGroupEntity(this, dataSet);
             ItemGroupBeforeDeleteEventArgs e = new ItemGroupBeforeDeleteEventArgs(entity);
@@ -380,13 +380,13 @@ namespace CYDETOR.TelroNex.Stock.ItemGroup
                 }
                 catch (DBConcurrencyException ex)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.RecordChangedBySomeOneElse), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
                 }
                 catch (MissingMasterDataException ex)
                 {
                     // A row that another table still uses is reported with the name of the table
                     // that depends on it.
-                    throw new StandardApplicationException(Localizer.GetString(BaseStringId.RecordIsStillBeingUsedByOtherTable, myDisplayName, itemGroup, CYDETOR.TelroNex.Data.DataHelper.GetDisplayName(ex.DepentByTableName)));
+                    throw new StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, myDisplayName, itemGroup, CYDETOR.TelroNex.Data.DataHelper.GetDisplayName(ex.DepentByTableName)));
                 }
             }
 
@@ -402,11 +402,11 @@ namespace CYDETOR.TelroNex.Stock.ItemGroup
                     // Only one row is ever in this table, so the first row names the duplicate
                     // code.
                     string code = table.Rows[0]["ItemGroup"].ToString();
-                    throw new CYDETOR.Data.PrimaryKeyException(Localizer.GetString(BaseStringId.RecordAlreadyExist, myDisplayName, code), "", ex);
+                    throw new CYDETOR.Data.PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, code), "", ex);
                 }
                 catch (DBConcurrencyException ex)
                 {
-                    throw new DataAccessException(Localizer.GetString(BaseStringId.RecordModifiedBySomeOneElse), ex);
+                    throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
                 }
             }
         }

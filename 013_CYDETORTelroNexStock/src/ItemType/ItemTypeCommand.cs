@@ -23,7 +23,7 @@ namespace CYDETOR.TelroNex.Stock.ItemType {
 		private static CYDETOR.Application.AsyncDataSetUpdate myDataSetUpdate;
 
 		internal ItemTypeCommand() {
-			myDisplayName = Localizer.GetString(BaseStringId.DataDisplayName_ItemType);
+			myDisplayName = Localizer.GetString(BaseStringId.Code_ItemType);
 		}
 
 		public static ItemTypeCommand Create(DBSetting dbSetting) {
@@ -76,10 +76,10 @@ namespace CYDETOR.TelroNex.Stock.ItemType {
 					myDBSetting.ExecuteNonQuery("DELETE FROM ItemType WHERE ItemType=?",itemType);
 				}
 				catch(DBConcurrencyException dbe) {
-					throw new DataAccessException(Localizer.GetString(BaseStringId.RecordowhichtobedeletedhasbeenchangedbyotheruserPleaserefreshitandredothedeletion), dbe);
+					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted), dbe);
 				}
 				catch (MissingMasterDataException ex) {
-					throw new StandardApplicationException(Localizer.GetString(BaseStringId.CannotDelete_1_because_2_exist, myDisplayName, itemType, DataHelper.GetDisplayName(ex.DepentByTableName)));
+					throw new StandardApplicationException(Localizer.GetString(BaseStringId.ErrorMissingMasterData, myDisplayName, itemType, DataHelper.GetDisplayName(ex.DepentByTableName)));
 				}
 			}
 
@@ -92,10 +92,10 @@ namespace CYDETOR.TelroNex.Stock.ItemType {
 					// Rows[0] is read as the duplicate code because one entity holds one item type
 					// row.
 					String itemType = ItemTypeTable.Rows[0]["ItemType"].ToString();
-					throw new PrimaryKeyException(Localizer.GetString(BaseStringId._1_code_2_existed, myDisplayName, itemType), "", ex);
+					throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, itemType), "", ex);
 				}
 				catch(DBConcurrencyException dbe) {
-					throw new DataAccessException(Localizer.GetString(BaseStringId.RecordwhichtosavehasbeenchangedbyotheruserPleaserefreshitandre_savetheentry),dbe);
+					throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted),dbe);
 				}
 			}
 		}
@@ -183,7 +183,7 @@ namespace CYDETOR.TelroNex.Stock.ItemType {
 			// A missing row is reported as a concurrency change, as if another user deleted it
 			// after the list was loaded.
 			if (ds.Tables[0].Rows.Count == 0) {
-				throw new DataAccessException(Localizer.GetString(BaseStringId.RecordowhichtobedeletedhasbeenchangedbyotheruserPleaserefreshitandredothedeletion));
+				throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorDeleteData_DataRowWasDeleted));
 			}
 			ItemTypeEntity itemType_ = new ItemTypeEntity(this, ds);
 			ItemTypeBeforeDeleteEventArgs beforeDeleteEvent = new ItemTypeBeforeDeleteEventArgs(itemType_);

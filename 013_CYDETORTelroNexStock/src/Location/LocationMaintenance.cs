@@ -64,7 +64,7 @@ namespace CYDETOR.TelroNex.Stock.Location
 
         internal LocationMaintenance()
         {
-            myDisplayName = Localizer.GetString(BaseStringId.Location);
+            myDisplayName = Localizer.GetString(BaseStringId.Code_Location);
         }
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace CYDETOR.TelroNex.Stock.Location
 
             if (ds.Tables[0].Rows.Count == 0)
             {
-                throw new DataAccessException(Localizer.GetString(BaseStringId.Record_doesnt_exist));
+                throw new DataAccessException(Localizer.GetString(BaseStringId.SystemErrorMsg_RecordNotFound));
             }
 
             LocationEntity entity = new LocationEntity(this, ds);

@@ -51,14 +51,14 @@ namespace CYDETOR.TelroNex.Stock.Location
                 // Only the first row's code is named in the duplicate-key message; the table holds
                 // a single location.
                 string detail = table.Rows[0]["Location"].ToString();
-                throw new PrimaryKeyException(Localizer.GetString(BaseStringId.Record_0_1_already_exists, myDisplayName, detail),
+                throw new PrimaryKeyException(Localizer.GetString(BaseStringId.ErrorDuplicateMasterData, myDisplayName, detail),
                         "", ex);
             }
             catch (DBConcurrencyException ex)
             {
                 // Raised when the stored row no longer matches what was loaded, as when another
                 // user changed it first.
-                throw new DataAccessException(Localizer.GetString(BaseStringId.This_record_has_modified_by_other_user_please_refresh_and_re_check), ex);
+                throw new DataAccessException(Localizer.GetString(BaseStringId.ErrorSaveData_DataRowWasUpdatedOrDeleted), ex);
             }
 
         }
@@ -83,12 +83,12 @@ namespace CYDETOR.TelroNex.Stock.Location
             }
             catch (DBConcurrencyException ex)
             {
-                throw new DataAccessException(Localizer.GetString(BaseStringId.Record_doesnt_exist), ex);
+                throw new DataAccessException(Localizer.GetString(BaseStringId.SystemErrorMsg_RecordNotFound), ex);
             }
             catch (MissingMasterDataException ex)
             {
                 throw new StandardApplicationException(
-                            Localizer.GetString(BaseStringId.Cannot_delete_0_1_because_it_is_used_by_0_2,
+                            Localizer.GetString(BaseStringId.ErrorMissingMasterData,
                                 myDisplayName, location, DataHelper.GetDisplayName(ex.DepentByTableName)));
             }
         }

@@ -2167,7 +2167,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
         {
             myRecalculateSalesDocumentCosting = new RecalculateSalesDocumentCosting(newDBSetting);
 
-            RecalculateStockCosting recalculateStockCosting = CYDETOR.TelroNex.Stock.RecalculateStockCosting.Create(newDBSetting);
+            RecalculateStockCosting recalculateStockCosting = CYDETOR.TelroNex.Tools.RecalculateStockCosting.Create(newDBSetting);
             // The handler collects per-document costs during the recalculation. They are written
             // afterwards.
             recalculateStockCosting.UpdateDocumentCost += new UpdateDocumentCostDelegate(UpdateSalesLocalTotalCost);
