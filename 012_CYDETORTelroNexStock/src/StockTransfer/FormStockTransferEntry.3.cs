@@ -25,7 +25,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
             // The search form is created once and reused, so its state is kept between searches.
             if (myFormItemSearch == null)
             {
-                myFormItemSearch = new FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.Other);
+                myFormItemSearch = new FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.Find);
                 
             }
             myFormItemSearch.ShowDialog();
@@ -1056,7 +1056,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
                     case CYDETOR.Controls.NavigatorButtonType.First:
                         sourceSalesDoc = (StockTransfer)myStockTransfer.Command.ViewFirst();
                         break;
-                    case CYDETOR.Controls.NavigatorButtonType.Previous:
+                    case CYDETOR.Controls.NavigatorButtonType.Prev:
                         sourceSalesDoc = (StockTransfer)myStockTransfer.Command.ViewPrev((string)myStockTransfer.DocNo);
                         break;
                     case CYDETOR.Controls.NavigatorButtonType.Next:

@@ -69,6 +69,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event EventHandler Layout;
         /// <summary>Raised when the view's grid control takes the focus.</summary>
         public event EventHandler GotFocus;
+        /// <summary>When the horizontal scroll bar shows (stored; the stand-in draws none).</summary>
+        public DevExpress.XtraGrid.Views.Base.ScrollVisibility HorzScrollVisibility { get; set; } = DevExpress.XtraGrid.Views.Base.ScrollVisibility.Auto;
 
         internal void RaiseGotFocus()
         {
@@ -731,9 +733,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (CustomRowCellEdit != null) CustomRowCellEdit(this, e);
             return e.RepositoryItem;
         }
-
-        /// <summary>When the horizontal scroll bar shows; kept only (the grid is painted plainly).</summary>
-        public DevExpress.XtraGrid.Views.Base.ScrollVisibility HorzScrollVisibility { get; set; }
 
         /// <summary>Raised when the column customization form opens; that form is not provided (CustomizationForm stays null), so never raised.</summary>
         public event EventHandler ShowCustomizationForm;
