@@ -23,6 +23,7 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.Stock.Item;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Help;
+using FormClosedEventArgs = System.Windows.Forms.FormClosedEventArgs;
 
 namespace CYDETOR.TelroNex.Manufacturing.BOMMaterialUsage
 {
