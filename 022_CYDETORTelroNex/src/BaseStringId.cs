@@ -402,5 +402,36 @@ namespace CYDETOR.TelroNex
         ReprintNotAllowed,
         [DefaultString("Exporting a printed document again is not allowed.")]
         ReexportNotAllowed,
+        // New members with their own text go above this line: the names below are aliases
+        // (same values), and a member written after them would take the value after the last.
+        /// <summary>
+        /// The names the GL's (021) cash book and journal entry give the printed-document messages
+        /// (the access right they ask for is named beside each: edit, delete, cancel, preview,
+        /// print, export) and their detail buttons' tooltips.
+        /// </summary>
+        YouAreNotAuthorizedToAlterPrintedDocument = ErrorAccessDeniedEditPrintedDocument, PrintedDocumentNoEdit = ErrorAccessDeniedEditPrintedDocument,
+        AccessRightMsg_TheDocumentWasPrintedClickOKToAskForAccessRight = ErrorAccessDeniedEditPrintedDocument, AccessRight_ManagerPrintedEdit = ErrorAccessDeniedEditPrintedDocument,
+        Common_AccessDenied_DocumentPrintedEdit = ErrorAccessDeniedEditPrintedDocument, Message_PrintedDocumentWarnMsg = ErrorAccessDeniedEditPrintedDocument,
+        YouAreNotAuthorizedToDeletePrintedDocument = ErrorAccessDeniedDeletePrintedDocument, PrintedDocumentNoDelete = ErrorAccessDeniedDeletePrintedDocument,
+        ActionOnPrintedDocument_Delete = ErrorAccessDeniedDeletePrintedDocument, Common_AccessDenied_DocumentPrintedDelete = ErrorAccessDeniedDeletePrintedDocument,
+        DeleteDisabled = ErrorAccessDeniedDeletePrintedDocument, Message_PrintedDocumentWarnMsg2 = ErrorAccessDeniedDeletePrintedDocument,
+        ActionOnPrintedDocument_Cancel = ErrorAccessDeniedCancelOrUncancelPrintedDocument, CancelDisabled = ErrorAccessDeniedCancelOrUncancelPrintedDocument,
+        YouAreNotAuthorizedToPreviewPrintedDocument = ErrorAccessDeniedPreviewPrintedDocument, YouHaveNoRightsToPreviewPrintedDocument = ErrorAccessDeniedPreviewPrintedDocument,
+        PrintedDocumentNoPreview = ErrorAccessDeniedPreviewPrintedDocument, AccessMessagePrintedPreview = ErrorAccessDeniedPreviewPrintedDocument,
+        AccessRight_ManagerPrintedPreview = ErrorAccessDeniedPreviewPrintedDocument, Parameter_SkippingReprintPreview = ErrorAccessDeniedPreviewPrintedDocument,
+        YouAreNotAuthorizedToPrintPrintedDocument = ErrorAccessDeniedPrintPrintedDocument, YouHaveNoRightsToPrintPrintedDocument = ErrorAccessDeniedPrintPrintedDocument,
+        PrintedDocumentNoPrint = ErrorAccessDeniedPrintPrintedDocument, AccessMessagePrintedAgain = ErrorAccessDeniedPrintPrintedDocument,
+        AccessRightMsg_TheDocumentWasPrintedClickOKToAskForAccessRightToPrint = ErrorAccessDeniedPrintPrintedDocument, AccessRight_ManagerPrintedPrint = ErrorAccessDeniedPrintPrintedDocument,
+        ActionOnPrintedDocument_Print = ErrorAccessDeniedPrintPrintedDocument, Parameter_SkippingReprintPrint = ErrorAccessDeniedPrintPrintedDocument,
+        PreviewPrintDisabled = ErrorAccessDeniedPrintPrintedDocument,
+        YouAreNotAuthorizedToExportPrintedDocument = ErrorAccessDeniedExportPrintedDocument, YouHaveNoRightsToExportPrintedDocument = ErrorAccessDeniedExportPrintedDocument,
+        PrintedDocumentNoExport = ErrorAccessDeniedExportPrintedDocument, ActionOnPrintedDocument_Export = ErrorAccessDeniedExportPrintedDocument,
+        ExportDisabled = ErrorAccessDeniedExportPrintedDocument,
+        Add_Text = ToolTipAddDetail, SbtnAdd = ToolTipAddDetail, InsertBefore_Text = ToolTipInsertBefore, SbtnInsert = ToolTipInsertBefore,
+        Delete_Text = ToolTipDeleteDetail, SbtnDelete = ToolTipDeleteDetail, Up_Text = ToolTipMoveUp, SbtnUp = ToolTipMoveUp,
+        Down_Text = ToolTipMoveDown, SbtnDown = ToolTipMoveDown, Undo_Text = ToolTipUndoDetail, SbtnUndo = ToolTipUndoDetail,
+        SelectAll_Text = ToolTipSelectAllDetail, SbtnSelectAll = ToolTipSelectAllDetail, RangeSet_Text = ToolTipRangeSet, SbtnRangeSet = ToolTipRangeSet,
+        Save_Text = ToolTipSave, SbtnSave = ToolTipSave, SavePreview_Text = ToolTipSaveAndPreview, SbtnSavePreview = ToolTipSaveAndPreview,
+        SavePrint_Text = ToolTipSaveAndPrint, SbtnSavePrint = ToolTipSaveAndPrint, Cancel_Text = ToolTipCancelOrClose, SbtnCancel = ToolTipCancelOrClose
     }
 }

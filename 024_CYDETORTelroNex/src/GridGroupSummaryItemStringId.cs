@@ -235,6 +235,8 @@ namespace CYDETOR.TelroNex
 		[DefaultString("{0} Item(s)")]
 		ItemCountPostFixItemSingular,
 		// The names the GL (021) grids read for the count and total lines (aliases, same texts).
-		ItemCount = Count, Sum = Total
+		ItemCount = Count, Sum = Total,
+		// The cash book list's net total lines.
+		SumNetTotal = NetTotal, SumLocalNetTotal = LocalNetTotal
     }
 }

@@ -2097,6 +2097,25 @@ namespace CYDETOR.TelroNex.GL.CashBook
         public event SetDocNoFormatEventHandler SetDocNoFormatEvent;
         public event ConfirmApplyDefaultTaxCodeEventHandler ConfirmApplyDefaultTaxCodeEvent;
         public event ConfirmApplyCapitalGoodsTaxCodeEventHandler ConfirmApplyCapitalGoodsTaxCodeEvent;
+        /// <summary>
+        /// The entry window listens to these to stop and restart its undo capture while the
+        /// document changes many detail rows at once (PauseUndo, ResumeUndo), as the invoicing
+        /// documents do.
+        /// </summary>
+        public event CYDETOR.Application.PauseUndoDelegate PauseUndoEvent;
+        public event CYDETOR.Application.ResumeUndo2Delegate ResumeUndoEvent;
+
+        public void PauseUndo()
+        {
+            if (PauseUndoEvent != null)
+                PauseUndoEvent();
+        }
+
+        public void ResumeUndo(bool captureChanges, bool keepCurrentChanges)
+        {
+            if (ResumeUndoEvent != null)
+                ResumeUndoEvent(captureChanges, keepCurrentChanges);
+        }
 
 		/// <summary>
 		/// The old DocDate is only available before the change, so the zero-rate cross-date check

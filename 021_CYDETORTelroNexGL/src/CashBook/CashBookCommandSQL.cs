@@ -261,7 +261,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
             LicenseControl.TransactionControl.IncTransactionCount(myDBSetting);
 
             // Update current DataSet
-            DataSetUpdate.Update(myDBSetting, cashBook.CashBookDataSet, Application.AsyncDataSetUpdateAction.Changed);
+            DataSetUpdate.Update(myDBSetting, cashBook.CashBookDataSet, CYDETOR.Application.AsyncDataSetUpdateAction.Changed);
 
             CashBookEventArgs afterSaveCCBlaEvent = new CashBookEventArgs(cashBook);
             cashBook.ScriptObject.RunMethod("AfterSave", new Type[] { afterSaveCCBlaEvent.GetType() }, new object[] { afterSaveCCBlaEvent });
@@ -370,7 +370,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
             {
                 // Other views are told the voucher was removed, but only after the transaction has
                 // ended.
-                DataSetUpdate.Update(myDBSetting, ds, Application.AsyncDataSetUpdateAction.Removed);
+                DataSetUpdate.Update(myDBSetting, ds, CYDETOR.Application.AsyncDataSetUpdateAction.Removed);
             }
         }
         #endregion

@@ -118,6 +118,24 @@ namespace CYDETOR.TelroNex.GL.CashBook
 		}
 
 		/// <summary>
+		/// TraverseControls over one band's controls, and over the bands of a detail report band
+		/// in turn; true when any of them holds a label bound to the supplier number.
+		/// </summary>
+		private static bool TraverseBand(DevExpress.XtraReports.UI.Band band, List<DevExpress.XtraReports.UI.XRLabel> docNoControlList, string docNoDataMember, string supplierDocNoDataMember)
+		{
+			bool foundSupplierDocNoTextBox = TraverseControls(band.Controls, docNoControlList, docNoDataMember, supplierDocNoDataMember);
+			if (band is DevExpress.XtraReports.UI.DetailReportBand)
+			{
+				foreach (DevExpress.XtraReports.UI.Band childBand in ((DevExpress.XtraReports.UI.DetailReportBand)band).Bands)
+				{
+					if (TraverseBand(childBand, docNoControlList, docNoDataMember, supplierDocNoDataMember))
+						foundSupplierDocNoTextBox = true;
+				}
+			}
+			return foundSupplierDocNoTextBox;
+		}
+
+		/// <summary>
 		/// Collects labels whose Text is bound to the document number and reports whether any label
 		/// is bound to the supplier number. Only labels and panels are looked into; other
 		/// containers are not searched.

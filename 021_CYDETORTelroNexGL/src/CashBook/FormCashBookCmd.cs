@@ -58,7 +58,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 		{
 			InitializeComponent();
 
-			Application.FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
 			myDecimalSetting = Settings.DecimalSetting.GetOrCreate(dbSetting);

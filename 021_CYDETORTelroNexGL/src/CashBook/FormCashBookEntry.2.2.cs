@@ -249,7 +249,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 		{
 			if (myCashBook != null)
             {
-                FormInitializeEventArgs param = new FormInitializeEventArgs(myCashBook, this.panelHeader, this.myGridControl, this.tabControl1);
+                CYDETOR.TelroNex.GL.CashBook.FormInitializeEventArgs param = new CYDETOR.TelroNex.GL.CashBook.FormInitializeEventArgs(myCashBook, this.panelHeader, this.myGridControl, this.tabControl1);
                 myCashBook.ScriptObject.RunMethod("OnFormInitialize", new System.Type[] { typeof(object), param.GetType() }, new object[] { this, param });
 			}
 		}

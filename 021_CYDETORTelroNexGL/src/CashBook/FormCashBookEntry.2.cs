@@ -391,8 +391,8 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			this.myCashBook.SetDocNoFormatEvent += new SetDocNoFormatEventHandler(SetDocNoFormatName);
 			this.myCashBook.ConfirmApplyDefaultTaxCodeEvent += new ConfirmApplyDefaultTaxCodeEventHandler(ConfirmApplyDefaultTaxCode);
 			this.myCashBook.ConfirmApplyCapitalGoodsTaxCodeEvent += new ConfirmApplyCapitalGoodsTaxCodeEventHandler(ConfirmApplyCapitalGoodsTaxCode);
-			this.myCashBook.PauseUndoEvent += new Application.PauseUndoDelegate(this.PauseUndo);
-			this.myCashBook.ResumeUndoEvent += new Application.ResumeUndo2Delegate(this.ResumeUndo);
+			this.myCashBook.PauseUndoEvent += new CYDETOR.Application.PauseUndoDelegate(this.PauseUndo);
+			this.myCashBook.ResumeUndoEvent += new CYDETOR.Application.ResumeUndo2Delegate(this.ResumeUndo);
 
 			// This handler is attached only if none is attached yet. Running this method again
 			// therefore never shows the confirmation form twice.

@@ -124,7 +124,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                             // within each invoice.
                             foreach (DataRow drItem in dtSelectedPI.Select("", "DocKey, Seq"))
                             {
-                                CashBookImportedGoodsDetail drIGD = myCashBook.AddImportedGoodsDetail(
+                                CashBookImportedGoodsDetailRecord drIGD = myCashBook.AddImportedGoodsDetail(
                                     drHeader.DtlKey, Convert.ToInt64(drItem["SourceDtlKey"]), drItem["SourceDtlType"].ToString()
                                 );
                                 // The taxable amount comes from the purchase line's local currency

@@ -1,3 +1,4 @@
+using CYDETOR.TelroNex.Authentication;
 using System;
 using System.ComponentModel;
 using System.Data;

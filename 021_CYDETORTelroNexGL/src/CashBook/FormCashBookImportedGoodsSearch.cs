@@ -707,14 +707,14 @@ namespace CYDETOR.TelroNex.GL.CashBook
 
 			myMouseDown = new MouseDownHelper();
 			myMouseDown.Init(myGridView);
-			this.Tag = Application.EnterKeyMessageFilter.NoFilter;
+			this.Tag = CYDETOR.Application.EnterKeyMessageFilter.NoFilter;
 			// The slash is removed because it is not allowed in file names. The name must match
 			// the one built in FormClosed, or saved settings would not be found.
 			FormUtils.FormSettings.Load(this.Text.Replace("/", "") + ".setting", this, false);
 			myInitialized = true;
 		}
 
-		private void FormCashBookImportedGoodsSearch_FormClosed(object sender, FormClosedEventArgs e)
+		private void FormCashBookImportedGoodsSearch_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
 		{
 			FormUtils.FormSettings formSettings = new FormUtils.FormSettings(this);
 			formSettings.Add(this.checkEditDocNo, "Checked");

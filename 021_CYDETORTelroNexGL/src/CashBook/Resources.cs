@@ -262,7 +262,9 @@ namespace CYDETOR.TelroNex.GL.CashBook
         GeneralPayment,
         APPayment,
         APDeposit,
-        ARRefund
+        ARRefund,
+        // The name the cash book list window reads for a general receipt (alias, same value).
+        CashReceipt = GeneralReceipt
     }
 
     /// <summary>

@@ -74,6 +74,12 @@ namespace CYDETOR.TelroNex.GL.GSTSetting
         UseCancelledDocForBadDebt,
         DoNotShowBankReconRemindMessage,
         ProcessPartialExemptionPeriodAdjDoc,
-        ATSSPLNo
+        ATSSPLNo,
+        /// <summary>
+        /// The purchase account and tax code the cash book's imported-goods search last confirmed
+        /// (stored by name, like the others).
+        /// </summary>
+        CashBookEntry_ImportedGoods_PurchaseAccNo,
+        CashBookEntry_ImportedGoods_PurchaseTaxType
     }
 }

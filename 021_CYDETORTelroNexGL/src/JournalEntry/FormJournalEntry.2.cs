@@ -33,13 +33,13 @@ namespace CYDETOR.TelroNex.GL.JournalEntry {
                 iEditGridDescriptionMRU.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
                 iEditGridBusinessNameMRU.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
             } else {
-                myGridDescriptionMRUHelper = MRUHelper.Create(myDBSetting, MRUTypes.JournalEntryGridDescription, repositoryItemMRUEditDescription);
+                myGridDescriptionMRUHelper = MRUHelper.Create(myDBSetting, CYDETOR.TelroNex.Const.MRUConst.JournalEntryGridDescription, repositoryItemMRUEditDescription);
                 colDescription.ColumnEdit = repositoryItemMRUEditDescription;
                 iEditGridDescriptionMRU.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
                 // Business name MRU follows the column: if colTaxBName is kept out of the
                 // customization form, its menu item stays hidden and no helper is made.
                 if (colTaxBName.OptionsColumn.ShowInCustomizationForm) {
-                    myGridBusinessNameMRUHelper = MRUHelper.Create(myDBSetting, MRUTypes.JournalEntryGridBusinessName, repositoryItemMRUEditBusinessName);
+                    myGridBusinessNameMRUHelper = MRUHelper.Create(myDBSetting, CYDETOR.TelroNex.Const.MRUConst.GLGridBusinessName, repositoryItemMRUEditBusinessName);
                     colTaxBName.ColumnEdit = repositoryItemMRUEditBusinessName;
                     iEditGridBusinessNameMRU.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
                 } else {
@@ -268,7 +268,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry {
             } else {
                 caption = Localizer.GetString(JournalEntryStringId.Code_NewJournalEntry) + caption;
             }
-            caption = string.Format("{0} - {1} - {2} (Ver: {3})", caption, myGeneralSetting.CompanyProfile.CompanyNameWithRemark, OEM.GetCurrentOEM().ProductName, ProductVersion.GetMajorMinorProductVersion());
+            caption = string.Format("{0} - {1} - {2} (Ver: {3})", caption, myGeneralSetting.CompanyProfile.CompanyNameWithRemark, OEM.GetCurrentOEM().ProductName, CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
             Text = FormHelper.SetUniqueWindowCaption(caption, this);
             luEdtDocNoFormat.Visible = myJournalEntry.DocNo == "<<New>>" && myUserAuthentication.AccessRight.IsAccessible("GL_JE_CHANGE_DOCNO_FORMAT");
         }

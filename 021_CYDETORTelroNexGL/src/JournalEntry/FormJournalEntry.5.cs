@@ -92,7 +92,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
             {
                 bool vCreateTaxEntryAccessible = myUserAuthentication.AccessRight.IsAccessible(AccessRightStringId.CreateTaxEntry.ToString());
                 this.colTaxType.OptionsColumn.AllowEdit = myJournalEntry.IsAllowRunTaxType && vCreateTaxEntryAccessible;
-                string vTaxTypeDisplayName = DBRegistry.Create(myDBSetting).GetString(new Misc.TaxTypeDisplayName());
+                string vTaxTypeDisplayName = DBRegistry.Create(myDBSetting).GetString(new CYDETOR.TelroNex.RegistryID.Misc.TaxTypeDisplayName());
                 lblTaxDateDisplay.Visible = myJournalEntry.TaxDate != null;
                 if (myJournalEntry.TaxDate != null)
                 {
@@ -366,7 +366,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
                     case CYDETOR.Controls.NavigatorButtonType.First:
                         vJournalEntry = (JournalEntry)myJournalEntry.Command.ViewFirst();
                         break;
-                    case CYDETOR.Controls.NavigatorButtonType.Previous:
+                    case CYDETOR.Controls.NavigatorButtonType.Prev:
                         // Previous and Next are found relative to the current DocNo. An error or a
                         // null result leaves the current entry on screen.
                         vJournalEntry = (JournalEntry)myJournalEntry.Command.ViewPrev((String)myJournalEntry.DocNo);
@@ -686,7 +686,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
 
                     bool vCreateTaxEntryAccessible = myUserAuthentication.AccessRight.IsAccessible(AccessRightStringId.CreateTaxEntry.ToString());
                     this.colTaxType.OptionsColumn.AllowEdit = myJournalEntry.IsAllowRunTaxType && vCreateTaxEntryAccessible;
-                    string vTaxTypeDisplayName = DBRegistry.Create(myDBSetting).GetString(new Misc.TaxTypeDisplayName());
+                    string vTaxTypeDisplayName = DBRegistry.Create(myDBSetting).GetString(new CYDETOR.TelroNex.RegistryID.Misc.TaxTypeDisplayName());
                     lblTaxDateDisplay.Visible = myJournalEntry.TaxDate != null;
                     if (myJournalEntry.TaxDate != null)
                     {

@@ -51,6 +51,25 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
 
         public event ConfirmApplyDefaultTaxCodeEventHandler ConfirmApplyDefaultTaxCodeEvent;
         public event ConfirmApplyCapitalGoodsTaxCodeEventHandler ConfirmApplyCapitalGoodsTaxCodeEvent;
+        /// <summary>
+        /// The entry window listens to these to stop and restart its undo capture while the
+        /// document changes many detail rows at once (PauseUndo, ResumeUndo), as the invoicing
+        /// documents do.
+        /// </summary>
+        public event CYDETOR.Application.PauseUndoDelegate PauseUndoEvent;
+        public event CYDETOR.Application.ResumeUndo2Delegate ResumeUndoEvent;
+
+        public void PauseUndo()
+        {
+            if (PauseUndoEvent != null)
+                PauseUndoEvent();
+        }
+
+        public void ResumeUndo(bool captureChanges, bool keepCurrentChanges)
+        {
+            if (ResumeUndoEvent != null)
+                ResumeUndoEvent(captureChanges, keepCurrentChanges);
+        }
         public event SetDocNoFormatEventHandler SetDocNoFormatEvent;
         public event AfterSaveEventHandler AfterSave;
         public static event CheckForActionDelegate OnCheckForAction;
@@ -245,7 +264,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
                 if (myCommand.myTaxBaseCurrencyCode == "MYR")
                 {
                     DBRegistry r = DBRegistry.Create(myCommand.DBSetting);
-                    int i = r.GetInt32(new ApplyMalaysiaGSTLogicOption());
+                    int i = r.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption());
                     if (i == 0)
                     {
                         string ss = r.GetString(new GSTStartDate());
@@ -1234,7 +1253,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
                 throw new Exception(Localizer.GetString(JournalEntryStringId.ErrorMessage_CannotEdit));
 			}
 
-            int lastSeq = Data.SeqUtils.GetLastSeq(GetValidDetailRows());
+            int lastSeq = CYDETOR.Data.SeqUtils.GetLastSeq(GetValidDetailRows());
             return InternalAddDetail(lastSeq);
         }
 
@@ -1245,7 +1264,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
                 throw new Exception(Localizer.GetString(JournalEntryStringId.ErrorMessage_CannotEdit));
             }
 
-            int seq = Data.SeqUtils.GetNewSeqAtThisIndex(index, GetValidDetailRows());
+            int seq = CYDETOR.Data.SeqUtils.GetNewSeqAtThisIndex(index, GetValidDetailRows());
             return InternalAddDetail(seq);
         }
 
@@ -1370,7 +1389,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
                     return false;
                 }
                 DBRegistry r = DBRegistry.Create(myCommand.DBSetting);
-                return (myCommand.myTaxBaseCurrencyCode == "MYR" && r.GetInt32(new ApplyMalaysiaGSTLogicOption()) == 0 && ConfirmApplyDefaultTaxCodeEvent != null && ConfirmApplyDefaultTaxCodeEvent());
+                return (myCommand.myTaxBaseCurrencyCode == "MYR" && r.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.ApplyMalaysiaGSTLogicOption()) == 0 && ConfirmApplyDefaultTaxCodeEvent != null && ConfirmApplyDefaultTaxCodeEvent());
             }
             return false;
         }

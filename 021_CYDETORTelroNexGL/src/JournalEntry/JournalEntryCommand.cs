@@ -280,7 +280,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
             {
                 ds.Tables[MasterTableName].Columns.Add("RoundingMethod", typeof(int));
                 if (ds.Tables[MasterTableName].Rows.Count > 0)
-                    ds.Tables[MasterTableName].Rows[0]["RoundingMethod"] = DocumentHelper.GetLatestRoundingMethod(registry.GetInt32(new DefaultDocumentRoundingMethod()));
+                    ds.Tables[MasterTableName].Rows[0]["RoundingMethod"] = DocumentHelper.GetLatestRoundingMethod(registry.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.DefaultDocumentRoundingMethod()));
             }
 
 			// Detail rows take the master's inclusive flag. This needs a master row, and the
@@ -425,7 +425,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
             row["CreatedUserID"] = "";
             row["CreatedTimeStamp"] = DateTime.MinValue;
             row["InclusiveTax"] = Convert.BooleanToText(false);
-            row["RoundingMethod"] = DocumentHelper.GetLatestRoundingMethod(registry.GetInt32(new DefaultDocumentRoundingMethod()));
+            row["RoundingMethod"] = DocumentHelper.GetLatestRoundingMethod(registry.GetInt32(new CYDETOR.TelroNex.RegistryID.Misc.DefaultDocumentRoundingMethod()));
 
 			row.EndEdit();
 		}

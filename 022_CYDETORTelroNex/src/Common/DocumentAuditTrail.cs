@@ -158,7 +158,10 @@ namespace CYDETOR.TelroNex.Common
 			STRING = String, TEXT = String, DATE = Date, Bool = Boolean, BOOL = Boolean, BOOLEAN = Boolean, Checkbox = Boolean, CHECKBOX = Boolean,
 			TrueFalse = Boolean, YesNo = Boolean, YesNoCheckBox = Boolean, Amount = Currency, AMOUNT = Currency, Money = Currency, MONEY = Currency, LOCALCUR = Currency,
 			Rate = CurrencyRate, RATE = CurrencyRate, CURRENCYRATE = CurrencyRate, ExchangeRate = CurrencyRate, TaxRate = Percentage, TAXRATE = Percentage,
-			UnitPrice = Price, UNITPRICE = Price, SalesPrice = Price, UnitCost = Cost, Cost5 = Cost, QUANTITY = Quantity, INTEGER = Int32, Int = Int32, Long = Int32
+			UnitPrice = Price, UNITPRICE = Price, SalesPrice = Price, UnitCost = Cost, Cost5 = Cost, QUANTITY = Quantity, INTEGER = Int32, Int = Int32, Long = Int32,
+			// The GL's (021) names: cash book rates (Double), journal entry codes and texts (Numbering)
+			// and its rounding method number (Rounding).
+			Double = CurrencyRate, Numbering = String, Rounding = Int32
 		}
 		
 		CYDETOR.Data.DBSetting myDBSetting;

@@ -378,6 +378,23 @@ namespace CYDETOR.TelroNex.Document
         }
 
         /// <summary>
+        /// The cash book's numbering by payment method (its "voucher number follows the first
+        /// payment method" options): a payment voucher (PV) takes the method's PaymentFormatName,
+        /// a receipt (OR) its ReceiptFormatName; a method without one gives the type's default
+        /// format. The next number, without taking it.
+        /// </summary>
+        public string GetDocumentNo(string paymentMethod, bool isPayment, DateTime docDate)
+        {
+            return GetDocumentNo(isPayment ? DocumentType.CashPayment : DocumentType.CashReceipt, GetPaymentMethodFormatName(paymentMethod, isPayment), docDate);
+        }
+
+        private string GetPaymentMethodFormatName(string paymentMethod, bool isPayment)
+        {
+            object name = myDBSetting.ExecuteScalar("SELECT " + (isPayment ? "PaymentFormatName" : "ReceiptFormatName") + " FROM PaymentMethod WHERE PaymentMethod=?", paymentMethod ?? string.Empty);
+            return name == null || name == DBNull.Value ? string.Empty : name.ToString();
+        }
+
+        /// <summary>
         /// The next receipt (OR) or payment voucher (PV) number of a payment method: its Receipt or
         /// Payment format, as set in Payment Method Maintenance (the type's default when none).
         /// </summary>

@@ -135,7 +135,21 @@ namespace CYDETOR.TelroNex.Document
         LineByLineVer2 = LineByLine_Ver2, LineByLineVersion2 = LineByLine_Ver2, LineByLineRoundingMethodVer2 = LineByLine_Ver2, NewARAPLineByLineRounding_Ver2 = LineByLine_Ver2,
         // The invoicing and stock documents' names of the same methods, by their versions.
         WholeDocumentRounding_Ver1 = WholeDocument_Ver1, WholeDocumentRounding_Ver2 = WholeDocument_Ver2, WholeDocumentRounding_Ver3 = WholeDocument_Ver3,
-        LineByLineRounding_Ver1 = LineByLine, LineByLineRounding_Ver2 = LineByLine_Ver2
+        LineByLineRounding_Ver1 = LineByLine, LineByLineRounding_Ver2 = LineByLine_Ver2,
+        /// <summary>
+        /// The names the GL's (021) cash book and journal entry read, mapped by what their total
+        /// calculations do (the same branches as the invoicing names above): the two methods that
+        /// round each line on their own (LineLevel/Manual/InclusiveRounding = line by line ver 1;
+        /// DocumentLevelTaxOnly/ForceDTL/RoundingWithoutTax = line by line ver 2, which rounds the
+        /// net of an inclusive line first), the whole-document method that skips the pre-pass
+        /// (DocumentLevelAmount/Unrounded/InclusiveRoundingWithZeroMaster = ver 3) and the one whose
+        /// pre-pass takes the gross amounts (DocumentLevelAmountAndTax/DTLWithRoundedTax = ver 2).
+        /// </summary>
+        WholeDocument = WholeDocument_Ver1,
+        LineLevel = LineByLine, Manual = LineByLine, InclusiveRounding = LineByLine,
+        DocumentLevelTaxOnly = LineByLine_Ver2, ForceDTL = LineByLine_Ver2, RoundingWithoutTax = LineByLine_Ver2,
+        DocumentLevelAmount = WholeDocument_Ver3, Unrounded = WholeDocument_Ver3, InclusiveRoundingWithZeroMaster = WholeDocument_Ver3,
+        DocumentLevelAmountAndTax = WholeDocument_Ver2, DTLWithRoundedTax = WholeDocument_Ver2
     }
 
     public interface IImportExport

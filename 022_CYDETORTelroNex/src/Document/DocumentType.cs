@@ -88,6 +88,20 @@ namespace CYDETOR.TelroNex.Document
 
         public const string GiftRule = "GI";
 
+        /// <summary>
+        /// The short names the GL's (021) cash book reads: the cash book entry itself (the code its
+        /// UDFs, imports and print counts use) and the codes above by their two letters.
+        /// </summary>
+        public const string CB = "CB";
+        public const string OR = CashReceipt;
+        public const string PV = CashPayment;
+        public const string RS = ARDeposit;
+        public const string PS = APDeposit;
+        public const string RP = ARPayment;
+        public const string RF = ARRefund;
+        public const string PP = APPayment;
+        public const string PF = APRefund;
+
         #region Don't use number, due to it will confuse with debtor code and creditor code
 
         /// <summary>

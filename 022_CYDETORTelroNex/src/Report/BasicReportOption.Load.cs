@@ -18,5 +18,13 @@ namespace CYDETOR.TelroNex
             }
             return option ?? new BasicReportOption();
         }
+
+        /// <summary>
+        /// Keeps the options in the user setting file of that name (read back by Load).
+        /// </summary>
+        public void Save(string fileName)
+        {
+            PersistenceUtil.SaveUserSetting(this, fileName);
+        }
     }
 }

@@ -178,6 +178,36 @@ namespace CYDETOR.TelroNex.Tax
         }
 
         /// <summary>
+        /// Adds one tax line with no tariff code and no original detail (the form the cash book
+        /// and the A/R and A/P payments call: the description after the export country).
+        /// </summary>
+        public void Add(string taxType, TaxSupplyPurchase taxSP, string docNo, DateTime docDate, DateTime taxDate,
+            object projNo, object deptNo, string taxableAccNo, string taxableName, string currencyCode, decimal currencyRate,
+            decimal taxableAmt, decimal localTaxableAmt, decimal tax, decimal localTax, long sourceDtlKey, int seq, decimal taxRate,
+            string taxAccNo, string registerNo, string taxRegisterNo, string taxRefNo, string taxPermitNo, string taxExportCountry,
+            string description)
+        {
+            Add(taxType, taxSP, docNo, docDate, taxDate, projNo, deptNo, taxableAccNo, taxableName, currencyCode, currencyRate,
+                taxableAmt, localTaxableAmt, tax, localTax, sourceDtlKey, seq, taxRate, taxAccNo, registerNo, taxRegisterNo,
+                taxRefNo, taxPermitNo, taxExportCountry, "", description, null, "");
+        }
+
+        /// <summary>
+        /// Adds one tax line with no tariff code (the form the journal entry calls: the description
+        /// and the original detail after the export country).
+        /// </summary>
+        public void Add(string taxType, TaxSupplyPurchase taxSP, string docNo, DateTime docDate, DateTime taxDate,
+            object projNo, object deptNo, string taxableAccNo, string taxableName, string currencyCode, decimal currencyRate,
+            decimal taxableAmt, decimal localTaxableAmt, decimal tax, decimal localTax, long sourceDtlKey, int seq, decimal taxRate,
+            string taxAccNo, string registerNo, string taxRegisterNo, string taxRefNo, string taxPermitNo, string taxExportCountry,
+            string description, Int64? originalDtlKey, string originalDtlType)
+        {
+            Add(taxType, taxSP, docNo, docDate, taxDate, projNo, deptNo, taxableAccNo, taxableName, currencyCode, currencyRate,
+                taxableAmt, localTaxableAmt, tax, localTax, sourceDtlKey, seq, taxRate, taxAccNo, registerNo, taxRegisterNo,
+                taxRefNo, taxPermitNo, taxExportCountry, "", description, originalDtlKey, originalDtlType);
+        }
+
+        /// <summary>
         /// Runs the database check on the collected lines, then sets the overall severity to the
         /// highest Severity found in the detail rows. With no detail rows the severity is 0 cast to
         /// TaxTransSeverity.

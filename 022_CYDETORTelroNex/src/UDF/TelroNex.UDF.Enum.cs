@@ -134,7 +134,9 @@ namespace CYDETOR.TelroNex.UDF {
 		Image = ImageLink, CheckBox = Boolean, Money = Decimal, Amount = Decimal,
 		// Names part 007's Excel importers read for the same types.
 		YesNo = Boolean, UitCheckEdit = Boolean, Flag = Boolean, Currency = Decimal, Number = Decimal, Value = Decimal,
-		LongDate = Date, YearMonth = Date, Time = Text, MultipleLineText = Memo, Html = RichText
+		LongDate = Date, YearMonth = Date, Time = Text, MultipleLineText = Memo, Html = RichText,
+		// The name the GL's (021) cash book quick search reads for a text field.
+		Character = Text
 	}
 	#endregion
 }

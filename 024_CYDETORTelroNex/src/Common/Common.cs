@@ -26,6 +26,8 @@ namespace CYDETOR.TelroNex.Common
         GL,
         ARAP,
         SalesPurchase,
+        // The names the GL's (021) cash book and journal entry windows pass (aliases of GL).
+        CashBook = GL, InvokeFromTransactionForm = GL,
     }
     #endregion
 

@@ -384,6 +384,11 @@ namespace CYDETOR.TelroNex.XtraUtils {
         /// You can use Withholding Tax Payment Lookup Editor to search for withholding tax.
         /// </summary>
 		public WithholdingTaxLookupEditBuilder WithholdingTaxPaymentLookupEditBuilder = new WithholdingTaxLookupEditBuilder(WithholdingTax.WithholdingTaxReceiptPayment.Payment);
+        /// <summary>
+        /// You can use Tariff Lookup Editor to search for tariff code (the GL's cash book and
+        /// journal entry details).
+        /// </summary>
+        public TariffLookupEditBuilder TariffLookupEditBuilder = new TariffLookupEditBuilder();
 
         #region Item Lookup Editor Builders
 
@@ -706,6 +711,7 @@ namespace CYDETOR.TelroNex.XtraUtils {
             // the WithholdingTax.WithholdingTaxReceiptPayment value given at construction.
             WithholdingTaxReceiptLookupEditBuilder.SetDBSetting(dbSetting);
             WithholdingTaxPaymentLookupEditBuilder.SetDBSetting(dbSetting);
+            TariffLookupEditBuilder.SetDBSetting(dbSetting);
         }
 
         /// <summary>

@@ -15,7 +15,9 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
         ARInvoiceDN,
         ARCN,
         APBillDN,
-        APCN
+        APCN,
+        // The name the GL's (021) journal entry passes for the journal entry's own types (alias).
+        JournalEntry = JournalEntryOnly
     }
     /// <summary>
     /// Builds and refreshes DevExpress lookup editors from data read through a DBSetting.

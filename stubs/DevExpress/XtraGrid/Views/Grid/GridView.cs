@@ -323,6 +323,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             SetMasterRowExpanded(rowHandle, false);
         }
 
+        /// <summary>Expands the master row's detail of the relation of that name (none when the row has no such relation).</summary>
+        public void ExpandMasterRow(int rowHandle, string relationName)
+        {
+            int index = GetRelationIndex(rowHandle, relationName);
+            if (index >= 0) SetMasterRowExpanded(rowHandle, index, true);
+        }
+
+        /// <summary>Collapses the master row's details (the stand-in keeps them per row, so every relation closes).</summary>
+        public void CollapseMasterRow(int rowHandle, string relationName)
+        {
+            SetMasterRowExpanded(rowHandle, false);
+        }
+
         public void SetMasterRowExpanded(int rowHandle, bool expanded)
         {
             SetMasterRowExpanded(rowHandle, 0, expanded);
