@@ -160,7 +160,10 @@ namespace CYDETOR.TelroNex.Common
 			Rate = CurrencyRate, RATE = CurrencyRate, CURRENCYRATE = CurrencyRate, ExchangeRate = CurrencyRate, TaxRate = Percentage, TAXRATE = Percentage,
 			UnitPrice = Price, UNITPRICE = Price, SalesPrice = Price, UnitCost = Cost, Cost5 = Cost, QUANTITY = Quantity, INTEGER = Int32, Int = Int32, Long = Int32,
 			// The stock assembly's (part 010) name for its quantity columns.
-			Number = Quantity
+			Number = Quantity,
+			// The GL's (021) names: cash book rates (Double), journal entry codes and texts (Numbering)
+			// and its rounding method number (Rounding).
+			Double = CurrencyRate, Numbering = String, Rounding = Int32
 		}
 		
 		CYDETOR.Data.DBSetting myDBSetting;

@@ -157,7 +157,9 @@ namespace CYDETOR.TelroNex.UDF {
 		Unknown = System, Formula = System, StaticFormula = System, Label = System, Calculate = System, Evaluate = System,
 		PopUpApInvoiceKnockOff = System, PickList = System, DynamicList = System, Matrix = System, CommaSepList = System,
 		DocumentFilter = System, LocalDocFilter = System, DOCKEY = System, PROJECT = System, DEPARTMENT = System,
-		ButtonEdit = System, Multiple = System
+		ButtonEdit = System, Multiple = System,
+		// The name the GL's (021) cash book quick search reads for a text field.
+		Character = Text
 	}
 	#endregion
 }
