@@ -292,12 +292,6 @@ namespace CYDETOR.TelroNex
         ToolTipReinquiry,
         [DefaultString("F3")]
         ToolTipSearchKeyword,
-        // The names 026's item package entry gives its detail and bottom buttons' tooltips
-        // (aliases, same values).
-        AddButton = ToolTipAddDetail, InsertButton = ToolTipInsertBefore, DeleteButton = ToolTipDeleteDetail,
-        MoveUpButton = ToolTipMoveUp, MoveDownButton = ToolTipMoveDown, UndolastChangesButton = ToolTipUndoDetail,
-        SelectAllButton = ToolTipSelectAllDetail, RangeSetButton = ToolTipRangeSet, ItemSearchButton = ToolTipItemSearch,
-        SaveButton = ToolTipSave, CancelButton = ToolTipCancelOrClose,
         /// <summary>
         /// Document names, as DataError names the document whose number is already taken (the
         /// same texts as DataErrorStringId's).
@@ -438,6 +432,12 @@ namespace CYDETOR.TelroNex
         Down_Text = ToolTipMoveDown, SbtnDown = ToolTipMoveDown, Undo_Text = ToolTipUndoDetail, SbtnUndo = ToolTipUndoDetail,
         SelectAll_Text = ToolTipSelectAllDetail, SbtnSelectAll = ToolTipSelectAllDetail, RangeSet_Text = ToolTipRangeSet, SbtnRangeSet = ToolTipRangeSet,
         Save_Text = ToolTipSave, SbtnSave = ToolTipSave, SavePreview_Text = ToolTipSaveAndPreview, SbtnSavePreview = ToolTipSaveAndPreview,
-        SavePrint_Text = ToolTipSaveAndPrint, SbtnSavePrint = ToolTipSaveAndPrint, Cancel_Text = ToolTipCancelOrClose, SbtnCancel = ToolTipCancelOrClose
+        SavePrint_Text = ToolTipSaveAndPrint, SbtnSavePrint = ToolTipSaveAndPrint, Cancel_Text = ToolTipCancelOrClose, SbtnCancel = ToolTipCancelOrClose,
+        // The names 026's item package entry gives its detail and bottom buttons' tooltips
+        // (aliases, same values).
+        AddButton = ToolTipAddDetail, InsertButton = ToolTipInsertBefore, DeleteButton = ToolTipDeleteDetail,
+        MoveUpButton = ToolTipMoveUp, MoveDownButton = ToolTipMoveDown, UndolastChangesButton = ToolTipUndoDetail,
+        SelectAllButton = ToolTipSelectAllDetail, RangeSetButton = ToolTipRangeSet, ItemSearchButton = ToolTipItemSearch,
+        SaveButton = ToolTipSave, CancelButton = ToolTipCancelOrClose
     }
 }
