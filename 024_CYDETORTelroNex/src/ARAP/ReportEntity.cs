@@ -43,7 +43,17 @@ namespace CYDETOR.TelroNex.ARAP
         [DefaultString("Left to Right")]
         LeftToRight,
         [DefaultString("Right to Left")]
-        RightToLeft
+        RightToLeft,
+        // Captions of the aging-by-agent reports' layout option (0 = vertical/portrait, otherwise
+        // horizontal/landscape); strings only, no combo lists this enum.
+        [DefaultString("Vertical")]
+        Vertical,
+        [DefaultString("Horizontal")]
+        Horizontal,
+        [DefaultString("Portrait")]
+        Portrait,
+        [DefaultString("Landscape")]
+        Landscape
     }
 
     /// <summary>
@@ -62,7 +72,10 @@ namespace CYDETOR.TelroNex.ARAP
         [DefaultString("Area")]
         Area,
         [DefaultString("Creditor Type")]
-        CreditorType
+        CreditorType,
+        // Names the creditor aging by agent report uses (aliases, same values).
+        AccNo = CreditorCode, CreditorName = CompanyName, SalesAgent = PurchaseAgent,
+        ByArea = Area, CustomerGroup = CreditorType
     }
 
     [LocalizableString]
@@ -79,7 +92,11 @@ namespace CYDETOR.TelroNex.ARAP
         [DefaultString("Creditor Type")]
         CreditorType,
         // The creditor's agent under the name part 027 uses (alias, same value).
-        PurchaseAgent = CreditorAgent
+        PurchaseAgent = CreditorAgent,
+        // Names the creditor balance and statement, AP analysis by document and monthly purchase
+        // and payment reports use (aliases, same values).
+        Code = CreditorCode, ByCode = CreditorCode, Name = CompanyName, ByName = CompanyName, CreditorName = CompanyName,
+        ByAgent = CreditorAgent, AreaCode = Area, ByArea = Area, ByCreditorType = CreditorType
     }
 
     /// <summary>
@@ -114,6 +131,9 @@ namespace CYDETOR.TelroNex.ARAP
         Area,
         [DefaultString("Creditor Type")]
         CreditorType,
+        // Names the creditor aging by agent report uses (aliases, same values); its customer
+        // group is the creditor type.
+        NoGrouping = None, BySalesAgent = PurchaseAgent, ByArea = Area, ByCustomerGroup = CreditorType
     }
 
     /// <summary>
@@ -134,7 +154,10 @@ namespace CYDETOR.TelroNex.ARAP
         [DefaultString("Control Account")]
         ControlAccount,
         // Names part 027 uses (aliases, same values).
-        NoGroup = None, PurchaseAgent = CreditorAgent
+        NoGroup = None, PurchaseAgent = CreditorAgent,
+        // Names the creditor balance, AP analysis by document and monthly purchase and payment
+        // reports use (aliases, same values).
+        NoGrouping = None, ByAgent = CreditorAgent, AreaCode = Area, ByArea = Area, ByCreditorType = CreditorType
     }
 
     /// <summary>
@@ -153,7 +176,9 @@ namespace CYDETOR.TelroNex.ARAP
         [DefaultString("Area")]
         Area,
         [DefaultString("Debtor Type")]
-        DebtorType
+        DebtorType,
+        // Names the debtor collection by agent and aging by agent reports use (aliases, same values).
+        AccountNo = DebtorCode, DebtorName = CompanyName
     }
 
     [LocalizableString]
@@ -170,7 +195,11 @@ namespace CYDETOR.TelroNex.ARAP
         [DefaultString("Debtor Type")]
         DebtorType,
         // The debtor's agent under the name part 027 uses (alias, same value).
-        SalesAgent = DebtorAgent
+        SalesAgent = DebtorAgent,
+        // Names the debtor balance, collection, statement and monthly sales and collection
+        // reports use (aliases, same values).
+        AccNo = DebtorCode, AccountNo = DebtorCode, Code = DebtorCode, DebtorName = CompanyName, Name = CompanyName,
+        Salesman = DebtorAgent, AreaCode = Area, Type = DebtorType
     }
 
     [LocalizableString]
@@ -185,7 +214,10 @@ namespace CYDETOR.TelroNex.ARAP
         [DefaultString("Area")]
         Area,
         [DefaultString("Debtor Type")]
-        DebtorType
+        DebtorType,
+        // Names the outstanding AR deposit listing uses (aliases, same values): its agent is the
+        // deposit's own.
+        SalesAgent = DocumentAgent, AreaCode = Area
     }
 
     [LocalizableString]
@@ -198,7 +230,9 @@ namespace CYDETOR.TelroNex.ARAP
         [DefaultString("Area")]
         Area,
         [DefaultString("Debtor Type")]
-        DebtorType
+        DebtorType,
+        // The debtor collection by agent report's name for no grouping (alias, same value).
+        NoDebtorGroupBy = None
     }
 
     /// <summary>
@@ -216,7 +250,12 @@ namespace CYDETOR.TelroNex.ARAP
         [DefaultString("Debtor Type")]
         DebtorType,
         [DefaultString("Control Account")]
-        ControlAccount
+        ControlAccount,
+        // Names the debtor balance, collection, AR analysis by document and monthly sales and
+        // collection reports use (aliases, same values). The AR analysis's DebtorGroupCompany
+        // groups nothing (every row in one group), as None does.
+        NoGrouping = None, DebtorGroupCompany = None, SalesAgent = DebtorAgent, Salesman = DebtorAgent,
+        ByGroupSalesAgent = DebtorAgent, AreaCode = Area, ByGroupArea = Area, ByGroupType = DebtorType
     }
 
     [LocalizableString]
@@ -287,7 +326,7 @@ namespace CYDETOR.TelroNex.ARAP.Report
         // amounts in the debtor's or creditor's own (original) currency; converted to local
         // currency at each document's rate; converted at the rates the user enters.
         DebtorCurrency = AccountCurrency, DebtorCurreny = AccountCurrency, CreditorCurrency = AccountCurrency,
-        ByCreditorCurrency = AccountCurrency, ShowDebtorCurrency = AccountCurrency, OriginalCurrencyOnly = AccountCurrency,
+        ByCreditorCurrency = AccountCurrency, ShowDebtorCurrency = AccountCurrency,
         UseOriginal = AccountCurrency, UseOriginalCurrency = AccountCurrency, NoConvert = AccountCurrency,
         LocalCurrencyByDoc = LocalCurrencyByDocument, LocalCurrencyByDOc = LocalCurrencyByDocument,
         LocalCurrencyByAllDoc = LocalCurrencyByDocument, LocalCurrencyByDocDate = LocalCurrencyByDocument,
@@ -301,6 +340,20 @@ namespace CYDETOR.TelroNex.ARAP.Report
         LocalCurrencyByUserDefined = LocalCurrencyByUser, ConvertToLocalCurrencyByUserDefined = LocalCurrencyByUser,
         ByUser = LocalCurrencyByUser, ByUserDefine = LocalCurrencyByUser, ByUserDefineRate = LocalCurrencyByUser,
         UserDefined = LocalCurrencyByUser, ByLocalCurrencyApply = LocalCurrencyByUser, LocalCurrencyList = LocalCurrencyByUser,
-        HomeCurrency = LocalCurrencyByUser, LocalCurrencyByCurrencyRateAsAt = LocalCurrencyByUser
+        HomeCurrency = LocalCurrencyByUser, LocalCurrencyByCurrencyRateAsAt = LocalCurrencyByUser,
+        // The aging-by-agent reports' names: PM keeps the account's own currency; MC2 (also
+        // LocalCurrency there) adds local amounts worked out from each document's knock-offs.
+        PM = AccountCurrency, MC2 = LocalCurrencyByDocument, LocalCurrency = LocalCurrencyByDocument,
+        // The creditor aging by agent report follows CreditorAging's three cases under its own
+        // names: OriginalAndLocalCurrency (no local columns) is the account's currency,
+        // OriginalCurrencyOnly (converted with the user's rates) is by user; its post-dated
+        // cheques' All (local amounts at each document's rate) is by document, UseLocalCurrency
+        // by user.
+        ByCreditor = AccountCurrency, OriginalAndLocalCurrency = AccountCurrency,
+        OriginalCurrencyOnly = LocalCurrencyByUser, All = LocalCurrencyByDocument, UseLocalCurrency = LocalCurrencyByUser,
+        // The debtor and creditor aging and debtor balance options' names: the account's currency,
+        // by document, and (the fallback when neither box is checked) by the user's rates.
+        Debtor = AccountCurrency, Creditor = AccountCurrency, SourceCurrency = AccountCurrency,
+        Doc = LocalCurrencyByDocument, FixedCurrency = LocalCurrencyByUser
     }
 }

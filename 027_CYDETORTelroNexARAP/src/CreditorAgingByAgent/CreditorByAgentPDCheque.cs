@@ -465,9 +465,9 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
       {
         string result = GetCreditorWhereSql(cmd);
 
-        // Unless the filter is by creditor, the sub creditor codes are ORed into the creditor
+        // While a creditor filter is set, the sub creditor codes are ORed into the creditor
         // condition so their payments are included too.
-        if (myCreditorFilter.Type != SearchFilter.FilterType.Creditor && result.Length != 0)
+        if (myCreditorFilter.Type != SearchFilter.FilterType.All && result.Length != 0)
         {
           result = "(" + result + OrParamGenerator(mySubCreditorCode, "CreditorCode", cmd) + ")";
         }

@@ -9,7 +9,10 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis
     public enum ActionType
     {
         MainTransaction,
-        PurchasePaymentTransaction
+        PurchasePaymentTransaction,
+        // The creditor list (the main transaction query), which a report builder run limits to
+        // 50 rows (alias, same value).
+        ReportBuilder = MainTransaction
     }
 
     /// <summary>

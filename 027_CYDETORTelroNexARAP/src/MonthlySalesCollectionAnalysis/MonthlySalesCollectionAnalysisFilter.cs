@@ -9,7 +9,10 @@ namespace CYDETOR.TelroNex.ARAP.MonthlySalesCollectionAnalysis
     public enum ActionType
     {
         MainTransaction,
-        SalesPaymentTransaction
+        SalesPaymentTransaction,
+        // The debtor list shown in the window (the main transaction query), which a report
+        // builder run limits to 50 rows (alias, same value).
+        Window = MainTransaction
     }
 
     /// <summary>
