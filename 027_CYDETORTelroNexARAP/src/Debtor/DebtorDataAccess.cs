@@ -274,7 +274,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
 			row[CREATEDUSERID_COL] = "";
 			row[OVERDUELIMIT_COL] = reg.GetDecimal(new CYDETOR.TelroNex.RegistryID.DebtorDefault.OverdueLimit());
 			// Bonus points start enabled unless the bonus point setting is DontCalculate.
-			row[HASBONUSPOINT_COL] = Convert.BooleanToText(CYDETOR.TelroNex.Settings.BonusPointSetting.GetOrCreate(dbSetting).CalculationMethod != CYDETOR.TelroNex.Invoice.BonusPointCalculationMethod.DontCalculate);
+			row[HASBONUSPOINT_COL] = Convert.BooleanToText(CYDETOR.TelroNex.Settings.BonusPointSetting.GetOrCreate(dbSetting).CalculationMethod != CYDETOR.TelroNex.Settings.BonusPointCalculationMethod.DoNotCalculate);
 			row[OPENINGBONUSPOINT_COL] = 0;
 			row[QTBLOCKSTATUS_COL] = 0;
 			row[SOBLOCKSTATUS_COL] = 0;
