@@ -352,7 +352,11 @@ namespace CYDETOR.TelroNex.MainEntry
 		public void DepartmentMaintenance()
 		{
 			if (!CanAccess("GM_DEPT_OPEN")) return;
-            LaunchAppForm(typeof(CYDETOR.TelroNex.GeneralMaint.Department.FormDeptMaint).AssemblyQualifiedName);
+            // Departments are kept by the project maintenance window, opened for ProjectType.Department.
+            new ThreadForm(typeof(CYDETOR.TelroNex.GeneralMaint.Project.FormProjectMaintenance).AssemblyQualifiedName,
+						   new[] { myDBSetting.GetType(), typeof(TelroNex.GeneralMaint.Project.ProjectType) },
+						   new Object[] { myDBSetting, TelroNex.GeneralMaint.Project.ProjectType.Department },
+						   new ThreadForm.InitForm(this.InitForm)).Show();
 		}
 
 		public void MemberMaintenance()
