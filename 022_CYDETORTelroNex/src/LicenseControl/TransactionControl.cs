@@ -66,6 +66,20 @@ namespace CYDETOR.TelroNex.LicenseControl
             if (count >= UnregisteredTransactionLimit)
                 throw new TransactionLimitReachedException(UnregisteredTransactionLimit);
         }
+
+        /// <summary>
+        /// When the main window opens an unregistered book, tells how many of its
+        /// UnregisteredTransactionLimit transactions have been posted; a registered book shows nothing.
+        /// </summary>
+        public static void ShowTransactionCountNotifier(DBSetting dbSetting)
+        {
+            if (ModuleControl.GetOrCreate(dbSetting).ModuleController.IsRegistered)
+                return;
+            long count = DBRegistry.Create(dbSetting).GetInt64(new RegistryID.AccountBookControl.TransactionCount());
+            CYDETOR.TelroNex.Controls.TaskbarNotifier.ShowStatic(string.Format(
+                "This account book is not registered: {0} of its {1} transactions have been posted.",
+                Math.Min(count, UnregisteredTransactionLimit), UnregisteredTransactionLimit));
+        }
     }
 
     /// <summary>
