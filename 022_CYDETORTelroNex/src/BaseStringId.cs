@@ -438,6 +438,9 @@ namespace CYDETOR.TelroNex
         AddButton = ToolTipAddDetail, InsertButton = ToolTipInsertBefore, DeleteButton = ToolTipDeleteDetail,
         MoveUpButton = ToolTipMoveUp, MoveDownButton = ToolTipMoveDown, UndolastChangesButton = ToolTipUndoDetail,
         SelectAllButton = ToolTipSelectAllDetail, RangeSetButton = ToolTipRangeSet, ItemSearchButton = ToolTipItemSearch,
-        SaveButton = ToolTipSave, CancelButton = ToolTipCancelOrClose
+        SaveButton = ToolTipSave, CancelButton = ToolTipCancelOrClose,
+        // Names the A/R and A/P bad-debt commands read when a save or a delete meets another user's change.
+        ConcurrencyError = ErrorSaveData_DataRowWasUpdatedOrDeleted, ConcurrencyUpdateFail = ErrorSaveData_DataRowWasUpdatedOrDeleted,
+        ConcurrencyDeleteFail = ErrorDeleteData_DataRowWasDeleted, Record_Be_Deleted_By_Other_User = ErrorDeleteData_DataRowWasDeleted
     }
 }

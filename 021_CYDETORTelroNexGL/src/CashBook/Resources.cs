@@ -243,7 +243,9 @@ namespace CYDETOR.TelroNex.GL.CashBook
     public enum CashBookType
     {
         CashReceipt,
-        CashPayment
+        CashPayment,
+        // Names the A/R and A/P documents and the main window read for the same two directions.
+        Receipt = CashReceipt, Receive = CashReceipt, Payment = CashPayment
     }
 
     /// <summary>

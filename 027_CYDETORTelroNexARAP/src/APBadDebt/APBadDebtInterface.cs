@@ -129,7 +129,10 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
         BD,
 
         [DefaultString("Bad Debt with Bad Debt Relief")]
-        BDWithBDR
+        BDWithBDR,
+
+        // Names the A/P bad-debt command and entity read: no bad debt, and the three kinds above.
+        Normal = None, BadDebtRelief = BDR, BadDebt = BD, BadDebtWithBDR = BDWithBDR
     }
 
     /// <summary>

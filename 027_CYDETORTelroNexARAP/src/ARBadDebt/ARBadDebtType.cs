@@ -15,6 +15,8 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt
         [DefaultString("Bad Debt")]
         BD,
         [DefaultString("Bad Debt with Bad Debt Relief")]
-        BDWithBDR
+        BDWithBDR,
+        // The name the bad-debt entity reads when an undo puts the status back to no bad debt.
+        Normal = None
     }
 }
