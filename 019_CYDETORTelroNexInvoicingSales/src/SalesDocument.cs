@@ -26,9 +26,16 @@ using DBNull = System.DBNull;
 using Math = System.Math;
 using MidpointRounding = System.MidpointRounding;
 using StringBuilder = System.Text.StringBuilder;
+using BonusPointRoundingMethod = CYDETOR.TelroNex.RegistryID.BonusPoint.BonusPointRoundingMethod;
+using CYDETOR.Parser;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales
 {
+    // Registry IDs read here; the Invoicing enums of the same names are not meant.
+    using UpdateItemPriceOption = CYDETOR.TelroNex.RegistryID.AutoPriceID.UpdateItemPriceOption;
+    using UpdateItemPriceConfirmationOption = CYDETOR.TelroNex.RegistryID.AutoPriceID.UpdateItemPriceConfirmationOption;
+    using DefaultDocumentRoundingMethod = CYDETOR.TelroNex.RegistryID.Misc.DefaultDocumentRoundingMethod;
+
     #region SalesDocument
 
     /// <summary>
@@ -1270,7 +1277,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             }
             else
             {
-                if (this.myCreditControl.GetCreditLimitStatus() != CreditOrOverdueLimitStatus.Normal)
+                if (this.myCreditControl.GetCreditLimitStatus() != DebtorCreditControlStatus.NoBlock)
                 {
                     // With no handler subscribed, a breach always blocks the save. A handler lets
                     // it through by returning true.
@@ -1289,7 +1296,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
 
                 // Checked after the credit limit. A handler that allowed the credit breach can
                 // still block here.
-                if (this.myCreditControl.GetOverdueLimitStatus() != CreditOrOverdueLimitStatus.Normal)
+                if (this.myCreditControl.GetOverdueLimitStatus() != DebtorCreditControlStatus.NoBlock)
                 {
                     if (ViolateOverdueLimitEvent != null)
                     {

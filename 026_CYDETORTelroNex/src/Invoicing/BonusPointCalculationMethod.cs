@@ -11,6 +11,16 @@ namespace CYDETOR.TelroNex.Invoicing
         DoNotCalculate,
         CalculateBasedOnItemQuantity,
         CalculateBasedOnItemSubTotal,
-        CalculateBasedOnDocumentTotal
+        CalculateBasedOnDocumentTotal,
+        // Names SalesDocument.cs reads for the same values.
+        DisableBonus = DoNotCalculate,
+        BasedOnItemQty = CalculateBasedOnItemQuantity,
+        BasedOnItemSubTotal = CalculateBasedOnItemSubTotal,
+        BasedOnNetTotal = CalculateBasedOnDocumentTotal,
+        // Names SalesDocument.2.cs reads for the same values.
+        NotApplicable = DoNotCalculate,
+        EachItemQuantity = CalculateBasedOnItemQuantity,
+        EachItemSubTotal = CalculateBasedOnItemSubTotal,
+        NetTotalAmount = CalculateBasedOnDocumentTotal
     }
 }

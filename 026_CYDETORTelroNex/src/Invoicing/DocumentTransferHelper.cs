@@ -103,5 +103,71 @@ namespace CYDETOR.TelroNex.Invoicing
             }
             return true;
         }
+
+        /// <summary>
+        /// The master row of a document of the given kind (its table is named after the kind), or
+        /// null when there is none.
+        /// </summary>
+        public static DataRow GetMasterDataRow(DBSetting dbSetting, string docType, long docKey)
+        {
+            return dbSetting.GetFirstDataRow(string.Format("SELECT * FROM {0} WHERE DocKey = ?", docType), docKey);
+        }
+
+        /// <summary>Quotation lines of the debtor still open for partial transfer.</summary>
+        public static DataTable GetPartialTransferItemFromQTTable(DBSetting dbSetting, string debtorCode, string[] salesAgentFilter, long[] dtlKeyToExclude)
+        {
+            return GetPartialTransferItemTable(dbSetting, "QT", debtorCode, salesAgentFilter, dtlKeyToExclude);
+        }
+
+        /// <summary>Sales order lines of the debtor still open for partial transfer.</summary>
+        public static DataTable GetPartialTransferItemFromSOTable(DBSetting dbSetting, string debtorCode, string[] salesAgentFilter, long[] dtlKeyToExclude)
+        {
+            return GetPartialTransferItemTable(dbSetting, "SO", debtorCode, salesAgentFilter, dtlKeyToExclude);
+        }
+
+        /// <summary>Delivery order lines of the debtor still open for partial transfer.</summary>
+        public static DataTable GetPartialTransferItemFromDOTable(DBSetting dbSetting, string debtorCode, string[] salesAgentFilter, long[] dtlKeyToExclude)
+        {
+            return GetPartialTransferItemTable(dbSetting, "DO", debtorCode, salesAgentFilter, dtlKeyToExclude);
+        }
+
+        /// <summary>Invoice lines of the debtor still open for partial transfer.</summary>
+        public static DataTable GetPartialTransferItemFromIVTable(DBSetting dbSetting, string debtorCode, string[] salesAgentFilter, long[] dtlKeyToExclude)
+        {
+            return GetPartialTransferItemTable(dbSetting, "IV", debtorCode, salesAgentFilter, dtlKeyToExclude);
+        }
+
+        /// <summary>
+        /// Lines of the debtor's documents of one kind that are not cancelled and not yet wholly
+        /// transferred (SmallestQty above TransferedQty), with the master's number and date. A
+        /// non-empty salesAgentFilter keeps only those agents' documents; dtlKeyToExclude leaves
+        /// those lines out.
+        /// </summary>
+        static DataTable GetPartialTransferItemTable(DBSetting dbSetting, string docType, string debtorCode, string[] salesAgentFilter, long[] dtlKeyToExclude)
+        {
+            System.Collections.Generic.List<object> args = new System.Collections.Generic.List<object>();
+            System.Text.StringBuilder sql = new System.Text.StringBuilder(string.Format(
+                "SELECT A.DocNo, A.DocDate, A.SalesAgent, B.* FROM {0} A INNER JOIN {0}DTL B ON A.DocKey = B.DocKey " +
+                "WHERE A.DebtorCode = ? AND A.Cancelled = 'F' AND B.SmallestQty > B.TransferedQty", docType));
+            args.Add(debtorCode);
+            if (salesAgentFilter != null && salesAgentFilter.Length > 0)
+            {
+                sql.Append(" AND A.SalesAgent IN (?");
+                for (int i = 1; i < salesAgentFilter.Length; i++)
+                    sql.Append(", ?");
+                sql.Append(")");
+                args.AddRange(salesAgentFilter);
+            }
+            if (dtlKeyToExclude != null)
+            {
+                foreach (long key in dtlKeyToExclude)
+                {
+                    sql.Append(" AND B.DtlKey <> ?");
+                    args.Add(key);
+                }
+            }
+            sql.Append(" ORDER BY A.DocDate, A.DocNo, B.Seq");
+            return dbSetting.GetDataTable(sql.ToString(), true, args.ToArray());
+        }
     }
 }

@@ -9,5 +9,9 @@ namespace CYDETOR.TelroNex.Invoicing
         FullDetails,
         OneDocumentToOneItem,
         ManyDocumentToOneItem,
+        // Names SalesDocument.cs reads for the same values.
+        One = FullDetails,
+        TwoOrMore = OneDocumentToOneItem,
+        TwoOrMoreKeepSingle = ManyDocumentToOneItem,
     }
 }

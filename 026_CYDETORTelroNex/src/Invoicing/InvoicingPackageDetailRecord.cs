@@ -199,5 +199,12 @@ namespace CYDETOR.TelroNex.Invoicing
             get { return CYDETOR.Data.Convert.ToDBDecimal(myRow["UnitPrice"]); }
             set { myRow["UnitPrice"] = myDecimalSetting.RoundToPriceDBObject(value); }
         }
+
+        /// <summary>The line's sales tax exemption number, copied over when a package line is transferred.</summary>
+        public DBString SalesExemptionNo
+        {
+            get { return CYDETOR.Data.Convert.ToDBString(myRow["SalesExemptionNo"]); }
+            set { myRow["SalesExemptionNo"] = CYDETOR.Data.Convert.ToDBObject(value); }
+        }
     }
 }
