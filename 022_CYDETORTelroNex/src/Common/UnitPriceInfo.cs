@@ -75,7 +75,13 @@ namespace CYDETOR.TelroNex.Common
             LastQuotation,
             LastPO,
             LastPI,
-            ItemCurrencyPrice
+            ItemCurrencyPrice,
+            // Names the sales document reads for the same values: the item's price book price
+            // and its UOM reference price.
+            ItemPrice = PriceBook,
+            ItemUOMPrice = ReferencePrice,
+            Pricing = PriceBook,
+            ItemMasterDetail = ReferencePrice
         }
     }
 }
