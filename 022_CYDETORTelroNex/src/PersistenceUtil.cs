@@ -49,9 +49,7 @@ namespace CYDETOR.TelroNex
 
         private static string CriteriaDataPath(DBSetting dbSetting)
         {
-            string path = Path.Combine(dbSetting.PrivateDataPath, "Criteria");
-            Directory.CreateDirectory(path);
-            return path;
+            return dbSetting.PrivateCriteriaDataPath;
         }
 
         public static object LoadUserSetting(string fileName)

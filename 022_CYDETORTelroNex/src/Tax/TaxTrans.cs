@@ -189,7 +189,7 @@ namespace CYDETOR.TelroNex.Tax
         {
             Add(taxType, taxSP, docNo, docDate, taxDate, projNo, deptNo, taxableAccNo, taxableName, currencyCode, currencyRate,
                 taxableAmt, localTaxableAmt, tax, localTax, sourceDtlKey, seq, taxRate, taxAccNo, registerNo, taxRegisterNo,
-                taxRefNo, taxPermitNo, taxExportCountry, "", description, null, "");
+                taxRefNo, taxPermitNo, taxExportCountry, description, null, "");
         }
 
         /// <summary>
