@@ -132,5 +132,16 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
             public const int AddAndUpdate = 2;
             public const int AddAndUpdate_DeleteRestMaster = 3;
         }
+
+        /// <summary>
+        /// The same modes under the names the access right import (XmlDocConverter_AccessRight)
+        /// reads them by: add and update replaces the rights of every imported user (group),
+        /// deleting the rest removes the rights of the users (groups) the file names.
+        /// </summary>
+        public static class AccessRightUpdateMode
+        {
+            public const int DeleteAndReplaceAll = UpdateMode.AddAndUpdate;
+            public const int DeleteAffected = UpdateMode.AddAndUpdate_DeleteRestMaster;
+        }
     }
 }

@@ -76,37 +76,37 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
     /// </summary>
     public class StringField : ColumnField
     {
-        public StringField(string name, bool allowNull, object defaultValue = null, string uDFType = "")
+        public StringField(string name, bool allowNull = true, object defaultValue = null, string uDFType = "")
             : base(name, typeof(string), allowNull, defaultValue, uDFType) { }
     }
 
     public class DecimalField : ColumnField
     {
-        public DecimalField(string name, bool allowNull, object defaultValue = null, string uDFType = "")
+        public DecimalField(string name, bool allowNull = true, object defaultValue = null, string uDFType = "")
             : base(name, typeof(decimal), allowNull, defaultValue, uDFType) { }
     }
 
     public class Int32Field : ColumnField
     {
-        public Int32Field(string name, bool allowNull, object defaultValue = null, string uDFType = "")
+        public Int32Field(string name, bool allowNull = true, object defaultValue = null, string uDFType = "")
             : base(name, typeof(Int32), allowNull, defaultValue, uDFType) { }
     }
 
     public class Int64Field : ColumnField
     {
-        public Int64Field(string name, bool allowNull, object defaultValue = null, string uDFType = "")
+        public Int64Field(string name, bool allowNull = true, object defaultValue = null, string uDFType = "")
             : base(name, typeof(Int64), allowNull, defaultValue, uDFType) { }
     }
 
     public class BoolField : ColumnField
     {
-        public BoolField(string name, bool allowNull, object defaultValue = null, string uDFType = "")
+        public BoolField(string name, bool allowNull = true, object defaultValue = null, string uDFType = "")
             : base(name, typeof(bool), allowNull, defaultValue, uDFType) { }
     }
 
     public class DateTimeField : ColumnField
     {
-        public DateTimeField(string name, bool allowNull, object defaultValue = null, string uDFType = "")
+        public DateTimeField(string name, bool allowNull = true, object defaultValue = null, string uDFType = "")
             : base(name, typeof(DateTime), allowNull, defaultValue, uDFType) { }
     }
 }

@@ -525,7 +525,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
 		/// Validates master columns and appends one message per failure to StatusDesc, so every
 		/// fault of a row is listed, not only the first.
 		/// </summary>
-		protected void CheckMasterColumns(string[] columnNames, DataRow rCurrent, ref bool canUpdate, string docType, DataTable docJournalTypeTable)
+		protected void CheckMasterColumns(string[] columnNames, DataRow rCurrent, ref bool canUpdate, string docType, DataTable docJournalTypeTable = null)
 		{
             foreach (string columnName in columnNames)
             {

@@ -339,5 +339,39 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
         private DevExpress.XtraTab.XtraTabPage xtraTabPgPurchase;
         private DevExpress.XtraTab.XtraTabPage xtraTabPgSales;
         private DevExpress.XtraTab.XtraTabPage xtraTabPgStock;
+            // The controls InitializeComponent (XtraFormExportData.6.cs) makes for the tabs, date ranges and export button.
+        private DevExpress.XtraEditors.CheckEdit chkedtItemCurrencyPrice;
+        private DevExpress.XtraEditors.CheckEdit chkedtItemLocationPrice;
+        private DevExpress.XtraEditors.CheckEdit chkedtMemberPrice;
+        private DevExpress.XtraEditors.CheckEdit chkedtPOSDocDate;
+        private DevExpress.XtraEditors.CheckEdit chkedtPosCashInOut;
+        private DevExpress.XtraEditors.CheckEdit chkedtPosStaffAttendance;
+        private DevExpress.XtraEditors.CheckEdit chkedtPricePlan;
+        private DevExpress.XtraEditors.CheckEdit chkedtRace;
+        private DevExpress.XtraEditors.DateEdit datedtFrom;
+        private DevExpress.XtraEditors.DateEdit datedtTo;
+        private DevExpress.XtraEditors.GroupControl gCtlAP;
+        private DevExpress.XtraEditors.GroupControl gCtlAR;
+        private DevExpress.XtraEditors.GroupControl gCtlGL;
+        private DevExpress.XtraEditors.GroupControl gCtlMasterI;
+        private DevExpress.XtraEditors.GroupControl gCtlMasterII;
+        private DevExpress.XtraEditors.GroupControl gCtlPOS;
+        private DevExpress.XtraEditors.GroupControl gCtlPurchase;
+        private DevExpress.XtraEditors.GroupControl gCtlSales;
+        private DevExpress.XtraEditors.GroupControl gCtlStock;
+        private DevExpress.XtraEditors.LabelControl labelControl1;
+        private DevExpress.XtraEditors.LabelControl labelControl2;
+        private DevExpress.XtraEditors.LabelControl lblTo;
+        private DevExpress.XtraEditors.PanelControl panCriteria;
+        private DevExpress.XtraEditors.PanelControl panPOSDateRange;
+        private DevExpress.XtraEditors.PanelControl panelControl1;
+        private DevExpress.XtraEditors.SimpleButton sBtnExport;
+        private DevExpress.XtraEditors.TimeEdit timeEdtFrom;
+        private DevExpress.XtraEditors.TimeEdit timeEdtPOSFrom;
+        private DevExpress.XtraEditors.TimeEdit timeEdtPOSTo;
+        private DevExpress.XtraEditors.TimeEdit timeEdtTo;
+        private CYDETOR.TelroNex.FilterUI.UCItemTypeSelector ucItemTypeSelector2;
+        private DevExpress.XtraTab.XtraTabControl xtraTabCtlExportSSP;
+        private System.ComponentModel.IContainer components;
     }
 }

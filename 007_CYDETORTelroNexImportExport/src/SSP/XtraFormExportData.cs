@@ -75,12 +75,12 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
 			// opening is logged with the login user ID.
 			if (xmlCreator == XmlCreator.TelroNex)
 			{
-				HelpProvider.SetHelpTopic(this.panelHeader1, "Export_Stock.htm");
+				Help.HelpProvider.SetHelpTopic(this.panelHeader1, "Export_Stock.htm");
 				Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(ImportExportStringId.OpenedExportData, UserAuthentication.GetOrCreate(myDBSetting).LoginUserID), "");
 			}
 			else
 			{
-				HelpProvider.SetHelpTopic(this.panelHeader1, "Export_Stock.htm");
+				Help.HelpProvider.SetHelpTopic(this.panelHeader1, "Export_Stock.htm");
 				Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(ImportExportStringId.OpenedExportAsXmlFormat, UserAuthentication.GetOrCreate(myDBSetting).LoginUserID), "");
 			}
 

@@ -36,5 +36,21 @@ namespace CYDETOR.TelroNex.Stock.Item
             myLabel.Text = current + " / " + max;
             System.Windows.Forms.Application.DoEvents();
         }
+
+        /// <summary>Item currentItem of maxItem (the stock import re-costs several): its text above the bar.</summary>
+        public void SetItemProgress(int maxItem, string progressDesc, int currentItem)
+        {
+            Text = "Recalculate Stock Costing (" + currentItem + " / " + maxItem + ")";
+            myLabel.Text = progressDesc;
+            System.Windows.Forms.Application.DoEvents();
+        }
+
+        /// <summary>Transaction current of max of the item being re-costed.</summary>
+        public void SetTransactionProgress(int current, int max)
+        {
+            myProgressBar.Maximum = max < 1 ? 1 : max;
+            myProgressBar.Value = current < 0 ? 0 : (current > myProgressBar.Maximum ? myProgressBar.Maximum : current);
+            System.Windows.Forms.Application.DoEvents();
+        }
     }
 }

@@ -19,5 +19,7 @@ namespace CYDETOR.TelroNex.Stock.Item
     {
         New,
         Edit,
+        // The name the item XML import passes for a new BOM (alias).
+        Append = New,
     }
 }

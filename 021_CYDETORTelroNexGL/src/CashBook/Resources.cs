@@ -245,7 +245,9 @@ namespace CYDETOR.TelroNex.GL.CashBook
         CashReceipt,
         CashPayment,
         // Names the A/R and A/P documents and the main window read for the same two directions.
-        Receipt = CashReceipt, Receive = CashReceipt, Payment = CashPayment
+        Receipt = CashReceipt, Receive = CashReceipt, Payment = CashPayment,
+        // The document codes the cash book imports use (OR official receipt, PV payment voucher).
+        OR = CashReceipt, PV = CashPayment
     }
 
     /// <summary>

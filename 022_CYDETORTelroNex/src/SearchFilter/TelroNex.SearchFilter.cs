@@ -120,7 +120,9 @@ namespace CYDETOR.TelroNex.SearchFilter
 		AllRecord = None, NormalFilter = None, Code = None, SelectedObject_IncludeNone = None, ListFilter = ByIndividual,
 		// A currency filter with multi-currency off (019's sales analysis): every document is in
 		// the company's currency, so nothing is filtered.
-		CompanyCurrency = None
+		CompanyCurrency = None,
+		// The item XML import's filter on one item code it adds to the list (007).
+		Equal = ByIndividual
 	}
 	#endregion
 

@@ -69,7 +69,9 @@ namespace CYDETOR.TelroNex.Tax {
 		Purchase,
 		// Names part 027's documents use for the same two sides (aliases, same values).
 		SUPPLY = Supply, S = Supply, Sale = Supply, Sales = Supply,
-		PURCHASE = Purchase, P = Purchase, Purchasing = Purchase, TaxablePurchase = Purchase
+		PURCHASE = Purchase, P = Purchase, Purchasing = Purchase, TaxablePurchase = Purchase,
+		// Neither side (006's GST payment lines) and both sides (007's import lookups list every tax type).
+		None = 2, All = 3
 	}
 	#endregion
 }

@@ -159,7 +159,9 @@ namespace CYDETOR.TelroNex.UDF {
 		DocumentFilter = System, LocalDocFilter = System, DOCKEY = System, PROJECT = System, DEPARTMENT = System,
 		ButtonEdit = System, Multiple = System,
 		// The name the GL's (021) cash book quick search reads for a text field.
-		Character = Text
+		Character = Text,
+		// The name 007's cash book Excel import reads for a boolean field.
+		UDT_BOOLEAN = Boolean
 	}
 	#endregion
 }

@@ -18,7 +18,9 @@ namespace CYDETOR.TelroNex.FilterUI
         /// list, or the purchase locations for their purchase location filters.
         /// </summary>
         General = ItemLocation, SearchLocation = ItemLocation, BranchPrimary = ItemLocation,
-        Purchase = PurchaseLocation, PurchaseLocationOnly = PurchaseLocation, LocationSource = PurchaseLocation
+        Purchase = PurchaseLocation, PurchaseLocationOnly = PurchaseLocation, LocationSource = PurchaseLocation,
+        /// <summary>The name the export form (007) sets for the whole item location list (alias).</summary>
+        AllOption = ItemLocation
     }
 
     /// <summary>

@@ -169,5 +169,39 @@ namespace CYDETOR.TelroNex.Invoicing
             sql.Append(" ORDER BY A.DocDate, A.DocNo, B.Seq");
             return dbSetting.GetDataTable(sql.ToString(), true, args.ToArray());
         }
+    
+
+        /// <summary>
+        /// True when a line of the document (kind docType, key docKey) was transferred on: a line
+        /// of a document that is not cancelled, of a kind it transfers to, names one of its lines
+        /// as its source (FromDocType, FromDocDtlKey), as IsDetailPartialTransfered asks for one
+        /// line. Cash sales and cash purchases transfer to credit notes and purchase returns.
+        /// </summary>
+        public static bool IsDocumentTransfered(DBSetting dbSetting, string docType, long docKey)
+        {
+            string[] targets;
+            if (docType == "CS") targets = new string[] { "CN" };
+            else if (docType == "CP") targets = new string[] { "PR" };
+            else targets = GetPartialTransferTargets(docType);
+            foreach (string target in targets)
+            {
+                string sql = string.Format("SELECT COUNT(*) FROM {0} A INNER JOIN {0}DTL B ON A.DocKey = B.DocKey " +
+                    "WHERE B.FromDocType = ? AND B.FromDocDtlKey IN (SELECT DtlKey FROM {1}DTL WHERE DocKey = ?) AND A.Cancelled = 'F'", target, docType);
+                if (CYDETOR.Data.Convert.ToInt32(dbSetting.ExecuteScalar(sql, docType, docKey)) > 0)
+                    return true;
+            }
+            return false;
+        }
+
+        public static bool IsQTTransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "QT", docKey); }
+        public static bool IsSOTransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "SO", docKey); }
+        public static bool IsDOTransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "DO", docKey); }
+        public static bool IsIVTransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "IV", docKey); }
+        public static bool IsCSTransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "CS", docKey); }
+        public static bool IsRQTransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "RQ", docKey); }
+        public static bool IsPOTransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "PO", docKey); }
+        public static bool IsGRTransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "GR", docKey); }
+        public static bool IsPITransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "PI", docKey); }
+        public static bool IsCPTransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "CP", docKey); }
     }
 }

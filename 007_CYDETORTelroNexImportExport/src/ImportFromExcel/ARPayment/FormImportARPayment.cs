@@ -132,7 +132,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARPayment {
 
         public FormImportARPayment(DBSetting aDBSetting, string mainFormText, BarManager mainBarManager) {            
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = aDBSetting;
 

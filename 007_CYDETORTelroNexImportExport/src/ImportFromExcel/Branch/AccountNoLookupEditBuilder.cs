@@ -32,9 +32,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Branch
 
             lookupEdit.Columns.Clear();
 
-            lookupEdit.Columns.Add(new LookUpColumnInfo("AccNo", Localizer.GetString(GridColumnStringId.Column_CashAccountAccNo), 100));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("CompanyName", Localizer.GetString(GridColumnStringId.Column_CompanyName), 300));
-            lookupEdit.Columns.Add(new LookUpColumnInfo("CurrencyCode", Localizer.GetString(GridColumnStringId.Column_CurrencyCode), 70));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("AccNo", Localizer.GetString(GridColumnStringId.AccNo), 100));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("CompanyName", Localizer.GetString(GridColumnStringId.CompanyName), 300));
+            lookupEdit.Columns.Add(new LookUpColumnInfo("CurrencyCode", Localizer.GetString(GridColumnStringId.CurrencyCode), 70));
 
             // The popup width is the sum of the three column widths: 100 + 300 + 70 = 470.
             lookupEdit.PopupWidth = 470;

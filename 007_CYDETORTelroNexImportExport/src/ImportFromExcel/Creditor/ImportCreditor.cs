@@ -13,6 +13,8 @@ using CYDETOR.TelroNex.ARAP.Creditor;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.UDF;
 
+using CYDETOR.TelroNex.ImportExport.ImportFromExcel2;
+
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Creditor
 {
 	public class ImportCreditor

@@ -18,6 +18,8 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.Localization;
 
+using CYDETOR.TelroNex.ImportExport.ImportFromExcel2;
+
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Debtor
 {
     public class ImportDebtor

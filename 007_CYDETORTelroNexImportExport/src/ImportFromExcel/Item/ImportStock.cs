@@ -12,6 +12,8 @@ using CYDETOR.Controls;
 using CYDETOR.Application;
 using Convert = CYDETOR.Data.Convert;
 
+using CYDETOR.TelroNex.ImportExport.ImportFromExcel2;
+
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Item
 {
     public class ImportStock

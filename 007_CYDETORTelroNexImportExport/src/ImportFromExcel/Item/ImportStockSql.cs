@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
+using CYDETOR.TelroNex.Stock.Item;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Item
 {

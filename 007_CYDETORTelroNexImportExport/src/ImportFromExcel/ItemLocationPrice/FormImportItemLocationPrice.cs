@@ -82,7 +82,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice {
         /// </summary>
         public FormImportItemLocationPrice(DBSetting aDBSetting, string mainFormText, BarManager mainBarManager) {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             base.Icon = CYDETOR.TelroNex.Application.Icon;
             this.myDBSetting = aDBSetting;
             this.myMainFormText = mainFormText;

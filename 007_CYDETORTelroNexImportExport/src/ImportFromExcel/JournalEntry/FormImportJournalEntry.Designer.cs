@@ -165,7 +165,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.JournalEntry
         {
             this.myFont = new string[] { "Arial", "Times New Roman", "Tahoma", "Verdana" };
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.myDBSetting = aDBSetting;
             this.myMainFormText = mainFormText;
             this.myMainBarManager = mainBarManager;
@@ -642,7 +642,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.JournalEntry
             this.spinedtRichTextSize = new DevExpress.XtraEditors.SpinEdit();
             this.cbRichTextFont = new DevExpress.XtraEditors.ComboBoxEdit();
             this.label12 = new System.Windows.Forms.Label();
-            this.ucClipboardDataEncoding = new ImportExport.ImportFromExcel.UCClipboardDataEncoding();
+            this.ucClipboardDataEncoding = new CYDETOR.TelroNex.ImportExport.UCClipboardDataEncoding();
             this.sbtnCopy = new DevExpress.XtraEditors.SimpleButton();
             this.cbDuplicateDocNoAction = new DevExpress.XtraEditors.ComboBoxEdit();
             this.cbDateTime = new DevExpress.XtraEditors.ComboBoxEdit();

@@ -15,6 +15,7 @@ using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.GeneralMaint.MemberMaintenance;
 using CYDETOR.TelroNex.RegistryID.DefaultAccount;
 using CYDETOR.TelroNex.UDF;
+using Convert = System.Convert;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Member
 {

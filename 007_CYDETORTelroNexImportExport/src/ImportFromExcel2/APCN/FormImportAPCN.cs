@@ -134,7 +134,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APCN
 		public FormImportAPCN(DBSetting aDBSetting, string mainFormText, DevExpress.XtraBars.BarManager mainBarManager)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			myDBSetting = aDBSetting;
 			myMainFormText = mainFormText;
 			myMainBarManager = mainBarManager;

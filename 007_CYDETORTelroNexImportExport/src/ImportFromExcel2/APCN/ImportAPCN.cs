@@ -9,6 +9,7 @@ using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Authentication;
 using DataConvert = CYDETOR.Data.Convert;
 using CYDETOR.TelroNex.UDF;
+using Convert = System.Convert;
 
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APCN
 {

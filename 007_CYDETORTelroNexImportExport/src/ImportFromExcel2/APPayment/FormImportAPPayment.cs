@@ -143,7 +143,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APPayment
 			// Windows 窗体设计器支持所必需的
 			//
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			myDBSetting = aDBSetting;
             this.myMainFormText = mainFormText;
             this.myMainBarManager = mainBarManager;
@@ -184,7 +184,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APPayment
             #region Init UDF
             UDFUtil udfUtil = new UDFUtil(myDBSetting);
             udfUtil.SetupGrid(gvMaster, "APPayment");
-            UDFCollection udfCollection = udfUtil.GetUDF("APPaymentDTL");
+            UDFColumn[] udfCollection = udfUtil.GetUDF("APPaymentDTL");
             foreach (UDFColumn udf in udfCollection)
             {
                 // Replaces the first four characters of the field name with "UDF_", so "ABCDRef"

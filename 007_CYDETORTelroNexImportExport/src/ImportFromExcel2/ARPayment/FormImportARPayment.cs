@@ -44,7 +44,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARPayment
         public FormImportARPayment(DBSetting aDBSetting, string mainFormText, BarManager mainBarManager)
         {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             this.myDBSetting = aDBSetting;
             this.myMainFormText = mainFormText;

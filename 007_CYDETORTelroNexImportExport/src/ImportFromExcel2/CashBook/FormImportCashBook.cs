@@ -102,7 +102,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.CashBook
             // Master user fields are set up by the helper under "CB". Detail user fields from
             // "CBDtl" are added to gvDetail by the loop below.
             myUdfUtil.SetupGrid(gvMaster, "CB");
-            CYDETOR.TelroNex.UDF.UDFColumnCollection udfColCollection = myUdfUtil.GetUDF("CBDtl");
+            CYDETOR.TelroNex.UDF.UDFColumn[] udfColCollection = myUdfUtil.GetUDF("CBDtl");
             foreach (CYDETOR.TelroNex.UDF.UDFColumn udfColumn in udfColCollection)
             {
                 // Drops the first four characters of the field name and prefixes "UDF_". For

@@ -166,8 +166,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor
         public FormImportCreditor(DBSetting aDBSetting, string mainFormText, BarManager mainBarManager)
         {
             this.InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
-            base.Icon = Application.Icon;
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
+            base.Icon = CYDETOR.TelroNex.Application.Icon;
             this.myDBSetting = aDBSetting;
             this.myMainFormText = mainFormText;
             this.myMainBarManager = mainBarManager;

@@ -31,7 +31,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Debtor
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormImportDebtor));
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
-            this.ucClipboardDataEncoding = new ImportExport.ImportFromExcel2.UCClipboardDataEncoding();
+            this.ucClipboardDataEncoding = new CYDETOR.TelroNex.ImportExport.UCClipboardDataEncoding();
             this.label6 = new System.Windows.Forms.Label();
             this.cbDateTime = new DevExpress.XtraEditors.ComboBoxEdit();
             this.label5 = new System.Windows.Forms.Label();

@@ -15,6 +15,8 @@ using CYDETOR.Utils;
 using CYDETOR.TelroNex;
 using DevExpress.XtraEditors.Repository;
 
+using CYDETOR.TelroNex.XtraUtils;
+
 namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Debtor
 {
     [SingleInstanceThreadForm()]

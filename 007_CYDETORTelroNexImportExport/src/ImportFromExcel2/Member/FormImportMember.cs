@@ -466,7 +466,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Member
                 Type formType = form.GetType();
                 object[] attributes = formType.GetCustomAttributes(typeof(SingleInstanceThreadFormAttribute), false);
                 // GetInterface matches on the simple interface name only.
-                if (attributes.Length > 0 || (formType.GetInterface(typeof(IAppForm).Name) != null))
+                if (attributes.Length > 0 || (formType.GetInterface("IAppForm") != null))
                 {
                     bool isMergeMenu = true;
                     if (attributes.Length > 0)

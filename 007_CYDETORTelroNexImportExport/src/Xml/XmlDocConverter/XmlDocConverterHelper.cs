@@ -22,7 +22,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter
     /// <summary>
     /// XmlDocConverter is use to convert document data (to/from xml)
     /// </summary>
-    public static class XmlDocConverterHelper
+    public static partial class XmlDocConverterHelper
     {
         public const string ROOTNAME = "TelroNex";
         public const string PRODUCTNAME = "TelroNex Accounting";
@@ -646,122 +646,6 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter
             }
         }
 
-        /// <summary>
-        /// Ask Whether to proceed credit limit control event; Defaults to true
-        /// </summary>
-        /// <param name="creditControl">Credit control object</param>
-        /// <param name="doc">Document to import - InvoicingDocument</param>
-        /// <returns>True if to proceed; else false</returns>
-        public static bool AskSalesCreditLimitControlEvent(CYDETOR.TelroNex.Invoicing.Sales.CreditControl creditControl, CYDETOR.TelroNex.Invoicing.InvoicingDocument doc)
-        {
-            if (creditControl.CreditLimitExceed <= 0)
-                return true;
-
-            if (IsKeepSalesCreditLimitControlActionForSub) return IsApprovedSalesCreditLimit;
-
-            using (CYDETOR.TelroNex.Invoicing.Sales.FormViolateCreditLimit frmCreditLimit = new CYDETOR.TelroNex.Invoicing.Sales.FormViolateCreditLimit(creditControl, doc, false, true))
-            {
-                DialogResult dlg = frmCreditLimit.ShowDialog();
-                IsKeepSalesCreditLimitControlActionForSub = frmCreditLimit.IsKeepActionForSub;
-                if (dlg == DialogResult.OK)
-                {
-                    IsApprovedSalesCreditLimit = frmCreditLimit.Approve;
-                }
-                else
-                {
-                    IsApprovedSalesCreditLimit = false;
-                }
-                return IsApprovedSalesCreditLimit;
-            }
-        }
-
-        /// <summary>
-        /// Ask Whether to proceed overdue limit control event; Defaults to true
-        /// </summary>
-        /// <param name="creditControl">Credit control object</param>
-        /// <param name="doc">Document to import - InvoicingDocument</param>
-        /// <returns>True if to proceed; else false</returns>
-        public static bool AskSalesOverdueLimitControlEvent(CYDETOR.TelroNex.Invoicing.Sales.CreditControl creditControl, CYDETOR.TelroNex.Invoicing.InvoicingDocument doc)
-        {
-            if (creditControl.OverdueLimitExceed <= 0)
-                return true;
-
-            if (IsKeepSalesOverdueLimitControlActionForSub) return IsApprovedSalesOverdueLimit;
-
-            using (CYDETOR.TelroNex.Invoicing.Sales.FormViolateOverdueLimit frmOverdueLimit = new CYDETOR.TelroNex.Invoicing.Sales.FormViolateOverdueLimit(creditControl, doc, false, true))
-            {
-                DialogResult dlg = frmOverdueLimit.ShowDialog();
-
-                IsKeepSalesOverdueLimitControlActionForSub = frmOverdueLimit.IsKeepActionForSub;
-                if (dlg == DialogResult.OK)
-                {
-                    IsApprovedSalesOverdueLimit = frmOverdueLimit.Approve;
-                }
-                else
-                {
-                    IsApprovedSalesOverdueLimit = false;
-                }
-                return IsApprovedSalesOverdueLimit;
-            }
-        }
-
-        /// <summary>
-        /// Ask Whether to proceed credit limit control event
-        /// </summary>
-        /// <param name="creditControl">Credit control object</param>
-        /// <param name="doc">Document to import - InvoicingDocument</param>
-        /// <returns>True if to proceed; else false</returns>
-        public static bool AskPurchaseCreditLimitControlEvent(CYDETOR.TelroNex.Invoicing.Purchase.CreditControl creditControl, CYDETOR.TelroNex.Invoicing.InvoicingDocument doc)
-        {
-            if (creditControl.CreditLimitExceed <= 0)
-                return true;
-
-            if (IsKeepPurchaseCreditLimitControlActionForSub) return IsApprovedPurchaseCreditLimit;
-
-            using (CYDETOR.TelroNex.Invoicing.Purchase.FormViolateCreditLimit frmCreditLimit = new CYDETOR.TelroNex.Invoicing.Purchase.FormViolateCreditLimit(creditControl, doc, false, true))
-            {
-                DialogResult dlg = frmCreditLimit.ShowDialog();
-                IsKeepPurchaseCreditLimitControlActionForSub = frmCreditLimit.IsKeepActionForSub;
-                if (dlg == DialogResult.OK)
-                {
-                    IsApprovedPurchaseCreditLimit = frmCreditLimit.Approve;
-                }
-                else
-                {
-                    IsApprovedPurchaseCreditLimit = false;
-                }
-                return IsApprovedPurchaseCreditLimit;
-            }
-        }
-
-        /// <summary>
-        /// Ask Whether to proceed overdue limit control event
-        /// </summary>
-        /// <param name="creditControl">Credit control object</param>
-        /// <param name="doc">Document to import - InvoicingDocument</param>
-        /// <returns>True if to proceed; else false</returns>
-        public static bool AskPurchaseOverdueLimitControlEvent(CYDETOR.TelroNex.Invoicing.Purchase.CreditControl creditControl, CYDETOR.TelroNex.Invoicing.InvoicingDocument doc)
-        {
-            if (creditControl.OverdueLimitExceed <= 0)
-                return true;
-
-            if (IsKeepPurchaseOverdueLimitControlActionForSub) return IsApprovedPurchaseOverdueLimit;
-
-            using (CYDETOR.TelroNex.Invoicing.Purchase.FormViolateOverdueLimit frmOverdueLimit = new CYDETOR.TelroNex.Invoicing.Purchase.FormViolateOverdueLimit(creditControl, doc, false, true))
-            {
-                DialogResult dlg = frmOverdueLimit.ShowDialog();
-                IsKeepPurchaseOverdueLimitControlActionForSub = frmOverdueLimit.IsKeepActionForSub;
-                if (dlg == DialogResult.OK)
-                {
-                    IsApprovedPurchaseOverdueLimit = frmOverdueLimit.Approve;
-                }
-                else
-                {
-                    IsApprovedPurchaseOverdueLimit = false;
-                }
-                return IsApprovedPurchaseOverdueLimit;
-            }
-        }
 
         /// <summary>
         /// Rearrange Data Table so that its rows are then ordered according the "relation" with its elements

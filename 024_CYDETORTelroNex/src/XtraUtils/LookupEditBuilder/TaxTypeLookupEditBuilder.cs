@@ -36,10 +36,16 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
                 myCacheFileName = @"TaxTypeSupply.Data";
                 myCmdString = @"SELECT TaxType, TaxRate, Description FROM TaxType WHERE IsActive='T' AND SupplyPurchase='S' ORDER BY TaxType";
             }
-            else
+            else if (supplyPurchase == TaxSupplyPurchase.Purchase)
             {
                 myCacheFileName = @"TaxTypePurchase.Data";
                 myCmdString = @"SELECT TaxType, TaxRate, Description FROM TaxType WHERE IsActive='T' AND SupplyPurchase='P' ORDER BY TaxType";
+            }
+            else
+            {
+                // None or All: every active tax type, supply and purchase.
+                myCacheFileName = @"TaxTypeAll.Data";
+                myCmdString = @"SELECT TaxType, TaxRate, Description FROM TaxType WHERE IsActive='T' ORDER BY TaxType";
             }
         }
 

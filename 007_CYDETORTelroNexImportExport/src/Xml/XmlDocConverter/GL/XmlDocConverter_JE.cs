@@ -16,6 +16,7 @@ using CYDETOR.Localization;
 using System.Threading;
 using System.ComponentModel;
 using CYDETOR.TelroNex.Authentication;
+using Convert = CYDETOR.Data.Convert;
 
 
 

@@ -171,7 +171,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Stock
 
             // Files from third parties get their detail sequence renumbered, since their Seq
             // values cannot be relied on to order the lines.
-            if ((xmlCreator == CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Common.XmlCreator.ThirdParty) && readDS.Tables.Contains("Detail"))
+            if ((xmlCreator == CYDETOR.TelroNex.ImportExport.Xml.XmlCreator.ThirdParty) && readDS.Tables.Contains("Detail"))
             {
                 XmlDocConverterHelper.ResetSeq(readDS.Tables["Detail"]);
             }
@@ -187,14 +187,14 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Stock
                 switch (table.TableName)
                 {
                     case DOCUMENTTYPE:
-                        CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.XMLConverter.ConvertDataColumnToList(ref myMasterXMLProvidedColumns, table);
+                        CYDETOR.TelroNex.ImportExport.Xml.XMLConverter.ConvertDataColumnToList(ref myMasterXMLProvidedColumns, table);
                         if (!myParseDs.Tables.Contains("master")) break;
-                        CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Common.XmlDocumentParser.ParseXMLTable(myParseDs.Tables["master"], table, new List<string>());
+                        CYDETOR.TelroNex.ImportExport.Xml.XmlDocumentParser.ParseXMLTable(myParseDs.Tables["master"], table, new List<string>());
                         break;
 
                     case "Detail":
                         if (myParseDs.Tables.Contains("detail"))
-                            CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Common.XmlDocumentParser.ParseXMLTable(myParseDs.Tables["detail"], table, newDocNoList);
+                            CYDETOR.TelroNex.ImportExport.Xml.XmlDocumentParser.ParseXMLTable(myParseDs.Tables["detail"], table, newDocNoList);
                         break;
                 }
             }

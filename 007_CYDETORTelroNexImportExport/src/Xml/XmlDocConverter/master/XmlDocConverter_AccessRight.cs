@@ -168,7 +168,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
                 // just to delete table accessright xde UserGroup or just ignore Admin
                 switch (importCriteria.UserAccessRightUpdateMode)
                 {
-                    case Data.ImportCriteria.AccessRightUpdateMode.DeleteAndReplaceAll:
+                    case ImportData.ImportCriteria.AccessRightUpdateMode.DeleteAndReplaceAll:
                         if (!importCriteria.IncludeAdmin2)
                         {
                             isAdmin = true;
@@ -177,7 +177,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
                     // Removes every existing right of each user in the import before saving. When
                     // IncludeAdmin3 is off, ADMIN is left out of the delete and its imported rows
                     // are also dropped below.
-                    case Data.ImportCriteria.AccessRightUpdateMode.DeleteAffected:
+                    case ImportData.ImportCriteria.AccessRightUpdateMode.DeleteAffected:
                         List<string> str = new List<string>();
                         foreach (DataRow dr in filterMaster.Rows)
                         {
@@ -256,7 +256,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
                  //just to delete table accessright xde user or just ignore Admin
                 switch (importCriteria.UserGroupAccessRightUpdateMode)
                 {
-                    case Data.ImportCriteria.AccessRightUpdateMode.DeleteAndReplaceAll:
+                    case ImportData.ImportCriteria.AccessRightUpdateMode.DeleteAndReplaceAll:
                         if (!importCriteria.IncludeAdmins2)
                         {
                             isAdmin = true;
@@ -264,7 +264,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
                         break;
                     // Same as the user pass, but the protected ID is ADMINS and the switch is
                     // IncludeAdmins3.
-                    case Data.ImportCriteria.AccessRightUpdateMode.DeleteAffected:
+                    case ImportData.ImportCriteria.AccessRightUpdateMode.DeleteAffected:
                         List<string> str = new List<string>();
                         foreach (DataRow dr in filterUserMaster.Rows)
                         {

@@ -32,6 +32,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
         public AppearanceObject AppearanceHeader { get { return myAppearanceHeader; } }
         public GridBandColumnCollection Columns { get { return myColumns; } }
+        public OptionsBand OptionsBand { get; } = new OptionsBand();
 
         public override string ToString()
         {

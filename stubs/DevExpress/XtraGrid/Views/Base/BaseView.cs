@@ -48,6 +48,9 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return ParentView != null; }
         }
 
+        /// <summary>The handle, in ParentView, of the master row a detail view shows; InvalidRowHandle otherwise.</summary>
+        public int SourceRowHandle { get; internal set; } = DevExpress.XtraGrid.GridControl.InvalidRowHandle;
+
         protected internal DataController DataController
         {
             get { return myDataController; }

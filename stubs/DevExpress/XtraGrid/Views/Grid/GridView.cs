@@ -409,6 +409,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             BaseView detail = template != null ? (BaseView)Activator.CreateInstance(template.GetType()) : new GridView();
             detail.GridControl = GridControl;
             detail.ParentView = this;
+            detail.SourceRowHandle = rowHandle;
             detail.Name = template != null ? template.Name : relation.RelationName;
             ColumnView columnTemplate = template as ColumnView;
             ColumnView columnDetail = detail as ColumnView;
