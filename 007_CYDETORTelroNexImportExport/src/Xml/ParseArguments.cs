@@ -76,6 +76,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml
     public enum XmlCreator
     {
         TelroNex,
-        ThirdParty
+        ThirdParty,
+        // The name the main window's third-party import and export read (alias).
+        ThirdPartySoftware = ThirdParty
     }
 }
