@@ -598,7 +598,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
             #endregion
 
             PurchaseInvoiceCommand purchaseInvoiceCommand = PurchaseInvoiceCommand.Create(dbSetting);
-            ItemPackageMaintainanceCommand itemPackageMntCommand = Stock.ItemPackage.ItemPackageMaintainanceCommand.Create(dbSetting);
+            ItemPackageMaintainanceCommand itemPackageMntCommand = CYDETOR.TelroNex.Stock.ItemPackage.ItemPackageMaintainanceCommand.Create(dbSetting);
 
             // This loop looks up the invoice again, because the earlier lookup for DocKeyFromDB
             // was made on a copy and only for link rewriting.

@@ -296,8 +296,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
             Invoicing.Sales.Quotation.QuotationCommand salesDocCmd = Invoicing.Sales.Quotation.QuotationCommand.Create(dbSetting);
             Invoicing.Sales.Quotation.Quotation salesDoc;
 
-            Stock.ItemPackage.ItemPackageMaintainanceCommand packageCmd = Stock.ItemPackage.ItemPackageMaintainanceCommand.Create(dbSetting);
-            Stock.ItemPackage.ItemPackageMaintainance package;
+            CYDETOR.TelroNex.Stock.ItemPackage.ItemPackageMaintainanceCommand packageCmd = CYDETOR.TelroNex.Stock.ItemPackage.ItemPackageMaintainanceCommand.Create(dbSetting);
+            CYDETOR.TelroNex.Stock.ItemPackage.ItemPackageMaintainance package;
             foreach (DataRow rowMaster in tblMaster.Rows)
             {
                 importAction = "";
