@@ -99,7 +99,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
         {
             InitializeComponent();
             this.AfterInitializeComponent();
-            this.Icon = CYDETOR.Application.Application.Icon;
+            this.Icon = CYDETOR.TelroNex.Application.Icon;
 
             myInSearch = false;
             mySearchDataTable = new DataTable();
@@ -125,7 +125,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
                 chkedtShowOnlyOutstanding.Checked = settings.ShowOnlyOutstaning;
             }
             this.Tag = EnterKeyMessageFilter.NoFilter;
-            this.Icon = CYDETOR.Application.Application.Icon;
+            this.Icon = CYDETOR.TelroNex.Application.Icon;
             ucSearchResult1.Initialize(gridViewStockAssembly, "Tick");
             myStockAssemblyGridControl.DataSource = mySearchDataTable;
 

@@ -320,6 +320,10 @@ namespace CYDETOR.TelroNex.Option {
         [DefaultString("Weekdays (Mon-Fri)")]
         Weekday,
         [DefaultString("Weekend (Sat-Sun)")]
-        Weekend
+        Weekend,
+        // The names the accountant licence schedule reads.
+        Everyday = Daily,
+        WeekDays = Weekday,
+        WeekEnds = Weekend
     }
 }

@@ -95,6 +95,33 @@ namespace CYDETOR.Data
 			});
 		}
 
+		/// <summary>
+		/// Runs a script in the setting's database batch by batch: a line holding only GO ends a
+		/// batch, as in the schema and stored-procedure scripts the programs keep as resources.
+		/// </summary>
+		public void ExecuteDDLText(string ddlText)
+		{
+			foreach (string batch in System.Text.RegularExpressions.Regex.Split(ddlText ?? "", @"^[ \t]*GO[ \t]*\r?$",
+				System.Text.RegularExpressions.RegexOptions.Multiline | System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+			{
+				if (batch.Trim().Length == 0)
+					continue;
+				Run(delegate
+				{
+					return myDBSetting.ExecuteNonQuery(batch);
+				});
+			}
+		}
+
+		/// <summary>
+		/// Callers keep some names only as encrypted bytes. This build decrypts none of them: it
+		/// always refuses, so the step that needs such a name stops here.
+		/// </summary>
+		public static string DecryptDDL(byte[] encrypted)
+		{
+			throw new NotSupportedException("Encrypted names are not decrypted in this build.");
+		}
+
 		/// <summary>A database name as a bracketed SQL Server identifier.</summary>
 		public static string QuoteName(string name)
 		{

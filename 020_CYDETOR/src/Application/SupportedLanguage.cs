@@ -23,6 +23,13 @@ namespace CYDETOR.Application
         [DefaultString("Indonesian")]
         Indonesian,
         [DefaultString("Thai")]
-        Thai
+        Thai,
+        [DefaultString("French")]
+        FR,
+        // The names the login options window uses for the same languages.
+        SystemDefault = Default,
+        ZHCN = SimplifiedChinese,
+        ZHTW = TraditionalChinese,
+        ID = Indonesian
     }
 }

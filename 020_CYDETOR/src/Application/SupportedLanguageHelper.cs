@@ -25,6 +25,6 @@ namespace CYDETOR.Application
         /// Entries line up by position with SupportedLanguage values, so adding, removing or
         /// reordering one here or in the enum changes the mapping.
         /// </summary>
-        private static string[] myLanguageID = {"", "en", "ms-MY", "zh-CHS", "zh-CHT", "id", "th"};
+        private static string[] myLanguageID = {"", "en", "ms-MY", "zh-CHS", "zh-CHT", "id", "th", "fr"};
     }
 }

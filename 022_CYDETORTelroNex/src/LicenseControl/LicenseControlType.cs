@@ -14,6 +14,12 @@ namespace CYDETOR.TelroNex.LicenseControl
         /// key (dongle) that replaces it once found.
         /// </summary>
         StandardLicenseControl = LicenseCode, NotLicenseControl = Dongle,
-        UseLicenseCodeControl = LicenseCode, UseUSBKeyCodeControl = Dongle
+        UseLicenseCodeControl = LicenseCode, UseUSBKeyCodeControl = Dongle,
+
+        /// <summary>
+        /// The name the main window reads the stored type under (as LicenseUpgradeType): the
+        /// licence code control, the one that offers the registration wizard.
+        /// </summary>
+        Default = LicenseCode
     }
 }

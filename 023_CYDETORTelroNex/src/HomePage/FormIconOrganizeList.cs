@@ -36,7 +36,7 @@ namespace CYDETOR.TelroNex.HomePage
             InitializeComponent();
             this.AfterInitializeComponent();
 
-            this.Icon = CYDETOR.Application.Application.Icon;
+            this.Icon = CYDETOR.TelroNex.Application.Icon;
             myActionLink = actionLink;
             myHomeFormHelper = homeFormHelper;
 

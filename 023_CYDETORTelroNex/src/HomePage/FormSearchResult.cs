@@ -60,7 +60,7 @@ namespace CYDETOR.TelroNex.HomePage
 
         private void gvResult_DoubleClick(object sender, EventArgs e)
         {
-            DevExpress.XtraGrid.Views.Grid.GridHitInfo oHitInfo = CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo((DevExpress.XtraGrid.Views.Grid.GridView)sender);
+            DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo oHitInfo = CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo((DevExpress.XtraGrid.Views.Grid.GridView)sender);
             // Double-clicks on headers or empty space are ignored.
             if (oHitInfo.InRow == false)
                 return;

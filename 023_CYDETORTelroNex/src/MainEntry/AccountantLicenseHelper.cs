@@ -11,6 +11,7 @@ using System.Globalization;
 using CYDETOR.Localization;
 using System.Net;
 using System.Security.Principal;
+using HQService;
 
 namespace CYDETOR.TelroNex.MainEntry
 {

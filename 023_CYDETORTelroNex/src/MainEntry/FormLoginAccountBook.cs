@@ -145,7 +145,7 @@ namespace CYDETOR.TelroNex.MainEntry {
 
 			InitializeComponent();
 			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
-			FormUtils.SetZawgyiFont(this);
+			System.Windows.Forms.FormUtils.SetZawgyiFont(this);
 
             bool isAcademicVersion = System.IO.File.Exists(PathHelper.GetStartupFile("ForAcademic"));
             labelForAcademicUseOnly.Visible = isAcademicVersion;

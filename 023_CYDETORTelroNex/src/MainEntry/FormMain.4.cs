@@ -26,6 +26,9 @@ using System.IO;
 using System.Threading;
 using CYDETOR.TelroNex.Stock.ItemInquiry;
 using CYDETOR.TelroNex.Tools;
+using ApplicationEdition = CYDETOR.TelroNex.Controller.ApplicationEdition;
+using LicenseControlType = CYDETOR.TelroNex.RegistryID.AccountBookControl.LicenseControlType;
+using LicenseUpgradeType = CYDETOR.TelroNex.LicenseControl.LicenseControlType;
 
 namespace CYDETOR.TelroNex.MainEntry
 {

@@ -410,7 +410,7 @@ namespace CYDETOR.TelroNex.MainEntry
             // Kept right after InitializeComponent so that it receives the form with all
             // designer-created bars and controls in place.
             System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
-            this.Icon = global::CYDETOR.TelroNex.MainEntry.Application.Icon;
+            this.Icon = global::CYDETOR.TelroNex.Application.Icon;
             // myBarManager is created inside InitializeComponent, so this call and the helper
             // construction below must stay below it. Otherwise they would work with a null bar
             // manager.
