@@ -915,7 +915,7 @@ namespace CYDETOR.TelroNex.HomePage {
             // 
             // roundRectangleButton2
             // 
-            this.roundRectangleButton2._BackColorMode = RoundRectangleButton.BackColorMode.Orange;
+            this.roundRectangleButton2._BackColorMode = BackColorMode.Orange;
             resources.ApplyResources(this.roundRectangleButton2, "roundRectangleButton2");
             this.roundRectangleButton2.Cursor = System.Windows.Forms.Cursors.Hand;
             this.roundRectangleButton2.Name = "roundRectangleButton2";
@@ -924,7 +924,7 @@ namespace CYDETOR.TelroNex.HomePage {
             // 
             // roundRectangleButton1
             // 
-            this.roundRectangleButton1._BackColorMode = RoundRectangleButton.BackColorMode.Green;
+            this.roundRectangleButton1._BackColorMode = BackColorMode.Green;
             this.roundRectangleButton1.Cursor = System.Windows.Forms.Cursors.Hand;
             resources.ApplyResources(this.roundRectangleButton1, "roundRectangleButton1");
             this.roundRectangleButton1.Name = "roundRectangleButton1";
