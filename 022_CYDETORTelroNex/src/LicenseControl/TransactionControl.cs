@@ -68,6 +68,35 @@ namespace CYDETOR.TelroNex.LicenseControl
         }
 
         /// <summary>
+        /// The documents the book actually holds, counted in the master tables of the documents
+        /// whose saves are counted (sales, purchase, stock, manufacturing and AR/AP documents). A
+        /// table the book does not have counts nothing. The main window raises the registry count
+        /// to this figure when it is lower.
+        /// </summary>
+        public static long GetActualTransactionCountFromDatabase(DBSetting dbSetting)
+        {
+            long count = 0;
+            foreach (string table in CountedDocumentTables)
+            {
+                try
+                {
+                    count += System.Convert.ToInt64(dbSetting.ExecuteScalar("SELECT COUNT(*) FROM " + table));
+                }
+                catch (DataAccessException)
+                {
+                }
+            }
+            return count;
+        }
+
+        private static readonly string[] CountedDocumentTables = {
+            "QT", "SO", "DO", "IV", "CS", "CN", "DN", "XS", "DR", "BonusPointADJ",
+            "RQ", "PO", "GR", "PI", "CP", "PR", "XP", "GT",
+            "ADJ", "ISS", "RCV", "WOFF", "XFER", "UpdateCost", "UOMConv", "ASM", "ASMORDER",
+            "ARInvoice", "ARDN", "ARCN", "ARPayment", "ARRefund", "ARDeposit",
+            "APInvoice", "APDN", "APCN", "APPayment", "APRefund", "APDeposit" };
+
+        /// <summary>
         /// When the main window opens an unregistered book, tells how many of its
         /// UnregisteredTransactionLimit transactions have been posted; a registered book shows nothing.
         /// </summary>
