@@ -1467,6 +1467,8 @@ namespace CYDETOR.TelroNex.GeneralMaint {
         [DefaultString("This account already exists in the chart of accounts. Please enter another account number.")]
         AccountAlreadyExists,
         [DefaultString("Tax code {0} is meant for partial exemption, which is not enabled. Do you want to keep it?")]
-        TaxCodeNotActiveForPartialExemption
+        TaxCodeNotActiveForPartialExemption,
+        [DefaultString("The password of ADMIN cannot be set under an accountant licence.")]
+        CannotSetPasswordForAccountantLicense
     }
 }

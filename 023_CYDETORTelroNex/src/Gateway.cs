@@ -478,6 +478,8 @@ namespace CYDETOR.TelroNex
         SwitchADMINAccountOnlyUserType,
         [DefaultString("The network user type of login user 'ADMIN' is Stock Only, but there is no user license associates with Stock Only, so we will change the network user type of 'ADMIN' to other.")]
         SwitchADMINStockOnlyUserType,
+        [DefaultString("Your windows system security does not allow you to create Edition File, so the program will close gracefully. (Note: Please login to Windows as Administrator in order to use this program.)")]
+        CreateDeniedToEdition,
     }
 
     /// <summary>
