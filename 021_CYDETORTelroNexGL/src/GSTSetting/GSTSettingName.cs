@@ -80,6 +80,25 @@ namespace CYDETOR.TelroNex.GL.GSTSetting
         /// (stored by name, like the others).
         /// </summary>
         CashBookEntry_ImportedGoods_PurchaseAccNo,
-        CashBookEntry_ImportedGoods_PurchaseTaxType
+        CashBookEntry_ImportedGoods_PurchaseTaxType,
+        /// <summary>
+        /// The sales and service tax settings the start-up's data upgrade moves out of the
+        /// registry, and the data-protection flag it keeps (stored by name, like the others).
+        /// </summary>
+        ServiceTax,
+        SalesTax,
+        NonGST,
+        AddGstTaxRgstrNo,
+        AddGstTaxRgstrNoLabel,
+        TaxRegistrationNo_File_CP19,
+        ReverseChargeSalesTaxServicedFromAbroadAccNo,
+        ReverseChargeSalesTaxImportedSuppliesAccNo,
+        ReverseChargeServiceTaxServicedFromAbroadAccNo,
+        ReverseChargeServiceTaxImportedSuppliesAccNo,
+        ServiceTaxNotClaimableAccNO,
+        SalesTaxNotClaimableAccNO,
+        HaveDataProtect,
+        ReverseChargeServiceTaxGSTAdjPosNonClaimableAccNo,
+        ReverseChargeSalesTaxGSTAdjPosNonClaimableAccNo
     }
 }
