@@ -32,6 +32,12 @@ namespace CYDETOR.TelroNex.Report
         }
 
         /// <summary>
+        /// The version of the suite the report's scripts were last brought up to; empty for a
+        /// report whose scripts were never upgraded.
+        /// </summary>
+        public string ScriptVersion { get; set; } = "";
+
+        /// <summary>
         /// First control of the report (in its bands, detail reports, panels and table cells, in
         /// layout order) whose binding of bindingProperty has the given DataMember (compared
         /// without case); null when there is none.

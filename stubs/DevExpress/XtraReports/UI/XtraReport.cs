@@ -101,6 +101,9 @@ namespace DevExpress.XtraReports.UI
             set { myDisplayName = value ?? string.Empty; }
         }
 
+        /// <summary>The report's script code, kept with its layout; this stand-in runs no scripts.</summary>
+        public string ScriptsSource { get; set; }
+
         /// <summary>Lays the report out, for its current data, into pages of its PrintingSystem.</summary>
         public void CreateDocument()
         {
