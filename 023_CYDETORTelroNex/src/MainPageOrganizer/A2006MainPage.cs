@@ -9,6 +9,7 @@ using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.ARAP;
 using System.Drawing;
+using Convert = System.Convert;
 
 namespace CYDETOR.TelroNex.MainPageOrganizer
 {
@@ -100,11 +101,11 @@ namespace CYDETOR.TelroNex.MainPageOrganizer
 			Image[] arrAllImage = GenerateImageArray(Enum.GetNames(typeof(ALLCUSTOMERFUNCTIONSStringId)));
 
 			//Function Link
-			CustomerGroup.AddFunction(arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.StockList], arrAllImage[(int)ALLCUSTOMERFUNCTIONSStringId.StockList], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.StockList]) != -1
+			CustomerGroup.AddFunction(arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.Item], arrAllImage[(int)ALLCUSTOMERFUNCTIONSStringId.Item], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.Item]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.Stock.IsStockItemVisible));
 			// Debtor maintenance uses the AR visibility check, not the Sales one, even though it
 			// sits in the customer group.
-			CustomerGroup.AddFunction(arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.DebtorList], arrAllImage[(int)ALLCUSTOMERFUNCTIONSStringId.DebtorList], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.DebtorList]) != -1
+			CustomerGroup.AddFunction(arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.Debtor], arrAllImage[(int)ALLCUSTOMERFUNCTIONSStringId.Debtor], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.Debtor]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.AR.IsDebtorMaintenanceVisible));
 			CustomerGroup.AddFunction(arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.Quotation], arrAllImage[(int)ALLCUSTOMERFUNCTIONSStringId.Quotation], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.Quotation]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.Sales.IsQuotationVisible));
@@ -124,7 +125,7 @@ namespace CYDETOR.TelroNex.MainPageOrganizer
 				, new DelegateFunctionVisible(myFunctionVisibility.Sales.IsCancelSOVisible));
 			CustomerGroup.AddFunction(arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.DeliveryReturn], arrAllImage[(int)ALLCUSTOMERFUNCTIONSStringId.DeliveryReturn], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.DeliveryReturn]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.Sales.IsDeliveryReturnVisible));
-			CustomerGroup.AddFunction(arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.RecordPayment], arrAllImage[(int)ALLCUSTOMERFUNCTIONSStringId.RecordPayment], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.RecordPayment]) != -1
+			CustomerGroup.AddFunction(arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.ARPayment], arrAllImage[(int)ALLCUSTOMERFUNCTIONSStringId.ARPayment], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.ARPayment]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.AR.IsARPaymentVisible));
 			CustomerGroup.AddFunction(arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.ARRefund], arrAllImage[(int)ALLCUSTOMERFUNCTIONSStringId.ARRefund], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.ARRefund]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.AR.IsARRefundVisible));
@@ -132,7 +133,7 @@ namespace CYDETOR.TelroNex.MainPageOrganizer
 				, new DelegateFunctionVisible(myFunctionVisibility.AR.IsARDepositVisible));
 			// The contra entry is registered under the OffsetARAP name but uses the AR contra
 			// visibility check. The supplier group registers the same check under the same name.
-			CustomerGroup.AddFunction(arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.OffsetARAP], arrAllImage[(int)ALLCUSTOMERFUNCTIONSStringId.OffsetARAP], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.OffsetARAP]) != -1
+			CustomerGroup.AddFunction(arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.ARAndAPContra], arrAllImage[(int)ALLCUSTOMERFUNCTIONSStringId.ARAndAPContra], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.ARAndAPContra]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.AR.IsARAPContraVisible));
 			CustomerGroup.AddFunction(arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.ARInvoice], arrAllImage[(int)ALLCUSTOMERFUNCTIONSStringId.ARInvoice], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLCUSTOMERFUNCTIONSStringId.ARInvoice]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.AR.IsARInvoiceVisible));
@@ -147,18 +148,18 @@ namespace CYDETOR.TelroNex.MainPageOrganizer
 			// no default flag. Report names are indexed by REPORTLINKCUSTOMERStringId, so that
 			// enum must also be contiguous from 0 and in the same order as its localized strings.
 			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.MonthlySalesAnalysis], new DelegateFunctionVisible(myFunctionVisibility.Sales.IsMonthlySalesAnalysisVisible));
-			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.SalesAnalysisByDocument], new DelegateFunctionVisible(myFunctionVisibility.Sales.IsSalesAnalysisByDocumentVisible));
-			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.ProfitLossAnalysisByDocument], new DelegateFunctionVisible(myFunctionVisibility.Sales.IsProfitLossOfDocumentVisible));
-			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.ItemPriceHistory], new DelegateFunctionVisible(myFunctionVisibility.Sales.IsPriceHistoryVisible));
+			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.SalesAnalysisbyDocument], new DelegateFunctionVisible(myFunctionVisibility.Sales.IsSalesAnalysisByDocumentVisible));
+			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.ProfitLossofDocument], new DelegateFunctionVisible(myFunctionVisibility.Sales.IsProfitLossOfDocumentVisible));
+			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.PriceHistory], new DelegateFunctionVisible(myFunctionVisibility.Sales.IsPriceHistoryVisible));
 			// From here on the report checks come from the AR visibility set instead of Sales.
 			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.DebtorAging], new DelegateFunctionVisible(myFunctionVisibility.AR.IsDebtorAgingVisible));
 			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.DebtorBalance], new DelegateFunctionVisible(myFunctionVisibility.AR.IsDebtorBalanceVisible));
 			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.DebtorStatement], new DelegateFunctionVisible(myFunctionVisibility.AR.IsDebtorStatementVisible));
 			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.DebtorCollection], new DelegateFunctionVisible(myFunctionVisibility.AR.IsDebtorCollectionVisible));
-			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.CustomerOutstandingInvoice], new DelegateFunctionVisible(myFunctionVisibility.AR.IsOutstandingARInvoiceVisible));
-			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.MonthlyCustomerSalesAndCollectionAnalysis], new DelegateFunctionVisible(myFunctionVisibility.AR.IsMonthlySalesAndCollectionAnalysisVisible));
-			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.CustomerAnalysisByDocument], new DelegateFunctionVisible(myFunctionVisibility.AR.IsARAnalysisByDocumentVisible));
-			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.CustomerOverdueLetter], new DelegateFunctionVisible(myFunctionVisibility.AR.IsOverdueLetterVisible));
+			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.OutstandingARInvoice], new DelegateFunctionVisible(myFunctionVisibility.AR.IsOutstandingARInvoiceVisible));
+			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.ARMonthlySalesCollectionAnalysis], new DelegateFunctionVisible(myFunctionVisibility.AR.IsMonthlySalesAndCollectionAnalysisVisible));
+			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.ARAnalysisByDocument], new DelegateFunctionVisible(myFunctionVisibility.AR.IsARAnalysisByDocumentVisible));
+			CustomerGroup.AddReport(arrReportLinks[(int)REPORTLINKCUSTOMERStringId.OverdueLetter], new DelegateFunctionVisible(myFunctionVisibility.AR.IsOverdueLetterVisible));
 		}
 
 		/// <summary>
@@ -178,15 +179,15 @@ namespace CYDETOR.TelroNex.MainPageOrganizer
 			Image[] arrAllImage = GenerateImageArray(Enum.GetNames(typeof(ALLSUPPLIERFUNCTIONSStringId)));
 
 			//Function Link
-			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.StockList], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.StockList], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.StockList]) != -1
+			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.Item], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.Item], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.Item]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.Stock.IsStockItemVisible));
-			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.CreditorList], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.CreditorList], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.CreditorList]) != -1
+			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.Creditor], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.Creditor], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.Creditor]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.AP.IsCreditorMaintenanceVisible));
 			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.RequestQuotation], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.RequestQuotation], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.RequestQuotation]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.Purchase.IsRequestQuotationVisible));
 			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.PurchaseOrder], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.PurchaseOrder], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.PurchaseOrder]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.Purchase.IsPurchaseOrderVisible));
-			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.GoodsReceive], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.GoodsReceive], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.GoodsReceive]) != -1
+			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.GoodsReceivedNote], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.GoodsReceivedNote], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.GoodsReceivedNote]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.Purchase.IsGoodsReceiveNoteVisible));
 			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.PurchaseInvoice], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.PurchaseInvoice], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.PurchaseInvoice]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.Purchase.IsPurchaseInvoiceVisible));
@@ -198,7 +199,7 @@ namespace CYDETOR.TelroNex.MainPageOrganizer
 				, new DelegateFunctionVisible(myFunctionVisibility.Purchase.IsCancelPOVisible));
 			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.GoodsReturn], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.GoodsReturn], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.GoodsReturn]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.Purchase.IsGoodsReturnVisible));
-			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.PayCreditor], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.PayCreditor], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.PayCreditor]) != -1
+			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.APPayment], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.APPayment], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.APPayment]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.AP.IsAPPaymentVisible));
 			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.APRefund], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.APRefund], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.APRefund]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.AP.IsAPRefundVisible));
@@ -206,7 +207,7 @@ namespace CYDETOR.TelroNex.MainPageOrganizer
 				, new DelegateFunctionVisible(myFunctionVisibility.AP.IsAPDepositVisible));
 			// This entry uses the AR contra check, the same one the customer group uses, so both
 			// groups show or hide it together.
-			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.OffsetARAP], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.OffsetARAP], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.OffsetARAP]) != -1
+			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.ARAndAPContra], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.ARAndAPContra], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.ARAndAPContra]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.AR.IsARAPContraVisible));
 			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.APInvoice], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.APInvoice], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.APInvoice]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.AP.IsAPInvoiceVisible));
@@ -216,19 +217,19 @@ namespace CYDETOR.TelroNex.MainPageOrganizer
 				, new DelegateFunctionVisible(myFunctionVisibility.AP.IsAPDebitNoteVisible));
 			// Supplier consignment has its own Purchase check, separate from the Sales consignment
 			// check used in the customer group.
-			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.Consignment], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.Consignment], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.Consignment]) != -1
+			SupplierGroup.AddFunction(arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.SupplierConsignment], arrAllImage[(int)ALLSUPPLIERFUNCTIONSStringId.SupplierConsignment], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSUPPLIERFUNCTIONSStringId.SupplierConsignment]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.Purchase.IsSupplierConsignmentVisible));
 
 			//Report Links
 			SupplierGroup.AddReport(arrReportLinks[(int)REPORTLINKSUPPLIERStringId.MonthlyPurchaseAnalysis], new DelegateFunctionVisible(myFunctionVisibility.Purchase.IsMonthlyPurchaseAnalysisVisible));
-			SupplierGroup.AddReport(arrReportLinks[(int)REPORTLINKSUPPLIERStringId.PurchaseAnalysisByDocument], new DelegateFunctionVisible(myFunctionVisibility.Purchase.IsPurchaseAnalysisByDocumentVisible));
+			SupplierGroup.AddReport(arrReportLinks[(int)REPORTLINKSUPPLIERStringId.PurchaseAnalysisbyDocument], new DelegateFunctionVisible(myFunctionVisibility.Purchase.IsPurchaseAnalysisByDocumentVisible));
 			// From here on the report checks come from the AP visibility set instead of Purchase.
 			SupplierGroup.AddReport(arrReportLinks[(int)REPORTLINKSUPPLIERStringId.CreditorAging], new DelegateFunctionVisible(myFunctionVisibility.AP.IsCreditorAgingVisible));
 			SupplierGroup.AddReport(arrReportLinks[(int)REPORTLINKSUPPLIERStringId.CreditorBalance], new DelegateFunctionVisible(myFunctionVisibility.AP.IsCreditorBalanceVisible));
 			SupplierGroup.AddReport(arrReportLinks[(int)REPORTLINKSUPPLIERStringId.CreditorStatement], new DelegateFunctionVisible(myFunctionVisibility.AP.IsCreditorStatementVisible));
-			SupplierGroup.AddReport(arrReportLinks[(int)REPORTLINKSUPPLIERStringId.SupplierOutstandingInvoice], new DelegateFunctionVisible(myFunctionVisibility.AP.IsOutstandingAPInvoiceVisible));
-			SupplierGroup.AddReport(arrReportLinks[(int)REPORTLINKSUPPLIERStringId.MonthlyPurchaseAndPaymentAnalysis], new DelegateFunctionVisible(myFunctionVisibility.AP.IsMonthlyPurchaseAndPaymentAnalysisVisible));
-			SupplierGroup.AddReport(arrReportLinks[(int)REPORTLINKSUPPLIERStringId.SupplierAnalysisByDocument], new DelegateFunctionVisible(myFunctionVisibility.AP.IsAPAnalysisByDocumentVisible));
+			SupplierGroup.AddReport(arrReportLinks[(int)REPORTLINKSUPPLIERStringId.OutstandingAPInvoice], new DelegateFunctionVisible(myFunctionVisibility.AP.IsOutstandingAPInvoiceVisible));
+			SupplierGroup.AddReport(arrReportLinks[(int)REPORTLINKSUPPLIERStringId.MonthlyPurchasePaymentAnalysis], new DelegateFunctionVisible(myFunctionVisibility.AP.IsMonthlyPurchaseAndPaymentAnalysisVisible));
+			SupplierGroup.AddReport(arrReportLinks[(int)REPORTLINKSUPPLIERStringId.APAnalysisByDocument], new DelegateFunctionVisible(myFunctionVisibility.AP.IsAPAnalysisByDocumentVisible));
 		}
 
 		/// <summary>
@@ -244,7 +245,7 @@ namespace CYDETOR.TelroNex.MainPageOrganizer
 			Image[] arrAllImage = GenerateImageArray(Enum.GetNames(typeof(ALLSTOCKFUNCTIONSStringId)));
 
 			//Functions
-			StockGroup.AddFunction(arrAllFunctionName[(int)ALLSTOCKFUNCTIONSStringId.StockList], arrAllImage[(int)ALLSTOCKFUNCTIONSStringId.StockList], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSTOCKFUNCTIONSStringId.StockList]) != -1
+			StockGroup.AddFunction(arrAllFunctionName[(int)ALLSTOCKFUNCTIONSStringId.Item], arrAllImage[(int)ALLSTOCKFUNCTIONSStringId.Item], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSTOCKFUNCTIONSStringId.Item]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.Stock.IsStockItemVisible));
 			StockGroup.AddFunction(arrAllFunctionName[(int)ALLSTOCKFUNCTIONSStringId.StockAdjustment], arrAllImage[(int)ALLSTOCKFUNCTIONSStringId.StockAdjustment], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLSTOCKFUNCTIONSStringId.StockAdjustment]) != -1
 				, new DelegateFunctionVisible(myFunctionVisibility.Stock.IsStockAdjustmentVisible));
@@ -267,7 +268,7 @@ namespace CYDETOR.TelroNex.MainPageOrganizer
 			StockGroup.AddReport(arrReportLinks[(int)REPORTLINKSTOCKStringId.StockCard], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsStockCardVisible));
 			StockGroup.AddReport(arrReportLinks[(int)REPORTLINKSTOCKStringId.StockBalance], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsStockBalanceVisible));
 			StockGroup.AddReport(arrReportLinks[(int)REPORTLINKSTOCKStringId.StockMovement], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsStockMovementVisible));
-			StockGroup.AddReport(arrReportLinks[(int)REPORTLINKSTOCKStringId.ItemProfitMargin], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsItemProfitMarginVisible));
+			StockGroup.AddReport(arrReportLinks[(int)REPORTLINKSTOCKStringId.StockItemProfitMargin], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsItemProfitMarginVisible));
 			StockGroup.AddReport(arrReportLinks[(int)REPORTLINKSTOCKStringId.StockStatus], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsStockStatusVisible));
 			StockGroup.AddReport(arrReportLinks[(int)REPORTLINKSTOCKStringId.ReorderAdvice], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsReorderAdviceVisible));
 			StockGroup.AddReport(arrReportLinks[(int)REPORTLINKSTOCKStringId.InventoryPhysicalWorksheet], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsInventoryPhysicalWorksheetVisible));
@@ -287,23 +288,23 @@ namespace CYDETOR.TelroNex.MainPageOrganizer
 
 			Image[] arrAllImage = GenerateImageArray(Enum.GetNames(typeof(ALLBANKINGANDGLFUNCTIONSStringId)));
 
-			BankingGLGroup.AddFunction(arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.Account], arrAllImage[(int)ALLBANKINGANDGLFUNCTIONSStringId.Account], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.Account]) != -1
+			BankingGLGroup.AddFunction(arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.AccountMaintenance], arrAllImage[(int)ALLBANKINGANDGLFUNCTIONSStringId.AccountMaintenance], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.AccountMaintenance]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.GL.IsAccountMaintenanceVisible));
 			// Bank receive and bank payment share a single cash book visibility check, so one
 			// right controls both entries.
-			BankingGLGroup.AddFunction(arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.BankReceive], arrAllImage[(int)ALLBANKINGANDGLFUNCTIONSStringId.BankReceive], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.BankReceive]) != -1
+			BankingGLGroup.AddFunction(arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.CashReceipt], arrAllImage[(int)ALLBANKINGANDGLFUNCTIONSStringId.CashReceipt], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.CashReceipt]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.GL.IsCashBookEntryVisible));
-			BankingGLGroup.AddFunction(arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.BankPayment], arrAllImage[(int)ALLBANKINGANDGLFUNCTIONSStringId.BankPayment], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.BankPayment]) != -1
+			BankingGLGroup.AddFunction(arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.CashPayment], arrAllImage[(int)ALLBANKINGANDGLFUNCTIONSStringId.CashPayment], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.CashPayment]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.GL.IsCashBookEntryVisible));
 			// These entries reuse the AR and AP checks from the customer and supplier groups, so
 			// hiding one there also hides it here.
-			BankingGLGroup.AddFunction(arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.RecordPayment], arrAllImage[(int)ALLBANKINGANDGLFUNCTIONSStringId.RecordPayment], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.RecordPayment]) != -1
+			BankingGLGroup.AddFunction(arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.ARPayment], arrAllImage[(int)ALLBANKINGANDGLFUNCTIONSStringId.ARPayment], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.ARPayment]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.AR.IsARPaymentVisible));
 			BankingGLGroup.AddFunction(arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.ARRefund], arrAllImage[(int)ALLBANKINGANDGLFUNCTIONSStringId.ARRefund], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.ARRefund]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.AR.IsARRefundVisible));
 			BankingGLGroup.AddFunction(arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.ARDeposit], arrAllImage[(int)ALLBANKINGANDGLFUNCTIONSStringId.ARDeposit], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.ARDeposit]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.AR.IsARDepositVisible));
-			BankingGLGroup.AddFunction(arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.PayCreditor], arrAllImage[(int)ALLBANKINGANDGLFUNCTIONSStringId.PayCreditor], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.PayCreditor]) != -1
+			BankingGLGroup.AddFunction(arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.APPayment], arrAllImage[(int)ALLBANKINGANDGLFUNCTIONSStringId.APPayment], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.APPayment]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.AP.IsAPPaymentVisible));
 			BankingGLGroup.AddFunction(arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.APRefund], arrAllImage[(int)ALLBANKINGANDGLFUNCTIONSStringId.APRefund], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLBANKINGANDGLFUNCTIONSStringId.APRefund]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.AP.IsAPRefundVisible));
@@ -316,10 +317,10 @@ namespace CYDETOR.TelroNex.MainPageOrganizer
 
 			//Report Links
 			BankingGLGroup.AddReport(arrReportLinks[(int)REPORTLINKBANKINGGLStringId.Ledger], new DelegateFunctionVisible(myFunctionVisibility.GL.IsLedgerVisible));
-			BankingGLGroup.AddReport(arrReportLinks[(int)REPORTLINKBANKINGGLStringId.JournalOfTransaction], new DelegateFunctionVisible(myFunctionVisibility.GL.IsJournalOfTransactionVisible));
+			BankingGLGroup.AddReport(arrReportLinks[(int)REPORTLINKBANKINGGLStringId.JournalofTransaction], new DelegateFunctionVisible(myFunctionVisibility.GL.IsJournalOfTransactionVisible));
 			BankingGLGroup.AddReport(arrReportLinks[(int)REPORTLINKBANKINGGLStringId.AuditTrailListing], new DelegateFunctionVisible(myFunctionVisibility.GL.IsAuditTrailListingVisible));
 			BankingGLGroup.AddReport(arrReportLinks[(int)REPORTLINKBANKINGGLStringId.TrialBalance], new DelegateFunctionVisible(myFunctionVisibility.GL.IsTrialBalanceVisible));
-			BankingGLGroup.AddReport(arrReportLinks[(int)REPORTLINKBANKINGGLStringId.ProfitLossStatement], new DelegateFunctionVisible(myFunctionVisibility.GL.IsProfitLossStatementVisible));
+			BankingGLGroup.AddReport(arrReportLinks[(int)REPORTLINKBANKINGGLStringId.ProfitandLossStatement], new DelegateFunctionVisible(myFunctionVisibility.GL.IsProfitLossStatementVisible));
 			BankingGLGroup.AddReport(arrReportLinks[(int)REPORTLINKBANKINGGLStringId.BalanceSheetStatement], new DelegateFunctionVisible(myFunctionVisibility.GL.IsBalanceSheetStatementVisible));
 			BankingGLGroup.AddReport(arrReportLinks[(int)REPORTLINKBANKINGGLStringId.AccountDetails], new DelegateFunctionVisible(myFunctionVisibility.GL.IsAccountDetailsVisible));
 		}
@@ -346,7 +347,7 @@ namespace CYDETOR.TelroNex.MainPageOrganizer
 			// Entries are registered in member-name order, not enum order. Each lookup still
 			// indexes by its own enum value, so the order of these calls does not affect which
 			// name or icon an entry receives.
-			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.Account], arrAllImage[(int)ALLFUNCTIONSStringId.Account], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.Account]) != -1
+			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.AccountMaintenance], arrAllImage[(int)ALLFUNCTIONSStringId.AccountMaintenance], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.AccountMaintenance]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.GL.IsAccountMaintenanceVisible));
 			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.APCreditNote], arrAllImage[(int)ALLFUNCTIONSStringId.APCreditNote], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.APCreditNote]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.AP.IsAPCreditNoteVisible));
@@ -360,7 +361,7 @@ namespace CYDETOR.TelroNex.MainPageOrganizer
                                , new DelegateFunctionVisible(myFunctionVisibility.AP.IsAPPaymentVisible));
 			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.APRefund], arrAllImage[(int)ALLFUNCTIONSStringId.APRefund], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.APRefund]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.AP.IsAPRefundVisible));
-			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.ARAPContra], arrAllImage[(int)ALLFUNCTIONSStringId.ARAPContra], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.ARAPContra]) != -1
+			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.ARAndAPContra], arrAllImage[(int)ALLFUNCTIONSStringId.ARAndAPContra], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.ARAndAPContra]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.AR.IsARAPContraVisible));
 			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.ARCreditNote], arrAllImage[(int)ALLFUNCTIONSStringId.ARCreditNote], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.ARCreditNote]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.AR.IsARCreditNoteVisible));
@@ -383,27 +384,27 @@ namespace CYDETOR.TelroNex.MainPageOrganizer
 			// In this entry and the cash receive entry, the default flag is tested against a
 			// different enum member's name than the one whose name and icon are registered. The
 			// visibility check is the shared cash book check.
-			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.CashBookPayment], arrAllImage[(int)ALLFUNCTIONSStringId.CashBookPayment], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.RecordPayment]) != -1
+			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.CashPayment], arrAllImage[(int)ALLFUNCTIONSStringId.CashPayment], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.ARPayment]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.GL.IsCashBookEntryVisible));
 			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.CashPurchase], arrAllImage[(int)ALLFUNCTIONSStringId.CashPurchase], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.CashPurchase]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.Purchase.IsCashPurchaseVisible));
-			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.CashReceive], arrAllImage[(int)ALLFUNCTIONSStringId.CashReceive], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.CashBookPayment]) != -1
+			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.CashReceipt], arrAllImage[(int)ALLFUNCTIONSStringId.CashReceipt], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.CashPayment]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.GL.IsCashBookEntryVisible));
 			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.CashSale], arrAllImage[(int)ALLFUNCTIONSStringId.CashSale], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.CashSale]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.Sales.IsCashSaleVisible));
 			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.CreditNote], arrAllImage[(int)ALLFUNCTIONSStringId.CreditNote], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.CreditNote]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.Sales.IsCreditNoteVisible));
-			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.CreditorList], arrAllImage[(int)ALLFUNCTIONSStringId.CreditorList], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.CreditorList]) != -1
+			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.Creditor], arrAllImage[(int)ALLFUNCTIONSStringId.Creditor], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.Creditor]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.AP.IsCreditorMaintenanceVisible));
 			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.DebitNote], arrAllImage[(int)ALLFUNCTIONSStringId.DebitNote], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.DebitNote]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.Sales.IsDebitNoteVisible));
-			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.DebtorList], arrAllImage[(int)ALLFUNCTIONSStringId.DebtorList], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.DebtorList]) != -1
+			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.Debtor], arrAllImage[(int)ALLFUNCTIONSStringId.Debtor], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.Debtor]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.AR.IsDebtorMaintenanceVisible));
 			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.DeliveryOrder], arrAllImage[(int)ALLFUNCTIONSStringId.DeliveryOrder], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.DeliveryOrder]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.Sales.IsDeliveryOrderVisible));
 			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.DeliveryReturn], arrAllImage[(int)ALLFUNCTIONSStringId.DeliveryReturn], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.DeliveryReturn]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.Sales.IsDeliveryReturnVisible));
-			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.GoodsReceive], arrAllImage[(int)ALLFUNCTIONSStringId.GoodsReceive], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.GoodsReceive]) != -1
+			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.GoodsReceivedNote], arrAllImage[(int)ALLFUNCTIONSStringId.GoodsReceivedNote], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.GoodsReceivedNote]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.Purchase.IsGoodsReceiveNoteVisible));
 			MyFavoriteGroup.AddFunction(arrAllFunctionName[(int)ALLFUNCTIONSStringId.GoodsReturn], arrAllImage[(int)ALLFUNCTIONSStringId.GoodsReturn], Array.IndexOf(arrDefaultFunctions, arrAllFunctionName[(int)ALLFUNCTIONSStringId.GoodsReturn]) != -1
                                , new DelegateFunctionVisible(myFunctionVisibility.Purchase.IsGoodsReturnVisible));
@@ -452,38 +453,38 @@ namespace CYDETOR.TelroNex.MainPageOrganizer
 
 			//Report Links
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.MonthlySalesAnalysis], new DelegateFunctionVisible(myFunctionVisibility.Sales.IsMonthlySalesAnalysisVisible));
-			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.SalesAnalysisByDocument], new DelegateFunctionVisible(myFunctionVisibility.Sales.IsSalesAnalysisByDocumentVisible));
-			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.ProfitLossAnalysisByDocument], new DelegateFunctionVisible(myFunctionVisibility.Sales.IsProfitLossOfDocumentVisible));
-			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.ItemPriceHistory], new DelegateFunctionVisible(myFunctionVisibility.Sales.IsPriceHistoryVisible));
+			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.SalesAnalysisbyDocument], new DelegateFunctionVisible(myFunctionVisibility.Sales.IsSalesAnalysisByDocumentVisible));
+			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.ProfitLossofDocument], new DelegateFunctionVisible(myFunctionVisibility.Sales.IsProfitLossOfDocumentVisible));
+			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.PriceHistory], new DelegateFunctionVisible(myFunctionVisibility.Sales.IsPriceHistoryVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.DebtorAging], new DelegateFunctionVisible(myFunctionVisibility.AR.IsDebtorAgingVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.DebtorBalance], new DelegateFunctionVisible(myFunctionVisibility.AR.IsDebtorBalanceVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.DebtorStatement], new DelegateFunctionVisible(myFunctionVisibility.AR.IsDebtorStatementVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.DebtorCollection], new DelegateFunctionVisible(myFunctionVisibility.AR.IsDebtorCollectionVisible));
-			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.CustomerOutstandingInvoice], new DelegateFunctionVisible(myFunctionVisibility.AR.IsOutstandingARInvoiceVisible));
-			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.MonthlyCustomerSalesAndCollectionAnalysis], new DelegateFunctionVisible(myFunctionVisibility.AR.IsMonthlySalesAndCollectionAnalysisVisible));
-			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.CustomerAnalysisByDocument], new DelegateFunctionVisible(myFunctionVisibility.AR.IsARAnalysisByDocumentVisible));
-			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.CustomerOverdueLetter], new DelegateFunctionVisible(myFunctionVisibility.AR.IsOverdueLetterVisible));
+			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.OutstandingARInvoice], new DelegateFunctionVisible(myFunctionVisibility.AR.IsOutstandingARInvoiceVisible));
+			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.ARMonthlySalesCollectionAnalysis], new DelegateFunctionVisible(myFunctionVisibility.AR.IsMonthlySalesAndCollectionAnalysisVisible));
+			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.ARAnalysisByDocument], new DelegateFunctionVisible(myFunctionVisibility.AR.IsARAnalysisByDocumentVisible));
+			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.OverdueLetter], new DelegateFunctionVisible(myFunctionVisibility.AR.IsOverdueLetterVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.MonthlyPurchaseAnalysis], new DelegateFunctionVisible(myFunctionVisibility.Purchase.IsMonthlyPurchaseAnalysisVisible));
-			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.PurchaseAnalysisByDocument], new DelegateFunctionVisible(myFunctionVisibility.Purchase.IsPurchaseAnalysisByDocumentVisible));
+			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.PurchaseAnalysisbyDocument], new DelegateFunctionVisible(myFunctionVisibility.Purchase.IsPurchaseAnalysisByDocumentVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.CreditorAging], new DelegateFunctionVisible(myFunctionVisibility.AP.IsCreditorAgingVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.CreditorBalance], new DelegateFunctionVisible(myFunctionVisibility.AP.IsCreditorBalanceVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.CreditorStatement], new DelegateFunctionVisible(myFunctionVisibility.AP.IsCreditorStatementVisible));
-			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.SupplierOutstandingInvoice], new DelegateFunctionVisible(myFunctionVisibility.AP.IsOutstandingAPInvoiceVisible));
-			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.MonthlyPurchaseAndPaymentAnalysis], new DelegateFunctionVisible(myFunctionVisibility.AP.IsMonthlyPurchaseAndPaymentAnalysisVisible));
-			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.SupplierAnalysisByDocument], new DelegateFunctionVisible(myFunctionVisibility.AP.IsAPAnalysisByDocumentVisible));
+			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.OutstandingAPInvoice], new DelegateFunctionVisible(myFunctionVisibility.AP.IsOutstandingAPInvoiceVisible));
+			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.MonthlyPurchasePaymentAnalysis], new DelegateFunctionVisible(myFunctionVisibility.AP.IsMonthlyPurchaseAndPaymentAnalysisVisible));
+			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.APAnalysisByDocument], new DelegateFunctionVisible(myFunctionVisibility.AP.IsAPAnalysisByDocumentVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.StockCard], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsStockCardVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.StockBalance], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsStockBalanceVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.StockMovement], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsStockMovementVisible));
-			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.ItemProfitMargin], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsItemProfitMarginVisible));
+			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.StockItemProfitMargin], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsItemProfitMarginVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.StockStatus], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsStockStatusVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.ReorderAdvice], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsReorderAdviceVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.InventoryPhysicalWorksheet], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsInventoryPhysicalWorksheetVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.StockAging], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsStockAgingVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.BOMListing], new DelegateFunctionVisible(myFunctionVisibility.Stock.IsBOMListingVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.Ledger], new DelegateFunctionVisible(myFunctionVisibility.GL.IsLedgerVisible));
-			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.JournalOfTransaction], new DelegateFunctionVisible(myFunctionVisibility.GL.IsJournalOfTransactionVisible));
+			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.JournalofTransaction], new DelegateFunctionVisible(myFunctionVisibility.GL.IsJournalOfTransactionVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.TrialBalance], new DelegateFunctionVisible(myFunctionVisibility.GL.IsTrialBalanceVisible));
-			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.ProfitLossStatement], new DelegateFunctionVisible(myFunctionVisibility.GL.IsProfitLossStatementVisible));
+			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.ProfitandLossStatement], new DelegateFunctionVisible(myFunctionVisibility.GL.IsProfitLossStatementVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.BalanceSheetStatement], new DelegateFunctionVisible(myFunctionVisibility.GL.IsBalanceSheetStatementVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.AccountDetails], new DelegateFunctionVisible(myFunctionVisibility.GL.IsAccountDetailsVisible));
 			MyFavoriteGroup.AddReport(arrReportLinks[(int)REPORTLINKALLStringId.AuditTrailListing], new DelegateFunctionVisible(myFunctionVisibility.GL.IsAuditTrailListingVisible));
