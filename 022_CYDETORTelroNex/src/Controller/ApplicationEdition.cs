@@ -13,13 +13,6 @@ namespace CYDETOR.TelroNex.Controller
         Pro,
         Premium,
         Ultimate,
-        Enterprise,
-
-        /// <summary>
-        /// The names the login and the main window read: the standard edition is the original one
-        /// (it shows no edition badge).
-        /// </summary>
-        StandardAccounting = Original, StandardEdition = Original, ExpressEdition = Express,
-        AccountantEdition = Accountant
+        Enterprise
     }
 }

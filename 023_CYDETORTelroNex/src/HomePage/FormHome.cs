@@ -428,19 +428,19 @@ namespace CYDETOR.TelroNex.HomePage
             Controller.ApplicationEdition edition = Controller.CurrentApplicationEdition.Edition;
             // The CYDETOR edition always keeps its own badge; other editions switch to the
             // registered edition when registered. SmartPOS is kept even if the registered edition
-            // is Evlaluation.
+            // is the original edition.
             if (edition != Controller.ApplicationEdition.CYDETOR)
             {
                 if (ModuleControl.GetOrCreate(myDBSetting).ModuleController.IsRegistered)
                 {
                     edition = Controller.CurrentApplicationEdition.RegisteredEdition;
-                    if (Controller.CurrentApplicationEdition.Edition == Controller.ApplicationEdition.SmartPOS && edition == Controller.ApplicationEdition.Evlaluation)
+                    if (Controller.CurrentApplicationEdition.Edition == Controller.ApplicationEdition.SmartPOS && edition == Controller.ApplicationEdition.Original)
                         edition = Controller.ApplicationEdition.SmartPOS;
                 }
             }
 
-            // Evlaluation shows no badge at all.
-            if (edition != Controller.ApplicationEdition.Evlaluation)
+            // The original edition shows no badge at all.
+            if (edition != Controller.ApplicationEdition.Original)
             {
                 // Maps the edition value to a slot in imageCollectionEdition: values above 3 drop
                 // by 2, others by 1. For example 2 gives 1, 3 gives 2, 4 gives 2 and 5 gives 3.

@@ -156,7 +156,7 @@ namespace CYDETOR.TelroNex.MainEntry {
 			pnlHeader.BackgroundImage = imageCollection1.Images[0];
 
 			ModuleController moduleController = new ModuleController();
-			if (CurrentApplicationEdition.Edition != ApplicationEdition.StandardAccounting) {
+			if (CurrentApplicationEdition.Edition != ApplicationEdition.Original) {
 				int imgIndex = (int)CurrentApplicationEdition.Edition;
 				
 				if (imgIndex > 3) {

@@ -188,15 +188,15 @@ namespace CYDETOR.TelroNex.MainEntry
             if (mc.IsRegistered)
             {
                 ApplicationEdition targetEdition = CurrentApplicationEdition.Edition;
-                if (targetEdition == ApplicationEdition.AccountantEdition)
+                if (targetEdition == ApplicationEdition.Accountant)
                 {
-                    targetEdition = ApplicationEdition.StandardEdition;
+                    targetEdition = ApplicationEdition.Original;
                 }
                 // Shows only when running as Express while registered for another edition. For
                 // example, running Express with RegisteredEdition StandardEdition names
                 // "StandardEdition" in the message.
                 if (targetEdition != CurrentApplicationEdition.RegisteredEdition &&
-                    CurrentApplicationEdition.Edition == ApplicationEdition.ExpressEdition)
+                    CurrentApplicationEdition.Edition == ApplicationEdition.Express)
                 {
                     String targetEditionStr = Enum.GetName(typeof(ApplicationEdition), CurrentApplicationEdition.RegisteredEdition);
                     AppMessage.ShowInformationMessage(Localizer.GetString(MainEntryStringId.ShowMsg_OpenAsExpressEdition, targetEditionStr));
