@@ -813,7 +813,7 @@ namespace CYDETOR.TelroNex.MainEntry
             ThreadForm trForm =
                        new ThreadForm(typeof(ImportExport.ImportData.XtraFormImport).AssemblyQualifiedName,
                                new Type[] { this.myDBSetting.GetType(), typeof(ImportExport.Xml.XmlCreator) },
-                               new object[] { this.myDBSetting, ImportExport.Xml.XmlCreator.ThirdParty }, new ThreadForm.InitForm(this.InitForm));
+                               new object[] { this.myDBSetting, ImportExport.Xml.XmlCreator.ThirdPartySoftware }, new ThreadForm.InitForm(this.InitForm));
             // Show returns at once; InitForm is passed as the form's initialization callback, as
             // in SalesOrderProcessing.
             trForm.Show();
@@ -839,7 +839,7 @@ namespace CYDETOR.TelroNex.MainEntry
                 return;
             // This is the same dialog as ExportAll, switched to third-party XML output by the
             // second constructor argument.
-            using (ImportExport.SSP.XtraFormExportData frm = new ImportExport.SSP.XtraFormExportData(this.myDBSetting, ImportExport.Xml.XmlCreator.ThirdParty))
+            using (ImportExport.SSP.XtraFormExportData frm = new ImportExport.SSP.XtraFormExportData(this.myDBSetting, ImportExport.Xml.XmlCreator.ThirdPartySoftware))
             {
                 frm.ShowDialog();
             }
