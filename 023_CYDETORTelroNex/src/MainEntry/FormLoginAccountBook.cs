@@ -145,7 +145,7 @@ namespace CYDETOR.TelroNex.MainEntry {
 
 			InitializeComponent();
 			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
-			FormUtils.SetZawgyiFont(this);
+			System.Windows.Forms.FormUtils.SetZawgyiFont(this);
 
             bool isAcademicVersion = System.IO.File.Exists(PathHelper.GetStartupFile("ForAcademic"));
             labelForAcademicUseOnly.Visible = isAcademicVersion;
@@ -156,7 +156,7 @@ namespace CYDETOR.TelroNex.MainEntry {
 			pnlHeader.BackgroundImage = imageCollection1.Images[0];
 
 			ModuleController moduleController = new ModuleController();
-			if (CurrentApplicationEdition.Edition != ApplicationEdition.StandardAccounting) {
+			if (CurrentApplicationEdition.Edition != ApplicationEdition.Original) {
 				int imgIndex = (int)CurrentApplicationEdition.Edition;
 				
 				if (imgIndex > 3) {
