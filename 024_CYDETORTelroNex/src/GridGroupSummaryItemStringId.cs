@@ -234,9 +234,22 @@ namespace CYDETOR.TelroNex
 		Items1,
 		[DefaultString("{0} Item(s)")]
 		ItemCountPostFixItemSingular,
+		// The GL (021) tax drill-down's upper-case captions.
+		[DefaultString("SUM = {0}")]
+		SumUpperCase,
+		[DefaultString("TAX = {0}")]
+		TaxUpperCase,
+		[DefaultString("TOTAL = {0}")]
+		TotalUpperCase,
 		// The names the GL (021) grids read for the count and total lines (aliases, same texts).
 		ItemCount = Count, Sum = Total,
 		// The cash book list's net total lines.
-		SumNetTotal = NetTotal, SumLocalNetTotal = LocalNetTotal
+		SumNetTotal = NetTotal, SumLocalNetTotal = LocalNetTotal,
+		// The GL (021) revaluation, gain/loss and journal-of-transaction grids (aliases, same texts).
+		CurrencyFormat = GainOrLoss, SummaryFormat1 = GainOrLoss,
+		BasicRecordCountGroupSummaryItem = Count, TotalTransactionRow = Count,
+		BasicTotalAmountGroupSummaryItem = Total, TotalTransactionLocal = LocalTotal,
+		Code_DRTotal = HomeDR, Code_CRTotal = HomeCR,
+		GridGroupSum_g12 = HomeDR, GridGroupSum_g13 = HomeCR, GridGroupSum_g14 = HomeBalance
     }
 }

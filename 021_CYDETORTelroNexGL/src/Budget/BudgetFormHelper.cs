@@ -30,6 +30,7 @@ namespace CYDETOR.TelroNex.GL.Budget
         /// </summary>
         private decimal[] TotalBudgetArr = new decimal[12];
         private String[] myLabelMonthArr = new String[12];
+        private int myTotalOfMonth = 12;
         private DataTable myDtblBudgetPBalance;
         private DataTable mydtblAccType;
         private String myBudgetName;
@@ -56,6 +57,11 @@ namespace CYDETOR.TelroNex.GL.Budget
         public DataTable DtblBudgetPBalance { set { myDtblBudgetPBalance = value; } }
         public DataTable DtblAccType { set { mydtblAccType = value; } }
         public String[] LabelMonth { set { myLabelMonthArr = value; } }
+        /// <summary>
+        /// The number of month columns (month1..monthN) of the budget: the active fiscal year's
+        /// periods, twelve by default. The report's month totals and labels cover that many.
+        /// </summary>
+        public int TotalOfMonth { get { return myTotalOfMonth; } set { myTotalOfMonth = value; } }
 
 
         public BudgetFormHelper(DBSetting pDBSetting)
@@ -130,6 +136,8 @@ namespace CYDETOR.TelroNex.GL.Budget
                         // example, start period 1 gives end period 13.
                         myBudgetDetail.EndPeriodNo = myBudgetDetail.StartPeriodNo + 12;
 
+                        myTotalOfMonth = 12;
+                        myLabelMonthArr = new String[12];
                         for (int i = 0; i < 12; i++)
                         {
                             myLabelMonthArr[i] = dt1.AddMonths(i).ToString("MMM yyyy");
@@ -189,7 +197,7 @@ namespace CYDETOR.TelroNex.GL.Budget
             dtblReportOption.Columns.Add("DepartmentNo", Type.GetType("System.String"));
             dtblReportOption.Columns.Add("DepartmentDesc", Type.GetType("System.String"));
             dtblReportOption.Columns.Add("HasMultiCurrency", Type.GetType("System.String"));
-            for (int i = 1; i < 13; i++)
+            for (int i = 1; i <= myTotalOfMonth; i++)
             {
                 dtblReportOption.Columns.Add("LabelMonth" + i, Type.GetType("System.String"));
                 myRow["LabelMonth" + i] = myLabelMonthArr[i - 1];
@@ -215,7 +223,7 @@ namespace CYDETOR.TelroNex.GL.Budget
         /// </summary>
         public void CreateTotalBudget(DataTable dtblReportOption, DataRow myRow)
         {
-            for (int i = 1; i < 13; i++)
+            for (int i = 1; i <= myTotalOfMonth; i++)
             {
                 dtblReportOption.Columns.Add("TotalAmtMonth" + i, Type.GetType("System.Decimal"));
                 myRow["TotalAmtMonth" + i] = TotalBudgetArr[i - 1];
@@ -262,7 +270,7 @@ namespace CYDETOR.TelroNex.GL.Budget
             BudgetPBalTable.Columns.Add("IsShow", Type.GetType("System.Boolean"));
 
             // First, add the top level accounts
-            TotalBudgetArr = new decimal[12];
+            TotalBudgetArr = new decimal[myTotalOfMonth];
             if (BudgetPBalTable.Rows.Count != 0)
             {
                 foreach (DataRow accRow in mydtblAccType.Rows)
@@ -291,7 +299,7 @@ namespace CYDETOR.TelroNex.GL.Budget
                             aRow1["ChildCount"] = CYDETOR.Data.Convert.ToInt16(aRow1["ChildCount"]);
                             aRow1.EndEdit();
 
-                            for (int i = 1; i < 13; i++)
+                            for (int i = 1; i <= myTotalOfMonth; i++)
                             {
                                 TotalBudgetArr[i - 1] = TotalBudgetArr[i - 1] + CYDETOR.Data.Convert.ToDecimal(aRow1["month" + i]);
                             }
@@ -411,7 +419,7 @@ namespace CYDETOR.TelroNex.GL.Budget
             }
             else
             {
-                for (int i = 1; i < 13; i++)
+                for (int i = 1; i <= myTotalOfMonth; i++)
                 {
                     if (CYDETOR.Data.Convert.ToDecimal(aRow["month" + i]) != decimal.Zero)
                         aRow["IsShow"] = true;

@@ -84,16 +84,16 @@ namespace CYDETOR.TelroNex.GL.SalesAgentExpenses
 		{
 			System.Collections.ArrayList rvText = base.GetFilterOptionsText();
 
-			rvText.Add(CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.CommonStringId.FromDate, myFromDate.ToLongDateString()));
-			rvText.Add(CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.CommonStringId.ToDate, myToDate.ToLongDateString()));
+			rvText.Add(CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GL.CommonStringId.FromDate, myFromDate.ToLongDateString()));
+			rvText.Add(CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GL.CommonStringId.ToDate, myToDate.ToLongDateString()));
 			string s = mySalesAgentFilter.BuildReadableText(false);
 			if (s.Length > 0)
 			{				
 				rvText.Add(s);
 			}
-			rvText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.CommonStringId.IncludeInactiveSalesAgent), myIncludeInactiveSalesAgent));
-			rvText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.CommonStringId.ShowExpensesAccounts), myShowExpensesAcc));
-			rvText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.CommonStringId.ShowCostOfGoodsSold), myShowCostOfGoodsSoldAcc));
+			rvText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GL.CommonStringId.IncludeInactiveSalesAgent), myIncludeInactiveSalesAgent));
+			rvText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GL.CommonStringId.ShowExpensesAccounts), myShowExpensesAcc));
+			rvText.Add(CYDETOR.Misc.Utils.BooleanToReadableText(CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.GL.CommonStringId.ShowCostOfGoodsSold), myShowCostOfGoodsSoldAcc));
 			return rvText;
 		}
 	}

@@ -15,6 +15,7 @@ using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.Localization;
 using CYDETOR.Application;
 using CYDETOR.XtraUtils;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.GL.StockValueMaint
 {

@@ -17,6 +17,7 @@ using CYDETOR.TelroNex.ActivityStream;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Columns;
 
 using AccNoType = System.String;
 using ProjectNoType = System.String;
@@ -279,7 +280,7 @@ namespace CYDETOR.TelroNex.GL.YearToDate
             for (int i = 1; i <= NoOfMonth; i++)
             {
                 TreeListColumn col = new TreeListColumn();
-                string strDecimalFormat = myDecimalSetting.GetCurrencyFormatString(CYDETOR.Settings.CurrencyFormatType.Currency);
+                string strDecimalFormat = myDecimalSetting.GetCurrencyFormatString(0);
                 tempColumnArr[tempX++] = col;
                 col.Caption = Localizer.GetString(YearToDateStringId.Amt, myDateInWordArr[i - 1]);
                 // These field names must match the columns of FinalizePBalanceTable, which the

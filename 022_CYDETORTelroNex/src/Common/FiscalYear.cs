@@ -88,6 +88,16 @@ namespace CYDETOR.TelroNex.Common
             return myFiscalYearTable.Copy();
         }
 
+        /// <summary>
+        /// Reads the fiscal years again from the book (another user may have added one) and
+        /// returns a copy of them, in date order.
+        /// </summary>
+        public DataTable LoadFiscalYearTable()
+        {
+            Load();
+            return GetFiscalYearTableCopy();
+        }
+
         /// <summary>The first period of the active fiscal year.</summary>
         public Period FiscalYearStartPeriod
         {

@@ -19,6 +19,9 @@ namespace CYDETOR.TelroNex.GL
         InvestingActivities,
 
         [DefaultString("Financing Activities")]
-        FinancingActivities
+        FinancingActivities,
+
+        // The short names the account maintenance (021) reads (aliases, same texts).
+        Operating = OperatingActivities, Investing = InvestingActivities, Financing = FinancingActivities
     }
 }

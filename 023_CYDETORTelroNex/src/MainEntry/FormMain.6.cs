@@ -14,7 +14,6 @@ using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.GL;
-using CYDETOR.TelroNex.GL.Report;
 using CYDETOR.TelroNex.PlugIn;
 
 using CYDETOR.TelroNex.ARAP;

@@ -91,7 +91,10 @@ namespace CYDETOR.TelroNex.GL
         JournalTransactionDetails,
 
         [DefaultString("Advanced Search:")]
-        AdvancedSearch
+        AdvancedSearch,
+
+        // The tax drill-down's criteria toggle (021) reads these names (aliases, same texts).
+        HideCriteria = Code_HideOptions, ShowCriteria = Code_ShowOptions
     }
 
 }

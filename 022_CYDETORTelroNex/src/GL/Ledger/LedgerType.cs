@@ -23,6 +23,10 @@ namespace CYDETOR.TelroNex.GL.Ledger
         AllLedger_DebitCreditControlOnly = AllWithDebtorCreditorControl, StandardLedgerAndClosingLedger = AllWithDebtorCreditorControl,
         GeneralLedger = General, StandardLedger = General,
         DebtorLedger = Debtor, OpeningLedger = Debtor,
-        CreditorLedger = Creditor, ClosingLedger = Creditor
+        CreditorLedger = Creditor, ClosingLedger = Creditor,
+        // The ledger window's (021 FormLedger) names for its four choices: every ledger account, the
+        // same with the debtor/creditor control accounts, the debtors', the creditors' and the
+        // general (asset, liability, income, expense) accounts.
+        LedgerAccounts = All, ControlAccounts = AllWithDebtorCreditorControl, Debtors = Debtor, Creditors = Creditor, Assets = General
     }
 }

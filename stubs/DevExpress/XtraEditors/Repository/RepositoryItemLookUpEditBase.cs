@@ -132,6 +132,12 @@ namespace DevExpress.XtraEditors.Repository
             return null;
         }
 
+        /// <summary>Key of the first row whose display value equals the given value (compared as text), or null.</summary>
+        public object GetKeyValueByDisplayValue(object displayValue)
+        {
+            return GetKeyValueByDisplayText(displayValue == null || displayValue is DBNull ? "" : displayValue.ToString());
+        }
+
         /// <summary>Display text for a key: the looked-up DisplayMember, NullText for no value, or the key itself when no row matches.</summary>
         protected override string GetDisplayTextCore(object editValue)
         {

@@ -134,6 +134,20 @@ namespace DevExpress.XtraGrid.Columns
         }
 
         /// <summary>Sort direction; setting it adds the column to (or removes it from) the view's SortInfo.</summary>
+        /// <summary>The footer's text: the first summary item's value over the view's rows, formatted (empty without one).</summary>
+        public string SummaryText
+        {
+            get
+            {
+                if (mySummary.Count == 0) return string.Empty;
+                GridColumnSummaryItem item = mySummary[0];
+                return item.SummaryType == SummaryItemType.None ? string.Empty : item.GetDisplayText(item.SummaryValue);
+            }
+        }
+
+        /// <summary>How rows are grouped by this column; grouping here is by value whatever the setting.</summary>
+        public ColumnGroupInterval GroupInterval { get; set; }
+
         public ColumnSortOrder SortOrder
         {
             get

@@ -129,5 +129,44 @@ namespace DevExpress.XtraTreeList.Nodes
         {
             return TreeList == null ? "" : GetDisplayText(TreeList.Columns[columnIndex]);
         }
+
+        /// <summary>The next node shown (children of expanded nodes first, hidden nodes skipped), or null at the end.</summary>
+        public TreeListNode NextVisibleNode
+        {
+            get
+            {
+                System.Collections.Generic.List<TreeListNode> list = VisibleNodes();
+                int i = list.IndexOf(this);
+                return i < 0 || i + 1 >= list.Count ? null : list[i + 1];
+            }
+        }
+
+        /// <summary>The node shown just before this one, or null at the top.</summary>
+        public TreeListNode PrevVisibleNode
+        {
+            get
+            {
+                System.Collections.Generic.List<TreeListNode> list = VisibleNodes();
+                int i = list.IndexOf(this);
+                return i <= 0 ? null : list[i - 1];
+            }
+        }
+
+        private System.Collections.Generic.List<TreeListNode> VisibleNodes()
+        {
+            System.Collections.Generic.List<TreeListNode> list = new System.Collections.Generic.List<TreeListNode>();
+            if (TreeList != null) AddVisible(TreeList.Nodes, list);
+            return list;
+        }
+
+        private static void AddVisible(TreeListNodes nodes, System.Collections.Generic.List<TreeListNode> list)
+        {
+            foreach (TreeListNode node in nodes)
+            {
+                if (!node.Visible) continue;
+                list.Add(node);
+                if (node.Expanded) AddVisible(node.Nodes, list);
+            }
+        }
     }
 }

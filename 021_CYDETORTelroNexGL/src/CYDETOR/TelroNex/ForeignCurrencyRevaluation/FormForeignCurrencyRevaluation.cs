@@ -225,7 +225,7 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation {
 				title,
 				myGeneralSetting.CompanyProfile.CompanyNameWithRemark,
 				OEM.GetCurrentOEM().ProductName,
-				ProductVersion.GetMajorMinorProductVersion());
+				CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
 			this.Text = CYDETOR.TelroNex.WinForms.FormHelper.SetUniqueWindowCaption(title, this);
 		}
 

@@ -6,6 +6,8 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
     public enum FormForeignCurrencyRevaluationAction
     {
         New,
-        View
+        View,
+        // A new revaluation that has been run and may still be unsaved (the form asks before closing).
+        Edit
     }
 }

@@ -107,7 +107,7 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
             // group total.
             if (colTotalGainLoss.Visible)
             {
-                gridViewMain.GroupSummary.Add(DevExpress.Data.SummaryItemType.Sum, "TotalGainLoss", null, Localizer.GetString(GridGroupSummaryItemStringId.BasicTotalAmountGroupSummaryItem, new object[] { myDecimalSetting.GetCurrencyFormatString(NumberGroup.Amount) }));
+                gridViewMain.GroupSummary.Add(DevExpress.Data.SummaryItemType.Sum, "TotalGainLoss", null, Localizer.GetString(GridGroupSummaryItemStringId.BasicTotalAmountGroupSummaryItem, new object[] { myDecimalSetting.GetCurrencyFormatString(0) }));
             }
         }
 

@@ -271,7 +271,7 @@ namespace CYDETOR.TelroNex.UnrealizedGainLoss
 				caption,
 				myUnrealizedGainLoss.Command.GeneralSetting.CompanyProfile.CompanyNameWithRemark,
 				OEM.GetCurrentOEM().ProductName,
-				ProductVersion.GetMajorMinorProductVersion());
+				CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
 
 			this.Text = FormHelper.SetUniqueWindowCaption(caption, this);
 		}

@@ -14,6 +14,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>When true, columns are stretched to fill the view's width.</summary>
         public bool ColumnAutoWidth { get; set; }
+        /// <summary>Whether equal neighbouring cells merge when painted; painting is plain here, so it only holds the setting.</summary>
+        public bool AllowCellMerge { get; set; }
         public bool ShowGroupPanel { get; set; }
         public bool ShowIndicator { get; set; }
         public bool ShowFooter { get; set; }
