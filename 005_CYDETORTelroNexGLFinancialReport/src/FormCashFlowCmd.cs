@@ -276,7 +276,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
 			}
 
 			ReportFactory factory = new ReportFactory(myDBSetting);
-			RefinedReportModel refinedReportModel = factory.CreateCashFlowReport(myOption, rptOption);
+			var refinedReportModel = factory.CreateCashFlowReport(myOption, rptOption);
 			ReportBuilder modelBuilder = new ReportBuilder(myDBSetting);
 
 			return modelBuilder.GenerateReport(refinedReportModel, rptOption);

@@ -68,7 +68,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR {
         #region Constructor & Destructor
         public FormBalanceSheetCmd(DBSetting dbSetting, DBSetting dbSetting2) {
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
             myDBSetting = dbSetting;
             myDBSetting2 = dbSetting2;

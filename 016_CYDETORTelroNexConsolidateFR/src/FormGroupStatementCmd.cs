@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using CYDETOR.TelroNex.GL.FinancialReport.Model;
 using CYDETOR.TelroNex.ConsolidateFR.Util;
 using CYDETOR.TelroNex.GL.FinancialReport.Util;
+using CYDETOR.TelroNex.GL.FinancialReport;
 using CYDETOR.TelroNex.Consolidate;
 using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.Application;
@@ -146,7 +147,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
         public FormGroupStatementCmd(DBSetting dbSetting, DBSetting dbSetting2)
 		{
 			InitializeComponent();
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             
             this.myDBSetting = dbSetting;
             this.myDBSetting2 = dbSetting2;

@@ -35,7 +35,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR {
             myType = type;
             myDBSetting = dbSetting;
             InitializeComponent();
-            FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
         }
 
         private void FormLoadCriteria_Load(object sender, EventArgs e) {

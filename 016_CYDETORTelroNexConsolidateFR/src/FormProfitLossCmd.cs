@@ -9,6 +9,7 @@ using DevExpress.XtraReports.UI;
 
 using CYDETOR.TelroNex.ConsolidateFR.Util;
 using CYDETOR.TelroNex.GL.FinancialReport.Util;
+using CYDETOR.TelroNex.GL.FinancialReport;
 using CYDETOR.TelroNex.Consolidate;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
@@ -122,7 +123,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR {
 			InitializeComponent();
 			// The shared control setup must run after InitializeComponent, because it works on the
 			// controls that method creates.
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 			myDBSetting = dbSetting;
 			myDBSetting2 = dbSetting2;
 			myGeneralSetting = CYDETOR.TelroNex.Settings.GeneralSetting.GetOrCreate(dbSetting);

@@ -68,5 +68,26 @@ namespace Tests.GL
 			Assert.Equal(DBNull.Value, row["Month12"]);
 			Assert.False(budget.HasChanges);
 		}
+
+		[Fact]
+		public void TheBudgetReportHasAMonthColumnForEachPeriodOfTheFiscalYear()
+		{
+			BudgetFormHelper helper = new BudgetFormHelper(Tests.Core.OfflineBook.Create("Budget13"));
+			DataTable twelve = helper.ReportOptions();
+			Assert.True(twelve.Columns.Contains("TotalAmtMonth12"));
+			Assert.False(twelve.Columns.Contains("TotalAmtMonth13"));
+
+			// A thirteen-period fiscal year (as FormModifyBudget counts it) reports thirteen months.
+			string[] labels = new string[13];
+			for (int i = 0; i < 13; i++)
+				labels[i] = new DateTime(2026, 1, 1).AddMonths(i).ToString("MMM yyyy");
+			helper.TotalOfMonth = 13;
+			helper.LabelMonth = labels;
+			DataTable thirteen = helper.ReportOptions();
+
+			Assert.Equal(labels[12], thirteen.Rows[0]["LabelMonth13"]);
+			Assert.Equal(0m, thirteen.Rows[0]["TotalAmtMonth13"]);
+			Assert.False(thirteen.Columns.Contains("LabelMonth14"));
+		}
 	}
 }

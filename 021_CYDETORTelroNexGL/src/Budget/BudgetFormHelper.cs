@@ -61,7 +61,7 @@ namespace CYDETOR.TelroNex.GL.Budget
         /// The number of month columns (month1..monthN) of the budget: the active fiscal year's
         /// periods, twelve by default. The report's month totals and labels cover that many.
         /// </summary>
-        public int TotalOfMonth { get { return myTotalOfMonth; } set { myTotalOfMonth = value; } }
+        public int TotalOfMonth { get { return myTotalOfMonth; } set { myTotalOfMonth = value; TotalBudgetArr = new decimal[value]; } }
 
 
         public BudgetFormHelper(DBSetting pDBSetting)

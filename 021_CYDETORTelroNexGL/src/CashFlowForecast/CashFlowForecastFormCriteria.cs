@@ -54,6 +54,15 @@ namespace CYDETOR.TelroNex.GL.CashFlowForecast {
             }
         }
 
+        private bool myShowZeroForecast;
+
+        /// <summary>Whether accounts whose forecast is zero in every period are listed too.</summary>
+        public bool ShowZeroForecast
+        {
+            get { return this.myShowZeroForecast; }
+            set { this.myShowZeroForecast = value; }
+        }
+
         public Frequency FrequencyOption
         {
             get { return this.myFrequency; }
@@ -84,6 +93,7 @@ namespace CYDETOR.TelroNex.GL.CashFlowForecast {
                 st.Add(CYDETOR.Localization.Localizer.GetString(CommonStringId.Frequency, CYDETOR.Localization.Localizer.GetString(CommonStringId.Yearly)));
 
             st.Add(CYDETOR.Localization.Localizer.GetString(CommonStringId.NoOfColumn, myNoOfColumn.ToString()));
+            st.Add(CYDETOR.Misc.Utils.BooleanToReadableText(CYDETOR.Localization.Localizer.GetString(CommonStringId.ShowZeroForecast), myShowZeroForecast));
             return st;
         }
 	}

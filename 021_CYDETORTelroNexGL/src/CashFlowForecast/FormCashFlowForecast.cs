@@ -193,7 +193,7 @@ namespace CYDETOR.TelroNex.GL.CashFlowForecast {
             this.gctrReport.DataSource = myFormHelper.MasterTable;
 			CYDETOR.XtraUtils.GridViewUtils.UpdateData(gvMaster);
 			memoEditCriteria.Lines = myFormHelper.Criteria.ReadableTextArray;
-			FormUtils.SetZawgyiFont( this );
+			System.Windows.Forms.FormUtils.SetZawgyiFont( this );
             CYDETOR.TelroNex.ActivityStream.Activity.Log( this.myDBSetting, "", 0, 0, CYDETOR.Localization.Localizer.GetString( CashFlowForecastStringId.InquiredCashFlowForecast, this.myUserAuthentication.LoginUserID ), "" );
 
             Cursor.Current = currentCursor;

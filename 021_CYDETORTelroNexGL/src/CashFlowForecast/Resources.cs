@@ -19,11 +19,13 @@ namespace CYDETOR.TelroNex.GL.CashFlowForecast
     }
 
     /// <summary>
-    /// The only action type currently declared.
+    /// What a query is run for.
     /// </summary>
     public enum ActionType
     {
         MainControl,
+        // A summary query: the report builder's preview takes its first rows only.
+        Summary,
     }
 
     [LocalizableString]

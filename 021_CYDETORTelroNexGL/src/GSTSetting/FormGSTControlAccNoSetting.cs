@@ -38,7 +38,7 @@ namespace CYDETOR.TelroNex.GL.GSTSetting
             // row.
             GSTCtrlLookupEdit.BuildLookupEdit(this.luEdtGSTControlAccNo.Properties, myDBSetting);
 
-            this.luEdtGSTControlAccNo.EditValue = myCommand.GetGSTSettingInString(GSTSettingName.SYS_GST_CONTROL_ACC_NO);
+            this.luEdtGSTControlAccNo.EditValue = myCommand.GetGSTSettingInString(GSTSettingName.GSTControlAccNo);
         }
 
         private bool CheckEmptyAccNo()
@@ -64,7 +64,7 @@ namespace CYDETOR.TelroNex.GL.GSTSetting
             }
 
             string gstSettingValue = this.luEdtGSTControlAccNo.EditValue == null ? string.Empty : this.luEdtGSTControlAccNo.EditValue.ToString();
-            myCommand.SetGSTSetting(GSTSettingName.SYS_GST_CONTROL_ACC_NO, gstSettingValue);
+            myCommand.SetGSTSetting(GSTSettingName.GSTControlAccNo, gstSettingValue);
             this.DialogResult = DialogResult.OK;
         }
 

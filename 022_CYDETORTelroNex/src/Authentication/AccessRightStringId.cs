@@ -464,6 +464,10 @@ namespace CYDETOR.TelroNex.Authentication
         UtilARCNRangeSettingEditTax,
         WithholdingTaxMaintenanceDelete,
         WithholdingTaxMaintenanceEdit,
-        WithholdingTaxMaintenanceNew
+        WithholdingTaxMaintenanceNew,
+        // The balance sheet statement's (005) preview, print and export rights.
+        Report_BalanceSheet_Preview,
+        Report_BalanceSheet_Print,
+        Report_BalanceSheet_Export_To_Excel
     }
 }

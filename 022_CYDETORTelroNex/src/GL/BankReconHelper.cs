@@ -23,7 +23,9 @@ namespace CYDETOR.TelroNex.GL
         /// </summary>
         NoFilter = All, Range = ByRange, List = ByIndividual, Custom = ByIndividual, Selection = ByIndividual,
         // and the GL (021) classes' names for a list of values.
-        Explicit = ByIndividual, ListItems = ByIndividual, Multiple = ByIndividual, Selected = ByIndividual, Select = ByIndividual
+        Explicit = ByIndividual, ListItems = ByIndividual, Multiple = ByIndividual, Selected = ByIndividual, Select = ByIndividual,
+        // the cash flow statement's (005) name for a from-to range.
+        One2One = ByRange
     }
 
     /// <summary>

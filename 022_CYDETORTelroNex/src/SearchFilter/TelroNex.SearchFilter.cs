@@ -70,7 +70,10 @@ namespace CYDETOR.TelroNex.SearchFilter
 		ASMORDER = StockAssemblyOrder, AssemblyOrderNo = StockAssemblyOrder, SalesOrderNo = SalesOrder, SalesOrderTransaction = SalesOrder,
 		DocNo = Text, DocNoSelection = Text,
 		// The stock assembly order number lookup of its reporting criteria (part 010).
-		ProgrammaticalSingleObjectWithDesc = StockAssemblyOrder
+		ProgrammaticalSingleObjectWithDesc = StockAssemblyOrder,
+		// The financial statements' (005, 016) project and department selectors.
+		ProjectAll = Project, Projects = Project, DepartmentAll = Department, Departments = Department,
+		ProjectOrDepartmentForConsolidatedProfile = Project, DepartmentForConsolidatedProfile = Department
 	}
 	#endregion
 
@@ -120,7 +123,11 @@ namespace CYDETOR.TelroNex.SearchFilter
 		AllRecord = None, NormalFilter = None, Code = None, SelectedObject_IncludeNone = None, ListFilter = ByIndividual,
 		// A currency filter with multi-currency off (019's sales analysis): every document is in
 		// the company's currency, so nothing is filtered.
-		CompanyCurrency = None
+		CompanyCurrency = None,
+		// The financial statements' (005, 016) names: a from-to range and a list of codes.
+		One2One = ByRange, MultiList = ByIndividual, Select = ByIndividual,
+		// The multi-dimensional ledger analysis's (021) from-to range and list of codes.
+		LIKE = ByRange, INCLUDE_SUMMARY = ByIndividual
 	}
 	#endregion
 

@@ -27,6 +27,10 @@ namespace CYDETOR.TelroNex.GL.Ledger
         // The ledger window's (021 FormLedger) names for its four choices: every ledger account, the
         // same with the debtor/creditor control accounts, the debtors', the creditors' and the
         // general (asset, liability, income, expense) accounts.
-        LedgerAccounts = All, ControlAccounts = AllWithDebtorCreditorControl, Debtors = Debtor, Creditors = Creditor, Assets = General
+        LedgerAccounts = All, ControlAccounts = AllWithDebtorCreditorControl, Debtors = Debtor, Creditors = Creditor, Assets = General,
+        // The multi-dimensional ledger analysis's (021) names, mapped by the accounts each one's
+        // query takes: every ledger account; the general ones with the SDC/SCC control accounts;
+        // the general ones only; the SDR (debtor) ones.
+        RECEIVABLE = All, PAYABLE = AllWithDebtorCreditorControl, RECEIVABLE_AND_PAYABLE = General, RECEIVABLE_EXCLUDE_GENERAL_ENTRY = Debtor
     }
 }

@@ -72,6 +72,12 @@ namespace DevExpress.XtraTreeList.Nodes
             return column == null ? null : GetValue(column.FieldName);
         }
 
+        /// <summary>The value in the tree list's column at that index.</summary>
+        public object GetValue(int columnIndex)
+        {
+            return TreeList == null || columnIndex < 0 || columnIndex >= TreeList.Columns.Count ? null : GetValue(TreeList.Columns[columnIndex]);
+        }
+
         public void SetValue(string fieldName, object value)
         {
             if (DataRecord != null)
