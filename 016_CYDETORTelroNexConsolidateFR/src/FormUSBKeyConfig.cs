@@ -58,7 +58,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
             myTable = myUSBKeyConfig.LoadUSBKeyConfig();
             DataBinding();
             InitFormControls();
-            this.Icon = CYDETOR.TelroNex.ConsolidateFR.Application.Icon;
+            this.Icon = Application.Icon;
 		}
 
         private void DataBinding()

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Text;
 using System.Globalization;
 using CYDETOR.TelroNex.Consolidate;
+using CYDETOR.Misc;
 
 namespace CYDETOR.TelroNex.ConsolidateFR 
 {

@@ -60,7 +60,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
           myProfile = ConsolidateProfile.Create(myDBSetting);
           // The grid is always rebound from a full reload instead of being updated in place.
           gCtlProfile.DataSource = myProfile.GetAllConsolidateProfile();
-          this.Icon = CYDETOR.TelroNex.ConsolidateFR.Application.Icon;
+          this.Icon = Application.Icon;
     }
 
     private void sBtnNew_Click(object sender, System.EventArgs e)

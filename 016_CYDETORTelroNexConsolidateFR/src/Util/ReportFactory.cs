@@ -12,6 +12,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR.Util
 	using CYDETOR.TelroNex.Settings;
 	using CYDETOR.TelroNex.LicenseControl;
 	using ReportSetting = CYDETOR.TelroNex.GL.FinancialReport.Model.ReportSetting;
+	using Convert = System.Convert;
 
 	public class ReportFactory
 	{
