@@ -90,6 +90,13 @@ namespace CYDETOR.TelroNex.Stock
             myTable.Rows.Add(row);
         }
 
+        /// <summary>A movement that refers to no other line (ReferTo 0): the delivery order's lines.</summary>
+        public void Add(long dtlKey, string itemCode, string uom, string location, object batchNo, object projNo, object deptNo,
+            DateTime docDate, decimal qty, decimal unitCost)
+        {
+            Add(dtlKey, itemCode, uom, location, batchNo, projNo, deptNo, docDate, qty, unitCost, 0);
+        }
+
         private static object EmptyToNull(object value)
         {
             if (value == null || value == DBNull.Value || value.ToString().Length == 0)

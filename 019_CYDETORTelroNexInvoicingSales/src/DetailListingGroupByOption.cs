@@ -41,6 +41,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
         [DefaultString("Department No")]
         DepartmentNo,
         [DefaultString("Tax Code")]
-        TaxType
+        TaxType,
+        // The detail listings' name for no grouping.
+        NoGroup = None
     }
 }

@@ -73,5 +73,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
         /// </summary>
         [Localization.DefaultString("Department No")]
         DepartmentNo,
+        // Names the detail listings read for sorting by document number (the same SortID).
+        DocNo = DocumentNo, Number = DocumentNo, None = DocumentNo, NoSort = DocumentNo, DocNo_QuoteRef = DocumentNo
     }
 }

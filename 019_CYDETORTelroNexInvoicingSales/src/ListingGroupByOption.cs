@@ -58,5 +58,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
         /// </summary>
         [Localization.DefaultString("Year")]
         Year,
+        // The invoice and cash sale listings' names for no grouping.
+        NoGroup = None, NoGroupBy = None
     }
 }

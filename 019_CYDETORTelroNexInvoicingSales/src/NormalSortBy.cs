@@ -16,5 +16,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
         /// </summary>
         [Localization.DefaultString("Date")]
         Date,
+        // The bonus point redemption listing's name for sorting by document number.
+        DocNo = DocumentNo
     }
 }

@@ -178,5 +178,7 @@ namespace CYDETOR.Localization
 		/// Beginning 0x2000
 		/// </remarks>
 		Debug_Begin = 0x1FFF,
+		// The sales documents' grids' names for the yes/no display texts.
+		Yes = Display_Yes, No = Display_No, YesText = Display_Yes, NoText = Display_No,
 	}
 }

@@ -574,12 +574,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
             else
                 dockey = Convert.ToInt64(masterRow["DocKey"]);
             string activityString = "";
-            if (eventType == CYDETOR.TelroNex.Common.DocumentAuditTrail.EventType.Add)
+            if (eventType == CYDETOR.TelroNex.Common.AuditTrail.EventType.Add)
             {
                 activityString = Localization.Localizer.GetString(BonusPointAdjustmentStringId.CreateNewBonusPointAdjustment, myUserAuthentication.LoginUserID, masterRow["DocNo"].ToString());
                 CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "PA", dockey, 0, activityString, auditLog);
             }
-            else if (eventType == CYDETOR.TelroNex.Common.DocumentAuditTrail.EventType.Edit)
+            else if (eventType == CYDETOR.TelroNex.Common.AuditTrail.EventType.Edit)
             {
                 // An edit that changed no audited column produces an empty audit log, and no
                 // activity entry is written for it. Add and Delete events are always logged.
@@ -589,7 +589,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
                     CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "PA", dockey, 0, activityString, auditLog);
                 }
             }
-            else if (eventType == CYDETOR.TelroNex.Common.DocumentAuditTrail.EventType.Delete)
+            else if (eventType == CYDETOR.TelroNex.Common.AuditTrail.EventType.Delete)
             {
                 activityString = Localization.Localizer.GetString(BonusPointAdjustmentStringId.DeletedBonusPointAdjustment, myUserAuthentication.LoginUserID, masterRow["DocNo", DataRowVersion.Original].ToString());
                 CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "PA", dockey, 0, activityString, auditLog);

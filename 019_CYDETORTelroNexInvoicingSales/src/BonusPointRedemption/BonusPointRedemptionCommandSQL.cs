@@ -15,6 +15,7 @@ using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.GeneralMaint;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption
 {

@@ -24,6 +24,7 @@ using CYDETOR.TelroNex.Stock;
 using DevExpress.XtraPivotGrid;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Report;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption {
 	/// <summary>

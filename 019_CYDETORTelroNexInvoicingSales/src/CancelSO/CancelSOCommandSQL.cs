@@ -18,6 +18,7 @@ using CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.TelroNex.Scripting;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 {

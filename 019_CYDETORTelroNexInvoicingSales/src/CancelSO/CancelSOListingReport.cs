@@ -21,6 +21,7 @@ using CYDETOR.Localization;
 using DevExpress.XtraEditors;
 using CYDETOR.Data;
 using Convert = CYDETOR.Data.Convert;
+using DataError = CYDETOR.Data.DataError;
 namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 {
     public class CancelSOListingReport
@@ -122,7 +123,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 
             // Runs before the relations and the tax summary are built, so those steps see the tax
             // descriptions.
-            CommonFunction.AddTaxDescription(myDBSetting, (DataTable) docReportDataSet.Tables["Master"], (DataTable) docReportDataSet.Tables["Detail"]);
+            CYDETOR.TelroNex.Common.CommonFunction.AddTaxDescription(myDBSetting, (DataTable) docReportDataSet.Tables["Master"], (DataTable) docReportDataSet.Tables["Detail"]);
 
             // Aging tables and their relations exist only when the registry option read in Create
             // is on; report layouts that bind to "Aging" must cope with the table being absent.
@@ -178,7 +179,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 
             docReportDataSet.Relations.Add(detailSubDetailRelation);
 
-            DataTable dtTaxSummary = CommonFunction.CalculateTaxSummary(myDBSetting, docReportDataSet.Tables["Master"], docReportDataSet.Tables["Detail"], docReportDataSet.Tables["PackageDetail"]);
+            DataTable dtTaxSummary = CYDETOR.TelroNex.Common.CommonFunction.CalculateTaxSummary(myDBSetting, docReportDataSet.Tables["Master"], docReportDataSet.Tables["Detail"], docReportDataSet.Tables["PackageDetail"]);
             // The tax summary table is added only when the dataset does not already hold one. The
             // relation below always binds to the table named "TaxSummary", so the calculated table
             // must carry that name.

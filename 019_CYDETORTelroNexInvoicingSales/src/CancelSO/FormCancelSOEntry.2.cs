@@ -30,6 +30,7 @@ using CYDETOR.TelroNex.WinForms;
 using System.Text;
 using CYDETOR.TelroNex.Data;
 using CYDETOR.Misc;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 {

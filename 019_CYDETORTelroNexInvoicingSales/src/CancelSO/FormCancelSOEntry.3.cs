@@ -693,7 +693,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
                 if (dr == null)
                     return;
 
-                int rowIndex = CommonFunction.GetDataSourceRowIndexByDtlKey(myCancelSO.DataTablePackageDetail, Data.Convert.ToInt64(dr["DtlKey"]));
+                int rowIndex = CommonFunction.GetDataSourceRowIndexByDtlKey(myCancelSO.DataTablePackageDetail, CYDETOR.Data.Convert.ToInt64(dr["DtlKey"]));
 
                 if (rowIndex < 0)
                     return;

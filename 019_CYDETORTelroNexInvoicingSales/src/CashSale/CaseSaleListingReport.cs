@@ -579,7 +579,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 			}
 
 			// Add Tax Description
-			CommonFunction.AddTaxDescription(myDBSetting, documentReportDataSet.Tables["Master"], documentReportDataSet.Tables["Detail"]);
+			CYDETOR.TelroNex.Common.CommonFunction.AddTaxDescription(myDBSetting, documentReportDataSet.Tables["Master"], documentReportDataSet.Tables["Detail"]);
 
             #region Generate Aging
             // Aging runs only when the registry option is on. Its tables are copied so they can be
@@ -630,7 +630,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 				documentReportDataSet.Tables["Master"].Columns["ReferPaymentDocKey"],
 				arPaymentMaster.Columns["DocKey"], false);
 
-			DataTable taxSummaryTable = CommonFunction.CalculateTaxSummary(myDBSetting, 
+			DataTable taxSummaryTable = CYDETOR.TelroNex.Common.CommonFunction.CalculateTaxSummary(myDBSetting, 
 				documentReportDataSet.Tables["Master"], documentReportDataSet.Tables["Detail"], documentReportDataSet.Tables["PackageDetail"]);
 
 			// The summary table is added only if no TaxSummary table exists yet. The relation

@@ -23,6 +23,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 	/// </summary>
 	public class CashSaleCommand : SalesWithStockCommonCommand
 	{
+		/// <summary>The cash sale's document type (the listings read it for print counts).</summary>
+		public const string DocType = "CS";
 		protected const string myMasterCommandSQL = " Select CS.*, B.Outstanding, Branch.BranchName From CS LEFT OUTER JOIN ARInvoice B ON (CS.ReferDocKey=B.DocKey)" +
 			                                        " LEFT OUTER JOIN Branch ON (CS.BranchCode = Branch.BranchCode) AND (CS.DebtorCode = Branch.AccNo) Where CS.DocKey = @DocKey ";
 

@@ -21,6 +21,7 @@ using CYDETOR.Localization;
 
 using CYDETOR.TelroNex.ARAP.ARPayment;
 using Convert = CYDETOR.Data.Convert;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 {

@@ -19,6 +19,7 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Controller;
 using System.Data;
 using CYDETOR.TelroNex.UDF;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale

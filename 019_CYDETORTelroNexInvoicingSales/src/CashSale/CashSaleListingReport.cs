@@ -199,7 +199,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 
             // Runs after the master loop and before the payment-type loop; it needs the Master and
             // Detail tables named as above.
-            CommonFunction.AddTaxDescription(myDBSetting, reportDS.Tables["Master"], reportDS.Tables["Detail"]);
+            CYDETOR.TelroNex.Common.CommonFunction.AddTaxDescription(myDBSetting, reportDS.Tables["Master"], reportDS.Tables["Detail"]);
 
             // Payment totals and the text lists are declared outside the loop and reset per
             // document and per payment, so a document with no matching payment row keeps the cash
@@ -436,7 +436,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             dataRelation4 = new DataRelation("CashSalePaymentRelation", reportDS.Tables["Master"].Columns["ReferPaymentDocKey"],
                 tableInvPayment.Columns["DocKey"], false);
 
-            DataTable tableTaxSummary = CommonFunction.CalculateTaxSummary(myDBSetting, reportDS.Tables["Master"],
+            DataTable tableTaxSummary = CYDETOR.TelroNex.Common.CommonFunction.CalculateTaxSummary(myDBSetting, reportDS.Tables["Master"],
                 reportDS.Tables["Detail"], reportDS.Tables["PackageDetail"]);
 
             // Added only when missing, but the relation below always looks up "TaxSummary" by

@@ -26,6 +26,7 @@ using CYDETOR.TelroNex.Settings;
 using DevExpress.Data;
 using CYDETOR.TelroNex.LicenseControl;
 using Convert = CYDETOR.Data.Convert;
+using GridViewUtils = CYDETOR.TelroNex.XtraUtils.GridViewUtils;
 
 #endregion
 

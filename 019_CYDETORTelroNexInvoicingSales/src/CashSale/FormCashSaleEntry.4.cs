@@ -23,6 +23,7 @@ using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Stock;
+using Convert = CYDETOR.Data.Convert;
 
 // *******************************
 // Methods for CashSale UI Control

@@ -217,7 +217,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                                 columnLockEntity = fromInvoiceIndividualMatchLockEntity;
                                             }
                                         }
-                                        else if (Data.Convert.ToInt16(row2["FullTransferOption"]) == 0 && row2["FromDocType"] != DBNull.Value)
+                                        else if (CYDETOR.Data.Convert.ToInt16(row2["FullTransferOption"]) == 0 && row2["FromDocType"] != DBNull.Value)
                                         {
                                             columnLockEntity = fromCashSaleLockEntity;
                                         }
@@ -304,16 +304,16 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                                 // quantity. UOM is written further down, so the
                                                 // lookup still sees the row's old UOM. Moving these
                                                 // blocks changes which price is found.
-                                                priceBookUnitPriceInfo = stockPrice.GetPriceBookUnitPriceInfoEx(document.DebtorCode, row2["ItemCode"].ToString(),row2["UOM"].ToString(), Data.Convert.ToDecimal(row2["Qty"]), document.CurrencyRate, true, true);
+                                                priceBookUnitPriceInfo = stockPrice.GetPriceBookUnitPriceInfoEx(document.DebtorCode, row2["ItemCode"].ToString(),row2["UOM"].ToString(), CYDETOR.Data.Convert.ToDecimal(row2["Qty"]), document.CurrencyRate, true, true);
                                             }
                                             else
                                             {
-                                                priceBookUnitPriceInfo = stockPrice.GetPriceBookUnitPriceInfo(document.DebtorCode, row2["ItemCode"].ToString(),row2["UOM"].ToString(), Data.Convert.ToDecimal(row2["Qty"]), document.CurrencyRate, true, true);
+                                                priceBookUnitPriceInfo = stockPrice.GetPriceBookUnitPriceInfo(document.DebtorCode, row2["ItemCode"].ToString(),row2["UOM"].ToString(), CYDETOR.Data.Convert.ToDecimal(row2["Qty"]), document.CurrencyRate, true, true);
                                             }
 
                                             if (priceBookUnitPriceInfo != null)
                                             {
-                                                row2["UnitPrice"] = Data.Convert.ToDBObject(priceBookUnitPriceInfo.UnitPrice);
+                                                row2["UnitPrice"] = CYDETOR.Data.Convert.ToDBObject(priceBookUnitPriceInfo.UnitPrice);
                                             }
                                         }
                                     }
@@ -336,17 +336,17 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                                 if (usePrice2InCashSale)
                                                 {
                                                     priceBookUnitPriceInfo = stockPrice.GetPriceBookUnitPriceInfoEx(document.DebtorCode, row2["ItemCode"].ToString(),
-                                                        row2["UOM"].ToString(), Data.Convert.ToDecimal(row2["Qty"]), document.CurrencyRate, true, true);
+                                                        row2["UOM"].ToString(), CYDETOR.Data.Convert.ToDecimal(row2["Qty"]), document.CurrencyRate, true, true);
                                                 }
                                                 else
                                                 {
                                                     priceBookUnitPriceInfo = stockPrice.GetPriceBookUnitPriceInfo(document.DebtorCode, row2["ItemCode"].ToString(),
-                                                        row2["UOM"].ToString(), Data.Convert.ToDecimal(row2["Qty"]), document.CurrencyRate, true, true);
+                                                        row2["UOM"].ToString(), CYDETOR.Data.Convert.ToDecimal(row2["Qty"]), document.CurrencyRate, true, true);
                                                 }
 
                                                 if (priceBookUnitPriceInfo != null)
                                                 {
-                                                    row2["Discount"] = Data.Convert.ToDBObject(priceBookUnitPriceInfo.Discount);
+                                                    row2["Discount"] = CYDETOR.Data.Convert.ToDBObject(priceBookUnitPriceInfo.Discount);
                                                 }
                                             }
                                         }
@@ -593,7 +593,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                 // DBNull from the row clears the date box instead of converting it.
                 if (value != DBNull.Value)
                 {
-                    dateEdtYourPODate.DateTime = Data.Convert.ToDateTime(value);
+                    dateEdtYourPODate.DateTime = CYDETOR.Data.Convert.ToDateTime(value);
                 }
                 else
                 {
@@ -618,7 +618,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             {
                 if (value != DBNull.Value)
                 {
-                    dateEdtDeliveryDate.DateTime = Data.Convert.ToDateTime(value);
+                    dateEdtDeliveryDate.DateTime = CYDETOR.Data.Convert.ToDateTime(value);
                 }
                 else
                 {
@@ -814,7 +814,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             {
                 try
                 {
-                    Data.Convert.ToDecimal(edtQty.EditValue);
+                    CYDETOR.Data.Convert.ToDecimal(edtQty.EditValue);
                 }
                 catch
                 {
@@ -828,7 +828,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             {
                 try
                 {
-                    Data.Convert.ToDecimal(textEdit_FOCQty.EditValue);
+                    CYDETOR.Data.Convert.ToDecimal(textEdit_FOCQty.EditValue);
                 }
                 catch
                 {
@@ -842,7 +842,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             {
                 try
                 {
-                    Data.Convert.ToDecimal(edtUnitPrice.EditValue);
+                    CYDETOR.Data.Convert.ToDecimal(edtUnitPrice.EditValue);
                 }
                 catch
                 {

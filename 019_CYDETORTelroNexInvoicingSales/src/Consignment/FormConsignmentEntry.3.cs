@@ -140,7 +140,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
 				return;
 
 			/// Subtotal Quantity<
-			decimal subtotalQty = myDecimalSetting.RoundQuantity(itemQty * Data.Convert.ToDecimal(dr["Qty"]));
+			decimal subtotalQty = myDecimalSetting.RoundQuantity(itemQty * CYDETOR.Data.Convert.ToDecimal(dr["Qty"]));
 			// The serial form takes a whole count of base units. Converting to Int64 rounds any
 			// fractional base quantity, so the count can differ from subtotalQty when the UOM rate
 			// and Qty don't multiply out to a whole number.
@@ -148,7 +148,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
 			/// >Subtotal Quantity
 
 			bool updateQty = true;
-			long dtlKey = Data.Convert.ToInt64(dr["DtlKey"]);
+			long dtlKey = CYDETOR.Data.Convert.ToInt64(dr["DtlKey"]);
 			using (SerialNumber2.FormSerialNumberEntry form = new SerialNumber2.FormSerialNumberEntry(this.myDBSetting, "CG", myConsignment.DocKey, dtlKey, dr["ItemCode"].ToString(),
 					dr["Description"].ToString(), subtotalCount, myConsignment.DataTableSerialNo, myConsignment.Action == ConsignmentAction.View,
 					 dr["Location"].ToString(), dr["BatchNo"].ToString(), this.myConsignment.DataTableDetail, null))

@@ -16,6 +16,7 @@ using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.SerialNumber2;
 using CYDETOR.TelroNex.CommonAccounting;
+using Convert = CYDETOR.Data.Convert;
 
 
 

@@ -17,6 +17,7 @@ using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder;
 using CYDETOR.Localization;
 using CYDETOR.Misc;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
 {

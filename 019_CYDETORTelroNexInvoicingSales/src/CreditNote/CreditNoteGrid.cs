@@ -14,6 +14,7 @@ using CYDETOR.TelroNex.UDF;
 using CYDETOR.XtraUtils;
 
 using DevExpress.XtraGrid;   
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote {
     public partial class CreditNoteGrid : UserControl {

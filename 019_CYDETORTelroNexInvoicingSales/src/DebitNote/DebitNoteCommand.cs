@@ -291,9 +291,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             base.InitNewMasterRow(row);
             row.BeginEdit();
             row["Description"] = myDBReg.GetString(new CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID.DebitNoteDescriptionID());
-            row["PostToStock"] = Data.Convert.BooleanToText(SystemOptionPolicy.GetOrCreate(myDBSetting).DebitNoteSystemOptionPolicy.PostToStock);
-            row["PostToGL"] = Data.Convert.BooleanToText(SystemOptionPolicy.GetOrCreate(myDBSetting).DebitNoteSystemOptionPolicy.PostToGL);
-            row["ReallocatePurchaseByProject"] = Data.Convert.BooleanToText(myDBReg.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.ReallocatePurchaseByProject()));
+            row["PostToStock"] = CYDETOR.Data.Convert.BooleanToText(SystemOptionPolicy.GetOrCreate(myDBSetting).DebitNoteSystemOptionPolicy.PostToStock);
+            row["PostToGL"] = CYDETOR.Data.Convert.BooleanToText(SystemOptionPolicy.GetOrCreate(myDBSetting).DebitNoteSystemOptionPolicy.PostToGL);
+            row["ReallocatePurchaseByProject"] = CYDETOR.Data.Convert.BooleanToText(myDBReg.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.ReallocatePurchaseByProject()));
             row.EndEdit();
         }
 	
@@ -373,12 +373,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             DataTable dtlPackageTable = ds.Tables["PackageDetail"];
 
             DataRow masterRow = mstTable.Rows[0];
-            DateTime docDate = Data.Convert.ToDateTime(masterRow["DocDate"]);
-            Int64 docKey = Data.Convert.ToInt64(masterRow["DocKey"]);
+            DateTime docDate = CYDETOR.Data.Convert.ToDateTime(masterRow["DocDate"]);
+            Int64 docKey = CYDETOR.Data.Convert.ToInt64(masterRow["DocKey"]);
 
             Boolean committed = (docDate >= FiscalYear.ActualDataStartDate);
-            Boolean cancelled = Data.Convert.TextToBoolean(masterRow["Cancelled"]);
-            Boolean postToStock = Data.Convert.TextToBoolean(masterRow["PostToStock"]);
+            Boolean cancelled = CYDETOR.Data.Convert.TextToBoolean(masterRow["Cancelled"]);
+            Boolean postToStock = CYDETOR.Data.Convert.TextToBoolean(masterRow["PostToStock"]);
 
             if (committed && !cancelled && postToStock)
             {
@@ -396,9 +396,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                     // PostToStockDate overrides the document date for the stock entry. Cost
                     // lookups still use DocDate.
                     if (row["PostToStockDate"] != DBNull.Value)
-                        stockDate = Data.Convert.ToDateTime(row["PostToStockDate"]);
+                        stockDate = CYDETOR.Data.Convert.ToDateTime(row["PostToStockDate"]);
 
-                    Decimal rate = Data.Convert.ToDecimal(row["Rate"]);
+                    Decimal rate = CYDETOR.Data.Convert.ToDecimal(row["Rate"]);
                     // Without multi-UOM and with a nonzero rate, FOC and smallest quantity are
                     // merged into one base-UOM entry. For example, FOCQty 1 and SmallestQty 12
                     // post 13 base units under the line's DtlKey.
@@ -417,9 +417,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                             if (deductedQty < 0)
                             {
                                 upToDateUnitCost = stockHelper.GetUpToDateUnitCost(itemCode, uom, -deductedQty,
-                                    Data.Convert.ToDateTime(masterRow["DocDate"]));
+                                    CYDETOR.Data.Convert.ToDateTime(masterRow["DocDate"]));
                             }
-                            stockTrans.Add(Data.Convert.ToInt64(row["DtlKey"]), itemCode, uom,
+                            stockTrans.Add(CYDETOR.Data.Convert.ToInt64(row["DtlKey"]), itemCode, uom,
                                 row["Location"].ToString(), row["BatchNo"], row["ProjNo"], row["DeptNo"], stockDate,
                                 -deductedQty, upToDateUnitCost, 0);
                         }
@@ -427,8 +427,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                     else
                     {
                         // Added into Stock
-                        Decimal focQty = Data.Convert.ToDecimal(row["FOCQty"]);
-                        Decimal qty = Data.Convert.ToDecimal(row["Qty"]);
+                        Decimal focQty = CYDETOR.Data.Convert.ToDecimal(row["FOCQty"]);
+                        Decimal qty = CYDETOR.Data.Convert.ToDecimal(row["Qty"]);
                         // FOC is posted apart from the charged quantity when a FOC quantity exists
                         // and the rate is not 1. The FOC is in the base UOM under FOCDtlKey, and
                         // the charged quantity is in the line UOM under DtlKey. When the rate is 1
@@ -440,17 +440,17 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                             if (focQty < 0)
                             {
                                 upToDateFOCUnitCost = stockHelper.GetUpToDateUnitCost(row["ItemCode"].ToString(), uom, -focQty,
-                                    Data.Convert.ToDateTime(masterRow["DocDate"]));
+                                    CYDETOR.Data.Convert.ToDateTime(masterRow["DocDate"]));
                             }
                             if (qty < 0)
                             {
                                 upToDateUnitCost = stockHelper.GetUpToDateUnitCost(row["ItemCode"].ToString(), row["UOM"].ToString(), -qty,
-                                    Data.Convert.ToDateTime(masterRow["DocDate"]));
+                                    CYDETOR.Data.Convert.ToDateTime(masterRow["DocDate"]));
                             }
-                            stockTrans.Add(Data.Convert.ToInt64(row["FOCDtlKey"]), row["ItemCode"].ToString(), uom,
+                            stockTrans.Add(CYDETOR.Data.Convert.ToInt64(row["FOCDtlKey"]), row["ItemCode"].ToString(), uom,
                                 row["Location"].ToString(), row["BatchNo"], row["ProjNo"], row["DeptNo"], stockDate,
                                 -focQty, upToDateFOCUnitCost, 0);
-                            stockTrans.Add(Data.Convert.ToInt64(row["DtlKey"]), row["ItemCode"].ToString(), row["UOM"].ToString(),
+                            stockTrans.Add(CYDETOR.Data.Convert.ToInt64(row["DtlKey"]), row["ItemCode"].ToString(), row["UOM"].ToString(),
                                 row["Location"].ToString(), row["BatchNo"], row["ProjNo"], row["DeptNo"], stockDate,
                                 -qty, upToDateUnitCost, 0);
                         }
@@ -463,9 +463,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                                 if (deductedQty < 0)
                                 {
                                     upToDateUnitCost = stockHelper.GetUpToDateUnitCost(row["ItemCode"].ToString(), row["UOM"].ToString(), -deductedQty,
-                                        Data.Convert.ToDateTime(masterRow["DocDate"]));
+                                        CYDETOR.Data.Convert.ToDateTime(masterRow["DocDate"]));
                                 }
-                                stockTrans.Add(Data.Convert.ToInt64(row["DtlKey"]), row["ItemCode"].ToString(), row["UOM"].ToString(),
+                                stockTrans.Add(CYDETOR.Data.Convert.ToInt64(row["DtlKey"]), row["ItemCode"].ToString(), row["UOM"].ToString(),
                                     row["Location"].ToString(), row["BatchNo"], row["ProjNo"], row["DeptNo"], stockDate,
                                     -deductedQty, upToDateUnitCost, 0);
                             }
@@ -481,7 +481,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                     DateTime stockDate = docDate;
                     if (row["PostToStockDate"] != DBNull.Value)
                     {
-                        stockDate = Data.Convert.ToDateTime(row["PostToStockDate"]);
+                        stockDate = CYDETOR.Data.Convert.ToDateTime(row["PostToStockDate"]);
                     }
 
                     // Package components take Location, ProjNo and DeptNo from the package line.
@@ -489,7 +489,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                     DataRow[] subRows = dtlPackageTable.Select(string.Format("ParentDtlKey = {0} AND ItemCode IS NOT NULL AND Qty <> 0", row["DtlKey"].ToString()), "Seq");
                     foreach (DataRow subRow in subRows)
                     {
-                        Decimal rate = Data.Convert.ToDecimal(subRow["Rate"]);
+                        Decimal rate = CYDETOR.Data.Convert.ToDecimal(subRow["Rate"]);
                         if (!useMultiUOM && (rate != 0))
                         {
                             Decimal deductedQty =
@@ -500,9 +500,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                             if (deductedQty < 0)
                             {
                                 upToDateUnitCost = stockHelper.GetUpToDateUnitCost(itemCode, uom, -deductedQty,
-                                    Data.Convert.ToDateTime(masterRow["DocDate"]));
+                                    CYDETOR.Data.Convert.ToDateTime(masterRow["DocDate"]));
                             }
-                            stockTrans.Add(Data.Convert.ToInt64(subRow["DtlKey"]), itemCode, uom,
+                            stockTrans.Add(CYDETOR.Data.Convert.ToInt64(subRow["DtlKey"]), itemCode, uom,
                                 row["Location"].ToString(), subRow["BatchNo"], row["ProjNo"], row["DeptNo"], stockDate,
                                 -deductedQty, upToDateUnitCost, 0);
                         }
@@ -516,9 +516,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                                 if (deductedQty < 0)
                                 {
                                     upToDateUnitCost = stockHelper.GetUpToDateUnitCost(subRow["ItemCode"].ToString(), subRow["UOM"].ToString(), -deductedQty,
-                                        Data.Convert.ToDateTime(masterRow["DocDate"]));
+                                        CYDETOR.Data.Convert.ToDateTime(masterRow["DocDate"]));
                                 }
-                                stockTrans.Add(Data.Convert.ToInt64(subRow["DtlKey"]), subRow["ItemCode"].ToString(), subRow["UOM"].ToString(),
+                                stockTrans.Add(CYDETOR.Data.Convert.ToInt64(subRow["DtlKey"]), subRow["ItemCode"].ToString(), subRow["UOM"].ToString(),
                                     row["Location"].ToString(), subRow["BatchNo"], row["ProjNo"], row["DeptNo"], stockDate,
                                     -deductedQty, upToDateUnitCost, 0);
                             }
@@ -539,9 +539,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                         decimal totalFOCCost = 0;
                         // When the FOC entry has no cost available, the FOC share is split from
                         // the main line's cost in proportion to quantity.
-                        if (Data.Convert.ToDecimal(row["FOCQty"]) != 0)
+                        if (CYDETOR.Data.Convert.ToDecimal(row["FOCQty"]) != 0)
                         {
-                            long focDtlKey = Data.Convert.ToInt64(row["FOCDtlKey"]);
+                            long focDtlKey = CYDETOR.Data.Convert.ToInt64(row["FOCDtlKey"]);
                             if (stockTrans.GetTotalCost(focDtlKey, ref totalFOCCost))
                             {
                                 // The costs are negated because the stock entries were posted with
@@ -554,14 +554,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                                 calculateFOCCost = true;
                             }
                         }
-                        long dtlKey = Data.Convert.ToInt64(row["DtlKey"]);
+                        long dtlKey = CYDETOR.Data.Convert.ToInt64(row["DtlKey"]);
                         if (stockTrans.GetTotalCost(dtlKey, ref totalCost))
                         {
                             totalCost = -totalCost;
-                            decimal smallestQty = Data.Convert.ToDecimal(row["SmallestQty"]);
+                            decimal smallestQty = CYDETOR.Data.Convert.ToDecimal(row["SmallestQty"]);
                             if (calculateFOCCost)
                             {
-                                decimal focQty = Data.Convert.ToDecimal(row["FocQty"]);
+                                decimal focQty = CYDETOR.Data.Convert.ToDecimal(row["FocQty"]);
                                 decimal totalQty = smallestQty + focQty;
                                 decimal calcFOCCost = 0;
                                 if (totalQty != 0)
@@ -596,10 +596,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                         // Cost might have been calculated by SerialNo function
                         if (row["LocalTotalCost"] == DBNull.Value)
                         {
-                            row["LocalTotalCost"] = myDecimalSetting.RoundCost(itemCost * Data.Convert.ToDecimal(row["Qty"]));
+                            row["LocalTotalCost"] = myDecimalSetting.RoundCost(itemCost * CYDETOR.Data.Convert.ToDecimal(row["Qty"]));
                         }
 
-                        row["LocalFOCTotalCost"] = myDecimalSetting.RoundCost(itemCost * Data.Convert.ToDecimal(row["FOCQty"]));
+                        row["LocalFOCTotalCost"] = myDecimalSetting.RoundCost(itemCost * CYDETOR.Data.Convert.ToDecimal(row["FOCQty"]));
                     }
                 }
 
@@ -615,7 +615,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                             if (InvoicingHelper.IsStockControlItem(dbSetting, subRow["ItemCode"].ToString()))
                             {
                                 decimal totalCost = 0;
-                                long subRowDtlKey = Data.Convert.ToInt64(subRow["DtlKey"]);
+                                long subRowDtlKey = CYDETOR.Data.Convert.ToInt64(subRow["DtlKey"]);
                                 if (stockTrans.GetTotalCost(subRowDtlKey, ref totalCost))
                                 {
                                     totalCost = -myDecimalSetting.RoundCost(totalCost);
@@ -627,7 +627,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                             {
                                 Decimal itemCost = InvoicingHelper.GetItemCost(dbSetting, subRow["ItemCode"].ToString(), subRow["Uom"].ToString());
 
-                                itemCost = myDecimalSetting.RoundCost(itemCost * Data.Convert.ToDecimal(subRow["Qty"]));
+                                itemCost = myDecimalSetting.RoundCost(itemCost * CYDETOR.Data.Convert.ToDecimal(subRow["Qty"]));
                                 subRow["LocalTotalCost"] = itemCost;
                                 totalLocalCost += itemCost;
                             }
@@ -724,10 +724,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
         {
             DataRow masterRow = ds.Tables["Master"].Rows[0];
 
-            DateTime docDate = Data.Convert.ToDateTime(masterRow["DocDate"]);
-            Boolean cancelled = Data.Convert.TextToBoolean(masterRow["Cancelled"]);
+            DateTime docDate = CYDETOR.Data.Convert.ToDateTime(masterRow["DocDate"]);
+            Boolean cancelled = CYDETOR.Data.Convert.TextToBoolean(masterRow["Cancelled"]);
             String memberNo = masterRow["MemberNo"].ToString();
-            Decimal totalBonusPoint = Data.Convert.ToDecimal(masterRow["TotalBonusPoint"]);
+            Decimal totalBonusPoint = CYDETOR.Data.Convert.ToDecimal(masterRow["TotalBonusPoint"]);
 
             if ((masterRow["TotalBonusPoint"] != DBNull.Value) && (memberNo.Length > 0)
                 && (docDate >= FiscalYear.ActualDataStartDate) && (!cancelled)
@@ -867,11 +867,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             // Original version.
             if (masterRow.RowState == DataRowState.Deleted)
             {
-                docKey = Data.Convert.ToInt64(masterRow["DocKey", DataRowVersion.Original]);
+                docKey = CYDETOR.Data.Convert.ToInt64(masterRow["DocKey", DataRowVersion.Original]);
             }
             else
             {
-                docKey = Data.Convert.ToInt64(masterRow["DocKey"]);
+                docKey = CYDETOR.Data.Convert.ToInt64(masterRow["DocKey"]);
             }
 
             AuditTrail.Log(dbSetting, MasterTableName, docKey, eventType, auditLog, masterAuditLog);
@@ -921,8 +921,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             DataTable masterTable = ds.Tables["Master"];
             DataTable detailPackageTable = ds.Tables["PackageDetail"];
 
-            DateTime docDate = Data.Convert.ToDateTime(masterTable.Rows[0]["DocDate"]);
-            Int64 referDocKey = Data.Convert.ToInt64(masterTable.Rows[0]["referdocKey"]);
+            DateTime docDate = CYDETOR.Data.Convert.ToDateTime(masterTable.Rows[0]["DocDate"]);
+            Int64 referDocKey = CYDETOR.Data.Convert.ToInt64(masterTable.Rows[0]["referdocKey"]);
             string debtorCode = masterTable.Rows[0]["DebtorCode"].ToString();
             string lastModifiedUserID = masterTable.Rows[0]["LastModifiedUserID"].ToString();
 
@@ -934,7 +934,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             myDeletedARDN = "";
             myGLTrxID = DBNull.Value;
             if ((docDate >= FiscalYear.ActualDataStartDate)
-                && Data.Convert.TextToBoolean(masterTable.Rows[0]["PostToGL"]))
+                && CYDETOR.Data.Convert.TextToBoolean(masterTable.Rows[0]["PostToGL"]))
             {
                 DataRow masterRow = masterTable.Rows[0];
 
@@ -962,7 +962,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                     masterRow["ReferDocKey"] = ardnDoc.DocKey;
                     // The cancelled flag is carried over only when it is true; a new ARDN is
                     // assumed to start uncancelled.
-                    if (Data.Convert.TextToBoolean(masterRow["Cancelled"]))
+                    if (CYDETOR.Data.Convert.TextToBoolean(masterRow["Cancelled"]))
                     {
                         ardnDoc.ARDNTable.Rows[0]["Cancelled"] = masterRow["Cancelled"];
                     }
@@ -970,12 +970,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                 }
                 else
                 {
-                    Boolean isAPDocCancelled = Data.Convert.TextToBoolean(masterRow["Cancelled"]);
+                    Boolean isAPDocCancelled = CYDETOR.Data.Convert.TextToBoolean(masterRow["Cancelled"]);
                     Boolean isGAPDocCancelled = ardnDoc.Cancelled;
 
                     if (isAPDocCancelled != isGAPDocCancelled)
                     {
-                        long docKey = Data.Convert.ToInt64(masterRow["ReferDocKey"]);
+                        long docKey = CYDETOR.Data.Convert.ToInt64(masterRow["ReferDocKey"]);
                         if (isAPDocCancelled)
                         {
                             ardnDataAccess.CancelARDN(docKey, lastModifiedUserID);
@@ -992,12 +992,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                 }
 
                 ardnDoc.DocNo = masterRow["DocNo"].ToString();
-                ardnDoc.DocDate = Data.Convert.ToDateTime(masterRow["DocDate"]);
-                ardnDoc.TaxDate = Data.Convert.ToDBDateTime(masterRow["TaxDate"]);
+                ardnDoc.DocDate = CYDETOR.Data.Convert.ToDateTime(masterRow["DocDate"]);
+                ardnDoc.TaxDate = CYDETOR.Data.Convert.ToDBDateTime(masterRow["TaxDate"]);
                 ardnDoc.DebtorCode = masterRow["DebtorCode"].ToString();
                 ardnDoc.CurrencyCode = masterRow["CurrencyCode"].ToString();
-                ardnDoc.CurrencyRate = Data.Convert.ToDecimal(masterRow["CurrencyRate"]);
-                ardnDoc.ToTaxCurrencyRate = Data.Convert.ToDecimal(masterRow["ToTaxCurrencyRate"]);
+                ardnDoc.CurrencyRate = CYDETOR.Data.Convert.ToDecimal(masterRow["CurrencyRate"]);
+                ardnDoc.ToTaxCurrencyRate = CYDETOR.Data.Convert.ToDecimal(masterRow["ToTaxCurrencyRate"]);
                 ardnDoc.Description = masterRow["Description"].ToString();
                 ardnDoc.DisplayTerm = masterRow["DisplayTerm"].ToString();
                 ardnDoc.Note = masterRow["Note"].ToString();
@@ -1011,7 +1011,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                 ardnDoc.OurInvoiceNo = masterRow["OurInvoiceNo"].ToString();
                 ardnDoc.Reason = masterRow["Reason"].ToString();
 
-                Boolean inclusiveTax = Data.Convert.TextToBoolean(masterRow["InclusiveTax"]);
+                Boolean inclusiveTax = CYDETOR.Data.Convert.TextToBoolean(masterRow["InclusiveTax"]);
                 if (ardnDoc.InclusiveTax.Equals(inclusiveTax) == false)
                 {
                     ardnDoc.InclusiveTax = inclusiveTax;
@@ -1048,14 +1048,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                     ardndtlDoc.Description = row["Description"].ToString();
                     ardndtlDoc.ProjNo = row["ProjNo"];
                     ardndtlDoc.DeptNo = row["DeptNo"];
-                    ardndtlDoc.Amount = Data.Convert.ToDecimal(row["Amount"]);
+                    ardndtlDoc.Amount = CYDETOR.Data.Convert.ToDecimal(row["Amount"]);
                     if (row["SupplyPurchase"] != DBNull.Value)
                     {
                         ardndtlDoc.SupplyPurchase = row["SupplyPurchase"].ToString() == "S" ? TaxSupplyPurchase.Supply : TaxSupplyPurchase.Purchase;
                     }
                     ardndtlDoc.TaxType = row["TaxType"];
-                    ardndtlDoc.TaxRate = Data.Convert.ToDecimal(row["TaxRate"]);
-                    ardndtlDoc.TaxableAmt = Data.Convert.ToDecimal(row["TaxableAmt"]);
+                    ardndtlDoc.TaxRate = CYDETOR.Data.Convert.ToDecimal(row["TaxRate"]);
+                    ardndtlDoc.TaxableAmt = CYDETOR.Data.Convert.ToDecimal(row["TaxableAmt"]);
                     if (row["TaxExportCountry"] != DBNull.Value)
                     {
                         ardndtlDoc.TaxExportCountry = row["TaxExportCountry"].ToString();
@@ -1064,8 +1064,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                     {
                         ardndtlDoc.TaxPermitNo = row["TaxPermitNo"].ToString();
                     }
-                    ardndtlDoc.TaxAdjustment = Data.Convert.ToDecimal(row["TaxAdjustment"]);
-                    ardndtlDoc.LocalTaxAdjustment = Data.Convert.ToDecimal(row["LocalTaxAdjustment"]);
+                    ardndtlDoc.TaxAdjustment = CYDETOR.Data.Convert.ToDecimal(row["TaxAdjustment"]);
+                    ardndtlDoc.LocalTaxAdjustment = CYDETOR.Data.Convert.ToDecimal(row["LocalTaxAdjustment"]);
                     ardndtlDoc.SourceDtlKey = row["SourceDtlKey"];
                     ardndtlDoc.SourceDtlType = row["SourceDtlType"];
 
@@ -1103,11 +1103,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             DataTable masterTable = ds.Tables["Master"];
             DataTable detailPackageTable = ds.Tables["PackageDetail"];
 
-            DateTime docDate = Data.Convert.ToDateTime(masterTable.Rows[0]["DocDate"]);
-            Int64 referDocKey = Data.Convert.ToInt64(masterTable.Rows[0]["referdocKey"]);
+            DateTime docDate = CYDETOR.Data.Convert.ToDateTime(masterTable.Rows[0]["DocDate"]);
+            Int64 referDocKey = CYDETOR.Data.Convert.ToInt64(masterTable.Rows[0]["referdocKey"]);
             string debtorCode = masterTable.Rows[0]["DebtorCode"].ToString();
             if ((docDate >= FiscalYear.ActualDataStartDate)
-                && Data.Convert.TextToBoolean(masterTable.Rows[0]["PostToGL"]))
+                && CYDETOR.Data.Convert.TextToBoolean(masterTable.Rows[0]["PostToGL"]))
             {
                 DataRow masterRow = masterTable.Rows[0];
 
@@ -1127,14 +1127,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                 if (ardn == null)
                 {
                     ardn = apDoDataAccess.NewARDN();
-                    if (Data.Convert.TextToBoolean(masterRow["Cancelled"]))
+                    if (CYDETOR.Data.Convert.TextToBoolean(masterRow["Cancelled"]))
                     {
                         ardn.ARDNTable.Rows[0]["Cancelled"] = masterRow["Cancelled"];
                     }
                 }
                 else
                 {
-                    Boolean isSIDocCancelled = Data.Convert.TextToBoolean(masterRow["Cancelled"]);
+                    Boolean isSIDocCancelled = CYDETOR.Data.Convert.TextToBoolean(masterRow["Cancelled"]);
                     Boolean isPIDocCancelled = ardn.Cancelled;
 
                     // A change in the cancelled state is audited on the loaded ARDN with only its
@@ -1144,11 +1144,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                     {
                         if (isSIDocCancelled)
                         {
-                            ardn.ARDNTable.Rows[0]["Cancelled"] = Data.Convert.BooleanToText(true);
+                            ardn.ARDNTable.Rows[0]["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(true);
                         }
                         else
                         {
-                            ardn.ARDNTable.Rows[0]["Cancelled"] = Data.Convert.BooleanToText(false);
+                            ardn.ARDNTable.Rows[0]["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(false);
                         }
                         taxTransAudit = apDoDataAccess.GetTaxTrans(ardn.Data, dbSetting).GetTaxTransAudit();
                     }
@@ -1158,12 +1158,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                 if (taxTransAudit == null)
                 {
                     ardn.DocNo = masterRow["DocNo"].ToString();
-                    ardn.DocDate = Data.Convert.ToDateTime(masterRow["DocDate"]);
-                    ardn.TaxDate = Data.Convert.ToDBDateTime(masterRow["TaxDate"]);
+                    ardn.DocDate = CYDETOR.Data.Convert.ToDateTime(masterRow["DocDate"]);
+                    ardn.TaxDate = CYDETOR.Data.Convert.ToDBDateTime(masterRow["TaxDate"]);
                     ardn.DebtorCode = masterRow["DebtorCode"].ToString();
                     ardn.CurrencyCode = masterRow["CurrencyCode"].ToString();
-                    ardn.CurrencyRate = Data.Convert.ToDecimal(masterRow["CurrencyRate"]);
-                    ardn.ToTaxCurrencyRate = Data.Convert.ToDecimal(masterRow["ToTaxCurrencyRate"]);
+                    ardn.CurrencyRate = CYDETOR.Data.Convert.ToDecimal(masterRow["CurrencyRate"]);
+                    ardn.ToTaxCurrencyRate = CYDETOR.Data.Convert.ToDecimal(masterRow["ToTaxCurrencyRate"]);
                     ardn.Description = masterRow["Description"].ToString();
                     ardn.DisplayTerm = masterRow["DisplayTerm"].ToString();
                     ardn.Note = masterRow["Note"].ToString();
@@ -1177,7 +1177,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                     ardn.OurInvoiceNo = masterRow["OurInvoiceNo"].ToString();
                     ardn.Reason = masterRow["Reason"].ToString();
 
-                    Boolean inclusiveTax = Data.Convert.TextToBoolean(masterRow["InclusiveTax"]);
+                    Boolean inclusiveTax = CYDETOR.Data.Convert.TextToBoolean(masterRow["InclusiveTax"]);
                     if (ardn.InclusiveTax.Equals(inclusiveTax) == false)
                     {
                         ardn.InclusiveTax = inclusiveTax;
@@ -1203,14 +1203,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                         ardndtlDoc.Description = row["Description"].ToString();
                         ardndtlDoc.ProjNo = row["ProjNo"];
                         ardndtlDoc.DeptNo = row["DeptNo"];
-                        ardndtlDoc.Amount = Data.Convert.ToDecimal(row["Amount"]);
+                        ardndtlDoc.Amount = CYDETOR.Data.Convert.ToDecimal(row["Amount"]);
                         if (row["SupplyPurchase"] != DBNull.Value)
                         {
                             ardndtlDoc.SupplyPurchase = row["SupplyPurchase"].ToString() == "S" ? TaxSupplyPurchase.Supply : TaxSupplyPurchase.Purchase;
                         }
                         ardndtlDoc.TaxType = row["TaxType"];
-                        ardndtlDoc.TaxRate = Data.Convert.ToDecimal(row["TaxRate"]);
-                        ardndtlDoc.TaxableAmt = Data.Convert.ToDecimal(row["TaxableAmt"]);
+                        ardndtlDoc.TaxRate = CYDETOR.Data.Convert.ToDecimal(row["TaxRate"]);
+                        ardndtlDoc.TaxableAmt = CYDETOR.Data.Convert.ToDecimal(row["TaxableAmt"]);
                         if (row["TaxExportCountry"] != DBNull.Value)
                         {
                             ardndtlDoc.TaxExportCountry = row["TaxExportCountry"].ToString();
@@ -1219,8 +1219,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                         {
                             ardndtlDoc.TaxPermitNo = row["TaxPermitNo"].ToString();
                         }
-                        ardndtlDoc.TaxAdjustment = Data.Convert.ToDecimal(row["TaxAdjustment"]);
-                        ardndtlDoc.LocalTaxAdjustment = Data.Convert.ToDecimal(row["LocalTaxAdjustment"]);
+                        ardndtlDoc.TaxAdjustment = CYDETOR.Data.Convert.ToDecimal(row["TaxAdjustment"]);
+                        ardndtlDoc.LocalTaxAdjustment = CYDETOR.Data.Convert.ToDecimal(row["LocalTaxAdjustment"]);
                         ardndtlDoc.SourceDtlKey = row["SourceDtlKey"];
                         ardndtlDoc.SourceDtlType = row["SourceDtlType"];
                     }
@@ -1313,8 +1313,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             }
             if (myFooter.SalesFooter2.Enable && myFooter.SalesFooter2.PostToGL)
             {
-                decimal footer2Amt = Data.Convert.ToDecimal(masterTable.Rows[0]["Footer2Amt"]);
-                decimal footer2Tax = Data.Convert.ToDecimal(masterTable.Rows[0]["Footer2Tax"]);
+                decimal footer2Amt = CYDETOR.Data.Convert.ToDecimal(masterTable.Rows[0]["Footer2Amt"]);
+                decimal footer2Tax = CYDETOR.Data.Convert.ToDecimal(masterTable.Rows[0]["Footer2Tax"]);
 
                 if (footer2Amt != 0 || footer2Tax != 0)
                 {
@@ -1333,8 +1333,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             }
             if (myFooter.SalesFooter3.Enable && myFooter.SalesFooter3.PostToGL)
             {
-                decimal footer3Amt = Data.Convert.ToDecimal(masterTable.Rows[0]["Footer3Amt"]);
-                decimal footer3Tax = Data.Convert.ToDecimal(masterTable.Rows[0]["Footer3Tax"]);
+                decimal footer3Amt = CYDETOR.Data.Convert.ToDecimal(masterTable.Rows[0]["Footer3Amt"]);
+                decimal footer3Tax = CYDETOR.Data.Convert.ToDecimal(masterTable.Rows[0]["Footer3Tax"]);
 
                 if (footer3Amt != 0 || footer3Tax != 0)
                 {
@@ -1418,8 +1418,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             DataRow masterRow = ds.Tables["Master"].Rows[0];
             DataTable detailPackageTable = ds.Tables["PackageDetail"];
 
-            DateTime docDate = Data.Convert.ToDateTime(masterRow["DocDate"]);
-            Int64 docKey = Data.Convert.ToInt64(masterRow["DocKey"]);
+            DateTime docDate = CYDETOR.Data.Convert.ToDateTime(masterRow["DocDate"]);
+            Int64 docKey = CYDETOR.Data.Convert.ToInt64(masterRow["DocKey"]);
 
             if (docDate >= FiscalYear.ActualDataStartDate)
             {
@@ -1428,14 +1428,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                 DataRow[] rows = detailTable.Select("", "Seq", DataViewRowState.CurrentRows);
                 foreach (DataRow row in rows)
                 {
-                    Int64 dtlKey = Data.Convert.ToInt64(row["DtlKey"]);
+                    Int64 dtlKey = CYDETOR.Data.Convert.ToInt64(row["DtlKey"]);
                     iphistTrans.Add(dtlKey, masterRow["DebtorCode"],
                         masterRow["DocNo"].ToString(), docDate, masterRow["SalesAgent"],
                         row["Description"], row["FurtherDescription"], row["ItemCode"], row["UOM"], row["Location"], row["BatchNo"],
                         row["ProjNo"], row["DeptNo"], row["Qty"], row["Rate"], row["SmallestQty"],
                         row["FocQty"], row["UnitPrice"], row["Discount"], row["TaxType"], row["SubTotal"],
-                        masterRow["BranchCode"], Data.Convert.ToDecimal(masterRow["CurrencyRate"]),
-                        Data.Convert.TextToBoolean(masterRow["Cancelled"]), row["PackageDocKey"], DBNull.Value,
+                        masterRow["BranchCode"], CYDETOR.Data.Convert.ToDecimal(masterRow["CurrencyRate"]),
+                        CYDETOR.Data.Convert.TextToBoolean(masterRow["Cancelled"]), row["PackageDocKey"], DBNull.Value,
                         masterRow["MemberNo"], (Guid)masterRow["Guid"],
                         row["TaxRate"]);
                 }
@@ -1443,14 +1443,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                 DataRow[] packageDetailRows = detailPackageTable.Select("", "Seq", DataViewRowState.CurrentRows);
                 foreach (DataRow row in packageDetailRows)
                 {
-                    Int64 dtlKey = Data.Convert.ToInt64(row["DtlKey"]);
+                    Int64 dtlKey = CYDETOR.Data.Convert.ToInt64(row["DtlKey"]);
                     iphistTrans.Add(dtlKey, masterRow["DebtorCode"],
                         masterRow["DocNo"].ToString(), docDate, masterRow["SalesAgent"],
                         row["Description"], row["FurtherDescription"], row["ItemCode"], row["UOM"], row["Location"], row["BatchNo"],
                         row["ProjNo"], row["DeptNo"], row["Qty"], row["Rate"], row["SmallestQty"],
                         row["FocQty"], row["UnitPrice"], row["Discount"], row["TaxType"], row["SubTotal"],
-                        masterRow["BranchCode"], Data.Convert.ToDecimal(masterRow["CurrencyRate"]),
-                        Data.Convert.TextToBoolean(masterRow["Cancelled"]), DBNull.Value, row["ParentDtlKey"],
+                        masterRow["BranchCode"], CYDETOR.Data.Convert.ToDecimal(masterRow["CurrencyRate"]),
+                        CYDETOR.Data.Convert.TextToBoolean(masterRow["Cancelled"]), DBNull.Value, row["ParentDtlKey"],
                         masterRow["MemberNo"], (Guid)masterRow["Guid"],
                         row["TaxRate"]);
                 }
@@ -1482,7 +1482,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
         {
             DataRow masterRow = ds.Tables["Master"].Rows[0];
 
-            if (Data.Convert.TextToBoolean(masterRow["ReallocatePurchaseByProject"]))
+            if (CYDETOR.Data.Convert.TextToBoolean(masterRow["ReallocatePurchaseByProject"]))
             {
                 DataRow[] posTable = ds.Tables["Detail"].Select("(ProjNo IS NOT NULL OR DeptNo IS NOT NULL) AND LocalTotalCost <> 0");
                 if (posTable.Length == 0)
@@ -1558,7 +1558,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                         }
                         // Every component is summed, with or without a serial number, so the
                         // package total stays complete.
-                        localTotalCost += Data.Convert.ToDecimal(row["LocalTotalCost"]);
+                        localTotalCost += CYDETOR.Data.Convert.ToDecimal(row["LocalTotalCost"]);
                     }
                     detailRow["LocalTotalCost"] = localTotalCost;
                 }
@@ -1587,14 +1587,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 
             DataRow masterRow = ds.Tables["Master"].Rows[0];
 
-            Boolean postToStock = Data.Convert.TextToBoolean(masterRow["PostToStock"]);
+            Boolean postToStock = CYDETOR.Data.Convert.TextToBoolean(masterRow["PostToStock"]);
             if (!postToStock)
             {
                 DeleteSerialNo(ds, newDBSetting);
                 return;
             }
 
-            Boolean cancelled = Data.Convert.TextToBoolean(masterRow["Cancelled"]);
+            Boolean cancelled = CYDETOR.Data.Convert.TextToBoolean(masterRow["Cancelled"]);
             if (cancelled)
             {
                 return;
@@ -1666,9 +1666,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             DataRow masterRow = ds.Tables["Master"].Rows[0];
             if (masterRow.RowState == DataRowState.Added) return;
 
-            Int64 docKey = Data.Convert.ToInt64(masterRow["DocKey"]);
-            bool cancelled = Data.Convert.TextToBoolean(masterRow["Cancelled", DataRowVersion.Original]);
-            bool postToStock = Data.Convert.TextToBoolean(masterRow["PostToStock", DataRowVersion.Original]);
+            Int64 docKey = CYDETOR.Data.Convert.ToInt64(masterRow["DocKey"]);
+            bool cancelled = CYDETOR.Data.Convert.TextToBoolean(masterRow["Cancelled", DataRowVersion.Original]);
+            bool postToStock = CYDETOR.Data.Convert.TextToBoolean(masterRow["PostToStock", DataRowVersion.Original]);
 
             SerialNumberHelper snsHelper = new SerialNumberHelper(newDBSetting, MasterTableName);
             foreach (DataRow detailRow in detailsTable.Rows)

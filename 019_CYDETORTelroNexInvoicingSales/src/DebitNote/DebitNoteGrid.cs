@@ -21,6 +21,7 @@ using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.UDF;
 using CYDETOR.XtraUtils;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 {

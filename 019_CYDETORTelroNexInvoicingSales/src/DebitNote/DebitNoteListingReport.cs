@@ -20,6 +20,7 @@ using CYDETOR.TelroNex.RegistryID.Performance;
 using CYDETOR.TelroNex.Data;
 using DevExpress.XtraEditors;
 using Convert = CYDETOR.Data.Convert;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 {
@@ -140,7 +141,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                 // in the list passed to the aging calculation.
                 debtorCodeList.Add(row["DebtorCode"].ToString());
             }
-            CommonFunction.AddTaxDescription(myDBSetting, dataSet.Tables["Master"], dataSet.Tables["Detail"]); 
+            CYDETOR.TelroNex.Common.CommonFunction.AddTaxDescription(myDBSetting, dataSet.Tables["Master"], dataSet.Tables["Detail"]); 
             // The aging tables are copies. The report data does not share tables with the
             // CalculateAging instance.
             if (myCalculateAging)
@@ -180,7 +181,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 
             // The tax summary is worked out only after the master-detail and sub-detail relations
             // exist.
-            DataTable taxSummary = CommonFunction.CalculateTaxSummary(myDBSetting, dataSet.Tables["Master"], dataSet.Tables["Detail"], dataSet.Tables["PackageDetail"]);
+            DataTable taxSummary = CYDETOR.TelroNex.Common.CommonFunction.CalculateTaxSummary(myDBSetting, dataSet.Tables["Master"], dataSet.Tables["Detail"], dataSet.Tables["PackageDetail"]);
             // If a TaxSummary table already exists it is kept and the one just calculated is
             // dropped. The relation below always points at whichever table is present.
             if (!dataSet.Tables.Contains("TaxSummary"))

@@ -160,7 +160,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
 
 			// Looks tables up by the names "Master" and "Detail". These are the names the loaders
 			// give the tables, not their positions.
-			CommonFunction.AddTaxDescription(myDBSetting, reportDataSet.Tables["Master"], reportDataSet.Tables["Detail"]);
+			CYDETOR.TelroNex.Common.CommonFunction.AddTaxDescription(myDBSetting, reportDataSet.Tables["Master"], reportDataSet.Tables["Detail"]);
 
 			if (myCalculateAging)
 			{
@@ -205,7 +205,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
             reportDataSet.Relations.Add(subRelation);
 
 			// Computed from all three tables, so it must run after they are in place.
-			DataTable taxSummary = CommonFunction.CalculateTaxSummary(myDBSetting, reportDataSet.Tables["Master"], reportDataSet.Tables["Detail"], reportDataSet.Tables["PackageDetail"]);
+			DataTable taxSummary = CYDETOR.TelroNex.Common.CommonFunction.CalculateTaxSummary(myDBSetting, reportDataSet.Tables["Master"], reportDataSet.Tables["Detail"], reportDataSet.Tables["PackageDetail"]);
 			// If a table named TaxSummary already exists, it is kept, and the relation below binds
 			// to that table instead of the new one.
 			if (!reportDataSet.Tables.Contains("TaxSummary"))

@@ -168,7 +168,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                         DataRow[] oldRows = mastertable.Select(string.Format("{0} = true", chkEditColumnName));
                         chkItemKeys = new long[oldRows.Length];
                         for (int i = 0; i < oldRows.Length; i++)
-                            chkItemKeys[i] = Data.Convert.ToInt64(oldRows[i]["DocKey"]);
+                            chkItemKeys[i] = CYDETOR.Data.Convert.ToInt64(oldRows[i]["DocKey"]);
 
                     }
                 }
@@ -372,7 +372,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                         DataRow[] oldRows = mastertable.Select(string.Format("{0} = true", chkEditColumnName));
                         chkItemKeys = new long[oldRows.Length];
                         for (int i = 0; i < oldRows.Length; i++)
-                            chkItemKeys[i] = Data.Convert.ToInt64(oldRows[i]["DocKey"]);
+                            chkItemKeys[i] = CYDETOR.Data.Convert.ToInt64(oldRows[i]["DocKey"]);
 
                     }
                 }
@@ -452,12 +452,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                 {
                     foreach (DataRow detailRow in newDS.Tables[DetailTableName].Select(string.Format("DocKey = {0}", row["DocKey"])))
                     {
-                        decimal i = Data.Convert.ToDecimal(detailRow["TransferedQty"]);
-                        decimal j = Data.Convert.ToDecimal(detailRow["RemainingQty"]);
-                        decimal k = Data.Convert.ToDecimal(detailRow["Rate"]);
+                        decimal i = CYDETOR.Data.Convert.ToDecimal(detailRow["TransferedQty"]);
+                        decimal j = CYDETOR.Data.Convert.ToDecimal(detailRow["RemainingQty"]);
+                        decimal k = CYDETOR.Data.Convert.ToDecimal(detailRow["Rate"]);
 
-                        decimal a = Data.Convert.ToDecimal(detailRow["FOCTransferedQty"]);
-                        decimal b = Data.Convert.ToDecimal(detailRow["FOCRemainingQty"]);
+                        decimal a = CYDETOR.Data.Convert.ToDecimal(detailRow["FOCTransferedQty"]);
+                        decimal b = CYDETOR.Data.Convert.ToDecimal(detailRow["FOCRemainingQty"]);
 
                         detailRow["TransferedQty"] = j;
                         detailRow["RemainingQty"] = i;
@@ -643,10 +643,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                         {
                             // Select(...)[0] relies on every FromDocDtlKey being in detailTable.
                             // That holds because the queries were filtered by this same key list.
-                            decimal k = Data.Convert.ToDecimal(newRow["FromDocDtlKey"]);
-                            decimal m = Data.Convert.ToDecimal(detailTable.Select("DtlKey = " + k.ToString(), "", DataViewRowState.CurrentRows)[0]["Rate"]);
-                            decimal n = Data.Convert.ToDecimal(newRow["Rate"]);
-                            decimal o = Data.Convert.ToDecimal(newRow["Qty"]);
+                            decimal k = CYDETOR.Data.Convert.ToDecimal(newRow["FromDocDtlKey"]);
+                            decimal m = CYDETOR.Data.Convert.ToDecimal(detailTable.Select("DtlKey = " + k.ToString(), "", DataViewRowState.CurrentRows)[0]["Rate"]);
+                            decimal n = CYDETOR.Data.Convert.ToDecimal(newRow["Rate"]);
+                            decimal o = CYDETOR.Data.Convert.ToDecimal(newRow["Qty"]);
                             // Qty2 = Qty × target Rate ÷ line Rate, then rounded. Example: Qty 2
                             // at Rate 12 against a line Rate of 6 gives 4. With a line Rate of 0,
                             // Qty2 stays null.

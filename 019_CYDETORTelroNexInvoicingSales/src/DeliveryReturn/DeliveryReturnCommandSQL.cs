@@ -17,6 +17,7 @@ using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Stock.ItemPackage;
 using CYDETOR.TelroNex.SerialNumber2;
 using Convert = CYDETOR.Data.Convert;
+using DataError = CYDETOR.Data.DataError;
 
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn

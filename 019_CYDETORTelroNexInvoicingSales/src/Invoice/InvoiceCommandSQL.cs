@@ -22,6 +22,7 @@ using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.ARPayment;
 using CYDETOR.TelroNex.ARAP.ARInvoice;
 using CYDETOR.TelroNex.Authentication;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
 {

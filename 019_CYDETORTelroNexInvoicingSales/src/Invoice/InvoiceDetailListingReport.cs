@@ -9,6 +9,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice {
     using CYDETOR.TelroNex.GL;
     using CYDETOR.TelroNex.ARAP;
     using CYDETOR.TelroNex.Stock;
+    using DetailListingSortByOption = CYDETOR.TelroNex.Invoicing.Sales.DetailListingSortByOption;
+    using DetailListingGroupByOption = CYDETOR.TelroNex.Invoicing.Sales.DetailListingGroupByOption;
     using CYDETOR.TelroNex;
     using CYDETOR.TelroNex.UDF;
     using CYDETOR.TelroNex.SearchFilter;

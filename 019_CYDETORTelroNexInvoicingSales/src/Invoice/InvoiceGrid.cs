@@ -16,6 +16,7 @@ using CYDETOR.TelroNex.LicenseControl;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using CYDETOR.TelroNex.UDF;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
 {

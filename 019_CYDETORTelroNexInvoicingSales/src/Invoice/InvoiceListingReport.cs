@@ -178,7 +178,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
             }
 
 
-            CommonFunction.AddTaxDescription(myDBSetting, reportData.Tables["Master"], reportData.Tables["Detail"]);
+            CYDETOR.TelroNex.Common.CommonFunction.AddTaxDescription(myDBSetting, reportData.Tables["Master"], reportData.Tables["Detail"]);
 
             // The aging tables and relations exist only when the registry option is on, so layouts
             // that bind to "Aging" need the option enabled.
@@ -233,7 +233,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
             reportData.Relations.Add(myInvoicePaymentRelation);
 
             //Tax Summary
-            DataTable taxSummary = CommonFunction.CalculateTaxSummary(myDBSetting, reportData.Tables["Master"], reportData.Tables["Detail"], reportData.Tables["PackageDetail"]);
+            DataTable taxSummary = CYDETOR.TelroNex.Common.CommonFunction.CalculateTaxSummary(myDBSetting, reportData.Tables["Master"], reportData.Tables["Detail"], reportData.Tables["PackageDetail"]);
             // The guard keeps a second table named TaxSummary from being added. If one is already
             // present, the newly calculated table is discarded and the existing one is used for
             // the relation.

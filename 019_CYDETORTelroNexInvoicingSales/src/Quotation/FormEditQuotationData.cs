@@ -19,6 +19,7 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.XtraUtils;
 using CYDETOR.TelroNex.UDF;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 #endregion
 

@@ -27,6 +27,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraEditors.Controls;
 using CYDETOR.TelroNex.ActivityStream;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 {

@@ -7,6 +7,7 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.RegistryID.Misc;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.Stock.ItemPackage;
+using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 {
@@ -431,7 +432,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 		{
  			QuotationBeforeEditEventArgs e=new QuotationBeforeEditEventArgs(this);
 			// Only the script can cancel an edit. There is no .NET event for BeforeEdit.
-			myScriptObject.RunMethod("BeforeEdit",new Type[]{e.GetType()}, new object[]{e});
+			ScriptObject.RunMethod("BeforeEdit",new Type[]{e.GetType()}, new object[]{e});
 			return (!e.Cancel);
 		}
 
@@ -442,7 +443,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			{
 				OnNewDocument(e);
 			}
-			myScriptObject.RunMethod("OnNewDocument",new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("OnNewDocument",new Type[]{e.GetType()},new object[]{e});		
 		}
 
 		/// <summary>
@@ -469,7 +470,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 				}
 			}
 			// Unlike the other hooks, this call passes false as an extra argument to RunMethod.
-			myScriptObject.RunMethod("BeforeSave",false,new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("BeforeSave",false,new Type[]{e.GetType()},new object[]{e});		
 			// This check is repeated after the script, so it also catches a refusal set by the
 			// script alone.
 			if (e.ErrorMessage != null && e.ErrorMessage.Length > 0)
@@ -492,7 +493,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			{
 				OnGetNewDocumentNo(e);
 			}
-			myScriptObject.RunMethod("OnGetNewDocumentNo",new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("OnGetNewDocumentNo",new Type[]{e.GetType()},new object[]{e});		
 		}
 
 		internal void RunOnSaveEvent(DBSetting newDBSetting)
@@ -502,7 +503,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			{
 				OnSave(e);
 			}
-			myScriptObject.RunMethod("OnSave",new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("OnSave",new Type[]{e.GetType()},new object[]{e});		
 		}
 		internal void RunAfterSaveEvent()
 		{
@@ -511,7 +512,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			{
 				AfterSave(e);
 			}
-			myScriptObject.RunMethod("AfterSave",new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("AfterSave",new Type[]{e.GetType()},new object[]{e});		
 		}
 		/// <summary>
 		/// Same two-stage pattern as BeforeSave: .NET handlers, then the script, with a check after
@@ -532,7 +533,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 					throw new StandardApplicationException("");
 				}
 			}
-			myScriptObject.RunMethod("BeforeDelete",new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("BeforeDelete",new Type[]{e.GetType()},new object[]{e});		
 			if (e.ErrorMessage != null && e.ErrorMessage.Length > 0)
 			{
 				throw new StandardApplicationException(e.ErrorMessage);
@@ -549,7 +550,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			{
 				AfterDelete(e);
 			}
-			myScriptObject.RunMethod("AfterDelete",new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("AfterDelete",new Type[]{e.GetType()},new object[]{e});		
 		}		
 
 		protected override void RunDetailColumnChangedEvent(DataColumnChangeEventArgs e)
@@ -561,7 +562,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			{
 				OnDetailColumnChanged(detailEvent);
 			}
-			myScriptObject.RunMethod("OnDetailColumnChanged", new Type[] { detailEvent.GetType() }, new object[] { detailEvent });		
+			ScriptObject.RunMethod("OnDetailColumnChanged", new Type[] { detailEvent.GetType() }, new object[] { detailEvent });		
 		}
 
 		protected override void RunMasterColumnChangedEvent(DataColumnChangeEventArgs e)
@@ -571,7 +572,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			{
 				OnMasterColumnChanged(masterEvent);
 			}
-			myScriptObject.RunMethod("OnMasterColumnChanged", new Type[] { masterEvent.GetType() }, new object[] {masterEvent });		
+			ScriptObject.RunMethod("OnMasterColumnChanged", new Type[] { masterEvent.GetType() }, new object[] {masterEvent });		
 		}
 
 		protected override void RunNewDetailEvent(DataRow row)
@@ -581,7 +582,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			{
 				OnNewDetail(e);
 			}
-			myScriptObject.RunMethod("OnNewDetail",new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("OnNewDetail",new Type[]{e.GetType()},new object[]{e});		
 		}
         /// <summary>
         /// The deleting and deleted hooks, and the package detail hooks below, reach only the
@@ -590,12 +591,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
         protected override void RunDetailDeletingEvent(DataRow row)
 		{
 			QuotationDetailDeletingEventArgs e=new QuotationDetailDeletingEventArgs(this,row);
-			myScriptObject.RunMethod("OnDetailDeleting",new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("OnDetailDeleting",new Type[]{e.GetType()},new object[]{e});		
 		}
 		protected override void RunDetailDeletedEvent()
 		{
 			QuotationDetailDeletedEventArgs e=new QuotationDetailDeletedEventArgs(this);
-			myScriptObject.RunMethod("OnDetailDeleted",new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("OnDetailDeleted",new Type[]{e.GetType()},new object[]{e});		
 		}
 		
 		protected override void RunNewItemPackageEvent(DataRow row, DataRow[] packageDetailRows)
@@ -605,13 +606,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			{
 				OnNewItemPackage(e);
 			}
-			myScriptObject.RunMethod("OnNewItemPackage",new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("OnNewItemPackage",new Type[]{e.GetType()},new object[]{e});		
 		}
 
 		protected override void RunAssignNewItemPackageDetailEvent(DBSetting dbSetting,DataRow packageMasterRow,DataRow packageDetailRow,ItemPackageMaintainanceDetail ipDetail)
 		{
 			QuotationAssignNewItemPackageDetailEventArgs e=new QuotationAssignNewItemPackageDetailEventArgs(this,packageMasterRow,new QuotationPackageDetailRecord(dbSetting,packageDetailRow),ipDetail);
-			myScriptObject.RunMethod("OnAssignNewItemPackageDetail",new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("OnAssignNewItemPackageDetail",new Type[]{e.GetType()},new object[]{e});		
 		}
 
 		protected override void RunPackageDetailColumnChangedEvent(DataColumnChangeEventArgs e, DataRow parentRow)
@@ -621,7 +622,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			{
 				OnPackageDetailColumnChanged(packageEvent);
 			}
-			myScriptObject.RunMethod("OnPackageDetailColumnChanged", new Type[] { packageEvent.GetType() }, new object[] { packageEvent });		
+			ScriptObject.RunMethod("OnPackageDetailColumnChanged", new Type[] { packageEvent.GetType() }, new object[] { packageEvent });		
 		}
 
 		/// <summary>
@@ -636,33 +637,33 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 				BeforeNewDetail(e);
 				if(e.Cancel) return false;
 			}
-			myScriptObject.RunMethod("BeforeNewDetail",new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("BeforeNewDetail",new Type[]{e.GetType()},new object[]{e});		
 			return (!e.Cancel);
 		}
 
 		protected override bool RunBeforeNewPackageDetailEvent()
 		{
 			QuotationBeforeNewPackageDetailEventArgs e=new QuotationBeforeNewPackageDetailEventArgs(this);
-			myScriptObject.RunMethod("BeforeNewPackageDetail",new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("BeforeNewPackageDetail",new Type[]{e.GetType()},new object[]{e});		
 			return (!e.Cancel);
 		}
 
 		protected override void RunNewPackageDetailEvent(DataRow row, DataRow parentRow)
 		{
 			QuotationNewPackageDetailEventArgs e=new QuotationNewPackageDetailEventArgs(this,row,parentRow);
-			myScriptObject.RunMethod("OnNewPackageDetail",new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("OnNewPackageDetail",new Type[]{e.GetType()},new object[]{e});		
 		}
 
 		protected override void RunPackageDetailDeletingEvent(DataRow row, DataRow parentRow)
 		{
 			QuotationPackageDetailDeletingEventArgs e=new QuotationPackageDetailDeletingEventArgs(this,row,parentRow);
-			myScriptObject.RunMethod("OnPackageDetailDeleting",new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("OnPackageDetailDeleting",new Type[]{e.GetType()},new object[]{e});		
 		}
 
 		protected override void RunPackageDetailDeletedEvent()
 		{
 			QuotationPackageDetailDeletedEventArgs e=new QuotationPackageDetailDeletedEventArgs(this);
-			myScriptObject.RunMethod("OnPackageDetailDeleted",new Type[]{e.GetType()},new object[]{e});		
+			ScriptObject.RunMethod("OnPackageDetailDeleted",new Type[]{e.GetType()},new object[]{e});		
 		}
 
         /// <summary>
@@ -681,7 +682,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                 if (e.Handled)
                     return true;
             }
-            myScriptObject.RunMethod("CalcSubTotal", new Type[] { e.GetType() }, new object[] { e });
+            ScriptObject.RunMethod("CalcSubTotal", new Type[] { e.GetType() }, new object[] { e });
             return e.Handled;
         }
 
@@ -907,7 +908,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 		{						
 			// No range check is made here. An index outside 0..DetailCount-1 throws from the array
 			// access.
-			return new QuotationDetailRecord(myDBSetting,myDetailRows[index]);
+			return new QuotationDetailRecord(DBSetting,myDetailRows[index]);
 		}
 
 		///<summary>
@@ -923,7 +924,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			//refresh the detail rows
 			myDetailRows = myQuotation.GetValidDetailRows();
 
-			return new QuotationDetailRecord(myDBSetting,detail.DetailRow);
+			return new QuotationDetailRecord(DBSetting,detail.DetailRow);
 		}
 
 		///<summary>

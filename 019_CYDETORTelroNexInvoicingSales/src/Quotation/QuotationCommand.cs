@@ -12,6 +12,8 @@ using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Common;
 using CYDETOR.TelroNex.Report;
 using EventType = CYDETOR.TelroNex.Common.AuditTrail.EventType;
+using LastSavedID = CYDETOR.TelroNex.RegistryID.LastSavedID;
+using LastSavedDescriptionID = CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 {

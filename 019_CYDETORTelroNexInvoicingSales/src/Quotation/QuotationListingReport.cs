@@ -160,7 +160,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 
             // Tax descriptions are added before the tax summary is built further down, and the
             // summary reads the same Master and Detail tables.
-            CommonFunction.AddTaxDescription(myDBSetting, reportDataSource.Tables["Master"], reportDataSource.Tables["Detail"]);
+            CYDETOR.TelroNex.Common.CommonFunction.AddTaxDescription(myDBSetting, reportDataSource.Tables["Master"], reportDataSource.Tables["Detail"]);
 
             // Aging tables are only added when the registry setting read in Create is on. A report
             // layout that binds to "Aging", "Aging Options" or "Aging Detail" finds no such table
@@ -210,7 +210,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 
             reportDataSource.Relations.Add(subDetailRelation);
 
-            DataTable taxSummaryTable = CommonFunction.CalculateTaxSummary(myDBSetting, reportDataSource.Tables["Master"], reportDataSource.Tables["Detail"], reportDataSource.Tables["PackageDetail"]);
+            DataTable taxSummaryTable = CYDETOR.TelroNex.Common.CommonFunction.CalculateTaxSummary(myDBSetting, reportDataSource.Tables["Master"], reportDataSource.Tables["Detail"], reportDataSource.Tables["PackageDetail"]);
             // A TaxSummary table already in the data set is kept, and the newly calculated one is
             // discarded. The relation below binds to whichever table is present under that name.
             if (!reportDataSource.Tables.Contains("TaxSummary"))

@@ -12,6 +12,7 @@ using CYDETOR.Localization;
 using Convert = CYDETOR.Data.Convert;
 using ColumnType = CYDETOR.TelroNex.Common.DocumentAuditTrail.ColumnType;
 using EventType = CYDETOR.TelroNex.Common.AuditTrail.EventType;
+using LastSavedDescriptionID = CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 {
@@ -251,7 +252,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
             ds.Tables["Master"].Rows.Add(row);
             SalesOrder doc = new SalesOrder(this, ds, Action.New);
             SalesOrderEventArgs args = new SalesOrderEventArgs(doc);
-            ((SalesOrderScript)doc.ScriptObject).OnNewDocument(args);
+            doc.ScriptObject.RunMethod("OnNewDocument", new Type[] { args.GetType() }, new object[] { args });
             return doc;
         }
 

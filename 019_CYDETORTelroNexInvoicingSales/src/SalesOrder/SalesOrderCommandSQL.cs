@@ -17,6 +17,7 @@ using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.UDF;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 {
@@ -140,7 +141,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 					Document.Document document = Document.Document.CreateDocument(dbSetting);
 					masterRow["DocNo"] = 
 						document.IncreaseNextNumber("SO", salesOrder.DocNoFormatName, CYDETOR.Data.Convert.ToDateTime(masterRow["DocDate"]));
-                    EventArgs eventArgs = new SalesOrderEventArgs(newSalesOrder);
+                    SalesOrderEventArgs eventArgs = new SalesOrderEventArgs(newSalesOrder);
                     // The script may replace the number just assigned, so docNo is read back from
                     // the row only after OnGetNewDocumentNo has run.
                     salesOrder.ScriptObject.RunMethod("OnGetNewDocumentNo", new Type[] { eventArgs.GetType() }, new object[] { eventArgs });
@@ -235,7 +236,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 		    LicenseControl.TransactionControl.IncTransactionCount(myDBSetting);
             SalesOrderCommand.DataSetUpdate.Update(myDBSetting, dataSetForSaveAfterCommit, CYDETOR.Application.AsyncDataSetUpdateAction.Save);
 
-            EventArgs afterSaveEventArgs = new SalesOrderEventArgs(salesOrder);
+            SalesOrderEventArgs afterSaveEventArgs = new SalesOrderEventArgs(salesOrder);
             salesOrder.ScriptObject.RunMethod("AfterSave", new Type[] { afterSaveEventArgs.GetType() }, new object[] { afterSaveEventArgs });
 		}
 
@@ -329,7 +330,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
             // the delete got through without an exception.
             SalesOrderCommand.DataSetUpdate.Update(myDBSetting, salesOrder.DataSet, CYDETOR.Application.AsyncDataSetUpdateAction.Delete);
 
-            EventArgs afterDeleteEventArgs = new SalesOrderEventArgs(salesOrder);
+            SalesOrderEventArgs afterDeleteEventArgs = new SalesOrderEventArgs(salesOrder);
             salesOrder.ScriptObject.RunMethod("AfterDelete", new Type[] { afterDeleteEventArgs.GetType() }, new object[] { afterDeleteEventArgs });
 		}
 
@@ -856,7 +857,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                 + "SalesExemptionNo, SalesExemptionExpiryDate";
 
 			UDFUtil udfUtil = new UDFUtil(myDBSetting);
-			UDFCollection udfCollection = udfUtil.GetUDF("SO");
+			CYDETOR.TelroNex.UDF.UDFColumn[] udfCollection = udfUtil.GetUDF("SO");
 			foreach (CYDETOR.TelroNex.UDF.UDFColumn udf in udfCollection)
 			{
 				columns += ", " + udf.FieldName;

@@ -19,6 +19,7 @@ using System.Data;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.UDF;
+using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 {

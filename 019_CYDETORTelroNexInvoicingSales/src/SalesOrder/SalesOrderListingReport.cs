@@ -18,6 +18,7 @@ using CYDETOR.TelroNex.Common;
 using DevExpress.XtraReports.UI;
 using CYDETOR.TelroNex.Settings;
 using Convert = CYDETOR.Data.Convert;
+using DataError = CYDETOR.Data.DataError;
 #endregion
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
@@ -596,7 +597,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                 debtorCodeList.Add(dataRow["DebtorCode"].ToString());
             }           
 
-            CommonFunction.AddTaxDescription(myDBSetting, printDataSet.Tables["Master"], printDataSet.Tables["Detail"]);
+            CYDETOR.TelroNex.Common.CommonFunction.AddTaxDescription(myDBSetting, printDataSet.Tables["Master"], printDataSet.Tables["Detail"]);
 
             // Aging is added only when the registry setting read in Create is on. The relations
             // are built with constraints off, so debtors without aging rows, or repeated debtor
@@ -638,7 +639,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 
             printDataSet.Relations.Add(detailDetailRelation);
 
-            DataTable taxSummaryDataTable = CommonFunction.CalculateTaxSummary(myDBSetting, printDataSet.Tables["Master"], printDataSet.Tables["Detail"], printDataSet.Tables["PackageDetail"]);
+            DataTable taxSummaryDataTable = CYDETOR.TelroNex.Common.CommonFunction.CalculateTaxSummary(myDBSetting, printDataSet.Tables["Master"], printDataSet.Tables["Detail"], printDataSet.Tables["PackageDetail"]);
 
             // The calculated table is added only if no TaxSummary table exists yet. The relation
             // below looks it up by that name.

@@ -11,7 +11,10 @@ namespace CYDETOR.Application
         // Other names the GL (021) commands pass for the same two actions (aliases, same values);
         // the bank reconciliation window reads an update as BeforeTask (refresh the row).
         Save = Update, AddOrUpdate = Update, Insert = Update, InsertOrReplace = Update, Changed = Update, Removed = Delete,
-        BeforeTask = Update
+        BeforeTask = Update,
+        // The sales documents' (019) names: a new or updated, a saved (None: nothing else to do
+        // but update) and a deleted document.
+        NewOrUpdate = Update, Saved = Update, None = Update, Deleted = Delete
     }
 
     /// <summary>

@@ -42,7 +42,10 @@ namespace CYDETOR.TelroNex.Common
 			DocumentEdit = Edit, Deleted = Delete, DELETE = Delete, DeleteDocument = Delete, DocumentDelete = Delete, RemoveDocument = Delete,
 			Cancelled = Cancel, CANCEL = Cancel, CancelDocument = Cancel, UnCancelled = Uncancel, UNCANCEL = Uncancel, UncancelDocument = Uncancel,
 			// The main program's login writes a refused login as a login event, its message saying why.
-			FailedLogin = Login
+			FailedLogin = Login,
+			// The sales documents' (019) names: an added document, a unit cost changed by an authorised
+			// person (an edit) and a quotation's approval.
+			Added = New, ChangeUnitCostByAuthorizedPerson = Edit, Approval_QT = Approve
         }
 
         CYDETOR.Data.DBSetting myDBSetting;

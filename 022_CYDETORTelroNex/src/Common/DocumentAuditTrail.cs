@@ -79,6 +79,12 @@ namespace CYDETOR.TelroNex.Common
 			myList = new ArrayList();
 		}
 
+		/// <summary>A text column (the sales documents' consignment map adds its columns so).</summary>
+		public void AddColumn(string name, string displayText)
+		{
+			AddColumn(name, displayText, DocumentAuditTrail.ColumnType.String, false);
+		}
+
 		public void AddColumn(string name, string displayText, DocumentAuditTrail.ColumnType colType) 
 		{
 			AddColumn(name, displayText, colType, false);
@@ -163,7 +169,16 @@ namespace CYDETOR.TelroNex.Common
 			Number = Quantity,
 			// The GL's (021) names: cash book rates (Double), journal entry codes and texts (Numbering)
 			// and its rounding method number (Rounding).
-			Double = CurrencyRate, Numbering = String, Rounding = Int32
+			Double = CurrencyRate, Numbering = String, Rounding = Int32,
+			// The sales documents' (019) names: texts and codes (document, debtor and cheque numbers,
+			// searchable texts), quantities and bonus points, generic decimals, amounts (footer
+			// parameters, subtotals), tax rates (Tax, Float), dates, rounding method numbers, currency
+			// rates to 6 digits, and unit prices/costs.
+			String_Searchable = String, cString = String, ChequeNo = String, Custom = String,
+			Qty = Quantity, cQty = Quantity, Decimal = Quantity, cDecimal = Quantity, Point = Quantity, BonusPoint = Quantity,
+			cMoney = Currency, cCurrency = Currency, Genuine = Currency, DecimalAmt = CurrencyRate, Decimal6Digit = CurrencyRate,
+			Tax = Percentage, Float = Percentage, cFloat = Percentage, cDate = Date, Date_Time = Date, cBoolean = Boolean,
+			RoundingMethod = Int32, DocumentRoundingMethod = Int32, cRoundingMethod = Int32, UnitPriceCost = Price, MetrialCost = Cost
 		}
 		
 		CYDETOR.Data.DBSetting myDBSetting;

@@ -89,7 +89,9 @@ namespace CYDETOR.TelroNex.Document
     {
         New,
         Edit,
-        View
+        View,
+        // The sales documents' (019) event arguments' names for the same modes.
+        NewMode = New, EditMode = Edit, ViewMode = View
     }
 
     /// <summary>

@@ -60,6 +60,24 @@ namespace CYDETOR.TelroNex.Scripting
 		}
 
 		/// <summary>
+		/// As below; with throwScriptError false a failing script's error is shown instead of thrown
+		/// (the quotation's BeforeSave hook), whatever ThrowScriptErrorException says.
+		/// </summary>
+		public object RunMethod(string methodName, bool throwScriptError, Type[] types, params object[] args)
+		{
+			bool previous = ThrowScriptErrorException;
+			ThrowScriptErrorException = previous && throwScriptError;
+			try
+			{
+				return RunMethod(methodName, types, args);
+			}
+			finally
+			{
+				ThrowScriptErrorException = previous;
+			}
+		}
+
+		/// <summary>
 		/// Calls the public method of that name and parameter types on each instance that has one,
 		/// in order. Returns the result of the first instance that has the method; null when none
 		/// has it.

@@ -159,7 +159,9 @@ namespace CYDETOR.TelroNex.UDF {
 		DocumentFilter = System, LocalDocFilter = System, DOCKEY = System, PROJECT = System, DEPARTMENT = System,
 		ButtonEdit = System, Multiple = System,
 		// The name the GL's (021) cash book quick search reads for a text field.
-		Character = Text
+		Character = Text,
+		// The sales documents' (019) names: an upper-case text field is text, a rich text memo rich text.
+		UpperCaseText = Text, RTFMemo = RichText
 	}
 	#endregion
 }

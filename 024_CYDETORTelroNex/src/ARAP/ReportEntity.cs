@@ -354,6 +354,9 @@ namespace CYDETOR.TelroNex.ARAP.Report
         // The debtor and creditor aging and debtor balance options' names: the account's currency,
         // by document, and (the fallback when neither box is checked) by the user's rates.
         Debtor = AccountCurrency, Creditor = AccountCurrency, SourceCurrency = AccountCurrency,
-        Doc = LocalCurrencyByDocument, FixedCurrency = LocalCurrencyByUser
+        Doc = LocalCurrencyByDocument, FixedCurrency = LocalCurrencyByUser,
+        // The sales credit control's name for the debtor's aging in home (local) currency at each
+        // document's rate.
+        HomeValue = LocalCurrencyByDocument
     }
 }

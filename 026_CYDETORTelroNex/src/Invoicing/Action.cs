@@ -12,6 +12,9 @@ namespace CYDETOR.TelroNex.Invoicing
         Edit,
         Cancel,
         Delete,
-        Approve
+        Approve,
+        // The sales documents' (019) names: a new document is added, an edited one modified, and
+        // a saved one is viewed (the base's state after a save).
+        Add = New, Modify = Edit, Saved = View
     }
 }

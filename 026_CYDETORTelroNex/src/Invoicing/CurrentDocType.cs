@@ -26,5 +26,7 @@ namespace CYDETOR.TelroNex.Invoicing
 		CancelPO,
 		SupplierConsignment,
 		None,
+		// The sales journal posting's name for the item group's purchase account (a stock item's cost).
+		Purchase = PurchaseInvoice,
 	}
 }

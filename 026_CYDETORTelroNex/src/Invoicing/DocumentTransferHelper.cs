@@ -11,7 +11,7 @@ namespace CYDETOR.TelroNex.Invoicing
     /// Only lines of documents that are not cancelled, and partial transfers (FullTransferOption
     /// null or 0), count.
     /// </summary>
-    public static class DocumentTransferHelper
+    public static partial class DocumentTransferHelper
     {
         /// <summary>
         /// The documents each kind partially transfers to, as FixPartialTransferTransferedQty

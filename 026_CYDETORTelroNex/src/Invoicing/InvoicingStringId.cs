@@ -355,5 +355,76 @@ namespace CYDETOR.TelroNex.Invoicing
 
         [DefaultString("Unit price less than min price")]
         UnitPriceLessThanMinPrice,
+
+        // The sales documents' (019) import checks and their listings' printed-document access
+        // messages ({0} is the document number).
+        [DefaultString("The value of column '{0}' in row {1} does not match the column's type.")]
+        MessageError_FieldValueNotMatch,
+        [DefaultString("The value of column '{0}' in row {1} is not a valid date.")]
+        MessageError_FieldDateValueNotMatch,
+        [DefaultString("Document {0} has been printed. You have no access right to the printed document.")]
+        PrintedDocumentAccessRight,
+        [DefaultString("Document {0} has been printed. You have no access right to the printed document.")]
+        MessageHavePrintDocument,
+        [DefaultString("Document {0} has been printed. You have no access right to the printed document.")]
+        ConfirmMessage_DocumentHasBeenPrinted,
+        [DefaultString("Document {0} has been printed. You have no access right to print a printed document.")]
+        PrintedDocumentPrintAccessRight,
+        [DefaultString("Document {0} has been printed. You have no access right to print a printed document.")]
+        PrintedPrintMessage,
+        [DefaultString("Document {0} has been printed. You have no access right to print a printed document.")]
+        MessageHavePrintDocumentPrint,
+        [DefaultString("Document {0} has been printed. You have no access right to print a printed document.")]
+        StatementNoPrintRight,
+        [DefaultString("Document {0} has been printed. You have no access right to print a printed document.")]
+        MSG_CannotPrintPrintedDocument,
+        [DefaultString("Document {0} has been printed. You have no access right to print a printed document.")]
+        AbortPrintPrintedDocument,
+        [DefaultString("Document {0} has been printed. You have no access right to print a printed document.")]
+        AuthenticationPrintedDocumentPrint,
+        [DefaultString("Document {0} has been printed. You have no access right to print a printed document.")]
+        CantPrintedDocumentPrintingWarning,
+        [DefaultString("Document {0} has been printed. You have no access right to print a printed document.")]
+        ConfirmMessage_DocumentHasBeenPrintedWithoutPreview,
+        [DefaultString("Document {0} has been printed. You have no access right to preview a printed document.")]
+        PrintedPreviewMessage,
+        [DefaultString("Document {0} has been printed. You have no access right to preview a printed document.")]
+        StatementNoPreviewRight,
+        [DefaultString("Document {0} has been printed. You have no access right to preview a printed document.")]
+        MSG_CannotPreviewPrintedDocument,
+        [DefaultString("Document {0} has been printed. You have no access right to preview a printed document.")]
+        AbortPreviewPrintedDocument,
+        [DefaultString("Document {0} has been printed. You have no access right to preview a printed document.")]
+        AuthenticationPrintedDocumentPreview,
+        [DefaultString("Document {0} has been printed. You have no access right to preview a printed document.")]
+        CantPrintedDocumentPreviewingWarning,
+        [DefaultString("Document {0} has been printed. You have no access right to export a printed document.")]
+        PrintedDocumentExportAccessRight,
+        [DefaultString("Document {0} has been printed. You have no access right to export a printed document.")]
+        PrintedExportMessage,
+        [DefaultString("Document {0} has been printed. You have no access right to export a printed document.")]
+        MessageHavePrintDocumentExport,
+        [DefaultString("Document {0} has been printed. You have no access right to export a printed document.")]
+        StatementNoExportRight,
+        [DefaultString("Document {0} has been printed. You have no access right to export a printed document.")]
+        MSG_CannotExportPrintedDocument,
+        [DefaultString("Document {0} has been printed. You have no access right to export a printed document.")]
+        AbortExportPrintedDocument,
+        [DefaultString("Document {0} has been printed. You have no access right to export a printed document.")]
+        AuthenticationPrintedDocumentExport,
+        [DefaultString("Document {0} has been printed. You have no access right to export a printed document.")]
+        CantPrintedDocumentExportingWarning,
+        [DefaultString("A later cash sale of document {0} has been printed. You have no access right to print it.")]
+        ExceptionYouAreAttemptingToPrintWhenSubsequentCashSaleDocIsPrinted,
+        [DefaultString("A later cash sale of document {0} has been printed. You have no access right to preview it.")]
+        ExceptionYouAreAttemptingToPreviewWhenSubsequentCashSaleDocIsPrinted,
+        [DefaultString("A later cash sale of document {0} has been printed. You have no access right to export it.")]
+        ExceptionYouAreAttemptingToExportWhenSubsequentCashSaleDocIsPrinted,
+        [DefaultString("Some of the documents, e.g. {0}, have been printed. You have no access right to printed documents.")]
+        SomePrintedXSDocCannotAccessWhenAccessingThis2,
+        [DefaultString("Some of the documents, e.g. {0}, have been printed. You have no access right to print or preview printed documents.")]
+        SomePrintedXSDocPrintOrPreviewCannotAccessWhenAccessingThis,
+        [DefaultString("Some of the documents, e.g. {0}, have been printed. You have no access right to export printed documents.")]
+        SomePrintedXSDocExportCannotAccessWhenAccessingThis,
     }
 }

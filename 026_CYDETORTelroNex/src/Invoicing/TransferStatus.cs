@@ -5,6 +5,8 @@ namespace CYDETOR.TelroNex.Invoicing
     /// </summary>
     public enum TransferStatus
     {
-        FullTransfered, PartialTransfered, NotYetTransfered, None
+        FullTransfered, PartialTransfered, NotYetTransfered, None,
+        // The sales order detail listing's names for the same states.
+        Completed = FullTransfered, PartialComplete = PartialTransfered, Uncompleted = NotYetTransfered
     }
 }
