@@ -107,6 +107,25 @@ namespace CYDETOR.TelroNex
         }
 
         /// <summary>
+        /// The sales documents' location filter, with no leading operator (the caller adds WHERE
+        /// or AND): the column must equal the login user's location when the user has the
+        /// filter-by-location right and the system option is on (as the stock level inquiry
+        /// filters); otherwise empty. The caller has no command to take parameters, so the
+        /// location goes in as a quoted literal like the user filter above.
+        /// </summary>
+        public static string BuildFilteredByLocationSQL(DBSetting dbSetting, string column)
+        {
+            Authentication.UserAuthentication ua = Authentication.UserAuthentication.GetOrCreate(dbSetting);
+            if (!ua.AccessRight.IsAccessible("SYS_BHV_FILTER_BY_LOCATION")
+                || !DBRegistry.Create(dbSetting).GetBoolean(new CYDETOR.TelroNex.RegistryID.SystemOptionPolicy.EnableFilterByCurrentUserLocationAccessRight()))
+                return "";
+            object location = dbSetting.ExecuteScalar("SELECT Location FROM Users WHERE UserID = ?", ua.LoginUserID);
+            if (location == null || location == DBNull.Value)
+                return "";
+            return " " + column + " = '" + location.ToString().Replace("'", "''") + "' ";
+        }
+
+        /// <summary>
         /// Same filter with no leading operator, for callers that supply their own joining keyword.
         /// </summary>
         public static string BuildFilteredByUserSQL(DBSetting dbSetting, string columnPrefix)

@@ -4,6 +4,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 	using System.ComponentModel;
 	using System.Data;
 	using System.Windows.Forms;
+	using GridViewUtils = CYDETOR.XtraUtils.GridViewUtils;
 	
 	using DevExpress.XtraGrid;
 	

@@ -423,7 +423,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder {
                                 if (DataConvert.ToDecimal(row["FOCQty"]) != 0M) {
                                     long id = DataConvert.ToInt64(row["FOCDtlKey"]);
 
-                                    if (trans.GetTotalCost(id, out totalFOCCost)) {
+                                    if (trans.GetTotalCost(id, ref totalFOCCost)) {
                                         totalFOCCost = -myDecimalSetting.RoundCost(totalFOCCost);
                                         row["LocalFOCTotalCost"] = totalFOCCost;
                                     }
@@ -433,7 +433,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder {
                                 }
                                 long detailId = DataConvert.ToInt64(row["DtlKey"]);
 
-                                if (trans.GetTotalCost(detailId, out totalCost)) {
+                                if (trans.GetTotalCost(detailId, ref totalCost)) {
                                     // Stock costing returns the cost of an outgoing quantity as a
                                     // negative figure, so it is negated to give a positive cost.
                                     totalCost = -totalCost;
@@ -494,7 +494,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder {
                                 decimal totalCost = 0m;
                                 long detailId = DataConvert.ToInt64(detailRow["DtlKey"]);
 
-                                if (trans.GetTotalCost(detailId, out totalCost)) {
+                                if (trans.GetTotalCost(detailId, ref totalCost)) {
                                     totalCost = -myDecimalSetting.RoundCost(totalCost);
 
                                     packageTotalCost += totalCost;
@@ -668,7 +668,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder {
             docAuditTrail.PostAuditLog(masterMap, detailMap, dbSetting, eventType);
 
             string auditLog = "";
-            docAuditTrail.BuildAuditLog(masterMap, detailMap, eventType, out auditLog);
+            docAuditTrail.BuildAuditLog(masterMap, detailMap, eventType, ref auditLog);
 
             long docKey = 0;
             // A deleted row throws on reading its current value, so the key comes from the

@@ -255,9 +255,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                         // gives the year followed by "03".
                         string groupID = dt.ToString("yyyyMM");
                         masterRow["GroupID"] = groupID;
-                        masterRow["GroupIDDisplay"] = Utils.NumberToMonth(dt.Month) + " " + dt.Year.ToString();
+                        masterRow["GroupIDDisplay"] = CYDETOR.Misc.Utils.NumberToMonth(dt.Month) + " " + dt.Year.ToString();
                         masterRow["GroupIDName"] = Localizer.GetString(DeliveryOrderOutstandingGroupByOption.Month) + " :";
-                        masterRow["GroupIDDescription"] = (Localizer.GetString(CommonString.GroupBy) + " " + Utils.NumberToMonth(dt.Month) + " " + dt.Year.ToString());
+                        masterRow["GroupIDDescription"] = (Localizer.GetString(CommonString.GroupBy) + " " + CYDETOR.Misc.Utils.NumberToMonth(dt.Month) + " " + dt.Year.ToString());
                         masterRow.EndEdit();
                     }
                     else if (criteria.GroupBy == DetailListingGroupByOption.Year)

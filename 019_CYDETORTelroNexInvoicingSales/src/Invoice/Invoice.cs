@@ -208,10 +208,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice {
 					// A tax date before the document date is rejected. A later tax date also needs
 					// the default GST account set up.
 					if (((DateTime)DocDate).CompareTo((DateTime)TaxDate) > 0) {
-						throw new AppException(Localizer.GetString(CYDETOR.TelroNex.CommonStringId.TaxDateCannotEarlierThanDocDateMessage, myGeneralSetting.FormatDate((DateTime)TaxDate)));
+						throw new AppException(Localizer.GetString(CYDETOR.TelroNex.Invoicing.CommonStringId.TaxDateCannotEarlierThanDocDateMessage, myGeneralSetting.FormatDate((DateTime)TaxDate)));
 					}
 					if (((DateTime)DocDate).CompareTo((DateTime)TaxDate) != 0 && (GSTSettingCommand.Create(myDBSetting).GetGSTSettingInString(GSTSettingName.Def_Account_GST) == string.Empty))
-						throw new AppException(Localizer.GetString(CYDETOR.TelroNex.CommonStringId.NoGSTSettingExceptionMessage));
+						throw new AppException(Localizer.GetString(CYDETOR.TelroNex.Invoicing.CommonStringId.NoGSTSettingExceptionMessage));
 				}
 			}
 

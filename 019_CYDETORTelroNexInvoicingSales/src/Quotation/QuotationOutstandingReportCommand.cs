@@ -198,9 +198,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                     {
                         DateTime date = Convert.ToDateTime(dr["DocDate"]);
                         dr["GroupID"] = date.ToString("yyyyMM");
-                        dr["GroupIDDisplay"] = Utils.NumberToMonth(date.Month) + " " + date.Year.ToString();
+                        dr["GroupIDDisplay"] = CYDETOR.Misc.Utils.NumberToMonth(date.Month) + " " + date.Year.ToString();
                         dr["GroupIDName"] = Localizer.GetString(DetailListingGroupByOption.Month) + " :";
-                        dr["GroupIDDescription"] = Localizer.GetString(CommonString.GroupBy) + " " + Utils.NumberToMonth(date.Month) + " " + date.Year.ToString();
+                        dr["GroupIDDescription"] = Localizer.GetString(CommonString.GroupBy) + " " + CYDETOR.Misc.Utils.NumberToMonth(date.Month) + " " + date.Year.ToString();
                         dr.EndEdit();
                     }
                     else if (criteria.GroupBy == DetailListingGroupByOption.Year)

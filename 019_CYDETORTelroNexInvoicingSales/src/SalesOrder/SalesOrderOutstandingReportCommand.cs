@@ -209,9 +209,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                         string groupID = dt.ToString("yyyyMM");
 
                         dataRow["GroupID"] = groupID;
-                        dataRow["GroupIDDisplay"] = Utils.NumberToMonth(dt.Month) + " " + dt.Year;
+                        dataRow["GroupIDDisplay"] = CYDETOR.Misc.Utils.NumberToMonth(dt.Month) + " " + dt.Year;
                         dataRow["GroupIDName"] = Localizer.GetString(DetailListingGroupByOption.Month) + " :";
-                        dataRow["GroupIDDescription"] = Localizer.GetString(CommonString.GroupBy) + " " + Utils.NumberToMonth(dt.Month) + " " + dt.Year;
+                        dataRow["GroupIDDescription"] = Localizer.GetString(CommonString.GroupBy) + " " + CYDETOR.Misc.Utils.NumberToMonth(dt.Month) + " " + dt.Year;
 
                         dataRow.EndEdit();
                     }

@@ -80,6 +80,15 @@ namespace CYDETOR.TelroNex.GL.GSTSetting
         /// (stored by name, like the others).
         /// </summary>
         CashBookEntry_ImportedGoods_PurchaseAccNo,
-        CashBookEntry_ImportedGoods_PurchaseTaxType
+        CashBookEntry_ImportedGoods_PurchaseTaxType,
+        /// <summary>
+        /// The settings the sales documents (019) read before accepting a tax date that differs
+        /// from the document date (cash sale, credit note, debit note, invoice): each is stored
+        /// under its own name, empty until set, so such a tax date is refused until it is.
+        /// </summary>
+        GSTPoint,
+        IndicatorA,
+        DocDateAndTaxDateDifferentRefDocList,
+        Def_Account_GST
     }
 }

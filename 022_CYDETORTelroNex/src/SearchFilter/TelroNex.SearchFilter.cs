@@ -120,7 +120,10 @@ namespace CYDETOR.TelroNex.SearchFilter
 		AllRecord = None, NormalFilter = None, Code = None, SelectedObject_IncludeNone = None, ListFilter = ByIndividual,
 		// A currency filter with multi-currency off (019's sales analysis): every document is in
 		// the company's currency, so nothing is filtered.
-		CompanyCurrency = None
+		CompanyCurrency = None,
+		// The sales listings' (019) names: a date filter set to a range, and a filter not used.
+		BetweenDate = ByRange, Specify = ByRange, DefinedRange = ByRange, Advance = ByRange, Specific = ByRange,
+		Criteria = ByRange, Range_Filter = ByRange, Period = ByRange, NA = None, NotUsed = None, All_Filter = None
 	}
 	#endregion
 

@@ -157,6 +157,11 @@ namespace CYDETOR.TelroNex.Settings{
 			return BuildNumericFormatString(myCurrencyDecimal,myCurrencyNegativePattern,index,zeroFormat,true);
 		}
 
+		/// <summary>The currency format of placeholder {0} (the sales grids' group sums).</summary>
+		public string GetCurrencyFormatString() { 
+			return GetCurrencyFormatString(0);
+		}
+
 		public string GetCurrencyFormatString(int index) { 
 			return BuildNumericFormatString(myCurrencyDecimal,myCurrencyNegativePattern,index,ZeroFormat.Standard,true);
 		}

@@ -351,6 +351,20 @@ namespace CYDETOR.TelroNex.Invoicing
         ExceptionOurInvoiceNoCannotBeEmpty,
 
         [DefaultString("Approve Credit Limit")]
-        ApproveCreditLimit
+        ApproveCreditLimit,
+
+        // The sales documents' (019) tax date checks. A tax date that differs from the document
+        // date is refused when the GST setting the document checks is empty.
+        [DefaultString("The tax date may differ from the document date only when the GST setting allows it.")]
+        TaxDateDifferentFromDocDateNotAllowed,
+        // Their names for the message above and for DocDateCantAfterTaxDate ({0} the tax date).
+        ErrorMessage_InvalidTaxDateAsGSTVersionIsLow = TaxDateDifferentFromDocDateNotAllowed,
+        ExceptionMessage_GSTSelectedIndicatorA = TaxDateDifferentFromDocDateNotAllowed,
+        TaxDateDifferentRefDocListExist = TaxDateDifferentFromDocDateNotAllowed,
+        NoGSTSettingExceptionMessage = TaxDateDifferentFromDocDateNotAllowed,
+        ErrorMessage_TaxDateMustNotBeEarlierThanDocDate = DocDateCantAfterTaxDate,
+        ExceptionMessage_TaxDateGreaterThanDocDate = DocDateCantAfterTaxDate,
+        TaxDateLesserThanCurrentDocLmt = DocDateCantAfterTaxDate,
+        TaxDateCannotEarlierThanDocDateMessage = DocDateCantAfterTaxDate
     }
 }

@@ -7,5 +7,8 @@ namespace CYDETOR.TelroNex.Invoicing
     {
         AdvanceMode,
         BasicMode,
+        // The sales reporting criteria's names: the basic (from-to, sorted by debtor) and the
+        // advanced search.
+        SortedByDebtor = BasicMode, FromTo = BasicMode, Advanced = AdvanceMode,
     }
 }

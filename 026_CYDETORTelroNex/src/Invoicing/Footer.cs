@@ -274,6 +274,20 @@ namespace CYDETOR.TelroNex.Invoicing
 
         #region SalesFooter
 
+        /// <summary>The three footers of a document, numbered as their stored names are.</summary>
+        public enum FooterType
+        {
+            Footer1 = 1,
+            Footer2 = 2,
+            Footer3 = 3
+        }
+
+        /// <summary>The sales profit calculator's form: loads Sales Footer 1, 2 or 3.</summary>
+        public void LoadSalesFooter(FooterType footer)
+        {
+            LoadSalesFooter((int)footer);
+        }
+
         public void LoadSalesFooter(int index)
         {
             // Builds the stored name. For example, index 2 gives "Sales Footer 2". The index is
