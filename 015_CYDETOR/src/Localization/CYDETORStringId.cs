@@ -179,6 +179,6 @@ namespace CYDETOR.Localization
 		/// </remarks>
 		Debug_Begin = 0x1FFF,
 		// The sales documents' grids' names for the yes/no display texts.
-		Yes = Display_Yes, No = Display_No, YesText = Display_Yes, NoText = Display_No,
+		Yes = Display_Yes, No = Display_No, YesText = Display_Yes, NoText = Display_No, YesString = Display_Yes, NoString = Display_No, YesNo_Yes = Display_Yes, YesNo_No = Display_No,
 	}
 }

@@ -235,6 +235,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
         DepartmentNo,
         [DefaultString("Tax Code")]
         TaxType,
+        // The cash sale detail listing's name for no grouping.
+        NoGroupBy = None,
     }
 
     /// <summary>

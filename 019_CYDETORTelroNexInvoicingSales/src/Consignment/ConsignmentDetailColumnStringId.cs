@@ -96,7 +96,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
         [DefaultString("Month")]
         Month,
         [DefaultString("Year")]
-        Year
+        Year,
+        // The consignment listing's name for no grouping.
+        Nil = None
     }
 
     /// <summary>

@@ -17,6 +17,7 @@ using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.SerialNumber2;
 using CYDETOR.TelroNex.CommonAccounting;
 using Convert = CYDETOR.Data.Convert;
+using DefaultAccount = CYDETOR.TelroNex.RegistryID.DefaultAccount;
 
 
 

@@ -91,7 +91,9 @@ namespace CYDETOR.TelroNex.Document
         Edit,
         View,
         // The sales documents' (019) event arguments' names for the same modes.
-        NewMode = New, EditMode = Edit, ViewMode = View
+        NewMode = New, EditMode = Edit, ViewMode = View, Add = New,
+        // The delivery return's mode for a document opened to be deleted: shown read-only.
+        Delete = View
     }
 
     /// <summary>
