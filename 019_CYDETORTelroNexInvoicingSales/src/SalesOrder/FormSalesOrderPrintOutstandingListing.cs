@@ -1,0 +1,150 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Windows.Forms;
+using CYDETOR.Application;
+using CYDETOR.Data;
+using CYDETOR.TelroNex.Report;
+
+namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
+{
+    /// <summary>
+    /// Outstanding Sales Order Listing: lists the sales orders not yet (or, as the criteria's
+    /// print option says, already) fully transferred (SalesOrderOutstandingReportCommand's
+    /// BasicSearch over a SalesOrderOutStandingReportingCriteria) and previews or designs the
+    /// "Outstanding Sales Order" report over the ticked orders and their lines (all listed ones
+    /// when none is ticked).
+    /// </summary>
+    [SingleInstanceThreadForm]
+    public class FormSalesOrderPrintOutstandingListing : DevExpress.XtraEditors.XtraForm
+    {
+        // The check column the search keeps ticked across searches.
+        private const string CheckColumn = "ToBeUpdate";
+        // The grid's columns, as the command qualifies them with SO.
+        private const string Columns = "DocNo, DocDate, DebtorCode, DebtorName, Description, SalesAgent, CurrencyCode";
+
+        private DBSetting myDBSetting;
+        private SalesOrderOutstandingReportCommand myCommand;
+        private SalesOrderOutStandingReportingCriteria myCriteria;
+        private DataSet myDataSet;
+
+        private DevExpress.XtraEditors.PanelControl panelCriteria;
+        private DevExpress.XtraEditors.SimpleButton sbtnInquiry;
+        private DevExpress.XtraEditors.SimpleButton sbtnPreview;
+        private DevExpress.XtraEditors.SimpleButton sbtnDesign;
+        private DevExpress.XtraEditors.SimpleButton sbtnClose;
+        private DevExpress.XtraGrid.GridControl gridControl1;
+        private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
+
+        public FormSalesOrderPrintOutstandingListing(DBSetting dbSetting)
+        {
+            myDBSetting = dbSetting;
+            myCommand = SalesOrderOutstandingReportCommand.Create(dbSetting);
+            myCriteria = new SalesOrderOutStandingReportingCriteria();
+            myDataSet = new DataSet();
+            myDataSet.Tables.Add("Master").Columns.Add(CheckColumn, typeof(bool)).DefaultValue = false;
+            myDataSet.Tables.Add("Detail");
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            panelCriteria = new DevExpress.XtraEditors.PanelControl();
+            sbtnInquiry = NewButton("&Inquiry", 8, new EventHandler(sbtnInquiry_Click));
+            sbtnPreview = NewButton("Pre&view", 8 + 88, new EventHandler(sbtnPreview_Click));
+            sbtnDesign = NewButton("&Design", 8 + 176, new EventHandler(sbtnDesign_Click));
+            sbtnClose = NewButton("&Close", 8 + 264, new EventHandler(sbtnClose_Click));
+            gridControl1 = new DevExpress.XtraGrid.GridControl();
+            gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
+
+            panelCriteria.Dock = DockStyle.Top;
+            panelCriteria.Height = 40;
+            panelCriteria.Controls.AddRange(new Control[] { sbtnInquiry, sbtnPreview, sbtnDesign, sbtnClose });
+            gridView1.GridControl = gridControl1;
+            gridControl1.MainView = gridView1;
+            gridControl1.Dock = DockStyle.Fill;
+
+            Controls.Add(gridControl1);
+            Controls.Add(panelCriteria);
+            CancelButton = sbtnClose;
+            KeyPreview = true;
+            Name = "FormSalesOrderPrintOutstandingListing";
+            Text = "Outstanding Sales Order Listing";
+            ClientSize = new System.Drawing.Size(760, 480);
+            KeyDown += new KeyEventHandler(FormSalesOrderPrintOutstandingListing_KeyDown);
+        }
+
+        private DevExpress.XtraEditors.SimpleButton NewButton(string text, int left, EventHandler click)
+        {
+            DevExpress.XtraEditors.SimpleButton button = new DevExpress.XtraEditors.SimpleButton();
+            button.Text = text;
+            button.SetBounds(left, 8, 80, 24);
+            button.Click += click;
+            return button;
+        }
+
+        private void sbtnInquiry_Click(object sender, EventArgs e)
+        {
+            Cursor.Current = Cursors.WaitCursor;
+            try
+            {
+                myCommand.BasicSearch(myCriteria, Columns, myDataSet, CheckColumn);
+                gridControl1.DataSource = myDataSet.Tables["Master"];
+            }
+            catch (AppException ex)
+            {
+                AppMessage.ShowErrorMessage(ex.Message);
+            }
+            finally
+            {
+                Cursor.Current = Cursors.Default;
+            }
+        }
+
+        private static string JoinKeys(DataRow[] rows, string column)
+        {
+            StringBuilder keys = new StringBuilder();
+            foreach (DataRow row in rows)
+            {
+                if (keys.Length > 0)
+                    keys.Append(",");
+                keys.Append(row[column].ToString());
+            }
+            return keys.ToString();
+        }
+
+        private void sbtnPreview_Click(object sender, EventArgs e)
+        {
+            DataTable master = myDataSet.Tables["Master"];
+            if (master.Rows.Count == 0)
+                sbtnInquiry.PerformClick();
+            if (master.Rows.Count == 0)
+                return;
+            DataRow[] orders = master.Select(CheckColumn + " = true");
+            if (orders.Length == 0)
+                orders = master.Select();
+            string docKeys = JoinKeys(orders, "DocKey");
+            DataTable detail = myDataSet.Tables["Detail"];
+            string dtlKeys = detail.Columns.Contains("DtlKey") && detail.Columns.Contains("DocKey")
+                ? JoinKeys(detail.Select("DocKey IN (" + (docKeys.Length == 0 ? "0" : docKeys) + ")"), "DtlKey") : "";
+            myCommand.PreviewOutstandingListing(docKeys, dtlKeys, myCriteria, true);
+        }
+
+        private void sbtnDesign_Click(object sender, EventArgs e)
+        {
+            ReportTool.DesignReport(SalesOrderOutstandingReportCommand.OutStandingReportStyle, myCommand.GetOutStandingDocumentListingReportDesignerDataSource(myCriteria), myDBSetting);
+        }
+
+        private void sbtnClose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void FormSalesOrderPrintOutstandingListing_KeyDown(object sender, KeyEventArgs e)
+        {
+            // F5 runs the inquiry, as on the sibling listing windows.
+            if (e.KeyCode == Keys.F5 && sbtnInquiry.Enabled)
+                sbtnInquiry.PerformClick();
+        }
+    }
+}
