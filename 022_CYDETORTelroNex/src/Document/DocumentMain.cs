@@ -89,7 +89,11 @@ namespace CYDETOR.TelroNex.Document
     {
         New,
         Edit,
-        View
+        View,
+        // The sales documents' (019) event arguments' names for the same modes.
+        NewMode = New, EditMode = Edit, ViewMode = View, Add = New,
+        // The delivery return's mode for a document opened to be deleted: shown read-only.
+        Delete = View
     }
 
     /// <summary>

@@ -129,7 +129,10 @@ namespace CYDETOR.TelroNex.SearchFilter
 		// The financial statements' (005, 016) names: a from-to range and a list of codes.
 		One2One = ByRange, MultiList = ByIndividual, Select = ByIndividual,
 		// The multi-dimensional ledger analysis's (021) from-to range and list of codes.
-		LIKE = ByRange, INCLUDE_SUMMARY = ByIndividual
+		LIKE = ByRange, INCLUDE_SUMMARY = ByIndividual,
+		// The sales listings' (019) names: a date filter set to a range, and a filter not used.
+		BetweenDate = ByRange, Specify = ByRange, DefinedRange = ByRange, Advance = ByRange, Specific = ByRange,
+		Criteria = ByRange, Range_Filter = ByRange, Period = ByRange, NA = None, NotUsed = None, All_Filter = None
 	}
 	#endregion
 

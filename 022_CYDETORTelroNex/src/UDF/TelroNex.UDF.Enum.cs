@@ -161,7 +161,9 @@ namespace CYDETOR.TelroNex.UDF {
 		// The name the GL's (021) cash book quick search reads for a text field.
 		Character = Text,
 		// The name 007's cash book Excel import reads for a boolean field.
-		UDT_BOOLEAN = Boolean
+		UDT_BOOLEAN = Boolean,
+		// The sales documents' (019) names: an upper-case text field is text, a rich text memo rich text.
+		UpperCaseText = Text, RTFMemo = RichText
 	}
 	#endregion
 }
