@@ -366,6 +366,10 @@ namespace CYDETOR.TelroNex.GL
         [DefaultStringAttribute("Total Local {0}")]
         TotalLocalTax,
         [DefaultStringAttribute("Total {0}")]
-        TotalTax
+        TotalTax,
+        [DefaultStringAttribute("Supplier")]
+        Supplier,
+        [DefaultStringAttribute("Tax Type")]
+        TaxTypeCombine
     }
 }

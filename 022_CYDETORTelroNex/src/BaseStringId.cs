@@ -441,6 +441,10 @@ namespace CYDETOR.TelroNex
         SaveButton = ToolTipSave, CancelButton = ToolTipCancelOrClose,
         // Names the A/R and A/P bad-debt commands read when a save or a delete meets another user's change.
         ConcurrencyError = ErrorSaveData_DataRowWasUpdatedOrDeleted, ConcurrencyUpdateFail = ErrorSaveData_DataRowWasUpdatedOrDeleted,
-        ConcurrencyDeleteFail = ErrorDeleteData_DataRowWasDeleted, Record_Be_Deleted_By_Other_User = ErrorDeleteData_DataRowWasDeleted
+        ConcurrencyDeleteFail = ErrorDeleteData_DataRowWasDeleted, Record_Be_Deleted_By_Other_User = ErrorDeleteData_DataRowWasDeleted,
+        // The same two messages under the names part 006's GST and gift rule commands read.
+        SaveConflict = ErrorSaveData_DataRowWasUpdatedOrDeleted, RecordsInTableChanged = ErrorSaveData_DataRowWasUpdatedOrDeleted,
+        TableCommand_Message_ErrorTableChanged = ErrorSaveData_DataRowWasUpdatedOrDeleted, ErrorMessage_NoRecordCanBeSave = ErrorSaveData_DataRowWasUpdatedOrDeleted,
+        DeleteConflict = ErrorDeleteData_DataRowWasDeleted, RecordDeletedByOtherUser = ErrorDeleteData_DataRowWasDeleted
     }
 }

@@ -234,9 +234,20 @@ namespace CYDETOR.TelroNex
 		Items1,
 		[DefaultString("{0} Item(s)")]
 		ItemCountPostFixItemSingular,
+		// Part 006's tax audit trail and GST realized gain/loss and bad debt drill-down grids.
+		[DefaultString("Local Taxable = {0}")]
+		LocalTaxableAmt,
+		[DefaultString("Local DR = {0}")]
+		SumOfHomeDR,
+		[DefaultString("Local CR = {0}")]
+		SumOfHomeCR,
+		[DefaultString("Sub Total = {0}")]
+		SubTotalFormat,
 		// The names the GL (021) grids read for the count and total lines (aliases, same texts).
 		ItemCount = Count, Sum = Total,
 		// The cash book list's net total lines.
-		SumNetTotal = NetTotal, SumLocalNetTotal = LocalNetTotal
+		SumNetTotal = NetTotal, SumLocalNetTotal = LocalNetTotal,
+		// Part 006's bad debt recovered drill-down: its tax and total lines.
+		TaxFormat = TaxSumWithFormat, TotalFormat = SumWithFormat
     }
 }

@@ -32,7 +32,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
             myCommand = GSTSettingCommand.Create(myDBSetting);
 
             lblBankReconRemindMessage.Text = Localizer.GetString(FormBankReconRemindStringId.BankReconRemindMessage, myGSTProcessorEndDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
-            chkDoNotShowBankReconRemindMessage.Checked = myCommand.GetGSTSettingInBoolean(GSTSettingName.BankReconRemindMessage);
+            chkDoNotShowBankReconRemindMessage.Checked = myCommand.GetGSTSettingInBoolean(GSTSettingName.DoNotShowBankReconRemindMessage);
         }
 
         /// <summary>
@@ -42,13 +42,13 @@ namespace CYDETOR.TelroNex.GSTProcessor
         private void sbtnOK_Click(object sender, EventArgs e)
         {
             bool isSelected = chkDoNotShowBankReconRemindMessage.Checked;
-            myCommand.SetGSTSetting(GSTSettingName.BankReconRemindMessage, isSelected.ToString());
+            myCommand.SetGSTSetting(GSTSettingName.DoNotShowBankReconRemindMessage, isSelected.ToString());
         }
 
         private void sbtnCancel_Click(object sender, EventArgs e)
         {
             bool isSelected = chkDoNotShowBankReconRemindMessage.Checked;
-            myCommand.SetGSTSetting(GSTSettingName.BankReconRemindMessage, isSelected.ToString());
+            myCommand.SetGSTSetting(GSTSettingName.DoNotShowBankReconRemindMessage, isSelected.ToString());
         }
     }
 }

@@ -68,10 +68,10 @@ namespace CYDETOR.TelroNex.GSTProcessor
             System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = CYDETOR.TelroNex.Application.Icon;
             myCommand = command;
-            myCorporateID = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CorporateID);
-            mySystemID = gstSettingCommand.GetGSTSettingInString(GSTSettingName.SystemID);
-            myAuthorizationKey = gstSettingCommand.GetGSTSettingInString(GSTSettingName.AuthorizationKey);
-            myDebitAccNo=gstSettingCommand.GetGSTSettingInString(GSTSettingName.DebitAccNo);
+            myCorporateID = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CIMBCorporateID);
+            mySystemID = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CIMBSystemID);
+            myAuthorizationKey = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CIMBAuthorizationKey);
+            myDebitAccNo=gstSettingCommand.GetGSTSettingInString(GSTSettingName.CIMBBankAccNo);
             myCIMBPaymentMethod = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CIMBPaymentMethod);
             myGSTControlAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.GSTControlAccNo);
 

@@ -783,7 +783,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 }
 
                 GL.GSTSetting.GSTSettingCommand myGstSettingCmd = GL.GSTSetting.GSTSettingCommand.Create(myDBSetting);
-                string debitAccNo = myGstSettingCmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.TaxControlAccNo);
+                string debitAccNo = myGstSettingCmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.GSTControlAccNo);
                 long gstKey = Convert.ToInt64(dr["GSTKey"]);
                 long jeDocKey = Convert.ToInt64(dr["JEDocKey"]);
                 object cbKey = dr["CBKey"];

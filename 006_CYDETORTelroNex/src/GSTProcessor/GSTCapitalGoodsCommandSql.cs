@@ -11,6 +11,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
     using System;
     using System.Data;
     using System.Data.SqlClient;
+    using DataError = CYDETOR.Data.DataError;
 
     public class GSTCapitalGoodsCommandSql : GSTCapitalGoodsCommand
     {
@@ -169,10 +170,10 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 this.PostAuditLog(junk.GSTCapitalGoodsDataSet, dBSetting, EventType.Delete);
                 // Detail rows are deleted before the master row, and both run in one transaction,
                 // so a failure never leaves orphaned detail lines.
-                SqlCommand command = dBSetting.CreateCommand(this.DeleteDetailDataSQL, new object[0]);
+                SqlCommand command = dBSetting.CreateCommand(DeleteDetailDataSQL, new object[0]);
                 command.Parameters.AddWithValue("@DocKey", docKey);
                 command.ExecuteNonQuery();
-                SqlCommand command2 = dBSetting.CreateCommand(this.DeleteMasterDataSQL, new object[0]);
+                SqlCommand command2 = dBSetting.CreateCommand(DeleteMasterDataSQL, new object[0]);
                 command2.Parameters.AddWithValue("@DocKey", docKey);
                 command2.ExecuteNonQuery();
                 dBSetting.Commit();

@@ -58,7 +58,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 
             // This line is always added, so the count is never zero and the "all records" fallback
             // below is never used.
-            filterOptionTexts.Add(Utils.BooleanToReadableText(Localizer.GetString(GSTCapitalGoodsStringId.IncludeFullyDisposeAsset), myIncludeFullyDisposeAsset));
+            filterOptionTexts.Add(Misc.Utils.BooleanToReadableText(Localizer.GetString(GSTCapitalGoodsStringId.IncludeFullyDisposeAsset), myIncludeFullyDisposeAsset));
 
             if (filterOptionTexts.Count == 0)
                 filterOptionTexts.Add(Localizer.GetString(ReportCriteriaStringId.AllRecord));

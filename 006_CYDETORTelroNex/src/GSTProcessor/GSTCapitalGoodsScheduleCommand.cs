@@ -146,9 +146,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
             try
             {
                 GSTSettingCommand gstSettingCommand = GSTSettingCommand.Create(dbSetting);
-                command.myCapitalGoodsAdjGSTExpensesAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CapitalGoodsAdj_GSTExpenses_AccNo);
-                command.myCapitalGoodsAdjGSTIncomeAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CapitalGoodsAdj_GSTIncome_AccNo);
-                command.myCapitalGoodsAdjSalesAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CapitalGoodsAdj_Sales_AccNo);
+                command.myCapitalGoodsAdjGSTExpensesAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CapitalGoodsAdjGSTExpensesAccNo);
+                command.myCapitalGoodsAdjGSTIncomeAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CapitalGoodsAdjGSTIncomeAccNo);
+                command.myCapitalGoodsAdjSalesAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CapitalGoodsAdjSalesAccNo);
             }
             catch { }
             #endregion            
@@ -875,9 +875,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
         public void ReloadGSTSetting()
         {
             GSTSettingCommand gstSettingCommand = GSTSettingCommand.Create(myDBSetting);
-            myCapitalGoodsAdjGSTExpensesAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CapitalGoodsAdj_GSTExpenses_AccNo);
-            myCapitalGoodsAdjGSTIncomeAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CapitalGoodsAdj_GSTIncome_AccNo);
-            myCapitalGoodsAdjSalesAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CapitalGoodsAdj_Sales_AccNo);
+            myCapitalGoodsAdjGSTExpensesAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CapitalGoodsAdjGSTExpensesAccNo);
+            myCapitalGoodsAdjGSTIncomeAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CapitalGoodsAdjGSTIncomeAccNo);
+            myCapitalGoodsAdjSalesAccNo = gstSettingCommand.GetGSTSettingInString(GSTSettingName.CapitalGoodsAdjSalesAccNo);
         }
 
         /// <summary>

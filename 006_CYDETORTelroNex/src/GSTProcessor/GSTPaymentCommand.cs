@@ -60,8 +60,8 @@ namespace CYDETOR.TelroNex.GSTProcessor
             try
             {
                 CYDETOR.TelroNex.GL.GSTSetting.GSTSettingCommand cmd = CYDETOR.TelroNex.GL.GSTSetting.GSTSettingCommand.Create(dbSetting);
-                obj.myGSTPaymentAccNo = cmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.GSTPaid);
-                obj.myGSTPaymentSalesAccNo = cmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.GSTPaidSales);
+                obj.myGSTPaymentAccNo = cmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.GSTPaymentAccNo);
+                obj.myGSTPaymentSalesAccNo = cmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.GSTPaymentSalesAccNo);
             }
             catch
             {
@@ -633,8 +633,8 @@ namespace CYDETOR.TelroNex.GSTProcessor
         public void ReloadGSTSetting()
         {
             CYDETOR.TelroNex.GL.GSTSetting.GSTSettingCommand cmd = CYDETOR.TelroNex.GL.GSTSetting.GSTSettingCommand.Create(myDBSetting);
-            myGSTPaymentAccNo = cmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.GSTPaid);
-            myGSTPaymentSalesAccNo = cmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.GSTPaidSales);
+            myGSTPaymentAccNo = cmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.GSTPaymentAccNo);
+            myGSTPaymentSalesAccNo = cmd.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.GSTPaymentSalesAccNo);
         }
 
         #region Utils

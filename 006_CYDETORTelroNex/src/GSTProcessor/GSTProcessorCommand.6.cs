@@ -258,8 +258,8 @@ namespace CYDETOR.TelroNex.GSTProcessor
         public void ReloadGSTSetting()
         {
             GSTSettingCommand cmd = GSTSettingCommand.Create(myDBSetting);
-            myTaxControlAccNo = cmd.GetGSTSettingInString(GSTSettingName.TaxControlAccNo);
-            myUseSummarySubmittedJE = cmd.GetGSTSettingInBoolean(GSTSettingName.UseSummarisedSubmittedJE);
+            myTaxControlAccNo = cmd.GetGSTSettingInString(GSTSettingName.GSTControlAccNo);
+            myUseSummarySubmittedJE = cmd.GetGSTSettingInBoolean(GSTSettingName.UseSummarySubmittedJE);
         }
         #endregion
                 

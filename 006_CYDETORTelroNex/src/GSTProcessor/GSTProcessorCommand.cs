@@ -102,7 +102,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 
 				GSTSettingCommand gsc = GSTSettingCommand.Create(dbSetting);
 				fsc.myGSTSettingCommand = gsc;
-				fsc.myTaxControlAccNo = gsc.GetGSTSettingInString(GSTSettingName.TaxControlAccNo);
+				fsc.myTaxControlAccNo = gsc.GetGSTSettingInString(GSTSettingName.GSTControlAccNo);
 				fsc.myUseSummarySubmittedJE = gsc.GetGSTSettingInBoolean(GSTSettingName.UseSummarySubmittedJE);
 			}
 			catch

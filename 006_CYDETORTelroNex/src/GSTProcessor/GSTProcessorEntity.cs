@@ -38,7 +38,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
             myJEDocDate = CYDETOR.Data.Convert.ToDateTime(myRow["ToDate"]);
             myJEDocNo = "<<New>>";
             myJEDocNoFormat =
-                cmd.GSTSettingCommand.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.GSTProcessorJEDocNo);
+                cmd.GSTSettingCommand.GetGSTSettingInString(GL.GSTSetting.GSTSettingName.GSTControlDocNoFormat);
         }
 
         #region Properties

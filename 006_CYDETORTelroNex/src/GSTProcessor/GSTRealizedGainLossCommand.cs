@@ -40,7 +40,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
         public static GSTRealizedGainLossCommand Create(DBSetting dbSetting)
         {
             GSTRealizedGainLossCommand cmd = null;
-            if (dbSetting.ServerType == DBServerType.Database)
+            if (dbSetting.ServerType == DBServerType.SQL)
                 cmd = new GSTRealizedGainLossSQL();
             else
 	            dbSetting.ThrowServerTypeNotSupportedException();

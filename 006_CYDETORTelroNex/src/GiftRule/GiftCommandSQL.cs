@@ -179,7 +179,7 @@ ON A.JEDocKey = JE.DocKey
             catch (System.Data.SqlClient.SqlException sqlex)
             {
                 giftEntity.JEDocKey = 0;
-                Data.DataError.HandleSqlException(sqlex);
+                CYDETOR.Data.DataError.HandleSqlException(sqlex);
             }
             catch (ApplicationException appex)
             {
@@ -195,7 +195,7 @@ ON A.JEDocKey = JE.DocKey
             // Change notice is sent only after the commit succeeds.
             DataSet dataSet = new DataSet();
             dataSet.Tables.Add(giftEntity.GiftTable);
-            DataSetUpdate.Update(myDBSetting, dataSet, Application.AsyncDataSetUpdateAction.Update);
+            DataSetUpdate.Update(myDBSetting, dataSet, CYDETOR.Application.AsyncDataSetUpdateAction.Update);
 
             if (giftEntity.Action == Action.Edit)
             {
@@ -254,7 +254,7 @@ ON A.JEDocKey = JE.DocKey
             }
             catch (System.Data.SqlClient.SqlException sqlex)
             {
-                Data.DataError.HandleSqlException(sqlex);
+                CYDETOR.Data.DataError.HandleSqlException(sqlex);
             }
             catch (ApplicationException appex)
             {
@@ -266,7 +266,7 @@ ON A.JEDocKey = JE.DocKey
             }
 
             // Change notice and logs follow only a committed delete.
-            DataSetUpdate.Update(myDBSetting, dataSet, Application.AsyncDataSetUpdateAction.Delete);
+            DataSetUpdate.Update(myDBSetting, dataSet, CYDETOR.Application.AsyncDataSetUpdateAction.Delete);
 
             Common.AuditTrail.Log(myDBSetting, "", 0, Common.AuditTrail.EventType.Delete,
                 Localization.Localizer.GetString(GiftRuleStringId.DeleteGiftRule, giftEntity.DocNo),

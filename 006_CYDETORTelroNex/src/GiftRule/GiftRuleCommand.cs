@@ -34,7 +34,7 @@ namespace CYDETOR.TelroNex.GiftRule
 		{
 			// Only SQL Server is supported. Any other server type throws here.
 			GiftRuleCommand gift = null;
-			if (dbSetting.ServerType == DBServerType.SQLCLIENT)
+			if (dbSetting.ServerType == DBServerType.SQL)
 			{
 				gift = new GiftCommandSQL();
 			}
@@ -505,7 +505,7 @@ namespace CYDETOR.TelroNex.GiftRule
 			DataTable abnormalParentAccTable = new DataTable();
 			abnormalParentAccTable.Columns.Add("AccNo", typeof(string));
 
-			string debitAccNo = myGSTSettingCommand.GetGSTSettingInString(GSTSettingName.GIFT_RULE_SALE_ACCNO);
+			string debitAccNo = myGSTSettingCommand.GetGSTSettingInString(GSTSettingName.GiftRuleGSTSalesAccNo);
 			abnormalParentAccTable.Rows.Add(debitAccNo);
 
 			// An account that GL reports as abnormal, or one left blank, stops the posting with a
@@ -516,7 +516,7 @@ namespace CYDETOR.TelroNex.GiftRule
 				throw new ApplicationException(Localizer.GetString(GiftRuleStringId.ErrorMsg_MaintainGiftRuleSaleAccNo));
 			}
 
-			string creditAccNo = myGSTSettingCommand.GetGSTSettingInString(GSTSettingName.GIFT_RULE_ACCNO);
+			string creditAccNo = myGSTSettingCommand.GetGSTSettingInString(GSTSettingName.GiftRuleGSTAccNo);
 			abnormalParentAccTable.Rows.Add(creditAccNo);
 
 			abnormalRows = gl.GetAbnormalAccountRows(abnormalParentAccTable.Select(String.Format("AccNo = '{0}'", creditAccNo)), "AccNo");
@@ -533,7 +533,7 @@ namespace CYDETOR.TelroNex.GiftRule
                 GSTSettingCommand gs = GSTSettingCommand.Create(dbSetting);
 
 				je = jeCommand.AddNew();
-                je.DocNoFormatName = gs.GetGSTSettingInString(GSTSettingName.GIFT_RULE_DOCNOFORMAT);
+                je.DocNoFormatName = gs.GetGSTSettingInString(GSTSettingName.GSTGiftRuleDocNoFormat);
 				je.DocDate = entity.DocDate;
 				je.Description = Localizer.GetString(GiftRuleStringId.Msg_PostedFrom_Doc, entity.DocNo);
 				je.SourceKey = entity.DocKey;

@@ -70,7 +70,12 @@ namespace CYDETOR.TelroNex.SearchFilter
 		ASMORDER = StockAssemblyOrder, AssemblyOrderNo = StockAssemblyOrder, SalesOrderNo = SalesOrder, SalesOrderTransaction = SalesOrder,
 		DocNo = Text, DocNoSelection = Text,
 		// The stock assembly order number lookup of its reporting criteria (part 010).
-		ProgrammaticalSingleObjectWithDesc = StockAssemblyOrder
+		ProgrammaticalSingleObjectWithDesc = StockAssemblyOrder,
+		// Part 006's tax transaction audit trail and changed tracking filters, and the GST capital
+		// goods criteria's date ranges and capital code lookup.
+		TaxTypeTextBox = TaxType, TaxTypeCombineComboBox = TaxType, TaxTypeMultiSelection = TaxType,
+		AccountCombinationComboBox = ctAccountCombo, AccountMultiSelection = ctAccountCombo,
+		UserIDMultipleSelect = User, DynamicRangeFilter = Date, SingleSelectionFilter = Text
 	}
 	#endregion
 
@@ -349,7 +354,9 @@ namespace CYDETOR.TelroNex.SearchFilter
 		[DefaultString("Group By: {0}")]
 		GroupBy,
 		// The business flows' (part 003) names for the text shown when nothing is filtered (aliases).
-		ShowAll = NoFilter, AllItems = NoFilter, DateNoLimit = NoFilter, NoFiltersApplied = NoFilter
+		ShowAll = NoFilter, AllItems = NoFilter, DateNoLimit = NoFilter, NoFiltersApplied = NoFilter,
+		// The GST capital goods listing's (part 006) name for the same text.
+		AllRecord = NoFilter
 	}
 	#endregion
 	#endregion

@@ -91,7 +91,11 @@ namespace CYDETOR.TelroNex.GL
         JournalTransactionDetails,
 
         [DefaultString("Advanced Search:")]
-        AdvancedSearch
+        AdvancedSearch,
+        // Part 006's tax transaction audit trail and changed tracking criteria and its drill-down
+        // windows' option toggle (aliases, same texts).
+        Account = AccountNo, AccountCombine = AccountNo, ReportForPeriodFromDateToDate = DateFromTo,
+        HideSearchPanel = Code_HideOptions, ShowSearchPanel = Code_ShowOptions
     }
 
 }

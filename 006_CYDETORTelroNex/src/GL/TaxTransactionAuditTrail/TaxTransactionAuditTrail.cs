@@ -8,7 +8,7 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.GL;
-using CommonStringId = CYDETOR.Localization.CommonStringId;
+using CommonStringId = CYDETOR.TelroNex.GL.CommonStringId;
 using Localizer = CYDETOR.Localization.Localizer;
 
 namespace CYDETOR.TelroNex.GL.TaxTransactionAuditTrail

@@ -174,15 +174,15 @@ namespace CYDETOR.TelroNex.GL.TaxTransactionChangedTracking
 			List<string> severityString = new List<string>();
 			if (myCriteria.IncludeServerityLow)
 			{
-				severityString.Add("'" + (Byte)SeverityType.Low + "'");
+				severityString.Add("'" + (Byte)TaxTransSeverity.Low + "'");
 			}
 			if (myCriteria.IncludeServerityMedian)
 			{
-				severityString.Add("'" + (Byte)SeverityType.Medium + "'");
+				severityString.Add("'" + (Byte)TaxTransSeverity.Medium + "'");
 			}
 			if (myCriteria.IncludeServerityHigh)
 			{
-				severityString.Add("'" + (Byte)SeverityType.High + "'");
+				severityString.Add("'" + (Byte)TaxTransSeverity.High + "'");
 			}
 			if (severityString.Count > 0)
 			{
@@ -197,16 +197,16 @@ namespace CYDETOR.TelroNex.GL.TaxTransactionChangedTracking
 			// The New option covers both the New and Edit actions.
 			if (myCriteria.IncludeStatusNew)
 			{
-				statusString.Add("'" + (Byte)TaxTransactionStatus.New + "'");
-				statusString.Add("'" + (Byte)TaxTransactionStatus.Edit + "'");
+				statusString.Add("'" + (Byte)TaxTransAuditAction.New + "'");
+				statusString.Add("'" + (Byte)TaxTransAuditAction.Old + "'");
 			}
 			if (myCriteria.IncludeStatusInsert)
 			{
-				statusString.Add("'" + (Byte)TaxTransactionStatus.Insert + "'");
+				statusString.Add("'" + (Byte)TaxTransAuditAction.Insert + "'");
 			}
 			if (myCriteria.IncludeStatusDelete)
 			{
-				statusString.Add("'" + (Byte)TaxTransactionStatus.Delete + "'");
+				statusString.Add("'" + (Byte)TaxTransAuditAction.Delete + "'");
 			}
 			if (statusString.Count > 0)
 			{

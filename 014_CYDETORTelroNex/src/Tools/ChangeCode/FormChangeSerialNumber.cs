@@ -329,7 +329,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
             }
             else
             {
-                AppMessage.ShowErrorMessage(Localizer.GetString(SerialNumber2StringId.MessageSerialNotExist));
+                AppMessage.ShowErrorMessage(Localizer.GetString(SerialNumber2StringId.ErrorMessage_SerialNumberNotExist));
             }
         }
 
