@@ -445,6 +445,11 @@ namespace CYDETOR.TelroNex
         // The same two messages under the names part 006's GST and gift rule commands read.
         SaveConflict = ErrorSaveData_DataRowWasUpdatedOrDeleted, RecordsInTableChanged = ErrorSaveData_DataRowWasUpdatedOrDeleted,
         TableCommand_Message_ErrorTableChanged = ErrorSaveData_DataRowWasUpdatedOrDeleted, ErrorMessage_NoRecordCanBeSave = ErrorSaveData_DataRowWasUpdatedOrDeleted,
-        DeleteConflict = ErrorDeleteData_DataRowWasDeleted, RecordDeletedByOtherUser = ErrorDeleteData_DataRowWasDeleted
+        DeleteConflict = ErrorDeleteData_DataRowWasDeleted, RecordDeletedByOtherUser = ErrorDeleteData_DataRowWasDeleted,
+        // The numbered names the GST capital goods entry (part 006) gives its detail and bottom
+        // buttons' tooltips, each mapped by the button it is set on.
+        MSG0104 = ToolTipAddDetail, MSG0105 = ToolTipInsertBefore, MSG0106 = ToolTipDeleteDetail, MSG0107 = ToolTipMoveUp,
+        MSG0108 = ToolTipMoveDown, MSG0109 = ToolTipUndoDetail, MSG0110 = ToolTipSelectAllDetail, MSG0125 = ToolTipSave,
+        MSG0128 = ToolTipCancelOrClose
     }
 }

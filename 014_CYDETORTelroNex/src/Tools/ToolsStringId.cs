@@ -1825,5 +1825,45 @@ namespace CYDETOR.TelroNex.Tools
         /// </summary>
         [DefaultStringAttribute("Please remember do not merge or swap same Location Code multiple times before all outlet succcessed sync.")]
         Message_LocationCodeMergeSwapWarning,
+        // The Change Tariff Code window's texts, worded as its withholding tax code sibling's.
+        [DefaultStringAttribute("{0} opened Change Tariff Code window.")]
+        OpenedChangeTariffCodeWindow,
+        [DefaultStringAttribute("{0} changed Tariff Code.")]
+        ChangedTariffCode,
+        [DefaultStringAttribute("Please enter at least one Tariff Code to change.")]
+        ErrorMessage_EnterTariffCodeToChange,
+        [DefaultStringAttribute("Please fill in a Tariff Code.")]
+        ErrorMessage_FillTariffCode,
+        [DefaultStringAttribute("Please enter a new Tariff Code")]
+        ErrorMessage_EnterNewTariffCode,
+        [DefaultStringAttribute("Please do not enter new Tariff Code same with current Tariff Code.")]
+        ErrorMessage_DontEnterSameTariffCode,
+        [DefaultStringAttribute("Duplicate Tariff Code for change exist. The Tariff Code exist in record {0} and record {1}.")]
+        ErrorMessage_DuplicateTariffCode,
+        [DefaultStringAttribute("Please do not enter same new Tariff Code. The same new Tariff Code exist in record {0} and record {1}.")]
+        ErrorMessage_CannotEnterSameTariffCode,
+        [DefaultStringAttribute("Failed to change below Tariff Code(s) to new Tariff Code:")]
+        ErrorMessage_FailedToChangeTariffCode,
+        [DefaultStringAttribute("Failed to change Tariff Code(s) in the grid to new Tariff Code. Please see status log for detail info.")]
+        ErrorMessage_FailedToChangeTariffCodeInGridToNewTariffCode,
+        [DefaultStringAttribute("This Tariff Code already exists. Do you still want to change to this tariff code?")]
+        ConfirmMessage_TariffCodeExist,
+        [DefaultStringAttribute("Change Tariff Code completed successfully.")]
+        ShowMessage_ChangeTariffCodeCompleted,
+        [DefaultStringAttribute("Tariff Code {0} already used by other, please use another name.")]
+        Status_TariffCodeAlreadyUsedByOthers,
+        [DefaultStringAttribute("Change Tariff Code from {0} to {1} successfully.")]
+        Status_ChangeTariffCodeSuccessfully,
+        [DefaultStringAttribute("Failed to change Tariff Code from {0} to {1}.")]
+        Status_FailedToChangeTariffCode,
+        [DefaultStringAttribute("Change Tariff Code")]
+        Code_ChangeTariffCode,
+        [DefaultStringAttribute("Tariff Code")]
+        Code_TariffCode,
+        [DefaultStringAttribute("New Tariff Code")]
+        Code_NewTariffCode,
+        // The Recalculate Stock Costing window's check before a run.
+        [DefaultStringAttribute("Please choose at least one costing method to recalculate.")]
+        ErrorMessage_ChooseCostingMethod,
     }
 }

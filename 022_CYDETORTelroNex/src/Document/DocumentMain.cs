@@ -44,6 +44,8 @@ namespace CYDETOR.TelroNex.Document
 
         [DefaultString("Unable to delete the record because the record was deleted by other user.")]
         Error_Delete_RecordDeleted,
+        // The GST capital goods entry's (part 006) name for a save that met another user's change.
+        CannotSaveModifiedDocument = Error_Save_RecordDeletedOrModified,
     }
 
     [LocalizableString]

@@ -16,6 +16,12 @@ namespace CYDETOR.TelroNex.LicenseControl
         /// <summary>
         /// A new member should take 8 or above so existing numbers keep their meaning.
         /// </summary>
-        GetServerIDError = 7
+        GetServerIDError = 7,
+        // The names the licence control window (part 014) tests the result against (aliases,
+        // same values): a USB key missing from this PC, an unreadable key, an invalid or empty
+        // licence, and a server ID that could not be read.
+        ErrorDongleNotFoundInPc = LoadUSBKeyNotFoundError, ErrorConnectDongle = LocalUSBKeyReadError,
+        ErrorEmptyLicense = LocalUSBKeyInvalidLicense, ErrorConnectDongleServer = RemoteUSBKeyNotFoundError,
+        ErrorReadingDongleWannacryAttack = RemoteUSBKeyInvalidLicense, ErrorInJsonConversion = GetServerIDError
     }
 }

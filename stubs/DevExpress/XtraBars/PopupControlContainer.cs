@@ -12,6 +12,13 @@ namespace DevExpress.XtraBars
             Visible = false;
         }
 
+        public PopupControlContainer(System.ComponentModel.IContainer container)
+            : this()
+        {
+            if (container != null)
+                container.Add(this);
+        }
+
         public BarManager Manager { get; set; }
 
         public new BorderStyles BorderStyle { get; set; }

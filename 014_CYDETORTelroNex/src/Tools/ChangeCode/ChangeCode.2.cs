@@ -84,6 +84,10 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         ChangePurchaseAgentCode,
         [DefaultString("Change Payment Method Code: From {0} to {1}")]
         ChangePaymentMethodCode,
+        [DefaultString("Change Tariff Code: From {0} to {1}")]
+        ChangeTariffCode,
+        [DefaultString("Tariff Code: {0} to {1}")]
+        ChangeTariffCodeAuditTrailMsg,
     }
 
     /// <summary>

@@ -195,6 +195,11 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
             return false;
         }
 
+        public virtual bool QueryTariffCodeExist(string tariffCode)
+        {
+            return false;
+        }
+
         public virtual bool QueryCurrencyExist(string currency)
         {
             return false;
@@ -341,6 +346,17 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
         }
 
         public virtual bool ChangeWithholdingTaxCode(string oldWithholdingTaxCode, string newWithholdingTaxCode, ref long id)
+        {
+            return false;
+        }
+
+        public bool ChangeTariffCode(string oldTariffCode, string newTariffCode)
+        {
+            long id = -1;
+            return this.ChangeTariffCode(oldTariffCode, newTariffCode, ref id);
+        }
+
+        public virtual bool ChangeTariffCode(string oldTariffCode, string newTariffCode, ref long id)
         {
             return false;
         }

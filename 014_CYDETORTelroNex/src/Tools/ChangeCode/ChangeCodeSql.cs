@@ -177,6 +177,12 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
                 new SqlParameter("@TaxType", taxType)) > 0);
         }
 
+        public override bool QueryTariffCodeExist(string tariffCode)
+        {
+            return ((int)myDBSetting.ExecuteScalar("SELECT COUNT(*) From Tariff WHERE TariffCode = @TariffCode",
+                new SqlParameter("@TariffCode", tariffCode)) > 0);
+        }
+
         public override bool QueryWithholdingTaxCodeExist(string withholdingTaxCode)
         {
             return ((int)myDBSetting.ExecuteScalar("SELECT COUNT(*) From WithholdingTax WHERE WithholdingTaxCode = @WithholdingTaxCode",
@@ -467,6 +473,31 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
                 id = CYDETOR.Data.Convert.ToInt64(sqlCmd.Parameters["@ID"].Value);
                 string description = Localizer.GetString((Enum)ChangeCodeStringId.ChangeWithholdingTaxCode, oldWithholdingTaxCode, newWithholdingTaxCode);
                 string message = Localizer.GetString((Enum)ChangeCodeStringId.ChangeWithholdingTaxCodeAuditTrailMsg, oldWithholdingTaxCode, newWithholdingTaxCode);
+                PostToAuditTrail(DBSetting, "", 0, description, message);
+
+                DBSetting.Commit();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Renames a tariff code everywhere through the database's bsp_ChangeTariffCode procedure,
+        /// as the other codes go through their bsp_Change procedures.
+        /// </summary>
+        public override bool ChangeTariffCode(string oldTariffCode, string newTariffCode, ref long id)
+        {
+            using (DBSetting DBSetting = myDBSetting.StartTransaction(1800))
+            {
+                SqlCommand sqlCmd = DBSetting.CreateCommand("bsp_ChangeTariffCode");
+                sqlCmd.CommandType = CommandType.StoredProcedure;
+                sqlCmd.Parameters.AddWithValue("@OldTariffCode", oldTariffCode);
+                sqlCmd.Parameters.AddWithValue("@NewTariffCode", newTariffCode);
+                sqlCmd.Parameters.Add("@ID", SqlDbType.BigInt).Direction = ParameterDirection.Output;
+
+                sqlCmd.ExecuteNonQuery();
+                id = CYDETOR.Data.Convert.ToInt64(sqlCmd.Parameters["@ID"].Value);
+                string description = Localizer.GetString((Enum)ChangeCodeStringId.ChangeTariffCode, oldTariffCode, newTariffCode);
+                string message = Localizer.GetString((Enum)ChangeCodeStringId.ChangeTariffCodeAuditTrailMsg, oldTariffCode, newTariffCode);
                 PostToAuditTrail(DBSetting, "", 0, description, message);
 
                 DBSetting.Commit();
