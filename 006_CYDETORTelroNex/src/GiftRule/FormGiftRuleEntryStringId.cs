@@ -67,6 +67,12 @@ namespace CYDETOR.TelroNex.GiftRule {
         /// The currency rate must be strictly greater than zero.
         /// </summary>
         [DefaultString("Currency Rate must bigger than zero.")]
-        CurrencyRateMustBiggerThanZero
+        CurrencyRateMustBiggerThanZero,
+        // The entry window's (FormGiftRuleEntry) edit button and its question on closing with
+        // unsaved changes.
+        [DefaultString("&Edit")]
+        Code_Edit,
+        [DefaultString("The gift rule was modified. Do you want to close without saving?")]
+        ConfirmMsg_CloseWithoutSaving
     }
 }

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
+using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Stock;
 using DevExpress.XtraEditors;
