@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Runtime.Serialization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.GL.TaxTransactionAuditTrail;
 using CYDETOR.TelroNex.GL.TaxTransactionChangedTracking;
@@ -21,8 +22,13 @@ namespace Tests.GST
 
 		private static TaxTransactionChangedTracking Prepared(Action<TaxTransactionChangedTrackingCriteria> choose)
 		{
-			TaxTransactionChangedTracking tracking = TaxTransactionChangedTracking.Create(OfflineBook.Create("TaxTrackingTests"));
-			choose(tracking.Criteria);
+			// Made without its constructor, which reaches for the server (the user's rights); the
+			// query's conditions are built from the criteria alone.
+			Type sql = typeof(TaxTransactionChangedTracking).Assembly.GetType("CYDETOR.TelroNex.GL.TaxTransactionChangedTracking.TaxTransactionChangedSQL");
+			TaxTransactionChangedTracking tracking = (TaxTransactionChangedTracking)FormatterServices.GetUninitializedObject(sql);
+			TaxTransactionChangedTrackingCriteria criteria = new TaxTransactionChangedTrackingCriteria(OfflineBook.Create("TaxTrackingTests"));
+			typeof(TaxTransactionChangedTracking).GetField("myCriteria", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tracking, criteria);
+			choose(criteria);
 			typeof(TaxTransactionChangedTracking).GetMethod("PrepareParameters", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tracking, null);
 			return tracking;
 		}
