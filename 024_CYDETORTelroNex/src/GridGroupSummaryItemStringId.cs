@@ -241,6 +241,15 @@ namespace CYDETOR.TelroNex
 		TaxUpperCase,
 		[DefaultString("TOTAL = {0}")]
 		TotalUpperCase,
+		// Part 006's tax audit trail and GST realized gain/loss and bad debt drill-down grids.
+		[DefaultString("Local Taxable = {0}")]
+		LocalTaxableAmt,
+		[DefaultString("Local DR = {0}")]
+		SumOfHomeDR,
+		[DefaultString("Local CR = {0}")]
+		SumOfHomeCR,
+		[DefaultString("Sub Total = {0}")]
+		SubTotalFormat,
 		// The names the GL (021) grids read for the count and total lines (aliases, same texts).
 		ItemCount = Count, Sum = Total,
 		// The cash book list's net total lines.
@@ -250,6 +259,8 @@ namespace CYDETOR.TelroNex
 		BasicRecordCountGroupSummaryItem = Count, TotalTransactionRow = Count,
 		BasicTotalAmountGroupSummaryItem = Total, TotalTransactionLocal = LocalTotal,
 		Code_DRTotal = HomeDR, Code_CRTotal = HomeCR,
-		GridGroupSum_g12 = HomeDR, GridGroupSum_g13 = HomeCR, GridGroupSum_g14 = HomeBalance
+		GridGroupSum_g12 = HomeDR, GridGroupSum_g13 = HomeCR, GridGroupSum_g14 = HomeBalance,
+		// Part 006's bad debt recovered drill-down: its tax and total lines.
+		TaxFormat = TaxSumWithFormat, TotalFormat = SumWithFormat
     }
 }

@@ -94,7 +94,11 @@ namespace CYDETOR.TelroNex.GL
         AdvancedSearch,
 
         // The tax drill-down's criteria toggle (021) reads these names (aliases, same texts).
-        HideCriteria = Code_HideOptions, ShowCriteria = Code_ShowOptions
+        HideCriteria = Code_HideOptions, ShowCriteria = Code_ShowOptions,
+        // Part 006's tax transaction audit trail and changed tracking criteria and its drill-down
+        // windows' option toggle (aliases, same texts).
+        Account = AccountNo, AccountCombine = AccountNo, ReportForPeriodFromDateToDate = DateFromTo,
+        HideSearchPanel = Code_HideOptions, ShowSearchPanel = Code_ShowOptions
     }
 
 }
