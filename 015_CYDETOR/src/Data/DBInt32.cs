@@ -36,6 +36,15 @@ namespace CYDETOR.Data
 			get { return myValue != System.DBNull.Value; }
 		}
 
+		/// <summary>
+		/// The value as a data row column or command parameter takes it: the number, or DBNull.Value
+		/// when there is none (a default struct gives DBNull too), as DBString's ToDBObject.
+		/// </summary>
+		public object ToDBObject()
+		{
+			return myValue == null ? System.DBNull.Value : myValue;
+		}
+
 		public override string ToString()
 		{
 			return myValue.ToString();

@@ -147,7 +147,11 @@ namespace CYDETOR.Application
             this.myFunc = func;
         }
 
-        public ThreadForm(string typeName, object[] parameters)
+        /// <summary>
+        /// The parameters may also be given one by one (the A/R and A/P command forms pass the
+        /// action, the entity and the setting); the constructor is found from their runtime types.
+        /// </summary>
+        public ThreadForm(string typeName, params object[] parameters)
         {
             this.myTypeName = typeName;
             this.myTypes = null;

@@ -42,7 +42,9 @@ namespace CYDETOR.TelroNex.Common
 			DocumentEdit = Edit, Deleted = Delete, DELETE = Delete, DeleteDocument = Delete, DocumentDelete = Delete, RemoveDocument = Delete,
 			Cancelled = Cancel, CANCEL = Cancel, CancelDocument = Cancel, UnCancelled = Uncancel, UNCANCEL = Uncancel, UncancelDocument = Uncancel,
 			// The main program's login writes a refused login as a login event, its message saying why.
-			FailedLogin = Login
+			FailedLogin = Login,
+			// The A/P debit note's audit trail's name for a new document.
+			NEW = New
         }
 
         CYDETOR.Data.DBSetting myDBSetting;

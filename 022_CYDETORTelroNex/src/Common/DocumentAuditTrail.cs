@@ -163,7 +163,9 @@ namespace CYDETOR.TelroNex.Common
 			Number = Quantity,
 			// The GL's (021) names: cash book rates (Double), journal entry codes and texts (Numbering)
 			// and its rounding method number (Rounding).
-			Double = CurrencyRate, Numbering = String, Rounding = Int32
+			Double = CurrencyRate, Numbering = String, Rounding = Int32,
+			// The names the A/R payment, deposit and refund read for their bank charge tax rates.
+			Float = Percentage, DecimalNumber = Percentage, Currency8 = Percentage
 		}
 		
 		CYDETOR.Data.DBSetting myDBSetting;

@@ -149,7 +149,26 @@ namespace CYDETOR.TelroNex.Document
         LineLevel = LineByLine, Manual = LineByLine, InclusiveRounding = LineByLine,
         DocumentLevelTaxOnly = LineByLine_Ver2, ForceDTL = LineByLine_Ver2, RoundingWithoutTax = LineByLine_Ver2,
         DocumentLevelAmount = WholeDocument_Ver3, Unrounded = WholeDocument_Ver3, InclusiveRoundingWithZeroMaster = WholeDocument_Ver3,
-        DocumentLevelAmountAndTax = WholeDocument_Ver2, DTLWithRoundedTax = WholeDocument_Ver2
+        DocumentLevelAmountAndTax = WholeDocument_Ver2, DTLWithRoundedTax = WholeDocument_Ver2,
+        /// <summary>
+        /// The names part 027's AR/AP entities read, mapped by what each calculation does (same
+        /// values): the method that splits the master local totals over the lines = old AR/AP
+        /// rounding; the two that round each line on their own = line by line ver 1, and ver 2 (the
+        /// one that rounds the net of an inclusive line first); the whole-document method that skips
+        /// the pre-pass = ver 1, the one whose pre-pass keeps inclusive amounts gross = ver 2, and
+        /// the default = ver 3. APInvoiceEntity's Method1..Method6 are the six methods in order.
+        /// </summary>
+        Method1 = OldARAPDocumentRounding, Method2 = WholeDocument_Ver1, Method3 = WholeDocument_Ver2,
+        Method4 = LineByLine, Method5 = WholeDocument_Ver3, Method6 = LineByLine_Ver2,
+        ItemLevel = OldARAPDocumentRounding, AccumItemLevel = LineByLine, AccumItemLevel2 = LineByLine_Ver2,
+        ItemLevel2 = WholeDocument_Ver1, DocumentLevel2 = WholeDocument_Ver2, DocumentLevel = WholeDocument_Ver3,
+        InvoiceLevel = LineByLine, KeyInInclusiveTax = LineByLine_Ver2, DetailLevel = WholeDocument_Ver1, TotalLevel = WholeDocument_Ver2,
+        InvoiceBase = OldARAPDocumentRounding, DetailBase = LineByLine, TaxableAmountBase = LineByLine_Ver2,
+        BillBase = WholeDocument_Ver1, ItemBase = WholeDocument_Ver2, ItemBaseExTax = WholeDocument_Ver3,
+        RoundEachTransaction = OldARAPDocumentRounding, RoundEachInclusiveLine = LineByLine, RoundEachExclusiveLine = LineByLine_Ver2,
+        RoundEachLine = WholeDocument_Ver1, RoundWholeDocument = WholeDocument_Ver2,
+        RoundDetail = OldARAPDocumentRounding, RoundLocalDetail = LineByLine, RoundGroupLocal = LineByLine_Ver2,
+        RoundTotal = WholeDocument_Ver1, RoundGroup = WholeDocument_Ver2
     }
 
     public interface IImportExport

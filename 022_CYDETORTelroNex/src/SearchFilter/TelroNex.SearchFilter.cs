@@ -120,7 +120,10 @@ namespace CYDETOR.TelroNex.SearchFilter
 		AllRecord = None, NormalFilter = None, Code = None, SelectedObject_IncludeNone = None, ListFilter = ByIndividual,
 		// A currency filter with multi-currency off (019's sales analysis): every document is in
 		// the company's currency, so nothing is filtered.
-		CompanyCurrency = None
+		CompanyCurrency = None,
+		// The debtor aging by agent's inquiry over a given list of debtors (its creditor twin sets
+		// NoFilter there): the list decides, the filters none.
+		Report = None
 	}
 	#endregion
 

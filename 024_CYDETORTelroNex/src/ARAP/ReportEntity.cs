@@ -354,6 +354,10 @@ namespace CYDETOR.TelroNex.ARAP.Report
         // The debtor and creditor aging and debtor balance options' names: the account's currency,
         // by document, and (the fallback when neither box is checked) by the user's rates.
         Debtor = AccountCurrency, Creditor = AccountCurrency, SourceCurrency = AccountCurrency,
-        Doc = LocalCurrencyByDocument, FixedCurrency = LocalCurrencyByUser
+        Doc = LocalCurrencyByDocument, FixedCurrency = LocalCurrencyByUser,
+        // The debtor aging by agent report's names, as its creditor twin's: NATIVE_CURRENCY (and
+        // None, no local columns) keeps the account's currency (PM), HOME_CURRENCY adds the local
+        // amounts at each document's rate (MC2), and its post-dated cheques' UseLocal is by user.
+        NATIVE_CURRENCY = AccountCurrency, None = AccountCurrency, HOME_CURRENCY = LocalCurrencyByDocument, UseLocal = LocalCurrencyByUser
     }
 }

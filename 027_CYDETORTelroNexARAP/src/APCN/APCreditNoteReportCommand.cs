@@ -535,7 +535,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
             // name>". The date uses the general setting's date format.
             info.Subject = string.Format("{0} {1}, dated {2}, for {3}",
                 CYDETOR.TelroNex.Document.DocumentType.ToLocalizedString(
-                CYDETOR.TelroNex.Document.DocumentType.APCreditNote),
+                CYDETOR.TelroNex.Document.DocumentType.APCN),
                 row["DocNo"].ToString(),
                 CYDETOR.TelroNex.Settings.GeneralSetting.GetOrCreate(dbSetting).FormatDate(CYDETOR.Data.Convert.ToDateTime(row["DocDate"])),
                 row["Name"].ToString()
@@ -545,7 +545,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
             // date. It is then turned into a valid file name.
             string pdfPath = string.Format("{0} {1} for {2}",
                CYDETOR.TelroNex.Document.DocumentType.ToLocalizedString(
-                CYDETOR.TelroNex.Document.DocumentType.APCreditNote),
+                CYDETOR.TelroNex.Document.DocumentType.APCN),
                 row["DocNo"].ToString(),
                 row["Name"].ToString());
 

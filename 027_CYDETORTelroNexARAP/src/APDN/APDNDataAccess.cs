@@ -26,6 +26,7 @@ using CYDETOR.TelroNex.ARAP.APBadDebt;
 using CYDETOR.TelroNex.ActivityStream;
 using Convert = CYDETOR.Data.Convert;
 using ColumnType = CYDETOR.TelroNex.Common.DocumentAuditTrail.ColumnType;
+using EventType = CYDETOR.TelroNex.Common.AuditTrail.EventType;
 
 namespace CYDETOR.TelroNex.ARAP.APDN
 {
@@ -165,7 +166,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
                 if (myAllowByPassTaxTransSeverity)
                     return true;
                 else
-                    throw new UnableToUpdateTaxTransException();
+                    throw new CYDETOR.TelroNex.ARAP.APDN.Exceptions.UnableToUpdateTaxTransException();
             }
         }
         public bool AllowByPassTaxTransSeverity

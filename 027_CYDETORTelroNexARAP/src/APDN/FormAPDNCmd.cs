@@ -702,12 +702,12 @@ namespace CYDETOR.TelroNex.ARAP.APDN
 
         private void barBtnDesignDocumentStyleReport_ItemClick(object sender, ItemClickEventArgs e)
         {
-            Report.ReportTool.DesignReport("AP Debit Note Document", myDBSetting);
+            TelroNex.Report.ReportTool.DesignReport("AP Debit Note Document", myDBSetting);
         }
 
         private void barBtnDesignListingStyleReport_ItemClick(object sender, ItemClickEventArgs e)
         {
-            Report.ReportTool.DesignReport("AP Debit Note Listing", myDBSetting);
+            TelroNex.Report.ReportTool.DesignReport("AP Debit Note Listing", myDBSetting);
         }
 
         /// <summary>

@@ -743,7 +743,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
             // is blocked when any bad debt record exists.
             if (Cancelled) {
 				CYDETOR.TelroNex.ARAP.APBadDebt.APBadDebtCommand apBadDebtCommand = CYDETOR.TelroNex.ARAP.APBadDebt.APBadDebtCommand.Create(dbSetting);
-				CYDETOR.TelroNex.ARAP.APBadDebt.APBadDebt aAPBadDebt = apBadDebtCommand.LoadAPBadDebt(Convert.ToInt64(master["DocKey"]), "PB");
+				CYDETOR.TelroNex.ARAP.APBadDebt.APBadDebtEntity aAPBadDebt = apBadDebtCommand.LoadAPBadDebt(Convert.ToInt64(master["DocKey"]), "PB");
 				if (aAPBadDebt.BadDebtType == CYDETOR.TelroNex.ARAP.APBadDebt.APBadDebtType.BDR)
 					throw new Application.AppException(Localizer.GetString(APInvoiceString.CannotCancelAPInvoiceThatHasBadDebtRelief));
             }
@@ -753,7 +753,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
 				previousDateOfFiscalYear2 = (master[DOCDATE2_COL, DataRowVersion.Original] == DBNull.Value ? Convert.ToDateTime(master[DOCDATE_COL, DataRowVersion.Original]) : Convert.ToDateTime(master[DOCDATE2_COL, DataRowVersion.Original]));
 				if (!currentDateOfFiscalYear2.Equals(previousDateOfFiscalYear2)) {
 					CYDETOR.TelroNex.ARAP.APBadDebt.APBadDebtCommand apBadDebtCommand = CYDETOR.TelroNex.ARAP.APBadDebt.APBadDebtCommand.Create(dbSetting);
-					CYDETOR.TelroNex.ARAP.APBadDebt.APBadDebt aAPBadDebt = apBadDebtCommand.LoadAPBadDebt(Convert.ToInt64(master["DocKey"]), "PB");
+					CYDETOR.TelroNex.ARAP.APBadDebt.APBadDebtEntity aAPBadDebt = apBadDebtCommand.LoadAPBadDebt(Convert.ToInt64(master["DocKey"]), "PB");
 					if (aAPBadDebt.BadDebtType != CYDETOR.TelroNex.ARAP.APBadDebt.APBadDebtType.None)
 						throw new Application.AppException(Localizer.GetString(APInvoiceString.CannotChangeAPInvoiceThatHasBadDebtOrBadDebtRelief));
 				}

@@ -1828,7 +1828,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             else
             {
                 DBRegistry registry = DBRegistry.Create(myDBSetting);
-                BaseRegistryID defaultRM = new DefaultDocumentRoundingMethod();
+                BaseRegistryID defaultRM = new CYDETOR.TelroNex.RegistryID.Misc.DefaultDocumentRoundingMethod();
                 rm = DocumentHelper.GetLatestRoundingMethod(registry.GetInt32(defaultRM));
             }
 

@@ -397,7 +397,7 @@ namespace CYDETOR.TelroNex.ARAP.APOverdue
         /// </summary>
         private object GetReportDataSource()
         {
-            Report.DocumentReportDataSet dataSet = new Report.DocumentReportDataSet(myDBSetting, ReportType, "Master", "Detail");
+            TelroNex.Report.DocumentReportDataSet dataSet = new TelroNex.Report.DocumentReportDataSet(myDBSetting, ReportType, "Master", "Detail");
             // The tables are copied so that the renames and sort re-keying below leave the dataset
             // cached by Inquire untouched. This lets it be reused for another print or design
             // session.
@@ -467,7 +467,7 @@ namespace CYDETOR.TelroNex.ARAP.APOverdue
 
         public void DesignReport()
         {
-            Report.ReportTool.DesignReport(APOverdueLetterFormHelper.ReportType, this.GetReportDataSource(), myDBSetting);
+            TelroNex.Report.ReportTool.DesignReport(APOverdueLetterFormHelper.ReportType, this.GetReportDataSource(), myDBSetting);
         }
     }
 }

@@ -92,7 +92,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
 
             if (drHeader[CBKEY_COL] == DBNull.Value)
             {
-                cb = command.AddNew(CashBookType.SpendMoney);
+                cb = command.AddNew(CashBookType.CashPayment);
                 // The new key is written back to the header so that later saves edit this document
                 // instead of adding another one.
                 drHeader[CBKEY_COL] = cb.DocKey;
@@ -510,7 +510,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                                 // on the detail row so that later saves reuse it.
                                 if (dr["BankChargeDtlKey"] == DBNull.Value)
                                 {
-                                    dr["BankChargeDtlKey"] = Data.DBRegistry.Create(dbSetting).IncOne(new CYDETOR.TelroNex.RegistryID.PrimaryKeyID.GlobalUniqueKey());
+                                    dr["BankChargeDtlKey"] = CYDETOR.Data.DBRegistry.Create(dbSetting).IncOne(new CYDETOR.TelroNex.RegistryID.PrimaryKeyID.GlobalUniqueKey());
                                 }
                       
                                 bankTransResult.Add(Convert.ToInt64(dr["BankChargeDtlKey"]), drMaster["DocNo"].ToString(), docDateTime, methodRow["BankAccount"].ToString(), dr[CHEQUENO_COL].ToString(),

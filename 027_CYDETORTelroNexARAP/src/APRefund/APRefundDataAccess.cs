@@ -1622,7 +1622,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 			DataView paymentDetails = new DataView(ds.Tables[APREFUNDDTL_TABLE]);
 			paymentDetails.Sort = SEQ_COL;
 			DataTable withholdingTaxDocDtls = ds.Tables[WITHHOLDINGTAXDOCDTL_TABLE];
-			WithholdingTax withholdingTax = WithholdingTax.Create(dbSetting);
+			WithholdingTax.WithholdingTax withholdingTax = WithholdingTax.WithholdingTax.Create(dbSetting);
 			bool postCreditorToBank = DBRegistry.Create(dbSetting).GetBoolean(new RegistryID.Misc.PostDocumentDescriptionToAPPaymentAccounts());
 			bool postBankToCreditor = DBRegistry.Create(dbSetting).GetBoolean(new RegistryID.Misc.PostDocumentDescriptionToAPPaymentBankAccounts());
 			string creditorCompanyName = GetCreditorCompanyName(masterRow[CREDITORCODE_COL].ToString());

@@ -17,6 +17,8 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt
         [DefaultString("Bad Debt with Bad Debt Relief")]
         BDWithBDR,
         // The name the bad-debt entity reads when an undo puts the status back to no bad debt.
-        Normal = None
+        Normal = None,
+        // The A/R invoice's name for the same status (no bad debt).
+        New = None
     }
 }

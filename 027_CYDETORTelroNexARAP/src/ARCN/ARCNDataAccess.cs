@@ -2751,7 +2751,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
             if (head[SOURCETYPE_COL, head.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current] == DBNull.Value) {
                 if (head[SOURCEKEY_COL, head.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current] == DBNull.Value) {
 					string compareString = "";
-					auditTrail.BuildAuditLog(cnMap, cnDtlMap, eventType, out compareString);
+					auditTrail.BuildAuditLog(cnMap, cnDtlMap, eventType, ref compareString);
 
 					long docKey;
 					if (head.RowState == DataRowState.Deleted)

@@ -1440,7 +1440,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             else
             {
                 DBRegistry registry = DBRegistry.Create(myDBSetting);
-                BaseRegistryID registryID = new DefaultDocumentRoundingMethod();
+                BaseRegistryID registryID = new CYDETOR.TelroNex.RegistryID.Misc.DefaultDocumentRoundingMethod();
                 rtnDocumentMethod = DocumentHelper.GetLatestRoundingMethod(registry.GetInt32(registryID));
             }
             return rtnDocumentMethod;

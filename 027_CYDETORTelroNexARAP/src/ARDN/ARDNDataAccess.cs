@@ -655,7 +655,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
       // cannot be changed either.
       if (cancelled)      
       {
-        ARBadDebt.ARBadDebt arBadDebt = ARBadDebt.ARBadDebtCommand.Create(dbSetting).LoadARBadDebt(CYDETOR.Data.Convert.ToInt64(row["DocKey"]), "RD");
+        ARBadDebt.ARBadDebtEntity arBadDebt = ARBadDebt.ARBadDebtCommand.Create(dbSetting).LoadARBadDebt(CYDETOR.Data.Convert.ToInt64(row["DocKey"]), "RD");
         if (arBadDebt.BadDebtType == ARBadDebt.ARBadDebtType.BDR)
           throw new CYDETOR.Application.AppException(Localizer.GetString((Enum)ARDNString.CannotCancelARDNThatHasBadDebtRelief));        
       }
@@ -663,7 +663,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
       {
         if (row.RowState == DataRowState.Modified && CYDETOR.Data.Convert.ToDateTime(row[DOCDATE_COL, DataRowVersion.Original]) != docDate)
         {
-          ARBadDebt.ARBadDebt arBadDebt = ARBadDebt.ARBadDebtCommand.Create(dbSetting).LoadARBadDebt(CYDETOR.Data.Convert.ToInt64(row["DocKey"]), "RD");
+          ARBadDebt.ARBadDebtEntity arBadDebt = ARBadDebt.ARBadDebtCommand.Create(dbSetting).LoadARBadDebt(CYDETOR.Data.Convert.ToInt64(row["DocKey"]), "RD");
           if (arBadDebt.BadDebtType != ARBadDebt.ARBadDebtType.None)
             throw new CYDETOR.Application.AppException(Localizer.GetString((Enum) ARDNString.CannotChangeARDNThatHasBadDebtOrBadDebtRelief));
         }

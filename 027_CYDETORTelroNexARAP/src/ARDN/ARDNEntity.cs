@@ -1247,7 +1247,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
             else
             {
                 DBRegistry dbRegistry = DBRegistry.Create(myDBSetting);
-                BaseRegistryID baseRegistryID = new DefaultDocumentRoundingMethod();
+                BaseRegistryID baseRegistryID = new CYDETOR.TelroNex.RegistryID.Misc.DefaultDocumentRoundingMethod();
                 roundUnit = DocumentHelper.GetLatestRoundingMethod(dbRegistry.GetInt32(baseRegistryID));
             }
             return roundUnit;

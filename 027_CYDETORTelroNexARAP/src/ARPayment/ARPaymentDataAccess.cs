@@ -232,7 +232,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
 				return ConfirmChangeTaxTransFormEvent(dbSetting, table, taxTransSeverity);
 			}
 			if (!myAllowByPassTaxTransSeverity) {
-				throw new UnableToUpdateTaxTransException();
+				throw new CYDETOR.TelroNex.ARAP.ARPayment.Exceptions.UnableToUpdateTaxTransException();
 			}
 			return true;
 		}

@@ -111,7 +111,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 			creditorGrid1.GridView.DoubleClick += new EventHandler(GridView_DoubleClick);
 			// Right-click must select the row, so SelectedAccNo matches the row the context menu
 			// was opened on.
-			XtraUtils.GridViewUtils.EnableRightMouseDownAsRowSelect(creditorGrid1.GridView);
+			CYDETOR.XtraUtils.GridViewUtils.EnableRightMouseDownAsRowSelect(creditorGrid1.GridView);
 			barManager1.SetPopupContextMenu(creditorGrid1.GridControl, popupMenu1);
 
 			DBRegistry registry = DBRegistry.Create(myDBSetting);
@@ -554,7 +554,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 
 		private void barBtnDesignListingStyleReport_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			Report.ReportTool.DesignReport("Creditor Listing", myDBSetting);
+			TelroNex.Report.ReportTool.DesignReport("Creditor Listing", myDBSetting);
 		}
 
 		private void barBtnReportOption_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

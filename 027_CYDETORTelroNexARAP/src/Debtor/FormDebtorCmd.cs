@@ -51,7 +51,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
             debtorGrid1.GridView.DoubleClick += new System.EventHandler(GridView_DoubleClick);
             // Right-click selects the row under the cursor, so context-menu actions act on the
             // clicked row's account.
-            XtraUtils.GridViewUtils.EnableRightMouseDownAsRowSelect(debtorGrid1.GridView);
+            CYDETOR.XtraUtils.GridViewUtils.EnableRightMouseDownAsRowSelect(debtorGrid1.GridView);
             barManager1.SetPopupContextMenu(debtorGrid1.GridControl, popupMenu1);
 
             DBRegistry registry = DBRegistry.Create(myDBSetting);
@@ -463,7 +463,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
 
         private void barBtnDesignListingStyleReport_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            Report.ReportTool.DesignReport("Debtor Listing", myDBSetting);
+            TelroNex.Report.ReportTool.DesignReport("Debtor Listing", myDBSetting);
         }
 
         private void barBtnReportOption_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -500,7 +500,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         {
             // Opens the tax-ID lookup on its own thread. The constructor is selected by the
             // DBSetting parameter type.
-            ThreadForm otf = new ThreadForm(typeof(CommonForms.FormGrabGSTIDFromCustom).AssemblyQualifiedName, new Type[] { myDBSetting.GetType() }, myDBSetting);
+            ThreadForm otf = new ThreadForm(typeof(CommonForms.FormGrabGSTIDFromCustom).AssemblyQualifiedName, new Type[] { myDBSetting.GetType() }, new object[] { myDBSetting });
             otf.Show();
         }
     }
