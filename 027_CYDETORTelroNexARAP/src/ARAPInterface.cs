@@ -425,7 +425,12 @@ namespace CYDETOR.TelroNex.ARAP
         Include,
 
         [DefaultString("Include With Active Transaction Only")]
-        IncludeWithActiveTransactionOnly
+        IncludeWithActiveTransactionOnly,
+
+        /// <summary>
+        /// The creditor statement's name for the statements' default (zero balances excluded).
+        /// </summary>
+        Default = Exclude
     }
 
     [LocalizableString]

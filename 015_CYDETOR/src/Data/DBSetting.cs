@@ -29,12 +29,7 @@ namespace CYDETOR.Data
         /// <summary>
         /// Not said (the attach-database form): DBUtils.Create takes it as SQL Server, the only server these tools reach
         /// </summary>
-        Unknown = 2,
-
-        /// <summary>
-        /// The A/P invoice data access's name for the SQL Server it supports.
-        /// </summary>
-        DELPHISQLSERVER = SQL2000
+        Unknown = 2
     }
 
     /// <summary>

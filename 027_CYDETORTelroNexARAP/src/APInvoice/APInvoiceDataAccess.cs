@@ -2187,7 +2187,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
         public static APInvoiceDataAccess Create(DBSetting dbSetting) {
 			// Only SQL Server is supported. Fiscal periods and settings are cached when the
 			// instance is created.
-			if(dbSetting.ServerType == DBServerType.DELPHISQLSERVER) {
+			if(dbSetting.ServerType == DBServerType.SQL) {
 				SqlAPInvoiceDataAccess dataAccess = new SqlAPInvoiceDataAccess(dbSetting) {myFiscalYear = FiscalYear.GetOrCreate(dbSetting)};
 				dataAccess.FiscalYearStartPeriod = dataAccess.myFiscalYear.FiscalYearStartPeriod;
 				dataAccess.ActualDataStartPeriod = dataAccess.myFiscalYear.ActualDataStartPeriod;

@@ -228,16 +228,9 @@ namespace CYDETOR.TelroNex.ARAP.Contra
 		/// <summary>The rate must be above zero, and exactly 1 for the local currency.</summary>
 		protected void CheckCurrencyRate(ContraEntity aContra, DBSetting dbSetting)
 		{
-			CheckCurrencyRate(aContra.CurrencyCode, aContra.CurrencyRate, myGeneralSetting.LocalCurrencyCode, "");
+			ContraKnockOff.CheckCurrencyRate(aContra.CurrencyCode, aContra.CurrencyRate, myGeneralSetting.LocalCurrencyCode, "");
 		}
 
-		internal static void CheckCurrencyRate(string currencyCode, decimal rate, string localCurrencyCode, string where)
-		{
-			if (rate <= 0)
-				throw new AppException(Localizer.GetString(ContraString.CurrencyRateSmallerEqualZero, where));
-			if (string.Compare(currencyCode, localCurrencyCode, true) == 0 && rate != 1)
-				throw new AppException(Localizer.GetString(ContraString.CurrencyRateNotEqualToOne, where));
-		}
 
 		/// <summary>
 		/// The header's codes, the currencies, the knock-off totals (each side's knock-offs add up to
@@ -276,12 +269,12 @@ namespace CYDETOR.TelroNex.ARAP.Contra
 				throw new AppException(Localizer.GetString(ContraString.CurrencyCodeMustFollowDebtorCreditorCurrency, where));
 			if (string.Compare(GetAccountCurrencyCode(tempAccNo), myGeneralSetting.LocalCurrencyCode, true) != 0)
 				throw new AppException(Localizer.GetString(ContraString.TempAccCurrencyMustBeLocal, where));
-			CheckCurrencyRate(currency, Convert.ToDecimal(main[CURRENCYRATE_COL]), myGeneralSetting.LocalCurrencyCode, where);
+			ContraKnockOff.CheckCurrencyRate(currency, Convert.ToDecimal(main[CURRENCYRATE_COL]), myGeneralSetting.LocalCurrencyCode, where);
 
 			bool cancelled = Convert.TextToBoolean(main[CANCELLED_COL]);
 			decimal netTotal = Convert.ToDecimal(main[NETTOTAL_COL]);
-			decimal arTotal = CheckKnockOffs(ds.Tables[ARCONTRAKNOCKOFF_TABLE], ds.Tables[ARCONTRAKNOCKOFFDETAIL_TABLE], cancelled, where, true);
-			decimal apTotal = CheckKnockOffs(ds.Tables[APCONTRAKNOCKOFF_TABLE], ds.Tables[APCONTRAKNOCKOFFDETAIL_TABLE], cancelled, where, false);
+			decimal arTotal = ContraKnockOff.CheckKnockOffs(ds.Tables[ARCONTRAKNOCKOFF_TABLE], ds.Tables[ARCONTRAKNOCKOFFDETAIL_TABLE], cancelled, where, true);
+			decimal apTotal = ContraKnockOff.CheckKnockOffs(ds.Tables[APCONTRAKNOCKOFF_TABLE], ds.Tables[APCONTRAKNOCKOFFDETAIL_TABLE], cancelled, where, false);
 			if (Convert.ToDecimal(main[ARKNOCKOFFAMT_COL]) != arTotal)
 				throw new AppException(Localizer.GetString(ContraString.ARKOAmtShouldBeCorrect, arTotal, where));
 			if (arTotal > netTotal)
@@ -297,38 +290,6 @@ namespace CYDETOR.TelroNex.ARAP.Contra
 			CheckOwner(documents.Tables[APDN_TABLE], CREDITORCODE_COL, creditor, ContraString.APDNBelongsDifferentCreditor, where);
 		}
 
-		/// <summary>
-		/// Returns the side's knock-off total. Each knock-off's detail lines must be above zero and
-		/// add up to its amount.
-		/// </summary>
-		internal static decimal CheckKnockOffs(DataTable knockOff, DataTable knockOffDetail, bool cancelled, string where, bool arSide)
-		{
-			decimal total = 0;
-			if (knockOff == null)
-				return total;
-			foreach (DataRow ko in knockOff.Rows)
-			{
-				if (ko.RowState == DataRowState.Deleted)
-					continue;
-				if (cancelled)
-					throw new AppException(Localizer.GetString(ContraString.UnableHaveKOForContraCancelled, where));
-				decimal amount = Convert.ToDecimal(ko[KOAMOUNT_COL]);
-				total += amount;
-				if (knockOffDetail == null)
-					continue;
-				decimal detailTotal = 0;
-				foreach (DataRow d in knockOffDetail.Select(KNOCKOFFKEY_COL + "=" + Convert.ToInt64(ko[KNOCKOFFKEY_COL])))
-				{
-					decimal dAmt = Convert.ToDecimal(d[KOAMOUNT_COL]);
-					if (dAmt <= 0)
-						throw new AppException(Localizer.GetString(arSide ? ContraString.AmtOfARContraKODtlSmallerEqualZero : ContraString.AmtOfAPContraKODtlSmallerEqualZero, where));
-					detailTotal += dAmt;
-				}
-				if (detailTotal != amount)
-					throw new AppException(Localizer.GetString(arSide ? ContraString.AmtOfARContraKOShouldBe : ContraString.AmtOfAPContraKOShouldBe, amount, detailTotal, where));
-			}
-			return total;
-		}
 
 		private static void CheckOwner(DataTable table, string column, string accNo, ContraString message, string where)
 		{
@@ -377,68 +338,12 @@ namespace CYDETOR.TelroNex.ARAP.Contra
 				if (newAmt > outstanding + orgAmt)
 					throw new CYDETOR.TelroNex.ARAP.Exceptions.PaymentOverflowException(docRow[XDOCNO_COL].ToString());
 
-				ApplyToDocument(docRow, newAmt - orgAmt, userID, now, bUseLastModified);
-				SpreadOverDetails(koKey, newAmt, knockOffDetail, detail, Convert.ToInt64(docRow[DOCKEY_COL]), Convert.ToDecimal(docRow[XCURRENCYRATE_COL]), dbSetting);
+				ContraKnockOff.ApplyToDocument(docRow, newAmt - orgAmt, userID, now, bUseLastModified);
+				ContraKnockOff.SpreadOverDetails(koKey, newAmt, knockOffDetail, detail, Convert.ToInt64(docRow[DOCKEY_COL]), Convert.ToDecimal(docRow[XCURRENCYRATE_COL]), myDecimalSetting, dbSetting);
 			}
 		}
 
-		/// <summary>Moves delta from the document's outstanding to its paid amount.</summary>
-		internal static void ApplyToDocument(DataRow docRow, decimal delta, string userID, DateTime now, bool bUseLastModified)
-		{
-			if (delta == 0)
-				return;
-			if (docRow.Table.Columns.Contains(XPAYMENTAMT_COL))
-				docRow[XPAYMENTAMT_COL] = Convert.ToDecimal(docRow[XPAYMENTAMT_COL]) + delta;
-			docRow[XOUTSTANDING_COL] = Convert.ToDecimal(docRow[XOUTSTANDING_COL]) - delta;
-			if (!bUseLastModified && docRow.Table.Columns.Contains(LASTMODIFIED_COL))
-				docRow[LASTMODIFIED_COL] = now;
-			if (docRow.Table.Columns.Contains(LASTMODIFIEDUSERID_COL) && userID != null)
-				docRow[LASTMODIFIEDUSERID_COL] = userID;
-		}
 
-		/// <summary>
-		/// Releases the knock-off's old detail rows from the document's lines, then spreads amount
-		/// over the lines in Seq order, each line taking at most what is still open on it.
-		/// </summary>
-		internal void SpreadOverDetails(long koKey, decimal amount, DataTable knockOffDetail, DataTable docDetail, long docKey, decimal docRate, DBSetting dbSetting)
-		{
-			if (knockOffDetail == null || docDetail == null)
-				return;
-			foreach (DataRow old in knockOffDetail.Select(KNOCKOFFKEY_COL + "=" + koKey))
-			{
-				DataRow line = docDetail.Rows.Find(Convert.ToInt64(old[KNOCKOFFDTLKEY_COL]));
-				if (line != null)
-					line[XDTLKNOCKOFFAMOUNT_COL] = Convert.ToDecimal(line[XDTLKNOCKOFFAMOUNT_COL]) - Convert.ToDecimal(old[KOAMOUNT_COL]);
-				old.Delete();
-			}
-			if (amount <= 0)
-				return;
-			DataView lines = new DataView(docDetail, DOCKEY_COL + "=" + docKey, docDetail.Columns.Contains(XSEQ_COL) ? XSEQ_COL : XDTLKEY_COL, DataViewRowState.CurrentRows);
-			decimal left = amount;
-			DBRegistry reg = null;
-			for (int i = 0; i < lines.Count && left > 0; i++)
-			{
-				DataRow line = lines[i].Row;
-				decimal open = Convert.ToDecimal(line[XDTLNETAMOUNT_COL]) - Convert.ToDecimal(line[XDTLKNOCKOFFAMOUNT_COL]);
-				decimal take = left > open ? open : left;
-				if (take <= 0)
-					continue;
-				line[XDTLKNOCKOFFAMOUNT_COL] = Convert.ToDecimal(line[XDTLKNOCKOFFAMOUNT_COL]) + take;
-				left -= take;
-				DataRow d = knockOffDetail.NewRow();
-				if (knockOffDetail.Columns.Contains("KnockOffDetailKey"))
-				{
-					if (reg == null) reg = DBRegistry.Create(dbSetting);
-					d["KnockOffDetailKey"] = reg.IncOne(new GlobalUniqueKey());
-				}
-				d[KNOCKOFFKEY_COL] = koKey;
-				d[KNOCKOFFDTLKEY_COL] = line[XDTLKEY_COL];
-				d[KOAMOUNT_COL] = take;
-				if (knockOffDetail.Columns.Contains(LOCALINVOICEAMT_COL))
-					d[LOCALINVOICEAMT_COL] = myDecimalSetting.RoundCurrency(take * docRate);
-				knockOffDetail.Rows.Add(d);
-			}
-		}
 		#endregion
 
 		#region Gain/loss date
@@ -503,16 +408,6 @@ namespace CYDETOR.TelroNex.ARAP.Contra
 		#endregion
 
 		#region GL
-		/// <summary>
-		/// The local amount of one side of a contra and its exchange difference on a knock-off:
-		/// the amount converted at the contra's rate less the same amount at the document's rate.
-		/// A positive result on the A/R side is a gain (the debtor was credited more than the
-		/// document booked); on the A/P side it is a loss.
-		/// </summary>
-		internal static decimal ExchangeDifference(decimal amount, decimal contraRate, decimal documentRate, DecimalSetting decimalSetting)
-		{
-			return decimalSetting.RoundCurrency(amount * contraRate) - decimalSetting.RoundCurrency(amount * documentRate);
-		}
 
 		protected long GenerateGLTrxID(DataSet ds, DBSetting dbSetting)
 		{
@@ -567,12 +462,14 @@ namespace CYDETOR.TelroNex.ARAP.Contra
 
 			long firstKey = gl.NewDEKey();
 			long deKey = firstKey - 1;
-			// Debtor credited and creditor debited, each against the temporary account.
+			// Debtor credited and creditor debited, each against the temporary account: amounts in
+			// the contra's currency, which is the debtor's and creditor's own (rate 1 to them) and
+			// converts at the contra's rate to the temporary account's local currency.
 			deKey++;
 			gl.AddSingleEntry(deKey, tempAcc, debtor, journalType, projNo, deptNo, currency, rate, rate, arAmount, arLocal, docDate, description, docNo, "", null, 0);
-			gl.AddSingleEntry(deKey, debtor, tempAcc, journalType, projNo, deptNo, currency, rate, rate, -arAmount, -arLocal, docDate, description, docNo, "", null, 0);
+			gl.AddSingleEntry(deKey, debtor, tempAcc, journalType, projNo, deptNo, currency, 1, rate, -arAmount, -arLocal, docDate, description, docNo, "", null, 0);
 			deKey++;
-			gl.AddSingleEntry(deKey, creditor, tempAcc, journalType, projNo, deptNo, currency, rate, rate, apAmount, apLocal, docDate, description, docNo, "", null, 0);
+			gl.AddSingleEntry(deKey, creditor, tempAcc, journalType, projNo, deptNo, currency, 1, rate, apAmount, apLocal, docDate, description, docNo, "", null, 0);
 			gl.AddSingleEntry(deKey, tempAcc, creditor, journalType, projNo, deptNo, currency, rate, rate, -apAmount, -apLocal, docDate, description, docNo, "", null, 0);
 
 			if (string.Compare(currency, myGeneralSetting.LocalCurrencyCode, true) != 0 && documents != null)
@@ -606,7 +503,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
 				DataRow doc = master == null ? null : master.Rows.Find(Convert.ToInt64(ko[KNOCKOFFDOCKEY_COL]));
 				if (doc == null)
 					continue;
-				decimal diff = ExchangeDifference(Convert.ToDecimal(ko[KOAMOUNT_COL]), rate, Convert.ToDecimal(doc[XCURRENCYRATE_COL]), myDecimalSetting);
+				decimal diff = ContraKnockOff.ExchangeDifference(Convert.ToDecimal(ko[KOAMOUNT_COL]), rate, Convert.ToDecimal(doc[XCURRENCYRATE_COL]), myDecimalSetting);
 				if (diff == 0)
 					continue;
 				// A/R: a positive difference leaves the debtor with a credit balance: debit it
@@ -717,7 +614,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
 			DateTime min = System.Convert.ToDateTime(minDate), max = System.Convert.ToDateTime(maxDate);
 			ARBadDebtCommand arCommand = null;
 			APBadDebtCommand apCommand = null;
-			foreach (DataRow dr in KnockOffsToCheck(ds.Tables[ARCONTRAKNOCKOFF_TABLE], min, max))
+			foreach (DataRow dr in ContraKnockOff.KnockOffsToCheck(ds.Tables[ARCONTRAKNOCKOFF_TABLE], min, max))
 			{
 				if (arCommand == null) arCommand = ARBadDebtCommand.Create(dbSetting);
 				DataRowVersion v = dr.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current;
@@ -726,7 +623,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
 				if (entity != null && entity.BadDebtType == ARBadDebtType.BDR)
 					throw new AppException(Localizer.GetString(ContraString.UnableUpdateKnockOffARInvoiceOrARDN, type == ARInvoiceDocType ? "A/R Invoice" : "A/R Debit Note", dr[KNOCKOFFDOCNO_COL, v].ToString(), System.Convert.ToDateTime(dr[GAINLOSSDATE_COL, v]).ToString("dd/MM/yyyy")));
 			}
-			foreach (DataRow dr in KnockOffsToCheck(ds.Tables[APCONTRAKNOCKOFF_TABLE], min, max))
+			foreach (DataRow dr in ContraKnockOff.KnockOffsToCheck(ds.Tables[APCONTRAKNOCKOFF_TABLE], min, max))
 			{
 				if (apCommand == null) apCommand = APBadDebtCommand.Create(dbSetting);
 				DataRowVersion v = dr.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current;
@@ -737,40 +634,6 @@ namespace CYDETOR.TelroNex.ARAP.Contra
 			}
 		}
 
-		/// <summary>
-		/// Knock-offs whose gain/loss date (old or new) falls inside the GST processing range and
-		/// that were added, removed, or changed in amount or date.
-		/// </summary>
-		internal static ArrayList KnockOffsToCheck(DataTable knockOff, DateTime min, DateTime max)
-		{
-			ArrayList list = new ArrayList();
-			foreach (DataRow dr in knockOff.Rows)
-			{
-				if (dr.RowState == DataRowState.Unchanged)
-					continue;
-				DataRowVersion v = dr.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current;
-				if (dr[GAINLOSSDATE_COL, v] == DBNull.Value)
-					continue;
-				DateTime d = System.Convert.ToDateTime(dr[GAINLOSSDATE_COL, v]);
-				bool inRange = d >= min && d <= max;
-				if (dr.RowState == DataRowState.Modified)
-				{
-					bool changed = Convert.ToDecimal(dr[KOAMOUNT_COL, DataRowVersion.Original]) != Convert.ToDecimal(dr[KOAMOUNT_COL])
-						|| !dr[GAINLOSSDATE_COL, DataRowVersion.Original].Equals(dr[GAINLOSSDATE_COL]);
-					if (!changed)
-						continue;
-					object o = dr[GAINLOSSDATE_COL, DataRowVersion.Original];
-					if (o != DBNull.Value)
-					{
-						DateTime od = System.Convert.ToDateTime(o);
-						inRange = inRange || (od >= min && od <= max);
-					}
-				}
-				if (inRange)
-					list.Add(dr);
-			}
-			return list;
-		}
 		#endregion
 	}
 }

@@ -23,6 +23,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent {
 
         #region Form Events
 
+#if SECOND_COPY // second copy of sbtnInquiry_Click, built from FormCreditorAgingByAgent.2.2.cs (the fuller one)
         private void sbtnInquiry_Click(object sender, EventArgs e) {
             if (!myFormHelper.Criteria.AdvancedOptions) {
                 // In basic mode the basic date is copied into dateEditAging, because the
@@ -144,6 +145,8 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent {
                     this.panelBottom, this.tabControl1, this.gctrReport, this, this.myFormHelper.CreditorAgingByAgentTable, this.myFormHelper);
             this.myScriptObject.RunMethod("OnFormInquiry", new Type[] { e2.GetType() }, new object[] { e2 });
         }
+#endif
+
 
         private void SaveCriteria() {
             myFormHelper.Criteria.ReportDate = this.dateEditAging.DateTime.Date;

@@ -3,6 +3,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
     using CYDETOR.TelroNex;
     using CYDETOR.TelroNex.ARAP.CreditorAging;
     using CYDETOR.TelroNex.ARAP.Report;
+    using StatementZeroBalanceMethod = CYDETOR.TelroNex.ARAP.StatementZeroBalanceMethod;
     using CYDETOR.TelroNex.Authentication;
     using CYDETOR.TelroNex.Common;
     using CYDETOR.TelroNex.GL;
@@ -2076,7 +2077,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
         /// </summary>
         private void DeleteUnneedKnockOff()
         {
-            AgentFilter agentFilter = UserAuthentication.GetOrCreate(myDBSetting).FilterAgent;
+            FilterByAgent agentFilter = UserAuthentication.GetOrCreate(myDBSetting).FilterAgent;
             if (!agentFilter.EnableSalesFilter)
                 return;
 

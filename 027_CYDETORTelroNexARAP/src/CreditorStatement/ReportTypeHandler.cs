@@ -3,6 +3,7 @@ using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Controller;
 using DevExpress.XtraGrid.Columns;
+using CreditorStatementRpt = CYDETOR.TelroNex.ARAP.CreditorStatement;
 
 namespace CYDETOR.TelroNex.ARAP.CreditorStatement
 {

@@ -481,15 +481,19 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
             this.panelBottom.Visible = this.sbtnToggleOptions.Checked;
         }
 
+#if SECOND_COPY // second copy of FormDebtorAging.sbtnClose_Click, built from FormDebtorAging.cs (the fuller one)
         private void sbtnClose_Click(object sender, EventArgs e)
         {
             this.Close();
         }
+#endif
 
+#if SECOND_COPY // second copy of FormDebtorAging.sbtnInquiry_Click, built from FormDebtorAging.3.cs (the fuller one)
         private void sbtnInquiry_Click(object sender, EventArgs e)
         {
             this.PerformInquiry(this.tabControl1.SelectedTabPage);
         }
+#endif
 
         /// <summary>
         /// Preview-only setups pass their repeat and count limits on; otherwise printing uses no
@@ -602,10 +606,12 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
 
         #endregion
 
+#if SECOND_COPY // second copy of FormDebtorAging.chkedtShowGroupCompany_CheckedChanged, built from FormDebtorAging.cs (the fuller one)
         private void chkedtShowGroupCompany_CheckedChanged(object sender, EventArgs e)
         {
 
         }
+#endif
 
         /// <summary>
         /// Styles rows by level, read from the display text of colDebtorCode. Level 1 is bold on
@@ -1170,6 +1176,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
         /// Swaps between the filter-search layout and the basic layout. OnShown calls it once, so
         /// the first display already shows the flipped state.
         /// </summary>
+#if SECOND_COPY // second copy of FormDebtorAging.barbtnSwitchOptions_ItemClick, built from FormDebtorAging.5.cs (the fuller one)
         private void barbtnSwitchOptions_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // These are read before the flag flips, so they end up visible exactly when
@@ -1208,6 +1215,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
                 this.gbOther.Visible = true;
             }
         }
+#endif
 
         /// <summary>
         /// Mirrors chkedtDebtorCurrency into chkedtMultiCurrencyByUserDefine, whichever box raised
@@ -1240,6 +1248,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
         /// Switches to the result tab showing PD cheques and focuses the cheque matching the
         /// document focused in gvMaster.
         /// </summary>
+#if SECOND_COPY // second copy of FormDebtorAging.barbtnViewSourceDoc_ItemClick, built from FormDebtorAging.4.cs (the piece the designer wires)
         private void barbtnViewSourceDoc_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // The explicit cast requires the grid to already hold a PDChequeDataTable; any other
@@ -1273,11 +1282,13 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
             }
 
         }
+#endif
 
         /// <summary>
         /// Opens the source document of gvMaster's focused row, not of the double-clicked cheque
         /// row.
         /// </summary>
+#if SECOND_COPY // second copy of FormDebtorAging.gvPDCPayment_DoubleClick, built from FormDebtorAging.4.cs (the fuller one)
         private void gvPDCPayment_DoubleClick(object sender, EventArgs e)
         {
             this.OnShowCriteriaChanged();
@@ -1295,6 +1306,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
                 MainAppBase.DoProgram(docType, this.myCYDETOR, this.myUserAuthentication, "1:" + this.gvMaster.GetFocusedRowCellValue("DocNo").ToString());
             }
         }
+#endif
 
         /// <summary>
         /// Handles the clear tick on a PD cheque row and passes the row to OnPDChequeChanged for
@@ -1380,6 +1392,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
         /// Flips FilterSearch before reading it, unlike barbtnSwitchOptions_ItemClick. Here the
         /// basic and advanced panels are therefore always in opposite states.
         /// </summary>
+#if SECOND_COPY // second copy of FormDebtorAging.sbtnMoreOptions_Click, built from FormDebtorAging.5.cs (the fuller one)
         private void sbtnMoreOptions_Click(object sender, EventArgs e)
         {
             this.ucCriteriaAdvance1.OptionsVisibility.FilterSearch = !this.ucCriteriaAdvance1.OptionsVisibility.FilterSearch;
@@ -1398,6 +1411,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
                 this.pnAdvancedCriteria.Visible = this.ucCriteriaAdvance1.OptionsVisibility.FilterSearch;
             }
         }
+#endif
 
         /// <summary>
         /// Reads gvMaster's display text rather than the raw value, and passes the resulting name
