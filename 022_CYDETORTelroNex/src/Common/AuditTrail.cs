@@ -45,7 +45,9 @@ namespace CYDETOR.TelroNex.Common
 			FailedLogin = Login,
 			// The sales documents' (019) names: an added document, a unit cost changed by an authorised
 			// person (an edit) and a quotation's approval.
-			Added = New, ChangeUnitCostByAuthorizedPerson = Edit, Approval_QT = Approve
+			Added = New, ChangeUnitCostByAuthorizedPerson = Edit, Approval_QT = Approve,
+			// The A/P debit note's audit trail's name for a new document.
+			NEW = New
         }
 
         CYDETOR.Data.DBSetting myDBSetting;

@@ -178,7 +178,9 @@ namespace CYDETOR.TelroNex.Common
 			Qty = Quantity, cQty = Quantity, Decimal = Quantity, cDecimal = Quantity, Point = Quantity, BonusPoint = Quantity,
 			cMoney = Currency, cCurrency = Currency, Genuine = Currency, DecimalAmt = CurrencyRate, Decimal6Digit = CurrencyRate,
 			Tax = Percentage, Float = Percentage, cFloat = Percentage, cDate = Date, Date_Time = Date, cBoolean = Boolean,
-			RoundingMethod = Int32, DocumentRoundingMethod = Int32, cRoundingMethod = Int32, UnitPriceCost = Price, MetrialCost = Cost
+			RoundingMethod = Int32, DocumentRoundingMethod = Int32, cRoundingMethod = Int32, UnitPriceCost = Price, MetrialCost = Cost,
+			// The names the A/R payment, deposit and refund read for their bank charge tax rates.
+			DecimalNumber = Percentage, Currency8 = Percentage
 		}
 		
 		CYDETOR.Data.DBSetting myDBSetting;

@@ -137,7 +137,10 @@ namespace CYDETOR.TelroNex.SearchFilter
 		LIKE = ByRange, INCLUDE_SUMMARY = ByIndividual,
 		// The sales listings' (019) names: a date filter set to a range, and a filter not used.
 		BetweenDate = ByRange, Specify = ByRange, DefinedRange = ByRange, Advance = ByRange, Specific = ByRange,
-		Criteria = ByRange, Range_Filter = ByRange, Period = ByRange, NA = None, NotUsed = None, All_Filter = None
+		Criteria = ByRange, Range_Filter = ByRange, Period = ByRange, NA = None, NotUsed = None, All_Filter = None,
+		// The debtor aging by agent's inquiry over a given list of debtors (its creditor twin sets
+		// NoFilter there): the list decides, the filters none.
+		Report = None
 	}
 	#endregion
 

@@ -357,6 +357,10 @@ namespace CYDETOR.TelroNex.ARAP.Report
         Doc = LocalCurrencyByDocument, FixedCurrency = LocalCurrencyByUser,
         // The sales credit control's name for the debtor's aging in home (local) currency at each
         // document's rate.
-        HomeValue = LocalCurrencyByDocument
+        HomeValue = LocalCurrencyByDocument,
+        // The debtor aging by agent report's names, as its creditor twin's: NATIVE_CURRENCY (and
+        // None, no local columns) keeps the account's currency (PM), HOME_CURRENCY adds the local
+        // amounts at each document's rate (MC2), and its post-dated cheques' UseLocal is by user.
+        NATIVE_CURRENCY = AccountCurrency, None = AccountCurrency, HOME_CURRENCY = LocalCurrencyByDocument, UseLocal = LocalCurrencyByUser
     }
 }
