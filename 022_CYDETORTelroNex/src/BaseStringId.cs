@@ -441,6 +441,33 @@ namespace CYDETOR.TelroNex
         SaveButton = ToolTipSave, CancelButton = ToolTipCancelOrClose,
         // Names the A/R and A/P bad-debt commands read when a save or a delete meets another user's change.
         ConcurrencyError = ErrorSaveData_DataRowWasUpdatedOrDeleted, ConcurrencyUpdateFail = ErrorSaveData_DataRowWasUpdatedOrDeleted,
-        ConcurrencyDeleteFail = ErrorDeleteData_DataRowWasDeleted, Record_Be_Deleted_By_Other_User = ErrorDeleteData_DataRowWasDeleted
+        ConcurrencyDeleteFail = ErrorDeleteData_DataRowWasDeleted, Record_Be_Deleted_By_Other_User = ErrorDeleteData_DataRowWasDeleted,
+        // The names the stock assembly and assembly order (010) windows give the printed-document
+        // messages (the access right asked for is named beside each call).
+        WarningMessage_PleaseRecallPrintedDocument = ErrorAccessDeniedEditPrintedDocument, Constant_CannotEditPrintedDocument_ReasonParameter = ErrorAccessDeniedEditPrintedDocument,
+        Message_PrintedDocumentModifyConfirmation = ErrorAccessDeniedEditPrintedDocument,
+        WarningMessage_Delete = ErrorAccessDeniedDeletePrintedDocument, Constant_CannotDeletePrintedDocument_ReasonParameter = ErrorAccessDeniedDeletePrintedDocument,
+        Message_PrintedDocumentDeleteConfirmation = ErrorAccessDeniedDeletePrintedDocument,
+        WarningMessage_Preview = ErrorAccessDeniedPreviewPrintedDocument, WarningMessage_Print = ErrorAccessDeniedPrintPrintedDocument,
+        WarningMessage_Export = ErrorAccessDeniedExportPrintedDocument,
+        EditPrintedDocument = ErrorAccessDeniedEditPrintedDocument, DeletePrintedDocument = ErrorAccessDeniedDeletePrintedDocument,
+        Printed = ErrorAccessDeniedCancelOrUncancelPrintedDocument, RePreviewConfirm = ErrorAccessDeniedPreviewPrintedDocument,
+        RePrintConfirm = ErrorAccessDeniedPrintPrintedDocument, UserAccessPrintedPrint = ErrorAccessDeniedPrintPrintedDocument,
+        UserAccessPrintedExport = ErrorAccessDeniedExportPrintedDocument,
+        AccessRightString_EditPrintedAssemblyOrder = ErrorAccessDeniedEditPrintedDocument, AccessRightString_DeletePrintedAssemblyOrder = ErrorAccessDeniedDeletePrintedDocument,
+        AccessRightString_CancelPrintedAssemblyOrder = ErrorAccessDeniedCancelOrUncancelPrintedDocument,
+        Document_PrintedRight_Preview = ErrorAccessDeniedPreviewPrintedDocument, Document_PrintedRight_Print = ErrorAccessDeniedPrintPrintedDocument,
+        AccessRight_Print = ErrorAccessDeniedPrintPrintedDocument, AccessRight_Export = ErrorAccessDeniedExportPrintedDocument,
+        // Their detail and bottom buttons' tooltips (the stock assembly sets Undo and then Redo on
+        // its move-down button, so Redo reads as the move-down tooltip it shows).
+        Add = ToolTipAddDetail, Insert = ToolTipInsertBefore, Remove = ToolTipDeleteDetail, Undo = ToolTipUndoDetail, Redo = ToolTipMoveDown,
+        UndoSelectComponent = ToolTipUndoDetail, SelectAllMainComponent = ToolTipSelectAllDetail, RangeSetting = ToolTipRangeSet,
+        SearchComponent = ToolTipItemSearch, ShowItemCostAndBalance = ToolTipToggleInstantInfo, Save = ToolTipSave,
+        SaveAndShowPreview = ToolTipSaveAndPreview, SaveAndShowPrintDialogBox = ToolTipSaveAndPrint, ExitStockAssembly = ToolTipCancelOrClose,
+        TOOLTIP_AddDetailItem = ToolTipAddDetail, TOOLTIP_InsertDetailItem = ToolTipInsertBefore, TOOLTIP_RemoveDetailItem = ToolTipDeleteDetail,
+        TOOLTIP_MoveUpDetailItem = ToolTipMoveUp, TOOLTIP_MoveDownDetailItem = ToolTipMoveDown, TOOLTIP_UndoDetailItem = ToolTipUndoDetail,
+        TOOLTIP_SelectMainAssemblyMaterial = ToolTipSelectAllDetail, TOOLTIP_RangeSetting = ToolTipRangeSet, TOOLTIP_StockItemCodeSearch = ToolTipItemSearch,
+        BtnShowInstantInventory = ToolTipToggleInstantInfo, BtnSave = ToolTipSave, BtnSaveAndPreview = ToolTipSaveAndPreview,
+        BtnSaveAndPrint = ToolTipSaveAndPrint, BtnCancel = ToolTipCancelOrClose
     }
 }

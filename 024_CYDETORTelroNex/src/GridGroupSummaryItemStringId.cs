@@ -237,6 +237,10 @@ namespace CYDETOR.TelroNex
 		// The names the GL (021) grids read for the count and total lines (aliases, same texts).
 		ItemCount = Count, Sum = Total,
 		// The cash book list's net total lines.
-		SumNetTotal = NetTotal, SumLocalNetTotal = LocalNetTotal
+		SumNetTotal = NetTotal, SumLocalNetTotal = LocalNetTotal,
+		// The stock assembly (010) lists' count and total lines (aliases, same texts).
+		Format_RecordsCount = Count, Format_TotalNetTotal = NetTotal, Format_TotalTotal = Total, Format_TotalAssemblyCost = AssemblyCost,
+		SA_Count = Count, TotalItemFormatString = Count, TotalNetTotalFormatString = NetTotal, TotalAmountFormatString = Total,
+		TotalAssemblyCostFormatString = AssemblyCost
     }
 }

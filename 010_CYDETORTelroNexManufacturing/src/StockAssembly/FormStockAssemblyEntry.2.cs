@@ -93,7 +93,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
             {
                 // Search Key
                 if (dtDocNoF.Columns.Contains("Name"))
-                    if (dtDocNoF.Select("Name = '" + StringHelper.ToSingleQuoteString(docNoFormatName) + "'").Length != 0)
+                    if (dtDocNoF.Select("Name = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(docNoFormatName) + "'").Length != 0)
                     {
                         if (luEdtDocNoFormat.Text != docNoFormatName)
                             luEdtDocNoFormat.EditValue = docNoFormatName;

@@ -635,6 +635,33 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
 			sbtnDetailSerialNo.Visible = InvoicingHelper.HasSerialNo(myDBSetting, itemCode);
 		}
 
+		/// <summary>
+		/// Confirms a change of the assembled item (StockAssembly raises it with dtlKey -1): when
+		/// master serial numbers (rows with no DtlKey) are recorded the user must agree, since
+		/// they are removed with the old item. Written beside DetailItemCodeChanged, which does the
+		/// same for a detail line.
+		/// </summary>
+		private bool MasterItemCodeChanged(long dtlKey, string itemCode)
+		{
+			if (myStockAssembly.DataTableSerialNo.Select("DtlKey is null").Length != 0)
+			{
+				if (!AppMessage.ShowConfirmMessage(Localizer.GetString(StockAssemblyStringId.ConfirmMessage_SerialNumberEffect)))
+					return false;
+			}
+			ToggleMasterSerialNumberButtonVisibility(itemCode);
+			return true;
+		}
+
+		/// <summary>
+		/// Raised when the assembled quantity of a serial-numbered item changes: the master serial
+		/// number form is opened through BeginInvoke, after the current edit has finished, as the
+		/// Serial No. button opens it.
+		/// </summary>
+		private void myStockAssembly_ShowMasterSerialNumberEntryFormEvent(long docKey)
+		{
+			BeginInvoke(new MethodInvoker(delegate { sbtnMasterSerialNo_Click(sbtnMasterSerialNo, EventArgs.Empty); }));
+		}
+
 		private void ToggleMasterSerialNumberButtonVisibility(string itemCode)
 		{
 			sbtnMasterSerialNo.Visible = InvoicingHelper.HasSerialNo(myDBSetting, itemCode);

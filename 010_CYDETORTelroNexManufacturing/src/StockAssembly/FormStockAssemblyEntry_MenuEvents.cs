@@ -278,7 +278,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
             info.UpdatePrintCountTableName = "ASM";
             info.CheckBeforePrintEvent += new CheckBeforeEventHandler(CheckBeforePrint);
             info.CheckBeforeExportEvent += new CheckBeforeEventHandler(CheckBeforeExport);
-            DataTable emailInfoTable = StockAssemblyCommand.GetEmailAndFaxInfo(myStockAssembly.DocKey, myDBSetting);
+            CYDETOR.TelroNex.Report.EmailAndFaxInfo emailInfoTable = StockAssemblyCommand.GetEmailAndFaxInfo(myStockAssembly.DocKey, myDBSetting);
             info.EmailAndFaxInfo = emailInfoTable;
 
             BeforePreviewDocumentEventArgs eventArgs = new BeforePreviewDocumentEventArgs(info.EmailAndFaxInfo, info.DocKey, myDBSetting);
@@ -318,7 +318,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
             info.DocType = "AS";
             info.DocKey = myStockAssembly.DocKey;
             info.UpdatePrintCountTableName = "ASM";
-            DataTable emailInfoTable = StockAssemblyCommand.GetEmailAndFaxInfo(myStockAssembly.DocKey, myDBSetting);
+            CYDETOR.TelroNex.Report.EmailAndFaxInfo emailInfoTable = StockAssemblyCommand.GetEmailAndFaxInfo(myStockAssembly.DocKey, myDBSetting);
             info.EmailAndFaxInfo = emailInfoTable;
 
             ReportTool.PrintReport("Stock Assembly Document",

@@ -206,6 +206,33 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
             return LoadTwo(LoadDesignDocumentListingReportMasterDataSQL, LoadDesignDocumentListingReportDetailDataSQL);
         }
 
+        /// <summary>
+        /// The listing's inquiry: columnName of the assemblies the date, number, cancelled and
+        /// dismantled choices select (DocumentStyleReportingBasicSearchSQL), ticks cleared.
+        /// </summary>
+        public override void DocumentListingBasicSearch(StockAssemblyReportingCriteria criteria, string columnName, DataTable resultDataTable, string checkEditColumnName)
+        {
+            SqlCommand cmd = new SqlCommand();
+            CYDETOR.TelroNex.SearchFilter.SearchCriteria search = new CYDETOR.TelroNex.SearchFilter.SearchCriteria();
+            search.AddFilter(criteria.DateFilter);
+            search.AddFilter(criteria.DocumentFilter);
+            search.MatchAll = true;
+            System.Collections.Generic.List<string> where = new System.Collections.Generic.List<string>();
+            string filterSQL = search.BuildSQL(cmd);
+            if (filterSQL.Length > 0)
+                where.Add("(" + filterSQL + ")");
+            if (criteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.UnCancelled)
+                where.Add("ASM.Cancelled='F'");
+            else if (criteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.Cancelled)
+                where.Add("ASM.Cancelled='T'");
+            if (criteria.DismantledOption == DismantledOption.ShowDismantled)
+                where.Add("ASMDTL.DismantledQty > 0");
+            else if (criteria.DismantledOption == DismantledOption.ShowNonDismantled)
+                where.Add("ISNULL(ASMDTL.DismantledQty, 0) = 0");
+            cmd.CommandText = string.Format(DocumentStyleReportingBasicSearchSQL, columnName, where.Count > 0 ? string.Join(" AND ", where.ToArray()) : "1=1");
+            StockAssemblyReportCommandSQL.Fill(myDBSetting, resultDataTable, cmd, checkEditColumnName);
+        }
+
         /// <summary>The keys as numbers only, comma separated (a trailing comma dropped), so nothing else reaches the SQL text.</summary>
         internal static string KeyList(string docKeys)
         {

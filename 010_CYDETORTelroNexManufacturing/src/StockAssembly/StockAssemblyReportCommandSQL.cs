@@ -1,4 +1,5 @@
 using System.Data;
+using System.Data.SqlClient;
 using CYDETOR.TelroNex.Data;
 
 namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
@@ -23,6 +24,42 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
         protected override DataSet LoadDetailListingReportDesignerData()
         {
             return Load(DetailListingDesignerSQL);
+        }
+
+        /// <summary>
+        /// The detail listing's inquiry: the lines (ASMDTL, with their assembly and item) the
+        /// criteria select, into newDS's first table (made when newDS has none), ticks cleared.
+        /// </summary>
+        public override void DetailListingBasicSearch(StockAssemblyDetailReportingCriteria criteria, string columnName, DataSet newDS, string chkEditColumnName)
+        {
+            SqlCommand cmd = new SqlCommand();
+            string where = GetWhereSQL(criteria, cmd);
+            cmd.CommandText = string.Format(DetailListingSearchSQL, columnName, where.Length > 0 ? " WHERE " + where : "");
+            if (newDS.Tables.Count == 0)
+                newDS.Tables.Add(MasterTableName);
+            Fill(myDBSetting, newDS.Tables[0], cmd, chkEditColumnName);
+        }
+
+        internal const string DetailListingSearchSQL = "SELECT {0} FROM ASMDTL INNER JOIN ASM ON ASM.DocKey=ASMDTL.DocKey " +
+            "LEFT OUTER JOIN Item D ON D.ItemCode=ASMDTL.ItemCode{1}";
+
+        /// <summary>
+        /// Fills table from cmd's text with cmd's parameters (as the filters built them); adds the
+        /// tick column, cleared, when it is named and missing.
+        /// </summary>
+        internal static void Fill(CYDETOR.Data.DBSetting dbSetting, DataTable table, SqlCommand cmd, string chkEditColumnName)
+        {
+            string[] names = new string[cmd.Parameters.Count];
+            object[] values = new object[cmd.Parameters.Count];
+            for (int i = 0; i < names.Length; i++)
+            {
+                names[i] = cmd.Parameters[i].ParameterName;
+                values[i] = cmd.Parameters[i].Value;
+            }
+            table.Clear();
+            SqlDataAccess.LoadDataTable(table, dbSetting, cmd.CommandText, names, values);
+            if (chkEditColumnName != null && chkEditColumnName.Length > 0 && !table.Columns.Contains(chkEditColumnName))
+                table.Columns.Add(chkEditColumnName, typeof(bool)).DefaultValue = false;
         }
 
         private DataSet Load(string sql)

@@ -99,7 +99,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
         {
             InitializeComponent();
             this.AfterInitializeComponent();
-            this.Icon = CYDETOR.Application.Application.Icon;
+            this.Icon = CYDETOR.TelroNex.Application.Icon;
 
             myInSearch = false;
             mySearchDataTable = new DataTable();
@@ -125,7 +125,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
                 chkedtShowOnlyOutstanding.Checked = settings.ShowOnlyOutstaning;
             }
             this.Tag = EnterKeyMessageFilter.NoFilter;
-            this.Icon = CYDETOR.Application.Application.Icon;
+            this.Icon = CYDETOR.TelroNex.Application.Icon;
             ucSearchResult1.Initialize(gridViewStockAssembly, "Tick");
             myStockAssemblyGridControl.DataSource = mySearchDataTable;
 
@@ -660,7 +660,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
 
         private void FormStockAssemblyFind_Load(object sender, EventArgs e)
         {
-            sbtnAOProcessing.Visible = (new BusinessFlow(myDBSetting).IsAssemblyOrderProcessingVisible() == true);
+            sbtnAOProcessing.Visible = (new Controller.FunctionVisibility.BusinessFlow(myDBSetting).IsAssemblyOrderProcessingVisible() == true);
         }
         private void sbtnAOProcessing_Click(object sender, EventArgs e)
         {

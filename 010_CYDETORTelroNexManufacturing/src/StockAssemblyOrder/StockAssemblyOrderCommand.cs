@@ -205,6 +205,17 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
             return PrepareReportDataSet(LoadDocumentListingReportDesignerData(), ListingStyleReportType);
         }
 
+        /// <summary>The listing report over the given orders (DocKeys, comma separated): their master and detail rows.</summary>
+        public object GetDocumentListingReportDataSource(string docKeys, StockAssemblyOrderReportingCriteria criteria)
+        {
+            return PrepareReportDataSet(LoadDocumentListingReportData(docKeys), ListingStyleReportType);
+        }
+
+        protected virtual DataSet LoadDocumentListingReportData(string docKeys) { return null; }
+
+        /// <summary>The listing's inquiry: columnSQL of the orders the criteria's date, number and cancelled choices select.</summary>
+        public virtual void DocumentListingBasicSearch(StockAssemblyOrderReportingCriteria criteria, string columnSQL, DataTable resultTable, string checkEditColumnName) { }
+
         /// <summary>The subject and attachment name of an order sent by mail or fax; empty for an unknown key.</summary>
         public static EmailAndFaxInfo GetEmailAndFaxInfo(long docKey, DBSetting dbSetting)
         {

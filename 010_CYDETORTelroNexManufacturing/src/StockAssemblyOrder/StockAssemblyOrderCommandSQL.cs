@@ -183,6 +183,35 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
             return LoadTwo(LoadDesignListingMasterDataSQL, LoadDesignListingDetailDataSQL);
         }
 
+        internal const string LoadListingMasterDataSQL = "SELECT * FROM ASMORDER WHERE DocKey IN ({0}) ORDER BY DocDate, DocNo";
+        internal const string LoadListingDetailDataSQL = "SELECT * FROM ASMORDERDTL WHERE DocKey IN ({0}) ORDER BY DocKey, Seq";
+        internal const string ListingSearchSQL = "SELECT DISTINCT {0} FROM ASMORDER LEFT OUTER JOIN ASMORDERDTL ON ASMORDER.DocKey=ASMORDERDTL.DocKey WHERE {1}";
+
+        protected override DataSet LoadDocumentListingReportData(string docKeys)
+        {
+            string keys = CYDETOR.TelroNex.Manufacturing.StockAssembly.StockAssemblyCommandSQL.KeyList(docKeys);
+            return LoadTwo(string.Format(LoadListingMasterDataSQL, keys), string.Format(LoadListingDetailDataSQL, keys));
+        }
+
+        public override void DocumentListingBasicSearch(StockAssemblyOrderReportingCriteria criteria, string columnSQL, DataTable resultTable, string checkEditColumnName)
+        {
+            SqlCommand cmd = new SqlCommand();
+            CYDETOR.TelroNex.SearchFilter.SearchCriteria search = new CYDETOR.TelroNex.SearchFilter.SearchCriteria();
+            search.AddFilter(criteria.DateFilter);
+            search.AddFilter(criteria.DocumentFilter);
+            search.MatchAll = true;
+            System.Collections.Generic.List<string> where = new System.Collections.Generic.List<string>();
+            string filterSQL = search.BuildSQL(cmd);
+            if (filterSQL.Length > 0)
+                where.Add("(" + filterSQL + ")");
+            if (criteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.UnCancelled)
+                where.Add("ASMORDER.Cancelled='F'");
+            else if (criteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.Cancelled)
+                where.Add("ASMORDER.Cancelled='T'");
+            cmd.CommandText = string.Format(ListingSearchSQL, columnSQL, where.Count > 0 ? string.Join(" AND ", where.ToArray()) : "1=1");
+            CYDETOR.TelroNex.Manufacturing.StockAssembly.StockAssemblyReportCommandSQL.Fill(myDBSetting, resultTable, cmd, checkEditColumnName);
+        }
+
         private DataSet LoadTwo(string masterSQL, string detailSQL)
         {
             DataSet ds = new DataSet();

@@ -24,7 +24,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder {
             oldDtlKeyList = "";
 
             // Any printing option other than Outstanding falls through to the completed search.
-            if ((int)criteria.OutstandingPrintingOption == (int)StockAssemblyOrderOutstandingPrintingOption.Outstanding) {
+            if ((int)criteria.OutstandingPrintingOption == (int)StockAssemblyOrderOutstandingFormCriteria.PrintOption.Outstanding) {
                 OutstandingListingBasicSearch(criteria, columnNames, newDS, chkEditColumnName);
             } else {
                 CompletedBasicSearch(criteria, columnNames, newDS, chkEditColumnName);

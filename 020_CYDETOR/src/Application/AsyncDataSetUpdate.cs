@@ -11,7 +11,9 @@ namespace CYDETOR.Application
         // Other names the GL (021) commands pass for the same two actions (aliases, same values);
         // the bank reconciliation window reads an update as BeforeTask (refresh the row).
         Save = Update, AddOrUpdate = Update, Insert = Update, InsertOrReplace = Update, Changed = Update, Removed = Delete,
-        BeforeTask = Update
+        BeforeTask = Update,
+        // The stock assembly list (010) reads a save as SaveRecord.
+        SaveRecord = Update
     }
 
     /// <summary>

@@ -8,7 +8,9 @@ namespace CYDETOR.Controls
         First,
         Prev,
         Next,
-        Last
+        Last,
+        // The stock assembly entry (010) reads the step buttons as rgPrev and rgNext (aliases, same values).
+        rgPrev = Prev, rgNext = Next
     }
 
     public delegate void NavigatorButtonClickEventHandler(object sender, NavigatorButtonClickEventArgs e);

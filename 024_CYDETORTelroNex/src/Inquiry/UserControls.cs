@@ -142,8 +142,12 @@ namespace CYDETOR.TelroNex.Invoicing
         PartialMatchAllItems,
         [DefaultString("Invalid or inactive item code.")]
         ErrorMessage_InvalidOrInactiveItemCode,
+        [DefaultString("No matching item code.")]
+        MessageNoMatchingItemCode,
         // Names parts 008 and 026 read (aliases, same value).
         InvalidItem = ErrorMessage_InvalidOrInactiveItemCode, ItemCodeNotFound = ErrorMessage_InvalidOrInactiveItemCode,
+        // The assembly order entry's (010) name for the same text (alias, same value).
+        NoMatchingItemCodeError = MessageNoMatchingItemCode,
 	}
 	#endregion
 

@@ -7,5 +7,7 @@ namespace CYDETOR.TelroNex.Invoicing
     {
         AdvanceMode,
         BasicMode,
+        // The assembly order outstanding listing (010) starts in Full mode: every filter shown (alias).
+        Full = AdvanceMode,
     }
 }

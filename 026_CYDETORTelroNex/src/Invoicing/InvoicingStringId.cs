@@ -355,5 +355,17 @@ namespace CYDETOR.TelroNex.Invoicing
 
         [DefaultString("Unit price less than min price")]
         UnitPriceLessThanMinPrice,
+
+        // The stock assembly and assembly order entries' (010) date checks: {0} and {1} are the
+        // first and last dates the open fiscal years allow.
+        [DefaultString("The date must be between {0} and {1}.")]
+        ValidationError_ValidFYDatePeriod,
+
+        [DefaultString("There is no open fiscal year period for this date.")]
+        ValidationError_NoValidFYDatePeriod,
+
+        // The assembly order entry's names for the same two texts (aliases, same values).
+        ErrorMessage_InvalidTransactionDateWithRange = ValidationError_ValidFYDatePeriod,
+        ErrorMessage_LockedFiscalYearTransactionDate = ValidationError_NoValidFYDatePeriod,
     }
 }

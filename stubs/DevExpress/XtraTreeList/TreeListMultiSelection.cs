@@ -47,6 +47,16 @@ namespace DevExpress.XtraTreeList
             myTreeList.OnSelectionChanged();
         }
 
+        /// <summary>Selects the given nodes (any list of TreeListNode) in place of the selection.</summary>
+        public void Set(IEnumerable nodes)
+        {
+            myNodes.Clear();
+            if (nodes != null)
+                foreach (object node in nodes)
+                    if (node is TreeListNode && !myNodes.Contains(node)) myNodes.Add(node);
+            myTreeList.OnSelectionChanged();
+        }
+
         public void Clear()
         {
             if (myNodes.Count == 0) return;

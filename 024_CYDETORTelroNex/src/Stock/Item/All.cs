@@ -59,6 +59,8 @@ namespace CYDETOR.TelroNex.Stock.Item
         MultiSelectSearch = Find,
         /// <summary>The item inquiry's name for SelectOneSearch: it inquires into one item.</summary>
         Inquiry = SelectOneSearch,
+        /// <summary>The stock assembly and assembly order entries' (010) names for Find: they add every ticked item as a detail line.</summary>
+        Search = Find, SelectItem = Find,
     }
 }
 

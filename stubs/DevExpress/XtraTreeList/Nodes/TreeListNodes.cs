@@ -11,6 +11,18 @@ namespace DevExpress.XtraTreeList.Nodes
             ParentNode = parentNode;
         }
 
+        /// <summary>
+        /// A free list of nodes of treeList (the stock assembly's range setting collects the selected
+        /// nodes in one): adding a node to it leaves the node where it is in the tree.
+        /// </summary>
+        public TreeListNodes(TreeList treeList)
+        {
+            TreeList = treeList;
+            myIsFreeList = true;
+        }
+
+        private readonly bool myIsFreeList;
+
         public TreeList TreeList { get; private set; }
         public TreeListNode ParentNode { get; private set; }
 
@@ -24,7 +36,8 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public int Add(TreeListNode node)
         {
-            node.Owner = this;
+            if (!myIsFreeList)
+                node.Owner = this;
             return List.Add(node);
         }
 
