@@ -463,7 +463,9 @@ namespace CYDETOR.TelroNex.DataUpgrade
 			}
 		}
 
-		private bool NoCreditControl(CreditControl creditControl, InvoicingDocument doc)
+		// Hooked on the upgraded sales documents (delivery orders, cash sales), so it takes the
+		// sales CreditControl; UpgraderSQL.8's NoPurchaseCreditControl serves the purchase ones.
+		private bool NoCreditControl(CYDETOR.TelroNex.Invoicing.Sales.CreditControl creditControl, InvoicingDocument doc)
 		{
 			return true;
 		}

@@ -141,6 +141,20 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
             row.EndEdit();
         }
 
+        /// <summary>
+        /// The order kept as a temporary document (the main window's draft list): null when there
+        /// is none; a draft whose master row was never saved reopens as New, any other as Edit.
+        /// Written beside StockAssemblyCommand.LoadFromTempDocument.
+        /// </summary>
+        public StockAssemblyOrder LoadFromTempDocument(long docKey)
+        {
+            DataSet ds = CYDETOR.TelroNex.Common.TempDocument.Create(myDBSetting).Load(CYDETOR.TelroNex.Document.DocumentType.StockAssemblyOrder, docKey);
+            if (ds == null)
+                return null;
+            StockAssemblyOrderAction action = ds.Tables[MasterTableName].Rows[0].RowState == DataRowState.Added ? StockAssemblyOrderAction.New : StockAssemblyOrderAction.Edit;
+            return new StockAssemblyOrder(this, ds, action);
+        }
+
         public StockAssemblyOrder View(long docKey)
         {
             DataSet ds = LoadData(docKey);
