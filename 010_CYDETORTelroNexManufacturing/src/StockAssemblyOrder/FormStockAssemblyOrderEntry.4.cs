@@ -65,7 +65,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
             }
             catch (Exception ex)
             {
-                Application.AppMessage.ShowErrorMessage(ex.Message);
+                CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
             }
 
             return dataSet;
@@ -505,9 +505,9 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
                     this.Close();
                 }
             }
-            catch(Application.AppException ex)
+            catch(CYDETOR.Application.AppException ex)
             {
-                Application.AppMessage.ShowErrorMessage(ex.Message);
+                CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
             }
         }
 
@@ -521,7 +521,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
                 }
                 catch (Exception ex)
                 {
-                    Application.StandardExceptionHandler.WriteExceptionToErrorLog(ex);
+                    CYDETOR.Application.StandardExceptionHandler.WriteExceptionToErrorLog(ex);
                 }
             }
         }
@@ -550,7 +550,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
             }
             catch (CYDETOR.Application.AppException ex)
             {
-                Application.AppMessage.ShowErrorMessage(ex.Message);
+                CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
                 return;
             }
 

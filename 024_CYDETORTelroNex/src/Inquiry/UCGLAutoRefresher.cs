@@ -10,6 +10,8 @@ namespace CYDETOR.TelroNex.Inquiry
         Stock,
         Inquiry,
         // The name part 008's inquiry panel reads (alias, same value).
-        Sale = Sales
+        Sale = Sales,
+        // The assembly order entry (010) shows its materials' stock as StockTransfer (alias, same value).
+        StockTransfer = Stock
     }
 }
