@@ -261,6 +261,10 @@ namespace CYDETOR.TelroNex
 		Code_DRTotal = HomeDR, Code_CRTotal = HomeCR,
 		GridGroupSum_g12 = HomeDR, GridGroupSum_g13 = HomeCR, GridGroupSum_g14 = HomeBalance,
 		// Part 006's bad debt recovered drill-down: its tax and total lines.
-		TaxFormat = TaxSumWithFormat, TotalFormat = SumWithFormat
+		TaxFormat = TaxSumWithFormat, TotalFormat = SumWithFormat,
+		// The stock assembly (010) lists' count and total lines (aliases, same texts).
+		Format_RecordsCount = Count, Format_TotalNetTotal = NetTotal, Format_TotalTotal = Total, Format_TotalAssemblyCost = AssemblyCost,
+		SA_Count = Count, TotalItemFormatString = Count, TotalNetTotalFormatString = NetTotal, TotalAmountFormatString = Total,
+		TotalAssemblyCostFormatString = AssemblyCost
     }
 }

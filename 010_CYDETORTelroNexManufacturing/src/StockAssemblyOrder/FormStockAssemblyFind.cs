@@ -660,7 +660,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
 
         private void FormStockAssemblyFind_Load(object sender, EventArgs e)
         {
-            sbtnAOProcessing.Visible = (new BusinessFlow(myDBSetting).IsAssemblyOrderProcessingVisible() == true);
+            sbtnAOProcessing.Visible = (new Controller.FunctionVisibility.BusinessFlow(myDBSetting).IsAssemblyOrderProcessingVisible() == true);
         }
         private void sbtnAOProcessing_Click(object sender, EventArgs e)
         {

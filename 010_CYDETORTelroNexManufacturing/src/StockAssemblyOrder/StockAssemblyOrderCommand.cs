@@ -141,6 +141,20 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
             row.EndEdit();
         }
 
+        /// <summary>
+        /// The order kept as a temporary document (the main window's draft list): null when there
+        /// is none; a draft whose master row was never saved reopens as New, any other as Edit.
+        /// Written beside StockAssemblyCommand.LoadFromTempDocument.
+        /// </summary>
+        public StockAssemblyOrder LoadFromTempDocument(long docKey)
+        {
+            DataSet ds = CYDETOR.TelroNex.Common.TempDocument.Create(myDBSetting).Load(CYDETOR.TelroNex.Document.DocumentType.StockAssemblyOrder, docKey);
+            if (ds == null)
+                return null;
+            StockAssemblyOrderAction action = ds.Tables[MasterTableName].Rows[0].RowState == DataRowState.Added ? StockAssemblyOrderAction.New : StockAssemblyOrderAction.Edit;
+            return new StockAssemblyOrder(this, ds, action);
+        }
+
         public StockAssemblyOrder View(long docKey)
         {
             DataSet ds = LoadData(docKey);
@@ -204,6 +218,17 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
         {
             return PrepareReportDataSet(LoadDocumentListingReportDesignerData(), ListingStyleReportType);
         }
+
+        /// <summary>The listing report over the given orders (DocKeys, comma separated): their master and detail rows.</summary>
+        public object GetDocumentListingReportDataSource(string docKeys, StockAssemblyOrderReportingCriteria criteria)
+        {
+            return PrepareReportDataSet(LoadDocumentListingReportData(docKeys), ListingStyleReportType);
+        }
+
+        protected virtual DataSet LoadDocumentListingReportData(string docKeys) { return null; }
+
+        /// <summary>The listing's inquiry: columnSQL of the orders the criteria's date, number and cancelled choices select.</summary>
+        public virtual void DocumentListingBasicSearch(StockAssemblyOrderReportingCriteria criteria, string columnSQL, DataTable resultTable, string checkEditColumnName) { }
 
         /// <summary>The subject and attachment name of an order sent by mail or fax; empty for an unknown key.</summary>
         public static EmailAndFaxInfo GetEmailAndFaxInfo(long docKey, DBSetting dbSetting)

@@ -14,7 +14,9 @@ namespace CYDETOR.Application
         BeforeTask = Update,
         // The sales documents' (019) names: a new or updated, a saved (None: nothing else to do
         // but update) and a deleted document.
-        NewOrUpdate = Update, Saved = Update, None = Update, Deleted = Delete
+        NewOrUpdate = Update, Saved = Update, None = Update, Deleted = Delete,
+        // The stock assembly list (010) reads a save as SaveRecord.
+        SaveRecord = Update
     }
 
     /// <summary>

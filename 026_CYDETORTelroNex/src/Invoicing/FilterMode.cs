@@ -10,5 +10,7 @@ namespace CYDETOR.TelroNex.Invoicing
         // The sales reporting criteria's names: the basic (from-to, sorted by debtor) and the
         // advanced search.
         SortedByDebtor = BasicMode, FromTo = BasicMode, Advanced = AdvanceMode,
+        // The assembly order outstanding listing (010) starts in Full mode: every filter shown (alias).
+        Full = AdvanceMode,
     }
 }
