@@ -260,9 +260,9 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation
                 new GridGroupSummaryItem(SummaryItemType.Count,
                     "ItemCode", null, Localizer.GetString(GridGroupSummaryItemStringId.ItemCodeCount, "{0}")),
                 new GridGroupSummaryItem(SummaryItemType.Sum,
-                    "Balance", null, Localizer.GetString(GridGroupSummaryItemStringId.Quantity, this.myDecimalSetting.GetQuantityFormatString())),
+                    "Balance", null, Localizer.GetString(GridGroupSummaryItemStringId.Quantity, this.myDecimalSetting.GetQuantityFormatString(0))),
                 new GridGroupSummaryItem(SummaryItemType.Sum,
-                    "TotalCost", null, Localizer.GetString(GridGroupSummaryItemStringId.TotalCost, this.myDecimalSetting.GetCurrencyFormatString()))
+                    "TotalCost", null, Localizer.GetString(GridGroupSummaryItemStringId.TotalCost, this.myDecimalSetting.GetCurrencyFormatString(0)))
             });
         }
 

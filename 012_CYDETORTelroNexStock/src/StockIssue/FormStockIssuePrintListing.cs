@@ -319,7 +319,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
             myInSearch = true;
 
             // Commits a pending tick edit to myDataTable before the grid is unbound.
-            XtraUtils.GridViewUtils.UpdateData(this.stockIssueGrid1.GridView);
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.stockIssueGrid1.GridView);
 
             // The grid is unbound while the command refills myDataTable and is rebound afterwards.
             this.stockIssueGrid1.DataSource = null;
@@ -409,7 +409,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         /// </summary>
         private string GenerateDocNosToString()
 		{
-            XtraUtils.GridViewUtils.UpdateData(this.stockIssueGrid1.GridView);
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.stockIssueGrid1.GridView);
 
             DataRow[] selectedRowList = myDataTable.Select("ToBeUpdate = True");
 
@@ -563,7 +563,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         /// </summary>
         private string GetSelectedDocKeys()
         {
-            XtraUtils.GridViewUtils.UpdateData(this.stockIssueGrid1.GridView);
+            CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.stockIssueGrid1.GridView);
             if (stockIssueGrid1.GridView.FocusedRowHandle >= 0)
             {
                 DataRow[] docRows = myDataTable.Select("ToBeUpdate = True");
@@ -783,8 +783,8 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         public virtual void RefreshDesignReport()
         {
             bool isVisible = myUserAuthentication.AccessRight.IsAccessible("TOOLS_RPT_SHOW");
-            this.barBtnDesignDocumentStyleReport.Visibility = XtraUtils.XtraBarsUtils.ToBarItemVisibility(isVisible);
-            this.barBtnDesignListingStyleReport.Visibility = XtraUtils.XtraBarsUtils.ToBarItemVisibility(isVisible);
+            this.barBtnDesignDocumentStyleReport.Visibility = CYDETOR.XtraUtils.XtraBarsUtils.ToBarItemVisibility(isVisible);
+            this.barBtnDesignListingStyleReport.Visibility = CYDETOR.XtraUtils.XtraBarsUtils.ToBarItemVisibility(isVisible);
         }
 
         #region SortByOption
@@ -836,7 +836,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
             // opens the document. Double-clicks on headers or the group panel do nothing.
             if (!myMouseDownHelper.IsLeftMouseDown) return;
             DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)sender;
-            if (XtraUtils.GridViewUtils.GetGridHitInfo(view).InRow && myUserAuthentication.AccessRight.IsAccessible("SYS_BHV_DRILLDOWN"))
+            if (CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo(view).InRow && myUserAuthentication.AccessRight.IsAccessible("SYS_BHV_DRILLDOWN"))
             {
                 GoToDocument();
             }

@@ -20,6 +20,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
     using CYDETOR.Localization;
     using CYDETOR.Misc;
     using Convert = CYDETOR.Data.Convert;
+    using DataError = CYDETOR.Data.DataError;
 
     /// <summary>
     /// SQL Server data access for stock issue documents. Each save or delete runs in one
@@ -34,11 +35,11 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         /// </summary>
         protected override DataSet LoadData(long docKey)
         {
-            DataSet set = DocumentHelper.LoadMasterDetailData(this.myDBSetting, docKey, this.LoadMasterDataSQL, this.LoadDetailDataSQL);
+            DataSet set = DocumentHelper.LoadMasterDetailData(this.myDBSetting, docKey, LoadMasterDataSQL, LoadDetailDataSQL);
             set.Tables.Add(SerialNumberHelper.GetSNTransByDocKey(this.myDBSetting, docKey));
             UDFUtil util = new UDFUtil(this.myDBSetting);
-            util.SetDefaultValue("ISS", set.Tables[this.MasterTableName]);
-            util.SetDefaultValue("ISSDTL", set.Tables[this.DetailTableName]);
+            util.SetDefaultValue("ISS", set.Tables[MasterTableName]);
+            util.SetDefaultValue("ISSDTL", set.Tables[DetailTableName]);
             return set;
         }
 
@@ -49,13 +50,13 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         /// </summary>
         protected override DataSet LoadData(string docNo)
         {
-            DataSet set = DocumentHelper.LoadMasterDetailData(this.myDBSetting, docNo, this.LoadMasterDataByDocNoSQL, this.LoadDetailDataByDocNoSQL);
+            DataSet set = DocumentHelper.LoadMasterDetailData(this.myDBSetting, docNo, LoadMasterDataByDocNoSQL, LoadDetailDataByDocNoSQL);
             // Serial numbers are fetched by DocKey, not by DocNo, so the master row has to be
             // loaded first.
-            set.Tables.Add(SerialNumberHelper.GetSNTransByDocKey(this.myDBSetting, Convert.ToInt64(set.Tables[this.MasterTableName].Rows[0]["DocKey"])));
+            set.Tables.Add(SerialNumberHelper.GetSNTransByDocKey(this.myDBSetting, Convert.ToInt64(set.Tables[MasterTableName].Rows[0]["DocKey"])));
             UDFUtil util = new UDFUtil(this.myDBSetting);
-            util.SetDefaultValue("ISS", set.Tables[this.MasterTableName]);
-            util.SetDefaultValue("ISSDTL", set.Tables[this.DetailTableName]);
+            util.SetDefaultValue("ISS", set.Tables[MasterTableName]);
+            util.SetDefaultValue("ISSDTL", set.Tables[DetailTableName]);
             return set;
         }
 
@@ -112,7 +113,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 StockIssue stockIssue2 = new StockIssue(StockIssueCommand.Create(setting), ds, stockIssue.Action);
                 StockIssueOnSaveEventArgs args2 = new StockIssueOnSaveEventArgs(stockIssue2, setting);
                 stockIssue.ScriptObject.RunMethod("OnSave", new Type[] { args2.GetType() }, new object[] { args2 });
-                DataRow row = ds.Tables[this.MasterTableName].Rows[0];
+                DataRow row = ds.Tables[MasterTableName].Rows[0];
                 // The placeholder "<<New>>" marks a document that has no number yet. Only then is
                 // a number taken from the "SI" sequence, for the format and document date.
                 flag = row["DocNo"].ToString() == "<<New>>";
@@ -153,8 +154,8 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 this.PostReallocatePurchaseByProject(ds, setting);
                 // Master is saved before detail, and costing is posted after both, so costing sees
                 // the saved rows.
-                setting.SimpleSaveDataTable(ds.Tables[this.MasterTableName], this.SaveMasterDataSQL);
-                setting.SimpleSaveDataTable(ds.Tables[this.DetailTableName], this.SaveDetailDataSQL);
+                setting.SimpleSaveDataTable(ds.Tables[MasterTableName], SaveMasterDataSQL);
+                setting.SimpleSaveDataTable(ds.Tables[DetailTableName], SaveDetailDataSQL);
                 this.PostToStockCosting(ds, setting);
                 // The temporary draft copy of this document is removed within the same
                 // transaction.
@@ -228,11 +229,11 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 this.PostAuditLog(stockIssueDataSet, setting, CYDETOR.TelroNex.Common.AuditTrail.EventType.Delete);
                 // The linked reallocation journal entry is removed using the key stored on the
                 // master row.
-                this.DeleteReallocatePurchaseByProject(Convert.ToInt64(stockIssueDataSet.Tables[this.MasterTableName].Rows[0]["ReallocatePurchaseByProjectJEDocKey"]), setting);
-                SqlCommand command = setting.CreateCommand(this.DeleteMasterDataSQL, new object[0]);
+                this.DeleteReallocatePurchaseByProject(Convert.ToInt64(stockIssueDataSet.Tables[MasterTableName].Rows[0]["ReallocatePurchaseByProjectJEDocKey"]), setting);
+                SqlCommand command = setting.CreateCommand(DeleteMasterDataSQL, new object[0]);
                 command.Parameters.AddWithValue("@DocKey", docKey);
                 command.ExecuteNonQuery();
-                SqlCommand command2 = setting.CreateCommand(this.DeleteDetailDataSQL, new object[0]);
+                SqlCommand command2 = setting.CreateCommand(DeleteDetailDataSQL, new object[0]);
                 command2.Parameters.AddWithValue("@DocKey", docKey);
                 command2.ExecuteNonQuery();
                 // Serial numbers and costing are cleared after the rows are deleted. Both use data
@@ -290,7 +291,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 // The per-user filter is given the keyword "WHERE", so it can be appended as a
                 // complete clause.
                 string str = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "ISS", "WHERE");
-                SqlCommand selectCommand = new SqlCommand(string.Format(this.LoadAllMasterDataSQL, columnSQL, str), connection) {
+                SqlCommand selectCommand = new SqlCommand(string.Format(LoadAllMasterDataSQL, columnSQL, str), connection) {
                     CommandTimeout = this.myDBSetting.CommandTimeOut
                 };
                 SqlDataAdapter adapter = new SqlDataAdapter(selectCommand);
@@ -411,7 +412,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 // master-only query is used and gets a WHERE.
                 if (str3.IndexOf("B.") >= 0)
                 {
-                    selectCommand.CommandText = string.Format(this.LoadSearchMasterDataSQL, columnSQL);
+                    selectCommand.CommandText = string.Format(LoadSearchMasterDataSQL, columnSQL);
                     if (str3.Length > 0)
                     {
                         selectCommand.CommandText = selectCommand.CommandText + " AND (" + str3 + ")";
@@ -419,7 +420,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 }
                 else
                 {
-                    selectCommand.CommandText = string.Format(this.LoadSearchMasterDataOnlySQL, columnSQL);
+                    selectCommand.CommandText = string.Format(LoadSearchMasterDataOnlySQL, columnSQL);
                     if (str3.Length > 0)
                     {
                         selectCommand.CommandText = selectCommand.CommandText + " WHERE (" + str3 + ")";
@@ -500,10 +501,10 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
             {
                 DataSet dataSet = new DataSet();
                 connection.Open();
-                SqlDataAdapter adapter = new SqlDataAdapter(new SqlCommand(this.LoadDesignReportMasterDataSQL, connection));
-                adapter.Fill(dataSet, this.MasterTableName);
-                SqlDataAdapter adapter2 = new SqlDataAdapter(new SqlCommand(this.LoadDesignReportDetailDataSQL, connection));
-                adapter2.Fill(dataSet, this.DetailTableName);
+                SqlDataAdapter adapter = new SqlDataAdapter(new SqlCommand(LoadDesignReportMasterDataSQL, connection));
+                adapter.Fill(dataSet, MasterTableName);
+                SqlDataAdapter adapter2 = new SqlDataAdapter(new SqlCommand(LoadDesignReportDetailDataSQL, connection));
+                adapter2.Fill(dataSet, DetailTableName);
                 return dataSet;
             }
             catch (SqlException exception)
@@ -525,14 +526,14 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
             {
                 DataSet dataSet = new DataSet();
                 connection.Open();
-                SqlCommand selectCommand = new SqlCommand(this.LoadReportMasterDataSQL, connection);
+                SqlCommand selectCommand = new SqlCommand(LoadReportMasterDataSQL, connection);
                 selectCommand.Parameters.AddWithValue("@DocKey", docKey);
                 SqlDataAdapter adapter = new SqlDataAdapter(selectCommand);
-                adapter.Fill(dataSet, this.MasterTableName);
-                SqlCommand command2 = new SqlCommand(this.LoadReportDetailDataSQL, connection);
+                adapter.Fill(dataSet, MasterTableName);
+                SqlCommand command2 = new SqlCommand(LoadReportDetailDataSQL, connection);
                 command2.Parameters.AddWithValue("@DocKey", docKey);
                 SqlDataAdapter adapter2 = new SqlDataAdapter(command2);
-                adapter2.Fill(dataSet, this.DetailTableName);
+                adapter2.Fill(dataSet, DetailTableName);
                 return dataSet;
             }
             catch (SqlException exception)
@@ -592,7 +593,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 }
                 else
                 {
-                    str2 = string.Format(this.DocumentStyleReportingBasicSearchSQL, columnName, whereSQL);
+                    str2 = string.Format(DocumentStyleReportingBasicSearchSQL, columnName, whereSQL);
                 }
                 string str4 = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "ISS");
                 if (str4.Length > 0)
@@ -626,7 +627,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 }
                 // Only the default view's sort order changes. The row order in the table stays as
                 // loaded.
-                if (criteria.SortBy == ReportingSortBy.DocNo)
+                if (criteria.SortBy == ListingSortByOption.DocumentNo)
                 {
                     resultDataTable.DefaultView.Sort = "DocNo";
                 }
@@ -760,7 +761,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 }
                 else
                 {
-                    str5 = string.Format(this.BasicSearchSQL, columnName, str2);
+                    str5 = string.Format(BasicSearchSQL, columnName, str2);
                 }
                 string str6 = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "ISS");
                 if (str6.Length > 0)
@@ -916,10 +917,10 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
             {
                 DataSet dataSet = new DataSet();
                 connection.Open();
-                SqlDataAdapter adapter = new SqlDataAdapter(new SqlCommand(this.LoadDesignDocumentListingReportMasterDataSQL, connection));
-                adapter.Fill(dataSet, this.MasterTableName);
-                SqlDataAdapter adapter2 = new SqlDataAdapter(new SqlCommand(this.LoadDesignDocumentListingReportDetailDataSQL, connection));
-                adapter2.Fill(dataSet, this.DetailTableName);
+                SqlDataAdapter adapter = new SqlDataAdapter(new SqlCommand(LoadDesignDocumentListingReportMasterDataSQL, connection));
+                adapter.Fill(dataSet, MasterTableName);
+                SqlDataAdapter adapter2 = new SqlDataAdapter(new SqlCommand(LoadDesignDocumentListingReportDetailDataSQL, connection));
+                adapter2.Fill(dataSet, DetailTableName);
                 return dataSet;
             }
             catch (SqlException exception)
@@ -941,16 +942,16 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         protected override DataSet LoadDocumentListingReportData(string docKeys)
         {
             SqlConnection connection = new SqlConnection(this.myDBSetting.ConnectionString);
-            string cmdText = string.Format(this.LoadDocumentListingReportMasterDataSQL, docKeys);
-            string str2 = string.Format(this.LoadDocumentListingReportDetailDataSQL, docKeys);
+            string cmdText = string.Format(LoadDocumentListingReportMasterDataSQL, docKeys);
+            string str2 = string.Format(LoadDocumentListingReportDetailDataSQL, docKeys);
             try
             {
                 DataSet dataSet = new DataSet();
                 connection.Open();
                 SqlDataAdapter adapter = new SqlDataAdapter(new SqlCommand(cmdText, connection));
-                adapter.Fill(dataSet, this.MasterTableName);
+                adapter.Fill(dataSet, MasterTableName);
                 SqlDataAdapter adapter2 = new SqlDataAdapter(new SqlCommand(str2, connection));
-                adapter2.Fill(dataSet, this.DetailTableName);
+                adapter2.Fill(dataSet, DetailTableName);
                 return dataSet;
             }
             catch (SqlException exception)

@@ -497,7 +497,7 @@ namespace CYDETOR.TelroNex.Stock.StockMovement
                 {
                   
                     AppMessage.ShowErrorMessage(this, CYDETOR.Localization.Localizer.GetString(
-                        CYDETOR.TelroNex.Stock.StockMovement.StockMovementStringId.ErrorMessage_FromDateEqualOrLarger, actualDataStartDate.ToLongDateString ()));
+                        StockMovementStringId.ErrorMessage_FromDateEqualOrLarger, actualDataStartDate.ToLongDateString ()));
                     dateEditFrom.DateTime = actualDataStartDate;
                     dateEditFrom.Focus();
                     return;
@@ -514,7 +514,7 @@ namespace CYDETOR.TelroNex.Stock.StockMovement
                 if (dateEditFrom.DateTime > dateEditTo.DateTime)
                 {
                     AppMessage.ShowErrorMessage(this, CYDETOR.Localization.Localizer.GetString(
-                        CYDETOR.TelroNex.Stock.StockMovement.StockMovementStringId.ErrorMessage_FromDateLargerThanToDate));
+                        StockMovementStringId.ErrorMessage_FromDateLargerThanToDate));
                     dateEditFrom.Focus();
                     return;
                 }

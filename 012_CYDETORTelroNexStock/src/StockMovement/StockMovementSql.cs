@@ -40,7 +40,7 @@ namespace CYDETOR.TelroNex.Stock.StockMovement
                 LEFT OUTER JOIN ItemUOM r ON r.ItemCode = s.ItemCode AND r.UOM = i.reportUOM
                 WHERE i.StockControl='T' AND " + myDateSQL + myWhereSQL;
 
-            ExecuteSQL(cmd, sql, this.ITEMTABLENAME);
+            ExecuteSQL(cmd, sql, ITEMTABLENAME);
         }
 
         protected override void QuerySumStock(SqlCommand cmd)
@@ -62,7 +62,7 @@ namespace CYDETOR.TelroNex.Stock.StockMovement
                                 ON b.ItemCode = s.ItemCode AND b.BatchNo = s.BatchNo WHERE i.StockControl='T' AND " + myDateSQL + myWhereSQL
                 + " AND s.DocType IN(" + stockType2 + ") AND s.Qty < 0 GROUP BY s.ITEMCODE, s.UOM, s.DocType, S.Location, s.BatchNo";
             string sqlAlt = sql + " UNION ALL " + sql2 + " UNION ALL " + sql3 + " ORDER BY s.ItemCode, s.Location, s.UOM, s.BatchNo";
-            ExecuteSQL(cmd, sqlAlt, this.SUMSTOCKTEMPTABLENAME);
+            ExecuteSQL(cmd, sqlAlt, SUMSTOCKTEMPTABLENAME);
         }
 
         protected override void QueryBF(SqlCommand cmd)
@@ -89,7 +89,7 @@ namespace CYDETOR.TelroNex.Stock.StockMovement
             // trailing comma.
             sql = sql + " GROUP BY s.ItemCode, i.Description, i.Desc2, s.UOM, s.Location, s.BatchNo, b.ExpiryDate, l.Description" +
                 ", i.ItemGroup, i.ItemType, g.Description, t.Description, u.Rate, i.ReportUOM, r.Rate, i.BaseUOM, " + this.myGroupByFields;
-            ExecuteSQL(cmd, sql, this.STOCKBFTABLENAME);
+            ExecuteSQL(cmd, sql, STOCKBFTABLENAME);
         }
 
         protected override void QueryNonTransactionItem(SqlCommand cmd)

@@ -233,7 +233,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
                              Localizer.GetString(StockStatusStringId.InquiredStockStatus, myUserAuthentication.LoginUserID), 
                              myFormHelper.Criteria.ReadableText);
             }
-            catch (Data.DataAccessException ex)
+            catch (CYDETOR.Data.DataAccessException ex)
             {
                 AppMessage.ShowErrorMessage(this, ex.Message);
                 // On a data-access error the previous result, criteria text and design button stay

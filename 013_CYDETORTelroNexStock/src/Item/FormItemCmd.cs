@@ -62,7 +62,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 			myMouseDownHelper.Init(new Control[] { lblNew, lblPrint, lblFind, lblShowAll});
 			myMouseDownHelper.Init(gridView1) ;
 
-			GridViewUtils.EnableRightMouseDownAsRowSelect(gridView1) ;
+			CYDETOR.XtraUtils.GridViewUtils.EnableRightMouseDownAsRowSelect(gridView1) ;
 			// Registers this form so the static RecordUpdated and RecordDeleted reach it; Dispose
 			// removes it.
 			myInstance.Add(this) ;

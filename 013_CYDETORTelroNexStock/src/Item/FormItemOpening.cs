@@ -111,7 +111,7 @@ namespace CYDETOR.TelroNex.Stock.Item
             myItemOpeningDataAccess = ItemOpeningDataAccess.Create(myDBSetting);
             // A mismatch between serial numbers and quantity is confirmed through
             // FormSerialNumberNotMatch.
-            myItemOpeningDataAccess.ConfirmSerialNumberQuantityNotMatchEvent += new ConfirmSerialNumberQuantityNotMatchEventHandler(FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent);
+            myItemOpeningDataAccess.ConfirmSerialNumberQuantityNotMatchEvent += new ConfirmSerialNumberQuantityNotMatchEventHandler(CYDETOR.TelroNex.SerialNumber2.FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent);
 
             SetupLookupEdit();
 			InitFormControls();

@@ -178,5 +178,8 @@ namespace CYDETOR.Localization
 		/// Beginning 0x2000
 		/// </remarks>
 		Debug_Begin = 0x1FFF,
+
+		// The name 012's stock adjustment gives the document delete prompt (alias, same value).
+		ConfirmMessage_DeleteDocument = ConfirmDeleteDocument,
 	}
 }

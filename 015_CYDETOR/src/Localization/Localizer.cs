@@ -37,6 +37,15 @@ namespace CYDETOR.Localization
 	/// </summary>
 	public static class Localizer
 	{
+		/// <summary>
+		/// The same text as GetString: the name 012's stock UOM conversion entry (and 027's A/R
+		/// payment listing) call it by, as <c>StringId.Member.Text(args)</c>.
+		/// </summary>
+		public static string Text(this Enum id, params object[] args)
+		{
+			return GetString(id, args);
+		}
+
 		public static string GetString(this Enum id, params object[] args)
 		{
 			string text = id.ToString();

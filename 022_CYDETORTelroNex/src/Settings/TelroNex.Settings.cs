@@ -186,7 +186,9 @@ namespace CYDETOR.TelroNex.Settings
 	/// </summary>
 	public enum ZeroFormat
 	{
-		Standard, Empty, Dash
+		Standard, Empty, Dash,
+		// The name 012's stock movement inquiry uses for the standard zero format (alias, same value).
+		Default = Standard
 	}
 	#endregion
 
@@ -206,7 +208,10 @@ namespace CYDETOR.TelroNex.Settings
 		//n-
 		MinusSuffix = 3,
 		//n -
-		SpaceMinusSuffix = 4
+		SpaceMinusSuffix = 4,
+		// The name 012's stock movement inquiry uses: number negative pattern 1 of .NET, "-n"
+		// (alias, same value).
+		Pattern1 = Minus
 	}
 	#endregion
 

@@ -18,7 +18,12 @@ namespace CYDETOR.TelroNex.FilterUI
         /// list, or the purchase locations for their purchase location filters.
         /// </summary>
         General = ItemLocation, SearchLocation = ItemLocation, BranchPrimary = ItemLocation,
-        Purchase = PurchaseLocation, PurchaseLocationOnly = PurchaseLocation, LocationSource = PurchaseLocation
+        Purchase = PurchaseLocation, PurchaseLocationOnly = PurchaseLocation, LocationSource = PurchaseLocation,
+        /// <summary>
+        /// The names 012's stock status inquiry and 013's item opening balance set for the whole
+        /// item location list (aliases, same value).
+        /// </summary>
+        Location = ItemLocation, SelectLocation = ItemLocation
     }
 
     /// <summary>

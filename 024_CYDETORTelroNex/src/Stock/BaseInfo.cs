@@ -16,6 +16,9 @@ namespace CYDETOR.TelroNex.Stock
 		[DefaultString("Item Group")]ItemGroup,
 		[DefaultString("Item Type")]ItemType,
 		[DefaultString("Location")]Location,
+		// The name 012's stock movement inquiry drops from its grouping list when stock has one
+		// location only (alias, same value).
+		ItemGroupTypeLocation = Location,
 	}
 	[LocalizableString]
     public enum GroupByItemGroupTypeOption

@@ -355,5 +355,25 @@ namespace CYDETOR.TelroNex.Invoicing
 
         [DefaultString("Unit price less than min price")]
         UnitPriceLessThanMinPrice,
+
+        /// <summary>
+        /// A document date outside the transaction dates the fiscal year allows: {0} and {1} are
+        /// the first and last valid dates, formatted by the caller.
+        /// </summary>
+        [DefaultString("The date must fall between {0} and {1}.")]
+        DateMustFallBetweenFiscalYearDate,
+
+        /// <summary>The same, when the fiscal year gives no valid range (no open period).</summary>
+        [DefaultString("The date must fall within an open period of the fiscal year.")]
+        DateMustFallBetweenFiscalYear,
+
+        // New members with their own text go above this line: the names below are aliases (same
+        // values), the ones the other stock documents' (012) date checks use for the two above.
+        TransactionDateEntryErrorMessage = DateMustFallBetweenFiscalYearDate, TransactionDateClosed = DateMustFallBetweenFiscalYear,
+        MessageValidTransactionDateFromTo1 = DateMustFallBetweenFiscalYearDate, MessageValidTransactionDateOpenDocumentPeriod = DateMustFallBetweenFiscalYear,
+        InvalidTransactionDatePrompt = DateMustFallBetweenFiscalYearDate, NoValidTransactionDate = DateMustFallBetweenFiscalYear,
+        FormInvoiceEntry_DateMustBeWithinRange = DateMustFallBetweenFiscalYearDate, FormInvoiceEntry_NoFiscalYearIsOpened = DateMustFallBetweenFiscalYear,
+        InvalidTransactionDate = DateMustFallBetweenFiscalYearDate, InvalidTransactionDateNoAccountBook = DateMustFallBetweenFiscalYear,
+        ErrorMsgInvalidTransactionDateSpecifiedWithRange = DateMustFallBetweenFiscalYearDate, ErrorMsgInvalidTransactionDateSpecified = DateMustFallBetweenFiscalYear,
     }
 }

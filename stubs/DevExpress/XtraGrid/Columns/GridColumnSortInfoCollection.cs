@@ -48,6 +48,13 @@ namespace DevExpress.XtraGrid.Columns
             foreach (GridColumnSortInfo info in infos) Add(info);
         }
 
+        /// <summary>Replaces the whole sort order with the given columns, in that order.</summary>
+        public void ClearAndAddRange(GridColumnSortInfo[] infos)
+        {
+            Clear();
+            AddRange(infos);
+        }
+
         internal void List_Insert(int index, GridColumnSortInfo info)
         {
             List.Insert(index, info);

@@ -752,5 +752,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>Raised when the column customization form closes; never raised, as it never opens.</summary>
         public event EventHandler HideCustomizationForm;
+    
+        /// <summary>When cells show their editor buttons; kept, buttons are not painted.</summary>
+        public ShowButtonModeEnum ShowButtonMode { get; set; }
     }
 }
