@@ -260,6 +260,15 @@ namespace CYDETOR.Application
         }
 
         /// <summary>
+        /// An update of the data set's rows: the form 013's price book data access notifies its
+        /// list window with.
+        /// </summary>
+        public void Update(DBSetting dbSetting, DataSet ds)
+        {
+            Update(dbSetting, ds, AsyncDataSetUpdateAction.Update);
+        }
+
+        /// <summary>
         /// Calls every delegate registered under this connection string, ignoring case. The list is
         /// enumerated without a lock, so registrations must not change while this runs.
         /// </summary>
