@@ -71,7 +71,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
 			this.sbtnUndo = new global::DevExpress.XtraEditors.SimpleButton();
 			this.sbtnItemSearch = new global::DevExpress.XtraEditors.SimpleButton();
 			this.sbtnSerialNo = new global::DevExpress.XtraEditors.SimpleButton();
-			this.scanBarcodeControl1 = new global::ScanBarcodeControl();
+			this.scanBarcodeControl1 = new CYDETOR.TelroNex.Stock.ScanBarcodeControl();
 			this.panelBottom = new global::DevExpress.XtraEditors.PanelControl();
 			this.ucInquiryStock = new global::CYDETOR.TelroNex.Inquiry.UserControls.UCInquiryStock();
 			this.lblTotal = new global::System.Windows.Forms.Label();
@@ -570,7 +570,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
 			this.sbtnSerialNo.Click += new global::System.EventHandler(this.sbtnSerialNo_Click);
 			resources.ApplyResources(this.scanBarcodeControl1, "scanBarcodeControl1");
 			this.scanBarcodeControl1.Name = "scanBarcodeControl1";
-			this.scanBarcodeControl1.OnBarCodeInput += new global::BarCodeInputEventHandler(this.scanBarcodeControl1_OnBarCodeInput);
+			this.scanBarcodeControl1.OnBarCodeInput += new CYDETOR.TelroNex.Stock.BarCodeInputEventHandler(this.scanBarcodeControl1_OnBarCodeInput);
 			this.panelBottom.BorderStyle = global::DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
 			this.panelBottom.Controls.Add(this.ucInquiryStock);
 			this.panelBottom.Controls.Add(this.lblTotal);

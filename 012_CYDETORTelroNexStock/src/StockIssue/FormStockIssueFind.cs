@@ -71,7 +71,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         public FormStockIssueFind(StockIssueCommand stockIssueCmd)
         {
             InitializeComponent();
-            XtraUtils.FormUtils.AfterInitializeComponent(this);
+            System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.Icon = TelroNex.Application.Icon;
             myInSearch = false;
             mySearchDataTable = new DataTable();

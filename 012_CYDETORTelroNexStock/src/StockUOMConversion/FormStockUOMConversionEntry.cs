@@ -772,7 +772,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
 
         private void InitDelegate()
         {
-            myStockUOMConversion.SetDocNoFormatEvent += new SetDocNoFormatEventHandler(SetDocNoFormatName);
+            myStockUOMConversion.SetDocNoFormatEvent += new CYDETOR.TelroNex.Invoicing.SetDocNoFormatEventHandler(SetDocNoFormatName);
         }
         
         private void SetDocNoFormatName(string docNoFormatName)
@@ -804,7 +804,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
 
         private void UnlinkDelegate()
         {
-            myStockUOMConversion.SetDocNoFormatEvent -= new SetDocNoFormatEventHandler(SetDocNoFormatName);
+            myStockUOMConversion.SetDocNoFormatEvent -= new CYDETOR.TelroNex.Invoicing.SetDocNoFormatEventHandler(SetDocNoFormatName);
         }
 
         private void FocusFirstControl()
@@ -3487,7 +3487,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
             // 
             resources.ApplyResources(this.scanBarcodeControl1, "scanBarcodeControl1");
             this.scanBarcodeControl1.Name = "scanBarcodeControl1";
-            this.scanBarcodeControl1.OnBarCodeInput += new CYDETOR.TelroNex.Stock.StockUOMConversion.BarCodeInputEventHandler(this.scanBarcodeControl1_OnBarCodeInput);
+            this.scanBarcodeControl1.OnBarCodeInput += new CYDETOR.TelroNex.Stock.BarCodeInputEventHandler(this.scanBarcodeControl1_OnBarCodeInput);
             // 
             // tabPageNote
             // 

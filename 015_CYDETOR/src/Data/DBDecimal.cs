@@ -36,6 +36,15 @@ namespace CYDETOR.Data
 			get { return myValue != System.DBNull.Value; }
 		}
 
+		/// <summary>
+		/// The decimal held, as the Decimal cast gives it (callers check HasValue first, as with
+		/// a nullable decimal).
+		/// </summary>
+		public Decimal Value
+		{
+			get { return (Decimal)this; }
+		}
+
 		public override string ToString()
 		{
 			return myValue.ToString();

@@ -530,7 +530,7 @@ namespace CYDETOR.TelroNex.Tools
 		{
 			string companyName = (string)myGeneralSetting.CompanyProfile.CompanyName;
 			string remark = (string)myGeneralSetting.CompanyProfile.Remark;
-			string filename = Utils.ConvertCompanyNameRemarkToFilename(companyName, remark);
+			string filename = CYDETOR.Misc.Utils.ConvertCompanyNameRemarkToFilename(companyName, remark);
 
 			// The time stamp with hyphens keeps the name valid on Windows and gives each run its
 			// own log file.
