@@ -20,7 +20,12 @@ namespace CYDETOR.TelroNex.FilterUI
         General = ItemLocation, SearchLocation = ItemLocation, BranchPrimary = ItemLocation,
         Purchase = PurchaseLocation, PurchaseLocationOnly = PurchaseLocation, LocationSource = PurchaseLocation,
         /// <summary>The name the export form (007) sets for the whole item location list (alias).</summary>
-        AllOption = ItemLocation
+        AllOption = ItemLocation,
+        /// <summary>
+        /// The names 012's stock status inquiry and 013's item opening balance set for the whole
+        /// item location list (aliases, same value).
+        /// </summary>
+        Location = ItemLocation, SelectLocation = ItemLocation
     }
 
     /// <summary>

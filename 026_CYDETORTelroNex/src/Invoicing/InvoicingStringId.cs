@@ -426,14 +426,27 @@ namespace CYDETOR.TelroNex.Invoicing
         SomePrintedXSDocPrintOrPreviewCannotAccessWhenAccessingThis,
         [DefaultString("Some of the documents, e.g. {0}, have been printed. You have no access right to export printed documents.")]
         SomePrintedXSDocExportCannotAccessWhenAccessingThis,
-        // The stock assembly and assembly order entries' (010) date checks: {0} and {1} are the
-        // first and last dates the open fiscal years allow.
-        [DefaultString("The date must be between {0} and {1}.")]
-        ValidationError_ValidFYDatePeriod,
-        [DefaultString("There is no open fiscal year period for this date.")]
-        ValidationError_NoValidFYDatePeriod,
-        // The assembly order entry's names for the same two texts (aliases, same values).
-        ErrorMessage_InvalidTransactionDateWithRange = ValidationError_ValidFYDatePeriod,
-        ErrorMessage_LockedFiscalYearTransactionDate = ValidationError_NoValidFYDatePeriod,
+        /// <summary>
+        /// A document date outside the transaction dates the fiscal year allows: {0} and {1} are
+        /// the first and last valid dates, formatted by the caller.
+        /// </summary>
+        [DefaultString("The date must fall between {0} and {1}.")]
+        DateMustFallBetweenFiscalYearDate,
+
+        /// <summary>The same, when the fiscal year gives no valid range (no open period).</summary>
+        [DefaultString("The date must fall within an open period of the fiscal year.")]
+        DateMustFallBetweenFiscalYear,
+
+        // New members with their own text go above this line: the names below are aliases (same
+        // values), the ones the other stock documents' (012) date checks use for the two above.
+        TransactionDateEntryErrorMessage = DateMustFallBetweenFiscalYearDate, TransactionDateClosed = DateMustFallBetweenFiscalYear,
+        MessageValidTransactionDateFromTo1 = DateMustFallBetweenFiscalYearDate, MessageValidTransactionDateOpenDocumentPeriod = DateMustFallBetweenFiscalYear,
+        InvalidTransactionDatePrompt = DateMustFallBetweenFiscalYearDate, NoValidTransactionDate = DateMustFallBetweenFiscalYear,
+        FormInvoiceEntry_DateMustBeWithinRange = DateMustFallBetweenFiscalYearDate, FormInvoiceEntry_NoFiscalYearIsOpened = DateMustFallBetweenFiscalYear,
+        InvalidTransactionDate = DateMustFallBetweenFiscalYearDate, InvalidTransactionDateNoAccountBook = DateMustFallBetweenFiscalYear,
+        ErrorMsgInvalidTransactionDateSpecifiedWithRange = DateMustFallBetweenFiscalYearDate, ErrorMsgInvalidTransactionDateSpecified = DateMustFallBetweenFiscalYear,
+        // The stock assembly and assembly order entries' (010) names for the same two texts.
+        ValidationError_ValidFYDatePeriod = DateMustFallBetweenFiscalYearDate, ValidationError_NoValidFYDatePeriod = DateMustFallBetweenFiscalYear,
+        ErrorMessage_InvalidTransactionDateWithRange = DateMustFallBetweenFiscalYearDate, ErrorMessage_LockedFiscalYearTransactionDate = DateMustFallBetweenFiscalYear,
     }
 }
