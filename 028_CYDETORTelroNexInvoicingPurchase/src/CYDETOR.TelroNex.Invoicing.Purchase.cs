@@ -442,7 +442,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
         PurchaseOrder = 1,
         PurchaseInvoice = 2,
         GoodsReceiveNote = 3,
-        SalesOrder = 4
+        SalesOrder = 4,
+        // Name PurchaseTransferHelper reads for the same value.
+        Request = RequestForQuotation
     }
     
     /// <summary>

@@ -437,8 +437,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
             {
                 logMessage = Localizer.GetString(PurchaseCommonStringId.ApprovedCreditLimitLocally, Document.DocumentType.DocTypeToString(myDocument.DocType), myDocument.DocNo.ToString(), this.lExceededCredit.Text, this.textEditUserName.Text);
             }
-            string title = Localizer.GetString(CommonStringId.Title_Information);
-            myDocument.AuditTrail.LogToCacheTable(myDocument.DocType, myDocument.DocKey, CYDETOR.TelroNex.Common.AuditTrail.EventType.Information, title, logMessage);
+            string title = Localizer.GetString(CommonStringId.ApproveCreditLimit);
+            myDocument.AuditTrail.LogToCacheTable(myDocument.DocType, myDocument.DocKey, CYDETOR.TelroNex.Common.AuditTrail.EventType.Approve, title, logMessage);
         }
 
 

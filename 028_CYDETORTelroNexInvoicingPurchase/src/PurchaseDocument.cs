@@ -16,12 +16,16 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.RegistryID.AutoPriceID;
 using CYDETOR.TelroNex.RegistryID.Misc;
+using CYDETOR.Parser;
 
 
 
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase
 {
+    using UpdateItemPriceConfirmationOption = CYDETOR.TelroNex.RegistryID.AutoPriceID.UpdateItemPriceConfirmationOption;
+    using UpdateItemPriceOption = CYDETOR.TelroNex.RegistryID.AutoPriceID.UpdateItemPriceOption;
+    using DefaultDocumentRoundingMethod = CYDETOR.TelroNex.RegistryID.Misc.DefaultDocumentRoundingMethod;
 	public delegate bool ConfimUpdatePriceBookRulesEventHandler();
 
 
@@ -696,7 +700,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
             else
             {
 
-                if (oCreditControl.GetCreditLimitStatus() != CreditLimitStatus.OK)
+                if (oCreditControl.GetCreditLimitStatus() != CreditorCreditControlStatus.NoBlock)
                 {
                     if (ViolateCreditLimitEvent != null)
                     {
@@ -711,7 +715,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
                     }
                 }
 
-                if (oCreditControl.GetOverdueLimitStatus() != OverdueLimitStatus.OK)
+                if (oCreditControl.GetOverdueLimitStatus() != CreditorCreditControlStatus.NoBlock)
                 {
                     if (ViolateOverdueLimitEvent != null)
                     {
@@ -3329,7 +3333,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
 		{
 			string transferFromDocType = TransferHelper.TransferFromToDocumentType(transferFrom);
 			long fromDocKey = Convert.ToInt64(fromMasterRow["DocKey"]);
-			ICreditDebtorDocument SalesDoc = TransferHelper.Create(myDBSetting, transferFrom);
+			TransferHelper SalesDoc = TransferHelper.Create(myDBSetting, transferFrom);
 
 			DataRow masterRow = mydtDetail.NewRow();
 			masterRow["Description"] = fromMasterRow["DocNo"];

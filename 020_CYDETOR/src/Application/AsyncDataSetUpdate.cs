@@ -11,7 +11,10 @@ namespace CYDETOR.Application
         // Other names the GL (021) commands pass for the same two actions (aliases, same values);
         // the bank reconciliation window reads an update as BeforeTask (refresh the row).
         Save = Update, AddOrUpdate = Update, Insert = Update, InsertOrReplace = Update, Changed = Update, Removed = Delete,
-        BeforeTask = Update
+        BeforeTask = Update,
+        // Names the purchase documents' commands (028) pass after a save (DeleteInserted, Add,
+        // AddOrModify: refresh the saved row) and after a delete (ReAcceptChanges, DeleteRow).
+        DeleteInserted = Update, Add = Update, AddOrModify = Update, ReAcceptChanges = Delete, DeleteRow = Delete
     }
 
     /// <summary>

@@ -163,7 +163,10 @@ namespace CYDETOR.TelroNex.Common
 			Number = Quantity,
 			// The GL's (021) names: cash book rates (Double), journal entry codes and texts (Numbering)
 			// and its rounding method number (Rounding).
-			Double = CurrencyRate, Numbering = String, Rounding = Int32
+			Double = CurrencyRate, Numbering = String, Rounding = Int32,
+			// The purchase documents' (028) names: the rounding method number, and plain decimals
+			// (quantities).
+			RoundingMethod = Int32, DocumentRoundingMethod = Int32, OBJECT = Int32, Option = Int32, Decimal = Quantity
 		}
 		
 		CYDETOR.Data.DBSetting myDBSetting;

@@ -81,7 +81,11 @@ namespace CYDETOR.TelroNex.Common
             ItemPrice = PriceBook,
             ItemUOMPrice = ReferencePrice,
             Pricing = PriceBook,
-            ItemMasterDetail = ReferencePrice
+            ItemMasterDetail = ReferencePrice,
+            // Names the purchase document reads: a price book price, and the reference cost
+            // that falls back on the creditor's discount.
+            ItemPriceBook = PriceBook,
+            GeneralSetting = ReferencePrice
         }
     }
 }

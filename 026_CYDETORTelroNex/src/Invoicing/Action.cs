@@ -12,6 +12,9 @@ namespace CYDETOR.TelroNex.Invoicing
         Edit,
         Cancel,
         Delete,
-        Approve
+        Approve,
+        // Names the purchase documents (028) read: a new document, and one already saved
+        // (edited from then on).
+        NewDoc = New, Add = New, AddNew = New, Create = New, Update = Edit, Saved = Edit
     }
 }

@@ -49,6 +49,23 @@ namespace CYDETOR.TelroNex.Invoicing
         }
 
         /// <summary>
+        /// True when the document has been transferred on, wholly (its master names the document
+        /// it went to) or in part (a line has a transferred quantity).
+        /// </summary>
+        public static bool IsDocumentTransfered(DBSetting dbSetting, string docType, long docKey)
+        {
+            string sql = string.Format("SELECT COUNT(*) FROM {0} A LEFT OUTER JOIN {0}DTL B ON A.DocKey = B.DocKey " +
+                "WHERE A.DocKey = ? AND (A.ToDocType IS NOT NULL OR B.TransferedQty > 0)", docType);
+            return CYDETOR.Data.Convert.ToInt32(dbSetting.ExecuteScalar(sql, docKey)) > 0;
+        }
+
+        public static bool IsRQTransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "RQ", docKey); }
+        public static bool IsPOTransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "PO", docKey); }
+        public static bool IsGRTransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "GR", docKey); }
+        public static bool IsPITransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "PI", docKey); }
+        public static bool IsCPTransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "CP", docKey); }
+
+        /// <summary>
         /// True when a purchase order line was made from the sales order line.
         /// </summary>
         public static bool IsSODtlPartialTransferedToPO(DBSetting dbSetting, long dtlKey)
@@ -137,22 +154,53 @@ namespace CYDETOR.TelroNex.Invoicing
             return GetPartialTransferItemTable(dbSetting, "IV", debtorCode, salesAgentFilter, dtlKeyToExclude);
         }
 
-        /// <summary>
-        /// Lines of the debtor's documents of one kind that are not cancelled and not yet wholly
-        /// transferred (SmallestQty above TransferedQty), with the master's number and date. A
-        /// non-empty salesAgentFilter keeps only those agents' documents; dtlKeyToExclude leaves
-        /// those lines out.
-        /// </summary>
+        /// <summary>Request for quotation lines of the creditor still open for partial transfer.</summary>
+        public static DataTable GetPartialTransferItemFromRQTable(DBSetting dbSetting, string creditorCode, string[] purchaseAgentFilter, long[] dtlKeyToExclude)
+        {
+            return GetPartialTransferItemTable(dbSetting, "RQ", "CreditorCode", "PurchaseAgent", creditorCode, purchaseAgentFilter, dtlKeyToExclude);
+        }
+
+        /// <summary>Purchase order lines of the creditor still open for partial transfer.</summary>
+        public static DataTable GetPartialTransferItemFromPOTable(DBSetting dbSetting, string creditorCode, string[] purchaseAgentFilter, long[] dtlKeyToExclude)
+        {
+            return GetPartialTransferItemTable(dbSetting, "PO", "CreditorCode", "PurchaseAgent", creditorCode, purchaseAgentFilter, dtlKeyToExclude);
+        }
+
+        /// <summary>Goods received note lines of the creditor still open for partial transfer.</summary>
+        public static DataTable GetPartialTransferItemFromGRTable(DBSetting dbSetting, string creditorCode, string[] purchaseAgentFilter, long[] dtlKeyToExclude)
+        {
+            return GetPartialTransferItemTable(dbSetting, "GR", "CreditorCode", "PurchaseAgent", creditorCode, purchaseAgentFilter, dtlKeyToExclude);
+        }
+
+        /// <summary>Purchase invoice lines of the creditor still open for partial transfer.</summary>
+        public static DataTable GetPartialTransferItemFromPITable(DBSetting dbSetting, string creditorCode, string[] purchaseAgentFilter, long[] dtlKeyToExclude)
+        {
+            return GetPartialTransferItemTable(dbSetting, "PI", "CreditorCode", "PurchaseAgent", creditorCode, purchaseAgentFilter, dtlKeyToExclude);
+        }
+
         static DataTable GetPartialTransferItemTable(DBSetting dbSetting, string docType, string debtorCode, string[] salesAgentFilter, long[] dtlKeyToExclude)
+        {
+            return GetPartialTransferItemTable(dbSetting, docType, "DebtorCode", "SalesAgent", debtorCode, salesAgentFilter, dtlKeyToExclude);
+        }
+
+        /// <summary>
+        /// Lines of the account's documents of one kind that are not cancelled and not yet wholly
+        /// transferred (SmallestQty above TransferedQty), with the master's number, date and agent.
+        /// accountColumn/agentColumn name the master's account and agent columns (DebtorCode and
+        /// SalesAgent on sales documents, CreditorCode and PurchaseAgent on purchase ones). A
+        /// non-empty agentFilter keeps only those agents' documents; dtlKeyToExclude leaves those
+        /// lines out.
+        /// </summary>
+        static DataTable GetPartialTransferItemTable(DBSetting dbSetting, string docType, string accountColumn, string agentColumn, string accNo, string[] salesAgentFilter, long[] dtlKeyToExclude)
         {
             System.Collections.Generic.List<object> args = new System.Collections.Generic.List<object>();
             System.Text.StringBuilder sql = new System.Text.StringBuilder(string.Format(
-                "SELECT A.DocNo, A.DocDate, A.SalesAgent, B.* FROM {0} A INNER JOIN {0}DTL B ON A.DocKey = B.DocKey " +
-                "WHERE A.DebtorCode = ? AND A.Cancelled = 'F' AND B.SmallestQty > B.TransferedQty", docType));
-            args.Add(debtorCode);
+                "SELECT A.DocNo, A.DocDate, A.{2}, B.* FROM {0} A INNER JOIN {0}DTL B ON A.DocKey = B.DocKey " +
+                "WHERE A.{1} = ? AND A.Cancelled = 'F' AND B.SmallestQty > B.TransferedQty", docType, accountColumn, agentColumn));
+            args.Add(accNo);
             if (salesAgentFilter != null && salesAgentFilter.Length > 0)
             {
-                sql.Append(" AND A.SalesAgent IN (?");
+                sql.Append(" AND A." + agentColumn + " IN (?");
                 for (int i = 1; i < salesAgentFilter.Length; i++)
                     sql.Append(", ?");
                 sql.Append(")");

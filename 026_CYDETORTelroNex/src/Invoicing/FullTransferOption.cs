@@ -13,5 +13,10 @@ namespace CYDETOR.TelroNex.Invoicing
         One = FullDetails,
         TwoOrMore = OneDocumentToOneItem,
         TwoOrMoreKeepSingle = ManyDocumentToOneItem,
+        // Names PurchaseDocument reads for the same values: every line of each document, one
+        // line per document, one line for all the documents.
+        AllItemDetail = FullDetails,
+        DocLevel = OneDocumentToOneItem,
+        Summary = ManyDocumentToOneItem,
     }
 }
