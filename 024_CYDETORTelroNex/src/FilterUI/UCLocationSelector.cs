@@ -18,7 +18,9 @@ namespace CYDETOR.TelroNex.FilterUI
         /// list, or the purchase locations for their purchase location filters.
         /// </summary>
         General = ItemLocation, SearchLocation = ItemLocation, BranchPrimary = ItemLocation,
-        Purchase = PurchaseLocation, PurchaseLocationOnly = PurchaseLocation, LocationSource = PurchaseLocation
+        Purchase = PurchaseLocation, PurchaseLocationOnly = PurchaseLocation, LocationSource = PurchaseLocation,
+        // The purchase order listing's names for the whole item location list.
+        WholeLocationAccess = ItemLocation, AllLocation = ItemLocation
     }
 
     /// <summary>

@@ -355,5 +355,104 @@ namespace CYDETOR.TelroNex.Invoicing
 
         [DefaultString("Unit price less than min price")]
         UnitPriceLessThanMinPrice,
+        // The purchase documents' (028) listing reports: the reason asked of a user with the
+        // printed-document access right before a document already printed ({0}, its number) is
+        // previewed, printed or exported again; each report names the message its own way.
+        [DefaultString("Document {0} has been printed before. Preview it again?")]
+        InaccesibleString_PrintedPreview,
+
+        [DefaultString("Document {0} has been printed before. Preview it again?")]
+        AccessRightMessage_PreviewPrintedDocument,
+
+        [DefaultString("Document {0} has been printed before. Print it again?")]
+        InaccesibleString_Printed,
+
+        [DefaultString("Document {0} has been printed before. Print it again?")]
+        AccessRightMessage_PrintPrintedDocument,
+
+        [DefaultString("Document {0} has been printed before. Export it again?")]
+        InaccesibleString_PrintedExport,
+
+        [DefaultString("Document {0} has been printed before. Export it again?")]
+        AccessRightMessage_ExportPrintedDocument,
+
+        [DefaultString("Document {0} has been printed before. Preview it again?")]
+        AccessRightBatchPreviewPrintedMessage,
+
+        [DefaultString("Document {0} has been printed before. Preview it again?")]
+        MsgSureToPreview,
+
+        [DefaultString("Document {0} has been printed before. Preview it again?")]
+        CertainDocInvoicingPurchaseGRPreviewPrintedDocWarning,
+
+        [DefaultString("Document {0} has been printed before. Preview it again?")]
+        PrintedRptPreviewRight,
+
+        [DefaultString("Document {0} has been printed before. Preview it again?")]
+        PrintCountPreviewAccessRightCaption,
+
+        [DefaultString("Document {0} has been printed before. Preview it again?")]
+        InvoicingPrintedDocPreviewConfirmation,
+
+        [DefaultString("Document {0} has been printed before. Preview it again?")]
+        PrintedDocCheckPreview,
+
+        [DefaultString("Document {0} has been printed before. Preview it again?")]
+        ShowPrintedDocumentReasonText,
+
+        [DefaultString("Document {0} has been printed before. Print it again?")]
+        AccessRightBatchPrintPrintedMessage,
+
+        [DefaultString("Document {0} has been printed before. Print it again?")]
+        MsgSureToPrint,
+
+        [DefaultString("Document {0} has been printed before. Print it again?")]
+        CertainDocInvoicingPurchaseGRPrintPrintedDocWarning,
+
+        [DefaultString("Document {0} has been printed before. Print it again?")]
+        PrintedRptPrintRight,
+
+        [DefaultString("Document {0} has been printed before. Print it again?")]
+        PrintCountPrintAccessRightCaption,
+
+        [DefaultString("Document {0} has been printed before. Print it again?")]
+        InvoicingPrintedConfirmation,
+
+        [DefaultString("Document {0} has been printed before. Print it again?")]
+        PrintedDocCheckPrint,
+
+        [DefaultString("Document {0} has been printed before. Print it again?")]
+        PrintPrintedDocumentReasonText,
+
+        [DefaultString("Document {0} has been printed before. Export it again?")]
+        AccessRightBatchExportPrintedMessage,
+
+        [DefaultString("Document {0} has been printed before. Export it again?")]
+        MsgSureToExport,
+
+        [DefaultString("Document {0} has been printed before. Export it again?")]
+        CertainDocInvoicingPurchaseGRExportPrintedDocWarning,
+
+        [DefaultString("Document {0} has been printed before. Export it again?")]
+        PrintedRptExportRight,
+
+        [DefaultString("Document {0} has been printed before. Export it again?")]
+        PrintCountExportAccessRightCaption,
+
+        [DefaultString("Document {0} has been printed before. Export it again?")]
+        InvoicingPrintedExportConfirmation,
+
+        [DefaultString("Document {0} has been printed before. Export it again?")]
+        PrintedDocCheckExport,
+
+        [DefaultString("Document {0} has been printed before. Export it again?")]
+        ExportPrintedDocumentReasonText,
+
+        // Copying lines in from a spreadsheet (the supplier consignment): {0} the column, {1} the row.
+        [DefaultString("Column {0} of row {1} is not a date.")]
+        CopyFromIsIgnoredDateFormatMismatch1,
+
+        [DefaultString("Column {0} of row {1} is not a number.")]
+        CopyFromIgnoredAmountTypeMismatch1,
     }
 }

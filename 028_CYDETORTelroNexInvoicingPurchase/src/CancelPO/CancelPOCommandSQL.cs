@@ -28,8 +28,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 
 		public override DataSet LoadData(long docKey)
 		{
-			DataSet dataSet = DocumentHelper.LoadMasterDetailData(this.myDBSetting, docKey, this.myMasterCommandSQL, this.myDetailCommandSQL);
-			this.myDBSetting.LoadDataSet(dataSet, "PackageDetail", this.myPackageDetailCommandSQL, true, new object[]
+			DataSet dataSet = DocumentHelper.LoadMasterDetailData(this.myDBSetting, docKey, myMasterCommandSQL, myDetailCommandSQL);
+			this.myDBSetting.LoadDataSet(dataSet, "PackageDetail", myPackageDetailCommandSQL, true, new object[]
 			{
 				new SqlParameter("@DocKey", docKey)
 			});
@@ -164,7 +164,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 					docNo = dataRow["DocNo"].ToString();
 				}
 				DBRegistry registry = DBRegistry.Create(dBSetting);
-				BaseRegistryID registryID = new LastSavedDescriptionID.CancelPODescriptionID();
+				BaseRegistryID registryID = new RegistryID.LastSavedDescriptionID.CancelPODescriptionID();
 				registryID.NewValue = dataRow["Description"].ToString();
 				registry.SetValue(registryID);
 				this.PostToIPHIST(dataSet, dBSetting);

@@ -237,7 +237,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             row.BeginEdit();
             // A new GR starts from the last saved description and is transferable by default.
             // PostToStock defaults from the system policy.
-            row["Description"] = myDBReg.GetString(new LastSavedDescriptionID.GoodsReceiveDescriptionID());
+            row["Description"] = myDBReg.GetString(new RegistryID.LastSavedDescriptionID.GoodsReceiveDescriptionID());
             row["Transferable"] = Convert.BooleanToText(true);
             row["PostToStock"] = Convert.BooleanToText(SystemOptionPolicy.GetOrCreate(myDBSetting).GoodsReceivedNoteSystemOptionPolicy.PostToStock);
             row.EndEdit();

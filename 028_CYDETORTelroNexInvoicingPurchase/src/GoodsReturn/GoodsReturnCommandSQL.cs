@@ -308,7 +308,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 
 	    public override DataSet LoadData(long docKey)
 	    {
-	        DataSet dataSet = DocumentHelper.LoadMasterDetailData(this.myDBSetting, docKey, this.myMasterCommandSQL, this.myDetailCommandSQL);
+	        DataSet dataSet = DocumentHelper.LoadMasterDetailData(this.myDBSetting, docKey, myMasterCommandSQL, myDetailCommandSQL);
 
 	        myDBSetting.LoadDataSet(dataSet, "PackageDetail", myPackageDetailCommandSQL, true,
 	            new SqlParameter("@DocKey", docKey));

@@ -614,7 +614,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
                     // a ConstraintException ends the search quietly, leaving the table as far as
                     // Fill got.
                     if (e is SqlException)
-                        Data.DataError.HandleSqlException((SqlException)e);
+                        CYDETOR.Data.DataError.HandleSqlException((SqlException)e);
 
                     if (e is ConstraintException)
                         return;
@@ -884,7 +884,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
                     // Unlike the advanced search, a SqlException here is only handled and not
                     // rethrown, so the caller gets whatever rows were loaded. Other exceptions
                     // propagate.
-                    Data.DataError.HandleSqlException(e);
+                    CYDETOR.Data.DataError.HandleSqlException(e);
                 }
                 finally
                 {

@@ -163,7 +163,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 
                 //Save regitry value
                 DBRegistry dbRegistry = DBRegistry.Create(newDBSetting);
-                LastSavedDescriptionID.PurchaseInvoiceDescriptionID descriptionID = new LastSavedDescriptionID.PurchaseInvoiceDescriptionID();
+                RegistryID.LastSavedDescriptionID.PurchaseInvoiceDescriptionID descriptionID = new RegistryID.LastSavedDescriptionID.PurchaseInvoiceDescriptionID();
                 descriptionID.NewValue = masterRow["Description"].ToString();
                 dbRegistry.SetValue(descriptionID);
 
@@ -945,7 +945,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             grCmd = GoodsReceivedNoteCommand.Create(newDBSetting);
             foreach (DataRow row in dtGR.Rows)
             {
-                GoodsReceivedNote gr = grCmd.Edit(Convert.ToInt64(row["DocKey"]));
+                GoodsReceivedNote.GoodsReceivedNote gr = grCmd.Edit(Convert.ToInt64(row["DocKey"]));
                 if (gr != null)
                 {
                     gr.CurrencyRate = purchaseInvoice.CurrencyRate;

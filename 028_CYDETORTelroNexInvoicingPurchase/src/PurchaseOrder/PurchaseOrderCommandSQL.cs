@@ -231,7 +231,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 				}
 
 				DBRegistry registry = DBRegistry.Create(dbSetting);
-				BaseRegistryID id = new LastSavedDescriptionID.PurchaseOrderDescriptionID();
+				BaseRegistryID id = new RegistryID.LastSavedDescriptionID.PurchaseOrderDescriptionID();
 				id.NewValue = master["Description"].ToString();
 				registry.SetValue(id);
 

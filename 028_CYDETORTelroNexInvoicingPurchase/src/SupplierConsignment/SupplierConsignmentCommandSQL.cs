@@ -27,7 +27,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
 
         public override DataSet LoadData(long docKey) {
             DataSet dataSet = DocumentHelper.LoadMasterDetailData(this.myDBSetting, docKey,
-                this.LoadMasterDataSQL, this.LoadDetailDataSQL);
+                LoadMasterDataSQL, LoadDetailDataSQL);
 
             // The serial-number transactions are added as an extra table in the same DataSet as
             // master and detail.
@@ -40,7 +40,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
 
         public override DataSet LoadData(string docNo) {
             DataSet dataSet = DocumentHelper.LoadMasterDetailData(this.myDBSetting, docNo,
-                this.LoadMasterDataByDocNoSQL, this.LoadDetailDataByDocNoSQL);
+                LoadMasterDataByDocNoSQL, LoadDetailDataByDocNoSQL);
 
             // Rows[0] assumes the DocNo was found. The master key of that row is then used to
             // fetch the serial-number transactions.
@@ -159,10 +159,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
                 this.PostToOutstandingCSGN(consignmentDataSet, dbSetting);
 
                 // Save MasterTable
-                dbSetting.SimpleSaveDataTable(consignmentDataSet.Tables[MasterTableName], this.SaveMasterDataSQL);
+                dbSetting.SimpleSaveDataTable(consignmentDataSet.Tables[MasterTableName], SaveMasterDataSQL);
 
                 // Save DetailTable
-                dbSetting.SimpleSaveDataTable(consignmentDataSet.Tables[DetailTableName], this.SaveDetailDataSQL);
+                dbSetting.SimpleSaveDataTable(consignmentDataSet.Tables[DetailTableName], SaveDetailDataSQL);
 
                 // Delete related temporary document
                 TempDocument.Delete(dbSetting, Convert.ToInt64(masterRow["DocKey"]));
@@ -242,14 +242,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
                 this.PostAuditLog(consignmentDS, dbSetting, AuditTrail.EventType.Delete);
 
                 // Delete MasterTable
-                SqlCommand cmd = dbSetting.CreateCommand(this.DeleteMasterDataSQL);
+                SqlCommand cmd = dbSetting.CreateCommand(DeleteMasterDataSQL);
                 // The @DocKey parameter stays on the command and is reused by the detail delete
                 // below, which changes only CommandText.
                 cmd.Parameters.AddWithValue("@DocKey", docKey);
                 cmd.ExecuteNonQuery();
 
                 // Delete DetailTable
-                cmd.CommandText = this.DeleteDetailDataSQL;
+                cmd.CommandText = DeleteDetailDataSQL;
                 cmd.ExecuteNonQuery();
 
                 SupplierConsignmentOnDeleteEventArgs onDeleteEventArgs =
@@ -281,7 +281,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
             SqlConnection conn = new SqlConnection(this.myDBSetting.ConnectionString);
             try {
                 conn.Open();
-                SqlCommand cmd = new SqlCommand(this.LoadCreditorDetailDataSQL, conn);
+                SqlCommand cmd = new SqlCommand(LoadCreditorDetailDataSQL, conn);
                 cmd.CommandTimeout = this.myDBSetting.CommandTimeOut;
                 cmd.Parameters.AddWithValue("@AccNo", accNo);
                 SqlDataAdapter adapter = new SqlDataAdapter(cmd);
@@ -309,7 +309,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
             SqlConnection conn = new SqlConnection(this.myDBSetting.ConnectionString);
             try {
                 conn.Open();
-                SqlCommand cmd = new SqlCommand(this.LoadItemDataSQL, conn);
+                SqlCommand cmd = new SqlCommand(LoadItemDataSQL, conn);
                 cmd.CommandTimeout = this.myDBSetting.CommandTimeOut;
                 cmd.Parameters.AddWithValue("@ItemCode", itemCode);
                 SqlDataAdapter adapter = new SqlDataAdapter(cmd);
@@ -335,7 +335,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
             SqlConnection conn = new SqlConnection(this.myDBSetting.ConnectionString);
             try {
                 conn.Open();
-                SqlCommand cmd = new SqlCommand(this.LoadItemUOMDataSQL, conn);
+                SqlCommand cmd = new SqlCommand(LoadItemUOMDataSQL, conn);
                 cmd.CommandTimeout = this.myDBSetting.CommandTimeOut;
                 cmd.Parameters.AddWithValue("@ItemCode", itemCode);
                 cmd.Parameters.AddWithValue("@UOM", UOM);

@@ -7,5 +7,20 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
 			: base("SupplierCSGN", "DocNo", "DocDate", "CreditorCode", "CreditorName", "PurchaseAgent", "Description", "RefDocNo", "Cancelled", "Transferable")
 		{
 		}
+
+		/// <summary>
+		/// The fields the search selects, leaving out the names that are no table fields: the tick
+		/// column and the Year and YearMonth columns the list works out from DocDate
+		/// (Exclude3ColNames, the command window), and also the print tick (Exclude4ColNames, the
+		/// print listing).
+		/// </summary>
+		public string BuildSQLColumnList(bool includeAllColumns, ExcludeNoColNames excludeNames)
+		{
+			string[] exclude = excludeNames == ExcludeNoColNames.Exclude3ColNames
+				? new string[] { "ToBeUpdate", "Year", "YearMonth" }
+				: new string[] { "ToBeUpdate", "Tick", "Year", "YearMonth" };
+			return CYDETOR.TelroNex.XtraUtils.ColumnViewUtils.BuildSQLColumnListFromColumnView(GridView, "", includeAllColumns,
+				new string[] { "DocKey", "CreditorCode" }, exclude);
+		}
 	}
 }
