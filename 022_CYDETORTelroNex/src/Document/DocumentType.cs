@@ -40,6 +40,8 @@ namespace CYDETOR.TelroNex.Document
 
         public const string SupplierConsignment = "SG";
         public const string RequestForQuotation = "RQ";
+        /// <summary>The purchase order command's name for the request for quotation.</summary>
+        public const string RequestQuotation = RequestForQuotation;
         public const string PurchaseOrder = "PO";
         public const string GoodsReceive = "GR";
         public const string PurchaseInvoice = "PI";

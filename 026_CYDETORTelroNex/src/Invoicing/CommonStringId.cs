@@ -351,6 +351,15 @@ namespace CYDETOR.TelroNex.Invoicing
         ExceptionOurInvoiceNoCannotBeEmpty,
 
         [DefaultString("Approve Credit Limit")]
-        ApproveCreditLimit
+        ApproveCreditLimit,
+
+        // Copying a sales order's UDF values into a purchase order: a value the purchase order's
+        // UDF of the same name cannot hold is left out. {0} the UDF's caption, {1} the item code
+        // (a line) or the sales order number (the header).
+        [DefaultString("UDF \"{0}\" of item {1} was not copied: the value does not fit the purchase order's field.")]
+        UDFUtilityUI_UDFTransferWarning,
+
+        [DefaultString("UDF \"{0}\" of sales order {1} was not copied: the value does not fit the purchase order's field.")]
+        UDFUtilityUI_UDFMasterTransferWarning
     }
 }

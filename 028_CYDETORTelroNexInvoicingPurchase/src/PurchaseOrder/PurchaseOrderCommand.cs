@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Common;
+using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID;
 using Convert = CYDETOR.Data.Convert;
@@ -112,8 +113,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 				// Needs a master row, because the DocKey of the first master row is read to find
 				// which quotation lines were fully transferred.
 				System.Data.DataTable dt = FullTransferHelper.GetFullTransferredTable(this.myDBSetting,
-					CYDETOR.TelroNex.Invoicing.DocumentType.PurchaseOrder, CYDETOR.Data.Convert.ToInt64(ds.Tables["Master"].Rows[0]["DocKey"]),
-					new string[] { CYDETOR.TelroNex.Invoicing.DocumentType.RequestQuotation });
+					CYDETOR.TelroNex.Document.DocumentType.PurchaseOrder, CYDETOR.Data.Convert.ToInt64(ds.Tables["Master"].Rows[0]["DocKey"]),
+					new string[] { CYDETOR.TelroNex.Document.DocumentType.RequestQuotation });
 				dt.TableName = "FullTransferred";
 				ds.Tables.Add(dt);
 			}
