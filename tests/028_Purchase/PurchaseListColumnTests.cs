@@ -15,8 +15,8 @@ namespace Tests.Purchase
 		{
 			using (SupplierConsignmentGrid grid = new SupplierConsignmentGrid())
 			{
-				grid.GridView.Columns.AddVisible("Year");
-				grid.GridView.Columns.AddVisible("YearMonth");
+				grid.GridView.Columns.AddVisible("Year", "Year");
+				grid.GridView.Columns.AddVisible("YearMonth", "Year Month");
 
 				string command = grid.BuildSQLColumnList(false, ExcludeNoColNames.Exclude3ColNames);
 				string listing = grid.BuildSQLColumnList(false, ExcludeNoColNames.Exclude4ColNames);
