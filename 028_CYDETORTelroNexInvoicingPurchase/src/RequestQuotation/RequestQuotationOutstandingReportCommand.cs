@@ -261,9 +261,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 						DateTime tempDate = Convert.ToDateTime(row["DocDate"]);
 						string formattedMonth = tempDate.ToString("yyyyMM");
 						row["GroupID"] = formattedMonth;
-						row["GroupIDDisplay"] = Utils.NumberToMonth(tempDate.Month) + " " + tempDate.Year.ToString();
+						row["GroupIDDisplay"] = CYDETOR.Misc.Utils.NumberToMonth(tempDate.Month) + " " + tempDate.Year.ToString();
 						row["GroupIDName"] = Localizer.GetString(RequestQuotationOutstandingReportStringId.Month);
-						row["GroupIDDescription"] = Localizer.GetString(RequestQuotationOutstandingReportStringId.GroupBy2, Utils.NumberToMonth(tempDate.Month), tempDate.Year.ToString());
+						row["GroupIDDescription"] = Localizer.GetString(RequestQuotationOutstandingReportStringId.GroupBy2, CYDETOR.Misc.Utils.NumberToMonth(tempDate.Month), tempDate.Year.ToString());
 						row.EndEdit();
 					}
 					else if (criteria.GroupBy == DetailListingGroupByOption.Year)
