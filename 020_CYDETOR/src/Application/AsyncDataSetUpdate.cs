@@ -16,7 +16,10 @@ namespace CYDETOR.Application
         // but update) and a deleted document.
         NewOrUpdate = Update, Saved = Update, None = Update, Deleted = Delete,
         // The stock assembly list (010) reads a save as SaveRecord.
-        SaveRecord = Update
+        SaveRecord = Update,
+        // Names the purchase documents' commands (028) pass after a save (DeleteInserted, Add,
+        // AddOrModify: refresh the saved row) and after a delete (ReAcceptChanges, DeleteRow).
+        DeleteInserted = Update, Add = Update, AddOrModify = Update, ReAcceptChanges = Delete, DeleteRow = Delete
     }
 
     /// <summary>

@@ -180,7 +180,9 @@ namespace CYDETOR.TelroNex.Common
 			Tax = Percentage, Float = Percentage, cFloat = Percentage, cDate = Date, Date_Time = Date, cBoolean = Boolean,
 			RoundingMethod = Int32, DocumentRoundingMethod = Int32, cRoundingMethod = Int32, UnitPriceCost = Price, MetrialCost = Cost,
 			// The names the A/R payment, deposit and refund read for their bank charge tax rates.
-			DecimalNumber = Percentage, Currency8 = Percentage
+			DecimalNumber = Percentage, Currency8 = Percentage,
+			// The purchase documents' (028) names for option numbers.
+			OBJECT = Int32, Option = Int32
 		}
 		
 		CYDETOR.Data.DBSetting myDBSetting;

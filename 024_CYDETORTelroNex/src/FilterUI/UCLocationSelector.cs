@@ -25,7 +25,9 @@ namespace CYDETOR.TelroNex.FilterUI
         /// The names 012's stock status inquiry and 013's item opening balance set for the whole
         /// item location list (aliases, same value).
         /// </summary>
-        Location = ItemLocation, SelectLocation = ItemLocation
+        Location = ItemLocation, SelectLocation = ItemLocation,
+        // The purchase order listing's names for the whole item location list.
+        WholeLocationAccess = ItemLocation, AllLocation = ItemLocation
     }
 
     /// <summary>

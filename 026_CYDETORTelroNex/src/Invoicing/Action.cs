@@ -15,6 +15,8 @@ namespace CYDETOR.TelroNex.Invoicing
         Approve,
         // The sales documents' (019) names: a new document is added, an edited one modified, and
         // a saved one is viewed (the base's state after a save).
-        Add = New, Modify = Edit, Saved = View
+        Add = New, Modify = Edit, Saved = View,
+        // Names the purchase documents (028) read: a new document, and an edited one.
+        NewDoc = New, AddNew = New, Create = New, Update = Edit
     }
 }

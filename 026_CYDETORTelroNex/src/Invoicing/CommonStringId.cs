@@ -357,7 +357,16 @@ namespace CYDETOR.TelroNex.Invoicing
         // date is refused when the GST setting the document checks is empty.
         [DefaultString("The tax date may differ from the document date only when the GST setting allows it.")]
         TaxDateDifferentFromDocDateNotAllowed,
-        // Their names for the message above and for DocDateCantAfterTaxDate ({0} the tax date).
+        // Copying a sales order's UDF values into a purchase order: a value the purchase order's
+        // UDF of the same name cannot hold is left out. {0} the UDF's caption, {1} the item code
+        // (a line) or the sales order number (the header).
+        [DefaultString("UDF \"{0}\" of item {1} was not copied: the value does not fit the purchase order's field.")]
+        UDFUtilityUI_UDFTransferWarning,
+
+        [DefaultString("UDF \"{0}\" of sales order {1} was not copied: the value does not fit the purchase order's field.")]
+        UDFUtilityUI_UDFMasterTransferWarning,
+        // The sales documents' names for TaxDateDifferentFromDocDateNotAllowed and for
+        // DocDateCantAfterTaxDate ({0} the tax date).
         ErrorMessage_InvalidTaxDateAsGSTVersionIsLow = TaxDateDifferentFromDocDateNotAllowed,
         ExceptionMessage_GSTSelectedIndicatorA = TaxDateDifferentFromDocDateNotAllowed,
         TaxDateDifferentRefDocListExist = TaxDateDifferentFromDocDateNotAllowed,
