@@ -137,6 +137,22 @@ namespace CYDETOR.TelroNex.GL
             }
         }
 
+        /// <summary>
+        /// Hooks the named controls of a band, and of the bands of a detail report inside it, as
+        /// the GST drill-downs do.
+        /// </summary>
+        private void TraverseBand(Band band)
+        {
+            TraverseControls(band.Controls);
+            if (band is DetailReportBand)
+            {
+                foreach (Band childBand in (band as DetailReportBand).Bands)
+                {
+                    TraverseBand(childBand);
+                }
+            }
+        }
+
         private void TraverseControls(XRControlCollection collection)
         {
             foreach (XRControl ctrl in collection)

@@ -52,7 +52,7 @@ namespace CYDETOR.TelroNex.GL.GSTSetting
             string strImportedServiceSalesAccNo = luEdtImportedServiceSalesAccNo.EditValue == null ? string.Empty : luEdtImportedServiceSalesAccNo.EditValue.ToString();
             string strATMSSalesAccNo = luEdtATMSSalesAccNo.EditValue == null ? string.Empty : luEdtATMSSalesAccNo.EditValue.ToString();
             // This is a free-text editor, not a lookup, but it goes through the same null-to-empty
-            // mapping. A blank entry is saved as an empty string under the CHOMPUATSSPL key.
+            // mapping. A blank entry is saved as an empty string under ATSSPLNo.
             string strATSSPLNo = txtATSSPLNo.EditValue == null ? string.Empty : txtATSSPLNo.EditValue.ToString();
 
             string strDeferredInputTaxAccNo = luEdtDeferredInputTaxAccNo.EditValue == null ? string.Empty : luEdtDeferredInputTaxAccNo.EditValue.ToString();
@@ -95,92 +95,90 @@ namespace CYDETOR.TelroNex.GL.GSTSetting
             bool boolDoNotShowBankReconRemindMessage = chkDoNotShowBankReconRemindMessage.Checked;
             bool boolProcessPartialExemptionPeriodAdjDoc = chkProcessPartialExemptionPeriodAdjDoc.Checked;
 
-            // The setting keys do not follow the control names: the AR accounts use the CHOMPUBG
-            // keys and the AP accounts use the CHOMPUTG keys. The pairing of key to value exists
+            // Each value is saved under the same GSTSettingName member InitializeUserControls reads it
+            // from (the name is the stored key). The pairing of key to value exists
             // only in these calls, so a swapped key silently stores an account under the wrong
             // setting.
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUBG, strARBDAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUBGR, strARBDRAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUBGRR, strARBDRRAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUBGRRSALES, strARBDRRSalesAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.ARBadDebtAccNo, strARBDAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.ARBadDebtReliefAccNo, strARBDRAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.ARBadDebtRecoveryAccNo, strARBDRRAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.ARBadDebtRecoverySalesAccNo, strARBDRRSalesAccNo);
 
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUTG, strAPBDAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUTGR, strAPBDRAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUTGRSALES, strAPBDRSalesAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUTGRR, strAPBDRRAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.APBadDebtAccNo, strAPBDAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.APBadDebtReliefAccNo, strAPBDRAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.APBadDebtReliefSalesAccNo, strAPBDRSalesAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.APBadDebtRecoveryAccNo, strAPBDRRAccNo);
             // The GST control account is read with the other GST accounts above but written here,
             // after the AP block. Its position in the list does not matter, only the key it is
             // paired with.
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUGST, strGSTControlAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.GSTControlAccNo, strGSTControlAccNo);
 
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUGROUP, strGiftRuleGSTAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUGROUPSALES, strGiftRuleGSTSalesAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.GiftRuleGSTAccNo, strGiftRuleGSTAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.GiftRuleGSTSalesAccNo, strGiftRuleGSTSalesAccNo);
 
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUGSTDO, strGSTDOAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUGSTPAY, strGSTPaymentAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUGSTPAYSALES, strGSTPaymentSalesAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUGSTRG, strGSTRealizedGainLossAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUGSTSIM, strImportedServiceSalesAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.GSTDOAccNo, strGSTDOAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.GSTPaymentAccNo, strGSTPaymentAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.GSTPaymentSalesAccNo, strGSTPaymentSalesAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.GSTRealizedGainLossAccNo, strGSTRealizedGainLossAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.ImportedServiceSalesAccNo, strImportedServiceSalesAccNo);
 
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUATMSG, strATMSSalesAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUATSSPL, strATSSPLNo);
+            myCommand.SetGSTSetting(GSTSettingName.ATMSSalesAccNo, strATMSSalesAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.ATSSPLNo, strATSSPLNo);
 
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUITDEFRD, strDeferredInputTaxAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUOTDEFRD, strDeferredOutputTaxAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.DeferredInputTaxAccNo, strDeferredInputTaxAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.DeferredOutputTaxAccNo, strDeferredOutputTaxAccNo);
 
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUPTGST, strPartialExemptionGSTExpensesAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUPTGSTAA, strPartialExemptionAnnualAdjAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUPTGST2, strPartialExemptionGSTExpenses2AccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUPTGSTAA2, strPartialExemptionAnnualAdj2AccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUPTSALES, strPartialExemptionSalesAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.PartialExemptionGSTExpensesAccNo, strPartialExemptionGSTExpensesAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.PartialExemptionAnnualAdjAccNo, strPartialExemptionAnnualAdjAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.PartialExemptionGSTExpenses2AccNo, strPartialExemptionGSTExpenses2AccNo);
+            myCommand.SetGSTSetting(GSTSettingName.PartialExemptionAnnualAdj2AccNo, strPartialExemptionAnnualAdj2AccNo);
+            myCommand.SetGSTSetting(GSTSettingName.PartialExemptionSalesAccNo, strPartialExemptionSalesAccNo);
 
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUCAGST, strCapitalGoodsAdjGSTExpensesAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUCAGSTINCOME, strCapitalGoodsAdjGSTIncomeAccNo);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUCASALES, strCapitalGoodsAdjSalesAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.CapitalGoodsAdjGSTExpensesAccNo, strCapitalGoodsAdjGSTExpensesAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.CapitalGoodsAdjGSTIncomeAccNo, strCapitalGoodsAdjGSTIncomeAccNo);
+            myCommand.SetGSTSetting(GSTSettingName.CapitalGoodsAdjSalesAccNo, strCapitalGoodsAdjSalesAccNo);
 
             // Written among the account keys, but it takes the summary submitted JE checkbox read
             // above, stored as "True" or "False".
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUTOUSESUMMARYSUBMITTEDJE, boolUseSubmittedJE.ToString());
+            myCommand.SetGSTSetting(GSTSettingName.UseSummarySubmittedJE, boolUseSubmittedJE.ToString());
 
-            myCommand.SetGSTSetting(GSTSettingName.ARBDDOCNOFORMAT, strARBDDocNoFormat);
-            myCommand.SetGSTSetting(GSTSettingName.ARBDRDOCNOFORMAT, strARBDRDocNoFormat);
-            myCommand.SetGSTSetting(GSTSettingName.ARBDRRDOCNOFORMAT, strARBDRRDocNoFormat);
+            myCommand.SetGSTSetting(GSTSettingName.ARBadDebtDocNoFormat, strARBDDocNoFormat);
+            myCommand.SetGSTSetting(GSTSettingName.ARBadDebtReliefDocNoFormat, strARBDRDocNoFormat);
+            myCommand.SetGSTSetting(GSTSettingName.ARBadDebtRecoveryDocNoFormat, strARBDRRDocNoFormat);
 
-            myCommand.SetGSTSetting(GSTSettingName.APBDDOCNOFORMAT, strAPBDDocNoFormat);
-            myCommand.SetGSTSetting(GSTSettingName.APBDRDOCNOFORMAT, strAPBDRDocNoFormat);
-            myCommand.SetGSTSetting(GSTSettingName.APBDRRDOCNOFORMAT, strAPBDRRDocNoFormat);
+            myCommand.SetGSTSetting(GSTSettingName.APBadDebtDocNoFormat, strAPBDDocNoFormat);
+            myCommand.SetGSTSetting(GSTSettingName.APBadDebtReliefDocNoFormat, strAPBDRDocNoFormat);
+            myCommand.SetGSTSetting(GSTSettingName.APBadDebtRecoveryDocNoFormat, strAPBDRRDocNoFormat);
 
-            myCommand.SetGSTSetting(GSTSettingName.GSTDODOCNOFORMAT, strGSTDODocNoFormat);
-            myCommand.SetGSTSetting(GSTSettingName.REVERSEGSTDODOCNOFORMAT, strReverseGSTDODocNoFormat);
-            myCommand.SetGSTSetting(GSTSettingName.GSTPAYMENTDOCNOFORMAT, strGSTPaymentDocNoFormat);
-            myCommand.SetGSTSetting(GSTSettingName.REVERSEGSTPAYMENTDOCNOFORMAT, strReverseGSTPaymentDocNoFormat);
-            myCommand.SetGSTSetting(GSTSettingName.GSTRGDOCNOFORMAT, strGSTRealizedGainLossDocNoFormat);
-            myCommand.SetGSTSetting(GSTSettingName.GSTCONTROLDOCNOFORMAT, strGSTControlDocNoFormat);
-            myCommand.SetGSTSetting(GSTSettingName.GSTGIFTRULEDOCNOFORMAT, strGSTGiftRuleDocNoFormat);
-            // The partial exemption and capital goods document formats use CHOMPU-style keys,
-            // unlike the named DOCNOFORMAT keys above. Keep each key paired with its own format
+            myCommand.SetGSTSetting(GSTSettingName.GSTDODocNoFormat, strGSTDODocNoFormat);
+            myCommand.SetGSTSetting(GSTSettingName.ReverseGSTDODocNoFormat, strReverseGSTDODocNoFormat);
+            myCommand.SetGSTSetting(GSTSettingName.GSTPaymentDocNoFormat, strGSTPaymentDocNoFormat);
+            myCommand.SetGSTSetting(GSTSettingName.ReverseGSTPaymentDocNoFormat, strReverseGSTPaymentDocNoFormat);
+            myCommand.SetGSTSetting(GSTSettingName.GSTRealizedGainLossDocNoFormat, strGSTRealizedGainLossDocNoFormat);
+            myCommand.SetGSTSetting(GSTSettingName.GSTControlDocNoFormat, strGSTControlDocNoFormat);
+            myCommand.SetGSTSetting(GSTSettingName.GSTGiftRuleDocNoFormat, strGSTGiftRuleDocNoFormat);
+            // Keep each partial exemption and capital goods format key paired with its own format
             // lookup.
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUPTDOCNOFORMAT, strPartialExemptionTaxablePeriodDocNoFormat);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUPTADOCNOFORMAT, strPartialExemptionTaxablePeriodAdjDocNoFormat);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUPTAADOCNOFORMAT, strPartialExemptionAnnualAdjDocNoFormat);
-            myCommand.SetGSTSetting(GSTSettingName.CHOMPUCADOCNOFORMAT, strCapitalGoodsAnnualAdjDocNoFormat);
+            myCommand.SetGSTSetting(GSTSettingName.PartialExemptionTaxablePeriodDocNoFormat, strPartialExemptionTaxablePeriodDocNoFormat);
+            myCommand.SetGSTSetting(GSTSettingName.PartialExemptionTaxablePeriodAdjDocNoFormat, strPartialExemptionTaxablePeriodAdjDocNoFormat);
+            myCommand.SetGSTSetting(GSTSettingName.PartialExemptionAnnualAdjDocNoFormat, strPartialExemptionAnnualAdjDocNoFormat);
+            myCommand.SetGSTSetting(GSTSettingName.CapitalGoodsAnnualAdjDocNoFormat, strCapitalGoodsAnnualAdjDocNoFormat);
 
-            myCommand.SetGSTSetting(GSTSettingName.USECANCELLEDDOCFORBADDEBT, boolUseCancelledDocForBadDebt.ToString());
-            myCommand.SetGSTSetting(GSTSettingName.DONOTSHOWBANKRECONREMINDMESSAGE, boolDoNotShowBankReconRemindMessage.ToString());
-            // Despite the DOCNOFORMAT in the key name, this entry holds the checkbox state as a
-            // "True" or "False" string, not a document number format.
-            myCommand.SetGSTSetting(GSTSettingName.PROCESSPTADOCNOFORMAT, boolProcessPartialExemptionPeriodAdjDoc.ToString());
+            myCommand.SetGSTSetting(GSTSettingName.UseCancelledDocForBadDebt, boolUseCancelledDocForBadDebt.ToString());
+            myCommand.SetGSTSetting(GSTSettingName.DoNotShowBankReconRemindMessage, boolDoNotShowBankReconRemindMessage.ToString());
+            // This entry holds the checkbox state as a "True" or "False" string.
+            myCommand.SetGSTSetting(GSTSettingName.ProcessPartialExemptionPeriodAdjDoc, boolProcessPartialExemptionPeriodAdjDoc.ToString());
 
             // eInvoice Setting
-            myCommand.SetGSTSetting(GSTSettingName.EINVOICECORPORATEID, textEditCorporateID.Text);
+            myCommand.SetGSTSetting(GSTSettingName.CIMBCorporateID, textEditCorporateID.Text);
             // The e-invoice fields are taken from Text rather than EditValue, so they are saved
             // exactly as typed, with no null mapping of their own.
-            myCommand.SetGSTSetting(GSTSettingName.EINVOICESYSTEMID, textEditSystemID.Text);
-            myCommand.SetGSTSetting(GSTSettingName.EINVOICEAUTHKEY, textEditAuthorizationKey.Text);
-            myCommand.SetGSTSetting(GSTSettingName.EINVOICEDEBITACCNO, textEditDebitAccNo.Text);
+            myCommand.SetGSTSetting(GSTSettingName.CIMBSystemID, textEditSystemID.Text);
+            myCommand.SetGSTSetting(GSTSettingName.CIMBAuthorizationKey, textEditAuthorizationKey.Text);
+            myCommand.SetGSTSetting(GSTSettingName.CIMBBankAccNo, textEditDebitAccNo.Text);
             // The payment method comes from the lookup read with the capital goods accounts above.
             // It is null-checked like them, unlike the e-invoice text boxes.
-            myCommand.SetGSTSetting(GSTSettingName.EINVOICEMETHOD, strCIMBPaymentMethod);
+            myCommand.SetGSTSetting(GSTSettingName.CIMBPaymentMethod, strCIMBPaymentMethod);
         }
 
         private void sbtnCancel_Click(object sender, EventArgs e)

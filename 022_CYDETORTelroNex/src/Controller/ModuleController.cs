@@ -253,13 +253,43 @@ namespace CYDETOR.TelroNex.GL
     {
         AllDept,
         NullDept,
-        UserDept
+        UserDept,
+        // The opening balance (021) names the same three modes its own way: all, none (the
+        // default, not in a group) and the one chosen with its sub-items. Not stored by name.
+        All = AllDept,
+        AnyDept = AllDept,
+        Default = NullDept,
+        DefaultNull = NullDept,
+        WithoutDept = NullDept,
+        DeptNotInGroup = NullDept,
+        Selected = UserDept,
+        PerDept = UserDept,
+        GroupDept = UserDept,
+        // The detail opening balance's sample: the first item's own branch, or the top level
+        // (nothing in a group, the filter's default).
+        SubDept = UserDept,
+        TopDept = NullDept
     }
 
     public enum ProjectFilterOption
     {
         AllProject,
         NullProject,
-        UserProject
+        UserProject,
+        // The opening balance (021) names the same three modes its own way: all, none (the
+        // default, not in a group) and the one chosen with its sub-items. Not stored by name.
+        All = AllProject,
+        AnyProject = AllProject,
+        Default = NullProject,
+        DefaultNull = NullProject,
+        WithoutProject = NullProject,
+        ProjectNotInGroup = NullProject,
+        Selected = UserProject,
+        PerProject = UserProject,
+        GroupProject = UserProject,
+        // The detail opening balance's sample: the first item's own branch, or the top level
+        // (nothing in a group, the filter's default).
+        SubProject = UserProject,
+        TopProject = NullProject
     }
 }
