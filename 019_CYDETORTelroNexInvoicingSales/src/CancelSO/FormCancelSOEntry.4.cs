@@ -25,6 +25,7 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.Debtor;
 using CYDETOR.TelroNex.Invoicing;
+using CYDETOR.Parser;
 using CYDETOR.TelroNex.Report;
 using CYDETOR.TelroNex.Settings;
 using DevExpress.XtraReports.UI;

@@ -34,6 +34,7 @@ using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.ActivityStream;
 using CYDETOR.TelroNex.ARAP.ARInvoice.Exceptions;
 using CYDETOR.TelroNex.LicenseControl;
+using CYDETOR.Parser;
 using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale {

@@ -14,6 +14,7 @@ using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.CommonAccounting;
 using CYDETOR.TelroNex.Invoicing;
+using CYDETOR.Parser;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.RegistryID;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
