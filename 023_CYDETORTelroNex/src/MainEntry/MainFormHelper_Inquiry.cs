@@ -40,6 +40,8 @@ using CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn;
 using CYDETOR.TelroNex.Invoicing.Sales.CancelSO;
 using CYDETOR.TelroNex.Invoicing.Sales.Consignment;
 using CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment;
+using CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption.BonusPointRedemptionListing;
+using CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption.BonusPointRedemptionDetailListing;
 using CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
 using CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote;
