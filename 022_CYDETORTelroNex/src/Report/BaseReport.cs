@@ -25,6 +25,24 @@ namespace CYDETOR.TelroNex.Report
             set { myDBSetting = value; }
         }
 
+        /// <summary>The decimal setting of the report's book (report scripts read it through __report).</summary>
+        public CYDETOR.TelroNex.Settings.DecimalSetting DecimalSetting
+        {
+            get { return CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(myDBSetting); }
+        }
+
+        /// <summary>The general setting of the report's book.</summary>
+        public CYDETOR.TelroNex.Settings.GeneralSetting GeneralSetting
+        {
+            get { return CYDETOR.TelroNex.Settings.GeneralSetting.GetOrCreate(myDBSetting); }
+        }
+
+        /// <summary>The user logged in to the report's book.</summary>
+        public CYDETOR.TelroNex.Authentication.UserAuthentication UserAuthentication
+        {
+            get { return CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(myDBSetting); }
+        }
+
         public bool EnableDebugMode
         {
             get { return myEnableDebugMode; }

@@ -104,6 +104,20 @@ namespace DevExpress.XtraReports.UI
         /// <summary>The report's script code, kept with its layout; this stand-in runs no scripts.</summary>
         public string ScriptsSource { get; set; }
 
+        private readonly XtraReportScripts myScripts = new XtraReportScripts();
+
+        /// <summary>The language of ScriptsSource.</summary>
+        public ScriptLanguage ScriptLanguage { get; set; }
+
+        /// <summary>Names of the script procedures bound to the report's events.</summary>
+        public XtraReportScripts Scripts { get { return myScripts; } }
+
+        /// <summary>Errors of the report's scripts; this stand-in compiles no scripts, so none.</summary>
+        public System.CodeDom.Compiler.CompilerErrorCollection ValidateScripts()
+        {
+            return new System.CodeDom.Compiler.CompilerErrorCollection();
+        }
+
         /// <summary>Lays the report out, for its current data, into pages of its PrintingSystem.</summary>
         public void CreateDocument()
         {
