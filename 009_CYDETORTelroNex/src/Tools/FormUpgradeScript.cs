@@ -107,7 +107,7 @@ namespace CYDETOR.TelroNex.Tools
                 row["ScriptDesc"] = Scripting.SupportedScript.GetScriptDescription(script.ScriptName);
                 row["Language"] = script.Language.ToString();
 
-                script.Codes = upgrade.FixApplicationScript(script.Language == Scripting.ScriptLanguage.CSharp ? UpgradeScript.ScriptLanguage.CSharp : UpgradeScript.ScriptLanguage.VBNet, script.Codes);
+                script.Codes = upgrade.FixApplicationScript(script.Language == Scripting.ScriptLanguage.CS ? UpgradeScript.ScriptLanguage.CSharp : UpgradeScript.ScriptLanguage.VBNet, script.Codes);
                 string scriptCodes = script.Codes;
                 ArrayList usings = new ArrayList();
                 string codes = "";
@@ -131,7 +131,7 @@ namespace CYDETOR.TelroNex.Tools
                 td.Members.Add(new CodeSnippetTypeMember(codes));
 
                 CodeDomProvider provider = null;
-                if (script.Language == Scripting.ScriptLanguage.CSharp)
+                if (script.Language == Scripting.ScriptLanguage.CS)
                 {
                     provider = new Microsoft.CSharp.CSharpCodeProvider();
                 }
