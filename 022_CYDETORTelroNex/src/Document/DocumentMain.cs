@@ -95,7 +95,9 @@ namespace CYDETOR.TelroNex.Document
         // The sales documents' (019) event arguments' names for the same modes.
         NewMode = New, EditMode = Edit, ViewMode = View, Add = New,
         // The delivery return's mode for a document opened to be deleted: shown read-only.
-        Delete = View
+        Delete = View,
+        // The invoicing form event arguments' (026, 028) name for a new document's window.
+        Create = New
     }
 
     /// <summary>

@@ -365,6 +365,17 @@ namespace CYDETOR.TelroNex.Invoicing
 
         [DefaultString("UDF \"{0}\" of sales order {1} was not copied: the value does not fit the purchase order's field.")]
         UDFUtilityUI_UDFMasterTransferWarning,
+
+        // The purchase return's supplier invoice numbers: {0} the numbers (comma separated) that
+        // no purchase invoice of the creditor carries; the entry asks whether to go on.
+        [DefaultString("Supplier invoice no. {0} cannot be found. Do you want to continue?")]
+        MessageSupplierInvoiceNoNotFound,
+
+        [DefaultString("The supplier invoice no. '{0}' does not exist.")]
+        SupplierInvoiceNoDoesNotExist,
+
+        [DefaultString("Approve Overdue Limit")]
+        ApproveOverdueLimit,
         // The sales documents' names for TaxDateDifferentFromDocDateNotAllowed and for
         // DocDateCantAfterTaxDate ({0} the tax date).
         ErrorMessage_InvalidTaxDateAsGSTVersionIsLow = TaxDateDifferentFromDocDateNotAllowed,
@@ -374,6 +385,20 @@ namespace CYDETOR.TelroNex.Invoicing
         ErrorMessage_TaxDateMustNotBeEarlierThanDocDate = DocDateCantAfterTaxDate,
         ExceptionMessage_TaxDateGreaterThanDocDate = DocDateCantAfterTaxDate,
         TaxDateLesserThanCurrentDocLmt = DocDateCantAfterTaxDate,
-        TaxDateCannotEarlierThanDocDateMessage = DocDateCantAfterTaxDate
+        TaxDateCannotEarlierThanDocDateMessage = DocDateCantAfterTaxDate,
+        // The purchase documents' (028) names for the same date checks: a second document date
+        // later than the document date ({0} the second date); a tax date before the document date
+        // ({0} the tax date); a tax date that differs from the document date while the GST setting
+        // the document checks is empty; and the twin supplier invoice exception's name.
+        ErrorMessage_DocDate2MustSameOrBeforeThatDocDate = DocDateCantBeforeDocDate2,
+        ErrorMessage_DocumentDate2MustBeGreaterThanDocumentDate = DocDateCantBeforeDocDate2,
+        ValidationMessage_InvalidMultiTaxDocDate = DocDateCantBeforeDocDate2,
+        ErrorMessage_TaxDateMustSameOrAfterThatDocDate = DocDateCantAfterTaxDate,
+        ErrorMessage_TaxDateMustBeGreaterThanDocumentDate = DocDateCantAfterTaxDate,
+        ValidationMessage_InvalidTaxDate = DocDateCantAfterTaxDate,
+        ErrorMessage_TaxDateNotAllowedBecauseNoTaxRegistrationDateSet = TaxDateDifferentFromDocDateNotAllowed,
+        ErrorMessage_TaxDateNotEqualToDocumentDate = TaxDateDifferentFromDocDateNotAllowed,
+        ValidationMessage_InvalidTaxDateTaxPeriod = TaxDateDifferentFromDocDateNotAllowed,
+        PleaseEnterSupplierInvoiceNo = SupplierInvoiceNoDoesNotExist
     }
 }

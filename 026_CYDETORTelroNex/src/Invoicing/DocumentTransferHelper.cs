@@ -161,6 +161,83 @@ namespace CYDETOR.TelroNex.Invoicing
             return GetPartialTransferItemTable(dbSetting, "PI", "CreditorCode", "PurchaseAgent", creditorCode, purchaseAgentFilter, dtlKeyToExclude);
         }
 
+        /// <summary>Request for quotation documents of the creditor that can be transferred whole.</summary>
+        public static DataTable GetFullTransferItemFromRQTable(DBSetting dbSetting, string creditorCode, string[] purchaseAgentFilter, DevExpress.XtraGrid.Views.Base.ColumnView colView, long[] includeDocKeys, long[] partialDtlKeys)
+        {
+            return GetFullTransferItemTable(dbSetting, "RQ", "CreditorCode", "PurchaseAgent", creditorCode, purchaseAgentFilter, includeDocKeys, partialDtlKeys);
+        }
+
+        /// <summary>Purchase orders of the creditor that can be transferred whole.</summary>
+        public static DataTable GetFullTransferItemFromPOTable(DBSetting dbSetting, string creditorCode, string[] purchaseAgentFilter, DevExpress.XtraGrid.Views.Base.ColumnView colView, long[] includeDocKeys, long[] partialDtlKeys)
+        {
+            return GetFullTransferItemTable(dbSetting, "PO", "CreditorCode", "PurchaseAgent", creditorCode, purchaseAgentFilter, includeDocKeys, partialDtlKeys);
+        }
+
+        /// <summary>Goods received notes of the creditor that can be transferred whole.</summary>
+        public static DataTable GetFullTransferItemFromGRTable(DBSetting dbSetting, string creditorCode, string[] purchaseAgentFilter, DevExpress.XtraGrid.Views.Base.ColumnView colView, long[] includeDocKeys, long[] partialDtlKeys)
+        {
+            return GetFullTransferItemTable(dbSetting, "GR", "CreditorCode", "PurchaseAgent", creditorCode, purchaseAgentFilter, includeDocKeys, partialDtlKeys);
+        }
+
+        /// <summary>Purchase invoices of the creditor that can be transferred whole.</summary>
+        public static DataTable GetFullTransferItemFromPITable(DBSetting dbSetting, string creditorCode, string[] purchaseAgentFilter, DevExpress.XtraGrid.Views.Base.ColumnView colView, long[] includeDocKeys, long[] partialDtlKeys)
+        {
+            return GetFullTransferItemTable(dbSetting, "PI", "CreditorCode", "PurchaseAgent", creditorCode, purchaseAgentFilter, includeDocKeys, partialDtlKeys);
+        }
+
+        /// <summary>
+        /// The account's documents of one kind (master rows, DocKey the primary key, which the
+        /// transfer helpers Find by) offered for a whole-document transfer: not cancelled, with a
+        /// line not yet wholly transferred (SmallestQty above TransferedQty) and none of their lines
+        /// already taken one by one into the document being entered (partialDtlKeys); documents the
+        /// entry already ticked (includeDocKeys) stay in the list whatever their lines show, so an
+        /// untick can be seen. A non-empty agentFilter keeps only those agents' documents (the ticked
+        /// ones too). accountColumn/agentColumn as for the partial transfer table.
+        /// </summary>
+        static DataTable GetFullTransferItemTable(DBSetting dbSetting, string docType, string accountColumn, string agentColumn, string accNo, string[] agentFilter, long[] includeDocKeys, long[] partialDtlKeys)
+        {
+            System.Collections.Generic.List<object> args = new System.Collections.Generic.List<object>();
+            System.Text.StringBuilder sql = new System.Text.StringBuilder(string.Format(
+                "SELECT A.* FROM {0} A WHERE A.{1} = ? AND A.Cancelled = 'F'", docType, accountColumn));
+            args.Add(accNo);
+            if (agentFilter != null && agentFilter.Length > 0)
+            {
+                sql.Append(" AND A." + agentColumn + " IN (?");
+                for (int i = 1; i < agentFilter.Length; i++)
+                    sql.Append(", ?");
+                sql.Append(")");
+                args.AddRange(agentFilter);
+            }
+            System.Text.StringBuilder open = new System.Text.StringBuilder(string.Format(
+                "(EXISTS (SELECT 1 FROM {0}DTL B WHERE B.DocKey = A.DocKey AND B.SmallestQty > B.TransferedQty)", docType));
+            if (partialDtlKeys != null && partialDtlKeys.Length > 0)
+            {
+                open.Append(string.Format(" AND NOT EXISTS (SELECT 1 FROM {0}DTL C WHERE C.DocKey = A.DocKey AND C.DtlKey IN (?", docType));
+                for (int i = 1; i < partialDtlKeys.Length; i++)
+                    open.Append(", ?");
+                open.Append("))");
+                foreach (long key in partialDtlKeys)
+                    args.Add(key);
+            }
+            open.Append(")");
+            if (includeDocKeys != null && includeDocKeys.Length > 0)
+            {
+                open.Insert(0, "(");
+                open.Append(" OR A.DocKey IN (?");
+                for (int i = 1; i < includeDocKeys.Length; i++)
+                    open.Append(", ?");
+                open.Append("))");
+                foreach (long key in includeDocKeys)
+                    args.Add(key);
+            }
+            sql.Append(" AND ").Append(open.ToString());
+            sql.Append(" ORDER BY A.DocDate, A.DocNo");
+            DataTable table = dbSetting.GetDataTable(sql.ToString(), true, args.ToArray());
+            if (table.Columns.Contains("DocKey"))
+                table.PrimaryKey = new DataColumn[] { table.Columns["DocKey"] };
+            return table;
+        }
+
         static DataTable GetPartialTransferItemTable(DBSetting dbSetting, string docType, string debtorCode, string[] salesAgentFilter, long[] dtlKeyToExclude)
         {
             return GetPartialTransferItemTable(dbSetting, docType, "DebtorCode", "SalesAgent", debtorCode, salesAgentFilter, dtlKeyToExclude);

@@ -151,7 +151,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 {
                     if (((DateTime)this.DocDate).CompareTo((DateTime)this.TaxDate) > 0)
                     {
-                        throw new AppException(Localizer.GetString(TelroNex.Common.CommonStringId.ErrorMessage_TaxDateMustBeGreaterThanDocumentDate, 
+                        throw new AppException(Localizer.GetString(CommonStringId.ErrorMessage_TaxDateMustBeGreaterThanDocumentDate, 
                             myGeneralSetting.FormatDate((DateTime)this.TaxDate)));
                     }
 

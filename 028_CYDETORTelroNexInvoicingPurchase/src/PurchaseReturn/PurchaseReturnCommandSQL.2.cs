@@ -879,7 +879,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 
             // User-defined PR fields are appended, so the info grid can show and save them along
             // with the fixed columns.
-            UDFColumnCollection udfs = udfUtil.GetUDF("PR");
+            UDFColumn[] udfs = udfUtil.GetUDF("PR");
 
             foreach (UDFColumn col in udfs)
             {
