@@ -41,7 +41,7 @@ namespace POSAcctLink
             try
             {
                 // setup database connection
-                CYDETOR.Data.DBSetting dbSetting = new CYDETOR.Data.DBSetting(CYDETOR.Data.DBServerType.FIREBIRD, sServer, sDatabase);
+                CYDETOR.Data.DBSetting dbSetting = new CYDETOR.Data.DBSetting(CYDETOR.Data.DBServerType.Firebird, sServer, sDatabase);
                 // Startup has to run before Login and before any data-access object is created.
                 // The matching Shutdown is in the finally block, so it runs on every exit from the
                 // try, including the early return when login fails.
@@ -486,7 +486,7 @@ namespace POSAcctLink
             try
             {
                 // setup database connection
-                CYDETOR.Data.DBSetting dbSetting = new CYDETOR.Data.DBSetting(CYDETOR.Data.DBServerType.FIREBIRD, sServer, sDatabase);
+                CYDETOR.Data.DBSetting dbSetting = new CYDETOR.Data.DBSetting(CYDETOR.Data.DBServerType.Firebird, sServer, sDatabase);
                 CYDETOR.TelroNex.MainEntry.Startup.Default.SubProjectStartup(dbSetting);     // substitute of entry point
                 if (!CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting).Login(sUser, sPwd))return false;
 
@@ -717,7 +717,7 @@ namespace POSAcctLink
             try
             {
                 // setup database connection
-                CYDETOR.Data.DBSetting dbSetting = new CYDETOR.Data.DBSetting(CYDETOR.Data.DBServerType.FIREBIRD, sServer, sDatabase);
+                CYDETOR.Data.DBSetting dbSetting = new CYDETOR.Data.DBSetting(CYDETOR.Data.DBServerType.Firebird, sServer, sDatabase);
                 CYDETOR.TelroNex.MainEntry.Startup.Default.SubProjectStartup(dbSetting);     // substitute of entry point
                 if (!CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting).Login(sUser, sPwd))return false;
 
@@ -1200,7 +1200,7 @@ namespace POSAcctLink
             try
             {
                 // setup database connection
-                CYDETOR.Data.DBSetting dbSetting = new CYDETOR.Data.DBSetting(CYDETOR.Data.DBServerType.FIREBIRD, sServer, sDatabase);
+                CYDETOR.Data.DBSetting dbSetting = new CYDETOR.Data.DBSetting(CYDETOR.Data.DBServerType.Firebird, sServer, sDatabase);
                 CYDETOR.TelroNex.MainEntry.Startup.Default.SubProjectStartup(dbSetting);     // substitute of entry point
                 if (!CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting).Login(sUser, sPwd))return false;
 

@@ -49,7 +49,7 @@ namespace POSAcctLink
             
             try
             {
-                DBSetting dbSetting = new DBSetting(DBServerType.FIREBIRD, sServer, sDatabase);
+                DBSetting dbSetting = new DBSetting(DBServerType.Firebird, sServer, sDatabase);
                 CYDETOR.TelroNex.MainEntry.Startup.Default.SubProjectStartup(dbSetting);
 
                 if (!UserAuthentication.GetOrCreate(dbSetting).Login(sUser, sPwd))
@@ -415,7 +415,7 @@ namespace POSAcctLink
 
                         // A null result means the item does not exist yet. Existing items are left
                         // untouched.
-                        ItemEntity ItemEntry = itemDao.LoadItem(sItemCode, ItemEntryAction.Update);
+                        ItemEntity ItemEntry = itemDao.LoadItem(sItemCode, ItemEntryAction.Edit);
 
                         if (ItemEntry == null)
                         {
@@ -430,7 +430,7 @@ namespace POSAcctLink
                             ItemEntry.BaseUomRecord.Uom = sUOM;
 
                             bool bExist = false;
-                            itemDao.SaveData(ItemEntry, out bExist);
+                            itemDao.SaveData(ItemEntry, ref bExist);
                         }
                     }
                     appDR.Close();
@@ -604,7 +604,7 @@ namespace POSAcctLink
 
             try
             {
-                DBSetting dbSetting = new DBSetting(DBServerType.FIREBIRD, sServer, sDatabase);
+                DBSetting dbSetting = new DBSetting(DBServerType.Firebird, sServer, sDatabase);
                 CYDETOR.TelroNex.MainEntry.Startup.Default.SubProjectStartup(dbSetting);
                 
                 if (!UserAuthentication.GetOrCreate(dbSetting).Login(sUser, sPwd))
@@ -1058,7 +1058,7 @@ namespace POSAcctLink
 
             try
             {
-                DBSetting dbSetting = new DBSetting(DBServerType.FIREBIRD, sServer, sDatabase);
+                DBSetting dbSetting = new DBSetting(DBServerType.Firebird, sServer, sDatabase);
                 CYDETOR.TelroNex.MainEntry.Startup.Default.SubProjectStartup(dbSetting);
 
                 if (!UserAuthentication.GetOrCreate(dbSetting).Login(sUser, sPwd))
