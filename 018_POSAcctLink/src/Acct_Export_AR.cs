@@ -657,9 +657,9 @@ namespace POSAcctLink
 
                                 if (sTaxInclusive == "") sTaxInclusive = "F";
 
-                                // Only the debtor, journal and tax mode are set on the header
-                                // here. DocNo and DocDate are not assigned from sDocNo and dt.
                                 ar.DebtorCode = sDebtorCode;
+                                ar.DocNo = sDocNo;
+                                ar.DocDate = dt;
                                 ar.JournalType = "SALES";
                                 ar.InclusiveTax = ((sTaxInclusive == "T") ? true : false);
 
