@@ -265,6 +265,15 @@ namespace CYDETOR.TelroNex
 		// The stock assembly (010) lists' count and total lines (aliases, same texts).
 		Format_RecordsCount = Count, Format_TotalNetTotal = NetTotal, Format_TotalTotal = Total, Format_TotalAssemblyCost = AssemblyCost,
 		SA_Count = Count, TotalItemFormatString = Count, TotalNetTotalFormatString = NetTotal, TotalAmountFormatString = Total,
-		TotalAssemblyCostFormatString = AssemblyCost
+		TotalAssemblyCostFormatString = AssemblyCost,
+		// Part 027's A/R and A/P listing, deposit and contra grids (aliases, same texts).
+		CountTotalFormatString = Count, TotalRecord = Count, RowCount = Count, Transaction = Count, GroupCount = Count,
+		TotalFormatString = Total, LocalTotalFormatString = LocalTotal, TaxTotalFormatString = Tax, LocalTaxTotalFormatString = LocalTax,
+		NetTotalFormatString = NetTotal, LocalNetTotalFormatString = LocalNetTotal, KnockOffAmtString = KnockOffAmount,
+		RefundAmtString = RefundAmount, UnappliedAmtString = UnappliedAmount, Payment = PaymentAmount, SUM_PaymentAmt = PaymentAmount,
+		SUM_Outstanding = Outstanding, Sum_ = TransferedAmount, TransferedAmt = TransferedAmount, Sum__ = ForfeitedAmount,
+		ForfeitedAmt = ForfeitedAmount, Sum___ = RefundAmount, Sum____ = Outstanding,
+		AR_KnockOffAmt = ARKnockOffAmount, AP_KnockOffAmt = APKnockOffAmount, AR_UnappliedAmount = ARUnappliedAmount,
+		AP_UnappliedAmount = APUnappliedAmount
     }
 }

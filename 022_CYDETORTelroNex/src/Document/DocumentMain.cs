@@ -46,6 +46,14 @@ namespace CYDETOR.TelroNex.Document
         Error_Delete_RecordDeleted,
         // The GST capital goods entry's (part 006) name for a save that met another user's change.
         CannotSaveModifiedDocument = Error_Save_RecordDeletedOrModified,
+        // The names part 027's debtor, creditor and A/P CN edit windows read for the same two messages
+        // ({0} user, {1} time; the record deleted meanwhile).
+        ErrorMsg_RecordHasBeenModifiedByAnotherUser = Error_Save_RecordModifiedByUser,
+        ErrorMsg_RecordHasBeenUpdated_By_On = Error_Save_RecordModifiedByUser,
+        Msg_RecordHasBeenModified = Error_Save_RecordModifiedByUser,
+        ErrorMsg_RecordHasBeenModifiedByAnotherUserAndDeleted = Error_Save_RecordDeleted,
+        ErrorMsg_RecordHasBeenDeleted = Error_Save_RecordDeleted,
+        Msg_RecordHasBeenDeleted = Error_Save_RecordDeleted,
     }
 
     [LocalizableString]

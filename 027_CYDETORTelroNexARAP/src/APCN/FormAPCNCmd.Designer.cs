@@ -107,7 +107,7 @@ public class FormAPCNCmd : DevExpress.XtraEditors.XtraForm
             
             FormUtils.FormSettings.Load("FormAPCNCmd.setting", this, false);   
 
-			bool startup = DBRegistry.Create(myDBSetting).GetBoolean(new CommandFormStartupID.APCNCommandFormStartupID());
+			bool startup = DBRegistry.Create(myDBSetting).GetBoolean(new RegistryID.CommandFormStartupID.APCNCommandFormStartupID());
 			checkEditStartup.Checked = startup;            
 			if(startup)
 			{
@@ -200,7 +200,7 @@ public class FormAPCNCmd : DevExpress.XtraEditors.XtraForm
         private void checkEditStartup_CheckedChanged(object sender, EventArgs e)
         {
             DBRegistry registry = DBRegistry.Create(myDBSetting);
-            CommandFormStartupID.APCNCommandFormStartupID startUpID = new CommandFormStartupID.APCNCommandFormStartupID();
+            RegistryID.CommandFormStartupID.APCNCommandFormStartupID startUpID = new RegistryID.CommandFormStartupID.APCNCommandFormStartupID();
             startUpID.NewValue = checkEditStartup.Checked;
             registry.SetValue(startUpID);
         }		 
@@ -611,7 +611,7 @@ public class FormAPCNCmd : DevExpress.XtraEditors.XtraForm
 				ds.Tables["APCN"].Columns.Add("RoundingMethod", typeof(int));
 				if(ds.Tables["APCN"].Rows.Count > 0)
 				{
-					ds.Tables["APCN"].Rows[0]["RoundingMethod"] = TelroNex.Data.DocumentHelper.GetLatestRoundingMethod(dbRegistry.GetInt32(new DefaultDocumentRoundingMethod()));
+					ds.Tables["APCN"].Rows[0]["RoundingMethod"] = TelroNex.Data.DocumentHelper.GetLatestRoundingMethod(dbRegistry.GetInt32(new RegistryID.Misc.DefaultDocumentRoundingMethod()));
 				}
 			}
 

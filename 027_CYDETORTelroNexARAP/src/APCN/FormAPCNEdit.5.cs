@@ -588,7 +588,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                 // print right while the system option is on.
                 if (DocumentHelper.GetDocumentPrintCount(myDBSetting, "APCN", reportInfo.DocKey) > 0)
                 {
-                    if (!myCN.UserAuthentication.AccessRight.IsAccessible("AP_CN_DOC_REPORT_PRINT", Localizer.GetString(BaseStringId.Print)))
+                    if (!myCN.UserAuthentication.AccessRight.IsAccessible("AP_CN_DOC_REPORT_PRINT", Localizer.GetString(BaseStringId.ErrorAccessDeniedPrintPrintedDocument)))
                     {
                         return false;
                     }
@@ -608,7 +608,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                 // Follows the same rule as printing, using the export right.
                 if (DocumentHelper.GetDocumentPrintCount(myDBSetting, "APCN", reportInfo.DocKey) > 0)
                 {
-                    if (!myCN.UserAuthentication.AccessRight.IsAccessible("AP_CN_DOC_REPORT_EXPORT", Localizer.GetString(BaseStringId.Export)))
+                    if (!myCN.UserAuthentication.AccessRight.IsAccessible("AP_CN_DOC_REPORT_EXPORT", Localizer.GetString(BaseStringId.ErrorAccessDeniedExportPrintedDocument)))
                     {
                         return false;
                     }

@@ -662,7 +662,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 				// Printed Document Access Right
 				if (SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight) {
 					if (DocumentHelper.GetDocumentPrintCount(myDBSetting, "CB", CYDETOR.Data.Convert.ToInt64(entity.CBKey)) > 0 &&
-						!myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_PREVIEW", Localizer.GetString(BaseStringId.Preview))) {
+						!myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_PREVIEW", Localizer.GetString(BaseStringId.ErrorAccessDeniedPreviewPrintedDocument))) {
 						return;
 					}
 				}
@@ -704,7 +704,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 			if (SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight &&
 				reportInfo.DocKey > 0 &&
 				DocumentHelper.GetDocumentPrintCount(myDBSetting, "CB", reportInfo.DocKey) > 0 &&
-				!myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_PRINT", Localizer.GetString(BaseStringId.Print))) {
+				!myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_PRINT", Localizer.GetString(BaseStringId.ErrorAccessDeniedPrintPrintedDocument))) {
 				return false;
 			}
 			return true;
@@ -720,7 +720,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 			if (SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight &&
 				reportInfo.DocKey > 0 &&
 				DocumentHelper.GetDocumentPrintCount(myDBSetting, "CB", reportInfo.DocKey) > 0 &&
-				!myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_EXPORT", Localizer.GetString(BaseStringId.Export))) {
+				!myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_EXPORT", Localizer.GetString(BaseStringId.ErrorAccessDeniedExportPrintedDocument))) {
 				return false;
 			}
 			return true;

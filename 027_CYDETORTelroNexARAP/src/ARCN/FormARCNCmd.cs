@@ -646,7 +646,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             {
                 ds.Tables["ARCN"].Columns.Add("RoundingMethod", typeof(int));
                 if (ds.Tables["ARCN"].Rows.Count > 0)
-                    ds.Tables["ARCN"].Rows[0]["RoundingMethod"] = DocumentHelper.GetLatestRoundingMethod(dbReg.GetInt32(new DefaultDocumentRoundingMethod()));
+                    ds.Tables["ARCN"].Rows[0]["RoundingMethod"] = DocumentHelper.GetLatestRoundingMethod(dbReg.GetInt32(new RegistryID.Misc.DefaultDocumentRoundingMethod()));
             }
 
             if (!ds.Tables["ARCNDTL"].Columns.Contains("TaxPermitNo"))
@@ -793,7 +793,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             {
                 if (DocumentHelper.GetDocumentPrintCount(myDBSetting, "ARCN", reportInfo.DocKey) > 0)
                 {
-                    if (!myUserAuthentication.AccessRight.IsAccessible("AR_CN_DOC_REPORT_PRINT", Localizer.GetString(BaseStringId.Document)))
+                    if (!myUserAuthentication.AccessRight.IsAccessible("AR_CN_DOC_REPORT_PRINT", Localizer.GetString(BaseStringId.ErrorAccessDeniedPrintPrintedDocument)))
                         return false;
                 }
             }
@@ -813,7 +813,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             {
                 if (DocumentHelper.GetDocumentPrintCount(myDBSetting, "ARCN", reportInfo.DocKey) > 0)
                 {
-                    if (!myUserAuthentication.AccessRight.IsAccessible("AR_CN_DOC_REPORT_EXPORT", Localizer.GetString(BaseStringId.ExportDocument)))
+                    if (!myUserAuthentication.AccessRight.IsAccessible("AR_CN_DOC_REPORT_EXPORT", Localizer.GetString(BaseStringId.ErrorAccessDeniedExportPrintedDocument)))
                         return false;
                 }
             }

@@ -660,7 +660,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             {
                 if (TelroNex.Data.DocumentHelper.GetDocumentPrintCount(myDBSetting, "ARCN", reportInfo.DocKey) > 0)
                 {
-                    if (!myCN.UserAuthentication.AccessRight.IsAccessible("AR_CN_DOC_REPORT_PRINT", Localizer.GetString(BaseStringId.Reprint)))
+                    if (!myCN.UserAuthentication.AccessRight.IsAccessible("AR_CN_DOC_REPORT_PRINT", Localizer.GetString(BaseStringId.ErrorAccessDeniedPrintPrintedDocument)))
                     {
                         return false;
                     }
@@ -679,7 +679,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             {
                 if (TelroNex.Data.DocumentHelper.GetDocumentPrintCount(myDBSetting, "ARCN", reportInfo.DocKey) > 0)
                 {
-                    if (!myCN.UserAuthentication.AccessRight.IsAccessible("AR_CN_DOC_REPORT_EXPORT", Localizer.GetString(BaseStringId.ReExport)))
+                    if (!myCN.UserAuthentication.AccessRight.IsAccessible("AR_CN_DOC_REPORT_EXPORT", Localizer.GetString(BaseStringId.ErrorAccessDeniedExportPrintedDocument)))
                     {
                         return false;
                     }

@@ -251,7 +251,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN {
 
             FormSettings.Load("FormARDNCmd.setting", this, false);
 
-            bool startup = DBRegistry.Create(myDBSetting).GetBoolean(new CommandFormStartupID.ARDNCommandFormStartupID());
+            bool startup = DBRegistry.Create(myDBSetting).GetBoolean(new RegistryID.CommandFormStartupID.ARDNCommandFormStartupID());
             // Setting Checked fires checkEditStartup_CheckedChanged, which writes the same value
             // back to the registry.
             checkEditStartup.Checked = startup;
@@ -339,7 +339,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN {
 
 		private void checkEditStartup_CheckedChanged(object sender, EventArgs e) {
 			DBRegistry dbReg = DBRegistry.Create(myDBSetting);
-			CommandFormStartupID.ARDNCommandFormStartupID id = new CommandFormStartupID.ARDNCommandFormStartupID();
+			RegistryID.CommandFormStartupID.ARDNCommandFormStartupID id = new RegistryID.CommandFormStartupID.ARDNCommandFormStartupID();
 			id.NewValue = checkEditStartup.Checked;
 			dbReg.SetValue(id);
 		}

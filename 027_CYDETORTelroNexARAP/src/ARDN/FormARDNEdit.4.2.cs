@@ -801,7 +801,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 
             if (SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight &&
 DocumentHelper.GetDocumentPrintCount(myDBSetting, "ARDN", reportInfo.DocKey) > 0
-&& !myDN.UserAuthentication.AccessRight.IsAccessible("AR_DN_DOC_REPORT_PRINT", Localizer.GetString(BaseStringId.Print)))
+&& !myDN.UserAuthentication.AccessRight.IsAccessible("AR_DN_DOC_REPORT_PRINT", Localizer.GetString(BaseStringId.ErrorAccessDeniedPrintPrintedDocument)))
             {
                 return false;
             }
@@ -821,7 +821,7 @@ DocumentHelper.GetDocumentPrintCount(myDBSetting, "ARDN", reportInfo.DocKey) > 0
 
             if (SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight &&
     DocumentHelper.GetDocumentPrintCount(myDBSetting, "ARDN", reportInfo.DocKey) > 0
-    && !myDN.UserAuthentication.AccessRight.IsAccessible("AR_DN_DOC_REPORT_EXPORT", Localizer.GetString(BaseStringId.Export)))
+    && !myDN.UserAuthentication.AccessRight.IsAccessible("AR_DN_DOC_REPORT_EXPORT", Localizer.GetString(BaseStringId.ErrorAccessDeniedExportPrintedDocument)))
             {
                 return false;
             }

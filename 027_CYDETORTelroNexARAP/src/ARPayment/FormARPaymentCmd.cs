@@ -587,7 +587,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
             {
                 if (DocumentHelper.GetDocumentPrintCount(myDBSetting, "CB", docKey) > 0)
                 {
-                    if (!myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_PREVIEW", Localizer.GetString(BaseStringId.Cancel)))
+                    if (!myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_PREVIEW", Localizer.GetString(BaseStringId.ErrorAccessDeniedPreviewPrintedDocument)))
                         return;
                 }
             }
@@ -604,7 +604,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
                 {
                     if (DocumentHelper.GetDocumentPrintCount(myDBSetting, "CB", CYDETOR.Data.Convert.ToInt64(entity.CBKey)) > 0)
                     {
-                        if (!myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_PREVIEW", Localizer.GetString(BaseStringId.Cancel)))
+                        if (!myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_PREVIEW", Localizer.GetString(BaseStringId.ErrorAccessDeniedPreviewPrintedDocument)))
                             return;
                     }
                 }
@@ -657,7 +657,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
                 // means the receipt was printed before, so the reprint right is needed.
                 if (reportInfo.DocKey > 0 && DocumentHelper.GetDocumentPrintCount(myDBSetting, "CB", reportInfo.DocKey) > 0)
                 {
-                    if (!myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_PRINT", Localizer.GetString(BaseStringId.No)))
+                    if (!myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_PRINT", Localizer.GetString(BaseStringId.ErrorAccessDeniedPrintPrintedDocument)))
                     {
                         return false;
                     }
@@ -679,7 +679,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
             {
                 if (reportInfo.DocKey > 0 && DocumentHelper.GetDocumentPrintCount(myDBSetting, "CB", reportInfo.DocKey) > 0)
                 {
-                    if (!myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_EXPORT", Localizer.GetString(BaseStringId.Close)))
+                    if (!myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_EXPORT", Localizer.GetString(BaseStringId.ErrorAccessDeniedExportPrintedDocument)))
                     {
                         return false;
                     }

@@ -306,7 +306,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
                     // option is on. A first preview is never blocked here.
                     if (SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight == true &&
                         TelroNex.Data.DocumentHelper.GetDocumentPrintCount(myDBSetting, "CB", CBDockey) > 0 &&
-                        !myPayment.UserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_PREVIEW", Localizer.GetString(BaseStringId.Code_Preview)))
+                        !myPayment.UserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_PREVIEW", Localizer.GetString(BaseStringId.ErrorAccessDeniedPreviewPrintedDocument)))
                     {
                         return;
                     }
@@ -371,7 +371,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
                 return false;
             if (SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight == true
                 && TelroNex.Data.DocumentHelper.GetDocumentPrintCount(myDBSetting, "CB", reportInfo.DocKey) > 0 &&
-                !myPayment.UserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_PRINT", Localizer.GetString(BaseStringId.Code_Print)))
+                !myPayment.UserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_PRINT", Localizer.GetString(BaseStringId.ErrorAccessDeniedPrintPrintedDocument)))
             {
                 return false;
             }
@@ -387,7 +387,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
                 return false;
             if (SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight == true
                 && TelroNex.Data.DocumentHelper.GetDocumentPrintCount(myDBSetting, "CB", reportInfo.DocKey) > 0 &&
-                !myPayment.UserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_EXPORT", Localizer.GetString(BaseStringId.Code_Export)))
+                !myPayment.UserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_EXPORT", Localizer.GetString(BaseStringId.ErrorAccessDeniedExportPrintedDocument)))
             {
                 return false;
             }

@@ -364,7 +364,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
             if (SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight &&
                 TelroNex.Data.DocumentHelper.GetDocumentPrintCount(myDBSetting, "ARAPContra", reportInfo.DocKey) > 0 &&
                 myContra.UserAuthentication.AccessRight.IsAccessible("AR_AP_CONTRA_DOC_REPORT_PRINT",
-                    Localizer.GetString(BaseStringId.Code_Print)) == false)
+                    Localizer.GetString(BaseStringId.ErrorAccessDeniedPrintPrintedDocument)) == false)
                 return false;
             return true;
         }
@@ -379,7 +379,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
             if (SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight &&
                 TelroNex.Data.DocumentHelper.GetDocumentPrintCount(myDBSetting, "ARAPContra", reportInfo.DocKey) > 0 &&
                 myContra.UserAuthentication.AccessRight.IsAccessible("AR_AP_CONTRA_DOC_REPORT_EXPORT",
-                    Localizer.GetString(BaseStringId.Code_Export)) == false)
+                    Localizer.GetString(BaseStringId.ErrorAccessDeniedExportPrintedDocument)) == false)
                 return false;
             return true;
         }

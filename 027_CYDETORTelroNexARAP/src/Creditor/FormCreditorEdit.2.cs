@@ -626,7 +626,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
             // Esc is routed to the cancel handler from here on, so unsaved changes are prompted
             // for.
             myFormAction = CreditorFormAction.Edit;
-            SwitchFormMode(FormAction.Edit);
+            SwitchFormMode(0);
             SetWindowCaption();
             this.CancelButton = cancelButton;
             Activity.Log(myDBSetting, "C2", 0, 0, Localizer.GetString(CreditorString.EditedCreditor, myUserAuthentication.LoginUserID, myCreditor.AccNo.ToString()), "");

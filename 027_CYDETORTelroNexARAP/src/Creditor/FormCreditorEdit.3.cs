@@ -477,7 +477,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
                 // New records have no creation time yet.
                 labelCreatedTime.Visible = labelCreatedTimeLabel.Visible = myFormAction != CreditorFormAction.New;
 
-                SwitchFormMode(myFormAction == CreditorFormAction.View ? FormMode.View : FormMode.Edit);
+                SwitchFormMode(myFormAction == CreditorFormAction.View ? 1 : 0);
                 SetWindowCaption();
 
                 // Esc maps to Close in View mode and to Cancel otherwise.
@@ -635,7 +635,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
                 // Parsed against a zero base only to check the syntax; the result is discarded. On
                 // a parse error the message goes to ErrorText and Cancel keeps the focus in the
                 // editor.
-                MarkupDiscountParser.CalcDiscount(decimal.Zero, discount);
+                CYDETOR.Parser.MarkupDiscountParser.CalcDiscount(decimal.Zero, discount);
             } catch (AppException ex) {
                 textEditDetailDiscount.ErrorText = ex.Message;
                 e.Cancel = true;

@@ -80,7 +80,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
                     // next new debtor.
                     if (myFormAction == DebtorFormAction.New)
                     {
-                      CYDETOR.Data.DBRegistry registry = Data.DBRegistry.Create(myDBSetting);
+                      CYDETOR.Data.DBRegistry registry = CYDETOR.Data.DBRegistry.Create(myDBSetting);
                         TelroNex.RegistryID.DefaultAccount.DebtorControlAccountID controlAccID =
                             new TelroNex.RegistryID.DefaultAccount.DebtorControlAccountID();
                         controlAccID.NewValue = myDebtor.ControlAccount;
@@ -209,7 +209,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
                 }
 
                 myFormAction = DebtorFormAction.Edit;
-                SwitchFormMode(ControlState.Normal);
+                SwitchFormMode(0);
                 SetWindowCaption();
                 this.CancelButton = cancelButton;
                 TelroNex.ActivityStream.Activity.Log(myDBSetting, "D2", 0, 0,
@@ -245,7 +245,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
                     // The grid is updated only after the delete succeeds. A failure leaves the
                     // form open.
                     DebtorDataAccess.Create(myDBSetting).DeleteDebtor(myDebtor.AccNo);
-                    DebtorGrid.RecordDeleted(myDebtor.AccNo);
+                    DebtorGrid.RecordDeleted(new string[] { myDebtor.AccNo });
                     // Abort tells whoever reads the dialog result that the record was deleted, not
                     // saved or cancelled.
                     this.DialogResult = DialogResult.Abort;
@@ -276,7 +276,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
                 }
                 else
                 {
-                    Data.DBRegistry registry = Data.DBRegistry.Create(myDBSetting);
+                    CYDETOR.Data.DBRegistry registry = CYDETOR.Data.DBRegistry.Create(myDBSetting);
                     CYDETOR.TelroNex.RegistryID.DefaultAccount.DebtorControlAccountID controlAccID =
                         new TelroNex.RegistryID.DefaultAccount.DebtorControlAccountID();
                     string controlAccNo = registry.GetString(controlAccID);
@@ -744,7 +744,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
                 // Created time is shown only for a record that already exists.
                 labelCreatedTime.Visible = labelCreatedTimeLabel.Visible = myFormAction != DebtorFormAction.New;
 
-                SwitchFormMode(myFormAction == DebtorFormAction.View ? ControlState.ReadOnly : ControlState.Normal);
+                SwitchFormMode(myFormAction == DebtorFormAction.View ? 1 : 0);
                 SetWindowCaption();
                 // Escape maps to Close in view mode and to Cancel otherwise, so unsaved edits
                 // always go through the save prompt.
@@ -764,7 +764,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
                         }
                         else
                         {
-                            Data.DBRegistry registry = Data.DBRegistry.Create(myDBSetting);
+                            CYDETOR.Data.DBRegistry registry = CYDETOR.Data.DBRegistry.Create(myDBSetting);
                             CYDETOR.TelroNex.RegistryID.DefaultAccount.DebtorControlAccountID controlAccID =
                                 new TelroNex.RegistryID.DefaultAccount.DebtorControlAccountID();
                             string controlAccNo = registry.GetString(controlAccID);
@@ -803,9 +803,9 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
             try
             {
                 // Generate contact info
-                Data.DBRegistry registry = Data.DBRegistry.Create(myDBSetting);
+                CYDETOR.Data.DBRegistry registry = CYDETOR.Data.DBRegistry.Create(myDBSetting);
                 // An empty registry format falls back to the default format below.
-                string format = registry.GetString((Data.IRegistryID)new TelroNex.RegistryID.Misc.ContactInfoFormat());
+                string format = registry.GetString((CYDETOR.Data.IRegistryID)new TelroNex.RegistryID.Misc.ContactInfoFormat());
                 if (format.Length == 0)
                 {
                     format = "Contact: [Name], Tel: [Phone], Email: [Email]";
@@ -838,7 +838,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
                 }
                 memoEditContactInfo.Text = contactInfo.ToString();
             }
-            catch(Data.DataAccessException ex)
+            catch(CYDETOR.Data.DataAccessException ex)
             {
                 AppMessage.ShowErrorMessage(this, ex.Message);
             }
