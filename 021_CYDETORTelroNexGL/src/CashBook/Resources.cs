@@ -86,7 +86,13 @@ namespace CYDETOR.TelroNex.GL.CashBook
         [DefaultString("{0} inquired on Print Payment Voucher.")]
         InquiredPrintPaymentVoucher,
         [DefaultString("Cash Transaction Listing")]
-        CashTransactionListing
+        CashTransactionListing,
+        // The voucher report titles of part 027's A/R and A/P payment and refund windows (aliases, same
+        // texts): money received prints a receipt voucher, money paid out a payment voucher.
+        CashBook_PaymentVoucher = PaymentVoucher, CashBookVoucher = PaymentVoucher, ReportTitle_CashBookVoucher = PaymentVoucher,
+        Code_PaymentVoucher = PaymentVoucher, OfficicalReceiptNo = ReceiptVoucher, ReportTitle = ReceiptVoucher,
+        Code_CashReceipt = ReceiptVoucher, OfficialReceiptNoRecords = ReceiptVoucher, OfficialReceipt_F_1 = ReceiptVoucher,
+        CashBookListing = CashBook
 
     }
 

@@ -54,6 +54,16 @@ namespace CYDETOR.TelroNex.Document
         ErrorMsg_RecordHasBeenModifiedByAnotherUserAndDeleted = Error_Save_RecordDeleted,
         ErrorMsg_RecordHasBeenDeleted = Error_Save_RecordDeleted,
         Msg_RecordHasBeenDeleted = Error_Save_RecordDeleted,
+        // The same two messages under the names part 027's document edit windows read.
+        ErrorMsg_DocumentModified = Error_Save_RecordModifiedByUser, GeneralMsg_DocumentHasBeenUpdatedBy = Error_Save_RecordModifiedByUser,
+        ErrorMsg_RecordHasBeenModified_User = Error_Save_RecordModifiedByUser, ModifiedByAnotherUser = Error_Save_RecordModifiedByUser,
+        RecordHasBeenChanged_SaveFail = Error_Save_RecordModifiedByUser, RecordHasBeenUpdated = Error_Save_RecordModifiedByUser,
+        RecordHasBeenChangedByUserOnDateTime = Error_Save_RecordModifiedByUser, ConcurrencyControl_UserHasModifiedDocument = Error_Save_RecordModifiedByUser,
+        ErrMsg_RecordIsModifiedByOtherUser_ReloadRecord = Error_Save_RecordModifiedByUser,
+        ErrorMsg_DocumentDeleted = Error_Save_RecordDeleted, GeneralMsg_DocumentHasBeenDeletedByOtherUser = Error_Save_RecordDeleted,
+        ErrorMsg_RecordHasBeenDeletedByOtherUser = Error_Save_RecordDeleted, DocumentDoesNotExist = Error_Save_RecordDeleted,
+        RecordHasBeenDeleted_SaveFail = Error_Save_RecordDeleted, RecordHasBeenDeleted = Error_Save_RecordDeleted,
+        ConcurrencyControl_UserHasDeletedDocument = Error_Save_RecordDeleted, ErrMsg_RecordIsDeletedByOtherUser_ReloadRecord = Error_Save_RecordDeleted,
     }
 
     [LocalizableString]

@@ -261,5 +261,8 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
         UpdatedARRefund,
         [DefaultString("{0} deleted A/R Refund {1}.")]
         DeleteARRefund,
+        // The refund's voucher report name (the {0} of CashBookString.CashBook).
+        [DefaultString("Payment Voucher")]
+        PaymentVoucherReport,
     }
 }
