@@ -104,7 +104,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
 
             // Design-report menu visibility follows access-right changes while the form is open.
             myUserAuthentication.AccessRight.AddListener(new AccessRightListenerDelegate(RefreshDesignReport), this);
-            HelpProvider.SetHelpTopic(this.panelHeader1, "A_P_Credit_Note_Entry.htm#ap020");
+            CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(this.panelHeader1, "A_P_Credit_Note_Entry.htm#ap020");
 
             Activity.Log(dbSetting, "", 0, 0, Localizer.GetString(APCNString.OpenedPrintAPCNListingWindow, myUserAuthentication.LoginUserID), "");
         }

@@ -1012,7 +1012,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
             }
 
             DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)sender;
-            CYDETOR.XtraUtils.GridHitInfo hitInfo = CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo(view);
+            DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo = CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo(view);
 
             // A double-click only opens the document when it lands on a data row and the user has
             // the drill-down right.

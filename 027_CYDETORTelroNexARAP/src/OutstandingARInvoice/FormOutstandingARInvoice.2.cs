@@ -192,12 +192,12 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice {
             new CustomizeGridLayout(this.myDBSetting, this.Name, this.gvPDCPayment);
             new CustomizeGridLayout(this.myDBSetting, this.Name, this.gvPDCRefund);
 
-            this.gvMasterDebtor.SetEvenOddRowAppearance();
-            this.gvMasterAgent.SetEvenOddRowAppearance();
-            this.gvDetail.SetEvenOddRowAppearanceForDetailView();
-            this.gvMaster.SetEvenOddRowAppearance();
-            this.gvPDCPayment.SetEvenOddRowAppearanceForDetailView();
-            this.gvPDCRefund.SetEvenOddRowAppearanceForDetailView();
+            CYDETOR.TelroNex.XtraUtils.GridViewUtils.SetEvenOddRowAppearance(this.gvMasterDebtor);
+            CYDETOR.TelroNex.XtraUtils.GridViewUtils.SetEvenOddRowAppearance(this.gvMasterAgent);
+            CYDETOR.TelroNex.XtraUtils.GridViewUtils.SetEvenOddRowAppearanceForDetailView(this.gvDetail);
+            CYDETOR.TelroNex.XtraUtils.GridViewUtils.SetEvenOddRowAppearance(this.gvMaster);
+            CYDETOR.TelroNex.XtraUtils.GridViewUtils.SetEvenOddRowAppearanceForDetailView(this.gvPDCPayment);
+            CYDETOR.TelroNex.XtraUtils.GridViewUtils.SetEvenOddRowAppearanceForDetailView(this.gvPDCRefund);
 
             // Tracks the mouse button in every view, so the DoubleClick handlers can insist on a
             // left click.
@@ -1201,10 +1201,10 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice {
             GridView focusedView = new DevExpress.XtraGrid.Views.Grid.GridView();
             DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo;
             if ((int)myHelper.Criteria.GroupBy == 0) {
-                hitInfo = gctrMaster.GetGridHitInfo(ref focusedView);
+                hitInfo = CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo(gctrMaster, ref focusedView);
             }
             else {
-                hitInfo = gctrMasterDetail.GetGridHitInfo(ref focusedView);
+                hitInfo = CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo(gctrMasterDetail, ref focusedView);
             }
             if (hitInfo == null) {
                 e.Cancel = true;
