@@ -98,6 +98,16 @@ namespace DevExpress.XtraGrid
         /// <summary>Raised after DataSource is assigned.</summary>
         public event EventHandler DataSourceChanged;
 
+        /// <summary>Raised once, when the grid is first created on its form (part 027's debtor statement).</summary>
+        public event EventHandler Load;
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            if (Load != null)
+                Load(this, EventArgs.Empty);
+        }
+
         /// <summary>True while the grid or an editor inside it has the input focus.</summary>
         public bool IsFocused { get { return ContainsFocus; } }
 
