@@ -14,10 +14,13 @@ namespace Tests.ARAP
 		[Fact]
 		public void ABlockOverridePasswordIsKeptAsTheHashOfItsUpperCasedTextAndEmptyClearsIt()
 		{
-			// The same form the data upgrade (004) stores older passwords in, so both compare alike.
-			Assert.Equal(PasswordHelper.ComputePasswordHash("SECRET1"), FormSetPassword.StoredValue("Secret1"));
-			Assert.Equal(FormSetPassword.StoredValue("SECRET1"), FormSetPassword.StoredValue("secret1"));
-			Assert.NotEqual(FormSetPassword.StoredValue("secret1"), FormSetPassword.StoredValue("secret2"));
+			// The same form the data upgrade (004) stores older passwords in (a salted hash of the
+			// upper-cased text), so a check of the typed password against either passes alike.
+			string stored = FormSetPassword.StoredValue("Secret1");
+			Assert.NotEqual("Secret1", stored);
+			Assert.True(PasswordHelper.VerifyPassword(stored, "SECRET1"));
+			Assert.False(PasswordHelper.VerifyPassword(stored, "Secret1"));
+			Assert.False(PasswordHelper.VerifyPassword(stored, "SECRET2"));
 			Assert.Equal("", FormSetPassword.StoredValue(""));
 		}
 
