@@ -46,6 +46,24 @@ namespace CYDETOR.TelroNex.Document
         Error_Delete_RecordDeleted,
         // The GST capital goods entry's (part 006) name for a save that met another user's change.
         CannotSaveModifiedDocument = Error_Save_RecordDeletedOrModified,
+        // The names part 027's debtor, creditor and A/P CN edit windows read for the same two messages
+        // ({0} user, {1} time; the record deleted meanwhile).
+        ErrorMsg_RecordHasBeenModifiedByAnotherUser = Error_Save_RecordModifiedByUser,
+        ErrorMsg_RecordHasBeenUpdated_By_On = Error_Save_RecordModifiedByUser,
+        Msg_RecordHasBeenModified = Error_Save_RecordModifiedByUser,
+        ErrorMsg_RecordHasBeenModifiedByAnotherUserAndDeleted = Error_Save_RecordDeleted,
+        ErrorMsg_RecordHasBeenDeleted = Error_Save_RecordDeleted,
+        Msg_RecordHasBeenDeleted = Error_Save_RecordDeleted,
+        // The same two messages under the names part 027's document edit windows read.
+        ErrorMsg_DocumentModified = Error_Save_RecordModifiedByUser, GeneralMsg_DocumentHasBeenUpdatedBy = Error_Save_RecordModifiedByUser,
+        ErrorMsg_RecordHasBeenModified_User = Error_Save_RecordModifiedByUser, ModifiedByAnotherUser = Error_Save_RecordModifiedByUser,
+        RecordHasBeenChanged_SaveFail = Error_Save_RecordModifiedByUser, RecordHasBeenUpdated = Error_Save_RecordModifiedByUser,
+        RecordHasBeenChangedByUserOnDateTime = Error_Save_RecordModifiedByUser, ConcurrencyControl_UserHasModifiedDocument = Error_Save_RecordModifiedByUser,
+        ErrMsg_RecordIsModifiedByOtherUser_ReloadRecord = Error_Save_RecordModifiedByUser,
+        ErrorMsg_DocumentDeleted = Error_Save_RecordDeleted, GeneralMsg_DocumentHasBeenDeletedByOtherUser = Error_Save_RecordDeleted,
+        ErrorMsg_RecordHasBeenDeletedByOtherUser = Error_Save_RecordDeleted, DocumentDoesNotExist = Error_Save_RecordDeleted,
+        RecordHasBeenDeleted_SaveFail = Error_Save_RecordDeleted, RecordHasBeenDeleted = Error_Save_RecordDeleted,
+        ConcurrencyControl_UserHasDeletedDocument = Error_Save_RecordDeleted, ErrMsg_RecordIsDeletedByOtherUser_ReloadRecord = Error_Save_RecordDeleted,
     }
 
     [LocalizableString]
