@@ -22,6 +22,7 @@ using CYDETOR.TelroNex.ImportExport.ImportData;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.XtraUtils;
 using Convert = CYDETOR.Data.Convert;
+using WithholdingTaxDocDTLEntity = CYDETOR.TelroNex.ARAP.ARRefund.WithholdingTaxDocDTLEntity;
 
 namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.ARAP
 {

@@ -15,6 +15,8 @@ using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.Application;
 using CYDETOR.TelroNex.Stock.ItemPackage;
 using CYDETOR.Localization;
+using ViolateCreditLimitEventHandler = CYDETOR.TelroNex.Invoicing.Purchase.ViolateCreditLimitEventHandler;
+using ViolateOverdueLimitEventHandler = CYDETOR.TelroNex.Invoicing.Purchase.ViolateOverdueLimitEventHandler;
 
 namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
 {
