@@ -45,7 +45,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 		{
 			InitializeComponent();
 			// Runs after InitializeComponent so the controls already exist.
-			FormUtils.AfterInitializeComponent(this);
+			System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
 
 
 			System.Windows.Forms.HelpProvider helpProvider = new System.Windows.Forms.HelpProvider();

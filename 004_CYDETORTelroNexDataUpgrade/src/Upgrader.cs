@@ -35,6 +35,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 		protected bool myCancel;
 		protected bool myIsUpgradePremier;
 		protected bool myIsUpgradeValnoLix;
+		protected bool myIsUpgradeLeinMing;
 		protected UpgraderOption myOption;
 		protected int myErrorCount;
 		protected DataTable myProgressionTable;
@@ -168,6 +169,12 @@ namespace CYDETOR.TelroNex.DataUpgrade
             if (File.Exists(PathHelper.GetStartupFile("ValnoLix")))
             {
 				myIsUpgradeValnoLix = true;
+            }
+            // LeinMing mode, ValnoLix's sibling, is set the same way by its own startup file: it
+            // skips the P35 UOM check and counts a line's smallest quantity as base plus unit 1.
+            if (File.Exists(PathHelper.GetStartupFile("LeinMing")))
+            {
+				myIsUpgradeLeinMing = true;
             }
 		}
 

@@ -19,6 +19,7 @@ using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase;
+using TransferFrom = CYDETOR.TelroNex.Invoicing.Purchase.TransferFrom;
 using CYDETOR.TelroNex.Manufacturing;
 using Convert = CYDETOR.Data.Convert;
 using CYDETOR.TelroNex.GL;
@@ -197,7 +198,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                 // as a stand-alone one.
                                 if (fullTransferDocKey > 0)
                                 {
-                                    TransferFrom tf = TransferFrom.GoodsReceivedNote;
+                                    TransferFrom tf = TransferFrom.GoodsReceiveNote;
                                     if (fromDocType == "P")
                                         tf = TransferFrom.PurchaseOrder;
                                     else if (fromDocType == "U")

@@ -20,7 +20,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
         /// </summary>
         private void UpgradeXPPurchaseReturn()
         {
-            string action = this.UpgradePurchaseReturnName;
+            string action = UpgradePurchaseReturnName;
             DataTable sourceMasterTable = this.GetParadoxDocumentTable("SELECT * FROM PR2 ORDER BY PRDate, PRNo");
 
             OdbcCommand sourceDetailQuery = new OdbcCommand("SELECT * FROM PRDTL2 WHERE PRKey=? ORDER BY Seq", myParadoxConn);
@@ -89,7 +89,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 
                     // The agent and terms are registered before the document is built, so the
                     // values assigned below refer to rows that already exist.
-                    this.AddToPurchaseAgent(drSource[this.UpgradeAgentName].ToString());
+                    this.AddToPurchaseAgent(drSource[UpgradeAgentName].ToString());
                     this.AddToTerms(drSource["DisplayTerm"].ToString());
 
                     PurchaseReturn purchaseReturn = command.AddNew();
@@ -117,9 +117,9 @@ namespace CYDETOR.TelroNex.DataUpgrade
                         purchaseReturn.Ref = CYDETOR.Data.Convert.ToDBString(drSource["Ref"]);
                         purchaseReturn.Description = CYDETOR.Data.Convert.ToDBString(drSource["Description"]);
                         purchaseReturn.DisplayTerm = this.ConvertToDisplayTerm(drSource["DisplayTerm"]);
-                        if (drSource[this.UpgradeAgentName].ToString().Length > 0)
+                        if (drSource[UpgradeAgentName].ToString().Length > 0)
                         {
-                            purchaseReturn.Agent = CYDETOR.Data.Convert.ToDBString(drSource[this.UpgradeAgentName]);
+                            purchaseReturn.Agent = CYDETOR.Data.Convert.ToDBString(drSource[UpgradeAgentName]);
                         }
                         purchaseReturn.InvAddr1 = CYDETOR.Data.Convert.ToDBString(drSource["InvAddr1"]);
                         purchaseReturn.InvAddr2 = CYDETOR.Data.Convert.ToDBString(drSource["InvAddr2"]);
@@ -130,7 +130,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                         // Documents in the old local currency are mapped to the current local
                         // currency code at rate 1. Any other currency keeps its own code and its
                         // rounded rate.
-                        if (drSource["CurrencyCode"].ToString() == this.OldLocalCurrency)
+                        if (drSource["CurrencyCode"].ToString() == OldLocalCurrency)
                         {
                             purchaseReturn.CurrencyCode = this.myLocalCurrencyCode;
                             purchaseReturn.CurrencyRate = CYDETOR.Data.Convert.ToDBDecimal(1);

@@ -150,7 +150,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                         lQuotation.SalesExemptionExpiryDate = this.ConvertToValidDBDateTime(lName + ":" + lDocNo, CYDETOR.Localization.Localizer.GetString(UpgraderString.SalesExemptionExpiryDate), CYDETOR.Data.Convert.ToDBDateTime(lRow["ExpiryDate"]));
                         // The old local currency code is mapped to the current local code with a
                         // fixed rate of 1. Any other currency keeps its code and its rounded rate.
-                        if (lRow["CurrencyCode"].ToString() == this.OldLocalCurrency)
+                        if (lRow["CurrencyCode"].ToString() == OldLocalCurrency)
                         {
                             lQuotation.CurrencyCode = this.myLocalCurrencyCode;
                             lQuotation.CurrencyRate = 1m;
@@ -332,7 +332,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                 }
             }
             //分段执行进度信息
-            SetProgressionAction(lName, this.ActionCompleted);
+            SetProgressionAction(lName, ActionCompleted);
         }
     }
 }

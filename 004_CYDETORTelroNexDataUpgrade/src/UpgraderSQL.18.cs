@@ -16,6 +16,8 @@ using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Manufacturing;
 using CYDETOR.TelroNex.Invoicing.Sales.Quotation;
 using CYDETOR.TelroNex.Settings;
+using ViolateCreditLimitEventHandler = CYDETOR.TelroNex.Invoicing.Sales.ViolateCreditLimitEventHandler;
+using ViolateOverdueLimitEventHandler = CYDETOR.TelroNex.Invoicing.Sales.ViolateOverdueLimitEventHandler;
 
 
 namespace CYDETOR.TelroNex.DataUpgrade

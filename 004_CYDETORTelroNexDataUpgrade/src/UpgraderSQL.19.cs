@@ -23,6 +23,7 @@ using CYDETOR.TelroNex.GL;
 using CYDETOR.TelroNex.Manufacturing;
 using CYDETOR.Utils;
 using CYDETOR.TelroNex.UDF;
+using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.DataUpgrade
 {

@@ -14,7 +14,7 @@ using CYDETOR.Data;
 namespace CYDETOR.TelroNex.DataUpgrade {
   public partial class UpgraderSQL : Upgrader {
     private void UpgradePremierSalesOrder() {
-      string docType = this.UpgradeSalesOrderName;
+      string docType = UpgradeSalesOrderName;
       // Orders are read oldest first, by date and then number, so they are created in the new
       // system in chronological order.
       DataTable headerTable = GetParadoxDocumentTable("SELECT * FROM SO3 ORDER BY DocDate, DocNo");
@@ -126,7 +126,7 @@ namespace CYDETOR.TelroNex.DataUpgrade {
             doc.SalesExemptionExpiryDate = ConvertToValidDBDateTime(docType + ":" + docNo, CYDETOR.Localization.Localizer.GetString(UpgraderString.SalesExemptionExpiryDate), CYDETOR.Data.Convert.ToDBDateTime(rowHeader["ExpiryDate"]));
             // Orders in the old local currency are moved to the new local currency code at a fixed
             // rate of 1. Other currencies keep their code and their stored rate.
-            if (rowHeader["CurrencyCode"].ToString() == this.OldLocalCurrency) {
+            if (rowHeader["CurrencyCode"].ToString() == OldLocalCurrency) {
               doc.CurrencyCode = this.myLocalCurrencyCode;
               doc.CurrencyRate = Decimal.One;
             } else {

@@ -26,6 +26,7 @@ using CYDETOR.TelroNex.SearchFilter;
 
 namespace CYDETOR.TelroNex.DataUpgrade
 {
+    using Data = CYDETOR.Data;
 	public partial class UpgraderSQL: Upgrader
 	{
 		/// <summary>

@@ -15,10 +15,10 @@ namespace CYDETOR.TelroNex.DataUpgrade
     {
         private void UpgradePremierDeliveryOrder()
         {
-            string docTypeName = this.UpgradeDeliveryOrderName;
+            string docTypeName = UpgradeDeliveryOrderName;
             // Documents are processed by date, then number, so they are saved in the same order as
             // in the old data.
-            DataTable masterTable = base.GetParadoxDocumentTable("SELECT * FROM DO3 ORDER BY DocDate, DocNo");
+            DataTable masterTable = this.GetParadoxDocumentTable("SELECT * FROM DO3 ORDER BY DocDate, DocNo");
             OdbcCommand detailCommand = new OdbcCommand("SELECT * FROM DODTL3 WHERE DocKey=?", this.myParadoxConn);
             DataTable detailTable = new DataTable();
             OdbcDataAdapter detailAdapter = new OdbcDataAdapter(detailCommand);
@@ -34,7 +34,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
             DeliveryOrderCommand doCommand = DeliveryOrderCommand.Create(base.myDBSetting);
             int progressIndex = 1;
             int totalCount = masterTable.Rows.Count;
-            base.SetProgressionAction(docTypeName, this.ActionUpgrading);
+            base.SetProgressionAction(docTypeName, ActionUpgrading);
             foreach (DataRow masterRow in masterTable.Rows)
             {
                 string docNo = masterRow["DocNo"].ToString();
@@ -69,7 +69,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                     }
                     catch
                     {
-                        OleDbConnection oleDbConn = new OleDbConnection(base.myOleDbConnString);
+                        OleDbConnection oleDbConn = new OleDbConnection(this.myOleDbConnString);
                         try
                         {
                             oleDbConn.Open();
@@ -85,8 +85,8 @@ namespace CYDETOR.TelroNex.DataUpgrade
                             oleDbConn.Dispose();
                         }
                     }
-                    base.AddToSalesAgent(masterRow[base.UpgradeAgentName].ToString());
-                    base.AddToTerms(masterRow["DisplayTerm"].ToString());
+                    this.AddToSalesAgent(masterRow[UpgradeAgentName].ToString());
+                    this.AddToTerms(masterRow["DisplayTerm"].ToString());
                     DeliveryOrder doc = doCommand.AddNew();
                     // Suspended accounts and credit or overdue limits are not enforced, so
                     // historic documents save as they were.
@@ -97,11 +97,11 @@ namespace CYDETOR.TelroNex.DataUpgrade
                     // Net total recalculation stays off while rows are added, so it is not
                     // repeated for each row. The finally block below turns it back on.
                     doc.DisableCalcNetTotal();
-                    string userID = base.ConvertUserID(masterRow["CreatedUserID"].ToString());
+                    string userID = this.ConvertUserID(masterRow["CreatedUserID"].ToString());
                     try
                     {
                         doc.DocNo = CYDETOR.Data.Convert.ToDBString(masterRow["DocNo"]);
-                        doc.DocDate = base.ConvertToValidDBDateTime(docTypeName + ":" + docNo, CYDETOR.Localization.Localizer.GetString(UpgraderString.DocumentDate, new object[0]), CYDETOR.Data.Convert.ToDBDateTime(masterRow["DocDate"]));
+                        doc.DocDate = this.ConvertToValidDBDateTime(docTypeName + ":" + docNo, CYDETOR.Localization.Localizer.GetString(UpgraderString.DocumentDate, new object[0]), CYDETOR.Data.Convert.ToDBDateTime(masterRow["DocDate"]));
                         doc.DebtorCode = CYDETOR.Data.Convert.ToDBString(masterRow["DebtorCode"]);
                         doc.DebtorName = CYDETOR.Data.Convert.ToDBString(masterRow["DebtorName"]);
                         doc.Phone1 = CYDETOR.Data.Convert.ToDBString(masterRow["Phone1"]);
@@ -109,14 +109,14 @@ namespace CYDETOR.TelroNex.DataUpgrade
                         doc.Attention = CYDETOR.Data.Convert.ToDBString(masterRow["Attention"]);
                         doc.Ref = CYDETOR.Data.Convert.ToDBString(masterRow["Ref"]);
                         doc.Description = CYDETOR.Data.Convert.ToDBString(masterRow["Description"]);
-                        doc.DisplayTerm = base.ConvertToDisplayTerm(masterRow["DisplayTerm"]);
+                        doc.DisplayTerm = this.ConvertToDisplayTerm(masterRow["DisplayTerm"]);
                         // Agent is set only when the old value is not empty, so the default stays
                         // in place otherwise.
-                        if (masterRow[base.UpgradeAgentName].ToString().Length > 0)
+                        if (masterRow[UpgradeAgentName].ToString().Length > 0)
                         {
-                            doc.Agent = CYDETOR.Data.Convert.ToDBString(masterRow[base.UpgradeAgentName]);
+                            doc.Agent = CYDETOR.Data.Convert.ToDBString(masterRow[UpgradeAgentName]);
                         }
-                        doc.BranchCode = base.ConvertToBranchCode(masterRow["DebtorCode"].ToString(), masterRow["BranchName"].ToString());
+                        doc.BranchCode = this.ConvertToBranchCode(masterRow["DebtorCode"].ToString(), masterRow["BranchName"].ToString());
                         doc.InvAddr1 = CYDETOR.Data.Convert.ToDBString(masterRow["InvAddr1"]);
                         doc.InvAddr2 = CYDETOR.Data.Convert.ToDBString(masterRow["InvAddr2"]);
                         doc.InvAddr3 = CYDETOR.Data.Convert.ToDBString(masterRow["InvAddr3"]);
@@ -129,11 +129,11 @@ namespace CYDETOR.TelroNex.DataUpgrade
                         doc.DeliverFax1 = CYDETOR.Data.Convert.ToDBString(masterRow["DeliverFax1"]);
                         doc.DeliverContact = CYDETOR.Data.Convert.ToDBString(masterRow["DeliverContact"]);
                         doc.SalesExemptionNo = CYDETOR.Data.Convert.ToDBString(masterRow["ExemptNo"]);
-                        doc.SalesExemptionExpiryDate = base.ConvertToValidDBDateTime(docTypeName + ":" + docNo, CYDETOR.Localization.Localizer.GetString(UpgraderString.SalesExemptionExpiryDate, new object[0]), CYDETOR.Data.Convert.ToDBDateTime(masterRow["ExpiryDate"]));
+                        doc.SalesExemptionExpiryDate = this.ConvertToValidDBDateTime(docTypeName + ":" + docNo, CYDETOR.Localization.Localizer.GetString(UpgraderString.SalesExemptionExpiryDate, new object[0]), CYDETOR.Data.Convert.ToDBDateTime(masterRow["ExpiryDate"]));
                         // The old local currency is mapped to the new local currency code with a
                         // rate of exactly 1. Other currencies keep their code, and their rate is
                         // rounded to the currency-rate precision.
-                        if (masterRow["CurrencyCode"].ToString() == base.OldLocalCurrency)
+                        if (masterRow["CurrencyCode"].ToString() == OldLocalCurrency)
                         {
                             doc.CurrencyCode = (DBString)base.myLocalCurrencyCode;
                             doc.CurrencyRate = (DBDecimal)decimal.One;
@@ -156,7 +156,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                         doc.ExternalLinkText = CYDETOR.Data.Convert.ToDBString(masterRow["ExternalLink"]);
                         doc.RefDocNo = CYDETOR.Data.Convert.ToDBString(masterRow["RefDocNo"]);
                         doc.CanSync = CYDETOR.Data.Convert.ToBoolean(masterRow["CanSync"]);
-                        base.CopyUDFFromDataRow(masterUDFs, masterRow, doc.DataTableMaster.Rows[0]);
+                        this.CopyUDFFromDataRow(masterUDFs, masterRow, doc.DataTableMaster.Rows[0]);
                         // Read once per document; it decides whether linked lines use up the
                         // source balance.
                         bool isCancelled = CYDETOR.Data.Convert.TextToBoolean(masterRow["Cancelled"]);
@@ -213,11 +213,11 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                                     string fromDocName;
                                                     if (fromDocPrefix == "SO")
                                                     {
-                                                        fromDocName = this.UpgradeSalesOrderName;
+                                                        fromDocName = UpgradeSalesOrderName;
                                                     }
                                                     else
                                                     {
-                                                        fromDocName = this.UpgradeQuotationName;
+                                                        fromDocName = UpgradeQuotationName;
                                                     }
                                                     base.WriteWarning(CYDETOR.Localization.Localizer.GetString(UpgraderString.ItemTransferredFrom_ChangeToNormalItem, docTypeName, docNo, detailRow["ItemCode"].ToString(), fromItemCode.ToString(), fromDocName));
                                                     itemMatched = false;
@@ -262,16 +262,16 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                                         // its Qty is smaller.
                                                         remainingQty = decimal.Zero;
                                                         DeliveryOrderPartialTransferDetail transferDetail = doc.AddPartialTransferDetail(fromDocPrefix, CYDETOR.Data.Convert.ToInt64(partialRow["NewDtlKey"]), false);
-                                                        base.SetCommonPremierDeliveryOrderTransferDetailFields((Invoicing.Sales.GeneralSalesPartialTransferDetail)transferDetail, detailRow, masterRow, detailUDFs, itemLocation);
+                                                        this.SetCommonPremierDeliveryOrderTransferDetailFields(transferDetail, detailRow, masterRow, detailUDFs, itemLocation);
                                                         if (transferDetail.ItemCode != System.DBNull.Value)
                                                         {
                                                             // The UOM is looked up at level 2 first, then the
                                                             // base UOM, so the line still gets a unit when the
                                                             // item has no second-level UOM.
-                                                            DBString uom = base.GetUOM(detailRow["ItemCode"].ToString(), 2);
+                                                            DBString uom = this.GetUOM(detailRow["ItemCode"].ToString(), 2);
                                                             if (!uom.HasValue)
                                                             {
-                                                                uom = base.GetUOM(detailRow["ItemCode"].ToString(), 0);
+                                                                uom = this.GetUOM(detailRow["ItemCode"].ToString(), 0);
                                                             }
                                                             transferDetail.UOM = uom;
                                                         }
@@ -338,13 +338,13 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                                         }
                                                         remainingQty = decimal.Zero;
                                                         DeliveryOrderPartialTransferDetail transferDetail = doc.AddPartialTransferDetail(fromDocPrefix, CYDETOR.Data.Convert.ToInt64(partialRow["NewDtlKey"]), false);
-                                                        base.SetCommonPremierDeliveryOrderTransferDetailFields((Invoicing.Sales.GeneralSalesPartialTransferDetail)transferDetail, detailRow, masterRow, detailUDFs, itemLocation);
+                                                        this.SetCommonPremierDeliveryOrderTransferDetailFields(transferDetail, detailRow, masterRow, detailUDFs, itemLocation);
                                                         if (transferDetail.ItemCode != System.DBNull.Value)
                                                         {
-                                                            DBString uom = base.GetUOM(detailRow["ItemCode"].ToString(), 1);
+                                                            DBString uom = this.GetUOM(detailRow["ItemCode"].ToString(), 1);
                                                             if (!uom.HasValue)
                                                             {
-                                                                uom = base.GetUOM(detailRow["ItemCode"].ToString(), 0);
+                                                                uom = this.GetUOM(detailRow["ItemCode"].ToString(), 0);
                                                             }
                                                             transferDetail.UOM = uom;
                                                         }
@@ -393,7 +393,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                                         }
                                                         remainingQty = decimal.Zero;
                                                         DeliveryOrderPartialTransferDetail transferDetail = doc.AddPartialTransferDetail(fromDocPrefix, CYDETOR.Data.Convert.ToInt64(partialRow["NewDtlKey"]), false);
-                                                        base.SetCommonPremierDeliveryOrderTransferDetailFields((Invoicing.Sales.GeneralSalesPartialTransferDetail)transferDetail, detailRow, masterRow, detailUDFs, itemLocation);
+                                                        this.SetCommonPremierDeliveryOrderTransferDetailFields(transferDetail, detailRow, masterRow, detailUDFs, itemLocation);
                                                         if (transferDetail.ItemCode != System.DBNull.Value)
                                                         {
                                                             DataRowCollection uomRows = base.myItemUOMTable.Rows;
@@ -472,7 +472,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                     if ((qty > decimal.Zero) | noQty)
                                     {
                                         DeliveryOrderDetail detail = doc.AddDetail();
-                                        base.SetCommonPremierDODetailFields((Invoicing.InvoicingCommonDetailRecord)detail, detailRow, masterRow, detailUDFs, itemLocation);
+                                        this.SetCommonPremierDODetailFields(detail, detailRow, masterRow, detailUDFs, itemLocation);
                                         if (detail.ItemCode != System.DBNull.Value)
                                         {
                                             DataRowCollection uomRows = base.myItemUOMTable.Rows;
@@ -543,7 +543,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                         DBString uom1;
                                         if ((rate1 == decimal.One) || (rate1 == decimal.Zero))
                                         {
-                                            uom1 = base.GetUOM(detailRow["ItemCode"].ToString(), 0);
+                                            uom1 = this.GetUOM(detailRow["ItemCode"].ToString(), 0);
                                         }
                                         else
                                         {
@@ -552,12 +552,12 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                             // level 1 is looked up using the old UOM1 text. If
                                             // nothing is found, the Qty1 part is skipped and
                                             // logged.
-                                            uom1 = base.GetUOM(detailRow["ItemCode"].ToString(), 1, detailRow["UOM1"].ToString());
+                                            uom1 = this.GetUOM(detailRow["ItemCode"].ToString(), 1, detailRow["UOM1"].ToString());
                                         }
                                         if (uom1.HasValue)
                                         {
                                             DeliveryOrderDetail detail = doc.AddDetail();
-                                            base.SetCommonPremierDODetailFields((Invoicing.InvoicingCommonDetailRecord)detail, detailRow, masterRow, detailUDFs, itemLocation);
+                                            this.SetCommonPremierDODetailFields(detail, detailRow, masterRow, detailUDFs, itemLocation);
                                             if (detail.ItemCode != System.DBNull.Value)
                                             {
                                                 detail.UOM = uom1;
@@ -617,16 +617,16 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                         decimal rate2 = CYDETOR.Data.Convert.ToDecimal(detailRow["Rate2"]);
                                         if ((rate2 == decimal.One) || (rate2 == decimal.Zero))
                                         {
-                                            uom2 = base.GetUOM(detailRow["ItemCode"].ToString(), 0);
+                                            uom2 = this.GetUOM(detailRow["ItemCode"].ToString(), 0);
                                         }
                                         else
                                         {
-                                            uom2 = base.GetUOM(detailRow["ItemCode"].ToString(), 2, detailRow["UOM2"].ToString());
+                                            uom2 = this.GetUOM(detailRow["ItemCode"].ToString(), 2, detailRow["UOM2"].ToString());
                                         }
                                         if (uom2.HasValue)
                                         {
                                             DeliveryOrderDetail detail = doc.AddDetail();
-                                            base.SetCommonPremierDODetailFields((Invoicing.InvoicingCommonDetailRecord)detail, detailRow, masterRow, detailUDFs, itemLocation);
+                                            this.SetCommonPremierDODetailFields(detail, detailRow, masterRow, detailUDFs, itemLocation);
                                             if (detail.ItemCode != System.DBNull.Value)
                                             {
                                                 detail.UOM = uom2;
@@ -731,7 +731,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                     }
                 }
             }
-            base.SetProgressionAction(docTypeName, this.ActionCompleted);
+            base.SetProgressionAction(docTypeName, ActionCompleted);
         }
     }
 }

@@ -21,6 +21,7 @@ using CYDETOR.TelroNex.GL.JournalEntry;
 
 namespace CYDETOR.TelroNex.DataUpgrade
 {
+    using Data = CYDETOR.Data;
     public partial class UpgraderSQL : Upgrader
     {
         /// <summary>

@@ -165,7 +165,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 							if (calcByPercent == 100 && !addToSubTotal) {
 								inv.AddSubTotalDetail(9999);
 							} else if (calcByPercent < 0 && addToSubTotal) {
-								inv.AddDiscountDetail(transSourceRow["Description"].ToString(), -calcByPercent);
+								inv.AddDiscountDetail(transSourceRow["Description"].ToString(), -calcByPercent, "", -1);
 							} else {
 								bool partialTransferSuccess = false;
 

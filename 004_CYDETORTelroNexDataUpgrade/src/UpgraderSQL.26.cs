@@ -31,6 +31,8 @@ using System.Data.Odbc;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using Convert = CYDETOR.Data.Convert;
+using ViolateCreditLimitEventHandler = CYDETOR.TelroNex.Invoicing.Sales.ViolateCreditLimitEventHandler;
+using ViolateOverdueLimitEventHandler = CYDETOR.TelroNex.Invoicing.Sales.ViolateOverdueLimitEventHandler;
 
 namespace CYDETOR.TelroNex.DataUpgrade
 {
@@ -38,7 +40,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
     {
         private void UpgradePremierCashSale()
         {
-            string upgradeName = this.UpgradeCashSaleName;
+            string upgradeName = UpgradeCashSaleName;
             // Source documents are read in date then number order, so the new database receives
             // them in the same sequence. The join only adds PaymentNo, and a cash sale with no
             // matching payment still comes through with PaymentNo null.
@@ -124,7 +126,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 
                     // The agent and the terms are registered in their master lists before the
                     // document refers to them.
-                    AddToSalesAgent(row[this.UpgradeAgentName].ToString());
+                    AddToSalesAgent(row[UpgradeAgentName].ToString());
                     AddToTerms(row["DisplayTerm"].ToString());
 
 
@@ -160,9 +162,9 @@ namespace CYDETOR.TelroNex.DataUpgrade
                         doc.DisplayTerm = ConvertToDisplayTerm(row["DisplayTerm"]);
                         // Agent is set only when the source has one, so an empty source value
                         // leaves the new document's default in place.
-                        if (row[this.UpgradeAgentName].ToString().Length > 0)
+                        if (row[UpgradeAgentName].ToString().Length > 0)
                         {
-                            doc.Agent = Convert.ToDBString(row[this.UpgradeAgentName]);
+                            doc.Agent = Convert.ToDBString(row[UpgradeAgentName]);
                         }
                         doc.BranchCode = ConvertToBranchCode(row["DebtorCode"].ToString(), row["BranchName"].ToString());
                         doc.InvAddr1 = Convert.ToDBString(row["InvAddr1"]);
@@ -268,7 +270,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                                     }
                                                     else
                                                     {
-                                                        string upgradeDocName = partialTranType == "SO" ? this.UpgradeSalesOrderName : this.UpgradeQuotationName;
+                                                        string upgradeDocName = partialTranType == "SO" ? UpgradeSalesOrderName : UpgradeQuotationName;
                                                         WriteWarning(string.Format("{0}: {1}, ItemCode={2} was transferred from {4} Item Code={3}, now, we change it to normal item.",
                                                             upgradeName, docNo, dtlRow["ItemCode"].ToString(), itemCode.ToString(), upgradeDocName));
                                                     }

@@ -31,7 +31,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
         /// </summary>
         private void UpgradePremierGoodsReceive()
         {
-            string UpgradeGoodsReceiveName = base.UpgradeGoodsReceiveName;
+            string UpgradeGoodsReceiveName = Upgrader.UpgradeGoodsReceiveName;
             DataTable grTable = GetParadoxDocumentTable("SELECT * FROM GREC3 ORDER BY DocDate, DocNo");
 
             OdbcCommand grDtlCommand = new OdbcCommand("SELECT * FROM GRECDTL3 WHERE DocKey=?", myParadoxConn);
@@ -55,7 +55,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 
             int nRow = 1;
             int totalRow = grTable.Rows.Count;
-            SetProgressionAction(UpgradeGoodsReceiveName, base.ActionUpgrading);
+            SetProgressionAction(UpgradeGoodsReceiveName, ActionUpgrading);
             foreach (DataRow grRow in grTable.Rows)
             {
                 string docID = grRow["DocNo"].ToString();
@@ -102,7 +102,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 
                     // The agent and the terms are registered before the document is built, so the
                     // master data already exists when the header fields below refer to them.
-                    AddToPurchaseAgent(grRow[base.UpgradeAgentName].ToString());
+                    AddToPurchaseAgent(grRow[UpgradeAgentName].ToString());
                     AddToTerms(grRow["DisplayTerm"].ToString());
 
                     GoodsReceivedNote gr = command.AddNew();
@@ -135,8 +135,8 @@ namespace CYDETOR.TelroNex.DataUpgrade
                     gr.Ref = grRow["Ref"].ToDBString();
                     gr.Description = grRow["Description"].ToDBString();
                     gr.DisplayTerm = ConvertToDisplayTerm(grRow["DisplayTerm"]);
-                    if (grRow[base.UpgradeAgentName].ToString().Length > 0)
-                        gr.Agent = grRow[base.UpgradeAgentName].ToDBString();
+                    if (grRow[UpgradeAgentName].ToString().Length > 0)
+                        gr.Agent = grRow[UpgradeAgentName].ToDBString();
                     gr.BranchCode = ConvertToBranchCode(grRow["CreditorCode"].ToString(), grRow["BranchName"].ToString());
 
                     gr.InvAddr1 = grRow["InvAddr1"].ToDBString();
@@ -698,7 +698,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                 }
             }
 
-            SetProgressionAction(UpgradeGoodsReceiveName, base.ActionCompleted);
+            SetProgressionAction(UpgradeGoodsReceiveName, ActionCompleted);
         }
     }
 }

@@ -14,6 +14,10 @@ using Convert = CYDETOR.Data.Convert;
 
 namespace CYDETOR.TelroNex.DataUpgrade
 {
+    using StockAdjustment = CYDETOR.TelroNex.Stock.StockAdjustment;
+    using StockIssue = CYDETOR.TelroNex.Stock.StockIssue;
+    using StockReceive = CYDETOR.TelroNex.Stock.StockReceive;
+    using StockWriteOff = CYDETOR.TelroNex.Stock.StockWriteOff;
     public partial class UpgraderSQL : Upgrader
     {
         /// <summary>

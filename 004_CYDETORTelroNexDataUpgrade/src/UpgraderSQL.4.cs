@@ -83,7 +83,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                 this.ShowUpgradeProgress(maxProgress, progression++, "Stock Location:" + oldRow["Location"].ToString());
 
                 // The locations held in OldLocation and myLocation are not copied.
-                if (oldRow["Location"].ToString() != this.OldLocation && oldRow["Location"].ToString() != this.myLocation)
+                if (oldRow["Location"].ToString() != OldLocation && oldRow["Location"].ToString() != myLocation)
                 {
                     DataRow newRow = tabTrn.NewRow();
                     tabTrn.Rows.Add(newRow);

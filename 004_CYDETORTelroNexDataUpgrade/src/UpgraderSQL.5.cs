@@ -123,7 +123,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 			int rowCount = 1;
 			int totalCount = oriTable.Rows.Count;
 
-			this.SetProgressionAction(this.UpgradePastYearPriceHistoryName, ActionUpgrading);
+			this.SetProgressionAction(UpgradePastYearPriceHistoryName, ActionUpgrading);
 
 			foreach(System.Data.DataRow apory in oriTable.Rows)
 			{
@@ -172,7 +172,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 				DBString locationCode = ConvertToLocation(apory["Location"]);
 
 				if (!locationCode.HasValue)
-					newRow["Location"] = this.myLocation;
+					newRow["Location"] = myLocation;
 				else
 					newRow["Location"] = locationCode.ToString();
 
@@ -217,7 +217,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 				"CURRENCY C WHERE IPHIST.AccNo=B.AccNo AND B.CurrencyCode=C.CurrencyCode) WHERE CurrencyRate IS NULL";
 			cmd.ExecuteNonQuery();
 
-			this.SetProgressionAction(this.UpgradePastYearPriceHistoryName, ActionCompleted);
+			this.SetProgressionAction(UpgradePastYearPriceHistoryName, ActionCompleted);
 		}
 
 		/// <summary>
@@ -248,7 +248,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 			DBString locationCode = ConvertToLocation(row["Location"]);
 
 			if (!locationCode.HasValue)
-				newRow["Location"] = this.myLocation;
+				newRow["Location"] = myLocation;
 			else
 				newRow["Location"] = locationCode.ToString();
 
@@ -345,10 +345,10 @@ namespace CYDETOR.TelroNex.DataUpgrade
 			int rowCount = 1;
 			int totalCount = oriTable.Rows.Count;
 
-			this.SetProgressionAction(this.UpgradePastYearPriceHistoryName, ActionUpgrading);
+			this.SetProgressionAction(UpgradePastYearPriceHistoryName, ActionUpgrading);
 			foreach (System.Data.DataRow apory in oriTable.Rows)
 			{
-				this.ShowUpgradeProgress(totalCount, rowCount++, Localizer.GetString(UpgraderString.UpgradePastYearPriceHistoryName_AccNo_ItemCode, this.UpgradePastYearPriceHistoryName, apory["Code"].ToString(), apory["ItemCode"].ToString()));
+				this.ShowUpgradeProgress(totalCount, rowCount++, Localizer.GetString(UpgraderString.UpgradePastYearPriceHistoryName_AccNo_ItemCode, UpgradePastYearPriceHistoryName, apory["Code"].ToString(), apory["ItemCode"].ToString()));
 
 				if (myCreDebtorTable.Rows.Find(apory["Code"].ToString()) == null)
 					continue;
@@ -516,7 +516,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 
 			this.WriteWarning(Localizer.GetString(UpgraderString.UpgradePremierPastYearPriceHistory, used.ToString()));
 			
-			this.SetProgressionAction(this.UpgradePastYearPriceHistoryName, ActionCompleted);
+			this.SetProgressionAction(UpgradePastYearPriceHistoryName, ActionCompleted);
 		}
 		//************************************************
 		//Xtra Price History End

@@ -492,9 +492,9 @@ namespace CYDETOR.TelroNex.DataUpgrade
 				if (detailRow.Table.Columns.Contains(udfColumn.ActualFieldName))
 				{
 					if (udfColumn.Type == CYDETOR.TelroNex.UDF.UDFType.Bool)
-						xferDetail.set_UDF(udfColumn.FieldName, Convert.ToBooleanText(detailRow[udfColumn.ActualFieldName]));
+						xferDetail[udfColumn.FieldName] = Convert.ToBooleanText(detailRow[udfColumn.ActualFieldName]);
 					else
-						xferDetail.set_UDF(udfColumn.FieldName, detailRow[udfColumn.ActualFieldName]);
+						xferDetail[udfColumn.FieldName] = detailRow[udfColumn.ActualFieldName];
 				};
 		}
 
@@ -504,9 +504,9 @@ namespace CYDETOR.TelroNex.DataUpgrade
 				if (detailRow.Table.Columns.Contains(udfColumn.ActualFieldName))
 				{
 					if (udfColumn.Type == CYDETOR.TelroNex.UDF.UDFType.Bool)
-						xferDetail.set_UDF(udfColumn.FieldName, Convert.ToBooleanText(detailRow[udfColumn.ActualFieldName]));
+						xferDetail[udfColumn.FieldName] = Convert.ToBooleanText(detailRow[udfColumn.ActualFieldName]);
 					else
-						xferDetail.set_UDF(udfColumn.FieldName, detailRow[udfColumn.ActualFieldName]);
+						xferDetail[udfColumn.FieldName] = detailRow[udfColumn.ActualFieldName];
 				};
 		}
 

@@ -15,7 +15,7 @@ namespace CYDETOR.TelroNex.DataUpgrade {
         #region Request For Quotation
 
         private void UpgradeXPRequestForQuotation() {
-            string actionName = this.UpgradeRequestForQuotationName;
+            string actionName = UpgradeRequestForQuotationName;
 
             // Documents are read in date order, then by number, so they are saved in the new
             // system in the same order they were dated.
@@ -32,7 +32,7 @@ namespace CYDETOR.TelroNex.DataUpgrade {
             int index = 1;
             int totalCount = masterTable.Rows.Count;
 
-            SetProgressionAction(actionName, this.ActionUpgrading);
+            SetProgressionAction(actionName, ActionUpgrading);
             foreach (DataRow masterRow in masterTable.Rows) {
                 string docNo = masterRow["PQNo"].ToString();
                 // The post-increment makes the first document show as 1 of totalCount and the last
@@ -59,7 +59,7 @@ namespace CYDETOR.TelroNex.DataUpgrade {
                     } else continue;
 
                     // The agent and terms are registered before the document refers to them.
-                    this.AddToPurchaseAgent(masterRow[this.UpgradeAgentName].ToString());
+                    this.AddToPurchaseAgent(masterRow[UpgradeAgentName].ToString());
                     this.AddToTerms(masterRow["DisplayTerm"].ToString());
                     
                     DataRow doMasterRow = doc.DataTableMaster.Rows[0];
@@ -81,7 +81,7 @@ namespace CYDETOR.TelroNex.DataUpgrade {
                         doc.DisplayTerm = this.ConvertToDisplayTerm(masterRow["DisplayTerm"]);
                         // An empty agent leaves the document's default agent in place instead of
                         // setting a blank code.
-                        if (masterRow[this.UpgradeAgentName].ToString().Length > 0) doc.Agent = CYDETOR.Data.Convert.ToDBString(masterRow[this.UpgradeAgentName]);
+                        if (masterRow[UpgradeAgentName].ToString().Length > 0) doc.Agent = CYDETOR.Data.Convert.ToDBString(masterRow[UpgradeAgentName]);
                         doc.InvAddr1 = CYDETOR.Data.Convert.ToDBString(masterRow["InvAddr1"]);
                         doc.InvAddr2 = CYDETOR.Data.Convert.ToDBString(masterRow["InvAddr2"]);
                         doc.InvAddr3 = CYDETOR.Data.Convert.ToDBString(masterRow["InvAddr3"]);
@@ -182,7 +182,7 @@ namespace CYDETOR.TelroNex.DataUpgrade {
                     if (myOption.StopWhenDocumentError) throw;
                 }
             }
-            SetProgressionAction(actionName, this.ActionCompleted);
+            SetProgressionAction(actionName, ActionCompleted);
         }
 
         /// <summary>

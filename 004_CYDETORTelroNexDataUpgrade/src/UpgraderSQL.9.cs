@@ -176,7 +176,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                         }
                         else
                         {
-                            TransferFrom transferRule = TransferFrom.TheWholeMainDocument;
+                            TransferFrom transferRule = TransferFrom.RequestForQuotation;
                             try
                             {
                                 // The lines are pulled from the request for quotation. The

@@ -18,6 +18,7 @@ using PurchaseInvoice = CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice;
 
 namespace CYDETOR.TelroNex.DataUpgrade
 {
+    using Data = CYDETOR.Data;
     public partial class UpgraderSQL : Upgrader
     {
         /// <summary>
@@ -220,9 +221,9 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                 // standalone document.
                                 if (fullTransferSourceDocKey > 0)
                                 {
-                                    // MyOwnDocuments stays as the source for type "R"; only "P"
+                                    // GoodsReceiveNote stays as the source for type "R"; only "P"
                                     // and "U" are mapped to their own TransferFrom value.
-                                    TransferFrom transferFrom = TransferFrom.MyOwnDocuments;
+                                    TransferFrom transferFrom = TransferFrom.GoodsReceiveNote;
                                     if (fullTransferSourceDocType == "P")
                                         transferFrom = TransferFrom.PurchaseOrder;
                                     else if (fullTransferSourceDocType == "U")

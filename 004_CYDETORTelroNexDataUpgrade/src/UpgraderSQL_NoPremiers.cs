@@ -188,7 +188,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
               if (calcByPercent == 100m && !addToSubTotal)
                 doc.AddSubTotalDetail(9999);
               else if (calcByPercent < 0 && addToSubTotal)
-                doc.AddDiscountDetail(dtlRow["Description"].ToString(), -calcByPercent, "");
+                doc.AddDiscountDetail(dtlRow["Description"].ToString(), -calcByPercent, "", -1);
               else
               {
                 bool transferred = false;

@@ -73,7 +73,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
             DateTime docDate = this.myFiscalYear.FiscalYearStartDate.AddDays(-1);
 
             int count = 1, maxCount = itemDocKeyTable.Rows.Count;
-            SetProgressionAction(this.UpgradeStockItemOpeningName, ActionUpgrading);
+            SetProgressionAction(UpgradeStockItemOpeningName, ActionUpgrading);
 
             // The loop runs over items already in the new database. Old opening rows for item
             // codes missing there are never migrated.
@@ -118,8 +118,8 @@ namespace CYDETOR.TelroNex.DataUpgrade
                     }
                     // The old default location is renamed to the new default location. Other
                     // locations keep their code.
-                    if (dr["Location"].ToString() == this.OldLocation)
-                        drNew["Location"] = this.myLocation;
+                    if (dr["Location"].ToString() == OldLocation)
+                        drNew["Location"] = myLocation;
                     else
                         drNew["Location"] = dr["Location"].ToString();
                     drNew["Seq"] = CYDETOR.Data.Convert.ToInt16(dr["Seq"]);
@@ -143,7 +143,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
             new SqlCommandBuilder(itemOpeningAdapter);
             itemOpeningAdapter.Update(itemOpeningTable);
 
-            SetProgressionAction(this.UpgradeStockItemOpeningName, ActionCompleted);
+            SetProgressionAction(UpgradeStockItemOpeningName, ActionCompleted);
 		}
 		#endregion
 
@@ -171,14 +171,14 @@ namespace CYDETOR.TelroNex.DataUpgrade
             int currentPeriod = this.myFiscalYear.FiscalYearStartPeriod.PeriodNo;
 
             int count = 1, maxCount = stockValueTable.Rows.Count;
-            SetProgressionAction(this.UpgradeStockValueName, ActionUpgrading);
+            SetProgressionAction(UpgradeStockValueName, ActionUpgrading);
 
             foreach (DataRow dr in stockValueTable.Rows)
             {
                 string openStock = dr["OpenStock"].ToString();
                 string closeStock = dr["CloseStock"].ToString();
                 string balStock = dr["BalanceStock"].ToString();
-                this.ShowUpgradeProgress(maxCount, count++, Localizer.GetString(UpgraderString.OpenStockAccNo_CloseStockAccNo_BalStockAccNo, this.UpgradeStockValueName, 
+                this.ShowUpgradeProgress(maxCount, count++, Localizer.GetString(UpgraderString.OpenStockAccNo_CloseStockAccNo_BalStockAccNo, UpgradeStockValueName, 
                     openStock, closeStock, balStock));
 
                 // A StockSet is identified by its three account numbers, so old rows that share
@@ -248,7 +248,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
             new SqlCommandBuilder(stockPBalAdapter);
             stockPBalAdapter.Update(stockPBalTable);
 
-            this.SetProgressionAction(this.UpgradeStockValueName, ActionCompleted);
+            this.SetProgressionAction(UpgradeStockValueName, ActionCompleted);
         }
 		#endregion
 
@@ -285,11 +285,11 @@ namespace CYDETOR.TelroNex.DataUpgrade
 
             int currentPeriod = this.myFiscalYear.FiscalYearStartPeriod.PeriodNo;
             int count = 1, maxCount = pBalanceTable.Rows.Count;
-            this.SetProgressionAction(this.UpgradeOpeningBalanceName, ActionUpgrading);
+            this.SetProgressionAction(UpgradeOpeningBalanceName, ActionUpgrading);
 
             foreach (DataRow dr in pBalanceTable.Rows)
             {
-                this.ShowUpgradeProgress(maxCount, count++, Localizer.GetString(UpgraderString.UpgradeOpeningBalName_AccNo_ProjNo_Job, this.UpgradeOpeningBalanceName, dr["AccNo"].ToString(), dr["ProjNo"].ToString(), dr["Job"].ToString()));
+                this.ShowUpgradeProgress(maxCount, count++, Localizer.GetString(UpgraderString.UpgradeOpeningBalName_AccNo_ProjNo_Job, UpgradeOpeningBalanceName, dr["AccNo"].ToString(), dr["ProjNo"].ToString(), dr["Job"].ToString()));
 
                 // Debtor and creditor accounts are skipped here.
                 if (this.myCreDebtorTable.Rows.Find(dr["AccNo"].ToString()) != null)
@@ -360,7 +360,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
             new SqlCommandBuilder(obAdapter);
             obAdapter.Update(obTable);
 
-            SetProgressionAction(this.UpgradeOpeningBalanceName, ActionCompleted);
+            SetProgressionAction(UpgradeOpeningBalanceName, ActionCompleted);
 		}
 		#endregion
 
@@ -384,12 +384,12 @@ namespace CYDETOR.TelroNex.DataUpgrade
             // The previous year is assumed to span the 12 periods before the fiscal start period.
             int previousYrPeriodNo = this.myFiscalYear.FiscalYearStartPeriod.PeriodNo - 12;
             int count = 1, maxCount = lastYearTable.Rows.Count;
-            this.SetProgressionAction(this.UpgradeLastYearBalanceName, ActionUpgrading);
+            this.SetProgressionAction(UpgradeLastYearBalanceName, ActionUpgrading);
 
 
             foreach (DataRow dr in lastYearTable.Rows)
             {
-                this.ShowUpgradeProgress(maxCount, count++, Localizer.GetString(UpgraderString.UpgradeLastYearBalanceName_AccNo_ProjNo_Job, this.UpgradeLastYearBalanceName, dr["AccNo"].ToString(), dr["ProjNo"].ToString(), dr["Job"].ToString()));
+                this.ShowUpgradeProgress(maxCount, count++, Localizer.GetString(UpgraderString.UpgradeLastYearBalanceName_AccNo_ProjNo_Job, UpgradeLastYearBalanceName, dr["AccNo"].ToString(), dr["ProjNo"].ToString(), dr["Job"].ToString()));
                 DBString newProject = this.ConvertToProject(DBNull.Value, DBNull.Value, dr["ProjNo"], dr["Job"]);
 
                 // P0 is the prior year's opening balance and goes to OBalance. P1 to P12 go to
@@ -464,7 +464,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
             new SqlCommandBuilder(pBalAdapter);
             pBalAdapter.Update(pBalTable);
 
-            SetProgressionAction(this.UpgradeLastYearBalanceName, ActionCompleted);
+            SetProgressionAction(UpgradeLastYearBalanceName, ActionCompleted);
         }
         #endregion
 
@@ -524,11 +524,11 @@ namespace CYDETOR.TelroNex.DataUpgrade
             glMastAdapter.Fill(bankTransTable);
 
             int count = 1, maxCount = cashbookTable.Rows.Count;
-            this.SetProgressionAction(this.UpgradePastYearBankReconName, ActionUpgrading);
+            this.SetProgressionAction(UpgradePastYearBankReconName, ActionUpgrading);
 
             foreach (DataRow dr in cashbookTable.Rows)
             {
-                this.ShowUpgradeProgress(maxCount, count++, Localizer.GetString(UpgraderString.UpgradePastYearBankReconName_AccNo_ChequeNo, this.UpgradePastYearBankReconName, 
+                this.ShowUpgradeProgress(maxCount, count++, Localizer.GetString(UpgraderString.UpgradePastYearBankReconName_AccNo_ChequeNo, UpgradePastYearBankReconName, 
                     dr["CashAccount"].ToString(), dr["Number"].ToString()));
 
                 // Only cashbook lines whose account is a bank or cash special account in the new
@@ -549,7 +549,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 
             new SqlCommandBuilder(glMastAdapter);
             glMastAdapter.Update(bankTransTable);
-            this.SetProgressionAction(this.UpgradePastYearBankReconName, ActionCompleted);
+            this.SetProgressionAction(UpgradePastYearBankReconName, ActionCompleted);
         }
 		#endregion
 
@@ -599,11 +599,11 @@ namespace CYDETOR.TelroNex.DataUpgrade
             }
 
             int count = 1, maxCount = cashbookRows.Rows.Count;
-            this.SetProgressionAction(this.UpgradeBankReconStatusName, ActionUpgrading);
+            this.SetProgressionAction(UpgradeBankReconStatusName, ActionUpgrading);
 
             foreach (DataRow dr in cashbookRows.Rows)
             {
-                this.ShowUpgradeProgress(maxCount, count++, Localizer.GetString(UpgraderString.UpgradeBankReconStatusName_VoucherNo_ChequeNo, this.UpgradeBankReconStatusName, 
+                this.ShowUpgradeProgress(maxCount, count++, Localizer.GetString(UpgraderString.UpgradeBankReconStatusName_VoucherNo_ChequeNo, UpgradeBankReconStatusName, 
                     dr["CashAccount"].ToString(), dr["PaymentNo"].ToString(), dr["Number"].ToString()));
 
                 if (glMastTable.Rows.Find(dr["CashAccount"].ToString()) == null)
@@ -636,7 +636,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                 // BankRecon row is created for it.
                 if (bankTransRows.Length == 0)
                 {
-                    WriteErrorLog(Localizer.GetString(UpgraderString.UpgradeBankReconStatusName_AccNo_VoucherNo_ChequeNo_PaymentAmt, this.UpgradeBankReconStatusName, 
+                    WriteErrorLog(Localizer.GetString(UpgraderString.UpgradeBankReconStatusName_AccNo_VoucherNo_ChequeNo_PaymentAmt, UpgradeBankReconStatusName, 
                         dr["CashAccount"].ToString(), dr["PaymentNo"].ToString(), dr["Number"].ToString(), paymentAmt.ToString()));
                     continue;
                 }
@@ -674,7 +674,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 
             new SqlCommandBuilder(bankTransAdapter);
             bankTransAdapter.Update(bankTransTable);
-            this.SetProgressionAction(this.UpgradeBankReconStatusName, ActionCompleted);
+            this.SetProgressionAction(UpgradeBankReconStatusName, ActionCompleted);
         }
 	}
 }

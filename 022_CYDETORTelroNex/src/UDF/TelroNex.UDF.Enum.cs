@@ -163,7 +163,9 @@ namespace CYDETOR.TelroNex.UDF {
 		// The name 007's cash book Excel import reads for a boolean field.
 		UDT_BOOLEAN = Boolean,
 		// The sales documents' (019) names: an upper-case text field is text, a rich text memo rich text.
-		UpperCaseText = Text, RTFMemo = RichText
+		UpperCaseText = Text, RTFMemo = RichText,
+		// The data upgrade's (004) names for the old field types: a multi-line text field is a memo, a whole number an integer.
+		MultiLineText = Memo, Int32 = Integer
 	}
 	#endregion
 }

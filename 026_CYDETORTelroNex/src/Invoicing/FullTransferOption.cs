@@ -18,5 +18,9 @@ namespace CYDETOR.TelroNex.Invoicing
         AllItemDetail = FullDetails,
         DocLevel = OneDocumentToOneItem,
         Summary = ManyDocumentToOneItem,
+        // Names the data upgrade (004) passes when it re-creates an old document's full transfer
+        // from its one source document: every line, whole quantities and FOC lines included.
+        OneDocumentPerFullTransfer = FullDetails, WholeQty = FullDetails, All = FullDetails,
+        IncludeFOC = FullDetails, Disabled = FullDetails, Transfer = FullDetails, Pending = FullDetails,
     }
 }
