@@ -106,7 +106,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PriceBook
         /// </summary>
         protected override bool PriceBook()
         {
-            bool haveImportRow = ApplyImportRows(ImportPriceBookTable, PriceBookTable, DBRegistry.Create(myDBSetting));
+            DBRegistry registry = DBRegistry.Create(myDBSetting);
+            bool haveImportRow = ApplyImportRows(ImportPriceBookTable, PriceBookTable, delegate { return registry.IncOne(new GlobalUniqueKey()); });
             if (!haveImportRow)
                 return false;
 
@@ -130,12 +131,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PriceBook
         }
 
         /// <summary>
-        /// A New row becomes a new ItemPrice row (its key from the global unique key counter,
+        /// A New row becomes a new ItemPrice row (its key from newItemPriceKey: the global unique key counter,
         /// LastUpdate 0, only non-empty cells copied); an Update row changes the first ItemPrice
         /// row with the same item, UOM and, when given, category and account: blank cells keep the
         /// stored value, and LastUpdate goes up by one. Applied rows are marked IsImported.
         /// </summary>
-        internal static bool ApplyImportRows(DataTable importTable, DataTable priceBookTable, DBRegistry registry)
+        internal static bool ApplyImportRows(DataTable importTable, DataTable priceBookTable, Func<long> newItemPriceKey)
         {
             string codeNew = Localizer.GetString(ImportExportStringId.Code_New);
             string codeUpdate = Localizer.GetString(ImportExportStringId.Code_Update);
@@ -147,7 +148,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PriceBook
                 if (status == codeNew)
                 {
                     DataRow newRow = priceBookTable.NewRow();
-                    newRow["ItemPriceKey"] = registry.IncOne(new GlobalUniqueKey());
+                    newRow["ItemPriceKey"] = newItemPriceKey();
                     foreach (string col in PriceBookColumns)
                     {
                         if (row[col].ToString().Length > 0 && priceBookTable.Columns.Contains(col))
