@@ -13,6 +13,10 @@ namespace CYDETOR.TelroNex.Controller
         Pro,
         Premium,
         Ultimate,
-        Enterprise
+        Enterprise,
+        // Editions a setup fixes in the Product Edition File: the home page keeps their own badge
+        // (CYDETOR whatever the licence; SmartPOS while the licence grants no edition).
+        CYDETOR,
+        SmartPOS
     }
 }

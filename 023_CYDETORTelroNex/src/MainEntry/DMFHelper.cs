@@ -9,6 +9,7 @@ using CYDETOR.TelroNex.Controller;
 using System.Windows.Forms;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.LicenseControl;
+using CYDETOR.TelroNex.Tools.AccountBookInstaller;
 
 namespace CYDETOR.TelroNex.MainEntry
 {
@@ -32,7 +33,7 @@ namespace CYDETOR.TelroNex.MainEntry
                 if (CurrentApplicationEdition.CanChangeEdition)
                 {
                     //must choose an edition
-                    CurrentApplicationEdition.Edition = ApplicationEdition.Free;
+                    CurrentApplicationEdition.Edition = ApplicationEdition.Original;
                     using (FormChooseEdition f = new FormChooseEdition(CurrentApplicationEdition.Edition))
                     {
                         if (f.ShowDialog() == DialogResult.OK)

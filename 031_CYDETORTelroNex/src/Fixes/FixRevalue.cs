@@ -42,8 +42,8 @@ namespace CYDETOR.TelroNex.Fixes
             // The DocDate ordering is what the newest-first rollback and the oldest-first restore
             // both depend on. Both tables are read once, before anything is deleted, so the
             // restore works from this in-memory snapshot.
-            myFCRevalue = myDBSetting.GetDataTable("SELECT * FROM FCRevalue ORDER BY DocDate");
-            myFCRevalueRate = myDBSetting.GetDataTable("SELECT * FROM FCRevalueRate");
+            myFCRevalue = myDBSetting.GetDataTable("SELECT * FROM FCRevalue ORDER BY DocDate", false);
+            myFCRevalueRate = myDBSetting.GetDataTable("SELECT * FROM FCRevalueRate", false);
         }
 
         private void RollbackRecords()
@@ -75,82 +75,82 @@ namespace CYDETOR.TelroNex.Fixes
             string sql = "SELECT B.* FROM ARPayment A, ARPaymentKnockOff B, ARInvoice C "
                        + "WHERE A.DocKey=B.DocKey AND B.KnockOffDocType='RI' AND B.KnockOffDocKey=C.DocKey "
                        + "AND (A.RevalueRate IS NOT NULL OR C.RevalueRate IS NOT NULL) AND (B.Revalue='F' OR B.Revalue IS NULL)";
-            myDBSetting.LoadDataSet(ds, "A", sql);
+            myDBSetting.LoadDataSet(ds, "A", sql, false);
 
             sql = "SELECT B.* FROM ARPayment A, ARPaymentKnockOff B, ARDN C "
                 + "WHERE A.DocKey=B.DocKey AND B.KnockOffDocType='RD' AND B.KnockOffDocKey=C.DocKey "
                 + "AND (A.RevalueRate IS NOT NULL OR C.RevalueRate IS NOT NULL) AND (B.Revalue='F' OR B.Revalue IS NULL)";
-            myDBSetting.LoadDataSet(ds, "B", sql);
+            myDBSetting.LoadDataSet(ds, "B", sql, false);
 
             sql = "SELECT B.* FROM ARCN A, ARCNKnockOff B, ARInvoice C "
                 + "WHERE A.DocKey=B.DocKey AND B.KnockOffDocType='RI' AND B.KnockOffDocKey=C.DocKey "
                 + "AND (A.RevalueRate IS NOT NULL OR C.RevalueRate IS NOT NULL) AND (B.Revalue='F' OR B.Revalue IS NULL)";
-            myDBSetting.LoadDataSet(ds, "C", sql);
+            myDBSetting.LoadDataSet(ds, "C", sql, false);
 
             sql = "SELECT B.* FROM ARCN A, ARCNKnockOff B, ARDN C "
                 + "WHERE A.DocKey=B.DocKey AND B.KnockOffDocType='RD' AND B.KnockOffDocKey=C.DocKey "
                 + "AND (A.RevalueRate IS NOT NULL OR C.RevalueRate IS NOT NULL) AND (B.Revalue='F' OR B.Revalue IS NULL)";
-            myDBSetting.LoadDataSet(ds, "D", sql);
+            myDBSetting.LoadDataSet(ds, "D", sql, false);
 
             sql = "SELECT B.* FROM ARAPContra A, ARContraKnockOff B, ARInvoice C "
                  + "WHERE A.DocKey=B.DocKey AND B.KnockOffDocType='RI' AND B.KnockOffDocKey=C.DocKey "
                  + "AND (A.RevalueRate IS NOT NULL OR C.RevalueRate IS NOT NULL) AND (B.Revalue='F' OR B.Revalue IS NULL)";
-            myDBSetting.LoadDataSet(ds, "E", sql);
+            myDBSetting.LoadDataSet(ds, "E", sql, false);
 
             sql = "SELECT B.* FROM ARAPContra A, ARContraKnockOff B, ARDN C "
                  + "WHERE A.DocKey=B.DocKey AND B.KnockOffDocType='RD' AND B.KnockOffDocKey=C.DocKey "
                  + "AND (A.RevalueRate IS NOT NULL OR C.RevalueRate IS NOT NULL) AND (B.Revalue='F' OR B.Revalue IS NULL)";
-            myDBSetting.LoadDataSet(ds, "F", sql);
+            myDBSetting.LoadDataSet(ds, "F", sql, false);
 
             sql = "SELECT B.* FROM ARRefund A, ARRefundKnockOff B, ARPayment C "
                 + "WHERE A.DocKey=B.DocKey AND B.KnockOffDocType='RP' AND B.KnockOffDocKey=C.DocKey "
                 + "AND (A.RevalueRate IS NOT NULL OR C.RevalueRate IS NOT NULL) AND (B.Revalue='F' OR B.Revalue IS NULL)";
-            myDBSetting.LoadDataSet(ds, "G", sql);
+            myDBSetting.LoadDataSet(ds, "G", sql, false);
 
             sql = "SELECT B.* FROM ARRefund A, ARRefundKnockOff B, ARCN C "
                 + "WHERE A.DocKey=B.DocKey AND B.KnockOffDocType='RC' AND B.KnockOffDocKey=C.DocKey "
                 + "AND (A.RevalueRate IS NOT NULL OR C.RevalueRate IS NOT NULL) AND (B.Revalue='F' OR B.Revalue IS NULL)";
-            myDBSetting.LoadDataSet(ds, "H", sql);
+            myDBSetting.LoadDataSet(ds, "H", sql, false);
 
             sql = "SELECT B.* FROM APPayment A, APPaymentKnockOff B, APInvoice C "
                 + "WHERE A.DocKey=B.DocKey AND B.KnockOffDocType='PB' AND B.KnockOffDocKey=C.DocKey "
                 + "AND (A.RevalueRate IS NOT NULL OR C.RevalueRate IS NOT NULL) AND (B.Revalue='F' OR B.Revalue IS NULL)";
-            myDBSetting.LoadDataSet(ds, "I", sql);
+            myDBSetting.LoadDataSet(ds, "I", sql, false);
 
             sql = "SELECT B.* FROM APPayment A, APPaymentKnockOff B, APDN C "
                 + "WHERE A.DocKey=B.DocKey AND B.KnockOffDocType='PD' AND B.KnockOffDocKey=C.DocKey "
                 + "AND (A.RevalueRate IS NOT NULL OR C.RevalueRate IS NOT NULL) AND (B.Revalue='F' OR B.Revalue IS NULL)";
-            myDBSetting.LoadDataSet(ds, "J", sql);
+            myDBSetting.LoadDataSet(ds, "J", sql, false);
 
             sql = "SELECT B.* FROM APCN A, APCNKnockOff B, APInvoice C "
                 + "WHERE A.DocKey=B.DocKey AND B.KnockOffDocType='PB' AND B.KnockOffDocKey=C.DocKey "
                 + "AND (A.RevalueRate IS NOT NULL OR C.RevalueRate IS NOT NULL) AND (B.Revalue='F' OR B.Revalue IS NULL)";
-            myDBSetting.LoadDataSet(ds, "K", sql);
+            myDBSetting.LoadDataSet(ds, "K", sql, false);
 
             sql = "SELECT B.* FROM APCN A, APCNKnockOff B, APDN C "
                 + "WHERE A.DocKey=B.DocKey AND B.KnockOffDocType='PD' AND B.KnockOffDocKey=C.DocKey "
                 + "AND (A.RevalueRate IS NOT NULL OR C.RevalueRate IS NOT NULL) AND (B.Revalue='F' OR B.Revalue IS NULL)";
-            myDBSetting.LoadDataSet(ds, "L", sql);
+            myDBSetting.LoadDataSet(ds, "L", sql, false);
 
             sql = "SELECT B.* FROM ARAPContra A, APContraKnockOff B, APInvoice C "
                  + "WHERE A.DocKey=B.DocKey AND B.KnockOffDocType='PB' AND B.KnockOffDocKey=C.DocKey "
                  + "AND (A.RevalueRate IS NOT NULL OR C.RevalueRate IS NOT NULL) AND (B.Revalue='F' OR B.Revalue IS NULL)";
-            myDBSetting.LoadDataSet(ds, "M", sql);
+            myDBSetting.LoadDataSet(ds, "M", sql, false);
 
             sql = "SELECT B.* FROM ARAPContra A, APContraKnockOff B, APDN C "
                  + "WHERE A.DocKey=B.DocKey AND B.KnockOffDocType='PD' AND B.KnockOffDocKey=C.DocKey "
                  + "AND (A.RevalueRate IS NOT NULL OR C.RevalueRate IS NOT NULL) AND (B.Revalue='F' OR B.Revalue IS NULL)";
-            myDBSetting.LoadDataSet(ds, "N", sql);
+            myDBSetting.LoadDataSet(ds, "N", sql, false);
 
             sql = "SELECT B.* FROM APRefund A, APRefundKnockOff B, APPayment C "
                 + "WHERE A.DocKey=B.DocKey AND B.KnockOffDocType='PP' AND B.KnockOffDocKey=C.DocKey "
                 + "AND (A.RevalueRate IS NOT NULL OR C.RevalueRate IS NOT NULL) AND (B.Revalue='F' OR B.Revalue IS NULL)";
-            myDBSetting.LoadDataSet(ds, "O", sql);
+            myDBSetting.LoadDataSet(ds, "O", sql, false);
 
             sql = "SELECT B.* FROM APRefund A, APRefundKnockOff B, APCN C "
                 + "WHERE A.DocKey=B.DocKey AND B.KnockOffDocType='PC' AND B.KnockOffDocKey=C.DocKey "
                 + "AND (A.RevalueRate IS NOT NULL OR C.RevalueRate IS NOT NULL) AND (B.Revalue='F' OR B.Revalue IS NULL)";
-            myDBSetting.LoadDataSet(ds, "P", sql);
+            myDBSetting.LoadDataSet(ds, "P", sql, false);
 
             return ds;
         }
@@ -355,7 +355,7 @@ namespace CYDETOR.TelroNex.Fixes
                 ARAP.ARPayment.ARPaymentEntity ent = dacArPayment.GetARPayment((long)row["DocKey"]);
                 // The gain/loss date goes through ToDBDateTime rather than a direct cast. The
                 // column is read without a DBNull check.
-                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], (row["DiscountAmt"] == DBNull.Value ? 0 : (decimal)row["DiscountAmt"]), Data.Convert.ToDBDateTime(row["GainLossDate"]));
+                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], (row["DiscountAmt"] == DBNull.Value ? 0 : (decimal)row["DiscountAmt"]), CYDETOR.Data.Convert.ToDBDateTime(row["GainLossDate"]));
                 dacArPayment.SaveARPayment(ent, ent.LastModifiedUserID);
             }
             myCurrentTable = ds.Tables["B"];
@@ -363,7 +363,7 @@ namespace CYDETOR.TelroNex.Fixes
             {
                 myCurrentDocKey = ((long)row["DocKey"]);
                 ARAP.ARPayment.ARPaymentEntity ent = dacArPayment.GetARPayment((long)row["DocKey"]);
-                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], (row["DiscountAmt"] == DBNull.Value ? 0 : (decimal)row["DiscountAmt"]), Data.Convert.ToDBDateTime(row["GainLossDate"]));
+                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], (row["DiscountAmt"] == DBNull.Value ? 0 : (decimal)row["DiscountAmt"]), CYDETOR.Data.Convert.ToDBDateTime(row["GainLossDate"]));
                 dacArPayment.SaveARPayment(ent, ent.LastModifiedUserID);
             }
 
@@ -373,7 +373,7 @@ namespace CYDETOR.TelroNex.Fixes
             {
                 myCurrentDocKey = ((long)row["DocKey"]);
                 ARAP.ARCN.ARCNEntity ent = dacArCn.GetARCN((long)row["DocKey"]);
-                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], Data.Convert.ToDBDateTime(row["GainLossDate"]));
+                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], CYDETOR.Data.Convert.ToDBDateTime(row["GainLossDate"]));
                 dacArCn.SaveARCN(ent, ent.LastModifiedUserID);
             }
             myCurrentTable = ds.Tables["D"];
@@ -381,7 +381,7 @@ namespace CYDETOR.TelroNex.Fixes
             {
                 myCurrentDocKey = ((long)row["DocKey"]);
                 ARAP.ARCN.ARCNEntity ent = dacArCn.GetARCN((long)row["DocKey"]);
-                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], Data.Convert.ToDBDateTime(row["GainLossDate"]));
+                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], CYDETOR.Data.Convert.ToDBDateTime(row["GainLossDate"]));
                 dacArCn.SaveARCN(ent, ent.LastModifiedUserID);
             }
 
@@ -391,7 +391,7 @@ namespace CYDETOR.TelroNex.Fixes
             {
                 myCurrentDocKey = ((long)row["DocKey"]);
                 ARAP.Contra.ContraEntity ent = dacArContra.GetContra((long)row["DocKey"]);
-                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], Data.Convert.ToDBDateTime(row["GainLossDate"]));
+                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], CYDETOR.Data.Convert.ToDBDateTime(row["GainLossDate"]));
                 dacArContra.SaveContra(ent, ent.LastModifiedUserID);
             }
             myCurrentTable = ds.Tables["F"];
@@ -399,7 +399,7 @@ namespace CYDETOR.TelroNex.Fixes
             {
                 myCurrentDocKey = ((long)row["DocKey"]);
                 ARAP.Contra.ContraEntity ent = dacArContra.GetContra((long)row["DocKey"]);
-                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], Data.Convert.ToDBDateTime(row["GainLossDate"]));
+                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], CYDETOR.Data.Convert.ToDBDateTime(row["GainLossDate"]));
                 dacArContra.SaveContra(ent, ent.LastModifiedUserID);
             }
 
@@ -409,7 +409,7 @@ namespace CYDETOR.TelroNex.Fixes
             {
                 myCurrentDocKey = ((long)row["DocKey"]);
                 ARAP.ARRefund.ARRefundEntity ent = dacArRefund.GetARRefund((long)row["DocKey"]);
-                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], Data.Convert.ToDBDateTime(row["GainLossDate"]));
+                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], CYDETOR.Data.Convert.ToDBDateTime(row["GainLossDate"]));
                 dacArRefund.SaveARRefund(ent, ent.LastModifiedUserID);
             }
             myCurrentTable = ds.Tables["H"];
@@ -417,7 +417,7 @@ namespace CYDETOR.TelroNex.Fixes
             {
                 myCurrentDocKey = ((long)row["DocKey"]);
                 ARAP.ARRefund.ARRefundEntity ent = dacArRefund.GetARRefund((long)row["DocKey"]);
-                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], Data.Convert.ToDBDateTime(row["GainLossDate"]));
+                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], CYDETOR.Data.Convert.ToDBDateTime(row["GainLossDate"]));
                 dacArRefund.SaveARRefund(ent, ent.LastModifiedUserID);
             }
 
@@ -427,7 +427,7 @@ namespace CYDETOR.TelroNex.Fixes
             {
                 myCurrentDocKey = ((long)row["DocKey"]);
                 ARAP.APPayment.APPaymentEntity ent = dacApPayment.GetAPPayment((long)row["DocKey"]);
-                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], (row["DiscountAmt"] == DBNull.Value ? 0 : (decimal)row["DiscountAmt"]), Data.Convert.ToDBDateTime(row["GainLossDate"]));
+                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], (row["DiscountAmt"] == DBNull.Value ? 0 : (decimal)row["DiscountAmt"]), CYDETOR.Data.Convert.ToDBDateTime(row["GainLossDate"]));
                 dacApPayment.SaveAPPayment(ent, ent.LastModifiedUserID);
             }
             myCurrentTable = ds.Tables["J"];
@@ -435,7 +435,7 @@ namespace CYDETOR.TelroNex.Fixes
             {
                 myCurrentDocKey = ((long)row["DocKey"]);
                 ARAP.APPayment.APPaymentEntity ent = dacApPayment.GetAPPayment((long)row["DocKey"]);
-                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], (row["DiscountAmt"] == DBNull.Value ? 0 : (decimal)row["DiscountAmt"]), Data.Convert.ToDBDateTime(row["GainLossDate"]));
+                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], (row["DiscountAmt"] == DBNull.Value ? 0 : (decimal)row["DiscountAmt"]), CYDETOR.Data.Convert.ToDBDateTime(row["GainLossDate"]));
                 dacApPayment.SaveAPPayment(ent, ent.LastModifiedUserID);
             }
 
@@ -445,7 +445,7 @@ namespace CYDETOR.TelroNex.Fixes
             {
                 myCurrentDocKey = ((long)row["DocKey"]);
                 ARAP.APCN.APCNEntity ent = dacApCN.GetAPCN((long)row["DocKey"]);
-                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], Data.Convert.ToDBDateTime(row["GainLossDate"]));
+                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], CYDETOR.Data.Convert.ToDBDateTime(row["GainLossDate"]));
                 dacApCN.SaveAPCN(ent, ent.LastModifiedUserID);
             }
             myCurrentTable = ds.Tables["L"];
@@ -453,7 +453,7 @@ namespace CYDETOR.TelroNex.Fixes
             {
                 myCurrentDocKey = ((long)row["DocKey"]);
                 ARAP.APCN.APCNEntity ent = dacApCN.GetAPCN((long)row["DocKey"]);
-                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], Data.Convert.ToDBDateTime(row["GainLossDate"]));
+                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], CYDETOR.Data.Convert.ToDBDateTime(row["GainLossDate"]));
                 dacApCN.SaveAPCN(ent, ent.LastModifiedUserID);
             }
 
@@ -463,7 +463,7 @@ namespace CYDETOR.TelroNex.Fixes
             {
                 myCurrentDocKey = ((long)row["DocKey"]);
                 ARAP.Contra.ContraEntity ent = dacApContra.GetContra((long)row["DocKey"]);
-                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], Data.Convert.ToDBDateTime(row["GainLossDate"]));
+                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], CYDETOR.Data.Convert.ToDBDateTime(row["GainLossDate"]));
                 dacApContra.SaveContra(ent, ent.LastModifiedUserID);
             }
             myCurrentTable = ds.Tables["N"];
@@ -471,7 +471,7 @@ namespace CYDETOR.TelroNex.Fixes
             {
                 myCurrentDocKey = ((long)row["DocKey"]);
                 ARAP.Contra.ContraEntity ent = dacApContra.GetContra((long)row["DocKey"]);
-                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], Data.Convert.ToDBDateTime(row["GainLossDate"]));
+                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], CYDETOR.Data.Convert.ToDBDateTime(row["GainLossDate"]));
                 dacApContra.SaveContra(ent, ent.LastModifiedUserID);
             }
 
@@ -481,7 +481,7 @@ namespace CYDETOR.TelroNex.Fixes
             {
                 myCurrentDocKey = ((long)row["DocKey"]);
                 ARAP.APRefund.APRefundEntity ent = dacApRefund.GetAPRefund((long)row["DocKey"]);
-                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], Data.Convert.ToDBDateTime(row["GainLossDate"]));
+                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], CYDETOR.Data.Convert.ToDBDateTime(row["GainLossDate"]));
                 dacApRefund.SaveAPRefund(ent, ent.LastModifiedUserID);
             }
             myCurrentTable = ds.Tables["P"];
@@ -489,7 +489,7 @@ namespace CYDETOR.TelroNex.Fixes
             {
                 myCurrentDocKey = ((long)row["DocKey"]);
                 ARAP.APRefund.APRefundEntity ent = dacApRefund.GetAPRefund((long)row["DocKey"]);
-                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], Data.Convert.ToDBDateTime(row["GainLossDate"]));
+                ent.KnockOff((string)row["KnockOffDocType"], (long)row["KnockOffDocKey"], (decimal)row["Amount"], CYDETOR.Data.Convert.ToDBDateTime(row["GainLossDate"]));
                 dacApRefund.SaveAPRefund(ent, ent.LastModifiedUserID);
             }
 

@@ -733,7 +733,7 @@ namespace CYDETOR.TelroNex.Studio {
 			// Backup needs an active database to describe, so the form refuses early rather than
 			// opening the backup dialog with null.
 			if (DatabaseManagement.ActiveDatabaseInfo == null) {
-				CYDETOR.Application.AppMessage.ShowErrorMessage(this, Localizer.GetString(MainEntryStringId.ErrorMessage_NoActiveDatabase));
+				CYDETOR.Application.AppMessage.ShowErrorMessage(this, Localizer.GetString(MainEntryStringId.ActiveDatabaseInfoIsNotSet));
 				return;
 			}
 
@@ -1065,12 +1065,12 @@ namespace CYDETOR.TelroNex.Studio {
 		/// year-end run may already have made.
 		/// </summary>
 		private void barBtnResetYearEndClosing_ItemClick(object sender, ItemClickEventArgs e) {
-			if (AppMessage.ShowConfirmMessage(Localizer.GetString(CYDETOR.TelroNex.Tools.ToolsStringId.ConfirmMessage_ResetYearEndStatus))) {
+			if (AppMessage.ShowConfirmMessage(Localizer.GetString(CYDETOR.TelroNex.Tools.ToolsStringId.ConfirmMessage_ResetYearEndClosing))) {
                 DBRegistry reg = DBRegistry.Create(myDBSetting);
                 TelroNex.RegistryID.YearEndInProgress yearEndInProgress = new TelroNex.RegistryID.YearEndInProgress();
                 yearEndInProgress.NewValue = false;
                 reg.SetValue(yearEndInProgress);
-				AppMessage.ShowMessage(Localizer.GetString(CYDETOR.TelroNex.Tools.ToolsStringId.InfoMessage_ResetYearEndStatusCompleted, OEM.GetCurrentOEM().ProductName));
+				AppMessage.ShowMessage(Localizer.GetString(CYDETOR.TelroNex.Tools.ToolsStringId.ShowMessage_AbleLoginAccounting, OEM.GetCurrentOEM().ProductName));
 			}
 		}
 
@@ -1131,10 +1131,10 @@ namespace CYDETOR.TelroNex.Studio {
 		/// is asked.
 		/// </summary>
 		private void barBtnResetGSTProcessor_ItemClick(object sender, ItemClickEventArgs e) {
-			using (CYDETOR.TelroNex.Authentication.FormGetUserPassword frm = new CYDETOR.TelroNex.Authentication.FormGetUserPassword(Localizer.GetString(CYDETOR.TelroNex.ManageAccountBook.ManageAccountBookStringId.RestartSetupWizard_FormChangeAdministratorUserIDAndPassword_Caption), Localizer.GetString(CYDETOR.TelroNex.ManageAccountBook.ManageAccountBookStringId.RestartSetupWizard_FormChangeAdministratorUserIDAndPassword_Description), "ADMIN")) {
+			using (CYDETOR.TelroNex.Authentication.FormGetUserPassword frm = new CYDETOR.TelroNex.Authentication.FormGetUserPassword(Localizer.GetString(CYDETOR.TelroNex.ManageAccountBook.ManageAccountBookStringId.ShowMessage_ADMINPasswordRequired), Localizer.GetString(CYDETOR.TelroNex.ManageAccountBook.ManageAccountBookStringId.ShowMessage_EnterADMINPassword), "ADMIN")) {
 				if (frm.ShowDialog(this) == DialogResult.OK) {
 					if (CYDETOR.TelroNex.Authentication.UserAuthentication.Authenticate(myDBSetting, frm.UserID, frm.Password) == null) {
-						AppMessage.ShowErrorMessage(Localizer.GetString(CYDETOR.Localization.CYDETORStringId.ErrorMessage_IncorrectUserNameOrPasswordAccessDenied));
+						AppMessage.ShowErrorMessage(Localizer.GetString(CYDETOR.Localization.CYDETORStringId.Err_UserIDPasswordIsNotCorrect));
 						return;
 					}
 				} else {
@@ -1159,7 +1159,7 @@ namespace CYDETOR.TelroNex.Studio {
 					}
 				}
 				if (cmd.ResetAllGSTProcessor(deleteGSTDocument)) {
-					AppMessage.ShowMessage(Localizer.GetString(CYDETOR.TelroNex.Tools.ToolsStringId.InfoMessage_ResetGSTProcessorSuccess));
+					AppMessage.ShowMessage(Localizer.GetString(CYDETOR.TelroNex.Tools.ToolsStringId.Message_ResetGSTProcessorSuccessful));
 				}
 			} catch (AppException ex) {
 				AppMessage.ShowErrorMessage(ex.Message);
@@ -1167,10 +1167,10 @@ namespace CYDETOR.TelroNex.Studio {
 		}
 
 		private void barBtnResetLatestGSTProcessor_ItemClick(object sender, ItemClickEventArgs e) {
-			using (CYDETOR.TelroNex.Authentication.FormGetUserPassword frm = new CYDETOR.TelroNex.Authentication.FormGetUserPassword(Localizer.GetString(CYDETOR.TelroNex.ManageAccountBook.ManageAccountBookStringId.RestartSetupWizard_FormChangeAdministratorUserIDAndPassword_Caption), Localizer.GetString(CYDETOR.TelroNex.ManageAccountBook.ManageAccountBookStringId.RestartSetupWizard_FormChangeAdministratorUserIDAndPassword_Description), "ADMIN")) {
+			using (CYDETOR.TelroNex.Authentication.FormGetUserPassword frm = new CYDETOR.TelroNex.Authentication.FormGetUserPassword(Localizer.GetString(CYDETOR.TelroNex.ManageAccountBook.ManageAccountBookStringId.ShowMessage_ADMINPasswordRequired), Localizer.GetString(CYDETOR.TelroNex.ManageAccountBook.ManageAccountBookStringId.ShowMessage_EnterADMINPassword), "ADMIN")) {
 				if (frm.ShowDialog(this) == DialogResult.OK) {
 					if (CYDETOR.TelroNex.Authentication.UserAuthentication.Authenticate(myDBSetting, frm.UserID, frm.Password) == null) {
-						AppMessage.ShowErrorMessage(Localizer.GetString(CYDETOR.Localization.CYDETORStringId.ErrorMessage_IncorrectUserNameOrPasswordAccessDenied));
+						AppMessage.ShowErrorMessage(Localizer.GetString(CYDETOR.Localization.CYDETORStringId.Err_UserIDPasswordIsNotCorrect));
 						return;
 					}
 				} else {
@@ -1183,7 +1183,7 @@ namespace CYDETOR.TelroNex.Studio {
 			// so.
 			DataRow latestGST = cmd.LoadLatestGSTProcessorData();
 			if (latestGST == null) {
-				AppMessage.ShowMessage(Localizer.GetString(CYDETOR.TelroNex.Tools.ToolsStringId.ErrorMessage_NoGSTProcessorDataFound));
+				AppMessage.ShowMessage(Localizer.GetString(CYDETOR.TelroNex.Tools.ToolsStringId.Message_DoesNotHasLatestResetGSTProcessor));
 				return;
 			}
 
@@ -1205,7 +1205,7 @@ namespace CYDETOR.TelroNex.Studio {
 					}
 				}
 				if (cmd.ResetLatestGSTProcessor(deleteGSTDocument)) {
-					AppMessage.ShowMessage(Localizer.GetString(CYDETOR.TelroNex.Tools.ToolsStringId.InfoMessage_ResetLatestGSTProcessorSuccess, postedPeriodDateRange));
+					AppMessage.ShowMessage(Localizer.GetString(CYDETOR.TelroNex.Tools.ToolsStringId.Message_ResetLatestGSTProcessorSuccessful, postedPeriodDateRange));
 				}
 			} catch (AppException ex) {
 				AppMessage.ShowErrorMessage(ex.Message);

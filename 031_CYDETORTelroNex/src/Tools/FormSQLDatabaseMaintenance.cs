@@ -45,7 +45,7 @@ namespace CYDETOR.TelroNex.Tools
             // myDBSetting.
             DBSetting db = myDBSetting.Copy();
 
-            db.StoredProcedure = true;
+            // sp_spaceused is the batch's first statement, so it runs as the procedure.
             DataTable spaceUsedTable = db.GetDataTable("sp_spaceused", false);
 
             lblDBName.Text = spaceUsedTable.Rows[0]["database_name"].ToString();
@@ -310,7 +310,7 @@ DROP TABLE #work_to_do;
             TimeSpan interval = endTime.Subtract(startTime);
 
             DBSetting db = myDBSetting.Copy();
-            db.StoredProcedure = true;
+            // sp_spaceused is the batch's first statement, so it runs as the procedure.
             // The size and free space are re-read after the shrink so the report shows the new
             // figures rather than those from Load.
             DataTable spaceUsedTable = db.GetDataTable("sp_spaceused", false);

@@ -187,5 +187,10 @@ namespace DevExpress.Utils
             myFont = null;
             myImage = null;
         }
+
+        /// <summary>Images for the disabled, hot and pressed states (kept, not painted here).</summary>
+        public Image DisabledImage { get; set; }
+        public Image HoverImage { get; set; }
+        public Image PressedImage { get; set; }
     }
 }

@@ -20,6 +20,12 @@ namespace DevExpress.XtraBars
             return myItemLinks.Add(item);
         }
 
+        /// <summary>Takes the link off the submenu.</summary>
+        public void RemoveLink(BarItemLink link)
+        {
+            myItemLinks.Remove(link);
+        }
+
         /// <summary>Raised before the submenu opens so handlers can set its items up.</summary>
         public event System.EventHandler Popup;
 
