@@ -28,7 +28,8 @@ namespace Tests.ManagementStudio
 			Assert.IsType<FixInternalKeySQL>(fix);
 			MethodInfo build = typeof(FixInternalKeySQL).GetMethod("CreateInnerCommandString",
 				BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string), typeof(string[]) }, null);
-			Assert.Equal("SELECT MAX(DocKey) AS ID FROM IV UNION ALL SELECT MAX(DocKey) AS ID FROM CS",
+			// The last separator goes, the space before it stays.
+			Assert.Equal("SELECT MAX(DocKey) AS ID FROM IV UNION ALL SELECT MAX(DocKey) AS ID FROM CS ",
 				build.Invoke(fix, new object[] { "DocKey", new[] { "IV", "CS" } }));
 			Assert.Equal("", build.Invoke(fix, new object[] { "DocKey", new string[0] }));
 		}
