@@ -604,6 +604,387 @@ namespace CYDETOR.TelroNex
         Code_FormStockDet_BtnCancelItem = ToolTipCancelOrClose, Tip_Cancel = ToolTipCancelOrClose,
         Code_Cancel = ToolTipCancelOrClose, CommonMessage_CancelAndClose = ToolTipCancelOrClose,
         FormStockAdjustment_Cancel = ToolTipCancelOrClose, Code_ClickHereToAbortAndCloseWindow = ToolTipCancelOrClose,
-        FormText_StockAdjustment = StockAdjustment
+        FormText_StockAdjustment = StockAdjustment,
+        // The purchase documents' (028) own names: what their printed-document access rights ask
+        // for, the transferred-document refusals and their entry windows' button tips. Each is a
+        // member of its own (each text written from where the name is used).
+        [DefaultString("Items of this document have been transferred to another document. You are not allowed to edit them.")]
+        TransferredDocumentCannotEditErrorMessage,
+        [DefaultString("This document has been printed. You are not allowed to print it again.")]
+        SurePrintPrinted,
+        [DefaultString("This document has been printed. You are not allowed to print it again.")]
+        AuditTrail_Message_PrintAlreadyPrintedDocument,
+        [DefaultString("This document has been printed. You are not allowed to print it again.")]
+        Warning_This_document_is_already_printed_Printing_is_not_allowed,
+        [DefaultString("Items of this document have been transferred to another document. You are not allowed to edit them.")]
+        UnableToModifyDocumentAfterTransf,
+        [DefaultString("Items of this document have been transferred to another document. You are not allowed to edit them.")]
+        TransferredDocumentCannotBeUpdated,
+        [DefaultString("Items of this document have been transferred to another document. You are not allowed to edit them.")]
+        TransferredDocumentCannotBeEdited,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        SureWantToPrintedEdit,
+        [DefaultString("This document has been printed. You are not allowed to preview it again.")]
+        SurePreviewPrinted,
+        [DefaultString("This document has been printed. You are not allowed to print it again.")]
+        Printed_Document_Print,
+        [DefaultString("This document has been printed. You are not allowed to print it again.")]
+        PrintedDocument,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        OpenedDocument,
+        [DefaultString("Items of this document have been transferred to another document. You are not allowed to edit them.")]
+        ItemsAreTransferedToOtherDocument,
+        [DefaultString("This document has been printed. You are not allowed to print it again.")]
+        Form_Print,
+        [DefaultString("Items of this document have been transferred to another document. You are not allowed to edit them.")]
+        EditTransferredItems,
+        [DefaultString("This document has been printed. You are not allowed to print it again.")]
+        Document_HaveBeenPrinted_ToPrint,
+        [DefaultString("Items of this document have been transferred to another document. You are not allowed to edit them.")]
+        DocumentAfterConvertionCanNotBeModify,
+        [DefaultString("This document has been printed. You are not allowed to print it again.")]
+        Code_NAME_INV_PURCHASE_PI_PRINTED_PRINT,
+        [DefaultString("Items of this document have been transferred to another document. You are not allowed to edit them.")]
+        CanEditTransferredDocument,
+        [DefaultString("This document has been printed. You are not allowed to preview it again.")]
+        AuditTrail_Message_PreviewAlreadyPrintedDocument,
+        [DefaultString("Items of this document have been transferred to another document. You are not allowed to edit them.")]
+        AuditTrail_Message_EditTransferredDocumentItems,
+        [DefaultString("This document has been printed. You are not allowed to print it again.")]
+        AccessDenied_Print_Printed_Field,
+        [DefaultString("This document has been printed. You are not allowed to print it again.")]
+        AccessDenied_PrintPrintedDocument,
+        [DefaultString("This document has been printed. You are not allowed to preview it again.")]
+        Warning_This_document_is_already_printed_Previewing_is_not_allowed,
+        [DefaultString("This document has been printed. You are not allowed to export it.")]
+        Warning_This_document_is_already_printed_Exporting_is_not_allowed,
+        [DefaultString("This document has been printed. You are not allowed to preview it again.")]
+        ViewedDocumentAccessRight,
+        [DefaultString("Undo the changes to the current line")]
+        Tooltip_Undo,
+        [DefaultString("Save and print")]
+        Tooltip_SaveAndPrint,
+        [DefaultString("Save and preview")]
+        Tooltip_SaveAndPreview,
+        [DefaultString("Save")]
+        Tooltip_Save,
+        [DefaultString("Find a creditor")]
+        Tooltip_FindCreditor,
+        [DefaultString("Delete the selected lines")]
+        Tooltip_DeleteDTL,
+        [DefaultString("Cancel and close the window")]
+        Tooltip_Cancel,
+        [DefaultString("Undo the changes to the current line")]
+        ToolTip_Undo,
+        [DefaultString("Show or hide the instant information panel")]
+        ToolTip_ShowInstantInfo,
+        [DefaultString("Insert a serial number line")]
+        ToolTip_SerialNo,
+        [DefaultString("Select all lines")]
+        ToolTip_SelectAll,
+        [DefaultString("Save and print")]
+        ToolTip_SavePrint,
+        [DefaultString("Save and preview")]
+        ToolTip_SavePreview,
+        [DefaultString("Save")]
+        ToolTip_Save,
+        [DefaultString("Indent the line to the right")]
+        ToolTip_RightIndent,
+        [DefaultString("Set a value for a range of lines")]
+        ToolTip_RangeSet,
+        [DefaultString("Move the selected line up")]
+        ToolTip_MoveUp,
+        [DefaultString("Move the selected line down")]
+        ToolTip_MoveDown,
+        [DefaultString("Indent the line to the left")]
+        ToolTip_LeftIndent,
+        [DefaultString("Search for items")]
+        ToolTip_ItemSearch,
+        [DefaultString("Insert an item package")]
+        ToolTip_ItemPackage,
+        [DefaultString("Insert a new line before the current line")]
+        ToolTip_InsertBefore,
+        [DefaultString("Insert a group total line")]
+        ToolTip_GroupTotal,
+        [DefaultString("Set the font style of the line")]
+        ToolTip_FontStyle,
+        [DefaultString("Find a creditor")]
+        ToolTip_FindCreditor,
+        [DefaultString("Insert a discount line")]
+        ToolTip_Discount,
+        [DefaultString("Delete the selected lines")]
+        ToolTip_DeleteDetail,
+        [DefaultString("Cancel and close the window")]
+        ToolTip_Cancel,
+        [DefaultString("Add a new line")]
+        ToolTip_AddDetail,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        ThisDocumentHasBeenPrinted_YouAreNotAllowedToEditIt,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        ThisDocumentHasBeenPrinted_YouAreNotAllowedToDeleteIt,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        ThePrintedDocumentEditRightMessage,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        ThePrintedDocumentDeleteRightMessage,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        SureWantToPrintedDelete,
+        [DefaultString("This document has been printed. You are not allowed to export it.")]
+        SureExportPrinted,
+        [DefaultString("Select all lines")]
+        SelectAll,
+        [DefaultString("Save and print")]
+        SaveAndPrint,
+        [DefaultString("Save and preview")]
+        SaveAndPreview,
+        [DefaultString("Undo the changes to the current line")]
+        Sale_Undo,
+        [DefaultString("Show or hide the instant information panel")]
+        Sale_ShowInstantInfo,
+        [DefaultString("Select all lines")]
+        Sale_SelectAll,
+        [DefaultString("Set a value for a range of lines")]
+        Sale_RangeSet,
+        [DefaultString("Move the selected line up")]
+        Sale_MoveLine_Up,
+        [DefaultString("Move the selected line down")]
+        Sale_MoveLine_Down,
+        [DefaultString("Insert a new line before the current line")]
+        Sale_InputNewLine_Before,
+        [DefaultString("Add a new line")]
+        Sale_InputNewLine,
+        [DefaultString("Search for items")]
+        Sale_InputItemCodeBySearch,
+        [DefaultString("Find a creditor")]
+        Sale_FindCreditor,
+        [DefaultString("Delete the selected lines")]
+        Sale_DeleteLine,
+        [DefaultString("Cancel and close the window")]
+        Sale_Cancel,
+        [DefaultString("Set a value for a range of lines")]
+        RangeSet,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        Prompt_Confirm_To_Edit_PrintedDocument,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        Prompt_Confirm_To_Delete_PrintedDocument,
+        [DefaultString("This document has been printed. You are not allowed to print it again.")]
+        Printing,
+        [DefaultString("This document has been printed. You are not allowed to preview it again.")]
+        Printed_Document_Preview,
+        [DefaultString("This document has been printed. You are not allowed to cancel or uncancel it.")]
+        Printed_Document_Permission,
+        [DefaultString("This document has been printed. You are not allowed to export it.")]
+        Printed_Document_Export,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        Printed_Document_Edit_Permission,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        Printed_Document_Edit,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        Printed_Document_Delete_Permission,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        Printed_Document_Delete,
+        [DefaultString("This document has been printed. You are not allowed to print it again.")]
+        PrintedPrintEditAccessRightFeatureName,
+        [DefaultString("This document has been printed. You are not allowed to preview it again.")]
+        PrintedPreviewEditAccessRightFeatureName,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        PrintedEdit,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        PrintedDocumentMenuNameEdit,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        PrintedDocumentMenuNameDelete,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        PrintedDocumentEditKeyCaption,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        PrintedDocumentDeleteKeyCaption,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        PrintedDocumentCannotBeDeleted,
+        [DefaultString("This document has been printed. You are not allowed to cancel or uncancel it.")]
+        PrintedDocumentCancelKeyCaption,
+        [DefaultString("This document has been printed. You are not allowed to print it again.")]
+        PrintedDocumentAccessRight,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        PrintedDelete,
+        [DefaultString("This document has been printed. You are not allowed to print it again.")]
+        PrintCount,
+        [DefaultString("This document has been printed. You are not allowed to preview it again.")]
+        Previewing,
+        [DefaultString("This document has been printed. You are not allowed to preview it again.")]
+        PreviewCount,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        PRINTED_EDIT,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        PRINTED_DELETED,
+        [DefaultString("This document has been printed. You are not allowed to cancel or uncancel it.")]
+        PRINTED_CANCELLED,
+        [DefaultString("Undo the changes to the current line")]
+        Name_Undo,
+        [DefaultString("Show or hide the instant information panel")]
+        Name_ShowHideFooter,
+        [DefaultString("Select all lines")]
+        Name_SelectAll,
+        [DefaultString("Save and print")]
+        Name_SaveAndPrint,
+        [DefaultString("Save and preview")]
+        Name_SaveAndPreview,
+        [DefaultString("Save")]
+        Name_Save,
+        [DefaultString("Indent the line to the right")]
+        Name_RightIndent,
+        [DefaultString("Set a value for a range of lines")]
+        Name_RangeSet,
+        [DefaultString("Move the selected line up")]
+        Name_MoveUp,
+        [DefaultString("Move the selected line down")]
+        Name_MoveDown,
+        [DefaultString("Indent the line to the left")]
+        Name_LeftIndent,
+        [DefaultString("Search for items")]
+        Name_ItemSearch,
+        [DefaultString("Insert an item package")]
+        Name_ItemPackage,
+        [DefaultString("Insert a serial number line")]
+        Name_InsertSerialLine,
+        [DefaultString("Insert a group total line")]
+        Name_InsertGroupTotal,
+        [DefaultString("Insert a discount line")]
+        Name_InsertDiscountLine,
+        [DefaultString("Insert a new line before the current line")]
+        Name_InsertBefore,
+        [DefaultString("Set the font style of the line")]
+        Name_FontSettings,
+        [DefaultString("Find a creditor")]
+        Name_FindCreditor,
+        [DefaultString("Delete the selected lines")]
+        Name_DeleteDetail,
+        [DefaultString("Cancel and close the window")]
+        Name_Cancel,
+        [DefaultString("Add a new line")]
+        Name_AddDetail,
+        [DefaultString("Move the selected line down")]
+        MoveUp,
+        [DefaultString("Move the selected line up")]
+        MoveDown,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        ModifyHasBeenPrintedDocument,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        Message_ModifyPrintedDocument,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        Message_DeletePrintedDocument,
+        [DefaultString("This document has been printed. You are not allowed to cancel or uncancel it.")]
+        MessageDescription_PrintedDocumentCannotBeCancelled,
+        [DefaultString("Search for items")]
+        ItemSearch,
+        [DefaultString("Show or hide the instant information panel")]
+        InstantInfoTips,
+        [DefaultString("Insert a new line before the current line")]
+        InsertAboveDetail,
+        [DefaultString("Undo the changes to the current line")]
+        InfoMessage_Button_ToolTip_Undo,
+        [DefaultString("Save")]
+        InfoMessage_Button_ToolTip_Save_F8,
+        [DefaultString("Save and print")]
+        InfoMessage_Button_ToolTip_SaveAndPrint,
+        [DefaultString("Save and preview")]
+        InfoMessage_Button_ToolTip_SaveAndPreview,
+        [DefaultString("Find a creditor")]
+        InfoMessage_Button_ToolTip_FindCreditor,
+        [DefaultString("Delete the selected lines")]
+        InfoMessage_Button_ToolTip_DeleteDTLRecord,
+        [DefaultString("Cancel and close the window")]
+        InfoMessage_Button_ToolTip_Cancel,
+        [DefaultString("This document has been printed. You are not allowed to preview it again.")]
+        Form_Preview,
+        [DefaultString("This document has been printed. You are not allowed to export it.")]
+        Form_Export,
+        [DefaultString("Find a creditor")]
+        FindCreditor,
+        [DefaultString("This document has been printed. You are not allowed to export it.")]
+        ExportedDocument,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        Editing,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        Edit,
+        [DefaultString("This document has been printed. You are not allowed to preview it again.")]
+        Document_HaveBeenPrinted_ToPreview,
+        [DefaultString("This document has been printed. You are not allowed to export it.")]
+        Document_HaveBeenPrinted_ToExport,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        Document_HaveBeenPrinted_ToDelete,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        Document_HaveBeenPrinted,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        DocumentPrintedItem,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        DeletedDocument,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        DeleteHasBeenPrintedDocument,
+        [DefaultString("Delete the selected lines")]
+        DeleteDetail,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        Delete,
+        [DefaultString("Move the selected line up")]
+        Code_UpToolTip,
+        [DefaultString("Cancel and close the window")]
+        Code_UnlockToolTip,
+        [DefaultString("Undo the changes to the current line")]
+        Code_UndoToolTip,
+        [DefaultString("Show or hide the instant information panel")]
+        Code_ShowInstantInfoToolTip,
+        [DefaultString("Insert a serial number line")]
+        Code_SerialNoToolTip,
+        [DefaultString("Select all lines")]
+        Code_SelectAllToolTip,
+        [DefaultString("Indent the line to the right")]
+        Code_RightIndentToolTip,
+        [DefaultString("Set a value for a range of lines")]
+        Code_RangeSetToolTip,
+        [DefaultString("This document has been printed. You are not allowed to preview it again.")]
+        Code_NAME_INV_PURCHASE_PI_PRINTED_PREVIEW,
+        [DefaultString("This document has been printed. You are not allowed to export it.")]
+        Code_NAME_INV_PURCHASE_PI_PRINTED_EXPORT,
+        [DefaultString("Indent the line to the left")]
+        Code_LeftIndentToolTip,
+        [DefaultString("Search for items")]
+        Code_ItemSearchToolTip,
+        [DefaultString("Insert an item package")]
+        Code_ItemPackageToolTip,
+        [DefaultString("Insert an item package")]
+        Code_ItemPackage,
+        [DefaultString("Insert a new line before the current line")]
+        Code_InsertBeforeToolTip,
+        [DefaultString("Insert a group total line")]
+        Code_GroupTotalToolTip,
+        [DefaultString("Set the font style of the line")]
+        Code_FormatStyleByRowToolTip,
+        [DefaultString("Find a creditor")]
+        Code_FindCreditorToolTip,
+        [DefaultString("Move the selected line down")]
+        Code_DownToolTip,
+        [DefaultString("Insert a discount line")]
+        Code_DiscountToolTip,
+        [DefaultString("Delete the selected lines")]
+        Code_DeleteDTLToolTip,
+        [DefaultString("Add a new line")]
+        Code_AddDTLToolTip,
+        [DefaultString("Cancel and close the window")]
+        Cancel,
+        [DefaultString("This document has been printed. You are not allowed to export it.")]
+        AuditTrail_Message_ExportAlreadyPrintedDocument,
+        [DefaultString("This document has been printed. You are not allowed to edit it.")]
+        AuditTrail_Message_EditAlreadyPrintedDocument,
+        [DefaultString("This document has been printed. You are not allowed to delete it.")]
+        AuditTrail_Message_DeleteAlreadyPrintedDocument,
+        [DefaultString("Add a new line")]
+        AddItemDetail,
+        [DefaultString("This document has been printed. You are not allowed to preview it again.")]
+        AccessRight_Preview,
+        [DefaultString("This document has been printed. You are not allowed to preview it again.")]
+        AccessDenied_Preview_Printed_Field,
+        [DefaultString("This document has been printed. You are not allowed to preview it again.")]
+        AccessDenied_PreviewPrintedDocument,
+        [DefaultString("This document has been printed. You are not allowed to export it.")]
+        AccessDenied_Export_Printed_Field,
+        [DefaultString("This document has been printed. You are not allowed to export it.")]
+        AccessDenied_ExportPrintedDocument
     }
 }

@@ -7,6 +7,7 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.LicenseControl;
+using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Settings;
 using DevExpress.XtraEditors;
 

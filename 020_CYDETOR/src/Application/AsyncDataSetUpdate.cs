@@ -19,7 +19,9 @@ namespace CYDETOR.Application
         SaveRecord = Update,
         // Names the purchase documents' commands (028) pass after a save (DeleteInserted, Add,
         // AddOrModify: refresh the saved row) and after a delete (ReAcceptChanges, DeleteRow).
-        DeleteInserted = Update, Add = Update, AddOrModify = Update, ReAcceptChanges = Delete, DeleteRow = Delete
+        DeleteInserted = Update, Add = Update, AddOrModify = Update, ReAcceptChanges = Delete, DeleteRow = Delete,
+        // The purchase invoice's list reads a new or edited document as CreateEdit.
+        CreateEdit = Update
     }
 
     /// <summary>

@@ -108,6 +108,14 @@ namespace CYDETOR.TelroNex.GL.GSTSetting
         GSTPoint,
         IndicatorA,
         DocDateAndTaxDateDifferentRefDocList,
-        Def_Account_GST
+        Def_Account_GST,
+        /// <summary>
+        /// The settings the purchase documents (028) read before accepting a tax date that differs
+        /// from the document date (invoice, cash purchase, purchase return): each is stored under
+        /// its own name, empty until set, so such a tax date is refused until it is.
+        /// </summary>
+        TaxDateToGSTRegistry,
+        TaxDate,
+        CustomFormulaSST
     }
 }

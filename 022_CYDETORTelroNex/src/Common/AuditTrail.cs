@@ -47,7 +47,9 @@ namespace CYDETOR.TelroNex.Common
 			// person (an edit) and a quotation's approval.
 			Added = New, ChangeUnitCostByAuthorizedPerson = Edit, Approval_QT = Approve,
 			// The A/P debit note's audit trail's name for a new document.
-			NEW = New
+			NEW = New,
+			// The cash purchase's (028) log of a unit price change approved by an authorised person (an edit).
+			ChangeUPApproval = Edit
         }
 
         CYDETOR.Data.DBSetting myDBSetting;

@@ -182,7 +182,9 @@ namespace CYDETOR.TelroNex.Common
 			// The names the A/R payment, deposit and refund read for their bank charge tax rates.
 			DecimalNumber = Percentage, Currency8 = Percentage,
 			// The purchase documents' (028) names for option numbers.
-			OBJECT = Int32, Option = Int32
+			OBJECT = Int32, Option = Int32,
+			// The goods return's (028) names: currency rates, tax percentages, dates and its rounding method number.
+			DECIMAL = CurrencyRate, PERCENT = Percentage, DATETIME = Date, ROUNDINGMETHOD = Int32
 		}
 		
 		CYDETOR.Data.DBSetting myDBSetting;

@@ -41,7 +41,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
             /// </summary>
             protected override bool CanDelete(DataRow row)
             {
-                if (myDocument != null && myDocument.Action == CYDETOR.TelroNex.Document.Action.View)
+                if (myDocument != null && myDocument.Action == Action.View)
                     return false;
                 bool hasFirstVisibleColumnData = false;
                 if (myGridView != null && myGridView.VisibleColumns.Count > 0 && row.Table.Columns.Contains(myGridView.VisibleColumns[0].FieldName))

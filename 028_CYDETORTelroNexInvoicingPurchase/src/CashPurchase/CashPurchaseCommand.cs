@@ -30,6 +30,7 @@ using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex;
 using Convert = CYDETOR.Data.Convert;
 using ColumnType = CYDETOR.TelroNex.Common.DocumentAuditTrail.ColumnType;
+using PaymentMethod = CYDETOR.TelroNex.GL.PaymentMethod;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
 {

@@ -234,7 +234,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase {
 			// rounding method and the document is not being created. For a new document they stay
 			// disabled after a switch.
 			bool isEnable = DBRegistry.Create(myDBSetting).GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.AllowChangeDocumentRoundingMethod())
-							&& myCashPurchase.Action != CYDETOR.Data.Action.Create;
+							&& myCashPurchase.Action != Action.Create;
 
 			// Only a check does anything here. Unchecking an item directly changes neither the
 			// document nor the other items.

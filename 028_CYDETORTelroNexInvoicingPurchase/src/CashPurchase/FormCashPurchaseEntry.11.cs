@@ -61,7 +61,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             {
                 // A null document skips this check, so deletion then rests on the row contents
                 // alone.
-                if (myDocument != null && myDocument.Action == CYDETOR.TelroNex.Document.Action.View)
+                if (myDocument != null && myDocument.Action == Action.View)
                     return false;
 
                 // The first visible column can be any field the user has moved to the front, so it

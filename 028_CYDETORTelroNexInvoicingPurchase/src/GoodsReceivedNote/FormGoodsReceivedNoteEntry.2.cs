@@ -70,7 +70,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
         /// </summary>
         private void LogActivity(DBSetting dbSetting, GoodsReceivedNote goodsReceivedNote)        
         {
-            if (goodsReceivedNote.Action == CYDETOR.TelroNex.Application.Action.Edit)
+            if (goodsReceivedNote.Action == Action.Edit)
             {
                 Activity.Log(dbSetting, 
                              "GR",
@@ -80,7 +80,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                              ""
                              );
             }
-            else if (goodsReceivedNote.Action == CYDETOR.TelroNex.Application.Action.View)
+            else if (goodsReceivedNote.Action == Action.View)
             {
                 Activity.Log(dbSetting, 
                              "GR",

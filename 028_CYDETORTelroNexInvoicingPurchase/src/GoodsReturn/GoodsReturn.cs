@@ -132,7 +132,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 
             // On a new document the modified stamp is always set. On edit, it is skipped only when
             // the keep-last-modified option is on.
-            if (!this.myKeepLastModifiedInfo || this.myAction == CYDETOR.Data.Action.New)
+            if (!this.myKeepLastModifiedInfo || this.myAction == Action.New)
             {
                 row["LastModifiedUserID"] = this.myUserAuthentication.LoginUserID;
                 row["LastModified"] = this.myDBSetting.GetServerTime();
@@ -152,7 +152,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
             // edit rules above and partial transfer is refused.
             this.myCommand.SaveData(this);
 
-            this.myAction = CYDETOR.Data.Action.Edit;
+            this.myAction = Action.Edit;
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
         {
             if (fromDocType != "GR")
                 throw new ArgumentException("fromDocType must be GR.");
-            if (this.myAction == CYDETOR.Data.Action.Edit)
+            if (this.myAction == Action.Edit)
                 throw new CYDETOR.Application.AppException(
                     CYDETOR.Localization.Localizer.GetString(GoodsReturnStringId.ErrorMessage_UnableAddPartialTransfer));
 

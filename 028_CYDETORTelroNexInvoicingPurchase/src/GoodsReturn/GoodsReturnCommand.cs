@@ -15,6 +15,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
     using CYDETOR.XtraUtils;
     using System;
     using System.Data;
+    using ColumnType = CYDETOR.TelroNex.Common.DocumentAuditTrail.ColumnType;
 
     public class GoodsReturnCommand : PurchaseWithStockCommonCommand
     {
@@ -175,7 +176,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
             InitNewMasterRow(newRow);
             ds.Tables["Master"].Rows.Add(newRow);
 
-            GoodsReturn goodsReturn = (GoodsReturn)CreateDocument(ds, InvoicingCommonCommand.Action.AddNew);
+            GoodsReturn goodsReturn = (GoodsReturn)CreateDocument(ds, CYDETOR.TelroNex.Invoicing.Action.AddNew);
             GoodsReturnEventArgs e = new GoodsReturnEventArgs(goodsReturn);
 
             goodsReturn.ScriptObject.RunMethod("OnNewDocument", new Type[] { e.GetType() }, new Object[] { e });

@@ -396,7 +396,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 	            }
 
 	            DBRegistry registry = DBRegistry.Create(trans);
-	            IRegistryID regid = new GoodsReturnDescriptionID();
+	            BaseRegistryID regid = new GoodsReturnDescriptionID();
 	            regid.NewValue = masterRow["Description"].ToString();
 	            registry.SetValue(regid);
 

@@ -338,7 +338,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                     reportInfo.UpdatePrintCountTableName = "PO";
                     // The e-mail and fax details are gathered only for preview, so the preview
                     // window can send the document from there.
-                    string[] emailAndFaxInfo = InvoicingHelper.GetEmailAndFaxInfo(docKey, "PO", false, dbSetting);
+                    CYDETOR.TelroNex.Report.EmailAndFaxInfo emailAndFaxInfo = InvoicingHelper.GetEmailAndFaxInfo(docKey, "PO", false, dbSetting);
                     reportInfo.EmailAndFaxInfo = emailAndFaxInfo;
                     CYDETOR.TelroNex.Report.ReportTool.PreviewReport("Purchase Order Document", purchaseOrderRpt.GetReportDataSource(docKey), dbSetting, useDefaultReport, false, purchaseOrderRpt.GetBasicReportOption(), reportInfo);
                 }
@@ -1074,7 +1074,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 
         private void purchaseOrderGrid1_DrawGroupPanelEvent(object sender, DevExpress.XtraGrid.Views.Base.CustomDrawEventArgs e)
         {
-            CYDETOR.TelroNex.XtraGridUtils.GridViewHelper.DrawGroupPanelCommandFormString(sender, e, false, "PO", myDBSetting);
+            CYDETOR.TelroNex.Invoicing.GridViewHelper.DrawGroupPanelCommandFormString(sender, e, false, "PO", myDBSetting);
         }
 
         private void barBtnDocStyleReportControl_ItemClick(object sender, ItemClickEventArgs e)

@@ -285,7 +285,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             myCommand.SaveData(this);
             // Once saved, the document is in Modify mode, so a further save updates it and partial
             // transfers can no longer be added.
-            myAction = CYDETOR.TelroNex.Document.Action.Modify;
+            myAction = Action.Modify;
         }
 
         /// <summary>
@@ -489,7 +489,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 throw new ArgumentException("fromDocType must be PI.");
             }
 
-            if (myAction == CYDETOR.TelroNex.Document.Action.Modify)
+            if (myAction == Action.Modify)
             {
                 throw new AppException(Localizer.GetString(PurchaseReturnStringId.ErrorMessage_UnableAddPartialTransfer));
             }

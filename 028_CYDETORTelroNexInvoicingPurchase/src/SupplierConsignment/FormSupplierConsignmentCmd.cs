@@ -170,7 +170,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             // view of an initialized grid.
             this.InitCommandFormController(this.barManager1);
 
-            HelpProvider.SetHelpTopic(this.panelHeader1, "Consignment2.htm");
+            CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(this.panelHeader1, "Consignment2.htm");
 
             Activity.Log(myDBSetting, "SG", 0, 0, Localizer.GetString(SupplierConsignmentString.OpenedSupplierConsignmentListWindow, myUserAuthentication.LoginUserID), "");
         }
@@ -213,7 +213,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             myCommandFormController.SetRefreshGridControl(this.sbtnRefresh);
 
 
-            Utils.SetHottrackControls(new Control[] { lblNew, lblFind, lblPrint, lblShowAll });
+            CYDETOR.Controls.Utils.SetHottrackControls(new Control[] { lblNew, lblFind, lblPrint, lblShowAll });
         }
 
         
