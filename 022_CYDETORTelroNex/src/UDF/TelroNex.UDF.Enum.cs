@@ -163,7 +163,9 @@ namespace CYDETOR.TelroNex.UDF {
 		// The name 007's cash book Excel import reads for a boolean field.
 		UDT_BOOLEAN = Boolean,
 		// The sales documents' (019) names: an upper-case text field is text, a rich text memo rich text.
-		UpperCaseText = Text, RTFMemo = RichText
+		UpperCaseText = Text, RTFMemo = RichText,
+		// The purchase documents' (028) names: a constant-list and a query-list field are text.
+		ConstantList = Text, Query = Text
 	}
 	#endregion
 }

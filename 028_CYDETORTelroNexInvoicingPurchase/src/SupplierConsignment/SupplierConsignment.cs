@@ -23,6 +23,7 @@ using CYDETOR.Application;
 using CYDETOR.TelroNex.RegistryID.PrimaryKeyID;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.SerialNumber2;
+using CYDETOR.Parser;
 
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment

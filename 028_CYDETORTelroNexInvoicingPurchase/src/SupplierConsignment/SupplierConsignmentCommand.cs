@@ -41,6 +41,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             this.myDataTableAllMaster = new DataTable();
         }
 
+        /// <summary>The document type code the command was made with ("SG").</summary>
+        public string DocTypeCode
+        {
+            get { return myDocType; }
+        }
+
         public static SupplierConsignmentCommand Create(DBSetting dbSetting)
         {
             // The login is checked before any command is built.
@@ -471,7 +477,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             string creditorCode = masterRow["CreditorCode"].ToString();
             string branchCode = masterRow["BranchCode"].ToString();
 
-            Invoicing.Purchase.ConsignmentOutstanding so = ConsignmentOutstanding.Create(newDBSetting);
+            Invoicing.ConsignmentOutstanding so = Invoicing.ConsignmentOutstanding.Create(newDBSetting);
             // A new document is posted in full: every detail line adds its Qty to the outstanding
             // balance for this creditor and branch. The Cancelled flag is not checked on this
             // path.
@@ -600,7 +606,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             string creditorCode = masterRow["CreditorCode"].ToString();
             string branchCode = masterRow["BranchCode"].ToString();
 
-            Invoicing.Purchase.ConsignmentOutstanding so = ConsignmentOutstanding.Create(newDBSetting);
+            Invoicing.ConsignmentOutstanding so = Invoicing.ConsignmentOutstanding.Create(newDBSetting);
 
             // Deleted detail rows are skipped by Select(), so only lines still present in the
             // current version are reversed. The current CreditorCode and BranchCode are used, not

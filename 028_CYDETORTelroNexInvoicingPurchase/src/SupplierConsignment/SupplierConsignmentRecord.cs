@@ -172,6 +172,19 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             get { return Convert.ToDBString(myRow["SourceType"]); }
             set { myRow["SourceType"] = Convert.ToDBObject(value); }
         }
+
+        // The reference and purchase location the document's export and its lines read.
+        public DBString Ref
+        {
+            get { return Convert.ToDBString(myRow["Ref"]); }
+            set { myRow["Ref"] = Convert.ToDBObject(value); }
+        }
+
+        public DBString PurchaseLocation
+        {
+            get { return Convert.ToDBString(myRow["PurchaseLocation"]); }
+            set { myRow["PurchaseLocation"] = Convert.ToDBObject(value); }
+        }
     }
 
     /// <summary>
