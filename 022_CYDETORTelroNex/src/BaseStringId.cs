@@ -802,8 +802,6 @@ namespace CYDETOR.TelroNex
         PrintedDocumentCancelKeyCaption,
         [DefaultString("This document has been printed. You are not allowed to print it again.")]
         PrintedDocumentAccessRight,
-        [DefaultString("This document has been printed. You are not allowed to delete it.")]
-        PrintedDelete,
         [DefaultString("This document has been printed. You are not allowed to print it again.")]
         PrintCount,
         [DefaultString("This document has been printed. You are not allowed to preview it again.")]
