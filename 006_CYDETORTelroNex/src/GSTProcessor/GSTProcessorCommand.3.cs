@@ -10,6 +10,7 @@ using CYDETOR.TelroNex.Data;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.ARAP;
 using Convert = CYDETOR.Data.Convert;
+using DataError = CYDETOR.Data.DataError;
 
 namespace CYDETOR.TelroNex.GSTProcessor
 {

@@ -9,6 +9,7 @@ using CYDETOR.TelroNex;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Authentication;
 using CYDETOR.TelroNex.GL;
+using Convert = System.Convert;
 
 namespace CYDETOR.TelroNex.GSTProcessor
 {
