@@ -555,7 +555,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
                     }
                 }
             }
-            else if (updateType == UpdateType.AsmRProcessing)
+            else if (updateType == UpdateType.ARProcessing)
             {
                 System.Data.DataTable existingAOP = aopEntities.Data.Tables["AssemblyRequestProcessing"].Copy();
                 foreach (System.Data.DataRow dataRow in dataSet.Tables["AssemblyRequestProcessing"].Rows)

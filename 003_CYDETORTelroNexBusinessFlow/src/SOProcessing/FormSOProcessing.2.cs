@@ -34,7 +34,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.SOProcessing {
         /// </summary>
         static void OnRecordUpdated(DataSet dataSet, SOProcessingEntities sopEntities, UpdateType updateType) {
             //Update current object monitor data which belong to current SO
-            if (updateType == UpdateType.Update)
+            if (updateType == UpdateType.PRProcessing)
             {
                 //Update Purchase Request
                 DataTable newPrpTable = sopEntities.Data.Tables["PurchaseRequestProcessing"].Copy();
