@@ -165,7 +165,7 @@ namespace CYDETOR.TelroNex.UDF {
 		// The sales documents' (019) names: an upper-case text field is text, a rich text memo rich text.
 		UpperCaseText = Text, RTFMemo = RichText,
 		// The data upgrade's (004) names for the old field types: a multi-line text field is a memo, a whole number an integer.
-		MultiLineText = Memo, Int32 = Integer
+		MultiLineText = Memo, Int32 = Integer,
 		// The purchase documents' (028) names: a constant-list and a query-list field are text.
 		ConstantList = Text, Query = Text
 	}
