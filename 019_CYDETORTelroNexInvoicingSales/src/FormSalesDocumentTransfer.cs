@@ -146,7 +146,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             // exactly, in this order. Init_Full invokes that constructor with the same seven
             // types. doc must be non-null, and its runtime type, not SalesDocument, is the first
             // parameter the constructor has to accept.
-            if (formFullTransferEventArgsType.GetConstructor(new Type[] { doc.GetType(), typeof(DevExpress.XtraEditors.PanelControl), typeof(DevExpress.XtraGrid.GridControl), typeof(DevExpress.XtraTab.XtraTabControl), typeof(DevExpress.XtraEditors.PanelControl), typeof(DataTable), typeof(CYDETOR.TelroNex.Invoicing.TransferFrom) }) == null)
+            if (formFullTransferEventArgsType.GetConstructor(new Type[] { doc.GetType(), typeof(DevExpress.XtraEditors.PanelControl), typeof(DevExpress.XtraGrid.GridControl), typeof(DevExpress.XtraTab.XtraTabControl), typeof(DevExpress.XtraEditors.PanelControl), typeof(DataTable), typeof(CYDETOR.TelroNex.Invoicing.Sales.TransferFrom) }) == null)
             {
                 throw new ArgumentException("formFullTransferEventArgsType does not have a correct constructor.");
             }

@@ -424,7 +424,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             myCashSale.PaymentMode = (DBInt16)(short)PaymentMode.Cash;
             myCashSale.CCApprovalCode = (DBString)DBNull.Value;
             myCashSale.CashSalePayment.ARPayment.ClearDetails();
-            ARPayment.ARPaymentDTLEntity paymentDetail = myCashSale.CashSalePayment.ARPayment.NewDetail();
+            CYDETOR.TelroNex.ARAP.ARPayment.ARPaymentDTLEntity paymentDetail = myCashSale.CashSalePayment.ARPayment.NewDetail();
             paymentDetail.PaymentMethod = cashAccNo;
 
             // FinalTotal falls back to NetTotal plus RoundAdj, written straight into the master
@@ -479,7 +479,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             // Existing payment details are cleared, so the payment ends up with exactly one detail
             // line for the full total.
             myCashSale.CashSalePayment.ARPayment.ClearDetails();
-            ARPayment.ARPaymentDTLEntity paymentDetail = myCashSale.CashSalePayment.ARPayment.NewDetail();
+            CYDETOR.TelroNex.ARAP.ARPayment.ARPaymentDTLEntity paymentDetail = myCashSale.CashSalePayment.ARPayment.NewDetail();
             paymentDetail.PaymentMethod = ccAccNo;
             paymentDetail.ChequeNo = "";
             paymentDetail.PaymentAmt = total;

@@ -265,6 +265,18 @@ namespace CYDETOR.TelroNex
 		// The stock assembly (010) lists' count and total lines (aliases, same texts).
 		Format_RecordsCount = Count, Format_TotalNetTotal = NetTotal, Format_TotalTotal = Total, Format_TotalAssemblyCost = AssemblyCost,
 		SA_Count = Count, TotalItemFormatString = Count, TotalNetTotalFormatString = NetTotal, TotalAmountFormatString = Total,
-		TotalAssemblyCostFormatString = AssemblyCost
+		TotalAssemblyCostFormatString = AssemblyCost,
+		// The sales documents' (019) list grids: document count, net total, tax and total ex. tax lines.
+		CountDisplayFormat = Count, CountFormat = Count, DocCount = Count, InvoiceCount = Count, NoOfDocs = Count,
+		NumberOfDocument = Count, Quotation_NoOfDocument = Count,
+		NetTotalDisplayFormat = NetTotal, NetTotalFormat = NetTotal, NetTotalSum = NetTotal, TotalInvoice = NetTotal,
+		TotalNetAmount = NetTotal, Quotation_TotalNetTotal = NetTotal,
+		LocalNetTotalDisplayFormat = LocalNetTotal, LocalNetTotalFormat = LocalNetTotal, LocalNetTotalSum = LocalNetTotal,
+		TotalLocalInvoice = LocalNetTotal, TotalLocalNetAmount = LocalNetTotal, Quotation_TotalLocalNetTotal = LocalNetTotal,
+		TaxAmt = Tax, TaxDisplayFormat = Tax, TaxSum = Tax, TotalTax = Tax, TotalTaxAmount = Tax, Quotation_TotalTax = Tax,
+		LocalTaxAmt = LocalTax, LocalTaxDisplayFormat = LocalTax, LocalTaxFormat = LocalTax, LocalTaxSum = LocalTax,
+		TotalLocalTax = LocalTax, TotalLocalTaxAmount = LocalTax, Quotation_TotalLocalTax = LocalTax,
+		TotalExTaxDisplayFormat = TotalExTax, TotalExTaxFormat = TotalExTax, TxeTxBfTaxSum = TotalExTax,
+		TotalAmountExTaxInclusive = TotalExTax, Quotation_TotalTotalExTax = TotalExTax
     }
 }

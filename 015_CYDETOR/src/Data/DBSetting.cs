@@ -29,7 +29,17 @@ namespace CYDETOR.Data
         /// <summary>
         /// Not said (the attach-database form): DBUtils.Create takes it as SQL Server, the only server these tools reach
         /// </summary>
-        Unknown = 2
+        Unknown = 2,
+
+        /// <summary>
+        /// The sales (019) transfer helper's name for the SQL Server type (alias)
+        /// </summary>
+        SQL2005 = SQL2000,
+
+        /// <summary>
+        /// Kinds the sales (019) outstanding reports refuse (no DBSetting of this project is either)
+        /// </summary>
+        MSAccess = 3, Xml = 4
     }
 
     /// <summary>

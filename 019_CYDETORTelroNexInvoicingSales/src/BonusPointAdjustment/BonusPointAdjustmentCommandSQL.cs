@@ -580,7 +580,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
                 }
                 // Only the default view is sorted. The row order in the table itself stays as
                 // filled.
-                if (criteria.SortBy == CYDETOR.TelroNex.SearchFilter.ReportSortByOption.DocumentNo)
+                if (criteria.SortBy == ListingSortByOption.DocumentNo)
                 {
                     resultDataTable.DefaultView.Sort = "DocNo";
                 }

@@ -7,6 +7,7 @@ using System.Text;
 using System.Collections;
 using System.Windows.Forms;
 using CYDETOR.Localization;
+using CYDETOR.TelroNex.SearchFilter;
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 {

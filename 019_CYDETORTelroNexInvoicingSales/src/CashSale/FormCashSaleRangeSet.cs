@@ -71,7 +71,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             // An empty grid shows a message and returns before the dialog is built.
             if (gridView.RowCount < 1)
             {
-                Application.AppMessage.ShowInformationMessage(Localizer.GetString(CashSaleStringId.InfoMessage_NoItem));
+                CYDETOR.Application.AppMessage.ShowInformationMessage(Localizer.GetString(CashSaleStringId.InfoMessage_NoItem));
                 return;
             }
 
@@ -803,7 +803,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                 !checkEdit_FOCQty.Checked && !checkEdit_TaxType.Checked && !checkEdit_UOM.Checked && !chkEdtYourPODate.Checked &&
                 !chkEdtYourPONo.Checked && !chkEdtDeliveryDate.Checked && !chkEdtEstimatedDeliveryDate.Checked)
             {
-                Application.AppMessage.ShowInformationMessage(this, Localizer.GetString(CashSaleStringId.InfoMessage_TickCheckBoxToUpdate));
+                CYDETOR.Application.AppMessage.ShowInformationMessage(this, Localizer.GetString(CashSaleStringId.InfoMessage_TickCheckBoxToUpdate));
                 chkEdtLocation.Focus();
                 return;
             }
@@ -818,7 +818,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                 }
                 catch
                 {
-                    Application.AppMessage.ShowInformationMessage(this, Localizer.GetString(CashSaleStringId.ErrorMessage_InvalidQty));
+                    CYDETOR.Application.AppMessage.ShowInformationMessage(this, Localizer.GetString(CashSaleStringId.ErrorMessage_InvalidQty));
                     edtQty.Focus();
                     return;
                 }
@@ -832,7 +832,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                 }
                 catch
                 {
-                    Application.AppMessage.ShowInformationMessage(this, Localizer.GetString(CashSaleStringId.ErrorMessage_InvalidQty));
+                    CYDETOR.Application.AppMessage.ShowInformationMessage(this, Localizer.GetString(CashSaleStringId.ErrorMessage_InvalidQty));
                     textEdit_FOCQty.Focus();
                     return;
                 }
@@ -846,7 +846,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                 }
                 catch
                 {
-                    Application.AppMessage.ShowInformationMessage(this, Localizer.GetString(CashSaleStringId.ErrorMessage_InvalidUnitPrice));
+                    CYDETOR.Application.AppMessage.ShowInformationMessage(this, Localizer.GetString(CashSaleStringId.ErrorMessage_InvalidUnitPrice));
                     edtUnitPrice.Focus();
                     return;
                 }

@@ -142,9 +142,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                     Application.ProductVersion.GetMajorMinorProductVersion());
                 this.Text = TelroNex.WinForms.FormHelper.SetUniqueWindowCaption(title, this);
             }
-            catch (Application.AppException ex)
+            catch (CYDETOR.Application.AppException ex)
             {
-                Application.AppMessage.ShowErrorMessage(ex.Message);
+                CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
             }
         }
 

@@ -56,7 +56,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             // The tab-delimited export holds only the master record, which is why the message is
             // shown afterwards.
             WinForms.ClipboardHelper.SetDataObject(myConsignment.ExportAsTabDelimiterText());
-            Application.AppMessage.ShowInformationMessage(CYDETOR.Localization.Localizer.GetString(InvoicingStringId.CopiedAsTabDelimitedTextWillOnlyCopyTheMasterRecord));
+            CYDETOR.Application.AppMessage.ShowInformationMessage(CYDETOR.Localization.Localizer.GetString(InvoicingStringId.CopiedAsTabDelimitedTextWillOnlyCopyTheMasterRecord));
         }
 
         private void barItemPasteWholeDocument_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -106,9 +106,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
                     FormConsignmentCmd.StartEntryForm(newDoc);					
 				}
 			}
-			catch (Application.AppException ex)
+			catch (CYDETOR.Application.AppException ex)
 			{
-				Application.AppMessage.ShowErrorMessage(ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
 			}
         }
 
@@ -144,7 +144,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
 					{
 						Parser.MarkupDiscountParser.CalcDiscount(0, e.Value.ToString());
 					}
-					catch (Application.AppException ex)
+					catch (CYDETOR.Application.AppException ex)
 					{
 						e.ErrorText = ex.Message;
 						e.Valid = false;
@@ -165,7 +165,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
 					if (table == null || table.Rows.Count == 0)
 					{
 						e.ErrorText = CYDETOR.Localization.Localizer.GetString(FormPartialMatchItemCodeStringId.NoRecord);
-						Application.AppMessage.ShowErrorMessage(e.ErrorText);
+						CYDETOR.Application.AppMessage.ShowErrorMessage(e.ErrorText);
 						e.Valid = false;
 					}
 					else if (table.Rows.Count == 1)

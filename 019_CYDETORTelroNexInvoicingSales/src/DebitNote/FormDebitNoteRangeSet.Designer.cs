@@ -419,36 +419,36 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 
             using (FormDebitNoteRangeSet formSet = new FormDebitNoteRangeSet(dbsetting, selectedItemCodeList))
             {
-                DataRow row = gridView.GetDataRow(gridView.FocusedRowHandle);
-                if (row != null)
+                DataRow focusedRow = gridView.GetDataRow(gridView.FocusedRowHandle);
+                if (focusedRow != null)
                 {
-                    formSet.AccNo = row["AccNo"];
+                    formSet.AccNo = focusedRow["AccNo"];
 
-                    formSet.ItemCode = row["ItemCode"];
-                    formSet.Qty = row["Qty"];
-                    formSet.UnitPrice = row["UnitPrice"];
-                    formSet.Description = row["Description"];
-                    formSet.UOM = row["UOM"];
-                    formSet.Discount = row["Discount"];
+                    formSet.ItemCode = focusedRow["ItemCode"];
+                    formSet.Qty = focusedRow["Qty"];
+                    formSet.UnitPrice = focusedRow["UnitPrice"];
+                    formSet.Description = focusedRow["Description"];
+                    formSet.UOM = focusedRow["UOM"];
+                    formSet.Discount = focusedRow["Discount"];
                     if (module.MultiLocationStock.Enable)
                     {
-                        formSet.StockLocation = row["Location"];
+                        formSet.StockLocation = focusedRow["Location"];
                     }
                     if (module.Project.Enable)
                     {
-                        formSet.ProjNo = row["ProjNo"];
+                        formSet.ProjNo = focusedRow["ProjNo"];
                     }
                     if (module.Department.Enable)
                     {
-                        formSet.DeptNo = row["DeptNo"];
+                        formSet.DeptNo = focusedRow["DeptNo"];
                     }
                     if (module.FOC.Enable)
                     {
-                        formSet.FOCQty = row["FOCQty"];
+                        formSet.FOCQty = focusedRow["FOCQty"];
                     }
                     if (usedTaxType && myAllowRunTaxType && accessAllowupdateTaxType)
                     {
-                        formSet.TaxType = row["TaxType"];
+                        formSet.TaxType = focusedRow["TaxType"];
                     }
                     formSet.textEdit_Discount.Properties.MaxLength = document.DataTableDetail.Columns["Discount"].MaxLength;
                     formSet.edtDescription.Properties.MaxLength = document.DataTableDetail.Columns["Description"].MaxLength;

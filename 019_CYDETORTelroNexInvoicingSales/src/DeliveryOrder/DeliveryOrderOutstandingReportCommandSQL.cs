@@ -32,7 +32,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
             // Resets the stored key list before every search, whichever branch runs.
             this.oldDocKeyList = "";
 
-            if (criteria.OutStandingDeliveryOrderPrintOption == DeliveryOrderOutStandingReportingCriteria.DeliveryOrderOutstandingPrintOption.OutstandingDeliveryOrders)
+            if (criteria.OutStandingDeliveryOrderPrintOption == DeliveryOrderOutStandingReportingCriteria.PrintOption.Outstanding)
             {
                 OutStandingBasicSearch(criteria, columnNames, newDS, chkEditColumnName);
             }

@@ -27,6 +27,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using CYDETOR.Misc;
 using CYDETOR.XtraUtils;
+using HelpProvider = CYDETOR.TelroNex.Help.HelpProvider;
 #endregion
 
 namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder

@@ -465,7 +465,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                 ModuleController controller = ModuleControl.GetOrCreate(document.Command.DBSetting).ModuleController;
                 // Tax type setting. Together with the run permission and the bulk edit right, it
                 // gates both the tax field values copied in and the tax editors enabled in Load.
-                bool configValue = document.Command.DBReg.GetBoolean(new Misc.UseTaxType());
+                bool configValue = document.Command.DBReg.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.UseTaxType());
                 // Must be set before the form is created, because Load reads this static field.
                 myAllowRunTaxType = document.IsAllowRunTaxType;
                 DBSetting dbSetting = document.Command.DBSetting;
@@ -792,7 +792,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
             util.SetupRepositoryItem(this.dateEdtDeliveryDate.Properties, "Date2");
             DBRegistry registry = DBRegistry.Create(this.myDBSetting);
             ModuleController controller = ModuleControl.GetOrCreate(this.myDBSetting).ModuleController;
-            bool configValue = registry.GetBoolean(new Misc.UseTaxType());
+            bool configValue = registry.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.UseTaxType());
             bool flag2 = UserAuthentication.GetOrCreate(this.myDBSetting).AccessRight.IsAccessible(AccessRightStringId.EditBulkSet.ToString());
             this.chkEdtLocation.Enabled = controller.MultiLocationStock.Enable;
             this.luLocation.Enabled = controller.MultiLocationStock.Enable;

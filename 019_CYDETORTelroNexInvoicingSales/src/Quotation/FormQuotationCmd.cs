@@ -1726,7 +1726,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
         private void barButtonItem1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             string keyName = string.Format("{0}LoadDataOption.Setting", "QT");
-            using (CYDETOR.TelroNex.Invoicing.Sales.Quotation.FormLoadDataOption frm = new FormLoadDataOption(keyName))
+            using (CYDETOR.TelroNex.Invoicing.FormLoadDataOption frm = new FormLoadDataOption(keyName))
             {
                 frm.ShowDialog();
                 // Only OK applies the new load option and reloads the grid with the current column

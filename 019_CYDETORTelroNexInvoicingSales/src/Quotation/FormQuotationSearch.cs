@@ -21,6 +21,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation {
     using System.Windows.Forms;
     using CYDETOR.XtraUtils;
     using CYDETOR.Application;
+    using CommonFunction = CYDETOR.TelroNex.Invoicing.CommonFunction;
 
     public class FormQuotationSearch : XtraForm {
         public static string myColumnName = null;

@@ -224,7 +224,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
             public override void BasicSearch(QuotationOutStandingReportingCriteria criteria, string columnNames, DataSet newDS, string chkEditColumnName)
             {
                 oldDocKeyList = "";
-                if (criteria.OutStandingQuotationPrintOption == QuotationOutStandingReportingCriteria.PrintOption.OutStanding)
+                if (criteria.OutStandingQuotationPrintOption == QuotationOutStandingReportingCriteria.PrintOption.Outstanding)
                 {
                     OutStandingBasicSearch(criteria, columnNames, newDS, chkEditColumnName);
                 }

@@ -286,7 +286,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
             bool useOutstandingQuotation = true;
             if (criteria != null)
             {
-                useOutstandingQuotation = criteria.OutStandingQuotationPrintOption == QuotationOutStandingReportingCriteria.PrintOption.OutStanding;
+                useOutstandingQuotation = criteria.OutStandingQuotationPrintOption == QuotationOutStandingReportingCriteria.PrintOption.Outstanding;
             }
 
             theReportHelper.GenerateTransferToStatus("QT", useOutstandingQuotation, false);

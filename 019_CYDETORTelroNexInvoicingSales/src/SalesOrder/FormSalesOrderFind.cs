@@ -282,7 +282,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
             this.textEditKeyWord.Focus();
 
             // Visibility is decided once, when the form loads.
-            this.sbtnBusinessFlow.Visible = new BusinessFlow(myDBSetting).IsSalesOrderProcessingVisible();
+            this.sbtnBusinessFlow.Visible = new CYDETOR.TelroNex.Controller.FunctionVisibility.BusinessFlow(myDBSetting).IsSalesOrderProcessingVisible();
         }
 
         private void simpleButtonSearch_Click(object sender, EventArgs e)

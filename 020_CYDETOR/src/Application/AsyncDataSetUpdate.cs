@@ -19,7 +19,10 @@ namespace CYDETOR.Application
         SaveRecord = Update,
         // Names the purchase documents' commands (028) pass after a save (DeleteInserted, Add,
         // AddOrModify: refresh the saved row) and after a delete (ReAcceptChanges, DeleteRow).
-        DeleteInserted = Update, Add = Update, AddOrModify = Update, ReAcceptChanges = Delete, DeleteRow = Delete
+        DeleteInserted = Update, Add = Update, AddOrModify = Update, ReAcceptChanges = Delete, DeleteRow = Delete,
+        // The sales documents' (019) list windows read a saved document as AddNew (quotation),
+        // UpdateOneDoc (invoice) or OnlyMasterChanged (cancel S/O).
+        AddNew = Update, UpdateOneDoc = Update, OnlyMasterChanged = Update
     }
 
     /// <summary>

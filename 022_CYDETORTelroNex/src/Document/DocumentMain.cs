@@ -97,7 +97,9 @@ namespace CYDETOR.TelroNex.Document
         // The delivery return's mode for a document opened to be deleted: shown read-only.
         Delete = View,
         // The invoicing form event arguments' (026, 028) name for a new document's window.
-        Create = New
+        Create = New,
+        // The invoice's (019) event arguments' names, and the entry windows' AddNew / Update.
+        NewDocument = New, EditDocument = Edit, ViewDocument = View, AddNew = New, Update = Edit
     }
 
     /// <summary>

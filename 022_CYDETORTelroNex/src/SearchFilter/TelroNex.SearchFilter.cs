@@ -140,7 +140,9 @@ namespace CYDETOR.TelroNex.SearchFilter
 		Criteria = ByRange, Range_Filter = ByRange, Period = ByRange, NA = None, NotUsed = None, All_Filter = None,
 		// The debtor aging by agent's inquiry over a given list of debtors (its creditor twin sets
 		// NoFilter there): the list decides, the filters none.
-		Report = None
+		Report = None,
+		// The quotation listing's location filter set to the user's main location (a from-to range).
+		Filtered = ByRange
 	}
 	#endregion
 

@@ -162,6 +162,11 @@ namespace CYDETOR.TelroNex.Settings{
 			return GetCurrencyFormatString(0);
 		}
 
+		/// <summary>The currency format of placeholder {0} for an amount in the given currency (one precision for all).</summary>
+		public string GetCurrencyFormatString(CurrencyType currencyType) { 
+			return GetCurrencyFormatString(0);
+		}
+
 		public string GetCurrencyFormatString(int index) { 
 			return BuildNumericFormatString(myCurrencyDecimal,myCurrencyNegativePattern,index,ZeroFormat.Standard,true);
 		}

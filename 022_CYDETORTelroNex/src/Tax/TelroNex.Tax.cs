@@ -71,7 +71,9 @@ namespace CYDETOR.TelroNex.Tax {
 		SUPPLY = Supply, S = Supply, Sale = Supply, Sales = Supply,
 		PURCHASE = Purchase, P = Purchase, Purchasing = Purchase, TaxablePurchase = Purchase,
 		// Neither side (006's GST payment lines) and both sides (007's import lookups list every tax type).
-		None = 2, All = 3
+		None = 2, All = 3,
+		// The sales (019) range-set windows' names for the supply side's tax types (aliases).
+		DebitNote = Supply, OnTaxable = Supply
 	}
 	#endregion
 }

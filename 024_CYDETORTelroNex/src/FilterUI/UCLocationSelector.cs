@@ -27,7 +27,11 @@ namespace CYDETOR.TelroNex.FilterUI
         /// </summary>
         Location = ItemLocation, SelectLocation = ItemLocation,
         // The purchase order listing's names for the whole item location list.
-        WholeLocationAccess = ItemLocation, AllLocation = ItemLocation
+        WholeLocationAccess = ItemLocation, AllLocation = ItemLocation,
+        // The sales (019) print listings' names: the delivery order's and the sales-only lists are
+        // the sales locations; the credit note's single and multi location filters the whole list.
+        DeliveryOrder = SalesLocation, SalesOnlySelection = SalesLocation,
+        SingleLocationFilter = ItemLocation, MultiLocationFilter = ItemLocation
     }
 
     /// <summary>

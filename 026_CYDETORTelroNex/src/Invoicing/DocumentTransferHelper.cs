@@ -161,6 +161,30 @@ namespace CYDETOR.TelroNex.Invoicing
             return GetPartialTransferItemTable(dbSetting, "PI", "CreditorCode", "PurchaseAgent", creditorCode, purchaseAgentFilter, dtlKeyToExclude);
         }
 
+        /// <summary>Quotations of the debtor that can be transferred whole.</summary>
+        public static DataTable GetFullTransferItemFromQTTable(DBSetting dbSetting, string debtorCode, string[] salesAgentFilter, DevExpress.XtraGrid.Views.Base.ColumnView colView, long[] includeDocKeys, long[] partialDtlKeys)
+        {
+            return GetFullTransferItemTable(dbSetting, "QT", "DebtorCode", "SalesAgent", debtorCode, salesAgentFilter, includeDocKeys, partialDtlKeys);
+        }
+
+        /// <summary>Sales orders of the debtor that can be transferred whole.</summary>
+        public static DataTable GetFullTransferItemFromSOTable(DBSetting dbSetting, string debtorCode, string[] salesAgentFilter, DevExpress.XtraGrid.Views.Base.ColumnView colView, long[] includeDocKeys, long[] partialDtlKeys)
+        {
+            return GetFullTransferItemTable(dbSetting, "SO", "DebtorCode", "SalesAgent", debtorCode, salesAgentFilter, includeDocKeys, partialDtlKeys);
+        }
+
+        /// <summary>Delivery orders of the debtor that can be transferred whole.</summary>
+        public static DataTable GetFullTransferItemFromDOTable(DBSetting dbSetting, string debtorCode, string[] salesAgentFilter, DevExpress.XtraGrid.Views.Base.ColumnView colView, long[] includeDocKeys, long[] partialDtlKeys)
+        {
+            return GetFullTransferItemTable(dbSetting, "DO", "DebtorCode", "SalesAgent", debtorCode, salesAgentFilter, includeDocKeys, partialDtlKeys);
+        }
+
+        /// <summary>Invoices of the debtor that can be transferred whole.</summary>
+        public static DataTable GetFullTransferItemFromIVTable(DBSetting dbSetting, string debtorCode, string[] salesAgentFilter, DevExpress.XtraGrid.Views.Base.ColumnView colView, long[] includeDocKeys, long[] partialDtlKeys)
+        {
+            return GetFullTransferItemTable(dbSetting, "IV", "DebtorCode", "SalesAgent", debtorCode, salesAgentFilter, includeDocKeys, partialDtlKeys);
+        }
+
         /// <summary>Request for quotation documents of the creditor that can be transferred whole.</summary>
         public static DataTable GetFullTransferItemFromRQTable(DBSetting dbSetting, string creditorCode, string[] purchaseAgentFilter, DevExpress.XtraGrid.Views.Base.ColumnView colView, long[] includeDocKeys, long[] partialDtlKeys)
         {

@@ -18,5 +18,8 @@ namespace CYDETOR.TelroNex.Invoicing
         AllItemDetail = FullDetails,
         DocLevel = OneDocumentToOneItem,
         Summary = ManyDocumentToOneItem,
+        // The sales transfer window's (019) names, by the stored options it reads them from ("1",
+        // "2", "3": one line per document, one line for all, every line).
+        NewDocument = OneDocumentToOneItem, AutoMergeExistingDocument = ManyDocumentToOneItem, ExistingDocument = FullDetails,
     }
 }

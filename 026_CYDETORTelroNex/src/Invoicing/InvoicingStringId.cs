@@ -548,5 +548,10 @@ namespace CYDETOR.TelroNex.Invoicing
         // The stock assembly and assembly order entries' (010) names for the same two texts.
         ValidationError_ValidFYDatePeriod = DateMustFallBetweenFiscalYearDate, ValidationError_NoValidFYDatePeriod = DateMustFallBetweenFiscalYear,
         ErrorMessage_InvalidTransactionDateWithRange = DateMustFallBetweenFiscalYearDate, ErrorMessage_LockedFiscalYearTransactionDate = DateMustFallBetweenFiscalYear,
+        // The sales (019) print listings' and list windows' names for the printed-document questions.
+        ConfirmMessage_PreviewPrintedDocument = AccessRightMessage_PreviewPrintedDocument, ErrMsg_NoAccessRight_PreviewDocument = AccessRightMessage_PreviewPrintedDocument,
+        ConfirmMessage_PrintPrintedDocument = AccessRightMessage_PrintPrintedDocument, ErrMsg_NoAccessRight_PrintDocument = AccessRightMessage_PrintPrintedDocument,
+        ConfirmMessage_ExportPrintedDocument = AccessRightMessage_ExportPrintedDocument, ErrMsg_NoAccessRight_ExportDocument = AccessRightMessage_ExportPrintedDocument,
+        ConfirmMessage_DocumentHasBeenExported = AccessRightMessage_ExportPrintedDocument,
     }
 }

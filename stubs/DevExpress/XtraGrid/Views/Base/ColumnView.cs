@@ -525,7 +525,12 @@ namespace DevExpress.XtraGrid.Views.Base
         public object EditingValue
         {
             get { return myEditingValue; }
-            set { if (myIsEditing) myEditingValue = value; }
+            set
+            {
+                if (!myIsEditing) return;
+                myEditingValue = value;
+                if (CellValueChanging != null) CellValueChanging(this, new CellValueChangedEventArgs(myFocusedRowHandle, myFocusedColumn, value));
+            }
         }
 
         /// <summary>Starts editing the focused cell when the view and column allow it.</summary>
@@ -627,5 +632,21 @@ namespace DevExpress.XtraGrid.Views.Base
                 c.Visible = true;
             }
         }
+
+        private readonly ViewFilter myActiveFilter = new ViewFilter();
+
+        /// <summary>The column filters in force: the stand-in's views filter no column, so none.</summary>
+        public ViewFilter ActiveFilter
+        {
+            get { return myActiveFilter; }
+        }
+
+        /// <summary>Raised when a column filter changes; the stand-in sets none, so it is never raised.</summary>
+#pragma warning disable 67
+        public event EventHandler ColumnFilterChanged;
+#pragma warning restore 67
+
+        /// <summary>Raised while the focused cell's value is being edited (EditingValue set), before it is posted to the row.</summary>
+        public event CellValueChangedEventHandler CellValueChanging;
     }
 }

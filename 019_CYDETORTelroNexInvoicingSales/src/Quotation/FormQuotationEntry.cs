@@ -1,0 +1,15 @@
+namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
+{
+    /// <summary>
+    /// The quotation entry window FormXxxCmd opens by name; the product's own entry window is not
+    /// part of the project, so this is the plain one (FormSalesDocumentEntry) over the document's
+    /// master and detail tables, saving through the document.
+    /// </summary>
+    public class FormQuotationEntry : FormSalesDocumentEntry
+    {
+        public FormQuotationEntry(Quotation doc)
+            : base("Quotation " + doc.DocNo.ToString(), doc.DataTableMaster, doc.DataTableDetail, doc.Action == CYDETOR.TelroNex.Invoicing.Action.View, delegate { doc.Save(); })
+        {
+        }
+    }
+}
