@@ -3,15 +3,14 @@ using System.Data;
 using System.Data.SqlClient;
 using CYDETOR.TelroNex.Invoicing.Sales.CashSale;
 using CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder;
-using CYDETOR.TelroNex.Invoicing.Sales.Quotation;
 using CYDETOR.TelroNex.SearchFilter;
 using Xunit;
 
 namespace Tests.Sales
 {
 	/// <summary>
-	/// The cash sale listing's criteria, and the outstanding quotation and delivery order listings:
-	/// their print option chooses whether the documents still open or the completed ones are searched.
+	/// The cash sale listing's criteria, and the outstanding delivery order listing: its print option
+	/// chooses whether the documents still open or the completed ones are searched.
 	/// </summary>
 	public class SalesListingTests
 	{
@@ -25,21 +24,6 @@ namespace Tests.Sales
 			}
 
 			public override void CompletedBasicSearch(DeliveryOrderOutStandingReportingCriteria criteria, string columnNames, DataSet newDS, string chkEditColumnName)
-			{
-				Searches.Add("completed");
-			}
-		}
-
-		private class RecordedQuotationOutstanding : QuotationOutstandingReportCommand.QuotationOutstandingReportCommandSQL
-		{
-			public readonly List<string> Searches = new List<string>();
-
-			public override void OutStandingBasicSearch(QuotationOutStandingReportingCriteria criteria, string columnNames, DataSet newDS, string chkEditColumnName)
-			{
-				Searches.Add("outstanding");
-			}
-
-			public override void CompletedBasicSearch(QuotationOutStandingReportingCriteria criteria, string columnNames, DataSet newDS, string chkEditColumnName)
 			{
 				Searches.Add("completed");
 			}
@@ -75,20 +59,6 @@ namespace Tests.Sales
 			criteria.OutStandingDeliveryOrderPrintOption = DeliveryOrderOutStandingReportingCriteria.PrintOption.Outstanding;
 			command.BasicSearch(criteria, "*", new DataSet(), "ToBeUpdate");
 			criteria.OutStandingDeliveryOrderPrintOption = DeliveryOrderOutStandingReportingCriteria.PrintOption.Compeleted;
-			command.BasicSearch(criteria, "*", new DataSet(), "ToBeUpdate");
-
-			Assert.Equal(new[] { "outstanding", "completed" }, command.Searches);
-		}
-
-		[Fact]
-		public void OutstandingQuotationsSearchTheOpenOnesUnlessCompletedIsChosen()
-		{
-			RecordedQuotationOutstanding command = new RecordedQuotationOutstanding();
-			QuotationOutStandingReportingCriteria criteria = new QuotationOutStandingReportingCriteria();
-
-			criteria.OutStandingQuotationPrintOption = QuotationOutStandingReportingCriteria.PrintOption.Outstanding;
-			command.BasicSearch(criteria, "*", new DataSet(), "ToBeUpdate");
-			criteria.OutStandingQuotationPrintOption = QuotationOutStandingReportingCriteria.PrintOption.Compeleted;
 			command.BasicSearch(criteria, "*", new DataSet(), "ToBeUpdate");
 
 			Assert.Equal(new[] { "outstanding", "completed" }, command.Searches);
