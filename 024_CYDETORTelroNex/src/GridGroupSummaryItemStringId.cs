@@ -274,6 +274,18 @@ namespace CYDETOR.TelroNex
 		SUM_Outstanding = Outstanding, Sum_ = TransferedAmount, TransferedAmt = TransferedAmount, Sum__ = ForfeitedAmount,
 		ForfeitedAmt = ForfeitedAmount, Sum___ = RefundAmount, Sum____ = Outstanding,
 		AR_KnockOffAmt = ARKnockOffAmount, AP_KnockOffAmt = APKnockOffAmount, AR_UnappliedAmount = ARUnappliedAmount,
-		AP_UnappliedAmount = APUnappliedAmount
+		AP_UnappliedAmount = APUnappliedAmount,
+		// The sales documents' (019) list grids: document count, net total, tax and total ex. tax lines.
+		CountDisplayFormat = Count, CountFormat = Count, DocCount = Count, InvoiceCount = Count, NoOfDocs = Count,
+		NumberOfDocument = Count, Quotation_NoOfDocument = Count,
+		NetTotalDisplayFormat = NetTotal, NetTotalFormat = NetTotal, NetTotalSum = NetTotal, TotalInvoice = NetTotal,
+		TotalNetAmount = NetTotal, Quotation_TotalNetTotal = NetTotal,
+		LocalNetTotalDisplayFormat = LocalNetTotal, LocalNetTotalFormat = LocalNetTotal, LocalNetTotalSum = LocalNetTotal,
+		TotalLocalInvoice = LocalNetTotal, TotalLocalNetAmount = LocalNetTotal, Quotation_TotalLocalNetTotal = LocalNetTotal,
+		TaxAmt = Tax, TaxDisplayFormat = Tax, TaxSum = Tax, TotalTax = Tax, TotalTaxAmount = Tax, Quotation_TotalTax = Tax,
+		LocalTaxAmt = LocalTax, LocalTaxDisplayFormat = LocalTax, LocalTaxFormat = LocalTax, LocalTaxSum = LocalTax,
+		TotalLocalTax = LocalTax, TotalLocalTaxAmount = LocalTax, Quotation_TotalLocalTax = LocalTax,
+		TotalExTaxDisplayFormat = TotalExTax, TotalExTaxFormat = TotalExTax, TxeTxBfTaxSum = TotalExTax,
+		TotalAmountExTaxInclusive = TotalExTax, Quotation_TotalTotalExTax = TotalExTax
     }
 }

@@ -21,7 +21,10 @@ namespace CYDETOR.Application
         // AddOrModify: refresh the saved row) and after a delete (ReAcceptChanges, DeleteRow).
         DeleteInserted = Update, Add = Update, AddOrModify = Update, ReAcceptChanges = Delete, DeleteRow = Delete,
         // The purchase invoice's list reads a new or edited document as CreateEdit.
-        CreateEdit = Update
+        CreateEdit = Update,
+        // The sales documents' (019) list windows read a saved document as AddNew (quotation),
+        // UpdateOneDoc (invoice) or OnlyMasterChanged (cancel S/O).
+        AddNew = Update, UpdateOneDoc = Update, OnlyMasterChanged = Update
     }
 
     /// <summary>

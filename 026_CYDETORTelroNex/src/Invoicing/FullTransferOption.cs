@@ -22,5 +22,8 @@ namespace CYDETOR.TelroNex.Invoicing
         // from its one source document: every line, whole quantities and FOC lines included.
         OneDocumentPerFullTransfer = FullDetails, WholeQty = FullDetails, All = FullDetails,
         IncludeFOC = FullDetails, Disabled = FullDetails, Transfer = FullDetails, Pending = FullDetails,
+        // The sales transfer window's (019) names, by the stored options it reads them from ("1",
+        // "2", "3": one line per document, one line for all, every line).
+        NewDocument = OneDocumentToOneItem, AutoMergeExistingDocument = ManyDocumentToOneItem, ExistingDocument = FullDetails,
     }
 }
