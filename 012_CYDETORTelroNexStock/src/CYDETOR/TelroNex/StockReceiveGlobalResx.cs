@@ -167,6 +167,15 @@ namespace CYDETOR.TelroNex
 
             [DefaultStringAttribute("Cancel Stock Receive {0} {1}")]
             CancelStockReceive,
+
+            [DefaultStringAttribute("{0} opened Stock Receive window.")]
+            OpenedStockReceiveWindow,
+
+            [DefaultStringAttribute("Batch Print Stock Receive / Print Stock Receive Listing")]
+            BatchPrintStockReceiveOrStockReceiveListing,
+
+            [DefaultStringAttribute("Print Stock Receive Detail Listing")]
+            PrintStockReceiveDetailListing,
         }
     }
 }

@@ -182,6 +182,15 @@ namespace CYDETOR.TelroNex
 
             [DefaultStringAttribute("Different From Location And To Location")]
             DifferentFromLocationAndToLocation,
+
+            [DefaultStringAttribute("{0} opened Stock Transfer window.")]
+            OpenedStockTransferWindow,
+
+            [DefaultStringAttribute("Batch Print Stock Transfer / Print Stock Transfer Listing")]
+            BatchPrintStockTransferOrStockTransferListing,
+
+            [DefaultStringAttribute("Print Stock Transfer Detail Listing")]
+            PrintStockTransferDetailListing,
         }
 
         /// <summary>Captions of the stock transfer entry form's dialogs.</summary>
