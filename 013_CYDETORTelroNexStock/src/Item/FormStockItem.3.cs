@@ -139,11 +139,11 @@ namespace CYDETOR.TelroNex.Stock.Item
         {
             // Only the item header table is given true. UOM, replacement, sub-code and batch
             // tables each get their own manager, so each section is undone separately.
-            myItemUndo = new Application.UndoManager(myItemEntity.ItemTable, true);
-            myItemUomUndo = new Application.UndoManager(myItemEntity.ItemUomTable, false);
-            myItemReplacementUndo = new Application.UndoManager(myItemEntity.ItemReplacementTable, false);
-            myItemSubCodeUndo = new Application.UndoManager(myItemEntity.ItemSubCodeTable, false);
-            myItemBatchUndo = new Application.UndoManager(myItemEntity.ItemBatchTable, false);
+            myItemUndo = new CYDETOR.Application.UndoManager(myItemEntity.ItemTable, true);
+            myItemUomUndo = new CYDETOR.Application.UndoManager(myItemEntity.ItemUomTable, false);
+            myItemReplacementUndo = new CYDETOR.Application.UndoManager(myItemEntity.ItemReplacementTable, false);
+            myItemSubCodeUndo = new CYDETOR.Application.UndoManager(myItemEntity.ItemSubCodeTable, false);
+            myItemBatchUndo = new CYDETOR.Application.UndoManager(myItemEntity.ItemBatchTable, false);
 
             // KeepCurrentChanges is called on the UOM manager before the excluded fields are
             // added.
@@ -784,7 +784,7 @@ namespace CYDETOR.TelroNex.Stock.Item
             if (myFormItemSearch == null)
             {
                 // The search form is created once and reused for later copies.
-                myFormItemSearch = new FormItemSearch(myDBSetting, CYDETOR.TelroNex.SearchFilter.SearchMode.Visual);
+                myFormItemSearch = new FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.SelectOneSearch);
             }
             if (myFormItemSearch.ShowDialog() == DialogResult.OK)
             {

@@ -525,11 +525,11 @@ namespace CYDETOR.TelroNex.Stock.Item
             DataRow dr = gvItemUom.GetDataRow(gvItemUom.FocusedRowHandle);
             // The dialog gets a copy of the UOM table, so nothing it does reaches the live rows.
             // Only CopyFromUOM changes the entity.
-            using (FormCopyUOM theFrm = new FormCopyUOM(((DataView)gvItemUom.DataSource).Table.Copy(), dr["UOM"].ToString(), myDBSetting))
+            using (OldItem.FormCopyUOM theFrm = new OldItem.FormCopyUOM(((DataView)gvItemUom.DataSource).Table.Copy(), dr["UOM"].ToString(), myDBSetting))
             {
                 if (DialogResult.OK == theFrm.ShowDialog(this))
                 {
-                    myItemEntity.CopyFromUOM(theFrm.FromUom, theFrm.ToUom);
+                    myItemEntity.CopyFromUOM(theFrm.FromUOM, theFrm.ToUOM);
                 }
             }
 
