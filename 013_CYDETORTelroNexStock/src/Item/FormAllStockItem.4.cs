@@ -242,7 +242,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 			this.tabExternalLink.ResumeLayout(false);
 			this.tabNote.ResumeLayout(false);
 			this.memoedtNote.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.extraComponent)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.popupControlContainer2)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.panelGrid)).EndInit();
 			this.panelGrid.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();

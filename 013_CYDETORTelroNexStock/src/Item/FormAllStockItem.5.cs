@@ -150,6 +150,7 @@ namespace CYDETOR.TelroNex.Stock.Item {
         private XtraTabPage tabFurtDesc;
         private MemoEdit memoedtFurtDesc;
         private DevExpress.XtraBars.PopupControlContainer popupControlContainer1;
+        private DevExpress.XtraBars.PopupControlContainer popupControlContainer2;
         private XtraTabPage tabExternalLink;
         private ExternalLinkBox externalLinkBox1;
         private XtraTabPage tabNote;

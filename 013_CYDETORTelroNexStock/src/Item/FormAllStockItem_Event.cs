@@ -613,21 +613,21 @@ namespace CYDETOR.TelroNex.Stock.Item
         void SetupComboBox()
         {
             // The item order is the order the costing method names appear in the list.
-            cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.STANDARD));
-            cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.AVERAGE));
+            cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.FixedCost));
+            cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.WeightedAverage));
             cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.FIFO));
-            cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.BATCH));
-            cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.SERIAL));
+            cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.LIFO));
+            cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.MostRecently));
         }
 
         void SetupLookupEdit()
         {
             try
             {
-                ItemGroupLookupEditBuilder groupItemBuilder = DefaultLookupEditBuilder.GetOrCreate(myDBSetting).ItemGroupLookupEditBuilder;
+                ItemGroupLookupEditBuilder groupItemBuilder = (ItemGroupLookupEditBuilder)DefaultLookupEditBuilder.GetOrCreate(myDBSetting).ItemGroupLookupEditBuilder;
                 groupItemBuilder.BuildLookupEdit(this.repositoryLookUpItemGroup, myDBSetting);
 
-                ItemTypeLookupEditBuilder itemTypeBuilder = DefaultLookupEditBuilder.GetOrCreate(myDBSetting).ItemTypeLookupEditBuilder;
+                ItemTypeLookupEditBuilder itemTypeBuilder = (ItemTypeLookupEditBuilder)DefaultLookupEditBuilder.GetOrCreate(myDBSetting).ItemTypeLookupEditBuilder;
                 itemTypeBuilder.BuildLookupEdit(this.repositoryLookUpItemType, myDBSetting);
 
                 TaxTypeLookupEditBuilder taxTypeBuilder = DefaultLookupEditBuilder.GetOrCreate(myDBSetting).TaxTypeSupplyLookupEditBuilder;
