@@ -34,11 +34,11 @@ namespace CYDETOR.TelroNex.Stock.Item
             myDataTable.Columns.Add(myDataColumn);
 
             // Row order here is the order shown in the drop-down.
-            myDataTable.Rows.Add(new object[] { (byte)CostingMethod.LastPurchasePrice, CYDETOR.Localization.Localizer.GetString(CostingMethod.LastPurchasePrice) });
-            myDataTable.Rows.Add(new object[] { (byte)CostingMethod.AveragePurchasePrice, CYDETOR.Localization.Localizer.GetString(CostingMethod.AveragePurchasePrice) });
-            myDataTable.Rows.Add(new object[] { (byte)CostingMethod.LatestCost, CYDETOR.Localization.Localizer.GetString(CostingMethod.LatestCost) });
-            myDataTable.Rows.Add(new object[] { (byte)CostingMethod.FirstInFirstOut, CYDETOR.Localization.Localizer.GetString(CostingMethod.FirstInFirstOut) });
-            myDataTable.Rows.Add(new object[] { (byte)CostingMethod.Profile, CYDETOR.Localization.Localizer.GetString(CostingMethod.Profile) });
+            myDataTable.Rows.Add(new object[] { (byte)CostingMethod.FixedCost, CYDETOR.Localization.Localizer.GetString(CostingMethod.FixedCost) });
+            myDataTable.Rows.Add(new object[] { (byte)CostingMethod.WeightedAverage, CYDETOR.Localization.Localizer.GetString(CostingMethod.WeightedAverage) });
+            myDataTable.Rows.Add(new object[] { (byte)CostingMethod.FIFO, CYDETOR.Localization.Localizer.GetString(CostingMethod.FIFO) });
+            myDataTable.Rows.Add(new object[] { (byte)CostingMethod.LIFO, CYDETOR.Localization.Localizer.GetString(CostingMethod.LIFO) });
+            myDataTable.Rows.Add(new object[] { (byte)CostingMethod.MostRecently, CYDETOR.Localization.Localizer.GetString(CostingMethod.MostRecently) });
         }
 
         protected override void SetupLookupEdit(DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit lookupEdit)

@@ -354,11 +354,11 @@ namespace CYDETOR.TelroNex.Stock.Item
         /// </summary>
         private void SetupComboBox()
         {
+            cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.FixedCost));
+            cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.WeightedAverage));
             cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.FIFO));
             cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.LIFO));
-            cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.Average));
-            cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.SynchronizedPrice));
-            cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.LastPrice));
+            cbedtCostingMethod.Properties.Items.Add(Localizer.GetString(CostingMethod.MostRecently));
         }
 
         /// <summary>
