@@ -538,12 +538,12 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
                                                 fromSoDtl.Discount = Convert.ToDBString(itemGroupRow["Discount"]);
                                             }
                                             fromSoDtl.TaxType = Convert.ToDBString(itemGroupRow["TaxType"]);
-                                            fromSoDtl.UDF["FromSODocList"] = itemCodeRow["FromDocNo"];
+                                            fromSoDtl["FromSODocList"] = itemCodeRow["FromDocNo"];
                                             transferSODtlKey = fromSoDtl.DtlKey;
                                         }
                                         else
                                         {
-                                            fromSoDtl.UDF["FromSODocList"] = fromSoDtl.UDF["FromSODocList"] + "," + itemCodeRow["FromDocNo"];
+                                            fromSoDtl["FromSODocList"] = fromSoDtl["FromSODocList"] + "," + itemCodeRow["FromDocNo"];
                                         }
                                     }
                                     else
@@ -617,7 +617,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
                                                 fromSoDtl.Discount = Convert.ToDBString(itemGroupRow["Discount"]);
                                             }
                                             fromSoDtl.TaxType = Convert.ToDBString(itemGroupRow["TaxType"]);
-                                            fromSoDtl.UDF["FromSODocList"] = itemCodeRow["FromDocNo"];
+                                            fromSoDtl["FromSODocList"] = itemCodeRow["FromDocNo"];
                                             transferSODtlKey = fromSoDtl.DtlKey;
                                         }
                                     }

@@ -655,6 +655,39 @@ namespace CYDETOR.Application
         }
 
         internal static bool myIsCloseAllForms = false;
+
+        /// <summary>
+        /// Called by a process (e.g. PR processing) just before it opens the document it generated
+        /// in a new ThreadForm: when the open windows have reached the maximum (X) set in the
+        /// options, the window opened last is closed, so the generated document opens without the
+        /// "too many windows" question, which the user could answer No to and lose the document.
+        /// Written from its caller; below the maximum nothing is closed.
+        /// </summary>
+        public static void CloseLastFormWhenX()
+        {
+            int maximum = DefaultMaximumWindows;
+            if (maximum < 0 || FormCount < maximum)
+                return;
+            Form aLastForm = null;
+            lock (myFormList.SyncRoot)
+            {
+                for (int i = myFormList.Count - 1; i >= 0; i--)
+                {
+                    Form aForm = (Form)myFormList[i];
+                    if (aForm != null && !aForm.IsDisposed && aForm.Visible)
+                    {
+                        aLastForm = aForm;
+                        break;
+                    }
+                }
+            }
+            if (aLastForm == null)
+                return;
+            if (aLastForm.InvokeRequired)
+                aLastForm.Invoke(new MethodInvoker(aLastForm.Close));
+            else
+                aLastForm.Close();
+        }
         
         /// <summary>
         /// Close all the Forms in other threads
