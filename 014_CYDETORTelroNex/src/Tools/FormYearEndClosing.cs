@@ -17,6 +17,7 @@ using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Help;
+using HelpProvider = CYDETOR.TelroNex.Help.HelpProvider;
 
 namespace CYDETOR.TelroNex.Tools
 {

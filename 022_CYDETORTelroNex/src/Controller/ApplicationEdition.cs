@@ -17,6 +17,11 @@ namespace CYDETOR.TelroNex.Controller
         // Editions a setup fixes in the Product Edition File: the home page keeps their own badge
         // (CYDETOR whatever the licence; SmartPOS while the licence grants no edition).
         CYDETOR,
-        SmartPOS
+        SmartPOS,
+        // The licence windows' layouts (014 FormLicenseInfo, FormModuleSetting): the stock-only
+        // layout and the free customised module selection. Neither grants a module: what a book
+        // may use is what its licence holds (ModuleController.GetEditionModules).
+        Stock,
+        FreeCustomizedModuleEdition
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using CYDETOR.Data;
 using CYDETOR.LCP;
 
 namespace CYDETOR.TelroNex.Controller
@@ -271,12 +272,53 @@ namespace CYDETOR.TelroNex.Controller
             return Stock.Enable && (Sales.Enable || Purchase.Enable);
         }
 
+        private DateTime myExpiryDate = DateTime.MinValue;
+
+        /// <summary>
+        /// The date a registered book's licence ends; MinValue when it has none. Where a code
+        /// carries an expiry is part of the vendor's code format, which this project does not
+        /// have, so no licence applied here sets one.
+        /// </summary>
+        public DateTime ExpiryDate
+        {
+            get { return myExpiryDate; }
+        }
+
+        /// <summary>
+        /// The modules of an edition, as the licence windows lay them out. Which modules make an
+        /// edition is not in the tree, so both lists hold what the licence store grants (whatever
+        /// the edition asked for): the core modules (GL, AR, AP, Sales, Purchase, Stock and the
+        /// edition modules) as standard, every other granted module as additional. An
+        /// unregistered book gets none.
+        /// </summary>
+        public void GetEditionModules(DBSetting dbSetting, ApplicationEdition edition, out List<Module> standardModules, out List<Module> additionalModules)
+        {
+            standardModules = new List<Module>();
+            additionalModules = new List<Module>();
+            if (!myIsRegistered)
+                return;
+            foreach (Module module in myModuleList)
+            {
+                if (!module.Has)
+                    continue;
+                ModuleOptions option = module.Option;
+                bool core = option == ModuleOptions.GL || option == ModuleOptions.AR || option == ModuleOptions.AP
+                    || option == ModuleOptions.Sales || option == ModuleOptions.Purchase || option == ModuleOptions.Stock
+                    || option.ToString().EndsWith("Edition");
+                if (core)
+                    standardModules.Add(module);
+                else
+                    additionalModules.Add(module);
+            }
+        }
+
         /// <summary>
         /// Grants the modules of a licence. An invalid licence resets everything to the
         /// unregistered state, so a later invalid code clears an earlier registration.
         /// </summary>
         internal void SetLCPModule(LCPModule lcpModule)
         {
+            myExpiryDate = DateTime.MinValue;
             if (lcpModule != null && lcpModule.IsValid)
             {
                 myIsRegistered = true;
