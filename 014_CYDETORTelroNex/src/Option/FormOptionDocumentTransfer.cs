@@ -5,6 +5,7 @@ using CYDETOR.TelroNex.RegistryID;
 
 namespace CYDETOR.TelroNex.Option
 {
+    using Misc = CYDETOR.TelroNex.RegistryID.Misc;
     public partial class FormOptionDocumentTransfer : DevExpress.XtraEditors.XtraForm
     {
         private DBSetting myDBSetting;

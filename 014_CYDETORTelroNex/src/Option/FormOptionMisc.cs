@@ -748,7 +748,7 @@ namespace CYDETOR.TelroNex.Option
             BaseRegistryID registryID = new AllowChangeDocumentRoundingMethod();
             ckEdtAllowChangeDocumentRoundingMethod.Checked = registry.GetBoolean(registryID);
 
-            registryID = new DefaultDocumentRoundingMethod();
+            registryID = new CYDETOR.TelroNex.RegistryID.Misc.DefaultDocumentRoundingMethod();
             int method = registry.GetInt32(registryID);
             // Only 0 and 1 are shown. Any other stored value leaves the lookup empty.
             if (method == 0 || method == 1)
@@ -772,7 +772,7 @@ namespace CYDETOR.TelroNex.Option
             // stored 2 shows as empty and is still 2 after saving.
             if (lkEdtDefaultDocumentRoundingMethod.EditValue != null)
             {
-                registryID = new DefaultDocumentRoundingMethod();
+                registryID = new CYDETOR.TelroNex.RegistryID.Misc.DefaultDocumentRoundingMethod();
                 registryID.NewValue = lkEdtDefaultDocumentRoundingMethod.EditValue;
                 registry.SetValue(registryID);
             }
