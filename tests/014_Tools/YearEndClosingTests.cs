@@ -42,7 +42,7 @@ namespace Tests.Tools
 		public void AnUnregisteredBookHasNoEditionModulesAndNoExpiry()
 		{
 			ModuleController controller = new ModuleController();
-			System.Collections.Generic.List<Module> standard, additional;
+			System.Collections.Generic.List<CYDETOR.TelroNex.Controller.Module> standard, additional;
 			controller.GetEditionModules(null, ApplicationEdition.Ultimate, out standard, out additional);
 			Assert.Empty(standard);
 			Assert.Empty(additional);
