@@ -336,18 +336,18 @@ namespace CYDETOR.TelroNex.GSTProcessor
                             }
                             catch (OutOfMemoryException)
                             {
-                                CYDETOR.Application.AppMessage.ShowErrorMessage(GSTProcessorString.ShowErrorMessage_OutOfMemorySolution.GetString(Application.OEM.GetCurrentOEM().ProductName));
+                                CYDETOR.Application.AppMessage.ShowErrorMessage(GSTProcessorString.ShowErrorMessage_OutOfMemorySolution.GetString(CYDETOR.Application.OEM.GetCurrentOEM().ProductName));
                                 return;
                             }
                             catch (CYDETOR.Application.AppException ex)
                             {
-                                Application.StandardExceptionHandler.WriteExceptionToErrorLog(ex);
+                                CYDETOR.Application.StandardExceptionHandler.WriteExceptionToErrorLog(ex);
                                 CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
                                 return;
                             }
                             catch (Exception ex)
                             {
-                                Application.StandardExceptionHandler.WriteExceptionToErrorLog(ex);
+                                CYDETOR.Application.StandardExceptionHandler.WriteExceptionToErrorLog(ex);
                                 throw ex;
                             }
                         }
@@ -359,7 +359,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
             // false, since this is always a new period rather than an amendment.
             if (entity != null)
             {
-                new Application.ThreadForm(
+                new CYDETOR.Application.ThreadForm(
                 typeof(FormGSTProcessor).AssemblyQualifiedName,
                 new Type[] { entity.GetType(), typeof(bool) },
                 new object[] { entity, false }
@@ -437,7 +437,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 
                     // The entity's own Amendment flag is passed, so an amendment opens in
                     // amendment mode.
-                    new Application.ThreadForm(
+                    new CYDETOR.Application.ThreadForm(
                         typeof(FormGSTProcessor).AssemblyQualifiedName,
                         new Type[] { entity.GetType(), typeof(bool) },
                         new object[] { entity, entity.Amendment }

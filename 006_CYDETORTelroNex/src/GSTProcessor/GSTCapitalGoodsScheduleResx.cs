@@ -72,6 +72,18 @@ namespace CYDETOR.TelroNex.GSTProcessor
         Disposal,
         
         [DefaultString("Lost")]
-        Lost
+        Lost,
+
+        // Kinds of schedule detail row (TypeValue) the schedule entity works a new recovery rate
+        // for. Their stored numbers come from the database, whose schema is not in the tree; they
+        // follow the four kinds above.
+        [DefaultString("Annual")]
+        Annual,
+
+        [DefaultString("On Disposal")]
+        OnDisposal,
+
+        [DefaultString("Before Disposal and Interval")]
+        BeforeDisposalAndInterval
     }
 }

@@ -394,7 +394,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                         try
                         {
                             TelroNex.ARAP.ARBadDebt.ARBadDebtEntity entity = arbadDebtCmd.LoadARBadDebt(Convert.ToInt64(row["DocKey"]), row["DocType"].ToString());
-                            if ((TelroNex.ARAP.ARBadDebt.ARBadDebtType)row["BadDebtType"] == TelroNex.ARAP.ARBadDebt.ARBadDebtType.BadDebt)
+                            if ((TelroNex.ARAP.ARBadDebt.ARBadDebtType)row["BadDebtType"] == TelroNex.ARAP.ARBadDebt.ARBadDebtType.BD)
                             {
                                 if (Convert.ToDateTime(row["BDCNDocDate"]) >= fromDate && Convert.ToDateTime(row["BDCNDocDate"]) <= toDate)
                                 {
@@ -406,7 +406,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                                     }
                                 }
                             }
-                            else if ((TelroNex.ARAP.ARBadDebt.ARBadDebtType)row["BadDebtType"] == TelroNex.ARAP.ARBadDebt.ARBadDebtType.BadDebtRelief)
+                            else if ((TelroNex.ARAP.ARBadDebt.ARBadDebtType)row["BadDebtType"] == TelroNex.ARAP.ARBadDebt.ARBadDebtType.BDR)
                             {
                                 if (Convert.ToDateTime(row["JEDocDate"]) >= fromDate && Convert.ToDateTime(row["JEDocDate"]) <= toDate)
                                 {
@@ -414,7 +414,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                                     alrbdKey.Add(Convert.ToInt64(row["DocKey"]));
                                 }
                             }
-                            else if ((TelroNex.ARAP.ARBadDebt.ARBadDebtType)row["BadDebtType"] == TelroNex.ARAP.ARBadDebt.ARBadDebtType.BadDebtWithBadDebtRelief)
+                            else if ((TelroNex.ARAP.ARBadDebt.ARBadDebtType)row["BadDebtType"] == TelroNex.ARAP.ARBadDebt.ARBadDebtType.BDWithBDR)
                             {
                                 if (Convert.ToDateTime(row["BDWithBDRCNDocDate"]) >= fromDate && Convert.ToDateTime(row["BDWithBDRCNDocDate"]) <= toDate)
                                 {
@@ -458,7 +458,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                                     alpbdKey.Add(Convert.ToInt64(row["DocKey"]));
                                 }
                             }
-                            else if ((TelroNex.ARAP.APBadDebt.APBadDebtType)row["BadDebtType"] == TelroNex.ARAP.APBadDebt.APBadDebtType.BadDebtWithBadDebtRelief)
+                            else if ((TelroNex.ARAP.APBadDebt.APBadDebtType)row["BadDebtType"] == TelroNex.ARAP.APBadDebt.APBadDebtType.BDWithBDR)
                             {
                                 if (Convert.ToDateTime(row["BDWithBDRCNDocDate"]) >= fromDate && Convert.ToDateTime(row["BDWithBDRCNDocDate"]) <= toDate)
                                 {

@@ -248,7 +248,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                     try
                     {
                         ARBadDebt.ARBadDebtEntity arBadDebt = arBadDebtCmd.LoadARBadDebt(CYDETOR.Data.Convert.ToInt64(dr["DocKey"]), dr["DocType"].ToString());
-                        if ((ARBadDebt.ARBadDebtType)dr["BadDebtType"] == ARBadDebt.ARBadDebtType.BadDebtWithRelief)
+                        if ((ARBadDebt.ARBadDebtType)dr["BadDebtType"] == ARBadDebt.ARBadDebtType.BD)
                         {
                             if (resetAll)
                             {
@@ -281,7 +281,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                                 }
                             }
                         }
-                        else if ((ARBadDebt.ARBadDebtType)dr["BadDebtType"] == ARBadDebt.ARBadDebtType.BadDebtRelief)
+                        else if ((ARBadDebt.ARBadDebtType)dr["BadDebtType"] == ARBadDebt.ARBadDebtType.BDR)
                         {
                             if (resetAll)
                             {
@@ -298,7 +298,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                                 }
                             }
                         }
-                        else if ((ARBadDebt.ARBadDebtType)dr["BadDebtType"] == ARBadDebt.ARBadDebtType.BadDebtWithBadDebtRelief)
+                        else if ((ARBadDebt.ARBadDebtType)dr["BadDebtType"] == ARBadDebt.ARBadDebtType.BDWithBDR)
                         {
                             if (resetAll)
                             {
@@ -335,7 +335,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                     try
                     {
                         APBadDebt.APBadDebtEntity apBadDebt = apBadDebtCmd.LoadAPBadDebt(CYDETOR.Data.Convert.ToInt64(dr["DocKey"]), dr["DocType"].ToString());
-                        if ((APBadDebt.APBadDebtType)dr["BadDebtType"] == APBadDebt.APBadDebtType.BadDebtWithRelief)
+                        if ((APBadDebt.APBadDebtType)dr["BadDebtType"] == APBadDebt.APBadDebtType.BD)
                         {
                             if (resetAll)
                             {
@@ -377,7 +377,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                                 }
                             }
                         }
-                        else if ((APBadDebt.APBadDebtType)dr["BadDebtType"] == APBadDebt.APBadDebtType.BadDebtWithBadDebtRelief)
+                        else if ((APBadDebt.APBadDebtType)dr["BadDebtType"] == APBadDebt.APBadDebtType.BDWithBDR)
                         {
                             if (resetAll)
                             {

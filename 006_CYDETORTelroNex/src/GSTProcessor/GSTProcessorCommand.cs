@@ -535,7 +535,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 							// period. Its relief is also undone, and the document queued for
 							// reset, only when the relief journal entry date is in the period as
 							// well.
-							if ((ARBadDebtType)dr["BadDebtType"] == ARBadDebtType.BadDebt)
+							if ((ARBadDebtType)dr["BadDebtType"] == ARBadDebtType.BD)
 							{
 								if (Convert.ToDateTime(dr["BDCNDocDate"]) >= fromDate && Convert.ToDateTime(dr["BDCNDocDate"]) <= toDate)
 								{
@@ -547,7 +547,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 									}
 								}
 							}
-							else if ((ARBadDebtType)dr["BadDebtType"] == ARBadDebtType.BadDebtRelief)
+							else if ((ARBadDebtType)dr["BadDebtType"] == ARBadDebtType.BDR)
 							{
 								if (Convert.ToDateTime(dr["JEDocDate"]) >= fromDate && Convert.ToDateTime(dr["JEDocDate"]) <= toDate)
 								{
@@ -555,7 +555,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 									arrARCNDNDockey.Add(Convert.ToInt64(dr["DocKey"]));
 								}
 							}
-							else if ((ARBadDebtType)dr["BadDebtType"] == ARBadDebtType.BadDebtWithBadDebtRelief)
+							else if ((ARBadDebtType)dr["BadDebtType"] == ARBadDebtType.BDWithBDR)
 							{
 								if (Convert.ToDateTime(dr["BDWithBDRCNDocDate"]) >= fromDate && Convert.ToDateTime(dr["BDWithBDRCNDocDate"]) <= toDate)
 								{
@@ -591,7 +591,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 									arrAPCNDNDockey.Add(Convert.ToInt64(dr["DocKey"]));
 								}
 							}
-							else if ((APBadDebtType)dr["BadDebtType"] == APBadDebtType.BadDebtWithBadDebtRelief)
+							else if ((APBadDebtType)dr["BadDebtType"] == APBadDebtType.BDWithBDR)
 							{
 								if (Convert.ToDateTime(dr["BDWithBDRCNDocDate"]) >= fromDate && Convert.ToDateTime(dr["BDWithBDRCNDocDate"]) <= toDate)
 								{
@@ -606,8 +606,8 @@ namespace CYDETOR.TelroNex.GSTProcessor
 						// Documents whose entries were undone go back to type Nil: RI rows for AR
 						// and PB rows for AP. The key list is passed as one parameter expanded by
 						// LIST(?).
-						dbSetting.ExecuteNonQuery(String.Format("Update ARAPBadDebt Set BadDebtType = {0} Where DocType='{1}' AND DocKey IN (SELECT * FROM LIST(?))", (int)ARBadDebtType.Nil, "RI"), arrItemCodeList);
-						dbSetting.ExecuteNonQuery(String.Format("Update ARAPBadDebt Set BadDebtType = {0} Where DocType='{1}' AND DocKey IN (SELECT * FROM LIST(?))", (int)APBadDebtType.Nil, "PB"), arrItemCodeList2);
+						dbSetting.ExecuteNonQuery(String.Format("Update ARAPBadDebt Set BadDebtType = {0} Where DocType='{1}' AND DocKey IN (SELECT * FROM LIST(?))", (int)ARBadDebtType.None, "RI"), arrItemCodeList);
+						dbSetting.ExecuteNonQuery(String.Format("Update ARAPBadDebt Set BadDebtType = {0} Where DocType='{1}' AND DocKey IN (SELECT * FROM LIST(?))", (int)APBadDebtType.None, "PB"), arrItemCodeList2);
 
 						// Commit is reached only when every undo succeeded. Otherwise
 						// EndTransaction closes the transaction without it.

@@ -24,7 +24,10 @@ namespace CYDETOR.Application
         CreateEdit = Update,
         // The sales documents' (019) list windows read a saved document as AddNew (quotation),
         // UpdateOneDoc (invoice) or OnlyMasterChanged (cancel S/O).
-        AddNew = Update, UpdateOneDoc = Update, OnlyMasterChanged = Update
+        AddNew = Update, UpdateOneDoc = Update, OnlyMasterChanged = Update,
+        // The GST processor (006) passes a saved or changed period as AddModify or Undefined
+        // (refresh the row) and a deleted one as DELETE.
+        AddModify = Update, Undefined = Update, DELETE = Delete
     }
 
     /// <summary>

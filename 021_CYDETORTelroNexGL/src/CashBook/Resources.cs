@@ -253,7 +253,9 @@ namespace CYDETOR.TelroNex.GL.CashBook
         // Names the A/R and A/P documents and the main window read for the same two directions.
         Receipt = CashReceipt, Receive = CashReceipt, Payment = CashPayment,
         // The document codes the cash book imports use (OR official receipt, PV payment voucher).
-        OR = CashReceipt, PV = CashPayment
+        OR = CashReceipt, PV = CashPayment,
+        // The GST payment's banking transaction (006) records its payment voucher's direction.
+        PaymentVoucher = CashPayment
     }
 
     /// <summary>

@@ -17,6 +17,9 @@ namespace CYDETOR.TelroNex.Invoicing
         // a saved one is viewed (the base's state after a save).
         Add = New, Modify = Edit, Saved = View,
         // Names the purchase documents (028) read: a new document, and an edited one.
-        NewDoc = New, AddNew = New, Create = New, Update = Edit
+        NewDoc = New, AddNew = New, Create = New, Update = Edit,
+        // The GST processor (006) builds a period it only reads (to compare) with Init, and one it
+        // changes with EDIT.
+        Init = View, EDIT = Edit
     }
 }

@@ -75,5 +75,12 @@ namespace CYDETOR.TelroNex.GSTProcessor
         ErrorMessage_MaintainPartialExemptionAnnualAdjustmentAccNo,
         [DefaultString("Partial Exemption Sales AccNo is empty or invalid.\r\nPlease maintain Partial Exemption Sales account no at GST Settings -> Partial Exemption -> Credit Account No. (AJS).")]
         ErrorMessage_MaintainPartialExemptionSalesAccNo,        
+        // Titles of the calculation drill-downs the GST processor (006) opens.
+        [DefaultString("De Minimis Calculation")]
+        CalculationDrillDownColumn_IsDeMinimis,
+        [DefaultString("Residual Input Tax Recovery Rate Calculation")]
+        CalculationDrillDownColumn_IRRate,
+        [DefaultString("Calculation")]
+        Calculation,
     }
 }

@@ -13,5 +13,15 @@ namespace CYDETOR.TelroNex.GSTProcessor
         IRR,
         [DefaultString("Annual Residual Input Tax Recovery Rate")]
         AIRR,
+        // Row types the GST processor (006) compares in its partial exemption and capital goods
+        // tables by name (the Type column holds the name, so each is a member of its own).
+        [DefaultString("Current")]
+        Current,
+        [DefaultString("Overall")]
+        Overall,
+        [DefaultString("Partial Exemption")]
+        PartialExemption,
+        [DefaultString("De Minimis")]
+        DeMinimis,
     }
 }
