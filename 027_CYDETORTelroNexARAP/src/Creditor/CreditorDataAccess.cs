@@ -36,6 +36,10 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 		public const string CREDITOR_BRANCH_FK="CreditorBranchFK";
 		public const string CREDITOR_GLMAST_FK="CreditorGLMastFK";
 		public const string CREDITOR_CONTACT_FK="CreditorContactFK";
+		// The creditor's tax exemption rows (one per item code). No table of this name is in the
+		// tree's SQL: the table is built here from the columns the edit window shows.
+		public const string TAXEXEMPTION_TABLE="TaxExemption";
+		public const string CREDITOR_TAXEXEMPTION_FK="CreditorTaxExemptionFK";
 		public const string ACCNO_COL="AccNo";
 		public const string COMPANYNAME_COL="CompanyName";
 		public const string DESC2_COL="Desc2";
@@ -172,6 +176,49 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 			ds.Relations.Add(CREDITOR_BRANCH_FK, pkColumn, ds.Tables[CreditorDataAccess.BRANCH_TABLE].Columns[CreditorDataAccess.ACCNO_COL], true); //cascade update and delete
 			ds.Relations.Add(CREDITOR_GLMAST_FK, pkColumn, ds.Tables[CreditorDataAccess.GLMAST_TABLE].Columns[CreditorDataAccess.ACCNO_COL], true); //cascade update and delete
 			ds.Relations.Add(CREDITOR_CONTACT_FK, pkColumn, ds.Tables[CONTACT_TABLE].Columns[CreditorDataAccess.ACCNO_COL], true); //cascade update and delete
+			ds.Relations.Add(CREDITOR_TAXEXEMPTION_FK, pkColumn, AddTaxExemptionTable(ds).Columns[CreditorDataAccess.ACCNO_COL], true); //cascade update and delete
+		}
+
+		/// <summary>
+		/// The creditor's tax exemption table (AccNo, ItemCode, SalesExemptionNo, TaxType; key AccNo
+		/// and ItemCode), added to the data set when it lacks one; returns the data set's table.
+		/// </summary>
+		internal static DataTable AddTaxExemptionTable(DataSet ds)
+		{
+			DataTable table = ds.Tables[TAXEXEMPTION_TABLE];
+			if (table != null)
+				return table;
+			table = ds.Tables.Add(TAXEXEMPTION_TABLE);
+			DataColumn accNo = table.Columns.Add(ACCNO_COL, typeof(string));
+			DataColumn itemCode = table.Columns.Add("ItemCode", typeof(string));
+			table.Columns.Add("SalesExemptionNo", typeof(string));
+			table.Columns.Add("TaxType", typeof(string));
+			table.PrimaryKey = new DataColumn[] { accNo, itemCode };
+			return table;
+		}
+
+		/// <summary>
+		/// Writes the tax exemption rows added, changed or deleted since the last save, each with
+		/// its values as parameters; a changed row is found by its original key.
+		/// </summary>
+		protected static void SaveTaxExemption(DataSet ds, DBSetting setting)
+		{
+			DataTable table = ds.Tables[TAXEXEMPTION_TABLE];
+			if (table == null)
+				return;
+			foreach (DataRow row in table.Rows)
+			{
+				if (row.RowState == DataRowState.Deleted)
+					setting.ExecuteNonQuery("DELETE FROM TaxExemption WHERE AccNo=? AND ItemCode=?",
+						row[ACCNO_COL, DataRowVersion.Original], row["ItemCode", DataRowVersion.Original]);
+				else if (row.RowState == DataRowState.Added)
+					setting.ExecuteNonQuery("INSERT INTO TaxExemption(AccNo, ItemCode, SalesExemptionNo, TaxType) VALUES(?,?,?,?)",
+						row[ACCNO_COL], row["ItemCode"], row["SalesExemptionNo"], row["TaxType"]);
+				else if (row.RowState == DataRowState.Modified)
+					setting.ExecuteNonQuery("UPDATE TaxExemption SET AccNo=?, ItemCode=?, SalesExemptionNo=?, TaxType=? WHERE AccNo=? AND ItemCode=?",
+						row[ACCNO_COL], row["ItemCode"], row["SalesExemptionNo"], row["TaxType"],
+						row[ACCNO_COL, DataRowVersion.Original], row["ItemCode", DataRowVersion.Original]);
+			}
 		}
 
 		/// <summary>
@@ -395,6 +442,15 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 			{
 				if (contactRow[CreditorDataAccess.CONTACTNAME_COL].ToString().Length == 0)
 					throw new AppException(Localizer.GetString(CreditorString.EmptyContactName));
+			}
+
+			if (ds.Relations.Contains(CREDITOR_TAXEXEMPTION_FK))
+			{
+				foreach (DataRow exemptionRow in row.GetChildRows(CREDITOR_TAXEXEMPTION_FK))
+				{
+					if (exemptionRow["ItemCode"].ToString().Length == 0)
+						throw new AppException("Item code of a tax exemption is empty.");
+				}
 			}
 
 			string stmtType = row[CreditorDataAccess.STATEMENTTYPE_COL].ToString();

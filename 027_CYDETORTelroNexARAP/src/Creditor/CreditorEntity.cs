@@ -14,6 +14,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
         DataRow myGLMast;
         DataTable myBranch;
         DataTable myContact;
+        DataTable myTaxExemption;
         internal ScriptObject myScriptObject;
         DBSetting myDBSetting;
 
@@ -47,6 +48,11 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
             get { return myContact; }
         }
 
+        public DataTable TaxExemptionTable
+        {
+            get { return myTaxExemption; }
+        }
+
         public ScriptObject ScriptObject
         {
             get { return myScriptObject; }
@@ -67,6 +73,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
             myGLMast = ds.Tables["GLMast"].Rows[0];
             myBranch = ds.Tables["Branch"];
             myContact = ds.Tables["Contact"];
+            myTaxExemption = CreditorDataAccess.AddTaxExemptionTable(ds);
 
             // Every column change on the creditor table runs the script hook
             // OnMasterColumnChanged. This includes changes made by ImportData and by the property
@@ -143,6 +150,34 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
         public void DeleteContact(string contactName)
         {
             DataRow row = myContact.Rows.Find(new string[] { this.AccNo, contactName });
+            if (row != null)
+                row.Delete();
+        }
+
+        /// <summary>
+        /// A new tax exemption starts with an empty item code, like a new branch's code; the edit
+        /// window's Cancel deletes it again by that empty code.
+        /// </summary>
+        public TaxExemptionEntity NewTaxExemption()
+        {
+            DataRow row = myTaxExemption.NewRow();
+            row["AccNo"] = this.AccNo;
+            row["ItemCode"] = "";
+            myTaxExemption.Rows.Add(row);
+            return new TaxExemptionEntity(row);
+        }
+
+        public TaxExemptionEntity GetTaxExemption(string itemCode)
+        {
+            DataRow row = myTaxExemption.Rows.Find(new string[] { this.AccNo, itemCode });
+            if (row == null)
+                return null;
+            return new TaxExemptionEntity(row);
+        }
+
+        public void DeleteTaxExemption(string itemCode)
+        {
+            DataRow row = myTaxExemption.Rows.Find(new string[] { this.AccNo, itemCode });
             if (row != null)
                 row.Delete();
         }

@@ -60,6 +60,12 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
         private const string DELETECONTACT_SQL =
           "DELETE FROM Contact WHERE AccNo=@AccNo";
 
+        private const string LOADTAXEXEMPTION_SQL =
+          "SELECT AccNo, ItemCode, SalesExemptionNo, TaxType FROM TaxExemption WHERE AccNo=@AccNo";
+
+        private const string DELETETAXEXEMPTION_SQL =
+          "DELETE FROM TaxExemption WHERE AccNo=@AccNo";
+
 		private const string GLMASTDATA_SQL =
 			"SELECT CurrencyCode, ParentAccNo FROM GLMast WHERE AccNo=@AccNo";
 
@@ -184,6 +190,9 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 				int cntCreditor = adpLoadCreditor.Fill(data, CREDITOR_TABLE);
 				adpLoadBranch.Fill(data, BRANCH_TABLE);
                 adpLoadContact.Fill(data, "Contact");
+                // The tax exemption table is built in memory and filled by the creditor's AccNo.
+                new SqlDataAdapter(setting.CreateCommand(LOADTAXEXEMPTION_SQL, new SqlParameter("@AccNo", accNo)))
+                    .Fill(AddTaxExemptionTable(data));
 				// The Creditor row is checked before GLMast, so if both are missing the Creditor
 				// message is the one reported.
 				if (cntCreditor == 0)
@@ -304,6 +313,9 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 
 			    errorLocation = "Contact";
                 adpContact.Update(ds, "Contact");
+
+                errorLocation = TAXEXEMPTION_TABLE;
+                SaveTaxExemption(ds, setting);
 
 				setting.Commit();
 
@@ -473,6 +485,10 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 				// rows go before the rows they refer to.
 				cmdDelIP.ExecuteNonQuery();
 				cmdDeleteContact.ExecuteNonQuery();
+				SqlCommand cmdDeleteTaxExemption = setting.CreateCommand(DELETETAXEXEMPTION_SQL,
+					new SqlParameter("@AccNo", accNo));
+				cmdDeleteTaxExemption.CommandTimeout = commandTimeout;
+				cmdDeleteTaxExemption.ExecuteNonQuery();
 			    cmdDeleteBranch.ExecuteNonQuery();
                 int cnt = cmdDeleteCreditor.ExecuteNonQuery();
 				cmdDeleteGLMast.ExecuteNonQuery();
