@@ -27,6 +27,7 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.XtraUtils;
 using Convert = CYDETOR.Data.Convert;
+using FormOpenPayment = CYDETOR.TelroNex.ARAP.APPayment.FormOpenPayment;
 
 
 namespace CYDETOR.TelroNex.ARAP.APCN

@@ -33,6 +33,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
     using CYDETOR.Localization;
     using CYDETOR.TelroNex.ARAP;
     using CYDETOR.TelroNex.RegistryID.Misc;
+    using FormOpenPayment = CYDETOR.TelroNex.ARAP.ARPayment.FormOpenPayment;
 
     public partial class FormARCNEdit : XtraForm
     {

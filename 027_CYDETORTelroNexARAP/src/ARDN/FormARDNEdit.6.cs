@@ -213,7 +213,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 
 		private void simpleButtonChangeLocalNetTotal_Click(object sender, System.EventArgs e)
 		{
-			using( CYDETOR.TelroNex.ARAP.ARDN.FormSetLocalNetTotal form = new CYDETOR.TelroNex.ARAP.ARDN.FormSetLocalNetTotal( this.myDBSetting ) )
+			using( CYDETOR.TelroNex.ARAP.FormSetLocalNetTotal form = new CYDETOR.TelroNex.ARAP.FormSetLocalNetTotal( this.myDBSetting ) )
 			{
 				form.LocalNetTotal = this.myDN.LocalNetTotal;
 				if( form.ShowDialog() == DialogResult.OK )
