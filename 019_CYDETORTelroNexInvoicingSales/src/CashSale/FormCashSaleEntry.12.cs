@@ -195,7 +195,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 
         private void barItemCopyAsTabDelimitedText_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            DataObject dataObj = myCashSale.ExportAsTabDelimiterText();
+            DataObject dataObj = new DataObject(DataFormats.Text, myCashSale.ExportAsTabDelimiterText());
             ClipboardHelper.SetDataObject(dataObj);
             AppMessage.ShowInformationMessage(Localizer.GetString(InvoicingStringId.SavedAsTabDelimited));
         }

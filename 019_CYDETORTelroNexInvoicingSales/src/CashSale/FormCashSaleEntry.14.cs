@@ -134,9 +134,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale {
             /// </summary>
             public CYDETOR.TelroNex.Document.EditWindowMode EditWindowMode {
                 get {
-                    if (myCashSale.Action == TelroNex.Action.View)
+                    if (myCashSale.Action == Invoicing.Action.View)
                         return CYDETOR.TelroNex.Document.EditWindowMode.View;
-                    else if (myCashSale.Action == TelroNex.Action.Update)
+                    else if (myCashSale.Action == Invoicing.Action.Update)
                         return CYDETOR.TelroNex.Document.EditWindowMode.Update;
                     else
                         return CYDETOR.TelroNex.Document.EditWindowMode.Add;

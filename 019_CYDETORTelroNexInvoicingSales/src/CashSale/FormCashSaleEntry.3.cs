@@ -443,7 +443,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             // handler is there yet, avoiding a duplicate prompt when several forms use the same
             // command.
             if (myCashSale.Command.IsConfirmChangeTaxTransFormEventExist() == false)
-                myCashSale.Command.ConfirmChangeTaxTransFormEvent += new TelroNex.Documents.ConfirmChangeTaxTransFormEventHandler(TelroNex.CommonForms.FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm);
+                myCashSale.Command.ConfirmChangeTaxTransFormEvent += new Invoicing.ConfirmChangeTaxTransFormEventHandler(TelroNex.CommonForms.FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm);
             myCashSale.PauseUndoEvent += new PauseUndoDelegate(PauseUndo);
             myCashSale.ResumeUndoEvent += new ResumeUndo2Delegate(ResumeUndo);
             myCashSale.SetDocNoFormatEvent += new SetDocNoFormatEventHandler(SetDocNoFormatName);

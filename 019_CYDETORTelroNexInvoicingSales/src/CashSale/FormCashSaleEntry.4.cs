@@ -95,7 +95,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 				}
 			}
 
-			if (myCashSale.Action == CYDETOR.TelroNex.Action.Add || myCashSale.Action == Action.Update)
+			if (myCashSale.Action == CYDETOR.TelroNex.Invoicing.Action.Add || myCashSale.Action == Action.Update)
 			{
 				if (needToUpdateQty)
 				{

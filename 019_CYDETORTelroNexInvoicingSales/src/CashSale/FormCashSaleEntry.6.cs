@@ -50,7 +50,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 			if (myCashSale == null)
 			return;
 
-			bool isView = myCashSale.Action == CYDETOR.TelroNex.Action.View;
+			bool isView = myCashSale.Action == CYDETOR.TelroNex.Invoicing.Action.View;
 			bool hasRow = gvDetail.RowCount > 0;
 
 			// Read-only is set for all controls first, and the lines below then override single
@@ -170,7 +170,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 					caption = string.Format("{0} - [{1}]", caption, myCashSale.DocNo);
 				}
 				caption = string.Format("{0} - {1} - {2} (Ver: {3})", caption, myCashSale.GeneralSetting.CompanyProfile.CompanyNameWithRemark,
-					OEM.GetCurrentOEM().ProductName, ProductVersion.GetMajorMinorProductVersion());
+					OEM.GetCurrentOEM().ProductName, CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
 				// The caption is made unique among open windows so that two entry forms can be
 				// told apart.
 				this.Text = FormHelper.SetUniqueWindowCaption(caption, this);
@@ -624,7 +624,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 			// The script hook runs before this check and chooses, through ShowMinPrice and
 			// ShowMaxPrice, which price limits are reported. The check uses the full detail table,
 			// not the filtered copy. It also runs when the document does not post to stock.
-			if (!myItemController.ValidateMinMaxSalesPrice(myCashSale.DataTableDetail, myCashSale.CurrencyRate, myCashSale.DocDate, true, csmm.ShowMinPrice, csmm.ShowMaxPrice))
+			if (!myItemController.ValidateMinMaxSalesPrice(myCashSale.DataTableDetail, myCashSale.CurrencyRate, myCashSale.DocDate, myCashSale.InclusiveTax, true, csmm.ShowMinPrice, csmm.ShowMaxPrice))
 			{
 				return false;
 			}

@@ -913,6 +913,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             resources.ApplyResources(this.colDescription, "colDescription");
             this.colDescription.FieldName = "Description";
             this.colDescription.Name = "colDescription";
+            // colFontStyle: the line's font style name (hidden; the row height follows it)
+            this.colFontStyle = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colFontStyle.FieldName = "FontStyle";
+            this.colFontStyle.Name = "colFontStyle";
             // 
             // colFurtherDescription
             // 

@@ -418,6 +418,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
         private GridColumn colItemCode;
         private GridColumn colLocation;
         private GridColumn colDescription;
+        private GridColumn colFontStyle;
         private GridColumn colFurtherDescription;
         private GridColumn colYourPONo;
         private GridColumn colYourPODate;

@@ -29,15 +29,21 @@ namespace CYDETOR.TelroNex.CommonForms
         private RichTextBox myRichText;
 
         public FormRichTextEditor(DBSetting dbSetting, DataTable table, int rowIndex, string fieldName, string caption, bool editable)
+            : this(dbSetting, table == null ? null : table.DefaultView, rowIndex, fieldName, caption, editable)
+        {
+        }
+
+        /// <summary>Edits the field of the view's row at rowIndex (a grid's data source row index).</summary>
+        public FormRichTextEditor(DBSetting dbSetting, DataView view, int rowIndex, string fieldName, string caption, bool editable)
         {
             myDBSetting = dbSetting;
             myFieldName = fieldName;
-            if (table != null && rowIndex >= 0)
+            if (view != null && rowIndex >= 0)
             {
-                if (rowIndex < table.DefaultView.Count)
-                    myRow = table.DefaultView[rowIndex].Row;
-                else if (rowIndex < table.Rows.Count)
-                    myRow = table.Rows[rowIndex];
+                if (rowIndex < view.Count)
+                    myRow = view[rowIndex].Row;
+                else if (view.Table != null && rowIndex < view.Table.Rows.Count)
+                    myRow = view.Table.Rows[rowIndex];
             }
             myEditable = editable && myRow != null;
 

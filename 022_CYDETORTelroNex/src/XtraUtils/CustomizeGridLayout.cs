@@ -476,5 +476,14 @@ namespace CYDETOR.TelroNex.XtraUtils
 		{
 			Export(CustomizeGridLayoutStringId.XmlFiles, "xml", f => f.LastExportXMLFolder, (f, d) => f.LastExportXMLFolder = d, myGridView.ExportToXml);
 		}
+
+		/// <summary>
+		/// Keeps the current layout, column captions included (the saved layout holds them), as the
+		/// Reset target, after code has changed columns or captions.
+		/// </summary>
+		public void SaveDefaultLayoutAndCaption()
+		{
+			SaveDefaultLayout();
+		}
 	}
 }

@@ -28,6 +28,8 @@ namespace CYDETOR.TelroNex.Common
         SalesPurchase,
         // The names the GL's (021) cash book and journal entry windows pass (aliases of GL).
         CashBook = GL, InvokeFromTransactionForm = GL,
+        // The cash sale entries' (019) names (aliases of SalesPurchase).
+        CashSales = SalesPurchase, CashSale = SalesPurchase,
     }
     #endregion
 

@@ -12,6 +12,8 @@ namespace CYDETOR.TelroNex.Inquiry
         // The name part 008's inquiry panel reads (alias, same value).
         Sale = Sales,
         // The assembly order entry (010) shows its materials' stock as StockTransfer (alias, same value).
-        StockTransfer = Stock
+        StockTransfer = Stock,
+        // The cash sale entry (019) shows the item's total quantity on hand: the stock inquiry (alias, same value).
+        TotalQtyOnHand = Stock
     }
 }

@@ -148,6 +148,8 @@ namespace CYDETOR.TelroNex.Invoicing
         InvalidItem = ErrorMessage_InvalidOrInactiveItemCode, ItemCodeNotFound = ErrorMessage_InvalidOrInactiveItemCode,
         // The assembly order entry's (010) name for the same text (alias, same value).
         NoMatchingItemCodeError = MessageNoMatchingItemCode,
+        // The cash sale entry's (019) name (alias, same value).
+        Message_InvalidItemCode = ErrorMessage_InvalidOrInactiveItemCode,
 	}
 	#endregion
 

@@ -17,6 +17,8 @@ namespace CYDETOR.TelroNex.Invoicing
         // a saved one is viewed (the base's state after a save).
         Add = New, Modify = Edit, Saved = View,
         // Names the purchase documents (028) read: a new document, and an edited one.
-        NewDoc = New, AddNew = New, Create = New, Update = Edit
+        NewDoc = New, AddNew = New, Create = New, Update = Edit,
+        // The cash sale entry's (019) name for a document not saved yet.
+        NotExist = New
     }
 }

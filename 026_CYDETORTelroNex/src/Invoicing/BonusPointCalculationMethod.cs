@@ -21,6 +21,8 @@ namespace CYDETOR.TelroNex.Invoicing
         NotApplicable = DoNotCalculate,
         EachItemQuantity = CalculateBasedOnItemQuantity,
         EachItemSubTotal = CalculateBasedOnItemSubTotal,
-        NetTotalAmount = CalculateBasedOnDocumentTotal
+        NetTotalAmount = CalculateBasedOnDocumentTotal,
+        // The cash sale entry's (019) name for the first method (no bonus points calculated).
+        First = DoNotCalculate
     }
 }

@@ -537,6 +537,32 @@ namespace CYDETOR.TelroNex.Invoicing
         [DefaultString("Column {0} of row {1} is not a number.")]
         CopyFromIgnoredAmountTypeMismatch1,
 
+        // The cash sale entries' (019) texts: rounding method changes ({0} the chosen method),
+        // the copy/save of lines and the suspended debtor ({0} the debtor's block message).
+        [DefaultString("Rounding method {0} may increase the conversion loss. Change to it?")]
+        IncreasedConversionLossWarning,
+
+        [DefaultString("The rounding method will change to {0}. Continue?")]
+        RoundingMethodChangedInfo,
+
+        [DefaultString("The rounding method will change to {0}, which is not recommended. Continue?")]
+        RoundingMethodChangedUnrecommendedInfo,
+
+        [DefaultString("The data has been copied to the clipboard.")]
+        InfoMessage_DataCopiedToClipboard,
+
+        [DefaultString("The data has been saved as a tab delimited file.")]
+        SavedAsTabDelimited,
+
+        [DefaultString("Account suspended: {0}")]
+        Label_AccountSuspended,
+
+        [DefaultString("Cannot paste: the copied data does not have the structure of the detail lines.")]
+        ErrorMessage_CannotPasteStructureMismatch,
+
+        [DefaultString("Incorrect document format.")]
+        ErrorMessage_Incorrectdocumentformat,
+
         // New members with their own text go above this line: the names below are aliases (same
         // values), the ones the other stock documents' (012) date checks use for the two above.
         TransactionDateEntryErrorMessage = DateMustFallBetweenFiscalYearDate, TransactionDateClosed = DateMustFallBetweenFiscalYear,
@@ -553,5 +579,10 @@ namespace CYDETOR.TelroNex.Invoicing
         ConfirmMessage_PrintPrintedDocument = AccessRightMessage_PrintPrintedDocument, ErrMsg_NoAccessRight_PrintDocument = AccessRightMessage_PrintPrintedDocument,
         ConfirmMessage_ExportPrintedDocument = AccessRightMessage_ExportPrintedDocument, ErrMsg_NoAccessRight_ExportDocument = AccessRightMessage_ExportPrintedDocument,
         ConfirmMessage_DocumentHasBeenExported = AccessRightMessage_ExportPrintedDocument,
+        // The cash sale entries' (019) names: the suspended label, the conversion loss question
+        // and the two date checks.
+        ACC_SUSPENDED = Label_AccountSuspended, ConversionLossWarning = IncreasedConversionLossWarning,
+        ErrorMessage_TransactionDateOutOfRange = DateMustFallBetweenFiscalYearDate, ErrorMessage_MissingFiscalYear = DateMustFallBetweenFiscalYear,
+        ErrorMessage_ExpectTransDateBetween = DateMustFallBetweenFiscalYearDate, ErrorMessage_ExpectTransDateNotBeforeFiscalYearAndCannotUpdateFiscalYear = DateMustFallBetweenFiscalYear,
     }
 }

@@ -10,6 +10,10 @@ namespace CYDETOR.TelroNex.Invoicing
     {
         NoPrint,
         Preview,
-        Print
+        Print,
+        // The cash sale entries' (019) names for the same three: the POS entry's prompt opens the
+        // preview (which offers print and export), its immediate mode prints.
+        CloseScreenWithoutPrint = NoPrint, PreviewDocument = Preview, PrintPrompt = Preview,
+        PrintDocument = Print, PrintImmediately = Print
     }
 }

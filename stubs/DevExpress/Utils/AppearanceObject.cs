@@ -192,5 +192,17 @@ namespace DevExpress.Utils
         public Image DisabledImage { get; set; }
         public Image HoverImage { get; set; }
         public Image PressedImage { get; set; }
+
+        /// <summary>A new appearance holding a copy of another's settings.</summary>
+        public AppearanceObject(AppearanceObject source) : this()
+        {
+            if (source != null) Assign(source);
+        }
+
+        /// <summary>Height in pixels of the appearance's font (the default control font when none is set).</summary>
+        public int FontHeight
+        {
+            get { return GetFont(System.Windows.Forms.Control.DefaultFont).Height; }
+        }
     }
 }

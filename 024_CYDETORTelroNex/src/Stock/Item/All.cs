@@ -44,6 +44,8 @@ namespace CYDETOR.TelroNex.Stock.Item
 		BaseUOM,
 		SalesUOM,
 		PurchaseUOM,
+		// The cash sale entries' (019) names.
+		Sales = SalesUOM, OnlyBaseUOM = BaseUOM,
 	}
 
     /// <summary>
@@ -61,6 +63,8 @@ namespace CYDETOR.TelroNex.Stock.Item
         Inquiry = SelectOneSearch,
         /// <summary>The stock assembly and assembly order entries' (010) names for Find: they add every ticked item as a detail line.</summary>
         Search = Find, SelectItem = Find,
+        /// <summary>The cash sale entries' (019) names for Find: the ticked items come back on OK as detail lines.</summary>
+        View = Find, New = Find,
     }
 }
 

@@ -37,5 +37,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DevExpress.Utils.DefaultBoolean ShowVerticalLines { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
         public bool AutoCalcPreviewLineCount { get; set; }
         public bool ShowChildrenInGroupPanel { get; set; }
+
+        /// <summary>Puts every display option back to its default.</summary>
+        public void Reset()
+        {
+            GridOptionsView d = new GridOptionsView();
+            foreach (System.Reflection.PropertyInfo p in typeof(GridOptionsView).GetProperties())
+                if (p.CanRead && p.CanWrite) p.SetValue(this, p.GetValue(d, null), null);
+        }
     }
 }

@@ -338,6 +338,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             SetMasterRowExpanded(rowHandle, false);
         }
 
+        /// <summary>Expands the master row's detail of the relation at that index.</summary>
+        public void ExpandMasterRow(int rowHandle, int relationIndex)
+        {
+            SetMasterRowExpanded(rowHandle, relationIndex, true);
+        }
+
+        /// <summary>Collapses the master row's details (the stand-in keeps them per row, so every relation closes).</summary>
+        public void CollapseMasterRow(int rowHandle, int relationIndex)
+        {
+            SetMasterRowExpanded(rowHandle, false);
+        }
+
         public void SetMasterRowExpanded(int rowHandle, bool expanded)
         {
             SetMasterRowExpanded(rowHandle, 0, expanded);
@@ -753,8 +765,31 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>Raised when the column customization form closes; never raised, as it never opens.</summary>
         public event EventHandler HideCustomizationForm;
-    
+
         /// <summary>When cells show their editor buttons; kept, buttons are not painted.</summary>
         public ShowButtonModeEnum ShowButtonMode { get; set; }
+
+        /// <summary>The appearances rows are painted with: the view's own appearances here.</summary>
+        public GridViewAppearances PaintAppearance { get { return myAppearance; } }
+
+        /// <summary>Moves the focused line one place up in the entry's line order: swaps its "Seq" value with the line above (rows of a DataTable with a Seq column), then keeps the focus on it.</summary>
+        public void MoveUp() { MoveFocusedLineBy(-1); }
+
+        /// <summary>Moves the focused line one place down in the entry's line order (see MoveUp).</summary>
+        public void MoveDown() { MoveFocusedLineBy(1); }
+
+        private void MoveFocusedLineBy(int delta)
+        {
+            int handle = FocusedRowHandle;
+            int other = handle + delta;
+            if (handle < 0 || other < 0 || other >= RowCount) return;
+            DataRow row = GetDataRow(handle);
+            DataRow otherRow = GetDataRow(other);
+            if (row == null || otherRow == null || !row.Table.Columns.Contains("Seq")) return;
+            object seq = row["Seq"];
+            row["Seq"] = otherRow["Seq"];
+            otherRow["Seq"] = seq;
+            FocusedRowHandle = other;
+        }
     }
 }
