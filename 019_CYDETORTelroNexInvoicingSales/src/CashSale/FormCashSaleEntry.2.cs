@@ -185,8 +185,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             Boolean updatePackageVisibility = (moduleLastUpdate > myPackageGridLayout.LastUpdate) || (moduleLastUpdate == 0 && myPackageGridLayout.LastUpdate == 0);
             string baseTaxCurrencyCode = reg.GetString(new CYDETOR.TelroNex.RegistryID.Misc.TaxBaseCurrencyCode());
             // Bonus point columns and detail calculation are allowed only when the calculation
-            // method is not First.
-            bool allowCalcBonusPoint =(BonusPointSetting.GetOrCreate(myDBSetting).CalculationMethod != BonusPointCalculationMethod.First);
+            // method is not the first one (DoNotCalculate).
+            bool allowCalcBonusPoint =(BonusPointSetting.GetOrCreate(myDBSetting).CalculationMethod != CYDETOR.TelroNex.Settings.BonusPointCalculationMethod.DoNotCalculate);
 
             if (updateVisibility)
             {

@@ -21,8 +21,6 @@ namespace CYDETOR.TelroNex.Invoicing
         NotApplicable = DoNotCalculate,
         EachItemQuantity = CalculateBasedOnItemQuantity,
         EachItemSubTotal = CalculateBasedOnItemSubTotal,
-        NetTotalAmount = CalculateBasedOnDocumentTotal,
-        // The cash sale entry's (019) name for the first method (no bonus points calculated).
-        First = DoNotCalculate
+        NetTotalAmount = CalculateBasedOnDocumentTotal
     }
 }
