@@ -20,6 +20,8 @@ namespace CYDETOR.TelroNex.Invoicing
         NewDoc = New, AddNew = New, Create = New, Update = Edit,
         // The GST processor (006) builds a period it only reads (to compare) with Init, and one it
         // changes with EDIT.
-        Init = View, EDIT = Edit
+        Init = View, EDIT = Edit,
+        // The cash sale entry's (019) name for a document not saved yet.
+        NotExist = New
     }
 }
