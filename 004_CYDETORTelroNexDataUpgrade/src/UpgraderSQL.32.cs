@@ -45,7 +45,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 
             UDFColumn[] udfMasterList = myUDFUtil.GetUDF("PI");
             UDFColumn[] udfDetailList = myUDFUtil.GetUDF("PIDTL");
-            PurchaseInvoice.PurchaseInvoiceCommand cmdPI = PurchaseInvoice.PurchaseInvoiceCommand.Create(myDBSetting);
+            Invoicing.Purchase.PurchaseInvoice.PurchaseInvoiceCommand cmdPI = Invoicing.Purchase.PurchaseInvoice.PurchaseInvoiceCommand.Create(myDBSetting);
 
             // i counts from 1 because it is the position shown in the progress display, not a row
             // index.
@@ -107,7 +107,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                     AddToPurchaseAgent(row[UpgradeAgentName].ToString());
                     AddToTerms(row["DisplayTerm"].ToString());
 
-                    PurchaseInvoice.PurchaseInvoice purchaseInvoice = cmdPI.AddNew();
+                    Invoicing.Purchase.PurchaseInvoice.PurchaseInvoice purchaseInvoice = cmdPI.AddNew();
                     // Suspended accounts are allowed, and both credit-limit events go to a handler
                     // that does nothing. This lets historic invoices be saved whatever the
                     // creditor's current state.

@@ -172,7 +172,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 							// flipped so the discount is positive. Every other row is an item
 							// line.
 							if (discountPercent == 100 && !isAddToSubTotal)
-								cpDoc.AddSubTotalDetail();
+								cpDoc.AddSubTotalDetail(9999);
 							else if (discountPercent < 0 && isAddToSubTotal)
 							{
 								cpDoc.AddDiscountDetail(r["Description"].ToString(), -discountPercent, "", -1);

@@ -143,9 +143,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             {
                 get 
                 {
-                    if (myCashPurchase.Action == Document.Action.New)
+                    if (myCashPurchase.Action == Action.New)
                         return EditWindowMode.New;
-                    else if (myCashPurchase.Action == Document.Action.Update)
+                    else if (myCashPurchase.Action == Action.Update)
                         return EditWindowMode.Modify;
                     else
                         return EditWindowMode.View;
