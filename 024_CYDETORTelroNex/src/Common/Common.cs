@@ -30,6 +30,8 @@ namespace CYDETOR.TelroNex.Common
         CashBook = GL, InvokeFromTransactionForm = GL,
         // The cash sale entries' (019) names (aliases of SalesPurchase).
         CashSales = SalesPurchase, CashSale = SalesPurchase,
+        // The cash purchase entry's (028) name (alias of SalesPurchase).
+        CashPurchase = SalesPurchase,
     }
     #endregion
 

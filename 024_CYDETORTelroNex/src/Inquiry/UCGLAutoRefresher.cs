@@ -14,6 +14,8 @@ namespace CYDETOR.TelroNex.Inquiry
         // The assembly order entry (010) shows its materials' stock as StockTransfer (alias, same value).
         StockTransfer = Stock,
         // The cash sale entry (019) shows the item's total quantity on hand: the stock inquiry (alias, same value).
-        TotalQtyOnHand = Stock
+        TotalQtyOnHand = Stock,
+        // The cash purchase entry (028) shows the creditor's purchase inquiry (alias, same value).
+        Creditor = Purchase
     }
 }

@@ -22,6 +22,8 @@ namespace CYDETOR.TelroNex.Invoicing
         // changes with EDIT.
         Init = View, EDIT = Edit,
         // The cash sale entry's (019) name for a document not saved yet.
-        NotExist = New
+        NotExist = New,
+        // The cash purchase entry's (028) name for a saved document shown to be printed.
+        ViewInPrintMode = View
     }
 }

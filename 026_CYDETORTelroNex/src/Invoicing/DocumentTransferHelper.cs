@@ -335,5 +335,15 @@ namespace CYDETOR.TelroNex.Invoicing
         public static bool IsGRTransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "GR", docKey); }
         public static bool IsPITransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "PI", docKey); }
         public static bool IsCPTransfered(DBSetting dbSetting, long docKey) { return IsDocumentTransfered(dbSetting, "CP", docKey); }
+
+        /// <summary>
+        /// True when a line of a purchase return that is not cancelled names the cash purchase
+        /// line (dtlKey) as its source; cash purchases transfer only to purchase returns.
+        /// </summary>
+        public static bool IsCPPartialTransfered(DBSetting dbSetting, long dtlKey)
+        {
+            return CYDETOR.Data.Convert.ToInt32(dbSetting.ExecuteScalar(
+                "SELECT COUNT(*) FROM PR A INNER JOIN PRDTL B ON A.DocKey = B.DocKey WHERE B.FromDocType = ? AND B.FromDocDtlKey = ? AND A.Cancelled = 'F'", "CP", dtlKey)) > 0;
+        }
     }
 }

@@ -563,6 +563,12 @@ namespace CYDETOR.TelroNex.Invoicing
         [DefaultString("Incorrect document format.")]
         ErrorMessage_Incorrectdocumentformat,
 
+        [DefaultString("This line has been transferred to another document. Modify it anyway?")]
+        ConfirmMessage_ItemTransferred,
+
+        [DefaultString("This document has been transferred to a {0}. Modify it anyway?")]
+        ConfirmMessage_DebitNoteIssued,
+
         // New members with their own text go above this line: the names below are aliases (same
         // values), the ones the other stock documents' (012) date checks use for the two above.
         TransactionDateEntryErrorMessage = DateMustFallBetweenFiscalYearDate, TransactionDateClosed = DateMustFallBetweenFiscalYear,
@@ -584,5 +590,11 @@ namespace CYDETOR.TelroNex.Invoicing
         ACC_SUSPENDED = Label_AccountSuspended, ConversionLossWarning = IncreasedConversionLossWarning,
         ErrorMessage_TransactionDateOutOfRange = DateMustFallBetweenFiscalYearDate, ErrorMessage_MissingFiscalYear = DateMustFallBetweenFiscalYear,
         ErrorMessage_ExpectTransDateBetween = DateMustFallBetweenFiscalYearDate, ErrorMessage_ExpectTransDateNotBeforeFiscalYearAndCannotUpdateFiscalYear = DateMustFallBetweenFiscalYear,
+        // The cash purchase entry's (028) names: the rounding questions, the suspended label, the
+        // date checks, the clipboard messages.
+        QuestionRoundingMethodChanged_Ver1 = RoundingMethodChangedUnrecommendedInfo, QuestionRoundingMethodChanged = RoundingMethodChangedInfo,
+        AccountSuspended = Label_AccountSuspended, CopiedInClipboard = InfoMessage_DataCopiedToClipboard,
+        DateNotWithinFiscalPeriodFormat = DateMustFallBetweenFiscalYearDate, DateNotWithinFiscalPeriod = DateMustFallBetweenFiscalYear,
+        ErrorMessage_PasteFromClipboardFail = ErrorMessage_CannotPasteStructureMismatch,
     }
 }

@@ -14,6 +14,8 @@ namespace CYDETOR.TelroNex.Invoicing
         // The cash sale entries' (019) names for the same three: the POS entry's prompt opens the
         // preview (which offers print and export), its immediate mode prints.
         CloseScreenWithoutPrint = NoPrint, PreviewDocument = Preview, PrintPrompt = Preview,
-        PrintDocument = Print, PrintImmediately = Print
+        PrintDocument = Print, PrintImmediately = Print,
+        // The cash purchase entry's (028) name for closing without printing.
+        None = NoPrint
     }
 }

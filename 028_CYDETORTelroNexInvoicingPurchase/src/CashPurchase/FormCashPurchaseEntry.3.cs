@@ -228,7 +228,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 return;
             // SmallestQty is a decimal and is converted to a whole count here. Convert.ToInt64
             // rounds to the nearest even number, so 2.5 becomes 2 and 3.5 becomes 4.
-            long qty = Convert.ToInt64(CYDETOR.Data.Convert.ToDecimal(dr["SmallestQty"]));
+            long qty = System.Convert.ToInt64(CYDETOR.Data.Convert.ToDecimal(dr["SmallestQty"]));
             long dtlKey = CYDETOR.Data.Convert.ToInt64(dr["DtlKey"]);
             DBInt64 docDtlKey = CYDETOR.Data.Convert.ToDBInt64(dr["FromDocDtlKey"]);
             string fromDocType = dr["FromDocType"].ToString();

@@ -70,8 +70,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                   // Both the form script and the document script get the same arguments after each
                   // source is imported, so a script sees every source document, not just the last.
                   FormCashPurchaseEntry.AfterCopyFromOtherDocumentEventArgs args = new FormCashPurchaseEntry.AfterCopyFromOtherDocumentEventArgs(myCashPurchase, copySource);
-                  this.myScriptObject.RunMethod("AfterCopyFromOtherDocument", args.GetType(), args);
-                  this.myCashPurchase.ScriptObject.RunMethod("AfterCopyFromOtherDocument", args.GetType(), args);
+                  this.myScriptObject.RunMethod("AfterCopyFromOtherDocument", new Type[] { args.GetType() }, new object[] { args });
+                  this.myCashPurchase.ScriptObject.RunMethod("AfterCopyFromOtherDocument", new Type[] { args.GetType() }, new object[] { args });
                 }
                 finally
                 {
@@ -99,8 +99,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
           // its own entry form. This form keeps showing the source document.
           newCP.ImportFromDataSet(myCashPurchase.DataSet, true);
           FormCashPurchaseEntry.AfterCopyToNewDocumentEventArgs args = new FormCashPurchaseEntry.AfterCopyToNewDocumentEventArgs(newCP, myCashPurchase);
-          myScriptObject.RunMethod("AfterCopyToNewDocument", args.GetType(), args);
-          myCashPurchase.ScriptObject.RunMethod("AfterCopyToNewDocument", args.GetType(), args);
+          myScriptObject.RunMethod("AfterCopyToNewDocument", new Type[] { args.GetType() }, new object[] { args });
+          myCashPurchase.ScriptObject.RunMethod("AfterCopyToNewDocument", new Type[] { args.GetType() }, new object[] { args });
           FormCashPurchaseCmd.StartEntryForm(newCP);
         }
       }
@@ -487,8 +487,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
         AdjustBottomButtons();
         FooterHeightAdjustment();
         FormCashPurchaseEntry.FormShowEventArgs inArgs = new FormCashPurchaseEntry.FormShowEventArgs(this, myCashPurchase);
-        myScriptObject.RunMethod("OnFormShow", inArgs.GetType(), inArgs);
-        this.myCashPurchase.ScriptObject.RunMethod("OnFormShow", inArgs.GetType(), inArgs);
+        myScriptObject.RunMethod("OnFormShow", new Type[] { inArgs.GetType() }, new object[] { inArgs });
+        this.myCashPurchase.ScriptObject.RunMethod("OnFormShow", new Type[] { inArgs.GetType() }, new object[] { inArgs });
       }
       else
       {

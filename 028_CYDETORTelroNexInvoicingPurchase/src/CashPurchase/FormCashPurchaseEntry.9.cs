@@ -79,7 +79,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 ToggleSerialNumberButtonVisibility("");
             }
 
-            bool isInPrintMode = myCashPurchase.Action == CYDETOR.TelroNex.Action.ViewInPrintMode;
+            bool isInPrintMode = myCashPurchase.Action == Action.ViewInPrintMode;
             // The button state depends on the main grid's row count, not on the package grid.
             bool rowsCountExist = this.gvDetail.RowCount > 0;
 
@@ -378,7 +378,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 this.ReconnectGridColumnEdit();
                 this.SetModuleFeatureAndControlAccessRight(CYDETOR.TelroNex.LicenseControl.ModuleControl.GetOrCreate(myDBSetting).ModuleController);
 
-                InvoicingHelper.SetColumnNotReadOnly(gvDetail, colItemCode, "FromDocType", "FromDockey");
+                InvoicingHelper.SetColumnNotReadOnly(gvDetail, colItemCode, new string[] { "FromDocType", "FromDockey" });
 
                 this.colLocation.OptionsColumn.ReadOnly = this.myFilterByLocation;
             

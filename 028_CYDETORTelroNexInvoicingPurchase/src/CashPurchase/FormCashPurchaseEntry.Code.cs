@@ -230,7 +230,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase {
             // A fresh controller is created on each call. Purchase prices are validated against
             // item limits using the current rate.
             myItemController = ItemController.Create(myDBSetting);
-            if (!myItemController.ValidateMinMaxPurchasePrice(myCashPurchase.DataTableDetail, myCashPurchase.CurrencyRate)) {
+            if (!myItemController.ValidateMinMaxPurchasePrice(myCashPurchase.DataTableDetail, myCashPurchase.CurrencyRate, myCashPurchase.InclusiveTax)) {
                 return false;
             }
 

@@ -65,6 +65,8 @@ namespace CYDETOR.TelroNex.Stock.Item
         Search = Find, SelectItem = Find,
         /// <summary>The cash sale entries' (019) names for Find: the ticked items come back on OK as detail lines.</summary>
         View = Find, New = Find,
+        /// <summary>The cash purchase entry's (028) name for Find, the same use.</summary>
+        Create = Find,
     }
 }
 
