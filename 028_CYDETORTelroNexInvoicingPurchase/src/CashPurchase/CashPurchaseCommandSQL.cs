@@ -548,7 +548,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 this.myDBSetting.LoadDataSet(ds, "PackageDetail", sql2, true, dr["DocKey"]);
             }
 
-            // The relation is added only when both tables exist. With no unposted invoices,
+            // The relation is added only when both tables exist. With no unposted cash purchases,
             // neither table is created.
             if (ds.Tables["Detail"] != null && ds.Tables["PackageDetail"] != null)
             {
@@ -611,7 +611,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 }
 
                 // The filters run against CP joined to CPDTL, so a match on any detail line
-                // selects the whole invoice.
+                // selects the whole cash purchase.
                 if (itemCodeString.Length != 0)
                     columnSQLNames += string.Format(" WHERE CP.DocKey IN (Select CP.DocKey From CP, CPDTL Where CP.DocKey = CPDTL.DocKey And {0} )", itemCodeString);
 
@@ -822,7 +822,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 grDtlKeys[i] = Convert.ToInt64(detailRows[i]["FromDocDtlKey"]);
             }
 
-            // Several invoice lines may come from one GR, so each GR document is loaded and saved
+            // Several cash purchase lines may come from one GR, so each GR document is loaded and saved
             // only once.
             DataTable dtGR = newDBSetting.GetDataTable(@"SELECT DISTINCT DocKey FROM GRDTL WHERE DtlKey IN (SELECT * FROM LIST(?))", false, StringHelper.IListToCommaString(grDtlKeys));
 
@@ -852,15 +852,15 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                             {
                                 decimal masterPrice_ForeignCurrency;
                                 decimal Rate = Convert.ToDecimal(packageDetailRows[index]["Rate"]);
-                                // A Rate of 0 would divide by zero, so the invoice UnitPrice is
+                                // A Rate of 0 would divide by zero, so the cash purchase UnitPrice is
                                 // then used as it stands.
                                 if (Rate != 0)
                                     masterPrice_ForeignCurrency = Convert.ToDecimal(packageDetailRows[index]["UnitPrice"]) / Rate;
                                 else
                                     masterPrice_ForeignCurrency = Convert.ToDecimal(packageDetailRows[index]["UnitPrice"]);
 
-                                // The invoice price is turned back into the master currency and
-                                // then priced at the GR's own rate. For example, invoice UnitPrice
+                                // The cash purchase price is turned back into the master currency and
+                                // then priced at the GR's own rate. For example, cash purchase UnitPrice
                                 // 100 at Rate 4 gives 25, and at a GR Rate of 4.2 that is 105
                                 // before rounding to purchase-price precision.
                                 decimal purchase_UnitPrice = myDecimalSetting.RoundPurchasePrice(masterPrice_ForeignCurrency * Convert.ToDecimal(grPackageDetailRow["Rate"]));
@@ -873,12 +873,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                                     grPackageDetailRow["CNAmt"] = packageDetailRows[index]["CNAmt"];
 
                                 decimal invoiceQty = Convert.ToDecimal(packageDetailRows[index]["Qty"]);
-                                // With an invoice Qty of 0 there is no per-unit share, so the GR
+                                // With a cash purchase Qty of 0 there is no per-unit share, so the GR
                                 // charges and duty are reset to 0 instead of dividing by zero.
                                 if (invoiceQty != 0)
                                 {
-                                    // Charges are spread per invoiced unit and then applied to the
-                                    // GR quantity. For example, ForeignCharges 10 over invoice Qty
+                                    // Charges are spread per purchased unit and then applied to the
+                                    // GR quantity. For example, ForeignCharges 10 over cash purchase Qty
                                     // 4 is 2.5 per unit, and a GR Qty of 3 gets 7.5 after cost
                                     // rounding.
                                     decimal foreignChargesPerUnit = Convert.ToDecimal(packageDetailRows[index]["ForeignCharges"]) / invoiceQty;
@@ -1063,7 +1063,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             string columns = GetDocumentInfoColumns();
 
             string sql;
-            // A null key array returns all invoices.
+            // A null key array returns all cash purchases.
             if (docKeys == null)
             {
                 sql = String.Format(@"SELECT {0} FROM CP", columns);
