@@ -150,6 +150,8 @@ namespace CYDETOR.TelroNex.Invoicing
         NoMatchingItemCodeError = MessageNoMatchingItemCode,
         // The cash sale entry's (019) name (alias, same value).
         Message_InvalidItemCode = ErrorMessage_InvalidOrInactiveItemCode,
+        // The purchase order entry's (028) name (alias, same value).
+        InvalidItemCode = ErrorMessage_InvalidOrInactiveItemCode,
 	}
 	#endregion
 

@@ -22,6 +22,10 @@ namespace CYDETOR.TelroNex.Invoicing
         // changes with EDIT.
         Init = View, EDIT = Edit,
         // The cash sale entry's (019) name for a document not saved yet.
-        NotExist = New
+        NotExist = New,
+        // States the purchase order entry (028) tests for and that no document enters here: a
+        // revision opened for viewing, a view opened from edit mode and a delete being recalled.
+        // Own values, since the aliases above would make them equal to View or New.
+        Revise = 6, ViewFromEditMode = 7, RecallDelete = 8
     }
 }

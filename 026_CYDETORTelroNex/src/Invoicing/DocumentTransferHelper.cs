@@ -49,6 +49,15 @@ namespace CYDETOR.TelroNex.Invoicing
         }
 
         /// <summary>
+        /// True when the purchase order line was partially transferred on (to a GRN, purchase
+        /// invoice, cash purchase or cancel P/O line that is not cancelled).
+        /// </summary>
+        public static bool IsPOPartialTransfered(DBSetting dbSetting, long dtlKey)
+        {
+            return IsDetailPartialTransfered(dbSetting, "PO", dtlKey).Length > 0;
+        }
+
+        /// <summary>
         /// True when a purchase order line was made from the sales order line.
         /// </summary>
         public static bool IsSODtlPartialTransferedToPO(DBSetting dbSetting, long dtlKey)

@@ -563,6 +563,12 @@ namespace CYDETOR.TelroNex.Invoicing
         [DefaultString("Incorrect document format.")]
         ErrorMessage_Incorrectdocumentformat,
 
+        [DefaultString("This line has been partially transferred. Do you want to modify it?")]
+        ConfirmModify_PartialTransfer,
+
+        [DefaultString("This document has been transferred to {0}. Do you want to modify it?")]
+        ConfirmModify_Transfer,
+
         // New members with their own text go above this line: the names below are aliases (same
         // values), the ones the other stock documents' (012) date checks use for the two above.
         TransactionDateEntryErrorMessage = DateMustFallBetweenFiscalYearDate, TransactionDateClosed = DateMustFallBetweenFiscalYear,
@@ -584,5 +590,7 @@ namespace CYDETOR.TelroNex.Invoicing
         ACC_SUSPENDED = Label_AccountSuspended, ConversionLossWarning = IncreasedConversionLossWarning,
         ErrorMessage_TransactionDateOutOfRange = DateMustFallBetweenFiscalYearDate, ErrorMessage_MissingFiscalYear = DateMustFallBetweenFiscalYear,
         ErrorMessage_ExpectTransDateBetween = DateMustFallBetweenFiscalYearDate, ErrorMessage_ExpectTransDateNotBeforeFiscalYearAndCannotUpdateFiscalYear = DateMustFallBetweenFiscalYear,
+        // The purchase order entry's (028) names for the two date checks.
+        ErrorMessage_DocDateOutRangeOfTransDateRange = DateMustFallBetweenFiscalYearDate, ErrorMessage_NoValidTransactionDateRange = DateMustFallBetweenFiscalYear,
     }
 }

@@ -393,7 +393,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			// A new item controller is created on every call, and the whole detail table is
 			// checked against the order's currency rate.
 			myItemController = ItemController.Create(myDBSetting);
-			if(!myItemController.ValidateMinMaxPurchasePrice(myPurchaseOrder.DataTableDetail, myPurchaseOrder.CurrencyRate))
+			if(!myItemController.ValidateMinMaxPurchasePrice(myPurchaseOrder.DataTableDetail, myPurchaseOrder.CurrencyRate, myPurchaseOrder.InclusiveTax))
 			{
 				return false;
 			}

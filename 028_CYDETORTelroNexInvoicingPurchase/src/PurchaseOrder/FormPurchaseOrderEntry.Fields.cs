@@ -360,6 +360,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 
             myGeneralSetting = CYDETOR.TelroNex.Settings.GeneralSetting.GetOrCreate(myDBSetting);
             myUserAuthentication = UserAuthentication.GetOrCreate(myDBSetting);
+            myDecimalSetting = CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(myDBSetting);
             myAllowDifferentGSTCurrencyRate = myDBReg.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.AllowDifferentGSTCurrencyRate());
             SetUseLookupEditToInputItemCode();
             this.gridControlDetail.ForceInitialize();

@@ -75,7 +75,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             // to the order.
             if (myPurchaseOrder != null)
             {
-                FormInitializeEventArgs args = new FormInitializeEventArgs(myPurchaseOrder, this.panelHeader, gridControlDetail, tabControl1);
+                CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder.FormInitializeEventArgs args = new CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder.FormInitializeEventArgs(myPurchaseOrder, this.panelHeader, gridControlDetail, tabControl1);
                 myPurchaseOrder.ScriptObject.RunMethod("OnFormInitialize", new System.Type[] { typeof(object), args.GetType() }, new object[] { this, args });
             }            
         }
