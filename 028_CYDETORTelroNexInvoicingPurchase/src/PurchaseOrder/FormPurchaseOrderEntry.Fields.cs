@@ -356,6 +356,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             myEditOption = editOption;
             myScriptObject = CYDETOR.TelroNex.Scripting.ScriptManager.CreateObject(myDBSetting, "PurchaseOrderEditForm");
             myProfiler = new CYDETOR.Misc.Profiler("Purchase Order", CYDETOR.TelroNex.Settings.GeneralSetting.GetOrCreate(myDBSetting).GetProfilerLogPath());
+            myProfiler.Start();
             InitHashTables();
 
             myGeneralSetting = CYDETOR.TelroNex.Settings.GeneralSetting.GetOrCreate(myDBSetting);
