@@ -356,10 +356,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             myEditOption = editOption;
             myScriptObject = CYDETOR.TelroNex.Scripting.ScriptManager.CreateObject(myDBSetting, "PurchaseOrderEditForm");
             myProfiler = new CYDETOR.Misc.Profiler("Purchase Order", CYDETOR.TelroNex.Settings.GeneralSetting.GetOrCreate(myDBSetting).GetProfilerLogPath());
+            myProfiler.Start();
             InitHashTables();
 
             myGeneralSetting = CYDETOR.TelroNex.Settings.GeneralSetting.GetOrCreate(myDBSetting);
             myUserAuthentication = UserAuthentication.GetOrCreate(myDBSetting);
+            myDecimalSetting = CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(myDBSetting);
             myAllowDifferentGSTCurrencyRate = myDBReg.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.AllowDifferentGSTCurrencyRate());
             SetUseLookupEditToInputItemCode();
             this.gridControlDetail.ForceInitialize();
