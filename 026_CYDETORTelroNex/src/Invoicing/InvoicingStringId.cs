@@ -563,11 +563,11 @@ namespace CYDETOR.TelroNex.Invoicing
         [DefaultString("Incorrect document format.")]
         ErrorMessage_Incorrectdocumentformat,
 
-        [DefaultString("This line has been transferred to another document. Modify it anyway?")]
-        ConfirmMessage_ItemTransferred,
+        [DefaultString("This line has been partially transferred. Do you want to modify it?")]
+        ConfirmModify_PartialTransfer,
 
-        [DefaultString("This document has been transferred to a {0}. Modify it anyway?")]
-        ConfirmMessage_DebitNoteIssued,
+        [DefaultString("This document has been transferred to {0}. Do you want to modify it?")]
+        ConfirmModify_Transfer,
 
         // New members with their own text go above this line: the names below are aliases (same
         // values), the ones the other stock documents' (012) date checks use for the two above.
@@ -590,11 +590,14 @@ namespace CYDETOR.TelroNex.Invoicing
         ACC_SUSPENDED = Label_AccountSuspended, ConversionLossWarning = IncreasedConversionLossWarning,
         ErrorMessage_TransactionDateOutOfRange = DateMustFallBetweenFiscalYearDate, ErrorMessage_MissingFiscalYear = DateMustFallBetweenFiscalYear,
         ErrorMessage_ExpectTransDateBetween = DateMustFallBetweenFiscalYearDate, ErrorMessage_ExpectTransDateNotBeforeFiscalYearAndCannotUpdateFiscalYear = DateMustFallBetweenFiscalYear,
+        // The purchase order entry's (028) names for the two date checks.
+        ErrorMessage_DocDateOutRangeOfTransDateRange = DateMustFallBetweenFiscalYearDate, ErrorMessage_NoValidTransactionDateRange = DateMustFallBetweenFiscalYear,
         // The cash purchase entry's (028) names: the rounding questions, the suspended label, the
-        // date checks, the clipboard messages.
+        // date checks, the clipboard messages and the transfer questions.
         QuestionRoundingMethodChanged_Ver1 = RoundingMethodChangedUnrecommendedInfo, QuestionRoundingMethodChanged = RoundingMethodChangedInfo,
         AccountSuspended = Label_AccountSuspended, CopiedInClipboard = InfoMessage_DataCopiedToClipboard,
         DateNotWithinFiscalPeriodFormat = DateMustFallBetweenFiscalYearDate, DateNotWithinFiscalPeriod = DateMustFallBetweenFiscalYear,
         ErrorMessage_PasteFromClipboardFail = ErrorMessage_CannotPasteStructureMismatch,
+        ConfirmMessage_ItemTransferred = ConfirmModify_PartialTransfer, ConfirmMessage_DebitNoteIssued = ConfirmModify_Transfer,
     }
 }
