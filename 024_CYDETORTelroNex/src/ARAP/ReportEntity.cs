@@ -255,7 +255,11 @@ namespace CYDETOR.TelroNex.ARAP
         // collection reports use (aliases, same values). The AR analysis's DebtorGroupCompany
         // groups nothing (every row in one group), as None does.
         NoGrouping = None, DebtorGroupCompany = None, SalesAgent = DebtorAgent, Salesman = DebtorAgent,
-        ByGroupSalesAgent = DebtorAgent, AreaCode = Area, ByGroupArea = Area, ByGroupType = DebtorType
+        ByGroupSalesAgent = DebtorAgent, AreaCode = Area, ByGroupArea = Area, ByGroupType = DebtorType,
+        // The debtor balance window takes this option out of its group-by lists (it follows every
+        // listed option, so the list indices stay the enum's values).
+        [DefaultString("Variable Group")]
+        VariableGroup = 5
     }
 
     [LocalizableString]

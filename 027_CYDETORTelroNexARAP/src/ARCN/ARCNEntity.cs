@@ -27,6 +27,25 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 
         public event ConfirmApplyCapitalGoodsTaxCodeEventHandler
             ConfirmApplyCapitalGoodsTaxCodeEvent;
+
+        /// <summary>
+        /// The edit window listens to these to stop and restart its undo capture while the note
+        /// changes many rows at once (PauseUndo / ResumeUndo raise them).
+        /// </summary>
+        public event CYDETOR.Application.PauseUndoDelegate PauseUndoEvent;
+        public event CYDETOR.Application.ResumeUndo2Delegate ResumeUndoEvent;
+
+        public void PauseUndo()
+        {
+            if (PauseUndoEvent != null)
+                PauseUndoEvent();
+        }
+
+        public void ResumeUndo(bool captureChanges, bool keepCurrentChanges)
+        {
+            if (ResumeUndoEvent != null)
+                ResumeUndoEvent(captureChanges, keepCurrentChanges);
+        }
         #endregion
         #region Private Variables
         private DataSet myData;
@@ -929,6 +948,15 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
         }
 
         /// <summary>
+        /// The journal entry of the note's SST payment; null when none is recorded (or the table
+        /// has no SSTJEDocKey column: the command window adds it to its list).
+        /// </summary>
+        public DBInt64 SSTJEDocKey
+        {
+            get { return Convert.ToDBInt64(myCN.Table.Columns.Contains("SSTJEDocKey") ? myCN["SSTJEDocKey"] : DBNull.Value); }
+        }
+
+        /// <summary>
         /// The document is from a past year when DocDate is before the fiscal year start. It counts
         /// as year-to-date when DocDate falls between the fiscal year start and the actual data
         /// start date.
@@ -1045,6 +1073,38 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 return myReverseGSTPaymentTable;
             }
         }
+
+        /// <summary>
+        /// True when the note's SST payment journal entry exists and is not cancelled (the same
+        /// journal check as the GST payment's).
+        /// </summary>
+        public bool HasSSTPayment
+        {
+            get {
+                if (mySSTPaymentChecked == null)
+                    mySSTPaymentChecked = SSTJEDocKey != DBNull.Value && ARCNDataAccess.Create(myDBSetting).HasGSTPayments((long)SSTJEDocKey);
+                return mySSTPaymentChecked.Value;
+            }
+        }
+        private bool? mySSTPaymentChecked;
+
+        /// <summary>
+        /// The journals reversing the SST payment, in the columns of the GST reversal table
+        /// (SST reversal rows have no query in the project, so the table stays empty).
+        /// </summary>
+        public DataTable ReverseSSTPaymentTable
+        {
+            get {
+                if (myReverseSSTPaymentTable == null)
+                {
+                    myReverseSSTPaymentTable = myReverseGSTPaymentTable != null ? myReverseGSTPaymentTable.Clone() : new DataTable("AppliedPayments");
+                    myReverseSSTPaymentTable.Columns.Add("ReverseSSTPaymentDocKey", typeof(long));
+                    myReverseSSTPaymentTable.Columns.Add("ReverseSSTPaymentDocNo", typeof(string));
+                }
+                return myReverseSSTPaymentTable;
+            }
+        }
+        private DataTable myReverseSSTPaymentTable;
 
         #endregion
         #region Internal Methods

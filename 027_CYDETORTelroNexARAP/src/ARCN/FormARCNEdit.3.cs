@@ -189,7 +189,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 this.tabPageSSTPayment.PageVisible = false;
             }
 
-            FormEventArgs e2 = new FormEventArgs(this, myCN, this.panelControl1, this.gridControl1, this.gridControl2, this.tabControl1, this.myFormAction);
+            FormEventArgs e2 = new FormEventArgs(myCN, this.panelControl1, this.gridControl1, this.gridControl2, this.tabControl1, this.myFormAction);
             myCN.ScriptObject.RunMethod("OnDataBinding", new Type[] { typeof(object), e2.GetType() }, new object[] { this, e2 });
 
 		}
@@ -677,7 +677,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             // The "OnFormClosed" script runs only when the close goes ahead.
             if (!e.Cancel)
             {
-                FormClosedEventArgs e2 = new FormClosedEventArgs(this, myCN, this.panelControl1, this.gridControl1, this.gridControl2, this.tabControl1, this.myFormAction);
+                FormClosedEventArgs e2 = new FormClosedEventArgs(myCN, this.panelControl1, this.gridControl1, this.gridControl2, this.tabControl1, this.myFormAction);
                 myCN.ScriptObject.RunMethod("OnFormClosed", new Type[] { typeof(object), e2.GetType() }, new object[] { this, e2 });
             }
         }

@@ -144,7 +144,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 this.myCN.IsJournal = this.checkEditIsJournal.Checked;
             }
             // The caption is refreshed only when adding a note.
-            if (this.myFormAction == CYDETOR.Data.DataBlock.FormActionMode.FormAction_Add)
+            if (this.myFormAction == ARCNFormAction.New)
             {
                 this.SetWindowCaption();
             }

@@ -473,7 +473,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 if (checkEditIsJournal.Checked == false)
                 {
                     DBRegistry reg = DBRegistry.Create(myDBSetting);
-                    LastSavedID.ARCreditNoteJournalTypeID id = new LastSavedID.ARCreditNoteJournalTypeID();
+                    RegistryID.LastSavedID.ARCreditNoteJournalTypeID id = new RegistryID.LastSavedID.ARCreditNoteJournalTypeID();
                     id.NewValue = lookUpEditJournalType.EditValue;
                     reg.SetValue(id);
                 }
@@ -779,8 +779,8 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 
                 if (myCN != null)
                 {
-                    FormEventArgs e = new FormEventArgs(myCN, this.panelControl1, this.gridControl1, this.gridControl2, this.tabControl1, myFormAction);
-                    myCN.ScriptObject.RunMethod("OnSwitchToEditMode", new Type[] { typeof(object), e.GetType() }, new object[] { this, e });
+                    FormEventArgs e2 = new FormEventArgs(myCN, this.panelControl1, this.gridControl1, this.gridControl2, this.tabControl1, myFormAction);
+                    myCN.ScriptObject.RunMethod("OnSwitchToEditMode", new Type[] { typeof(object), e2.GetType() }, new object[] { this, e2 });
                 }
 			}
 			catch (Exception error)

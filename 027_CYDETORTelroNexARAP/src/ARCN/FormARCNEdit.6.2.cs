@@ -244,7 +244,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             // Loading ends before the journal type is set, so that assignment counts as a user
             // change and is then kept as the starting point for undo by KeepCurrentChanges.
             this.myFormLoading = false;
-            string lastJournalUsed = DBRegistry.Create(myDBSetting).GetString(new LastSavedID.ARCreditNoteJournalTypeID());
+            string lastJournalUsed = DBRegistry.Create(myDBSetting).GetString(new RegistryID.LastSavedID.ARCreditNoteJournalTypeID());
             DataTable dt = (DataTable)this.lookUpEditJournalType.Properties.DataSource;
             bool isFound = false;
             foreach (DataRow row in dt.Rows)
@@ -428,7 +428,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 // last-used journal type is applied only to truly new notes.
                 if ((myFormAction == ARCNFormAction.New) && (!myCN.IsKIV))
                 {
-                    string lastJournalUsed = DBRegistry.Create(myDBSetting).GetString(new LastSavedID.ARCreditNoteJournalTypeID());
+                    string lastJournalUsed = DBRegistry.Create(myDBSetting).GetString(new RegistryID.LastSavedID.ARCreditNoteJournalTypeID());
                     DataTable dt = (DataTable)this.lookUpEditJournalType.Properties.DataSource;
                     bool isFound = false;
                     foreach (DataRow row in dt.Rows)

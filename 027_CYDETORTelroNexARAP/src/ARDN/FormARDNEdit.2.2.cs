@@ -28,8 +28,8 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                 myDeptNoVisibleIndex = gridColumnDeptNo.VisibleIndex;
 
                 textEditDocNo.EditValueChanged += new EventHandler(textEditDocNo_EditValueChanged);
-                myMRUHelperDescription = TelroNex.XtraUtils.MRUHelper.Create(myDBSetting, TelroNexEnumeration.MRUIdList.ARDNDescription, textEditDescription.Properties);
-                myMRUHelperReason = TelroNex.XtraUtils.MRUHelper.Create(myDBSetting, TelroNexEnumeration.MRUIdList.ARDNReason, textEditReason.Properties);
+                myMRUHelperDescription = TelroNex.XtraUtils.MRUHelper.Create(myDBSetting, CYDETOR.TelroNex.Const.MRUConst.ARDNDescription, textEditDescription.Properties);
+                myMRUHelperReason = TelroNex.XtraUtils.MRUHelper.Create(myDBSetting, CYDETOR.TelroNex.Const.MRUConst.ARDNReason, textEditReason.Properties);
                 
                 InitLookupEdits();
                 // Lookup edits are built before binding, so the bound values can be matched

@@ -343,6 +343,15 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
         {
             get { return Convert.ToDBInt64(myRow["GSTJEDocKey"]); }
         }
+
+        /// <summary>
+        /// The journal entry of the deposit's SST payment; null when none is recorded (or the
+        /// table has no SSTJEDocKey column).
+        /// </summary>
+        public DBInt64 SSTJEDocKey
+        {
+            get { return Convert.ToDBInt64(myRow.Table.Columns.Contains("SSTJEDocKey") ? myRow["SSTJEDocKey"] : DBNull.Value); }
+        }
 		#endregion
 	}
 

@@ -494,7 +494,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
 					return;
 			}
 
-			Report.ReportInfo reportInfo = new CYDETOR.TelroNex.Report.ReportInfo(Localizer.GetString(ARDepositString.ARDeposit, myARDeposit.DocNo), "AR_DP_DOC_REPORT_PRINT", "AR_DP_DOC_REPORT_EXPORT", "");
+			CYDETOR.TelroNex.Report.ReportInfo reportInfo = new CYDETOR.TelroNex.Report.ReportInfo(Localizer.GetString(ARDepositString.ARDeposit, myARDeposit.DocNo), "AR_DP_DOC_REPORT_PRINT", "AR_DP_DOC_REPORT_EXPORT", "");
 			reportInfo.DocType = "RS";
 			reportInfo.DocKey = myARDeposit.DocKey;
 			reportInfo.UpdatePrintCountTableName = "ARDeposit";
@@ -524,7 +524,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
 					return;
 			}
 
-			Report.ReportInfo reportInfo = new CYDETOR.TelroNex.Report.ReportInfo(Localizer.GetString(ARDepositString.ARDeposit, myARDeposit.DocNo), "AR_DP_DOC_REPORT_PRINT", "AR_DP_DOC_REPORT_EXPORT", "");
+			CYDETOR.TelroNex.Report.ReportInfo reportInfo = new CYDETOR.TelroNex.Report.ReportInfo(Localizer.GetString(ARDepositString.ARDeposit, myARDeposit.DocNo), "AR_DP_DOC_REPORT_PRINT", "AR_DP_DOC_REPORT_EXPORT", "");
 			reportInfo.DocType = "RS";
 			reportInfo.DocKey = myARDeposit.DocKey;
 			reportInfo.UpdatePrintCountTableName = "ARDeposit";

@@ -394,11 +394,11 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
             util.AddField("CreatedTimeStamp", "Date");
             util.InitControls(this);
             this.gridViewMain.GroupSummary.Add(SummaryItemType.Count, "DocNo", null, Localizer.GetString(GridGroupSummaryItemStringId.Count, new object[] { "{0}" }));
-            this.gridViewMain.GroupSummary.Add(SummaryItemType.Sum, "PaymentAmt", null, Localizer.GetString(GridGroupSummaryItemStringId.PaymentAmt, new object[] { this.myARDepositCmd.DecimalSetting.GetCurrencyFormatString(DecimalSettingMode.Listing) }));
-            this.gridViewMain.GroupSummary.Add(SummaryItemType.Sum, "TransferedAmt", null, Localizer.GetString(GridGroupSummaryItemStringId.TransferedAmt, new object[] { this.myARDepositCmd.DecimalSetting.GetCurrencyFormatString(DecimalSettingMode.Listing) }));
-            this.gridViewMain.GroupSummary.Add(SummaryItemType.Sum, "ForfeitedAmt", null, Localizer.GetString(GridGroupSummaryItemStringId.ForfeitedAmt, new object[] { this.myARDepositCmd.DecimalSetting.GetCurrencyFormatString(DecimalSettingMode.Listing) }));
-            this.gridViewMain.GroupSummary.Add(SummaryItemType.Sum, "RefundAmt", null, Localizer.GetString(GridGroupSummaryItemStringId.RefundAmt, new object[] { this.myARDepositCmd.DecimalSetting.GetCurrencyFormatString(DecimalSettingMode.Listing) }));
-            this.gridViewMain.GroupSummary.Add(SummaryItemType.Sum, "Outstanding", null, Localizer.GetString(GridGroupSummaryItemStringId.Outstanding, new object[] { this.myARDepositCmd.DecimalSetting.GetCurrencyFormatString(DecimalSettingMode.Listing) }));
+            this.gridViewMain.GroupSummary.Add(SummaryItemType.Sum, "PaymentAmt", null, Localizer.GetString(GridGroupSummaryItemStringId.PaymentAmt, new object[] { this.myARDepositCmd.DecimalSetting.GetCurrencyFormatString(0) }));
+            this.gridViewMain.GroupSummary.Add(SummaryItemType.Sum, "TransferedAmt", null, Localizer.GetString(GridGroupSummaryItemStringId.TransferedAmt, new object[] { this.myARDepositCmd.DecimalSetting.GetCurrencyFormatString(0) }));
+            this.gridViewMain.GroupSummary.Add(SummaryItemType.Sum, "ForfeitedAmt", null, Localizer.GetString(GridGroupSummaryItemStringId.ForfeitedAmt, new object[] { this.myARDepositCmd.DecimalSetting.GetCurrencyFormatString(0) }));
+            this.gridViewMain.GroupSummary.Add(SummaryItemType.Sum, "RefundAmt", null, Localizer.GetString(GridGroupSummaryItemStringId.RefundAmt, new object[] { this.myARDepositCmd.DecimalSetting.GetCurrencyFormatString(0) }));
+            this.gridViewMain.GroupSummary.Add(SummaryItemType.Sum, "Outstanding", null, Localizer.GetString(GridGroupSummaryItemStringId.Outstanding, new object[] { this.myARDepositCmd.DecimalSetting.GetCurrencyFormatString(0) }));
         }
 
         private void InitializeComponent()

@@ -188,6 +188,12 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
     }
 
     /// <summary>
+    /// Set by the A/R invoice edit window when it opens the invoice (the A/R form, not a sales
+    /// document's); the entity keeps the flag for whoever reads it.
+    /// </summary>
+    public bool IsARAPForm { get; set; }
+
+    /// <summary>
     /// Gets/Sets whether the transaction is KIV
     /// </summary>
     /// <value>True if transaction is KIV; otherwise false.</value>

@@ -485,7 +485,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
                 if (myInvoice != null)
                 {
                     FormARInvoiceEdit.FormInitializeEventArgs arg = new FormARInvoiceEdit.FormInitializeEventArgs(
-                        this, myInvoice, panelControl1, gridControl1, tabControl1, myFormAction);
+                        myInvoice, panelControl1, gridControl1, tabControl1, myFormAction);
                     myInvoice.ScriptObject.RunMethod("OnFormInitialize", new Type[] { typeof(object), arg.GetType() }, new object[] { this, arg }); 
                 }
 
@@ -517,7 +517,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
             if (myPosPostingKey > 0)
                 AccountingDocumentDispatcher.Open(myDBSetting, "PosPosting", myPosPostingKey, true);
             else
-                DocumentDispatcher.Open(myDBSetting, myInvoice.SourceType, myInvoice.SourceKey);              
+                DocumentDispatcher.Open(myDBSetting, myInvoice.SourceType, CYDETOR.Data.Convert.ToInt64(myInvoice.SourceKey));              
         }
 
         private void lookUpEditDocNoFormat_EditValueChanged(object sender, System.EventArgs e)

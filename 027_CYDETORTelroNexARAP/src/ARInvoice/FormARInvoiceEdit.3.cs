@@ -370,7 +370,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
         {
             if (this.myInvoice == null) return;
             // Opens the journal entry that records the bad-debt write-off.
-            DocumentDispatcher.Open(this.myDBSetting, DocType.JE.ToString(), this.myInvoice.ARBadDebtEntity.JEDocKey);
+            DocumentDispatcher.Open(this.myDBSetting, DocumentType.JournalEntry, CYDETOR.Data.Convert.ToInt64(this.myInvoice.ARBadDebtEntity.JEDocKey));
         }
 
         private void sbtnViewBadDebtARCNSource_Click(object sender, EventArgs e)
@@ -380,11 +380,11 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
             // opened.
             if (this.myInvoice.ARBadDebtEntity.BadDebtType == ARBadDebtType.BD)
             {
-                DocumentDispatcher.Open(this.myDBSetting, DocType.RC.ToString(), this.myInvoice.ARBadDebtEntity.BDCNDocKey);
+                DocumentDispatcher.Open(this.myDBSetting, DocumentType.ARCN, CYDETOR.Data.Convert.ToInt64(this.myInvoice.ARBadDebtEntity.BDCNDocKey));
             }
             else if (this.myInvoice.ARBadDebtEntity.BadDebtType == ARBadDebtType.BDWithBDR)
             {
-                DocumentDispatcher.Open(this.myDBSetting, DocType.RC.ToString(), this.myInvoice.ARBadDebtEntity.BDWithBDRCNDocKey);
+                DocumentDispatcher.Open(this.myDBSetting, DocumentType.ARCN, CYDETOR.Data.Convert.ToInt64(this.myInvoice.ARBadDebtEntity.BDWithBDRCNDocKey));
             }
         }
 
@@ -410,7 +410,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
                     // column opens the row's source document, using its own Type and DocKey.
                     if (this.gvBadDebtRecovery.FocusedColumn == this.gridColumnBadDebtRecoveryNo)
                     {
-                        this.GoToDocument(DocType.JE.ToString(), (long)CYDETOR.Data.Convert.ToInt64(dr["BadDebtRecoveryDocKey"]));
+                        this.GoToDocument(DocumentType.JournalEntry, (long)CYDETOR.Data.Convert.ToInt64(dr["BadDebtRecoveryDocKey"]));
                     }
                     else
                     {

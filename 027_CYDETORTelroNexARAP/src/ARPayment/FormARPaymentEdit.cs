@@ -281,7 +281,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
 
             System.Windows.Forms.HelpProvider hp = new System.Windows.Forms.HelpProvider();
             // F1 on this form opens the receive-payment help topic.
-            hp.SetHelpTopic(this, "A_R_Receive_Payment.htm#ar013");
+            CYDETOR.TelroNex.Help.HelpProvider.SetHelpTopic(hp, this, "A_R_Receive_Payment.htm#ar013");
 
             // Save-and-preview and save-and-print follow separate report access rights, so a user
             // may be able to save but not print.
@@ -423,7 +423,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
                 // The doc-no handler is attached only now, so values set in the designer do not
                 // trigger it.
                 this.textEditDocNo.EditValueChanged += new EventHandler(textEditDocNo_EditValueChanged);
-                this.myMRUHelper = MRUHelper.Create(myDBSetting, MRUGroup.ARPaymentGroup, this.textEditDescription.Properties);
+                this.myMRUHelper = MRUHelper.Create(myDBSetting, CYDETOR.TelroNex.Const.MRUConst.ARPaymentDescription, this.textEditDescription.Properties);
                 // Lookups are filled before binding, so bound codes resolve to rows in the lookups
                 // when the data is attached.
                 InitLookupEdits();
