@@ -20,7 +20,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption.BonusPointRedemp
         // The check column the search keeps ticked across searches.
         private const string CheckColumn = "ToBeUpdate";
         // The grid's columns, as the command's search names them.
-        private const string Columns = "DocNo, DocDate, MemberNo, Name, ItemCode, Description, Qty, Point";
+        private const string Columns = "DocNo, DocDate, MemberNo, Name, ItemCode, Description, Qty, UnitPoint, SubTotal";
 
         private DBSetting myDBSetting;
         private BonusPointRedemptionDetailListingReport myCommand;

@@ -29,6 +29,19 @@ namespace DevExpress.Utils
             set { if (myWordWrap != value) { myWordWrap = value; OnChanged(); } }
         }
 
+        // Other names of HAlignment and VAlignment that designer code sets.
+        public HorzAlignment Alignment
+        {
+            get { return HAlignment; }
+            set { HAlignment = value; }
+        }
+
+        public VertAlignment VertAlignment
+        {
+            get { return VAlignment; }
+            set { VAlignment = value; }
+        }
+
         protected virtual void OnChanged()
         {
             if (Changed != null) Changed(this, EventArgs.Empty);
