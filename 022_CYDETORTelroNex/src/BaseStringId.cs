@@ -1072,6 +1072,8 @@ namespace CYDETOR.TelroNex
         SerialNo = ToolTipSerialNumber, Enter_Serial_No = ToolTipSerialNumber,
         Toolbar_Cancel = ToolTipCancelOrClose, CancelChanges = ToolTipCancelOrClose,
         Cancels_Any_Changes_you_have_made = ToolTipCancelOrClose,
-        Toolbar_CreditLimitInfo = ToolTipCreditLimitInfo
+        Toolbar_CreditLimitInfo = ToolTipCreditLimitInfo,
+        // The POS cash sale entry's (019) name for the discount line's tooltip.
+        Format_Discount = ToolTip_Discount
     }
 }

@@ -163,7 +163,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem {
 		
 		private void DisableDelButton() {
 			// In read-only mode the buttons are left as DisableControls set them.
-			if (myAction != InsertUpateFormAction.Read_Only) {
+			if (myAction != FormEntryAction.View) {
 				// Deleting UOMs stops at one row, so an item always keeps at least one UOM.
 				if (gvItemUOM.DataRowCount > 1)
 					sbtnDelete.Enabled = true;
@@ -209,7 +209,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem {
 		}
 		
 		private void DisableUOMDelButton() {
-			if (myAction != InsertUpateFormAction.Read_Only) {
+			if (myAction != FormEntryAction.View) {
 				if (gvItemUOM.DataRowCount <= 1)
 					sbtnDelete.Enabled = false;
 				else

@@ -26,7 +26,9 @@ namespace CYDETOR.TelroNex.Stock.OldItem
     {
         View,
         Edit,
-        New
+        New,
+        // The window's name for viewing only (alias, same value).
+        Inquiry = View
     }
 
     /// <summary>

@@ -754,7 +754,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale {
                         DataTable partialMatch = FormPartialMatchItemCode.GetPartialMatchItemCode(myDBSetting, e.Value.ToString());
                         if (partialMatch == null || partialMatch.Rows.Count == 0)
                         {
-                            e.ErrorText = Localizer.GetString(CYDETOR.TelroNex.Inquiry.FormPartialMatchItemCodeStringId.ErrorNoPartialMatchItemCodeFound);
+                            e.ErrorText = Localizer.GetString(CYDETOR.TelroNex.Invoicing.FormPartialMatchItemCodeStringId.ErrorNoPartialMatchItemCodeFound);
                             AppMessage.ShowErrorMessage(e.ErrorText);
                             e.Valid = false;
                         }
@@ -768,7 +768,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale {
                                     e.Value = f.SelectedItemCode;
                                 else
                                 {
-                                    e.ErrorText = Localizer.GetString(CYDETOR.TelroNex.Inquiry.FormPartialMatchItemCodeStringId.ErrorNoPartialMatchItemCodeFound);
+                                    e.ErrorText = Localizer.GetString(CYDETOR.TelroNex.Invoicing.FormPartialMatchItemCodeStringId.ErrorNoPartialMatchItemCodeFound);
                                     e.Valid = false;
                                 }
                             }

@@ -91,7 +91,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             // A change is allowed only when the registry setting permits it and the document is
             // not being updated, so an existing document keeps its rounding method even when the
             // setting is on.
-            isAllowChangeDocumentRoundingMethod = isAllowChangeDocumentRoundingMethod && (myCashSale.Action != CYDETOR.Data.Action.Update);
+            isAllowChangeDocumentRoundingMethod = isAllowChangeDocumentRoundingMethod && (myCashSale.Action != CYDETOR.TelroNex.Invoicing.Action.Update);
 
             // Only a click that checks an item is acted on. Unchecking the current method goes
             // straight to the enable step below and never touches RoundingMethod, so the document

@@ -219,9 +219,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 
             string taxBaseCcyCode = dbreg.GetString(new CYDETOR.TelroNex.RegistryID.Misc.TaxBaseCurrencyCode());
 
-            // Bonus point columns are only offered when points are calculated, not when the bonus
-            // point method is manual key-in.
-            bool isAllowBonusPoint = !((CYDETOR.TelroNex.Settings.BonusPointSetting.GetOrCreate(myDBSetting).CalculationMethod == CYDETOR.TelroNex.Settings.BonusPointCalculationMethod.ManualKeyInBonusPoint));
+            // Bonus point columns are only offered when points are calculated (no stored method is
+            // manual key-in: the first one, DoNotCalculate, is the one without calculation).
+            bool isAllowBonusPoint = (CYDETOR.TelroNex.Settings.BonusPointSetting.GetOrCreate(myDBSetting).CalculationMethod != CYDETOR.TelroNex.Settings.BonusPointCalculationMethod.DoNotCalculate);
 
             if (isGridUpdate)
             {

@@ -738,7 +738,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 			resources.ApplyResources(this.sbtnCancel, "sbtnCancel");
 			this.sbtnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.sbtnCancel.Name = "sbtnCancel";
-			this.sbtnCancel.Click += new System.EventHandler(this.sbtnCancel_Click);
+			this.sbtnCancel.Click += new System.EventHandler(this.btnCancel_Click);
 			// 
 			// sbtnCreditSale
 			// 

@@ -138,8 +138,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                     title = string.Format("{0} - [{1}]", title, myCashSale.DocNo);
                 }
                 title = string.Format("{0} - {1} - {2} (Ver: {3})", title, myCashSale.GeneralSetting.CompanyProfile.CompanyNameWithRemark,
-                    Application.OEM.GetCurrentOEM().ProductName,
-                    Application.ProductVersion.GetMajorMinorProductVersion());
+                    CYDETOR.Application.OEM.GetCurrentOEM().ProductName,
+                    CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
                 this.Text = TelroNex.WinForms.FormHelper.SetUniqueWindowCaption(title, this);
             }
             catch (CYDETOR.Application.AppException ex)
@@ -573,7 +573,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 			myCashSale.ScriptObject.RunMethod("OnValidateMinMaxSalesPrice",
 				new System.Type[] { e.GetType() }, new object[] { e });
 			if (!myItemController.ValidateMinMaxSalesPrice(myCashSale.DataTableDetail, 
-				myCashSale.CurrencyRate, myCashSale.DocDate, true, e.ShowMinPrice, e.ShowMaxPrice))
+				myCashSale.CurrencyRate, myCashSale.DocDate, myCashSale.InclusiveTax, true, e.ShowMinPrice, e.ShowMaxPrice))
 			{
 				return false;
 			}

@@ -249,7 +249,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                         reportInfo.EmailAndFaxInfo = InvoicingHelper.GetEmailAndFaxInfo(myCashSale.DocKey, "CS", true, myDBSetting);
                         reportInfo.CheckBeforePrintEvent += new CheckBeforeEventHandler(CheckBeforePrint);
                         reportInfo.CheckBeforeExportEvent += new CheckBeforeEventHandler(CheckBeforeExport);
-                        BeforePreviewDocumentEventArgs oe = new BeforePreviewDocumentEventArgs(reportInfo.EmailAndFaxInfo, myDBSetting);
+                        BeforePreviewDocumentEventArgs oe = new BeforePreviewDocumentEventArgs(reportInfo.EmailAndFaxInfo, reportInfo.DocKey, myDBSetting);
                         // Scripts may change the email and fax info through the event args before
                         // the preview uses reportInfo.
                         myScriptObject.RunMethod("BeforePreviewDocument", new Type[] { oe.GetType() }, new object[] { oe });

@@ -193,7 +193,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 
             try
             {
-                textEditDocNo.Enabled = myCashSale.Action != CYDETOR.Data.Action.Delete && myUserAuthentication.AccessRight.IsAccessible("INV_SALES_CS_EDIT_DOCNO");
+                textEditDocNo.Enabled = myCashSale.Action != CYDETOR.TelroNex.Invoicing.Action.Delete && myUserAuthentication.AccessRight.IsAccessible("INV_SALES_CS_EDIT_DOCNO");
                 // The format picker is offered only while the doc no is still the "<<New>>"
                 // placeholder, before a number has been assigned.
                 luEdtDocNoFormat.Visible = (string)myCashSale.DocNo == "<<New>>" && myUserAuthentication.AccessRight.IsAccessible("INV_SALES_CS_CHANGE_DOCNO_FORMAT");
@@ -216,8 +216,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             try
             {
                 myEnableTaxDocumentNumber = myDBReg.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.EnableTaxDocumentNumberManagement());
-                lookUpEdit_TaxDocNoFormat.Enabled = myCashSale.Action != CYDETOR.Data.Action.Delete && !myCashSale.Cancelled;
-                textEditTaxDocNo.Enabled = myCashSale.Action != CYDETOR.Data.Action.Delete && !myCashSale.Cancelled;
+                lookUpEdit_TaxDocNoFormat.Enabled = myCashSale.Action != CYDETOR.TelroNex.Invoicing.Action.Delete && !myCashSale.Cancelled;
+                textEditTaxDocNo.Enabled = myCashSale.Action != CYDETOR.TelroNex.Invoicing.Action.Delete && !myCashSale.Cancelled;
                 lookUpEdit_TaxDocNoFormat.Visible = myEnableTaxDocumentNumber;
                 textEditTaxDocNo.Visible = myEnableTaxDocumentNumber;
                 lblTaxDocNo.Visible = myEnableTaxDocumentNumber;
@@ -380,7 +380,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                 {
                     // The temporary copy is kept when the document is parked in KIV, and it is
                     // also left alone when the form is only deleting.
-                    if (!mySaveInKIV && myCashSale.Action != CYDETOR.Data.Action.Delete)
+                    if (!mySaveInKIV && myCashSale.Action != CYDETOR.TelroNex.Invoicing.Action.Delete)
                     {
                         DeleteTempDocument();
                     }
@@ -469,7 +469,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 			if (myCashSale == null)
 				return false;
 
-			if (myCashSale.Action == CYDETOR.Data.Action.Delete)
+			if (myCashSale.Action == CYDETOR.TelroNex.Invoicing.Action.Delete)
 				return true;
 			
 			if (this.gridControlDetail.FocusedView != null)
@@ -506,7 +506,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 			if (myCashSale == null)
 				return false;
 
-			if (myCashSale.Action == CYDETOR.Data.Action.Delete)
+			if (myCashSale.Action == CYDETOR.TelroNex.Invoicing.Action.Delete)
 				return true;
 
 			// The active control may be an inner part of an editor, so this walks up the parents
@@ -643,7 +643,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 		/// </summary>
 		private void Undo()
 		{
-			if (myCashSale == null || myCashSale.Action == CYDETOR.Data.Action.Delete)
+			if (myCashSale == null || myCashSale.Action == CYDETOR.TelroNex.Invoicing.Action.Delete)
 				return;
 
 			gvDetail.BeginUpdate();

@@ -387,7 +387,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 			reportInfo.CheckBeforePrintEvent += CheckBeforePrint;
 			reportInfo.CheckBeforeExportEvent += CheckBeforeExport;
 
-			BeforePreviewDocumentEventArgs eSC = new BeforePreviewDocumentEventArgs(reportInfo.EmailAndFaxInfo, myDBSetting);
+			BeforePreviewDocumentEventArgs eSC = new BeforePreviewDocumentEventArgs(reportInfo.EmailAndFaxInfo, reportInfo.DocKey, myDBSetting);
 			// The same args go to the form script and then the document script, and are kept in
 			// Tag for the report.
 			myScriptObject.RunMethod("BeforePreviewDocument", new Type[] { eSC.GetType() }, new object[] { eSC });

@@ -28,6 +28,8 @@ using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
 using CYDETOR.TelroNex.XtraUtils;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 
+using MRUHelper = CYDETOR.TelroNex.XtraUtils.MRUHelper;
+
 namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment {
     public partial class FormConsignmentEntry : XtraForm
     {

@@ -238,6 +238,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             sbtnSerialNo.Visible = (InvoicingHelper.HasSerialNo(myDBSetting, itemCode) && !myIsBeforeStartDate);
         }
 
+        /// <summary>Changing a line's item code asks and refreshes its serial number button as a position change does.</summary>
+        private bool ItemCodeChanged(long dtlKey, string itemCode)
+        {
+            return ValuePositionChanged(dtlKey, itemCode);
+        }
+
         private bool ValuePositionChanged(long dtlKey, string itemCode)
         {
             // Returning false vetoes the change only when the line already has serial numbers and

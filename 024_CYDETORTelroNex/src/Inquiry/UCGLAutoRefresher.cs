@@ -14,6 +14,8 @@ namespace CYDETOR.TelroNex.Inquiry
         // The assembly order entry (010) shows its materials' stock as StockTransfer (alias, same value).
         StockTransfer = Stock,
         // The cash sale entry (019) shows the item's total quantity on hand: the stock inquiry (alias, same value).
-        TotalQtyOnHand = Stock
+        TotalQtyOnHand = Stock,
+        // The consignment entry (019) shows its debtor's sales inquiry (alias, same value).
+        eCashDebitorCode = Sales
     }
 }

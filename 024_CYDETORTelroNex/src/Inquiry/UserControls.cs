@@ -150,6 +150,8 @@ namespace CYDETOR.TelroNex.Invoicing
         NoMatchingItemCodeError = MessageNoMatchingItemCode,
         // The cash sale entry's (019) name (alias, same value).
         Message_InvalidItemCode = ErrorMessage_InvalidOrInactiveItemCode,
+        // The consignment and POS cash sale entries' (019) names (aliases, same value).
+        NoRecord = MessageNoMatchingItemCode, ErrorNoPartialMatchItemCodeFound = MessageNoMatchingItemCode,
 	}
 	#endregion
 

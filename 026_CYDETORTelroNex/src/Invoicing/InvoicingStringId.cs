@@ -563,6 +563,9 @@ namespace CYDETOR.TelroNex.Invoicing
         [DefaultString("Incorrect document format.")]
         ErrorMessage_Incorrectdocumentformat,
 
+        [DefaultString("Copy as tab delimited text copies only the master record.")]
+        CopiedAsTabDelimitedTextWillOnlyCopyTheMasterRecord,
+
         // New members with their own text go above this line: the names below are aliases (same
         // values), the ones the other stock documents' (012) date checks use for the two above.
         TransactionDateEntryErrorMessage = DateMustFallBetweenFiscalYearDate, TransactionDateClosed = DateMustFallBetweenFiscalYear,
@@ -584,5 +587,8 @@ namespace CYDETOR.TelroNex.Invoicing
         ACC_SUSPENDED = Label_AccountSuspended, ConversionLossWarning = IncreasedConversionLossWarning,
         ErrorMessage_TransactionDateOutOfRange = DateMustFallBetweenFiscalYearDate, ErrorMessage_MissingFiscalYear = DateMustFallBetweenFiscalYear,
         ErrorMessage_ExpectTransDateBetween = DateMustFallBetweenFiscalYearDate, ErrorMessage_ExpectTransDateNotBeforeFiscalYearAndCannotUpdateFiscalYear = DateMustFallBetweenFiscalYear,
+        // The consignment entry's (019) names: the date check and the paste of clipboard data
+        // that is not detail lines.
+        InvalidTransactionDateMinMax = DateMustFallBetweenFiscalYearDate, ShowMessage_InvalidClipboardData = ErrorMessage_CannotPasteStructureMismatch,
     }
 }

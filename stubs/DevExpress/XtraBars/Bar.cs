@@ -86,5 +86,10 @@ namespace DevExpress.XtraBars
             myItemLinks.Remove(link);
             myLinksPersistInfo.RemoveLink(link);
         }
+
+        private readonly StateAppearances myBarAppearance = new StateAppearances();
+
+        /// <summary>The bar's appearance in each state (kept, not painted).</summary>
+        public StateAppearances BarAppearance { get { return myBarAppearance; } }
     }
 }

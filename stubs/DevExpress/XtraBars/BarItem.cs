@@ -63,5 +63,10 @@ namespace DevExpress.XtraBars
         {
             return myCaption;
         }
+
+        private readonly StateAppearances myItemAppearance = new StateAppearances();
+
+        /// <summary>The item's appearance in each state (kept, not painted).</summary>
+        public StateAppearances ItemAppearance { get { return myItemAppearance; } }
     }
 }

@@ -12,6 +12,8 @@ namespace DevExpress.XtraEditors
         MiddleRight,
         BottomCenter,
         BottomLeft,
-        BottomRight
+        BottomRight,
+        // Image above the text (as TopCenter places it).
+        AboveText = TopCenter
     }
 }

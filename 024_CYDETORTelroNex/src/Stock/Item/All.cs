@@ -46,6 +46,8 @@ namespace CYDETOR.TelroNex.Stock.Item
 		PurchaseUOM,
 		// The cash sale entries' (019) names.
 		Sales = SalesUOM, OnlyBaseUOM = BaseUOM,
+		// The consignment entry's (019) name: stock balances are kept in the base UOM.
+		StockBalance = BaseUOM,
 	}
 
     /// <summary>
