@@ -100,9 +100,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             {
                 get
                 {
-                    if (myCancelSO.Action == CYDETOR.TelroNex.Action.New)
+                    if (myCancelSO.Action == CYDETOR.TelroNex.Invoicing.Action.New)
                         return EditWindowMode.NewMode;
-                    else if (myCancelSO.Action == CYDETOR.TelroNex.Action.Edit)
+                    else if (myCancelSO.Action == CYDETOR.TelroNex.Invoicing.Action.Edit)
                         return EditWindowMode.EditMode;
                     else
                         return EditWindowMode.ViewMode;

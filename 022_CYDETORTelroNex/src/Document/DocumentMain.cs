@@ -164,6 +164,9 @@ namespace CYDETOR.TelroNex.Document
         // The invoicing and stock documents' names of the same methods, by their versions.
         WholeDocumentRounding_Ver1 = WholeDocument_Ver1, WholeDocumentRounding_Ver2 = WholeDocument_Ver2, WholeDocumentRounding_Ver3 = WholeDocument_Ver3,
         LineByLineRounding_Ver1 = LineByLine, LineByLineRounding_Ver2 = LineByLine_Ver2,
+        // The cancel sales order entry's (019) name for its third whole-document menu item, which
+        // the cash sale entry ties to ver 3; no fourth stored method is in the tree.
+        WholeDocumentRounding_Ver4 = WholeDocument_Ver3,
         /// <summary>
         /// The names the GL's (021) cash book and journal entry read, mapped by what their total
         /// calculations do (the same branches as the invoicing names above): the two methods that

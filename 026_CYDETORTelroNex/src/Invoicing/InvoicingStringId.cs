@@ -590,5 +590,8 @@ namespace CYDETOR.TelroNex.Invoicing
         // The consignment entry's (019) names: the date check and the paste of clipboard data
         // that is not detail lines.
         InvalidTransactionDateMinMax = DateMustFallBetweenFiscalYearDate, ShowMessage_InvalidClipboardData = ErrorMessage_CannotPasteStructureMismatch,
+        // The cancel sales order entry's (019) names: the rounding method question and the date checks.
+        ConfirmChangeDocumentRoundingMethod = RoundingMethodChangedInfo, ConfirmChangeDocumentRoundingMethodToWholeDocument = RoundingMethodChangedInfo,
+        ValidDateIsBetweenAndInformation = DateMustFallBetweenFiscalYearDate, NoValidDateRangeInformation = DateMustFallBetweenFiscalYear,
     }
 }
