@@ -152,6 +152,8 @@ namespace CYDETOR.TelroNex.Invoicing
         Message_InvalidItemCode = ErrorMessage_InvalidOrInactiveItemCode,
         // The purchase order entry's (028) name (alias, same value).
         InvalidItemCode = ErrorMessage_InvalidOrInactiveItemCode,
+        // The consignment and POS cash sale entries' (019) names (aliases, same value).
+        NoRecord = MessageNoMatchingItemCode, ErrorNoPartialMatchItemCodeFound = MessageNoMatchingItemCode,
 	}
 	#endregion
 

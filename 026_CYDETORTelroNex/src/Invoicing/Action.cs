@@ -26,6 +26,8 @@ namespace CYDETOR.TelroNex.Invoicing
         // States the purchase order entry (028) tests for and that no document enters here: a
         // revision opened for viewing, a view opened from edit mode and a delete being recalled.
         // Own values, since the aliases above would make them equal to View or New.
-        Revise = 6, ViewFromEditMode = 7, RecallDelete = 8
+        Revise = 6, ViewFromEditMode = 7, RecallDelete = 8,
+        // The cancel sales order entry's (019) name for a cancelled (voided) document.
+        Void = Cancel
     }
 }

@@ -569,6 +569,9 @@ namespace CYDETOR.TelroNex.Invoicing
         [DefaultString("This document has been transferred to {0}. Do you want to modify it?")]
         ConfirmModify_Transfer,
 
+        [DefaultString("Copy as tab delimited text copies only the master record.")]
+        CopiedAsTabDelimitedTextWillOnlyCopyTheMasterRecord,
+
         // New members with their own text go above this line: the names below are aliases (same
         // values), the ones the other stock documents' (012) date checks use for the two above.
         TransactionDateEntryErrorMessage = DateMustFallBetweenFiscalYearDate, TransactionDateClosed = DateMustFallBetweenFiscalYear,
@@ -592,5 +595,11 @@ namespace CYDETOR.TelroNex.Invoicing
         ErrorMessage_ExpectTransDateBetween = DateMustFallBetweenFiscalYearDate, ErrorMessage_ExpectTransDateNotBeforeFiscalYearAndCannotUpdateFiscalYear = DateMustFallBetweenFiscalYear,
         // The purchase order entry's (028) names for the two date checks.
         ErrorMessage_DocDateOutRangeOfTransDateRange = DateMustFallBetweenFiscalYearDate, ErrorMessage_NoValidTransactionDateRange = DateMustFallBetweenFiscalYear,
+        // The consignment entry's (019) names: the date check and the paste of clipboard data
+        // that is not detail lines.
+        InvalidTransactionDateMinMax = DateMustFallBetweenFiscalYearDate, ShowMessage_InvalidClipboardData = ErrorMessage_CannotPasteStructureMismatch,
+        // The cancel sales order entry's (019) names: the rounding method question and the date checks.
+        ConfirmChangeDocumentRoundingMethod = RoundingMethodChangedInfo, ConfirmChangeDocumentRoundingMethodToWholeDocument = RoundingMethodChangedInfo,
+        ValidDateIsBetweenAndInformation = DateMustFallBetweenFiscalYearDate, NoValidDateRangeInformation = DateMustFallBetweenFiscalYear,
     }
 }
