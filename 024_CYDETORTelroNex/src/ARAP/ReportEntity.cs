@@ -269,7 +269,9 @@ namespace CYDETOR.TelroNex.ARAP
         DocNo = DocumentNo, ByDocNo = DocumentNo, DocDate = Date, ByDocDate = Date, DocumentDate = Date,
         // More names part 027's listings and analyses use: by sequence, series, code, key or
         // reference number is document number order; by timestamp is date order.
-        BySequence = DocumentNo, BySeries = DocumentNo, Code = DocumentNo, Key = DocumentNo, RefNo = DocumentNo, Timestamp = Date
+        BySequence = DocumentNo, BySeries = DocumentNo, Code = DocumentNo, Key = DocumentNo, RefNo = DocumentNo, Timestamp = Date,
+        // The creditor aging by agent's name for its first detail order, the supplier's document number.
+        ByAccountDoc = DocumentNo
     }
 }
 
@@ -361,6 +363,8 @@ namespace CYDETOR.TelroNex.ARAP.Report
         // The debtor aging by agent report's names, as its creditor twin's: NATIVE_CURRENCY (and
         // None, no local columns) keeps the account's currency (PM), HOME_CURRENCY adds the local
         // amounts at each document's rate (MC2), and its post-dated cheques' UseLocal is by user.
-        NATIVE_CURRENCY = AccountCurrency, None = AccountCurrency, HOME_CURRENCY = LocalCurrencyByDocument, UseLocal = LocalCurrencyByUser
+        NATIVE_CURRENCY = AccountCurrency, None = AccountCurrency, HOME_CURRENCY = LocalCurrencyByDocument, UseLocal = LocalCurrencyByUser,
+        // The debtor aging window's name for the user-defined rates (local only or multi-currency).
+        LocalCurrencyByCurrencyRate = LocalCurrencyByUser
     }
 }

@@ -24,7 +24,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorCollection {
             // Sub creditor codes are ORed onto the creditor filter only when that filter is set
             // and produced SQL. Otherwise OrParamGenerator's leading " OR " would have nothing
             // before it.
-            if (myCreditorFilter.Type != CYDETOR.TelroNex.SearchFilter.FilterType.BlankFilter && result.Length != 0) {
+            if (myCreditorFilter.Type != CYDETOR.TelroNex.SearchFilter.FilterType.None && result.Length != 0) {
                 result = "(" + result + OrParamGenerator(mySubCreditorCode, "CreditorCode", cmd) + ")";
             }
 
@@ -95,7 +95,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorCollection {
         /// aliased A and is appended after other WHERE conditions.
         /// </summary>
         private string CancelledClause() {
-            if (myCancelledType == CancelledType.None)
+            if (myCancelledType == CancelledType.ShowAllDocument)
                 return "";
             else if (myCancelledType == CancelledType.ShowCancelledOnly)
                 return "AND A.Cancelled = 'T' ";

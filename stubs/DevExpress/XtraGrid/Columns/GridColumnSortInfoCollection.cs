@@ -55,6 +55,12 @@ namespace DevExpress.XtraGrid.Columns
             AddRange(infos);
         }
 
+        /// <summary>Removes every sorted column, so the view shows its rows unsorted.</summary>
+        public void ClearSorting()
+        {
+            Clear();
+        }
+
         internal void List_Insert(int index, GridColumnSortInfo info)
         {
             List.Insert(index, info);
