@@ -315,6 +315,9 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
             this.barbtnSwitchOptions = new DevExpress.XtraBars.BarButtonItem();
             this.barbtnViewSourceDoc = new DevExpress.XtraBars.BarButtonItem();
             this.cbedtAgingMonths = new DevExpress.XtraEditors.ComboBoxEdit();
+            // Two aging layouts: index 0 ages in 4 buckets (current to 3 & over), index 1 in 6 (to
+            // 5 & over), as SetAgingMonthsColumn shows the columns; the items are those month counts.
+            this.cbedtAgingMonths.Properties.Items.AddRange(new object[] { "4", "6" });
             this.cbedtAlignment = new DevExpress.XtraEditors.ComboBoxEdit();
             this.cbedtAlignment2 = new DevExpress.XtraEditors.ComboBoxEdit();
             this.cbedtDetailSorting = new DevExpress.XtraEditors.ComboBoxEdit();
