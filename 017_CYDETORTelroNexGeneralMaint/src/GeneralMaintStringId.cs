@@ -1469,6 +1469,8 @@ namespace CYDETOR.TelroNex.GeneralMaint {
         [DefaultString("Tax code {0} is meant for partial exemption, which is not enabled. Do you want to keep it?")]
         TaxCodeNotActiveForPartialExemption,
         [DefaultString("The password of ADMIN cannot be set under an accountant licence.")]
-        CannotSetPasswordForAccountantLicense
+        CannotSetPasswordForAccountantLicense,
+        // The GST processor's (006) names for the tax transaction types S and P.
+        SupplyTaxTransactionType = Supply, PurchaseTaxTransactionType = Purchase
     }
 }

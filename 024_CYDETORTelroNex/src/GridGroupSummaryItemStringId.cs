@@ -286,6 +286,8 @@ namespace CYDETOR.TelroNex
 		LocalTaxAmt = LocalTax, LocalTaxDisplayFormat = LocalTax, LocalTaxFormat = LocalTax, LocalTaxSum = LocalTax,
 		TotalLocalTax = LocalTax, TotalLocalTaxAmount = LocalTax, Quotation_TotalLocalTax = LocalTax,
 		TotalExTaxDisplayFormat = TotalExTax, TotalExTaxFormat = TotalExTax, TxeTxBfTaxSum = TotalExTax,
-		TotalAmountExTaxInclusive = TotalExTax, Quotation_TotalTotalExTax = TotalExTax
+		TotalAmountExTaxInclusive = TotalExTax, Quotation_TotalTotalExTax = TotalExTax,
+		// The GST processor's (006) GAF ledger group row: home debit, credit and balance.
+		Debit = HomeDR, Credit = HomeCR, Balance = HomeBalance
     }
 }

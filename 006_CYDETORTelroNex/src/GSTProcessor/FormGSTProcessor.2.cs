@@ -402,7 +402,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
             {
                 if (f.ShowDialog(this) == DialogResult.OK)
                 {
-                    UserAuthentication u = UserAuthentication.Authenticate(myDBSetting, f.UserID, f.Password);
+                    var u = UserAuthentication.Authenticate(myDBSetting, f.UserID, f.Password);
                     if (u == null)
                     {                      
                         AppMessage.ShowErrorMessage((CYDETOR.Localization.Localizer.GetString((CYDETOR.Localization.CYDETORStringId.InvalidUserIDOrPassword))));

@@ -6,6 +6,7 @@ using CYDETOR.Data;
 using CYDETOR.Localization;
 using System.Drawing;
 using Convert = CYDETOR.Data.Convert;
+using DevExpress.Spreadsheet;
 
 
 namespace CYDETOR.TelroNex.GSTProcessor

@@ -166,7 +166,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 			string companyName = txtedtCompanyName.Text;
 			string companyAddress = string.Empty;
 			string companyGSTNo = txtedtTaxRegisterNo.Text;
-			string companyGSTTaxKey = GSTSettingCommand.Create(myDBSetting).GetGSTSettingInString(GSTSettingName.GSTMySPLLicenseNo);
+			string companyGSTTaxKey = GSTSettingCommand.Create(myDBSetting).GetGSTSettingInString(GSTSettingName.ATSSPLNo);
 
 			// If there is no Profile row, the address stays empty and the label is still written.
 			DataRow aDataRow = myDBSetting.GetFirstDataRow("SELECT Address1, Address2, Address3, Address4 FROM Profile");

@@ -378,7 +378,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
             if (r != null)
             {
                 string docType = r["DocType"].ToString();
-                long docKey = r["DocKey"].ToInt64();
+                long docKey = CYDETOR.Data.Convert.ToInt64(r["DocKey"]);
 
                 DocumentDispatcher.Open(myDBSetting, docType, docKey, false);
 
@@ -403,7 +403,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
             {
                 // The bank reconciliation reminder is shown unless the GST setting disables it.
                 // Any result other than OK sets Handled and keeps the wizard on the welcome page.
-                if (!myCommand.GSTSettingCommand.GetGSTSettingInBoolean(CYDETOR.TelroNex.GL.GSTSetting.GSTSettingName.DisableReconBankReminder))
+                if (!myCommand.GSTSettingCommand.GetGSTSettingInBoolean(CYDETOR.TelroNex.GL.GSTSetting.GSTSettingName.DoNotShowBankReconRemindMessage))
                 {
                     // Cancel is the default, so a dialog that ends without a result is treated as
                     // not confirmed.
@@ -428,7 +428,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                     {
                         foreach (DataRow dr in table.Rows)
                         {
-                            if (dr["MoreThanSixMonths"].ToBoolean() == true)
+                            if (CYDETOR.Data.Convert.ToBoolean(dr["MoreThanSixMonths"]) == true)
                             {
                                 // A null Status counts as Corresponding. Either way, a row older
                                 // than six months that has not been given a relief status blocks
@@ -452,7 +452,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                     {
                         // Unlike the AR page, this check always runs. The setting decides only
                         // whether the first offending row blocks Next or asks for confirmation.
-                        if (dr["MoreThanSixMonths"].ToBoolean() == true)
+                        if (CYDETOR.Data.Convert.ToBoolean(dr["MoreThanSixMonths"]) == true)
                         {
                             if (dr["Status"] == DBNull.Value || (TelroNex.ARAP.APBadDebt.APBadDebtType)dr["Status"] == TelroNex.ARAP.APBadDebt.APBadDebtType.Corresponding)
                             {
@@ -512,7 +512,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                     if (r["Status"] != DBNull.Value)
                         status = (TelroNex.ARAP.ARBadDebt.ARBadDebtType)r["Status"];
 
-                    if (status == TelroNex.ARAP.ARBadDebt.ARBadDebtType.BadDebt)
+                    if (status == TelroNex.ARAP.ARBadDebt.ARBadDebtType.BadDebtRelief)
                     {
                         // The section header is written only when the first matching row arrives.
                         // A status with no rows leaves its string empty, and the empty string is
@@ -603,7 +603,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                     // Detail rows are matched to their master through a Select filter on DocType,
                     // quoted as text, and DocKey, as a number. For example: DocType='X' AND
                     // DocKey=42. A master with no matching detail rows adds no line.
-                    foreach (DataRow detailRow in ds.Tables["ARBadDebtRecoveryDetail"].Select("DocType='" + r["DocType"].ToString() + "' AND DocKey=" + r["DocKey"].ToInt64()))
+                    foreach (DataRow detailRow in ds.Tables["ARBadDebtRecoveryDetail"].Select("DocType='" + r["DocType"].ToString() + "' AND DocKey=" + CYDETOR.Data.Convert.ToInt64(r["DocKey"])))
                     {
                         if (arBadDebtRecoveryDesc.Length == 0)
                             arBadDebtRecoveryDesc = "<tr><td class='auto-style5'></td></tr>" +
@@ -648,7 +648,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                     if (r["Status"] != DBNull.Value)
                         status = (TelroNex.ARAP.APBadDebt.APBadDebtType)r["Status"];
 
-                    if (status == TelroNex.ARAP.APBadDebt.APBadDebtType.BadDebt)
+                    if (status == TelroNex.ARAP.APBadDebt.APBadDebtType.BadDebtRelief)
                     {
                         if (apBadDebtDesc.Length == 0)
                             apBadDebtDesc = "<tr><td class='auto-style5'></td></tr>" +
@@ -728,7 +728,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 
                 foreach (DataRow r in ds.Tables["APBadDebtRecoveryMaster"].Rows)
                 {
-                    foreach (DataRow detailRow in ds.Tables["APBadDebtRecoveryDetail"].Select("DocType='" + r["DocType"].ToString() + "' AND DocKey=" + r["DocKey"].ToInt64()))
+                    foreach (DataRow detailRow in ds.Tables["APBadDebtRecoveryDetail"].Select("DocType='" + r["DocType"].ToString() + "' AND DocKey=" + CYDETOR.Data.Convert.ToInt64(r["DocKey"])))
                     {
                         if (apBadDebtRecoveryDesc.Length == 0)
                             apBadDebtRecoveryDesc = "<tr><td class='auto-style5'></td></tr>" +
@@ -849,7 +849,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 
                 foreach (DataRow r in ds.Tables["ReverseGSTPaymentMaster"].Rows)
                 {
-                    foreach (DataRow detailRow in ds.Tables["ReverseGSTPaymentDetail"].Select("DocType='" + r["DocType"].ToString() + "' AND DocKey=" + r["DocKey"].ToInt64()))
+                    foreach (DataRow detailRow in ds.Tables["ReverseGSTPaymentDetail"].Select("DocType='" + r["DocType"].ToString() + "' AND DocKey=" + CYDETOR.Data.Convert.ToInt64(r["DocKey"])))
                     {
                         if (reversePaymentDesc.Length == 0)
                             reversePaymentDesc = "<tr><td class='auto-style5'></td></tr>" +

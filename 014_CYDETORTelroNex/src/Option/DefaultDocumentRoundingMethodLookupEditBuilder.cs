@@ -26,10 +26,11 @@ namespace CYDETOR.TelroNex.Option {
             column.ColumnName = "RoundingMethod";
             myDataTable.Columns.Add(column);
 
-            // Value 0 is stored for per-line rounding and 1 for ledger rounding; changing these
-            // numbers alters what already-saved settings mean.
-            myDataTable.Rows.Add(new object[] { 0, Localizer.GetString(DefaultDocumentRoundingMethod.RoundEachLineOfDetails) });
-            myDataTable.Rows.Add(new object[] { 1, Localizer.GetString(DefaultDocumentRoundingMethod.RoundAtLedger) });
+            // Value 0 is stored for whole-document rounding and 1 for line-by-line rounding (as
+            // DocumentHelper.GetLatestRoundingMethod reads them); changing these numbers alters
+            // what already-saved settings mean.
+            myDataTable.Rows.Add(new object[] { 0, Localizer.GetString(DefaultDocumentRoundingMethod.LatestWholeDocument) });
+            myDataTable.Rows.Add(new object[] { 1, Localizer.GetString(DefaultDocumentRoundingMethod.LatestLineByLine) });
         }
 
         protected override void SetupLookupEdit(RepositoryItemLookUpEdit lookupEdit) {

@@ -14,12 +14,12 @@ namespace CYDETOR.TelroNex.Option
             myDBSetting = dbSetting;
             // Item index i must keep matching stored aging value i. The designer captions are
             // replaced here, so this must run after InitializeComponent.
-            rdGrpAgingFormat.Properties.Items[0].Description = Localization.Localizer.GetString(ARAP.AgingWordFormat.DATE_ONLY);
-            rdGrpAgingFormat.Properties.Items[1].Description = Localization.Localizer.GetString(ARAP.AgingWordFormat.DATE_REF_ONLY);
-            rdGrpAgingFormat.Properties.Items[2].Description = Localization.Localizer.GetString(ARAP.AgingWordFormat.REF_ONLY);
-            rdGrpAgingFormat.Properties.Items[3].Description = Localization.Localizer.GetString(ARAP.AgingWordFormat.DATE_REF_DESC_ONLY);
-            rdGrpAgingFormat.Properties.Items[4].Description = Localization.Localizer.GetString(ARAP.AgingWordFormat.REF_DESC_ONLY);
-            rdGrpAgingFormat.Properties.Items[5].Description = Localization.Localizer.GetString(ARAP.AgingWordFormat.DESC_ONLY);
+            rdGrpAgingFormat.Properties.Items[0].Description = Localization.Localizer.GetString(ARAP.AgingWordFormat.MonthNumber);
+            rdGrpAgingFormat.Properties.Items[1].Description = Localization.Localizer.GetString(ARAP.AgingWordFormat.MonthYear);
+            rdGrpAgingFormat.Properties.Items[2].Description = Localization.Localizer.GetString(ARAP.AgingWordFormat.Month);
+            rdGrpAgingFormat.Properties.Items[3].Description = Localization.Localizer.GetString(ARAP.AgingWordFormat.GreaterThanDays);
+            rdGrpAgingFormat.Properties.Items[4].Description = Localization.Localizer.GetString(ARAP.AgingWordFormat.BetweenDays);
+            rdGrpAgingFormat.Properties.Items[5].Description = Localization.Localizer.GetString(ARAP.AgingWordFormat.BetweenDaysWithCurrent);
         }
 
 

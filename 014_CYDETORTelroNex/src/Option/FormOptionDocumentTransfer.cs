@@ -6,6 +6,7 @@ using CYDETOR.TelroNex.RegistryID;
 namespace CYDETOR.TelroNex.Option
 {
     using Misc = CYDETOR.TelroNex.RegistryID.Misc;
+    using DocumentTransferControl = CYDETOR.TelroNex.RegistryID.DocumentTransferControl;
     public partial class FormOptionDocumentTransfer : DevExpress.XtraEditors.XtraForm
     {
         private DBSetting myDBSetting;

@@ -164,7 +164,7 @@ namespace CYDETOR.TelroNex.Option
 
             try
             {
-                CYDETOR.TelroNex.Tools.cydetorWebservices.cydetorWebservices services = new CYDETOR.TelroNex.Tools.cydetorWebservices.cydetorWebservices();
+                CYDETOR.TelroNex.MainEntry.LatestNewsService.cydetorWebservices services = new CYDETOR.TelroNex.MainEntry.LatestNewsService.cydetorWebservices();
                 services.Url = "https://helpserver.example/webservices/cydetorWebservices.asmx";
                 object o;
                 if (System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName == "id")

@@ -182,5 +182,7 @@ namespace CYDETOR.Localization
 		Yes = Display_Yes, No = Display_No, YesText = Display_Yes, NoText = Display_No, YesString = Display_Yes, NoString = Display_No, YesNo_Yes = Display_Yes, YesNo_No = Display_No,
 		// The name 012's stock adjustment gives the document delete prompt (alias, same value).
 		ConfirmMessage_DeleteDocument = ConfirmDeleteDocument,
+		// The GST processor's (006) names for the delete prompt and the rejected-password messages.
+		ShowConfirmMessage_ReallyDeleteItem = ConfirmDeleteEntity, ShowErrorMessage_InvalidPassword = WrongPassword, PasswordIncorrect = WrongPassword, InvalidUserIDOrPassword = Err_UserIDPasswordIsNotCorrect,
 	}
 }

@@ -255,7 +255,9 @@ namespace CYDETOR.TelroNex.GL.CashBook
         // The document codes the cash book imports use (OR official receipt, PV payment voucher).
         OR = CashReceipt, PV = CashPayment,
         // The GST payment's banking transaction (006) records its payment voucher's direction.
-        PaymentVoucher = CashPayment
+        PaymentVoucher = CashPayment,
+        // The options' currency change (014) names the receipt direction so.
+        ReceiveMoney = CashReceipt
     }
 
     /// <summary>

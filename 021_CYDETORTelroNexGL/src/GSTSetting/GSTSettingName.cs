@@ -116,6 +116,29 @@ namespace CYDETOR.TelroNex.GL.GSTSetting
         /// </summary>
         TaxDateToGSTRegistry,
         TaxDate,
-        CustomFormulaSST
+        CustomFormulaSST,
+        /// <summary>
+        /// The document number formats the GST processor wizard (006) refreshes for the period end
+        /// before posting, and the CIMB e-payment merchant codes its command sends (stored by name,
+        /// like the others, empty until set).
+        /// </summary>
+        RealizedGainJEDocNoFormat,
+        JEBadDebtDocNoFormat,
+        CNBadDebtDocNoFormat,
+        JEBadDebtReliefDocNoFormat,
+        DOSR021DocNoFormat,
+        InvoiceDSR021DocNoFormat,
+        TransferNoteDSR021DocNoFormat,
+        CNDSR81DocNoFormat,
+        JESR81DocNoFormat,
+        InvoiceAdvancedPaymentSR81DocNoFormat,
+        InvoiceNonAdvancedPaymentSR81DocNoFormat,
+        CNSR81DocNoFormat,
+        JEBalanceSR81DocNoFormat,
+        ReverseGSTDORMDocNoFormat,
+        GSTPaymentDNDocNoFormat,
+        CIMB_MerchantID,
+        CIMB_BeMerchantCode,
+        CIMB_BeCode
     }
 }

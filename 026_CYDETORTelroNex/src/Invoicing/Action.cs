@@ -22,6 +22,8 @@ namespace CYDETOR.TelroNex.Invoicing
         // changes with EDIT.
         Init = View, EDIT = Edit,
         // The cash sale entry's (019) name for a document not saved yet.
-        NotExist = New
+        NotExist = New,
+        // The GST processor window's (006) name for a saved period, viewed like any saved document.
+        Save = View
     }
 }

@@ -132,7 +132,9 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
         BDWithBDR,
 
         // Names the A/P bad-debt command and entity read: no bad debt, and the three kinds above.
-        Normal = None, BadDebtRelief = BDR, BadDebt = BD, BadDebtWithBDR = BDWithBDR
+        Normal = None, BadDebtRelief = BDR, BadDebt = BD, BadDebtWithBDR = BDWithBDR,
+        // The GST processor wizard's (006) names (see the A/R type).
+        Corresponding = None, BadDebtRecovery = BDWithBDR, DirectBadDebtRelief = BD
     }
 
     /// <summary>

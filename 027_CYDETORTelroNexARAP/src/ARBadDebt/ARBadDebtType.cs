@@ -19,6 +19,10 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt
         // The name the bad-debt entity reads when an undo puts the status back to no bad debt.
         Normal = None,
         // The A/R invoice's name for the same status (no bad debt).
-        New = None
+        New = None,
+        // The GST processor wizard's (006) names, after the documents its summary lists for each:
+        // nothing done yet, a relief journal entry, a credit note with relief, a plain bad-debt
+        // credit note (the A/P type's names, same values).
+        Corresponding = None, BadDebtRelief = BDR, BadDebtRecovery = BDWithBDR, DirectBadDebtRelief = BD, BadDebt = BD
     }
 }

@@ -31,6 +31,13 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
+        /// <summary>The edit value as a date and time, as DateTime reads and sets it.</summary>
+        public DateTime Time
+        {
+            get { return DateTime; }
+            set { DateTime = value; }
+        }
+
         protected override bool UpdateEditValueWhileTyping
         {
             get { return false; }

@@ -41,6 +41,20 @@ namespace CYDETOR.TelroNex.MainEntry.LatestNewsService {
         public DataTable GetTipsTable(int count, int start) {
             return (DataTable)this.Invoke("GetTipsTable", new object[] { count, start })[0];
         }
+
+        /// <summary>The online help file's time stamp (a DateTime, or null when there is none); the
+        /// options' help file page (014) compares it with the local file's.</summary>
+        [SoapDocumentMethod("http://tempuri.org/GetAccountingHelpFileTimeStamp", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/")]
+        public object GetAccountingHelpFileTimeStamp() {
+            return this.Invoke("GetAccountingHelpFileTimeStamp", new object[0])[0];
+        }
+
+        /// <summary>As GetAccountingHelpFileTimeStamp, for the help file of another language (its
+        /// two-letter code).</summary>
+        [SoapDocumentMethod("http://tempuri.org/GetOtherLanguageAccountingHelpFileTimeStamp", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/")]
+        public object GetOtherLanguageAccountingHelpFileTimeStamp(string language) {
+            return this.Invoke("GetOtherLanguageAccountingHelpFileTimeStamp", new object[] { language })[0];
+        }
     }
 
     /// <summary>Result of the asynchronous GetAccountingHelpFileTimeStamp call (the service's reply values in Results order).</summary>

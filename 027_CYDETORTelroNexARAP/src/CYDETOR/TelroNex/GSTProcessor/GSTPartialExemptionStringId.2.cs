@@ -82,5 +82,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
         CalculationDrillDownColumn_IRRate,
         [DefaultString("Calculation")]
         Calculation,
+        // The GST processor's (006) drill-down titles for the same two calculations.
+        PartialExemptionGSTDeterminationCalc = Code_DeMinimisCalc, IncurredRatioCalc = Code_IRRateCalc
     }
 }

@@ -648,5 +648,31 @@ namespace DevExpress.XtraGrid.Views.Base
 
         /// <summary>Raised while the focused cell's value is being edited (EditingValue set), before it is posted to the row.</summary>
         public event CellValueChangedEventHandler CellValueChanging;
+
+        private RowFilterEventHandler myCustomRowFilter;
+
+        /// <summary>Asks a handler about each data source row the view shows: a handler that sets
+        /// Handled decides the row's visibility by Visible; other rows stay shown.</summary>
+        public event RowFilterEventHandler CustomRowFilter
+        {
+            add { myCustomRowFilter += value; ApplyCustomRowFilter(); }
+            remove { myCustomRowFilter -= value; ApplyCustomRowFilter(); }
+        }
+
+        private void ApplyCustomRowFilter()
+        {
+            RowFilterEventHandler handler = myCustomRowFilter;
+            if (handler == null)
+            {
+                DataController.SetFilter(null);
+                return;
+            }
+            DataController.SetFilter(delegate (int listIndex)
+            {
+                RowFilterEventArgs e = new RowFilterEventArgs(listIndex, true);
+                handler(this, e);
+                return !e.Handled || e.Visible;
+            });
+        }
     }
 }

@@ -45,5 +45,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (System.Reflection.PropertyInfo p in typeof(GridOptionsView).GetProperties())
                 if (p.CanRead && p.CanWrite) p.SetValue(this, p.GetValue(d, null), null);
         }
+    
+        /// <summary>Whether a banded view shows its band headers (plain grid views have no bands).</summary>
+        public bool ShowBands { get; set; } = true;
     }
 }
