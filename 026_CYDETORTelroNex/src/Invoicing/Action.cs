@@ -28,6 +28,8 @@ namespace CYDETOR.TelroNex.Invoicing
         // Own values, since the aliases above would make them equal to View or New.
         Revise = 6, ViewFromEditMode = 7, RecallDelete = 8,
         // The cancel sales order entry's (019) name for a cancelled (voided) document.
-        Void = Cancel
+        Void = Cancel,
+        // The GST processor window's (006) name for a saved period, viewed like any saved document.
+        Save = View
     }
 }
