@@ -25,6 +25,13 @@ namespace CYDETOR.TelroNex.ARAP.APCN
     {
         public event ConfirmApplyDefaultTaxCodeEventHandler ConfirmApplyDefaultTaxCodeEvent;
         public event ConfirmApplyCapitalGoodsTaxCodeEventHandler ConfirmApplyCapitalGoodsTaxCodeEvent;
+        // The edit window pauses and resumes its undo capture through these (as for the invoicing
+        // documents); nothing in the entity raises them yet.
+        public event CYDETOR.Application.PauseUndoDelegate PauseUndoEvent;
+        public event CYDETOR.Application.ResumeUndo2Delegate ResumeUndoEvent;
+
+        /// <summary>True when the credit note is opened in the A/P credit note window.</summary>
+        public bool IsARAPForm { get; set; }
 
         private DataSet myData;
         private DataRow myCN;

@@ -559,7 +559,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 
             // The OnFormClosed script runs only when the close actually goes ahead.
             if (!e.Cancel) {
-                FormClosedEventArgs formEventArgs = new FormClosedEventArgs(this, myCN, panelControl1, gridControl1, gridControl2, tabControl1, myFormAction);
+                FormClosedEventArgs formEventArgs = new FormClosedEventArgs(myCN, panelControl1, gridControl1, gridControl2, tabControl1, myFormAction);
                 myCN.ScriptObject.RunMethod("OnFormClosed", new Type[] {typeof(object), formEventArgs.GetType()}, new object[] {this, formEventArgs});
             }
         }

@@ -684,7 +684,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                 //Run Script
                 if (myCN != null)
                 {
-                    FormAPCNEdit.FormEventArgs e2 = new FormAPCNEdit.FormEventArgs(this, myCN, panelControl1, gridControl1, gridControl2, tabControl1, myFormAction);
+                    FormAPCNEdit.FormEventArgs e2 = new FormAPCNEdit.FormEventArgs(myCN, panelControl1, gridControl1, gridControl2, tabControl1, myFormAction);
                     myCN.ScriptObject.RunMethod("OnSwitchToEditMode", new Type[] { typeof(Object), e2.GetType() }, new Object[] { this, e2 });
                 }
             }

@@ -159,7 +159,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 			}
 			catch (CYDETOR.Application.AppException ex)
 			{
-				Application.AppMessage.ShowErrorMessage(this, ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(this, ex.Message);
 			}
 		}
 
@@ -220,7 +220,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 			}
 			catch (CYDETOR.Application.AppException ex)
 			{
-				Application.AppMessage.ShowErrorMessage(this, ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(this, ex.Message);
 				return;
 			}
 
@@ -278,7 +278,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 			}
 			catch (CYDETOR.Application.AppException ex)
 			{
-				Application.AppMessage.ShowErrorMessage(this, ex.Message);
+				CYDETOR.Application.AppMessage.ShowErrorMessage(this, ex.Message);
 			}
 		}
 
@@ -334,7 +334,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 				sCancelMsg = Localization.Localizer.GetString(ARAPStringId.ConfirmMsg_CancelAPDeposit, myAPDeposit.DocNo);
 			}
 
-			if (Application.AppMessage.ShowConfirmMessage(sCancelMsg))
+			if (CYDETOR.Application.AppMessage.ShowConfirmMessage(sCancelMsg))
 			{
 				try
 				{
@@ -359,7 +359,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 				}
 				catch (CYDETOR.Application.AppException ex)
 				{
-					Application.AppMessage.ShowErrorMessage(this, ex.Message);
+					CYDETOR.Application.AppMessage.ShowErrorMessage(this, ex.Message);
 				}
 			}
 		}
@@ -391,12 +391,12 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 				return;
 			}
 
-			if (Application.AppMessage.ShowConfirmMessage(Localization.Localizer.GetString(ARAPStringId.ConfirmMsg_DeleteAPDeposit, myAPDeposit.DocNo)))
+			if (CYDETOR.Application.AppMessage.ShowConfirmMessage(Localization.Localizer.GetString(ARAPStringId.ConfirmMsg_DeleteAPDeposit, myAPDeposit.DocNo)))
 			{
 				try
 				{
 					myAPDeposit.Delete();
-					Application.AppMessage.ShowMessage(this, Localization.Localizer.GetString(ARAPStringId.ShowMsg_RecordSuccessfullyDeleted));
+					CYDETOR.Application.AppMessage.ShowMessage(this, Localization.Localizer.GetString(ARAPStringId.ShowMsg_RecordSuccessfullyDeleted));
 					// The form closes only after a successful delete, because the document it
 					// showed no longer exists.
 					this.Close();
@@ -407,7 +407,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 				}
 				catch (CYDETOR.Application.AppException ex)
 				{
-					Application.AppMessage.ShowErrorMessage(this, ex.Message);
+					CYDETOR.Application.AppMessage.ShowErrorMessage(this, ex.Message);
 				}
 			}
 		}
@@ -450,13 +450,13 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 			// of 1100 is rejected.
 			if ((transferedAmount + forfeitedAmount + refundAmount) > paymentAmount)
 			{
-				Application.AppMessage.ShowErrorMessage(this, Localization.Localizer.GetString(ARAPStringId.ErrorMsg_Transferred_Forfeited_RefundAmtCannotGreaterThanDepositAmt));
+				CYDETOR.Application.AppMessage.ShowErrorMessage(this, Localization.Localizer.GetString(ARAPStringId.ErrorMsg_Transferred_Forfeited_RefundAmtCannotGreaterThanDepositAmt));
 				return;
 			}
 
 			if (myAPDeposit.DepositPaymentMethod == "")
 			{
-				Application.AppMessage.ShowErrorMessage(this, Localization.Localizer.GetString(ARAPStringId.ErrorMsg_DepositPaymentMethodCannotEmpty));
+				CYDETOR.Application.AppMessage.ShowErrorMessage(this, Localization.Localizer.GetString(ARAPStringId.ErrorMsg_DepositPaymentMethodCannotEmpty));
 				return;
 			}
 
@@ -466,13 +466,13 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 			{
 				if ((myAPDeposit.ForfeitedDate == System.DBNull.Value))
 				{
-					Application.AppMessage.ShowErrorMessage(this, Localization.Localizer.GetString(ARAPStringId.ErrorMsg_ForfeitedDateCannotEmpty));
+					CYDETOR.Application.AppMessage.ShowErrorMessage(this, Localization.Localizer.GetString(ARAPStringId.ErrorMsg_ForfeitedDateCannotEmpty));
 					return;
 				}
 
 				if (myAPDeposit.ForFeitedAccNo == "")
 				{
-					Application.AppMessage.ShowErrorMessage(this, Localization.Localizer.GetString(ARAPStringId.ErrorMsg_ForfeitedAccNoCannotEmpty));
+					CYDETOR.Application.AppMessage.ShowErrorMessage(this, Localization.Localizer.GetString(ARAPStringId.ErrorMsg_ForfeitedAccNoCannotEmpty));
 					return;
 				}
 			}
@@ -481,13 +481,13 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 			{
 				if ((myAPDeposit.RefundDate == System.DBNull.Value))
 				{
-					Application.AppMessage.ShowErrorMessage(this, Localization.Localizer.GetString(ARAPStringId.ErrorMsg_RefundDateCannotEmpty));
+					CYDETOR.Application.AppMessage.ShowErrorMessage(this, Localization.Localizer.GetString(ARAPStringId.ErrorMsg_RefundDateCannotEmpty));
 					return;
 				}
 
 				if (myAPDeposit.RefundDocNo == "")
 				{
-					Application.AppMessage.ShowErrorMessage(this, Localization.Localizer.GetString(ARAPStringId.ErrorMsg_RefundAccNoCannotEmpty));
+					CYDETOR.Application.AppMessage.ShowErrorMessage(this, Localization.Localizer.GetString(ARAPStringId.ErrorMsg_RefundAccNoCannotEmpty));
 					return;
 				}
 			}
@@ -498,13 +498,13 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 			{
 				if (dr["PaymentMethod"] == System.DBNull.Value)
 				{
-					Application.AppMessage.ShowErrorMessage(this, Localization.Localizer.GetString(ARAPStringId.ErrorMsg_PaymentMethodCannotEmpty));
+					CYDETOR.Application.AppMessage.ShowErrorMessage(this, Localization.Localizer.GetString(ARAPStringId.ErrorMsg_PaymentMethodCannotEmpty));
 					return;
 				}
 
 				if (dr["PaymentAmt"] == System.DBNull.Value)
 				{
-					Application.AppMessage.ShowErrorMessage(this, Localization.Localizer.GetString(ARAPStringId.ErrorMsg_PaymentAmountCannotEmpty));
+					CYDETOR.Application.AppMessage.ShowErrorMessage(this, Localization.Localizer.GetString(ARAPStringId.ErrorMsg_PaymentAmountCannotEmpty));
 					return;
 				}
 			}

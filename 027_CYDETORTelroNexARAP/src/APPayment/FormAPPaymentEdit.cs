@@ -15,6 +15,7 @@ using CYDETOR.Data;
 using CYDETOR.Application;
 using CYDETOR.XtraUtils;
 using MRUHelper = CYDETOR.TelroNex.XtraUtils.MRUHelper;
+using MRUType = CYDETOR.TelroNex.Const.MRUConst;
 
 namespace CYDETOR.TelroNex.ARAP.APPayment
 {
@@ -419,7 +420,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 {
                     // In View mode the form is switched to read-only, and Esc is mapped to the
                     // Close button.
-                    SwitchFormMode(true);
+                    SwitchFormMode(FormMode.View);
                     this.CancelButton = sbtnClose;
                 }
                 else

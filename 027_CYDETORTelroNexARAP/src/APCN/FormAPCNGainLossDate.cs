@@ -1,0 +1,14 @@
+// The A/P credit note's gain/loss project/department dialog (exists nowhere in the tree); see
+// APGainLossProjDeptForm.
+using System.Data;
+using CYDETOR.Data;
+
+namespace CYDETOR.TelroNex.ARAP.APCN
+{
+    public class FormAPCNGainLossDate : APGainLossProjDeptForm
+    {
+        public FormAPCNGainLossDate(DataTable gainLossTable, DBSetting dbSetting) : base(gainLossTable, dbSetting)
+        {
+        }
+    }
+}
