@@ -378,7 +378,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             // Guards against the form being used before an invoice is loaded.
             if (myInvoice == null) return;
 
-            DocumentDispatcher.Open(myDBSetting, "JE", myInvoice.APBadDebtEntity.JEDocKey);
+            DocumentDispatcher.Open(myDBSetting, "JE", CYDETOR.Data.Convert.ToInt64(myInvoice.APBadDebtEntity.JEDocKey));
         }
 
         private void sbtnViewBadDebtAPCNSource_Click(object sender, EventArgs e)
@@ -388,11 +388,11 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             // these two open nothing.
             if (myInvoice.APBadDebtEntity.BadDebtType == TelroNex.ARAP.APBadDebt.APBadDebtType.BD)
             {
-                DocumentDispatcher.Open(myDBSetting, "PC", myInvoice.APBadDebtEntity.BDCNDocKey);
+                DocumentDispatcher.Open(myDBSetting, "PC", CYDETOR.Data.Convert.ToInt64(myInvoice.APBadDebtEntity.BDCNDocKey));
             }
             else if (myInvoice.APBadDebtEntity.BadDebtType == TelroNex.ARAP.APBadDebt.APBadDebtType.BDWithBDR)
             {
-                DocumentDispatcher.Open(myDBSetting, "PC", myInvoice.APBadDebtEntity.BDWithBDRCNDocKey);
+                DocumentDispatcher.Open(myDBSetting, "PC", CYDETOR.Data.Convert.ToInt64(myInvoice.APBadDebtEntity.BDWithBDRCNDocKey));
             }
         }
 

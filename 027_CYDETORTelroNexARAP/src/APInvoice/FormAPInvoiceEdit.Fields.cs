@@ -223,8 +223,6 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             InitializeComponent();
             System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
             this.memoEditNote.SetDBSetting(myDBSetting);
-            this.btnPreview.SetDBSetting(myDBSetting);
-            this.btnPrint.SetDBSetting(myDBSetting);
             myMouseDownHelper = new MouseDownHelper();
             myMouseDownHelper.Init(gridView1);
             StartForm(action, invoice, dbSetting, editOption);
