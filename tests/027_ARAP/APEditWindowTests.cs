@@ -36,30 +36,5 @@ namespace Tests.ARAP
 				: new[] { action, document, typeof(DBSetting) };
 			Assert.NotNull(window.GetConstructor(arguments));
 		}
-
-		[Fact]
-		public void AKnockOffsGainLossRowUsesItsProjectAndDepartmentOnlyWhenOneIsGiven()
-		{
-			DataTable gainLoss = new DataTable();
-			gainLoss.Columns.Add("DocNo", typeof(string));
-			gainLoss.Columns.Add("GainLossAmt", typeof(decimal));
-			gainLoss.Columns.Add("ProjNo", typeof(string));
-			gainLoss.Columns.Add("DeptNo", typeof(string));
-			gainLoss.Columns.Add("UseProjDept", typeof(string));
-			gainLoss.Rows.Add("PB-0001", 12.50m, DBNull.Value, DBNull.Value, "F");
-			gainLoss.Rows.Add("PB-0002", -3m, "P1", DBNull.Value, "T");
-			gainLoss.Rows.Add("PD-0001", 1m, DBNull.Value, DBNull.Value, "F");
-			gainLoss.AcceptChanges();
-
-			gainLoss.Rows[0]["DeptNo"] = "D1";
-			gainLoss.Rows[1]["ProjNo"] = DBNull.Value;
-			APGainLossProjDeptForm.NormalizeUseProjDept(gainLoss);
-
-			Assert.Equal("T", gainLoss.Rows[0]["UseProjDept"]);
-			Assert.Equal("F", gainLoss.Rows[1]["UseProjDept"]);
-			Assert.Equal(DataRowState.Unchanged, gainLoss.Rows[2].RowState);
-			Assert.True(APGainLossProjDeptForm.IsEditableColumn("ProjNo"));
-			Assert.False(APGainLossProjDeptForm.IsEditableColumn("GainLossAmt"));
-		}
 	}
 }

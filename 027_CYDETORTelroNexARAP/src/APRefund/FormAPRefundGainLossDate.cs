@@ -1,11 +1,11 @@
 // The A/P refund's gain/loss project/department dialog (exists nowhere in the tree); see
-// APGainLossProjDeptForm.
+// FormKnockOffGainLossDate.
 using System.Data;
 using CYDETOR.Data;
 
 namespace CYDETOR.TelroNex.ARAP.APRefund
 {
-    public class FormAPRefundGainLossDate : APGainLossProjDeptForm
+    public class FormAPRefundGainLossDate : FormKnockOffGainLossDate
     {
         public FormAPRefundGainLossDate(DataTable gainLossTable, DBSetting dbSetting) : base(gainLossTable, dbSetting)
         {
