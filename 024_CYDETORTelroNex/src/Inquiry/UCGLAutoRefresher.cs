@@ -16,6 +16,8 @@ namespace CYDETOR.TelroNex.Inquiry
         // The cash sale entry (019) shows the item's total quantity on hand: the stock inquiry (alias, same value).
         TotalQtyOnHand = Stock,
         // The cash purchase entry (028) shows the creditor's purchase inquiry (alias, same value).
-        Creditor = Purchase
+        Creditor = Purchase,
+        // The consignment entry (019) shows its debtor's sales inquiry (alias, same value).
+        eCashDebitorCode = Sales
     }
 }

@@ -154,6 +154,8 @@ namespace CYDETOR.TelroNex.Invoicing
         InvalidItemCode = ErrorMessage_InvalidOrInactiveItemCode,
         // The cash purchase entry's (028) name (alias, same value).
         ItemExMessage = ErrorMessage_InvalidOrInactiveItemCode,
+        // The consignment and POS cash sale entries' (019) names (aliases, same value).
+        NoRecord = MessageNoMatchingItemCode, ErrorNoPartialMatchItemCodeFound = MessageNoMatchingItemCode,
 	}
 	#endregion
 

@@ -28,6 +28,10 @@ namespace CYDETOR.TelroNex.Invoicing
         // Own values, since the aliases above would make them equal to View or New.
         Revise = 6, ViewFromEditMode = 7, RecallDelete = 8,
         // The cash purchase entry's (028) name for a saved document shown to be printed.
-        ViewInPrintMode = View
+        ViewInPrintMode = View,
+        // The cancel sales order entry's (019) name for a cancelled (voided) document.
+        Void = Cancel,
+        // The GST processor window's (006) name for a saved period, viewed like any saved document.
+        Save = View
     }
 }

@@ -1,33 +1,31 @@
+// FormSetISJEDocNo: asks for the number (or "<<New>>" and a number format) of the journal entry
+// a payment or purchase raises for its input-tax adjustment (ISJE), and whether that supply is
+// non-taxable. It exists nowhere in the tree; its callers (FormAPPaymentEdit, 028's purchase
+// invoice and cash purchase) name it in this namespace. Written as its sibling FormSetCAJEDocNo
+// (the same number/format dialog) with the non-taxable-supply box added.
 using System;
 using System.Windows.Forms;
 
 namespace CYDETOR.TelroNex.ARAP.APPayment
 {
-    /// <summary>
-    /// The number of the imported-services journal entry (ISJE) a cash purchase posts (028's cash
-    /// purchase entry opens it for IM-SVC tax lines): the same number and format window as
-    /// FormSetCAJEDocNo, plus whether the services are a non-taxable supply. It exists nowhere
-    /// else in the tree, so it is FormSetCAJEDocNo with one check box.
-    /// </summary>
     public class FormSetISJEDocNo : FormSetCAJEDocNo
     {
-        private readonly CheckBox chkNonTaxableSupply = new CheckBox();
+        private readonly DevExpress.XtraEditors.CheckEdit checkEditNonTaxableSupply;
 
         public FormSetISJEDocNo(CYDETOR.Data.DBSetting dbSetting, bool showDocNoFormat)
             : base(dbSetting, showDocNoFormat)
         {
-            chkNonTaxableSupply.Text = "Non-taxable supply";
-            chkNonTaxableSupply.AutoSize = true;
-            chkNonTaxableSupply.Dock = DockStyle.Bottom;
-            Height += chkNonTaxableSupply.PreferredSize.Height;
-            Controls.Add(chkNonTaxableSupply);
+            checkEditNonTaxableSupply = new DevExpress.XtraEditors.CheckEdit();
+            checkEditNonTaxableSupply.Text = "Non-taxable supply";
+            checkEditNonTaxableSupply.Dock = DockStyle.Bottom;
+            Controls.Add(checkEditNonTaxableSupply);
         }
 
-        /// <summary>Stored as "T" or "F", like the A/P invoice's and payment's field.</summary>
+        /// <summary>"T" when the adjustment is for a non-taxable supply, else "F" (the stored flag).</summary>
         public string ReferISJEIsNonTaxableSupply
         {
-            get { return chkNonTaxableSupply.Checked ? "T" : "F"; }
-            set { chkNonTaxableSupply.Checked = value == "T"; }
+            get { return checkEditNonTaxableSupply.Checked ? "T" : "F"; }
+            set { checkEditNonTaxableSupply.Checked = string.Equals(value, "T", StringComparison.OrdinalIgnoreCase); }
         }
     }
 }
