@@ -213,13 +213,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 // Setting New Window Caption
                 string lsWindowMode = "";
 
-                if (myPurchaseInvoice.Action == CYDETOR.TelroNex.Action.View)
+                if (myPurchaseInvoice.Action == CYDETOR.TelroNex.Invoicing.Action.View)
                 {
                     lsWindowMode = Localizer.GetString(PurchaseInvoiceStringId.Code_ViewPurchaseInvoice);
                 }
                 else
                 {
-                    if (myPurchaseInvoice.Action == CYDETOR.TelroNex.Action.Edit)
+                    if (myPurchaseInvoice.Action == CYDETOR.TelroNex.Invoicing.Action.Edit)
                     {
                         lsWindowMode = Localizer.GetString(PurchaseInvoiceStringId.Code_EditPurchaseInvoice, myPurchaseInvoice.DocNo);
                     }
@@ -241,7 +241,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     }
                 }
 
-                lsWindowMode = String.Format("{0} - {1} - {2} (Ver: {3})", lsWindowMode, myPurchaseInvoice.GeneralSetting.CompanyProfile.CompanyNameWithRemark, OEM.GetCurrentOEM().ProductName, ProductVersion.GetMajorMinorProductVersion());
+                lsWindowMode = String.Format("{0} - {1} - {2} (Ver: {3})", lsWindowMode, myPurchaseInvoice.GeneralSetting.CompanyProfile.CompanyNameWithRemark, OEM.GetCurrentOEM().ProductName, CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
                 // The caption is passed through the unique-caption helper before it is assigned to
                 // the window.
                 this.Text = CYDETOR.TelroNex.WinForms.FormHelper.SetUniqueWindowCaption(lsWindowMode, this);

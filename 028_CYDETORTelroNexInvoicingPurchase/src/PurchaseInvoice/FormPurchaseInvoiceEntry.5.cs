@@ -507,7 +507,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 			// A new controller is created on every call and kept in the field. It checks purchase
 			// prices at the current currency rate.
 			myItemController = ItemController.Create(myDBSetting);
-			if (!myItemController.ValidateMinMaxPurchasePrice(myPurchaseInvoice.DataTableDetail, myPurchaseInvoice.CurrencyRate))
+			if (!myItemController.ValidateMinMaxPurchasePrice(myPurchaseInvoice.DataTableDetail, myPurchaseInvoice.CurrencyRate, myPurchaseInvoice.InclusiveTax))
 				return false;
 			return true;
 		}

@@ -85,7 +85,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             if (myPurchaseInvoice == null) return;
             try
             {
-                textEditDocNo.Enabled = myPurchaseInvoice.Action != CYDETOR.TelroNex.Action.View &&
+                textEditDocNo.Enabled = myPurchaseInvoice.Action != CYDETOR.TelroNex.Invoicing.Action.View &&
                                         myUserAuthentication.AccessRight.IsAccessible("INV_PURCHASE_PI_EDIT_DOCNO");
                 // The format picker is shown only while the number is still the "<<New>>"
                 // placeholder, so a saved number cannot be re-derived from another format.
@@ -175,11 +175,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     myPurchaseInvoice.ImportFromXml(copiedText, wholeDocument);
 
                     // Update the checked state of "Whole Document" item
-                    barChkItmWholeDocument_Ver1.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.Item;
-                    barChkItmWholeDocument_Ver2.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.SubItem;
-                    barChkItmWholeDocument_Ver3.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.WholeDocument;
-                    barChkItmLineByLine_Ver1.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.DetailItem;
-                    barChkItmLineByLine_Ver2.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.DetailSubItem;
+                    barChkItmWholeDocument_Ver1.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.WholeDocument_Ver1;
+                    barChkItmWholeDocument_Ver2.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.WholeDocument_Ver2;
+                    barChkItmWholeDocument_Ver3.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.WholeDocument_Ver3;
+                    barChkItmLineByLine_Ver1.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.LineByLine;
+                    barChkItmLineByLine_Ver2.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.LineByLine_Ver2;
                 }
                 catch (XmlException)
                 {
@@ -187,7 +187,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     {
                         if (!myPurchaseInvoice.ImportFromTabDelimitedText(copiedText, wholeDocument))
                         {
-                            AppMessage.ShowMessage(this, Localizer.GetString(InvoicingStringId.InfoMessage_NoDataCanPaste));
+                            AppMessage.ShowMessage(this, Localizer.GetString(InvoicingStringId.ErrorMessage_CannotPasteStructureMismatch));
                         }
                     }
                     catch (DataAccessException ex2)
@@ -514,7 +514,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             timer2.Stop();
             if (myFormItemSearch == null)
             {
-                myFormItemSearch = new FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.Browse, ItemSearchUOMType.AnyUOM);
+                myFormItemSearch = new FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.Browse, ItemSearchUOMType.BaseUOM);
             }
             myFormItemSearch.ShowDialog(this);
             if (myFormItemSearch.DialogResult == DialogResult.OK)
@@ -624,7 +624,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 // Handle unexpected termination
                 try
                 {
-                    if (!mySaveInKIV && myPurchaseInvoice.Action != CYDETOR.TelroNex.Action.View)
+                    if (!mySaveInKIV && myPurchaseInvoice.Action != CYDETOR.TelroNex.Invoicing.Action.View)
                     {
                         DeleteTempDocument();
                     }
@@ -832,7 +832,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         /// </summary>
         private void Undo()
         {
-            if (myPurchaseInvoice.Action == CYDETOR.TelroNex.Action.View) return;
+            if (myPurchaseInvoice.Action == CYDETOR.TelroNex.Invoicing.Action.View) return;
             gvDetail.BeginUpdate();
             myPurchaseInvoice.DisableCalcNetTotal();
             try

@@ -735,7 +735,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             {
                 isAccountSuspendedForPI = CYDETOR.Data.Convert.ToInt32(accountStatus["BlockStatus"]) == 9;
                 if (isAccountSuspendedForPI)
-                    labelAccountSuspended.Text = Localizer.GetString(InvoicingStringId.Text_AccountSuspendedTransaction, accountStatus["BlockMessage"].ToString());
+                    labelAccountSuspended.Text = Localizer.GetString(InvoicingStringId.Label_AccountSuspended, accountStatus["BlockMessage"].ToString());
             }
             labelAccountSuspended.Visible = isAccountSuspendedForPI;
 
@@ -775,9 +775,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 				DateTime start;
 				DateTime end;
 				if (myPurchaseInvoiceCommand.FiscalYear.GetValidTransactionDateRange(out start, out end))
-					dateEdit.ErrorText = Localizer.GetString(InvoicingStringId.InfoMessage_DateIsWithIn, myGeneralSetting.FormatDate(start), myGeneralSetting.FormatDate(end));
+					dateEdit.ErrorText = Localizer.GetString(InvoicingStringId.DateMustFallBetweenFiscalYearDate, myGeneralSetting.FormatDate(start), myGeneralSetting.FormatDate(end));
 				else
-					dateEdit.ErrorText = Localizer.GetString(InvoicingStringId.InfoMessage_UnableDetermineDateIsWithIn);
+					dateEdit.ErrorText = Localizer.GetString(InvoicingStringId.DateMustFallBetweenFiscalYear);
 
 				e.Cancel = true;
 				myLastValidationSuccess = false;

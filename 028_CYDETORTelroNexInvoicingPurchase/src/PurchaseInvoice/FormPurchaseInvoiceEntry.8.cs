@@ -74,7 +74,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice {
             // Auto-save runs only for a visible window whose document is not in view mode, and
             // only when it is enabled globally and not paused locally. Errors are logged rather
             // than shown, so a timer tick never interrupts the user.
-            if (this.Visible && myPurchaseInvoice.Action != Action.ViewDocument && CYDETOR.TelroNex.Settings.TempDocumentSetting.Default.EnableAutoSave && !this.IsAutoSaveDisabled()) {
+            if (this.Visible && myPurchaseInvoice.Action != Action.View && CYDETOR.TelroNex.Settings.TempDocumentSetting.Default.EnableAutoSave && !this.IsAutoSaveDisabled()) {
                 try {
                     this.SaveTempDocument("Auto-save");
                 } catch (Exception ex) {
@@ -203,7 +203,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice {
             // The save prompt is skipped in view mode, when the window is already hidden, and when
             // the document has just been set aside through K.I.V. In those cases the window closes
             // without asking.
-            if (myPurchaseInvoice.Action != Action.ViewDocument && this.Visible && !mySaveInKIV) {
+            if (myPurchaseInvoice.Action != Action.View && this.Visible && !mySaveInKIV) {
                 // The row being edited is committed first so that IsModified also sees changes
                 // still held in the grid editor.
                 gridControlDetail.MainView.UpdateCurrentRow();
@@ -328,7 +328,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice {
                     e.Handled = true;
                 }
 
-            } else if (myPurchaseInvoice.Action != Action.ViewDocument) {
+            } else if (myPurchaseInvoice.Action != Action.View) {
                 if (!e.Shift && !e.Control && !e.Alt) {
                     if (e.KeyCode == Keys.Insert) {
                         this.AddNewDetail();
@@ -505,7 +505,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice {
                 return;
 
             // The editor opens read-only in view mode.
-            bool allowEdit = myPurchaseInvoice.Action != Action.ViewDocument;
+            bool allowEdit = myPurchaseInvoice.Action != Action.View;
 
             GridView focusedView = gridControlDetail.FocusedView as GridView;
             if (focusedView == null)
@@ -552,7 +552,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice {
 
             // Copying in is allowed only while creating or editing. In view mode the menu item
             // does nothing.
-            if (myPurchaseInvoice.Action == Action.NewDocument || myPurchaseInvoice.Action == Action.EditDocument) {
+            if (myPurchaseInvoice.Action == Action.New || myPurchaseInvoice.Action == Action.Edit) {
                 using (FormPurchaseInvoiceSearch form = new FormPurchaseInvoiceSearch(myDBSetting, myPurchaseInvoiceCommand)) {
                     form.ShowDialog(this);
                     if (form.DialogResult == DialogResult.OK && form.SelectedDocKeys.Length > 0) {
@@ -587,11 +587,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice {
                                     // The rounding method can change when another invoice is
                                     // imported, so the five menu check items are synced after
                                     // every import. At most one of them ends up checked.
-                                    barChkItmWholeDocument_Ver1.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.InTax;
-                                    barChkItmWholeDocument_Ver2.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.NetTotal;
-                                    barChkItmWholeDocument_Ver3.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.Round2DP;
+                                    barChkItmWholeDocument_Ver1.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.WholeDocument_Ver1;
+                                    barChkItmWholeDocument_Ver2.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.WholeDocument_Ver2;
+                                    barChkItmWholeDocument_Ver3.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.WholeDocument_Ver3;
                                     barChkItmLineByLine_Ver1.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.LineByLine;
-                                    barChkItmLineByLine_Ver2.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.RoundTotal;
+                                    barChkItmLineByLine_Ver2.Checked = myPurchaseInvoice.RoundingMethod == DocumentRoundingMethod.LineByLine_Ver2;
 
                                     // Scripts run once for each imported source invoice, inside
                                     // the update block, and each receives both the target and that

@@ -552,7 +552,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 						DataTable matchItemCodeDT = FormPartialMatchItemCode.GetPartialMatchItemCode(myDBSetting, e.Value.ToString());
 						if (matchItemCodeDT == null || matchItemCodeDT.Rows.Count == 0)
 						{
-							e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorItemCodeNotExist);
+							e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorMessage_InvalidOrInactiveItemCode);
 							AppMessage.ShowErrorMessage(e.ErrorText);
 							e.Valid = false;
 						}
@@ -568,7 +568,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 									e.Value = dlg.SelectedItemCode;
 								else
 								{
-									e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorItemCodeNotExist);
+									e.ErrorText = Localizer.GetString(FormPartialMatchItemCodeStringId.ErrorMessage_InvalidOrInactiveItemCode);
 									e.Valid = false;
 								}
 							}

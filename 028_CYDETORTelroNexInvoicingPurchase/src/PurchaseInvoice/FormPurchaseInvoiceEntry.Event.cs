@@ -59,9 +59,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             {
                 // DtlKey is converted to Int64. A missing key on a saved row would reach this call
                 // as whatever that conversion yields.
-                if (DocumentTransferHelper.IsPIPartialTransfered(myDBSetting, CYDETOR.Data.Convert.ToInt64(row["DtlKey"])))
+                if (DocumentTransferHelper.IsDetailPartialTransfered(myDBSetting, "PI", CYDETOR.Data.Convert.ToInt64(row["DtlKey"])).Length > 0)
                 {
-                    using (FormConfirmModify f = new FormConfirmModify(Localizer.GetString(InvoicingStringId.MessageTextChangeWarning)))
+                    using (FormConfirmModify f = new FormConfirmModify(Localizer.GetString(PurchaseInvoiceStringId.MessageTextChangeWarning)))
                     {
                         DialogResult result = f.ShowDialog();
                         // The flag is passed by ref and updated whatever the user answers. Once
@@ -85,7 +85,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 // per-line lookup. The target type is turned into display text for the message.
                 string s = DocumentType.DocTypeToString(myPurchaseInvoice.MasterRow["ToDocType"].ToString());
                 using (FormConfirmModify f = new FormConfirmModify(Localizer.GetString(
-                                        InvoicingStringId.MessagePurchaseTextChangeToDocumentDetailWarning,
+                                        PurchaseInvoiceStringId.MessagePurchaseTextChangeToDocumentDetailWarning,
                                         s)))
                 {
                     DialogResult result = f.ShowDialog();

@@ -634,6 +634,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         
         [DefaultString("Numbering")]
         Code_Numbering,
+
+        // The entry's questions before a saved line that went on to another document is changed
+        // (FormConfirmModify): the line was partly transferred; the invoice names a target ({0}).
+        [DefaultString("This line has been partially transferred to another document. Changing it may make the transferred quantities disagree. Continue?")]
+        MessageTextChangeWarning,
+
+        [DefaultString("This purchase invoice has been transferred to {0}. Changing its lines may make that document disagree with it. Continue?")]
+        MessagePurchaseTextChangeToDocumentDetailWarning,
     }
 
 }
