@@ -22,10 +22,11 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             Controls.Add(checkEditNonTaxableSupply);
         }
 
-        public bool ReferISJEIsNonTaxableSupply
+        /// <summary>"T" when the imported service is a non-taxable supply, else "F" (as the documents store it).</summary>
+        public string ReferISJEIsNonTaxableSupply
         {
-            get { return checkEditNonTaxableSupply.Checked; }
-            set { checkEditNonTaxableSupply.Checked = value; }
+            get { return checkEditNonTaxableSupply.Checked ? "T" : "F"; }
+            set { checkEditNonTaxableSupply.Checked = value == "T"; }
         }
     }
 }

@@ -514,7 +514,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             timer2.Stop();
             if (myFormItemSearch == null)
             {
-                myFormItemSearch = new FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.Browse, ItemSearchUOMType.BaseUOM);
+                myFormItemSearch = new FormItemSearch(myDBSetting, CYDETOR.TelroNex.Stock.Item.Action.Find, ItemSearchUOMType.BaseUOM);
             }
             myFormItemSearch.ShowDialog(this);
             if (myFormItemSearch.DialogResult == DialogResult.OK)

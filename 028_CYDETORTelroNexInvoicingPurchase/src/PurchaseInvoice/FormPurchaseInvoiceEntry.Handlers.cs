@@ -12,6 +12,9 @@ using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;
+using CYDETOR.TelroNex.Const;
+using CYDETOR.TelroNex.Document;
+using CYDETOR.TelroNex.WinForms;
 using CYDETOR.TelroNex.LicenseControl;
 using CYDETOR.TelroNex.Controller;
 using CYDETOR.TelroNex.Authentication;
@@ -93,7 +96,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             this.luEdtDocNoFormat.EditValue = null;
             myPurchaseInvoice = purchaseInvoice;
             // The command is read by the tax type and font style setup below.
-            myPurchaseInvoiceCommand = myPurchaseInvoice.Command;
+            myPurchaseInvoiceCommand = myPurchaseInvoice.PurchaseInvoiceCommand;
             myPurchaseInvoice.EnableAutoLoadItemDetail = true;
             myPurchaseInvoice.EnableAutoPrice = true;
 

@@ -442,7 +442,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 
             panelFooter_Parent.Controls.Add(myUCInquiry);
 
-            myUCInquiry.Initialize(myDBSetting, "", "", "", "", CYDETOR.TelroNex.Inquiry.InquiryType.PR);
+            myUCInquiry.Initialize(myDBSetting, "", "", "", "", CYDETOR.TelroNex.Inquiry.InquiryType.Purchase);
 
             ReloadInquiryUserControl();
         }
@@ -473,7 +473,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 
         private void InvalidAccountNo(DataRow[] abNormalRows)
         {
-            using (FormShowInvalidAccNo frmNoAccNo = new FormShowInvalidAccNo(myPurchaseReturn.DataTableDetail, abNormalRows, CurrentDocType.PR))
+            using (FormShowInvalidAccNo frmNoAccNo = new FormShowInvalidAccNo(myPurchaseReturn.DataTableDetail, abNormalRows, CurrentDocType.PurchaseReturn))
             {
                 frmNoAccNo.ShowDialog();
             }
@@ -640,7 +640,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
             catch (Application.AppException ex)
             {
-                Application.AppMessage.ShowErrorMessage(ex.Message);
+                CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
             }
         }
 

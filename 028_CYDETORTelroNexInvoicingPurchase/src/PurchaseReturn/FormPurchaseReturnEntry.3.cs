@@ -104,7 +104,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                         // A false return means the text matched neither format.
                         if (!myPurchaseReturn.ImportFromTabDelimitedText(text, wholeDocument))
                         {
-                            AppMessage.ShowMessage(this, Localizer.GetString(InvoicingStringId.ErrorMessage_NoValidImportData));
+                            AppMessage.ShowMessage(this, Localizer.GetString(InvoicingStringId.ErrorMessage_CannotPasteStructureMismatch));
                         }
                     }
                     catch (DataAccessException ex)
@@ -1016,12 +1016,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 DateTime from, to;
                 if (this.myPurchaseReturnCommand.FiscalYear.GetValidTransactionDateRange(out from, out to))
                 {
-                    de.ErrorText = Localizer.GetString(InvoicingStringId.ErrorMessage_DocDate,
+                    de.ErrorText = Localizer.GetString(InvoicingStringId.DateMustFallBetweenFiscalYearDate,
                         myGeneralSetting.FormatDate(from), myGeneralSetting.FormatDate(to));
                 }
                 else
                 {
-                    de.ErrorText = Localizer.GetString(InvoicingStringId.ErrorMessage_DocDateNoOpenFY);
+                    de.ErrorText = Localizer.GetString(InvoicingStringId.DateMustFallBetweenFiscalYear);
                 }
                 // Cancelling keeps focus in the editor; the flag also lets EndDocumentEdit refuse
                 // the save.

@@ -310,7 +310,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 return;
 
             ClipboardHelper.SetDataObject(myPurchaseReturn.ExportAsTabDelimiterText());
-            AppMessage.ShowInformationMessage(Localizer.GetString(InvoicingStringId.InfoMessage_DataCopyToClipboard));        
+            AppMessage.ShowInformationMessage(Localizer.GetString(InvoicingStringId.InfoMessage_DataCopiedToClipboard));        
         }
 
         private void barItemPasteWholeDocument_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -100,7 +100,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                     else if (myPurchaseReturn.Action == Action.Edit)
                         return EditWindowMode.Edit;
                     else
-                        return EditWindowMode.ReadOnly;
+                        return EditWindowMode.View;
                 }
             }
             /// <summary>
@@ -299,7 +299,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 else if (myPurchaseReturn.Action == Action.Edit)
                     return EditWindowMode.Edit;
                 else
-                    return EditWindowMode.ReadOnly;
+                    return EditWindowMode.View;
             }
         }
         

@@ -319,7 +319,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 
             // Quantities and the serial-number memo are rewritten only for new or copied
             // documents, so existing returns keep their stored values.
-            if (myPurchaseReturn.Action == Action.New || myPurchaseReturn.Action == Action.Copy)
+            if (myPurchaseReturn.Action == Action.New /* a copied return is a new document */)
             {
                 if (needToUpdateQty)
                 {
