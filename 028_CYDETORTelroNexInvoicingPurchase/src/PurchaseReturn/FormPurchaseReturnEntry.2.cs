@@ -126,10 +126,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             // The user-defined-field check runs last and only looks at the valid detail rows. It
             // is given the tab control and grid so it can show the field that is missing.
             if (!FormHelper.ValidateUDFRequiredPropertyForItemCodeBase(myDBSetting, myPurchaseReturn.DataTableMaster,
-                                                                myPurchaseReturn.DataTableDetail, documentRecordType: "PR", documentDetailRecordType: "PRDTL",
-                                                                xtraTabControl: tabControl1,
-                                                                dataRows: myPurchaseReturn.GetValidDetailRows(),
-                                                                gridView: gvDetail
+                                                                myPurchaseReturn.DataTableDetail, masterTableName: "PR", detailTableName: "PRDTL",
+                                                                tabControl1: tabControl1,
+                                                                validDetailRows: myPurchaseReturn.GetValidDetailRows(),
+                                                                gv: gvDetail
                                                                ))
                 return false;
             return true;
@@ -168,7 +168,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
         private bool ValidateMinMaxSalesPrice()
         {
             myItemController = ItemController.Create(myDBSetting);
-            if (!myItemController.ValidateMinMaxPurchasePrice(myPurchaseReturn.DataTableDetail, myPurchaseReturn.CurrencyRate))
+            if (!myItemController.ValidateMinMaxPurchasePrice(myPurchaseReturn.DataTableDetail, myPurchaseReturn.CurrencyRate, myPurchaseReturn.InclusiveTax))
                 return false;
 
             return true;
@@ -638,7 +638,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 lookUpEdit_PurchaseLocation.Enabled = (!myFilterByLocation);
                 colLocation.OptionsColumn.ReadOnly = myFilterByLocation;
             }
-            catch (Application.AppException ex)
+            catch (CYDETOR.Application.AppException ex)
             {
                 CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
             }

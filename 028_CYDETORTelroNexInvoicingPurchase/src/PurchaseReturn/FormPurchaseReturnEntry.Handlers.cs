@@ -11,6 +11,10 @@ using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
 using CYDETOR.TelroNex.Common;
+using CYDETOR.TelroNex.CommonForms;
+using CYDETOR.TelroNex.Report;
+using CYDETOR.TelroNex.Inquiry;
+using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.Const;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.WinForms;
@@ -46,6 +50,29 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
         private int myColProjNoVisibleIndex = 5;
         private int myColDeptNoVisibleIndex = 6;
         private int myColBatchNoVisibleIndex = 3;
+        private bool mySkipExecuteFormActivated = false;
+        private CYDETOR.TelroNex.Common.RemarkNameEntity myRemarkNameEntity = null;
+        private CYDETOR.TelroNex.Common.RemarkName myRemarkName = null;
+        private System.Collections.Hashtable myDisplayColumnsHashTable = null;
+        private System.Collections.Hashtable myNoCustomDrawCellColumnsHashTable = null;
+        private readonly Dictionary<string, decimal> mySummaryTotals = new Dictionary<string, decimal>();
+
+        private static int MinLeft(Control[] controls)
+        {
+            int x = int.MaxValue;
+            foreach (Control c in controls)
+                x = Math.Min(x, c.Left);
+            return x;
+        }
+
+        private static void PlaceColumn(Control[] editors, Control[] labels, int x)
+        {
+            for (int i = 0; i < editors.Length; i++)
+            {
+                editors[i].Location = new Point(x, 0);
+                labels[i].Location = new Point(x - labels[i].Width, 0);
+            }
+        }
 
         #region Constructors and Dispose (the purchase invoice entry's, for the return)
 
@@ -164,28 +191,24 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 
             bChkItmPostToGL.Enabled = !(
                 lbIsView ||
-                (!SystemOptionPolicy.GetOrCreate(myDBSetting).PurchaseInvoiceSystemOptionPolicy.CanEditPostToGL)
+                (!SystemOptionPolicy.GetOrCreate(myDBSetting).PurchaseReturnSystemOptionPolicy.CanEditPostToGL)
             );
 
             bChkItmPostToStock.Enabled = !(
                 lbIsView ||
-                (!SystemOptionPolicy.GetOrCreate(myDBSetting).PurchaseInvoiceSystemOptionPolicy.CanEditPostToStock)
+                (!SystemOptionPolicy.GetOrCreate(myDBSetting).PurchaseReturnSystemOptionPolicy.CanEditPostToStock)
             );
 
             barBtnItem_ApplyAddress.Enabled = !lbIsView;
-            barBtnTransferFromRQ.Enabled = !lbIsView;
-            barBtnTransferFromPO.Enabled = !lbIsView;
-            barBtnTransferFromGR.Enabled = !lbIsView;
             barButtonItem5.Enabled = !lbIsView;
             sbtnAddDTL.Enabled = !lbIsView;
             sbtnDeleteDTL.Enabled = !lbIsView && lbIsGridHasData;
             sbtnUp.Enabled = !lbIsView && lbIsGridHasData;
             sbtnDown.Enabled = !lbIsView && lbIsGridHasData;
             sbtnDiscount.Enabled = !lbIsView && lbIsGridHasData;
-            sbtnLandedCost.Enabled = !lbIsView && lbIsGridHasData;
             sbtnGroupTotal.Enabled = !lbIsView && lbIsGridHasData; 
 
-            bbiCopyFromOtherPurchaseInvoice.Enabled = !lbIsView;
+            bbiCopyFromOtherPurchaseReturn.Enabled = !lbIsView;
             bbiPastEntry.Enabled = !lbIsView;
             barButtonItem3.Enabled = !lbIsView;
 
@@ -203,11 +226,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             calcEditTaxableAmt.Enabled = false;
             calcEditRoundAdj.Enabled = false;
             calcEditFinalTotal.Enabled = false;
-            edtOutstanding.Enabled = false;
             iSetDocDate2.Enabled = !lbIsView;
             iSetTaxDate.Enabled = !lbIsView;
             calcEditToTaxCurrencyRate.Enabled = !lbIsView;
-            barButtonItem17.Enabled = !lbIsView;
 
             Boolean lbAllowRounding = CYDETOR.Data.DBRegistry.Create(myDBSetting).GetBoolean(new TelroNex.RegistryID.Misc.AllowChangeDocumentRoundingMethod());
             // A rounding option that is already checked stays disabled, so it cannot be unchecked
@@ -222,7 +243,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             sbtnLeftIndent.Enabled = !lbIsView && lbIsGridHasData;
             sbtnRightIndent.Enabled = !lbIsView && lbIsGridHasData;
             sbtnFontStyle.Enabled = !lbIsView && lbIsGridHasData;
-            sbtnShowInstantInfo.Visible = SystemOptionPolicy.GetOrCreate(myDBSetting).PurchaseInvoiceSystemOptionPolicy.ShowInstantInfo;
+            sbtnShowInstantInfo.Visible = SystemOptionPolicy.GetOrCreate(myDBSetting).PurchaseReturnSystemOptionPolicy.ShowInstantInfo;
             sbtnSelectAll.Enabled = !lbIsView && lbIsGridHasData;
             // Range set also needs at least one row selected.
             sbtnRangeSet.Enabled = !lbIsView && lbIsGridHasData && gvDetail.SelectedRowsCount > 0;
@@ -320,16 +341,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
 
             int rateHeight;
-            if (edtOutstanding.Visible)
-            {
-                panelToTaxCurrencyRate.Top = panelFooter_Parent.Height - edtOutstanding.Height - panelToTaxCurrencyRate.Height - 3;
-                rateHeight = panelToTaxCurrencyRate.Height + edtOutstanding.Height + 2;
-            }
-            else
-            {
-                panelToTaxCurrencyRate.Top = panelFooter_Parent.Height - panelToTaxCurrencyRate.Height - 1;
-                rateHeight = panelToTaxCurrencyRate.Height;
-            }
+            panelToTaxCurrencyRate.Top = panelFooter_Parent.Height - panelToTaxCurrencyRate.Height - 1;
+            rateHeight = panelToTaxCurrencyRate.Height;
             if (panelToTaxCurrencyRate.Visible && height < rateHeight)
                 height = rateHeight;
             panelFooter_Parent.Height = height + 2;
@@ -349,7 +362,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             // may have changed in the meantime. A first activation only sets the initial focus.
             if (myHasDeactivated) {
                 this.RefreshLookupEdit();
-                this.ToggleLandedCost();
             } else {
                 this.FocusFirstControl();
             }
@@ -406,8 +418,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 myScriptObject.RunMethod("OnFormClosed", new Type[] { evt.GetType() }, new object[] { evt });
                 myPurchaseReturn.ScriptObject.RunMethod("OnFormClosed", new Type[] { evt.GetType() }, new object[] { evt });
 
-                CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice.FormClosedEventArgs closedEvent = new CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice.FormClosedEventArgs(myPurchaseReturn, panelHeader, gridControlDetail, tabControl1);
-                myPurchaseReturn.ScriptObject.RunMethod("OnFormClosed", new Type[] { typeof(object), closedEvent.GetType() }, new object[] { this, closedEvent });
 
                 this.Cleanup();
             }
@@ -588,11 +598,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                             sbtnSerialNo.PerformClick();
                             e.Handled = true;
                         }
-                    } else if (e.KeyCode == Keys.L) {
-                        if (sbtnLandedCost.Enabled && sbtnLandedCost.Visible) {
-                            sbtnLandedCost.PerformClick();
-                            e.Handled = true;
-                        }
                     } else if (e.KeyCode == Keys.Left) {
                         // Collapsing and expanding apply only when item packages are enabled and a
                         // data row is focused.
@@ -642,10 +647,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 myColProjNoVisibleIndex = colProjNo.VisibleIndex;
                 myColDeptNoVisibleIndex = colDeptNo.VisibleIndex;
                 myColBatchNoVisibleIndex = colBatchNo.VisibleIndex;
-                myLocalChargesVisibleIndex = colLocalCharges.VisibleIndex;
-                myForeignChargesVisibleIndex = colForeignCharges.VisibleIndex;
-                myDutyVisibleIndex = colDuty.VisibleIndex;
-                myColConsignmentVisibleIndex = colForConsignment.VisibleIndex;
                 myPackageGridLayout = new CustomizeGridLayout(myDBSetting, this.Name, gvPackageDetail);
 
                 SetModuleFeatureAndControlAccessRight(ModuleControl.GetOrCreate(myDBSetting).ModuleController);
@@ -659,7 +660,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 myIsFinishLoadForm = true;
                 lookUpEditCreditorCode.EditValueChanged += new EventHandler(lookUpEditCreditorCode_EditValueChanged);
                 ReloadInquiryUserControl();
-                ToggleLandedCost();
                 FooterAdjustment();
             }
             finally
@@ -669,18 +669,18 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 if (gvDetail.FocusedRowHandle >= 0)
                     gvDetail_FocusedRowChanged(null, new FocusedRowChangedEventArgs(gvDetail.FocusedRowHandle, gvDetail.FocusedRowHandle));
             }
-            myProfiler.Stop(Localizer.GetString(PurchaseReturnStringId.Code_FirstTimeCreateEditWindow));
+            myProfiler.Stop(Localizer.GetString(PurchaseReturnStringId.Code_ViewPurchaseReturn));
         }
 
         // from FormPurchaseInvoiceEntry.2.cs
         private void SaveLocalSetting()
         {
-            PurchaseInvoiceSetting setting = new PurchaseInvoiceSetting();
+            PurchaseReturnSetting setting = new PurchaseReturnSetting();
             setting.CheckKeepAfterSave = this.chkedtSaveNew.Checked;
             setting.InstantInfoHeight = this.panelFooter_Parent.Height;
             setting.MaximizeWindow = (this.WindowState == FormWindowState.Maximized);
 
-            PersistenceUtil.SaveUserSetting(setting, "FormPIEntry.setting");
+            PersistenceUtil.SaveUserSetting(setting, "FormPREntry.setting");
         }
 
         // from FormPurchaseInvoiceEntry.3.cs
@@ -772,7 +772,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             myIsSerialNoEnable = controller.SerialNo.Enable;
             myIsItemPackageEnable = controller.ItemPackage.Enable;
             sbtnItemPackage.Visible = myIsItemPackageEnable;
-            ToggleLandedCost();
         }
 
         // from FormPurchaseInvoiceEntry.Handlers.cs
@@ -922,14 +921,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             myPurchaseReturn.GridEndUpdateEvent -= new EndGridUpdateEventHandler(GridEndUpdate);
             myPurchaseReturn.ReloadInquiryUserControlEvent -= new ReloadInquiryUserControlEventHandler(ReloadInquiryUserControl);
             myPurchaseReturn.InvalidAccountNoEvent -= new InvalidAccountNoEventHandler(InvalidAccountNo);
-            myPurchaseReturn.ConfirmChangeEvent -= new ConfirmChangeEventHandler(ConfirmChange);
             myPurchaseReturn.ViolateCreditLimitEvent -= new ViolateCreditLimitEventHandler(FormViolateCreditLimit.DefaultCreditLimitControlEvent);
             myPurchaseReturn.ViolateOverdueLimitEvent -= new ViolateOverdueLimitEventHandler(FormViolateOverdueLimit.DefaultOverdueLimitControlEvent);
             myPurchaseReturn.ErrorOccurDuringTransferEvent -= new ShowMessageEventHandler(DisplayErrorMsgFromTransfer);
             myPurchaseReturn.ConfimUpdatePriceBookRulesEvent -= new ConfimUpdatePriceBookRulesEventHandler(ConfirmUpdateDetailByPriceBook);
             myPurchaseReturn.ConfirmOverTransferedQtyEvent -= new ConfirmOverTransferedQtyEventHandler(CommonFunction.ConfirmOverTransferQtyForm);
-            myPurchaseReturn.ConfirmOverPaymentEvent -= new ConfirmOverPaymentEventHandler(ConfirmOverPayment);
-            myPurchaseReturn.OpenPurchaseInvoicePaymentEvent -= new OpenPurchasePaymentWindowDelegate(ShowPaymentScreen);
             myPurchaseReturn.ConfirmNotSameMainAddressEvent -= new ConfirmNotSameAddressEventHandler(ConfirmNotSameMainAddress);
             myPurchaseReturn.ConfirmInactiveItemCodeEvent -= new ConfirmInactiveItemCodeEventHandler(ConfirmInactiveItemCode);
             myPurchaseReturn.ConfirmApplyDefaultTaxCodeEvent -= new ConfirmApplyDefaultTaxCodeEventHandler(ConfirmApplyDefaultTaxCode);
@@ -963,7 +959,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 {
                     if (myPurchaseReturn.Action == CYDETOR.TelroNex.Invoicing.Action.Edit)
                     {
-                        lsWindowMode = Localizer.GetString(PurchaseReturnStringId.Code_EditPurchaseInvoice, myPurchaseReturn.DocNo);
+                        lsWindowMode = Localizer.GetString(PurchaseReturnStringId.Code_EditPurchaseReturn, myPurchaseReturn.DocNo);
                     }
                     else
                     {
@@ -1165,7 +1161,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             FilterItemBatchAndUOM(gridView);
 
 			GridViewHelper.HandlePackageGridColumnEditable(gridView, e,
-				myPurchaseReturn, SystemOptionPolicy.GetOrCreate(myDBSetting).PurchaseInvoiceSystemOptionPolicy);
+				myPurchaseReturn, SystemOptionPolicy.GetOrCreate(myDBSetting).PurchaseReturnSystemOptionPolicy);
 
 			// Tax type stays read-only when running tax type is not allowed, overriding whatever
 			// the helper just enabled.
@@ -1304,7 +1300,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			}
 
 			GridViewHelper.HandleGridColumnEditable(gvDetail, null,
-				myPurchaseReturn, SystemOptionPolicy.GetOrCreate(myDBSetting).PurchaseInvoiceSystemOptionPolicy);
+				myPurchaseReturn, SystemOptionPolicy.GetOrCreate(myDBSetting).PurchaseReturnSystemOptionPolicy);
 
 			if (!myIsAllowRunTaxType)
 			{
@@ -1334,7 +1330,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			sbtnFontStyle.Enabled = detailRecordExist && !isViewMode;
 			sbtnDiscount.Enabled = !isViewMode & detailRecordExist;
 			sbtnGroupTotal.Enabled = !isViewMode & detailRecordExist;
-			sbtnLandedCost.Enabled = !isViewMode & detailRecordExist;
 			sbtnSelectAll.Enabled = !isViewMode & detailRecordExist;
 			// Range set also requires at least one selected row.
 			sbtnRangeSet.Enabled = !isViewMode & detailRecordExist & gvDetail.SelectedRowsCount > 0;
@@ -1448,7 +1443,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                    !myUserAuthentication.AccessRight.IsAccessible("INV_PURCHASE_PR_PRINTED_PREVIEW", this, Localizer.GetString(BaseStringId.Previewing)))
                 return;
 
-			ReportInfo reportInfo = new ReportInfo(Localizer.GetString(PurchaseInvoiceString.PurchaseInvoice, myPurchaseReturn.DocNo), "INV_PURCHASE_PR_DOC_REPORT_PRINT", "INV_PURCHASE_PR_DOC_REPORT_EXPORT", "");
+			ReportInfo reportInfo = new ReportInfo(Localizer.GetString(PurchaseReturnString.PurchaseReturn, myPurchaseReturn.DocNo), "INV_PURCHASE_PR_DOC_REPORT_PRINT", "INV_PURCHASE_PR_DOC_REPORT_EXPORT", "");
 			reportInfo.DocType = "PR";
 			reportInfo.DocKey = myPurchaseReturn.DocKey;
 			reportInfo.UpdatePrintCountTableName = "PR";
@@ -1479,7 +1474,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                    !myUserAuthentication.AccessRight.IsAccessible("INV_PURCHASE_PR_PRINTED_PRINT", this, Localizer.GetString(BaseStringId.Printing)))
                 return;
 
-			ReportInfo reportInfo = new ReportInfo(Localizer.GetString(PurchaseInvoiceString.PurchaseInvoice, myPurchaseReturn.DocNo), "INV_PURCHASE_PR_DOC_REPORT_PRINT", "INV_PURCHASE_PR_DOC_REPORT_EXPORT", "");
+			ReportInfo reportInfo = new ReportInfo(Localizer.GetString(PurchaseReturnString.PurchaseReturn, myPurchaseReturn.DocNo), "INV_PURCHASE_PR_DOC_REPORT_PRINT", "INV_PURCHASE_PR_DOC_REPORT_EXPORT", "");
 			reportInfo.DocType = "PR";
 			reportInfo.DocKey = myPurchaseReturn.DocKey;
 			reportInfo.UpdatePrintCountTableName = "PR";
@@ -1579,11 +1574,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 				{
 						// Only the first selected package is added, even if the search returns
 						// several keys.
-						PurchaseInvoiceDetail addedPurchaseInvoiceDetail = myPurchaseReturn.AddPackage(formItemPackageSearch.SelectedDocKeys[0]);
+						PurchaseReturnDetail addedPurchaseReturnDetail = myPurchaseReturn.AddPackage(formItemPackageSearch.SelectedDocKeys[0]);
 						// A package quantity of zero keeps the quantity set by AddPackage.
-						if (formItemPackageSearch.ItemPackageQuantity != 0 && addedPurchaseInvoiceDetail != null)
+						if (formItemPackageSearch.ItemPackageQuantity != 0 && addedPurchaseReturnDetail != null)
 						{
-							addedPurchaseInvoiceDetail.Qty = formItemPackageSearch.ItemPackageQuantity;
+							addedPurchaseReturnDetail.Qty = formItemPackageSearch.ItemPackageQuantity;
 						}
 					// Raised by hand so button states and column editability refresh for the new
 					// rows.
@@ -1621,10 +1616,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			// the merge-or-add path.
 			if (e.ItemPackageCode.HasValue)
 			{
-				PurchaseInvoiceDetail addedPurchaseInvoiceDetail = myPurchaseReturn.AddPackage(e.ItemPackageCode.ToString());
-				if (addedPurchaseInvoiceDetail != null)
+				PurchaseReturnDetail addedPurchaseReturnDetail = myPurchaseReturn.AddPackage(e.ItemPackageCode.ToString());
+				if (addedPurchaseReturnDetail != null)
 				{
-					GridViewUtils.SelectRowBySeq(gvDetail, addedPurchaseInvoiceDetail.Seq);
+					GridViewUtils.SelectRowBySeq(gvDetail, addedPurchaseReturnDetail.Seq);
 					DataRow editingDataRow = gvDetail.GetDataRow(gvDetail.FocusedRowHandle);
 					if (editingDataRow != null)
 					{
@@ -1802,6 +1797,518 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             {
                 AppMessage.ShowErrorMessage(ex.Message);
             }
+        }
+
+        // from FormPurchaseInvoiceEntry.Event.cs
+        private void MasterDataBinding()
+        {
+            // Each binding is cleared before it is added. Adding a second binding to a property
+            // that is already bound throws, so this method can be run again on reload.
+            lookUpEdit_Branch.DataBindings.Clear();
+            lookUpEdit_Branch.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "BranchCode"));
+            lookUpEditCreditorCode.DataBindings.Clear();
+            lookUpEditCreditorCode.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "CreditorCode"));
+            textEditCreditorName.DataBindings.Clear();
+            textEditCreditorName.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "CreditorName"));
+            textEditInvAddr1.DataBindings.Clear();
+            textEditInvAddr1.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "InvAddr1"));
+            textEditInvAddr2.DataBindings.Clear();
+            textEditInvAddr2.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "InvAddr2"));
+            textEditInvAddr3.DataBindings.Clear();
+            textEditInvAddr3.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "InvAddr3"));
+            textEditInvAddr4.DataBindings.Clear();
+            textEditInvAddr4.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "InvAddr4"));
+            textEditDocNo.DataBindings.Clear();
+            textEditDocNo.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "DocNo"));
+            dateEditDocDate.DataBindings.Clear();
+            dateEditDocDate.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "DocDate"));
+            lookUpEditDisplayTerm.DataBindings.Clear();
+            lookUpEditDisplayTerm.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "DisplayTerm"));
+            lookUpEditAgent.DataBindings.Clear();
+            lookUpEditAgent.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "PurchaseAgent"));
+            calcEditTotal.DataBindings.Clear();
+            calcEditTotal.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "TotalExTax"));
+            textEditFooter1Param.DataBindings.Clear();
+            textEditFooter1Param.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Footer1Param"));
+            textEditFooter2Param.DataBindings.Clear();
+            textEditFooter2Param.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Footer2Param"));
+            textEditFooter3Param.DataBindings.Clear();
+            textEditFooter3Param.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Footer3Param"));
+            calcEditFooter1Amt.DataBindings.Clear();
+            calcEditFooter1Amt.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Footer1Amt"));
+            calcEditFooter2Amt.DataBindings.Clear();
+            calcEditFooter2Amt.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Footer2Amt"));
+            calcEditFooter3Amt.DataBindings.Clear();
+            calcEditFooter3Amt.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Footer3Amt"));
+            calcEditNetTotal.DataBindings.Clear();
+            calcEditNetTotal.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "NetTotal"));
+            ckEdtIsRoundAdj.DataBindings.Clear();
+            ckEdtIsRoundAdj.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "IsRoundAdj"));
+            calcEditRoundAdj.DataBindings.Clear();
+            calcEditRoundAdj.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "RoundAdj"));
+            calcEditFinalTotal.DataBindings.Clear();
+            calcEditFinalTotal.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "FinalTotal"));
+            calcEditLocalNetTotal.DataBindings.Clear();
+            calcEditLocalNetTotal.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "LocalNetTotal"));
+            calcEditCurrencyRate.DataBindings.Clear();
+            calcEditCurrencyRate.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "CurrencyRate"));
+            calcEditToTaxCurrencyRate.DataBindings.Clear();
+            calcEditToTaxCurrencyRate.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "ToTaxCurrencyRate"));
+            textEditCurrencyCode.DataBindings.Clear();
+            textEditCurrencyCode.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "CurrencyCode"));
+            memoEditNote.DataBindings.Clear();
+            // The note is bound through Rtf, so the Note column holds rich text rather than plain
+            // text.
+            memoEditNote.DataBindings.Add(new Binding("Rtf", myPurchaseReturn.DataTableMaster, "Note"));
+
+            mruEditDescription.DataBindings.Clear();
+            mruEditDescription.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Description"));
+            mruEdit_Ref.DataBindings.Clear();
+            mruEdit_Ref.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Ref"));
+            textEditRefDocNo.DataBindings.Clear();
+            textEditRefDocNo.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "RefDocNo"));
+            mruEdit_Remark1.DataBindings.Clear();
+            mruEdit_Remark1.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Remark1"));
+            mruEdit_Remark2.DataBindings.Clear();
+            mruEdit_Remark2.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Remark2"));
+            mruEdit_Remark3.DataBindings.Clear();
+            mruEdit_Remark3.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Remark3"));
+            mruEdit_Remark4.DataBindings.Clear();
+            mruEdit_Remark4.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Remark4"));
+            textEditAttention.DataBindings.Clear();
+            textEditAttention.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Attention"));
+            textEditPhone1.DataBindings.Clear();
+            textEditPhone1.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Phone1"));
+            textEditFax1.DataBindings.Clear();
+            textEditFax1.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Fax1"));
+            lookUpEdit_TaxTypeFooter1.DataBindings.Clear();
+            lookUpEdit_TaxTypeFooter1.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Footer1TaxType"));
+            lookUpEdit_TaxTypeFooter2.DataBindings.Clear();
+            lookUpEdit_TaxTypeFooter2.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Footer2TaxType"));
+            lookUpEdit_TaxTypeFooter3.DataBindings.Clear();
+            lookUpEdit_TaxTypeFooter3.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Footer3TaxType"));
+            textEditFooter1TaxRate.DataBindings.Clear();
+            textEditFooter1TaxRate.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Footer1TaxRate"));
+            textEditFooter2TaxRate.DataBindings.Clear();
+            textEditFooter2TaxRate.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Footer2TaxRate"));
+            textEditFooter3TaxRate.DataBindings.Clear();
+            textEditFooter3TaxRate.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Footer3TaxRate"));
+            ckEdtInclusiveTax.DataBindings.Clear();
+            ckEdtInclusiveTax.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "InclusiveTax"));
+            calcEditTaxableAmt.DataBindings.Clear();
+            calcEditTaxableAmt.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "TaxableAmt"));
+            calcEditTax.DataBindings.Clear();
+            calcEditTax.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "Tax"));
+
+
+            externalLinkBox1.DataBindings.Clear();
+            // The link box binds its Links property, not EditValue.
+            externalLinkBox1.DataBindings.Add(new Binding("Links", myPurchaseReturn.DataTableMaster, "ExternalLink"));
+
+            textEditSupplierInvoiceNo.DataBindings.Clear();
+            textEditSupplierInvoiceNo.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "SupplierInvoiceNo"));
+
+            // These bar check items are set once from the entity and are not data-bound. Later
+            // changes to the entity do not show here until this method runs again.
+            bChkItmPostToGL.Checked = myPurchaseReturn.PostToGL;
+            bChkItmPostToStock.Checked = myPurchaseReturn.PostToStock;
+            bChkItmCalcDiscountOnUnitPrice.Checked = myPurchaseReturn.CalcDiscountOnUnitPrice;
+
+
+            lookUpEditCurrency.DataBindings.Clear();
+            lookUpEditCurrency.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "CurrencyRate"));
+
+
+            lookUpEdit_PurchaseLocation.DataBindings.Clear();
+            lookUpEdit_PurchaseLocation.DataBindings.Add(new Binding("EditValue", myPurchaseReturn.DataTableMaster, "PurchaseLocation"));
+
+            
+
+            //Rounding Methond
+            barChkItmWholeDocument_Ver1.Checked = myPurchaseReturn.RoundingMethod == DocumentRoundingMethod.WholeDocument_Ver1;
+            // At most one rounding item ends up checked. None is checked if the method matches
+            // none of these values.
+            barChkItmWholeDocument_Ver2.Checked = myPurchaseReturn.RoundingMethod == DocumentRoundingMethod.WholeDocument_Ver2;
+            barChkItmWholeDocument_Ver3.Checked = myPurchaseReturn.RoundingMethod == DocumentRoundingMethod.WholeDocument_Ver3;
+            barChkItmLineByLine_Ver1.Checked = myPurchaseReturn.RoundingMethod == DocumentRoundingMethod.LineByLine;
+            barChkItmLineByLine_Ver2.Checked = myPurchaseReturn.RoundingMethod == DocumentRoundingMethod.LineByLine_Ver2;
+        }
+
+        // from FormPurchaseInvoiceEntry.2.cs
+        private void InitTaxType()
+        {
+            if (myPurchaseReturnCommand == null)
+                return;
+            bool useTaxType = myPurchaseReturnCommand.UseTaxType;
+
+            //TaxType
+            this.labelTaxTypeFooter1.Visible = useTaxType;
+            this.lookUpEdit_TaxTypeFooter1.Visible = useTaxType;
+
+            this.labelTaxTypeFooter2.Visible = useTaxType;
+            this.lookUpEdit_TaxTypeFooter2.Visible = useTaxType;
+
+            this.labelTaxTypeFooter3.Visible = useTaxType;
+            this.lookUpEdit_TaxTypeFooter3.Visible = useTaxType;
+
+            //TaxRate
+            this.labelTaxRateFooter1.Visible = useTaxType;
+            this.textEditFooter1TaxRate.Visible = useTaxType;
+
+            this.labelTaxRateFooter2.Visible = useTaxType;
+            this.textEditFooter2TaxRate.Visible = useTaxType;
+
+            this.labelTaxRateFooter3.Visible = useTaxType;
+            this.textEditFooter3TaxRate.Visible = useTaxType;
+
+
+            // Captions are rewritten only when a display name is set; with an empty name the
+            // default captions remain even though the tax controls are visible.
+            if (useTaxType && myPurchaseReturnCommand.TaxTypeDisplayName.Length > 0)
+            {
+                string TaxTypeString = Localizer.GetString(PurchaseCommonStringId.InfoMessage_TaxCodeDisplayName, myPurchaseReturnCommand.TaxTypeDisplayName);
+                
+                colTaxType.Caption = TaxTypeString;
+
+                colTaxRate.Caption = Localizer.GetString(PurchaseCommonStringId.InfoMessage_TaxRateDisplayName, myPurchaseReturnCommand.TaxTypeDisplayName);
+
+                colTax.Caption = Localizer.GetString(PurchaseCommonStringId.InfoMessage_TaxDisplayName, myPurchaseReturnCommand.TaxTypeDisplayName);
+
+                colLocalTax.Caption = Localizer.GetString(PurchaseCommonStringId.InfoMessage_LocalTaxDisplayName, myPurchaseReturnCommand.TaxTypeDisplayName);
+
+                colTaxAdjustment.Caption = Localizer.GetString(PurchaseCommonStringId.InfoMessage_TaxAdjustmentDisplayName, myPurchaseReturnCommand.TaxTypeDisplayName);
+
+                colLocalTaxAdjustment.Caption = Localizer.GetString(PurchaseCommonStringId.InfoMessage_LocalTaxAdjustmentDisplayName, myPurchaseReturnCommand.TaxTypeDisplayName);
+
+                colDetailTaxType.Caption = TaxTypeString;
+
+                colDetailTaxRate.Caption = Localizer.GetString(PurchaseCommonStringId.InfoMessage_TaxRateDisplayName, myPurchaseReturnCommand.TaxTypeDisplayName);
+
+                colDetailTax.Caption = Localizer.GetString(PurchaseCommonStringId.InfoMessage_TaxDisplayName, myPurchaseReturnCommand.TaxTypeDisplayName);
+
+                colDetailLocalTax.Caption = Localizer.GetString(PurchaseCommonStringId.InfoMessage_LocalTaxDisplayName, myPurchaseReturnCommand.TaxTypeDisplayName);
+
+                colDetailTaxPermitNo.Caption = Localizer.GetString(PurchaseCommonStringId.InfoMessage_TaxPermitNoDisplayName, myPurchaseReturnCommand.TaxTypeDisplayName);
+
+                colDetailTaxAdjustment.Caption = Localizer.GetString(PurchaseCommonStringId.InfoMessage_TaxAdjustmentDisplayName, myPurchaseReturnCommand.TaxTypeDisplayName);
+
+                colDetailLocalTaxAdjustment.Caption = Localizer.GetString(PurchaseCommonStringId.InfoMessage_LocalTaxAdjustmentDisplayName, myPurchaseReturnCommand.TaxTypeDisplayName);
+
+                colTaxPermitNo.Caption = Localizer.GetString(PurchaseCommonStringId.InfoMessage_TaxPermitNoDisplayName, myPurchaseReturnCommand.TaxTypeDisplayName);
+
+                this.labelTax.Text = myPurchaseReturnCommand.TaxTypeDisplayName;
+
+                labelTaxTypeFooter1.Text = TaxTypeString;
+
+                labelTaxTypeFooter2.Text = TaxTypeString;
+
+                labelTaxTypeFooter3.Text = TaxTypeString;
+
+                labelTaxRateFooter1.Text = Localizer.GetString(PurchaseCommonStringId.InfoMessage_TaxRateDisplayName, myPurchaseReturnCommand.TaxTypeDisplayName);
+
+                labelTaxRateFooter2.Text = Localizer.GetString(PurchaseCommonStringId.InfoMessage_TaxRateDisplayName, myPurchaseReturnCommand.TaxTypeDisplayName);
+
+                labelTaxRateFooter3.Text = Localizer.GetString(PurchaseCommonStringId.InfoMessage_TaxRateDisplayName, myPurchaseReturnCommand.TaxTypeDisplayName);
+
+                labelToTaxCurrency.Text = Localizer.GetString(PurchaseCommonStringId.InfoMessage_TaxCurrencyCode, myPurchaseReturnCommand.TaxTypeDisplayName);
+
+                labelToTaxCurrencyRate.Text = Localizer.GetString(PurchaseCommonStringId.InfoMessage_TaxCurrencyRate, myPurchaseReturnCommand.TaxTypeDisplayName);
+            }
+
+            // The inclusive-tax checkbox is enabled by access right whether or not tax types are
+            // in use.
+            this.ckEdtInclusiveTax.Enabled = myUserAuthentication.AccessRight.IsAccessible(AccessRightStringId.Inclusive.ToString());
+
+        }
+
+        // from FormPurchaseInvoiceEntry.3.cs
+        private void InitDelegate()
+        {
+            myPurchaseReturn.GridBeginUpdateEvent += new BeginGridUpdateEventHandler(GridBeginUpdate);
+            myPurchaseReturn.GridEndUpdateEvent += new EndGridUpdateEventHandler(GridEndUpdate);
+            myPurchaseReturn.ReloadInquiryUserControlEvent += new ReloadInquiryUserControlEventHandler(ReloadInquiryUserControl);
+            myPurchaseReturn.InvalidAccountNoEvent += new InvalidAccountNoEventHandler(InvalidAccountNo);
+            myPurchaseReturn.ViolateCreditLimitEvent += new ViolateCreditLimitEventHandler(FormViolateCreditLimit.DefaultCreditLimitControlEvent);
+            myPurchaseReturn.ViolateOverdueLimitEvent += new ViolateOverdueLimitEventHandler(FormViolateOverdueLimit.DefaultOverdueLimitControlEvent);
+            myPurchaseReturn.ErrorOccurDuringTransferEvent += new ShowMessageEventHandler(DisplayErrorMsgFromTransfer);
+            myPurchaseReturn.ConfimUpdatePriceBookRulesEvent += new ConfimUpdatePriceBookRulesEventHandler(ConfirmUpdateDetailByPriceBook);
+            myPurchaseReturn.ConfirmOverTransferedQtyEvent += new ConfirmOverTransferedQtyEventHandler(CommonFunction.ConfirmOverTransferQtyForm);
+            myPurchaseReturn.ConfirmNotSameMainAddressEvent += new ConfirmNotSameAddressEventHandler(ConfirmNotSameMainAddress);
+            myPurchaseReturn.ConfirmInactiveItemCodeEvent += new ConfirmInactiveItemCodeEventHandler(ConfirmInactiveItemCode);
+            myPurchaseReturn.ConfirmApplyDefaultTaxCodeEvent += new ConfirmApplyDefaultTaxCodeEventHandler(ConfirmApplyDefaultTaxCode);
+            // The tax-transfer confirmation is attached to the command and not to the document. It
+            // is added only when no handler exists yet, so reopening the form does not stack
+            // duplicate prompts.
+            if (!myPurchaseReturn.Command.IsConfirmChangeTaxTransFormEventExist())
+            {
+                myPurchaseReturn.Command.ConfirmChangeTaxTransFormEvent += new ConfirmChangeTaxTransFormEventHandler(CommonForms.FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm);
+            }
+            myPurchaseReturn.PauseUndoEvent += new PauseUndoDelegate(PauseUndo);
+            myPurchaseReturn.ResumeUndoEvent += new ResumeUndo2Delegate(ResumeUndo);
+            myPurchaseReturn.SetDocNoFormatEvent += new SetDocNoFormatEventHandler(SetDocNoFormatName);
+            myPurchaseReturn.GeneralConfirmationEvent += new GeneralConfirmationEventHandler(Confirmation);
+            myPurchaseReturn.ConfirmSerialNumberQuantityNotMatchEvent += new ConfirmSerialNumberQuantityNotMatchEventHandler(CYDETOR.TelroNex.SerialNumber2.FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent);
+            myPurchaseReturn.ShowSerialNumberEntryFormEvent += new ShowSerialNumberEntryFormEventHandler(myPurchaseReturn_ShowSerialNumberEntryFormEvent);
+        }
+
+        // from FormPurchaseInvoiceEntry.2.cs
+        private void FormInitialize()
+        {
+            if (myPurchaseReturn != null)
+            {
+                CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn.FormInitializeEventArgs args = new CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn.FormInitializeEventArgs(myPurchaseReturn, this.panelHeader, this.gridControlDetail, this.tabControl1);
+                myPurchaseReturn.ScriptObject.RunMethod("OnFormInitialize", new Type[] { typeof(System.Object), args.GetType() }, this, args);
+            }
+        }
+
+        // from FormPurchaseInvoiceEntry.2.cs
+        private void LoadLocalSetting()
+        {
+            PurchaseReturnSetting setting;
+            try
+            {
+                // A missing, unreadable or mismatched settings file is treated as having no
+                // settings, so the form opens with its defaults instead of failing.
+                setting = (PurchaseReturnSetting)PersistenceUtil.LoadUserSetting("FormPREntry.setting");
+            }
+            catch
+            {
+                setting = null;
+            }
+
+            if (setting != null)
+            {
+                this.chkedtSaveNew.Checked = setting.CheckKeepAfterSave;
+
+                // The saved height is applied only when the button caption shows the footer is in
+                // its expected state, so a hidden panel is not resized.
+                if (this.sbtnShowInstantInfo.Text == Localizer.GetString(PurchaseReturnStringId.Code_ShowFooter))
+                {
+                    this.panelFooter_Parent.Height = setting.InstantInfoHeight;
+                }
+
+                // Maximized is only ever turned on here; a saved false leaves the current window
+                // state alone.
+                if (setting.MaximizeWindow)
+                {
+                    this.WindowState = FormWindowState.Maximized;
+                }
+            }
+        }
+
+        // from FormPurchaseInvoiceEntry.2.cs
+        private void InitFormControls()
+        {
+            FormControlUtil formUtil = new FormControlUtil(myDBSetting);
+            formUtil.AddField("Rate", "Quantity");
+            formUtil.AddField("LocalCharges", "Cost");
+            formUtil.AddField("ForeignCharges", "Cost");
+            formUtil.AddField("Duty", "Currency");
+            formUtil.AddField("Qty", "Quantity");
+            formUtil.AddField("SubQty", "Quantity");
+            formUtil.AddField("SmallestQty", "Quantity");
+            formUtil.AddField("UnitPrice", "PurchasePrice");
+            formUtil.AddField("SmallestUnitPrice", "Cost");
+            formUtil.AddField("DiscountAmt", "Currency");
+            formUtil.AddField("SubTotal", "Currency");
+            formUtil.AddField("LocalSubTotal", "Currency");
+            formUtil.AddField("SubTotalExTax", "Currency");
+            formUtil.AddField("SubTotalWithTax", "Currency");
+            formUtil.AddField("Tax", "Currency");
+            formUtil.AddField("ExTax", "Currency");
+            formUtil.AddField("LocalTax", "Currency");
+            formUtil.AddField("TaxCurrencyTax", "Currency");	
+            formUtil.AddField("FOCQty", "Quantity");
+            formUtil.AddField("LocalNetTotal", "Currency");
+            formUtil.AddField("NetTotal", "Currency");
+            formUtil.AddField("Outstanding", "Currency");
+            formUtil.AddField("CNAmt", "Currency");
+            formUtil.AddField("Footer1Amt", "Currency");
+            formUtil.AddField("Footer2Amt", "Currency");
+            formUtil.AddField("Footer3Amt", "Currency");
+            formUtil.AddField("Footer1Param", "PurchaseFooter1Param");
+            formUtil.AddField("Footer2Param", "PurchaseFooter2Param");
+            formUtil.AddField("Footer3Param", "PurchaseFooter3Param");
+            formUtil.AddField("Total", "Currency");
+            formUtil.AddField("TotalExTax", "Currency");
+            formUtil.AddField("CurrencyRate", "CurrencyRate");
+            formUtil.AddField("ToTaxCurrencyRate", "CurrencyRate");
+
+            formUtil.AddField("DocDate", "Date");
+            formUtil.AddField("DeliveryDate", "Date");
+
+            formUtil.AddField("TaxableAmt", "Currency");
+            formUtil.AddField("LocalTaxableAmt", "Currency");
+            formUtil.AddField("TaxCurrencyTaxableAmt", "Currency");
+            formUtil.AddField("TaxAdjustment", "Currency");
+            formUtil.AddField("LocalTaxAdjustment", "Currency");
+
+            formUtil.AddField("RoundAdj", "Currency");
+            formUtil.AddField("FinalTotal", "Currency");
+            formUtil.AddField("ExtraDiscountAmt", "Currency");
+
+            formUtil.AddField("TaxRate", "Percent");
+            formUtil.AddField("Footer1TaxRate", "Percent");
+            formUtil.AddField("Footer2TaxRate", "Percent");
+            formUtil.AddField("Footer3TaxRate", "Percent");
+
+            // Must come after every AddField call; fields added later would not be formatted.
+            formUtil.InitControls(this);
+
+
+            sbtnAddDTL.ToolTip = Localizer.GetString(BaseStringId.ToolTip_AddDetail);
+            sbtnInsertBefore.ToolTip = Localizer.GetString(BaseStringId.ToolTip_InsertBefore);
+            sbtnDeleteDTL.ToolTip = Localizer.GetString(BaseStringId.ToolTip_DeleteDetail);
+            sbtnUp.ToolTip = Localizer.GetString(BaseStringId.ToolTip_MoveUp);
+            sbtnDown.ToolTip = Localizer.GetString(BaseStringId.ToolTip_MoveDown);
+            sbtnUndo.ToolTip = Localizer.GetString(BaseStringId.ToolTip_Undo);
+            sbtnSelectAll.ToolTip = Localizer.GetString(BaseStringId.ToolTip_SelectAll);
+            sbtnRangeSet.ToolTip = Localizer.GetString(BaseStringId.ToolTip_RangeSet);
+            sbtnItemSearch.ToolTip = Localizer.GetString(BaseStringId.ToolTip_ItemSearch);
+            sbtnItemPackage.ToolTip = Localizer.GetString(BaseStringId.ToolTip_ItemPackage);
+            sbtnFindCreditor.ToolTip = Localizer.GetString(BaseStringId.ToolTip_FindCreditor);
+            sbtnShowInstantInfo.ToolTip = Localizer.GetString(BaseStringId.ToolTip_ShowInstantInfo);
+            sbtnSave.ToolTip = Localizer.GetString(BaseStringId.ToolTip_Save);
+            sbtnSavePreview.ToolTip = Localizer.GetString(BaseStringId.ToolTip_SavePreview);
+            sbtnSavePrint.ToolTip = Localizer.GetString(BaseStringId.ToolTip_SavePrint);
+            sbtnCancel.ToolTip = Localizer.GetString(BaseStringId.ToolTip_Cancel);
+            sbtnLeftIndent.ToolTip = Localizer.GetString(BaseStringId.ToolTip_LeftIndent);
+            sbtnRightIndent.ToolTip = Localizer.GetString(BaseStringId.ToolTip_RightIndent);
+            sbtnFontStyle.ToolTip = Localizer.GetString(BaseStringId.ToolTip_FontStyle);
+            sbtnSerialNo.ToolTip = Localizer.GetString(BaseStringId.ToolTip_SerialNo);
+            sbtnDiscount.ToolTip = Localizer.GetString(BaseStringId.ToolTip_Discount);
+            sbtnGroupTotal.ToolTip = Localizer.GetString(BaseStringId.ToolTip_GroupTotal);
+        }
+
+        // from FormPurchaseInvoiceEntry.3.cs
+        private void SetupRemark()
+        {
+            labelRemark1.Text = myRemarkNameEntity.GetRemarkName(1);
+            labelRemark2.Text = myRemarkNameEntity.GetRemarkName(2);
+            labelRemark3.Text = myRemarkNameEntity.GetRemarkName(3);
+            labelRemark4.Text = myRemarkNameEntity.GetRemarkName(4);
+
+            // The menu items for remarks without MRU support are disabled to match the emptied
+            // lists in InitMRUHelper (the return's remark items are 10 to 13).
+            if (myRemarkNameEntity.IsRemarkSupportMRU(1) == false)
+            {
+                barButtonItem10.Enabled = false;
+            }
+            if (myRemarkNameEntity.IsRemarkSupportMRU(2) == false)
+            {
+                barButtonItem11.Enabled = false;
+            }
+            if (myRemarkNameEntity.IsRemarkSupportMRU(3) == false)
+            {
+                barButtonItem12.Enabled = false;
+            }
+            if (myRemarkNameEntity.IsRemarkSupportMRU(4) == false)
+            {
+                barButtonItem13.Enabled = false;
+            }
+        }
+
+        // from FormPurchaseInvoiceEntry.3.cs
+        private void InitRemark()
+        {
+            myRemarkName = RemarkName.Create(myDBSetting);
+            // Remark settings are loaded for the PI document type. This must run before
+            // SetupRemark and InitMRUHelper, which both read myRemarkNameEntity.
+            myRemarkNameEntity = myRemarkName.GetRemarkName("PR");
+        }
+
+        // from FormPurchaseInvoiceEntry.3.cs
+        private void InitMRUHelper()
+        {
+            // Each field uses its own fixed MRU list id: the return's are 350 to 355, between the
+            // invoice's (330-335), the cash purchase's (340-345) and the cancelled order's (370-375).
+            myMRUHelperDescription = MRUHelper.Create(myDBSetting, 350, mruEditDescription.Properties);
+            myMRUHelperRef = MRUHelper.Create(myDBSetting, 351, mruEdit_Ref.Properties);
+            myMRUHelperRemark1 = MRUHelper.Create(myDBSetting, 352, mruEdit_Remark1.Properties);
+            // The helper is still created for a remark that does not support MRU. Its item list is
+            // then emptied.
+            if (myRemarkNameEntity.IsRemarkSupportMRU(1) == false)
+            {
+                mruEdit_Remark1.Properties.Items.Clear();
+            }
+            myMRUHelperRemark2 = MRUHelper.Create(myDBSetting, 353, mruEdit_Remark2.Properties);
+            if (myRemarkNameEntity.IsRemarkSupportMRU(2) == false)
+            {
+                mruEdit_Remark2.Properties.Items.Clear();
+            }
+            myMRUHelperRemark3 = MRUHelper.Create(myDBSetting, 354, mruEdit_Remark3.Properties);
+            if (myRemarkNameEntity.IsRemarkSupportMRU(3) == false)
+            {
+                mruEdit_Remark3.Properties.Items.Clear();
+            }
+            myMRUHelperRemark4 = MRUHelper.Create(myDBSetting, 355, mruEdit_Remark4.Properties);
+            if (myRemarkNameEntity.IsRemarkSupportMRU(4) == false)
+            {
+                mruEdit_Remark4.Properties.Items.Clear();
+            }
+        }
+
+        // from FormPurchaseInvoiceEntry.2.cs
+        private void SetUseLookupEditToInputItemCode()
+        {
+            myUseLookupEditToInputItemCode = myDBReg.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.UseLookupEditToInputItemCode());
+            if (myUseLookupEditToInputItemCode)
+            {
+                // The lookup columns are built only once; on a later call with the flag still on,
+                // the existing columns are reused instead of being added again.
+                if (repItemLkEdt_ItemCode.Columns.Count == 0)
+                {
+                    XtraUtils.DefaultLookupEditBuilder.GetOrCreate(myDBSetting).ItemLookupEditBuilder.BuildLookupEdit(this.repItemLkEdt_ItemCode, myDBSetting);
+                }
+                this.colItemCode.ColumnEdit = repItemLkEdt_ItemCode;
+                this.colDetailItemCode.ColumnEdit = repItemLkEdt_ItemCode;
+            }
+            else
+            {
+                // Clearing the editor makes the grid fall back to its default text editor for item
+                // codes.
+                this.colItemCode.ColumnEdit = null;
+                this.colDetailItemCode.ColumnEdit = null;
+            }
+        }
+
+        // from FormPurchaseInvoiceEntry.2.cs
+        private void InitHashTables()
+        {
+            myDisplayColumnsHashTable = new System.Collections.Hashtable();
+            myDisplayColumnsHashTable.Add("ItemCode", "");
+            myDisplayColumnsHashTable.Add("UOM", "");
+            myDisplayColumnsHashTable.Add("Location", "");
+            myDisplayColumnsHashTable.Add("ProjNo", "");
+            myDisplayColumnsHashTable.Add("DeptNo", "");
+            myDisplayColumnsHashTable.Add("BatchNo", "");
+
+            // Columns listed here are left out of custom cell drawing.
+            myNoCustomDrawCellColumnsHashTable = new System.Collections.Hashtable();
+            myNoCustomDrawCellColumnsHashTable.Add("FurtherDescription", "");
+            myNoCustomDrawCellColumnsHashTable.Add("ForConsignment", "");
+            myNoCustomDrawCellColumnsHashTable.Add("Transferable", "");
+            myNoCustomDrawCellColumnsHashTable.Add("AddToSubTotal", "");
+            myNoCustomDrawCellColumnsHashTable.Add("PrintOut", "");
+            myNoCustomDrawCellColumnsHashTable.Add("MainItem", "");
+        }
+
+        // from FormPurchaseInvoiceEntry.10.cs
+        private bool SetDocDate2Form()
+        {
+            using (CYDETOR.TelroNex.CommonForms.FormSetDocDate2 frm = new CYDETOR.TelroNex.CommonForms.FormSetDocDate2(this.myDBSetting, myPurchaseReturn.DocDate))
+            {
+                frm.DocDate2 = myPurchaseReturn.DocDate2;
+                if (frm.ShowDialog(this) == DialogResult.OK)
+                {
+                    myPurchaseReturn.DocDate2 = frm.DocDate2;
+                    lblDocDate2Display.Visible = myPurchaseReturn.DocDate2.HasValue;
+                    if (myPurchaseReturn.DocDate2.HasValue)
+                        lblDocDate2Display.Text = Localizer.GetString(PurchaseReturnStringId.Code_DocDate2Display, ((DateTime)myPurchaseReturn.DocDate2).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
+                    return true;
+                }
+            }
+            return false;
         }
     }
 }

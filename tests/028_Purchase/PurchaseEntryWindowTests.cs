@@ -1,0 +1,25 @@
+using System;
+using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice;
+using Xunit;
+
+namespace Tests.Purchase
+{
+	/// <summary>
+	/// The purchase invoice and return entries are opened by their command and list windows through
+	/// ThreadForm (FormPurchaseInvoiceCmd / FormPurchaseReturnCmd.StartEntryForm), by the entry's
+	/// type name with the document's runtime type as the only constructor type; an entry without
+	/// that constructor never opens.
+	/// </summary>
+	public class PurchaseEntryWindowTests
+	{
+		[Theory]
+		[InlineData(typeof(FormPurchaseInvoiceEntry), typeof(PurchaseInvoice))]
+		[InlineData(typeof(CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn.FormPurchaseReturnEntry), typeof(CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn.PurchaseReturn))]
+		public void CommandWindowReachesItsEntryByTypeName(Type entry, Type document)
+		{
+			Type found = Type.GetType(entry.AssemblyQualifiedName);
+			Assert.NotNull(found);
+			Assert.NotNull(found.GetConstructor(new[] { document }));
+		}
+	}
+}
