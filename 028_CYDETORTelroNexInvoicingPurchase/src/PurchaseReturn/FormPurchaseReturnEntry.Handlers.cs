@@ -74,7 +74,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        #region Constructors and Dispose (the purchase invoice entry's, for the return)
+        #region Constructors and Dispose (as the purchase invoice entry's)
 
         /// <summary>The entry for a return, with default edit options (FormPurchaseReturnCmd.StartEntryForm).</summary>
         public FormPurchaseReturnEntry(PurchaseReturn purchaseReturn)
@@ -775,16 +775,16 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
         }
 
         // from FormPurchaseInvoiceEntry.Handlers.cs
-        private void SetPurchaseReturn(PurchaseReturn purchaseInvoice)
+        private void SetPurchaseReturn(PurchaseReturn purchaseReturn)
         {
-            if (purchaseInvoice == null || myPurchaseReturn == purchaseInvoice)
+            if (purchaseReturn == null || myPurchaseReturn == purchaseReturn)
                 return;
 
             if (myPurchaseReturn != null)
                 UnlinkDelegate();
 
             this.luEdtDocNoFormat.EditValue = null;
-            myPurchaseReturn = purchaseInvoice;
+            myPurchaseReturn = purchaseReturn;
             // The command is read by the tax type and font style setup below.
             myPurchaseReturnCommand = myPurchaseReturn.PurchaseReturnCommand;
             myPurchaseReturn.EnableAutoLoadItemDetail = true;
@@ -993,7 +993,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
         // from FormPurchaseInvoiceEntry.Handlers.cs
         private void bChkItmCalcDiscountOnUnitPrice_CheckedChanged(object sender, ItemClickEventArgs e)
         {
-            // Changes raised while the form loads do not overwrite the invoice's setting.
+            // Changes raised while the form loads do not overwrite the return's setting.
             if (myIsFinishLoadForm)
                 myPurchaseReturn.CalcDiscountOnUnitPrice = bChkItmCalcDiscountOnUnitPrice.Checked;
         }
