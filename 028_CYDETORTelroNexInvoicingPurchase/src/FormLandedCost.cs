@@ -1,74 +1,80 @@
+// The purchase entries' landed cost dialog (goods received note, purchase invoice, cash purchase):
+// it exists nowhere in the tree, so it is written from its callers, plainly: the charges to spread
+// (local and foreign) and the way to spread them (subtotal, item weight, item volume). The entry
+// then spreads them with its document's CalculateLandedCost.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase
 {
-    /// <summary>
-    /// Asks for the landed cost charges of a purchase document (local and foreign charges) and
-    /// how they are spread over its lines (by subtotal, item weight or item volume); the entry then
-    /// calls the document's CalculateLandedCost with them. Written from 028's cash purchase entry,
-    /// its only caller here; it exists nowhere in the tree, so the layout is plain.
-    /// </summary>
-    public class FormLandedCost : Form
+    public class FormLandedCost : XtraForm
     {
-        private readonly NumericUpDown numLocalCharges = NewAmountBox();
-        private readonly NumericUpDown numForeignCharges = NewAmountBox();
-        private readonly ComboBox cbOption = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 160 };
+        private readonly CalcEdit calcEditLocalCharges = new CalcEdit();
+        private readonly CalcEdit calcEditForeignCharges = new CalcEdit();
+        private readonly ComboBox cbMethod = new ComboBox();
 
         public FormLandedCost()
         {
             Text = "Landed Cost";
-            StartPosition = FormStartPosition.CenterParent;
-            ShowInTaskbar = false;
-            MinimizeBox = MaximizeBox = false;
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            ClientSize = new Size(320, 150);
+            StartPosition = FormStartPosition.CenterParent;
+            MaximizeBox = MinimizeBox = false;
+            ShowInTaskbar = false;
+            ClientSize = new Size(300, 130);
 
-            cbOption.Items.AddRange(new object[] { LandedCostOption.SubTotal, LandedCostOption.ItemWeight, LandedCostOption.ItemVolume });
-            cbOption.SelectedIndex = 0;
+            AddRow("Local Charges", calcEditLocalCharges, 10);
+            AddRow("Foreign Charges", calcEditForeignCharges, 38);
+            cbMethod.DropDownStyle = ComboBoxStyle.DropDownList;
+            // In the order of LandedCostOption's first three values.
+            cbMethod.Items.AddRange(new object[] { "By Sub Total", "By Item Weight", "By Item Volume" });
+            cbMethod.SelectedIndex = 0;
+            AddRow("Spread", cbMethod, 66);
+            calcEditLocalCharges.EditValue = 0m;
+            calcEditForeignCharges.EditValue = 0m;
 
-            TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, Padding = new Padding(8) };
-            table.Controls.Add(new Label { Text = "Local charges", AutoSize = true }, 0, 0);
-            table.Controls.Add(numLocalCharges, 1, 0);
-            table.Controls.Add(new Label { Text = "Foreign charges", AutoSize = true }, 0, 1);
-            table.Controls.Add(numForeignCharges, 1, 1);
-            table.Controls.Add(new Label { Text = "Spread by", AutoSize = true }, 0, 2);
-            table.Controls.Add(cbOption, 1, 2);
-
-            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32, FlowDirection = FlowDirection.RightToLeft };
-            Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            Button btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            buttons.Controls.AddRange(new Control[] { btnCancel, btnOK });
-
-            Controls.Add(table);
-            Controls.Add(buttons);
+            SimpleButton btnOK = new SimpleButton();
+            btnOK.Text = "OK";
+            btnOK.DialogResult = DialogResult.OK;
+            btnOK.SetBounds(132, 98, 75, 23);
+            SimpleButton btnCancel = new SimpleButton();
+            btnCancel.Text = "Cancel";
+            btnCancel.DialogResult = DialogResult.Cancel;
+            btnCancel.SetBounds(213, 98, 75, 23);
+            Controls.Add(btnOK);
+            Controls.Add(btnCancel);
             AcceptButton = btnOK;
             CancelButton = btnCancel;
         }
 
-        private static NumericUpDown NewAmountBox()
+        private void AddRow(string caption, Control editor, int y)
         {
-            return new NumericUpDown { DecimalPlaces = 2, Maximum = decimal.MaxValue, Minimum = 0, Width = 160, ThousandsSeparator = true };
+            Label label = new Label();
+            label.Text = caption;
+            label.SetBounds(10, y + 3, 110, 18);
+            editor.SetBounds(126, y, 162, 20);
+            Controls.Add(label);
+            Controls.Add(editor);
         }
 
         public decimal LocalCharges
         {
-            get { return numLocalCharges.Value; }
-            set { numLocalCharges.Value = value; }
+            get { return CYDETOR.Data.Convert.ToDecimal(calcEditLocalCharges.EditValue); }
+            set { calcEditLocalCharges.EditValue = value; }
         }
 
         public decimal ForeignCharges
         {
-            get { return numForeignCharges.Value; }
-            set { numForeignCharges.Value = value; }
+            get { return CYDETOR.Data.Convert.ToDecimal(calcEditForeignCharges.EditValue); }
+            set { calcEditForeignCharges.EditValue = value; }
         }
 
-        /// <summary>How the charges are spread; Default (no choice) reads as by subtotal.</summary>
+        /// <summary>How the charges are spread; Default is not a choice of its own (the callers resolve it).</summary>
         public LandedCostOption LandedCostOption
         {
-            get { return (LandedCostOption)cbOption.SelectedItem; }
-            set { cbOption.SelectedItem = value == LandedCostOption.Default ? LandedCostOption.SubTotal : value; }
+            get { return (LandedCostOption)cbMethod.SelectedIndex; }
+            set { cbMethod.SelectedIndex = value == LandedCostOption.Default ? 0 : (int)value; }
         }
     }
 }

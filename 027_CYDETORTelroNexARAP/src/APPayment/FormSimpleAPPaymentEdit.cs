@@ -8,11 +8,12 @@ using CYDETOR.Data;
 namespace CYDETOR.TelroNex.ARAP.APPayment
 {
     /// <summary>
-    /// The multi-payment of a cash document (e.g. a cash purchase, source type "CP"): edits the lines
-    /// of the document's A/P payment (payment method, cheque/reference no., amount) in place. OK
-    /// only when the lines pay exactly the document's total. Written for 028's cash purchase
-    /// entry like FormSimpleARPaymentEdit; it exists nowhere else in the tree, so the layout is
-    /// plain.
+    /// The payment of a purchase document paid at once (a purchase invoice "PI", a cash purchase
+    /// "CP"): edits the lines of the document's A/P payment (payment method, cheque/reference no.,
+    /// amount) in place. OK only when the lines pay exactly the document's total. It exists
+    /// nowhere in the tree: it is the A/R twin (FormSimpleAPPaymentEdit) over the A/P payment.
+    /// Its callers pass whether the payment is new (the purchase invoice: when the invoice is
+    /// new); either way the lines can be edited.
     /// </summary>
     public class FormSimpleAPPaymentEdit : Form
     {
@@ -22,8 +23,8 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
         private readonly string mySourceType;
         private readonly Label lblBalance = new Label();
 
-        /// <param name="viewOnly">True shows the lines without letting them change.</param>
-        public FormSimpleAPPaymentEdit(bool viewOnly, APPaymentEntity payment, DBSetting dbSetting, string sourceType, decimal amountToPay)
+        /// <param name="isNew">True when the payment is made with a new document (the caption says so).</param>
+        public FormSimpleAPPaymentEdit(bool isNew, APPaymentEntity payment, DBSetting dbSetting, string sourceType, decimal amountToPay)
         {
             if (payment == null)
                 throw new ArgumentNullException("payment");
@@ -31,7 +32,8 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             myAmountToPay = amountToPay;
             mySourceType = sourceType;
 
-            Text = "Multi-Payment";
+            Text = isNew ? "New Payment" : "Payment";
+            const bool viewOnly = false;
             StartPosition = FormStartPosition.CenterParent;
             ShowInTaskbar = false;
             ClientSize = new Size(520, 300);
@@ -67,7 +69,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             UpdateBalance();
         }
 
-        /// <summary>The source document's type (e.g. "CP").</summary>
+        /// <summary>The source document's type (e.g. "CS").</summary>
         public string SourceType
         {
             get { return mySourceType; }

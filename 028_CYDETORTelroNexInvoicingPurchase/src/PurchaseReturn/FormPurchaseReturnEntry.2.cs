@@ -126,10 +126,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             // The user-defined-field check runs last and only looks at the valid detail rows. It
             // is given the tab control and grid so it can show the field that is missing.
             if (!FormHelper.ValidateUDFRequiredPropertyForItemCodeBase(myDBSetting, myPurchaseReturn.DataTableMaster,
-                                                                myPurchaseReturn.DataTableDetail, documentRecordType: "PR", documentDetailRecordType: "PRDTL",
-                                                                xtraTabControl: tabControl1,
-                                                                dataRows: myPurchaseReturn.GetValidDetailRows(),
-                                                                gridView: gvDetail
+                                                                myPurchaseReturn.DataTableDetail, masterTableName: "PR", detailTableName: "PRDTL",
+                                                                tabControl1: tabControl1,
+                                                                validDetailRows: myPurchaseReturn.GetValidDetailRows(),
+                                                                gv: gvDetail
                                                                ))
                 return false;
             return true;
@@ -168,7 +168,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
         private bool ValidateMinMaxSalesPrice()
         {
             myItemController = ItemController.Create(myDBSetting);
-            if (!myItemController.ValidateMinMaxPurchasePrice(myPurchaseReturn.DataTableDetail, myPurchaseReturn.CurrencyRate))
+            if (!myItemController.ValidateMinMaxPurchasePrice(myPurchaseReturn.DataTableDetail, myPurchaseReturn.CurrencyRate, myPurchaseReturn.InclusiveTax))
                 return false;
 
             return true;
@@ -442,7 +442,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 
             panelFooter_Parent.Controls.Add(myUCInquiry);
 
-            myUCInquiry.Initialize(myDBSetting, "", "", "", "", CYDETOR.TelroNex.Inquiry.InquiryType.PR);
+            myUCInquiry.Initialize(myDBSetting, "", "", "", "", CYDETOR.TelroNex.Inquiry.InquiryType.Purchase);
 
             ReloadInquiryUserControl();
         }
@@ -473,7 +473,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 
         private void InvalidAccountNo(DataRow[] abNormalRows)
         {
-            using (FormShowInvalidAccNo frmNoAccNo = new FormShowInvalidAccNo(myPurchaseReturn.DataTableDetail, abNormalRows, CurrentDocType.PR))
+            using (FormShowInvalidAccNo frmNoAccNo = new FormShowInvalidAccNo(myPurchaseReturn.DataTableDetail, abNormalRows, CurrentDocType.PurchaseReturn))
             {
                 frmNoAccNo.ShowDialog();
             }
@@ -638,9 +638,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 lookUpEdit_PurchaseLocation.Enabled = (!myFilterByLocation);
                 colLocation.OptionsColumn.ReadOnly = myFilterByLocation;
             }
-            catch (Application.AppException ex)
+            catch (CYDETOR.Application.AppException ex)
             {
-                Application.AppMessage.ShowErrorMessage(ex.Message);
+                CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
             }
         }
 
