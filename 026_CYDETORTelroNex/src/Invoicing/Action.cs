@@ -27,6 +27,8 @@ namespace CYDETOR.TelroNex.Invoicing
         // revision opened for viewing, a view opened from edit mode and a delete being recalled.
         // Own values, since the aliases above would make them equal to View or New.
         Revise = 6, ViewFromEditMode = 7, RecallDelete = 8,
+        // The cash purchase entry's (028) name for a saved document shown to be printed.
+        ViewInPrintMode = View,
         // The cancel sales order entry's (019) name for a cancelled (voided) document.
         Void = Cancel,
         // The GST processor window's (006) name for a saved period, viewed like any saved document.

@@ -595,6 +595,13 @@ namespace CYDETOR.TelroNex.Invoicing
         ErrorMessage_ExpectTransDateBetween = DateMustFallBetweenFiscalYearDate, ErrorMessage_ExpectTransDateNotBeforeFiscalYearAndCannotUpdateFiscalYear = DateMustFallBetweenFiscalYear,
         // The purchase order entry's (028) names for the two date checks.
         ErrorMessage_DocDateOutRangeOfTransDateRange = DateMustFallBetweenFiscalYearDate, ErrorMessage_NoValidTransactionDateRange = DateMustFallBetweenFiscalYear,
+        // The cash purchase entry's (028) names: the rounding questions, the suspended label, the
+        // date checks, the clipboard messages and the transfer questions.
+        QuestionRoundingMethodChanged_Ver1 = RoundingMethodChangedUnrecommendedInfo, QuestionRoundingMethodChanged = RoundingMethodChangedInfo,
+        AccountSuspended = Label_AccountSuspended, CopiedInClipboard = InfoMessage_DataCopiedToClipboard,
+        DateNotWithinFiscalPeriodFormat = DateMustFallBetweenFiscalYearDate, DateNotWithinFiscalPeriod = DateMustFallBetweenFiscalYear,
+        ErrorMessage_PasteFromClipboardFail = ErrorMessage_CannotPasteStructureMismatch,
+        ConfirmMessage_ItemTransferred = ConfirmModify_PartialTransfer, ConfirmMessage_DebitNoteIssued = ConfirmModify_Transfer,
         // The consignment entry's (019) names: the date check and the paste of clipboard data
         // that is not detail lines.
         InvalidTransactionDateMinMax = DateMustFallBetweenFiscalYearDate, ShowMessage_InvalidClipboardData = ErrorMessage_CannotPasteStructureMismatch,
