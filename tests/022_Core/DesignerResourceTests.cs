@@ -1,0 +1,34 @@
+using System.ComponentModel;
+using System.Drawing;
+using CYDETOR.TelroNex.FilterUI;
+using Xunit;
+
+namespace Tests.Core
+{
+	/// <summary>
+	/// The windows read their designer values through ComponentResourceManager; the build embeds a
+	/// plain resource set for each such class (Directory.Build.targets), so they construct without one
+	/// of the product's own.
+	/// </summary>
+	public class DesignerResourceTests
+	{
+		[Fact]
+		public void FilterControlsConstructWithThePlainDesignerResources()
+		{
+			// Buttons (enum), AutoHeight and prompt flags (bool), appearance colours and gradient mode.
+			using (new UCCreditorTypeSelector()) { }
+			using (new UCAPCNSelector()) { }
+			using (new UCSearchResult()) { }
+		}
+
+		[Fact]
+		public void ValueKeysHoldTheirTypesDefaultAndOtherKeysAreAbsent()
+		{
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(UCSearchResult));
+			Assert.Equal(Color.Empty, (Color)resources.GetObject("UCSearchResult.Appearance.BackColor"));
+			Assert.Equal(System.Drawing.Drawing2D.LinearGradientMode.Horizontal, (System.Drawing.Drawing2D.LinearGradientMode)resources.GetObject("pnlProjectView.Appearance.GradientMode"));
+			Assert.False((bool)new ComponentResourceManager(typeof(UCAPCNSelector)).GetObject("lookUpEditFrom.Properties.AutoHeight"));
+			Assert.Null(resources.GetObject("chkKeepResult.Properties.Caption"));
+		}
+	}
+}
