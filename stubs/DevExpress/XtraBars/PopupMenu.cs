@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraBars
 {
-    public class PopupMenu : Component
+    public class PopupMenu : Component, ISupportInitialize
     {
         private readonly BarItemLinkCollection myItemLinks;
         private ContextMenuStrip myStrip;
@@ -29,6 +29,10 @@ namespace DevExpress.XtraBars
         private LinksInfo myLinksPersistInfo;
 
         public string Name { get; set; }
+
+        /// <summary>The designer brackets its settings with these; nothing waits on them.</summary>
+        public void BeginInit() { }
+        public void EndInit() { }
 
         /// <summary>Designer form of the links: adding an entry adds a link to the item.</summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
