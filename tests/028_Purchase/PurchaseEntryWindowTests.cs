@@ -5,8 +5,8 @@ using Xunit;
 namespace Tests.Purchase
 {
 	/// <summary>
-	/// The purchase invoice and return entries are opened by their command and list windows through
-	/// ThreadForm (FormPurchaseInvoiceCmd / FormPurchaseReturnCmd.StartEntryForm), by the entry's
+	/// The purchase invoice, purchase return and goods return entries are opened by their command and list windows through
+	/// ThreadForm (FormPurchaseInvoiceCmd / FormPurchaseReturnCmd / FormGoodsReturnCmd.StartEntryForm), by the entry's
 	/// type name with the document's runtime type as the only constructor type; an entry without
 	/// that constructor never opens.
 	/// </summary>
@@ -15,6 +15,7 @@ namespace Tests.Purchase
 		[Theory]
 		[InlineData(typeof(FormPurchaseInvoiceEntry), typeof(PurchaseInvoice))]
 		[InlineData(typeof(CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn.FormPurchaseReturnEntry), typeof(CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn.PurchaseReturn))]
+		[InlineData(typeof(CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn.FormGoodsReturnEntry), typeof(CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn.GoodsReturn))]
 		public void CommandWindowReachesItsEntryByTypeName(Type entry, Type document)
 		{
 			Type found = Type.GetType(entry.AssemblyQualifiedName);

@@ -117,7 +117,9 @@ namespace CYDETOR.TelroNex.Document
         // The invoicing form event arguments' (026, 028) name for a new document's window.
         Create = New,
         // The invoice's (019) event arguments' names, and the entry windows' AddNew / Update.
-        NewDocument = New, EditDocument = Edit, ViewDocument = View, AddNew = New, Update = Edit
+        NewDocument = New, EditDocument = Edit, ViewDocument = View, AddNew = New, Update = Edit,
+        // The goods return entry's (028) event arguments' names for a new and an existing document.
+        EditNew = New, EditExisting = Edit
     }
 
     /// <summary>

@@ -30,6 +30,9 @@ namespace CYDETOR.TelroNex.Invoicing
         // The cancel sales order entry's (019) name for a cancelled (voided) document.
         Void = Cancel,
         // The GST processor window's (006) name for a saved period, viewed like any saved document.
-        Save = View
+        Save = View,
+        // The goods return entry's (028) state in which no detail row may be deleted; no document
+        // enters it here. Own value, like Revise above.
+        ViewUpdate = 9
     }
 }

@@ -258,7 +258,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
             if (myGoodsReturn == null)
                 return;
 
-            bool viewMode = myGoodsReturn.Action == CYDETOR.TelroNex.Action.View;
+            bool viewMode = myGoodsReturn.Action == Action.View;
             bool DetailIsNull = (gvDetail.RowCount <= 0);
 
             //Control
@@ -332,11 +332,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
             try
             {
                 string windowCaption = "";
-                if (myGoodsReturn.Action == CYDETOR.TelroNex.Action.View)
+                if (myGoodsReturn.Action == Action.View)
                 {
                     windowCaption = Localizer.GetString(GoodsReturnStringId.Code_ViewGoodsReturn);
                 }
-                else if (myGoodsReturn.Action == CYDETOR.TelroNex.Action.Edit)
+                else if (myGoodsReturn.Action == Action.Edit)
                 {
                     windowCaption = Localizer.GetString(GoodsReturnStringId.Code_EditGoodsReturn);
                 }
@@ -651,7 +651,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
             {
                 using (FormSerialNumberEntry form = new FormSerialNumberEntry(myDBSetting, "GT", this.myGoodsReturn.DocKey,
                         dtlKey, dr["ItemCode"].ToString(), dr["Description"].ToString(), qty,
-                        myGoodsReturn.DataTableSerialNo, this.myGoodsReturn.Action == CYDETOR.TelroNex.Action.View, dr["Location"].ToString(), dr["BatchNo"].ToString(),
+                        myGoodsReturn.DataTableSerialNo, this.myGoodsReturn.Action == Action.View, dr["Location"].ToString(), dr["BatchNo"].ToString(),
                         myGoodsReturn.DataTableDetail, myGoodsReturn.DataTablePackageDetail)
                 )
                 {
@@ -663,7 +663,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
             {
                 using (FormSerialNumberEntryForTransfer form = new FormSerialNumberEntryForTransfer(myDBSetting, "GT", this.myGoodsReturn.DocKey,
                         dtlKey, dr["ItemCode"].ToString(), dr["Description"].ToString(), qty,
-                        myGoodsReturn.DataTableSerialNo, this.myGoodsReturn.Action == CYDETOR.TelroNex.Action.View,
+                        myGoodsReturn.DataTableSerialNo, this.myGoodsReturn.Action == Action.View,
                         (long)fromDtlKey, Localizer.GetString(GoodsReturnStringId.SNTransferFromGoodsReceivedNote))
                 )
                 {
@@ -674,8 +674,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 
             // Rows are written back only in New or Edit. View mode opens the dialog read-only and
             // changes nothing.
-            if (this.myGoodsReturn.Action == CYDETOR.TelroNex.Action.New ||
-                this.myGoodsReturn.Action == CYDETOR.TelroNex.Action.Edit)
+            if (this.myGoodsReturn.Action == Action.New ||
+                this.myGoodsReturn.Action == Action.Edit)
             {
                 // Quantity is rebuilt from the serial count in the smallest UOM divided by Rate,
                 // then rounded. Example: 12 serials at rate 6 give Qty 2, and 5 serials at rate 2
