@@ -119,7 +119,9 @@ namespace CYDETOR.TelroNex.Document
         // The invoice's (019) event arguments' names, and the entry windows' AddNew / Update.
         NewDocument = New, EditDocument = Edit, ViewDocument = View, AddNew = New, Update = Edit,
         // The cash purchase entry's (028) event arguments' name for an edited document.
-        Modify = Edit
+        Modify = Edit,
+        // The goods return entry's (028) event arguments' names for a new and an existing document.
+        EditNew = New, EditExisting = Edit
     }
 
     /// <summary>
