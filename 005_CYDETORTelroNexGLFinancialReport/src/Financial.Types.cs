@@ -8,5 +8,5 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
     /// <summary>
     /// The explicit values keep existing numbering fixed if members are reordered.
     /// </summary>
-    public enum SetAccountGroupType { PnL = 0, BS = 1 };
+    public enum SetAccountGroupType { PnL = 0, BS = 1, ProfitLoss = PnL, BalanceSheet = BS };
 }

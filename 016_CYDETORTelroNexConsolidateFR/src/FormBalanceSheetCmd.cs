@@ -675,12 +675,12 @@ namespace CYDETOR.TelroNex.ConsolidateFR {
 
             try {
                 string reportTitle = Localizer.GetString(FinancialReportStringId.BalanceSheetStatement);
-                ReportInfo info = new ReportInfo(reportTitle);
+                ReportInfo info = new ReportInfo(reportTitle, "", "", "");
                 DevExpress.XtraReports.UI.XtraReport report = XtraReportUtil.BuildReport(myDBSetting, GenerateReport(unlicensed));
 
                 // printFix is not used further here; it is built with the report and passed to the
                 // previewer.
-                PrintFix printFix = new PrintFix(report, reportTitle, myDBSetting, null, "", info);
+                PrintFix printFix = new PrintFix(report, reportTitle, myDBSetting, null, "", info, false);
 
                 string previewerType;
                 if (CYDETOR.TelroNex.Report.ReportTool.UseRibbonPreviewForm) {
@@ -717,7 +717,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR {
 
             try {
                 string reportTitle = Localizer.GetString(FinancialReportStringId.BalanceSheetStatement);
-                CYDETOR.TelroNex.Report.ReportInfo info = new CYDETOR.TelroNex.Report.ReportInfo(reportTitle);
+                CYDETOR.TelroNex.Report.ReportInfo info = new CYDETOR.TelroNex.Report.ReportInfo(reportTitle, "", "", "");
                 DevExpress.XtraReports.UI.XtraReport report = XtraReportUtil.BuildReport(
                     myDBSetting, GenerateReport(unlicensed));
 

@@ -587,7 +587,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 			// a title with no style, which would fail here.
 			int height = (int)(style.Font.Height * 4.57);
 			TextLine tl = new TextLine(s, height, false, alignLeft ? 
-				TextLineAlignment.Left : TextLineAlignment.Center, style);
+				-1 : 0, style);
 			return tl;
 		}
 
@@ -616,7 +616,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 			// bottom, so their headers fill the last rows and empty slots stay null at the top.
 			for (int i = 0; i < headerCount; i++)
 			{
-				ColumnHeaderRow row = new ColumnHeaderRow(ControlAlignment.Center);
+				ColumnHeaderRow row = new ColumnHeaderRow(63);
 				for (int j = 0; j < columnCount; j++)
 				{
 					row.Items.Add(null);
@@ -2277,7 +2277,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 			model.ReportFooterNewPage = template.NotesNewPage;
 			if (template.Notes.Length > 0)
 			{
-				model.ReportFooter.Add(new TextLine(template.Notes, 100, true, TextLineAlignment.Center, null));
+				model.ReportFooter.Add(new TextLine(template.Notes, 100, true, 0, null));
 			}
 			return model;
 		}

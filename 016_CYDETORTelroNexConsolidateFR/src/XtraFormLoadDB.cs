@@ -100,7 +100,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR {
 				if (!File.Exists(this.txtedtFilename.Text))
 					return;
 				
-				string unzipDBFilename = ExportConsolidateData.ConsolidateHelper.UnzipXmlFile(new FileInfo(this.txtedtFilename.Text));
+				string unzipDBFilename = ImportExport.ExportConsolidateData.ConsolidateHelper.UnzipXmlFile(new FileInfo(this.txtedtFilename.Text));
 				if (unzipDBFilename != "") {
 					FileInfo dbFInfo = new FileInfo(unzipDBFilename);
 				}

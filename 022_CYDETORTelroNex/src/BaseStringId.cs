@@ -1074,6 +1074,8 @@ namespace CYDETOR.TelroNex
         Cancels_Any_Changes_you_have_made = ToolTipCancelOrClose,
         Toolbar_CreditLimitInfo = ToolTipCreditLimitInfo,
         // The POS cash sale entry's (019) name for the discount line's tooltip.
-        Format_Discount = ToolTip_Discount
+        Format_Discount = ToolTip_Discount,
+        // 016's name for the save refused by a concurrency conflict (profiles, USB key config).
+        Fail_to_save_Fiscal_year = ErrorSaveData_DataRowWasUpdatedOrDeleted
     }
 }

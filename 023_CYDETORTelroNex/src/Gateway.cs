@@ -480,6 +480,8 @@ namespace CYDETOR.TelroNex
         SwitchADMINStockOnlyUserType,
         [DefaultString("Your windows system security does not allow you to create Edition File, so the program will close gracefully. (Note: Please login to Windows as Administrator in order to use this program.)")]
         CreateDeniedToEdition,
+        // 016's main menu: the login user line.
+        LoginUser = Code_UserID,
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport.Util
     /// </summary>
     public enum NegativeFormat { Normal, Parenthesis, Back };
 
-    public enum TBReportType { All, Debtor, Creditor };
+    public enum TBReportType { All, Debtor, Creditor, OverAllTrialBalance = All, DebtorBalance = Debtor, CreditorBalance = Creditor };
 
     #endregion
 

@@ -182,6 +182,8 @@ namespace CYDETOR.TelroNex.ManageAccountBook
         /// Button or menu caption with the server name as {0}.
         /// </summary>
         [DefaultString("Synchronize All Account Books with Database Server {0}")]
-        Code_SynchronizeAll
+        Code_SynchronizeAll,
+        // 016's consolidation profile entry: no server name given.
+        ErrMsg_ServerNameNotFill = ErrorMessage_ProvideServerName
     }
 }

@@ -86,6 +86,24 @@ namespace CYDETOR.Data
 			});
 		}
 
+		/// <summary>
+		/// Creates an empty database on the server, its files in the folder given, or in the
+		/// server's default data folder when the folder is empty (as the consolidated financial
+		/// report program, 016, creates its database on first start).
+		/// </summary>
+		public void CreateDatabase(string databaseName, string dataFolder)
+		{
+			Run(delegate
+			{
+				if (string.IsNullOrEmpty(dataFolder))
+					return myDBSetting.ExecuteNonQuery("CREATE DATABASE " + QuoteName(databaseName));
+				string file = System.IO.Path.Combine(dataFolder, databaseName);
+				return myDBSetting.ExecuteNonQuery("CREATE DATABASE " + QuoteName(databaseName)
+					+ " ON (NAME = N'" + databaseName.Replace("'", "''") + "', FILENAME = N'" + (file + ".mdf").Replace("'", "''") + "')"
+					+ " LOG ON (NAME = N'" + (databaseName + "_log").Replace("'", "''") + "', FILENAME = N'" + (file + "_log.ldf").Replace("'", "''") + "')");
+			});
+		}
+
 		/// <summary>Drops the database from the server, with its files.</summary>
 		public void DropDatabase(string databaseName)
 		{

@@ -184,5 +184,7 @@ namespace CYDETOR.Localization
 		ConfirmMessage_DeleteDocument = ConfirmDeleteDocument,
 		// The GST processor's (006) names for the delete prompt and the rejected-password messages.
 		ShowConfirmMessage_ReallyDeleteItem = ConfirmDeleteEntity, ShowErrorMessage_InvalidPassword = WrongPassword, PasswordIncorrect = WrongPassword, InvalidUserIDOrPassword = Err_UserIDPasswordIsNotCorrect,
+		// 016's start: the consolidation database server cannot be reached.
+		Message_UnableToAccessDBServer = ErrorMessage_CheckDBServerFailed,
 	}
 }

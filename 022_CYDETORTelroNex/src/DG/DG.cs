@@ -20,7 +20,10 @@ namespace CYDETOR.TelroNex.DG
     {
         Success,
         DongleReadError,
-        DongleNotFoundError
+        DongleNotFoundError,
+        // 016's names for the same results (its licence check reads the key through DongleLicenseHelper).
+        DongleNotFound = DongleNotFoundError,
+        Error = DongleReadError
     }
 
     public enum DetectDGStatus

@@ -6,5 +6,8 @@ namespace DevExpress.XtraPrinting
     public class Brick
     {
         public RectangleF Rect { get; set; }
+
+        /// <summary>A value kept with the brick; report controls put their Tag here.</summary>
+        public object Value { get; set; }
     }
 }

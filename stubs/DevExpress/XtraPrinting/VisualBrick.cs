@@ -18,9 +18,6 @@ namespace DevExpress.XtraPrinting
             set { }
         }
 
-        /// <summary>A value kept with the brick; report controls put their Tag here.</summary>
-        public object Value { get; set; }
-
         /// <summary>The object (a report control) that printed this brick.</summary>
         public object BrickOwner { get; set; }
 

@@ -36,6 +36,12 @@ namespace DevExpress.XtraEditors.Controls
             return -1;
         }
 
+        /// <summary>Adds one item per value of the enum, in declaration order, described by its name.</summary>
+        public void AddEnum(Type enumType)
+        {
+            foreach (object value in Enum.GetValues(enumType)) List.Add(new RadioGroupItem(value, value.ToString()));
+        }
+
         protected override void OnClearComplete() { base.OnClearComplete(); Changed(); }
         protected override void OnInsertComplete(int index, object value) { base.OnInsertComplete(index, value); Changed(); }
         protected override void OnRemoveComplete(int index, object value) { base.OnRemoveComplete(index, value); Changed(); }

@@ -183,5 +183,10 @@ namespace DevExpress.XtraReports.UI
         public string PaperName { get; set; }
         /// <summary>The named styles controls refer to by StyleName.</summary>
         public XRControlStyleSheet StyleSheet { get { return myStyleSheet; } }
+
+        /// <summary>Starts a batch of property changes; nothing is laid out until CreateDocument, so there is nothing to hold back.</summary>
+        public void BeginInit() { }
+        /// <summary>Ends a batch of property changes started by BeginInit.</summary>
+        public void EndInit() { }
 }
 }

@@ -791,5 +791,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             otherRow["Seq"] = seq;
             FocusedRowHandle = other;
         }
+
+        /// <summary>The row's position among the shown rows: rows are not grouped here, so a valid handle is its own index; -1 otherwise.</summary>
+        public int GetVisibleIndex(int rowHandle)
+        {
+            return rowHandle >= 0 && rowHandle < RowCount ? rowHandle : -1;
+        }
     }
 }
