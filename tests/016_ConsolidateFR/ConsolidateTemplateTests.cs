@@ -1,0 +1,39 @@
+using System.IO;
+using System.Text;
+using CYDETOR.TelroNex.GL.FinancialReport.Model;
+using Xunit;
+
+namespace Tests.ConsolidateFR
+{
+	/// <summary>
+	/// The consolidated financial report (016) builds its statement templates on the report model
+	/// it shares with 005, under its own names for some members (aliases at the end of the enums).
+	/// </summary>
+	public class ConsolidateTemplateTests
+	{
+		[Fact]
+		public void TemplateBuiltWith016Names_SavesTheNames005Reads()
+		{
+			ReportSetting rs = new ReportSetting();
+			ReportRow assets = new ReportRow();
+			assets.Name = "AS";
+			assets.Type = RowType.Account;
+			// 016's balance sheet rows: multi-level accounts sorted by description.
+			assets.ShowAccount = ShowAccountMode.ParentChild;
+			assets.Sorting = SortMode.AccDescription;
+			assets.Amount = AmountType.End;
+			rs.Rows.Add(assets);
+
+			MemoryStream stream = new MemoryStream();
+			rs.SaveStream(stream);
+			string xml = Encoding.UTF8.GetString(stream.ToArray());
+			stream.Position = 0;
+			ReportRow loaded = (ReportRow)ReportSetting.LoadStream(stream).Rows["AS"];
+
+			Assert.Contains("<ShowAccount>Both</ShowAccount>", xml);
+			Assert.Contains("<Sorting>Description</Sorting>", xml);
+			Assert.Equal(ShowAccountMode.Both, loaded.ShowAccount);
+			Assert.Equal(SortMode.Description, loaded.Sorting);
+		}
+	}
+}
