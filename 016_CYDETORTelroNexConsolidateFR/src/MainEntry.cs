@@ -31,6 +31,8 @@ namespace CYDETOR.TelroNex.ConsolidateFR
         {
             System.Windows.Forms.Application.EnableVisualStyles();
             System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+            // The OEM and the application's setup come first: the messages below need them.
+            Startup.Default.Initialize();
 
             DBSetting dbSetting ;
             dbSetting = new DBSetting(DBServerType.MSSQL2005, ServerName, "sa", ServerPassword, "", false);
