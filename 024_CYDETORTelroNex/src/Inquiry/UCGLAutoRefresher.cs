@@ -18,6 +18,8 @@ namespace CYDETOR.TelroNex.Inquiry
         // The cash purchase entry (028) shows the creditor's purchase inquiry (alias, same value).
         Creditor = Purchase,
         // The consignment entry (019) shows its debtor's sales inquiry (alias, same value).
-        eCashDebitorCode = Sales
+        eCashDebitorCode = Sales,
+        // The supplier consignment entry (028) shows its creditor's purchase inquiry (alias, same value).
+        Cash = Purchase
     }
 }

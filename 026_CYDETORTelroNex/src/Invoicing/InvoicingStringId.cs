@@ -608,5 +608,8 @@ namespace CYDETOR.TelroNex.Invoicing
         // The cancel sales order entry's (019) names: the rounding method question and the date checks.
         ConfirmChangeDocumentRoundingMethod = RoundingMethodChangedInfo, ConfirmChangeDocumentRoundingMethodToWholeDocument = RoundingMethodChangedInfo,
         ValidDateIsBetweenAndInformation = DateMustFallBetweenFiscalYearDate, NoValidDateRangeInformation = DateMustFallBetweenFiscalYear,
+        // The supplier consignment entry's (028) names: the date checks and the clipboard messages.
+        INVALID_TRANSACTION_DATE_WITH_RANGE = DateMustFallBetweenFiscalYearDate, INVALID_TRANSACTION_DATE_NO_PREV_FY = DateMustFallBetweenFiscalYear,
+        CopiedToClipboardTabDelimiter = InfoMessage_DataCopiedToClipboard, Message_DataInClipboardIsNotCopiedFromInvoicingSystem = ErrorMessage_CannotPasteStructureMismatch,
     }
 }

@@ -322,7 +322,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
 
             formCaption = string.Format("{0} - {1} - {2} (Ver: {3})", formCaption,
                 myGeneralSetting.CompanyProfile.CompanyNameWithRemark, OEM.GetCurrentOEM().ProductName,
-                ProductVersion.GetMajorMinorProductVersion());
+                CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
             // The helper gets the caption it returns from the built text and this form; that is
             // what the window shows.
             this.Text = FormHelper.SetUniqueWindowCaption(formCaption, this);

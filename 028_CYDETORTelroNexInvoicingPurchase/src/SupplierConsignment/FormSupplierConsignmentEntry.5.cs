@@ -27,6 +27,7 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder;
 using CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice;
 using CYDETOR.TelroNex.UDF;
+using CYDETOR.Parser;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
 {

@@ -249,6 +249,23 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             get { return myRow; }
         }
 
+        /// <summary>
+        /// The user who last saved the document (master row's LastModifiedUserID), as the entry
+        /// form names it when another user's save overtook this one.
+        /// </summary>
+        public string LastModifiedUserID
+        {
+            get { return myRow["LastModifiedUserID"].ToString(); }
+        }
+
+        /// <summary>
+        /// When the document was last saved (master row's LastModified); DBNull reads as DateTime.MinValue.
+        /// </summary>
+        public DateTime LastModified
+        {
+            get { return Convert.ToDateTime(myRow["LastModified"]); }
+        }
+
         public ScriptObject ScriptObject
         {
             get { return myScriptObject; }

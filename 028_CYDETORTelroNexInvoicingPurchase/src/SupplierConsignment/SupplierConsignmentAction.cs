@@ -8,6 +8,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
     {
         New,
         View,
-        Edit
+        Edit,
+        // Alias: the entry form's serial number path names the new-document mode AddNew.
+        AddNew = New
     }
 }

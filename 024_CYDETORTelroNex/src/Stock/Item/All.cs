@@ -48,6 +48,8 @@ namespace CYDETOR.TelroNex.Stock.Item
 		Sales = SalesUOM, OnlyBaseUOM = BaseUOM,
 		// The consignment entry's (019) name: stock balances are kept in the base UOM.
 		StockBalance = BaseUOM,
+		// The supplier consignment entry's (028) name: its item search lists base-UOM quantities.
+		BaseUOMBased = BaseUOM,
 	}
 
     /// <summary>
@@ -69,6 +71,8 @@ namespace CYDETOR.TelroNex.Stock.Item
         View = Find, New = Find,
         /// <summary>The cash purchase entry's (028) name for Find, the same use.</summary>
         Create = Find,
+        /// <summary>The supplier consignment entry's (028) name for Find: the ticked items are added as detail lines.</summary>
+        MultiSelect = Find,
     }
 }
 
