@@ -201,7 +201,11 @@ namespace CYDETOR.TelroNex.Document
         RoundEachTransaction = OldARAPDocumentRounding, RoundEachInclusiveLine = LineByLine, RoundEachExclusiveLine = LineByLine_Ver2,
         RoundEachLine = WholeDocument_Ver1, RoundWholeDocument = WholeDocument_Ver2,
         RoundDetail = OldARAPDocumentRounding, RoundLocalDetail = LineByLine, RoundGroupLocal = LineByLine_Ver2,
-        RoundTotal = WholeDocument_Ver1, RoundGroup = WholeDocument_Ver2
+        RoundTotal = WholeDocument_Ver1, RoundGroup = WholeDocument_Ver2,
+        // The goods received note entry's (028) names, by its menu items (whole document ver 1..3,
+        // line by line ver 1..2).
+        WholeDocument_Net_Ver1 = WholeDocument_Ver1, WholeDocument_Net_Ver2 = WholeDocument_Ver2, WholeDocument_Gross = WholeDocument_Ver3,
+        LineByLine_Net = LineByLine, LineByLine_Gross = LineByLine_Ver2
     }
 
     public interface IImportExport

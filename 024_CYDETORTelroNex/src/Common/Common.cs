@@ -32,6 +32,8 @@ namespace CYDETOR.TelroNex.Common
         CashSales = SalesPurchase, CashSale = SalesPurchase,
         // The cash purchase entry's (028) name (alias of SalesPurchase).
         CashPurchase = SalesPurchase,
+        // The goods received note entry's (028) name (alias of SalesPurchase).
+        PurchaseGoodsReceivedNote = SalesPurchase,
     }
     #endregion
 

@@ -156,6 +156,8 @@ namespace CYDETOR.TelroNex.Invoicing
         ItemExMessage = ErrorMessage_InvalidOrInactiveItemCode,
         // The consignment and POS cash sale entries' (019) names (aliases, same value).
         NoRecord = MessageNoMatchingItemCode, ErrorNoPartialMatchItemCodeFound = MessageNoMatchingItemCode,
+        // The goods received note entry's (028) name (alias, same value).
+        FetchNoRecord = MessageNoMatchingItemCode,
 	}
 	#endregion
 

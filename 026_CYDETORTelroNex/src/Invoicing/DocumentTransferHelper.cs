@@ -58,6 +58,15 @@ namespace CYDETOR.TelroNex.Invoicing
         }
 
         /// <summary>
+        /// True when the goods received note line was partially transferred on (to a purchase
+        /// invoice, cash purchase or goods return line that is not cancelled).
+        /// </summary>
+        public static bool IsGRPartialTransfered(DBSetting dbSetting, long dtlKey)
+        {
+            return IsDetailPartialTransfered(dbSetting, "GR", dtlKey).Length > 0;
+        }
+
+        /// <summary>
         /// True when a purchase order line was made from the sales order line.
         /// </summary>
         public static bool IsSODtlPartialTransferedToPO(DBSetting dbSetting, long dtlKey)

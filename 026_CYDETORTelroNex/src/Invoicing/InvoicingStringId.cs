@@ -608,5 +608,14 @@ namespace CYDETOR.TelroNex.Invoicing
         // The cancel sales order entry's (019) names: the rounding method question and the date checks.
         ConfirmChangeDocumentRoundingMethod = RoundingMethodChangedInfo, ConfirmChangeDocumentRoundingMethodToWholeDocument = RoundingMethodChangedInfo,
         ValidDateIsBetweenAndInformation = DateMustFallBetweenFiscalYearDate, NoValidDateRangeInformation = DateMustFallBetweenFiscalYear,
+        // The goods received note entry's (028) names: the rounding questions (ver 1 is the one not
+        // recommended, as in the cash purchase), the date checks, the suspended label, the clipboard
+        // messages and the transfer questions ({0} the document type transferred to).
+        ConfirmChangeRoundingMethod = RoundingMethodChangedUnrecommendedInfo, ConfirmChangeRoundingMethodForConsignment = RoundingMethodChangedInfo,
+        ErrorMessage_TransactionDateOutRangeWithDate = DateMustFallBetweenFiscalYearDate, ErrorMessage_TransactionDateOutRange = DateMustFallBetweenFiscalYear,
+        InfoMessage_AccountSuspendedWithReason = Label_AccountSuspended, MessageDescription_SuccessCopyToClipboard = InfoMessage_DataCopiedToClipboard,
+        ErrorMessage_FailToParseDataDuringPaste = ErrorMessage_CannotPasteStructureMismatch,
+        ConfirmMessage_ItemDataHasPartialTransferQtyMightCauseItemQtyCheckError = ConfirmModify_PartialTransfer,
+        ConfirmMessage_ItemDataAlreadyTransferMightCauseItemQtyCheckError = ConfirmModify_Transfer,
     }
 }

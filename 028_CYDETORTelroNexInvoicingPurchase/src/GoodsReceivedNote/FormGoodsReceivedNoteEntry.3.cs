@@ -46,7 +46,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             this.myGoodsReceivedNote.ViolateOverdueLimitEvent -= new ViolateOverdueLimitEventHandler(FormViolateOverdueLimit.DefaultOverdueLimitControlEvent);
             this.myGoodsReceivedNote.ErrorOccurDuringTransferEvent -= new ShowMessageEventHandler(DisplayErrorMsgFromTransfer);
             this.myGoodsReceivedNote.ConfimUpdatePriceBookRulesEvent -= new ConfimUpdatePriceBookRulesEventHandler(this.ConfirmUpdateDetailByPriceBook);
-            this.myGoodsReceivedNote.ConfirmOverTransferedQtyEvent -= new ConfirmOverTransferedQtyEventHandler(CommonFunction.CommonFunction.ConfirmOverTransferQtyForm);
+            this.myGoodsReceivedNote.ConfirmOverTransferedQtyEvent -= new ConfirmOverTransferedQtyEventHandler(CommonFunction.ConfirmOverTransferQtyForm);
             this.myGoodsReceivedNote.ConfirmNotSameMainAddressEvent -= new ConfirmNotSameAddressEventHandler(ConfirmNotSameMainAddress);
             this.myGoodsReceivedNote.ConfirmInactiveItemCodeEvent -= new ConfirmInactiveItemCodeEventHandler(ConfirmInactiveItemCode);
             this.myGoodsReceivedNote.ConfirmApplyDefaultTaxCodeEvent -= new ConfirmApplyDefaultTaxCodeEventHandler(ConfirmApplyDefaultTaxCode);

@@ -413,7 +413,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             myItemController = ItemController.Create(myDBSetting);
             // Purchase prices are compared to their limits after conversion with the document's
             // currency rate.
-            if (!myItemController.ValidateMinMaxPurchasePrice(myGoodsReceivedNote.DataTableDetail, (decimal)myGoodsReceivedNote.CurrencyRate))
+            if (!myItemController.ValidateMinMaxPurchasePrice(myGoodsReceivedNote.DataTableDetail, (decimal)myGoodsReceivedNote.CurrencyRate, myGoodsReceivedNote.InclusiveTax))
                 return false;
             return true;
         }

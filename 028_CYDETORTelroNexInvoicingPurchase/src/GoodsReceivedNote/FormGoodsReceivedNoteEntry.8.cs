@@ -300,7 +300,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                         // A base amount of 0 is passed only to check that the discount text
                         // parses. An AppException marks the cell invalid and shows the parser's
                         // message.
-                        MarkupDiscountParser.CalcDiscount(0, e.Value.ToString());
+                        CYDETOR.Parser.MarkupDiscountParser.CalcDiscount(0, e.Value.ToString());
                     }
                     catch (AppException ex)
                     {

@@ -48,6 +48,8 @@ namespace CYDETOR.TelroNex.Stock.Item
 		Sales = SalesUOM, OnlyBaseUOM = BaseUOM,
 		// The consignment entry's (019) name: stock balances are kept in the base UOM.
 		StockBalance = BaseUOM,
+		// The goods received note entry's (028) name: a purchase document searches in its purchase UOM.
+		TransactionUOM = PurchaseUOM,
 	}
 
     /// <summary>
