@@ -5,8 +5,9 @@ using Xunit;
 namespace Tests.Purchase
 {
 	/// <summary>
-	/// The purchase invoice and return entries are opened by their command and list windows through
-	/// ThreadForm (FormPurchaseInvoiceCmd / FormPurchaseReturnCmd.StartEntryForm), by the entry's
+	/// The purchase invoice, return and goods received note entries are opened by their command and
+	/// list windows through ThreadForm (FormPurchaseInvoiceCmd / FormPurchaseReturnCmd /
+	/// FormGoodsReceivedNoteCmd.StartEntryForm), by the entry's
 	/// type name with the document's runtime type as the only constructor type; an entry without
 	/// that constructor never opens.
 	/// </summary>
@@ -15,6 +16,7 @@ namespace Tests.Purchase
 		[Theory]
 		[InlineData(typeof(FormPurchaseInvoiceEntry), typeof(PurchaseInvoice))]
 		[InlineData(typeof(CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn.FormPurchaseReturnEntry), typeof(CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn.PurchaseReturn))]
+		[InlineData(typeof(CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote.FormGoodsReceivedNoteEntry), typeof(CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote.GoodsReceivedNote))]
 		public void CommandWindowReachesItsEntryByTypeName(Type entry, Type document)
 		{
 			Type found = Type.GetType(entry.AssemblyQualifiedName);
