@@ -158,6 +158,8 @@ namespace CYDETOR.TelroNex.Invoicing
         NoRecord = MessageNoMatchingItemCode, ErrorNoPartialMatchItemCodeFound = MessageNoMatchingItemCode,
         // The supplier consignment entry's (028) name (alias, same value).
         NotFoundItemCode = MessageNoMatchingItemCode,
+        // The goods received note entry's (028) name (alias, same value).
+        FetchNoRecord = MessageNoMatchingItemCode,
 	}
 	#endregion
 

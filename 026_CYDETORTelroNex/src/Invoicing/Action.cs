@@ -35,6 +35,8 @@ namespace CYDETOR.TelroNex.Invoicing
         Save = View,
         // The goods return entry's (028) state in which no detail row may be deleted; no document
         // enters it here. Own value, like Revise above.
-        ViewUpdate = 9
+        ViewUpdate = 9,
+        // The goods received note entry's (028) names for a saved document opened to be viewed.
+        ViewExisting = View, ReadOnly = View
     }
 }

@@ -611,5 +611,14 @@ namespace CYDETOR.TelroNex.Invoicing
         // The supplier consignment entry's (028) names: the date checks and the clipboard messages.
         INVALID_TRANSACTION_DATE_WITH_RANGE = DateMustFallBetweenFiscalYearDate, INVALID_TRANSACTION_DATE_NO_PREV_FY = DateMustFallBetweenFiscalYear,
         CopiedToClipboardTabDelimiter = InfoMessage_DataCopiedToClipboard, Message_DataInClipboardIsNotCopiedFromInvoicingSystem = ErrorMessage_CannotPasteStructureMismatch,
+        // The goods received note entry's (028) names: the rounding questions (ver 1 is the one not
+        // recommended, as in the cash purchase), the date checks, the suspended label, the clipboard
+        // messages and the transfer questions ({0} the document type transferred to).
+        ConfirmChangeRoundingMethod = RoundingMethodChangedUnrecommendedInfo, ConfirmChangeRoundingMethodForConsignment = RoundingMethodChangedInfo,
+        ErrorMessage_TransactionDateOutRangeWithDate = DateMustFallBetweenFiscalYearDate, ErrorMessage_TransactionDateOutRange = DateMustFallBetweenFiscalYear,
+        InfoMessage_AccountSuspendedWithReason = Label_AccountSuspended, MessageDescription_SuccessCopyToClipboard = InfoMessage_DataCopiedToClipboard,
+        ErrorMessage_FailToParseDataDuringPaste = ErrorMessage_CannotPasteStructureMismatch,
+        ConfirmMessage_ItemDataHasPartialTransferQtyMightCauseItemQtyCheckError = ConfirmModify_PartialTransfer,
+        ConfirmMessage_ItemDataAlreadyTransferMightCauseItemQtyCheckError = ConfirmModify_Transfer,
     }
 }

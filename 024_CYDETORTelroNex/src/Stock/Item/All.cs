@@ -50,6 +50,8 @@ namespace CYDETOR.TelroNex.Stock.Item
 		StockBalance = BaseUOM,
 		// The supplier consignment entry's (028) name: its item search lists base-UOM quantities.
 		BaseUOMBased = BaseUOM,
+		// The goods received note entry's (028) name: a purchase document searches in its purchase UOM.
+		TransactionUOM = PurchaseUOM,
 	}
 
     /// <summary>
