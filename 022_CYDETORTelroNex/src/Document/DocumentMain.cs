@@ -102,7 +102,10 @@ namespace CYDETOR.TelroNex.Document
         /// </summary>
         None = Save, Normal = Save, No = Save, Nil = Save, NoAction = Save, DoNothing = Save, NoPreviewOrPrint = Save, Undefine = Save, Close = Save, SaveAndClose = Save, DocumentSaved = Save, JustSave = Save, Default = Save,
         Preview = SaveAndPreview, PreviewOnly = SaveAndPreview, SavePreview = SaveAndPreview, PrintPreview = SaveAndPreview, SaveAndPrintPreview = SaveAndPreview, ShowPrintPreview = SaveAndPreview, Review = SaveAndPreview,
-        Print = SaveAndPrint, SavePrint = SaveAndPrint, Printout = SaveAndPrint, PrintouDocument = SaveAndPrint, DirectPrint = SaveAndPrint, PrintAfterSave = SaveAndPrint, PrintInvoice = SaveAndPrint
+        Print = SaveAndPrint, SavePrint = SaveAndPrint, Printout = SaveAndPrint, PrintouDocument = SaveAndPrint, DirectPrint = SaveAndPrint, PrintAfterSave = SaveAndPrint, PrintInvoice = SaveAndPrint,
+        // The cancel purchase order entry's (028) name for the preview (its printed-document check
+        // asks the preview right for it and the print right for any other action).
+        PreviewPrint = SaveAndPreview
     }
 
     public enum EditWindowMode

@@ -32,6 +32,8 @@ namespace CYDETOR.TelroNex.Invoicing
         // The cancel sales order entry's (019) name for a cancelled (voided) document.
         Void = Cancel,
         // The GST processor window's (006) name for a saved period, viewed like any saved document.
-        Save = View
+        Save = View,
+        // The cancel purchase order entry's (028) name for a saved document shown read-only.
+        ReadOnly = View
     }
 }

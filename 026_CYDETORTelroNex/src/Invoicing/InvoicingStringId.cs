@@ -608,5 +608,7 @@ namespace CYDETOR.TelroNex.Invoicing
         // The cancel sales order entry's (019) names: the rounding method question and the date checks.
         ConfirmChangeDocumentRoundingMethod = RoundingMethodChangedInfo, ConfirmChangeDocumentRoundingMethodToWholeDocument = RoundingMethodChangedInfo,
         ValidDateIsBetweenAndInformation = DateMustFallBetweenFiscalYearDate, NoValidDateRangeInformation = DateMustFallBetweenFiscalYear,
+        // The cancel purchase order entry's (028) names: the date checks.
+        FiscalYearValidTransactionDate = DateMustFallBetweenFiscalYearDate, FiscalYearNotConfigure = DateMustFallBetweenFiscalYear,
     }
 }

@@ -21,6 +21,7 @@ using CYDETOR.Localization;
 using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.XtraUtils;
+using MRUHelper = CYDETOR.TelroNex.XtraUtils.MRUHelper;
 using CYDETOR.TelroNex.XtraUtils.LookupEditBuilder;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
@@ -396,8 +397,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 
         private void InitDelegate()
         {
-            this.myCancelPO.GridBeginUpdateEvent += new CYDETOR.Data.BeginGridUpdateEventHandler(GridBeginUpdate);
-            this.myCancelPO.GridEndUpdateEvent += new CYDETOR.Data.EndGridUpdateEventHandler(GridEndUpdate);
+            this.myCancelPO.GridBeginUpdateEvent += new BeginGridUpdateEventHandler(GridBeginUpdate);
+            this.myCancelPO.GridEndUpdateEvent += new EndGridUpdateEventHandler(GridEndUpdate);
             this.myCancelPO.ErrorOccurDuringTransferEvent += new ShowMessageEventHandler(DisplayErrorMsgFromTransfer);
             this.myCancelPO.ConfimUpdatePriceBookRulesEvent += new ConfimUpdatePriceBookRulesEventHandler(ConfirmUpdateDetailByPriceBook);
             this.myCancelPO.ConfirmNotSameMainAddressEvent += new ConfirmNotSameAddressEventHandler(ConfirmNotSameMainAddress);
@@ -418,8 +419,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
         /// </summary>
         private void UnlinkDelegate()
         {
-            this.myCancelPO.GridBeginUpdateEvent -= new CYDETOR.Data.BeginGridUpdateEventHandler(GridBeginUpdate);
-            this.myCancelPO.GridEndUpdateEvent -= new CYDETOR.Data.EndGridUpdateEventHandler(GridEndUpdate);
+            this.myCancelPO.GridBeginUpdateEvent -= new BeginGridUpdateEventHandler(GridBeginUpdate);
+            this.myCancelPO.GridEndUpdateEvent -= new EndGridUpdateEventHandler(GridEndUpdate);
             this.myCancelPO.ErrorOccurDuringTransferEvent -= new ShowMessageEventHandler(DisplayErrorMsgFromTransfer);
             this.myCancelPO.ConfimUpdatePriceBookRulesEvent -= new ConfimUpdatePriceBookRulesEventHandler(ConfirmUpdateDetailByPriceBook);
             this.myCancelPO.ConfirmApplyDefaultTaxCodeEvent -= new ConfirmApplyDefaultTaxCodeEventHandler(ConfirmApplyDefaultTaxCode);

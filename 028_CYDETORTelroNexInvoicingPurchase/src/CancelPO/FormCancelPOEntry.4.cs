@@ -707,7 +707,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
         }
 
         caption = string.Format("{0} - {1} - {2} (Ver: {3})",
-          caption, this.myCancelPO.GeneralSetting.CompanyProfile.CompanyNameWithRemark, OEM.GetCurrentOEM().ProductName, ProductVersion.GetMajorMinorProductVersion());
+          caption, this.myCancelPO.GeneralSetting.CompanyProfile.CompanyNameWithRemark, OEM.GetCurrentOEM().ProductName, CYDETOR.Application.ProductVersion.GetMajorMinorProductVersion());
 
         // The helper is given the form so the caption it returns can differ from other open
         // windows.

@@ -33,6 +33,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using Convert = CYDETOR.Data.Convert;
+using ObjectAction = CYDETOR.TelroNex.Invoicing.Action;
 
 namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 {

@@ -439,7 +439,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 
             // Lays out the buttons from the left in the order they appear in the array, so
             // changing that order moves them on screen.
-            new AlignLeftHelper(this, HorizontalAlignment.Left, 2, new Control[] { sbtnDeleteDTL, sbtnUndo, sbtnLeftIndent, sbtnRightIndent, sbtnFontStyle });
+            new AlignLeftHelper(this, (int)HorizontalAlignment.Left, 2, new Control[] { sbtnDeleteDTL, sbtnUndo, sbtnLeftIndent, sbtnRightIndent, sbtnFontStyle });
 
             // The print and preview buttons must carry the same report type string so both pick
             // from the same report designs. Each also needs the database setting to find those
