@@ -6,7 +6,7 @@ namespace Tests.Purchase
 {
 	/// <summary>
 	/// The purchase invoice and return entries are opened by their command and list windows through
-	/// ThreadForm (FormPurchaseInvoiceCmd / FormPurchaseReturnCmd.StartEntryForm), by the entry's
+	/// ThreadForm (FormPurchaseInvoiceCmd / FormPurchaseReturnCmd.StartEntryForm, FormCancelPOCmd), by the entry's
 	/// type name with the document's runtime type as the only constructor type; an entry without
 	/// that constructor never opens.
 	/// </summary>
@@ -15,6 +15,7 @@ namespace Tests.Purchase
 		[Theory]
 		[InlineData(typeof(FormPurchaseInvoiceEntry), typeof(PurchaseInvoice))]
 		[InlineData(typeof(CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn.FormPurchaseReturnEntry), typeof(CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn.PurchaseReturn))]
+		[InlineData(typeof(CYDETOR.TelroNex.Invoicing.Purchase.CancelPO.FormCancelPOEntry), typeof(CYDETOR.TelroNex.Invoicing.Purchase.CancelPO.CancelPO))]
 		public void CommandWindowReachesItsEntryByTypeName(Type entry, Type document)
 		{
 			Type found = Type.GetType(entry.AssemblyQualifiedName);
