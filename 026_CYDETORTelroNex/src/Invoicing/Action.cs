@@ -33,6 +33,9 @@ namespace CYDETOR.TelroNex.Invoicing
         Void = Cancel,
         // The GST processor window's (006) name for a saved period, viewed like any saved document.
         Save = View,
+        // The goods return entry's (028) state in which no detail row may be deleted; no document
+        // enters it here. Own value, like Revise above.
+        ViewUpdate = 9,
         // The cancel purchase order entry's (028) name for a saved document shown read-only.
         ReadOnly = View
     }
