@@ -5,10 +5,10 @@ using Xunit;
 namespace Tests.Purchase
 {
 	/// <summary>
-	/// The purchase invoice, purchase return, goods return and goods received note entries are
-	/// opened by their command and list windows through ThreadForm (the command windows'
-	/// StartEntryForm), by the entry's
-	/// type name with the document's runtime type as the only constructor type; an entry without
+	/// The purchase invoice, purchase return, cancel purchase order, goods return and goods received
+	/// note entries are opened by their command and list windows through ThreadForm (the command
+	/// windows' StartEntryForm), by the entry's type name with the document's runtime type as the only
+	/// constructor type; an entry without
 	/// that constructor never opens.
 	/// </summary>
 	public class PurchaseEntryWindowTests
@@ -16,6 +16,7 @@ namespace Tests.Purchase
 		[Theory]
 		[InlineData(typeof(FormPurchaseInvoiceEntry), typeof(PurchaseInvoice))]
 		[InlineData(typeof(CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn.FormPurchaseReturnEntry), typeof(CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn.PurchaseReturn))]
+		[InlineData(typeof(CYDETOR.TelroNex.Invoicing.Purchase.CancelPO.FormCancelPOEntry), typeof(CYDETOR.TelroNex.Invoicing.Purchase.CancelPO.CancelPO))]
 		[InlineData(typeof(CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn.FormGoodsReturnEntry), typeof(CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn.GoodsReturn))]
 		[InlineData(typeof(CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote.FormGoodsReceivedNoteEntry), typeof(CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote.GoodsReceivedNote))]
 		public void CommandWindowReachesItsEntryByTypeName(Type entry, Type document)

@@ -104,7 +104,10 @@ namespace CYDETOR.TelroNex.Document
         Preview = SaveAndPreview, PreviewOnly = SaveAndPreview, SavePreview = SaveAndPreview, PrintPreview = SaveAndPreview, SaveAndPrintPreview = SaveAndPreview, ShowPrintPreview = SaveAndPreview, Review = SaveAndPreview,
         Print = SaveAndPrint, SavePrint = SaveAndPrint, Printout = SaveAndPrint, PrintouDocument = SaveAndPrint, DirectPrint = SaveAndPrint, PrintAfterSave = SaveAndPrint, PrintInvoice = SaveAndPrint,
         // The supplier consignment entry's (028) name for the save its closing prompt confirms: save only.
-        forcePrompt = Save
+        forcePrompt = Save,
+        // The cancel purchase order entry's (028) name for the preview (its printed-document check
+        // asks the preview right for it and the print right for any other action).
+        PreviewPrint = SaveAndPreview
     }
 
     public enum EditWindowMode

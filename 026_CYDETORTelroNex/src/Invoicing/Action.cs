@@ -36,7 +36,8 @@ namespace CYDETOR.TelroNex.Invoicing
         // The goods return entry's (028) state in which no detail row may be deleted; no document
         // enters it here. Own value, like Revise above.
         ViewUpdate = 9,
-        // The goods received note entry's (028) names for a saved document opened to be viewed.
+        // The goods received note and cancel purchase order entries' (028) names for a saved
+        // document opened to be viewed (read-only).
         ViewExisting = View, ReadOnly = View
     }
 }

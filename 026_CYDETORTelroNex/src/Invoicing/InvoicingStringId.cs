@@ -620,5 +620,7 @@ namespace CYDETOR.TelroNex.Invoicing
         ErrorMessage_FailToParseDataDuringPaste = ErrorMessage_CannotPasteStructureMismatch,
         ConfirmMessage_ItemDataHasPartialTransferQtyMightCauseItemQtyCheckError = ConfirmModify_PartialTransfer,
         ConfirmMessage_ItemDataAlreadyTransferMightCauseItemQtyCheckError = ConfirmModify_Transfer,
+        // The cancel purchase order entry's (028) names: the date checks.
+        FiscalYearValidTransactionDate = DateMustFallBetweenFiscalYearDate, FiscalYearNotConfigure = DateMustFallBetweenFiscalYear,
     }
 }
