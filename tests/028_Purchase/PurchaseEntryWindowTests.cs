@@ -8,8 +8,7 @@ namespace Tests.Purchase
 	/// The purchase invoice, purchase return, cancel purchase order, goods return and goods received
 	/// note entries are opened by their command and list windows through ThreadForm (the command
 	/// windows' StartEntryForm), by the entry's type name with the document's runtime type as the only
-	/// constructor type; an entry without
-	/// that constructor never opens.
+	/// constructor type; an entry without that constructor never opens.
 	/// </summary>
 	public class PurchaseEntryWindowTests
 	{
