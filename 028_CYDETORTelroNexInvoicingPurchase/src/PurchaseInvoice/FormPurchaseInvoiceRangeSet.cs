@@ -1,6 +1,6 @@
-// The purchase invoice entry's range set: it exists nowhere in the tree, so it is the stock
-// documents' range set (012 FormStockDocumentRangeSet: its value parsing and row rules) over the
-// invoice's detail lines, with the invoice's own columns.
+// The purchase invoice and purchase return entries' range set: it exists nowhere in the tree, so
+// it is the stock documents' range set (012 FormStockDocumentRangeSet: its value parsing and row
+// rules) over the document's detail lines, with the purchase documents' columns.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -29,7 +29,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         /// On OK, every selected line of the view gets the ticked values; a UOM only where the
         /// line's item has it (the other items' codes go to itemsWithoutUOM).
         /// </summary>
-        public static void RangeSet(IWin32Window owner, GridView view, PurchaseInvoice document, List<string> itemsWithoutUOM)
+        public static void RangeSet(IWin32Window owner, GridView view, InvoicingDocument document, List<string> itemsWithoutUOM)
         {
             DataTable table = document.DataTableDetail;
             using (FormPurchaseInvoiceRangeSet form = new FormPurchaseInvoiceRangeSet(table, view.GetDataRow(view.FocusedRowHandle)))

@@ -641,7 +641,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 selectedDetailView = this.gvDetail;
             }
 
-            FormPurchaseReturnRangeSet.RangeSet(this, selectedDetailView, myPurchaseReturn, itemList);
+            PurchaseInvoice.FormPurchaseInvoiceRangeSet.RangeSet(this, selectedDetailView, myPurchaseReturn, itemList);
 
             if (itemList.Count > 0)
             {
