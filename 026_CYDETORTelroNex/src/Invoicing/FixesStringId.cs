@@ -112,5 +112,61 @@ namespace CYDETOR.TelroNex.Invoicing
 
         [DefaultString("Fix Partial Transfer From Doc No {0}")]
         FixPartialTransferFromDocNo,
+
+        // The windows Management Studio opens over these fixes (FormInvoicingFix and its
+        // subclasses): each window's header and hint, and what it says when its fix is done.
+        [DefaultString("Fix Further Description and Note")]
+        FixFurtherDescriptionNote,
+
+        [DefaultString("Converts plain-text further descriptions and notes of sales, purchase and stock documents to rich text.")]
+        FixFurtherDescriptionNoteHint,
+
+        [DefaultString("Fix UOM of Lines without Item Code")]
+        FixItemCodeNullUOM,
+
+        [DefaultString("Clears the UOM of sales and purchase document lines that have no item code.")]
+        FixItemCodeNullUOMHint,
+
+        [DefaultString("Fix Missing Full Transfer Links")]
+        FixFullTransferLinkMissing,
+
+        [DefaultString("Links source documents back to the documents they were fully transferred to, where that link is missing.")]
+        FixFullTransferLinkMissingHint,
+
+        [DefaultString("Fix Transfer Links to Deleted Documents")]
+        FixDeletedTransferDoc,
+
+        [DefaultString("Clears the transfer links of sales and purchase documents that point to documents which have been deleted.")]
+        FixDeletedTransferDocHint,
+
+        [DefaultString("Fix Incorrect UOM Rate")]
+        FixIncorrectRate,
+
+        [DefaultString("Sets the UOM rate of document lines to the item's UOM rate and recalculates their smallest quantity.")]
+        FixIncorrectRateHint,
+
+        [DefaultString("Fix Assembly Order Transferred Quantity")]
+        FixAOTransferQty,
+
+        [DefaultString("Separates the quantity of assembly orders transferred to purchase orders from the rest of the transferred quantity.")]
+        FixAOTransferQtyHint,
+
+        [DefaultString("Fix Bonus Point Transactions")]
+        FixBonusPointTrans,
+
+        [DefaultString("Removes the bonus point transactions of deleted documents and corrects those of cash sales kept as invoices.")]
+        FixBonusPointTransHint,
+
+        /// <summary>
+        /// {0} is the window's header, e.g. "Fix Bonus Point Transactions".
+        /// </summary>
+        [DefaultString("{0} completed successfully.")]
+        ShowMessage_FixCompleted,
+
+        /// <summary>
+        /// {0} is FixDeletedTransferDocResult.TotalCount.
+        /// </summary>
+        [DefaultString("{0} transfer link(s) to deleted documents cleared.")]
+        ShowMessage_DeletedTransferLinksCleared,
     }
 }
