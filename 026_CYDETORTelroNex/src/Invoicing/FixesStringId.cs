@@ -118,43 +118,43 @@ namespace CYDETOR.TelroNex.Invoicing
         [DefaultString("Fix Further Description and Note")]
         FixFurtherDescriptionNote,
 
-        [DefaultString("Converts plain-text further descriptions and notes of sales, purchase and stock documents to rich text.")]
+        [DefaultString("Converts plain-text further descriptions and notes to rich text.")]
         FixFurtherDescriptionNoteHint,
 
         [DefaultString("Fix UOM of Lines without Item Code")]
         FixItemCodeNullUOM,
 
-        [DefaultString("Clears the UOM of sales and purchase document lines that have no item code.")]
+        [DefaultString("Clears the UOM of document lines that have no item code.")]
         FixItemCodeNullUOMHint,
 
         [DefaultString("Fix Missing Full Transfer Links")]
         FixFullTransferLinkMissing,
 
-        [DefaultString("Links source documents back to the documents they were fully transferred to, where that link is missing.")]
+        [DefaultString("Restores the links of fully transferred documents to their targets.")]
         FixFullTransferLinkMissingHint,
 
         [DefaultString("Fix Transfer Links to Deleted Documents")]
         FixDeletedTransferDoc,
 
-        [DefaultString("Clears the transfer links of sales and purchase documents that point to documents which have been deleted.")]
+        [DefaultString("Clears the transfer links to documents that have been deleted.")]
         FixDeletedTransferDocHint,
 
         [DefaultString("Fix Incorrect UOM Rate")]
         FixIncorrectRate,
 
-        [DefaultString("Sets the UOM rate of document lines to the item's UOM rate and recalculates their smallest quantity.")]
+        [DefaultString("Sets each line's UOM rate to the item's and recalculates its quantity.")]
         FixIncorrectRateHint,
 
         [DefaultString("Fix Assembly Order Transferred Quantity")]
         FixAOTransferQty,
 
-        [DefaultString("Separates the quantity of assembly orders transferred to purchase orders from the rest of the transferred quantity.")]
+        [DefaultString("Separates the assembly order quantities transferred to purchase orders.")]
         FixAOTransferQtyHint,
 
         [DefaultString("Fix Bonus Point Transactions")]
         FixBonusPointTrans,
 
-        [DefaultString("Removes the bonus point transactions of deleted documents and corrects those of cash sales kept as invoices.")]
+        [DefaultString("Corrects the bonus point transactions of cash sales and deleted documents.")]
         FixBonusPointTransHint,
 
         /// <summary>

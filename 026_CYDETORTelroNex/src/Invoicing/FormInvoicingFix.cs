@@ -60,19 +60,19 @@ namespace CYDETOR.TelroNex.Invoicing
             this.panelControl1.Name = "panelControl1";
 
             this.lblAction.Location = new Point(12, 14);
-            this.lblAction.Size = new Size(380, 18);
+            this.lblAction.Size = new Size(420, 18);
             this.lblAction.Name = "lblAction";
 
-            this.lblRecordCount.Location = new Point(400, 14);
+            this.lblRecordCount.Location = new Point(440, 14);
             this.lblRecordCount.Size = new Size(60, 18);
             this.lblRecordCount.TextAlign = ContentAlignment.TopRight;
             this.lblRecordCount.Name = "lblRecordCount";
 
             this.progressBarControl1.Location = new Point(12, 36);
-            this.progressBarControl1.Size = new Size(448, 20);
+            this.progressBarControl1.Size = new Size(496, 20);
             this.progressBarControl1.Name = "progressBarControl1";
 
-            this.simpleButtonStart.Location = new Point(360, 68);
+            this.simpleButtonStart.Location = new Point(408, 68);
             this.simpleButtonStart.Size = new Size(100, 26);
             this.simpleButtonStart.Text = Localizer.GetString(FixesStringId.StartFix);
             this.simpleButtonStart.Name = "simpleButtonStart";
@@ -83,7 +83,7 @@ namespace CYDETOR.TelroNex.Invoicing
             this.panelControl1.Controls.Add(this.progressBarControl1);
             this.panelControl1.Controls.Add(this.simpleButtonStart);
 
-            this.ClientSize = new Size(472, 170);
+            this.ClientSize = new Size(520, 170);
             this.Controls.Add(this.panelControl1);
             // Added after the panel, so the header docks at the top above it.
             this.panelHeader1 = new PanelHeader(this, header, hint);
