@@ -112,5 +112,61 @@ namespace CYDETOR.TelroNex.Invoicing
 
         [DefaultString("Fix Partial Transfer From Doc No {0}")]
         FixPartialTransferFromDocNo,
+
+        // The windows Management Studio opens over these fixes (FormInvoicingFix and its
+        // subclasses): each window's header and hint, and what it says when its fix is done.
+        [DefaultString("Fix Further Description and Note")]
+        FixFurtherDescriptionNote,
+
+        [DefaultString("Converts plain-text further descriptions and notes to rich text.")]
+        FixFurtherDescriptionNoteHint,
+
+        [DefaultString("Fix UOM of Lines without Item Code")]
+        FixItemCodeNullUOM,
+
+        [DefaultString("Clears the UOM of document lines that have no item code.")]
+        FixItemCodeNullUOMHint,
+
+        [DefaultString("Fix Missing Full Transfer Links")]
+        FixFullTransferLinkMissing,
+
+        [DefaultString("Restores the links of fully transferred documents to their targets.")]
+        FixFullTransferLinkMissingHint,
+
+        [DefaultString("Fix Transfer Links to Deleted Documents")]
+        FixDeletedTransferDoc,
+
+        [DefaultString("Clears the transfer links to documents that have been deleted.")]
+        FixDeletedTransferDocHint,
+
+        [DefaultString("Fix Incorrect UOM Rate")]
+        FixIncorrectRate,
+
+        [DefaultString("Sets each line's UOM rate to the item's and recalculates its quantity.")]
+        FixIncorrectRateHint,
+
+        [DefaultString("Fix Assembly Order Transferred Quantity")]
+        FixAOTransferQty,
+
+        [DefaultString("Separates the assembly order quantities transferred to purchase orders.")]
+        FixAOTransferQtyHint,
+
+        [DefaultString("Fix Bonus Point Transactions")]
+        FixBonusPointTrans,
+
+        [DefaultString("Corrects the bonus point transactions of cash sales and deleted documents.")]
+        FixBonusPointTransHint,
+
+        /// <summary>
+        /// {0} is the window's header, e.g. "Fix Bonus Point Transactions".
+        /// </summary>
+        [DefaultString("{0} completed successfully.")]
+        ShowMessage_FixCompleted,
+
+        /// <summary>
+        /// {0} is FixDeletedTransferDocResult.TotalCount.
+        /// </summary>
+        [DefaultString("{0} transfer link(s) to deleted documents cleared.")]
+        ShowMessage_DeletedTransferLinksCleared,
     }
 }
