@@ -148,7 +148,7 @@ namespace CYDETOR.TelroNex.Tools
 
                 DBRegistry vRegistry = DBRegistry.Create(myDBSetting);
                 LicenseControl.ModuleControl vModuleControl = LicenseControl.ModuleControl.GetOrCreate(myDBSetting);
-                string vProductID = vRegistry.GetString(new AccountBookControl.ProductID()); ;
+                string vProductID = vRegistry.GetString(new RegistryID.AccountBookControl.ProductID()); ;
                 string vCompanyName = "";
                 string vRemark = "";
 
@@ -335,7 +335,7 @@ namespace CYDETOR.TelroNex.Tools
             System.CodeDom.Compiler.CodeDomProvider codeProvider = null;
 
             // Any language other than C# is compiled as Visual Basic.
-            if (vScript.Language == ScriptLanguage.CSharp)
+            if (vScript.Language == ScriptLanguage.CS)
             {
                 codeProvider = new Microsoft.CSharp.CSharpCodeProvider();
             }
@@ -347,7 +347,7 @@ namespace CYDETOR.TelroNex.Tools
             System.CodeDom.Compiler.CompilerResults vResults = CodeDomHelper.CompileCode(unit, codeProvider);
             string vContent = string.Empty;
 
-            if (vScript.Language == ScriptLanguage.CSharp)
+            if (vScript.Language == ScriptLanguage.CS)
             {
                 // The markers use the comment syntax of the script's language so the file stays
                 // readable as source.
@@ -366,7 +366,7 @@ namespace CYDETOR.TelroNex.Tools
                 {
                     output.WriteLine(item);
                 }
-                if (vScript.Language == ScriptLanguage.CSharp)
+                if (vScript.Language == ScriptLanguage.CS)
                 {
                     vContent += string.Format("// --------------- Error message starts here -------------------------\r\n\r\n/*\r\n{0}\r\n*/\r\n\r\n// --------------- Error message ends here -------------------------\r\n\r\n", output.ToString());
                 }
@@ -391,7 +391,7 @@ namespace CYDETOR.TelroNex.Tools
 
                 string vFileName = "";
 
-                if (vScript.Language == ScriptLanguage.CSharp)
+                if (vScript.Language == ScriptLanguage.CS)
                 {
                     vFileName = string.Format("{0}.cs", vScript.ScriptName);
                 }
@@ -423,7 +423,7 @@ namespace CYDETOR.TelroNex.Tools
                     }
 
                     string vFileName = "";
-                    if (vScript.Language == ScriptLanguage.CSharp)
+                    if (vScript.Language == ScriptLanguage.CS)
                     {
                         vFileName = string.Format("{0}.cs", vScript.ScriptName);
                     }
@@ -540,7 +540,7 @@ namespace CYDETOR.TelroNex.Tools
 
             System.CodeDom.Compiler.CodeDomProvider codeProvider = null;
 
-            if (vScript.Language == ScriptLanguage.CSharp)
+            if (vScript.Language == ScriptLanguage.CS)
             {
                 codeProvider = new Microsoft.CSharp.CSharpCodeProvider();
             }

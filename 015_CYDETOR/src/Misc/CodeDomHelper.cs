@@ -245,6 +245,12 @@ namespace CYDETOR.Misc
         #endregion  // GenerateCode
 
         #region CompileCode
+        /// <summary>Compiles with System.dll and System.Data.dll referenced (referencedAssemblies null).</summary>
+        public static System.CodeDom.Compiler.CompilerResults CompileCode(CodeCompileUnit compileUnit, CodeDomProvider provider)
+        {
+            return CompileCode(compileUnit, provider, null);
+        }
+
         /// <summary>
         /// Compile code from a CodeCompileUnit
         /// </summary>

@@ -79,6 +79,32 @@ namespace CYDETOR.TelroNex.Report
             return (IReportTypeHandler)Activator.CreateInstance(handlerType);
         }
 
+        /// <summary>
+        /// The user report named reportName, kept in the book's Report table (ReportDBUtil), with
+        /// dataSource as its data source when one is given. With defaultReport, reportName names
+        /// a report type and the template holds that type's own report (ReportTool.CreateReport),
+        /// since this build keeps no default templates. Throws ArgumentException when the book has
+        /// no report of that name, NotSupportedException when its layout cannot be read here.
+        /// </summary>
+        public ReportTemplate GetReport(string reportName, object dataSource, CYDETOR.Data.DBSetting dbSetting, bool defaultReport)
+        {
+            if (defaultReport)
+            {
+                BaseReport report = ReportTool.CreateReport(reportName, dataSource, dbSetting, null, null);
+                if (report == null)
+                    throw new InvalidOperationException("Report type " + reportName + " made no report.");
+                return new ReportTemplate(reportName, reportName, report);
+            }
+            ReportTemplate template = ReportDBUtil.Create(dbSetting).LoadReport(reportName);
+            if (template == null)
+                throw new ArgumentException("There is no report named " + reportName + ".", "reportName");
+            if (dataSource != null)
+                template.Report.DataSource = dataSource;
+            if (template.Report is BaseReport)
+                ((BaseReport)template.Report).DBSetting = dbSetting;
+            return template;
+        }
+
         internal static void RaiseFixReportScript(BaseReport report)
         {
             FixReportScriptEventHandler handler = FixReportScriptEvent;
