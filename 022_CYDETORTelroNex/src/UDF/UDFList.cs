@@ -34,6 +34,8 @@ namespace CYDETOR.TelroNex.UDF
 		{
 			myDBSetting = dbSetting;
 			myTable = UDFDA.Create(myDBSetting).GetUDFList();
+			// The indexer and Delete find a list by name (Rows.Find); a filled table has no key.
+			if (myTable.PrimaryKey.Length == 0) myTable.PrimaryKey = new DataColumn[] { myTable.Columns["Name"] };
 		}
 
 		public static bool IsValidName(string name)
