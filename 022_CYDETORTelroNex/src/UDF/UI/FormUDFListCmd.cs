@@ -85,7 +85,7 @@ namespace CYDETOR.TelroNex.UDF.UI
 
         private void NewList()
         {
-            string name = Prompt("New list name");
+            string name = TextPrompt.Ask(this, "New list name", 10);
             if (name == null) return;
             if (!UDFList.IsValidName(name))
             {
@@ -122,28 +122,6 @@ namespace CYDETOR.TelroNex.UDF.UI
             catch (Exception ex)
             {
                 AppMessage.ShowErrorMessage(this, ex.Message);
-            }
-        }
-
-        private string Prompt(string caption)
-        {
-            using (Form form = new Form())
-            {
-                form.Text = caption;
-                form.FormBorderStyle = FormBorderStyle.FixedDialog;
-                form.StartPosition = FormStartPosition.CenterParent;
-                form.MinimizeBox = form.MaximizeBox = false;
-                form.ClientSize = new System.Drawing.Size(260, 72);
-                TextBox txt = new TextBox { MaxLength = 10 };
-                txt.SetBounds(12, 12, 236, 20);
-                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
-                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-                ok.SetBounds(92, 40, 75, 24);
-                cancel.SetBounds(173, 40, 75, 24);
-                form.AcceptButton = ok;
-                form.CancelButton = cancel;
-                form.Controls.AddRange(new Control[] { txt, ok, cancel });
-                return form.ShowDialog(this) == DialogResult.OK && txt.Text.Trim().Length > 0 ? txt.Text.Trim() : null;
             }
         }
     }

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using CYDETOR.Application;
 using CYDETOR.Data;
 using CYDETOR.Localization;
+using CYDETOR.TelroNex.UDF.UI;
 
 namespace CYDETOR.TelroNex.Scripting.UI
 {
@@ -118,7 +119,7 @@ namespace CYDETOR.TelroNex.Scripting.UI
 
 		private void NewScript()
 		{
-			string name = Prompt("New script name");
+			string name = TextPrompt.Ask(this, "New script name", 60);
 			if (name == null)
 				return;
 			if (!Script.IsValidScriptName(name))
@@ -175,7 +176,7 @@ namespace CYDETOR.TelroNex.Scripting.UI
 		/// </summary>
 		private void Find()
 		{
-			string text = Prompt("Find");
+			string text = TextPrompt.Ask(this, "Find", 0);
 			if (text == null)
 				return;
 			int start = txtCodes.SelectionStart + txtCodes.SelectionLength;
@@ -205,28 +206,6 @@ namespace CYDETOR.TelroNex.Scripting.UI
 			catch (Exception ex)
 			{
 				AppMessage.ShowErrorMessage(this, ex.Message);
-			}
-		}
-
-		private string Prompt(string caption)
-		{
-			using (Form form = new Form())
-			{
-				form.Text = caption;
-				form.FormBorderStyle = FormBorderStyle.FixedDialog;
-				form.StartPosition = FormStartPosition.CenterParent;
-				form.MinimizeBox = form.MaximizeBox = false;
-				form.ClientSize = new System.Drawing.Size(260, 72);
-				TextBox txt = new TextBox();
-				txt.SetBounds(12, 12, 236, 20);
-				Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
-				Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-				ok.SetBounds(92, 40, 75, 24);
-				cancel.SetBounds(173, 40, 75, 24);
-				form.AcceptButton = ok;
-				form.CancelButton = cancel;
-				form.Controls.AddRange(new Control[] { txt, ok, cancel });
-				return form.ShowDialog(this) == DialogResult.OK && txt.Text.Trim().Length > 0 ? txt.Text.Trim() : null;
 			}
 		}
 	}
