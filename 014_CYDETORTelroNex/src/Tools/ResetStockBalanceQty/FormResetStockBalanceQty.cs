@@ -94,6 +94,7 @@ namespace CYDETOR.TelroNex.Tools.ResetStockBalanceQty
 				return;
 			}
 			gridBalance.EndEdit();
+			BindingContext[gridBalance.DataSource].EndCurrentEdit();
 			if (myCommand.BrowseTable.Select("Selected='T'").Length == 0)
 			{
 				AppMessage.ShowMessage(this, "No row is selected.");
