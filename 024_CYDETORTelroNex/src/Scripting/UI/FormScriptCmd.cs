@@ -68,8 +68,9 @@ namespace CYDETOR.TelroNex.Scripting.UI
 			btnDelete.Click += delegate { DeleteScript(); };
 			btnCheck.Click += delegate { Check(); };
 			btnFind.Click += delegate { Find(); };
-			btnSave.Click += delegate { Save(); };
+			btnSave.Click += delegate { if (myScript != null) Save(); };
 			btnClose.Click += delegate { Close(); };
+			FormClosing += delegate(object sender, FormClosingEventArgs e) { e.Cancel = !AskSave(); };
 			CancelButton = btnClose;
 			Controls.AddRange(new Control[] { lstScripts, lblLanguage, cbLanguage, txtCodes, btnNew, btnDelete, btnCheck, btnFind, btnSave, btnClose });
 			FillNames(null);
@@ -93,6 +94,11 @@ namespace CYDETOR.TelroNex.Scripting.UI
 		{
 			if (name == null || (myScript != null && myScript.ScriptName == name))
 				return;
+			if (!AskSave())
+			{
+				lstScripts.SelectedItem = myScript.ScriptName;
+				return;
+			}
 			ShowScript(myScriptList.GetScript(name));
 		}
 
@@ -120,7 +126,7 @@ namespace CYDETOR.TelroNex.Scripting.UI
 		private void NewScript()
 		{
 			string name = TextPrompt.Ask(this, "New script name", 60);
-			if (name == null)
+			if (name == null || !AskSave())
 				return;
 			if (!Script.IsValidScriptName(name))
 			{
@@ -193,19 +199,35 @@ namespace CYDETOR.TelroNex.Scripting.UI
 			txtCodes.Focus();
 		}
 
-		private void Save()
+		/// <summary>
+		/// A new script, or one whose code or language was changed on screen, is saved, dropped or
+		/// kept on screen as the user answers; false when the user stays.
+		/// </summary>
+		private bool AskSave()
+		{
+			if (myScript == null || (myScript.LastUpdate > 0 && myScript.Codes.Replace("\r\n", "\n") == Codes && myScript.Language == SelectedLanguage))
+				return true;
+			DialogResult result = AppMessage.ShowConfirmSaveChangesMessage(this);
+			if (result == DialogResult.Cancel)
+				return false;
+			return result == DialogResult.No || Save();
+		}
+
+		private bool Save()
 		{
 			try
 			{
 				if (myScript.Language != SelectedLanguage)
 					myScript.Language = SelectedLanguage;
-				if (myScript.Codes != Codes)
+				if (myScript.Codes.Replace("\r\n", "\n") != Codes)
 					myScript.Codes = Codes;
 				myScript.Save();
+				return true;
 			}
 			catch (Exception ex)
 			{
 				AppMessage.ShowErrorMessage(this, ex.Message);
+				return false;
 			}
 		}
 	}
