@@ -1,0 +1,197 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using CYDETOR.Application;
+using CYDETOR.Data;
+using CYDETOR.TelroNex.ImportExport.ImportFromExcel2;
+using CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Budget;
+using CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ItemLocationPrice;
+using CYDETOR.TelroNex.ImportExport.ImportUBS;
+using Xunit;
+
+namespace Tests.ImportExport
+{
+	/// <summary>
+	/// The imports Management Studio's windows run (FormImportItemLocationPrice, FormImportBudget,
+	/// FormImportUBSAcc, FormImportUBSStock), through their own import classes, where these run
+	/// without a server: the book's tables they load are given here in memory.
+	/// </summary>
+	public class StudioImportTests
+	{
+		private static DBSetting Book()
+		{
+			return new DBSetting(DBServerType.SQL, "Data Source=offline;Initial Catalog=r14imp;User ID=sa;Password=;Connect Timeout=1");
+		}
+
+		private static DataTable Keyed(string name, params string[] columns)
+		{
+			DataTable table = new DataTable(name);
+			DataColumn[] key = new DataColumn[columns.Length];
+			for (int i = 0; i < columns.Length; i++)
+				key[i] = table.Columns.Add(columns[i], typeof(string));
+			table.PrimaryKey = key;
+			return table;
+		}
+
+		/// <summary>
+		/// The item location price import over a book of one item (A, in PCS and BOX) at two
+		/// locations, with a stored price for A/PCS at HQ; the SQL subclass's loads are replaced by
+		/// these tables and its save is counted.
+		/// </summary>
+		private class LocationPriceBook : ImportItemLocationPrice
+		{
+			public int Saves;
+
+			public LocationPriceBook()
+			{
+				myDBSetting = Book();
+				myFieldMustHave = new string[] { "ITEMCODE" };
+				myImportTable = new DataTable();
+				foreach (ColumnField field in myFields)
+					myImportTable.Columns.Add(AddColumn(field.Name, field.Type, field.AllowNull, field.DefaultValue));
+
+				myFKDataSet = new DataSet();
+				DataTable item = Keyed("Item", "ItemCode");
+				item.Rows.Add("A");
+				DataTable uom = Keyed("ItemUOM", "ItemCode", "UOM");
+				uom.Rows.Add("A", "PCS");
+				uom.Rows.Add("A", "BOX");
+				DataTable location = Keyed("Location", "Location");
+				location.Rows.Add("HQ");
+				location.Rows.Add("KL");
+				myFKDataSet.Tables.Add(item);
+				myFKDataSet.Tables.Add(uom);
+				myFKDataSet.Tables.Add(location);
+
+				myDBItemLocationPriceDataSet = new DataSet();
+				DataTable layout = new DataTable(DEFAULTITEMLOCATIONPRICETABLENAME);
+				foreach (string name in new[] { "ItemCode", "UOM", "Location" })
+					layout.Columns.Add(name, typeof(string)).MaxLength = 30;
+				foreach (string name in new[] { "Price", "MinQty", "MaxQty", "NormalLevel", "ReOLevel" })
+					layout.Columns.Add(name, typeof(decimal));
+				DataTable stored = layout.Clone();
+				stored.TableName = ITEMLOCATIONPRICETABLENAME;
+				stored.Columns.Add("LastUpdate", typeof(int));
+				stored.Rows.Add("A", "PCS", "HQ", 9m, 1m, 50m, 10m, 5m, 4);
+				stored.AcceptChanges();
+				myDBItemLocationPriceDataSet.Tables.Add(layout);
+				myDBItemLocationPriceDataSet.Tables.Add(stored);
+			}
+
+			protected override void LoadItemLocationPriceTable() { }
+			protected override void SaveData() { Saves++; }
+		}
+
+		[Fact]
+		public void LocationPricesPastedAreCheckedThenNewOnesAddedAndStoredOnesUpdated()
+		{
+			LocationPriceBook import = new LocationPriceBook();
+			string sheet = "ItemCode\tUOM\tLocation\tPrice\tReOLevel\r\n"
+				+ "A\tPCS\tHQ\t12.50\t\r\n"      // stored: its price changes, a blank cell keeps the stored level
+				+ "A\tBOX\tKL\t120\t2\r\n"       // new
+				+ "B\tPCS\tHQ\t3\t\r\n"          // no such item
+				+ "A\tBOX\tKL\t99\t\r\n";        // the same item, UOM and location twice in the sheet
+
+			Assert.True(import.ImportFromTabDelimitedText(sheet));
+
+			DataTable checkedRows = import.ImportItemLocationPriceTable;
+			Assert.Equal(new[] { "Update", "New", "Error", "Error" }, new[] {
+				checkedRows.Rows[0]["Status"], checkedRows.Rows[1]["Status"], checkedRows.Rows[2]["Status"], checkedRows.Rows[3]["Status"] });
+			Assert.Contains("Item Code", checkedRows.Rows[2]["StatusDesc"].ToString(), StringComparison.OrdinalIgnoreCase);
+			Assert.Equal(1, import.CalculateNewStatus());
+			Assert.Equal(1, import.CalculateUpdateStatus());
+			Assert.Equal(2, import.CalculateErrorStatus());
+
+			Assert.True(import.SaveDataSet());
+
+			Assert.Equal(1, import.Saves);
+			DataTable stored = import.ItemLocationPriceTable;
+			Assert.Equal(2, stored.Rows.Count);
+			DataRow hq = stored.Select("ItemCode='A' AND UOM='PCS' AND Location='HQ'")[0];
+			Assert.Equal(12.50m, hq["Price"]);
+			Assert.Equal(5m, hq["ReOLevel"]);
+			Assert.Equal(5, hq["LastUpdate"]);
+			DataRow kl = stored.Select("ItemCode='A' AND UOM='BOX' AND Location='KL'")[0];
+			Assert.Equal(120m, kl["Price"]);
+			Assert.Equal(0, kl["LastUpdate"]);
+			// The saved rows leave the window's grid; the rows in error stay to be corrected.
+			Assert.Equal(2, checkedRows.Rows.Count);
+			Assert.All(checkedRows.Rows.Cast<DataRow>(), r => Assert.Equal("Error", r["Status"]));
+		}
+
+		/// <summary>A budget import over a book whose Budget table holds the budgets named.</summary>
+		private class BudgetBook : ImportBudget
+		{
+			private readonly string[] myNames;
+
+			public BudgetBook(params string[] names)
+			{
+				myNames = names;
+			}
+
+			protected override void LoadBudgetDataSet()
+			{
+				myDBDataSet = new DataSet();
+				DataTable budget = myDBDataSet.Tables.Add(BUDGETTABLENAME);
+				budget.Columns.Add("BudgetKey", typeof(long));
+				budget.Columns.Add("BudgetName", typeof(string));
+				for (int i = 0; i < myNames.Length; i++)
+					budget.Rows.Add((long)i + 1, myNames[i]);
+			}
+		}
+
+		[Fact]
+		public void ABudgetIsSavedOnlyUnderANameNoBudgetOfTheBookHas()
+		{
+			BudgetBook import = new BudgetBook("Sales 2025", "O'Brien plan");
+			Assert.False(import.VerifyBudgetNameUsable("Sales 2025"));
+			Assert.False(import.VerifyBudgetNameUsable("sales 2025"));
+			Assert.False(import.VerifyBudgetNameUsable("O'Brien plan"));
+			Assert.True(import.VerifyBudgetNameUsable("Sales 2026"));
+		}
+
+		private static string Folder(params string[] files)
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "r14imp-ubs-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			foreach (string file in files)
+				File.WriteAllText(Path.Combine(folder, file), "");
+			return folder;
+		}
+
+		[Fact]
+		public void TheUBSAccountingImportRefusesAFolderWithoutAllThreeOfItsTables()
+		{
+			string folder = Folder("arcust.dbf", "apvend.dbf");
+			try
+			{
+				ImportUBSAccOptions option = new ImportUBSAccOptions();
+				option.ImportCOA = true;
+				AppException refused = Assert.Throws<AppException>(() => ImportUBSAcc.Create(Book()).Import(folder, option));
+				Assert.Equal("This folder " + folder + " does not contain UBS Accounting 9.1 Data.", refused.Message);
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		[Fact]
+		public void TheUBSStockImportRefusesAnAccountingFolderWithoutItemsAndTransactions()
+		{
+			string folder = Folder("arcust.dbf", "apvend.dbf", "gldata.dbf");
+			try
+			{
+				ImportUBSStockOptions option = new ImportUBSStockOptions();
+				option.ImportDebtor = true;
+				AppException refused = Assert.Throws<AppException>(() => ImportUBSStock.Create(Book()).Import(folder, option));
+				Assert.Equal("This folder " + folder + " does not contain UBS Stock 9.1 Data.", refused.Message);
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+	}
+}
