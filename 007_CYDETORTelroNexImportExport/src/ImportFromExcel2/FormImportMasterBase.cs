@@ -346,7 +346,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
             this.Controls.Add(this.panelTop);
             this.Controls.Add(this.panelBottom);
             this.CancelButton = this.sbtnCancel;
-            this.ClientSize = new Size(900, 520);
+            this.ClientSize = new Size(1060, 560);
         }
     }
 }

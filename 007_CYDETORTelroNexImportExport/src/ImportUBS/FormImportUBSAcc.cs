@@ -30,17 +30,17 @@ namespace CYDETOR.TelroNex.ImportExport.ImportUBS
             checkEditDebtor = AddOption("checkEditDebtor", "Debtors", true);
             checkEditCreditor = AddOption("checkEditCreditor", "Creditors", true);
             checkEditOpeningBalance = AddOption("checkEditOpeningBalance", "Opening Balances", true);
-            checkEditManualControlAccount = AddOption("checkEditManualControlAccount", "Control A/C (Debtor, Creditor):", false);
-            checkEditManualControlAccount.Width = 190;
+            checkEditManualControlAccount = AddOption("checkEditManualControlAccount", "Control A/C (Debtor, Creditor)", false);
+            checkEditManualControlAccount.Width = 215;
             int top = checkEditManualControlAccount.Top;
             textEditDebtorControlAccount = new TextEdit();
             textEditDebtorControlAccount.Name = "textEditDebtorControlAccount";
             textEditDebtorControlAccount.ToolTip = "Debtor Control Account";
-            textEditDebtorControlAccount.SetBounds(206, top, 100, 20);
+            textEditDebtorControlAccount.SetBounds(232, top, 90, 20);
             textEditCreditorControlAccount = new TextEdit();
             textEditCreditorControlAccount.Name = "textEditCreditorControlAccount";
             textEditCreditorControlAccount.ToolTip = "Creditor Control Account";
-            textEditCreditorControlAccount.SetBounds(316, top, 100, 20);
+            textEditCreditorControlAccount.SetBounds(328, top, 90, 20);
             groupOptions.Controls.Add(textEditDebtorControlAccount);
             groupOptions.Controls.Add(textEditCreditorControlAccount);
         }

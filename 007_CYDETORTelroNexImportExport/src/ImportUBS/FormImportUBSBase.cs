@@ -209,32 +209,32 @@ namespace CYDETOR.TelroNex.ImportExport.ImportUBS
 
             this.groupOptions.Text = "Import";
             this.groupOptions.Location = new Point(12, 44);
-            this.groupOptions.Size = new Size(434, 150);
+            this.groupOptions.Size = new Size(434, 176);
 
             this.labelEncoding.Text = "Data Encoding";
-            this.labelEncoding.Location = new Point(12, 207);
+            this.labelEncoding.Location = new Point(12, 233);
             this.cbEncoding.Name = "cbEncoding";
-            this.cbEncoding.Location = new Point(110, 204);
+            this.cbEncoding.Location = new Point(110, 230);
             this.cbEncoding.Size = new Size(120, 20);
             // In the order of the UBS import's Encoding.
             this.cbEncoding.Properties.Items.AddRange(new object[] { "Unicode", "GB", "BIG5" });
             this.cbEncoding.SelectedIndex = 0;
             this.checkEditUseHyphen.Name = "checkEditUseHyphen";
             this.checkEditUseHyphen.Text = "Replace '/' with '-' in codes";
-            this.checkEditUseHyphen.Location = new Point(240, 204);
+            this.checkEditUseHyphen.Location = new Point(240, 230);
             this.checkEditUseHyphen.Width = 206;
 
-            this.lblAction.Location = new Point(12, 238);
+            this.lblAction.Location = new Point(12, 264);
             this.lblAction.Text = "";
-            this.progressBarControl1.Location = new Point(12, 258);
+            this.progressBarControl1.Location = new Point(12, 284);
             this.progressBarControl1.Size = new Size(434, 18);
 
             this.sbtnImport.Text = "Import";
-            this.sbtnImport.Location = new Point(276, 288);
+            this.sbtnImport.Location = new Point(276, 314);
             this.sbtnImport.Size = new Size(80, 24);
             this.sbtnImport.Click += new EventHandler(this.sbtnImport_Click);
             this.sbtnClose.Text = "Close";
-            this.sbtnClose.Location = new Point(366, 288);
+            this.sbtnClose.Location = new Point(366, 314);
             this.sbtnClose.Size = new Size(80, 24);
             this.sbtnClose.Click += new EventHandler(this.sbtnClose_Click);
 
@@ -253,7 +253,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportUBS
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.ClientSize = new Size(458, 324);
+            this.ClientSize = new Size(458, 350);
         }
     }
 }

@@ -47,6 +47,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportUBS
             {
                 labelPriceHistory.Text = "";
             }
+            catch (System.Data.Common.DbException)
+            {
+                labelPriceHistory.Text = "";
+            }
             groupOptions.Controls.Add(labelPriceHistory);
             sbtnFieldsMatching = new SimpleButton();
             sbtnFieldsMatching.Name = "sbtnFieldsMatching";
