@@ -273,6 +273,18 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
             panelTop.Controls.Add(control);
         }
 
+        /// <summary>Puts a label on the top panel, level with the paste button's text.</summary>
+        protected Label AddTopLabel(string name, string text, int width)
+        {
+            Label label = new Label();
+            label.Name = name;
+            label.Text = text;
+            label.AutoSize = true;
+            AddTopControl(label, width);
+            label.Top = 12;
+            return label;
+        }
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();

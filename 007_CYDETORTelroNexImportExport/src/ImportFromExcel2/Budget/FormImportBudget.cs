@@ -1,5 +1,4 @@
 using System.Data;
-using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using CYDETOR.Application;
@@ -24,11 +23,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Budget
             : base(aDBSetting, mainFormText, mainBarManager, "Import Budget")
         {
             this.Name = "FormImportBudget";
-            Label labelBudgetName = new Label();
-            labelBudgetName.Text = "Budget Name";
-            labelBudgetName.AutoSize = true;
-            AddTopControl(labelBudgetName, 80);
-            labelBudgetName.Top = 12;
+            AddTopLabel("labelBudgetName", "Budget Name", 80);
             textEditBudgetName = new TextEdit();
             textEditBudgetName.Name = "textEditBudgetName";
             AddTopControl(textEditBudgetName, 160);

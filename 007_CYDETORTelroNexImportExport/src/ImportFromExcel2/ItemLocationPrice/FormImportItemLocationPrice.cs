@@ -24,11 +24,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ItemLocationPrice
             : base(aDBSetting, mainFormText, mainBarManager, "Import Item Location Price")
         {
             this.Name = "FormImportItemLocationPrice";
-            labelCounts = new Label();
-            labelCounts.Name = "labelCounts";
-            labelCounts.AutoSize = true;
-            AddTopControl(labelCounts, 300);
-            labelCounts.Top = 12;
+            labelCounts = AddTopLabel("labelCounts", "", 300);
 
             myImportItemLocationPrice = ImportItemLocationPrice.Create(myDBSetting);
             Importer = myImportItemLocationPrice;

@@ -1,5 +1,4 @@
 using System.Data;
-using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using CYDETOR.Application;
@@ -26,11 +25,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ItemOpening
             : base(aDBSetting, mainFormText, mainBarManager, "Import Item Opening")
         {
             this.Name = "FormImportItemOpening";
-            Label labelDuplicate = new Label();
-            labelDuplicate.Text = "Existing Opening";
-            labelDuplicate.AutoSize = true;
-            AddTopControl(labelDuplicate, 100);
-            labelDuplicate.Top = 12;
+            AddTopLabel("labelDuplicate", "Existing Opening", 100);
             cbDuplicateAction = new ComboBoxEdit();
             cbDuplicateAction.Name = "cbDuplicateAction";
             cbDuplicateAction.Properties.Items.AddRange(new object[] { "OverWrite", "Expand" });
