@@ -7,6 +7,7 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.ImportExport.ImportFromExcel2;
 using CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Budget;
 using CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ItemLocationPrice;
+using CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PastYearPriceHistory;
 using CYDETOR.TelroNex.ImportExport.ImportUBS;
 using Xunit;
 
@@ -118,6 +119,94 @@ namespace Tests.ImportExport
 			// The saved rows leave the window's grid; the rows in error stay to be corrected.
 			Assert.Equal(2, checkedRows.Rows.Count);
 			Assert.All(checkedRows.Rows.Cast<DataRow>(), r => Assert.Equal("Error", r["Status"]));
+		}
+
+		/// <summary>
+		/// The past year price history import over a book with debtor 300-A, item A in PCS (rate 1)
+		/// and CTN (rate 12), location HQ, project P1, live data from 1 Jan 2025; the price history
+		/// table starts empty and its save is counted.
+		/// </summary>
+		private class PriceHistoryBook : ImportPastYearPriceHistory
+		{
+			public int Saves;
+
+			public PriceHistoryBook()
+			{
+				myDBSetting = Book();
+				myFieldMustHave = new string[] { "DOCTYPE" };
+				myActualDataStartDate = new DateTime(2025, 1, 1);
+				myImportTable = new DataTable();
+				foreach (ColumnField field in myFields)
+					myImportTable.Columns.Add(AddColumn(field.Name, field.Type, field.AllowNull, field.DefaultValue));
+
+				myFKDataSet = new DataSet();
+				Lookup(Keyed("Debtor", "DebtorCode")).Rows.Add("300-A");
+				Lookup(Keyed("Creditor", "CreditorCode"));
+				Lookup(Keyed("Branch", "AccNo", "BranchCode"));
+				Lookup(Keyed("Item", "ItemCode")).Rows.Add("A");
+				DataTable uom = Lookup(Keyed("ItemUOM", "ItemCode", "UOM"));
+				uom.Columns.Add("Rate", typeof(decimal));
+				uom.Rows.Add("A", "PCS", 1m);
+				uom.Rows.Add("A", "CTN", 12m);
+				Lookup(Keyed("ItemBatch", "ItemCode", "BatchNo"));
+				Lookup(Keyed("SalesAgent", "SalesAgent"));
+				Lookup(Keyed("PurchaseAgent", "PurchaseAgent"));
+				Lookup(Keyed("Project", "ProjNo")).Rows.Add("P1");
+				Lookup(Keyed("Department", "DeptNo"));
+				Lookup(Keyed("Location", "Location")).Rows.Add("HQ");
+				Lookup(Keyed("TaxType", "TaxType"));
+
+				myDBIphistDataSet = new DataSet();
+				DataTable layout = myDBIphistDataSet.Tables.Add(DEFAULTIPHISTTABLENAME);
+				foreach (string name in new[] { "DocNo", "DocType", "AccNo", "BranchCode", "ItemCode", "Location", "Agent", "Description", "BatchNo", "ProjNo", "DeptNo", "UOM", "TaxType", "Cancelled" })
+					layout.Columns.Add(name, typeof(string)).MaxLength = 40;
+				layout.Columns.Add("DocDate", typeof(DateTime));
+				foreach (string name in new[] { "Qty", "SmallestQty", "Rate", "UnitPrice", "Discount", "Subtotal", "CurrencyRate" })
+					layout.Columns.Add(name, typeof(decimal));
+				DataTable history = layout.Clone();
+				history.TableName = IPHISTTABLENAME;
+				history.Columns.Add("Guid", typeof(Guid));
+				history.Columns.Add("LastUpdate", typeof(int));
+				myDBIphistDataSet.Tables.Add(history);
+			}
+
+			private DataTable Lookup(DataTable table)
+			{
+				myFKDataSet.Tables.Add(table);
+				return table;
+			}
+
+			protected override void LoadIphistTable() { }
+			protected override void SaveData() { Saves++; }
+		}
+
+		[Fact]
+		public void PastDocumentLinesPastedAreCheckedAndTheGoodOnesAddedToThePriceHistory()
+		{
+			PriceHistoryBook import = new PriceHistoryBook();
+			string sheet = "DocType\tDocNo\tDocDate\tAccNo\tItemCode\tLocation\tProjNo\tUOM\tQty\tUnitPrice\tCurrencyRate\r\n"
+				+ "IV\tIV-1\t15/12/2024\t300-A\tA\tHQ\tP1\tCTN\t2\t60\t1\r\n"   // good: rate 12 from the item's UOM
+				+ "IV\tIV-2\t20/12/2024\t300-A\tA\t\t\tPCS\t5\t6\t1\r\n"      // good, with no location
+				+ "IV\tIV-3\t05/01/2025\t300-A\tA\tHQ\t\tPCS\t1\t6\t1\r\n"    // after the live data start
+				+ "XX\tXX-1\t01/12/2024\t999\tA\tHQ\tP9\tPCS\t1\t6\t1\r\n";   // no such type, account or project
+
+			Assert.True(import.ImportFromTabDelimitedText(sheet));
+
+			DataTable checkedRows = import.ImportPastYearPriceHistoryTable;
+			Assert.Equal(new object[] { "New", "New", "Error", "Error" }, checkedRows.Rows.Cast<DataRow>().Select(r => r["Status"]).ToArray());
+			Assert.Equal(12m, checkedRows.Rows[0]["Rate"]);
+			Assert.Equal(24m, checkedRows.Rows[0]["SmallestQty"]);
+
+			Assert.True(import.SaveDataSet());
+
+			Assert.Equal(1, import.Saves);
+			DataRow[] saved = import.IphistTable.Select("", "DocNo");
+			Assert.Equal(new object[] { "IV-1", "IV-2" }, saved.Select(r => r["DocNo"]).ToArray());
+			Assert.Equal("HQ", saved[0]["Location"]);
+			Assert.Equal(DBNull.Value, saved[1]["Location"]);
+			Assert.Equal(0, saved[0]["LastUpdate"]);
+			Assert.NotEqual(saved[0]["Guid"], saved[1]["Guid"]);
+			Assert.Equal(2, checkedRows.Rows.Count);
 		}
 
 		/// <summary>A budget import over a book whose Budget table holds the budgets named.</summary>

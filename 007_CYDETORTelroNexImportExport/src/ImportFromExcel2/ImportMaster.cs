@@ -3462,6 +3462,11 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
 
             myDBSetting.LoadDataSet(myFKDataSet, ACCOUNTTABLENAME, "SELECT AccNo FROM GLMast", false);
             myFKDataSet.Tables[ACCOUNTTABLENAME].PrimaryKey = new DataColumn[] { myFKDataSet.Tables[ACCOUNTTABLENAME].Columns["AccNo"] };
+            // ProjectTable and DepartmentTable, which CheckProjNo and CheckDeptNo read (budget, past year price history).
+            myDBSetting.LoadDataSet(myFKDataSet, PROJECTTABLENAME, LoadProjectTable, false);
+            myFKDataSet.Tables[PROJECTTABLENAME].PrimaryKey = new DataColumn[] { myFKDataSet.Tables[PROJECTTABLENAME].Columns["ProjNo"] };
+            myDBSetting.LoadDataSet(myFKDataSet, DEPARTMENTTABLENAME, LoadDepartmentTable, false);
+            myFKDataSet.Tables[DEPARTMENTTABLENAME].PrimaryKey = new DataColumn[] { myFKDataSet.Tables[DEPARTMENTTABLENAME].Columns["DeptNo"] };
 
             myDBSetting.LoadDataSet(myFKDataSet, CREDITORTABLENAME, LoadCreditorTable, false);
             myFKDataSet.Tables[CREDITORTABLENAME].PrimaryKey = new DataColumn[] { myFKDataSet.Tables[CREDITORTABLENAME].Columns["CreditorCode"] };
