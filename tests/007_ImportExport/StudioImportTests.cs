@@ -7,6 +7,7 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.ImportExport.ImportFromExcel2;
 using CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Budget;
 using CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ItemLocationPrice;
+using CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ItemOpening;
 using CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PastYearPriceHistory;
 using CYDETOR.TelroNex.ImportExport.ImportUBS;
 using Xunit;
@@ -207,6 +208,75 @@ namespace Tests.ImportExport
 			Assert.Equal(0, saved[0]["LastUpdate"]);
 			Assert.NotEqual(saved[0]["Guid"], saved[1]["Guid"]);
 			Assert.Equal(2, checkedRows.Rows.Count);
+		}
+
+		/// <summary>
+		/// The item opening import over a book with item A (base UOM PCS, cost 2.50) and item B
+		/// (base UOM BOX, cost 7), location HQ, and an opening of A in PCS at HQ already stored.
+		/// </summary>
+		private class OpeningBook : ImportItemOpening
+		{
+			public OpeningBook(string duplicateAction)
+			{
+				myDBSetting = Book();
+				DuplicateAction = duplicateAction;
+				myFieldMustHave = new string[] { "ITEMCODE" };
+				myImportTable = new DataTable();
+				foreach (ColumnField field in myFields)
+					myImportTable.Columns.Add(AddColumn(field.Name, field.Type, field.AllowNull, field.DefaultValue));
+				myFKDataSet = new DataSet();
+				DataTable uom = Keyed("ItemUOM", "ItemCode", "UOM");
+				uom.Rows.Add("A", "PCS");
+				uom.Rows.Add("B", "BOX");
+				myFKDataSet.Tables.Add(uom);
+				DataTable location = Keyed("Location", "Location");
+				location.Rows.Add("HQ");
+				myFKDataSet.Tables.Add(location);
+			}
+
+			protected override void LoadItemOpeningTable()
+			{
+				myDBItemOpeningDataSet = new DataSet();
+				DataTable layout = myDBItemOpeningDataSet.Tables.Add(DEFAULTITEMOPENINGTABLE);
+				foreach (string name in new[] { "ItemCode", "Location", "BatchNo", "BatchDescription", "UOM", "SerialNo", "Remarks" })
+					layout.Columns.Add(name, typeof(string)).MaxLength = 40;
+				foreach (string name in new[] { "DocDate", "BatchManufacturedDate", "BatchExpiryDate", "BatchLastSaleDate" })
+					layout.Columns.Add(name, typeof(DateTime));
+				layout.Columns.Add("Qty", typeof(decimal));
+				layout.Columns.Add("Cost", typeof(decimal));
+				DataTable stored = myDBItemOpeningDataSet.Tables.Add(ITEMOPENINGTABLENAME);
+				foreach (string name in new[] { "ItemCode", "UOM", "Location", "BatchNo" })
+					stored.Columns.Add(name, typeof(string));
+				stored.Rows.Add("A", "PCS", "HQ", null);
+				DataTable uom = myDBItemOpeningDataSet.Tables.Add(ITEMUOMTABLENAME);
+				uom.Columns.Add("ItemCode", typeof(string));
+				uom.Columns.Add("UOM", typeof(string));
+				uom.Columns.Add("Cost", typeof(decimal));
+				uom.Columns.Add("BaseUOM", typeof(string));
+				uom.PrimaryKey = new[] { uom.Columns["ItemCode"], uom.Columns["UOM"] };
+				uom.Rows.Add("A", "PCS", 2.50m, "PCS");
+				uom.Rows.Add("B", "BOX", 7m, "BOX");
+			}
+		}
+
+		[Fact]
+		public void ItemOpeningsTakeTheBaseUOMAndItsCostAndOverwriteOrAddBesideAStoredOpening()
+		{
+			string sheet = "ItemCode\tDocDate\tLocation\tQty\r\n"
+				+ "A\t01/12/2024\tHQ\t10\r\n"
+				+ "B\t01/12/2024\tHQ\t4\r\n";
+
+			OpeningBook overwrite = new OpeningBook("OverWrite");
+			Assert.True(overwrite.ImportFromTabDelimitedText(sheet));
+			DataTable rows = overwrite.ImportItemOpeningTable;
+			Assert.Equal(new object[] { "PCS", "BOX" }, rows.Rows.Cast<DataRow>().Select(r => r["UOM"]).ToArray());
+			Assert.Equal(new object[] { 2.50m, 7m }, rows.Rows.Cast<DataRow>().Select(r => r["Cost"]).ToArray());
+			// The stored opening of A in PCS at HQ is overwritten; B's is new.
+			Assert.Equal(new object[] { "Update", "New" }, rows.Rows.Cast<DataRow>().Select(r => r["Status"]).ToArray());
+
+			OpeningBook expand = new OpeningBook("Expand");
+			Assert.True(expand.ImportFromTabDelimitedText(sheet));
+			Assert.Equal(new object[] { "New", "New" }, expand.ImportItemOpeningTable.Rows.Cast<DataRow>().Select(r => r["Status"]).ToArray());
 		}
 
 		/// <summary>A budget import over a book whose Budget table holds the budgets named.</summary>
