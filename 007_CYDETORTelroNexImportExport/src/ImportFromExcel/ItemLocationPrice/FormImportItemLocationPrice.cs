@@ -99,7 +99,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice {
         /// </summary>
         private void barButtonItem1_ItemClick(object sender, ItemClickEventArgs e) {
             base.Close();
-            this.LaunchAppForm(typeof(FormImportItemLocationPrice).AssemblyQualifiedName);
+            this.LaunchAppForm(typeof(CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ItemLocationPrice.FormImportItemLocationPrice).AssemblyQualifiedName);
         }
 
         /// <summary>
