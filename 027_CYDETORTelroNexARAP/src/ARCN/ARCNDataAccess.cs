@@ -1504,6 +1504,15 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
         }
 
 		/// <summary>
+		/// For 031's FormRecompressGLTransactionIDTrash: a GLTrxIDTrash.SourceData kept in this
+		/// class's uncompressed form (XML), read back, and a data set compressed the way
+		/// PostGLTrxIDTrash stores it (Compressed = 'T').
+		/// </summary>
+		internal DataSet ReadUncompressedGLTrxIDTrashData(byte[] data) { return DeserializeGLTrxIDTrashData(data); }
+		internal byte[] CompressGLTrxIDTrashSourceData(DataSet ds) { return SerializeGLTrxIDTrashSourceDataViaMemory(ds); }
+		internal DataSet ReadCompressedGLTrxIDTrashData(byte[] data) { return DeserializeGLTrxIDTrashSourceDataViaMemory(data); }
+
+		/// <summary>
 		/// Serialize DataSet to byte[] to be stored in GLTrxIDTrash.SourceData
 		/// </summary>
 		/// <param name="ds">DataSet</param>

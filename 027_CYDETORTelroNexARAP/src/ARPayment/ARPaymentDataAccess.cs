@@ -1549,6 +1549,12 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
 			return compressed.GetBuffer();
 		}
 		
+		/// <summary>
+		/// For 031's FormRecompressGLTransactionIDTrash: a GLTrxIDTrash.SourceData kept in this
+		/// class's uncompressed form (binary, through the type-limiting binder), read back.
+		/// </summary>
+		internal DataSet ReadUncompressedGLTrxIDTrashData(byte[] data) { return DeserializeGLTrxIDTrashData(data); }
+
 		protected DataSet DeserializeGLTrxIDTrashData(byte[] data) {
 			DataSet ds = new DataSet();
 			byte[] dataToUnserialize = data;
