@@ -2039,7 +2039,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 				// refers to many internal types from there.
 				if (type.Assembly == typeof(DataSet).Assembly) return true;
 				return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal)
-					|| type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(Guid)
+					|| type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(Guid) || type == typeof(Version)
 					|| type == typeof(System.Collections.Hashtable) || type == typeof(System.Collections.ArrayList)
 					|| type == typeof(System.Collections.BitArray);
 			}

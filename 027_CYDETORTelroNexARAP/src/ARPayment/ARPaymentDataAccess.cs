@@ -1606,6 +1606,8 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
 		/// Only types from the DataSet assembly, plain value types, string, object and a few
 		/// collection types are allowed. Anything else throws SerializationException.
 		/// </summary>
+		// A data set's own binary form carries its remoting version (System.Version), so that is
+		// allowed too: without it no data set this class wrote could be read back.
 		private sealed class GLTrxIDTrashBinder : SerializationBinder {
 			public override Type BindToType(string assemblyName, string typeName) {
 				Type type = Type.GetType(typeName + ", " + assemblyName, false);
@@ -1623,7 +1625,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
 					return true;
 				}
 				return type.IsPrimitive || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime) ||
-					type == typeof(TimeSpan) || type == typeof(Guid) || type == typeof(DBNull) || type == typeof(object) ||
+					type == typeof(TimeSpan) || type == typeof(Guid) || type == typeof(DBNull) || type == typeof(object) || type == typeof(Version) ||
 					type == typeof(ArrayList) || type == typeof(Hashtable) || type == typeof(BitArray);
 			}
 		}
