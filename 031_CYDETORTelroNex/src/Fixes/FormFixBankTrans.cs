@@ -5,7 +5,7 @@
 //   refunds and deposits, and the cash transactions: cash sales and cash purchases, whose payments
 //   go to the bank) dated in the range are loaded and saved again through their own command or
 //   data access, as FormRebuildGLTrans and FormRepostSalesPurchaseStockTrans save them, so their
-//   bank postings are rebuilt.
+//   bank postings are rebuilt (DocumentRepost).
 // - Fix Bank Charges: the A/R and A/P payments and refunds in the range that pay through a payment
 //   method with a bank charge percentage get each such detail's bank charge worked out again by
 //   the document's own rule (its detail handler sets BankCharge from the payment method when the
@@ -24,14 +24,12 @@ namespace CYDETOR.TelroNex.Fixes
         internal const string ChargedPaymentMethodSQL = "SELECT PaymentMethod FROM PaymentMethod WHERE BankChargePercent<>0";
 
         private DevExpress.XtraEditors.CheckEdit chkedtAllowByPassTaxTransSeverity;
-        private HashSet<string> myChargedPaymentMethods;
 
         public FormFixBankTrans(DBSetting dbSetting) : base(dbSetting)
         {
             this.Text = "Fix Bank Transactions";
             AddDateRange();
-            chkedtAllowByPassTaxTransSeverity = AddOption("chkedtAllowByPassTaxTransSeverity", "Allow bypass tax transaction severity", false);
-            chkedtAllowByPassTaxTransSeverity.Visible = DBRegistry.Create(myDBSetting).GetBoolean(new RegistryID.Misc.UseTaxType());
+            chkedtAllowByPassTaxTransSeverity = AddByPassTaxOption();
             AddButton("sbtnFixBankTrans", "Fix Bank Transactions", sbtnFixBankTrans_Click);
             AddButton("sbtnFixBankCharges", "Fix Bank Charges", sbtnFixBankCharges_Click);
             AddProgressRows();
@@ -51,100 +49,17 @@ namespace CYDETOR.TelroNex.Fixes
             RunFix(FixBankTransFormStringId.ShowMessage_SuccessFixBankCharges, FixBankCharges);
         }
 
-        private bool NoSalesCreditControl(Invoicing.Sales.CreditControl creditControl, Invoicing.InvoicingDocument doc)
-        {
-            return true;
-        }
-
-        private bool NoPurchaseCreditControl(Invoicing.Purchase.CreditControl creditControl, Invoicing.InvoicingDocument doc)
-        {
-            return true;
-        }
-
         private void RepostBankTransactions()
         {
             bool byPass = chkedtAllowByPassTaxTransSeverity.Checked;
-
-            ARAP.ARPayment.ARPaymentDataAccess arPayment = ARAP.ARPayment.ARPaymentDataAccess.Create(myDBSetting);
-            arPayment.AllowByPassTaxTransSeverity = byPass;
-            ForEachDocumentInRange("ARPayment", FixBankTransFormStringId.RepostARPayment, docKey =>
-            {
-                ARAP.ARPayment.ARPaymentEntity doc = arPayment.GetARPayment(docKey);
-                arPayment.SaveARPayment(doc, doc.LastModifiedUserID);
-            });
-
-            ARAP.ARRefund.ARRefundDataAccess arRefund = ARAP.ARRefund.ARRefundDataAccess.Create(myDBSetting);
-            arRefund.AllowByPassTaxTransSeverity = byPass;
-            ForEachDocumentInRange("ARRefund", FixBankTransFormStringId.RepostARRefund, docKey =>
-            {
-                ARAP.ARRefund.ARRefundEntity doc = arRefund.GetARRefund(docKey);
-                arRefund.SaveARRefund(doc, doc.LastModifiedUserID);
-            });
-
-            ARAP.ARDeposit.ARDepositCommand arDeposit = ARAP.ARDeposit.ARDepositCommand.Create(myDBSetting);
-            arDeposit.AllowByPassTaxTransSeverity = byPass;
-            ForEachDocumentInRange("ARDeposit", FixBankTransFormStringId.RepostARDeposit, docKey =>
-            {
-                ARAP.ARDeposit.ARDeposit doc = arDeposit.Edit(docKey);
-                doc.Description = doc.Description;
-                doc.KeepLastModifiedInfo = true;
-                doc.Save();
-            });
-
-            ARAP.APPayment.APPaymentDataAccess apPayment = ARAP.APPayment.APPaymentDataAccess.Create(myDBSetting);
-            apPayment.AllowByPassTaxTransSeverity = byPass;
-            ForEachDocumentInRange("APPayment", FixBankTransFormStringId.RepostAPPayment, docKey =>
-            {
-                ARAP.APPayment.APPaymentEntity doc = apPayment.GetAPPayment(docKey);
-                apPayment.SaveAPPayment(doc, doc.LastModifiedUserID);
-            });
-
-            ARAP.APRefund.APRefundDataAccess apRefund = ARAP.APRefund.APRefundDataAccess.Create(myDBSetting);
-            apRefund.AllowByPassTaxTransSeverity = byPass;
-            ForEachDocumentInRange("APRefund", FixBankTransFormStringId.RepostAPRefund, docKey =>
-            {
-                ARAP.APRefund.APRefundEntity doc = apRefund.GetAPRefund(docKey);
-                apRefund.SaveAPRefund(doc, doc.LastModifiedUserID);
-            });
-
-            ARAP.APDeposit.APDepositCommand apDeposit = ARAP.APDeposit.APDepositCommand.Create(myDBSetting);
-            apDeposit.AllowByPassTaxTransSeverity = byPass;
-            ForEachDocumentInRange("APDeposit", FixBankTransFormStringId.RepostAPDeposit, docKey =>
-            {
-                ARAP.APDeposit.APDeposit doc = apDeposit.Edit(docKey);
-                doc.Description = doc.Description;
-                doc.KeepLastModifiedInfo = true;
-                doc.Save();
-            });
-
-            // Cash sales and cash purchases are saved as FormRepostSalesPurchaseStockTrans saves
-            // them, with credit control and suspended accounts allowed.
-            Invoicing.Sales.CashSale.CashSaleCommand cashSale = Invoicing.Sales.CashSale.CashSaleCommand.Create(myDBSetting);
-            cashSale.AllowByPassTaxTransSeverity = byPass;
-            ForEachDocumentInRange("CS", FixBankTransFormStringId.RepostCashTransaction, docKey =>
-            {
-                Invoicing.Sales.CashSale.CashSale doc = cashSale.Edit(docKey);
-                doc.IsAllowSuspendedAcc = true;
-                doc.ViolateCreditLimitEvent += NoSalesCreditControl;
-                doc.ViolateOverdueLimitEvent += NoSalesCreditControl;
-                doc.Description = doc.Description;
-                doc.RecalculateMemberPoint = false;
-                doc.KeepLastModifiedInfo = true;
-                doc.Save();
-            });
-
-            Invoicing.Purchase.CashPurchase.CashPurchaseCommand cashPurchase = Invoicing.Purchase.CashPurchase.CashPurchaseCommand.Create(myDBSetting);
-            cashPurchase.AllowByPassTaxTransSeverity = byPass;
-            ForEachDocumentInRange("CP", FixBankTransFormStringId.RepostCashTransaction, docKey =>
-            {
-                Invoicing.Purchase.CashPurchase.CashPurchase doc = cashPurchase.Edit(docKey);
-                doc.IsAllowSuspendedAcc = true;
-                doc.ViolateCreditLimitEvent += NoPurchaseCreditControl;
-                doc.ViolateOverdueLimitEvent += NoPurchaseCreditControl;
-                doc.Description = doc.Description;
-                doc.KeepLastModifiedInfo = true;
-                doc.Save();
-            });
+            ForEachDocumentInRange("ARPayment", FixBankTransFormStringId.RepostARPayment, DocumentRepost.ARPayment(myDBSetting, byPass));
+            ForEachDocumentInRange("ARRefund", FixBankTransFormStringId.RepostARRefund, DocumentRepost.ARRefund(myDBSetting, byPass));
+            ForEachDocumentInRange("ARDeposit", FixBankTransFormStringId.RepostARDeposit, DocumentRepost.ARDeposit(myDBSetting, byPass));
+            ForEachDocumentInRange("APPayment", FixBankTransFormStringId.RepostAPPayment, DocumentRepost.APPayment(myDBSetting, byPass));
+            ForEachDocumentInRange("APRefund", FixBankTransFormStringId.RepostAPRefund, DocumentRepost.APRefund(myDBSetting, byPass));
+            ForEachDocumentInRange("APDeposit", FixBankTransFormStringId.RepostAPDeposit, DocumentRepost.APDeposit(myDBSetting, byPass));
+            ForEachDocumentInRange("CS", FixBankTransFormStringId.RepostCashTransaction, DocumentRepost.CashSale(myDBSetting, byPass));
+            ForEachDocumentInRange("CP", FixBankTransFormStringId.RepostCashTransaction, DocumentRepost.CashPurchase(myDBSetting, byPass));
         }
 
         /// <summary>
@@ -177,46 +92,15 @@ namespace CYDETOR.TelroNex.Fixes
 
         private void FixBankCharges()
         {
-            myChargedPaymentMethods = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            HashSet<string> charged = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (DataRow row in myDBSetting.GetDataTable(ChargedPaymentMethodSQL, false).Rows)
-                myChargedPaymentMethods.Add(row["PaymentMethod"].ToString());
+                charged.Add(row["PaymentMethod"].ToString());
+            Action<DataTable> recalculate = detail => RecalculateBankCharges(detail, charged);
             bool byPass = chkedtAllowByPassTaxTransSeverity.Checked;
-
-            ARAP.ARPayment.ARPaymentDataAccess arPayment = ARAP.ARPayment.ARPaymentDataAccess.Create(myDBSetting);
-            arPayment.AllowByPassTaxTransSeverity = byPass;
-            ForEachDocument(ChargedDocumentSQL("ARPayment"), FixBankTransFormStringId.RepostARPayment, docKey =>
-            {
-                ARAP.ARPayment.ARPaymentEntity doc = arPayment.GetARPayment(docKey);
-                RecalculateBankCharges(doc.ARPaymentDTLTable, myChargedPaymentMethods);
-                arPayment.SaveARPayment(doc, doc.LastModifiedUserID);
-            }, DateParameters());
-
-            ARAP.ARRefund.ARRefundDataAccess arRefund = ARAP.ARRefund.ARRefundDataAccess.Create(myDBSetting);
-            arRefund.AllowByPassTaxTransSeverity = byPass;
-            ForEachDocument(ChargedDocumentSQL("ARRefund"), FixBankTransFormStringId.RepostARRefund, docKey =>
-            {
-                ARAP.ARRefund.ARRefundEntity doc = arRefund.GetARRefund(docKey);
-                RecalculateBankCharges(doc.ARRefundDTLTable, myChargedPaymentMethods);
-                arRefund.SaveARRefund(doc, doc.LastModifiedUserID);
-            }, DateParameters());
-
-            ARAP.APPayment.APPaymentDataAccess apPayment = ARAP.APPayment.APPaymentDataAccess.Create(myDBSetting);
-            apPayment.AllowByPassTaxTransSeverity = byPass;
-            ForEachDocument(ChargedDocumentSQL("APPayment"), FixBankTransFormStringId.RepostAPPayment, docKey =>
-            {
-                ARAP.APPayment.APPaymentEntity doc = apPayment.GetAPPayment(docKey);
-                RecalculateBankCharges(doc.APPaymentDTLTable, myChargedPaymentMethods);
-                apPayment.SaveAPPayment(doc, doc.LastModifiedUserID);
-            }, DateParameters());
-
-            ARAP.APRefund.APRefundDataAccess apRefund = ARAP.APRefund.APRefundDataAccess.Create(myDBSetting);
-            apRefund.AllowByPassTaxTransSeverity = byPass;
-            ForEachDocument(ChargedDocumentSQL("APRefund"), FixBankTransFormStringId.RepostAPRefund, docKey =>
-            {
-                ARAP.APRefund.APRefundEntity doc = apRefund.GetAPRefund(docKey);
-                RecalculateBankCharges(doc.APRefundDTLTable, myChargedPaymentMethods);
-                apRefund.SaveAPRefund(doc, doc.LastModifiedUserID);
-            }, DateParameters());
+            ForEachDocument(ChargedDocumentSQL("ARPayment"), FixBankTransFormStringId.RepostARPayment, DocumentRepost.ARPayment(myDBSetting, byPass, recalculate), DateParameters());
+            ForEachDocument(ChargedDocumentSQL("ARRefund"), FixBankTransFormStringId.RepostARRefund, DocumentRepost.ARRefund(myDBSetting, byPass, recalculate), DateParameters());
+            ForEachDocument(ChargedDocumentSQL("APPayment"), FixBankTransFormStringId.RepostAPPayment, DocumentRepost.APPayment(myDBSetting, byPass, recalculate), DateParameters());
+            ForEachDocument(ChargedDocumentSQL("APRefund"), FixBankTransFormStringId.RepostAPRefund, DocumentRepost.APRefund(myDBSetting, byPass, recalculate), DateParameters());
         }
     }
 }

@@ -130,6 +130,17 @@ namespace CYDETOR.TelroNex.Fixes
             return options;
         }
 
+        /// <summary>
+        /// As in the sibling repost windows, the tax transaction severity bypass shows only when
+        /// tax types are in use; hidden, it stays unticked, so the commands get false.
+        /// </summary>
+        protected DevExpress.XtraEditors.CheckEdit AddByPassTaxOption()
+        {
+            DevExpress.XtraEditors.CheckEdit option = AddOption("chkedtAllowByPassTaxTransSeverity", "Allow bypass tax transaction severity", false);
+            option.Visible = DBRegistry.Create(myDBSetting).GetBoolean(new RegistryID.Misc.UseTaxType());
+            return option;
+        }
+
         protected DevExpress.XtraEditors.SimpleButton AddButton(string name, string text, EventHandler click)
         {
             DevExpress.XtraEditors.SimpleButton button = new DevExpress.XtraEditors.SimpleButton();

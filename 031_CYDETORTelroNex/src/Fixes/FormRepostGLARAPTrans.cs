@@ -1,9 +1,9 @@
 // Written for round 14: Management Studio's "Repost GL/AR/AP Transactions" window (FormStudio's
 // barBtnRepostGLARAP), which is not part of the project. Like FormRepostSalesPurchaseStockTrans
 // does for sales, purchase and stock, it loads each cash book, journal, A/R and A/P document of
-// the ticked types dated in the range and saves it again through its own command or data access,
-// so its postings are rebuilt; the calls are the ones FormRebuildGLTrans makes for the same
-// documents, without its deleting of the ledger first.
+// the ticked types dated in the range and saves it again through its own command or data access
+// (DocumentRepost), so its postings are rebuilt; FormRebuildGLTrans saves the same documents the
+// same way after deleting the ledger, which this window does not do.
 
 using System;
 using CYDETOR.Data;
@@ -37,10 +37,7 @@ namespace CYDETOR.TelroNex.Fixes
             ckEdtARRF = options[10]; ckEdtAPRF = options[11];
             ckEdtARDP = options[12]; ckEdtAPDP = options[13];
             ckEdtContra = options[14];
-            // As in the sibling repost windows, the tax severity bypass shows only when tax types
-            // are in use; hidden, it stays unticked.
-            chkedtAllowByPassTaxTransSeverity = AddOption("chkedtAllowByPassTaxTransSeverity", "Allow bypass tax transaction severity", false);
-            chkedtAllowByPassTaxTransSeverity.Visible = DBRegistry.Create(myDBSetting).GetBoolean(new RegistryID.Misc.UseTaxType());
+            chkedtAllowByPassTaxTransSeverity = AddByPassTaxOption();
             AddButton("simpleButton1", "Repost", simpleButton1_Click);
             AddProgressRows();
         }
@@ -59,167 +56,39 @@ namespace CYDETOR.TelroNex.Fixes
         private void Repost()
         {
             bool byPass = chkedtAllowByPassTaxTransSeverity.Checked;
+            // Cash book and journal entries with a source are reposted by their source documents.
             if (ckEdtCB.Checked)
-            {
-                GL.CashBook.CashBookCommand cmd = GL.CashBook.CashBookCommand.Create(myDBSetting);
-                cmd.AllowByPassTaxTransSeverity = byPass;
-                // Entries with a source are reposted by their source documents.
                 ForEachDocument("SELECT DocKey, DocNo FROM CB WHERE SourceType IS NULL AND DocDate>=@FromDate AND DocDate<=@ToDate ORDER BY DocDate, DocNo",
-                    RepostGLARAPTransFormStringId.RepostCashBookEntry, docKey =>
-                    {
-                        GL.CashBook.CashBook doc = cmd.Edit(docKey);
-                        doc.DealWith = doc.DealWith;
-                        doc.KeepLastModifiedInfo = true;
-                        doc.Save();
-                    }, DateParameters());
-            }
+                    RepostGLARAPTransFormStringId.RepostCashBookEntry, DocumentRepost.CashBook(myDBSetting, byPass), DateParameters());
             if (ckEdtJE.Checked)
-            {
-                GL.JournalEntry.JournalEntryCommand cmd = GL.JournalEntry.JournalEntryCommand.Create(myDBSetting);
-                cmd.AllowNotBalanceByProjectDepartment = true;
-                cmd.AllowByPassTaxTransSeverity = byPass;
                 ForEachDocument("SELECT DocKey, DocNo FROM JE WHERE SourceType IS NULL AND DocDate>=@FromDate AND DocDate<=@ToDate ORDER BY DocDate, DocNo",
-                    RepostGLARAPTransFormStringId.RepostJournalEntry, docKey =>
-                    {
-                        GL.JournalEntry.JournalEntry doc = cmd.Edit(docKey);
-                        doc.Description = doc.Description;
-                        doc.KeepLastModifiedInfo = true;
-                        doc.Save();
-                    }, DateParameters());
-            }
+                    RepostGLARAPTransFormStringId.RepostJournalEntry, DocumentRepost.JournalEntry(myDBSetting, byPass), DateParameters());
             if (ckEdtARDP.Checked)
-            {
-                ARAP.ARDeposit.ARDepositCommand cmd = ARAP.ARDeposit.ARDepositCommand.Create(myDBSetting);
-                cmd.AllowByPassTaxTransSeverity = byPass;
-                ForEachDocumentInRange("ARDeposit", RepostGLARAPTransFormStringId.RepostARDepositEntry, docKey =>
-                {
-                    ARAP.ARDeposit.ARDeposit doc = cmd.Edit(docKey);
-                    doc.Description = doc.Description;
-                    doc.KeepLastModifiedInfo = true;
-                    doc.Save();
-                });
-            }
+                ForEachDocumentInRange("ARDeposit", RepostGLARAPTransFormStringId.RepostARDepositEntry, DocumentRepost.ARDeposit(myDBSetting, byPass));
             if (ckEdtARIV.Checked)
-            {
-                ARAP.ARInvoice.ARInvoiceDataAccess da = ARAP.ARInvoice.ARInvoiceDataAccess.Create(myDBSetting);
-                da.AllowByPassTaxTransSeverity = byPass;
-                ForEachDocumentInRange("ARInvoice", RepostGLARAPTransFormStringId.RepostARInvoiceEntry, docKey =>
-                {
-                    ARAP.ARInvoice.ARInvoiceEntity doc = da.GetARInvoice(docKey);
-                    da.SaveARInvoice(doc, doc.LastModifiedUserID);
-                });
-            }
+                ForEachDocumentInRange("ARInvoice", RepostGLARAPTransFormStringId.RepostARInvoiceEntry, DocumentRepost.ARInvoice(myDBSetting, byPass));
             if (ckEdtARDN.Checked)
-            {
-                ARAP.ARDN.ARDNDataAccess da = ARAP.ARDN.ARDNDataAccess.Create(myDBSetting);
-                da.AllowByPassTaxTransSeverity = byPass;
-                ForEachDocumentInRange("ARDN", RepostGLARAPTransFormStringId.RepostARDNEntry, docKey =>
-                {
-                    ARAP.ARDN.ARDNEntity doc = da.GetARDN(docKey);
-                    da.SaveARDN(doc, doc.LastModifiedUserID);
-                });
-            }
+                ForEachDocumentInRange("ARDN", RepostGLARAPTransFormStringId.RepostARDNEntry, DocumentRepost.ARDN(myDBSetting, byPass));
             if (ckEdtARCN.Checked)
-            {
-                ARAP.ARCN.ARCNDataAccess da = ARAP.ARCN.ARCNDataAccess.Create(myDBSetting);
-                da.AllowByPassTaxTransSeverity = byPass;
-                ForEachDocumentInRange("ARCN", RepostGLARAPTransFormStringId.RepostARCNEntry, docKey =>
-                {
-                    ARAP.ARCN.ARCNEntity doc = da.GetARCN(docKey);
-                    da.SaveARCN(doc, doc.LastModifiedUserID);
-                });
-            }
+                ForEachDocumentInRange("ARCN", RepostGLARAPTransFormStringId.RepostARCNEntry, DocumentRepost.ARCN(myDBSetting, byPass));
             if (ckEdtARPM.Checked)
-            {
-                ARAP.ARPayment.ARPaymentDataAccess da = ARAP.ARPayment.ARPaymentDataAccess.Create(myDBSetting);
-                da.AllowByPassTaxTransSeverity = byPass;
-                ForEachDocumentInRange("ARPayment", RepostGLARAPTransFormStringId.RepostARPaymentEntry, docKey =>
-                {
-                    ARAP.ARPayment.ARPaymentEntity doc = da.GetARPayment(docKey);
-                    da.SaveARPayment(doc, doc.LastModifiedUserID);
-                });
-            }
+                ForEachDocumentInRange("ARPayment", RepostGLARAPTransFormStringId.RepostARPaymentEntry, DocumentRepost.ARPayment(myDBSetting, byPass));
             if (ckEdtARRF.Checked)
-            {
-                ARAP.ARRefund.ARRefundDataAccess da = ARAP.ARRefund.ARRefundDataAccess.Create(myDBSetting);
-                da.AllowByPassTaxTransSeverity = byPass;
-                ForEachDocumentInRange("ARRefund", RepostGLARAPTransFormStringId.RepostARRefundEntry, docKey =>
-                {
-                    ARAP.ARRefund.ARRefundEntity doc = da.GetARRefund(docKey);
-                    da.SaveARRefund(doc, doc.LastModifiedUserID);
-                });
-            }
+                ForEachDocumentInRange("ARRefund", RepostGLARAPTransFormStringId.RepostARRefundEntry, DocumentRepost.ARRefund(myDBSetting, byPass));
             if (ckEdtAPDP.Checked)
-            {
-                ARAP.APDeposit.APDepositCommand cmd = ARAP.APDeposit.APDepositCommand.Create(myDBSetting);
-                cmd.AllowByPassTaxTransSeverity = byPass;
-                ForEachDocumentInRange("APDeposit", RepostGLARAPTransFormStringId.RepostAPDepositEntry, docKey =>
-                {
-                    ARAP.APDeposit.APDeposit doc = cmd.Edit(docKey);
-                    doc.Description = doc.Description;
-                    doc.KeepLastModifiedInfo = true;
-                    doc.Save();
-                });
-            }
+                ForEachDocumentInRange("APDeposit", RepostGLARAPTransFormStringId.RepostAPDepositEntry, DocumentRepost.APDeposit(myDBSetting, byPass));
             if (ckEdtAPIV.Checked)
-            {
-                ARAP.APInvoice.APInvoiceDataAccess da = ARAP.APInvoice.APInvoiceDataAccess.Create(myDBSetting);
-                da.AllowByPassTaxTransSeverity = byPass;
-                ForEachDocumentInRange("APInvoice", RepostGLARAPTransFormStringId.RepostAPInvoiceEntry, docKey =>
-                {
-                    ARAP.APInvoice.APInvoiceEntity doc = da.GetAPInvoice(docKey);
-                    da.SaveAPInvoice(doc, doc.LastModifiedUserID);
-                });
-            }
+                ForEachDocumentInRange("APInvoice", RepostGLARAPTransFormStringId.RepostAPInvoiceEntry, DocumentRepost.APInvoice(myDBSetting, byPass));
             if (ckEdtAPDN.Checked)
-            {
-                ARAP.APDN.APDNDataAccess da = ARAP.APDN.APDNDataAccess.Create(myDBSetting);
-                da.AllowByPassTaxTransSeverity = byPass;
-                ForEachDocumentInRange("APDN", RepostGLARAPTransFormStringId.RepostAPDNEntry, docKey =>
-                {
-                    ARAP.APDN.APDNEntity doc = da.GetAPDN(docKey);
-                    da.SaveAPDN(doc, doc.LastModifiedUserID);
-                });
-            }
+                ForEachDocumentInRange("APDN", RepostGLARAPTransFormStringId.RepostAPDNEntry, DocumentRepost.APDN(myDBSetting, byPass));
             if (ckEdtAPCN.Checked)
-            {
-                ARAP.APCN.APCNDataAccess da = ARAP.APCN.APCNDataAccess.Create(myDBSetting);
-                da.AllowByPassTaxTransSeverity = byPass;
-                ForEachDocumentInRange("APCN", RepostGLARAPTransFormStringId.RepostAPCNEntry, docKey =>
-                {
-                    ARAP.APCN.APCNEntity doc = da.GetAPCN(docKey);
-                    da.SaveAPCN(doc, doc.LastModifiedUserID);
-                });
-            }
+                ForEachDocumentInRange("APCN", RepostGLARAPTransFormStringId.RepostAPCNEntry, DocumentRepost.APCN(myDBSetting, byPass));
             if (ckEdtAPPM.Checked)
-            {
-                ARAP.APPayment.APPaymentDataAccess da = ARAP.APPayment.APPaymentDataAccess.Create(myDBSetting);
-                da.AllowByPassTaxTransSeverity = byPass;
-                ForEachDocumentInRange("APPayment", RepostGLARAPTransFormStringId.RepostAPPaymentEntry, docKey =>
-                {
-                    ARAP.APPayment.APPaymentEntity doc = da.GetAPPayment(docKey);
-                    da.SaveAPPayment(doc, doc.LastModifiedUserID);
-                });
-            }
+                ForEachDocumentInRange("APPayment", RepostGLARAPTransFormStringId.RepostAPPaymentEntry, DocumentRepost.APPayment(myDBSetting, byPass));
             if (ckEdtAPRF.Checked)
-            {
-                ARAP.APRefund.APRefundDataAccess da = ARAP.APRefund.APRefundDataAccess.Create(myDBSetting);
-                da.AllowByPassTaxTransSeverity = byPass;
-                ForEachDocumentInRange("APRefund", RepostGLARAPTransFormStringId.RepostAPRefundEntry, docKey =>
-                {
-                    ARAP.APRefund.APRefundEntity doc = da.GetAPRefund(docKey);
-                    da.SaveAPRefund(doc, doc.LastModifiedUserID);
-                });
-            }
+                ForEachDocumentInRange("APRefund", RepostGLARAPTransFormStringId.RepostAPRefundEntry, DocumentRepost.APRefund(myDBSetting, byPass));
             if (ckEdtContra.Checked)
-            {
-                ARAP.Contra.ContraDataAccess da = ARAP.Contra.ContraDataAccess.Create(myDBSetting);
-                ForEachDocumentInRange("ARAPContra", RepostGLARAPTransFormStringId.RepostContraEntry, docKey =>
-                {
-                    ARAP.Contra.ContraEntity doc = da.GetContra(docKey);
-                    da.SaveContra(doc, doc.LastModifiedUserID);
-                });
-            }
+                ForEachDocumentInRange("ARAPContra", RepostGLARAPTransFormStringId.RepostContraEntry, DocumentRepost.Contra(myDBSetting));
         }
     }
 }
