@@ -19,8 +19,8 @@ namespace Tests.Invoicing
 	/// </summary>
 	public class InvoicingFixWindowTests
 	{
-		/// <summary>Clicks the window's start button, answering each message box with OK; returns their texts.</summary>
-		private static List<string> Start(FormInvoicingFix form)
+		/// <summary>Runs the action, answering each message box it shows with OK; returns their texts.</summary>
+		internal static List<string> AnswerMessages(System.Action action)
 		{
 			List<string> messages = new List<string>();
 			using (Timer timer = new Timer { Interval = 50 })
@@ -38,17 +38,23 @@ namespace Tests.Invoicing
 					}
 				};
 				timer.Start();
-				typeof(FormInvoicingFix).GetMethod("simpleButtonStart_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(form, new object[] { null, EventArgs.Empty });
+				action();
 			}
 			return messages;
+		}
+
+		/// <summary>Clicks the window's start button; returns the texts of the message boxes it shows.</summary>
+		private static List<string> Start(FormInvoicingFix form)
+		{
+			return AnswerMessages(() => typeof(FormInvoicingFix).GetMethod("simpleButtonStart_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(form, new object[] { null, EventArgs.Empty }));
 		}
 
 		/// <summary>
 		/// The offline book with its user session as a login leaves it (UserAuthentication reads the
 		/// book's registry when made, which needs the server): userID is logged in, "" no one.
 		/// </summary>
-		private static DBSetting Book(string name, string userID)
+		internal static DBSetting Book(string name, string userID)
 		{
 			// The messages' caption names the product, as the program's start sets it.
 			CYDETOR.Application.OEM.SetCurrentOEM(new CYDETOR.Application.OEM("CYDETOR", "TelroNex Accounting", "TelroNex"));

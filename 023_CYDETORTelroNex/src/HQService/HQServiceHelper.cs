@@ -63,7 +63,15 @@ namespace HQService
 
 		public static string GetCurrentUserSID()
 		{
-			return WindowsIdentity.GetCurrent().User.Value.Trim();
+			try
+			{
+				return WindowsIdentity.GetCurrent().User.Value.Trim();
+			}
+			catch (NotImplementedException)
+			{
+				// Mono keeps no Windows security id for the user: the user then has none.
+				return "";
+			}
 		}
 
 		public static string GetMacAddress()
