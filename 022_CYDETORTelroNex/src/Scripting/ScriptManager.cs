@@ -241,33 +241,7 @@ namespace CYDETOR.TelroNex.Scripting
 
 				Scripting.Data.ScriptDA scriptDA = Scripting.Data.ScriptDA.Create(myDBSetting);
 
-				List<string> usings = new List<string>();
-				string codes = "";
-
-				ParseScript(script, usings, out codes);
-
-				System.CodeDom.CodeCompileUnit unit = new System.CodeDom.CodeCompileUnit();
-
-				System.CodeDom.CodeNamespace ns = new System.CodeDom.CodeNamespace("CYDETOR.TelroNex.UserScripts");
-				unit.Namespaces.Add(ns);
-
-				ns.Imports.Add(new System.CodeDom.CodeNamespaceImport("System"));
-				ns.Imports.Add(new System.CodeDom.CodeNamespaceImport("System.Data"));
-				ns.Imports.Add(new System.CodeDom.CodeNamespaceImport("System.Collections"));
-
-				foreach (string u in usings)
-					ns.Imports.Add(new System.CodeDom.CodeNamespaceImport(u));
-
-				System.CodeDom.CodeTypeDeclaration type = new System.CodeDom.CodeTypeDeclaration(typeName);
-				ns.Types.Add(type);
-				type.Members.Add(new System.CodeDom.CodeSnippetTypeMember(codes));
-
-				System.CodeDom.Compiler.CodeDomProvider codeProvider = null;
-				if (language == ScriptLanguage.CS)
-					codeProvider = new Microsoft.CSharp.CSharpCodeProvider();
-				else
-					codeProvider = new Microsoft.VisualBasic.VBCodeProvider();
-				System.CodeDom.Compiler.CompilerResults result = CYDETOR.Misc.CodeDomHelper.CompileCode(unit, codeProvider, (string[])null);
+				System.CodeDom.Compiler.CompilerResults result = CompileScript(typeName, language, script);
 
 				if (!result.Errors.HasErrors) // warnings (such as CS1685 from the facade assemblies beside the program) do not stop a script
 				{
@@ -342,36 +316,7 @@ namespace CYDETOR.TelroNex.Scripting
 					Script script = list.GetScript(scriptName);
 					if (script != null)
 					{
-						List<string> usings = new List<string>();
-						string codes = "";
-
-						ParseScript(script.Codes, usings, out codes);
-
-						System.CodeDom.CodeCompileUnit unit = new System.CodeDom.CodeCompileUnit();
-
-						// The script body becomes the members of a class named after the script.
-						// It therefore holds fields and methods but no class declaration of its
-						// own. System, System.Data and System.Collections are always imported.
-						System.CodeDom.CodeNamespace ns = new System.CodeDom.CodeNamespace("CYDETOR.TelroNex.UserScripts");
-						unit.Namespaces.Add(ns);
-
-						ns.Imports.Add(new System.CodeDom.CodeNamespaceImport("System"));
-						ns.Imports.Add(new System.CodeDom.CodeNamespaceImport("System.Data"));
-						ns.Imports.Add(new System.CodeDom.CodeNamespaceImport("System.Collections"));
-
-						foreach (string u in usings)
-							ns.Imports.Add(new System.CodeDom.CodeNamespaceImport(u));
-
-						System.CodeDom.CodeTypeDeclaration type = new System.CodeDom.CodeTypeDeclaration(scriptName);
-						ns.Types.Add(type);
-						type.Members.Add(new System.CodeDom.CodeSnippetTypeMember(codes));
-
-						System.CodeDom.Compiler.CodeDomProvider codeProvider = null;
-						if (script.Language == ScriptLanguage.CS)
-							codeProvider = new Microsoft.CSharp.CSharpCodeProvider();
-						else
-							codeProvider = new Microsoft.VisualBasic.VBCodeProvider();
-						System.CodeDom.Compiler.CompilerResults result = CYDETOR.Misc.CodeDomHelper.CompileCode(unit, codeProvider, (string[])null);
+						System.CodeDom.Compiler.CompilerResults result = CompileScript(scriptName, script.Language, script.Codes);
 
 						if (!result.Errors.HasErrors)
 						{
@@ -417,6 +362,45 @@ namespace CYDETOR.TelroNex.Scripting
 					realInstances.Add(Activator.CreateInstance(instances[i]));
 				return new ScriptObject(scriptName, realInstances, assemblyCompileError, plugInName);
 			}
+		}
+
+		/// <summary>
+		/// Compiles a script as a class named typeName: its leading using lines become imports
+		/// (besides System, System.Data and System.Collections), the rest the members of the class,
+		/// in namespace CYDETOR.TelroNex.UserScripts.
+		/// </summary>
+		internal static CompilerResults CompileScript(string typeName, ScriptLanguage language, string script)
+		{
+			List<string> usings = new List<string>();
+			string codes = "";
+
+			ParseScript(script, usings, out codes);
+
+			System.CodeDom.CodeCompileUnit unit = new System.CodeDom.CodeCompileUnit();
+
+			// The script body becomes the members of a class named after the script.
+			// It therefore holds fields and methods but no class declaration of its
+			// own. System, System.Data and System.Collections are always imported.
+			System.CodeDom.CodeNamespace ns = new System.CodeDom.CodeNamespace("CYDETOR.TelroNex.UserScripts");
+			unit.Namespaces.Add(ns);
+
+			ns.Imports.Add(new System.CodeDom.CodeNamespaceImport("System"));
+			ns.Imports.Add(new System.CodeDom.CodeNamespaceImport("System.Data"));
+			ns.Imports.Add(new System.CodeDom.CodeNamespaceImport("System.Collections"));
+
+			foreach (string u in usings)
+				ns.Imports.Add(new System.CodeDom.CodeNamespaceImport(u));
+
+			System.CodeDom.CodeTypeDeclaration type = new System.CodeDom.CodeTypeDeclaration(typeName);
+			ns.Types.Add(type);
+			type.Members.Add(new System.CodeDom.CodeSnippetTypeMember(codes));
+
+			System.CodeDom.Compiler.CodeDomProvider codeProvider = null;
+			if (language == ScriptLanguage.CS)
+				codeProvider = new Microsoft.CSharp.CSharpCodeProvider();
+			else
+				codeProvider = new Microsoft.VisualBasic.VBCodeProvider();
+			return CYDETOR.Misc.CodeDomHelper.CompileCode(unit, codeProvider, (string[])null);
 		}
 
 		static void ParseScript(string script, List<string> usings, out string codes)

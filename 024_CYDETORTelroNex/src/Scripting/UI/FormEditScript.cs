@@ -1,5 +1,4 @@
 using System;
-using System.CodeDom;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -74,34 +73,8 @@ namespace CYDETOR.TelroNex.Scripting.UI
         /// <summary>The compile errors of the code as the script manager would compile it; empty when none.</summary>
         public static CompilerErrorCollection CheckScript(ScriptLanguage language, string code)
         {
-            List<string> usings = new List<string>();
-            string[] lines = (code ?? "").Split('\n');
-            for (int i = 0; i < lines.Length; i++)
-            {
-                string line = lines[i].Trim();
-                if (line.Length == 0)
-                    continue;
-                int end = line.LastIndexOf(';') - 5;
-                if (!line.StartsWith("using") || end <= 0)
-                    break;
-                usings.Add(line.Substring(5, end).Trim());
-                lines[i] = "";
-            }
-
-            CodeCompileUnit unit = new CodeCompileUnit();
-            CodeNamespace ns = new CodeNamespace("CYDETOR.TelroNex.UserScripts");
-            unit.Namespaces.Add(ns);
-            foreach (string u in new string[] { "System", "System.Data", "System.Collections" })
-                ns.Imports.Add(new CodeNamespaceImport(u));
-            foreach (string u in usings)
-                ns.Imports.Add(new CodeNamespaceImport(u));
-            CodeTypeDeclaration type = new CodeTypeDeclaration("Temp");
-            ns.Types.Add(type);
-            type.Members.Add(new CodeSnippetTypeMember(string.Join("\n", lines).TrimStart()));
-
-            CodeDomProvider provider = language == ScriptLanguage.CS ? (CodeDomProvider)new Microsoft.CSharp.CSharpCodeProvider() : new Microsoft.VisualBasic.VBCodeProvider();
             CompilerErrorCollection errors = new CompilerErrorCollection();
-            foreach (CompilerError error in CYDETOR.Misc.CodeDomHelper.CompileCode(unit, provider).Errors)
+            foreach (CompilerError error in ScriptManager.CompileScript("Temp", language, code ?? "").Errors)
             {
                 if (!error.IsWarning)
                     errors.Add(error);
