@@ -166,12 +166,12 @@ namespace CYDETOR.TelroNex.Scripting.UI
 		}
 
 		/// <summary>
-		/// Compiles the code on screen as ScriptManager compiles a stored script.
+		/// Compiles the code on screen as ScriptManager compiles a stored script, without caching
+		/// or running it.
 		/// </summary>
 		private void Check()
 		{
-			ScriptObject result = ScriptManager.CreateObjectFromScript(myDBSetting, "Check" + myScript.ScriptName, SelectedLanguage, Codes);
-			if (result.AssemblyCompileError)
+			if (ScriptManager.CompileScript(myScript.ScriptName, SelectedLanguage, Codes).Errors.HasErrors)
 				AppMessage.ShowErrorMessage(this, Localizer.GetString(EditScriptFormStringId.ShowMessage_ErrorFound));
 			else
 				AppMessage.ShowMessage(this, Localizer.GetString(EditScriptFormStringId.ShowMessage_NoError));
