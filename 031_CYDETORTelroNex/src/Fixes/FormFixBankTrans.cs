@@ -63,13 +63,12 @@ namespace CYDETOR.TelroNex.Fixes
         }
 
         /// <summary>
-        /// The documents of a payment table in the range with a detail paid through a method that
-        /// has a bank charge percentage.
+        /// The condition on a payment table's documents: a detail paid through a method that has a
+        /// bank charge percentage.
         /// </summary>
-        internal static string ChargedDocumentSQL(string table)
+        private static string Charged(string table)
         {
-            return "SELECT DocKey, DocNo FROM " + table + " WHERE DocDate>=@FromDate AND DocDate<=@ToDate AND DocKey IN (SELECT DocKey FROM " + table +
-                "DTL WHERE PaymentMethod IN (" + ChargedPaymentMethodSQL + ")) ORDER BY DocDate, DocNo";
+            return "DocKey IN (SELECT DocKey FROM " + table + "DTL WHERE PaymentMethod IN (" + ChargedPaymentMethodSQL + "))";
         }
 
         /// <summary>
@@ -97,10 +96,10 @@ namespace CYDETOR.TelroNex.Fixes
                 charged.Add(row["PaymentMethod"].ToString());
             Action<DataTable> recalculate = detail => RecalculateBankCharges(detail, charged);
             bool byPass = chkedtAllowByPassTaxTransSeverity.Checked;
-            ForEachDocument(ChargedDocumentSQL("ARPayment"), FixBankTransFormStringId.RepostARPayment, DocumentRepost.ARPayment(myDBSetting, byPass, recalculate), DateParameters());
-            ForEachDocument(ChargedDocumentSQL("ARRefund"), FixBankTransFormStringId.RepostARRefund, DocumentRepost.ARRefund(myDBSetting, byPass, recalculate), DateParameters());
-            ForEachDocument(ChargedDocumentSQL("APPayment"), FixBankTransFormStringId.RepostAPPayment, DocumentRepost.APPayment(myDBSetting, byPass, recalculate), DateParameters());
-            ForEachDocument(ChargedDocumentSQL("APRefund"), FixBankTransFormStringId.RepostAPRefund, DocumentRepost.APRefund(myDBSetting, byPass, recalculate), DateParameters());
+            ForEachDocumentInRange("ARPayment", FixBankTransFormStringId.RepostARPayment, DocumentRepost.ARPayment(myDBSetting, byPass, recalculate), Charged("ARPayment"));
+            ForEachDocumentInRange("ARRefund", FixBankTransFormStringId.RepostARRefund, DocumentRepost.ARRefund(myDBSetting, byPass, recalculate), Charged("ARRefund"));
+            ForEachDocumentInRange("APPayment", FixBankTransFormStringId.RepostAPPayment, DocumentRepost.APPayment(myDBSetting, byPass, recalculate), Charged("APPayment"));
+            ForEachDocumentInRange("APRefund", FixBankTransFormStringId.RepostAPRefund, DocumentRepost.APRefund(myDBSetting, byPass, recalculate), Charged("APRefund"));
         }
     }
 }

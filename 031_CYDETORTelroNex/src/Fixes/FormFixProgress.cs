@@ -256,16 +256,14 @@ namespace CYDETOR.TelroNex.Fixes
             }
         }
 
-        /// <summary>The documents of a table dated within the window's date range.</summary>
-        protected void ForEachDocumentInRange(string table, Enum actionId, Action<long> repost)
+        /// <summary>
+        /// The documents of a table dated within the window's date range (@FromDate and @ToDate,
+        /// both inclusive) that also meet the condition, when one is given.
+        /// </summary>
+        protected void ForEachDocumentInRange(string table, Enum actionId, Action<long> repost, string condition = null)
         {
-            ForEachDocument("SELECT DocKey, DocNo FROM " + table + " WHERE DocDate>=@FromDate AND DocDate<=@ToDate ORDER BY DocDate, DocNo", actionId, repost, DateParameters());
-        }
-
-        /// <summary>@FromDate and @ToDate, both inclusive, from the date range.</summary>
-        protected SqlParameter[] DateParameters()
-        {
-            return new SqlParameter[] { new SqlParameter("@FromDate", edtFromDate.DateTime.Date), new SqlParameter("@ToDate", edtToDate.DateTime.Date) };
+            ForEachDocument("SELECT DocKey, DocNo FROM " + table + " WHERE " + (condition == null ? "" : condition + " AND ") + "DocDate>=@FromDate AND DocDate<=@ToDate ORDER BY DocDate, DocNo",
+                actionId, repost, new SqlParameter("@FromDate", edtFromDate.DateTime.Date), new SqlParameter("@ToDate", edtToDate.DateTime.Date));
         }
     }
 }

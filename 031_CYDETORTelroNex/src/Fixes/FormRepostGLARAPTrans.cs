@@ -58,11 +58,9 @@ namespace CYDETOR.TelroNex.Fixes
             bool byPass = chkedtAllowByPassTaxTransSeverity.Checked;
             // Cash book and journal entries with a source are reposted by their source documents.
             if (ckEdtCB.Checked)
-                ForEachDocument("SELECT DocKey, DocNo FROM CB WHERE SourceType IS NULL AND DocDate>=@FromDate AND DocDate<=@ToDate ORDER BY DocDate, DocNo",
-                    RepostGLARAPTransFormStringId.RepostCashBookEntry, DocumentRepost.CashBook(myDBSetting, byPass), DateParameters());
+                ForEachDocumentInRange("CB", RepostGLARAPTransFormStringId.RepostCashBookEntry, DocumentRepost.CashBook(myDBSetting, byPass), "SourceType IS NULL");
             if (ckEdtJE.Checked)
-                ForEachDocument("SELECT DocKey, DocNo FROM JE WHERE SourceType IS NULL AND DocDate>=@FromDate AND DocDate<=@ToDate ORDER BY DocDate, DocNo",
-                    RepostGLARAPTransFormStringId.RepostJournalEntry, DocumentRepost.JournalEntry(myDBSetting, byPass), DateParameters());
+                ForEachDocumentInRange("JE", RepostGLARAPTransFormStringId.RepostJournalEntry, DocumentRepost.JournalEntry(myDBSetting, byPass), "SourceType IS NULL");
             if (ckEdtARDP.Checked)
                 ForEachDocumentInRange("ARDeposit", RepostGLARAPTransFormStringId.RepostARDepositEntry, DocumentRepost.ARDeposit(myDBSetting, byPass));
             if (ckEdtARIV.Checked)
