@@ -22,7 +22,8 @@ namespace CYDETOR.TelroNex.ImportExport
 
             while (i < args.Length)
             {
-                // A trailing "-l" with no value is skipped rather than taken as the file name.
+                // A trailing "-l", "-e" or "-w" with no value is skipped rather than taken as the file
+                // name, user ID or password.
                 if (args[i] == "-l")
                 {
                     if (i + 1 < args.Length)
@@ -33,7 +34,7 @@ namespace CYDETOR.TelroNex.ImportExport
                     else
                         i++;
                 }
-                else if (args[i] == "-e" && i + 1 < args.Length)
+                else if (args[i] == "-e")
                 {
                     if (i + 1 < args.Length)
                     {
@@ -43,7 +44,7 @@ namespace CYDETOR.TelroNex.ImportExport
                     else
                         i++;
                 }
-                else if (args[i] == "-w" && i + 1 < args.Length)
+                else if (args[i] == "-w")
                 {
                     if (i + 1 < args.Length)
                     {
@@ -173,8 +174,15 @@ namespace CYDETOR.TelroNex.ImportExport
             }
             catch (Exception ex)
             {
-                // Only the message is printed; the stack trace is dropped.
+                // Only the message is printed; the stack trace is dropped. It also goes to the error
+                // log file given with -e, in the folder the import writes its logs to.
                 Console.WriteLine(ex.Message);
+                if (ErrorLogFileName.Length != 0)
+                {
+                    string folder = LogFileFolder.Length != 0 ? LogFileFolder : System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Filename));
+                    System.IO.Directory.CreateDirectory(folder);
+                    System.IO.File.WriteAllText(System.IO.Path.Combine(folder, ErrorLogFileName), ex.Message + Environment.NewLine);
+                }
                 return 1;
             }
             finally
