@@ -30,7 +30,7 @@ namespace Tests.PayrollMigration
     /// a login succeeded, and the program has no logout.
     /// </summary>
     [Collection("PayrollApi")]
-    public class PayrollMigrationTests : IDisposable
+    public partial class PayrollMigrationTests : IDisposable
     {
         private static readonly int Y = DateTime.Today.Year, P1 = Y * 100 + 1, P2 = Y * 100 + 2;
         private static readonly string Prefix = "http://localhost:" + FreePort() + "/";

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress GridControl: the control hosting a main view (and detail views) over a data source; paints simply and routes mouse and keys to its views.
+// Stand-in for DevExpress GridControl: the control hosting a main view (and detail views) over a data source; paints simply, routes mouse and keys to its views and hosts their in-place editors.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -272,6 +272,38 @@ namespace DevExpress.XtraGrid
         {
             base.OnKeyPress(e);
             if (FocusedView != null && !e.Handled) FocusedView.RaiseKeyPress(e);
+            if (FocusedView != null && !e.Handled) FocusedView.ProcessKeyPress(e);
+        }
+
+        /// <summary>While a cell is edited, Tab moves between cells, and Enter and Escape go to the editor (or its open drop-down)
+        /// rather than to the form's default buttons.</summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            BaseView view = FocusedView;
+            if (view != null && view.IsEditing)
+            {
+                Keys key = keyData & Keys.KeyCode;
+                if (key == Keys.Tab && (keyData & (Keys.Control | Keys.Alt)) == Keys.None && view.ProcessTabKey((keyData & Keys.Shift) == Keys.None)) return true;
+                DevExpress.XtraGrid.Views.Base.ColumnView columnView = view as DevExpress.XtraGrid.Views.Base.ColumnView;
+                if ((keyData == Keys.Enter || keyData == Keys.Escape) && columnView != null)
+                {
+                    DevExpress.XtraEditors.PopupBaseEdit popup = columnView.ActiveEditor as DevExpress.XtraEditors.PopupBaseEdit;
+                    if (popup != null && popup.IsPopupOpen)
+                    {
+                        if (keyData == Keys.Enter) popup.ClosePopup(); else popup.CancelPopup();
+                        return true;
+                    }
+                    return columnView.CloseEditorAndFocusGrid(keyData == Keys.Enter);
+                }
+            }
+            return base.ProcessDialogKey(keyData);
+        }
+
+        /// <summary>Leaving the grid posts and closes the cell being edited.</summary>
+        protected override void OnLeave(EventArgs e)
+        {
+            if (FocusedView != null) FocusedView.CloseEditor();
+            base.OnLeave(e);
         }
 
         protected override void Dispose(bool disposing)

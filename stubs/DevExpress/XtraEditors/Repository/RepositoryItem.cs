@@ -197,6 +197,23 @@ namespace DevExpress.XtraEditors.Repository
             return edit;
         }
 
+        /// <summary>Adds the handlers of another item's events (those of its class and bases, but PropertiesChanged)
+        /// to this item's, so a grid's in-place editor made from a column's item raises what the code handles on it.</summary>
+        internal void AddEventHandlersFrom(RepositoryItem source)
+        {
+            const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly;
+            for (Type t = GetType(); t != null && t != typeof(Component); t = t.BaseType)
+            {
+                if (!t.IsInstanceOfType(source)) continue;
+                foreach (System.Reflection.EventInfo ev in t.GetEvents(flags))
+                {
+                    System.Reflection.FieldInfo field = t.GetField(ev.Name, flags);
+                    if (ev.Name == "PropertiesChanged" || field == null || !typeof(Delegate).IsAssignableFrom(field.FieldType)) continue;
+                    field.SetValue(this, Delegate.Combine((Delegate)field.GetValue(this), (Delegate)field.GetValue(source)));
+                }
+            }
+        }
+
         public virtual void BeginInit() { myInitCount++; }
 
         public virtual void EndInit()

@@ -130,7 +130,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void BeginInit() { BeginUpdate(); }
         public virtual void EndInit() { EndUpdate(); }
 
-        // Editing: views without in-place editors never edit.
+        // Editing: views without in-place editors never edit; column views show the cell's editor control.
         public virtual bool IsEditing { get { return false; } }
         public virtual void ShowEditor() { }
         public virtual void HideEditor() { }
@@ -144,6 +144,9 @@ namespace DevExpress.XtraGrid.Views.Base
         protected internal virtual void ProcessMouseUp(MouseEventArgs e) { }
         protected internal virtual void ProcessDoubleClick(MouseEventArgs e) { }
         protected internal virtual void ProcessKeyDown(KeyEventArgs e) { }
+        protected internal virtual void ProcessKeyPress(KeyPressEventArgs e) { }
+        /// <summary>Handles Tab (forward) or Shift+Tab inside the view; false lets the focus leave the grid.</summary>
+        protected internal virtual bool ProcessTabKey(bool forward) { return false; }
 
         /// <summary>The visible data as text (columns and display texts), for export and printing.</summary>
         public virtual ExportTable CreateExportTable()

@@ -1,9 +1,11 @@
-// Stand-in for DevExpress ColumnView: a view with columns over the bound rows: focused row/column, selection, cell values, editing state, navigation.
+// Stand-in for DevExpress ColumnView: a view with columns over the bound rows: focused row/column, selection, cell values, navigation, and in-place editing (the cell's editor control shown over the cell, posted to the row).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.XtraExport;
 using DevExpress.XtraGrid.Columns;
@@ -19,6 +21,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private GridColumn myFocusedColumn;
         private bool myIsEditing;
         private object myEditingValue;
+        private DevExpress.XtraEditors.BaseEdit myActiveEditor;
         private readonly GridColumnSortInfoCollection mySortInfo;
         private readonly StyleFormatConditionCollection myFormatConditions;
         private int mySortUpdateCount;
@@ -129,10 +132,20 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Raised when the view's row count may have changed (the stand-in raises it when the data source changes).</summary>
         public event EventHandler RowCountChanged;
         public event SelectionChangedEventHandler SelectionChanged;
-        /// <summary>Raised by the real grid when its in-place editor control is shown; the stand-in edits values (EditingValue), shows no editor control, and does not raise it.</summary>
+        /// <summary>Raised after the focused cell's editor has opened (ActiveEditor is set when the view shows it over the cell).</summary>
         public event EventHandler ShownEditor;
-        /// <summary>The in-place editor control: none in the stand-in, which edits values through EditingValue and SetRowCellValue.</summary>
-        public DevExpress.XtraEditors.BaseEdit ActiveEditor { get { return null; } }
+        /// <summary>Raised before a cell editor opens; a handler may cancel it.</summary>
+        public event System.ComponentModel.CancelEventHandler ShowingEditor;
+        /// <summary>The in-place editor control over the focused cell while it is edited, else null.</summary>
+        public DevExpress.XtraEditors.BaseEdit ActiveEditor { get { return myActiveEditor; } }
+
+        /// <summary>Asks whether the focused cell may be edited (raises ShowingEditor).</summary>
+        public bool RaiseShowingEditor()
+        {
+            System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+            if (ShowingEditor != null) ShowingEditor(this, e);
+            return !e.Cancel;
+        }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GridColumnCollection Columns
@@ -215,7 +228,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         protected override void OnDataListChanged(ListChangedEventArgs e)
         {
-            if (myIsEditing && (e.ListChangedType == ListChangedType.Reset || e.ListChangedType == ListChangedType.ItemDeleted)) myIsEditing = false;
+            if (myIsEditing && (e.ListChangedType == ListChangedType.Reset || e.ListChangedType == ListChangedType.ItemDeleted)) HideEditor();
             int count = RowCount;
             mySelection.RemoveWhere(delegate (int h) { return h >= count; });
             if (count == 0)
@@ -413,7 +426,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public virtual void DeleteRow(int rowHandle)
         {
-            if (myIsEditing && rowHandle == myFocusedRowHandle) myIsEditing = false;
+            if (myIsEditing && rowHandle == myFocusedRowHandle) HideEditor();
             DataController.DeleteRow(rowHandle);
         }
 
@@ -533,16 +546,115 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        /// <summary>Starts editing the focused cell when the view and column allow it.</summary>
+        /// <summary>Starts editing the focused cell when the view and column allow it and ShowingEditor does not cancel:
+        /// the cell's editor (GetEditorItem, else a text editor) is shown over the cell when the view lays cells out, then ShownEditor.</summary>
         public override void ShowEditor()
         {
             if (myIsEditing) return;
             if (!OptionsBehavior.Editable || OptionsBehavior.ReadOnly) return;
             if (myFocusedColumn == null || !IsValidRowHandle(myFocusedRowHandle)) return;
             if (!myFocusedColumn.OptionsColumn.AllowEdit || myFocusedColumn.OptionsColumn.ReadOnly) return;
+            if (!RaiseShowingEditor()) return;
             myEditingValue = DataController.GetRowValue(myFocusedRowHandle, myFocusedColumn.FieldName);
             myIsEditing = true;
+            Rectangle bounds = GetEditorBounds(myFocusedRowHandle, myFocusedColumn);
+            if (GridControl != null && !bounds.IsEmpty) CreateActiveEditor(bounds);
             Invalidate();
+            if (ShownEditor != null) ShownEditor(this, EventArgs.Empty);
+        }
+
+        /// <summary>The editor settings a cell is edited with: the column's ColumnEdit (views may let handlers choose another).</summary>
+        protected virtual DevExpress.XtraEditors.Repository.RepositoryItem GetEditorItem(int rowHandle, GridColumn column)
+        {
+            return column.ColumnEdit;
+        }
+
+        /// <summary>Where a cell's editor goes, in GridControl client coordinates; empty when the view shows no cell there.</summary>
+        protected virtual Rectangle GetEditorBounds(int rowHandle, GridColumn column)
+        {
+            return Rectangle.Empty;
+        }
+
+        private void CreateActiveEditor(Rectangle bounds)
+        {
+            DevExpress.XtraEditors.Repository.RepositoryItem item = GetEditorItem(myFocusedRowHandle, myFocusedColumn) ?? new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
+            DevExpress.XtraEditors.BaseEdit edit = item.CreateEditor();
+            DevExpress.XtraEditors.CheckEdit check = edit as DevExpress.XtraEditors.CheckEdit;
+            if (check != null) check.Properties.Caption = string.Empty;
+            edit.EditValue = myEditingValue is DBNull ? null : myEditingValue;
+            edit.IsModified = false;
+            edit.Properties.AddEventHandlersFrom(item);
+            edit.Bounds = bounds;
+            edit.EditValueChanged += ActiveEditor_EditValueChanged;
+            edit.KeyDown += ActiveEditor_KeyDown;
+            edit.Leave += ActiveEditor_Leave;
+            DevExpress.XtraEditors.PopupBaseEdit popupEdit = edit as DevExpress.XtraEditors.PopupBaseEdit;
+            if (popupEdit != null) popupEdit.Closed += ActiveEditor_Closed;
+            myActiveEditor = edit;
+            GridControl.Controls.Add(edit);
+            edit.BringToFront();
+            if (GridControl.ContainsFocus || GridControl.Focused) edit.Focus();
+        }
+
+        private void ActiveEditor_EditValueChanged(object sender, EventArgs e)
+        {
+            if (sender == myActiveEditor) EditingValue = ToColumnValue(myActiveEditor.EditValue);
+        }
+
+        /// <summary>Enter posts the value and closes the editor, Escape closes it without posting (an open drop-down takes them first).</summary>
+        private void ActiveEditor_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (sender != myActiveEditor || e.Handled || IsPopupOpen) return;
+            if (e.KeyCode == Keys.Enter && e.Modifiers == Keys.None) e.Handled = CloseEditorAndFocusGrid(true);
+            else if (e.KeyCode == Keys.Escape && e.Modifiers == Keys.None) e.Handled = CloseEditorAndFocusGrid(false);
+        }
+
+        /// <summary>A click in the drop-down window may have taken the focus there; once it closes the editor has it again.</summary>
+        private void ActiveEditor_Closed(object sender, DevExpress.XtraEditors.Controls.ClosedEventArgs e)
+        {
+            if (sender != myActiveEditor || myActiveEditor.ContainsFocus) return;
+            Form form = myActiveEditor.FindForm();
+            if (form != null && Form.ActiveForm != form) form.Activate();
+            myActiveEditor.Focus();
+        }
+
+        /// <summary>Leaving the editor for another control posts it (not while its drop-down is open).</summary>
+        private void ActiveEditor_Leave(object sender, EventArgs e)
+        {
+            if (sender == myActiveEditor && !IsPopupOpen) CloseEditor();
+        }
+
+        private bool IsPopupOpen
+        {
+            get
+            {
+                DevExpress.XtraEditors.PopupBaseEdit popup = myActiveEditor as DevExpress.XtraEditors.PopupBaseEdit;
+                return popup != null && popup.IsPopupOpen;
+            }
+        }
+
+        /// <summary>Closes the editor as Enter (posting) or Escape (cancelling) does and gives the focus back to the grid; false when the value is refused.</summary>
+        protected internal bool CloseEditorAndFocusGrid(bool post)
+        {
+            if (!myIsEditing) return false;
+            if (post && !PostEditor()) return true;
+            HideEditor();
+            return true;
+        }
+
+        /// <summary>The editor's value as the column stores it: typed text is converted to the column's type (empty text to no value).</summary>
+        private object ToColumnValue(object value)
+        {
+            string text = value as string;
+            if (text == null || myFocusedColumn == null) return value;
+            PropertyDescriptor pd = DataController.Columns.Find(myFocusedColumn.FieldName, true);
+            Type type = pd == null ? null : Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType;
+            if (type == null || type == typeof(string) || type == typeof(object)) return value;
+            if (text.Trim().Length == 0) return DBNull.Value;
+            try { return Convert.ChangeType(text, type, System.Globalization.CultureInfo.CurrentCulture); }
+            catch (FormatException) { return value; }
+            catch (InvalidCastException) { return value; }
+            catch (OverflowException) { return value; }
         }
 
         public override void HideEditor()
@@ -550,22 +662,51 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!myIsEditing) return;
             myIsEditing = false;
             myEditingValue = null;
+            DevExpress.XtraEditors.BaseEdit edit = myActiveEditor;
+            myActiveEditor = null;
+            if (edit != null)
+            {
+                edit.EditValueChanged -= ActiveEditor_EditValueChanged;
+                edit.KeyDown -= ActiveEditor_KeyDown;
+                edit.Leave -= ActiveEditor_Leave;
+                DevExpress.XtraEditors.PopupBaseEdit popup = edit as DevExpress.XtraEditors.PopupBaseEdit;
+                if (popup != null) popup.Closed -= ActiveEditor_Closed;
+                if (popup != null && popup.IsPopupOpen) popup.CancelPopup();
+                if (edit.ContainsFocus && GridControl != null) GridControl.Focus();
+                if (edit.Parent != null) edit.Parent.Controls.Remove(edit);
+                edit.Dispose();
+            }
             Invalidate();
         }
 
+        /// <summary>Writes the edited value to the row: the editor control validates its text first, then ValidatingEditor,
+        /// then SetRowCellValue (CellValueChanged) when the value differs. False when the value is refused; editing goes on.</summary>
         public override bool PostEditor()
         {
             if (!myIsEditing) return true;
+            if (myActiveEditor != null)
+            {
+                if (!myActiveEditor.DoValidate()) return false;
+                myEditingValue = ToColumnValue(myActiveEditor.EditValue);
+            }
             if (!ValidateEditor()) return false;
             object current = DataController.GetRowValue(myFocusedRowHandle, myFocusedColumn.FieldName);
-            if (!object.Equals(current, myEditingValue))
+            if (!object.Equals(current ?? DBNull.Value, myEditingValue ?? DBNull.Value))
             {
-                object value = myEditingValue;
                 myIsEditing = false;
-                try { SetRowCellValue(myFocusedRowHandle, myFocusedColumn, value); }
+                try { SetRowCellValue(myFocusedRowHandle, myFocusedColumn, myEditingValue); }
+                catch (ArgumentException ex) { return RefuseValue(ex.Message); }
+                catch (FormatException ex) { return RefuseValue(ex.Message); }
                 finally { myIsEditing = true; }
             }
             return true;
+        }
+
+        private bool RefuseValue(string message)
+        {
+            if (InvalidValueException != null)
+                InvalidValueException(this, new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventArgs(message, myEditingValue));
+            return false;
         }
 
         public override void CloseEditor()

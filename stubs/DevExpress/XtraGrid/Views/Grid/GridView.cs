@@ -503,12 +503,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                 x += widths[i];
             }
             info.Column = column;
-            if (pt.Y < bounds.Top + HeaderHeight)
+            if (pt.Y < bounds.Top + ColumnPanelHeight)
             {
                 info.HitTest = column != null ? GridHitTest.Column : GridHitTest.ColumnPanel;
                 return info;
             }
-            int row = myTopRowIndex + (pt.Y - bounds.Top - HeaderHeight) / RowHeightValue;
+            int row = myTopRowIndex + (pt.Y - bounds.Top - ColumnPanelHeight) / RowHeightValue;
             if (row < RowCount)
             {
                 info.RowHandle = row;
@@ -527,8 +527,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             ReadOnlyCollection<GridColumn> cols = VisibleColumns;
             int left = bounds.Left + IndicatorOffset;
             int[] widths = GetColumnWidths(cols, bounds.Width - IndicatorOffset);
-            fViewInfo.Update(bounds, left, HeaderHeight, RowHeightValue, cols, widths, myTopRowIndex);
-            int headerHeight = ColumnPanelRowHeight > 0 ? ColumnPanelRowHeight : HeaderHeight;
+            fViewInfo.Update(bounds, left, ColumnPanelHeight, RowHeightValue, cols, widths, myTopRowIndex);
+            int headerHeight = ColumnPanelHeight;
             Font headerFont = myAppearance.HeaderPanel.GetFont(font);
             g.FillRectangle(SystemBrushes.Control, bounds.Left, bounds.Top, bounds.Width, headerHeight);
             int x = left;
@@ -602,6 +602,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        private int ColumnPanelHeight
+        {
+            get { return ColumnPanelRowHeight > 0 ? ColumnPanelRowHeight : HeaderHeight; }
+        }
+
         private int RowHeightValue
         {
             get { return RowHeight > 0 ? RowHeight : DefaultRowHeight; }
@@ -671,6 +676,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             else
             {
                 ClearSelection();
+                if (hit.InRowCell && FocusedRowHandle == hit.RowHandle && FocusedColumn == hit.Column) ShowEditorAndToggleCheck();
             }
         }
 
@@ -720,6 +726,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 case Keys.End: if (e.Control) MoveLast(); else return; break;
                 case Keys.F2: ShowEditor(); break;
                 case Keys.Escape: HideEditor(); break;
+                case Keys.Space: if (e.Modifiers == Keys.None && IsCheckCell(FocusedRowHandle, FocusedColumn)) ShowEditorAndToggleCheck(); else return; break;
                 default: return;
             }
             EnsureFocusedRowVisible();
@@ -728,26 +735,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
 
-        /// <summary>Raised before a cell editor opens; a handler may cancel it.</summary>
-        public event System.ComponentModel.CancelEventHandler ShowingEditor;
-
-        /// <summary>Asks whether the focused cell may be edited (raises ShowingEditor).</summary>
-        public bool RaiseShowingEditor()
-        {
-            System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
-            if (ShowingEditor != null) ShowingEditor(this, e);
-            return !e.Cancel;
-        }
-
-
         /// <summary>Column widths are not measured by the stand-in; nothing to do.</summary>
         public void BestFitColumns() { }
 
         /// <summary>Asks handlers for a row's height; the stand-in paints rows at one height, so it is never raised.</summary>
         public event RowHeightEventHandler CalcRowHeight;
-
-        /// <summary>Raised after an in-place editor has been shown in a cell.</summary>
-        public event EventHandler ShownEditor;
 
         /// <summary>Raised to pick a cell's editor: handlers may put another in e.RepositoryItem.</summary>
         public event CustomRowCellEditEventHandler CustomRowCellEdit;
@@ -758,6 +750,76 @@ namespace DevExpress.XtraGrid.Views.Grid
             CustomRowCellEditEventArgs e = new CustomRowCellEditEventArgs(rowHandle, column, GetRowCellValue(rowHandle, column), column.ColumnEdit);
             if (CustomRowCellEdit != null) CustomRowCellEdit(this, e);
             return e.RepositoryItem;
+        }
+
+        protected override DevExpress.XtraEditors.Repository.RepositoryItem GetEditorItem(int rowHandle, GridColumn column)
+        {
+            return GetRowCellRepositoryItem(rowHandle, column);
+        }
+
+        /// <summary>The cell's rectangle in the grid (scrolled to the focused row first); empty when the column is not shown.</summary>
+        protected override Rectangle GetEditorBounds(int rowHandle, GridColumn column)
+        {
+            EnsureFocusedRowVisible();
+            Rectangle bounds = ViewBounds;
+            ReadOnlyCollection<GridColumn> cols = VisibleColumns;
+            int index = cols.IndexOf(column);
+            if (index < 0 || rowHandle < myTopRowIndex) return Rectangle.Empty;
+            int[] widths = GetColumnWidths(cols, bounds.Width - IndicatorOffset);
+            int x = bounds.Left + IndicatorOffset;
+            for (int i = 0; i < index; i++) x += widths[i];
+            int y = bounds.Top + ColumnPanelHeight + (rowHandle - myTopRowIndex) * RowHeightValue;
+            return y >= bounds.Bottom ? Rectangle.Empty : new Rectangle(x, y, widths[index], RowHeightValue);
+        }
+
+        /// <summary>Whether the cell's editor is a check box (toggled by a click or Space).</summary>
+        private bool IsCheckCell(int rowHandle, GridColumn column)
+        {
+            return column != null && GetRowCellRepositoryItem(rowHandle, column) is DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit;
+        }
+
+        /// <summary>Opens the focused cell's editor; a check box is toggled at once.</summary>
+        private void ShowEditorAndToggleCheck()
+        {
+            ShowEditor();
+            DevExpress.XtraEditors.CheckEdit check = ActiveEditor as DevExpress.XtraEditors.CheckEdit;
+            if (check != null && !check.Properties.ReadOnly) check.Toggle();
+        }
+
+        /// <summary>A typed character opens the focused cell's editor and goes into it (replacing a text editor's text).</summary>
+        protected internal override void ProcessKeyPress(KeyPressEventArgs e)
+        {
+            if (e.Handled || IsEditing || char.IsControl(e.KeyChar) || FocusedColumn == null) return;
+            if (e.KeyChar == ' ' && IsCheckCell(FocusedRowHandle, FocusedColumn)) return;
+            ShowEditor();
+            if (!IsEditing) return;
+            e.Handled = true;
+            DevExpress.XtraEditors.TextEdit text = ActiveEditor as DevExpress.XtraEditors.TextEdit;
+            if (text != null && !text.Properties.ReadOnly && text.MaskBox.Visible && !text.MaskBox.ReadOnly)
+            {
+                text.Text = e.KeyChar.ToString();
+                text.Select(1, 0);
+            }
+            else if (ActiveEditor != null)
+            {
+                ActiveEditor.SendKey(new Message(), e);
+            }
+        }
+
+        /// <summary>Tab and Shift+Tab while editing post the cell and move to the next or previous column (the next or previous row at the ends).</summary>
+        protected internal override bool ProcessTabKey(bool forward)
+        {
+            if (!IsEditing) return false;
+            CloseEditorAndFocusGrid(true);
+            if (IsEditing) return true;
+            ReadOnlyCollection<GridColumn> cols = VisibleColumns;
+            int index = cols.IndexOf(FocusedColumn) + (forward ? 1 : -1);
+            if (index >= cols.Count && FocusedRowHandle < RowCount - 1) { MoveNext(); index = 0; }
+            else if (index < 0 && FocusedRowHandle > 0) { MovePrev(); index = cols.Count - 1; }
+            if (index >= 0 && index < cols.Count) FocusedColumn = cols[index];
+            EnsureFocusedRowVisible();
+            Invalidate();
+            return true;
         }
 
         /// <summary>Raised when the column customization form opens; that form is not provided (CustomizationForm stays null), so never raised.</summary>
