@@ -1,4 +1,4 @@
-// Stand-in for DevExpress GridView: tabular column view; simple row layout for painting and hit tests, header/row popup menus, keyboard navigation.
+// Stand-in for DevExpress GridView: tabular column view; simple row layout for painting and hit tests, header/row popup menus, keyboard navigation, and the cell editor opened by a click, F2 or typing (check cells toggle on click and Space).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -575,7 +575,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                         if (e.Handled) continue;
                         text = e.DisplayText;
                     }
-                    TextRenderer.DrawText(g, text, appearance.GetFont(cols[i].AppearanceCell.GetFont(rowFont)), cell, textColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.Left);
+                    DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit check = GetRowCellRepositoryItem(row, cols[i]) as DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit;
+                    if (check != null)
+                        ControlPaint.DrawCheckBox(g, cell.X + 2, cell.Y + (rowHeight - 13) / 2, 13, 13, check.GetCheckState(GetRowCellValue(row, cols[i])) == CheckState.Checked ? ButtonState.Checked | ButtonState.Flat : ButtonState.Flat);
+                    else
+                        TextRenderer.DrawText(g, text, appearance.GetFont(cols[i].AppearanceCell.GetFont(rowFont)), cell, textColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.Left);
                     if (focused && IsEditing && cols[i] == FocusedColumn) g.DrawRectangle(SystemPens.WindowText, cell.X, cell.Y, cell.Width - 1, cell.Height - 1);
                 }
                 g.DrawLine(SystemPens.ControlLight, left, y + rowHeight - 1, bounds.Right, y + rowHeight - 1);
