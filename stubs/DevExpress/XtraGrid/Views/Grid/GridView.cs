@@ -728,6 +728,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 case Keys.PageDown: MoveBy(page); break;
                 case Keys.Home: if (e.Control) MoveFirst(); else return; break;
                 case Keys.End: if (e.Control) MoveLast(); else return; break;
+                case Keys.Left:
+                case Keys.Right:
+                    {
+                        ReadOnlyCollection<GridColumn> cols = VisibleColumns;
+                        int index = cols.IndexOf(FocusedColumn) + (e.KeyCode == Keys.Right ? 1 : -1);
+                        if (index >= 0 && index < cols.Count) FocusedColumn = cols[index];
+                        break;
+                    }
                 case Keys.F2: ShowEditor(); break;
                 case Keys.Escape: HideEditor(); break;
                 case Keys.Space: if (e.Modifiers == Keys.None && IsCheckCell(FocusedRowHandle, FocusedColumn)) ShowEditorAndToggleCheck(); else return; break;
