@@ -1,4 +1,4 @@
-// Stand-in for DevExpress ButtonEdit: text editor with editor buttons, shown as small push buttons at its right edge.
+// Stand-in for DevExpress ButtonEdit: text editor with editor buttons, shown as small push buttons at its right edge drawing their glyph (arrow, image or text).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -51,12 +51,6 @@ namespace DevExpress.XtraEditors
             if (!string.IsNullOrEmpty(b.Caption)) return b.Caption;
             switch (b.Kind)
             {
-                case ButtonPredefines.Combo:
-                case ButtonPredefines.DropDown:
-                case ButtonPredefines.Down: return "\u25BC";
-                case ButtonPredefines.Up: return "\u25B2";
-                case ButtonPredefines.Left: return "<";
-                case ButtonPredefines.Right: return ">";
                 case ButtonPredefines.Plus: return "+";
                 case ButtonPredefines.Minus: return "-";
                 case ButtonPredefines.Delete:
@@ -65,6 +59,42 @@ namespace DevExpress.XtraEditors
                 case ButtonPredefines.OK: return "OK";
                 default: return "...";
             }
+        }
+
+        /// <summary>The arrow of an arrow button (centred at c), or null for a button showing text.</summary>
+        private static Point[] GlyphArrow(EditorButton b, Point c)
+        {
+            if (!string.IsNullOrEmpty(b.Caption)) return null;
+            switch (b.Kind)
+            {
+                case ButtonPredefines.Combo:
+                case ButtonPredefines.DropDown:
+                case ButtonPredefines.Down: return new[] { new Point(c.X - 4, c.Y - 2), new Point(c.X + 4, c.Y - 2), new Point(c.X, c.Y + 2) };
+                case ButtonPredefines.Up: return new[] { new Point(c.X - 4, c.Y + 2), new Point(c.X + 4, c.Y + 2), new Point(c.X, c.Y - 2) };
+                case ButtonPredefines.Left: return new[] { new Point(c.X + 2, c.Y - 4), new Point(c.X + 2, c.Y + 4), new Point(c.X - 2, c.Y) };
+                case ButtonPredefines.Right: return new[] { new Point(c.X - 2, c.Y - 4), new Point(c.X - 2, c.Y + 4), new Point(c.X + 2, c.Y) };
+                default: return null;
+            }
+        }
+
+        /// <summary>Draws a button's glyph: its image, arrow or text, centred and not clipped to the text line.</summary>
+        private void PaintGlyph(Graphics g, Rectangle r, EditorButton b)
+        {
+            Color color = b.Enabled && Enabled ? ForeColor : SystemColors.GrayText;
+            Point c = new Point(r.Left + r.Width / 2, r.Top + r.Height / 2);
+            Point[] arrow = GlyphArrow(b, c);
+            if (b.Image != null && string.IsNullOrEmpty(b.Caption))
+                g.DrawImage(b.Image, c.X - b.Image.Width / 2, c.Y - b.Image.Height / 2);
+            else if (arrow != null)
+                using (SolidBrush brush = new SolidBrush(color)) g.FillPolygon(brush, arrow);
+            else
+                using (SolidBrush brush = new SolidBrush(color))
+                using (StringFormat f = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip))
+                {
+                    f.Alignment = StringAlignment.Center;
+                    f.LineAlignment = StringAlignment.Center;
+                    g.DrawString(GlyphText(b), Font, brush, r, f);
+                }
         }
 
         /// <summary>Recreates the visible push buttons from Properties.Buttons.</summary>
@@ -83,14 +113,20 @@ namespace DevExpress.XtraEditors
             {
                 if (!b.Visible) continue;
                 Button btn = new Button();
-                btn.Text = GlyphText(b);
+                btn.AccessibleName = GlyphText(b);
                 btn.Dock = DockStyle.Right;
-                btn.Width = Math.Max(18, TextRenderer.MeasureText(btn.Text, Font).Width + 8);
+                btn.Width = GlyphArrow(b, Point.Empty) != null ? 18 : Math.Max(18, TextRenderer.MeasureText(GlyphText(b), Font).Width + 8);
                 btn.TabStop = false;
                 btn.FlatStyle = FlatStyle.Flat;
                 btn.Enabled = b.Enabled;
                 EditorButton captured = b;
-                btn.Click += delegate { PerformClick(captured); };
+                btn.Paint += delegate (object s, PaintEventArgs e) { PaintGlyph(e.Graphics, ((Control)s).ClientRectangle, captured); };
+                btn.Click += delegate
+                {
+                    // The keys stay with the text box (F4, Alt+Down and the open list's keys).
+                    if (MaskBox.Visible && MaskBox.CanFocus) MaskBox.Focus();
+                    PerformClick(captured);
+                };
                 myButtonControls.Add(btn);
                 Controls.Add(btn);
                 btn.SendToBack();

@@ -1,6 +1,8 @@
-// Stand-in for DevExpress CalcEdit: numeric editor; EditValue is a decimal parsed from the typed text on validation.
+// Stand-in for DevExpress CalcEdit: numeric editor; EditValue is a decimal parsed from the typed text on validation or worked out in its calculator drop-down.
 using System;
 using System.Globalization;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Popup;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
@@ -15,6 +17,18 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemCalcEdit Properties
         {
             get { return (RepositoryItemCalcEdit)base.Properties; }
+        }
+
+        protected override PopupBaseForm CreatePopupForm()
+        {
+            return new PopupCalcEditForm(this);
+        }
+
+        /// <summary>Typed characters go to the calculator while it is open.</summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (!e.Handled && IsPopupOpen && PopupForm != null) PopupForm.ProcessKeyPress(e);
         }
 
         /// <summary>The edit value as a decimal (0 when empty); setting it sets EditValue.</summary>

@@ -1,5 +1,7 @@
-// Stand-in for DevExpress ComboBoxEdit: text editor choosing from Properties.Items; raises SelectedIndexChanged when the chosen item changes.
+// Stand-in for DevExpress ComboBoxEdit: text editor choosing from Properties.Items (its drop-down lists them); raises SelectedIndexChanged when the chosen item changes.
 using System;
+using System.Collections.Generic;
+using DevExpress.XtraEditors.Popup;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
@@ -16,6 +18,19 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemComboBox Properties
         {
             get { return (RepositoryItemComboBox)base.Properties; }
+        }
+
+        /// <summary>The drop-down lists Properties.Items.</summary>
+        protected override PopupBaseForm CreatePopupForm()
+        {
+            List<object> items = new List<object>();
+            List<string> texts = new List<string>();
+            foreach (object item in Properties.Items)
+            {
+                items.Add(item);
+                texts.Add(Convert.ToString(item));
+            }
+            return new PopupListBoxForm(this, items, texts, SelectedIndex, Properties.DropDownRows);
         }
 
         public event EventHandler SelectedIndexChanged;

@@ -1,6 +1,7 @@
-// Stand-in for DevExpress DateEdit: date editor; EditValue is a DateTime (or null) parsed from the typed text on validation.
+// Stand-in for DevExpress DateEdit: date editor; EditValue is a DateTime (or null) parsed from the typed text on validation or chosen in its calendar drop-down.
 using System;
 using System.Globalization;
+using DevExpress.XtraEditors.Popup;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
@@ -15,6 +16,11 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemDateEdit Properties
         {
             get { return (RepositoryItemDateEdit)base.Properties; }
+        }
+
+        protected override PopupBaseForm CreatePopupForm()
+        {
+            return new PopupDateEditForm(this);
         }
 
         /// <summary>The edit value as a date; DateTime.MinValue when empty. Setting it sets EditValue.</summary>

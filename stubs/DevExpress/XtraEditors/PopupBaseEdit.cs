@@ -138,6 +138,17 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>A key pressed while the drop-down window has the focus, handled as if typed in the editor.</summary>
+        internal void ProcessPopupFormKey(KeyEventArgs e)
+        {
+            OnKeyDown(e);
+        }
+
+        internal void ProcessPopupFormKeyPress(KeyPressEventArgs e)
+        {
+            OnKeyPress(e);
+        }
+
         protected override void OnLeave(EventArgs e)
         {
             if (myIsPopupOpen && (_popupForm == null || !_popupForm.ContainsFocus)) ClosePopup(PopupCloseMode.Immediate, true);

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress PopupBaseForm: the drop-down window of a popup editor; a borderless, non-activating form shown under the editor when it is on screen.
+// Stand-in for DevExpress PopupBaseForm: the drop-down window of a popup editor; a borderless form shown under the editor when it is on screen, passing the keys it gets to the editor.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -57,12 +57,35 @@ namespace DevExpress.XtraEditors.Popup
             Bounds = new Rectangle(p, new Size(width, PreferredPopupHeight));
             TopMost = true;
             Show(host);
+            // Mono activates a shown form: the keys go back to the editor, which passes them on while the drop-down is open.
+            if (ContainsFocus || Form.ActiveForm == this)
+            {
+                host.Activate();
+                myOwnerEdit.Focus();
+            }
         }
 
+        /// <summary>Hides and disposes the drop-down; when it had the focus, the editor gets it back.</summary>
         protected internal virtual void HidePopupForm()
         {
+            bool hadFocus = ContainsFocus || Form.ActiveForm == this;
             if (Visible) Hide();
+            if (hadFocus && Owner != null) Owner.Activate();
+            if (hadFocus && myOwnerEdit != null && myOwnerEdit.CanFocus) myOwnerEdit.Focus();
             Dispose();
+        }
+
+        /// <summary>Keys pressed while the drop-down has the focus (it may take it when shown or clicked) go to its editor.</summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (!e.Handled && myOwnerEdit != null) myOwnerEdit.ProcessPopupFormKey(e);
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (!e.Handled && myOwnerEdit != null) myOwnerEdit.ProcessPopupFormKeyPress(e);
         }
 
         protected virtual int PreferredPopupWidth { get { return 200; } }

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress PopupLookUpEditForm: a LookUpEdit's drop-down: the data-source rows in the editor's columns, a close button, incremental search and header-click sorting.
+// Stand-in for DevExpress PopupLookUpEditForm: a LookUpEdit's drop-down: the data-source rows in the editor's columns (a click on one chooses it), a close button, incremental search and header-click sorting.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -31,7 +31,15 @@ namespace DevExpress.XtraEditors.Popup
             myList.ColumnClick += delegate (object s, ColumnClickEventArgs e) { ViewInfo.SortHeaderIndex = ColumnIndexOfListColumn(e.Column); };
             myList.ItemActivate += delegate { SelectListRow(); ClosePopup(true); };
             myList.MouseDown += delegate (object s, MouseEventArgs e) { _pressInfo = HitTest(e.Location); OnMouseDown(e); };
-            myList.MouseUp += delegate (object s, MouseEventArgs e) { OnMouseUp(e); };
+            myList.MouseUp += delegate (object s, MouseEventArgs e)
+            {
+                OnMouseUp(e);
+                // A click on a row chooses it.
+                LookUpPopupHitTest hit = HitTest(e.Location);
+                if (e.Button != MouseButtons.Left || hit.HitType != LookUpPopupHitType.Row || hit.Index != _pressInfo.Index) return;
+                mySelectedRow = hit.Index;
+                ClosePopup(true);
+            };
             myCloseButton = new SimpleButton();
             myCloseButton.Text = "x";
             myCloseButton.Size = new Size(20, 18);

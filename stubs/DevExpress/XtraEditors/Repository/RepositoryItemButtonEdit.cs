@@ -1,4 +1,4 @@
-// Stand-in for DevExpress RepositoryItemButtonEdit: text editor settings plus its buttons (one by default) and button events.
+// Stand-in for DevExpress RepositoryItemButtonEdit: text editor settings plus its buttons (one by default, replaced by those the designer adds) and button events.
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
@@ -7,6 +7,8 @@ namespace DevExpress.XtraEditors.Repository
     {
         private readonly EditorButtonCollection myButtons = new EditorButtonCollection();
         private TextEditStyles myTextEditStyle = TextEditStyles.Standard;
+        private int myInitDepth;
+        private EditorButton[] myButtonsBeforeInit;
 
         public RepositoryItemButtonEdit()
         {
@@ -34,6 +36,24 @@ namespace DevExpress.XtraEditors.Repository
         {
             get { return myTextEditStyle; }
             set { if (myTextEditStyle != value) { myTextEditStyle = value; OnPropertiesChanged(); } }
+        }
+
+        /// <summary>Designer code adds all of an editor's buttons between BeginInit and EndInit: those then replace the default button.</summary>
+        public override void BeginInit()
+        {
+            if (myInitDepth++ == 0)
+            {
+                myButtonsBeforeInit = new EditorButton[myButtons.Count];
+                ((System.Collections.ICollection)myButtons).CopyTo(myButtonsBeforeInit, 0);
+            }
+            base.BeginInit();
+        }
+
+        public override void EndInit()
+        {
+            if (myInitDepth > 0 && --myInitDepth == 0 && myButtons.Count > myButtonsBeforeInit.Length)
+                foreach (EditorButton b in myButtonsBeforeInit) myButtons.Remove(b);
+            base.EndInit();
         }
 
         /// <summary>Presses and clicks a button as the user would: ButtonPressed, then ButtonClick.</summary>
