@@ -496,7 +496,7 @@ namespace TelroNex.Payroll.Migration
             // is selected, uses the public service.
             if (this.cbbServer.SelectedIndex == 1)
             {
-                HttpClientHelper.ServerUrl = "http://192.168.3.5/";
+                HttpClientHelper.ServerUrl = System.Configuration.ConfigurationManager.AppSettings["LocalPayrollApiUrl"] ?? "http://192.168.3.5/";
             }
             else
             {
