@@ -22,13 +22,16 @@ namespace Tests.Core
 		}
 
 		[Fact]
-		public void ValueKeysHoldTheirTypesDefaultAndOtherKeysAreAbsent()
+		public void ValueKeysHoldTheirTypesDefaultTextsComeFromNamesAndOtherKeysAreAbsent()
 		{
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(UCSearchResult));
 			Assert.Equal(Color.Empty, (Color)resources.GetObject("UCSearchResult.Appearance.BackColor"));
 			Assert.Equal(System.Drawing.Drawing2D.LinearGradientMode.Horizontal, (System.Drawing.Drawing2D.LinearGradientMode)resources.GetObject("pnlProjectView.Appearance.GradientMode"));
 			Assert.False((bool)new ComponentResourceManager(typeof(UCAPCNSelector)).GetObject("lookUpEditFrom.Properties.AutoHeight"));
-			Assert.Null(resources.GetObject("chkKeepResult.Properties.Caption"));
+			Assert.Equal("Keep Result", resources.GetString("chkKeepResult.Properties.Caption"));
+			ComponentResourceManager login = new ComponentResourceManager(typeof(CYDETOR.TelroNex.MainEntry.FormLoginAccountBook));
+			Assert.Null(login.GetObject("gridView1.Appearance.GroupRow.Font"));
+			Assert.Null(login.GetObject("imageCollection1.ImageStream"));
 		}
 	}
 }
