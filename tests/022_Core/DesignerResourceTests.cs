@@ -1,5 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
 using CYDETOR.TelroNex.FilterUI;
 using Xunit;
 
@@ -22,12 +24,27 @@ namespace Tests.Core
 		}
 
 		[Fact]
+		public void TheNavigatorsImageListHoldsABlankImageForEachNameItsCodeGives()
+		{
+			// Its designer code names images 0 to 3 of an image list read from the resources (SetKeyName).
+			using (var navigator = new CYDETOR.Controls.Navigator())
+			{
+				ImageList images = navigator.Controls.OfType<Button>().First().ImageList;
+				Assert.Equal(4, images.Images.Count);
+				Assert.Equal(new Size(16, 16), images.ImageSize);
+				Assert.Equal(Color.FromArgb(0, 0, 0, 0), ((Bitmap)images.Images[3]).GetPixel(8, 8));
+			}
+		}
+
+		[Fact]
 		public void ValueKeysHoldTheirTypesDefaultTextsComeFromNamesAndOtherKeysAreAbsent()
 		{
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(UCSearchResult));
 			Assert.Equal(Color.Empty, (Color)resources.GetObject("UCSearchResult.Appearance.BackColor"));
 			Assert.Equal(System.Drawing.Drawing2D.LinearGradientMode.Horizontal, (System.Drawing.Drawing2D.LinearGradientMode)resources.GetObject("pnlProjectView.Appearance.GradientMode"));
 			Assert.False((bool)new ComponentResourceManager(typeof(UCAPCNSelector)).GetObject("lookUpEditFrom.Properties.AutoHeight"));
+			// A key a helper builds from the name it is given (ApplyCheckEditResources(resources, checkEditFax, "checkEditFax")).
+			Assert.False((bool)new ComponentResourceManager(typeof(CYDETOR.TelroNex.Invoicing.FormApplyAddress)).GetObject("checkEditFax.Properties.AutoHeight"));
 			Assert.Equal("Keep Result", resources.GetString("chkKeepResult.Properties.Caption"));
 			ComponentResourceManager login = new ComponentResourceManager(typeof(CYDETOR.TelroNex.MainEntry.FormLoginAccountBook));
 			Assert.Null(login.GetObject("gridView1.Appearance.GroupRow.Font"));
