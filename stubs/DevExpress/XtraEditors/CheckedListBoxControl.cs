@@ -3,10 +3,13 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
-    public class CheckedListBoxControl : CheckedListBox
+    public class CheckedListBoxControl : CheckedListBox, System.ComponentModel.ISupportInitialize
     {
         private int myChangingIndex = -1;
         private CheckState myChangingState;
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public CheckedListBoxControl()
         {

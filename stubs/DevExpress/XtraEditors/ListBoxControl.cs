@@ -5,13 +5,16 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
 {
-    public class ListBoxControl : System.Windows.Forms.ListBox
+    public class ListBoxControl : System.Windows.Forms.ListBox, ISupportInitialize
     {
         private readonly AppearanceObject myAppearance = new AppearanceObject();
         private readonly UserLookAndFeel myLookAndFeel = new UserLookAndFeel();
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public AppearanceObject Appearance { get { return myAppearance; } }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public UserLookAndFeel LookAndFeel { get { return myLookAndFeel; } }
 

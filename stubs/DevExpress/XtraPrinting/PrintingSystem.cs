@@ -11,12 +11,15 @@ using DevExpress.XtraPrinting.Native;
 
 namespace DevExpress.XtraPrinting
 {
-    public class PrintingSystem : Component
+    public class PrintingSystem : Component, ISupportInitialize
     {
         private readonly LinkCollection myLinks;
         private Document myDocument = new Document();
         private PrintPreviewFormEx myPreviewForm;
         private Watermark myWatermark = new Watermark();
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public PrintingSystem()
         {
