@@ -191,9 +191,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         protected internal override void OnSortInfoChanged()
         {
             ApplyGroupCount();
-            if (StartSorting != null) StartSorting(this, EventArgs.Empty);
+            // A level's pattern view (neither the main view nor a detail view made from it) holds no rows and raises no sorting events.
+            bool pattern = ParentView == null && GridControl != null && GridControl.MainView != this;
+            if (StartSorting != null && !pattern) StartSorting(this, EventArgs.Empty);
             base.OnSortInfoChanged();
-            if (EndSorting != null) EndSorting(this, EventArgs.Empty);
+            if (EndSorting != null && !pattern) EndSorting(this, EventArgs.Empty);
         }
 
         #region Summaries
