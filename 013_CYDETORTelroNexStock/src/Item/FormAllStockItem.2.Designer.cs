@@ -629,14 +629,14 @@ namespace CYDETOR.TelroNex.Stock.Item {
 			// memoedtNote
 			// 
 			resources.ApplyResources(this.memoedtNote, "memoedtNote");
-			this.memoedtNote.Controls.Add(this.object_2e8eef46_1f92_4c82_af66_11469e32381b);
+			this.memoedtNote.Controls.Add(this.popupControlContainer2);
 			this.memoedtNote.Name = "memoedtNote";
 			// 
 			// object_2e8eef46_1f92_4c82_af66_11469e32381b
 			// 
-			resources.ApplyResources(this.object_2e8eef46_1f92_4c82_af66_11469e32381b, "object_2e8eef46_1f92_4c82_af66_11469e32381b");
-			this.object_2e8eef46_1f92_4c82_af66_11469e32381b.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-			this.object_2e8eef46_1f92_4c82_af66_11469e32381b.Name = "object_2e8eef46_1f92_4c82_af66_11469e32381b";
+			resources.ApplyResources(this.popupControlContainer2, "object_2e8eef46_1f92_4c82_af66_11469e32381b");
+			this.popupControlContainer2.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+			this.popupControlContainer2.Name = "object_2e8eef46_1f92_4c82_af66_11469e32381b";
 			// 
 			// panelGrid
 			// 
