@@ -24,6 +24,14 @@ namespace Tests.Core
 		}
 
 		[Fact]
+		public void TheAgingPanelSortsItsDetailLevelsPatternViewWithoutRaisingItsSortingHandler()
+		{
+			// Its constructor sorts a column of the detail level's pattern view; the handler reads the
+			// detail view of the focused master row, which the pattern has none of.
+			using (new CYDETOR.TelroNex.ARAP.UCAging()) { }
+		}
+
+		[Fact]
 		public void TheNavigatorsImageListHoldsABlankImageForEachNameItsCodeGives()
 		{
 			// Its designer code names images 0 to 3 of an image list read from the resources (SetKeyName).
@@ -45,6 +53,8 @@ namespace Tests.Core
 			Assert.False((bool)new ComponentResourceManager(typeof(UCAPCNSelector)).GetObject("lookUpEditFrom.Properties.AutoHeight"));
 			// A key a helper builds from the name it is given (ApplyCheckEditResources(resources, checkEditFax, "checkEditFax")).
 			Assert.False((bool)new ComponentResourceManager(typeof(CYDETOR.TelroNex.Invoicing.FormApplyAddress)).GetObject("checkEditFax.Properties.AutoHeight"));
+			// ... and one it builds through another helper it hands that name to (ApplyCheckEditResources -> ApplyRepositoryItemResources).
+			Assert.False((bool)new ComponentResourceManager(typeof(CYDETOR.TelroNex.GL.FinancialReport.FormProfitLossCmd)).GetObject("checkEditShowZero.Properties.AutoHeight"));
 			Assert.Equal("Keep Result", resources.GetString("chkKeepResult.Properties.Caption"));
 			ComponentResourceManager login = new ComponentResourceManager(typeof(CYDETOR.TelroNex.MainEntry.FormLoginAccountBook));
 			Assert.Null(login.GetObject("gridView1.Appearance.GroupRow.Font"));
