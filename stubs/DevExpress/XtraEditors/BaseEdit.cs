@@ -240,6 +240,9 @@ namespace DevExpress.XtraEditors
 
         /// <summary>Hands a key to the editor as if typed (its KeyPress handling runs, as an open drop-down's search).</summary>
         public void SendKey(Message message, KeyPressEventArgs e) { OnKeyPress(e); }
+
+        /// <summary>The key typed on a grid or tree cell that opened this editor over it (text editors start their text with it).</summary>
+        internal virtual void SendFirstKey(KeyPressEventArgs e) { SendKey(new Message(), e); }
         /// <summary>The bar manager whose context menus the editor uses; kept only (menus are plain here).</summary>
         public object MenuManager { get; set; }
     }

@@ -190,5 +190,17 @@ namespace DevExpress.XtraEditors
             base.OnBackColorChanged(e);
             if (myMaskBox != null) myMaskBox.BackColor = BackColor;
         }
+
+        /// <summary>An editable text replaces its text with the typed key.</summary>
+        internal override void SendFirstKey(KeyPressEventArgs e)
+        {
+            if (Properties.ReadOnly || !myMaskBox.Visible || myMaskBox.ReadOnly)
+            {
+                base.SendFirstKey(e);
+                return;
+            }
+            Text = e.KeyChar.ToString();
+            Select(1, 0);
+        }
     }
 }

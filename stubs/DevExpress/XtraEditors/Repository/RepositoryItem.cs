@@ -197,9 +197,23 @@ namespace DevExpress.XtraEditors.Repository
             return edit;
         }
 
+        /// <summary>An editor of this kind over a grid or tree cell: it holds the cell's value, raises the handlers the code put on
+        /// this item, and a check box shows no caption.</summary>
+        internal BaseEdit CreateInPlaceEditor(object value, System.Drawing.Rectangle bounds)
+        {
+            BaseEdit edit = CreateEditor();
+            CheckEdit check = edit as CheckEdit;
+            if (check != null) check.Properties.Caption = string.Empty;
+            edit.EditValue = value is DBNull ? null : value;
+            edit.IsModified = false;
+            edit.Properties.AddEventHandlersFrom(this);
+            edit.Bounds = bounds;
+            return edit;
+        }
+
         /// <summary>Adds the handlers of another item's events (those of its class and bases, but PropertiesChanged)
         /// to this item's, so a grid's in-place editor made from a column's item raises what the code handles on it.</summary>
-        internal void AddEventHandlersFrom(RepositoryItem source)
+        private void AddEventHandlersFrom(RepositoryItem source)
         {
             const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly;
             for (Type t = GetType(); t != null && t != typeof(Component); t = t.BaseType)

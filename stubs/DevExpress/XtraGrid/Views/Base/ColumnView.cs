@@ -578,13 +578,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private void CreateActiveEditor(Rectangle bounds)
         {
             DevExpress.XtraEditors.Repository.RepositoryItem item = GetEditorItem(myFocusedRowHandle, myFocusedColumn) ?? new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
-            DevExpress.XtraEditors.BaseEdit edit = item.CreateEditor();
-            DevExpress.XtraEditors.CheckEdit check = edit as DevExpress.XtraEditors.CheckEdit;
-            if (check != null) check.Properties.Caption = string.Empty;
-            edit.EditValue = myEditingValue is DBNull ? null : myEditingValue;
-            edit.IsModified = false;
-            edit.Properties.AddEventHandlersFrom(item);
-            edit.Bounds = bounds;
+            DevExpress.XtraEditors.BaseEdit edit = item.CreateInPlaceEditor(myEditingValue, bounds);
             edit.EditValueChanged += ActiveEditor_EditValueChanged;
             edit.KeyDown += ActiveEditor_KeyDown;
             edit.Leave += ActiveEditor_Leave;

@@ -808,16 +808,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             ShowEditor();
             if (!IsEditing) return;
             e.Handled = true;
-            DevExpress.XtraEditors.TextEdit text = ActiveEditor as DevExpress.XtraEditors.TextEdit;
-            if (text != null && !text.Properties.ReadOnly && text.MaskBox.Visible && !text.MaskBox.ReadOnly)
-            {
-                text.Text = e.KeyChar.ToString();
-                text.Select(1, 0);
-            }
-            else if (ActiveEditor != null)
-            {
-                ActiveEditor.SendKey(new Message(), e);
-            }
+            if (ActiveEditor != null) ActiveEditor.SendFirstKey(e);
         }
 
         /// <summary>Tab and Shift+Tab while editing post the cell and move to the next or previous column (the next or previous row at the ends).</summary>
