@@ -174,15 +174,8 @@ namespace CYDETOR.TelroNex.ImportExport
             }
             catch (Exception ex)
             {
-                // Only the message is printed; the stack trace is dropped. It also goes to the error
-                // log file given with -e, in the folder the import writes its logs to.
+                // Only the message is printed; the stack trace is dropped.
                 Console.WriteLine(ex.Message);
-                if (ErrorLogFileName.Length != 0)
-                {
-                    string folder = LogFileFolder.Length != 0 ? LogFileFolder : System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Filename));
-                    System.IO.Directory.CreateDirectory(folder);
-                    System.IO.File.WriteAllText(System.IO.Path.Combine(folder, ErrorLogFileName), ex.Message + Environment.NewLine);
-                }
                 return 1;
             }
             finally
