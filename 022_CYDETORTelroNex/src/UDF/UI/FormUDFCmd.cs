@@ -176,8 +176,9 @@ namespace CYDETOR.TelroNex.UDF.UI
 			lstFields.Items.Clear();
 			if (myUDFTable != null)
 			{
+				string[] typeNames = GetTypeNames();
 				for (int i = 0; i < myUDFTable.Count; i++)
-					lstFields.Items.Add(myUDFTable[i].Name + " (" + GetTypeNames()[(int)myUDFTable[i].Type] + ")");
+					lstFields.Items.Add(myUDFTable[i].Name + " (" + typeNames[(int)myUDFTable[i].Type] + ")");
 			}
 			btnNew.Enabled = btnSave.Enabled = myUDFTable != null;
 			if (lstFields.Items.Count > 0)
