@@ -132,13 +132,13 @@ namespace TelroNex.Payroll.Migration
 
                         // These employees' resign date contradicts their active flag relative to
                         // the cut-off. This covers resigned but still active, and not yet resigned
-                        // but inactive. Both cases are sent as inactive.
+                        // but inactive. Each case has its active flag flipped to match the cut-off.
                         List<ImportEmployeeModel> reinstatedEmplList = list.Where(w => (w.ResignDate.HasValue && w.ResignDate <= date && w.IsActive == true)
                             || (w.ResignDate.HasValue && w.ResignDate > date && w.IsActive == false)).ToList();
 
                         foreach (var empl in reinstatedEmplList)
                         {
-                            empl.IsActive = false;
+                            empl.IsActive = !empl.IsActive;
                         }
                     }
                 }

@@ -314,6 +314,14 @@ namespace Tests.PayrollMigration
         }
 
         [Fact]
+        public void AnInactiveEmployeeWhoResignsAfterTheLastPayrollGoesUpAsActive()
+        {
+            Open($"UPDATE EMPLOYEE SET EMPLOYED = 'F', RESIGNDATE = '{Y}-06-30'");
+            Click("sbtnMigrateMasterData");
+            Assert.True((bool)Posted("EmployeeList", "Code", "E001")["IsActive"]);
+        }
+
+        [Fact]
         public void MigratesTheTransactions()
         {
             Open();
