@@ -199,8 +199,8 @@ namespace TelroNex.Payroll.Migration
 				LoanAmt = s.Field<decimal?>("LOANAMT") ?? 0,
 				InterestAmt = 0,
 				TotalPaidAmt = s.Field<decimal?>("TOTALREPAYMENTAMT") ?? 0,
-				StartDate = GetSqlDateTime(s.Field<DateTime>("STARTDATE")) ?? DateTime.Today,
-				LastPaymentDate = GetSqlDateTime(s.Field<DateTime>("LASTPAYMENTDATE")) ?? DateTime.Today,
+				StartDate = GetSqlDateTime(s.Field<DateTime?>("STARTDATE")) ?? DateTime.Today,
+				LastPaymentDate = GetSqlDateTime(s.Field<DateTime?>("LASTPAYMENTDATE")) ?? DateTime.Today,
 				LastRepaymentInterest = 0,
 				InterestDiscountAmt = 0,
 				LoanDTLs = loanDTLTs.Where(w => w.Field<int>("LOAN_KEY") == s.Field<int>("LOAN_KEY"))

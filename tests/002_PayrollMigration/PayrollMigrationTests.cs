@@ -345,6 +345,15 @@ namespace Tests.PayrollMigration
         }
 
         [Fact]
+        public void ALoanWithoutALastPaymentDateGoesUpWithToday()
+        {
+            Open("UPDATE LOAN SET LASTPAYMENTDATE = NULL");
+            Click("sbtnMigrateMasterData");
+            Click("sbtnMigrateTransaction");
+            Assert.Equal(DateTime.Today, (DateTime)myApi.List("LoanList").Single()["LastPaymentDate"]);
+        }
+
+        [Fact]
         public void MigratesTheReceipts()
         {
             Open();
