@@ -140,6 +140,7 @@ namespace TelroNex.Payroll.Migration
             catch (Exception ex)
             {
                 myMessageBox.ShowError($"Error downloading data: {ex.Message}");
+                this.myDataSet = null;
             }
         }
 #endif
@@ -154,7 +155,7 @@ namespace TelroNex.Payroll.Migration
             tblLeaveGroupHeader.TableName = MappingModels.LeaveGroup.Name;
 
             // Create LeaveGroup Detail table
-            DataTable tblLeaveGroupDetail = new DataView(tblLeaveGroup, "LEAVETYPE<>'BF'", "LEAVEGROUP ASC, LEAVETYPE ASC", DataViewRowState.CurrentRows).ToTable();
+            DataTable tblLeaveGroupDetail = new DataView(tblLeaveGroup, "LEAVETYPE<>'BF'", "LEAVEGROUP ASC, LEAVETYPE ASC, YEARSERVICE ASC", DataViewRowState.CurrentRows).ToTable();
             // Adds the derived columns only when absent, since Add throws on a duplicate column
             // name.
             if (tblLeaveGroupDetail.Columns["BFMaxDays"] == null)
@@ -177,7 +178,7 @@ namespace TelroNex.Payroll.Migration
                 int yearOfService = bfLeaveGroupDetail["YEARSERVICE"] == DBNull.Value ? 0 : Convert.ToInt32(bfLeaveGroupDetail["YEARSERVICE"]);
 
                 // Find the annual leave that within the same leave group and same yearOfService.
-                EnumerableRowCollection<DataRow> annualLeaveGroups = bfLeaveGroups.Where(w => w.Field<string>("LEAVEGROUP") == leaveGroup && w.Field<string>("LEAVETYPE") == "AL" && w.Field<int?>("YEARSERVICE") == yearOfService);
+                EnumerableRowCollection<DataRow> annualLeaveGroups = bfLeaveGroups.Where(w => w.Field<string>("LEAVEGROUP") == leaveGroup && w.Field<string>("LEAVETYPE") == "AL" && (w.Field<int?>("YEARSERVICE") ?? 0) == yearOfService);
                 foreach (DataRow annualLeaveGroup in annualLeaveGroups)
                 {
                     annualLeaveGroup["BFMaxDays"] = bfLeaveGroupDetail["DAYSENTITLED"] == DBNull.Value ? 0 : Convert.ToDecimal(bfLeaveGroupDetail["DAYSENTITLED"]);
@@ -286,6 +287,11 @@ namespace TelroNex.Payroll.Migration
             // throws.
             AppConstant.Config.URLLocalDB = string.Format(AppConstant.Config.URLGetLocalData, (lkpCompanyList.GetSelectedDataRow() as Company).CoyID);
             await GetLocalData(txtDatabasePath.Text);
+            if (myDataSet == null)
+            {
+                isDataLoaded = false;
+                return;
+            }
             ConfigureLocalDataTable();
             ProcessLocalDatabase();
             isDataLoaded = true;

@@ -245,6 +245,15 @@ namespace Tests.PayrollMigration
         }
 
         [Fact]
+        public void LeaveTiersFollowTheYearsOfServiceWhateverTheirOrderAndAnEmptyOneIsZero()
+        {
+            CreateDatabase("INSERT INTO LEAVEGROUP VALUES ('STAFF', 'AL', 1, 10)", "UPDATE LEAVEGROUP SET YEARSERVICE = NULL WHERE YEARSERVICE = 0 AND LEAVETYPE IN ('AL', 'BF')");
+            Run("ProcessDBFileAsync", myDb);
+            var tiers = Data.Tables["LeaveGroupDTL"].AsEnumerable().Select(r => $"{r["LEAVETYPE"]} {r["YearFrom"]}-{r["YearTo"]} {r["DAYSENTITLED"]:0} {r["BFMaxDays"]}");
+            Assert.Equal(new[] { "AL 0-1 10 ", "AL 1-2 14 ", "AL 2-99 18 5", "MC 0-99 14 " }, tiers);
+        }
+
+        [Fact]
         public void ComparesEachKindWithTheServiceAndSelectsWhatIsNew()
         {
             myApi.List("DepartmentList").Add(new JObject { ["DepartmentId"] = "DE9", ["Code"] = "ADM", ["Description"] = "Admin" });
