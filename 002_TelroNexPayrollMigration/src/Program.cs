@@ -85,7 +85,7 @@ namespace TelroNex.Payroll.Migration
                     // Tries an exact name first, then any bank name containing the normalized one.
                     // The first hit in list order wins, so a short name can land on the wrong
                     // bank.
-                    BankIdvalues = listBankCheck?.Where(w => w.Name == value.name || w.Name.Contains(name2)).FirstOrDefault()?.BankId ?? (object)DBNull.Value;
+                    BankIdvalues = listBankCheck?.Where(w => w.Name == value.name || (name2 != "" && w.Name.Contains(name2))).FirstOrDefault()?.BankId ?? (object)DBNull.Value;
                 }
                 else
                 {
@@ -336,7 +336,7 @@ namespace TelroNex.Payroll.Migration
                         // Employee numbers must match exactly. No normalization is applied here,
                         // unlike the code tables.
                         var employeeObj = Global.CompanyEmployee?.Where(w => w.EmployeeNo == dtEmpPayItem.Rows[i]["EMPNO"].ToString()).FirstOrDefault();
-                        dtEmpPayItem.Rows[i]["EXISTINGCODE"] = employeeObj?.Id ?? DBNull.Value;
+                        dtEmpPayItem.Rows[i]["EXISTINGCODE"] = employeeObj?.Id ?? (object)DBNull.Value;
 
                         var existingPayItem = Global.PayItem?.Where(w => w.PayItemCode == dtEmpPayItem.Rows[i]["PAYITEMCODE"].ToString()).FirstOrDefault();
                         // Overwritten from the matched online pay item, not kept from the legacy
