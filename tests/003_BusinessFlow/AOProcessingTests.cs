@@ -66,5 +66,22 @@ namespace Tests.BusinessFlow
 			Assert.Equal(DataRowState.Unchanged, material.RowState);
 			Assert.Equal(AOPStatus.AssemblyProcessingRequested, order.AssemblyStatus);
 		}
+
+		[Fact]
+		public void AnOpenRequestWithNoOrderLinesIsPending()
+		{
+			DataTable requests = new DataTable();
+			requests.Columns.Add("DocKey", typeof(long));
+			requests.Columns.Add("IsAllowOPEdit");
+			requests.Columns.Add("Summary");
+			requests.Rows.Add(1L, "T", "");
+			DataTable lines = new DataTable();
+			lines.Columns.Add("PRPKey", typeof(long));
+			lines.Columns.Add("RefDocKey", typeof(long));
+
+			AOProcessingDataAccess.GeneratePRPSummary(requests, lines);
+
+			Assert.Equal(CYDETOR.Localization.Localizer.GetString(CYDETOR.TelroNex.BusinessFlow.BusinessFlowStringId.Pending), requests.Rows[0]["Summary"]);
+		}
 	}
 }

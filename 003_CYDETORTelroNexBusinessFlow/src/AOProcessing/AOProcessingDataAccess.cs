@@ -66,7 +66,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
                 // sent for the whole batch.
                 for (int i = 0; i < addedRows.Length; i++)
                 {
-                    itemCode = addedRows[i]["ItemCode"].ToString();
+                    itemCode += addedRows[i]["ItemCode"].ToString();
 
                     // A separator is added to every item except the last one.
                     if (i != (addedRows.Length - 1))
@@ -161,7 +161,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
                 {
                     // A purchase request with an empty CreditorCode is described as not assigned
                     // to a creditor. Otherwise the text names both the item and the creditor.
-                    itemCode = addedRows[i]["CreditorCode"].ToString().Length == 0
+                    itemCode += addedRows[i]["CreditorCode"].ToString().Length == 0
                         ? Localizer.GetString(BusinessFlowStringId.ItemNotAssignedToCreditor, addedRows[i]["ItemCode"].ToString())
                         : Localizer.GetString(BusinessFlowStringId.AssignedItemToCreditor, addedRows[i]["ItemCode"].ToString(), addedRows[i]["CreditorCode"].ToString());
 
@@ -231,7 +231,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
 
                 for (int i = 0; i < addedRows.Length; i++)
                 {
-                    itemCode = addedRows[i]["ItemCode"].ToString();
+                    itemCode += addedRows[i]["ItemCode"].ToString();
 
                     if (i != (addedRows.Length - 1))
                         itemCode += ", ";
@@ -293,7 +293,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
 				// A request shows Pending only when it has at most one order row, is still open
 				// for editing, and that row has no RefDocKey yet. Every other case gets the
 				// detailed count.
-				if (aPORows.Length <= 1 && Convert.TextToBoolean(aRow["IsAllowOPEdit"]) && aPORows[0]["RefDocKey"] == System.DBNull.Value)
+				if (aPORows.Length <= 1 && Convert.TextToBoolean(aRow["IsAllowOPEdit"]) && (aPORows.Length == 0 || aPORows[0]["RefDocKey"] == System.DBNull.Value))
 				{
 					aRow.BeginEdit();
 					aRow["Summary"] = Localizer.GetString(BusinessFlowStringId.Pending);
