@@ -1026,11 +1026,11 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
         {
             get
             {
-                return myRow["AODocNo"].ToString();
+                return myRow["AsmDocNo"].ToString();
             }
             set
             {
-                myRow["AODocNo"] = value;
+                myRow["AsmDocNo"] = value;
             }
         }
 
