@@ -522,6 +522,8 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
                     foreach (DataColumn dataColumn in existingPRDetail.Columns)
                         existingRow[dataColumn.ColumnName] = dataRow[dataColumn.ColumnName];
                     existingRow.EndEdit();
+                    if (existingRow.RowState == DataRowState.Detached)
+                        existingPRDetail.Rows.Add(existingRow);
                 }
 
                 //Regenerate for summary
