@@ -35,9 +35,8 @@ namespace CYDETOR.TelroNex.BusinessFlow.AORProcessing
 
             // Sales Order
             base.Add(new SearchDecorator("", "", Localizer.GetString(BusinessFlowStringId.SalesOrder)));
-            // Two different sales order fields share the alias "B" but have different control
-            // types: DocNo uses a document number picker while the assembly order number uses a
-            // user list.
+            // The sales order DocNo uses a document number picker, as does the assembly order
+            // number.
             base.Add(new Filter("B", "DocNo", Localizer.GetString(BusinessFlowStringId.SalesOrderNo), FilterControlType.DocNo));
 			base.Add(new Filter("B", "DocDate", Localizer.GetString(BusinessFlowStringId.DocumentDate), FilterControlType.DateRange));
 			base.Add(new Filter("B", "DebtorCode", Localizer.GetString(BusinessFlowStringId.DebtorCode), FilterControlType.Debtor));
@@ -115,9 +114,9 @@ namespace CYDETOR.TelroNex.BusinessFlow.AORProcessing
 
 			// Manufacturing - Assembly Order
 			base.Add(new SearchDecorator("", "", Localizer.GetString(BusinessFlowStringId.AssemblyOrder)));
-			// The assembly order number uses a user list control, unlike the sales order number
-			// above, which uses the document number control.
-			base.Add(new Filter("D", "DocNo", Localizer.GetString(BusinessFlowStringId.AssemblyOrderNo), FilterControlType.UserList));
+			// The assembly order number uses the document number control, like the sales order
+			// number above.
+			base.Add(new Filter("D", "DocNo", Localizer.GetString(BusinessFlowStringId.AssemblyOrderNo), FilterControlType.DocNo));
 			base.Add(new Filter("D", "DocDate", Localizer.GetString(BusinessFlowStringId.AssemblyOrderDate), FilterControlType.DateRange));
             base.Add(new TextSearch("D", "Description", Localizer.GetString(BusinessFlowStringId.Description)));
             base.Add(new NumberSearch("D", "Total", Localizer.GetString(BusinessFlowStringId.Total)));
