@@ -298,9 +298,8 @@ namespace CYDETOR.TelroNex.BusinessFlow.AORProcessing
         /// </summary>
         public void CreateInfoTable()
         {
-            // A newly built table is kept in myInfoTable only and is not added to myData.Tables.
-            // Each construction over the same DataSet therefore builds a new one instead of
-            // reusing it.
+            // A newly built table is kept in myInfoTable and added to myData.Tables, so later
+            // constructions over the same DataSet reuse it.
             if (myData.Tables.Contains(INFOTABLENAME) == false)
             {
                 myInfoTable = new DataTable(INFOTABLENAME);
@@ -315,6 +314,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.AORProcessing
                 row["NetTotalCost"] = 0.00M;
                 row.EndEdit();
                 myInfoTable.Rows.Add(row);
+                myData.Tables.Add(myInfoTable);
             }
             else
             {
