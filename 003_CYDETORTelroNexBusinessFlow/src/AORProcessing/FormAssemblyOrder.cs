@@ -371,6 +371,11 @@ namespace CYDETOR.TelroNex.BusinessFlow.AORProcessing
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && this.myModuleDelegate != null)
+            {
+                ModuleControl.GetOrCreate(myDBSetting).ModuleController.RemoveListener(this.myModuleDelegate);
+                this.myModuleDelegate = null;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
