@@ -115,8 +115,8 @@ namespace CYDETOR.TelroNex.BusinessFlow.AORProcessing
         public DateTime LastModified
         {
             get { return CYDETOR.Data.Convert.ToDateTime(myRow["LastModified"]); }
-            // Only the date part is stored, so the time of day is dropped.
-            set { myRow["LastModified"] = value.Date; }
+            // The full date and time passed in is stored.
+            set { myRow["LastModified"] = value; }
         }
 
         public string LastModifiedUserID

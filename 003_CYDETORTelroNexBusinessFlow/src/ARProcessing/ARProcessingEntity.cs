@@ -98,9 +98,8 @@ namespace CYDETOR.TelroNex.BusinessFlow.ARProcessing
         public DateTime LastModified
         {
             get { return CYDETOR.Data.Convert.ToDateTime(myRow["LastModified"]); }
-            // Only the date part is stored, so any time of day passed in is dropped before it
-            // reaches the row.
-            set { myRow["LastModified"] = value.Date; }
+            // The full date and time passed in is stored in the row.
+            set { myRow["LastModified"] = value; }
         }
 
         public String LastModifiedUserID

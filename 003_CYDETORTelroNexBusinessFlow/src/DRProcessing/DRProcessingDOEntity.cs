@@ -101,11 +101,11 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
             set { myRow["DeliveryRate"] = value; }
         }
         /// <summary>
-        /// The setter keeps only the date, dropping the time of day.
+        /// The setter keeps the full date and time.
         /// </summary>
         public DateTime LastModified
         {
-            set { myRow["LastModified"] = value.Date; }
+            set { myRow["LastModified"] = value; }
             get { return Convert.ToDateTime(myRow["LastModified"]); }
         }
         public string LastModifiedUserID

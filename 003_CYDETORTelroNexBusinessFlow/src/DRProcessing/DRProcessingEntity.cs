@@ -121,11 +121,11 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
             get { return myRow["Remark", DataRowVersion.Original]; }
         }
         /// <summary>
-        /// The setter keeps only the date, dropping the time of day.
+        /// The setter keeps the full date and time.
         /// </summary>
         public DateTime LastModified 
         {
-            set { myRow["LastModified"] = value.Date; }
+            set { myRow["LastModified"] = value; }
             get { return Convert.ToDateTime(myRow["LastModified"]); }
         }
         public string LastModifiedUserID  

@@ -159,8 +159,8 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
         public DateTime LastModified
         {
             get { return Convert.ToDateTime(this.myRow["LastModified"]); }
-            // Only the date part is stored; any time of day passed in is dropped.
-            set { this.myRow["LastModified"] = value.Date; }
+            // The full date and time passed in is stored.
+            set { this.myRow["LastModified"] = value; }
         }
 
         public string LastModifiedUserID {
