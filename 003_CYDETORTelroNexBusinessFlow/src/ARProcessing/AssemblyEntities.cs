@@ -146,6 +146,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.ARProcessing
                 row["NetTotalCost"] = 0.00M;
                 row.EndEdit();
                 myInfoTable.Rows.Add(row);
+                myData.Tables.Add(myInfoTable);
             }
             else
                 myInfoTable = myData.Tables[INFOTABLENAME];
