@@ -368,6 +368,11 @@ namespace CYDETOR.TelroNex.BusinessFlow.ARProcessing
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && myModuleDelegate != null)
+            {
+                ModuleControl.GetOrCreate(myDBSetting).ModuleController.RemoveListener(myModuleDelegate);
+                myModuleDelegate = null;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
