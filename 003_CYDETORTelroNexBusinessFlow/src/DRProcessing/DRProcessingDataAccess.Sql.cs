@@ -863,7 +863,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
                                  ((drQty - soQty) * CYDETOR.Data.Convert.ToDecimal(objConversionRate)) == soFOCQty &&
                                  soFOCQty != decimal.Zero && soTransferedQty == decimal.Zero && soFOCTransferedQty == decimal.Zero)
                         {
-                            transferDetail.QtyWantToTransfer = drQty - soQty;
+                            transferDetail.QtyWantToTransfer = soQty;
 
                             // This condition always holds here, because the branch condition
                             // already requires a non-zero FOCQty.
