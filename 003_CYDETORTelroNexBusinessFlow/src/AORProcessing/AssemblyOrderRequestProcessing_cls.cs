@@ -198,13 +198,22 @@ namespace CYDETOR.TelroNex.BusinessFlow.AORProcessing
 
         /// <summary>
         /// Assigning a new DataSet also rebinds both table fields. Both named tables should exist
-        /// in it, or later access to them fails. The ColumnChanged handler stays attached to the
-        /// old processing table.
+        /// in it, or later access to them fails. The ColumnChanged handler moves to the new
+        /// processing table.
         /// </summary>
         public DataSet Data
         {
             get { return myData; }
-            set { myData = value; myAORProcessingTable = myData.Tables[AORPROCESSINGTABLENAME]; myInfoTable = myData.Tables[INFOTABLENAME]; }
+            set
+            {
+                if (myAORProcessingTable != null)
+                    myAORProcessingTable.ColumnChanged -= myAORProcessingTable_ColumnChanged;
+                myData = value;
+                myAORProcessingTable = myData.Tables[AORPROCESSINGTABLENAME];
+                myInfoTable = myData.Tables[INFOTABLENAME];
+                if (myAORProcessingTable != null)
+                    myAORProcessingTable.ColumnChanged += myAORProcessingTable_ColumnChanged;
+            }
         }
 
         public string ItemCode

@@ -34,17 +34,21 @@ namespace CYDETOR.TelroNex.BusinessFlow.ARProcessing
         { get { return myInfoTable; } }
 
         /// <summary>
-        /// Replacing the DataSet repoints both tables but does not move the ColumnChanged handler,
-        /// which stays on the previous processing table.
+        /// Replacing the DataSet repoints both tables and moves the ColumnChanged handler to the
+        /// new processing table.
         /// </summary>
         public DataSet Data
         {
             get { return myData; }
             set 
             { 
+                if (myARProcessingTable != null)
+                    myARProcessingTable.ColumnChanged -= new DataColumnChangeEventHandler(myARProcessingTable_ColumnChanged);
                 myData = value;
                 myARProcessingTable = myData.Tables[ARPROCESSINGTABLENAME];
                 myInfoTable = myData.Tables[INFOTABLENAME];
+                if (myARProcessingTable != null)
+                    myARProcessingTable.ColumnChanged += new DataColumnChangeEventHandler(myARProcessingTable_ColumnChanged);
             }
         }
 

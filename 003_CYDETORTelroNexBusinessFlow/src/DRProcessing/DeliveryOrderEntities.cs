@@ -43,17 +43,21 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
             get { return myInfoTable; }
         }
         /// <summary>
-        /// Replacing the DataSet rebinds the table fields but does not move the Checked handler
+        /// Replacing the DataSet rebinds the table fields and moves the Checked handler
         /// over to the new DO table.
         /// </summary>
         public DataSet Data
         {
             set 
             {
+                if (myDRProcessingDOTable != null)
+                    myDRProcessingDOTable.ColumnChanged -= new DataColumnChangeEventHandler(myDRProcessingDOTable_ColumnChanged);
                 myData = value;
                 myDRProcessingTable = myData.Tables[DeliveryOrderEntities.DRPROCESSINGTABLENAME];
                 myDRProcessingDOTable = myData.Tables[DeliveryOrderEntities.DRPROCESSINGDOTABLENAME];
                 myInfoTable = myData.Tables[DeliveryOrderEntities.INFOTABLENAME];
+                if (myDRProcessingDOTable != null)
+                    myDRProcessingDOTable.ColumnChanged += new DataColumnChangeEventHandler(myDRProcessingDOTable_ColumnChanged);
             }
             get { return myData; }
         }
@@ -125,8 +129,8 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
         }
 
         /// <summary>
-        /// The new Info table is never added to the DataSet, so a later instance builds a fresh one
-        /// instead of reusing it.
+        /// The new Info table is added to the DataSet, so a later instance reuses it instead of
+        /// building a fresh one.
         /// </summary>
         public void CreateInfoTable()
         {
@@ -146,6 +150,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
 
                 row.EndEdit();
                 myInfoTable.Rows.Add(row);
+                myData.Tables.Add(myInfoTable);
             }
             else
             {
