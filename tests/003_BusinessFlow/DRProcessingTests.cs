@@ -46,5 +46,21 @@ namespace Tests.BusinessFlow
 			Assert.Equal(0m, order.TotalAmount);
 			Assert.False(order.HasDelivery);
 		}
+
+		[Fact]
+		public void ARequestNoLongerOpenForEditingIsLocked()
+		{
+			DataSet ds = new DataSet();
+			DataTable requests = ds.Tables.Add(PreDRProcessingEntities.DRPROCESSINGTABLENAME);
+			requests.Columns.Add("IsAllowOPEdit");
+			requests.Columns.Add("Remark");
+			requests.Rows.Add("F", "");
+			ds.Tables.Add(PreDRProcessingEntities.DRPROCESSINGDOTABLENAME);
+			ds.AcceptChanges();
+			new PreDRProcessingEntities(ds, OfflineBook.Create("DRProcessing"));
+
+			Assert.Throws<CYDETOR.TelroNex.BusinessFlow.BusinessFlowException>(() => requests.Rows[0]["Remark"] = "changed");
+			Assert.Equal("", requests.Rows[0]["Remark"]);
+		}
 	}
 }

@@ -147,9 +147,9 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
         /// </summary>
         private void myDRProcessingTable_ColumnChanged(object sender, DataColumnChangeEventArgs e)
         {
-            // This compares object references, so a boxed value equal to the current one still
-            // counts as a change.
-            if (e.Row[e.Column] != e.ProposedValue)
+            // This compares the value from before the edit with the new one by value.
+            DataRowVersion oldVersion = e.Row.HasVersion(DataRowVersion.Current) ? DataRowVersion.Current : DataRowVersion.Default;
+            if (!object.Equals(e.Row[e.Column, oldVersion], e.ProposedValue))
             {
                 if (!Convert.TextToBoolean(e.Row["IsAllowOPEdit"]))
                 {
