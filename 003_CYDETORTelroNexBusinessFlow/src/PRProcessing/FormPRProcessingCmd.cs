@@ -375,9 +375,9 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 						// Same supplier: KIV unchanged means copy the fields across, and a row
 						// with KIV set is left as it is. KIV changed means the row enters or
 						// leaves the grid.
-						if (detailTable.Rows[i]["CreditorCode", DataRowVersion.Original] == detailTable.Rows[i]["CreditorCode", DataRowVersion.Current])
+						if (object.Equals(detailTable.Rows[i]["CreditorCode", DataRowVersion.Original], detailTable.Rows[i]["CreditorCode", DataRowVersion.Current]))
 						{
-							if (detailTable.Rows[i]["KIV", DataRowVersion.Original] == detailTable.Rows[i]["KIV", DataRowVersion.Current])
+							if (object.Equals(detailTable.Rows[i]["KIV", DataRowVersion.Original], detailTable.Rows[i]["KIV", DataRowVersion.Current]))
 							{
 								if (!CYDETOR.Data.Convert.TextToBoolean(detailTable.Rows[i]["KIV", DataRowVersion.Current]))
 								{
@@ -415,7 +415,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
 						}
 						else
 						{
-							if (detailTable.Rows[i]["KIV", DataRowVersion.Original] == detailTable.Rows[i]["KIV", DataRowVersion.Current])
+							if (object.Equals(detailTable.Rows[i]["KIV", DataRowVersion.Original], detailTable.Rows[i]["KIV", DataRowVersion.Current]))
 							{
 								// Supplier changed: the request moves from the old supplier row to
 								// the new one, and PendingRequest shifts by one on each side.
