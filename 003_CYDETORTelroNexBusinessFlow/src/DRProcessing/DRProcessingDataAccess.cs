@@ -147,7 +147,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
         }
 
         /// <summary>
-        /// Deletes the requests marked for deletion and logs the first of them.
+        /// Deletes the requests marked for deletion and logs each of them.
         /// </summary>
         public void DeleteDRProcessing(PreDRProcessingEntities aEntities)
         {
@@ -163,10 +163,12 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
             #endregion
 
             auditTrailTitle = Localizer.GetString(BusinessFlowStringId.DeletePreDeliveryRequest);
-            // Only the first deleted row is logged; with no Deleted rows, indexing [0] throws, but
-            // only after the delete has run.
-            auditTrailMessage = Localizer.GetString(BusinessFlowStringId.Item_RequestQty_SODocKey_SODtlKeyDeleted, DRDeleted[0]["ItemCode", DataRowVersion.Original].ToString(), DRDeleted[0]["DeliveryQty", DataRowVersion.Original].ToString(), DRDeleted[0]["SODocKey", DataRowVersion.Original].ToString(), DRDeleted[0]["SODtlKey", DataRowVersion.Original].ToString());
-            CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "R2", Convert.ToInt64(DRDeleted[0]["DocKey", DataRowVersion.Original]), CYDETOR.TelroNex.Common.AuditTrail.EventType.Cancel, auditTrailTitle, auditTrailMessage);
+            // Every deleted row is logged.
+            foreach (DataRow aRow in DRDeleted)
+            {
+                auditTrailMessage = Localizer.GetString(BusinessFlowStringId.Item_RequestQty_SODocKey_SODtlKeyDeleted, aRow["ItemCode", DataRowVersion.Original].ToString(), aRow["DeliveryQty", DataRowVersion.Original].ToString(), aRow["SODocKey", DataRowVersion.Original].ToString(), aRow["SODtlKey", DataRowVersion.Original].ToString());
+                CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "R2", Convert.ToInt64(aRow["DocKey", DataRowVersion.Original]), CYDETOR.TelroNex.Common.AuditTrail.EventType.Cancel, auditTrailTitle, auditTrailMessage);
+            }
         }
 
         /// <summary>

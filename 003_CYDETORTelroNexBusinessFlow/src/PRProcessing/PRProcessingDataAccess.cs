@@ -170,7 +170,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
         public void DeletePRProcessing(PrePRProcessingEntities aEntities)
 		{
             // Deleted rows are copied before deletion, whose own changes may leave them
-            // unreadable; only the first deleted row is logged.
+            // unreadable; every deleted row is logged.
             DataRow[] copyRowArray = aEntities.Data.Tables["PurchaseRequestProcessing"].Copy().Select("", "", DataViewRowState.Deleted);
 
             DeletePRProcessingDb(aEntities);
@@ -178,16 +178,19 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
             // Add AuditTrail
             string txnName = Localizer.GetString(BusinessFlowStringId.DeletePrePurchaseRequest);
 
-            // Values come from the Original version because deleted rows have no current version.
-            string txnDesc = Localizer.GetString(BusinessFlowStringId.ItemDeleted,
-                copyRowArray[0]["ItemCode", DataRowVersion.Original].ToString(),
-                copyRowArray[0]["RequestQty", DataRowVersion.Original].ToString(),
-                copyRowArray[0]["FromDocKey", DataRowVersion.Original].ToString(),
-                copyRowArray[0]["FromDtlKey", DataRowVersion.Original].ToString(),
-                copyRowArray[0]["FromDocType", DataRowVersion.Original].ToString());
+            foreach (DataRow copyRow in copyRowArray)
+            {
+                // Values come from the Original version because deleted rows have no current version.
+                string txnDesc = Localizer.GetString(BusinessFlowStringId.ItemDeleted,
+                    copyRow["ItemCode", DataRowVersion.Original].ToString(),
+                    copyRow["RequestQty", DataRowVersion.Original].ToString(),
+                    copyRow["FromDocKey", DataRowVersion.Original].ToString(),
+                    copyRow["FromDtlKey", DataRowVersion.Original].ToString(),
+                    copyRow["FromDocType", DataRowVersion.Original].ToString());
 
 
-            AuditTrail.Log(myDBSetting, "R1", CYDETOR.Data.Convert.ToInt64(copyRowArray[0]["DocKey", DataRowVersion.Original]), AuditTrail.EventType.Delete, txnName, txnDesc);
+                AuditTrail.Log(myDBSetting, "R1", CYDETOR.Data.Convert.ToInt64(copyRow["DocKey", DataRowVersion.Original]), AuditTrail.EventType.Delete, txnName, txnDesc);
+            }
 		}
 
         /// <summary>
