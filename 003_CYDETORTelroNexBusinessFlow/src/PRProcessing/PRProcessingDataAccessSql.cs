@@ -512,7 +512,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
                                         // That detail carries the whole group total in the
                                         // purchase UOM, and later lines only append their document
                                         // numbers to FromSODocList.
-                                        if (counter == 0)
+                                        if (counter == 0 || fromSoDtl == null)
                                         {
                                             // Counting the whole group total here means no top-up
                                             // line is added afterwards for this group.
@@ -671,7 +671,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
                                 poDtl = po.AddDetail();
                                 poDtl.ItemCode = Convert.ToDBString(itemGroupRow["ItemCode"]);
                                 poDtl.UOM = Convert.ToDBString(itemGroupRow["PurchaseUOM"]);
-                                poDtl.Qty = Convert.ToDecimal(adjustQty);
+                                poDtl.Qty = Convert.ToDecimal(adjustQty) / Convert.ToDecimal(itemGroupRow["Rate"]);
                                 if (itemGroupRow["UnitPrice"] != System.DBNull.Value)
                                 {
                                     poDtl.UnitPrice = Convert.ToDBDecimal(itemGroupRow["UnitPrice"]);
