@@ -13,7 +13,7 @@ namespace Tests.BusinessFlow
 	/// </summary>
 	public class PRProcessingTests
 	{
-		private static PrePRProcessingEntities Requests()
+		private static PrePRProcessingEntities Requests(string firstIsAllowOPEdit = "T")
 		{
 			DataSet ds = new DataSet();
 			DataTable prp = ds.Tables.Add(PrePRProcessingEntities.PRPROCESSINGTABLENAME);
@@ -21,7 +21,7 @@ namespace Tests.BusinessFlow
 			prp.Columns.Add("IsAllowOPEdit");
 			prp.Columns.Add("Remark");
 			prp.PrimaryKey = new[] { prp.Columns["DocKey"] };
-			prp.Rows.Add(1L, "T", "");
+			prp.Rows.Add(1L, firstIsAllowOPEdit, "");
 			prp.Rows.Add(2L, "T", "");
 			DataTable po = ds.Tables.Add(PrePRProcessingEntities.PRPROCESSINGPOTABLENAME);
 			po.Columns.Add("DocKey", typeof(long));
@@ -43,6 +43,15 @@ namespace Tests.BusinessFlow
 			requests.PRProcessingPOTable.Rows[1]["OrderQty"] = 4m;
 			Assert.Equal(4m, requests.PRProcessingPOTable.Rows[1]["OrderQty"]);
 			Assert.True(requests.HasPrePRProcessingChanged);
+		}
+
+		[Fact]
+		public void ARequestNoLongerOpenForEditingIsLocked()
+		{
+			PrePRProcessingEntities requests = Requests("F");
+
+			Assert.Throws<BusinessFlowException>(() => requests.PRProcessingTable.Rows[0]["Remark"] = "changed");
+			Assert.Equal("", requests.PRProcessingTable.Rows[0]["Remark"]);
 		}
 
 		[Fact]

@@ -128,7 +128,8 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
         /// </summary>
         private void myPRProcessingTable_ColumnChanged(object sender, DataColumnChangeEventArgs e)
         {
-            if (e.Row[e.Column] != e.ProposedValue &&
+            if (e.Row.HasVersion(DataRowVersion.Current) &&
+                !object.Equals(e.Row[e.Column, DataRowVersion.Current], e.ProposedValue) &&
                 Convert.TextToBoolean(e.Row["IsAllowOPEdit"]) == false &&
                 string.Compare(e.Column.ColumnName, "LastModified", true) != 0 &&
                 string.Compare(e.Column.ColumnName, "LastModifiedUserID", true) != 0 &&
