@@ -524,7 +524,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
                 }
 
                 // The group quantity is rebuilt from the ticked rows, e.g. 10 and 15 ticked give
-                // OrderQty 25, and at rate 12 TotalOrderQty 25/12 without rounding up.
+                // OrderQty 25, and at rate 12 TotalOrderQty 3 after rounding up.
                 totalQty = this.CalculateTotalQty(rItemGroup, out hasChecked);
 
                 rItemGroup.BeginEdit();
@@ -541,7 +541,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
                 if (CYDETOR.Data.Convert.ToDecimal(rItemGroup["Rate"]) == 1)
                     rItemGroup["TotalOrderQty"] = totalQty;
                 else
-                    rItemGroup["TotalOrderQty"] = totalQty / CYDETOR.Data.Convert.ToDecimal(rItemGroup["Rate"]);
+                    rItemGroup["TotalOrderQty"] = Math.Ceiling(totalQty / CYDETOR.Data.Convert.ToDecimal(rItemGroup["Rate"]));
                 rItemGroup.EndEdit();
             }
         }
