@@ -210,8 +210,11 @@ namespace CYDETOR.TelroNex.BusinessFlow.SOProcessing
                     e.Cancel = true;
                 }
             }
-            myFormOwner.FinishAutoGenerate();
-            myFormOwner.Activate();
+            if(!e.Cancel)
+            {
+                myFormOwner.FinishAutoGenerate();
+                myFormOwner.Activate();
+            }
         }
 
         private void sbtnCancel_Click(object sender, System.EventArgs e)

@@ -147,7 +147,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.SOProcessing
 
         /// <summary>
         /// Yes saves and keeps the form open if saving fails. Cancel keeps it open. No closes
-        /// without saving. The owner is told the run finished either way.
+        /// without saving. The owner is told the run finished only when the form closes.
         /// </summary>
         private void FormAutoGeneratePrp_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
@@ -165,8 +165,11 @@ namespace CYDETOR.TelroNex.BusinessFlow.SOProcessing
                     e.Cancel = true;
             }
 
-            myFormOwner.FinishAutoGenerate();
-            myFormOwner.Activate();
+            if (!e.Cancel)
+            {
+                myFormOwner.FinishAutoGenerate();
+                myFormOwner.Activate();
+            }
         }
 
         private void sbtnCancel_Click(object sender, EventArgs e)
