@@ -474,7 +474,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.SOProcessing
 					if (Convert.ToDecimal(myRow["Qty"]) <=Convert.ToDecimal(drStockLevelByLocation[0]["OnHandQty"]))
 						row["DeliveryQty"] = myRow["Qty"];
 					else
-						row["DeliveryQty"] = myRow["OnHandQty"];
+						row["DeliveryQty"] = drStockLevelByLocation[0]["OnHandQty"];
 				}
 				else
 					SmallestRequestQty(row, myRow);
