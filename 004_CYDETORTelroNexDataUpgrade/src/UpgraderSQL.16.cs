@@ -201,9 +201,9 @@ namespace CYDETOR.TelroNex.DataUpgrade
                     {
                         aCashSale.DocNo = Convert.ToDBString(odbcRow["CSaleNo"]);
                         aCashSale.DocDate = ConvertToValidDBDateTime(progressionLabel + ":" + documentNo, Localizer.GetString(UpgraderString.DocumentDate), Convert.ToDBDateTime(odbcRow["CSaleDate"]));                        
-                        // Only an empty code uses the fallback debtor. A code that is not empty
-                        // but also not on file is kept as it stands.
-                        if (odbcRow["DebtorCode"].ToString().Length == 0)
+                        // An empty code, or one that is not on file, uses the fallback debtor.
+                        // A code that is on file is kept as it stands.
+                        if (aFindDebtorTableCN.Rows.Find(odbcRow["DebtorCode"].ToString()) == null)
                         {
                             aCashSale.DebtorCode = oldDebtorAccountNo;
                         }
