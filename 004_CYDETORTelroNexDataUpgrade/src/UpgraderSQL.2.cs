@@ -569,9 +569,9 @@ namespace CYDETOR.TelroNex.DataUpgrade
             {
                 ShowUpgradeProgress(maxCount, curCount++, "Currency:" + pCurrencyDR["CurrencyCode"].ToString());
 
-                // The check uses the source code, not the mapped local code. A code already in the
-                // database is left untouched here.
-                if (myCurrencyDT.Rows.Find(pCurrencyDR["CurrencyCode"].ToString()) == null)
+                // The check uses the mapped code, so the old local currency is checked under the
+                // local code. A code already in the database is left untouched here.
+                if (myCurrencyDT.Rows.Find(pCurrencyDR["CurrencyCode"].ToString() == OldLocalCurrency ? myLocalCurrencyCode : pCurrencyDR["CurrencyCode"].ToString()) == null)
                 {
                     DataRow myCurrencyDR = myCurrencyDT.NewRow();
                     // The old local currency row is stored under the upgraded local code.
