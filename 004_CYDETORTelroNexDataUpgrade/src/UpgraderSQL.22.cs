@@ -159,7 +159,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                         this.CopyUDFFromDataRow(masterUDFs, masterRow, doc.DataTableMaster.Rows[0]);
                         // Read once per document; it decides whether linked lines use up the
                         // source balance.
-                        bool isCancelled = CYDETOR.Data.Convert.TextToBoolean(masterRow["Cancelled"]);
+                        bool isCancelled = CYDETOR.Data.Convert.ToBoolean(masterRow["Cancelled"]);
                         foreach (DataRow detailRow in detailTable.Rows)
                         {
                             decimal calcByPercent = base.myDecimalSetting.RoundPercent(detailRow["CalcByPercent"]);
