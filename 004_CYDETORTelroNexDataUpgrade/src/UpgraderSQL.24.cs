@@ -230,11 +230,11 @@ namespace CYDETOR.TelroNex.DataUpgrade
 														decimal transQtyUsed;
 														if (!cancelled) {
 															// When the remaining quantity fits in this row, the
-															// whole Qty2 goes on one partial detail and the row
+															// rest of Qty2 goes on one partial detail and the row
 															// keeps the rest. For example, a row of 50 with 36
 															// left leaves 14.
 															if (transQtyLeft <= partialQty) {
-																transQtyUsed = transQty2;
+																transQtyUsed = myDecimalSetting.RoundQuantity(transQtyLeft / transRate2);
 																partialQty -= transQtyLeft;
 																transQtyLeft = decimal.Zero;
 															} else {
@@ -316,7 +316,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 														decimal transQtyUsed;
 														if (!cancelled) {
 															if (transQtyLeft <= partialQty) {
-																transQtyUsed = transQty1;
+																transQtyUsed = myDecimalSetting.RoundQuantity(transQtyLeft / transRate1);
 																partialQty -= transQtyLeft;
 																transQtyLeft = decimal.Zero;
 															} else {
@@ -378,7 +378,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 														decimal transQtyUsed;
 														if (!cancelled) {
 															if (transQtyLeft <= partialQty) {
-																transQtyUsed = transQty;
+																transQtyUsed = transQtyLeft;
 																partialQty -= transQtyLeft;
 																transQtyLeft = decimal.Zero;
 															} else {
