@@ -304,14 +304,14 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                                         decimal fqty2;
                                                         // Each linked row is consumed in turn until the
                                                         // wanted quantity is used up. If the row holds
-                                                        // enough, the full Qty2 goes on one transfer line
-                                                        // and the row keeps the rest. For example, a row
+                                                        // enough, what is left of Qty2 goes on one transfer
+                                                        // line and the row keeps the rest. For example, a row
                                                         // with 40 keeps 4 when 36 is taken.
                                                         if (!cancelled)
                                                         {
                                                             if (newQty <= oqty)
                                                             {
-                                                                fqty2 = qty2;
+                                                                fqty2 = newQty == myDecimalSetting.RoundQuantity(qty2 * rate2) ? qty2 : myDecimalSetting.RoundQuantity(newQty / rate2);
                                                                 oqty = oqty - newQty;
                                                                 newQty = 0;
                                                             }
@@ -415,7 +415,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                                         {
                                                             if (newReqQty <= orgQty)
                                                             {
-                                                                fqty1 = qty1;
+                                                                fqty1 = newReqQty == myDecimalSetting.RoundQuantity(qty1 * rate1) ? qty1 : myDecimalSetting.RoundQuantity(newReqQty / rate1);
                                                                 orgQty = orgQty - newReqQty;
                                                                 newReqQty = 0;
                                                             }
@@ -493,7 +493,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                                         {
                                                             if (newQty <= orgQty)
                                                             {
-                                                                fqty = qty;
+                                                                fqty = newQty;
                                                                 orgQty = orgQty - newQty;
                                                                 newQty = 0;
                                                             }
