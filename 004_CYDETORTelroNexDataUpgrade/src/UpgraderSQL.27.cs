@@ -288,7 +288,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                                         {
                                                             if (oQty2ActualQty <= oPartialRowRemainingQty)
                                                             {
-                                                                oDocQty = oQty2;
+                                                                oDocQty = myDecimalSetting.RoundQuantity(oQty2ActualQty / oRate2);
                                                                 oPartialRowRemainingQty -= oQty2ActualQty;
                                                                 oQty2ActualQty = 0;
                                                             }
@@ -387,7 +387,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                                         {
                                                             if (oQty1ActualQty <= oPartialRowRemainingQty)
                                                             {
-                                                                oDocQty = oQty1;
+                                                                oDocQty = myDecimalSetting.RoundQuantity(oQty1ActualQty / oRate1);
                                                                 oPartialRowRemainingQty -= oQty1ActualQty;
                                                                 oQty1ActualQty = 0;
                                                             }
