@@ -209,8 +209,8 @@ namespace CYDETOR.TelroNex.DataUpgrade
             foreach (DataRow drOld in dtDebtor.Rows)
             {
                 ShowUpgradeProgress(nTotalCount, nCount++, "Debtor Master:" + drOld["Code"].ToString());
-                // Debtors that already exist are only overwritten when their LastUpdate is greater
-                // than the old record's. Equal or newer old values skip the row.
+                // Debtors that already exist are only overwritten when the old record's LastUpdate
+                // is greater than theirs. Equal or older old values skip the row.
                 DataRow dr = dtExistAccounts.Rows.Find(drOld["Code"]);
                 if (dr == null)
                 {
@@ -234,7 +234,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                 {
                     int nOldTime = CYDETOR.Data.Convert.ToInt32(dr["LastUpdate"]);
                     int nNewTime = CYDETOR.Data.Convert.ToInt32(drOld["LastUpdate"]);
-                    if (nOldTime <= nNewTime)
+                    if (nOldTime >= nNewTime)
                         continue;
                 }
 
@@ -354,7 +354,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
             {
                 ShowUpgradeProgress(nTotalCount, nCount++, "Creditor Master:" + drOld["Code"].ToString());
                 // The same rules as debtors: new rows also get a contact; existing rows are only
-                // overwritten when their LastUpdate is greater.
+                // overwritten when the old record's LastUpdate is greater.
                 DataRow dr = dtExistAccounts.Rows.Find(drOld["Code"]);
                 if (dr == null)
                 {
@@ -375,7 +375,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                 {
                     int nOldTime = CYDETOR.Data.Convert.ToInt32(dr["LastUpdate"]);
                     int nNewTime = CYDETOR.Data.Convert.ToInt32(drOld["LastUpdate"]);
-                    if (nOldTime <= nNewTime)
+                    if (nOldTime >= nNewTime)
                         continue;
                 }
 
