@@ -283,12 +283,12 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                                             if (totalBS2Qty <= remainQty)
                                                             {
                                                                 // When the partial row can cover the whole demand,
-                                                                // the full qty2 is transferred in the line's own
+                                                                // the demand still left is transferred in the line's own
                                                                 // UOM. Otherwise only as many whole units as the
                                                                 // remainder allows are taken. For example, 30 left
                                                                 // divided by 12 gives 2.5, which is rounded to the
                                                                 // quantity scale.
-                                                                actualTransferBSQty = qty2;
+                                                                actualTransferBSQty = myDecimalSetting.RoundQuantity(totalBS2Qty / uomRate2);
                                                                 remainQty -= totalBS2Qty;
                                                                 totalBS2Qty = 0;
                                                             }
@@ -385,7 +385,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                                         {
                                                             if (totalBase1Qty <= remainQty)
                                                             {
-                                                                actualTransferBaseQty = qty1;
+                                                                actualTransferBaseQty = myDecimalSetting.RoundQuantity(totalBase1Qty / uomRate1);
                                                                 remainQty -= totalBase1Qty;
                                                                 totalBase1Qty = 0;
                                                             }
@@ -461,7 +461,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                                         {
                                                             if (totalSmallestQty <= remainQty)
                                                             {
-                                                                actualTransferBaseQty = qty;
+                                                                actualTransferBaseQty = totalSmallestQty;
                                                                 remainQty -= totalSmallestQty;
                                                                 totalSmallestQty = 0;
                                                             }
