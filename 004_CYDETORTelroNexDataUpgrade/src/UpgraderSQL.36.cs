@@ -285,9 +285,12 @@ namespace CYDETOR.TelroNex.DataUpgrade
                     DataRow rowMaster = iss.DataTableMaster.Rows[0];
 
                     iss.DocNo = Convert.ToDBString(rowDOC_PDX["DocNo"]);
-                    // This date is taken directly, without going through ConvertToValidDBDateTime
-                    // as the other document types do.
-                    iss.DocDate = Convert.ToDateTime(rowDOC_PDX["DocDate"]);
+                    // This date goes through ConvertToValidDBDateTime, as the other document types
+                    // do.
+                    iss.DocDate = ConvertToValidDBDateTime(
+                        itmActionName + ":" + docNo,
+                        Localizer.GetString(UpgraderString.DocumentDate),
+                        Convert.ToDBDateTime(rowDOC_PDX["DocDate"]));
                     iss.Description = Convert.ToDBString(rowDOC_PDX["Description"]);
                     iss.Note = Convert.ToDBString(rowDOC_PDX["Note"]);
                     iss.Remark1 = Convert.ToDBString(rowDOC_PDX["Remark1"]);
