@@ -362,8 +362,8 @@ namespace CYDETOR.TelroNex.DataUpgrade
                 try
                 {
                     // An invoice sourced "IN" may be stored under the number of the INV2 row that
-                    // refers to its InvKey. That number is used for the existence lookup and for
-                    // log messages, but DocNo is still set from InvoiceNo.
+                    // refers to its InvKey. That number is used for the existence lookup, for
+                    // log messages and as the DocNo.
                     if (invRow["Source"].ToString()== "IN")
                     {
                         DataRow[] inv2Rows = inv2Table.Select(string.Format("ReferInvKey = {0}", CYDETOR.Data.Convert.ToInt32(invRow["InvKey"])));
@@ -433,7 +433,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                         inv = invDataAccess.GetARInvoice(CYDETOR.Data.Convert.ToInt64(existsARRow["DocKey"]));
                     }
 
-                    inv.DocNo = invRow["InvoiceNo"].ToString();
+                    inv.DocNo = invoiceNo;
                     inv.DocDate = CYDETOR.Data.Convert.ToDateTime(invRow["InvoiceDate"]);
                     inv.DebtorCode = invRow["DebtorCode"].ToString();
                     inv.Description = invRow["Description"].ToString();
