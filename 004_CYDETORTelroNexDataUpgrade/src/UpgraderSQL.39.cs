@@ -101,6 +101,18 @@ namespace CYDETOR.TelroNex.DataUpgrade
                     WriteErrorLog(recordName + ":" + docNo + "\n");
                 }
 
+                if (row1Ds["Source"].ToString() == "CN")
+                {
+                    DataRow[] myRow7s = myDtbl7.Select(string.Format("ReferCNKey = {0}", Convert.ToInt32(row1Ds["CNKey"])));
+                    if (myRow7s.Length > 0)
+                    {
+                        string myReferDocNo = myRow7s[0][0].ToString();
+                        if (myReferDocNo.Length > 0)
+                        {
+                            docNo = myReferDocNo;
+                        }
+                    }
+                }
                 DataRow foundRow;
                 if ((foundRow = myDtblADs.Rows.Find(docNo)) != null)
                 {
@@ -129,8 +141,8 @@ namespace CYDETOR.TelroNex.DataUpgrade
                 {
                     DataRow foundRow;
                     // For notes with Source "CN", the first CNNo in CN2 that refers to this CNKey
-                    // replaces docNo. That number is used for the ARCN lookup and in the log
-                    // messages. An empty referring number keeps the original CNNo.
+                    // replaces docNo. That number is used for the ARCN lookup, in the log
+                    // messages and as the DocNo. An empty referring number keeps the original CNNo.
                     if (row1Ds["Source"].ToString() == "CN")
                     {
                         DataRow[] myRow7s = myDtbl7.Select(string.Format("ReferCNKey = {0}", Convert.ToInt32(row1Ds["CNKey"])));
@@ -172,9 +184,9 @@ namespace CYDETOR.TelroNex.DataUpgrade
                         entity = dac.NewARCN();
                     else
                         entity = dac.GetARCN(Convert.ToInt64(foundRow["DocKey"]));
-                    // The stored DocNo always comes from CNNo, even when docNo was replaced by a
-                    // CN2 reference above.
-                    entity.DocNo = row1Ds["CNNo"].ToString();
+                    // The stored DocNo is docNo, so a note found under a CN2 reference above
+                    // keeps that number.
+                    entity.DocNo = docNo;
                     entity.DocDate = Convert.ToDateTime(row1Ds["CNDate"]);
                     entity.DebtorCode = row1Ds["DebtorCode"].ToString();
                     entity.Description = row1Ds["Description"].ToString();
