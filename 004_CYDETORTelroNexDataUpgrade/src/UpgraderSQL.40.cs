@@ -118,7 +118,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 					string supplierInvoice = row["Source"].ToString();
 					// Bills created from PI or CP carry the supplier's own invoice number in
 					// PI2/CP2. That number is used for matching and logging when it is not blank.
-					// The entity still stores BillNo.
+					// The entity stores that same number.
 					if (supplierInvoice == "PI")
 					{
 						DataRow[] pi2Rows = pi2Table.Select(string.Format("BillKey = {0}", Convert.ToInt32(row["BillKey"])));
@@ -209,7 +209,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 					{
 						entity = dataAccess.GetAPInvoice(Convert.ToInt64(foundExistRow["DocKey"]));
 					}
-					entity.SupplierInvoiceNo = row["BillNo"].ToString();
+					entity.SupplierInvoiceNo = supplierInvoiceNo;
 					entity.DocDate = Convert.ToDateTime(row["BillDate"]);
 					entity.CreditorCode = row["CreditorCode"].ToString();
 					entity.Description = row["Description"].ToString();
