@@ -839,16 +839,18 @@ namespace CYDETOR.TelroNex.DataUpgrade
                             }
                         }
                     }
-                    // In this branch parsePos has already moved up to tokenPos, so the loop
+                    // After a partial token parsePos has already moved up to tokenPos, so the loop
                     // appends nothing. On a partial token, only the characters from that last
                     // character onward are kept, and the '%', '.' and digits before it are
-                    // dropped. For example, "%5x" yields "x".
+                    // dropped. For example, "%5x" yields "x". A trailing "%" or "%." is copied
+                    // as it is.
                     if (!tokenOK)
                     {
                         for (int i = parsePos; i < tokenPos; i++)
                         {
                             result.Append(oldFormat[i]);
                         }
+                        parsePos = tokenPos;
                     }
                 }
             }
