@@ -105,8 +105,8 @@ namespace CYDETOR.TelroNex.DataUpgrade {
 
                 try {
                     // A legacy DN from source "DN" may have its real number held in DN2. When a
-                    // matching row has a non-empty number, that number is used for matching and
-                    // logging, but the header DocNo below still takes the DNNo column.
+                    // matching row has a non-empty number, that number is used for matching,
+                    // logging and the header DocNo below.
                     if (row["Source"].ToString() == "DN") {
                         DataRow[] rowDN2s = dtDN2.Select(string.Format("ReferDNKey = {0}",
                             Convert.ToInt32(row["DNKey"])));
@@ -152,7 +152,7 @@ namespace CYDETOR.TelroNex.DataUpgrade {
                     #endregion
 
                     #region Assign D/N Header Information
-                    debitNote.DocNo = row["DNNo"].ToString();
+                    debitNote.DocNo = DNNo;
                     debitNote.DocDate = Convert.ToDateTime(row["DNDate"]);
                     debitNote.DebtorCode = row["DebtorCode"].ToString();
                     debitNote.Description = row["Description"].ToString();
