@@ -620,16 +620,16 @@ namespace CYDETOR.TelroNex.DataUpgrade
                 // number otherwise.
                 if (dr["SourceType"].ToString() == "7")
                 {
-                    bankTransRows = bankTransTable.Select(string.Format("AccNo = '{0}' AND DocNo = '{1}' AND PaymentAmt = {2}", accNo, docNo, paymentAmt));
+                    bankTransRows = bankTransTable.Select(string.Format(System.Globalization.CultureInfo.InvariantCulture, "AccNo = '{0}' AND DocNo = '{1}' AND PaymentAmt = {2}", accNo, docNo, paymentAmt));
                 }
                 else if (dr["Number"].ToString().Length == 0)
                 {
-                    bankTransRows = bankTransTable.Select(string.Format("AccNo = '{0}' AND DocNo = '{1}' AND PaymentAmt = {2} AND ((ChequeNo IS NULL) OR (ChequeNo = ''))", accNo, docNo, paymentAmt));
+                    bankTransRows = bankTransTable.Select(string.Format(System.Globalization.CultureInfo.InvariantCulture, "AccNo = '{0}' AND DocNo = '{1}' AND PaymentAmt = {2} AND ((ChequeNo IS NULL) OR (ChequeNo = ''))", accNo, docNo, paymentAmt));
                 }
                 else
                 {
                     string chequeNo = StringHelper.ToSingleQuoteString(dr["Number"].ToString());
-                    bankTransRows = bankTransTable.Select(string.Format("AccNo = '{0}' AND DocNo = '{1}' AND PaymentAmt = {2} AND ChequeNo = '{3}'", accNo, docNo, paymentAmt, chequeNo));
+                    bankTransRows = bankTransTable.Select(string.Format(System.Globalization.CultureInfo.InvariantCulture, "AccNo = '{0}' AND DocNo = '{1}' AND PaymentAmt = {2} AND ChequeNo = '{3}'", accNo, docNo, paymentAmt, chequeNo));
                 }
 
                 // A cleared cashbook line with no matching bank transaction is only logged. No
