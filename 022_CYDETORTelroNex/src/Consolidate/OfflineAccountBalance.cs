@@ -25,10 +25,12 @@ namespace CYDETOR.TelroNex.Consolidate {
         /// </summary>
         private ArrayList myCacheList;
         /// <summary>
-        /// Built on the first GetOpeningBalance call with that call's project and department. It is
-        /// then reused for every later call, whatever dimensions those calls pass.
+        /// Built for the project and department of a GetOpeningBalance call, and reused only while
+        /// later calls pass the same dimensions.
         /// </summary>
         private DataTable myOpeningBalanceTable;
+        private Dimension myOpeningBalanceProject;
+        private Dimension myOpeningBalanceDepartment;
 
         protected GL myGL;
         protected DBSetting myDBSetting;
@@ -421,9 +423,11 @@ namespace CYDETOR.TelroNex.Consolidate {
         {
             // The table is read at the fiscal year start period, not at the nearest opening
             // period.
-            if (myOpeningBalanceTable == null)
+            if (myOpeningBalanceTable == null || !project.IsSame(myOpeningBalanceProject) || !department.IsSame(myOpeningBalanceDepartment))
             {
                 myOpeningBalanceTable = this.CalcAllOpeningBalance(project, department, myFiscalYearStartPeriodNo);
+                myOpeningBalanceProject = project;
+                myOpeningBalanceDepartment = department;
                 // Rows.Find below needs a primary key; without one it throws.
                 myOpeningBalanceTable.PrimaryKey = new DataColumn[] { myOpeningBalanceTable.Columns["AccNo"] };
             }

@@ -126,6 +126,8 @@ namespace CYDETOR.TelroNex.GL
             private Hashtable myLastYearBalanceInOneMonthCache = new Hashtable();
             protected bool myOpeningBalanceInYTD = true;
             private DataTable myOpeningBalanceTable = null;
+            private Dimension myOpeningBalanceProject = null;
+            private Dimension myOpeningBalanceDepartment = null;
             protected string myDefaultBalanceStockAccNo = "";
 
             protected GL myGL;
@@ -541,12 +543,12 @@ namespace CYDETOR.TelroNex.GL
                     }
                     else
                     {
-                        // This branch subtracts the single-month stored balance at the closing
-                        // side, while the non-live branch below adds it. Changes here should keep
-                        // the two branches consistent as they are.
+                        // This branch adds the single-month stored balance at the closing
+                        // side, as the non-live branch below does. Changes here should keep
+                        // the two branches consistent.
                         int lastYearPeriodNo = IsLastYearStockBalanceInOneMonth(endDate);
                         if (lastYearPeriodNo > 0)
-                            profit -= CalcStockBalanceFromPBalance(project, department, lastYearPeriodNo, lastYearPeriodNo);
+                            profit += CalcStockBalanceFromPBalance(project, department, lastYearPeriodNo, lastYearPeriodNo);
                         else
                             profit += InternalCalcStockBalance(project, department, toPeriodNo);
                     }
@@ -1639,11 +1641,13 @@ namespace CYDETOR.TelroNex.GL
             /// <returns>Account Opening Balance</returns>
             public Money GetOpeningBalance(string accNo, Dimension project, Dimension department)
             {
-                // The opening table is loaded once, using the project and department of the first
-                // call, and later calls reuse it whatever dimensions they pass.
-                if (myOpeningBalanceTable == null)
+                // The opening table is loaded for the project and department passed, and reused
+                // only while later calls pass the same dimensions.
+                if (myOpeningBalanceTable == null || !project.IsSame(myOpeningBalanceProject) || !department.IsSame(myOpeningBalanceDepartment))
                 {
                     myOpeningBalanceTable = CalcAllOpeningBalance(project, department, myFiscalYearStartPeriodNo);
+                    myOpeningBalanceProject = project;
+                    myOpeningBalanceDepartment = department;
                     // The AccNo primary key is needed for Rows.Find below.
                     myOpeningBalanceTable.PrimaryKey = new DataColumn[] { myOpeningBalanceTable.Columns["AccNo"] };
                 }
