@@ -141,7 +141,7 @@
  			else
  			{
  				writer.WriteAttributeString("ss:FontName", style.Font.Name);
- 				writer.WriteAttributeString("ss:Size", "" + style.Font.SizeInPoints);
+ 				writer.WriteAttributeString("ss:Size", style.Font.SizeInPoints.ToString(CultureInfo.InvariantCulture));
  				if (style.Font.Bold)
  				{
  					writer.WriteAttributeString("ss:Bold", "1");
@@ -311,12 +311,12 @@
  				if (column.LeftOffset > 0)
  				{
  					writer.WriteStartElement("Column");
- 					writer.WriteAttributeString("ss:Width", "" + ConvertSize(column.LeftOffset));
+ 					writer.WriteAttributeString("ss:Width", ConvertSize(column.LeftOffset).ToString(CultureInfo.InvariantCulture));
  					writer.WriteEndElement();
  					columnCount++;
  				}
  				writer.WriteStartElement("Column");
- 				writer.WriteAttributeString("ss:Width", "" + ConvertSize(column.Width));
+ 				writer.WriteAttributeString("ss:Width", ConvertSize(column.Width).ToString(CultureInfo.InvariantCulture));
  				writer.WriteEndElement();
  				columnCount++;
  			}
@@ -326,7 +326,7 @@
  			foreach (TextLine line in document.Titles)
  			{
  				writer.WriteStartElement("Row");
- 				writer.WriteAttributeString("ss:Height", "" + ConvertSize(line.Height));
+ 				writer.WriteAttributeString("ss:Height", ConvertSize(line.Height).ToString(CultureInfo.InvariantCulture));
  				writer.WriteStartElement("Cell");
  				if (columnCount > 1)
  				{
@@ -351,7 +351,7 @@
  			if (actualTitleHeight > 0)
  			{
  				writer.WriteStartElement("Row");
- 				writer.WriteAttributeString("ss:Height", "" + ConvertSize(actualTitleHeight));
+ 				writer.WriteAttributeString("ss:Height", ConvertSize(actualTitleHeight).ToString(CultureInfo.InvariantCulture));
  				writer.WriteEndElement();
  				rowCount++;
  			}
@@ -359,7 +359,7 @@
  			foreach (ColumnHeaderRow row in document.Table.ColumnHeaderRows)
  			{
  				writer.WriteStartElement("Row");
- 				writer.WriteAttributeString("ss:Height", "" + ConvertSize(row.Height));
+ 				writer.WriteAttributeString("ss:Height", ConvertSize(row.Height).ToString(CultureInfo.InvariantCulture));
  				for (int i = 0; i < row.Items.Count; i++)
  				{
  					// Indexes Columns by cell position, so a row must not have more items than the
@@ -418,13 +418,13 @@
  				if (row.TopOffset > 0)
  				{
  					writer.WriteStartElement("Row");
- 					writer.WriteAttributeString("ss:Height", "" + ConvertSize(row.TopOffset));
+ 					writer.WriteAttributeString("ss:Height", ConvertSize(row.TopOffset).ToString(CultureInfo.InvariantCulture));
  					writer.WriteEndElement();
  					rowCount++;
  				}
  
  				writer.WriteStartElement("Row");
- 				writer.WriteAttributeString("ss:Height", "" + ConvertSize(row.Height));
+ 				writer.WriteAttributeString("ss:Height", ConvertSize(row.Height).ToString(CultureInfo.InvariantCulture));
  				for (int i = 0; i < row.Items.Count; i++)
  				{
  					if (((ColumnInfo)document.Table.Columns[i]).LeftOffset > 0)
@@ -457,8 +457,8 @@
  						if (cell.HasAmount)
  						{
  							writer.WriteAttributeString("ss:Type", "Number");
- 							// The amount is written with the current culture's number format.
- 							writer.WriteString("" + cell.Amount);
+ 							// The amount is written with the invariant culture's number format.
+ 							writer.WriteString(Convert.ToString(cell.Amount, CultureInfo.InvariantCulture));
  						}
  						else
  						{

@@ -141,7 +141,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                 // The font name and point size come from the report style. Without a style, the
                 // fallback matches the workbook's Default style.
                 writer.WriteAttributeString("ss", "FontName", "urn:schemas-microsoft-com:office:spreadsheet", style.Font.Name);
-                writer.WriteAttributeString("ss", "Size", "urn:schemas-microsoft-com:office:spreadsheet", style.Font.SizeInPoints + "");
+                writer.WriteAttributeString("ss", "Size", "urn:schemas-microsoft-com:office:spreadsheet", style.Font.SizeInPoints.ToString(CultureInfo.InvariantCulture));
             }
 
             if (style != null)
@@ -313,12 +313,12 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                 if (col.LeftOffset > 0)
                 {
                     writer.WriteStartElement("Column");
-                    writer.WriteAttributeString("ss", "Width", "urn:schemas-microsoft-com:office:spreadsheet", ConvertSize(col.LeftOffset) + "");
+                    writer.WriteAttributeString("ss", "Width", "urn:schemas-microsoft-com:office:spreadsheet", ConvertSize(col.LeftOffset).ToString(CultureInfo.InvariantCulture));
                     writer.WriteEndElement();
                     colCount++;
                 }
                 writer.WriteStartElement("Column");
-                writer.WriteAttributeString("ss", "Width", "urn:schemas-microsoft-com:office:spreadsheet", ConvertSize(col.Width) + "");
+                writer.WriteAttributeString("ss", "Width", "urn:schemas-microsoft-com:office:spreadsheet", ConvertSize(col.Width).ToString(CultureInfo.InvariantCulture));
                 writer.WriteEndElement();
                 colCount++;
             }
@@ -328,7 +328,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
             foreach (Model.TextLine tl in document.Titles)
             {
                 writer.WriteStartElement("Row");
-                writer.WriteAttributeString("ss", "Height", "urn:schemas-microsoft-com:office:spreadsheet", ConvertSize(tl.Height) + "");
+                writer.WriteAttributeString("ss", "Height", "urn:schemas-microsoft-com:office:spreadsheet", ConvertSize(tl.Height).ToString(CultureInfo.InvariantCulture));
                 writer.WriteStartElement("Cell");
                 // Each title fills one cell merged across every column, including the spacer
                 // columns. A single column needs no merge.
@@ -356,7 +356,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
             if (lineTop > 0)
             {
                 writer.WriteStartElement("Row");
-                writer.WriteAttributeString("ss", "Height", "urn:schemas-microsoft-com:office:spreadsheet", ConvertSize(lineTop) + "");
+                writer.WriteAttributeString("ss", "Height", "urn:schemas-microsoft-com:office:spreadsheet", ConvertSize(lineTop).ToString(CultureInfo.InvariantCulture));
                 writer.WriteEndElement();
                 rowCount++;
             }
@@ -364,7 +364,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
             foreach (Model.ColumnHeaderRow headerRow in document.Table.ColumnHeaderRows)
             {
                 writer.WriteStartElement("Row");
-                writer.WriteAttributeString("ss", "Height", "urn:schemas-microsoft-com:office:spreadsheet", ConvertSize(headerRow.Height) + "");
+                writer.WriteAttributeString("ss", "Height", "urn:schemas-microsoft-com:office:spreadsheet", ConvertSize(headerRow.Height).ToString(CultureInfo.InvariantCulture));
                 // Cells are matched to columns by position, so a row must not have more items than
                 // there are columns. An empty Cell is added before each column with a LeftOffset
                 // so that the cells stay under their Column elements. A null cell still takes up
@@ -426,13 +426,13 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                 if (row.TopOffset > 0)
                 {
                     writer.WriteStartElement("Row");
-                    writer.WriteAttributeString("ss", "Height", "urn:schemas-microsoft-com:office:spreadsheet", ConvertSize(row.TopOffset) + "");
+                    writer.WriteAttributeString("ss", "Height", "urn:schemas-microsoft-com:office:spreadsheet", ConvertSize(row.TopOffset).ToString(CultureInfo.InvariantCulture));
                     writer.WriteEndElement();
                     rowCount++;
                 }
 
                 writer.WriteStartElement("Row");
-                writer.WriteAttributeString("ss", "Height", "urn:schemas-microsoft-com:office:spreadsheet", ConvertSize(row.Height) + "");
+                writer.WriteAttributeString("ss", "Height", "urn:schemas-microsoft-com:office:spreadsheet", ConvertSize(row.Height).ToString(CultureInfo.InvariantCulture));
                 for (int j = 0; j < row.Items.Count; j++)
                 {
                     if (((Model.ColumnInfo)document.Table.Columns[j]).LeftOffset > 0)
@@ -465,11 +465,11 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                         writer.WriteAttributeString("ss", "StyleID", "urn:schemas-microsoft-com:office:spreadsheet", GetStyleID(cell.TextStyle, cell.Alignment, underline, index));
                         writer.WriteStartElement("Data");
                         // Amounts are written as numbers so the spreadsheet can use them in
-                        // calculations. The amount is turned into text with the current culture.
+                        // calculations. The amount is turned into text with the invariant culture.
                         if (cell.HasAmount)
                         {
                             writer.WriteAttributeString("ss", "Type", "urn:schemas-microsoft-com:office:spreadsheet", "Number");
-                            writer.WriteString(cell.Amount + "");
+                            writer.WriteString(cell.Amount.ToString(CultureInfo.InvariantCulture));
                         }
                         else
                         {

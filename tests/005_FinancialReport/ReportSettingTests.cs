@@ -1,6 +1,10 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Text;
+using System.Threading;
+using CYDETOR.TelroNex.GL.FinancialReport;
 using CYDETOR.TelroNex.GL.FinancialReport.Model;
 using Xunit;
 
@@ -92,6 +96,34 @@ namespace Tests.FinancialReport
 			column.Type = ColumnType.Description;
 			Assert.Equal("", column.Format);
 			Assert.Equal(RoundingType.None, column.Rounding);
+		}
+
+		[Fact]
+		public void ExcelExport_WritesSizesAndAmountsWithADecimalPointWhateverTheCulture()
+		{
+			ReportModel report = new ReportModel();
+			report.Table.Columns.Add(new ColumnInfo("C1", "Amount", 0, 100));
+			ValueRow row = new ValueRow(0, 50, false);
+			ValueCell cell = new ValueCell("1,234.50", 1, null, UnderlineStyle.None);
+			cell.HasAmount = true;
+			cell.Amount = 1234.5m;
+			row.Items.Add(cell);
+			report.Table.ValueRows.Add(row);
+			MemoryStream stream = new MemoryStream();
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				ExcelExportUtil.WriteExcelFile(stream, new[] { report }, null);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
+
+			string xml = Encoding.UTF8.GetString(stream.ToArray());
+			Assert.Contains("ss:Width=\"24.39\"", xml);
+			Assert.Contains(">1234.5<", xml);
 		}
 	}
 }
