@@ -242,8 +242,12 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
 					cmd2.Parameters.AddWithValue("@Template", template);
 
 					conn.Open();
+					SqlTransaction trans = conn.BeginTransaction();
+					cmd1.Transaction = trans;
+					cmd2.Transaction = trans;
 					cmd1.ExecuteNonQuery();
 					cmd2.ExecuteNonQuery();
+					trans.Commit();
 					conn.Close();
 				}
 				catch (SqlException ex)
@@ -480,8 +484,12 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
 					cmd2.Parameters.AddWithValue("@Data", stream.GetBuffer());
 
 					conn.Open();
+					SqlTransaction trans = conn.BeginTransaction();
+					cmd1.Transaction = trans;
+					cmd2.Transaction = trans;
 					cmd1.ExecuteNonQuery();
 					cmd2.ExecuteNonQuery();
+					trans.Commit();
 					conn.Close();
 				}
 			}

@@ -154,8 +154,12 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                     cmd2.Parameters.AddWithValue("@Name", name);
                     cmd2.Parameters.AddWithValue("@Template", template);
                     conn.Open();
+                    SqlTransaction trans = conn.BeginTransaction();
+                    cmd1.Transaction = trans;
+                    cmd2.Transaction = trans;
                     cmd1.ExecuteNonQuery();
                     cmd2.ExecuteNonQuery();
+                    trans.Commit();
                     conn.Close();
                     return;
                 }
@@ -346,8 +350,12 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                     cmd2.Parameters.AddWithValue("@Type", type);
                     cmd2.Parameters.AddWithValue("@Data", stream.GetBuffer());
                     conn.Open();
+                    SqlTransaction trans = conn.BeginTransaction();
+                    cmd1.Transaction = trans;
+                    cmd2.Transaction = trans;
                     cmd1.ExecuteNonQuery();
                     cmd2.ExecuteNonQuery();
+                    trans.Commit();
                     conn.Close();
                 }
 
