@@ -544,8 +544,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
 		
 		/// <summary>
 		/// The current controls are copied into myOption before the save dialog so the saved
-		/// criteria match the screen. Ascending is not copied here, so the value saved is the last
-		/// one set by a load or a report run.
+		/// criteria match the screen.
 		/// </summary>
 		private void linkLabelSaveCriteria_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
@@ -562,6 +561,8 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
 			myOption.Use2ndDescription = checkEdit2ndDesc.Checked;
 			// int.Parse throws FormatException if the spin editor text is empty or not an integer.
 			myOption.Periods = int.Parse(spinEditNumber.Text);
+			
+			myOption.Ascending = checkEditAscending.Checked;
 			
 			// The list is rebuilt from the current checks, and codes are kept in display order;
 			// with a hidden list it holds whatever rows were last bound.
