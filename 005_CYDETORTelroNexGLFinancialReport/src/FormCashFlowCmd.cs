@@ -309,9 +309,9 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
 
 		private void lookUpEditCurrencyCode_EditValueChanged(object sender, EventArgs e)
 		{
-			// EditValue is assumed non-null, because ToString is called on it directly. An empty
+			// A null EditValue is read as an empty code. An empty
 			// code exits before any rate lookup or visibility change.
-			string currencyCode = lookUpEditCurrencyCode.EditValue.ToString();
+			string currencyCode = System.Convert.ToString(lookUpEditCurrencyCode.EditValue);
 			if (currencyCode.Length == 0)
 			{
 				return;

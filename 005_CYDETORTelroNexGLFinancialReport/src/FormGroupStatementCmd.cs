@@ -586,7 +586,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
 
         private void lookUpEditCurrencyCode_EditValueChanged(object sender, EventArgs e)
         {
-            string editCurrencyCode = this.lookUpEditCurrencyCode.EditValue.ToString();
+            string editCurrencyCode = System.Convert.ToString(this.lookUpEditCurrencyCode.EditValue);
             // An empty code skips both the rate lookup and the visibility change.
             if (editCurrencyCode.Length != 0)
             {
