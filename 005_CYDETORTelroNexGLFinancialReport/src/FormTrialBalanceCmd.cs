@@ -364,7 +364,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
         private void lookUpEditCurrencyCode_EditValueChanged(object sender, EventArgs e)
         {
             // An empty code returns early and leaves the rate visibility and value unchanged.
-            String currencyCode = lookUpEditCurrencyCode.EditValue.ToString();
+            String currencyCode = System.Convert.ToString(lookUpEditCurrencyCode.EditValue);
             if (currencyCode.Length == 0) return;
 
             labelRate.Visible = textEditCurrencyRate.Visible = (currencyCode != GeneralSetting.GetOrCreate(myDBSetting).LocalCurrencyCode);
