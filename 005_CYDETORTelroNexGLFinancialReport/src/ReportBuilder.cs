@@ -826,7 +826,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
                     else if (column.PeriodType == PeriodType.QTD)
                     {
                         int fiscalYear2 = 0, quarter = 0;
-                        year.GetQuarter(date, ref fiscalYear2, ref quarter);
+                        year.GetQuarter(endDate, ref fiscalYear2, ref quarter);
                         DateTime fromDate2 = DateTime.Today, toDate2 = DateTime.Today;
                         year.GetDate(fiscalYear2, quarter, ref fromDate2, ref toDate2);
                         startDate = fromDate2;

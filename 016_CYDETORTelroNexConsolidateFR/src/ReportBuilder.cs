@@ -261,10 +261,9 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 					else if (column.PeriodType == PeriodType.QTD)
 					{
 						int quarter = 0;
-						// Quarter to date uses the report date's own quarter to get both the year
-						// and the quarter number. This replaces the year computed above, so a year
-						// offset has no effect here.
-						fy.GetQuarter(reportDate, ref year, ref quarter);
+						// Quarter to date uses the end date's quarter to get both the year and
+						// the quarter number.
+						fy.GetQuarter(endDate, ref year, ref quarter);
 						DateTime to = DateTime.Today;
 						fy.GetDate(year, quarter, ref startDate, ref to);
 					}
