@@ -127,7 +127,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
 			date = date.AddMonths(1);
 			int periodNoEnd = new AccountingDate(date.AddDays(-1)).PeriodNo;
 
-			string specialAccType = myDBSetting.ExecuteScalar("SELECT SpecialAccType FROM GLMast WHERE AccNo=?", accNo).ToString();
+			string specialAccType = System.Convert.ToString(myDBSetting.ExecuteScalar("SELECT SpecialAccType FROM GLMast WHERE AccNo=?", accNo));
 
 			string filter = @"SELECT SUM(Amount) FROM BudgetPBalance WHERE BudgetKey=@BudgetKey AND PeriodNo>=@Start AND PeriodNo<=@End ";
 			SqlConnection cn = new SqlConnection(myDBSetting.ConnectionString);

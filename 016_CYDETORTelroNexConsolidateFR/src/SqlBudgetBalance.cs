@@ -147,7 +147,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 
             // SOS accounts use only the start period and SCS accounts use only the end period. All
             // other accounts sum the full range.
-            specialAccType = myDBSetting.ExecuteScalar("SELECT SpecialAccType FROM GLMast WHERE AccNo=?", accNo).ToString();
+            specialAccType = System.Convert.ToString(myDBSetting.ExecuteScalar("SELECT SpecialAccType FROM GLMast WHERE AccNo=?", accNo));
 
             sql = "SELECT SUM(Amount) FROM BudgetPBalance WHERE BudgetKey=@BudgetKey AND PeriodNo>=@Start AND PeriodNo<=@End ";
 
