@@ -355,7 +355,7 @@ namespace CYDETOR.TelroNex.GL.TaxTransactionAuditTrail
     }
 
     /// <summary>
-    /// Inquire must have run first; until then myTaxTransactionAuditDataSet is null.
+    /// Until Inquire has run, myTaxTransactionAuditDataSet is null and an empty result table is used.
     /// </summary>
     private Object GetReportDataSource()
     {
@@ -363,7 +363,7 @@ namespace CYDETOR.TelroNex.GL.TaxTransactionAuditTrail
       // A copy is added because a DataTable can belong to only one DataSet. Renaming the copy to
       // "Master" matches the name given to DocumentReportDataSet and leaves the original table's
       // name unchanged.
-      dataSet.Tables.Add(myTaxTransactionAuditDataSet.Tables[TaxTransactionAudit_TableName].Copy());
+      dataSet.Tables.Add(TaxTransactionAuditTable != null ? TaxTransactionAuditTable.Copy() : new DataTable(TaxTransactionAudit_TableName));
       dataSet.Tables[TaxTransactionAudit_TableName].TableName = "Master";
       dataSet.Tables.Add(this.ReportOptions());
       dataSet.AddDefaultTables();
