@@ -69,13 +69,14 @@ namespace Tests.GST
 		}
 
 		[Fact]
-		public void AuditTrailHeadingShowsTheDocumentDatePeriodInTheBooksDateFormat()
+		public void AuditTrailHeadingShowsTheTaxDatePeriodInTheBooksDateFormat()
 		{
 			DBSetting book = OfflineBook.Create("TaxAuditTrailTests");
 			TaxTransactionAuditTrailCriteria criteria = new TaxTransactionAuditTrailCriteria(book);
-			criteria.FromDate = new DateTime(2026, 3, 1);
-			criteria.ToDate = new DateTime(2026, 3, 31);
-			criteria.FromTaxDate = new DateTime(2020, 1, 1);
+			// By default only the tax date range limits the data, so the heading shows it.
+			criteria.FromTaxDate = new DateTime(2026, 3, 1);
+			criteria.ToTaxDate = new DateTime(2026, 3, 31);
+			criteria.FromDate = new DateTime(2020, 1, 1);
 			string[] lines = criteria.ReadableTextArray;
 			Assert.Contains("01/03/2026", lines[0]);
 			Assert.Contains("31/03/2026", lines[0]);

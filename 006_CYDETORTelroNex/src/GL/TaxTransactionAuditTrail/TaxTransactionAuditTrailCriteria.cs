@@ -263,10 +263,10 @@ namespace CYDETOR.TelroNex.GL.TaxTransactionAuditTrail
         {
             GeneralSetting generalSetting = GeneralSetting.GetOrCreate(myDBSetting);
             ArrayList arrayList = new ArrayList();
-            // The period line always uses the document date range (FromDate and ToDate), whatever
-            // FilterDocDate is set to. The tax date range never appears in these heading lines.
+            // The period line uses the document date range (FromDate and ToDate) when FilterDocDate
+            // is set, and the tax date range otherwise.
             // Dates follow the database's short date format.
-            arrayList.Add(Localizer.GetString(GLStringId.ReportForPeriodFromDateToDate, this.myFromDate.ToString(generalSetting.ShortDateFormat), this.myToDate.ToString(generalSetting.ShortDateFormat)));
+            arrayList.Add(Localizer.GetString(GLStringId.ReportForPeriodFromDateToDate, (this.myFilterDocDate ? this.myFromDate : this.myFromTaxDate).ToString(generalSetting.ShortDateFormat), (this.myFilterDocDate ? this.myToDate : this.myToTaxDate).ToString(generalSetting.ShortDateFormat)));
             string text = this.myAccountFilter.BuildReadableText(false);
             // An empty readable text means this filter adds nothing to the heading, so no blank
             // line is added.
