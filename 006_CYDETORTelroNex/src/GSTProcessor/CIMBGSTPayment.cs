@@ -97,8 +97,12 @@ namespace CYDETOR.TelroNex.GSTProcessor
                             lastError = ex.Message;
                         }
                     }
+                    else
+                    {
+                        lastError = ex.Message;
+                    }
                     // Every InvalidOperationException retries. One that is not about the
-                    // certificate does not record lastError, so it can end the loop silently.
+                    // certificate records lastError like any other failure.
                     continue;
                 }
                 catch (Exception ex)
@@ -202,6 +206,10 @@ namespace CYDETOR.TelroNex.GSTProcessor
                             lastError = ex.Message;
                         }
                     }
+                    else
+                    {
+                        lastError = ex.Message;
+                    }
                     continue;
                 }
                 catch (Exception ex)
@@ -288,6 +296,10 @@ namespace CYDETOR.TelroNex.GSTProcessor
                         {
                             lastError = ex.Message;
                         }
+                    }
+                    else
+                    {
+                        lastError = ex.Message;
                     }
                     continue;
                 }
