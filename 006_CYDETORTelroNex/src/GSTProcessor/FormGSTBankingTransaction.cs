@@ -134,6 +134,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                         }
                         else
                         {
+                            this.DialogResult = DialogResult.None;
                             return;
                         }
                     }
