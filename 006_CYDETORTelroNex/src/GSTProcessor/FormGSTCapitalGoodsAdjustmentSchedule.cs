@@ -308,12 +308,12 @@ namespace CYDETOR.TelroNex.GSTProcessor
             {
                 DialogResult result = CYDETOR.Application.AppMessage.ShowConfirmSaveChangesMessage();
 
-                // Yes saves and then closes. No closes and discards the changes. Any other answer
-                // keeps the form open.
+                // Yes saves and then closes, or keeps the form open if changes remain unsaved. No
+                // closes and discards the changes. Any other answer keeps the form open.
                 if (result == DialogResult.Yes)
                 {
                     sBtnSave.PerformClick();
-                    e.Cancel = false;
+                    e.Cancel = myGSTCapitalGoodsSchedule.HasChanges;
                 }
                 else
                 {
