@@ -848,7 +848,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 			}
 
 			// Save runs only if the grid accepts the current row; if the row is rejected, nothing
-			// is saved but true is still returned.
+			// is saved and false is returned.
 			if (this.gridControlDetail.MainView.UpdateCurrentRow())
 			{
 				try
@@ -861,6 +861,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 				catch (DBConcurrencyException)
 				{
 					AppMessage.ShowErrorMessage(Localizer.GetString((DocumentStringId.CannotSaveModifiedDocument)));
+					return false;
 				}
 				catch (AppException aex)
 				{
@@ -874,8 +875,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
 					CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString((GSTCapitalGoodsStringId.CreatedGSTCapitalGoods), myUserAuthentication.LoginUserID,  this.myGSTCapitalGoods.CapitalCode), "");
 					this.gridViewDetail.EndUpdate();
                 }
+				return true;
 			}
-			return true;
+			return false;
 		}
 
 		#region Local Setting
