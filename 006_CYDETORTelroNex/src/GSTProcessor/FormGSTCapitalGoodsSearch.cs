@@ -223,6 +223,10 @@ namespace CYDETOR.TelroNex.GSTProcessor
                         }
                    
             }
+            catch (AppException ex)
+            {
+                AppMessage.ShowErrorMessage(ex.Message);
+            }
             finally
             {
                 myInSearch = false;
