@@ -154,14 +154,15 @@ namespace CYDETOR.TelroNex.GSTProcessor {
 
 		/// <summary>
 		/// Saves through the Save button's click handler so the same error handling and activity
-		/// log apply. Returns whether the user agreed to save.
+		/// log apply. Returns false only when the user agreed to save and the save did not go
+		/// through.
 		/// </summary>
 		bool AskSave() {
 			if (AppMessage.ShowConfirmMessage(this, Localizer.GetString(FormGSTPartialExemptionMaintStringId.Code_Save), Localizer.GetString(FormGSTPartialExemptionMaintStringId.ConfirmMessage_SaveGSTPartialExemption, myGSTPartialExemption.FiscalYearName))) {
 				sBtnSave.PerformClick();
-				return true;
+				return !myGSTPartialExemption.HasChanges;
 			} else {
-				return false;
+				return true;
 			}
 		}
 
@@ -205,14 +206,15 @@ namespace CYDETOR.TelroNex.GSTProcessor {
 		}
 
 		/// <summary>
-		/// Yes saves and closes, No closes and discards, any other answer keeps the form open.
+		/// Yes saves and closes, or keeps the form open if the save did not go through. No closes
+		/// and discards, any other answer keeps the form open.
 		/// </summary>
 		private void FormGSTPartialExemptionMaint_Closing(object sender, CancelEventArgs e) {
 			if (myGSTPartialExemption.HasChanges) {
 				DialogResult r = AppMessage.ShowConfirmSaveChangesMessage();
 				if (r == DialogResult.Yes) {
 					sBtnSave.PerformClick();
-					e.Cancel = false;
+					e.Cancel = myGSTPartialExemption.HasChanges;
 				} else {
 					e.Cancel = r == DialogResult.No ? false : true;
 				}
@@ -228,7 +230,13 @@ namespace CYDETOR.TelroNex.GSTProcessor {
 			Cursor.Current = Cursors.WaitCursor;
 
 			if (sBtnSave.Enabled) {
-				AskSave();
+				if (!AskSave()) {
+					luedtFiscalYear.EditValueChanged -= luedtFiscalYear_EditValueChanged;
+					luedtFiscalYear.EditValue = myGSTPartialExemption.FiscalYearName;
+					luedtFiscalYear.EditValueChanged += luedtFiscalYear_EditValueChanged;
+					Cursor.Current = c;
+					return;
+				}
 			}
 			//check selected fiscal year index.
 			for (int i = 0; i < myFiscalYearTable.Rows.Count; i++) {
