@@ -361,7 +361,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                     DataRow row = currentView.GetDataRow(currentView.FocusedRowHandle);
                     if (row != null)
                     {
-                        if (currentView.FocusedColumn.Name == "colJEDocNo2" || currentView.Name == "colJEDocKey2")
+                        if (currentView.FocusedColumn.Name == "colJEDocNo2" || currentView.FocusedColumn.Name == "colJEDocKey2")
                         {
                             GoToDocument("JE", Convert.ToInt64(row["JEDocKey"]));
                         }
