@@ -369,9 +369,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 writer.WriteElementString("SupplierName", rowPurchaseLine["SupplierName"].ToString());
                 writer.WriteElementString("SupplierBRN", rowPurchaseLine["SupplierID"].ToString());
                 writer.WriteElementString("SupplierGSTNo", rowPurchaseLine["SupplierGSTID"].ToString());
-                // In this layout InvoiceDate is taken from DocDate, and the InvoiceDate column
-                // goes to PostingDate on the next line.
-                writer.WriteElementString("InvoiceDate", ((DateTime)docDate).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+                // In this layout InvoiceDate is taken from DocDate when it has a value (else from
+                // the InvoiceDate column), and the InvoiceDate column goes to PostingDate on the next line.
+                writer.WriteElementString("InvoiceDate", (docDate.HasValue ? (DateTime)docDate : invoiceDate).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
                 writer.WriteElementString("PostingDate", invoiceDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
                 writer.WriteElementString("InvoiceNo", rowPurchaseLine["InvoiceNo"].ToString());
                 // import declaration number
