@@ -293,7 +293,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 // This layout adds the supplier GST number and writes two dates, the document date
                 // and then the invoice date.
                 AppendText.Append(Environment.NewLine + @"P|" + SupplierName + '|' + SupplierID + '|' + SupplierGSTID + '|');
-                AppendText.Append(((DateTime)DocDate).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + '|' + InvoiceDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + '|');
+                AppendText.Append((DocDate.HasValue == true ? (DateTime)DocDate : InvoiceDate).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + '|' + InvoiceDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + '|');
                 AppendText.Append(InvoiceNo + '|' + PermitNo + '|');
                 AppendText.Append(LineNo.ToString(System.Globalization.CultureInfo.InvariantCulture) + '|' + ProductDescription + DateDiff + '|');
                 AppendText.Append(PurchaseValueMYR.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + '|');
