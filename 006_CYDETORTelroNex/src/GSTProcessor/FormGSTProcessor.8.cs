@@ -421,7 +421,8 @@ namespace CYDETOR.TelroNex.GSTProcessor
         /// </summary>
         private void gvCapitalGoodsAdj_CustomRowFilter(object sender, DevExpress.XtraGrid.Views.Base.RowFilterEventArgs e)
         {
-            DataRow row = this.gvCapitalGoodsAdj.GetDataRow(e.ListSourceRow);
+            DataRowView rowView = this.gvCapitalGoodsAdj.DataController.GetListSourceRow(e.ListSourceRow) as DataRowView;
+            DataRow row = rowView == null ? null : rowView.Row;
 
             if (chkEditIncludeFullyDisposeAsset.Checked)
             {

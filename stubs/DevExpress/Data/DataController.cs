@@ -219,6 +219,12 @@ namespace DevExpress.Data
             return myOrder != null ? Array.IndexOf(myOrder, listIndex) : listIndex;
         }
 
+        /// <summary>The row object at an index of the bound list, filtered out or not; null when out of range.</summary>
+        public object GetListSourceRow(int listIndex)
+        {
+            return myList == null || listIndex < 0 || listIndex >= myList.Count ? null : myList[listIndex];
+        }
+
         public bool IsValidRowHandle(int rowHandle)
         {
             return rowHandle >= 0 && rowHandle < RowCount;

@@ -51,7 +51,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The handle, in ParentView, of the master row a detail view shows; InvalidRowHandle otherwise.</summary>
         public int SourceRowHandle { get; internal set; } = DevExpress.XtraGrid.GridControl.InvalidRowHandle;
 
-        protected internal DataController DataController
+        public DataController DataController
         {
             get { return myDataController; }
         }
