@@ -171,13 +171,22 @@ namespace CYDETOR.TelroNex.GSTProcessor
 			{
                 gctrMaster.DataSource = myCommand.LoadUnappliedAmountARAPCNTable(gstProcessorStartDate, gstProcessorEndDate);
 
-                // The flag is cleared only after a successful load. A DataAccessException leaves
-                // it set, so the next activation tries again.
+                // The flag is cleared after a successful load. A DataAccessException clears it
+                // too once reported, so the next return from another window tries again.
                 myFormDeactivated = false;
 			}
 			catch (DataAccessException ex)
 			{
-				AppMessage.ShowErrorMessage(this, ex.Message);
+				myFormDeactivated = false;
+				this.Deactivate -= FormGSTProcessorWizard_Deactivate;
+				try
+				{
+					AppMessage.ShowErrorMessage(this, ex.Message);
+				}
+				finally
+				{
+					this.Deactivate += FormGSTProcessorWizard_Deactivate;
+				}
 			}
 
 		}
