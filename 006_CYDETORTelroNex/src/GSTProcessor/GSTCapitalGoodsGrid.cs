@@ -124,7 +124,8 @@ namespace CYDETOR.TelroNex.GSTProcessor {
                 for (int i = 0; i < selectedRows.Length; i++) {
                     // Writes to whatever TickColumnFieldName currently names, so the data source
                     // must have that column.
-                    grid.GetDataRow(selectedRows[i])[colCheck.FieldName] = true;
+                    DataRow row = grid.GetDataRow(selectedRows[i]);
+                    if (row != null) row[colCheck.FieldName] = true;
                 }
             }
         }
