@@ -854,11 +854,11 @@ namespace CYDETOR.TelroNex.GSTProcessor
             {
                 return true;
             }
-            foreach (DataRow dr in mydtDisposalDetail.Rows)
+            foreach (DataRow dr in mydtDisposalDetail.Select())
             {
                 dr.Delete();
             }
-            foreach (DataRow dr in mydtDetail.Rows)
+            foreach (DataRow dr in mydtDetail.Select())
             {
                 dr.Delete();
             }
