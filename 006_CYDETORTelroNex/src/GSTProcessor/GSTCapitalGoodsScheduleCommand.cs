@@ -1079,6 +1079,12 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 return;
             }
             
+            if (StartPeriod == null)
+            {
+                StartPeriod = myPrevGSTProcessorPeriod;
+                EndPeriod = myPrevGSTProcessorPeriod;
+            }
+
             TaxType taxTypeCommand = TaxType.Create(dbSetting);
             DecimalSetting decimalSetting = DecimalSetting.GetOrCreate(dbSetting);
             string taxType = string.Empty;
