@@ -55,8 +55,8 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 {
                     // Every current row starts with zero previous figures and is flagged
                     // "Difference" whenever either current amount is non-zero. The loop below
-                    // overwrites these values and clears the flag for any row that a previous
-                    // summary row matches.
+                    // overwrites these values and resets the flag, by whether the amounts agree,
+                    // for any row that a previous summary row matches.
                     row["PrevLocalTotalTax"] = 0;
                     row["PrevLocalTotalTaxableAmt"] = 0;
                     if (CYDETOR.Data.Convert.ToDecimal(row["PrevLocalTotalTax"]) != CYDETOR.Data.Convert.ToDecimal(row["LocalTotalTax"]) ||
@@ -87,6 +87,10 @@ namespace CYDETOR.TelroNex.GSTProcessor
                                 && CYDETOR.Data.Convert.ToDecimal(rowResult["PrevLocalTotalTaxableAmt"]) == CYDETOR.Data.Convert.ToDecimal(rowResult["LocalTotalTaxableAmt"]))
                             {
                                 rowResult["Remarks"] = string.Empty;
+                            }
+                            else
+                            {
+                                rowResult["Remarks"] = "Difference";
                             }
                         }
                     }
