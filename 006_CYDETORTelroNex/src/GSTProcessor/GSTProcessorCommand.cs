@@ -107,6 +107,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
 			}
 			catch
 			{
+				throw;
 			}
 
 			return fsc;
@@ -356,6 +357,8 @@ namespace CYDETOR.TelroNex.GSTProcessor
 					// rollback.
 					DataSet newGSTPartialExemption = AddGSTPartialExemption(fromDate, toDate, 0, true);
 					DataSet newGSTCapitalGoodsSchedule = AddGSTCapitalGoodsSchedule(fromDate, toDate, 0, true);
+					isGSTPartialExemption = newGSTPartialExemption != null;
+					isCapitalGoodsAdjustment = newGSTCapitalGoodsSchedule != null;
 
 					DataSet newGSTPartialExemptionDeMinimis = null;
 					// The de minimis schedule is used only when no partial-exemption schedule was
