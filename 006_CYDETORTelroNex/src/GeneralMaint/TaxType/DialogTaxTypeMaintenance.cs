@@ -318,7 +318,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
 
             // An account is required only when the rate rounds to nonzero and transactions do not
             // supply their own account. A zero-rate type may be saved without one.
-            if (myDecimalSetting.RoundPercent(txtedtPercentage.Text) != 0 && TaxAccNo.ToString() == string.Empty && !UseTrxTaxAccNo)
+            if (myDecimalSetting.RoundPercent(txtedtPercentage.Text) != 0 && (TaxAccNo ?? string.Empty).ToString() == string.Empty && !UseTrxTaxAccNo)
             {
                 AppMessage.ShowMessage(this, Localizer.GetString(GeneralMaintStringId.ErrorEmptyTaxAccNo));
                 this.DialogResult = DialogResult.None;
