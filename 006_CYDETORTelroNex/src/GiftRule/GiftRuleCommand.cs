@@ -372,7 +372,7 @@ namespace CYDETOR.TelroNex.GiftRule
 						fieldName = column.ColumnName;
 					}
 
-					object originalValue = row[column, DataRowVersion.Original];
+					object originalValue = row.HasVersion(DataRowVersion.Original) ? row[column, DataRowVersion.Original] : DBNull.Value;
 					object newValue = row[column];
 
 					if (column.ColumnName == "DocDate")
@@ -674,7 +674,10 @@ namespace CYDETOR.TelroNex.GiftRule
 			{
 				je.PostGLAndTaxTrans = true;
 				je.Save();
-				entity.JEDocKey = je.DocKey;
+				if (action != Action.Cancel)
+				{
+					entity.JEDocKey = je.DocKey;
+				}
 			}
 		}
 
