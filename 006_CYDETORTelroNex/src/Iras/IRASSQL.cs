@@ -194,7 +194,7 @@ WHERE Exists (SELECT * FROM TaxTrans WHERE TaxTrans.SourceDtlKey=A.DtlKey) ";
                                  LEFT OUTER JOIN APInvoiceDtl D ON A.SourceDtlKey = D.DtlKey
 
                                  WHERE A.SupplyPurchase = 'P' AND A.SourceType = 'PB' 
-                                AND D.TaxType!='SRCA'
+                                AND (D.TaxType IS NULL OR D.TaxType!='SRCA')
                                  AND A.TaxDate >=@FromDate AND A.TaxDate<=@ToDate
                          
             UNION ALL
