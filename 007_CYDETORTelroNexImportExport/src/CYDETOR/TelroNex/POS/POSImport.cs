@@ -60,7 +60,7 @@ namespace CYDETOR.TelroNex.POS
                     master["TerminalID"]);
                 // A terminal with no outlet recorded falls back to the user's main location. This
                 // lookup uses the setting from outside the transaction.
-                if (outlet== DBNull.Value)
+                if (outlet == null || outlet== DBNull.Value)
                 {
                     outlet = UserAuthentication.GetOrCreate(myDBSetting).MainLocation;
                 }         
