@@ -790,6 +790,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
                 // From here on the version box holds the file's exporting version instead of the
                 // database version set at form load.
                 txtedtVersion.Text = myXmlConverter.ExportingVersion;
+                sBtnImportData.Enabled = true;
             }
             catch (Exception ex)
             {
@@ -1258,6 +1259,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
             progressBarCtlTable.Properties.Maximum = 0;
             progressBarCtlTable.Position = 0;
             lblTableStatus.Text = "-";
+            sBtnImportData.Enabled = false;
             // This label is overwritten by the first record event during an import, which then
             // shows the position, the maximum and the percentage.
             lblTablePercentage.Text = "100 %";
@@ -1299,7 +1301,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
                 // division and the result is truncated. For example, a position of 250 and a
                 // maximum of 500 give 250 * 100 / 500 = 50, shown as "250/500 (50%)". A position
                 // of 333 and a maximum of 1000 give 33, not 33.3.
-                lblTablePercentage.Text = progressBarCtlTable.Position.ToString() + "/" + progressBarCtlTable.Properties.Maximum.ToString() + " (" + ((int)(progressBarCtlTable.Position * 100 / progressBarCtlTable.Properties.Maximum)).ToString() + "%)";
+                lblTablePercentage.Text = progressBarCtlTable.Position.ToString() + "/" + progressBarCtlTable.Properties.Maximum.ToString() + " (" + ((int)(progressBarCtlTable.Position * 100 / Math.Max(1, progressBarCtlTable.Properties.Maximum))).ToString() + "%)";
             }));
         }
 #endif
