@@ -121,7 +121,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
             // child rows for each level by that name.
             gCtlDeliveryOrder.LevelTree.Nodes["Detail"].Nodes.Add("Package Detail", gvSubDetailDOPackage);
             gCtlDeliveryOrder.LevelTree.Nodes["Detail"].Nodes.Add("Serial No Trans Sub Detail", gvSubDetailDOSerialNoTrans);
-            gCtlDeliveryOrder.LevelTree.Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", gvPackageDtlDOSerialNoTrans);
+            gCtlDeliveryOrder.LevelTree.Nodes["Detail"].Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", gvPackageDtlDOSerialNoTrans);
 
             //Initialize Grid View Format
             VisibleGridColumnOrder(masterVisibleColumns, gvMasterDeliveryOrder, masterFormatColumns);
@@ -199,7 +199,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
             gCtlSalesInvoice.LevelTree.Nodes.Add("Detail", gvDetailSalesInvoice);
             gCtlSalesInvoice.LevelTree.Nodes["Detail"].Nodes.Add("Package Detail", gvSubDetailIVPackage);
             gCtlSalesInvoice.LevelTree.Nodes["Detail"].Nodes.Add("Serial No Trans Sub Detail", gvSubDetailIVSerialNoTrans);
-            gCtlSalesInvoice.LevelTree.Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", gvPackageDtlIVSerialNoTrans);
+            gCtlSalesInvoice.LevelTree.Nodes["Detail"].Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", gvPackageDtlIVSerialNoTrans);
 
             //Initialize Grid View Format
             VisibleGridColumnOrder(masterVisibleColumns, gvMasterSalesInvoice, masterFormatColumns);
@@ -271,7 +271,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
             gCtlCashSale.LevelTree.Nodes.Add("Detail", gvDetailCashSale);
             gCtlCashSale.LevelTree.Nodes["Detail"].Nodes.Add("Package Detail", gvSubDetailCSPackage);
             gCtlCashSale.LevelTree.Nodes["Detail"].Nodes.Add("Serial No Trans Sub Detail", gvSubDetailCSSerialNoTrans);
-            gCtlCashSale.LevelTree.Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", gvPackageDtlCSSerialNoTrans);
+            gCtlCashSale.LevelTree.Nodes["Detail"].Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", gvPackageDtlCSSerialNoTrans);
 
             //Initialize Grid View Format
             VisibleGridColumnOrder(masterVisibleColumns, gvMasterCashSale, masterFormatColumns);
@@ -345,7 +345,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
             gCtlCreditNote.LevelTree.Nodes.Add("Detail", gvDetailCreditNote);
             gCtlCreditNote.LevelTree.Nodes["Detail"].Nodes.Add("Package Detail", gvSubDetailCNPackage);
             gCtlCreditNote.LevelTree.Nodes["Detail"].Nodes.Add("Serial No Trans Sub Detail", gvSubDetailCNSerialNoTrans);
-            gCtlCreditNote.LevelTree.Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", gvPackageDtlCNSerialNoTrans);
+            gCtlCreditNote.LevelTree.Nodes["Detail"].Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", gvPackageDtlCNSerialNoTrans);
 
             //Initialize Grid View Format
             VisibleGridColumnOrder(masterVisibleColumns, gvMasterCreditNote, masterFormatColumns);
@@ -420,7 +420,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
             gCtlDebitNote.LevelTree.Nodes.Add("Detail", gvDetailDebitNote);
             gCtlDebitNote.LevelTree.Nodes["Detail"].Nodes.Add("Package Detail", gvSubDetailDNPackage);
             gCtlDebitNote.LevelTree.Nodes["Detail"].Nodes.Add("Serial No Trans Sub Detail", gvSubDetailDNSerialNoTrans);
-            gCtlDebitNote.LevelTree.Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", gvPackageDtlDNSerialNoTrans);
+            gCtlDebitNote.LevelTree.Nodes["Detail"].Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", gvPackageDtlDNSerialNoTrans);
 
             //Initialize Grid View Format
             VisibleGridColumnOrder(masterVisibleColumns, gvMasterDebitNote, masterFormatColumns);
@@ -540,7 +540,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
             gCtlDeliveryReturn.LevelTree.Nodes.Add("Detail", gvDetailDeliveryReturn);
             gCtlDeliveryReturn.LevelTree.Nodes["Detail"].Nodes.Add("Package Detail", gvSubDetailDRPackage);
             gCtlDeliveryReturn.LevelTree.Nodes["Detail"].Nodes.Add("Serial No Trans Sub Detail", gvSubDetailDRSerialNoTrans);
-            gCtlDeliveryReturn.LevelTree.Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", gvPackageDtlDRSerialNoTrans);
+            gCtlDeliveryReturn.LevelTree.Nodes["Detail"].Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", gvPackageDtlDRSerialNoTrans);
 
             //Initialize Grid View Format
             VisibleGridColumnOrder(masterVisibleColumns, gvMasterDeliveryReturn, masterFormatColumns);

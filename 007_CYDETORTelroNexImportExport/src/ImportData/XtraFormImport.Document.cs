@@ -256,10 +256,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
             this.gCtlGR.LevelTree.Nodes.Add("Detail", this.gvDetailGR);
             this.gCtlGR.LevelTree.Nodes["Detail"].Nodes.Add("Package Detail", this.gvSubDetailGRPackage);
             this.gCtlGR.LevelTree.Nodes["Detail"].Nodes.Add("Serial No Trans Sub Detail", this.gvSubDetailGRSerialNoTrans);
-            // The nodes collection of the level tree is indexed by the name "Package Detail" from
-            // its root, and this registers the package serial view for the relation of the same
-            // name.
-            this.gCtlGR.LevelTree.Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", this.gvPackageDtlGRSerialNoTrans);
+            // The package level is nested under Detail, so it is looked up there, and this
+            // registers the package serial view for the relation of the same name.
+            this.gCtlGR.LevelTree.Nodes["Detail"].Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", this.gvPackageDtlGRSerialNoTrans);
 
             VisibleGridColumnOrder(masterColumnOrder, gvMasterGR, masterSummaryColumns);
             VisibleGridColumnOrder(detailColumnOrder, gvDetailGR, ds.Tables["detail"]);
@@ -339,7 +338,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
             this.gCtlGT.LevelTree.Nodes.Add("Detail", this.gvDetailGT);
             this.gCtlGT.LevelTree.Nodes["Detail"].Nodes.Add("Package Detail", this.gvSubDetailGTPackage);
             this.gCtlGT.LevelTree.Nodes["Detail"].Nodes.Add("Serial No Trans Sub Detail", this.gvSubDetailGTSerialNoTrans);
-            this.gCtlGT.LevelTree.Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", this.gvPackageDtlGTSerialNoTrans);
+            this.gCtlGT.LevelTree.Nodes["Detail"].Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", this.gvPackageDtlGTSerialNoTrans);
 
             VisibleGridColumnOrder(masterColumnOrder, gvMasterGT, masterSummaryColumns);
             VisibleGridColumnOrder(detailColumnOrder, gvDetailGT, ds.Tables["detail"]);
@@ -416,7 +415,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
             this.gCtlPI.LevelTree.Nodes.Add("Detail", this.gvDetailPI);
             this.gCtlPI.LevelTree.Nodes["Detail"].Nodes.Add("Package Detail", this.gvSubDetailPIPackage);
             this.gCtlPI.LevelTree.Nodes["Detail"].Nodes.Add("Serial No Trans Sub Detail", this.gvSubDetailPISerialNoTrans);
-            this.gCtlPI.LevelTree.Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", this.gvPackageDtlPISerialNoTrans);
+            this.gCtlPI.LevelTree.Nodes["Detail"].Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", this.gvPackageDtlPISerialNoTrans);
 
             VisibleGridColumnOrder(masterColumnOrder, gvMasterPI, masterSummaryColumns);
             VisibleGridColumnOrder(detailColumnOrder, gvDetailPI, ds.Tables["detail"]);
@@ -490,7 +489,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
             this.gCtlCP.LevelTree.Nodes.Add("Detail", this.gvDetailCP);
             this.gCtlCP.LevelTree.Nodes["Detail"].Nodes.Add("Package Detail", this.gvSubDetailCPPackage);
             this.gCtlCP.LevelTree.Nodes["Detail"].Nodes.Add("Serial No Trans Sub Detail", this.gvSubDetailCPSerialNoTrans);
-            this.gCtlCP.LevelTree.Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", this.gvPackageDtlCPSerialNoTrans);
+            this.gCtlCP.LevelTree.Nodes["Detail"].Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", this.gvPackageDtlCPSerialNoTrans);
 
             VisibleGridColumnOrder(masterColumnOrder, gvMasterCP, masterSummaryColumns);
             VisibleGridColumnOrder(detailColumnOrder, gvDetailCP, ds.Tables["detail"]);

@@ -87,7 +87,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
                 // Nested under the detail level because this relation's parent table is detail.
                 gCtlPR.LevelTree.Nodes["Detail"].Nodes.Add("Package Detail", gvSubDetailPRPackage);
                 gCtlPR.LevelTree.Nodes["Detail"].Nodes.Add("Serial No Trans Sub Detail", gvSubDetailPRSerialNoTrans);
-                gCtlPR.LevelTree.Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", gvPackageDtlPRSerialNoTrans);
+                gCtlPR.LevelTree.Nodes["Detail"].Nodes["Package Detail"].Nodes.Add("Serial No Trans Package Detail", gvPackageDtlPRSerialNoTrans);
 
                 VisibleGridColumnOrder(m, gvMasterPR, mhidden);
                 VisibleGridColumnOrder(d, gvDetailPR, dsSetting.Tables["detail"]);
