@@ -610,7 +610,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
 		}
 
 		/// <summary>
-		/// Sums TotalAmount per status. The filters use the literal values New, Update and Error.
+		/// Sums TotalAmount per status. The filters use the localized New, Update and Error codes.
 		/// Output uses invariant culture, so 1234.5 shows as "1234.50" with no group separator.
 		/// </summary>
 		private void SummaryTotal()
@@ -620,15 +620,15 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
 			decimal totalError = 0;
 
 			DataTable dt = (DataTable)gctrReport.DataSource;
-			foreach (DataRow dr in dt.Select("Status = 'New'"))
+			foreach (DataRow dr in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'"))
 			{
 				totalNew += CYDETOR.Data.Convert.ToDecimal(dr["TotalAmount"]);
 			}
-			foreach (DataRow dr in dt.Select("Status = 'Update'"))
+			foreach (DataRow dr in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'"))
 			{
 				totalUpdate += CYDETOR.Data.Convert.ToDecimal(dr["TotalAmount"]);
 			}
-			foreach (DataRow dr in dt.Select("Status = 'Error'"))
+			foreach (DataRow dr in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'"))
 			{
 				totalError += CYDETOR.Data.Convert.ToDecimal(dr["TotalAmount"]);
 			}
@@ -707,7 +707,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
 		private void LaunchAppForm(string className)
 		{
 			new ThreadForm(className,
-				new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() },
+				new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), typeof(DevExpress.XtraBars.BarManager) },
 				new object[] { myDBSetting, myMainFormText, myMainBarManager },
 				new ThreadForm.InitForm(InitForm)).Show();
 		}
