@@ -488,15 +488,15 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APDN
             // This expects the grid to be bound to the master DataTable set up in
             // ProcessClipboard.
             DataTable dt = (DataTable)gctrReport.DataSource;
-            // Only rows whose Status is exactly 'New', 'Update' or 'Error' are counted. Rows with
-            // any other status are left out of every total.
-            foreach (DataRow rw in dt.Select("Status = 'New'"))
+            // Only rows whose Status is exactly the localized New, Update or Error code are counted.
+            // Rows with any other status are left out of every total.
+            foreach (DataRow rw in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'"))
                 total1 += CYDETOR.Data.Convert.ToDecimal(rw["TotalAmount"]);
 
-            foreach (DataRow rw in dt.Select("Status = 'Update'"))
+            foreach (DataRow rw in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'"))
                 total2 += CYDETOR.Data.Convert.ToDecimal(rw["TotalAmount"]);
 
-            foreach (DataRow rw in dt.Select("Status = 'Error'"))
+            foreach (DataRow rw in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'"))
                 total3 += CYDETOR.Data.Convert.ToDecimal(rw["TotalAmount"]);
 
             // The invariant culture keeps a dot as the decimal mark whatever the locale, e.g.
@@ -573,9 +573,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APDN
         private void LaunchAppForm(string className)
         {
             // The Type array has to match a constructor of the target form taking (DBSetting,
-            // string, BarManager). GetType needs every value to be non-null.
+            // string, BarManager). The BarManager type is named, so myMainBarManager may be null.
             new CYDETOR.Application.ThreadForm(className,
-                    new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() },
+                    new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), typeof(DevExpress.XtraBars.BarManager) },
                     new object[] { myDBSetting, myMainFormText, myMainBarManager }, this.InitForm).Show();
         }
         #endregion
