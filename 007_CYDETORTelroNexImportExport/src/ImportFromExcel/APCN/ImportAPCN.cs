@@ -470,8 +470,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APCN
                                 newRow[dataColumnIndex] = rowTemp[j].ToString().TrimEnd(new Char[] { });
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            if (rowTemp[j].ToString().Trim().Length > 0)
+                                myError += ex.Message + Environment.NewLine;
                         }
                     }
                 }

@@ -255,7 +255,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APDN
                     int insertColIndex = myImportAPDNTable.Columns.IndexOf(updateCol);
                     if (insertColIndex >= 0)
                     {
-                        // A cell that fails to convert is dropped without a message and keeps the
+                        // A non-blank cell that fails to convert is reported in Error; it keeps the
                         // column default. For example, a blank ToAccountRate keeps 1, while a
                         // blank Amount stays DBNull. The row is still added.
                         try
@@ -287,8 +287,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APDN
                                 rInsert[insertColIndex] = rText[col2].ToString().TrimEnd();
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            if (rText[col2].ToString().Trim().Length > 0)
+                                myError += ex.Message + Environment.NewLine;
                         }
                     }
                 }

@@ -651,8 +651,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APPayment
 					int dcIndex = myImportAPPaymentTable.Columns.IndexOf(colName);
 					if (dcIndex >= 0)
 					{
-						// A cell that fails conversion, such as a bad date or number, is silently
-						// left at its column default or null. The row is still added.
+						// A cell that fails conversion, such as a bad date or number, is left at its
+						// column default or null, and a non-blank one is reported in Error. The row
+						// is still added.
 						try
 						{
 							if (colName == "DOCDATE")
@@ -692,7 +693,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APPayment
 								newRow[dcIndex] = dr[colIndex].ToString().TrimEnd();
 							}
 						}
-						catch { }
+						catch (Exception ex) { if (dr[colIndex].ToString().Trim().Length > 0) myError += ex.Message + Environment.NewLine; }
 					}
 				}
 				newRow["RowNo"] = rowIndex;

@@ -578,8 +578,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARDN
                     int colIndex = this.myImportARDNTable.Columns.IndexOf(colName);
                     if (colIndex >= 0)
                     {
-                        // When a cell cannot be converted to its column type, the exception is
-                        // swallowed and the cell keeps its default or DBNull. The row is still
+                        // When a non-blank cell cannot be converted to its column type, the message
+                        // goes to Error and the cell keeps its default or DBNull. The row is still
                         // added.
                         try
                         {
@@ -609,8 +609,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARDN
                                 rowARDN[colIndex] = rowText[t].ToString().TrimEnd();
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            if (rowText[t].ToString().Trim().Length > 0)
+                                myError += ex.Message + Environment.NewLine;
                         }
                     }
                 }

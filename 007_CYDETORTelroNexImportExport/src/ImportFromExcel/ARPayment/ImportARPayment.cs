@@ -479,7 +479,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARPayment
                                     targetRow[targetColIndex] = sourceRow[col].ToString().TrimEnd();
                             }
                         }
-                        catch { }
+                        catch (Exception ex) { if (sourceRow[col].ToString().Trim().Length > 0) myError += ex.Message + Environment.NewLine; }
                     }
                 }
                 // RowNo holds the source row position counted from 1 (the header is row 0), so
