@@ -323,19 +323,18 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APInvoice
             decimal amtUpdate = 0;
             decimal amtError = 0;
 
-            // Requires gctrReport to be bound to a DataTable. The totals filter on the literal
-            // values 'New', 'Update' and 'Error', while the row colouring compares against
-            // localized strings.
+            // Requires gctrReport to be bound to a DataTable. The totals filter on the same
+            // localized status strings that the row colouring compares against.
             DataTable ataTable = (DataTable)gctrReport.DataSource;
-            foreach (DataRow dataRow in ataTable.Select("Status = 'New'"))
+            foreach (DataRow dataRow in ataTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'"))
             {
                 amtNew += CYDETOR.Data.Convert.ToDecimal(dataRow["TotalAmount"]);
             }
-            foreach (DataRow dataRow in ataTable.Select("Status = 'Update'"))
+            foreach (DataRow dataRow in ataTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'"))
             {
                 amtUpdate += CYDETOR.Data.Convert.ToDecimal(dataRow["TotalAmount"]);
             }
-            foreach (DataRow dataRow in ataTable.Select("Status = 'Error'"))
+            foreach (DataRow dataRow in ataTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'"))
             {
                 amtError += CYDETOR.Data.Convert.ToDecimal(dataRow["TotalAmount"]);
             }

@@ -336,7 +336,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APInvoice
 
         /// <summary>
         /// Sums header TotalAmount by status into the three total boxes. Rows whose status is not
-        /// exactly 'New', 'Update' or 'Error' are counted nowhere. The DataSource must already be
+        /// exactly the localized New, Update or Error code are counted nowhere. The DataSource must already be
         /// the DataTable set by ProcessClipboard.
         /// </summary>
         void SummaryTotal()
@@ -345,17 +345,17 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APInvoice
 
             DataTable dtSS = (DataTable)this.gctrReport.DataSource;
 
-            foreach (DataRow row in dtSS.Select("Status = 'New'"))
+            foreach (DataRow row in dtSS.Select("Status = '" + CYDETOR.Localization.Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'"))
             {
                 decNew += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
 
-            foreach (DataRow row in dtSS.Select("Status = 'Update'"))
+            foreach (DataRow row in dtSS.Select("Status = '" + CYDETOR.Localization.Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'"))
             {
                 decUpdate += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
 
-            foreach (DataRow row in dtSS.Select("Status = 'Error'"))
+            foreach (DataRow row in dtSS.Select("Status = '" + CYDETOR.Localization.Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'"))
             {
                 decErr += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
