@@ -517,7 +517,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APInvoice {
                         if (r["RefNo2"] != DBNull.Value && r["RefNo2"].ToString().Trim() != "") {
                             apInvoiceEntity.RefNo2 = r["RefNo2"].ToString();
                         }
-                        apInvoiceEntity.InclusiveTax = Convert.TextToBoolean(r["InclusiveTax"]);
+                        if (r["InclusiveTax"] != DBNull.Value && r["InclusiveTax"].ToString().Trim() != "") {
+                            apInvoiceEntity.InclusiveTax = Convert.TextToBoolean(r["InclusiveTax"]);
+                        }
 
                         // Lines are not merged. The stored lines are dropped and rebuilt from the
                         // pasted lines of this invoice.
@@ -625,14 +627,13 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APInvoice {
                 rCurrent["StatusDesc"] = DBNull.Value;
             }
 
-            //if not empty and can't find out in database, just detect it is update or add new APInvoice
-            if (rCurrent["DocNo"].ToString().Trim().Length != 0 && 
-                APInvoiceTable.Select("(SupplierInvoiceNo ='" + 
+            //if can't find out in database, just detect it is update or add new APInvoice
+            if (APInvoiceTable.Select("(SupplierInvoiceNo ='" + 
                     StringHelper.ToSingleQuoteString(rCurrent["SupplierInvoiceNo"].ToString().Trim()) +
                         "' AND CreditorCode ='" + 
                             StringHelper.ToSingleQuoteString(rCurrent["CreditorCode"].ToString().Trim()) +
                                     "') OR DocNo = '" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString()) + "'").Length == 0) {
-                // isUpdate is set when DocNo is filled and no loaded invoice matches by supplier
+                // isUpdate is set when no loaded invoice matches by supplier
                 // invoice number plus creditor or by DocNo. The row is then treated as a new
                 // invoice and is given Code_New at the end.
                 isUpdate = true;
@@ -931,13 +932,24 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APInvoice {
 
                 // A header with no lines keeps only its header-only check result and a TotalAmount
                 // of 0.
+                bool allLinesValid = true;
+                string allLinesDesc = "";
                 foreach (DataRow rdp in myAPDetail.Select("DocKey = '" + rA["DocKey"].ToString() + "'")) {
                     UpdateDataSet(rA, rdp, true);
+                    if (!Convert.ToBoolean(rA["Successed"])) {
+                        allLinesValid = false;
+                        allLinesDesc += rA["StatusDesc"].ToString();
+                    }
                     // TotalAmount is the plain sum of line amounts. Example: lines of 100.00 and
                     // 25.50 give 125.50.
                     totalAmt = totalAmt + Convert.ToDecimal(rdp["Amount"]);
                 }
 
+                if (!allLinesValid) {
+                    rA["Successed"] = false;
+                    rA["Status"] = Localizer.GetString(ImportExportStringId.Code_Error);
+                    rA["StatusDesc"] = allLinesDesc;
+                }
                 rA["TotalAmount"] = totalAmt;
             }
 

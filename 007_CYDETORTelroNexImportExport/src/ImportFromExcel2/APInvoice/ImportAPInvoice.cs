@@ -413,11 +413,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APInvoice
             //Check new document to create or existing document to update
             bool isNewDocument = false;
             // An invoice counts as existing when SupplierInvoiceNo plus CreditorCode match, or
-            // when DocNo matches, among the invoices loaded for this import. A blank DocNo never
-            // counts as new, so the new-document checks below do not run for it. Values are passed
+            // when DocNo matches, among the invoices loaded for this import. Any other row, a blank
+            // DocNo included, is new and gets the new-document checks below. Values are passed
             // through ToSingleQuoteString before they go into the filter expression.
-            if (rCurrent["DocNo"].ToString().Trim().Length != 0
-                && APInvoiceTable.Select("(SupplierInvoiceNo ='"
+            if (APInvoiceTable.Select("(SupplierInvoiceNo ='"
                 + CYDETOR.Misc.StringHelper.ToSingleQuoteString(rCurrent["SupplierInvoiceNo"].ToString().Trim())
                 + "' AND CreditorCode ='"
                 + CYDETOR.Misc.StringHelper.ToSingleQuoteString(rCurrent["CreditorCode"].ToString().Trim())
