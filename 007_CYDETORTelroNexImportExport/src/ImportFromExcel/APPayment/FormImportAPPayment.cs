@@ -539,17 +539,17 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APPayment
       decimal newTotalAmt = 0, updateTotalAmt = 0, errorTotalAmt = 0;
       DataTable dataTable = (DataTable)gctrReport.DataSource;
 
-      // Totals filter on the literal values 'New', 'Update' and 'Error' in the Status column.
+      // Totals filter on the localized New, Update and Error codes in the Status column.
       // Statuses not matching one of these are left out of every total.
-      foreach (DataRow dataRow in dataTable.Select("Status = 'New'"))
+      foreach (DataRow dataRow in dataTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New) + "'"))
       {
         newTotalAmt += CYDETOR.Data.Convert.ToDecimal(dataRow["TotalAmount"]);
       }
-      foreach (DataRow dataRow in dataTable.Select("Status = 'Update'"))
+      foreach (DataRow dataRow in dataTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update) + "'"))
       {
         updateTotalAmt += CYDETOR.Data.Convert.ToDecimal(dataRow["TotalAmount"]);
       }
-      foreach (DataRow dataRow in dataTable.Select("Status = 'Error'"))
+      foreach (DataRow dataRow in dataTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error) + "'"))
       {
         errorTotalAmt += CYDETOR.Data.Convert.ToDecimal(dataRow["TotalAmount"]);
       }
@@ -628,7 +628,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APPayment
       // The type and value arrays must match the target form's constructor (DBSetting, string,
       // BarManager) in order, as this form's own constructor does.
       ThreadForm threadForm = new ThreadForm(className,
-        new Type[] {myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() },
+        new Type[] {myDBSetting.GetType(), myMainFormText.GetType(), typeof(BarManager) },
         new object[] {myDBSetting, myMainFormText, myMainBarManager },
         InitForm);
       threadForm.Show();

@@ -1739,7 +1739,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.CashBook
         #endregion
 
         /// <summary>
-        /// Sums TotalAmount by the literal Status values New, Update and Error and shows each sum
+        /// Sums TotalAmount by the localized Status codes New, Update and Error and shows each sum
         /// with two decimals in invariant culture. For example, New rows of 120.5 and 30 show as
         /// "150.50". Rows with any other status are left out of all three totals.
         /// </summary>
@@ -1751,17 +1751,17 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.CashBook
 
             DataTable aDataTable = (DataTable)this.gctrReport.DataSource;
 
-            foreach (DataRow row in aDataTable.Select("Status = 'New'"))
+            foreach (DataRow row in aDataTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'"))
             {
                 lvNew += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
 
-            foreach (DataRow row in aDataTable.Select("Status = 'Update'"))
+            foreach (DataRow row in aDataTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'"))
             {
                 lvUpdate += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
 
-            foreach (DataRow row in aDataTable.Select("Status = 'Error'"))
+            foreach (DataRow row in aDataTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'"))
             {
                 lvError += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }

@@ -415,9 +415,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice
                 rCurrent.EndEdit();
             }
 
-            // Status is set to the localized code, while save and the counters compare against the
-            // literals "New", "Update" and "Error". The two must agree for rows to be saved and
-            // counted.
+            // Status is set to the localized code, while save compares against the literals "New"
+            // and "Update". The two must agree for rows to be saved.
             if (canUpdate)
             {
                 if (isNew)
@@ -446,17 +445,17 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice
 
         public int CalculateNewStatus()
         {
-            return myImportItemLocationPriceTable.Select("Status = 'New'").Length;
+            return myImportItemLocationPriceTable.Select("Status = '" + Localizer.GetString(ImportItemLocationPriceLocalizedId.Code_New).Replace("'", "''") + "'").Length;
         }
 
         public int CalculateUpdateStatus()
         {
-            return myImportItemLocationPriceTable.Select("Status = 'Update'").Length;
+            return myImportItemLocationPriceTable.Select("Status = '" + Localizer.GetString(ImportItemLocationPriceLocalizedId.Code_Update).Replace("'", "''") + "'").Length;
         }
 
         public int CalculateErrorStatus()
         {
-            return myImportItemLocationPriceTable.Select("Status = 'Error'").Length;
+            return myImportItemLocationPriceTable.Select("Status = '" + Localizer.GetString(ImportItemLocationPriceLocalizedId.Code_Error).Replace("'", "''") + "'").Length;
         }
 
         /// <summary>

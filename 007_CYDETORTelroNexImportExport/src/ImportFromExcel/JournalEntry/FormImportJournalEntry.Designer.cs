@@ -476,17 +476,17 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.JournalEntry
             decimal newCR= 0M;
             decimal errorDR = 0M;
             decimal errorCR = 0M;
-            foreach (DataRow newRow in ((DataTable) this.gctrReport.DataSource).Select("Status = 'New'"))
+            foreach (DataRow newRow in ((DataTable) this.gctrReport.DataSource).Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New, new object[0]).Replace("'", "''") + "'"))
             {
                 newDR += CYDETOR.Data.Convert.ToDecimal(newRow["TotalDR"]);
                 newCR += CYDETOR.Data.Convert.ToDecimal(newRow["TotalCR"]);
             }
-            foreach (DataRow updateRow in ((DataTable) this.gctrReport.DataSource).Select("Status = 'Update'"))
+            foreach (DataRow updateRow in ((DataTable) this.gctrReport.DataSource).Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update, new object[0]).Replace("'", "''") + "'"))
             {
                 updateDR += CYDETOR.Data.Convert.ToDecimal(updateRow["TotalDR"]);
                 updateCR += CYDETOR.Data.Convert.ToDecimal(updateRow["TotalCR"]);
             }
-            foreach (DataRow errorRow in ((DataTable) this.gctrReport.DataSource).Select("Status = 'Error'"))
+            foreach (DataRow errorRow in ((DataTable) this.gctrReport.DataSource).Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error, new object[0]).Replace("'", "''") + "'"))
             {
                 errorDR += CYDETOR.Data.Convert.ToDecimal(errorRow["TotalDR"]);
                 errorCR += CYDETOR.Data.Convert.ToDecimal(errorRow["TotalCR"]);

@@ -1027,24 +1027,23 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PriceBookRule
         }
 
         /// <summary>
-        /// These counts match the literal words New, Update and Error. They rely on the localized
-        /// status codes returning exactly those words.
+        /// These counts match the localized New, Update and Error status codes.
         /// </summary>
         public int CalculateNewStatus()
         {
-            int newRec = myImportPriceBookRuleTable.Select("Status = 'New'").Length;
+            int newRec = myImportPriceBookRuleTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'").Length;
             return newRec;
         }
 
         public int CalculateUpdateStatus()
         {
-            int updRec = myImportPriceBookRuleTable.Select("Status = 'Update'").Length;
+            int updRec = myImportPriceBookRuleTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'").Length;
             return updRec;
         }
 
         public int CalculateErrorStatus()
         {
-            int errRec = myImportPriceBookRuleTable.Select("Status = 'Error'").Length;
+            int errRec = myImportPriceBookRuleTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'").Length;
             return errRec;
         }
 

@@ -511,8 +511,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.CashBook
 
         /// <summary>
         /// Sums master TotalAmount per status. The data source must be a DataTable, so this runs
-        /// only after an import has bound one. Statuses are matched by the literal text in the
-        /// filters.
+        /// only after an import has bound one. Statuses are matched by the localized codes, as the
+        /// row colouring does.
         /// </summary>
         private void SummaryTotal()
         {
@@ -521,15 +521,15 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.CashBook
             decimal errorTotalAmount = decimal.Zero;
 
             DataTable summaryTable = (DataTable)gctrReport.DataSource;
-            foreach (DataRow row in summaryTable.Select("Status = 'New'"))
+            foreach (DataRow row in summaryTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'"))
             {
                 newTotalAmount += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
-            foreach (DataRow row in summaryTable.Select("Status = 'Update'"))
+            foreach (DataRow row in summaryTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'"))
             {
                 updateTotalAmount += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
-            foreach (DataRow row in summaryTable.Select("Status = 'Error'"))
+            foreach (DataRow row in summaryTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'"))
             {
                 errorTotalAmount += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }

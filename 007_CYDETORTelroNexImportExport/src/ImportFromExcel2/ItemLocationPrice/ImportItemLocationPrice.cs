@@ -284,19 +284,18 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ItemLocationPrice
 
         public int CalculateNewStatus()
         {
-            // The filters below match the literal codes "New", "Update" and "Error". The stored
-            // Status strings must equal these for the counts to be right.
-            return ImportItemLocationPriceTable.Select("Status = 'New'").Length;
+            // The filters below match the localized New, Update and Error codes set on Status.
+            return ImportItemLocationPriceTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'").Length;
         }
 
         public int CalculateUpdateStatus()
         {
-            return ImportItemLocationPriceTable.Select("Status = 'Update'").Length;
+            return ImportItemLocationPriceTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'").Length;
         }
 
         public int CalculateErrorStatus()
         {
-            return ImportItemLocationPriceTable.Select("Status = 'Error'").Length;
+            return ImportItemLocationPriceTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'").Length;
         }
 
         #region Different between SQL and Access

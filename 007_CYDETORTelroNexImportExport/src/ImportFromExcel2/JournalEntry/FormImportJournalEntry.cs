@@ -423,7 +423,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.JournalEntry
 
         /// <summary>
         /// Sums the header totals by status for the footer boxes. Only rows whose Status is exactly
-        /// "New", "Update" or "Error" are counted; any other value is left out of every total.
+        /// the localized New, Update or Error code are counted; any other value is left out of every total.
         /// </summary>
         private void SummaryTotal()
         {
@@ -436,17 +436,17 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.JournalEntry
 
             DataTable dt = (DataTable)gctrReport.DataSource;
 
-            foreach (DataRow dr in dt.Select("Status = 'New'"))
+            foreach (DataRow dr in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'"))
             {
                 NewTotalDR += CYDETOR.Data.Convert.ToDecimal(dr["TotalDR"]);
                 NewTotalCR += CYDETOR.Data.Convert.ToDecimal(dr["TotalCR"]);
             }
-            foreach (DataRow dr in dt.Select("Status = 'Update'"))
+            foreach (DataRow dr in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'"))
             {
                 UpdateTotalDR += CYDETOR.Data.Convert.ToDecimal(dr["TotalDR"]);
                 UpdateTotalCR += CYDETOR.Data.Convert.ToDecimal(dr["TotalCR"]);
             }
-            foreach (DataRow dr in dt.Select("Status = 'Error'"))
+            foreach (DataRow dr in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'"))
             {
                 ErrorTotalDR += CYDETOR.Data.Convert.ToDecimal(dr["TotalDR"]);
                 ErrorTotalCR += CYDETOR.Data.Convert.ToDecimal(dr["TotalCR"]);

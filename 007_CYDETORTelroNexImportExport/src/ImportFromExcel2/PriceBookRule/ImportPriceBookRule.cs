@@ -754,22 +754,21 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
         }
 
         /// <summary>
-        /// These counts use the literal status codes. They match only where the localized codes
-        /// equal these strings.
+        /// These counts use the localized status codes, as UpdateDataSet sets them.
         /// </summary>
         public int CalculateNewStatus()
         {
-            return ImportPriceBookRuleTable.Select("Status = 'New'").Length;
+            return ImportPriceBookRuleTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'").Length;
         }
 
         public int CalculateUpdateStatus()
         {
-            return ImportPriceBookRuleTable.Select("Status = 'Update'").Length;
+            return ImportPriceBookRuleTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'").Length;
         }
 
         public int CalculateErrorStatus()
         {
-            return ImportPriceBookRuleTable.Select("Status = 'Error'").Length;
+            return ImportPriceBookRuleTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'").Length;
         }
 
         protected virtual DataSet LoadTableScheme()
