@@ -761,10 +761,11 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APPayment
 				totalPaymentAmt = 0;
 				foreach (DataRow rDetail in myAPPaymentDetail.Select("DocKey = '" + rCurrent["DocKey"].ToString() + "'"))
 				{
-					// Each call resets StatusDesc to the knock-off text before adding its own
-					// messages. With several detail rows, the master ends up with the messages and
-					// status from the last detail row only.
+					// Each call resets StatusDesc to the text passed in before adding its own
+					// messages. That text is carried on to the next detail row, so an error on any
+					// detail row makes the master fail.
 					UpdateDataSet(rCurrent, rDetail, statusDesc, true);
+					statusDesc = rCurrent["StatusDesc"].ToString();
 					totalPaymentAmt = totalPaymentAmt + Convert.ToDecimal(rDetail["PaymentAmt"]);
 				}
 				rCurrent["TotalAmount"] = totalPaymentAmt;
@@ -1331,9 +1332,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APPayment
 					DataRow taxTypeRow = this.TaxTypeTable.Rows.Find(rDetail["BankChargeTaxType"]);
 					if (taxTypeRow == null)
 					{
-						// This message is added to the local statusDesc only. It does not change
-						// canUpdate or the row's StatusDesc.
-						statusDesc = statusDesc + Localizer.GetString(ImportExportStringId.ErrorMessage_BankChargeTaxTypeNotExist) + Environment.NewLine;
+						canUpdate = false;
+						rCurrent.BeginEdit();
+						rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_BankChargeTaxTypeNotExist) + Environment.NewLine;
+						rCurrent.EndEdit();
 					}
 					else
 					{
