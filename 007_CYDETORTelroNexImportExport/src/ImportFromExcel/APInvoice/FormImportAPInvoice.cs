@@ -642,8 +642,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APInvoice
         private void LaunchAppForm(String className)
         {
             // The type array must match a constructor taking (DBSetting, String, BarManager).
-            // GetType is called on each argument, so all three must be non-null here.
-            new ThreadForm(className, new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() }, new object[] { myDBSetting, myMainFormText, myMainBarManager }, new ThreadForm.InitForm(InitForm)).Show();
+            // The BarManager type is named, so myMainBarManager may be null.
+            new ThreadForm(className, new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), typeof(DevExpress.XtraBars.BarManager) }, new object[] { myDBSetting, myMainFormText, myMainBarManager }, new ThreadForm.InitForm(InitForm)).Show();
         }
 
         #endregion

@@ -519,15 +519,15 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             decimal aAmountTotalUpdate = 0;
             decimal aAmountTotalError = 0;
             DataTable aDataTable = (DataTable)gctrReport.DataSource;
-            foreach (DataRow row in aDataTable.Select("Status = 'New'"))
+            foreach (DataRow row in aDataTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'"))
             {
                 aAmountTotalNew += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
-            foreach (DataRow row in aDataTable.Select("Status = 'Update'"))
+            foreach (DataRow row in aDataTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'"))
             {
                 aAmountTotalUpdate += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
-            foreach (DataRow row in aDataTable.Select("Status = 'Error'"))
+            foreach (DataRow row in aDataTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'"))
             {
                 aAmountTotalError += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
@@ -602,10 +602,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             ThreadForm.InitForm aInitForm = InitForm;
 
             // The type array must follow the constructor's parameter order: DBSetting, string,
-            // BarManager. GetType is called on myMainBarManager, so it must not be null here.
+            // BarManager. The BarManager type is named directly, so myMainBarManager may be null.
             ThreadForm aThreadForm = new ThreadForm(
                             className,
-                            new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() },
+                            new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), typeof(DevExpress.XtraBars.BarManager) },
                             new object[] { myDBSetting, myMainFormText, myMainBarManager },
                             aInitForm);
             aThreadForm.Show();

@@ -391,9 +391,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARDN
 
                 Color color1 = Color.White;
 
-                // Status is matched against the localized codes. SummaryTotal filters on the
-                // literals 'New', 'Update' and 'Error', so the colours and the totals match the
-                // same rows only when the localized codes equal those literals.
+                // Status is matched against the localized codes, as SummaryTotal does.
                 if (statusRowObj.ToString() == Localizer.GetString(ImportExportStringId.Code_New))
                 {
                     color1 = Color.Green;
@@ -670,17 +668,17 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARDN
             // the first successful paste.
             DataTable dt = (DataTable)this.gctrReport.DataSource;
 
-            foreach (DataRow row in dt.Select("Status = 'New'"))
+            foreach (DataRow row in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'"))
             {
                 totalNew += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
 
-            foreach (DataRow row in dt.Select("Status = 'Update'"))
+            foreach (DataRow row in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'"))
             {
                 totalUpdate += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
 
-            foreach (DataRow row in dt.Select("Status = 'Error'"))
+            foreach (DataRow row in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'"))
             {
                 totalError += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
@@ -758,9 +756,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARDN
         private void LaunchAppForm(string className)
         {
             // The type array must match a constructor of the target form taking (DBSetting,
-            // string, BarManager). GetType on the arguments needs all three to be non-null.
+            // string, BarManager). The BarManager type is named, so myMainBarManager may be null.
             new ThreadForm(className,
-                new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() },
+                new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), typeof(DevExpress.XtraBars.BarManager) },
                 new object[] { myDBSetting, myMainFormText, myMainBarManager },
                 new ThreadForm.InitForm(InitForm)).Show();
         }

@@ -426,17 +426,17 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARInvoice
 
             DataTable tableMaster = (DataTable)gctrReport.DataSource;
 
-            foreach (DataRow row in tableMaster.Select("Status = 'New'"))
+            foreach (DataRow row in tableMaster.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'"))
             {
                 totalNew += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
 
-            foreach (DataRow row in tableMaster.Select("Status = 'Update'"))
+            foreach (DataRow row in tableMaster.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'"))
             {
                 totalUpdate += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
 
-            foreach (DataRow row in tableMaster.Select("Status = 'Error'"))
+            foreach (DataRow row in tableMaster.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'"))
             {
                 totalError += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
             }
@@ -520,7 +520,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARInvoice
             // The Type array selects the target's constructor. It must accept the same three
             // arguments this form's constructor takes.
             ThreadForm threadForm = new ThreadForm(className,
-                new Type[]{myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType()},
+                new Type[]{myDBSetting.GetType(), myMainFormText.GetType(), typeof(DevExpress.XtraBars.BarManager)},
                 new object[]{myDBSetting, myMainFormText, myMainBarManager}, new ThreadForm.InitForm(InitForm));
             threadForm.Show();
         }

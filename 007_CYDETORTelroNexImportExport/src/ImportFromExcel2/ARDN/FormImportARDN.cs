@@ -425,13 +425,13 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARDN {
 			decimal Update = 0;
 			decimal Err = 0;
 			DataTable summaryTable = (DataTable)gctrReport.DataSource;
-			foreach (DataRow dr in summaryTable.Select("Status = 'New'")) {
+			foreach (DataRow dr in summaryTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'")) {
 				New += CYDETOR.Data.Convert.ToDecimal(dr["TotalAmount"]);
 			}
-			foreach (DataRow dr in summaryTable.Select("Status = 'Update'")) {
+			foreach (DataRow dr in summaryTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'")) {
 				Update += CYDETOR.Data.Convert.ToDecimal(dr["TotalAmount"]);
 			}
-			foreach (DataRow dr in summaryTable.Select("Status = 'Error'")) {
+			foreach (DataRow dr in summaryTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'")) {
 				Err += CYDETOR.Data.Convert.ToDecimal(dr["TotalAmount"]);
 			}
 			lblNew.Text = New.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);

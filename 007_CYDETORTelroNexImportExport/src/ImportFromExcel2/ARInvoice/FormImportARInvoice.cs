@@ -589,9 +589,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
 			decimal totalError = 0;
 
 			DataTable dt = (DataTable)gctrReport.DataSource;
-			DataRow[] newRows = dt.Select("Status = 'New'");
-			DataRow[] updateRows = dt.Select("Status = 'Update'");
-			DataRow[] errorRows = dt.Select("Status = 'Error'");
+			DataRow[] newRows = dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'");
+			DataRow[] updateRows = dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'");
+			DataRow[] errorRows = dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'");
 
 			foreach (DataRow row in newRows)
 			{
