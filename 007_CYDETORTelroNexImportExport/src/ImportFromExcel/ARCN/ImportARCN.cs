@@ -148,9 +148,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                     // are skipped for every row.
                     if (ordinal >= 0)
                     {
-                        // A value that fails to parse or convert is dropped without any message,
-                        // and the cell keeps its default or DBNull. The missing value then shows
-                        // up through later checks such as "column empty".
+                        // A non-blank value that fails to parse or convert adds a line to Error naming the
+                        // column and row, and the cell keeps its default or DBNull. The missing
+                        // value then shows up through later checks such as "column empty".
                         try
                         {
                             // DocDate is always parsed, even when blank. TaxDate is parsed only
@@ -179,8 +179,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                                 row2[ordinal] = Rtf.ToRichText(this.RichTextFont, this.RichTextSize, row[k].ToString().TrimEnd(new char[0]));
                             }
                         }
-                        catch
+                        catch (Exception exception)
                         {
+                            if (row[k].ToString().Trim().Length > 0)
+                                this.myError = this.myError + string.Format("{0} ({1}): {2}", columnName, j, exception.Message) + Environment.NewLine;
                         }
                     }
                 }
