@@ -663,12 +663,26 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARDN
                 // DocKey values are temporary keys given out by SplitTable, not database keys.
                 string filter = "DocKey = '" + masterRow["DocKey"].ToString() + "'";
                 DataRow[] rows = myARDetail.Select(filter);
+                bool lineFailed = false;
+                string lineErrors = "";
                 foreach (DataRow detailRow in rows)
                 {
                     // Each line is checked against its master row. Any line error sets the master
                     // row's Status to Error.
                     this.UpdateDataSet(masterRow, detailRow, true);
+                    if (!Convert.ToBoolean(masterRow["Successed"]))
+                    {
+                        lineFailed = true;
+                        if (!lineErrors.Contains(masterRow["StatusDesc"].ToString()))
+                            lineErrors += masterRow["StatusDesc"].ToString();
+                    }
                     totalAmount = totalAmount + Convert.ToDecimal(detailRow["Amount"]);
+                }
+                if (lineFailed)
+                {
+                    masterRow["Successed"] = false;
+                    masterRow["Status"] = Localizer.GetString(ImportExportStringId.Code_Error);
+                    masterRow["StatusDesc"] = lineErrors;
                 }
                 // Sum of the line amounts. For example, lines of 100.00 and 25.50 give a
                 // TotalAmount of 125.50.
@@ -939,13 +953,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARDN
                             ardnEnt.JournalType = dtr["JournalType"].ToString();
                         }
 
-                        // Unlike the other header fields, a blank OurInvoiceNo clears the stored
-                        // value.
-                        if (dtr["OurInvoiceNo"].ToString().Trim().Length == 0)
-                        {
-                            ardnEnt.OurInvoiceNo = null;
-                        }
-                        else
+                        if (dtr["OurInvoiceNo"].ToString().Trim().Length != 0)
                         {
                             ardnEnt.OurInvoiceNo = dtr["OurInvoiceNo"].ToString();
                         }
@@ -1156,9 +1164,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARDN
                 rCurrent["StatusDesc"] = DBNull.Value;
             }
 
-            // A document is new only when its DocNo is not blank and not in ARDNTable. A blank
-            // DocNo counts as existing, so the new-document checks below do not run for it.
-            if (rCurrent["DocNo"].ToString().Trim().Length != 0 && this.ARDNTable.Select("DocNo ='" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0)
+            // A document is new when its DocNo is blank or not in ARDNTable. A blank DocNo is
+            // then reported by the new-document checks below.
+            if (rCurrent["DocNo"].ToString().Trim().Length == 0 || this.ARDNTable.Select("DocNo ='" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0)
             {
                 hasNoExistInDB = true;
             }
@@ -1463,10 +1471,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARDN
             {
                 // When called from InsertIntoMasterTable, the row is not in myARMaster yet, so it
                 // cannot match itself. On the later pass every row is present.
-                DataRow[] rows = myARMaster.Select("DocNo <> '<<NEW>>' and  DocNo = '" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "' and status = 'NEW'");
+                DataRow[] rows = myARMaster.Select("DocNo <> '<<NEW>>' and  DocNo = '" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "' and status = 'NEW' and DocKey <> '" + rCurrent["DocKey"].ToString() + "'");
                 rCurrent.BeginEdit();
-                if (rows.Length != 0
-                    && rCurrent["Status"].ToString() != Localizer.GetString(ImportExportStringId.Code_New))
+                if (rows.Length != 0)
                 {
                     rCurrent["Status"] = Localizer.GetString(ImportExportStringId.Code_Error);
                     success = false;
@@ -1551,8 +1558,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARDN
                     }
                 }
             }
-            // Successed and Status are recalculated on every call, so the final state comes from
-            // the last line checked.
+            // Successed and Status are recalculated on every call; InsertIntoDataSet keeps a
+            // document in error when any of its lines failed.
             if (success)
             {
                 if (hasNoExistInDB)
