@@ -442,7 +442,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARInvoice
                                 rt[destColIndex] = rs[c].ToString().TrimEnd();
                             }
                         }
-                        catch { }
+                        catch (Exception ex) { if (rs[c].ToString().Trim().Length > 0) myError += textCol + ": " + ex.Message + Environment.NewLine; }
                     }
                 }
                 // RowNo is the 1-based data row in the sheet, because row 0 is the header.
@@ -485,13 +485,28 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARInvoice
             foreach (DataRow r in myARMaster.Rows)
             {
                 decimal totalAmount = 0;
+                bool detailFailed = false;
+                string detailErrors = "";
                 // Each header is validated once per detail line, so detail-level errors land on
                 // the header row. TotalAmount is the sum of the detail amounts, for example 100 +
                 // 50.25 gives 150.25.
                 foreach (DataRow dr in myARDetail.Select("DocKey = '" + r["DocKey"].ToString() + "'"))
                 {
                     this.UpdateDataSet(r, dr, true);
+                    if (r["Status"].ToString() == Localizer.GetString(ImportExportStringId.Code_Error))
+                    {
+                        detailFailed = true;
+                        string desc = r["StatusDesc"].ToString();
+                        if (!detailErrors.Contains(desc))
+                            detailErrors += desc;
+                    }
                     totalAmount += CYDETOR.Data.Convert.ToDecimal(dr["Amount"]);
+                }
+                if (detailFailed)
+                {
+                    r["Successed"] = false;
+                    r["Status"] = Localizer.GetString(ImportExportStringId.Code_Error);
+                    r["StatusDesc"] = detailErrors;
                 }
                 r["TotalAmount"] = totalAmount;
             }
@@ -750,9 +765,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARInvoice
         public void UpdateDataSet(DataRow rCurrent, DataRow rDetail, bool isFirstRun)
         {
             bool canUpdate = true;
-            bool isInsertNewRow =false ;
-            // An empty DocNo never counts as a new invoice, so the defaulting block below is
-            // skipped for it.
+            bool isInsertNewRow = rCurrent["DocNo"].ToString().Trim().Length == 0;
+            // An empty DocNo counts as a new invoice, so the checks below report it as empty.
             if (rCurrent["DocNo"].ToString().Trim().Trim().Length != 0)
             {
                 if (ARInvoiceTable.Select("DocNo ='" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0)
