@@ -507,12 +507,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARPayment {
 
             DataTable dt = (DataTable)gctrReport.DataSource;
 
-            // The totals select rows by the literal Status values 'New', 'Update' and 'Error'.
-            foreach (DataRow dr in dt.Select("Status = 'New'")) { newTotal += CYDETOR.Data.Convert.ToDecimal(dr["TotalAmount"]); }
+            // The totals select rows by the localized Status codes for New, Update and Error.
+            foreach (DataRow dr in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New) + "'")) { newTotal += CYDETOR.Data.Convert.ToDecimal(dr["TotalAmount"]); }
 
-            foreach (DataRow dr in dt.Select("Status = 'Update'")) { updateTotal += CYDETOR.Data.Convert.ToDecimal(dr["TotalAmount"]); }
+            foreach (DataRow dr in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update) + "'")) { updateTotal += CYDETOR.Data.Convert.ToDecimal(dr["TotalAmount"]); }
 
-            foreach (DataRow dr in dt.Select("Status = 'Error'")) { errorTotal += CYDETOR.Data.Convert.ToDecimal(dr["TotalAmount"]); }
+            foreach (DataRow dr in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error) + "'")) { errorTotal += CYDETOR.Data.Convert.ToDecimal(dr["TotalAmount"]); }
 
             // Uses the invariant culture with "0.00", so 1234.5 shows as "1234.50" with a dot and
             // no thousands separator, whatever the regional settings.
@@ -584,7 +584,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARPayment {
             // The type array selects the constructor, so the launched class needs a constructor
             // taking a DBSetting, a string and a BarManager in this order.
             new ThreadForm(className,
-                new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() },
+                new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), typeof(BarManager) },
                 new object[] { myDBSetting, myMainFormText, myMainBarManager },
                 new ThreadForm.InitForm(InitForm)).Show();
         }

@@ -478,17 +478,17 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARPayment
             decimal decError = 0;
 
             DataTable Masters = (DataTable)gctrReport.DataSource;
-            foreach (DataRow dr in Masters.Select("Status = 'New'"))
+            foreach (DataRow dr in Masters.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'"))
             {
                 decNew += CYDETOR.Data.Convert.ToDecimal(dr["TotalAmount"]);
             }
 
-            foreach (DataRow dr in Masters.Select("Status = 'Update'"))
+            foreach (DataRow dr in Masters.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'"))
             {
                 decUpdate += CYDETOR.Data.Convert.ToDecimal(dr["TotalAmount"]);
             }
 
-            foreach (DataRow dr in Masters.Select("Status = 'Error'"))
+            foreach (DataRow dr in Masters.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'"))
             {
                 decError += CYDETOR.Data.Convert.ToDecimal(dr["TotalAmount"]);
             }
@@ -570,7 +570,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARPayment
             // The target class needs a constructor taking the runtime types of these three values.
             // InitForm runs as the setup callback.
             ThreadForm f = new ThreadForm(className,
-                new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() },
+                new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), typeof(DevExpress.XtraBars.BarManager) },
                 new object[] { myDBSetting, myMainFormText, myMainBarManager }, InitForm);
             f.Show();
         }
