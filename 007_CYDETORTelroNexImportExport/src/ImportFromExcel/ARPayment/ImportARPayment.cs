@@ -554,15 +554,16 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARPayment
                 }
                 //Payment Details
                 decimal paymentAmount = 0;
-                // The receipt is validated again once for each payment line. Each call resets
-                // StatusDesc to the knock-off text, so StatusDesc ends up holding the knock-off
-                // text plus the last detail's messages. Status and Successed likewise reflect the
-                // last call.
+                // The receipt is validated again once for each payment line. Each call starts
+                // from the knock-off text plus the messages of the earlier lines, so an error on
+                // any line keeps the receipt failed.
+                string strStatusDescDetail = strStatusDescKnockOff;
                 foreach (DataRow rDetail in myARPaymentDetail.Select("DocKey = '" + rMaster["DocKey"].ToString() + "'"))
                 {
                     // A receipt with no payment lines keeps the result of the header-only
                     // validation done in InsertIntoMasterTable.
-                    UpdateDataSet(rMaster, rDetail, strStatusDescKnockOff, true);
+                    UpdateDataSet(rMaster, rDetail, strStatusDescDetail, true);
+                    strStatusDescDetail = rMaster["StatusDesc"].ToString();
                     paymentAmount += CYDETOR.Data.Convert.ToDecimal(rDetail["PaymentAmt"]);
                 }
                 // TotalAmount is the sum of PaymentAmt over the receipt's lines. For example,
@@ -1107,7 +1108,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARPayment
                     DataRow bankChargeTaxtype = TaxTypeTable.Rows.Find(rDetail["BankChargeTaxType"]);
                     if (bankChargeTaxtype == null)
                     {
-                        statusDesc += Localizer.GetString(ImportExportStringId.ErrorMessage_BankChargeTaxTypeNotExist) + Environment.NewLine;
+                        canUpdate = false;
+                        rCurrent.BeginEdit();
+                        rCurrent["StatusDesc"] += Localizer.GetString(ImportExportStringId.ErrorMessage_BankChargeTaxTypeNotExist) + Environment.NewLine;
+                        rCurrent.EndEdit();
                     }
                     else
                     {
