@@ -538,7 +538,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Branch
                 // keeps its status.
                 DataRow[] checkBranchCode = ImportBranchTable.Select("BranchCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(rCurrent["BranchCode"].ToString()) + "' and AccNo = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(rCurrent["AccNo"].ToString()) + "' and status = 'NEW'");
                 rCurrent.BeginEdit();
-                if (checkBranchCode.Length != 0)
+                if (checkBranchCode.Length > (Array.IndexOf(checkBranchCode, rCurrent) >= 0 ? 1 : 0))
                 {
                     rCurrent["Status"] = Localizer.GetString(ImportExportStringId.Code_Error);
                     rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + "Account Number and Branch Code exists in another row.";
@@ -595,7 +595,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Branch
                 // string that was written during validation.
                 if (r["Status"].ToString() != Localizer.GetString(ImportExportStringId.Code_Error))
                 {
-                    if (r["IsNew"].ToString() == "True")
+                    if (r["IsNew"].ToString() == "True" && rBranch == null)
                     {
                         DataRow newBranchRow = this.BranchTable.NewRow();
                         AssignBranch(newBranchRow, r, true);
