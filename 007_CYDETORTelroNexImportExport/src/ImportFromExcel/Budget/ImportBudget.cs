@@ -103,6 +103,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Budget
         /// </summary>
         public bool SaveIntoDatabase()
         {
+            if (myImportDataSet != null)
+                myImportDataSet.Tables.Clear();
             myImportDataSet = new DataSet();
             if (myBudgetTable.Rows.Count == 0)
             {
@@ -461,7 +463,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Budget
                 if (!REGMonth.IsMatch(split[1])) return false;
                 if (CYDETOR.Data.Convert.ToInt32(split[0]) < iYear) return false;
             }
-            return true;
+            return (split[0].Length == 2 && split[1].Length == 4) || (split[0].Length == 4 && split[1].Length == 2);
         }
         #endregion
 
@@ -622,7 +624,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Budget
             /// Only accounts whose type has IsBSType 'F' and which are not listed as a parent are
             /// loaded. Any other account number fails the AccountNoNotExist check.
             /// </summary>
-            private const string LoadAccountTable = @"SELECT * FROM GLMast WHERE AccType IN (SELECT AccType FROM AccType WHERE IsBSType='F') AND AccType NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL)";
+            private const string LoadAccountTable = @"SELECT * FROM GLMast WHERE AccType IN (SELECT AccType FROM AccType WHERE IsBSType='F') AND AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL)";
   
             protected override void LoadBudgetDataSet()
             {
