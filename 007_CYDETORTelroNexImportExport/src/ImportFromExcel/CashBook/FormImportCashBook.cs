@@ -1850,10 +1850,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.CashBook
         private void LaunchAppForm(string className)
         {
             // The type array must match the target constructor (DBSetting, string, BarManager).
-            // Building it calls GetType on each argument, so the main form text and bar manager
-            // must be non-null here.
+            // The main form text and bar manager use their declared types, so either may be null
+            // here.
             ThreadForm aDetailThreadForm = new ThreadForm(className,
-                new Type[] { this.myDBSetting.GetType(), this.myMainFormText.GetType(), this.myMainBarManager.GetType() },
+                new Type[] { this.myDBSetting.GetType(), typeof(string), typeof(DevExpress.XtraBars.BarManager) },
                 new object[] { this.myDBSetting, this.myMainFormText, this.myMainBarManager },
                 new ThreadForm.InitForm(this.InitForm));
             aDetailThreadForm.Show();

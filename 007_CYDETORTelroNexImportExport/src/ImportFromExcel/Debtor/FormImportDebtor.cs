@@ -444,7 +444,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Debtor
         {
             // The type array must match, in order, the parameter types of the constructor of the
             // form being launched: a DBSetting, a string and a BarManager.
-            ThreadForm aThreadForm = new ThreadForm(className, new Type[] { this.myDBSetting.GetType(), this.myMainFormText.GetType(), this.myMainBarManager.GetType() },
+            ThreadForm aThreadForm = new ThreadForm(className, new Type[] { this.myDBSetting.GetType(), typeof(string), typeof(BarManager) },
                 new object[] { this.myDBSetting, this.myMainFormText, this.myMainBarManager }, new ThreadForm.InitForm(this.InitForm));
             aThreadForm.Show();
         }

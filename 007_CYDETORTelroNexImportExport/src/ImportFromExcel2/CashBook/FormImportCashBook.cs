@@ -603,14 +603,14 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.CashBook
         }
 
         /// <summary>
-        /// The type array selects the constructor of the launched class. It uses the runtime types
-        /// of the three values, so all three must be non-null.
+        /// The type array selects the constructor of the launched class. The title and bar manager
+        /// use their declared types, so either may be null.
         /// </summary>
         private void LaunchAppForm(string className)
         {
             CYDETOR.Application.ThreadForm myThreadForm = new CYDETOR.Application.ThreadForm(
                 className,
-                new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() },
+                new Type[] { myDBSetting.GetType(), typeof(string), typeof(DevExpress.XtraBars.BarManager) },
                 new object[] { myDBSetting, myMainFormText, myMainBarManager }, InitForm);
             myThreadForm.Show();
         }

@@ -495,12 +495,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor
 
         /// <summary>
         /// Opens the form named by className through a constructor taking (DBSetting, string,
-        /// BarManager). The argument types are taken from the runtime values, so all three fields
-        /// must be non-null.
+        /// BarManager). The title and bar manager use their declared types, so either may be
+        /// null.
         /// </summary>
         private void LaunchAppForm(string className)
         {
-            new ThreadForm(className, new Type[] { this.myDBSetting.GetType(), this.myMainFormText.GetType(), this.myMainBarManager.GetType() }, new object[] { this.myDBSetting, this.myMainFormText, this.myMainBarManager }, new ThreadForm.InitForm(this.InitForm)).Show();
+            new ThreadForm(className, new Type[] { this.myDBSetting.GetType(), typeof(string), typeof(BarManager) }, new object[] { this.myDBSetting, this.myMainFormText, this.myMainBarManager }, new ThreadForm.InitForm(this.InitForm)).Show();
         }
 
         private void barButtonItem1_ItemClick(object sender, ItemClickEventArgs e)

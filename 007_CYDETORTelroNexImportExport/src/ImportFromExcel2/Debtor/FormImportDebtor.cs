@@ -382,8 +382,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Debtor
         void LaunchAppForm(string className)
         {
             // The launched form needs a constructor taking DBSetting, string and BarManager in
-            // that order, matched by these runtime types.
-            new ThreadForm(className, new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() },
+            // that order; the title and bar manager use their declared types, so either may be null.
+            new ThreadForm(className, new Type[] { myDBSetting.GetType(), typeof(string), typeof(BarManager) },
                 new object[] { this.myDBSetting, myMainFormText, myMainBarManager }, new ThreadForm.InitForm(InitForm)).Show();
         }
 
