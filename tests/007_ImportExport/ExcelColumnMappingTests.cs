@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice;
@@ -63,6 +64,59 @@ namespace Tests.ImportExport
 			Assert.True(sheet.Field("Price").Visible);
 			// A header that is no field is reported and its cells left out.
 			Assert.Contains("COLOUR", sheet.Error);
+		}
+
+		/// <summary>
+		/// A document import whose detail lines are checked for their rates, the way the document
+		/// imports check each line: the messages so far come in, and the master's status goes out.
+		/// </summary>
+		private class DocumentSheet : ImportMasterDetail
+		{
+			private readonly decimal[][] myLines;
+
+			public DocumentSheet(params decimal[][] lines) { myLines = lines; }
+
+			public DataRow Check()
+			{
+				InsertIntoDataSet(null, null, "ARInvoice");
+				return myMasterTable.Rows[0];
+			}
+
+			protected override void SplitTable()
+			{
+				myMasterTable = new DataTable();
+				myMasterTable.Columns.Add("DocKey", typeof(long));
+				myMasterTable.Columns.Add("DocDate", typeof(DateTime));
+				AddInfoColumnToMasterTable();
+				myMasterTable.Rows.Add(1L);
+				myDetailTable = new DataTable();
+				myDetailTable.Columns.Add("DocKey", typeof(long));
+				myDetailTable.Columns.Add("ToAccountRate", typeof(decimal));
+				myDetailTable.Columns.Add("ToBankRate", typeof(decimal));
+				myDetailTable.Columns.Add("Amount", typeof(decimal));
+				foreach (decimal[] line in myLines)
+					myDetailTable.Rows.Add(1L, line[0], line[1], 100m);
+			}
+
+			public override void UpdateDataSet(DataRow rCurrent, DataRow rDetail, string statusDesc)
+			{
+				bool ok = statusDesc.Length == 0;
+				rCurrent["StatusDesc"] = statusDesc;
+				CheckDetailColumns(new string[] { "ToAccountRate", "ToBankRate" }, rCurrent, rDetail, ref ok);
+				UpdateStatus(rCurrent, ok, true);
+			}
+
+			protected override bool Process() { return true; }
+			protected override bool Save() { return true; }
+		}
+
+		[Fact]
+		public void ADocumentWithAnInvalidFirstLineAndAValidLastLineIsAnError()
+		{
+			DataRow document = new DocumentSheet(new[] { 0m, 1m }, new[] { 1m, 1m }).Check();
+
+			Assert.Equal(false, document["Successed"]);
+			Assert.Equal(200m, document["TotalAmount"]);
 		}
 
 		[Fact]

@@ -136,8 +136,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
 			SplitTable();
 			foreach (DataRow rCurrent in myMasterTable.Rows)
 			{
-				// Knock-off or payment messages are gathered once per master row. The same text is
-				// then handed to UpdateDataSet for every detail row of that document.
+				// Knock-off or payment messages are gathered once per master row. They are then
+				// handed to UpdateDataSet for the first detail row, and the messages so far to each
+				// later detail row of that document.
 				string statusDesc = "";
 				// Only CB documents read payment lines. Every other type reads knock-off lines,
 				// and only when both the invoice and debit note lookup tables are given. With
@@ -175,6 +176,15 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
 				foreach (DataRow rDetail in myDetailTable.Select("DocKey = '" + rCurrent["DocKey"].ToString() + "'"))
 				{
 					UpdateDataSet(rCurrent, rDetail, statusDesc);
+					// UpdateDataSet resets StatusDesc to the messages passed in, so they are carried
+					// into the next call. The master's checks run on each call, so a message already
+					// carried is not added again.
+					foreach (string line in rCurrent["StatusDesc"].ToString().Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
+					{
+						if (Array.IndexOf(statusDesc.Split(new string[] { Environment.NewLine }, StringSplitOptions.None), line) < 0)
+							statusDesc += line + Environment.NewLine;
+					}
+					rCurrent["StatusDesc"] = statusDesc;
 					if (docType == "JE")
 					{
 						totalDR += CYDETOR.Data.Convert.ToDecimal(rDetail["DR"]);

@@ -245,11 +245,18 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                 }
                 decimal num = 0M;
                 // Each detail line runs the full master validation again, and every run starts
-                // over from statusDesc. The StatusDesc and Status left behind therefore come from
-                // the last detail line of the note.
+                // over from statusDesc. The messages so far are carried into the next run, and a
+                // message already carried is not added again, so an error on any detail line fails
+                // the note.
                 foreach (DataRow row3 in this.myARCNDetail.Select("DocKey = '" + row["DocKey"].ToString() + "'"))
                 {
                     this.UpdateDataSet(row, row3, statusDesc, true);
+                    foreach (string line in row["StatusDesc"].ToString().Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        if (Array.IndexOf(statusDesc.Split(new string[] { Environment.NewLine }, StringSplitOptions.None), line) < 0)
+                            statusDesc = statusDesc + line + Environment.NewLine;
+                    }
+                    row["StatusDesc"] = statusDesc;
                     // TotalAmount is the sum of the detail Amounts. For example, details of 100.00
                     // and 50.25 give 150.25. A note with no detail lines gets a total of 0.
                     num += Convert.ToDecimal(row3["Amount"]);

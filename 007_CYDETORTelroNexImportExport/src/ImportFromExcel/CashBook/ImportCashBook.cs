@@ -530,7 +530,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.CashBook
                                 row[colName] =DateTimeUtils.ParseDate(RowToImport[j].ToString(), tmp);
                                 DateTimeOption = (int)tmp;
                             }
-                            else if (colName == "RCHQDATE" || colName == "TaxBillDate")
+                            else if (colName == "RCHQDATE" || colName == "TAXBILLDATE")
                             {
                                 DateTimeUtils.DateFormat tmp = (DateTimeUtils.DateFormat)DateTimeOption;
                                 if (RowToImport[j].ToString().Length > 0)
@@ -619,10 +619,17 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.CashBook
                 DataRow[] rows = myCashBookDetail.Select("DocKey = '" + rowCurrentMaster["DocKey"].ToString() + "'");
                 foreach (DataRow detailRow in rows)
                 {
-                    // UpdateDataSet resets StatusDesc to the payment messages on each call. The
-                    // master's final status therefore reflects the payment checks plus the last
-                    // detail row checked.
+                    // UpdateDataSet resets StatusDesc to the messages passed in on each call, so
+                    // the messages so far are carried into the next call. The master's checks run
+                    // on each call, so a message already carried is not added again. The master's
+                    // final status therefore reflects the payment checks plus every detail row.
                     UpdateDataSet(rowCurrentMaster, detailRow, strPaymentMethodStatus, true);                    
+                    foreach (string line in rowCurrentMaster["StatusDesc"].ToString().Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        if (Array.IndexOf(strPaymentMethodStatus.Split(new string[] { Environment.NewLine }, StringSplitOptions.None), line) < 0)
+                            strPaymentMethodStatus += line + Environment.NewLine;
+                    }
+                    rowCurrentMaster["StatusDesc"] = strPaymentMethodStatus;
                     totalAmount += Convert.ToDecimal(detailRow["Amount"]);
                 }
                 // TotalAmount is the sum of the detail amounts. For example, details of 100 and
@@ -862,7 +869,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.CashBook
 
 
                             if (detailRow["SalesAgent"].ToString().Trim().Length == 0)
-                                detail.Row["SalesAgent"] = null;
+                                detail.Row["SalesAgent"] = DBNull.Value;
                             else
                                 detail.Row["SalesAgent"] = detailRow["SalesAgent"].ToString();
 
@@ -1167,10 +1174,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.CashBook
             bool isNewCashbook = false;            
             rCurrent["StatusDesc"] = statusDesc;
 
-            // A document is new when its DocNo is not blank and is not found among the stored
-            // documents. A blank DocNo counts as not new, so the new-only checks below are skipped
-            // for it.
-            if (rCurrent["DocNo"].ToString().Trim().Trim().Length != 0 && CashBookTable.Select("DocNo =" + "'" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0)
+            // A document is new when its DocNo is blank or is not found among the stored
+            // documents. A blank DocNo counts as new, so the new-only checks below report it.
+            if (rCurrent["DocNo"].ToString().Trim().Trim().Length == 0 || CashBookTable.Select("DocNo =" + "'" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0)
                 isNewCashbook = true;
 
             if (isNewCashbook)

@@ -510,10 +510,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.CashBook
 			rCurrent["StatusDesc"] = statusDesc;
 
 			//Check duplicate in the DOCNO column, document must not exit in the database			
-			if ((rCurrent["DocNo"].ToString().Trim().Trim().Length != 0) &&
+			if ((rCurrent["DocNo"].ToString().Trim().Trim().Length == 0) ||
 				(CashBookTable.Select("DocNo ='" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length <= 0))
 			{
-				//New document with a valid documnet number
+				//New document, or a blank number that the new-document checks report
 				isNewDocument = true;
 			}
 
