@@ -931,7 +931,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Creditor
 							cr.GSTStatusVerifiedDate = r["GSTStatusVerifiedDate"];
 						}
 
-						cr.InclusiveTax = CYDETOR.Data.Convert.TextToBoolean(r["InclusiveTax"]);
+						if (Array.IndexOf(myTextCols, "INCLUSIVETAX") >= 0 && r["InclusiveTax"].ToString().Trim() != "")
+						{
+							cr.InclusiveTax = CYDETOR.Data.Convert.TextToBoolean(r["InclusiveTax"]);
+						}
 
 						if (r["Note"] != DBNull.Value && r["Note"].ToString().Trim() != "")
 						{
@@ -965,11 +968,11 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Creditor
 							}
 						}
 
-						if (r["IsActive"].ToString() == "T")
+						if (string.Compare(r["IsActive"].ToString().Trim(), "T", true) == 0)
 						{
 							cr.IsActive = true;
 						}
-						else
+						else if (r["IsActive"].ToString().Trim() != "")
 						{
 							cr.IsActive = false;
 						}
@@ -978,7 +981,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Creditor
 						{
 							cr.IsGroupCompany = true;
 						}
-						else
+						else if (colIsGroupCompanyIndex >= 0 && r["IsGroupCompany"].ToString().Trim() != "")
 						{
 							cr.IsGroupCompany = false;
 						}

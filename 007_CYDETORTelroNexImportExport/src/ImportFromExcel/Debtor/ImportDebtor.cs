@@ -1104,9 +1104,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Debtor
                             if (dr["GSTStatusVerifiedDate"] != DBNull.Value && dr["GSTStatusVerifiedDate"].ToString().Trim() != "")
                                 debtor.GSTStatusVerifiedDate = dr["GSTStatusVerifiedDate"];
 
-                            // InclusiveTax is always overwritten, with no blank check. A blank
-                            // cell converts to whatever TextToBoolean returns for it.
-                            debtor.InclusiveTax = CYDETOR.Data.Convert.TextToBoolean(dr["InclusiveTax"]);
+                            if (Array.IndexOf(myTextCols, "INCLUSIVETAX") >= 0 && dr["InclusiveTax"].ToString().Trim() != "")
+                                debtor.InclusiveTax = CYDETOR.Data.Convert.TextToBoolean(dr["InclusiveTax"]);
 
                             if (dr["Note"] != DBNull.Value && dr["Note"].ToString().Trim() != "")
                                 debtor.Note = dr["Note"].ToString();
@@ -1128,21 +1127,21 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Debtor
                                     debtor.AccountGroup = dr["AccountGroup"].ToString().Trim();
                             }
 
-                            // These flags are always overwritten. Anything other than "T",
-                            // including blank, sets them to false for an existing debtor.
+                            // HasBonusPoint is always overwritten. Anything other than "T",
+                            // including blank, sets it to false for an existing debtor.
                             if (dr["HasBonusPoint"].ToString() == "T")
                                 debtor.HasBonusPoint = true;
                             else
                                 debtor.HasBonusPoint = false;
 
-                            if (dr["IsActive"].ToString() == "T")
+                            if (string.Compare(dr["IsActive"].ToString().Trim(), "T", true) == 0)
                                 debtor.IsActive = true;
-                            else
+                            else if (dr["IsActive"].ToString().Trim() != "")
                                 debtor.IsActive = false;
 
                             if (dr["IsGroupCompany"].ToString() == "T")
                                 debtor.IsGroupCompany = true;
-                            else
+                            else if (colIsGroupCompanyIndex >= 0 && dr["IsGroupCompany"].ToString().Trim() != "")
                                 debtor.IsGroupCompany = false;
 
                             // A non-blank contact replaces the whole contact list. Every existing
