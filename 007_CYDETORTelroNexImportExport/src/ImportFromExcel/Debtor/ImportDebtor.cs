@@ -694,7 +694,16 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Debtor
                                 else
                                     r[col] = rImport[j].ToString().TrimEnd();
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            // A blank cell is left empty. A filled cell that cannot be converted
+                            // is emptied and marked, so the row is refused until it is corrected.
+                            if (rImport[j].ToString().Trim().Length != 0)
+                            {
+                                r[col] = DBNull.Value;
+                                r.SetColumnError(col, colName + ": " + ex.Message);
+                            }
+                        }
                     }
                 }
                 r["RowNo"] = i;
@@ -1273,6 +1282,18 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Debtor
             // appends to it.
             if (rCurrent["StatusDesc"] != DBNull.Value && rCurrent["StatusDesc"].ToString().Length != 0)
                 rCurrent["StatusDesc"] = DBNull.Value;
+
+            // A cell that could not be converted from the paste stays refused until a value is entered.
+            foreach (DataColumn dcError in rCurrent.GetColumnsInError())
+            {
+                if (rCurrent[dcError] == DBNull.Value)
+                {
+                    canUpdate = false;
+                    rCurrent["StatusDesc"] += rCurrent.GetColumnError(dcError) + Environment.NewLine;
+                }
+                else
+                    rCurrent.SetColumnError(dcError, "");
+            }
 
             if (rFound == null) // New Debtor            
             {
