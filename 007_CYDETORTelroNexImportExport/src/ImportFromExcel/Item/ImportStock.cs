@@ -311,7 +311,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Item
                                         nRow[iTarget] = "F";
                                     }
                                     else
-                                        throw new AppException(Localizer.GetString(ImportExportStringId.ErrorMessage_InvalidBooleanValue, nRow[iTarget], j));
+                                        throw new AppException(Localizer.GetString(ImportExportStringId.ErrorMessage_InvalidBooleanValue, rCurrent[j], j));
                                 }
                                 else if (TextCols[j].StartsWith("udf_"))
                                 {
@@ -409,6 +409,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Item
                                             nRow[iTarget] = "T";
                                     }
                                 }
+                            }
+                            catch (AppException)
+                            {
+                                throw;
                             }
                             catch
                             {
@@ -1764,7 +1768,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Item
             {
                 if (Convert.ToBoolean(rCurrent["IsNew"]))
                 {
-                    if (rCurrent[ITEMGROUPTABLENAME] != System.DBNull.Value || rCurrent[ITEMGROUPTABLENAME].ToString().Trim().Length != 0)
+                    if (rCurrent[ITEMGROUPTABLENAME] != System.DBNull.Value && rCurrent[ITEMGROUPTABLENAME].ToString().Trim().Length != 0)
                         rItem[ITEMGROUPTABLENAME] = rCurrent[ITEMGROUPTABLENAME].ToString().Trim();
                     else
                         rItem[ITEMGROUPTABLENAME] = System.DBNull.Value;
