@@ -116,12 +116,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Item
 			}
 
             // Recalculation runs after the save transaction has ended, and any failure in it is
-            // swallowed so the save still counts.
+            // passed on to the caller while the committed save still counts.
             try
             {
                 RecalculateStockCosting(newDBSetting);
             }
-            catch { }
+            catch { throw; }
             finally
             {
                 // AcceptChanges runs only after the recalculation, because that step reads the

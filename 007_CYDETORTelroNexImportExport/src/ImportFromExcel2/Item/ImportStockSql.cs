@@ -130,11 +130,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Item
             try
             {
                 // Recalculation runs after the transaction has ended. Any failure in it is
-                // swallowed, so the saved import stands.
+                // passed on to the caller, while the saved import stands.
                 RecalculateStockCosting(newDBSetting);
             }
             catch
             {
+                throw;
             } 
             finally
             {
