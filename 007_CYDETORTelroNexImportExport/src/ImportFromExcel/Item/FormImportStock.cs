@@ -820,12 +820,11 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Item
 
         /// <summary>
         /// The type array must match a public constructor of the target taking DBSetting, string
-        /// and BarManager, in that order. myMainBarManager must be non-null because its runtime
-        /// type is taken here.
+        /// and BarManager, in that order. myMainBarManager may be null.
         /// </summary>
         private void LaunchAppForm(string className)
         {
-            ThreadForm form = new ThreadForm(className, new Type[] { this.myDBSetting.GetType(), this.myMainFormText.GetType(), this.myMainBarManager.GetType() }, new object[] { this.myDBSetting, this.myMainFormText, this.myMainBarManager }, new ThreadForm.InitForm(InitForm));
+            ThreadForm form = new ThreadForm(className, new Type[] { this.myDBSetting.GetType(), this.myMainFormText.GetType(), typeof(DevExpress.XtraBars.BarManager) }, new object[] { this.myDBSetting, this.myMainFormText, this.myMainBarManager }, new ThreadForm.InitForm(InitForm));
             form.Show();
         }
 

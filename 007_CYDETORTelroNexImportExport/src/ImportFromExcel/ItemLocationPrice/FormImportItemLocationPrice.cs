@@ -112,7 +112,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice {
                 if (text == "UOM") {
                     DataRow row = this.gvMaster.GetDataRow(this.gvMaster.FocusedRowHandle);
                     if (row != null) {
-                        DefaultLookupEditBuilder.GetOrCreate(this.myDBSetting).ItemUOMLookupEditBuilder.FilterItemCode(row["ItemCode"].ToString());
+                        this.myItemUOMLookupEditBuilder.FilterItemCode(row["ItemCode"].ToString());
                     }
                 }
             }
@@ -247,7 +247,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice {
         /// (DBSetting, string, BarManager) parameters.
         /// </summary>
         private void LaunchAppForm(string className) {
-            new ThreadForm(className, new Type[] { this.myDBSetting.GetType(), this.myMainFormText.GetType(), this.myMainBarManager.GetType() }, new object[] { this.myDBSetting, this.myMainFormText, this.myMainBarManager }, new ThreadForm.InitForm(this.InitForm)).Show();
+            new ThreadForm(className, new Type[] { this.myDBSetting.GetType(), this.myMainFormText.GetType(), typeof(BarManager) }, new object[] { this.myDBSetting, this.myMainFormText, this.myMainBarManager }, new ThreadForm.InitForm(this.InitForm)).Show();
         }
 
         /// <summary>
@@ -475,7 +475,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice {
             this.colNormalLevel.FieldName = "NormalLevel";
             this.colNormalLevel.Name = "colNormalLevel";
             resources.ApplyResources(this.colReOLevel, "colReOLevel");
-            this.colReOLevel.FieldName = "ReorderLevel";
+            this.colReOLevel.FieldName = "ReOLevel";
             this.colReOLevel.Name = "colReOLevel";
             resources.ApplyResources(this.colRowNo, "colRowNo");
             this.colRowNo.FieldName = "RowNo";

@@ -554,7 +554,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.JournalEntry
 
         private void LaunchAppForm(string className)
         {
-            new ThreadForm(className, new Type[] { this.myDBSetting.GetType(), this.myMainFormText.GetType(), this.myMainBarManager.GetType() }, new object[] { this.myDBSetting, this.myMainFormText, this.myMainBarManager }, new ThreadForm.InitForm(this.InitForm)).Show();
+            new ThreadForm(className, new Type[] { this.myDBSetting.GetType(), this.myMainFormText.GetType(), typeof(BarManager) }, new object[] { this.myDBSetting, this.myMainFormText, this.myMainBarManager }, new ThreadForm.InitForm(this.InitForm)).Show();
         }
 
         private void barButtonItem1_ItemClick(object sender, ItemClickEventArgs e)
