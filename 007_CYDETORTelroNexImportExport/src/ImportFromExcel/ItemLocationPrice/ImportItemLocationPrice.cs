@@ -215,8 +215,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice
                     try
                     {
                         // Numeric headers are converted to decimal. A value that fails conversion
-                        // is swallowed by the outer catch, leaving the cell null rather than
-                        // rejecting the row.
+                        // leaves the cell null and is recorded as a column error, which
+                        // UpdateDataSet reports so the row is not saved.
                         if (colName.ToUpper().Trim() == ("PRICE")|| colName.ToUpper().Trim() == ("MINQTY") || colName.ToUpper().Trim() == ("MAXQTY")
                           || colName.ToUpper().Trim() == ("NORMALLEVEL") || colName.ToUpper().Trim() == ("REOLEVEL"))
                         {
@@ -232,9 +232,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice
                             { }
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        if (colIndex >= 0 && textRow[j].ToString().Trim().Length != 0)
+                            newRow.SetColumnError(colIndex, colName + ": " + ex.Message);
                     }
                 }
                 // RowNo lets the duplicate check in UpdateDataSet exclude the row itself.
@@ -372,6 +373,19 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice
             CheckStringLength(colMaxQtyIndex, rCurrent, 18, ref canUpdate);
             CheckStringLength(colNormalLevelIndex, rCurrent, 18, ref canUpdate);
             CheckStringLength(colReOLevelIndex, rCurrent, 18, ref canUpdate);
+
+            foreach (DataColumn col in rCurrent.GetColumnsInError())
+            {
+                if (rCurrent[col] != DBNull.Value)
+                {
+                    rCurrent.SetColumnError(col, "");
+                    continue;
+                }
+                canUpdate = false;
+                rCurrent.BeginEdit();
+                rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + rCurrent.GetColumnError(col) + Environment.NewLine;
+                rCurrent.EndEdit();
+            }
             
             // When duplicateAction is not "Update", a second row with the same key earlier or
             // later in the paste is an error. Otherwise repeated keys are not checked.
