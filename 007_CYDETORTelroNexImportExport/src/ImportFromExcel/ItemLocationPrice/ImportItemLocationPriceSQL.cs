@@ -108,8 +108,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice
         #region SaveItemLocationPrice
         /// <summary>
         /// All inserts and updates go to the database in one Ada.Update inside a single
-        /// transaction. Returns true when at least one row was staged, even if the update later
-        /// raised a handled SqlException.
+        /// transaction. Returns true when at least one row was staged and the update succeeded;
+        /// returns false if the update raised a handled SqlException.
         /// </summary>
         protected override bool SaveItemLocationPrice()
         {
@@ -144,9 +144,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice
                         rNew["LastUpdate"] = 0;
 
                         ItemLocationPriceTable.Rows.Add(rNew);
-                        // IsImported is set before the database write, so a failed update still
-                        // leads ClearRowThatImported to remove these rows when haveImportRow is
-                        // true.
+                        // IsImported is set before the database write; a failed update returns
+                        // false, so ClearRowThatImported does not remove these rows.
                         rCurrent["IsImported"] = true;
                         haveImportRow = true;
                     }
@@ -182,6 +181,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice
             }
             catch (SqlException ex)
             {
+                haveImportRow = false;
                 DataError.HandleSqlException(ex);
             }
             finally
