@@ -288,8 +288,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemOpening
                         // for this line is updated; otherwise a new one is added.
                         foreach (DataRow dr2 in new TelroNex.SerialNumber2.SerialNumberHelper(myDBSetting).GenerateSerialNoListFromString(dr["SerialNo"].ToString(), this.myDBItemOpeningDataSet.Tables[SERIALNOTRANSTABLENAME].Clone()).Rows)
                         {
-                            // FromSerialNo is placed into the filter without escaping quotes.
-                            DataRow[] existing = serialNoTable.Select(String.Format("FromSerialNo='{0}'", dr2["FromSerialNo"]) +
+                            // FromSerialNo is placed into the filter with its quotes escaped.
+                            DataRow[] existing = serialNoTable.Select(String.Format("FromSerialNo='{0}'", StringHelper.ToSingleQuoteString(dr2["FromSerialNo"].ToString())) +
                                 " AND Found IS NULL AND DtlKey=" + fItemOpeningEntity.Row["ItemOpeningKey"]);
 
                             DataRow newSn = null;
@@ -339,7 +339,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemOpening
 
                     // Set before Save. If Save throws an AppException, the catch block sets it
                     // back to false.
-                    dr["IsImported"] = true;
+                    bool isErrorRow = dr["Status"].ToString() == Localizer.GetString(ImportExportStringId.Code_Error);
+                    dr["IsImported"] = !isErrorRow;
+                    if (isErrorRow)
+                    {
+                        blnRet = false;
+                    }
 
                     dao.Save(ItemOpeningEntities);
 
