@@ -1161,8 +1161,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APPayment
 
 		/// <summary>
 		/// Validates one master, optionally with one of its detail rows, and sets Successed and
-		/// Status. A DocNo absent from the loaded payments counts as a new document and gets the
-		/// stricter checks: required fields and non-zero rates. Rows with rDetail null are
+		/// Status. A blank DocNo or one absent from the loaded payments counts as a new document and
+		/// gets the stricter checks: required fields and non-zero rates. Rows with rDetail null are
 		/// validated against the header only. statusDesc carries earlier messages, and any
 		/// non-empty text makes the row fail.
 		/// </summary>
@@ -1177,7 +1177,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APPayment
 			// This overwrites StatusDesc on every call instead of appending to it.
 			rCurrent["StatusDesc"] = statusDesc;
 
-			if (rCurrent["DocNo"].ToString().Trim().Trim().Length > 0 && this.APPaymentTable.Select("DocNo ='" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0)
+			if (rCurrent["DocNo"].ToString().Trim().Trim().Length == 0 || this.APPaymentTable.Select("DocNo ='" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0)
 				newDoc = true;
 
 			if (newDoc)

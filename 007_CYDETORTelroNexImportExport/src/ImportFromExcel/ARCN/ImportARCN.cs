@@ -403,10 +403,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             // StatusDesc is overwritten at the start of each call, so messages from an earlier
             // call on the same row are dropped.
             rCurrent["StatusDesc"] = statusDesc;
-            // flag2 means a new note: the DocNo is non-blank and not found among the existing
-            // credit notes. Defaulting and required-field checks apply only to new notes. Updates
-            // keep the stored values for any blank fields.
-            if ((rCurrent["DocNo"].ToString().Trim().Trim().Length != 0) && (this.ARCNTable.Select("DocNo ='" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0))
+            // flag2 means a new note: the DocNo is blank or not found among the existing credit
+            // notes. Defaulting and required-field checks apply only to new notes. Updates keep
+            // the stored values for any blank fields.
+            if ((rCurrent["DocNo"].ToString().Trim().Trim().Length == 0) || (this.ARCNTable.Select("DocNo ='" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0))
             {
                 flag2 = true;
             }

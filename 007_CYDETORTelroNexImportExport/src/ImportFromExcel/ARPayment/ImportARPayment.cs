@@ -938,10 +938,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARPayment
             // not pile up messages from earlier calls.
             rCurrent["StatusDesc"] = statusDesc;
 
-            // Despite its name, docNoEmpty is true when the DocNo is filled in and is not yet in
+            // Despite its name, docNoEmpty is true when the DocNo is blank or is not yet in
             // ARPaymentTable, that is, when the row will create a new receipt. The mandatory-field
             // and zero-rate checks below apply only to this case.
-            if (rCurrent["DocNo"].ToString().Trim().Trim().Length != 0 && ARPaymentTable.Select("DocNo ='" + Misc.StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0)
+            if (rCurrent["DocNo"].ToString().Trim().Trim().Length == 0 || ARPaymentTable.Select("DocNo ='" + Misc.StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0)
                 docNoEmpty = true;
 
             if ((DebtorTable.Rows.Contains(rCurrent["DebtorCode"]) && (docNoEmpty)))

@@ -576,9 +576,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.JournalEntry
                                 }
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
-                        }// No Error Handling for Data Conversion
+                            // Blank cells are left empty. A non-empty cell that cannot be converted is reported.
+                            if (dataRow[col].ToString().Trim().Length > 0)
+                                myError += "[" + row.ToString() + ", " + colName + "] " + ex.Message + System.Environment.NewLine;
+                        }
                     }
                 }
 
@@ -1074,7 +1077,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.JournalEntry
             }
 
             // Check if we can find this DocNo in database
-            if (rCurrent["DocNo"].ToString().Trim().Trim().Length != 0 && JournalEntryTable.Select("DocNo ='" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0)
+            if (rCurrent["DocNo"].ToString().Trim().Trim().Length == 0 || JournalEntryTable.Select("DocNo ='" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0)
                 newRecord = true;
 
 
@@ -1723,8 +1726,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.JournalEntry
 
             if (rCurrent["AccNo"].ToString().Length == 0 && CYDETOR.Data.Convert.ToDecimal(rCurrent["ToAccountRate"]) == 1 && rCurrent["ProjNo"].ToString().Length == 0 &&
                 rCurrent["DeptNo"].ToString().Length == 0 && rCurrent[TAXTYPETABLENAME].ToString().Length == 0 && rCurrent["Description"].ToString().Length == 0 &&
-                rCurrent["FurtherDescription"].ToString().Length == 0 && rCurrent[SALESAGENTTABLENAME].ToString().Length == 0 && CYDETOR.Data.Convert.ToDecimal(rCurrent["TaxableAmt"]) == 0
-                && CYDETOR.Data.Convert.ToDecimal(rCurrent["RCHQAmount"]) == 0)
+                rCurrent["FurtherDescription"].ToString().Length == 0 && rCurrent[SALESAGENTTABLENAME].ToString().Length == 0 && CYDETOR.Data.Convert.ToDecimal(rCurrent["CR"]) == 0
+                && CYDETOR.Data.Convert.ToDecimal(rCurrent["DR"]) == 0)
                 return;
 
             #endregion
