@@ -345,7 +345,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Member
             genderTable.Rows.Add(new object[] { DBNull.Value, string.Empty });
             genderTable.Rows.Add(new object[] { "M", Localizer.GetString(FormImportMemberStringId.Male) });
             genderTable.Rows.Add(new object[] { "F", Localizer.GetString(FormImportMemberStringId.Female) });
-            genderTable.Rows.Add(new object[] { "(null)", DBNull.Value });
+            genderTable.Rows.Add(new object[] { DBNull.Value, DBNull.Value });
 
             lookUpEditGender.Properties.DataSource = genderTable;
         }
