@@ -221,6 +221,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Member
 
                 DataRow row = myImportMemberTable.NewRow();
                 row.BeginEdit();
+                string parseError = string.Empty;
                 for (int i = 0; i < cols.Length; i++)
                 {
                     string s = cols[i];
@@ -259,8 +260,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Member
                             }
 
                         }
-                        catch
+                        catch (Exception e)
                         {
+                            parseError += s + ": " + e.Message + Environment.NewLine;
                         }
                     }
                 }
@@ -292,6 +294,13 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Member
                 myImportMemberTable.Rows.Add(row);
 
                 CheckData(row);
+
+                if (parseError.Length != 0)
+                {
+                    row["Successed"] = false;
+                    row["Status"] = "Error";
+                    row["StatusDesc"] += parseError;
+                }
             }
         }
 
