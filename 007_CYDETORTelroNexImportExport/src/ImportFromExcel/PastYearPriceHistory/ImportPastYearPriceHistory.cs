@@ -374,9 +374,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PastYearPriceHistory
                             }
                         }
 
-                        catch
+                        catch (Exception ex)
                         {
-
+                            // A blank cell stays empty; only a value that cannot be stored is
+                            // reported by UpdateDataSet.
+                            if (importRow[col].ToString().Trim().Length != 0)
+                                DataTableRow.SetColumnError(colIndex, ex.Message);
                         }
                     }
                 }
@@ -462,6 +465,21 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PastYearPriceHistory
                 if (rCurrent["StatusDesc"].ToString().Length != 0)
                 {
                     rCurrent["StatusDesc"] = DBNull.Value;
+                }
+            }
+
+            foreach (DataColumn errorColumn in rCurrent.GetColumnsInError())
+            {
+                if (rCurrent[errorColumn] == DBNull.Value)
+                {
+                    canUpdate = false;
+                    rCurrent.BeginEdit();
+                    rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + rCurrent.GetColumnError(errorColumn) + Environment.NewLine;
+                    rCurrent.EndEdit();
+                }
+                else
+                {
+                    rCurrent.SetColumnError(errorColumn, String.Empty);
                 }
             }
 
