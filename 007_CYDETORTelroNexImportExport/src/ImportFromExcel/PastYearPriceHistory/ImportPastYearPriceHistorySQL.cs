@@ -100,7 +100,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PastYearPriceHistory
 			}
             // Sorting the history view by DocNo lets later lookups search this view by document
             // number.
-            myDBIphistDataSet.Tables[IPHISTTABLENAME].DefaultView.Sort = "DocNo";
+            if (myDBIphistDataSet.Tables.Contains(IPHISTTABLENAME))
+                myDBIphistDataSet.Tables[IPHISTTABLENAME].DefaultView.Sort = "DocNo";
 		}
 
         /// <summary>
