@@ -582,7 +582,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PriceBook
             {
                 // Rejects a row whose key matches another row in this import already marked new,
                 // so the same key is not inserted twice in one batch.
-                if (myImportPriceBookTable.Select(filter + " AND (Status = 'NEW')").Length > 0)
+                DataRow[] sameKeyNewRows = myImportPriceBookTable.Select(filter + " AND (Status = 'NEW')");
+                if (sameKeyNewRows.Length > 1 || (sameKeyNewRows.Length == 1 && sameKeyNewRows[0] != rCurrent))
                 {
                     rCurrent["Successed"] = false;
                     rCurrent["Status"] = Localizer.GetString(ImportExportStringId.Code_Error);
