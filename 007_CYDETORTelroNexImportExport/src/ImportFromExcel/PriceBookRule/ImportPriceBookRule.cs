@@ -407,7 +407,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PriceBookRule
                     try
                     {
                         // Any header containing "DATE" is parsed with the chosen date format. The
-                        // else-if chain below still runs for the same header afterwards.
+                        // else-if chain below is then skipped for that header.
                         if (colName.Contains("DATE"))
                         {
                             Misc.DateTimeUtils.DateFormat dateTimeOption = (Misc.DateTimeUtils.DateFormat)this.DateTimeOption;
@@ -416,7 +416,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PriceBookRule
                         }
 
                         //A single column fills both the From and To field..
-                        if (colName == "ITEMTYPE")
+                        else if (colName == "ITEMTYPE")
                         {
                             row_itpr["FromItemType"] = rData[textColIndex].ToString();
                             row_itpr["ToItemType"] = rData[textColIndex].ToString();
@@ -477,8 +477,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PriceBookRule
                             {
                                 row_itpr["UnitPrice"] = CYDETOR.Data.Convert.ToDecimal(rData[textColIndex]);
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                NoteCellError(row_itpr, colName, rData[textColIndex], ex);
                             }
                         }
                         else if (destTextColIndex >= 0)
@@ -487,13 +488,16 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PriceBookRule
                             {
                                 row_itpr[destTextColIndex] = rData[textColIndex].ToString().TrimEnd();
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                NoteCellError(row_itpr, colName, rData[textColIndex], ex);
                             }
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        if (destTextColIndex >= 0)
+                            NoteCellError(row_itpr, colName, rData[textColIndex], ex);
                     }
                 }
               
@@ -670,7 +674,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PriceBookRule
                 //look up an existing rule by the debtor and item code range
                 if (rCurrent["FromDebtorCode"].ToString().Trim().Length != 0 && rCurrent["ToDebtorCode"].ToString().Trim().Length != 0 && rCurrent["FromItemCode"].ToString().Trim().Length != 0 && rCurrent["ToItemCode"].ToString().Trim().Length != 0)
                 {
-                    DataRow[] rowPriceBookRule = PriceBookRuleTable.Select("FromDebtorCode ='" + rCurrent["FromDebtorCode"].ToString().Trim() + "' AND ToDebtorCode ='" + rCurrent["ToDebtorCode"].ToString().Trim() + "' AND FromItemCode ='" + rCurrent["FromItemCode"].ToString().Trim() + "' AND ToItemCode ='" + rCurrent["ToItemCode"].ToString().Trim() + "'");
+                    DataRow[] rowPriceBookRule = PriceBookRuleTable.Select("FromDebtorCode ='" + rCurrent["FromDebtorCode"].ToString().Trim().Replace("'", "''") + "' AND ToDebtorCode ='" + rCurrent["ToDebtorCode"].ToString().Trim().Replace("'", "''") + "' AND FromItemCode ='" + rCurrent["FromItemCode"].ToString().Trim().Replace("'", "''") + "' AND ToItemCode ='" + rCurrent["ToItemCode"].ToString().Trim().Replace("'", "''") + "'");
                     if (rowPriceBookRule.Length == 0)
                     {
                         isNewRecord = true;
@@ -724,6 +728,16 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PriceBookRule
                         rCurrent["RuleNo"].ToString().Trim()) + Environment.NewLine;
                     rCurrent.EndEdit();
                 }
+            }
+
+            // Cells that could not be converted while reading the paste are reported here.
+            if (rCurrent.HasErrors)
+            {
+                bResult = false;
+                rCurrent.BeginEdit();
+                rCurrent["StatusDesc"] += rCurrent.RowError;
+                rCurrent.EndEdit();
+                rCurrent.ClearErrors();
             }
 
             // DebtorTable and ItemTable must expose the same column names as the import table,
@@ -828,127 +842,127 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PriceBookRule
                 if (rCurrent["FromItemType"] == DBNull.Value)
                     filterStr += " AND FromItemType is null ";
                 else
-                    filterStr += " AND FromItemType = '" + rCurrent["FromItemType"].ToString() + "' ";
+                    filterStr += " AND FromItemType = '" + rCurrent["FromItemType"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["ToItemType"] == DBNull.Value)
                     filterStr += " AND ToItemType is null ";
                 else
-                    filterStr += " AND ToItemType = '" + rCurrent["ToItemType"].ToString() + "' ";
+                    filterStr += " AND ToItemType = '" + rCurrent["ToItemType"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["FromItemGroup"] == DBNull.Value)
                     filterStr += " AND FromItemGroup is null ";
                 else
-                    filterStr += " AND FromItemGroup = '" + rCurrent["FromItemGroup"].ToString() + "' ";
+                    filterStr += " AND FromItemGroup = '" + rCurrent["FromItemGroup"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["ToItemGroup"] == DBNull.Value)
                     filterStr += " AND ToItemGroup is null ";
                 else
-                    filterStr += " AND ToItemGroup = '" + rCurrent["ToItemGroup"].ToString() + "' ";
+                    filterStr += " AND ToItemGroup = '" + rCurrent["ToItemGroup"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["FromItemCode"] == DBNull.Value)
                     filterStr += " AND FromItemCode is null ";
                 else
-                    filterStr += " AND FromItemCode = '" + rCurrent["FromItemCode"].ToString() + "' ";
+                    filterStr += " AND FromItemCode = '" + rCurrent["FromItemCode"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["ToItemCode"] == DBNull.Value)
                     filterStr += " AND ToItemCode is null ";
                 else
-                    filterStr += " AND ToItemCode = '" + rCurrent["ToItemCode"].ToString() + "' ";
+                    filterStr += " AND ToItemCode = '" + rCurrent["ToItemCode"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["UOM"] == DBNull.Value)
                     filterStr += " AND UOM is null ";
                 else
-                    filterStr += " AND UOM = '" + rCurrent["UOM"].ToString() + "' ";
+                    filterStr += " AND UOM = '" + rCurrent["UOM"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["FromLocation"] == DBNull.Value)
                     filterStr += " AND FromLocation is null ";
                 else
-                    filterStr += " AND FromLocation = '" + rCurrent["FromLocation"].ToString() + "' ";
+                    filterStr += " AND FromLocation = '" + rCurrent["FromLocation"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["ToLocation"] == DBNull.Value)
                     filterStr += " AND ToLocation is null ";
                 else
-                    filterStr += " AND ToLocation = '" + rCurrent["ToLocation"].ToString() + "' ";
+                    filterStr += " AND ToLocation = '" + rCurrent["ToLocation"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["FromProjNo"] == DBNull.Value)
                     filterStr += " AND FromProjNo is null ";
                 else
-                    filterStr += " AND FromProjNo = '" + rCurrent["FromProjNo"].ToString() + "' ";
+                    filterStr += " AND FromProjNo = '" + rCurrent["FromProjNo"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["ToProjNo"] == DBNull.Value)
                     filterStr += " AND ToProjNo is null ";
                 else
-                    filterStr += " AND ToProjNo = '" + rCurrent["ToProjNo"].ToString() + "' ";
+                    filterStr += " AND ToProjNo = '" + rCurrent["ToProjNo"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["FromDeptNo"] == DBNull.Value)
                     filterStr += " AND FromDeptNo is null ";
                 else
-                    filterStr += " AND FromDeptNo = '" + rCurrent["FromDeptNo"].ToString() + "' ";
+                    filterStr += " AND FromDeptNo = '" + rCurrent["FromDeptNo"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["ToDeptNo"] == DBNull.Value)
                     filterStr += " AND ToDeptNo is null ";
                 else
-                    filterStr += " AND ToDeptNo = '" + rCurrent["ToDeptNo"].ToString() + "' ";
+                    filterStr += " AND ToDeptNo = '" + rCurrent["ToDeptNo"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["FromSalesAgent"] == DBNull.Value)
                     filterStr += " AND FromSalesAgent is null ";
                 else
-                    filterStr += " AND FromSalesAgent = '" + rCurrent["FromSalesAgent"].ToString() + "' ";
+                    filterStr += " AND FromSalesAgent = '" + rCurrent["FromSalesAgent"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["ToSalesAgent"] == DBNull.Value)
                     filterStr += " AND ToSalesAgent is null ";
                 else
-                    filterStr += " AND ToSalesAgent = '" + rCurrent["ToSalesAgent"].ToString() + "' ";
+                    filterStr += " AND ToSalesAgent = '" + rCurrent["ToSalesAgent"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["FromPriceCategory"] == DBNull.Value)
                     filterStr += " AND FromPriceCategory is null ";
                 else
-                    filterStr += " AND FromPriceCategory = '" + rCurrent["FromPriceCategory"].ToString() + "' ";
+                    filterStr += " AND FromPriceCategory = '" + rCurrent["FromPriceCategory"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["ToPriceCategory"] == DBNull.Value)
                     filterStr += " AND ToPriceCategory is null ";
                 else
-                    filterStr += " AND ToPriceCategory = '" + rCurrent["ToPriceCategory"].ToString() + "' ";
+                    filterStr += " AND ToPriceCategory = '" + rCurrent["ToPriceCategory"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["FromDebtorType"] == DBNull.Value)
                     filterStr += " AND FromDebtorType is null ";
                 else
-                    filterStr += " AND FromDebtorType = '" + rCurrent["FromDebtorType"].ToString() + "' ";
+                    filterStr += " AND FromDebtorType = '" + rCurrent["FromDebtorType"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["ToDebtorType"] == DBNull.Value)
                     filterStr += " AND ToDebtorType is null ";
                 else
-                    filterStr += " AND ToDebtorType = '" + rCurrent["ToDebtorType"].ToString() + "' ";
+                    filterStr += " AND ToDebtorType = '" + rCurrent["ToDebtorType"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["FromAreaCode"] == DBNull.Value)
                     filterStr += " AND FromAreaCode is null ";
                 else
-                    filterStr += " AND FromAreaCode = '" + rCurrent["FromAreaCode"].ToString() + "' ";
+                    filterStr += " AND FromAreaCode = '" + rCurrent["FromAreaCode"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["ToAreaCode"] == DBNull.Value)
                     filterStr += " AND ToAreaCode is null ";
                 else
-                    filterStr += " AND ToAreaCode = '" + rCurrent["ToAreaCode"].ToString() + "' ";
+                    filterStr += " AND ToAreaCode = '" + rCurrent["ToAreaCode"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["FromDebtorCode"] == DBNull.Value)
                     filterStr += " AND FromDebtorCode is null ";
                 else
-                    filterStr += " AND FromDebtorCode = '" + rCurrent["FromDebtorCode"].ToString() + "' ";
+                    filterStr += " AND FromDebtorCode = '" + rCurrent["FromDebtorCode"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["ToDebtorCode"] == DBNull.Value)
                     filterStr += " AND ToDebtorCode is null ";
                 else
-                    filterStr += " AND ToDebtorCode = '" + rCurrent["ToDebtorCode"].ToString() + "' ";
+                    filterStr += " AND ToDebtorCode = '" + rCurrent["ToDebtorCode"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["CurrencyCode"] == DBNull.Value)
                     filterStr += " AND CurrencyCode is null ";
                 else
-                    filterStr += " AND CurrencyCode = '" + rCurrent["CurrencyCode"].ToString() + "' ";
+                    filterStr += " AND CurrencyCode = '" + rCurrent["CurrencyCode"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["DisplayTerm"] == DBNull.Value)
                     filterStr += " AND DisplayTerm is null ";
                 else
-                    filterStr += " AND DisplayTerm = '" + rCurrent["DisplayTerm"].ToString() + "' ";
+                    filterStr += " AND DisplayTerm = '" + rCurrent["DisplayTerm"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["GEQty"] == DBNull.Value)
                     filterStr += " AND GEQty is null ";
@@ -963,12 +977,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PriceBookRule
                 if (rCurrent["Discount"] == DBNull.Value)
                     filterStr += " AND Discount is null ";
                 else
-                    filterStr += " AND Discount = '" + rCurrent["Discount"].ToString() + "' ";
+                    filterStr += " AND Discount = '" + rCurrent["Discount"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["IsActive"] == DBNull.Value)
                     filterStr += " AND IsActive is null ";
                 else
-                    filterStr += " AND IsActive = '" + rCurrent["IsActive"].ToString() + "' ";
+                    filterStr += " AND IsActive = '" + rCurrent["IsActive"].ToString().Replace("'", "''") + "' ";
 
                 if (rCurrent["Priority"] == DBNull.Value)
                     filterStr += " AND Priority is null ";
@@ -1070,6 +1084,15 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PriceBookRule
                     myTextCols[textColIndex]) + Environment.NewLine;
                 rCurrent.EndEdit();
             }
+        }
+
+        /// <summary>
+        /// Records a cell that could not be stored. Blank cells keep their default as before.
+        /// </summary>
+        private static void NoteCellError(DataRow row, string colName, object cellValue, Exception ex)
+        {
+            if (cellValue.ToString().Trim().Length != 0)
+                row.RowError += colName + ": " + ex.Message + Environment.NewLine;
         }
 
         /// <summary>
