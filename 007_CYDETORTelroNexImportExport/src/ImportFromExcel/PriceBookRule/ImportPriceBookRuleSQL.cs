@@ -412,16 +412,16 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.PriceBookRule
                                 findRows[0]["Priority"] = row["Priority"].ToString();
                             }
                             // A blank or null IsActive cell leaves the flag alone; otherwise the
-                            // flag is set from the stored rule's IsActive value being "T".
+                            // stored rule's flag is set from the import cell's IsActive value being "T".
                             if (row["IsActive"] != System.DBNull.Value && row["IsActive"].ToString().Trim() != "")
                             {
-                                if (findRows[0]["IsActive"].ToString() == "T")
+                                if (row["IsActive"].ToString() == "T")
                                 {
-                                    row["IsActive"] = true;
+                                    findRows[0]["IsActive"] = "T";
                                 }
                                 else
                                 {
-                                    row["IsActive"] = false;
+                                    findRows[0]["IsActive"] = "F";
                                 }
                             }
                             // Marked as imported even when no cell held a value, because a RuleNo
