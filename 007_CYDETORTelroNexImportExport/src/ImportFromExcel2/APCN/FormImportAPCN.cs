@@ -537,15 +537,15 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APCN
 			decimal updateTotal = 0;
 			decimal errorTotal = 0;
 			System.Data.DataTable table = (System.Data.DataTable)gctrReport.DataSource;
-			foreach (System.Data.DataRow row in table.Select("Status = 'New'"))
+			foreach (System.Data.DataRow row in table.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'"))
 			{
 				newTotal += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
 			}
-			foreach (System.Data.DataRow row in table.Select("Status = 'Update'"))
+			foreach (System.Data.DataRow row in table.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'"))
 			{
 				updateTotal += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
 			}
-			foreach (System.Data.DataRow row in table.Select("Status = 'Error'"))
+			foreach (System.Data.DataRow row in table.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'"))
 			{
 				errorTotal += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
 			}
@@ -620,7 +620,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APCN
 		private void LaunchAppForm(string className)
 		{
 			new CYDETOR.Application.ThreadForm(className,
-				new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() },
+				new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), typeof(DevExpress.XtraBars.BarManager) },
 				new object[] { myDBSetting, myMainFormText, myMainBarManager },
 				new CYDETOR.Application.ThreadForm.InitForm(InitForm)).Show();
 		}
