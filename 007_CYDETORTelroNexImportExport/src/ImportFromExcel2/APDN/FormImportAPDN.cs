@@ -556,7 +556,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APDN
 		}
 
 		/// <summary>
-		/// Totals are grouped by the literal Status values 'New', 'Update' and 'Error', and printed
+		/// Totals are grouped by the localized New, Update and Error Status codes, and printed
 		/// with two decimals in the invariant culture. For example, two New rows of 125.5 and 74.5
 		/// show "200.00".
 		/// </summary>
@@ -567,17 +567,17 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APDN
 			decimal errorTotal = 0;
 			DataTable summaryTable = (DataTable) gctrReport.DataSource;
 
-			foreach (DataRow row in summaryTable.Select("Status = 'New'"))
+			foreach (DataRow row in summaryTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'"))
 			{
 				newTotal = newTotal + CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
 			}
 
-			foreach (DataRow row in summaryTable.Select("Status = 'Update'"))
+			foreach (DataRow row in summaryTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'"))
 			{
 				udpateTotal = udpateTotal + CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
 			}
 
-			foreach (DataRow row in summaryTable.Select("Status = 'Error'"))
+			foreach (DataRow row in summaryTable.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'"))
 			{
 				errorTotal = errorTotal + CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
 			}
@@ -654,7 +654,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APDN
 				new Type[] {
 							   myDBSetting.GetType(),
 							   myMainFormText.GetType(),
-							   myMainBarManager.GetType()
+							   typeof(BarManager)
 						   }
 				, new object[] {
 								   myDBSetting,
