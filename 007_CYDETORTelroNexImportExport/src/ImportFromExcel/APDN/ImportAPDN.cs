@@ -401,6 +401,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APDN
                     catch (Exception)
                     {
                         savingAPDN = null;
+                        throw;
                     }
 
                     if (savingAPDN == null)

@@ -677,7 +677,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APDN
                     }
 
                     // Looks up the existing note the same way validation did. Any lookup failure
-                    // falls back to creating a new note rather than stopping the save.
+                    // is recorded on the row like other save errors, and no new note is created.
                     try
                     {
                         if (rCurrent["IsJournal"].ToString().Trim() == "T")
@@ -708,6 +708,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APDN
                     catch (Exception)
                     {
                         APDebitNote = null;
+                        throw;
                     }
 
                     // New note: every header field is copied, even when empty.
