@@ -648,7 +648,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APInvoice
         {
             // The type array must match a constructor of the launched form taking a DBSetting, a
             // string and a BarManager, in that order.
-            new CYDETOR.Application.ThreadForm(className, new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() }, new object[] { myDBSetting, myMainFormText, myMainBarManager }, new CYDETOR.Application.ThreadForm.InitForm(InitForm)).Show();
+            new CYDETOR.Application.ThreadForm(className, new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), typeof(DevExpress.XtraBars.BarManager) }, new object[] { myDBSetting, myMainFormText, myMainBarManager }, new CYDETOR.Application.ThreadForm.InitForm(InitForm)).Show();
         }
 
         private void barButtonItem1_ItemClick(object sender, ItemClickEventArgs e)

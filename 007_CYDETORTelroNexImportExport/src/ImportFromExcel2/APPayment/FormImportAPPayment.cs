@@ -540,12 +540,11 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APPayment
 
             // Expects the grid to be bound to a DataTable.
             DataTable dt = (DataTable)gctrReport.DataSource;
-            // These filters match the literal values New, Update and Error, while the cell
-            // colouring compares against localized text; a row is counted only when its status
-            // equals the literal.
-            foreach (DataRow row in dt.Select("Status = 'New'")) totalNewRecord += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
-            foreach (DataRow row in dt.Select("Status = 'Update'")) totalUpdateRecord += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
-            foreach (DataRow row in dt.Select("Status = 'Error'")) totalErrorRecord += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
+            // These filters match the localized New, Update and Error codes, as the cell
+            // colouring does.
+            foreach (DataRow row in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'")) totalNewRecord += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
+            foreach (DataRow row in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'")) totalUpdateRecord += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
+            foreach (DataRow row in dt.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'")) totalErrorRecord += CYDETOR.Data.Convert.ToDecimal(row["TotalAmount"]);
 
             // Invariant culture with two decimals, so 1234.5 shows as "1234.50" with no thousands
             // separator whatever the user's locale.
@@ -627,7 +626,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APPayment
         {
             // The type array and argument array must line up with a constructor of the target form
             // taking DBSetting, string and BarManager in that order.
-            ThreadForm f = new ThreadForm(className, new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() },
+            ThreadForm f = new ThreadForm(className, new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), typeof(DevExpress.XtraBars.BarManager) },
                 new object[] { myDBSetting, myMainFormText, myMainBarManager }, new ThreadForm.InitForm(InitForm));
             f.Show();
         }

@@ -498,7 +498,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARDN {
 			ThreadForm threadForm = new ThreadForm(className, new Type[]{
 																															myDBSetting.GetType()
 																															, myMainFormText.GetType()
-																															, myMainBarManager.GetType()
+																															, typeof(DevExpress.XtraBars.BarManager)
 																														}, new Object[]{
 																															myDBSetting
 																															, myMainFormText

@@ -694,7 +694,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
 		{
 			// The type array must match the launched form's constructor (DBSetting, string,
 			// BarManager) and is built from the runtime types of these fields.
-			ThreadForm threadForm = new ThreadForm(className, new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() }, new object[] { myDBSetting, myMainFormText, myMainBarManager }, new ThreadForm.InitForm(InitForm));
+			ThreadForm threadForm = new ThreadForm(className, new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), typeof(DevExpress.XtraBars.BarManager) }, new object[] { myDBSetting, myMainFormText, myMainBarManager }, new ThreadForm.InitForm(InitForm));
 			threadForm.Show();
 		}
 		#endregion
