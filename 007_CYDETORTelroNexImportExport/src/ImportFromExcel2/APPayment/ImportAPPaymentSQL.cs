@@ -16,10 +16,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APPayment {
     class ImportAPPaymentSQL : ImportAPPayment {
         const string LoadAPPayment_Table = "SELECT * FROM APPayment WHERE DocNo IN (SELECT * FROM LIST2(?))";
         /// <summary>
-        /// {0} is replaced twice by the same user-defined column text, so that text must fit both
-        /// before DocKey and after BankChargeDeptNo.
+        /// {0} is replaced by the user-defined column text, which ends in a comma and is placed
+        /// before DocKey.
         /// </summary>
-        const string LoadAPPaymentDetail_Table = "SELECT {0} DocKey, DtlKey, PaymentMethod, ChequeNo, PaymentAmt, BankCharge, ToBankRate, PaymentBy, FloatDay, IsRCHQ, RCHQDate, BankChargeTaxType, BankChargeTaxRefNo, BankChargeProjNo,BankChargeDeptNo{0} FROM APPaymentDtl WHERE DocKey IN (SELECT * FROM LIST2(?))";
+        const string LoadAPPaymentDetail_Table = "SELECT {0} DocKey, DtlKey, PaymentMethod, ChequeNo, PaymentAmt, BankCharge, ToBankRate, PaymentBy, FloatDay, IsRCHQ, RCHQDate, BankChargeTaxType, BankChargeTaxRefNo, BankChargeProjNo,BankChargeDeptNo FROM APPaymentDtl WHERE DocKey IN (SELECT * FROM LIST2(?))";
 
         const string LoadAPInvoiceTable = "SELECT DocNo, CreditorCode FROM APInvoice WHERE DocNo IN (SELECT * FROM LIST2(?))";
         const string LoadAPDebitNoteTable = "SELECT DocNo, CreditorCode FROM APDN WHERE DocNo IN (SELECT * FROM LIST2(?))";
