@@ -589,7 +589,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARCN {
         #region Method
         /// <summary>
         /// Totals TotalAmount per status for the labels. Rows count only when Status is exactly the
-        /// literal 'New', 'Update' or 'Error'. Rows with any other status go into none of the three
+        /// localized New, Update or Error code. Rows with any other status go into none of the three
         /// totals.
         /// </summary>
         private void SummaryTotal() {
@@ -603,15 +603,15 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARCN {
 
             // Expects gctrReport.DataSource to be the DataTable bound by ProcessClipboard.
             DataTable dtSummary = (DataTable)gctrReport.DataSource;
-            foreach (DataRow drNew in dtSummary.Select("Status = 'New'")) {
+            foreach (DataRow drNew in dtSummary.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_New).Replace("'", "''") + "'")) {
                 totalNew = totalNew + CYDETOR.Data.Convert.ToDecimal(drNew["TotalAmount"]);
             }
 
-            foreach (DataRow drUpdate in dtSummary.Select("Status = 'Update'")) {
+            foreach (DataRow drUpdate in dtSummary.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Update).Replace("'", "''") + "'")) {
                 totalUpdate = totalUpdate + CYDETOR.Data.Convert.ToDecimal(drUpdate["TotalAmount"]);
             }
 
-            foreach (DataRow drError in dtSummary.Select("Status = 'Error'")) {
+            foreach (DataRow drError in dtSummary.Select("Status = '" + Localizer.GetString(ImportExportStringId.Code_Error).Replace("'", "''") + "'")) {
                 totalError = totalError + CYDETOR.Data.Convert.ToDecimal(drError["TotalAmount"]);
             }
 
@@ -690,14 +690,14 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARCN {
 
         /// <summary>
         /// The three types must match a constructor on the target form with parameters (DBSetting,
-        /// string, BarManager), and the arguments are passed in that order. myMainBarManager must
-        /// not be null here, since its type is read.
+        /// string, BarManager), and the arguments are passed in that order. myMainBarManager may
+        /// be null, since the declared BarManager type is used.
         /// </summary>
         private void LaunchAppForm(string className) {
             Type[] types = new Type[3];
             types[0] = myDBSetting.GetType();
             types[1] = myMainFormText.GetType();
-            types[2] = myMainBarManager.GetType();
+            types[2] = typeof(DevExpress.XtraBars.BarManager);
             ThreadForm appForm = new ThreadForm(className, types, new Object[] { myDBSetting, myMainFormText, myMainBarManager }, new ThreadForm.InitForm(InitForm));
             appForm.Show();
         }
