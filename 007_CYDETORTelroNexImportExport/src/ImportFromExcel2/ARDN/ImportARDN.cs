@@ -661,9 +661,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARDN
                             oARDN.JournalType = r[JOURNALTYPETABLENAME].ToString();
                         }
 
-                        if (r["OurInvoiceNo"].ToString().Trim().Length == 0)
-                            oARDN.OurInvoiceNo = null;
-                        else
+                        if (r["OurInvoiceNo"].ToString().Trim().Length != 0)
                             oARDN.OurInvoiceNo = r["OurInvoiceNo"].ToString();
 
                         if (r[DISPLAYTERMTABLENAME] != System.DBNull.Value && r[DISPLAYTERMTABLENAME].ToString().Trim() != "")
