@@ -457,7 +457,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARPayment {
             // These header fields may not differ from the stored document when updating an
             // existing payment.
             string[] columnNotAllowedToChange = { "DebtorCode", "ToHomeRate", "ToDebtorRate", "ProjNo", "DeptNo" };
-            CheckMasterColumns(columnNotAllowedToChange, rCurrent, ref pass, "APPayment", null);
+            CheckMasterColumns(columnNotAllowedToChange, rCurrent, ref pass, ARPAYMENTTABLENAME, null);
 
             if (rDetail != null)
             {
