@@ -29,10 +29,13 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARPayment
 
         protected override void LoadARPaymentTable(string docNo)
         {
-            // An empty document number list loads nothing and leaves any earlier dataset contents
-            // untouched.
+            // An empty document number list loads nothing and drops the rows of an earlier load.
             if (docNo.Length == 0)
+            {
+                if (myDBARPaymentDataSet != null)
+                    myDBARPaymentDataSet.Clear();
                 return;
+            }
 
             if (myDBARPaymentDataSet == null)
                 myDBARPaymentDataSet = new DataSet();

@@ -52,10 +52,14 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARPayment
 
         protected override void LoadARPaymentTable(string docNo)
         {
-            // An empty docNo list means no existing payments to match, so the dataset keeps
-            // whatever it held before.
+            // An empty docNo list means no existing payments to match, so rows from the previous
+            // batch are dropped.
             if (docNo.Length == 0)
             {
+                if (myDBARPaymentDataSet != null)
+                {
+                    myDBARPaymentDataSet.Clear();
+                }
                 return;
             }
             if (myDBARPaymentDataSet == null)
