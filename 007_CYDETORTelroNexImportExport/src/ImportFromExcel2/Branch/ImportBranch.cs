@@ -234,7 +234,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Branch
                 DataRow[] ExistRows = ImportBranchTable.Select("BranchCode = '" + StringHelper.ToSingleQuoteString(rCurrent["BranchCode"].ToString()) + "' and AccNo = '" + StringHelper.ToSingleQuoteString(rCurrent["AccNo"].ToString()) + "' and status = 'NEW'");
 
                 rCurrent.BeginEdit();
-                if (ExistRows.Length != 0)
+                if (Array.Exists(ExistRows, delegate(DataRow r) { return r != rCurrent; }))
                 {
                     rCurrent["Status"] = Localizer.GetString(ImportExportStringId.Code_Error);
                     // += appends to whatever earlier checks wrote, because StatusDesc was cleared
