@@ -324,6 +324,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Budget
 
         protected override bool Save()
         {
+            if (myImportDataSet != null)
+                myImportDataSet.Tables.Clear();
             myImportDataSet = new DataSet();
 
             // Saving needs both a header row and at least one balance row. An import where every
@@ -398,7 +400,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Budget
 
         /// <summary>
         /// Only accounts whose type is not a balance-sheet type ('F') are loaded. Accounts whose
-        /// type appears as some account's parent are left out.
+        /// number appears as some account's parent are left out.
         /// </summary>
         private const string LoadAccount_Table = 
                                     "SELECT * " +
@@ -406,7 +408,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Budget
                                     "WHERE AccType IN (SELECT AccType " +
                                                       "FROM AccType " +
                                                       "WHERE IsBSType='F') " +
-                                               "AND AccType NOT IN (SELECT DISTINCT ParentAccNo " +
+                                               "AND AccNo NOT IN (SELECT DISTINCT ParentAccNo " +
                                                                    "FROM GLMast " +
                                                                    "WHERE ParentAccNo IS NOT NULL)";
         #endregion
