@@ -168,8 +168,18 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor
             InsertIntoDataSet();
             // The key on CreditorCode is set only after all rows are inserted. AssignIntoTable
             // clears the key so duplicate codes in the sheet can first be loaded and then flagged.
-            // With duplicates already present, setting the key here may throw.
-            myMasterTable.PrimaryKey = new DataColumn[] { myMasterTable.Columns["CreditorCode"] };
+            // With duplicates or blank codes present, setting the key throws, so the key is left
+            // unset and those rows are flagged during validation instead.
+            try
+            {
+                myMasterTable.PrimaryKey = new DataColumn[] { myMasterTable.Columns["CreditorCode"] };
+            }
+            catch (ArgumentException)
+            {
+            }
+            catch (DataException)
+            {
+            }
             if (myMasterTable.Rows.Count > 0)
                 return true;
             else
@@ -766,9 +776,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor
                         if (drCurrent["GSTStatusVerifiedDate"] != System.DBNull.Value && drCurrent["GSTStatusVerifiedDate"].ToString().Trim() != "")
                             creditor.GSTStatusVerifiedDate = drCurrent["GSTStatusVerifiedDate"];
 
-                        // InclusiveTax is always overwritten on update, even when the cell is
-                        // blank, unlike the fields around it.
-                        creditor.InclusiveTax = Convert.TextToBoolean(drCurrent["InclusiveTax"]);
+                        if (drCurrent["InclusiveTax"] != System.DBNull.Value && drCurrent["InclusiveTax"].ToString().Trim() != "")
+                            creditor.InclusiveTax = Convert.TextToBoolean(drCurrent["InclusiveTax"]);
 
                         if (drCurrent["Note"] != System.DBNull.Value && drCurrent["Note"].ToString().Trim() != "")
                             creditor.Note = drCurrent["Note"].ToString();
