@@ -365,7 +365,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Creditor
             {
                 try
                 {
-                    CYDETOR.Data.Convert.ToDecimal(txtCreditLimit.EditValue);
+                    decimal.Parse(txtCreditLimit.Text);
                 }
                 catch
                 {
@@ -378,7 +378,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Creditor
             {
                 try
                 {
-                    CYDETOR.Data.Convert.ToDecimal(txtOverdueLimit.EditValue);
+                    decimal.Parse(txtOverdueLimit.Text);
                 }
                 catch
                 {
@@ -391,7 +391,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Creditor
             {
                 try
                 {
-                    CYDETOR.Data.Convert.ToDecimal(txtDiscountPercent.EditValue);
+                    decimal.Parse(txtDiscountPercent.Text);
                 }
                 catch
                 {

@@ -468,7 +468,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Debtor
             {
                 try
                 {
-                    CYDETOR.Data.Convert.ToDecimal(txtCreditLimit.EditValue);
+                    decimal.Parse(txtCreditLimit.Text);
                 }
                 catch
                 {
@@ -482,7 +482,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Debtor
             {
                 try
                 {
-                    CYDETOR.Data.Convert.ToDecimal(txtOverdueLimit.EditValue);
+                    decimal.Parse(txtOverdueLimit.Text);
                 }
                 catch
                 {
@@ -496,7 +496,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Debtor
             {
                 try
                 {
-                    CYDETOR.Data.Convert.ToDecimal(txtDiscountPercent.EditValue);
+                    decimal.Parse(txtDiscountPercent.Text);
                 }
                 catch
                 {

@@ -555,7 +555,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor
 					// The conversion is only a test, and its result is discarded. Any exception
 					// counts as an invalid entry. Each check returns on its first failure, so only
 					// one field is reported and focused at a time.
-					CYDETOR.Data.Convert.ToDecimal(txtCreditLimit.EditValue);
+					decimal.Parse(txtCreditLimit.Text);
                 }
                 catch
                 {
@@ -571,7 +571,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor
 			{
 				try
 				{
-					CYDETOR.Data.Convert.ToDecimal(txtOverdueLimit.EditValue);
+					decimal.Parse(txtOverdueLimit.Text);
 				}
 				catch
 				{
@@ -587,7 +587,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor
 			{
 				try
 				{
-					CYDETOR.Data.Convert.ToDecimal(txtDiscountPercent.EditValue);
+					decimal.Parse(txtDiscountPercent.Text);
 				}
 				catch
 				{

@@ -448,7 +448,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Debtor
                 // None.
                 try 
                 {
-                    CYDETOR.Data.Convert.ToDecimal(chkedtCreditLimit.EditValue);
+                    decimal.Parse(txtCreditLimit.Text);
                 }
                 catch 
                 {
@@ -463,7 +463,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Debtor
             {
                 try 
                 {
-                    CYDETOR.Data.Convert.ToDecimal(chkedtOverdueLimit.EditValue);
+                    decimal.Parse(txtOverdueLimit.Text);
                 }
                 catch 
                 {
@@ -476,7 +476,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Debtor
             {
                 try 
                 {
-                    CYDETOR.Data.Convert.ToDecimal(chkedtDiscountPercent.EditValue);
+                    decimal.Parse(txtDiscountPercent.Text);
                 }
                 catch 
                 {
