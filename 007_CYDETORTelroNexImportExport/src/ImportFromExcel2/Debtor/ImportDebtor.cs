@@ -195,7 +195,18 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Debtor
 			// The key is set only after InsertIntoDataSet. A spreadsheet with the same DebtorCode
 			// on two rows would break the unique key if it were set while the rows were still
 			// being added.
-			myMasterTable.PrimaryKey = new DataColumn[] { myMasterTable.Columns["DebtorCode"] };
+			// Repeated or blank codes leave the table without a key, so those rows are still
+			// validated and reported instead of aborting the import.
+			try
+			{
+				myMasterTable.PrimaryKey = new DataColumn[] { myMasterTable.Columns["DebtorCode"] };
+			}
+			catch (ArgumentException)
+			{
+			}
+			catch (DataException)
+			{
+			}
 			if (myMasterTable.Rows.Count > 0)
 				return true;
 			return false;
