@@ -32,9 +32,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor {
             // Clear drops the rows but keeps the tables, so the data set can be reloaded
             // repeatedly.
             myDBCreditorDataSet.Clear();
-            // The same query as LoadTableScheme, so the creditor layout matches the one used for
-            // mapping.
-            myDBSetting.LoadSchema(myDBCreditorDataSet, CREDITORTABLENAME, string.Format(LoadCreditor_Table, GetUDFColumn(CREDITORTABLENAME)));
+            // The codes of the existing creditors are loaded, so existing ones are found.
+            myDBSetting.LoadDataSet(myDBCreditorDataSet, CREDITORTABLENAME, "SELECT AccNo AS CreditorCode FROM Creditor", false);
             // CreditorCode is the key, so Rows.Find can look up a code. Adding a duplicate code to
             // this table throws.
             myDBCreditorDataSet.Tables[CREDITORTABLENAME].PrimaryKey = new System.Data.DataColumn[] {

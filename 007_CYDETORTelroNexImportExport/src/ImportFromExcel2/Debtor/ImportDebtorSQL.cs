@@ -46,10 +46,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Debtor
             {
                 myDBDebtorDataSet = new DataSet();
             }
-            // The data set is reused across loads, so it is cleared before the schema is loaded
-            // again.
+            // The data set is reused across loads, so it is cleared before the codes of the
+            // existing debtors are loaded again.
             myDBDebtorDataSet.Clear();
-            myDBSetting.LoadSchema(myDBDebtorDataSet, DEBTORTABLENAME, string.Format(LoadDebtor_Table, GetUDFColumn(DEBTORTABLENAME)));
+            myDBSetting.LoadDataSet(myDBDebtorDataSet, DEBTORTABLENAME, "SELECT AccNo AS DebtorCode FROM Debtor", false);
             // DebtorCode is made the primary key so existing codes can be found with Rows.Find; a
             // duplicate code in the loaded rows would make this assignment throw.
             myDBDebtorDataSet.Tables[DEBTORTABLENAME].PrimaryKey = new DataColumn[] { myDBDebtorDataSet.Tables[DEBTORTABLENAME].Columns["DebtorCode"] };
