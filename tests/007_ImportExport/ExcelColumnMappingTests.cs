@@ -33,6 +33,7 @@ namespace Tests.ImportExport
 			}
 
 			public DataTable Table { get { return myImportTable; } }
+			public void CopyInto(DataRow target, params string[] names) { AssignCorrectDataTypeAndColumnLength(myImportTable.Rows[0], target, target.Table, names); }
 			public ColumnField Field(string name) { return myFields.Find(f => f.Name == name); }
 			protected override bool Process() { return true; }
 			protected override bool Save() { return true; }
@@ -64,6 +65,20 @@ namespace Tests.ImportExport
 			Assert.True(sheet.Field("Price").Visible);
 			// A header that is no field is reported and its cells left out.
 			Assert.Contains("COLOUR", sheet.Error);
+		}
+
+		[Fact]
+		public void APastedCodeIsCopiedWholeIntoATableColumnWithoutALengthLimit()
+		{
+			ItemSheet sheet = new ItemSheet("ITEMCODE");
+			Assert.True(sheet.ImportFromTabDelimitedText("ItemCode\r\nA-100\r\n"));
+			DataTable items = new DataTable();
+			items.Columns.Add("ItemCode", typeof(string));
+			DataRow item = items.NewRow();
+
+			sheet.CopyInto(item, "ItemCode");
+
+			Assert.Equal("A-100", item["ItemCode"]);
 		}
 
 		/// <summary>

@@ -415,9 +415,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
             {
                 if (newTable.Columns[s].DataType == typeof(string) && table.Columns[s].DataType == typeof(string))
                 {
-                    // The length test uses the trimmed value, but the cut is taken from the
-                    // untrimmed value. For MaxLength 5, "abcdefg" becomes "abcde".
-                    if (rCurrent[s].ToString().Trim().Length > table.Columns[s].MaxLength)
+                    // The length test and the cut both use the untrimmed value, and an unlimited
+                    // column is not cut. For MaxLength 5, "abcdefg" becomes "abcde".
+                    if (table.Columns[s].MaxLength >= 0 && rCurrent[s].ToString().Length > table.Columns[s].MaxLength)
                     {
                         rowSplit[s] = rCurrent[s].ToString().Substring(0, table.Columns[s].MaxLength);
                     }
