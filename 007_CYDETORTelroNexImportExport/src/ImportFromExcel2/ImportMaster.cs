@@ -903,6 +903,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
         /// </summary>
         private void CheckCreditorControlAccount(DataRow rCurrent, ref bool canUpdate, DataTable creditorControlAccCheckTable)
         {
+            myIsCreditorControlAcc = false;
+            myIsUserEnteredCCA = false;
             if ((rCurrent["CreditorControlAcc"] != DBNull.Value) && (rCurrent["CreditorControlAcc"].ToString().Trim() != ""))
             {
                 foreach (DataRow r in creditorControlAccCheckTable.Rows)
@@ -927,6 +929,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
 
         private void CheckDebtorControlAccount(DataRow rCurrent, ref bool canUpdate, DataTable debtorControlAccCheckTable)
         {
+            myIsDebtorControlAcc = false;
+            myIsUserEnteredDCA = false;
             if ((rCurrent["DebtorControlAcc"] != DBNull.Value) && (rCurrent["DebtorControlAcc"].ToString().Trim() != ""))
             {
                 foreach (DataRow r in debtorControlAccCheckTable.Rows)
@@ -2919,9 +2923,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
             else if (Convert.ToBoolean(rCurrent["IsNew"]))
             {
                 #region New One
-                // Because of the ||, any non-null value, including whitespace, passes this test
-                // and is stored trimmed. Only DBNull reaches the else branch.
-                if (rCurrent[ITEMGROUPTABLENAME] != DBNull.Value || rCurrent[ITEMGROUPTABLENAME].ToString().Trim().Length != 0)
+                // A non-blank value is stored trimmed. Null, empty or whitespace values reach the
+                // else branch and are stored as DBNull.
+                if (rCurrent[ITEMGROUPTABLENAME] != DBNull.Value && rCurrent[ITEMGROUPTABLENAME].ToString().Trim().Length != 0)
                 {
                     rItem[ITEMGROUPTABLENAME] = rCurrent[ITEMGROUPTABLENAME].ToString().Trim();
                 }
