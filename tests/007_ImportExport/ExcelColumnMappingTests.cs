@@ -135,6 +135,14 @@ namespace Tests.ImportExport
 		}
 
 		[Fact]
+		public void ALineWithABankRateOfZeroIsAnError()
+		{
+			DataRow document = new DocumentSheet(new[] { 1m, 0m }).Check();
+
+			Assert.Equal(false, document["Successed"]);
+		}
+
+		[Fact]
 		public void ASheetWithoutAColumnTheImportMustHaveIsRefused()
 		{
 			ItemSheet sheet = new ItemSheet("ITEMCODE");

@@ -1171,7 +1171,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
 
 		private void CheckToBankRate(DataRow rCurrent, DataRow rDetail, ref bool canUpdate)
 		{
-			if (rDetail["ToBankRate"].ToString().Trim().Length != 0 && rDetail["ToBankRate"].ToString() != "" && CYDETOR.Data.Convert.ToDecimal(rDetail["ToBankRate"]) < 0)
+			if (rDetail["ToBankRate"].ToString().Trim().Length != 0 && rDetail["ToBankRate"].ToString() != "" && CYDETOR.Data.Convert.ToDecimal(rDetail["ToBankRate"]) <= 0)
 			{
 				canUpdate = false;
 				rCurrent.BeginEdit();

@@ -1319,7 +1319,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APPayment
 					rCurrent.EndEdit();
 				}
 
-				if (rDetail["ToBankRate"].ToString().Trim().Length > 0 && rDetail["ToBankRate"].ToString() != "" && Convert.ToDecimal(rDetail["ToBankRate"]) < 0)
+				if (rDetail["ToBankRate"].ToString().Trim().Length > 0 && rDetail["ToBankRate"].ToString() != "" && Convert.ToDecimal(rDetail["ToBankRate"]) <= 0)
 				{
 					canUpdate = false;
 					rCurrent.BeginEdit();

@@ -1094,7 +1094,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARPayment
 
                 if (rDetail["ToBankRate"].ToString().Trim().Length > 0 && rDetail["ToBankRate"].ToString()!="")
                 {
-                    if (CYDETOR.Data.Convert.ToDecimal(rDetail["ToBankRate"]) < 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(rDetail["ToBankRate"]) <= 0)
                     {
                         canUpdate = false;
                         rCurrent.BeginEdit();

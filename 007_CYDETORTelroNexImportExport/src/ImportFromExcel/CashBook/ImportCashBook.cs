@@ -1553,10 +1553,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.CashBook
                     status += Localizer.GetString(ImportExportStringId.ErrorMessage_RCHQDateNotExist) + Environment.NewLine; 
                 }
 
-                // Zero is allowed; only a negative bank rate is rejected.
+                // A bank rate of zero or less is rejected.
                 if (rPaymentDetail["ToBankRate"].ToString().Trim().Length != 0 && rPaymentDetail["ToBankRate"].ToString() != "")
                 {
-                    if (Convert.ToDecimal(rPaymentDetail["ToBankRate"]) < 0)
+                    if (Convert.ToDecimal(rPaymentDetail["ToBankRate"]) <= 0)
                     {
                         status += Localizer.GetString(ImportExportStringId.ErrorMessage_ToBankRateMustLargerThan0) + Environment.NewLine;
                     }                   
