@@ -774,7 +774,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Item {
 
         private void LaunchAppForm(string className) {
             (new ThreadForm(className,
-                        new System.Type[] { myDBSetting.GetType(), myMainFormText.GetType(), this.myMainBarManager.GetType() },
+                        new System.Type[] { myDBSetting.GetType(), myMainFormText.GetType(), typeof(DevExpress.XtraBars.BarManager) },
                         new object[] { this.myDBSetting, this.myMainFormText, this.myMainBarManager },
                         InitForm))
                 .Show();

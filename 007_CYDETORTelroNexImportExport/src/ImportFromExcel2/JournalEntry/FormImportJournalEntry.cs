@@ -535,7 +535,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.JournalEntry
        {
            // The type array must list the target form's constructor parameters in order:
            // DBSetting, string, BarManager.
-           new CYDETOR.Application.ThreadForm(className, new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() }, new object[] { myDBSetting, myMainFormText, myMainBarManager }, new CYDETOR.Application.ThreadForm.InitForm(InitForm)).Show();
+           new CYDETOR.Application.ThreadForm(className, new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), typeof(DevExpress.XtraBars.BarManager) }, new object[] { myDBSetting, myMainFormText, myMainBarManager }, new CYDETOR.Application.ThreadForm.InitForm(InitForm)).Show();
        }
 
        private void barButtonItem1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
