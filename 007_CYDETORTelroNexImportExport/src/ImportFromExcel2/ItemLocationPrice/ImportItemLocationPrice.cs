@@ -363,9 +363,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ItemLocationPrice
             }
             catch (SqlException e)
             {
-                // A SqlException is handled here rather than passed to the caller, so Save
-                // continues to its cleanup step afterwards.
+                // A SqlException is handled here and then passed to the caller, so Save
+                // does not reach its cleanup step afterwards.
                 CYDETOR.Data.DataError.HandleSqlException(e);
+                throw;
             }
             finally
             {
