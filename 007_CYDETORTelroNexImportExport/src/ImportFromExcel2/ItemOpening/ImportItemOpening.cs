@@ -317,7 +317,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ItemOpening
                         {
                             string filter = "ItemCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(row["ItemCode"].ToString()) +
                                 "' AND UOM = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(row["UOM"].ToString()) +
-                                "' AND Location = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(row[LOCATIONTABLENAME].ToString()) + "'";
+                                "' AND Location = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(row[LOCATIONTABLENAME].ToString().TrimEnd().Length == 0 ? UserAuthentication.GetOrCreate(myDBSetting).MainLocation : row[LOCATIONTABLENAME].ToString()) + "'";
                             if (row["BatchNo"].ToString().Length > 0)
                             {
                                 filter += " AND BatchNo = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(row["BatchNo"].ToString()) + "'";
@@ -365,7 +365,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ItemOpening
                         {
                             // Matches only serial rows that belong to this opening detail and have
                             // not already been claimed by an earlier serial range.
-                            DataRow[] arr = dtSerialNo.Select(string.Format("FromSerialNo='{0}'", rSeri["FromSerialNo"]) + " AND Found IS NULL AND DtlKey=" + newOpening.Row["ItemOpeningKey"].ToString());                            
+                            DataRow[] arr = dtSerialNo.Select(string.Format("FromSerialNo='{0}'", CYDETOR.Misc.StringHelper.ToSingleQuoteString(rSeri["FromSerialNo"].ToString())) + " AND Found IS NULL AND DtlKey=" + newOpening.Row["ItemOpeningKey"].ToString());                            
                             DataRow rSerialNo = null;
                             if (arr.Length == 0)
                             {
