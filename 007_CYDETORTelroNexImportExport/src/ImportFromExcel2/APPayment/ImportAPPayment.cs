@@ -346,10 +346,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APPayment
                 bValid = false;
             rCurrent["StatusDesc"] = statusDesc;
 
-            // The document counts as new only when a DocNo is given and is not among the payments
+            // The document counts as new when its DocNo is blank or is not among the payments
             // loaded for this import. A placeholder DocNo such as <<NEW>> is never loaded, so it
             // is treated as new.
-            if (rCurrent["DocNo"].ToString().Trim().Trim().Length != 0 && APPaymentTable.Select("DocNo ='" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0)
+            if (rCurrent["DocNo"].ToString().Trim().Trim().Length == 0 || APPaymentTable.Select("DocNo ='" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0)
                 bNewDocument = true;
 
             if (bNewDocument)

@@ -312,7 +312,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.JournalEntry
         {
             // A row with no account, default rate 1, no references and zero amounts is a
             // header-only row, so no detail line is made for it.
-            if (rCurrent["AccNo"].ToString().Length == 0 && Convert.ToDecimal(rCurrent["ToAccountRate"]) == 1 && rCurrent["ProjNo"].ToString().Length == 0 && rCurrent["DeptNo"].ToString().Length == 0 && rCurrent[TAXTYPETABLENAME].ToString().Length == 0 && rCurrent["DetailDescription"].ToString().Length == 0 && rCurrent["FurtherDescription"].ToString().Length == 0 && rCurrent[SALESAGENTTABLENAME].ToString().Length == 0 && Convert.ToDecimal(rCurrent["TaxableAmt"]) == 0 && Convert.ToDecimal(rCurrent["RCHQAmount"]) == 0)
+            if (rCurrent["AccNo"].ToString().Length == 0 && Convert.ToDecimal(rCurrent["ToAccountRate"]) == 1 && rCurrent["ProjNo"].ToString().Length == 0 && rCurrent["DeptNo"].ToString().Length == 0 && rCurrent[TAXTYPETABLENAME].ToString().Length == 0 && rCurrent["DetailDescription"].ToString().Length == 0 && rCurrent["FurtherDescription"].ToString().Length == 0 && rCurrent[SALESAGENTTABLENAME].ToString().Length == 0 && Convert.ToDecimal(rCurrent["CR"]) == 0 && Convert.ToDecimal(rCurrent["DR"]) == 0)
             {
                 // means that there is no need to insert the row
                 return;
@@ -347,9 +347,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.JournalEntry
             //set the statusDesc only, without update the Document status
             rCurrent["StatusDesc"] = statusDesc;
 
-            // A document is new only when it has a non-blank DocNo that is not among the loaded
-            // existing entries. Stricter required-field checks apply only to new documents.
-            if (rCurrent["DocNo"].ToString().Trim().Length != 0 &&
+            // A document is new when its DocNo is blank or not among the loaded existing
+            // entries. Stricter required-field checks apply only to new documents.
+            if (rCurrent["DocNo"].ToString().Trim().Length == 0 ||
                 JournalEntryTable.Select("DocNo ='" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0)
                 IsNewDocument = true;
 
