@@ -397,13 +397,23 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Member
                 myMemberTypeLookupEditBuilder.Refresh(lookUpEditMemberType.Properties);
                 myRaceLookupEditBuilder.Refresh(lookUpEditRace.Properties);
 
-                // Cleared only after every refresh succeeds, so a failed refresh is retried on the
-                // next activation.
                 myFormDeactivated = false;
             }
             catch (DataAccessException ex)
             {
-                CYDETOR.Application.AppMessage.ShowErrorMessage(this, ex.Message);
+                // A failed refresh is reported once and retried after the form next loses focus.
+                // The dialog would otherwise deactivate the form and its closing would start
+                // another refresh.
+                myFormDeactivated = false;
+                this.Deactivate -= new System.EventHandler(this.FormImportMemberRangeSet_Deactivate);
+                try
+                {
+                    CYDETOR.Application.AppMessage.ShowErrorMessage(this, ex.Message);
+                }
+                finally
+                {
+                    this.Deactivate += new System.EventHandler(this.FormImportMemberRangeSet_Deactivate);
+                }
             }
         }
 

@@ -207,8 +207,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Member
 
         /// <summary>
         /// Lookups are reloaded only after the form has lost focus, so codes added in other windows
-        /// appear here. The flag is cleared only when every refresh succeeds, so a failed refresh
-        /// is retried on the next activation.
+        /// appear here. A failed refresh is reported once and retried after the form next loses
+        /// focus.
         /// </summary>
         private void FormImportMember_Activated(object sender, EventArgs e)
         {
@@ -226,7 +226,18 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Member
             }
             catch (DataAccessException ex)
             {
-                AppMessage.ShowErrorMessage(this, ex.Message);
+                // The dialog would otherwise deactivate the form and its closing would start
+                // another refresh.
+                myFormDeactivated = false;
+                this.Deactivate -= new System.EventHandler(this.FormImportMember_Deactivate);
+                try
+                {
+                    AppMessage.ShowErrorMessage(this, ex.Message);
+                }
+                finally
+                {
+                    this.Deactivate += new System.EventHandler(this.FormImportMember_Deactivate);
+                }
             }
         }
 
@@ -495,13 +506,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Member
 
         /// <summary>
         /// The type array selects the target constructor, so both arrays must stay in the
-        /// (DBSetting, string, BarManager) order. GetType is called on each value, so none of them
-        /// may be null here.
+        /// (DBSetting, string, BarManager) order. The title and bar manager may be null.
         /// </summary>
         private void LaunchAppForm(string className)
         {
             ThreadForm threadForm = new
-                ThreadForm(className, new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() },
+                ThreadForm(className, new Type[] { myDBSetting.GetType(), typeof(string), typeof(BarManager) },
                 new object[] { myDBSetting, myMainFormText, myMainBarManager }, InitForm);
             threadForm.Show();
         }

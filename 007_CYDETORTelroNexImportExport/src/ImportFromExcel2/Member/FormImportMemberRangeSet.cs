@@ -160,13 +160,23 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Member
                 myMemberTypeLookupEditBuilder.Refresh(lookUpEditMemberType.Properties);
                 myRaceLookupEditBuilder.Refresh(this.lookUpEditRace.Properties);
 
-                // Cleared only after all three refreshes succeed, so a failed reload is tried
-                // again on the next activation.
                 myFormDeactivated = false;
             }
             catch (CYDETOR.Data.DataAccessException error)
             {
-                CYDETOR.Application.AppMessage.ShowErrorMessage(this, error.Message);
+                // A failed reload is reported once and tried again after the form next loses
+                // focus. The dialog would otherwise deactivate the form and its closing would
+                // start another reload.
+                myFormDeactivated = false;
+                this.Deactivate -= new System.EventHandler(this.FormImportMemberRangeSet_Deactivate);
+                try
+                {
+                    CYDETOR.Application.AppMessage.ShowErrorMessage(this, error.Message);
+                }
+                finally
+                {
+                    this.Deactivate += new System.EventHandler(this.FormImportMemberRangeSet_Deactivate);
+                }
             }
         }
 
