@@ -106,7 +106,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Member
             table.Rows.Add(DBNull.Value, string.Empty);
             table.Rows.Add("M", Localizer.GetString(FormImportMemberStringId.Male));
             table.Rows.Add("F", Localizer.GetString(FormImportMemberStringId.Female));
-            table.Rows.Add("(null)", DBNull.Value); 
+            table.Rows.Add(DBNull.Value, DBNull.Value); 
 
             lookUpEditGender.Properties.DataSource = table;
         }
