@@ -52,9 +52,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBook
                 dbSaveData.SimpleSaveDataSet(dsTemp, PRICEBOOKTABLENAME, LoadPriceBook_Table);
                 dbSaveData.Commit();
             } catch (SqlException sqlEx) {
-                // SQL errors are passed to the shared handler and not rethrown, so Save still
-                // clears the imported rows and reports success.
+                // SQL errors are passed to the shared handler and then rethrown, so Save does not
+                // clear the imported rows or report success.
                 CYDETOR.Data.DataError.HandleSqlException(sqlEx);                                
+                throw;
             }
             finally
             {
