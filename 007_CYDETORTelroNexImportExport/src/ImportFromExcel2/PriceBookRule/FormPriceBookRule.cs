@@ -406,7 +406,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
             // The types and values follow the order of this form's constructor parameters
             // (DBSetting, main form text, BarManager); InitForm runs on the new form before it
             // shows.
-            ThreadForm theThreadForm = new ThreadForm(className, new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), myMainBarManager.GetType() }, new Object[] { myDBSetting, myMainFormText, myMainBarManager }, new ThreadForm.InitForm(InitForm));
+            ThreadForm theThreadForm = new ThreadForm(className, new Type[] { myDBSetting.GetType(), myMainFormText.GetType(), typeof(BarManager) }, new Object[] { myDBSetting, myMainFormText, myMainBarManager }, new ThreadForm.InitForm(InitForm));
             theThreadForm.Show();
         }
 
