@@ -218,12 +218,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 (rCurrent["FromItemCode"].ToString().Trim().Length != 0) &&
                 (rCurrent["ToItemCode"].ToString().Trim().Length != 0))
             {
-                // The values are placed between quotes without escaping, so a code that contains
-                // an apostrophe breaks the filter expression.
-                DataRow[] foundRow = PriceBookRuleTable.Select("FromDebtorCode ='" + rCurrent["FromDebtorCode"].ToString().Trim()
-                                                               + "' AND ToDebtorCode ='" + rCurrent["ToDebtorCode"].ToString().Trim()
-                                                               + "' AND FromItemCode ='" + rCurrent["FromItemCode"].ToString().Trim()
-                                                               + "' AND ToItemCode ='" + rCurrent["ToItemCode"].ToString().Trim() + "'");
+                DataRow[] foundRow = PriceBookRuleTable.Select("FromDebtorCode ='" + rCurrent["FromDebtorCode"].ToString().Trim().Replace("'", "''")
+                                                               + "' AND ToDebtorCode ='" + rCurrent["ToDebtorCode"].ToString().Trim().Replace("'", "''")
+                                                               + "' AND FromItemCode ='" + rCurrent["FromItemCode"].ToString().Trim().Replace("'", "''")
+                                                               + "' AND ToItemCode ='" + rCurrent["ToItemCode"].ToString().Trim().Replace("'", "''") + "'");
 
                 if (foundRow.Length == 0)
                 {
@@ -299,7 +297,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND FromItemType = '" + rCurrent["FromItemType"].ToString() + "' ";
+                    strFilter += " AND FromItemType = '" + rCurrent["FromItemType"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["ToItemType"] == DBNull.Value)
@@ -308,7 +306,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND ToItemType = '" + rCurrent["ToItemType"].ToString() + "' ";
+                    strFilter += " AND ToItemType = '" + rCurrent["ToItemType"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["FromItemGroup"] == DBNull.Value)
@@ -317,7 +315,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND FromItemGroup = '" + rCurrent["FromItemGroup"].ToString() + "' ";
+                    strFilter += " AND FromItemGroup = '" + rCurrent["FromItemGroup"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["ToItemGroup"] == DBNull.Value)
@@ -326,7 +324,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND ToItemGroup = '" + rCurrent["ToItemGroup"].ToString() + "' ";
+                    strFilter += " AND ToItemGroup = '" + rCurrent["ToItemGroup"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["FromItemCode"] == DBNull.Value)
@@ -335,7 +333,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND FromItemCode = '" + rCurrent["FromItemCode"].ToString() + "' ";
+                    strFilter += " AND FromItemCode = '" + rCurrent["FromItemCode"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["ToItemCode"] == DBNull.Value)
@@ -344,7 +342,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND ToItemCode = '" + rCurrent["ToItemCode"].ToString() + "' ";
+                    strFilter += " AND ToItemCode = '" + rCurrent["ToItemCode"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["UOM"] == DBNull.Value)
@@ -353,7 +351,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND UOM = '" + rCurrent["UOM"].ToString() + "' ";
+                    strFilter += " AND UOM = '" + rCurrent["UOM"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["FromLocation"] == DBNull.Value)
@@ -362,7 +360,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND FromLocation = '" + rCurrent["FromLocation"].ToString() + "' ";
+                    strFilter += " AND FromLocation = '" + rCurrent["FromLocation"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["ToLocation"] == DBNull.Value)
@@ -371,7 +369,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND ToLocation = '" + rCurrent["ToLocation"].ToString() + "' ";
+                    strFilter += " AND ToLocation = '" + rCurrent["ToLocation"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["FromProjNo"] == DBNull.Value)
@@ -380,7 +378,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND FromProjNo = '" + rCurrent["FromProjNo"].ToString() + "' ";
+                    strFilter += " AND FromProjNo = '" + rCurrent["FromProjNo"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["ToProjNo"] == DBNull.Value)
@@ -389,7 +387,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND ToProjNo = '" + rCurrent["ToProjNo"].ToString() + "' ";
+                    strFilter += " AND ToProjNo = '" + rCurrent["ToProjNo"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["FromDeptNo"] == DBNull.Value)
@@ -398,7 +396,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND FromDeptNo = '" + rCurrent["FromDeptNo"].ToString() + "' ";
+                    strFilter += " AND FromDeptNo = '" + rCurrent["FromDeptNo"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["ToDeptNo"] == DBNull.Value)
@@ -407,7 +405,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND ToDeptNo = '" + rCurrent["ToDeptNo"].ToString() + "' ";
+                    strFilter += " AND ToDeptNo = '" + rCurrent["ToDeptNo"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["FromSalesAgent"] == DBNull.Value)
@@ -416,7 +414,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND FromSalesAgent = '" + rCurrent["FromSalesAgent"].ToString() + "' ";
+                    strFilter += " AND FromSalesAgent = '" + rCurrent["FromSalesAgent"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["ToSalesAgent"] == DBNull.Value)
@@ -425,7 +423,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND ToSalesAgent = '" + rCurrent["ToSalesAgent"].ToString() + "' ";
+                    strFilter += " AND ToSalesAgent = '" + rCurrent["ToSalesAgent"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["FromPriceCategory"] == DBNull.Value)
@@ -434,7 +432,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND FromPriceCategory = '" + rCurrent["FromPriceCategory"].ToString() + "' ";
+                    strFilter += " AND FromPriceCategory = '" + rCurrent["FromPriceCategory"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["ToPriceCategory"] == DBNull.Value)
@@ -443,7 +441,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND ToPriceCategory = '" + rCurrent["ToPriceCategory"].ToString() + "' ";
+                    strFilter += " AND ToPriceCategory = '" + rCurrent["ToPriceCategory"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["FromDebtorType"] == DBNull.Value)
@@ -452,7 +450,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND FromDebtorType = '" + rCurrent["FromDebtorType"].ToString() + "' ";
+                    strFilter += " AND FromDebtorType = '" + rCurrent["FromDebtorType"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["ToDebtorType"] == DBNull.Value)
@@ -461,7 +459,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND ToDebtorType = '" + rCurrent["ToDebtorType"].ToString() + "' ";
+                    strFilter += " AND ToDebtorType = '" + rCurrent["ToDebtorType"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["FromAreaCode"] == DBNull.Value)
@@ -470,7 +468,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND FromAreaCode = '" + rCurrent["FromAreaCode"].ToString() + "' ";
+                    strFilter += " AND FromAreaCode = '" + rCurrent["FromAreaCode"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["ToAreaCode"] == DBNull.Value)
@@ -479,7 +477,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND ToAreaCode = '" + rCurrent["ToAreaCode"].ToString() + "' ";
+                    strFilter += " AND ToAreaCode = '" + rCurrent["ToAreaCode"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["FromDebtorCode"] == DBNull.Value)
@@ -488,7 +486,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND FromDebtorCode = '" + rCurrent["FromDebtorCode"].ToString() + "' ";
+                    strFilter += " AND FromDebtorCode = '" + rCurrent["FromDebtorCode"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["ToDebtorCode"] == DBNull.Value)
@@ -497,7 +495,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND ToDebtorCode = '" + rCurrent["ToDebtorCode"].ToString() + "' ";
+                    strFilter += " AND ToDebtorCode = '" + rCurrent["ToDebtorCode"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["CurrencyCode"] == DBNull.Value)
@@ -506,7 +504,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND CurrencyCode = '" + rCurrent["CurrencyCode"].ToString() + "' ";
+                    strFilter += " AND CurrencyCode = '" + rCurrent["CurrencyCode"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["DisplayTerm"] == DBNull.Value)
@@ -515,7 +513,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND DisplayTerm = '" + rCurrent["DisplayTerm"].ToString() + "' ";
+                    strFilter += " AND DisplayTerm = '" + rCurrent["DisplayTerm"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["GEQty"] == DBNull.Value)
@@ -542,7 +540,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.PriceBookRule
                 }
                 else
                 {
-                    strFilter += " AND Discount = '" + rCurrent["Discount"].ToString() + "' ";
+                    strFilter += " AND Discount = '" + rCurrent["Discount"].ToString().Replace("'", "''") + "' ";
                 }
 
                 if (rCurrent["IsActive"] == DBNull.Value)
