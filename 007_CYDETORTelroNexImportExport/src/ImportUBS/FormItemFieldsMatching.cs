@@ -212,7 +212,14 @@ namespace CYDETOR.TelroNex.ImportExport.ImportUBS
 
                 myStrXMLFilePath = dlgOpen.FileName;
             }
-            LoadXMLSetting();
+            try
+            {
+                LoadXMLSetting();
+            }
+            catch (Exception ex)
+            {
+                AppMessage.ShowMessage(ex.Message);
+            }
         }
 
         private void LoadXMLSetting()
