@@ -119,7 +119,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportUBS {
 					}
 					// Records old to new code so later steps can redirect references. The map key
 					// is case sensitive, so codes differing only in case are separate entries.
-					myAccountMapTable.Rows.Add(new object[] { rows[x]["custno"].ToString(), accNo });
+					if (myAccountMapTable.Rows.Find(rows[x]["custno"].ToString()) == null) {
+						myAccountMapTable.Rows.Add(new object[] { rows[x]["custno"].ToString(), accNo });
+					}
 					dataTable.Rows.Add(new object[] { accNo });
 					// Setting the code on the selected row changes the row in myUBSCustomerTable
 					// itself, since Select returns the table's own rows.
@@ -171,7 +173,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportUBS {
 							accNo = accNo.Replace('/', '-');
 						}
 					}
-					myAccountMapTable.Rows.Add(new object[] { rows[x]["custno"].ToString(), accNo });
+					if (myAccountMapTable.Rows.Find(rows[x]["custno"].ToString()) == null) {
+						myAccountMapTable.Rows.Add(new object[] { rows[x]["custno"].ToString(), accNo });
+					}
 					dataTable.Rows.Add(new object[] { accNo });
 					rows[x]["custno"] = accNo;
 					rows[x].EndEdit();
