@@ -156,7 +156,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportUBS
                     // A row is a child when its first four characters match the last top-level
                     // account, e.g. "1000/001" under "1000/000". A parent number of four
                     // characters or fewer never takes children.
-                    if (strParentAccNo.Length > 4 && accNo.Substring(0, 4) == strParentAccNo.Substring(0, 4))
+                    if (strParentAccNo.Length > 4 && accNo.Length >= 4 && accNo.Substring(0, 4) == strParentAccNo.Substring(0, 4))
                     {
                         item["ParentAccNo"] = strParentAccNo;
                     }
