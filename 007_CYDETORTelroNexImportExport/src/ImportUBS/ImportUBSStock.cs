@@ -147,9 +147,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportUBS
                                 strNewAccNo = strNewAccNo.Replace('/', '-');
                         }
                         // This records the old number and its replacement. The map's primary key
-                        // is OldAccNo, so a number that repeats three or more times throws here on
-                        // the second replacement of the same old number.
-                        myAccountMapTable.Rows.Add(new object[] { detailRows[idx]["custno"].ToString(), strNewAccNo });
+                        // is OldAccNo, so only the first replacement of an old number is recorded.
+                        if (myAccountMapTable.Rows.Find(detailRows[idx]["custno"].ToString()) == null)
+                            myAccountMapTable.Rows.Add(new object[] { detailRows[idx]["custno"].ToString(), strNewAccNo });
                         testTable.Rows.Add(new object[] { strNewAccNo });
                         // The row is changed through the Select result, which refers to the same
                         // DataRow objects as the table. The table itself therefore ends up with
@@ -220,7 +220,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportUBS
                             if (option.UseHyphen)
                                 strNewAccNo = strNewAccNo.Replace('/', '-');
                         }
-                        myAccountMapTable.Rows.Add(new object[] { detailRows[idx]["custno"].ToString(), strNewAccNo });
+                        if (myAccountMapTable.Rows.Find(detailRows[idx]["custno"].ToString()) == null)
+                            myAccountMapTable.Rows.Add(new object[] { detailRows[idx]["custno"].ToString(), strNewAccNo });
                         testTable.Rows.Add(new object[] { strNewAccNo });
                         detailRows[idx]["custno"] = strNewAccNo;
                         detailRows[idx].EndEdit();
