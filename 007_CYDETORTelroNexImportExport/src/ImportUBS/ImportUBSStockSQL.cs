@@ -821,7 +821,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportUBS
                 // The source fields are right-padded, so only trailing spaces are removed. A code
                 // keeps any leading spaces it has.
                 accNo = reader.GetString(custNoCol).TrimEnd();
-                string itemNo = reader.GetString(itemNoCol).TrimEnd();
+                string itemNo = reader.IsDBNull(itemNoCol) ? "" : reader.GetString(itemNoCol).TrimEnd();
 
                 if (myUpdateProgressEventHandler != null)
                 {
