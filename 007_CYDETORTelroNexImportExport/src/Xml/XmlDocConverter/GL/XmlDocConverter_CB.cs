@@ -370,7 +370,13 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.GL {
 
 						// DocType is only used here to pick the receipt or payment type. It is
 						// left out of the column copy below.
-						CashBookType type = (CashBookType)DocTypeFromXML(dr["DocType"].ToString());
+						object docType = DocTypeFromXML(dr["DocType"].ToString());
+						if (!(docType is CashBookType)) {
+							WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToSave, new object[] {
+								DOCUMENTTYPE, dr[FIRSTATTRIBUTE].ToString(), "DocType: " + dr["DocType"].ToString(), ""}));
+							continue;
+						}
+						CashBookType type = (CashBookType)docType;
 						doc = cmd.AddNew(type);
 					}
 
@@ -615,7 +621,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.GL {
 		}
 		/// <summary>
 		/// The text is compared case-insensitively. Unknown text returns an empty string instead of
-		/// a CashBookType, so the cast made by the caller then fails.
+		/// a CashBookType, so the caller logs an error and skips the row.
 		/// </summary>
 		private object DocTypeFromXML(string str) {
 			object resultObj = "";
