@@ -233,6 +233,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
                 }
                 else
                 {
+                    myDrMaster = ds.Tables[DOCUMENTTYPE].Clone();
+                    myDrDetail = ds.Tables[DETAILTYPE].Clone();
                     System.Data.DataRow myMasterRow = myDrMaster.NewRow();
                     foreach (System.Data.DataColumn col in row.Table.Columns)
                     {
