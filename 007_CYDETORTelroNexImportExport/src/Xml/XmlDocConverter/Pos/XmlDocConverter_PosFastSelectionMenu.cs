@@ -314,6 +314,10 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
                     {
                         // For a new menu every XML row is inserted, with keys taken as given in
                         // the XML.
+                        masterdt = ds.Tables[DOCUMENTTYPE].Clone();
+                        detaildt = ds.Tables[DETAILTYPE].Clone();
+                        detaildt2 = ds.Tables[DETAILTYPE2].Clone();
+
                         DataRow drNew = masterdt.NewRow();
 
                         foreach (DataColumn col in drMaster.Table.Columns)
