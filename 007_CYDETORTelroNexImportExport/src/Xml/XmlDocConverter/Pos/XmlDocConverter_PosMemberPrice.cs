@@ -129,9 +129,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
 
             foreach (DataRow dr in ds.Tables["master"].Rows)
             {
-                // Export always marks rows AddUpdate, whatever action the caller passes.
                 XmlDocumentWriter.WriteStartElement(xmlWriter, DOCUMENTTYPE, FIRSTATTRIBUTE,
-                    XmlAction.AddUpdate, dr, myMasterExcludeColumn, myMasterBooleanColumn,
+                    xmlAction, dr, myMasterExcludeColumn, myMasterBooleanColumn,
                     new List<XmlCustomDataTypeColumnConverter>());
 
                 XmlDocumentWriter.WriteEndElement(xmlWriter);

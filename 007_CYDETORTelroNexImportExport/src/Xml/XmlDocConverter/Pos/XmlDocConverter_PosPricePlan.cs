@@ -120,7 +120,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
             {
                 // Each row becomes one PosPricePlan element, and its ItemCode is written as the
                 // first attribute.
-                XmlDocumentWriter.WriteStartElement(xmlWriter, DOCUMENTTYPE, FIRSTATTRIBUTE, XmlAction.AddUpdate, dataRow, myMasterExcludeColumn, myMasterBooleanColumn, new List<XmlCustomDataTypeColumnConverter>());
+                XmlDocumentWriter.WriteStartElement(xmlWriter, DOCUMENTTYPE, FIRSTATTRIBUTE, xmlAction, dataRow, myMasterExcludeColumn, myMasterBooleanColumn, new List<XmlCustomDataTypeColumnConverter>());
                 XmlDocumentWriter.WriteEndElement(xmlWriter);
             }
 
