@@ -228,10 +228,13 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
 
             DataTable masterDT = myDBSetting.GetDataTable(masterSQL, false, new object[] { keysString });
 
-            if (masterDT != null) loadDS.Tables.Add(masterDT);
-            // This runs even when the query returned null. In that case Tables[0] does not exist,
-            // so the caller's check for "master" depends on the query returning a table.
-            loadDS.Tables[0].TableName = "master";
+            if (masterDT != null)
+            {
+                loadDS.Tables.Add(masterDT);
+                loadDS.Tables[0].TableName = "master";
+            }
+            // When the query returns null no table is added, so the caller's check for "master"
+            // finds nothing.
 
 
             return loadDS;
