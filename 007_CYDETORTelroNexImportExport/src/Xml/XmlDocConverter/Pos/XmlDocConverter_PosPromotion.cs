@@ -171,8 +171,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
             bool toSaveProgress = (saveProgress != null);
 
             // Clone copies the schema without any rows. The cloned tables gather the rows to
-            // insert and are never cleared, so each later save is called with the rows of earlier
-            // promotions as well.
+            // insert and are cleared at the start of each promotion, so each save holds only the
+            // rows of the current promotion.
             DataTable dtMaster = ds.Tables[DOCUMENTTYPE].Clone();
             DataTable dtDetail = ds.Tables[DOCDETAILTYPE].Clone();
             DataTable dtItemGroupDtl = ds.Tables[DOCITEMGROUPDTLTYPE].Clone();
@@ -192,6 +192,15 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
                 try
                 {
                     int progressCount = 1;
+
+                    dtMaster.Clear();
+                    dtDetail.Clear();
+                    dtItemGroupDtl.Clear();
+                    dtItemTypeDtl.Clear();
+                    dtMixMatch.Clear();
+                    dtMixMatchDtl.Clear();
+                    dtPWP.Clear();
+                    dtPWPDtl.Clear();
 
                     // Checks the requested ImportAction against whether the PromotionCode already
                     // exists. A non-empty result means the row is not inserted.
