@@ -386,8 +386,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
 
                     DataRow newMasterRow = masterTable.Rows.Find(masterData_row[FIRSTATTRIBUTE]);
                     // System.Convert.ToBoolean throws on DBNull or on text it cannot parse. That
-                    // would be an exception other than AppException, which the catch below does
-                    // not handle.
+                    // is caught below and logged like a failed save, so the loop moves on.
                     newMasterRow["Sync"] = CYDETOR.Data.Convert.BooleanToText(System.Convert.ToBoolean(newMasterRow["Sync"]));
                     newMasterRow["Posted"] = CYDETOR.Data.Convert.BooleanToText(System.Convert.ToBoolean(newMasterRow["Posted"]));
                     newMasterRow["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(System.Convert.ToBoolean(newMasterRow["Cancelled"]));
@@ -408,6 +407,14 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
                     }
 
                     WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToSave, DOCUMENTTYPE, masterData_row[FIRSTATTRIBUTE].ToString(), ex.Message, stackTrack));
+                }
+                catch (FormatException ex)
+                {
+                    WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToSave, DOCUMENTTYPE, masterData_row[FIRSTATTRIBUTE].ToString(), ex.Message, importCriteria.ShowStackTrack ? Localizer.GetString(ImportExportStringId.Code_StackTrack, ex.StackTrace) : ""));
+                }
+                catch (InvalidCastException ex)
+                {
+                    WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToSave, DOCUMENTTYPE, masterData_row[FIRSTATTRIBUTE].ToString(), ex.Message, importCriteria.ShowStackTrack ? Localizer.GetString(ImportExportStringId.Code_StackTrack, ex.StackTrace) : ""));
                 }
             }
         }
