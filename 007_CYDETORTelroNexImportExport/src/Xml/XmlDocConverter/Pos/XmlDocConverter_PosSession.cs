@@ -72,6 +72,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
             DataSet loadedDS = LoadData(keys);
             List<string> lTerminalIDList = new List<string>();
             List<string> lUserIDList = new List<string>();
+            if (loadedDS.Tables.Contains(DOCUMENTTYPE))
             foreach (DataRow drMaster in loadedDS.Tables[DOCUMENTTYPE].Rows)
             {
                 if (!lTerminalIDList.Contains(drMaster["TerminalID"].ToString()))
@@ -81,6 +82,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
             }
             // Users come from the sub-sessions, so a session with no sub-sessions adds no user to
             // the list.
+            if (loadedDS.Tables.Contains(DETAILTYPE))
             foreach(DataRow detailRow in loadedDS.Tables[DETAILTYPE].Rows)
             {
                 if (!lUserIDList.Contains(detailRow["UserID"].ToString())) {
@@ -220,6 +222,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
                 else
                 {
                     // new document
+                    masterTable = ds.Tables[DOCUMENTTYPE].Clone();
+                    detailTable = ds.Tables[DETAILTYPE].Clone();
                     DataRow drNewMaster = masterTable.NewRow();
                     foreach (DataColumn dcAttribute in drMaster.Table.Columns)
                     {
