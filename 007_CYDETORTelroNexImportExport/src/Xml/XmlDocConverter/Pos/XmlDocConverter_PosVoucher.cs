@@ -214,7 +214,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
                                 // The modification stamp is not copied from the XML. It is set
                                 // below only if something actually changed.
                                 if (!(targetRow[dc.ColumnName].Equals(row[dc.ColumnName]))
-                                    && dc.ColumnName != "LastModifiedUserID" && dc.ColumnName != "LastModified")
+                                    && dc.ColumnName != "LastModifiedUserID" && dc.ColumnName != "LastModified" && dc.ColumnName != "VoucherKey")
 									targetRow[dc.ColumnName] = row[dc.ColumnName];
 							}
 						}
@@ -226,10 +226,10 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
 						// Detail rows are found by VoucherNo alone, so this depends on the loaded
 						// table having a primary key on that column.
 						DataRow targetDtl = dtDetail.Rows.Find(dr["VoucherNo"].ToString());
-						if (targetDtl == null) targetDtl = dtDetail.NewRow();
+						if (targetDtl == null) { targetDtl = dtDetail.NewRow(); targetDtl["VoucherKey"] = targetRow["VoucherKey"]; }
 						foreach (DataColumn dc in dr.Table.Columns)
 						{
-							if (!targetDtl[dc.ColumnName].Equals(dr[dc.ColumnName]))
+							if (dc.ColumnName != "VoucherKey" && !targetDtl[dc.ColumnName].Equals(dr[dc.ColumnName]))
 								targetDtl[dc.ColumnName] = dr[dc.ColumnName];
 						}
 						
@@ -241,11 +241,11 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
 					    progressCount++;
 						// Location rows are found by the pair (VoucherKey, Location), given as a
 						// long and a string.
-						DataRow targetDtl = dtDetail2.Rows.Find(new object[] { CYDETOR.Data.Convert.ToInt64(dr["VoucherKey"]), dr["Location"].ToString() });
-						if (targetDtl == null) targetDtl = dtDetail2.NewRow();
+						DataRow targetDtl = dtDetail2.Rows.Find(new object[] { CYDETOR.Data.Convert.ToInt64(targetRow["VoucherKey"]), dr["Location"].ToString() });
+						if (targetDtl == null) { targetDtl = dtDetail2.NewRow(); targetDtl["VoucherKey"] = targetRow["VoucherKey"]; }
 						foreach (DataColumn dc in dr.Table.Columns)
 						{
-							if (!targetDtl[dc.ColumnName].Equals(dr[dc.ColumnName]))
+							if (dc.ColumnName != "VoucherKey" && !targetDtl[dc.ColumnName].Equals(dr[dc.ColumnName]))
 								targetDtl[dc.ColumnName] = dr[dc.ColumnName];
 						}
 						
@@ -262,8 +262,11 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Pos
 				}
 				else
 				{
-					// dtMaster, dtDetail and dtDetail2 are reused across loop iterations. A new
-					// voucher is added to whatever tables the previous voucher left behind.
+					// A new voucher starts from empty tables with the parse schema, so rows left
+					// by the previous voucher are not carried into this one.
+					dtMaster = ds.Tables[DOCUMENTTYPE].Clone();
+					dtDetail = ds.Tables[DETAILTYPE].Clone();
+					dtDetail2 = ds.Tables[DETAILTYPE2].Clone();
 					DataRow targetRow = dtMaster.NewRow();
 					foreach (DataColumn dc in row.Table.Columns)
 					{
