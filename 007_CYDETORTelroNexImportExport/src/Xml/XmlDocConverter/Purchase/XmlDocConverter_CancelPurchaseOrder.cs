@@ -240,9 +240,12 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase {
                         // The DocKey inside the entry is replaced by the PO's GUID. For example
                         // "PO12,PO15" becomes "PO<guid of 12>,PO<guid of 15>", and the DocNo list
                         // gets the two PO numbers. Entries whose PO no longer exists keep their
-                        // key and add no number.
+                        // key and add an empty number.
                         fullTranferList[i] = fullTranferList[i].Replace(poLookupResult["DocKey"].ToString(), poLookupResult["GUID"].ToString());
                         poList.Add(poLookupResult["DocNo"].ToString());
+                    }
+                    else {
+                        poList.Add("");
                     }
                 }
                 row["FullTransferFromDocList"] = StringHelper.IListToCommaString(fullTranferList);
@@ -400,14 +403,14 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase {
                                 // Any other transferred PO is dropped from the list and logged.
                                 // Its entry is blanked, so fullTransferDocNoList must stay
                                 // index-aligned with fullTranferList.
-                                WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfXP_POTransfered, row["foreignKey0"].ToString(), fullTransferDocNoList[i].ToString()));
+                                WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfXP_POTransfered, row["foreignKey0"].ToString(), i < fullTransferDocNoList.Length ? fullTransferDocNoList[i] : ""));
                                 fullTranferList[i] = "";
                             }
                         }
                         else
                         {
                             // A PO missing from this database is also dropped and logged.
-                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfXP_POCancelled, row["foreignKey0"].ToString(), fullTransferDocNoList[i].ToString()));
+                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfXP_POCancelled, row["foreignKey0"].ToString(), i < fullTransferDocNoList.Length ? fullTransferDocNoList[i] : ""));
                             fullTranferList[i] = "";
                         }
                     }
