@@ -447,13 +447,13 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                                 // The entry is blanked rather than removed, so arrDocDtlGUID and
                                 // arrDocNo stay aligned by index. The count below then shows that
                                 // not every source was linked.
-                                WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCP_RequestQuotationTransfered, rowDtl["foreignKey0"].ToString(), arrDocNo[i].ToString()));
+                                WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCP_RequestQuotationTransfered, rowDtl["foreignKey0"].ToString(), (i < arrDocNo.Length ? arrDocNo[i] : "")));
                                 arrDocDtlGUID[i] = "";
                             }
                         }
                         else
                         {
-                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCP_RequestQuotationCancelled, rowDtl["foreignKey0"].ToString(), arrDocNo[i].ToString()));
+                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCP_RequestQuotationCancelled, rowDtl["foreignKey0"].ToString(), (i < arrDocNo.Length ? arrDocNo[i] : "")));
                             arrDocDtlGUID[i] = "";
                         }
                     }
@@ -523,13 +523,13 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                             }
                             else
                             {
-                                WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCP_POTransfered, rowDtl["foreignKey0"].ToString(), arrDocNo[i].ToString()));
+                                WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCP_POTransfered, rowDtl["foreignKey0"].ToString(), (i < arrDocNo.Length ? arrDocNo[i] : "")));
                                 arrDocDtlGUID[i] = "";
                             }
                         }
                         else
                         {
-                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCP_POCancelled, rowDtl["foreignKey0"].ToString(), arrDocNo[i].ToString()));
+                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCP_POCancelled, rowDtl["foreignKey0"].ToString(), (i < arrDocNo.Length ? arrDocNo[i] : "")));
                             arrDocDtlGUID[i] = "";
                         }
                     }
@@ -595,13 +595,13 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                             }
                             else
                             {
-                                WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCP_GoodsReceivedNoteTransfered, rowDtl["foreignKey0"].ToString(), arrDocNo[i].ToString()));
+                                WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCP_GoodsReceivedNoteTransfered, rowDtl["foreignKey0"].ToString(), (i < arrDocNo.Length ? arrDocNo[i] : "")));
                                 arrDocDtlGUID[i] = "";
                             }
                         }
                         else
                         {
-                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCP_GoodsReceivedNoteCancelled, rowDtl["foreignKey0"].ToString(), arrDocNo[i].ToString()));
+                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCP_GoodsReceivedNoteCancelled, rowDtl["foreignKey0"].ToString(), (i < arrDocNo.Length ? arrDocNo[i] : "")));
                             arrDocDtlGUID[i] = "";
                         }
                     }

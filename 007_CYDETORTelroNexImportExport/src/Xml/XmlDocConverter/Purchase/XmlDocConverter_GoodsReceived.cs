@@ -459,8 +459,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                 { 
                     string[] GUIDList = item["FullTransferFromDocList"].ToString().Split(',');
                     // DocNoList is indexed in step with GUIDList. A shorter DocNo list, which can
-                    // happen when a source was missing at export, throws IndexOutOfRange when an
-                    // error for one of the later entries is logged.
+                    // happen when a source was missing at export, has no DocNo for the later
+                    // entries, and an empty DocNo is logged for them.
                     string[] DocNoList = item["FullTransferFromDocNoList"].ToString().Split(',');
                     int sameDocCount = 0;
 
@@ -490,7 +490,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                             {
                                 WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfGR_RequestQuotationTransfered,
                                              item["foreignKey0"].ToString(),
-                                             DocNoList[i].ToString()));
+                                             (i < DocNoList.Length ? DocNoList[i] : "")));
                                 // A source entry that cannot be linked is blanked instead of
                                 // removed. The leading and trailing commas this leaves are trimmed
                                 // below, but blanks in the middle stay as empty entries.
@@ -501,7 +501,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                         {
                             WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfGR_RequestQuotationCancelled,
                                     item["foreignKey0"].ToString(),
-                                    DocNoList[i].ToString()));
+                                    (i < DocNoList.Length ? DocNoList[i] : "")));
                             GUIDList[i] = "";
                         }
                     }
@@ -577,7 +577,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                             {
                                 WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfGR_POTransfered,
                                              item["foreignKey0"].ToString(),
-                                             DocNoList[i].ToString()));
+                                             (i < DocNoList.Length ? DocNoList[i] : "")));
                                 GUIDList[i] = "";
                             }
                         }
@@ -585,7 +585,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                         {
                             WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfGR_POCancelled,
                                    item["foreignKey0"].ToString(),
-                                   DocNoList[i].ToString()));
+                                   (i < DocNoList.Length ? DocNoList[i] : "")));
                             GUIDList[i] = "";
                         }
                     }
@@ -908,10 +908,9 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                     #endregion
 
                     #region Calculate NetTotal
-                    // The net total is recalculated only when editing an existing note. A new note
-                    // is saved with the totals taken from the XML.
-                    if (CYDETOR.Data.Convert.ToInt32(savedCount) > 0)
-                    { saveRow.CalcNetTotal(); }
+                    // The net total is recalculated for both new and existing notes, because the
+                    // total columns are not copied from the XML.
+                    saveRow.CalcNetTotal();
                     #endregion
 
                     #region Save Row

@@ -420,7 +420,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                             else
                             {
                                 WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfGT_GoodsReceivedNoteTransfered,
-                                    dr["foreignKey0"].ToString(), strArrFullTransferFromDocNoList[i].ToString()));
+                                    dr["foreignKey0"].ToString(), (i < strArrFullTransferFromDocNoList.Length ? strArrFullTransferFromDocNoList[i] : "")));
                                 // An entry that cannot be linked is blanked and dropped when the
                                 // list is joined again.
                                 strArrFullTransferFromDocList[i] = "";
@@ -429,7 +429,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                         else
                         {
                             WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfGT_GoodsReceivedNoteCancelled,
-                                    dr["foreignKey0"].ToString(), strArrFullTransferFromDocNoList[i].ToString()));
+                                    dr["foreignKey0"].ToString(), (i < strArrFullTransferFromDocNoList.Length ? strArrFullTransferFromDocNoList[i] : "")));
                             strArrFullTransferFromDocList[i] = "";
                         }
                     }

@@ -407,7 +407,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                             else
                             {
                                 WriteErrorLog(CYDETOR.Localization.Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfPI_RequestQuotationTransfered
-                                    , formDocRQDtlRow["foreignKey0"].ToString(), docNo[i].ToString()));
+                                    , formDocRQDtlRow["foreignKey0"].ToString(), (i < docNo.Length ? docNo[i] : "")));
                                 // A link that cannot be restored is blanked here and dropped when
                                 // the list is rebuilt below. The error is logged and the invoice
                                 // is still imported.
@@ -417,7 +417,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                         else
                         {
                             WriteErrorLog(CYDETOR.Localization.Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfPI_RequestQuotationCancelled
-                                , formDocRQDtlRow["foreignKey0"].ToString(), docNo[i].ToString()));
+                                , formDocRQDtlRow["foreignKey0"].ToString(), (i < docNo.Length ? docNo[i] : "")));
                             docGuid[i] = "";
                         }
                     }
@@ -486,14 +486,14 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                             else
                             {
                                 WriteErrorLog(CYDETOR.Localization.Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfPI_POTransfered
-                                    , formDocPODtlRow["foreignKey0"].ToString(), docNo[i].ToString()));
+                                    , formDocPODtlRow["foreignKey0"].ToString(), (i < docNo.Length ? docNo[i] : "")));
                                 docGuid[i] = "";
                             }
                         }
                         else
                         {
                             WriteErrorLog(CYDETOR.Localization.Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfPI_POCancelled
-                                , formDocPODtlRow["foreignKey0"].ToString(), docNo[i].ToString()));
+                                , formDocPODtlRow["foreignKey0"].ToString(), (i < docNo.Length ? docNo[i] : "")));
                             docGuid[i] = "";
                         }
                     }
@@ -556,14 +556,14 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                             else
                             {
                                 WriteErrorLog(CYDETOR.Localization.Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfPI_GoodsReceivedNoteTransfered
-                                    , formDocGRDtlRow["foreignKey0"].ToString(), docNo[i].ToString()));
+                                    , formDocGRDtlRow["foreignKey0"].ToString(), (i < docNo.Length ? docNo[i] : "")));
                                 docGuid[i] = "";
                             }
                         }
                         else
                         {
                             WriteErrorLog(CYDETOR.Localization.Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfPI_GoodsReceivedNoteCancelled
-                                , formDocGRDtlRow["foreignKey0"].ToString(), docNo[i].ToString()));
+                                , formDocGRDtlRow["foreignKey0"].ToString(), (i < docNo.Length ? docNo[i] : "")));
                             docGuid[i] = "";
                         }
                     }

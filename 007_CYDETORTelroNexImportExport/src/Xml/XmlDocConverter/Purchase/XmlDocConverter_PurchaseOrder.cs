@@ -396,7 +396,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                                 }
                                 else
                                 {
-                                    WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfPO_RequestQuotationTransfered, dr["foreignKey0"].ToString(), assignDocNoList[j].ToString()));
+                                    WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfPO_RequestQuotationTransfered, dr["foreignKey0"].ToString(), (j < assignDocNoList.Length ? assignDocNoList[j] : "")));
                                     // A link that is dropped becomes an empty entry. The comma
                                     // trimming below removes it from the ends of the list.
                                     assignDocList[j] = "";
@@ -405,7 +405,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                         }
                         else
                         {
-                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfPO_RequestQuotationCancelled, dr["foreignKey0"].ToString(), assignDocNoList[j].ToString()));
+                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfPO_RequestQuotationCancelled, dr["foreignKey0"].ToString(), (j < assignDocNoList.Length ? assignDocNoList[j] : "")));
                             assignDocList[j] = "";
                         }
                     }

@@ -395,13 +395,13 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
 							}
 							else
 							{
-								WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfPR_PITransfered, drDetail["foreignKey0"].ToString(), curFullTransferFromDocNoArray[i].ToString()));
+								WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfPR_PITransfered, drDetail["foreignKey0"].ToString(), (i < curFullTransferFromDocNoArray.Length ? curFullTransferFromDocNoArray[i] : "")));
 							curFullTransferFromDocListArray[i] = "";
 						}
 						}
 						else
 						{
-							WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfPR_PICancelled, drDetail["foreignKey0"].ToString(), curFullTransferFromDocNoArray[i].ToString()));
+							WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfPR_PICancelled, drDetail["foreignKey0"].ToString(), (i < curFullTransferFromDocNoArray.Length ? curFullTransferFromDocNoArray[i] : "")));
 							curFullTransferFromDocListArray[i] = "";
 						}
 					}

@@ -305,7 +305,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                                 }
                                 else
                                 {
-                                    WriteErrorLog(Localizer.GetString((Enum)ImportExportStringId.ErrorMessage_FailToAssignLinkOfXS_SOTransfered, new object[] { dr["foreignKey0"].ToString(), docNoSubLists[i].ToString() }));
+                                    WriteErrorLog(Localizer.GetString((Enum)ImportExportStringId.ErrorMessage_FailToAssignLinkOfXS_SOTransfered, new object[] { dr["foreignKey0"].ToString(), (i < docNoSubLists.Length ? docNoSubLists[i] : "") }));
                                     // The entry is emptied instead of being removed, so the
                                     // indexes of subLists and docNoSubLists stay in step. The
                                     // empty slots are stripped out after the loop.
@@ -315,7 +315,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         }
                         else
                         {
-                            WriteErrorLog(Localizer.GetString((Enum)ImportExportStringId.ErrorMessage_FailToAssignLinkOfXS_SOCancelled, new object[] { dr["foreignKey0"].ToString(), docNoSubLists[i].ToString() }));
+                            WriteErrorLog(Localizer.GetString((Enum)ImportExportStringId.ErrorMessage_FailToAssignLinkOfXS_SOCancelled, new object[] { dr["foreignKey0"].ToString(), (i < docNoSubLists.Length ? docNoSubLists[i] : "") }));
                             subLists[i] = "";
                         }
                     }

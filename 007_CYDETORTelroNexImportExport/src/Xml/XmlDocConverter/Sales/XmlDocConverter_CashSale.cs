@@ -488,7 +488,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                                 else
                                 {
                                     WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCS_QuotationTransfered,
-                                                                  rowCurrDtl["foreignKey0"].ToString(), arrFullTransferFromDocNoList[i].ToString()));
+                                                                  rowCurrDtl["foreignKey0"].ToString(), (i < arrFullTransferFromDocNoList.Length ? arrFullTransferFromDocNoList[i] : "")));
                                     arrFullTransferFromDocList[i] = "";
                                 }
                             }
@@ -496,7 +496,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         else
                         {   //cancelled or not exist in database
                             WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCS_QuotationCancelled,
-                                                                  rowCurrDtl["foreignKey0"].ToString(), arrFullTransferFromDocNoList[i].ToString()));
+                                                                  rowCurrDtl["foreignKey0"].ToString(), (i < arrFullTransferFromDocNoList.Length ? arrFullTransferFromDocNoList[i] : "")));
                             arrFullTransferFromDocList[i] = "";
                         }
                     }
@@ -575,14 +575,14 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                                 }
                                 else
                                 {
-                                    WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCS_SOTransfered, rowCurrDtl["foreignKey0"].ToString(), arrFullTransferFromDocNoList[i].ToString()));
+                                    WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCS_SOTransfered, rowCurrDtl["foreignKey0"].ToString(), (i < arrFullTransferFromDocNoList.Length ? arrFullTransferFromDocNoList[i] : "")));
                                     arrFullTransferFromDocList[i] = "";
                                 }
                             }
                         }
                         else
                         {   //cancelled or not exist in database
-                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCS_SOCancelled, rowCurrDtl["foreignKey0"].ToString(), arrFullTransferFromDocNoList[i].ToString()));
+                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCS_SOCancelled, rowCurrDtl["foreignKey0"].ToString(), (i < arrFullTransferFromDocNoList.Length ? arrFullTransferFromDocNoList[i] : "")));
                             arrFullTransferFromDocList[i] = "";
                         }
                     }
@@ -656,7 +656,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                                 }
                                 else
                                 {
-                                    WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCS_DOTransfered, rowCurrDtl["foreignKey0"].ToString(), arrFullTransferFromDocNoList[i].ToString()));
+                                    WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCS_DOTransfered, rowCurrDtl["foreignKey0"].ToString(), (i < arrFullTransferFromDocNoList.Length ? arrFullTransferFromDocNoList[i] : "")));
                                     arrFullTransferFromDocList[i] = "";
                                 }
                             }
@@ -664,7 +664,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         else
                         {   //cancelled or not exist in database
                             WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCS_DOCancelled,
-                                                                  rowCurrDtl["foreignKey0"].ToString(), arrFullTransferFromDocNoList[i].ToString()));
+                                                                  rowCurrDtl["foreignKey0"].ToString(), (i < arrFullTransferFromDocNoList.Length ? arrFullTransferFromDocNoList[i] : "")));
                             arrFullTransferFromDocList[i] = "";
                         }
                     }

@@ -386,7 +386,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                             }
                             else
                             {
-                                WriteErrorLog.Invoke(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCN_InvoiceTransfered, r["foreignKey0"].ToString(), sourceDocNo[i].ToString()));
+                                WriteErrorLog.Invoke(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCN_InvoiceTransfered, r["foreignKey0"].ToString(), (i < sourceDocNo.Length ? sourceDocNo[i] : "")));
                                 // Blanking the entry, rather than removing it, keeps transferCol
                                 // aligned with sourceDocNo so that later error messages name the
                                 // right source document.
@@ -395,7 +395,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         }
                         else
                         {
-                            WriteErrorLog.Invoke(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCN_InvoiceCancelled, r["foreignKey0"].ToString(), sourceDocNo[i].ToString()));
+                            WriteErrorLog.Invoke(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfCN_InvoiceCancelled, r["foreignKey0"].ToString(), (i < sourceDocNo.Length ? sourceDocNo[i] : "")));
                             transferCol[i] = "";
                         }
                     }

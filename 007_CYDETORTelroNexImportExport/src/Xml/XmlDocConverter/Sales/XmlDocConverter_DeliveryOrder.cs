@@ -496,7 +496,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                                 }
                                 else
                                 {
-                                    WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfDO_QuotationTransfered, drDetailRow["foreignKey0"].ToString(), ntos[i].ToString()));
+                                    WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfDO_QuotationTransfered, drDetailRow["foreignKey0"].ToString(), (i < ntos.Length ? ntos[i] : "")));
                                     // Blanked entries are removed from the list by the comma
                                     // trimming below.
                                     str[i] = "";
@@ -507,7 +507,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         else
                         {
                             #region From doc is deleted
-                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfDO_QuotationCancelled, drDetailRow["foreignKey0"].ToString(), ntos[i].ToString()));
+                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfDO_QuotationCancelled, drDetailRow["foreignKey0"].ToString(), (i < ntos.Length ? ntos[i] : "")));
                             str[i] = "";
                         }
                         #endregion
@@ -590,7 +590,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                                 }
                                 else
                                 {
-                                    WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfDO_SOTransfered, drDetailRow["foreignKey0"].ToString(), ntos[i].ToString()));
+                                    WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfDO_SOTransfered, drDetailRow["foreignKey0"].ToString(), (i < ntos.Length ? ntos[i] : "")));
                                     str[i] = "";
                                 }
                             }
@@ -599,7 +599,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         else
                         {
                             #region From doc is deleted
-                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfDO_SOCancelled, drDetailRow["foreignKey0"].ToString(), ntos[i].ToString()));
+                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfDO_SOCancelled, drDetailRow["foreignKey0"].ToString(), (i < ntos.Length ? ntos[i] : "")));
                             str[i] = "";
                         }
                         #endregion

@@ -337,11 +337,11 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
 								numOfValideFullTransferDO++;
 								continue;
 							}
-							WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfDR_DOTransfered, drFromDR["foreignKey0"].ToString(), fullTransferNoList[intCount].ToString()));
+							WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfDR_DOTransfered, drFromDR["foreignKey0"].ToString(), (intCount < fullTransferNoList.Length ? fullTransferNoList[intCount] : "")));
 						}
 						else
 						{
-							WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfDR_DOCancelled, drFromDR["foreignKey0"].ToString(), fullTransferNoList[intCount].ToString()));
+							WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfDR_DOCancelled, drFromDR["foreignKey0"].ToString(), (intCount < fullTransferNoList.Length ? fullTransferNoList[intCount] : "")));
 						}
 						// A rejected entry is blanked rather than removed, so the joined list may
 						// carry stray commas that are trimmed below.

@@ -352,7 +352,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                             }
                             else
                             {
-                                WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfIV_QuotationTransfered, dtlRow["foreignKey0"].ToString(), qtDocNos[i].ToString()));
+                                WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfIV_QuotationTransfered, dtlRow["foreignKey0"].ToString(), (i < qtDocNos.Length ? qtDocNos[i] : "")));
                                 // An entry that cannot be linked is blanked rather than removed.
                                 // The blanks leave stray commas, which the trimming below strips
                                 // from the ends.
@@ -361,7 +361,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         }
                         else
                         {
-                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfIV_QuotationCancelled, dtlRow["foreignKey0"].ToString(), qtDocNos[i].ToString()));
+                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfIV_QuotationCancelled, dtlRow["foreignKey0"].ToString(), (i < qtDocNos.Length ? qtDocNos[i] : "")));
                             qtDocGUIDs[i] = "";
                         }
 
@@ -432,13 +432,13 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                             }
                             else
                             {
-                                WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfIV_SOTransfered, dtlRow["foreignKey0"].ToString(), soDocNos[i].ToString()));
+                                WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfIV_SOTransfered, dtlRow["foreignKey0"].ToString(), (i < soDocNos.Length ? soDocNos[i] : "")));
                                 soDocGUIDs[i] = "";
                             }
                         }
                         else
                         {
-                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfIV_SOCancelled, dtlRow["foreignKey0"].ToString(), soDocNos[i].ToString()));
+                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfIV_SOCancelled, dtlRow["foreignKey0"].ToString(), (i < soDocNos.Length ? soDocNos[i] : "")));
                             soDocGUIDs[i] = "";
                         }
 
@@ -504,13 +504,13 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                             }
                             else
                             {
-                                WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfIV_DOTransfered, dtlRow["foreignKey0"].ToString(), doDocNos[i].ToString()));
+                                WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfIV_DOTransfered, dtlRow["foreignKey0"].ToString(), (i < doDocNos.Length ? doDocNos[i] : "")));
                                 doDocGUIDs[i] = "";
                             }
                         }
                         else
                         {
-                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfIV_DOCancelled, dtlRow["foreignKey0"].ToString(), doDocNos[i].ToString()));
+                            WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfIV_DOCancelled, dtlRow["foreignKey0"].ToString(), (i < doDocNos.Length ? doDocNos[i] : "")));
                             doDocGUIDs[i] = "";
                         }
                     }

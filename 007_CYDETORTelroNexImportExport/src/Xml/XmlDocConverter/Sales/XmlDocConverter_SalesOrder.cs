@@ -397,7 +397,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                             {
                                 WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfSO_QuotationTransfered,
                                                         foreingKey,
-                                                        allDocNolist[i].ToString()));
+                                                        (i < allDocNolist.Length ? allDocNolist[i] : "")));
                                 // A failed link is blanked instead of removed, so successCount can
                                 // still be compared with the full list length below.
                                 allDocGuidList[i] = "";
@@ -407,7 +407,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         {
                             WriteErrorLog(Localizer.GetString(ImportExportStringId.ErrorMessage_FailToAssignLinkOfSO_QuotationCancelled,
                                                     foreingKey,
-                                                    allDocNolist[i].ToString()));
+                                                    (i < allDocNolist.Length ? allDocNolist[i] : "")));
                             allDocGuidList[i] = "";
                         }
 
