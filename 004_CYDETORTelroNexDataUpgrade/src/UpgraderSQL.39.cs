@@ -101,18 +101,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                     WriteErrorLog(recordName + ":" + docNo + "\n");
                 }
 
-                if (row1Ds["Source"].ToString() == "CN")
-                {
-                    DataRow[] myRow7s = myDtbl7.Select(string.Format("ReferCNKey = {0}", Convert.ToInt32(row1Ds["CNKey"])));
-                    if (myRow7s.Length > 0)
-                    {
-                        string myReferDocNo = myRow7s[0][0].ToString();
-                        if (myReferDocNo.Length > 0)
-                        {
-                            docNo = myReferDocNo;
-                        }
-                    }
-                }
+                docNo = GetReferredCNNo(myDtbl7, row1Ds, docNo);
                 DataRow foundRow;
                 if ((foundRow = myDtblADs.Rows.Find(docNo)) != null)
                 {
@@ -143,18 +132,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
                     // For notes with Source "CN", the first CNNo in CN2 that refers to this CNKey
                     // replaces docNo. That number is used for the ARCN lookup, in the log
                     // messages and as the DocNo. An empty referring number keeps the original CNNo.
-                    if (row1Ds["Source"].ToString() == "CN")
-                    {
-                        DataRow[] myRow7s = myDtbl7.Select(string.Format("ReferCNKey = {0}", Convert.ToInt32(row1Ds["CNKey"])));
-                        if (myRow7s.Length > 0)
-                        {
-                            string myReferDocNo = myRow7s[0][0].ToString();
-                            if (myReferDocNo.Length > 0)
-                            {
-                                docNo = myReferDocNo;
-                            }
-                        }
-                    }
+                    docNo = GetReferredCNNo(myDtbl7, row1Ds, docNo);
                     if ((foundRow = myDtblADs.Rows.Find(docNo)) != null)
                         if (myOption.ARAPOption == ImportARAPOption.SmartImportARAP && myDecimalSetting.RoundCurrency(foundRow["NetTotal"]) == netTotal && Convert.ToDateTime(foundRow["DocDate"]) == docDate)
                             continue;
@@ -489,6 +467,27 @@ namespace CYDETOR.TelroNex.DataUpgrade
                 }
             }
             SetProgressionAction(recordName, ActionCompleted);
+        }
+
+        /// <summary>
+        /// For a note with Source "CN", the first CNNo in CN2 (cn2) that refers to its CNKey;
+        /// otherwise, or when that number is empty, docNo.
+        /// </summary>
+        private static string GetReferredCNNo(DataTable cn2, DataRow note, string docNo)
+        {
+            if (note["Source"].ToString() == "CN")
+            {
+                DataRow[] myRow7s = cn2.Select(string.Format("ReferCNKey = {0}", Convert.ToInt32(note["CNKey"])));
+                if (myRow7s.Length > 0)
+                {
+                    string myReferDocNo = myRow7s[0][0].ToString();
+                    if (myReferDocNo.Length > 0)
+                    {
+                        return myReferDocNo;
+                    }
+                }
+            }
+            return docNo;
         }
     }
 }
