@@ -340,7 +340,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                             // source: a consignment already saved against the same PI or CP counts
                             // as existing. Deleting, cancelling or updating then works on a
                             // document that was created locally from the same source.
-                            docKey = dbSetting.ExecuteScalar("SELECT DocKey FROM SupplierCsgn WHERE SourceKey=?", sourceMasterKey);
+                            docKey = dbSetting.ExecuteScalar("SELECT DocKey FROM SupplierCsgn WHERE SourceKey=? AND SourceType=?", sourceMasterKey, saveRow["SourceType"].ToString());
                             if (docKey != null) { docExistStatus = 1; }
                         }
                         else

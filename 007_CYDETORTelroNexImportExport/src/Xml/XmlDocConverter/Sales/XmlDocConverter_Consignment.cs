@@ -314,7 +314,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         // invoice or cash sale counts as existing. Importing a copy with a new
                         // Guid then updates that document instead of making a second one from the
                         // same source.
-                        objDocKey = dbSetting.ExecuteScalar("SELECT DocKey FROM Csgn WHERE SourceKey=?", new object[] { sourceDocKey });
+                        objDocKey = dbSetting.ExecuteScalar("SELECT DocKey FROM Csgn WHERE SourceKey=? AND SourceType=?", new object[] { sourceDocKey, masterRow["SourceType"].ToString() });
                         if (objDocKey != null)
                         { 
                             docKeyAction = 1;
