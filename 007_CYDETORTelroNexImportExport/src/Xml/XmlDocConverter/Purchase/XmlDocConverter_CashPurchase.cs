@@ -1069,11 +1069,13 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                     if (rowRQ != null)
                     {
                         // This is the reverse of the swap in SaveData. An entry whose source is
-                        // not found keeps its DocKey and adds no DocNo, so the two lists can then
-                        // differ in length.
+                        // not found keeps its DocKey and adds a blank DocNo, so the two lists keep
+                        // the same length.
                         arrDocDtlGUID[i] = arrDocDtlGUID[i].Replace(rowRQ["DocKey"].ToString(), rowRQ["GUID"].ToString());
                         arrDocNo.Add(rowRQ[FIRSTATTRIBUTE].ToString());
                     }
+                    else
+                        arrDocNo.Add("");
                 }
 
                 rowDtl["FullTransferFromDocList"] = StringHelper.IListToCommaString(arrDocDtlGUID);
@@ -1102,6 +1104,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                         arrDocDtlGUID[i] = arrDocDtlGUID[i].Replace(rowPO["DocKey"].ToString(), rowPO["GUID"].ToString());
                         arrDocNo.Add(rowPO[FIRSTATTRIBUTE].ToString());
                     }
+                    else
+                        arrDocNo.Add("");
                 }
 
                 rowDtl["FullTransferFromDocList"] = StringHelper.IListToCommaString(arrDocDtlGUID);
@@ -1130,6 +1134,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                         arrDocDtlGUID[i] = arrDocDtlGUID[i].Replace(rowGR["DocKey"].ToString(), rowGR["GUID"].ToString());
                         arrDocNo.Add(rowGR[FIRSTATTRIBUTE].ToString());
                     }
+                    else
+                        arrDocNo.Add("");
                 }
 
                 rowDtl["FullTransferFromDocList"] = StringHelper.IListToCommaString(arrDocDtlGUID);

@@ -1071,11 +1071,13 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                     if (foundTransferRQ != null)
                     {
                         ptGUIDList[i] = ptGUIDList[i].Replace(foundTransferRQ["DocKey"].ToString(), foundTransferRQ["GUID"].ToString());
-                        // FullTransferFromDocNoList collects the DocNo of each matched source. It
-                        // can hold fewer entries than FullTransferFromDocList when some sources
-                        // are not found, so the two lists are not always aligned by index.
+                        // FullTransferFromDocNoList collects the DocNo of each matched source; a
+                        // source that is not found gets a blank DocNo, so the two lists stay
+                        // aligned by index.
                         guids.Add(foundTransferRQ[XmlDocConverter_GoodsReceived.FIRSTATTRIBUTE].ToString());
                     }
+                    else
+                        guids.Add("");
                 }
                 item["FullTransferFromDocList"] = StringHelper.IListToCommaString(ptGUIDList);
                 item["FullTransferFromDocNoList"] = StringHelper.IListToCommaString(guids.ToArray());
@@ -1104,6 +1106,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                         ptGUIDList[i] = ptGUIDList[i].Replace(foundTransferPO["DocKey"].ToString(), foundTransferPO["GUID"].ToString());
                         guids.Add(foundTransferPO[XmlDocConverter_GoodsReceived.FIRSTATTRIBUTE].ToString());
                     }
+                    else
+                        guids.Add("");
                 }
                 item["FullTransferFromDocList"] = StringHelper.IListToCommaString(ptGUIDList);
                 item["FullTransferFromDocNoList"] = StringHelper.IListToCommaString(guids.ToArray());

@@ -872,6 +872,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                         strArrFullTransferFromDocList[i] = strArrFullTransferFromDocList[i].Replace(drMatching["DocKey"].ToString(), drMatching["GUID"].ToString());
                         resultDocNo.Add(drMatching[FIRSTATTRIBUTE].ToString());
                     }
+                    else
+                        resultDocNo.Add("");
                 }
                 dr["FullTransferFromDocList"] = StringHelper.IListToCommaString(strArrFullTransferFromDocList);
                 dr["FullTransferFromDocNoList"] = StringHelper.IListToCommaString(resultDocNo.ToArray ());

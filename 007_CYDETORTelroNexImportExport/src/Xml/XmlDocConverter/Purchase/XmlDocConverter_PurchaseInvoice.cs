@@ -997,14 +997,16 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                 for (int i = 0; i < docKey.Length; i++)
                 {
                     // A key whose source document no longer exists is left as its local key, and
-                    // its document number is missing from the number list. After that, positions
-                    // in the two lists may no longer match.
+                    // its document number is blank in the number list, so positions in the two
+                    // lists still match.
                     DataRow formDocRow = dtblFormDocRQ.Rows.Find(docKey[i].Replace("RQ", ""));
                     if (formDocRow != null)
                     {
                         docKey[i] = docKey[i].Replace(formDocRow["DocKey"].ToString(), formDocRow["GUID"].ToString());
                         transferedDocNoList.Add(formDocRow["DocNo"].ToString());
                     }
+                    else
+                        transferedDocNoList.Add("");
                 }
                 formDocRQDtlRow["FullTransferFromDocList"] = CYDETOR.Misc.StringHelper.IListToCommaString(docKey);
                 formDocRQDtlRow["FullTransferFromDocNoList"] = CYDETOR.Misc.StringHelper.IListToCommaString(transferedDocNoList.ToArray());
@@ -1028,6 +1030,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                         docKey[i] = docKey[i].Replace(formDocRow["DocKey"].ToString(), formDocRow["GUID"].ToString());
                         transferedDocNoList.Add(formDocRow["DocNo"].ToString());
                     }
+                    else
+                        transferedDocNoList.Add("");
                 }
 
                 formDocPODtlRow["FullTransferFromDocList"] = CYDETOR.Misc.StringHelper.IListToCommaString(docKey);
@@ -1051,6 +1055,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                         docKey[i] = docKey[i].Replace(formDocRow["DocKey"].ToString(), formDocRow["GUID"].ToString());
                         transferedDocNoList.Add(formDocRow["DocNo"].ToString());
                     }
+                    else
+                        transferedDocNoList.Add("");
                 }
                 formDocGRDtlRow["FullTransferFromDocList"] = CYDETOR.Misc.StringHelper.IListToCommaString(docKey);
                 formDocGRDtlRow["FullTransferFromDocNoList"] = CYDETOR.Misc.StringHelper.IListToCommaString(transferedDocNoList.ToArray());

@@ -808,6 +808,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                         assignDocList[j] = assignDocList[j].Replace(rFound["DocKey"].ToString(), rFound["GUID"].ToString());
                         lsDocNo.Add(rFound[FIRSTATTRIBUTE].ToString());
                     }
+                    else
+                        lsDocNo.Add("");
                 }
                 dr["FullTransferFromDocList"] = StringHelper.IListToCommaString(assignDocList);
                 dr["FullTransferFromDocNoList"] = StringHelper.IListToCommaString(lsDocNo.ToArray());

@@ -777,6 +777,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
 						curFullTransferFromDocListArray[i] = curFullTransferFromDocListArray[i].Replace(drFromDocListRow["DocKey"].ToString(), drFromDocListRow["GUID"].ToString());
 						fullTransferFromDocNoList.Add(drFromDocListRow[FIRSTATTRIBUTE].ToString());
 					}
+					else
+						fullTransferFromDocNoList.Add("");
 				}
 				drDetail["FullTransferFromDocList"] = StringHelper.IListToCommaString(curFullTransferFromDocListArray);
 				drDetail["FullTransferFromDocNoList"] = StringHelper.IListToCommaString(fullTransferFromDocNoList.ToArray());

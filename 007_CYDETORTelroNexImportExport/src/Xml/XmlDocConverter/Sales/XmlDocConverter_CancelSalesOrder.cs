@@ -637,10 +637,12 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                     if (tgtDr != null)
                     {
                         // Only DocKeys that are found are swapped. An order that is missing keeps
-                        // its DocKey, and it gets no DocNo, so the two lists can fall out of step.
+                        // its DocKey, and it gets a blank DocNo, so the two lists stay in step.
                         subLists[i] = subLists[i].Replace(tgtDr["DocKey"].ToString(), tgtDr["GUID"].ToString());
                         docNoList.Add(tgtDr[FIRSTATTRIBUTE].ToString());
                     }
+                    else
+                        docNoList.Add("");
                 }
 
                 dr["FullTransferFromDocList"] = StringHelper.IListToCommaString(subLists);

@@ -1104,6 +1104,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         arrFullTransferFromDocList[i] = arrFullTransferFromDocList[i].Replace(rowFQt["DocKey"].ToString(), rowFQt["GUID"].ToString());
                         arrNos.Add(rowFQt[FIRSTATTRIBUTE].ToString());
                     }
+                    else
+                        arrNos.Add("");
                 }
                 rowCurrDtl["FullTransferFromDocList"]=CYDETOR.Misc.StringHelper.IListToCommaString(arrFullTransferFromDocList);
                 rowCurrDtl["FullTransferFromDocNoList"]=CYDETOR.Misc.StringHelper.IListToCommaString(arrNos.ToArray());
@@ -1128,6 +1130,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         arrFullTransferFromDocList[i] = arrFullTransferFromDocList[i].Replace(rowFSO["DocKey"].ToString(), rowFSO["GUID"].ToString());
                         arrNos.Add(rowFSO[FIRSTATTRIBUTE].ToString());
                     }
+                    else
+                        arrNos.Add("");
                 }
                 rowCurrDtl["FullTransferFromDocList"] = CYDETOR.Misc.StringHelper.IListToCommaString(arrFullTransferFromDocList);
                 rowCurrDtl["FullTransferFromDocNoList"] = CYDETOR.Misc.StringHelper.IListToCommaString(arrNos.ToArray());
@@ -1153,6 +1157,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         arrFullTransferFromDocList[i] = arrFullTransferFromDocList[i].Replace(rowFDO["DocKey"].ToString(), rowFDO["GUID"].ToString());
                         arrNos.Add(rowFDO[FIRSTATTRIBUTE].ToString());
                     }
+                    else
+                        arrNos.Add("");
                 }
                 rowCurrDtl["FullTransferFromDocList"] = CYDETOR.Misc.StringHelper.IListToCommaString(arrFullTransferFromDocList);
                 rowCurrDtl["FullTransferFromDocNoList"] = CYDETOR.Misc.StringHelper.IListToCommaString(arrNos.ToArray());

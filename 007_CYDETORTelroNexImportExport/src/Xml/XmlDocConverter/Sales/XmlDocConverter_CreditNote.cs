@@ -794,6 +794,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                 for (int i = 0; i < transferCol.Length; i++)
                 {
                     DataRow fromDocInfoRow = fromDocTable.Rows.Find(transferCol[i].Replace("IV",""));
+                    if (fromDocInfoRow == null)
+                        fromDocNo.Add("");
                     if (fromDocInfoRow != null)
                     {
                         // Invoice DocKeys in the transfer list are replaced by GUIDs, and the

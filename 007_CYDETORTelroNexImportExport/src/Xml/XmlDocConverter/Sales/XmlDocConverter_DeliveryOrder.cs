@@ -1066,7 +1066,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         str[i] = str[i].Replace(drQTTemp["DocKey"].ToString(), drQTTemp["GUID"].ToString());
                         ntos.Add(drQTTemp[XmlDocConverter_DeliveryOrder.FIRSTATTRIBUTE].ToString());
                     }
-                    // else Deleted, then no map
+                    else // Deleted, then no map: a blank DocNo keeps the two lists in step
+                        ntos.Add("");
                 }
                 drDetailRow["FullTransferFromDocList"] = StringHelper.IListToCommaString(str);
                 drDetailRow["FullTransferFromDocNoList"] = StringHelper.IListToCommaString(ntos.ToArray());
@@ -1091,6 +1092,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         str[i] = str[i].Replace(drSOTemp["DocKey"].ToString(), drSOTemp["GUID"].ToString());
                         ntos.Add(drSOTemp[XmlDocConverter_DeliveryOrder.FIRSTATTRIBUTE].ToString());
                     }
+                    else
+                        ntos.Add("");
                 }
                 drDetailRow["FullTransferFromDocList"] = StringHelper.IListToCommaString(str);
                 drDetailRow["FullTransferFromDocNoList"] = StringHelper.IListToCommaString(ntos.ToArray());

@@ -683,11 +683,13 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
 					DataRow drFromDO = dtblFromDO.Rows.Find(fullTransferIdList[intCount].Replace("DO", ""));
 					if (drFromDO != null)
 					{
-						// Entries whose delivery order is not found keep their DocKey and add no
-						// DocNo, so the two lists may differ in length.
+						// Entries whose delivery order is not found keep their DocKey and add a
+						// blank DocNo, so the two lists keep the same length.
 						fullTransferIdList[intCount] = fullTransferIdList[intCount].Replace(drFromDO["DocKey"].ToString(), drFromDO["GUID"].ToString());
 						fromDocNoList.Add(drFromDO["DocNo"].ToString());
 					}
+					else
+						fromDocNoList.Add("");
 				}
 				drFromDR["FullTransferFromDocList"] = StringHelper.IListToCommaString(fullTransferIdList);
 				drFromDR["FullTransferFromDocNoList"] = StringHelper.IListToCommaString(fromDocNoList.ToArray());

@@ -969,11 +969,13 @@ WHERE d.DocKey IN (SELECT * FROM List(?))";
                     if (qtRow != null)
                     {
                         // An entry whose source document is gone is left with its DocKey
-                        // unchanged, and no DocNo is added for it. The two lists can then differ
-                        // in length.
+                        // unchanged, and a blank DocNo is added for it. The two lists keep the
+                        // same length.
                         qtDocKeys[i] = qtDocKeys[i].Replace(qtRow["DocKey"].ToString(), qtRow["GUID"].ToString());
                         docNos.Add(qtRow[FIRSTATTRIBUTE].ToString());
                     }
+                    else
+                        docNos.Add("");
                 }
                 dtlRow["FullTransferFromDocList"] = CYDETOR.Misc.StringHelper.IListToCommaString(qtDocKeys);
                 dtlRow["FullTransferFromDocNoList"] = CYDETOR.Misc.StringHelper.IListToCommaString(docNos.ToArray());
@@ -998,6 +1000,8 @@ WHERE d.DocKey IN (SELECT * FROM List(?))";
                         soDocKeys[i] = soDocKeys[i].Replace(soRow["DocKey"].ToString(), soRow["GUID"].ToString());
                         docNos.Add(soRow[FIRSTATTRIBUTE].ToString());
                     }
+                    else
+                        docNos.Add("");
                 }
                 dtlRow["FullTransferFromDocList"] = CYDETOR.Misc.StringHelper.IListToCommaString(soDocKeys);
                 dtlRow["FullTransferFromDocNoList"] = CYDETOR.Misc.StringHelper.IListToCommaString(docNos.ToArray());
@@ -1022,6 +1026,8 @@ WHERE d.DocKey IN (SELECT * FROM List(?))";
                         doDocKeys[i] = doDocKeys[i].Replace(doRow["DocKey"].ToString(), doRow["GUID"].ToString());
                         docNos.Add(doRow[FIRSTATTRIBUTE].ToString());
                     }
+                    else
+                        docNos.Add("");
                 }
                 dtlRow["FullTransferFromDocList"] = CYDETOR.Misc.StringHelper.IListToCommaString(doDocKeys);
                 dtlRow["FullTransferFromDocNoList"] = CYDETOR.Misc.StringHelper.IListToCommaString(docNos.ToArray());

@@ -862,8 +862,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                 for (int i = 0; i < docKeyList.Length; i++)
                 {
                     DataRow quotationRow = dtFromDoc.Rows.Find(docKeyList[i].Replace("QT", ""));
-                    // An entry with no matching quotation keeps its DocKey and adds no DocNo, so
-                    // the two lists can then differ in length.
+                    // An entry with no matching quotation keeps its DocKey and adds a blank DocNo,
+                    // so the two lists keep the same length.
                     if (quotationRow != null)
                     {
                         // Each quotation DocKey in the transfer list is swapped for its GUID, so
@@ -872,6 +872,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         docKeyList[i] = docKeyList[i].Replace(quotationRow["DocKey"].ToString(), quotationRow["GUID"].ToString());
                         docNoList.Add(quotationRow[FIRSTATTRIBUTE].ToString());
                     }
+                    else
+                        docNoList.Add("");
                 }
 
                 dr["FullTransferFromDocList"] = CYDETOR.Misc.StringHelper.IListToCommaString(docKeyList);
