@@ -334,7 +334,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Stock
                     XmlDocumentSaveData.UpdateRow(myStockTransfer.DataTableMaster.Rows[0], dr, lstMasterExceptColumn, myMasterBooleanColumn, new List<XmlCustomDataTypeColumnConverter>(), myMasterXMLProvidedColumns);
 
                     // Try to avoid user to move stock from different location.
-                    if (string.Compare(myStockTransfer.DataTableMaster.Rows[0]["FromLocation"].ToString(), dr["FromLocation"].ToString(), true) != 0)
+                    if (myMasterXMLProvidedColumns.Contains("FromLocation") && string.Compare(myStockTransfer.DataTableMaster.Rows[0]["FromLocation"].ToString(), dr["FromLocation"].ToString(), true) != 0)
                         myStockTransfer.DataTableMaster.Rows[0]["FromLocation"] = dr["FromLocation"];
                     #endregion
 
