@@ -763,7 +763,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter
             cspp.KeyContainerName = XmlDocConverterHelper.KEYCONTAINERNAME;
             cspp.Flags = CspProviderFlags.UseMachineKeyStore;
 
-            CryptoKeyAccessRule rule = new CryptoKeyAccessRule("everyone", System.Security.AccessControl.CryptoKeyRights.FullControl, System.Security.AccessControl.AccessControlType.Allow);
+            CryptoKeyAccessRule rule = new CryptoKeyAccessRule(System.Security.Principal.WindowsIdentity.GetCurrent().User, System.Security.AccessControl.CryptoKeyRights.FullControl, System.Security.AccessControl.AccessControlType.Allow);
 
             cspp.CryptoKeySecurity = new CryptoKeySecurity();
             cspp.CryptoKeySecurity.SetAccessRule(rule);
