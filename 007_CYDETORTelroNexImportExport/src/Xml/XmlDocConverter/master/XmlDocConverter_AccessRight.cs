@@ -315,9 +315,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
                     }
                     filterUserMaster.AcceptChanges();                    
                 }
-                // This result replaces the one from the user pass, so only this last result
-                // reaches the log below.
-                result = XmlDocumentSaveData.SaveData(dbSetting, selectSql, DOCUMENTTYPE, filterUserMaster,
+                // This result is added to the one from the user pass, so both reach the log below.
+                result += XmlDocumentSaveData.SaveData(dbSetting, selectSql, DOCUMENTTYPE, filterUserMaster,
                 uniqueFieldList, keyFieldList, myMasterBooleanColumn, myMasterXMLProvidedColumns, new List<XmlCustomDataTypeColumnConverter>(),
                 saveProgress,importCriteria);
 
