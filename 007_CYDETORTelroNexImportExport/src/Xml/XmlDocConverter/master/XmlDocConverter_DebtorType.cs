@@ -133,10 +133,12 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
             String masterSQL = @"SELECT * FROM DebtorType WHERE DebtorType IN (SELECT * FROM List2(?))";
             DataTable masterDataTable = myDBSetting.GetDataTable(masterSQL, false, keysStr);
             if (masterDataTable != null)
+            {
                 dataSource.Tables.Add(masterDataTable);
-            // Throws if the query gave no table, since Tables[0] then does not exist and the
-            // Contains check in WriteXML is never reached.
-            dataSource.Tables[0].TableName = "master";
+                // Named only when the query gave a table, so the Contains check in WriteXML can
+                // return early otherwise.
+                dataSource.Tables[0].TableName = "master";
+            }
 
             return dataSource;
         }
