@@ -131,9 +131,11 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
             String masterSQL = @"SELECT * FROM Dept WHERE DeptNo IN (SELECT * FROM List2(?))";
             DataTable masterDataTable = myDBSetting.GetDataTable(masterSQL, false, keysStr);
             if (masterDataTable != null)
+            {
                 dataSource.Tables.Add(masterDataTable);
-            // Throws when GetDataTable returned null, because Tables[0] is missing then.
-            dataSource.Tables[0].TableName = "master";
+                // Named only when GetDataTable returned a table, because Tables[0] is missing otherwise.
+                dataSource.Tables[0].TableName = "master";
+            }
 
             return dataSource;
         }
