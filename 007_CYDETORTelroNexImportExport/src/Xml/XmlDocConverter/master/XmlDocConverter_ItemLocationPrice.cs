@@ -160,25 +160,40 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
             }
 
             keys = keysList.ToArray();      
-            foreach (string key in keys)
+            // Keys are queried in batches so the parameter count of each query stays bounded.
+            const int keyBatchSize = 500;
+            DataTable masterDt = null;
+            for (int start = 0; start < keys.Length; start += keyBatchSize)
             {
-                // Each key is "ItemCode:UOM:Location", for example "A1:PCS:HQ" gives three values.
-                // The number of parts must be exactly three to keep the parameters aligned with
-                // the placeholders.
-                string[] keySplit = key.Split(':');
-                sqlWhere += "(ItemCode=? AND UOM=? AND Location=?) OR ";
-                valueList.AddRange(keySplit);
-            }
+                sqlWhere = "";
+                valueList.Clear();
+                for (int i = start; i < keys.Length && i < start + keyBatchSize; i++)
+                {
+                    string key = keys[i];
+                    // Each key is "ItemCode:UOM:Location", for example "A1:PCS:HQ" gives three values.
+                    // The number of parts must be exactly three to keep the parameters aligned with
+                    // the placeholders.
+                    string[] keySplit = key.Split(':');
+                    sqlWhere += "(ItemCode=? AND UOM=? AND Location=?) OR ";
+                    valueList.AddRange(keySplit);
+                }
 
-            // No keys means no query runs and an empty DataSet is returned, so nothing is written.
-            if (sqlWhere != "")
-            {
                 // Drops the final " OR " (4 characters).
                 sqlWhere = sqlWhere.Substring(0, sqlWhere.Length - 4);
                 string sqlCmd = "SELECT * FROM ItemLocationPrice WHERE " + sqlWhere;
                 DataTable dt = myDBSetting.GetDataTable(sqlCmd, false, valueList.ToArray());
-                if (dt != null)
-                    ds.Tables.Add(dt);
+                if (dt == null)
+                    continue;
+                if (masterDt == null)
+                    masterDt = dt;
+                else
+                    masterDt.Merge(dt);
+            }
+
+            // No keys means no query runs and an empty DataSet is returned, so nothing is written.
+            if (masterDt != null)
+            {
+                ds.Tables.Add(masterDt);
                 ds.Tables[0].TableName = "master";
             }
             return ds;
