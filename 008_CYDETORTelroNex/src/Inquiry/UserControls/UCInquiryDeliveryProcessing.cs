@@ -217,6 +217,7 @@ namespace CYDETOR.TelroNex.Inquiry.UserControls
             resources.ApplyResources(this, "$this");
             this.Controls.Add(this.pnMiddle);
             this.Name = "UCInquiryDeliveryProcessing";
+            this.VisibleChanged += new System.EventHandler(this.UCInquiryDeliveryProcessing_VisibleChanged);
             this.toolTipController1.SetSuperTip(this, ((DevExpress.Utils.SuperToolTip)(resources.GetObject("$this.SuperTip"))));
             this.toolTipController1.SetTitle(this, resources.GetString("$this.Title"));
             this.toolTipController1.SetToolTip(this, resources.GetString("$this.ToolTip"));
