@@ -80,12 +80,14 @@ namespace CYDETOR.TelroNex.ManageAccountBook
             {
                 AppMessage.ShowErrorMessage(this, Localizer.GetString(
                     ManageAccountBookStringId.ErrorMessage_ProvideServerName));
+                this.DialogResult = DialogResult.None;
                 return;
             }
             if (databaseName.Length == 0)
             {
                 AppMessage.ShowErrorMessage(this, Localizer.GetString(
                     ManageAccountBookStringId.ErrorMessage_ProvideDatabaseName));
+                this.DialogResult = DialogResult.None;
                 return;
             }
 
@@ -129,6 +131,7 @@ namespace CYDETOR.TelroNex.ManageAccountBook
             // check if target sql version is supported
             if (FormAttachAccountBook.IsTargetSQLServer(dbSetting) == false)
             {
+                this.DialogResult = DialogResult.None;
                 return;
             }
 
@@ -177,10 +180,6 @@ namespace CYDETOR.TelroNex.ManageAccountBook
                 return;
             }
             
-            // clear private data folder before any modification
-            Directory.Delete(dbSetting.PrivateDataPath, true);
-
-
             // register account book
             try
             {
@@ -190,6 +189,11 @@ namespace CYDETOR.TelroNex.ManageAccountBook
                     @"SELECT CompanyName, Remark, RemarkColor FROM PROFILE");
                 if (dataRow != null)
                 {
+                    // clear private data folder before any modification
+                    if (Directory.Exists(dbSetting.PrivateDataPath))
+                    {
+                        Directory.Delete(dbSetting.PrivateDataPath, true);
+                    }
                     // RemarkColor is converted to an int before it is stored with the book entry.
                     int remarkColor = CYDETOR.Data.Convert.ToInt32(dataRow["RemarkColor"]);
                     DatabaseManagement.Default.DatabaseManager.AddDatabaseInfo(
