@@ -89,7 +89,12 @@ namespace CYDETOR.TelroNex.ManageAccountBook
             try
             {
                 // Check for database existance
-                dbutils.IsDatabaseExists(databaseName);
+                if (!dbutils.IsDatabaseExists(databaseName))
+                {
+                    AppMessage.ShowErrorMessage(Localizer.GetString(CYDETORStringId.ErrorMessage_ServerDatabaseNotExist));
+                    this.DialogResult = DialogResult.None;
+                    return;
+                }
             }
             catch (DataAccessException)
             {
@@ -101,6 +106,7 @@ namespace CYDETOR.TelroNex.ManageAccountBook
 
             if (!FormAttachAccountBook.IsTargetSQLServer(baseDBSetting))
             {
+                this.DialogResult = DialogResult.None;
                 return;
             }
 
