@@ -412,7 +412,7 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMListing
 			// Detail Sort By
 			if (Criteria.DetailSortBy == BOMListingDetailSortByOption.Sequence)
 			{
-				myDetailSortBy = ", CAST (Seq AS NVARCHAR(10)) AS DetailSortID";
+				myDetailSortBy = ", RIGHT('0000000000' + CAST (Seq AS NVARCHAR(10)), 10) AS DetailSortID";
 			}
 			else if (Criteria.DetailSortBy == BOMListingDetailSortByOption.ItemCode)
 			{
@@ -486,7 +486,7 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMListing
 					{
 						foreach (DataRow dr in tblSubItem.Rows)
 						{
-							dr["DetailSortID"] = dr[strFieldName].ToString();
+							dr["DetailSortID"] = strFieldName == "Seq" ? dr[strFieldName].ToString().PadLeft(10, '0') : dr[strFieldName].ToString();
 						}
 					}
 				}
@@ -559,9 +559,14 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMListing
 			ds.Tables.Add(ReportOptions());
 
 			// This runs after the copy, so only the report data set is changed. The tracking
-			// fields are updated, however, so a second call with the same criteria skips the
-			// rewrite.
+			// fields are restored afterwards, so every call rewrites its fresh copy.
+			BOMListingSortByOption savedSortID = mySortIDWhenInquiry;
+			BOMListingDetailSortByOption savedDetailSortID = myDetailSortIDWhenInquiry;
+			BOMListingGroupByOption savedGroupingID = myGroupingIDWhenInquiry;
 			FilterByReportOptions(ds.Tables["Master"], ds.Tables["Detail"]);
+			mySortIDWhenInquiry = savedSortID;
+			myDetailSortIDWhenInquiry = savedDetailSortID;
+			myGroupingIDWhenInquiry = savedGroupingID;
 
 			ds.AddDefaultTables();
 
