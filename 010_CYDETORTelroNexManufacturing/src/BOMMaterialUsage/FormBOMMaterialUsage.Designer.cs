@@ -28,6 +28,7 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMMaterialUsage
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormBOMMaterialUsage));
             this.panInquiry = new DevExpress.XtraEditors.PanelControl();
             this.sbtnClose = new DevExpress.XtraEditors.SimpleButton();
@@ -53,7 +54,7 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMMaterialUsage
             this.colItemGroup = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colItemType = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colQty = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.barManager1 = new DevExpress.XtraBars.BarManager();
+            this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.bar1 = new DevExpress.XtraBars.Bar();
             this.barSubItem1 = new DevExpress.XtraBars.BarSubItem();
             this.barBtnDesignReport = new DevExpress.XtraBars.BarButtonItem();
@@ -65,7 +66,7 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMMaterialUsage
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
             this.panelHeader1 = new CYDETOR.TelroNex.Controls.PanelHeader();
-            this.timer1 = new System.Windows.Forms.Timer();
+            this.timer1 = new System.Windows.Forms.Timer(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.panInquiry)).BeginInit();
             this.panInquiry.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.luedtSubItemCode.Properties)).BeginInit();
