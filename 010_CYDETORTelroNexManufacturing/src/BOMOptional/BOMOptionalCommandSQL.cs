@@ -224,6 +224,7 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMOptional {
 			}
 			catch (SqlException ex) {
 				DataError.HandleSqlException(ex);
+				throw;
 			}
 			finally {
 				dbSetting.EndTransaction();
@@ -320,6 +321,7 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMOptional {
 			}
 			catch (SqlException ex) {
 				DataError.HandleSqlException(ex);
+				throw;
 			}
 			finally {
 				dbSetting.EndTransaction();
@@ -455,16 +457,16 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMOptional {
 						decimal oQty = CYDETOR.Data.Convert.ToDecimal(row["Qty"]);
 						foreach (DataRow oldRow in oldBOMOptional) {
 							if (CYDETOR.Data.Convert.ToInt64(oldRow["BOMOptionalKey"]) == CYDETOR.Data.Convert.ToInt64(row["BOMOptionalKey"])) {
-								// The old quantity is read as an integer, so any fractional part
-								// of it is dropped from the difference.
-								oQty = oQty - CYDETOR.Data.Convert.ToInt32(oldRow["Qty"]);
+								// The old quantity is read as a decimal, so any fractional part
+								// of it is kept in the difference.
+								oQty = oQty - CYDETOR.Data.Convert.ToDecimal(oldRow["Qty"]);
 								break;
 							}
 						}
 						if (oQty != 0) {
 							// The factor is put into the SQL text with Format, while the key stays
 							// a parameter; all packages fill the same table.
-							string sql2 = string.Format(sql, oQty);
+							string sql2 = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, oQty);
 							cmd.Parameters["@BOMOptionalKey"].Value = row["BOMOptionalKey"];
 							cmd.CommandText = sql2;
 							adapter.SelectCommand = cmd;
