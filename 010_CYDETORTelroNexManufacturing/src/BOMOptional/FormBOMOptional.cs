@@ -40,7 +40,7 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMOptional
                 if (drs.Length > 0)
                 {
                     dr["Tick"] = "T";
-                    dr["Qty"] = CYDETOR.Data.Convert.ToInt32(drs[0]["Qty"]);
+                    dr["Qty"] = CYDETOR.Data.Convert.ToDecimal(drs[0]["Qty"]);
                 }
                 dr.EndEdit();
                 // Marks the pre-filled ticks and quantities as unchanged, so only the user's own
