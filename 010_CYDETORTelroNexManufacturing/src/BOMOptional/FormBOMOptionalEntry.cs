@@ -286,6 +286,7 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMOptional
                 // Control state is refreshed so the caption and proceed-new visibility follow the
                 // new entity's action.
                 this.SetControlState();
+                this.InitUndoManager();
             }
         }
 
@@ -585,6 +586,8 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMOptional
                 else if (result == System.Windows.Forms.DialogResult.Yes)
                 {
                     bool saved = this.Save(SaveAction.Save);
+                    if (!saved)
+                        e.Cancel = true;
                 }
             }
         }
