@@ -76,7 +76,7 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMOptional {
 
 			// Saved criteria are reused between sessions; defaults are used when nothing is stored
 			// or the stored data cannot be cast.
-			myCriteria = (PrintCriteriaBOMOptional)PersistenceUtil.LoadCriteriaData(myDBSetting, "PrintCriteriaBOMOptional.setting");
+			myCriteria = PersistenceUtil.LoadCriteriaData(myDBSetting, "PrintCriteriaBOMOptional.setting") as PrintCriteriaBOMOptional;
 			if (myCriteria == null) {
 				myCriteria = new PrintCriteriaBOMOptional();
 			}
