@@ -83,6 +83,30 @@ namespace Tests.Manufacturing
 			Assert.Equal(8m, summary.Select("SubItemCode = 'RAW-2'")[0]["TotalRequiredQty"]);
 		}
 
+		/// <summary>The inquiry whose sub-BOM query fails, as ExecuteSQL's null after a too-large quantity.</summary>
+		private class FailedInquiry : CheckBOMMaterialItemInquiry
+		{
+		}
+
+		[Fact]
+		public void FailedSubBomQueryKeepsTheLines()
+		{
+			CheckBOMMaterialFormHelper helper = new CheckBOMMaterialFormHelper(OfflineBook.Create("CheckBOMFailed"));
+			DataTable finished = Lines();
+			AddLine(finished, "SUB-A", 2m, 1m, 0m);
+			AddLine(finished, "RAW-1", 3m, 1m, 5m);
+			DataTable bomItems = new DataTable();
+			bomItems.Columns.Add("ItemCode");
+			bomItems.Rows.Add("SUB-A");
+
+			DataTable result = ResultTable();
+			int nextKey = 1;
+			new FailedInquiry().AddSubDetail(result, finished.Select(), bomItems, 0, ref nextKey, 1m, helper, 0);
+
+			Assert.Equal(2, result.Rows.Count);
+			Assert.Equal(new object[] { "RAW-1", 2, 0, 1, "" }, Tree(result.Rows[1]));
+		}
+
 		private static object[] Tree(DataRow row)
 		{
 			return new object[] { row["SubItemCode"], row["Key"], row["ParentKey"], row["Level"], row["IsBomItem"].ToString() };

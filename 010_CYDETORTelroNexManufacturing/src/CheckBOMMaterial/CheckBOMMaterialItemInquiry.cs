@@ -122,8 +122,8 @@ namespace CYDETOR.TelroNex.Manufacturing.CheckBOMMaterial {
                     }
 
                     // checkTable is null when the query failed (ExecuteSQL returns null), and
-                    // Select would then throw.
-                    DataRow[] drSubDetail = checkTable.Select();
+                    // no sub rows are added then.
+                    DataRow[] drSubDetail = checkTable != null ? checkTable.Select() : new DataRow[0];
                     AddSubDetail(resultTable, drSubDetail, bomTable, Convert.ToInt32(row["Key"]), ref nextKey, Convert.ToDecimal(row["TotalRequiredQty"]), helper, level);
 
                     // Marked after the recursion; BuildSummary drops rows marked "T", so only leaf
