@@ -153,12 +153,12 @@ namespace CYDETOR.TelroNex.Manufacturing.CheckBOMMaterial {
             Query1 += " (s.FOCQty - s.FOCTransferedQty) > 0) AND SO.Transferable = 'T' And s.Transferable = 'T' AND SO.Cancelled = 'F' GROUP BY s.Rate)*u.Rate AS SOQty,";
             Query1 += " (SELECT SUM(COALESCE(a1.Qty,0) - COALESCE(a1.TransferedQty,0))";
             Query1 += " FROM ASMOrder a1";
-            Query1 += " LEFT OUTER JOIN ItemUOM uA1 ON uA1.ItemCode = a1.ItemCode WHERE a1.ItemCode = b.SubItemCode AND uA1.UOM = s.BaseUOM AND a1.Cancelled = 'F') AS AOQty,";
+            Query1 += " LEFT OUTER JOIN ItemUOM uA1 ON uA1.ItemCode = a1.ItemCode WHERE a1.ItemCode = b.SubItemCode AND uA1.UOM = s.BaseUOM AND u.UOM = s.BaseUOM AND a1.Cancelled = 'F') AS AOQty,";
             Query1 += " (-(COALESCE((SELECT SUM(COALESCE(a2.Qty,0) - COALESCE(a2.TransferedQty,0))";
             Query1 += " FROM ASMOrderDtl a2";
             Query1 += " INNER JOIN ASMOrder C7 ON a2.DocKey = C7.DocKey";
             Query1 += " LEFT OUTER JOIN ItemUOM uA2 ON uA2.ItemCode = a2.ItemCode";
-            Query1 += " WHERE a2.ItemCode = b.SubItemCode AND uA2.UOM = s.BaseUOM AND C7.Cancelled = 'F'),0))) AS AODtlQty ";
+            Query1 += " WHERE a2.ItemCode = b.SubItemCode AND uA2.UOM = s.BaseUOM AND u.UOM = s.BaseUOM AND C7.Cancelled = 'F'),0))) AS AODtlQty ";
             Query1 += " INTO #Temp";
             Query1 += " FROM ITEMBOM b INNER JOIN ItemUOM u ON u.ItemCode = b.SubItemCode LEFT OUTER JOIN Item s ON s.ItemCode = b.SubItemCode " + subWhere;
 
