@@ -875,9 +875,8 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
         private void AddNewSubItem(ref ArrayList ar, string itemCode, decimal Rate, decimal Qty, decimal OverheadCost)
         {
             this.UpdateTreeList();
-            // ar[ar.Count - 1] throws when the list is empty, so at least one existing line is
-            // needed.
-            if ((TreeListNode)ar[ar.Count - 1] != null)
+            // An empty list is accepted; otherwise the last entry must be a node.
+            if (ar.Count == 0 || (TreeListNode)ar[ar.Count - 1] != null)
             {
                 // The new line is read back through the focused node, so this relies on AddDetail
                 // focusing the added line.
