@@ -588,7 +588,9 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                 return;
             for (int i = 0; i < rows.Length; i++)
             {
-                view.GetDataRow(rows[i])["Tick"] = true;
+                DataRow dataRow = view.GetDataRow(rows[i]);
+                if (dataRow != null)
+                    dataRow["Tick"] = true;
             }
         }
 
