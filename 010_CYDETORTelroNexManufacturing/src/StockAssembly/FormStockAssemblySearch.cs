@@ -159,7 +159,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
             // Commits a pending checkbox edit in the grid to the table first. Without this, the
             // row the user ticked last could be missed by the Select below.
             CYDETOR.XtraUtils.GridViewUtils.UpdateData(gridViewStockAssembly);
-            DataRow[] selectedRows = mySearchDataTable.Select("Delete = True");
+            DataRow[] selectedRows = mySearchDataTable.Columns.IndexOf("Delete") < 0 ? new DataRow[0] : mySearchDataTable.Select("Delete = True");
             if (selectedRows.Length == 0)
             {
                 CYDETOR.Application.AppMessage.ShowMessage(this, Localizer.GetString(StockAssemblyStringId.ShowMessage_NoStockAssemblySelected));
