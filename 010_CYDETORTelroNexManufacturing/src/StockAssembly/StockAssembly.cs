@@ -491,9 +491,13 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                 detail.FromAsmOrderDtlKey = Convert.ToInt64(rd["DtlKey"]);
                 detail.ItemCode = Convert.ToDBString(rd["ItemCode"]);
                 detail.Rate = Convert.ToDecimal(rd["Rate"]);
-                // Here the order quantity is used as a divisor with no zero check.
-                detail.Qty = myCommand.DecimalSetting.RoundQuantity(Convert.ToDecimal(rd["Qty"]) * (newQty / Convert.ToDecimal(ds.Tables[MasterTableName].Rows[0]["Qty"])));
-                detail.OrderQty = myCommand.DecimalSetting.RoundQuantity(Convert.ToDecimal(rd["Qty"]) * (newQty / Convert.ToDecimal(ds.Tables[MasterTableName].Rows[0]["Qty"])));
+                // Here the order quantity is used as a divisor. An order quantity of zero leaves
+                // the default quantities.
+                if (Convert.ToDecimal(ds.Tables[MasterTableName].Rows[0]["Qty"]) != 0)
+                {
+                    detail.Qty = myCommand.DecimalSetting.RoundQuantity(Convert.ToDecimal(rd["Qty"]) * (newQty / Convert.ToDecimal(ds.Tables[MasterTableName].Rows[0]["Qty"])));
+                    detail.OrderQty = myCommand.DecimalSetting.RoundQuantity(Convert.ToDecimal(rd["Qty"]) * (newQty / Convert.ToDecimal(ds.Tables[MasterTableName].Rows[0]["Qty"])));
+                }
                 detail.IsBOMItem = Convert.TextToBoolean(rd["IsBOMItem"]);
                 detail.ParentDtlKey = Convert.ToInt64(rd["ParentDtlKey"]);
 
