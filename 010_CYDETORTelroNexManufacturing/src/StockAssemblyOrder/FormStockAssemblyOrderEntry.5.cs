@@ -404,7 +404,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
 		private void AddNewSubItem(ref ArrayList ar, string itemCode, decimal Rate, decimal Qty, decimal overheadCost)
 		{
 			UpdateTreeList();
-			if ((TreeListNode)ar[ar.Count - 1] != null)
+			if (ar.Count == 0 || (TreeListNode)ar[ar.Count - 1] != null)
 			{
 				myStockAssemblyOrder.AddDetail();
 				SortTreeList();
