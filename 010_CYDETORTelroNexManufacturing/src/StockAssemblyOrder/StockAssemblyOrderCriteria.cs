@@ -97,7 +97,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
             Add(new TextSearch("A", "Remark3", Localizer.GetString(StockAssemblyOrderStringId.Remark3)));
             Add(new TextSearch("A", "Remark4", Localizer.GetString(StockAssemblyOrderStringId.Remark4)));
             Add(new TextSearch("A", "RefDocNo", Localizer.GetString(StockAssemblyOrderStringId.RefDocNo)));
-            Add(new TextSearch("A", "ExpectedCompletedDate", Localizer.GetString(StockAssemblyOrderStringId.ExpectedCompletionDate)));
+            Add(new Filter("A", "ExpectedCompletedDate", Localizer.GetString(StockAssemblyOrderStringId.ExpectedCompletionDate), FilterControlType.Date));
             // UOM is a detail field on alias "B" but is listed among the master fields.
             Add(new TextSearch("B", "UOM", Localizer.GetString(StockAssemblyOrderStringId.UOM)));
             Add(new Filter("A", "CreatedUserID", Localizer.GetString(StockAssemblyOrderStringId.CreatedUserID), FilterControlType.User));
