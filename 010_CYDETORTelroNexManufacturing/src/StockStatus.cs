@@ -33,7 +33,7 @@ FROM SO INNER JOIN SODTL s ON s.DocKey = SO.DocKey WHERE s.ItemCode = i.ItemCode
 GROUP BY s.Rate),0) +
 COALESCE((SELECT SUM(COALESCE(a1.Qty,0) - COALESCE(a1.TransferedQty,0))
 FROM ASMOrder a1 INNER JOIN Item ON a1.ItemCode = Item.ItemCode
-LEFT OUTER JOIN ItemUOM uA1 ON uA1.ItemCode = a1.ItemCode AND uA1.UOM=Item.BaseUOM WHERE a1.ItemCode = i.ItemCode AND uA1.UOM = u.UOM AND a1.Location = c.Location AND ISNULL(a1.BatchNo,'')=ISNULL(b.BatchNo,'') AND a1.DocKey<>@DocKey),0) + 
+LEFT OUTER JOIN ItemUOM uA1 ON uA1.ItemCode = a1.ItemCode AND uA1.UOM=Item.BaseUOM WHERE a1.ItemCode = i.ItemCode AND uA1.UOM = u.UOM AND a1.Location = c.Location AND a1.Cancelled = 'F' AND ISNULL(a1.BatchNo,'')=ISNULL(b.BatchNo,'') AND a1.DocKey<>@DocKey),0) + 
 COALESCE((-(COALESCE((SELECT SUM(COALESCE(a2.Qty,0) - COALESCE(a2.TransferedQty,0))
 FROM ASMOrderDtl a2 INNER JOIN Item ON a2.ItemCode = Item.ItemCode
 LEFT OUTER JOIN ItemUOM uA2 ON uA2.ItemCode = a2.ItemCode AND uA2.UOM = Item.BaseUOM 
