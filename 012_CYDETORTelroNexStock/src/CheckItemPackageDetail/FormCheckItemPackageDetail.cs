@@ -227,8 +227,12 @@ namespace CYDETOR.TelroNex.Stock.CheckItemPackageDetail
                 foreach (DataRow drCPKGDetail in dt.Select())
                 {
                     // Keeps only the text before the first "." of MaxQty, so "12.75" becomes "12".
-                    // The string form of every MaxQty value is expected to contain a ".".
-                    string s = drCPKGDetail["MaxQty"].ToString().Remove(drCPKGDetail["MaxQty"].ToString().IndexOf("."));
+                    // A MaxQty value without a "." is kept whole.
+                    string s = drCPKGDetail["MaxQty"].ToString();
+                    if (s.IndexOf(".") >= 0)
+                    {
+                        s = s.Remove(s.IndexOf("."));
+                    }
 
                     DataRow drCheckItemPackage = dtCheckItemPackageResult.NewRow();
                     drCheckItemPackage["ItemCode"] = drCPKGDetail["ItemCode"];
@@ -240,7 +244,7 @@ namespace CYDETOR.TelroNex.Stock.CheckItemPackageDetail
                     drCheckItemPackage["UnitPrice"] = Convert.ToDecimal(drCPKGDetail["UnitPrice"]);
                     drCheckItemPackage["SubTotal"] = Convert.ToDecimal(drCPKGDetail["SubTotal"]);
                     drCheckItemPackage["UOM"] = drCPKGDetail["UOM"];
-                    drCheckItemPackage["MaxQty"] = s;
+                    drCheckItemPackage["MaxQty"] = s.Length > 0 ? (object)s : DBNull.Value;
                     drCheckItemPackage["AvailableQty"] = Convert.ToInt32(drCPKGDetail["AvailableQty"]);
                     // These four columns are read only when IncludePOSO is set, which selects
                     // GetItemPackage3 or GetItemPackage4. Otherwise they stay DBNull in the
@@ -290,6 +294,10 @@ namespace CYDETOR.TelroNex.Stock.CheckItemPackageDetail
                 if (dtCheckItemPackageResult.Rows.Count != dt1.Rows.Count)
                 {
                     txtMaxQty.Text = "0";
+                }
+                else if (dt1.Rows.Count == 0)
+                {
+                    txtMaxQty.Text = "";
                 }
                 else
                 {
