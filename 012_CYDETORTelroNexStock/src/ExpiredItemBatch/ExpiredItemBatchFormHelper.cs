@@ -273,10 +273,10 @@ namespace CYDETOR.TelroNex.Stock.ExpiredItemBatch
             ds.Tables[0].Columns.Add("GroupIDName", System.Type.GetType("System.String"));
             ds.Tables[0].Columns.Add("GroupIDDescription", System.Type.GetType("System.String"));
 
-            ds.Tables[0].Columns.Add("SortID", System.Type.GetType("System.String"));
+            ds.Tables[0].Columns.Add("SortID", Criteria != null && Criteria.SortBy == BatchSortOption.BalQty ? ds.Tables[0].Columns["BalQty"].DataType : System.Type.GetType("System.String"));
 
-            // SortID is a string, so the report sorts text; dates use yyyyMMdd so text order
-            // matches date order, e.g. 20240105 before 20241120.
+            // SortID is a string except when sorting by balance quantity, so the report sorts
+            // text; dates use yyyyMMdd so text order matches date order, e.g. 20240105 before 20241120.
             foreach (DataRow drMaster in ds.Tables[0].Rows)
             {
                 if (Criteria != null)
@@ -287,8 +287,8 @@ namespace CYDETOR.TelroNex.Stock.ExpiredItemBatch
                     }
                     else if (Criteria.SortBy == BatchSortOption.BalQty)
                     {
-                        // Balance quantities sort as text, so 10 sorts before 9.
-                        drMaster["SortID"] = drMaster["BalQty"].ToString();
+                        // Balance quantities keep their numeric type, so 9 sorts before 10.
+                        drMaster["SortID"] = drMaster["BalQty"];
                     }
                     else if (Criteria.SortBy == BatchSortOption.ManufacturedDate)
                     {
