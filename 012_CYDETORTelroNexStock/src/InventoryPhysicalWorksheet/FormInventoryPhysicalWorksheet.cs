@@ -528,7 +528,7 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet {
             // Exactly one of code and description ends up sorted. Index 0 sorts by item code; any
             // other index sorts by description.
             colItemCode.SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
-            if (cboedtSortBy.SelectedIndex == 0) { // Item Code
+            if ((myFormHelper.Criteria.BasicView ? cboedtSortByBasic : cboedtSortBy).SelectedIndex == 0) { // Item Code
                 colItemCode.SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
                 colItemDesc.SortOrder = DevExpress.Data.ColumnSortOrder.None;
             } else { // Item Desc
