@@ -89,12 +89,12 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
             cbGroupBy.Properties.Items.AddRange(CYDETOR.Localization.Localizer.GetEnumStrings(typeof(GroupByItemGroupTypeOption)));
             cbSortBy.Properties.Items.AddRange(CYDETOR.Localization.Localizer.GetEnumStrings(typeof(InventorySortByOption)));
 
-            // Each combo starts on its first entry, so the option properties never return null at
-            // first.
-            cbBatchOption.SelectedIndex = 0;
-            cbUOMOption.SelectedIndex = 0;
-            cbGroupBy.SelectedIndex = 0;
-            cbSortBy.SelectedIndex = 0;
+            // Each combo starts on its saved entry, or on its first entry when its module is off,
+            // so the option properties never return null at first.
+            cbBatchOption.SelectedIndex = ModuleControl.GetOrCreate(myDBSetting).ModuleController.BatchNo.Enable == true ? (int)myFormHelper.Criteria.BatchOption : 0;
+            cbUOMOption.SelectedIndex = ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiUOM.Enable == true ? (int)myFormHelper.Criteria.UOMOption : 0;
+            cbGroupBy.SelectedIndex = (int)myFormHelper.Criteria.GroupBy;
+            cbSortBy.SelectedIndex = (int)myFormHelper.Criteria.SortBy;
 
             // The layout for the current module switches is applied synchronously here, so the
             // first paint already matches. It runs after the combo boxes are filled, so the hidden
