@@ -419,7 +419,7 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
             }
 
             int allColumn = 0;
-            if (myBranchListTable != null)
+            if (myCriteria.ShowByBranch && myBranchListTable != null)
             {
                 allColumn = myBranchListTable.Rows.Count + foundRows.Length + foundRows1.Length;
             }
@@ -428,8 +428,8 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
                 allColumn = foundRows.Length + foundRows1.Length;
             }
                     
-            // Counts branch rows plus ticked accounts when a branch list has been loaded by any
-            // earlier call, otherwise ticked accounts only.
+            // Counts branch rows plus ticked accounts when shown by branch, otherwise ticked
+            // accounts only.
             drList["TotalNumber"] = allColumn;
 
             int i_num = 0;
@@ -593,7 +593,7 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
             DataRow[] foundRows1 = myCreditorTable.Select("ToBeUpdate = True");
 
             int allColumn = 0;
-            if (myBranchListTable != null)
+            if (myCriteria.ShowByBranch && myBranchListTable != null)
             {
                 allColumn = myBranchListTable.Rows.Count + foundRows.Length + foundRows1.Length;
             }
