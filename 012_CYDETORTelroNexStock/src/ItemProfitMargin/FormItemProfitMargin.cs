@@ -150,10 +150,10 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
 			}
 			else
 			{
-				// A data row in any view other than the gvsummary instance shows the open-document
+				// A data row in any view other than the main gvbalance view shows the open-document
 				// item. Blank grid area shows the menu with that item hidden. Column and group
 				// panels suppress the menu.
-				if (hitInfo.InRow && g != gvsummary)
+				if (hitInfo.InRow && g != gvbalance)
 				{
 					barbtnViewSourceDocument.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
 				}
