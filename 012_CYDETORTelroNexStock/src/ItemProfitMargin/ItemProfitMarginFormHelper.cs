@@ -479,9 +479,9 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
                     }
                     else if (Criteria.DetailSorting == ListingSortByOption.Date)
                     {
-                        // Dates become dd/MM/yyyy strings, so sorting on this column is by text,
-                        // day first, not by date order.
-                        dr["DetailSortID"] = Convert.ToDateTime(dr["DocDate"]).ToString("dd/MM/yyyy");
+                        // Dates become yyyy/MM/dd strings, so sorting on this column as text
+                        // follows date order.
+                        dr["DetailSortID"] = Convert.ToDateTime(dr["DocDate"]).ToString("yyyy/MM/dd");
                         dr["DetailSortIDName"] = Localizer.GetString(ListingSortByOption.Date);
                         dr.EndEdit();
                     }
