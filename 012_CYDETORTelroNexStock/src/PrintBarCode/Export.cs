@@ -6,6 +6,7 @@ using CYDETOR.TelroNex.UDF;
 using CYDETOR.Misc;
 using CYDETOR.Data;
 using System.Data.OleDb;
+using System.Globalization;
 using CYDETOR.TelroNex.Settings;
 
 namespace CYDETOR.TelroNex.Stock.PrintBarCode
@@ -218,8 +219,8 @@ namespace CYDETOR.TelroNex.Stock.PrintBarCode
                     if (printLocation) insert_sql += "'" + StringHelper.ToSingleQuoteString(row["Location"].ToString()) + "',";
                     // Numbers are added without quotes, to match the double columns created for
                     // price and cost.
-                    if (printPrice) insert_sql += CYDETOR.Data.Convert.ToDecimal(row["Price"]) + ",";
-                    if (printCost) insert_sql += CYDETOR.Data.Convert.ToDecimal(row["Cost"]) + ",";
+                    if (printPrice) insert_sql += CYDETOR.Data.Convert.ToDecimal(row["Price"]).ToString(CultureInfo.InvariantCulture) + ",";
+                    if (printCost) insert_sql += CYDETOR.Data.Convert.ToDecimal(row["Cost"]).ToString(CultureInfo.InvariantCulture) + ",";
                     if (printEncodedCost) insert_sql += "'" + StringHelper.ToSingleQuoteString(row["EncodedCost"].ToString()) + "',";
                     if (printSerialNo) insert_sql += "'" + StringHelper.ToSingleQuoteString(row["SerialNo"].ToString()) + "',";
 
@@ -231,7 +232,7 @@ namespace CYDETOR.TelroNex.Stock.PrintBarCode
                             // quotes. All other UDF types go in as quoted text.
                             if (columnDef.Type == UDFType.Decimal)
                             {
-                                insert_sql += CYDETOR.Data.Convert.ToDecimal(row["Item" + columnDef.FieldName]) + ",";
+                                insert_sql += CYDETOR.Data.Convert.ToDecimal(row["Item" + columnDef.FieldName]).ToString(CultureInfo.InvariantCulture) + ",";
                             }
                             else if (columnDef.Type == UDFType.Integer)
                             {
