@@ -66,6 +66,7 @@ namespace CYDETOR.TelroNex.Stock.PrintBarCode
         public PrintBarCodeFormHelper(DBSetting dbSetting)
         {
             myDBSetting = dbSetting;
+            myDecimalSetting = TelroNex.Settings.DecimalSetting.GetOrCreate(dbSetting);
         }
 
         /// <summary>
