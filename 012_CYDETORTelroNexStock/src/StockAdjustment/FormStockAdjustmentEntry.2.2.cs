@@ -392,10 +392,11 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
             // View mode, a hidden form, or a document kept in KIV skips the save prompt.
             if (myStockAdjustment.Action != StockAdjustmentAction.View && this.Visible && !mySaveInKIV)
             {
-                // If the pending edit cannot be ended, this returns without setting Cancel. The
-                // close is not blocked, but the script events and Cleanup below are also not run.
+                // If the pending edit cannot be ended, the close is cancelled so the form stays
+                // open with its document and undo state.
                 if (!EndDocumentEdit())
                 {
+                    e.Cancel = true;
                     return;
                 }
                 if (myStockAdjustment.IsModified())

@@ -468,10 +468,11 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
 
             if (myStockReceive.Action != StockReceiveAction.View && this.Visible && mySaveInKIV == false)
             {
-                // A failed end-edit returns without cancelling the close and without running the
-                // block below.
+                // A failed end-edit cancels the close, so the form stays open with its document
+                // and undo state.
                 if (this.EndDocumentEdit() == false)
                 {
+                    e.Cancel = true;
                     return;
                 }
 

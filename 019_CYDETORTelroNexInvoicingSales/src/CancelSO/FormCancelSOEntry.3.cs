@@ -362,10 +362,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             // mySaveInKIV is set. In those cases the form closes without asking.
             if (myCancelSO.Action != Action.View && this.Visible && !mySaveInKIV)
             {
-                // If pending editor values cannot be committed, the method returns with e.Cancel
-                // untouched, so no OnFormClosed scripts or Cleanup run on this pass.
+                // If pending editor values cannot be committed, the close is cancelled so the form
+                // stays open with its document and undo state.
                 if (!EndDocumentEdit())
+                {
+                    e.Cancel = true;
                     return;
+                }
 
                 if (myCancelSO.IsModified())
                 {

@@ -433,8 +433,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             {
                 if (!EndDocumentEdit())
                 {
-                    // If the pending edit cannot be committed, the handler returns with the close
-                    // still allowed unless something else has already cancelled it.
+                    // If the pending edit cannot be committed, the close is cancelled so the form
+                    // stays open with its document and undo state.
+                    e.Cancel = true;
                     return;
                 }
 

@@ -197,7 +197,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             if (myConsignment.Action != ConsignmentAction.View && Visible && !mySaveInKIV)
             {
                 if (!EndDocumentEdit())
+                {
+                    e.Cancel = true;
                     return;
+                }
                 if (myConsignment.IsModified())
                 {
                     Activate();

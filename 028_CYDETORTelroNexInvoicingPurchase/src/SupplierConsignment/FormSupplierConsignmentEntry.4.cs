@@ -730,9 +730,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             // a save to KIV, since none of these can leave unsaved edits.
             if (myConsignment.Action != SupplierConsignmentAction.View && this.Visible && !mySaveInKIV)
             {
-                // If the pending edit cannot be ended, the close goes ahead without prompting.
+                // If the pending edit cannot be ended, the close is cancelled so the form stays
+                // open with its document and undo state.
                 if (!EndDocumentEdit())
+                {
+                    e.Cancel = true;
                     return;
+                }
 
                 if (myConsignment.IsModified())
                 {
