@@ -877,7 +877,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
                 // A zero or negative quantity takes the constructor that also receives Location,
                 // while a positive quantity takes the other overload. Both receive the count as a
                 // positive number.
-                if (CYDETOR.Data.Convert.ToInt32(dr["Qty"]) <= 0)
+                if (CYDETOR.Data.Convert.ToDecimal(dr["Qty"]) <= decimal.Zero)
                 {
                     form = new FormSerialNumberEntry(myDBSetting, "SA",
                         myStockAdjustment.DocKey, itemDtlKey, dr["ItemCode"].ToString(), dr["Description"].ToString(),
