@@ -1213,7 +1213,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
 
             // All serial rows are deleted, not only those of current lines. Already-deleted rows
             // are skipped because Delete on them throws.
-            foreach (DataRow row in this.mySerialNoTable.Rows)
+            foreach (DataRow row in this.mySerialNoTable.Select())
             {
                 if (row.RowState != DataRowState.Deleted)
                     row.Delete();
