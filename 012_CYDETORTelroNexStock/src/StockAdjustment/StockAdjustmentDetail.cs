@@ -168,7 +168,7 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
             // Each serial row takes a new unique key from the database registry, so every added
             // row consumes a registry number even if it is later deleted.
             row["TransKey"] = registry.IncOne(new GlobalUniqueKey());
-            row["DocType"] = "SR";
+            row["DocType"] = "SA";
             // DtlKey ties the row to this line; the getters and deletes find it only through this
             // value.
             row["DtlKey"] = this.myRow["DtlKey"];
