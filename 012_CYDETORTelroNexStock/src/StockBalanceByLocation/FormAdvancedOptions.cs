@@ -387,7 +387,9 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation
         {
             if (((CheckEdit)sender).Checked == false)
             {
+                chkedtAll.CheckedChanged -= chkedtAll_CheckedChanged;
                 chkedtAll.Checked = false;
+                chkedtAll.CheckedChanged += chkedtAll_CheckedChanged;
             }
             else
             {

@@ -416,7 +416,9 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation
     {
       if(!((CheckEdit)sender).Checked)
       {
+        this.chkedtAll.CheckedChanged -= this.chkedtAll_CheckedChanged;
         this.chkedtAll.Checked = false;
+        this.chkedtAll.CheckedChanged += this.chkedtAll_CheckedChanged;
       }
       else
       {
