@@ -49,13 +49,14 @@ namespace CYDETOR.TelroNex.Stock.StockBalanceByLocation
                 string havingSql = "";
                 if (myCriteria.ZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroTotalQty)
                 {
-                    havingSql = " having (SUM(s.Qty)!=0) ";
+                    havingSql = " having (SUM(s.Qty*u.Rate/u1.Rate)!=0) ";
                 }
                 else if (myCriteria.ZeroBalanceOption == ZeroBalanceOptions.DoNotShowZeroTotalQtyCost)
                 {
-                    // For fixed cost items the cost is recomputed in the display UOM; other
-                    // costing methods use the summed total cost less adjusted cost.
-                    havingSql = " having (SUM(s.Qty)!=0 AND ((i.CostingMethod=0 AND SUM(ISNULL(u.Cost, 0) * (s.Qty*u.Rate/u1.Rate))!=0) OR (i.CostingMethod>0 AND SUM(s.TotalCost - s.AdjustedCost)!=0))) ";
+                    // For fixed cost items the cost is the movement UOM cost times the movement
+                    // quantity, as in the shown total cost; other costing methods use the summed
+                    // total cost less adjusted cost.
+                    havingSql = " having (SUM(s.Qty*u.Rate/u1.Rate)!=0 AND ((i.CostingMethod=0 AND SUM(ISNULL(u.Cost, 0) * s.Qty)!=0) OR (i.CostingMethod>0 AND SUM(s.TotalCost - s.AdjustedCost)!=0))) ";
                 }
 
                 sql = String.Format(sql, UOMOptionWhereSQL, whereSQL, havingSql);
