@@ -90,7 +90,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue {
 				// 设置各个输入框可输入的长度
 				foreach (DataColumn column in ((DataTable) gridView.GridControl.DataSource).Columns) {
 					if (column.MaxLength == 0) {
-						return;
+						continue;
 					} else if (string.Compare(column.ColumnName, "RefDocNo", true) == 0) {
 						// Column names are matched case-insensitively, and each editor's length
 						// limit follows its column.

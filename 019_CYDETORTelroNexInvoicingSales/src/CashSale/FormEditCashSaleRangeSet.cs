@@ -58,7 +58,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 				foreach (DataColumn dc in ((DataTable)gridView.GridControl.DataSource).Columns)
 				{
 					if (dc.MaxLength == 0)
-						return;
+						continue;
 					if (string.Compare(dc.ColumnName, "ShipInfo", true) == 0)
 						dlg.edtShippingInfo.Properties.MaxLength = dc.MaxLength;
 					else if (string.Compare(dc.ColumnName, "Ref", true) == 0)

@@ -13,7 +13,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                 foreach (System.Data.DataColumn dataColumn in ((System.Data.DataTable) gridView.GridControl.DataSource).Columns)
                 {
                     if (dataColumn.MaxLength == 0)
-                        return;
+                        continue;
                     if (string.Compare(dataColumn.ColumnName, "Ref", true) == 0)
                         fo.edtRef.Properties.MaxLength = dataColumn.MaxLength;
                     else if (string.Compare(dataColumn.ColumnName, "RefDocNo", true) == 0)

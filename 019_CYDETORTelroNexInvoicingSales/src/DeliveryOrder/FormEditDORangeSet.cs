@@ -64,7 +64,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                 foreach (var column in (gridView.GridControl.DataSource as System.Data.DataTable).Columns)
                 {
                     if ((column as System.Data.DataColumn).MaxLength == 0)
-                        return;
+                        continue;
 
                     if (string.Compare((column as System.Data.DataColumn).ColumnName, "ShipInfo", true) == 0)
                     {

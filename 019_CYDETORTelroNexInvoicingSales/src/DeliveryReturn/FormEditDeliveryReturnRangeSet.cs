@@ -113,7 +113,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn {
             using (FormEditDeliveryReturnRangeSet form = new FormEditDeliveryReturnRangeSet(dbSetting)) {
                 //初始化字段长度
                 foreach (DataColumn dataCol in ((DataTable)gridView.GridControl.DataSource).Columns) {
-                    if (dataCol.MaxLength == 0) return;
+                    if (dataCol.MaxLength == 0) continue;
                     // Names are matched ignoring case. Copying MaxLength stops the editors from
                     // taking text longer than the column allows.
                     if (String.Compare(dataCol.ColumnName, "Ref", true) == 0) {

@@ -116,7 +116,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice {
                 // not free text.
                 foreach (System.Data.DataColumn col in ((System.Data.DataTable)gridView.GridControl.DataSource).Columns) {
                     if (col.MaxLength == 0) {
-                        return;
+                        continue;
                     }
                     if (string.Compare(col.ColumnName, "ShipInfo", true) == 0) {
                         dlg.edtShippingInfo.Properties.MaxLength = col.MaxLength;

@@ -34,7 +34,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation {
         // typed text cannot exceed what the column accepts.
         foreach (DataColumn column in ((DataTable)gridView.GridControl.DataSource).Columns) {
           if (column.MaxLength == 0)
-            return;
+            continue;
           if (string.Compare(column.ColumnName, "ShipInfo", true) == 0)
             form.edtShippingInfo.Properties.MaxLength = column.MaxLength;
           else if (string.Compare(column.ColumnName, "Ref", true) == 0)

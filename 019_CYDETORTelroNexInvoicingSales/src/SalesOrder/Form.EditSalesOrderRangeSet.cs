@@ -34,7 +34,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                 foreach (DataColumn dc in ((DataTable)gridView.GridControl.DataSource).Columns)
                 {
                     if (dc.MaxLength == 0)
-                        return;
+                        continue;
 
                     if (String.Compare(dc.ColumnName, "ShipInfo", true) == 0)
                         frm.edtShippingInfo.Properties.MaxLength = dc.MaxLength;
