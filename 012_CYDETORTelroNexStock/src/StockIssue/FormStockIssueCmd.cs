@@ -214,7 +214,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
 		private void UpdateDataSet(DataSet ds, AsyncDataSetUpdateAction action)
 		{
 			DataTable allMasterRecords = (DataTable)this.stockIssueGrid1.DataSource;
-			if (allMasterRecords.PrimaryKey.Length==0)
+			if (allMasterRecords == null || allMasterRecords.PrimaryKey.Length==0)
 			{
 				return;
 			}
@@ -802,6 +802,10 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
 		public static void EditDocument(CYDETOR.Data.DBSetting dbSetting, long docKey)
 		{
 			if(!CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting).AccessRight.IsAccessible("STK_ISS_EDIT", true))
+			{
+				return;
+			}
+			if (CYDETOR.TelroNex.SystemOptionPolicy.GetOrCreate(dbSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight && CYDETOR.TelroNex.Data.DocumentHelper.GetDocumentPrintCount(dbSetting, "ISS", docKey) > 0 && !CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting).AccessRight.IsAccessible("STK_ISS_PRINTED_EDIT", CYDETOR.Localization.Localizer.GetString(BaseStringId.EditPrintedDocument)))
 			{
 				return;
 			}

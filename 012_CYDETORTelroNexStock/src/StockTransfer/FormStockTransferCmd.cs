@@ -705,6 +705,10 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
 		{
             if (!UserAuthentication.GetOrCreate(dbSetting).AccessRight.IsAccessible("STK_XFER_EDIT", true))
 				return;
+			if (SystemOptionPolicy.GetOrCreate(dbSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight
+				&& DocumentHelper.GetDocumentPrintCount(dbSetting, "XFER", docKey) > 0
+				&& !UserAuthentication.GetOrCreate(dbSetting).AccessRight.IsAccessible("STK_XFER_PRINTED_EDIT", Localizer.GetString(BaseStringId.EditPrintedDocument)))
+				return;
 			
 			try
 			{

@@ -743,6 +743,10 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
         {
             if (!CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting).AccessRight.IsAccessible("STK_UConv_EDIT", true))
                 return;
+            if (SystemOptionPolicy.GetOrCreate(dbSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight
+                && Data.DocumentHelper.GetDocumentPrintCount(dbSetting, "UOMConv", docKey) > 0
+                && !CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting).AccessRight.IsAccessible("STK_UConv_PRINTED_EDIT", Localizer.GetString(BaseStringId.Edited_Document)))
+                return;
 
             StockUOMConversion stockUOMConversion;
             try

@@ -705,6 +705,10 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
 		{
             if (!UserAuthentication.GetOrCreate(dbSetting).AccessRight.IsAccessible("STK_WOFF_EDIT", true))
 				return;
+			if (SystemOptionPolicy.GetOrCreate(dbSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight
+				&& DocumentHelper.GetDocumentPrintCount(dbSetting, "WOFF", docKey) > 0
+				&& !UserAuthentication.GetOrCreate(dbSetting).AccessRight.IsAccessible("STK_WOFF_PRINTED_EDIT", Localizer.GetString(BaseStringId.EditPrintedDocument)))
+				return;
 			
 			try
 			{
