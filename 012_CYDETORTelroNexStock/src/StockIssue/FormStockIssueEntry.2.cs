@@ -435,10 +435,13 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
 
             if ((myStockIssue.Action != StockIssueAction.View) && (this.Visible) && (!mySaveInKIV))
             {
-                // When the pending cell edit cannot end, the method returns without cancelling, so
-                // the close continues without the save prompt.
+                // When the pending cell edit cannot end, the close is cancelled and the form stays
+                // open.
                 if (!EndDocumentEdit())
+                {
+                    e.Cancel = true;
                     return;
+                }
                 if (myStockIssue.IsModified())
                 {
                     this.Activate();

@@ -1006,6 +1006,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
                 {
                     if (!this.EndDocumentEdit())
                     {
+                        e.Cancel = true;
                         return;
                     }
 
