@@ -142,7 +142,10 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
             if(!success){
                 // Adding the line focuses it, so the following SetFocusedRowCellValue calls fill
                 // that new row; each scanned field is set only when the barcode supplied it.
+                int detailCount = myStockIssue.DataTableDetail.Rows.Count;
                 sbtnAddDTL.PerformClick();
+                if (myStockIssue.DataTableDetail.Rows.Count == detailCount)
+                    return;
                 if (e.ItemCode != null)
                 {
                     gridViewStockDetail.SetFocusedRowCellValue(colItemCode, e.ItemCode.ToString());

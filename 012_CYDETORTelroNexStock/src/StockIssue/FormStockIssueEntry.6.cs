@@ -428,8 +428,11 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
 		{
 			// The add button goes through the same path as a manual add, so a scan with a pending
 			// invalid edit adds nothing. The cells below then fill the focused row. If that add
-			// was rejected, they are written into whatever row is focused.
+			// was rejected, nothing is written.
+			int detailCount = myStockIssue.DataTableDetail.Rows.Count;
 			sbtnAddDTL.PerformClick();
+			if (myStockIssue.DataTableDetail.Rows.Count == detailCount)
+				return;
 			// The item code is set first, and UOM and batch follow so they apply to the new item.
 			// An empty UOM or a null batch leaves the row's value unchanged.
 			gridViewStockDetail.SetFocusedRowCellValue(colItemCode, itemCode);

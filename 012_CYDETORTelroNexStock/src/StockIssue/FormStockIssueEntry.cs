@@ -180,9 +180,12 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
 
             if (itemMerged == false)
             {
-                // The click adds a row, and the values below are written into whichever row is
-                // focused afterwards.
+                // The click adds a row, and the values below are written into that new focused
+                // row. When the add is refused, nothing is written.
+                int detailCount = myStockIssue.DataTableDetail.Rows.Count;
                 sbtnAddDTL.PerformClick();
+                if (myStockIssue.DataTableDetail.Rows.Count == detailCount)
+                    return;
 
                 // Fields the scan leaves null keep the row's existing values. UOM, batch, qty and
                 // prices are applied after the item code.

@@ -144,7 +144,9 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer {
 			if(!itemMerge) {
 				// The values below are written to the focused row, so they rely on the add button
 				// leaving the new row focused.
+				int detailCount = myStockTransfer.DataTableDetail.Rows.Count;
 				sbtnAddDTL.PerformClick();
+				if(myStockTransfer.DataTableDetail.Rows.Count == detailCount) return;
                 if(e.ItemCode != null) { 
                     gridViewStockDetail.SetFocusedRowCellValue(colItemCode, e.ItemCode.ToString()); 
                 }

@@ -158,7 +158,11 @@ public partial class FormStockTransferEntry : DevExpress.XtraEditors.XtraForm {
         if (!handled) {
             // Adding a line focuses the new row, and the scanned values below are written into
             // that focused row.
+            int detailCount = myStockTransfer.DataTableDetail.Rows.Count;
             sbtnAddDTL.PerformClick();
+            if (myStockTransfer.DataTableDetail.Rows.Count == detailCount) {
+                return;
+            }
             // Item code is set before UOM, batch, quantity and prices so that values filled in by
             // the item-code change do not overwrite the scanned ones.
             if (e.ItemCode.HasValue) {

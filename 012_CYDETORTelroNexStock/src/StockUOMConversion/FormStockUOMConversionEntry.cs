@@ -2589,7 +2589,12 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
         /// </summary>
         private void scanBarcodeControl1_OnBarCodeInput(object sender, BarCodeInputEventArgs e)
         {
+            int detailCount = this.myStockUOMConversion.DataTableDetail.Rows.Count;
             this.sbtnAddDTL.PerformClick();
+            if (this.myStockUOMConversion.DataTableDetail.Rows.Count == detailCount)
+            {
+                return;
+            }
 
             if (e.ItemCode != null)
             {

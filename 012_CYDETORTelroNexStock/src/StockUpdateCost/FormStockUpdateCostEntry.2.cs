@@ -2484,8 +2484,14 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
         private void scanBarcodeControl1_OnBarCodeInput(object sender, BarCodeInputEventArgs e)
         {
             // A scan adds a line through the Add button, so it goes through the undo pause, and
-            // then writes into the focused line. A scanned unit price goes to NewCost.
+            // then writes into the focused line. A scanned unit price goes to NewCost. When the
+            // add is refused, nothing is written.
+            int detailCount = myStockUpdateCost.DataTableDetail.Rows.Count;
             sbtnAddDTL.PerformClick();
+            if (myStockUpdateCost.DataTableDetail.Rows.Count == detailCount)
+            {
+                return;
+            }
 
             if (e.ItemCode.HasValue)
             {

@@ -2235,7 +2235,10 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
 		/// </summary>
 		private void scanBarcodeControl1_OnBarCodeInput(object sender, BarCodeInputEventArgs e)
 		{
+			int detailCount = this.myStockUpdateCost.DataTableDetail.Rows.Count;
 			this.sbtnAddDTL.PerformClick();
+			if (this.myStockUpdateCost.DataTableDetail.Rows.Count == detailCount)
+				return;
 			if (e.ItemCode.HasValue)
 				this.gridViewStockDetail.SetFocusedRowCellValue(this.colItemCode, e.ItemCode.ToString());
 			if (e.UOM.HasValue)

@@ -134,10 +134,13 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
 				isMerged = InvoicingHelper.PerformScanBarcodeItemMerge(e, myStockWriteOff.DataTableDetail);
 
 			if (!isMerged) {
+				int detailCount = myStockWriteOff.DataTableDetail.Rows.Count;
 				sbtnAddDTL.PerformClick();
+				if (myStockWriteOff.DataTableDetail.Rows.Count == detailCount)
+					return;
 
-				// Only the values the scan supplied are written, into whichever row is focused
-				// after the add click.
+				// Only the values the scan supplied are written, into the row the add click
+				// added and focused.
 				if (e.ItemCode.HasValue)
 					gridViewStockDetail.SetFocusedRowCellValue(colItemCode, e.ItemCode.ToString());
 

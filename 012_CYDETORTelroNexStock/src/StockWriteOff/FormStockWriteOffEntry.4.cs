@@ -148,7 +148,10 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
 			{
 				// Adding the line first focuses the new row, so the values below land on it;
 				// fields the scan did not supply are left as they are.
+				int detailCount = myStockWriteOff.DataTableDetail.Rows.Count;
 				sbtnAddDTL.PerformClick();
+				if (myStockWriteOff.DataTableDetail.Rows.Count == detailCount)
+					return;
 				if (e.ItemCode != null)
 					gridViewStockDetail.SetFocusedRowCellValue(colItemCode, e.ItemCode.ToString());
 				if (e.UOM != null)
