@@ -142,10 +142,10 @@ namespace CYDETOR.TelroNex.Stock.StockIssue {
 
 			// Get the selected rows to an array
 			GridViewUtils.UpdateData(stockIssueGrid1.GridView);
-			// Reads only rows whose "Delete" column is true, so the column must already exist; in
-			// multi-select mode SearchMaster adds it after each search. The UpdateData call above
-			// commits any pending tick edit in the grid before this filter runs.
-			DataRow[] drArray = mySearchDataTable.Select("Delete = True");
+			// Reads only rows whose "Delete" column is true; in multi-select mode SearchMaster adds
+			// it after each successful search, and before that no row counts as selected. The
+			// UpdateData call above commits any pending tick edit in the grid before this filter runs.
+			DataRow[] drArray = (mySearchDataTable.Columns.IndexOf("Delete") < 0) ? new DataRow[0] : mySearchDataTable.Select("Delete = True");
             if (drArray.Length == 0) {
 				AppMessage.ShowMessage(this, Localizer.GetString(StockIssueStringId.ShowMessage_StockIssueNotSelected));
 				this.DialogResult = DialogResult.None;

@@ -146,7 +146,8 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
 
                 // In multi-select mode the picked rows are the ones whose "Delete" column is true,
                 // so the tick column doubles as the selection flag and not as a delete marker.
-                DataRow[] rows = mySearchDataTable.Select("Delete = True");
+                // Before the first search the column does not exist yet and no row is picked.
+                DataRow[] rows = (mySearchDataTable.Columns.IndexOf("Delete") < 0) ? new DataRow[0] : mySearchDataTable.Select("Delete = True");
                 if (rows.Length == 0)
                 {
                     AppMessage.ShowMessage(this, Localizer.GetString((StockUOMConversionStringId.ShowMessage_StockUOMConversionNotSelected)));

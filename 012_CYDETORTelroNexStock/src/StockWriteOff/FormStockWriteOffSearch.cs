@@ -217,8 +217,9 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
                 GridViewUtils.UpdateData(stockWriteOffGrid1.GridView);
 
                 // Only rows whose Delete value is true count. Rows with a null Delete value are
-                // not picked.
-                DataRow[] rows = mySearchDataTable.Select("Delete = True");
+                // not picked. Before the first search the column does not exist yet and no row is
+                // picked.
+                DataRow[] rows = (mySearchDataTable.Columns.IndexOf("Delete") < 0) ? new DataRow[0] : mySearchDataTable.Select("Delete = True");
 
                 if (rows.Length == 0)
                 {
