@@ -369,7 +369,6 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet
                         row["SortID"] = row[SortID];
 						row.EndEdit();
                     }
-                    mySortIDWhenInquiry = Criteria.SortBy;
                 }
 
                 if (Criteria.GroupBy != myGroupingIDWhenInquiry)
@@ -418,7 +417,6 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet
 							row.EndEdit();
                         }
                     }
-                    myGroupingIDWhenInquiry = Criteria.GroupBy;
                 }
             }
 		}

@@ -299,8 +299,7 @@ namespace CYDETOR.TelroNex.Stock.ReorderAdvice
 
         /// <summary>
         /// Applies a sort or grouping change made after the inquiry by copying the matching columns
-        /// into SortID and GroupID in each row, then records the new choice so the rewrite is not
-        /// repeated.
+        /// into SortID and GroupID in each row of the fresh copy it is given.
         /// </summary>
         private void FilterByReportOption(System.Data.DataTable tblEditTable)
         {
@@ -324,8 +323,6 @@ namespace CYDETOR.TelroNex.Stock.ReorderAdvice
                         dr["SortID"] = dr[_sortBy];
                         dr.EndEdit();
                     }
-
-                    mySortIDWhenInquiry = Criteria.SortBy;
                 }
                 #endregion
 
@@ -377,8 +374,6 @@ namespace CYDETOR.TelroNex.Stock.ReorderAdvice
                             dr.EndEdit();
                         }
                     }
-
-                    myGroupingIDWhenInquiry = Criteria.GroupBy;
                 }
                 #endregion
             }

@@ -489,10 +489,6 @@ namespace CYDETOR.TelroNex.Stock.StockAging
                         drow["SortID"] = drow[sSortColumn];
                         drow.EndEdit();
                     }
-
-                    // Recorded so a second call with the same options does not rewrite the rows
-                    // again.
-                    mySortIDWhenInquiry = Criteria.SortBy;
                 }
 
                 if (Criteria.GroupBy != myGroupingIDWhenInquiry)
@@ -535,8 +531,6 @@ namespace CYDETOR.TelroNex.Stock.StockAging
                             drow["GroupIDName"] = "None";
                             drow.EndEdit();
                         }
-
-                    myGroupingIDWhenInquiry = Criteria.GroupBy;
                 }
             }
         }

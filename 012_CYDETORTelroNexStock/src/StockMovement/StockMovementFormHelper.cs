@@ -405,9 +405,6 @@ namespace CYDETOR.TelroNex.Stock.StockMovement
 
                         row.EndEdit();
                     }
-
-                    // Stored so a second report call with the same options skips the rewrite.
-                    mySortIDWhenInquiry = Criteria.SortBy;
                 }
 
                 if (this.Criteria.GroupBy != myGroupingIDWhenInquiry)
@@ -451,7 +448,6 @@ namespace CYDETOR.TelroNex.Stock.StockMovement
                             row.EndEdit();
                         }
                     }
-                    myGroupingIDWhenInquiry = Criteria.GroupBy;
                 }
             }
         }

@@ -163,8 +163,6 @@ namespace CYDETOR.TelroNex.GL.AssetDisposal
                         }
                     }
                 }
-
-                sortIDWhenInquiry = (int)Criteria.SortBy; 
             }
         }
 

@@ -159,8 +159,6 @@ namespace CYDETOR.TelroNex.GL.DepreciationNetBook
                         }
                     }
                 }
-                // Updated even when the table is empty, so the same change is not applied again.
-                sortIDWhenInquiry = (int)Criteria.SortBy;
             }
             #endregion
             

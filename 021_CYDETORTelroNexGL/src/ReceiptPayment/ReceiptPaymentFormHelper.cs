@@ -330,7 +330,7 @@ namespace CYDETOR.TelroNex.GL.ReceiptPayment
         #region FilterByReportOptions
         /// <summary>
         /// Rewrites SortID on the rows only when the sort chosen now differs from the one the query
-        /// used. It then records the new sort, so a second call does nothing.
+        /// used.
         /// </summary>
         private void FilterByReportOptions(DataTable tblReceiptPayment)
         {
@@ -359,7 +359,6 @@ namespace CYDETOR.TelroNex.GL.ReceiptPayment
                         }
                     }
                 }
-                this.sortIDWhenInquiry = (int)Criteria.SortBy;
             }
         }
         #endregion

@@ -346,9 +346,6 @@ namespace CYDETOR.TelroNex.ARAP.APOverdue
                         }
                     }
                 }
-                // This is updated even when the table is null or empty, so the new choice counts
-                // as applied.
-                sortIDWhenInquiry = Criteria.SortBy;
             }
             if (Criteria.DetailSortBy != detailSortIDWhenInquiry)
             {
@@ -386,9 +383,6 @@ namespace CYDETOR.TelroNex.ARAP.APOverdue
                         dtbRow["DetailSortID"] = dtbRow[colName].ToString();
                     }
                 }
-                // As with SortBy, this records the choice as applied even when there were no
-                // detail rows.
-                detailSortIDWhenInquiry = Criteria.DetailSortBy;
             }
         }
 

@@ -235,8 +235,8 @@ namespace CYDETOR.TelroNex.ARAP.AROverdue
 
         /// <summary>
         /// Sort keys from the query only reflect the options in force at inquiry time. This
-        /// rewrites SortID and DetailSortID when the options have changed since then, and records
-        /// the new options, so calling it again with the same options does nothing.
+        /// rewrites SortID and DetailSortID of the given copies when the options have changed
+        /// since then.
         /// </summary>
         private void FilterByReportOptions(DataTable tblDebtor, DataTable tblDoc)
         {
@@ -271,9 +271,6 @@ namespace CYDETOR.TelroNex.ARAP.AROverdue
                             drow["SortID"] = drow[strField].ToString();
                     }
                 }
-                // The option is recorded even when the table is empty, so a later call will not
-                // try again for this same option.
-                this.sortIDWhenInquiry = (int)this.Criteria.SortBy;
                 #endregion
             }
             // ---------- if current Detail Sort by is not the same as the last inquiry, sort by the current 
@@ -320,8 +317,6 @@ namespace CYDETOR.TelroNex.ARAP.AROverdue
                         drow["DetailSortID"] = drow[strField].ToString();
                 }
                 #endregion
-
-                this.detailSortIDWhenInquiry = (int)this.Criteria.DetailSortBy;
 
             }
 

@@ -293,9 +293,6 @@ namespace CYDETOR.TelroNex.ARAP.CommissionByCollection
 						row["SortID"] = row[usingColumn].ToString();
 					}
 				}
-
-				// Updated even when the table is empty, so the check only runs once per change.
-				sortIDWhenInquiry = (int)Criteria.SortBy;
 			}
 		}
 

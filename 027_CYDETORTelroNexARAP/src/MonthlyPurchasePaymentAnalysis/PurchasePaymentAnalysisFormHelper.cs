@@ -356,10 +356,6 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis
                         rowEdit["SortID"] = rowEdit[sortBy];
                         rowEdit.EndEdit();
                     }
-
-                    // Recording the applied value means a later call with the same options skips
-                    // the rewrite.
-                    this.mySortIDWhenInquiry = (int)Criteria.SortBy;
                 }
             }
 
@@ -417,7 +413,6 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis
                         rowEdit.EndEdit();
                     }
                 }
-                myGroupingIDWhenInquiry = (int)Criteria.GroupBy;
             }
         }
 

@@ -632,7 +632,7 @@ namespace CYDETOR.TelroNex.ARAP.MonthlySalesCollectionAnalysis
 
         /// <summary>
         /// Rewrites the SortID and grouping columns of the given table when the sort or group
-        /// differs from the last inquiry, then records the new values.
+        /// differs from the last inquiry.
         /// </summary>
         private void FilterByReportOption(DataTable tblEditTable)
         {
@@ -670,7 +670,6 @@ namespace CYDETOR.TelroNex.ARAP.MonthlySalesCollectionAnalysis
                     r["SortID"] = r[SortID];
                     r.EndEdit();
                 }
-                mySortIDWhenInquiry = (int)Criteria.SortBy;
             }
 
             if (((int)Criteria.GroupBy) != myGroupingIDWhenInquiry)
@@ -722,8 +721,6 @@ namespace CYDETOR.TelroNex.ARAP.MonthlySalesCollectionAnalysis
                         r.EndEdit();
                     }
                 }
-
-                myGroupingIDWhenInquiry = (int)Criteria.GroupBy;
             }
         }
 
