@@ -473,7 +473,9 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
 
             for (int i = 0; i < rowHandles.Length; i++)
             {
-                gridView.GetDataRow(rowHandles[i])["Tick"] = true;
+                DataRow dataRow = gridView.GetDataRow(rowHandles[i]);
+                if (dataRow != null)
+                    dataRow["Tick"] = true;
             }
         }
 

@@ -1458,7 +1458,9 @@ namespace CYDETOR.TelroNex.Stock.Item
 
 			for (int j = 0; j < selectedRows.Length; j++)
 			{
-				gridView1.GetDataRow(selectedRows[j])["Tick"] = true;
+				DataRow dataRow = gridView1.GetDataRow(selectedRows[j]);
+				if (dataRow != null)
+					dataRow["Tick"] = true;
 			}
 		}
 

@@ -744,7 +744,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
 
             for (int i = 0; i < selectedRows.Length; i++)
             {
-                gridView.GetDataRow(selectedRows[i])["Tick"] = true;
+                DataRow dataRow = gridView.GetDataRow(selectedRows[i]);
+                if (dataRow != null)
+                    dataRow["Tick"] = true;
             }
         }
         #endregion

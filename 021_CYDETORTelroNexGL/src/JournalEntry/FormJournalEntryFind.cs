@@ -525,7 +525,11 @@ WHERE A.SourceKey = ?", docKey);
             if (selectedHandles == null || (selectedHandles.Length == 1))
                 return;
             for (int i = 0; i < selectedHandles.Length; i++)
-                gridView1.GetDataRow(selectedHandles[i])["Tick"] = true;
+            {
+                DataRow dataRow = gridView1.GetDataRow(selectedHandles[i]);
+                if (dataRow != null)
+                    dataRow["Tick"] = true;
+            }
         }
 
         private void FormJournalEntryFind_KeyUp(object sender, KeyEventArgs e)

@@ -639,7 +639,9 @@ namespace CYDETOR.TelroNex.ARAP.APDN
 
             for (int iLoop = 0; iLoop < selectedRows.Length; iLoop++)
             {
-                gridView1.GetDataRow(selectedRows[iLoop])["ToBeUpdate"] = true;
+                DataRow dataRow = gridView1.GetDataRow(selectedRows[iLoop]);
+                if (dataRow != null)
+                    dataRow["ToBeUpdate"] = true;
             }
         }
         private void previewButton1_Preview(object sender, CYDETOR.TelroNex.Controls.PrintEventArgs e)

@@ -562,7 +562,9 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
             if ((selectedRows == null) || (selectedRows.Length == 1)) return;
             for (int i = 0; i < selectedRows.Length; i++)
             {
-                view.GetDataRow(selectedRows[i])["Tick"] = true;
+                DataRow dataRow = view.GetDataRow(selectedRows[i]);
+                if (dataRow != null)
+                    dataRow["Tick"] = true;
             }
         }
 

@@ -363,7 +363,9 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
             {
                 for (int i = 0; i < selectedRows.Length; i++)
                 {
-                    view.GetDataRow(selectedRows[i])["Tick"] = true;
+                    DataRow dataRow = view.GetDataRow(selectedRows[i]);
+                    if (dataRow != null)
+                        dataRow["Tick"] = true;
                 }
             }
         }

@@ -785,7 +785,9 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
             {
                 for (int i = 0; i < rows.Length; i++)
                 {
-                    view.GetDataRow(rows[i])["ToBeUpdate"] = true;
+                    DataRow dataRow = view.GetDataRow(rows[i]);
+                    if (dataRow != null)
+                        dataRow["ToBeUpdate"] = true;
                 }
             }
         }

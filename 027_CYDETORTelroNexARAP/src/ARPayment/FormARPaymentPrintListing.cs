@@ -744,7 +744,9 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
             {
                 for (int i = 0; i < rowHandles.Length; i++)
                 {
-                    sdr.GetDataRow(rowHandles[i])["ToBeUpdate"] = true;
+                    DataRow dataRow = sdr.GetDataRow(rowHandles[i]);
+                    if (dataRow != null)
+                        dataRow["ToBeUpdate"] = true;
                 }
             }
         }

@@ -674,7 +674,11 @@ namespace CYDETOR.TelroNex.ARAP.Contra
                 return;
 
             for (int i = 0; i < rowIndexes.Length; i++)
-                view.GetDataRow(rowIndexes[i])["ToBeUpdate"] = true;
+            {
+                DataRow dataRow = view.GetDataRow(rowIndexes[i]);
+                if (dataRow != null)
+                    dataRow["ToBeUpdate"] = true;
+            }
             
         }
 

@@ -510,7 +510,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
             // here.
             if (((selectedRows != null) && (selectedRows.Length != 0)) && (selectedRows.Length != 1)) {
                 for (int i = 0; i < selectedRows.Length; i++) {
-                    view.GetDataRow(selectedRows[i])["Tick"] = true;
+                    DataRow dataRow = view.GetDataRow(selectedRows[i]);
+                    if (dataRow != null) {
+                        dataRow["Tick"] = true;
+                    }
                 }
             }
         }

@@ -666,7 +666,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
 
             for (int i = 0; i < rows.Length; i++)
             {
-                view.GetDataRow(rows[i])["ToBeUpdate"] = true;
+                DataRow dataRow = view.GetDataRow(rows[i]);
+                if (dataRow != null)
+                    dataRow["ToBeUpdate"] = true;
             }
         }
         
