@@ -184,8 +184,11 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
 
             cbUOMOption.Properties.Items.AddRange(Localizer.GetEnumStrings(typeof(ShowUOMOption)));
             cbGroupBy.Properties.Items.AddRange(Localizer.GetEnumStrings(typeof(GroupByItemGroupTypeOption)));
-            cbUOMOption.SelectedIndex = 0;
-            cbGroupBy.SelectedIndex = 0;
+            if (ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiUOM.Enable)
+                cbUOMOption.SelectedIndex = (int)myFormHelper.Criteria.UOMOption;
+            else
+                cbUOMOption.SelectedIndex = 0;
+            cbGroupBy.SelectedIndex = (int)myFormHelper.Criteria.GroupBy;
 
             Help.HelpProvider.SetHelpTopic(panelHeader1, "Stock_Status_Report.htm");
             Activity.Log(myDBSetting, "", 0, 0,
