@@ -128,7 +128,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
             itemFilter.To = builderFilter.LastItem;
 
             StockStatus stockstatusInquiry = StockStatus.Create(myDBSetting);
-            stockstatusInquiry.Inquire(locationFilter, itemFilter, groupFilter, itemTypeFilter, true, true, true, false, UOMOptions.ShowMultiUOM);
+            stockstatusInquiry.Inquire(locationFilter, itemFilter, groupFilter, itemTypeFilter, true, true, myCriteria != null && myCriteria.ByLocation, myCriteria != null && myCriteria.ShowBatch, UOMOptions.ShowMultiUOM);
 
             myResultDataSet = stockstatusInquiry.ResultDataSet;
             myResultTable = stockstatusInquiry.ResultDataSet.Tables["Master"];
