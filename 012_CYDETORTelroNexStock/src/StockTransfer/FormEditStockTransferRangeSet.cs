@@ -77,7 +77,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
                 foreach (DataColumn column in ((DataTable)gridView.GridControl.DataSource).Columns)
                 {
                     if (0 == column.MaxLength)
-                        return;
+                        continue;
 
                     // Column names match case-insensitively, and each editor takes its column's
                     // length limit so typed text fits the table.
