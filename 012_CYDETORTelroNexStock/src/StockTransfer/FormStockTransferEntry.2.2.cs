@@ -408,7 +408,10 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
             if (myStockTransfer.Action != StockTransferAction.View && Visible && !mySaveInKIV)
             {
                 if (!EndDocumentEdit())
+                {
+                    e.Cancel = true;
                     return;
+                }
 
                 if (myStockTransfer.IsModified())
                 {
