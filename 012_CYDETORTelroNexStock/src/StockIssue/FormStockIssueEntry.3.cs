@@ -542,9 +542,15 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         {
             List<string> fillContext = new List<string>();
             myStockIssue.BeginLoadDetailData();
-            FormStockDocumentRangeSet.RangeSet(this, gridViewStockDetail, myDBSetting,
-                new FillRowValueDelegate(CalcSubTotal), fillContext);
-            myStockIssue.EndLoadDetailData();
+            try
+            {
+                FormStockDocumentRangeSet.RangeSet(this, gridViewStockDetail, myDBSetting,
+                    new FillRowValueDelegate(CalcSubTotal), fillContext);
+            }
+            finally
+            {
+                myStockIssue.EndLoadDetailData();
+            }
 
             // fillContext collects what range set could not fill; when any entries were added,
             // they are listed to the user joined by commas.

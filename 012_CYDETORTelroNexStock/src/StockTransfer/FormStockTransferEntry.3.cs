@@ -672,10 +672,14 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
             List<string> rangeDuplicate = new List<string>();
 
             myStockTransfer.BeginLoadDetailData();
-
-            FormStockTransferRangeSet.RangeSet(this, gridViewStockDetail, myDBSetting, new FillRowValueDelegate(CalcSubTotal), rangeDuplicate);
-
-            myStockTransfer.EndLoadDetailData();
+            try
+            {
+                FormStockTransferRangeSet.RangeSet(this, gridViewStockDetail, myDBSetting, new FillRowValueDelegate(CalcSubTotal), rangeDuplicate);
+            }
+            finally
+            {
+                myStockTransfer.EndLoadDetailData();
+            }
 
             if (rangeDuplicate.Count > 0)
                 AppMessage.ShowInformationMessage(this, Localization.Localizer.GetString(StockTransferStringId.InfoMessage_NoHaveSelectedUOM, string.Join(", ", rangeDuplicate.ToArray())));

@@ -516,10 +516,16 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
         {
             List<String> invalidItemUOM = new List<String>();
             myStockWriteOff.BeginLoadDetailData();
-            // Lines whose item lacks the chosen UOM are collected into invalidItemUOM and reported
-            // together afterwards, rather than stopping the operation.
-            FormStockDocumentRangeSet.RangeSet(this, gridViewStockDetail, myDBSetting, CalcSubTotal, invalidItemUOM);
-            myStockWriteOff.EndLoadDetailData();
+            try
+            {
+                // Lines whose item lacks the chosen UOM are collected into invalidItemUOM and
+                // reported together afterwards, rather than stopping the operation.
+                FormStockDocumentRangeSet.RangeSet(this, gridViewStockDetail, myDBSetting, CalcSubTotal, invalidItemUOM);
+            }
+            finally
+            {
+                myStockWriteOff.EndLoadDetailData();
+            }
             if (invalidItemUOM.Count > 0)
             {
                 AppMessage.ShowInformationMessage(this, Localizer.GetString(StockWriteOffStringId.InfoMessage_NoHaveSelectedUOM, string.Join(", ", invalidItemUOM.ToArray())));
