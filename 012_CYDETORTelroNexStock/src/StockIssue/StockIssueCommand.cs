@@ -267,7 +267,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
             // The last saved description is cut to the column length so assigning it cannot exceed
             // the column limit.
             int maxLength = row.Table.Columns["Description"].MaxLength;
-            if (description.Length > maxLength)
+            if (maxLength >= 0 && description.Length > maxLength)
                 description = description.Substring(0, maxLength);
             row["Description"] = description;
             row["ReallocatePurchaseByProject"] = Convert.BooleanToText(myDBReg.GetBoolean(new TelroNex.RegistryID.Misc.ReallocatePurchaseByProject()));

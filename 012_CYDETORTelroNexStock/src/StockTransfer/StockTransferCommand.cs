@@ -459,12 +459,12 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
             row["LastModified"] = DateTime.MinValue;
             row["CreatedUserID"] = "";
             row["CreatedTimeStamp"] = DateTime.MinValue;
-            // The last saved description is reused as the default. It is cut to the column's
-            // MaxLength so the assignment cannot exceed the column length. For example, a
+            // The last saved description is reused as the default. When the column has a
+            // MaxLength, it is cut to it so the assignment cannot exceed the column length. For example, a
             // 120-character text with a MaxLength of 80 keeps its first 80 characters.
             string savedDesc = reg.GetString(new CYDETOR.TelroNex.RegistryID.LastSavedDescriptionID.StockTransferDescriptionID());
             int maxLen = row.Table.Columns["Description"].MaxLength;
-            if (savedDesc.Length > maxLen)
+            if (maxLen >= 0 && savedDesc.Length > maxLen)
                 savedDesc = savedDesc.Substring(0, maxLen);
             row["Description"] = savedDesc;
             row.EndEdit();

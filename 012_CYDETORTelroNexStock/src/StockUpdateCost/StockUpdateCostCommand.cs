@@ -384,7 +384,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
 			// The last used description is cut to the column's maximum length. For example, a
 			// 55-character text in a 40-character column is stored as its first 40 characters.
 			int maxValue = row.Table.Columns["Description"].MaxLength;
-			if (str.Length > maxValue) str = str.Substring(0, maxValue);
+			if (maxValue >= 0 && str.Length > maxValue) str = str.Substring(0, maxValue);
 			row["Description"] = str;
 
 			

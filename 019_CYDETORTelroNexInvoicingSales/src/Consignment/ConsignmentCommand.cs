@@ -171,7 +171,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
 			// The last saved description is trimmed to the column's MaxLength, because assigning a
 			// longer string would throw. Example: a 100-character value with a MaxLength of 80
 			// keeps its first 80 characters.
-			if (lastSavedDescription.Length > maxLength)
+			if (maxLength >= 0 && lastSavedDescription.Length > maxLength)
 				lastSavedDescription = lastSavedDescription.Substring(0, maxLength);
 			row["Description"] = lastSavedDescription;
 			row["NetTotal"] = 0;

@@ -357,10 +357,9 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 			row["DocKey"] = registry.IncOne(new GlobalUniqueKey());
 			string description = registry.GetString(new RegistryID.LastSavedDescriptionID.APDepositDescriptionID());
 			// The last saved description is cut to the column's MaxLength so it cannot break the
-			// length limit on Rows.Add. This assumes MaxLength is set on the column. With the
-			// default of -1 for no limit, Length > -1 is always true and Substring(0, -1) throws.
+			// length limit on Rows.Add. A MaxLength of -1 means no limit, so nothing is cut.
 			int maxLength = row.Table.Columns["Description"].MaxLength;
-			if (description.Length > maxLength) {
+			if (maxLength >= 0 && description.Length > maxLength) {
 				description = description.Substring(0, maxLength);
 			}
 			row["Description"] = description;

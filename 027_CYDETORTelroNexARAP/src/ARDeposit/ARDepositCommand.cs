@@ -443,7 +443,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
             string lastSavedDescription = registry.GetString(new RegistryID.LastSavedDescriptionID.ARDepositDescriptionID());
             int descriptionLength = row.Table.Columns["Description"].MaxLength;
             // The remembered description is trimmed to fit the column's maximum length.
-            if (lastSavedDescription.Length > descriptionLength)
+            if (descriptionLength >= 0 && lastSavedDescription.Length > descriptionLength)
                 lastSavedDescription = lastSavedDescription.Substring(0, descriptionLength);
             row["Description"] = lastSavedDescription;
             row["PrintCount"] = 0;

@@ -216,7 +216,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             // column's MaxLength so that assigning it does not fail.
             string desc = registry.GetString(new RegistryID.LastSavedDescriptionID.SupplierConsignmentDescriptionID());
             int maxLength = row.Table.Columns["Description"].MaxLength;
-            if (desc.Length > maxLength)
+            if (maxLength >= 0 && desc.Length > maxLength)
             {
                 desc = desc.Substring(0, maxLength);
             }
