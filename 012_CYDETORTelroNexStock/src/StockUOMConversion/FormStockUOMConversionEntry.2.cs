@@ -1065,7 +1065,10 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
             if (myStockUOMConversion.Action != StockUOMConversionAction.View && this.Visible && !mySaveInKIV)
 			{
 				if (!EndDocumentEdit())
+				{
+					e.Cancel = true;
 					return;
+				}
 
 				if (myStockUOMConversion.IsModified())
 				{
