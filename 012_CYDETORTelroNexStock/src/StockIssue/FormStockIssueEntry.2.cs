@@ -60,13 +60,13 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 myStockIssue.ConfirmSerialNumberQuantityNotMatchEvent -= new ConfirmSerialNumberQuantityNotMatchEventHandler(
                     FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent);
             }
-            FormBeforeSaveEventArgs args = new FormBeforeSaveEventArgs(this, myStockIssue);
-            // The form-level script runs before the document-level script, and both get the same
-            // args object, so the second can see changes made by the first.
-            myScriptObject.RunMethod("BeforeSave", new Type[] {args.GetType()}, new object[] {args});
-            myStockIssue.ScriptObject.RunMethod("BeforeSave", new Type[] { args.GetType() }, new object[] { args });
             try
             {
+                FormBeforeSaveEventArgs args = new FormBeforeSaveEventArgs(this, myStockIssue);
+                // The form-level script runs before the document-level script, and both get the same
+                // args object, so the second can see changes made by the first.
+                myScriptObject.RunMethod("BeforeSave", new Type[] {args.GetType()}, new object[] {args});
+                myStockIssue.ScriptObject.RunMethod("BeforeSave", new Type[] { args.GetType() }, new object[] { args });
                 // An unmodified document is not validated or saved again, but it can still be
                 // previewed or printed below.
                 if (myStockIssue.IsModified())

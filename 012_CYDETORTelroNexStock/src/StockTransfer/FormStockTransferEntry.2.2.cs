@@ -58,15 +58,15 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
             if (myIsBeforeStartDate)
                 myStockTransfer.ConfirmSerialNumberQuantityNotMatchEvent -= new CYDETOR.TelroNex.Invoicing.ConfirmSerialNumberQuantityNotMatchEventHandler(TelroNex.SerialNumber2.FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent);
 
-            //Before Save Event
-            FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myStockTransfer);
-            // Both the form-level script and the document-level script see the same event
-            // arguments, form first, before any validation runs.
-            myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
-            myStockTransfer.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
-
             try
             {
+                //Before Save Event
+                FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myStockTransfer);
+                // Both the form-level script and the document-level script see the same event
+                // arguments, form first, before any validation runs.
+                myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+                myStockTransfer.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+
                 if (myStockTransfer.IsModified())
                 {
                     // Drops a blank trailing row, usually the one the grid leaves after data

@@ -823,14 +823,14 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
             // If auto save event triggered before saving complete, it may cause ConcurrentException.
             DisableAutoSave();
 
-            FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myStockUOMConversion);
-            myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
-            myStockUOMConversion.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
-
             // Every return inside this try still passes through finally, so the auto-save counter
             // taken above is always released.
             try
             {
+                FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myStockUOMConversion);
+                myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+                myStockUOMConversion.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+
                 if (myStockUOMConversion.IsModified())
                 {
                     //delete padding row

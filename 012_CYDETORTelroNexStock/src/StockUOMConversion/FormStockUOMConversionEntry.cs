@@ -894,12 +894,12 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
             // the finally block releases it on every exit.
             DisableAutoSave();
 
-            FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myStockUOMConversion);
-            myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
-            myStockUOMConversion.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
-
             try
             {
+                FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myStockUOMConversion);
+                myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+                myStockUOMConversion.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+
                 // An unmodified document is not written, but the save still counts as succeeded
                 // and the print or preview still runs.
                 if (myStockUOMConversion.IsModified())
@@ -1193,6 +1193,7 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
             {
                 if (!EndDocumentEdit())
                 {
+                    e.Cancel = true;
                     return;
                 }
 

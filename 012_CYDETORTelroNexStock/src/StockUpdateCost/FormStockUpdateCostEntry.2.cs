@@ -737,12 +737,12 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
             // auto-save.
             this.DisableAutoSave();
 
-            FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myStockUpdateCost);
-            myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
-            myStockUpdateCost.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
-
             try
             {
+                FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myStockUpdateCost);
+                myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+                myStockUpdateCost.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+
                 // An unmodified document is not written again, but saved still becomes true and
                 // the report still runs. This lets Save and Print work on a document that is
                 // already saved.

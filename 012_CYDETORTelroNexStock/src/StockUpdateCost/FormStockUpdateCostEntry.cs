@@ -820,11 +820,11 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
 			// Auto-save is held off for the whole save so a timer tick cannot write a draft
 			// halfway through; EnableAutoSave in finally releases it.
 			DisableAutoSave();
-			FormBeforeSaveEventArgs args = new FormBeforeSaveEventArgs(this, this.myStockUpdateCost);
-			this.myScriptObject.RunMethod("BeforeSave", new Type[] { args.GetType() }, new object[] { args });
-			this.myStockUpdateCost.ScriptObject.RunMethod("BeforeSave", new Type[] { args.GetType() }, new object[] { args });
 			try
 			{
+				FormBeforeSaveEventArgs args = new FormBeforeSaveEventArgs(this, this.myStockUpdateCost);
+				this.myScriptObject.RunMethod("BeforeSave", new Type[] { args.GetType() }, new object[] { args });
+				this.myStockUpdateCost.ScriptObject.RunMethod("BeforeSave", new Type[] { args.GetType() }, new object[] { args });
 				// An unchanged document is not written, but the print or preview still runs and
 				// the call counts as success.
 				if (myStockUpdateCost.IsModified())

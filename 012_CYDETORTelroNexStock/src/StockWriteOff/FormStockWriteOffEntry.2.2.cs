@@ -74,13 +74,13 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff {
 			}
 
 
-			// Both the form script and the document script receive the same args object. The form
-			// script runs first, so the document script sees whatever the form script changed.
-			FormBeforeSaveEventArgs args = new FormBeforeSaveEventArgs(this, myStockWriteOff);
-			myScriptObject.RunMethod("BeforeSave", new System.Type[] {args.GetType()}, new object[] {args});
-			myStockWriteOff.ScriptObject.RunMethod("BeforeSave", new System.Type[] {args.GetType()}, new object[] {args});
-
 			try {
+				// Both the form script and the document script receive the same args object. The form
+				// script runs first, so the document script sees whatever the form script changed.
+				FormBeforeSaveEventArgs args = new FormBeforeSaveEventArgs(this, myStockWriteOff);
+				myScriptObject.RunMethod("BeforeSave", new System.Type[] {args.GetType()}, new object[] {args});
+				myStockWriteOff.ScriptObject.RunMethod("BeforeSave", new System.Type[] {args.GetType()}, new object[] {args});
+
 				// An unmodified document skips validation and the write, but it still goes on to
 				// print or preview below.
 				if (( myStockWriteOff.IsModified() )) {
