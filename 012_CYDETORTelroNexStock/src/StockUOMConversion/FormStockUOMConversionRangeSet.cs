@@ -91,9 +91,11 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
 					// The selection is read again after the dialog closes. Handles that give no
 					// DataRow are skipped below.
 					int[] rowHandles = gridView.GetSelectedRows();
-                    foreach (int rowHandle in rowHandles)
+                    DataRow[] dataRows = new DataRow[rowHandles.Length];
+                    for (int i = 0; i < rowHandles.Length; i++)
+                        dataRows[i] = gridView.GetDataRow(rowHandles[i]);
+                    foreach (DataRow dataRow in dataRows)
 					{
-                        DataRow dataRow = gridView.GetDataRow(rowHandle);
                         if (dataRow != null)
 						{
                             if (form.SelectItemCode)
