@@ -36,9 +36,8 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost {
 		public static void RangeSet(IWin32Window owner, GridView gridView, DBSetting dbSetting, FillRowValueDelegate fillRowValueDelegate) {
 			using (FormEditStockUpdateCostRangeSet formRangeSet = new FormEditStockUpdateCostRangeSet(dbSetting)) {
 				foreach (DataColumn col in ((DataTable) gridView.GridControl.DataSource).Columns) {
-					// Any column whose MaxLength is 0 ends the whole method here, before the
-					// dialog opens, so no row is changed.
-					if (col.MaxLength == 0) return;
+					// Any column whose MaxLength is 0 is skipped here.
+					if (col.MaxLength == 0) continue;
 					if (String.Compare(col.ColumnName, "Description", true) == 0) {
 						formRangeSet.edtDescription.Properties.MaxLength = col.MaxLength;
 					}
