@@ -45,9 +45,12 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost {
                 f.TotalRowsAffected = gridView.SelectedRowsCount;
                 if (f.ShowDialog(owner) == DialogResult.OK)
                 {
-                    foreach (int rowIndex in gridView.GetSelectedRows())
+                    int[] rowHandles = gridView.GetSelectedRows();
+                    DataRow[] rows = new DataRow[rowHandles.Length];
+                    for (int i = 0; i < rowHandles.Length; i++)
+                        rows[i] = gridView.GetDataRow(rowHandles[i]);
+                    foreach (DataRow row in rows)
                     {
-                        DataRow row = gridView.GetDataRow(rowIndex);
                         // Handles without a data row are skipped.
                         if (row != null)
                         {
