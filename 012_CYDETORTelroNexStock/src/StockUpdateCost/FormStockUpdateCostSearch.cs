@@ -172,7 +172,7 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
                 CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.stockUpdateCostGrid1.GridView);
                 // "Delete" is the tick column name. The same name is given to ucSearchResult1 and
                 // to SearchMaster, so all three must stay in step.
-                System.Data.DataRow[] drs = this.mySearchDataTable.Select("Delete = True");
+                System.Data.DataRow[] drs = this.mySearchDataTable.Columns.Contains("Delete") ? this.mySearchDataTable.Select("Delete = True") : new System.Data.DataRow[0];
                 if (drs.Length == 0)
                 {
                     CYDETOR.Application.AppMessage.ShowMessage(this, CYDETOR.Localization.Localizer.GetString(StockUpdateCostStringId.ShowMessage_StockUpdateCostNotSelected));
