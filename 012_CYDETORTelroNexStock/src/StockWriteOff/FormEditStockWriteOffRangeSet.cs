@@ -98,7 +98,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
                 foreach (DataColumn dc in ((DataTable)gridView.GridControl.DataSource).Columns)
                 {
                     if (dc.MaxLength == 0)
-                        return;
+                        continue;
 
                     if (string.Compare(dc.ColumnName, "RefDocNo", true) == 0)
                         frEditStockWriteOffRange.edtRefDocNo.Properties.MaxLength   = dc.MaxLength;
