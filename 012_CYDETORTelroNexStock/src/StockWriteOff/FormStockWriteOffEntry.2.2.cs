@@ -745,9 +745,10 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff {
 			if (( ( ( myStockWriteOff.Action != StockWriteOffAction.View ) 
 						&& this.Visible ) 
 						&& ( mySaveInKIV == false ) )) {
-				// If the pending edit cannot be committed, the method returns here. The close then
-				// proceeds without the OnFormClosed scripts or Cleanup running.
+				// If the pending edit cannot be committed, the method returns here. The close is
+				// then cancelled, so the form stays open.
 				if (( EndDocumentEdit() == false )) {
+					e.Cancel = true;
 					return;
 				}
 
