@@ -557,14 +557,14 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
 		}
 
         /// <summary>
-        /// Returns "" when no data row is focused (a negative handle, as in an empty grid), even if
+        /// Returns "" when no row is focused (an invalid handle, as in an empty grid), even if
         /// rows are ticked. It also returns "" when nothing is ticked. Otherwise it fills
         /// mySelectedDocKeylist and returns the DocKeys of ticked rows as one comma-joined string.
         /// </summary>
         private string GetSelectedDocKeys()
         {
             CYDETOR.XtraUtils.GridViewUtils.UpdateData(this.stockIssueGrid1.GridView);
-            if (stockIssueGrid1.GridView.FocusedRowHandle >= 0)
+            if (stockIssueGrid1.GridView.FocusedRowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle)
             {
                 DataRow[] docRows = myDataTable.Select("ToBeUpdate = True");
 

@@ -518,9 +518,9 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
         {
             GridViewUtils.UpdateData(stockUpdateCostGrid1.GridView);
 
-            // A negative focused handle (an empty grid, or a group row in focus) returns an empty
-            // string even when rows are ticked. Callers then report that nothing is selected.
-            if (stockUpdateCostGrid1.GridView.FocusedRowHandle >= 0)
+            // No focused row (an empty grid) returns an empty string. A group row in focus still
+            // counts, so the ticked rows are read.
+            if (stockUpdateCostGrid1.GridView.FocusedRowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle)
             {
                 if (myDataTable.Select("ToBeUpdate = True").Length == 0)
                 {

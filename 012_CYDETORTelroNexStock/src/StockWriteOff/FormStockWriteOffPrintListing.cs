@@ -578,7 +578,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
         {
             GridViewUtils.UpdateData(this.stockWriteOffGrid1.GridView);
 
-            if (this.stockWriteOffGrid1.GridView.FocusedRowHandle >= 0)
+            if (this.stockWriteOffGrid1.GridView.FocusedRowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle)
             {
                 if (myDataTable.Select("ToBeUpdate = True").Length == 0) return "";
                 
