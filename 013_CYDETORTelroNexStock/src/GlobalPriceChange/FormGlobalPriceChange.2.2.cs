@@ -130,6 +130,12 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
             //By
             chkedtBySamePercentageStandardPrice.Checked = myCriteria.BySamePercentageStandardPrice;
+            chkedtBySamePercentagePriceBook.Checked = myCriteria.BySamePercentagePriceBook;
+            chkedtBySamePercentageCustomerPrice.Checked = myCriteria.BySamePercentageCustomerPrice;
+            chkedtBySamePercentageSupplierPrice.Checked = myCriteria.BySamePercentageSupplierPrice;
+            chkedtBySamePercentageCurrencyPrice.Checked = myCriteria.BySamePercentageCurrencyPrice;
+            chkedtBySamePercentageLocationPrice.Checked = myCriteria.BySamePercentageLocationPrice;
+            chkedtBySamePercentageMemberPrice.Checked = myCriteria.BySamePercentageMemberPrice;
             chkedtByItemCode.Checked = myCriteria.ByItemCode;
             chkedtByItemGroup.Checked = myCriteria.ByItemGroup;
             chkedtByItemType.Checked = myCriteria.ByItemType;
@@ -155,12 +161,12 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
             myCriteria.CalculateMethod = (CalculateMethods)itemIndex;
 
             //Round
-            if (cbRound.SelectedIndex == 0)
-                myCriteria.Rounding = Roundings.StandardRounding;
-            else if (cbRound.SelectedIndex == 1)
-                myCriteria.Rounding = Roundings.RoundUpto;
-            else if (cbRound.SelectedIndex == 2)
-                myCriteria.Rounding = Roundings.RoundDownto;
+            if (myCriteria.Rounding == Roundings.StandardRounding)
+                cbRound.SelectedIndex = 0;
+            else if (myCriteria.Rounding == Roundings.RoundUpto)
+                cbRound.SelectedIndex = 1;
+            else if (myCriteria.Rounding == Roundings.RoundDownto)
+                cbRound.SelectedIndex = 2;
 
             //Show
             chkedtByPriceBook.Checked = myCriteria.ByPriceBook;
@@ -176,6 +182,14 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
             chkedtNewCurrencyPrice.Checked = myCriteria.ShowNewCurrencyPrice;
             chkedtNewLocationPrice.Checked = myCriteria.ShowNewLocationPrice;
 			chkedtNewMemberPrice.Checked = myCriteria.ShowNewMemberPrice;
+            chkedtShowStandardItemPrice.Checked = myCriteria.ShowStandardItemPrice;
+
+            chkedtShowPriceBook.Checked = myCriteria.ShowPriceBook;
+            chkedtShowCustomerPrice.Checked = myCriteria.ShowCustomerPrice;
+            chkedtShowSupplierPrice.Checked = myCriteria.ShowSupplierPrice;
+            chkedtShowCurrencyPrice.Checked = myCriteria.ShowCurrencyPrice;
+            chkedtShowLocationPrice.Checked = myCriteria.ShowLocationPrice;
+            chkedtShowMemberPrice.Checked = myCriteria.ShowMemberPrice;
         }
 
         /// <summary>
