@@ -322,7 +322,10 @@ namespace CYDETOR.TelroNex.Stock.GlobalPriceChange
 
                 // This is a quantity-weighted average of the rows returned for the item and UOM.
                 // Rows of cost 2 × qty 10 and cost 3 × qty 30 give (20 + 90) / 40 = 2.75.
-                row["UTDCost"] = totalCost / totalQty;
+                if (totalQty != 0)
+                {
+                    row["UTDCost"] = totalCost / totalQty;
+                }
             }
         }
 
