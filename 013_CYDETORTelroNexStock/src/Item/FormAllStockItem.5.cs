@@ -408,9 +408,10 @@ namespace CYDETOR.TelroNex.Stock.Item {
                 showTabControl();
            
 
+            }
+
             // This runs on every SetItem, even when the same instance is passed again.
             BuildUOMLookUpEdit();
-          }
         }
 
         private void showTabControl()

@@ -22,25 +22,30 @@ namespace CYDETOR.TelroNex.Stock.Item
         #region Build lookupedit
 		/// <summary>
 		/// All four UOM pickers read the same ItemTable, with UOM as both the shown and the stored
-		/// value. ShownEditor later narrows the list for a single row.
+		/// value. ShownEditor later narrows the list for a single row. The columns are cleared
+		/// first, as SetItem calls this again for every item set.
 		/// </summary>
 		private void BuildUOMLookUpEdit()
 		{
+			repositoryLookUpBaseUOM.Columns.Clear();
 			repositoryLookUpBaseUOM.Columns.Add(new LookUpColumnInfo("UOM", "Base UOM", 150));
 			repositoryLookUpBaseUOM.DataSource = myItemEntities.ItemTable;
 			repositoryLookUpBaseUOM.DisplayMember = "UOM";
 			repositoryLookUpBaseUOM.ValueMember = "UOM";
 
+			repositoryLookUpSalesUOM.Columns.Clear();
 			repositoryLookUpSalesUOM.Columns.Add(new LookUpColumnInfo("UOM", "Sales UOM", 150));
 			repositoryLookUpSalesUOM.DataSource = myItemEntities.ItemTable;
 			repositoryLookUpSalesUOM.DisplayMember = "UOM";
 			repositoryLookUpSalesUOM.ValueMember = "UOM";
 
+            repositoryLookUpPurchaseUOM.Columns.Clear();
             repositoryLookUpPurchaseUOM.Columns.Add(new LookUpColumnInfo("UOM", "Purchase UOM", 150));
 			repositoryLookUpPurchaseUOM.DataSource = myItemEntities.ItemTable;
 			repositoryLookUpPurchaseUOM.DisplayMember = "UOM";
 			repositoryLookUpPurchaseUOM.ValueMember = "UOM";
 
+			repositoryLookUpReportUOM.Columns.Clear();
 			repositoryLookUpReportUOM.Columns.Add(new LookUpColumnInfo("UOM", "Report UOM", 150));
 			repositoryLookUpReportUOM.DataSource = myItemEntities.ItemTable;
 			repositoryLookUpReportUOM.DisplayMember = "UOM";
