@@ -1213,6 +1213,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 			DBRegistry dbReg = DBRegistry.Create(myDBSetting);
 			bool showItem = dbReg.GetBoolean(new RegistryID.CommandFormStartupID.ItemCommandFormStartupID());
 			this.chkEdtShowAtStartup.Checked = showItem;
+			this.chkEdtShowAtStartup.CheckedChanged += new System.EventHandler(this.checkEdit1_CheckedChanged);
 
 			// The customer script runs before the grid is initialised and shown, so changes it
 			// makes to the grid take effect from the start.
