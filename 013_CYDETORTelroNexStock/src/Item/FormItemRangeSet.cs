@@ -489,11 +489,18 @@ namespace CYDETOR.TelroNex.Stock.Item
             myGridView.BeginUpdate();
             // GetSelectedRows returns row handles, not data-table indexes. The same value is
             // written to every selected row; rows that are not selected are never touched.
-            foreach (int i in myGridView.GetSelectedRows())
+            // The DataRows are resolved before any edit, because an edit can move rows in a
+            // sorted or filtered view and change what each handle refers to.
+            int[] selectedHandles = myGridView.GetSelectedRows();
+            DataRow[] selectedDataRows = new DataRow[selectedHandles.Length];
+            for (int k = 0; k < selectedHandles.Length; k++)
+                selectedDataRows[k] = myGridView.GetDataRow(selectedHandles[k]);
+            for (int k = 0; k < selectedHandles.Length; k++)
             {
+                int i = selectedHandles[k];
                 // A handle of a group row has no DataRow and yields null, so the null check below
                 // skips it.
-                DataRow drTemp = myGridView.GetDataRow(i);
+                DataRow drTemp = selectedDataRows[k];
                 // Focus moves to each row in turn, so after the loop the grid is left focused on
                 // the last selected row.
                 myGridView.FocusedRowHandle = i;
