@@ -334,8 +334,8 @@ namespace CYDETOR.TelroNex.Stock.Item
 		{
 			if (e.Column.ColumnName == "SubItemCode" || e.Column.ColumnName == "Qty")
 			{
-				// Cost comes from the component's base UOM row. With no such row, the returned row
-				// is used as it stands.
+				// Cost comes from the component's base UOM row. With no such row, Cost is left
+				// as it stands.
 				string getItemUOMQuery = "SELECT A.ItemCode, A.Cost "
 					+	"FROM ItemUOM A INNER JOIN Item B ON A.ItemCode = B.ItemCode "
 					+	"AND A.UOM = B.BaseUOM WHERE A.ItemCode = ?";
@@ -348,7 +348,8 @@ namespace CYDETOR.TelroNex.Stock.Item
 					// Writing Cost and UTDCost raises this handler again for those columns.
 					// Neither matches the first test, so there is no loop, but each write works
 					// out the cost again.
-					e.Row["Cost"] = itemRow["Cost"];
+					if (itemRow != null)
+						e.Row["Cost"] = itemRow["Cost"];
 					e.Row["UTDCost"] = myStockHelper.GetUpToDateUnitCost(e.Row["SubItemCode"].ToString(), Convert.ToDecimal(ruom), DateTime.Today) * Convert.ToDecimal(ruom);
 				}
 			}
