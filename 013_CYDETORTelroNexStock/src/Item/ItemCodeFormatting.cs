@@ -327,6 +327,7 @@ namespace CYDETOR.TelroNex.Stock.Item
         {
             int incNumber = DBRegistry.Create(myDBSetting).GetInt32(new ItemCodeFormatStartNumber());
             string autoItemCode = string.Empty;
+            string lastItemCode = null;
             CheckAutoItemCodeFormat(itemCodeFormat);
             string sql = "SELECT COUNT(*) FROM Item WHERE ItemCode = @ItemCode";
             SqlConnection conn = new SqlConnection(myDBSetting.ConnectionString);
@@ -337,6 +338,10 @@ namespace CYDETOR.TelroNex.Stock.Item
                 while (true)
                 {
                     autoItemCode = FormatItemCode(itemGroup, itemType, itemCodeFormat, incNumber);
+                    // A pattern that gives the same code for the next number cannot give a new one.
+                    if (autoItemCode == lastItemCode)
+                        throw new InvalidAutoItemCodeFormat();
+                    lastItemCode = autoItemCode;
                     // The same command is reused on each pass, so its parameter is cleared before
                     // the new code is added.
                     cmd.Parameters.Clear();
