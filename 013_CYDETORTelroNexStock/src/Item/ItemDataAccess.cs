@@ -1010,7 +1010,7 @@ namespace CYDETOR.TelroNex.Stock.Item
             {
                 // Rows are filtered to the current item so each item's audit entry lists only its
                 // own UOM changes. Detached and Unchanged rows produce no text.
-                foreach (DataRow row in columnMap.Table.Select("ItemCode='" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(itemCode) + "'"))
+                foreach (DataRow row in columnMap.Table.Select("ItemCode='" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(itemCode) + "'", "", DataViewRowState.CurrentRows | DataViewRowState.Deleted))
                 {
                     switch (row.RowState)
                     {
