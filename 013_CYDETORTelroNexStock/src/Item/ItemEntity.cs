@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 
 using CYDETOR.Data;
@@ -401,10 +402,9 @@ namespace CYDETOR.TelroNex.Stock.Item {
       }
 
       public ItemUomEntity[] GetUomByRate(decimal rate) {
-         // The rate is formatted with the current culture. A culture that uses a decimal comma can
-         // produce a filter the expression parser rejects. The method returns null, not an empty
-         // array, when nothing matches.
-         DataRow[] aRows = myItemUomTable.Select(string.Format("Rate = {0}", rate));
+         // The rate is formatted with the invariant culture, which the expression parser expects.
+         // The method returns null, not an empty array, when nothing matches.
+         DataRow[] aRows = myItemUomTable.Select(string.Format(CultureInfo.InvariantCulture, "Rate = {0}", rate));
          if (aRows.Length == 0) return null;
          ItemUomEntity[] aResult = new ItemUomEntity[aRows.Length];
          for (int i = aRows.Length - 1; i >= 0; i--) {
@@ -899,6 +899,7 @@ namespace CYDETOR.TelroNex.Stock.Item {
             foreach (DataColumn vColumn in myItemBatchTable.Columns) {
                vItemBatch[vColumn.ColumnName] = aItemBatch[vColumn.ColumnName];
             }
+            vItemBatch["BalQty"] = 0m;
             vItemBatch.EndEdit();
             vDataSetResult.Tables["ItemBatchTable"].Rows.Add(vItemBatch);
          }

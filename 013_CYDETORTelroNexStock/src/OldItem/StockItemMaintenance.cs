@@ -248,7 +248,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
 
         /// <summary>
         /// This fills the tables with a copy of another item. The copy gets a new DocKey and
-        /// creation stamp, and UOM balances are reset.
+        /// creation stamp, and UOM and batch balances are reset.
         /// </summary>
         public void CopyToNewItem(DataSet aCopyItem, bool isIncludeOpeningBalance)
         {
@@ -363,7 +363,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
             }
 
             // Batch, BOM, replacement and sub-code rows are copied unchanged, including their
-            // ItemCode. None of them has a generated key.
+            // ItemCode, except that a batch's BalQty starts at 0. None of them has a generated key.
             foreach (DataRow seldr in aCopyItem.Tables["ItemBatch"].Select())
             {
                 DataRow dr = myItemBatchTable.NewRow();
@@ -372,6 +372,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
                 {
                     dr[column.ColumnName] = seldr[column.ColumnName];
                 }
+                dr["BalQty"] = 0;
                 dr.EndEdit();
                 myItemBatchTable.Rows.Add(dr);
             }
