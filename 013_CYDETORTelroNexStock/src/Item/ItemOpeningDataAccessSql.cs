@@ -314,6 +314,7 @@ namespace CYDETOR.TelroNex.Stock.Item
             catch (SqlException sqlExp)
             {
                 DataError.HandleSqlException(sqlExp);
+                throw;
             }
             finally
             {
