@@ -645,6 +645,16 @@ namespace CYDETOR.TelroNex.Stock.Item
 						foundItemRow.BeginEdit();
 						e.Row["DocKey"] = foundItemRow["DocKey"];
 						foundItemRow.EndEdit();
+
+						if (e.Row["ItemOpeningKey"] != DBNull.Value)
+						{
+							foreach (DataRow serialRow in myItemSerialNoTable.Select("DtlKey = " + e.Row["ItemOpeningKey"]))
+							{
+								serialRow.BeginEdit();
+								serialRow["DocKey"] = e.Row["DocKey"];
+								serialRow.EndEdit();
+							}
+						}
 					}
 					finally
 					{
