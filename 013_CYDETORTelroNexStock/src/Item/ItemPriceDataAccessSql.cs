@@ -374,14 +374,14 @@ namespace CYDETOR.TelroNex.Stock.Item
             catch (SqlException ex)
             {
                 DataError.HandleSqlException(ex);
+                throw;
             }
             finally
             {
                 dbSetting.EndTransaction();
             }
-            // Runs after the transaction ends, including after a SqlException that was handled and
-            // swallowed, and AcceptChanges then clears all pending row states on the caller's
-            // data.
+            // Runs only after the transaction has been committed, and AcceptChanges then clears
+            // all pending row states on the caller's data.
             FormPriceBookCmd.CmdDataSetUpdate.Update(myDBSetting, itemPriceEntities.Data);
             itemPriceEntities.Data.AcceptChanges();
         }
