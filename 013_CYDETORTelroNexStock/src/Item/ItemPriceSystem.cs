@@ -417,7 +417,6 @@ namespace CYDETOR.TelroNex.Stock.Item
                 e.Row.BeginEdit();
                 e.Row["Delete"] = false;
                 e.Row.EndEdit();
-                return;
             }
 
             // Any column whose name contains "Discount" is checked, which covers
