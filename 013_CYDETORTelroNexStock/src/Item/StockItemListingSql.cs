@@ -100,10 +100,10 @@ namespace CYDETOR.TelroNex.Stock.Item
                     cmdtxtCustItemPrice = "SELECT A.*, B.CompanyName FROM ItemPrice A INNER JOIN Debtor B ON A.AccNo = B.AccNo INNER JOIN #TempItem ON A.ItemCode = #TempItem.TempItemCode";
                     cmdtxtSuppItemPrice = "SELECT A.*, B.CompanyName FROM ItemPrice A INNER JOIN Creditor B ON A.AccNo = B.AccNo INNER JOIN #TempItem ON A.ItemCode = #TempItem.TempItemCode";
                     cmdtxtItemBatch = "SELECT * FROM ItemBatch INNER JOIN #TempItem ON ItemCode = #TempItem.TempItemCode";
-                    cmdtxtItemReplacement = "SELECT A.*, B.Description AS ReplacementItemCodeDesc FROM ItemReplacement A INNER JOIN Item B ON A.ItemCode = B.ItemCode INNER JOIN #TempItem ON A.ItemCode = #TempItem.TempItemCode";
+                    cmdtxtItemReplacement = "SELECT A.*, B.Description AS ReplacementItemCodeDesc FROM ItemReplacement A INNER JOIN Item B ON A.ReplacementItemCode = B.ItemCode INNER JOIN #TempItem ON A.ItemCode = #TempItem.TempItemCode";
                     cmdtxtItemSubCode = "SELECT A.*, B.Description AS SubCodeDesc FROM ItemSubCode A INNER JOIN Item B ON A.ItemCode = B.ItemCode INNER JOIN #TempItem ON A.ItemCode = #TempItem.TempItemCode";
-                    cmdtxtItemReplacement = "SELECT A.*, B.Description AS ReplacementItemCodeDesc FROM ItemReplacement A INNER JOIN Item B ON A.ItemCode = B.ItemCode INNER JOIN #TempItem ON A.ItemCode = #TempItem.TempItemCode";
-                    cmdtxtItemBOM = "SELECT A.*, B.Description AS SubItemCodeDesc FROM ItemBOM A INNER JOIN Item B ON A.ItemCode = B.ItemCode INNER JOIN #TempItem ON A.ItemCode = #TempItem.TempItemCode";
+                    cmdtxtItemReplacement = "SELECT A.*, B.Description AS ReplacementItemCodeDesc FROM ItemReplacement A INNER JOIN Item B ON A.ReplacementItemCode = B.ItemCode INNER JOIN #TempItem ON A.ItemCode = #TempItem.TempItemCode";
+                    cmdtxtItemBOM = "SELECT A.*, B.Description AS SubItemCodeDesc FROM ItemBOM A INNER JOIN Item B ON A.SubItemCode = B.ItemCode INNER JOIN #TempItem ON A.ItemCode = #TempItem.TempItemCode";
                     cmdtxtItemOpening = "SELECT *, (Qty * Cost) AS TotalCost FROM ItemOpening INNER JOIN #TempItem ON ItemCode = #TempItem.TempItemCode";
                 }
                 else
@@ -117,9 +117,9 @@ namespace CYDETOR.TelroNex.Stock.Item
                     cmdtxtCustItemPrice = "SELECT A.*, B.CompanyName FROM ItemPrice A INNER JOIN Debtor B ON A.AccNo = B.AccNo WHERE ItemCode IN (" + itemCodeSql + ")";
                     cmdtxtSuppItemPrice = "SELECT A.*, B.CompanyName FROM ItemPrice A INNER JOIN Creditor B ON A.AccNo = B.AccNo WHERE ItemCode IN (" + itemCodeSql + ")";
                     cmdtxtItemBatch = "SELECT * FROM ItemBatch WHERE ItemCode IN (" + itemCodeSql + ")";
-                    cmdtxtItemReplacement = "SELECT A.*, B.Description AS ReplacementItemCodeDesc FROM ItemReplacement A INNER JOIN Item B ON A.ItemCode = B.ItemCode WHERE A.ItemCode IN (" + itemCodeSql + ")";
+                    cmdtxtItemReplacement = "SELECT A.*, B.Description AS ReplacementItemCodeDesc FROM ItemReplacement A INNER JOIN Item B ON A.ReplacementItemCode = B.ItemCode WHERE A.ItemCode IN (" + itemCodeSql + ")";
                     cmdtxtItemSubCode = "SELECT A.*, B.Description AS SubCodeDesc FROM ItemSubCode A INNER JOIN Item B ON A.ItemCode = B.ItemCode WHERE A.ItemCode IN (" + itemCodeSql + ")";
-                    cmdtxtItemBOM = "SELECT A.*, B.Description AS SubItemCodeDesc FROM ItemBOM A INNER JOIN Item B ON A.ItemCode = B.ItemCode WHERE A.ItemCode IN (" + itemCodeSql + ")";
+                    cmdtxtItemBOM = "SELECT A.*, B.Description AS SubItemCodeDesc FROM ItemBOM A INNER JOIN Item B ON A.SubItemCode = B.ItemCode WHERE A.ItemCode IN (" + itemCodeSql + ")";
                     cmdtxtItemOpening = "SELECT *, (Qty * Cost) AS TotalCost FROM ItemOpening WHERE ItemCode IN (" + itemCodeSql + ")";
                 }
 
