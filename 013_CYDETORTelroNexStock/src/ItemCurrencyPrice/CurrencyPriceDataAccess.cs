@@ -245,6 +245,11 @@ namespace CYDETOR.TelroNex.Stock.ItemCurrencyPrice {
 
         adapterItemCurrencyPrice.Update(itemCurrencyPriceTable);
         dbSetting.Commit();
+
+        foreach (DataRow row in itemCurrencyPriceEntities.Data.Tables["ItemCurrencyPriceTable"].Rows) {
+          if (row.RowState == DataRowState.Modified)
+            row["LastUpdate"] = CYDETOR.Data.Convert.ToInt32(row["LastUpdate"]) + 1;
+        }
       }
       catch (SqlException sqlex) {
         CYDETOR.Data.DataError.HandleSqlException(sqlex);
