@@ -346,7 +346,7 @@ namespace CYDETOR.TelroNex.Stock.ItemGroup {
 				if (result == DialogResult.Cancel) {
 					e.Cancel = true;
 				} else if (result == DialogResult.Yes) {
-					Save();
+					if (!Save()) e.Cancel = true;
 				}
 			} 
             
