@@ -110,7 +110,7 @@ namespace CYDETOR.TelroNex.Stock.ItemLocationPrice {
             // Two locations A and B give "0.00 AS 'A', 0.00 AS 'B', "; the trailing comma and
             // space are trimmed below.
             myLocationStr = myLocationStr + "0.00 AS '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(rwLocation[LOCATIONTABLENAME].ToString()) + "', ";
-            myLocationName = myLocationName + CYDETOR.Misc.StringHelper.ToSingleQuoteString(rwLocation[LOCATIONTABLENAME].ToString()) + ",";
+            myLocationName = myLocationName + rwLocation[LOCATIONTABLENAME].ToString() + ",";
             i++;
          }
          // With no locations both strings stay empty, so the display query gets no location
