@@ -222,7 +222,10 @@ namespace CYDETOR.TelroNex.Stock.ItemType
 				}
 				else if (result == System.Windows.Forms.DialogResult.Yes)
 				{
-					Save();
+					if (!Save())
+					{
+						e.Cancel = true;
+					}
 				}
 			}
 
