@@ -476,7 +476,8 @@ namespace CYDETOR.TelroNex.Stock.Location {
                 if (result == DialogResult.Cancel)
                     e.Cancel = true;
                 else if (result == DialogResult.Yes) {
-                    Save();
+                    if (!Save())
+                        e.Cancel = true;
                 }
             }
 
