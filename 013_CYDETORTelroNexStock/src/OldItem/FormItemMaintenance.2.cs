@@ -483,7 +483,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
             // colSuppDetailDiscount4
             // 
             resources.ApplyResources(this.colSuppDetailDiscount4, "colSuppDetailDiscount4");
-            this.colSuppDetailDiscount4.FieldName = "Detail Discount4";
+            this.colSuppDetailDiscount4.FieldName = "DetailDiscount4";
             this.colSuppDetailDiscount4.Name = "colSuppDetailDiscount4";
             // 
             // colSuppFOCLevel
