@@ -634,7 +634,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
 			foreach(DataRow row in this.myItemMaint.ItemBOMTable.Rows)
 			{
 				// Every component must have a quantity greater than 0 before costing runs.
-				if(row.RowState != DataRowState.Deleted && CYDETOR.Data.Convert.ToInt32(row["Qty"]) <= 0)
+				if(row.RowState != DataRowState.Deleted && (row["Qty"] == DBNull.Value || System.Convert.ToDecimal(row["Qty"]) <= 0))
 				{
 					AppMessage.ShowErrorMessage(this, (Localizer.GetString(OldItemStringId.ErrorMessage_BOMQtyLargerThan0 ,new string[]{ row["SubItemCode"].ToString()})));
 					return false;
