@@ -128,10 +128,10 @@ namespace CYDETOR.TelroNex.Stock.OldItem
                 decimal totalCost = CYDETOR.Data.Convert.ToDecimal(txtAssemblyCost.Text);
                 foreach (DataRow dtRow in myItemMaint.ItemBOMTable.Select())
                 {
-                    // Unlike the mode-2 recalculation in UpdateBOMCost, this adds the unit cost
-                    // returned for the sub-item without multiplying by Qty. Qty is passed only as
-                    // the quantity argument of the lookup.
-                    totalCost += myStockHelper.GetUpToDateUnitCost(dtRow["SubItemCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dtRow["Qty"].ToString()), System.DateTime.Now.Date);
+                    // As in the mode-2 recalculation in UpdateBOMCost, this adds the unit cost
+                    // returned for the sub-item multiplied by Qty. Qty is also passed as the
+                    // quantity argument of the lookup.
+                    totalCost += myStockHelper.GetUpToDateUnitCost(dtRow["SubItemCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dtRow["Qty"].ToString()), System.DateTime.Now.Date) * CYDETOR.Data.Convert.ToDecimal(dtRow["Qty"].ToString());
                     totalCost += CYDETOR.Data.Convert.ToDecimal(dtRow["OverheadCost"]);
                 }
 
