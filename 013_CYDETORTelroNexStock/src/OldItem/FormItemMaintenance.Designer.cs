@@ -550,7 +550,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem {
             // colDetailDiscount4
             // 
             resources.ApplyResources(this.colDetailDiscount4, "colDetailDiscount4");
-            this.colDetailDiscount4.FieldName = "DetailDiscount";
+            this.colDetailDiscount4.FieldName = "DetailDiscount4";
             this.colDetailDiscount4.Name = "colDetailDiscount4";
             this.colDetailDiscount4.OptionsFilter.AllowFilter = false;
             // 
@@ -571,7 +571,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem {
             // colBonusPointQty
             // 
             resources.ApplyResources(this.colBonusPointQty, "colBonusPointQty");
-            this.colBonusPointQty.FieldName = "BonusPointQyt";
+            this.colBonusPointQty.FieldName = "BonusPointQty";
             this.colBonusPointQty.Name = "colBonusPointQty";
             this.colBonusPointQty.OptionsFilter.AllowFilter = false;
             // 
@@ -1145,7 +1145,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem {
             // colCustBonusPoint
             // 
             resources.ApplyResources(this.colCustBonusPoint, "colCustBonusPoint");
-            this.colCustBonusPoint.FieldName = "Bonus Point";
+            this.colCustBonusPoint.FieldName = "BonusPoint";
             this.colCustBonusPoint.Name = "colCustBonusPoint";
             // 
             // pnCustomerUp
