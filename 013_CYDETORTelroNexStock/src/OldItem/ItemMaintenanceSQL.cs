@@ -311,7 +311,15 @@ namespace CYDETOR.TelroNex.Stock.OldItem
             // duplicate barcodes.
             if (!myRegistry.GetBoolean(new TelroNex.RegistryID.BarCode.AllowDuplicateBarCode()))
             {
-                ValidateBarCode();
+                try
+                {
+                    ValidateBarCode();
+                }
+                catch
+                {
+                    myTransaction.EndTransaction();
+                    throw;
+                }
             }
 
             // Each UOM deleted in this save first has its zero-quantity balance and cost rows
