@@ -129,9 +129,18 @@ namespace CYDETOR.TelroNex.AuditTrailInquiry
             }
             else
                 aDBSetting.ThrowServerTypeNotSupportedException();
-            // The connection setting is assigned only after construction, so the constructor runs
-            // before this field is set.
+            // The connection setting is assigned only after construction, so the saved criteria are
+            // loaded here, once the setting is known.
             lAuditTrailFormHelper.myDBSetting = aDBSetting;
+            try
+            {
+                AuditTrailFormCriteria lCriteria = (AuditTrailFormCriteria)PersistenceUtil.LoadCriteriaData(aDBSetting, "AuditTrailFormCriteria.setting");
+                if (lCriteria != null)
+                    lAuditTrailFormHelper.myCriteria = lCriteria;
+            }
+            catch (Exception)
+            {
+            }
             return lAuditTrailFormHelper;
         }
         #endregion
@@ -412,8 +421,9 @@ namespace CYDETOR.TelroNex.AuditTrailInquiry
             CYDETOR.TelroNex.Report.DocumentReportDataSet dsRpt = new CYDETOR.TelroNex.Report.DocumentReportDataSet(myDBSetting, "AuditTrail", "Master");
             // A copy is added because a DataTable can belong to only one DataSet. This keeps the
             // helper's own table free for later inquiries.
-            dsRpt.Tables.Add(mydtblAuditTrail.Copy());
-            mydtblAuditTrail.TableName = "Master";
+            DataTable lMasterTable = mydtblAuditTrail.Copy();
+            lMasterTable.TableName = "Master";
+            dsRpt.Tables.Add(lMasterTable);
             // The options row travels with the data, so the report can print the criteria beside
             // the events.
             dsRpt.Tables.Add(ReportOptions());
