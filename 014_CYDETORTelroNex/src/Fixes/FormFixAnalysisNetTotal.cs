@@ -187,6 +187,11 @@ namespace CYDETOR.TelroNex.Fixes
             System.Windows.Forms.Application.DoEvents();
         }
 
+        private void sbtnStartFix_Click(object sender, EventArgs e)
+        {
+            this.RunFix();
+        }
+
         private void FormFixAnalysisNetTotal_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (this.myInFixing)
@@ -228,6 +233,7 @@ namespace CYDETOR.TelroNex.Fixes
             this.progressBarControl1.Name = "progressBarControl1";
             resources.ApplyResources(this.sbtnStartFix, "sbtnStartFix");
             this.sbtnStartFix.Name = "sbtnStartFix";
+            this.sbtnStartFix.Click += new EventHandler(this.sbtnStartFix_Click);
             this.panelControl1.Controls.Add(this.lblAction);
             this.panelControl1.Controls.Add(this.sbtnStartFix);
             this.panelControl1.Controls.Add(this.lblRecordCount);
