@@ -576,6 +576,7 @@ namespace CYDETOR.TelroNex.Option
                 {
                     // Runs the normal save path, including its error handling.
                     this.btnSave.PerformClick();
+                    if (this.DialogResult == DialogResult.None) return;
                 }
             }
             // Callers always get Cancel, even after a save made from the prompt.
