@@ -162,10 +162,10 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
 				{
 					if (path.Trim().Length > 0)  //To cater when last character has ;
 					{
-						// Comparing DirectoryInfo.FullName normalises relative paths and trailing
-						// separators. This matters because every temp file in tempPath is deleted
-						// when the method ends.
-						if ((new DirectoryInfo(path)).FullName == (new DirectoryInfo(tempPath)).FullName)
+						// Comparing DirectoryInfo.FullName normalises relative paths; trailing
+						// separators and letter case are ignored. This matters because every temp
+						// file in tempPath is deleted when the method ends.
+						if (string.Equals((new DirectoryInfo(path)).FullName.TrimEnd('\\', '/'), (new DirectoryInfo(tempPath)).FullName.TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase))
 						{
 							string message = Localizer.GetString(ToolsStringId.ShowMessage_DontUseSameBackupDirectory);
 							AppMessage.ShowErrorMessage(myFormOwner, message);
@@ -498,6 +498,7 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
                             // service-side file is left for the service to delete.
                             NewUserEnterPath(fileSize, ref backupToPath[i], 1, 1, Localizer.GetString(ToolsStringId.ConfirmMessage_NotEnoughSpaceForBackupToDirectory));
                             string fileFullPath = backupToPath[i] + @"\" + backupFileName + ".A06";
+                            bool isKeepExistingFile = false;
                             try
                             {
                                 //Prompt File Exist
@@ -506,6 +507,7 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
                                     if (!AppMessage.ShowConfirmMessage(null, Localizer.GetString(ToolsStringId.Code_FileExist),
                                         Localizer.GetString(ToolsStringId.ConfirmMessage_DestinationFileExist)))
                                     {
+                                        isKeepExistingFile = true;
                                         throw new Exception(Localizer.GetString(ToolsStringId.ErrorMessage_DestinationFileExist));
                                     }
                                 }
@@ -522,7 +524,7 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
                             catch (Exception ex)
                             {
                                 //Clean up the mess
-                                if (System.IO.File.Exists(fileFullPath))
+                                if (!isKeepExistingFile && System.IO.File.Exists(fileFullPath))
                                 {
                                     System.IO.File.Delete(fileFullPath);
                                 }
