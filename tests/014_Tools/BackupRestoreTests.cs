@@ -1,4 +1,5 @@
 using System.IO;
+using System.Threading.Tasks;
 using CYDETOR.Application;
 using CYDETOR.Configuration;
 using CYDETOR.TelroNex.Tools.BackupRestore;
@@ -59,6 +60,26 @@ namespace Tests.Tools
 				File.WriteAllText(file, "<?xml version=\"1.0\"?><Other><Application>X</Application></Other>");
 				InvalidDatabaseManagementFileException e = Assert.Throws<InvalidDatabaseManagementFileException>(() => BackupRestoreConfig.Load(file, new DatabaseBackupInfo()));
 				Assert.Contains("TelroNex Accounting", e.Message);
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void AManifestWithAnElementOfALaterVersionStillLoads()
+		{
+			string file = Path.GetTempFileName();
+			try
+			{
+				File.WriteAllText(file, "<?xml version=\"1.0\"?><TelroNexDatabase><Application>TelroNex</Application><BackupDatabaseInfo>"
+					+ "<ServerName>HQ</ServerName><Note>later version</Note><DatabaseName>AED_ACME</DatabaseName></BackupDatabaseInfo></TelroNexDatabase>");
+				DatabaseBackupInfo loaded = new DatabaseBackupInfo();
+				Task load = Task.Run(() => BackupRestoreConfig.Load(file, loaded));
+				Assert.True(load.Wait(10000), "the load did not finish");
+				Assert.Equal("HQ", loaded.ServerName);
+				Assert.Equal("AED_ACME", loaded.DatabaseName);
 			}
 			finally
 			{

@@ -108,9 +108,10 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore {
                 xtr.Read();
                 // Each ParseXmlElement call, and the two inline blocks, consumes its element and
                 // leaves the reader on the next sibling, so later calls in the same pass test the
-                // following element. Elements in any order are handled, but an element matching no
-                // name leaves the reader unmoved and this loop never ends.
+                // following element. Elements in any order are handled; a node that no call moves
+                // past, such as an unknown element or a comment, is skipped whole.
                 while (xtr.NodeType != XmlNodeType.EndElement) {
+                    int startLine = xtr.LineNumber, startPos = xtr.LinePosition;
                     if (xtr.NodeType == XmlNodeType.Element) {
                         ParseXmlElement(xtr, "ServerName", ref myDBInfo.ServerName);
                         ParseXmlElement(xtr, "DatabaseName", ref myDBInfo.DatabaseName);
@@ -155,6 +156,8 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore {
                             }
                         }
                     }
+                    if (startLine == xtr.LineNumber && startPos == xtr.LinePosition)
+                        xtr.Skip();
                 }
             }
             xtr.Close();
