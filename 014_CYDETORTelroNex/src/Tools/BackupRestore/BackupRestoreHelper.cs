@@ -260,7 +260,7 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
 
                 if (host.Split('\\')[0] == "(local)" || host.Split('\\')[0] == "127.0.0.1" || host.Split('\\')[0] == "localhost")
                 {
-                    if (sharingHost.Split('\\')[1] == "(local)" || sharingHost.Split('\\')[1] == "127.0.0.1" || sharingHost.Split('\\')[1] == "localhost")
+                    if (sharingHost.Split('\\')[2] == "(local)" || sharingHost.Split('\\')[2] == "127.0.0.1" || sharingHost.Split('\\')[2] == "localhost")
                         return true;
                 }
 
@@ -1474,6 +1474,10 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
                     {
                         zipOutputtstream.Close();
                         zipOutputtstream.Dispose();
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                        //underlying file stream has already been closed
                     }
                     catch(IOException ex)
                     {
