@@ -1,7 +1,9 @@
 using System.IO;
+using System.Reflection;
 using System.Threading.Tasks;
 using CYDETOR.Application;
 using CYDETOR.Configuration;
+using CYDETOR.TelroNex.Tools;
 using CYDETOR.TelroNex.Tools.BackupRestore;
 using Xunit;
 
@@ -84,6 +86,19 @@ namespace Tests.Tools
 			finally
 			{
 				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void TheActionChosenAfterARestoreIsTheOneReturned()
+		{
+			using (FormAfterRestoreAction form = new FormAfterRestoreAction())
+			{
+				DevExpress.XtraEditors.RadioGroup choices = (DevExpress.XtraEditors.RadioGroup)typeof(FormAfterRestoreAction)
+					.GetField("radiogrpAction", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+				Assert.Equal(RestoreAction.ExitAndLogin, form.RestoreAction);
+				choices.SelectedIndex = 2;
+				Assert.Equal(RestoreAction.Close, form.RestoreAction);
 			}
 		}
 	}

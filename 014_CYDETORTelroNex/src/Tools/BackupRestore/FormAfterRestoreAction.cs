@@ -44,9 +44,10 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
             // index mapping in the RestoreAction getter, or choices come back swapped.
             radiogrpAction.Properties.Items.Clear();
             radiogrpAction.Properties.Items.AddRange(new RadioGroupItem[]{ 
-                new RadioGroupItem(null, Localizer.GetString(RestoreAction.ExitAndLogin)),
-                new RadioGroupItem(null, Localizer.GetString(RestoreAction.Login)),
-                new RadioGroupItem(null, Localizer.GetString(RestoreAction.Close))});
+                new RadioGroupItem(RestoreAction.ExitAndLogin, Localizer.GetString(RestoreAction.ExitAndLogin)),
+                new RadioGroupItem(RestoreAction.Login, Localizer.GetString(RestoreAction.Login)),
+                new RadioGroupItem(RestoreAction.Close, Localizer.GetString(RestoreAction.Close))});
+            radiogrpAction.SelectedIndex = 0;
         }
     }
 }
