@@ -119,6 +119,7 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
             SetPasswordState();
 
             Help.HelpProvider.SetHelpTopic(this.panelHeader1, "Backup.htm");
+            edtBackupFilename.Leave += delegate { edtBackupFilename_EditValueChanged(null, EventArgs.Empty); };
 
 
             UserAuthentication currentUser = UserAuthentication.GetOrCreate(myDBSetting);
@@ -532,8 +533,9 @@ namespace CYDETOR.TelroNex.Tools.BackupRestore
 
             // Version "2000" gets no suffix. For any other MainVersion "N", a name "Backup"
             // becomes "Backup.SQLN". A name already ending in ".SQLN", ignoring trailing spaces,
-            // is left alone.
-            if (sqlVersion != "2000")
+            // is left alone. While the user types in the box, the suffix waits until focus
+            // leaves it.
+            if (sqlVersion != "2000" && (sender == null || !edtBackupFilename.ContainsFocus))
             {
                 if (!edtBackupFilename.EditValue.ToString().TrimEnd().EndsWith(".SQL" + sqlVersion))
                 {
