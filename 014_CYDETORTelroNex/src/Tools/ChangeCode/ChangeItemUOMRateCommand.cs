@@ -360,11 +360,10 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode {
 						}
 						#endregion
 					}
-					// AcceptChanges runs before the save. UpdateStockDtlTable rewrites every
-					// loaded row rather than relying on RowState, so every entry for the item is
-					// written back.
-					stockDtl.AcceptChanges();
+					// AcceptChanges runs after the save. UpdateStockDtlTable writes back only the
+					// rows edited above, relying on RowState.
 					UpdateStockDtlTable(stockDtl, dbSetting);
+					stockDtl.AcceptChanges();
 				}
 				
 				// UOMConvDTL is written only after StockDtl, because these values were collected
@@ -486,16 +485,11 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode {
 			double power = Math.Pow(10, qtyDec);
 
 			foreach (DataRow row in table.Rows) {
-				decimal fromUOMRate = GetUOMRate(myDBSetting, itemCode, row["FromUOM"].ToString());
-				decimal toUOMRate = GetUOMRate(myDBSetting, itemCode, row["ToUom"].ToString());
-	
-				// Picks which side of the conversion line is expressed in the UOM being changed,
-				// using the two rates to tell which UOM is larger. Rows where neither branch
-				// matches keep the result from the previous row.
-				if (fromUOMRate > toUOMRate && row["ToUOM"].Equals(uom) || fromUOMRate == toUOMRate && row["FromUOM"].Equals(uom)) {
+				// Picks the side of the conversion line that is rescaled, which is the side
+				// opposite the UOM being changed.
+				if (row["FromUOM"].Equals(uom)) {
 					result = Convert.ToDecimal(row["ToQty"]) * newRate / oldRate;
-				} else if (fromUOMRate < toUOMRate ||
-					fromUOMRate == toUOMRate && row["ToUOM"].Equals(uom) || fromUOMRate < toUOMRate && row["FromUOM"].Equals(uom)) {
+				} else if (row["ToUOM"].Equals(uom)) {
 					result = Convert.ToDecimal(row["FromQty"]) * newRate / oldRate;
 				}
 				// Checks whether the rescaled quantity has digits beyond QuantityDecimal. Example:
@@ -661,6 +655,9 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode {
 				// negative.
 				System.Text.RegularExpressions.Regex pos = new System.Text.RegularExpressions.Regex(string.Join("|", new string[] { "QT", "SO", "DO", "IV", "CS", "CN", "DN", "XS", "DR"}));
 				foreach (DataRow row in table.Rows) {
+					if (row.RowState == DataRowState.Unchanged) {
+						continue;
+					}
 					decimal qty = Convert.ToDecimal(row["Qty"]);
 					string docType = row["DocType"].ToString();
 					if (pos.IsMatch(docType)) {
@@ -718,7 +715,7 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode {
                     dbSetting.ExecuteNonQuery(sql);
                 }
                 if (wrongItemBatch > 0) {
-                    sql = "UPDATE ItemBatch SET BalQty=(SELECT ISNULL(SUM(Qty),0) FROM StockDTL WHERE ItemBatch.ItemCode=StockDTL.ItemCode AND ItemBatch.BatchNo=StockDTL.BatchNo)";
+                    sql = "UPDATE ItemBatch SET BalQty=(SELECT ISNULL(SUM(ISNULL(StockDTL.Qty,0)*ISNULL(ItemUOM.Rate,1)),0) FROM StockDTL LEFT OUTER JOIN ItemUOM ON StockDTL.ItemCode=ItemUOM.ItemCode AND StockDTL.UOM=ItemUOM.UOM WHERE ItemBatch.ItemCode=StockDTL.ItemCode AND ItemBatch.BatchNo=StockDTL.BatchNo)";
                     dbSetting.ExecuteNonQuery(sql);
 				}
 				if (wrongItemBalQty > 0) {
