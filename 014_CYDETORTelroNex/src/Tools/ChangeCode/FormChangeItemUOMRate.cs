@@ -88,6 +88,11 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
                     gridLookUpEditItemUOM.Enabled = true;
                     gridLookUpEditItemUOM.Properties.DataSource = dt;
                     gridLookUpEditItemUOM.Properties.DisplayMember = "UOM";
+                    gridLookUpEditItemUOM.EditValue = "";
+                    lblRate.Text = "";
+                    txtEdtNewRate.Text = "";
+                    txtEdtNewRate.Enabled = false;
+                    sBtnSave.Enabled = false;
                 }
                 else
                 {
