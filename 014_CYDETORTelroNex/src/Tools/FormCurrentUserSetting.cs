@@ -239,8 +239,8 @@ namespace CYDETOR.TelroNex.Tools
         /// </summary>
         private void SaveApplicationSettings()
         {
-            // If any assignment or save throws, the steps after it are skipped, nothing is
-            // reported, and OK still closes the dialog.
+            // If any assignment or save throws, the steps after it are skipped and the
+            // exception is passed on to the caller.
             try
             {
                 // The spin edit allows whole numbers from 3 to 100 only.
@@ -260,6 +260,7 @@ namespace CYDETOR.TelroNex.Tools
             }
             catch
             {
+                throw;
             }
         }
 
@@ -270,7 +271,15 @@ namespace CYDETOR.TelroNex.Tools
         /// <param name="e">Event argument</param>
         private void sbtnOK_Click(object sender, EventArgs e)
         {
-            this.SaveApplicationSettings();
+            try
+            {
+                this.SaveApplicationSettings();
+            }
+            catch (Exception ex)
+            {
+                AppMessage.ShowErrorMessage(this, ex.Message);
+                return;
+            }
             base.Close();
         }
 
