@@ -830,6 +830,12 @@ namespace CYDETOR.TelroNex.Tools
 			{
 				isServerFileExist = BackupRestore.BackupRestoreHelper.IsServerFileExist(this.txtBackupDir.Text.Trim(), false, setting);
 			}
+			catch (Exception ex)
+			{
+				Cursor.Current = currentCursor;
+				AppMessage.ShowErrorMessage(this, ex.Message);
+				return;
+			}
 			finally
 			{
 				Cursor.Current = currentCursor;
