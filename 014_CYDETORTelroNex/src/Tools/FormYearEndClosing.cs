@@ -144,8 +144,10 @@ namespace CYDETOR.TelroNex.Tools
 		{
 			// A click while the closing runs asks to cancel, and the button text then shows that
 			// cancelling is under way.
-			if (myYearEndInProgress && myYearEndClosing != null && AppMessage.ShowConfirmMessage(Localizer.GetString(ToolsStringId.ConfirmMessage_CancelYearEndClosing)))
+			if (myYearEndInProgress && myYearEndClosing != null)
 			{
+				if (!AppMessage.ShowConfirmMessage(Localizer.GetString(ToolsStringId.ConfirmMessage_CancelYearEndClosing)))
+					return;
 				myYearEndClosing.Cancel();
 				sbtnStartYearEndClosing.Text = Localizer.GetString(ToolsStringId.Status_CancellingInProgress);
 			}
