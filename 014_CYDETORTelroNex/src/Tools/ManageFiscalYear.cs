@@ -372,6 +372,7 @@ namespace CYDETOR.TelroNex.Tools
 			{
 				this.myFiscalYearDataView[0]["FromDate"] = oldDate;
 				this.myFiscalYearDataView[0].EndEdit();
+				throw;
 			}
 			finally
 			{
@@ -429,6 +430,7 @@ namespace CYDETOR.TelroNex.Tools
 			{
 				fiscalYearRow["ToDate"] = oldDate;
 				fiscalYearRow.EndEdit();
+				throw;
 			}
 		}
 
