@@ -128,6 +128,58 @@ namespace Tests.Base
 		}
 
 		[Fact]
+		public void ChangingBackToTheOriginalIsAnUndoStep()
+		{
+			DataTable t = MasterTable();
+			using (UndoManager undo = new UndoManager(t, true))
+			{
+				t.Rows[0]["DocNo"] = "IV-2";
+				undo.SaveState();
+				t.Rows[0]["DocNo"] = "IV-1";
+				undo.SaveState();
+				t.Rows[0]["DocNo"] = "IV-3";
+
+				undo.Undo();
+				Assert.Equal("IV-1", t.Rows[0]["DocNo"]);
+				undo.Undo();
+				Assert.Equal("IV-2", t.Rows[0]["DocNo"]);
+				undo.Undo();
+				Assert.Equal("IV-1", t.Rows[0]["DocNo"]);
+				Assert.False(undo.CanUndo);
+			}
+		}
+
+		[Fact]
+		public void ParentKeyChangeKeepsOtherParentsAddedChildren()
+		{
+			DataSet ds = new DataSet();
+			DataTable parent = ds.Tables.Add("Parent");
+			parent.Columns.Add("Code", typeof(string));
+			parent.PrimaryKey = new DataColumn[] { parent.Columns["Code"] };
+			parent.Rows.Add("P1");
+			parent.Rows.Add("P2");
+			DataTable child = ds.Tables.Add("Child");
+			child.Columns.Add("Id", typeof(int));
+			child.Columns.Add("Code", typeof(string));
+			child.PrimaryKey = new DataColumn[] { child.Columns["Id"] };
+			ds.Relations.Add(parent.Columns["Code"], child.Columns["Code"]);
+			ds.AcceptChanges();
+			using (UndoManager undo = new UndoManager(child, false))
+			{
+				child.Rows.Add(2, "P2");
+				undo.SaveState();
+				child.Rows.Add(1, "P1");
+				undo.SaveState();
+				parent.Rows.Find("P1")["Code"] = "P9";
+
+				undo.Undo();
+
+				Assert.Equal(1, child.Rows.Count);
+				Assert.Equal("P2", child.Rows.Find(2)["Code"]);
+			}
+		}
+
+		[Fact]
 		public void MasterTableMustHoldOneRecord()
 		{
 			DataTable t = MasterTable();

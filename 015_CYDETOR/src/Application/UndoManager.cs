@@ -50,7 +50,7 @@ namespace CYDETOR.Application
 			mySourceTable.RowChanged += new DataRowChangeEventHandler(mySourceTable_RowChanged);
 
 			if (mySourceTable.ParentRelations.Count > 0)
-				mySourceTable.ParentRelations[0].ParentTable.ColumnChanged += new DataColumnChangeEventHandler(ParentTable_ColumnChanged);
+				mySourceTable.ParentRelations[0].ParentTable.ColumnChanging += new DataColumnChangeEventHandler(ParentTable_ColumnChanged);
 		}
 
 		public void Dispose()
@@ -68,7 +68,7 @@ namespace CYDETOR.Application
 
 				mySourceTable.RowChanged -= new DataRowChangeEventHandler(mySourceTable_RowChanged);
 				if (mySourceTable.ParentRelations.Count > 0)
-					mySourceTable.ParentRelations[0].ParentTable.ColumnChanged -= new DataColumnChangeEventHandler(ParentTable_ColumnChanged);
+					mySourceTable.ParentRelations[0].ParentTable.ColumnChanging -= new DataColumnChangeEventHandler(ParentTable_ColumnChanged);
 
 				mySourceTable = null;
 			}
@@ -182,7 +182,14 @@ namespace CYDETOR.Application
 			}
 			else
 			{
-				UndoDetailRecord();
+				try
+				{
+					UndoDetailRecord();
+				}
+				finally
+				{
+					this.myDoingUndo = false;
+				}
 			}
 		}
 
@@ -195,7 +202,8 @@ namespace CYDETOR.Application
 
 		/// <summary>
 		/// The popped entry is the current state; the one now on top, or the copy taken at Init or
-		/// Reset when the stack is empty, is copied back into the single master row.
+		/// Reset when the stack is empty or its top is an empty (unchanged) snapshot, is copied back
+		/// into the single master row.
 		/// </summary>
 		private void UndoMasterRecord()
 		{
@@ -206,7 +214,7 @@ namespace CYDETOR.Application
 
 			DataRow row1 = mySourceTable.Rows[0];
 			DataRow row2 = null;
-			if (this.myUndoStack.Count == 0)
+			if (this.myUndoStack.Count == 0 || ((DataTable)myUndoStack.Peek()).Rows.Count == 0)
 			{
 				row2 = myOriginalTable.Rows[0];
 			}
@@ -606,7 +614,7 @@ namespace CYDETOR.Application
 
 			// Without earlier entries, a snapshot with no remaining rows adds nothing to undo and
 			// is skipped.
-			if (!bClone && dt.Rows.Count == 0)
+			if (myUndoStack.Count == 0 && dt.Rows.Count == 0)
 			{
 				return;
 			}
@@ -685,7 +693,7 @@ namespace CYDETOR.Application
 		}
 
 		/// <summary>
-		/// When a parent key column changes, the stored Added child rows take the new value, so
+		/// When a parent key column changes, the stored Added child rows of that parent take the new value, so
 		/// undoing later restores children that still point at their parent.
 		/// </summary>
 		private void ParentTable_ColumnChanged(object sender, DataColumnChangeEventArgs e)
@@ -711,9 +719,22 @@ namespace CYDETOR.Application
 					{
 						if (row.RowState == DataRowState.Added)
 						{
+							bool bSameParent = true;
 							for (int i = 0; i < relation.ChildColumns.Length; i++)
 							{
-								row[relation.ChildColumns[i].Ordinal] = e.Row[relation.ParentColumns[i]];
+								if (!row[relation.ChildColumns[i].Ordinal].Equals(e.Row[relation.ParentColumns[i]]))
+								{
+									bSameParent = false;
+									break;
+								}
+							}
+							if (bSameParent)
+							{
+								for (int i = 0; i < relation.ChildColumns.Length; i++)
+								{
+									if (relation.ParentColumns[i] == e.Column)
+										row[relation.ChildColumns[i].Ordinal] = e.ProposedValue;
+								}
 							}
 						}
 					}
