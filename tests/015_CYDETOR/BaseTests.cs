@@ -227,4 +227,30 @@ namespace Tests.Base
 			Assert.Equal(new DateTime(2024, 3, 5), DateTimeUtils.ParseDate("240305", DateTimeUtils.DateFormat.YYMMDD));
 		}
 	}
+
+	public class AppConfigTests
+	{
+		[Fact]
+		public void AnEntrySkipsAnElementOtherThanTypeAndPath()
+		{
+			string file = System.IO.Path.GetTempFileName();
+			try
+			{
+				System.IO.File.WriteAllText(file, "<?xml version=\"1.0\"?><TelroNexConfig><Application>TelroNex</Application><Version>1.0</Version>"
+					+ "<ConfigInfo><Type>File</Type><Note>main</Note><Path>C:\\Data\\a.xml</Path></ConfigInfo></TelroNexConfig>");
+				CYDETOR.Configuration.AppConfig config = new CYDETOR.Configuration.AppConfig("TelroNex", "1.0");
+				System.Threading.Thread loader = new System.Threading.Thread(delegate() { config.Load(file); });
+				loader.IsBackground = true;
+				loader.Start();
+
+				Assert.True(loader.Join(10000), "Load did not finish");
+				Assert.Equal(1, config.Count);
+				Assert.Equal("C:\\Data\\a.xml", config.GetConfigInfo(0).Path);
+			}
+			finally
+			{
+				System.IO.File.Delete(file);
+			}
+		}
+	}
 }

@@ -201,15 +201,17 @@ namespace CYDETOR.Configuration
 						string path = "";
 
 						tr.Read();
-						// Relies on every child being Type or Path; any other child element is not
-						// consumed by ParseXmlElement and this loop never moves on.
+						// Type and Path children are parsed; any other child node is skipped.
 						while (tr.NodeType != XmlNodeType.EndElement)
 						{
-							if (tr.NodeType == XmlNodeType.Element)
+							if (tr.NodeType == XmlNodeType.Element
+								&& (String.Compare(tr.Name, "Type", true) == 0 || String.Compare(tr.Name, "Path", true) == 0))
 							{
 								ParseXmlElement(tr, "Type", ref type);
 								ParseXmlElement(tr, "Path", ref path);
 							}
+							else
+								tr.Skip();
 						}//end of while (tr.NodeType != XmlNodeType.EndElement)
 
 						//insert a new row
