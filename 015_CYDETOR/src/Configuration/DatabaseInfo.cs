@@ -155,7 +155,7 @@ namespace CYDETOR.Configuration
 			{
 				// The color is stored as a packed ARGB integer; a DBNull value converts to 0,
 				// which reads as fully transparent black.
-				return Color.FromArgb( System.Convert.ToInt32( myRow["RemarkColor"] ) );
+				return Color.FromArgb( myRow.IsNull( "RemarkColor" ) ? 0 : System.Convert.ToInt32( myRow["RemarkColor"] ) );
 			}
 			set
 			{
