@@ -94,4 +94,29 @@ namespace Tests.Base
 			Assert.Equal(CYDETOR.Misc.PasswordHelper.PasswordStrength.Strong, CYDETOR.Misc.PasswordHelper.GetPasswordStrength("Abcdef1!"));
 		}
 	}
+
+	public class DatabaseManagerTests
+	{
+		[Fact]
+		public void DefaultServerEntryReloadsRegisteredWithTheDefaultPassword()
+		{
+			string file = System.IO.Path.GetTempFileName();
+			try
+			{
+				CYDETOR.Configuration.DatabaseManager manager = new CYDETOR.Configuration.DatabaseManager("TelroNex", "1.0");
+				manager.AddDatabaseInfo("AED_ANN", "", "", "Ann Ltd", "", 0, "1.0.9.71", true);
+				manager.Save(file);
+
+				CYDETOR.Configuration.DatabaseManager loaded = new CYDETOR.Configuration.DatabaseManager("TelroNex", "1.0");
+				loaded.Load(file);
+				CYDETOR.Configuration.DatabaseInfo info = loaded.GetDatabaseInfo(0);
+				Assert.True(info.IsRegistered);
+				Assert.Equal("CHANGE_ME", info.SAPassword);
+			}
+			finally
+			{
+				System.IO.File.Delete(file);
+			}
+		}
+	}
 }

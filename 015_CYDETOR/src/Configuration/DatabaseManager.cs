@@ -145,8 +145,8 @@ namespace CYDETOR.Configuration
 
 			myDefaultServerName = "(local)";
 			myDefaultSAName = "sa";
-			// Defaults are kept in encrypted form, as in the file, and this one is passed through
-			// AddDatabaseInfo without decrypting.
+			// Defaults are kept in encrypted form, as in the file, and this one is decrypted
+			// before being passed to AddDatabaseInfo.
 			myDefaultSAPassword = DatabaseManager.EncryptPassword("CHANGE_ME");
 			myDefaultDatabaseFolder = @"C:\TelroNex Data";
 			myDefaultServerBackupFolder = @"C:\TelroNex Data\Backup";
@@ -277,8 +277,8 @@ namespace CYDETOR.Configuration
 		}
 
 		/// <summary>
-		/// Passes myDefaultSAPassword, which is already encrypted, to an overload that encrypts
-		/// again, so these rows hold a twice-encrypted password.
+		/// Decrypts myDefaultSAPassword before passing it to the overload that encrypts it, so
+		/// these rows hold a once-encrypted password.
 		/// </summary>
 		public void AddDatabaseInfo
 			(
@@ -296,7 +296,7 @@ namespace CYDETOR.Configuration
 				(
 				myDefaultServerName,
 				myDefaultSAName,
-				myDefaultSAPassword,
+				GetPlainDefaultSAPassword(),
 				databaseName, 
 				serverBackupFolder, 
 				clientBackupFolder, 
@@ -306,6 +306,18 @@ namespace CYDETOR.Configuration
 				databaseVersion, 
 				isRegistered
 				);
+		}
+
+		private string GetPlainDefaultSAPassword()
+		{
+			try
+			{
+				return DecryptPassword(myDefaultSAPassword);
+			}
+			catch
+			{
+				return "";
+			}
 		}
 
 		public int Count
@@ -415,8 +427,8 @@ namespace CYDETOR.Configuration
 				r.WriteElementString("Remark", dbInfoRow["Remark"].ToString());
 				r.WriteElementString("RemarkColor", dbInfoRow["RemarkColor"].ToString());
 				r.WriteElementString("DatabaseVersion", dbInfoRow["DatabaseVersion"].ToString());
-				// Written as bool.ToString ("True"/"False"), but Load counts only "Yes" as
-				// registered, so a saved and reloaded entry comes back unregistered.
+				// Written as bool.ToString ("True"/"False"); Load counts "True" or "Yes" as
+				// registered.
 				r.WriteElementString("IsRegistered", dbInfoRow["IsRegistered"].ToString());
 				r.WriteEndElement();
 			}
@@ -701,9 +713,10 @@ namespace CYDETOR.Configuration
 								}
 
 								bool actualIsRegistered;
-								// Only "Yes", any case, counts as registered; everything else,
-								// including "True", is false.
-								if (String.Compare(isRegistered, "Yes", true, CultureInfo.InvariantCulture) == 0)
+								// Only "Yes" or "True", any case, counts as registered; everything
+								// else is false.
+								if (String.Compare(isRegistered, "Yes", true, CultureInfo.InvariantCulture) == 0
+									|| String.Compare(isRegistered, bool.TrueString, true, CultureInfo.InvariantCulture) == 0)
 									actualIsRegistered = true;
 								else 
 									actualIsRegistered = false;
