@@ -6,8 +6,8 @@ namespace CYDETOR.Data
 	public class DbaseUtils
 	{
 		public static string CreateDbaseOdbcConnectionString(string Path, string NetFileDir) {
-			// Several keys appear twice (Driver, FIL, MaxBufferSize); which of the two values the
-			// ODBC driver uses is left to its own parsing rules.
+			// Several keys appear twice (Driver, FIL, MaxBufferSize); both occurrences carry the same
+			// value, so the ODBC driver's own parsing rules do not change the result.
 			return "DriverId=533" +
 				";DefaultDir=" + Path +
 				";UserCommitSync=Yes" +
@@ -15,8 +15,8 @@ namespace CYDETOR.Data
 				";MaxBufferSize=2048" +
 				";ParadoxNetStyle=4.x" +
 				";DBQ=" + Path +
-				";Driver={Microsoft Paradox Driver (*.db )}" +
-				";FIL=Paradox 5.X" +
+				";Driver={Driver do Microsoft dBase (*.dbf)}" +
+				";FIL=dBase 5.0" +
 				";SafeTransactions=0" +
 				";PageTimeout=5" +
 				";MaxBufferSize=2048" +
