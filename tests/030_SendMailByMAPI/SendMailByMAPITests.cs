@@ -80,7 +80,7 @@ namespace Tests.SendMailByMAPI
         {
             string invoice = Attachment("invoice.pdf"), terms = Attachment("terms.txt");
             Assert.Equal(0, Send(Mail(new PathAndFileNameEntity { Path = invoice, FileName = "IV-1001.pdf" }, new PathAndFileNameEntity { Path = terms, FileName = " " })));
-            Assert.Equal("To: ann@example.com\nTo: bob@example.com\nCc: carl@example.com\nSubject: Invoice IV-1001\n"
+            Assert.Equal("To: ann@example.com <ann@example.com>\nTo: bob@example.com <bob@example.com>\nCc: carl@example.com <carl@example.com>\nSubject: Invoice IV-1001\n"
                 + "Attachment: IV-1001.pdf <" + invoice + ">\nAttachment: terms.txt <" + terms + ">\nDialog: yes\n\nDear Ann,\nthe invoice is attached.", Assert.Single(Sent()));
         }
 

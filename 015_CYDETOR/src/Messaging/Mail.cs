@@ -168,7 +168,8 @@ namespace CYDETOR.Messaging
             MapiRecipDesc recipient = new MapiRecipDesc();
             recipient.Reserved = 0;
             recipient.RecipClass = cc ? MAPI_CC : MAPI_TO;
-            recipient.Name = address;
+            recipient.Name = name;
+            recipient.Address = address;
             recipient.EIDSize = 0;
             recipient.EntryID = IntPtr.Zero;
             myRecipients.Add (recipient);
