@@ -464,6 +464,8 @@ namespace CYDETOR.TelroNex.ConsolidateFR {
         /// divides by 1, leaving the raw rate. Any rate typed by hand is overwritten.
         /// </summary>
         private void lookUpEditCurrencyCode_EditValueChanged(object sender, EventArgs e) {
+            if (lookUpEditCurrencyCode.EditValue == null)
+                return;
             Currency cur = Currency.Create(myDBSetting);
             string baseCurrencyCode = lookUpEditCurrencyCode.EditValue.ToString();
             decimal baseCurrencyRate = cur.GetBankBuyRate(baseCurrencyCode, DateTime.Today);

@@ -495,6 +495,8 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 
         private void lookUpEditCurrencyCode_EditValueChanged(object sender, EventArgs e)
         {
+            if (this.lookUpEditCurrencyCode.EditValue == null)
+                return;
             Currency cur = Currency.Create(myDBSetting);
             string Base = this.lookUpEditCurrencyCode.EditValue.ToString();
             decimal baseBuyRate = cur.GetBankBuyRate(Base, DateTime.Today);

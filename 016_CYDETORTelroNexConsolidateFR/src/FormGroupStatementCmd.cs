@@ -429,6 +429,8 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 
 		private void lookUpEditCurrencyCode_EditValueChanged(object sender, System.EventArgs e)
 		{
+			if (this.lookUpEditCurrencyCode.EditValue == null)
+				return;
             CYDETOR.TelroNex.Common.Currency currency = Currency.Create(this.myDBSetting);
 			string strCurrencyCode = this.lookUpEditCurrencyCode.EditValue.ToString();
 			decimal deciCurrentRate = currency.GetBankBuyRate(strCurrencyCode, DateTime.Today);

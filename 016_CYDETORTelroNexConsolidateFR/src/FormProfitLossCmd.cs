@@ -398,6 +398,8 @@ namespace CYDETOR.TelroNex.ConsolidateFR {
 		}
 
 		private void lookUpEditCurrencyCode_EditValueChanged(object sender, System.EventArgs e) {
+			if (lookUpEditCurrencyCode.EditValue == null)
+				return;
 			Currency currency = Currency.Create(myDBSetting);
 
 			string otherCurrencyCode = lookUpEditCurrencyCode.EditValue.ToString();

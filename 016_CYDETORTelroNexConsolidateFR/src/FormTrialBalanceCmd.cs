@@ -466,6 +466,8 @@ namespace CYDETOR.TelroNex.ConsolidateFR {
 		/// is treated as 1 to avoid division by zero.
 		/// </summary>
 		private void lookUpEditCurrencyCode_EditValueChanged(object sender, EventArgs e) {
+			if (lookUpEditCurrencyCode.EditValue == null)
+				return;
 			Currency currency = Currency.Create(myDBSetting);
 			string localCurrencyCode = lookUpEditCurrencyCode.EditValue.ToString();
 			decimal localCurRate = currency.GetBankBuyRate(localCurrencyCode, DateTime.Today);
