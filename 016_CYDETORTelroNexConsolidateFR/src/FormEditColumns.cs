@@ -348,12 +348,12 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 
         /// <summary>
         /// Rebuilds the option's column list from the grid rows, in table order, which follows the
-        /// Up and Down moves. The list is cleared first, so it ends up holding exactly the
-        /// remaining rows.
+        /// Up and Down moves. The list is cleared after every row has been read, so it ends up
+        /// holding exactly the remaining rows.
         /// </summary>
         private void okButton_Click(object sender, EventArgs e)
         {
-            myOption.Columns.Clear();
+            ArrayList newColumns = new ArrayList();
             foreach (DataRow row in ((DataTable)gridControl1.DataSource).Rows)
             {
                 if (row.RowState != DataRowState.Deleted)
@@ -410,8 +410,13 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 					{
 						cuscol.Budget = row["Budget"].ToString();
 					}
-                    myOption.Columns.Add(cuscol);
+                    newColumns.Add(cuscol);
                 }
+            }
+            myOption.Columns.Clear();
+            foreach (CustomColumn cuscol in newColumns)
+            {
+                myOption.Columns.Add(cuscol);
             }
         }
     }
