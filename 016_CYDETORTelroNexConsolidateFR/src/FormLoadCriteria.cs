@@ -187,8 +187,12 @@ namespace CYDETOR.TelroNex.ConsolidateFR {
                     using (XmlReader reader = XmlReader.Create(dialog.FileName, settings)) {
                         ds.ReadXml(reader);
                     }
-                    // Only the first table of the file is read; a file with no tables makes this
-                    // line throw.
+                    // Only the first table of the file is read; a file with no tables, or whose
+                    // table has no CriteriaType column, is rejected as not meant for this report.
+                    if (ds.Tables.Count == 0 || !ds.Tables[0].Columns.Contains("CriteriaType")) {
+                        AppMessage.ShowMessage(Localizer.GetString(FinancialReportStringId.ShowMsg_CriteriaFileNotForThisReport));
+                        return;
+                    }
                     System.Data.DataTable dt = ds.Tables[0];
                     // Every row is checked before any row is written, so a file meant for another
                     // report is rejected as a whole and nothing is imported.
@@ -220,6 +224,8 @@ namespace CYDETOR.TelroNex.ConsolidateFR {
                     AppMessage.ShowMessage(Localizer.GetString(FinancialReportStringId.ShowMsg_CriteriaFileImportedSuccessfully));
                 }
             } catch (DataAccessException er) {
+                AppMessage.ShowErrorMessage(this, er.Message);
+            } catch (XmlException er) {
                 AppMessage.ShowErrorMessage(this, er.Message);
             } finally {
                 dialog.Dispose();
