@@ -47,7 +47,12 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                     dbUtils.CreateDatabase(MainEntry.ConsolidateDatabaseName, "");
 
                     dbSetting = new DBSetting(DBServerType.MSSQL2005, ServerName, "sa", ServerPassword, MainEntry.ConsolidateDatabaseName);
-                    RunEmbeddedDatabaseSchema(dbSetting, "Consolidate.SQL");
+                    if (!RunEmbeddedDatabaseSchema(dbSetting, "Consolidate.SQL"))
+                    {
+                        // Remove the incomplete database so the base schema runs again on the next start.
+                        dbUtils.ExecuteDDLText("ALTER DATABASE " + MainEntry.ConsolidateDatabaseName + " SET SINGLE_USER WITH ROLLBACK IMMEDIATE; DROP DATABASE " + MainEntry.ConsolidateDatabaseName);
+                        return;
+                    }
                 }
 
                 // These scripts run on every start, in numbered order, so each must be rerunnable
