@@ -35,5 +35,29 @@ namespace Tests.ConsolidateFR
 			Assert.Equal(ShowAccountMode.Both, loaded.ShowAccount);
 			Assert.Equal(SortMode.Description, loaded.Sorting);
 		}
+
+		[Fact]
+		public void GroupedRows_KeepTheirGroupAfterSaveAndLoad()
+		{
+			ReportSetting rs = new ReportSetting();
+			ReportRow sales = new ReportRow();
+			sales.Name = "SA";
+			sales.Type = RowType.Account;
+			rs.Rows.Add(sales);
+			ReportRow cost = new ReportRow();
+			cost.Name = "CS";
+			cost.Type = RowType.Account;
+			rs.Rows.Add(cost);
+			sales.GroupRows.Add(cost);
+
+			MemoryStream stream = new MemoryStream();
+			rs.SaveStream(stream);
+			stream.Position = 0;
+			ReportSetting loaded = ReportSetting.LoadStream(stream);
+
+			ReportRow loadedSales = (ReportRow)loaded.Rows["SA"];
+			Assert.Equal(1, loadedSales.GroupRows.Count);
+			Assert.Same(loaded.Rows["CS"], loadedSales.GroupRows[0]);
+		}
 	}
 }

@@ -31,6 +31,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport.Model
         ArrayList myColumnUnderlineStyles;
 		ArrayList myHiddenColumns;
 		ArrayList myGroupRows;
+		StringCollection myGroupRowNames;
 		StringCollection myHiddenColumnNames;
 		string myFormat;
 		BalanceType myNormalBalance;
@@ -369,6 +370,10 @@ namespace CYDETOR.TelroNex.GL.FinancialReport.Model
 		{
 			get
 			{
+				if (myGroupRows.Count == 0)
+				{
+					return myGroupRowNames;
+				}
 				StringCollection names = new StringCollection();
 				foreach (ReportRow row in myGroupRows)
 				{
@@ -803,6 +808,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport.Model
 			myHiddenColumns = new ArrayList();
 			myHiddenColumnNames = new StringCollection();
 			myGroupRows = new ArrayList();
+			myGroupRowNames = new StringCollection();
 			myExcludeAccounts = new StringCollection();
 			Level = 1;
 			Formula = "";
