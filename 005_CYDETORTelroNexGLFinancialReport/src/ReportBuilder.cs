@@ -1131,8 +1131,9 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
         {
             string text = Regex.Replace(title.TitleText, @"\#User|\#Company|\#RegisterNo|\#Remark|\#CurrencySymbol|\#Currency|\#StartDate(?:\(\w+\))?|\#EndDate(?:\(\w+\))?", new MatchEvaluator(ReplaceVariables), RegexOptions.IgnoreCase | RegexOptions.IgnorePatternWhitespace);
             TextStyle style = GetTextStyle(title.TitleTextStyle);
-            // The title line height is the font height scaled by 4.57.
-            int height = (int) (style.Font.Height * 4.57);
+            // The title line height is the font height scaled by 4.57; a title with no style uses
+            // the system default font.
+            int height = (int) ((style != null ? style.Font : System.Drawing.SystemFonts.DefaultFont).Height * 4.57);
             return new TextLine(text, height, false, alignLeft ? -1 : 0, style);
         }
         
@@ -1799,15 +1800,18 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
             {
                 GLAccount parent = table.GetAccount(rowIndex);
                 GLAccount acc = table.GetAccount2(rowIndex);
-                // This is a total row. It sums every leaf row above it whose account has
-                // parentAccNo as an ancestor or is parentAccNo itself. The search runs upward
-                // through the whole table, not only through this template row.
+                // This is a total row. It sums every leaf row above it in the same template row
+                // whose account has parentAccNo as an ancestor or is parentAccNo itself.
                 if (parent == null)
                 {
                     decimal total = 0;
                     string parentAccNo = acc.AccNo;
                     for (int i = rowIndex - 1; i >= 0; i--)
                     {
+                        if (table.GetRow(i) != row)
+                        {
+                            break;
+                        }
                         GLAccount account = table.GetAccount(i);
                         if (account != null && !account.HasChild)
                         {

@@ -583,8 +583,8 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 			string s = re.Replace(title.TitleText, new MatchEvaluator(this.ReplaceVariables));
 			TextStyle style = GetTextStyle(title.TitleTextStyle);
 			// The line height is derived from the style's font height. GetTextStyle gives null for
-			// a title with no style, which would fail here.
-			int height = (int)(style.Font.Height * 4.57);
+			// a title with no style, and then the system default font is used.
+			int height = (int)((style != null ? style.Font : SystemFonts.DefaultFont).Height * 4.57);
 			TextLine tl = new TextLine(s, height, false, alignLeft ? 
 				-1 : 0, style);
 			return tl;
@@ -1261,14 +1261,18 @@ namespace CYDETOR.TelroNex.ConsolidateFR
 				GLAccount account = table.GetAccount(rowIndex);
 				GLAccount account2 = table.GetAccount2(rowIndex);
 				// A line with no account is a subtotal for the parent held in account2. It sums
-				// every leaf line above it whose chain of parents in the account master reaches
-				// that parent. AddAccounts puts this line after its children.
+				// every leaf line above it in the same template row whose chain of parents in the
+				// account master reaches that parent. AddAccounts puts this line after its children.
 				if (account == null)
 				{
 					decimal d = 0;
 					string accNo = account2.AccNo;
 					for (int i = rowIndex - 1; i >= 0; i--)
 					{
+						if (table.GetRow(i) != row)
+						{
+							break;
+						}
 						GLAccount a = table.GetAccount(i);
 						if (a != null && !a.HasChild)
 						{
