@@ -288,9 +288,12 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                 }
                 else
                 {
-                    // If the selection has no entries at all, projSql is empty and the clause ends
-                    // as "AND" with nothing after it.
-                    whereSql += "AND " + projSql + "\n";
+                    // If the selection has no entries at all, projSql is empty and no project
+                    // filter is added.
+                    if (projSql.Length > 0)
+                    {
+                        whereSql += "AND " + projSql + "\n";
+                    }
                 }
             }
 
@@ -370,9 +373,12 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                 }
                 else
                 {
-                    // If the selection has no entries at all, deptSql is empty and the clause ends
-                    // as "AND" with nothing after it.
-                    whereSql += "AND " + deptSql + "\n";
+                    // If the selection has no entries at all, deptSql is empty and no department
+                    // filter is added.
+                    if (deptSql.Length > 0)
+                    {
+                        whereSql += "AND " + deptSql + "\n";
+                    }
                 }
             }
 
