@@ -376,6 +376,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Address
             // 
             resources.ApplyResources(this.sbtnPrint, "sbtnPrint");
             this.sbtnPrint.Name = "sbtnPrint";
+            this.sbtnPrint.Click += new System.EventHandler(this.sbtnPrint_Click);
             // 
             // btnDelete
             // 
