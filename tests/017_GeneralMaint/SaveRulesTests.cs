@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Reflection;
 using CYDETOR.TelroNex.GeneralMaint.Address;
@@ -7,6 +8,8 @@ using CYDETOR.TelroNex.GeneralMaint.Currency;
 using CYDETOR.TelroNex.GeneralMaint.JournalType;
 using CYDETOR.TelroNex.GeneralMaint.SalesAgent;
 using CYDETOR.TelroNex.GeneralMaint.WithholdingTax;
+using CYDETOR.TelroNex.ContextException;
+using CYDETOR.TelroNex.Scripting;
 using Xunit;
 
 namespace Tests.GeneralMaint
@@ -61,6 +64,29 @@ namespace Tests.GeneralMaint
 			CurrRateEntity noCurrency = Offline.Entity<CurrRateEntity>("CurrencyCode", "",
 				"FromDate", new DateTime(2026, 3, 1), "ToDate", new DateTime(2026, 3, 1));
 			Assert.Throws<EmptyCurrRateException>(() => Offline.Command<CurrRateCommand>().SaveCurrRate(noCurrency));
+		}
+
+		/// <summary>A BeforeSave script that refuses every save.</summary>
+		public class RefusingScript
+		{
+			public void BeforeSave(AreaBeforeSaveEventArgs e) { e.ErrorMessage = "Refused"; }
+		}
+
+		private static T Refusing<T>(T entity)
+		{
+			typeof(T).GetField("myScriptObject", BindingFlags.NonPublic | BindingFlags.Instance)
+				.SetValue(entity, new ScriptObject("Refusing", new ArrayList { new RefusingScript() }, false, ""));
+			return entity;
+		}
+
+		// A save the script refuses stops with its message before the audit trail is written (with
+		// no server behind it, writing the audit trail would fail first).
+		[Fact]
+		public void ARefusedAreaSaveIsNotAudited()
+		{
+			AreaEntity area = Refusing(Offline.Entity<AreaEntity>("AreaCode", "N", "Description", "North", "LastUpdate", 1));
+			StandardApplicationException e = Assert.Throws<StandardApplicationException>(() => Offline.Command<AreaCommand>().SaveArea(area));
+			Assert.Equal("Refused", e.Message);
 		}
 
 		[Fact]

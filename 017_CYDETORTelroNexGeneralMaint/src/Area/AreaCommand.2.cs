@@ -92,22 +92,28 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area
 
             #region AuditTrail and Activity Stream
             string area_code;
+            AuditTrail.EventType auditEventType;
+            string auditTitle, auditDetail, activityText;
             // Only an edited row still holds an original version; a new row takes the insert
-            // branch and logs no field message. The audit entries are written before BeforeSave
-            // runs, so a save stopped by the script still leaves them in the log.
+            // branch and logs no field message. The audit entries are built before BeforeSave
+            // runs and written only after the save succeeds.
             if (area.Row.RowState == DataRowState.Modified)
             {
                 // The original code is used so the log names the record as it was before an edit
                 // that changes the code itself.
                 area_code = area.Row["AreaCode", DataRowVersion.Original].ToString();
-                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Update, Localizer.GetString(GeneralMaintStringId.EditAreaMaintAuditTrail, area_code), GenerateAuditTrailEventMessage(area.Row));
-                ActivityStream.Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedArea, myUserAuthentication.LoginUserID, area_code), "");
+                auditEventType = AuditTrail.EventType.Update;
+                auditTitle = Localizer.GetString(GeneralMaintStringId.EditAreaMaintAuditTrail, area_code);
+                auditDetail = GenerateAuditTrailEventMessage(area.Row);
+                activityText = Localizer.GetString(GeneralMaintStringId.UpdatedArea, myUserAuthentication.LoginUserID, area_code);
             }
             else
             {
                 area_code = area.AreaCode.ToString();
-                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Insert, Localizer.GetString(GeneralMaintStringId.NewAreaMaintAuditTrail, area_code), "");
-                ActivityStream.Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedArea, myUserAuthentication.LoginUserID, area_code), "");
+                auditEventType = AuditTrail.EventType.Insert;
+                auditTitle = Localizer.GetString(GeneralMaintStringId.NewAreaMaintAuditTrail, area_code);
+                auditDetail = "";
+                activityText = Localizer.GetString(GeneralMaintStringId.CreatedArea, myUserAuthentication.LoginUserID, area_code);
             }
             #endregion
 
@@ -129,6 +135,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area
             // copy keeps the pending changes so the asynchronous update still sees what was saved.
             DataSet dsUpdates = area.myDataSet.Copy();
             SaveData(area.myDataSet);
+            AuditTrail.Log(myDBSetting, "", 0, auditEventType, auditTitle, auditDetail);
+            ActivityStream.Activity.Log(myDBSetting, "", 0, 0, activityText, "");
             DataSetUpdate.Update(myDBSetting, dsUpdates, AsyncDataSetUpdateAction.Save);
             AreaEventArgs e = new AreaEventArgs(area);
             area.ScriptObject.RunMethod("AfterSave", new Type[] { e.GetType() }, new object[] { e });

@@ -111,22 +111,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area
 				throw new EmptyAreaMaintenanceException();
 
 			area.SetLastUpdate();
-			string areaCode;
-			// Only a Modified row counts as an edit. Any other state is logged as new. The
-			// original key is used, so an edited code is logged under its old value.
-			if (area.Row.RowState == DataRowState.Modified)
-			{
-				areaCode = area.Row["AreaCode", DataRowVersion.Original].ToString();
-				CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditAreaMaintAuditTrail, areaCode), this.GenerateAuditTrailEventMessage(area.Row));
-				CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedArea, myUserAuthentication.LoginUserID, areaCode), "");
-			}
-			else
-			{
-				areaCode = area.AreaCode.ToString();
-				CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewAreaMaintAuditTrail, areaCode), "");
-				CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedArea, myUserAuthentication.LoginUserID, areaCode), "");
-			}
-			
 			AreaBeforeSaveEventArgs eventArgs = new AreaBeforeSaveEventArgs(area);
 			area.ScriptObject.RunMethod("BeforeSave", new System.Type[] {eventArgs.GetType()}, new object[] {eventArgs});
 			// The BeforeSave script can stop the save by setting ErrorMessage, which is thrown
@@ -146,6 +130,24 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area
 			// reach the copy.
 			DataSet updateData = area.myDataSet.Copy();
 			SaveData(area.myDataSet);
+
+			string areaCode;
+			// Logged only after SaveData succeeds, from the copy, which still holds the row state
+			// and original values. Only a Modified row counts as an edit. Any other state is logged
+			// as new. The original key is used, so an edited code is logged under its old value.
+			DataRow savedRow = updateData.Tables[0].Rows[0];
+			if (savedRow.RowState == DataRowState.Modified)
+			{
+				areaCode = savedRow["AreaCode", DataRowVersion.Original].ToString();
+				CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditAreaMaintAuditTrail, areaCode), this.GenerateAuditTrailEventMessage(savedRow));
+				CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedArea, myUserAuthentication.LoginUserID, areaCode), "");
+			}
+			else
+			{
+				areaCode = area.AreaCode.ToString();
+				CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewAreaMaintAuditTrail, areaCode), "");
+				CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedArea, myUserAuthentication.LoginUserID, areaCode), "");
+			}
 
 			// Listeners are told only after SaveData returns without throwing.
 			DataSetUpdate.Update(myDBSetting, updateData, AsyncDataSetUpdateAction.Update);
