@@ -25,6 +25,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area
 			// The revision read at load is kept fixed; SetLastUpdate always writes this value plus
 			// one, so calling it twice still gives 5 -> 6, not 7.
 			myLastUpdate = (int)CYDETOR.Data.Convert.ToDBInt32(myRow["LastUpdate"]);
+			myDataSet.Tables[0].ColumnChanged += new DataColumnChangeEventHandler(AreaMaintenanceTable_ColumnChanged);
         }
         
         public void Save()
