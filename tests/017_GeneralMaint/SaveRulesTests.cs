@@ -70,6 +70,7 @@ namespace Tests.GeneralMaint
 		public class RefusingScript
 		{
 			public void BeforeSave(AreaBeforeSaveEventArgs e) { e.ErrorMessage = "Refused"; }
+			public void BeforeSave(CurrRateBeforeSaveEventArgs e) { e.ErrorMessage = "Refused"; }
 		}
 
 		private static T Refusing<T>(T entity)
@@ -86,6 +87,15 @@ namespace Tests.GeneralMaint
 		{
 			AreaEntity area = Refusing(Offline.Entity<AreaEntity>("AreaCode", "N", "Description", "North", "LastUpdate", 1));
 			StandardApplicationException e = Assert.Throws<StandardApplicationException>(() => Offline.Command<AreaCommand>().SaveArea(area));
+			Assert.Equal("Refused", e.Message);
+		}
+
+		[Fact]
+		public void ARefusedCurrencyRateSaveIsNotAudited()
+		{
+			CurrRateEntity rate = Refusing(Offline.Entity<CurrRateEntity>("CurrencyCode", "USD",
+				"FromDate", new DateTime(2026, 3, 1), "ToDate", new DateTime(2026, 3, 31)));
+			StandardApplicationException e = Assert.Throws<StandardApplicationException>(() => Offline.Command<CurrRateCommand>().SaveCurrRate(rate));
 			Assert.Equal("Refused", e.Message);
 		}
 

@@ -99,20 +99,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.Address
 			if (address.Name.Trim().Length == 0)
 				throw new EmptyAddressNameException();
 
-			string name;
-			if (address.Row.RowState == DataRowState.Modified)
-			{
-				name = address.Row["Name", DataRowVersion.Original].ToString();
-				AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditAddressMaintAuditTrail, name), GenerateAuditTrailEventMessage(address.Row));
-				Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedAddress, myUserAuthentication.LoginUserID, name), "");
-			}
-			else
-			{
-				name = address.Name;
-				AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewAddressMaintAuditTrail, name), "");
-				Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedAddress, myUserAuthentication.LoginUserID, name), "");
-			}
-
 			DataSet updateData = address.myDataSet.Copy();
 			try
 			{
@@ -122,6 +108,21 @@ namespace CYDETOR.TelroNex.GeneralMaint.Address
 			{
 				throw new PrimaryKeyException(Localizer.GetString(GeneralMaintStringId.ErrorMsg_DuplicateAddressNameInSystem, address.Name), "", ex);
 			}
+			DataRow savedRow = updateData.Tables[0].Rows[0];
+			string name;
+			if (savedRow.RowState == DataRowState.Modified)
+			{
+				name = savedRow["Name", DataRowVersion.Original].ToString();
+				AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditAddressMaintAuditTrail, name), GenerateAuditTrailEventMessage(savedRow));
+				Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedAddress, myUserAuthentication.LoginUserID, name), "");
+			}
+			else
+			{
+				name = address.Name;
+				AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewAddressMaintAuditTrail, name), "");
+				Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedAddress, myUserAuthentication.LoginUserID, name), "");
+			}
+
 			DataSetUpdate.Update(myDBSetting, updateData, AsyncDataSetUpdateAction.Update);
 		}
 

@@ -163,23 +163,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
             {
                 throw new EmptyCreditNoteTypeException();
             }
-            string key = creditNoteType.CNType.ToString();
-            // On an edit the audit uses the original key, so renaming A to B is logged under A.
-            if (creditNoteType.Row.RowState == DataRowState.Modified)
-            {
-                key = creditNoteType.Row["CNType", DataRowVersion.Original].ToString();
-                // The audit and activity entries are written before BeforeSave runs, so a script
-                // that aborts or fails the save still leaves these log lines.
-                AuditTrail.Log(this.myDBSetting, "", 0L, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditCreditNoteTypeMaintAuditTrail, new object[] { key }), this.GenerateAuditTrailEventMessage(creditNoteType.Row));
-                CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0L, 0L, Localizer.GetString(GeneralMaintStringId.UpdatedCreditNoteType, new object[] { this.myUserAuthentication.LoginUserID, key }), "");
-            }
-            else
-            {
-                // A new row has no Original version for the audit diff, so the create entry gets
-                // an empty detail message.
-                AuditTrail.Log(this.myDBSetting, "", 0L, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewCreditNoteTypeMaintAuditTrail, new object[] { key }), "");
-                CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0L, 0L, Localizer.GetString(GeneralMaintStringId.CreatedCreditNoteType, new object[] { this.myUserAuthentication.LoginUserID, key }), "");
-            }
             CreditNoteTypeBeforeSaveEventArgs e = new CreditNoteTypeBeforeSaveEventArgs(creditNoteType);
             creditNoteType.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
             if ((e.ErrorMessage != null) && (e.ErrorMessage.Length > 0))
@@ -194,6 +177,24 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
             // The broadcast then still carries the pending state.
             DataSet ds = creditNoteType.myDataSet.Copy();
             this.SaveData(creditNoteType.myDataSet);
+            DataRow savedRow = ds.Tables[0].Rows[0];
+            string key = creditNoteType.CNType.ToString();
+            // On an edit the audit uses the original key, so renaming A to B is logged under A.
+            if (savedRow.RowState == DataRowState.Modified)
+            {
+                key = savedRow["CNType", DataRowVersion.Original].ToString();
+                // The audit and activity entries are written only after SaveData, so a script
+                // that aborts or fails the save leaves no log lines.
+                AuditTrail.Log(this.myDBSetting, "", 0L, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditCreditNoteTypeMaintAuditTrail, new object[] { key }), this.GenerateAuditTrailEventMessage(savedRow));
+                CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0L, 0L, Localizer.GetString(GeneralMaintStringId.UpdatedCreditNoteType, new object[] { this.myUserAuthentication.LoginUserID, key }), "");
+            }
+            else
+            {
+                // A new row has no Original version for the audit diff, so the create entry gets
+                // an empty detail message.
+                AuditTrail.Log(this.myDBSetting, "", 0L, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewCreditNoteTypeMaintAuditTrail, new object[] { key }), "");
+                CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0L, 0L, Localizer.GetString(GeneralMaintStringId.CreatedCreditNoteType, new object[] { this.myUserAuthentication.LoginUserID, key }), "");
+            }
             DataSetUpdate.Update(this.myDBSetting, ds, AsyncDataSetUpdateAction.Update);
             CreditNoteTypeEventArgs e2 = new CreditNoteTypeEventArgs(creditNoteType);
             creditNoteType.ScriptObject.RunMethod("AfterSave", new Type[] { e2.GetType() }, new object[] { e2 });

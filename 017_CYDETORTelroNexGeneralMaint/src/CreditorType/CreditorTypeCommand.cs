@@ -143,32 +143,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
                 throw new EmptyCreditorTypeException();
             }
 
-            string code = creditorType.CreditorType.ToString();
-
-            // For an edited record the logs use the code as originally loaded, so renaming "A" to
-            // "B" is recorded under "A".
-            if (creditorType.Row.RowState == DataRowState.Modified)
-            {
-                code = creditorType.Row["CreditorType", DataRowVersion.Original].ToString();
-
-                // Audit and activity entries are written before the BeforeSave script runs, so
-                // they exist even when the script then cancels the save.
-                AuditTrail.Log(myDBSetting, "", 0,
-                    AuditTrail.EventType.Edit,
-                    Localizer.GetString(GeneralMaintStringId.EditCreditorTypeMaintAuditTrail, code),
-                    GenerateAuditTrailEventMessage(creditorType.Row));
-                Activity.Log(myDBSetting, "", 0, 0,
-                    Localizer.GetString(GeneralMaintStringId.UpdatedCreditorType, myUserAuthentication.LoginUserID, creditorType), "");
-            }
-            else
-            {
-                AuditTrail.Log(myDBSetting, "", 0,
-                AuditTrail.EventType.New,
-                Localizer.GetString(GeneralMaintStringId.NewCreditorTypeMaintAuditTrail, code), "");
-                Activity.Log(myDBSetting, "", 0, 0,
-                        Localizer.GetString(GeneralMaintStringId.CreatedCreditorType, myUserAuthentication.LoginUserID, creditorType), "");
-
-            }
             CreditorTypeBeforeSaveEventArgs e = new CreditorTypeBeforeSaveEventArgs(creditorType);
             creditorType.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
             // A script error message stops the save with that text; AbortSave alone stops it with
@@ -183,6 +157,33 @@ namespace CYDETOR.TelroNex.GeneralMaint.CreditorType
             // copy keeps the pending changes needed by the Post update.
             DataSet dataSetBackup = creditorType.myDataSet.Copy();
             SaveData(creditorType.myDataSet);
+            DataRow savedRow = dataSetBackup.Tables[0].Rows[0];
+            string code = creditorType.CreditorType.ToString();
+
+            // For an edited record the logs use the code as originally loaded, so renaming "A" to
+            // "B" is recorded under "A".
+            if (savedRow.RowState == DataRowState.Modified)
+            {
+                code = savedRow["CreditorType", DataRowVersion.Original].ToString();
+
+                // Audit and activity entries are written only after SaveData succeeds, so they
+                // do not exist when the script cancels the save or the save fails.
+                AuditTrail.Log(myDBSetting, "", 0,
+                    AuditTrail.EventType.Edit,
+                    Localizer.GetString(GeneralMaintStringId.EditCreditorTypeMaintAuditTrail, code),
+                    GenerateAuditTrailEventMessage(savedRow));
+                Activity.Log(myDBSetting, "", 0, 0,
+                    Localizer.GetString(GeneralMaintStringId.UpdatedCreditorType, myUserAuthentication.LoginUserID, creditorType), "");
+            }
+            else
+            {
+                AuditTrail.Log(myDBSetting, "", 0,
+                AuditTrail.EventType.New,
+                Localizer.GetString(GeneralMaintStringId.NewCreditorTypeMaintAuditTrail, code), "");
+                Activity.Log(myDBSetting, "", 0, 0,
+                        Localizer.GetString(GeneralMaintStringId.CreatedCreditorType, myUserAuthentication.LoginUserID, creditorType), "");
+
+            }
             DataSetUpdate.Update(myDBSetting, dataSetBackup, AsyncDataSetUpdateAction.Update);
 
             CreditorTypeEventArgs e2 = new CreditorTypeEventArgs(creditorType);

@@ -146,26 +146,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
             if (fromDate > toDate)
                 throw new GreaterFromDateException();
 
-            // Only a Modified row gets an Edit audit with a field-by-field diff; any other state,
-            // including Added, is logged as New with no detail.
-            if (currRateCode.Row.RowState == DataRowState.Modified)
-            {
-                // For an edited row the original key values are used, so audit and activity
-                // entries name the currency code the row had before the edit.
-                currCode = currRateCode.Row["CurrencyCode", DataRowVersion.Original].ToString();
-                fromDate = CYDETOR.Data.Convert.ToDateTime(currRateCode.Row["FromDate", DataRowVersion.Original]);
-                toDate = CYDETOR.Data.Convert.ToDateTime(currRateCode.Row["ToDate", DataRowVersion.Original]);
-                
-                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditCurrencyRateMaintAuditTrail, currCode), GenerateAuditTrailEventMessage(currRateCode.Row));
-                Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedCurrencyRate, myUserAuthentication.LoginUserID, currCode), "");
-
-            }
-            else
-            {
-                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewCurrencyRateMaintAuditTrail, currCode), "");
-                Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedCurrencyRate, myUserAuthentication.LoginUserID, currCode), "");
-            }
-
             // BeforeSave event
             CurrRateBeforeSaveEventArgs e = new CurrRateBeforeSaveEventArgs(currRateCode);
             currRateCode.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
@@ -182,6 +162,27 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
             // data set.
             DataSet dsCurrRateCode = currRateCode.myDataSet.Copy();
             SaveData(currRateCode.myDataSet);
+
+            DataRow savedRow = dsCurrRateCode.Tables[0].Rows[0];
+            // Only a Modified row gets an Edit audit with a field-by-field diff; any other state,
+            // including Added, is logged as New with no detail.
+            if (savedRow.RowState == DataRowState.Modified)
+            {
+                // For an edited row the original key values are used, so audit and activity
+                // entries name the currency code the row had before the edit.
+                currCode = savedRow["CurrencyCode", DataRowVersion.Original].ToString();
+                fromDate = CYDETOR.Data.Convert.ToDateTime(savedRow["FromDate", DataRowVersion.Original]);
+                toDate = CYDETOR.Data.Convert.ToDateTime(savedRow["ToDate", DataRowVersion.Original]);
+                
+                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditCurrencyRateMaintAuditTrail, currCode), GenerateAuditTrailEventMessage(savedRow));
+                Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedCurrencyRate, myUserAuthentication.LoginUserID, currCode), "");
+
+            }
+            else
+            {
+                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewCurrencyRateMaintAuditTrail, currCode), "");
+                Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedCurrencyRate, myUserAuthentication.LoginUserID, currCode), "");
+            }
             // The copy, not the live data set, goes to the async update, so later edits to the
             // entity do not reach it.
             DataSetUpdate.Update(myDBSetting, dsCurrRateCode, AsyncDataSetUpdateAction.Update);

@@ -243,37 +243,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.DNType
 			{
 				throw new EmptyDebitNoteTypeException();
 			}
-			string text = debitNoteType.DNType.ToString();
-			// For an edited row, the log uses the code as stored before the edit, so a renamed
-			// type is logged under its old code.
-			if (debitNoteType.Row.RowState == DataRowState.Modified)
-			{
-				text = debitNoteType.Row["DNType", DataRowVersion.Original].ToString();
-				CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0L, CYDETOR.TelroNex.Common.AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditDebitNoteTypeMaintAuditTrail, new object[]
-				{
-					text
-				}), this.GenerateAuditTrailEventMessage(debitNoteType.Row));
-				CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0L, 0L, Localizer.GetString(GeneralMaintStringId.UpdatedDebitNoteType, new object[]
-				{
-					this.myUserAuthentication.LoginUserID,
-					text
-				}), "");
-			}
-			else
-			{
-				// New rows log no field details, only the code.
-				CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0L, CYDETOR.TelroNex.Common.AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewDebitNoteTypeMaintAuditTrail, new object[]
-				{
-					text
-				}), "");
-				CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0L, 0L, Localizer.GetString(GeneralMaintStringId.CreatedDebitNoteType, new object[]
-				{
-					this.myUserAuthentication.LoginUserID,
-					text
-				}), "");
-			}
-			// Audit and activity entries are written before BeforeSave runs, so they remain even
-			// if the script or the save then fails.
 			DebitNoteTypeBeforeSaveEventArgs e = new DebitNoteTypeBeforeSaveEventArgs(debitNoteType);
 			debitNoteType.ScriptObject.RunMethod("BeforeSave", new Type[]
 			{
@@ -294,6 +263,36 @@ namespace CYDETOR.TelroNex.GeneralMaint.DNType
 			// changes.
 			DataSet ds = debitNoteType.myDataSet.Copy();
 			this.SaveData(debitNoteType.myDataSet);
+			DataRow savedRow = ds.Tables[0].Rows[0];
+			string text = debitNoteType.DNType.ToString();
+			// For an edited row, the log uses the code as stored before the edit, so a renamed
+			// type is logged under its old code.
+			if (savedRow.RowState == DataRowState.Modified)
+			{
+				text = savedRow["DNType", DataRowVersion.Original].ToString();
+				CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0L, CYDETOR.TelroNex.Common.AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditDebitNoteTypeMaintAuditTrail, new object[]
+				{
+					text
+				}), this.GenerateAuditTrailEventMessage(savedRow));
+				CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0L, 0L, Localizer.GetString(GeneralMaintStringId.UpdatedDebitNoteType, new object[]
+				{
+					this.myUserAuthentication.LoginUserID,
+					text
+				}), "");
+			}
+			else
+			{
+				// New rows log no field details, only the code.
+				CYDETOR.TelroNex.Common.AuditTrail.Log(this.myDBSetting, "", 0L, CYDETOR.TelroNex.Common.AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewDebitNoteTypeMaintAuditTrail, new object[]
+				{
+					text
+				}), "");
+				CYDETOR.TelroNex.ActivityStream.Activity.Log(this.myDBSetting, "", 0L, 0L, Localizer.GetString(GeneralMaintStringId.CreatedDebitNoteType, new object[]
+				{
+					this.myUserAuthentication.LoginUserID,
+					text
+				}), "");
+			}
 			DebitNoteTypeCommand.DataSetUpdate.Update(this.myDBSetting, ds, AsyncDataSetUpdateAction.Update);
 			DebitNoteTypeEventArgs arg = new DebitNoteTypeEventArgs(debitNoteType);
 			debitNoteType.ScriptObject.RunMethod("AfterSave", new Type[]

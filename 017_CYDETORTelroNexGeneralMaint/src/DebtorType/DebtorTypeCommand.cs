@@ -110,18 +110,33 @@ namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
 		{
 			if (debtorType.DebtorType.ToString().Length == 0) throw new EmptyDebtorTypeException();
 
+			DebtorTypeBeforeSaveEventArgs beforeSaveArgs = new DebtorTypeBeforeSaveEventArgs(debtorType);
+			debtorType.ScriptObject.RunMethod("BeforeSave", new Type[] { beforeSaveArgs.GetType() }, new object[] { beforeSaveArgs });
+			if (beforeSaveArgs.ErrorMessage != null && beforeSaveArgs.ErrorMessage.Length > 0)
+				throw new StandardApplicationException(beforeSaveArgs.ErrorMessage);
+			// An abort with no message throws with an empty text; a non-empty ErrorMessage takes
+			// precedence over AbortSave.
+			if (beforeSaveArgs.myAbort)
+				throw new StandardApplicationException("");
+
+			// The copy is taken before SaveData because saving accepts changes on the live set;
+			// the copy keeps the row states the asynchronous update needs to tell inserts from
+			// edits.
+			DataSet ds = debtorType.myDataSet.Copy();
+			SaveData(debtorType.myDataSet);
+			DataRow savedRow = ds.Tables[0].Rows[0];
 			// For a new row the current code is logged; for an edited row it is replaced below by
 			// the original code, so renaming a type is logged under its old code.
 			string DebtorTypeCode = debtorType.DebtorType.ToString();		// For Audit Trail
 
-			if (debtorType.Row.RowState == DataRowState.Modified) 
+			if (savedRow.RowState == DataRowState.Modified) 
 			{
-                DebtorTypeCode = debtorType.Row["DebtorType", DataRowVersion.Original].ToString();		// For Audit Trail
-				// Audit trail and activity log are written before the BeforeSave script runs, so a
-				// save that a script vetoes, or that fails in the database, is still logged.
+                DebtorTypeCode = savedRow["DebtorType", DataRowVersion.Original].ToString();		// For Audit Trail
+				// Audit trail and activity log are written only after SaveData succeeds, from the
+				// copy, so a save that a script vetoes or that fails in the database is not logged.
 				AuditTrail.Log(myDBSetting, "", 0L, AuditTrail.EventType.Edit
 					, Localizer.GetString(GeneralMaintStringId.EditDebtorTypeMaintAuditTrail, DebtorTypeCode)
-					, GenerateAuditTrailEventMessage(debtorType.Row));
+					, GenerateAuditTrailEventMessage(savedRow));
 
 				Activity.Log(myDBSetting, "", 0L, 0L
 				  , Localizer.GetString(GeneralMaintStringId.UpdatedDebtorType, myUserAuthentication.LoginUserID, DebtorTypeCode)
@@ -138,20 +153,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
 				  , "");
 			}
 
-			DebtorTypeBeforeSaveEventArgs beforeSaveArgs = new DebtorTypeBeforeSaveEventArgs(debtorType);
-			debtorType.ScriptObject.RunMethod("BeforeSave", new Type[] { beforeSaveArgs.GetType() }, new object[] { beforeSaveArgs });
-			if (beforeSaveArgs.ErrorMessage != null && beforeSaveArgs.ErrorMessage.Length > 0)
-				throw new StandardApplicationException(beforeSaveArgs.ErrorMessage);
-			// An abort with no message throws with an empty text; a non-empty ErrorMessage takes
-			// precedence over AbortSave.
-			if (beforeSaveArgs.myAbort)
-				throw new StandardApplicationException("");
-
-			// The copy is taken before SaveData because saving accepts changes on the live set;
-			// the copy keeps the row states the asynchronous update needs to tell inserts from
-			// edits.
-			DataSet ds = debtorType.myDataSet.Copy();
-			SaveData(debtorType.myDataSet);
 			DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Update);
 
 			DebtorTypeEventArgs args = new DebtorTypeEventArgs(debtorType);

@@ -152,30 +152,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.JournalType
 				if (journalType.JournalType.ToString().Length == 0)
 					throw new EmptyJournalTypeException();
 
-                // Only a Modified row has an Original version to log against; an Added row takes
-                // the else branch and is logged as new under its current key.
-                if (journalType.Row.RowState == System.Data.DataRowState.Modified)
-                {
-					// The original key is used because the key column itself may have been edited,
-					// and the audit entry must name the record as it was stored.
-					string oldJournalType = journalType.Row["JournalType", System.Data.DataRowVersion.Original].ToString();
-					// The audit trail and activity stream are written before BeforeSave runs, so a
-					// save that a script vetoes or that fails in SaveData still leaves these
-					// entries.
-					TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0,
-						TelroNex.Common.AuditTrail.EventType.Edit,
-						Localizer.GetString(GeneralMaintStringId.EditJournalTypeMaintAuditTrail, oldJournalType), 
-						this.GenerateAuditTrailEventMessage(journalType.Row));
-					TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedJournalType, this.myUserAuthentication.LoginUserID, oldJournalType), "");
-                }
-                else
-                {
-					TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0,
-						TelroNex.Common.AuditTrail.EventType.New,
-						Localizer.GetString(GeneralMaintStringId.NewJournalTypeMaintAuditTrail, journalType.JournalType.ToString()), "");
-					TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedJournalType, this.myUserAuthentication.LoginUserID, journalType.JournalType.ToString()), "");
-                }
-				
 				JournalTypeBeforeSaveEventArgs args = new JournalTypeBeforeSaveEventArgs(journalType);
 				journalType.ScriptObject.RunMethod("BeforeSave", new Type[]{args.GetType()}, new object[]{args});
 				// A non-empty ErrorMessage wins over AbortSave; if only AbortSave was called, the
@@ -193,6 +169,31 @@ namespace CYDETOR.TelroNex.GeneralMaint.JournalType
                 // screens are notified from the pre-save snapshot, which still carries the row
                 // states and original values.
                 this.SaveData(journalType.myDataSet);
+				System.Data.DataRow savedRow = temp.Tables[0].Rows[0];
+                // Only a Modified row has an Original version to log against; an Added row takes
+                // the else branch and is logged as new under its current key.
+                if (savedRow.RowState == System.Data.DataRowState.Modified)
+                {
+					// The original key is used because the key column itself may have been edited,
+					// and the audit entry must name the record as it was stored.
+					string oldJournalType = savedRow["JournalType", System.Data.DataRowVersion.Original].ToString();
+					// The audit trail and activity stream are written only after SaveData succeeds,
+					// so a save that a script vetoes or that fails in SaveData leaves no
+					// entries.
+					TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0,
+						TelroNex.Common.AuditTrail.EventType.Edit,
+						Localizer.GetString(GeneralMaintStringId.EditJournalTypeMaintAuditTrail, oldJournalType), 
+						this.GenerateAuditTrailEventMessage(savedRow));
+					TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedJournalType, this.myUserAuthentication.LoginUserID, oldJournalType), "");
+                }
+                else
+                {
+					TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0,
+						TelroNex.Common.AuditTrail.EventType.New,
+						Localizer.GetString(GeneralMaintStringId.NewJournalTypeMaintAuditTrail, journalType.JournalType.ToString()), "");
+					TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedJournalType, this.myUserAuthentication.LoginUserID, journalType.JournalType.ToString()), "");
+                }
+				
 				DataSetUpdate.Update(myDBSetting, temp, CYDETOR.Application.AsyncDataSetUpdateAction.Update);
 
                 JournalTypeEventArgs argsAfter = new JournalTypeEventArgs(journalType);

@@ -177,37 +177,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
 			if (member.MemberNo.ToString().Length == 0)
 				throw new EmptyMemberNoException();
 
-			// Add Activity Log and Audit Trail
-			string no = member.MemberNo.ToString();
-			// Without a UserAuthentication, the fixed "ADMIN" ID is used in the activity text.
-			string userID;
-			if (myUserAuthentication == null)
-				userID = "ADMIN";
-			else
-				userID = myUserAuthentication.LoginUserID;
-
-			// Any row that is not Modified, which includes a newly added row, is logged as a
-			// creation with an empty audit detail message.
-			if (member.Row.RowState == DataRowState.Modified)
-			{
-				// For an edit, the log uses the number as it was loaded. A renamed member is
-				// recorded under its previous number.
-				no = member.Row["MemberNo", DataRowVersion.Original].ToString();
-				AuditTrail.Log(myDBSetting, "", 0,
-					AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditMemberMaintAuditTrail, no), GenerateAuditTrailEventMessage(myDBSetting, member.Row));
-
-				Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedMember, userID, no), "");
-			}
-			else
-			{
-				AuditTrail.Log(myDBSetting, "", 0,
-					AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewMemberMaintAuditTrail, no), "");
-
-				Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedMember, userID, no), "");
-			}
-
-			// Audit and activity entries above are written before the BeforeSave script runs. They
-			// are recorded even when the script sets an error or aborts.
 			member.Row["LastModifiedUserID"] = myUserAuthentication.LoginUserID;
 			member.Row["LastModified"] = myDBSetting.GetServerTime();
 
@@ -228,6 +197,36 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
 			DataSet dsCopy = member.myDataSet.Copy();
 			// save to database (may throw data access exception)
 			SaveData(member.myDataSet);
+			DataRow savedRow = dsCopy.Tables[0].Rows[0];
+			// Add Activity Log and Audit Trail
+			string no = member.MemberNo.ToString();
+			// Without a UserAuthentication, the fixed "ADMIN" ID is used in the activity text.
+			string userID;
+			if (myUserAuthentication == null)
+				userID = "ADMIN";
+			else
+				userID = myUserAuthentication.LoginUserID;
+
+			// Any row that is not Modified, which includes a newly added row, is logged as a
+			// creation with an empty audit detail message.
+			if (savedRow.RowState == DataRowState.Modified)
+			{
+				// For an edit, the log uses the number as it was loaded. A renamed member is
+				// recorded under its previous number.
+				no = savedRow["MemberNo", DataRowVersion.Original].ToString();
+				AuditTrail.Log(myDBSetting, "", 0,
+					AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditMemberMaintAuditTrail, no), GenerateAuditTrailEventMessage(myDBSetting, savedRow));
+
+				Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedMember, userID, no), "");
+			}
+			else
+			{
+				AuditTrail.Log(myDBSetting, "", 0,
+					AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewMemberMaintAuditTrail, no), "");
+
+				Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedMember, userID, no), "");
+			}
+
 			// update all DataSet in the application
 			DataSetUpdate.Update(myDBSetting, dsCopy, AsyncDataSetUpdateAction.Update);
 

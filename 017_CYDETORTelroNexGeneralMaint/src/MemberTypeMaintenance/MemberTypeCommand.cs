@@ -134,16 +134,21 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
 			if (memberType.MemberType.ToString().Trim().Length == 0)
 				throw new EmptyMemberTypeException();
 
+			// The copy keeps the row states and original values from before the save.
+			// UpdateDataSet reads them to find the grid row.
+			DataSet copy = memberType.myDataSet.Copy();
+			SaveData(memberType.myDataSet);
+			DataRow savedRow = copy.Tables[0].Rows[0];
 			string memberTypeString = memberType.MemberType.ToString();
-			// Logging comes before SaveData, so entries are written even if the save then throws.
+			// Logging comes after SaveData, so no entries are written if the save throws.
 			if (myUserAuthentication != null)
 			{
-				if (memberType.Row.RowState == DataRowState.Modified)
+				if (savedRow.RowState == DataRowState.Modified)
 				{
 					// An edit is logged under the original code, so a renamed type is recorded by
 					// its old code.
-					memberTypeString = memberType.Row["MemberType", DataRowVersion.Original].ToString();
-                    AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditMemberTypeMaintAuditTrail, memberTypeString), GenerateAuditTrailEventMessage(memberType.Row));
+					memberTypeString = savedRow["MemberType", DataRowVersion.Original].ToString();
+                    AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditMemberTypeMaintAuditTrail, memberTypeString), GenerateAuditTrailEventMessage(savedRow));
                     Activity.Log(myDBSetting, "", 0, 0, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.UpdatedMemberType, myUserAuthentication.LoginUserID, memberTypeString), "");
 				}
 				else
@@ -153,11 +158,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
                     Activity.Log(myDBSetting, "", 0, 0, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.CreatedMemberType, myUserAuthentication.LoginUserID, memberTypeString), "");
 				}
 			}
-
-			// The copy keeps the row states and original values from before the save.
-			// UpdateDataSet reads them to find the grid row.
-			DataSet copy = memberType.myDataSet.Copy();
-			SaveData(memberType.myDataSet);
 
 			DataSetUpdate.Update(myDBSetting, copy, AsyncDataSetUpdateAction.Update);
 		}

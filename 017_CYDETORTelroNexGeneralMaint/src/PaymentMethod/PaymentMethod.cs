@@ -124,28 +124,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.PaymentMethod
             // log entry or hook runs.
             if (paymentMethod.PaymentMethod.ToString().Length == 0)
                 throw new EmptyPaymentMethodException();
-            // Audit and activity entries are written here, before the BeforeSave hook has a chance
-            // to reject the save.
-            string displayName;
-            if (paymentMethod.Row.RowState == DataRowState.Modified)
-            {
-                // For an edited row, the name logged is the key as it was loaded. This keeps a
-                // renamed method traceable under its old name.
-                displayName = paymentMethod.Row["PaymentMethod", DataRowVersion.Original].ToString();
-                
-                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit,
-                    Localizer.GetString(GeneralMaintStringId.EditPaymentMethodAuditTrail, displayName), GenerateAuditTrailEventMessage(paymentMethod.Row));
-                Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedPaymentMethod, myUserAuthentication.LoginUserID, displayName), "");
-            }
-            else
-            {
-                displayName = paymentMethod.PaymentMethod.ToString();
-                
-                CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.New,
-                    Localizer.GetString(GeneralMaintStringId.NewPaymentMethodMaintAuditTrail, displayName), "");
-                Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedPaymentMethod, myUserAuthentication.LoginUserID, displayName), "");
-            }
-            
             PaymentMethodBeforeSaveEventArgs args = new PaymentMethodBeforeSaveEventArgs(paymentMethod);
             paymentMethod.ScriptObject.RunMethod("BeforeSave", new Type[] { args.GetType() }, new object[] { args });
             // A non-empty ErrorMessage is checked first and becomes the exception text. AbortSave
@@ -162,6 +140,29 @@ namespace CYDETOR.TelroNex.GeneralMaint.PaymentMethod
             DataSet syncDataSet = paymentMethod.myDataSet.Copy();
 
             SaveData(paymentMethod.myDataSet);
+            DataRow savedRow = syncDataSet.Tables[0].Rows[0];
+            // Audit and activity entries are written here, after the BeforeSave hook and SaveData
+            // have let the save through.
+            string displayName;
+            if (savedRow.RowState == DataRowState.Modified)
+            {
+                // For an edited row, the name logged is the key as it was loaded. This keeps a
+                // renamed method traceable under its old name.
+                displayName = savedRow["PaymentMethod", DataRowVersion.Original].ToString();
+                
+                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit,
+                    Localizer.GetString(GeneralMaintStringId.EditPaymentMethodAuditTrail, displayName), GenerateAuditTrailEventMessage(savedRow));
+                Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedPaymentMethod, myUserAuthentication.LoginUserID, displayName), "");
+            }
+            else
+            {
+                displayName = paymentMethod.PaymentMethod.ToString();
+                
+                CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.New,
+                    Localizer.GetString(GeneralMaintStringId.NewPaymentMethodMaintAuditTrail, displayName), "");
+                Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedPaymentMethod, myUserAuthentication.LoginUserID, displayName), "");
+            }
+            
             // This runs only after SaveData has returned. A primary key or concurrency failure
             // throws first, so the asynchronous update is never queued.
             DataSetUpdate.Update(myDBSetting, syncDataSet, AsyncDataSetUpdateAction.Update);

@@ -111,21 +111,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 				throw new EmptyPostingAccountGroupException();
 			}//if
 
-			string _postingAccountGroup = postingAccountGroup.AccountGroup.ToString();
-			// A modified row may have had its key edited, so the audit and activity entries name
-			// the key it was loaded under (the Original version), not the new value.
-			if(postingAccountGroup.Row.RowState == DataRowState.Modified){
-				_postingAccountGroup	= postingAccountGroup.Row["AccountGroup", DataRowVersion.Original].ToString();
-				// The audit and activity entries are written before the BeforeSave script runs, so
-				// they are recorded even when the script aborts or sets an error and the save
-				// throws.
-				AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditPostingAccountGroupMaintAuditTrail, _postingAccountGroup), GenerateAuditTrailEventMessage(postingAccountGroup.Row));
-					ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedPaymentMethod, this.myUserAuthentication.LoginUserID, _postingAccountGroup), "");
-			}else{
-				AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewPostingAccountGroupMaintAuditTrail, _postingAccountGroup), "");
-					ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedPaymentMethod, this.myUserAuthentication.LoginUserID, _postingAccountGroup), "");
-			}//if
-
 			PAGroupBeforeSaveEventArgs args = new PAGroupBeforeSaveEventArgs(postingAccountGroup);
 			postingAccountGroup.ScriptObject.RunMethod("BeforeSave", new Type[]{args.GetType()}, new object[]{args});
 
@@ -142,6 +127,22 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 			// or updates.
 			DataSet dsAfterSave = postingAccountGroup.myDataSet.Copy();
 			this.SaveData(postingAccountGroup.myDataSet);
+			DataRow savedRow = dsAfterSave.Tables[0].Rows[0];
+			string _postingAccountGroup = postingAccountGroup.AccountGroup.ToString();
+			// A modified row may have had its key edited, so the audit and activity entries name
+			// the key it was loaded under (the Original version), not the new value.
+			if(savedRow.RowState == DataRowState.Modified){
+				_postingAccountGroup	= savedRow["AccountGroup", DataRowVersion.Original].ToString();
+				// The audit and activity entries are written only after SaveData succeeds, so
+				// nothing is recorded when the script aborts or sets an error, or the save
+				// throws.
+				AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditPostingAccountGroupMaintAuditTrail, _postingAccountGroup), GenerateAuditTrailEventMessage(savedRow));
+					ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedPaymentMethod, this.myUserAuthentication.LoginUserID, _postingAccountGroup), "");
+			}else{
+				AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewPostingAccountGroupMaintAuditTrail, _postingAccountGroup), "");
+					ActivityStream.Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedPaymentMethod, this.myUserAuthentication.LoginUserID, _postingAccountGroup), "");
+			}//if
+
 			PostingAccountGroupCommand.DataSetUpdate.Update(this.myDBSetting, dsAfterSave, AsyncDataSetUpdateAction.Update);
 
 			PostingAccountGroupEventArgs args2 = new PostingAccountGroupEventArgs(postingAccountGroup);

@@ -115,15 +115,22 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
 
             priceCategory.SetLastUpdate();
 
+            BeforeSave(priceCategory);
+
+            // The copy is taken before SaveData, which keeps the row states and original values
+            // for the async update after the table has been saved.
+            DataTable copyDt = priceCategory.myDataTable.Copy();
+            SaveData(priceCategory.myDataTable);
+            DataRow savedRow = copyDt.Rows[0];
             string priceCategoryStr = Convert.ToString(priceCategory.PriceCategory);
             // For an edited row the log names the key as it was loaded, so a renamed category is
             // recorded under its old name.
-            if (priceCategory.Row.RowState == DataRowState.Modified)
+            if (savedRow.RowState == DataRowState.Modified)
             {
-                priceCategoryStr = Convert.ToString(priceCategory.Row["PriceCategory", DataRowVersion.Original]);
+                priceCategoryStr = Convert.ToString(savedRow["PriceCategory", DataRowVersion.Original]);
                 AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit,
                     Localizer.GetString(GeneralMaintStringId.EditPriceCategoryMaintAuditTrail, priceCategoryStr),
-                    GenerateAuditTrailEventMessage(priceCategory.Row));
+                    GenerateAuditTrailEventMessage(savedRow));
 
                 Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedPriceCategory, myUserAuthentication.LoginUserID, priceCategoryStr), "");
             }
@@ -132,15 +139,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
                 AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewPriceCategoryMaintAuditTrail, priceCategoryStr), "");
                 Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedPriceCategory, myUserAuthentication.LoginUserID, priceCategoryStr), "");
             }
-
-            // Logging happens before this hook, so a hook that aborts still leaves the audit and
-            // activity entries written.
-            BeforeSave(priceCategory);
-
-            // The copy is taken before SaveData, which keeps the row states and original values
-            // for the async update after the table has been saved.
-            DataTable copyDt = priceCategory.myDataTable.Copy();
-            SaveData(priceCategory.myDataTable);
 
             DataSet ds = new DataSet();
             ds.Tables.Add(copyDt);

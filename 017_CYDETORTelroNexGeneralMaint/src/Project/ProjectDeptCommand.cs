@@ -341,9 +341,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
         }
 
         /// <summary>
-        /// Order: check the code is not empty, write the audit trail and activity log, run
-        /// BeforeSave, save, push a copy to DataSetUpdate, then run AfterSave. The logs are written
-        /// before BeforeSave gets its chance to abort.
+        /// Order: check the code is not empty, run BeforeSave, save, write the audit trail and
+        /// activity log, push a copy to DataSetUpdate, then run AfterSave. The logs are written
+        /// only once BeforeSave and the save have let it through.
         /// </summary>
         public void SaveProject(ProjectEntity projCode)
         {
@@ -353,24 +353,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
             {
                 throw new EmptyProjDeptNoException();
             }
-            string s;
-            // An edited row is logged under its original code, so a renamed code is recorded by
-            // the value it had when it was loaded. Any other row state is logged as new.
-            if (projCode.Row.RowState == DataRowState.Modified)
-            {
-                s = projCode.Row["ProjNo", DataRowVersion.Original].ToString();
-                string auditTrail = projCode.ParentProjNo == DBNull.Value ? Localizer.GetString(GeneralMaintStringId.EditTopLevelProjectMaintAuditTrail, s) : Localizer.GetString(GeneralMaintStringId.EditSubProjectMaintAuditTrail, s);
-                AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.Edit, auditTrail, this.GenerateAuditTrailEventMessage(projCode.Row));
-                Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedProject, myUserAuthentication.LoginUserID, s), string.Empty);
-            }
-            else
-            {
-                s = (string)projCode.ProjNo.ToString();
-                string auditTrail = projCode.ParentProjNo == DBNull.Value ? Localizer.GetString(GeneralMaintStringId.NewTopLevelProjectMaintAuditTrail, s) : Localizer.GetString(GeneralMaintStringId.NewSubProjectMaintAuditTrail, s);
-                AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.New, auditTrail, "");
-                Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedProject, myUserAuthentication.LoginUserID), string.Empty);
-            }
-
             // The script may change the row or call AbortSave. Either a message or an abort throws
             // before anything is written to the database.
             ProjectBeforeSaveEventArgs args = new ProjectBeforeSaveEventArgs(projCode);
@@ -383,6 +365,25 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
             DataSet hangingChanges = projCode.myDataSet.Copy();
             //To save data
             SaveData(projCode.myDataSet);
+            DataRow savedRow = hangingChanges.Tables[0].Rows[0];
+            string s;
+            // An edited row is logged under its original code, so a renamed code is recorded by
+            // the value it had when it was loaded. Any other row state is logged as new.
+            if (savedRow.RowState == DataRowState.Modified)
+            {
+                s = savedRow["ProjNo", DataRowVersion.Original].ToString();
+                string auditTrail = projCode.ParentProjNo == DBNull.Value ? Localizer.GetString(GeneralMaintStringId.EditTopLevelProjectMaintAuditTrail, s) : Localizer.GetString(GeneralMaintStringId.EditSubProjectMaintAuditTrail, s);
+                AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.Edit, auditTrail, this.GenerateAuditTrailEventMessage(savedRow));
+                Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedProject, myUserAuthentication.LoginUserID, s), string.Empty);
+            }
+            else
+            {
+                s = (string)projCode.ProjNo.ToString();
+                string auditTrail = projCode.ParentProjNo == DBNull.Value ? Localizer.GetString(GeneralMaintStringId.NewTopLevelProjectMaintAuditTrail, s) : Localizer.GetString(GeneralMaintStringId.NewSubProjectMaintAuditTrail, s);
+                AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.New, auditTrail, "");
+                Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedProject, myUserAuthentication.LoginUserID), string.Empty);
+            }
+
             //To DataSetUpdate
             DataSetUpdate.Update(this.myDBSetting, hangingChanges, AsyncDataSetUpdateAction.Update);
 
@@ -439,22 +440,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
             {
                 throw new EmptyProjDeptNoException();
             }
-            string s;
-            if (deptCode.Row.RowState == DataRowState.Modified)
-            {
-                s = deptCode.Row["DeptNo", DataRowVersion.Original].ToString();
-                string auditTrail = deptCode.ParentDeptNo == DBNull.Value ? Localizer.GetString(GeneralMaintStringId.EditTopLevelDepartmentMaintAuditTrail, s) : Localizer.GetString(GeneralMaintStringId.EditSubDepartmentMaintAuditTrail, s);
-                AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.Edit, auditTrail, this.GenerateAuditTrailEventMessage(deptCode.Row));
-                Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedDepartment, myUserAuthentication.LoginUserID, s), string.Empty);
-            }
-            else
-            {
-                s = (string)deptCode.DeptNo.ToString();
-                string auditTrail = deptCode.ParentDeptNo == DBNull.Value ? Localizer.GetString(GeneralMaintStringId.NewTopLevelDepartmentMaintAuditTrail, s) : Localizer.GetString(GeneralMaintStringId.NewSubDepartmentMaintAuditTrail, s);
-                AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.New, auditTrail, "");
-                Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedDepartment, myUserAuthentication.LoginUserID), string.Empty);
-            }
-
             DepartmentBeforeSaveEventArgs args = new DepartmentBeforeSaveEventArgs(deptCode);
             deptCode.ScriptObject.RunMethod("BeforeSave", new Type[] { args.GetType() }, new object[] { args });
             if (args.ErrorMessage != null && args.ErrorMessage.Length > 0)
@@ -465,6 +450,23 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
             DataSet hangingChanges = deptCode.myDataSet.Copy();
             //To save data
             SaveData(deptCode.myDataSet);
+            DataRow savedRow = hangingChanges.Tables[0].Rows[0];
+            string s;
+            if (savedRow.RowState == DataRowState.Modified)
+            {
+                s = savedRow["DeptNo", DataRowVersion.Original].ToString();
+                string auditTrail = deptCode.ParentDeptNo == DBNull.Value ? Localizer.GetString(GeneralMaintStringId.EditTopLevelDepartmentMaintAuditTrail, s) : Localizer.GetString(GeneralMaintStringId.EditSubDepartmentMaintAuditTrail, s);
+                AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.Edit, auditTrail, this.GenerateAuditTrailEventMessage(savedRow));
+                Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedDepartment, myUserAuthentication.LoginUserID, s), string.Empty);
+            }
+            else
+            {
+                s = (string)deptCode.DeptNo.ToString();
+                string auditTrail = deptCode.ParentDeptNo == DBNull.Value ? Localizer.GetString(GeneralMaintStringId.NewTopLevelDepartmentMaintAuditTrail, s) : Localizer.GetString(GeneralMaintStringId.NewSubDepartmentMaintAuditTrail, s);
+                AuditTrail.Log(this.myDBSetting, "", 0, AuditTrail.EventType.New, auditTrail, "");
+                Activity.Log(this.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedDepartment, myUserAuthentication.LoginUserID), string.Empty);
+            }
+
             //To DataSetUpdate
             DataSetUpdate.Update(this.myDBSetting, hangingChanges, AsyncDataSetUpdateAction.Update);
 

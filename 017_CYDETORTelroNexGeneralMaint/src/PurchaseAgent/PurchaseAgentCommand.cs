@@ -98,16 +98,32 @@ namespace CYDETOR.TelroNex.GeneralMaint.PurchaseAgent
             // An empty key is rejected before anything is logged or any script runs.
             if (purchaseAgent.PurchaseAgent.ToString().Length == 0)
                 throw new EmptyPurchaseAgentException() ; 
+            // The audit trail and activity feed entries are written below, after SaveData, so a
+            // script that blocks the save leaves none.
+            PurchaseAgentBeforeSaveEventArgs e = new PurchaseAgentBeforeSaveEventArgs(purchaseAgent) ; 
+            purchaseAgent.ScriptObject.RunMethod("BeforeSave", new Type[]{ e.GetType()}, new object[]{ e}) ; 
+            // A script can block the save by setting a non-empty ErrorMessage, which is shown, or
+            // by calling AbortSave, which throws with an empty message.
+            if (e.ErrorMessage != null && e.ErrorMessage.Length > 0)
+                throw new TelroNex.ContextException.StandardApplicationException(e.ErrorMessage) ; 
+            if (e.myAbort)
+                throw new TelroNex.ContextException.StandardApplicationException("") ; 
+            
+            // The copy is taken before SaveData runs, so the DataSet handed to DataSetUpdate keeps
+            // the row states and values as they were before the database write.
+            DataSet ds = purchaseAgent.myDataSet.Copy() ; 
+            SaveData(purchaseAgent.myDataSet) ; 
+            DataRow savedRow = ds.Tables[0].Rows[0] ; 
 				string logId = purchaseAgent.PurchaseAgent.ToString(); 
-            if (purchaseAgent.Row.RowState == DataRowState.Modified)
+            if (savedRow.RowState == DataRowState.Modified)
             { 
 				// A modified row may have had its key changed, so the audit trail and activity
 				// feed use the original key. For example, renaming "A01" to "A02" logs under
 				// "A01".
-				logId = purchaseAgent.Row["PurchaseAgent" , DataRowVersion.Original].ToString() ; 
+				logId = savedRow["PurchaseAgent" , DataRowVersion.Original].ToString() ; 
                 CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting,  "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Edit, 
                     Localization.Localizer.GetString(GeneralMaintStringId.EditPurchaseAgentMaintAuditTrail , logId), 
-                    GenerateAuditTrailEventMessage(purchaseAgent.Row)); 
+                    GenerateAuditTrailEventMessage(savedRow)); 
                     
                 CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting,  "", 0, 0, 
                     Localization.Localizer.GetString(GeneralMaintStringId.UpdatedPurchaseAgent,myUserAuthentication.LoginUserID,  logId), 
@@ -123,21 +139,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.PurchaseAgent
                     "");					
             } 
             
-            // The audit trail and activity feed entries above are written before BeforeSave runs,
-            // so a script that blocks the save does not remove them.
-            PurchaseAgentBeforeSaveEventArgs e = new PurchaseAgentBeforeSaveEventArgs(purchaseAgent) ; 
-            purchaseAgent.ScriptObject.RunMethod("BeforeSave", new Type[]{ e.GetType()}, new object[]{ e}) ; 
-            // A script can block the save by setting a non-empty ErrorMessage, which is shown, or
-            // by calling AbortSave, which throws with an empty message.
-            if (e.ErrorMessage != null && e.ErrorMessage.Length > 0)
-                throw new TelroNex.ContextException.StandardApplicationException(e.ErrorMessage) ; 
-            if (e.myAbort)
-                throw new TelroNex.ContextException.StandardApplicationException("") ; 
-            
-            // The copy is taken before SaveData runs, so the DataSet handed to DataSetUpdate keeps
-            // the row states and values as they were before the database write.
-            DataSet ds = purchaseAgent.myDataSet.Copy() ; 
-            SaveData(purchaseAgent.myDataSet) ; 
             DataSetUpdate.Update(myDBSetting , ds , AsyncDataSetUpdateAction.Update) ; 
             
             PurchaseAgentEventArgs e2 = new PurchaseAgentEventArgs(purchaseAgent) ; 

@@ -227,17 +227,22 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 				throw new EmptyRaceException();
 			}
 
+			// The snapshot keeps the row values and states as they were before SaveData. The
+			// asynchronous update receives this snapshot instead of the saved dataset.
+			DataSet tempDS = race.myDataSet.Copy();
+			SaveData(race.myDataSet);
+			DataRow savedRow = tempDS.Tables[0].Rows[0];
 			#region AuditTrail
 			string credit = race.Race.ToString();
 			if (myUserAuthentication != null)
 			{
 				// An edited record is logged under its original key, so a rename is recorded under
 				// the old name. Any other row state is logged as new.
-				if (race.Row.RowState == DataRowState.Modified)
+				if (savedRow.RowState == DataRowState.Modified)
 				{
-					credit = race.Row["Race", DataRowVersion.Original].ToString();
+					credit = savedRow["Race", DataRowVersion.Original].ToString();
 					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditRaceMaintAuditTrail, credit),
-						GenerateAuditTrailEventMessage(race.Row));
+						GenerateAuditTrailEventMessage(savedRow));
                     // Log into Activity Log
                     ActivityStream.Activity.Log(myDBSetting, "", 0, 0,
                         Localizer.GetString(GeneralMaintStringId.UpdatedRace, myUserAuthentication.LoginUserID, ""),
@@ -254,10 +259,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 			}
 			#endregion
 
-			// The snapshot keeps the row values and states as they were before SaveData. The
-			// asynchronous update receives this snapshot instead of the saved dataset.
-			DataSet tempDS = race.myDataSet.Copy();
-			SaveData(race.myDataSet);
 			DataSetUpdate.Update(myDBSetting, tempDS, AsyncDataSetUpdateAction.Update);
 		}
 

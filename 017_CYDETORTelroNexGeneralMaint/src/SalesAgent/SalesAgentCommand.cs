@@ -106,8 +106,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
         }
 
         /// <summary>
-        /// Order matters. The audit and activity logs are written before the BeforeSave script
-        /// runs, so a save the script aborts is still logged.
+        /// Order matters. The audit and activity logs are written only after SaveData succeeds,
+        /// so a save the script aborts is not logged.
         /// </summary>
         public void SaveSalesAgent(SalesAgentEntity salesAgent)
         {
@@ -116,29 +116,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
                 throw new EmptySalesAgentException();
             }
             salesAgent.SetLastUpdate();
-            string sAgent;
-
-            // For an edit, the original key is logged, so renaming an agent records the name it
-            // had before the edit.
-            if (salesAgent.Row.RowState == DataRowState.Modified)
-            {
-                sAgent = salesAgent.Row["SalesAgent", DataRowVersion.Original].ToString();
-                AuditTrail.Log(myDBSetting, "", 0L, AuditTrail.EventType.Edit,
-                    Localizer.GetString(GeneralMaintStringId.EditSalesAgentMaintAuditTrail, sAgent),
-                    GenerateAuditTrailEventMessage(salesAgent.Row)
-                    );
-                Activity.Log(myDBSetting, "", 0L, 0L, Localizer.GetString(GeneralMaintStringId.UpdatedSalesAgent, myUserAuthentication.LoginUserID, sAgent), "");
-            }
-            else
-            {
-                sAgent = salesAgent.SalesAgent.ToString();
-                AuditTrail.Log(myDBSetting, "", 0L, AuditTrail.EventType.New,
-                    Localizer.GetString(GeneralMaintStringId.NewSalesAgentMaintAuditTrail, sAgent),
-                    ""
-                    );
-                Activity.Log(myDBSetting, "", 0L, 0L, Localizer.GetString(GeneralMaintStringId.CreatedSalesAgent, myUserAuthentication.LoginUserID, sAgent), "");
-            }
-
 
 
             SalesAgentBeforeSaveEventArgs e = new SalesAgentBeforeSaveEventArgs(salesAgent);
@@ -154,6 +131,30 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
             // The async update then still sees the row states.
             DataSet ds = salesAgent.myDataSet.Copy();
             SaveData(salesAgent.myDataSet);
+            DataRow savedRow = ds.Tables[0].Rows[0];
+            string sAgent;
+
+            // For an edit, the original key is logged, so renaming an agent records the name it
+            // had before the edit.
+            if (savedRow.RowState == DataRowState.Modified)
+            {
+                sAgent = savedRow["SalesAgent", DataRowVersion.Original].ToString();
+                AuditTrail.Log(myDBSetting, "", 0L, AuditTrail.EventType.Edit,
+                    Localizer.GetString(GeneralMaintStringId.EditSalesAgentMaintAuditTrail, sAgent),
+                    GenerateAuditTrailEventMessage(savedRow)
+                    );
+                Activity.Log(myDBSetting, "", 0L, 0L, Localizer.GetString(GeneralMaintStringId.UpdatedSalesAgent, myUserAuthentication.LoginUserID, sAgent), "");
+            }
+            else
+            {
+                sAgent = salesAgent.SalesAgent.ToString();
+                AuditTrail.Log(myDBSetting, "", 0L, AuditTrail.EventType.New,
+                    Localizer.GetString(GeneralMaintStringId.NewSalesAgentMaintAuditTrail, sAgent),
+                    ""
+                    );
+                Activity.Log(myDBSetting, "", 0L, 0L, Localizer.GetString(GeneralMaintStringId.CreatedSalesAgent, myUserAuthentication.LoginUserID, sAgent), "");
+            }
+
             DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Update);
 
             SalesAgentEventArgs ee = new SalesAgentEventArgs(salesAgent);

@@ -101,9 +101,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod
 
         #region Non-CYDETOR Event
         /// <summary>
-        /// The order is: check the key, stamp LastUpdate, write the audit and activity logs, run
-        /// the BeforeSave script (which may abort), save, notify open browse windows, then run the
-        /// AfterSave script.
+        /// The order is: check the key, stamp LastUpdate, run the BeforeSave script (which may
+        /// abort), save, write the audit and activity logs, notify open browse windows, then run
+        /// the AfterSave script.
         /// </summary>
         public void SaveShippingMethod(ShippingMethodEntity shippingMethod)
         {
@@ -112,23 +112,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod
                 throw new EmptyShippingMethodException();
             
             shippingMethod.SetLastUpdate();
-
-            string keyStr;
-            // Modified means an existing record. It is logged under its original key, so a rename
-            // is recorded under the old code. Any other state is logged as a new record under the
-            // current key.
-            if (shippingMethod.Row.RowState == DataRowState.Modified)
-            {
-                keyStr = shippingMethod.Row["ShippingMethod", DataRowVersion.Original].ToString();
-                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditShippingMethodMaintAuditTrail, keyStr), GenerateAuditTrailEventMessage(shippingMethod.Row));
-                CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedShippingMethod, myUserAuthentication.LoginUserID, keyStr), "");
-            }
-            else
-            {
-                keyStr = shippingMethod.ShippingMethod.ToString();
-                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewShippingMethodMaintAuditTrail, keyStr), "");
-                CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedShippingMethod, myUserAuthentication.LoginUserID, keyStr), "");
-            }
 
             ShippingMethodBeforeSaveEventArgs eventArgs = new ShippingMethodBeforeSaveEventArgs(shippingMethod);
             shippingMethod.ScriptObject.RunMethod("BeforeSave", new Type[] {eventArgs.GetType()}, new object[] {eventArgs});
@@ -143,6 +126,24 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod
             // to find the old key.
             DataSet dataSet = shippingMethod.myDataSet.Copy();
             Save(shippingMethod.myDataSet);
+            DataRow savedRow = dataSet.Tables[0].Rows[0];
+            string keyStr;
+            // Modified means an existing record. It is logged under its original key, so a rename
+            // is recorded under the old code. Any other state is logged as a new record under the
+            // current key.
+            if (savedRow.RowState == DataRowState.Modified)
+            {
+                keyStr = savedRow["ShippingMethod", DataRowVersion.Original].ToString();
+                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditShippingMethodMaintAuditTrail, keyStr), GenerateAuditTrailEventMessage(savedRow));
+                CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedShippingMethod, myUserAuthentication.LoginUserID, keyStr), "");
+            }
+            else
+            {
+                keyStr = shippingMethod.ShippingMethod.ToString();
+                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewShippingMethodMaintAuditTrail, keyStr), "");
+                CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedShippingMethod, myUserAuthentication.LoginUserID, keyStr), "");
+            }
+
             DataSetUpdate.Update(myDBSetting, dataSet, AsyncDataSetUpdateAction.Update);
 
             ShippingMethodEventArgs eventArgs2 = new ShippingMethodEventArgs(shippingMethod);

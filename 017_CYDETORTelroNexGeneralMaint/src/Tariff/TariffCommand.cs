@@ -136,20 +136,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.Tariff
 			if (tariff.TariffCode.ToString().Length == 0)
 				throw new EmptyTariffCodeException();
 			 
-      string tariffCode = tariff.TariffCode.ToString();
-      if (tariff.Row.RowState == DataRowState.Modified)
-      {
-        // A renamed code is logged under the key it was loaded with, not the new one.
-        tariffCode = tariff.Row["TariffCode", DataRowVersion.Original].ToString();
-        CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Edit, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditTariffCodeMaintAuditTrail, tariffCode), GenerateAuditTrailEventMessage(tariff.Row));
-        CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.UpdatedTariffCode, myUserAuthentication.LoginUserID, tariffCode), "");
-      }
-      else
-      {
-        CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.New, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.NewTariffCodeMaintAuditTrail, tariffCode), "");
-        CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.CreatedTariffCode, myUserAuthentication.LoginUserID, tariffCode), "");
-      }
-			 
 			TariffBeforeSaveEventArgs e = new TariffBeforeSaveEventArgs(tariff);
 			tariff.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
 			// A non-empty ErrorMessage wins over AbortSave; an abort with no message throws with
@@ -163,6 +149,20 @@ namespace CYDETOR.TelroNex.GeneralMaint.Tariff
 			// DataSetUpdate.
 			DataSet ds = tariff.myDataSet.Copy();
 			SaveData(tariff.myDataSet);
+      DataRow savedRow = ds.Tables[0].Rows[0];
+      string tariffCode = tariff.TariffCode.ToString();
+      if (savedRow.RowState == DataRowState.Modified)
+      {
+        // A renamed code is logged under the key it was loaded with, not the new one.
+        tariffCode = savedRow["TariffCode", DataRowVersion.Original].ToString();
+        CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Edit, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditTariffCodeMaintAuditTrail, tariffCode), GenerateAuditTrailEventMessage(savedRow));
+        CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.UpdatedTariffCode, myUserAuthentication.LoginUserID, tariffCode), "");
+      }
+      else
+      {
+        CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.New, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.NewTariffCodeMaintAuditTrail, tariffCode), "");
+        CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.CreatedTariffCode, myUserAuthentication.LoginUserID, tariffCode), "");
+      }
       DataSetUpdate.Update(myDBSetting, ds, CYDETOR.Application.AsyncDataSetUpdateAction.Update);
 			TariffEventArgs e2 = new TariffEventArgs(tariff);
 			tariff.ScriptObject.RunMethod("AfterSave", new Type[] { e2.GetType() }, new object[] { e2 });

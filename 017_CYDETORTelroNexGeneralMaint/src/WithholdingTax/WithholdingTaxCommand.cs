@@ -123,28 +123,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 				throw new EmptyWithholdingTaxException();
 			}
 			withholdingTax.SetLastUpdate();
-			string withholdingTaxCode = withholdingTax.WithholdingTaxCode.ToString();
-			//generate audit trail log and activity stream log
-			if (withholdingTax.Row.RowState == DataRowState.Modified)
-			{
-				// For an edited record the audit entry names the original code, so a renamed code
-				// is logged under the key it had before the edit.
-				withholdingTaxCode = withholdingTax.Row["WithholdingTaxCode", DataRowVersion.Original].ToString();
-				// The change message lists only the columns whose original and current values
-				// differ.
-				CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditWithholdingTaxMaintAuditTrail, withholdingTaxCode), this.GenerateAuditTrailEventMessage(withholdingTax.Row));
-                string AuditTrailEventMessage = CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.UpdatedWithholdingTax, myUserAuthentication.LoginUserID, withholdingTaxCode);
-                CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, AuditTrailEventMessage, "");
-			}
-			else
-			{
-				// A new record has no original version to compare against, so no change message is
-				// built for it.
-				CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.NewWithholdingTaxMaintAuditTrail, withholdingTaxCode), "");
-                string AuditTrailEventMessage = CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.CreatedWithholdingTax, myUserAuthentication.LoginUserID, withholdingTaxCode);
-                CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, AuditTrailEventMessage, "");
-
-			}
 			//events
 			WithholdingTaxBeforeSaveEventArgs eBeforeSave = new WithholdingTaxBeforeSaveEventArgs(withholdingTax);
 			withholdingTax.ScriptObject.RunMethod("BeforeSave", new Type[] { eBeforeSave.GetType() }, new object[] { eBeforeSave });
@@ -161,6 +139,29 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 			//save to database
 			DataTable changedTable = withholdingTax.myDataTable.Copy();
 			this.SaveData(withholdingTax.myDataTable);
+			DataRow savedRow = changedTable.Rows[0];
+			string withholdingTaxCode = withholdingTax.WithholdingTaxCode.ToString();
+			//generate audit trail log and activity stream log
+			if (savedRow.RowState == DataRowState.Modified)
+			{
+				// For an edited record the audit entry names the original code, so a renamed code
+				// is logged under the key it had before the edit.
+				withholdingTaxCode = savedRow["WithholdingTaxCode", DataRowVersion.Original].ToString();
+				// The change message lists only the columns whose original and current values
+				// differ.
+				CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditWithholdingTaxMaintAuditTrail, withholdingTaxCode), this.GenerateAuditTrailEventMessage(savedRow));
+                string AuditTrailEventMessage = CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.UpdatedWithholdingTax, myUserAuthentication.LoginUserID, withholdingTaxCode);
+                CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, AuditTrailEventMessage, "");
+			}
+			else
+			{
+				// A new record has no original version to compare against, so no change message is
+				// built for it.
+				CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.NewWithholdingTaxMaintAuditTrail, withholdingTaxCode), "");
+                string AuditTrailEventMessage = CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.CreatedWithholdingTax, myUserAuthentication.LoginUserID, withholdingTaxCode);
+                CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, AuditTrailEventMessage, "");
+
+			}
             //synch to BranchDB
 			DataSet ds = new DataSet();
 			ds.Tables.Add(changedTable);
