@@ -70,6 +70,7 @@ namespace Tests.GeneralMaint
 		public class RefusingScript
 		{
 			public void BeforeSave(AreaBeforeSaveEventArgs e) { e.ErrorMessage = "Refused"; }
+			public void BeforeSave(CurrencyBeforeSaveEventArgs e) { e.ErrorMessage = "Refused"; }
 			public void BeforeSave(CurrRateBeforeSaveEventArgs e) { e.ErrorMessage = "Refused"; }
 		}
 
@@ -87,6 +88,14 @@ namespace Tests.GeneralMaint
 		{
 			AreaEntity area = Refusing(Offline.Entity<AreaEntity>("AreaCode", "N", "Description", "North", "LastUpdate", 1));
 			StandardApplicationException e = Assert.Throws<StandardApplicationException>(() => Offline.Command<AreaCommand>().SaveArea(area));
+			Assert.Equal("Refused", e.Message);
+		}
+
+		[Fact]
+		public void ARefusedCurrencySaveIsNotAudited()
+		{
+			CurrencyEntity currency = Refusing(Offline.Entity<CurrencyEntity>("CurrencyCode", "USD", "LastUpdate", 1));
+			StandardApplicationException e = Assert.Throws<StandardApplicationException>(() => Offline.Command<CurrencyCommand>().SaveCurrency(currency));
 			Assert.Equal("Refused", e.Message);
 		}
 

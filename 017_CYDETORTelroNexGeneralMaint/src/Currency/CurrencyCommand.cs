@@ -160,21 +160,16 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
             string currencyCodeText = currencyCode.CurrencyCode.ToString();
             // For an edit, the logs use the original code, so renaming a currency records the name
             // it had before. A new row logs its current code and no field details.
-            if (currencyCode.Row.RowState == DataRowState.Modified)
+            bool isEdit = currencyCode.Row.RowState == DataRowState.Modified;
+            string auditMessage = "";
+            if (isEdit)
             {
                 currencyCodeText = currencyCode.Row["CurrencyCode", DataRowVersion.Original].ToString();
-                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(EXT.EditCurrencyMaintAuditTrail, currencyCodeText), 
-                    GenerateAuditTrailEventMessage(currencyCode.Row));
-                Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(EXT.UpdatedCurrency, myUserAuthentication.LoginUserID, currencyCodeText), "");
-            }
-            else
-            {
-                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(EXT.NewCurrencyMaintAuditTrail, currencyCodeText), "");
-                Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(EXT.CreatedCurrency, myUserAuthentication.LoginUserID, currencyCodeText), "");
+                auditMessage = GenerateAuditTrailEventMessage(currencyCode.Row);
             }
 
-            // The audit and activity entries above are written before this hook runs, so they stay
-            // even when the hook rejects or aborts the save.
+            // The audit and activity entries are written only after the data is saved, so none
+            // are written when the hook rejects or aborts the save.
             CurrencyBeforeSaveEventArgs beforeSaveArgs = new CurrencyBeforeSaveEventArgs(currencyCode);
             currencyCode.ScriptObject.RunMethod("BeforeSave", new Type[] { beforeSaveArgs.GetType() }, new object[] { beforeSaveArgs });
             if (beforeSaveArgs.ErrorMessage != null && beforeSaveArgs.ErrorMessage.Length > 0)
@@ -187,6 +182,18 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
             // values as they were before the table was written.
             DataSet originalDs = currencyCode.myDataSet.Copy();
             SaveData(currencyCode.myDataSet);
+
+            if (isEdit)
+            {
+                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(EXT.EditCurrencyMaintAuditTrail, currencyCodeText), 
+                    auditMessage);
+                Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(EXT.UpdatedCurrency, myUserAuthentication.LoginUserID, currencyCodeText), "");
+            }
+            else
+            {
+                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(EXT.NewCurrencyMaintAuditTrail, currencyCodeText), "");
+                Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(EXT.CreatedCurrency, myUserAuthentication.LoginUserID, currencyCodeText), "");
+            }
 
             DataSetUpdate.Update(myDBSetting, originalDs, AsyncDataSetUpdateAction.Update);
 
