@@ -44,17 +44,17 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
 			BindingData();
 
 			string currencyCode = myCurrencyEntity.CurrencyCode.ToString();
-			// This runs after BindingData, so the code box's enabled state is decided here by the
-			// local-currency test alone. For the local currency, the code, symbol, words and bank
+			// This runs after BindingData, so the code box keeps the disabled state set there for an
+			// existing record. For the local currency, the code, symbol, words and bank
 			// rates cannot be edited.
-			txtedtCurrencyCode.Enabled = (currencyCode != myGeneralSetting.LocalCurrencyCode);
+			txtedtCurrencyCode.Enabled = txtedtCurrencyCode.Enabled && (currencyCode != myGeneralSetting.LocalCurrencyCode);
 			txtedtSymbol.Enabled = (currencyCode != myGeneralSetting.LocalCurrencyCode);
 			txtedtCurrencyWord.Enabled = (currencyCode != myGeneralSetting.LocalCurrencyCode);
 			txtedtBankBuyRate.Enabled = (currencyCode != myGeneralSetting.LocalCurrencyCode);
 			txtedtBankSellRate.Enabled = (currencyCode != myGeneralSetting.LocalCurrencyCode);
-			// The disabled code box marks the local currency, which gets the title variant that
+			// The local currency gets the title variant that
 			// names it.
-			if (!txtedtCurrencyCode.Enabled)
+			if (currencyCode == myGeneralSetting.LocalCurrencyCode)
 				this.Text = CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.CurrencyMaintenance, Localizer.GetString(GeneralMaintStringId.LocalCurrencyCode));
 			else
 				this.Text = CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.CurrencyMaintenance);
