@@ -213,10 +213,10 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
             // Formats and yearly counters are written in one transaction and commit together.
             using (DBSetting dbSetting = this.myDBSetting.StartTransaction())
             {
-                this.myDBSetting.SimpleSaveDataTable(this.myDataTableDocumentNo, "SELECT * FROM DocNoFormat");
+                dbSetting.SimpleSaveDataTable(this.myDataTableDocumentNo, "SELECT * FROM DocNoFormat");
                 if (yearlyNumberTable != null)
                 {
-                    this.myDBSetting.SimpleSaveDataTable(yearlyNumberTable, "SELECT * FROM DocNoFormatYearlyNumber");
+                    dbSetting.SimpleSaveDataTable(yearlyNumberTable, "SELECT * FROM DocNoFormatYearlyNumber");
                 }
                 dbSetting.Commit();
             }
