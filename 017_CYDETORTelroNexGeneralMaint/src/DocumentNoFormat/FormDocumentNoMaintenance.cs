@@ -222,6 +222,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
                                 // the row already holds the previous attempt's values.
                                 currentRow["Name"] = dialog.Names;
                                 currentRow["DocType"] = dialog.DocType;
+                                currentRow["Category"] = DocumentType.GetCategoryOfDocTypeForDocNoFormat(dialog.DocType);
                                 currentRow["NextNumber"] = dialog.NextNumber;
                                 currentRow["MaxNumber"] = dialog.MaxNumber;
                                 currentRow["Format"] = dialog.Formats;
@@ -266,8 +267,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
                         }
                         else
                         {
-                            // Cancel leaves the row untouched, because the row is only written
-                            // after OK.
+                            // Cancel rolls back any values written by a failed save, so the row
+                            // returns to its saved state.
+                            myDocumentNoMaint.CancelChanges();
                             tryAgain = false;
                         }
                     }
