@@ -124,7 +124,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
 
 		public String DocType
 		{
-			get { return luedtDocType.EditValue.ToString().TrimEnd(); }
+			get { return System.Convert.ToString(luedtDocType.EditValue).TrimEnd(); }
 			set { luedtDocType.EditValue = value; }
 		}
 

@@ -187,7 +187,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Footer {
 
 		public String Account {
 			get {
-				return luedtAcc.EditValue.ToString();
+				return System.Convert.ToString(luedtAcc.EditValue);
 			}
 			set {
 				luedtAcc.EditValue = value;

@@ -229,7 +229,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.PaymentMethod
 
 		public string JournalType
 		{
-			get {return this.luJournal.EditValue.ToString(); }
+			get {return System.Convert.ToString(this.luJournal.EditValue); }
 			set{this.luJournal.EditValue = value;}
 		}
 
@@ -296,14 +296,14 @@ namespace CYDETOR.TelroNex.GeneralMaint.PaymentMethod
 
 		public string PaymentFormatName
 		{
-			get {return this.luPaymentFormName.EditValue.ToString(); }
+			get {return System.Convert.ToString(this.luPaymentFormName.EditValue); }
 			set {this.luPaymentFormName.EditValue = value; }
 		}
 
 
 		public string ReceiptFormatName
 		{
-			get {return this.luReceiptFormName.EditValue.ToString(); }
+			get {return System.Convert.ToString(this.luReceiptFormName.EditValue); }
 			set {this.luReceiptFormName.EditValue = value; }
 		}
 
