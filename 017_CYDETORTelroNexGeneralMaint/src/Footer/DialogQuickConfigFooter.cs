@@ -226,6 +226,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Footer
                         dr["Enable"] = CYDETOR.Data.Convert.BooleanToText(false);
                     }
                     this.myFooterMaint.Save();
+                    this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (this.chkEdtB.Checked)
@@ -278,12 +279,12 @@ namespace CYDETOR.TelroNex.GeneralMaint.Footer
                         dr["Enable"] = CYDETOR.Data.Convert.BooleanToText(false);
                     }
                     this.myFooterMaint.Save();
+                    this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
             }
-            else
+            else if (this.chkEdtC.Checked)
             {
-                // Runs whenever neither A nor B is checked, including when no box is checked at
-                // all.
+                // Runs only when option C is checked.
                 string accNo = "";
                 string accNo2 = "";
                 object taxType = null;
@@ -350,6 +351,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Footer
                             dr["Enable"] = CYDETOR.Data.Convert.BooleanToText(false);
                         }
                         this.myFooterMaint.Save();
+                        this.DialogResult = System.Windows.Forms.DialogResult.OK;
                     }
                 }
             }
@@ -493,7 +495,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Footer
             // myOKButton
             // 
             resources.ApplyResources(this.myOKButton, "myOKButton");
-            this.myOKButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.myOKButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.myOKButton.Name = "myOKButton";
             this.myOKButton.Click += new System.EventHandler(this.myOKButton_Click);
             // 
