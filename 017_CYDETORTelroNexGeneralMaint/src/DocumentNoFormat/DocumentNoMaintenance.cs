@@ -151,10 +151,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
             return messageBuilder.ToString();
         }
 
-        protected void PostToAuditTrailActivityStream()
+        protected void PostToAuditTrailActivityStream(DataTable changesTable)
         {
             // GetChanges returns null when nothing is pending, and in that case nothing is logged.
-            DataTable changesTable = this.myDataTableDocumentNo.GetChanges();
             if (changesTable == null)
                 return;
             foreach (DataRow row in changesTable.Rows)
@@ -206,9 +205,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
 
         public override void Save(DataTable yearlyNumberTable)
         {
-            // This reads the table's pending changes, so it has to run before the save, while each
-            // row still carries its Added, Modified or Deleted state and its original values.
-            PostToAuditTrailActivityStream();
+            // The pending changes are taken before the save, while each row still carries its
+            // Added, Modified or Deleted state and its original values, and posted after it.
+            DataTable changesTable = this.myDataTableDocumentNo.GetChanges();
 
             // Formats and yearly counters are written in one transaction and commit together.
             using (DBSetting dbSetting = this.myDBSetting.StartTransaction())
@@ -220,6 +219,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.DocumentNoFormat
                 }
                 dbSetting.Commit();
             }
+            PostToAuditTrailActivityStream(changesTable);
         }
 
         public override DataTable LoadYearlyNumberTable(string formatName)

@@ -164,7 +164,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.Footer
 
         protected void PostToAuditTrailActivityStream()
         {
-            DataTable changed = this.myDataTableFooter.GetChanges();
+            this.PostToAuditTrailActivityStream(this.myDataTableFooter.GetChanges());
+        }
+
+        protected void PostToAuditTrailActivityStream(DataTable changed)
+        {
             // GetChanges returns null when nothing is pending.
             if (changed == null)
                 return;
@@ -236,9 +240,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.Footer
 
         public override void Save()
         {
-            // Must run before the update. Update accepts the changes, after which GetChanges would
-            // find nothing to log.
-            PostToAuditTrailActivityStream();
+            // The changes are copied before the update. Update accepts the changes, after which
+            // GetChanges would find nothing to log.
+            DataTable changed = this.myDataTableFooter.GetChanges();
 
             SqlConnection myConnection = new SqlConnection(this.myConnectionString);
             try
@@ -249,6 +253,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.Footer
                 // needs the Footer table to return a primary key column.
                 new SqlCommandBuilder(adapter);
                 adapter.Update(this.myDataTableFooter);
+                this.PostToAuditTrailActivityStream(changed);
             }
             catch (SqlException ex)
             {

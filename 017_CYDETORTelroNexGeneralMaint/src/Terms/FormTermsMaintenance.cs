@@ -516,7 +516,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
         /// </summary>
         protected void PostToAuditTrailActivityStream()
         {
-            DataTable changeTable = myDataTableTerms.GetChanges();
+            PostToAuditTrailActivityStream(myDataTableTerms.GetChanges());
+        }
+
+        protected void PostToAuditTrailActivityStream(DataTable changeTable)
+        {
             if (changeTable == null)
                 return;
 
@@ -554,10 +558,11 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
         
         public override void Save()
         {
-            // The audit posting reads the table's pending row states, so it runs before the save,
-            // while those states are still on the table.
-            PostToAuditTrailActivityStream();
+            // The pending row states are taken before the save, which accepts them, and posted
+            // only after it succeeds.
+            DataTable changeTable = myDataTableTerms.GetChanges();
             myDBSetting.SimpleSaveDataTable(myDataTableTerms, "SELECT * FROM Terms");                                   
+            PostToAuditTrailActivityStream(changeTable);
         }
         
         public override void Delete(string terms)
