@@ -1238,7 +1238,7 @@ namespace CYDETOR.TelroNex.GeneralMaint
         [DefaultString("Bonus Point Account Entry")]
         BPAcctEntry_PanelHeader,
 
-        [DefaultString("Currency Rate Maintenance")]
+        [DefaultString("Credit Note Type Maintenance")]
         CNType_PanelHeader,
 
         [DefaultString("Credit Note Type is used to properly classify your credit note transactions. For example, you can create Credit Note Type for DISCOUNT, RETURN, and etc.")]
