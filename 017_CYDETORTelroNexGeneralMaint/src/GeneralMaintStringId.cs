@@ -816,7 +816,7 @@ namespace CYDETOR.TelroNex.GeneralMaint {
         BPAcct_PanelHeaderHint,
         [DefaultString("Bonus Point Account Entry")]
         BPAcctEntry_PanelHeader,
-        [DefaultString("Currency Rate Maintenance")]
+        [DefaultString("Credit Note Type Maintenance")]
         CNType_PanelHeader,
         [DefaultString("Credit Note Type is used to properly classify your credit note transactions. For example, you can create Credit Note Type for DISCOUNT, RETURN, and etc.")]
         CNType_PanelHeaderHint,
