@@ -487,6 +487,10 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
             this.sbtnSerialNo.Click += new System.EventHandler(this.sbtnSerialNo_Click);
             this.Load += new System.EventHandler(this.FormStockReceiveEntry_Load);
             this.sbtnDeleteDTL.Click += new System.EventHandler(this.sbtnDeleteDTL_Click);
+            this.sbtnAddDTL.Click += new System.EventHandler(this.btnAdd_Click);
+            this.sbtnEdit.Click += new System.EventHandler(this.btnEdit_Click);
+            this.sbtnDelete.Click += new System.EventHandler(this.btnDelete_Click);
+            this.sbtnCancelDoc.Click += new System.EventHandler(this.btnCancelDoc_Click);
             this.sbtnUp.Click += new System.EventHandler(this.sbtnUp_Click);
             this.sbtnDown.Click += new System.EventHandler(this.sbtnDown_Click);
             this.Closing += new CancelEventHandler(this.FormStockReceiveEntry_Closing);

@@ -459,6 +459,10 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
             header.Controls.Add(this.mruEdtRemark4);
             header.Height = 224;
             this.sbtnDeleteDTL.Click += new System.EventHandler(this.sbtnDeleteDTL_Click);
+            this.sbtnAddDTL.Click += new System.EventHandler(this.btnAdd_Click);
+            this.sbtnEdit.Click += new System.EventHandler(this.btnEdit_Click);
+            this.sbtnDelete.Click += new System.EventHandler(this.btnDelete_Click);
+            this.sbtnCancelDoc.Click += new System.EventHandler(this.btnCancelDoc_Click);
             this.sbtnUp.Click += new System.EventHandler(this.sbtnUp_Click);
             this.sbtnDown.Click += new System.EventHandler(this.sbtnDown_Click);
             this.Closing += new System.ComponentModel.CancelEventHandler(this.FormStockTransferEntry_Closing);

@@ -503,6 +503,10 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
             this.KeyDown += new KeyEventHandler(this.FormStockWriteOffEntry_KeyDown);
             this.gridViewStockDetail.CustomDrawCell += new RowCellCustomDrawEventHandler(this.gridViewStockDetail_CustomDrawCell);
             this.sbtnDeleteDTL.Click += new System.EventHandler(this.sbtnDeleteDTL_Click);
+            this.sbtnAddDTL.Click += new System.EventHandler(this.btnAdd_Click);
+            this.sbtnEdit.Click += new System.EventHandler(this.btnEdit_Click);
+            this.sbtnDelete.Click += new System.EventHandler(this.btnDelete_Click);
+            this.sbtnCancelDoc.Click += new System.EventHandler(this.btnCancelDoc_Click);
             this.sbtnDown.Click += new System.EventHandler(this.sbtnDown_Click);
             this.sbtnUp.Click += new System.EventHandler(this.sbtnUp_Click);
             this.Closing += new System.ComponentModel.CancelEventHandler(this.FormStockWriteOffEntry_Closing);
