@@ -370,12 +370,15 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             this.sbtnCancel.Name = "sbtnCancel";
             this.sbtnCancel.Text = "Cancel";
             header.Controls.Add(this.sbtnCancel);
+            this.sbtnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             this.sbtnCancelDoc.Name = "sbtnCancelDoc";
             this.sbtnCancelDoc.Text = "CancelDoc";
             header.Controls.Add(this.sbtnCancelDoc);
+            this.sbtnCancelDoc.Click += new System.EventHandler(this.btnCancelDoc_Click);
             this.sbtnDelete.Name = "sbtnDelete";
             this.sbtnDelete.Text = "Delete";
             header.Controls.Add(this.sbtnDelete);
+            this.sbtnDelete.Click += new System.EventHandler(this.btnDelete_Click);
             this.sbtnDeleteDTL.Name = "sbtnDeleteDTL";
             this.sbtnDeleteDTL.Text = "DeleteDTL";
             header.Controls.Add(this.sbtnDeleteDTL);
@@ -383,6 +386,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             this.sbtnEdit.Name = "sbtnEdit";
             this.sbtnEdit.Text = "Edit";
             header.Controls.Add(this.sbtnEdit);
+            this.sbtnEdit.Click += new System.EventHandler(this.btnEdit_Click);
             this.sbtnFindDebtor.Name = "sbtnFindDebtor";
             this.sbtnFindDebtor.Text = "FindDebtor";
             header.Controls.Add(this.sbtnFindDebtor);
@@ -402,6 +406,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             this.sbtnSave.Name = "sbtnSave";
             this.sbtnSave.Text = "Save";
             header.Controls.Add(this.sbtnSave);
+            this.sbtnSave.Click += new System.EventHandler(this.btnOK_Click);
             this.sbtnSavePreview.Name = "sbtnSavePreview";
             this.sbtnSavePreview.Text = "SavePreview";
             header.Controls.Add(this.sbtnSavePreview);
@@ -432,6 +437,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             header.Controls.Add(this.textEditFooter3TaxRate);
             this.navigator1.Name = "navigator1";
             header.Controls.Add(this.navigator1);
+            this.barBtnItem_ApplyAddress.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barBtnItem_ApplyAddress_ItemClick);
+            this.barBtnSaveInKIV.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barBtnSaveInKIV_ItemClick);
+            this.barButtonItem5.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem5_ItemClick);
+            this.iUndoMaster.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.iUndoMaster_ItemClick);
             this.Controls.Add(header);
             this.ClientSize = new System.Drawing.Size(800, 560);
             this.Name = "FormCancelSOEntry";

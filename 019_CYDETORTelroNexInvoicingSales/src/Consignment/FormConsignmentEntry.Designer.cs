@@ -399,6 +399,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             this.sbtnAddDTL.Name = "sbtnAddDTL";
             this.sbtnAddDTL.Text = "AddDTL";
             header.Controls.Add(this.sbtnAddDTL);
+            this.sbtnAddDTL.Click += new System.EventHandler(this.btnAdd_Click);
             this.sbtnDeleteDTL.Name = "sbtnDeleteDTL";
             this.sbtnDeleteDTL.Text = "DeleteDTL";
             header.Controls.Add(this.sbtnDeleteDTL);
@@ -417,6 +418,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             this.sbtnRangeSet.Name = "sbtnRangeSet";
             this.sbtnRangeSet.Text = "RangeSet";
             header.Controls.Add(this.sbtnRangeSet);
+            this.sbtnRangeSet.Click += new System.EventHandler(this.sbtnBulkSet_Click);
             this.sbtnSelectAll.Name = "sbtnSelectAll";
             this.sbtnSelectAll.Text = "SelectAll";
             header.Controls.Add(this.sbtnSelectAll);
@@ -545,9 +547,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             this.sbtnDelete.Name = "sbtnDelete";
             this.sbtnDelete.Text = "Delete";
             header.Controls.Add(this.sbtnDelete);
+            this.sbtnDelete.Click += new System.EventHandler(this.btnDelete_Click);
             this.sbtnEdit.Name = "sbtnEdit";
             this.sbtnEdit.Text = "Edit";
             header.Controls.Add(this.sbtnEdit);
+            this.sbtnEdit.Click += new System.EventHandler(this.btnEdit_Click);
             this.sbtnSavePreview.Name = "sbtnSavePreview";
             this.sbtnSavePreview.Text = "SavePreview";
             header.Controls.Add(this.sbtnSavePreview);
