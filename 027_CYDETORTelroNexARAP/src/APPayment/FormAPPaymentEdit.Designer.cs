@@ -583,6 +583,9 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             this.gridView2.ShowCustomizationForm += this.gridView2_ShowCustomizationForm;
             this.gridView2.HideCustomizationForm += this.gridView2_HideCustomizationForm;
             this.gridControl2.Resize += this.gridControl2_Resize;
+            this.sbtnCancel.Click += this.cancelButton_Click;
+            this.sbtnClose.Click += this.closeButton_Click;
+            this.sbtnCancelDoc.Click += this.setCancelButton_Click;
             this.Controls.Add(this.tabControl1);
             this.Controls.Add(footer);
             this.Controls.Add(header);

@@ -1376,6 +1376,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
             this.barbtnSwitchOptions.ItemClick += this.barbtnSwitchOptions_ItemClick;
             this.chkedtShowCreditorCurrency.CheckedChanged += this.chkedtShowCreditorCurrency_CheckedChanged;
             this.gvDetail.RowCellStyle += this.gvDetail_RowCellStyle;
+            this.sbtnToggleOptions.Click += this.sbtnToggleOption_Click;
             this.ClientSize = new System.Drawing.Size(900, 640);
             this.Name = "FormCreditorAging";
             this.ResumeLayout(false);

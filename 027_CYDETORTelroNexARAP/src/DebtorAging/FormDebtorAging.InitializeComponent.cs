@@ -5,6 +5,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
         // The fields of this window's designer half, which is not part of the project: named as
         // its code uses them, typed as the same controls are in the sibling AR/AP report windows.
         private DevExpress.XtraBars.BarButtonItem barBtnDesignReport;
+        private DevExpress.XtraBars.BarButtonItem barbtnReportOption;
         private DevExpress.XtraBars.BarButtonItem barbtnSwitchOptions;
         private DevExpress.XtraBars.BarButtonItem barbtnViewSourceDoc;
         private DevExpress.XtraEditors.ComboBoxEdit cbedtAgingMonths;
@@ -318,6 +319,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
         {
             this.components = new System.ComponentModel.Container();
             this.barBtnDesignReport = new DevExpress.XtraBars.BarButtonItem();
+            this.barbtnReportOption = new DevExpress.XtraBars.BarButtonItem();
             this.barbtnSwitchOptions = new DevExpress.XtraBars.BarButtonItem();
             this.barbtnViewSourceDoc = new DevExpress.XtraBars.BarButtonItem();
             this.cbedtAgingMonths = new DevExpress.XtraEditors.ComboBoxEdit();
@@ -1364,6 +1366,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
             this.gvGainLoss.DoubleClick += this.gvGainLoss_DoubleClick;
             this.gvGainLoss.FocusedRowChanged += this.gvGainLoss_FocusedRowChanged;
             this.barbtnSwitchOptions.ItemClick += this.barbtnSwitchOptions_ItemClick;
+            this.barBtnDesignReport.ItemClick += this.barButtonItem1_ItemClick;
+            this.barbtnReportOption.ItemClick += this.barButtonItem2_ItemClick;
             this.ClientSize = new System.Drawing.Size(900, 640);
             this.Name = "FormDebtorAging";
             this.ResumeLayout(false);

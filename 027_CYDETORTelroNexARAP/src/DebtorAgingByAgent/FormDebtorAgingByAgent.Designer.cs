@@ -5,6 +5,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
         // The fields of this window's designer half, which is not part of the project: named as
         // its code uses them, typed as the same controls are in the sibling AR/AP report windows.
         private DevExpress.XtraBars.BarButtonItem barBtnDesignReport;
+        private DevExpress.XtraBars.BarButtonItem barbtnReportOption;
         private DevExpress.XtraBars.BarButtonItem barbtnSwitchOptions;
         private DevExpress.XtraBars.BarButtonItem barbtnViewSourceDoc;
         private DevExpress.XtraEditors.ComboBoxEdit cbedtAgingMonths;
@@ -291,6 +292,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
         private DevExpress.XtraEditors.PanelControl pnOtherBottom;
         private DevExpress.XtraBars.PopupMenu popupMenuReport;
         private DevExpress.XtraEditors.SimpleButton sbtnInquiry;
+        private DevExpress.XtraEditors.SimpleButton sbtnMoreOptions;
         private CYDETOR.TelroNex.Controls.PreviewButton sbtnPreview;
         private CYDETOR.TelroNex.Controls.PrintButton sbtnPrint;
         private DevExpress.XtraEditors.SimpleButton sbtnToggleOptions;
@@ -312,6 +314,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
         {
             this.components = new System.ComponentModel.Container();
             this.barBtnDesignReport = new DevExpress.XtraBars.BarButtonItem();
+            this.barbtnReportOption = new DevExpress.XtraBars.BarButtonItem();
             this.barbtnSwitchOptions = new DevExpress.XtraBars.BarButtonItem();
             this.barbtnViewSourceDoc = new DevExpress.XtraBars.BarButtonItem();
             this.cbedtAgingMonths = new DevExpress.XtraEditors.ComboBoxEdit();
@@ -591,6 +594,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
             this.pnOtherBottom = new DevExpress.XtraEditors.PanelControl();
             this.popupMenuReport = new DevExpress.XtraBars.PopupMenu();
             this.sbtnInquiry = new DevExpress.XtraEditors.SimpleButton();
+            this.sbtnMoreOptions = new DevExpress.XtraEditors.SimpleButton();
             this.sbtnPreview = new CYDETOR.TelroNex.Controls.PreviewButton();
             this.sbtnPrint = new CYDETOR.TelroNex.Controls.PrintButton();
             this.sbtnToggleOptions = new DevExpress.XtraEditors.SimpleButton();
@@ -1308,7 +1312,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
             System.Windows.Forms.FlowLayoutPanel flowBasic = new System.Windows.Forms.FlowLayoutPanel();
             flowBasic.Dock = System.Windows.Forms.DockStyle.Fill;
             flowBasic.AutoScroll = true;
-            flowBasic.Controls.AddRange(new System.Windows.Forms.Control[] { this.cbedtAlignment2, this.cbedtDetailSorting2, this.cbedtGroupBy2, this.cbedtSortBy2, this.chkedtShowCriteria2, this.chkedtWithDetails2, this.chkedtWithPDCheques2, this.chkedtWithSalesAnalysis2, this.dateEditAging2, this.ucDebtorSelector2 });
+            flowBasic.Controls.AddRange(new System.Windows.Forms.Control[] { this.cbedtAlignment2, this.cbedtDetailSorting2, this.cbedtGroupBy2, this.cbedtSortBy2, this.chkedtShowCriteria2, this.chkedtWithDetails2, this.chkedtWithPDCheques2, this.chkedtWithSalesAnalysis2, this.dateEditAging2, this.sbtnMoreOptions, this.ucDebtorSelector2 });
             this.pnBasicCriteria.Controls.Add(flowBasic);
             this.pnBasicCriteria.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnBasicCriteria.Height = 180;
@@ -1322,6 +1326,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
             flowButtons.Controls.AddRange(new System.Windows.Forms.Control[] { this.sbtnInquiry, this.sbtnPreview, this.sbtnPrint, this.sbtnToggleOptions });
             this.panelBottom.Controls.Add(flowButtons);
             this.sbtnInquiry.Name = "sbtnInquiry";
+            this.sbtnMoreOptions.Name = "sbtnMoreOptions";
             this.sbtnPreview.Name = "sbtnPreview";
             this.sbtnPrint.Name = "sbtnPrint";
             this.sbtnToggleOptions.Name = "sbtnToggleOptions";
@@ -1347,6 +1352,9 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
             this.barbtnSwitchOptions.ItemClick += this.barbtnSwitchOptions_ItemClick;
             this.chkedtShowDebtorCurrency.CheckedChanged += this.chkedtShowDebtorCurrency_CheckedChanged;
             this.FormClosed += this.FormDebtorAgingByAgent_FormClosed;
+            this.barBtnDesignReport.ItemClick += this.barButtonItem1_ItemClick;
+            this.barbtnReportOption.ItemClick += this.barButtonItem2_ItemClick;
+            this.sbtnMoreOptions.Click += this.sbtnMoreOptions_Click;
             this.ClientSize = new System.Drawing.Size(900, 640);
             this.Name = "FormDebtorAgingByAgent";
             this.ResumeLayout(false);
