@@ -456,6 +456,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
             this.iUndoMaster.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.iUndoMaster_ItemClick);
             this.sbtnUndo.Click += new System.EventHandler(this.sbtnUndo_Click);
             this.sbtnSelectAll.Click += new System.EventHandler(this.sbtnSelectAll_Click);
+            this.sbtnRangeSet.Click += new System.EventHandler(this.sbtnBulkSet_Click);
             this.gridViewStockDetail.SelectionChanged += new SelectionChangedEventHandler(this.gridViewStockDetail_SelectionChanged);
             this.iEditMRU.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.iEditMRU_ItemClick);
             this.luEdtDocNoFormat.EditValueChanged += new System.EventHandler(this.luEdtDocNoFormat_EditValueChanged);

@@ -486,6 +486,7 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
             this.navigator.ButtonClick += new CYDETOR.Controls.NavigatorButtonClickEventHandler(this.navigator_ButtonClick);
             this.sbtnSerialNo.Click += new System.EventHandler(this.sbtnSerialNo_Click);
             this.Load += new System.EventHandler(this.FormStockReceiveEntry_Load);
+            this.sbtnInsertBefore.Click += new System.EventHandler(this.simpleButton1_Click);
             this.sbtnDeleteDTL.Click += new System.EventHandler(this.sbtnDeleteDTL_Click);
             this.sbtnAddDTL.Click += new System.EventHandler(this.btnAdd_Click);
             this.sbtnEdit.Click += new System.EventHandler(this.btnEdit_Click);

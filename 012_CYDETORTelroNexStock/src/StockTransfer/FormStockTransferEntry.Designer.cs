@@ -458,6 +458,7 @@ namespace CYDETOR.TelroNex.Stock.StockTransfer
             this.mruEdtRemark4.SetBounds(388, 190, 180, 20);
             header.Controls.Add(this.mruEdtRemark4);
             header.Height = 224;
+            this.sbtnInsertBefore.Click += new System.EventHandler(this.simpleButton1_Click);
             this.sbtnDeleteDTL.Click += new System.EventHandler(this.sbtnDeleteDTL_Click);
             this.sbtnAddDTL.Click += new System.EventHandler(this.btnAdd_Click);
             this.sbtnEdit.Click += new System.EventHandler(this.btnEdit_Click);

@@ -502,6 +502,7 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
             this.Activated += new System.EventHandler(this.FormStockWriteOffEntry_Activated);
             this.KeyDown += new KeyEventHandler(this.FormStockWriteOffEntry_KeyDown);
             this.gridViewStockDetail.CustomDrawCell += new RowCellCustomDrawEventHandler(this.gridViewStockDetail_CustomDrawCell);
+            this.sbtnInsertBefore.Click += new System.EventHandler(this.simpleButton1_Click);
             this.sbtnDeleteDTL.Click += new System.EventHandler(this.sbtnDeleteDTL_Click);
             this.sbtnAddDTL.Click += new System.EventHandler(this.btnAdd_Click);
             this.sbtnEdit.Click += new System.EventHandler(this.btnEdit_Click);
