@@ -382,6 +382,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             this.sbtnAddDTL.Name = "sbtnAddDTL";
             this.sbtnAddDTL.Text = "AddDTL";
             header.Controls.Add(this.sbtnAddDTL);
+            this.sbtnAddDTL.Click += new System.EventHandler(this.btnAdd_Click);
             this.sbtnDeleteDTL.Name = "sbtnDeleteDTL";
             this.sbtnDeleteDTL.Text = "DeleteDTL";
             header.Controls.Add(this.sbtnDeleteDTL);
@@ -400,6 +401,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             this.sbtnRangeSet.Name = "sbtnRangeSet";
             this.sbtnRangeSet.Text = "RangeSet";
             header.Controls.Add(this.sbtnRangeSet);
+            this.sbtnRangeSet.Click += new System.EventHandler(this.sbtnBulkSet_Click);
             this.sbtnSelectAll.Name = "sbtnSelectAll";
             this.sbtnSelectAll.Text = "SelectAll";
             header.Controls.Add(this.sbtnSelectAll);
