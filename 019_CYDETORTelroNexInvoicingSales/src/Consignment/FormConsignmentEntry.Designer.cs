@@ -152,6 +152,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             this.ucInquiryCSGN1 = new CYDETOR.TelroNex.Inquiry.UserControls.UCInquiryCSGN();
             this.luEdtDocNoFormat = new DevExpress.XtraEditors.LookUpEdit();
             this.scanBarcodeControl1 = new CYDETOR.TelroNex.Stock.ScanBarcodeControl();
+            this.navigator = new CYDETOR.Controls.Navigator();
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
             this.splitterControl1 = new DevExpress.XtraEditors.SplitterControl();
             this.sbtnCancelDoc = new DevExpress.XtraEditors.SimpleButton();
@@ -312,6 +313,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             this.barManager1.Items.Add(this.barSubItem1);
             this.barSubItem1.Caption = "barSubItem1";
             this.bar1.AddItem(this.barSubItem1);
+            this.barSubItem1.Popup += new System.EventHandler(this.barSubItem1_Popup);
             this.barManager1.Items.Add(this.barItemCopyWholeDocument);
             this.barItemCopyWholeDocument.Caption = "barItemCopyWholeDocument";
             this.bar1.AddItem(this.barItemCopyWholeDocument);
@@ -327,6 +329,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             this.barManager1.Items.Add(this.barSubItem2);
             this.barSubItem2.Caption = "barSubItem2";
             this.bar1.AddItem(this.barSubItem2);
+            this.barSubItem2.Popup += new System.EventHandler(this.barSubItem2_Popup);
             this.barManager1.Items.Add(this.barItemCopyFrom);
             this.barItemCopyFrom.Caption = "barItemCopyFrom";
             this.bar1.AddItem(this.barItemCopyFrom);
@@ -346,6 +349,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             this.barManager1.Items.Add(this.iEditMRU);
             this.iEditMRU.Caption = "iEditMRU";
             this.bar1.AddItem(this.iEditMRU);
+            this.iEditMRU.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.iEditMRU_ItemClick);
             this.barManager1.Items.Add(this.barBtnSaveInKIV);
             this.barBtnSaveInKIV.Caption = "barBtnSaveInKIV";
             this.bar1.AddItem(this.barBtnSaveInKIV);
@@ -371,6 +375,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             this.Controls.Add(this.tabControl1);
             this.dateEdtDate.Name = "dateEdtDate";
             header.Controls.Add(this.dateEdtDate);
+            this.dateEdtDate.EditValueChanged += new System.EventHandler(this.dateEdtDate_EditValueChanged);
+            this.dateEdtDate.Validating += new System.ComponentModel.CancelEventHandler(this.dateEdtDate_Validating);
             this.lblDate.Name = "lblDate";
             this.lblDate.Text = "Date";
             header.Controls.Add(this.lblDate);
@@ -385,9 +391,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             this.sbtnCancel.Name = "sbtnCancel";
             this.sbtnCancel.Text = "Cancel";
             header.Controls.Add(this.sbtnCancel);
+            this.sbtnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             this.chkedtNextRecord.Name = "chkedtNextRecord";
             this.chkedtNextRecord.Text = "NextRecord";
             header.Controls.Add(this.chkedtNextRecord);
+            this.chkedtNextRecord.CheckedChanged += new System.EventHandler(this.chkedtNextRecord_CheckedChanged);
             this.memoEdtNote.Name = "memoEdtNote";
             header.Controls.Add(this.memoEdtNote);
             this.externalLinkBox1.Name = "externalLinkBox1";
@@ -425,6 +433,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             this.sbtnSelectAll.Click += new System.EventHandler(this.sbtnSelectAll_Click);
             this.txtEdtDocNo.Name = "txtEdtDocNo";
             header.Controls.Add(this.txtEdtDocNo);
+            this.txtEdtDocNo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtEdtDocNo_KeyDown);
+            this.txtEdtDocNo.Validated += new System.EventHandler(this.txtEdtDocNo_Validated);
             this.lblDocNo.Name = "lblDocNo";
             this.lblDocNo.Text = "DocNo";
             header.Controls.Add(this.lblDocNo);
@@ -440,6 +450,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             header.Controls.Add(this.textEditDebtorName);
             this.lookUpEdit_Branch.Name = "lookUpEdit_Branch";
             header.Controls.Add(this.lookUpEdit_Branch);
+            this.lookUpEdit_Branch.EditValueChanged += new System.EventHandler(this.lookUpEdit_Branch_EditValueChanged);
             this.label1.Name = "label1";
             this.label1.Text = "1";
             header.Controls.Add(this.label1);
@@ -539,11 +550,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             header.Controls.Add(this.ucInquiryCSGN1);
             this.luEdtDocNoFormat.Name = "luEdtDocNoFormat";
             header.Controls.Add(this.luEdtDocNoFormat);
+            this.luEdtDocNoFormat.EditValueChanged += new System.EventHandler(this.luEdtDocNoFormat_EditValueChanged);
             this.scanBarcodeControl1.Name = "scanBarcodeControl1";
             header.Controls.Add(this.scanBarcodeControl1);
+            this.scanBarcodeControl1.OnBarCodeInput += new CYDETOR.TelroNex.Stock.BarCodeInputEventHandler(this.scanBarcodeControl1_OnBarCodeInput);
             this.sbtnCancelDoc.Name = "sbtnCancelDoc";
             this.sbtnCancelDoc.Text = "CancelDoc";
             header.Controls.Add(this.sbtnCancelDoc);
+            this.sbtnCancelDoc.Click += new System.EventHandler(this.btnCancelDoc_Click);
             this.sbtnDelete.Name = "sbtnDelete";
             this.sbtnDelete.Text = "Delete";
             header.Controls.Add(this.sbtnDelete);
@@ -585,9 +599,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             this.btnPrint.Name = "btnPrint";
             this.btnPrint.Text = "Print";
             header.Controls.Add(this.btnPrint);
+            this.btnPrint.Print += new CYDETOR.TelroNex.Controls.PrintEventHandler(this.printButton_Print);
             this.btnPreview.Name = "btnPreview";
             this.btnPreview.Text = "Preview";
             header.Controls.Add(this.btnPreview);
+            this.btnPreview.Preview += new CYDETOR.TelroNex.Controls.PrintEventHandler(this.previewButton_Preview);
             this.lblTotal.Name = "lblTotal";
             this.lblTotal.Text = "Total";
             header.Controls.Add(this.lblTotal);
@@ -602,6 +618,30 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             this.lblSalesLocation.Name = "lblSalesLocation";
             this.lblSalesLocation.Text = "SalesLocation";
             header.Controls.Add(this.lblSalesLocation);
+            this.navigator.Name = "navigator";
+            header.Controls.Add(this.navigator);
+            this.navigator.ButtonClick += new CYDETOR.Controls.NavigatorButtonClickEventHandler(this.navigator_ButtonClick);
+            this.panelHeader.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panelHeader_MouseDown);
+            this.splitterControl1.SplitterMoved += new System.Windows.Forms.SplitterEventHandler(this.splitterControl1_SplitterMoved);
+            this.myGridControl.KeyDown += new System.Windows.Forms.KeyEventHandler(this.myGridControl_KeyDown);
+            this.myGridControl.DragDrop += new System.Windows.Forms.DragEventHandler(this.myGridControl_DragDrop);
+            this.myGridControl.DragOver += new System.Windows.Forms.DragEventHandler(this.myGridControl_DragOver);
+            this.gvDetail.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.gridViewDetail_CustomDrawCell);
+            this.gvDetail.SelectionChanged += new DevExpress.Data.SelectionChangedEventHandler(this.gridViewDetail_SelectionChanged);
+            this.gvDetail.CustomDrawEmptyForeground += new DevExpress.XtraGrid.Views.Base.CustomDrawEventHandler(this.gridViewDetail_CustomDrawEmptyForeground);
+            this.gvDetail.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.gridViewDetail_ShowingEditor);
+            this.gvDetail.FocusedColumnChanged += new DevExpress.XtraGrid.Views.Base.FocusedColumnChangedEventHandler(this.gridViewDetail_FocusedColumnChanged);
+            this.gvDetail.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridViewDetail_CellValueChanged);
+            this.gvDetail.MouseDown += new System.Windows.Forms.MouseEventHandler(this.gridViewDetail_MouseDown);
+            this.gvDetail.MouseUp += new System.Windows.Forms.MouseEventHandler(this.gridViewDetail_MouseUp);
+            this.gvDetail.MouseMove += new System.Windows.Forms.MouseEventHandler(this.gridViewDetail_MouseMove);
+            this.gvDetail.ValidatingEditor += new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler(this.gvDetail_ValidatingEditor);
+            this.repItemLkEdt_ItemCode.CloseUp += new DevExpress.XtraEditors.Controls.CloseUpEventHandler(this.repositoryItemLookUpEditItem_CloseUp);
+            this.repItemLkEdt_ItemCode.EditValueChanged += new System.EventHandler(this.repositoryItemLookUpEditItem_EditValueChanged);
+            this.repItemLkEdt_ItemUOM.QueryPopUp += new System.ComponentModel.CancelEventHandler(this.repositoryItemLookUpEditItemUOM_QueryPopUp);
+            this.repItemLkEdt_ItemBatch.QueryPopUp += new System.ComponentModel.CancelEventHandler(this.repositoryItemLookUpEditItemBatch_QueryPopUp);
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            this.timer2.Tick += new System.EventHandler(this.timer2_Tick);
             this.Controls.Add(header);
             this.Controls.Add(this.barDockControlTop);
             this.Controls.Add(this.barDockControlBottom);
@@ -615,6 +655,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             this.Activated += new System.EventHandler(this.FormConsignmentEntry_Activated);
             this.Deactivate += new System.EventHandler(this.FormConsignmentEntry_Deactivate);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormConsignmentEntry_KeyDown);
+            this.VisibleChanged += new System.EventHandler(this.FormConsignmentEntry_VisibleChanged);
+            this.DragDrop += new System.Windows.Forms.DragEventHandler(this.FormConsignmentEntry_DragDrop);
+            this.DragOver += new System.Windows.Forms.DragEventHandler(this.FormConsignmentEntry_DragOver);
             this.ResumeLayout(false);
         }
     }
