@@ -598,6 +598,16 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             this.DragDrop += this.FormConsignmentEntry_DragDrop;
             this.DragOver += this.FormConsignmentEntry_DragOver;
             this.VisibleChanged += this.FormSupplierConsignmentEntry_VisibleChanged;
+            this.barSubItem1.Popup += this.barSubItem1_Popup;
+            this.barSubItem2.Popup += this.barSubItem2_Popup;
+            this.btnPrint.Print += this.printButton_Print;
+            this.btnPreview.Preview += this.previewButton_Preview;
+            this.repItemLkEdt_ItemCode.CloseUp += this.repositoryItemLookUpEditItem_CloseUp;
+            this.repItemLkEdt_ItemCode.EditValueChanged += this.repositoryItemLookUpEditItem_EditValueChanged;
+            this.repItemLkEdt_ItemUOM.QueryPopUp += this.repositoryItemLookUpEditItemUOM_QueryPopUp;
+            this.repItemLkEdt_ItemBatch.QueryPopUp += this.repositoryItemLookUpEditItemBatch_QueryPopUp;
+            this.scanBarcodeControl1.OnBarCodeInput += this.scanBarcodeControl1_OnBarCodeInput;
+            this.splitterControl1.SplitterMoved += this.splitterControl1_SplitterMoved;
             this.Controls.Add(header);
             this.Controls.Add(this.barDockControlTop);
             this.Controls.Add(this.barDockControlBottom);
