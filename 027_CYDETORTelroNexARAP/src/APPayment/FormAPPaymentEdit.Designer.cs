@@ -586,6 +586,13 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             this.sbtnCancel.Click += this.cancelButton_Click;
             this.sbtnClose.Click += this.closeButton_Click;
             this.sbtnCancelDoc.Click += this.setCancelButton_Click;
+            this.sbtnEdit.Click += this.editButton_Click;
+            this.sbtnDelete.Click += this.deleteButton_Click;
+            this.sbtnSave.Click += this.saveButton_Save;
+            this.sbtnSavePreview.Click += this.saveButton_SavePreview;
+            this.sbtnSavePrint.Click += this.saveButton_SavePrint;
+            this.btnPreview.Preview += this.PreviewDocument;
+            this.btnPrint.Print += this.PrintDocument;
             this.Controls.Add(this.tabControl1);
             this.Controls.Add(footer);
             this.Controls.Add(header);

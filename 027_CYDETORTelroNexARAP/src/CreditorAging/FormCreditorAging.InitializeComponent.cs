@@ -1356,7 +1356,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
             this.Controls.AddRange(new System.Windows.Forms.Control[] { this.tabControl1, this.panelBottom, this.panelHeader1 });
             this.Load += this.FormCreditorAging_Load;
             this.chkedtShowGroupCompany.CheckedChanged += this.chkedtShowGroupCompany_CheckedChanged;
-            this.chkedtShowLocalCurrency.CheckedChanged += this.chkedtShowLocalCurrency_CheckedChanged;
+            this.chkedtShowLocalCurrency.CheckedChanged += this.chkedtShowLocalCurrency_CheckedChanged_1;
             this.KeyDown += this.FormCreditorAging_KeyDown;
             this.cbedtSortBy.SelectedIndexChanged += this.cbedtSortBy_SelectedIndexChanged;
             this.cbedtDetailSorting.SelectedIndexChanged += this.cbedtDetailSorting_SelectedIndexChanged;
@@ -1377,6 +1377,10 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
             this.chkedtShowCreditorCurrency.CheckedChanged += this.chkedtShowCreditorCurrency_CheckedChanged;
             this.gvDetail.RowCellStyle += this.gvDetail_RowCellStyle;
             this.sbtnToggleOptions.Click += this.sbtnToggleOption_Click;
+            this.chkedtMultiCurrencyByUserDefine.CheckedChanged += this.chkedtShowLocalCurrency_CheckedChanged;
+            this.chkedtLocalCurrencyByUserDefineOnly.CheckedChanged += this.chkedtShowLocalCurrency_CheckedChanged;
+            this.gvMaster.Layout += this.gvReport_Layout;
+            this.gvPDCPayment.DoubleClick += this.gvPDCPayment_DoubleClick;
             this.ClientSize = new System.Drawing.Size(900, 640);
             this.Name = "FormCreditorAging";
             this.ResumeLayout(false);

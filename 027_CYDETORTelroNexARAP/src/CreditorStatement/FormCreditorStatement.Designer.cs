@@ -1291,6 +1291,9 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
             this.gvStatement.RowCellStyle += this.gvStatement_RowCellStyle;
             this.gvKnockOff.RowCellStyle += this.gvKnockOff_RowCellStyle;
             this.gvAgingDetail.RowCellStyle += this.gvAgingDetail_RowCellStyle;
+            this.gvCreditor.Layout += this.gvReport_Layout;
+            this.gvPDCPayment.DoubleClick += this.gvPDCPayment_DoubleClick;
+            this.sbtnToggleOptions.Click += this.sbtnToggleOption_Click;
             this.ClientSize = new System.Drawing.Size(900, 640);
             this.Name = "FormCreditorStatement";
             this.ResumeLayout(false);

@@ -1346,7 +1346,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
             this.Controls.AddRange(new System.Windows.Forms.Control[] { this.tabControl1, this.panelBottom, this.panelHeader1 });
             this.Load += this.FormDebtorAging_Load;
             this.chkedtShowGroupCompany.CheckedChanged += this.chkedtShowGroupCompany_CheckedChanged;
-            this.chkedtShowLocalCurrency.CheckedChanged += this.chkedtShowLocalCurrency_CheckedChanged;
+            this.chkedtShowLocalCurrency.CheckedChanged += this.chkedShowLocalCurrency_CheckedChanged;
             this.KeyDown += this.FormDebtorAging_KeyDown;
             this.cbedtSortBy.SelectedIndexChanged += this.cbedtSortBy_SelectedIndexChanged;
             this.cbedtDetailSorting.SelectedIndexChanged += this.cbedtDetailSorting_SelectedIndexChanged;
@@ -1368,6 +1368,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
             this.barbtnSwitchOptions.ItemClick += this.barbtnSwitchOptions_ItemClick;
             this.barBtnDesignReport.ItemClick += this.barButtonItem1_ItemClick;
             this.barbtnReportOption.ItemClick += this.barButtonItem2_ItemClick;
+            this.chkedtShowDebtorCurrency.CheckedChanged += this.chkedShowDebtorCurrency_CheckedChanged;
+            this.chkedtMultiCurrencyByUserDefine.CheckedChanged += this.chkedtShowLocalCurrency_CheckedChanged;
+            this.chkedtLocalCurrencyByUserDefineOnly.CheckedChanged += this.chkedtShowLocalCurrency_CheckedChanged;
+            this.gvMaster.Layout += this.gvReport_Layout;
+            this.sbtnToggleOptions.Click += this.sbtnToggleOption_Click;
             this.ClientSize = new System.Drawing.Size(900, 640);
             this.Name = "FormDebtorAging";
             this.ResumeLayout(false);

@@ -1334,7 +1334,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
             this.panelHeader1.Dock = System.Windows.Forms.DockStyle.Top;
             this.Controls.AddRange(new System.Windows.Forms.Control[] { this.tabControl1, this.panelBottom, this.panelHeader1 });
             this.chkedtShowGroupCompany.CheckedChanged += this.chkedtShowGroupCompany_CheckedChanged;
-            this.chkedtShowLocalCurrency.CheckedChanged += this.chkedtShowLocalCurrency_CheckedChanged;
+            this.chkedtShowLocalCurrency.CheckedChanged += this.chkedtShowLocalCurrency_CheckedChanged_1;
             this.cbedtDetailSorting.SelectedIndexChanged += this.cbedtDetailSorting_SelectedIndexChanged;
             this.cbedtSortBy2.SelectedIndexChanged += this.cbedtSortBy2_SelectedIndexChanged;
             this.cbedtDetailSorting2.SelectedIndexChanged += this.cbedtDetailSorting2_SelectedIndexChanged;
@@ -1355,6 +1355,15 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
             this.barBtnDesignReport.ItemClick += this.barButtonItem1_ItemClick;
             this.barbtnReportOption.ItemClick += this.barButtonItem2_ItemClick;
             this.sbtnMoreOptions.Click += this.sbtnMoreOptions_Click;
+            this.chkedtMultiCurrencyByUserDefine.CheckedChanged += this.chkedtShowLocalCurrency_CheckedChanged;
+            this.chkedtLocalCurrencyByUserDefineOnly.CheckedChanged += this.chkedtShowLocalCurrency_CheckedChanged;
+            this.cbedtSortBy.SelectedIndexChanged += this.cbedtSortBy_SelectedIndexChanged;
+            this.gvMaster.Layout += this.gvReport_Layout;
+            this.sbtnToggleOptions.Click += this.sbtnToggleOption_Click;
+            this.Activated += this.FormDebtorAging_Activated;
+            this.Load += this.FormDebtorAging_Load;
+            this.KeyDown += this.FormDebtorAging_KeyDown;
+            this.KeyPreview = true;
             this.ClientSize = new System.Drawing.Size(900, 640);
             this.Name = "FormDebtorAgingByAgent";
             this.ResumeLayout(false);
