@@ -65,5 +65,23 @@ namespace Tests.ARAP
 			Click(toggle);
 			Assert.Equal(Localizer.GetString(basicOptions.Visible ? ARAPStringId.Code_HideOptions : ARAPStringId.Code_ShowOptions), toggle.Text);
 		}
+
+		[Fact]
+		public void TheCreditorStatementWindowsToggleButtonShowsOrHidesTheBasicOptions()
+		{
+			CYDETOR.TelroNex.ARAP.CreditorStatement.FormCreditorStatement form = Window<CYDETOR.TelroNex.ARAP.CreditorStatement.FormCreditorStatement>();
+			// Its Dispose reaches the book's module control, which this window never set up.
+			GC.SuppressFinalize(form);
+			typeof(CYDETOR.TelroNex.ARAP.CreditorStatement.FormCreditorStatement).GetField("myCriteria", BindingFlags.Instance | BindingFlags.NonPublic)
+				.SetValue(form, new CYDETOR.TelroNex.ARAP.CreditorStatement.InternalCreditorStatementCriteria(OfflineBook.Create("CreditorStatementToggle")));
+			Control toggle = Field<Control>(form, "sbtnToggleOptions");
+			Control basicOptions = Field<Control>(form, "pnBasicCriteria");
+			string captionBefore = toggle.Text;
+
+			// The button shows or hides the basic options panel and its caption follows it.
+			Click(toggle);
+			Assert.NotEqual(captionBefore, toggle.Text);
+			Assert.Equal(Localizer.GetString(basicOptions.Visible ? ARAPStringId.Code_HideOptions : ARAPStringId.Code_ShowOptions), toggle.Text);
+		}
 	}
 }
