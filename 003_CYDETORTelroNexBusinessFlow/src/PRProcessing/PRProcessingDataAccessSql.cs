@@ -490,7 +490,6 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
                         decimal poRequiredQty = Convert.ToDecimal(itemGroupRow["TotalOrderQty"]) * Convert.ToDecimal(itemGroupRow["Rate"]);
                         PurchaseOrderDetail poDtl;
                         long transferSODtlKey = -1;
-                        int counter = 0;
                         TransferFromSOToPODetail fromSoDtl = null;
 
                         foreach (DataRow itemCodeRow in itemGroupRow.GetChildRows("ItemCodeRelation"))
@@ -512,7 +511,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
                                         // That detail carries the whole group total in the
                                         // purchase UOM, and later lines only append their document
                                         // numbers to FromSODocList.
-                                        if (counter == 0 || fromSoDtl == null)
+                                        if (fromSoDtl == null)
                                         {
                                             // Counting the whole group total here means no top-up
                                             // line is added afterwards for this group.
@@ -654,7 +653,6 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
                                     PRProcessingPOEntity refPoDtlEntity = new PRProcessingPOEntity((DataRow)itemCodeRow, aEntities.Data, myDBSetting);
                                     refPoDtlEntity.RefDtlKey = fromAoDtl.DtlKey;
                                 }
-                                counter++;
                             }
                         }
                         // Top-up when the rounded-up purchase total exceeds what the request lines
