@@ -463,7 +463,6 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMListing
 						}
 					}
 				}
-				mySortIDWhenInquiry = Criteria.SortBy;
 			}
 			if (Criteria.DetailSortBy != myDetailSortIDWhenInquiry)
 			{
@@ -490,7 +489,6 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMListing
 						}
 					}
 				}
-				myDetailSortIDWhenInquiry = Criteria.DetailSortBy;
 			}
 			if (Criteria.GroupBy != myGroupingIDWhenInquiry)
 			{
@@ -535,7 +533,6 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMListing
                         dr.EndEdit();
                     }
                 }
-				myGroupingIDWhenInquiry = Criteria.GroupBy;
 			}
 		}
 
@@ -559,14 +556,8 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMListing
 			ds.Tables.Add(ReportOptions());
 
 			// This runs after the copy, so only the report data set is changed. The tracking
-			// fields are restored afterwards, so every call rewrites its fresh copy.
-			BOMListingSortByOption savedSortID = mySortIDWhenInquiry;
-			BOMListingDetailSortByOption savedDetailSortID = myDetailSortIDWhenInquiry;
-			BOMListingGroupByOption savedGroupingID = myGroupingIDWhenInquiry;
+			// fields are left as Inquire set them, so every call rewrites its fresh copy.
 			FilterByReportOptions(ds.Tables["Master"], ds.Tables["Detail"]);
-			mySortIDWhenInquiry = savedSortID;
-			myDetailSortIDWhenInquiry = savedDetailSortID;
-			myGroupingIDWhenInquiry = savedGroupingID;
 
 			ds.AddDefaultTables();
 
