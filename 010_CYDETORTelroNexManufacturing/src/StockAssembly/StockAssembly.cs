@@ -493,10 +493,11 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                 detail.Rate = Convert.ToDecimal(rd["Rate"]);
                 // Here the order quantity is used as a divisor. An order quantity of zero leaves
                 // the default quantities.
-                if (Convert.ToDecimal(ds.Tables[MasterTableName].Rows[0]["Qty"]) != 0)
+                decimal orderQty = Convert.ToDecimal(ds.Tables[MasterTableName].Rows[0]["Qty"]);
+                if (orderQty != 0)
                 {
-                    detail.Qty = myCommand.DecimalSetting.RoundQuantity(Convert.ToDecimal(rd["Qty"]) * (newQty / Convert.ToDecimal(ds.Tables[MasterTableName].Rows[0]["Qty"])));
-                    detail.OrderQty = myCommand.DecimalSetting.RoundQuantity(Convert.ToDecimal(rd["Qty"]) * (newQty / Convert.ToDecimal(ds.Tables[MasterTableName].Rows[0]["Qty"])));
+                    detail.Qty = myCommand.DecimalSetting.RoundQuantity(Convert.ToDecimal(rd["Qty"]) * (newQty / orderQty));
+                    detail.OrderQty = myCommand.DecimalSetting.RoundQuantity(Convert.ToDecimal(rd["Qty"]) * (newQty / orderQty));
                 }
                 detail.IsBOMItem = Convert.TextToBoolean(rd["IsBOMItem"]);
                 detail.ParentDtlKey = Convert.ToInt64(rd["ParentDtlKey"]);
