@@ -392,7 +392,7 @@ namespace CYDETOR.TelroNex.GL.FinancialReport {
     /// rate for today, not for the report date in dateEdit1, and the user can still edit it.
     /// </summary>
     private void lookUpEditCurrencyCode_EditValueChanged(object sender, System.EventArgs e) {
-      string currency = lookUpEditCurrencyCode.EditValue == null ? "" : lookUpEditCurrencyCode.EditValue.ToString();
+      string currency = System.Convert.ToString(lookUpEditCurrencyCode.EditValue);
       if (currency.Length == 0) return;
       labelRate.Visible = textEditCurrencyRate.Visible = currency == GeneralSetting.GetOrCreate(myDBSetting).LocalCurrencyCode ? false : true;
       try {
