@@ -179,11 +179,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
 					// UpdateDataSet resets StatusDesc to the messages passed in, so they are carried
 					// into the next call. The master's checks run on each call, so a message already
 					// carried is not added again.
-					foreach (string line in rCurrent["StatusDesc"].ToString().Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
-					{
-						if (Array.IndexOf(statusDesc.Split(new string[] { Environment.NewLine }, StringSplitOptions.None), line) < 0)
-							statusDesc += line + Environment.NewLine;
-					}
+					statusDesc = AddNewStatusLines(statusDesc, rCurrent["StatusDesc"].ToString());
 					rCurrent["StatusDesc"] = statusDesc;
 					if (docType == "JE")
 					{
@@ -1167,6 +1163,21 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2
 				rCurrent["StatusDesc"] += Localizer.GetString((Enum)ImportExportStringId.ErrorMessage_RCHQDateNotExist) + System.Environment.NewLine;
 				rCurrent.EndEdit();
 			}
+		}
+
+		/// <summary>
+		/// Appends to the carried messages each line of statusDesc they do not hold yet, so a
+		/// master checked once per detail line keeps every line's messages without repeats. Used by
+		/// the document imports of both Excel import generations.
+		/// </summary>
+		internal static string AddNewStatusLines(string carried, string statusDesc)
+		{
+			foreach (string line in statusDesc.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				if (Array.IndexOf(carried.Split(new string[] { Environment.NewLine }, StringSplitOptions.None), line) < 0)
+					carried += line + Environment.NewLine;
+			}
+			return carried;
 		}
 
 		private void CheckToBankRate(DataRow rCurrent, DataRow rDetail, ref bool canUpdate)

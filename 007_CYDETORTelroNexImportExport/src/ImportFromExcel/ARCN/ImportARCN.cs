@@ -251,11 +251,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                 foreach (DataRow row3 in this.myARCNDetail.Select("DocKey = '" + row["DocKey"].ToString() + "'"))
                 {
                     this.UpdateDataSet(row, row3, statusDesc, true);
-                    foreach (string line in row["StatusDesc"].ToString().Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
-                    {
-                        if (Array.IndexOf(statusDesc.Split(new string[] { Environment.NewLine }, StringSplitOptions.None), line) < 0)
-                            statusDesc = statusDesc + line + Environment.NewLine;
-                    }
+                    statusDesc = ImportFromExcel2.ImportMasterDetail.AddNewStatusLines(statusDesc, row["StatusDesc"].ToString());
                     row["StatusDesc"] = statusDesc;
                     // TotalAmount is the sum of the detail Amounts. For example, details of 100.00
                     // and 50.25 give 150.25. A note with no detail lines gets a total of 0.

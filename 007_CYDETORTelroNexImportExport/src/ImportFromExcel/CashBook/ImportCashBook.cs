@@ -624,11 +624,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.CashBook
                     // on each call, so a message already carried is not added again. The master's
                     // final status therefore reflects the payment checks plus every detail row.
                     UpdateDataSet(rowCurrentMaster, detailRow, strPaymentMethodStatus, true);                    
-                    foreach (string line in rowCurrentMaster["StatusDesc"].ToString().Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
-                    {
-                        if (Array.IndexOf(strPaymentMethodStatus.Split(new string[] { Environment.NewLine }, StringSplitOptions.None), line) < 0)
-                            strPaymentMethodStatus += line + Environment.NewLine;
-                    }
+                    strPaymentMethodStatus = ImportFromExcel2.ImportMasterDetail.AddNewStatusLines(strPaymentMethodStatus, rowCurrentMaster["StatusDesc"].ToString());
                     rowCurrentMaster["StatusDesc"] = strPaymentMethodStatus;
                     totalAmount += Convert.ToDecimal(detailRow["Amount"]);
                 }
