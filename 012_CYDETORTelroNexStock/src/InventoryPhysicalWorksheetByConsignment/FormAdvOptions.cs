@@ -63,6 +63,15 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
             this.AfterInitializeComponent();
             this.Icon = CYDETOR.TelroNex.Application.Icon;
 
+            // The combo items are the strings from GetEnumStrings, listed in enum order. The same
+            // index-to-enum correspondence applies when reading them back. They are filled before
+            // InitializeSettings, so each combo starts on its saved entry, or on its first entry
+            // when its module is off, and the option properties never return null at first.
+            cbBatchOption.Properties.Items.AddRange(CYDETOR.Localization.Localizer.GetEnumStrings(typeof(PrintBatchOption)));
+            cbUOMOption.Properties.Items.AddRange(CYDETOR.Localization.Localizer.GetEnumStrings(typeof(ShowUOMOption)));
+            cbGroupBy.Properties.Items.AddRange(CYDETOR.Localization.Localizer.GetEnumStrings(typeof(GroupByItemGroupTypeOption)));
+            cbSortBy.Properties.Items.AddRange(CYDETOR.Localization.Localizer.GetEnumStrings(typeof(InventorySortByOption)));
+
             // myDBSetting must be set before InitializeSettings, because that method reads the
             // module switches through ModuleControl.GetOrCreate(myDBSetting).
             myDBSetting = dbSetting;
@@ -81,20 +90,6 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
             this.ucItemGroupSelector1.Initialize(myDBSetting, myFormHelper.Criteria.ItemGroupFilter);
             this.ucItemTypeSelector1.Initialize(myDBSetting, myFormHelper.Criteria.ItemTypeFilter);
             this.ucLocationSelector1.Initialize(myDBSetting, myFormHelper.Criteria.LocationFilter);
-
-            // The combo items are the strings from GetEnumStrings, listed in enum order. The same
-            // index-to-enum correspondence applies when reading them back.
-            cbBatchOption.Properties.Items.AddRange(CYDETOR.Localization.Localizer.GetEnumStrings(typeof(PrintBatchOption)));
-            cbUOMOption.Properties.Items.AddRange(CYDETOR.Localization.Localizer.GetEnumStrings(typeof(ShowUOMOption)));
-            cbGroupBy.Properties.Items.AddRange(CYDETOR.Localization.Localizer.GetEnumStrings(typeof(GroupByItemGroupTypeOption)));
-            cbSortBy.Properties.Items.AddRange(CYDETOR.Localization.Localizer.GetEnumStrings(typeof(InventorySortByOption)));
-
-            // Each combo starts on its saved entry, or on its first entry when its module is off,
-            // so the option properties never return null at first.
-            cbBatchOption.SelectedIndex = ModuleControl.GetOrCreate(myDBSetting).ModuleController.BatchNo.Enable == true ? (int)myFormHelper.Criteria.BatchOption : 0;
-            cbUOMOption.SelectedIndex = ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiUOM.Enable == true ? (int)myFormHelper.Criteria.UOMOption : 0;
-            cbGroupBy.SelectedIndex = (int)myFormHelper.Criteria.GroupBy;
-            cbSortBy.SelectedIndex = (int)myFormHelper.Criteria.SortBy;
 
             // The layout for the current module switches is applied synchronously here, so the
             // first paint already matches. It runs after the combo boxes are filled, so the hidden

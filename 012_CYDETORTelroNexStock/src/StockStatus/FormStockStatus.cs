@@ -156,6 +156,10 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
             sbtnPreview.SetDBSetting(myDBSetting);
             sbtnPrint.ReportType = "Stock Status";
             sbtnPrint.SetDBSetting(myDBSetting);
+            // The combo items are filled before InitializeSettings, so the saved UOM option and
+            // grouping it selects take effect.
+            cbUOMOption.Properties.Items.AddRange(Localizer.GetEnumStrings(typeof(ShowUOMOption)));
+            cbGroupBy.Properties.Items.AddRange(Localizer.GetEnumStrings(typeof(GroupByItemGroupTypeOption)));
             #region Initialize Controls
             InitializeUserControls();
             InitializeSettings();
@@ -181,14 +185,6 @@ namespace CYDETOR.TelroNex.Stock.StockStatus
             // Design button visibility and the location lock are recomputed whenever access rights
             // change. The form is passed as the listener's owner.
             myUserAuthentication.AccessRight.AddListener(RefreshDesignReport, this);
-
-            cbUOMOption.Properties.Items.AddRange(Localizer.GetEnumStrings(typeof(ShowUOMOption)));
-            cbGroupBy.Properties.Items.AddRange(Localizer.GetEnumStrings(typeof(GroupByItemGroupTypeOption)));
-            if (ModuleControl.GetOrCreate(myDBSetting).ModuleController.MultiUOM.Enable)
-                cbUOMOption.SelectedIndex = (int)myFormHelper.Criteria.UOMOption;
-            else
-                cbUOMOption.SelectedIndex = 0;
-            cbGroupBy.SelectedIndex = (int)myFormHelper.Criteria.GroupBy;
 
             Help.HelpProvider.SetHelpTopic(panelHeader1, "Stock_Status_Report.htm");
             Activity.Log(myDBSetting, "", 0, 0,
