@@ -549,13 +549,11 @@ namespace CYDETOR.Application
 				}
 				dt.ImportRow(addedRow);
 			}
-			bool bClone = false;
 			// With entries already on the stack, a table that is back to unchanged still needs an
 			// empty snapshot as a distinct state.
 			if (myUndoStack.Count > 0 && dt == null)
 			{
 				dt = this.mySourceTable.Clone();	// make it a copy of table schema with no row
-				bClone = true;
 			}
 
 			if (dt == null)
