@@ -102,7 +102,6 @@ namespace CYDETOR.TelroNex.Stock.Item
                     cmdtxtItemBatch = "SELECT * FROM ItemBatch INNER JOIN #TempItem ON ItemCode = #TempItem.TempItemCode";
                     cmdtxtItemReplacement = "SELECT A.*, B.Description AS ReplacementItemCodeDesc FROM ItemReplacement A INNER JOIN Item B ON A.ReplacementItemCode = B.ItemCode INNER JOIN #TempItem ON A.ItemCode = #TempItem.TempItemCode";
                     cmdtxtItemSubCode = "SELECT A.*, B.Description AS SubCodeDesc FROM ItemSubCode A INNER JOIN Item B ON A.ItemCode = B.ItemCode INNER JOIN #TempItem ON A.ItemCode = #TempItem.TempItemCode";
-                    cmdtxtItemReplacement = "SELECT A.*, B.Description AS ReplacementItemCodeDesc FROM ItemReplacement A INNER JOIN Item B ON A.ReplacementItemCode = B.ItemCode INNER JOIN #TempItem ON A.ItemCode = #TempItem.TempItemCode";
                     cmdtxtItemBOM = "SELECT A.*, B.Description AS SubItemCodeDesc FROM ItemBOM A INNER JOIN Item B ON A.SubItemCode = B.ItemCode INNER JOIN #TempItem ON A.ItemCode = #TempItem.TempItemCode";
                     cmdtxtItemOpening = "SELECT *, (Qty * Cost) AS TotalCost FROM ItemOpening INNER JOIN #TempItem ON ItemCode = #TempItem.TempItemCode";
                 }
