@@ -88,8 +88,9 @@ namespace CYDETOR.TelroNex.AuditTrailInquiry
         /// swallowed, so the helper always starts with non-null objects, falling back to defaults
         /// when nothing could be read.
         /// </summary>
-        internal AuditTrailFormHelper()
+        internal AuditTrailFormHelper(DBSetting aDBSetting)
         {
+            myDBSetting = aDBSetting;
             try
             {
                 myCriteria = (AuditTrailFormCriteria)PersistenceUtil.LoadCriteriaData(myDBSetting, "AuditTrailFormCriteria.setting");
@@ -125,22 +126,10 @@ namespace CYDETOR.TelroNex.AuditTrailInquiry
             AuditTrailFormHelper lAuditTrailFormHelper = null;
             if (aDBSetting.ServerType == DBServerType.SQL)
             {
-                lAuditTrailFormHelper = new AuditTrailFormHelper();
+                lAuditTrailFormHelper = new AuditTrailFormHelper(aDBSetting);
             }
             else
                 aDBSetting.ThrowServerTypeNotSupportedException();
-            // The connection setting is assigned only after construction, so the saved criteria are
-            // loaded here, once the setting is known.
-            lAuditTrailFormHelper.myDBSetting = aDBSetting;
-            try
-            {
-                AuditTrailFormCriteria lCriteria = (AuditTrailFormCriteria)PersistenceUtil.LoadCriteriaData(aDBSetting, "AuditTrailFormCriteria.setting");
-                if (lCriteria != null)
-                    lAuditTrailFormHelper.myCriteria = lCriteria;
-            }
-            catch (Exception)
-            {
-            }
             return lAuditTrailFormHelper;
         }
         #endregion
