@@ -414,10 +414,7 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                 }
             }
             myOption.Columns.Clear();
-            foreach (CustomColumn cuscol in newColumns)
-            {
-                myOption.Columns.Add(cuscol);
-            }
+            myOption.Columns.AddRange(newColumns);
         }
     }
 }
