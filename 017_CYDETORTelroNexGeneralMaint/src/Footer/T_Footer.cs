@@ -162,11 +162,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.Footer
             return sb.ToString();
         }
 
-        protected void PostToAuditTrailActivityStream()
-        {
-            this.PostToAuditTrailActivityStream(this.myDataTableFooter.GetChanges());
-        }
-
         protected void PostToAuditTrailActivityStream(DataTable changed)
         {
             // GetChanges returns null when nothing is pending.
