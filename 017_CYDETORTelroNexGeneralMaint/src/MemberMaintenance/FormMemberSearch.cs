@@ -87,8 +87,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
             try
             {
                 SearchItem(txtKeyword.Text, ucSearchResult1.KeepSearchResult);
-                // SearchItem replaces myMemberTable with a new instance on each call, so the grid
-                // has to be rebound every time.
+                // SearchItem creates myMemberTable on the first call, so the grid is rebound
+                // after every search.
                 myGridControl.DataSource = myMemberTable;
                 myGridControl.Focus();
                 gridView1.FocusedColumn = colMemberNo;
@@ -107,12 +107,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
 
 
         /// <summary>
-        /// Builds a keyword query over the ticked fields and fills a new table with the matching
+        /// Builds a keyword query over the ticked fields and fills the table with the matching
         /// Member rows. It runs no query text other than the column names and the bound keyword.
         /// </summary>
         public void SearchItem(string keywords, bool keepResult)
         {
-            myMemberTable = new DataTable();
+            if (myMemberTable == null)
+                myMemberTable = new DataTable();
             SqlConnection conn = new SqlConnection(myDBSetting.ConnectionString);
             SqlCommand cmd = new SqlCommand();
             cmd.Connection = conn;
@@ -257,7 +258,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
 
         public void AdvancedSearchItem(MemberAdvancedSearchCriteria advancedCriteria, bool keepResult)
         {
-            myMemberTable = new DataTable();
+            if (myMemberTable == null)
+                myMemberTable = new DataTable();
             SqlConnection conn = new SqlConnection(myDBSetting.ConnectionString);
             SqlCommand cmd = new SqlCommand();
             cmd.Connection = conn;
