@@ -47,7 +47,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance.MemberListing
 
         /// <summary>
         /// Runs before Create assigns myDBSetting, so the criteria load here receives a null
-        /// DBSetting.
+        /// DBSetting; Create loads the saved criteria again once the setting is known.
         /// </summary>
         protected MemberListingReportCommand()
         {
@@ -94,6 +94,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance.MemberListing
 
             // Set after construction because the protected constructor cannot take the setting.
             rpt.myDBSetting = dbSetting;
+            try
+            {
+                MemberListingReportCriteria saved = (MemberListingReportCriteria)PersistenceUtil.LoadCriteriaData(dbSetting, "MemberReportCriteria.setting");
+                if (saved != null)
+                    rpt.myCriteria = saved;
+            }
+            catch { }
             return rpt;
         }
 
@@ -118,6 +125,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance.MemberListing
         public void InquireReportBuilder()
         {
             MemberListingReportCommand rpt = MemberListingReportCommand.Create(myDBSetting);
+            rpt.myCriteria = myCriteria;
             rpt.InquiryMember();
             myDsResult = rpt.DataSetResult;
         }
