@@ -207,17 +207,30 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
 				throw new EmptyMemberTypeException();
 
 			string memberTypeCode = memberType.MemberType.ToString();
+            bool isModified = memberType.Row.RowState == DataRowState.Modified;
+            string auditMessage = "";
+            if (isModified)
+            {
+                // For an edited row the audit and activity entries use the code as loaded, so
+                // a renamed member type is logged under its old code.
+                memberTypeCode = memberType.Row["MemberType", DataRowVersion.Original].ToString();
+                auditMessage = GenerateAuditTrailEventMessage(memberType.Row);
+            }
+
+            // The copy is taken before SaveData, which may accept the changes on the original, so
+            // the async update still sees the row as it was.
+            DataSet dscopy = memberType.myDataSet.Copy();
+            SaveData(memberType.myDataSet);
+            DataSetUpdate.Update(myDBSetting, dscopy, CYDETOR.Application.AsyncDataSetUpdateAction.Save);       
+
             if (myUserAuthentication != null)
             {
-                if (memberType.Row.RowState == DataRowState.Modified)
+                if (isModified)
                 {
-                    // For an edited row the audit and activity entries use the code as loaded, so
-                    // a renamed member type is logged under its old code.
-                    memberTypeCode = memberType.Row["MemberType", DataRowVersion.Original].ToString();
                     AuditTrail.Log(myDBSetting, "", 0
                         , AuditTrail.EventType.Modify
                         , Localizer.GetString(GeneralMaintStringId.EditMemberTypeMaintAuditTrail, memberTypeCode)
-                        , GenerateAuditTrailEventMessage(memberType.Row));
+                        , auditMessage);
                     Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedMemberType, myUserAuthentication.LoginUserID, memberTypeCode), "");
                 }
                 else
@@ -232,12 +245,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
 
                 }
             }
-
-            // The copy is taken before SaveData, which may accept the changes on the original, so
-            // the async update still sees the row as it was.
-            DataSet dscopy = memberType.myDataSet.Copy();
-            SaveData(memberType.myDataSet);
-            DataSetUpdate.Update(myDBSetting, dscopy, CYDETOR.Application.AsyncDataSetUpdateAction.Save);       
         }
 
         /// <summary>

@@ -205,26 +205,33 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 				throw new WithinDayMustBeNonNegativeException();
 			}
 			short withinDay;
+			string auditMessage = null;
 			if (salesAgentCommission.Row.RowState == DataRowState.Modified)
 			{
 				// Read the original version so the audit text and browse lookup use the day the
 				// record was saved under, even when the user changed WithinDay.
 				withinDay = Convert.ToInt16(salesAgentCommission.Row["WithinDay", DataRowVersion.Original]);
-				AuditTrail.Log(myCommand.DBSetting, "", 0, AuditTrail.EventType.Edit , Localizer.GetString(GeneralMaintStringId.EditSalesAgentCommissionMaintAuditTrail, withinDay ) , GenerateAuditTrailEventMessage(salesAgentCommission.Row) );
-				ActivityStream.Activity.Log(myCommand.DBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedSalesAgentCommission, myUserAuthentication.LoginUserID, withinDay ), "" );
+				auditMessage = GenerateAuditTrailEventMessage(salesAgentCommission.Row);
 			}
 			else
 			{
 				withinDay = salesAgentCommission.WithinDay;
-				AuditTrail.Log(myCommand.DBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewSalesAgentCommissionMaintAuditTrail, withinDay ), "") ;
-				ActivityStream.Activity.Log(myCommand.DBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedSalesAgentCommission, myUserAuthentication.LoginUserID, withinDay), "");
 			}
 			// Forces the commission onto this agent, whatever agent value the caller set.
 			salesAgentCommission.SalesAgent = this.SalesAgent.ToString();
-			// The browse table is updated only after this call returns; if saving throws, the list
-			// and the record stay as they were, though the audit and activity entries above are
-			// already written.
+			// The audit and activity entries and the browse table are written only after this call
+			// returns; if saving throws, the logs, the list and the record stay as they were.
 			myCommand.SaveCommissionData(salesAgentCommission.myDataSet);
+			if (auditMessage != null)
+			{
+				AuditTrail.Log(myCommand.DBSetting, "", 0, AuditTrail.EventType.Edit , Localizer.GetString(GeneralMaintStringId.EditSalesAgentCommissionMaintAuditTrail, withinDay ) , auditMessage );
+				ActivityStream.Activity.Log(myCommand.DBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedSalesAgentCommission, myUserAuthentication.LoginUserID, withinDay ), "" );
+			}
+			else
+			{
+				AuditTrail.Log(myCommand.DBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewSalesAgentCommissionMaintAuditTrail, withinDay ), "") ;
+				ActivityStream.Activity.Log(myCommand.DBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedSalesAgentCommission, myUserAuthentication.LoginUserID, withinDay), "");
+			}
 			// The browse table is searched by (SalesAgent, WithinDay); for an edited row this is
 			// the original WithinDay, so a changed day updates the old browse row in place rather
 			// than adding a second one.

@@ -333,11 +333,27 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
         {
             if (myRow.RowState != DataRowState.Unchanged)
             {
-                if (myRow.RowState == DataRowState.Modified)
+                bool isModified = myRow.RowState == DataRowState.Modified;
+                // The audit message must be built before saving. After SaveData accepts the
+                // changes, the original row versions are gone and no differences would show. The
+                // entries themselves are written only after the save succeeds.
+                string auditMessage = isModified ? GenerateAuditTrailEventMessage(myDataSet, UserID) : "";
+
+                // The version is raised before saving so it is stored in the same write.
+                LastUpdate = LastUpdate + 1;
+
+                // The parent Users table is saved before its child tables, so new child rows can
+                // refer to a user that already exists.
+                myMaintenance.SaveData(myDataSet, UsersTableName);
+                myMaintenance.SaveData(myDataSet, UsersGroupTableName);
+                myMaintenance.SaveData(myDataSet, AccessRightTableName);
+                myMaintenance.SaveData(myDataSet, UsersSalesAgentTableName);
+                myMaintenance.SaveData(myDataSet, UsersPurchaseAgentTableName);
+                myMaintenance.SaveData(myDataSet, UsersAccNoTableName);
+
+                if (isModified)
                 {
-                    // The audit message must be built before saving. After SaveData accepts the
-                    // changes, the original row versions are gone and no differences would show.
-                    AuditTrail.Log(myMaintenance.myDBSetting, "S1", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditUserMaintAuditTrail, UserID), GenerateAuditTrailEventMessage(myDataSet, UserID));
+                    AuditTrail.Log(myMaintenance.myDBSetting, "S1", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditUserMaintAuditTrail, UserID), auditMessage);
 
                     string loginUserID = UserID;
                     // The activity text names the logged-in user. It falls back to the edited
@@ -361,18 +377,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
                     AuditTrail.Log(myMaintenance.myDBSetting, "S1", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewUserMaintAuditTrail, UserID), "");
                     ActivityStream.Activity.Log(myMaintenance.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedUser, myUserAuthentication.LoginUserID, UserID), "");
                 }
-
-                // The version is raised before saving so it is stored in the same write.
-                LastUpdate = LastUpdate + 1;
-
-                // The parent Users table is saved before its child tables, so new child rows can
-                // refer to a user that already exists.
-                myMaintenance.SaveData(myDataSet, UsersTableName);
-                myMaintenance.SaveData(myDataSet, UsersGroupTableName);
-                myMaintenance.SaveData(myDataSet, AccessRightTableName);
-                myMaintenance.SaveData(myDataSet, UsersSalesAgentTableName);
-                myMaintenance.SaveData(myDataSet, UsersPurchaseAgentTableName);
-                myMaintenance.SaveData(myDataSet, UsersAccNoTableName);
             }
         }
 
@@ -697,27 +701,37 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
             // Does nothing when the group row is unchanged, even if access rights have changed.
             if (myRow.RowState != DataRowState.Unchanged)
             {
-                if (myRow.RowState == DataRowState.Modified)
+                bool isModified = myRow.RowState == DataRowState.Modified;
+                string auditMessage = "";
+                if (isModified)
                 {
                     // The original ID is used so the log names the group as it was before any
                     // rename.
                     strUserGroupID = myRow["UserGroupID", DataRowVersion.Original].ToString();
                     // As in Users.Save, the message is built before SaveData, because saving drops
-                    // the original version.
-                    AuditTrail.Log(myMaintenance.myDBSetting, "S1", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditUserGroupIDMaintAuditTrail, strUserGroupID), GenerateGroupIDAuditTrailEventMessage(myRow));
-                    ActivityStream.Activity.Log(myMaintenance.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedUserGroupID, myUserAuthentication.LoginUserID, strUserGroupID), "");
+                    // the original version; the entries are written after the save.
+                    auditMessage = GenerateGroupIDAuditTrailEventMessage(myRow);
                 }
                 else
                 {
                     strUserGroupID = myRow["UserGroupID"].ToString();
-                    AuditTrail.Log(myMaintenance.myDBSetting, "S1", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewUserGroupIDMaintAuditTrail, strUserGroupID), "");
-                    ActivityStream.Activity.Log(myMaintenance.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedUserGroupID, myUserAuthentication.LoginUserID, strUserGroupID), "");
                 }
 
                 this.LastUpdate = this.LastUpdate + 1;
 
                 myMaintenance.SaveData(myDataSet, UserGroupTableName);
                 myMaintenance.SaveData(myDataSet, AccessRightTableName);
+
+                if (isModified)
+                {
+                    AuditTrail.Log(myMaintenance.myDBSetting, "S1", 0, AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditUserGroupIDMaintAuditTrail, strUserGroupID), auditMessage);
+                    ActivityStream.Activity.Log(myMaintenance.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.UpdatedUserGroupID, myUserAuthentication.LoginUserID, strUserGroupID), "");
+                }
+                else
+                {
+                    AuditTrail.Log(myMaintenance.myDBSetting, "S1", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewUserGroupIDMaintAuditTrail, strUserGroupID), "");
+                    ActivityStream.Activity.Log(myMaintenance.myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.CreatedUserGroupID, myUserAuthentication.LoginUserID, strUserGroupID), "");
+                }
             }
         }
 
