@@ -511,6 +511,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.PaymentMethod
 
 			if (Save())
 				Close();
+			else
+				DialogResult = DialogResult.None;
 		}
 
 		private void DialogPaymentMethodMaintenance_Activated(object sender, EventArgs e)
