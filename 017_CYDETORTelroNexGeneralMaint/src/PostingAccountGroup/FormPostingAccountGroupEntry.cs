@@ -134,7 +134,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
                 }
                 if (result == System.Windows.Forms.DialogResult.Yes)
                 {
-                    this.Save();
+                    if (!this.Save())
+                        e.Cancel = true;
                 }
             }
         }
