@@ -125,9 +125,9 @@ namespace CYDETOR.TelroNex.Stock.ItemGroup
             // ToString and is rejected too.
             if (itemGroup.ItemGroup.ToString().Length == 0)
                 throw new EmptyItemGroupException();
-            // The stamp is myLastUpdate + 1 from when the entity was built, not the current column
-            // value, so calling Save twice on one entity writes the same stamp both times. For
-            // example, loaded with 4, every save writes 5.
+            // The stamp is the last saved value + 1, not the current column value, so each save
+            // of one entity advances it. For example, loaded with 4, the first save writes 5 and
+            // the next writes 6.
             itemGroup.SetLastUpdate();
             string itemGroupCode;
             // Only a Modified row counts as an edit. Any other state, including a new row from
@@ -552,6 +552,8 @@ namespace CYDETOR.TelroNex.Stock.ItemGroup
         /// </summary>
         internal void SetLastUpdate()
         {
+            if (myRow.HasVersion(DataRowVersion.Original))
+                myLastUpdate = (int)CYDETOR.Data.Convert.ToDBInt32(myRow["LastUpdate", DataRowVersion.Original]);
             myRow["LastUpdate"] = myLastUpdate + 1;
         }
 

@@ -21,8 +21,8 @@ namespace CYDETOR.TelroNex.Stock.ItemType
             myCommand = cmd;
             myDataSet = ds;
             myScriptObject = ScriptManager.CreateObject(cmd.DBSetting, "ItemType");
-            // LastUpdate is read once here, so the value written by SetLastUpdate is always one
-            // more than the version at load time, however often it is called.
+            // LastUpdate is read here; the value written by SetLastUpdate is one more than the
+            // last saved version, however often it is called before a save.
             myLastUpdate = (int)CYDETOR.Data.Convert.ToDBInt32(myRow["LastUpdate"]);
             // Every column change on the first table is forwarded to the script object, including
             // changes made by code, not just by the user.
@@ -49,6 +49,8 @@ namespace CYDETOR.TelroNex.Stock.ItemType
         {
             // Writing LastUpdate marks the row as changed, so IsModified turns true after this
             // call.
+            if (myRow.HasVersion(DataRowVersion.Original))
+                myLastUpdate = (int)CYDETOR.Data.Convert.ToDBInt32(myRow["LastUpdate", DataRowVersion.Original]);
             myRow["LastUpdate"] = myLastUpdate + 1;
         }
 

@@ -24,8 +24,8 @@ namespace CYDETOR.TelroNex.Stock.Location
         internal DataSet myDataSet;
 
         /// <summary>
-        /// LastUpdate as it was when loaded, so SetLastUpdate gives the same value however many
-        /// times a save is tried.
+        /// LastUpdate as it was last saved, so SetLastUpdate gives the same value however many
+        /// times a failed save is tried again.
         /// </summary>
         private int myLastUpdate;
 
@@ -96,6 +96,8 @@ namespace CYDETOR.TelroNex.Stock.Location
 
         internal void SetLastUpdate()
         {
+            if (myRow.HasVersion(DataRowVersion.Original))
+                myLastUpdate = (int)CYDETOR.Data.Convert.ToDBInt32(myRow["LastUpdate", DataRowVersion.Original]);
             myRow["LastUpdate"] = myLastUpdate + 1;
         }
     }

@@ -22,8 +22,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area
             myCommand = cmd;
 			myDataSet = ds;
             myScriptObject = ScriptManager.CreateObject(cmd.DBSetting, "Area");
-			// The revision read at load is kept fixed; SetLastUpdate always writes this value plus
-			// one, so calling it twice still gives 5 -> 6, not 7.
+			// The revision read at load is kept; SetLastUpdate writes the last saved value plus
+			// one, so calling it twice before a save still gives 5 -> 6, not 7.
 			myLastUpdate = (int)CYDETOR.Data.Convert.ToDBInt32(myRow["LastUpdate"]);
 			myDataSet.Tables[0].ColumnChanged += new DataColumnChangeEventHandler(AreaMaintenanceTable_ColumnChanged);
         }
@@ -34,6 +34,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area
 		}
         internal void SetLastUpdate()
         {
+            if (myRow.HasVersion(DataRowVersion.Original))
+                myLastUpdate = (int)CYDETOR.Data.Convert.ToDBInt32(myRow["LastUpdate", DataRowVersion.Original]);
             myRow["LastUpdate"] = myLastUpdate + 1;
 		}
 		#region Private Event Handler ...

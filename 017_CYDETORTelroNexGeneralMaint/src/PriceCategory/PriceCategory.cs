@@ -25,8 +25,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
 
 			myScriptObject = ScriptManager.CreateObject(cmd.DBSetting, "PriceCategory");
 
-			// The counter is read once here; SetLastUpdate always writes this value plus one, so
-			// calling it twice still gives the same result. For example, a stored 7 becomes 8.
+			// The counter is read here; SetLastUpdate writes the last saved value plus one, so
+			// calling it twice before a save still gives the same result. For example, a stored 7 becomes 8.
 			myLastUpdate = (int)CYDETOR.Data.Convert.ToDBInt32(myRow["LastUpdate"]);
 
 			// Stays subscribed for the table's lifetime, so every column change on any row of this
@@ -42,6 +42,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
 
 		internal void SetLastUpdate()
 		{
+			if (myRow.HasVersion(DataRowVersion.Original))
+				myLastUpdate = (int)CYDETOR.Data.Convert.ToDBInt32(myRow["LastUpdate", DataRowVersion.Original]);
 			myRow["LastUpdate"] = myLastUpdate + 1;
 		}
 

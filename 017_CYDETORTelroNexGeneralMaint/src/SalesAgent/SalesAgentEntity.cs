@@ -47,8 +47,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 			myDecimalSetting = DecimalSetting.GetOrCreate(cmd.DBSetting);
 			myUserAuthentication = UserAuthentication.GetOrCreate(cmd.DBSetting);
 
-			// The LastUpdate value at load time; SetLastUpdate always writes this plus one,
-			// however often it is called.
+			// The LastUpdate value at load time; SetLastUpdate writes the last saved value plus
+			// one, however often it is called before a save.
 			myLastUpdate = (int)Convert.ToDBInt32(myRow["LastUpdate"]);
 			// Every column change in the agent table is passed to the script's OnColumnChanged
 			// method.
@@ -63,6 +63,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 
 		internal void SetLastUpdate()
 		{
+			if (myRow.HasVersion(DataRowVersion.Original))
+				myLastUpdate = (int)Convert.ToDBInt32(myRow["LastUpdate", DataRowVersion.Original]);
 			myRow["LastUpdate"] = myLastUpdate + 1;
 		}
 		#endregion

@@ -52,9 +52,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod
 			myDataSet = ds;
 			myScriptObject = ScriptManager.CreateObject (cmd.DBSetting, "ShippingMethod");
 
-			// LastUpdate is captured once, at load. SetLastUpdate always writes that value plus
-			// one, so repeated calls do not keep counting up: a loaded 7 becomes 8 however often
-			// it runs.
+			// LastUpdate is captured at load. SetLastUpdate writes the last saved value plus one,
+			// so repeated calls before a save do not keep counting up: a loaded 7 becomes 8
+			// however often it runs.
 			myLastUpdate = (int)CYDETOR.Data.Convert.ToDBInt32(myRow["LastUpdate"]);
 			// Fires for a change to any row of table 0, not only myRow. Each change runs the
 			// script's OnColumnChanged.
@@ -63,6 +63,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod
 		
 		internal void SetLastUpdate()
 		{
+			if (myRow.HasVersion(DataRowVersion.Original))
+				myLastUpdate = (int)CYDETOR.Data.Convert.ToDBInt32(myRow["LastUpdate", DataRowVersion.Original]);
 			myRow["LastUpdate"] = myLastUpdate+1;
 		}
 		

@@ -493,7 +493,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 			myCommand = cmd;
 			myDataTable = dt;
 			myScriptObject = ScriptManager.CreateObject(cmd.DBSetting, "WithholdingTax");
-			// The loaded LastUpdate is kept so each save writes the loaded value plus one, for
+			// The loaded LastUpdate is kept so a save writes the last saved value plus one, for
 			// example 5 becomes 6.
 			myLastUpdate = (int)CYDETOR.Data.Convert.ToDBInt32(myRow["LastUpdate"]);
 			// Every column change in the table triggers the OnColumnChanged script unless
@@ -534,8 +534,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
 
 		internal void SetLastUpdate()
 		{
-          // Repeated saves of the same entity write the same value, because the value comes from
-          // the count taken at load, not from the row.
+          // Each save of the same entity writes one more than the last saved value.
+          if (myRow.HasVersion(DataRowVersion.Original))
+              myLastUpdate = (int)CYDETOR.Data.Convert.ToDBInt32(myRow["LastUpdate", DataRowVersion.Original]);
           myRow["LastUpdate"] = myLastUpdate + 1;
 		}
 

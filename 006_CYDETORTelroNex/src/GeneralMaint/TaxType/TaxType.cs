@@ -49,8 +49,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
             myCommand = cmd;
             myDataTable = dt;
             myScriptObject = ScriptManager.CreateObject(cmd.DBSetting, "TaxType");
-            // Keeps the counter as loaded; SetLastUpdate always writes this value plus one (loaded
-            // 7 gives 8), however many times it is called.
+            // Keeps the counter as loaded; SetLastUpdate writes the last saved value plus one
+            // (loaded 7 gives 8), however many times it is called before a save.
             myLastUpdate = (int)CYDETOR.Data.Convert.ToDBInt32(myRow["LastUpdate"]);
 
             TaxTypeTable.ColumnChanged += new DataColumnChangeEventHandler(TaxTypeTable_ColumnChanged);
@@ -111,6 +111,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
 
         internal void SetLastUpdate()
         {
+            if (myRow.HasVersion(DataRowVersion.Original))
+                myLastUpdate = (int)CYDETOR.Data.Convert.ToDBInt32(myRow["LastUpdate", DataRowVersion.Original]);
             myRow["LastUpdate"] = myLastUpdate + 1;
         }
 
