@@ -698,13 +698,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
             DataRow dtrCurrent = null;
             if (myReportType == ProjectType.Project)
             {
-                // Rows.Find needs a primary key on dtMain.
-                dtrParent = dtMain.Rows.Find(myAcc.Command.ProjectParentCode);
+                // dtMain holds only the edited row, so the parent is read from the database.
+                dtrParent = myDBSetting.GetFirstDataRow(string.Format("SELECT IsActive FROM {0} WHERE {1}=?", myAcc.Command.ProjectTableName, myAcc.Command.ProjectCode), myAcc.ParentProjNo.ToString());
                 dtrCurrent = myAcc.Row;
             }
             else
             {
-                dtrParent = dtMain.Rows.Find(myAcc2.Command.ProjectParentCode);
+                dtrParent = myDBSetting.GetFirstDataRow(string.Format("SELECT IsActive FROM {0} WHERE {1}=?", myAcc2.Command.ProjectTableName, myAcc2.Command.ProjectCode), myAcc2.ParentDeptNo.ToString());
                 dtrCurrent = myAcc2.Row;
             }
 			
