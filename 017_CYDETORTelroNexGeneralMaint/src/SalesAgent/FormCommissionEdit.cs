@@ -136,7 +136,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 				}
 				else if (dlgResult == DialogResult.Yes) // 保存
 				{
-					this.Save();
+					if (!this.Save())
+						e.Cancel = true;
 				}
 			}
 		}
