@@ -261,7 +261,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
                 if (result == DialogResult.Cancel)
                     e.Cancel = true;
                 else if (result == DialogResult.Yes)
-                    Save();
+                    e.Cancel = !Save();
             }
         }
 
