@@ -94,6 +94,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area {
         private void FormAreaMaintenance_Load(object sender, EventArgs e) {
             try {
                 myGridControl.DataSource = myAreaMaint.LoadDataTableArea();
+                DataTable browseTable = (DataTable)myGridControl.DataSource;
+                browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["AreaCode"] };
             } catch (DataAccessException ex) {
                 AppMessage.ShowErrorMessage(ex.Message);
                 this.Close();

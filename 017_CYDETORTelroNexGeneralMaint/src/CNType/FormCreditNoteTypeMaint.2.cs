@@ -101,6 +101,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
             try
             {
                 myGridControl.DataSource = myCNTypeCommand.LoadBrowseTable();
+                DataTable browseTable = (DataTable)myGridControl.DataSource;
+                browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["CNType"] };
             }
             catch (AppException ex)
             {

@@ -116,6 +116,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.CNType
 			try
 			{
 				myGridControl.DataSource = myCNTypeCommand.LoadBrowseTable();
+				DataTable browseTable = (DataTable)myGridControl.DataSource;
+				browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["CNType"] };
 			}
 			catch (CYDETOR.Application.AppException ex)
 			{

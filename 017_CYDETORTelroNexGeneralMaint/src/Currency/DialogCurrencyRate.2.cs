@@ -170,6 +170,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
                 // If loading fails, the form closes before the grid layout and user-defined fields
                 // are set up.
                 myCurrateGridControl.DataSource = myCurrRateCommand.LoadBrowseTable(myCurrencyCode);    
+                DataTable browseTable = (DataTable)myCurrateGridControl.DataSource;
+                browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["CurrencyCode"], browseTable.Columns["FromDate"], browseTable.Columns["ToDate"] };
             }
             catch (AppException ex)
             {

@@ -125,6 +125,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency {
                 // The table is loaded by myCurrencyCode, so CurrencyCode must be set before the
                 // form is shown. If loading fails, the dialog closes.
                 myCurrateGridControl.DataSource = myCurrRateCommand.LoadBrowseTable(myCurrencyCode);
+                DataTable browseTable = (DataTable)myCurrateGridControl.DataSource;
+                browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["CurrencyCode"], browseTable.Columns["FromDate"], browseTable.Columns["ToDate"] };
             } catch (AppException ex) {
                 AppMessage.ShowErrorMessage(ex.Message);
                 Close();

@@ -115,6 +115,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.Currency
             try
             {
                 this.myGridControl.DataSource = this.myCurrencyCommand.LoadBrowseTable();
+                DataTable browseTable = (DataTable)this.myGridControl.DataSource;
+                browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["CurrencyCode"] };
             }
             catch (AppException ex)
             {

@@ -97,6 +97,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.DNType
             try
             {
                 myGridControl.DataSource = myDNTypeCommand.LoadBrowseTable();
+                DataTable browseTable = (DataTable)myGridControl.DataSource;
+                browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["DNType"] };
             }
             catch (AppException ex)
             {

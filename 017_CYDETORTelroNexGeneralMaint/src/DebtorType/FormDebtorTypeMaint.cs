@@ -121,6 +121,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
 			try 
 			{
                 myGridControl.DataSource = myDebtorTypeCommand.LoadBrowseTable();
+                DataTable browseTable = (DataTable)myGridControl.DataSource;
+                browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["DebtorType"] };
 			}
 			catch (AppException ex) 
 			{

@@ -93,6 +93,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.JournalType
             try
             {
                 this.myGridControl.DataSource = this.myJournalTypeCommand.LoadBrowseTable();
+                System.Data.DataTable browseTable = (System.Data.DataTable)this.myGridControl.DataSource;
+                browseTable.PrimaryKey = new System.Data.DataColumn[] { browseTable.Columns["JournalType"] };
             }
             catch (AppException ex)
             {

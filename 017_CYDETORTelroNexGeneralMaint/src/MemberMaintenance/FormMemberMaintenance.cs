@@ -189,6 +189,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
             try
             {
                 DataTable table = this.myMember.LoadBrowseTable();
+                table.PrimaryKey = new DataColumn[] { table.Columns["MemberNo"] };
                 this.myGridControl.DataSource = table;
                 FormLoadDataEventArgs args = new FormLoadDataEventArgs(this, table);
                 // Scripts get the table after it is bound, so their changes show in the grid.
@@ -310,6 +311,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance
         private void sBtnRefresh_Click(object sender, EventArgs e)
         {
             this.myGridControl.DataSource = this.myMember.LoadBrowseTable();
+            DataTable browseTable = (DataTable)this.myGridControl.DataSource;
+            browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["MemberNo"] };
         }
 
         #region FormEventArgs

@@ -122,6 +122,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
 				// If loading fails, the window shows the error and closes instead of staying open
 				// with no data.
 				myGridControl.DataSource = myMemberTypeCommand.LoadBrowseTable();
+				DataTable browseTable = (DataTable)myGridControl.DataSource;
+				browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["MemberType"] };
 			}
 			catch (AppException ex)
 			{
@@ -248,6 +250,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberTypeMaintenance
 		{
 			// Replaces the whole table with a fresh load from the database.
 			myGridControl.DataSource = myMemberTypeCommand.LoadBrowseTable();
+			DataTable browseTable = (DataTable)myGridControl.DataSource;
+			browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["MemberType"] };
 		}
 
 		private void FormMemberTypeMaintenance_FormClosed(object sender, FormClosedEventArgs e)

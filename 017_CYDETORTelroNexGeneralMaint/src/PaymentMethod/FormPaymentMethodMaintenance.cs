@@ -139,6 +139,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.PaymentMethod
             {
                 // If loading fails, the form closes before grid customization runs.
                 gridControlPaymentMethod.DataSource = myPaymentMethodCommand.LoadBrowseTable();
+                DataTable browseTable = (DataTable)gridControlPaymentMethod.DataSource;
+                browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["PaymentMethod"] };
             }
             catch (AppException exc)
             {

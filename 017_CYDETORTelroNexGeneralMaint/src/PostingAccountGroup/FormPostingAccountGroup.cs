@@ -122,6 +122,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
             try
             {
                 gridCtl.DataSource = myPAGroupCommand.LoadBrowseTable();
+                DataTable browseTable = (DataTable)gridCtl.DataSource;
+                browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["AccountGroup"] };
             }
             catch (AppException ex)
             {
@@ -202,6 +204,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.PostingAccountGroup
 		{
 			// This replaces the whole table, so the focused row is lost.
 			gridCtl.DataSource = myPAGroupCommand.LoadBrowseTable();
+			DataTable browseTable = (DataTable)gridCtl.DataSource;
+			browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["AccountGroup"] };
 		}
 
         private void sBtnDelete_Click(object sender, EventArgs e)

@@ -107,6 +107,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.PriceCategory
             try { this.myPriceCategoryMaint.LoadBrowseTable(); }
             catch (DataAccessException ex) { AppMessage.ShowErrorMessage(ex.Message); return; }
             this.myGridControl.DataSource = this.myPriceCategoryMaint.LoadBrowseTable();
+            DataTable browseTable = (DataTable)this.myGridControl.DataSource;
+            browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["PriceCategory"] };
             new CYDETOR.TelroNex.UDF.UDFUtil(myDBSetting).SetupGrid(gridView1, "PriceCategory", false);
             new CustomizeGridLayout(myDBSetting, this.Name, gridView1);
         }

@@ -81,6 +81,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.PurchaseAgent {
         private void FormAgentMaint_Load(object sender, EventArgs e) {
             try {
                 myGridControl.DataSource = myPurchaseAgentCommand.LoadBrowseTable();
+                DataTable browseTable = (DataTable)myGridControl.DataSource;
+                browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["PurchaseAgent"] };
             }
             catch (AppException ex) {
                 AppMessage.ShowErrorMessage(ex.Message);

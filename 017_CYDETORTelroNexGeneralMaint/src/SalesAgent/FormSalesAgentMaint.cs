@@ -117,6 +117,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.SalesAgent
 			try
 			{
 				myGridControl.DataSource = mySalesAgentCommand.LoadBrowseTable();
+				DataTable browseTable = (DataTable)myGridControl.DataSource;
+				browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["SalesAgent"] };
 			}
 			catch (CYDETOR.Data.DataAccessException error)
 			{

@@ -125,6 +125,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod
             {
                 // If loading fails, the error is shown and the UDF and layout setup are skipped.
                 myGridControl.DataSource = myShippingMethodCommand.LoadBrowseTable();          
+                DataTable browseTable = (DataTable)myGridControl.DataSource;
+                browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["ShippingMethod"] };
             }   
             catch (DataAccessException ex)
             {

@@ -258,6 +258,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.WithholdingTax
                 // If loading fails, the window closes, because the later grid setup needs a data
                 // source.
                 gridControlWithholdingTax.DataSource = myWithholdingTaxCommand.LoadBrowseTable();
+                DataTable browseTable = (DataTable)gridControlWithholdingTax.DataSource;
+                browseTable.PrimaryKey = new DataColumn[] { browseTable.Columns["WithholdingTaxCode"] };
             }
             catch (AppException ex)
             {
