@@ -110,7 +110,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod {
                     // Cancelling the prompt keeps the dialog open with its edits intact.
                     e.Cancel = true;
                 } else if (dlgResult == DialogResult.Yes) {
-                    Save();
+                    if (!Save()) {
+                        e.Cancel = true;
+                    }
                 }
             }
         }
