@@ -152,27 +152,20 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod
             shippingMethod.SetLastUpdate();
 
             string code;
-            if (shippingMethod.Row.RowState == DataRowState.Modified)
+            string auditMessage = "";
+            bool isEdit = shippingMethod.Row.RowState == DataRowState.Modified;
+            if (isEdit)
             {
                 // The Original version is used because the code itself may have been edited, so
                 // the audit and activity entries name the record by the code it was stored under.
                 code = shippingMethod.Row["ShippingMethod", DataRowVersion.Original].ToString();
 
 
-                CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Edit,
-                    Localizer.GetString(GeneralMaintStringId.EditShippingMethodMaintAuditTrail, code),
-                         this.GenerateAuditTrailEventMessage(shippingMethod.Row));
-                CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0,
-                    Localizer.GetString(GeneralMaintStringId.UpdatedShippingMethod, myUserAuthentication.LoginUserID, code),
-                     "");
+                auditMessage = this.GenerateAuditTrailEventMessage(shippingMethod.Row);
             }
             else
             {
                 code = shippingMethod.ShippingMethod.ToString();
-                CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Add,
-                    Localizer.GetString(GeneralMaintStringId.NewShippingMethodMaintAuditTrail, code), "");
-                CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0,
-                    Localizer.GetString(GeneralMaintStringId.CreatedShippingMethod, myUserAuthentication.LoginUserID, code), "");
             }
 
 
@@ -198,6 +191,22 @@ namespace CYDETOR.TelroNex.GeneralMaint.ShippingMethod
             // handed to Save, whatever Save does to the rows afterwards.
             System.Data.DataSet updateDataSet = shippingMethod.myDataSet.Copy();
             this.Save(shippingMethod.myDataSet);
+            if (isEdit)
+            {
+                CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Edit,
+                    Localizer.GetString(GeneralMaintStringId.EditShippingMethodMaintAuditTrail, code),
+                         auditMessage);
+                CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0,
+                    Localizer.GetString(GeneralMaintStringId.UpdatedShippingMethod, myUserAuthentication.LoginUserID, code),
+                     "");
+            }
+            else
+            {
+                CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0, CYDETOR.TelroNex.Common.AuditTrail.EventType.Add,
+                    Localizer.GetString(GeneralMaintStringId.NewShippingMethodMaintAuditTrail, code), "");
+                CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0,
+                    Localizer.GetString(GeneralMaintStringId.CreatedShippingMethod, myUserAuthentication.LoginUserID, code), "");
+            }
             // Cached data is notified only after Save returns, so a failed save never reaches the
             // cache.
             DataSetUpdate.Update(myDBSetting, updateDataSet, AsyncDataSetUpdateAction.UpdateOrAdd);
