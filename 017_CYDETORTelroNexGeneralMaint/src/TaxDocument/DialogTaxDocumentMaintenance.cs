@@ -268,6 +268,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxDocument
             {
                 if (myCorrectFormat)
                 {
+                    myTaxDocumentEntity.TaxDocumentDtlTable.Rows.Clear();
                     GenerateDetail();
                     if (!myNoDuplicateRecord)
                     {
@@ -305,24 +306,24 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxDocument
                 bool myFlagTime = false;
                 List<string> listOfRevertedTaxDocNo = new List<string>();
                 List<string> listOfNowVoidDocKey = new List<string>();
-                if (this.chkedtIsTimeValid.Checked == true && dtEdtFromDate.EditValue != System.DBNull.Value && dtEdtToDate.EditValue != System.DBNull.Value)
+                foreach (DataRow revertRow in myTaxDocumentEntity.TaxDocumentDtlTable.Rows)
                 {
-                    foreach (DataRow revertRow in myTaxDocumentEntity.TaxDocumentDtlTable.Rows)
+                    // A number already used by a document that changes from not void to void
+                    // since it was loaded is collected and blocks the save.
+                    if (revertRow["UseInDocKey"].ToString().Length > 0 &&
+                        revertRow["Void", DataRowVersion.Original].ToString() == "F" && revertRow["Void"].ToString() == "T")
                     {
-                        // A number already used by a document that changes from not void to void
-                        // since it was loaded is collected and blocks the save.
-                        if (revertRow["UseInDocKey"].ToString().Length > 0 &&
-                            revertRow["Void", DataRowVersion.Original].ToString() == "F" && revertRow["Void"].ToString() == "T")
-                        {
-                            listOfRevertedTaxDocNo.Add(revertRow["Number"].ToString());
-                        }
-
-                        // Keys of documents still holding a non-void number. Their earliest and
-                        // latest dates must fall inside the new validity range.
-                        if (revertRow["Void"].ToString() == "F" && revertRow["UseInDocType"] != System.DBNull.Value && revertRow["UseInDocKey"] != System.DBNull.Value)
-                            listOfNowVoidDocKey.Add(revertRow["UseInDocKey"].ToString());
+                        listOfRevertedTaxDocNo.Add(revertRow["Number"].ToString());
                     }
 
+                    // Keys of documents still holding a non-void number. Their earliest and
+                    // latest dates must fall inside the new validity range.
+                    if (revertRow["Void"].ToString() == "F" && revertRow["UseInDocType"] != System.DBNull.Value && revertRow["UseInDocKey"] != System.DBNull.Value)
+                        listOfNowVoidDocKey.Add(revertRow["UseInDocKey"].ToString());
+                }
+
+                if (this.chkedtIsTimeValid.Checked == true && dtEdtFromDate.EditValue != System.DBNull.Value && dtEdtToDate.EditValue != System.DBNull.Value)
+                {
                     DataRow row = myTaxDocumentEntity.Command.LoadUsedTaxDocDate(listOfNowVoidDocKey);
                     // DateTime.MinValue in the loaded row means no date was found, and that bound
                     // is then not checked.
