@@ -138,7 +138,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxDocument
                         //rollback 
                         foreach (DataRow dataRow in myDataset.Tables["TaxDocNoDtl"].Rows)
                         {
-                            if (dataRow["Void", DataRowVersion.Original].ToString() == "T" && dataRow["Void"].ToString() == "F")
+                            if (dataRow.HasVersion(DataRowVersion.Original) && dataRow["Void", DataRowVersion.Original].ToString() == "T" && dataRow["Void"].ToString() == "F")
                             {
                                 if (dataRow["UseInDocType"] != null || dataRow["UseInDocKey"] != null || dataRow["UseInDocNo"] != null)
                                 {
