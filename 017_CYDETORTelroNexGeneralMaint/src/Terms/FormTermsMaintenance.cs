@@ -571,8 +571,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
             // the row deleted.
             this.myDBSetting.ExecuteNonQuery("DELETE FROM Terms WHERE DisplayTerm=@DisplayTerm",
                                              new System.Data.SqlClient.SqlParameter("@DisplayTerm", terms));
-            // Posted after the SQL delete, while the row is still marked deleted in the table.
-            PostToAuditTrailActivityStream();
+            // Posted after the SQL delete, while the row is still marked deleted in the table;
+            // only deleted rows are logged, not other changes pending in the table.
+            PostToAuditTrailActivityStream(myDataTableTerms.GetChanges(DataRowState.Deleted));
         }        
     }
 }

@@ -127,10 +127,15 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms {
 		}
 
 		public override void Delete(string terms) {
-			// Deletes directly in the database by display term; only changes pending in the table
-			// are logged afterwards, not this row unless it was also removed from the table.
+			// Deletes directly in the database by display term and logs the deletion for the
+			// matching stored row only; other changes pending in the table are not logged here.
 			myDBSetting.ExecuteNonQuery("DELETE FROM Terms WHERE DisplayTerm=@DisplayTerm", new SqlParameter("@DisplayTerm", terms));
-			PostToAuditTrailActivityStream();
+			foreach (DataRow row in myDataTableTerms.Rows) {
+				if (row.RowState != DataRowState.Added && row["DisplayTerm", DataRowVersion.Original].ToString() == terms) {
+					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.DELETE, Localizer.GetString(GeneralMaintStringId.DeleteCreditTermMaintAuditTrail, terms), GenerateAuditTrailEventMessage(row));
+					Activity.Log(myDBSetting, "", 0, 0, Localizer.GetString(GeneralMaintStringId.DeletedCreditTerm, new string[] { myUserAuthentication.LoginUserID, terms }), "");
+				}
+			}
 		}
 	}
 }
