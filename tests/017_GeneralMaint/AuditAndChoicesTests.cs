@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.GeneralMaint
 {
-	/// <summary>The audit trail text a save leaves, and the entry types a journal type offers.</summary>
+	/// <summary>The audit trail text a save leaves, the entry types a journal type offers, and the rights a tick grants.</summary>
 	public class AuditAndChoicesTests
 	{
 		private static DataRow Edited(string column, string before, string after)
@@ -36,6 +36,29 @@ namespace Tests.GeneralMaint
 		{
 			string text = AddressCommand.GenerateAuditTrailEventMessage(Edited("Contact", "Ann", "Bob"));
 			Assert.Equal("Contact: Ann to Bob", text.Trim());
+		}
+
+		[Fact]
+		public void SelectingAllKeepsARightJustGrantedToOneUser()
+		{
+			DataTable rights = new DataTable("AccessRight");
+			rights.Columns.Add("CmdID", typeof(string));
+			rights.Columns.Add("UserID", typeof(string));
+			DataTable users = new DataTable("Users");
+			users.Columns.Add("ID", typeof(string));
+			users.Columns.Add("Checked", typeof(bool));
+			DataRow ann = users.Rows.Add("ANN", true);
+			DataTable commands = new DataTable("Commands");
+			commands.Columns.Add("CmdID", typeof(string));
+			commands.Rows.Add("GM_USER_EDIT");
+
+			CYDETOR.TelroNex.GeneralMaint.UsersMaintenance.FormAccessRights form = Offline.Command<CYDETOR.TelroNex.GeneralMaint.UsersMaintenance.FormAccessRights>();
+			typeof(CYDETOR.TelroNex.GeneralMaint.UsersMaintenance.FormAccessRights).GetField("dtAccessRight", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, rights);
+			MethodInfo update = typeof(CYDETOR.TelroNex.GeneralMaint.UsersMaintenance.FormAccessRights).GetMethod("UpdateSelectUsersToTable", BindingFlags.NonPublic | BindingFlags.Instance);
+			update.Invoke(form, new object[] { ann, commands.DefaultView[0] });
+			update.Invoke(form, new object[] { ann, commands.DefaultView[0] });
+			Assert.Equal(1, rights.Rows.Count);
+			Assert.Equal(DataRowState.Added, rights.Rows[0].RowState);
 		}
 
 		[Fact]

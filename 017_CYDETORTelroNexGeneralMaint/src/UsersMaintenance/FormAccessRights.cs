@@ -446,7 +446,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
                             // RejectChanges brings a row deleted earlier in this session back to
                             // Unchanged, so the save never sees a delete and an insert for the
                             // same key.
-                            r.RejectChanges();
+                            if (r.RowState != DataRowState.Added)
+                                r.RejectChanges();
                         }
                     }
                 }
