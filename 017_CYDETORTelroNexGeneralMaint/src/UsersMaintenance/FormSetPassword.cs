@@ -138,6 +138,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
                 catch (ArgumentOutOfRangeException ex)
                 {
                     AppMessage.ShowErrorMessage(this, ex.Message);
+                    return;
                 }
             }
 
