@@ -109,7 +109,7 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
             if (userID == null)
                 return;
 
-            if (userID == "ADMIN")
+            if (string.Compare(userID, "ADMIN", true) == 0)
             {
                 AppMessage.ShowErrorMessage(Localizer.GetString(GeneralMaintStringId.UsersMaint_NotAllowToDeleteADMIN));
                 return;
