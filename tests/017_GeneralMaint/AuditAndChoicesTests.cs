@@ -1,8 +1,10 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using CYDETOR.TelroNex.GeneralMaint.Address;
 using CYDETOR.TelroNex.GeneralMaint.Area;
 using CYDETOR.TelroNex.GeneralMaint.JournalType;
+using CYDETOR.TelroNex.GeneralMaint.UsersMaintenance;
 using Xunit;
 
 namespace Tests.GeneralMaint
@@ -36,6 +38,22 @@ namespace Tests.GeneralMaint
 		{
 			string text = AddressCommand.GenerateAuditTrailEventMessage(Edited("Contact", "Ann", "Bob"));
 			Assert.Equal("Contact: Ann to Bob", text.Trim());
+		}
+
+		[Fact]
+		public void AUserLeavingAGroupIsAuditedByTheGroupsLeft()
+		{
+			DataSet ds = new DataSet();
+			DataTable groups = ds.Tables.Add("UsersGroup");
+			groups.Columns.Add("UserID", typeof(string));
+			groups.Columns.Add("UserGroupID", typeof(string));
+			groups.Rows.Add("ANN", "SALES");
+			groups.Rows.Add("ANN", "STORE");
+			groups.AcceptChanges();
+			groups.Rows[1].Delete();
+			Users user = Offline.Command<Users>();
+			typeof(Users).GetField("myOriUserGroupList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(user, new List<string> { "SALES", "STORE" });
+			Assert.EndsWith(": SALES,STORE to SALES", user.GenerateAuditTrailEventMessage(ds, "ANN").Trim());
 		}
 
 		[Fact]

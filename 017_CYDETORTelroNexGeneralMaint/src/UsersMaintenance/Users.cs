@@ -397,6 +397,8 @@ namespace CYDETOR.TelroNex.GeneralMaint.UsersMaintenance
             {
                 foreach (DataRow row in tbl.Rows)
                 {
+                    // Deleted rows have no current version and add nothing to the new lists.
+                    if (row.RowState == DataRowState.Deleted) continue;
                     if (tbl.TableName != AccessRightTableName)
                     {
                         // In the Users table only the row for userID is compared; child tables are
