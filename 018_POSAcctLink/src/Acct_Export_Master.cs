@@ -69,7 +69,7 @@ namespace POSAcctLink
                     strPTAX = "";
                     strSTAX = "";
 
-                    strPLUCODE = Shared.NullToString(dgr.Cells[dg.Columns[sItemType].Index].Value).ToString().Trim();
+                    strPLUCODE = Shared.NullToString(dgr.Cells[dg.Columns[bPLU ? sItemType : "M_CODE"].Index].Value).ToString().Trim();
                     strPLUNAME = Shared.NullToString(dgr.Cells[dg.Columns["M_DESC"].Index].Value).ToString().Trim();
                     strSTOCKPACK = Shared.NullToString(dgr.Cells[dg.Columns["M_STOCKPACK"].Index].Value).ToString().Trim();
                     strUNITCOST = Shared.NullToString(dgr.Cells[dg.Columns["M_UNITCOST"].Index].Value).ToString().Trim();
@@ -100,8 +100,7 @@ namespace POSAcctLink
                     else
                     {
                         // When bPLU is false the code comes from M_CODE instead of the sItemType
-                        // column, but the existing-item lookup above already used the sItemType
-                        // value, so the two may differ.
+                        // column, and the existing-item lookup above used the same M_CODE value.
                         strPLUCODE = Shared.NullToString(dgr.Cells[dg.Columns["M_CODE"].Index].Value).ToString().Trim();
                         strPLUNAME = Shared.NullToString(dgr.Cells[dg.Columns["M_DESC"].Index].Value).ToString().Trim();
                         item.ItemCode = strPLUCODE;
@@ -212,8 +211,7 @@ namespace POSAcctLink
                     {
                         // An existing creditor is detected by trying to load it. A "NOT FOUND"
                         // exception message means a new one is created below; any other error is
-                        // shown but the row is still saved as new, and the later success flag
-                        // overwrites the false set here.
+                        // shown and ends the export with false.
                         creditor = creditorDataAccess.GetCreditor(strACCID);
                         // bUpdate is declared outside the loop, so it must be set on every path
                         // here or a previous row's value would decide whether this row is new.
@@ -226,6 +224,7 @@ namespace POSAcctLink
                         {
                             MessageBox.Show(ex.Message, "Operation Aborted", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             functionReturnValue = false;
+                            return functionReturnValue;
                         }
                     }
 
@@ -243,8 +242,8 @@ namespace POSAcctLink
                     creditor.Address1 = strADD1;
                     creditor.Address2 = strADD2;
                     creditor.Address3 = strPOST;
-                    // The values are stored as they stand: the email column goes to WebURL and the
-                    // area column goes to EmailAddress.
+                    // Cell 9 (M_WEB, read into strEMAIL) goes to WebURL and cell 10 (M_EMAIL, read
+                    // into strAREA) goes to EmailAddress.
                     creditor.WebURL = strEMAIL;
                     creditor.EmailAddress = strAREA;
                     creditor.Fax1 = strFAX1;
@@ -360,8 +359,7 @@ namespace POSAcctLink
                     {
                         // An existing debtor is detected by trying to load it. A "NOT FOUND"
                         // exception message means a new one is created below; any other error is
-                        // shown but the row is still saved as new, and the final true overwrites
-                        // the false set here.
+                        // shown and ends the export with false.
                         debtor = debtorDataAccess.GetDebtor(strACCID);
                         bUpdate = true;
                     }
@@ -372,6 +370,7 @@ namespace POSAcctLink
                         {
                             MessageBox.Show(ex.Message, "Operation Aborted", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             functionReturnValue = false;
+                            return functionReturnValue;
                         }
                     }
 
@@ -389,8 +388,8 @@ namespace POSAcctLink
                     debtor.Address1 = strADD1;
                     debtor.Address2 = strADD2;
                     debtor.Address3 = strPOST;
-                    // The values are stored as they stand: the email column goes to WebURL and the
-                    // area column goes to EmailAddress.
+                    // Cell 9 (M_WEB, read into strEMAIL) goes to WebURL and cell 10 (M_EMAIL, read
+                    // into strAREA) goes to EmailAddress.
                     debtor.WebURL = strEMAIL;
                     debtor.EmailAddress = strAREA;
                     debtor.Fax1 = strFAX1;
