@@ -108,6 +108,7 @@ namespace POSAcctLink
                         //Next, search the debtor information
                         //1st, search from AR_CUSTOMER table
                         //if not found, return debtor code=cash_sales
+                        sDebtorName = ""; sDebtorCode = ""; sAcctRegNo = ""; sAcctTaxRegNo = ""; sControlAccount = ""; sAcctAdd1 = ""; sAcctAdd2 = ""; sAcctAdd3 = ""; sAcctWebUrl = ""; sAcctEmail = ""; sAcctFax = ""; sAcctPhone = ""; sAcctPostCode = "";
                         Shared.SearchDebtor(sCode, ref sDebtorName, ref sDebtorCode, ref sAcctRegNo, ref sAcctTaxRegNo, ref sControlAccount, ref sAcctAdd1, ref sAcctAdd2, ref sAcctAdd3, ref sAcctWebUrl, ref sAcctEmail, ref sAcctFax, ref sAcctPhone, ref sAcctPostCode);
 
                         // Search against the Debtor using debtorCode
@@ -196,10 +197,10 @@ namespace POSAcctLink
                                     }
                                     else //summary
                                     {
-                                        // One row per tax code. The rounding adjustment is summed
-                                        // as an absolute value and rounded to 2 places.
+                                        // One row per tax code. Each carries the header's one
+                                        // rounding adjustment with its sign, rounded to 2 places.
                                         qry = "SELECT S.S_TAX_CODE, SUM(ABS(S.S_QTY)) ttlQty, SUM(ABS(S.S_TOTAL)) ttlAmt, SUM(ABS(S.S_TAX_AMT)) TaxAmt, ROUND(SUM(ABS(S.S_DISCOUNT)),2) Disc, " +
-                                            "ROUND(SUM(ABS(M.S_ROUND_ADJ)),2) " +
+                                            "ROUND(MAX(M.S_ROUND_ADJ),2) " +
                                             "FROM STK_SLEDGER S INNER JOIN STK_MLEDGER M ON S.S_ID = M.S_ID " +
                                             "WHERE S.S_ID = '" + QuoteLiteral(sReference) + "' GROUP BY S.S_TAX_CODE ";
 
@@ -529,6 +530,7 @@ namespace POSAcctLink
                         //Next, search the debtor information
                         //1st, search from AR_CUSTOMER table
                         //if not found, return debtor code=cash_sales
+                        sDebtorName = ""; sDebtorCode = ""; sAcctRegNo = ""; sAcctTaxRegNo = ""; sControlAccount = ""; sAcctAdd1 = ""; sAcctAdd2 = ""; sAcctAdd3 = ""; sAcctWebUrl = ""; sAcctEmail = ""; sAcctFax = ""; sAcctPhone = ""; sAcctPostCode = "";
                         Shared.SearchDebtor(sCode, ref sDebtorName, ref sDebtorCode, ref sAcctRegNo, ref sAcctTaxRegNo, ref sControlAccount, ref sAcctAdd1, ref sAcctAdd2, ref sAcctAdd3, ref sAcctWebUrl, ref sAcctEmail, ref sAcctFax, ref sAcctPhone, ref sAcctPostCode);
 
                         // Search against the Debtor using debtorCode
@@ -758,6 +760,7 @@ namespace POSAcctLink
                         //Next, search the debtor information
                         //1st, search from AR_CUSTOMER table
                         //if not found, return debtor code=cash_sales
+                        sDebtorName = ""; sDebtorCode = ""; sAcctRegNo = ""; sAcctTaxRegNo = ""; sControlAccount = ""; sAcctAdd1 = ""; sAcctAdd2 = ""; sAcctAdd3 = ""; sAcctWebUrl = ""; sAcctEmail = ""; sAcctFax = ""; sAcctPhone = ""; sAcctPostCode = "";
                         Shared.SearchDebtor(sCode, ref sDebtorName, ref sDebtorCode, ref sAcctRegNo, ref sAcctTaxRegNo, ref sControlAccount, ref sAcctAdd1, ref sAcctAdd2, ref sAcctAdd3, ref sAcctWebUrl, ref sAcctEmail, ref sAcctFax, ref sAcctPhone, ref sAcctPostCode);
 
                         // Search against the Debtor using debtorCode
@@ -831,11 +834,11 @@ namespace POSAcctLink
                                     }
                                     else //summary
                                     {
-                                        // The summary rounding is the negated sum, not an absolute
-                                        // value. For example, adjustments of 0.02 and 0.01 give
-                                        // -0.03.
+                                        // The summary rounding is the header's one adjustment
+                                        // negated, not summed per line. For example, 0.02 gives
+                                        // -0.02.
                                         qry = "SELECT S.S_TAX_CODE, SUM(ABS(S.S_QTY)) ttlQty, SUM(ABS(S.S_TOTAL)) ttlAmt, SUM(ABS(S.S_TAX_AMT)) TaxAmt, ROUND(SUM(ABS(S.S_DISCOUNT)),2) Disc, " +
-                                            "ROUND(SUM(-(M.S_ROUND_ADJ)),2) " +
+                                            "ROUND(MAX(-(M.S_ROUND_ADJ)),2) " +
                                             "FROM STK_SLEDGER S INNER JOIN STK_MLEDGER M ON S.S_ID = M.S_ID " +
                                             "WHERE S.S_ID = '" + QuoteLiteral(sDocNo) + "' GROUP BY S.S_TAX_CODE ";
 
@@ -1240,6 +1243,7 @@ namespace POSAcctLink
                         //Next, search the debtor information
                         //1st, search from AR_CUSTOMER table
                         //if not found, return debtor code=cash_sales
+                        sDebtorName = ""; sDebtorCode = ""; sAcctRegNo = ""; sAcctTaxRegNo = ""; sControlAccount = ""; sAcctAdd1 = ""; sAcctAdd2 = ""; sAcctAdd3 = ""; sAcctWebUrl = ""; sAcctEmail = ""; sAcctFax = ""; sAcctPhone = ""; sAcctPostCode = "";
                         Shared.SearchDebtor(sCode, ref sDebtorName, ref sDebtorCode, ref sAcctRegNo, ref sAcctTaxRegNo, ref sControlAccount, ref sAcctAdd1, ref sAcctAdd2, ref sAcctAdd3, ref sAcctWebUrl, ref sAcctEmail, ref sAcctFax, ref sAcctPhone, ref sAcctPostCode);
 
                         // Search against the Debtor using debtorCode

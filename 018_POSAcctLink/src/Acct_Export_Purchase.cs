@@ -107,6 +107,7 @@ namespace POSAcctLink
                         DateTime pDate = DateTime.Parse(sDate);
                         sDate = pDate.ToString("yyyy/MM/dd");
 
+                        sDesc = ""; sCreditorCode = ""; sRegNo = ""; sGSTNo = ""; sPTC = ""; sAddr1 = ""; sAddr2 = ""; sAddr3 = ""; sWebsite = ""; sEmail = ""; sFax = ""; sTel = ""; sPostCode = "";
                         SearchCreditor(sSuppCode, ref sDesc, ref sCreditorCode, ref sRegNo, ref sGSTNo, ref sPTC, ref sAddr1, ref sAddr2, ref sAddr3, ref sWebsite, ref sEmail, ref sFax, ref sTel, ref sPostCode);
 
                         CreditorEntity apEntity = apSetup.NewCreditor();
@@ -176,7 +177,7 @@ namespace POSAcctLink
                         {
                             // One row per tax code, remark and supplier document. The amounts are
                             // summed as absolute values, so each group becomes one invoice line.
-                            sSQL = "SELECT S.S_TAX_CODE, SUM(ABS(S.S_QTY)) ttlQty, SUM(ABS(S.S_COSTTOTAL)) ttlAmt, SUM(ABS(S.S_TAX_AMT)) TaxAmt, ROUND(SUM(ABS(S.S_COSTDISC)),2) Disc, M.S_REMARK, M.S_SUPP_DOC, ROUND(SUM(ABS(M.S_ROUND_ADJ)),2) FROM STK_SLEDGER S INNER JOIN STK_MLEDGER M ON S.S_ID = M.S_ID WHERE S.S_ID = @SID AND M.S_INTERNAL_USE <> 'T' GROUP BY S.S_TAX_CODE, M.S_REMARK, M.S_SUPP_DOC ";
+                            sSQL = "SELECT S.S_TAX_CODE, SUM(ABS(S.S_QTY)) ttlQty, SUM(ABS(S.S_COSTTOTAL)) ttlAmt, SUM(ABS(S.S_TAX_AMT)) TaxAmt, ROUND(SUM(ABS(S.S_COSTDISC)),2) Disc, M.S_REMARK, M.S_SUPP_DOC, ROUND(MAX(M.S_ROUND_ADJ),2) FROM STK_SLEDGER S INNER JOIN STK_MLEDGER M ON S.S_ID = M.S_ID WHERE S.S_ID = @SID AND M.S_INTERNAL_USE <> 'T' GROUP BY S.S_TAX_CODE, M.S_REMARK, M.S_SUPP_DOC ";
                             bRet = Export_Purchase_Summary(sRefDocNo, sCreditorCode, sCreditorControlAcct, pDate, sStore, sSID, sDate, sGL_PurAcc, dbSetting, sSQL);
                         }
 
@@ -651,6 +652,7 @@ namespace POSAcctLink
                         DateTime pDate = DateTime.Parse(sDate);
                         sDate = pDate.ToString("yyyy/MM/dd");
 
+                        sDesc = ""; sCreditorCode = ""; sRegNo = ""; sGSTNo = ""; sPTC = ""; sAddr1 = ""; sAddr2 = ""; sAddr3 = ""; sWebsite = ""; sEmail = ""; sFax = ""; sTel = ""; sPostCode = "";
                         SearchCreditor(sSuppCode, ref sDesc, ref sCreditorCode, ref sRegNo, ref sGSTNo, ref sPTC, ref sAddr1, ref sAddr2, ref sAddr3, ref sWebsite, ref sEmail, ref sFax, ref sTel, ref sPostCode);
 
                         CreditorEntity apEntity = apSetup.NewCreditor();
@@ -712,7 +714,7 @@ namespace POSAcctLink
                         {
                             // Grouped by tax code, remark and supplier document, so each group
                             // becomes one summary line on the return.
-                            sSQL = "SELECT S.S_TAX_CODE, SUM(ABS(S.S_QTY)) ttlQty, SUM(ABS(S.S_COSTTOTAL)) ttlAmt, SUM(ABS(S.S_TAX_AMT)) TaxAmt, ROUND(SUM(ABS(S.S_COSTDISC)),2) Disc, M.S_REMARK, M.S_SUPP_DOC, ROUND(SUM(ABS(M.S_ROUND_ADJ)),2) FROM STK_SLEDGER S INNER JOIN STK_MLEDGER M ON S.S_ID = M.S_ID WHERE S.S_ID = @SID AND M.S_INTERNAL_USE <> 'T' GROUP BY S.S_TAX_CODE, M.S_REMARK, M.S_SUPP_DOC ";
+                            sSQL = "SELECT S.S_TAX_CODE, SUM(ABS(S.S_QTY)) ttlQty, SUM(ABS(S.S_COSTTOTAL)) ttlAmt, SUM(ABS(S.S_TAX_AMT)) TaxAmt, ROUND(SUM(ABS(S.S_COSTDISC)),2) Disc, M.S_REMARK, M.S_SUPP_DOC, ROUND(MAX(M.S_ROUND_ADJ),2) FROM STK_SLEDGER S INNER JOIN STK_MLEDGER M ON S.S_ID = M.S_ID WHERE S.S_ID = @SID AND M.S_INTERNAL_USE <> 'T' GROUP BY S.S_TAX_CODE, M.S_REMARK, M.S_SUPP_DOC ";
                             bRet = Export_PurchaseReturn_Summary(sRefDocNo, sCreditorCode, sCreditorControlAcct, pDate, sStore, sSID, sDate, sGL_PurAcc, dbSetting, sSQL);
                         }
 
