@@ -18,6 +18,9 @@ namespace POSAcctLink
 {
     public class Acct_Export_Sales
     {
+        // Store, terminal and date whose day-wide detail payments were exported in this run
+        private string sDayPaymentsDone = "";
+
         // Create a command with named parameters given as name/value pairs
         private FbCommand CreateCommand(string sSQL, FbConnection fbCon, params string[] sParams)
         {
@@ -163,7 +166,7 @@ namespace POSAcctLink
                         else
                         {
                             sSQL = "SELECT S.S_TAX_CODE, SUM(ABS(S.S_QTY)) ttlQty, SUM(ABS(S.S_TOTAL)) ttlAmt" +
-                                ", SUM(ABS(S.S_TAX_AMT)) TaxAmt, ROUND(SUM(ABS(S.S_DISCOUNT)),2) Disc, ROUND(SUM(ABS(M.S_ROUND_ADJ)),2)" +
+                                ", SUM(ABS(S.S_TAX_AMT)) TaxAmt, ROUND(SUM(ABS(S.S_DISCOUNT)),2) Disc, ROUND(MAX(M.S_ROUND_ADJ),2)" +
                                 " FROM STK_SLEDGER S INNER JOIN STK_MLEDGER M ON S.S_ID = M.S_ID WHERE S.S_ID = @SID GROUP BY S.S_TAX_CODE ";
                             bReturn = Export_CreditSales_Summary(sSID, sDebtorCode, sGL_DebtorCode, dt
                                 , sStore, sCSID, sRemark, sGLSalesAcct, dbSetting, sSQL);
@@ -427,8 +430,8 @@ namespace POSAcctLink
                             dRounding = dRounding + dTax;
                         }
 
-                        // The rounding column is summed per tax group in the query, so with
-                        // several tax groups only the last group's sum is posted here.
+                        // Every tax group carries the header's one rounding value, so it is
+                        // posted once.
                         if (dAdjust != 0)
                         {
                             invoiceDetail = invoice.AddDetail();
@@ -584,7 +587,7 @@ namespace POSAcctLink
                         else
                         {
                             sSQL = "SELECT S.S_TAX_CODE, SUM(ABS(S.S_QTY)) ttlQty, SUM(ABS(S.S_TOTAL)) ttlAmt" +
-                                ", SUM(ABS(S.S_TAX_AMT)) TaxAmt, ROUND(SUM(ABS(S.S_DISCOUNT)),2) Disc, ROUND(SUM(-(M.S_ROUND_ADJ)),2)" +
+                                ", SUM(ABS(S.S_TAX_AMT)) TaxAmt, ROUND(SUM(ABS(S.S_DISCOUNT)),2) Disc, ROUND(MAX(-(M.S_ROUND_ADJ)),2)" +
                                 " FROM STK_SLEDGER S INNER JOIN STK_MLEDGER M ON S.S_ID = M.S_ID WHERE S.S_ID = @SID GROUP BY S.S_TAX_CODE ";
                             bReturn = Export_CNSales_Summary(sSID, sDebtorCode, sGL_DebtorCode, dt
                                 , sStore, sCSID, sRemark, sGLSalesAcct, dbSetting, sSQL);
@@ -792,8 +795,8 @@ namespace POSAcctLink
                             dRounding = dRounding + dTax;
                         }
 
-                        // Only the last tax group's summed rounding is posted. The query sums the
-                        // negated rounding per group.
+                        // Every tax group carries the header's one negated rounding value, so it
+                        // is posted once.
                         if (dAdjust != 0)
                         {
                             creditNoteDetail = creditNote.AddDetail();
@@ -1083,6 +1086,7 @@ namespace POSAcctLink
                 if (Shared.FireBird_CougStk_con.State == ConnectionState.Closed) Shared.FireBird_CougStk_con.Open();
                 if (Shared.FireBird_CougApp_con.State == ConnectionState.Closed) Shared.FireBird_CougApp_con.Open();
 
+                sDayPaymentsDone = "";
                 // All items sold on the terminal that day are created up front, before any cash
                 // sale references them.
                 Export_CashSales_Detail_Item(sStore, sTerminal, sDate, dbSetting);
@@ -1172,6 +1176,7 @@ namespace POSAcctLink
 
                                     // Payment
                                     bReturn = Export_CashSales_Payment("DETAIL", sStore, sTerminal, sDate, sCodePre, sDC_Code, sNewKey, dt, dbSetting);
+                                    if (!bReturn) return false;
 
                                     // Update Data
                                     sQuery = "UPDATE POS_SALESDTL SET SALES_EXPORT_ACCT = 'T'" +
@@ -1329,6 +1334,7 @@ namespace POSAcctLink
 
                         // Payment
                         bReturn = Export_CashSales_Payment("DETAIL", sStore, sTerminal, sDate, sCodePre, sDC_Code, sNewKey, dt, dbSetting);
+                        if (!bReturn) return false;
 
                         // Update Data
                         sQuery = "UPDATE POS_SALESDTL SET SALES_EXPORT_ACCT = 'T'" +
@@ -1398,7 +1404,7 @@ namespace POSAcctLink
                             // Check Whether it is Barcode or Plucode
                             if (sBarCode != sPluCode)
                             {
-                                stockItem = itemDA.LoadItem(sPluCode, CYDETOR.TelroNex.Stock.Item.ItemEntryAction.Edit);
+                                stockItem = itemDA.LoadItem(sBarCode, CYDETOR.TelroNex.Stock.Item.ItemEntryAction.Edit);
                                 if (stockItem == null)
                                 {
                                     // Create New One
@@ -1643,9 +1649,9 @@ namespace POSAcctLink
 
                 // Detail mode also exports, for the whole close date, account-credit payments for
                 // transactions that are not sales and earlier-dated payments for today's sales.
-                // These run again on every receipt, and all of them knock off against the current
-                // receipt's cash sale.
-                if (sType == "DETAIL")
+                // These run once per store, terminal and date in a detail run, and knock off
+                // against the cash sale of the receipt that reaches them first.
+                if (sType == "DETAIL" && sDayPaymentsDone != sStore + "|" + sTerminal + "|" + sDocDate)
                 {
                     // Account Credit -> Export as AR -> AR Receipt
                     string sDocKey = "";
@@ -1748,6 +1754,7 @@ namespace POSAcctLink
                         }
                         fbDR.Close();
                     }
+                    sDayPaymentsDone = sStore + "|" + sTerminal + "|" + sDocDate;
                 }
             }
             catch (Exception ex)
@@ -1831,15 +1838,14 @@ namespace POSAcctLink
                                 dHeaderTax = 0;
                                 dHeaderNetsales = 0;
 
-                                // Unlike the final-return query, this one does not filter
-                                // SALES_STATUS, so every header row for the transaction on that
-                                // date is read. If there are several, the credit note can be saved
-                                // more than once.
+                                // As in the final-return query, only normal-status header rows
+                                // for the transaction on that date are read.
                                 sQuery = "SELECT -(SALES_TAX1+SALES_TAX2+SALES_TAX3+SALES_TAX4) TAXAMT, ROUND(-SALES_NETSALES,2), CASE WHEN SALES_NETSALES > 0 THEN ROUND(SALES_ROUND_ADJ,2) ELSE -(ROUND(SALES_ROUND_ADJ,2)) END ROUNDING " +
                                     "FROM POS_SALES WHERE SALES_STORE = @Store " +
                                     "AND SALES_CTRNO = @Terminal " +
                                     "AND SALES_TRANSNO = @TransNo " +
-                                    "AND SALES_CLOSEDATE = @Date ";
+                                    "AND SALES_CLOSEDATE = @Date " +
+                                    "AND SALES_STATUS = 'NS' ";
 
                                 FbCommand fbCMD1 = CreateCommand(sQuery, Shared.FireBird_CougStk_con, "@Store", sStore, "@Terminal", sTerminal, "@TransNo", sCodePre, "@Date", sDate);
                                 FbDataReader fbDR1 = fbCMD1.ExecuteReader();
