@@ -478,12 +478,16 @@ namespace POSAcctLink
                         {
                             while (dr.Read())
                             {
-                                // sServer and the other credentials carry over from the previous
-                                // store when this store has no _SERVER entry.
+                                // sServer and the other credentials are cleared for each store
+                                // and stay empty when this store has no _SERVER entry.
                                 sStore = Shared.NullToString(dr.GetValue(0)).ToString().Trim();
 
                                 if (!chkDefaultAcctDB.Checked)
                                 {
+                                    sServer = "";
+                                    sServerName = "";
+                                    sUserID = "";
+                                    sPassword = "";
                                     sFlag = sStore + "_SERVER";
                                     if (bool.Parse(IniFiles.ReadValue(sAcctType, sFlag, Shared.pAcctIniPath, "False")))
                                     {
@@ -1204,9 +1208,8 @@ namespace POSAcctLink
 
                 if (chkSales_DocDate.Checked)
                 {
-                    // This branch formats dates as yyyyMMdd, while every other date filter uses
-                    // yyyy/MM/dd.
-                    sDocDate = " AND S_DATE >= '" + dtpSales_1.Value.ToString("yyyyMMdd") + "' AND S_DATE <= '" + dtpSales_2.Value.ToString("yyyyMMdd") + "' ";
+                    // This branch formats dates as yyyy/MM/dd, like every other date filter.
+                    sDocDate = " AND S_DATE >= '" + dtpSales_1.Value.ToString("yyyy/MM/dd") + "' AND S_DATE <= '" + dtpSales_2.Value.ToString("yyyy/MM/dd") + "' ";
                 }
 
                 if (chkSales_DocNo.Checked)

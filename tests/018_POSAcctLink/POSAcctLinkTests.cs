@@ -133,6 +133,18 @@ namespace Tests.POSAcctLink
         }
 
         [Fact]
+        public void CreditNoteSearchListsTheReturnsInTheDateRange()
+        {
+            // A posted delivery return ('DR', negative quantity) of store HQ on 5 March.
+            Scalar("INSERT INTO STK_MLEDGER VALUES ('D0002', 'HQ', '', 'DR-0001', '2024-03-05', 'D', 'DR', 'P', 'F', 'F', 'CN-0001', -1, -3.00, -50.00, -53.00, -40.00, -40.00, 'C001', '', 0, 'Return from Kedai Ali', '')");
+            Get<RadioButton>("rbtnSales_CN").Checked = true;
+
+            SearchCashSales(new DateTime(2024, 3, 4), new DateTime(2024, 3, 6));
+            Assert.Equal(new[] { "HQ D0002 2024-03-05" }, Listed);
+            Assert.Empty(myMessages);
+        }
+
+        [Fact]
         public void ExportWithoutTheAccountBookReportsTheErrorAndChangesNothing()
         {
             SearchCashSales(new DateTime(2024, 3, 4), new DateTime(2024, 3, 6));
