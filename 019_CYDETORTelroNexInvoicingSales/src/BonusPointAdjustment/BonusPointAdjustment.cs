@@ -806,7 +806,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment {
                 Hashtable decimalFieldList = new Hashtable();
                 Hashtable intFieldList = new Hashtable();
 
-				foreach (UDFColumn udfColumn in new UDFUtil(myCommand.myDBSetting).GetUDF("ADJDTL")) {
+				foreach (UDFColumn udfColumn in new UDFUtil(myCommand.myDBSetting).GetUDF("BonusPointADJDTL")) {
 					if (udfColumn.Type == UDFType.Bool) {
 						boolFieldList.Add(udfColumn.FieldName.ToLowerInvariant(), null);
 					}
@@ -1005,7 +1005,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment {
 				}
 			}
 
-			// The detail UDFs come from a different table name than the import path uses.
+			// The detail UDFs come from the same table name that the import path uses.
 			var detailUDFs = new UDFUtil(myCommand.myDBSetting).GetUDF("BonusPointADJDTL");
 
 			var sbDtlHeader = new StringBuilder();
