@@ -116,7 +116,7 @@ namespace Tests.Sales
 		}
 
 		[Fact]
-		public void BonusPointAdjustmentListingPrintsTheDocumentsButNotTheDate()
+		public void BonusPointAdjustmentListingsPrintTheDocumentsAndTheDate()
 		{
 			BonusPointAdjustmentReportingCriteria criteria = new BonusPointAdjustmentReportingCriteria();
 			criteria.DocumentFilter.Type = FilterType.ByIndividual;
@@ -125,8 +125,13 @@ namespace Tests.Sales
 			criteria.DateFilter.From = new System.DateTime(2024, 1, 1);
 			string[] lines = criteria.ReadableTextArray;
 			Assert.Contains(lines, line => line.Contains("BPA-0001"));
-			Assert.DoesNotContain(lines, line => line.Contains("2024"));
+			Assert.Contains(lines, line => line.Contains("2024"));
 			Assert.Contains(lines, line => line.Contains("Show Uncancelled"));
+
+			BonusPointAdjustmentDetailReportingCriteria detail = new BonusPointAdjustmentDetailReportingCriteria();
+			detail.DateFilter.Type = FilterType.ByRange;
+			detail.DateFilter.From = new System.DateTime(2024, 1, 1);
+			Assert.Contains(detail.ReadableTextArray, line => line.Contains("2024"));
 		}
 
 		[Fact]

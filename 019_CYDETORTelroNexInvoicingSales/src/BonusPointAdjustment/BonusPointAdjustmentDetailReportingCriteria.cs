@@ -79,13 +79,17 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment {
         #region Filter Option Readable Text
 
         /// <summary>
-        /// Builds the readable filter list in this order: base text, document, member, then
+        /// Builds the readable filter list in this order: base text, document, date, member, then
         /// cancelled status. Filters with empty readable text are skipped, but the cancelled status
         /// is always listed.
         /// </summary>
         protected override ArrayList GetFilterOptionsText() {
             ArrayList result = base.GetFilterOptionsText();
 			string readableText = myDocumentFilter.BuildReadableText(false);
+			if (readableText.Length > 0) {
+				result.Add(readableText);
+			}
+			readableText = myDateFilter.BuildReadableText(false);
 			if (readableText.Length > 0) {
 				result.Add(readableText);
 			}

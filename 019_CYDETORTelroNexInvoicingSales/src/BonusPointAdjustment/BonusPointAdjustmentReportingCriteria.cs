@@ -75,9 +75,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment {
         /// </summary>
         protected override ArrayList GetFilterOptionsText() {
             ArrayList result = base.GetFilterOptionsText();
-			// The date filter is not added here; only the document filter text is appended to the
+			// The document and date filter texts are appended to the
 			// base text.
 			string readableText = myDocumentFilter.BuildReadableText(false);
+			if (readableText.Length > 0) {
+				result.Add(readableText);
+			}
+			readableText = myDateFilter.BuildReadableText(false);
 			if (readableText.Length > 0) {
 				result.Add(readableText);
 			}
