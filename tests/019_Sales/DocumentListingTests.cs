@@ -1,5 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SqlClient;
+using System.Reflection;
+using System.Runtime.Serialization;
+using CYDETOR.Application;
 using CYDETOR.TelroNex.Invoicing.Sales;
 using CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment;
 using CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption;
@@ -10,6 +15,7 @@ using CYDETOR.TelroNex.Invoicing.Sales.DebitNote;
 using CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder;
 using CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn;
 using CYDETOR.TelroNex.SearchFilter;
+using DevExpress.XtraEditors;
 using Xunit;
 
 namespace Tests.Sales
@@ -132,6 +138,24 @@ namespace Tests.Sales
 			detail.DateFilter.Type = FilterType.ByRange;
 			detail.DateFilter.From = new System.DateTime(2024, 1, 1);
 			Assert.Contains(detail.ReadableTextArray, line => line.Contains("2024"));
+		}
+
+		[Fact]
+		public void BonusPointAdjustmentListNotYetShownTakesASavedAdjustmentWithoutError()
+		{
+			// The list loads only when first shown; a save made before that finds no table.
+			FormBonusPointAdjustmentCmd form = (FormBonusPointAdjustmentCmd)FormatterServices.GetUninitializedObject(typeof(FormBonusPointAdjustmentCmd));
+			typeof(XtraForm).GetConstructor(Type.EmptyTypes).Invoke(form, null);
+			typeof(FormBonusPointAdjustmentCmd).GetMethod("InitializeComponent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+			DataSet saved = new DataSet();
+			saved.Tables.Add("Master").Columns.Add("DocKey", typeof(long));
+			saved.Tables["Master"].Rows.Add(7L);
+
+			typeof(FormBonusPointAdjustmentCmd).GetMethod("UpdateDataSet", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(form, new object[] { saved, AsyncDataSetUpdateAction.AddOrEdit });
+
+			BonusPointAdjustmentGrid grid = (BonusPointAdjustmentGrid)typeof(FormBonusPointAdjustmentCmd).GetField("bonusPointAdjustmentGrid1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+			Assert.Null(grid.DataSource);
 		}
 
 		[Fact]

@@ -86,7 +86,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
             DataTable gridTable = (DataTable)bonusPointAdjustmentGrid1.DataSource;
             // Rows.Find needs a primary key and throws MissingPrimaryKeyException without one, so
             // a table that has no key is left untouched.
-            if (gridTable.PrimaryKey.Length == 0)
+            if (gridTable == null || gridTable.PrimaryKey.Length == 0)
             {
                 return;
             }
