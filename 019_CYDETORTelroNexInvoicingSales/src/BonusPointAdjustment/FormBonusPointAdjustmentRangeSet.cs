@@ -70,8 +70,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment {
 						list.Add("Point");
 					string[] columnNames = list.ToArray();
 
-					foreach (int rowHandle in rowHandles) {
-						System.Data.DataRow dr2 = gridView.GetDataRow(rowHandle);
+					List<System.Data.DataRow> dataRows = new List<System.Data.DataRow>();
+					foreach (int rowHandle in rowHandles)
+						dataRows.Add(gridView.GetDataRow(rowHandle));
+
+					foreach (System.Data.DataRow dr2 in dataRows) {
 						// Handles that have no DataRow, such as group rows, are skipped and left
 						// unchanged.
 						if (dr2 != null) {

@@ -101,9 +101,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption
                         }
                     }
 
+                    List<DataRow> dataRows = new List<DataRow>();
                     foreach (int selectedRow in selectedRows)
+                        dataRows.Add(gridView.GetDataRow(selectedRow));
+
+                    foreach (DataRow row in dataRows)
                     {
-                        DataRow row = gridView.GetDataRow(selectedRow);
                         if (row != null)
                         {
                             if (form.SelectItemCode)

@@ -181,9 +181,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                         // One StockPrice instance serves all price-book lookups in the loop.
                         StockPrice stockPrice = StockPrice.Create(dbSetting);
 
+                        List<System.Data.DataRow> dataRows = new List<System.Data.DataRow>();
                         foreach (int rowHandle in selectedRowHandles)
+                            dataRows.Add(gridView.GetDataRow(rowHandle));
+
+                        foreach (System.Data.DataRow row2 in dataRows)
                         {
-                            System.Data.DataRow row2 = gridView.GetDataRow(rowHandle);
                             if (row2 != null)
                             {
                                 // Only lines whose DtlType is "N" or "P" are changed; other line
