@@ -104,7 +104,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption
                 // This column starts empty and is filled only when DebtorCode changes.
                 // DebtorChanged writes "Outstanding", which ADO.NET resolves to this column
                 // because column lookup is case-insensitive when the name is unique.
-                mydtMaster.Columns.Add("OutStanding", typeof(long));
+                mydtMaster.Columns.Add("OutStanding", typeof(decimal));
             }
             #endregion
 
