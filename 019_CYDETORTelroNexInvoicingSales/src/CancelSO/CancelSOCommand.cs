@@ -198,7 +198,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
         {
             DataSet ds = LoadData(-1);
             DataRow row = ds.Tables["Master"].NewRow();
-            base.InitNewMasterRow(row);
+            InitNewMasterRow(row);
             ds.Tables["Master"].Rows.Add(row);
 
             CancelSO result = new CancelSO(this, ds, Action.New);
