@@ -370,8 +370,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 
 
             // Joins on GroupID, so Master must contain that column. The SQL loader adds it only
-            // when criteria is not null; GetDocumentListingReportDataSource forwards criteria
-            // unchanged, so a null criteria there fails at this point.
+            // when criteria is not null; GetDocumentListingReportDataSource replaces a null
+            // criteria with defaults before loading.
             DataRelation masterItemDetailRelation = new DataRelation("MasterItemDetailRelation",
                             docReportDataSet.Tables["Master"].Columns["GroupID"],
                             docReportDataSet.Tables["Item Code Analysis by Group ID"].Columns["GroupID"], false);
@@ -389,6 +389,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
         public object GetDocumentListingReportDataSource(long[] docKeys, CancelSOListingCriteria criteria,
             CancelSOAdvanceCriteria advancedCriteria)
         {
+            if (criteria == null)
+                criteria = new CancelSOListingCriteria();
             DataSet dsReportData = LoadDocumentListingReportData(docKeys, criteria);
             return PreparingDocumentListingReportDataSet(dsReportData, docKeys, criteria, ListingStyleReportType, advancedCriteria);
         }

@@ -392,6 +392,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
 		/// </summary>
 		public object GetDocumentListingReportDataSource(long[] docKeys, CreditNoteReportingCriteria criteria, CreditNoteAdvanceCriteria advancedCriteria)
 		{
+			if (criteria == null)
+				criteria = new CreditNoteReportingCriteria();
 			DataSet dsReportData = LoadDocumentListingReportData(docKeys, criteria);
 			return PreparingDocumentListingReportDataSet(dsReportData, docKeys, criteria, ListingStyleReportType, advancedCriteria);
 		}

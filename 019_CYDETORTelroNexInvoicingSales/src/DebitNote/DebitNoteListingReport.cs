@@ -388,6 +388,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
         /// </summary>
         public object GetDocumentListingReportDataSource(long[] docKeys, DebitNoteReportingCriteria criteria, DebitNoteAdvanceCriteria advanceCriteria)
         {
+            if (criteria == null)
+                criteria = new DebitNoteReportingCriteria();
             DataSet dsReportData = LoadDocumentListingReportData(docKeys, criteria);
             return PreparingDocumentListingReportDataSet(dsReportData, docKeys, criteria, ListingStyleReportType, advanceCriteria);
         }
