@@ -767,7 +767,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             DataTable cmdTable = (DataTable)cancelSOGrid1.DataSource;
             // Rows.Find throws when the table has no primary key, so updates are ignored until the
             // grid is bound to a keyed table.
-            if (cmdTable.PrimaryKey.Length == 0)
+            if (cmdTable == null || cmdTable.PrimaryKey.Length == 0)
                 return;
 
             DataTable masterTable = ds.Tables["Master"];
@@ -954,7 +954,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
         private void FormInitialize() 
         { 
             FormInitializeEventArgs args = new FormInitializeEventArgs(this); 
-            myScriptObject.RunMethod("OnFormInitialize", new Type[] { args.GetType() }, new object[] { this, args }); 
+            myScriptObject.RunMethod("OnFormInitialize", new Type[] { args.GetType() }, new object[] { args }); 
         } 
 
         private void barButtonItem1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) 
