@@ -44,7 +44,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             // drag.
             if ((e.Button & MouseButtons.Left) == MouseButtons.Left && myCanDrag)
             {
-                if (EndDocumentEdit())
+                if (!EndDocumentEdit())
                     return;
 
                 // With no selected rows the whole document's data set is dragged; otherwise only a
