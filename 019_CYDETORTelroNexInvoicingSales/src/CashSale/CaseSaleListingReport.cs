@@ -914,6 +914,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 
 		public object GetDocumentListingReportDataSource(Int64[] docKeys, CashSaleReportingCriteria criteria, CashSaleAdvanceCriteria advancedCriteria)
 		{
+			if (criteria == null)
+				criteria = new CashSaleReportingCriteria();
 			DataSet dsReportData = LoadDocumentListingReportData(docKeys, criteria);
 			return PreparingDocumentListingReportDataSet(dsReportData, docKeys, criteria, "Cash Sales Listing", advancedCriteria);
 		}

@@ -708,6 +708,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 
         public object GetDocumentListingReportDataSource(long[] docKeys, CashSaleReportingCriteria criteria, CashSaleAdvanceCriteria advancedCriteria)
         {
+            if (criteria == null)
+                criteria = new CashSaleReportingCriteria();
             DataSet dsReportData = LoadDocumentListingReportData(docKeys, criteria);
             return this.PreparingDocumentListingReportDataSet(dsReportData, docKeys, criteria, "Cash Sales Listing", advancedCriteria);
         }
