@@ -853,7 +853,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 
             // The debtor of an already saved document cannot change when it was transferred or has
             // a payment.
-            if (myRow.RowState == DataRowState.Modified && DocumentTransferHelper.IsIVTransfered(myCommand.DBSetting, (long)DocKey))
+            if (myRow.RowState == DataRowState.Modified && DocumentTransferHelper.IsCSTransfered(myCommand.DBSetting, (long)DocKey))
             {
                 if (myRow["DebtorCode"].ToString() != myRow["DebtorCode", DataRowVersion.Original].ToString())
                 {
