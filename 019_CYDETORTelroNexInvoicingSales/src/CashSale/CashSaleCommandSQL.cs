@@ -953,6 +953,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             catch (SqlException ex)
             {
                 DataError.HandleSqlException(ex);
+                throw;
             }
             finally
             {
