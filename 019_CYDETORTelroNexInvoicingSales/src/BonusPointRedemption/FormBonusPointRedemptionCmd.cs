@@ -498,7 +498,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption
                     else
                         docNo = "(Internal DocKey=" + dr["DocKey"].ToString() + ")";
 
-                    return CYDETOR.Data.Convert.ToInt32(dr["DocKey"]);
+                    return CYDETOR.Data.Convert.ToInt64(dr["DocKey"]);
                 }
                 else
                     return -1;

@@ -810,7 +810,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                     }
 					// The return value -1 means "nothing selected". Callers test for docKey > -1,
 					// so a real DocKey must never be negative.
-					return CYDETOR.Data.Convert.ToInt32(row["DocKey"]);
+					return CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
 				}
 				else
 				{
@@ -835,7 +835,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
         private void UpdateDataSet(DataSet ds, AsyncDataSetUpdateAction action)
         {
             DataTable dt = (DataTable)cashSaleGrid1.DataSource;
-            if (dt.PrimaryKey.Length == 0)
+            if (dt == null || dt.PrimaryKey.Length == 0)
             {
                 return;
             }
