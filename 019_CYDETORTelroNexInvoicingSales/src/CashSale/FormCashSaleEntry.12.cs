@@ -144,11 +144,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                 DataRow dataRow = gridView.GetDataRow(gridView.FocusedRowHandle);
                 if (dataRow != null)
                 {
-                    // This path passes a different access code from the main grid, so approval for
-                    // package item prices is checked under that right.
+                    // This path passes the same access code as the main grid, so approval for
+                    // package item prices is checked under the cash sale right.
                     using (FormChangeUnitPrice formChangeUnitPrice = new FormChangeUnitPrice(myDBSetting,
                         Convert.ToDecimal(dataRow["UnitPrice"]),
-                        "INV_SALES_IV_CHANGE_UNITPRICE"))
+                        "INV_SALES_CS_CHANGE_UNITPRICE"))
                     {
                         if (formChangeUnitPrice.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
