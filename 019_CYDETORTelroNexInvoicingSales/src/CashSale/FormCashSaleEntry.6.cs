@@ -364,7 +364,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 			int rowHandle = gvDetail.FocusedRowHandle;
 			DataRow drvFocused = gvDetail.GetDataRow(rowHandle);
 
-			if (drvFocused["PackageDocKey"].ToString().Trim().Length > 0 && myIsItemPackageEnable)
+			if (drvFocused != null && drvFocused["PackageDocKey"].ToString().Trim().Length > 0 && myIsItemPackageEnable)
 			{
 				GridView packageDetailView = gvDetail.GetDetailView(rowHandle, 0) as GridView;
 				if (packageDetailView != null)
