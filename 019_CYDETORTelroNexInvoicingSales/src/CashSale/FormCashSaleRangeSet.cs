@@ -194,6 +194,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                 if (row2["DtlType"].ToString() == "N" || row2["DtlType"].ToString() == "P")
                                 {
                                     // A lock entity is chosen only for "N" lines.
+                                    columnLockEntity = null;
                                     if (row2["DtlType"].ToString() == "N")
                                     {
                                         // A line with all four source-document fields DBNull uses
