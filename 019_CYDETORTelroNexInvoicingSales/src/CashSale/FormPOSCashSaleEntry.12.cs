@@ -64,12 +64,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 				}
 			} else {
 				// When the package detail view has focus, the row comes from the child view of the
-				// focused main row. That view checks a different access right code from the main
+				// focused main row. That view checks the same access right code as the main
 				// grid.
 				DevExpress.XtraGrid.Views.Grid.GridView gridView = (DevExpress.XtraGrid.Views.Grid.GridView) this.gvDetail.GetDetailView(this.gvDetail.FocusedRowHandle, 0);
 				System.Data.DataRow dataRow = gridView.GetDataRow(gridView.FocusedRowHandle);
 				if (dataRow != null) {
-					using (FormChangeUnitPrice aForm = new FormChangeUnitPrice(this.myDBSetting, CYDETOR.Data.Convert.ToDecimal(dataRow["UnitPrice"]), "INV_SALES_IV_CHANGE_UNITPRICE")) {
+					using (FormChangeUnitPrice aForm = new FormChangeUnitPrice(this.myDBSetting, CYDETOR.Data.Convert.ToDecimal(dataRow["UnitPrice"]), "INV_SALES_CS_CHANGE_UNITPRICE")) {
 						if (aForm.ShowDialog() == DialogResult.OK) {
 							myCashSale.AddChangeUnitPriceAudit(
 								CYDETOR.Data.Convert.ToInt64(dataRow["DtlKey"]), dataRow["ItemCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dataRow["UnitPrice"]), aForm.NewUnitPrice,
