@@ -310,7 +310,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 				return;
 			int rowHandle = gvDetail.FocusedRowHandle;
 		    System.Data.DataRow row = gvDetail.GetDataRow(rowHandle);
-            if (row["PackageDocKey"].ToString().Trim().Length > 0 && myIsItemPackageEnable)
+            if (row != null && row["PackageDocKey"].ToString().Trim().Length > 0 && myIsItemPackageEnable)
             {
                 GridView gvChild = gvDetail.GetDetailView(rowHandle, 0) as GridView;
                 if (gvChild != null)
