@@ -1,16 +1,21 @@
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption;
 using CYDETOR.TelroNex.Invoicing.Sales.Consignment;
+using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.SearchFilter;
+using CYDETOR.TelroNex.Settings;
+using Tests.Core;
 using Xunit;
 
 namespace Tests.Sales
 {
 	/// <summary>
 	/// The consignment and bonus point redemption detail listings: the line search's select list,
-	/// its parameterised WHERE text and the report's option row.
+	/// its parameterised WHERE text and the report's option row; and a consignment line's discount.
 	/// </summary>
 	public class DetailListingTests
 	{
@@ -102,6 +107,35 @@ namespace Tests.Sales
 			Assert.Contains("M.Name", select);
 			Assert.Contains("C.UnitPoint", select);
 			Assert.Contains("C.SubTotal", select);
+		}
+
+		[Fact]
+		public void ConsignmentLineTurnsATypedDiscountIntoAPercentageWhenTheOptionIsOn()
+		{
+			const BindingFlags instance = BindingFlags.NonPublic | BindingFlags.Instance;
+			Consignment doc = (Consignment)FormatterServices.GetUninitializedObject(typeof(Consignment));
+			typeof(Consignment).GetField("myAutoConvertDiscountToPercentage", instance).SetValue(doc, true);
+			typeof(Consignment).GetField("myDecimalSetting", instance).SetValue(doc, DecimalSetting.GetOrCreate(OfflineBook.Create("Consignment019")));
+			typeof(Consignment).GetField("myScriptObject", instance).SetValue(doc, new ScriptObject("CSGN", null, false, null));
+			DataTable master = new DataTable("Master");
+			master.Columns.Add("NetTotal", typeof(decimal));
+			master.Rows.Add(0m);
+			typeof(CYDETOR.TelroNex.Data.BaseRecord).GetField("myRow", instance).SetValue(doc, master.Rows[0]);
+			DataTable detail = new DataTable("Detail");
+			detail.Columns.Add("Seq", typeof(int));
+			detail.Columns.Add("Qty", typeof(decimal));
+			detail.Columns.Add("UnitPrice", typeof(decimal));
+			detail.Columns.Add("Discount", typeof(string));
+			detail.Columns.Add("DiscountAmt", typeof(decimal));
+			detail.Columns.Add("SubTotal", typeof(decimal));
+			detail.Rows.Add(1, 1m, 200m, null, 0m, 200m);
+			typeof(Consignment).GetField("myDetailTable", instance).SetValue(doc, detail);
+			detail.ColumnChanged += (DataColumnChangeEventHandler)System.Delegate.CreateDelegate(typeof(DataColumnChangeEventHandler), doc, typeof(Consignment).GetMethod("DetailDataColumnChangeEventHandler", instance));
+
+			detail.Rows[0]["Discount"] = "10";
+
+			Assert.Equal("10%", detail.Rows[0]["Discount"]);
+			Assert.Equal(180m, detail.Rows[0]["SubTotal"]);
 		}
 	}
 }

@@ -2221,7 +2221,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
             }
             else if (String.Compare(e.Column.ColumnName, "Qty", true) == 0
                 || String.Compare(e.Column.ColumnName, "UnitPrice", true) == 0
-                || String.Compare(e.Column.ColumnName, "Discount", true) == 0)
+                || (String.Compare(e.Column.ColumnName, "Discount", true) == 0 && !this.myAutoConvertDiscountToPercentage))
             {
                 // calc sub total
                 CalcSubTotal(e.Row);
@@ -2287,6 +2287,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
                         // EndEdit commits the rewritten discount right away so later handlers read
                         // it as the current value.
                         e.Row.EndEdit();
+                    }
+                    else
+                    {
+                        // calc sub total
+                        CalcSubTotal(e.Row);
                     }
                 }
             }

@@ -1520,7 +1520,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             }
             else if (String.Compare(e.Column.ColumnName, "Qty", true) == 0
               || String.Compare(e.Column.ColumnName, "UnitPrice", true) == 0
-              || String.Compare(e.Column.ColumnName, "Discount", true) == 0)
+              || (String.Compare(e.Column.ColumnName, "Discount", true) == 0 && !myAutoConvertDiscountToPercentage))
             {
                 this.CalcSubTotal(e.Row);
             }
@@ -1579,6 +1579,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
                     {
                         e.Row["Discount"] = newDiscountString;
                         e.Row.EndEdit();
+                    }
+                    else
+                    {
+                        this.CalcSubTotal(e.Row);
                     }
                 }
             }
