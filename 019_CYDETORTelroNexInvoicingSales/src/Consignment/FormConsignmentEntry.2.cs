@@ -61,14 +61,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
                 // The sign of Qty picks the direction. For example, Qty 5 gives OutQty 5 and
                 // clears InQty, and Qty -3 gives InQty 3 and clears OutQty. When Qty is 0, both
                 // fields keep their earlier values.
-                if (CYDETOR.Data.Convert.ToInt32(row["Qty"]) > 0)
+                if (CYDETOR.Data.Convert.ToDecimal(row["Qty"]) > 0)
                 {
-                    row["OutQty"] = CYDETOR.Data.Convert.ToInt32(row["Qty"]);
+                    row["OutQty"] = CYDETOR.Data.Convert.ToDecimal(row["Qty"]);
                     row["InQty"] = DBNull.Value;
                 }
-                else if (CYDETOR.Data.Convert.ToInt32(row["Qty"]) < 0)
+                else if (CYDETOR.Data.Convert.ToDecimal(row["Qty"]) < 0)
                 {
-                    row["InQty"] = -CYDETOR.Data.Convert.ToInt32(row["Qty"]);
+                    row["InQty"] = -CYDETOR.Data.Convert.ToDecimal(row["Qty"]);
                     row["OutQty"] = DBNull.Value;
                 }
             }
