@@ -72,14 +72,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
 					// A positive Qty becomes OutQty and a negative Qty becomes InQty as a positive
 					// number, e.g. Qty -5 gives InQty 5 with OutQty null. When Qty is zero, both
 					// fields stay as they were.
-					if (CYDETOR.Data.Convert.ToInt32(row["Qty"]) > 0)
+					if (CYDETOR.Data.Convert.ToDecimal(row["Qty"]) > 0)
 					{
-						row["OutQty"] = CYDETOR.Data.Convert.ToInt32(row["Qty"]);
+						row["OutQty"] = CYDETOR.Data.Convert.ToDecimal(row["Qty"]);
 						row["InQty"] = DBNull.Value;
 					}
-					else if (CYDETOR.Data.Convert.ToInt32(row["Qty"]) < 0)
+					else if (CYDETOR.Data.Convert.ToDecimal(row["Qty"]) < 0)
 					{
-						row["InQty"] = -CYDETOR.Data.Convert.ToInt32(row["Qty"]);
+						row["InQty"] = -CYDETOR.Data.Convert.ToDecimal(row["Qty"]);
 						row["OutQty"] = DBNull.Value;
 					}
 				}
