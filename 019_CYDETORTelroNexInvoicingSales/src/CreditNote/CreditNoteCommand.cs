@@ -1371,9 +1371,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                             if (total <= finalTotal)
                             {
                                 arCreditNote.KnockOff(refType, Convert.ToInt64(refRow["ReferDocKey"]), total);
-                                // In this branch the budget is reduced by the invoice's
-                                // FinalTotal, not by the amount just knocked off.
-                                finalTotal -= finalTotalInv;
+                                // In this branch the budget is reduced by the amount just
+                                // knocked off.
+                                finalTotal -= total;
                             }
                             else
                             {
