@@ -647,7 +647,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
 
             // Rows.Find below needs a primary key and throws without one, so a grid table that has
             // none gets no live updates at all.
-            if (t.PrimaryKey.Length == 0)
+            if (t == null || t.PrimaryKey.Length == 0)
                 return; //it is not destroyed
 
             System.Data.DataTable t1 = ds.Tables["Master"];

@@ -853,7 +853,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             DataTable table = (DataTable)goodsReceivedNoteGrid1.DataSource;
             // Rows.Find needs a primary key on the grid table and throws without one, so the
             // update is skipped and the list stays as it was until the next refresh.
-            if (table.PrimaryKey.Length == 0)
+            if (table == null || table.PrimaryKey.Length == 0)
                 return;
             DataTable updateTable = ds.Tables["Master"];
             long docKey = CYDETOR.Data.Convert.ToInt64(updateTable.Rows[0]["DocKey"]);

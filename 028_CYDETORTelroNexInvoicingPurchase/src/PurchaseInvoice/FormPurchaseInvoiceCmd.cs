@@ -694,7 +694,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 			DataTable detachedTable = (DataTable)this.purchaseInvoiceGrid1.DataSource;
 			// Rows.Find needs a primary key, so a table without one is left as it is until the
 			// next reload.
-			if (detachedTable.PrimaryKey.Length == 0)
+			if (detachedTable == null || detachedTable.PrimaryKey.Length == 0)
 				return;
 
 			DataTable masterTable = ds.Tables["Master"];

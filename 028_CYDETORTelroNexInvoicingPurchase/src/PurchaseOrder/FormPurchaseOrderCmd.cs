@@ -566,7 +566,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             DataTable grid = (DataTable)purchaseOrderGrid1.DataSource;
 
             // don't have primary key
-            if (grid.PrimaryKey.Length == 0)
+            if (grid == null || grid.PrimaryKey.Length == 0)
                 return;
 
             DataTable masterTable = ds.Tables["Master"];

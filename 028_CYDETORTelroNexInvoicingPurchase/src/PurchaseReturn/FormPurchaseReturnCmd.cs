@@ -478,7 +478,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn {
 		/// </summary>
 		private void UpdateDataSet(System.Data.DataSet ds, AsyncDataSetUpdateAction action) {
 			System.Data.DataTable orgDataTable = (System.Data.DataTable)this.purchaseReturnGrid1.DataSource;
-			if (orgDataTable.PrimaryKey.Length == 0) return;
+			if (orgDataTable == null || orgDataTable.PrimaryKey.Length == 0) return;
 
 			System.Data.DataTable changedDataTable = ds.Tables["Master"];
 			// Only the first row of the Master table is read, so the pushed dataset must hold at

@@ -535,7 +535,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
             DataTable masterGrid = (DataTable)this.supplierConsignmentGrid.DataSource;
             // Rows.Find needs a primary key on the grid table and throws without one, so updates
             // are ignored until the loaded table has a key.
-            if (masterGrid.PrimaryKey.Length == 0)
+            if (masterGrid == null || masterGrid.PrimaryKey.Length == 0)
                 return;
 
             DataTable masterData = ds.Tables["Master"];
