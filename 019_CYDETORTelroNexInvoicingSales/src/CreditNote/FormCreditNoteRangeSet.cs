@@ -157,6 +157,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                         foreach (int rowHandle in selectedRows)
                         {
                             dataRowItem = gridView.GetDataRow(rowHandle);
+                            columnLockEntity = null;
                             if (dataRowItem != null)
                             {
                                 // Only lines with DtlType "N" or "P" are changed. Other detail

@@ -476,6 +476,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                         foreach (int rowHandle in rowHandles)
                         {
                             DataRow row = gridView.GetDataRow(rowHandle);
+                            columnLockEntity = null;
                             if (row != null)
                             {
                                 if (row["DtlType"].ToString() == "N" || row["DtlType"].ToString() == "P")
