@@ -11,7 +11,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CustomerPriceList
 	{
 		/// <summary>
 		/// Builds a WHERE clause from every filter except price category. The agent restriction is
-		/// appended only when another filter already produced SQL.
+		/// applied whenever it produces SQL, with or without other filters.
 		/// </summary>
 		private string GetWhereSQL(SqlCommand cmd)
 		{
@@ -33,6 +33,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CustomerPriceList
 					sql = sql + " AND " + agentSql;
 				return "WHERE " + sql;
 			}
+			if (agentSql.Length > 0)
+				return "WHERE " + agentSql;
 			// An empty string means no WHERE clause at all.
 			return "";
 		}

@@ -760,6 +760,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierPriceList
             }
             else
             {
+                if (strSalesAgentRestriction.Length > 0)
+                    return "WHERE " + strSalesAgentRestriction;
                 return "";
             }
         }
