@@ -300,9 +300,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote {
 
         public bool Cancel {
             get { return myCancel; }
-            // Any assignment sets the flag to true, even assigning false, so once a handler sets
-            // Cancel it cannot be cleared by a later handler.
-            set { myCancel = true; }
+            // The flag takes the assigned value, so a later handler can clear it by assigning
+            // false.
+            set { myCancel = value; }
         }
     }
 
@@ -488,9 +488,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote {
 
         public bool Cancel {
             get { return myCancel; }
-            // Any assignment sets the flag to true, even assigning false, so once a handler sets
-            // Cancel it cannot be cleared by a later handler.
-            set { myCancel = true; }
+            // The flag takes the assigned value, so a later handler can clear it by assigning
+            // false.
+            set { myCancel = value; }
         }
     }
 

@@ -288,7 +288,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
             }
             set
             {
-                myCancel = true;
+                myCancel = value;
             }
         }
     }

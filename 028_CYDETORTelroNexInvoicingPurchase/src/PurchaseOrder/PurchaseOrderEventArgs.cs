@@ -241,7 +241,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
         public bool Cancel
         {
             get { return myCancel; }
-            set { myCancel = true; }
+            set { myCancel = value; }
         }
     }
 
@@ -487,7 +487,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 		public bool Cancel
 		{
 			get { return myCancel; }
-			set { myCancel = true; }
+			set { myCancel = value; }
 		}
 	}
 
