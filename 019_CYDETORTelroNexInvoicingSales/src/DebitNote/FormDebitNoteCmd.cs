@@ -1083,7 +1083,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
             // Rows.Find needs a primary key and throws MissingPrimaryKeyException without one.
             // When the table has no key, the update is skipped and the grid stays as it was until
             // the next refresh.
-            if (gridDataTable.PrimaryKey.Length == 0)
+            if (gridDataTable == null || gridDataTable.PrimaryKey.Length == 0)
             {
                 return;
             }
