@@ -10,6 +10,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 	public class FormEditDebitNoteData : DevExpress.XtraEditors.XtraForm
 	{
 		DebitNoteCommand myCommand;
+		private bool mySaveFailed;
 
 		private System.ComponentModel.IContainer components;
 
@@ -90,8 +91,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 				{
 					case System.Windows.Forms.DialogResult.Yes:
 						// Save closes the form itself on success; if it fails, the error is shown
-						// and closing still goes on.
+						// and the window stays open with its edits.
 						this.Save();
+						e.Cancel = mySaveFailed;
 						break;
 					case System.Windows.Forms.DialogResult.No:
 						e.Cancel = false;
@@ -536,11 +538,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 		{
 			try
 			{
+				mySaveFailed = false;
 				myCommand.SaveDocumentInfoTable(gridControl.DataSource as System.Data.DataTable);
 				this.Close();
 			}
 			catch (AppException exp)
 			{
+				mySaveFailed = true;
 				AppMessage.ShowErrorMessage(exp.Message);
 			}
 		}
