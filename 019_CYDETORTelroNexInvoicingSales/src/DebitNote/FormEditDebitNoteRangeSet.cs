@@ -115,8 +115,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 		/// </summary>
 		public static void RangeSet(IWin32Window owner, GridView gridView, CYDETOR.Data.DBSetting dbSetting, CYDETOR.Application.FillRowValueDelegate fillRowValueDelegate)
 		{
-			// The using block disposes the form on every exit path, including a return from inside
-			// the column loop.
+			// The using block disposes the form on every exit path.
 			using (FormEditDebitNoteRangeSet frmEdit = new FormEditDebitNoteRangeSet(dbSetting))
 			{
 
@@ -124,7 +123,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 				// cast throw.
 				foreach (DataColumn col in ((DataTable)gridView.GridControl.DataSource).Columns)
 				{
-					if (col.MaxLength==0) return;
+					if (col.MaxLength==0) continue;
 
 					// Column names match without regard to case, so the editors accept no more
 					// characters than the matching columns hold.
