@@ -40,6 +40,8 @@ namespace CYDETOR.TelroNex.GSTProcessor
         public GSTCapitalGoodsDetailRecord NewDetail()
         {
             GSTCapitalGoodsMaintainanceDetail detail = myGSTCapitalGoods.AddDetail();
+            if (detail == null)
+                return null;
             // Refreshes the snapshot so DetailCount and GetDetailRecord include the line just
             // added.
             myDetailRows = myGSTCapitalGoods.GetValidDetailRows();

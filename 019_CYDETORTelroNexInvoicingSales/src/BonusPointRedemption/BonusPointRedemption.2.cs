@@ -255,6 +255,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption
         public BonusPointRedemptionDetailRecord NewDetail()
         {
             BonusPointRedemptionDetail detail = myBonusPointRedemption.AddDetail();
+            if (detail == null)
+                return null;
             // The cached rows are read again after adding, so DetailCount and GetDetailRecord
             // include the new line.
             myDetailRows = myBonusPointRedemption.GetValidDetailRows();

@@ -51,8 +51,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
         public CancelSODetailRecord NewDetail()
         {
             CancelSODetail detail = myCancelSO.AddDetail();
+            if (detail == null)
+                return null;
             // The snapshot is refreshed so DetailCount includes the new line. If AddDetail returns
-            // null, the following line throws.
+            // null (a script declined the line), null is returned above.
             myDetailRows = myCancelSO.GetValidDetailRows();
             return new CancelSODetailRecord(DBSetting, detail.DetailRow);
         }

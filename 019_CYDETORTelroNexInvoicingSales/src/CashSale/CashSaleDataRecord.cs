@@ -249,6 +249,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
         public CashSaleDetailRecord NewDetail()
         {
             CashSaleDetail detail = myCashSale.AddDetail();
+            if (detail == null)
+                return null;
             myDetailRows = myCashSale.GetValidDetailRows();
             // The new line is returned as a fresh record over the same row, so writes through it
             // change the document.

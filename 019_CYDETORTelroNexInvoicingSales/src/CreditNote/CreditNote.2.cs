@@ -76,6 +76,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote {
     
     public CreditNoteDetailRecord NewDetail() {
       CreditNoteDetail detail = myCreditNote.AddDetail();
+      if (detail == null)
+        return null;
       // Re-read the rows after adding, otherwise DetailCount and the index methods would not
       // include the new line. The snapshot is refreshed before the wrapper is built, so the
       // returned record and the array agree.

@@ -175,6 +175,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
         public DebitNoteDetailRecord NewDetail()
         {
             DebitNoteDetail d = myDebitNote.AddDetail();
+            if (d == null)
+                return null;
             myDetailRows = myDebitNote.GetValidDetailRows();
             // Wraps the new row in a fresh record rather than returning the detail, so callers get
             // the script record type.

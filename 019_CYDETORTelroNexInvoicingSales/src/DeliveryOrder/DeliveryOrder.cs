@@ -530,6 +530,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder {
 
 		public DeliveryOrderDetailRecord NewDetail() {
 			DeliveryOrderDetail d = myDeliveryOrder.AddDetail();
+			if (d == null)
+				return null;
 			myDetailRows = myDeliveryOrder.GetValidDetailRows();
 			return new DeliveryOrderDetailRecord(d.DetailRow, myDeliveryOrder);
 		}

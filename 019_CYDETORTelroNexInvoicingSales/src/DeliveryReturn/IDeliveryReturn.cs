@@ -73,6 +73,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
         public DeliveryReturnDetailRecord NewDetail()
         {
             DeliveryReturnDetail detail = myDeliveryReturn.AddDetail();
+            if (detail == null)
+                return null;
             myDetailRows = myDeliveryReturn.GetValidDetailRows();
             return new DeliveryReturnDetailRecord(DBSetting, detail.DetailRow);
         }

@@ -90,6 +90,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
         public InvoiceDetailRecord NewDetail()
         {
             InvoiceDetail detail = myInvoice.AddDetail();
+            if (detail == null)
+                return null;
             // The snapshot is re-read after adding so that DetailCount and GetDetailRecord include
             // the new line. Without this, an index for the new line would fall outside the array.
             myDetailRows = myInvoice.GetValidDetailRows();

@@ -479,8 +479,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
         public CancelPODetailRecord NewDetail()
         {
             // The detail snapshot is refreshed after adding, so DetailCount includes the new line.
-            // AddDetail can return null when a script cancels, and detail.DetailRow then throws.
+            // AddDetail can return null when a script cancels; NewDetail then returns null.
             CancelPODetail detail = myCancelPO.AddDetail();
+            if (detail == null)
+                return null;
             myDetailRows = myCancelPO.GetValidDetailRows();
             return new CancelPODetailRecord(this.DBSetting, detail.DetailRow);
         }

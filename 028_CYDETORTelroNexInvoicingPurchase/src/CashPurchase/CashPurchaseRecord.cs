@@ -126,6 +126,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
         {
 
             CashPurchaseDetail detail = myCashPurchase.AddDetail();
+            if (detail == null)
+                return null;
 
 
             // Must run after AddDetail; otherwise the cached array is missing the new row and

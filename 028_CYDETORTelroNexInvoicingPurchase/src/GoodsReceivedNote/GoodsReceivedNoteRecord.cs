@@ -170,9 +170,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 		/// <returns></returns>
 		public GoodsReceivedNoteDetailRecord NewDetail()
 		{
-		    // AddDetail can return null when a script cancels the new line; detail.DetailRow would
-		    // then throw.
+		    // AddDetail can return null when a script cancels the new line; NewDetail then returns
+		    // null.
 		    GoodsReceivedNoteDetail detail = myGoodsReceivedNote.AddDetail();
+		    if (detail == null)
+		        return null;
 		    myDetailRows = myGoodsReceivedNote.GetValidDetailRows();
 		    return new GoodsReceivedNoteDetailRecord(detail.DetailRow, myGoodsReceivedNote);
 		}

@@ -528,8 +528,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
 
         public GoodsReturnDetailRecord NewDetail()
         {
-            // A null from AddDetail, such as a cancelled detail, makes the next line throw.
+            // A null from AddDetail, such as a cancelled detail, is returned as null.
             GoodsReturnDetail rec = this.myGoodsReturn.AddDetail();
+            if (rec == null)
+                return null;
             this.myDetailRows = this.myGoodsReturn.GetValidDetailRows();
             return new GoodsReturnDetailRecord(this.DBSetting, rec.DetailRow);
         }

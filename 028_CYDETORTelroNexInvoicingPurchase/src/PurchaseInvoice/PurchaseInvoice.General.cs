@@ -214,6 +214,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
         public PurchaseInvoiceDetailRecord NewDetail()
         {
             PurchaseInvoiceDetail detail = myPurchaseInvoice.AddDetail();
+            if (detail == null)
+                return null;
             myDetailRows = myPurchaseInvoice.GetValidDetailRows();
             return new PurchaseInvoiceDetailRecord(detail.DetailRow, myPurchaseInvoice);
         }

@@ -43,6 +43,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 		public PurchaseOrderDetailRecord NewDetail()
 		{
 			PurchaseOrderDetail detail = myPurchaseOrder.AddDetail();
+			if (detail == null)
+				return null;
 			// Rebuild the snapshot so that DetailCount and GetDetailRecord include the row just
 			// added.
 			myDetailRows = myPurchaseOrder.GetValidDetailRows();

@@ -818,9 +818,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 
         public PurchaseReturnDetailRecord NewDetail()
         {
-            // NewDetail does not check for null: if AddDetail returns null, reading d.DetailRow
-            // throws.
+            // If AddDetail returns null (a script declined the line), NewDetail returns null.
             PurchaseReturnDetail d = myPurchaseReturn.AddDetail();
+            if (d == null)
+                return null;
             myDetailRows = myPurchaseReturn.GetValidDetailRows();
             return new PurchaseReturnDetailRecord(d.DetailRow, myPurchaseReturn);
         }

@@ -553,6 +553,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 		public RequestQuotationDetailRecord NewDetail()
 		{
 			RequestQuotationDetail detail = this.myRequestQuotation.AddDetail();
+			if (detail == null)
+				return null;
 			myDetailRows = myRequestQuotation.GetValidDetailRows();
 			return new RequestQuotationDetailRecord(DBSetting, detail.DetailRow);
 		}

@@ -386,7 +386,7 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
         public ItemPackageMaintainanceDetail AddDetail()
         {
             // In View mode this returns null instead of throwing, so callers must check for null.
-            // ItemPackageMasterRecord.NewDetail does not check and will throw.
+            // ItemPackageMasterRecord.NewDetail passes the null on.
             if (myAction == Action.View)
                 return null;
 

@@ -47,9 +47,11 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
         /// </summary>
         public ItemPackageDetailRecord NewDetail()
         {
-            // AddDetail returns null in View mode, so this throws unless the package is in Edit or
-            // New mode.
+            // AddDetail returns null in View mode, so this returns null unless the package is in
+            // Edit or New mode.
             ItemPackageMaintainanceDetail result = myItemPackage.AddDetail();
+            if (result == null)
+                return null;
             myDetailRows = myItemPackage.GetValidDetailRows();
             return new ItemPackageDetailRecord(result.DetailRow);
         }
