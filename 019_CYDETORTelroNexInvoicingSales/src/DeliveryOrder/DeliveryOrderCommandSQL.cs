@@ -719,7 +719,7 @@ public class DeliveryOrderCommandSQL : DeliveryOrderCommand{
         SqlConnection connection = new SqlConnection(myDBSetting.ConnectionString);
         // An order is outstanding only if none of its lines has a transferred quantity and it is
         // transferable, not cancelled, and has no target document.
-        string sql1 = " SELECT  *  FROM DO A, DODTL B WHERE  (A.DocKey NOT IN  (SELECT DISTINCT B.DocKey  FROM DODTL A, DO B WHERE A.DocKey = B.DocKey AND  (A.TransferedQty > 0) AND ((B.Transferable = 'T') AND  (B.Cancelled = 'F')) UNION ALL SELECT DISTINCT DocKey FROM DO  WHERE (Transferable = 'F') OR (Cancelled = 'T') OR (ToDocType IS NOT NULL))) AND {0}";
+        string sql1 = " SELECT  *  FROM DO A, DODTL B WHERE A.DocKey = B.DocKey AND (A.DocKey NOT IN  (SELECT DISTINCT B.DocKey  FROM DODTL A, DO B WHERE A.DocKey = B.DocKey AND  (A.TransferedQty > 0) AND ((B.Transferable = 'T') AND  (B.Cancelled = 'F')) UNION ALL SELECT DISTINCT DocKey FROM DO  WHERE (Transferable = 'F') OR (Cancelled = 'T') OR (ToDocType IS NOT NULL))) AND {0}";
         string sql2 = " Select A.*, C.DocDate as ToDocDate, C.DocNo as ToDocNo from DO A Inner Join DODTL B ON (A.DocKey = B.DocKey) LEFT OUTER JOIN Debtor ON (A.DebtorCode=Debtor.AccNo) LEFT OUTER JOIN Area ON (Debtor.AreaCode=Area.AreaCode), DR C Where A.Transferable = 'T' and A.ToDocKey is not null and A.ToDocKey = C.DocKey and {0} ";
         string sql3 = " Select A.*, C.DocDate as ToDocDate, C.DocNo as ToDocNo from DO A Inner Join DODTL B ON (A.DocKey = B.DocKey) LEFT OUTER JOIN Debtor ON (A.DebtorCode=Debtor.AccNo) LEFT OUTER JOIN Area ON (Debtor.AreaCode=Area.AreaCode), IV C Where A.Transferable = 'T' and A.ToDocKey is not null and A.ToDocKey = C.DocKey and {0} ";
         string sql4 = " Select A.*, C.DocDate as ToDocDate, C.DocNo as ToDocNo from DO A Inner Join DODTL B ON (A.DocKey = B.DocKey) LEFT OUTER JOIN Debtor ON (A.DebtorCode=Debtor.AccNo) LEFT OUTER JOIN Area ON (Debtor.AreaCode=Area.AreaCode), CS C Where A.Transferable = 'T' and A.ToDocKey is not null and A.ToDocKey = C.DocKey and {0} ";
@@ -849,10 +849,9 @@ public class DeliveryOrderCommandSQL : DeliveryOrderCommand{
     {
         
         SqlConnection connection = new SqlConnection(myDBSetting.ConnectionString);
-        // This SQL already ends in a closed WHERE clause and has no {0}. Format leaves it
-        // unchanged, so the criteria string is not added to this query; only the agent filter is
-        // appended.
-        string sql1 = "SELECT  *  FROM DO Left Outer Join Debtor B On DO.DebtorCode = B.AccNo WHERE (DocKey NOT IN  (SELECT DISTINCT B.DocKey  FROM DODTL A, DO B WHERE A.DocKey = B.DocKey AND  (A.TransferedQty > 0) AND ((B.Transferable = 'T') AND (B.Cancelled = 'F')) UNION ALL SELECT DISTINCT DocKey FROM DO WHERE (Transferable = 'F') OR (Cancelled = 'T')  OR (ToDocType IS NOT NULL))) ";
+        // The criteria string is added through {0}, and the agent filter is appended after it.
+        // Debtor takes alias D, the alias the criteria's area and debtor type filters use.
+        string sql1 = "SELECT  *  FROM DO Left Outer Join Debtor D On DO.DebtorCode = D.AccNo WHERE (DocKey NOT IN  (SELECT DISTINCT B.DocKey  FROM DODTL A, DO B WHERE A.DocKey = B.DocKey AND  (A.TransferedQty > 0) AND ((B.Transferable = 'T') AND (B.Cancelled = 'F')) UNION ALL SELECT DISTINCT DocKey FROM DO WHERE (Transferable = 'F') OR (Cancelled = 'T')  OR (ToDocType IS NOT NULL))) AND {0} ";
         string sql2 = " Select DO.*, DR.DocDate as ToDocDate, DR.DocNo as ToDocNo from DO LEFT OUTER JOIN Debtor B ON (DO.DebtorCode=B.AccNo) LEFT OUTER JOIN Area ON (B.AreaCode=Area.AreaCode), DR Where DO.Transferable = 'T' and DO.ToDocKey is not null and DO.ToDocKey = DR.DocKey and {0} ";
         string sql3 = " Select DO.*, IV.DocDate as ToDocDate, IV.DocNo as ToDocNo from DO LEFT OUTER JOIN Debtor B ON (DO.DebtorCode=B.AccNo) LEFT OUTER JOIN Area ON (B.AreaCode=Area.AreaCode), IV Where DO.Transferable = 'T' and DO.ToDocKey is not null and DO.ToDocKey = IV.DocKey and {0} ";
         string sql4 = " Select DO.*, CS.DocDate as ToDocDate, CS.DocNo as ToDocNo from DO LEFT OUTER JOIN Debtor B ON (DO.DebtorCode=B.AccNo) LEFT OUTER JOIN Area ON (B.AreaCode=Area.AreaCode), CS Where DO.Transferable = 'T' and DO.ToDocKey is not null and DO.ToDocKey = CS.DocKey and {0} ";
