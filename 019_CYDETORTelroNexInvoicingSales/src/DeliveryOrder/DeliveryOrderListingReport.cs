@@ -432,6 +432,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
         /// </summary>
         public object GetDocumentListingReportDataSource(long[] docKeys, DeliveryOrderReportingCriteria criteria, DeliveryOrderAdvanceCriteria advancedCriteria)
         {
+            if (criteria == null)
+                criteria = new DeliveryOrderReportingCriteria();
             DataSet dsReportData = LoadDocumentListingReportData(docKeys, criteria);
             return PreparingDocumentListingReportDataSet(dsReportData, docKeys, criteria, ListingStyleReportType, advancedCriteria);
         }

@@ -352,6 +352,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
 
         public object GetDocumentListingReportDataSource(long[] docKeys, DeliveryReturnReportingCriteria criteria, DeliveryReturnAdvanceCriteria advancedCriteria)
         {
+            if (criteria == null)
+                criteria = new DeliveryReturnReportingCriteria();
             DataSet ds = LoadDocumentListingReportData(docKeys, criteria);
 
             return PreparingDocumentListingReportDataSet(ds, docKeys, criteria, ListingStyleReportType, advancedCriteria);

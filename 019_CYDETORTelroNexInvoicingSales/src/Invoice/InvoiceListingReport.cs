@@ -477,6 +477,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
         /// </summary>
         public object GetDocumentListingReportDataSource(long[] docKeys, InvoiceReportingCriteria criteria, InvoiceAdvanceCriteria advancedCriteria)
         {
+            if (criteria == null)
+                criteria = new InvoiceReportingCriteria();
             DataSet ds = LoadDocumentListingReportData(docKeys,criteria);
             return PreparingDocumentListingReportDataSet(ds, docKeys, criteria, ListingStyleReportType, advancedCriteria);
         }
