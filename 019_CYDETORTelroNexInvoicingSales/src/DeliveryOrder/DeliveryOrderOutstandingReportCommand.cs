@@ -24,6 +24,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
         protected DBSetting myDBSetting;
 	    protected object oldDataSource = new object();
         protected string oldDocKeyList = "";
+        protected string oldDtlKeyList = "";
 	
         public DBSetting DBSetting
         {
@@ -382,10 +383,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
     
         public void PrintOutstandingListing(string dockeys, string dtlkeys, DeliveryOrderOutStandingReportingCriteria criteria, bool isDefaultReport)
         {
-            // Reloading is skipped only when the document key list, group, sort and show-criteria
-            // choice all match the previous call. Any other change to the criteria reuses the data
-            // source already built. The key list is compared with case sensitivity.
+            // Reloading is skipped only when the document and detail key lists, group, sort and
+            // show-criteria choice all match the previous call. Any other change to the criteria
+            // reuses the data source already built. The key lists are compared with case sensitivity.
             if (string.Compare(oldDocKeyList, dockeys, false) != 0 ||
+                string.Compare(oldDtlKeyList, dtlkeys, false) != 0 ||
                 oldGroupBy != criteria.GroupBy ||
                 oldSortBy != criteria.SortBy ||
                 oldShowCriteria != criteria.IsShowCriteria)
@@ -395,6 +397,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                 oldDataSource = GetOutStandingDocumentListingReportDataSource(dockeys, dtlkeys, criteria);
 
                 oldDocKeyList = dockeys;
+                oldDtlKeyList = dtlkeys;
                 oldGroupBy = criteria.GroupBy;
                 oldSortBy = criteria.SortBy;
                 oldShowCriteria = criteria.IsShowCriteria;
@@ -414,12 +417,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
             // Same cache rule as for printing; both methods share one cache, so a preview can
             // reuse data built for a print and the reverse.
             if (string.Compare(oldDocKeyList, dockeys, false) != 0 ||
+                string.Compare(oldDtlKeyList, dtlkeys, false) != 0 ||
                 oldGroupBy != criteria.GroupBy ||
                 oldSortBy != criteria.SortBy ||
                 oldShowCriteria != criteria.IsShowCriteria)
             {
                 oldDataSource = GetOutStandingDocumentListingReportDataSource(dockeys, dtlkeys, criteria);
                 oldDocKeyList = dockeys;
+                oldDtlKeyList = dtlkeys;
                 oldGroupBy = criteria.GroupBy;
                 oldSortBy = criteria.SortBy;
                 oldShowCriteria = criteria.IsShowCriteria;
