@@ -178,6 +178,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                 masterDa.Fill(mastertable);
                 detailDa.Fill(detailTable);
 
+                if (detailTable.PrimaryKey.Length == 0)
+                    detailTable.PrimaryKey = new DataColumn[] { detailTable.Columns["DtlKey"] };
+
                 // The partial-transfer lookup runs only when orders were found.
                 if (mastertable.Rows.Count > 0)
                 {
@@ -294,7 +297,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
             string detailTablesqlCommandText = @" Select DODTL.*, (COALESCE(DODTL.SmallestQty, 0) - COALESCE(DODTL.TransferedQty, 0)) As RemainingSmallestQty, " +
                @" ((COALESCE(DODTL.SmallestQty, 0) - COALESCE(DODTL.TransferedQty, 0)) / COALESCE(DODTL.Rate, 1)) As RemainingQty, " +
                @" (COALESCE(DODTL.FOCQty, 0) - COALESCE(DODTL.FOCTransferedQty, 0)) As FOCRemainingQty " +
-               @" From DODTL LEFT OUTER JOIN DO ON DO.DocKey=DODTL.DocKey Where DODTL.Transferable = 'T' And (COALESCE(DODTL.TransferedQty, 0) > 0 " +
+               @" From DODTL LEFT OUTER JOIN DO ON DO.DocKey=DODTL.DocKey " +
+               @" LEFT OUTER JOIN Debtor D ON (DO.DebtorCode = D.AccNo) " +
+               @" LEFT OUTER JOIN Item I On (DODTL.ItemCode = I.ItemCode) " +
+               @" Where DODTL.Transferable = 'T' And (COALESCE(DODTL.TransferedQty, 0) > 0 " +
               @" or COALESCE(DODTL.FOCTransferedQty, 0) > 0 or DO.ToDocType IS Not Null) And DODTL.DocKey in ({0}) AND {1}";
 
             SqlConnection myConnection = new SqlConnection(myDBSetting.ConnectionString);
@@ -412,6 +418,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
 
                     SqlDataAdapter detailDa = new SqlDataAdapter(myDLCommand);
                     detailDa.Fill(detailTable);
+                    if (detailTable.PrimaryKey.Length == 0)
+                        detailTable.PrimaryKey = new DataColumn[] { detailTable.Columns["DtlKey"] };
 
                     GetPartialTransferredTo_Table(newDS);
                 }
@@ -446,7 +454,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
 
                 // For orders transferred as a whole, the transferred and remaining values are
                 // swapped for display. Example: TransferedQty 0 and RemainingQty 5 with Rate 2
-                // become TransferedQty 5, RemainingQty 0 and RemainingSmallestQty 0. FOC values
+                // become TransferedQty 10, RemainingQty 0 and RemainingSmallestQty 0. FOC values
                 // are swapped the same way.
                 foreach (DataRow row in mastertable.Select("ToDocKey IS NOT NULL"))
                 {
@@ -459,9 +467,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                         decimal a = CYDETOR.Data.Convert.ToDecimal(detailRow["FOCTransferedQty"]);
                         decimal b = CYDETOR.Data.Convert.ToDecimal(detailRow["FOCRemainingQty"]);
 
-                        detailRow["TransferedQty"] = j;
-                        detailRow["RemainingQty"] = i;
-                        detailRow["RemainingSmallestQty"] = i * k;
+                        detailRow["TransferedQty"] = CYDETOR.Data.Convert.ToDecimal(detailRow["RemainingSmallestQty"]);
+                        detailRow["RemainingQty"] = k != 0 ? i / k : i;
+                        detailRow["RemainingSmallestQty"] = i;
                         detailRow["FOCTransferedQty"] = b;
                         detailRow["FOCRemainingQty"] = a;
                     }
