@@ -1288,9 +1288,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
         private void UpdateDataSet(System.Data.DataSet ds, AsyncDataSetUpdateAction action)
         {
             DataTable dataTable = (DataTable)deliveryOrderGrid1.DataSource;
-            // Rows.Find needs a primary key on the bound table. Without one the update is skipped,
-            // and the grid keeps its old rows until the next refresh.
-            if (dataTable.PrimaryKey.Length == 0) { return; }
+            // Rows.Find needs a primary key on the bound table. Without a bound table or a key the
+            // update is skipped, and the grid keeps its old rows until the next refresh.
+            if (dataTable == null || dataTable.PrimaryKey.Length == 0) { return; }
 
             DataTable updatedTable = ds.Tables["Master"];
             long dockey = CYDETOR.Data.Convert.ToInt64(updatedTable.Rows[0]["DocKey"]);
