@@ -170,5 +170,23 @@ namespace Tests.Sales
 			Assert.Contains(lines, line => line.Contains("WHOLESALE"));
 			Assert.DoesNotContain(lines, line => line.Contains("No Filter"));
 		}
+
+		[Fact]
+		public void DeliveryOrderListingPrintsTheTickedOrdersWhenNoRowHasFocus()
+		{
+			FormDeliveryOrderPrintListing form = (FormDeliveryOrderPrintListing)FormatterServices.GetUninitializedObject(typeof(FormDeliveryOrderPrintListing));
+			typeof(XtraForm).GetConstructor(Type.EmptyTypes).Invoke(form, null);
+			// Without an account book the form has no criteria to save when it is disposed.
+			GC.SuppressFinalize(form);
+			typeof(FormDeliveryOrderPrintListing).GetField("deliveryOrderGrid1", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new DeliveryOrderGrid());
+			DataTable orders = new DataTable();
+			orders.Columns.Add("DocKey", typeof(long));
+			orders.Columns.Add("ToBeUpdate", typeof(bool));
+			orders.Rows.Add(5L, true);
+			orders.Rows.Add(6L, false);
+			typeof(FormDeliveryOrderPrintListing).GetField("myDataTable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, orders);
+
+			Assert.Equal(new long[] { 5L }, form.GetSelectedDocKeys());
+		}
 	}
 }

@@ -1400,10 +1400,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
         {
             GridViewUtils.UpdateData(this.creditNoteGrid1.GridView);
             long[] numArray = new long[0];
-            // Returns an empty array, never null, when no row is focused (handle below 0, as in an
-            // empty grid), even if rows are ticked. Callers then show the not-selected message.
+            // Returns an empty array, never null, when no row is ticked, whichever row has focus.
+            // Callers then show the not-selected message.
             // UpdateData runs first so a tick still being edited is counted.
-            if ((this.creditNoteGrid1.GridView.FocusedRowHandle >= 0) && (this.myDataTable.Select("ToBeUpdate = True").Length != 0))
+            if (this.myDataTable.Select("ToBeUpdate = True").Length != 0)
             {
                 numArray = DataTableHelper.GetSelectedKeyArray("ToBeUpdate", "DocKey", this.myDataTable);
             }

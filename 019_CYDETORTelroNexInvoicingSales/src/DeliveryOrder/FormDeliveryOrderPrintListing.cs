@@ -1050,10 +1050,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
             // Commits a pending tick edit in the grid so the Select below sees it.
             GridViewUtils.UpdateData(deliveryOrderGrid1.GridView);
             long[] docKeyList = new long[0];
-            // Returns an empty array when no data row is focused (a negative handle, as with no
-            // rows or a group row), even if rows are ticked. Callers treat an empty result as
-            // "nothing selected".
-            if (deliveryOrderGrid1.GridView.FocusedRowHandle >= 0 && myDataTable.Select("ToBeUpdate = True").Length > 0)
+            // Returns an empty array when no row is ticked, whichever row has focus. Callers treat
+            // an empty result as "nothing selected".
+            if (myDataTable.Select("ToBeUpdate = True").Length > 0)
             {
                 docKeyList = Misc.DataTableHelper.GetSelectedKeyArray("ToBeUpdate", "DocKey", myDataTable);
             }

@@ -1044,9 +1044,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 
             GridViewUtils.UpdateData(quotationGrid1.GridView);
             long[] docKeys = new long[0];
-            // Returns an empty array unless the grid has a focused data row and at least one row
-            // is ticked. Callers treat an empty array as "nothing selected".
-            if (quotationGrid1.GridView.FocusedRowHandle >= 0 && myDataTable.Select("ToBeUpdate = True").Length > 0) 
+            // Returns an empty array when no row is ticked, whichever row has focus. Callers treat
+            // an empty array as "nothing selected".
+            if (myDataTable.Select("ToBeUpdate = True").Length > 0) 
                 docKeys = DataTableHelper.GetSelectedKeyArray("ToBeUpdate", "DocKey", myDataTable);
 
             return docKeys;

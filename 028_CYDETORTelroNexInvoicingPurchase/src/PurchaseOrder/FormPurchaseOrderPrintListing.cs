@@ -364,9 +364,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder {
 			// by the Select below.
 			GridViewUtils.UpdateData(purchaseOrderGrid1.GridView);
             long[] result = new long[0];
-            // Returns an empty array when no row is focused or nothing is ticked. The preview and
-            // print handlers treat an empty result as "nothing selected" and stop there.
-            if (purchaseOrderGrid1.GridView.FocusedRowHandle >= 0 && myDataTable.Select("ToBeUpdate = True").Length != 0) {
+            // Returns an empty array when nothing is ticked, whichever row has focus. The preview
+            // and print handlers treat an empty result as "nothing selected" and stop there.
+            if (myDataTable.Select("ToBeUpdate = True").Length != 0) {
                 result = DataTableHelper.GetSelectedKeyArray("ToBeUpdate", "DocKey", myDataTable);
             }
             return result;
