@@ -165,6 +165,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                                 // type are left as they are.
                                 if (focusedRow["DtlType"].ToString() == "N" || focusedRow["DtlType"].ToString() == "P")
                                 {
+                                    columnLock = null;
                                     if (focusedRow["DtlType"].ToString() == "N")
                                     {
                                         // A row with no transfer source takes the package lock. A
