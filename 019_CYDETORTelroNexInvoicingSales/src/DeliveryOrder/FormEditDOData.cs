@@ -28,6 +28,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
     public class FormEditDOData : XtraForm
     {
         private DeliveryOrderCommand myCommand;
+        private bool saveSucceeded;
         private IContainer components;
         private PanelControl panel1;
         private SimpleButton sbtnRangeSet;
@@ -97,6 +98,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                 if (result == DialogResult.Yes)
                 {
                     this.Save();
+                    // Keeps the form open when the save failed, so the edits are not lost.
+                    e.Cancel = !this.saveSucceeded;
                 }
                 else if (result == DialogResult.No)
                 {
@@ -150,9 +153,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
 
         private void Save()
         {
+            this.saveSucceeded = false;
             try
             {
                 ((InvoicingCommonCommand) this.myCommand).SaveDocumentInfoTable((DataTable) this.gridControl.DataSource);
+                this.saveSucceeded = true;
                 // Closes only after a successful save; on AppException the message is shown and
                 // the form stays open.
                 base.Close();
