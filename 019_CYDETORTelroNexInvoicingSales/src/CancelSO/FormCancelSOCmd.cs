@@ -724,7 +724,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
                         docNo = row["DocNo"].ToString();
                     else
                         docNo = "(Internal DocKey=" + row["DocKey"].ToString() + ")";
-                    return CYDETOR.Data.Convert.ToInt32(row["DocKey"]);
+                    return CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
                 }
                 else
                     return -1;

@@ -629,7 +629,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                     else
                         docNo = "(Internal DocKey=" + r["DocKey"].ToString() + ")";
 
-                    return (CYDETOR.Data.Convert.ToInt32(r["DocKey"]));
+                    return (CYDETOR.Data.Convert.ToInt64(r["DocKey"]));
                 }
             }
             else

@@ -1056,7 +1056,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                         docNo = "(Internal DocKey=" + focusedRow["DocKey"].ToString() + ")";
                     }
 
-                    return CYDETOR.Data.Convert.ToInt32(focusedRow["DocKey"]);
+                    return CYDETOR.Data.Convert.ToInt64(focusedRow["DocKey"]);
                 }
                 else
                 {

@@ -1267,7 +1267,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                     if (row.Table.Columns.Contains("DocNo")) { docNo = row["DocNo"].ToString(); }
                     else { docNo = string.Format("(Internal DocKey={0})", row["DocKey"]); }
 
-                    return CYDETOR.Data.Convert.ToInt32(row["DocKey"]);
+                    return CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
                 }
             }
             else

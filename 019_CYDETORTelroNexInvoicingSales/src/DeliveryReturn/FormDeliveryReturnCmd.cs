@@ -1145,7 +1145,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
                     {
                         docNo = "(Internal DocKey=" + dr["DocKey"].ToString() + ")";
                     }
-                    return CYDETOR.Data.Convert.ToInt32(dr["DocKey"]);
+                    return CYDETOR.Data.Convert.ToInt64(dr["DocKey"]);
                 }
                 else
                 {
@@ -1169,7 +1169,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
         void UpdateDataSet(DataSet ds, AsyncDataSetUpdateAction action)
         {
             DataTable dt = (DataTable)deliveryReturnGrid1.DataSource;
-            if (dt.PrimaryKey.Length == 0) return;
+            if (dt == null || dt.PrimaryKey.Length == 0) return;
             DataTable dataTable = ds.Tables["Master"];
             long dockey = CYDETOR.Data.Convert.ToInt64(dataTable.Rows[0]["DocKey"]);
             DataRow dbr = dt.Rows.Find(dockey);

@@ -1330,7 +1330,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                         // then name the key instead; DocKey 42 gives "(Internal DocKey=42)".
                         docNo = "(Internal DocKey=" + focusRow["DocKey"].ToString() + ")";
                     }
-                    return CYDETOR.Data.Convert.ToInt32(focusRow["DocKey"]);
+                    return CYDETOR.Data.Convert.ToInt64(focusRow["DocKey"]);
                 }
                 else
                     return -1;

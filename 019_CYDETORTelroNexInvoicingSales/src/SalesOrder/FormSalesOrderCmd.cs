@@ -734,7 +734,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 					}
 					// The key is read as Int32 and widened to long, so this path assumes keys
 					// within Int32 range.
-					return CYDETOR.Data.Convert.ToInt32(row["DocKey"]);
+					return CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
 				}
 				return -1L;
 		    }

@@ -829,7 +829,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                         docNo = dr["DocNo"].ToString();
                     else
                         docNo = "(Internal DocKey=" + dr["DocKey"].ToString() + ")";
-                    return CYDETOR.Data.Convert.ToInt32(dr["DocKey"]);
+                    return CYDETOR.Data.Convert.ToInt64(dr["DocKey"]);
                 }
                 else
                     return -1;

@@ -668,7 +668,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 						docNo = dataRow["DocNo"].ToString();
 					else
 						docNo = "(Internal DocKey=" + dataRow["DocKey"].ToString() + ")";
-					return CYDETOR.Data.Convert.ToInt32(dataRow["DocKey"]);
+					return CYDETOR.Data.Convert.ToInt64(dataRow["DocKey"]);
 				}
 				else
 					return -1;

@@ -461,7 +461,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn {
 						// a DocNo column.
 						docNo = "(Internal DocKey=" + row["DocKey"].ToString() + ")";
 					}
-					return CYDETOR.Data.Convert.ToInt32(row["DocKey"]);
+					return CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
 				} else {
 					return -1;
 				}

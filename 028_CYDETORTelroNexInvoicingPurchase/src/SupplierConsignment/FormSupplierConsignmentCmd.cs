@@ -611,7 +611,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment
                     // Callers pass an empty string. Passing null skips reading DocNo.
                     if (docNo != null)
                         docNo = row["DocNo"].ToString();
-                    return CYDETOR.Data.Convert.ToInt32(row["DocKey"]);
+                    return CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
                 }
 
                 return -1;
