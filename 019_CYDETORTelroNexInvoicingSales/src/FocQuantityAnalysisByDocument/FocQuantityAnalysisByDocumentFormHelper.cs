@@ -262,14 +262,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.FocQuantityAnalysisByDocument {
 			dsReports.Tables[0].Columns.Add("GroupIDName", System.Type.GetType("System.String"));
 			dsReports.Tables[0].Columns.Add("GroupIDDescription", System.Type.GetType("System.String"));
 			dsReports.Tables[0].Columns.Add("SortID", System.Type.GetType("System.String"));
-			// SortID holds text, so dates and numbers sort as strings; for example, 10 sorts
-			// before 9.
+			// SortID holds text, so numbers sort as strings; for example, 10 sorts before 9.
+			// Dates are written year first, so they sort in date order.
 			foreach (DataRow dr in dsReports.Tables[0].Rows) {
 				if (Criteria != null) {
 					if (Criteria.SortBy == FocQuantityAnalysisByDocumentSortByOption.DocumentNo) {
 						dr["SortID"] = dr["DocNo"].ToString();
 					} else if (Criteria.SortBy == FocQuantityAnalysisByDocumentSortByOption.DocumentDate) {
-						dr["SortID"] = dr["DocDate"].ToString();
+						dr["SortID"] = dr["DocDate"] is DateTime ? ((DateTime)dr["DocDate"]).ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture) : dr["DocDate"].ToString();
 					} else if (Criteria.SortBy == FocQuantityAnalysisByDocumentSortByOption.DebtorCode) {
 						dr["SortID"] = dr["DebtorCode"].ToString();
 					} else if (Criteria.SortBy == FocQuantityAnalysisByDocumentSortByOption.SalesAgent) {

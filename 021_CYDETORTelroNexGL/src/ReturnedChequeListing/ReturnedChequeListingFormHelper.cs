@@ -222,12 +222,12 @@ namespace CYDETOR.TelroNex.GL.ReturnedChequeListing
             {
                 if (this.Criteria != null)
                 {
-                    // SortID is text, so a date sort compares DocDate's string form, which orders
-                    // by the text and not the date.
+                    // SortID is text, so a date sort writes DocDate year first, which orders by
+                    // the date.
                     if (this.Criteria.SortBy == SortByOption.DocumentNo)
                         dr["SortID"] = dr["DocNo"].ToString();
                     else if (this.Criteria.SortBy == SortByOption.DocumentDate)
-                        dr["SortID"] = dr["DocDate"].ToString();
+                        dr["SortID"] = dr["DocDate"] is DateTime ? ((DateTime)dr["DocDate"]).ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture) : dr["DocDate"].ToString();
                 }
             }
             // Default tables go in last, after Master and Report Option are in place.
