@@ -429,13 +429,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
 
             // FinalTotal falls back to NetTotal plus RoundAdj, written straight into the master
             // row. For example, 99.98 + 0.02 gives 100.00.
-            if (myCashSale.FinalTotal == DBNull.Value)
-            {
-                myCashSale.DataTableMaster.Rows[0]["FinalTotal"] = (decimal)myCashSale.NetTotal + (decimal)myCashSale.RoundAdj;
-            }
             if (myCashSale.RoundAdj == DBNull.Value)
             {
                 myCashSale.DataTableMaster.Rows[0]["RoundAdj"] = 0;
+            }
+            if (myCashSale.FinalTotal == DBNull.Value)
+            {
+                myCashSale.DataTableMaster.Rows[0]["FinalTotal"] = (decimal)myCashSale.NetTotal + (decimal)myCashSale.RoundAdj;
             }
 
             // Cash received beyond the final total is not recorded as paid. For example,
@@ -725,13 +725,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
 
         private void FormPostToGL_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyPreview is on, so the form sees R and P before the focused control, and no
-            // modifier key is checked.
-            if (e.KeyCode == Keys.R)
+            // KeyPreview is on, so the form sees Ctrl+R and Ctrl+P before the focused control.
+            if (e.Control && e.KeyCode == Keys.R)
             {
                 sbtnRefresh.PerformClick();
             }
-            else if (e.KeyCode == Keys.P)
+            else if (e.Control && e.KeyCode == Keys.P)
             {
                 sbtnPost.PerformClick();
             }

@@ -622,13 +622,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                     paymentDTL.PaymentMethod = cashAccount;
                     // A missing final total is filled as NetTotal + RoundAdj, e.g. 99.98 + 0.02 =
                     // 100.00, before it is compared with the cash given.
-                    if (myCashPurchase.FinalTotal == DBNull.Value)
-                    {
-                        myCashPurchase.DataTableMaster.Rows[0]["FinalTotal"] = (decimal)myCashPurchase.NetTotal + (decimal)myCashPurchase.RoundAdj;
-                    }
                     if (myCashPurchase.RoundAdj == DBNull.Value)
                     {
                         myCashPurchase.DataTableMaster.Rows[0]["RoundAdj"] = 0;
+                    }
+                    if (myCashPurchase.FinalTotal == DBNull.Value)
+                    {
+                        myCashPurchase.DataTableMaster.Rows[0]["FinalTotal"] = (decimal)myCashPurchase.NetTotal + (decimal)myCashPurchase.RoundAdj;
                     }
                     // The payment line never records more than the final total; with 100.00 due
                     // and 120.00 handed over the line holds 100.00 and the form reports the
