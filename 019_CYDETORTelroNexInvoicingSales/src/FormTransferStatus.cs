@@ -1387,6 +1387,16 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                 colPartialUnitPrice.OptionsColumn.ShowInCustomizationForm = blnHasAccessViewPricePermission;
                 gridColumn7.OptionsColumn.ShowInCustomizationForm = blnHasAccessViewPricePermission;
 
+                // The group footers sum only amount fields, so they are dropped with the columns.
+                if (!blnHasAccessViewPricePermission)
+                {
+                    for (int i = gridViewFull.GroupSummary.Count - 1; i >= 0; i--)
+                    {
+                        if (gridViewFull.GroupSummary[i].SummaryType == DevExpress.Data.SummaryItemType.Sum)
+                            gridViewFull.GroupSummary.RemoveAt(i);
+                    }
+                }
+
             }
 
         }
