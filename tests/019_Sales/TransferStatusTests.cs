@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
+using System.Runtime.Serialization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Invoicing.Sales;
+using CYDETOR.TelroNex.Invoicing.Sales.Invoice;
+using DevExpress.XtraEditors;
 using Tests.Core;
 using Xunit;
 
@@ -131,6 +135,35 @@ namespace Tests.Sales
 			Assert.Equal(-1L, half.FullKeys[0]);
 			RecordedTransferStatus open = new RecordedTransferStatus("SO", Order(DBNull.Value, DBNull.Value), OfflineBook.Create("SOOpen"));
 			Assert.Null(open.GetFullTransferStatusWithDetailRecords());
+		}
+
+		[Fact]
+		public void AValueTransferLeavesTheOrderLessEveryUnsavedInvoiceLine()
+		{
+			// Two new invoice lines of 200 and 100 take value from order 7 (1000, 300 already taken).
+			DataTable lines = new DataTable();
+			lines.Columns.Add("ValueXferSODocKey", typeof(long));
+			lines.Columns.Add("SubTotal", typeof(decimal));
+			lines.Rows.Add(7L, 200m);
+			lines.Rows.Add(7L, 100m);
+			Invoice invoice = (Invoice)FormatterServices.GetUninitializedObject(typeof(Invoice));
+			GC.SuppressFinalize(invoice);
+			typeof(CYDETOR.TelroNex.Invoicing.InvoicingDocument).GetField("mydtDetail", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(invoice, lines);
+			DataTable orders = new DataTable();
+			orders.Columns.Add("DocKey", typeof(long));
+			orders.Columns.Add("NetTotal", typeof(decimal));
+			orders.Columns.Add("TransferedAmt", typeof(decimal));
+			orders.Columns.Add("RemainingAmount", typeof(decimal));
+			orders.Rows.Add(7L, 1000m, 300m, DBNull.Value);
+
+			FormInvValueTransfer form = (FormInvValueTransfer)FormatterServices.GetUninitializedObject(typeof(FormInvValueTransfer));
+			typeof(XtraForm).GetConstructor(Type.EmptyTypes).Invoke(form, null);
+			typeof(FormInvValueTransfer).GetField("myInvoice", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, invoice);
+			typeof(FormInvValueTransfer).GetField("myDataTable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, orders);
+			typeof(FormInvValueTransfer).GetMethod("Init", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+
+			Assert.Equal(400m, orders.Rows[0]["RemainingAmount"]);
+			form.Dispose();
 		}
 	}
 }

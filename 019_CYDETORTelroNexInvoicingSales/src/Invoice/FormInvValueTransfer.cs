@@ -86,6 +86,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
             foreach (DataRow dr in myDataTable.Rows)
             {
                 bool haveChanges = false;
+                dr["RemainingAmount"] = CYDETOR.Data.Convert.ToDecimal(dr["NetTotal"]) - CYDETOR.Data.Convert.ToDecimal(dr["TransferedAmt"]);
 
                 // Matching invoice detail rows are those still unsaved in this invoice that point
                 // at this order. Example: NetTotal 1000, TransferedAmt 300, an added line of 200
@@ -97,7 +98,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                     {
                         if (d.RowState == DataRowState.Added)
                         {
-                            dr["RemainingAmount"] = CYDETOR.Data.Convert.ToDecimal(dr["NetTotal"]) - CYDETOR.Data.Convert.ToDecimal(dr["TransferedAmt"]) - CYDETOR.Data.Convert.ToDecimal(d["SubTotal"]);
+                            dr["RemainingAmount"] = CYDETOR.Data.Convert.ToDecimal(dr["RemainingAmount"]) - CYDETOR.Data.Convert.ToDecimal(d["SubTotal"]);
 
                             haveChanges = true;
                         }
@@ -114,7 +115,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                         {
                             // A deleted row only has its Original version, so reading SubTotal
                             // without it would throw. Example: 1000 - 300 + 200 gives 900.
-                            dr["RemainingAmount"] = CYDETOR.Data.Convert.ToDecimal(dr["NetTotal"]) - CYDETOR.Data.Convert.ToDecimal(dr["TransferedAmt"]) + CYDETOR.Data.Convert.ToDecimal(d["SubTotal", DataRowVersion.Original]);
+                            dr["RemainingAmount"] = CYDETOR.Data.Convert.ToDecimal(dr["RemainingAmount"]) + CYDETOR.Data.Convert.ToDecimal(d["SubTotal", DataRowVersion.Original]);
 
                             haveChanges = true;
                         }
