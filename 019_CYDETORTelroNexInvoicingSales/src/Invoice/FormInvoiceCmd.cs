@@ -1199,7 +1199,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
         private void UpdateDataSet(DataSet ds, AsyncDataSetUpdateAction action)
         {
             DataTable gridDataTable = (DataTable)invoiceGrid1.DataSource;
-            if (gridDataTable.PrimaryKey.Length == 0)
+            if (gridDataTable == null || gridDataTable.PrimaryKey.Length == 0)
                 return;
 
             DataTable dt = ds.Tables["Master"];
