@@ -147,7 +147,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                         CYDETOR.TelroNex.Common.ColumnLockEntity addOnColumnLock = myColumnLock.GetColumnLockEntity("DO", CYDETOR.TelroNex.Common.ColumnLockDetailType.AddOn);
                         // The suffixes are one lower than the lock types: option "1" uses
                         // FullTransferOption1, "2" uses FullTransferOption2, and any other
-                        // non-null option uses FullTransferOption3.
+                        // non-zero option uses FullTransferOption3.
                         CYDETOR.TelroNex.Common.ColumnLockEntity fullTransferOption0ColumnLock = myColumnLock.GetColumnLockEntity("DO", CYDETOR.TelroNex.Common.ColumnLockDetailType.FullTransferOption1);
                         CYDETOR.TelroNex.Common.ColumnLockEntity fullTransferOption1ColumnLock = myColumnLock.GetColumnLockEntity("DO", CYDETOR.TelroNex.Common.ColumnLockDetailType.FullTransferOption2);
                         CYDETOR.TelroNex.Common.ColumnLockEntity fullTransferOption2ColumnLock = myColumnLock.GetColumnLockEntity("DO", CYDETOR.TelroNex.Common.ColumnLockDetailType.FullTransferOption3);
@@ -176,7 +176,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                                         {
                                             columnLock = packageColumnLock;
                                         }
-                                        else if (focusedRow["FullTransferOption"] != DBNull.Value && focusedRow["FromDocType"] != DBNull.Value)
+                                        else if (focusedRow["FullTransferOption"] != DBNull.Value && CYDETOR.Data.Convert.ToInt16(focusedRow["FullTransferOption"]) != 0 && focusedRow["FromDocType"] != DBNull.Value)
                                         {
                                             string fullTransferOption = focusedRow["FullTransferOption"].ToString();
                                             if (fullTransferOption == "1")

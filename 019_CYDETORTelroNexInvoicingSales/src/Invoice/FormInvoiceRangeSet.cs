@@ -574,6 +574,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                             foreach (int num in numArray2)
                             {
                                 DataRow row3 = gridView.GetDataRow(num);
+                                entity6 = null;
                                 if (row3 != null)
                                 {
                                     // Only lines with DtlType "N" or "P" are changed; every other
@@ -592,7 +593,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                                             {
                                                 entity6 = columnLockEntity;
                                             }
-                                            else if ((row3["FullTransferOption"] != DBNull.Value) && (row3["FromDocType"] != DBNull.Value))
+                                            else if ((row3["FullTransferOption"] != DBNull.Value) && (Convert.ToInt16(row3["FullTransferOption"]) != 0) && (row3["FromDocType"] != DBNull.Value))
                                             {
                                                 string str = row3["FullTransferOption"].ToString();
                                                 if (str == "1")
