@@ -1067,6 +1067,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
             catch (SqlException ex)
             {
                 CYDETOR.Data.DataError.HandleSqlException(ex);
+                throw;
             }
             finally
             {
