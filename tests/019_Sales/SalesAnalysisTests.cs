@@ -1,5 +1,11 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using CYDETOR.TelroNex.Invoicing.Sales.MonthlySalesAnalysis;
 using CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument;
+using Tests.Core;
 using Xunit;
 
 namespace Tests.Sales
@@ -30,6 +36,34 @@ namespace Tests.Sales
 			foreach (object[] row in rows)
 				table.Rows.Add(row);
 			return table;
+		}
+
+		/// <summary>The table aliases the helper's built joins use, one per join.</summary>
+		private static List<string> JoinAliases(object helper)
+		{
+			string joins = (string)helper.GetType().GetField("joinSQL", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(helper);
+			List<string> aliases = new List<string>();
+			foreach (Match m in Regex.Matches(joins, @"JOIN \w+ (\w+) ON"))
+				aliases.Add(m.Groups[1].Value);
+			return aliases;
+		}
+
+		[Fact]
+		public void MonthlyAnalysisByItemLocationThenSalesLocationJoinsEachOnceWithBranchDetail()
+		{
+			MonthlySalesAnalysisFormHelper helper = new MonthlySalesAnalysisFormHelper(OfflineBook.Create("r9sales-msa-" + Guid.NewGuid().ToString("N")));
+			helper.Criteria.GroupLevel1 = 8;	// item location
+			helper.Criteria.GroupLevel2 = 5;	// sales location, shifted by the leading None
+			helper.Criteria.ShowDetail2 = true;
+			helper.Criteria.IncludeEmpty2 = true;
+
+			helper.GenerateAllGroupSQLs();
+
+			List<string> aliases = JoinAliases(helper);
+			Assert.Equal(new HashSet<string>(aliases).Count, aliases.Count);
+			// A debtor-side level 2 shows branches.
+			Assert.Contains("b", aliases);
+			Assert.DoesNotContain("b1", aliases);
 		}
 
 		[Fact]

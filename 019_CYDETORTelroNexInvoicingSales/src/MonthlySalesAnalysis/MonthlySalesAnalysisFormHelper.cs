@@ -423,9 +423,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MonthlySalesAnalysis
             // To determine either to generate the Branch SQL Statement or the Batch SQL Statement
             if (Criteria.ShowDetail2)
             {
-                // Level 2 detail is tested against 5, not the shifted 6 used when choosing the
+                // Level 2 detail is tested against the shifted 6 also used when choosing the
                 // level 2 grouping.
-                if (Criteria.GroupLevel2 < 5)
+                if (Criteria.GroupLevel2 < 6)
                     count = GenerateBranchSQL(count);
                 else
                     count = GenerateBatchSQL(count);
@@ -447,14 +447,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MonthlySalesAnalysis
                 // whereSQL, which already contains the filter.
                 if (whereSQL == "")
                 {
-                    if (Criteria.GroupLevel2 < 5)
+                    if (Criteria.GroupLevel2 < 6)
                         whereSQL = filterSQL + " AND i.BranchCode IS NOT NULL";
                     else
                         whereSQL = filterSQL + " AND v.BatchNo IS NOT NULL";
                 }
                 else
                 {
-                    if (Criteria.GroupLevel2 < 5)
+                    if (Criteria.GroupLevel2 < 6)
                         whereSQL += " AND i.BranchCode IS NOT NULL";
                     else
                         whereSQL += " AND v.BatchNo IS NOT NULL";
@@ -599,9 +599,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MonthlySalesAnalysis
                     break;
                 /////// Additional for Monthly Sales Analysis /////////
                 case 8:     // Location and Description are grouped
-                    selectedColSQL += "ISNULL(v.Location,'') AS GroupID" + count + ", ISNULL(l.Description,'') AS GroupIDDescription" + count + ", 'Location' AS GroupIDName" + count;
-                    joinSQL += "LEFT OUTER JOIN Location l ON v.Location = l.Location ";
-                    groupBySQL += "v.Location, l.Description";
+                    selectedColSQL += "ISNULL(v.Location,'') AS GroupID" + count + ", ISNULL(il.Description,'') AS GroupIDDescription" + count + ", 'Location' AS GroupIDName" + count;
+                    joinSQL += "LEFT OUTER JOIN Location il ON v.Location = il.Location ";
+                    groupBySQL += "v.Location, il.Description";
                     orderbySQL += "v.Location";
                     myGridColName.Add(MonthlySalesAnalysisStringId.Location);
                     myGridColName.Add(MonthlySalesAnalysisStringId.LocationDesc);

@@ -539,11 +539,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
                     break;
 
                 case ((int)MonthlyPurchaseAnalysisItemGroup.ItemLocation):
-                    selectedColSQL += "ISNULL(v.Location,'') AS GroupID" + count + ", ISNULL(l.Description,'') AS GroupIDDescription" + count + ", 'Location' AS GroupIDName" + count;
-                    // Alias l is also used by the purchase-location join, so these two groupings
-                    // share one alias in a single query.
-                    joinSQL += "LEFT OUTER JOIN Location l ON v.Location = l.Location ";
-                    groupBySQL += "v.Location, l.Description";
+                    selectedColSQL += "ISNULL(v.Location,'') AS GroupID" + count + ", ISNULL(il.Description,'') AS GroupIDDescription" + count + ", 'Location' AS GroupIDName" + count;
+                    joinSQL += "LEFT OUTER JOIN Location il ON v.Location = il.Location ";
+                    groupBySQL += "v.Location, il.Description";
                     orderbySQL += "v.Location";
                     gridColNameList.Add("Location");
                     gridColNameList.Add("Location Desc");
@@ -599,7 +597,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
             }
             if (Criteria.ShowDetail2)
             {
-                if (Criteria.GroupLevel2 < 5)
+                if (Criteria.GroupLevel2 < 6)
                 {
                     count = GenerateBranchSQL(count);
                 }
@@ -627,7 +625,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
             {
                 if (whereSQL == "")
                 {
-                    if (Criteria.GroupLevel2 < 5)
+                    if (Criteria.GroupLevel2 < 6)
                     {
                         whereSQL = filterSQL + " AND i.BranchCode IS NOT NULL";
                     }
@@ -638,7 +636,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
                 }
                 else
                 {
-                    if (Criteria.GroupLevel2 < 5)
+                    if (Criteria.GroupLevel2 < 6)
                     {
                         whereSQL += " AND i.BranchCode IS NOT NULL";
                     }
