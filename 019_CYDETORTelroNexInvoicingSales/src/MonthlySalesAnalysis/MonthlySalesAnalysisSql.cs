@@ -524,6 +524,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MonthlySalesAnalysis
                     mySQL = mySQL.Replace("i.DocDate", "i.CreatedTime");
                     mySQL = mySQL.Replace("v.LocalSubTotalExTax", "v.SubTotalExTax");
                     mySQL = mySQL.Replace("i.SalesLocation", "pt.Outlet");
+                    mySQL = mySQL.Replace("v.Location", "pt.Outlet");
                     mySQL = mySQL.Replace("b.BranchCode = i.BranchCode", "b.BranchCode IS NULL");
                     mySQL = mySQL.Replace("i.BranchCode", "b.BranchCode");
                     mySQL = mySQL.Replace("i.Cancelled = 'F'", "i.Cancelled = 'F' AND (v.TypeOfStockIn IS NULL OR v.TypeOfStockIn <> 'T') AND v.DtlType NOT IN ('M','V','D')");
