@@ -121,11 +121,15 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MultiDimensionalPriceBook {
         }
 
         /// <summary>
-        /// This runs on every close, so a focused row is recorded even when the dialog is not
-        /// confirmed. ResolvePriceBookRuleConflict still returns null unless the result is OK.
+        /// On a confirmed close the focused row is recorded again. ResolvePriceBookRuleConflict
+        /// still returns null unless the result is OK.
         /// </summary>
         private void FormResolvePriceBookRuleConflict_FormClosing(object sender, FormClosingEventArgs e) {
-            this.ValidateFocusedRow();
+            if (this.DialogResult == DialogResult.OK) {
+                this.ValidateFocusedRow();
+                if (this.DialogResult == DialogResult.None)
+                    e.Cancel = true;
+            }
         }
 
         private void gvPriceBookRule_DoubleClick(object sender, EventArgs e) {
