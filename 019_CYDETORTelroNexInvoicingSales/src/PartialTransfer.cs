@@ -92,9 +92,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             myRow["ItemCode"] = myFromRow["ItemCode"];
             myRow["FromDocNo"] = myFromRow["DocNo"];
             myRow["UOM"] = myFromRow["UOM"];
-            // The new line starts with the source's full Qty, not the remaining quantity. The
+            // The new line starts with the remaining quantity of the source. The
             // caller lowers it through QtyWantToTransfer.
-            myRow["Qty"] = myFromRow["Qty"];
+            myRow["Qty"] = myRemainingQty;
             // The revenue account depends on the target type. Invoices and debit notes take
             // SalesCode, cash sales take CashSalesCode, and credit notes take SalesReturnCode. A
             // null code in any of these falls back to the registry's default sale account. Other
