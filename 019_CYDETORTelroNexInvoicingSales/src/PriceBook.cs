@@ -162,6 +162,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
 			{
 				foreach (DataRow row in dtDetailSource.Rows)
 				{
+					if (row.RowState == DataRowState.Deleted)
+					{
+						continue;
+					}
 					if (dtY.Rows.Find(row[colNameYEnd].ToString()) == null)
 					{
 						row.Delete();
@@ -172,6 +176,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
 			{
 				foreach (DataRow row in dtDetailSource.Rows)
 				{
+					if (row.RowState == DataRowState.Deleted)
+					{
+						continue;
+					}
 					object[] arr = new object[] { row[colNameYEnd].ToString(), row["uom"].ToString() };
 					if (dtY.Rows.Find(arr) == null)
 					{
@@ -954,6 +962,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
 						if (dr["DisplayTerm"] != DBNull.Value)
 						{
 							rowWeight += myDisplayTermWeight;
+						}
+						
+						if (dr["GEQty"] != DBNull.Value)
+						{
+							rowWeight += myQtyWeight;
 						}
 						
 						dr["Weight"] = rowWeight;
