@@ -160,7 +160,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
 			//Remove out of date Y.X data
 			if (!hasYDetailUom)
 			{
-				foreach (DataRow row in dtDetailSource.Rows)
+				foreach (DataRow row in dtDetailSource.Select())
 				{
 					if (row.RowState == DataRowState.Deleted)
 					{
@@ -174,10 +174,18 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
 			}
 			else
 			{
-				foreach (DataRow row in dtDetailSource.Rows)
+				foreach (DataRow row in dtDetailSource.Select())
 				{
 					if (row.RowState == DataRowState.Deleted)
 					{
+						continue;
+					}
+					if (row["uom"] == DBNull.Value)
+					{
+						if (dtY.Select("Name='" + StringHelper.ToSingleQuoteString(row[colNameYEnd].ToString()) + "'").Length == 0)
+						{
+							row.Delete();
+						}
 						continue;
 					}
 					object[] arr = new object[] { row[colNameYEnd].ToString(), row["uom"].ToString() };
@@ -194,7 +202,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
 			{
 				if (!hasXDetailUom)
 				{
-					for (int i = 0; i < dtDetailSource.Rows.Count; i++)
+					for (int i = dtDetailSource.Rows.Count - 1; i >= 0; i--)
 					{
 						if (dtDetailSource.Rows[i].RowState != DataRowState.Deleted)
 						{
@@ -207,10 +215,18 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
 				}
 				else
 				{
-					foreach (DataRow row in dtDetailSource.Rows)
+					foreach (DataRow row in dtDetailSource.Select())
 					{
 						if (row.RowState == DataRowState.Deleted)
 						{
+							continue;
+						}
+						if (row["uom"] == DBNull.Value)
+						{
+							if (dtX.Select("Name='" + StringHelper.ToSingleQuoteString(row[colNameXEnd].ToString()) + "'").Length == 0)
+							{
+								row.Delete();
+							}
 							continue;
 						}
 						object[] arr = new object[] { row[colNameXEnd].ToString(), row["uom"].ToString() };
@@ -369,13 +385,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
 			
 			// When the header has been edited, its date range, minimum quantity, priority and
 			// active flag are copied onto every detail row that is not deleted, so that all cells
-			// stay consistent with the header.
+			// stay consistent with the header. New detail rows always get them.
 			if (myRow.RowState == DataRowState.Modified ||
-				myRow.RowState == DataRowState.Added)
+				myRow.RowState == DataRowState.Added || dtDetailChanges != null)
 			{
 				foreach (DataRow dr in dtDetailSource.Rows)
 				{
-					if (dr.RowState != DataRowState.Deleted)
+					if (dr.RowState == DataRowState.Added || (dr.RowState != DataRowState.Deleted && (myRow.RowState == DataRowState.Modified || myRow.RowState == DataRowState.Added)))
 					{
 						dr["FromDate"] = this.FromDate;
 						dr["ToDate"] = this.ToDate;

@@ -169,7 +169,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             {
                 // Rules whose Y value is no longer listed, for example after a narrower filter,
                 // are marked deleted and are removed on save.
-                foreach (DataRow row in dtblMatrixDetail.Rows)
+                foreach (DataRow row in dtblMatrixDetail.Select())
                 {
                     if (dtblY.Rows.Find(row[yColAfterFromCheck].ToString()) == null)
                     {
@@ -179,8 +179,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             }
             else
             {
-                foreach (DataRow row in dtblMatrixDetail.Rows)
+                foreach (DataRow row in dtblMatrixDetail.Select())
                 {
+                    if (row["uom"] == DBNull.Value)
+                    {
+                        if (dtblY.Select("Name='" + StringHelper.ToSingleQuoteString(row[yColAfterFromCheck].ToString()) + "'").Length == 0)
+                            row.Delete();
+                        continue;
+                    }
                     object[] obj = new object[2];
                     obj[0] = row[yColAfterFromCheck].ToString();
                     obj[1] = row["uom"].ToString();
@@ -196,7 +202,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             {
                 if (XUOMIsItem == false)
                 {
-                    for (int i = 0; i < dtblMatrixDetail.Rows.Count; i++)
+                    for (int i = dtblMatrixDetail.Rows.Count - 1; i >= 0; i--)
                     {
                         // Rows already deleted in the Y pass are skipped, because reading a column
                         // of a deleted row throws.
@@ -209,10 +215,17 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                 }
                 else
                 {
-                    foreach (DataRow row in dtblMatrixDetail.Rows)
+                    foreach (DataRow row in dtblMatrixDetail.Select())
                     {
                         if (row.RowState == DataRowState.Deleted)
                             continue;
+
+                        if (row["uom"] == DBNull.Value)
+                        {
+                            if (dtblX.Select("Name='" + StringHelper.ToSingleQuoteString(row[xColAfterFromCheck].ToString()) + "'").Length == 0)
+                                row.Delete();
+                            continue;
+                        }
 
                         object[] obj = new object[2];
                         obj[0] = row[xColAfterFromCheck].ToString();
@@ -352,13 +365,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             }
 
             /* Update FromDate, ToDate, GEQty, Priority and IsActive */
-            if (myRow.RowState == DataRowState.Modified || myRow.RowState == DataRowState.Added)
+            if (myRow.RowState == DataRowState.Modified || myRow.RowState == DataRowState.Added || dtblChanges != null)
             {
-                // Rules carry their own copies of the header fields. They are refreshed only when
-                // the header row is new or modified, and deleted rows are skipped.
+                // Rules carry their own copies of the header fields. They are refreshed when the
+                // header row is new or modified, new rules always get them, and deleted rows are skipped.
                 foreach (DataRow row in dtblMatrixDetail.Rows)
                 {
-                    if (row.RowState != DataRowState.Deleted)
+                    if (row.RowState == DataRowState.Added || (row.RowState != DataRowState.Deleted && (myRow.RowState == DataRowState.Modified || myRow.RowState == DataRowState.Added)))
                     {
                         row["FromDate"] = FromDate;
                         row["ToDate"] = ToDate;
