@@ -366,14 +366,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                     // Values are quoted with ToSingleQuoteString before they go into the
                     // DataTable.Select expression.
                     DataRow[] yRows = dtblDetail.Select(string.Format(Ycondition, StringHelper.ToSingleQuoteString(dtblDetailSource.DefaultView[i][yCol].ToString())));
-                    if (yRows.Length > 0)
-                        detailRow = yRows[0];
+                    detailRow = yRows.Length > 0 ? yRows[0] : null;
                 }
-                else if (detailRow["Y"].ToString() != dtblDetailSource.DefaultView[i][yCol].ToString())
+                else if (detailRow == null || detailRow["Y"].ToString() != dtblDetailSource.DefaultView[i][yCol].ToString())
                 {
                     DataRow[] yRows = dtblDetail.Select(string.Format(Ycondition, StringHelper.ToSingleQuoteString(dtblDetailSource.DefaultView[i][yCol].ToString())));
-                    if (yRows.Length > 0)
-                        detailRow = yRows[0];
+                    detailRow = yRows.Length > 0 ? yRows[0] : null;
                 }
 
                 int col = -1;
@@ -407,7 +405,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                 if (objXfound != null)
                     col = XObject.IndexOf(objXfound);
 
-                if (col > -1)
+                if (col > -1 && detailRow != null)
                 {
                     if (gotPrice)
                         detailRow["Price" + col] = dtblDetailSource.DefaultView[i]["UnitPrice"];
