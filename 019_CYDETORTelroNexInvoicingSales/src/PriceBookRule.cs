@@ -130,6 +130,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             {
                 foreach (DataRow row in this.myPriceBookRuleTable.Rows)
                 {
+                    if (row.RowState == DataRowState.Deleted)
+                        continue;
                     //allow item type to be all, UOM = ''
                     if (row["FromItemCode"] == DBNull.Value && 
                         row["ToItemCode"] == DBNull.Value && 
@@ -328,6 +330,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                     if (row["DisplayTerm"] != DBNull.Value)
                     {
                         weight += this.myDisplayTermWeight;
+                    }
+
+                    if (row["GEQty"] != DBNull.Value)
+                    {
+                        weight += this.myQtyWeight;
                     }
 
                     row["Weight"] = weight;
