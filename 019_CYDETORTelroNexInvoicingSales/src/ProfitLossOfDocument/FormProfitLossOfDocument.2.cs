@@ -221,7 +221,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument {
             ucCashSaleSelector1.RefreshLookupEditBuilder();
             ucDebitNoteSelector1.RefreshLookupEditBuilder();
             ucCreditNoteSelector1.RefreshLookupEditBuilder();
-            ucPosDocNoSelector1.RefreshLookupEditBuilder();
             if (myIsPOSTableInstalled) {
                 ucPosDocNoSelector1.RefreshLookupEditBuilder();
             }
