@@ -215,7 +215,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument
 			this.ucCashSaleSelector1.RefreshLookupEditBuilder();
 			this.ucDebitNoteSelector1.RefreshLookupEditBuilder();
 			this.ucCreditNoteSelector1.RefreshLookupEditBuilder();
-			this.ucPosDocNoSelector1.RefreshLookupEditBuilder();
 			if(myIsPOSTableInstalled)
 				this.ucPosDocNoSelector1.RefreshLookupEditBuilder();
 		}
