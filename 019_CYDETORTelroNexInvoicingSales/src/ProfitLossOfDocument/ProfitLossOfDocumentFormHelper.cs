@@ -476,16 +476,15 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument {
 			string strWhereSQL = searchInvoice.BuildSQL(cmd);
 			string strUserAccessRight = myUserAuthentication.FilterAgent.BuildSalesAgentSQL(cmd);
 
-			// The sales agent access filter is appended only when other filters exist and
-			// ShowOriginCurrency is true. In every other case it is left out of the returned
-			// clause.
+			// The sales agent access filter is always part of the returned clause when it is
+			// not empty, with or without other filters.
+			if (strUserAccessRight.Length > 0) {
+				strWhereSQL = strWhereSQL.Length > 0 ? strWhereSQL + " AND " + strUserAccessRight : strUserAccessRight;
+			}
+
 			if (strWhereSQL.Length > 0) {
 				if (myCriteria.ShowOriginCurrency == true)
 				{
-					if (strUserAccessRight.Length > 0) {
-						strWhereSQL = strWhereSQL + " AND " + strUserAccessRight;
-                    }
-
 					return "WHERE " + strWhereSQL;
 				}
 				else
