@@ -123,7 +123,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 
                 // Yes saves, No closes and discards, and any other answer keeps the form open.
                 if (result == DialogResult.Yes)
+                {
                     this.Save();
+                    // A failed save leaves the changes in the table, so the form stays open.
+                    e.Cancel = ((DataTable)gridControl.DataSource).GetChanges() != null;
+                }
                 else if (result == DialogResult.No)
                     e.Cancel = false;
                 else
