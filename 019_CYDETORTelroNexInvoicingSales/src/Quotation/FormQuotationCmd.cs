@@ -1354,7 +1354,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 
             // DataRowCollection.Find needs a primary key and throws without one, so a grid table
             // that has no key is left as it is.
-            if (schemaTable.PrimaryKey.Length == 0)
+            if (schemaTable == null || schemaTable.PrimaryKey.Length == 0)
                 return;
 
             DataTable masterTable = ds.Tables["Master"];
