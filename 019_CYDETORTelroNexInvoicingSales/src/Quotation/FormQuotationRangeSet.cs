@@ -132,6 +132,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                                     {
                                         if (row["DtlType"].ToString() == "N")
                                             columnLock = allItemLock;
+                                        else
+                                            columnLock = null;
                                         if (frm.SelectItemCode)
                                             if (columnLock == null || !columnLock.IsLock("ItemCode"))
                                                 row["ItemCode"] = frm.ItemCode;
