@@ -518,7 +518,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                 // quantity, or if its whole quotation was transferred.
                 string sqlStr3 = " Select QTDTL.*, (COALESCE(QTDTL.SmallestQty, 0) - COALESCE(QTDTL.TransferedQty, 0)) As RemainingSmallestQty, "
                 + " ((COALESCE(QTDTL.SmallestQty, 0) - COALESCE(QTDTL.TransferedQty, 0)) / COALESCE(QTDTL.Rate, 1)) As RemainingQty "
-                + " From QTDTL LEFT OUTER JOIN QT ON QT.DocKey=QTDTL.DocKey Where QTDTL.Transferable = 'T' And (COALESCE(QTDTL.TransferedQty, 0) > 0 or QT.ToDocType IS Not Null) And"
+                + " From QTDTL LEFT OUTER JOIN QT ON QT.DocKey=QTDTL.DocKey "
+                + " LEFT OUTER JOIN Debtor D ON (QT.DebtorCode = D.AccNo) "
+                + " LEFT OUTER JOIN Item I On (QTDTL.ItemCode = I.ItemCode) "
+                + " Where QTDTL.Transferable = 'T' And (COALESCE(QTDTL.TransferedQty, 0) > 0 or QT.ToDocType IS Not Null) And"
                 + " QTDTL.DocKey in ({0}) AND {1}";
 
 
@@ -686,8 +689,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 
                     // For fully transferred quotations, TransferedQty and RemainingQty are
                     // swapped. The printed "remaining" columns then show what had been transferred
-                    // before the full transfer. RemainingSmallestQty is rebuilt from that value
-                    // times Rate; for example a transferred quantity of 2 at Rate 12 gives 24.
+                    // before the full transfer. TransferedQty is already in smallest units, so it
+                    // becomes RemainingSmallestQty, and RemainingQty is that value divided by Rate;
+                    // for example 24 at Rate 12 gives 2.
                     DataRow[] masterRows = newMasterDataTable.Select("ToDocKey IS NOT NULL");
                     foreach (DataRow newMasterRow in masterRows)
                     {
@@ -695,11 +699,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                         foreach (DataRow detailRow in detailRows)
                         {
                             decimal tempQty = Convert.ToDecimal(detailRow["TransferedQty"]);
-                            decimal tempRemainingQty = Convert.ToDecimal(detailRow["RemainingQty"]);
                             decimal rate = Convert.ToDecimal(detailRow["Rate"]);
-                            detailRow["TransferedQty"] = tempRemainingQty;
-                            detailRow["RemainingQty"] = tempQty;
-                            detailRow["RemainingSmallestQty"] = tempQty * rate;
+                            detailRow["TransferedQty"] = Convert.ToDecimal(detailRow["RemainingSmallestQty"]);
+                            detailRow["RemainingQty"] = rate != 0 ? tempQty / rate : tempQty;
+                            detailRow["RemainingSmallestQty"] = tempQty;
                         }
                     }
 

@@ -659,6 +659,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     " (COALESCE(SODTL.FOCQty, 0) - COALESCE(SODTL.FOCTransferedQty, 0)) As FOCRemainingQty " +
                     " From SODTL " +
                     " LEFT OUTER JOIN SO ON SO.DocKey=SODTL.DocKey" +
+                    " LEFT OUTER JOIN Debtor D ON (SO.DebtorCode = D.AccNo) " +
+                    " Left Outer Join Item I On (SODTL.ItemCode = I.ItemCode)" +
                     " Where SODTL.Transferable = 'T' And (COALESCE(SODTL.TransferedQty, 0) > 0 " +
                     " or COALESCE(SODTL.FOCTransferedQty, 0) > 0 or SO.ToDocType IS Not Null) And SODTL.DocKey in ({0}) AND {1}";
 
@@ -799,21 +801,21 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 
                     // Completed orders transferred as a whole keep transferred and remaining
                     // quantities swapped here, so the listing shows the transferred amount in the
-                    // remaining columns; RemainingSmallestQty is rebuilt from the old
-                    // TransferedQty times Rate, e.g. 3 transferred at rate 12 gives 36.
+                    // remaining columns; the old TransferedQty is already in smallest units, so it
+                    // becomes RemainingSmallestQty and RemainingQty is it divided by Rate, e.g. 36
+                    // at rate 12 gives 3.
                     foreach (DataRow dr in tbMaster.Select("ToDocKey IS NOT NULL"))
                     {
                         foreach (DataRow drDtl in newDS.Tables["Detail"].Select(string.Format("DocKey = {0}", dr["DocKey"])))
                         {
                             decimal TransferedQty = Convert.ToDecimal(drDtl["TransferedQty"]);
-                            decimal RemainingQty = Convert.ToDecimal(drDtl["RemainingQty"]);
                             decimal Rate = Convert.ToDecimal(drDtl["Rate"]);
 
                             decimal FOCTransferedQty = Convert.ToDecimal(drDtl["FOCTransferedQty"]);
                             decimal FOCRemainingQty = Convert.ToDecimal(drDtl["FOCRemainingQty"]);
-                            drDtl["TransferedQty"] = RemainingQty;
-                            drDtl["RemainingQty"] = TransferedQty;
-                            drDtl["RemainingSmallestQty"] = TransferedQty * Rate;
+                            drDtl["TransferedQty"] = Convert.ToDecimal(drDtl["RemainingSmallestQty"]);
+                            drDtl["RemainingQty"] = Rate != 0 ? TransferedQty / Rate : TransferedQty;
+                            drDtl["RemainingSmallestQty"] = TransferedQty;
 
                             drDtl["FOCTransferedQty"] = FOCRemainingQty;
                             drDtl["FOCRemainingQty"] = FOCTransferedQty;

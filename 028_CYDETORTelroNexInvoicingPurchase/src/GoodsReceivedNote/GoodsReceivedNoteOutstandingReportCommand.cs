@@ -469,18 +469,17 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
                         {
 
                             decimal OldQty = CYDETOR.Data.Convert.ToDecimal(rowDt["TransferedQty"]);
-                            decimal NewQty = CYDETOR.Data.Convert.ToDecimal(rowDt["RemainingQty"]);
                             decimal oldRate = CYDETOR.Data.Convert.ToDecimal(rowDt["Rate"]);
                             decimal oldFOCQty = CYDETOR.Data.Convert.ToDecimal(rowDt["FOCTransferedQty"]);
                             decimal NewFOCQty = CYDETOR.Data.Convert.ToDecimal(rowDt["FOCRemainingQty"]);
 
                             // In completed mode the transferred and remaining columns are swapped
-                            // so the report shows what was transferred. Example: TransferedQty 6
-                            // and RemainingQty 4 at Rate 1 become TransferedQty 4 and RemainingQty
-                            // 6, with RemainingSmallestQty 6 × 1 = 6.
-                            rowDt["TransferedQty"] = NewQty;//OldRemainingQty
-                            rowDt["RemainingQty"] = OldQty;//OldQty
-                            rowDt["RemainingSmallestQty"] = OldQty * oldRate;
+                            // so the report shows what was transferred. TransferedQty is already in
+                            // smallest units. Example: TransferedQty 12 and RemainingQty 4 at Rate 2
+                            // become TransferedQty 8, RemainingQty 6 and RemainingSmallestQty 12.
+                            rowDt["TransferedQty"] = CYDETOR.Data.Convert.ToDecimal(rowDt["RemainingSmallestQty"]);//OldRemainingQty
+                            rowDt["RemainingQty"] = oldRate != 0 ? OldQty / oldRate : OldQty;
+                            rowDt["RemainingSmallestQty"] = OldQty;
                             rowDt["FOCTransferedQty"] = NewFOCQty;
                             rowDt["FOCRemainingQty"] = oldFOCQty;
                         }

@@ -370,7 +370,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                 string sqlDtlFull = " Select PODTL.*, (COALESCE(PODTL.SmallestQty, 0) - COALESCE(PODTL.TransferedQty, 0)) As RemainingSmallestQty, " +
                                 " ((COALESCE(PODTL.SmallestQty, 0) - COALESCE(PODTL.TransferedQty, 0)) / COALESCE(PODTL.Rate, 1)) As RemainingQty, " +
                                 " (COALESCE(PODTL.FOCQty, 0) - COALESCE(PODTL.FOCTransferedQty, 0)) As FOCRemainingQty " +
-                                " From PODTL LEFT OUTER JOIN PO ON PO.DocKey=PODTL.DocKey Where PODTL.Transferable = 'T' And " +
+                                " From PODTL LEFT OUTER JOIN PO ON PO.DocKey=PODTL.DocKey " +
+                                " LEFT OUTER JOIN Creditor D ON (PO.CreditorCode = D.AccNo) " +
+                                " Left Outer Join Item I On (PODTL.ItemCode = I.ItemCode) Where PODTL.Transferable = 'T' And " +
                                 "(COALESCE(PODTL.TransferedQty, 0) > 0 or COALESCE(PODTL.FOCTransferedQty, 0) > 0 or PO.ToDocType IS Not Null) And " +
                                 "PODTL.DocKey in ({0}) " +
                                 "AND {1}";
@@ -524,23 +526,23 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                     }
 
                     // For fully transferred orders the stored transferred and remaining figures
-                    // are swapped, and the remaining smallest quantity is rebuilt from the swapped
-                    // value times Rate. For example, TransferedQty 6, RemainingQty 1.5 and Rate 12
-                    // become TransferedQty 1.5, RemainingQty 6 and RemainingSmallestQty 72. The
-                    // FOC pair is swapped the same way.
+                    // are swapped. TransferedQty is already in smallest units, so it becomes
+                    // RemainingSmallestQty and RemainingQty is it divided by Rate. For example,
+                    // TransferedQty 6, RemainingQty 1.5 and Rate 12 become TransferedQty 18,
+                    // RemainingQty 0.5 and RemainingSmallestQty 6. The FOC pair is swapped the same
+                    // way.
                     foreach (DataRow masterRow in itsTable.Select("ToDocKey IS NOT NULL"))
                     {
                         foreach (DataRow detailRows in newDS.Tables["Detail"].Select(string.Format("DocKey = {0}", masterRow["DocKey"])))
                         {
                             decimal tempTransferedQty = CYDETOR.Data.Convert.ToDecimal(detailRows["TransferedQty"]);
-                            decimal tempRemainingQty = CYDETOR.Data.Convert.ToDecimal(detailRows["RemainingQty"]);
                             decimal rate = CYDETOR.Data.Convert.ToDecimal(detailRows["Rate"]);
                             decimal tempFOCTransferedQty = CYDETOR.Data.Convert.ToDecimal(detailRows["FOCTransferedQty"]);
                             decimal tempFOCRemainingQty = CYDETOR.Data.Convert.ToDecimal(detailRows["FOCRemainingQty"]);
 
-                            detailRows["TransferedQty"] = tempRemainingQty;
-                            detailRows["RemainingQty"] = tempTransferedQty;
-                            detailRows["RemainingSmallestQty"] = tempTransferedQty * rate;
+                            detailRows["TransferedQty"] = CYDETOR.Data.Convert.ToDecimal(detailRows["RemainingSmallestQty"]);
+                            detailRows["RemainingQty"] = rate != 0 ? tempTransferedQty / rate : tempTransferedQty;
+                            detailRows["RemainingSmallestQty"] = tempTransferedQty;
                             detailRows["FOCTransferedQty"] = tempFOCRemainingQty;
                             detailRows["FOCRemainingQty"] = tempFOCTransferedQty;
                         }

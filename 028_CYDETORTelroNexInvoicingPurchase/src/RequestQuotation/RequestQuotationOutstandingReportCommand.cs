@@ -711,11 +711,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 						foreach (DataRow rowDetail in newDS.Tables["Detail"].Select(string.Format("DocKey = {0}", rowMaster["DocKey"])))
 						{
 							decimal transferedQty = Convert.ToDecimal(rowDetail["TransferedQty"]);
-							decimal remainingQty = Convert.ToDecimal(rowDetail["RemainingQty"]);
 							decimal detailRate = Convert.ToDecimal(rowDetail["Rate"]);
-							rowDetail["TransferedQty"] = remainingQty;
-							rowDetail["RemainingQty"] = transferedQty;
-							rowDetail["RemainingSmallestQty"] = (transferedQty * detailRate);
+							rowDetail["TransferedQty"] = Convert.ToDecimal(rowDetail["RemainingSmallestQty"]);
+							rowDetail["RemainingQty"] = detailRate != 0 ? transferedQty / detailRate : transferedQty;
+							rowDetail["RemainingSmallestQty"] = transferedQty;
 
 						}
 					newDS.AcceptChanges();
