@@ -920,6 +920,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			// Adding goes through the document, so BeforeNewDetail and OnNewDetail hooks still
 			// run.
 			QuotationDetail detail=myQuotation.AddDetail();
+			if(detail==null) return null;
 			
 			//refresh the detail rows
 			myDetailRows = myQuotation.GetValidDetailRows();

@@ -689,6 +689,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
         public SalesOrderDetailRecord NewDetail()
         {
             SalesOrderDetail detail = mySalesOrder.AddDetail();
+            if (detail == null)
+                return null;
             this.myDetailRows = mySalesOrder.GetValidDetailRows();
             return new SalesOrderDetailRecord(this.DBSetting, detail.DetailRow);
         }
