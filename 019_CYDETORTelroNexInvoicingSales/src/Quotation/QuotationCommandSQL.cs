@@ -659,7 +659,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 				string agentSQL = myUserAuthentication.FilterAgent.BuildSalesAgentSQL(cmd, "QT.SalesAgent");
 				if (isFilterApproval)
 				{
-					searchColumnName = searchColumnName + ", QT.ApprovalUserID";
+					searchColumnName = this.BuildSalesSQLFromCommaSeparatedString(columnName + ", ApprovalUserID", false);
 				}
 				if (sqlCondition != string.Empty)
 				{
@@ -682,7 +682,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 				}
 				if (isFilterApproval)
 				{
-					searchColumnName = searchColumnName + " AND A.ApprovalUserID is Null ";
+					searchColumnName = searchColumnName + " AND QT.ApprovalUserID is Null ";
 				}
 				string filterUserSQL = CYDETOR.TelroNex.SQLHelper.BuildFilteredByUserSQL(myDBSetting, "QT");
 				if (filterUserSQL.Length > 0)

@@ -783,9 +783,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                     string where = criteria.BuildSQL(cmdSql);
                     string agentFilter = myUserAuthentication.FilterAgent.BuildSalesAgentSQL(cmdSql, "QT.SalesAgent");
 
-                    // The approval column is added to the select list right after the generated
-                    // columns, and before the WHERE clause.
-                    if (isFilterApproval) sSQLCommand += ", QT.ApprovalUserID";
+                    // The approval column joins the generated column list, so the select is built
+                    // again with it, before the WHERE clause.
+                    if (isFilterApproval) sSQLCommand = QuotationCommand.Create(myDBSetting).BuildSalesSQLFromCommaSeparatedString(columnName + ", ApprovalUserID", false);
 
                     if (where != string.Empty)
                     {
