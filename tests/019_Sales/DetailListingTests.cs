@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption;
 using CYDETOR.TelroNex.Invoicing.Sales.Consignment;
+using CYDETOR.TelroNex.Invoicing.Sales.Quotation;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Settings;
@@ -15,7 +16,8 @@ namespace Tests.Sales
 {
 	/// <summary>
 	/// The consignment and bonus point redemption detail listings: the line search's select list,
-	/// its parameterised WHERE text and the report's option row; and a consignment line's discount.
+	/// its parameterised WHERE text and the report's option row; a consignment line's discount; the
+	/// quotation detail listing's approval condition.
 	/// </summary>
 	public class DetailListingTests
 	{
@@ -136,6 +138,24 @@ namespace Tests.Sales
 
 			Assert.Equal("10%", detail.Rows[0]["Discount"]);
 			Assert.Equal(180m, detail.Rows[0]["SubTotal"]);
+		}
+
+		/// <summary>The WHERE text a detail listing report of that type builds; it reads only the criteria.</summary>
+		private static string ReportWhere(System.Type report, object criteria)
+		{
+			object command = FormatterServices.GetUninitializedObject(report);
+			MethodInfo getWhere = report.GetMethod("GetWhereSQL", BindingFlags.NonPublic | BindingFlags.Instance);
+			return (string)getWhere.Invoke(command, new object[] { criteria, new SqlCommand() });
+		}
+
+		[Fact]
+		public void QuotationDetailListingShowAllKeepsUnapprovedQuotations()
+		{
+			QuotationDetailReportingCriteria criteria = new QuotationDetailReportingCriteria();
+			criteria.IsPrintApproved = IsPrintApprovedDocumentOptions.ShowAll;
+			Assert.DoesNotContain("ApprovalUserID", ReportWhere(typeof(QuotationDetailListingReport.QuotationDetailListingReportSQL), criteria));
+			criteria.IsPrintApproved = IsPrintApprovedDocumentOptions.ShowApprovedQuotation;
+			Assert.Contains("QT.ApprovalUserID is not null", ReportWhere(typeof(QuotationDetailListingReport.QuotationDetailListingReportSQL), criteria));
 		}
 	}
 }

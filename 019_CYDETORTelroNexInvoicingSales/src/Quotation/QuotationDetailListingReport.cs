@@ -1034,9 +1034,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 						}
 					}
 				}
-				// ShowAll adds "ApprovalUserID is not null", so it returns approved quotations
-				// only, not every quotation.
-				if (reportingCriteria.IsPrintApproved == IsPrintApprovedDocumentOptions.ShowAll)
+				// ShowAll adds no approval condition, so every quotation is returned. Any other
+				// option except unapproved adds "ApprovalUserID is not null".
+				if (reportingCriteria.IsPrintApproved != IsPrintApprovedDocumentOptions.ShowAll && reportingCriteria.IsPrintApproved != IsPrintApprovedDocumentOptions.ShowUnApprovedQuotation)
 				{
 					if (text.Length > 0)
 					{
