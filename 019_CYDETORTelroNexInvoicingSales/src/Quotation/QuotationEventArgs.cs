@@ -58,7 +58,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			}
 			set
 			{
-				myCancel = true;
+				myCancel = value;
 			}
 		}
 	}
@@ -283,7 +283,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
             }
             set
             {
-                myCancel = true;
+                myCancel = value;
             }
         }
     }
