@@ -785,7 +785,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation {
             // colLocalExTax
             // 
             resources.ApplyResources(this.colLocalExTax, "colLocalExTax");
-            this.colLocalExTax.FieldName = "localExTax";
+            this.colLocalExTax.FieldName = "LocalExTax";
             this.colLocalExTax.Name = "colLocalExTax";
             this.colLocalExTax.OptionsColumn.AllowEdit = false;
             // 
