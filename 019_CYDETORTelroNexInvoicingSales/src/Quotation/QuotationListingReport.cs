@@ -803,7 +803,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                         sSQLCommand = sSQLCommand + " AND " + userFilter;
 
                     if (isFilterApproval)
-                        sSQLCommand += " AND A.ApprovalUserID is Null ";
+                        sSQLCommand += " AND QT.ApprovalUserID is Null ";
 
                     cmdSql.CommandText = sSQLCommand;
                     SqlDataAdapter dataAdapter = new SqlDataAdapter(cmdSql);
