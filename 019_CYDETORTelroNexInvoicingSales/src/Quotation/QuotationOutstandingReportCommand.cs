@@ -33,11 +33,21 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 
         /// <summary>
         /// Data source cached from the last print or preview. It is reused while the doc keys,
-        /// grouping, sort and show-criteria settings stay the same.
+        /// detail keys and report criteria stay the same.
         /// </summary>
         protected object oldDataSource = new object();
 
         protected string oldDocKeyList = "";
+
+        protected string oldDtlKeyList = "";
+
+        protected QuotationOutStandingReportingCriteria.PrintOption oldPrintOption;
+
+        protected object oldFromDate;
+
+        protected object oldToDate;
+
+        protected string oldCriteriaText;
 
         internal QuotationOutstandingReportCommand(DBSetting dbSetting)
             : base(dbSetting, "QT")
@@ -315,16 +325,20 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
         }
 
         /// <summary>
-        /// The data source is rebuilt only when the doc keys or the group, sort or show-criteria
-        /// settings change. A change only in the detail keys or print option reuses the cached
-        /// data.
+        /// The data source is rebuilt only when the doc keys, detail keys, group, sort,
+        /// show-criteria, print option, dates or criteria text change.
         /// </summary>
         public void PrintOutstandingListing(string dockeys, string dtlkeys, QuotationOutStandingReportingCriteria criteria, bool isDefaultReport)
         {
-            if (string.Compare(oldDocKeyList, dockeys, false) != 0 || this.oldGroupBy != criteria.GroupBy || this.oldSortBy != criteria.SortBy || this.oldShowCriteria != criteria.IsShowCriteria)
+            if (string.Compare(oldDocKeyList, dockeys, false) != 0 || string.Compare(oldDtlKeyList, dtlkeys, false) != 0 || this.oldGroupBy != criteria.GroupBy || this.oldSortBy != criteria.SortBy || this.oldShowCriteria != criteria.IsShowCriteria || this.oldPrintOption != criteria.OutStandingQuotationPrintOption || !object.Equals(this.oldFromDate, criteria.FromDate) || !object.Equals(this.oldToDate, criteria.ToDate) || string.Compare(this.oldCriteriaText, criteria.ReadableText, false) != 0)
             {
                 oldDataSource = GetOutStandingDocumentListingReportDataSource(dockeys, dtlkeys, criteria);
                 oldDocKeyList = dockeys;
+                oldDtlKeyList = dtlkeys;
+                this.oldPrintOption = criteria.OutStandingQuotationPrintOption;
+                this.oldFromDate = criteria.FromDate;
+                this.oldToDate = criteria.ToDate;
+                this.oldCriteriaText = criteria.ReadableText;
                 this.oldGroupBy = criteria.GroupBy;
                 this.oldSortBy = criteria.SortBy;
                 this.oldShowCriteria = criteria.IsShowCriteria;
@@ -341,10 +355,15 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
         /// </summary>
         public void PreviewOutstandingListing(string dockeys, string dtlkeys, QuotationOutStandingReportingCriteria criteria, bool isDefaultReport)
         {
-            if (string.Compare(oldDocKeyList, dockeys, false) != 0 || this.oldGroupBy != criteria.GroupBy || this.oldSortBy != criteria.SortBy || this.oldShowCriteria != criteria.IsShowCriteria)
+            if (string.Compare(oldDocKeyList, dockeys, false) != 0 || string.Compare(oldDtlKeyList, dtlkeys, false) != 0 || this.oldGroupBy != criteria.GroupBy || this.oldSortBy != criteria.SortBy || this.oldShowCriteria != criteria.IsShowCriteria || this.oldPrintOption != criteria.OutStandingQuotationPrintOption || !object.Equals(this.oldFromDate, criteria.FromDate) || !object.Equals(this.oldToDate, criteria.ToDate) || string.Compare(this.oldCriteriaText, criteria.ReadableText, false) != 0)
             {
                 oldDataSource = GetOutStandingDocumentListingReportDataSource(dockeys, dtlkeys, criteria);
                 oldDocKeyList = dockeys;
+                oldDtlKeyList = dtlkeys;
+                this.oldPrintOption = criteria.OutStandingQuotationPrintOption;
+                this.oldFromDate = criteria.FromDate;
+                this.oldToDate = criteria.ToDate;
+                this.oldCriteriaText = criteria.ReadableText;
                 this.oldGroupBy = criteria.GroupBy;
                 this.oldSortBy = criteria.SortBy;
                 this.oldShowCriteria = criteria.IsShowCriteria;

@@ -26,6 +26,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
         protected bool oldShowCriteria;
         protected object oldDataSource = new object();
         protected string oldDocKeyList = "";
+        protected string oldDtlKeyList = "";
+        protected SalesOrderOutStandingReportingCriteria.PrintOption oldPrintOption;
+        protected object oldFromDate;
+        protected object oldToDate;
+        protected string oldCriteriaText;
         #endregion
 
         #region Constructor
@@ -347,13 +352,20 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 
         public void PrintOutstandingListing(string dockeys, string dtlkeys, SalesOrderOutStandingReportingCriteria criteria, bool isDefaultReport)
         {
-            // The cache is keyed on the document key list, group, sort and show-criteria flag; any
-            // one of them differing reloads from the database and records the new values.
-            if (string.Compare(oldDocKeyList, dockeys, false) != 0 ||
-                oldGroupBy != criteria.GroupBy || oldSortBy != criteria.SortBy || oldShowCriteria != criteria.IsShowCriteria)
+            // The cache is keyed on the document and detail key lists, group, sort, show-criteria
+            // flag, print option, dates and criteria text; any one of them differing reloads from
+            // the database and records the new values.
+            if (string.Compare(oldDocKeyList, dockeys, false) != 0 || string.Compare(oldDtlKeyList, dtlkeys, false) != 0 ||
+                oldGroupBy != criteria.GroupBy || oldSortBy != criteria.SortBy || oldShowCriteria != criteria.IsShowCriteria ||
+                oldPrintOption != criteria.OutStandingSalesOrderPrintOption || !object.Equals(oldFromDate, criteria.FromDate) || !object.Equals(oldToDate, criteria.ToDate) || string.Compare(oldCriteriaText, criteria.ReadableText, false) != 0)
             {
                 oldDataSource = this.GetOutStandingDocumentListingReportDataSource(dockeys, dtlkeys, criteria);
                 oldDocKeyList = dockeys;
+                oldDtlKeyList = dtlkeys;
+                oldPrintOption = criteria.OutStandingSalesOrderPrintOption;
+                oldFromDate = criteria.FromDate;
+                oldToDate = criteria.ToDate;
+                oldCriteriaText = criteria.ReadableText;
                 oldGroupBy = criteria.GroupBy;
                 oldSortBy = criteria.SortBy;
                 oldShowCriteria = criteria.IsShowCriteria;
@@ -367,11 +379,17 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
         {
             // Same cache rule as printing, so previewing then printing the same selection queries
             // the database once.
-            if (string.Compare(oldDocKeyList, dockeys, false) != 0 ||
-                oldGroupBy != criteria.GroupBy || oldSortBy != criteria.SortBy || oldShowCriteria != criteria.IsShowCriteria)
+            if (string.Compare(oldDocKeyList, dockeys, false) != 0 || string.Compare(oldDtlKeyList, dtlkeys, false) != 0 ||
+                oldGroupBy != criteria.GroupBy || oldSortBy != criteria.SortBy || oldShowCriteria != criteria.IsShowCriteria ||
+                oldPrintOption != criteria.OutStandingSalesOrderPrintOption || !object.Equals(oldFromDate, criteria.FromDate) || !object.Equals(oldToDate, criteria.ToDate) || string.Compare(oldCriteriaText, criteria.ReadableText, false) != 0)
             {
                 oldDataSource = this.GetOutStandingDocumentListingReportDataSource(dockeys, dtlkeys, criteria);
                 oldDocKeyList = dockeys;
+                oldDtlKeyList = dtlkeys;
+                oldPrintOption = criteria.OutStandingSalesOrderPrintOption;
+                oldFromDate = criteria.FromDate;
+                oldToDate = criteria.ToDate;
+                oldCriteriaText = criteria.ReadableText;
                 oldGroupBy = criteria.GroupBy;
                 oldSortBy = criteria.SortBy;
                 oldShowCriteria = criteria.IsShowCriteria;
