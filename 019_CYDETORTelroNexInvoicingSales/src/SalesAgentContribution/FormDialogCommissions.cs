@@ -54,7 +54,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution {
         /// DialogResult.
         /// </summary>
         private void sbtnOK_Click(object sender, EventArgs e) {
-            AccNo = lookUpEditAccNo.EditValue.ToString();
+            AccNo = Convert.ToString(lookUpEditAccNo.EditValue);
             this.DialogResult = DialogResult.OK;
         }
   }
