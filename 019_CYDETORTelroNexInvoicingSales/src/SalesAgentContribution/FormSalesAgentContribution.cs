@@ -1727,11 +1727,20 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution
 
         private void barbtnViewSourceDocument_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            GoToDocument();
+            DevExpress.XtraGrid.Views.Base.BaseView sourceView = this.gctrReport.FocusedView.SourceView;
 
-            GoToDocumentExpenses();
-
-            GoToDocumentCommissions();
+            if (sourceView == this.gvExpenses)
+            {
+                GoToDocumentExpenses();
+            }
+            else if (sourceView == this.gvCommissions)
+            {
+                GoToDocumentCommissions();
+            }
+            else
+            {
+                GoToDocument();
+            }
         }
 
         private void gvExpenses_DoubleClick(object sender, EventArgs e)

@@ -43,6 +43,9 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The master view of a detail view; null for a grid's main view.</summary>
         public BaseView ParentView { get; internal set; }
 
+        /// <summary>The pattern view a detail view was made from; null for a view made directly.</summary>
+        public BaseView SourceView { get; internal set; }
+
         public bool IsDetailView
         {
             get { return ParentView != null; }

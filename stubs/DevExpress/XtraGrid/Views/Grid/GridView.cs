@@ -424,6 +424,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             detail.GridControl = GridControl;
             detail.ParentView = this;
             detail.SourceRowHandle = rowHandle;
+            detail.SourceView = template;
             detail.Name = template != null ? template.Name : relation.RelationName;
             ColumnView columnTemplate = template as ColumnView;
             ColumnView columnDetail = detail as ColumnView;
