@@ -29,9 +29,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution
             string whereSQL = searchCriteria.BuildSQL(cmd);
             string filterAgent = myUserAuthentication.FilterAgent.BuildSalesAgentSQL(cmd);
 
-            // The user's agent restriction is applied only when the search filter itself produced
-            // a condition; with an empty filter an empty string is returned and the restriction is
-            // dropped as well.
+            // The user's agent restriction is combined with the search filter's condition; when
+            // neither produces a condition an empty string is returned.
             if (whereSQL.Length > 0)
             {
                 if (filterAgent.Length > 0)
@@ -39,6 +38,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution
 
                 return "WHERE " + whereSQL;
             }
+            else if (filterAgent.Length > 0)
+                return "WHERE " + filterAgent;
             else
                 return "";
         }
