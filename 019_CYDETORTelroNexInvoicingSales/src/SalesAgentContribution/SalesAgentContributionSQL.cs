@@ -252,7 +252,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAgentContribution
                 "COALESCE(G.FOCQty, 0))* A.CurrencyRate) as Cost, -A.LocalAnalysisNetTotal - " +
                 "(-SUM((COALESCE(G.UnitCost, 0) * G.Qty + COALESCE(G.FOCUnitCost, 0) * COALESCE(G.FOCQty, 0)))* A.CurrencyRate) AS GrossProfit, " +
                 "CASE When(A.LocalAnalysisNetTotal IS NULL) or (A.LocalAnalysisNetTotal =0) THEN 0 ELSE " +
-                "((-A.LocalAnalysisNetTotal - (-SUM((COALESCE(G.UnitCost, 0) * G.Qty + COALESCE(G.FOCUnitCost, 0) * COALESCE(G.FOCQty, 0))))* A.CurrencyRate) / -A.LocalAnalysisNetTotal) " +
+                "((-A.LocalAnalysisNetTotal - (-SUM((COALESCE(G.UnitCost, 0) * G.Qty + COALESCE(G.FOCUnitCost, 0) * COALESCE(G.FOCQty, 0)))* A.CurrencyRate)) / -A.LocalAnalysisNetTotal) " +
                 "*100 END AS GrossProfitMargin " +
                 "FROM CN A INNER JOIN Currency B ON A.CurrencyCode = B.Currencycode " +
                 "LEFT OUTER JOIN SalesAgent C ON A.SalesAgent = C.SalesAgent " +
