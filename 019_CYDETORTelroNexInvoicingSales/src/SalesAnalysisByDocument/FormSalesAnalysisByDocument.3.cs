@@ -363,14 +363,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument
             if (myUserAuthentication.AccessRight.IsAccessible("INV_SALES_REPORT_SALESANALYSIS_PREVIEW", this) == false)
                 return;
             // Only a visible batch grouping (level-1 index 6, level-2 index 7) sets
-            // BatchNoVisible, copying ShowDetail1. Otherwise the flag keeps whatever value it had
-            // before.
+            // BatchNoVisible, copying the detail flag of that level. Otherwise the flag keeps
+            // whatever value it had before.
             if (((cboedtGroupLevel1.SelectedIndex == 6 && cboedtGroupLevel1.Visible) ||
                 (cboedtGroupLevel12.SelectedIndex == 6 && cboedtGroupLevel12.Visible) ||
                 (cboedtGroupLevel2.SelectedIndex == 7 && cboedtGroupLevel2.Visible) ||
                 (cboedtGroupLevel22.SelectedIndex == 7 && cboedtGroupLevel22.Visible)))
             {
-                myFormHelper.Criteria.BatchNoVisible = myFormHelper.Criteria.ShowDetail1;
+                myFormHelper.Criteria.BatchNoVisible = ((cboedtGroupLevel2.SelectedIndex == 7 && cboedtGroupLevel2.Visible) || (cboedtGroupLevel22.SelectedIndex == 7 && cboedtGroupLevel22.Visible)) ? myFormHelper.Criteria.ShowDetail2 : myFormHelper.Criteria.ShowDetail1;
             }
 
             Cursor originalCursor = Cursor.Current;
@@ -405,7 +405,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument
     (cboedtGroupLevel2.SelectedIndex == 7 && cboedtGroupLevel2.Visible) ||
     (cboedtGroupLevel22.SelectedIndex == 7 && cboedtGroupLevel22.Visible)))
             {
-                myFormHelper.Criteria.BatchNoVisible = myFormHelper.Criteria.ShowDetail1;
+                myFormHelper.Criteria.BatchNoVisible = ((cboedtGroupLevel2.SelectedIndex == 7 && cboedtGroupLevel2.Visible) || (cboedtGroupLevel22.SelectedIndex == 7 && cboedtGroupLevel22.Visible)) ? myFormHelper.Criteria.ShowDetail2 : myFormHelper.Criteria.ShowDetail1;
             }
 
             Cursor originalCursor = Cursor.Current;

@@ -409,12 +409,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
             if (!myUserAuthentication.AccessRight.IsAccessible("INV_PURCHASE_REPORT_BYDOC_PREVIEW", this))
                 return;
             // Index 7 counts only on a visible combo box, so a stale selection on the hidden panel
-            // does not change BatchNoVisible. Whichever level matches, the value is taken from
-            // ShowDetail1.
+            // does not change BatchNoVisible. The value is taken from the detail flag of the level
+            // that matches.
             if ((cboedtGroupLevel1.SelectedIndex == 7 && cboedtGroupLevel1.Visible) || (cboedtGroupLevel12.SelectedIndex == 7 && cboedtGroupLevel12.Visible)
                 || (cboedtGroupLevel2.SelectedIndex == 7 && cboedtGroupLevel2.Visible) || (cboedtGroupLevel22.SelectedIndex == 7 && cboedtGroupLevel22.Visible))
             {
-                myFormHelper.Criteria.BatchNoVisible = myFormHelper.Criteria.ShowDetail1;
+                myFormHelper.Criteria.BatchNoVisible = ((cboedtGroupLevel2.SelectedIndex == 7 && cboedtGroupLevel2.Visible) || (cboedtGroupLevel22.SelectedIndex == 7 && cboedtGroupLevel22.Visible)) ? myFormHelper.Criteria.ShowDetail2 : myFormHelper.Criteria.ShowDetail1;
             }
             // The wait cursor covers the inquiry and the report preview. The previous cursor is
             // put back afterwards.
@@ -444,7 +444,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
             if ((cboedtGroupLevel1.SelectedIndex == 7 && cboedtGroupLevel1.Visible) || (cboedtGroupLevel12.SelectedIndex == 7 && cboedtGroupLevel12.Visible)
                 || (cboedtGroupLevel2.SelectedIndex == 7 && cboedtGroupLevel2.Visible) || (cboedtGroupLevel22.SelectedIndex == 7 && cboedtGroupLevel22.Visible))
             {
-                myFormHelper.Criteria.BatchNoVisible = myFormHelper.Criteria.ShowDetail1;
+                myFormHelper.Criteria.BatchNoVisible = ((cboedtGroupLevel2.SelectedIndex == 7 && cboedtGroupLevel2.Visible) || (cboedtGroupLevel22.SelectedIndex == 7 && cboedtGroupLevel22.Visible)) ? myFormHelper.Criteria.ShowDetail2 : myFormHelper.Criteria.ShowDetail1;
             }
             Cursor oldCursor = Cursor.Current;
             Cursor.Current = Cursors.WaitCursor;
