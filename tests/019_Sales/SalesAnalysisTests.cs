@@ -22,6 +22,12 @@ namespace Tests.Sales
 			{
 				mySalesAnalysisByDocumentDataSet = ds;
 			}
+
+			public LoadedAnalysis(DataSet ds, bool includePointOfSale) : this(ds)
+			{
+				myIsPOSTableInstalled = includePointOfSale;
+				myIsIncludeOS = includePointOfSale;
+			}
 		}
 
 		private static DataTable Totals(DataSet ds, string name, params object[][] rows)
@@ -93,6 +99,25 @@ namespace Tests.Sales
 			// A debtor with only a credit note shows a negative total.
 			Assert.Equal(-40m, sales.Rows.Find(new object[] { "D3", "MYR" })["TotalAmount"]);
 			Assert.Equal(1, ds.Tables[SalesAnalysisByDocument.BALANCEBFTABLENAME].Rows.Count);
+		}
+
+		[Fact]
+		public void CreditNotesStillCountWhenPointOfSaleIsIncluded()
+		{
+			DataSet ds = new DataSet();
+			Totals(ds, SalesAnalysisByDocument.BALANCEBFTABLENAME);
+			Totals(ds, SalesAnalysisByDocument.IVTABLENAME, new object[] { "D1", "Debtor 1", "Debtor", "MYR", 500m, 10m });
+			Totals(ds, SalesAnalysisByDocument.CNTABLENAME, new object[] { "D1", "Debtor 1", "Debtor", "MYR", 100m, 2m });
+			Totals(ds, SalesAnalysisByDocument.OSTABLENAME, new object[] { "D1", "Debtor 1", "Debtor", "MYR", 60m, 1m });
+			LoadedAnalysis analysis = new LoadedAnalysis(ds, true);
+
+			analysis.SumUpAllTables(true, false, true, false, 1, false);
+			analysis.SummaryTable(true, false, true, false, 1);
+
+			// IV 500 less CN 100 plus POS 60.
+			DataRow row = ds.Tables[SalesAnalysisByDocument.SALESANALYSISTABLENAME].Rows[0];
+			Assert.Equal(460m, row["NetSales"]);
+			Assert.Equal(9m, row["NetSalesQty"]);
 		}
 	}
 }

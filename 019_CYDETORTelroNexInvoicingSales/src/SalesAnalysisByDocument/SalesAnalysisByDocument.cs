@@ -567,7 +567,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument
         }
 
         /// <summary>
-        /// This sets SalesAmt from IV + CS + DN and ReturnsAmt from CN, then OS, plus the matching
+        /// This sets SalesAmt from IV + CS + DN and ReturnsAmt from CN plus OS, with the matching
         /// quantities. NetSales and CurrentBalance are set to sales plus returns.
         /// </summary>
         private void CalculateSalesNReturns(bool IV, bool CS, bool DN, bool CN)
@@ -614,10 +614,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument
                 }
                 if (myIsPOSTableInstalled && myIsIncludeOS)
                 {
-                    // When point-of-sale is included, its value replaces the CN value taken above,
-                    // both in TotalReturns and in ReturnsAmt when non-zero.
-                    TotalReturns = CYDETOR.Data.Convert.ToDecimal(drow[OSTABLENAME]);
-                    TotalReturnsQty = CYDETOR.Data.Convert.ToDecimal(drow[OSTABLENAME + "Qty"]);
+                    // When point-of-sale is included, its value is added to the CN value taken above,
+                    // and the combined total goes into ReturnsAmt when non-zero.
+                    TotalReturns = TotalReturns + CYDETOR.Data.Convert.ToDecimal(drow[OSTABLENAME]);
+                    TotalReturnsQty = TotalReturnsQty + CYDETOR.Data.Convert.ToDecimal(drow[OSTABLENAME + "Qty"]);
 
                     if (TotalReturns != 0)
                         drow["ReturnsAmt"] = TotalReturns;
