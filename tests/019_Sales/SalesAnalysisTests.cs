@@ -1,7 +1,9 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
 using CYDETOR.TelroNex.Invoicing.Sales.MonthlySalesAnalysis;
 using CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument;
@@ -70,6 +72,25 @@ namespace Tests.Sales
 			// A debtor-side level 2 shows branches.
 			Assert.Contains("b", aliases);
 			Assert.DoesNotContain("b1", aliases);
+		}
+
+		[Fact]
+		public void ItemGroupThenItemCodeWithBothDetailsJoinsTheBatchOnce()
+		{
+			// Made without its constructor, which asks the server for the user's rights.
+			SalesAnalysisByDocumentFormHelper helper = (SalesAnalysisByDocumentFormHelper)FormatterServices.GetUninitializedObject(typeof(SalesAnalysisByDocumentFormHelper));
+			typeof(SalesAnalysisByDocumentFormHelper).GetField("GridColName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(helper, new ArrayList());
+			helper.Criteria = (SalesAnalysisByDocumentCriteria)FormatterServices.GetUninitializedObject(typeof(SalesAnalysisByDocumentCriteria));
+			helper.Criteria.GroupLevel1 = SalesAnalysisByDocumentGroupBy1Option.ItemGroup;
+			helper.Criteria.GroupLevel2 = SalesAnalysisByDocumentGroupBy2Option.ItemCode;
+			helper.Criteria.ShowDetail1 = true;
+			helper.Criteria.ShowDetail2 = true;
+
+			Assert.Equal(5, helper.GetSQLType());
+			helper.GenerateAllGroupSQLs();
+
+			List<string> aliases = JoinAliases(helper);
+			Assert.Equal(new HashSet<string>(aliases).Count, aliases.Count);
 		}
 
 		[Fact]

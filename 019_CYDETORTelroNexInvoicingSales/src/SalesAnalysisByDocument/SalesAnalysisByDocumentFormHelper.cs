@@ -351,7 +351,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument {
             }
 
             // Each level adds its own detail column for its side. If both levels ask for detail on
-            // the same side, the same join is appended twice.
+            // the same side, the column set and its join are added only once.
             if (Criteria.ShowDetail1) {
                 if ((int)Criteria.GroupLevel1 < 5) {
                     count = GenerateBranchSQL(count);
@@ -362,9 +362,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument {
 
             if (Criteria.ShowDetail2) {
                 if ((int)Criteria.GroupLevel2 < 6) {
-                    count = GenerateBranchSQL(count);
+                    if (!(Criteria.ShowDetail1 && (int)Criteria.GroupLevel1 < 5)) {
+                        count = GenerateBranchSQL(count);
+                    }
                 } else {
-                    count = GenerateBatchSQL(count);
+                    if (!(Criteria.ShowDetail1 && (int)Criteria.GroupLevel1 >= 5)) {
+                        count = GenerateBatchSQL(count);
+                    }
                 }
             }
             // The condition from level 1 is set first. The level 2 condition below either starts
@@ -487,7 +491,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument {
                 return 5;
             } else if (debtor && itemCode) {
                 return 6;
-            } else if (itemCode && item) {
+            } else if (itemCode) {
                 return 4;
             }
             else if (item) {

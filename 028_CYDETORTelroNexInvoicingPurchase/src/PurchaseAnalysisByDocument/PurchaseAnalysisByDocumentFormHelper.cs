@@ -523,7 +523,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
                 {
                     count = GenerateBranchSQL(count);
                 }
-                else
+                else if (!(Criteria.ShowDetail1 && Criteria.GroupLevel1 >= 5))
                 {
                     count = GenerateBatchSQL(count);    // Batch
                 }
