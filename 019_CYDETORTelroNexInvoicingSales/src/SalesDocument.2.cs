@@ -605,13 +605,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             if (itemRow != null)
             {
                 //update unit price and convert to foreign currency price
+                object price = itemRow["Price"];
                 if (myAutoConvertPriceBasedOnCurrencyRate)
                 {
-                    if (itemRow["Price"] != DBNull.Value)
+                    if (price != DBNull.Value)
                     {
-                        // This writes the converted price onto the cached item row that was read
-                        // back.
-                        itemRow["Price"] = CYDETOR.Data.Convert.ToDecimal(itemRow["Price"]) / (decimal)CurrencyRate;
+                        // The converted price is kept apart from the cached item row.
+                        price = CYDETOR.Data.Convert.ToDecimal(price) / (decimal)CurrencyRate;
                     }
                 }
 
@@ -632,8 +632,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                 }
                 if (!row["UOM"].Equals(itemRow["SalesUOM"]))
                     row["UOM"] = itemRow["SalesUOM"];
-                if (!row["UnitPrice"].Equals(itemRow["Price"]))
-                    row["UnitPrice"] = itemRow["Price"];
+                if (!row["UnitPrice"].Equals(price))
+                    row["UnitPrice"] = price;
                 if (!row["UserUOM"].Equals(itemRow["SalesUOM"]))
                     row["UserUOM"] = itemRow["SalesUOM"];
                 if (!row["Rate"].Equals(itemRow["Rate"]))
@@ -1902,11 +1902,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                                     row["BonusPoint"] = result;
                                     totalBonusPoint += result;
                                 }
-                                // Footer points are added once for each qualifying line, not once
-                                // per document.
-                                totalBonusPoint += CalculateBonusPointForFooterAmount();
                             }
                         }
+                        // Footer points are added once per document.
+                        totalBonusPoint += CalculateBonusPointForFooterAmount();
                     }
                     else if (this.mySalesCommonCommand.BonusPointMethod == BonusPointCalculationMethod.EachItemQuantity)
                     {

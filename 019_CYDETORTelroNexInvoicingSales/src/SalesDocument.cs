@@ -2339,11 +2339,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                                         row["BonusPoint"] = itemBonusPoint;
                                         totalBonusPoint += itemBonusPoint;
                                     }
-                                    totalBonusPoint += CalculateBonusPointForFooterAmount();
 
                                 }
                             }
                         }
+                        totalBonusPoint += CalculateBonusPointForFooterAmount();
                     }
                     else if (this.mySalesCommonCommand.BonusPointMethod == BonusPointCalculationMethod.BasedOnItemQty)
                     {
