@@ -752,7 +752,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 			DataTable gridDataTable = (DataTable)salesOrderGrid1.DataSource;
 			// Rows.Find below needs a primary key on the grid table. Without one the update is
 			// dropped, and the grid only changes on a manual refresh.
-			if (gridDataTable.PrimaryKey.Length == 0)
+			if (gridDataTable == null || gridDataTable.PrimaryKey.Length == 0)
 				return;
 			DataTable masterDataTable = ds.Tables["Master"];
 			long docKey = CYDETOR.Data.Convert.ToInt64(masterDataTable.Rows[0]["DocKey"]);
