@@ -173,6 +173,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 						foreach (int rowHandle in rowHandles)
 						{
 							DataRow dr = gridView.GetDataRow(rowHandle);
+							entityLock = null;
 							if (dr != null)
 							{
 								// Only detail types "N" and "P" are changed. Rows of any other
