@@ -944,8 +944,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
             // transferable, not cancelled, not transferred as a whole, with no amount transferred
             // and not transferable by value.
             string unTransferredSQL = 
-				@" SELECT  *" +
-				@"  FROM  SO A, SODTL B " +
+				@" SELECT  A.*" +
+				@"  FROM  SO A " +
 				@" WHERE  (A.DocKey NOT IN " +
 				@"  (SELECT DISTINCT B.DocKey " +
 				@"  FROM SODTL A, SO B " +
@@ -956,25 +956,26 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 				@" SELECT DISTINCT DocKey " +
 				@"  FROM SO " +
 				@" WHERE (Transferable = 'F') OR (Cancelled = 'T') OR (ToDocType IS NOT NULL) " +
-				@"        OR (TransferedAmt > 0 ) OR (CanTransferByValue = 'T'))) AND {0}";
+				@"        OR (TransferedAmt > 0 ) OR (CanTransferByValue = 'T'))) AND A.DocKey IN " +
+				@" (SELECT A.DocKey FROM SO A INNER JOIN SODTL B ON (A.DocKey = B.DocKey) LEFT OUTER JOIN Debtor ON (A.DebtorCode=Debtor.AccNo) LEFT OUTER JOIN Area ON (Debtor.AreaCode=Area.AreaCode) WHERE {0})";
 
 			// Transferred orders are listed once per target type, with the date and number of the
 			// document the order went to.
 			string transferToDO =
-				@" Select A.*, C.DocDate as ToDocDate, C.DocNo as ToDocNo from SO A Inner Join SODTL B ON (A.DocKey = B.DocKey) LEFT OUTER JOIN Debtor ON (A.DebtorCode=Debtor.AccNo) LEFT OUTER JOIN Area ON (Debtor.AreaCode=Area.AreaCode), DO C
-                  Where A.Transferable = 'T' and A.ToDocKey is not null and A.ToDocKey = C.DocKey and {0} ";
+				@" Select A.*, C.DocDate as ToDocDate, C.DocNo as ToDocNo from SO A, DO C
+                  Where A.Transferable = 'T' and A.ToDocKey is not null and A.ToDocKey = C.DocKey and A.DocKey IN (Select A.DocKey from SO A Inner Join SODTL B ON (A.DocKey = B.DocKey) LEFT OUTER JOIN Debtor ON (A.DebtorCode=Debtor.AccNo) LEFT OUTER JOIN Area ON (Debtor.AreaCode=Area.AreaCode) Where {0}) ";
 
 			string transferToIV =
-				@" Select A.*, C.DocDate as ToDocDate, C.DocNo as ToDocNo from SO A Inner Join SODTL B ON (A.DocKey = B.DocKey) LEFT OUTER JOIN Debtor ON (A.DebtorCode=Debtor.AccNo) LEFT OUTER JOIN Area ON (Debtor.AreaCode=Area.AreaCode), IV C
-                  Where A.Transferable = 'T' and A.ToDocKey is not null and A.ToDocKey = C.DocKey and {0} ";
+				@" Select A.*, C.DocDate as ToDocDate, C.DocNo as ToDocNo from SO A, IV C
+                  Where A.Transferable = 'T' and A.ToDocKey is not null and A.ToDocKey = C.DocKey and A.DocKey IN (Select A.DocKey from SO A Inner Join SODTL B ON (A.DocKey = B.DocKey) LEFT OUTER JOIN Debtor ON (A.DebtorCode=Debtor.AccNo) LEFT OUTER JOIN Area ON (Debtor.AreaCode=Area.AreaCode) Where {0}) ";
 
 			string transferToCS =
-				@" Select A.*, C.DocDate as ToDocDate, C.DocNo as ToDocNo from SO A Inner Join SODTL B ON (A.DocKey = B.DocKey) LEFT OUTER JOIN Debtor ON (A.DebtorCode=Debtor.AccNo) LEFT OUTER JOIN Area ON (Debtor.AreaCode=Area.AreaCode), CS C
-                  Where A.Transferable = 'T' and A.ToDocKey is not null and A.ToDocKey = C.DocKey and {0} ";
+				@" Select A.*, C.DocDate as ToDocDate, C.DocNo as ToDocNo from SO A, CS C
+                  Where A.Transferable = 'T' and A.ToDocKey is not null and A.ToDocKey = C.DocKey and A.DocKey IN (Select A.DocKey from SO A Inner Join SODTL B ON (A.DocKey = B.DocKey) LEFT OUTER JOIN Debtor ON (A.DebtorCode=Debtor.AccNo) LEFT OUTER JOIN Area ON (Debtor.AreaCode=Area.AreaCode) Where {0}) ";
 
 			string transferToXS =
-				@" Select A.*, C.DocDate as ToDocDate, C.DocNo as ToDocNo from SO A Inner Join SODTL B ON (A.DocKey = B.DocKey) LEFT OUTER JOIN Debtor ON (A.DebtorCode=Debtor.AccNo) LEFT OUTER JOIN Area ON (Debtor.AreaCode=Area.AreaCode), XS C
-                  Where A.Transferable = 'T' and A.ToDocKey is not null and A.ToDocKey = C.DocKey and {0} ";
+				@" Select A.*, C.DocDate as ToDocDate, C.DocNo as ToDocNo from SO A, XS C
+                  Where A.Transferable = 'T' and A.ToDocKey is not null and A.ToDocKey = C.DocKey and A.DocKey IN (Select A.DocKey from SO A Inner Join SODTL B ON (A.DocKey = B.DocKey) LEFT OUTER JOIN Debtor ON (A.DebtorCode=Debtor.AccNo) LEFT OUTER JOIN Area ON (Debtor.AreaCode=Area.AreaCode) Where {0}) ";
 
 			try
 			{
