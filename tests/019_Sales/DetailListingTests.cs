@@ -3,9 +3,11 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using CYDETOR.TelroNex.Invoicing;
 using CYDETOR.TelroNex.Invoicing.Sales.BonusPointRedemption;
 using CYDETOR.TelroNex.Invoicing.Sales.Consignment;
 using CYDETOR.TelroNex.Invoicing.Sales.Quotation;
+using CYDETOR.TelroNex.Invoicing.Sales.SalesOrder;
 using CYDETOR.TelroNex.Scripting;
 using CYDETOR.TelroNex.SearchFilter;
 using CYDETOR.TelroNex.Settings;
@@ -17,7 +19,7 @@ namespace Tests.Sales
 	/// <summary>
 	/// The consignment and bonus point redemption detail listings: the line search's select list,
 	/// its parameterised WHERE text and the report's option row; a consignment line's discount; the
-	/// quotation detail listing's approval condition.
+	/// quotation and sales order detail listings' approval and transfer status conditions.
 	/// </summary>
 	public class DetailListingTests
 	{
@@ -156,6 +158,17 @@ namespace Tests.Sales
 			Assert.DoesNotContain("ApprovalUserID", ReportWhere(typeof(QuotationDetailListingReport.QuotationDetailListingReportSQL), criteria));
 			criteria.IsPrintApproved = IsPrintApprovedDocumentOptions.ShowApprovedQuotation;
 			Assert.Contains("QT.ApprovalUserID is not null", ReportWhere(typeof(QuotationDetailListingReport.QuotationDetailListingReportSQL), criteria));
+		}
+
+		[Fact]
+		public void SalesOrderDetailListingCompletedLinesAreReadFromTheLinesTable()
+		{
+			SalesOrderDetailReportingCriteria criteria = new SalesOrderDetailReportingCriteria();
+			criteria.OutStandingPrintingOption = OutStandingPrintingOption.ShowOutstandingItem;
+			criteria.DocumentTransferStatus = TransferStatus.Completed;
+			string where = ReportWhere(typeof(SalesOrderDetailListingReport.SalesOrderDetailListingReportSQL), criteria);
+			Assert.Contains("SODTL.SmallestQty <= SODTL.TransferedQty", where);
+			Assert.Contains("SODTL.FOCQty = 0 or SODTL.FOCQty <= SODTL.FOCTransferedQty", where);
 		}
 	}
 }

@@ -940,33 +940,33 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     {
                         if (wh.Length > 0)
                         {
-                            wh = wh + " AND ((C.SmallestQty > 0 AND C.SmallestQty > C.TransferedQty AND C.TransferedQty > 0) or (C.FOCQty > 0 AND C.FOCQty > C.FOCTransferedQty AND C.FOCTransferedQty > 0)) ";
+                            wh = wh + " AND ((SODTL.SmallestQty > 0 AND SODTL.SmallestQty > SODTL.TransferedQty AND SODTL.TransferedQty > 0) or (SODTL.FOCQty > 0 AND SODTL.FOCQty > SODTL.FOCTransferedQty AND SODTL.FOCTransferedQty > 0)) ";
                         }
                         else
                         {
-                            wh = wh + " ((C.SmallestQty > 0 AND C.SmallestQty > C.TransferedQty AND C.TransferedQty > 0) or (C.FOCQty > 0 AND C.FOCQty > C.FOCTransferedQty AND C.FOCTransferedQty > 0)) ";
+                            wh = wh + " ((SODTL.SmallestQty > 0 AND SODTL.SmallestQty > SODTL.TransferedQty AND SODTL.TransferedQty > 0) or (SODTL.FOCQty > 0 AND SODTL.FOCQty > SODTL.FOCTransferedQty AND SODTL.FOCTransferedQty > 0)) ";
                         }
                     }
                     else if (reportingCriteria.DocumentTransferStatus == TransferStatus.Completed)
                     {
                         if (wh.Length > 0)
                         {
-                            wh = wh + " AND ((C.SmallestQty > 0 And C.SmallestQty <= C.TransferedQty) And (C.FOCQty is null or (C.FOCQty > 0 And C.FOCTransferedQty <= C.FOCQty))) ";
+                            wh = wh + " AND ((SODTL.SmallestQty > 0 And SODTL.SmallestQty <= SODTL.TransferedQty) And (SODTL.FOCQty is null or SODTL.FOCQty = 0 or SODTL.FOCQty <= SODTL.FOCTransferedQty)) ";
                         }
                         else
                         {
-                            wh = wh + " ((C.SmallestQty > 0 And C.SmallestQty <= C.TransferedQty) And (C.FOCQty is null or (C.FOCQty > 0 And C.FOCTransferedQty <= C.FOCQty))) ";
+                            wh = wh + " ((SODTL.SmallestQty > 0 And SODTL.SmallestQty <= SODTL.TransferedQty) And (SODTL.FOCQty is null or SODTL.FOCQty = 0 or SODTL.FOCQty <= SODTL.FOCTransferedQty)) ";
                         }
                     }
                     else if (reportingCriteria.DocumentTransferStatus == TransferStatus.Uncompleted)
                     {
                         if (wh.Length > 0)
                         {
-                            wh = wh + " AND ((C.SmallestQty > 0 And (C.TransferedQty = 0 or C.TransferedQty is null)) And (C.FOCQty is null or (C.FOCQty > 0 And (C.FOCTransferedQty = 0 or C.FOCTransferedQty is null )))) ";
+                            wh = wh + " AND ((SODTL.SmallestQty > 0 And (SODTL.TransferedQty = 0 or SODTL.TransferedQty is null)) And (SODTL.FOCQty is null or SODTL.FOCQty = 0 or (SODTL.FOCQty > 0 And (SODTL.FOCTransferedQty = 0 or SODTL.FOCTransferedQty is null )))) ";
                         }
                         else
                         {
-                            wh = wh + " ((C.SmallestQty > 0 And (C.TransferedQty = 0 or C.TransferedQty is null)) And (C.FOCQty is null or (C.FOCQty > 0 And (C.FOCTransferedQty = 0 or C.FOCTransferedQty is null )))) ";
+                            wh = wh + " ((SODTL.SmallestQty > 0 And (SODTL.TransferedQty = 0 or SODTL.TransferedQty is null)) And (SODTL.FOCQty is null or SODTL.FOCQty = 0 or (SODTL.FOCQty > 0 And (SODTL.FOCTransferedQty = 0 or SODTL.FOCTransferedQty is null )))) ";
                         }
                     }
                 }
