@@ -329,9 +329,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                 string detailQuery2 = @"SELECT * FROM vSalesOrderSubDetail WHERE DocKey IN (SELECT * FROM LIST(@DocKeyList)) AND PrintOut = 'T' ORDER BY Seq";
                 
                 string defaultOrderField = "";
-                string defaultGroupField = "";
-                // With no criteria, neither SortID nor the GroupID columns are added, and the
-                // master query keeps only vSalesOrder's own columns.
+                string defaultGroupField = ",'' AS GroupID, '' AS GroupIDName, '' AS GroupIDDisplay, '' AS GroupIDDescription ";
+                // With no criteria, SortID is not added, and the GroupID columns are selected as
+                // constant empty values next to vSalesOrder's own columns.
                 if (criteria != null)
                 {
                     if (criteria.SortBy == ListingSortByOption.DocNo)
