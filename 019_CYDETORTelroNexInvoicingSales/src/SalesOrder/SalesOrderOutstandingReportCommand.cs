@@ -627,7 +627,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
             " FROM SO " +
             " Inner Join SODTL SODTL on SO.DocKey = SODTL.DocKey " +
             " LEFT OUTER JOIN Debtor D ON (SO.DebtorCode = D.AccNo) " +
-            " LEFT OUTER JOIN Branch ON (SO.BranchCode = Branch.AccNo) AND (SO.DebtorCode = Branch.AccNo) " +
+            " LEFT OUTER JOIN Branch ON (SO.BranchCode = Branch.BranchCode) AND (SO.DebtorCode = Branch.AccNo) " +
             " Left Outer Join Item I On (SODTL.ItemCode = I.ItemCode)" +
             " WHERE (SO.Cancelled = 'F' AND SO.Transferable = 'T' AND SO.ToDocType Is Not Null) AND {1}";
 
@@ -719,6 +719,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     {
                         sqlMaster += " AND " + agentFilter;
                         sqlDetailDocKeys += " AND " + agentFilter;
+                        myUserAuthentication.FilterAgent.BuildSalesAgentSQL(cmdDetailDocKeys, "SO.SalesAgent");
                     }
                     string locationFilter = SQLHelper.BuildFilteredByUserSQL(myDBSetting, "SO");
                     if (locationFilter.Length > 0)

@@ -415,6 +415,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                     {
                         sql = sql + " AND " + s;
                         sql2 = sql2 + " AND " + s;
+                        myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(itsCommand2, "PO.PurchaseAgent");
                     }
 
                     // documents created by users should only be seen by them.
