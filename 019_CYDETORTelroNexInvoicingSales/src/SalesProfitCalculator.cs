@@ -191,6 +191,19 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                 }
             }
 
+            foreach (DataRow aPackageRow in myPackageDetailTable.Rows)
+            {
+                if (aPackageRow.RowState != DataRowState.Deleted)
+                {
+                    if (inclusiveTax)
+                    {
+                        aPackageRow.BeginEdit();
+                        aPackageRow["LocalSubTotal"] = (Convert.ToDecimal(aPackageRow["LocalSubTotal"]) - Convert.ToDecimal(aPackageRow["LocalTax"]));
+                        aPackageRow.EndEdit();
+                    }
+                }
+            }
+
             if (myDocumentType == "QT"
                 || myDocumentType == "SO")
             {
@@ -431,7 +444,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                                 }
                                 else if (aPackageRow.RowState == DataRowState.Unchanged)
                                 {
-                                    SalesProfitCalculatorEventArgs e = new SalesProfitCalculatorEventArgs(myDBSetting, Convert.ToInt64(aPackageRow["DtlKey"]), Convert.ToInt64(aPackageRow["DocKey"]), myDocumentType, myDocDate, aItemCode, aUOM, aPackageRow["Location"].ToString(), Convert.ToDBString(aPackageRow["BatchNo"]), aQty, aPackageRow);
+                                    SalesProfitCalculatorEventArgs e = new SalesProfitCalculatorEventArgs(myDBSetting, Convert.ToInt64(aPackageRow["DtlKey"]), Convert.ToInt64(aPackageRow["DocKey"]), myDocumentType, myDocDate, aPackageRow["ItemCode"].ToString(), aUOM, aPackageRow["Location"].ToString(), Convert.ToDBString(aPackageRow["BatchNo"]), aQty, aPackageRow);
                                     Object getUnitCostResult = myScriptObject.RunMethod("GetUnitCost", new Type[] { e.GetType() }, new Object[] { e });
                                     if (e.Handled)
                                     {
@@ -619,7 +632,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                                 // An unchanged line keeps its saved total cost unless the script
                                 // handles it. A handled script value is multiplied by the
                                 // quantity, as for package rows.
-                                SalesProfitCalculatorEventArgs e = new SalesProfitCalculatorEventArgs(myDBSetting, Convert.ToInt64(aRow["DtlKey"]), Convert.ToInt64(aRow["DocKey"]), myDocumentType, myDocDate, aItemCode, aUOM, aLocation, Convert.ToDBString(aRow["BatchNo"]), aQty, aRow);
+                                SalesProfitCalculatorEventArgs e = new SalesProfitCalculatorEventArgs(myDBSetting, Convert.ToInt64(aRow["DtlKey"]), Convert.ToInt64(aRow["DocKey"]), myDocumentType, myDocDate, aRow["ItemCode"].ToString(), aUOM, aLocation, Convert.ToDBString(aRow["BatchNo"]), aQty, aRow);
                                 Object getUnitCostResult = myScriptObject.RunMethod("GetUnitCost", new Type[] { e.GetType() }, new Object[] { e });
                                 if (e.Handled)
                                 {
