@@ -704,13 +704,17 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             DataTable tblPartial = new DataTable("Detail Transfer To Status");
             DataTable tblValue = new DataTable("Value Transfer To Status");
 
+            List<long> doneDocKeys = new List<long>();
             foreach (DataRow row in myMasterTable.Rows)
             {
                 long docKey =  Convert.ToInt64(row["DocKey"]);
                 // This requires a non-null DtlKey column on every row of the header table.
                 long dtlKey = Convert.ToInt64(row["DtlKey"]);
                 SalesTransferToStatus toStatus = new SalesTransferToStatusSQL(docType, docKey, myDBSetting, isLoadOutstandingDetailOnly);
-                DataTable tmpTable = toStatus.GetFullTransferStatus();
+                bool isFirstLine = !doneDocKeys.Contains(docKey);
+                if (isFirstLine)
+                    doneDocKeys.Add(docKey);
+                DataTable tmpTable = isFirstLine ? toStatus.GetFullTransferStatus() : null;
                 DataTable tmpTable2;
 
                 if (tmpTable != null)
@@ -741,7 +745,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                         tblPartial.ImportRow(sourceRow);
                     }
                 }
-                if (isIncludeValue)
+                if (isIncludeValue && isFirstLine)
                 {
                     DataTable tmpTable3 = toStatus.GetValueTransferStatus();
                     if (tmpTable3 != null)
