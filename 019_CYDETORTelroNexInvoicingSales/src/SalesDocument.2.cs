@@ -2723,6 +2723,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                     {
                         filter = filter.Remove(0, ("And").Length);
                     }
+                    filter = string.Format(" (RemainingSmallestQty > 0 or RemainingFOCQty > 0) And {0}", filter);
                 }
                 else
                 {

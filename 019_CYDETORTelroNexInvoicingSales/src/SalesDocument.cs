@@ -3595,15 +3595,15 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                     whereString = string.Format("And DocNo <> '{0}'{1}", StringHelper.ToSingleQuoteString(dr["DocNo"].ToString()), whereString);
                 }
 
-                // When any FOC quantity is still open, the filter keeps only the DocNo exclusions
-                // and does not require a positive remaining quantity. Otherwise only rows with
-                // remaining smallest quantity pass.
+                // When any FOC quantity is still open, rows with quantity or FOC quantity left
+                // pass. Otherwise only rows with remaining smallest quantity pass.
                 if (dt.Select("RemainingFOCQty > 0").Length != 0)
                 {
                     if (whereString.StartsWith("And"))
                     {
                         whereString = whereString.Remove(0, "And".Length);
                     }
+                    whereString = string.Format(" (RemainingSmallestQty > 0 or RemainingFOCQty > 0) And {0}", whereString);
                 }
                 else
                 {

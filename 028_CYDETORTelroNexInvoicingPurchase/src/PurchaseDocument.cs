@@ -2398,14 +2398,15 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
 			{
 				foreach (DataRow row in transferedDataRow) RowFilterStmt = String.Format("And DocNo <> '{0}'{1}", StringHelper.ToSingleQuoteString(row["DocNo"].ToString()), RowFilterStmt);
 
-                // When a line has FOC quantity left, the positive-quantity filter is dropped, so
-                // FOC-only lines stay. Only the document exclusions are kept.
+                // When a line has FOC quantity left, lines with quantity or FOC quantity left
+                // stay, so FOC-only lines stay too, beside the document exclusions.
                 if (myDataTablePartial.Select("RemainingFOCQty > 0").Length != 0)
                 {
                     if (RowFilterStmt.StartsWith("And"))
                     {
                         RowFilterStmt = RowFilterStmt.Remove(0, "And".Length);
                     }
+                    RowFilterStmt = string.Format(" (RemainingSmallestQty > 0 or RemainingFOCQty > 0) And {0}", RowFilterStmt);
                 }
                 else
                 {

@@ -271,12 +271,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
                     filter = string.Format("And DocNo <> '{0}'{1}", r["DocNo"].ToString().Replace("'", "''"), filter);
                 }
 
-                // If any line has open FOC quantity, the quantity condition is dropped and only
-                // the document exclusions stay, with the leading "And" removed.
+                // If any line has open FOC quantity, rows with quantity or FOC quantity left stay,
+                // beside the document exclusions.
                 if (myDataTablePartial.Select("RemainingFOCQty > 0").Length > 0)
                 {
                     if (filter.StartsWith("And"))
                         filter = filter.Remove(0, "And".Length);
+                    filter = string.Format(" (RemainingSmallestQty > 0 or RemainingFOCQty > 0) And {0}", filter);
                 }
                 else
                     filter = " RemainingSmallestQty > 0 " + filter;
