@@ -169,7 +169,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
 				if (InvoicingHelper.HasSerialNo(myDBSetting, newRow["ItemCode"].ToString())) {
 					if (transferFrom == TransferFrom.DeliveryOrder || transferFrom == TransferFrom.Invoice) {
 						// Only this many serials are taken from the source line.
-						long qty = Convert.ToInt64(newRow["Qty"]);
+						long qty = Convert.ToInt64(newRow["SmallestQty"]);
 						SerialNumberHelper helper = new SerialNumberHelper(myDBSetting, myDocType);
 						helper.PartialTransferSN(Convert.ToInt64(newRow["DocKey"]), Convert.ToInt64(newRow["DtlKey"]), myDocType, mydtSerialNo, Convert.ToInt64(fromRow["DtlKey"]), qty);
 						newRow["SerialNoList"] = SerialNumberHelper.GenerateSNMemoString(mydtSerialNo, Convert.ToInt64(newRow["DtlKey"]));

@@ -168,10 +168,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
             {
                 if (transferFrom == TransferFrom.GoodsReceiveNote || transferFrom == TransferFrom.PurchaseInvoice)
                 {
-                    // newQty is not used below. Qty passes through ToInt64, so a fractional
-                    // quantity such as 2.5 is passed on as a whole number.
+                    // newQty is not used below. Serials are counted in smallest units, so
+                    // SmallestQty, not Qty, gives how many are taken.
                     decimal newQty = CYDETOR.Data.Convert.ToInt32(newRow["Qty"]);
-                    long toQty = CYDETOR.Data.Convert.ToInt64(newRow["Qty"]);
+                    long toQty = CYDETOR.Data.Convert.ToInt64(newRow["SmallestQty"]);
                     SerialNumberHelper helper = new SerialNumberHelper(this.myDBSetting, this.myDocType);
                     // Moves up to toQty serials from the source line (fromRow DtlKey) onto the new
                     // line in mydtSerialNo.
