@@ -153,6 +153,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking
             myToDate = new DateEdit();
             myToDate.DateTime = DateTime.Now.Date;
 
+            myCriteria.FromDate = myFromDate.DateTime;
+            myCriteria.ToDate = myToDate.DateTime;
+
             TopBottomSalesRanking myTopBottomSalesRanking = TopBottomSalesRanking.Create(myDBSetting);
             myTopBottomSalesRanking.Inquire(myFromDate, myToDate, myCriteria);
             mydsTopBottomSalesRanking = myTopBottomSalesRanking.DsTopBottomSalesRanking;

@@ -141,6 +141,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.TopBottomPurchaseRanking
             }
             myToDate = new DateEdit();
             myToDate.DateTime = DateTime.Now.Date;
+            myCriteria.FromDate = myFromDate.DateTime;
+            myCriteria.ToDate = myToDate.DateTime;
 
             TopBottomPurchaseRanking dbReport = TopBottomPurchaseRanking.Create(myDBSetting);
             dbReport.Inquire(myFromDate, myToDate
