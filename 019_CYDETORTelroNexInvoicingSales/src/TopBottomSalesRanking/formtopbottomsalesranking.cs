@@ -1099,6 +1099,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.TopBottomSalesRanking {
             this.myFormHelper.Criteria.FromDate = dateEditFrom.DateTime.Date;
             this.myFormHelper.Criteria.ToDate = dateEditTo.DateTime.Date;
             this.myFormHelper.Criteria.ShowCriteria = this.chkedtShowCriteria.Checked;
+            this.myFormHelper.Criteria.ShowDetail = this.chkedtShowDetail.Checked;
 
             Cursor oldCursor = Cursor.Current;
             Cursor.Current = Cursors.WaitCursor;

@@ -380,6 +380,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.TopBottomPurchaseRanking
             this.myFormHelper.Criteria.FromDate = this.dateEditFrom.DateTime.Date;
             this.myFormHelper.Criteria.ToDate = this.dateEditTo.DateTime.Date;
             this.myFormHelper.Criteria.ShowCriteria = this.chkedtShowCriteria.Checked;
+            this.myFormHelper.Criteria.ShowDetail = this.chkedtShowDetail.Checked;
             Cursor current = Cursor.Current;
             Cursor.Current = Cursors.WaitCursor;
             try
