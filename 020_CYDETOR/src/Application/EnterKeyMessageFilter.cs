@@ -299,7 +299,7 @@ namespace CYDETOR.Application
 				if (view.RowCount == 0)
 				{
                     // Neu tu dong tao dong du lieu dau tien trong luoi
-                    if (frm.Tag is FilterOption && ((FilterOption)frm.Tag).CheckGridControl(view.GridControl.Name))
+                    if (InsertFirstRow && frm.Tag is FilterOption && ((FilterOption)frm.Tag).CheckGridControl(view.GridControl.Name))
                     {
                         // The row count is compared after the Insert keystroke, because the grid
                         // may refuse the insert; the editor is only opened if a row was really
