@@ -924,8 +924,8 @@ namespace CYDETOR.Application
 
             // A new thread does not take the main thread's current settings. The user's latest
             // language choices are applied here, before any form is built.
-            SetCultureInfo(myCurrentUserDeviceSetting.Language);
-            SetUICultureInfo(myCurrentUserDeviceSetting.UILanguage);
+            SetCultureInfo(myCurrentUserDeviceSetting != null ? myCurrentUserDeviceSetting.Language : null);
+            SetUICultureInfo(myCurrentUserDeviceSetting != null ? myCurrentUserDeviceSetting.UILanguage : null);
 
             try
             {
