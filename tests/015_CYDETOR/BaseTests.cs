@@ -226,6 +226,12 @@ namespace Tests.Base
 			Assert.Equal(new DateTime(2024, 3, 5), DateTimeUtils.ParseDate("03052024", DateTimeUtils.DateFormat.MMDDYY));
 			Assert.Equal(new DateTime(2024, 3, 5), DateTimeUtils.ParseDate("240305", DateTimeUtils.DateFormat.YYMMDD));
 		}
+
+		[Fact]
+		public void BracesInPlainTextSurviveTheRichText()
+		{
+			Assert.Equal("Size {A4} \\ 2", Rtf.RichTextToPlainText(Rtf.ToArialRichText("Size {A4} \\ 2")).TrimEnd('\n'));
+		}
 	}
 
 	public class AppConfigTests

@@ -40,9 +40,9 @@ namespace CYDETOR.Misc
 
 			foreach (string l in lines)
 			{
-				// Backslashes are doubled so RTF does not read them as control words; braces pass
-				// through as they are.
-				sb.Append(l.Replace(@"\", @"\\"));
+				// Backslashes are doubled so RTF does not read them as control words; braces are
+				// escaped so they are not read as groups.
+				sb.Append(l.Replace(@"\", @"\\").Replace("{", @"\{").Replace("}", @"\}"));
 				sb.Append("\\par\r\n");
 			}
 
