@@ -97,8 +97,8 @@ namespace CYDETOR.XtraUtils
           myMRUEdit.Items.Add(frm.Lines[i]);
         }
         
-        // Saves only if an item was added since the last load or save; edits made here alone do
-        // not set that flag.
+        // Edits made here mark the list as changed so the save below writes them.
+        myHasAddedItem = true;
         SaveMRUItems();
       }
 

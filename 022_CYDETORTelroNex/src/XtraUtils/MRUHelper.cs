@@ -109,6 +109,7 @@ namespace CYDETOR.TelroNex.XtraUtils
                     {
                         myMRUEdit.Items.Add(frm.Lines[i]);
                     }
+                    myHasAddedItem = true;
                     SaveMRUItems();
                 }
             }
