@@ -232,6 +232,17 @@ namespace Tests.Base
 		{
 			Assert.Equal("Size {A4} \\ 2", Rtf.RichTextToPlainText(Rtf.ToArialRichText("Size {A4} \\ 2")).TrimEnd('\n'));
 		}
+
+		[Fact]
+		public void AnEmptyDateEditWithTheSqlServerRangeIsValid()
+		{
+			using (DevExpress.XtraEditors.DateEdit edit = new DevExpress.XtraEditors.DateEdit())
+			{
+				CYDETOR.XtraUtils.XtraEditors.SetValidSqlServerDateRange(edit);
+				Assert.True(edit.DoValidate());
+				Assert.Null(edit.EditValue);
+			}
+		}
 	}
 
 	public class AppConfigTests

@@ -23,6 +23,8 @@ namespace CYDETOR.XtraUtils
     private static void dateEdit_Validating(object sender, CancelEventArgs e)
     {
       // Cancelling keeps focus in the editor while the date lies outside MinValue and MaxValue.
+      if (((DateEdit)sender).EditValue == null || ((DateEdit)sender).EditValue == DBNull.Value)
+        return;
       if (((DateEdit)sender).DateTime < ((DateEdit)sender).Properties.MinValue)
         e.Cancel = true;
 
