@@ -167,6 +167,7 @@ namespace CYDETOR.TelroNex.GL.AccType
                         }
                         else
                         {
+                            dr.RejectChanges();
                             flag = false;
                         }
                     }
