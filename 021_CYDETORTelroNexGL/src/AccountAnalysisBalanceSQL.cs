@@ -298,7 +298,7 @@ namespace CYDETOR.TelroNex.GL
 
                     // Adding a month to the 1st keeps the day on the 1st, so the loop ends once
                     // the next month starts after ToDate.
-                    date = date.AddMonths(1);
+                    date = new DateTime(date.Year, date.Month, 1).AddMonths(1);
                 }
 
                 myResultTaxTable = new DataTable();
