@@ -171,7 +171,8 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
             }
             // Checking Cash, Deposit or Others raises that radio's CheckedChanged handler. The
             // handler also sets mySpecialAccType and checks radioCA or radioCL, and that in turn
-            // sets mySelectedAccType, which is reassigned just below from aSelectedAccType.
+            // sets mySelectedAccType, which is reassigned just below from aSelectedAccType unless
+            // that handler checked radioCL.
             // dtNewPaymentMethod is still empty, so no rows are touched. radioBank starts checked
             // in InitializeComponent, so setting it again raises nothing.
             if(mySpecialAccType == "SBK")
@@ -201,6 +202,11 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
             {
                 mySelectedAccType = "CA";
                 myParentAccNo = "";
+            }
+            // Deposit and Others check radioCL above; the type follows that radio.
+            if (radioCL.Checked)
+            {
+                mySelectedAccType = "CL";
             }
 
             // A null or empty account number means the form creates a new account; anything else
