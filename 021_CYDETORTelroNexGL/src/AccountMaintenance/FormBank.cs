@@ -599,13 +599,13 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
 
         private void AddNewGLMastPaymentMethod()
         {
-            DataRowView mdrViewOfParent = (DataRowView)luEdtParentAcc.Properties.GetDataSourceRowByKeyValue(luEdtParentAcc.EditValue.ToString() );
+            DataRowView mdrViewOfParent = (DataRowView)luEdtParentAcc.Properties.GetDataSourceRowByKeyValue((luEdtParentAcc.EditValue ?? "").ToString() );
             
             DataRow dr = dtGLMast.NewRow();
             dr["AccNo"] = txtAccNo.Text.Trim();
             // ParentAccNo takes the parent row's ViewAccNo, not the lookup's edit value. With an
             // empty edit value or no matching row it is left unset.
-            if (this.luEdtParentAcc.EditValue.ToString().Length > 0)
+            if (this.luEdtParentAcc.EditValue != null && this.luEdtParentAcc.EditValue.ToString().Length > 0)
             {
                 DataRowView drV = (DataRowView)luEdtParentAcc.Properties.GetDataSourceRowByKeyValue(this.luEdtParentAcc.EditValue.ToString());
                 if (drV != null)
@@ -1070,6 +1070,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
         {
             // This runs whenever the parent changes, including when code sets it. A value with no
             // matching row leaves currency and cash flow as they are.
+            if (this.luEdtParentAcc.EditValue == null) return;
             DataRowView drV = (DataRowView)luEdtParentAcc.Properties.GetDataSourceRowByKeyValue(this.luEdtParentAcc.EditValue.ToString());
             if (drV == null)
             {

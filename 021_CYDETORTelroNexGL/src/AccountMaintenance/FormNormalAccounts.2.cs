@@ -236,7 +236,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
 
                         // The parent number saved is the lookup row's "ViewAccNo", not the edit
                         // value itself. It stays unset when no row matches.
-                        if (this.luEdtParentAcc.EditValue.ToString().Length > 0)
+                        if (this.luEdtParentAcc.EditValue != null && this.luEdtParentAcc.EditValue.ToString().Length > 0)
                         {
                             System.Data.DataRowView rv = (System.Data.DataRowView)this.luEdtParentAcc.Properties.GetDataSourceRowByKeyValue(this.luEdtParentAcc.EditValue.ToString());
                             if (rv != null)
@@ -286,6 +286,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
         /// </summary>
         private void luEdtParentAcc_EditValueChanged(object sender, EventArgs e)
         {
+            if (this.luEdtParentAcc.EditValue == null) return;
             System.Data.DataRowView rv = (System.Data.DataRowView)this.luEdtParentAcc.Properties.GetDataSourceRowByKeyValue(this.luEdtParentAcc.EditValue.ToString());
             if (rv == null) return;
             if (rv["CurrencyCode"].ToString().Length > 0)

@@ -227,7 +227,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance {
 
                         // The stored parent is the lookup row's ViewAccNo, not the edit value. No
                         // parent is set when nothing is chosen or the key matches no row.
-                        if (luEdtParentAcc.EditValue.ToString().Length > 0) {
+                        if (luEdtParentAcc.EditValue != null && luEdtParentAcc.EditValue.ToString().Length > 0) {
                             DataRowView rowParentAccount = (DataRowView)luEdtParentAcc.Properties.GetDataSourceRowByKeyValue(luEdtParentAcc.EditValue.ToString());
 
                             if (rowParentAccount != null) {
@@ -282,6 +282,8 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance {
         /// grid keep their values.
         /// </summary>
         private void luEdtParentAcc_EditValueChanged(object sender, EventArgs e) {
+            if (luEdtParentAcc.EditValue == null) return;
+
             DataRowView rowSelectedAcc = (DataRowView)luEdtParentAcc.Properties.GetDataSourceRowByKeyValue(luEdtParentAcc.EditValue.ToString());
 
             if (rowSelectedAcc == null) return;

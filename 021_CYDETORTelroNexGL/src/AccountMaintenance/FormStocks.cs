@@ -190,7 +190,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
                 // handed to SaveStock together.
                 Account OSAcc = myAccountCommand.NewAccount();
                 OSAcc.AccNo = this.edtOSAccNo.Text;
-                if (this.luEdtOSParentAcc.EditValue.ToString().Length > 0)
+                if (this.luEdtOSParentAcc.EditValue != null && this.luEdtOSParentAcc.EditValue.ToString().Length > 0)
                 {
                     if (this.luEdtOSParentAcc.EditValue.ToString().Length > 0)
                     {
@@ -217,7 +217,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
 
                 Account CSAcc = myAccountCommand.NewAccount();
                 CSAcc.AccNo = this.edtCSAccNo.Text;
-                if (this.luEdtCSParentAcc.EditValue.ToString().Length > 0)
+                if (this.luEdtCSParentAcc.EditValue != null && this.luEdtCSParentAcc.EditValue.ToString().Length > 0)
                 {
                     if (this.luEdtCSParentAcc.EditValue.ToString().Length > 0)
                     {
@@ -240,7 +240,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
 
                 Account BSAcc = myAccountCommand.NewAccount();
                 BSAcc.AccNo = this.edtBSAccNo.Text;
-                if (this.luEdtBSParentAcc.EditValue.ToString().Length > 0)
+                if (this.luEdtBSParentAcc.EditValue != null && this.luEdtBSParentAcc.EditValue.ToString().Length > 0)
                 {
                     if (this.luEdtBSParentAcc.EditValue.ToString().Length > 0)
                     {
@@ -437,6 +437,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
         /// </summary>
         private void luEdtFAParentAcc_EditValueChanged(object sender, EventArgs e)
         {
+            if (this.luEdtOSParentAcc.EditValue == null) return;
             DataRowView parentAcc;
             parentAcc = (DataRowView)this.luEdtOSParentAcc.Properties.GetDataSourceRowByKeyValue(this.luEdtOSParentAcc.EditValue.ToString());
             // If no row matches the key, the previous currency, category and enabled state are
@@ -484,6 +485,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
         /// </summary>
         private void luEdtADParentAcc_EditValueChanged(object sender, EventArgs e)
         {
+            if (this.luEdtCSParentAcc.EditValue == null) return;
             DataRowView parentAcc;
             parentAcc = (DataRowView)this.luEdtCSParentAcc.Properties.GetDataSourceRowByKeyValue(this.luEdtCSParentAcc.EditValue.ToString());
             if (parentAcc == null)
@@ -544,6 +546,7 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
         /// </summary>
         private void luEdtBSParentAcc_EditValueChanged(object sender, EventArgs e)
         {
+            if (this.luEdtBSParentAcc.EditValue == null) return;
             DataRowView parentAcc;
             parentAcc = (DataRowView)this.luEdtBSParentAcc.Properties.GetDataSourceRowByKeyValue(this.luEdtBSParentAcc.EditValue.ToString());
             if (parentAcc == null)
