@@ -104,12 +104,8 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
                 myAccountCommand.BuildSelectedParentAccountData(myOCSAccType, luEdtOSParentAcc.Properties, luEdtCSParentAcc.Properties);
                 myAccountCommand.BuildSelectedParentAccountData(myBSAccType, luEdtBSParentAcc.Properties);
 
-                // This runs after the parent lookups get their data, so the preselected account
-                // can be matched against loaded rows.
-                myAccountCommand.TrySetParentAccountLookupEditValue(mySelectedAccNo, luEdtOSParentAcc.Properties, luEdtCSParentAcc.Properties, luEdtBSParentAcc.Properties);
-
-                // These defaults are assigned after the parent preset. They overwrite whatever
-                // currency and category the fields held at that point.
+                // These defaults are assigned before the parent preset, so a preselected parent's
+                // currency and category replace them.
                 this.luEdtOSCurrCode.EditValue = myGeneralSetting.LocalCurrencyCode;
                 this.luEdtOSCashFlowCategory.EditValue = "O";
 
@@ -118,6 +114,10 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
 
                 this.luEdtBSCurrCode.EditValue = myGeneralSetting.LocalCurrencyCode;
                 this.luEdtBSCashFlowCategory.EditValue = "O";
+
+                // This runs after the parent lookups get their data, so the preselected account
+                // can be matched against loaded rows.
+                myAccountCommand.TrySetParentAccountLookupEditValue(mySelectedAccNo, luEdtOSParentAcc.Properties, luEdtCSParentAcc.Properties, luEdtBSParentAcc.Properties);
 
                 // Hiding these controls changes behaviour, not just layout. Saving and
                 // ValidateCashFlowCategory use Visible as the switch, so a hidden category is
@@ -383,7 +383,12 @@ namespace CYDETOR.TelroNex.GL.AccountMaintenance
                 return false;
             }
             // The comparison ignores case, so "A100" and "a100" count as the same code. It covers
-            // the opening/closing and balance/closing pairs.
+            // the opening/closing, balance/closing and opening/balance pairs.
+            if (String.Compare(this.edtOSAccNo.Text, this.edtBSAccNo.Text, true) == 0)
+            {
+                this.lblErrMsg.Text = Localizer.GetString(AccountMaintenanceStringId.ErrorMessage_BothAccountNoMustSame);
+                return false;
+            }
             if (String.Compare(this.edtOSAccNo.Text, this.edtCSAccNo.Text, true) == 0)
             {
                 this.lblErrMsg.Text = Localizer.GetString(AccountMaintenanceStringId.ErrorMessage_BothAccountNoMustSame);
