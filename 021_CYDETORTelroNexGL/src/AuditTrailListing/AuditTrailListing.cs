@@ -323,8 +323,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                                     LDebit = Convert.ToDecimal(dr["LocalDebit"]) -
                                         Convert.ToDecimal(cdr["LocalCredit"]);
 
-                                    dr["Debit"] = cdr["Debit"];
-                                    dr["LocalDebit"] = cdr["LocalDebit"];
+                                    dr["Debit"] = cdr["Credit"];
+                                    dr["LocalDebit"] = cdr["LocalCredit"];
                                 }
 
                                 RCNetTotal = 0;
