@@ -108,7 +108,6 @@ namespace POSAcctLink
                         //Next, search the debtor information
                         //1st, search from AR_CUSTOMER table
                         //if not found, return debtor code=cash_sales
-                        sDebtorName = ""; sDebtorCode = ""; sAcctRegNo = ""; sAcctTaxRegNo = ""; sControlAccount = ""; sAcctAdd1 = ""; sAcctAdd2 = ""; sAcctAdd3 = ""; sAcctWebUrl = ""; sAcctEmail = ""; sAcctFax = ""; sAcctPhone = ""; sAcctPostCode = "";
                         Shared.SearchDebtor(sCode, ref sDebtorName, ref sDebtorCode, ref sAcctRegNo, ref sAcctTaxRegNo, ref sControlAccount, ref sAcctAdd1, ref sAcctAdd2, ref sAcctAdd3, ref sAcctWebUrl, ref sAcctEmail, ref sAcctFax, ref sAcctPhone, ref sAcctPostCode);
 
                         // Search against the Debtor using debtorCode
@@ -530,7 +529,6 @@ namespace POSAcctLink
                         //Next, search the debtor information
                         //1st, search from AR_CUSTOMER table
                         //if not found, return debtor code=cash_sales
-                        sDebtorName = ""; sDebtorCode = ""; sAcctRegNo = ""; sAcctTaxRegNo = ""; sControlAccount = ""; sAcctAdd1 = ""; sAcctAdd2 = ""; sAcctAdd3 = ""; sAcctWebUrl = ""; sAcctEmail = ""; sAcctFax = ""; sAcctPhone = ""; sAcctPostCode = "";
                         Shared.SearchDebtor(sCode, ref sDebtorName, ref sDebtorCode, ref sAcctRegNo, ref sAcctTaxRegNo, ref sControlAccount, ref sAcctAdd1, ref sAcctAdd2, ref sAcctAdd3, ref sAcctWebUrl, ref sAcctEmail, ref sAcctFax, ref sAcctPhone, ref sAcctPostCode);
 
                         // Search against the Debtor using debtorCode
@@ -760,7 +758,6 @@ namespace POSAcctLink
                         //Next, search the debtor information
                         //1st, search from AR_CUSTOMER table
                         //if not found, return debtor code=cash_sales
-                        sDebtorName = ""; sDebtorCode = ""; sAcctRegNo = ""; sAcctTaxRegNo = ""; sControlAccount = ""; sAcctAdd1 = ""; sAcctAdd2 = ""; sAcctAdd3 = ""; sAcctWebUrl = ""; sAcctEmail = ""; sAcctFax = ""; sAcctPhone = ""; sAcctPostCode = "";
                         Shared.SearchDebtor(sCode, ref sDebtorName, ref sDebtorCode, ref sAcctRegNo, ref sAcctTaxRegNo, ref sControlAccount, ref sAcctAdd1, ref sAcctAdd2, ref sAcctAdd3, ref sAcctWebUrl, ref sAcctEmail, ref sAcctFax, ref sAcctPhone, ref sAcctPostCode);
 
                         // Search against the Debtor using debtorCode
@@ -1243,7 +1240,6 @@ namespace POSAcctLink
                         //Next, search the debtor information
                         //1st, search from AR_CUSTOMER table
                         //if not found, return debtor code=cash_sales
-                        sDebtorName = ""; sDebtorCode = ""; sAcctRegNo = ""; sAcctTaxRegNo = ""; sControlAccount = ""; sAcctAdd1 = ""; sAcctAdd2 = ""; sAcctAdd3 = ""; sAcctWebUrl = ""; sAcctEmail = ""; sAcctFax = ""; sAcctPhone = ""; sAcctPostCode = "";
                         Shared.SearchDebtor(sCode, ref sDebtorName, ref sDebtorCode, ref sAcctRegNo, ref sAcctTaxRegNo, ref sControlAccount, ref sAcctAdd1, ref sAcctAdd2, ref sAcctAdd3, ref sAcctWebUrl, ref sAcctEmail, ref sAcctFax, ref sAcctPhone, ref sAcctPostCode);
 
                         // Search against the Debtor using debtorCode

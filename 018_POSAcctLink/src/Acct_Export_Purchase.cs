@@ -107,7 +107,6 @@ namespace POSAcctLink
                         DateTime pDate = DateTime.Parse(sDate);
                         sDate = pDate.ToString("yyyy/MM/dd");
 
-                        sDesc = ""; sCreditorCode = ""; sRegNo = ""; sGSTNo = ""; sPTC = ""; sAddr1 = ""; sAddr2 = ""; sAddr3 = ""; sWebsite = ""; sEmail = ""; sFax = ""; sTel = ""; sPostCode = "";
                         SearchCreditor(sSuppCode, ref sDesc, ref sCreditorCode, ref sRegNo, ref sGSTNo, ref sPTC, ref sAddr1, ref sAddr2, ref sAddr3, ref sWebsite, ref sEmail, ref sFax, ref sTel, ref sPostCode);
 
                         CreditorEntity apEntity = apSetup.NewCreditor();
@@ -652,7 +651,6 @@ namespace POSAcctLink
                         DateTime pDate = DateTime.Parse(sDate);
                         sDate = pDate.ToString("yyyy/MM/dd");
 
-                        sDesc = ""; sCreditorCode = ""; sRegNo = ""; sGSTNo = ""; sPTC = ""; sAddr1 = ""; sAddr2 = ""; sAddr3 = ""; sWebsite = ""; sEmail = ""; sFax = ""; sTel = ""; sPostCode = "";
                         SearchCreditor(sSuppCode, ref sDesc, ref sCreditorCode, ref sRegNo, ref sGSTNo, ref sPTC, ref sAddr1, ref sAddr2, ref sAddr3, ref sWebsite, ref sEmail, ref sFax, ref sTel, ref sPostCode);
 
                         CreditorEntity apEntity = apSetup.NewCreditor();
@@ -1226,6 +1224,8 @@ namespace POSAcctLink
                                     ref String sGSTNo, ref String sPTC, ref String sAddr1, ref String sAddr2, ref String sAddr3,
                                     ref String sWebsite, ref String sEmail, ref String sFax, ref String sTel, ref String sPostCode)
         {
+            // A supplier that is not found leaves every field empty, not the previous search's value.
+            sSuppDesc = sCreditorCode = sRegNo = sGSTNo = sPTC = sAddr1 = sAddr2 = sAddr3 = sWebsite = sEmail = sFax = sTel = sPostCode = "";
             String sSQL = "";
             sSQL = "SELECT M_DESC, M_CREDITOR, M_REGNO, M_GST_NO, M_PTC,  M_ADDR1, M_ADDR2, M_ADDR3, M_WEB, M_EMAIL, M_FAX, M_TEL, M_POSTCODE FROM MAS_SUPPLIER WHERE M_CODE = @CODE ";
             

@@ -101,7 +101,6 @@ namespace POSAcctLink
                         sRemark = dt.ToString("yyyy/MM/dd");
 
                         // Get Debtor Name
-                        sDebtorName = ""; sDebtorCode = ""; sRegNo = ""; sTaxRegNo = ""; sDebtorAttention = ""; sDebtorAdd1 = ""; sDebtorAdd2 = ""; sDebtorAdd3 = ""; sWebURL = ""; sEmail = ""; sFax = ""; sPhone = ""; sPostcode = "";
                         Shared.SearchDebtor(sDate, ref sDebtorName, ref sDebtorCode, ref sRegNo, ref sTaxRegNo, ref sDebtorAttention,
                             ref sDebtorAdd1, ref sDebtorAdd2, ref sDebtorAdd3, ref sWebURL, ref sEmail, ref sFax, ref sPhone, ref sPostcode);
 
@@ -530,7 +529,6 @@ namespace POSAcctLink
                         sRemark = dt.ToString("yyyy/MM/dd");
 
                         // Get Debtor Name
-                        sDebtorName = ""; sDebtorCode = ""; sRegNo = ""; sTaxRegNo = ""; sDebtorAttention = ""; sDebtorAdd1 = ""; sDebtorAdd2 = ""; sDebtorAdd3 = ""; sWebURL = ""; sEmail = ""; sFax = ""; sPhone = ""; sPostcode = "";
                         Shared.SearchDebtor(sDate, ref sDebtorName, ref sDebtorCode, ref sRegNo, ref sTaxRegNo, ref sDebtorAttention,
                             ref sDebtorAdd1, ref sDebtorAdd2, ref sDebtorAdd3, ref sWebURL, ref sEmail, ref sFax, ref sPhone, ref sPostcode);
 

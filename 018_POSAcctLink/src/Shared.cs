@@ -119,6 +119,8 @@ namespace POSAcctLink
             ref string sTaxRegNo, ref string sAttention, ref string sAddr1, ref string sAddr2, ref string sAddr3,
             ref string sWebURL, ref string sEmail, ref string sFax, ref string sPhone, ref string sPostCode)
         {
+            // A customer that is not found leaves every field empty, not the previous search's value.
+            sName = sDebtorCode = sRegNo = sTaxRegNo = sAttention = sAddr1 = sAddr2 = sAddr3 = sWebURL = sEmail = sFax = sPhone = sPostCode = "";
             string sSQL = "SELECT M_DESC, M_DEBTOR, M_REGNO, M_GST_NO, M_PTC, M_ADDR1, M_ADDR2, M_ADDR3, M_WEB, M_EMAIL, M_FAX, M_TEL, M_POSTCODE FROM MAS_CUSTOMER WHERE M_CODE = @CODE ";
             if (FireBird_CougApp_con.State == ConnectionState.Closed) FireBird_CougApp_con.Open();
             using (FbCommand cmd = new FbCommand(sSQL, FireBird_CougApp_con))
