@@ -10,7 +10,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 	public class FormEditDebitNoteData : DevExpress.XtraEditors.XtraForm
 	{
 		DebitNoteCommand myCommand;
-		private bool mySaveFailed;
 
 		private System.ComponentModel.IContainer components;
 
@@ -92,8 +91,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 					case System.Windows.Forms.DialogResult.Yes:
 						// Save closes the form itself on success; if it fails, the error is shown
 						// and the window stays open with its edits.
-						this.Save();
-						e.Cancel = mySaveFailed;
+						e.Cancel = !this.Save();
 						break;
 					case System.Windows.Forms.DialogResult.No:
 						e.Cancel = false;
@@ -534,18 +532,18 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
 		/// <summary>
 		/// Only AppException is caught; any other exception propagates.
 		/// </summary>
-		private void Save()
+		private bool Save()
 		{
 			try
 			{
-				mySaveFailed = false;
 				myCommand.SaveDocumentInfoTable(gridControl.DataSource as System.Data.DataTable);
 				this.Close();
+				return true;
 			}
 			catch (AppException exp)
 			{
-				mySaveFailed = true;
 				AppMessage.ShowErrorMessage(exp.Message);
+				return false;
 			}
 		}
 

@@ -28,7 +28,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
     public class FormEditDOData : XtraForm
     {
         private DeliveryOrderCommand myCommand;
-        private bool saveSucceeded;
         private IContainer components;
         private PanelControl panel1;
         private SimpleButton sbtnRangeSet;
@@ -97,9 +96,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                 DialogResult result = AppMessage.ShowConfirmSaveChangesMessage(this);
                 if (result == DialogResult.Yes)
                 {
-                    this.Save();
                     // Keeps the form open when the save failed, so the edits are not lost.
-                    e.Cancel = !this.saveSucceeded;
+                    e.Cancel = !this.Save();
                 }
                 else if (result == DialogResult.No)
                 {
@@ -151,20 +149,20 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
             this.gridView.SelectAll();
         }
 
-        private void Save()
+        private bool Save()
         {
-            this.saveSucceeded = false;
             try
             {
                 ((InvoicingCommonCommand) this.myCommand).SaveDocumentInfoTable((DataTable) this.gridControl.DataSource);
-                this.saveSucceeded = true;
                 // Closes only after a successful save; on AppException the message is shown and
                 // the form stays open.
                 base.Close();
+                return true;
             }
             catch (AppException exception)
             {
                 AppMessage.ShowErrorMessage(exception.Message);
+                return false;
             }
         }
 

@@ -124,9 +124,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                 // Yes saves, No closes and discards, and any other answer keeps the form open.
                 if (result == DialogResult.Yes)
                 {
-                    this.Save();
-                    // A failed save leaves the changes in the table, so the form stays open.
-                    e.Cancel = ((DataTable)gridControl.DataSource).GetChanges() != null;
+                    // A failed save keeps the form open with its changes.
+                    e.Cancel = !this.Save();
                 }
                 else if (result == DialogResult.No)
                     e.Cancel = false;
@@ -187,7 +186,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
         /// Saves every row of the bound table in one call. The form closes only on success; on an
         /// AppException the message is shown and the edits stay in the grid.
         /// </summary>
-        private void Save()
+        private bool Save()
         {
             try
             {
@@ -195,10 +194,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                 // Closing runs FormEditInvoiceData_FormClosing again, which prompts only if the
                 // table still reports changes.
                 this.Close();
+                return true;
             }
             catch (CYDETOR.Application.AppException ex)
             {
                 CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
+                return false;
             }
         }
 
