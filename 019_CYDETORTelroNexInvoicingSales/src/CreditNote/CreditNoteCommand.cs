@@ -1348,7 +1348,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                         decimal outstanding = Convert.ToDecimal(refRow["Outstanding"]);
 
                         decimal roundAdjustment = Convert.ToDecimal(refRow["RoundAdj"]);
-                        decimal finalTotalInv = Convert.ToDecimal(refRow["FinalTotal"]);
 
 
                         total += roundAdjustment;
