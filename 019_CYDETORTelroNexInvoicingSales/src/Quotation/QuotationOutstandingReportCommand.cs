@@ -328,7 +328,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
         /// The data source is rebuilt only when the doc keys, detail keys, group, sort,
         /// show-criteria, print option, dates or criteria text change.
         /// </summary>
-        public void PrintOutstandingListing(string dockeys, string dtlkeys, QuotationOutStandingReportingCriteria criteria, bool isDefaultReport)
+        private void RefreshDataSource(string dockeys, string dtlkeys, QuotationOutStandingReportingCriteria criteria)
         {
             if (string.Compare(oldDocKeyList, dockeys, false) != 0 || string.Compare(oldDtlKeyList, dtlkeys, false) != 0 || this.oldGroupBy != criteria.GroupBy || this.oldSortBy != criteria.SortBy || this.oldShowCriteria != criteria.IsShowCriteria || this.oldPrintOption != criteria.OutStandingQuotationPrintOption || !object.Equals(this.oldFromDate, criteria.FromDate) || !object.Equals(this.oldToDate, criteria.ToDate) || string.Compare(this.oldCriteriaText, criteria.ReadableText, false) != 0)
             {
@@ -343,6 +343,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                 this.oldSortBy = criteria.SortBy;
                 this.oldShowCriteria = criteria.IsShowCriteria;
             }
+        }
+
+        /// <summary>
+        /// Prints from the data source that RefreshDataSource keeps.
+        /// </summary>
+        public void PrintOutstandingListing(string dockeys, string dtlkeys, QuotationOutStandingReportingCriteria criteria, bool isDefaultReport)
+        {
+            RefreshDataSource(dockeys, dtlkeys, criteria);
 
             ReportInfo theReportInfo = new ReportInfo(Localizer.GetString(QuotationString.PrintOutstandingQuotationListing), "INV_SALES_QT_OUTLIST_REPORT_PRINT", "INV_SALES_QT_OUTLIST_REPORT_EXPORT", criteria.ReadableText);
             ReportTool.PrintReport(OutStandingReportStyle, oldDataSource, myDBSetting,
@@ -355,19 +363,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
         /// </summary>
         public void PreviewOutstandingListing(string dockeys, string dtlkeys, QuotationOutStandingReportingCriteria criteria, bool isDefaultReport)
         {
-            if (string.Compare(oldDocKeyList, dockeys, false) != 0 || string.Compare(oldDtlKeyList, dtlkeys, false) != 0 || this.oldGroupBy != criteria.GroupBy || this.oldSortBy != criteria.SortBy || this.oldShowCriteria != criteria.IsShowCriteria || this.oldPrintOption != criteria.OutStandingQuotationPrintOption || !object.Equals(this.oldFromDate, criteria.FromDate) || !object.Equals(this.oldToDate, criteria.ToDate) || string.Compare(this.oldCriteriaText, criteria.ReadableText, false) != 0)
-            {
-                oldDataSource = GetOutStandingDocumentListingReportDataSource(dockeys, dtlkeys, criteria);
-                oldDocKeyList = dockeys;
-                oldDtlKeyList = dtlkeys;
-                this.oldPrintOption = criteria.OutStandingQuotationPrintOption;
-                this.oldFromDate = criteria.FromDate;
-                this.oldToDate = criteria.ToDate;
-                this.oldCriteriaText = criteria.ReadableText;
-                this.oldGroupBy = criteria.GroupBy;
-                this.oldSortBy = criteria.SortBy;
-                this.oldShowCriteria = criteria.IsShowCriteria;
-            }
+            RefreshDataSource(dockeys, dtlkeys, criteria);
 
             ReportInfo theReportInfo = new ReportInfo(Localizer.GetString(QuotationString.PrintOutstandingQuotationListing), "INV_SALES_QT_OUTLIST_REPORT_PRINT", "INV_SALES_QT_OUTLIST_REPORT_EXPORT", criteria.ReadableText);
             ReportTool.PreviewReport(OutStandingReportStyle, oldDataSource, myDBSetting,

@@ -350,7 +350,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 
         #region Print and Preview Listing
 
-        public void PrintOutstandingListing(string dockeys, string dtlkeys, SalesOrderOutStandingReportingCriteria criteria, bool isDefaultReport)
+        private void RefreshDataSource(string dockeys, string dtlkeys, SalesOrderOutStandingReportingCriteria criteria)
         {
             // The cache is keyed on the document and detail key lists, group, sort, show-criteria
             // flag, print option, dates and criteria text; any one of them differing reloads from
@@ -370,6 +370,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                 oldSortBy = criteria.SortBy;
                 oldShowCriteria = criteria.IsShowCriteria;
             }
+        }
+
+        public void PrintOutstandingListing(string dockeys, string dtlkeys, SalesOrderOutStandingReportingCriteria criteria, bool isDefaultReport)
+        {
+            RefreshDataSource(dockeys, dtlkeys, criteria);
 
             ReportInfo reportInfo = new ReportInfo(Localizer.GetString(SalesOrderString.OutstandingSalesOrderListing), "INV_SALES_SO_OUTLIST_REPORT_PRINT", "INV_SALES_SO_OUTLIST_REPORT_EXPORT", criteria.ReadableText);
             ReportTool.PrintReport(OutStandingReportStyle, oldDataSource, myDBSetting, isDefaultReport, ReportOption, reportInfo);
@@ -379,21 +384,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
         {
             // Same cache rule as printing, so previewing then printing the same selection queries
             // the database once.
-            if (string.Compare(oldDocKeyList, dockeys, false) != 0 || string.Compare(oldDtlKeyList, dtlkeys, false) != 0 ||
-                oldGroupBy != criteria.GroupBy || oldSortBy != criteria.SortBy || oldShowCriteria != criteria.IsShowCriteria ||
-                oldPrintOption != criteria.OutStandingSalesOrderPrintOption || !object.Equals(oldFromDate, criteria.FromDate) || !object.Equals(oldToDate, criteria.ToDate) || string.Compare(oldCriteriaText, criteria.ReadableText, false) != 0)
-            {
-                oldDataSource = this.GetOutStandingDocumentListingReportDataSource(dockeys, dtlkeys, criteria);
-                oldDocKeyList = dockeys;
-                oldDtlKeyList = dtlkeys;
-                oldPrintOption = criteria.OutStandingSalesOrderPrintOption;
-                oldFromDate = criteria.FromDate;
-                oldToDate = criteria.ToDate;
-                oldCriteriaText = criteria.ReadableText;
-                oldGroupBy = criteria.GroupBy;
-                oldSortBy = criteria.SortBy;
-                oldShowCriteria = criteria.IsShowCriteria;
-            }
+            RefreshDataSource(dockeys, dtlkeys, criteria);
 
             ReportInfo reportInfo = new ReportInfo(Localizer.GetString(SalesOrderString.OutstandingSalesOrderListing), "INV_SALES_SO_OUTLIST_REPORT_PRINT", "INV_SALES_SO_OUTLIST_REPORT_EXPORT", criteria.ReadableText);
             ReportTool.PreviewReport(OutStandingReportStyle, oldDataSource, myDBSetting, isDefaultReport, false, ReportOption, reportInfo);
