@@ -732,8 +732,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 						// is shown in its place, e.g. "(Internal DocKey=42)".
 						docNo = "(Internal DocKey=" + row["DocKey"].ToString() + ")";
 					}
-					// The key is read as Int32 and widened to long, so this path assumes keys
-					// within Int32 range.
+					// The key is read as a 64-bit value, like the DocKey column.
 					return CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
 				}
 				return -1L;
