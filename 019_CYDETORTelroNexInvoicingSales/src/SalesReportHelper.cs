@@ -704,16 +704,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             DataTable tblPartial = new DataTable("Detail Transfer To Status");
             DataTable tblValue = new DataTable("Value Transfer To Status");
 
-            List<long> doneDocKeys = new List<long>();
+            HashSet<long> doneDocKeys = new HashSet<long>();
             foreach (DataRow row in myMasterTable.Rows)
             {
                 long docKey =  Convert.ToInt64(row["DocKey"]);
                 // This requires a non-null DtlKey column on every row of the header table.
                 long dtlKey = Convert.ToInt64(row["DtlKey"]);
                 SalesTransferToStatus toStatus = new SalesTransferToStatusSQL(docType, docKey, myDBSetting, isLoadOutstandingDetailOnly);
-                bool isFirstLine = !doneDocKeys.Contains(docKey);
-                if (isFirstLine)
-                    doneDocKeys.Add(docKey);
+                bool isFirstLine = doneDocKeys.Add(docKey);
                 DataTable tmpTable = isFirstLine ? toStatus.GetFullTransferStatus() : null;
                 DataTable tmpTable2;
 

@@ -922,15 +922,14 @@ WHERE A.DocKey IN (SELECT * FROM LIST(@DocKeyList)) AND A.ItemCode=B.ItemCode AN
 			//-----------------------
 			DataTable fullTransferToTable = new DataTable("Full Transfer To Status");
 			DataTable partialTransferToTable = new DataTable("Detail Transfer To Status");
-            List<long> doneDocKeys = new List<long>();
+            HashSet<long> doneDocKeys = new HashSet<long>();
             foreach (DataRow row in myMasterTable.Rows)
             {
                 long dockey = CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
                 long dtlKey = CYDETOR.Data.Convert.ToInt64(row["DtlKey"]);
                 PurchaseTransferToStatusSQL transferStatus = new PurchaseTransferToStatusSQL(docType,
                     dockey, myDBSetting);
-                DataTable fullTransferTable = doneDocKeys.Contains(dockey) ? null : transferStatus.GetFullTransferStatus();
-                doneDocKeys.Add(dockey);
+                DataTable fullTransferTable = doneDocKeys.Add(dockey) ? transferStatus.GetFullTransferStatus() : null;
                 DataTable partialTransferTable = transferStatus.GetPartialTransferStatus(dtlKey);
                 if (fullTransferTable != null)
                 {
