@@ -65,6 +65,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     cmd1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    cmd1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 conn.Open();
 
@@ -197,6 +202,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     cmd1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    cmd1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 if (myFromDate.EditValue != null)
                 {
@@ -210,6 +219,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     cmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    cmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 conn.Open();
@@ -262,6 +275,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     cmd1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    cmd1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 conn.Open();
@@ -321,6 +338,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     cmd1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    cmd1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 conn.Open();
 
@@ -373,6 +395,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     cmd1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    cmd1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 conn.Open();

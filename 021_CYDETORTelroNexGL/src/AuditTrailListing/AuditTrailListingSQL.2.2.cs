@@ -141,6 +141,12 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     cmd3.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd4.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }                
+                else {
+                    cmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd3.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd4.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 // The connection is opened once so all four fills share it. Fill leaves an already
                 // open connection open, and the finally block closes it on every path.
@@ -249,6 +255,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     cmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }                
+                else {
+                    cmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 conn.Open();
                 SqlDataAdapter adapter = new SqlDataAdapter(cmd);
@@ -305,6 +315,9 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                 if (myToDate.EditValue != null) {
                     cmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }                
+                else {
+                    cmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 conn.Open();
                 SqlDataAdapter adapter = new SqlDataAdapter(cmd);
@@ -437,6 +450,12 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     cmd3.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd4.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }                
+                else {
+                    cmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd3.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd4.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 conn.Open();
 
@@ -526,6 +545,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     cmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }                
+                else {
+                    cmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 conn.Open();
 
@@ -584,6 +607,9 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                 if (myToDate.EditValue != null) {
                     cmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }                
+                else {
+                    cmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 conn.Open();
 
