@@ -85,6 +85,13 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCmd3.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     sqlCmd4.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd3.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd4.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
                 // The connection is opened once so all four fills reuse it. An adapter given an
                 // open connection leaves it open, and the finally block closes it. Each Fill
                 // appends to the same table. A column that only some queries return, such as Debit
@@ -157,6 +164,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     sqlCmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
                 sqlConn.Open();
                 SqlDataAdapter da = new SqlDataAdapter(sqlCmd);
                 da.Fill(myResultDataSet, MASTERTABLE);
@@ -206,6 +218,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     sqlCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
                 sqlConn.Open();
                 SqlDataAdapter da = new SqlDataAdapter(sqlCmd);
@@ -279,6 +295,13 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCmd3.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     sqlCmd4.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd3.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd4.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
                 sqlConn.Open();
                 SqlDataAdapter da = new SqlDataAdapter(sqlCmd);
                 da.Fill(myResultDataSet, MASTERTABLE);
@@ -342,6 +365,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     sqlCmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
                 sqlConn.Open();
                 SqlDataAdapter da = new SqlDataAdapter(sqlCmd);
                 da.Fill(myResultDataSet, MASTERTABLE);
@@ -388,6 +416,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     sqlCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
                 sqlConn.Open();
                 SqlDataAdapter da = new SqlDataAdapter(sqlCmd);

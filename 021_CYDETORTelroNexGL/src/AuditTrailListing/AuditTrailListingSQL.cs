@@ -90,6 +90,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     myDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     myDBCommand2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    myDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    myDBCommand2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 // Both fills share this one open connection. A SqlDataAdapter leaves an
                 // already-open connection open, so the connection is opened and closed only once.
@@ -279,6 +284,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     myDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    myDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 if (myFromDate.EditValue != null)
                 {
@@ -292,6 +301,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     myDBCommand2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    myDBCommand2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 myDBConnection.Open();
@@ -357,6 +370,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     myDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    myDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 myDBConnection.Open();
@@ -441,6 +458,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     myDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     myDBCommand2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    myDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    myDBCommand2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 // Both fills run on this single open connection, which the finally block then
                 // closes.
@@ -500,6 +522,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     myDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    myDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 myDBConnection.Open();
