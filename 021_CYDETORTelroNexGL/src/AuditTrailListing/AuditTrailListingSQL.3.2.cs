@@ -172,6 +172,13 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     cmd3.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd4.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    cmd1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd3.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd4.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 
 
@@ -217,8 +224,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
             SqlCommand cmd1 = new SqlCommand();
             cmd1.Connection = vConn;
-            // This query is limited to deposits whose sourcetype is NULL. The credit side below
-            // has no such filter, so both sides can differ for deposits with a source type.
+            // This query uses the same filters as the credit side below, so both sides cover the
+            // same deposits.
             vSQL = @"Select a.DocKey, 'RS' as DocType, a.DocDate, c.BankChargeAccount as AccNo, d.Description as AccDesc, " +
                     "b.BankChargeProjNo as ProjNo, b.BankChargeDeptNo as DeptNo, a.DocNo as RefNo, a.Description, a.CurrencyCode, a.ToHomeRate as CurrencyRate, b.BankCharge as Debit, " +
                     "LocalDebit=b.BankCharge*a.ToHomeRate, b.BankCharge as NetTotal, " +
@@ -228,7 +235,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     "left outer join ardepositdtl b on a.dockey=b.dockey " +
                     "left outer join paymentmethod c on b.paymentmethod=c.paymentmethod " +
                     "left outer join glmast d on c.BankChargeAccount=d.AccNo " +
-                    "where c.BankChargeAccount IS NOT NULL and a.sourcetype is null and b.bankcharge!=0 and a.docdate>=@FromDate and a.docdate<=@ToDate";
+                    "where c.BankChargeAccount IS NOT NULL and b.bankcharge!=0 and a.docdate>=@FromDate and a.docdate<=@ToDate";
 
             cmd1.CommandText = vSQL;
             cmd1.CommandTimeout = myCommandTimeOut;
@@ -277,6 +284,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     cmd1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    cmd1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 // Debit rows are appended before credit rows for each charge set.
@@ -343,6 +355,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     cmd1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    cmd1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 // Appends to the same MASTERTABLE as the deposit queries, so the refund columns
@@ -500,6 +516,13 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     cmd3.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd4.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    cmd1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd3.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd4.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 
 
@@ -599,6 +622,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     cmd1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    cmd1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    cmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 // Charge debits are appended before charge credits, after any rows already filled

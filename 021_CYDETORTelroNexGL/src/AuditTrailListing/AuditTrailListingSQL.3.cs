@@ -208,6 +208,13 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommRCHQDebit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     sqlCommRCHQCredit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    sqlCommDebit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCommCredit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCommRCHQDebit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCommRCHQCredit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 // The connection is opened once before the fills so that all of them reuse it.
                 // Fill leaves an already-open connection open, and the finally block closes it. If
@@ -260,9 +267,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
             //For Deposit Debit
             System.Data.SqlClient.SqlCommand sqlCommDebit = new System.Data.SqlClient.SqlCommand();
             sqlCommDebit.Connection = sqlConn;
-            // This debit side takes only deposits whose SourceType is NULL, and it needs a
-            // BankChargeAccount on the detail's payment method. The WHERE test on c turns the
-            // outer join into a required match. BankRecon is always '-'.
+            // This debit side needs a BankChargeAccount on the detail's payment method. The WHERE
+            // test on c turns the outer join into a required match. BankRecon is always '-'.
             sqlCommDebit.CommandText = "Select " +
                                          "  a.DocKey, " +
                                          "  'RS' as DocType, " +
@@ -287,7 +293,6 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                                          "left outer join PaymentMethod c on b.PaymentMethod=c.PaymentMethod " +
                                          "left outer join GLMast d on c.BankChargeAccount=d.AccNo " +
                                          "where c.BankChargeAccount IS NOT NULL " +
-                                         "and a.SourceType is null " +
                                          "and b.BankCharge!=0 " +
                                          "and a.DocDate>=@FromDate and a.DocDate<=@ToDate";
             sqlCommDebit.CommandTimeout = myCommandTimeOut;
@@ -295,9 +300,9 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
             //For Deposit Credit
             System.Data.SqlClient.SqlCommand sqlCommCredit = new System.Data.SqlClient.SqlCommand();
             sqlCommCredit.Connection = sqlConn;
-            // The credit side has no SourceType condition, so it lists charges on deposits of any
-            // SourceType. AccDesc is the bank account's GL description. BankRecon follows the
-            // matched BankTrans row for the detail with no SBK test. It is 'N' while unreconciled,
+            // The credit side covers the same deposits as the debit side. AccDesc is the bank
+            // account's GL description. BankRecon follows the matched BankTrans row for the
+            // detail with no SBK test. It is 'N' while unreconciled,
             // 'R' once a statement date is set, and '-' when no row matched.
             sqlCommCredit.CommandText = "Select " +
                                           "  a.DocKey, " +
@@ -347,6 +352,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     sqlCommDebit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     sqlCommCredit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    sqlCommDebit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCommCredit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 sqlConn.Open();
@@ -431,6 +441,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     sqlCommDebit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    sqlCommDebit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 sqlConn.Open();
@@ -639,6 +653,13 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommRCHQDebit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     sqlCommRCHQCredit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    sqlCommCredit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCommChqIssDebit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCommRCHQDebit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCommRCHQCredit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 sqlConn.Open();
 
@@ -765,6 +786,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     sqlCommDebit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     sqlCommCredit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    sqlCommDebit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCommCredit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 sqlConn.Open();
