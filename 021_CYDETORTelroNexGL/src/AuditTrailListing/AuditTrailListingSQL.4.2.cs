@@ -45,6 +45,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     tCommand.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 if (myToDate.EditValue != null)
                     tCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    tCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
                 // The connection is opened explicitly, so the adapter uses it as it is; the
                 // finally block closes it.
@@ -99,6 +101,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     tCommand.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 if (myToDate.EditValue != null)
                     tCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    tCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
                 tConnection.Open();
                 SqlDataAdapter tAdapter = new SqlDataAdapter(tCommand);
@@ -165,6 +169,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     tCommand.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 if (myToDate.EditValue != null)
                     tCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    tCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
                 tConnection.Open();
                 SqlDataAdapter tAdapter = new SqlDataAdapter(tCommand);
@@ -219,6 +225,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     tCommand.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 if (myToDate.EditValue != null)
                     tCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    tCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
                 tConnection.Open();
                 SqlDataAdapter tAdapter = new SqlDataAdapter(tCommand);
@@ -267,6 +275,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     tCommand.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 if (myToDate.EditValue != null)
                     tCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    tCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
                 tConnection.Open();
                 SqlDataAdapter tAdapter = new SqlDataAdapter(tCommand);
@@ -317,6 +327,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     tCommand.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 if (myToDate.EditValue != null)
                     tCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    tCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
                 tConnection.Open();
                 SqlDataAdapter tAdapter = new SqlDataAdapter(tCommand);
@@ -362,6 +374,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     tCommand.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 if (myToDate.EditValue != null)
                     tCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    tCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
                 tConnection.Open();
                 SqlDataAdapter tAdapter = new SqlDataAdapter(tCommand);
@@ -408,6 +422,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     tCommand.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 if (myToDate.EditValue != null)
                     tCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    tCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
                 tConnection.Open();
                 SqlDataAdapter tAdapter = new SqlDataAdapter(tCommand);
@@ -454,6 +470,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     tCommand.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 if (myToDate.EditValue != null)
                     tCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    tCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
                 tConnection.Open();
                 SqlDataAdapter tAdapter = new SqlDataAdapter(tCommand);
@@ -497,6 +515,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     tCommand.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 if (myToDate.EditValue != null)
                     tCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    tCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
                 tConnection.Open();
                 SqlDataAdapter tAdapter = new SqlDataAdapter(tCommand);
@@ -545,6 +565,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     tCommand.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 if (myToDate.EditValue != null)
                     tCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    tCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
                 tConnection.Open();
                 SqlDataAdapter tAdapter = new SqlDataAdapter(tCommand);
@@ -591,6 +613,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     tCommand.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 if (myToDate.EditValue != null)
                     tCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    tCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
                 tConnection.Open();
                 SqlDataAdapter tAdapter = new SqlDataAdapter(tCommand);

@@ -53,6 +53,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 accountingDBConnection.Open();
                 // Fill leaves an already opened connection open; the finally block closes it.
@@ -107,6 +111,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 accountingDBConnection.Open();
@@ -189,6 +197,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -263,6 +275,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -314,6 +330,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -363,6 +383,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -409,6 +433,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 accountingDBConnection.Open();
@@ -457,6 +485,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -503,6 +535,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -548,6 +584,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 accountingDBConnection.Open();
@@ -596,6 +636,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -642,6 +686,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 accountingDBConnection.Open();
