@@ -53,6 +53,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     sqlCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    // With no to date, the range has no upper end.
+                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 sqlConn.Open();
                 SqlDataAdapter sqlAdapter = new SqlDataAdapter(sqlCmd);
@@ -149,6 +154,13 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCmd3.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     sqlCmd4.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    sqlCmd1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd3.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd4.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 // Opened once so that all fills run on one connection. The adapters leave an
                 // already open connection open, and finally closes it.
@@ -214,6 +226,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     sqlCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 sqlConn.Open();
@@ -335,6 +351,13 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     sqlCmd3.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd3.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 sqlConn.Open();
                 // Fill order: bank credit at document date, creditor debit at document date, then
@@ -421,6 +444,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     sqlCmd1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 sqlConn.Open();
                 SqlDataAdapter sqlAdapter = new SqlDataAdapter(sqlCmd);
@@ -472,6 +500,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     sqlCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 sqlConn.Open();
