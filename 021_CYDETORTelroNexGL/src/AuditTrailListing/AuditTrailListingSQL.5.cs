@@ -40,6 +40,9 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                 if (this.myToDate.EditValue != null) {
                     sqlCmd.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
                 }
+                else {
+                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
                 // The connection opens only after the parameters are set. If Open throws, the
                 // finally block still closes and disposes it.
                 conn.Open();
@@ -130,6 +133,12 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     sqlCmd3.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
                     sqlCmd4.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
                 }
+                else {
+                    sqlCmd1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd3.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd4.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
                 // One open connection serves all four adapters. Fill leaves an already open
                 // connection open, and the finally block closes it once.
                 conn.Open();
@@ -185,6 +194,9 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                 }
                 if (this.myToDate.EditValue != null) {
                     sqlCmd.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
+                }
+                else {
+                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
                 conn.Open();
 
@@ -287,6 +299,12 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     sqlCmd3.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
                     sqlCmd4.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
                 }
+                else {
+                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd3.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd4.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
                 // The four fills run in order on one open connection. Rows for each payment line
                 // therefore arrive grouped by query, not by document.
                 conn.Open();
@@ -356,6 +374,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     sqlCmd.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
                     sqlCmd2.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
                 }
+                else {
+                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
                 conn.Open();
 
                 SqlDataAdapter da = new SqlDataAdapter(sqlCmd);
@@ -399,6 +421,9 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                 }
                 if (this.myToDate.EditValue != null) {
                     sqlCmd.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
+                }
+                else {
+                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
                 conn.Open();
 
