@@ -166,6 +166,13 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     cmdAPRefund2.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
                     cmdAPRefundCash2.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
                 }
+                else
+                {
+                    cmdAPRefund.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                    cmdAPRefundCash.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                    cmdAPRefund2.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                    cmdAPRefundCash2.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                }
 
                 // The connection is opened once here so that all four adapters reuse it. An
                 // adapter given an open connection leaves it open, and the finally block closes
@@ -282,6 +289,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     cmdAPRefundBankCharge.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
                     cmdAPRefundBankCharge2.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
                 }
+                else
+                {
+                    cmdAPRefundBankCharge.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                    cmdAPRefundBankCharge2.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                }
 
                 conn.Open();
 
@@ -352,6 +364,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (this.myToDate.EditValue != null)
                 {
                     cmdAPDeposit.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
+                }
+                else
+                {
+                    cmdAPDeposit.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
                 }
 
                 conn.Open();
@@ -524,6 +540,13 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     cmdAPDeposit2.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
                     cmdAPDepositCash2.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
                 }
+                else
+                {
+                    cmdAPDeposit.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                    cmdAPDepositCash.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                    cmdAPDeposit2.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                    cmdAPDepositCash2.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                }
 
                 // A single open connection serves all four fills, in the order the postings are
                 // appended to the table.
@@ -585,7 +608,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                                                         "from apdeposit a left outer join apdepositdtl b on a.dockey=b.dockey " +
                                                         "left outer join paymentmethod c on b.paymentmethod=c.paymentmethod " +
                                                         "left outer join glmast d on c.BankChargeAccount=d.AccNo " +
-                                                        "where c.BankChargeAccount IS NOT NULL and a.sourcetype is null and b.bankcharge!=0 and a.docdate>=@FromDate and a.docdate<=@ToDate";
+                                                        "where c.BankChargeAccount IS NOT NULL and b.bankcharge!=0 and a.docdate>=@FromDate and a.docdate<=@ToDate";
             cmdAPDepositBankCharge.CommandTimeout = this.myCommandTimeOut;
 
             SqlCommand cmdAPDepositBankCharge2 = new SqlCommand();
@@ -632,6 +655,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     cmdAPDepositBankCharge.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
                     cmdAPDepositBankCharge2.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
+                }
+                else
+                {
+                    cmdAPDepositBankCharge.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                    cmdAPDepositBankCharge2.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
                 }
 
                 // Both charge queries run on this one connection, and the debit rows are appended

@@ -68,14 +68,17 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     cmd3.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                     cmd4.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
-                // The To date has no fallback. Every query references @ToDate, so it must be set
-                // before this runs; otherwise the first Fill raises a SqlException, which goes to
-                // HandleSqlException.
+                // With no To date, @ToDate is the latest date, so the range has no upper end.
                 if (myToDate.EditValue != null) {
                     cmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd3.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd4.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                } else {
+                    cmd.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                    cmd2.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                    cmd3.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                    cmd4.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
                 }
 
                 // Opened once, so all Fill calls reuse it. Fill leaves an already-open connection
@@ -145,6 +148,9 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                 if (myToDate.EditValue != null) {
                     cmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                } else {
+                    cmd.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                    cmd2.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
                 }
 
                 conn.Open();
@@ -182,6 +188,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
 				}
 				if (myToDate.EditValue != null) {
 					cmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+				} else {
+					cmd.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
 				}
 
                 conn.Open();
@@ -250,6 +258,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     cmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd3.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd4.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                } else {
+                    cmd.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                    cmd2.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                    cmd3.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                    cmd4.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
                 }
 
                 conn.Open();
@@ -275,15 +288,14 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
         }
 
         /// <summary>
-        /// Only deposits whose sourcetype is NULL get the charge-account debit; the bank credit in
-        /// cmd2 has no such test.
+        /// The charge-account debit and the bank credit in cmd2 cover the same deposits.
         /// </summary>
         protected override void QueryAPDepositBankChargeTable() {
             System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(myDBSetting.ConnectionString);
             System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand();
             cmd.Connection = conn;
             //AP Deposit Bank Charge
-            cmd.CommandText = "Select a.DocKey, 'PS' as DocType, a.DocDate, c.BankChargeAccount as AccNo, d.Description as AccDesc, b.BankChargeProjNo as ProjNo, b.BankChargeDeptNo as DeptNo, a.DocNo as RefNo, a.Description, a.CurrencyCode, a.ToHomeRate as CurrencyRate, b.BankCharge as Debit, LocalDebit=b.BankCharge*a.ToHomeRate, b.BankCharge as NetTotal, LocalNetTotal=b.BankCharge*a.ToHomeRate, '-' as BankRecon, Cancelled=CASE WHEN a.Cancelled='T' THEN a.Cancelled END, a.CreatedTimeStamp from apdeposit a left outer join apdepositdtl b on a.dockey=b.dockey left outer join paymentmethod c on b.paymentmethod=c.paymentmethod left outer join glmast d on c.BankChargeAccount=d.AccNo where c.BankChargeAccount IS NOT NULL and a.sourcetype is null and b.bankcharge!=0 and a.docdate>=@FromDate and a.docdate<=@ToDate";
+            cmd.CommandText = "Select a.DocKey, 'PS' as DocType, a.DocDate, c.BankChargeAccount as AccNo, d.Description as AccDesc, b.BankChargeProjNo as ProjNo, b.BankChargeDeptNo as DeptNo, a.DocNo as RefNo, a.Description, a.CurrencyCode, a.ToHomeRate as CurrencyRate, b.BankCharge as Debit, LocalDebit=b.BankCharge*a.ToHomeRate, b.BankCharge as NetTotal, LocalNetTotal=b.BankCharge*a.ToHomeRate, '-' as BankRecon, Cancelled=CASE WHEN a.Cancelled='T' THEN a.Cancelled END, a.CreatedTimeStamp from apdeposit a left outer join apdepositdtl b on a.dockey=b.dockey left outer join paymentmethod c on b.paymentmethod=c.paymentmethod left outer join glmast d on c.BankChargeAccount=d.AccNo where c.BankChargeAccount IS NOT NULL and b.bankcharge!=0 and a.docdate>=@FromDate and a.docdate<=@ToDate";
             cmd.CommandTimeout = myCommandTimeOut;
 
             System.Data.SqlClient.SqlCommand cmd2 = new System.Data.SqlClient.SqlCommand();
@@ -303,6 +315,9 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                 if (myToDate.EditValue != null) {
                     cmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     cmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                } else {
+                    cmd.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
+                    cmd2.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
                 }
 
                 conn.Open();
