@@ -63,6 +63,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     myCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    myCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 				// Fill appends to MASTERTABLE, so this query adds to rows loaded by the other
 				// Query methods rather than replacing them.
 				conn.Open();
@@ -241,6 +245,13 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 				    rchqPayCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
 				    rchqPayCmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
 	            }
+	            else
+	            {
+				    myCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+				    rchqCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+				    rchqPayCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+				    rchqPayCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+	            }
 				// The connection is opened once and shared by all four adapters. Fill leaves an
 				// already open connection open, so each later Fill reuses it, and the finally
 				// block closes it.
@@ -355,6 +366,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 				    myCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
 				    myCmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
 	            }
+	            else
+	            {
+				    myCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+				    myCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+	            }
 				conn.Open();
 				SqlDataAdapter myDA = new SqlDataAdapter(myCmd);
 				myDA.Fill(myResultDataSet, MASTERTABLE);
@@ -420,6 +436,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 				{
 					myCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
 				}
+				else
+				{
+					myCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+				}
 				conn.Open();
 				SqlDataAdapter myDA = new SqlDataAdapter(myCmd);
 				myDA.Fill(myResultDataSet, MASTERTABLE);
@@ -482,6 +502,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 				if (myToDate.EditValue != null)
 				{
 					myCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+				}
+				else
+				{
+					myCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 				}
 				conn.Open();
 				SqlDataAdapter myDA = new SqlDataAdapter(myCmd);
@@ -547,6 +571,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 				if (myToDate.EditValue != null)
 				{
 					myCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+				}
+				else
+				{
+					myCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 				}
 				conn.Open();
 				SqlDataAdapter myDA = new SqlDataAdapter(myCmd);
@@ -617,6 +645,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 				{
 					myCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
 				}
+				else
+				{
+					myCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+				}
 				conn.Open();
 				SqlDataAdapter myDA = new SqlDataAdapter(myCmd);
 				myDA.Fill(myResultDataSet, MASTERTABLE);
@@ -682,6 +714,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 				{
 					myCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
 				}
+				else
+				{
+					myCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+				}
 				conn.Open();
 				SqlDataAdapter myDA = new SqlDataAdapter(myCmd);
 				myDA.Fill(myResultDataSet, MASTERTABLE);
@@ -744,6 +780,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 				if (myToDate.EditValue != null)
 				{
 					myCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+				}
+				else
+				{
+					myCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 				}
 				conn.Open();
 				SqlDataAdapter myDA = new SqlDataAdapter(myCmd);
