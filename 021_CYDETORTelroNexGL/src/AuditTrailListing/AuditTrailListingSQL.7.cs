@@ -44,6 +44,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     sqlCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    sqlCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 myConnection.Open();
                 SqlDataAdapter AdapterForTable = new SqlDataAdapter(sqlCommand);
@@ -133,6 +137,13 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommand3.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     sqlCommand4.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    sqlCommand1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCommand2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCommand3.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCommand4.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 // The connection is opened before the adapters run, so each Fill reuses it instead
                 // of opening and closing its own. The finally block closes it once, after all four
@@ -210,6 +221,11 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommand1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                     sqlCommand2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    sqlCommand1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                    sqlCommand2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 myConnection.Open();
                 SqlDataAdapter AdapterForTable1 = new SqlDataAdapter(sqlCommand1);
@@ -260,6 +276,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     sqlCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    sqlCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 myConnection.Open();
                 SqlDataAdapter AdapterForTable = new SqlDataAdapter(sqlCommand);
@@ -307,6 +327,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     sqlCommand1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    sqlCommand1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 myConnection1.Open();
@@ -359,6 +383,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     sqlCommand1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    sqlCommand1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 myConnection1.Open();
                 SqlDataAdapter AdapterForTable1 = new SqlDataAdapter(sqlCommand1);
@@ -407,6 +435,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     sqlCommand1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    sqlCommand1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 myConnection1.Open();
                 SqlDataAdapter AdapterForTable1 = new SqlDataAdapter(sqlCommand1);
@@ -454,6 +486,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     sqlCommand1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    sqlCommand1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                }
 
                 myConnection1.Open();
                 SqlDataAdapter AdapterForTable1 = new SqlDataAdapter(sqlCommand1);
@@ -500,6 +536,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     sqlCommand1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    sqlCommand1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
                 }
 
                 myConnection1.Open();
