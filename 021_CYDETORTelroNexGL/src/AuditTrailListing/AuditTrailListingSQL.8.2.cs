@@ -61,11 +61,14 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     mySql.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                // Only the start date has a fallback. @ToDate is bound only when an end date is
-                // set, while the query text always refers to it.
+                // With no end date chosen, the range runs to the latest date SQL Server can hold.
                 if (myToDate.EditValue != null)
                 {
                     mySql.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    mySql.Parameters.AddWithValue("@ToDate", System.Data.SqlTypes.SqlDateTime.MaxValue.Value.Date);
                 }
 
                 // A SqlException, including one from Open, is passed to
@@ -126,6 +129,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     mySql.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    mySql.Parameters.AddWithValue("@ToDate", System.Data.SqlTypes.SqlDateTime.MaxValue.Value.Date);
+                }
 
                 myDB.Open();
                 System.Data.SqlClient.SqlDataAdapter myAdapter = new System.Data.SqlClient.SqlDataAdapter(mySql);
@@ -183,6 +190,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     mySql.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    mySql.Parameters.AddWithValue("@ToDate", System.Data.SqlTypes.SqlDateTime.MaxValue.Value.Date);
+                }
 
                 myDB.Open();
                 System.Data.SqlClient.SqlDataAdapter myAdapter = new System.Data.SqlClient.SqlDataAdapter(mySql);
@@ -238,6 +249,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 {
                     mySql.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
                 }
+                else
+                {
+                    mySql.Parameters.AddWithValue("@ToDate", System.Data.SqlTypes.SqlDateTime.MaxValue.Value.Date);
+                }
                 
                 myDB.Open();
                 System.Data.SqlClient.SqlDataAdapter myAdapter = new System.Data.SqlClient.SqlDataAdapter(mySql);
@@ -291,6 +306,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 if (myToDate.EditValue != null)
                 {
                     mySql.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                }
+                else
+                {
+                    mySql.Parameters.AddWithValue("@ToDate", System.Data.SqlTypes.SqlDateTime.MaxValue.Value.Date);
                 }
 
                 myDB.Open();
