@@ -61,10 +61,12 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     myCommand.Parameters.AddWithValue("@FromDate", 
                         FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
 
-                // @ToDate is bound only when an end date is chosen. The query always uses it, so
-                // with no end date the SqlException path is taken.
+                // With no end date chosen, @ToDate is bound to the latest date so the range has
+                // no upper limit.
                 if (myToDate.EditValue != null)
                     myCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    myCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
@@ -120,6 +122,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
                 if (myToDate.EditValue != null)
                     myCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    myCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
@@ -169,6 +173,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
                 if (myToDate.EditValue != null)
                     myCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    myCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
@@ -222,6 +228,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
                 if (myToDate.EditValue != null)
                     myCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    myCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
@@ -271,6 +279,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
                 if (myToDate.EditValue != null)
                     myCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
+                else
+                    myCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
