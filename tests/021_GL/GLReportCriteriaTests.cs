@@ -71,5 +71,16 @@ namespace Tests.GL
 			Assert.Equal(new DateTime(2024, 5, 31), criteria.ToDate);
 			Assert.Contains("Report Date: " + new DateTime(2024, 5, 31).ToLongDateString(), criteria.Filters());
 		}
+
+		[Fact]
+		public void TheBankBookAnalysisOpensOnTheDateItSavedLast()
+		{
+			CYDETOR.Data.DBSetting book = Tests.Core.OfflineBook.Create("bankbook-" + Guid.NewGuid().ToString("N"));
+			BankBookManagerAnalysisFormHelper helper = BankBookManagerAnalysisFormHelper.Create(book);
+			helper.Criteria.ToDate = new DateTime(2025, 6, 30);
+			helper.SaveSetting();
+
+			Assert.Equal(new DateTime(2025, 6, 30), BankBookManagerAnalysisFormHelper.Create(book).Criteria.ToDate);
+		}
 	}
 }

@@ -48,8 +48,9 @@ namespace CYDETOR.TelroNex.GL.BankBook
 
         #region Constructor
 
-        internal BankBookManagerAnalysisFormHelper()
+        internal BankBookManagerAnalysisFormHelper(DBSetting dbSetting)
         {
+            this.myDBSetting = dbSetting;
             try
             {
                 // Any failure to load saved settings is swallowed, and the checks below then fall
@@ -87,7 +88,7 @@ namespace CYDETOR.TelroNex.GL.BankBook
             // ThrowServerTypeNotSupportedException.
             if (dbSetting.ServerType == DBServerType.MSSQL)
             {
-                result = new BankBookManagerAnalysisFormHelper();
+                result = new BankBookManagerAnalysisFormHelper(dbSetting);
             }
             else
             {
