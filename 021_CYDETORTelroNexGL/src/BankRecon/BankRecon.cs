@@ -34,7 +34,7 @@ namespace CYDETOR.TelroNex.GL.BankRecon
 		private DataTable mySubDetailTable;
 		internal ScriptObject myScriptObject;
 
-		internal BankRecon(BankReconCommand command, DataSet aDataSet, BankReconAction action)
+		internal BankRecon(BankReconCommand command, DataSet aDataSet, BankReconAction action, bool hookDetail = true)
 		{
 			myCommand = command;
 			myDataSet = aDataSet;
@@ -48,7 +48,9 @@ namespace CYDETOR.TelroNex.GL.BankRecon
 			myBankReconTable = myDataSet.Tables[BankReconTableName];
             // Expects exactly one BankRecon row; an empty table throws here.
             myRow = myBankReconTable.Rows[0];
-			myDetailTable.ColumnChanged += new DataColumnChangeEventHandler(DetailDataColumnChangeEventHandler);
+            // The copies built for event args leave the detail table to the document's own handler.
+			if (hookDetail)
+				myDetailTable.ColumnChanged += new DataColumnChangeEventHandler(DetailDataColumnChangeEventHandler);
 		}
 
         public ScriptObject ScriptObject
@@ -326,7 +328,7 @@ namespace CYDETOR.TelroNex.GL.BankRecon
 
         public BankRecon MasterRecord
         {
-            get { return new BankRecon(myCommand, myDataSet, myAction); }
+            get { return new BankRecon(myCommand, myDataSet, myAction, false); }
         }
 
         public DBSetting DBSetting

@@ -48,7 +48,7 @@ namespace CYDETOR.TelroNex.GL.BankRecon
         {
             get
             {
-                return new BankRecon(this.myCommand, this.myDataSet, this.myAction);
+                return new BankRecon(this.myCommand, this.myDataSet, this.myAction, false);
             }
         }
 
