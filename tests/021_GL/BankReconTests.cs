@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using CYDETOR.TelroNex.GL.BankRecon;
 using Xunit;
@@ -31,6 +32,33 @@ namespace Tests.GL
 			line["Credit"] = 80m;
 			Assert.Equal(-80m, line["PaymentAmt"]);
 			Assert.Equal(0m, line["Debit"]);
+		}
+
+		// The account is there but its statement for the date is not: another user removed it.
+		private class RemovedStatement : BankReconCommand
+		{
+			protected override DataSet LoadData(string accNo, DateTime reconDate)
+			{
+				DataSet ds = new DataSet();
+				ds.Tables.Add("Master").Columns.Add("AccNo", typeof(string));
+				ds.Tables["Master"].Rows.Add(accNo);
+				ds.Tables.Add("BankRecon").Columns.Add("AccNo", typeof(string));
+				ds.Tables.Add("Detail");
+				ds.Tables.Add("SubDetail");
+				return ds;
+			}
+		}
+
+		[Fact]
+		public void AStatementRemovedByAnotherUserIsReportedAsMissing()
+		{
+			BankReconCommand command = new RemovedStatement();
+			command.myDBSetting = Tests.Core.OfflineBook.Create("BankRecon");
+			DateTime date = new DateTime(2026, 3, 31);
+
+			Assert.Null(command.Edit("310-000", date));
+			Assert.Null(command.View("310-000", date));
+			Assert.Throws<DBConcurrencyException>(() => command.Delete("310-000", date));
 		}
 	}
 }

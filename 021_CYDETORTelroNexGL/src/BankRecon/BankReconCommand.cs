@@ -207,11 +207,12 @@ namespace CYDETOR.TelroNex.GL.BankRecon
         }
 
         /// <summary>
-        /// Returns null when the account is not found in the Master table.
+        /// Returns null when the account is not found in the Master table, or the statement in the
+        /// BankRecon table.
         /// </summary>
         private BankRecon InternalView(DataSet newDataSet)
         {
-            if (newDataSet.Tables[MasterTableName].Rows.Count == 0)
+            if (newDataSet.Tables[MasterTableName].Rows.Count == 0 || newDataSet.Tables[BankReconTableName].Rows.Count == 0)
             {
                 return null;
             }
@@ -226,7 +227,7 @@ namespace CYDETOR.TelroNex.GL.BankRecon
 
         private BankRecon InternalEdit(DataSet newDataSet)
         {
-            if (newDataSet.Tables[MasterTableName].Rows.Count == 0)
+            if (newDataSet.Tables[MasterTableName].Rows.Count == 0 || newDataSet.Tables[BankReconTableName].Rows.Count == 0)
             {
                 return null;
             }
