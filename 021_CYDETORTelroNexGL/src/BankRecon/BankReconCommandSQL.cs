@@ -328,7 +328,7 @@ namespace CYDETOR.TelroNex.GL.BankRecon
 			BankReconEventArgs e;
 			using (DBSetting dbSetting = myDBSetting.StartTransaction())
 			{
-				BankReconBeforeSaveEventArgs e2 = new BankReconBeforeSaveEventArgs(myDBSetting, bankRecon.Command, bankRecon.BankReconDataSet, bankRecon.Action);
+				BankReconBeforeSaveEventArgs e2 = new BankReconBeforeSaveEventArgs(dbSetting, bankRecon.Command, bankRecon.BankReconDataSet, bankRecon.Action);
                 bankRecon.ScriptObject.RunMethod("BeforeSave", new System.Type[]
 				{
 					e2.GetType()
@@ -421,7 +421,7 @@ namespace CYDETOR.TelroNex.GL.BankRecon
 						CYDETOR.Misc.StringHelper.ToList2String(list2.ToArray())
 					});
 				}
-				BankReconOnSaveEventArgs e3 = new BankReconOnSaveEventArgs(myDBSetting, bankRecon.Command, bankRecon.BankReconDataSet, bankRecon.Action);
+				BankReconOnSaveEventArgs e3 = new BankReconOnSaveEventArgs(dbSetting, bankRecon.Command, bankRecon.BankReconDataSet, bankRecon.Action);
                 bankRecon.ScriptObject.RunMethod("OnSave", new System.Type[]
 				{
 					e3.GetType()
