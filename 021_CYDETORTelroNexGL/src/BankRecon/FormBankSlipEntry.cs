@@ -356,6 +356,8 @@ namespace CYDETOR.TelroNex.GL.BankRecon {
 
 		private void barBtnReport_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
+			if (myReport == null) return;
+
 			// The options are edited first and then stored.
 			FormBasicReportOption.ShowReportOption(myReport.ReportOption);
 			myReport.SaveReportOption();
