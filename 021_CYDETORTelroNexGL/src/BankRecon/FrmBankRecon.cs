@@ -278,7 +278,7 @@ namespace CYDETOR.TelroNex.GL.BankRecon
     {
         public override object GetDesignerDataSource(DBSetting dbSetting)
         {
-            BankReconciliationReport reconReportCmd = new BankReconciliationReport(dbSetting, null);
+            BankReconciledTransactionReport reconReportCmd = new BankReconciledTransactionReport(dbSetting, null);
             return reconReportCmd.GetReportDesignerDataSource();
         }
 
