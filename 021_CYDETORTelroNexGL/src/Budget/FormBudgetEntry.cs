@@ -184,9 +184,9 @@ namespace CYDETOR.TelroNex.GL.Budget
                 return;
             }
 
-            // The lookup uses the text as typed and follows the table's CaseSensitive setting,
-            // while the stored name is trimmed.
-            if (myDtblBudgetName.Rows.Contains(txtBudgetName.Text))
+            // The lookup uses the trimmed text, as stored, and follows the table's
+            // CaseSensitive setting.
+            if (myDtblBudgetName.Rows.Contains(txtBudgetName.Text.Trim()))
             {
                 AppMessage.ShowErrorMessage(this, Localizer.GetString(BudgetStringId.ErrorMessage_BudgetNameExist));
                 SelectBudgetNameText();
