@@ -574,7 +574,7 @@ namespace CYDETOR.TelroNex.GL.Budget
             if (e.Column.FieldName == "Total" && AppMessage.ShowConfirmMessage("Do you want to pro-rate to each month?"))
             {
                 // The cast expects the edited Total to arrive as a boxed decimal.
-                decimal dTotalRemainder = (decimal)e.Value;
+                decimal dTotalRemainder = (e.Value == null || e.Value == DBNull.Value) ? 0m : (decimal)e.Value;
                 // A total too small to round to a non-zero twelfth gives 0 here. Example: 0.10 /
                 // 12 rounds to 0.00, so months 1 to 11 are cleared and Month12 receives the full
                 // 0.10.
@@ -814,6 +814,7 @@ namespace CYDETOR.TelroNex.GL.Budget
             // reflects the new filter.
             myBudgetDetail.ResetDtblBudgetPBalance();
             myBudgetDetail.GenerateBudgetPBalanceTable();
+            myCurrentNodeID = -1;
             treeListBudgetBalance.DataSource = myBudgetDetail.BudgetPBalanceTable;
 
             UpdateStatus();

@@ -592,7 +592,7 @@ namespace CYDETOR.TelroNex.GL.Budget {
         private void treeListBudgetBalance_CellValueChanged(object sender, CellValueChangedEventArgs e) {
             if (e.Column.FieldName == "Total" && AppMessage.ShowConfirmMessage("Do you want to pro-rate to each month?")) {
                 Int32 totalOfMonth = myEndPeriodNo.PeriodNo - myStartPeriodNo.PeriodNo + 1;
-                decimal totalValue = (decimal)e.Value;
+                decimal totalValue = (e.Value == null || e.Value == System.DBNull.Value) ? 0m : (decimal)e.Value;
                 decimal otherValue = myDecimalSetting.RoundCurrency(totalValue / totalOfMonth);
                 treeListBudgetBalance.BeginUpdate();
                 // Total recalculation is switched off while the months are written and switched
@@ -773,6 +773,7 @@ namespace CYDETOR.TelroNex.GL.Budget {
 
             myBudgetDetail.ResetDtblBudgetPBalance();
             myBudgetDetail.GenerateBudgetPBalanceTable();
+            myCurrentNodeID = -1;
             treeListBudgetBalance.DataSource = myBudgetDetail.BudgetPBalanceTable;
 
             UpdateStatus();
