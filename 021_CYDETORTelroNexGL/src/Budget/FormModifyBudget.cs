@@ -327,6 +327,10 @@ namespace CYDETOR.TelroNex.GL.Budget {
             columns[totalOfMonth] = col1;
 
             treeListBudgetBalance.Columns.AddRange(columns);
+            // The month and Total columns are new, so their read-only state is applied again on
+            // the next focused node.
+            myTreeColumnReadOnlyOption = -1;
+            myCurrentNodeID = -1;
 
             // Runs before EndUnboundLoad so the newly created Month and Total fields get currency
             // formatting.
