@@ -1677,12 +1677,6 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
           throw new AppException(Localizer.GetString(ForeignCurrencyRevaluationStringId.ErrorMessage_KnockOff, dt.Rows.Count));
         }
 
-        // Database factor: After retrive data to memory, it is possible that this data set contain outdated data
-        // Since this data set is outdated during delete, we need to reload the data again
-        // Thus, we need to check again this is the last foreign currency revaluation after we hold a database lock
-        if (!IsLastForeignCurrencyRevaluation(fcRevalueKey))
-          throw new AppException(Localizer.GetString(ForeignCurrencyRevaluationStringId.ErrorMessage_CannotDeleteCauseNotLast));
-
         DataSet dsForAsyncUpdate = null;
         DBSetting dbSetting = myDBSetting.StartTransaction(); //Transaction Begin
         try
@@ -1694,6 +1688,13 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
           // 5) Reverse GL
           // 6) Delete foreign currency revalue
           // 7) Commit
+          // Database factor: After retrive data to memory, it is possible that this data set contain outdated data
+          // Since this data set is outdated during delete, we need to reload the data again
+          // Thus, we need to check again this is the last foreign currency revaluation after we hold a database lock
+          object lastFCRevalueKey = dbSetting.ExecuteScalar("SELECT TOP 1 FCRevalueKey FROM FCRevalue WITH (UPDLOCK, HOLDLOCK) ORDER BY FCRevalueKey DESC");
+          if (lastFCRevalueKey == null || lastFCRevalueKey == DBNull.Value || Convert.ToInt64(lastFCRevalueKey) != fcRevalueKey)
+            throw new AppException(Localizer.GetString(ForeignCurrencyRevaluationStringId.ErrorMessage_CannotDeleteCauseNotLast));
+
           dsForAsyncUpdate = LoadData(fcRevalueKey);
 
           if (dsForAsyncUpdate.Tables["FCRevalue"].Rows.Count > 0)

@@ -722,13 +722,15 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
                 if (dt != null && dt.Rows.Count > 0) {
                     throw new AppException(Localizer.GetString(ForeignCurrencyRevaluationStringId.ErrorMessage_KnockOff, dt.Rows.Count));
                 }
-                if (!IsLastForeignCurrencyRevaluation(fcRevalueKey)) {
-                    throw new AppException(Localizer.GetString(ForeignCurrencyRevaluationStringId.ErrorMessage_CannotDeleteCauseNotLast));
-                }
 
                 DataSet ds = null;
                 DBSetting trans = myDBSetting.StartTransaction();
                 try {
+                    // Checked again under a lock, so no newer revaluation can be saved meanwhile.
+                    object lastFCRevalueKey = trans.ExecuteScalar("SELECT TOP 1 FCRevalueKey FROM FCRevalue WITH (UPDLOCK, HOLDLOCK) ORDER BY FCRevalueKey DESC");
+                    if (lastFCRevalueKey == null || lastFCRevalueKey == DBNull.Value || Convert.ToInt64(lastFCRevalueKey) != fcRevalueKey) {
+                        throw new AppException(Localizer.GetString(ForeignCurrencyRevaluationStringId.ErrorMessage_CannotDeleteCauseNotLast));
+                    }
                     ds = LoadData(fcRevalueKey);
                     if (ds.Tables[REVALUE_TABLE].Rows.Count > 0) {
                         DataTable revalueTable = ds.Tables[REVALUE_TABLE];
