@@ -562,9 +562,11 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
           dbSetting.EndTransaction();
         }
 
-        // Update actual object's new DocNo
+        // Update actual object's new DocNo, JEKey and GLTrxID
         if (newRevalue)
           ds.Tables[REVALUE_TABLE].Rows[0]["DocNo"] = newDocNo;
+        ds.Tables[REVALUE_TABLE].Rows[0]["JEKey"] = revalueRow["JEKey"];
+        ds.Tables[REVALUE_TABLE].Rows[0]["GLTrxID"] = revalueRow["GLTrxID"];
         // Then Accept Changes to change all changed row's RowState to Unchanged
         ds.AcceptChanges();
 

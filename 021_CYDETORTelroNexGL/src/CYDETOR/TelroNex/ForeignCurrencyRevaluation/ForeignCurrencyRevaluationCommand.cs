@@ -221,11 +221,13 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation
                     trans.EndTransaction();
                 }
 
-                // The copy received the number, so the caller's row is updated to match.
+                // The copy received the number, JEKey and GLTrxID, so the caller's row is updated to match.
                 // AcceptChanges then leaves every row Unchanged, which InternalPostToGL requires.
                 if (isNewDoc) {
                     ds.Tables[REVALUE_TABLE].Rows[0]["DocNo"] = docNo;
                 }
+                ds.Tables[REVALUE_TABLE].Rows[0]["JEKey"] = masterRow["JEKey"];
+                ds.Tables[REVALUE_TABLE].Rows[0]["GLTrxID"] = masterRow["GLTrxID"];
                 ds.AcceptChanges();
                 // The insert notice is sent only after the transaction has ended.
                 DataSetUpdate.Update(myDBSetting, ds, AsyncDataSetUpdateAction.Insert);
