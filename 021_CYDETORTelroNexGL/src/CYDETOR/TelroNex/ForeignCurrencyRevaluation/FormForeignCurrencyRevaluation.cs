@@ -345,9 +345,11 @@ namespace CYDETOR.TelroNex.ForeignCurrencyRevaluation {
 					if (result == DialogResult.Cancel)
 						return;
 					if (result == DialogResult.Yes) {
-						// The save runs before Close below. Whatever it reports, the form still
-						// closes.
+						// The save runs before Close below. If it did not succeed, the form stays
+						// open.
 						this.sbtnSave.PerformClick();
+						if (myAction != FormForeignCurrencyRevaluationAction.View)
+							return;
 					}
 				}
 			}
