@@ -431,7 +431,11 @@ namespace CYDETOR.TelroNex.UnrealizedGainLoss
 				if (result == DialogResult.Cancel)
 					return;
 				if (result == DialogResult.Yes)
+				{
 					sbtnSave.PerformClick();
+					if (myAction != FormUnrealizedGainLossAction.View)
+						return;
+				}
 			}
 			Close();
 		}
