@@ -675,7 +675,8 @@ namespace CYDETOR.TelroNex.UnrealizedGainLoss {
 						DataTable dtDetail = ds.Tables[UNREALIZED_GAIN_LOSS_DOC_TABLE];
 						DateTime deleteDate = Convert.ToDateTime(dtHeader.Rows[0]["DocDate"]);
 						myFiscalYear.CheckTransactionDate(deleteDate, UNREALIZED_GAIN_LOSS_TABLE, dbSetting);
-						if (dtDetail.Rows.Count > 0) {
+						if (dtDetail.Rows.Count > 0 ||
+							(Convert.TextToBoolean(dtHeader.Rows[0]["ReverseGLPosting"]) && ds.Tables[UNREALIZED_GAIN_LOSS_GLACCOUNT_TABLE].Rows.Count > 0)) {
 							myFiscalYear.CheckTransactionDate(deleteDate.AddDays(1), UNREALIZED_GAIN_LOSS_TABLE, dbSetting);
 						}
 						// The trash copy is taken from the loaded data before anything is deleted,
@@ -1183,14 +1184,15 @@ namespace CYDETOR.TelroNex.UnrealizedGainLoss {
 		}
 
 		/// <summary>
-		/// Both DocDate and, when there are document rows, the following day must be open for
+		/// Both DocDate and, when a reversal entry is posted, the following day must be open for
 		/// posting. The creation time comes from the server clock.
 		/// </summary>
 		public void Save(UnrealizedGainLoss unrealizedGainLoss, string userID, string docNoFormatName) {
 			//Check Locking Date
 			DateTime docDate = Convert.ToDateTime(unrealizedGainLoss.RevalueTable.Rows[0]["DocDate"]);
 			myFiscalYear.CheckTransactionDate(docDate, UNREALIZED_GAIN_LOSS_TABLE, myDBSetting);
-			if (unrealizedGainLoss.DocumentTable.Rows.Count > 0) {
+			if (unrealizedGainLoss.DocumentTable.Rows.Count > 0 ||
+				(Convert.TextToBoolean(unrealizedGainLoss.RevalueTable.Rows[0]["ReverseGLPosting"]) && unrealizedGainLoss.RevalueDataSet.Tables[UNREALIZED_GAIN_LOSS_GLACCOUNT_TABLE].Rows.Count > 0)) {
 				myFiscalYear.CheckTransactionDate(docDate.AddDays(1), UNREALIZED_GAIN_LOSS_TABLE, myDBSetting);
 			}
 
