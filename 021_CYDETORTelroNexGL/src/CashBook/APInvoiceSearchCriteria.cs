@@ -112,7 +112,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			Add(new TextSearch("A", "SupplierInvoiceNo", "Supplier IV No."));
             AddFilter(new Filter("A", "DocDate", "Date", FilterControlType.DateRange));
             AddFilter(new Filter("A", "DueDate", "Due Date", FilterControlType.DateRange));
-            AddFilter(new Filter("A", "CreditorCode", "Creditor", FilterControlType.Debtor));
+            AddFilter(new Filter("A", "CreditorCode", "Creditor", FilterControlType.Creditor));
 			Add(new TextSearch("A", "CompanyName", "Company Name"));
 			Add(new TextSearch("A", "JournalType", "Journal Type"));
             AddFilter(new Filter("A", "PurchaseAgent", "Agent", FilterControlType.PurchaseAgent));
