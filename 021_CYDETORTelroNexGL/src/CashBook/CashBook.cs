@@ -556,7 +556,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
             }
 
             //for myr
-            if (myCommand.TaxBaseCurrencyCode != "MYR" || (!TaxDate.HasValue && ((DateTime)DocDate).CompareTo((DateTime)TaxDate) == 0))
+            if (myCommand.TaxBaseCurrencyCode != "MYR" || (TaxDate.HasValue && ((DateTime)DocDate).CompareTo((DateTime)TaxDate) == 0))
             {
                 TaxDate = (DBDateTime)System.DBNull.Value;
             }
