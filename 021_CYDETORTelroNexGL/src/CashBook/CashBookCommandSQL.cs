@@ -559,7 +559,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                     }
                     else
                     {
-                        whereClause += " AND A.SourceType IS NULL";
+                        whereClause = "(" + whereClause + ") AND A.SourceType IS NULL";
                     }
                 }
 
@@ -1048,7 +1048,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 {
                     sql = sql + " WHERE " + filteredByUserSQL;
                 }
-                else if (filteredByAgentSQL.Length > 0 && filteredByUserSQL.Length > 0)
+                else if ((whereClause.Length > 0 || filteredByAgentSQL.Length > 0) && filteredByUserSQL.Length > 0)
                 {
                     sql = sql + " AND " + filteredByUserSQL;
                 }

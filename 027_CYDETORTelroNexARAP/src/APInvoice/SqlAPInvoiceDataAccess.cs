@@ -577,14 +577,13 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
                 }
 
                 string filtersqb = CYDETOR.TelroNex.SQLHelper.BuildFilteredByUserSQL(myDBSetting, APINVOICE_TABLE);
-                // The user filter is appended only when nothing precedes it, or when the agent
-                // filter came before it. If only the criteria filter exists and the agent filter
-                // is empty, filtersqb is not appended.
+                // The user filter starts the WHERE when nothing precedes it, and is appended with
+                // AND otherwise.
                 if (filter.Length == 0 && accountTypeFilter.Length == 0 && filtersqb.Length > 0)
                 {
                     sql += " WHERE " + filtersqb;
                 }
-                else if (accountTypeFilter.Length > 0 && filtersqb.Length > 0)
+                else if ((filter.Length > 0 || accountTypeFilter.Length > 0) && filtersqb.Length > 0)
                 {
                     sql += " AND " + filtersqb;
                 }
@@ -688,7 +687,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
                 {
                     sql += " WHERE " + filtersqb;
                 }
-                else if (accountTypeFilter.Length > 0 && filtersqb.Length > 0)
+                else if ((filter.Length > 0 || accountTypeFilter.Length > 0) && filtersqb.Length > 0)
                 {
                     sql += " AND " + filtersqb;
                 }

@@ -891,15 +891,14 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                         sql = sql + " AND " + saleAgents;
                 }
 
-                // The user filter is added only when there is no search criteria or when a sales
-                // agent filter exists. When only the search criteria is present, the user filter
-                // is not applied.
+                // The user filter starts the WHERE when there is no search criteria and no sales
+                // agent filter, and is appended with AND otherwise.
                 string userFilter = SQLHelper.BuildFilteredByUserSQL(myDBSetting, ARDN_TABLE);
                 if(searchString.Length == 0 && saleAgents.Length == 0 && userFilter.Length > 0)
                 {
                     sql = sql + " WHERE " + userFilter;
                 }
-                else if (saleAgents.Length > 0 && userFilter.Length > 0)
+                else if ((searchString.Length > 0 || saleAgents.Length > 0) && userFilter.Length > 0)
                 {
                     sql = sql + " AND " + userFilter;
                 }
@@ -1011,7 +1010,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                 {
                     sql = sql + " WHERE " + userFilter;
                 }
-                else if (saleAgents.Length > 0 && userFilter.Length > 0)
+                else if ((searchString.Length > 0 || saleAgents.Length > 0) && userFilter.Length > 0)
                 {
                     sql = sql + " AND " + userFilter;
                 }
