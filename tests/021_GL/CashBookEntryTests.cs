@@ -60,5 +60,29 @@ namespace Tests.GL
 			Assert.Equal(new object[] { "410-000", 6m, 24m, true, -1L, 7L }, new[] { lines.Rows[1]["AccNo"], lines.Rows[1]["Amount"], lines.Rows[1]["LocalAmount"], lines.Rows[1]["IsTaxAccount"], lines.Rows[1]["DtlKey"], lines.Rows[1]["SourceDtlKey"] });
 			Assert.Equal(new object[] { "910-000", 20m, 80m }, new[] { lines.Rows[2]["AccNo"], lines.Rows[2]["Amount"], lines.Rows[2]["LocalAmount"] });
 		}
+
+		[Fact]
+		public void AWithholdingTaxRateKeepsItsDecimalsInABookWithoutCurrencyDecimals()
+		{
+			// A book whose currency has no decimals (as for rupiah) and a 1.5% withholding rate.
+			CYDETOR.Data.DBSetting book = Tests.Core.OfflineBook.Create("CashBookWithholdingTax");
+			DecimalSetting decimals = DecimalSetting.GetOrCreate(book);
+			typeof(BaseDecimalSetting).GetField("myCurrencyDecimal", Field).SetValue(decimals, 0);
+			CashBook cashBook = (CashBook)FormatterServices.GetUninitializedObject(typeof(CashBook));
+			typeof(CashBookCommonMasterRecord).GetField("myDecimalSetting", Field).SetValue(cashBook, decimals);
+			typeof(CashBook).GetField("myPaymentTable", Field).SetValue(cashBook, new DataTable());
+			DataTable withholding = new DataTable();
+			withholding.Columns.Add("WithholdingTaxCode", typeof(string));
+			foreach (string c in new[] { "PaymentAmt", "WithholdingTaxRate", "WithholdingTax" })
+				withholding.Columns.Add(c, typeof(decimal));
+			withholding.ColumnChanged += (DataColumnChangeEventHandler)Delegate.CreateDelegate(typeof(DataColumnChangeEventHandler), cashBook, typeof(CashBook).GetMethod("myWithholdingTaxDocDtlTable_ColumnChanged", Field));
+			DataRow row = withholding.Rows.Add("PPH23", 1000000m, null, 0m);
+
+			CashBookWithholdingTaxDocDtl dtl = (CashBookWithholdingTaxDocDtl)Activator.CreateInstance(typeof(CashBookWithholdingTaxDocDtl), Field, null, new object[] { book, row }, null);
+			dtl.WithholdingTaxRate = 1.5m;
+
+			Assert.Equal(1.5m, row["WithholdingTaxRate"]);
+			Assert.Equal(15000m, row["WithholdingTax"]);
+		}
 	}
 }

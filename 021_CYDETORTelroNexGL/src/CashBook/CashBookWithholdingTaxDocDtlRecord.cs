@@ -73,9 +73,8 @@ namespace CYDETOR.TelroNex.GL.CashBook
             }
             set
             {
-                // The rate goes through currency rounding too, so a rate with more decimals than
-                // the currency allows is stored rounded, not as typed.
-                myRow["WithholdingTaxRate"] = myDecimalSetting.RoundToCurrencyDBObject(value);
+                // The rate is not an amount, so it is stored as typed, without currency rounding.
+                myRow["WithholdingTaxRate"] = Convert.ToDBObject(value);
             }
         }
         #endregion

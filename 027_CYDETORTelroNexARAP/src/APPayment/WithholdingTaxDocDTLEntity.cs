@@ -48,11 +48,10 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
 		}
 
 		/// <summary>
-		/// The rate is rounded with currency precision, as the amounts are, so it keeps that many
-		/// decimals.
+		/// The rate is not an amount, so it is stored as given, without currency rounding.
 		/// </summary>
 		public Decimal WithholdingTaxRate { get { return Convert.ToDecimal(myRow["WithholdingTaxRate"]); }
-			set { myRow["WithholdingTaxRate"] = myDecimalSetting.RoundCurrency(value); }
+			set { myRow["WithholdingTaxRate"] = value; }
 		}
 
 		public Decimal WithholdingTax { get { return Convert.ToDecimal(myRow["WithholdingTax"]); }

@@ -34,7 +34,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
 		}
 
 		public DBDecimal WithholdingTaxRate { get { return Convert.ToDBDecimal(this.myRow["WithholdingTaxRate"]); }
-			set { this.myRow["WithholdingTaxRate"] = myDecimalSetting.RoundToCurrencyDBObject(value); }
+			set { this.myRow["WithholdingTaxRate"] = Convert.ToDBObject(value); }
 		}
 
 		public DBDecimal WithholdingTax { get { return Convert.ToDBDecimal(this.myRow["WithholdingTax"]); }

@@ -288,7 +288,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 	    public decimal WithholdingTaxRate
 	    {
 		    get { return Convert.ToDecimal(myRow["WithholdingTaxRate"]); }
-		    set { myRow["WithholdingTaxRate"] = myDecimalSetting.RoundCurrency(value); }
+		    set { myRow["WithholdingTaxRate"] = value; }
 	    }
 	    
 	    public decimal WithholdingTax

@@ -392,7 +392,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
     	public DBDecimal WithholdingTaxRate
     	{
     		get { return Convert.ToDBDecimal(myRow["WithholdingTaxRate"]); }
-            set { myRow["WithholdingTaxRate"] = myDecimalSetting.RoundToCurrencyDBObject(value); }
+            set { myRow["WithholdingTaxRate"] = Convert.ToDBObject(value); }
     	}
     	
     	public DBDecimal WithholdingTax

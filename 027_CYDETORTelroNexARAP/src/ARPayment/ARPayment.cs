@@ -223,9 +223,9 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
         public decimal PaymentAmt { get { return CYDETOR.Data.Convert.ToDecimal(this.myRow["PaymentAmt"]); } set { this.myRow["PaymentAmt"] = this.myDecimalSetting.RoundCurrency(value); } }
         public object WithholdingTaxCode { get { return this.myRow["WithholdingTaxCode"]; } set { this.myRow["WithholdingTaxCode"] = DBValue(value); } }
         /// <summary>
-        /// The rate is rounded with the currency rounding, the same rule as the amounts.
+        /// The rate is not an amount, so it is stored as given, without currency rounding.
         /// </summary>
-        public decimal WithholdingTaxRate { get { return CYDETOR.Data.Convert.ToDecimal(this.myRow["WithholdingTaxRate"]); } set { this.myRow["WithholdingTaxRate"] = this.myDecimalSetting.RoundCurrency(value); } }
+        public decimal WithholdingTaxRate { get { return CYDETOR.Data.Convert.ToDecimal(this.myRow["WithholdingTaxRate"]); } set { this.myRow["WithholdingTaxRate"] = value; } }
         public decimal WithholdingTax { get { return CYDETOR.Data.Convert.ToDecimal(this.myRow["WithholdingTax"]); } set { this.myRow["WithholdingTax"] = this.myDecimalSetting.RoundCurrency(value); } }
     }
 
@@ -437,7 +437,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
 
         public DBDecimal PaymentAmt { get { return CYDETOR.Data.Convert.ToDBDecimal(this.myRow["PaymentAmt"]); } set { this.myRow["PaymentAmt"] = this.myDecimalSetting.RoundToCurrencyDBObject(value); } }
         public DBString WithholdingTaxCode { get { return CYDETOR.Data.Convert.ToDBString(this.myRow["WithholdingTaxCode"]); } set { this.myRow["WithholdingTaxCode"] = CYDETOR.Data.Convert.ToDBObject(value); } }
-        public DBDecimal WithholdingTaxRate { get { return CYDETOR.Data.Convert.ToDBDecimal(this.myRow["WithholdingTaxRate"]); } set { this.myRow["WithholdingTaxRate"] = this.myDecimalSetting.RoundToCurrencyDBObject(value); } }
+        public DBDecimal WithholdingTaxRate { get { return CYDETOR.Data.Convert.ToDBDecimal(this.myRow["WithholdingTaxRate"]); } set { this.myRow["WithholdingTaxRate"] = CYDETOR.Data.Convert.ToDBObject(value); } }
         public DBDecimal WithholdingTax { get { return CYDETOR.Data.Convert.ToDBDecimal(this.myRow["WithholdingTax"]); } set { this.myRow["WithholdingTax"] = this.myDecimalSetting.RoundToCurrencyDBObject(value); } }
     }
 

@@ -89,7 +89,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
 
         public CYDETOR.Data.DBString WithholdingTaxCode { get { return CYDETOR.Data.Convert.ToDBString(myRow["WithholdingTaxCode"]); } set { myRow["WithholdingTaxCode"] = CYDETOR.Data.Convert.ToDBObject(value); } }
 
-        public CYDETOR.Data.DBDecimal WithholdingTaxRate { get { return CYDETOR.Data.Convert.ToDBDecimal(myRow["WithholdingTaxRate"]); } set { myRow["WithholdingTaxRate"] = myDecimalSetting.RoundToCurrencyDBObject(value); } }
+        public CYDETOR.Data.DBDecimal WithholdingTaxRate { get { return CYDETOR.Data.Convert.ToDBDecimal(myRow["WithholdingTaxRate"]); } set { myRow["WithholdingTaxRate"] = CYDETOR.Data.Convert.ToDBObject(value); } }
 
         public CYDETOR.Data.DBDecimal WithholdingTax { get { return CYDETOR.Data.Convert.ToDBDecimal(myRow["WithholdingTax"]); } set { myRow["WithholdingTax"] = myDecimalSetting.RoundToCurrencyDBObject(value); } }
     }

@@ -49,10 +49,9 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
         }
 
         /// <summary>
-        /// The rate uses currency rounding, so a rate with more decimals than the currency setting
-        /// is truncated to that precision.
+        /// The rate is not an amount, so it is stored as given, without currency rounding.
         /// </summary>
-        public decimal WithholdingTaxRate { get { return CYDETOR.Data.Convert.ToDecimal(myRow["WithholdingTaxRate"]); } set { myRow["WithholdingTaxRate"] = myDecimalSetting.RoundCurrency(value); } }
+        public decimal WithholdingTaxRate { get { return CYDETOR.Data.Convert.ToDecimal(myRow["WithholdingTaxRate"]); } set { myRow["WithholdingTaxRate"] = value; } }
 
         public decimal WithholdingTax { get { return CYDETOR.Data.Convert.ToDecimal(myRow["WithholdingTax"]); } set { myRow["WithholdingTax"] = myDecimalSetting.RoundCurrency(value); } }
 
