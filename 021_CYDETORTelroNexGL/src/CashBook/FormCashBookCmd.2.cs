@@ -1267,7 +1267,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
 
 		public static void EditDocument(CYDETOR.Data.DBSetting dbSetting, String docNo)
 		{
-			if (!CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting).AccessRight.IsAccessible("GL_CB_VIEW", true))
+			if (!CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting).AccessRight.IsAccessible("GL_CB_EDIT", true))
 				return;
 
 			CashBookCommand cmd = CashBookCommand.Create(dbSetting);
