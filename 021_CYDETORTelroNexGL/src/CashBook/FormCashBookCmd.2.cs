@@ -1134,18 +1134,17 @@ namespace CYDETOR.TelroNex.GL.CashBook
 				// DocKey also exists in the payment table, one row is made per payment row;
 				// otherwise a single row is made. For example, with PaymentAmt loaded and two
 				// payment lines, two rows are created.
+				bool hasPaymentColumn = false;
+				foreach (DataColumn col in gridTable.Columns)
+				{
+					if (string.Compare(col.ColumnName, "DocKey", true) != 0 && paymentTable.Columns.IndexOf(col.ColumnName) >= 0)
+					{
+						hasPaymentColumn = true;
+						break;
+					}
+				}
 				if (gridRows.Length == 0)
 				{
-					bool hasPaymentColumn = false;
-					foreach (DataColumn col in gridTable.Columns)
-					{
-						if (string.Compare(col.ColumnName, "DocKey", true) != 0 && paymentTable.Columns.IndexOf(col.ColumnName) >= 0)
-						{
-							hasPaymentColumn = true;
-							break;
-						}
-					}
-
 					int newRowCount = 1;
 					if (hasPaymentColumn)
 						newRowCount = paymentTable.Select().Length;
@@ -1161,6 +1160,14 @@ namespace CYDETOR.TelroNex.GL.CashBook
 				if (gridRows.Length != 0)
 				{
 					DataRow[] paymentRows = paymentTable.Select();
+					if (hasPaymentColumn && paymentRows.Length > gridRows.Length)
+					{
+						DataRow[] moreRows = new DataRow[paymentRows.Length];
+						Array.Copy(gridRows, moreRows, gridRows.Length);
+						for (int i = gridRows.Length; i < moreRows.Length; i++)
+							moreRows[i] = gridTable.NewRow();
+						gridRows = moreRows;
+					}
 					for (int i = 0; i < gridRows.Length; i++)
 					{
 						// Grid rows are paired with payment rows by position. Master values are

@@ -540,6 +540,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                         {
                             ReportInfo reportInfo = new ReportInfo(Local.Localizer.GetString(CashBookString.ReceiptVoucher, docNo), "GL_CB_DOC_REPORT_PRINT", "GL_CB_DOC_REPORT_EXPORT");
                             reportInfo.UpdatePrintCountTableName = "CB";
+                            reportInfo.DocKey = docKey;
                             reportInfo.CheckBeforePrintEvent += CheckBeforePrint;
                             reportInfo.CheckBeforeExportEvent += CheckBeforeExport;
                             reportInfo.EmailAndFaxInfo = CashBookReportCommand.GetEmailAndFaxInfo(docKey, myDBSetting, CashBookType.CashReceipt);
@@ -557,6 +558,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                         {
                             ReportInfo reportInfo = new ReportInfo(Local.Localizer.GetString(CashBookString.PaymentVoucher, docNo), "GL_CB_DOC_REPORT_PRINT", "GL_CB_DOC_REPORT_EXPORT");
                             reportInfo.UpdatePrintCountTableName = "CB";
+                            reportInfo.DocKey = docKey;
                             reportInfo.CheckBeforePrintEvent += CheckBeforePrint;
                             reportInfo.CheckBeforeExportEvent += CheckBeforeExport;
                             reportInfo.EmailAndFaxInfo = CashBookReportCommand.GetEmailAndFaxInfo(docKey, myDBSetting, CashBookType.CashPayment);
@@ -1267,19 +1269,19 @@ namespace CYDETOR.TelroNex.GL.CashBook
 
             if (action == AsyncDataSetUpdateAction.InsertOrReplace)
             {
+                // One row per payment is needed only when the grid shows some payment column.
+                // DocKey is skipped because it is in both tables and would always match.
+                bool useDataTablePayment = false;
+                foreach (DataColumn column in gridDataTable.Columns)
+                {
+                    if (string.Compare(column.ColumnName, "DocKey", true) != 0 && dataTablePayment.Columns.IndexOf(column.ColumnName) >= 0)
+                    {
+                        useDataTablePayment = true;
+                        break;
+                    }
+                }
                 if (rows.Length == 0)
                 {
-                    // One row per payment is needed only when the grid shows some payment column.
-                    // DocKey is skipped because it is in both tables and would always match.
-                    bool useDataTablePayment = false;
-                    foreach (DataColumn column in gridDataTable.Columns)
-                    {
-                        if (string.Compare(column.ColumnName, "DocKey", true) != 0 && dataTablePayment.Columns.IndexOf(column.ColumnName) >= 0)
-                        {
-                            useDataTablePayment = true;
-                            break;
-                        }
-                    }
                     int rowSize = 1;
                     if (useDataTablePayment)
                     {
@@ -1306,6 +1308,16 @@ namespace CYDETOR.TelroNex.GL.CashBook
                     // beyond the payment count are deleted: three grid rows and two payments leave
                     // the third row deleted.
                     DataRow[] paymentRows = dataTablePayment.Select();
+                    if (useDataTablePayment && paymentRows.Length > rows.Length)
+                    {
+                        DataRow[] moreRows = new DataRow[paymentRows.Length];
+                        Array.Copy(rows, moreRows, rows.Length);
+                        for (int i = rows.Length; i < moreRows.Length; i++)
+                        {
+                            moreRows[i] = gridDataTable.NewRow();
+                        }
+                        rows = moreRows;
+                    }
                     for (int i = 0; i < rows.Length; i++)
                     {
                         if (i < paymentRows.Length)
