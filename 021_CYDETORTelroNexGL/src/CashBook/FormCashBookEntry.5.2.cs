@@ -536,7 +536,7 @@ namespace CYDETOR.TelroNex.GL.CashBook
                 reportInfo.EmailAndFaxInfo = CashBookReportCommand.GetEmailAndFaxInfo(myCashBook.DocKey, myDBSetting, CashBookType.CashReceipt);
 
                 ReportTool.PrintReport("Official Receipt",
-                    cashBookReportCommand.GetPaymentVoucherReportDataSource("Official Receipt", new long[] { myCashBook.DocKey }), 
+                    cashBookReportCommand.GetOfficialReceiptReportDataSource("Official Receipt", new long[] { myCashBook.DocKey }), 
                     myDBSetting, e.DefaultReport, BasicReportOption.Load("CashBookReportOption.setting"), reportInfo);
             }
             #endregion
