@@ -557,6 +557,8 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			fieldList.Add("SourceDtlKey");
 			fieldList.Add("SourceDtlType");
 			fieldList.Add("Seq");
+			if (!fieldList.Contains("LocalSubTotal"))
+				fieldList.Add("LocalSubTotal");
 			
 			DataTable dataTable = myCashBookCmd.LoadAPInvoiceMasterDetailData((string[])fieldList.ToArray(typeof(string)), "A", "B", myCurrentDocKey, criteria);
 			//first remove those record must be imported
@@ -981,6 +983,11 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			{
 				UnlinkLookupEdit();
 				myHasUnlinkLookupEditEventHandlers = true;
+			}
+			if (myModuleDelegate != null && myDBSetting != null)
+			{
+				ModuleControl.GetOrCreate(myDBSetting).ModuleController.RemoveListener(myModuleDelegate);
+				myModuleDelegate = null;
 			}
 			if (disposing && components != null)
 			{
