@@ -51,8 +51,8 @@ namespace CYDETOR.TelroNex.GL.CashFlowForecast {
 
 		internal CashFlowForecastFormHelper() {
 			try {
-                // myDBSetting is still unset here because Create assigns it after construction.
-                // Any load failure is swallowed and replaced by fresh defaults below.
+                // myDBSetting is still unset here because Create assigns it after construction,
+                // so Create loads the criteria again once it is set.
                 myCriteria = (CashFlowForecastFormCriteria)PersistenceUtil.LoadCriteriaData(myDBSetting, "CashFlowForecastFormCriteria.setting");
 			} catch (Exception ) {
 			}
@@ -78,6 +78,12 @@ namespace CYDETOR.TelroNex.GL.CashFlowForecast {
 				dbSetting.ThrowServerTypeNotSupportedException ();
 			}
 			obj.myDBSetting = dbSetting;
+			try {
+				CashFlowForecastFormCriteria criteria = (CashFlowForecastFormCriteria)PersistenceUtil.LoadCriteriaData(dbSetting, "CashFlowForecastFormCriteria.setting");
+				if (criteria != null)
+					obj.myCriteria = criteria;
+			} catch (Exception ) {
+			}
 			return obj;
 		}
 
