@@ -30,8 +30,8 @@ namespace CYDETOR.TelroNex.GL.CashFlowForecast {
             string sql = "SELECT AccNo AS DebtorCode, CompanyName AS  DebtorName FROM Debtor ";
 
             myDebtorTable =  myDBSetting.GetDataTable(sql, false);
-            // The query renames AccNo to DebtorCode, so this column lookup finds no AccNo column.
-            myDebtorTable.PrimaryKey = new DataColumn[] { myDebtorTable.Columns["AccNo"] };
+            // The query renames AccNo to DebtorCode, so the key is taken from the DebtorCode column.
+            myDebtorTable.PrimaryKey = new DataColumn[] { myDebtorTable.Columns["DebtorCode"] };
         }
 
         public override void QueryCreditorCode()
@@ -39,7 +39,7 @@ namespace CYDETOR.TelroNex.GL.CashFlowForecast {
             string sql = "SELECT AccNo AS CreditorCode, CompanyName AS  CreditorName FROM Creditor ";
 
             myCreditorTable = myDBSetting.GetDataTable(sql, false);
-            myCreditorTable.PrimaryKey = new DataColumn[] { myCreditorTable.Columns["AccNo"] };
+            myCreditorTable.PrimaryKey = new DataColumn[] { myCreditorTable.Columns["CreditorCode"] };
         }
 
 		public override DataTable QueryARInvoiceAndARDebitNoteAmount(DateTime startDate, DateTime endDate)
