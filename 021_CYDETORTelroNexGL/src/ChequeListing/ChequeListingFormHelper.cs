@@ -89,7 +89,7 @@ namespace CYDETOR.TelroNex.GL.ChequeListing
             try
             {
                 // myDBSetting is still null at this point because Create assigns it only after
-                // construction. Any load failure is ignored and defaults are used instead.
+                // construction, so Create loads the criteria again once it is set.
                 myCriteria = (ChequeListingFormCriteria)PersistenceUtil.LoadCriteriaData(myDBSetting, @"ChequeListingFormCriteria.setting");
             }
             catch (System.Exception)
@@ -130,6 +130,17 @@ namespace CYDETOR.TelroNex.GL.ChequeListing
             // The setting is assigned after the constructor runs, so the constructor cannot use
             // it.
             chequelistingFormHelper.myDBSetting = dbSetting;
+            try
+            {
+                ChequeListingFormCriteria loadedCriteria = (ChequeListingFormCriteria)PersistenceUtil.LoadCriteriaData(dbSetting, @"ChequeListingFormCriteria.setting");
+                if (loadedCriteria != null)
+                {
+                    chequelistingFormHelper.myCriteria = loadedCriteria;
+                }
+            }
+            catch (System.Exception)
+            {
+            }
             return chequelistingFormHelper;
         }
         #endregion Constructors
