@@ -459,7 +459,7 @@ namespace CYDETOR.TelroNex.GL.ChequeListing
                 return;
             }
 
-            if (hitInfo.InRow && (contextView != gridView1))
+            if (hitInfo.InRow && (contextView == gridView1))
             {
                 barbtnViewSourceDocument.Visibility = BarItemVisibility.Always;
             }
