@@ -228,7 +228,20 @@ namespace CYDETOR.TelroNex.GL.FADisposal
         private void FormFADisposalEntry_Closing(object sender, CancelEventArgs e)
         {
             if (this.EndCurrentEdit() == false)
+            {
+                if (myFADisposalEntity.dtblFADisposal.Rows[0]["DisposalKey"].ToString() == "-1")
+                    return;
+                DialogResult dateSelect = AppMessage.ShowConfirmSaveChangesMessage();
+                if (dateSelect == DialogResult.No)
+                    return;
+                if (dateSelect == DialogResult.Yes)
+                {
+                    AppMessage.ShowErrorMessage(Localizer.GetString(FADisposalStringId.ErrorMessage_InvalidTransactionDate));
+                    this.dateEditTransDate.Focus();
+                }
+                e.Cancel = true;
                 return;
+            }
 
             // The save prompt appears only for a modified entity whose first row's DisposalKey is
             // not "-1"; Rows[0] assumes the table holds at least one row.
@@ -241,8 +254,8 @@ namespace CYDETOR.TelroNex.GL.FADisposal
                     e.Cancel = true;
                     return;
                 }
-                else if (userSelect == DialogResult.Yes)
-                    this.Save();
+                else if (userSelect == DialogResult.Yes && this.Save() == false)
+                    e.Cancel = true;
             }            
         }        
         #endregion
