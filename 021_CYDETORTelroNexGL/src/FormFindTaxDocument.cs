@@ -45,6 +45,8 @@ namespace CYDETOR.TelroNex.GL
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
+            this.myGridControl.MainView.PostEditor();
+            this.myGridControl.MainView.UpdateCurrentRow();
             DataTable dt = (DataTable)this.myGridControl.DataSource;
             if (dt.PrimaryKey.Length == 0)
                 dt.PrimaryKey = new DataColumn[] { dt.Columns["TaxDocNoDtlKey"] };
