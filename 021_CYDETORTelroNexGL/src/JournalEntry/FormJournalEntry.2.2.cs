@@ -330,7 +330,8 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
             // Load, the column would be restored to the field's default value.
             if (controller.Project.Enable == false)
             {
-                this.myColProjNoVisibleIndex = this.colProjNo.VisibleIndex;
+                if (this.colProjNo.VisibleIndex >= 0)
+                    this.myColProjNoVisibleIndex = this.colProjNo.VisibleIndex;
                 this.colProjNo.VisibleIndex = -1;
             }
             else
@@ -343,7 +344,8 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
 
             if (controller.Department.Enable == false)
             {
-                this.myColDeptNoVisibleIndex = this.colDeptNo.VisibleIndex;
+                if (this.colDeptNo.VisibleIndex >= 0)
+                    this.myColDeptNoVisibleIndex = this.colDeptNo.VisibleIndex;
                 this.colDeptNo.VisibleIndex = -1;
             }
             else
@@ -354,7 +356,8 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
 
             if (controller.MultiCurrency.Enable == false)
             {
-                this.myColToAccountRateVisibleIndex = this.colToAccountRate.VisibleIndex;
+                if (this.colToAccountRate.VisibleIndex >= 0)
+                    this.myColToAccountRateVisibleIndex = this.colToAccountRate.VisibleIndex;
                 this.colToAccountRate.VisibleIndex = -1;
             }
             else

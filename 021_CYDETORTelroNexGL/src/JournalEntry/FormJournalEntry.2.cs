@@ -285,7 +285,8 @@ namespace CYDETOR.TelroNex.GL.JournalEntry {
             ModuleController controller = ModuleControl.GetOrCreate (myDBSetting).ModuleController;
             bool useTaxType = DBRegistry.Create(myDBSetting).GetBoolean(new UseTaxType());
             if (!controller.Project.Enable) {
-                myColProjNoVisibleIndex = colProjNo.VisibleIndex;
+                if (colProjNo.VisibleIndex >= 0)
+                    myColProjNoVisibleIndex = colProjNo.VisibleIndex;
                 colProjNo.VisibleIndex = -1;
             } else {
                 colProjNo.VisibleIndex = myColProjNoVisibleIndex;
@@ -295,7 +296,8 @@ namespace CYDETOR.TelroNex.GL.JournalEntry {
             colProjNo.OptionsColumn.ShowInCustomizationForm = controller.Project.Enable;
 
             if (!controller.Department.Enable) {
-                myColDeptNoVisibleIndex = colDeptNo.VisibleIndex;
+                if (colDeptNo.VisibleIndex >= 0)
+                    myColDeptNoVisibleIndex = colDeptNo.VisibleIndex;
                 colDeptNo.VisibleIndex = -1;
             } else {
                 colDeptNo.VisibleIndex = myColDeptNoVisibleIndex;
@@ -303,7 +305,8 @@ namespace CYDETOR.TelroNex.GL.JournalEntry {
             colDeptNo.OptionsColumn.ShowInCustomizationForm = controller.Department.Enable;
 
             if (!controller.MultiCurrency.Enable) {
-                myColToAccountRateVisibleIndex = colToAccountRate.VisibleIndex;
+                if (colToAccountRate.VisibleIndex >= 0)
+                    myColToAccountRateVisibleIndex = colToAccountRate.VisibleIndex;
                 colToAccountRate.VisibleIndex = -1;
             } else {
                 colToAccountRate.VisibleIndex = myColToAccountRateVisibleIndex;
