@@ -424,7 +424,10 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
             if (e.Column.FieldName == "AccNo")
             {
                 DataRow dr = (DataRow)gridViewJournalEntryDetail.GetDataRow(e.RowHandle);
-                e.DisplayText = dr["AccNo"].ToString();
+                if (dr != null)
+                {
+                    e.DisplayText = dr["AccNo"].ToString();
+                }
             }
         }
 
