@@ -534,15 +534,16 @@ namespace CYDETOR.TelroNex.GL.CashBook
 			if (!CheckSelection())
 				return;
             
-            // The point-of-sale check below runs only inside this printed-document option branch.
-            if (SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight)
+            // The printed check runs only while the printed-document option is on; the
+            // point-of-sale check below always runs.
+            bool checkPrinted = SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight;
             {
                 List<string> postedFromPOSPosting = new List<string>();
                 List<long> selectedDocKeys = new List<long>();
                 foreach (long docKey in mySelectedDocKeys)
                 {
                     // A single printed entry the user may not delete cancels the whole delete.
-                    if (DocumentHelper.GetDocumentPrintCount(myDBSetting, "CB", docKey) > 0 && !myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_DELETE", this, Localizer.GetString(BaseStringId.Message_PrintedDocumentWarnMsg2)))
+                    if (checkPrinted && DocumentHelper.GetDocumentPrintCount(myDBSetting, "CB", docKey) > 0 && !myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_DELETE", this, Localizer.GetString(BaseStringId.Message_PrintedDocumentWarnMsg2)))
                     {
                         return;
                     }

@@ -450,16 +450,16 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
             if (!CheckSelection())
                 return;
 
-            if (CYDETOR.TelroNex.SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight)
+            bool checkPrinted = CYDETOR.TelroNex.SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight;
             {
                 List<string> posPostingDocNos = new List<string>();
                 List<long> posPostingDocKeys = new List<long>();
 
-                // Runs only while the printed-document access-right option is on: with the option
-                // off, a delete skips both the printed check and the point-of-sale split below.
+                // The printed check runs only while the printed-document access-right option is
+                // on; the point-of-sale split below always runs.
                 foreach (long docKey in mySelectedDocKeys)
                 {
-                    if ((CYDETOR.TelroNex.Data.DocumentHelper.GetDocumentPrintCount(myDBSetting, "JE", docKey) > 0) && (!myUserAuthentication.AccessRight.IsAccessible("GL_JE_PRINTED_DELETE", this,
+                    if (checkPrinted && (CYDETOR.TelroNex.Data.DocumentHelper.GetDocumentPrintCount(myDBSetting, "JE", docKey) > 0) && (!myUserAuthentication.AccessRight.IsAccessible("GL_JE_PRINTED_DELETE", this,
                         Localizer.GetString(CYDETOR.TelroNex.BaseStringId.Common_AccessDenied_DocumentPrintedDelete))))
                         return;
 
