@@ -454,10 +454,9 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
                 throw new ZeroNegativeCurrencyRateException(Localizer.GetString(JournalEntryStringId.Code_ToTaxCurrencyRate));
             }
 
-            // TaxDate is kept only for the MYR tax base. The second part needs TaxDate both empty
-            // and compared, so it never drops a TaxDate that equals DocDate. The column handler
-            // already clears those.
-            if (myCommand.myTaxBaseCurrencyCode != "MYR" || (!TaxDate.HasValue && ((DateTime)DocDate).CompareTo((DateTime)TaxDate) == 0))
+            // TaxDate is kept only for the MYR tax base, and a TaxDate that equals DocDate is
+            // cleared.
+            if (myCommand.myTaxBaseCurrencyCode != "MYR" || (TaxDate.HasValue && ((DateTime)DocDate).CompareTo((DateTime)TaxDate) == 0))
             {
                 TaxDate = System.DBNull.Value;
             }
@@ -1075,7 +1074,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
                         }
                         if (Convert.ToDecimal(row["TaxAdjustment"]) > 0)
                         {
-                            detail.TaxableDR = Convert.ToDBDecimal(row["TaxAdjustment"]);
+                            detail.TaxAdjustment = Convert.ToDBDecimal(row["TaxAdjustment"]);
                         }
                     }
                 }
