@@ -909,6 +909,7 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
                     }
                     catch
                     {
+                        throw;
                     }
                 }
             }
