@@ -219,12 +219,14 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
         {
             ModuleController module = ModuleControl.GetOrCreate(myDBSetting).ModuleController;
 
-            // The current positions are stored before the columns are hidden. The else branch
-            // restores whatever was stored last.
+            // The current positions of shown columns are stored before the columns are hidden.
+            // The else branch restores whatever was stored last.
             if (!module.MultiCurrency.Enable)
             {
-                myColCurrencyCodeVisibleIndex = colCurrencyCode.VisibleIndex;
-                myColCurrencyRateVisibleIndex = colCurrencyRate.VisibleIndex;
+                if (colCurrencyCode.VisibleIndex >= 0)
+                    myColCurrencyCodeVisibleIndex = colCurrencyCode.VisibleIndex;
+                if (colCurrencyRate.VisibleIndex >= 0)
+                    myColCurrencyRateVisibleIndex = colCurrencyRate.VisibleIndex;
                 colCurrencyCode.VisibleIndex = -1;
                 colCurrencyRate.VisibleIndex = -1;
             }

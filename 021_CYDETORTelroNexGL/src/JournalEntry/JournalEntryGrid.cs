@@ -213,13 +213,15 @@ namespace CYDETOR.TelroNex.GL.JournalEntry
         private void SetModuleFeature()
         {
             ModuleController c = ModuleControl.GetOrCreate(myDBSetting).ModuleController;
-            // Each time multi-currency is found disabled, the current positions are saved first
-            // and then both columns are hidden with -1. A later enable restores the saved
-            // positions.
+            // Each time multi-currency is found disabled, the current positions of columns that
+            // are still shown are saved first and then both columns are hidden with -1. A later
+            // enable restores the saved positions.
             if (!c.MultiCurrency.Enable)
             {
-                myColCurrencyCodeVisibleIndex = colCurrencyCode.VisibleIndex;
-                myColCurrencyRateVisibleIndex = colCurrencyRate.VisibleIndex;
+                if (colCurrencyCode.VisibleIndex >= 0)
+                    myColCurrencyCodeVisibleIndex = colCurrencyCode.VisibleIndex;
+                if (colCurrencyRate.VisibleIndex >= 0)
+                    myColCurrencyRateVisibleIndex = colCurrencyRate.VisibleIndex;
                 colCurrencyCode.VisibleIndex = -1;
                 colCurrencyRate.VisibleIndex = -1;
             }
