@@ -619,6 +619,12 @@ namespace CYDETOR.TelroNex.GL.LastYearBalance {
           myStartingDate = startDate;
           myPBalanceDetail.GePBalanceDetail();
         }
+        else {
+          myPBalanceDetail.StartPeriodNo = myStartPeriodNo.PeriodNo;
+          myPBalanceDetail.EndPeriodNo = myEndPeriodNo.PeriodNo;
+          myStartingDate = startDate;
+          myPBalanceDetail.GePBalanceDetail();
+        }
       }
       else {
         myPBalanceDetail.ProjectNo = myTempProjNo.Trim();
@@ -643,6 +649,8 @@ namespace CYDETOR.TelroNex.GL.LastYearBalance {
       // helper are rebound to it, so the report prints what is shown.
       myPBalanceDetail.ResetDtblPBalance();
       myPBalanceDetail.GeneratePBalanceTable();
+      this.myCurrentNodeID = -1;
+      this.myTreeColumnReadOnlyOption = -1;
       treeListPBalance.DataSource = myPBalanceDetail.FinalizePBalanceTable;
       myFormHelper.DtblPBalance = myPBalanceDetail.FinalizePBalanceTable;
       UpdateStatus();

@@ -722,6 +722,7 @@ namespace CYDETOR.TelroNex.GL.YearToDate
             // new table, so they show the same rows.
             myPBalanceDetail.ResetDtblPBalance();
             myPBalanceDetail.GeneratePBalanceTable();
+            myCurrentNodeID = -1;
             treeListPBalance.DataSource = myPBalanceDetail.FinalizePBalanceTable;
             myFormHelper.DtblPBalance = myPBalanceDetail.FinalizePBalanceTable;
             UpdateStatus();
