@@ -292,9 +292,9 @@ namespace CYDETOR.TelroNex.GL.LastYearBalance
 
             da.Fill(PBalanceTable);
 
-            // Editing is blocked only when neither the project nor the department is editable. One
-            // leaf or default selection on either side is enough to allow edits.
-            readOnly = !canEditProject && !canEditDept;
+            // Editing is blocked when either the project or the department is not editable. Both
+            // sides must be a leaf or default selection to allow edits.
+            readOnly = !canEditProject || !canEditDept;
 
             return PBalanceTable;
         }
@@ -456,8 +456,6 @@ namespace CYDETOR.TelroNex.GL.LastYearBalance
         {
             SqlConnection conn = new SqlConnection(this.myDBSetting.ConnectionString);
 
-            conn.Open();
-
             // GetChanges returns null when nothing was edited. In that case no statements run.
             DataTable saveTable = anPBalanceDetail.FinalizePBalanceTable.GetChanges();
             bool readOnly = false;
@@ -468,9 +466,10 @@ namespace CYDETOR.TelroNex.GL.LastYearBalance
                 pbalanceCmd.Parameters.AddWithValue("@StartPeriodNo", anPBalanceDetail.StartPeriodNo);
                 pbalanceCmd.Parameters.AddWithValue("@EndPeriodNo", anPBalanceDetail.EndPeriodNo);
                 pbalanceCmd.CommandText = pbalanceCmdText;
-                DataTable pbalanceTable = GetPBalance(pbalanceCmd, ref readOnly, anPBalanceDetail.ProjectNo, anPBalanceDetail.DepartmentNo, false, true);
                 try
                 {
+                    conn.Open();
+                    DataTable pbalanceTable = GetPBalance(pbalanceCmd, ref readOnly, anPBalanceDetail.ProjectNo, anPBalanceDetail.DepartmentNo, false, true);
                     foreach (DataRow row in saveTable.Rows)
                     {
                         if (CYDETOR.Data.Convert.ToBoolean(row["CanEdit"]))
