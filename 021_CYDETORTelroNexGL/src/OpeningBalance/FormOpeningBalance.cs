@@ -190,8 +190,10 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
         {
             // Keys of the focused rows are read before unbinding, because clearing DataSource
             // drops the focused node.
-            string projNo = (treeListProjectOpeningBalance.GetDataRecordByNode(treeListProjectOpeningBalance.FocusedNode) as DataRowView)["ProjNo"].ToString();
-            string deptNo = (treeListDeptOpeningBalance.GetDataRecordByNode(treeListDeptOpeningBalance.FocusedNode) as DataRowView)["DeptNo"].ToString();
+            DataRowView focusedProjRow = treeListProjectOpeningBalance.GetDataRecordByNode(treeListProjectOpeningBalance.FocusedNode) as DataRowView;
+            string projNo = focusedProjRow != null ? focusedProjRow["ProjNo"].ToString() : "__#Def#__";
+            DataRowView focusedDeptRow = treeListDeptOpeningBalance.GetDataRecordByNode(treeListDeptOpeningBalance.FocusedNode) as DataRowView;
+            string deptNo = focusedDeptRow != null ? focusedDeptRow["DeptNo"].ToString() : "__#Def#__";
             // Each BeginUpdate is paired with an EndUpdate in the finally block, so the trees
             // repaint even when the reload fails.
             treeListDeptOpeningBalance.BeginUpdate();
