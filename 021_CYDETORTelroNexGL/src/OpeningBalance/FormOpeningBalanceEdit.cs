@@ -129,6 +129,7 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
             {
                 AppMessage.ShowErrorMessage(this, ex.Message);
                 this.Close();
+                return;
             }
 
             myOpeningBalance.DisplayAction = "Edit";
@@ -367,12 +368,12 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
             {
                 System.Windows.Forms.DialogResult result =
                     AppMessage.ShowConfirmSaveChangesMessage();
-                // Yes saves through the Save button and lets the form close. No closes without
-                // saving. Any other answer keeps the form open.
+                // Yes saves through the Save button and lets the form close only if the save
+                // succeeded. No closes without saving. Any other answer keeps the form open.
                 if (result == DialogResult.Yes)
                 {
                     this.btnSave.PerformClick();
-                    e.Cancel = false;
+                    e.Cancel = this.btnSave.Enabled;
                 }
                 else
                 {
