@@ -334,7 +334,7 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
             else
                 myCurrentFiscalYearName = "";
 
-            luedtFiscalYear.DataBindings.Add("EditValue", myDtblFiscalYear, "FiscalYearName");
+            luedtFiscalYear.DataBindings.Add("EditValue", myDtblFiscalYear, "FiscalYearName", false, DataSourceUpdateMode.Never);
 
             luedtFiscalYear.Properties.DisplayMember = "FiscalYearName";
             luedtFiscalYear.Properties.ValueMember = "FiscalYearName";
