@@ -885,13 +885,16 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
             cmd.CommandText = strCommand;
             SqlDataAdapter da = new SqlDataAdapter(cmd);
             da.Fill(dt);
-            // AccNo is unique as a key only in the grouped result. In forUpdate mode, raw rows for
-            // several projects or departments share an AccNo, and setting this key will throw.
-            dt.PrimaryKey = new DataColumn[] { dt.Columns["AccNo"] };
-            // Editing is blocked only when neither dimension resolves to a single final node. For
+            // Editing is blocked unless both dimensions resolve to a single final node. For
             // example, a parent project combined with all departments gives readOnly = true.
-            // "Without project" or a leaf project or department keeps it editable.
-            readOnly = !isFinalProject && !isFinalDept;
+            // "Without project" or a leaf project, together with "without department" or a leaf
+            // department, keeps it editable.
+            readOnly = !isFinalProject || !isFinalDept;
+            // AccNo is unique as a key only in the grouped result or when both dimensions are
+            // final. In forUpdate mode with readOnly, raw rows for several projects or departments
+            // may share an AccNo, so the key is not set.
+            if (!forUpdate || !readOnly)
+                dt.PrimaryKey = new DataColumn[] { dt.Columns["AccNo"] };
             return dt;
         }
 
