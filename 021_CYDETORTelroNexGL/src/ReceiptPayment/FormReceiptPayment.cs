@@ -577,15 +577,15 @@ namespace CYDETOR.TelroNex.GL.ReceiptPayment
         {
             // Writes the new check state into column 1 of the matching array row, which is what
             // the inquiry and the saved settings read.
-            if (chkListBoxBankCashAcc.SelectedIndex != -1)
+            if (e.Index != -1)
             {
-                if (chkListBoxBankCashAcc.GetItemChecked(chkListBoxBankCashAcc.SelectedIndex))
+                if (e.State == CheckState.Checked)
                 {
-                    myArrBankCashAccValue[chkListBoxBankCashAcc.SelectedIndex, 1] = "true";
+                    myArrBankCashAccValue[e.Index, 1] = "true";
                 }
                 else
                 {
-                    myArrBankCashAccValue[chkListBoxBankCashAcc.SelectedIndex, 1] = "false";
+                    myArrBankCashAccValue[e.Index, 1] = "false";
                 }
             }
         }
