@@ -82,31 +82,31 @@ namespace CYDETOR.TelroNex.GL.SalesAgentExpenses
 				// Cash book amounts are multiplied by the currency rate. Journal amounts are debit
 				// minus credit multiplied by the rate. For example, DR 100 and CR 20 at rate 1.5
 				// give 120. COALESCE turns a missing join into 0 for that agent.
-				SQL += ", SUM (COALESCE(" + tableCBDTL + ".Amount,0) * COALESCE(" + tableCBDTL + ".CurrencyRate,0) ) + SUM((COALESCE(" + tableJEDTL + ".TotalDR,0) - COALESCE(" + tableJEDTL + ".TotalCR,0)) * COALESCE(" + tableJEDTL + ".CurrencyRate,0)) AS " + column + " ";
+				SQL += ", SUM (COALESCE(" + tableCBDTL + ".Amount,0) ) + SUM(COALESCE(" + tableJEDTL + ".TotalDR,0) - COALESCE(" + tableJEDTL + ".TotalCR,0)) AS " + column + " ";
 
-				// The subqueries group by currency rate before the outer join, so each rate gets
-				// its own line and is converted separately. Only cash book types OR and PV in the
+				// The subqueries convert each line at its own currency rate and group by agent and
+				// account before the outer join, so each account gets one line. Only cash book types OR and PV in the
 				// date range, and no cancelled documents, are counted.
 				fromSQL += " LEFT OUTER JOIN" +
-                    		" (SELECT " + tableCBDTL + ".SalesAgent, " + tableCBDTL + ".AccNo, SUM(" + tableCBDTL + ".Amount) AS Amount, " + tableCB + ".CurrencyRate"  +
+                    		" (SELECT " + tableCBDTL + ".SalesAgent, " + tableCBDTL + ".AccNo, SUM(" + tableCBDTL + ".Amount * " + tableCB + ".CurrencyRate) AS Amount"  +
 							" FROM CBDTL " + tableCBDTL + 
 							" INNER JOIN CB " + tableCB + 
 							" ON " + tableCBDTL + ".DocKey = " + tableCB + ".DocKey " +
 							" AND " + tableCB + ".DocDate >= @FromDate AND " + tableCB + ".DocDate <= @ToDate" +
 							" AND " + tableCB + ".Cancelled = 'F' " +
 							" AND (" + tableCB + ".DocType = 'OR' OR " + tableCB + ".DocType = 'PV')" +							
-							" GROUP BY " + tableCBDTL + ".SalesAgent, " + tableCBDTL + ".AccNo, " + tableCB + ".CurrencyRate" +
+							" GROUP BY " + tableCBDTL + ".SalesAgent, " + tableCBDTL + ".AccNo" +
 							") AS " + tableCBDTL + " " +
 							" ON A.AccNo = " + tableCBDTL + ".AccNo " +
 							" AND " + tableCBDTL + ".SalesAgent = " + salesAgentParam + " " +
 							" LEFT OUTER JOIN" +
-							" (SELECT " + tableJEDTL + ".SalesAgent, " + tableJEDTL + ".AccNo, SUM(" + tableJEDTL + ".TotalCR)AS TotalCR, SUM(" + tableJEDTL + ".TotalDR)AS TotalDR, " + tableJE + ".CurrencyRate" + 
+							" (SELECT " + tableJEDTL + ".SalesAgent, " + tableJEDTL + ".AccNo, SUM(" + tableJEDTL + ".TotalCR * " + tableJE + ".CurrencyRate)AS TotalCR, SUM(" + tableJEDTL + ".TotalDR * " + tableJE + ".CurrencyRate)AS TotalDR" + 
 							" FROM JEDTL " + tableJEDTL + 
 							" INNER JOIN JE " + tableJE +
 							" ON " + tableJEDTL + ".DocKey = " + tableJE + ".DocKey " +
 							" AND " + tableJE + ".DocDate >= @FromDate AND " + tableJE + ".DocDate <= @ToDate" + 
 							" AND " + tableJE + ".Cancelled = 'F' " +
-							" GROUP BY " + tableJEDTL + ".SalesAgent, " + tableJEDTL + ".AccNo, " + tableJE + ".CurrencyRate" +
+							" GROUP BY " + tableJEDTL + ".SalesAgent, " + tableJEDTL + ".AccNo" +
 							")AS " + tableJEDTL + " " +
 							" ON A.AccNo = " + tableJEDTL + ".AccNo" +
 							" AND " + tableJEDTL + ".SalesAgent = " + salesAgentParam + " ";                            
