@@ -346,8 +346,8 @@ namespace CYDETOR.TelroNex.GL.StockValueMaint
 
         private void FormStockValueMaint_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // Yes saves, then closes. No closes and drops the edits. Any other answer keeps the
-            // form open.
+            // Yes saves, then closes once nothing is left unsaved. No closes and drops the edits.
+            // Any other answer keeps the form open.
             if (myStockValueMaint.HasChanges)
             {
                 DialogResult ret = AppMessage.ShowConfirmSaveChangesMessage();
@@ -356,7 +356,7 @@ namespace CYDETOR.TelroNex.GL.StockValueMaint
                     // PerformClick goes through sBtnSave_Click, so the save access right is still
                     // checked there.
                     this.sBtnSave.PerformClick();
-                    e.Cancel = false;
+                    e.Cancel = myStockValueMaint.HasChanges;
                 }
                 else
                 {
