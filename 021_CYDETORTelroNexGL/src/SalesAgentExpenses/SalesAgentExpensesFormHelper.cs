@@ -151,7 +151,8 @@ namespace CYDETOR.TelroNex.GL.SalesAgentExpenses
 
 		/// <summary>
 		/// Any failure loading saved settings falls back to fresh defaults. myDBSetting is still
-		/// unset here because Create assigns it only after construction.
+		/// unset here because Create assigns it only after construction, so Create loads the
+		/// criteria again once it is set.
 		/// </summary>
 		internal SalesAgentExpensesFormHelper()
 		{			
@@ -185,6 +186,13 @@ namespace CYDETOR.TelroNex.GL.SalesAgentExpenses
 				dbSetting.ThrowServerTypeNotSupportedException();
 
 			returnFormHelper.myDBSetting = dbSetting;
+			try
+			{
+				SalesAgentExpensesFormCriteria criteria = (SalesAgentExpensesFormCriteria)CYDETOR.TelroNex.PersistenceUtil.LoadCriteriaData(dbSetting, "SalesAgentExpensesFormCriteria.setting");
+				if (criteria != null)
+					returnFormHelper.myCriteria = criteria;
+			}
+			catch (Exception){}
 			return returnFormHelper;
 		}
 

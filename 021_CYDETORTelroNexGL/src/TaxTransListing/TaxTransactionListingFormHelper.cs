@@ -83,6 +83,14 @@ namespace CYDETOR.TelroNex.GL.TaxTransListing
             else
                 dbSetting.ThrowServerTypeNotSupportedException();
             helper.myDBSetting = dbSetting;
+            try
+            {
+                TaxTransactionListingFormCriteria criteria = (TaxTransactionListingFormCriteria)PersistenceUtil.LoadCriteriaData(dbSetting, "TaxTransactionListingFormCriteria.setting");
+                if (criteria != null)
+                    helper.myCriteria = criteria;
+            }
+            catch (Exception)
+            { }
             return helper;
         }
 
