@@ -416,7 +416,7 @@ namespace CYDETOR.TelroNex.GL.TransactionalProfitLoss
             DevExpress.XtraGrid.Views.Grid.GridView gridView = new DevExpress.XtraGrid.Views.Grid.GridView();
             DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo gridHitInfo = CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo(gctrReport, ref gridView);
 
-            if (gridHitInfo.InRow && gridView != this.gridView1)
+            if (gridHitInfo.InRow && gridView == this.gridView1)
             {
                 barBtnViewSourceDocument.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
             }
