@@ -102,6 +102,16 @@ namespace CYDETOR.TelroNex.GL.TransactionalProfitLoss
             }
 
             instance.myDBSetting = dbSetting;
+            try
+            {
+                TransactionalProfitAndLossFormCriteria savedCriteria = (TransactionalProfitAndLossFormCriteria)PersistenceUtil.LoadCriteriaData(dbSetting, "TransactionalProfitAndLossFormCriteria.setting");
+                if (savedCriteria != null)
+                {
+                    instance.myCriteria = savedCriteria;
+                }
+            }
+            catch (Exception)
+            { }
             return instance;
         }
         #endregion
