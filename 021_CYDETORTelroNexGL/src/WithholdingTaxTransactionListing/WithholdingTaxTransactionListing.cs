@@ -290,6 +290,18 @@ namespace CYDETOR.TelroNex.GL.WithholdingTaxTransactionListing
             }
             helper.myDBSetting = dbSetting;
 
+            try
+            {
+                WithholdingTaxTransactionListingFormCriteria loadedCriteria = (WithholdingTaxTransactionListingFormCriteria)TelroNex.PersistenceUtil.LoadCriteriaData(dbSetting, "WithholdingTaxTransactionListingFormCriteria.setting");
+                if (loadedCriteria != null)
+                {
+                    helper.myCriteria = loadedCriteria;
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+
             return helper;
         }
 
