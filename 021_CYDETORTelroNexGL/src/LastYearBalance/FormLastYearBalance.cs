@@ -540,12 +540,12 @@ namespace CYDETOR.TelroNex.GL.LastYearBalance {
         return;
       if (myPBalanceDetail.HasChanges) {
         this.Activate();
-        // Yes saves and closes, No closes and drops the edits, and any other answer keeps the form
-        // open.
+        // Yes saves and closes once nothing is left unsaved, No closes and drops the edits, and any
+        // other answer keeps the form open.
         DialogResult msgResult = AppMessage.ShowConfirmSaveChangesMessage();
         if (msgResult == DialogResult.Yes) {
           sBtnSave.PerformClick();
-          e.Cancel = false;
+          e.Cancel = myPBalanceDetail.HasChanges;
         }
         else
           e.Cancel = msgResult == DialogResult.No ? false : true;

@@ -613,9 +613,10 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 				DialogResult res = AppMessage.ShowConfirmSaveChangesMessage();
 				if (res == System.Windows.Forms.DialogResult.Yes)
 				{
-					// Yes saves and then lets the close go ahead. Cancel keeps the form open.
+					// Yes saves and lets the close go ahead only when nothing is left unsaved.
+					// Cancel keeps the form open.
 					sBtnSave.PerformClick();
-					e.Cancel = false;
+					e.Cancel = myPBalanceDetail.HasChanges;
 				}
 				else if (res == System.Windows.Forms.DialogResult.No)
 				{
@@ -696,6 +697,13 @@ namespace CYDETOR.TelroNex.GL.YearToDate
                     myPBalanceDetail.ProjectNo = myTempProjNo.Trim();
                     myPBalanceDetail.DepartmentNo = myTempDeptNo.Trim();
                     myPBalanceDetail.GePBalanceDetail();
+                }
+                else if (myPBalanceDetail.HasChanges)
+                {
+                    myProjNo = myPBalanceDetail.ProjectNo;
+                    myDeptNo = myPBalanceDetail.DepartmentNo;
+                    Cursor.Current = temp;
+                    return;
                 }
             }
             else
