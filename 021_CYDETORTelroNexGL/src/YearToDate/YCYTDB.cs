@@ -395,9 +395,9 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 			adp.Fill(dt);
 
 			// Only a leaf or the default null project or department sets its flag, so the result
-			// is read-only only when both selections have sub-items. With ZeroPBalance neither
+			// is read-only when either selection has sub-items. With ZeroPBalance neither
 			// flag is set, so the result is always read-only.
-			readOnly = !allProject && !allDept;
+			readOnly = !allProject || !allDept;
 
 			return dt;
 		}
@@ -599,7 +599,6 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 		{
 			// Save Changes
 			SqlConnection conn = new SqlConnection(myDBSetting.ConnectionString);
-			conn.Open();
 			DataTable changesTable = anPBalanceDetail.FinalizePBalanceTable.GetChanges();
 			bool readOnly = false;
 			if (changesTable != null)
@@ -616,6 +615,7 @@ namespace CYDETOR.TelroNex.GL.YearToDate
 				DataTable pBalanceTable = GetPBalance(sqlCmd, ref readOnly, anPBalanceDetail.ProjectNo, anPBalanceDetail.DepartmentNo, false, true);
 				try
 				{
+					conn.Open();
 					foreach	(DataRow changesRow in changesTable.Rows)
 					{
 						if (CYDETOR.Data.Convert.ToBoolean(changesRow["CanEdit"]))
