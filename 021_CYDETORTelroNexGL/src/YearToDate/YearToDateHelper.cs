@@ -223,7 +223,10 @@ namespace CYDETOR.TelroNex.GL.YearToDate
                 // Find is repeated only when AccNo changes, so rows for the same account should
                 // arrive one after another; otherwise the lookup just runs again for each row.
                 if (myFinalizePBalanceAmtRow["AccNo"].ToString() != myAccNo)
+                {
                     myAccNoRow = dtblAccNo.Rows.Find(myFinalizePBalanceAmtRow["AccNo"].ToString());
+                    myAccNo = myFinalizePBalanceAmtRow["AccNo"].ToString();
+                }
 
                 if (myAccNoRow != null)
                 {
