@@ -9,6 +9,7 @@ namespace CYDETOR.TelroNex.Common
     using System.Data;
     using System.Data.SqlClient;
     using System.IO;
+    using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
     using Convert = CYDETOR.Data.Convert;
 
@@ -62,6 +63,7 @@ namespace CYDETOR.TelroNex.Common
                     if (stream != null)
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
+                        formatter.Binder = new DataSetBinder();
                         try
                         {
                             object obj3 = formatter.Deserialize(stream);
@@ -131,6 +133,7 @@ namespace CYDETOR.TelroNex.Common
                     if (stream != null)
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
+                        formatter.Binder = new DataSetBinder();
                         try
                         {
                             object obj3 = formatter.Deserialize(stream);
@@ -155,6 +158,24 @@ namespace CYDETOR.TelroNex.Common
                 }
             }
             return null;
+        }
+
+        private sealed class DataSetBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, true);
+                Type element = type;
+                while (element.HasElementType)
+                {
+                    element = element.GetElementType();
+                }
+                if (element.IsPrimitive || element == typeof(string) || element == typeof(object) || element == typeof(decimal) || element == typeof(DateTime) || element == typeof(TimeSpan) || element == typeof(Guid) || element == typeof(Version) || element == typeof(DBNull) || element.Assembly == typeof(DataSet).Assembly || typeof(DataSet).IsAssignableFrom(element))
+                {
+                    return type;
+                }
+                throw new SerializationException("Type not allowed: " + typeName);
+            }
         }
 
         public override void Save(long docKey, string docType, string docNo, string saveReason, string description, byte[] data)
