@@ -97,8 +97,9 @@ namespace CYDETOR.TelroNex.Controller
 			btn.Caption = caption;
 			btn.Id = barManagerMain.GetNewItemId();
 			btn.ItemClick += itemClickEvent;
+			barManagerMain.Items.Add(btn);
 			
-			popupMenuGridControl.LinksPersistInfo.Add(new LinkPersistInfo(btn, beginGroup));
+			popupMenuGridControl.ItemLinks.Add(btn, beginGroup);
 		}
 
 		/// <summary>
