@@ -36,10 +36,10 @@ namespace CYDETOR.TelroNex.DG
         {
             // Centres the message on the maximised form and puts the button 50 design pixels below
             // it.
-            label1.Left = CalcNewX((this.Width - label1.Width) / 2);
-            label1.Top = CalcNewY((this.Height - label1.Height) / 2);
+            label1.Left = (this.Width - label1.Width) / 2;
+            label1.Top = (this.Height - label1.Height) / 2;
 
-            exitButton.Left = label1.Left + CalcNewX((label1.Width - exitButton.Width) / 2);
+            exitButton.Left = label1.Left + (label1.Width - exitButton.Width) / 2;
             exitButton.Top = label1.Bottom + CalcNewY(50);
         }
 
