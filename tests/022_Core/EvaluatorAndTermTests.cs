@@ -47,6 +47,8 @@ namespace Tests.Core
 
 			CreditTerm nextMonth = new CreditTerm("Net 15th Next 2 Month");
 			Assert.Equal(new DateTime(2024, 3, 15), nextMonth.GetDueDate(new DateTime(2024, 1, 28)));
+			// A day already past in the invoice month moves to the next month.
+			Assert.Equal(new DateTime(2024, 2, 15), new CreditTerm("Net 15th Next 0 Month").GetDueDate(new DateTime(2024, 1, 20)));
 		}
 
 		[Fact]

@@ -312,12 +312,12 @@ namespace CYDETOR.TelroNex.Document
                 if (result < invoiceDate)
                 {
                     result = new DateTime(invoiceDate.Year, invoiceDate.Month, 1);
-                    result = result.AddMonths(myNumOfMonths);
+                    result = result.AddMonths(myNumOfMonths + 1);
                     // For zero or negative days, this retry lands one month later than the first
                     // attempt.
                     if (myDays <= 0)
                     {
-                        result = result.AddMonths(2);
+                        result = result.AddMonths(1);
                     }
                     result = result.AddDays(myDays - 1);
                 }
