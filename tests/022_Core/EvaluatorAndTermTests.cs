@@ -33,6 +33,13 @@ namespace Tests.Core
 			Assert.Null(Eval("2 3"));
 			Assert.Null(Eval(""));
 		}
+
+		[Fact]
+		public void IifComparesItsOperands()
+		{
+			Assert.Equal(10m, Eval("IIF(2 < 3, 10, 20)"));
+			Assert.Equal(20m, Eval("IIF(2 >= 3, 10, 20)"));
+		}
 	}
 
 	public class CreditTermTests

@@ -227,6 +227,16 @@ namespace CYDETOR.TelroNex.Evaluator
                 return TokenType.EQ;
             }
 
+            if (charString == '<' || charString == '>')
+            {
+                myInputTextIndex++;
+                bool orEqual = myInputTextIndex < myInputTextLength && myInputText[myInputTextIndex] == '=';
+                if (orEqual) myInputTextIndex++;
+                if (charString == '<')
+                    return orEqual ? TokenType.LE : TokenType.LT;
+                return orEqual ? TokenType.GE : TokenType.GT;
+            }
+
             // The index is not advanced, so calling again returns the same InvalidChar.
             return TokenType.InvalidChar;
         }
