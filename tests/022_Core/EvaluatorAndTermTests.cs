@@ -40,6 +40,13 @@ namespace Tests.Core
 			Assert.Equal(10m, Eval("IIF(2 < 3, 10, 20)"));
 			Assert.Equal(20m, Eval("IIF(2 >= 3, 10, 20)"));
 		}
+
+		[Fact]
+		public void NestedFunctionsKeepTheOuterFunction()
+		{
+			Assert.Equal(3m, Eval("MAX(1, MIN(5, 3))"));
+			Assert.Equal(18m, Eval("DISC(ROUND(17.5, 5), 10%)"));
+		}
 	}
 
 	public class CreditTermTests

@@ -74,6 +74,7 @@ namespace CYDETOR.TelroNex.Evaluator
         protected override bool FunctionProduction()
         {
             decimal v1, v2;
+            String functionName = myFunctionName;
             if (myFunctionName == "DISC" ||
                 myFunctionName == "CEIL" ||
                 myFunctionName == "TRUNC" ||
@@ -90,6 +91,7 @@ namespace CYDETOR.TelroNex.Evaluator
                             myToken = GetToken();
                             if (Prod_e() && myToken == TokenType.RightParen)
                             {
+                                myFunctionName = functionName;
                                 if (myFunctionName == "DISC")
                                 {
                                     // The first pop is the second argument. DISC(200, 0.1) = 200 *
@@ -249,6 +251,7 @@ namespace CYDETOR.TelroNex.Evaluator
                         {
                             myToken = GetToken();
                             if (!Prod_e()) return false;
+                            myFunctionName = functionName;
                             v1 = PopOpand();
                             if (myFunctionName == "MAX")
                             {
