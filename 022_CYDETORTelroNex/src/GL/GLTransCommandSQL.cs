@@ -233,7 +233,7 @@ namespace CYDETOR.TelroNex.GL
                     decimal diffCR = Convert.ToDecimal(row["CR"]);
                     decimal diffHomeDR = Convert.ToDecimal(row["HomeDR"]);
                     decimal diffHomeCR = Convert.ToDecimal(row["HomeCR"]);
-                    if (diffDR == diffCR && diffHomeDR == diffHomeCR )
+                    if (diffDR == 0 && diffCR == 0 && diffHomeDR == 0 && diffHomeCR == 0)
 						continue;
 
                     int periodNo = Convert.ToInt32(row["PeriodNo"]);
