@@ -599,7 +599,7 @@ namespace CYDETOR.TelroNex.Notification
 			}
 			
 			SqlConnection conn = new SqlConnection(myDBSetting.ConnectionString);
-			const string SQL = "SELECT COUNT(*) FROM (SELECT a.NotificationKey, (SELECT COUNT(*) FROM NotifReadUsers WHERE NotificationKey=a.NotificationKey AND UserID=@UserID) AS IsRead FROM Notification a, NotifAllowUsers b WHERE a.NotificationKey=b.NotificationKey AND (b.UserID=@UserID OR b.UserID IN (SELECT UserGroupID FROM USERSGROUP WHERE UserID=@UserID))) c WHERE c.IsRead=0";
+			const string SQL = "SELECT COUNT(DISTINCT c.NotificationKey) FROM (SELECT a.NotificationKey, (SELECT COUNT(*) FROM NotifReadUsers WHERE NotificationKey=a.NotificationKey AND UserID=@UserID) AS IsRead FROM Notification a, NotifAllowUsers b WHERE a.NotificationKey=b.NotificationKey AND (b.UserID=@UserID OR b.UserID IN (SELECT UserGroupID FROM USERSGROUP WHERE UserID=@UserID))) c WHERE c.IsRead=0";
 			try
 			{
 				SqlCommand cmd = new SqlCommand(SQL, conn);
@@ -634,7 +634,7 @@ namespace CYDETOR.TelroNex.Notification
 			}
 			
 			SqlConnection conn = new SqlConnection(myDBSetting.ConnectionString);
-			const string SQL = "SELECT COUNT(*), GetDate() FROM (SELECT a.NotificationKey, a.CreatedTimeStamp, (SELECT COUNT(*) FROM NotifReadUsers WHERE NotificationKey=a.NotificationKey AND UserID=@UserID) AS IsRead FROM Notification a, NotifAllowUsers b WHERE a.NotificationKey=b.NotificationKey AND (b.UserID=@UserID OR b.UserID IN (SELECT UserGroupID FROM USERSGROUP WHERE UserID=@UserID))) c WHERE c.IsRead=0 AND c.CreatedTimeStamp>@CurrentTime";
+			const string SQL = "SELECT COUNT(DISTINCT c.NotificationKey), GetDate() FROM (SELECT a.NotificationKey, a.CreatedTimeStamp, (SELECT COUNT(*) FROM NotifReadUsers WHERE NotificationKey=a.NotificationKey AND UserID=@UserID) AS IsRead FROM Notification a, NotifAllowUsers b WHERE a.NotificationKey=b.NotificationKey AND (b.UserID=@UserID OR b.UserID IN (SELECT UserGroupID FROM USERSGROUP WHERE UserID=@UserID))) c WHERE c.IsRead=0 AND c.CreatedTimeStamp>@CurrentTime";
 			try
 			{
 				SqlCommand cmd = new SqlCommand(SQL, conn);
