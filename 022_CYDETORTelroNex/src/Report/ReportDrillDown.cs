@@ -101,16 +101,13 @@ namespace CYDETOR.TelroNex.Report {
                     docKey = myConvertDocKeyEvent.Invoke(docKey);
                 }
 
-                if (myDBSetting != null) {
-                    if (!UserAuthentication.GetOrCreate(myDBSetting).AccessRight.IsAccessible("SYS_BHV_DRILLDOWN")) {
-                        return;
-                    }
-                }
-
                 // When no DBSetting was supplied, the application's setting is used. If neither
                 // exists, nothing opens.
                 DBSetting theDBSetting = myDBSetting == null ? Application.DBSetting : myDBSetting;
                 if (theDBSetting != null) {
+                    if (!UserAuthentication.GetOrCreate(theDBSetting).AccessRight.IsAccessible("SYS_BHV_DRILLDOWN")) {
+                        return;
+                    }
                     DocumentDispatcher.Open(theDBSetting, docType, docKey);
                 }
             }
