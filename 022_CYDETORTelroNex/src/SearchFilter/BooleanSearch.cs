@@ -26,6 +26,7 @@ namespace CYDETOR.TelroNex.SearchFilter
         public override void Reset()
         {
             SearchBoolean = true;
+            Type = BooleanSearchType.None;
         }
 
         public override string BuildSQL(List<SqlParameter> parameters)

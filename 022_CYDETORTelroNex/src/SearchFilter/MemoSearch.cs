@@ -30,6 +30,7 @@ namespace CYDETOR.TelroNex.SearchFilter
             // Reset empties the operands so From is never null when parameters or text are built.
             SearchText = "";
             From = "";
+            Type = MemoSearchType.None;
         }
 
         public override string BuildSQL(List<SqlParameter> parameters)

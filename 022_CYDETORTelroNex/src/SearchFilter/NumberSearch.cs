@@ -31,6 +31,7 @@ namespace CYDETOR.TelroNex.SearchFilter
             SearchNumber = 0;
             From = 0;
             To = 0;
+            Type = NumberSearchType.None;
         }
 
         public override string BuildSQL(List<SqlParameter> parameters)

@@ -34,6 +34,7 @@ namespace CYDETOR.TelroNex.SearchFilter
             SearchText = "";
             From = "";
             To = "";
+            Type = TextSearchType.None;
         }
 
         public override string BuildSQL(List<SqlParameter> parameters)
