@@ -45,6 +45,20 @@ namespace Tests.Core
 			Assert.Equal("", none.BuildSQL(parameters));
 			Assert.Single(parameters);
 		}
+
+		[Fact]
+		public void ANullPickReadsAsABlankEntry()
+		{
+			Filter item = new Filter("", "ItemCode", "Item Code", FilterControlType.None);
+			item.Type = FilterType.ByIndividual;
+			item.Add("A1");
+			item.Add(null);
+			item.Add("B2");
+			Assert.Equal("Item Code: In (A1,,B2)", item.BuildReadableText());
+			SearchCriteria criteria = new SearchCriteria();
+			criteria.Add(item);
+			Assert.Equal("A1,,B2", criteria.BuildSearchCriteriaTable().Rows[0]["MultiSelectList"]);
+		}
 	}
 
 	public class DataErrorMessageTests

@@ -482,7 +482,7 @@ namespace CYDETOR.TelroNex.SearchFilter
 					if (o is DateTime)
 						strCriteria += ((DateTime)o).ToString("d");
 					else
-						strCriteria += o.ToString();
+						strCriteria += o;
 				}
 				if (strCriteria != "")
 					strCriteria = Localizer.GetString(FilterStringId.In, myCaption, strCriteria);
@@ -556,7 +556,7 @@ namespace CYDETOR.TelroNex.SearchFilter
 						if (o is DateTime)
 							sb.Append(((DateTime)o).ToString("d"));
 						else
-							sb.Append(o.ToString());
+							sb.Append(o);
 					}
 					s.MultiSelectList = sb.ToString();
 				}
