@@ -23,8 +23,8 @@ namespace CYDETOR.TelroNex.Settings
         }
 
         /// <summary>
-        /// Unlike the other settings caches, the stored instance keeps the first DBSetting and
-        /// registry it was created with, whatever the transaction level of later callers.
+        /// The stored instance is rebound to the DBSetting and registry of the latest caller,
+        /// whatever the transaction level it was first created with.
         /// </summary>
         public static DefaultAccountSetting GetOrCreate(DBSetting dbSetting)
         {
@@ -32,7 +32,13 @@ namespace CYDETOR.TelroNex.Settings
             {
                 if (myHashTable.ContainsKey(dbSetting.ConnectionString))
                 {
-                    return (DefaultAccountSetting)myHashTable[dbSetting.ConnectionString];
+                    DefaultAccountSetting cached = (DefaultAccountSetting)myHashTable[dbSetting.ConnectionString];
+                    if (!object.ReferenceEquals(cached.myDBSetting, dbSetting))
+                    {
+                        cached.myDBSetting = dbSetting;
+                        cached.myReg = DBRegistry.Create(dbSetting);
+                    }
+                    return cached;
                 }
                 DefaultAccountSetting result = new DefaultAccountSetting(dbSetting);
                 myHashTable.Add(dbSetting.ConnectionString, result);
