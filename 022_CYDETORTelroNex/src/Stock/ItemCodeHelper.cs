@@ -284,9 +284,13 @@ namespace CYDETOR.TelroNex.Stock
             try
             {
                 conn.Open();
+                String previousItemCode = null;
                 while (true)
                 {
                     formattedItemCode = FormatItemCode(itemGroup, itemType, itemCodeFormat, numberingCount);
+                    if (formattedItemCode == previousItemCode)
+                        throw new InvalidAutoItemCodeFormat();
+                    previousItemCode = formattedItemCode;
 
                     cmd.Parameters.Clear();
                     cmd.Parameters.AddWithValue("@ItemCode", formattedItemCode);
