@@ -46,7 +46,7 @@ namespace CYDETOR.TelroNex.Stock
             "WHERE A.ItemCode=@ItemCode AND A.UOM=@UOM AND A.Location=@Location AND A.BatchNo IS NULL";
 
         protected const string LoadBarCodeSQL = "SELECT A.BarCode, A.ItemCode, A.UOM FROM ItemUOM A, Item B " +
-            "WHERE (A.ItemCode=B.ItemCode) AND (B.IsActive='T') AND ((BarCode IS NOT NULL) OR (BarCode=''))";
+            "WHERE (A.ItemCode=B.ItemCode) AND (B.IsActive='T') AND ((BarCode IS NOT NULL) AND (BarCode<>''))";
          
         public class StockHelperSQL : StockHelper
         {
@@ -190,11 +190,22 @@ namespace CYDETOR.TelroNex.Stock
             {
                 decimal ret = 0;
 
-                object obj = this.myDBSetting.ExecuteScalar(StockHelper.LoadItemBatchBalQtySQL,
-                    new SqlParameter("@ItemCode", itemCode),
-                    new SqlParameter("@UOM", uom),
-                    new SqlParameter("@Location", location),
-                    new SqlParameter("@BatchNo", batchNo));
+                object obj;
+                if (batchNo == null || batchNo.Length == 0)
+                {
+                    obj = this.myDBSetting.ExecuteScalar(StockHelper.LoadItemBatchBalQtyWithNullBatchSQL,
+                        new SqlParameter("@ItemCode", itemCode),
+                        new SqlParameter("@UOM", uom),
+                        new SqlParameter("@Location", location));
+                }
+                else
+                {
+                    obj = this.myDBSetting.ExecuteScalar(StockHelper.LoadItemBatchBalQtySQL,
+                        new SqlParameter("@ItemCode", itemCode),
+                        new SqlParameter("@UOM", uom),
+                        new SqlParameter("@Location", location),
+                        new SqlParameter("@BatchNo", batchNo));
+                }
 
                 if (obj != null)
                 {
