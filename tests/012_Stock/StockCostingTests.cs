@@ -36,5 +36,44 @@ namespace Tests.Stock
 			Assert.Equal(0L, (long)resolve.Invoke(null, new object[] { -8L, posted }));
 			Assert.Equal(42L, (long)resolve.Invoke(null, new object[] { 42L, posted }));
 		}
+
+		/// <summary>One weighted-average running cost row held in memory instead of UTDStockCost.</summary>
+		private class InMemoryUTDCosting : UTDCosting
+		{
+			public readonly DataRow Row;
+
+			public InMemoryUTDCosting(decimal qty, decimal cost)
+			{
+				foreach (string column in new[] { "UTDQty", "UTDCost", "AverageCost", "AdjustedCost" })
+					myUTDStockCostTable.Columns.Add(column, typeof(decimal));
+				Row = myUTDStockCostTable.Rows.Add(qty, cost, cost / qty, 0m);
+			}
+
+			protected override void LoadUTDCostingTable(UTDCostHelper param)
+			{
+				myUTDStockCostRow = Row;
+			}
+		}
+
+		private class WeightedAverageItem : UTDCostHelper
+		{
+			public WeightedAverageItem()
+			{
+				myCostingMethod = CostingMethod.WeightedAverage;
+			}
+		}
+
+		[Fact]
+		public void RemovingAValueOnlyAdjustmentTakesItsAmountOut()
+		{
+			// 10 units worth 100; a value-only line (qty 0) adds 50 to the value, and removing
+			// that document takes the 50 out again.
+			InMemoryUTDCosting utd = new InMemoryUTDCosting(10m, 100m);
+			utd.AddInQty(new WeightedAverageItem(), 0m, 50m);
+			Assert.Equal(150m, (decimal)utd.Row["UTDCost"]);
+			utd.DeleteInQty(new WeightedAverageItem(), 0m, 50m);
+			Assert.Equal(100m, (decimal)utd.Row["UTDCost"]);
+			Assert.Equal(10m, (decimal)utd.Row["AverageCost"]);
+		}
 	}
 }

@@ -459,7 +459,7 @@ namespace CYDETOR.TelroNex.Stock {
 
 			if (param.CostingMethod == CostingMethod.WeightedAverage) {
 				myUTDQty -= qty;
-				myUTDCost -= qty * cost;
+				myUTDCost -= qty == 0 ? cost : qty * cost;
 				if (myUseMostRecentlyCostForNegativeUTDQtyInWeightedAverageCosting == false && myUTDQty != 0) {
 					myAverageCost = myUTDCost / myUTDQty;
 				}
