@@ -871,7 +871,7 @@ namespace CYDETOR.TelroNex.Tax
                     {
                         // Re-read TaxTransKey for each SourceDtlKey after the save. Insert audit
                         // rows still hold -1 and take the key now stored for their line.
-                        DataTable originalTaxTransTable = myDBSetting.GetDataTable(LoadTaxTransKeyDataSQL, false, new SqlParameter("@SourceType", sourceType), new SqlParameter("@SourceKey", sourceKey));
+                        DataTable originalTaxTransTable = trans.GetDataTable(LoadTaxTransKeyDataSQL, false, new SqlParameter("@SourceType", sourceType), new SqlParameter("@SourceKey", sourceKey));
                         originalTaxTransTable.PrimaryKey = new DataColumn[] { originalTaxTransTable.Columns["SourceDtlKey"] };
 
                         string userID;
