@@ -309,13 +309,7 @@ namespace CYDETOR.TelroNex.UDF.Data
 
                 if (info.DefaultValue != null)
                 {
-                    AddConstraint(db, tableName, columnName, info);
                     UpdateDefaultValue(db, tableName, columnName, info);
-                }
-
-                if (info.Unique)
-                {
-                    AddUniqueConstraint(db, tableName, columnName);
                 }
 
                 // The column is left as it is only when both the old and the new type read ntext.
@@ -327,6 +321,16 @@ namespace CYDETOR.TelroNex.UDF.Data
                 else
                 {
                     AlterColumn(db, tableName, columnName, info);
+                }
+
+                if (info.DefaultValue != null)
+                {
+                    AddConstraint(db, tableName, columnName, info);
+                }
+
+                if (info.Unique)
+                {
+                    AddUniqueConstraint(db, tableName, columnName);
                 }
 
                 // The foreign key is added only after the column has its new type, so the link is
