@@ -1148,10 +1148,11 @@ namespace CYDETOR.TelroNex.UDF {
             }
 
             if (detailTableName.Trim().Length > 0) {
+                string detailResult = this.GenerateUDFSearchString(cmd, detailTableName, detailAlias, searchMsg);
                 if (result.Trim().Length == 0) {
-                    result = this.GenerateUDFSearchString(cmd, detailTableName, detailAlias, searchMsg);
-                } else {
-                    result = result + " OR " + this.GenerateUDFSearchString(cmd, detailTableName, detailAlias, searchMsg);
+                    result = detailResult;
+                } else if (detailResult.Trim().Length > 0) {
+                    result = result + " OR " + detailResult;
                 }
             }
 
