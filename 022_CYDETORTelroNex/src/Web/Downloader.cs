@@ -68,7 +68,9 @@ namespace CYDETOR.TelroNex.Web
 				webRequest.AddRange(startPoint);
 				webRequest.Credentials = CredentialCache.DefaultCredentials;
 				webResponse = (HttpWebResponse)webRequest.GetResponse();
-				long length = webResponse.ContentLength + startPoint;
+				if (webResponse.StatusCode != HttpStatusCode.PartialContent)
+					startPoint = 0;
+				long length = webResponse.ContentLength < 0 ? -1 : webResponse.ContentLength + startPoint;
 				strResponse = webResponse.GetResponseStream();
 				
 				// Zero creates or truncates the file. Otherwise the download appends to the
@@ -90,7 +92,7 @@ namespace CYDETOR.TelroNex.Web
 					strLocal.Write(downBuffer, 0, bytesRead);
 					// The file length includes the resumed part. For example, 500 of 1000 bytes
 					// gives 50.
-					myPercentProgress = Convert.ToInt32(strLocal.Length * 100 / length);
+					myPercentProgress = length > 0 ? Convert.ToInt32(strLocal.Length * 100 / length) : 0;
 					
 					if (myUpdateProgressDelegate != null)
 					{
@@ -98,10 +100,10 @@ namespace CYDETOR.TelroNex.Web
 					}
 				}
 				
-				myPercentProgress = Convert.ToInt32(strLocal.Length * 100 / length);
-				// The finish callback fires only when the file reaches the expected size. A short
-				// download ends silently.
-				if (strLocal.Length == length)
+				myPercentProgress = length > 0 ? Convert.ToInt32(strLocal.Length * 100 / length) : 0;
+				// The finish callback fires when the file reaches the expected size, or when the
+				// size is unknown. A short download of known size ends silently.
+				if (length < 0 || strLocal.Length == length)
 				{
 					myFinishCallBack();
 				}
