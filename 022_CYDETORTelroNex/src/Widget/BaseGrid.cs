@@ -30,7 +30,15 @@ namespace CYDETOR.TelroNex.Widget
 			Thread thread = new Thread(
 				delegate()
 				{
-					DataTable table = CalculateGridData();
+					DataTable table;
+					try
+					{
+						table = CalculateGridData();
+					}
+					catch
+					{
+						return;
+					}
 					if (table != null)
 					{
 						// Errors from the checks or from direct setup are swallowed. Setup queued
