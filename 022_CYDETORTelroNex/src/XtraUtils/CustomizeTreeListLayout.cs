@@ -147,8 +147,8 @@ namespace CYDETOR.TelroNex.XtraUtils
 				}
 
 				DXMenuItem miPrintTreeList = null;
-				// The print item depends only on the PrintTreeList property.
-				if (myPrintTreeList)
+				// The print item depends on the PrintTreeList property and the print access right.
+				if (myPrintTreeList && printGridContentAccessible)
 				{
 					miPrintTreeList = new DXMenuItem(Localizer.GetString(CustomizeTreeListLayoutStringId.PrintTreeList), new System.EventHandler(PrintTreeList_Click));
 					miPrintTreeList.Tag = e.Menu;
