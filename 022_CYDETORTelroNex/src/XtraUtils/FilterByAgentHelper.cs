@@ -39,10 +39,9 @@ namespace CYDETOR.TelroNex.XtraUtils
             }
 
             GridView gridView = sender as GridView;
-            // The sender must be a GridView. DeclaredOnly finds the non-public Painter only when
-            // the runtime type declares it itself. For a subclass of GridView, GetProperty returns
-            // null and the next call throws.
-            GridPainter gridPainter = gridView.GetType().GetProperty("Painter", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).GetValue(gridView, null) as GridPainter;
+            // The sender must be a GridView. The non-public Painter is looked up on GridView,
+            // which declares it, so subclasses of GridView resolve it too.
+            GridPainter gridPainter = typeof(GridView).GetProperty("Painter", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).GetValue(gridView, null) as GridPainter;
             StyleObjectInfoArgs args = new StyleObjectInfoArgs(e.Cache, e.Bounds, e.Appearance, ObjectState.Normal);
             gridPainter.ElementsPainter.GroupPanel.DrawObject(args);
             string text = Localizer.GetString(GridViewUtilsStringId.FilteredByAgent);
