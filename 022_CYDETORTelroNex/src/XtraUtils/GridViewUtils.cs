@@ -54,10 +54,16 @@ namespace CYDETOR.TelroNex.XtraUtils
                 {
                     // The result keeps the order of the selected handles from GetSelectedRows.
                     DataRow[] result = new DataRow[rowIndices.Length];
+                    int count = 0;
                     for (int i = 0; i < rowIndices.Length; i++)
                     {
-                        result[i] = gridView.GetDataRow(rowIndices[i]);
+                        DataRow dataRow = gridView.GetDataRow(rowIndices[i]);
+                        if (dataRow != null)
+                        {
+                            result[count++] = dataRow;
+                        }
                     }
+                    Array.Resize(ref result, count);
                     return result;
                 }
             }
