@@ -236,6 +236,7 @@ namespace CYDETOR.TelroNex.XtraUtils
                         {
                             // An empty original Title means the user had no layout for this form,
                             // so a new assignment row is inserted.
+                            if (row["Title", DataRowVersion.Original] == DBNull.Value && row["Title"] == DBNull.Value) continue;
                             if (row["Title", DataRowVersion.Original] == DBNull.Value)
                             {
                                 cmd.CommandText = "INSERT INTO LayoutUsers (Title, UserID) VALUES (@Title, @UserID)";
