@@ -1,4 +1,6 @@
 using System.IO;
+using System.Runtime.Serialization;
+using CYDETOR.TelroNex.HomePage;
 using CYDETOR.TelroNex.SerialNumber2;
 using CYDETOR.TelroNex.Tools;
 using Xunit;
@@ -52,6 +54,19 @@ namespace Tests.Main
 			string one = FormInquiryNegativeSN.BuildSql("ITEM-1");
 			Assert.Contains("d.Qty < 0 AND d.ItemCode=?", one);
 			Assert.DoesNotContain("ITEM-1", one);
+		}
+
+		[Fact]
+		public void HomePageSettingWithoutReportLinksConverts()
+		{
+			string setting = "Customer#ARInvoice:Supplier#APInvoice:Stock#StockCard:BankingGL#JournalEntry:MyFavorite#";
+			// A setting without "@" (no report links) converts with its report groups empty.
+			FormHome home = (FormHome)FormatterServices.GetUninitializedObject(typeof(FormHome));
+			System.GC.SuppressFinalize(home);
+			Assert.Equal("Customer#A/R Invoice:Supplier#A/P Invoice:Stock#Stock Card:BankingGL#Journal Entry:MyFavorite#",
+				home.ConvertToDisplay(setting, 0));
+			HomeSQL sql = (HomeSQL)FormatterServices.GetUninitializedObject(typeof(HomeSQL));
+			Assert.Equal(setting, sql.ConvertToDisplay(setting, 2));
 		}
 	}
 }

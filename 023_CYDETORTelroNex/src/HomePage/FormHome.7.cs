@@ -322,6 +322,7 @@ namespace CYDETOR.TelroNex.HomePage {
                 arrReports = reportString.Split(':');
             } else {
                 arrFunctions = myFunctionString.Split(':');
+                arrReports = new string[] { "", "", "", "", "" };
             }
 
             //split the function according to the group name.
@@ -749,7 +750,7 @@ namespace CYDETOR.TelroNex.HomePage {
                     }
                 }
 
-                if ((arrReports[4].Length > 0)) {
+                if ((arrReports.Length > 4) && (arrReports[4].Length > 0)) {
                     for (int i = 0; i < saveReportsGroupMyFavorite.Length; i++) {
                         if (i != saveReportsGroupMyFavorite.Length - 1) {
                             myReportMyFavorite = myReportMyFavorite + ReplaceConversion(saveReportsGroupMyFavorite[i]) + ",";

@@ -342,7 +342,7 @@ namespace CYDETOR.TelroNex.HomePage
             int Seperator = -1;
 
             string[] cbSetting = new string[5];
-            string[] myCbSetting = new string[5];
+            string[] myCbSetting = new string[] { "", "", "", "", "" };
             string[] mySalesCustomer = null;
             string[] myPurchaseSupplier = null;
             string[] myStockItem = null;

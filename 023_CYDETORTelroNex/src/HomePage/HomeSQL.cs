@@ -437,7 +437,7 @@ ORDER BY AccNo
             int idx = -1;
 
             string[] strMFSArr1 = new string[5];
-            string[] strMFSArr2 = new string[5];
+            string[] strMFSArr2 = new string[] { "", "", "", "", "" };
 
             string[] strMajorityArr;
             string[] strMajorityArr2 = null;
@@ -618,7 +618,7 @@ ORDER BY AccNo
                         else { str9 = str9 + SaveStringEnumConversion(strBankingGLArr2[i]); }
                     }
                 }
-                if (strMFSArr2[4].Length > 0)
+                if (strMFSArr2.Length > 4 && strMFSArr2[4].Length > 0)
                 {
                     for (int i = 0; i < strMyFavoriteArr2.Length; i++)
                     {
