@@ -309,7 +309,7 @@ namespace CYDETOR.TelroNex.HomePage
 			// are reset here and hold the converted lists afterwards.
 			int index = -1;
 			string[] mytempString = new string[5];
-			string[] reports = new string[5];
+			string[] reports = new string[] { "", "", "", "", "" };
 			string[] myFunctions = null;
 			string[] myFunctions2 = null;
 			string[] myFunctions3 = null;
@@ -923,7 +923,7 @@ namespace CYDETOR.TelroNex.HomePage
 						}
 					}
 				}
-				if (reports[4].Length > 0)
+				if (reports.Length > 4 && reports[4].Length > 0)
 				{
 					for (int k = 0; k < myReports5.Length; k++)
 					{
