@@ -286,11 +286,12 @@ namespace CYDETOR.TelroNex.GL.ReceiptPayment
                 index = TempBankCashData.Rows.Count;
             // The array has the fixed size of ten bank slots that the report expects. BeforePrint
             // formats Bank0 to Bank9, and unused slots are set to empty strings.
-            string[,] arrSelectedBankValue = new string[10, 2];
+            string[,] arrSelectedBankValue = new string[10, 3];
             for (int i = 0; i < index; i++)
             {
                 arrSelectedBankValue[i, 0] = TempBankCashData.Rows[i]["AccNo"].ToString();
                 arrSelectedBankValue[i, 1] = TempBankCashData.Rows[i]["Description"].ToString();
+                arrSelectedBankValue[i, 2] = myGeneralSetting.LocalCurrencyCode;
             }
             while (index < 10)
             {
@@ -436,8 +437,8 @@ namespace CYDETOR.TelroNex.GL.ReceiptPayment
                 {
                     createNewColumn(RpOptions, "Bank" + i + "Label", "Bank" + i + " Label", "System.String");
                     // Reads index 2 as the account currency, so in this case the criteria array
-                    // needs a third column. The array built in InquireReportBuilder has only two,
-                    // so it always uses local currency.
+                    // needs a third column. The array built in InquireReportBuilder fills it with
+                    // the local currency code.
                     if (arrStrBank[i, 0].ToString() != string.Empty)
                         RpRow["Bank" + i + "Label"] = (arrStrBank[i, 1].ToString() + "\n" + arrStrBank[i, 0].ToString() + "\n(" + arrStrBank[i, 2].ToString() + ")");
                 }
