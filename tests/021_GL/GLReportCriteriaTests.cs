@@ -1,7 +1,11 @@
 using System;
 using CYDETOR.TelroNex.GL.AuditTrailListing;
 using CYDETOR.TelroNex.GL.BankBook;
+using CYDETOR.TelroNex.GL.ReturnedChequeListing;
+using CYDETOR.TelroNex.GL.SalesAgentExpenses;
+using CYDETOR.TelroNex.GL.TaxTransListing;
 using CYDETOR.TelroNex.GL.TransactionalProfitLoss;
+using CYDETOR.TelroNex.GL.WithholdingTaxTransactionListing;
 using CYDETOR.TelroNex.SearchFilter;
 using Xunit;
 
@@ -73,14 +77,36 @@ namespace Tests.GL
 		}
 
 		[Fact]
-		public void TheBankBookAnalysisOpensOnTheDateItSavedLast()
+		public void EachListingReopensOnTheCriteriaItSavedLast()
 		{
-			CYDETOR.Data.DBSetting book = Tests.Core.OfflineBook.Create("bankbook-" + Guid.NewGuid().ToString("N"));
-			BankBookManagerAnalysisFormHelper helper = BankBookManagerAnalysisFormHelper.Create(book);
-			helper.Criteria.ToDate = new DateTime(2025, 6, 30);
-			helper.SaveSetting();
+			CYDETOR.Data.DBSetting book = Tests.Core.OfflineBook.Create("r9gl-criteria-" + Guid.NewGuid().ToString("N"));
+			DateTime from = new DateTime(2024, 2, 1);
 
-			Assert.Equal(new DateTime(2025, 6, 30), BankBookManagerAnalysisFormHelper.Create(book).Criteria.ToDate);
+			TaxTransactionListingFormHelper tax = TaxTransactionListingFormHelper.Create(book);
+			tax.Criteria.FromDate = from;
+			tax.SaveSetting();
+			TransactionalProfitAndLossFormHelper pl = TransactionalProfitAndLossFormHelper.Create(book);
+			pl.Criteria.FromDate = from;
+			pl.SaveSetting();
+			WithholdingTaxTransactionListingFormHelper wht = WithholdingTaxTransactionListingFormHelper.Create(book);
+			wht.Criteria.FromDate = from;
+			wht.SaveSetting();
+			SalesAgentExpensesFormHelper agent = SalesAgentExpensesFormHelper.Create(book);
+			agent.Criteria.FromDate = from;
+			agent.SaveSetting();
+			ReturnedChequeListingFormHelper cheque = ReturnedChequeListingFormHelper.Create(book);
+			cheque.Criteria.FromDate = from;
+			cheque.SaveSetting();
+			BankBookManagerAnalysisFormHelper bank = BankBookManagerAnalysisFormHelper.Create(book);
+			bank.Criteria.ToDate = from;
+			bank.SaveSetting();
+
+			Assert.Equal(from, TaxTransactionListingFormHelper.Create(book).Criteria.FromDate);
+			Assert.Equal(from, TransactionalProfitAndLossFormHelper.Create(book).Criteria.FromDate);
+			Assert.Equal(from, WithholdingTaxTransactionListingFormHelper.Create(book).Criteria.FromDate);
+			Assert.Equal(from, SalesAgentExpensesFormHelper.Create(book).Criteria.FromDate);
+			Assert.Equal(from, ReturnedChequeListingFormHelper.Create(book).Criteria.FromDate);
+			Assert.Equal(from, BankBookManagerAnalysisFormHelper.Create(book).Criteria.ToDate);
 		}
 	}
 }

@@ -59,8 +59,8 @@ namespace CYDETOR.TelroNex.GL.ReturnedChequeListing
 
 
         /// <summary>
-        /// myDBSetting is still null here because Create sets it after construction, so criteria
-        /// load runs without it.
+        /// myDBSetting is still null here because Create sets it after construction, so Create
+        /// loads the criteria again once it is set.
         /// </summary>
         internal ReturnedChequeListingFormHelper()
         {
@@ -101,6 +101,16 @@ namespace CYDETOR.TelroNex.GL.ReturnedChequeListing
             }
             // Only MSSQL builds a helper; other servers throw before helper is used.
             helper.myDBSetting = dbSetting;
+            try
+            {
+                ReturnedChequeListingFormCriteria savedCriteria = (ReturnedChequeListingFormCriteria)PersistenceUtil.LoadCriteriaData(dbSetting, FormCriteriaFilename);
+                if (savedCriteria != null)
+                    helper.myCriteria = savedCriteria;
+            }
+            catch (Exception)
+            {
+
+            }
 
             return helper;
         }
