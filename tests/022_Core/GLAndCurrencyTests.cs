@@ -81,4 +81,45 @@ namespace Tests.Core
 			Assert.Equal(0m, currency.GetBankSellRateOnSpecificDate("XYZ", DateTime.Today));
 		}
 	}
+
+	public class OfflineAccountBalanceTests
+	{
+		/// <summary>
+		/// Books with YTD openings: fiscal year from Jan 2024, actual data from Apr 2024, stock of 500
+		/// kept in PBalance at Mar 2024; no period totals and no stock tables before the actual start.
+		/// </summary>
+		private class YtdBook : CYDETOR.TelroNex.Consolidate.OfflineAccountBalance
+		{
+			public YtdBook(bool liveStock)
+			{
+				myOpeningBalanceInYTD = true;
+				myUseLiveStockBalance = liveStock;
+				myFiscalYearStartPeriodNo = new CYDETOR.TelroNex.Period(new DateTime(2024, 1, 1)).PeriodNo;
+				myActualDataStartPeriodNo = new CYDETOR.TelroNex.Period(new DateTime(2024, 4, 1)).PeriodNo;
+			}
+
+			protected internal override int GetNearestOpeningBalancePeriodNo(int periodNo)
+			{
+				return myFiscalYearStartPeriodNo;
+			}
+
+			protected internal override Money CalcStockBalanceFromPBalance(Dimension project, Dimension department, int fromPeriodNo, int toPeriodNo)
+			{
+				return toPeriodNo == myActualDataStartPeriodNo - 1 ? new Money(500m) : new Money();
+			}
+		}
+
+		[Fact]
+		public void StockBeforeTheActualStartComesFromPBalanceInBothStockModes()
+		{
+			DateTime end = new DateTime(2024, 3, 31);
+			// Opening and closing stock of the same period cancel out.
+			Assert.Equal(0m, new YtdBook(false).CalcProfit(null, null, end).Value);
+			Assert.Equal(0m, new YtdBook(true).CalcProfit(null, null, new DateTime(2024, 2, 1), end).Value);
+			// A range from last year has no opening stock here, only the closing stock.
+			DateTime start = new DateTime(2023, 11, 1);
+			Assert.Equal(500m, new YtdBook(false).CalcCost(null, null, start, end).Value);
+			Assert.Equal(500m, new YtdBook(true).CalcCost(null, null, start, end).Value);
+		}
+	}
 }

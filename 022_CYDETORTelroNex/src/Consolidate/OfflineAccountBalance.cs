@@ -636,9 +636,9 @@ namespace CYDETOR.TelroNex.Consolidate {
                     // opening period. With no opening period, nothing is subtracted.
                     amount -= this.InternalCalcStockBalance(project, department, (openingPeriodNo - 1));
                 }
-                // Closing stock is added once the end period reaches the fiscal year start, or
+                // Closing stock is added once the end period reaches the actual-data start, or
                 // always when opening balances are not in YTD.
-                if (!this.myOpeningBalanceInYTD || (accDate.PeriodNo >= myFiscalYearStartPeriodNo))
+                if (!this.myOpeningBalanceInYTD || (accDate.PeriodNo >= myActualDataStartPeriodNo))
                 {
                     if (myUseLiveStockBalance)
                     {
@@ -761,7 +761,7 @@ namespace CYDETOR.TelroNex.Consolidate {
                     decimal liveStockBalance = GetLiveStockBalance(project, department, endDate);
                     amount += new Money(liveStockBalance, liveStockBalance);
                 }
-                else if (stockFromPeriodNo == (myActualDataStartPeriodNo - 1))
+                else if (stockToPeriodNo == (myActualDataStartPeriodNo - 1))
                 {
                     amount += CalcStockBalanceFromPBalance(project, department, (myActualDataStartPeriodNo - 1), (myActualDataStartPeriodNo - 1));
                 }
@@ -981,7 +981,7 @@ namespace CYDETOR.TelroNex.Consolidate {
                     decimal liveStockBalance = GetLiveStockBalance(project, department, startDate.AddDays(-1));
                     amount -= new Money(liveStockBalance, liveStockBalance);
                 }
-                else if (stockFromPeriodNo == (myActualDataStartPeriodNo - 1))
+                else if (stockFromPeriodNo >= (myFiscalYearStartPeriodNo - 1) && stockToPeriodNo >= (myActualDataStartPeriodNo - 1))
                 {
                     amount -= CalcStockBalanceFromPBalance(project, department, (myActualDataStartPeriodNo - 1), (myActualDataStartPeriodNo - 1));
                 }
@@ -991,7 +991,7 @@ namespace CYDETOR.TelroNex.Consolidate {
                     decimal liveStockBalance = GetLiveStockBalance(project, department, endDate);
                     amount += new Money(liveStockBalance, liveStockBalance);
                 }
-                else if (stockFromPeriodNo == (myActualDataStartPeriodNo - 1))
+                else if (stockToPeriodNo == (myActualDataStartPeriodNo - 1))
                 {
                     amount += CalcStockBalanceFromPBalance(project, department, (myActualDataStartPeriodNo - 1), (myActualDataStartPeriodNo - 1));
                 }

@@ -399,9 +399,9 @@ namespace CYDETOR.TelroNex.GL
                     }
 
                     // The closing stock is always added unless YTD opening balances apply to a
-                    // date before the fiscal year start. In that case it is added only from the
-                    // period before actual data starts, using the stored balance.
-                    if ((!myOpeningBalanceInYTD) || accDate.PeriodNo >= myFiscalYearStartPeriodNo)
+                    // date before the fiscal year start. The period before actual data starts
+                    // takes the stored balance instead.
+                    if ((!myOpeningBalanceInYTD) || (accDate.PeriodNo >= myFiscalYearStartPeriodNo && accDate.PeriodNo != myActualDataStartPeriodNo - 1))
                     {
                         if (myUseLiveStockBalance)
                         {
@@ -533,7 +533,7 @@ namespace CYDETOR.TelroNex.GL
                         decimal val = GetLiveStockBalance(project, department, endDate);
                         profit += (Money)val;
                     }
-                    else if (fromPeriodNo == myActualDataStartPeriodNo - 1)
+                    else if (toPeriodNo == myActualDataStartPeriodNo - 1)
                     {
                         profit += CalcStockBalanceFromPBalance(project, department, myActualDataStartPeriodNo - 1, myActualDataStartPeriodNo - 1);
                     }
@@ -866,19 +866,17 @@ namespace CYDETOR.TelroNex.GL
                         decimal val = GetLiveStockBalance(project, department, startDate.AddDays(-1));
                         result -= (Money)val;
                     }
-                    else if (fromPeriodNo == myActualDataStartPeriodNo - 1)
+                    else if (fromPeriodNo >= myFiscalYearStartPeriodNo - 1 && toPeriodNo >= myActualDataStartPeriodNo - 1)
                     {
                         result -= CalcStockBalanceFromPBalance(project, department, myActualDataStartPeriodNo - 1, myActualDataStartPeriodNo - 1);
                     }
 
-                    // In the live branch the closing-side fallback tests fromPeriodNo, not
-                    // toPeriodNo.
                     if ((!myOpeningBalanceInYTD) || toPeriodNo >= myActualDataStartPeriodNo)
                     {
                         decimal val = GetLiveStockBalance(project, department, endDate);
                         result += (Money)val;
                     }
-                    else if (fromPeriodNo == myActualDataStartPeriodNo - 1)
+                    else if (toPeriodNo == myActualDataStartPeriodNo - 1)
                     {
                         result += CalcStockBalanceFromPBalance(project, department, myActualDataStartPeriodNo - 1, myActualDataStartPeriodNo - 1);
                     }
