@@ -94,7 +94,6 @@ namespace CYDETOR.TelroNex.GL.BankBook
             {
                 dbSetting.ThrowServerTypeNotSupportedException();
             }
-            result.myDBSetting = dbSetting;
             return result;
         }
         #endregion

@@ -49,10 +49,9 @@ namespace CYDETOR.TelroNex.GL.CashFlowForecast {
             set { this.myMasterTable = value; }
         }
 
-		internal CashFlowForecastFormHelper() {
+		internal CashFlowForecastFormHelper(DBSetting dbSetting) {
+			myDBSetting = dbSetting;
 			try {
-                // myDBSetting is still unset here because Create assigns it after construction,
-                // so Create loads the criteria again once it is set.
                 myCriteria = (CashFlowForecastFormCriteria)PersistenceUtil.LoadCriteriaData(myDBSetting, "CashFlowForecastFormCriteria.setting");
 			} catch (Exception ) {
 			}
@@ -73,16 +72,9 @@ namespace CYDETOR.TelroNex.GL.CashFlowForecast {
 			// Only SQL Server is supported; for any other server type the throw is expected to
 			// stop execution before obj is used.
 			if (dbSetting.ServerType == DBServerType.SQL) {
-				obj = new CashFlowForecastFormHelper();
+				obj = new CashFlowForecastFormHelper(dbSetting);
 			} else {
 				dbSetting.ThrowServerTypeNotSupportedException ();
-			}
-			obj.myDBSetting = dbSetting;
-			try {
-				CashFlowForecastFormCriteria criteria = (CashFlowForecastFormCriteria)PersistenceUtil.LoadCriteriaData(dbSetting, "CashFlowForecastFormCriteria.setting");
-				if (criteria != null)
-					obj.myCriteria = criteria;
-			} catch (Exception ) {
 			}
 			return obj;
 		}

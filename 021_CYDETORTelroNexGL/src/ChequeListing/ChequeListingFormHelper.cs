@@ -84,12 +84,11 @@ namespace CYDETOR.TelroNex.GL.ChequeListing
         /// <summary>
         /// Initialize the instance of Cheque Listing Form Helper.
         /// </summary>
-        internal ChequeListingFormHelper()
+        internal ChequeListingFormHelper(DBSetting dbSetting)
         {
+            myDBSetting = dbSetting;
             try
             {
-                // myDBSetting is still null at this point because Create assigns it only after
-                // construction, so Create loads the criteria again once it is set.
                 myCriteria = (ChequeListingFormCriteria)PersistenceUtil.LoadCriteriaData(myDBSetting, @"ChequeListingFormCriteria.setting");
             }
             catch (System.Exception)
@@ -124,22 +123,8 @@ namespace CYDETOR.TelroNex.GL.ChequeListing
             ChequeListingFormHelper chequelistingFormHelper = null;
             switch (dbSetting.ServerType)
             {
-                case DBServerType.SQL: chequelistingFormHelper = new ChequeListingFormHelper(); break;
+                case DBServerType.SQL: chequelistingFormHelper = new ChequeListingFormHelper(dbSetting); break;
                 default: dbSetting.ThrowServerTypeNotSupportedException(); break;
-            }
-            // The setting is assigned after the constructor runs, so the constructor cannot use
-            // it.
-            chequelistingFormHelper.myDBSetting = dbSetting;
-            try
-            {
-                ChequeListingFormCriteria loadedCriteria = (ChequeListingFormCriteria)PersistenceUtil.LoadCriteriaData(dbSetting, @"ChequeListingFormCriteria.setting");
-                if (loadedCriteria != null)
-                {
-                    chequelistingFormHelper.myCriteria = loadedCriteria;
-                }
-            }
-            catch (System.Exception)
-            {
             }
             return chequelistingFormHelper;
         }

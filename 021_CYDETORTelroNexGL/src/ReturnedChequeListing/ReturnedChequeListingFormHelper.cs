@@ -58,12 +58,9 @@ namespace CYDETOR.TelroNex.GL.ReturnedChequeListing
 
 
 
-        /// <summary>
-        /// myDBSetting is still null here because Create sets it after construction, so Create
-        /// loads the criteria again once it is set.
-        /// </summary>
-        internal ReturnedChequeListingFormHelper()
+        internal ReturnedChequeListingFormHelper(DBSetting dbSetting)
         {
+            this.myDBSetting = dbSetting;
             try
             {
                 this.myCriteria = (ReturnedChequeListingFormCriteria)PersistenceUtil.LoadCriteriaData(this.myDBSetting, FormCriteriaFilename);
@@ -93,25 +90,13 @@ namespace CYDETOR.TelroNex.GL.ReturnedChequeListing
             ReturnedChequeListingFormHelper helper = null;
             if (dbSetting.ServerType == DBServerType.MSSQL)
             {
-                helper = new ReturnedChequeListingFormHelper();
+                helper = new ReturnedChequeListingFormHelper(dbSetting);
             }
             else
             {
                 dbSetting.ThrowServerTypeNotSupportedException();
             }
             // Only MSSQL builds a helper; other servers throw before helper is used.
-            helper.myDBSetting = dbSetting;
-            try
-            {
-                ReturnedChequeListingFormCriteria savedCriteria = (ReturnedChequeListingFormCriteria)PersistenceUtil.LoadCriteriaData(dbSetting, FormCriteriaFilename);
-                if (savedCriteria != null)
-                    helper.myCriteria = savedCriteria;
-            }
-            catch (Exception)
-            {
-
-            }
-
             return helper;
         }
 

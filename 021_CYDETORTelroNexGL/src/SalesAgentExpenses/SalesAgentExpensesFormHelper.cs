@@ -150,12 +150,11 @@ namespace CYDETOR.TelroNex.GL.SalesAgentExpenses
 		#endregion
 
 		/// <summary>
-		/// Any failure loading saved settings falls back to fresh defaults. myDBSetting is still
-		/// unset here because Create assigns it only after construction, so Create loads the
-		/// criteria again once it is set.
+		/// Any failure loading saved settings falls back to fresh defaults.
 		/// </summary>
-		internal SalesAgentExpensesFormHelper()
+		internal SalesAgentExpensesFormHelper(DBSetting dbSetting)
 		{			
+			myDBSetting = dbSetting;
 			try
 			{
 				myCriteria = (SalesAgentExpensesFormCriteria)CYDETOR.TelroNex.PersistenceUtil.LoadCriteriaData(myDBSetting, "SalesAgentExpensesFormCriteria.setting");
@@ -181,18 +180,10 @@ namespace CYDETOR.TelroNex.GL.SalesAgentExpenses
 		{
 			SalesAgentExpensesFormHelper returnFormHelper = null;
 			if (dbSetting.ServerType == DBServerType.SQL)
-				returnFormHelper = new SalesAgentExpensesFormHelper();
+				returnFormHelper = new SalesAgentExpensesFormHelper(dbSetting);
 			else
 				dbSetting.ThrowServerTypeNotSupportedException();
 
-			returnFormHelper.myDBSetting = dbSetting;
-			try
-			{
-				SalesAgentExpensesFormCriteria criteria = (SalesAgentExpensesFormCriteria)CYDETOR.TelroNex.PersistenceUtil.LoadCriteriaData(dbSetting, "SalesAgentExpensesFormCriteria.setting");
-				if (criteria != null)
-					returnFormHelper.myCriteria = criteria;
-			}
-			catch (Exception){}
 			return returnFormHelper;
 		}
 

@@ -52,8 +52,9 @@ namespace CYDETOR.TelroNex.GL.TaxTransListing
         /// A missing or unreadable saved file is ignored, and defaults are used instead. Criteria
         /// are stored with the database setting, while report options are stored per user.
         /// </summary>
-        internal TaxTransactionListingFormHelper()
+        internal TaxTransactionListingFormHelper(DBSetting dbSetting)
         {
+            myDBSetting = dbSetting;
             try
             {
                 myCriteria = (TaxTransactionListingFormCriteria)PersistenceUtil.LoadCriteriaData(myDBSetting, "TaxTransactionListingFormCriteria.setting");
@@ -79,18 +80,9 @@ namespace CYDETOR.TelroNex.GL.TaxTransListing
         {
             TaxTransactionListingFormHelper helper = null;
             if (dbSetting.ServerType == DBServerType.SQL)
-                helper = new TaxTransactionListingFormHelper();
+                helper = new TaxTransactionListingFormHelper(dbSetting);
             else
                 dbSetting.ThrowServerTypeNotSupportedException();
-            helper.myDBSetting = dbSetting;
-            try
-            {
-                TaxTransactionListingFormCriteria criteria = (TaxTransactionListingFormCriteria)PersistenceUtil.LoadCriteriaData(dbSetting, "TaxTransactionListingFormCriteria.setting");
-                if (criteria != null)
-                    helper.myCriteria = criteria;
-            }
-            catch (Exception)
-            { }
             return helper;
         }
 

@@ -58,8 +58,9 @@ namespace CYDETOR.TelroNex.GL.TransactionalProfitLoss
         }
 
         #region Constructors
-        internal TransactionalProfitAndLossFormHelper()
+        internal TransactionalProfitAndLossFormHelper(DBSetting dbSetting)
         {
+            myDBSetting = dbSetting;
             try
             {
                 // Any load failure, including a wrong saved type, is swallowed; the defaults below
@@ -94,24 +95,12 @@ namespace CYDETOR.TelroNex.GL.TransactionalProfitLoss
             TransactionalProfitAndLossFormHelper instance = null;
             if (dbSetting.ServerType == DBServerType.SQL)
             {
-                instance = new TransactionalProfitAndLossFormHelper();
+                instance = new TransactionalProfitAndLossFormHelper(dbSetting);
             }
             else
             {
                 dbSetting.ThrowServerTypeNotSupportedException();
             }
-
-            instance.myDBSetting = dbSetting;
-            try
-            {
-                TransactionalProfitAndLossFormCriteria savedCriteria = (TransactionalProfitAndLossFormCriteria)PersistenceUtil.LoadCriteriaData(dbSetting, "TransactionalProfitAndLossFormCriteria.setting");
-                if (savedCriteria != null)
-                {
-                    instance.myCriteria = savedCriteria;
-                }
-            }
-            catch (Exception)
-            { }
             return instance;
         }
         #endregion

@@ -239,8 +239,9 @@ namespace CYDETOR.TelroNex.GL.WithholdingTaxTransactionListing
 
         #region constructor
 
-        internal WithholdingTaxTransactionListingFormHelper()
+        internal WithholdingTaxTransactionListingFormHelper(CYDETOR.Data.DBSetting dbSetting)
         {        
+            myDBSetting = dbSetting;
             try
             {
                 // A failed or missing load is swallowed, and the null check below falls back to
@@ -282,24 +283,11 @@ namespace CYDETOR.TelroNex.GL.WithholdingTaxTransactionListing
             // Only SQL is handled, mirroring WithholdingTaxTransactionListing.Create.
             if (dbSetting.ServerType == DBServerType.SQL)
             {
-                helper = new WithholdingTaxTransactionListingFormHelper();
+                helper = new WithholdingTaxTransactionListingFormHelper(dbSetting);
             }
             else
             {
                 dbSetting.ThrowServerTypeNotSupportedException();
-            }
-            helper.myDBSetting = dbSetting;
-
-            try
-            {
-                WithholdingTaxTransactionListingFormCriteria loadedCriteria = (WithholdingTaxTransactionListingFormCriteria)TelroNex.PersistenceUtil.LoadCriteriaData(dbSetting, "WithholdingTaxTransactionListingFormCriteria.setting");
-                if (loadedCriteria != null)
-                {
-                    helper.myCriteria = loadedCriteria;
-                }
-            }
-            catch (System.Exception)
-            {
             }
 
             return helper;

@@ -45,12 +45,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance.MemberListing
             get { return myReportOption; }
         }
 
-        /// <summary>
-        /// Runs before Create assigns myDBSetting, so the criteria load here receives a null
-        /// DBSetting; Create loads the saved criteria again once the setting is known.
-        /// </summary>
-        protected MemberListingReportCommand()
+        protected MemberListingReportCommand(DBSetting dbSetting)
         {
+            myDBSetting = dbSetting;
             try
             {
                 // A failed or missing load is swallowed so the form still opens; defaults are
@@ -85,22 +82,13 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance.MemberListing
 
             if (dbSetting.ServerType == DBServerType.SQL2000)
             {
-                rpt = new MemberReportSQL();
+                rpt = new MemberReportSQL(dbSetting);
             }
             else
             {
                 throw new ArgumentException(Localizer.GetString(GeneralMaintStringId.ErrorMsg_InvalidServerType, dbSetting.ServerType));
             }
 
-            // Set after construction because the protected constructor cannot take the setting.
-            rpt.myDBSetting = dbSetting;
-            try
-            {
-                MemberListingReportCriteria saved = (MemberListingReportCriteria)PersistenceUtil.LoadCriteriaData(dbSetting, "MemberReportCriteria.setting");
-                if (saved != null)
-                    rpt.myCriteria = saved;
-            }
-            catch { }
             return rpt;
         }
 
@@ -218,6 +206,10 @@ namespace CYDETOR.TelroNex.GeneralMaint.MemberMaintenance.MemberListing
 
     public class MemberReportSQL : MemberListingReportCommand
     {
+        public MemberReportSQL(DBSetting dbSetting) : base(dbSetting)
+        {
+        }
+
         public override void InquiryMember()
         {
             // The query runs inside a transaction; EndTransaction in finally closes it even when
