@@ -514,11 +514,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.Terms
         /// Writes one audit trail entry and one activity entry per pending row. Returns without
         /// logging when the table has no changes.
         /// </summary>
-        protected void PostToAuditTrailActivityStream()
-        {
-            PostToAuditTrailActivityStream(myDataTableTerms.GetChanges());
-        }
-
         protected void PostToAuditTrailActivityStream(DataTable changeTable)
         {
             if (changeTable == null)
