@@ -610,30 +610,14 @@ namespace CYDETOR.TelroNex.GL.LastYearBalance {
 
       // The save prompt appears only when there are unsaved changes (Enabled follows HasChanges)
       // and the form is in edit mode (Visible).
-      if (this.sBtnSave.Enabled && this.sBtnSave.Visible) {
-        if (!AskSave()) {
-          myPBalanceDetail.ProjectNo = myTempProjNo.Trim();
-          myPBalanceDetail.DepartmentNo = myTempDeptNo.Trim();
-          myPBalanceDetail.StartPeriodNo = myStartPeriodNo.PeriodNo;
-          myPBalanceDetail.EndPeriodNo = myEndPeriodNo.PeriodNo;
-          myStartingDate = startDate;
-          myPBalanceDetail.GePBalanceDetail();
-        }
-        else {
-          myPBalanceDetail.StartPeriodNo = myStartPeriodNo.PeriodNo;
-          myPBalanceDetail.EndPeriodNo = myEndPeriodNo.PeriodNo;
-          myStartingDate = startDate;
-          myPBalanceDetail.GePBalanceDetail();
-        }
-      }
-      else {
-        myPBalanceDetail.ProjectNo = myTempProjNo.Trim();
-        myPBalanceDetail.DepartmentNo = myTempDeptNo.Trim();
-        myStartingDate = startDate;
-        myPBalanceDetail.StartPeriodNo = myStartPeriodNo.PeriodNo;
-        myPBalanceDetail.EndPeriodNo = myEndPeriodNo.PeriodNo;
-        myPBalanceDetail.GePBalanceDetail();
-      }
+      if (this.sBtnSave.Enabled && this.sBtnSave.Visible)
+        AskSave();
+      myPBalanceDetail.ProjectNo = myTempProjNo.Trim();
+      myPBalanceDetail.DepartmentNo = myTempDeptNo.Trim();
+      myPBalanceDetail.StartPeriodNo = myStartPeriodNo.PeriodNo;
+      myPBalanceDetail.EndPeriodNo = myEndPeriodNo.PeriodNo;
+      myStartingDate = startDate;
+      myPBalanceDetail.GePBalanceDetail();
       SetPeriodTitle();
       SetUpTreeList();
       myPBalanceDetail.ProjCanEdit = myProjCanEdit;
