@@ -1192,7 +1192,7 @@ namespace CYDETOR.TelroNex.UnrealizedGainLoss {
 			DateTime docDate = Convert.ToDateTime(unrealizedGainLoss.RevalueTable.Rows[0]["DocDate"]);
 			myFiscalYear.CheckTransactionDate(docDate, UNREALIZED_GAIN_LOSS_TABLE, myDBSetting);
 			if (unrealizedGainLoss.DocumentTable.Rows.Count > 0 ||
-				(Convert.TextToBoolean(unrealizedGainLoss.RevalueTable.Rows[0]["ReverseGLPosting"]) && unrealizedGainLoss.RevalueDataSet.Tables[UNREALIZED_GAIN_LOSS_GLACCOUNT_TABLE].Rows.Count > 0)) {
+				(unrealizedGainLoss.ReverseGLPosting && unrealizedGainLoss.GLAccountTable.Rows.Count > 0)) {
 				myFiscalYear.CheckTransactionDate(docDate.AddDays(1), UNREALIZED_GAIN_LOSS_TABLE, myDBSetting);
 			}
 
