@@ -35,6 +35,18 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
         public const string RCHQKnockOffTABLE = "RCHQKnockOff";
 
         /// <summary>
+        /// The value bound to @ToDate: the chosen to date without its time part, or the latest
+        /// date when none is chosen, so the range then has no upper end.
+        /// </summary>
+        protected DateTime ToDateParameter
+        {
+            get
+            {
+                return myToDate.EditValue != null ? myToDate.DateTime.Date : DateTime.MaxValue.Date;
+            }
+        }
+
+        /// <summary>
         /// Null until Inquire has run.
         /// </summary>
         public DataSet ResultDataSet

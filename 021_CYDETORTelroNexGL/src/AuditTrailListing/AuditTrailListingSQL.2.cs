@@ -78,20 +78,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCmd4.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCmd3.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCmd4.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCmd3.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCmd4.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCmd.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCmd2.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCmd3.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCmd4.Parameters.AddWithValue("@ToDate", ToDateParameter);
                 // The connection is opened once so all four fills reuse it. An adapter given an
                 // open connection leaves it open, and the finally block closes it. Each Fill
                 // appends to the same table. A column that only some queries return, such as Debit
@@ -159,16 +149,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCmd2.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCmd.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCmd2.Parameters.AddWithValue("@ToDate", ToDateParameter);
                 sqlConn.Open();
                 SqlDataAdapter da = new SqlDataAdapter(sqlCmd);
                 da.Fill(myResultDataSet, MASTERTABLE);
@@ -215,14 +197,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCmd.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCmd.Parameters.AddWithValue("@ToDate", ToDateParameter);
                 sqlConn.Open();
                 SqlDataAdapter da = new SqlDataAdapter(sqlCmd);
                 da.Fill(myResultDataSet, MASTERTABLE);
@@ -288,20 +263,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCmd4.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCmd3.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCmd4.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCmd3.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCmd4.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCmd.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCmd2.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCmd3.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCmd4.Parameters.AddWithValue("@ToDate", ToDateParameter);
                 sqlConn.Open();
                 SqlDataAdapter da = new SqlDataAdapter(sqlCmd);
                 da.Fill(myResultDataSet, MASTERTABLE);
@@ -360,16 +325,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCmd2.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCmd.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCmd2.Parameters.AddWithValue("@ToDate", ToDateParameter);
                 sqlConn.Open();
                 SqlDataAdapter da = new SqlDataAdapter(sqlCmd);
                 da.Fill(myResultDataSet, MASTERTABLE);
@@ -413,14 +370,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCmd.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCmd.Parameters.AddWithValue("@ToDate", ToDateParameter);
                 sqlConn.Open();
                 SqlDataAdapter da = new SqlDataAdapter(sqlCmd);
                 da.Fill(myResultDataSet, MASTERTABLE);

@@ -201,20 +201,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommRCHQCredit.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCommDebit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCommCredit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCommRCHQDebit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCommRCHQCredit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCommDebit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCommCredit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCommRCHQDebit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCommRCHQCredit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCommDebit.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCommCredit.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCommRCHQDebit.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCommRCHQCredit.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 // The connection is opened once before the fills so that all of them reuse it.
                 // Fill leaves an already-open connection open, and the finally block closes it. If
@@ -348,16 +338,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommCredit.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCommDebit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCommCredit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCommDebit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCommCredit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCommDebit.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCommCredit.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 sqlConn.Open();
 
@@ -438,14 +420,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommDebit.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCommDebit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCommDebit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCommDebit.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 sqlConn.Open();
 
@@ -646,20 +621,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommRCHQCredit.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCommCredit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCommChqIssDebit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCommRCHQDebit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCommRCHQCredit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCommCredit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCommChqIssDebit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCommRCHQDebit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCommRCHQCredit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCommCredit.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCommChqIssDebit.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCommRCHQDebit.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCommRCHQCredit.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 sqlConn.Open();
 
@@ -782,16 +747,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommCredit.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCommDebit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCommCredit.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCommDebit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCommCredit.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCommDebit.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCommCredit.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 sqlConn.Open();
 

@@ -49,14 +49,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     accountingDBCommand.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                accountingDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 accountingDBConnection.Open();
                 // Fill leaves an already opened connection open; the finally block closes it.
@@ -108,14 +101,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     accountingDBCommand.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                accountingDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -193,14 +179,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     accountingDBCommand.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                accountingDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -271,14 +250,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     accountingDBCommand.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                accountingDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -326,14 +298,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     accountingDBCommand.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                accountingDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -379,14 +344,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     accountingDBCommand.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                accountingDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -430,14 +388,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     accountingDBCommand.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                accountingDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -481,14 +432,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     accountingDBCommand.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                accountingDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -531,14 +475,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     accountingDBCommand.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                accountingDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -581,14 +518,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     accountingDBCommand.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                accountingDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -632,14 +562,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     accountingDBCommand.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                accountingDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);
@@ -683,14 +606,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     accountingDBCommand.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    accountingDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                accountingDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 accountingDBConnection.Open();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(accountingDBCommand);

@@ -37,12 +37,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     // from FiscalYear.
                     sqlCmd.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(this.myDBSetting).ActualDataStartPeriod.Date);
                 }
-                if (this.myToDate.EditValue != null) {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
-                }
-                else {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCmd.Parameters.AddWithValue("@ToDate", ToDateParameter);
                 // The connection opens only after the parameters are set. If Open throws, the
                 // finally block still closes and disposes it.
                 conn.Open();
@@ -127,18 +122,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     sqlCmd3.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(this.myDBSetting).ActualDataStartPeriod.Date);
                     sqlCmd4.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(this.myDBSetting).ActualDataStartPeriod.Date);
                 }
-                if (this.myToDate.EditValue != null) {
-                    sqlCmd1.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
-                    sqlCmd2.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
-                    sqlCmd3.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
-                    sqlCmd4.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
-                }
-                else {
-                    sqlCmd1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCmd3.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCmd4.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCmd1.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCmd2.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCmd3.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCmd4.Parameters.AddWithValue("@ToDate", ToDateParameter);
                 // One open connection serves all four adapters. Fill leaves an already open
                 // connection open, and the finally block closes it once.
                 conn.Open();
@@ -192,12 +179,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                 else {
                     sqlCmd.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(this.myDBSetting).ActualDataStartPeriod.Date);
                 }
-                if (this.myToDate.EditValue != null) {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
-                }
-                else {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCmd.Parameters.AddWithValue("@ToDate", ToDateParameter);
                 conn.Open();
 
                 SqlDataAdapter da = new SqlDataAdapter(sqlCmd);
@@ -293,18 +275,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     sqlCmd3.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(this.myDBSetting).ActualDataStartPeriod.Date);
                     sqlCmd4.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(this.myDBSetting).ActualDataStartPeriod.Date);
                 }
-                if (this.myToDate.EditValue != null) {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
-                    sqlCmd2.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
-                    sqlCmd3.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
-                    sqlCmd4.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
-                }
-                else {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCmd3.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCmd4.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCmd.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCmd2.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCmd3.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCmd4.Parameters.AddWithValue("@ToDate", ToDateParameter);
                 // The four fills run in order on one open connection. Rows for each payment line
                 // therefore arrive grouped by query, not by document.
                 conn.Open();
@@ -370,14 +344,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     sqlCmd.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(this.myDBSetting).ActualDataStartPeriod.Date);
                     sqlCmd2.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(this.myDBSetting).ActualDataStartPeriod.Date);
                 }
-                if (this.myToDate.EditValue != null) {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
-                    sqlCmd2.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
-                }
-                else {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCmd2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCmd.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCmd2.Parameters.AddWithValue("@ToDate", ToDateParameter);
                 conn.Open();
 
                 SqlDataAdapter da = new SqlDataAdapter(sqlCmd);
@@ -419,12 +387,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                 else {
                     sqlCmd.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(this.myDBSetting).ActualDataStartPeriod.Date);
                 }
-                if (this.myToDate.EditValue != null) {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", this.myToDate.DateTime.Date);
-                }
-                else {
-                    sqlCmd.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCmd.Parameters.AddWithValue("@ToDate", ToDateParameter);
                 conn.Open();
 
                 SqlDataAdapter da = new SqlDataAdapter(sqlCmd);

@@ -69,17 +69,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     cmd4.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
                 // With no To date, @ToDate is the latest date, so the range has no upper end.
-                if (myToDate.EditValue != null) {
-                    cmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    cmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    cmd3.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    cmd4.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                } else {
-                    cmd.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
-                    cmd2.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
-                    cmd3.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
-                    cmd4.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
-                }
+                cmd.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                cmd2.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                cmd3.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                cmd4.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 // Opened once, so all Fill calls reuse it. Fill leaves an already-open connection
                 // open, and the finally block closes it even when a Fill throws.
@@ -145,13 +138,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     cmd.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                     cmd2.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
-                if (myToDate.EditValue != null) {
-                    cmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    cmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                } else {
-                    cmd.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
-                    cmd2.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
-                }
+                cmd.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                cmd2.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 conn.Open();
 
@@ -186,11 +174,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
 				} else {
 					cmd.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
 				}
-				if (myToDate.EditValue != null) {
-					cmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-				} else {
-					cmd.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
-				}
+				cmd.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 conn.Open();
 
@@ -253,17 +237,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     cmd3.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                     cmd4.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
-                if (myToDate.EditValue != null) {
-                    cmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    cmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    cmd3.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    cmd4.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                } else {
-                    cmd.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
-                    cmd2.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
-                    cmd3.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
-                    cmd4.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
-                }
+                cmd.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                cmd2.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                cmd3.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                cmd4.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 conn.Open();
 
@@ -312,13 +289,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing {
                     cmd.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                     cmd2.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
-                if (myToDate.EditValue != null) {
-                    cmd.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    cmd2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                } else {
-                    cmd.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
-                    cmd2.Parameters.AddWithValue("@ToDate", System.DateTime.MaxValue.Date);
-                }
+                cmd.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                cmd2.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 conn.Open();
 

@@ -40,14 +40,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommand.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 myConnection.Open();
                 SqlDataAdapter AdapterForTable = new SqlDataAdapter(sqlCommand);
@@ -130,20 +123,10 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommand4.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCommand1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCommand2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCommand3.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCommand4.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCommand1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCommand2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCommand3.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCommand4.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCommand1.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCommand2.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCommand3.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCommand4.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 // The connection is opened before the adapters run, so each Fill reuses it instead
                 // of opening and closing its own. The finally block closes it once, after all four
@@ -216,16 +199,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommand2.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCommand1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    sqlCommand2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCommand1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    sqlCommand2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCommand1.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                sqlCommand2.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 myConnection.Open();
                 SqlDataAdapter AdapterForTable1 = new SqlDataAdapter(sqlCommand1);
@@ -272,14 +247,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommand.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 myConnection.Open();
                 SqlDataAdapter AdapterForTable = new SqlDataAdapter(sqlCommand);
@@ -324,14 +292,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommand1.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCommand1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCommand1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCommand1.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 myConnection1.Open();
                 SqlDataAdapter AdapterForTable1 = new SqlDataAdapter(sqlCommand1);
@@ -379,14 +340,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommand1.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCommand1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCommand1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCommand1.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 myConnection1.Open();
                 SqlDataAdapter AdapterForTable1 = new SqlDataAdapter(sqlCommand1);
@@ -431,14 +385,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommand1.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCommand1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCommand1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCommand1.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 myConnection1.Open();
                 SqlDataAdapter AdapterForTable1 = new SqlDataAdapter(sqlCommand1);
@@ -482,14 +429,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommand1.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCommand1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCommand1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCommand1.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 myConnection1.Open();
                 SqlDataAdapter AdapterForTable1 = new SqlDataAdapter(sqlCommand1);
@@ -533,14 +473,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     sqlCommand1.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    sqlCommand1.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    sqlCommand1.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                sqlCommand1.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 myConnection1.Open();
                 SqlDataAdapter AdapterForTable1 = new SqlDataAdapter(sqlCommand1);

@@ -63,10 +63,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
 
                 // With no end date chosen, @ToDate is bound to the latest date so the range has
                 // no upper limit.
-                if (myToDate.EditValue != null)
-                    myCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                else
-                    myCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                myCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
@@ -120,10 +117,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 else
                     myCommand.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
 
-                if (myToDate.EditValue != null)
-                    myCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                else
-                    myCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                myCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
@@ -171,10 +165,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     myCommand.Parameters.AddWithValue("@FromDate", 
 		                FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
 
-                if (myToDate.EditValue != null)
-                    myCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                else
-                    myCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                myCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
@@ -226,10 +217,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     myCommand.Parameters.AddWithValue("@FromDate", 
 		                FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
 
-                if (myToDate.EditValue != null)
-                    myCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                else
-                    myCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                myCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);
@@ -277,10 +265,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                 else
                     myCommand.Parameters.AddWithValue("@FromDate", FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
 
-                if (myToDate.EditValue != null)
-                    myCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                else
-                    myCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
+                myCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
 		        conn.Open();
 		        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(myCommand);

@@ -85,16 +85,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     myDBCommand.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                     myDBCommand2.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
-                if (myToDate.EditValue != null)
-                {
-                    myDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    myDBCommand2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    myDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    myDBCommand2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                myDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                myDBCommand2.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 // Both fills share this one open connection. A SqlDataAdapter leaves an
                 // already-open connection open, so the connection is opened and closed only once.
@@ -280,14 +272,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     myDBCommand.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    myDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    myDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                myDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 if (myFromDate.EditValue != null)
                 {
@@ -298,14 +283,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     myDBCommand2.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    myDBCommand2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    myDBCommand2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                myDBCommand2.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 myDBConnection.Open();
 
@@ -367,14 +345,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     myDBCommand.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    myDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    myDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                myDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 myDBConnection.Open();
 
@@ -453,16 +424,8 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     myDBCommand2.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    myDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                    myDBCommand2.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    myDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                    myDBCommand2.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                myDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
+                myDBCommand2.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 // Both fills run on this single open connection, which the finally block then
                 // closes.
@@ -519,14 +482,7 @@ namespace CYDETOR.TelroNex.GL.AuditTrailListing
                     myDBCommand.Parameters.AddWithValue("@FromDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartPeriod.Date);
                 }
 
-                if (myToDate.EditValue != null)
-                {
-                    myDBCommand.Parameters.AddWithValue("@ToDate", myToDate.DateTime.Date);
-                }
-                else
-                {
-                    myDBCommand.Parameters.AddWithValue("@ToDate", DateTime.MaxValue.Date);
-                }
+                myDBCommand.Parameters.AddWithValue("@ToDate", ToDateParameter);
 
                 myDBConnection.Open();
                 SqlDataAdapter myARPaymentAdapter = new SqlDataAdapter(myDBCommand);
