@@ -85,7 +85,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
         {
             foreach (DataRow dr in myDataTable.Rows)
             {
-                bool haveChanges = false;
                 dr["RemainingAmount"] = CYDETOR.Data.Convert.ToDecimal(dr["NetTotal"]) - CYDETOR.Data.Convert.ToDecimal(dr["TransferedAmt"]);
 
                 // Matching invoice detail rows are those still unsaved in this invoice that point
@@ -99,8 +98,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                         if (d.RowState == DataRowState.Added)
                         {
                             dr["RemainingAmount"] = CYDETOR.Data.Convert.ToDecimal(dr["RemainingAmount"]) - CYDETOR.Data.Convert.ToDecimal(d["SubTotal"]);
-
-                            haveChanges = true;
                         }
                     }
                 }
@@ -116,15 +113,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                             // A deleted row only has its Original version, so reading SubTotal
                             // without it would throw. Example: 1000 - 300 + 200 gives 900.
                             dr["RemainingAmount"] = CYDETOR.Data.Convert.ToDecimal(dr["RemainingAmount"]) + CYDETOR.Data.Convert.ToDecimal(d["SubTotal", DataRowVersion.Original]);
-
-                            haveChanges = true;
                         }
                     }
-                }
-
-                if (!haveChanges)
-                {
-                    dr["RemainingAmount"] = CYDETOR.Data.Convert.ToDecimal(dr["NetTotal"]) - CYDETOR.Data.Convert.ToDecimal(dr["TransferedAmt"]);
                 }
             }
 
