@@ -483,14 +483,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.ProfitLossOfDocument {
 			}
 
 			if (strWhereSQL.Length > 0) {
-				if (myCriteria.ShowOriginCurrency == true)
-				{
-					return "WHERE " + strWhereSQL;
-				}
-				else
-				{
-					return "WHERE " + strWhereSQL;
-				}
+				return "WHERE " + strWhereSQL;
             }
 
             return "";
