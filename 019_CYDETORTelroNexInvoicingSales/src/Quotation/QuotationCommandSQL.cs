@@ -648,7 +648,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 		public override void AdvanceSearch(QuotationAdvanceCriteria criteria, string columnName, DataTable resultDataTable, 
 			string checkEditColumnName, bool isFilterApproval)
 		{
-			string searchColumnName = this.BuildSalesSQLFromCommaSeparatedString(columnName, false);
+			string searchColumnName = this.BuildSalesSQLFromCommaSeparatedString(isFilterApproval ? columnName + ", ApprovalUserID" : columnName, false);
 			SqlConnection con = new SqlConnection(myDBSetting.ConnectionString);
 			try
 			{
@@ -657,10 +657,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 				
 				string sqlCondition = criteria.BuildSQL(cmd);
 				string agentSQL = myUserAuthentication.FilterAgent.BuildSalesAgentSQL(cmd, "QT.SalesAgent");
-				if (isFilterApproval)
-				{
-					searchColumnName = this.BuildSalesSQLFromCommaSeparatedString(columnName + ", ApprovalUserID", false);
-				}
 				if (sqlCondition != string.Empty)
 				{
 					// A WHERE is always written, even with no criteria, so every filter added

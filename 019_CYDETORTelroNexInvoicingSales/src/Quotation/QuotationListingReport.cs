@@ -771,7 +771,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
             /// </summary>
             internal override void AdvanceSearch(QuotationAdvanceCriteria criteria, string columnName, DataTable resultDataTable, string checkEditColumnName, bool isFilterApproval)
             {
-                string sSQLCommand = QuotationCommand.Create(myDBSetting).BuildSalesSQLFromCommaSeparatedString(columnName, false);
+                string sSQLCommand = QuotationCommand.Create(myDBSetting).BuildSalesSQLFromCommaSeparatedString(isFilterApproval ? columnName + ", ApprovalUserID" : columnName, false);
 
                 SqlConnection cnSQL = new SqlConnection(myDBSetting.ConnectionString);
                 try
@@ -782,10 +782,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                     // so the parameters they add travel with the final query.
                     string where = criteria.BuildSQL(cmdSql);
                     string agentFilter = myUserAuthentication.FilterAgent.BuildSalesAgentSQL(cmdSql, "QT.SalesAgent");
-
-                    // The approval column joins the generated column list, so the select is built
-                    // again with it, before the WHERE clause.
-                    if (isFilterApproval) sSQLCommand = QuotationCommand.Create(myDBSetting).BuildSalesSQLFromCommaSeparatedString(columnName + ", ApprovalUserID", false);
 
                     if (where != string.Empty)
                     {
