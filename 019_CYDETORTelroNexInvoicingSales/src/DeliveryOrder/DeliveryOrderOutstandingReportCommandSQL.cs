@@ -461,7 +461,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder
                     foreach (DataRow detailRow in newDS.Tables[DetailTableName].Select(string.Format("DocKey = {0}", row["DocKey"])))
                     {
                         decimal i = CYDETOR.Data.Convert.ToDecimal(detailRow["TransferedQty"]);
-                        decimal j = CYDETOR.Data.Convert.ToDecimal(detailRow["RemainingQty"]);
                         decimal k = CYDETOR.Data.Convert.ToDecimal(detailRow["Rate"]);
 
                         decimal a = CYDETOR.Data.Convert.ToDecimal(detailRow["FOCTransferedQty"]);
