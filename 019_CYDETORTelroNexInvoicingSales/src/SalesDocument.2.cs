@@ -2719,11 +2719,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                 }
                 if (newPartialDataTable.Select("RemainingFOCQty > 0").Length > 0)
                 {
-                    if (filter.StartsWith("And"))
-                    {
-                        filter = filter.Remove(0, ("And").Length);
-                    }
-                    filter = string.Format(" (RemainingSmallestQty > 0 or RemainingFOCQty > 0) And {0}", filter);
+                    filter = " (RemainingSmallestQty > 0 or RemainingFOCQty > 0) " + filter;
                 }
                 else
                 {

@@ -3599,11 +3599,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                 // pass. Otherwise only rows with remaining smallest quantity pass.
                 if (dt.Select("RemainingFOCQty > 0").Length != 0)
                 {
-                    if (whereString.StartsWith("And"))
-                    {
-                        whereString = whereString.Remove(0, "And".Length);
-                    }
-                    whereString = string.Format(" (RemainingSmallestQty > 0 or RemainingFOCQty > 0) And {0}", whereString);
+                    whereString = " (RemainingSmallestQty > 0 or RemainingFOCQty > 0) " + whereString;
                 }
                 else
                 {

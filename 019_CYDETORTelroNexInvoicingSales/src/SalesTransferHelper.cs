@@ -342,13 +342,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
                 }
                 if (myDataTablePartial.Select("RemainingFOCQty > 0").Length > 0)
                 {
-                    // This strips the leading "And" so the exclusions stand alone. In this branch
-                    // rows are kept when quantity or FOC is still open.
-                    if (rejectFilterString.StartsWith("And"))
-                    {
-                        rejectFilterString = rejectFilterString.Remove(0, ("And").Length);
-                    }
-                    rejectFilterString = string.Format(" (RemainingSmallestQty > 0 or RemainingFOCQty > 0) And {0}", rejectFilterString);
+                    // In this branch rows are kept when quantity or FOC is still open.
+                    rejectFilterString = " (RemainingSmallestQty > 0 or RemainingFOCQty > 0) " + rejectFilterString;
                 }
                 else
                 {

@@ -2402,11 +2402,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
                 // stay, so FOC-only lines stay too, beside the document exclusions.
                 if (myDataTablePartial.Select("RemainingFOCQty > 0").Length != 0)
                 {
-                    if (RowFilterStmt.StartsWith("And"))
-                    {
-                        RowFilterStmt = RowFilterStmt.Remove(0, "And".Length);
-                    }
-                    RowFilterStmt = string.Format(" (RemainingSmallestQty > 0 or RemainingFOCQty > 0) And {0}", RowFilterStmt);
+                    RowFilterStmt = " (RemainingSmallestQty > 0 or RemainingFOCQty > 0) " + RowFilterStmt;
                 }
                 else
                 {
