@@ -162,10 +162,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
 			{
 				foreach (DataRow row in dtDetailSource.Select())
 				{
-					if (row.RowState == DataRowState.Deleted)
-					{
-						continue;
-					}
 					if (dtY.Rows.Find(row[colNameYEnd].ToString()) == null)
 					{
 						row.Delete();
@@ -176,10 +172,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
 			{
 				foreach (DataRow row in dtDetailSource.Select())
 				{
-					if (row.RowState == DataRowState.Deleted)
-					{
-						continue;
-					}
 					if (row["uom"] == DBNull.Value)
 					{
 						if (dtY.Select("Name='" + StringHelper.ToSingleQuoteString(row[colNameYEnd].ToString()) + "'").Length == 0)
