@@ -241,27 +241,20 @@ namespace CYDETOR.TelroNex.Tools
         {
             // If any assignment or save throws, the steps after it are skipped and the
             // exception is passed on to the caller.
-            try
-            {
-                // The spin edit allows whole numbers from 3 to 100 only.
-                ThreadForm.DefaultMaximumWindows = (int)this.spinEditMaximumWindows.Value;
-                ThreadForm.ShowInTaskBar = this.checkEditShowInTaskBar.Checked;
-                // Window settings are persisted here, before the auto-save settings, so they stay
-                // saved even when a later step fails.
-                ThreadForm.SaveSetting();
-                TempDocumentSetting.Default.EnableAutoSave = this.ckEdtEnableAutoSave.Checked;
-                // The spin edit takes whole numbers from 5 to 3600 seconds, so the cast to int
-                // drops no fraction.
-                TempDocumentSetting.Default.AutoSaveSeconds = (int)this.spEdtAutoSaveSeconds.Value;
-                TempDocumentSetting.Default.UseCompressionInAutoSave = this.ckEdtUseCompression.Checked;
-                this.myReportSetting.ReportDesigner_DrawGrid = this.ckEdtDrawGrid.Checked;
-                this.myReportSetting.ReportDesigner_SnapToGrid = this.ckEdtSnapToGrid.Checked;
-                TempDocumentSetting.Default.Save();
-            }
-            catch
-            {
-                throw;
-            }
+            // The spin edit allows whole numbers from 3 to 100 only.
+            ThreadForm.DefaultMaximumWindows = (int)this.spinEditMaximumWindows.Value;
+            ThreadForm.ShowInTaskBar = this.checkEditShowInTaskBar.Checked;
+            // Window settings are persisted here, before the auto-save settings, so they stay
+            // saved even when a later step fails.
+            ThreadForm.SaveSetting();
+            TempDocumentSetting.Default.EnableAutoSave = this.ckEdtEnableAutoSave.Checked;
+            // The spin edit takes whole numbers from 5 to 3600 seconds, so the cast to int
+            // drops no fraction.
+            TempDocumentSetting.Default.AutoSaveSeconds = (int)this.spEdtAutoSaveSeconds.Value;
+            TempDocumentSetting.Default.UseCompressionInAutoSave = this.ckEdtUseCompression.Checked;
+            this.myReportSetting.ReportDesigner_DrawGrid = this.ckEdtDrawGrid.Checked;
+            this.myReportSetting.ReportDesigner_SnapToGrid = this.ckEdtSnapToGrid.Checked;
+            TempDocumentSetting.Default.Save();
         }
 
         /// <summary>
