@@ -583,7 +583,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
                 {
                     sql += " WHERE " + filtersqb;
                 }
-                else if ((filter.Length > 0 || accountTypeFilter.Length > 0) && filtersqb.Length > 0)
+                else if (filtersqb.Length > 0)
                 {
                     sql += " AND " + filtersqb;
                 }
@@ -687,7 +687,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
                 {
                     sql += " WHERE " + filtersqb;
                 }
-                else if ((filter.Length > 0 || accountTypeFilter.Length > 0) && filtersqb.Length > 0)
+                else if (filtersqb.Length > 0)
                 {
                     sql += " AND " + filtersqb;
                 }

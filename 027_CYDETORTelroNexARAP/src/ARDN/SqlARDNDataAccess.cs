@@ -898,7 +898,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                 {
                     sql = sql + " WHERE " + userFilter;
                 }
-                else if ((searchString.Length > 0 || saleAgents.Length > 0) && userFilter.Length > 0)
+                else if (userFilter.Length > 0)
                 {
                     sql = sql + " AND " + userFilter;
                 }
@@ -1010,7 +1010,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                 {
                     sql = sql + " WHERE " + userFilter;
                 }
-                else if ((searchString.Length > 0 || saleAgents.Length > 0) && userFilter.Length > 0)
+                else if (userFilter.Length > 0)
                 {
                     sql = sql + " AND " + userFilter;
                 }
