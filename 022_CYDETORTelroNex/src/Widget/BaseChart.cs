@@ -30,20 +30,12 @@ namespace CYDETOR.TelroNex.Widget
 			Thread thread = new Thread(
 				delegate()
 				{
-					DataTable table;
+					// Errors from computing the data, from the checks or from direct setup are swallowed.
+					// Setup queued by BeginInvoke runs later and is not covered by this catch.
 					try
 					{
-						table = CalculateChartData();
-					}
-					catch
-					{
-						return;
-					}
-					if (table != null)
-					{
-						// Errors from the checks or from direct setup are swallowed. Setup queued
-						// by BeginInvoke runs later and is not covered by this catch.
-						try
+						DataTable table = CalculateChartData();
+						if (table != null)
 						{
 							// Setup is skipped when the control has no handle or was disposed
 							// while loading. BeginInvoke needs a live handle.
@@ -59,9 +51,9 @@ namespace CYDETOR.TelroNex.Widget
 								}
 							}
 						}
-						catch
-						{
-						}
+					}
+					catch
+					{
 					}
 				}
 				);

@@ -30,20 +30,12 @@ namespace CYDETOR.TelroNex.Widget
 			Thread thread = new Thread(
 				delegate()
 				{
-					DataTable table;
+					// Errors from computing the data, from the checks or from direct setup are swallowed.
+					// Setup queued by BeginInvoke runs later and is not covered here.
 					try
 					{
-						table = CalculateGridData();
-					}
-					catch
-					{
-						return;
-					}
-					if (table != null)
-					{
-						// Errors from the checks or from direct setup are swallowed. Setup queued
-						// by BeginInvoke runs later and is not covered here.
-						try
+						DataTable table = CalculateGridData();
+						if (table != null)
 						{
 							// Setup is skipped when the grid has no handle or was disposed while
 							// loading. BeginInvoke needs a live handle.
@@ -59,9 +51,9 @@ namespace CYDETOR.TelroNex.Widget
 								}
 							}
 						}
-						catch
-						{
-						}
+					}
+					catch
+					{
 					}
 				}
 				);
