@@ -988,5 +988,59 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter
 
             return ds;
         }
+
+        /// <summary>
+        /// Loads the rows of an item price table keyed by ItemCode, UOM and a third key column,
+        /// and returns them in a DataSet as table "master".
+        /// </summary>
+        /// <param name="dbSetting">Database to query</param>
+        /// <param name="tableName">Price table to read, e.g. ItemCurrencyPrice</param>
+        /// <param name="thirdKeyColumn">Third key column, e.g. CurrencyCode</param>
+        /// <param name="keys">Keys of the form "ItemCode:UOM:third key"</param>
+        /// <returns>The matching rows; an empty DataSet when there are no keys</returns>
+        internal static DataSet LoadItemPriceRowsByKeys(DBSetting dbSetting, string tableName, string thirdKeyColumn, string[] keys)
+        {
+            DataSet ds = new DataSet();
+            string sqlWhere = "";
+            List<object> valueList = new List<object>();
+
+            // Keys are queried in batches so the parameter count of each query stays bounded.
+            const int keyBatchSize = 500;
+            DataTable masterDt = null;
+            for (int start = 0; start < keys.Length; start += keyBatchSize)
+            {
+                sqlWhere = "";
+                valueList.Clear();
+                for (int i = start; i < keys.Length && i < start + keyBatchSize; i++)
+                {
+                    string key = keys[i];
+                    // Each key is "ItemCode:UOM:third key", for example "A1:PCS:USD" gives the
+                    // values A1, PCS and USD. A key with fewer or more than three parts leaves the
+                    // placeholders out of step with the values.
+                    string[] keySplit = key.Split(':');
+                    sqlWhere += "(ItemCode=? AND UOM=? AND " + thirdKeyColumn + "=?) OR ";
+                    valueList.AddRange(keySplit);
+                }
+
+                // Trims the trailing " OR " (4 characters) left by the last clause.
+                sqlWhere = sqlWhere.Substring(0, sqlWhere.Length - 4);
+                string sqlCmd = "SELECT * FROM " + tableName + " WHERE " + sqlWhere;
+                DataTable dt = dbSetting.GetDataTable(sqlCmd, false, valueList.ToArray());
+                if (dt == null)
+                    continue;
+                if (masterDt == null)
+                    masterDt = dt;
+                else
+                    masterDt.Merge(dt);
+            }
+
+            // With no keys no query runs, and the empty DataSet makes WriteXML write nothing.
+            if (masterDt != null)
+            {
+                ds.Tables.Add(masterDt);
+                ds.Tables[0].TableName = "master";
+            }
+            return ds;
+        }
     }
 }

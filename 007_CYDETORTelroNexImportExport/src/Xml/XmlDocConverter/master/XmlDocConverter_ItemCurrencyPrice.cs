@@ -143,10 +143,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
 
         private DataSet LoadData(params string[] keys)
         {
-            DataSet ds = new DataSet();
-            string sqlWhere = "";
             List<string> keysList = new List<string>();
-            List<object> valueList = new List<object>();
 
             foreach (string key in keys)
             {
@@ -157,43 +154,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
             }
 
             keys =keysList.ToArray();
-            // Keys are queried in batches so the parameter count of each query stays bounded.
-            const int keyBatchSize = 500;
-            DataTable masterDt = null;
-            for (int start = 0; start < keys.Length; start += keyBatchSize)
-            {
-                sqlWhere = "";
-                valueList.Clear();
-                for (int i = start; i < keys.Length && i < start + keyBatchSize; i++)
-                {
-                    string key = keys[i];
-                    // Each key is "ItemCode:UOM:CurrencyCode", for example "A1:PCS:USD" gives the
-                    // values A1, PCS and USD. A key with fewer or more than three parts leaves the
-                    // placeholders out of step with the values.
-                    string[] keySplit = key.Split(':');
-                    sqlWhere += "(ItemCode=? AND UOM=? AND CurrencyCode=?) OR ";
-                    valueList.AddRange(keySplit);
-                }
-
-                // Trims the trailing " OR " (4 characters) left by the last clause.
-                sqlWhere = sqlWhere.Substring(0, sqlWhere.Length - 4);
-                string sqlCmd = "SELECT * FROM ItemCurrencyPrice WHERE " + sqlWhere;
-                DataTable dt = myDBSetting.GetDataTable(sqlCmd, false, valueList.ToArray());
-                if (dt == null)
-                    continue;
-                if (masterDt == null)
-                    masterDt = dt;
-                else
-                    masterDt.Merge(dt);
-            }
-
-            // With no keys no query runs, and the empty DataSet makes WriteXML write nothing.
-            if (masterDt != null)
-            {
-                ds.Tables.Add(masterDt);
-                ds.Tables[0].TableName = "master";
-            }
-            return ds;
+            return XmlDocConverterHelper.LoadItemPriceRowsByKeys(myDBSetting, "ItemCurrencyPrice", "CurrencyCode", keys);
         }
 
         #endregion

@@ -146,10 +146,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
 
         private DataSet LoadData(params string[] keys)
         {
-            DataSet ds = new DataSet();
-            string sqlWhere = "";
             List<string> keysList = new List<string>();
-            List<object> valueList = new List<object>();
 
             foreach (string key in keys)
             {
@@ -160,43 +157,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
             }
 
             keys = keysList.ToArray();      
-            // Keys are queried in batches so the parameter count of each query stays bounded.
-            const int keyBatchSize = 500;
-            DataTable masterDt = null;
-            for (int start = 0; start < keys.Length; start += keyBatchSize)
-            {
-                sqlWhere = "";
-                valueList.Clear();
-                for (int i = start; i < keys.Length && i < start + keyBatchSize; i++)
-                {
-                    string key = keys[i];
-                    // Each key is "ItemCode:UOM:Location", for example "A1:PCS:HQ" gives three values.
-                    // The number of parts must be exactly three to keep the parameters aligned with
-                    // the placeholders.
-                    string[] keySplit = key.Split(':');
-                    sqlWhere += "(ItemCode=? AND UOM=? AND Location=?) OR ";
-                    valueList.AddRange(keySplit);
-                }
-
-                // Drops the final " OR " (4 characters).
-                sqlWhere = sqlWhere.Substring(0, sqlWhere.Length - 4);
-                string sqlCmd = "SELECT * FROM ItemLocationPrice WHERE " + sqlWhere;
-                DataTable dt = myDBSetting.GetDataTable(sqlCmd, false, valueList.ToArray());
-                if (dt == null)
-                    continue;
-                if (masterDt == null)
-                    masterDt = dt;
-                else
-                    masterDt.Merge(dt);
-            }
-
-            // No keys means no query runs and an empty DataSet is returned, so nothing is written.
-            if (masterDt != null)
-            {
-                ds.Tables.Add(masterDt);
-                ds.Tables[0].TableName = "master";
-            }
-            return ds;
+            return XmlDocConverterHelper.LoadItemPriceRowsByKeys(myDBSetting, "ItemLocationPrice", "Location", keys);
         }
 
         #endregion
