@@ -794,8 +794,6 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                 for (int i = 0; i < transferCol.Length; i++)
                 {
                     DataRow fromDocInfoRow = fromDocTable.Rows.Find(transferCol[i].Replace("IV",""));
-                    if (fromDocInfoRow == null)
-                        fromDocNo.Add("");
                     if (fromDocInfoRow != null)
                     {
                         // Invoice DocKeys in the transfer list are replaced by GUIDs, and the
@@ -803,6 +801,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Sales
                         transferCol[i] = transferCol[i].Replace(fromDocInfoRow["DocKey"].ToString(), fromDocInfoRow["GUID"].ToString());
                         fromDocNo.Add(fromDocInfoRow[FIRSTATTRIBUTE].ToString());
                     }                    
+                    else
+                        fromDocNo.Add("");
                 }
                 r["FullTransferFromDocList"] = StringHelper.IListToCommaString(transferCol);
                 r["FullTransferFromDocNoList"] = StringHelper.IListToCommaString(fromDocNo.ToArray());
