@@ -408,14 +408,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
             // inquiry and no criteria change.
             if (!myUserAuthentication.AccessRight.IsAccessible("INV_PURCHASE_REPORT_BYDOC_PREVIEW", this))
                 return;
-            // Index 7 counts only on a visible combo box, so a stale selection on the hidden panel
-            // does not change BatchNoVisible. The value is taken from the detail flag of the level
-            // that matches.
-            if ((cboedtGroupLevel1.SelectedIndex == 7 && cboedtGroupLevel1.Visible) || (cboedtGroupLevel12.SelectedIndex == 7 && cboedtGroupLevel12.Visible)
-                || (cboedtGroupLevel2.SelectedIndex == 7 && cboedtGroupLevel2.Visible) || (cboedtGroupLevel22.SelectedIndex == 7 && cboedtGroupLevel22.Visible))
-            {
-                myFormHelper.Criteria.BatchNoVisible = ((cboedtGroupLevel2.SelectedIndex == 7 && cboedtGroupLevel2.Visible) || (cboedtGroupLevel22.SelectedIndex == 7 && cboedtGroupLevel22.Visible)) ? myFormHelper.Criteria.ShowDetail2 : myFormHelper.Criteria.ShowDetail1;
-            }
+            SetBatchNoVisible();
             // The wait cursor covers the inquiry and the report preview. The previous cursor is
             // put back afterwards.
             Cursor oldCursor = Cursor.Current;
@@ -441,11 +434,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
         {
             if (!myUserAuthentication.AccessRight.IsAccessible("INV_PURCHASE_REPORT_BYDOC_PRINT", this))
                 return;
-            if ((cboedtGroupLevel1.SelectedIndex == 7 && cboedtGroupLevel1.Visible) || (cboedtGroupLevel12.SelectedIndex == 7 && cboedtGroupLevel12.Visible)
-                || (cboedtGroupLevel2.SelectedIndex == 7 && cboedtGroupLevel2.Visible) || (cboedtGroupLevel22.SelectedIndex == 7 && cboedtGroupLevel22.Visible))
-            {
-                myFormHelper.Criteria.BatchNoVisible = ((cboedtGroupLevel2.SelectedIndex == 7 && cboedtGroupLevel2.Visible) || (cboedtGroupLevel22.SelectedIndex == 7 && cboedtGroupLevel22.Visible)) ? myFormHelper.Criteria.ShowDetail2 : myFormHelper.Criteria.ShowDetail1;
-            }
+            SetBatchNoVisible();
             Cursor oldCursor = Cursor.Current;
             Cursor.Current = Cursors.WaitCursor;
             if (gctrReport.DataSource == null)
@@ -458,6 +447,22 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
             ReportInfo info = new ReportInfo(Localizer.GetString(PurchaseAnalysisByDocumentString.PurchaseAnalysisByDocumentReport), "INV_PURCHASE_REPORT_BYDOC_PRINT", "INV_PURCHASE_REPORT_BYDOC_EXPORT", myFormHelper.Criteria.ReadableText);
             CYDETOR.TelroNex.Report.ReportTool.PrintReport("Purchase Analysis By Document", myFormHelper.GetReportDesignerDataSource(), myDBSetting, true, myFormHelper.ReportOption, info);
             Cursor.Current = oldCursor;
+        }
+
+        #endregion
+        #region SetBatchNoVisible
+
+        private void SetBatchNoVisible()
+        {
+            // Index 7 counts only on a visible combo box, so a stale selection on the hidden panel
+            // does not change BatchNoVisible. The value is taken from the detail flag of the level
+            // that matches.
+            bool batchOnLevel2 = (cboedtGroupLevel2.SelectedIndex == 7 && cboedtGroupLevel2.Visible) || (cboedtGroupLevel22.SelectedIndex == 7 && cboedtGroupLevel22.Visible);
+            if ((cboedtGroupLevel1.SelectedIndex == 7 && cboedtGroupLevel1.Visible) || (cboedtGroupLevel12.SelectedIndex == 7 && cboedtGroupLevel12.Visible)
+                || batchOnLevel2)
+            {
+                myFormHelper.Criteria.BatchNoVisible = batchOnLevel2 ? myFormHelper.Criteria.ShowDetail2 : myFormHelper.Criteria.ShowDetail1;
+            }
         }
 
         #endregion
