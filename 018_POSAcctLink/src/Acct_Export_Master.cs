@@ -84,33 +84,16 @@ namespace POSAcctLink
                         item = itemDataAccess.NewItem();
                     }
 
-                    if (bPLU)
-                    {
-                        item.ItemCode = strPLUCODE;
-                        item.Description = strPLUNAME;
-                        item.StockControl = bStockControl;
-                        item.PurchaseTaxType = Shared.GetAcctTaxCode("P", strPTAX);
-                        item.TaxType = Shared.GetAcctTaxCode("S", strSTAX);
-                        item.BaseUomRecord.Uom = strSTOCKPACK;
-                        // A blank cost is saved as zero; any other non-numeric text makes
-                        // decimal.Parse throw, which aborts the remaining rows through the outer
-                        // catch.
-                        if (bCostSP) item.BaseUomRecord.StandardCost = decimal.Parse(strUNITCOST == "" ? "0" : strUNITCOST);
-                    }
-                    else
-                    {
-                        // When bPLU is false the code comes from M_CODE instead of the sItemType
-                        // column, and the existing-item lookup above used the same M_CODE value.
-                        strPLUCODE = Shared.NullToString(dgr.Cells[dg.Columns["M_CODE"].Index].Value).ToString().Trim();
-                        strPLUNAME = Shared.NullToString(dgr.Cells[dg.Columns["M_DESC"].Index].Value).ToString().Trim();
-                        item.ItemCode = strPLUCODE;
-                        item.Description = strPLUNAME;
-                        item.StockControl = bStockControl;
-                        item.PurchaseTaxType = Shared.GetAcctTaxCode("P", strPTAX);
-                        item.TaxType = Shared.GetAcctTaxCode("S", strSTAX);
-                        item.BaseUomRecord.Uom = strSTOCKPACK;
-                        if (bCostSP) item.BaseUomRecord.StandardCost = decimal.Parse(strUNITCOST == "" ? "0" : strUNITCOST);
-                    }
+                    item.ItemCode = strPLUCODE;
+                    item.Description = strPLUNAME;
+                    item.StockControl = bStockControl;
+                    item.PurchaseTaxType = Shared.GetAcctTaxCode("P", strPTAX);
+                    item.TaxType = Shared.GetAcctTaxCode("S", strSTAX);
+                    item.BaseUomRecord.Uom = strSTOCKPACK;
+                    // A blank cost is saved as zero; any other non-numeric text makes
+                    // decimal.Parse throw, which aborts the remaining rows through the outer
+                    // catch.
+                    if (bCostSP) item.BaseUomRecord.StandardCost = decimal.Parse(strUNITCOST == "" ? "0" : strUNITCOST);
 
                     bool bSave = false;
                     // bSave is passed by reference and its result is not read here.
