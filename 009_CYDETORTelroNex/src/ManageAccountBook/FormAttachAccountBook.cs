@@ -190,10 +190,7 @@ namespace CYDETOR.TelroNex.ManageAccountBook
                 if (dataRow != null)
                 {
                     // clear private data folder before any modification
-                    if (Directory.Exists(dbSetting.PrivateDataPath))
-                    {
-                        Directory.Delete(dbSetting.PrivateDataPath, true);
-                    }
+                    Directory.Delete(dbSetting.PrivateDataPath, true);
                     // RemarkColor is converted to an int before it is stored with the book entry.
                     int remarkColor = CYDETOR.Data.Convert.ToInt32(dataRow["RemarkColor"]);
                     DatabaseManagement.Default.DatabaseManager.AddDatabaseInfo(
