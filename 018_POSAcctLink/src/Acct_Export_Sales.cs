@@ -18,8 +18,9 @@ namespace POSAcctLink
 {
     public class Acct_Export_Sales
     {
-        // Store, terminal and date whose day-wide detail payments were exported in this run
-        private string sDayPaymentsDone = "";
+        // Whether the day-wide detail payments of the current detail run's store, terminal and
+        // date were exported
+        private bool bDayPaymentsDone;
 
         // Create a command with named parameters given as name/value pairs
         private FbCommand CreateCommand(string sSQL, FbConnection fbCon, params string[] sParams)
@@ -1084,7 +1085,7 @@ namespace POSAcctLink
                 if (Shared.FireBird_CougStk_con.State == ConnectionState.Closed) Shared.FireBird_CougStk_con.Open();
                 if (Shared.FireBird_CougApp_con.State == ConnectionState.Closed) Shared.FireBird_CougApp_con.Open();
 
-                sDayPaymentsDone = "";
+                bDayPaymentsDone = false;
                 // All items sold on the terminal that day are created up front, before any cash
                 // sale references them.
                 Export_CashSales_Detail_Item(sStore, sTerminal, sDate, dbSetting);
@@ -1649,7 +1650,7 @@ namespace POSAcctLink
                 // transactions that are not sales and earlier-dated payments for today's sales.
                 // These run once per store, terminal and date in a detail run, and knock off
                 // against the cash sale of the receipt that reaches them first.
-                if (sType == "DETAIL" && sDayPaymentsDone != sStore + "|" + sTerminal + "|" + sDocDate)
+                if (sType == "DETAIL" && !bDayPaymentsDone)
                 {
                     // Account Credit -> Export as AR -> AR Receipt
                     string sDocKey = "";
@@ -1752,7 +1753,7 @@ namespace POSAcctLink
                         }
                         fbDR.Close();
                     }
-                    sDayPaymentsDone = sStore + "|" + sTerminal + "|" + sDocDate;
+                    bDayPaymentsDone = true;
                 }
             }
             catch (Exception ex)
