@@ -1,9 +1,7 @@
-using System;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using CYDETOR.TelroNex.Invoicing.Sales.CancelSO;
-using DevExpress.XtraEditors;
+using Tests.ARAP;
 using Xunit;
 
 namespace Tests.Sales
@@ -17,14 +15,12 @@ namespace Tests.Sales
 		[Fact]
 		public void CancelButtonClosesTheWindow()
 		{
-			FormCancelSOEntry form = (FormCancelSOEntry)FormatterServices.GetUninitializedObject(typeof(FormCancelSOEntry));
-			typeof(XtraForm).GetConstructor(Type.EmptyTypes).Invoke(form, null);
-			typeof(FormCancelSOEntry).GetMethod("InitializeComponent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+			FormCancelSOEntry form = WindowButtonWiringTests.Window<FormCancelSOEntry>();
 			// No lookup builders were linked without an account book, so closing has none to unlink.
 			typeof(FormCancelSOEntry).GetField("myHasUnlinkLookupEditEventHandlers", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
 			Button cancel = (Button)typeof(FormCancelSOEntry).GetField("sbtnCancel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cancel, new object[] { EventArgs.Empty });
+			WindowButtonWiringTests.Click(cancel);
 
 			Assert.True(form.IsDisposed);
 		}

@@ -16,6 +16,7 @@ using CYDETOR.TelroNex.Invoicing.Sales.DeliveryOrder;
 using CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn;
 using CYDETOR.TelroNex.SearchFilter;
 using DevExpress.XtraEditors;
+using Tests.ARAP;
 using Xunit;
 
 namespace Tests.Sales
@@ -144,9 +145,7 @@ namespace Tests.Sales
 		public void BonusPointAdjustmentListNotYetShownTakesASavedAdjustmentWithoutError()
 		{
 			// The list loads only when first shown; a save made before that finds no table.
-			FormBonusPointAdjustmentCmd form = (FormBonusPointAdjustmentCmd)FormatterServices.GetUninitializedObject(typeof(FormBonusPointAdjustmentCmd));
-			typeof(XtraForm).GetConstructor(Type.EmptyTypes).Invoke(form, null);
-			typeof(FormBonusPointAdjustmentCmd).GetMethod("InitializeComponent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+			FormBonusPointAdjustmentCmd form = WindowButtonWiringTests.Window<FormBonusPointAdjustmentCmd>();
 			DataSet saved = new DataSet();
 			saved.Tables.Add("Master").Columns.Add("DocKey", typeof(long));
 			saved.Tables["Master"].Rows.Add(7L);

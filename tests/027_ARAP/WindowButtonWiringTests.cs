@@ -19,7 +19,7 @@ namespace Tests.ARAP
 	/// </summary>
 	public class WindowButtonWiringTests
 	{
-		private static T Window<T>() where T : Form
+		internal static T Window<T>() where T : Form
 		{
 			T form = (T)FormatterServices.GetUninitializedObject(typeof(T));
 			typeof(DevExpress.XtraEditors.XtraForm).GetConstructor(Type.EmptyTypes).Invoke(form, null);
@@ -30,7 +30,7 @@ namespace Tests.ARAP
 		private static TField Field<TField>(object form, string name) =>
 			(TField)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
 
-		private static void Click(Control button) =>
+		internal static void Click(Control button) =>
 			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
 
 		[Fact]

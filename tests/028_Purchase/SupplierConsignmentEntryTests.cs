@@ -9,6 +9,7 @@ using CYDETOR.Data;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment;
 using CYDETOR.TelroNex.Scripting;
+using Tests.ARAP;
 using Xunit;
 
 namespace Tests.Purchase
@@ -74,7 +75,7 @@ namespace Tests.Purchase
 			typeof(FormSupplierConsignmentEntry).GetField("myDetailRecordUndo", instance).SetValue(form, new UndoManager(new DataTable(), false));
 
 			Control addLine = (Control)typeof(FormSupplierConsignmentEntry).GetField("sbtnAddDTL", instance).GetValue(form);
-			typeof(Control).GetMethod("OnClick", instance).Invoke(addLine, new object[] { EventArgs.Empty });
+			WindowButtonWiringTests.Click(addLine);
 			Assert.Equal(1, script.Calls);
 		}
 	}
