@@ -19,13 +19,15 @@ namespace Tests.ARAP
 	/// </summary>
 	public class WindowButtonWiringTests
 	{
-		internal static T Window<T>() where T : Form
+		private static Form Window(Type formType)
 		{
-			T form = (T)FormatterServices.GetUninitializedObject(typeof(T));
+			Form form = (Form)FormatterServices.GetUninitializedObject(formType);
 			typeof(DevExpress.XtraEditors.XtraForm).GetConstructor(Type.EmptyTypes).Invoke(form, null);
-			typeof(T).GetMethod("InitializeComponent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+			formType.GetMethod("InitializeComponent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
 			return form;
 		}
+
+		internal static T Window<T>() where T : Form => (T)Window(typeof(T));
 
 		private static TField Field<TField>(object form, string name) =>
 			(TField)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
@@ -33,18 +35,12 @@ namespace Tests.ARAP
 		internal static void Click(Control button) =>
 			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
 
-		[Fact]
-		public void TheAPPaymentWindowsCloseButtonClosesIt()
+		[Theory]
+		[InlineData(typeof(FormAPPaymentEdit))]
+		[InlineData(typeof(FormAPRefundEdit))]
+		public void TheAPEntryWindowsCloseButtonClosesIt(Type formType)
 		{
-			FormAPPaymentEdit form = Window<FormAPPaymentEdit>();
-			Click(Field<Control>(form, "sbtnClose"));
-			Assert.True(form.IsDisposed);
-		}
-
-		[Fact]
-		public void TheAPRefundWindowsCloseButtonClosesIt()
-		{
-			FormAPRefundEdit form = Window<FormAPRefundEdit>();
+			Form form = Window(formType);
 			Click(Field<Control>(form, "sbtnClose"));
 			Assert.True(form.IsDisposed);
 		}
