@@ -636,30 +636,11 @@ namespace CYDETOR.TelroNex.Stock.Item
 				}
 				else
 				{
-					// Handlers are turned off so that setting DocKey does not re-enter this
-					// handler or ColumnChanging recursively.
-					BeginLoadItemOpeningData();
-
-					try
-					{
-						foundItemRow.BeginEdit();
-						e.Row["DocKey"] = foundItemRow["DocKey"];
-						foundItemRow.EndEdit();
-
-						if (e.Row["ItemOpeningKey"] != DBNull.Value)
-						{
-							foreach (DataRow serialRow in myItemSerialNoTable.Select("DtlKey = " + e.Row["ItemOpeningKey"]))
-							{
-								serialRow.BeginEdit();
-								serialRow["DocKey"] = e.Row["DocKey"];
-								serialRow.EndEdit();
-							}
-						}
-					}
-					finally
-					{
-						EndLoadItemOpeningData();
-					}
+					// ColumnChanging's DocKey branch carries the new DocKey to the row's serial
+					// numbers; ColumnChanged has no DocKey branch, so nothing re-enters here.
+					foundItemRow.BeginEdit();
+					e.Row["DocKey"] = foundItemRow["DocKey"];
+					foundItemRow.EndEdit();
 				}
 
 				SetNewSeqNo(e);
