@@ -158,6 +158,7 @@ namespace CYDETOR.TelroNex.HomePage
             while (lsbDisplayItem.Items.Count != 0)
             {
                 // Each call moves the selected right-hand entry back to the left list, unchecked.
+                lsbDisplayItem.SelectedIndex = 0;
                 RemoveItem();
             }
 
@@ -289,9 +290,9 @@ namespace CYDETOR.TelroNex.HomePage
                 myHomeFormHelper.StringFunctionsSetting = myHomeFormHelper.StringFunctionsSetting.Substring(0, iPos);
             }
 
-            // Segments are separated by ":". The search takes the first occurrence of the module
-            // name as a substring.
-            iNewPos = myHomeFormHelper.StringFunctionsSetting.IndexOf(myActionLink.ModuleName.ToString());
+            // Segments are separated by ":". The search takes the segment that starts with the
+            // module name followed by "#".
+            iNewPos = (":" + myHomeFormHelper.StringFunctionsSetting).IndexOf(":" + myActionLink.ModuleName.ToString() + "#");
 
             if (iNewPos == -1)
             {
@@ -310,8 +311,8 @@ namespace CYDETOR.TelroNex.HomePage
                     iEnd = myHomeFormHelper.StringFunctionsSetting.Length;
 
                 String strDelValue = myHomeFormHelper.StringFunctionsSetting.Substring(iNewPos, iEnd - iNewPos);
-                // Replace swaps every occurrence of the old segment text, not just the one found.
-                myHomeFormHelper.StringFunctionsSetting = myHomeFormHelper.StringFunctionsSetting.Replace(strDelValue, strConnectedItemSetting);
+                // Only the segment found is swapped for the new one.
+                myHomeFormHelper.StringFunctionsSetting = myHomeFormHelper.StringFunctionsSetting.Remove(iNewPos, strDelValue.Length).Insert(iNewPos, strConnectedItemSetting);
             } 
 
             myHomeFormHelper.StringFunctionsSetting = myHomeFormHelper.StringFunctionsSetting + mystrFilteredFunc;            
