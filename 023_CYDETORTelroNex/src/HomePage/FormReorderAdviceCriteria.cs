@@ -188,6 +188,19 @@ namespace CYDETOR.TelroNex.HomePage
             this.Close();
         }
 
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (!myIsChange)
+            {
+                //Reset back Item Filter
+                myFormHelper.Criteria.ItemCodeFilter = myItemSearchFilter;
+                myFormHelper.Criteria.ItemGroupFilter = myItemGroupSearchFilter;
+                myFormHelper.Criteria.ItemTypeFilter = myItemTypeSearchFilter;
+                myFormHelper.Criteria.ItemLocationFilter = myItemLocationSearchFilter;
+            }
+            base.OnFormClosed(e);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
