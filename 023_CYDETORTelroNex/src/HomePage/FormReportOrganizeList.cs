@@ -29,8 +29,8 @@ namespace CYDETOR.TelroNex.HomePage
             string[] oLink = this.myActionLink.ReportLinkName.Split(',');   
             DevExpress.XtraEditors.Controls.CheckedListBoxItem[] oCheckItem = new DevExpress.XtraEditors.Controls.CheckedListBoxItem[oLink.Length];
             string[] oVisibleLink = this.myActionLink.VisibleReportLink.Split(',');
-            // Visible reports enter lsbDisplayReport in ReportLinkName order, not in the order
-            // they were saved in VisibleReportLink.
+            // Visible reports enter lsbDisplayReport in the order they were saved in
+            // VisibleReportLink.
             for (int j = 0; j < oLink.Length; j++)
             {
                 bool oSelected;
@@ -42,10 +42,13 @@ namespace CYDETOR.TelroNex.HomePage
                 oNewItem = new DevExpress.XtraEditors.Controls.CheckedListBoxItem(oLink[j].ToString(), oSelected);
                 oCheckItem[++ i] = oNewItem;
 
-                if (oSelected)
-                    this.lsbDisplayReport.Items.Add (oLink[j].ToString());
-                else
+                if (!oSelected)
                     this.checkedListBoxControl2.Items.Add(oNewItem);
+            }
+            foreach (string oName in oVisibleLink)
+            {
+                if (Array.IndexOf(oLink, oName) >= 0)
+                    this.lsbDisplayReport.Items.Add(oName);
             }
             this.checkedListBoxControl2.SelectedIndex = 0;
         }
@@ -119,7 +122,10 @@ namespace CYDETOR.TelroNex.HomePage
                 s = s.Substring(0, i);
             }
 
-            int k = s1.IndexOf(this.myActionLink.ModuleName.ToString());
+            // The first entry follows the '@' itself, so '@' counts as a separator here too.
+            int k = s1.Replace('@', ':').IndexOf(":" + this.myActionLink.ModuleName.ToString() + "#");
+            if (k != -1)
+                k = k + 1;
 
             // Example: s1 "@:Sales#a,b:Stock#c" with oDisplay "Sales#b" gives k at "Sales", l at
             // the next ':', s2 "Sales#a,b", and the result "@:Sales#b:Stock#c".
@@ -132,7 +138,7 @@ namespace CYDETOR.TelroNex.HomePage
                     l = s1.Length - 0;
 
                 string s2 = s1.Substring(k, l - k);
-                s1 = s1.Replace(s2.ToString(), oDisplay);
+                s1 = s1.Substring(0, k) + oDisplay + s1.Substring(k + s2.Length);
             }
 
             this.myHomeFormHelper.StringFunctionsSetting = s + s1;
