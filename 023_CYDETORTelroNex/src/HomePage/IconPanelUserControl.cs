@@ -258,6 +258,8 @@ namespace CYDETOR.TelroNex.HomePage
             // 
             // IconPanelUserControl
             // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.Appearance.BackColor = System.Drawing.Color.Transparent;
             this.Appearance.Options.UseBackColor = true;
             this.Controls.Add(this.panLinkedIcon);
