@@ -93,7 +93,7 @@ namespace CYDETOR.TelroNex.MainEntry
                     dbVersionRegID.NewValue = dbVersion;
                     registry.SetValue(dbVersionRegID);
                 }
-                catch { return; }
+                catch (Exception ex) { AppMessage.ShowErrorMessage(ex.Message); return; }
             }
 
             if (CYDETOR.Misc.StringHelper.CompareVersionString(dbVersion, "1.6") < 0)
