@@ -855,7 +855,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
 				// The number passed is the starting counter for ProcessMonthAging; that counter
 				// modulo 12 is the bucket January takes.
 				if (myReportDate.Month == 1)
-					ProcessMonthAging(myResultDataSet.Tables[MASTERTABLENAME].Rows[i], 24);
+					ProcessMonthAging(myResultDataSet.Tables[MASTERTABLENAME].Rows[i], 12);
 				else if (myReportDate.Month == 2)
 					ProcessMonthAging(myResultDataSet.Tables[MASTERTABLENAME].Rows[i], 13);
 				else if (myReportDate.Month == 3)
