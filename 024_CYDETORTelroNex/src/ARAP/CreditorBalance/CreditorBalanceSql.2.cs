@@ -1372,56 +1372,56 @@ namespace CYDETOR.TelroNex.ARAP.CreditorBalance
                 "INNER JOIN APRefundKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey " +
                 "INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo " +
                 "WHERE A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND ((C.DocDate < @FromDate AND B.GainLossDate <= @ToDate) OR B.GainLossDate > @ToDate) " + paymentRchqWhere +
-                "GROUP BY A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate, A.DocKey, B.Amount " +
+                "GROUP BY A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate, A.DocKey, B.KnockOffKey, B.Amount " +
 				"UNION ALL " +
 				"SELECT A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.DocDate AS DocDate2, A.ToHomeRate AS LocalCurrencyRate, A.DocNo AS SupplierDocNo, DocType = 'RF', A.DocKey, A.DocKey AS SourceDocKey, B.Amount AS Amount, B.Amount AS BalanceCF, SUM(ISNULL(D.LocalRefundAmt, 0)) AS LocalAmount, SUM(ISNULL(D.LocalRefundAmt, 0)) AS LocalBalanceCF " +
 				"FROM APRefund A INNER JOIN APRefundKnockOff B ON A.DocKey = B.DocKey INNER JOIN APCN C ON B.KnockOffDocKey = C.DocKey " +
                 "INNER JOIN APRefundKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey " +
                 "INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo " +
                 "WHERE A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND ((" + string.Format(invoiceDateName, "C") + "AND B.GainLossDate <= @ToDate) OR B.GainLossDate > @ToDate) " + paymentRchqWhere +
-                "GROUP BY A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate, A.DocKey, B.Amount " +
+                "GROUP BY A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate, A.DocKey, B.KnockOffKey, B.Amount " +
 				"UNION ALL " +
 				"SELECT A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.DocDate AS DocDate2, A.ToHomeRate AS LocalCurrencyRate, A.DocNo AS SupplierDocNo, DocType = 'PV', A.DocKey, A.DocKey AS SourceDocKey, -B.Amount AS Amount, -B.Amount AS BalanceCF, -SUM(ISNULL(D.LocalPaymentAmt, 0)) AS LocalAmount, -SUM(ISNULL(D.LocalPaymentAmt, 0)) AS LocalBalanceCF " +
 				"FROM APPayment A INNER JOIN APPaymentKnockOff B ON A.DocKey = B.DocKey INNER JOIN APInvoice C ON B.KnockOffDocKey = C.DocKey " +
                 "INNER JOIN APPaymentKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey " +
                 "INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo " +
                 "WHERE A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND B.GainLossDate > @ToDate " + paymentRchqWhere +
-                "GROUP BY A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate, A.DocKey, B.Amount " +
+                "GROUP BY A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate, A.DocKey, B.KnockOffKey, B.Amount " +
 				"UNION ALL " +
 				"SELECT A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.DocDate AS DocDate2, A.ToHomeRate AS LocalCurrencyRate, A.DocNo AS SupplierDocNo, DocType = 'PV', A.DocKey, A.DocKey AS SourceDocKey, -B.Amount AS Amount, -B.Amount AS BalanceCF, -SUM(ISNULL(D.LocalPaymentAmt, 0)) AS LocalAmount, -SUM(ISNULL(D.LocalPaymentAmt, 0)) AS LocalBalanceCF " +
 				"FROM APPayment A INNER JOIN APPaymentKnockOff B ON A.DocKey = B.DocKey INNER JOIN APDN C ON B.KnockOffDocKey = C.DocKey " +
                 "INNER JOIN APPaymentKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey " +
                 "INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo " +
                 "WHERE A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND B.GainLossDate > @ToDate " + paymentRchqWhere +
-                "GROUP BY A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate, A.DocKey, B.Amount " +
+                "GROUP BY A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate, A.DocKey, B.KnockOffKey, B.Amount " +
 				"UNION ALL " +
 				"SELECT A.CreditorCode, A.Description, A.DocNo, A.DocDate, ISNULL(A.DocDate2, A.DocDate) AS DocDate2, A.CurrencyRate AS LocalCurrencyRate, A.SupplierCNNo AS SupplierDocNo, DocType = 'CN', A.DocKey, A.DocKey AS SourceDocKey, -B.Amount AS Amount, -B.Amount AS BalanceCF, -SUM(ISNULL(D.LocalCNAmt, 0)) AS LocalAmount, -SUM(ISNULL(D.LocalCNAmt, 0)) AS LocalBalanceCF " +
 				"FROM APCN A INNER JOIN APCNKnockOff B ON A.DocKey = B.DocKey INNER JOIN APInvoice C ON B.KnockOffDocKey = C.DocKey " +
                 "INNER JOIN APCNKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey " +
                 "INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo " +
                 "WHERE " + string.Format(invoiceDateName2, "A") + "AND " + string.Format(invoiceDateName3, "A") + "AND B.GainLossDate > @ToDate " + paymentRchqWhere +
-                "GROUP BY A.CreditorCode, A.Description, A.DocNo, A.DocDate, ISNULL(A.DocDate2, A.DocDate), A.CurrencyRate, A.SupplierCNNo, A.DocKey, B.Amount " +
+                "GROUP BY A.CreditorCode, A.Description, A.DocNo, A.DocDate, ISNULL(A.DocDate2, A.DocDate), A.CurrencyRate, A.SupplierCNNo, A.DocKey, B.KnockOffKey, B.Amount " +
                 "UNION ALL " +
 				"SELECT A.CreditorCode, A.Description, A.DocNo, A.DocDate, ISNULL(A.DocDate2, A.DocDate) AS DocDate2, A.CurrencyRate AS LocalCurrencyRate, A.SupplierCNNo AS SupplierDocNo, DocType = 'CN', A.DocKey, A.DocKey AS SourceDocKey, -B.Amount AS Amount, -B.Amount AS BalanceCF, -SUM(ISNULL(D.LocalCNAmt, 0)) AS LocalAmount, -SUM(ISNULL(D.LocalCNAmt, 0)) AS LocalBalanceCF " +
 				"FROM APCN A INNER JOIN APCNKnockOff B ON A.DocKey = B.DocKey INNER JOIN APDN C ON B.KnockOffDocKey = C.DocKey " +
                 "INNER JOIN APCNKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey " +
                 "INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo " +
                 "WHERE " + string.Format(invoiceDateName2, "A") + "AND " + string.Format(invoiceDateName3, "A") + "AND B.GainLossDate > @ToDate " + paymentRchqWhere +
-                "GROUP BY A.CreditorCode, A.Description, A.DocNo, A.DocDate, ISNULL(A.DocDate2, A.DocDate), A.CurrencyRate, A.SupplierCNNo, A.DocKey, B.Amount " +
+                "GROUP BY A.CreditorCode, A.Description, A.DocNo, A.DocDate, ISNULL(A.DocDate2, A.DocDate), A.CurrencyRate, A.SupplierCNNo, A.DocKey, B.KnockOffKey, B.Amount " +
 				"UNION ALL " +
 				"SELECT A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.DocDate AS DocDate2, A.CurrencyRate AS LocalCurrencyRate, A.DocNo AS SupplierDocNo, DocType = 'CON', A.DocKey, A.DocKey AS SourceDocKey, -B.Amount AS Amount, -B.Amount AS BalanceCF, -SUM(ISNULL(D.LocalContraAmt, 0)) AS LocalAmount, -SUM(ISNULL(D.LocalContraAmt, 0)) AS LocalBalanceCF " +
 				"FROM ARAPContra A INNER JOIN APContraKnockOff B ON A.DocKey = B.DocKey INNER JOIN APInvoice C ON B.KnockOffDocKey = C.DocKey " +
                 "INNER JOIN APContraKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey " +
                 "INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo " +
                 "WHERE A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND B.GainLossDate > @ToDate " + paymentRchqWhere +
-                "GROUP BY A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.CurrencyRate, A.DocKey, B.Amount " +
+                "GROUP BY A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.CurrencyRate, A.DocKey, B.KnockOffKey, B.Amount " +
 				"UNION ALL " +
 				"SELECT A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.DocDate AS DocDate2, A.CurrencyRate AS LocalCurrencyRate, A.DocNo AS SupplierDocNo, DocType = 'CON', A.DocKey, A.DocKey AS SourceDocKey, -B.Amount AS Amount, -B.Amount AS BalanceCF, -SUM(ISNULL(D.LocalContraAmt, 0)) AS LocalAmount, -SUM(ISNULL(D.LocalContraAmt, 0)) AS LocalBalanceCF " +
 				"FROM ARAPContra A INNER JOIN APContraKnockOff B ON A.DocKey = B.DocKey INNER JOIN APDN C ON B.KnockOffDocKey = C.DocKey " +
                 "INNER JOIN APContraKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey " +
                 "INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo " +
                 "WHERE A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND B.GainLossDate > @ToDate " + paymentRchqWhere +
-                "GROUP BY A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.CurrencyRate, A.DocKey, B.Amount ";
+                "GROUP BY A.CreditorCode, A.Description, A.DocNo, A.DocDate, A.CurrencyRate, A.DocKey, B.KnockOffKey, B.Amount ";
             }
 
             // Cheque lines on documents dated inside the period but returned after @ToDate. They
