@@ -1032,7 +1032,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorBalance
                     FROM APPayment A INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo
                     INNER JOIN APPaymentDTL C ON A.DocKey = C.DocKey
                     WHERE C.RCHQDate >= @FromDate AND C.RCHQDate <= @ToDate " + whereValue3 + @"AND A.Cancelled = 'F' AND C.IsRCHQ = 'T'
-                    UNION ALL SELECT A.DocKey, A.DocKey AS SourceDocKey, A.DocNo, A.CreditorCode, A.Description, C.RCHQDate AS RCHQDate, A.DocNo AS SupplierDocNo, DocType = 'RFRQ', -C.CreditorPaymentAmt AS Amount, A.DocDate AS DocDate, A.DocDate AS DocDate2, -C.CreditorPaymentAmt AS BalanceCF{0}
+                    UNION ALL SELECT A.DocKey, A.DocKey AS SourceDocKey, A.DocNo, A.CreditorCode, A.Description, C.RCHQDate AS RCHQDate, A.DocNo AS SupplierDocNo, DocType = 'RFRQ', -C.CreditorPaymentAmt AS Amount, A.DocDate AS DocDate, A.DocDate AS DocDate2, -C.CreditorPaymentAmt AS BalanceCF{1}
                     FROM APRefund A INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo
                     INNER JOIN APRefundDTL C ON A.DocKey = C.DocKey
                     WHERE C.RCHQDate >= @FromDate AND C.RCHQDate <= @ToDate " + whereValue3 + @"AND A.Cancelled = 'F' AND C.IsRCHQ = 'T' ";
@@ -1041,11 +1041,12 @@ namespace CYDETOR.TelroNex.ARAP.CreditorBalance
             {
                 // The placeholder here is followed by a line break, so the non-local replacement
                 // only needs to be whitespace.
-                sql3 = string.Format(sql3, " ");
+                sql3 = string.Format(sql3, " ", " ");
             }
             else
             {
-                sql3 = string.Format(sql3, ", (C.PaymentAmt * A.ToHomeRate) AS LocalAmount, (C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ");
+                sql3 = string.Format(sql3, ", (C.PaymentAmt * A.ToHomeRate) AS LocalAmount, (C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ",
+                    ", -(C.PaymentAmt * A.ToHomeRate) AS LocalAmount, -(C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ");
             }
 
             string sql4;
@@ -1255,7 +1256,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorBalance
                     FROM APPayment A INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo
                     INNER JOIN APPaymentDTL C ON A.DocKey = C.DocKey
                     WHERE C.IsRCHQ = 'T' AND A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND C.RCHQDate > @ToDate " + whereValue5 +
-                    "AND A.Cancelled = 'F' UNION ALL SELECT A.DocKey, A.DocKey AS SourceDocKey, A.DocNo, A.CreditorCode, A.Description, A.DocDate AS DocDate, A.DocDate AS DocDate2, A.DocNo AS SupplierDocNo, DocType = 'RF', C.CreditorPaymentAmt AS Amount, C.CreditorPaymentAmt AS BalanceCF{0}" +
+                    "AND A.Cancelled = 'F' UNION ALL SELECT A.DocKey, A.DocKey AS SourceDocKey, A.DocNo, A.CreditorCode, A.Description, A.DocDate AS DocDate, A.DocDate AS DocDate2, A.DocNo AS SupplierDocNo, DocType = 'RF', C.CreditorPaymentAmt AS Amount, C.CreditorPaymentAmt AS BalanceCF{1}" +
                     @"FROM APRefund A INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo
                     INNER JOIN APRefundDTL C ON A.DocKey = C.DocKey
                     WHERE  C.IsRCHQ = 'T' AND A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND C.RCHQDate > @ToDate " + whereValue5 + "AND A.Cancelled = 'F' ";
@@ -1264,11 +1265,12 @@ namespace CYDETOR.TelroNex.ARAP.CreditorBalance
             {
                 // In the refund branch the placeholder is followed directly by FROM with no space,
                 // so each replacement must end in whitespace.
-                sql5 = string.Format(sql5, " ");
+                sql5 = string.Format(sql5, " ", " ");
             }
             else
             {
-                sql5 = string.Format(sql5, ", -(C.PaymentAmt * A.ToHomeRate) AS LocalAmount, -(C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ");
+                sql5 = string.Format(sql5, ", -(C.PaymentAmt * A.ToHomeRate) AS LocalAmount, -(C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ",
+                    ", (C.PaymentAmt * A.ToHomeRate) AS LocalAmount, (C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ");
             }
 
             cmd.CommandText = sql;
