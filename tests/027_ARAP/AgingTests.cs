@@ -1,4 +1,7 @@
 using System;
+using System.Data;
+using System.Reflection;
+using System.Runtime.Serialization;
 using CYDETOR.TelroNex.ARAP;
 using Xunit;
 
@@ -43,6 +46,31 @@ namespace Tests.ARAP
 			AgingWord word = new AgingWord(AgingWordFormat.GreaterThanDays, 3, DateTime.Today);
 			Assert.Throws<InvalidIndexException>(() => word.GetWord(3));
 			Assert.Throws<InvalidIndexException>(() => word.GetAboveWord(-1));
+		}
+	}
+
+	/// <summary>Debtor and creditor aging: the calendar-month columns filled from the age buckets.</summary>
+	public class AgingMonthColumnTests
+	{
+		[Fact]
+		public void AJanuaryReportPutsElevenMonthsAndOverUnderFebruary()
+		{
+			foreach (Type type in new[] { typeof(CYDETOR.TelroNex.ARAP.CreditorAging.CreditorAging), typeof(CYDETOR.TelroNex.ARAP.DebtorAging.DebtorAging) })
+			{
+				DataSet ds = new DataSet();
+				DataTable master = ds.Tables.Add("Master");
+				for (int i = 0; i < 12; i++)
+					master.Columns.Add("Aging" + i, typeof(decimal));
+				master.Columns.Add("Aging11AndOver", typeof(decimal));
+				DataRow row = master.Rows.Add(0m, 1m, 2m, 3m, 4m, 5m, 6m, 7m, 8m, 9m, 10m, 11m, 99m);
+
+				object aging = FormatterServices.GetUninitializedObject(type);
+				type.GetField("myResultDataSet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(aging, ds);
+				type.GetField("myReportDate", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(aging, new DateTime(2024, 1, 31));
+				type.GetMethod("CalculateMonthAging", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(aging, null);
+
+				Assert.Equal(new object[] { 0m, 99m, 10m, 1m }, new[] { row["AgingJan"], row["AgingFeb"], row["AgingMar"], row["AgingDec"] });
+			}
 		}
 	}
 }

@@ -841,10 +841,9 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
             {
                 myResultDataSet.Tables[MASTERTABLENAME].Rows[x].BeginEdit();
 
-                // The start index is the report month plus 11, except January, which starts at 24;
-                // 24 % 12 still gives Aging0 for January itself.
+                // The start index is the report month plus 11.
                 if (myReportDate.Month == 1)
-                    ProcessMonthAging(myResultDataSet.Tables[MASTERTABLENAME].Rows[x], 23 + 1);
+                    ProcessMonthAging(myResultDataSet.Tables[MASTERTABLENAME].Rows[x], 11 + 1);
                 else if (myReportDate.Month == 2)
                     ProcessMonthAging(myResultDataSet.Tables[MASTERTABLENAME].Rows[x], 12 + 1);
                 else if (myReportDate.Month == 3)
