@@ -1375,7 +1375,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
             else
             {
                 // Local variant. Each knock-off is grouped so its detail rows sum to one local
-                // amount. The first six parts also group by KnockOffKey, which keeps two
+                // amount. Every part also groups by KnockOffKey, which keeps two
                 // knock-offs of equal amount apart.
                 sqlRCHQOut = @"SELECT A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate AS LocalCurrencyRate, DocType = 'OR', A.DocKey, A.DocKey AS SourceDocKey, -B.Amount AS Amount, -B.Amount AS BalanceCF, " +
                                  @"-SUM(ISNULL(D.LocalPaymentAmt, 0)) AS LocalAmount, " + 
@@ -1446,7 +1446,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
                                  @"INNER JOIN ARRefundKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey " +
                                  @"INNER JOIN Debtor ON A.DebtorCode = Debtor.AccNo " +
                                  @"WHERE A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND ((C.DocDate < @FromDate AND B.GainLossDate <= @ToDate) OR B.GainLossDate > @ToDate) " + cmTableWhereSqlForPMTRCHQExcDateRange +
-                                 @"GROUP BY A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate, A.DocKey, B.Amount " +
+                                 @"GROUP BY A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate, A.DocKey, B.KnockOffKey, B.Amount " +
                  @"UNION ALL SELECT A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate AS LocalCurrencyRate, DocType = 'RF', A.DocKey, A.DocKey AS SourceDocKey, B.Amount AS Amount, B.Amount AS BalanceCF, " +
                                  @"SUM(ISNULL(D.LocalRefundAmt, 0)) AS LocalAmount, " + 
                                  @"SUM(ISNULL(D.LocalRefundAmt, 0)) AS LocalBalanceCF " +
@@ -1456,7 +1456,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
                                  @"INNER JOIN ARRefundKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey " +
                                  @"INNER JOIN Debtor ON A.DebtorCode = Debtor.AccNo " +
                                  @"WHERE A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND ((C.DocDate < @FromDate AND B.GainLossDate <= @ToDate) OR B.GainLossDate > @ToDate) " + cmTableWhereSqlForPMTRCHQExcDateRange +
-                                 @"GROUP BY A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate, A.DocKey, B.Amount " +
+                                 @"GROUP BY A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate, A.DocKey, B.KnockOffKey, B.Amount " +
                  @"UNION ALL SELECT A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate AS LocalCurrencyRate, DocType = 'OR', A.DocKey, A.DocKey AS SourceDocKey, -B.Amount AS Amount, -B.Amount AS BalanceCF, " +
                                  @"-SUM(ISNULL(D.LocalPaymentAmt, 0)) AS LocalAmount, " + 
                                  @"-SUM(ISNULL(D.LocalPaymentAmt, 0)) AS LocalBalanceCF " +
@@ -1466,7 +1466,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
                                  @"INNER JOIN ARPaymentKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey " +
                                  @"INNER JOIN Debtor ON A.DebtorCode = Debtor.AccNo " +
                                  @"WHERE A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND B.GainLossDate > @ToDate " + cmTableWhereSqlForPMTRCHQExcDateRange +
-                                 @"GROUP BY A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate, A.DocKey, B.Amount " +
+                                 @"GROUP BY A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate, A.DocKey, B.KnockOffKey, B.Amount " +
                  @"UNION ALL SELECT A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate AS LocalCurrencyRate, DocType = 'OR', A.DocKey, A.DocKey AS SourceDocKey, -B.Amount AS Amount, -B.Amount AS BalanceCF, " +
                                  @"-SUM(ISNULL(D.LocalPaymentAmt, 0)) AS LocalAmount, " + 
                                  @"-SUM(ISNULL(D.LocalPaymentAmt, 0)) AS LocalBalanceCF " +
@@ -1476,7 +1476,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
                                  @"INNER JOIN ARPaymentKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey " +
                                  @"INNER JOIN Debtor ON A.DebtorCode = Debtor.AccNo " +
                                  @"WHERE A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND B.GainLossDate > @ToDate " + cmTableWhereSqlForPMTRCHQExcDateRange +
-                                 @"GROUP BY A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate, A.DocKey, B.Amount " +
+                                 @"GROUP BY A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.ToHomeRate, A.DocKey, B.KnockOffKey, B.Amount " +
                  @"UNION ALL SELECT A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.CurrencyRate AS LocalCurrencyRate, DocType = 'CN', A.DocKey, A.DocKey AS SourceDocKey, -B.Amount AS Amount, -B.Amount AS BalanceCF, " +
                                  @"-SUM(ISNULL(D.LocalCNAmt, 0)) AS LocalAmount, " + 
                                  @"-SUM(ISNULL(D.LocalCNAmt, 0)) AS LocalBalanceCF " +
@@ -1486,7 +1486,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
                                  @"INNER JOIN ARCNKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey " +
                                  @"INNER JOIN Debtor ON A.DebtorCode = Debtor.AccNo " +
                                  @"WHERE A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND B.GainLossDate > @ToDate " + cmTableWhereSqlForPMTRCHQExcDateRange +
-                                 @"GROUP BY A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.CurrencyRate, A.DocKey, B.Amount " +
+                                 @"GROUP BY A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.CurrencyRate, A.DocKey, B.KnockOffKey, B.Amount " +
                  @"UNION ALL SELECT A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.CurrencyRate AS LocalCurrencyRate, DocType = 'CN', A.DocKey, A.DocKey AS SourceDocKey, -B.Amount AS Amount, -B.Amount AS BalanceCF, " +
                                  @"-SUM(ISNULL(D.LocalCNAmt, 0)) AS LocalAmount, " + 
                                  @"-SUM(ISNULL(D.LocalCNAmt, 0)) AS LocalBalanceCF " +
@@ -1496,7 +1496,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
                                  @"INNER JOIN ARCNKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey " +
                                  @"INNER JOIN Debtor ON A.DebtorCode = Debtor.AccNo " +
                                  @"WHERE A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND B.GainLossDate > @ToDate " + cmTableWhereSqlForPMTRCHQExcDateRange +
-                                 @"GROUP BY A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.CurrencyRate, A.DocKey, B.Amount " +
+                                 @"GROUP BY A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.CurrencyRate, A.DocKey, B.KnockOffKey, B.Amount " +
                  @"UNION ALL SELECT A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.CurrencyRate AS LocalCurrencyRate, DocType = 'CON', A.DocKey, A.DocKey AS SourceDocKey, -B.Amount AS Amount, -B.Amount AS BalanceCF, " +
                                  @"-SUM(ISNULL(D.LocalContraAmt, 0)) AS LocalAmount, " + 
                                  @"-SUM(ISNULL(D.LocalContraAmt, 0)) AS LocalBalanceCF " +
@@ -1506,7 +1506,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
                                  @"INNER JOIN ARContraKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey " +
                                  @"INNER JOIN Debtor ON A.DebtorCode = Debtor.AccNo " +
                                  @"WHERE A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND B.GainLossDate > @ToDate " + cmTableWhereSqlForPMTRCHQExcDateRange +
-                                 @"GROUP BY A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.CurrencyRate, A.DocKey, B.Amount " +
+                                 @"GROUP BY A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.CurrencyRate, A.DocKey, B.KnockOffKey, B.Amount " +
                  @"UNION ALL SELECT A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.CurrencyRate AS LocalCurrencyRate, DocType = 'CON', A.DocKey, A.DocKey AS SourceDocKey, -B.Amount AS Amount, -B.Amount AS BalanceCF, " +
                                  @"-SUM(ISNULL(D.LocalContraAmt, 0)) AS LocalAmount, " + 
                                  @"-SUM(ISNULL(D.LocalContraAmt, 0)) AS LocalBalanceCF " +
@@ -1516,7 +1516,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
                                  @"INNER JOIN ARContraKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey " +
                                  @"INNER JOIN Debtor ON A.DebtorCode = Debtor.AccNo " +
                                  @"WHERE A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND B.GainLossDate > @ToDate " + cmTableWhereSqlForPMTRCHQExcDateRange +
-                                 @"GROUP BY A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.CurrencyRate, A.DocKey, B.Amount ";
+                                 @"GROUP BY A.DebtorCode, A.Description, A.DocNo, A.DocDate, A.CurrencyRate, A.DocKey, B.KnockOffKey, B.Amount ";
             }
             #endregion
             
