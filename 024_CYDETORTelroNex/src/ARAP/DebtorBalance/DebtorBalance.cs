@@ -169,7 +169,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance {
             myDsDebtorBalance.Relations.Add("BalanceDetailRelation", parentColumn, childColumn);
 
             // When the user picks the rate, InLocalCurrency already added these columns to the
-            // summary and balance tables. Adding them again would throw a duplicate column error,
+            // summary, balance and detail tables. Adding them again would throw a duplicate column error,
             // so they are added here only for the other methods.
             if (myMultiCurrencyMethod != CYDETOR.TelroNex.ARAP.Report.MultiCurrencyMethod.LocalCurrencyByUser) {
                 AddColumn("LocalCurrencySymbol", "System.String", true, myGeneralSetting.LocalCurrencySymbol, BALANCEMAINTABLENAME);
@@ -251,9 +251,13 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance {
             AddColumn("LocalCurrentBalance", "System.Decimal", true, 0.0m, SUMMARYTABLENAME);
             AddColumn("LocalBalanceCF", "System.Decimal", true, 0.0m, SUMMARYTABLENAME);
 
+            AddColumn("LocalCurrencySymbol", "System.String", true, myGeneralSetting.LocalCurrencySymbol, BALANCEMAINTABLENAME);
+            AddColumn("LocalCurrencyCode", "System.String", true, myGeneralSetting.LocalCurrencyCode, BALANCEMAINTABLENAME);
             AddColumn("LocalAmount", "System.Decimal", true, BALANCEMAINTABLENAME);
             AddColumn("LocalBalanceCF", "System.Decimal", true, BALANCEMAINTABLENAME);
 
+            AddColumn("LocalCurrencySymbol", "System.String", true, myGeneralSetting.LocalCurrencySymbol, DETAILTABLENAME);
+            AddColumn("LocalCurrencyCode", "System.String", true, myGeneralSetting.LocalCurrencyCode, DETAILTABLENAME);
             AddColumn("LocalAmount", "System.Decimal", true, DETAILTABLENAME);
 
             for (int i = 0; i < dtblLocalCurrency.Rows.Count; i++) {
