@@ -18,14 +18,17 @@ namespace CYDETOR.TelroNex.ARAP
         {
             InitializeComponent();
 
-            try
+            this.Load += delegate
             {
-                LoadRecords();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "ERROR");
-            }
+                try
+                {
+                    LoadRecords();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "ERROR");
+                }
+            };
         }
 
         /// <summary>
@@ -37,9 +40,15 @@ namespace CYDETOR.TelroNex.ARAP
             // The update bracket makes the data source swap and refresh redraw the grid once
             // instead of per change.
             gctrAging.BeginUpdate();
-            gctrAging.DataSource = this.DebtorAgingFormStuffs.debtorAgingQuery.DataSource;
-            gctrAging.Refresh();
-            gctrAging.EndUpdate();
+            try
+            {
+                gctrAging.DataSource = this.DebtorAgingFormStuffs.debtorAgingQuery.DataSource;
+                gctrAging.Refresh();
+            }
+            finally
+            {
+                gctrAging.EndUpdate();
+            }
         }
 
         private void gvDetail_RowCellStyle(object sender, DevExpress.XtraGrid.Views.Grid.RowCellStyleEventArgs e)
@@ -55,8 +64,8 @@ namespace CYDETOR.TelroNex.ARAP
             // coordinates before hit-testing.
             DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo Hit = this.gvDetail.CalcHitInfo(gvDetail.GridControl.PointToClient(MousePosition));		// Find Grid hit
 
-            // Double-clicks that hit no column are ignored.
-            if (Hit.Column != null)
+            // Double-clicks that hit no row cell are ignored.
+            if (Hit.InRowCell)
             {
                 int intRow = gvDetail.FocusedRowHandle;
                 string invoiceNo = gvDetail.GetRowCellValue(intRow, "DocNo").ToString();
