@@ -463,10 +463,9 @@ namespace CYDETOR.TelroNex.ARAP
 			decimal outstanding = 0m;
 			
 			// The running balance accumulates in display order, so it is rebuilt after every sort.
-			// The detail view is the one under the focused master row, reached through the
-			// relation named "MasterDetailRelation". Example: Outstanding values 100, -30 and 50
-			// give balances of 100, 70 and 120.
-			ColumnView childGridView = (ColumnView) this.gvMaster.GetDetailView(this.gvMaster.FocusedRowHandle, gvMaster.GetRelationIndex(this.gvMaster.FocusedRowHandle, "MasterDetailRelation"));
+			// The detail view is the one that raised the event. Example: Outstanding values 100,
+			// -30 and 50 give balances of 100, 70 and 120.
+			ColumnView childGridView = (ColumnView) sender;
 			childGridView.BeginUpdate();
 			try 
 			{
@@ -504,7 +503,7 @@ namespace CYDETOR.TelroNex.ARAP
                 object docDate2 = gridView.GetRowCellValue(e.RowHandle, gridView.Columns["DocDate2"]);
                 
                 // A row missing either date is left in the normal style.
-                if (docDate != null && docDate2 != null)
+                if (docDate is DateTime && docDate2 is DateTime)
                 {
                     if (((DateTime)docDate).CompareTo((DateTime)docDate2) != 0)
                     {
