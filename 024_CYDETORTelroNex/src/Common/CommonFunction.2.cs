@@ -321,11 +321,9 @@ namespace CYDETOR.TelroNex.Common
                         DataRow existingTaxRate = taxRateDataTable.Rows.Find(new object[] { checkDocKey, taxKey, tableTaxRate });
                         if (existingTaxRate == null)
                         {
-                            // The break leaves the whole detail loop, not just this row. Any rows
-                            // that come after the first document with an eleventh code and rate
-                            // pair are never added, and that includes rows for later documents.
+                            // Only this row is skipped; later rows and documents are still added.
                             if (currentIndex >= 10)// MAX 10 tax per document
-                                break;// foreach
+                                continue;// foreach
 
                             usedIndex = currentIndex;
 
@@ -429,11 +427,10 @@ namespace CYDETOR.TelroNex.Common
                                     currentTaxCurrencyRate = Convert.ToDecimal(masterRowArray[0]["ToTaxCurrencyRate"]);
                                 }
 
-                                // currentIndex restarts at 0 even when detail rows already used
-                                // slots for this document. New pairs from the package table can
-                                // therefore be given slot numbers that are already taken. The
-                                // check on the stored pairs only finds pairs that match exactly.
-                                currentIndex = 0;
+                                // currentIndex continues after the slots that detail rows already
+                                // used for this document, so new pairs from the package table get
+                                // free slot numbers.
+                                currentIndex = taxRateDataTable.Select("DocKey = " + checkDocKey).Length;
                                 currentDocKey = checkDocKey;
                                 // The package lines may belong to a document that the detail loop
                                 // already created. Its row is reused here so that the DocKey
@@ -455,7 +452,7 @@ namespace CYDETOR.TelroNex.Common
                             if (existingTaxRate == null)
                             {
                                 if (currentIndex >= 10)// MAX 10 tax per document
-                                    break;// foreach
+                                    continue;// foreach
 
                                 usedIndex = currentIndex;
 
@@ -570,10 +567,9 @@ namespace CYDETOR.TelroNex.Common
                                     decimal taxableAmt = Convert.ToDecimal(masterRow[footerAmtColumn]);
                                     // The footer charges have no local amounts of their own, so
                                     // they are converted with the document's rate. For example, a
-                                    // charge of 100 at rate 1.5 gives 150. The rate is only read
-                                    // again when this is the document's first result row;
-                                    // otherwise the value left over from an earlier document is
-                                    // used.
+                                    // charge of 100 at rate 1.5 gives 150. The rate is read from
+                                    // this masterRow.
+                                    currentTaxCurrencyRate = Convert.ToDecimal(masterRow["ToTaxCurrencyRate"]);
                                     decimal localAmt = taxableAmt * currentTaxCurrencyRate;
                                     decimal tax = Convert.ToDecimal(masterRow[footerTaxColumn]);
                                     decimal localTax = tax * currentTaxCurrencyRate;
@@ -587,9 +583,8 @@ namespace CYDETOR.TelroNex.Common
                                         currentResultRow["TaxCode" + currentIndex] = taxKey + " @ " + (tableTaxRate / 100.0M).ToString(dotFormat);
                                         currentResultRow["TaxRate" + currentIndex] = tableTaxRate;
                                     }
-                                    // currentInclusiveTax still holds the value from the last
-                                    // document touched by the detail or package loops, not from
-                                    // this masterRow. The footer loop never reloads it.
+                                    // currentInclusiveTax is read from this masterRow.
+                                    currentInclusiveTax = Convert.TextToBoolean(masterRow["InclusiveTax"]);
                                     currentResultRow["TaxableAmt" + currentIndex] = Convert.ToDecimal(currentResultRow["TaxableAmt" + currentIndex]) + (currentInclusiveTax ? taxableAmt - tax : taxableAmt);
                                     currentResultRow["LocalTaxableAmt" + currentIndex] = Convert.ToDecimal(currentResultRow["LocalTaxableAmt" + currentIndex]) + (currentInclusiveTax ? localAmt - localTax : localAmt);
                                     currentResultRow["Tax" + currentIndex] = Convert.ToDecimal(currentResultRow["Tax" + currentIndex]) + tax;
