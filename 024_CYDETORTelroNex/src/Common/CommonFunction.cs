@@ -290,7 +290,7 @@ namespace CYDETOR.TelroNex.Common
                             // eleventh group is written.
                             if (taxGroupCount >= 10)
                             {
-                                break;
+                                continue;
                             }
 
                             j = taxGroupCount;
@@ -406,7 +406,7 @@ namespace CYDETOR.TelroNex.Common
                                     isInclusiveTax = CYDETOR.Data.Convert.TextToBoolean(masterRows[0]["InclusiveTax"]);
                                     toTaxCurrencyRate = CYDETOR.Data.Convert.ToDecimal(masterRows[0]["ToTaxCurrencyRate"]);
                                 }
-                                taxGroupCount = 0;
+                                taxGroupCount = taxGroupTable.Select("DocKey = " + docKey).Length;
                                 curDocKey = docKey;
 
                                 // The document may already have a summary row from its detail
@@ -427,7 +427,7 @@ namespace CYDETOR.TelroNex.Common
                             {
                                 if (taxGroupCount >= 10)
                                 {
-                                    break;
+                                    continue;
                                 }
 
                                 j = taxGroupCount;
@@ -513,6 +513,8 @@ namespace CYDETOR.TelroNex.Common
 
                                     // A footer charge may belong to a document with no taxed
                                     // lines, so its summary row is created here when missing.
+                                    isInclusiveTax = CYDETOR.Data.Convert.TextToBoolean(masterRow["InclusiveTax"]);
+                                    toTaxCurrencyRate = CYDETOR.Data.Convert.ToDecimal(masterRow["ToTaxCurrencyRate"]);
                                     row = summaryTable.Rows.Find(docKey);
                                     if (row == null)
                                     {
