@@ -90,7 +90,7 @@ namespace CYDETOR.TelroNex.CommonForms
 		{
 			if (!myMouseDownHelper.IsLeftMouseDown)
 				return;
-			if (GridViewUtils.GetGridHitInfo((GridView)sender).InRow)
+			if (GridViewUtils.GetGridHitInfo((GridView)sender).InRow && gridView1.IsDataRow(gridView1.FocusedRowHandle))
 			{
 				if (CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(myDBSetting).AccessRight.IsAccessible("SYS_BHV_DRILLDOWN"))
 				{
