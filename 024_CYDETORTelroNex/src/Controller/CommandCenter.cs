@@ -821,6 +821,14 @@ namespace CYDETOR.TelroNex.Controller
             }
         }
 
+        static public void AddressMaintenance()
+        {
+            if (myAddressMaintenance != null)
+            {
+                myAddressMaintenance();
+            }
+        }
+
         static public void CurrencyMaintenance()
         {
             if (myCurrencyMaintenance != null)
