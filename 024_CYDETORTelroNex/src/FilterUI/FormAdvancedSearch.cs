@@ -952,6 +952,10 @@ namespace CYDETOR.TelroNex.FilterUI {
 					((UCCurrencySelector)ctl).Reset();
 				}else if (ctl is UCDateSelector) {
 					((UCDateSelector)ctl).Reset();
+				}else if (ctl is UCTimeSelector) {
+					((UCTimeSelector)ctl).Reset();
+				}else if (ctl is UCDateTimeSelector) {
+					((UCDateTimeSelector)ctl).Reset();
 				}else if (ctl is UCDebtorSelector) {
 					((UCDebtorSelector)ctl).Reset();
 				}else if (ctl is UCAllDepartmentsSelector) {
@@ -963,7 +967,9 @@ namespace CYDETOR.TelroNex.FilterUI {
 				}else if (ctl is UCItemSelector) {
 					((UCItemSelector)ctl).Reset();
 				}else if (ctl is UCLocationSelector) {
-					((UCLocationSelector)ctl).Reset();
+					if (!this.myFilterByLocation) {
+						((UCLocationSelector)ctl).Reset();
+					}
 				}else if (ctl is UCNumberSearchEditor) {
 					((UCNumberSearchEditor)ctl).Reset();
 				} else if (ctl is UCAllProjectsSelector) {
