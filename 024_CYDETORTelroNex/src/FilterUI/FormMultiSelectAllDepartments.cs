@@ -130,7 +130,7 @@ namespace CYDETOR.TelroNex.FilterUI
       this.myDataTable.BeginLoadData();
       // Iterates DefaultView, so only rows that pass the current RowFilter are changed.
       DataView view = this.myDataTable.DefaultView;
-      for (int i = 0; i < view.Count; i++)
+      for (int i = view.Count - 1; i >= 0; i--)
       {
         if (CYDETOR.Data.Convert.ToBoolean(view[i]["Check"]))
           view[i]["Check"] = false;
@@ -145,7 +145,7 @@ namespace CYDETOR.TelroNex.FilterUI
       this.treeList1.BeginUpdate();
       this.myDataTable.BeginLoadData();
       DataView view = this.myDataTable.DefaultView;
-      for (int i = 0; i < view.Count; i++)
+      for (int i = view.Count - 1; i >= 0; i--)
       {
         if (!CYDETOR.Data.Convert.ToBoolean(view[i]["Check"]))
           view[i]["Check"] = true;
