@@ -89,12 +89,12 @@ namespace CYDETOR.TelroNex.FilterUI.POSFilterUI
                  // and shared by every clause below.
                  IDbDataParameter param = cmd.CreateParameter();
                  param.ParameterName = "@From";
-                 param.Value = myFrom;
+                 param.Value = myFrom ?? DBNull.Value;
                  cmd.Parameters.Add(param);
 
                  param = cmd.CreateParameter();
                  param.ParameterName = "@To";
-                 param.Value = myTo;
+                 param.Value = myTo ?? DBNull.Value;
                  cmd.Parameters.Add(param);
             }
 
