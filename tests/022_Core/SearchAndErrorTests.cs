@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using CYDETOR.Data;
+using CYDETOR.TelroNex.FilterUI.POSFilterUI;
 using CYDETOR.TelroNex.SearchFilter;
 using Xunit;
 
@@ -58,6 +59,20 @@ namespace Tests.Core
 			SearchCriteria criteria = new SearchCriteria();
 			criteria.Add(item);
 			Assert.Equal("A1,,B2", criteria.BuildSearchCriteriaTable().Rows[0]["MultiSelectList"]);
+		}
+
+		[Fact]
+		public void ALoadedBirthdayRangeKeepsItsUpperDay()
+		{
+			// Day 10 sorts before 9 as text; the From editor's handler pulls an empty To up to From.
+			DOBFilter filter = new DOBFilter("M", "DOB", "Birthday");
+			filter.Type = DOBFilterType.ByDay;
+			filter.From = "9";
+			filter.To = "10";
+			using (UCDateOfBirthSelector selector = new UCDateOfBirthSelector())
+				selector.Initialize(filter);
+			Assert.Equal("9", filter.From);
+			Assert.Equal("10", filter.To);
 		}
 	}
 

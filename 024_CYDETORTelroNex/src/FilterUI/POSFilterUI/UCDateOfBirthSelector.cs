@@ -79,6 +79,7 @@ namespace CYDETOR.TelroNex.FilterUI.POSFilterUI
             {
                 // Store filter
                 this.myFilter = filter;
+                var loadedTo = this.myFilter.To;
 
                 // Initialize Option
                 if (this.myFilter.Type == DOBFilterType.None)
@@ -91,7 +92,7 @@ namespace CYDETOR.TelroNex.FilterUI.POSFilterUI
                     // For ByDate, both From and To must hold DateTime values, since unboxing a
                     // null here throws.
                     this.dateEdtFromDate.DateTime = (DateTime)this.myFilter.From;
-                    this.dateEdtToDate.DateTime = (DateTime)this.myFilter.To;
+                    this.dateEdtToDate.DateTime = (DateTime)loadedTo;
                 }
                 else if (this.myFilter.Type == DOBFilterType.ByDayMonth)
                 {
@@ -100,8 +101,8 @@ namespace CYDETOR.TelroNex.FilterUI.POSFilterUI
                     // edited.
                     this.txtEdtFromDayMonth.Text = this.myFilter.From != null
                         ? ((DateTime)this.myFilter.From).ToString("dd/MM") : null;
-                    this.txtEdtToDayMonth.Text = this.myFilter.To != null
-                        ? ((DateTime)this.myFilter.To).ToString("dd/MM") : null;
+                    this.txtEdtToDayMonth.Text = loadedTo != null
+                        ? ((DateTime)loadedTo).ToString("dd/MM") : null;
                 }
                 else
                 {
@@ -113,19 +114,19 @@ namespace CYDETOR.TelroNex.FilterUI.POSFilterUI
                     {
                         this.comboBoxEditOption.SelectedIndex = 1;
                         this.cbEdtFrom.SelectedItem = this.myFilter.From;
-                        this.cbEdtTo.SelectedItem = this.myFilter.To;
+                        this.cbEdtTo.SelectedItem = loadedTo;
                     }
                     else if (this.myFilter.Type == DOBFilterType.ByMonth)
                     {
                         this.comboBoxEditOption.SelectedIndex = 2;
                         this.cbEdtFrom.SelectedItem = this.myFilter.From;
-                        this.cbEdtTo.SelectedItem = this.myFilter.To;
+                        this.cbEdtTo.SelectedItem = loadedTo;
                     }
                     else if (this.myFilter.Type == DOBFilterType.ByAge)
                     {
                         this.comboBoxEditOption.SelectedIndex = 5;
                         this.cbEdtFrom.SelectedItem = this.myFilter.From;
-                        this.cbEdtTo.SelectedItem = this.myFilter.To;
+                        this.cbEdtTo.SelectedItem = loadedTo;
                     }
                 }
 
@@ -301,12 +302,11 @@ namespace CYDETOR.TelroNex.FilterUI.POSFilterUI
                 return;
             }
 
-            // Keeps To no lower than From by pulling To up when it is empty or sorts before From.
+            // Keeps To no lower than From by pulling To up when it is empty or is lower than From.
             // Setting it fires the To handler, which then finds no conflict, so the two do not
             // bounce.
-            if (this.cbEdtTo.SelectedItem == null || (String.Compare(
-                this.cbEdtTo.SelectedItem.ToString(), this.cbEdtFrom.SelectedItem.ToString(),
-                StringComparison.OrdinalIgnoreCase) < 0))
+            if (this.cbEdtTo.SelectedItem == null || Convert.ToInt32(
+                this.cbEdtTo.SelectedItem) < Convert.ToInt32(this.cbEdtFrom.SelectedItem))
             {
                 this.cbEdtTo.SelectedItem = this.cbEdtFrom.SelectedItem;
             }
@@ -326,9 +326,8 @@ namespace CYDETOR.TelroNex.FilterUI.POSFilterUI
                 return;
             }
 
-            if (this.cbEdtFrom.SelectedItem == null || (String.Compare(
-                this.cbEdtTo.SelectedItem.ToString(), this.cbEdtFrom.SelectedItem.ToString(),
-                StringComparison.OrdinalIgnoreCase) < 0))
+            if (this.cbEdtFrom.SelectedItem == null || Convert.ToInt32(
+                this.cbEdtTo.SelectedItem) < Convert.ToInt32(this.cbEdtFrom.SelectedItem))
             {
                 // Mirrors the From handler and pushes From down to To.
                 this.cbEdtFrom.SelectedItem = this.cbEdtTo.SelectedItem;
