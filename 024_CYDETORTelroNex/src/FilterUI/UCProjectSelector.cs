@@ -261,7 +261,7 @@ namespace CYDETOR.TelroNex.FilterUI {
                 resources.GetString("comboBoxEditOption.Properties.Items"),
                 resources.GetString("comboBoxEditOption.Properties.Items1"),
                 resources.GetString("comboBoxEditOption.Properties.Items2")});
-            this.comboBoxEditOption.Properties.TextEditStyle = TextEditStyles.HideTextEditor;
+            this.comboBoxEditOption.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
             this.comboBoxEditOption.EditValueChanged += new EventHandler(this.comboBoxEditOption_EditValueChanged);
             // 
             // lblMultiSelect
