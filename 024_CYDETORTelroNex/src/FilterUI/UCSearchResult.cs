@@ -360,6 +360,9 @@ namespace CYDETOR.TelroNex.FilterUI
             bool isBoolField = false;
             if (dataTable != null)
             {
+                if (dataTable.Columns[mySelectableColumnName] == null)
+                    return;
+
                 if (dataTable.Columns[mySelectableColumnName].DataType == System.Type.GetType("System.Boolean"))
                 {
                     isBoolField = true;
