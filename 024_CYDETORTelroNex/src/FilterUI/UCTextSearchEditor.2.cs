@@ -206,12 +206,12 @@ namespace CYDETOR.TelroNex.FilterUI
 			int selectedIndex = comboBoxEditOption.SelectedIndex;
 
 			// The value panel is hidden for All (0), Missing (8) and NotMissing (9), which need no
-			// value. Only InRange (12) shows the second box and the label between them.
+			// value. Only NotInRange (7) and InRange (12) show the second box and the label between them.
 			panel1.Visible = (selectedIndex > 0 && 
 				selectedIndex != 8 && 
 				selectedIndex != 9);
-			lblAnd.Visible = selectedIndex == 12;
-			textEditTo.Visible = selectedIndex == 12;
+			lblAnd.Visible = selectedIndex == 12 || selectedIndex == 7;
+			textEditTo.Visible = selectedIndex == 12 || selectedIndex == 7;
 
 			if (comboBoxEditOption.SelectedIndex == 0) {
 				mySearch.Type = CYDETOR.TelroNex.SearchFilter.TextSearchType.All;
