@@ -778,6 +778,7 @@ namespace CYDETOR.TelroNex.GL.AccountBalanceInquiry
 			resources.ApplyResources(this.barBtnViewSourceDocument, "barBtnViewSourceDocument");
 			this.barBtnViewSourceDocument.Id = 0;
 			this.barBtnViewSourceDocument.Name = "barBtnViewSourceDocument";
+			this.barBtnViewSourceDocument.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barBtnViewSourceDocument_ItemClick);
 			// 
 			// barManager1
 			// 
@@ -789,6 +790,8 @@ namespace CYDETOR.TelroNex.GL.AccountBalanceInquiry
 			this.barManager1.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
 				this.barBtnViewSourceDocument});
 			this.barManager1.MaxItemId = 1;
+			this.barManager1.SetPopupContextMenu(this.gridControl1, this.popupMenu1);
+			this.barManager1.QueryShowPopupMenu += new DevExpress.XtraBars.QueryShowPopupMenuEventHandler(this.barManager1_QueryShowPopupMenu);
 			// 
 			// barDockControlTop
 			// 
