@@ -273,9 +273,13 @@ namespace CYDETOR.TelroNex.GL.BankBook
         /// </summary>
         private void barBtnViewSourceDocument_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            GoToDocument();
-            GoToDocumentPDChequeIssued();
-            GoToDocumentPDChequeReceived();
+            ColumnView view = (ColumnView)gctrReport.FocusedView;
+            if (view.LevelName == "PDChequeReceivedDetail")
+                GoToDocumentPDChequeReceived();
+            else if (view.IsDetailView)
+                GoToDocumentPDChequeIssued();
+            else
+                GoToDocument();
         }
     }
 }

@@ -46,6 +46,9 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The pattern view a detail view was made from; null for a view made directly.</summary>
         public BaseView SourceView { get; internal set; }
 
+        /// <summary>The relation (level) name a detail view shows; empty for a grid's main view.</summary>
+        public string LevelName { get; internal set; } = string.Empty;
+
         public bool IsDetailView
         {
             get { return ParentView != null; }

@@ -425,6 +425,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             detail.ParentView = this;
             detail.SourceRowHandle = rowHandle;
             detail.SourceView = template;
+            detail.LevelName = relation.RelationName;
             detail.Name = template != null ? template.Name : relation.RelationName;
             ColumnView columnTemplate = template as ColumnView;
             ColumnView columnDetail = detail as ColumnView;
