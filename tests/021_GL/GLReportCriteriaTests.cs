@@ -1,6 +1,7 @@
 using System;
 using CYDETOR.TelroNex.GL.AuditTrailListing;
 using CYDETOR.TelroNex.GL.BankBook;
+using CYDETOR.TelroNex.GL.Ledger;
 using CYDETOR.TelroNex.GL.ReturnedChequeListing;
 using CYDETOR.TelroNex.GL.SalesAgentExpenses;
 using CYDETOR.TelroNex.GL.TaxTransListing;
@@ -74,6 +75,21 @@ namespace Tests.GL
 			criteria.ToDate = new DateTime(2024, 5, 31, 14, 30, 0);
 			Assert.Equal(new DateTime(2024, 5, 31), criteria.ToDate);
 			Assert.Contains("Report Date: " + new DateTime(2024, 5, 31).ToLongDateString(), criteria.Filters());
+		}
+
+		[Fact]
+		public void TheLedgerTakesThePublicCriteriasLedgerTypeAndStatesALostControlAccountFilter()
+		{
+			CYDETOR.Data.DBSetting book = Tests.Core.OfflineBook.Create("Ledger");
+			LedgerCriteria given = new LedgerCriteria();
+			given.LedgerType = LedgerType.DebtorLedger;
+			InternalLedgerCriteria criteria = new InternalLedgerCriteria(book);
+			criteria.AssignFrom(given);
+			criteria.ControlAccountFilter = null;                            // as settings saved before the filter existed come back
+			InternalLedgerCriteria expected = new InternalLedgerCriteria(book);
+			expected.LedgerType = LedgerType.DebtorLedger;
+
+			Assert.Equal(expected.ReadableTextArray, criteria.ReadableTextArray);
 		}
 
 		[Fact]

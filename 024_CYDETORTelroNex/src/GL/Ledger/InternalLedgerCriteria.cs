@@ -74,13 +74,14 @@ namespace CYDETOR.TelroNex.GL.Ledger
         /// <summary>
         /// Copies a public LedgerCriteria into this instance. The filters are copied into the
         /// existing Filter objects with AssignFrom, not replaced, so references already held to
-        /// them stay valid. A null criteria throws NullReferenceException. LedgerType, ShowCriteria
+        /// them stay valid. A null criteria throws NullReferenceException. ShowCriteria
         /// and StartNewPageForNewAccount are not copied here and keep their current values.
         /// </summary>
         public void AssignFrom(LedgerCriteria criteria)
         {
             myFromDate = criteria.FromDate;
             myToDate = criteria.ToDate;
+            myLedgerType = criteria.LedgerType;
             myAccountFilter.AssignFrom(criteria.AccountFilter);
             myControlAccountFilter.AssignFrom(criteria.ControlAccountFilter);
             myProjectFilter.AssignFrom(criteria.ProjectFilter);
@@ -277,7 +278,7 @@ namespace CYDETOR.TelroNex.GL.Ledger
                 string readableText = myAccountFilter.BuildReadableText(false);
                 if (readableText.Length > 0) options.Add(readableText);
 
-                readableText = myControlAccountFilter.BuildReadableText(false);
+                readableText = ControlAccountFilter.BuildReadableText(false);
                 if (readableText.Length > 0) options.Add(readableText);
 
                 // The Show Project yes/no line is always added. The project filter text is added
