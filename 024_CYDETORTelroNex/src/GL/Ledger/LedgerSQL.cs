@@ -79,9 +79,8 @@ namespace CYDETOR.TelroNex.GL.Ledger
             {
                 DateTime lastDateOfPreviousYear = fiscalYear.ActualDataStartDate.AddDays(-1);
 
-                //Only when the period of criteria is within the previous year
-                if ((criteria.ToDate >= fiscalYear.FiscalYearStartDate && criteria.ToDate <= lastDateOfPreviousYear) ||
-                    (criteria.FromDate >= fiscalYear.FiscalYearStartDate && criteria.FromDate <= lastDateOfPreviousYear))
+                //Only when the period of criteria overlaps the previous year
+                if (criteria.ToDate >= fiscalYear.FiscalYearStartDate && criteria.FromDate <= lastDateOfPreviousYear)
                 {
                     InquireYTDBalance(criteria);
                 }
@@ -263,10 +262,10 @@ namespace CYDETOR.TelroNex.GL.Ledger
                 toDate = fiscalYear.ActualDataStartDate.AddDays(-1);
             }
 
-            // fromDate is moved to the next month only if it is earlier than the first of its own
+            // fromDate is moved to the next month only if it is later than the first of its own
             // month.
             DateTime monthStart = new DateTime(fromDate.Year, fromDate.Month, 1);
-            if (fromDate.CompareTo(monthStart) < 0)
+            if (fromDate.CompareTo(monthStart) > 0)
             {
                 fromDate = monthStart.AddMonths(1);
             }
