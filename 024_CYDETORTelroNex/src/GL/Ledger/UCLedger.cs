@@ -104,7 +104,8 @@ namespace CYDETOR.TelroNex.GL.Ledger {
 			// Dates are compared by day only, so a new time of day alone does not trigger a new
 			// inquiry; forceReInquiry bypasses this check.
 			if (accNo == myAccNo && myFromDate.Date == newFromDate.Date && myToDate.Date == newToDate.Date && !forceReInquiry
-				&& myIsShowDesc == isShowDesc && myIsShowDEAccDesc == isShowDEAccDesc && myAddProfitToRetainedEarning == addProfitToRetainedEarning) {
+				&& myIsShowDesc == isShowDesc && myIsShowDEAccDesc == isShowDEAccDesc && myAddProfitToRetainedEarning == addProfitToRetainedEarning
+				&& myIsShowRefNo2 == isShowRefNo2 && myIsShowProject == isShowProject && myIsShowDept == isShowDept) {
 				return;
 			}
 			myAccNo = accNo;
