@@ -18,9 +18,9 @@ namespace CYDETOR.TelroNex.Inquiry {
         s = "SELECT A.ItemCode, A.BatchNo, C.Location, A.Description, A.ManufacturedDate, A.ExpiryDate, A.LastSaleDate, B.UOM, B.Rate, SUM(C.BalQty) AS BatchQty, B.Rate * SUM(C.BalQty) AS SmallestBatchQty FROM ItemBatch A, ItemUOM B, ItemBatchBalQty C WHERE A.ItemCode=B.ItemCode AND B.ItemCode=C.ItemCode AND B.UOM=C.UOM AND A.BatchNo=C.BatchNo AND A.ItemCode = @ItemCode {0} GROUP BY A.ItemCode, A.BatchNo, C.Location, A.Description, A.ManufacturedDate, A.ExpiryDate, A.LastSaleDate, B.UOM, B.Rate ORDER BY A.BatchNo, C.Location, B.Rate ";
       } else {
         // Base-UOM mode converts every UOM balance to the smallest unit and labels the row with
-        // the base UOM D. The result still groups by B.Rate, so one batch and location can produce
-        // several rows, one per source UOM rate.
-        s = "SELECT A.ItemCode, A.BatchNo, C.Location, A.Description, A.ManufacturedDate, A.ExpiryDate, A.LastSaleDate, D.UOM, B.Rate, B.Rate * SUM(C.BalQty) AS BatchQty, B.Rate * SUM(C.BalQty) AS SmallestBatchQty FROM ItemBatch A, Item, ItemUOM B, ItemBatchBalQty C, ItemUOM D WHERE A.ItemCode = Item.ItemCode AND A.ItemCode=B.ItemCode AND B.ItemCode=C.ItemCode AND B.UOM=C.UOM AND A.BatchNo=C.BatchNo AND C.ItemCode=D.ItemCode AND D.UOM = Item.BaseUOM AND A.ItemCode = @ItemCode {0} GROUP BY A.ItemCode, A.BatchNo, C.Location, A.Description, A.ManufacturedDate, A.ExpiryDate, A.LastSaleDate, D.UOM, B.Rate ORDER BY A.BatchNo, C.Location ";
+        // the base UOM D. The converted balances are summed, so each batch and location gives
+        // one row.
+        s = "SELECT A.ItemCode, A.BatchNo, C.Location, A.Description, A.ManufacturedDate, A.ExpiryDate, A.LastSaleDate, D.UOM, D.Rate, SUM(B.Rate * C.BalQty) AS BatchQty, SUM(B.Rate * C.BalQty) AS SmallestBatchQty FROM ItemBatch A, Item, ItemUOM B, ItemBatchBalQty C, ItemUOM D WHERE A.ItemCode = Item.ItemCode AND A.ItemCode=B.ItemCode AND B.ItemCode=C.ItemCode AND B.UOM=C.UOM AND A.BatchNo=C.BatchNo AND C.ItemCode=D.ItemCode AND D.UOM = Item.BaseUOM AND A.ItemCode = @ItemCode {0} GROUP BY A.ItemCode, A.BatchNo, C.Location, A.Description, A.ManufacturedDate, A.ExpiryDate, A.LastSaleDate, D.UOM, D.Rate ORDER BY A.BatchNo, C.Location ";
       }
       if (includeExpiredBatch) {
         s = String.Format(s, "");
