@@ -326,7 +326,7 @@ namespace CYDETOR.TelroNex.Inquiry.UserControls
         {
             // When the flag is false, nothing is written at dispose and earlier saved entries stay
             // as they were.
-            if (myIsSaveSetting == false) return;
+            if (myIsSaveSetting == false || grdLocalCurrency.DataSource == null) return;
 
             // Pending edits are committed so that every row is stored in the Unchanged state.
             myDtblCurrency.AcceptChanges();
