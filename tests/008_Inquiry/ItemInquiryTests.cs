@@ -67,4 +67,25 @@ namespace Tests.Inquiry
 			Assert.Equal(0m, lamp["TotalBalQty"]);
 		}
 	}
+
+	/// <summary>The bank rate grid the aging and balance windows offer: the rates a user keeps between sessions.</summary>
+	public class LocalCurrencyRateTests
+	{
+		[Fact]
+		public void ALocalCurrencyGridNeverLoadedWritesNoRateFileWhenDisposed()
+		{
+			string file = System.IO.Path.Combine(CYDETOR.TelroNex.PersistenceUtil.UserSettingDataPath, "BankSellRate.setting");
+			byte[] kept = System.IO.File.Exists(file) ? System.IO.File.ReadAllBytes(file) : null;
+			System.IO.File.Delete(file);
+			try
+			{
+				new CYDETOR.TelroNex.Inquiry.UserControls.UCLocalCurrency().Dispose();   // Initialize never ran
+				Assert.False(System.IO.File.Exists(file));
+			}
+			finally
+			{
+				if (kept != null) System.IO.File.WriteAllBytes(file, kept);
+			}
+		}
+	}
 }

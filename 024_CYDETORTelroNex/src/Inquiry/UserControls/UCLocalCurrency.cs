@@ -42,7 +42,8 @@ namespace CYDETOR.TelroNex.Inquiry.UserControls
         {
             this.InitializeComponent();
             // Saving is on by default, so disposing the control writes the rates unless a caller
-            // turns it off first.
+            // turns it off first. A grid never bound (Initialize not run or stopped on a data
+            // error) writes nothing.
             this.myIsSaveSetting = true;
             // An empty table keeps SaveSetting and the readable text properties from failing when
             // Initialize never ran or stopped on a data error.
@@ -227,7 +228,7 @@ namespace CYDETOR.TelroNex.Inquiry.UserControls
 
         private void SaveSetting()
         {
-            if (this.myIsSaveSetting)
+            if (this.myIsSaveSetting && this.grdLocalCurrency.DataSource != null)
             {
                 // Changes are accepted so the stored table holds the edited values as its
                 // unchanged rows.
