@@ -257,23 +257,23 @@ namespace CYDETOR.TelroNex.Invoicing.PriceHistory
                 cmd.Parameters.Add(paramToDate);
             }
 
-            // This adds a second @AccNo or @ItemCode parameter when the matching argument above
-            // was also given, so a command would then carry the same parameter name twice.
+            // The filter text uses its own parameter names, so it can be combined with the
+            // account or item argument above without repeating a parameter name.
             if (filterType == FilterType.AccNo && filterString.Length > 0)
             {
-                strAndWhere += "AND IPHist.AccNo = @AccNo ";
+                strAndWhere += "AND IPHist.AccNo = @FilterAccNo ";
 
                 IDbDataParameter paramAccNo = cmd.CreateParameter();
-                paramAccNo.ParameterName = "@AccNo";
+                paramAccNo.ParameterName = "@FilterAccNo";
                 paramAccNo.Value = filterString;
                 cmd.Parameters.Add(paramAccNo);
             }
             else if (filterType == FilterType.Item && filterString.Length > 0)
             {
-                strAndWhere += "AND IPHist.ItemCode = @ItemCode ";
+                strAndWhere += "AND IPHist.ItemCode = @FilterItemCode ";
 
                 IDbDataParameter paramItemCode = cmd.CreateParameter();
-                paramItemCode.ParameterName = "@ItemCode";
+                paramItemCode.ParameterName = "@FilterItemCode";
                 paramItemCode.Value = filterString;
                 cmd.Parameters.Add(paramItemCode);
             }
