@@ -188,9 +188,8 @@ namespace CYDETOR.TelroNex.Invoicing.PriceHistory
                 cmd.Parameters.Add(param);
             }
 
-            // The branch filter is applied only when no UOM is given, so passing a UOM returns
-            // rows from every branch even when showAllBranches is false.
-            if (showAllBranches == false && uom.Length == 0 && branchCode.Length > 0)
+            // The branch filter is applied whenever showAllBranches is false and a branch is given.
+            if (showAllBranches == false && branchCode.Length > 0)
             {
                 where += "AND IPHist.BranchCode = @BranchCode ";
                 IDbDataParameter param = cmd.CreateParameter();
