@@ -1232,6 +1232,7 @@ namespace CYDETOR.TelroNex.Invoicing.PriceHistory
             resources.ApplyResources(this.barchkShowAllBranches, "barchkShowAllBranches");
             this.barchkShowAllBranches.Id = 2;
             this.barchkShowAllBranches.Name = "barchkShowAllBranches";
+            this.barchkShowAllBranches.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.barchkShowAllBranches_CheckedChanged);
             // 
             // popupMenu1
             // 
