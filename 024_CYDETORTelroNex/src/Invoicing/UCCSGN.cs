@@ -166,6 +166,8 @@ namespace CYDETOR.TelroNex.Invoicing
 
 		private void Reload()
 		{
+			if (!IsInitialize)
+				return;
 			try
 			{
 				this.c1.Inquire(myAccNo, myBranchCode, this.myShowAllBranches, this.myShowBatchNo, this.myShowProjNo, this.myShowDeptNo);
@@ -363,7 +365,8 @@ namespace CYDETOR.TelroNex.Invoicing
 		GridHitInfo hitInfo = null;
 		private void gctrCSGN_MouseDown(object sender, MouseEventArgs e)
 		{
-			hitInfo = this.gvCSGN.CalcHitInfo(new Point(e.X, e.Y));
+			GridHitInfo downHitInfo = this.gvCSGN.CalcHitInfo(new Point(e.X, e.Y));
+			hitInfo = downHitInfo.InRow ? downHitInfo : null;
 		}
 
 		private void gctrCSGN_MouseMove(object sender, MouseEventArgs e)
@@ -390,6 +393,8 @@ namespace CYDETOR.TelroNex.Invoicing
 					{
 						//DataRow
 						DataRow dr = gvCSGN.GetDataRow(this.gvCSGN.GetSelectedRows()[i]);
+						if (dr == null)
+							continue;
 						//New Consignments
 						ConsignmentCarrier consignment = new ConsignmentCarrier();
 						consignment.Description = dr["Description"].ToString();
