@@ -167,7 +167,7 @@ namespace CYDETOR.TelroNex.POSFilterUI
 			myFilter.From = this.lookUpEditFrom.EditValue;
 			// This keeps From no greater than To, using case-insensitive display text. To is set
 			// through Text, so it picks the entry with that text.
-			if (this.lookUpEditTo.EditValue == null || String.Compare(this.lookUpEditTo.Text, this.lookUpEditFrom.Text, true) < 0)
+			if (!myInResetFilter && (this.lookUpEditTo.EditValue == null || String.Compare(this.lookUpEditTo.Text, this.lookUpEditFrom.Text, true) < 0))
 				this.lookUpEditTo.Text = this.lookUpEditFrom.Text;
 		}
 
