@@ -79,8 +79,9 @@ namespace CYDETOR.TelroNex.POSFilterUI
                 else
                     comboBoxEditOption.SelectedIndex = 2;
 
+                object filterTo = myFilter.To;
                 lookUpEditFrom.EditValue = myFilter.From;
-                lookUpEditTo.EditValue = myFilter.To;
+                lookUpEditTo.EditValue = filterTo;
                 lblMultiSelect.Text = myFilter.ToString();
                 // Called directly so the panel and link are visible or hidden correctly even if
                 // the index did not change.
