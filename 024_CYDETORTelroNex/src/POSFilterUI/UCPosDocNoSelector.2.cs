@@ -79,8 +79,9 @@ namespace CYDETOR.TelroNex.POSFilterUI
 					// Any type other than All or Range is shown as the hand-picked list.
 					this.comboBoxEditOption.SelectedIndex = 2;
 				}
+				object storedTo = myFilter.To;
 				this.lookUpEditFrom.EditValue = myFilter.From;
-				this.lookUpEditTo.EditValue = myFilter.To;
+				this.lookUpEditTo.EditValue = storedTo;
 				lblMultiSelect.Text = myFilter.ToString();
 
 				// Called explicitly because setting an unchanged index raises no change event, and
