@@ -103,8 +103,9 @@ namespace CYDETOR.TelroNex.POSFilterUI {
                 }
                 // Setting EditValue raises the From/To change handlers, which write back into
                 // myFilter and may copy text between the two editors.
+                object savedTo = myFilter.To;
                 lookUpEditFrom.EditValue = myFilter.From;
-                lookUpEditTo.EditValue = myFilter.To;
+                lookUpEditTo.EditValue = savedTo;
                 lblMultiSelect.Text = myFilter.ToString();
                 // Assigning the same SelectedIndex may not raise EditValueChanged, so this call
                 // makes sure panel visibility and filter type are applied.
