@@ -56,10 +56,11 @@ namespace CYDETOR.TelroNex.POSFilterUI {
                 } else if (myFilter.Type == FilterType.FromTo) {
                     comboBoxEditOption.SelectedIndex = 1;
                 } else comboBoxEditOption.SelectedIndex = 2;
+                object savedTo = myFilter.To;
                 lookUpEditFrom.EditValue = myFilter.From;
                 // To is set after From, so the filter's own To replaces any text the From handler
                 // copied across.
-                lookUpEditTo.EditValue = myFilter.To;
+                lookUpEditTo.EditValue = savedTo;
                 lblMultiSelect.Text = ((Object)myFilter).ToString();
                 // This is called directly because setting an index that has not changed raises no
                 // change event.
