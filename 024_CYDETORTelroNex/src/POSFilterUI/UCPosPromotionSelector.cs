@@ -57,10 +57,12 @@ namespace CYDETOR.TelroNex.POSFilterUI {
                 } else if (myFilter.Type == FilterType.FromTo) {
                     comboBoxEditOption.SelectedIndex = 1;
                 } else comboBoxEditOption.SelectedIndex = 2;
-                this.lookUpEditFrom.EditValue = myFilter.From;
+                object savedFrom = myFilter.From;
+                object savedTo = myFilter.To;
+                this.lookUpEditFrom.EditValue = savedFrom;
                 // Setting To last lets the filter's value override whatever the From handler wrote
                 // into To.
-                this.lookUpEditTo.EditValue = myFilter.To;
+                this.lookUpEditTo.EditValue = savedTo;
                 this.lblMultiSelect.Text = ((Object)myFilter).ToString();
                 // An explicit call is needed because an unchanged SelectedIndex raises no event.
                 SelectionChanged();
