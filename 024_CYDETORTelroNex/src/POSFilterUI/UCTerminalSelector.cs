@@ -81,8 +81,9 @@ namespace CYDETOR.TelroNex.POSFilterUI {
 		        else
 			        comboBoxEditOption.SelectedIndex = 2;
 
+		        object savedTo = myFilter.To;
 		        lookUpEditFrom.EditValue = myFilter.From;
-		        lookUpEditTo.EditValue = myFilter.To;
+		        lookUpEditTo.EditValue = savedTo;
 
 		        lblMultiSelect.Text = myFilter.ToString();
 
