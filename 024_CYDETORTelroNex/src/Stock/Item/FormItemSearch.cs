@@ -699,7 +699,8 @@ namespace CYDETOR.TelroNex.Stock.Item {
                 this.myItemSearch.ItemTable.AcceptChanges();
 
             } catch (ArgumentException e) {
-                if (e.Message != "These columns don\'t currently have unique values.") {
+                DataTable distinctCodes = new DataView(this.myItemSearch.ItemTable).ToTable(true, "ItemCode");
+                if (distinctCodes.Rows.Count == this.myItemSearch.ItemTable.Rows.Count) {
                     throw e;
                 }
             }
