@@ -609,7 +609,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 
         private string BuildORStatementRichText(List<string> keywordList, string sql, string fieldName, bool usingOR, SqlCommand cmd)
         {
-            int i = 0;
+            int i = cmd.Parameters.Count;
             string orStatement = "(";
 
             foreach (string keyword in keywordList)
@@ -652,12 +652,13 @@ namespace CYDETOR.TelroNex.Stock.Item
 
         private string BuildORStatementNonRichText(string keyword, string sql, string fieldName, bool usingOR, SqlCommand cmd)
         {
-            if (!cmd.Parameters.Contains("@Keyword"))
+            string paramName = "@Keyword" + cmd.Parameters.Count;
+            if (!cmd.Parameters.Contains(paramName))
             {
-                cmd.Parameters.AddWithValue("@Keyword", keyword);
+                cmd.Parameters.AddWithValue(paramName, keyword);
             }
 
-            return sql + string.Format("{0} LIKE '%' + @Keyword + '%' {1} ", fieldName, usingOR ? "OR " : "AND");
+            return sql + string.Format("{0} LIKE '%' + {2} + '%' {1} ", fieldName, usingOR ? "OR " : "AND", paramName);
         }
 
         private string BuildAndStatement(ItemSearchCriteria itemSearchCriteria, ItemSearchKeyword itemSearchKeyword, bool usingOR, SqlCommand cmd)
@@ -706,7 +707,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 
         private string BuildAndStatementRichText(List<string> keywordList, string fieldName, bool usingOR, SqlCommand cmd)
         {
-            int i = 0;
+            int i = cmd.Parameters.Count;
             string andStatement = "(";
 
             foreach (string keyword in keywordList)
@@ -790,7 +791,7 @@ namespace CYDETOR.TelroNex.Stock.Item
 
         private string BuildNotStatementRichText(List<string> keywordList, string fieldName, bool usingOR, SqlCommand cmd)
         {
-            int i = 0;
+            int i = cmd.Parameters.Count;
             string notStatement = "(";
 
             foreach (string keyword in keywordList)
