@@ -98,6 +98,69 @@ namespace Tests.Core
 			}
 		}
 
+		/// <summary>
+		/// Multiple UOMs: the base UOM PAIR has rate 2, the master row holds it as "pair", and one
+		/// movement is 1 DOZ (rate 24) at a unit cost of 48.
+		/// </summary>
+		private class MultiUOMStockCard : InMemoryStockCard
+		{
+			public MultiUOMStockCard(CYDETOR.Data.DBSetting dbSetting) : base(dbSetting)
+			{
+				myUOMOption = ShowUOMOption.SeparateUOM;
+			}
+
+			protected override void QueryMasterTable()
+			{
+				base.QueryMasterTable();
+				DataTable master = myResultDataSet.Tables[MASTERTABLE];
+				master.Columns.Add("PastBalance", typeof(decimal));
+				master.Columns.Add("Rate", typeof(decimal));
+				master.Rows[0]["UOM"] = "pair";
+				master.Rows[0]["PastBalance"] = 10m;
+				master.Rows[0]["Rate"] = 2m;
+				master.AcceptChanges();
+			}
+
+			protected override void QueryDetailTable()
+			{
+				base.QueryDetailTable();
+				DataTable detail = myResultDataSet.Tables[DETAILTABLE];
+				detail.Columns.Add("Rate", typeof(decimal));
+				detail.Clear();
+				detail.Rows.Add("HQ", "A1", "", "DOZ", 3L, "OB", 8L, 80L, 1m, 48m, 48m, 0m, DBNull.Value, DBNull.Value, DBNull.Value, 24m);
+				detail.AcceptChanges();
+			}
+
+			protected override void QueryUOMOptions()
+			{
+				DataTable uomRate = new DataTable(UOMRATETABLE);
+				foreach (string column in new[] { "Location", "ItemCode", "BatchNo", "UOM" })
+					uomRate.Columns.Add(column, typeof(string));
+				uomRate.Columns.Add("Rate", typeof(decimal));
+				uomRate.Rows.Add("HQ", "A1", "", "PAIR", 2m);
+				uomRate.PrimaryKey = new[] { uomRate.Columns["Location"], uomRate.Columns["ItemCode"], uomRate.Columns["BatchNo"] };
+				myResultDataSet.Tables.Add(uomRate);
+			}
+		}
+
+		[Fact]
+		public void MultiUOMConvertsToTheBaseUOMAndKeepsAMasterRowInItsCaseVariant()
+		{
+			MultiUOMStockCard card = new MultiUOMStockCard(OfflineBook.Create("StockCardUOM"));
+			card.Run();
+
+			// 1 DOZ is 12 PAIR at 48 / 24 * 2 = 4 each.
+			DataRow movement = card.ResultDataSet.Tables[StockCard.DETAILTABLE].Rows.Find(3L);
+			Assert.Equal(12m, movement["Qty"]);
+			Assert.Equal(4m, movement["Cost"]);
+
+			// The "pair" row is the base row: kept with its balance, not merged into itself.
+			DataRow master = card.ResultDataSet.Tables[StockCard.MASTERTABLE].Rows[0];
+			Assert.Equal(10m, master["Balance"]);
+			Assert.Equal(22m, master["BalanceQty"]);
+			Assert.Equal(148m, master["BalanceCost"]);
+		}
+
 		[Fact]
 		public void RunsBalancesOverMovementsAndSplitsFIFOLayers()
 		{
@@ -135,4 +198,5 @@ namespace Tests.Core
 			Assert.Equal(2, master.GetChildRows("MasterDetailRelation").Length);
 		}
 	}
+
 }

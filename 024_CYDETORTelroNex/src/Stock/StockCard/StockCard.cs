@@ -850,17 +850,17 @@ namespace CYDETOR.TelroNex.Stock.StockCard
                     // base rate 1 becomes 24.
                     myResultDataSet.Tables[DETAILTABLE].Rows[j]["Qty"] = Convert.ToDecimal(myResultDataSet.Tables[DETAILTABLE].Rows[j]["Qty"]) *
                                                                             Convert.ToDecimal(myResultDataSet.Tables[DETAILTABLE].Rows[j]["Rate"]) / preRate;
-                    // Cost is divided by Rate and then divided by preRate; with preRate 1 a unit
+                    // Cost is divided by Rate and then multiplied by preRate; with preRate 1 a unit
                     // cost of 24 at Rate 12 becomes 2.
                     myResultDataSet.Tables[DETAILTABLE].Rows[j]["Cost"] = Convert.ToDecimal(myResultDataSet.Tables[DETAILTABLE].Rows[j]["Cost"]) /
-                                                                            Convert.ToDecimal(myResultDataSet.Tables[DETAILTABLE].Rows[j]["Rate"]) / preRate;
+                                                                            Convert.ToDecimal(myResultDataSet.Tables[DETAILTABLE].Rows[j]["Rate"]) * preRate;
 
                     if (myResultDataSet.Tables[DETAILTABLE].Rows[j]["FIFOQty"] != DBNull.Value)
                         myResultDataSet.Tables[DETAILTABLE].Rows[j]["FIFOQty"] = Convert.ToDecimal(myResultDataSet.Tables[DETAILTABLE].Rows[j]["FIFOQty"]) *
                                                                             Convert.ToDecimal(myResultDataSet.Tables[DETAILTABLE].Rows[j]["Rate"]) / preRate;
                     if (myResultDataSet.Tables[DETAILTABLE].Rows[j]["FIFOCost"] != DBNull.Value)
                         myResultDataSet.Tables[DETAILTABLE].Rows[j]["FIFOCost"] = Convert.ToDecimal(myResultDataSet.Tables[DETAILTABLE].Rows[j]["FIFOCost"]) /
-                                                                            Convert.ToDecimal(myResultDataSet.Tables[DETAILTABLE].Rows[j]["Rate"]) / preRate;
+                                                                            Convert.ToDecimal(myResultDataSet.Tables[DETAILTABLE].Rows[j]["Rate"]) * preRate;
                 }
                 myResultDataSet.Tables[DETAILTABLE].Rows[j].EndEdit();
             }
@@ -938,9 +938,9 @@ namespace CYDETOR.TelroNex.Stock.StockCard
                 myResultDataSet.Tables[MASTERTABLE].Rows[j].BeginEdit();
                 myResultDataSet.Tables[MASTERTABLE].Rows[j]["BalanceString"] = GetBalanceString(balanceStringTable);
 
-                // This comparison is case-sensitive, unlike the grouping test above, so a UOM that
-                // differs from the base only in case is still converted.
-                if (string.Compare(myResultDataSet.Tables[MASTERTABLE].Rows[j]["UOM"].ToString().TrimEnd(), preUOM.TrimEnd()) != 0)
+                // This comparison is case-insensitive, like the grouping test above, so a UOM that
+                // differs from the base only in case is treated as the base UOM.
+                if (string.Compare(myResultDataSet.Tables[MASTERTABLE].Rows[j]["UOM"].ToString().TrimEnd(), preUOM.TrimEnd(), true) != 0)
                 {
                     decimal numRate = Convert.ToDecimal(myResultDataSet.Tables[MASTERTABLE].Rows[j]["Rate"]);
                     // A non-base UOM with Rate 1 is divided by preRate, e.g. Balance 10 with base
