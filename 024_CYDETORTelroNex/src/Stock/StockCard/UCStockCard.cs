@@ -206,8 +206,8 @@ namespace CYDETOR.TelroNex.Stock.StockCard
 		}
 
 		/// <summary>
-		/// Only a change of item code triggers a query. Changing only the date does nothing until
-		/// the code differs or SetFilterToBlank has run.
+		/// Only a change of item code or to-date triggers a query, or a reload after
+		/// SetFilterToBlank has run.
 		/// </summary>
 		public void Reload(string itemCode)
 		{
@@ -231,12 +231,13 @@ namespace CYDETOR.TelroNex.Stock.StockCard
 				dateEditTo.DateTime = fromDate;
 				return;
 			}
-			if (itemCode == myItemCode)
+			if (itemCode == myItemCode && dateEditTo.DateTime == myToDate)
 			{
 				return;
 			}
 
 			myItemCode = itemCode;
+			myToDate = dateEditTo.DateTime;
 
 			// Inquire takes date editors rather than dates, so a throwaway editor carries the
 			// from-date.
@@ -402,6 +403,14 @@ namespace CYDETOR.TelroNex.Stock.StockCard
 
 			colFIFOCost3.Visible = viewCostRight;
 			colFIFOCost3.OptionsColumn.ShowInCustomizationForm = viewCostRight;
+
+			foreach (GridSummaryItem summaryItem in gvMaster.GroupSummary)
+			{
+				if (summaryItem.FieldName == "TotalCost" || summaryItem.FieldName == "BalanceCost")
+				{
+					summaryItem.SummaryType = viewCostRight ? SummaryItemType.Sum : SummaryItemType.None;
+				}
+			}
 		}
 
 		private void gvSubdetail_DoubleClick(object sender, EventArgs e)
