@@ -4,6 +4,7 @@ using System.Reflection;
 using CYDETOR.TelroNex.Document;
 using CYDETOR.TelroNex.Settings;
 using CYDETOR.TelroNex.Stock.StockCard;
+using CYDETOR.TelroNex.Stock.StockLevel;
 using Xunit;
 
 namespace Tests.Core
@@ -199,4 +200,40 @@ namespace Tests.Core
 		}
 	}
 
+	public class StockLevelByUOMTests
+	{
+		/// <summary>
+		/// Open sales orders of one UOM at two rates come back as two rows, and a balance row and
+		/// an order row carry a UOM the item no longer has.
+		/// </summary>
+		private class InMemoryStockLevel : StockLevelByUOM
+		{
+			public DataTable Merge()
+			{
+				myDtblItemUOM.Columns.Add("UOM", typeof(string));
+				DataRow uom = myDtblItemUOM.NewRow();
+				uom["UOM"] = "PCS";
+				myDtblItemUOM.Rows.Add(uom);
+				foreach (DataTable table in new[] { myDtblItem, myDtblSO })
+				{
+					table.Columns.Add("UOM", typeof(string));
+					table.Columns.Add(table == myDtblItem ? "OnHandQty" : "Qty", typeof(decimal));
+				}
+				myDtblItem.Rows.Add("OLD", 5m);
+				myDtblSO.Rows.Add("PCS", 5m);
+				myDtblSO.Rows.Add("PCS", 3m);
+				myDtblSO.Rows.Add("OLD", 1m);
+				foreach (string step in new[] { "SetPrimaryKey", "MergeTable" })
+					typeof(StockLevelByUOM).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
+				return myDtblItemUOM;
+			}
+		}
+
+		[Fact]
+		public void SumsTheOrderRowsOfAUOMAndSkipsUnknownUOMs()
+		{
+			DataTable result = new InMemoryStockLevel().Merge();
+			Assert.Equal(8m, result.Rows.Find("PCS")["QtyInSO"]);
+		}
+	}
 }

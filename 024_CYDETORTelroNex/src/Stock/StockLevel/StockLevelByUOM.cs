@@ -109,8 +109,11 @@ namespace CYDETOR.TelroNex.Stock.StockLevel
             {
                 // Every UOM returned by the balance queries is looked up by primary key among the
                 // ItemUOM rows for this item. Rows.Find returns null when no ItemUOM row carries
-                // that UOM.
+                // that UOM; such rows are skipped here and in the consignment, order and POS
+                // loops below.
                 DataRow row = myDtblItemUOM.Rows.Find(myDtblItem.Rows[i]["UOM"]);
+                if (row == null)
+                    continue;
                 row.BeginEdit();
                 row["OnHandQty"] = myDtblItem.Rows[i]["OnHandQty"];
                 row.EndEdit();
@@ -119,6 +122,8 @@ namespace CYDETOR.TelroNex.Stock.StockLevel
             for (Int32 i = 0; i < myDtblCSGN.Rows.Count; i++)
             {
                 DataRow row = myDtblItemUOM.Rows.Find(myDtblCSGN.Rows[i]["UOM"]);
+                if (row == null)
+                    continue;
                 row.BeginEdit();
                 row["CSGNBalQty"] = myDtblCSGN.Rows[i]["CSGNBalQty"];
                 row.EndEdit();
@@ -127,16 +132,20 @@ namespace CYDETOR.TelroNex.Stock.StockLevel
             for (Int32 i = 0; i < myDtblSO.Rows.Count; i++)
             {
                 DataRow row = myDtblItemUOM.Rows.Find(myDtblSO.Rows[i]["UOM"]);
+                if (row == null)
+                    continue;
                 row.BeginEdit();
-                row["QtyInSO"] = myDtblSO.Rows[i]["Qty"];
+                row["QtyInSO"] = Convert.ToDecimal(row["QtyInSO"]) + Convert.ToDecimal(myDtblSO.Rows[i]["Qty"]);
                 row.BeginEdit();
             }
 
             for (Int32 i = 0; i < myDtblPO.Rows.Count; i++)
             {
                 DataRow row = myDtblItemUOM.Rows.Find(myDtblPO.Rows[i]["UOM"]);
+                if (row == null)
+                    continue;
                 row.BeginEdit();
-                row["QtyInPO"] = myDtblPO.Rows[i]["Qty"];
+                row["QtyInPO"] = Convert.ToDecimal(row["QtyInPO"]) + Convert.ToDecimal(myDtblPO.Rows[i]["Qty"]);
                 row.BeginEdit();
             }
 
@@ -161,6 +170,8 @@ namespace CYDETOR.TelroNex.Stock.StockLevel
             for (Int32 i = 0; i < myDtblPos.Rows.Count; i++)
             {
                 DataRow row = myDtblItemUOM.Rows.Find(myDtblPos.Rows[i]["UOM"]);
+                if (row == null)
+                    continue;
                 row.BeginEdit();
                 row["QtyInPos"] = myDtblPos.Rows[i]["Qty"];
                 row.BeginEdit();
@@ -295,8 +306,8 @@ namespace CYDETOR.TelroNex.Stock.StockLevel
                               + "GROUP BY A.UOM, A.Rate ";
 
             // Same outstanding formula as the sales order query. Grouping by UOM and Rate can
-            // return more than one row for a UOM; MergeTable then writes each row in turn, so the
-            // last one read is kept.
+            // return more than one row for a UOM; MergeTable then adds each row in turn into that
+            // UOM's total.
             string sqlQtyInPO = "SELECT A.UOM, (SUM(COALESCE(A.SmallestQty, 0)) - SUM(COALESCE(A.TransferedQty, 0)) + SUM(COALESCE(A.FOCQty, 0)) - SUM(COALESCE(A.FOCTransferedQty, 0))) / COALESCE(A.Rate, 1) AS Qty "
                              + "FROM (SELECT B.UOM, B.SmallestQty, B.TransferedQty, B.FOCQty, B.FOCTransferedQty, B.Rate "
                              + "FROM PO A "
