@@ -396,7 +396,7 @@ namespace CYDETOR.TelroNex.Stock.StockStatus {
             // In the smallest-UOM case, sub-detail rows are joined back to the summary table on
             // item and UOM (and location). Only documents for items left in the report appear. A
             // blank BatchNo is added so the columns line up with the batch layout.
-            string sql = "SELECT DISTINCT A.DocKey, A.DtlKey, B.ItemCode" + GetUomString("B") + GetLocation("B") + ", A.Type, A.DocNo, A.AccNo, A.CompanyName, A.DocDate, " +
+            string sql = "SELECT DISTINCT A.DocKey, A.DtlKey, B.ItemCode, B.UOM " + GetLocation("B") + ", A.Type, A.DocNo, A.AccNo, A.CompanyName, A.DocDate, " +
                          "A.DeliveryDate, A.EstimatedDeliveryDate, A.SOQty, A.POQty, A.AOQty ";
             if (IsShowBatch) {
                 sql += ", '' AS BatchNo ";
