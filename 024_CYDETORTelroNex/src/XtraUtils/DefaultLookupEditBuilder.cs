@@ -730,11 +730,11 @@ namespace CYDETOR.TelroNex.XtraUtils {
                     // (TransactionLevel > 0) keeps that setting until a caller arrives with
                     // TransactionLevel 0. Only then is the stored setting swapped for the
                     // non-transactional one. A later transactional caller never replaces a level-0
-                    // setting. Only myDBSetting is reassigned here; SetDBSetting is not called, so
-                    // builders that already exist are not passed the new setting. Item builders
-                    // created after this point get the new setting from their getters.
+                    // setting. SetDBSetting passes the new setting to every builder that already
+                    // exists. Item builders created after this point get the new setting from their
+                    // getters.
                     if (defaultLookupEditBuilder.myDBSetting.TransactionLevel > 0 && dbSetting.TransactionLevel == 0) {
-                        defaultLookupEditBuilder.myDBSetting = dbSetting;
+                        defaultLookupEditBuilder.SetDBSetting(dbSetting);
                     }
                     return defaultLookupEditBuilder;
                 }
