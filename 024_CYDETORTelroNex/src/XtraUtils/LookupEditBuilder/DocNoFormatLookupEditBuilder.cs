@@ -56,7 +56,11 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
 		/// </summary>
 		protected override void Refresh()
 		{
-			if (NeedUpdate())
+			if (myLastDocType == null)
+			{
+				base.Refresh();
+			}
+			else if (NeedUpdate())
 			{
 				FilterDocType(myLastDocType);
 			}
