@@ -733,6 +733,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder
                     lock (this)
                     {
                         myDataTable.Clear();
+                        myLastItemCode = mySpecialItemCode;
                         xAdapter.Fill(myDataTable);
                         AfterFillDataTable();
                     }
