@@ -39,6 +39,9 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 			// Cleared first so that a setting without account filtering does not keep parameters
 			// from an earlier database.
 			myCmdParamValues = null;
+			// The unfiltered list and its cache come back too, as the constructor sets them.
+			myUseCaching = true;
+			myCmdString = new JournalEntryAccountLookupEditBuilder().myCmdString;
 			if(ModuleControl.GetOrCreate(dbSetting).ModuleController.FilterByAccount.Enable) {
 				// The visible list depends on the user, so the shared cache file is bypassed and
 				// -1 forces a reload.
@@ -61,10 +64,9 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
                 catch { }
                 if (showCDControlAccount)
                 {
-                    // The filter clause is appended after the OR group, so with the usual
-                    // precedence of AND over OR it binds only to the SCC/SDC branch; the
-                    // non-control branch is not narrowed by it.
-                    myCmdString = string.Format("SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE (AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE')))) OR (SpecialAccType IN ('SCC', 'SDC')){0} ORDER BY AccNo", whereFilterAccNo);
+                    // The filter clause is appended after the parenthesised OR group, so it
+                    // narrows both the non-control branch and the SCC/SDC branch.
+                    myCmdString = string.Format("SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE ((AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE')))) OR (SpecialAccType IN ('SCC', 'SDC'))){0} ORDER BY AccNo", whereFilterAccNo);
                 }
                 else
                 {
