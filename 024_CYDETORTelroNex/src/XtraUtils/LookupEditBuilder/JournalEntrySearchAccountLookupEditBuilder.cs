@@ -36,6 +36,9 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 			base.SetDBSetting(dbSetting);
 			// Reset so that parameters do not carry over when this database has no account filter.
 			myCmdParamValues = null;
+			// The unfiltered list and its cache come back too, as the constructor sets them.
+			myUseCaching = true;
+			myCmdString = new JournalEntrySearchAccountLookupEditBuilder().myCmdString;
 			if(ModuleControl.GetOrCreate(dbSetting).ModuleController.FilterByAccount.Enable) {
 				// A per-user filtered list must not be served from, or written to, the shared
 				// cache, and -1 forces the next load to requery.
@@ -58,9 +61,9 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
                 catch { }
                 if (showCDControlAccount)
                 {
-                    // The filter text lands after the OR group, so under AND-before-OR precedence
-                    // it attaches only to the SCC/SDC branch.
-                    myCmdString = string.Format("SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE (AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE', 'SDR', 'SCR')))) OR (SpecialAccType IN ('SCC', 'SDC')){0} ORDER BY AccNo", whereFilterAccNo);
+                    // The filter text lands after the parenthesised OR group, so it applies
+                    // to both branches.
+                    myCmdString = string.Format("SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE ((AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE', 'SDR', 'SCR')))) OR (SpecialAccType IN ('SCC', 'SDC'))){0} ORDER BY AccNo", whereFilterAccNo);
                 }
                 else
                 {
