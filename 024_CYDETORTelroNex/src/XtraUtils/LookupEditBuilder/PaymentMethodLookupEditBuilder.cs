@@ -24,6 +24,8 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
             // Parameters are cleared on every call so a database without account filtering does
             // not keep an earlier filter.
             myCmdParamValues = null;
+            myUseCaching = true;
+            myCmdString = "SELECT A.PaymentMethod, A.BankAccount, B.CurrencyCode FROM PaymentMethod A, GLMast B WHERE A.BankAccount=B.AccNo AND A.IsActive='T' ORDER BY PaymentMethod";
             if (ModuleControl.GetOrCreate(dbSetting).ModuleController.FilterByAccount.Enable) {
                 myUseCaching = false;
                 myLastChangeCount = -1;
