@@ -297,9 +297,15 @@ namespace CYDETOR.TelroNex.Invoicing
 
                 // Setting DocKey as the primary key requires every DocKey in the combined table to
                 // be unique and non-null. Rows from different document tables share one key
-                // column, so an ArgumentException is raised here when two documents collide. It is
-                // not caught below, because only SqlException is handled.
-                myBatchNoTransactionInquiryTable.PrimaryKey = new DataColumn[] { myBatchNoTransactionInquiryTable.Columns["DocKey"] };
+                // column, so when two documents collide the table is returned without a primary
+                // key.
+                try
+                {
+                    myBatchNoTransactionInquiryTable.PrimaryKey = new DataColumn[] { myBatchNoTransactionInquiryTable.Columns["DocKey"] };
+                }
+                catch (ArgumentException)
+                {
+                }
                 return myBatchNoTransactionInquiryTable;
             }
             catch (SqlException e)
