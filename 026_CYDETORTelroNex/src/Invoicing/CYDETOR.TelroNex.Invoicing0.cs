@@ -56,7 +56,7 @@ namespace CYDETOR.TelroNex.Invoicing
 				dbSetting.LoadDataTable(dt, "SELECT * FROM CreditControlSync WHERE Action='R' AND OverdueLimit*@Percent >= CurrentOverdue", false,
 					new SqlParameter("@Percent", overdueLimitIncrementPercentage));
 			}
-			return dt;
+			return dt.DefaultView.ToTable(true);
 		}
 	}
 }
