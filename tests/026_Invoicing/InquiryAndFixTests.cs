@@ -66,4 +66,29 @@ namespace Tests.Invoicing
 			Assert.Throws<System.ArgumentNullException>(() => fix.SumQty(null));
 		}
 	}
+
+	public class TransferSummaryTests
+	{
+		/// <summary>
+		/// Cancelling a document with two partial rows drawn from one source line releases both
+		/// rows' quantities: the merged row sums SmallestQty and FOCQty alike.
+		/// </summary>
+		[Fact]
+		public void RowsFromOneSourceLineAreMergedWithTheirFocSummed()
+		{
+			DataTable detail = new DataTable();
+			foreach (string name in new[] { "FullTransferOption", "FromDocType", "FromDocNo" })
+				detail.Columns.Add(name, typeof(string));
+			detail.Columns.Add("FromDocDtlKey", typeof(long));
+			detail.Columns.Add("SmallestQty", typeof(decimal));
+			detail.Columns.Add("FOCQty", typeof(decimal));
+			detail.Rows.Add(null, "SO", "SO-1", 7L, 3m, 1m);
+			detail.Rows.Add(null, "SO", "SO-1", 7L, 4m, 2m);
+			DataTable merged = (DataTable)typeof(CancelTransferDocHelper).GetMethod("GenerateDummyTable", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(new CancelTransferDocHelper(null), new object[] { detail });
+			Assert.Single(merged.Rows);
+			Assert.Equal(7m, merged.Rows[0]["SmallestQty"]);
+			Assert.Equal(3m, merged.Rows[0]["FOCQty"]);
+		}
+	}
 }

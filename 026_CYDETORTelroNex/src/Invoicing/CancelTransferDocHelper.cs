@@ -148,7 +148,15 @@ namespace CYDETOR.TelroNex.Invoicing {
                             // It works because the SQL counts only documents with Cancelled = 'F',
                             // so this document is excluded only once it is already marked
                             // cancelled.
-                            this.RecalculatePartialTransfer(transferFromRow, fromDocType, dtlKey);
+                            // The sums are read through the caller's transaction.
+                            CYDETOR.Data.DBSetting outerDBSetting = myDBSetting;
+                            myDBSetting = dbsetting;
+                            try {
+                                this.RecalculatePartialTransfer(transferFromRow, fromDocType, dtlKey);
+                            }
+                            finally {
+                                myDBSetting = outerDBSetting;
+                            }
                             SaveData(ds, table, detailTable, dbsetting);
                             break;
 
@@ -420,7 +428,8 @@ namespace CYDETOR.TelroNex.Invoicing {
                     dtlKey, docType);
             }
             else if (docType == "IV") {
-                dt = myDBSetting.GetDataTable(cnSQL, false, dtlKey, docType);
+                sql = "SELECT SUM(SmallestQty) AS Qty, SUM(FocQty) AS FocQty From (" + cnSQL + ")t";
+                dt = myDBSetting.GetDataTable(sql, false, dtlKey, docType);
             }
             else if (docType == "RQ") {
                 sql = "SELECT SUM(SmallestQty) AS Qty, SUM(FocQty) AS FocQty From (" + poSQL + "UNION ALL" +
@@ -454,7 +463,8 @@ namespace CYDETOR.TelroNex.Invoicing {
                     dtlKey, docType);
             }
             else if (docType == "PI") {
-                dt = myDBSetting.GetDataTable(prSQL, false, dtlKey, docType);
+                sql = "SELECT SUM(SmallestQty) AS Qty, SUM(FocQty) AS FocQty From (" + prSQL + ")t";
+                dt = myDBSetting.GetDataTable(sql, false, dtlKey, docType);
             }
 
             return dt;
@@ -774,9 +784,10 @@ namespace CYDETOR.TelroNex.Invoicing {
                                 throw new TransferedFromDocDetailTransferableIsFalseException();
                             }
 
-                            // The result of this call is not examined, so the code that follows
-                            // runs regardless of it.
-                            CheckDocCanSoTransferBack(so_dtlRow, smallSOQty, focSOQty);
+                            // A line already taken in full by another PO blocks the uncancel.
+                            if (!CheckDocCanSoTransferBack(so_dtlRow, smallSOQty, focSOQty)) {
+                                throw new TransferedFromDocIsPartialTransferedToOtherDocException();
+                            }
                             SetTransferFromSO(so_dtlRow, smallSOQty, focSOQty);
                             SaveData(so_ds, table, detailTable, dbSetting);
                             break;
@@ -802,7 +813,9 @@ namespace CYDETOR.TelroNex.Invoicing {
                                 throw new MissingTransferedFromDocDetailRecordException();
                             }
 
-                            CheckDocCanAoTransferBack(ao_dtlRow, smallAOQty);
+                            if (!CheckDocCanAoTransferBack(ao_dtlRow, smallAOQty)) {
+                                throw new TransferedFromDocIsPartialTransferedToOtherDocException();
+                            }
                             SetTransferFromAO(ao_dtlRow, smallAOQty);
                             SaveData(ao_ds, table, detailTable, dbSetting);
                             break;
@@ -1041,7 +1054,7 @@ namespace CYDETOR.TelroNex.Invoicing {
                     return false;
                 }
                 else if (Convert.ToDecimal(transferedFrom["TransferedQty"]) + qty > Convert.ToDecimal(transferedFrom["SmallestQty"]) ||
-                        transferedFrom.Table.Columns.Contains("FocTrasnferedQty") && Convert.ToDecimal(transferedFrom["FocTrasnferedQty"]) + focQty > Convert.ToDecimal(transferedFrom["FocTrasnferedQty"])) {
+                        transferedFrom.Table.Columns.Contains("FocTransferedQty") && Convert.ToDecimal(transferedFrom["FocTransferedQty"]) + focQty > Convert.ToDecimal(transferedFrom["FOCQty"])) {
                     DBRegistry r = DBRegistry.Create(myDBSetting);
 
                     if (fromDocType == "QT") {
@@ -1084,7 +1097,7 @@ namespace CYDETOR.TelroNex.Invoicing {
         private bool CheckDocCanSoTransferBack(DataRow transferedFrom, decimal qty, decimal focQty) {
             if (CheckIsSOToPOTransfered(transferedFrom)) {
                 if (Convert.ToDecimal(transferedFrom["TransferedPOQty"]) + qty > Convert.ToDecimal(transferedFrom["SmallestQty"]) ||
-                    transferedFrom.Table.Columns.Contains("FocTrasnferedQty") && Convert.ToDecimal(transferedFrom["FocTrasnferedQty"]) + focQty > Convert.ToDecimal(transferedFrom["FocTrasnferedQty"])) {
+                    transferedFrom.Table.Columns.Contains("FOCTransferedPOQty") && Convert.ToDecimal(transferedFrom["FOCTransferedPOQty"]) + focQty > Convert.ToDecimal(transferedFrom["FOCQty"])) {
                     return false;
                 }
                 else {
@@ -1097,8 +1110,8 @@ namespace CYDETOR.TelroNex.Invoicing {
         }
 
         private bool CheckDocCanAoTransferBack(DataRow transferedFrom, decimal qty) {
-            if (CheckIsSOToPOTransfered(transferedFrom)) {
-                if (Convert.ToDecimal(transferedFrom["TransferedPOQty"]) + qty > Convert.ToDecimal(transferedFrom["SmallestQty"])) {
+            if (transferedFrom.Table.Columns.Contains("TransferedQty")) {
+                if (Convert.ToDecimal(transferedFrom["TransferedQty"]) + qty > Convert.ToDecimal(transferedFrom["SmallestQty"])) {
                     return false;
                 }
                 else {
@@ -1341,9 +1354,9 @@ namespace CYDETOR.TelroNex.Invoicing {
                         dummyTable.ImportRow(row);
                     }
                     else {
-                        // Only SmallestQty is summed here. The FOCQty of the merged row still
-                        // holds the first row's value.
+                        // SmallestQty and FOCQty are both summed here.
                         existingRow["SmallestQty"] = Convert.ToDecimal(existingRow["SmallestQty"]) + Convert.ToDecimal(row["SmallestQty"]);
+                        existingRow["FOCQty"] = Convert.ToDecimal(existingRow["FOCQty"]) + Convert.ToDecimal(row["FOCQty"]);
                     }
                 }
                 else if (tt == TransferType.FullTransferOption1) {
