@@ -870,7 +870,7 @@ namespace CYDETOR.TelroNex.Invoicing
             if(drow["BranchCode"].ToString().Length > 0)
             {
                 string query = "Select Address1, Address2, Address3, Address4 From Branch WHERE AccNo=? AND BranchCode=?";
-                DataTable dt = dbSetting.GetDataTable(query, false, drow["DebtorCode"].ToString(), drow["BranchCode"].ToString());
+                DataTable dt = dbSetting.GetDataTable(query, false, drow[isDebtor ? "DebtorCode" : "CreditorCode"].ToString(), drow["BranchCode"].ToString());
                 if(dt == null || dt.Rows.Count == 0)
                     return true;
                 DataRow adr = dt.Rows[0];
@@ -925,7 +925,7 @@ namespace CYDETOR.TelroNex.Invoicing
             {
                 string query = "Select Address1, Address2, Address3, Address4 From Branch WHERE AccNo=? AND BranchCode=?";
                 DataTable dt = dbSetting.GetDataTable(query, false,
-                    masterTable.Rows[0]["DebtorCode"].ToString(), masterTable.Rows[0]["BranchCode"].ToString());
+                    masterTable.Rows[0][isDebtor ? "DebtorCode" : "CreditorCode"].ToString(), masterTable.Rows[0]["BranchCode"].ToString());
                 if(dt == null || dt.Rows.Count == 0)
                     return;
                 DataRow adr = dt.Rows[0];
