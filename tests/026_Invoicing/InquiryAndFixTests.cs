@@ -65,6 +65,18 @@ namespace Tests.Invoicing
 			Assert.Equal(3m, fix.SumQty(transfers));
 			Assert.Throws<System.ArgumentNullException>(() => fix.SumQty(null));
 		}
+
+		/// <summary>
+		/// The rich-text fix leaves alone values that match its LIKE pattern, so the pattern has to
+		/// match the rich text the fix writes; otherwise a second run wraps it again.
+		/// </summary>
+		[Fact]
+		public void TheRichTextFixSkipsTheRichTextItWrites()
+		{
+			string pattern = FixFurtherDescriptionNoteBug.FurtherDescriptionCriteria;
+			Assert.EndsWith("%", pattern);
+			Assert.StartsWith(pattern.TrimEnd('%'), CYDETOR.Misc.Rtf.ToArialRichText("Deliver before noon"));
+		}
 	}
 
 	public class TransferSummaryTests

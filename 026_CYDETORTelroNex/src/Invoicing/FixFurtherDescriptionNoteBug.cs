@@ -16,7 +16,7 @@ namespace CYDETOR.TelroNex.Invoicing
         /// Values matching this LIKE pattern are taken as already rich text and left alone; the
         /// trailing percent sign matches any remainder.
         /// </summary>
-        public const string FurtherDescriptionCriteria = "{\rtf1\u0007nsi\u0007nsicpg1252%";
+        public const string FurtherDescriptionCriteria = @"{\rtf1\ansi\ansicpg1252%";
 
         /// <summary>
         /// The pattern is formatted into the SQL text rather than passed as a parameter, and a NULL
@@ -125,20 +125,17 @@ namespace CYDETOR.TelroNex.Invoicing
             
             string sql = string.Format(myFixFurtherSQL, detailTableName, FurtherDescriptionCriteria);
             DataTable detailTable = dbSetting.GetDataTable(sql, false);
-            if (detailTable == null || detailTable.Rows.Count == 0)
+            if (detailTable != null && detailTable.Rows.Count > 0)
             {
-                // This return also skips the master Note update when no detail row needs
-                // converting.
-                return;
+                foreach (DataRow row in detailTable.Rows)
+                {
+                    // Each value is rewritten through ToArialRichText, so it no longer matches the
+                    // selection when run again.
+                    row["FurtherDescription"] = CYDETOR.Misc.Rtf.ToArialRichText(row["FurtherDescription"].ToString());
+                }
+                sql = string.Format(SaveSQL, detailTableName);
+                dbSetting.SimpleSaveDataTable(detailTable, sql);
             }
-            foreach (DataRow row in detailTable.Rows)
-            {
-                // Each value is rewritten through ToArialRichText, so it no longer matches the
-                // selection when run again.
-                row["FurtherDescription"] = CYDETOR.Misc.Rtf.ToArialRichText(row["FurtherDescription"].ToString());
-            }
-            sql = string.Format(SaveSQL, detailTableName);
-            dbSetting.SimpleSaveDataTable(detailTable, sql);
 
             //Update Master
             sql = string.Format(myFixNoteSQL, masterTableName, FurtherDescriptionCriteria);
