@@ -427,8 +427,8 @@ namespace CYDETOR.TelroNex.Invoicing
                 DoUpdateProgress(10, 24, Localizer.GetString(FixesStringId.FixPartialTransferFromDocNo, new object[] { "CN" }));
                 InternalFixFromDocNoNotCorrectBug(newDBSetting, "CNDTL", "IV", "IVDTL", "IV", false);
 
-                DoUpdateProgress(11, 24, Localizer.GetString(FixesStringId.FixPartialTransferFromDocNo, new object[] { "XP" }));
-                InternalFixFromDocNoNotCorrectBug(newDBSetting, "XPDTL", "SO", "SODTL", "SO", false);
+                DoUpdateProgress(11, 24, Localizer.GetString(FixesStringId.FixPartialTransferFromDocNo, new object[] { "XS" }));
+                InternalFixFromDocNoNotCorrectBug(newDBSetting, "XSDTL", "SO", "SODTL", "SO", false);
 
                 DoUpdateProgress(12, 24, Localizer.GetString(FixesStringId.FixPartialTransferFromDocNo, new object[] { "PO" }));
                 InternalFixFromDocNoNotCorrectBug(newDBSetting, "PODTL", "RQ", "RQDTL", "RQ", false);
