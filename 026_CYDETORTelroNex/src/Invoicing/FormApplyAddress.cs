@@ -147,6 +147,10 @@ namespace CYDETOR.TelroNex.Invoicing
       // Clearing first keeps at most one row in myAddressTable. btnOK_Click reads Rows[0] as the
       // chosen address, and the bound editors show that row.
       this.myAddressTable.Clear();
+      if (lookUpEdit_AddressName.EditValue == null)
+      {
+        return;
+      }
       // Quotes in the chosen name are doubled so the DataTable filter literal stays closed. If
       // several saved addresses share a name, only the first match is imported.
       DataRow[] rows = this.myAddressLookupEdit.GetDataTable().Select(" Name = '" +
