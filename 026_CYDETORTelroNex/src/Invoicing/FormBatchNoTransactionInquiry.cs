@@ -117,6 +117,7 @@ namespace CYDETOR.TelroNex.Invoicing
             if(lookUpEdit_ItemCode.EditValue != null && this.myItemBatchLookupEditBuilder != null)
             {
                 myItemBatchLookupEditBuilder.FilterItemCode(lookUpEdit_ItemCode.EditValue.ToString());
+                lookUpEdit_BatchNo_EditValueChanged(sender, e);
             }
 
         }
