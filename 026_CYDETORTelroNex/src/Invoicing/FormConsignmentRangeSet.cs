@@ -112,10 +112,14 @@ namespace CYDETOR.TelroNex.Invoicing
                     {
                         return;
                     }
-                    foreach (int rowHandle in rows)
+                    // All rows are looked up before any is edited, since an edit may move rows.
+                    DataRow[] dataRows = new DataRow[rows.Length];
+                    for (int i = 0; i < rows.Length; i++)
+                        dataRows[i] = gridView.GetDataRow(rows[i]);
+                    foreach (DataRow selectedRow in dataRows)
                     {
                         // Handles that have no data row behind them yield null and are skipped.
-                        dataRow = gridView.GetDataRow(rowHandle);
+                        dataRow = selectedRow;
                         if (dataRow != null)
                         {
                             if (form.SelectItemCode) dataRow["ItemCode"] = form.ItemCode;
