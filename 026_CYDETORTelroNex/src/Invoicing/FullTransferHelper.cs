@@ -200,6 +200,8 @@ namespace CYDETOR.TelroNex.Invoicing
         {
             foreach (DataRow fullTransferRow in fullTransferTable.Rows)
             {
+                if (fullTransferRow.RowState == DataRowState.Deleted)
+                    continue;
                 string fromDocType = CheckTableName(fullTransferRow["DocType"].ToString());
                 DataTable fullTransferFromDataTable = newDBSetting.GetDataTable(string.Format("SELECT DocKey, DocNo, ToDocType, ToDocKey, ToDtlKey, Cancelled, Transferable FROM {0} WHERE DocKey = ?", fromDocType), false, Convert.ToInt64(fullTransferRow["DocKey"]));
                 if (fullTransferFromDataTable.Rows.Count > 0)
