@@ -200,7 +200,7 @@ namespace CYDETOR.TelroNex.Invoicing
                 else if (dt.Columns.Contains("ValueXferSODocKey")
                   && dr["ValueXferSODocKey"].ToString().Length > 0)
                 {
-                    // In this branch cle is used without a null test.
+                    // The result may be null, which is tested before use.
                     ColumnLockEntity cle = cl.GetColumnLockEntity(doc.DocType, Common.ColumnLockDetailType.ValueTransfer);
 
                     foreach (GridColumn gridColumn in columns)
@@ -208,7 +208,7 @@ namespace CYDETOR.TelroNex.Invoicing
                         if (myNonEditableHashtable.ContainsKey(gridColumn.FieldName)
                             || gridColumn.FieldName == "ItemCode"
                             || gridColumn.FieldName == "UOM"
-                            || cle.IsLock(gridColumn.FieldName)
+                            || (cle != null && cle.IsLock(gridColumn.FieldName))
                             || (!isAccessTaxType && String.Compare(gridColumn.FieldName, "TaxType", true)== 0) 
                             || (!isAccessTaxRate && String.Compare(gridColumn.FieldName, "TaxRate", true) == 0)
                             || (!isAccessTaxAdjustment && String.Compare(gridColumn.FieldName, "TaxAdjustment", true) == 0)
@@ -266,7 +266,7 @@ namespace CYDETOR.TelroNex.Invoicing
                     {
                         if (myNonEditableHashtable.ContainsKey(gridColumn.FieldName)
                             || String.Compare(gridColumn.FieldName, "ItemCode", true) == 0
-                            || cle.IsLock(gridColumn.FieldName)
+                            || (cle != null && cle.IsLock(gridColumn.FieldName))
                             || (!isAccessTaxType && String.Compare(gridColumn.FieldName, "TaxType", true)== 0) 
                             || (!isAccessTaxRate && String.Compare(gridColumn.FieldName, "TaxRate", true) == 0)
                             || (!isAccessTaxAdjustment && String.Compare(gridColumn.FieldName, "TaxAdjustment", true) == 0)
@@ -408,8 +408,8 @@ namespace CYDETOR.TelroNex.Invoicing
             else
             {
                 // In view mode, or with no focused row, only FurtherDescription is editable, apart
-                // from memo UDF columns. The variable type keeps the editor type of the last
-                // column that had a ColumnEdit.
+                // from memo UDF columns. The variable type holds the current column's editor type,
+                // or null when it has none.
                 Type type = null;
                 foreach (GridColumn gridColumn in columns)
                 {
@@ -425,15 +425,14 @@ namespace CYDETOR.TelroNex.Invoicing
                         gridColumn.OptionsColumn.AllowEdit = (String.Compare(gridColumn.FieldName, "FurtherDescription", true) == 0);
                     }
 
-                    if (gridColumn.ColumnEdit != null)
-                        type = gridColumn.ColumnEdit.GetType();
+                    type = gridColumn.ColumnEdit != null ? gridColumn.ColumnEdit.GetType() : null;
                     if (gridColumn.FieldName.IndexOf("UDF_") >= 0)
                     {
                         // A memo-editor UDF column is made editable but read-only, so the memo
                         // popup can be opened to view the text without changing it. Other UDF
                         // columns are locked.
-                        gridColumn.OptionsColumn.AllowEdit = String.Compare(type.Name, "RepositoryItemMemoExEdit", true) == 0;
-                        gridColumn.OptionsColumn.ReadOnly = String.Compare(type.Name, "RepositoryItemMemoExEdit", true) == 0;
+                        gridColumn.OptionsColumn.AllowEdit = type != null && String.Compare(type.Name, "RepositoryItemMemoExEdit", true) == 0;
+                        gridColumn.OptionsColumn.ReadOnly = type != null && String.Compare(type.Name, "RepositoryItemMemoExEdit", true) == 0;
                     }
                 }
             }
@@ -448,7 +447,7 @@ namespace CYDETOR.TelroNex.Invoicing
             Type type = null;
             if (col.ColumnEdit != null)
                 type = col.ColumnEdit.GetType();
-            if (String.Compare(type.Name, "RepositoryItemMemoExEdit", true) == 0)
+            if (type != null && String.Compare(type.Name, "RepositoryItemMemoExEdit", true) == 0)
             {
                 col.OptionsColumn.ReadOnly = false;
             }
@@ -557,7 +556,7 @@ namespace CYDETOR.TelroNex.Invoicing
                         {                            
                             if (myNonEditableHashtable.ContainsKey(gridColumn.FieldName)
                                 || (String.Compare(gridColumn.FieldName, "ItemCode", true) == 0)
-                                || cle.IsLock(gridColumn.FieldName)
+                                || (cle != null && cle.IsLock(gridColumn.FieldName))
                                 || (!isAccessTaxType && String.Compare(gridColumn.FieldName, "TaxType", true)== 0) 
 								|| (!isAccessTaxRate && String.Compare(gridColumn.FieldName, "TaxRate", true) == 0)
                                 || (!isAccessTaxAdjustment && String.Compare(gridColumn.FieldName, "TaxAdjustment", true) == 0)
