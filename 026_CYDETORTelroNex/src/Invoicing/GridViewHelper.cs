@@ -169,9 +169,9 @@ namespace CYDETOR.TelroNex.Invoicing
 
             if (dr != null)
             {
-                // Row-type rules apply only when editing or viewing; any other action falls
+                // Row-type rules apply only when creating or editing; any other action falls
                 // through to the fallback loop, which leaves only FurtherDescription editable.
-                if (doc.Action == Action.Edit || doc.Action == Action.View)
+                if (doc.Action == Action.New || doc.Action == Action.Edit)
                 {
                     ColumnLock cl = ColumnLock.GetOrCreate(doc.Command.DBSetting);
 
@@ -421,7 +421,7 @@ namespace CYDETOR.TelroNex.Invoicing
             }
 
             // Fallback for no focused data row, no document rule match, or an action other than
-            // Edit and View: only FurtherDescription is editable, unless a right denies the tax or
+            // New and Edit: only FurtherDescription is editable, unless a right denies the tax or
             // supply columns.
             foreach (GridColumn column in cols)
             {
@@ -492,7 +492,7 @@ namespace CYDETOR.TelroNex.Invoicing
                     editSupplyPurchase = doc.Command.TaxBaseCurrencyCode == "MYR";
             }
 
-            if (doc.Action == Action.Edit || doc.Action == Action.View)
+            if (doc != null && (doc.Action == Action.New || doc.Action == Action.Edit))
             {
                 ColumnLock cl = ColumnLock.GetOrCreate(doc.Command.DBSetting);
                 GridViewUtils.UpdateData(gridView);
