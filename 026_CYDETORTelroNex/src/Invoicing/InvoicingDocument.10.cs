@@ -467,6 +467,7 @@ namespace CYDETOR.TelroNex.Invoicing
                 
                 // Net total and package master unit price stay off for the whole loop. Re-enabling
                 // with the head's dtlKey lets them run once for the finished package.
+                bool declined = false;
                 this.DisableCalcNetTotal();
                 this.DisableCalcItemPackageMasterUnitPrice();
                 try
@@ -489,6 +490,11 @@ namespace CYDETOR.TelroNex.Invoicing
                         }
 
                         InvoicingPackageDetailRecord newPackageDetailRecord = this.InternalAddPackageDetail(dtlKey);
+                        if (newPackageDetailRecord == null)
+                        {
+                            declined = true;
+                            break;
+                        }
                         newPackageDetailRecord.ItemCode = packageDtl.ItemCode;
                         newPackageDetailRecord.Description = packageDtl.Description;
                         newPackageDetailRecord.Location = result.Location;
@@ -542,6 +548,13 @@ namespace CYDETOR.TelroNex.Invoicing
                 {
                     this.EnableCalcItemPackageMasterUnitPrice(dtlKey);
                     this.EnableCalcNetTotal();
+                }
+
+                if (declined)
+                {
+                    this.DeletePackageDetailByDtlKey(dtlKey);
+                    this.DeleteDetail(dtlKey);
+                    return null;
                 }
             }
             finally
