@@ -402,7 +402,7 @@ namespace CYDETOR.TelroNex.Invoicing
             foreach (DataRow item in dtDetail.Rows)
             {
                 // This runs one database query per line that has a package.
-                if (item["PackageDocKey"] != DBNull.Value)
+                if (item.RowState != DataRowState.Deleted && item["PackageDocKey"] != DBNull.Value)
                 {
                     item["PackageCode"] = myDBSetting.ExecuteScalar("Select PackageCode From Package Where DocKey=?", DBConvert.ToInt64(item["PackageDocKey"])).ToString();
                 }
