@@ -82,7 +82,7 @@ namespace CYDETOR.TelroNex.Invoicing
                                             // clear some other field.
                                             if ((column.ColumnName == "SalesAgent" && !agentIsActive) || (column.ColumnName == "PurchaseAgent" && !agentIsActive))
                                             {
-                                                myRow[index] = null;
+                                                myRow[index] = DBNull.Value;
                                             }
                                             else
                                             {
