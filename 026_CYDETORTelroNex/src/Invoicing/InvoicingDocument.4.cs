@@ -351,7 +351,7 @@ namespace CYDETOR.TelroNex.Invoicing
                                                 retVal = CYDETOR.Data.Convert.ToInt32(myDBSetting.ExecuteScalar("Select Count(*) From PurchaseAgent Where PurchaseAgent = ? AND IsActive = 'T'", drMaster[c])) > 0;
 
                                         if ((c.ColumnName == "SalesAgent" && retVal == false) || (c.ColumnName == "PurchaseAgent" && retVal == false))
-                                            myRow[i] = null;
+                                            myRow[i] = DBNull.Value;
                                         else
                                             myRow[i] = drMaster[c];
                                      }
