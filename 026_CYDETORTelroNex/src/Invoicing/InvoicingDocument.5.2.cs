@@ -634,7 +634,7 @@ namespace CYDETOR.TelroNex.Invoicing {
 			if(action == Action.New) {
 				taxDocNo = masterRow["TaxDocNo"].ToString();
 				docDate = Convert.ToDateTime(masterRow["DocDate"]);
-			} else if(action == Action.Edit && masterRow["TaxDocNo", DataRowVersion.Original] != masterRow["TaxDocNo"]) {
+			} else if(action == Action.Edit && !object.Equals(masterRow["TaxDocNo", DataRowVersion.Original], masterRow["TaxDocNo"])) {
 				taxDocNo = masterRow["TaxDocNo"].ToString();
 				docDate = Convert.ToDateTime(masterRow["DocDate"]);
 			}
