@@ -521,8 +521,8 @@ namespace CYDETOR.TelroNex.Invoicing
     #region ConvertToDateTimeFormat
     /// <summary>
     /// Tries the configured short date pattern first and then a fixed month-first pattern. If both
-    /// fail it returns DBNull instead of throwing, so an unreadable date is stored as empty rather
-    /// than reported. Text that parses under both patterns always takes the configured reading;
+    /// fail the parse exception is rethrown, so an unreadable date is reported by the caller.
+    /// Text that parses under both patterns always takes the configured reading;
     /// month-first text is accepted only when the configured pattern rejects it.
     /// </summary>
     private object ConvertToDateTimeFormat(string dateTimeString)
@@ -544,7 +544,7 @@ namespace CYDETOR.TelroNex.Invoicing
             }
             catch
             {
-                return DBNull.Value;
+                throw;
             }
         }
     }
