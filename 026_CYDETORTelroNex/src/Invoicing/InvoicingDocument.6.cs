@@ -422,7 +422,7 @@ namespace CYDETOR.TelroNex.Invoicing {
                 taxDocNo = masterRow["TaxDocNo"].ToString();
                 docDate = CYDETOR.Data.Convert.ToDateTime(masterRow["DocDate"]);
             }
-            else if ((action == CYDETOR.TelroNex.Invoicing.Action.Edit) && (masterRow["TaxDocNo", System.Data.DataRowVersion.Original] != masterRow["TaxDocNo"]))
+            else if ((action == CYDETOR.TelroNex.Invoicing.Action.Edit) && !masterRow["TaxDocNo", System.Data.DataRowVersion.Original].Equals(masterRow["TaxDocNo"]))
             {
                 taxDocNo = masterRow["TaxDocNo"].ToString();
                 docDate = CYDETOR.Data.Convert.ToDateTime(masterRow["DocDate"]);
@@ -500,6 +500,7 @@ namespace CYDETOR.TelroNex.Invoicing {
                 adapterDtl = new System.Data.SqlClient.SqlDataAdapter(newDBSetting.CreateCommand("SELECT * FROM TaxDocNoDtl WITH (UPDLOCK, ROWLOCK) WHERE Number=?", masterRow["TaxDocNo"].ToString()));
                 adapterDtl.Fill(dtDtl);
                 System.Data.DataRow rowDtl = dtDtl.Rows[0];
+                if ((rowDtl["UseInDocKey"] != System.DBNull.Value) || (rowDtl["Void"].ToString() == "T")) throw new ErrorTaxDocumentNumberException();
 
                 rowDtl.BeginEdit();
                 rowDtl["UseInDocType"] = docType;
