@@ -160,7 +160,7 @@ namespace CYDETOR.TelroNex.Invoicing
                                             if (prow.Table.Columns.Contains("SalesExemptionNo"))
                                                 prow["SalesExemptionNo"] = drExemption["SalesExemptionNo"];
 
-                                            taxType = GSTHelper.GetChangeDefaultTaxType(this.myDBSetting, (DateTime)this.DocDate, drExemption["TaxType"].ToString(), customturp);
+                                            taxType = GSTHelper.GetChangeDefaultTaxType(this.myDBSetting, (DateTime)this.DocDate, drExemption["TaxType"].ToString(), pcustomturp);
                                             if (taxType.Length > 0)
                                                 prow["TaxType"] = taxType;
                                             else
