@@ -378,11 +378,11 @@ namespace CYDETOR.TelroNex.Invoicing
                                         // row's SubTotal over the master Total. For example, a
                                         // 50.00 row on a 500.00 Total with a 20.00 footer discount
                                         // gets 2.00.
-                                        nfExtraDiscount = CYDETOR.Data.Convert.ToDecimal(dr["SubTotal"])/CYDETOR.Data.Convert.ToDecimal(MasterRow["Total"])*footerExtraDiscountBase;
+                                        nfExtraDiscount = CYDETOR.Data.Convert.ToDecimal(MasterRow["Total"]) == 0 ? 0 : CYDETOR.Data.Convert.ToDecimal(dr["SubTotal"])/CYDETOR.Data.Convert.ToDecimal(MasterRow["Total"])*footerExtraDiscountBase;
                                     }
                                     else
                                     {
-                                        nfExtraDiscount = (CYDETOR.Data.Convert.ToDecimal(dr["SubTotal"]) - CYDETOR.Data.Convert.ToDecimal(detailExtraDiscount[dr["DtlKey"]])) / CYDETOR.Data.Convert.ToDecimal(MasterRow["Total"]) * footerExtraDiscountBase;
+                                        nfExtraDiscount = CYDETOR.Data.Convert.ToDecimal(MasterRow["Total"]) == 0 ? 0 : (CYDETOR.Data.Convert.ToDecimal(dr["SubTotal"]) - CYDETOR.Data.Convert.ToDecimal(detailExtraDiscount[dr["DtlKey"]])) / CYDETOR.Data.Convert.ToDecimal(MasterRow["Total"]) * footerExtraDiscountBase;
                                     }
                                     nfBaseAccumulated += nfExtraDiscount;
                                     nfExtraDiscount =
