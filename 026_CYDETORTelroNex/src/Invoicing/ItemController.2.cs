@@ -631,10 +631,10 @@ namespace CYDETOR.TelroNex.Invoicing
 					bool eitherBackOrderOrNegativeStock =
 						(stockLevelStatus == StockLevelStatus.NegativeStock || stockLevelStatus == StockLevelStatus.Backorder);
 
-					// Rows with Normal status are kept. Backorder and negative-stock rows are kept
-					// only when PromptIfBelowReorderLevel is set. Any other status is dropped
+					// Backorder and negative-stock rows are kept. Other non-Normal rows are kept
+					// only when PromptIfBelowReorderLevel is set. Normal rows are dropped
 					// before the form sees the table.
-					if (stockLevelStatus == StockLevelStatus.Normal || (promptIfBelowReorderLevel && eitherBackOrderOrNegativeStock)) 
+					if (stockLevelStatus != StockLevelStatus.Normal && (promptIfBelowReorderLevel || eitherBackOrderOrNegativeStock)) 
 					{
 						itemQuantitySummaryRow["BalQty"] = onHandQty;
 						itemQuantitySummaryRow["FinalQty"] = availableQty;
@@ -914,11 +914,11 @@ namespace CYDETOR.TelroNex.Invoicing
 				}
 
 				// Original quantities are given back for edited lines, unless the location moved,
-				// for deleted lines, and for all lines when the date changed. After a date change
+				// for deleted lines, and for all existing lines when the date changed. After a date change
 				// only the net difference remains.
 				if (fromLocationModified == false && detailRow.RowState == DataRowState.Modified  || 
 					(detailRow.RowState == DataRowState.Deleted || 
-					(masterRow.RowState != DataRowState.Added && 
+					(masterRow.RowState != DataRowState.Added && detailRow.RowState != DataRowState.Added && 
 					!masterRow["DocDate"].Equals(masterRow["DocDate", DataRowVersion.Original]))))
 				{
 					string oriUOM;
