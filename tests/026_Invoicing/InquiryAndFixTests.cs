@@ -102,5 +102,30 @@ namespace Tests.Invoicing
 			Assert.Equal(7m, merged.Rows[0]["SmallestQty"]);
 			Assert.Equal(3m, merged.Rows[0]["FOCQty"]);
 		}
+
+		/// <summary>
+		/// Editing a sales document's header without changing its Cancelled flag passes nothing
+		/// on to the sales order lines its unchanged detail lines were drawn from.
+		/// </summary>
+		[Fact]
+		public void AHeaderEditKeepingTheCancelledFlagPassesNoQuantityOn()
+		{
+			DataTable master = new DataTable();
+			master.Columns.Add("Cancelled", typeof(string));
+			master.Columns.Add("Description", typeof(string));
+			master.Rows.Add(new string('F', 1), "old");
+			DataTable detail = new DataTable();
+			detail.Columns.Add("FromSODtlKey", typeof(long));
+			detail.Columns.Add("ItemCode", typeof(string));
+			detail.Columns.Add("SmallestQty", typeof(decimal));
+			detail.Rows.Add(7L, "A001", 5m);
+			master.AcceptChanges();
+			detail.AcceptChanges();
+			// The same flag set again, as an edit form writes it back.
+			master.Rows[0]["Cancelled"] = "F";
+			master.Rows[0]["Description"] = "new";
+			DataTable summary = PartialTransferHelper.GetPartialTransferSummarizedTableFromSO(detail, master.Rows[0]);
+			Assert.Equal(0m, summary.Rows[0]["Qty"]);
+		}
 	}
 }

@@ -42,7 +42,7 @@ namespace CYDETOR.TelroNex.Invoicing {
                         } else if (row.RowState == DataRowState.Modified) {
                             qty = Convert.ToDecimal(row["SmallestQty"]) - Convert.ToDecimal(row["SmallestQty", DataRowVersion.Original]);
                         } else if (masterRow.RowState == DataRowState.Modified) {
-                            if (masterRow["Cancelled", DataRowVersion.Original] != masterRow["Cancelled", DataRowVersion.Current]) {
+                            if (!masterRow["Cancelled", DataRowVersion.Original].Equals(masterRow["Cancelled", DataRowVersion.Current])) {
                                 if (Convert.TextToBoolean(masterRow["Cancelled"])) {
                                     qty = -Convert.ToDecimal(row["SmallestQty"]);
                                 } else {
@@ -103,7 +103,7 @@ namespace CYDETOR.TelroNex.Invoicing {
                         } else if (row.RowState == DataRowState.Modified) {
                             qty = Convert.ToDecimal(row["SmallestQty"]) - Convert.ToDecimal(row["SmallestQty", DataRowVersion.Original]);
                         } else if (masterRow.RowState == DataRowState.Modified) {
-                            if (masterRow["Cancelled", DataRowVersion.Original] != masterRow["Cancelled", DataRowVersion.Current]) {
+                            if (!masterRow["Cancelled", DataRowVersion.Original].Equals(masterRow["Cancelled", DataRowVersion.Current])) {
                                 if (Convert.TextToBoolean(masterRow["Cancelled"])) {
                                     qty = -Convert.ToDecimal(row["SmallestQty"]);
                                 } else {
