@@ -95,7 +95,7 @@ namespace CYDETOR.TelroNex.Invoicing.PriceHistory
             myCreditorTypeFilter = new Filter("a", "CreditorType", Localizer.GetString(PriceHistoryCriteriaStringId.CreditorType), FilterControlType.SingleCreditorType);
             myPurchaseAgentFilter = new Filter("a", "PurchaseAgent", Localizer.GetString(PriceHistoryCriteriaStringId.PurchaseAgent), FilterControlType.SinglePurchaseAgent);
             myItemCodeFilter = new Filter("d", "ItemCode", Localizer.GetString(PriceHistoryCriteriaStringId.StockItem), FilterControlType.SingleItemCode);
-            myItemGroupFitler = new Filter("i", "ItemGroup", Localizer.GetString(PriceHistoryCriteriaStringId.StockGroup), FilterControlType.SingleItemCode);
+            myItemGroupFitler = new Filter("i", "ItemGroup", Localizer.GetString(PriceHistoryCriteriaStringId.StockGroup), FilterControlType.ItemGroup);
             myItemTypeFilter = new Filter("i", "ItemType", Localizer.GetString(PriceHistoryCriteriaStringId.StockItemType), FilterControlType.SingleItemType);
             myItemLocationFilter = new Filter("d", "Location", Localizer.GetString(PriceHistoryCriteriaStringId.StockLocation), FilterControlType.SingleLocation);
 
