@@ -200,7 +200,7 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
             mySelectedPurchaseDocType.Add("PI");
 
             //===Default Selected Value (Stock)
-            mySelectedStockDocType.Add("SA");
+            mySelectedStockDocType.Add("AS");
             mySelectedStockDocType.Add("SI");
 
             //===Default Selected Value (Opening Balance)
