@@ -23,7 +23,9 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
             myCmd.Connection = myConn;
             myCmd.CommandText = sql;
             myCmd.CommandTimeout = myGeneralSetting.SearchCommandTimeout;
-            // The parameter is added to the shared command on every call.
+            // The parameter is set on the shared command on every call.
+            if (myCmd.Parameters.Contains("@StartDate"))
+                myCmd.Parameters.RemoveAt("@StartDate");
             myCmd.Parameters.AddWithValue("@StartDate", CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).FiscalYearStartDate);
 
             try
@@ -32,7 +34,8 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
 
                 SqlDataAdapter myDA = new SqlDataAdapter(myCmd);
 
-                // Fill adds rows to the existing table without clearing it first.
+                // The table is cleared before Fill adds the new rows.
+                mySerialNoQtyDataTable.Clear();
                 myDA.Fill(mySerialNoQtyDataTable);
             }
             catch (SqlException sqlE)
