@@ -85,6 +85,7 @@ namespace CYDETOR.TelroNex.SerialNumber2.RearrangeDBTables
 
         private void sBtnStart_Click(object sender, System.EventArgs e)
         {
+            if (myInFixing) return;
             // Counts user tables named ItemSerialNoDtl; 0 means the table does not exist.
             int count = (int)myDBSetting.ExecuteScalar("select count(*) from dbo.sysobjects where id = object_id(N'[dbo].[ItemSerialNoDtl]') and OBJECTPROPERTY(id, N'IsUserTable') = 1");
             if (count == 0)
