@@ -96,7 +96,7 @@ namespace CYDETOR.TelroNex.SerialNumber2.RebuildSerialNoCost
                 // Copied lines (FromDocDtlKey set) of IV, CS, PI and CP are left out; GR and OB
                 // rows are kept either way. OrderIndex sets which document type's cost takes
                 // priority.
-                DataTable dtSnTrans = myDBSetting.GetDataTable(@"SELECT *, 0 as Cost, 
+                DataTable dtSnTrans = myDBSetting.GetDataTable(@"SELECT *, CAST(0 AS money) as Cost, 
                     'OrderIndex' = CASE    WHEN DocType='CS' THEN 1 
                                         WHEN DocType='IV' THEN 2 
                                         WHEN DocType='OB' THEN 3 
@@ -109,7 +109,7 @@ namespace CYDETOR.TelroNex.SerialNumber2.RebuildSerialNoCost
                     AND (FromDocDtlKey IS NULL OR DocType NOT IN('IV','CS','PI','CP')) 
                     AND DocType IN('GR','PI','CP','OB','IV','CS')", false);
 
-                DataTable dtSerialNoDtl = myDBSetting.GetDataTable(@"SELECT *, 0 AS Cost FROM ItemSerialNo", true);
+                DataTable dtSerialNoDtl = myDBSetting.GetDataTable(@"SELECT *, CAST(0 AS money) AS Cost FROM ItemSerialNo", true);
                 // The key order here (SerialNumber, ItemCode) must match the value order passed to
                 // Rows.Find.
                 dtSerialNoDtl.PrimaryKey = new DataColumn[] { dtSerialNoDtl.Columns["SerialNumber"], dtSerialNoDtl.Columns["ItemCode"] };
