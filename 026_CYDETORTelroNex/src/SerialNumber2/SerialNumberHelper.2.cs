@@ -431,7 +431,8 @@ namespace CYDETOR.TelroNex.SerialNumber2 {
           private bool ValidateBatchLocation(DataRow dtSN, string batchNo, string location) {
                string strSQL = "SELECT BatchNo, Location FROM {0} WHERE DtlKey=?";
 
-               // Only DO, IV, GR and PI have detail tables mapped here.
+               // Only DO, IV, GR and PI have detail tables mapped here; a source of any other
+               // type is not checked.
                switch (dtSN["DocType"].ToString()) {
                     case "DO":   
                          strSQL = string.Format(strSQL, "DODtl");
@@ -445,6 +446,8 @@ namespace CYDETOR.TelroNex.SerialNumber2 {
                     case "PI":  
                          strSQL = string.Format(strSQL, "PIDtl");
                          break;
+                    default:
+                         return true;
                }
 
                DataRow drDoc = myDBSetting.GetFirstDataRow(strSQL, dtSN["DtlKey"].ToString());
