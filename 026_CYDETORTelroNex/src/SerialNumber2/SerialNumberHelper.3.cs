@@ -520,7 +520,8 @@ namespace CYDETOR.TelroNex.SerialNumber2
                             this.ManageSNRange(previousStart, currentStart, originalSNInfo, true, isCancelled, postToConsignment, false, postToSerialNoQty);
                             this.ManageSingleSN(currentStart, snInfo, false, isCancelled, postToConsignment, postToSerialNoQty);
                         }
-                        startChangedCount = GetCount(previousStart, currentStart, true);
+                        // Of the current range, only currentStart was posted again.
+                        startChangedCount = 1L;
                     }
                     endDiff = GetCount(previousEnd, currentEnd);
                     // The new end is later. previousEnd is reversed singly because the span posted
@@ -571,10 +572,10 @@ namespace CYDETOR.TelroNex.SerialNumber2
                 string postfix = "";
                 long number = 0L;
                 GetPrefixNumberPostfix(currentStart, out prefix, out postfix, out number);
-                // When the start moved later, the first startChangedCount serials of the current
-                // range were already posted under the new info by the start adjustment above, so
-                // the update loop skips them. For example, previous 0003..0010 and current
-                // 0005..0010 give startChangedCount 3 and index 3, so 0008..0010 are refreshed.
+                // The first startChangedCount serials of the current range were already posted
+                // under the new info by the start adjustment above, so the update loop skips them.
+                // For example, previous 0003..0010 and current 0005..0010 give startChangedCount 1,
+                // so 0006..0010 are refreshed.
                 int index = 0;
                 // Only one of the two adjustments sets the loop bounds. A start change moves the
                 // first index, and an end change is used only when the start did not change.
