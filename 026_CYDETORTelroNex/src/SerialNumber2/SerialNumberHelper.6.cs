@@ -113,7 +113,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
             }
 
             //Modified Row
-            if (detailRw.RowState == DataRowState.Modified)
+            if (detailRw.RowState == DataRowState.Modified || detailRw.RowState == DataRowState.Unchanged)
             {
                 foreach (DataRow sNRow in dtblSerialNo.Select("DtlKey = " + detailRw["DtlKey"].ToString()))
                 {
@@ -671,9 +671,9 @@ namespace CYDETOR.TelroNex.SerialNumber2
                 case "OS":
                     // Only POS stock-in of type "T" takes its unit price as cost; other stock-in
                     // types leave cost unset.
-                    if (dtlRow["TypeOfStockIn"].ToString() == "T") //Transfer
+                    if (dtlRow["TypeOfStockIn", originalValue ? DataRowVersion.Original : DataRowVersion.Current].ToString() == "T") //Transfer
                     {
-                        return (DBDecimal)(decimal)Convert.ToDecimal(dtlRow["UnitPrice"]);
+                        return (DBDecimal)(decimal)Convert.ToDecimal(dtlRow["UnitPrice", originalValue ? DataRowVersion.Original : DataRowVersion.Current]);
                     }
                     else
                     {
