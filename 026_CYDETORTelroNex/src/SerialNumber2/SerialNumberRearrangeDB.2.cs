@@ -986,7 +986,7 @@ namespace CYDETOR.TelroNex.SerialNumber2 {
         private void GetUnassignedSNDoc(DataTable dtblSNTrans, DateTime docDate) {
             string strSQL = "SELECT m.DocNo, m.DocDate, d.ItemCode, m.DocKey, d.DtlKey, d.Qty FROM {0} " +
                 "INNER JOIN Item i ON i.ItemCode=d.ItemCode " +
-                "WHERE m.Cancelled='F' AND i.HasSerialNo='T' AND m.DocDate<? AND d.Qty<>0 AND d.DtlKey NOT IN(SELECT t.DtlKey FROM SerialNoTrans t WHERE t.DocType=?){1}";
+                "WHERE m.Cancelled='F' AND i.HasSerialNo='T' AND m.DocDate<? AND d.Qty<>0 AND d.DtlKey NOT IN(SELECT t.DtlKey FROM SerialNoTrans t WHERE t.DocType=? AND t.DtlKey IS NOT NULL){1}";
             
             //SQL3
             //Debtor Consignment Note (Sales returen)
@@ -1138,7 +1138,7 @@ namespace CYDETOR.TelroNex.SerialNumber2 {
                 //POS Sales
                  string orderBysql = "SELECT m.DocNo, m.CreatedTime AS DocDate, d.ItemCode, m.DocKey, d.DtlKey, d.Qty "+
                     "FROM POSDTL d INNER JOIN POS m ON m.DocKey=d.DocKey INNER JOIN Item i ON i.ItemCode=d.ItemCode"+
-                    " WHERE m.Cancelled='F' AND i.HasSerialNo='T' AND m.CreatedTime>=? AND d.Qty<>0 "+
+                    " WHERE m.Cancelled='F' AND i.HasSerialNo='T' AND m.CreatedTime<? AND d.Qty<>0 "+
                     "AND d.DtlKey NOT IN(SELECT t.DtlKey FROM SerialNoTrans t WHERE t.DocType=?)";
                     docType = "OS";
                 dtblUnassignedSNDoc = myDBSetting.GetDataTable(orderBysql, false, new object[] { docDate, docType });
@@ -1158,7 +1158,7 @@ namespace CYDETOR.TelroNex.SerialNumber2 {
 
             // The assembled item on the ASM header is checked by DocKey, with DtlKey reported as
             // -1 to match the header convention.
-            string orderByAs = "select m.DocNo, m.DocDate, m.ItemCode, m.DocKey, -1 AS DtlKey, m.Qty from ASM m INNER JOIN Item i ON i.ItemCode=m.ItemCode WHERE m.Cancelled='F' AND i.HasSerialNo='T' AND m.DocDate>=? AND m.Qty<>0 AND m.DocKey NOT IN(SELECT t.DocKey FROM SerialNoTrans t WHERE t.DocType=?)";
+            string orderByAs = "select m.DocNo, m.DocDate, m.ItemCode, m.DocKey, -1 AS DtlKey, m.Qty from ASM m INNER JOIN Item i ON i.ItemCode=m.ItemCode WHERE m.Cancelled='F' AND i.HasSerialNo='T' AND m.DocDate<? AND m.Qty<>0 AND m.DocKey NOT IN(SELECT t.DocKey FROM SerialNoTrans t WHERE t.DocType=?)";
             
             dtblUnassignedSNDoc = myDBSetting.GetDataTable(orderByAs, false, new object[] { docDate, docType });
             if (dtblUnassignedSNDoc.Rows.Count > 0) {
