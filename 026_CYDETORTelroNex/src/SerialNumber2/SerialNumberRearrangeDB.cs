@@ -1250,7 +1250,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
 			// CreatedTime.
 			if (POSHelper.IsPOSTableInstalled(myDBSetting))
 			{
-				string sqlOS = @"SELECT m.DocNo, m.CreatedTime AS DocDate, d.ItemCode, m.DocKey, d.DtlKey, d.Qty FROM POSDTL d INNER JOIN POS m ON m.DocKey=d.DocKey INNER JOIN Item i ON i.ItemCode=d.ItemCode WHERE m.Cancelled='F' AND i.HasSerialNo='T' AND m.CreatedTime>=? AND d.Qty<>0 AND d.DtlKey NOT IN(SELECT t.DtlKey FROM SerialNoTrans t WHERE t.DocType=?)";
+				string sqlOS = @"SELECT m.DocNo, m.CreatedTime AS DocDate, d.ItemCode, m.DocKey, d.DtlKey, d.Qty FROM POSDTL d INNER JOIN POS m ON m.DocKey=d.DocKey INNER JOIN Item i ON i.ItemCode=d.ItemCode WHERE m.Cancelled='F' AND i.HasSerialNo='T' AND m.CreatedTime<? AND d.Qty<>0 AND d.DtlKey NOT IN(SELECT t.DtlKey FROM SerialNoTrans t WHERE t.DocType=?)";
 				docType = "OS";
 				dtblNewRecord = myDBSetting.GetDataTable(sqlOS, false, docDate, docType);
 				if (dtblNewRecord.Rows.Count > 0)
@@ -1260,7 +1260,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
 			}
 
 			docType = "AS";
-			dtblNewRecord = myDBSetting.GetDataTable(string.Format(sql, "ASMDtl d INNER JOIN ASM m ON m.DocKey=d.DocKey", ""), false, docDate, docType);
+			dtblNewRecord = myDBSetting.GetDataTable(string.Format(sql.Replace("WHERE t.DocType=?", "WHERE t.DtlKey IS NOT NULL AND t.DocType=?"), "ASMDtl d INNER JOIN ASM m ON m.DocKey=d.DocKey", ""), false, docDate, docType);
 			if (dtblNewRecord.Rows.Count > 0)
 			{
 				InsertUnassignedSNTrans(dtblSNTrans, dtblNewRecord, docType);
@@ -1268,7 +1268,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
 
 			// Assembly headers are matched by DocKey with DtlKey -1, the same shape
 			// GetQtyNoMatchSNTrans uses for header rows.
-			string sqlASM = @"select m.DocNo, m.DocDate, m.ItemCode, m.DocKey, -1 AS DtlKey, m.Qty from ASM m INNER JOIN Item i ON i.ItemCode=m.ItemCode WHERE m.Cancelled='F' AND i.HasSerialNo='T' AND m.DocDate>=? AND m.Qty<>0 AND m.DocKey NOT IN(SELECT t.DocKey FROM SerialNoTrans t WHERE t.DocType=?)";
+			string sqlASM = @"select m.DocNo, m.DocDate, m.ItemCode, m.DocKey, -1 AS DtlKey, m.Qty from ASM m INNER JOIN Item i ON i.ItemCode=m.ItemCode WHERE m.Cancelled='F' AND i.HasSerialNo='T' AND m.DocDate<? AND m.Qty<>0 AND m.DocKey NOT IN(SELECT t.DocKey FROM SerialNoTrans t WHERE t.DocType=?)";
 			dtblNewRecord = myDBSetting.GetDataTable(sqlASM, false, docDate, docType);
 			if (dtblNewRecord.Rows.Count > 0)
 			{
