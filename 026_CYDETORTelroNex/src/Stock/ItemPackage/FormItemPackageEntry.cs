@@ -178,6 +178,7 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
            
             InitializeComponent();
             System.Windows.Forms.FormUtils.AfterInitializeComponent(this);
+            myForm = this;
             gridControlDetail.ForceInitialize();
             myDBSetting = dbSetting;
             myUserAuthentication = CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting);
@@ -769,6 +770,8 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
                     gridViewDetail.EndUpdate();
                 }
             }
+            else
+                ret = false;
             return ret;
         }
         private void sbtnRangeSet_Click(object sender, System.EventArgs e)
