@@ -526,7 +526,7 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
             DataTable tbl = (DataTable)this.itemPackageMaintainanceGrid1.DataSource;
             // Rows.Find below needs a primary key. A table without one cannot be searched, so the
             // update is ignored.
-            if (tbl.PrimaryKey.Length == 0)
+            if (tbl == null || tbl.PrimaryKey.Length == 0)
                 return;
 
             DataTable tbl2 = ds.Tables[0];
@@ -588,7 +588,7 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
 
         private void chkEdtShowAtStartup_CheckedChanged(object sender, EventArgs e)
         {
-            CYDETOR.Data.DBRegistry.Create(this.myDBSetting).SetValue(new CYDETOR.TelroNex.RegistryID.CommandFormStartupID.SalesOrderCommandFormStartupID() { NewValue = this.chkEdtShowAtStartup.Checked });
+            CYDETOR.Data.DBRegistry.Create(this.myDBSetting).SetValue(new CYDETOR.TelroNex.RegistryID.CommandFormStartupID.ItemPackageCommandFormStartupID() { NewValue = this.chkEdtShowAtStartup.Checked });
         }
 
         private void barButtonItem1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
