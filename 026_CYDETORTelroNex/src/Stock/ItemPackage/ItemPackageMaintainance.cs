@@ -880,6 +880,9 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
             for (int i = mydtDetail.Rows.Count - 1; i >= 0; i--)
                 mydtDetail.Rows[i].Delete();
 
+            if (myIsAutoRegenerateAll)
+                this.RegenerateAll();
+
             return true;
 
 
