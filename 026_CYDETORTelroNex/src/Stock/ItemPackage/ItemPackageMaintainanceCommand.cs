@@ -597,9 +597,10 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
             AuditTrail auditTrail = new AuditTrail(newDBSetting);
             string desc = BuildAuditLog(auditTrail, masterColMap, detailColMap, eventType, ref message);
             // "I1" is passed to AuditTrail.Log together with the package's DocKey. DocKey is read
-            // with the default Current version, so it must be readable even when the row is marked
-            // Deleted.
-            AuditTrail.Log(newDBSetting, "I1", CYDETOR.Data.Convert.ToInt64(ds.Tables[MasterTableName].Rows[0]["DocKey"]), eventType, desc, message);
+            // through the Original version when the row is marked Deleted, since Current would
+            // throw.
+            DataRow auditMasterRow = ds.Tables[MasterTableName].Rows[0];
+            AuditTrail.Log(newDBSetting, "I1", CYDETOR.Data.Convert.ToInt64(auditMasterRow["DocKey", auditMasterRow.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]), eventType, desc, message);
         }
 
         private string BuildAuditLog(AuditTrail auditTrail, AuditColumnMap masterColMap, AuditColumnMap detailColMap, AuditTrail.EventType eventType, ref string message)
