@@ -443,7 +443,7 @@ Left Outer Join Package ON Package.DocKey= A.PackageDocKey Where A.PackageDocKey
                 {
                     if (criteria.IncludeActivePackage != IncludeActive.All)
                     {
-                        whereClause += "AND ";
+                        whereClause = "(" + whereClause + ") AND ";
                     }
                 }
 
