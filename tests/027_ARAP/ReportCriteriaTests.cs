@@ -1,5 +1,8 @@
 using System;
+using System.Data;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.APAnalysisByDocument;
 using CYDETOR.TelroNex.ARAP.ARCNAnalysis;
@@ -60,6 +63,24 @@ namespace Tests.ARAP
 			Assert.Contains(new DateTime(2026, 6, 30).ToLongDateString(), lines[1]);
 			Assert.Contains("400-A001", lines[2]);
 			Assert.Contains("400-C999", lines[2]);
+		}
+
+		[Fact]
+		public void AGroupAnalysisByDocumentWithSubCompaniesListsAStandaloneCreditorsDocuments()
+		{
+			DataSet ds = new DataSet();
+			DataTable balance = ds.Tables.Add("BalanceTemp1");
+			balance.Columns.Add("CreditorCode");
+			balance.Columns.Add("DocKey", typeof(long));
+			balance.PrimaryKey = new[] { balance.Columns["CreditorCode"] };
+			balance.Rows.Add("400-A001", 7L);
+			object analysis = FormatterServices.GetUninitializedObject(typeof(APAnalysisByDocumentSQL));
+			Type type = typeof(APAnalysisByDocumentSQL).BaseType;
+			type.GetField("myDBSetting", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(analysis, OfflineBook.Create("APAD"));
+			type.GetField("myDsAPAnalysisByDocument", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(analysis, ds);
+			System.Collections.ArrayList groups = new System.Collections.ArrayList { new System.Collections.ArrayList { "400-A001" } };
+			type.GetMethod("ShowGroupCompany", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(analysis, new object[] { groups, true });
+			Assert.Equal("400-A001", ds.Tables["Balance"].Rows.Find("400-A001")["GroupCreditorCode"]);
 		}
 
 		[Fact]

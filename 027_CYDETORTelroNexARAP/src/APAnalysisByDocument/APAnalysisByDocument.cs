@@ -903,7 +903,7 @@ namespace CYDETOR.TelroNex.ARAP.APAnalysisByDocument
                                 if (!(myDsAPAnalysisByDocument.Tables[BALANCEMAINTABLENAME].Rows.Contains(rowBalanceTable["CreditorCode"])))
                                 {
                                     rowBalanceTable.BeginEdit();
-                                    rowBalanceTable["GroupDebtorCode"] = creditorAccounts[0].ToString();
+                                    rowBalanceTable["GroupCreditorCode"] = creditorAccounts[0].ToString();
                                     rowBalanceTable.EndEdit();
                                     myDsAPAnalysisByDocument.Tables[BALANCEMAINTABLENAME].ImportRow(rowBalanceTable);
 
