@@ -143,9 +143,9 @@ namespace CYDETOR.TelroNex.ARAP.APAnalysisByDocument
 				+ "FROM Creditor A INNER JOIN APInvoice B ON A.AccNo = B.CreditorCode "
 				+ "WHERE 1=0";
 			string balanceSQL = "SELECT A.CreditorCode, B.CompanyName, B.Payment, C.Refund, D.Contra, E.DebitNote, F.CreditNote, "
-				+ "A.Invoice, G.CurrencySymbol A.CurrencyCode, GroupCreditorCode = '', NetTotal AS Total "
-				+ "FROM APInvoice A, APPayment B, APRefund C, APContra D, APDebitNote E, APCreditNote F "
-				+ "INNER JOIN Currency G ON A.CurrencyCode = G.CurrencyCode "
+				+ "A.Invoice, G.CurrencySymbol, A.CurrencyCode, GroupCreditorCode = '', NetTotal AS Total "
+				+ "FROM APInvoice A INNER JOIN Currency G ON A.CurrencyCode = G.CurrencyCode, "
+				+ "APPayment B, APRefund C, APContra D, APDebitNote E, APCreditNote F "
 				+ "WHERE 1=0";
             
 			SqlConnection myConnection = new SqlConnection(myDBSetting.ConnectionString);
