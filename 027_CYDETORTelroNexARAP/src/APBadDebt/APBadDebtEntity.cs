@@ -893,7 +893,20 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
         }
         public void DeleteBadDebtReliefTransaction()
         {
-            // This check has no recovery check before it, unlike UndoBadDebtRelief.
+            string docNo = string.Empty;
+
+            object resultObj = myCommand.DBSetting.ExecuteScalar(
+                string.Format("Select DocNo From {0} Where DocKey=?",
+                (myRow["DocType"].ToString() == "PB") ? "APInvoice" : "APDN"),
+                Convert.ToInt64(myRow["DocKey"]));
+
+            if (resultObj != null)
+            {
+                docNo = resultObj.ToString();
+            }
+
+            // As in UndoBadDebtRelief, only relief status can be deleted, and not while a live
+            // recovery depends on it.
             if ((APBadDebtType)myRow["BadDebtType"] != APBadDebtType.BDR)
                 throw new AppException(
                     Localization.Localizer.GetString(APBadDebtStringId.ErrorMessage_NotBadDebtReliefStatusUnableDelete));
@@ -902,6 +915,26 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
 
             try
             {
+                int countBDRR = (int)(dbSetting.ExecuteScalar(@"Select Count(*) 
+                    From ARAPBadDebtRecovery r 
+                    Inner Join (
+                        Select DocKey, KnockOffDocKey From APPaymentKnockOff
+                        Union All
+                        Select DocKey, KnockOffDocKey From APCNKnockOff
+                        Union All
+                        Select DocKey, KnockOffDocKey From APContraKnockOff
+                    ) k On r.PaymentDocKey = k.DocKey AND r.DocKey = k.KnockOffDocKey
+                    Inner Join JE On r.JEDocKey = JE.DocKey
+                    Where r.DocType=? AND r.DocKey=? AND JE.Cancelled = 'F'",
+                    myRow["DocType"].ToString(),
+                    Convert.ToInt64(myRow["DocKey"])));
+
+                if (countBDRR > 0)
+                    throw new UnableToUndoAPBDRContainsBDRRException(
+                        Localization.Localizer.GetString(
+                        APBadDebtStringId.ErrorMessage_UnableUndoBadDebtRelief,
+                        myRow["DocType"].ToString(), docNo));
+
                 try
                 {
                     // Deleting, unlike undo, always deletes the journal and clears the link, so a
