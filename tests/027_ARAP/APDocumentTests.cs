@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Reflection;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.APBadDebt;
 using CYDETOR.TelroNex.ARAP.APCN;
@@ -103,6 +104,15 @@ namespace Tests.ARAP
 			Assert.Equal("((Doc.CreditorCode >= @FromDocCreditorCode) AND (Doc.CreditorCode <= @ToDocCreditorCode))",
 				criteria.CreditorFilter.BuildSQL(parameters));
 			Assert.Equal(2, parameters.Count);
+		}
+
+		[Fact]
+		public void TheBadDebtWindowSetsItsButtonsBeforeAnySearch()
+		{
+			// No search has bound a table to the grid yet: the past-BDR buttons simply stay hidden.
+			FormManageAPBadDebt form = WindowButtonWiringTests.Window<FormManageAPBadDebt>();
+			GC.SuppressFinalize(form);
+			typeof(FormManageAPBadDebt).GetMethod("SetAPBadDebtControl", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
 		}
 	}
 }

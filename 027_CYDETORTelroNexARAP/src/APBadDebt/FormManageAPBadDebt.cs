@@ -245,6 +245,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
 							gctrMaster.DataSource = null;
 
 							DataSet dsm = new DataSet();
+							if (dtold.DataSet != null) dtold.DataSet.Tables.Remove(dtold);
 							dsm.Tables.Add(dtold);
 							dsm.Merge(dt);
 
@@ -371,6 +372,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
             // agree on this flag.
             bool selectedIsBDRFGLUncreate = false;
             DataTable dt = (DataTable)gctrMaster.DataSource;
+            if (dt == null) return;
             DataColumn col = dt.Columns["Select"];
             int count = 0;
             // Stays false when nothing is ticked, which keeps both past-BDR buttons hidden.
