@@ -552,7 +552,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
         /// Copies master fields, unless importMaster is false, and adds lines from the source set.
         /// Keys, totals and computed columns are excluded because they are recalculated.
         /// Capital-goods confirmation is suspended during the import. Any exception ends the import
-        /// quietly, leaving the rows added so far.
+        /// and is passed on to the caller, leaving the rows added so far.
         /// </summary>
         public void ImportData(DataSet ds, bool importMaster)
         {
@@ -687,6 +687,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {

@@ -562,7 +562,14 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                 // Capture is paused during the import and the state is saved once afterwards, so
                 // the whole paste is a single undo step.
                 myDetailRecordUndo.PauseCapture();
-                myCN.ImportData(importData, true);
+                try
+                {
+                    myCN.ImportData(importData, true);
+                }
+                catch (Exception ex)
+                {
+                    AppMessage.ShowErrorMessage(null, ex.Message);
+                }
                 myDetailRecordUndo.SaveState();
                 myDetailRecordUndo.ResumeCapture();
             }
@@ -577,7 +584,14 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                 myDetailRecordUndo.PauseCapture();
                 // The false flag imports only the details, while the whole-document paste passes
                 // true.
-                myCN.ImportData(importData, false);
+                try
+                {
+                    myCN.ImportData(importData, false);
+                }
+                catch (Exception ex)
+                {
+                    AppMessage.ShowErrorMessage(null, ex.Message);
+                }
                 myDetailRecordUndo.SaveState();
                 myDetailRecordUndo.ResumeCapture();
             }

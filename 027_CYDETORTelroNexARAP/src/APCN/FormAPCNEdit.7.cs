@@ -102,7 +102,14 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                 // SaveState then stores it as a single undo step.
                 myDetailRecordUndo.PauseCapture();
                 // The second argument is the only difference from the detail paste below.
-                myCN.ImportData(data, true);
+                try
+                {
+                    myCN.ImportData(data, true);
+                }
+                catch (Exception ex)
+                {
+                    AppMessage.ShowErrorMessage(null, ex.Message);
+                }
                 myDetailRecordUndo.SaveState();
                 myDetailRecordUndo.ResumeCapture();
             }
@@ -116,7 +123,14 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                 DataSet data = (DataSet)(dataObject.GetData(typeof(DataSet)));
 
                 myDetailRecordUndo.PauseCapture();
-                myCN.ImportData(data, false);
+                try
+                {
+                    myCN.ImportData(data, false);
+                }
+                catch (Exception ex)
+                {
+                    AppMessage.ShowErrorMessage(null, ex.Message);
+                }
                 myDetailRecordUndo.SaveState();
                 myDetailRecordUndo.ResumeCapture();
             }
