@@ -1179,7 +1179,11 @@ namespace CYDETOR.TelroNex.ARAP.APCN
     {
       if (this.GridView.FocusedRowHandle != System.Int32.MinValue && this.GridView.RowCount > 0)
       {
-        this.GridView.GetDataRow(this.GridView.FocusedRowHandle).EndEdit();
+        DataRow focusedRow = this.GridView.GetDataRow(this.GridView.FocusedRowHandle);
+        if (focusedRow != null)
+        {
+          focusedRow.EndEdit();
+        }
       }
       try
       {
