@@ -212,7 +212,8 @@ namespace CYDETOR.TelroNex.ARAP.APCN
            
                 long docKey = CYDETOR.Data.Convert.ToDBInt64(row["DocKey"]);
 
-                DataRow[] foundRows = detailDataTable.Select("DocKey = " + docKey, "", DataViewRowState.CurrentRows);
+                DataRow[] foundRows = detailDataTable == null ? new DataRow[0]
+                    : detailDataTable.Select("DocKey = " + docKey, "", DataViewRowState.CurrentRows);
                 if (foundRows.Length > 0)
                 {
                     dtlKey = CYDETOR.Data.Convert.ToInt64(foundRows[0]["DtlKey"]);
