@@ -411,7 +411,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
 
                 // Needs the GL summary table; when ShowControlAccount is set but sqlGLSummary was
                 // empty, ds.Tables returns null for that name.
-                if (myCriteria != null && myCriteria.ShowControlAccount)
+                if (myCriteria != null && myCriteria.ShowControlAccount && sqlGLSummary.Length > 0)
                 {
                     JournalOfTransactionHelper jotHelper = new JournalOfTransactionHelper(myDBSetting);
                     jotHelper.ChangeToControlAccount(ds.Tables[GLSummaryTableName]);
