@@ -193,11 +193,12 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 						try {
 							// Applies each grid row's paid amount against its document through one
 							// hashtable from GetKnockOffHT. The first failure shows the error and
-							// stops the save, leaving DialogResult at OK and the grid unlocked,
-							// since BeginGridUpdate has not run yet.
+							// stops the save, resetting DialogResult to None and leaving the grid
+							// unlocked, since BeginGridUpdate has not run yet.
 							myCN.KnockOff(ht, row2["Type"].ToString(), CYDETOR.Data.Convert.ToInt64(row2["DocKey"]), CYDETOR.Data.Convert.ToDecimal(row2["PaidAmt"]), CYDETOR.Data.Convert.ToDBDateTime(row2["GainLossDate"]));
 						} catch (Exception e) {
 							AppMessage.ShowErrorMessage(this, e.Message);
+							DialogResult = DialogResult.None;
 							return;
 						}
 						// Once a row is knocked off, its current outstanding becomes the new
@@ -221,6 +222,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 						AppMessage.ShowMessage(
 							this,
 							Localizer.GetString(ARAPStringId.ShowMsg_CannotSavePastDocument));
+						DialogResult = DialogResult.None;
 						return;
 					} else {
 						// Saving may raise this event to ask for gain/loss dates. Cancelling that
@@ -259,8 +261,9 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 					myCN.DocNoFormat = lookUpEditDocNoFormat.Text;
 					da.SaveAPCN(myCN, myCN.UserAuthentication.LoginUserID);
 					// The user cancelled the gain/loss form during the save. The form stays in its
-					// current mode, with DialogResult still OK.
+					// current mode, with DialogResult reset to None.
 					if (myCancelSave) {
+						DialogResult = DialogResult.None;
 						EndGridUpdate();
 						return;
 					}
@@ -330,10 +333,13 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 			} catch (CYDETOR.TelroNex.ContextException.DuplicateDocumentNoException) {
 				AppMessage.ShowErrorMessage(this, Localizer.GetString(ARAPStringId.ErrorMsg_CNNoExist_EnterOtherValue));
 				textEditDocNo.Focus();
+				DialogResult = DialogResult.None;
 			} catch (DBConcurrencyException) {
 				HandleDBConcurrencyException();
+				DialogResult = DialogResult.None;
 			} catch (Exception e) {
 				AppMessage.ShowErrorMessage(this, e.Message);
+				DialogResult = DialogResult.None;
 			}
 
 			EndGridUpdate();
@@ -414,7 +420,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 				
 				// If click Edit button, will go into Edit/Knock Off Mode directly
 				if (myFormAction == APCNFormAction.View) {
-					myFormAction = APCNFormAction.Edit;
+					myFormAction = (hasEditAccessRight || !hasKnockOffAccessRight) ? APCNFormAction.Edit : APCNFormAction.KnockOff;
 				}
 				SwitchFormMode(myFormAction == APCNFormAction.Edit ? 0 : 3);
 
@@ -503,9 +509,9 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 			// the flag's state, not a confirmed action. When Cancelled is true, that state's log
 			// message is used.
 			if (myCN.Cancelled) {
-				Activity.Log(myDBSetting, "PC", myCN.DocKey, 0, Localizer.GetString(APCNString.UncancelAPCN, myCN.UserAuthentication.LoginUserID, myCN.DocNo), "");
-			} else {
 				Activity.Log(myDBSetting, "PC", myCN.DocKey, 0, Localizer.GetString(APCNString.CancelAPCN, myCN.UserAuthentication.LoginUserID, myCN.DocNo), "");
+			} else {
+				Activity.Log(myDBSetting, "PC", myCN.DocKey, 0, Localizer.GetString(APCNString.UncancelAPCN, myCN.UserAuthentication.LoginUserID, myCN.DocNo), "");
 			}
 
 			// Commits the header row and resets the undo state, so the cancel toggle is not seen
