@@ -341,7 +341,10 @@ namespace CYDETOR.TelroNex.ARAP.APCN
             }
             // The change local net total button is hidden in View mode whatever the label state
             // is.
-            simpleButtonChangeLocalNetTotal.Visible = !(myFormAction == APCNFormAction.View);
+            simpleButtonChangeLocalNetTotal.Visible = !(myFormAction == APCNFormAction.View)
+                && (myFormAction == APCNFormAction.New
+                    || myCN.UserAuthentication.AccessRight.IsAccessible("AP_CN_EDIT", false)
+                    || !myCN.UserAuthentication.AccessRight.IsAccessible("AP_CN_KNOCK_OFF", false));
         }
 
         private void barButtonItem1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
