@@ -487,6 +487,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                                 if (!SetTaxDateForm())
                                 {
                                     this.DialogResult = DialogResult.None; // cancel the Dialog Close
+                                    EndGridUpdate();
                                     return;
                                 }                        
                             }
