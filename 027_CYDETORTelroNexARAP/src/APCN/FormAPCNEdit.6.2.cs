@@ -306,7 +306,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
 				Hashtable oldAPCNKnockOffTable = new Hashtable();
 				foreach (DataRow oldApcnKnockOff in this.myCN.APCNKnockOffTable.Select("", "", DataViewRowState.OriginalRows))
 				{
-					Int64 knockOffDocKey = Convert.ToInt64(oldApcnKnockOff["KnockOffDocKey"]);
+					Int64 knockOffDocKey = Convert.ToInt64(oldApcnKnockOff["KnockOffDocKey", DataRowVersion.Original]);
 					if (!oldAPCNKnockOffTable.Contains(knockOffDocKey))
 						oldAPCNKnockOffTable[knockOffDocKey] = oldApcnKnockOff;
 				}
