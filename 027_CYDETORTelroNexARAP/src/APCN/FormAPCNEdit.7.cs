@@ -650,9 +650,9 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                 Hashtable htOrgKnockOff = new Hashtable();
                 foreach (DataRow row in myCN.APCNKnockOffTable.Select("", "", DataViewRowState.OriginalRows))
                 {
-                    if (row.RowState != DataRowState.Deleted)
+                    if (row.HasVersion(DataRowVersion.Original))
                     {
-                        long knockOffKey = Convert.ToInt64(row["KnockOffDocKey"]);
+                        long knockOffKey = Convert.ToInt64(row["KnockOffDocKey", DataRowVersion.Original]);
                         if (htOrgKnockOff.Contains(knockOffKey) == false)
                         {
                             htOrgKnockOff[knockOffKey] = row;
