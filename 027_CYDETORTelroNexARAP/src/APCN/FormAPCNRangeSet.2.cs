@@ -286,7 +286,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
 
                     if (this.checkEditTaxType.Checked)
                     {
-                        object sValue = this.lookUpEditTaxType.EditValue;
+                        object sValue = this.lookUpEditTaxType.EditValue ?? DBNull.Value;
 
                         // Same rule as the amount: a tax type is only set on lines that have an
                         // account, while clearing it goes to every line. SupplyPurchase is set to
