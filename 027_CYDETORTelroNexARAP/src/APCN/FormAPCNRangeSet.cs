@@ -258,7 +258,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                     }
                     if (checkEditTaxType.Checked)
                     {
-                        object newTaxType = this.lookUpEditTaxType.EditValue;
+                        object newTaxType = this.lookUpEditTaxType.EditValue ?? DBNull.Value;
                         // A tax type is set only on lines with an account, while clearing it works
                         // on any line. Unlike the amount, this always forces a tax recompute.
                         if ((newTaxType.ToString().Length > 0 & IsExistAccNo == true) | (newTaxType.ToString().Length == 0))
