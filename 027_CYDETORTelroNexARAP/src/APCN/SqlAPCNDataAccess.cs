@@ -165,11 +165,13 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                 
                 if(docType == invoiceDocType)
                 {
-                    invoiceList.Add(dockey);
+                    if(!invoiceList.Contains(dockey))
+                        invoiceList.Add(dockey);
                 }
                 else if(docType == dnDocType)
                 {
-                    dnList.Add(dockey);
+                    if(!dnList.Contains(dockey))
+                        dnList.Add(dockey);
                 }
             }
 
@@ -251,9 +253,8 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                 }
 
                 // Every knocked-off key must come back as exactly one live document. A missing,
-                // deleted or cancelled document gives a lower count. So does a key listed twice,
-                // because IN returns each row once. For example, keys [7, 7] return 1 row and fail
-                // the check.
+                // deleted or cancelled document gives a lower count. Each key is listed once, as
+                // IN returns each row once.
                 if(invCount != invoiceList.Count)
                 {
                     throw new AppException(Localizer.GetString(APCNString.SomeAPINVRecordKnockOffMissing));
