@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.APAnalysisByDocument;
+using CYDETOR.TelroNex.ARAP.APCNAnalysis;
 using CYDETOR.TelroNex.ARAP.ARCNAnalysis;
 using CYDETOR.TelroNex.ARAP.AROverdue;
 using CYDETOR.TelroNex.ARAP.OutstandingARInvoice;
@@ -81,6 +82,27 @@ namespace Tests.ARAP
 			System.Collections.ArrayList groups = new System.Collections.ArrayList { new System.Collections.ArrayList { "400-A001" } };
 			type.GetMethod("ShowGroupCompany", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(analysis, new object[] { groups, true });
 			Assert.Equal("400-A001", ds.Tables["Balance"].Rows.Find("400-A001")["GroupCreditorCode"]);
+		}
+
+		[Fact]
+		public void ACreditNoteAnalysisInquiredTwiceInLocalCurrencySumsEachTypeOnceInItsGroups()
+		{
+			FormAPCNAnalysis form = WindowButtonWiringTests.Window<FormAPCNAnalysis>();
+			// Its Dispose reaches the book's module control, which this window never set up.
+			GC.SuppressFinalize(form);
+			DataSet ds = new DataSet();
+			ds.Tables.Add("CNTypeTable").Columns.Add("CNType");
+			ds.Tables[0].Rows.Add("RETURN");
+			object helper = FormatterServices.GetUninitializedObject(typeof(APCNAnalysisFormHelper));
+			typeof(APCNAnalysisFormHelper).GetField("mydsAPCNAnalysis", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(helper, ds);
+			typeof(FormAPCNAnalysis).GetField("myFormHelper", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, helper);
+			typeof(FormAPCNAnalysis).GetField("myDBSetting", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, OfflineBook.Create("APCA"));
+			((DevExpress.XtraEditors.CheckEdit)typeof(FormAPCNAnalysis).GetField("chkedtShowLocalCurrency", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Checked = true;
+			MethodInfo build = typeof(FormAPCNAnalysis).GetMethod("BuildGridColumn", BindingFlags.Instance | BindingFlags.NonPublic);
+			build.Invoke(form, null);
+			build.Invoke(form, null);
+			DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)typeof(FormAPCNAnalysis).GetField("gvMaster", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+			Assert.Equal(1, view.GroupSummary.Count);
 		}
 
 		[Fact]

@@ -229,6 +229,14 @@ namespace CYDETOR.TelroNex.ARAP.APCNAnalysis
 				{
 					column1.Visible = false;
 					column1.OptionsColumn.ShowInCustomizationForm = false;
+
+					for (int j = this.gvMaster.GroupSummary.Count - 1; j >= 0; --j)
+					{
+						if (this.gvMaster.GroupSummary[j].FieldName == column1.FieldName)
+						{
+							this.gvMaster.GroupSummary.RemoveAt(j);
+						}
+					}
 				}
 			}
 
