@@ -61,9 +61,9 @@ namespace CYDETOR.TelroNex.ARAP.APDN
 			get   { return CYDETOR.Data.Convert.ToInt32( myRow["Seq"]); }
 			set
 			{
-				// The position must fall within the table's row count, so it can never point past
-				// the last line.
-				if(value < 1 || value > myRow.Table.Rows.Count)
+				// The position must fall within the table's current (not deleted) row count, so it
+				// can never point past the last line.
+				if(value < 1 || value > myRow.Table.Select().Length)
 					throw new ArgumentOutOfRangeException("Seq");
 
 				// Other lines are read back in their current Seq order, so their relative order is
