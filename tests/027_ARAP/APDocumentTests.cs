@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Reflection;
+using System.Runtime.Serialization;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.APBadDebt;
 using CYDETOR.TelroNex.ARAP.APCN;
@@ -64,6 +65,20 @@ namespace Tests.ARAP
 			first.Seq = 3;
 			Assert.Equal(new[] { 3, 1, 2, 4 }, new[] { (int)table.Rows[0]["Seq"], (int)table.Rows[1]["Seq"], (int)table.Rows[2]["Seq"], (int)table.Rows[3]["Seq"] });
 			Assert.Throws<ArgumentOutOfRangeException>(() => first.Seq = 0);
+		}
+
+		[Fact]
+		public void TheTaxOfADeletedDebitNoteIsKeyedByItsOriginalDocKeyAndHasNoLines()
+		{
+			DataSet data = new DataSet();
+			data.Tables.Add(APDNDataAccess.APDN_TABLE).Columns.Add("DocKey", typeof(long));
+			data.Tables[0].Rows.Add(7L);
+			data.AcceptChanges();
+			data.Tables[0].Rows[0].Delete();
+			APDNDataAccess access = (APDNDataAccess)FormatterServices.GetUninitializedObject(typeof(SqlAPDNDataAccess));
+			var taxTrans = access.GetTaxTrans(data, OfflineBook.Create("APDN"));
+			Assert.Equal(7L, taxTrans.SourceKey);
+			Assert.Equal(0, taxTrans.Count);
 		}
 
 		[Fact]

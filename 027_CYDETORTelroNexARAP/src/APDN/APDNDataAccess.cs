@@ -1272,7 +1272,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
         {
             string apType = "PD";
             DataRow row = ds.Tables[APDN_TABLE].Rows[0];
-            TaxTrans taxTrans = new TaxTrans(dbSetting, apType, Convert.ToInt64(row["DocKey"]));
+            TaxTrans taxTrans = new TaxTrans(dbSetting, apType, Convert.ToInt64(row["DocKey", row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]));
 
             if (row.RowState == DataRowState.Deleted)
             {
