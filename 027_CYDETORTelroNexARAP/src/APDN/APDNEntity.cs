@@ -512,6 +512,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {
