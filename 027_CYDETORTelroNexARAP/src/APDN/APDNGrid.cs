@@ -834,7 +834,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
         {
             // Ends any pending edit on the focused row, such as a half-made Select tick, before
             // the table is merged.
-            if (this.GridView.FocusedRowHandle != System.Int32.MinValue && this.GridView.RowCount > 0)
+            if (this.GridView.FocusedRowHandle != System.Int32.MinValue && this.GridView.RowCount > 0 && this.GridView.GetDataRow(this.GridView.FocusedRowHandle) != null)
                 this.GridView.GetDataRow(this.GridView.FocusedRowHandle).EndEdit();
 
             try
