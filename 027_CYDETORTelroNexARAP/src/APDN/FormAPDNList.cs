@@ -139,7 +139,7 @@ namespace CYDETOR.TelroNex.ARAP.APDN
             {
                 sbtnView.PerformClick();
             }
-            else if (e.KeyCode == Keys.Delete)
+            else if (e.KeyCode == Keys.Delete && APDNGrid1.GridControl.IsFocused)
             {
                 sbtnDelete.PerformClick();
             }
