@@ -738,9 +738,9 @@ namespace CYDETOR.TelroNex.ARAP.APDN
                     }
                 }
 
-                // The user filter is built against alias "A", unlike LoadAPDNData, which uses the
-                // table name. This matches the master alias only when masterPrefix is "A".
-                string filteredByUserSQL = SQLHelper.BuildFilteredByUserSQL(myDBSetting, "A");
+                // The user filter is built against the master alias, as LoadAPDNData builds it
+                // against its own outer alias.
+                string filteredByUserSQL = SQLHelper.BuildFilteredByUserSQL(myDBSetting, masterPrefix);
                 if (sqlCriteria.Length == 0 && purchaseAgentSQL.Length == 0 && filteredByUserSQL.Length > 0)
                 {
                     sqlSelect = sqlSelect + " WHERE " + filteredByUserSQL;
