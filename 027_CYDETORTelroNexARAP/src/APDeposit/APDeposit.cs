@@ -1955,9 +1955,12 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 					taxCode = objTaxCode.ToString();
 				}
             }
-			// The caller has already checked IsAllowRunRefundTaxType, which fails on a null
-			// RefundDate only in the MYR rule; in other setups this cast runs even when RefundDate
-			// is null.
+			// With no refund date there is no date to map the code against, so the payment
+			// method's code is returned as it is.
+			if (this.RefundDate == DBNull.Value)
+			{
+				return taxCode;
+			}
 			return CYDETOR.TelroNex.GSTHelper.GetChangeDefaultTaxType(this.myCommand.DBSetting, (DateTime)this.RefundDate, taxCode);
 		}
 
