@@ -406,10 +406,10 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
                 return;
             }
 
-            // Unlike Save, every detail row is checked here, not only the rows GetValidDetailRows
-            // returns.
+            // As in Save, only the detail rows that are not deleted are checked here.
             foreach (DataRow dr in myAPDeposit.DataTableDetail.Rows)
             {
+                if (dr.RowState == DataRowState.Deleted) continue;
                 if (dr["PaymentMethod"] == DBNull.Value)
                 {
                     AppMessage.ShowErrorMessage(this, Localizer.GetString(ARAPStringId.ErrorMsg_PaymentMethodCannotEmpty));
@@ -421,10 +421,10 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
                     return;
                 }
             }
-            // The grid is detached before saving and is not reattached when the save fails.
-            myGridControl.DataSource = null;
+            // The grid is detached only after a successful save, just before the form closes.
             if (Save(true, SaveDocumentAction.Save))
             {
+                myGridControl.DataSource = null;
                 Close();
             }
             else
