@@ -423,7 +423,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
                 // later.
                 bool flag = this.myAPDeposit.Command.UserAuthentication.AccessRight.IsAccessible(AccessRightStringId.TaxModule_AP_Deposit_AllowModifyTaxRate.ToString());
                 bool flag2 = this.myAPDeposit.Command.UserAuthentication.AccessRight.IsAccessible(AccessRightStringId.TaxModule_APDepositRefund_AllowModifyTaxRate.ToString());
-                this.colBankChargeTaxRate.OptionsColumn.AllowEdit = flag2;
+                this.colBankChargeTaxRate.OptionsColumn.AllowEdit = flag;
                 this.colBankChargeTaxRate1.OptionsColumn.AllowEdit = flag2;
                 // Tax type columns are editable only when the document allows running tax type and
                 // the user holds the right. Both conditions must hold.
