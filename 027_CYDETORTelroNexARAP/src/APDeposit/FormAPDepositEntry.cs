@@ -443,7 +443,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
                 return;
             }
 
-            foreach (DataRow dr in myAPDeposit.DataTableDetail.Rows)
+            foreach (DataRow dr in myAPDeposit.GetValidDetailRows())
             {
                 if (dr["PaymentMethod"] == DBNull.Value)
                 {
@@ -457,12 +457,12 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
                     return;
                 }
             }
-            this.myGridControl.DataSource = null;
 
             // The form closes only when Save allows it. DialogResult None keeps it open after a
             // failed check or when a new document was loaded.
             if (Save(true, SaveDocumentAction.None))
             {
+                this.myGridControl.DataSource = null;
                 this.Close();
             }
             else
