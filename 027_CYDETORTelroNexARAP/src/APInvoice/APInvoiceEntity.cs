@@ -511,7 +511,8 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                 // always re-enables it, even on failure.
                 DisableApplyCapitalGoodsTaxCode();
 
-                // Any exception ends the import silently. Rows added before it stay in the table.
+                // Any exception ends the import and is passed on to the caller. Rows added before it
+                // stay in the table.
                 try
                 {
 
@@ -671,6 +672,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {

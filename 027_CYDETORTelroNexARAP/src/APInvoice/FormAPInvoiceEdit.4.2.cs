@@ -39,10 +39,16 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                 // before capture resumes.
                 myDetailRecordUndo.PauseCapture();
                 // Passing true imports the whole document, header included. The item-detail paste
-                // below passes false.
-                myInvoice.ImportData(copiedData, true);
-                myDetailRecordUndo.SaveState();
-                myDetailRecordUndo.ResumeCapture();
+                // below passes false. A failed import is passed on, after capture resumes.
+                try
+                {
+                    myInvoice.ImportData(copiedData, true);
+                }
+                finally
+                {
+                    myDetailRecordUndo.SaveState();
+                    myDetailRecordUndo.ResumeCapture();
+                }
 
             }
         }
@@ -55,9 +61,15 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                 DataSet copiedData = (DataSet)data.GetData(typeof(DataSet));
 
                 myDetailRecordUndo.PauseCapture();
-                myInvoice.ImportData(copiedData, false);
-                myDetailRecordUndo.SaveState();
-                myDetailRecordUndo.ResumeCapture();
+                try
+                {
+                    myInvoice.ImportData(copiedData, false);
+                }
+                finally
+                {
+                    myDetailRecordUndo.SaveState();
+                    myDetailRecordUndo.ResumeCapture();
+                }
             }
         }
 
