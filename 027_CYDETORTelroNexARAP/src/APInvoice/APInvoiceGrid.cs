@@ -624,7 +624,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
 			// is read. Int32.MinValue is the grid's invalid row handle.
 			if (GridView.FocusedRowHandle != System.Int32.MinValue && GridView.RowCount > 0) {
 				DataRow row = GridView.GetDataRow(GridView.FocusedRowHandle);
-				row.EndEdit();
+				if (row != null) row.EndEdit();
 			}
 			
 			try {
