@@ -497,8 +497,8 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                 APInvoiceDB db = new APInvoiceDB(myDBSetting);
 
                 // Undo capture stays paused until the EndGridUpdate at the end of the method. That
-                // call runs after the try/catch, on success and on every caught exception, but not
-                // on the early returns inside the try.
+                // call runs after the try/catch, on success and on every caught exception; the
+                // early returns inside the try that follow call it themselves.
                 BeginGridUpdate();
 
                 // The tax date is asked for only on a new invoice whose tax-date command is
@@ -523,10 +523,10 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                                 }
                             }
                             // Cancelling the tax date dialog leaves the form open without saving.
-                            // The early return skips EndGridUpdate, so undo capture is left
-                            // paused.
+                            // Undo capture is resumed before the early return.
                             if (needToResetTaxDate && !SetTaxDateForm())
                             {
+                                EndGridUpdate();
                                 this.DialogResult = DialogResult.None;
                                 return;
                             }
@@ -585,6 +585,8 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                             }
                             else
                             {
+                                EndGridUpdate();
+                                this.DialogResult = DialogResult.None;
                                 return;
                             }
                         }
@@ -618,6 +620,8 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                                 }
                                 else
                                 {
+                                    EndGridUpdate();
+                                    this.DialogResult = DialogResult.None;
                                     return;
                                 }
                             }
@@ -653,6 +657,8 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                                 }
                                 else
                                 {
+                                    EndGridUpdate();
+                                    this.DialogResult = DialogResult.None;
                                     return;
                                 }
                             }
