@@ -499,6 +499,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                             if (!SetTaxDateForm())
                             {
                                 this.DialogResult = DialogResult.None;
+                                EndGridUpdate();
                                 return;
                             }
                         }
@@ -564,6 +565,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                             }
                             else
                             {
+                                EndGridUpdate();
                                 return;
                             }
                         }
@@ -601,6 +603,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                                 }
                                 else
                                 {
+                                    EndGridUpdate();
                                     return;
                                 }
                             }
@@ -636,6 +639,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                                 }
                                 else
                                 {
+                                    EndGridUpdate();
                                     return;
                                 }
                             }
@@ -671,6 +675,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                                 }
                                 else
                                 {
+                                    EndGridUpdate();
                                     return;
                                 }
                             }
@@ -707,6 +712,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                                 }
                                 else
                                 {
+                                    EndGridUpdate();
                                     return;
                                 }
                             }
@@ -745,6 +751,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                 // the form open.
                 if (checkEditAfterSave.Visible && checkEditAfterSave.Checked && myEditOption.ShowProceedNewInvoice)
                 {
+                    EndGridUpdate();
                     APInvoiceDataAccess invDataAccess = APInvoiceDataAccess.Create(myDBSetting);
                     ProceedNewRecord(invDataAccess.NewAPInvoice());
                     this.DialogResult = DialogResult.None;
