@@ -235,7 +235,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
 
                     if (checkEditTaxType.Checked)
                     {
-                        object taxTypeCode = lookUpEditTaxType.EditValue;
+                        object taxTypeCode = lookUpEditTaxType.EditValue ?? DBNull.Value;
                         // The same rule as the amount applies here. A tax type is set only on rows
                         // with an account, while clearing it to an empty code is allowed on any
                         // row.
