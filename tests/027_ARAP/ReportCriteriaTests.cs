@@ -6,6 +6,7 @@ using System.Runtime.Serialization;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.APAnalysisByDocument;
 using CYDETOR.TelroNex.ARAP.APCNAnalysis;
+using CYDETOR.TelroNex.ARAP.APOverdue;
 using CYDETOR.TelroNex.ARAP.ARCNAnalysis;
 using CYDETOR.TelroNex.ARAP.AROverdue;
 using CYDETOR.TelroNex.ARAP.OutstandingARInvoice;
@@ -34,6 +35,26 @@ namespace Tests.ARAP
 			Assert.Contains(new DateTime(2026, 4, 30).ToLongDateString(), lines[0]);
 			Assert.Contains(lines, l => l.Contains("300-A001"));
 			Assert.True(criteria.ShowPostDatedCheque);
+		}
+
+		[Theory]
+		[InlineData(typeof(APOverdueLetter), "myAPOverdueLetterDataSet", "Creditor", "GroupCreditorCode")]
+		public void ALocalCurrencyOverdueLetterWithNoRateForTheAccountsCurrencyKeepsItsTotal(Type letterType, string dataSetField, string master, string groupColumn)
+		{
+			// No currency of the local-currency list matched, so no document has a local amount.
+			DataSet ds = new DataSet();
+			DataTable accounts = ds.Tables.Add(master);
+			accounts.Columns.Add("AccNo");
+			accounts.Columns.Add("CurrencyCode");
+			accounts.Rows.Add("400-U001", "USD");
+			DataTable documents = ds.Tables.Add("SubDetail");
+			documents.Columns.Add(groupColumn);
+			documents.Columns.Add("AmountDue", typeof(decimal));
+			documents.Rows.Add("400-U001", 120m);
+			object letter = letterType.GetMethod("Create").Invoke(null, new object[] { OfflineBook.Create("OverdueLetter") });
+			letterType.GetField(dataSetField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(letter, ds);
+			letterType.GetMethod("SumUpAmountDue", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(letter, new object[] { true });
+			Assert.Equal(120m, accounts.Rows[0]["LocalCurrencyAmountDue"]);
 		}
 
 		[Fact]

@@ -284,7 +284,7 @@ namespace CYDETOR.TelroNex.ARAP.APOverdue
 					queryedRow["LocalCurrencyAmountDue"] = CYDETOR.Data.Convert.ToDecimal(amountDue);
 				}
 				
-				if (IsInLocalCurrency == true && queryedRow["CurrencyCode"].ToString() != GeneralSetting.GetOrCreate(myDBSetting).LocalCurrencyCode)
+				if (IsInLocalCurrency == true && relatedTable.Columns.Contains("LocalCurrencyAmountDue") && queryedRow["CurrencyCode"].ToString() != GeneralSetting.GetOrCreate(myDBSetting).LocalCurrencyCode)
 				{
 					// CurrencyCode is overwritten with the local code, so the row then describes
 					// the converted total.
