@@ -145,6 +145,20 @@ namespace CYDETOR.TelroNex.HomePage
             this.Close();
         }
 
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // Closing the window without OK puts the snapshots back, as Cancel does.
+            if (!myIsChange)
+            {
+                myFormHelper.Criteria.DebtorFilter = myDebtorFilter;
+                myFormHelper.Criteria.SalesAgentFilter = mySalesAgentFilter;
+                myFormHelper.Criteria.AreaFilter = myAreaFilter;
+                myFormHelper.Criteria.DebtorTypeFilter = myDebtorTypeFilter;
+                myFormHelper.Criteria.CurrencyFilter = myCurrencyCodeFilter;
+            }
+            base.OnFormClosed(e);
+        }
+
         private void FormOverdueARInvoice_Load(object sender, EventArgs e)
         {
             this.Icon = Application.Icon;
