@@ -170,6 +170,20 @@ namespace CYDETOR.TelroNex.HomePage
             myFormHelper.Criteria.CurrencyFilter = myCurrencyCodeFilter;
             Close();
         }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // Closing the window without OK puts the snapshots back, as Cancel does.
+            if (!myIsChange)
+            {
+                myFormHelper.Criteria.CreditorFilter = myCreditorFilter;
+                myFormHelper.Criteria.PurchaseAgentFilter = myPurchaseAgentFilter;
+                myFormHelper.Criteria.AreaFilter = myAreaFilter;
+                myFormHelper.Criteria.CreditorTypeFilter = myCreditorTypeFilter;
+                myFormHelper.Criteria.CurrencyFilter = myCurrencyCodeFilter;
+            }
+            base.OnFormClosed(e);
+        }
         #endregion
 
         private void FormOverdueAPInvoiceCriteria_Load(object sender, EventArgs e)
