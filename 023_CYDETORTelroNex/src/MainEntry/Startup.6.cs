@@ -117,8 +117,9 @@ namespace CYDETOR.TelroNex.MainEntry
                     dbVerID.NewValue = dbVersion;
                     dbReg.SetValue(dbVerID);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    AppMessage.ShowErrorMessage(ex.Message);
                     return;
                 }
             }
