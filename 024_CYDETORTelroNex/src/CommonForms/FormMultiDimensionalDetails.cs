@@ -96,7 +96,8 @@ namespace CYDETOR.TelroNex.CommonForms
 
 			DevExpress.XtraGrid.Views.Grid.GridView gridView = (DevExpress.XtraGrid.Views.Grid.GridView)sender;
 			DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo = CYDETOR.XtraUtils.GridViewUtils.GetGridHitInfo(gridView);
-			if (hitInfo.InRow)
+			// A group row has a negative handle and no row in the drill-down source.
+			if (hitInfo.InRow && gridView1.FocusedRowHandle >= 0)
 			{
 				// Without this access right, a double-click does nothing.
 				if (UserAuthentication.GetOrCreate(myDBSetting).AccessRight.IsAccessible("SYS_BHV_DRILLDOWN")) {
