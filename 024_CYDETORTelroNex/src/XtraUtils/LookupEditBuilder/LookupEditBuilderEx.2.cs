@@ -44,15 +44,13 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
         }
             
         /// <summary>
-        /// The ChangeCount object is created only once, from the first setting given. A later,
-        /// different setting replaces myDBSetting but keeps that first ChangeCount.
+        /// A different setting replaces myDBSetting and the ChangeCount with it, so change counts
+        /// are never read through a transaction that has ended.
         /// </summary>
         public virtual void SetDBSetting(DBSetting dbSetting) {
             if (dbSetting != myDBSetting) {
                 myDBSetting = dbSetting;
-                if (myChangeCount == null) {
-                    myChangeCount = CYDETOR.TelroNex.Common.ChangeCount.Create(dbSetting);
-                }
+                myChangeCount = CYDETOR.TelroNex.Common.ChangeCount.Create(dbSetting);
             }
         }
 
