@@ -67,6 +67,8 @@ namespace Tests.Main
 				home.ConvertToDisplay(setting, 0));
 			HomeSQL sql = (HomeSQL)FormatterServices.GetUninitializedObject(typeof(HomeSQL));
 			Assert.Equal(setting, sql.ConvertToDisplay(setting, 2));
+			// A first block without the favourites section gets an empty one.
+			Assert.Equal(setting, sql.ConvertToDisplay(setting.Replace(":MyFavorite#", ""), 2));
 		}
 	}
 }

@@ -566,7 +566,7 @@ ORDER BY AccNo
                     else { str4 = str4 + SaveStringEnumConversion(strBankingGLArr[i]); }
                 }
                 
-                for (int i = 0; i < strMyFavoriteArr.Length; i++)
+                for (int i = 0; strMyFavoriteArr != null && i < strMyFavoriteArr.Length; i++)
                 {
                     if (i != (strMyFavoriteArr.Length - 1))
                     {
