@@ -1252,8 +1252,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
             #region PMT & RF RCHQ within date range
             // Cheque lines returned within the range. A returned payment cheque raises the balance
             // and a returned refund cheque lowers it, whatever the parent document's date. {0}
-            // adds the local columns, and the space or leading comma it supplies must keep a gap
-            // before FROM.
+            // and {1} add the local columns, and the space or leading comma each supplies must keep
+            // a gap before FROM.
             string sqlRCHQIn = @"SELECT A.DocKey, A.DocKey AS SourceDocKey, A.DocNo, A.DebtorCode, A.Description, C.RCHQDate AS RCHQDate, DocType = 'RCHQ', C.DebtorPaymentAmt AS Amount, A.DocDate, C.DebtorPaymentAmt AS BalanceCF" +
                                                 @"{0}" +
                                                 @"FROM ARPayment A " +
@@ -1263,7 +1263,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
                                                 @"AND A.Cancelled = 'F' " +
                                                 @"AND C.IsRCHQ = 'T'" +
                                @"UNION ALL SELECT A.DocKey, A.DocKey AS SourceDocKey, A.DocNo, A.DebtorCode, A.Description, C.RCHQDate AS RCHQDate, DocType = 'RFRQ', -C.DebtorPaymentAmt AS Amount, A.DocDate, -C.DebtorPaymentAmt AS BalanceCF" +
-                                                @"{0}" +
+                                                @"{1}" +
                                                 @"FROM ARRefund A " +
                                                 @"INNER JOIN Debtor ON A.DebtorCode = Debtor.AccNo " +
                                                 @"INNER JOIN ARRefundDTL C ON A.DocKey = C.DocKey " +
@@ -1273,11 +1273,12 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
 
             if (myMultiCurrencyMethod != MultiCurrencyMethod.LocalCurrencyByDocument)
             {
-                sqlRCHQIn = string.Format(sqlRCHQIn, " ");
+                sqlRCHQIn = string.Format(sqlRCHQIn, " ", " ");
             }
             else
             {
-                sqlRCHQIn = string.Format(sqlRCHQIn, ", (C.PaymentAmt * A.ToHomeRate) AS LocalAmount, (C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ");
+                sqlRCHQIn = string.Format(sqlRCHQIn, ", (C.PaymentAmt * A.ToHomeRate) AS LocalAmount, (C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ",
+                    ", -(C.PaymentAmt * A.ToHomeRate) AS LocalAmount, -(C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ");
             }
             #endregion
             #region PMT & RF RCHQ within date range of grand total
@@ -1532,7 +1533,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
                                              @"WHERE C.IsRCHQ = 'T' AND A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND C.RCHQDate > @ToDate " + cmTableWhereSqlForRefundRCHQExcDateRange +
                                              @"AND A.Cancelled = 'F' " +
                                @"UNION ALL SELECT A.DocKey, A.DocKey AS SourceDocKey, A.DocNo, A.DebtorCode, A.Description, A.DocDate AS DocDate, DocType = 'RF', C.DebtorPaymentAmt AS Amount, C.DebtorPaymentAmt AS BalanceCF" +
-                                             @"{0}" +
+                                             @"{1}" +
                                              @"FROM ARRefund A " +
                                              @"INNER JOIN Debtor ON A.DebtorCode = Debtor.AccNo " +
                                              @"INNER JOIN ARRefundDTL C ON A.DocKey = C.DocKey " +
@@ -1540,11 +1541,12 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance
                                              @"AND A.Cancelled = 'F' ";
             if (myMultiCurrencyMethod != MultiCurrencyMethod.LocalCurrencyByDocument)
             {
-                sqlRCHQ = string.Format(sqlRCHQ, " ");
+                sqlRCHQ = string.Format(sqlRCHQ, " ", " ");
             }
             else
             {
-                sqlRCHQ = string.Format(sqlRCHQ, ", -(C.PaymentAmt * A.ToHomeRate) AS LocalAmount, -(C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ");
+                sqlRCHQ = string.Format(sqlRCHQ, ", -(C.PaymentAmt * A.ToHomeRate) AS LocalAmount, -(C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ",
+                    ", (C.PaymentAmt * A.ToHomeRate) AS LocalAmount, (C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ");
             }
             #endregion
 
