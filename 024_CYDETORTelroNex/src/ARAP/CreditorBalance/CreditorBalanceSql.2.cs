@@ -1215,25 +1215,26 @@ namespace CYDETOR.TelroNex.ARAP.CreditorBalance
 
             // Cheque lines returned inside the period. A returned APPayment cheque raises the
             // balance (RCHQ, positive) and a returned APRefund cheque lowers it (RFRQ, negative).
-            // {0} becomes a single space or the local columns. The text after it starts directly
-            // with FROM, so the substitution can never be empty.
+            // {0} and {1} become a single space or the local columns. The text after each starts
+            // directly with FROM, so the substitution can never be empty.
             string sqlRCHQ = 
 				"SELECT A.DocKey, A.DocKey AS SourceDocKey, A.DocNo, A.CreditorCode, A.Description, C.RCHQDate AS RCHQDate, A.DocNo AS SupplierDocNo, DocType = 'RCHQ', C.CreditorPaymentAmt AS Amount, A.DocDate, A.DocDate AS DocDate2, C.CreditorPaymentAmt AS BalanceCF{0}" +
 				"FROM APPayment A " + "INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo " + "INNER JOIN APPaymentDTL C ON A.DocKey = C.DocKey " +
 				"WHERE C.RCHQDate >= @FromDate AND C.RCHQDate <= @ToDate " + contraWhere + "AND A.Cancelled = 'F' AND C.IsRCHQ = 'T'" +
 				"UNION ALL " +
-				"SELECT A.DocKey, A.DocKey AS SourceDocKey, A.DocNo, A.CreditorCode, A.Description, C.RCHQDate AS RCHQDate, A.DocNo AS SupplierDocNo, DocType = 'RFRQ', -C.CreditorPaymentAmt AS Amount, A.DocDate, A.DocDate AS DocDate2, -C.CreditorPaymentAmt AS BalanceCF{0}" +
+				"SELECT A.DocKey, A.DocKey AS SourceDocKey, A.DocNo, A.CreditorCode, A.Description, C.RCHQDate AS RCHQDate, A.DocNo AS SupplierDocNo, DocType = 'RFRQ', -C.CreditorPaymentAmt AS Amount, A.DocDate, A.DocDate AS DocDate2, -C.CreditorPaymentAmt AS BalanceCF{1}" +
 				"FROM APRefund A " +	"INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo " + "INNER JOIN APRefundDTL C ON A.DocKey = C.DocKey " +
 				"WHERE C.RCHQDate >= @FromDate AND C.RCHQDate <= @ToDate " + contraWhere + "AND A.Cancelled = 'F' AND C.IsRCHQ = 'T' ";
             if (myMultiCurrencyMethod != MultiCurrencyMethod.LocalCurrencyByDocument)
             {
-                sqlRCHQ = string.Format(sqlRCHQ, " ");
+                sqlRCHQ = string.Format(sqlRCHQ, " ", " ");
             }
             else 
             {
                 // The local figure is the line's PaymentAmt converted at the document's
                 // ToHomeRate, not a stored local amount.
-                sqlRCHQ = string.Format(sqlRCHQ, ", (C.PaymentAmt * A.ToHomeRate) AS LocalAmount, (C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ");
+                sqlRCHQ = string.Format(sqlRCHQ, ", (C.PaymentAmt * A.ToHomeRate) AS LocalAmount, (C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ",
+                    ", -(C.PaymentAmt * A.ToHomeRate) AS LocalAmount, -(C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ");
             }
 
             string sql3 = "";
@@ -1434,18 +1435,19 @@ namespace CYDETOR.TelroNex.ARAP.CreditorBalance
 				"INNER JOIN APPaymentDTL C ON A.DocKey = C.DocKey " +
 				"WHERE C.IsRCHQ = 'T' AND A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND C.RCHQDate > @ToDate " + refundRchqWhere + "AND A.Cancelled = 'F' " +
 				"UNION ALL " +
-				"SELECT A.DocKey, A.DocKey AS SourceDocKey, A.DocNo, A.CreditorCode, A.Description, A.DocDate AS DocDate, A.DocDate AS DocDate2, A.DocNo AS SupplierDocNo, DocType = 'RF', C.CreditorPaymentAmt AS Amount, C.CreditorPaymentAmt AS BalanceCF{0}" +
+				"SELECT A.DocKey, A.DocKey AS SourceDocKey, A.DocNo, A.CreditorCode, A.Description, A.DocDate AS DocDate, A.DocDate AS DocDate2, A.DocNo AS SupplierDocNo, DocType = 'RF', C.CreditorPaymentAmt AS Amount, C.CreditorPaymentAmt AS BalanceCF{1}" +
 				"FROM APRefund A " +
                 "INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo " +
 				"INNER JOIN APRefundDTL C ON A.DocKey = C.DocKey " +
 				"WHERE  C.IsRCHQ = 'T' AND A.DocDate >= @FromDate AND A.DocDate <= @ToDate AND C.RCHQDate > @ToDate " + refundRchqWhere + "AND A.Cancelled = 'F' ";
             if (myMultiCurrencyMethod != MultiCurrencyMethod.LocalCurrencyByDocument)
             {
-                sqlRCHQ2 = string.Format(sqlRCHQ2, " ");
+                sqlRCHQ2 = string.Format(sqlRCHQ2, " ", " ");
             }
             else 
             {
-                sqlRCHQ2 = string.Format(sqlRCHQ2, ", -(C.PaymentAmt * A.ToHomeRate) AS LocalAmount, -(C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ");
+                sqlRCHQ2 = string.Format(sqlRCHQ2, ", -(C.PaymentAmt * A.ToHomeRate) AS LocalAmount, -(C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ",
+                    ", (C.PaymentAmt * A.ToHomeRate) AS LocalAmount, (C.PaymentAmt * A.ToHomeRate) AS LocalBalanceCF, A.ToHomeRate AS LocalCurrencyRate ");
             }
 
 			// Each statement must run on the command its fragment was built on: sql on cmd
