@@ -330,9 +330,13 @@ namespace CYDETOR.TelroNex.GL.BankBookAnalysis2
 
         private void barBtnViewSourceDocument_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            GoToDocument();
-            GoToDocumentPDChequeIssued();
-            GoToDocumentPDChequeReceived();
+            ColumnView colView = (ColumnView)(object)gctrReport.FocusedView;
+            if (colView.LevelName == "PDChequeReceivedDetail")
+                GoToDocumentPDChequeReceived();
+            else if (colView.IsDetailView)
+                GoToDocumentPDChequeIssued();
+            else
+                GoToDocument();
         }
 
         protected override void Dispose(bool disposing)
