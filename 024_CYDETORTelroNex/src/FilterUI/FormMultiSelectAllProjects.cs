@@ -136,7 +136,7 @@ namespace CYDETOR.TelroNex.FilterUI
             // Walks DefaultView, so only the rows shown under the current show-ticked or
             // show-unticked choice are changed.
             DataView theDataView = this.myDataTable.DefaultView;
-			for (int i = 0; i < theDataView.Count; i++)
+			for (int i = theDataView.Count - 1; i >= 0; i--)
 			{
 				if (CYDETOR.Data.Convert.ToBoolean(theDataView[i]["Check"]))
 				{
@@ -156,7 +156,7 @@ namespace CYDETOR.TelroNex.FilterUI
             this.myDataTable.BeginLoadData();
 
             DataView theDataView = this.myDataTable.DefaultView;
-            for (int i = 0; i < theDataView.Count; i++)
+            for (int i = theDataView.Count - 1; i >= 0; i--)
             {
                 if (!CYDETOR.Data.Convert.ToBoolean(theDataView[i]["Check"]))
                 {
