@@ -89,12 +89,12 @@ namespace CYDETOR.TelroNex.FilterUI.POSFilterUI
             {
                 IDbDataParameter p = cmd.CreateParameter();
                 p.ParameterName = "@From";
-                p.Value = myFrom;
+                p.Value = myFrom ?? DBNull.Value;
                 cmd.Parameters.Add(p);
 
                 p = cmd.CreateParameter();
                 p.ParameterName = "@To";
-                p.Value = myTo;
+                p.Value = myTo ?? DBNull.Value;
                 cmd.Parameters.Add(p);
             }
 
