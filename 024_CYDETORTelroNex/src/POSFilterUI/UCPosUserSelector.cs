@@ -63,8 +63,9 @@ namespace CYDETOR.TelroNex.POSFilterUI {
                 else
                     comboBoxEditOption.SelectedIndex = 2;
 
+                object savedTo = myFilter.To;
                 lookUpEditFrom.EditValue = myFilter.From;
-                lookUpEditTo.EditValue = myFilter.To;
+                lookUpEditTo.EditValue = savedTo;
                 this.lblMultiSelect.Text = myFilter.ToString();
 
                 // Called directly so visibility and filter type are applied even when the index
