@@ -83,8 +83,9 @@ namespace CYDETOR.TelroNex.POSFilterUI
                 // Each assignment runs its EditValueChanged handler, which writes back to myFilter
                 // and may overwrite the other edit's text. To is set last, so its saved value
                 // wins.
+                object savedTo = myFilter.To;
                 lookUpEditFrom.EditValue = myFilter.From;
-                lookUpEditTo.EditValue = myFilter.To;
+                lookUpEditTo.EditValue = savedTo;
                 lblMultiSelect.Text = myFilter.ToString();
 
                 // Called directly because the combo raises no change event when the index stays
