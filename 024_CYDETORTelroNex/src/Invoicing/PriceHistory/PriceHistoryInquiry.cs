@@ -154,9 +154,8 @@ namespace CYDETOR.TelroNex.Invoicing.PriceHistory
                 cmd.Parameters.Add(paramUom);
             }
 
-            // The branch filter applies only when no unit is given, so a unit filter always
-            // searches across all branches.
-            if (!showAllBranches && uom.Length == 0 && branchCode.Length > 0)
+            // The branch filter applies whenever showAllBranches is false and a branch is given.
+            if (!showAllBranches && branchCode.Length > 0)
             {
                 strAndWhere += "AND IPHist.BranchCode = @BranchCode ";
 
