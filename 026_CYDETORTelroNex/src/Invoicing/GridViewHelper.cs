@@ -263,7 +263,7 @@ namespace CYDETOR.TelroNex.Invoicing
                             // Value-transfer rows additionally lock ItemCode and UOM.
                             if (myNonEditableHashtable.ContainsKey(column.FieldName)
                                  || myValueTransferNonEditableHashtable.ContainsKey(column.FieldName)
-                                 || cle.IsLock(column.FieldName)
+                                 || (cle != null && cle.IsLock(column.FieldName))
                                  || (!editTaxType && string.Compare(column.FieldName, "TaxType", true) == 0)
                                  || (!editTaxRate && string.Compare(column.FieldName, "TaxRate", true) == 0)
                                  || (!editTaxAdjustment && string.Compare(column.FieldName, "TaxAdjustment", true) == 0)
@@ -313,7 +313,7 @@ namespace CYDETOR.TelroNex.Invoicing
                         {
                             // ItemCode is always locked on lines taken from a source document.
                             if (myNonEditableHashtable.ContainsKey(column.FieldName) || string.Compare(column.FieldName, "ItemCode", true) == 0
-                                || cle.IsLock(column.FieldName)
+                                || (cle != null && cle.IsLock(column.FieldName))
                                 || (!editTaxType && string.Compare(column.FieldName, "TaxType", true) == 0)
                                  || (!editTaxRate && string.Compare(column.FieldName, "TaxRate", true) == 0)
                                  || (!editTaxAdjustment && string.Compare(column.FieldName, "TaxAdjustment", true) == 0)
@@ -564,7 +564,7 @@ namespace CYDETOR.TelroNex.Invoicing
                         foreach (GridColumn column in gridView.Columns)
                         {
                             if (myNonEditableHashtable.ContainsKey(column.FieldName) || string.Compare(column.FieldName, "ItemCode", true) == 0
-                                || cle.IsLock(column.FieldName)
+                                || (cle != null && cle.IsLock(column.FieldName))
                                 || (!editTaxType && string.Compare(column.FieldName, "TaxType", true) == 0)
                                  || (!editTaxRate && string.Compare(column.FieldName, "TaxRate", true) == 0)
                                  || (!editTaxAdjustment && string.Compare(column.FieldName, "TaxAdjustment", true) == 0)
