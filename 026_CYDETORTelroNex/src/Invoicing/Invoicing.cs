@@ -389,6 +389,7 @@ namespace CYDETOR.TelroNex.Invoicing
 				masterDtlRecord.UserUOM = packageMasterRow["UserUOM"].ToString();
 
 				// Add all items detail to the child item detail
+				bool declined = false;
 				DisableCalcNetTotal();
 				DisableCalcItemPackageMasterUnitPrice();
 				try
@@ -408,6 +409,11 @@ namespace CYDETOR.TelroNex.Invoicing
 						}
 
 						InvoicingPackageDetailRecord packageDetailRecord = this.InternalAddPackageDetail(packageDtlKey);
+						if (packageDetailRecord == null)
+						{
+							declined = true;
+							break;
+						}
 						packageDetailRecord.ItemCode = oldPackageDetail.ItemCode;
 						packageDetailRecord.Description = oldPackageDetail.Description;
 						packageDetailRecord.Location = masterDtlRecord.Location;
@@ -437,6 +443,13 @@ namespace CYDETOR.TelroNex.Invoicing
 					EnableCalcItemPackageMasterUnitPrice(packageDtlKey);
 					// Will calc item package master unit price
 					EnableCalcNetTotal();
+				}
+
+				if (declined)
+				{
+					DeletePackageDetailByDtlKey(packageDtlKey);
+					DeleteDetail(packageDtlKey);
+					return null;
 				}
 			}
 			finally
