@@ -331,11 +331,11 @@ namespace CYDETOR.TelroNex.Invoicing
 										// In amount mode, the share is the net line subtotal over
 										// master Total. Example: footer −30.00, Total 600.00 and a
 										// net line of 180.00 give 9.00.
-										footerExtraDiscountAmt = CYDETOR.Data.Convert.ToDecimal(drActive["SubTotalExTax"]) / CYDETOR.Data.Convert.ToDecimal(MasterRow["Total"]) * footerAdditionalPrevExtraDiscountAmount;
+										footerExtraDiscountAmt = CYDETOR.Data.Convert.ToDecimal(MasterRow["Total"]) == 0 ? 0 : CYDETOR.Data.Convert.ToDecimal(drActive["SubTotalExTax"]) / CYDETOR.Data.Convert.ToDecimal(MasterRow["Total"]) * footerAdditionalPrevExtraDiscountAmount;
 									}
 									else
 									{
-										footerExtraDiscountAmt = (CYDETOR.Data.Convert.ToDecimal(drActive["SubTotalExTax"]) - CYDETOR.Data.Convert.ToDecimal(htDtlKeyAndExtraDiscountAmount[drActive["DtlKey"]])) / CYDETOR.Data.Convert.ToDecimal(MasterRow["Total"]) * footerAdditionalPrevExtraDiscountAmount;
+										footerExtraDiscountAmt = CYDETOR.Data.Convert.ToDecimal(MasterRow["Total"]) == 0 ? 0 : (CYDETOR.Data.Convert.ToDecimal(drActive["SubTotalExTax"]) - CYDETOR.Data.Convert.ToDecimal(htDtlKeyAndExtraDiscountAmount[drActive["DtlKey"]])) / CYDETOR.Data.Convert.ToDecimal(MasterRow["Total"]) * footerAdditionalPrevExtraDiscountAmount;
 									}
 
                                     footerPrevRunningExtraDiscountAmt += footerExtraDiscountAmt;
