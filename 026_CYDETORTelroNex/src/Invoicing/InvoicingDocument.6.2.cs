@@ -70,6 +70,8 @@ namespace CYDETOR.TelroNex.Invoicing
                 DataTable utb = new DataTable();
                 uda.Fill(utb);
                 DataRow taxdocno_dtl_row = utb.Rows[0];
+                if (taxdocno_dtl_row["UseInDocKey"] != DBNull.Value || taxdocno_dtl_row["Void"].ToString() == "T")
+                    throw new ErrorTaxDocumentNumberException();
                 taxdocno_dtl_row.BeginEdit();
                 // Records which document now uses the number, so cancel and uncancel can later
                 // check that it belongs to this document.
