@@ -594,9 +594,8 @@ namespace CYDETOR.TelroNex.Invoicing
                             {
                                 try
                                 {
-                                    // A date that cannot be read in either format becomes DBNull
-                                    // through ConvertToDateTimeFormat, so this catch only handles
-                                    // errors that happen while writing to the row.
+                                    // A date that cannot be read in either format throws in
+                                    // ConvertToDateTimeFormat and is reported here.
                                     detailRow[newFieldName] = ConvertToDateTimeFormat(row[col].ToString());
                                 }
                                 catch
@@ -943,7 +942,7 @@ namespace CYDETOR.TelroNex.Invoicing
         }
         /// <summary>
         /// Reads the text with the configured short date format first, then with MM/dd/yyyy. If
-        /// both fail it returns DBNull.Value instead of throwing.
+        /// both fail the parse exception is rethrown, so the caller reports the date.
         /// </summary>
         private object ConvertToDateTimeFormat(string dateTimeString)
         {
@@ -963,7 +962,7 @@ namespace CYDETOR.TelroNex.Invoicing
                 }
                 catch
                 {
-                    return DBNull.Value;
+                    throw;
                 }
             }
         }
