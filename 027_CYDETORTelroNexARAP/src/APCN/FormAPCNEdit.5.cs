@@ -433,6 +433,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                         catch (Exception ex)
                         {
                             AppMessage.ShowErrorMessage(this, ex.Message);
+                            this.DialogResult = DialogResult.None; // cancel the Dialog Close
                             return;
                         }
 
@@ -454,6 +455,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                     if (myCN.IsPastCN && reg.GetBoolean(new LockOpeningBalanceID()))
                     {
                         AppMessage.ShowMessage(this, Localizer.GetString(ARAPStringId.ShowMsg_CannotSavePastDocument));
+                        this.DialogResult = DialogResult.None; // cancel the Dialog Close
                         return;
                     }
 
@@ -500,6 +502,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
 
                     if (myCancelSave)
                     {
+                        this.DialogResult = DialogResult.None; // cancel the Dialog Close
                         EndGridUpdate();
                         return;
                     }
@@ -565,14 +568,17 @@ namespace CYDETOR.TelroNex.ARAP.APCN
             {
                 AppMessage.ShowErrorMessage(this, Localizer.GetString(ARAPStringId.ErrorMsg_CNNoExist_EnterOtherValue));
                 textEditDocNo.Focus();
+                this.DialogResult = DialogResult.None; // cancel the Dialog Close
             }
             catch (DBConcurrencyException)
             {
                 HandleDBConcurrencyException();
+                this.DialogResult = DialogResult.None; // cancel the Dialog Close
             }
             catch (Exception ex)
             {
                 AppMessage.ShowErrorMessage(this, ex.Message);
+                this.DialogResult = DialogResult.None; // cancel the Dialog Close
             }
             // Reached after any caught exception, so grid updates resume.
             EndGridUpdate();
@@ -671,9 +677,10 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                 // A closed period throws here, which leaves the form in view mode with a message.
                 myFiscalYear.CheckTransactionDate(myCN.DocDate, "APCN", myDBSetting);
 
-                // Knock-off mode set above is kept, and only view mode becomes edit.
+                // Knock-off mode set above is kept. View mode becomes edit, or knock-off for a user
+                // with only the knock-off right.
                 if (myFormAction == APCNFormAction.View)
-                    myFormAction = APCNFormAction.Edit;
+                    myFormAction = (editAccess || !knockOffAccess) ? APCNFormAction.Edit : APCNFormAction.KnockOff;
 
                 SwitchFormMode((myFormAction == APCNFormAction.Edit) ? APCNFormMode.Edit : APCNFormMode.KnockOff);
                 SetupControls();
