@@ -131,10 +131,10 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
             }
             if (myCN.Cancelled)
             {
-                Activity.Log(this.myDBSetting, "PC", myCN.DocKey, 0, Localizer.GetString(APCNString.UncancelAPCN, this.myCN.UserAuthentication.LoginUserID, this.myCN.DocNo.ToString()), "");
+                Activity.Log(this.myDBSetting, "PC", myCN.DocKey, 0, Localizer.GetString(APCNString.CancelAPCN, this.myCN.UserAuthentication.LoginUserID, this.myCN.DocNo.ToString()), "");
             }
             else
-                Activity.Log(this.myDBSetting, "PC", myCN.DocKey, 0, Localizer.GetString(APCNString.CancelAPCN, this.myCN.UserAuthentication.LoginUserID, this.myCN.DocNo.ToString()), "");
+                Activity.Log(this.myDBSetting, "PC", myCN.DocKey, 0, Localizer.GetString(APCNString.UncancelAPCN, this.myCN.UserAuthentication.LoginUserID, this.myCN.DocNo.ToString()), "");
 
             // This runs after success and after a failed save. It accepts the row so the toggled
             // flag is not seen as a pending edit, and it resets the master undo so undo cannot
@@ -636,7 +636,10 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
                 gridColumnToAccountRate.VisibleIndex = myToAccountRateVisibleIndex;
             }
 
-            simpleButtonChangeLocalNetTotal.Visible = myFormAction != APCNFormAction.View;
+            simpleButtonChangeLocalNetTotal.Visible = myFormAction != APCNFormAction.View
+                && (myFormAction == APCNFormAction.New
+                    || myCN.UserAuthentication.AccessRight.IsAccessible("AP_CN_EDIT", false)
+                    || !myCN.UserAuthentication.AccessRight.IsAccessible("AP_CN_KNOCK_OFF", false));
         }
 
         private void barButtonItem1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
