@@ -253,6 +253,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 							//If TaxType is null, then don't need to enter tax date
 							if (hasTax && !SetTaxDateForm()) {
 								DialogResult = DialogResult.None;
+								EndGridUpdate();
 								return;
 							}
 						}
