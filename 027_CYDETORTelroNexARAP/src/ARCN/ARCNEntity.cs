@@ -420,7 +420,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
         /// Copies header fields (unless excluded) and appends lines in Seq order. Tax codes are
         /// taken only when they match an active code of the line's supply or purchase type,
         /// compared without case. Capital-goods prompts are suppressed for the duration. Exceptions
-        /// are swallowed, so an import can stop partway and leave the rows added so far.
+        /// are passed on to the caller, leaving the rows added so far.
         /// </summary>
         public void ImportData(DataSet ds, bool importMaster)
         {
@@ -535,6 +535,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {

@@ -68,7 +68,11 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
                 myDetailRecordUndo.PauseCapture();
                 // The second argument is true for a whole-document paste and false for a paste of
                 // item details only.
-                myCN.ImportData(ds, true);
+                try {
+                    myCN.ImportData(ds, true);
+                } catch (Exception ex) {
+                    AppMessage.ShowErrorMessage((IWin32Window)null, ex.Message);
+                }
                 myDetailRecordUndo.SaveState();
                 myDetailRecordUndo.ResumeCapture();
             }
@@ -80,7 +84,11 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
                 DataSet ds = (DataSet)data.GetData(typeof(DataSet));
                 myDetailRecordUndo.PauseCapture();
                 // Same undo handling as the whole-document paste, but importing details only.
-                myCN.ImportData(ds, false);
+                try {
+                    myCN.ImportData(ds, false);
+                } catch (Exception ex) {
+                    AppMessage.ShowErrorMessage((IWin32Window)null, ex.Message);
+                }
                 myDetailRecordUndo.SaveState();
                 myDetailRecordUndo.ResumeCapture();
             }
