@@ -153,7 +153,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 
             DataTable detailDT = null;
             // The detail table and a third table are optional here; if the detail table is absent,
-            // the knock-off loop below fails on detailDT.Select.
+            // the knock-off loop below finds no detail lines.
             if (dsReportData.Tables.Count > 0)
             {
 
@@ -201,7 +201,8 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 long docKey = CYDETOR.Data.Convert.ToDBInt64(dr["DocKey"]);
                 // The filter is built by concatenating the key into the expression; DocKey is a
                 // long here, so the text holds only digits and a sign.
-                DataRow[] returningLines = detailDT.Select("DocKey = " + docKey, "", DataViewRowState.CurrentRows);
+                DataRow[] returningLines = detailDT == null ? new DataRow[0]
+                    : detailDT.Select("DocKey = " + docKey, "", DataViewRowState.CurrentRows);
                 if (returningLines.Length > 0)
                 {
                    // Knock-off rows are tied to the first detail line of the note in the Detail
