@@ -370,7 +370,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 }
                 // Swapping to control accounts needs the summary table, so it must follow the
                 // summary fill.
-                if (myCriteria != null && myCriteria.ShowControlAccount)
+                if (myCriteria != null && myCriteria.ShowControlAccount && sqlGLSummary.Length > 0)
                 {
                     JournalOfTransactionHelper jotHelper = new JournalOfTransactionHelper(myDBSetting);
                     jotHelper.ChangeToControlAccount(ds.Tables[GLSummaryTableName]);
