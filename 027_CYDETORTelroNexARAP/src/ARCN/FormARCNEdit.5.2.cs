@@ -489,7 +489,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 if (knockOffTable != null)
                 {
                     // Each grid row is applied through KnockOff; on the first failure the error is
-                    // shown and the save stops with the form open and DialogResult still OK.
+                    // shown and the save stops with the form open and DialogResult reset to None.
                     Hashtable h = myCN.GetKnockOffHT();
                     foreach (DataRow dr in knockOffTable.Rows)
                     {
@@ -502,6 +502,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                         catch (Exception error)
                         {
                             AppMessage.ShowErrorMessage(this, error.Message);
+                            DialogResult = DialogResult.None;
                             return;
                         }
                         // After a row is applied its new outstanding becomes the baseline for
@@ -524,6 +525,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                     if (myCN.IsPastCN && reg.GetBoolean(new LockOpeningBalanceID()))
                     {
                         AppMessage.ShowMessage(this, Localizer.GetString(ARAPStringId.ShowMsg_CannotSavePastDocument));
+                        DialogResult = DialogResult.None;
                         return;
                     }
 
@@ -561,6 +563,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                                     if (!SetTaxDateForm())
                                     {
                                         DialogResult = DialogResult.None;
+                                        EndGridUpdate();
                                         return;
                                     }
                                 }
@@ -573,6 +576,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 
                     if (myCancelSave)
                     {
+                        DialogResult = DialogResult.None;
                         EndGridUpdate();
                         return;
                     }
@@ -637,14 +641,17 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             {
                 AppMessage.ShowErrorMessage(this, Localizer.GetString(ARAPStringId.ErrorMsg_CNNoExist_EnterOtherValue));
                 this.textEditDocNo.Focus();
+                DialogResult = DialogResult.None;
             }
 			catch (DBConcurrencyException)
 			{
 				HandleDBConcurrencyException();
+				DialogResult = DialogResult.None;
 			}
 			catch (Exception error)
 			{
 				CYDETOR.Application.AppMessage.ShowErrorMessage(this, error.Message);
+				DialogResult = DialogResult.None;
 			}
 			// Runs after every caught exception too; the early returns above skip it.
 			EndGridUpdate();
@@ -764,7 +771,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 FiscalYear.GetOrCreate(myDBSetting).CheckTransactionDate(myCN.DocDate, "ARCN", myDBSetting);
 
                 if (myFormAction == ARCNFormAction.View)
-                    myFormAction = ARCNFormAction.Edit;
+                    myFormAction = (canEdit || !canKnockOff) ? ARCNFormAction.Edit : ARCNFormAction.KnockOff;
 
                 // Mode 0 is full edit; any other action, such as KnockOff, uses mode 3.
                 SwitchFormMode((myFormAction == ARCNFormAction.Edit) ? 0 : 3);
