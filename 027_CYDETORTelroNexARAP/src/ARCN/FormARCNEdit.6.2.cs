@@ -121,10 +121,10 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             // the flag was flipped back. Cancelled being true here means the note has just been
             // cancelled.
             if(myCN.Cancelled) {
-                Activity.Log(myDBSetting, "RC", myCN.DocKey, 0, Localizer.GetString(ARCNString.UncancelARCN, myCN.UserAuthentication.LoginUserID, myCN.DocNo.ToString()), "");
+                Activity.Log(myDBSetting, "RC", myCN.DocKey, 0, Localizer.GetString(ARCNString.CancelARCN, myCN.UserAuthentication.LoginUserID, myCN.DocNo.ToString()), "");
             }
             else {
-                Activity.Log(myDBSetting, "RC", myCN.DocKey, 0, Localizer.GetString(ARCNString.CancelARCN, myCN.UserAuthentication.LoginUserID, myCN.DocNo.ToString()), "");
+                Activity.Log(myDBSetting, "RC", myCN.DocKey, 0, Localizer.GetString(ARCNString.UncancelARCN, myCN.UserAuthentication.LoginUserID, myCN.DocNo.ToString()), "");
             }
 
             // Accept the changes and reset the undo history so that undoing afterwards cannot
@@ -565,7 +565,10 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 this.gridColumnDebitAcc.VisibleIndex = 0;
                 gridColumnToAccountRate.VisibleIndex = myToAccountRateVisibleIndex;
             }
-            simpleButtonChangeLocalNetTotal.Visible = myFormAction != ARCNFormAction.View;
+            simpleButtonChangeLocalNetTotal.Visible = myFormAction != ARCNFormAction.View
+                && (myFormAction == ARCNFormAction.New
+                    || myCN.UserAuthentication.AccessRight.IsAccessible("AR_CN_EDIT", false)
+                    || !myCN.UserAuthentication.AccessRight.IsAccessible("AR_CN_KNOCK_OFF", false));
         }
 
         private void barButtonItem1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
