@@ -518,7 +518,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
                 // first row wins.
                 Hashtable table1 = new Hashtable();
                 foreach (DataRow dr in myCN.ARCNKnockOffTable.Select("", "", DataViewRowState.OriginalRows)) {
-                    long docKey = CYDETOR.Data.Convert.ToInt64(dr["KnockOffDocKey"]);
+                    long docKey = CYDETOR.Data.Convert.ToInt64(dr["KnockOffDocKey", DataRowVersion.Original]);
                     if (!table1.Contains(docKey)) {
                         table1[docKey] = dr;
                     }
