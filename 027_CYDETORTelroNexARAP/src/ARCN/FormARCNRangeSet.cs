@@ -284,7 +284,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 
                 if (checkEditTaxType.Checked)
                 {
-                    object taxType2 = lookUpEditTaxType.EditValue;
+                    object taxType2 = lookUpEditTaxType.EditValue ?? DBNull.Value;
 					// Same rule as for the amount: a tax type is set only on lines with an
 					// account, while clearing it is always allowed.
 					if (((taxType2.ToString().Length > 0) && isDebitAccNoFilled) || (taxType2.ToString().Length == 0))
