@@ -151,11 +151,13 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 				object key = row[KNOCKOFFDOCKEY_COL, (row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current)];
 				if (type.ToString() == ivKOTypeDesc)
 				{
-					ivKOList.Add(key);
+					if (!ivKOList.Contains(key))
+						ivKOList.Add(key);
 				}
 				else if (type.ToString() == dnKOTypeDesc)
 				{
-					dnKOList.Add(key);
+					if (!dnKOList.Contains(key))
+						dnKOList.Add(key);
 				}
 			}
 
@@ -235,8 +237,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 				#region Check Integrity
 				// Each listed key must return exactly one uncancelled document. For example, 3
 				// invoice keys with 2 rows filled means one invoice is cancelled or gone, so the
-				// save aborts. A key listed twice also makes the counts differ, because IN returns
-				// the row only once.
+				// save aborts. Each key is listed once, as IN returns the row only once.
 				if (fillInvoiceCount != ivKOList.Count)
 				{
 					throw new AppException(Localizer.GetString(ARCNString.SomeARIVKOMissing));
