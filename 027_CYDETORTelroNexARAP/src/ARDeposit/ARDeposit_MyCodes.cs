@@ -1599,8 +1599,11 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit {
                     prefilledTaxType = taxType.ToString();
                 }
             }
-            // RefundDate is cast directly to DateTime here. Callers reach this only after
-            // IsAllowRunRefundTaxType has returned true.
+            // With no refund date there is no date to map the code against, so the payment
+            // method's code is returned as it is.
+            if (RefundDate == DBNull.Value) {
+                return prefilledTaxType;
+            }
             return TelroNex.GSTHelper.GetChangeDefaultTaxType(myCommand.DBSetting, (DateTime)RefundDate, prefilledTaxType);
         }
 
