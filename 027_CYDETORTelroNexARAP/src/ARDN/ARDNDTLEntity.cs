@@ -74,9 +74,9 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
             }
             set
             {
-                // The valid range is 1 to the table's row count, and that count includes this row;
-                // for example, with 3 rows the values 1, 2 and 3 are allowed and 0 or 4 throw.
-                if (value < 1 || value > myRow.Table.Rows.Count)
+                // The valid range is 1 to the count of current (not deleted) rows, including this
+                // row; for example, with 3 rows the values 1, 2 and 3 are allowed and 0 or 4 throw.
+                if (value < 1 || value > myRow.Table.Select().Length)
                     throw new ArgumentOutOfRangeException("Seq");
 
                 // Sorting by Seq gives the rows in their present order, so the other lines keep
