@@ -12,6 +12,7 @@ using CYDETOR.TelroNex.ARAP.APDeposit;
 using CYDETOR.TelroNex.ARAP.APInvoice;
 using CYDETOR.TelroNex.ARAP.APPayment;
 using CYDETOR.TelroNex.ARAP.APRefund;
+using CYDETOR.TelroNex.ARAP.ARDN;
 using CYDETOR.TelroNex.SearchFilter;
 using Tests.Core;
 using Xunit;
@@ -79,6 +80,10 @@ namespace Tests.ARAP
 			var taxTrans = access.GetTaxTrans(data, OfflineBook.Create("APDN"));
 			Assert.Equal(7L, taxTrans.SourceKey);
 			Assert.Equal(0, taxTrans.Count);
+			// The A/R debit note reads it the same way.
+			data.Tables[0].TableName = ARDNDataAccess.ARDN_TABLE;
+			taxTrans = ((ARDNDataAccess)FormatterServices.GetUninitializedObject(typeof(SqlARDNDataAccess))).GetTaxTrans(data, OfflineBook.Create("ARDN"));
+			Assert.Equal(7L, taxTrans.SourceKey);
 		}
 
 		[Fact]

@@ -1323,7 +1323,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
       string docType = "RD";
       DataRow row = ds.Tables[ARDN_TABLE].Rows[0];
 
-      TaxTrans taxTrans = new TaxTrans(dbSetting, docType, CYDETOR.Data.Convert.ToInt64(row["DocKey"]));
+      TaxTrans taxTrans = new TaxTrans(dbSetting, docType, CYDETOR.Data.Convert.ToInt64(row["DocKey", row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]));
 
       if (row.RowState == DataRowState.Deleted)      
         return taxTrans;
