@@ -928,7 +928,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
         
 		public void AppendGrid()
 		{
-			if (this.GridView.FocusedRowHandle != System.Int32.MinValue && this.GridView.RowCount > 0)
+			if (this.GridView.FocusedRowHandle != System.Int32.MinValue && this.GridView.RowCount > 0 && this.GridView.GetDataRow(this.GridView.FocusedRowHandle) != null)
 			{
 				// Commits a pending checkbox edit on the focused row so that the Select values
 				// read below are current.
