@@ -294,7 +294,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 
                     if (checkEditTaxType.Checked)
                     {
-                        object taxType_DN = lookUpEditTaxType.EditValue;
+                        object taxType_DN = lookUpEditTaxType.EditValue ?? DBNull.Value;
                         // The same rule applies to tax type: a non-empty type needs an account on
                         // the row, while an empty type may be written to any row.
                         if ((taxType_DN.ToString().Length > 0 && isAccNoValue) || (taxType_DN.ToString().Length == 0))
