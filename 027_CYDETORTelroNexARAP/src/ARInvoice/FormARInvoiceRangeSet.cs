@@ -249,7 +249,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
 
                     if (this.checkEditTaxType.Checked)
                     {	
-						object taxCode = this.lookUpEditTaxType.EditValue;
+						object taxCode = this.lookUpEditTaxType.EditValue ?? DBNull.Value;
 						// A tax code is applied only to lines with an account. An empty code is
 						// always written, which clears the tax code.
 						if (taxCode.ToString().Length > 0 && haveAccount || taxCode.ToString().Length == 0) {
