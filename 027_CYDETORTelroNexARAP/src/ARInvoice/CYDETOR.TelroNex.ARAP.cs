@@ -505,7 +505,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
                 ARInvoiceDB arInvoiceDb = new ARInvoiceDB(myDBSetting);
                 // Undo capture is paused for the whole save. This stops the save-time writes, such
                 // as DocNoFormat and CompanyName, from being recorded as user edits. It resumes
-                // after the catch blocks, so an early return inside the try skips the resume.
+                // after the catch blocks, and before the early return inside the try.
                 BeginGridUpdate();
 
                 #region Check whether to call set tax date form
@@ -532,6 +532,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
                             {
                                 // If the user backs out of the tax date form, the save is
                                 // abandoned and the form stays open.
+                                EndGridUpdate();
                                 this.DialogResult = DialogResult.None;
                                 return;
                             }
