@@ -692,6 +692,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                                 if (hasTaxCode &&
                                     !SetTaxDateForm())
                                 {
+                                    EndGridUpdate();
                                     DialogResult = DialogResult.None;
                                     return;
                                 }
