@@ -334,8 +334,8 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
         /// Copies header fields (except keys, dates and derived totals) and appends every detail
         /// line in Seq order with new keys and Seq numbers. An imported TaxType is kept only when
         /// it is an active type on the line's supply or purchase side. Capital-goods prompts are
-        /// turned off for the duration of the import. Errors stop the import silently and leave any
-        /// rows already added in place.
+        /// turned off for the duration of the import. Errors stop the import, are passed on to the
+        /// caller and leave any rows already added in place.
         /// </summary>
         public void ImportData(DataSet ds, bool importMaster)
         {
@@ -438,6 +438,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {

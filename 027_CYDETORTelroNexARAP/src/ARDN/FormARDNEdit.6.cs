@@ -130,9 +130,15 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 				this.myDetailRecordUndo.PauseCapture();
 				// The second argument is true here and false in the detail-only paste below; that
 				// flag is the only difference between the two handlers.
-				this.myDN.ImportData( dataSet , true);
-				this.myDetailRecordUndo.SaveState();
-				this.myDetailRecordUndo.ResumeCapture();
+				try
+				{
+					this.myDN.ImportData( dataSet , true);
+				}
+				finally
+				{
+					this.myDetailRecordUndo.SaveState();
+					this.myDetailRecordUndo.ResumeCapture();
+				}
 			}
 		}
 
@@ -148,9 +154,15 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 			{
 				System.Data.DataSet dataSet= (System.Data.DataSet) obj.GetData( typeof( System.Data.DataSet ) );
 				this.myDetailRecordUndo.PauseCapture();
-				this.myDN.ImportData( dataSet , false);
-				this.myDetailRecordUndo.SaveState();
-				this.myDetailRecordUndo.ResumeCapture();
+				try
+				{
+					this.myDN.ImportData( dataSet , false);
+				}
+				finally
+				{
+					this.myDetailRecordUndo.SaveState();
+					this.myDetailRecordUndo.ResumeCapture();
+				}
 			}
 		}
 
