@@ -433,6 +433,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
           }
         }
         catch (System.Exception) {
+          throw;
         }
         finally {
           EnableApplyCapitalGoodsTaxCode();

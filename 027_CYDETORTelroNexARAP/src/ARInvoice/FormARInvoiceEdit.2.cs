@@ -794,9 +794,15 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
                 // Capture is paused during the import, and SaveState then records the whole paste
                 // as a single detail undo step.
                 myDetailRecordUndo.PauseCapture();
-                myInvoice.ImportData(dataSet, true);
-                myDetailRecordUndo.SaveState();
-                myDetailRecordUndo.ResumeCapture();
+                try
+                {
+                    myInvoice.ImportData(dataSet, true);
+                }
+                finally
+                {
+                    myDetailRecordUndo.SaveState();
+                    myDetailRecordUndo.ResumeCapture();
+                }
             }
         }
 
@@ -808,9 +814,15 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
                 DataSet dataSet = (DataSet)data.GetData(typeof(DataSet));
                 myDetailRecordUndo.PauseCapture();
                 // Passes false, where pasting the whole document passes true.
-                myInvoice.ImportData(dataSet, false);
-                myDetailRecordUndo.SaveState();
-                myDetailRecordUndo.ResumeCapture();
+                try
+                {
+                    myInvoice.ImportData(dataSet, false);
+                }
+                finally
+                {
+                    myDetailRecordUndo.SaveState();
+                    myDetailRecordUndo.ResumeCapture();
+                }
             }
         }
 
