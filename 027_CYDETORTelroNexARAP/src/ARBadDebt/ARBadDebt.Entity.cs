@@ -883,6 +883,10 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt
 
         public void DeleteBadDebtReliefTransaction()
         {
+            string docNo = string.Empty;
+            object o = myCommand.DBSetting.ExecuteScalar(string.Format("Select DocNo From {0} Where DocKey=?", myRow["DocType"].ToString() == "RI" ? "ARInvoice" : "ARDN"), CYDETOR.Data.Convert.ToInt64(myRow["DocKey"]));
+            if (o != null)
+                docNo = o.ToString();
             // Check the Doc Type "Bad Debt Relief"
             if ((ARBadDebtType)myRow["BadDebtType"] != ARBadDebtType.BDR)
                 throw new AppException(Localizer.GetString(ARBadDebtStringId.ErrorMessage_NotBadDebtReliefStatusUnableDelete));
@@ -890,6 +894,21 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt
             CYDETOR.Data.DBSetting dbSetting = myCommand.DBSetting.StartTransaction();
             try
             {
+                // As in UndoBadDebtRelief, a relief that a live recovery depends on is not deleted.
+                if ((int)dbSetting.ExecuteScalar(
+                                    "Select Count(*) From ARAPBadDebtRecovery r " +
+                                    "      Inner Join ( " +
+                                    "                  Select DocKey, KnockOffDocKey From ARPaymentKnockOff " +
+                                    "                  Union All " +
+                                    "                  Select DocKey, KnockOffDocKey From ARCNKnockOff " +
+                                    "                  Union All " +
+                                    "                  Select DocKey, KnockOffDocKey From ARContraKnockOff " +
+                                    "                 ) k On r.PaymentDocKey = k.DocKey AND r.DocKey = k.KnockOffDocKey " +
+                                    "      Inner Join JE On r.JEDocKey = JE.DocKey " +
+                                    "Where r.DocType=? AND r.DocKey=? AND JE.Cancelled = 'F'",
+                                    myRow["DocType"].ToString(), CYDETOR.Data.Convert.ToInt64(myRow["DocKey"])) > 0)
+                    throw new UnableToUndoARBDRContainsBDRRException(Localizer.GetString(ARBadDebtStringId.ErrorMessage_UnableUndoBadDebtRelief, myRow["DocType"].ToString(), docNo));
+
                 // Delete the Journal
                 try
                 {
