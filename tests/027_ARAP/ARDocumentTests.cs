@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Reflection;
 using CYDETOR.TelroNex.ARAP.ARBadDebt;
 using CYDETOR.TelroNex.ARAP.ARCN;
 using CYDETOR.TelroNex.ARAP.ARDeposit;
@@ -98,6 +99,15 @@ namespace Tests.ARAP
 			List<SqlParameter> parameters = new List<SqlParameter>();
 			Assert.Contains("Doc.DebtorCode IN", criteria.DebtorFilter.BuildSQL(parameters));
 			Assert.Equal("300-A001", Assert.Single(parameters).Value);
+		}
+
+		[Fact]
+		public void TheBadDebtWindowSetsItsButtonsBeforeAnySearch()
+		{
+			// No search has bound a table to the grid yet: the past-BDR buttons simply stay hidden.
+			FormManageARBadDebt form = WindowButtonWiringTests.Window<FormManageARBadDebt>();
+			GC.SuppressFinalize(form);
+			typeof(FormManageARBadDebt).GetMethod("SetARBadDebtControl", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
 		}
 	}
 }

@@ -218,6 +218,7 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt {
                         // or changes.
                         gctrMaster.DataSource = null;
                         DataSet dataSet = new DataSet();
+                        if (currentTable.DataSet != null) currentTable.DataSet.Tables.Remove(currentTable);
                         dataSet.Tables.Add(currentTable);
                         dataSet.Merge(newTable);
                         // Merge only adds or updates rows, so every saved key is still present in
@@ -317,6 +318,7 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt {
             Boolean allSelected = false;
 
             DataTable dt = (DataTable)gctrMaster.DataSource;
+            if (dt == null) return;
             DataColumn columnSelect = dt.Columns["Select"];
             int rowIndex = 0;
             foreach(DataRow row in dt.Rows){
