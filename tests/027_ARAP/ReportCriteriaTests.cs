@@ -39,6 +39,7 @@ namespace Tests.ARAP
 
 		[Theory]
 		[InlineData(typeof(APOverdueLetter), "myAPOverdueLetterDataSet", "Creditor", "GroupCreditorCode")]
+		[InlineData(typeof(AROverdueLetter), "myOverdueLetterDataSet", "Debtor", "GroupDebtorCode")]
 		public void ALocalCurrencyOverdueLetterWithNoRateForTheAccountsCurrencyKeepsItsTotal(Type letterType, string dataSetField, string master, string groupColumn)
 		{
 			// No currency of the local-currency list matched, so no document has a local amount.

@@ -245,7 +245,7 @@ namespace CYDETOR.TelroNex.ARAP.AROverdue
                     // rows were copied unchanged.
                     dRow["LocalCurrencyAmountDue"] = CYDETOR.Data.Convert.ToDecimal(Total);
                 }
-                if (IsInLocalCurrency && !dRow["CurrencyCode"].ToString().Equals(GeneralSetting.GetOrCreate(myDBSetting).LocalCurrencyCode))
+                if (IsInLocalCurrency && dtblSubDetail.Columns.Contains("LocalCurrencyAmountDue") && !dRow["CurrencyCode"].ToString().Equals(GeneralSetting.GetOrCreate(myDBSetting).LocalCurrencyCode))
                 {
                     // After this step the debtor's CurrencyCode shows the local currency, while
                     // TotalAmountDue stays in the original currency.
