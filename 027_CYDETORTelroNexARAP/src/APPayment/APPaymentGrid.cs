@@ -635,7 +635,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment {
 
 		public void AppendGrid() {
 			// Commits a pending tick on the focused row before the ticks are read.
-			if (this.GridView.FocusedRowHandle != GridControl.InvalidRowHandle && this.GridView.RowCount > 0) {
+			if (this.GridView.FocusedRowHandle != GridControl.InvalidRowHandle && this.GridView.RowCount > 0 && this.GridView.GetDataRow(this.GridView.FocusedRowHandle) != null) {
 				this.GridView.GetDataRow(this.GridView.FocusedRowHandle).EndEdit();
 			}
 			try {
