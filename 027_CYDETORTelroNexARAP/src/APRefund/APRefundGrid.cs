@@ -708,7 +708,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
         {
             // Commits an unfinished edit on the focused row, such as a just-ticked Select box,
             // before the ticks are read. int.MinValue is the grid's invalid row handle.
-            if (this.GridView.FocusedRowHandle != int.MinValue && this.GridView.RowCount > 0)
+            if (this.GridView.FocusedRowHandle != int.MinValue && this.GridView.RowCount > 0 && this.GridView.GetDataRow(this.GridView.FocusedRowHandle) != null)
                 this.GridView.GetDataRow(this.GridView.FocusedRowHandle).EndEdit();
 
             try
