@@ -666,7 +666,8 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
             if ((this.GridView.FocusedRowHandle != int.MinValue) && (this.GridView.RowCount > 0))
             {
                 System.Data.DataRow row3 = this.GridView.GetDataRow(this.GridView.FocusedRowHandle);
-                row3.EndEdit();
+                if (row3 != null)
+                    row3.EndEdit();
             }
             try
             {   
