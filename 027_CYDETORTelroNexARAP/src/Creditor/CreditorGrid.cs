@@ -392,7 +392,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor {
 			// Ends the edit on the focused row first, so that a tick still in progress is
 			// committed before the Select values are read below.
 			if (gridView1.FocusedRowHandle != GridControl.InvalidRowHandle) {
-				if (gridView1.RowCount > 0) {
+				if (gridView1.RowCount > 0 && gridView1.GetDataRow(gridView1.FocusedRowHandle) != null) {
 					gridView1.GetDataRow(gridView1.FocusedRowHandle).EndEdit();
 				}
 			}
