@@ -1077,7 +1077,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
 		{
 			// Commits any pending edit in the focused row, such as a Select tick, before the data
 			// is read. The RowCount test avoids calling GetDataRow on an empty view.
-			if ((this.gridView1.FocusedRowHandle != GridControl.InvalidRowHandle) && (this.gridView1.RowCount > 0))
+			if ((this.gridView1.FocusedRowHandle != GridControl.InvalidRowHandle) && (this.gridView1.RowCount > 0) && (this.gridView1.GetDataRow(this.gridView1.FocusedRowHandle) != null))
 				this.gridView1.GetDataRow(this.gridView1.FocusedRowHandle).EndEdit();
 
 			try
