@@ -996,13 +996,24 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter
         /// <param name="dbSetting">Database to query</param>
         /// <param name="tableName">Price table to read, e.g. ItemCurrencyPrice</param>
         /// <param name="thirdKeyColumn">Third key column, e.g. CurrencyCode</param>
-        /// <param name="keys">Keys of the form "ItemCode:UOM:third key"</param>
+        /// <param name="keys">Keys of the form "ItemCode:UOM:third key"; duplicates are dropped</param>
         /// <returns>The matching rows; an empty DataSet when there are no keys</returns>
         internal static DataSet LoadItemPriceRowsByKeys(DBSetting dbSetting, string tableName, string thirdKeyColumn, string[] keys)
         {
             DataSet ds = new DataSet();
             string sqlWhere = "";
+            List<string> keysList = new List<string>();
             List<object> valueList = new List<object>();
+
+            foreach (string key in keys)
+            {
+                // Duplicate keys are dropped so the same price row is not matched twice in the
+                // query.
+                if (!keysList.Contains(key))
+                    keysList.Add(key);
+            }
+
+            keys = keysList.ToArray();
 
             // Keys are queried in batches so the parameter count of each query stays bounded.
             const int keyBatchSize = 500;

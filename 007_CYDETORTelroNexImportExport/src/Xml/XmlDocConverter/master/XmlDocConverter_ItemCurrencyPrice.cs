@@ -143,17 +143,6 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
 
         private DataSet LoadData(params string[] keys)
         {
-            List<string> keysList = new List<string>();
-
-            foreach (string key in keys)
-            {
-                // Duplicate keys are dropped so the same price row is not matched twice in the
-                // query.
-                if (!keysList.Contains(key))
-                    keysList.Add(key);
-            }
-
-            keys =keysList.ToArray();
             return XmlDocConverterHelper.LoadItemPriceRowsByKeys(myDBSetting, "ItemCurrencyPrice", "CurrencyCode", keys);
         }
 

@@ -146,17 +146,6 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
 
         private DataSet LoadData(params string[] keys)
         {
-            List<string> keysList = new List<string>();
-
-            foreach (string key in keys)
-            {
-                // Keys are deduplicated before the OR clauses are built, which keeps the parameter
-                // list as short as possible.
-                if (!keysList.Contains(key))
-                    keysList.Add(key);
-            }
-
-            keys = keysList.ToArray();      
             return XmlDocConverterHelper.LoadItemPriceRowsByKeys(myDBSetting, "ItemLocationPrice", "Location", keys);
         }
 
