@@ -1218,7 +1218,7 @@ namespace POSAcctLink
         #region Search SubInformation
         /// <summary>
         /// Fills the ref fields from the supplier master. When no supplier matches, every ref
-        /// argument keeps the value the caller passed in.
+        /// argument is left empty.
         /// </summary>
         private void SearchCreditor(String sSupplierCode, ref String sSuppDesc, ref String sCreditorCode, ref String sRegNo,
                                     ref String sGSTNo, ref String sPTC, ref String sAddr1, ref String sAddr2, ref String sAddr3,

@@ -113,7 +113,7 @@ namespace POSAcctLink
 
         /// <summary>
         /// Fills the ref fields from the customer master (M_DEBTOR is the accounting debtor code).
-        /// When no customer matches, every ref argument keeps the value the caller passed in.
+        /// When no customer matches, every ref argument is left empty.
         /// </summary>
         public static void SearchDebtor(string sCustomerCode, ref string sName, ref string sDebtorCode, ref string sRegNo,
             ref string sTaxRegNo, ref string sAttention, ref string sAddr1, ref string sAddr2, ref string sAddr3,
