@@ -1280,24 +1280,28 @@ namespace CYDETOR.TelroNex.GL.CashBook
                         break;
                     }
                 }
-                if (rows.Length == 0)
+                DataRow[] paymentRows = dataTablePayment.Select();
+                // With payment columns shown, the document needs a grid row for each payment row,
+                // and new rows are added for the ones missing. Example: a document with two
+                // payment rows and a visible ChequeNo column gets two grid rows. If there are no
+                // payment rows, no new row is made and a new document stays out of the grid.
+                // Without payment columns, a new document gets a single row.
+                int rowCount = rows.Length;
+                if (useDataTablePayment)
                 {
-                    int rowSize = 1;
-                    if (useDataTablePayment)
+                    rowCount = Math.Max(rows.Length, paymentRows.Length);
+                }
+                else if (rows.Length == 0)
+                {
+                    rowCount = 1;
+                }
+                if (rowCount > rows.Length)
+                {
+                    int existingCount = rows.Length;
+                    Array.Resize(ref rows, rowCount);
+                    for (int i = existingCount; i < rowCount; i++)
                     {
-                        // Example: a document with two payment rows and a visible ChequeNo column
-                        // gets two new grid rows.
-                        rowSize = dataTablePayment.Select().Length;
-                    }
-                    // If payment columns are shown and there are no payment rows, no new row is
-                    // made and the document stays out of the grid.
-                    if (rowSize > 0)
-                    {
-                        rows = new DataRow[rowSize];
-                        for (int i = 0; i < rowSize; i++)
-                        {
-                            rows[i] = gridDataTable.NewRow();
-                        }
+                        rows[i] = gridDataTable.NewRow();
                     }
                 }
 
@@ -1307,17 +1311,6 @@ namespace CYDETOR.TelroNex.GL.CashBook
                     // Where a column exists in both tables, the payment value wins. Existing rows
                     // beyond the payment count are deleted: three grid rows and two payments leave
                     // the third row deleted.
-                    DataRow[] paymentRows = dataTablePayment.Select();
-                    if (useDataTablePayment && paymentRows.Length > rows.Length)
-                    {
-                        DataRow[] moreRows = new DataRow[paymentRows.Length];
-                        Array.Copy(rows, moreRows, rows.Length);
-                        for (int i = rows.Length; i < moreRows.Length; i++)
-                        {
-                            moreRows[i] = gridDataTable.NewRow();
-                        }
-                        rows = moreRows;
-                    }
                     for (int i = 0; i < rows.Length; i++)
                     {
                         if (i < paymentRows.Length)
