@@ -163,11 +163,7 @@ namespace CYDETOR.TelroNex.HomePage
         {
             // Restores the snapshots. Esc also runs this handler, because this button is the
             // form's CancelButton.
-            myFormHelper.Criteria.CreditorFilter = myCreditorFilter;
-            myFormHelper.Criteria.PurchaseAgentFilter = myPurchaseAgentFilter ;
-            myFormHelper.Criteria.AreaFilter = myAreaFilter ;
-            myFormHelper.Criteria.CreditorTypeFilter = myCreditorTypeFilter ;
-            myFormHelper.Criteria.CurrencyFilter = myCurrencyCodeFilter;
+            RestoreFilterSnapshots();
             Close();
         }
 
@@ -176,13 +172,22 @@ namespace CYDETOR.TelroNex.HomePage
             // Closing the window without OK puts the snapshots back, as Cancel does.
             if (!myIsChange)
             {
-                myFormHelper.Criteria.CreditorFilter = myCreditorFilter;
-                myFormHelper.Criteria.PurchaseAgentFilter = myPurchaseAgentFilter;
-                myFormHelper.Criteria.AreaFilter = myAreaFilter;
-                myFormHelper.Criteria.CreditorTypeFilter = myCreditorTypeFilter;
-                myFormHelper.Criteria.CurrencyFilter = myCurrencyCodeFilter;
+                RestoreFilterSnapshots();
             }
             base.OnFormClosed(e);
+        }
+
+        /// <summary>
+        /// Puts back the filter objects copied when the dialog opened. Used by Cancel and by
+        /// closing the window without OK.
+        /// </summary>
+        private void RestoreFilterSnapshots()
+        {
+            myFormHelper.Criteria.CreditorFilter = myCreditorFilter;
+            myFormHelper.Criteria.PurchaseAgentFilter = myPurchaseAgentFilter;
+            myFormHelper.Criteria.AreaFilter = myAreaFilter;
+            myFormHelper.Criteria.CreditorTypeFilter = myCreditorTypeFilter;
+            myFormHelper.Criteria.CurrencyFilter = myCurrencyCodeFilter;
         }
         #endregion
 
