@@ -136,11 +136,7 @@ namespace CYDETOR.TelroNex.HomePage
         {
             // Only the filters need restoring. The date and the check boxes are written to
             // Criteria only in the OK handler.
-            myFormHelper.Criteria.DebtorFilter = myDebtorFilter;
-            myFormHelper.Criteria.SalesAgentFilter = mySalesAgentFilter;
-            myFormHelper.Criteria.AreaFilter = myAreaFilter;
-            myFormHelper.Criteria.DebtorTypeFilter = myDebtorTypeFilter;
-            myFormHelper.Criteria.CurrencyFilter = myCurrencyCodeFilter;
+            RestoreFilterSnapshots();
 
             this.Close();
         }
@@ -150,13 +146,22 @@ namespace CYDETOR.TelroNex.HomePage
             // Closing the window without OK puts the snapshots back, as Cancel does.
             if (!myIsChange)
             {
-                myFormHelper.Criteria.DebtorFilter = myDebtorFilter;
-                myFormHelper.Criteria.SalesAgentFilter = mySalesAgentFilter;
-                myFormHelper.Criteria.AreaFilter = myAreaFilter;
-                myFormHelper.Criteria.DebtorTypeFilter = myDebtorTypeFilter;
-                myFormHelper.Criteria.CurrencyFilter = myCurrencyCodeFilter;
+                RestoreFilterSnapshots();
             }
             base.OnFormClosed(e);
+        }
+
+        /// <summary>
+        /// Puts back the filter objects copied when the dialog opened. Used by Cancel and by
+        /// closing the window without OK.
+        /// </summary>
+        private void RestoreFilterSnapshots()
+        {
+            myFormHelper.Criteria.DebtorFilter = myDebtorFilter;
+            myFormHelper.Criteria.SalesAgentFilter = mySalesAgentFilter;
+            myFormHelper.Criteria.AreaFilter = myAreaFilter;
+            myFormHelper.Criteria.DebtorTypeFilter = myDebtorTypeFilter;
+            myFormHelper.Criteria.CurrencyFilter = myCurrencyCodeFilter;
         }
 
         private void FormOverdueARInvoice_Load(object sender, EventArgs e)
