@@ -163,11 +163,7 @@ namespace CYDETOR.TelroNex.HomePage
         /// </summary>
         private void sBtnCancel_Click(object sender, EventArgs e)
         {
-            //Reset back Item Filter
-            myFormHelper.Criteria.ItemCodeFilter = myItemSearchFilter;
-            myFormHelper.Criteria.ItemGroupFilter = myItemGroupSearchFilter;
-            myFormHelper.Criteria.ItemTypeFilter = myItemTypeSearchFilter;
-            myFormHelper.Criteria.ItemLocationFilter = myItemLocationSearchFilter;
+            RestoreFilterSnapshots();
             
             this.Close();
         }
@@ -190,15 +186,24 @@ namespace CYDETOR.TelroNex.HomePage
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
+            // Closing the window without OK puts the snapshots back, as Cancel does.
             if (!myIsChange)
             {
-                //Reset back Item Filter
-                myFormHelper.Criteria.ItemCodeFilter = myItemSearchFilter;
-                myFormHelper.Criteria.ItemGroupFilter = myItemGroupSearchFilter;
-                myFormHelper.Criteria.ItemTypeFilter = myItemTypeSearchFilter;
-                myFormHelper.Criteria.ItemLocationFilter = myItemLocationSearchFilter;
+                RestoreFilterSnapshots();
             }
             base.OnFormClosed(e);
+        }
+
+        /// <summary>
+        /// Puts back the item filters copied when the dialog opened. Used by Cancel and by
+        /// closing the window without OK.
+        /// </summary>
+        private void RestoreFilterSnapshots()
+        {
+            myFormHelper.Criteria.ItemCodeFilter = myItemSearchFilter;
+            myFormHelper.Criteria.ItemGroupFilter = myItemGroupSearchFilter;
+            myFormHelper.Criteria.ItemTypeFilter = myItemTypeSearchFilter;
+            myFormHelper.Criteria.ItemLocationFilter = myItemLocationSearchFilter;
         }
 
         protected override void Dispose(bool disposing)
