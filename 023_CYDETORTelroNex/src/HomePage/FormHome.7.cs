@@ -278,7 +278,7 @@ namespace CYDETOR.TelroNex.HomePage {
         /// </summary>
         public string ConvertToDisplay(string myFunctionSetting, int typeOfConversion) {
             int atIndex = -1;
-            string[] arrFunctions = new string[5]; string[] arrReports = new string[5];
+            string[] arrFunctions = new string[5]; string[] arrReports = new string[] { "", "", "", "", "" };
             string[] groupCustomer = null; string[] groupSupplier = null;
             string[] groupStock = null; string[] groupBankingGL = null;
             string[] groupMyFavorite = null;
@@ -322,7 +322,6 @@ namespace CYDETOR.TelroNex.HomePage {
                 arrReports = reportString.Split(':');
             } else {
                 arrFunctions = myFunctionString.Split(':');
-                arrReports = new string[] { "", "", "", "", "" };
             }
 
             //split the function according to the group name.
