@@ -700,14 +700,42 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt
             }
         }
 
-        public void UndoBadDebtRelief()
+        // The number of the invoice or debit note, for error messages. It is empty when the
+        // document is missing.
+        private string GetDocNo()
         {
             string docNo = string.Empty;
-            // The document number is read before the status check, so the error can name the
-            // invoice or debit note.
             object o = myCommand.DBSetting.ExecuteScalar(string.Format("Select DocNo From {0} Where DocKey=?", myRow["DocType"].ToString() == "RI" ? "ARInvoice" : "ARDN"), CYDETOR.Data.Convert.ToInt64(myRow["DocKey"]));
             if (o != null)
                 docNo = o.ToString();
+            return docNo;
+        }
+
+        // Relief is refused while a recovery record exists whose payment, credit note or contra
+        // still knocks off this document and whose journal is not cancelled. Undoing or deleting
+        // the relief then would leave that recovery with nothing behind it.
+        private void CheckNoLiveBadDebtRecovery(CYDETOR.Data.DBSetting dbSetting, string docNo)
+        {
+            if ((int)dbSetting.ExecuteScalar(
+                                "Select Count(*) From ARAPBadDebtRecovery r " +
+                                "      Inner Join ( " +
+                                "                  Select DocKey, KnockOffDocKey From ARPaymentKnockOff " +
+                                "                  Union All " +
+                                "                  Select DocKey, KnockOffDocKey From ARCNKnockOff " +
+                                "                  Union All " +
+                                "                  Select DocKey, KnockOffDocKey From ARContraKnockOff " +
+                                "                 ) k On r.PaymentDocKey = k.DocKey AND r.DocKey = k.KnockOffDocKey " +
+                                "      Inner Join JE On r.JEDocKey = JE.DocKey " +
+                                "Where r.DocType=? AND r.DocKey=? AND JE.Cancelled = 'F'",
+                                myRow["DocType"].ToString(), CYDETOR.Data.Convert.ToInt64(myRow["DocKey"])) > 0)
+                throw new UnableToUndoARBDRContainsBDRRException(Localizer.GetString(ARBadDebtStringId.ErrorMessage_UnableUndoBadDebtRelief, myRow["DocType"].ToString(), docNo));
+        }
+
+        public void UndoBadDebtRelief()
+        {
+            // The document number is read before the status check, so the error can name the
+            // invoice or debit note.
+            string docNo = GetDocNo();
             if ((ARBadDebtType)myRow["BadDebtType"] != ARBadDebtType.BDR)
                 throw new AppException(Localizer.GetString(ARBadDebtStringId.ErrorMessage_NotBadDebtReliefStatusUnableUndo, docNo));
 
@@ -719,22 +747,7 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt
 
             try
             {
-                // Undo is refused while a recovery record exists whose payment, credit note or
-                // contra still knocks off this document and whose journal is not cancelled.
-                // Undoing the relief then would leave that recovery with nothing behind it.
-                if ((int)dbSetting.ExecuteScalar(
-                                    "Select Count(*) From ARAPBadDebtRecovery r " +
-                                    "      Inner Join ( " +
-                                    "                  Select DocKey, KnockOffDocKey From ARPaymentKnockOff " +
-                                    "                  Union All " +
-                                    "                  Select DocKey, KnockOffDocKey From ARCNKnockOff " +
-                                    "                  Union All " +
-                                    "                  Select DocKey, KnockOffDocKey From ARContraKnockOff " +
-                                    "                 ) k On r.PaymentDocKey = k.DocKey AND r.DocKey = k.KnockOffDocKey " +
-									"      Inner Join JE On r.JEDocKey = JE.DocKey " +
-                                    "Where r.DocType=? AND r.DocKey=? AND JE.Cancelled = 'F'",
-                                    myRow["DocType"].ToString(), CYDETOR.Data.Convert.ToInt64(myRow["DocKey"])) > 0)
-                    throw new UnableToUndoARBDRContainsBDRRException(Localizer.GetString(ARBadDebtStringId.ErrorMessage_UnableUndoBadDebtRelief, myRow["DocType"].ToString(), docNo));
+                CheckNoLiveBadDebtRecovery(dbSetting, docNo);
 
 				// A journal already changed or removed elsewhere raises DBConcurrencyException,
 				// which is skipped so that the status can still go back to Normal.
@@ -883,10 +896,7 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt
 
         public void DeleteBadDebtReliefTransaction()
         {
-            string docNo = string.Empty;
-            object o = myCommand.DBSetting.ExecuteScalar(string.Format("Select DocNo From {0} Where DocKey=?", myRow["DocType"].ToString() == "RI" ? "ARInvoice" : "ARDN"), CYDETOR.Data.Convert.ToInt64(myRow["DocKey"]));
-            if (o != null)
-                docNo = o.ToString();
+            string docNo = GetDocNo();
             // Check the Doc Type "Bad Debt Relief"
             if ((ARBadDebtType)myRow["BadDebtType"] != ARBadDebtType.BDR)
                 throw new AppException(Localizer.GetString(ARBadDebtStringId.ErrorMessage_NotBadDebtReliefStatusUnableDelete));
@@ -895,19 +905,7 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt
             try
             {
                 // As in UndoBadDebtRelief, a relief that a live recovery depends on is not deleted.
-                if ((int)dbSetting.ExecuteScalar(
-                                    "Select Count(*) From ARAPBadDebtRecovery r " +
-                                    "      Inner Join ( " +
-                                    "                  Select DocKey, KnockOffDocKey From ARPaymentKnockOff " +
-                                    "                  Union All " +
-                                    "                  Select DocKey, KnockOffDocKey From ARCNKnockOff " +
-                                    "                  Union All " +
-                                    "                  Select DocKey, KnockOffDocKey From ARContraKnockOff " +
-                                    "                 ) k On r.PaymentDocKey = k.DocKey AND r.DocKey = k.KnockOffDocKey " +
-                                    "      Inner Join JE On r.JEDocKey = JE.DocKey " +
-                                    "Where r.DocType=? AND r.DocKey=? AND JE.Cancelled = 'F'",
-                                    myRow["DocType"].ToString(), CYDETOR.Data.Convert.ToInt64(myRow["DocKey"])) > 0)
-                    throw new UnableToUndoARBDRContainsBDRRException(Localizer.GetString(ARBadDebtStringId.ErrorMessage_UnableUndoBadDebtRelief, myRow["DocType"].ToString(), docNo));
+                CheckNoLiveBadDebtRecovery(dbSetting, docNo);
 
                 // Delete the Journal
                 try
