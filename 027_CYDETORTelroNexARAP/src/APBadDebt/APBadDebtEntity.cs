@@ -692,12 +692,12 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                 dbSetting.EndTransaction();
             }
         }
-        public void UndoBadDebtRelief()
+        // The number of the invoice or debit note, fetched only for error messages. It stays
+        // empty when the document is missing.
+        private string GetDocNo()
         {
             string docNo = string.Empty;
 
-            // The document number is fetched only for error messages. It stays empty when the
-            // document is missing.
             object resultObj = myCommand.DBSetting.ExecuteScalar(
                 string.Format("Select DocNo From {0} Where DocKey=?",
                 (myRow["DocType"].ToString() == "PB") ? "APInvoice" : "APDN"),
@@ -707,6 +707,40 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
             {
                 docNo = resultObj.ToString();
             }
+
+            return docNo;
+        }
+
+        // Relief that a live recovery depends on can be neither undone nor deleted: that would
+        // leave the recovery without the relief it reverses. A recovery is live when its journal
+        // is not cancelled and its payment document still knocks off this document through a
+        // payment, credit note or contra.
+        private void CheckNoLiveBadDebtRecovery(DBSetting dbSetting, string docNo)
+        {
+            int countBDRR = (int)(dbSetting.ExecuteScalar(@"Select Count(*) 
+                    From ARAPBadDebtRecovery r 
+                    Inner Join (
+                        Select DocKey, KnockOffDocKey From APPaymentKnockOff
+                        Union All
+                        Select DocKey, KnockOffDocKey From APCNKnockOff
+                        Union All
+                        Select DocKey, KnockOffDocKey From APContraKnockOff
+                    ) k On r.PaymentDocKey = k.DocKey AND r.DocKey = k.KnockOffDocKey
+                    Inner Join JE On r.JEDocKey = JE.DocKey
+                    Where r.DocType=? AND r.DocKey=? AND JE.Cancelled = 'F'",
+                myRow["DocType"].ToString(),
+                Convert.ToInt64(myRow["DocKey"])));
+
+            if (countBDRR > 0)
+                throw new UnableToUndoAPBDRContainsBDRRException(
+                    Localization.Localizer.GetString(
+                    APBadDebtStringId.ErrorMessage_UnableUndoBadDebtRelief,
+                    myRow["DocType"].ToString(), docNo));
+        }
+
+        public void UndoBadDebtRelief()
+        {
+            string docNo = GetDocNo();
 
             // Undo is allowed only from relief status. Documents already written off must have the
             // write-off undone first.
@@ -722,30 +756,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
 
             try
             {
-                // Counts recoveries against this document whose journal is not cancelled and whose
-                // payment document still knocks off this document through a payment, credit note
-                // or contra.
-                int countBDRR = (int)(dbSetting.ExecuteScalar(@"Select Count(*) 
-                    From ARAPBadDebtRecovery r 
-                    Inner Join (
-                        Select DocKey, KnockOffDocKey From APPaymentKnockOff
-                        Union All
-                        Select DocKey, KnockOffDocKey From APCNKnockOff
-                        Union All
-                        Select DocKey, KnockOffDocKey From APContraKnockOff
-                    ) k On r.PaymentDocKey = k.DocKey AND r.DocKey = k.KnockOffDocKey
-                    Inner Join JE On r.JEDocKey = JE.DocKey
-                    Where r.DocType=? AND r.DocKey=? AND JE.Cancelled = 'F'",
-                    myRow["DocType"].ToString(),
-                    Convert.ToInt64(myRow["DocKey"])));
-
-                // Relief that a live recovery depends on cannot be undone. Undoing it would leave
-                // that recovery without the relief it reverses.
-                if (countBDRR > 0)
-                    throw new UnableToUndoAPBDRContainsBDRRException(
-                        Localization.Localizer.GetString(
-                        APBadDebtStringId.ErrorMessage_UnableUndoBadDebtRelief,
-                        myRow["DocType"].ToString(), docNo));
+                CheckNoLiveBadDebtRecovery(dbSetting, docNo);
 
                 try
                 {
@@ -893,17 +904,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
         }
         public void DeleteBadDebtReliefTransaction()
         {
-            string docNo = string.Empty;
-
-            object resultObj = myCommand.DBSetting.ExecuteScalar(
-                string.Format("Select DocNo From {0} Where DocKey=?",
-                (myRow["DocType"].ToString() == "PB") ? "APInvoice" : "APDN"),
-                Convert.ToInt64(myRow["DocKey"]));
-
-            if (resultObj != null)
-            {
-                docNo = resultObj.ToString();
-            }
+            string docNo = GetDocNo();
 
             // As in UndoBadDebtRelief, only relief status can be deleted, and not while a live
             // recovery depends on it.
@@ -915,25 +916,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
 
             try
             {
-                int countBDRR = (int)(dbSetting.ExecuteScalar(@"Select Count(*) 
-                    From ARAPBadDebtRecovery r 
-                    Inner Join (
-                        Select DocKey, KnockOffDocKey From APPaymentKnockOff
-                        Union All
-                        Select DocKey, KnockOffDocKey From APCNKnockOff
-                        Union All
-                        Select DocKey, KnockOffDocKey From APContraKnockOff
-                    ) k On r.PaymentDocKey = k.DocKey AND r.DocKey = k.KnockOffDocKey
-                    Inner Join JE On r.JEDocKey = JE.DocKey
-                    Where r.DocType=? AND r.DocKey=? AND JE.Cancelled = 'F'",
-                    myRow["DocType"].ToString(),
-                    Convert.ToInt64(myRow["DocKey"])));
-
-                if (countBDRR > 0)
-                    throw new UnableToUndoAPBDRContainsBDRRException(
-                        Localization.Localizer.GetString(
-                        APBadDebtStringId.ErrorMessage_UnableUndoBadDebtRelief,
-                        myRow["DocType"].ToString(), docNo));
+                CheckNoLiveBadDebtRecovery(dbSetting, docNo);
 
                 try
                 {
