@@ -650,13 +650,10 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                 Hashtable htOrgKnockOff = new Hashtable();
                 foreach (DataRow row in myCN.APCNKnockOffTable.Select("", "", DataViewRowState.OriginalRows))
                 {
-                    if (row.HasVersion(DataRowVersion.Original))
+                    long knockOffKey = Convert.ToInt64(row["KnockOffDocKey", DataRowVersion.Original]);
+                    if (htOrgKnockOff.Contains(knockOffKey) == false)
                     {
-                        long knockOffKey = Convert.ToInt64(row["KnockOffDocKey", DataRowVersion.Original]);
-                        if (htOrgKnockOff.Contains(knockOffKey) == false)
-                        {
-                            htOrgKnockOff[knockOffKey] = row;
-                        }
+                        htOrgKnockOff[knockOffKey] = row;
                     }
                 }
                 // First pass: set each document to its saved knock-off state. AcceptChanges below
