@@ -12,6 +12,14 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 		public JournalEntryAccountLookupEditBuilder() {
 			myUseCaching = true;
 			myCacheFileName = "JournalEntryAccount2.Data";
+			myCmdString = UnfilteredCmdString();
+		}
+
+		/// <summary>
+		/// The list the constructor sets and SetDBSetting goes back to when the database has no
+		/// account filter.
+		/// </summary>
+		private static string UnfilteredCmdString() {
             bool showCDControlAccount = false;
             try
             {
@@ -26,11 +34,11 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
             // failure while checking for the file is swallowed and leaves the flag false.
             if (showCDControlAccount)
             {
-                myCmdString = "SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE (AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE')))) OR (SpecialAccType IN ('SCC', 'SDC')) ORDER BY AccNo";
+                return "SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE (AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE')))) OR (SpecialAccType IN ('SCC', 'SDC')) ORDER BY AccNo";
             }
             else
             {
-                myCmdString = "SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE'))) ORDER BY AccNo";
+                return "SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE'))) ORDER BY AccNo";
             }
 		}
 
@@ -41,7 +49,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 			myCmdParamValues = null;
 			// The unfiltered list and its cache come back too, as the constructor sets them.
 			myUseCaching = true;
-			myCmdString = new JournalEntryAccountLookupEditBuilder().myCmdString;
+			myCmdString = UnfilteredCmdString();
 			if(ModuleControl.GetOrCreate(dbSetting).ModuleController.FilterByAccount.Enable) {
 				// The visible list depends on the user, so the shared cache file is bypassed and
 				// -1 forces a reload.
