@@ -11,6 +11,14 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 		public JournalEntrySearchAccountLookupEditBuilder() {
 			myUseCaching = true;
 			myCacheFileName = "JournalEntrySearchAccount2.Data";
+			myCmdString = UnfilteredCmdString();
+		}
+
+		/// <summary>
+		/// The list the constructor sets and SetDBSetting goes back to when the database has no
+		/// account filter.
+		/// </summary>
+		private static string UnfilteredCmdString() {
             bool showCDControlAccount = false;
             try
             {
@@ -24,11 +32,11 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
             // OR. Errors while checking for the file leave the flag false.
             if (showCDControlAccount)
             {
-                myCmdString = "SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE (AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE', 'SDR', 'SCR')))) OR (SpecialAccType IN ('SCC', 'SDC')) ORDER BY AccNo";
+                return "SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE (AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE', 'SDR', 'SCR')))) OR (SpecialAccType IN ('SCC', 'SDC')) ORDER BY AccNo";
             }
             else
             {
-                myCmdString = "SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE', 'SDR', 'SCR'))) ORDER BY AccNo";
+                return "SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE', 'SDR', 'SCR'))) ORDER BY AccNo";
             }
 		}
 
@@ -38,7 +46,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 			myCmdParamValues = null;
 			// The unfiltered list and its cache come back too, as the constructor sets them.
 			myUseCaching = true;
-			myCmdString = new JournalEntrySearchAccountLookupEditBuilder().myCmdString;
+			myCmdString = UnfilteredCmdString();
 			if(ModuleControl.GetOrCreate(dbSetting).ModuleController.FilterByAccount.Enable) {
 				// A per-user filtered list must not be served from, or written to, the shared
 				// cache, and -1 forces the next load to requery.
