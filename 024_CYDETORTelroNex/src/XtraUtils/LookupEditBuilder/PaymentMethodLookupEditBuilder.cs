@@ -13,10 +13,16 @@ using DevExpress.XtraEditors.Repository;
 
 namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
     public class PaymentMethodLookupEditBuilder : LookupEditBuilderEx {
+        /// <summary>
+        /// The list the constructor sets and SetDBSetting goes back to when the database has no
+        /// account filter.
+        /// </summary>
+        private const string UnfilteredCmdString = "SELECT A.PaymentMethod, A.BankAccount, B.CurrencyCode FROM PaymentMethod A, GLMast B WHERE A.BankAccount=B.AccNo AND A.IsActive='T' ORDER BY PaymentMethod";
+
         public PaymentMethodLookupEditBuilder() {
             myUseCaching = true;
             myCacheFileName = "PaymentMethod.Data";
-            myCmdString = "SELECT A.PaymentMethod, A.BankAccount, B.CurrencyCode FROM PaymentMethod A, GLMast B WHERE A.BankAccount=B.AccNo AND A.IsActive='T' ORDER BY PaymentMethod";
+            myCmdString = UnfilteredCmdString;
         }
 
         public override void SetDBSetting(DBSetting dbSetting) {
@@ -25,7 +31,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
             // not keep an earlier filter.
             myCmdParamValues = null;
             myUseCaching = true;
-            myCmdString = "SELECT A.PaymentMethod, A.BankAccount, B.CurrencyCode FROM PaymentMethod A, GLMast B WHERE A.BankAccount=B.AccNo AND A.IsActive='T' ORDER BY PaymentMethod";
+            myCmdString = UnfilteredCmdString;
             if (ModuleControl.GetOrCreate(dbSetting).ModuleController.FilterByAccount.Enable) {
                 myUseCaching = false;
                 myLastChangeCount = -1;
