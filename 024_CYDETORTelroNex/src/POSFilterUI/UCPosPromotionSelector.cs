@@ -57,9 +57,8 @@ namespace CYDETOR.TelroNex.POSFilterUI {
                 } else if (myFilter.Type == FilterType.FromTo) {
                     comboBoxEditOption.SelectedIndex = 1;
                 } else comboBoxEditOption.SelectedIndex = 2;
-                object savedFrom = myFilter.From;
                 object savedTo = myFilter.To;
-                this.lookUpEditFrom.EditValue = savedFrom;
+                this.lookUpEditFrom.EditValue = myFilter.From;
                 // Setting To last lets the filter's value override whatever the From handler wrote
                 // into To.
                 this.lookUpEditTo.EditValue = savedTo;
