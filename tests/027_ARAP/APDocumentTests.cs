@@ -87,6 +87,20 @@ namespace Tests.ARAP
 		}
 
 		[Fact]
+		public void TheTaxOfADeletedPaymentIsKeyedByItsOriginalDocKeyAndHasNoLines()
+		{
+			DataSet data = new DataSet();
+			data.Tables.Add(APPaymentDataAccess.APPAYMENT_TABLE).Columns.Add("DocKey", typeof(long));
+			data.Tables[0].Rows.Add(8L);
+			data.AcceptChanges();
+			data.Tables[0].Rows[0].Delete();
+			APPaymentDataAccess access = (APPaymentDataAccess)FormatterServices.GetUninitializedObject(typeof(SqlAPPaymentDataAccess));
+			var taxTrans = access.GetTaxTrans(data, OfflineBook.Create("APPM"));
+			Assert.Equal(8L, taxTrans.SourceKey);
+			Assert.Equal(0, taxTrans.Count);
+		}
+
+		[Fact]
 		public void TheDepositSearchMatchesADottedDateInItsOwnStyle()
 		{
 			APDepositCriteria criteria = new APDepositCriteria();

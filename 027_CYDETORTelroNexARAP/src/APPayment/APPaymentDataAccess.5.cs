@@ -491,7 +491,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment {
         public CYDETOR.TelroNex.Tax.TaxTrans GetTaxTrans(DataSet ds, DBSetting dbSetting) {
             string docType = "PP";
             DataRow drMain = ds.Tables[APPAYMENT_TABLE].Rows[0];
-            CYDETOR.TelroNex.Tax.TaxTrans taxTrans = new CYDETOR.TelroNex.Tax.TaxTrans(dbSetting, docType, Convert.ToInt64(drMain["DocKey"]));
+            CYDETOR.TelroNex.Tax.TaxTrans taxTrans = new CYDETOR.TelroNex.Tax.TaxTrans(dbSetting, docType, Convert.ToInt64(drMain["DocKey", drMain.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]));
             if (drMain.RowState == DataRowState.Deleted) {
                 return taxTrans;
             }
