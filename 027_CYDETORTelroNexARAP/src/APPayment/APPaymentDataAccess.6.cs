@@ -358,10 +358,10 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             {
                 // During year end closing, if any existing bank transaction for this payment has
                 // no statement date, or a statement date after the year end date, the method
-                // returns and leaves the bank transactions as they are. DocKey is read through its
-                // Original version so that a deleted header can be looked up.
+                // returns and leaves the bank transactions as they are. The DocKey of a deleted
+                // header is read through its Original version so that it can be looked up.
                 DataTable table = dbSetting.GetDataTable("SELECT BankStatementDate FROM BankTrans WHERE SourceType=? AND SourceKey=?", false
-                                                    , sourceType, drMaster["DocKey", DataRowVersion.Original]);
+                                                    , sourceType, drMaster["DocKey", drMaster.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]);
                 foreach (DataRow r in table.Rows)
                 {
                     if (r[0] == DBNull.Value)
