@@ -156,8 +156,9 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             }
 
             // No entry is built unless some knock-off qualifies and the tax base currency is SGD.
-            // An existing linked entry is then left untouched.
-            if (!hasKnockOffTaxTrans || taxBaseCur != "SGD")
+            // An existing linked entry is then kept, with its detail lines cleared.
+            bool buildDetails = hasKnockOffTaxTrans && taxBaseCur == "SGD";
+            if (!buildDetails && ds.Tables[APPAYMENT_TABLE].Rows[0][REFERCAJEDOCKEY_COL] == DBNull.Value)
                 return;
 
             DataRow drCombine = ds.Tables[APPAYMENT_TABLE].Rows[0];
@@ -179,8 +180,10 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 je = jeCmd.AddNew();
             }
 
-            // Fallback when Edit finds no entry for the stored key, so the payment always ends up
-            // linked to a live entry.
+            // Fallback when Edit finds no entry for the stored key, so the payment ends up
+            // linked to a live entry whenever some knock-off qualifies.
+            if (je == null && !buildDetails)
+                return;
             if (je == null)
                 je = jeCmd.AddNew();
 
@@ -213,7 +216,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
 
             foreach (DataRow drKnockOff in knockOffTable.Rows)
             {
-                if (drKnockOff.RowState != DataRowState.Deleted && drKnockOff[KNOCKOFFDOCTYPE_COL].ToString() == "PB")
+                if (buildDetails && drKnockOff.RowState != DataRowState.Deleted && drKnockOff[KNOCKOFFDOCTYPE_COL].ToString() == "PB")
                 {
                     decimal knockOffAmount = Convert.ToDecimal(drKnockOff["Amount"]);
                     if (knockOffAmount != 0m)
