@@ -1217,6 +1217,8 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
 					// source leaves the current rate unchanged. SetToBankRate then refreshes the
 					// line rates once.
 					this.IsMerging = true;
+					try
+					{
 					decimal rate = currencyX.GetBankSellRate(this.CurrencyCode, this.DocDate);
 					if (rate > 0)
 						myPayment["ToHomeRate"] = rate;
@@ -1230,8 +1232,13 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
 						if (rate > 0)
 							myPayment["ToCreditorRate"] = rate;
 					}
-					this.IsMerging = false;
+					}
+					finally
+					{
+						this.IsMerging = false;
+					}
 					this.SetToBankRate();
+					this.UpdatePayment();
 				}
 				// If tax types are not allowed for the new date, every line's bank charge tax type
 				// is cleared and the cleared state is remembered. When a later date allows them
