@@ -563,7 +563,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment {
 
 			// These three are always fetched because the UnappliedAmt expression needs them.
 			// SourceType drives the row colour.
-			if (!bFoundPaymentAmt) columnStringList.Add("PaymentAmt");
+			if (!bFoundPaymentAmt) columnStringList.Add("A.PaymentAmt");
 			if (!bFoundKnockOff) columnStringList.Add("KnockOffAmt");
 			if (!bFoundRefund) columnStringList.Add("RefundAmt");
 			columnStringList.Add("SourceType");
