@@ -141,7 +141,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment {
                             decimal Outstanding = CYDETOR.Data.Convert.ToDecimal(row["OrgOutstanding"]);
                             DataRow[] foundRows = myPayment.APPaymentKnockOffTable.Select("KnockOffDocKey=" + CYDETOR.Data.Convert.ToInt64(row["DocKey"]));
                             if (foundRows.Length > 0)
-                                Outstanding += CYDETOR.Data.Convert.ToDecimal(foundRows[0]["Amount"]) + CYDETOR.Data.Convert.ToDecimal(row["DiscountAmt"]);
+                                Outstanding += CYDETOR.Data.Convert.ToDecimal(foundRows[0]["Amount"]) + CYDETOR.Data.Convert.ToDecimal(foundRows[0]["DiscountAmt"]);
 
                             decimal DiscountAmt = 0;
                             if ((bool)row["WithDiscount"])
