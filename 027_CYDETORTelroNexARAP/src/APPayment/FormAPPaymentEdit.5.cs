@@ -179,8 +179,9 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                         }                        
                         catch (Exception exp)
                         {
-                            // A knock-off failure aborts the save, but DialogResult stays OK.
+                            // A knock-off failure aborts the save and keeps the form open.
                             AppMessage.ShowErrorMessage(this, exp.Message);
+                            this.DialogResult = DialogResult.None;
                             return;
                         }
 
@@ -291,6 +292,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                             }
                             else
                             {
+                                this.DialogResult = DialogResult.None;
                                 return;
                             }
                         }
@@ -315,6 +317,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                             }
                             else
                             {
+                                this.DialogResult = DialogResult.None;
                                 return;
                             }
                         }
@@ -334,6 +337,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                             }
                             else
                             {
+                                this.DialogResult = DialogResult.None;
                                 return;
                             }
                         }
@@ -360,6 +364,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                     // stays open.
                     if (myCancelSave)
                     {
+                        this.DialogResult = DialogResult.None;
                         return;
                     }
 
