@@ -114,7 +114,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             {
                 sbtnView.PerformClick();
             }
-            else if (e.KeyCode == Keys.Delete)
+            else if (e.KeyCode == Keys.Delete && APPaymentGrid1.GridControl.IsFocused)
             {
                 sbtnDelete.PerformClick();
             }
