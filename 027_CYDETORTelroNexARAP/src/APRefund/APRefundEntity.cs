@@ -989,6 +989,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                     myIsUpdating = false;
 
                     SetToBankRate();
+                    UpdateRefund();
                 }
                 // When the new date is before the tax-type start date, bank charge tax types are
                 // cleared and marked. When the date comes back into range, defaults are put back
