@@ -145,11 +145,18 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 				false);
 			documentReportDataSet.Relations.Add(GLDetailRelation);
 
+			DataTable dataTableWithholdingTaxDocDtl = dsReportData.Tables[WithholdingTaxDocDtlTableName];
+			if (dataTableWithholdingTaxDocDtl != null)
+			{
+				dsReportData.Tables.Remove(dataTableWithholdingTaxDocDtl);
+				documentReportDataSet.Tables.Add(dataTableWithholdingTaxDocDtl);
+
             DataRelation withholdingTaxDocDetailRelation = new DataRelation("WithholdingTaxDocDetailRelation",
     documentReportDataSet.Tables[DetailTableName].Columns["DtlKey"],
     documentReportDataSet.Tables[WithholdingTaxDocDtlTableName].Columns["DtlKey"],
     false);
             documentReportDataSet.Relations.Add(withholdingTaxDocDetailRelation);
+			}
 			documentReportDataSet.AddDefaultTables();
 
 			return documentReportDataSet;
