@@ -671,7 +671,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 				// This must match the "CB" table used by the print-count checks, so printing from
 				// the preview raises the same count those checks read.
 				reportInfo.UpdatePrintCountTableName = "CB";
-				reportInfo.EmailAndFaxInfo = APRefundReportCommand.GetEmailAndFaxInfo(CYDETOR.Data.Convert.ToInt64(entity.CBKey), myDBSetting);
+				reportInfo.EmailAndFaxInfo = APRefundReportCommand.GetEmailAndFaxInfo(entity.DocKey, myDBSetting);
 				reportInfo.DocKey = CYDETOR.Data.Convert.ToInt64(entity.CBKey);
 				// These handlers run later, at print or export time from the preview. They cast
 				// reportInfo.Tag to BeforePreviewDocumentEventArgs, so Tag must hold that object
