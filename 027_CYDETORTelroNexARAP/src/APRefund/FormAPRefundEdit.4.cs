@@ -391,6 +391,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                 return;
             }
 
+            bool saved = false;
             try
             {
                 // Cancelled is toggled straight in the row, and the catch blocks toggle it back.
@@ -400,6 +401,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                 APRefundDataAccess refundDataAccess = APRefundDataAccess.Create(myDBSetting);
                 refundDataAccess.ConfirmChangeTaxTransFormEvent += new ConfirmChangeTaxTransFormEventHandler(CommonForms.FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm);
                 refundDataAccess.SaveAPRefund(myRefund, myRefund.UserAuthentication.LoginUserID);
+                saved = true;
                 sbtnCancelDoc.Text = myRefund.Cancelled ? Localizer.GetString(ARAPStringId.Code_UncancelDocument) : Localizer.GetString(ARAPStringId.Code_CancelDocument);
                 labelCancelled.Visible = myRefund.Cancelled;
 
@@ -437,13 +439,13 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                 myRefund.APRefundTable.Rows[0]["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(!myRefund.Cancelled);
             }
 
-            if (myRefund.Cancelled)
-            {
-                Activity.Log(myDBSetting, "PF", myRefund.DocKey, 0, Localizer.GetString(APRefundString.UncancelAPRefund, myRefund.UserAuthentication.LoginUserID, myRefund.DocNo.ToString()), "");
-            }
-            else
+            if (saved && myRefund.Cancelled)
             {
                 Activity.Log(myDBSetting, "PF", myRefund.DocKey, 0, Localizer.GetString(APRefundString.CancelAPRefund, myRefund.UserAuthentication.LoginUserID, myRefund.DocNo.ToString()), "");
+            }
+            else if (saved)
+            {
+                Activity.Log(myDBSetting, "PF", myRefund.DocKey, 0, Localizer.GetString(APRefundString.UncancelAPRefund, myRefund.UserAuthentication.LoginUserID, myRefund.DocNo.ToString()), "");
             }
 
             // AcceptChanges and the undo reset mark the cancel state as the new baseline. A later
