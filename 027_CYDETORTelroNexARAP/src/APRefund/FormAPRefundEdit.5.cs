@@ -192,7 +192,10 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                 DataRow row = gridView1.GetDataRow(gridView1.FocusedRowHandle);
                 this.ShowCurrentBankAccountBalance(row == null ? "" : row["PaymentMethod"].ToString());
 
-                simpleButtonChangeLocalPayment.Visible = myFormAction != APRefundFormAction.View && myCreditorCurrencyCode != myRefund.GeneralSetting.LocalCurrencyCode;
+                simpleButtonChangeLocalPayment.Visible = myFormAction != APRefundFormAction.View && myCreditorCurrencyCode != myRefund.GeneralSetting.LocalCurrencyCode
+                    && !(myFormAction == APRefundFormAction.Edit
+                        && !myRefund.UserAuthentication.AccessRight.IsAccessible("AP_RF_EDIT", false)
+                        && myRefund.UserAuthentication.AccessRight.IsAccessible("AP_RF_KNOCK_OFF", false));
 
                 // Loading ends before the script hook runs, so changes made by the script are
                 // handled as normal edits.
