@@ -582,8 +582,8 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
                                         newRow["LocalPayment"] = allSubRow["Localpayment"];
                                         newRow["LocalRefund"] = allSubRow["Localrefund"];
                                         newRow["LocalContra"] = allSubRow["Localcontra"];
-                                        newRow["LocalCreditNote"] = allSubRow["Creditnote"];
-                                        newRow["LocalDebitNote"] = allSubRow["Debitnote"];
+                                        newRow["LocalCreditNote"] = allSubRow["LocalCreditNote"];
+                                        newRow["LocalDebitNote"] = allSubRow["LocalDebitNote"];
                                         newRow[GAINLOSSTABLENAME] = allSubRow[GAINLOSSTABLENAME];
                                         newRow.EndEdit();
                                         myDsARAnalysisByDocument.Tables[NEWTABLENAME].Rows.Add(newRow);
