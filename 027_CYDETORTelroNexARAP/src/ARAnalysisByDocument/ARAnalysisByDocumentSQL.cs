@@ -169,9 +169,9 @@ namespace CYDETOR.TelroNex.ARAP.ARAnalysisByDocument
             String selectSQL = "SELECT B.DebtorCode, A.IsGroupCompany, A.CompanyName, A.CurrencyCode, A.SalesAgent,A.DebtorType, A.Phone1, B.localNetTotal FROM Debtor A INNER JOIN " +
                              "ARInvoice B ON A.AccNo = B.DebtorCode WHERE 1=0" + SalesAgentSQL;
             String sumSQL = "SELECT A.DebtorCode, B.CompanyName, B.Payment, C.Refund, D.Contra, E.DebitNote, F.CreditNote, A.Invoice, " +
-                            "G.CurrencySymbol A.CurrencyCode, GroupDebtorCode = '', NetTotal AS Total " +
-                            "FROM ARInvoice A, ARPayment B, ARRefund C, ARContra D, ARDebitNote E, ARCreditNote F " +
-                            "INNER JOIN Currency G ON A.CurrencyCode = G.CurrencyCode WHERE 1=0";
+                            "G.CurrencySymbol, A.CurrencyCode, GroupDebtorCode = '', NetTotal AS Total " +
+                            "FROM ARInvoice A INNER JOIN Currency G ON A.CurrencyCode = G.CurrencyCode, " +
+                            "ARPayment B, ARRefund C, ARContra D, ARDebitNote E, ARCreditNote F WHERE 1=0";
 
             SqlConnection conn = new SqlConnection(myDBSetting.ConnectionString);
             try
