@@ -551,7 +551,7 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt
                 // Payments are grouped per DocKey and DocType, and the join matches on both
                 // columns. This way an invoice and a debit note that share a DocKey number do not
                 // take each other's payments.
-                string paymentJoin = string.Format(" Left Outer Join (Select a.DocKey, a.DocType, Sum(COALESCE(b.Amount, 0)) AS PaymentAmt From (Select DocKey, '{0}' AS DocType From ARInvoice UNION ALL Select DocKey,'{1}' AS DocType From ARDN)a Left Outer Join (Select KnockOffDocKey, Amount, GainLossDate From ARPaymentKnockOff UNION ALL Select KnockOffDocKey, Amount, GainLossDate From ARCNKnockOff UNION ALL Select KnockOffDocKey, Amount, GainLossDate From ARContraKnockOff)b On a.DocKey = b.KnockOffDocKey Where GainLossDate <= @SearchDate2 Group By a.DocKey, a.DocType)Payment On Doc.DocKey=Payment.DocKey AND Doc.DocType=Payment.DocType", ("RI"), ("RD"));
+                string paymentJoin = string.Format(" Left Outer Join (Select a.DocKey, a.DocType, Sum(COALESCE(b.Amount, 0)) AS PaymentAmt From (Select DocKey, '{0}' AS DocType From ARInvoice UNION ALL Select DocKey,'{1}' AS DocType From ARDN)a Left Outer Join (Select KnockOffDocKey, KnockOffDocType, Amount, GainLossDate From ARPaymentKnockOff UNION ALL Select KnockOffDocKey, KnockOffDocType, Amount, GainLossDate From ARCNKnockOff UNION ALL Select KnockOffDocKey, KnockOffDocType, Amount, GainLossDate From ARContraKnockOff)b On a.DocKey = b.KnockOffDocKey AND a.DocType = b.KnockOffDocType Where GainLossDate <= @SearchDate2 Group By a.DocKey, a.DocType)Payment On Doc.DocKey=Payment.DocKey AND Doc.DocType=Payment.DocType", ("RI"), ("RD"));
 
                 // Invoices and debit notes are merged into one Doc rowset tagged "RI" or "RD". The
                 // column lists of the two branches must stay in the same order for UNION ALL.
@@ -860,10 +860,10 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt
                 else
                     mainTable = "ARDN";
 
-                // In this join Payment is matched on DocKey only, not DocType. The first ?
+                // In this join Payment is matched on DocKey and DocType. The first ?
                 // parameter is the payment cutoff date, so the argument order at GetFirstDataRow
                 // must stay as the date first and then docKey.
-                string paymentJoin = string.Format(" Left Outer Join (Select a.DocKey, a.DocType, Sum(COALESCE(b.Amount, 0)) AS PaymentAmt From (Select DocKey, '{0}' AS DocType From ARInvoice UNION ALL Select DocKey,'{1}' AS DocType From ARDN)a Left Outer Join (Select KnockOffDocKey, Amount, GainLossDate From ARPaymentKnockOff UNION ALL Select KnockOffDocKey, Amount, GainLossDate From ARCNKnockOff UNION ALL Select KnockOffDocKey, Amount, GainLossDate From ARContraKnockOff)b On a.DocKey = b.KnockOffDocKey Where GainLossDate <= ? Group By a.DocKey, a.DocType)Payment On a.DocKey=Payment.DocKey", ("RI"), ("RD"));
+                string paymentJoin = string.Format(" Left Outer Join (Select a.DocKey, a.DocType, Sum(COALESCE(b.Amount, 0)) AS PaymentAmt From (Select DocKey, '{0}' AS DocType From ARInvoice UNION ALL Select DocKey,'{1}' AS DocType From ARDN)a Left Outer Join (Select KnockOffDocKey, KnockOffDocType, Amount, GainLossDate From ARPaymentKnockOff UNION ALL Select KnockOffDocKey, KnockOffDocType, Amount, GainLossDate From ARCNKnockOff UNION ALL Select KnockOffDocKey, KnockOffDocType, Amount, GainLossDate From ARContraKnockOff)b On a.DocKey = b.KnockOffDocKey AND a.DocType = b.KnockOffDocType Where GainLossDate <= ? Group By a.DocKey, a.DocType)Payment On a.DocKey=Payment.DocKey AND Payment.DocType='{2}'", ("RI"), ("RD"), docType == "RI" ? "RI" : "RD");
 
                 string outstandingWhere = "";
                 if (isOutstanding)
