@@ -135,12 +135,12 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt
                     // rather than the stale entity.
                     if (!myUseCancelDoc)
                     {
-                        myEntity = myCommand.LoadARBadDebtRecovery((Convert.ToInt64(rowDetail["KnockOffDocKey"])), rowDetail["KnockOffDocType"].ToString(),
+                        myEntity = cmd.LoadARBadDebtRecovery((Convert.ToInt64(rowDetail["KnockOffDocKey"])), rowDetail["KnockOffDocType"].ToString(),
                         Convert.ToInt64(rowDetail["DocKey"]), rowDetail["DocType"].ToString());
                         myEntity.ResetBadDebtRecovery();
                     }
 
-                    myEntity = myCommand.LoadARBadDebtRecovery((Convert.ToInt64(rowDetail["KnockOffDocKey"])), rowDetail["KnockOffDocType"].ToString(),
+                    myEntity = cmd.LoadARBadDebtRecovery((Convert.ToInt64(rowDetail["KnockOffDocKey"])), rowDetail["KnockOffDocType"].ToString(),
                         Convert.ToInt64(rowDetail["DocKey"]), rowDetail["DocType"].ToString());
 
                     // Every posting starts from "<<New>>", so the number is taken from
