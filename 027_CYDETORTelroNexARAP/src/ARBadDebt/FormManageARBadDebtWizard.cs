@@ -191,12 +191,15 @@ namespace CYDETOR.TelroNex.ARAP.ARBadDebt
                 }
             }
 
-            // These lines run even when the load returned null. Each grid shows the table for its
+            // These lines run only when the load returned a DataSet. Each grid shows the table for its
             // status, keyed by the names None, BDR, BD and BDWithBDR.
-            gctrNone.DataSource = myDataSet.Tables["None"];
-            gctrBDR.DataSource = myDataSet.Tables["BDR"];
-            gctrBD.DataSource = myDataSet.Tables["BD"];
-            gctrBDWithBDR.DataSource = myDataSet.Tables["BDWithBDR"];
+            if (myDataSet != null)
+            {
+                gctrNone.DataSource = myDataSet.Tables["None"];
+                gctrBDR.DataSource = myDataSet.Tables["BDR"];
+                gctrBD.DataSource = myDataSet.Tables["BD"];
+                gctrBDWithBDR.DataSource = myDataSet.Tables["BDWithBDR"];
+            }
         }
 
         private void InitializeUserControls()
