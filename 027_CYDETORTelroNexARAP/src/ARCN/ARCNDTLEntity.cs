@@ -53,7 +53,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             {
                 // Seq is 1-based and must fall within the current row count; with three rows only
                 // 1, 2 or 3 is accepted.
-                if (value < 1 || value > myRow.Table.Rows.Count)
+                if (value < 1 || value > new DataView(myRow.Table).Count)
                     throw new ArgumentOutOfRangeException("Seq");
 
                 // Moves this row to the requested position and renumbers the rest from 1 without
