@@ -373,15 +373,16 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 					if (myFormAction == ARCNFormAction.KnockOff || gridView1.RowCount != 1)
 					{
 						AppMessage.ShowMessage(this, Localizer.GetString(ARAPStringId.ShowMsg_CannotSaveKnockoffAmountMoreThanNetTotal));
+						return false;
 					}
 					else if (AppMessage.ShowConfirmMessage(this, Localizer.GetString(ARAPStringId.ConfirmMsg_KnockoffAmountMoreThanNetTotal_PayConfirmation,
 																					 myCN.CurrencyCode,
 																					 myCN.DecimalSetting.FormatCurrency(knockOffAmt))))
 					{
-						gridView1.GetDataRow(0)["Amount"] = knockOffAmt;
-						return true;
+						gridView1.GetDataRow(0)["Amount"] = knockOffAmt + myCN.RefundAmt;
 					}
-					return false;
+					else
+						return false;
 				}
 			}
 			// Falls back to the document date when no tax date is set.
@@ -463,6 +464,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 						catch (Exception ex)
 						{
 							AppMessage.ShowErrorMessage(this, ex.Message);
+							DialogResult = System.Windows.Forms.DialogResult.None;
 							return;
 						}
 						// Rebases the row on its new outstanding amount once the knock-off is
@@ -486,6 +488,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 					if (myCN.IsPastCN && dbReg.GetBoolean(new RegistryID.Misc.LockOpeningBalanceID()))
 					{
 						AppMessage.ShowMessage(this, Localizer.GetString(ARAPStringId.ShowMsg_CannotSavePastDocument));
+						DialogResult = System.Windows.Forms.DialogResult.None;
 						return;
 					}
 
@@ -520,6 +523,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 							{
 								if (!SetTaxDateForm())
 								{
+									EndGridUpdate();
 									DialogResult = System.Windows.Forms.DialogResult.None;
 									return;
 								}
@@ -531,6 +535,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 					if (myCancelSave)
 					{
 						EndGridUpdate();
+						DialogResult = System.Windows.Forms.DialogResult.None;
 						return;
 					}
 					myMRUHelperDescription.SaveMRUItems();
@@ -612,14 +617,17 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 			{
 				AppMessage.ShowErrorMessage(this, Localizer.GetString(ARAPStringId.ErrorMsg_CNNoExist_EnterOtherValue));
 				textEditDocNo.Focus();
+				DialogResult = System.Windows.Forms.DialogResult.None;
 			}
 			catch (DBConcurrencyException)
 			{
+				DialogResult = System.Windows.Forms.DialogResult.None;
 				HandleDBConcurrencyException();
 			}
 			catch (Exception ex)
 			{
 				AppMessage.ShowErrorMessage(this, ex.Message);
+				DialogResult = System.Windows.Forms.DialogResult.None;
 			}
 			EndGridUpdate();
 			#endregion
@@ -727,9 +735,10 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 				// Throws for a date outside an open period; the message is shown by the catch.
 				FiscalYear.GetOrCreate(myDBSetting).CheckTransactionDate(myCN.DocDate, "ARCN", myDBSetting);
 
-				// Apply-only mode is kept, and View becomes Edit.
+				// Apply-only mode is kept, and View becomes Edit, or apply-only when only the
+				// knock-off right is held.
 				if (myFormAction == ARCNFormAction.View)
-					myFormAction = ARCNFormAction.Edit;
+					myFormAction = edit || !set ? ARCNFormAction.Edit : ARCNFormAction.KnockOff;
 
 				SwitchFormMode(myFormAction == ARCNFormAction.Edit ? FormEditMode.Edit : FormEditMode.KnockOff);
 				SetupControls();
