@@ -799,7 +799,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 				docDate = Convert.ToDateTime(masterRow["DocDate"]);
 			}
 			else if ((masterRow.RowState == DataRowState.Modified) && 
-				(masterRow[TAXDOCNO_COL, DataRowVersion.Original] != masterRow[TAXDOCNO_COL]))
+				(!masterRow[TAXDOCNO_COL, DataRowVersion.Original].Equals(masterRow[TAXDOCNO_COL])))
 			{
 				taxDocNo = masterRow[TAXDOCNO_COL].ToString();
 				docDate = Convert.ToDateTime(masterRow["DocDate"]);
@@ -1071,6 +1071,10 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 				newArcnCN.Tables[ARCN_TABLE].Rows[0][KNOCKOFFAMT_COL] = 0;
 				this.UpdateKnockOff(newArcnCN, documents, userID, dbSetting, false);
 				this.EndUpdate(newArcnCN, userID, aCN.DocNoFormat, dbSetting, false);
+				if ((DBRegistry.Create(dbSetting).GetBoolean(new EnableTaxDocumentNumberManagement())) && (newArcnCN.Tables[0].Rows[0][SOURCETYPE_COL].ToString().Length == 0))
+				{
+					RemoveTaxDocumentNo(newArcnCN.Tables[ARCN_TABLE].Rows[0][TAXDOCNO_COL].ToString(), dbSetting);
+				}
 				this.CheckIntegrity(newArcnCN, documents, dbSetting);
 				PostAuditLog(newArcnCN, dbSetting);
 				this.PostGL(newArcnCN, documents, userID, dbSetting, true);
