@@ -227,6 +227,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCNAnalysis
 								// The type table rows are walked in the same order as the query
 								// numbered them, so columnN Name labels columnN. More than twenty
 								// types would overflow the name columns and throw.
+								if (mydsARCNAnalysis != null)
 								foreach (DataRow row in mydsARCNAnalysis.Tables[ARCNAnalysis.CNTYPETABLENAME].Rows)
 								{
 										dr["column" + x + " Name"] = row["CNType"];
@@ -249,8 +250,9 @@ namespace CYDETOR.TelroNex.ARAP.ARCNAnalysis
 								dr["GroupBy"] = Localizer.GetString(ARAnalysisGroupByOption2.DebtorCode);
 
 								int x = 1;
-								// This assumes an inquiry has already run; without one,
-								// mydsARCNAnalysis is null and this throws.
+								// Without an inquiry mydsARCNAnalysis is null and the names stay
+								// empty.
+								if (mydsARCNAnalysis != null)
 								foreach (DataRow row in mydsARCNAnalysis.Tables[ARCNAnalysis.CNTYPETABLENAME].Rows)
 								{
 										dr["column" + x + " Name"] = row["CNType"];
@@ -271,7 +273,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCNAnalysis
 				{
 						DocumentReportDataSet ds = new DocumentReportDataSet(myDBSetting, ReportType, "Master");
 						// A copy is renamed to Master so the inquiry's own table stays unchanged.
-						ds.Tables.Add(dsARCNAnalysis.Tables[ARCNAnalysis.ARCNANALYSISTABLENAME].Copy());
+						ds.Tables.Add(dsARCNAnalysis != null ? dsARCNAnalysis.Tables[ARCNAnalysis.ARCNANALYSISTABLENAME].Copy() : new DataTable(ARCNAnalysis.ARCNANALYSISTABLENAME));
 						ds.Tables[ARCNAnalysis.ARCNANALYSISTABLENAME].TableName = "Master";
 						ds.Tables[0].Columns.Add("GroupID", System.Type.GetType("System.String"));
 						ds.Tables[0].Columns.Add("GroupIDDisplay", System.Type.GetType("System.String"));
