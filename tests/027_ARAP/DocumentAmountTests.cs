@@ -38,5 +38,14 @@ namespace Tests.ARAP
 			Assert.Equal(10m, line.Tax);
 			Assert.Equal(0.05m, line.TaxAdjustment);
 		}
+
+		[Fact]
+		public void SettingTheAdjustedTaxAgainKeepsTheAdjustment()
+		{
+			ARDNDTLEntity line = NewLine(10.05m);
+			line.TaxAdjustment = 0.05m;
+			line.Tax = 10.05m;
+			Assert.Equal(0.05m, line.TaxAdjustment);
+		}
 	}
 }

@@ -223,11 +223,11 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
         /// </summary>
         public decimal Tax
         {
-            // Tax itself is never written. Setting it stores the difference between the rounded
-            // value asked for and the current Tax in TaxAdjustment. For example, if Tax is 10.00
-            // and 10.05 is set, TaxAdjustment becomes 0.05.
+            // Tax itself is never written. Setting it adds the difference between the rounded
+            // value asked for and the current Tax to TaxAdjustment. For example, if Tax is 10.00
+            // and 10.05 is set, TaxAdjustment grows by 0.05.
             get { return Convert.ToDecimal(myRow["Tax"]); }
-            set { myRow["TaxAdjustment"] = myDecimalSetting.RoundCurrency(value) - Tax; }
+            set { myRow["TaxAdjustment"] = TaxAdjustment + myDecimalSetting.RoundCurrency(value) - Tax; }
         }
 
         /// <summary>
