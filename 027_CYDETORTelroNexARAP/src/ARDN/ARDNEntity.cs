@@ -893,8 +893,8 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
             {
                 if (DisplayTerm.Length == 0)
                 {
-                    // With no terms, the due date is today, not the document date.
-                    myDN["DueDate"] = System.DateTime.Now.Date;
+                    // With no terms, the due date is the document date.
+                    myDN["DueDate"] = DocDate;
                 }
                 else
                 {
