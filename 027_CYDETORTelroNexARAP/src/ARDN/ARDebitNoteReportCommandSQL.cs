@@ -240,15 +240,15 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 				{
 					// The condition runs in a subquery joined to ARDNDTL, so detail-line fields
 					// can be filtered on. IN returns each note once even when several of its lines
-					// match. DocKey is not added to the column list, but the primary key and Find
+					// match. DocKey is added to the column list, as the primary key and Find
 					// below depend on it.
-					sql = string.Format("SELECT {0} FROM ARDN LEFT OUTER JOIN Debtor ON (ARDN.DebtorCode=Debtor.AccNo) WHERE ARDN.DocKey IN (SELECT A.DocKey FROM ARDN A LEFT OUTER JOIN ARDNDTL B ON (B.DocKey = A.DocKey) LEFT OUTER JOIN Debtor ON (A.DebtorCode = Debtor.AccNo) WHERE {1}) ", columnName, whereCondition);
+					sql = string.Format("SELECT {0}, ARDN.DocKey FROM ARDN LEFT OUTER JOIN Debtor ON (ARDN.DebtorCode=Debtor.AccNo) WHERE ARDN.DocKey IN (SELECT A.DocKey FROM ARDN A LEFT OUTER JOIN ARDNDTL B ON (B.DocKey = A.DocKey) LEFT OUTER JOIN Debtor ON (A.DebtorCode = Debtor.AccNo) WHERE {1}) ", columnName, whereCondition);
 				}
 				else
 				{
 					// With no condition, the subquery has no WHERE. The outer WHERE still exists,
 					// so the " AND " clauses below stay valid.
-					sql = string.Format("SELECT {0} FROM ARDN LEFT OUTER JOIN Debtor ON (ARDN.DebtorCode=Debtor.AccNo) WHERE ARDN.DocKey IN (SELECT A.DocKey FROM ARDN A LEFT OUTER JOIN ARDNDTL B ON (B.DocKey = A.DocKey) LEFT OUTER JOIN Debtor ON (A.DebtorCode = Debtor.AccNo)) ", columnName);
+					sql = string.Format("SELECT {0}, ARDN.DocKey FROM ARDN LEFT OUTER JOIN Debtor ON (ARDN.DebtorCode=Debtor.AccNo) WHERE ARDN.DocKey IN (SELECT A.DocKey FROM ARDN A LEFT OUTER JOIN ARDNDTL B ON (B.DocKey = A.DocKey) LEFT OUTER JOIN Debtor ON (A.DebtorCode = Debtor.AccNo)) ", columnName);
 				}
 
 				if (salesAgentSql != string.Empty)
