@@ -8,6 +8,7 @@ using CYDETOR.TelroNex.ARAP.APAnalysisByDocument;
 using CYDETOR.TelroNex.ARAP.APCNAnalysis;
 using CYDETOR.TelroNex.ARAP.APOverdue;
 using CYDETOR.TelroNex.ARAP.ARCNAnalysis;
+using CYDETOR.TelroNex.ARAP.ARDNAnalysis;
 using CYDETOR.TelroNex.ARAP.AROverdue;
 using CYDETOR.TelroNex.ARAP.OutstandingARInvoice;
 using CYDETOR.TelroNex.SearchFilter;
@@ -137,6 +138,21 @@ namespace Tests.ARAP
 			string[] lines = criteria.ReadableTextArray;
 			Assert.Contains(new DateTime(2026, 1, 1).ToLongDateString(), lines[0]);
 			Assert.Contains(new DateTime(2026, 3, 31).ToLongDateString(), lines[1]);
+		}
+
+		[Fact]
+		public void DebitNoteAnalysisNamesTheTwentyTypeColumnsWhenMoreTypesCome()
+		{
+			ARDNAnalysisFormHelper helper = ARDNAnalysisFormHelper.Create(OfflineBook.Create("ARDA"));
+			DataSet inquiry = new DataSet();
+			DataTable types = inquiry.Tables.Add("DNTypeTable");
+			types.Columns.Add("DNType", typeof(string));
+			for (int i = 1; i <= 21; i++)
+				types.Rows.Add("T" + i);
+			typeof(ARDNAnalysisFormHelper).GetField("mydsARDNAnalysis", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(helper, inquiry);
+			DataRow options = helper.ReportOptions().Rows[0];
+			Assert.Equal("T1", options["column1 Name"]);
+			Assert.Equal("T20", options["column20 Name"]);
 		}
 	}
 }

@@ -211,6 +211,8 @@ namespace CYDETOR.TelroNex.ARAP.ARDNAnalysis
                 // Requires Inquire to have run first; otherwise the data set is null.
                 foreach (DataRow row1 in mydsARDNAnalysis.Tables["DNTypeTable"].Rows)
                 {
+                    if (i > 20)
+                        break;
                     optionsRow[@"column" + i + " Name"] = row1["DNType"];
                     i++;
                 }
@@ -232,6 +234,8 @@ namespace CYDETOR.TelroNex.ARAP.ARDNAnalysis
                 int i = 1;
                 foreach (DataRow row1 in mydsARDNAnalysis.Tables["DNTypeTable"].Rows)
                 {
+                    if (i > 20)
+                        break;
                     optionsRow[@"column" + i + " Name"] = row1["DNType"];
                     i++;
                 }
