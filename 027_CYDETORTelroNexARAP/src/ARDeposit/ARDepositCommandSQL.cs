@@ -76,14 +76,14 @@ using DataError = CYDETOR.Data.DataError;
             // The transaction counter is paused during the save and turned back on in finally. It
             // is increased once after a successful commit.
             TransactionControl.DisableTransactionCounter();
-            // This check runs before the try, so its exception does not pass through the
-            // SqlException handler.
-            if (!this.CheckInactiveAccNo(deposit))
-            {
-                throw new StandardApplicationException(Localizer.GetString(ARAPStringId.ErrorMessage_AccNoInactive, new object[] { deposit.DebtorCode }));
-            }
             try
             {
+                // This check runs inside the try, so the finally ends the transaction when it
+                // fails.
+                if (!this.CheckInactiveAccNo(deposit))
+                {
+                    throw new StandardApplicationException(Localizer.GetString(ARAPStringId.ErrorMessage_AccNoInactive, new object[] { deposit.DebtorCode }));
+                }
                 ARDepositBeforeSaveEventArgs beforeSaveArgs = new ARDepositBeforeSaveEventArgs(deposit, dbSetting);
                 deposit.ScriptObject.RunMethod("BeforeSave", new Type[] { beforeSaveArgs.GetType() }, new object[] { beforeSaveArgs });
                 if ((beforeSaveArgs.ErrorMessage != null) && (beforeSaveArgs.ErrorMessage.Length > 0))
@@ -225,6 +225,7 @@ using DataError = CYDETOR.Data.DataError;
             }
             // The new numbers are copied to the caller's deposit only after the commit, so a
             // failed save leaves "<<New>>" in place for a retry.
+            deposit.ARDepositDataSet.Merge(dataSet);
             if (isNewDocNo)
             {
                 deposit.DocNo = newDocNo;
@@ -460,7 +461,7 @@ using DataError = CYDETOR.Data.DataError;
                     string strFilteredBy = SQLHelper.BuildFilteredByUserSQL(myDBSetting, "A", "WHERE");
                     cmd.CommandText = string.Format(LoadSearchMasterDataOnlySQL, columnSQL) + strFilteredBy;
                     if (strSQL.Length > 0)
-                        cmd.CommandText += " WHERE (" + strSQL + ")";
+                        cmd.CommandText += (strFilteredBy.Length > 0 ? " AND (" : " WHERE (") + strSQL + ")";
                 }
 
                 SqlDataAdapter adapter = new SqlDataAdapter(cmd);
@@ -655,7 +656,7 @@ using DataError = CYDETOR.Data.DataError;
                 // With no criteria, "(1=1)" gives a WHERE clause that later filters can join with
                 // AND.
                 if (strSQL == string.Empty)
-                    strInSQL = string.Format("Select DISTINCT {0}, DocKey From ARDeposit Where (1=1)", columnName);
+                    strInSQL = string.Format("Select DISTINCT {0}, ARDeposit.DocKey From ARDeposit LEFT OUTER JOIN Debtor ON (ARDeposit.DebtorCode=Debtor.AccNo) Where (1=1)", columnName);
                 else
                     strInSQL = string.Format(BasicSearchSQL, columnName, strSQL);
 
@@ -735,7 +736,7 @@ using DataError = CYDETOR.Data.DataError;
                 cmd.Connection = connection;
                 string strSQL = GetWhereSQL(criteria, cmd);
                 if (strSQL == string.Empty)
-                    strInSQL = string.Format("SELECT {0}, DocKey From ARDeposit WHERE (1=1)", columnName);
+                    strInSQL = string.Format("SELECT {0}, ARDeposit.DocKey From ARDeposit LEFT OUTER JOIN Debtor ON (ARDeposit.DebtorCode=Debtor.AccNo) WHERE (1=1)", columnName);
                 else
                     strInSQL = string.Format(DocumentStyleReportingBasicSearchSQL, columnName, strSQL);
 
