@@ -105,7 +105,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit {
 		}
 
 		public static bool CanCopyDetailField(string columnName) {
-			string[] cantCopyColumns = new string[] {"DtlKey", "DocKey", "Seq"};
+			string[] cantCopyColumns = new string[] {"DtlKey", "DocKey", "Seq", "BankChargeDtlKey"};
 			foreach(string cantCopy in cantCopyColumns) {
 				if(string.Compare(cantCopy, columnName, true) == 0) return false;
 			}
@@ -318,9 +318,11 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit {
 			}
 
             // The write happens only if this flag ends up true. It starts from the master row
-            // state, and each loop below raises it when the normalising steps or an earlier edit
-            // left a line changed.
-            bool needUpdateTaxAudit = (this.myRow.RowState != DataRowState.Unchanged);
+            // state and any deleted lines, and each loop below raises it when the normalising
+            // steps or an earlier edit left a line changed.
+            bool needUpdateTaxAudit = (this.myRow.RowState != DataRowState.Unchanged)
+                || myDetailTable.GetChanges(DataRowState.Deleted) != null
+                || myRefundTable.GetChanges(DataRowState.Deleted) != null;
 
             foreach (DataRow dataRow in GetValidDetailRows())
             {
