@@ -67,8 +67,8 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 			set
 			{
 				// Seq is one-based and must fit within the current row count, so 1 moves the line
-				// to the top and Rows.Count moves it to the bottom.
-				if (value < 1 || value > myRow.Table.Rows.Count)
+				// to the top and the count of rows not deleted moves it to the bottom.
+				if (value < 1 || value > new System.Data.DataView(myRow.Table).Count)
 					throw new ArgumentOutOfRangeException("Seq");
 				// Sorting by Seq gives the current line order before this row is pulled out and
 				// put back at its new position.
