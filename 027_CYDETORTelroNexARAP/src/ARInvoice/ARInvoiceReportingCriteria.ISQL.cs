@@ -236,14 +236,14 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
 				// The subquery returns one DocKey per matching detail line; IN collapses these so
 				// each invoice is listed once.
 				if (strSQL != string.Empty) {
-					where = string.Format("SELECT {0} FROM ARInvoice"
+					where = string.Format("SELECT {0}, ARInvoice.DocKey FROM ARInvoice"
 						+ " LEFT OUTER JOIN Debtor ON (ARInvoice.DebtorCode=Debtor.AccNo) WHERE ARInvoice.DocKey IN"
 						+ " (SELECT A.DocKey FROM ARInvoice A"
 						+ " LEFT OUTER JOIN ARInvoiceDTL B ON B.DocKey = A.DocKey"
 						+ " LEFT OUTER JOIN Debtor ON (A.DebtorCode = Debtor.AccNo)"
 						+ " WHERE {1})", columnName, strSQL);
 				} else {
-					where = string.Format("SELECT {0} FROM ARInvoice"
+					where = string.Format("SELECT {0}, ARInvoice.DocKey FROM ARInvoice"
 						+ " LEFT OUTER JOIN Debtor ON (ARInvoice.DebtorCode=Debtor.AccNo) WHERE ARInvoice.DocKey IN"
 						+ " (SELECT A.DocKey FROM ARInvoice A"
 						+ " LEFT OUTER JOIN ARInvoiceDTL B ON B.DocKey = A.DocKey"
