@@ -146,7 +146,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 				sbtnEdit.PerformClick();
 			else if(e.KeyCode == Keys.F12)
 				sbtnView.PerformClick();
-			else if(e.KeyCode == Keys.Delete)
+			else if(e.KeyCode == Keys.Delete && arInvoiceGrid1.GridControl.IsFocused)
 				sbtnDelete.PerformClick();
 		}
 
