@@ -504,7 +504,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
       }
       else if (masterRow.RowState == DataRowState.Modified )
       {
-        if (masterRow[TAXDOCNO_COL,DataRowVersion.Original] != masterRow[TAXDOCNO_COL])
+        if (masterRow[TAXDOCNO_COL,DataRowVersion.Original].ToString() != masterRow[TAXDOCNO_COL].ToString())
         {
           taxDocNo = masterRow[TAXDOCNO_COL].ToString();
           taxDate = Convert.ToDateTime(masterRow[DOCDATE_COL]);
@@ -667,7 +667,8 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
             }
           }
         }
-        else if (masterRow[CANCELLED_COL, DataRowVersion.Original].ToString() == "F" && masterRow[CANCELLED_COL].ToString() == "T")
+        else if (masterRow[CANCELLED_COL, DataRowVersion.Original].ToString() == "F" && masterRow[CANCELLED_COL].ToString() == "T" &&
+          (masterRow[TAXDOCNO_COL].ToString().Length > 0) && (masterRow[TAXDOCNO_COL].ToString() != "<<New>>"))
         {
           DataRow drCheckVoid = newDBSetting.GetFirstDataRow("SELECT UseInDocKey, Void FROM TaxDocNoDtl WHERE Number=?", masterRow[TAXDOCNO_COL]);
           if (drCheckVoid != null)
