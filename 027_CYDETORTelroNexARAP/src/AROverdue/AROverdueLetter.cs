@@ -337,7 +337,7 @@ namespace CYDETOR.TelroNex.ARAP.AROverdue
                         {
                             System.Collections.ArrayList mySubDebtorCode = myGL.GetAllSubAccounts(debtorCode.ToString());//Get All Sub company Of the parent debtor
 
-                            whereDebtor = "DebtorCode IN(" + ArrayListToString(mySubDebtorCode) + ")";
+                            whereDebtor = "DebtorCode IN(" + ArrayListToString(mySubDebtorCode) + ") AND DebtorCode <> '" + StringHelper.ToSingleQuoteString(debtorCode.ToString()) + "'";
                             dRowSelected = dtblInvoice.Select(whereDebtor);
 
                             // Rows already carrying this parent's GroupDebtorCode mean the parent
@@ -356,13 +356,13 @@ namespace CYDETOR.TelroNex.ARAP.AROverdue
                 }
             }
 
-            // After the copy, the original rows are exactly those where DebtorCode equals
-            // GroupDebtorCode. Deleting them leaves only the copies under the parent, which hides
-            // the sub-company breakdown. Parent-owned documents also match this test and are
-            // removed as well.
-            if (!IsShowSubCompany)
+            // After the copy, the sub-company original rows are those where DebtorCode equals
+            // GroupDebtorCode and DebtorCode is a sub-account. Deleting them leaves only the copies
+            // under the parent, which hides the sub-company breakdown. Parent-owned documents are
+            // kept.
+            if (!IsShowSubCompany && this.mySubDebtorCode.Count != 0)
             {
-                whereDebtor = "DebtorCode = GroupDebtorCode";
+                whereDebtor = "DebtorCode = GroupDebtorCode AND DebtorCode IN(" + ArrayListToString(this.mySubDebtorCode) + ")";
                 RemoveRow(whereDebtor, dtblInvoice);
                 RemoveRow(whereDebtor, dtblDN);
             }
