@@ -617,8 +617,8 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
 
         /// <summary>
         /// Key, total, audit and linkage fields are never copied, so imported data cannot overwrite
-        /// identity or derived amounts. Any exception is swallowed, which can leave a partial
-        /// import.
+        /// identity or derived amounts. Any exception is passed on to the caller, and the import
+        /// may then be partial.
         /// </summary>
         public void ImportData(DataSet ds, bool importMaster) {
             if (!CanImport(ds)) return;
@@ -692,6 +692,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
                 }
             }
             catch (Exception) {
+                throw;
             }
         }
 

@@ -652,9 +652,13 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
 				// Capture is paused during the import so the import is stored as one undo state
 				// instead of one per changed field.
 				myDetailRecordUndo.PauseCapture();
-				myPayment.ImportData(dataSet, true);
-				myDetailRecordUndo.SaveState();
-				myDetailRecordUndo.ResumeCapture();
+				try {
+					myPayment.ImportData(dataSet, true);
+				}
+				finally {
+					myDetailRecordUndo.SaveState();
+					myDetailRecordUndo.ResumeCapture();
+				}
 			}
 		}
 
@@ -666,9 +670,13 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
 				myDetailRecordUndo.PauseCapture();
 				// false imports only the detail rows; the whole-document paste passes true to
 				// include the header.
-				myPayment.ImportData(dataSet, false);
-				myDetailRecordUndo.SaveState();
-				myDetailRecordUndo.ResumeCapture();
+				try {
+					myPayment.ImportData(dataSet, false);
+				}
+				finally {
+					myDetailRecordUndo.SaveState();
+					myDetailRecordUndo.ResumeCapture();
+				}
 			}
 		}
 
