@@ -562,7 +562,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
             }
 
             if (!havePaymentAmt)
-                colList.Add("PaymentAmt");
+                colList.Add("A.PaymentAmt");
             if (!haveKnockOffAmt)
                 colList.Add("KnockOffAmt");
             if (!haveRefundAmt)
