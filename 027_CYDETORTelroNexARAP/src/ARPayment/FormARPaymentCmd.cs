@@ -583,15 +583,6 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
             if (!myUserAuthentication.AccessRight.IsAccessible("AR_PMT_DOC_REPORT_PREVIEW", this))
                 return;
 
-            if (SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight)
-            {
-                if (DocumentHelper.GetDocumentPrintCount(myDBSetting, "CB", docKey) > 0)
-                {
-                    if (!myUserAuthentication.AccessRight.IsAccessible("GL_CB_PRINTED_PREVIEW", Localizer.GetString(BaseStringId.ErrorAccessDeniedPreviewPrintedDocument)))
-                        return;
-                }
-            }
-
             try
             {
                 ARPaymentEntity entity = ARPaymentDataAccess.Create(myDBSetting).GetARPayment(docKey);
