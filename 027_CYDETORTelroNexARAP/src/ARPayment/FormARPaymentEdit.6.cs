@@ -260,7 +260,10 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
 				// the label.
 				ShowCurrentBankAccountBalance((paymentMethodRow == null) ? "" : paymentMethodRow["PaymentMethod"].ToString());
 
-				this.simpleButtonChangeLocalPayment.Visible = (myFormAction != ARPaymentFormAction.View) && ((myDebtorCurrencyCode != myPayment.GeneralSetting.LocalCurrencyCode));
+				this.simpleButtonChangeLocalPayment.Visible = (myFormAction != ARPaymentFormAction.View) && ((myDebtorCurrencyCode != myPayment.GeneralSetting.LocalCurrencyCode)) &&
+					!(myFormAction == ARPaymentFormAction.Edit &&
+					  !myPayment.UserAuthentication.AccessRight.IsAccessible("AR_PMT_EDIT", false) &&
+					  myPayment.UserAuthentication.AccessRight.IsAccessible("AR_PMT_KNOCK_OFF", false));
 
 				// Cleared before the script hook runs, so changes made by OnFormInitialize count
 				// as normal edits.
