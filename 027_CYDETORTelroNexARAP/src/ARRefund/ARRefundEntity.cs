@@ -581,6 +581,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
                     }
                 }
                 catch (Exception) {
+                    throw;
                 }
             }
         }
@@ -881,18 +882,22 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
                     // Rates are refreshed for the new date without triggering the rate handlers. A
                     // non-positive rate keeps the old value.
                     myIsUpdating = true;
-                    Currency currency = Currency.Create(myDBSetting);
-                    decimal rate = currency.GetBankSellRate(this.CurrencyCode, DocDate);
-                    if (rate > 0)
-                        myRefund["ToHomeRate"] = rate;
-
-                    if (this.DebtorCode.Length > 0) {
-                        String debtorCurrencyCode = myDBSetting.ExecuteScalar("SELECT CurrencyCode FROM Debtor WHERE AccNo=?", myRefund["DebtorCode"].ToString()).ToString();
-                        rate = currency.GetBankSellCurrencyToCurrency(this.CurrencyCode, debtorCurrencyCode, DocDate);
+                    try {
+                        Currency currency = Currency.Create(myDBSetting);
+                        decimal rate = currency.GetBankSellRate(this.CurrencyCode, DocDate);
                         if (rate > 0)
-                            myRefund["ToDebtorRate"] = rate;
+                            myRefund["ToHomeRate"] = rate;
+
+                        if (this.DebtorCode.Length > 0) {
+                            String debtorCurrencyCode = myDBSetting.ExecuteScalar("SELECT CurrencyCode FROM Debtor WHERE AccNo=?", myRefund["DebtorCode"].ToString()).ToString();
+                            rate = currency.GetBankSellCurrencyToCurrency(this.CurrencyCode, debtorCurrencyCode, DocDate);
+                            if (rate > 0)
+                                myRefund["ToDebtorRate"] = rate;
+                        }
                     }
-                    myIsUpdating = false;
+                    finally {
+                        myIsUpdating = false;
+                    }
                     SetToBankRate();
                 }
 

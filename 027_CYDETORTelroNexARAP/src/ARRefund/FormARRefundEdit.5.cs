@@ -642,10 +642,15 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
 
                 // true replaces the whole document. The paste-detail handler passes false to take
                 // only the detail lines.
-                myRefund.ImportData(data, true);
-
-                myDetailRecordUndo.SaveState();
-                myDetailRecordUndo.ResumeCapture();
+                try
+                {
+                    myRefund.ImportData(data, true);
+                }
+                finally
+                {
+                    myDetailRecordUndo.SaveState();
+                    myDetailRecordUndo.ResumeCapture();
+                }
             }
         }
 
@@ -658,10 +663,15 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
 
                 myDetailRecordUndo.PauseCapture();
 
-                myRefund.ImportData(data, false);
-
-                myDetailRecordUndo.SaveState();
-                myDetailRecordUndo.ResumeCapture();
+                try
+                {
+                    myRefund.ImportData(data, false);
+                }
+                finally
+                {
+                    myDetailRecordUndo.SaveState();
+                    myDetailRecordUndo.ResumeCapture();
+                }
             }
         }
 
