@@ -142,6 +142,14 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
 			dsReportData.Tables.Remove(table);
 			reportDataSet.Tables.Add(table);
 
+			table = dsReportData.Tables[0];
+			dsReportData.Tables.Remove(table);
+			reportDataSet.Tables.Add(table);
+
+			table = dsReportData.Tables[0];
+			dsReportData.Tables.Remove(table);
+			reportDataSet.Tables.Add(table);
+
 			// The false argument skips creating constraints, so detail rows without a matching
 			// master DocKey, or repeated master DocKeys, do not throw.
 			DataRelation dr = new DataRelation("MasterDetailRelation", reportDataSet.Tables[MasterTableName].Columns["DocKey"], reportDataSet.Tables[DetailTableName].Columns["DocKey"], false);
