@@ -210,7 +210,10 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
                 // treats that as "hide the label".
                 ShowCurrentBankAccountBalance(focusedRow == null ? "" : focusedRow["PaymentMethod"].ToString());
 
-                simpleButtonChangeLocalPayment.Visible = (myFormAction != ARRefundFormAction.View) && (myDebtorCurrencyCode != myRefund.GeneralSetting.LocalCurrencyCode);
+                simpleButtonChangeLocalPayment.Visible = (myFormAction != ARRefundFormAction.View) && (myDebtorCurrencyCode != myRefund.GeneralSetting.LocalCurrencyCode)
+                    && (myFormAction != ARRefundFormAction.Edit
+                        || myRefund.UserAuthentication.AccessRight.IsAccessible("AR_RF_EDIT", false)
+                        || !myRefund.UserAuthentication.AccessRight.IsAccessible("AR_RF_KNOCK_OFF", false));
 
                 // Cleared before the script hook runs, so script changes made in OnFormInitialize
                 // are treated as normal edits.
