@@ -332,6 +332,10 @@ namespace CYDETOR.TelroNex.ARAP.Contra {
                 // The document date must fall in an open fiscal period before the editor opens. A
                 // failure surfaces as an exception and is shown as a message.
                 contraDataAccess.myFiscalYear.CheckTransactionDate(contra.DocDate, "Contra", myDBSetting);
+                if (contra.SourceType.Length > 0 && !DBRegistry.Create(myDBSetting).GetBoolean(new RegistryID.Misc.AllowEditAndDeleteARAPDocumentsFromOtherSource())) {
+                    AppMessage.ShowErrorMessage(this, Localizer.GetString(ARAPStringId.ErrorMsg_NotAllowToEditDocFromOtherSource));
+                    return;
+                }
                 
                 new ThreadForm(typeof(FormContraEdit).AssemblyQualifiedName,
     				new object[] {ContraFormAction.Edit, contra, myDBSetting} ).Show();
