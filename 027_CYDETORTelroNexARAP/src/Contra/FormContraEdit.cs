@@ -199,6 +199,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
                         catch (Exception E)
                         {
                             AppMessage.ShowErrorMessage(this, E.Message);
+                            this.DialogResult = DialogResult.None;
                             return;
                         }
                         // Once a row is applied, its current outstanding becomes the baseline for
@@ -220,6 +221,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
                         catch (Exception E)
                         {
                             AppMessage.ShowErrorMessage(this, E.Message);
+                            this.DialogResult = DialogResult.None;
                             return;
                         }
                         row["OrgOutstanding"] = row["Outstanding"];
@@ -237,6 +239,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
                     if (myContra.IsPastContra && dbReg.GetBoolean(new LockOpeningBalanceID()))
                     {
                         AppMessage.ShowMessage(this, Localizer.GetString(ARAPStringId.ShowMsg_CannotSavePastDocument));
+                        this.DialogResult = DialogResult.None;
                         return;
                     }
 
@@ -247,7 +250,11 @@ namespace CYDETOR.TelroNex.ARAP.Contra
                     myCancelSave = false;
                     myContra.DocNoFormat = lookUpEditDocNoFormat.Text;
                     dataAccessor.SaveContra(myContra, myContra.UserAuthentication.LoginUserID);
-                    if (myCancelSave == true) return;
+                    if (myCancelSave == true)
+                    {
+                        this.DialogResult = DialogResult.None;
+                        return;
+                    }
 
 
                     //Save MRU items
@@ -341,6 +348,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
             catch (DuplicateDocumentNoException)
             {
                 AppMessage.ShowErrorMessage(this, Localizer.GetString(ARAPStringId.ErrorMsg_ContraNoExist));
+                this.DialogResult = DialogResult.None;
                 textEditDocNo.Focus();
             }
             catch (System.Data.DBConcurrencyException)
