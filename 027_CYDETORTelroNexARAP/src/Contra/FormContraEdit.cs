@@ -713,7 +713,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra
             if (myFormAction == ContraFormAction.View) return;
             using (FormSetTemporaryAccount form = new FormSetTemporaryAccount(myDBSetting, myContra.TempAccNo))
             {
-                if (form.ShowDialog(this) == DialogResult.OK)
+                if (form.ShowDialog(this) == DialogResult.OK && form.TempAccNo.Length > 0)
                 {
                     myContra.TempAccNo = form.TempAccNo;
                 }

@@ -37,7 +37,7 @@ namespace CYDETOR.TelroNex.ARAP.Contra {
         /// Only OK copies the selection, so Cancel leaves TempAccNo as it was passed in.
         /// </summary>
         private void okButton_Click(object sender, EventArgs e) {
-            TempAccNo = lookUpEdit1.EditValue.ToString();
+            TempAccNo = System.Convert.ToString(lookUpEdit1.EditValue);
         }
 
         /// <summary>
