@@ -142,11 +142,11 @@ namespace CYDETOR.TelroNex.ARAP.Contra
                 object docKey = row[KNOCKOFFDOCKEY_COL, row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current];
                 if (docType == docTypeAriv)
                 {
-                    ariv.Add(docKey);
+                    if (!ariv.Contains(docKey)) ariv.Add(docKey);
                 }
                 else if (docType == docTypeArdn)
                 {
-                    ardn.Add(docKey);
+                    if (!ardn.Contains(docKey)) ardn.Add(docKey);
                 }
             }
 
@@ -156,11 +156,11 @@ namespace CYDETOR.TelroNex.ARAP.Contra
                 object docKey = row[KNOCKOFFDOCKEY_COL, row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current];
                 if (docType == docTypeApiv)
                 {
-                    apiv.Add(docKey);
+                    if (!apiv.Contains(docKey)) apiv.Add(docKey);
                 }
                 else if (docType == docTypeApdn)
                 {
-                    apdn.Add(docKey);
+                    if (!apdn.Contains(docKey)) apdn.Add(docKey);
                 }
             }
 
@@ -291,9 +291,8 @@ namespace CYDETOR.TelroNex.ARAP.Contra
                 }
 
                 // Fill returns one row per distinct non-cancelled document, so any mismatch means
-                // a knock-off points at a document that was cancelled or removed. It also means a
-                // document key listed twice for one type (e.g. 3 keys, 2 distinct, 2 rows) fails
-                // this check.
+                // a knock-off points at a document that was cancelled or removed. Each document key
+                // is collected only once per type, so repeated knock-offs do not fail this check.
                 if (arivNum != ariv.Count)
                 {
                     throw new CYDETOR.Application.AppException(Localizer.GetString(ContraString.SomeARIVKOMissing));
