@@ -249,7 +249,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
         /// <summary>
         /// Copies fields from a supplier or customer data set into this record. Keys, audit stamps
         /// and delivery addresses are not copied, so this record keeps its own AccNo and history.
-        /// Any exception raised while copying is caught here and does not reach the caller. Rows
+        /// Any exception raised while copying cancels a pending edit of this record and is passed on to the caller. Rows
         /// copied before the failure stay in place.
         /// </summary>
         public void ImportData(DataSet ds)
@@ -347,6 +347,8 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
             }
             catch (Exception)
             {
+                myCreditor.CancelEdit();
+                throw;
             }
         }
         #endregion
