@@ -236,7 +236,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 		{	
 			get { return CYDETOR.Data.Convert.ToDBDecimal(myRow["DiscountPercent"]); }
 			// Rounded to the configured percent precision before it is stored.
-			set { myRow["DiscountPercent"] = myDecimalSetting.RoundToPercentDBDecimal(value); }
+			set { myRow["DiscountPercent"] = CYDETOR.Data.Convert.ToDBObject(myDecimalSetting.RoundToPercentDBDecimal(value)); }
 		}
 
 		public CYDETOR.Data.DBString DetailDiscount
