@@ -115,7 +115,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
                 sbtnEdit.PerformClick();
             else if (e.KeyCode == System.Windows.Forms.Keys.F12)
                 sbtnView.PerformClick();
-            else if (e.KeyCode == System.Windows.Forms.Keys.Delete)
+            else if (e.KeyCode == System.Windows.Forms.Keys.Delete && creditorGrid1.GridControl.IsFocused)
                 sbtnDelete.PerformClick();
         }
 
