@@ -102,9 +102,9 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
                     }
                 }
 
-                // Always reads the advanced detail-sorting combo, even in basic mode. Index 0
+                // Reads the detail-sorting combo of the active panel. Index 0
                 // sorts by supplier document number and any other index sorts by document date.
-                if (cbedtDetailSorting.SelectedIndex == 0) {
+                if ((myCriteria.AdvancedOptions ? cbedtDetailSorting : cbedtDetailSorting2).SelectedIndex == 0) {
                     myCreditorAging.SortField = new string[] { colSupplierDocNo.FieldName };
                 } else {
                     myCreditorAging.SortField = new string[] { colDocDate.FieldName };
