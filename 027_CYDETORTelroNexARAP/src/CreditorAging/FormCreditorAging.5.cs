@@ -533,7 +533,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
 				object date2 = gridView.GetRowCellValue(e.RowHandle, gridView.Columns["DocDate2"]);
 				// Both values must be present before they are cast to DateTime. A row missing
 				// either date keeps its normal font.
-				if (date1 != null && date2 != null)
+				if (date1 != null && date2 != null && date1 != DBNull.Value && date2 != DBNull.Value)
 				{
 					// CompareTo also compares the time part, so two values on the same day but at
 					// different times still count as different.
