@@ -99,7 +99,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent {
                 string[] sortFields;
                 // Index 0 sorts details by supplier document number; any other index sorts by
                 // document date.
-                if (this.cbedtDetailSorting.SelectedIndex == 0) {
+                if ((myFormHelper.Criteria.AdvancedOptions ? this.cbedtDetailSorting : this.cbedtDetailSorting2).SelectedIndex == 0) {
                     sortFields = new string[] { colSupplierDocNo.FieldName };
                 } else {
                     sortFields = new string[] { colDocDate.FieldName };
