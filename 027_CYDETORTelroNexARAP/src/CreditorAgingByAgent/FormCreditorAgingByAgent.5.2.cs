@@ -151,7 +151,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
                 object docDate2 = view.GetRowCellValue(e.RowHandle, view.Columns["DocDate2"]);
                 // Rows lacking either value are left alone; the comparison runs only when both
                 // cells hold a value.
-                if ((docDate != null) && (docDate2 != null))
+                if ((docDate != null) && (docDate2 != null) && !(docDate is DBNull) && !(docDate2 is DBNull))
                 {
                     DateTime time = (DateTime) docDate;
                     DateTime time2 = (DateTime) docDate2;
