@@ -1049,7 +1049,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorBalance
                 object docDate2 = view.GetRowCellValue(e.RowHandle, view.Columns["DocDate2"]);
 
                 // The second date is bolded only when both dates are present and differ.
-                if (docDate != null && docDate2 != null)
+                if (docDate != null && docDate2 != null && docDate != DBNull.Value && docDate2 != DBNull.Value)
                 {
                     if (((DateTime)docDate).CompareTo((DateTime)docDate2) != 0)
                     {
