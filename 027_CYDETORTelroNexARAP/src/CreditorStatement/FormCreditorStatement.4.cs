@@ -251,7 +251,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
 
                 // Rows where either date is null are left unbolded; both values are cast to
                 // DateTime, so the columns must hold dates.
-                if (gridDocDate != null && gridDocDate2 != null)
+                if (gridDocDate != null && gridDocDate2 != null && !(gridDocDate is DBNull) && !(gridDocDate2 is DBNull))
                 {
                     if ((((System.DateTime)gridDocDate).CompareTo(((System.DateTime)gridDocDate2)) != 0))
                         e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Bold);
