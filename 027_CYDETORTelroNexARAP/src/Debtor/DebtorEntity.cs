@@ -602,7 +602,11 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
 						}
 					}
 				}
-				catch (System.Exception) {}
+				catch (System.Exception)
+				{
+					myDebtor.CancelEdit();
+					throw;
+				}
             }
         }
 
