@@ -1,4 +1,6 @@
+using System.Data;
 using CYDETOR.TelroNex.ARAP.Debtor;
+using Tests.Core;
 using Xunit;
 
 namespace Tests.ARAP
@@ -23,6 +25,26 @@ namespace Tests.ARAP
 			Assert.True(DebtorEntity.IsSuspend(9));
 			Assert.Equal(0, DebtorEntity.GetCreditStatus(9));
 			Assert.Equal(0, DebtorEntity.GetBlockStatusCode(false, 2, 2, true));
+		}
+	}
+
+	/// <summary>Debtor maintenance: a record's discount percent is stored in the row as a plain rounded number.</summary>
+	public class DebtorRecordTests
+	{
+		[Fact]
+		public void DiscountPercentIsStoredAsAPlainDecimal()
+		{
+			DataTable debtor = new DataTable("Debtor");
+			debtor.Columns.Add("AccNo", typeof(string));
+			debtor.Columns.Add("DiscountPercent", typeof(decimal));
+			DataRow row = debtor.Rows.Add("300-A001", null);
+			DataTable glMast = new DataTable("GLMast");
+			glMast.Columns.Add("AccNo", typeof(string));
+			DebtorRecord record = new DebtorRecord(OfflineBook.Create("DebtorDiscount"), row, glMast.Rows.Add("300-A001"));
+
+			record.DiscountPercent = 12.5m;
+
+			Assert.Equal(12.5m, row["DiscountPercent"]);
 		}
 	}
 }
