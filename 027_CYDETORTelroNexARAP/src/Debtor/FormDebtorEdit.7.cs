@@ -251,11 +251,6 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
 
 			// Log user activity
 			LogActivity(dbSetting, debtor);
-
-			// The debtor's script hook runs last in the constructor, after all controls and radio
-			// items exist, so it can alter them.
-			FormDebtorEdit.FormEventArgs args = new FormDebtorEdit.FormEventArgs(myDebtor, panelControl1, tabControl1, myFormAction);
-			myDebtor.ScriptObject.RunMethod("OnFormInitialize", new Type[] { typeof(object), args.GetType() }, new object[] { this, args });
 		}
 		/// <summary>
 		/// Records who opened which account and whether for edit or view; other actions log
