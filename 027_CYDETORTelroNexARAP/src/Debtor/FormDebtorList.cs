@@ -135,7 +135,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor {
                 sbtnEdit.PerformClick();
             } else if (e.KeyCode == Keys.F12) {
                 sbtnView.PerformClick();
-            } else if (e.KeyCode == Keys.Delete) {
+            } else if (e.KeyCode == Keys.Delete && debtorGrid1.GridControl.IsFocused) {
                 sbtnDelete.PerformClick();
             }
         }
