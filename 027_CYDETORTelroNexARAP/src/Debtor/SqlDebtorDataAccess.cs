@@ -576,7 +576,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor {
 
                 if (criteria != null) {
                     for (int i = 0; i < criteria.Count; i++) {
-                        if (criteria[i] is TextSearch) {
+                        if (criteria[i] is TextSearch && ((TextSearch)criteria[i]).Prefix == "c" && ((TextSearch)criteria[i]).Type != 0) {
                             addrSearch = (TextSearch)criteria[i];
                             // A text search with prefix "c" targets the Branch table. Its SQL is
                             // built here, then its Type is set to 0 so the whole-criteria build
@@ -708,7 +708,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor {
 
                 if (criteria != null) {
                     for (int i = 0; i < criteria.Count; i++) {
-                        if (criteria[i] is TextSearch) {
+                        if (criteria[i] is TextSearch && ((TextSearch)criteria[i]).Prefix == "c" && ((TextSearch)criteria[i]).Type != 0) {
                             addrSearch = (TextSearch)criteria[i];
                             // Same branch-search handling as in LoadDebtorData: the "c" text
                             // search is built separately and temporarily disabled for the main
