@@ -83,19 +83,22 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
         #endregion
 
         /// <summary>
-        /// Runs on both the explicit and the finalizer path, so the listener removal and the saves
-        /// happen even when disposing is false.
+        /// Runs on both the explicit and the finalizer path; the listener removal and the saves
+        /// happen only when disposing is true.
         /// </summary>
         protected override void Dispose( bool disposing )
         {
-            // Detach first so no module event reaches a form that is being torn down.
-            ModuleControl.GetOrCreate(myDBSetting).ModuleController.RemoveListener(
-            myModuleDelegate);
+            if( disposing )
+            {
+                // Detach first so no module event reaches a form that is being torn down.
+                ModuleControl.GetOrCreate(myDBSetting).ModuleController.RemoveListener(
+                myModuleDelegate);
 
-            // Criteria and report options are written before components are disposed, while the
-            // controls holding them still exist.
-            SaveCriteriaToDisk();
-            SaveReportOptionToDisk();
+                // Criteria and report options are written before components are disposed, while the
+                // controls holding them still exist.
+                SaveCriteriaToDisk();
+                SaveReportOptionToDisk();
+            }
 
             // Managed components are only released on the explicit path; the finalizer must not
             // touch other managed objects.
