@@ -1251,8 +1251,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
 #if SECOND_COPY // second copy of FormDebtorAging.barbtnViewSourceDoc_ItemClick, built from FormDebtorAging.4.cs (the piece the designer wires)
         private void barbtnViewSourceDoc_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            // The explicit cast requires the grid to already hold a PDChequeDataTable; any other
-            // source throws InvalidCastException.
+            // The focused document is read first, then the PD cheque table is loaded, so the
+            // grid holds a PDChequeDataTable for the cast below.
+            string focusedDocType = this.gvMaster.GetFocusedRowCellValue("DocType").ToString();
+            string focusedDocNo = Convert.ToString(this.gvMaster.GetFocusedRowCellValue("DocNo"));
+            this.LoadDebtorPDCheckPayment();
             this.gctrReport.DataSource = (DebtorAging.PDChequeDataTable)(this.gctrReport.DataSource);
             this.OnShowCriteriaChanged();
             this.gvPDCPayment.Focus();
@@ -1265,18 +1268,18 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
             // ToString requires gvMaster to have a focused row with a DocType value. Invoices are
             // matched on DocNo3; credit and debit notes are matched on KnockOffDocNo3, which is
             // then shown. Other types leave the cheque focus unchanged.
-            switch (this.gvMaster.GetFocusedRowCellValue("DocType").ToString())
+            switch (focusedDocType)
             {
                 case "IV":
-                    this.gvPDCPayment.FocusedRowHandle = this.gvPDCPayment.LocateByValue(0, this.colDocNo3, this.gvMaster.GetFocusedRowCellValue("DocNo").ToString());
+                    this.gvPDCPayment.FocusedRowHandle = this.gvPDCPayment.LocateByValue(0, this.colDocNo3, focusedDocNo);
                     this.colKnockOffDocNo3.Visible = false;
                     break;
                 case "CN":
-                    this.gvPDCPayment.FocusedRowHandle = this.gvPDCPayment.LocateByValue(0, this.colKnockOffDocNo3, this.gvMaster.GetFocusedRowCellValue("DocNo").ToString());
+                    this.gvPDCPayment.FocusedRowHandle = this.gvPDCPayment.LocateByValue(0, this.colKnockOffDocNo3, focusedDocNo);
                     this.colKnockOffDocNo3.Visible = true;
                     break;
                 case "DN":
-                    this.gvPDCPayment.FocusedRowHandle = this.gvPDCPayment.LocateByValue(0, this.colKnockOffDocNo3, this.gvMaster.GetFocusedRowCellValue("DocNo").ToString());
+                    this.gvPDCPayment.FocusedRowHandle = this.gvPDCPayment.LocateByValue(0, this.colKnockOffDocNo3, focusedDocNo);
                     this.colKnockOffDocNo3.Visible = true;
                     break;
             }
@@ -1414,12 +1417,12 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
 #endif
 
         /// <summary>
-        /// Reads gvMaster's display text rather than the raw value, and passes the resulting name
+        /// Reads gvMaster's raw DocType value, and passes the resulting name
         /// to DoProgram without the name check the double-click handler applies.
         /// </summary>
         private void repositoryItemButtonEdit_ContactInfo_Click(object sender, EventArgs e)
         {
-            string docType = this.gvMaster.GetFocusedRowCellDisplayText("DocType").ToString();
+            string docType = this.gvMaster.GetFocusedRowCellValue("DocType").ToString();
             if (docType == "IV") docType = "Invoice";
             if (docType == "DN") docType = "DebitNote";
             if (docType == "CN") docType = "Multiple";
