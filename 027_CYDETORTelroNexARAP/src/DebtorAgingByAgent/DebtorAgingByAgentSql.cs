@@ -433,7 +433,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
                 "       Debtor.AgingOn, " +
                 "       Debtor.Attention, " +
                 "       Debtor.ContactInfo, " +
-                "       C.Description AS AreaDesc, " +
+                "       D.Description AS AreaDesc, " +
                 "       C.SalesAgent AS Agent, " +
                 "       C.Description AS AgentDesc, " +
                 "       C.Desc2 AS AgentDesc2, " +
