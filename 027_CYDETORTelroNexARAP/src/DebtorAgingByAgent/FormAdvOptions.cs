@@ -214,6 +214,9 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
             // through ApplyFilter.
             SetModuleFeature();
             InitializeSettings();
+            // Runs again so the saved criteria cannot override the currency method forced
+            // without multi-currency.
+            SetModuleFeature();
             EnableOthersGroup();
         }
 
