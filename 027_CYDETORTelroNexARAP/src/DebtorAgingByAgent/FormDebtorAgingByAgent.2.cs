@@ -106,7 +106,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
                 }
 
                 string[] sortings;
-                if (cbedtDetailSorting.SelectedIndex == 0)
+                if ((myFormHelper.Criteria.AdvancedOptions ? cbedtDetailSorting : cbedtDetailSorting2).SelectedIndex == 0)
                     sortings = new string[] { colDocNo.FieldName };
                 else
                     sortings = new string[] { colDocDate.FieldName };
