@@ -154,5 +154,29 @@ namespace Tests.ARAP
 			Assert.Equal("T1", options["column1 Name"]);
 			Assert.Equal("T20", options["column20 Name"]);
 		}
+
+		[Fact]
+		public void ACollectionReportAddsUpTheLocalAmountsOfAReceiptsReturnedCheques()
+		{
+			// Two cheques of one receipt came back: 100 and 50, at a home rate of 4.
+			Type collectionType = typeof(CYDETOR.TelroNex.ARAP.DebtorCollection.DebtorCollection);
+			DataSet ds = new DataSet();
+			DataTable returned = ds.Tables.Add("RChqPayment");
+			returned.Columns.Add("DocKey", typeof(long));
+			returned.Columns.Add("PaymentAmt", typeof(decimal));
+			returned.Columns.Add("PrePayment", typeof(decimal));
+			returned.Columns.Add("LocalPaymentAmt", typeof(decimal));
+			returned.Columns.Add("LocalPrePayment", typeof(decimal));
+			returned.Columns.Add("ChequeNo");
+			returned.Rows.Add(5L, -100m, -100m, -400m, -400m, DBNull.Value);
+			returned.Rows.Add(5L, -50m, -50m, -200m, -200m, DBNull.Value);
+			object collection = FormatterServices.GetUninitializedObject(collectionType);
+			collectionType.GetField("myResultDataSet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(collection, ds);
+			collectionType.GetMethod("ProcessRCHQPayment", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(collection, null);
+			DataRow row = Assert.Single(ds.Tables["NormalPaymentTemp"].Rows.Cast<DataRow>());
+			Assert.Equal(-150m, row["PaymentAmt"]);
+			Assert.Equal(-600m, row["LocalPaymentAmt"]);
+			Assert.Equal(-600m, row["LocalPrePayment"]);
+		}
 	}
 }

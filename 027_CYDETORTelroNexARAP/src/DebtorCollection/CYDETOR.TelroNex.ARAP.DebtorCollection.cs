@@ -781,6 +781,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
 					// For a returned cheque row, PrePayment is always the full accumulated
 					// PaymentAmt, since nothing is knocked off against it.
 					importCheck["PrePayment"] = importCheck["PaymentAmt"];
+					importCheck["LocalPaymentAmt"] = CYDETOR.Data.Convert.ToDecimal(importCheck["LocalPaymentAmt"]) + CYDETOR.Data.Convert.ToDecimal(rchqPaymentRow["LocalPaymentAmt"]);
+					importCheck["LocalPrePayment"] = CYDETOR.Data.Convert.ToDecimal(importCheck["LocalPrePayment"]) + CYDETOR.Data.Convert.ToDecimal(rchqPaymentRow["LocalPrePayment"]);
 					if (rchqPaymentRow["ChequeNo"] != System.DBNull.Value)
 					{
 						if (importCheck["ChequeNo"] != System.DBNull.Value)
