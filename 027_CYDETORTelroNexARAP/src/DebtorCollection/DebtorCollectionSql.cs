@@ -414,11 +414,10 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
                     " AND A1.GainLossDate >= @StartDate AND A1.GainLossDate <= @EndDate) AS GainLossAmount" +
                     " FROM ARPayment A INNER JOIN ARPaymentDTL B ON A.DocKey = B.DocKey INNER JOIN Debtor" +
                     " ON A.DebtorCode = Debtor.AccNo" +
-                    " INNER JOIN ARPaymentKnockOff C ON A.DocKey = C.DocKey" +
-                    " INNER JOIN ARInvoice D ON D.DocKey = C.KnockOffDocKey" +
                     " LEFT OUTER JOIN Currency E ON A.CurrencyCode = E.CurrencyCode" +
                     " LEFT OUTER JOIN Currency F ON Debtor.CurrencyCode = F.CurrencyCode" +
-                    " WHERE A.DocDate >= @StartDate AND A.DocDate <= @EndDate AND B.IsRCHQ = 'F' " + wherestr1 +
+                    " WHERE A.DocDate >= @StartDate AND A.DocDate <= @EndDate AND B.IsRCHQ = 'F' " +
+                    " AND EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARInvoice D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ") " +
                     this.NormalPaymentFilterSalesAgent(this.myDBSetting, "Debtor.SalesAgent");
 
                 SQL +=
@@ -434,11 +433,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
                     " AND A1.GainLossDate >= @StartDate AND A1.GainLossDate <= @EndDate) AS GainLossAmount" +
                     " FROM ARPayment A INNER JOIN ARPaymentDTL B ON A.DocKey = B.DocKey INNER JOIN Debtor" +
                     " ON A.DebtorCode = Debtor.AccNo" +
-                    " INNER JOIN ARPaymentKnockOff C ON A.DocKey = C.DocKey" +
-                    " INNER JOIN ARDN D ON D.DocKey = C.KnockOffDocKey" +
                     " LEFT OUTER JOIN Currency E ON A.CurrencyCode = E.CurrencyCode" +
                     " LEFT OUTER JOIN Currency F ON Debtor.CurrencyCode = F.CurrencyCode" +
-                    " WHERE A.DocDate >= @StartDate AND A.DocDate <= @EndDate AND B.IsRCHQ = 'F' " + wherestr1 +
+                    " WHERE A.DocDate >= @StartDate AND A.DocDate <= @EndDate AND B.IsRCHQ = 'F' " +
+                    " AND EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARDN D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ") " +
+                    " AND NOT EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARInvoice D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ") " +
                     this.NormalPaymentFilterSalesAgent(this.myDBSetting, "Debtor.SalesAgent");
             }
             cmd.CommandText = SQL;
@@ -505,11 +504,10 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
                     " AND A1.GainLossDate >= @StartDate AND A1.GainLossDate <= @EndDate) AS GainLossAmount" +
                     " FROM ARPayment A INNER JOIN ARPaymentDTL B ON A.DocKey = B.DocKey INNER JOIN Debtor" +
                     " ON A.DebtorCode = Debtor.AccNo" +
-                    " INNER JOIN ARPaymentKnockOff C ON A.DocKey = C.DocKey" +
-                    " INNER JOIN ARInvoice D ON D.DocKey = C.KnockOffDocKey" +
                     " LEFT OUTER JOIN Currency E ON A.CurrencyCode = E.CurrencyCode" +
                     " LEFT OUTER JOIN Currency F ON Debtor.CurrencyCode = F.CurrencyCode" +
-                    " WHERE A.DocDate >= @StartDate AND A.DocDate <= @EndDate " + wherestr1 +
+                    " WHERE A.DocDate >= @StartDate AND A.DocDate <= @EndDate " +
+                    " AND EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARInvoice D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ") " +
                     this.NormalPaymentFilterSalesAgent(this.myDBSetting, "Debtor.SalesAgent");
 
                 SQL +=
@@ -523,11 +521,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
                     " AND A1.GainLossDate >= @StartDate AND A1.GainLossDate <= @EndDate) AS GainLossAmount" +
                     " FROM ARPayment A INNER JOIN ARPaymentDTL B ON A.DocKey = B.DocKey INNER JOIN Debtor" +
                     " ON A.DebtorCode = Debtor.AccNo" +
-                    " INNER JOIN ARPaymentKnockOff C ON A.DocKey = C.DocKey" +
-                    " INNER JOIN ARDN D ON D.DocKey = C.KnockOffDocKey" +
                     " LEFT OUTER JOIN Currency E ON A.CurrencyCode = E.CurrencyCode" +
                     " LEFT OUTER JOIN Currency F ON Debtor.CurrencyCode = F.CurrencyCode" +
-                    " WHERE A.DocDate >= @StartDate AND A.DocDate <= @EndDate " + wherestr1 +
+                    " WHERE A.DocDate >= @StartDate AND A.DocDate <= @EndDate " +
+                    " AND EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARDN D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ") " +
+                    " AND NOT EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARInvoice D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ") " +
                     this.NormalPaymentFilterSalesAgent(this.myDBSetting, "Debtor.SalesAgent");
             }
             cmd.CommandText = SQL;
