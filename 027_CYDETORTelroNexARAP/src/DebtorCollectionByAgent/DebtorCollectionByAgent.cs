@@ -913,6 +913,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
                     // For a returned-cheque row the whole payment counts as prepayment, because
                     // nothing is knocked off against it.
                     dr["PrePayment"] = dr["PaymentAmt"];
+                    dr["LocalPaymentAmt"] = CYDETOR.Data.Convert.ToDecimal(dr["LocalPaymentAmt"]) + CYDETOR.Data.Convert.ToDecimal(drNormalPayment["LocalPaymentAmt"]);
+                    dr["LocalPrePayment"] = CYDETOR.Data.Convert.ToDecimal(dr["LocalPrePayment"]) + CYDETOR.Data.Convert.ToDecimal(drNormalPayment["LocalPrePayment"]);
                     if (drNormalPayment["ChequeNo"] != DBNull.Value)
                     {
                         string tempChequeNo;
