@@ -485,8 +485,8 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
             // removed by creditor code.
             if (!this.IsIncludePDCheque)
             {
-                DeletePDCheque(listAccNo, PDCPAYMENTTABLENAME, "CreditorCode");
-                DeletePDCheque(listAccNo, PDCREFUNDTABLENAME, "CreditorCode");
+                DeletePDCheque(listAccNo, PDCPAYMENTTABLENAME, "GroupCreditorCode");
+                DeletePDCheque(listAccNo, PDCREFUNDTABLENAME, "GroupCreditorCode");
             }
         }
 
