@@ -457,11 +457,13 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
                 }
                 else if (myCriteria.GroupBy == OutstandingAPInvoiceGroupOption.CreditorCode)
                 {
-                    if (myCriteria.SortBy == OutstandingAPInvoiceSortOption.CreditorCode)
+                    // The creditor grouping's sort list holds creditor code, company name and
+                    // purchase agent, and the window stores the position in that list.
+                    if (myCriteria.SortBy == OutstandingAPInvoiceSortOption.DocumentNo)
                     {
                         row["SortBy"] = Localizer.GetString(OutstandingAPInvoiceSortOption.CreditorCode);
                     }
-                    else if (myCriteria.SortBy == OutstandingAPInvoiceSortOption.CompanyName)
+                    else if (myCriteria.SortBy == OutstandingAPInvoiceSortOption.DocumentDate)
                     {
                         row["SortBy"] = Localizer.GetString(OutstandingAPInvoiceSortOption.CompanyName);
                     }
@@ -612,8 +614,8 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
                         if (myCriteria.SortBy == OutstandingAPInvoiceSortOption.DocumentNo)
                         {
                             // In the creditor grouping the sort choices are read as DocumentNo to
-                            // AccNo and DocumentDate to CompanyName, which differs from the
-                            // caption mapping in GenerateReportOptions.
+                            // AccNo and DocumentDate to CompanyName, as the caption mapping in
+                            // GenerateReportOptions reads them.
                             dsReport.Tables["Master"].Rows[i]["SortID"] = dsReport.Tables["Master"].Rows[i]["AccNo"];
                         }
                         else if (myCriteria.SortBy == OutstandingAPInvoiceSortOption.DocumentDate)
