@@ -178,5 +178,30 @@ namespace Tests.ARAP
 			Assert.Equal(-600m, row["LocalPaymentAmt"]);
 			Assert.Equal(-600m, row["LocalPrePayment"]);
 		}
+
+		[Fact]
+		public void OutstandingInvoicesKeepADebtorWhoseInvoiceAndCreditCancelOut()
+		{
+			// An invoice of 100 and an unapplied credit of 100 leave the debtor at zero, yet both
+			// documents stay listed under him.
+			DataSet ds = new DataSet();
+			DataTable master = ds.Tables.Add(OutstandingARInvoice.MASTERDEBTORTABLENAME);
+			master.Columns.Add("AccNo");
+			master.Columns.Add("IsGroupCompany");
+			master.Columns.Add("Outstanding", typeof(decimal));
+			master.Rows.Add("300-A001", "F", 0m);
+			DataTable main = ds.Tables.Add(OutstandingARInvoice.MAINTRANSACTIONTABLENAME);
+			main.Columns.Add("GroupDebtorCode");
+			main.Columns.Add("Outstanding", typeof(decimal));
+			main.Rows.Add("300-A001", 100m);
+			main.Rows.Add("300-A001", -100m);
+			ds.AcceptChanges();
+			object report = FormatterServices.GetUninitializedObject(typeof(OutstandingARInvoice));
+			typeof(OutstandingARInvoice).GetField("myResultDataSet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(report, ds);
+			typeof(OutstandingARInvoice).GetField("IsIncludePDCheque", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(report, true);
+			typeof(OutstandingARInvoice).GetMethod("DeleteZeroBalanceDebtor", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(report, null);
+			Assert.Equal(1, master.Rows.Count);
+			ds.Relations.Add("MasterMainRelation", master.Columns["AccNo"], main.Columns["GroupDebtorCode"]);
+		}
 	}
 }

@@ -399,7 +399,8 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
 
         /// <summary>
         /// Group company rows are dropped whenever group companies are hidden. Other rows are
-        /// dropped only when their Outstanding total is zero. The tables were committed before this
+        /// dropped only when their Outstanding total is zero and no transaction row is left under
+        /// them. The tables were committed before this
         /// runs, so Delete only marks rows and the index loop does not skip any.
         /// </summary>
         private void DeleteZeroBalanceDebtor()
@@ -413,7 +414,8 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
                 {
                     if (IsShowGroupCompany)
                     {
-                        if (CYDETOR.Data.Convert.ToDecimal(dataRow["Outstanding"]) == decimal.Zero)
+                        if (CYDETOR.Data.Convert.ToDecimal(dataRow["Outstanding"]) == decimal.Zero
+                            && myResultDataSet.Tables[MAINTRANSACTIONTABLENAME].Select("GroupDebtorCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dataRow["AccNo"].ToString()) + "'").Length == 0)
                         {
                             listDeleteDebtorCode.Add(dataRow["AccNo"].ToString());
                             dataRow.Delete();
@@ -427,7 +429,8 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
                 }
                 else
                 {
-                    if (CYDETOR.Data.Convert.ToDecimal(dataRow["Outstanding"]) == decimal.Zero)
+                    if (CYDETOR.Data.Convert.ToDecimal(dataRow["Outstanding"]) == decimal.Zero
+                        && myResultDataSet.Tables[MAINTRANSACTIONTABLENAME].Select("GroupDebtorCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dataRow["AccNo"].ToString()) + "'").Length == 0)
                     {
                         listDeleteDebtorCode.Add(dataRow["AccNo"].ToString());
                         dataRow.Delete();
@@ -437,11 +440,11 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
             myResultDataSet.Tables[MASTERDEBTORTABLENAME].AcceptChanges();
 
             // Post-dated cheques of the removed debtors are dropped as well, matched on
-            // DebtorCode.
+            // GroupDebtorCode.
             if (!IsIncludePDCheque)
             {
-                DeletePDCheque(listDeleteDebtorCode, PDCPAYMENTTABLENAME, "DebtorCode");
-                DeletePDCheque(listDeleteDebtorCode, PDCREFUNDTABLENAME, "DebtorCode");
+                DeletePDCheque(listDeleteDebtorCode, PDCPAYMENTTABLENAME, "GroupDebtorCode");
+                DeletePDCheque(listDeleteDebtorCode, PDCREFUNDTABLENAME, "GroupDebtorCode");
             }
         }
         
