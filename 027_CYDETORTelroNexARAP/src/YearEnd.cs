@@ -439,12 +439,12 @@ namespace CYDETOR.TelroNex.ARAP
                     {
                         AddRowsToList(list, myARPaymentFilterDocKey[docKey]);
                     }
-                    // referCNDocKey is the value passed in for the start row. It is applied to
-                    // whichever RP node is being expanded, and pulls the referenced credit note
-                    // into the group.
-                    if (referCNDocKey != DBNull.Value)
+                    // referCNDocKey is the value passed in for the start row. Other RP nodes read
+                    // their own referenced credit note, which is pulled into the group.
+                    var arReferCNDocKey = i >= 0 ? dbSetting.ExecuteScalar("SELECT ReferCNDocKey FROM ARPayment WHERE DocKey=?", docKey) : referCNDocKey;
+                    if (arReferCNDocKey != null && arReferCNDocKey != DBNull.Value)
                     {
-                        row = new object[] { "RC", Convert.ToInt64(referCNDocKey) };
+                        row = new object[] { "RC", Convert.ToInt64(arReferCNDocKey) };
                         if (list.Rows.Find(row) == null)
                         {
                             list.Rows.Add(row);
@@ -462,11 +462,12 @@ namespace CYDETOR.TelroNex.ARAP
                     {
                         AddRowsToList(list, myAPPaymentFilterDocKey[docKey]);
                     }
-                    // Same as the RP branch: the start row's referenced credit note joins the
+                    // Same as the RP branch: the payment's referenced credit note joins the
                     // group as a PC document.
-                    if (referCNDocKey != DBNull.Value)
+                    var apReferCNDocKey = i >= 0 ? dbSetting.ExecuteScalar("SELECT ReferCNDocKey FROM APPayment WHERE DocKey=?", docKey) : referCNDocKey;
+                    if (apReferCNDocKey != null && apReferCNDocKey != DBNull.Value)
                     {
-                        row = new object[] { "PC", Convert.ToInt64(referCNDocKey) };
+                        row = new object[] { "PC", Convert.ToInt64(apReferCNDocKey) };
                         if (list.Rows.Find(row) == null)
                         {
                             list.Rows.Add(row);
