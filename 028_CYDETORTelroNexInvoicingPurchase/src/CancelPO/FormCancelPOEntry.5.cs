@@ -138,11 +138,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 			System.Windows.Forms.Application.DoEvents();
 
 			DisableAutoSave();
+			try
+			{
             FormBeforeSaveEventArgs formBeforeSaveEventArgs = new FormBeforeSaveEventArgs(this, myCancelPO);
             myScriptObject.RunMethod("BeforeSave", new Type[] { formBeforeSaveEventArgs.GetType() }, new object[] { formBeforeSaveEventArgs });
             myCancelPO.ScriptObject.RunMethod("BeforeSave", new Type[] { formBeforeSaveEventArgs.GetType() }, new object[] { formBeforeSaveEventArgs });
-			try
-			{
 				// An unmodified document skips validation and the database save but can still be
 				// previewed or printed.
 				if (myCancelPO.IsModified())
@@ -723,6 +723,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 				{ }	// Simply ignore any data format errors in the XML.
 				finally
 				{
+					gridControlDetail.DataSource = myCancelPO.DataViewDetail;
 					gvDetail.EndUpdate();
 				}
 			}
