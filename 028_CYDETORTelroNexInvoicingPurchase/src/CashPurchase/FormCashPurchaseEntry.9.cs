@@ -103,7 +103,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             GridView view = sender as GridView;
             FilterItemBatchAndUOM(view);
 
-            GridViewHelper.HandleGridColumnEditable(gvDetail, e.FocusedColumn,
+            GridViewHelper.HandleGridColumnEditable(view, e.FocusedColumn,
                 myCashPurchase, SystemOptionPolicy.GetOrCreate(myDBSetting).CashPurchaseSystemOptionPolicy);
 
             GridView gridView = sender as GridView;
