@@ -186,9 +186,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
             masterRow["RefDocNo"] = row["RefDocNo"];
             masterRow["CurrencyCode"] = row["CurrencyCode"];
             masterRow["CurrencyRate"] = row["CurrencyRate"];
-            // This compares FromDocNo, not FromDocType, with "GR", so SupplierDONo is copied only
-            // when the document number itself equals "GR".
-            if ((string) this.FromDocNo == "GR")
+            // SupplierDONo is copied only when the source document type is "GR" and the new
+            // document has the column (a goods return has none).
+            if ((string) this.FromDocType == "GR" && masterRow.Table.Columns.Contains("SupplierDONo"))
             {
                 masterRow["SupplierDONo"] = row["SupplierDONo"];
             }
