@@ -249,10 +249,15 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
                     this.gvDetail.FocusedRowHandle));
 
                 // The auto save interval is set in seconds and the timer takes milliseconds; for
-                // example 30 seconds gives 30000. A setting of 0 gives an interval of 0.
+                // example 30 seconds gives 30000. A setting of 0 leaves the timer off.
                 this.mySaveInKIV = false;
-                timer1.Interval = CYDETOR.TelroNex.Settings.TempDocumentSetting.Default.AutoSaveSeconds * 1000;
-                timer1.Enabled = true;
+                if (CYDETOR.TelroNex.Settings.TempDocumentSetting.Default.AutoSaveSeconds > 0)
+                {
+                    timer1.Interval = CYDETOR.TelroNex.Settings.TempDocumentSetting.Default.AutoSaveSeconds * 1000;
+                    timer1.Enabled = true;
+                }
+                else
+                    timer1.Enabled = false;
 
                 myFilterOption = new MyFilterOption();
                 myFilterOption.Document = this.myGoodsReturn;
