@@ -268,6 +268,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn
             // and the derived date columns.
             this.myScriptObject.RunMethod("OnFormLoadData", new Type[] { ev.GetType() }, ev);
          }
+         catch (AppException exc)
+         {
+            AppMessage.ShowErrorMessage(exc.Message);
+         }
          finally
          {
             myInSearch = false;
