@@ -376,6 +376,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReturn {
 		}
 
 		public object GetDocumentListingReportDataSource(long[] docKeys, GoodsReturnReportingCriteria criteria, GoodsReturnAdvanceCriteria advancedCriteria) {			
+			if (criteria == null) criteria = new GoodsReturnReportingCriteria();
 			DataSet dsReportData = LoadDocumentListingReportData(docKeys, criteria);
 			
 			return PreparingDocumentListingReportDataSet(dsReportData, docKeys, criteria, GoodsReturnListingReport.ListingStyleReportType, advancedCriteria);
