@@ -30,7 +30,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
                              
              // Only the PR table with a CurrencyRate expression writes into #Temp first. Every
              // other table or currency mode selects directly, and the follow-up SELECT in the else
-             // branch below is added under the same CurrencyRate test.
+             // branch below is added under the same table and CurrencyRate test.
              if (docTable == PRTABLENAME)
              {
                  if (myCurrencyTypeSQL.Contains("CurrencyRate")) 
@@ -85,7 +85,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
                                         "GROUP BY {2} ORDER BY {3}", myJoinSQL, myWhereSQL, myGroupBySQL, myOrderbySQL);
 
                           
-                if (myCurrencyTypeSQL.Contains("CurrencyRate")) 
+                if (docTable == PRTABLENAME && myCurrencyTypeSQL.Contains("CurrencyRate")) 
                 {
                     // Regroups #Temp by the selected columns, currency and month. This is a second
                     // SUM over rows already summed in the first statement.
@@ -138,7 +138,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
                                         "GROUP BY {2} ORDER BY {3}", banch, where, grp, order);
 
                           
-                if (myCurrencyTypeSQL.Contains("CurrencyRate")) 
+                if (docTable == PRTABLENAME && myCurrencyTypeSQL.Contains("CurrencyRate")) 
                 {
                     cmdTxt += string.Format("\nSELECT {0}, t.CurrencyCode, t.Date, ISNULL(SUM(t.TotalAmount),0) AS TotalAmount " +
                                             "FROM #Temp t GROUP BY {0},t.CurrencyCode, t.Date", mySelectedColSQL1);
@@ -188,7 +188,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
             }
             else 
             {
-                 if (myCurrencyTypeSQL.Contains("CurrencyRate"))
+                 if (docTable == PRTABLENAME && myCurrencyTypeSQL.Contains("CurrencyRate"))
                  { 
                     cmdTxt += string.Format("\n SELECT {0}, t.CurrencyCode, t.Date, " +
                                              "ISNULL(SUM(t.TotalAmount),0) AS TotalAmount FROM #Temp t " +
