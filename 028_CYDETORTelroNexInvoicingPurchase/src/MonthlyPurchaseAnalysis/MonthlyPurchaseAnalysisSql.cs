@@ -23,8 +23,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
             // inserted as text.
             cmdTemp.CommandText =
                 string.Format("SELECT {0} FROM {1} i WITH (NOLOCK)" + "\n" +
-                "LEFT JOIN Debtor d WITH (NOLOCK) ON i.DebtorCode = d.AccNo" + "\n" +
-                "INNER JOIN DebtorType dt WITH (NOLOCK) ON d.DebtorType = dt.DebtorTypeCode" + "\n" +
+                "LEFT JOIN Creditor d WITH (NOLOCK) ON i.CreditorCode = d.AccNo" + "\n" +
+                "INNER JOIN CreditorType dt WITH (NOLOCK) ON d.CreditorType = dt.CreditorType" + "\n" +
                 "WHERE (i.Cancelled='F') AND (i.DocDate BETWEEN @FromDate AND @ToDate)" + "\n" +
                 "{2}" + "\n" +
                 "GROUP BY {3}" + "\n" +
@@ -49,8 +49,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
             cmdTemp.CommandText =
                 string.Format("SELECT {0} FROM {1} i WITH (NOLOCK)" + "\n" +
                 "INNER JOIN {2} v WITH (NOLOCK) ON i.DocNo=v.DocNo" + "\n" +
-                "LEFT JOIN Debtor d WITH (NOLOCK) ON i.DebtorCode = d.AccNo" + "\n" +
-                "INNER JOIN DebtorType dt WITH (NOLOCK) ON d.DebtorType = dt.DebtorTypeCode" + "\n" +
+                "LEFT JOIN Creditor d WITH (NOLOCK) ON i.CreditorCode = d.AccNo" + "\n" +
+                "INNER JOIN CreditorType dt WITH (NOLOCK) ON d.CreditorType = dt.CreditorType" + "\n" +
                 "WHERE (i.Cancelled='F') AND (i.DocDate BETWEEN @FromDate AND @ToDate)" + "\n" +
                 "{3}" + "\n" +
                 "GROUP BY {4}" + "\n" +
@@ -77,8 +77,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
             cmdTemp.CommandText =
                 string.Format("SELECT {0} FROM {1} i WITH (NOLOCK)" + "\n" +
                 "INNER JOIN {2} v WITH (NOLOCK) ON i.DocNo=v.DocNo" + "\n" +
-                "LEFT JOIN Debtor d WITH (NOLOCK) ON i.DebtorCode = d.AccNo" + "\n" +
-                "INNER JOIN DebtorType dt WITH (NOLOCK) ON d.DebtorType = dt.DebtorTypeCode" + "\n" +
+                "LEFT JOIN Creditor d WITH (NOLOCK) ON i.CreditorCode = d.AccNo" + "\n" +
+                "INNER JOIN CreditorType dt WITH (NOLOCK) ON d.CreditorType = dt.CreditorType" + "\n" +
                 "WHERE (i.Cancelled='F') AND (i.DocDate BETWEEN @FromDate AND @ToDate)" + "\n" +
                 "{3}" + "\n" +
                 "GROUP BY {4}" + "\n" +
