@@ -68,7 +68,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MultiDimensionalPurchaseAnalysis
                 // The agent condition is merged into the same trailing string as the
                 // cancelled-status condition. When both are present they are joined with AND.
                 if (cancelledSQL.Length == 0)
-                    cancelledSQL = agentWhereSQL;
+                    cancelledSQL = string.Format(" AND ({0})", agentWhereSQL);
                 else
                     cancelledSQL = string.Format("{0} AND ({1})", cancelledSQL, agentWhereSQL);
             }
