@@ -237,15 +237,15 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
                 this.chkedtShowPurchaseSummary2.Checked = this.myFormHelper.Criteria.showAsPurchaseSummary;
                 this.chkedtShowDescription2.Checked = this.myFormHelper.Criteria.showDescription;
             }
-            // GroupType is derived from the advanced level-one combo even when basic options are
-            // active, so in basic mode it reflects whatever index that combo holds. Indexes 0 to 4
+            // GroupType is derived from the level-one combo of the active mode. Indexes 0 to 4
             // give type 1, index 6 gives type 3, and 5 or anything from 7 up gives type 2; an
             // index of -1 (no selection) also falls into type 1.
-            if (this.cboedtGroupLevel1.SelectedIndex < 5)
+            int groupLevel1Index = this.myFormHelper.Criteria.AdvancedOptions ? this.cboedtGroupLevel1.SelectedIndex : this.cboedtGroupLevel12.SelectedIndex;
+            if (groupLevel1Index < 5)
             {
                 this.myFormHelper.Criteria.GroupType = 1;
             }
-            else if (this.cboedtGroupLevel1.SelectedIndex == 6)
+            else if (groupLevel1Index == 6)
             {
                 this.myFormHelper.Criteria.GroupType = 3;
             }
