@@ -309,9 +309,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseAnalysisByDocument
 			// GroupType is derived from the level-1 index: 0 to 4 give 1, 6 gives 3, and 5 or
 			// anything above 6 gives 2. With no selection the index is -1, which falls under "< 5"
 			// and gives 1.
-			if (cboedtGroupLevel1.SelectedIndex < 5)
+			int groupLevel1Index = myFormHelper.Criteria.AdvancedOptions ? cboedtGroupLevel1.SelectedIndex : cboedtGroupLevel12.SelectedIndex;
+			if (groupLevel1Index < 5)
 				myFormHelper.Criteria.GroupType = 1;
-			else if (cboedtGroupLevel1.SelectedIndex == 6)
+			else if (groupLevel1Index == 6)
 				myFormHelper.Criteria.GroupType = 3;
 			else
 				myFormHelper.Criteria.GroupType = 2;
