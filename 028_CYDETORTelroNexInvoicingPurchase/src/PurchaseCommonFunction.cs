@@ -151,7 +151,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
             if (detailTable.Rows.Count == 0)
                 return;
             DataRow[] arr = null;
-            if (option == 1)//When the item is received in inventory (Stock In function) mark stock as received. 
+            if (option == 1 || option == 3)//When the item is received in inventory (Stock In function) mark stock as received. 
                 arr = detailTable.Select("ItemCode is not null");
             else if (option == 2)//When the item is received from Purchase Order in ASM system (Inventory Work order function) 
                 arr = detailTable.Select("FromDocType = 'PO' AND (FullTransferOption = 1 OR FullTransferOption is null) AND ItemCode is not null");
