@@ -1297,12 +1297,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
 				// keep their old charges, so there is no division by zero.
 				if (totalVolume > 0)
 				{
-					// volume is declared outside the loop, so a line with no ItemUOM match reuses
-					// the volume of the line before it, or 0 if it is the first line.
+					// volume is reset for each line, so a line with no ItemUOM match gets no
+					// share, as it is not counted in the total volume.
 					decimal volume = 0;
 					for (int i = 0; i < detailRows.Length; i++)
 					{
 						DataRow detailRow = detailRows[i];
+						volume = 0;
                         keys[0] = detailRow["ItemCode"];
                         keys[1] = detailRow["UOM"];
 
@@ -1362,12 +1363,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
 				}
 				if (totalWeight > 0)
 				{
-					// weight is declared outside the loop, so a line with no ItemUOM match reuses
-					// the weight of the previous line, as in the volume branch.
+					// weight is reset for each line, so a line with no ItemUOM match gets no
+					// share, as in the volume branch.
 					decimal weight = 0;
 					for (int i = 0; i < detailRows.Length; i++)
 					{
 						DataRow detailRow = detailRows[i];
+						weight = 0;
                         keys[0] = detailRow["ItemCode"];
                         keys[1] = detailRow["UOM"];
 
@@ -1552,6 +1554,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
                     for (int i = 0; i < detailRows.Length; i++)
                     {
                         DataRow detailRow = detailRows[i];
+                        volume = 0;
                         keys[0] = detailRow["ItemCode"];
                         keys[1] = detailRow["UOM"];
 
@@ -1613,6 +1616,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
                     for (int i = 0; i < detailRows.Length; i++)
                     {
                         DataRow detailRow = detailRows[i];
+                        weight = 0;
                         keys[0] = detailRow["ItemCode"];
                         keys[1] = detailRow["UOM"];
 
@@ -1756,6 +1760,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
             int paraNo = 0;
 			foreach (DataRow row in detailTable.Rows)
 			{
+                if (row.RowState == DataRowState.Deleted)
+                    continue;
                 string itemCode = CYDETOR.Misc.StringHelper.ToSingleQuoteString(row["ItemCode"].ToString());
                 // ToSingleQuoteString escapes quotes so that an item code containing an apostrophe
                 // does not break the Select filter.
