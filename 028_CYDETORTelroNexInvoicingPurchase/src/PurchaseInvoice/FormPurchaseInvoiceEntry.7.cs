@@ -639,10 +639,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 
 		private void barButtonItem5_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			using (FormFontStylePreview formFontStylePreview = new FormFontStylePreview(myDBSetting, gvDetail))
-			{
-				formFontStylePreview.Show();
-			}
+			FormFontStylePreview formFontStylePreview = new FormFontStylePreview(myDBSetting, gvDetail);
+			formFontStylePreview.Show();
 		}
 
 		private void gvDetail_CalcRowHeight(object sender, RowHeightEventArgs e)
