@@ -1120,7 +1120,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             }
 
             // The leading comma from the loop is removed.
-            strList = strList.Remove(0, 1);
+            if (strList.Length > 0)
+                strList = strList.Remove(0, 1);
+            else
+                strList = "NULL";
             strSQL = strSQL + "(" + strList + ")";
             i = 0;
 
