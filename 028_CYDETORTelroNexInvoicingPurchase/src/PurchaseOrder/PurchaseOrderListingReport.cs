@@ -772,8 +772,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
       // helper gets the enum name, for example "CreditorCode", rather than its numeric value.
       report.GenerateSummary1(docKeys, "PO", tblReportOption.Rows[0]["GroupBy"].ToString());
       // This relation needs a GroupID column on Master; the listing loaders add it only through
-      // the GroupBy fragment, and with null criteria no fragment is added, so GroupID is then
-      // missing.
+      // the GroupBy fragment, and with null criteria no fragment is added, so an empty GroupID
+      // column is added here instead.
+      if (!rds.Tables["Master"].Columns.Contains("GroupID"))
+      {
+        DataColumn colGroupID = new DataColumn("GroupID", typeof(string));
+        colGroupID.DefaultValue = "";
+        rds.Tables["Master"].Columns.Add(colGroupID);
+      }
       DataRelation drMasterItem = new DataRelation("MasterItemDetailRelation",
         rds.Tables["Master"].Columns["GroupID"], rds.Tables["Item Code Analysis by Group ID"].Columns["GroupID"], false);
       rds.Relations.Add(drMasterItem);
