@@ -898,7 +898,7 @@ WHERE A.DocKey IN (SELECT * FROM LIST(@DocKeyList)) AND A.ItemCode=B.ItemCode AN
             //----------------
             // Set the relation for Detail Listing
             //----------------
-			if (myDSReport.Tables.Contains("Detail")) {
+			if (myDSReport.Tables.Contains("Detail") && partialTransferToTable.DataSet == null) {
                 myDSReport.Tables.Add(partialTransferToTable);
                 DataRelation dtlDetailRelation = new DataRelation("DetailTransferToStatusRelation",
                     myDSReport.Tables["Detail"].Columns["DtlKey"],
@@ -993,7 +993,7 @@ WHERE A.DocKey IN (SELECT * FROM LIST(@DocKeyList)) AND A.ItemCode=B.ItemCode AN
             //----------------
             // Set the relation for Detail Listing
             //----------------
-			if (myDSReport.Tables.Contains("Detail")) {
+			if (myDSReport.Tables.Contains("Detail") && partialTransferToTable.DataSet == null) {
                 myDSReport.Tables.Add(partialTransferToTable);
                 DataRelation dtlDetailRelation = new DataRelation("DetailTransferToStatusRelation",
                     myDSReport.Tables["Detail"].Columns["DtlKey"],

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Data;
+using CYDETOR.TelroNex.Invoicing.Purchase;
 using CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis;
 using CYDETOR.TelroNex.Invoicing.Purchase.SupplierPriceList;
 using CYDETOR.TelroNex.SearchFilter;
@@ -54,6 +55,26 @@ namespace Tests.Purchase
 			Assert.Equal(System.DBNull.Value, row["LocalMonth2"]);
 			Assert.Equal(-20m, row["LocalMonth3"]);
 			Assert.Equal(110m, row["TotalPurchase"]);
+		}
+
+		/// <summary>A report data set with no data dictionary, holding the tables given.</summary>
+		private class BareReportDataSet : CYDETOR.TelroNex.Report.DocumentReportDataSet
+		{
+		}
+
+		[Fact]
+		public void DetailListingWithLineKeysAndADetailTableLinksTheLineStatusOnce()
+		{
+			BareReportDataSet report = new BareReportDataSet();
+			DataTable master = report.Tables.Add("Master");
+			foreach (string column in new[] { "DocKey", "ToDocKey", "DtlKey" })
+				master.Columns.Add(column, typeof(long));
+			report.Tables.Add("Detail").Columns.Add("DtlKey", typeof(long));
+
+			new PurchaseReportHelper(report, null).GenerateTransferToStatusForDetailListing("PO");
+
+			Assert.True(report.Tables.Contains("Detail Transfer To Status"));
+			Assert.Equal("Master", report.Relations["DetailTransferToStatusRelation"].ParentTable.TableName);
 		}
 
 		[Fact]
