@@ -1255,8 +1255,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                             }
                         }
 
-                        // If the invoice number cannot be resolved, the tracking variables keep
-                        // the previous group's values and this row is not counted.
+                        // If the invoice number cannot be resolved, the pending amounts are
+                        // cleared and this row is not counted.
                         DataRow referRow = GetReferDocKeyBaseDocNo(topDetailRow["FromDocNo"].ToString());
 
                         if (referRow != null)
@@ -1265,6 +1265,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                             lastRefDocKey = CYDETOR.Data.Convert.ToInt64(referRow["ReferDocKey"]);
                             lastOutstanding = CYDETOR.Data.Convert.ToDecimal(referRow["Outstanding"]);
                             subTotalInclTax = CYDETOR.Data.Convert.ToDecimal(topDetailRow["SubTotalExTax"]) + CYDETOR.Data.Convert.ToDecimal(topDetailRow["Tax"]);
+                        }
+                        else
+                        {
+                            subTotalInclTax = 0;
+                            lastOutstanding = 0;
                         }
                     }
                 }
