@@ -234,6 +234,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
                 FormLoadDataEventArgs args = new FormLoadDataEventArgs(this, myDataTable);
                 myScriptObject.RunMethod("OnFormLoadData", new Type[] { args.GetType() }, new object[] { args });
             }
+            catch (AppException ex)
+            {
+                AppMessage.ShowErrorMessage(ex.Message);
+            }
             finally
             {
                 myInSearch = false;
@@ -412,9 +416,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
                     myInSearch = true;
                     try
                     {
-                        // Always asks for the reduced column list, even after ReloadAllColumns has
-                        // switched basic search to all columns.
-                        string columnName = requestQuotationGrid1.BuildSQLColumnList(false);
+                        // Asks for all columns once ReloadAllColumns has switched basic search to
+                        // all columns, and for the reduced column list before that.
+                        string columnName = requestQuotationGrid1.BuildSQLColumnList(myLoadAllColumns);
                         myLogic.AdvSearch2(myCriteria, columnName, myDataTable, "ToBeUpdate");
 
                         CommonFunction.GenerateMonthYear(myDataTable, "DocDate");
