@@ -406,6 +406,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
 
         public object GetDocumentListingReportDataSource(long[] docKeys, RequestQuotationReportingCriteria criteria, RequestQuotationAdvanceCriteria advancedCriteria)
         {
+            if (criteria == null)
+            {
+                criteria = new RequestQuotationReportingCriteria();
+            }
             DataSet ds = LoadDocumentListingReportData(docKeys, criteria);
             return PreparingDocumentListingReportDataSet(ds, docKeys, criteria, "Request Quotation Listing", advancedCriteria);
         }
