@@ -92,5 +92,16 @@ namespace Tests.Purchase
 			Assert.Equal("Report Options: Sort By: Item Code", lines[1]);
 			Assert.EndsWith("Group By: Area", lines[2]);
 		}
+
+		[Fact]
+		public void SupplierPriceListReopensOnTheCriteriaItSavedLast()
+		{
+			CYDETOR.Data.DBSetting book = Tests.Invoicing.InvoicingFixWindowTests.Book("r46-supplier-price-list-" + System.Guid.NewGuid().ToString("N"), "ADMIN");
+			SupplierPriceListFormHelper helper = SupplierPriceListFormHelper.Create(book);
+			helper.Criteria.GroupBy = SupplierPriceListGroupByOption.Area;
+			helper.SaveSetting();
+
+			Assert.Equal(SupplierPriceListGroupByOption.Area, SupplierPriceListFormHelper.Create(book).Criteria.GroupBy);
+		}
 	}
 }

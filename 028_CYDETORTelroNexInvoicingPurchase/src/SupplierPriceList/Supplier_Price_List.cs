@@ -475,6 +475,19 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierPriceList
             // are set here, after construction. Create is the only way to get a usable helper.
             listingForm.myDBSetting = dbSetting;
             listingForm.myUserAuthentication = CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting);
+            try
+            {
+                // Saved criteria are read once the database setting is known; load failures keep
+                // the defaults set by the constructor.
+                SupplierPriceListFormCriteria loadedCriteria = (SupplierPriceListFormCriteria)PersistenceUtil.LoadCriteriaData(dbSetting, "SupplierPriceListFormCriteria.setting");
+                if (loadedCriteria != null)
+                {
+                    listingForm.myCriteria = loadedCriteria;
+                }
+            }
+            catch (Exception)
+            {
+            }
 
             return listingForm;
         }
