@@ -48,20 +48,43 @@ namespace CYDETOR.TelroNex.Fixes
 
         private void StartFix()
         {
-            FixRevalue myFix = new FixRevalue();
-            myFix.FixData(myDBSetting);
+            Exception fixError = null;
+            try
+            {
+                FixRevalue myFix = new FixRevalue();
+                myFix.FixData(myDBSetting);
+            }
+            catch (Exception ex)
+            {
+                fixError = ex;
+            }
 
             // This method runs on the worker thread, and the controls belong to the UI thread, so
             // they are reset through Invoke.
-            this.Invoke(new MethodInvoker(
-                delegate
+            try
+            {
+                if (!this.IsDisposed)
                 {
-                    this.Cursor = Cursors.Default;
-                    simpleButton1.Enabled = true;
-                    label1.Visible = false;
+                    this.Invoke(new MethodInvoker(
+                        delegate
+                        {
+                            this.Cursor = Cursors.Default;
+                            simpleButton1.Enabled = true;
+                            label1.Visible = false;
+                        }
+                    ));
                 }
-            ));
-            AppMessage.ShowMessage(Localizer.GetString(FixRevalueFormStringId.ShowMessage_FinishFix));
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            if (fixError != null)
+                AppMessage.ShowMessage(fixError.Message);
+            else
+                AppMessage.ShowMessage(Localizer.GetString(FixRevalueFormStringId.ShowMessage_FinishFix));
         }
 
         protected override void Dispose(bool disposing)
