@@ -147,6 +147,7 @@ namespace CYDETOR.TelroNex.Fixes
 
             try
             {
+                simpleButton1.Enabled = false;
                 CancelTransferDocHelper cancelTransferDocHelper = new CancelTransferDocHelper(myDBSetting)
                 {
                     UpdateProgressEvent = new UpdateProgressEventHandler(UpdateProgress)
@@ -156,6 +157,7 @@ namespace CYDETOR.TelroNex.Fixes
             }
             finally
             {
+                simpleButton1.Enabled = true;
                 fiscalYear.EnableTransactionDateChecking();
             }
 
