@@ -106,9 +106,17 @@ namespace CYDETOR.TelroNex.Studio
                 conn.Open();
                 System.Data.SqlClient.SqlCommand comm = new System.Data.SqlClient.SqlCommand(s, conn);
                 comm.CommandTimeout = myGeneralSetting.SearchCommandTimeout;
-                // A SELECT makes this return -1 and falls into the branch below, where Fill runs
-                // the same statement a second time to get its rows.
-                int rowsAffected = comm.ExecuteNonQuery();
+                // The statement runs once. Its first result set, if any, is kept for the branch
+                // below, and a SELECT leaves the affected count at -1.
+                System.Data.DataTable dt = new DataTable();
+                int rowsAffected;
+                using (SqlDataReader reader = comm.ExecuteReader())
+                {
+                    if (reader.FieldCount > 0)
+                        dt.Load(reader);
+                    reader.Close();
+                    rowsAffected = reader.RecordsAffected;
+                }
                 if (rowsAffected >= 0)
                 {
                     string message = Localizer.GetString(SQLQueryFormStringId.RowsAffected, rowsAffected.ToString());
@@ -123,9 +131,7 @@ namespace CYDETOR.TelroNex.Studio
                     int index = s.ToUpperInvariant().IndexOf("SELECT ");
                     if (index == 0 || (index > 0 && char.IsWhiteSpace(s[index - 1])))
                     {
-                        SqlDataAdapter adap = new SqlDataAdapter(comm);
-                        System.Data.DataTable dt = new DataTable();
-                        rowsAffected = adap.Fill(dt);
+                        rowsAffected = dt.Rows.Count;
                         this.gridView1.PopulateColumns(dt);
                         this.gridControl1.DataSource = dt;
                         this.FormatDateTimeColumn();
