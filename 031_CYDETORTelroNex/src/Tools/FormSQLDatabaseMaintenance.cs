@@ -211,9 +211,8 @@ DROP TABLE #work_to_do;
             Thread dbThread = new Thread(new ThreadStart(ThreadStartRebuildIndex));
             dbThread.Start();
 
-            // The loop exits as soon as the thread leaves the Running state. A thread that has not
-            // yet been scheduled, or is briefly blocked or sleeping, also ends the wait.
-            while (dbThread.ThreadState == ThreadState.Running)
+            // The loop exits once the worker thread has ended.
+            while (dbThread.IsAlive)
             {
                 lblRebuildIndexProgress.Text = myWaitingString[myWaitingState];
                 lblRebuildIndexProgress.Update();
@@ -291,7 +290,7 @@ DROP TABLE #work_to_do;
             Thread dbThread = new Thread(new ThreadStart(ThreadStartShrinkDatabase));
             dbThread.Start();
 
-            while (dbThread.ThreadState == ThreadState.Running)
+            while (dbThread.IsAlive)
             {
                 lblShrinkDatabaseProgress.Text = myWaitingString[myWaitingState];
                 lblShrinkDatabaseProgress.Update();
