@@ -2580,7 +2580,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 			BankTransCommand bankTransCmd = BankTransCommand.Create(dbSetting);
 
 			if (this.YearEndClosing) {
-				foreach (DataRow row in dbSetting.GetDataTable("SELECT BankStatementDate FROM BankTrans WHERE SourceType=? AND SourceKey=?", false, docType, masterRow[DOCKEY_COL, DataRowVersion.Original]).Rows) {
+				foreach (DataRow row in dbSetting.GetDataTable("SELECT BankStatementDate FROM BankTrans WHERE SourceType=? AND SourceKey=?", false, docType, masterRow[DOCKEY_COL, masterRow.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]).Rows) {
 					if (row[0] == DBNull.Value)
 						return;
 					if ((DateTime)row[0] > this.YearEndDate)
