@@ -2442,7 +2442,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
             // During year-end closing the bank lines are kept when any existing line has no
             // statement date or a statement date after the year end.
             if (YearEndClosing)
-                foreach (DataRow row in dbSetting.GetDataTable("SELECT BankStatementDate FROM BankTrans WHERE SourceType=? AND SourceKey=?", false, docType, masterRow[DOCKEY_COL, DataRowVersion.Original]).Rows) {
+                foreach (DataRow row in dbSetting.GetDataTable("SELECT BankStatementDate FROM BankTrans WHERE SourceType=? AND SourceKey=?", false, docType, masterRow[DOCKEY_COL, masterRow.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]).Rows) {
                     if (row[0] == DBNull.Value)
                         return;
                     if ((DateTime)row[0] > YearEndDate)
