@@ -2949,7 +2949,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
 			BankTransCommand command = BankTransCommand.Create(dbSetting);
 
 			if (YearEndClosing) {
-				foreach (DataRow dr in dbSetting.GetDataTable("SELECT BankStatementDate FROM BankTrans WHERE SourceType=? AND SourceKey=?", false, docType, maindr[DOCKEY_COL, DataRowVersion.Original]).Rows) {
+				foreach (DataRow dr in dbSetting.GetDataTable("SELECT BankStatementDate FROM BankTrans WHERE SourceType=? AND SourceKey=?", false, docType, maindr[DOCKEY_COL, maindr.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]).Rows) {
 					if (dr[0] == DBNull.Value) {
 						return;
 					}
