@@ -2611,7 +2611,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
 			string docType = "RP";
 			DataRow maindr = ds.Tables[ARPAYMENT_TABLE].Rows[0];
 
-			TaxTrans taxTrans = new TaxTrans(dbSetting, docType, Convert.ToInt64(maindr[DOCKEY_COL]));
+			TaxTrans taxTrans = new TaxTrans(dbSetting, docType, Convert.ToInt64(maindr[DOCKEY_COL, maindr.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]));
 
 			if (maindr.RowState == DataRowState.Deleted) {
 				return taxTrans;
