@@ -2342,7 +2342,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
             string docType = "PF";
             DataRow masterRow = ds.Tables[APREFUND_TABLE].Rows[0];
 
-            TaxTrans taxTrans = new TaxTrans(dbSetting, docType, Convert.ToInt64(masterRow[DOCKEY_COL]));
+            TaxTrans taxTrans = new TaxTrans(dbSetting, docType, Convert.ToInt64(masterRow[DOCKEY_COL, masterRow.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]));
             if (masterRow.RowState == DataRowState.Deleted) {
                 return taxTrans;
             }
