@@ -2221,7 +2221,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
         public TaxTrans GetTaxTrans(DataSet ds, DBSetting dbSetting) {
             String docType = "RF";
             DataRow masterRow = ds.Tables[ARREFUND_TABLE].Rows[0];
-            TaxTrans taxTrans = new TaxTrans(dbSetting, docType, Convert.ToInt64(masterRow[DOCKEY_COL]));
+            TaxTrans taxTrans = new TaxTrans(dbSetting, docType, Convert.ToInt64(masterRow[DOCKEY_COL, masterRow.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]));
             if (masterRow.RowState == DataRowState.Deleted)
                 return taxTrans;
             if (masterRow.RowState == DataRowState.Modified)
