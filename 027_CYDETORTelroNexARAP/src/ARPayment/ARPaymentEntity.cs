@@ -1010,9 +1010,10 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
                 e.Row.EndEdit();
                 if (CurrencyCode.Length > 0) {
                     Currency currency = Currency.Create(myDBSetting);
-                    // The rates are written with IsMerging set, so their own branches do not run
-                    // and UpdatePayment is not triggered from here.
+                    // The rates are written with IsMerging set, so their own branches do not run;
+                    // UpdatePayment is called once after the bank rates are set.
                     IsMerging = true;
+                    try {
                     decimal rate = currency.GetBankBuyRate(CurrencyCode, DocDate);
                     // A rate of zero or less means no rate was found, and the existing rate is
                     // kept.
@@ -1027,8 +1028,12 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
                             myPayment["ToDebtorRate"] = rate;
                         }
                     }
-                    IsMerging = false;
+                    }
+                    finally {
+                        IsMerging = false;
+                    }
                     SetToBankRate();
+                    UpdatePayment();
                 }
 
                 // Moving the date before the configured tax start clears every bank charge tax
