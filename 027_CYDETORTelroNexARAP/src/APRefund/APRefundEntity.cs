@@ -967,7 +967,8 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                 if (CurrencyCode.Length > 0)
                 {
                     myIsUpdating = true;
-
+                    try
+                    {
                     //Update toHomeRate
                     Currency currency = Currency.Create(myDBSetting);
                     decimal buyRate = currency.GetBankBuyRate(CurrencyCode, DocDate);
@@ -986,7 +987,11 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                             myRefund["ToCreditorRate"] = buyRate;
                         }
                     }
-                    myIsUpdating = false;
+                    }
+                    finally
+                    {
+                        myIsUpdating = false;
+                    }
 
                     SetToBankRate();
                     UpdateRefund();
