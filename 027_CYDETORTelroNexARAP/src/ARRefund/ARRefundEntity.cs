@@ -899,6 +899,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
                         myIsUpdating = false;
                     }
                     SetToBankRate();
+                    UpdateRefund();
                 }
 
                 // If the new date falls outside the tax period, every bank-charge tax type is
