@@ -471,11 +471,14 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
             // is put back.
             if (!controller.MultiCurrency.Enable)
             {
-                myCurrencyCodeVisibleIndex = gridColumnCurrencyCode.VisibleIndex;
-                myToCreditorRateVisibleIndex = gridColumnToCreditorRate.VisibleIndex;
-                myToHomeRateVisibleIndex = gridColumnToHomeRate.VisibleIndex;
-                myLocalPaymentAmtVisibleIndex = gridColumnLocalAmount.VisibleIndex;
-                myToBankRateVisibleIndex = gridColumnDetailToBankRate.VisibleIndex;
+                if (gridColumnCurrencyCode.OptionsColumn.ShowInCustomizationForm)
+                {
+                    myCurrencyCodeVisibleIndex = gridColumnCurrencyCode.VisibleIndex;
+                    myToCreditorRateVisibleIndex = gridColumnToCreditorRate.VisibleIndex;
+                    myToHomeRateVisibleIndex = gridColumnToHomeRate.VisibleIndex;
+                    myLocalPaymentAmtVisibleIndex = gridColumnLocalAmount.VisibleIndex;
+                    myToBankRateVisibleIndex = gridColumnDetailToBankRate.VisibleIndex;
+                }
 
                 gridColumnCurrencyCode.VisibleIndex = -1;
                 gridColumnCurrencyCode.OptionsColumn.ShowInCustomizationForm = false;
@@ -508,11 +511,13 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 
             if (!controller.Project.Enable)
             {
-                myProjNoVisibleIndex = gridColumnProjNo.VisibleIndex;
+                if (gridColumnProjNo.OptionsColumn.ShowInCustomizationForm)
+                    myProjNoVisibleIndex = gridColumnProjNo.VisibleIndex;
                 gridColumnProjNo.VisibleIndex = -1;
                 gridColumnProjNo.OptionsColumn.ShowInCustomizationForm = false;
 
-                myProjDescVisibleIndex = gridColumnProjDesc.VisibleIndex;
+                if (gridColumnProjDesc.OptionsColumn.ShowInCustomizationForm)
+                    myProjDescVisibleIndex = gridColumnProjDesc.VisibleIndex;
                 gridColumnProjDesc.VisibleIndex = -1;
                 gridColumnProjDesc.OptionsColumn.ShowInCustomizationForm = false;
             }
@@ -527,11 +532,13 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 
             if (!controller.Department.Enable)
             {
-                myDeptNoVisibleIndex = gridColumnDeptNo.VisibleIndex;
+                if (gridColumnDeptNo.OptionsColumn.ShowInCustomizationForm)
+                    myDeptNoVisibleIndex = gridColumnDeptNo.VisibleIndex;
                 gridColumnDeptNo.VisibleIndex = -1;
                 gridColumnDeptNo.OptionsColumn.ShowInCustomizationForm = false;
 
-                myDeptDescVisibleIndex = gridColumnDeptDesc.VisibleIndex;
+                if (gridColumnDeptDesc.OptionsColumn.ShowInCustomizationForm)
+                    myDeptDescVisibleIndex = gridColumnDeptDesc.VisibleIndex;
                 gridColumnDeptDesc.VisibleIndex = -1;
                 gridColumnDeptDesc.OptionsColumn.ShowInCustomizationForm = false;
             }
