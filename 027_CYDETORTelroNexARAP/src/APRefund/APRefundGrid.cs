@@ -615,7 +615,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
             // PaymentAmt and KnockOffAmt are always fetched because the UnappliedAmt expression
             // needs them even when their columns are hidden.
             if (!showPaymentAmt2)
-                fieldNameList.Add("PaymentAmt");
+                fieldNameList.Add("A.PaymentAmt");
 
             if (!showKnockOffAmt)
                 fieldNameList.Add("KnockOffAmt");
