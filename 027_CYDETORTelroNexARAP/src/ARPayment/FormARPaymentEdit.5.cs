@@ -116,6 +116,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
                             // The first row that fails stops the whole save, and any later rows
                             // are not knocked off.
                             AppMessage.ShowErrorMessage(this, exception.Message);
+                            DialogResult = DialogResult.None;
                             return;
                         }
                         // OrgOutstanding is brought in line with Outstanding so the grid's
@@ -221,6 +222,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
                             {
                                 // Cancelling the credit note dialog aborts the save and leaves the
                                 // payment unsaved.
+                                DialogResult = DialogResult.None;
                                 return;
                             }
                         }
@@ -242,7 +244,10 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
                     // A gain/loss date dialog cancelled during the save ends here, before the MRU
                     // list and the payment grid are updated and before the form switches to View.
                     if (myCancelSave)
+                    {
+                        DialogResult = DialogResult.None;
                         return;
+                    }
 
                     // Save MRU Rows
                     myMRUHelper.SaveMRUItems();
