@@ -79,9 +79,10 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                         catch (Exception err)
                         {
                             // The first failing row stops the loop and the whole save. Rows
-                            // already knocked off stay applied in memory, and DialogResult stays
-                            // OK.
+                            // already knocked off stay applied in memory, and the form stays
+                            // open.
                             AppMessage.ShowErrorMessage(this, err.Message);
+                            this.DialogResult = DialogResult.None;
                             return;
                         }
 
@@ -128,6 +129,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                     // open in its current mode, and the MRU items and grid are left as they were.
                     if (myCancelSave)
                     {
+                        this.DialogResult = DialogResult.None;
                         return;
                     }
                     myMRUHelper.SaveMRUItems();
