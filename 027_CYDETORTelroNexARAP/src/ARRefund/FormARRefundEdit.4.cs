@@ -56,6 +56,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
                                               Convert.ToDecimal(row["RefundAmt"]), Convert.ToDBDateTime(row["GainLossDate"]));
                         } catch (Exception ex) {
                             AppMessage.ShowErrorMessage(this, ex.Message);
+                            DialogResult = DialogResult.None;
                             return;
                         }
                         if (!row["OrgOutstanding"].Equals(row["Outstanding"])) {
@@ -92,7 +93,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
                     }
 
                     dataAccess.SaveARRefund(myRefund, myRefund.UserAuthentication.LoginUserID);
-                    if (myCancelSave) { return; }
+                    if (myCancelSave) { DialogResult = DialogResult.None; return; }
                     myMRUHelper.SaveMRUItems();
 
                     if (!myRefund.ARRefundTable.Columns.Contains("CompanyName")) { myRefund.ARRefundTable.Columns.Add("CompanyName"); }
