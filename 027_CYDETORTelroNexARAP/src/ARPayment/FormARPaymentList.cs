@@ -122,7 +122,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
 			else if (e.KeyCode == Keys.F12) {
 				sbtnView.PerformClick();
 			}
-			else if (e.KeyCode == Keys.Delete) {
+			else if (e.KeyCode == Keys.Delete && ARPaymentGrid1.GridControl.IsFocused) {
 				sbtnDelete.PerformClick();
 			}
 		}
