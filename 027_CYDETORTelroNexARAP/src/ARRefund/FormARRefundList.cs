@@ -131,7 +131,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
 				sbtnEdit.PerformClick();
 			else if (e.KeyCode == System.Windows.Forms.Keys.F12)
 				sbtnView.PerformClick();
-			else if (e.KeyCode == System.Windows.Forms.Keys.Delete)
+			else if (e.KeyCode == System.Windows.Forms.Keys.Delete && this.ARRefundGrid1.GridControl.IsFocused)
 				sbtnDelete.PerformClick();
 		}
 
