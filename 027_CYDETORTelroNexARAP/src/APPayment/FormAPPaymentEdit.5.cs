@@ -666,6 +666,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 return;
             }
 
+            bool saved = false;
             try
             {
                 myPayment.APPaymentTable.Rows[0]["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(!myPayment.Cancelled);
@@ -674,6 +675,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 dataAccess.ConfirmChangeTaxTransFormEvent += FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm;
 
                 dataAccess.SaveAPPayment(myPayment, myPayment.UserAuthentication.LoginUserID);
+                saved = true;
                 sbtnCancelDoc.Text = myPayment.Cancelled ? Localizer.GetString(ARAPStringId.Code_UncancelDocument) : Localizer.GetString(ARAPStringId.Code_CancelDocument);
                 labelCancelled.Visible = myPayment.Cancelled;
                 APPaymentGrid.RecordUpdated(myPayment.APPaymentTable.Rows[0]);
@@ -712,17 +714,17 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 myPayment.APPaymentTable.Rows[0]["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(!myPayment.Cancelled);
             }
 
-            // This runs even when the save failed and the flag was restored, so it logs the state
-            // that is current now. Cancelled after the save means a cancel happened.
-            if (myPayment.Cancelled)
+            // Only a save that went through is logged. Cancelled after the save means a cancel
+            // happened.
+            if (saved && myPayment.Cancelled)
             {
                 // uncancel-->cancel
-                Activity.Log(myDBSetting, "PP", myPayment.DocKey, 0, Localizer.GetString(APPaymentString.UncancelAPPayment, myPayment.UserAuthentication.LoginUserID, myPayment.DocNo.ToString()), "");
+                Activity.Log(myDBSetting, "PP", myPayment.DocKey, 0, Localizer.GetString(APPaymentString.CancelAPPayment, myPayment.UserAuthentication.LoginUserID, myPayment.DocNo.ToString()), "");
             }
-            else
+            else if (saved)
             {
                 // cancel-->uncancel
-                Activity.Log(myDBSetting, "PP", myPayment.DocKey, 0, Localizer.GetString(APPaymentString.CancelAPPayment, myPayment.UserAuthentication.LoginUserID, myPayment.DocNo.ToString()), "");
+                Activity.Log(myDBSetting, "PP", myPayment.DocKey, 0, Localizer.GetString(APPaymentString.UncancelAPPayment, myPayment.UserAuthentication.LoginUserID, myPayment.DocNo.ToString()), "");
             }
 
             // Accepting changes drops the pending toggle, so closing the form afterwards does not
