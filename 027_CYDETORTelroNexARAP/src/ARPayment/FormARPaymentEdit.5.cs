@@ -509,6 +509,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
             if (!TelroNex.GL.BankTransCommand.CheckPaymentTableReconciliationStatus(myDBSetting, !myPayment.Cancelled, myPayment.ARPaymentDTLTable))
                 return;
 
+            bool saved = false;
             try
             {
                 // Cancelled is switched on the data row itself. Each catch below switches it back,
@@ -519,6 +520,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
                     CYDETOR.TelroNex.CommonForms.FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm);
 
                 dc.SaveARPayment(myPayment, myPayment.UserAuthentication.LoginUserID);
+                saved = true;
                 sbtnCancelDoc.Text = (myPayment.Cancelled ? Localizer.GetString(ARAPStringId.Code_UncancelDocument) : Localizer.GetString(ARAPStringId.Code_CancelDocument));
                 labelCancelled.Visible = myPayment.Cancelled;
                 ARPaymentGrid.RecordUpdated(myPayment.ARPaymentTable.Rows[0]);
@@ -559,10 +561,10 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
                 myPayment.ARPaymentTable.Rows[0]["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(!myPayment.Cancelled);
             }
 
-            if (myPayment.Cancelled)
-                Activity.Log(myDBSetting, "RP", myPayment.DocKey, 0, Localizer.GetString(ARPaymentString.UncancelARPayment, myPayment.UserAuthentication.LoginUserID, myPayment.DocNo.ToString()));
-            else
+            if (saved && myPayment.Cancelled)
                 Activity.Log(myDBSetting, "RP", myPayment.DocKey, 0, Localizer.GetString(ARPaymentString.CancelARPayment, myPayment.UserAuthentication.LoginUserID, myPayment.DocNo.ToString()));
+            else if (saved)
+                Activity.Log(myDBSetting, "RP", myPayment.DocKey, 0, Localizer.GetString(ARPaymentString.UncancelARPayment, myPayment.UserAuthentication.LoginUserID, myPayment.DocNo.ToString()));
 
             // The cancel toggle is accepted as the new baseline, so it does not count as an
             // unsaved edit afterwards. This also runs when the save failed.
