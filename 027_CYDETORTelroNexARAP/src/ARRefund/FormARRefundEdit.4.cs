@@ -252,11 +252,13 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
             if (!AppMessage.ShowConfirmMessage(this, Localizer.GetString(ARAPStringId.ConfirmMsg_Cancel_UncancelDocument_Refund, (myRefund.Cancelled ? Localizer.GetString(ARAPStringId.Code_uncancel) : Localizer.GetString(ARAPStringId.Code_cancel))))) return;
             if (!BankTransCommand.CheckPaymentTableReconciliationStatus(myDBSetting, !myRefund.Cancelled, myRefund.ARRefundDTLTable)) { return; }
 
+            bool saved = false;
             try {
                 myRefund.ARRefundTable.Rows[0]["Cancelled"] = Convert.BooleanToText(!myRefund.Cancelled);
                 ARRefundDataAccess dataAccess = ARRefundDataAccess.Create(myDBSetting);
                 dataAccess.ConfirmChangeTaxTransFormEvent += FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm;
                 dataAccess.SaveARRefund(myRefund, myRefund.UserAuthentication.LoginUserID);
+                saved = true;
                 sbtnCancelDoc.Text = myRefund.Cancelled ? Localizer.GetString(ARAPStringId.Code_UncancelDocument) : Localizer.GetString(ARAPStringId.Code_CancelDocument);
                 labelCancelled.Visible = myRefund.Cancelled;
                 ARRefundGrid.RecordUpdated(myRefund.ARRefundTable.Rows[0]);
@@ -281,10 +283,10 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
                 myRefund.ARRefundTable.Rows[0]["Cancelled"] = Convert.BooleanToText(!myRefund.Cancelled);
             }
 
-            if (myRefund.Cancelled) {
-                Activity.Log(myDBSetting, "RF", myRefund.DocKey, 0, Localizer.GetString(ARRefundString.UncancelARRefund, myRefund.UserAuthentication.LoginUserID, myRefund.DocNo.ToString()));
-            } else {
+            if (saved && myRefund.Cancelled) {
                 Activity.Log(myDBSetting, "RF", myRefund.DocKey, 0, Localizer.GetString(ARRefundString.CancelARRefund, myRefund.UserAuthentication.LoginUserID, myRefund.DocNo.ToString()));
+            } else if (saved) {
+                Activity.Log(myDBSetting, "RF", myRefund.DocKey, 0, Localizer.GetString(ARRefundString.UncancelARRefund, myRefund.UserAuthentication.LoginUserID, myRefund.DocNo.ToString()));
             }
             myRefund.ARRefundTable.AcceptChanges();
             myDataModified = false;
