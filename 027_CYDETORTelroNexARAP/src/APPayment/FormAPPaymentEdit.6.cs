@@ -328,7 +328,10 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 DataRow drtl2 = gridView1.GetDataRow(gridView1.FocusedRowHandle);
                 ShowCurrentBankAccountBalance(drtl2 == null ? "" : drtl2["PaymentMethod"].ToString());
 
-                simpleButtonChangeLocalPayment.Visible = myFormAction != APPaymentFormAction.View && myCreditorCurrencyCode != myPayment.GeneralSetting.LocalCurrencyCode;
+                simpleButtonChangeLocalPayment.Visible = myFormAction != APPaymentFormAction.View && myCreditorCurrencyCode != myPayment.GeneralSetting.LocalCurrencyCode
+                    && !(myFormAction == APPaymentFormAction.Edit
+                        && !myPayment.UserAuthentication.AccessRight.IsAccessible("AP_PMT_EDIT", false)
+                        && myPayment.UserAuthentication.AccessRight.IsAccessible("AP_PMT_KNOCK_OFF", false));
 
                 myFormLoading = false;
 
