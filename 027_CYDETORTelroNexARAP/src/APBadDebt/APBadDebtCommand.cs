@@ -689,7 +689,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
 				// Payments are summed from all three knock-off sources, up to @SearchDate2 only,
 				// so Outstanding is the amount as at the search date. A document with no
 				// knock-offs gets a null PaymentAmt, which COALESCE turns into zero.
-				string paymentAmtSql = string.Format(" Left Outer Join (Select a.DocKey, a.DocType, Sum(COALESCE(b.Amount, 0)) AS PaymentAmt From (Select DocKey, '{0}' AS DocType From APInvoice UNION ALL Select DocKey,'{1}' AS DocType From APDN)a Left Outer Join (Select KnockOffDocKey, Amount, GainLossDate From APPaymentKnockOff UNION ALL Select KnockOffDocKey, Amount, GainLossDate From APCNKnockOff UNION ALL Select KnockOffDocKey, Amount, GainLossDate From APContraKnockOff)b On a.DocKey = b.KnockOffDocKey Where GainLossDate <= @SearchDate2 Group By a.DocKey, a.DocType)Payment On Doc.DocKey=Payment.DocKey AND Doc.DocType=Payment.DocType", "PB", "PD");
+				string paymentAmtSql = string.Format(" Left Outer Join (Select a.DocKey, a.DocType, Sum(COALESCE(b.Amount, 0)) AS PaymentAmt From (Select DocKey, '{0}' AS DocType From APInvoice UNION ALL Select DocKey,'{1}' AS DocType From APDN)a Left Outer Join (Select KnockOffDocKey, KnockOffDocType, Amount, GainLossDate From APPaymentKnockOff UNION ALL Select KnockOffDocKey, KnockOffDocType, Amount, GainLossDate From APCNKnockOff UNION ALL Select KnockOffDocKey, KnockOffDocType, Amount, GainLossDate From APContraKnockOff)b On a.DocKey = b.KnockOffDocKey AND a.DocType = b.KnockOffDocType Where GainLossDate <= @SearchDate2 Group By a.DocKey, a.DocType)Payment On Doc.DocKey=Payment.DocKey AND Doc.DocType=Payment.DocType", "PB", "PD");
 
 				// Invoices are tagged PB and debit notes PD, so the rest of the query can treat
 				// them as one set.
@@ -1000,7 +1000,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
 				// The payments subquery comes before the WHERE clause in the text, so its date
 				// placeholder is filled by the first argument (SearchAPDocDate), and docKey fills
 				// the second.
-				string paymentAmtSql = string.Format(" Left Outer Join (Select a.DocKey, a.DocType, Sum(COALESCE(b.Amount, 0)) AS PaymentAmt From (Select DocKey, '{0}' AS DocType From APInvoice UNION ALL Select DocKey,'{1}' AS DocType From APDN)a Left Outer Join (Select KnockOffDocKey, Amount, GainLossDate From APPaymentKnockOff UNION ALL Select KnockOffDocKey, Amount, GainLossDate From APCNKnockOff UNION ALL Select KnockOffDocKey, Amount, GainLossDate From APContraKnockOff)b On a.DocKey = b.KnockOffDocKey Where GainLossDate <= ? Group By a.DocKey, a.DocType)Payment On a.DocKey=Payment.DocKey", "PB", "PD");
+				string paymentAmtSql = string.Format(" Left Outer Join (Select a.DocKey, a.DocType, Sum(COALESCE(b.Amount, 0)) AS PaymentAmt From (Select DocKey, '{0}' AS DocType From APInvoice UNION ALL Select DocKey,'{1}' AS DocType From APDN)a Left Outer Join (Select KnockOffDocKey, KnockOffDocType, Amount, GainLossDate From APPaymentKnockOff UNION ALL Select KnockOffDocKey, KnockOffDocType, Amount, GainLossDate From APCNKnockOff UNION ALL Select KnockOffDocKey, KnockOffDocType, Amount, GainLossDate From APContraKnockOff)b On a.DocKey = b.KnockOffDocKey AND a.DocType = b.KnockOffDocType Where GainLossDate <= ? Group By a.DocKey, a.DocType)Payment On a.DocKey=Payment.DocKey AND Payment.DocType='{2}'", "PB", "PD", docType == "PB" ? "PB" : "PD");
 				if (isOutstanding)
 				{
 					// When isOutstanding is set, fully settled documents return no rows, so the
