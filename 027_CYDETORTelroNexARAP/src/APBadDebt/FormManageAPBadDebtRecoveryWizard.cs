@@ -151,12 +151,12 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt {
 					// then loaded again, so the posting below starts from the reset state rather
 					// than the stale one.
 					if (!myUseCancelDoc) {
-						myEntity = myCommand.LoadAPBadDebtRecovery(CYDETOR.Data.Convert.ToInt64(detailDr["KnockOffDocKey"]), detailDr["KnockOffDocType"].ToString(),
+						myEntity = command.LoadAPBadDebtRecovery(CYDETOR.Data.Convert.ToInt64(detailDr["KnockOffDocKey"]), detailDr["KnockOffDocType"].ToString(),
 								CYDETOR.Data.Convert.ToInt64(detailDr["DocKey"]), detailDr["DocType"].ToString());
 						myEntity.ResetBadDebtRecovery();
 					}
 
-					myEntity = myCommand.LoadAPBadDebtRecovery(CYDETOR.Data.Convert.ToInt64(detailDr["KnockOffDocKey"]), detailDr["KnockOffDocType"].ToString(),
+					myEntity = command.LoadAPBadDebtRecovery(CYDETOR.Data.Convert.ToInt64(detailDr["KnockOffDocKey"]), detailDr["KnockOffDocType"].ToString(),
 							CYDETOR.Data.Convert.ToInt64(detailDr["DocKey"]), detailDr["DocType"].ToString());
 					// "<<New>>" asks for a fresh number drawn from the recovery number format.
 					myEntity.DocNo = "<<New>>";
