@@ -343,10 +343,13 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
 
             // Every grid is bound to its table by name. Rebinding raises DataSourceChanged, which
             // refreshes the action buttons.
-            gctrNone.DataSource = this.myDataSet.Tables["None"];
-            gctrBDR.DataSource = this.myDataSet.Tables["BDR"];
-            gctrBD.DataSource = this.myDataSet.Tables["BD"];
-            gctrBDWithBDR.DataSource = this.myDataSet.Tables["BDWithBDR"];
+            if (this.myDataSet != null)
+            {
+                gctrNone.DataSource = this.myDataSet.Tables["None"];
+                gctrBDR.DataSource = this.myDataSet.Tables["BDR"];
+                gctrBD.DataSource = this.myDataSet.Tables["BD"];
+                gctrBDWithBDR.DataSource = this.myDataSet.Tables["BDWithBDR"];
+            }
 
         }
 
