@@ -360,11 +360,10 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                         // gridView1.RowCount == 1 && myFormAction != KnockOff
                         if (AppMessage.ShowConfirmMessage(this, Localizer.GetString(ARAPStringId.ConfirmMsg_KnockoffAmountMoreThanNetTotal_PayConfirmation, myCN.CurrencyCode, myCN.DecimalSetting.FormatCurrency(paidAmount))))
                         {
-                            // For example, with a net total of 500, no refund and 600 allocated,
-                            // the one detail amount becomes 600. Returning here skips the tax
-                            // check below.
-                            gridView1.GetDataRow(0)["Amount"] = paidAmount;
-                            return true;
+                            // For example, with a net total of 500, a refund of 50 and 600
+                            // allocated, the one detail amount becomes 650. The tax check below
+                            // still runs.
+                            gridView1.GetDataRow(0)["Amount"] = paidAmount + myCN.RefundAmt;
                         }
                         else
                             return false;
