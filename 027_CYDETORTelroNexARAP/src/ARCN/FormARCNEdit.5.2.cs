@@ -428,7 +428,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                     {
                         if (AppMessage.ShowConfirmMessage(this, Localizer.GetString(ARAPStringId.ConfirmMsg_KnockoffAmountMoreThanNetTotal_PayConfirmation, myCN.CurrencyCode, myCN.DecimalSetting.FormatCurrency(paidAmount))))
                         {
-                            gridView1.GetDataRow(0)["Amount"] = paidAmount;
+                            gridView1.GetDataRow(0)["Amount"] = paidAmount + myCN.RefundAmt;
                             // Returns at once, so checks later in this method are skipped on this
                             // path.
                             return true;
