@@ -146,10 +146,9 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 						return false;
 					} else {
 						if (AppMessage.ShowConfirmMessage(this, Localizer.GetString(ARAPStringId.ConfirmMsg_KnockoffAmountMoreThanNetTotal_PayConfirmation, myCN.CurrencyCode, myCN.DecimalSetting.FormatCurrency(total)))) {
-							// Sets the single detail row's amount to the knock-off total.
-							// RefundAmt is not added, so NetTotal can still come out below total +
-							// RefundAmt after this.
-							this.gridView1.GetDataRow(0)["Amount"] = total;
+							// Sets the single detail row's amount to the knock-off total plus
+							// RefundAmt, so NetTotal covers both.
+							this.gridView1.GetDataRow(0)["Amount"] = total + myCN.RefundAmt;
 						} else {
 							return false;
 						}
