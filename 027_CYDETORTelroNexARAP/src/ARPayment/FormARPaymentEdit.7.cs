@@ -92,7 +92,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
 				// Index this payment's knock-offs as last saved (OriginalRows), keyed by settled
 				// document; the first row per document wins, so duplicates are ignored.
 				foreach (DataRow row in myPayment.ARPaymentKnockOffTable.Select("", "", DataViewRowState.OriginalRows)) {
-					long originalDocKey = CYDETOR.Data.Convert.ToInt64(row["KnockOffDocKey"]);
+					long originalDocKey = CYDETOR.Data.Convert.ToInt64(row["KnockOffDocKey", DataRowVersion.Original]);
 					if (!tblDoc.Contains(originalDocKey)) {
 						tblDoc[originalDocKey] = row;
 					}
