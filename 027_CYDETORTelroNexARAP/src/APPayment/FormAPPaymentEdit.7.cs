@@ -178,7 +178,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
         DataRow[] rowArray = this.myPayment.APPaymentKnockOffTable.Select("", "", DataViewRowState.OriginalRows);
         foreach (DataRow row in rowArray)
         {
-          long knockOffDocKey = CYDETOR.Data.Convert.ToInt64(row["KnockOffDocKey"]);
+          long knockOffDocKey = CYDETOR.Data.Convert.ToInt64(row["KnockOffDocKey", DataRowVersion.Original]);
           if (!htOrgKnockOffDocKey.Contains(knockOffDocKey))
           {
             htOrgKnockOffDocKey[knockOffDocKey] = row;
