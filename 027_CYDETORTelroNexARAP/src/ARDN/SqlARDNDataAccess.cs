@@ -491,7 +491,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                 taxDocNo = masterRow[TAXDOCNO_COL].ToString();
                 docDate = Convert.ToDateTime(masterRow[DOCDATE_COL]);
             }
-            else if (masterRow.RowState == DataRowState.Modified && masterRow[TAXDOCNO_COL, DataRowVersion.Original] != masterRow[TAXDOCNO_COL])
+            else if (masterRow.RowState == DataRowState.Modified && !object.Equals(masterRow[TAXDOCNO_COL, DataRowVersion.Original], masterRow[TAXDOCNO_COL]))
             {
                 taxDocNo = masterRow[TAXDOCNO_COL].ToString();
                 docDate = Convert.ToDateTime(masterRow[DOCDATE_COL]);
