@@ -594,6 +594,8 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                 taxDocNoDtlDA.Fill(taxDocNoDtlDT);
 
                 DataRow taxDocNoDtlDR = taxDocNoDtlDT.Rows[0];
+                if (taxDocNoDtlDR["UseInDocKey"] != DBNull.Value || taxDocNoDtlDR["Void"].ToString() == "T")
+                    throw new AppException(Localizer.GetString(ARAPStringId.ErrorMessage_TaxDocumentCantUse));
                 taxDocNoDtlDR.BeginEdit();
                 // "RD" is the document type this class also passes to the bad debt lookup for
                 // debit notes.
