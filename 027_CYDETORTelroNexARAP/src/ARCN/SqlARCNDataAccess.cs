@@ -883,6 +883,10 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 				taxDocNoDtlAdapter.Fill(taxDocNoDtlTable);
 				// CheckValidTaxDocNo has already confirmed that this row exists.
 				DataRow taxDocNoDtlRow = taxDocNoDtlTable.Rows[0];
+				if ((taxDocNoDtlRow["UseInDocKey"] != DBNull.Value) || (taxDocNoDtlRow["Void"].ToString() == "T"))
+				{
+					throw new AppException(Localizer.GetString(ARAPStringId.ErrorMessage_TaxDocumentCantUse));
+				}
 				taxDocNoDtlRow.BeginEdit();
 				taxDocNoDtlRow["UseInDocType"] = "RC";
 				taxDocNoDtlRow["UseInDocKey"] = masterRow["DocKey"];
