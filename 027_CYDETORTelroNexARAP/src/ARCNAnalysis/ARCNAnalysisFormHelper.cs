@@ -225,11 +225,13 @@ namespace CYDETOR.TelroNex.ARAP.ARCNAnalysis
 
 								int x = 1;
 								// The type table rows are walked in the same order as the query
-								// numbered them, so columnN Name labels columnN. More than twenty
-								// types would overflow the name columns and throw.
+								// numbered them, so columnN Name labels columnN. Types past the
+								// twentieth have no name column and are left out.
 								if (mydsARCNAnalysis != null)
 								foreach (DataRow row in mydsARCNAnalysis.Tables[ARCNAnalysis.CNTYPETABLENAME].Rows)
 								{
+										if (x > 20)
+												break;
 										dr["column" + x + " Name"] = row["CNType"];
 										x++;
 								}
@@ -255,6 +257,8 @@ namespace CYDETOR.TelroNex.ARAP.ARCNAnalysis
 								if (mydsARCNAnalysis != null)
 								foreach (DataRow row in mydsARCNAnalysis.Tables[ARCNAnalysis.CNTYPETABLENAME].Rows)
 								{
+										if (x > 20)
+												break;
 										dr["column" + x + " Name"] = row["CNType"];
 										x++;
 								}
