@@ -208,7 +208,8 @@ namespace CYDETOR.TelroNex.ARAP.ARDNAnalysis
                 }
 
                 int i = 1;
-                // Requires Inquire to have run first; otherwise the data set is null.
+                // Without an inquiry the data set is null and the names stay empty.
+                if (mydsARDNAnalysis != null)
                 foreach (DataRow row1 in mydsARDNAnalysis.Tables["DNTypeTable"].Rows)
                 {
                     if (i > 20)
@@ -232,6 +233,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDNAnalysis
                 optionsRow["GroupBy"] = Localizer.GetString(ARAnalysisGroupByOption2.DebtorCode);
 
                 int i = 1;
+                if (mydsARDNAnalysis != null)
                 foreach (DataRow row1 in mydsARDNAnalysis.Tables["DNTypeTable"].Rows)
                 {
                     if (i > 20)
@@ -257,7 +259,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDNAnalysis
         public object GetReportDataSource()
         {
             DocumentReportDataSet myReportDataSet = new DocumentReportDataSet(myDBSetting, ReportType, "Master");
-            myReportDataSet.Tables.Add(dsARDNAnalysis.Tables[ARDNAnalysis.ARDNANALYSISTABLENAME].Copy());
+            myReportDataSet.Tables.Add(dsARDNAnalysis != null ? dsARDNAnalysis.Tables[ARDNAnalysis.ARDNANALYSISTABLENAME].Copy() : new DataTable(ARDNAnalysis.ARDNANALYSISTABLENAME));
             myReportDataSet.Tables[ARDNAnalysis.ARDNANALYSISTABLENAME].TableName = "Master";
             myReportDataSet.Tables[0].Columns.Add("GroupID", System.Type.GetType("System.String"));
             myReportDataSet.Tables[0].Columns.Add("GroupIDDisplay", System.Type.GetType("System.String"));
