@@ -374,10 +374,12 @@ namespace CYDETOR.TelroNex.ARAP.APDNAnalysis
                 }
                 #endregion
                 int tCount = 1;
-                // Needs a prior Inquire; with more than 20 type rows, the write to "column21 Name"
-                // throws.
+                // Needs a prior Inquire; type rows past the twentieth have no name column and
+                // are left out.
                 foreach (DataRow row in this.mydsAPDNAnalysis.Tables[APDNAnalysis.DNTYPETABLENAME].Rows)
                 {
+                    if (tCount > 20)
+                        break;
                     dr["column" + tCount + " Name"] = row["DNType"];
                     tCount++;
                 }
@@ -403,6 +405,8 @@ namespace CYDETOR.TelroNex.ARAP.APDNAnalysis
                 int tCount = 1;
                 foreach (DataRow row in this.mydsAPDNAnalysis.Tables[APDNAnalysis.DNTYPETABLENAME].Rows)
                 {
+                    if (tCount > 20)
+                        break;
                     dr["column" + tCount + " Name"] = row["DNType"];
                     tCount++;
                 }
