@@ -374,8 +374,9 @@ namespace CYDETOR.TelroNex.ARAP.APDNAnalysis
                 }
                 #endregion
                 int tCount = 1;
-                // Needs a prior Inquire; type rows past the twentieth have no name column and
-                // are left out.
+                // Without an inquiry the names stay empty; type rows past the twentieth have no
+                // name column and are left out.
+                if (this.mydsAPDNAnalysis != null)
                 foreach (DataRow row in this.mydsAPDNAnalysis.Tables[APDNAnalysis.DNTYPETABLENAME].Rows)
                 {
                     if (tCount > 20)
@@ -403,6 +404,7 @@ namespace CYDETOR.TelroNex.ARAP.APDNAnalysis
 
 
                 int tCount = 1;
+                if (this.mydsAPDNAnalysis != null)
                 foreach (DataRow row in this.mydsAPDNAnalysis.Tables[APDNAnalysis.DNTYPETABLENAME].Rows)
                 {
                     if (tCount > 20)
@@ -428,8 +430,8 @@ namespace CYDETOR.TelroNex.ARAP.APDNAnalysis
         {
             DocumentReportDataSet ds = new DocumentReportDataSet(myDBSetting, ReportType, "Master");
 
-            // Throws if Inquire has not been run, because dsAPDNAnalysis is then null.
-            ds.Tables.Add(this.dsAPDNAnalysis.Tables[APDNAnalysis.APDNANALYSISTABLENAME].Copy());
+            // Without an inquiry dsAPDNAnalysis is null and the report gets an empty table.
+            ds.Tables.Add(this.dsAPDNAnalysis != null ? this.dsAPDNAnalysis.Tables[APDNAnalysis.APDNANALYSISTABLENAME].Copy() : new DataTable(APDNAnalysis.APDNANALYSISTABLENAME));
             ds.Tables[APDNAnalysis.APDNANALYSISTABLENAME].TableName = "Master";
 
             // Tables[0] is taken to be the copied Master table; AddDefaultTables is called only
