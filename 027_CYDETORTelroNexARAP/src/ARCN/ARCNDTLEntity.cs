@@ -157,10 +157,9 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
         {
             get { return CYDETOR.Data.Convert.ToDecimal(myRow["Tax"]); }
             // The stored Tax column is left as it is; the gap between the rounded wanted value and
-            // the current Tax goes into TaxAdjustment. With Tax at 10.00 and 10.05 assigned,
-            // TaxAdjustment becomes 0.05, which replaces any earlier adjustment instead of adding
-            // to it.
-            set { myRow["TaxAdjustment"] = myDecimalSetting.RoundCurrency(value) - Tax; }
+            // the current Tax is added to TaxAdjustment. With Tax at 10.00 and 10.05 assigned,
+            // TaxAdjustment grows by 0.05.
+            set { myRow["TaxAdjustment"] = TaxAdjustment + myDecimalSetting.RoundCurrency(value) - Tax; }
         }
 
         public decimal LocalTax
