@@ -160,13 +160,13 @@ namespace CYDETOR.TelroNex.ARAP.APDN
 		}
 
 		/// <summary>
-		/// Tax itself is never written; the setter stores the rounded gap from the current Tax as
-		/// TaxAdjustment. Setting 10.00 while Tax is 9.97 stores 0.03.
+		/// Tax itself is never written; the setter adds the rounded gap from the current Tax to
+		/// TaxAdjustment. Setting 10.00 while Tax is 9.97 adds 0.03.
 		/// </summary>
 		public decimal Tax
 		{
 			get { return CYDETOR.Data.Convert.ToDecimal(myRow["Tax"]); }
-			set { myRow["TaxAdjustment"] = myDecimalSetting.RoundCurrency( value) - this.Tax; }
+			set { myRow["TaxAdjustment"] = this.TaxAdjustment + myDecimalSetting.RoundCurrency( value) - this.Tax; }
 		}
 
 		public decimal LocalTax
