@@ -142,10 +142,10 @@ namespace CYDETOR.TelroNex.ARAP.APCN
 		public decimal Tax
 		{
 			get { return Convert.ToDecimal(myRow["Tax"]); }
-            // The Tax column itself is not written. The difference from the current Tax is stored
-            // as TaxAdjustment instead. For example, Tax 10.00 set to 10.05 stores an adjustment
-            // of 0.05. This replaces any earlier adjustment rather than adding to it.
-            set { myRow["TaxAdjustment"] = myDecimalSetting.RoundCurrency(value) - Tax; }
+            // The Tax column itself is not written. The difference from the current Tax is added
+            // to TaxAdjustment instead. For example, Tax 10.00 set to 10.05 adds 0.05 to the
+            // adjustment.
+            set { myRow["TaxAdjustment"] = TaxAdjustment + myDecimalSetting.RoundCurrency(value) - Tax; }
 		}
 
 		public decimal LocalTax
