@@ -137,7 +137,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
         /// <summary>
         /// [,Currency] Tax
         /// </summary>
-        public decimal Tax { get { return CYDETOR.Data.Convert.ToDecimal(myRow["Tax"]); } set { myRow["TaxAdjustment"] = myDecimalSetting.RoundCurrency(value) - this.Tax; } }
+        public decimal Tax { get { return CYDETOR.Data.Convert.ToDecimal(myRow["Tax"]); } set { myRow["TaxAdjustment"] = this.TaxAdjustment + myDecimalSetting.RoundCurrency(value) - this.Tax; } }
         /// <summary>
         /// [,Currency] GST n Currency
         /// </summary>
