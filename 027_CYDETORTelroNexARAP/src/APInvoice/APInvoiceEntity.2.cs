@@ -132,10 +132,10 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
         public decimal Tax
         {
             get { return CYDETOR.Data.Convert.ToDecimal(myRow["Tax"]); }
-            // The setter never writes Tax. It stores the gap between the rounded requested value
-            // and the current Tax as TaxAdjustment, replacing any earlier adjustment. For example,
-            // Tax 10.00 set to 10.05 stores 0.05.
-            set { myRow["TaxAdjustment"] = myDecimalSetting.RoundCurrency(value) - Tax;
+            // The setter never writes Tax. It adds the gap between the rounded requested value
+            // and the current Tax to TaxAdjustment. For example, Tax 10.00 set to 10.05 adds
+            // 0.05.
+            set { myRow["TaxAdjustment"] = TaxAdjustment + myDecimalSetting.RoundCurrency(value) - Tax;
             }
         }
         public decimal LocalTax
