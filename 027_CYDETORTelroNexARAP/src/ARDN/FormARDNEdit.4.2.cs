@@ -660,6 +660,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                     if (myDN.IsPastDN && reg.GetBoolean(new LockOpeningBalanceID()))
                     {
                         AppMessage.ShowMessage(this, Localizer.GetString(ARAPStringId.ShowMsg_CannotSavePastDocument));
+                        DialogResult = DialogResult.None;
                         return;
                     }
 
@@ -773,15 +774,18 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
             }
             catch (DuplicateDocumentNoException)
             {
+                DialogResult = DialogResult.None;
                 AppMessage.ShowErrorMessage(this, Localizer.GetString(ARAPStringId.ErrorMsg_DNNoExist_EnterOtherValue));
                 textEditDocNo.Focus();
             }
             catch (DBConcurrencyException)
             {
+                DialogResult = DialogResult.None;
                 HandleDBConcurrencyException();
             }
             catch (Exception ex)
             {
+                DialogResult = DialogResult.None;
                 AppMessage.ShowErrorMessage(this, ex.Message);
             }
             // Resumes undo capture and records the saved state, whether the save succeeded or
