@@ -88,13 +88,14 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
             // once after a successful save.
             CYDETOR.TelroNex.LicenseControl.TransactionControl.DisableTransactionCounter();
 
-            // The creditor check runs before the try block.
-            if (!CheckInactiveAccNo(deposit))
-            {
-                throw new TelroNex.ContextException.StandardApplicationException(Localizer.GetString((Enum)ARAPStringId.ErrorMessage_AccNoInactive, deposit.CreditorCode));
-            }
             try
             {
+                // The creditor check runs inside the try, so the finally ends the transaction
+                // when it fails.
+                if (!CheckInactiveAccNo(deposit))
+                {
+                    throw new TelroNex.ContextException.StandardApplicationException(Localizer.GetString((Enum)ARAPStringId.ErrorMessage_AccNoInactive, deposit.CreditorCode));
+                }
                 APDepositBeforeSaveEventArgs e = new APDepositBeforeSaveEventArgs(deposit, dbSetting);
                 // A script can block the save in BeforeSave. It either sets ErrorMessage or sets
                 // the abort flag. The abort path throws with an empty message.
