@@ -239,6 +239,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
             }
             // The caller's deposit receives a number only when one was generated. Existing numbers
             // are left as they are.
+            deposit.APDepositDataSet.Merge(ds);
             if (isNewDocNo)
                 deposit.DocNo = newDocNo;
             if (isNewRefundDocNo)
