@@ -500,7 +500,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
                     // "WHERE".
                     string filterSQL = SQLHelper.BuildFilteredByUserSQL(myDBSetting, "A", "WHERE");
                     cmd.CommandText = string.Format(LoadSearchMasterDataOnlySQL, columnSQL) + filterSQL;
-                    if (sql.Length > 0) cmd.CommandText += " WHERE (" + sql + ")";
+                    if (sql.Length > 0) cmd.CommandText += (filterSQL.Length > 0 ? " AND (" : " WHERE (") + sql + ")";
                 }
 
                 SqlDataAdapter adapter = new SqlDataAdapter(cmd);
