@@ -719,7 +719,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
                 {
                     // "(1=1)" lets the agent, user and date clauses below always be added with
                     // AND.
-                    sql = string.Format("Select {0}, DocKey From APDeposit Where (1=1)", columnName);
+                    sql = string.Format("Select {0}, APDeposit.DocKey From APDeposit LEFT OUTER JOIN Creditor ON (APDeposit.CreditorCode=Creditor.AccNo) Where (1=1)", columnName);
                 }
                 else
                 {
