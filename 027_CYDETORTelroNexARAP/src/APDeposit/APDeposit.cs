@@ -440,7 +440,9 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 				}
 			}
 
-			bool dataChanged = (this.myRow.RowState != DataRowState.Unchanged);
+			bool dataChanged = (this.myRow.RowState != DataRowState.Unchanged)
+				|| myDetailTable.GetChanges(DataRowState.Deleted) != null
+				|| myRefundTable.GetChanges(DataRowState.Deleted) != null;
 
 			DataRow[] validDetailRows = GetValidDetailRows();
 			foreach (DataRow rowDetail in validDetailRows) {
