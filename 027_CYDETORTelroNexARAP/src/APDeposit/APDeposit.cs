@@ -159,7 +159,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 		/// <returns>True if specified column could be copied to another AP Deposit.</returns>
 		public static bool CanCopyDetailField(string columnName) {
 			string[] excludedFields = new string[] {
-				 "DtlKey", "DocKey", "Seq"
+				 "DtlKey", "DocKey", "Seq", "BankChargeDtlKey"
 			};
 
 			foreach (string s in excludedFields) {
