@@ -60,9 +60,9 @@ namespace CYDETOR.TelroNex.ARAP.APCN
 			// D=2, B=3, C=4.
 			set
 			{
-				// The upper bound uses Rows.Count, which also counts rows marked Deleted, so it
-				// can exceed the number of rows the sorted view lists.
-				if (value < 1 || value > myRow.Table.Rows.Count) throw new ArgumentOutOfRangeException("Seq");
+				// The upper bound counts only the rows the sorted view lists, not rows marked
+				// Deleted.
+				if (value < 1 || value > new DataView(myRow.Table).Count) throw new ArgumentOutOfRangeException("Seq");
 
 				DataView tableView = new DataView(myRow.Table);
 				// The view's default row state hides deleted rows, so they are not renumbered.
