@@ -55,7 +55,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             {
                 // The upper bound counts every row in the table, so Seq stays a dense 1-based
                 // position among the lines.
-                if (value < 1 || value > myRow.Table.Rows.Count)
+                if (value < 1 || value > new DataView(myRow.Table).Count)
                     throw (new ArgumentOutOfRangeException("Seq"));
 
                 // Other rows are collected in their current Seq order, and this row is then
