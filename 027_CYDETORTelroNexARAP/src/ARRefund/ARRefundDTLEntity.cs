@@ -54,7 +54,7 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
             {
                 // The range counts every row in the table, including ones the sorted view may not
                 // show, so the upper bound can exceed the visible line count.
-                if (value < 1 || value > myRow.Table.Rows.Count)
+                if (value < 1 || value > new DataView(myRow.Table).Count)
                     throw new ArgumentOutOfRangeException("Seq");
 
                 // Reorders by taking every other row in Seq order, inserting this row at the
