@@ -66,7 +66,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 		    {
 			    // Seq is 1-based and at most the row count. Rows that were deleted but are still
 			    // in the table count toward that limit.
-			    if (value < 1 || value > myRow.Table.Rows.Count)
+			    if (value < 1 || value > new DataView(myRow.Table).Count)
 			    {
 				    throw new ArgumentOutOfRangeException("Seq");
 			    }
