@@ -46,7 +46,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
     	set { 
     		// Valid positions are 1 to the number of rows in the table, so a line can only move
     		// within the current set of lines.
-    		if ((value < 1) || (value > myRow.Table.Rows.Count)) throw new ArgumentOutOfRangeException("Seq");
+    		if ((value < 1) || (value > new DataView(myRow.Table).Count)) throw new ArgumentOutOfRangeException("Seq");
     		
     		// Rebuilds the order by sorting the other lines on Seq, inserting this row at the
     		// target slot and renumbering everything 1..n. Example: Seqs 1,2,3 and moving the
