@@ -46,9 +46,8 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
             set
             {
                 // Seq is 1-based and must name an existing position, so the valid range is 1 to
-                // the table's row count inclusive. The count includes every row in the table,
-                // deleted ones too.
-                if (value < 1 || value > this.myRow.Table.Rows.Count)
+                // the count of rows not deleted, inclusive.
+                if (value < 1 || value > new DataView(this.myRow.Table).Count)
                     throw new ArgumentOutOfRangeException("Seq");
                 // The rows are ordered by their current Seq so that every other line keeps its
                 // relative order once this row is moved.
