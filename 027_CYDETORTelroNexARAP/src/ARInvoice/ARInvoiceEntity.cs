@@ -1040,10 +1040,10 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
       }
       else if (StrEq(columnName, "DocDate") || StrEq(columnName, "DisplayTerm")) {
 
-        // With no term, DueDate becomes today rather than DocDate. If the term cannot be resolved,
+        // With no term, DueDate is DocDate. If the term cannot be resolved,
         // DueDate falls back to DocDate.
         if (DisplayTerm.Length == 0) {
-          myInvoice["DueDate"] = DateTime.Now.Date;
+          myInvoice["DueDate"] = DocDate;
         }
         else {
           try {
