@@ -1445,9 +1445,9 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                 // date.
                 DateTime termDate = DocDate2.HasValue ? System.Convert.ToDateTime((DateTime)DocDate2) : DocDate;
 
-                // With no term, the due date is today, not the document date.
+                // With no term, the due date is the term date.
                 if (DisplayTerm.Length == 0)
-                    myInvoice["DueDate"] = DateTime.Now.Date;
+                    myInvoice["DueDate"] = termDate;
                 else
                 {
                     try
