@@ -680,6 +680,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
                 (myInvoice.Cancelled) ? Localizer.GetString(ARAPStringId.Code_uncancel) : Localizer.GetString(ARAPStringId.Code_cancel))))
                 return;
 
+            bool saved = false;
             try
             {
                 // The flag is written as the inverse of the current Cancelled value, so one
@@ -691,6 +692,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
                 ARInvoiceDataAccess bpDa = ARInvoiceDataAccess.Create(myDBSetting);
                 bpDa.ConfirmChangeTaxTransFormEvent += new ConfirmChangeTaxTransFormEventHandler(CYDETOR.TelroNex.CommonForms.FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm);
                 bpDa.SaveARInvoice(myInvoice, myInvoice.UserAuthentication.LoginUserID);
+                saved = true;
                 sbtnCancelDoc.Text = (myInvoice.Cancelled) ? Localizer.GetString(ARAPStringId.Code_UncancelDocument) : Localizer.GetString(ARAPStringId.Code_CancelDocument);
                 labelCancelled.Visible = (myInvoice.Cancelled) ? true : false;
                 ARInvoiceGrid.RecordUpdated(myInvoice.ARInvoiceTable.Rows[0]);
@@ -706,15 +708,15 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
                 myInvoice.ARInvoiceTable.Rows[0]["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(!myInvoice.Cancelled);
             }
 
-            // This runs after the try block whether or not the save succeeded. It reads Cancelled
+            // This logs only when the save succeeded. It reads Cancelled
             // as it stands at this point.
-            if (myInvoice.Cancelled)
-            {
-                ActivityStream.Activity.Log(myDBSetting, "RI", myInvoice.DocKey, 0, CYDETOR.Localization.Localizer.GetString(ARInvoiceString.UncancelARInvoice, this.myInvoice.UserAuthentication.LoginUserID, this.myInvoice.DocNo.ToString()), "");
-            }
-            else
+            if (saved && myInvoice.Cancelled)
             {
                 ActivityStream.Activity.Log(myDBSetting, "RI", myInvoice.DocKey, 0, CYDETOR.Localization.Localizer.GetString(ARInvoiceString.CancelARInvoice, this.myInvoice.UserAuthentication.LoginUserID, this.myInvoice.DocNo.ToString()), "");
+            }
+            else if (saved)
+            {
+                ActivityStream.Activity.Log(myDBSetting, "RI", myInvoice.DocKey, 0, CYDETOR.Localization.Localizer.GetString(ARInvoiceString.UncancelARInvoice, this.myInvoice.UserAuthentication.LoginUserID, this.myInvoice.DocNo.ToString()), "");
             }
             // Accepting changes makes the written Cancelled value the row's original value.
             // Resetting the master undo stops that toggle from counting as a pending edit that
