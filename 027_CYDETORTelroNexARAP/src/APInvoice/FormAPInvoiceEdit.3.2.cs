@@ -102,6 +102,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
 			if (!AppMessage.ShowConfirmMessage(this, Localizer.GetString(ARAPStringId.ConfirmMsg_Cancel_UncancelDocument_Invoice, myInvoice.Cancelled ? Localizer.GetString(ARAPStringId.Code_uncancel) : Localizer.GetString(ARAPStringId.Code_cancel))))
 				return;
 
+			bool saved = false;
 			try {
 				// The flag is flipped on the in-memory row before saving, so the save writes the
 				// new state. Each catch flips it back, leaving the row as it was before the click.
@@ -109,6 +110,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
 				APInvoiceDataAccess dataAccess = APInvoiceDataAccess.Create(myDBSetting);
 				dataAccess.ConfirmChangeTaxTransFormEvent += FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm;
 				dataAccess.SaveAPInvoice(myInvoice, myInvoice.UserAuthentication.LoginUserID);
+				saved = true;
 				sbtnCancelDoc.Text = myInvoice.Cancelled ? Localizer.GetString(ARAPStringId.Code_UncancelDocument) : Localizer.GetString(ARAPStringId.Code_CancelDocument);
 				labelCancelled.Visible = myInvoice.Cancelled;
 				// Refreshes the browse grid's copy of this record, so the list reflects the new
@@ -122,10 +124,10 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
 				myInvoice.APInvoiceTable.Rows[0]["Cancelled"] = Convert.BooleanToText(!myInvoice.Cancelled);
 			}
 
-			if (myInvoice.Cancelled)
-				ActivityStream.Activity.Log(myDBSetting, "PB", myInvoice.DocKey, 0, Localizer.GetString(APInvoiceString.UncancelAPInvoice, myInvoice.UserAuthentication.LoginUserID, myInvoice.DocNo.ToString()));
-			else
+			if (saved && myInvoice.Cancelled)
 				ActivityStream.Activity.Log(myDBSetting, "PB", myInvoice.DocKey, 0, Localizer.GetString(APInvoiceString.CancelAPInvoice, myInvoice.UserAuthentication.LoginUserID, myInvoice.DocNo.ToString()));
+			else if (saved)
+				ActivityStream.Activity.Log(myDBSetting, "PB", myInvoice.DocKey, 0, Localizer.GetString(APInvoiceString.UncancelAPInvoice, myInvoice.UserAuthentication.LoginUserID, myInvoice.DocNo.ToString()));
 
 			// This runs whether the save succeeded or not. The row's pending change is accepted
 			// and the undo history is cleared, so the toggle cannot be undone from the master
