@@ -62,6 +62,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             if (!AppMessage.ShowConfirmMessage(this, Localizer.GetString(ARAPStringId.ConfirmMsg_Cancel_UncancelDocument_Invoice, myInvoice.Cancelled ? Localizer.GetString(ARAPStringId.Code_uncancel) : Localizer.GetString(ARAPStringId.Code_cancel))))
                 return;            
 
+            bool saved = false;
             try
             {
                 // Update the cancelled status
@@ -72,6 +73,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                 // transaction changes through a dialog.
                 dataAccess.ConfirmChangeTaxTransFormEvent += new ConfirmChangeTaxTransFormEventHandler(CYDETOR.TelroNex.CommonForms.FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm);
                 dataAccess.SaveAPInvoice(myInvoice, myInvoice.UserAuthentication.LoginUserID);
+                saved = true;
 
                 // Update toolbar button text caption
                 sbtnCancelDoc.Text = myInvoice.Cancelled ? Localizer.GetString(ARAPStringId.Code_UncancelDocument) : Localizer.GetString(ARAPStringId.Code_CancelDocument);
@@ -93,10 +95,10 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             }
 
             // Log activity
-            if (myInvoice.Cancelled)
-                Activity.Log(myDBSetting, "PB", myInvoice.DocKey, 0, Localizer.GetString(APInvoiceString.UncancelAPInvoice, myInvoice.UserAuthentication.LoginUserID, myInvoice.DocNo.ToString()), "");
-            else
+            if (saved && myInvoice.Cancelled)
                 Activity.Log(myDBSetting, "PB", myInvoice.DocKey, 0, Localizer.GetString(APInvoiceString.CancelAPInvoice, myInvoice.UserAuthentication.LoginUserID, myInvoice.DocNo.ToString()), "");
+            else if (saved)
+                Activity.Log(myDBSetting, "PB", myInvoice.DocKey, 0, Localizer.GetString(APInvoiceString.UncancelAPInvoice, myInvoice.UserAuthentication.LoginUserID, myInvoice.DocNo.ToString()), "");
 
             // This marks the toggled flag as unchanged, so it is not treated as a pending edit.
             // Resetting the undo state keeps Undo from reverting a cancel that is already saved.
