@@ -479,12 +479,14 @@ namespace CYDETOR.TelroNex.ARAP.Contra
                 myContra.Cancelled ? Localizer.GetString(ARAPStringId.Code_uncancel) : Localizer.GetString(ARAPStringId.Code_cancel))))
                 return;
 
+            bool saved = false;
             try
             {
                 // The flag is flipped in memory before saving; both catch blocks flip it back so
                 // the row matches the database again.
                 myContra.ARAPContraTable.Rows[0]["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(!myContra.Cancelled);
                 ContraDataAccess.Create(myDBSetting).SaveContra(myContra, myContra.UserAuthentication.LoginUserID);
+                saved = true;
                 this.sbtnCancelDoc.Text = myContra.Cancelled ? Localizer.GetString(ARAPStringId.Code_UncancelDocument) : Localizer.GetString(ARAPStringId.Code_CancelDocument);
                 labelCancelled.Visible = myContra.Cancelled;
                 ContraGrid.RecordUpdated(myContra.ARAPContraTable.Rows[0]);
@@ -548,16 +550,16 @@ namespace CYDETOR.TelroNex.ARAP.Contra
             }
 
             //log activity stream
-            if (myContra.Cancelled)
-            {
-                Activity.Log(myDBSetting, "CT", myContra.DocKey, 0,
-                    Localizer.GetString(ContraString.UncancelARAPContra, myContra.UserAuthentication.LoginUserID, myContra.DocNo.ToString()),
-                    "");
-            }
-            else
+            if (saved && myContra.Cancelled)
             {
                 Activity.Log(myDBSetting, "CT", myContra.DocKey, 0,
                     Localizer.GetString(ContraString.CancelARAPContra, myContra.UserAuthentication.LoginUserID, myContra.DocNo.ToString()),
+                    "");
+            }
+            else if (saved)
+            {
+                Activity.Log(myDBSetting, "CT", myContra.DocKey, 0,
+                    Localizer.GetString(ContraString.UncancelARAPContra, myContra.UserAuthentication.LoginUserID, myContra.DocNo.ToString()),
                     "");
             }
 
