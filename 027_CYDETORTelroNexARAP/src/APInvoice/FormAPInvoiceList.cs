@@ -160,7 +160,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                 {
                     this.sbtnView.PerformClick();
                 }
-                else if (e.KeyCode == Keys.Delete)
+                else if (e.KeyCode == Keys.Delete && this.apInvoiceGrid1.GridControl.IsFocused)
                 {
                     this.sbtnDelete.PerformClick();
                 }
