@@ -124,7 +124,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
                 sbtnView.PerformClick();
                 return;
             }
-            if (e.KeyCode == Keys.Delete) {
+            if (e.KeyCode == Keys.Delete && this.APCNGrid1.GridControl.IsFocused) {
                 sbtnDelete.PerformClick();
                 return;
             }
