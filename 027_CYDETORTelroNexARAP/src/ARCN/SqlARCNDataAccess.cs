@@ -962,7 +962,9 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 					}
 				}
 				else if ((masterRow[CANCELLED_COL, DataRowVersion.Original].ToString() == "F") 
-					&& (masterRow[CANCELLED_COL].ToString() == "T"))
+					&& (masterRow[CANCELLED_COL].ToString() == "T")
+					&& masterRow[TAXDOCNO_COL].ToString().Length > 0
+					&& (masterRow[TAXDOCNO_COL].ToString() != "<<New>>"))
 				{
 					DataRow taxNoRow = newDBSetting.GetFirstDataRow("SELECT UseInDocKey, Void FROM TaxDocNoDtl WHERE Number=?"
 						, masterRow[TAXDOCNO_COL]);
