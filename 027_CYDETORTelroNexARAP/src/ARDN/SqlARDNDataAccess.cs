@@ -678,7 +678,8 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                 }
 
                 else if (masterRow[CANCELLED_COL, DataRowVersion.Original].ToString() == "F" &&
-                        masterRow[CANCELLED_COL].ToString() == "T")
+                        masterRow[CANCELLED_COL].ToString() == "T" &&
+                        masterRow[TAXDOCNO_COL].ToString().Length > 0 && masterRow[TAXDOCNO_COL].ToString() != "<<New>>")
                 {
                     // Void TaxDocNo Used
                     DataRow taxDocNoData = newDBSetting.GetFirstDataRow("SELECT UseInDocKey, Void FROM TaxDocNoDtl WHERE Number=?",
