@@ -119,9 +119,9 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
                 string docType = row[KNOCKOFFDOCTYPE_COL, (row.RowState == DataRowState.Deleted) ? DataRowVersion.Original : DataRowVersion.Current].ToString();
                 object docKey = row[KNOCKOFFDOCKEY_COL, (row.RowState == DataRowState.Deleted) ? DataRowVersion.Original : DataRowVersion.Current];
                 if (docType == knockOffDocTypeInv) {
-                    arInvoiceKnockOffKeys.Add(docKey);
+                    if (!arInvoiceKnockOffKeys.Contains(docKey)) arInvoiceKnockOffKeys.Add(docKey);
                 } else if (docType == knockOffDocTypeCN) {
-                    arDNKnockOffKeys.Add(docKey);
+                    if (!arDNKnockOffKeys.Contains(docKey)) arDNKnockOffKeys.Add(docKey);
                 }
             }
 
@@ -181,9 +181,8 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
                 }
 
                 // Fill counts only rows that exist and are not cancelled. A mismatch means a
-                // document being knocked off was cancelled or removed after it was applied. The
-                // same key listed twice also gives a mismatch, because IN returns each document
-                // once.
+                // document being knocked off was cancelled or removed after it was applied. Each
+                // key is collected once, as IN returns each document once.
                 if (arInvoiceCount != arInvoiceKnockOffKeys.Count) {
                     throw new AppException(Localizer.GetString(ARPaymentString.SomeARIVKOMissing));
                 }
