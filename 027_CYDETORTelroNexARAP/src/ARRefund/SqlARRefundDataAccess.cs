@@ -128,11 +128,11 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
 				// ignored here.
 				if (docType == PAYMENT)
 				{
-					paymentKeys.Add(docKey);
+					if (!paymentKeys.Contains(docKey)) paymentKeys.Add(docKey);
 				}
 				else if (docType == CN)
 				{
-					cnKeys.Add(docKey);
+					if (!cnKeys.Contains(docKey)) cnKeys.Add(docKey);
 				}
 			}
 
