@@ -156,11 +156,11 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 object docKey = dr[KNOCKOFFDOCKEY_COL, dr.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current];
                 if (docType == APINVOICE_TYPE)
                 {
-                    arapKey.Add(docKey);
+                    if (!arapKey.Contains(docKey)) arapKey.Add(docKey);
                 }
                 else if (docType == APDN_TYPE)
                 {
-                    aprKey.Add(docKey);
+                    if (!aprKey.Contains(docKey)) aprKey.Add(docKey);
                 }
             }
             String sql1 = SAVEAPINVOICE_SQL;
@@ -224,7 +224,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                     da4.Fill(data, APDNDTL_TABLE);
                 }
                 // Rows loaded must equal keys collected. A missing or cancelled document returns
-                // fewer rows and raises an error. A key listed twice also fails, because IN
+                // fewer rows and raises an error. Each key is collected once, matching IN, which
                 // returns each document once.
                 if (dt1Count != arapKey.Count)
                 {
