@@ -93,8 +93,8 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                 // knock-off amount can be reversed.
                 string docType = row[KNOCKOFFDOCTYPE_COL, row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current].ToString();
                 object docKey = row[KNOCKOFFDOCKEY_COL, row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current];
-                if (docType == docTypePP) payments.Add(docKey);
-                else if (docType == docTypePC) cns.Add(docKey);
+                if (docType == docTypePP) { if (!payments.Contains(docKey)) payments.Add(docKey); }
+                else if (docType == docTypePC) { if (!cns.Contains(docKey)) cns.Add(docKey); }
             }
             string apPaymentSql = SAVEAPPAYMENT_SQL;
             string apCNSql = SAVEAPCN_SQL;
