@@ -222,7 +222,11 @@ namespace CYDETOR.TelroNex.ARAP.Contra
             if (myReportingCriteria == null)
             {
                 myReportingCriteria = new ARAPContraReportingCriteria();
+                myReportingCriteria.ReportTypeOption = this.cbEditReportType.SelectedIndex;
             }
+
+            this.cbEditReportType.SelectedIndex = myReportingCriteria.ReportTypeOption;
+            cbEditReportType_SelectedIndexChanged(this.cbEditReportType, EventArgs.Empty);
 
             // The saved enum value is used directly as the list index. This relies on the items
             // having been added in enum order just above, before SetModuleFeature can remove any
