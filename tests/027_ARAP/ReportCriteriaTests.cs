@@ -59,6 +59,31 @@ namespace Tests.ARAP
 			Assert.Equal(120m, accounts.Rows[0]["LocalCurrencyAmountDue"]);
 		}
 
+		[Theory]
+		[InlineData(typeof(APOverdueLetter), "myAPOverdueLetterDataSet", "mySubCreditorCode", "CreditorTemp", "CreditorCode", "GroupCreditorCode")]
+		[InlineData(typeof(AROverdueLetter), "myOverdueLetterDataSet", "mySubDebtorCode", "DebtorTemp", "DebtorCode", "GroupDebtorCode")]
+		public void AGroupOverdueLetterWithoutSubCompanyDetailKeepsTheParentsOwnDocuments(Type letterType, string dataSetField, string subField, string tempTable, string codeColumn, string groupColumn)
+		{
+			// The parent's own document, a sub-company document copied under the parent, and that document's original row.
+			DataSet ds = new DataSet();
+			ds.Tables.Add(tempTable);
+			foreach (string name in new[] { "Invoice", "DN" })
+			{
+				DataTable documents = ds.Tables.Add(name);
+				documents.Columns.Add(codeColumn);
+				documents.Columns.Add(groupColumn);
+				documents.Rows.Add("300-P001", "300-P001");
+				documents.Rows.Add("300-S001", "300-P001");
+				documents.Rows.Add("300-S001", "300-S001");
+			}
+			object letter = letterType.GetMethod("Create").Invoke(null, new object[] { OfflineBook.Create("OverdueGroup") });
+			letterType.GetField(dataSetField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(letter, ds);
+			letterType.GetField(subField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(letter, new System.Collections.ArrayList { "300-S001" });
+			letterType.GetMethod("ShowGroupCompany", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(letter, new object[] { new System.Collections.ArrayList(), false, true });
+			Assert.Equal(new[] { "300-P001", "300-S001" }, ds.Tables["Invoice"].Rows.Cast<DataRow>().Select(r => (string)r[codeColumn]).ToArray());
+			Assert.Equal(2, ds.Tables["DN"].Rows.Count);
+		}
+
 		[Fact]
 		public void OutstandingInvoicesForOverdueDocumentsGroupedByDebtorPrintTheDetailSort()
 		{

@@ -387,7 +387,7 @@ namespace CYDETOR.TelroNex.ARAP.APOverdue
 						if(dtblSubCreditor.Rows.Find(creditor)["IsGroupCompany"].ToString() == "T")
 						{
                             ArrayList subCreditorList = glGL.GetAllSubAccounts(creditor.ToString());
-                            resultSQL = "CreditorCode IN(" + ArrayListToString(subCreditorList) + ")";
+                            resultSQL = "CreditorCode IN(" + ArrayListToString(subCreditorList) + ") AND CreditorCode <> '" + StringHelper.ToSingleQuoteString(creditor.ToString()) + "'";
 
                             DataRow[] foundInvoice = dtblInvoice.Select(resultSQL);
                             DataRow[] foundParent = dtblInvoice.Select(resultSQL + " AND GroupCreditorCode = '" + StringHelper.ToSingleQuoteString(creditor.ToString()) + "'");
@@ -409,11 +409,11 @@ namespace CYDETOR.TelroNex.ARAP.APOverdue
 				}
 			}
 
-			// Without sub-company detail, rows whose CreditorCode equals GroupCreditorCode are
-			// removed.
-			if(!IsShowSubCompany)
+			// Without sub-company detail, the sub-company rows whose CreditorCode equals
+			// GroupCreditorCode are removed. Parent-owned documents are kept.
+			if(!IsShowSubCompany && mySubCreditorCode.Count != 0)
 			{
-				resultSQL = "CreditorCode = GroupCreditorCode";
+				resultSQL = "CreditorCode = GroupCreditorCode AND CreditorCode IN(" + ArrayListToString(mySubCreditorCode) + ")";
 				RemoveRow(resultSQL, dtblInvoice);
 				RemoveRow(resultSQL, dtblDN);
 			}
