@@ -703,9 +703,9 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
                 string[] sortingColumnNames;
 
                 // Index 0 of the detail sort list means sorting by supplier document number, and
-                // any other index means sorting by document date. Only the advanced-mode combo is
-                // read here, even in basic mode.
-                if (this.cbedtDetailSorting.SelectedIndex == 0)
+                // any other index means sorting by document date. The combo of the active mode is
+                // read.
+                if ((myFormHelper.Criteria.AdvancedOptions ? this.cbedtDetailSorting : this.cbedtDetailSorting2).SelectedIndex == 0)
                 {
                     sortingColumnNames = new string[] { colSupplierDocNo.FieldName };
                 }
