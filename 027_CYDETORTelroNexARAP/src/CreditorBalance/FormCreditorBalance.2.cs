@@ -1329,7 +1329,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorBalance
                 object docDateValue = view.GetRowCellValue(e.RowHandle, view.Columns["DocDate"]);
                 object docDate2Value = view.GetRowCellValue(e.RowHandle, view.Columns["DocDate2"]);
 
-                if (docDateValue != null && docDate2Value != null)
+                if (docDateValue != null && docDate2Value != null && docDateValue != DBNull.Value && docDate2Value != DBNull.Value)
                 {
                     if (((DateTime)docDateValue).CompareTo((DateTime)docDate2Value) != 0)
                     {
