@@ -227,6 +227,9 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
             // enabling and visibility follow the loaded check states.
             SetModuleFeature();
             InitializeSettings();
+            // Runs again so the saved criteria cannot override the currency method forced
+            // without multi-currency.
+            SetModuleFeature();
             EnableOthersGroup();
         }
 
