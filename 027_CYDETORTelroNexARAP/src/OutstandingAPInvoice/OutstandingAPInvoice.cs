@@ -457,7 +457,8 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
                 {
                     if (this.IsShowGroupCompany)
                     {
-                        if (CYDETOR.Data.Convert.ToDecimal(row["Outstanding"]) == 0)
+                        if (CYDETOR.Data.Convert.ToDecimal(row["Outstanding"]) == 0
+                            && myResultDataSet.Tables[MAINTRANSACTIONTABLENAME].Select("GroupCreditorCode = '" + StringHelper.ToSingleQuoteString(row["AccNo"].ToString()) + "'").Length == 0)
                         {
                             listAccNo.Add(row["AccNo"].ToString());
                             row.Delete();
@@ -471,7 +472,8 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
                 }
                 else
                 {
-                    if (CYDETOR.Data.Convert.ToDecimal(row["Outstanding"]) == 0)
+                    if (CYDETOR.Data.Convert.ToDecimal(row["Outstanding"]) == 0
+                        && myResultDataSet.Tables[MAINTRANSACTIONTABLENAME].Select("GroupCreditorCode = '" + StringHelper.ToSingleQuoteString(row["AccNo"].ToString()) + "'").Length == 0)
                     {
                         listAccNo.Add(row["AccNo"].ToString());
                         row.Delete();
