@@ -352,11 +352,13 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
                 }
                 else if (myCriteria.GroupBy == OutstandingARInvoiceGroupOption.DebtorCode)
                 {
-                    if (myCriteria.SortBy == OutstandingARInvoiceSortOption.DebtorCode)
+                    // The debtor grouping's sort list holds debtor code, company name and sales
+                    // agent, and the window stores the position in that list.
+                    if (myCriteria.SortBy == OutstandingARInvoiceSortOption.DocumentNo)
                     {
                         drTemp["SortBy"] = Localizer.GetString(OutstandingARInvoiceSortOption.DebtorCode);
                     }
-                    else if (myCriteria.SortBy == OutstandingARInvoiceSortOption.CompanyName)
+                    else if (myCriteria.SortBy == OutstandingARInvoiceSortOption.DocumentDate)
                     {
                         drTemp["SortBy"] = Localizer.GetString(OutstandingARInvoiceSortOption.CompanyName);
                     }
@@ -485,11 +487,13 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
                     }
                     else if (myCriteria.GroupBy == OutstandingARInvoiceGroupOption.DebtorCode)
                     {
-                        if (myCriteria.SortBy == OutstandingARInvoiceSortOption.DebtorCode)
+                        // As in the caption above, DocumentNo and DocumentDate stand for the debtor
+                        // code and company name entries of the debtor grouping's sort list.
+                        if (myCriteria.SortBy == OutstandingARInvoiceSortOption.DocumentNo)
                         {
                             dsReport.Tables["Master"].Rows[i]["SortID"] = dsReport.Tables["Master"].Rows[i]["AccNo"];
                         }
-                        else if (myCriteria.SortBy == OutstandingARInvoiceSortOption.CompanyName)
+                        else if (myCriteria.SortBy == OutstandingARInvoiceSortOption.DocumentDate)
                         {
                             dsReport.Tables["Master"].Rows[i]["SortID"] = dsReport.Tables["Master"].Rows[i]["CompanyName"];
                         } else
