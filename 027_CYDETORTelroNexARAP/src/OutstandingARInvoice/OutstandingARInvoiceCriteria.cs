@@ -239,7 +239,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
                 arrayText.Add(base.GetSortByText(Localizer.GetString(mySortBy)));
             else if (myGroupBy == OutstandingARInvoiceGroupOption.DebtorCode)
             {
-                if (mySortBy == OutstandingARInvoiceSortOption.DebtorCode)
+                if (mySortBy == OutstandingARInvoiceSortOption.DocumentNo)
                     arrayText.Add(base.GetSortByText(Localizer.GetString(OutstandingARInvoiceSortOption.DebtorCode)));
                 else if (mySortBy == OutstandingARInvoiceSortOption.DocumentDate)
                     arrayText.Add(base.GetSortByText(Localizer.GetString(OutstandingARInvoiceSortOption.CompanyName)));
