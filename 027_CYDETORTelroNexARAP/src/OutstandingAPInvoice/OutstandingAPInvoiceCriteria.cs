@@ -299,9 +299,9 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
                 reportOption.Add(this.GetSortByText(Localizer.GetString(mySortBy)));
             else if (myGroupBy == OutstandingAPInvoiceGroupOption.CreditorCode)
             {
-                // When grouped by creditor, DocumentDate prints the CompanyName label, and any
-                // sort other than CreditorCode or DocumentDate prints the PurchaseAgent label.
-                if (mySortBy == OutstandingAPInvoiceSortOption.CreditorCode)
+                // When grouped by creditor, DocumentNo prints the CreditorCode label, DocumentDate
+                // the CompanyName label, and any other sort the PurchaseAgent label.
+                if (mySortBy == OutstandingAPInvoiceSortOption.DocumentNo)
                     reportOption.Add(this.GetSortByText(Localizer.GetString(OutstandingAPInvoiceSortOption.CreditorCode)));
                 else if (mySortBy == OutstandingAPInvoiceSortOption.DocumentDate)
                     reportOption.Add(this.GetSortByText(Localizer.GetString(OutstandingAPInvoiceSortOption.CompanyName)));
