@@ -9,9 +9,12 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
     	///<param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
     	protected override void Dispose(bool disposing)
     	{
-    	    CYDETOR.TelroNex.LicenseControl.ModuleControl.GetOrCreate(myDBSetting).ModuleController.RemoveListener(myModuleDelegate);
-            this.SaveCriteriaToDisk();
-            this.SaveReportOptionToDisk();
+            if (disposing)
+            {
+                CYDETOR.TelroNex.LicenseControl.ModuleControl.GetOrCreate(myDBSetting).ModuleController.RemoveListener(myModuleDelegate);
+                this.SaveCriteriaToDisk();
+                this.SaveReportOptionToDisk();
+            }
     		if (disposing && (components != null))
     		{
     			components.Dispose();
