@@ -333,6 +333,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
                 var ex = new FormLoadDataEventArgs(this, myDataTable);
                 myScriptObject.RunMethod("OnFormLoadData", new Type[] { ex.GetType() }, new object[] { ex });
             }
+            catch (AppException appEx)
+            {
+                AppMessage.ShowErrorMessage(appEx.Message);
+            }
             finally
             {
                 myInSearch = false;
