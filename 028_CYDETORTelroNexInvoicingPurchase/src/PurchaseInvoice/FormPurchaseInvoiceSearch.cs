@@ -324,6 +324,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 FormLoadDataEventArgs flde = new FormLoadDataEventArgs(this, myDataTable);
                 myScriptObject.RunMethod("OnFormLoadData", new Type[] {flde.GetType()}, new object[] {flde});      
             }
+            catch (CYDETOR.Application.AppException ex)
+            {
+                AppMessage.ShowErrorMessage(ex.Message);
+            }
             finally
             {
                 myInSearch = false;
