@@ -306,6 +306,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                 // Plug-in script hook, called after each search with the refilled table.
                 myScriptObject.RunMethod("OnFormLoadData", new Type[] { eventArgs.GetType() }, new object[] { eventArgs });
             }
+            catch (AppException ex)
+            {
+                AppMessage.ShowErrorMessage(ex.Message);
+            }
             finally
             {
                 myInSearch = false;
