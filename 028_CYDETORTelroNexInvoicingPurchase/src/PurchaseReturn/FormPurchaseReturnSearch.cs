@@ -215,6 +215,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                     // user sees it.
                     this.myScriptObject.RunMethod("OnFormLoadData", new Type[] { e.GetType() }, new object[] { e });
                 }
+                catch (CYDETOR.Application.AppException exception)
+                {
+                    AppMessage.ShowErrorMessage(exception.Message);
+                }
                 finally
                 {
                     this.myInSearch = false;
