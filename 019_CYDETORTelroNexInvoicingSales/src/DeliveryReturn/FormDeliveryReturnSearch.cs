@@ -769,6 +769,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
             FormLoadDataEventArgs e = new FormLoadDataEventArgs(this, myDataTable);
             myScriptObject.RunMethod("OnFormLoadData", new Type[] { e.GetType() }, new object[] { e });
          }
+         catch (CYDETOR.Application.AppException ex)
+         {
+            CYDETOR.Application.AppMessage.ShowErrorMessage(ex.Message);
+         }
          finally
          {
             myInSearch = false;
