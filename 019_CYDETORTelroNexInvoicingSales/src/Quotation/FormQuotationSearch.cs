@@ -710,6 +710,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation {
                 FormLoadDataEventArgs e = new FormLoadDataEventArgs(this, this.myDataTable);
                 myScriptObject.RunMethod("OnFormLoadData", new Type[] { e.GetType() }, new object[] { e });
             }
+            catch (CYDETOR.Application.AppException aAppException) {
+                AppMessage.ShowErrorMessage(aAppException.Message);
+            }
             finally {
                 myInSearch = false;
             }
