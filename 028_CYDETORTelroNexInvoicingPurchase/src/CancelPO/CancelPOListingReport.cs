@@ -420,6 +420,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
         /// </summary>
         public object GetDocumentListingReportDataSource(long[] docKeys, CancelPOReportingCriteria criteria, CancelPOAdvanceCriteria advancedCriteria)
         {
+            if (criteria == null) criteria = new CancelPOReportingCriteria();
             DataSet ds = LoadDocumentListingReportData(docKeys, criteria);
             return PreparingDocumentListingReportDataSet(ds, docKeys, criteria, "Cancel Purchase Order Listing", advancedCriteria);
         }
