@@ -302,6 +302,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
 
         public object GetDocumentListingReportDataSource(long[] docKeys, CashPurchaseReportingCriteria criteria, CashPurchaseAdvanceCriteria advancedCriteria)
         {
+            if (criteria == null) criteria = new CashPurchaseReportingCriteria();
             DataSet dataSet = this.LoadDocumentListingReportData(docKeys, criteria);
             return this.PreparingDocumentListingReportDataSet(dataSet, docKeys, criteria, "Cash Purchase Listing", advancedCriteria);
         }
