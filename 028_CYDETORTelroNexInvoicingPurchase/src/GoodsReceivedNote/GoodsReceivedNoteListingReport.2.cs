@@ -396,6 +396,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 
         public object GetDocumentListingReportDataSource(long[] docKeys, GoodsReceivedNoteReportingCriteria criteria, GoodsReceivedNoteAdvanceCriteria advancedCriteria)
 		{
+			if (criteria == null) criteria = new GoodsReceivedNoteReportingCriteria();
 			DataSet ds = LoadDocumentListingReportData(docKeys, criteria);
             return PreparingDocumentListingReportDataSet(ds, docKeys, criteria, GoodsReceivedNoteListingReport.ListingStyleReportType, advancedCriteria);		
 		}
