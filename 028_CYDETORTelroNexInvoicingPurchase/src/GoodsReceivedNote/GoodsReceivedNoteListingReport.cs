@@ -443,6 +443,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             GoodsReceivedNoteReportingCriteria criteria,
             GoodsReceivedNoteAdvanceCriteria advancedCriteria)
         {
+            if (criteria == null) criteria = new GoodsReceivedNoteReportingCriteria();
             DataSet data = this.LoadDocumentListingReportData(docKeys, criteria);
             return PreparingDocumentListingReportDataSet(data, docKeys, criteria,
                 ListingStyleReportType,
