@@ -407,6 +407,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
 
         public object GetDocumentListingReportDataSource(long[] docKeys, PurchaseInvoiceReportingCriteria criteria, PurchaseInvoiceAdvanceCriteria advancedCriteria)
         {
+            if (criteria == null) criteria = new PurchaseInvoiceReportingCriteria();
             DataSet dsReportData = LoadDocumentListingReportData(docKeys, criteria);
 
             return PreparingDocumentListingReportDataSet(dsReportData, docKeys, criteria, ListingStyleReportType, advancedCriteria);
