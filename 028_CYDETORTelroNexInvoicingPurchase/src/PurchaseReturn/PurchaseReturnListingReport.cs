@@ -418,6 +418,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
         /// </summary>
         public object GetDocumentListingReportDataSource(long[] docKeys, PurchaseReturnReportingCriteria criteria, PurchaseReturnAdvanceCriteria advancedCriteria)
         {
+            if (criteria == null) criteria = new PurchaseReturnReportingCriteria();
             DataSet dsReportData = this.LoadDocumentListingReportData(docKeys, criteria);
             return this.PreparingDocumentListingReportDataSet(dsReportData, docKeys, criteria, ListingStyleReportType, advancedCriteria);
         }
