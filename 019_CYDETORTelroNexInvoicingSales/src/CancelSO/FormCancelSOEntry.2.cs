@@ -655,6 +655,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 				}
 				finally
 				{
+					gridControlDetail.DataSource = myCancelSO.DataViewDetail;
 					gvDetail.EndUpdate();
 				}
 			}
