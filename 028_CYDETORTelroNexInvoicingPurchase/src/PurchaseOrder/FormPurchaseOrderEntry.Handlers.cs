@@ -2831,6 +2831,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 				{ }	// Simply ignore any data format errors in the XML.
 				finally
 				{
+					gridControlDetail.DataSource = myPurchaseOrder.DataViewDetail;
 					gvDetail.EndUpdate();
 				}
 			}
