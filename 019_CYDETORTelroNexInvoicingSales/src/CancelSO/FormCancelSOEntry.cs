@@ -596,6 +596,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             //Disable Auto Save
             this.DisableAutoSave();
 
+            try
+            {
             //BeforeSave
             FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, this.myCancelSO);
             // The form's script gets BeforeSave first, then the document's own script; both
@@ -603,8 +605,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             this.myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
             this.myCancelSO.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
 
-            try
-            {
                 // An unmodified document skips validation and the database write but still reaches
                 // the print or preview step below and returns true.
                 if (myCancelSO.IsModified())
