@@ -263,11 +263,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase {
                 myCashPurchase.ConfirmSerialNumberQuantityNotMatchEvent -= new ConfirmSerialNumberQuantityNotMatchEventHandler(SerialNumber2.FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent);
             }
 
+            try {
             FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myCashPurchase);
             myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
             myCashPurchase.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
 
-            try {
                 // Only a modified document, or one with changed payment rows, goes through the tax
                 // prompts, the cash drawer and Save. An unmodified document skips straight to
                 // printing.
