@@ -256,12 +256,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
             if (myIsBeforeStartDate)
                 myGoodsReceivedNote.ConfirmSerialNumberQuantityNotMatchEvent -= new ConfirmSerialNumberQuantityNotMatchEventHandler(FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent);
 
+            try
+            {
             FormBeforeSaveEventArgs beforeSaveArgs = new FormBeforeSaveEventArgs(this, myGoodsReceivedNote);
             myScriptObject.RunMethod("BeforeSave", new Type[] { beforeSaveArgs.GetType() }, new object[] { beforeSaveArgs });
             myGoodsReceivedNote.ScriptObject.RunMethod("BeforeSave", new Type[] { beforeSaveArgs.GetType() }, new object[] { beforeSaveArgs });
 
-            try
-            {
                 // The checks and the save run only when something changed; an unchanged document
                 // still goes on to print or preview below and counts as saved.
                 if (myGoodsReceivedNote.IsModified())
