@@ -207,6 +207,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			// return and every caught exception below leaves it enabled again.
 			DisableAutoSave();
 
+            try
+			{
             FormBeforeSaveEventArgs eventArgs = new FormBeforeSaveEventArgs(this, myPurchaseOrder);
 
 			// The form script runs first and the document script second, and both get the same
@@ -214,8 +216,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			myScriptObject.RunMethod("BeforeSave", new Type[]{eventArgs.GetType()}, eventArgs);
 			myPurchaseOrder.ScriptObject.RunMethod("BeforeSave", new Type[]{eventArgs.GetType()}, eventArgs);
 
-            try
-			{
 				// An unchanged document skips validation and saving but still reaches the preview
 				// or print step below, so reprinting needs no edit.
 				if(myPurchaseOrder.IsModified())
