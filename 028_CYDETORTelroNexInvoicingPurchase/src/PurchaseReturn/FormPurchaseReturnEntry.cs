@@ -378,14 +378,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
                 myPurchaseReturn.ConfirmSerialNumberQuantityNotMatchEvent -= CYDETOR.TelroNex.SerialNumber2.FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent;
             }
 
+            try
+            {
             FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myPurchaseReturn);
             // Form-level BeforeSave scripts run before document-level ones, and both run even when
             // the document is unmodified.
             myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
             myPurchaseReturn.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
 
-            try
-            {
                 if (myPurchaseReturn.IsModified())
                 {
                     // The blank trailing row is removed first so it does not fail the field and
