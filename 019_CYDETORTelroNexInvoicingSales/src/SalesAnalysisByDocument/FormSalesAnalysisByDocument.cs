@@ -203,12 +203,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesAnalysisByDocument
 
             GetGroupSortCriteria();
 
-            // The group type is taken only from the advanced-panel level-1 combo. Any index before
+            // The group type is taken from the level-1 combo of the active panel. Any index before
             // the position of the ItemGroup entry is plain grouping, index 6 exactly is grouping
             // by date range, and every other index is grouping by date-time period.
-            if (cboedtGroupLevel1.SelectedIndex < cboedtGroupLevel1.Properties.Items.IndexOf(Localizer.GetString(SalesAnalysisByDocumentGroupBy1Option.ItemGroup)))
+            int groupLevel1Index = myFormHelper.Criteria.AdvancedOptions ? cboedtGroupLevel1.SelectedIndex : cboedtGroupLevel12.SelectedIndex;
+            if (groupLevel1Index < cboedtGroupLevel1.Properties.Items.IndexOf(Localizer.GetString(SalesAnalysisByDocumentGroupBy1Option.ItemGroup)))
                 myFormHelper.Criteria.GroupType = ReportGroupingType.Normal;
-            else if (cboedtGroupLevel1.SelectedIndex == 6)
+            else if (groupLevel1Index == 6)
                 myFormHelper.Criteria.GroupType = ReportGroupingType.GroupByDateRange;
             else
                 myFormHelper.Criteria.GroupType = ReportGroupingType.GroupByDateTimePeriod;
