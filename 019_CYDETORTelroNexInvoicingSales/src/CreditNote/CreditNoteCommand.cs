@@ -1284,9 +1284,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                                 }
                             }
                         }
-                        // If the invoice has no posted receivable row, lastDocNo and total are
-                        // left as they were. Later rows for that invoice then fall into this
-                        // branch again and are never knocked off.
+                        // If the invoice has no posted receivable row, the pending amounts are
+                        // cleared and this row is not counted.
                         DataRow refRow = GetReferDocKeyBaseDocNo(row["FromDocNo"].ToString(), newDBSetting);
                         if (refRow != null)
                         {
@@ -1294,6 +1293,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                             referDocKey = Convert.ToInt64(refRow["ReferDocKey"]);
                             outstanding = Convert.ToDecimal(refRow["Outstanding"]);
                             total = Convert.ToDecimal(row["SubTotalExTax"]) + Convert.ToDecimal(row["Tax"]);
+                        }
+                        else
+                        {
+                            total = 0;
+                            outstanding = 0;
                         }
                     }
                 }
