@@ -1005,7 +1005,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             }
 
             // The leading comma from the loop is removed.
-            strList = strList.Remove(0, 1);
+            if (strList.Length > 0)
+                strList = strList.Remove(0, 1);
+            else
+                strList = "NULL";
             strSQL = strSQL + "(" + strList + ")";
             i = 0;
 
