@@ -986,9 +986,12 @@ Where ItemCode in ";
                 }
             }
 
-            // Removes the leading comma, for example ",@0,@1" becomes "@0,@1". The detail table
-            // must hold at least one row, or this Remove throws.
-            strItemCode = strItemCode.Remove(0, 1);
+            // Removes the leading comma, for example ",@0,@1" becomes "@0,@1". With no detail
+            // rows the list is NULL, which matches no item.
+            if (strItemCode.Length > 0)
+                strItemCode = strItemCode.Remove(0, 1);
+            else
+                strItemCode = "NULL";
             cmdString = cmdString + "(" + strItemCode + ")";
             count = 0;
             SqlConnection conn = new SqlConnection(myDBSetting.ConnectionString);
