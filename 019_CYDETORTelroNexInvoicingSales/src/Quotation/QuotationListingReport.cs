@@ -417,6 +417,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 
         public object GetDocumentListingReportDataSource(long[] docKeys, QuotationReportingCriteria criteria, QuotationAdvanceCriteria advancedCriteria)
         {
+            if (criteria == null) criteria = new QuotationReportingCriteria();
             DataSet reportDataSet = LoadDocumentListingReportData(docKeys, criteria);
             // docKeys is used twice here: to load the rows and to build the grouping summary. Both
             // must describe the same documents.
