@@ -846,6 +846,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
 
         public object GetDocumentListingReportDataSource(long[] docKeys, SalesOrderReportingCriteria criteria, SalesOrderAdvanceCriteria advancedCriteria)
         {
+            if (criteria == null) criteria = new SalesOrderReportingCriteria();
             DataSet dsReportData = LoadDocumentListingReportData(docKeys, criteria);
             return PreparingDocumentListingReportDataSet(dsReportData, docKeys, criteria, ListingStyleReportType, advancedCriteria);
         }
