@@ -440,8 +440,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment {
                 if (columnSQL.EndsWith("CSGN.ParentAccNo")) {
                     // The trailing ParentAccNo column is replaced by the one from the GLMast join
                     // (alias E), which is only present in the branch without the detail table.
-                    columnSQL = columnSQL.Remove(columnSQL.Length - 15, 15);
-                    columnSQL += ", E.ParentAccNo ";
+                    columnSQL = columnSQL.Remove(columnSQL.Length - "CSGN.ParentAccNo".Length, "CSGN.ParentAccNo".Length);
+                    columnSQL += "E.ParentAccNo ";
                 }
 
                 // Criteria that refer to detail columns (alias B) need the detail join. DISTINCT
