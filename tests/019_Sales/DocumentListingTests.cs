@@ -171,6 +171,17 @@ namespace Tests.Sales
 		}
 
 		[Fact]
+		public void CustomerPriceListReopensOnTheCriteriaItSavedLast()
+		{
+			CYDETOR.Data.DBSetting book = Tests.Invoicing.InvoicingFixWindowTests.Book("r46-customer-price-list-" + Guid.NewGuid().ToString("N"), "ADMIN");
+			CustomerPriceListFormHelper helper = CustomerPriceListFormHelper.Create(book);
+			helper.Criteria.GroupBy = CustomerPriceListGroupByStringId.Area;
+			helper.SaveSetting();
+
+			Assert.Equal(CustomerPriceListGroupByStringId.Area, CustomerPriceListFormHelper.Create(book).Criteria.GroupBy);
+		}
+
+		[Fact]
 		public void DeliveryOrderListingPrintsTheTickedOrdersWhenNoRowHasFocus()
 		{
 			FormDeliveryOrderPrintListing form = (FormDeliveryOrderPrintListing)FormatterServices.GetUninitializedObject(typeof(FormDeliveryOrderPrintListing));

@@ -107,6 +107,17 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CustomerPriceList
 			// Create is the only place that sets the database setting and user authentication, so
 			// instances must come from it.
 			cp2.myUserAuthentication = UserAuthentication.GetOrCreate(dbSetting);
+			try
+			{
+				// Saved criteria are read once the database setting is known; load failures keep
+				// the defaults set by the constructor.
+				CustomerPriceListFormCriteria loadedCriteria = (CustomerPriceListFormCriteria) PersistenceUtil.LoadCriteriaData(dbSetting, "CustomerPriceListFormCriteria.setting");
+				if (loadedCriteria != null)
+					cp2.myCriteria = loadedCriteria;
+			}
+			catch (Exception)
+			{
+			}
 			return cp2;
 		}
 
