@@ -2350,7 +2350,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN
             string documentType = "PC";
 
             DataRow CNRow = ds.Tables[APCN_TABLE].Rows[0];
-            TaxTrans tTrans = new TaxTrans(dbSetting, documentType, Convert.ToInt64(CNRow[DOCKEY_COL]));
+            TaxTrans tTrans = new TaxTrans(dbSetting, documentType, Convert.ToInt64(CNRow[DOCKEY_COL, CNRow.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]));
 
             if (CNRow.RowState == DataRowState.Deleted)
                 return tTrans;
