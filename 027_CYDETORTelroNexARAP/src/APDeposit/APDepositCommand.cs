@@ -1203,7 +1203,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 			string DOCTYPE = "PS";
 
 			DataRow masterRow = ds.Tables[MasterTableName].Rows[0];
-			TaxTrans taxTrans = new TaxTrans(dbSetting, DOCTYPE, Convert.ToInt64(masterRow["DocKey"]));
+			TaxTrans taxTrans = new TaxTrans(dbSetting, DOCTYPE, Convert.ToInt64(masterRow["DocKey", masterRow.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]));
 
 			#region Delete
 			if (masterRow.RowState == DataRowState.Deleted) return taxTrans;
