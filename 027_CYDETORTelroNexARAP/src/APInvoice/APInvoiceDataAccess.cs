@@ -1301,7 +1301,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
 		public TaxTrans GetTaxTrans(DataSet ds, DBSetting dbSetting) {
 			string docType = "PB";
 			DataRow master = ds.Tables[APINVOICE_TABLE].Rows[0];
-			TaxTrans taxTrans = new TaxTrans(dbSetting, docType, Convert.ToInt64(master[DOCKEY_COL]));
+			TaxTrans taxTrans = new TaxTrans(dbSetting, docType, Convert.ToInt64(master[DOCKEY_COL, master.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]));
 			#region Not Generate TaxTrans if Deleted
 			if (master.RowState == DataRowState.Deleted) {
 				return taxTrans;
