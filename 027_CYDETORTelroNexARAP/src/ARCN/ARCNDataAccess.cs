@@ -2368,7 +2368,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
 		{
 			string docType = "RC";
 			DataRow head = ds.Tables[ARCN_TABLE].Rows[0];
-			TaxTrans taxTrans = new TaxTrans( dbSetting, docType, Convert.ToInt64( head[ DOCKEY_COL] ) );
+			TaxTrans taxTrans = new TaxTrans( dbSetting, docType, Convert.ToInt64( head[DOCKEY_COL, head.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current] ) );
 
 			if( head.RowState == DataRowState.Deleted)
 				return taxTrans; 
