@@ -1392,7 +1392,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
 
             DataRow oARDepositDataRowMaster = ds.Tables[MasterTableName].Rows[0];
 
-            TaxTrans newTaxTrans = new TaxTrans(dbSetting, depositDocTypeCode, Convert.ToInt64(oARDepositDataRowMaster["DocKey"]));
+            TaxTrans newTaxTrans = new TaxTrans(dbSetting, depositDocTypeCode, Convert.ToInt64(oARDepositDataRowMaster["DocKey", oARDepositDataRowMaster.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]));
 
             if (oARDepositDataRowMaster.RowState == DataRowState.Deleted)
                 return newTaxTrans;
@@ -1505,7 +1505,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
 
             DataRow oARDepositDataRowMaster = ds.Tables[MasterTableName].Rows[0];
 
-            TaxTrans newTaxTrans = new TaxTrans(dbSetting, refundDocTypeCode, Convert.ToInt64(oARDepositDataRowMaster["DocKey"]));
+            TaxTrans newTaxTrans = new TaxTrans(dbSetting, refundDocTypeCode, Convert.ToInt64(oARDepositDataRowMaster["DocKey", oARDepositDataRowMaster.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]));
 
             if (oARDepositDataRowMaster.RowState == DataRowState.Deleted)
                 return newTaxTrans;
