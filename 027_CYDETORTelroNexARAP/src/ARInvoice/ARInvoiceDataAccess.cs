@@ -1730,7 +1730,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
 
 			DataRow rowMain = ds.Tables[ARINVOICE_TABLE].Rows[0];
 
-			TaxTrans taxTrans = new TaxTrans(dbSetting, docOrigName, Convert.ToInt64(rowMain[DOCKEY_COL]));
+			TaxTrans taxTrans = new TaxTrans(dbSetting, docOrigName, Convert.ToInt64(rowMain[DOCKEY_COL, rowMain.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]));
 
 			if (rowMain.RowState == DataRowState.Deleted)
 				return taxTrans;
