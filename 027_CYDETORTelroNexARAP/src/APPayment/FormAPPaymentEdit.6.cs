@@ -819,9 +819,15 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 // Capture is paused during the import so that the whole paste is kept as one undo
                 // state and not one state per row change.
                 myDetailRecordUndo.PauseCapture();
-                myPayment.ImportData(data, true);
-                myDetailRecordUndo.SaveState();
-                myDetailRecordUndo.ResumeCapture();
+                try
+                {
+                    myPayment.ImportData(data, true);
+                }
+                finally
+                {
+                    myDetailRecordUndo.SaveState();
+                    myDetailRecordUndo.ResumeCapture();
+                }
             }
         }
 
@@ -833,9 +839,15 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 DataSet data = (DataSet)obj.GetData(typeof(DataSet));
 
                 myDetailRecordUndo.PauseCapture();
-                myPayment.ImportData(data, false);
-                myDetailRecordUndo.SaveState();
-                myDetailRecordUndo.ResumeCapture();
+                try
+                {
+                    myPayment.ImportData(data, false);
+                }
+                finally
+                {
+                    myDetailRecordUndo.SaveState();
+                    myDetailRecordUndo.ResumeCapture();
+                }
             }
         }
 
