@@ -652,9 +652,15 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                 myDetailRecordUndo.PauseCapture();
                 // true imports the whole document including the header; false in the paste-detail
                 // handler brings in only detail lines.
-                myRefund.ImportData(importingData, true);
-                myDetailRecordUndo.SaveState();
-                myDetailRecordUndo.ResumeCapture();
+                try
+                {
+                    myRefund.ImportData(importingData, true);
+                }
+                finally
+                {
+                    myDetailRecordUndo.SaveState();
+                    myDetailRecordUndo.ResumeCapture();
+                }
             }
         }
 
@@ -666,9 +672,15 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                 DataSet importingData = (DataSet)data.GetData(typeof(DataSet));
 
                 myDetailRecordUndo.PauseCapture();
-                myRefund.ImportData(importingData, false);
-                myDetailRecordUndo.SaveState();
-                myDetailRecordUndo.ResumeCapture();
+                try
+                {
+                    myRefund.ImportData(importingData, false);
+                }
+                finally
+                {
+                    myDetailRecordUndo.SaveState();
+                    myDetailRecordUndo.ResumeCapture();
+                }
             }
         }
 
