@@ -1060,12 +1060,12 @@ namespace CYDETOR.TelroNex.ARAP.APDN
             else if (StrEq(columnName, "DocDate") || StrEq(columnName, "DisplayTerm") || StrEq(columnName, "DocDate2"))
             {
                 DBDateTime dateCreditorGet = this.DocDate2;
-                // Due and aging dates use DocDate2 when it is set, otherwise DocDate. With an
-                // empty term, the due date is today.
+                // Due and aging dates use DocDate2 when it is set, otherwise DocDate, also with an
+                // empty term.
                 DateTime dateCreditiorUse = dateCreditorGet.HasValue ? System.Convert.ToDateTime((DateTime)this.DocDate2) : this.DocDate;
                 if (this.DisplayTerm.Length == 0)
                 {
-                    myDN["DueDate"] = DateTime.Now.Date;
+                    myDN["DueDate"] = dateCreditiorUse;
                 }
                 else
                 {
