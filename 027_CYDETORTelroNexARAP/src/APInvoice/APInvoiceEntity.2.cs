@@ -53,7 +53,7 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             get { return CYDETOR.Data.Convert.ToInt32(myRow["Seq"]); }
             set
             {
-                // The upper bound counts every row in the table, so Seq stays a dense 1-based
+                // The upper bound counts the rows not deleted, so Seq stays a dense 1-based
                 // position among the lines.
                 if (value < 1 || value > new DataView(myRow.Table).Count)
                     throw (new ArgumentOutOfRangeException("Seq"));
