@@ -44,7 +44,7 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
     
     public int Seq { get { return Convert.ToInt32(myRow["Seq"]); }
     	set { 
-    		// Valid positions are 1 to the number of rows in the table, so a line can only move
+    		// Valid positions are 1 to the number of rows not deleted, so a line can only move
     		// within the current set of lines.
     		if ((value < 1) || (value > new DataView(myRow.Table).Count)) throw new ArgumentOutOfRangeException("Seq");
     		
