@@ -65,7 +65,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 		    set
 		    {
 			    // Seq is 1-based and at most the row count. Rows that were deleted but are still
-			    // in the table count toward that limit.
+			    // in the table do not count toward that limit.
 			    if (value < 1 || value > new DataView(myRow.Table).Count)
 			    {
 				    throw new ArgumentOutOfRangeException("Seq");
