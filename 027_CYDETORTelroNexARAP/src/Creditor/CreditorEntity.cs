@@ -249,8 +249,8 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
         /// <summary>
         /// Copies fields from a supplier or customer data set into this record. Keys, audit stamps
         /// and delivery addresses are not copied, so this record keeps its own AccNo and history.
-        /// Any exception raised while copying cancels a pending edit of this record and is passed on to the caller. Rows
-        /// copied before the failure stay in place.
+        /// Any exception raised while copying cancels a pending edit of this record and is passed
+        /// on to the caller. Rows copied before the failure stay in place.
         /// </summary>
         public void ImportData(DataSet ds)
         {
