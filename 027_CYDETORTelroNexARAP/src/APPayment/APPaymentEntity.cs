@@ -739,7 +739,8 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
         /// <summary>
         /// Copies master fields, except keys, totals and system fields, then appends source lines
         /// in Seq order with fresh keys. A bank charge tax type is kept only if it is an active
-        /// purchase type. Any exception is passed on to the caller, and the import may then be partial.
+        /// purchase type. Any exception is passed on to the caller, and the import may then be
+        /// partial.
         /// </summary>
         public void ImportData(DataSet ds, bool importMaster)
         {
