@@ -582,8 +582,8 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
         /// <summary>
         /// Copies the master, except keys, numbering, totals and audit columns, then appends the
         /// source lines in Seq order with fresh keys. A bank charge tax type that is not an active
-        /// purchase type is dropped. Any exception is passed on to the caller, so an import can stop
-        /// partway and leave the rows added so far.
+        /// purchase type is dropped. Any exception is passed on to the caller, so an import can
+        /// stop partway and leave the rows added so far.
         /// </summary>
         public void ImportData(DataSet ds ,bool importMaster)
         {
