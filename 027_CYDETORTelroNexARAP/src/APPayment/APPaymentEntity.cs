@@ -1221,19 +1221,19 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
 					this.IsMerging = true;
 					try
 					{
-					decimal rate = currencyX.GetBankSellRate(this.CurrencyCode, this.DocDate);
-					if (rate > 0)
-						myPayment["ToHomeRate"] = rate;
-					if (this.CreditorCode.Length > 0)
-					{
-						string creditorCurrency = myDBSetting
-							.ExecuteScalar("SELECT CurrencyCode FROM Creditor WHERE AccNo=?", this.CreditorCode)
-							.ToString();
-						rate = currencyX.GetBankSellCurrencyToCurrency(
-							this.CurrencyCode, creditorCurrency, this.DocDate);
+						decimal rate = currencyX.GetBankSellRate(this.CurrencyCode, this.DocDate);
 						if (rate > 0)
-							myPayment["ToCreditorRate"] = rate;
-					}
+							myPayment["ToHomeRate"] = rate;
+						if (this.CreditorCode.Length > 0)
+						{
+							string creditorCurrency = myDBSetting
+								.ExecuteScalar("SELECT CurrencyCode FROM Creditor WHERE AccNo=?", this.CreditorCode)
+								.ToString();
+							rate = currencyX.GetBankSellCurrencyToCurrency(
+								this.CurrencyCode, creditorCurrency, this.DocDate);
+							if (rate > 0)
+								myPayment["ToCreditorRate"] = rate;
+						}
 					}
 					finally
 					{
