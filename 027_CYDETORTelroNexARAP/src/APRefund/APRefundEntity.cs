@@ -969,24 +969,24 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                     myIsUpdating = true;
                     try
                     {
-                    //Update toHomeRate
-                    Currency currency = Currency.Create(myDBSetting);
-                    decimal buyRate = currency.GetBankBuyRate(CurrencyCode, DocDate);
-                    if (buyRate > 0)
-                    {
-                        myRefund["ToHomeRate"] = buyRate;
-                    }
-
-                    if (CreditorCode.Length > 0)
-                    {
-                        //Update toCreditorRate
-                        string creditorCurrencyCode = myDBSetting.ExecuteScalar("SELECT CurrencyCode FROM Creditor WHERE AccNo=?", this.CreditorCode).ToString();
-                        buyRate = currency.GetBankBuyCurrencyToCurrency(CurrencyCode, creditorCurrencyCode, DocDate);
+                        //Update toHomeRate
+                        Currency currency = Currency.Create(myDBSetting);
+                        decimal buyRate = currency.GetBankBuyRate(CurrencyCode, DocDate);
                         if (buyRate > 0)
                         {
-                            myRefund["ToCreditorRate"] = buyRate;
+                            myRefund["ToHomeRate"] = buyRate;
                         }
-                    }
+
+                        if (CreditorCode.Length > 0)
+                        {
+                            //Update toCreditorRate
+                            string creditorCurrencyCode = myDBSetting.ExecuteScalar("SELECT CurrencyCode FROM Creditor WHERE AccNo=?", this.CreditorCode).ToString();
+                            buyRate = currency.GetBankBuyCurrencyToCurrency(CurrencyCode, creditorCurrencyCode, DocDate);
+                            if (buyRate > 0)
+                            {
+                                myRefund["ToCreditorRate"] = buyRate;
+                            }
+                        }
                     }
                     finally
                     {
