@@ -151,11 +151,11 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 				dsReportData.Tables.Remove(dataTableWithholdingTaxDocDtl);
 				documentReportDataSet.Tables.Add(dataTableWithholdingTaxDocDtl);
 
-            DataRelation withholdingTaxDocDetailRelation = new DataRelation("WithholdingTaxDocDetailRelation",
-    documentReportDataSet.Tables[DetailTableName].Columns["DtlKey"],
-    documentReportDataSet.Tables[WithholdingTaxDocDtlTableName].Columns["DtlKey"],
-    false);
-            documentReportDataSet.Relations.Add(withholdingTaxDocDetailRelation);
+				DataRelation withholdingTaxDocDetailRelation = new DataRelation("WithholdingTaxDocDetailRelation",
+					documentReportDataSet.Tables[DetailTableName].Columns["DtlKey"],
+					documentReportDataSet.Tables[WithholdingTaxDocDtlTableName].Columns["DtlKey"],
+					false);
+				documentReportDataSet.Relations.Add(withholdingTaxDocDetailRelation);
 			}
 			documentReportDataSet.AddDefaultTables();
 
