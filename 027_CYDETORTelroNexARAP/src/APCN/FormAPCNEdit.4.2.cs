@@ -136,7 +136,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 				// Knock-off plus refund may not exceed the net total. For example, NetTotal 100,
 				// PaidAmt 80 and RefundAmt 30 give 110, which is over the limit.
 				if (myCN.NetTotal < total + myCN.RefundAmt) {
-					// The amount may only be raised to the knock-off total when editing a note
+					// The amount may only be raised to cover the knock-off when editing a note
 					// with exactly one detail row. In knock-off mode, or with several rows, there
 					// is no single amount to grow, so the save is refused.
 					if (myFormAction == APCNFormAction.KnockOff || this.gridView1.RowCount != 1) {
