@@ -237,9 +237,9 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
 
                 dbSetting.EndTransaction();
             }
+            deposit.APDepositDataSet.Merge(ds);
             // The caller's deposit receives a number only when one was generated. Existing numbers
             // are left as they are.
-            deposit.APDepositDataSet.Merge(ds);
             if (isNewDocNo)
                 deposit.DocNo = newDocNo;
             if (isNewRefundDocNo)
