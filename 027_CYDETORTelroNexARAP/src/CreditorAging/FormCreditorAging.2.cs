@@ -102,8 +102,8 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
                     }
                 }
 
-                // Reads the detail-sorting combo of the active panel. Index 0
-                // sorts by supplier document number and any other index sorts by document date.
+                // Reads the detail-sorting combo of the active panel. Index 0 sorts by supplier
+                // document number and any other index sorts by document date.
                 if ((myCriteria.AdvancedOptions ? cbedtDetailSorting : cbedtDetailSorting2).SelectedIndex == 0) {
                     myCreditorAging.SortField = new string[] { colSupplierDocNo.FieldName };
                 } else {
