@@ -484,7 +484,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
             this.myResultDataSet.Tables[MASTERCREDITORTABLENAME].AcceptChanges();
 
             // A dropped creditor must not keep cheques in the report, so its cheque rows are
-            // removed by creditor code.
+            // removed by group creditor code.
             if (!this.IsIncludePDCheque)
             {
                 DeletePDCheque(listAccNo, PDCPAYMENTTABLENAME, "GroupCreditorCode");
