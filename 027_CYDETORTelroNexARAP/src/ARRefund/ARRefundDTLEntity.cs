@@ -52,8 +52,8 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
             get { return CYDETOR.Data.Convert.ToInt32(myRow["Seq"]); }
             set
             {
-                // The range counts every row in the table, including ones the sorted view may not
-                // show, so the upper bound can exceed the visible line count.
+                // The range counts only the rows not deleted, so the upper bound is the visible
+                // line count.
                 if (value < 1 || value > new DataView(myRow.Table).Count)
                     throw new ArgumentOutOfRangeException("Seq");
 
