@@ -51,8 +51,8 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
             get { return CYDETOR.Data.Convert.ToInt32(myRow["Seq"]); }
             set
             {
-                // Seq is 1-based and must fall within the current row count; with three rows only
-                // 1, 2 or 3 is accepted.
+                // Seq is 1-based and must fall within the count of rows not deleted; with three
+                // such rows only 1, 2 or 3 is accepted.
                 if (value < 1 || value > new DataView(myRow.Table).Count)
                     throw new ArgumentOutOfRangeException("Seq");
 
