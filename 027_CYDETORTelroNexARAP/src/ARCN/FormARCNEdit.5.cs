@@ -368,8 +368,9 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 				if (myCN.NetTotal < knockOffAmt + myCN.RefundAmt)
 				{
 					// With exactly one detail line outside apply-only mode, the user may instead
-					// raise that line to the applied total. For example, applying 350 against a
-					// net of 300 sets the line to 350.
+					// raise that line to the applied total plus the refund, and the remaining checks
+					// still run. For example, applying 350 with no refund against a net of 300 sets
+					// the line to 350.
 					if (myFormAction == ARCNFormAction.KnockOff || gridView1.RowCount != 1)
 					{
 						AppMessage.ShowMessage(this, Localizer.GetString(ARAPStringId.ShowMsg_CannotSaveKnockoffAmountMoreThanNetTotal));
