@@ -42,14 +42,11 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 // the first row per document key is kept.
                 foreach (System.Data.DataRow dr in myCN.ARCNKnockOffTable.Select("", "", DataViewRowState.OriginalRows))
                 {
-                    if (dr.RowState != DataRowState.Added)
-                    {
-                        long lDocKey = CYDETOR.Data.Convert.ToInt64(dr["KnockOffDocKey", System.Data.DataRowVersion.Original]);
+                    long lDocKey = CYDETOR.Data.Convert.ToInt64(dr["KnockOffDocKey", System.Data.DataRowVersion.Original]);
 
-                        if (!hsTable.Contains(lDocKey))
-                        {
-                            hsTable[lDocKey] = dr;
-                        }
+                    if (!hsTable.Contains(lDocKey))
+                    {
+                        hsTable[lDocKey] = dr;
                     }
                 }
 
