@@ -228,12 +228,14 @@ namespace CYDETOR.TelroNex.ARAP.ARCNAnalysis
 								// numbered them, so columnN Name labels columnN. Types past the
 								// twentieth have no name column and are left out.
 								if (mydsARCNAnalysis != null)
-								foreach (DataRow row in mydsARCNAnalysis.Tables[ARCNAnalysis.CNTYPETABLENAME].Rows)
 								{
-										if (x > 20)
-												break;
-										dr["column" + x + " Name"] = row["CNType"];
-										x++;
+										foreach (DataRow row in mydsARCNAnalysis.Tables[ARCNAnalysis.CNTYPETABLENAME].Rows)
+										{
+												if (x > 20)
+														break;
+												dr["column" + x + " Name"] = row["CNType"];
+												x++;
+										}
 								}
 								dt.Rows.Add(dr);
 						}
@@ -255,12 +257,14 @@ namespace CYDETOR.TelroNex.ARAP.ARCNAnalysis
 								// Without an inquiry mydsARCNAnalysis is null and the names stay
 								// empty.
 								if (mydsARCNAnalysis != null)
-								foreach (DataRow row in mydsARCNAnalysis.Tables[ARCNAnalysis.CNTYPETABLENAME].Rows)
 								{
-										if (x > 20)
-												break;
-										dr["column" + x + " Name"] = row["CNType"];
-										x++;
+										foreach (DataRow row in mydsARCNAnalysis.Tables[ARCNAnalysis.CNTYPETABLENAME].Rows)
+										{
+												if (x > 20)
+														break;
+												dr["column" + x + " Name"] = row["CNType"];
+												x++;
+										}
 								}
 								dt.Rows.Add(dr);
 						}
