@@ -210,12 +210,14 @@ namespace CYDETOR.TelroNex.ARAP.ARDNAnalysis
                 int i = 1;
                 // Without an inquiry the data set is null and the names stay empty.
                 if (mydsARDNAnalysis != null)
-                foreach (DataRow row1 in mydsARDNAnalysis.Tables["DNTypeTable"].Rows)
                 {
-                    if (i > 20)
-                        break;
-                    optionsRow[@"column" + i + " Name"] = row1["DNType"];
-                    i++;
+                    foreach (DataRow row1 in mydsARDNAnalysis.Tables["DNTypeTable"].Rows)
+                    {
+                        if (i > 20)
+                            break;
+                        optionsRow[@"column" + i + " Name"] = row1["DNType"];
+                        i++;
+                    }
                 }
 
                 optionsTable.Rows.Add(optionsRow);
@@ -234,12 +236,14 @@ namespace CYDETOR.TelroNex.ARAP.ARDNAnalysis
 
                 int i = 1;
                 if (mydsARDNAnalysis != null)
-                foreach (DataRow row1 in mydsARDNAnalysis.Tables["DNTypeTable"].Rows)
                 {
-                    if (i > 20)
-                        break;
-                    optionsRow[@"column" + i + " Name"] = row1["DNType"];
-                    i++;
+                    foreach (DataRow row1 in mydsARDNAnalysis.Tables["DNTypeTable"].Rows)
+                    {
+                        if (i > 20)
+                            break;
+                        optionsRow[@"column" + i + " Name"] = row1["DNType"];
+                        i++;
+                    }
                 }
                 optionsTable.Rows.Add(optionsRow);
             }
