@@ -223,8 +223,9 @@ using DataError = CYDETOR.Data.DataError;
                 TransactionControl.EnableTransactionCounter();
                 dbSetting.EndTransaction();
             }
-            // The new numbers are copied to the caller's deposit only after the commit, so a
-            // failed save leaves "<<New>>" in place for a retry.
+            // The saved copy, with the keys the postings wrote, is merged back and the new
+            // numbers are copied to the caller's deposit only after the commit, so a failed save
+            // leaves "<<New>>" in place for a retry.
             deposit.ARDepositDataSet.Merge(dataSet);
             if (isNewDocNo)
             {
