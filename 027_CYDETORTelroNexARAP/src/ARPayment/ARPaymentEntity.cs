@@ -1014,20 +1014,20 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
                     // UpdatePayment is called once after the bank rates are set.
                     IsMerging = true;
                     try {
-                    decimal rate = currency.GetBankBuyRate(CurrencyCode, DocDate);
-                    // A rate of zero or less means no rate was found, and the existing rate is
-                    // kept.
-                    if (rate > 0) {
-                        myPayment["ToHomeRate"] = rate;
-                    }
-                    if (DebtorCode.Length > 0) {
-                        string creditorCurrCode = myDBSetting.ExecuteScalar(
-                            "SELECT CurrencyCode FROM Debtor WHERE AccNo=?", DebtorCode).ToString();
-                        rate = currency.GetBankBuyCurrencyToCurrency(CurrencyCode, creditorCurrCode, DocDate);
+                        decimal rate = currency.GetBankBuyRate(CurrencyCode, DocDate);
+                        // A rate of zero or less means no rate was found, and the existing rate is
+                        // kept.
                         if (rate > 0) {
-                            myPayment["ToDebtorRate"] = rate;
+                            myPayment["ToHomeRate"] = rate;
                         }
-                    }
+                        if (DebtorCode.Length > 0) {
+                            string creditorCurrCode = myDBSetting.ExecuteScalar(
+                                "SELECT CurrencyCode FROM Debtor WHERE AccNo=?", DebtorCode).ToString();
+                            rate = currency.GetBankBuyCurrencyToCurrency(CurrencyCode, creditorCurrCode, DocDate);
+                            if (rate > 0) {
+                                myPayment["ToDebtorRate"] = rate;
+                            }
+                        }
                     }
                     finally {
                         IsMerging = false;
