@@ -582,11 +582,9 @@ namespace CYDETOR.TelroNex.ARAP.Debtor {
                             // built here, then its Type is set to 0 so the whole-criteria build
                             // below does not emit it against Debtor. Type is restored afterwards,
                             // so the caller's criteria object is left as passed.
-                            if (addrSearch.Prefix == "c" && addrSearch.Type != 0) {
-                                branchExpr = addrSearch.BuildSQL(sqlCmd);
-                                branchTextSearchType = addrSearch.Type;
-                                addrSearch.Type = 0;
-                            }
+                            branchExpr = addrSearch.BuildSQL(sqlCmd);
+                            branchTextSearchType = addrSearch.Type;
+                            addrSearch.Type = 0;
                         }
                     }
 
@@ -713,11 +711,9 @@ namespace CYDETOR.TelroNex.ARAP.Debtor {
                             // Same branch-search handling as in LoadDebtorData: the "c" text
                             // search is built separately and temporarily disabled for the main
                             // criteria.
-                            if (addrSearch.Prefix == "c" && addrSearch.Type != 0) {
-                                branchExpr = addrSearch.BuildSQL(sqlCmd);
-                                branchTextSearchType = addrSearch.Type;
-                                addrSearch.Type = 0;
-                            }
+                            branchExpr = addrSearch.BuildSQL(sqlCmd);
+                            branchTextSearchType = addrSearch.Type;
+                            addrSearch.Type = 0;
                         }
                     }
 
