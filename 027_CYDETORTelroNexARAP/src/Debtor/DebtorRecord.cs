@@ -340,7 +340,7 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         {
             get { return CYDETOR.Data.Convert.ToDBDecimal(myRow["DiscountPercent"]); }
             // Rounded to percent precision, which can differ from currency precision.
-            set { myRow["DiscountPercent"] = Data.Convert.ToDBObject(myDecimalSetting.RoundToPercentDBDecimal(value)); }
+            set { myRow["DiscountPercent"] = CYDETOR.Data.Convert.ToDBObject(myDecimalSetting.RoundToPercentDBDecimal(value)); }
         }
         public DBString DetailDiscount
         {
