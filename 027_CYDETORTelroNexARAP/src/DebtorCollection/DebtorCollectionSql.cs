@@ -391,8 +391,9 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
                 this.CancelledClause();
             // With the sales filter on, two more branches add payments whose debtor's agent fails
             // the user's agent list. They are kept when they knocked off an invoice (first branch)
-            // or a debit note (second branch) whose own agent passes the filter. The filter is
-            // applied on D.SalesAgent through wherestr1.
+            // or, with no such invoice, a debit note (second branch) whose own agent passes the
+            // filter. Both test this with EXISTS, so a payment line is not repeated per knock-off.
+            // The filter is applied on D.SalesAgent through wherestr1.
             if (UserAuthentication.GetOrCreate(this.myDBSetting).FilterAgent.EnableSalesFilter)
             {
                 // This WHERE text is built against D, the knocked-off document, not against
