@@ -400,8 +400,8 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
         /// <summary>
         /// Group company rows are dropped whenever group companies are hidden. Other rows are
         /// dropped only when their Outstanding total is zero and no transaction row is left under
-        /// them. The tables were committed before this
-        /// runs, so Delete only marks rows and the index loop does not skip any.
+        /// them. The tables were committed before this runs, so Delete only marks rows and the
+        /// index loop does not skip any.
         /// </summary>
         private void DeleteZeroBalanceDebtor()
         {
