@@ -1251,8 +1251,9 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
 #if SECOND_COPY // second copy of FormDebtorAging.barbtnViewSourceDoc_ItemClick, built from FormDebtorAging.4.cs (the piece the designer wires)
         private void barbtnViewSourceDoc_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            // The focused document is read first, then the PD cheque table is loaded, so the
-            // grid holds a PDChequeDataTable for the cast below.
+            // The focused document is read first; ToString requires gvMaster to have a focused
+            // row with a DocType value. The PD cheque table is then loaded, so the grid holds a
+            // PDChequeDataTable for the cast below.
             string focusedDocType = this.gvMaster.GetFocusedRowCellValue("DocType").ToString();
             string focusedDocNo = Convert.ToString(this.gvMaster.GetFocusedRowCellValue("DocNo"));
             this.LoadDebtorPDCheckPayment();
@@ -1265,9 +1266,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
             this.tabResult.Tooltip = "PDC";
             this.tabControl1.SelectedTabPage = tabResult;
 
-            // ToString requires gvMaster to have a focused row with a DocType value. Invoices are
-            // matched on DocNo3; credit and debit notes are matched on KnockOffDocNo3, which is
-            // then shown. Other types leave the cheque focus unchanged.
+            // Invoices are matched on DocNo3; credit and debit notes are matched on
+            // KnockOffDocNo3, which is then shown. Other types leave the cheque focus unchanged.
             switch (focusedDocType)
             {
                 case "IV":
@@ -1417,8 +1417,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
 #endif
 
         /// <summary>
-        /// Reads gvMaster's raw DocType value, and passes the resulting name
-        /// to DoProgram without the name check the double-click handler applies.
+        /// Reads gvMaster's raw DocType value and passes the resulting name to DoProgram without
+        /// the name check the double-click handler applies.
         /// </summary>
         private void repositoryItemButtonEdit_ContactInfo_Click(object sender, EventArgs e)
         {
