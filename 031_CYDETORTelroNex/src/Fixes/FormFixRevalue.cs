@@ -60,7 +60,8 @@ namespace CYDETOR.TelroNex.Fixes
             }
 
             // This method runs on the worker thread, and the controls belong to the UI thread, so
-            // they are reset through Invoke.
+            // they are reset through Invoke. A form closed meanwhile has nothing left to reset, so
+            // the errors from its gone handle are ignored.
             try
             {
                 if (!this.IsDisposed)
