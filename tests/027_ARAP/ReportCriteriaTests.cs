@@ -226,6 +226,7 @@ namespace Tests.ARAP
 			typeof(OutstandingARInvoice).GetField("IsIncludePDCheque", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(report, true);
 			typeof(OutstandingARInvoice).GetMethod("DeleteZeroBalanceDebtor", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(report, null);
 			Assert.Equal(1, master.Rows.Count);
+			// The report's relation is built as well: it throws if a listed document lost its debtor.
 			ds.Relations.Add("MasterMainRelation", master.Columns["AccNo"], main.Columns["GroupDebtorCode"]);
 		}
 	}
