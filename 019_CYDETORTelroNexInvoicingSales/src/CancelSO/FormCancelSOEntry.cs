@@ -598,12 +598,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 
             try
             {
-            //BeforeSave
-            FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, this.myCancelSO);
-            // The form's script gets BeforeSave first, then the document's own script; both
-            // receive the same event args.
-            this.myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
-            this.myCancelSO.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+                //BeforeSave
+                FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, this.myCancelSO);
+                // The form's script gets BeforeSave first, then the document's own script; both
+                // receive the same event args.
+                this.myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+                this.myCancelSO.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
 
                 // An unmodified document skips validation and the database write but still reaches
                 // the print or preview step below and returns true.
