@@ -140,9 +140,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 			DisableAutoSave();
 			try
 			{
-            FormBeforeSaveEventArgs formBeforeSaveEventArgs = new FormBeforeSaveEventArgs(this, myCancelPO);
-            myScriptObject.RunMethod("BeforeSave", new Type[] { formBeforeSaveEventArgs.GetType() }, new object[] { formBeforeSaveEventArgs });
-            myCancelPO.ScriptObject.RunMethod("BeforeSave", new Type[] { formBeforeSaveEventArgs.GetType() }, new object[] { formBeforeSaveEventArgs });
+				FormBeforeSaveEventArgs formBeforeSaveEventArgs = new FormBeforeSaveEventArgs(this, myCancelPO);
+				myScriptObject.RunMethod("BeforeSave", new Type[] { formBeforeSaveEventArgs.GetType() }, new object[] { formBeforeSaveEventArgs });
+				myCancelPO.ScriptObject.RunMethod("BeforeSave", new Type[] { formBeforeSaveEventArgs.GetType() }, new object[] { formBeforeSaveEventArgs });
 				// An unmodified document skips validation and the database save but can still be
 				// previewed or printed.
 				if (myCancelPO.IsModified())
