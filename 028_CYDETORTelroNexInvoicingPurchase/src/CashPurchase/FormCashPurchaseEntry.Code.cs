@@ -264,9 +264,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase {
             }
 
             try {
-            FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myCashPurchase);
-            myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
-            myCashPurchase.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+                FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myCashPurchase);
+                myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+                myCashPurchase.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
 
                 // Only a modified document, or one with changed payment rows, goes through the tax
                 // prompts, the cash drawer and Save. An unmodified document skips straight to
