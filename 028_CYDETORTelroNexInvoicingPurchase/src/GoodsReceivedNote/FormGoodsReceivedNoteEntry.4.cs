@@ -258,9 +258,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
 
             try
             {
-            FormBeforeSaveEventArgs beforeSaveArgs = new FormBeforeSaveEventArgs(this, myGoodsReceivedNote);
-            myScriptObject.RunMethod("BeforeSave", new Type[] { beforeSaveArgs.GetType() }, new object[] { beforeSaveArgs });
-            myGoodsReceivedNote.ScriptObject.RunMethod("BeforeSave", new Type[] { beforeSaveArgs.GetType() }, new object[] { beforeSaveArgs });
+                FormBeforeSaveEventArgs beforeSaveArgs = new FormBeforeSaveEventArgs(this, myGoodsReceivedNote);
+                myScriptObject.RunMethod("BeforeSave", new Type[] { beforeSaveArgs.GetType() }, new object[] { beforeSaveArgs });
+                myGoodsReceivedNote.ScriptObject.RunMethod("BeforeSave", new Type[] { beforeSaveArgs.GetType() }, new object[] { beforeSaveArgs });
 
                 // The checks and the save run only when something changed; an unchanged document
                 // still goes on to print or preview below and counts as saved.
