@@ -380,11 +380,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 
             try
             {
-            FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myPurchaseReturn);
-            // Form-level BeforeSave scripts run before document-level ones, and both run even when
-            // the document is unmodified.
-            myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
-            myPurchaseReturn.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+                FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myPurchaseReturn);
+                // Form-level BeforeSave scripts run before document-level ones, and both run even
+                // when the document is unmodified.
+                myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+                myPurchaseReturn.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
 
                 if (myPurchaseReturn.IsModified())
                 {
