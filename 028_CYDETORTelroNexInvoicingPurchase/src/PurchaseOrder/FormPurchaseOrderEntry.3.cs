@@ -209,12 +209,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 
             try
 			{
-            FormBeforeSaveEventArgs eventArgs = new FormBeforeSaveEventArgs(this, myPurchaseOrder);
+				FormBeforeSaveEventArgs eventArgs = new FormBeforeSaveEventArgs(this, myPurchaseOrder);
 
-			// The form script runs first and the document script second, and both get the same
-			// event arguments, so the document script sees whatever the form script changed.
-			myScriptObject.RunMethod("BeforeSave", new Type[]{eventArgs.GetType()}, eventArgs);
-			myPurchaseOrder.ScriptObject.RunMethod("BeforeSave", new Type[]{eventArgs.GetType()}, eventArgs);
+				// The form script runs first and the document script second, and both get the same
+				// event arguments, so the document script sees whatever the form script changed.
+				myScriptObject.RunMethod("BeforeSave", new Type[]{eventArgs.GetType()}, eventArgs);
+				myPurchaseOrder.ScriptObject.RunMethod("BeforeSave", new Type[]{eventArgs.GetType()}, eventArgs);
 
 				// An unchanged document skips validation and saving but still reaches the preview
 				// or print step below, so reprinting needs no edit.
