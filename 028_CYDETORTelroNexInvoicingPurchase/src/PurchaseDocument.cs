@@ -1297,13 +1297,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
 				// keep their old charges, so there is no division by zero.
 				if (totalVolume > 0)
 				{
-					// volume is reset for each line, so a line with no ItemUOM match gets no
+					// volume starts at 0 for each line, so a line with no ItemUOM match gets no
 					// share, as it is not counted in the total volume.
-					decimal volume = 0;
 					for (int i = 0; i < detailRows.Length; i++)
 					{
 						DataRow detailRow = detailRows[i];
-						volume = 0;
+						decimal volume = 0;
                         keys[0] = detailRow["ItemCode"];
                         keys[1] = detailRow["UOM"];
 
@@ -1363,13 +1362,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
 				}
 				if (totalWeight > 0)
 				{
-					// weight is reset for each line, so a line with no ItemUOM match gets no
+					// weight starts at 0 for each line, so a line with no ItemUOM match gets no
 					// share, as in the volume branch.
-					decimal weight = 0;
 					for (int i = 0; i < detailRows.Length; i++)
 					{
 						DataRow detailRow = detailRows[i];
-						weight = 0;
+						decimal weight = 0;
                         keys[0] = detailRow["ItemCode"];
                         keys[1] = detailRow["UOM"];
 
@@ -1550,11 +1548,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
                 }
                 if (totalVolume > 0)
                 {
-                    decimal volume = 0;
                     for (int i = 0; i < detailRows.Length; i++)
                     {
                         DataRow detailRow = detailRows[i];
-                        volume = 0;
+                        decimal volume = 0;
                         keys[0] = detailRow["ItemCode"];
                         keys[1] = detailRow["UOM"];
 
@@ -1612,11 +1609,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
                 }
                 if (totalWeight > 0)
                 {
-                    decimal weight = 0;
                     for (int i = 0; i < detailRows.Length; i++)
                     {
                         DataRow detailRow = detailRows[i];
-                        weight = 0;
+                        decimal weight = 0;
                         keys[0] = detailRow["ItemCode"];
                         keys[1] = detailRow["UOM"];
 
