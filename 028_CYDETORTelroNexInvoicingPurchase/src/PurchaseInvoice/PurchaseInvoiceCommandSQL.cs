@@ -1119,7 +1119,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 }
             }
 
-            // The leading comma from the loop is removed.
+            // The leading comma from the loop is removed. With no detail rows the list is NULL,
+            // which matches no item.
             if (strList.Length > 0)
                 strList = strList.Remove(0, 1);
             else
