@@ -414,9 +414,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
         }
 
         /// <summary>
-        /// LoadDocumentListingReportData adds SortID and GroupID only when criteria is not null. A
-        /// null criteria therefore leaves Master without GroupID, which the GroupID relation in
-        /// PreparingDocumentListingReportDataSet depends on.
+        /// LoadDocumentListingReportData adds SortID and GroupID only when criteria is not null,
+        /// and the GroupID relation in PreparingDocumentListingReportDataSet depends on GroupID,
+        /// so a null criteria is replaced with defaults before loading.
         /// </summary>
         public object GetDocumentListingReportDataSource(long[] docKeys, CancelPOReportingCriteria criteria, CancelPOAdvanceCriteria advancedCriteria)
         {
