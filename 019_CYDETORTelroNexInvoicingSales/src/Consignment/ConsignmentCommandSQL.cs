@@ -440,7 +440,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment {
                 if (columnSQL.EndsWith("CSGN.ParentAccNo")) {
                     // The trailing ParentAccNo column is replaced by the one from the GLMast join
                     // (alias E), which is only present in the branch without the detail table.
-                    columnSQL = columnSQL.Remove(columnSQL.Length - "CSGN.ParentAccNo".Length, "CSGN.ParentAccNo".Length);
+                    columnSQL = columnSQL.Remove(columnSQL.Length - "CSGN.ParentAccNo".Length);
                     columnSQL += "E.ParentAccNo ";
                 }
 
