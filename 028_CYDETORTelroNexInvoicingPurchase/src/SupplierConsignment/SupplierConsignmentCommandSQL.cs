@@ -436,7 +436,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierConsignment {
                 if (columnSQL.EndsWith("SupplierCSGN.ParentAccNo")) {
                     // The trailing ParentAccNo column is replaced by the one from the GLMast join
                     // (alias E), which is only present in the branch without the detail table.
-                    columnSQL = columnSQL.Remove(columnSQL.Length - "SupplierCSGN.ParentAccNo".Length, "SupplierCSGN.ParentAccNo".Length);
+                    columnSQL = columnSQL.Remove(columnSQL.Length - "SupplierCSGN.ParentAccNo".Length);
                     columnSQL += "E.ParentAccNo ";
                 }
 
