@@ -565,7 +565,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 				{
 					for (int i = 0; i < criteria.Count; i++)
 					{
-						if (criteria[i] is TextSearch)
+						if (criteria[i] is TextSearch && ((TextSearch)criteria[i]).Prefix == "c")
 						{
                             branchSearch = (TextSearch)criteria[i];
 							if (branchSearch.Prefix == "c" && branchSearch.Type != SearchFilter.TextSearchType.None)
