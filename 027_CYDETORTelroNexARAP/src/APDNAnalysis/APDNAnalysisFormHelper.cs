@@ -377,12 +377,14 @@ namespace CYDETOR.TelroNex.ARAP.APDNAnalysis
                 // Without an inquiry the names stay empty; type rows past the twentieth have no
                 // name column and are left out.
                 if (this.mydsAPDNAnalysis != null)
-                foreach (DataRow row in this.mydsAPDNAnalysis.Tables[APDNAnalysis.DNTYPETABLENAME].Rows)
                 {
-                    if (tCount > 20)
-                        break;
-                    dr["column" + tCount + " Name"] = row["DNType"];
-                    tCount++;
+                    foreach (DataRow row in this.mydsAPDNAnalysis.Tables[APDNAnalysis.DNTYPETABLENAME].Rows)
+                    {
+                        if (tCount > 20)
+                            break;
+                        dr["column" + tCount + " Name"] = row["DNType"];
+                        tCount++;
+                    }
                 }
 
                 dt.Rows.Add(dr);
@@ -405,12 +407,14 @@ namespace CYDETOR.TelroNex.ARAP.APDNAnalysis
 
                 int tCount = 1;
                 if (this.mydsAPDNAnalysis != null)
-                foreach (DataRow row in this.mydsAPDNAnalysis.Tables[APDNAnalysis.DNTYPETABLENAME].Rows)
                 {
-                    if (tCount > 20)
-                        break;
-                    dr["column" + tCount + " Name"] = row["DNType"];
-                    tCount++;
+                    foreach (DataRow row in this.mydsAPDNAnalysis.Tables[APDNAnalysis.DNTYPETABLENAME].Rows)
+                    {
+                        if (tCount > 20)
+                            break;
+                        dr["column" + tCount + " Name"] = row["DNType"];
+                        tCount++;
+                    }
                 }
                 dt.Rows.Add(dr);
             }
