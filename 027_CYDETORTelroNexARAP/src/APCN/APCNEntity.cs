@@ -685,10 +685,6 @@ namespace CYDETOR.TelroNex.ARAP.APCN
 
                     #endregion CNDTL
                 }
-                catch (Exception)
-                {
-                    throw;
-                }
                 finally
                 {
                     EnableApplyCapitalGoodsTaxCode();
