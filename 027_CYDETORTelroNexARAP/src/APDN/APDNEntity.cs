@@ -510,10 +510,6 @@ namespace CYDETOR.TelroNex.ARAP.APDN
                         }
                     }
                 }
-                catch (Exception)
-                {
-                    throw;
-                }
                 finally
                 {
                     EnableApplyCapitalGoodsTaxCode();
