@@ -670,10 +670,6 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
                         }
                     }
                 }
-                catch (Exception)
-                {
-                    throw;
-                }
                 finally
                 {
                     EnableApplyCapitalGoodsTaxCode();
