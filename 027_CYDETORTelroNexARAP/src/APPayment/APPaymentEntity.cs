@@ -746,88 +746,81 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
         {
             if (CanImport(ds))
             {
-                try
+                if (importMaster)
                 {
-                    if (importMaster)
+                    string[] excludeFields = {
+											  "DocKey", "GLTrxID", "DocNo", "DocDate",
+											  "PaymentAmt", "LocalPaymentAmt", "KnockOffAmt",
+											  "LocalUnappliedAmount", "RefundAmt", "CBKey",
+											  "Cancelled", "LastModified", "LastModifiedUserID",
+											  "CreatedTimeStamp", "CreatedUserID", "SourceType",
+											  "SourceKey", "RevalueRate", "TotalRevalueGainLoss",
+												"HandOverDate", "ReferCNDocKey", "ReferCNDocDate", "ReferCNDocNo", "ReferCNReason",
+												"ReferISJEDocKey", "ReferISJEDocNo", "ReferISJEIsNonTaxableSupply"
+										   };
+
+                    DataTable srcTable = ds.Tables["APPayment"];
+                    if (srcTable != null)
                     {
-                        string[] excludeFields = {
-												  "DocKey", "GLTrxID", "DocNo", "DocDate",
-												  "PaymentAmt", "LocalPaymentAmt", "KnockOffAmt",
-												  "LocalUnappliedAmount", "RefundAmt", "CBKey",
-												  "Cancelled", "LastModified", "LastModifiedUserID",
-												  "CreatedTimeStamp", "CreatedUserID", "SourceType",
-												  "SourceKey", "RevalueRate", "TotalRevalueGainLoss",
-													"HandOverDate", "ReferCNDocKey", "ReferCNDocDate", "ReferCNDocNo", "ReferCNReason",
-													"ReferISJEDocKey", "ReferISJEDocNo", "ReferISJEIsNonTaxableSupply"
-											   };
-
-                        DataTable srcTable = ds.Tables["APPayment"];
-                        if (srcTable != null)
+                        DataRow srcRow = srcTable.Rows[0];
+                        myPayment.BeginEdit();
+                        foreach (DataColumn col in srcTable.Columns)
                         {
-                            DataRow srcRow = srcTable.Rows[0];
-                            myPayment.BeginEdit();
-                            foreach (DataColumn col in srcTable.Columns)
+                            if (this.APPaymentTable.Columns.Contains(col.ColumnName)
+                                && !this.IsExclude(col.ColumnName, excludeFields))
                             {
-                                if (this.APPaymentTable.Columns.Contains(col.ColumnName)
-                                    && !this.IsExclude(col.ColumnName, excludeFields))
-                                {
-                                    myPayment[col.ColumnName] = srcRow[col.ColumnName];
-                                }
+                                myPayment[col.ColumnName] = srcRow[col.ColumnName];
                             }
-                            myPayment.EndEdit();
                         }
-                    }
-
-                    if (ds.Tables.Contains("APPaymentDTL"))
-                    {
-                        DataTable taxTypeTable = this.GetActiveBankChargeTaxTypeTable();
-
-                        DataView dv = new DataView(ds.Tables["APPaymentDTL"], "", "Seq", DataViewRowState.CurrentRows);
-                        string[] excludeFields = {
-												  "DtlKey", "DocKey", "Seq", "CreditorPaymentAmt",
-												  "BankChargeDtlKey",
-												  "LocalPaymentAmt", "BankChargeTax", "BankChargeTaxRate",
-												  "WithholdingTax"
-											  };
-                        foreach (DataRowView sourceRowDTL in dv)
-                        {
-                            DataRow rowDTL = myAPPaymentDTL.NewRow();
-                            rowDTL["DtlKey"] = DBRegistry.Create(myDBSetting).IncOne(new GlobalUniqueKey());
-                            rowDTL["DocKey"] = this.DocKey;
-                            rowDTL["Seq"] = this.GetLastDetailSeq() + 1;
-                            rowDTL["PaymentMethod"] = "";
-                            rowDTL["ToBankRate"] = 1;
-                            rowDTL["FloatDay"] = 0;
-                            rowDTL["BankCharge"] = 0;
-                            rowDTL["PaymentAmt"] = 0;
-                            rowDTL["WithholdingTax"] = 0;
-                            rowDTL["CreditorPaymentAmt"] = 0;
-                            rowDTL["IsRCHQ"] = Convert.BooleanToText(false);
-                            rowDTL["LocalPaymentAmt"] = 0;
-                            myAPPaymentDTL.Rows.Add(rowDTL);
-                            rowDTL.BeginEdit();
-                            foreach (DataColumn col in ds.Tables["APPaymentDTL"].Columns)
-                            {
-                                if (myAPPaymentDTL.Columns.Contains(col.ColumnName)
-                                    && !this.IsExclude(col.ColumnName, excludeFields))
-                                {
-                                    if (String.Compare(col.ColumnName, "BankChargeTaxType", true) == 0)
-                                    {
-                                        DataRow taxTypeRow = taxTypeTable.Rows.Find(sourceRowDTL[col.ColumnName]);
-                                        if (taxTypeRow != null)
-                                            rowDTL[col.ColumnName] = taxTypeRow["TaxType"];
-                                    }
-                                    else
-                                        rowDTL[col.ColumnName] = sourceRowDTL[col.ColumnName];
-                                }
-                            }
-                            rowDTL.EndEdit();
-                        }
+                        myPayment.EndEdit();
                     }
                 }
-                catch (Exception)
+
+                if (ds.Tables.Contains("APPaymentDTL"))
                 {
-                    throw;
+                    DataTable taxTypeTable = this.GetActiveBankChargeTaxTypeTable();
+
+                    DataView dv = new DataView(ds.Tables["APPaymentDTL"], "", "Seq", DataViewRowState.CurrentRows);
+                    string[] excludeFields = {
+											  "DtlKey", "DocKey", "Seq", "CreditorPaymentAmt",
+											  "BankChargeDtlKey",
+											  "LocalPaymentAmt", "BankChargeTax", "BankChargeTaxRate",
+											  "WithholdingTax"
+										  };
+                    foreach (DataRowView sourceRowDTL in dv)
+                    {
+                        DataRow rowDTL = myAPPaymentDTL.NewRow();
+                        rowDTL["DtlKey"] = DBRegistry.Create(myDBSetting).IncOne(new GlobalUniqueKey());
+                        rowDTL["DocKey"] = this.DocKey;
+                        rowDTL["Seq"] = this.GetLastDetailSeq() + 1;
+                        rowDTL["PaymentMethod"] = "";
+                        rowDTL["ToBankRate"] = 1;
+                        rowDTL["FloatDay"] = 0;
+                        rowDTL["BankCharge"] = 0;
+                        rowDTL["PaymentAmt"] = 0;
+                        rowDTL["WithholdingTax"] = 0;
+                        rowDTL["CreditorPaymentAmt"] = 0;
+                        rowDTL["IsRCHQ"] = Convert.BooleanToText(false);
+                        rowDTL["LocalPaymentAmt"] = 0;
+                        myAPPaymentDTL.Rows.Add(rowDTL);
+                        rowDTL.BeginEdit();
+                        foreach (DataColumn col in ds.Tables["APPaymentDTL"].Columns)
+                        {
+                            if (myAPPaymentDTL.Columns.Contains(col.ColumnName)
+                                && !this.IsExclude(col.ColumnName, excludeFields))
+                            {
+                                if (String.Compare(col.ColumnName, "BankChargeTaxType", true) == 0)
+                                {
+                                    DataRow taxTypeRow = taxTypeTable.Rows.Find(sourceRowDTL[col.ColumnName]);
+                                    if (taxTypeRow != null)
+                                        rowDTL[col.ColumnName] = taxTypeRow["TaxType"];
+                                }
+                                else
+                                    rowDTL[col.ColumnName] = sourceRowDTL[col.ColumnName];
+                            }
+                        }
+                        rowDTL.EndEdit();
+                    }
                 }
             }
         }
