@@ -589,77 +589,73 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
         {
             if (CanImport(ds))
             {
-                try
+                if (importMaster)
                 {
-                    if (importMaster)
+                    string[] excludeColumns = new string[] { "DocKey", "GLTrxID", "DocNo", "DocDate", "PaymentAmt", "LocalPaymentAmt", "KnockOffAmt", "CBKey", 
+                                       "Cancelled", "LastModified", "LastModifiedUserID", "CreatedTimeStamp", "CreatedUserID", "SourceType", "SourceKey",
+                                       "RevalueRate", "HandOverDate" };
+                    DataTable dt = ds.Tables["APRefund"];
+                    if (dt != null)
                     {
-                        string[] excludeColumns = new string[] { "DocKey", "GLTrxID", "DocNo", "DocDate", "PaymentAmt", "LocalPaymentAmt", "KnockOffAmt", "CBKey", 
-                                           "Cancelled", "LastModified", "LastModifiedUserID", "CreatedTimeStamp", "CreatedUserID", "SourceType", "SourceKey",
-                                           "RevalueRate", "HandOverDate" };
-                        DataTable dt = ds.Tables["APRefund"];
-                        if (dt != null)
+                        DataRow sourceDr = dt.Rows[0];
+                        myRefund.BeginEdit();
+                        foreach (DataColumn dc in dt.Columns)
                         {
-                            DataRow sourceDr = dt.Rows[0];
-                            myRefund.BeginEdit();
-                            foreach (DataColumn dc in dt.Columns)
+                            if (APRefundTable.Columns.Contains(dc.ColumnName) && (!IsExclude(dc.ColumnName, excludeColumns)))
                             {
-                                if (APRefundTable.Columns.Contains(dc.ColumnName) && (!IsExclude(dc.ColumnName, excludeColumns)))
-                                {
-                                    myRefund[dc.ColumnName] = sourceDr[dc.ColumnName];
-                                }
+                                myRefund[dc.ColumnName] = sourceDr[dc.ColumnName];
                             }
-                            myRefund.EndEdit();
                         }
-                    }
-                    if (ds.Tables.Contains("APRefundDTL"))
-                    {
-                        DataTable dtBankChargeTaxType = GetActiveBankChargeTaxTypeTable();
-                        DataView viewSource = new DataView(ds.Tables["APRefundDTL"], "", "Seq", DataViewRowState.CurrentRows);
-                        string[] excludeColumns = new string[] { "DtlKey", "DocKey", "Seq", "CreditorPaymentAmt", "BankChargeDtlKey", "LocalPaymentAmt",
-                        "BankChargeTax","BankChargeTaxRate", "WithholdingTax"};
-                        foreach (DataRowView drvSource in viewSource)
-                        {
-                            DataRow drDetail = myAPRefundDTL.NewRow();
-                            drDetail["DtlKey"] = CYDETOR.Data.DBRegistry.Create(myDBSetting).IncOne(new GlobalUniqueKey());
-                            drDetail["DocKey"] = this.DocKey;
-                            drDetail["Seq"] = GetLastDetailSeq() + 1;
-                            drDetail["PaymentMethod"] = "";
-                            drDetail["ToBankRate"] = 1;
-                            drDetail["FloatDay"] = 0;
-                            drDetail["BankCharge"] = 0;
-                            drDetail["PaymentAmt"] = 0;
-                            drDetail["WithholdingTax"] = 0;
-                            drDetail["CreditorPaymentAmt"] = 0;
-                            drDetail["IsRCHQ"] = CYDETOR.Data.Convert.BooleanToText(false);
-                            drDetail["LocalPaymentAmt"] = 0;
-
-                            myAPRefundDTL.Rows.Add(drDetail);
-                            // The row is added before BeginEdit. The defaults are in place when
-                            // OnNewDetail fires, and the copied values are committed in one edit.
-                            drDetail.BeginEdit();
-                            foreach (DataColumn dc in ds.Tables["APRefundDTL"].Columns)
-                            {
-                                if (myAPRefundDTL.Columns.Contains(dc.ColumnName) && (!IsExclude(dc.ColumnName, excludeColumns)))
-                                {
-                                    if (String.Compare(dc.ColumnName, "BankChargeTaxType", true) == 0)
-                                    {
-                                        DataRow dr = dtBankChargeTaxType.Rows.Find(drvSource[dc.ColumnName]);
-                                        if (dr != null)
-                                        {
-                                            drDetail[dc.ColumnName] = dr["TaxType"];
-                                        }
-                                    }
-                                    else
-                                    {
-                                        drDetail[dc.ColumnName] = drvSource[dc.ColumnName];
-                                    }
-                                }
-                            }
-                            drDetail.EndEdit();
-                        }
+                        myRefund.EndEdit();
                     }
                 }
-                catch (Exception) { throw; }
+                if (ds.Tables.Contains("APRefundDTL"))
+                {
+                    DataTable dtBankChargeTaxType = GetActiveBankChargeTaxTypeTable();
+                    DataView viewSource = new DataView(ds.Tables["APRefundDTL"], "", "Seq", DataViewRowState.CurrentRows);
+                    string[] excludeColumns = new string[] { "DtlKey", "DocKey", "Seq", "CreditorPaymentAmt", "BankChargeDtlKey", "LocalPaymentAmt",
+                    "BankChargeTax","BankChargeTaxRate", "WithholdingTax"};
+                    foreach (DataRowView drvSource in viewSource)
+                    {
+                        DataRow drDetail = myAPRefundDTL.NewRow();
+                        drDetail["DtlKey"] = CYDETOR.Data.DBRegistry.Create(myDBSetting).IncOne(new GlobalUniqueKey());
+                        drDetail["DocKey"] = this.DocKey;
+                        drDetail["Seq"] = GetLastDetailSeq() + 1;
+                        drDetail["PaymentMethod"] = "";
+                        drDetail["ToBankRate"] = 1;
+                        drDetail["FloatDay"] = 0;
+                        drDetail["BankCharge"] = 0;
+                        drDetail["PaymentAmt"] = 0;
+                        drDetail["WithholdingTax"] = 0;
+                        drDetail["CreditorPaymentAmt"] = 0;
+                        drDetail["IsRCHQ"] = CYDETOR.Data.Convert.BooleanToText(false);
+                        drDetail["LocalPaymentAmt"] = 0;
+
+                        myAPRefundDTL.Rows.Add(drDetail);
+                        // The row is added before BeginEdit. The defaults are in place when
+                        // OnNewDetail fires, and the copied values are committed in one edit.
+                        drDetail.BeginEdit();
+                        foreach (DataColumn dc in ds.Tables["APRefundDTL"].Columns)
+                        {
+                            if (myAPRefundDTL.Columns.Contains(dc.ColumnName) && (!IsExclude(dc.ColumnName, excludeColumns)))
+                            {
+                                if (String.Compare(dc.ColumnName, "BankChargeTaxType", true) == 0)
+                                {
+                                    DataRow dr = dtBankChargeTaxType.Rows.Find(drvSource[dc.ColumnName]);
+                                    if (dr != null)
+                                    {
+                                        drDetail[dc.ColumnName] = dr["TaxType"];
+                                    }
+                                }
+                                else
+                                {
+                                    drDetail[dc.ColumnName] = drvSource[dc.ColumnName];
+                                }
+                            }
+                        }
+                        drDetail.EndEdit();
+                    }
+                }
             }
         }
 
