@@ -60,11 +60,11 @@ namespace CYDETOR.TelroNex.ARAP.APCN
 			// D=2, B=3, C=4.
 			set
 			{
+				DataView tableView = new DataView(myRow.Table);
 				// The upper bound counts only the rows the sorted view lists, not rows marked
 				// Deleted.
-				if (value < 1 || value > new DataView(myRow.Table).Count) throw new ArgumentOutOfRangeException("Seq");
+				if (value < 1 || value > tableView.Count) throw new ArgumentOutOfRangeException("Seq");
 
-				DataView tableView = new DataView(myRow.Table);
 				// The view's default row state hides deleted rows, so they are not renumbered.
 				tableView.Sort = "Seq";
 				ArrayList tableRows = new ArrayList();
