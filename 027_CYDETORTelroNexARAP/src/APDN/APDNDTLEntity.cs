@@ -61,14 +61,14 @@ namespace CYDETOR.TelroNex.ARAP.APDN
 			get   { return CYDETOR.Data.Convert.ToInt32( myRow["Seq"]); }
 			set
 			{
+				DataView view = new DataView(myRow.Table);
 				// The position must fall within the table's current (not deleted) row count, so it
 				// can never point past the last line.
-				if(value < 1 || value > myRow.Table.Select().Length)
+				if(value < 1 || value > view.Count)
 					throw new ArgumentOutOfRangeException("Seq");
 
 				// Other lines are read back in their current Seq order, so their relative order is
 				// kept after the move.
-				DataView view = new DataView(myRow.Table);
 				view.Sort = "Seq";
 
 				ArrayList list = new ArrayList();
