@@ -53,15 +53,15 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             get { return CYDETOR.Data.Convert.ToInt32(myRow["Seq"]); }
             set
             {
+                DataView dv = new DataView(myRow.Table);
                 // The upper bound counts the rows not deleted, so Seq stays a dense 1-based
                 // position among the lines.
-                if (value < 1 || value > new DataView(myRow.Table).Count)
+                if (value < 1 || value > dv.Count)
                     throw (new ArgumentOutOfRangeException("Seq"));
 
                 // Other rows are collected in their current Seq order, and this row is then
                 // inserted at the requested slot. For example, with Seq 1,2,3,4 and the row at 4
                 // set to 2, the order becomes 1,4,2,3.
-                DataView dv = new DataView(myRow.Table);
                 dv.Sort = "Seq";
                 ArrayList list = new ArrayList();
                 foreach (DataRowView row in dv)
