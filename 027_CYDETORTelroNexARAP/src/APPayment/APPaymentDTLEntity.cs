@@ -44,14 +44,14 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
     
     public int Seq { get { return Convert.ToInt32(myRow["Seq"]); }
     	set { 
+    		DataView v = new DataView(myRow.Table);
     		// Valid positions are 1 to the number of rows not deleted, so a line can only move
     		// within the current set of lines.
-    		if ((value < 1) || (value > new DataView(myRow.Table).Count)) throw new ArgumentOutOfRangeException("Seq");
+    		if ((value < 1) || (value > v.Count)) throw new ArgumentOutOfRangeException("Seq");
     		
     		// Rebuilds the order by sorting the other lines on Seq, inserting this row at the
     		// target slot and renumbering everything 1..n. Example: Seqs 1,2,3 and moving the
     		// third to 1 gives old 3→1, old 1→2, old 2→3.
-    		DataView v = new DataView(myRow.Table);
     		v.Sort="Seq";
     		
     		System.Collections.ArrayList rows = new System.Collections.ArrayList();
