@@ -64,9 +64,10 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 	    	get { return Convert.ToInt32(myRow["Seq"]); }
 		    set
 		    {
+			    DataView view = new DataView(myRow.Table);
 			    // Seq is 1-based and at most the row count. Rows that were deleted but are still
 			    // in the table do not count toward that limit.
-			    if (value < 1 || value > new DataView(myRow.Table).Count)
+			    if (value < 1 || value > view.Count)
 			    {
 				    throw new ArgumentOutOfRangeException("Seq");
 			    }
@@ -74,7 +75,6 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 			    // The other rows are taken in their current Seq order, and this row is inserted at
 			    // the requested slot. Every row is then renumbered from 1 with no gaps. Example:
 			    // with rows 1,2,3, moving row 3 to 1 gives the order 3,1,2, stored as 1,2,3.
-			    DataView view = new DataView(myRow.Table);
 			    view.Sort = "Seq";
 
 			    System.Collections.ArrayList rowList = new System.Collections.ArrayList();
