@@ -444,6 +444,14 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
             }
         }
 
+        // A creditor has a zero balance when nothing is outstanding and no transaction row is
+        // grouped under it.
+        private bool IsZeroBalanceCreditor(DataRow row)
+        {
+            return CYDETOR.Data.Convert.ToDecimal(row["Outstanding"]) == 0
+                && myResultDataSet.Tables[MAINTRANSACTIONTABLENAME].Select("GroupCreditorCode = '" + StringHelper.ToSingleQuoteString(row["AccNo"].ToString()) + "'").Length == 0;
+        }
+
         // delete unnecessary Creditor in MyCreditor & delete the related PDC in PDCPayment& Refund
         private void DeleteZeroBalanceCreditor()
         {
@@ -457,8 +465,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
                 {
                     if (this.IsShowGroupCompany)
                     {
-                        if (CYDETOR.Data.Convert.ToDecimal(row["Outstanding"]) == 0
-                            && myResultDataSet.Tables[MAINTRANSACTIONTABLENAME].Select("GroupCreditorCode = '" + StringHelper.ToSingleQuoteString(row["AccNo"].ToString()) + "'").Length == 0)
+                        if (IsZeroBalanceCreditor(row))
                         {
                             listAccNo.Add(row["AccNo"].ToString());
                             row.Delete();
@@ -472,8 +479,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
                 }
                 else
                 {
-                    if (CYDETOR.Data.Convert.ToDecimal(row["Outstanding"]) == 0
-                        && myResultDataSet.Tables[MAINTRANSACTIONTABLENAME].Select("GroupCreditorCode = '" + StringHelper.ToSingleQuoteString(row["AccNo"].ToString()) + "'").Length == 0)
+                    if (IsZeroBalanceCreditor(row))
                     {
                         listAccNo.Add(row["AccNo"].ToString());
                         row.Delete();
