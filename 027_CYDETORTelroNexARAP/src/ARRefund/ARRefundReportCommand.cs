@@ -122,33 +122,13 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
 		}
 
 		/// <summary>
-		/// The loaded DataSet is emptied as its tables move. A DataTable can belong to only one
-		/// DataSet, so each table is removed before it is added. Index 0 is read every time because
-		/// each removal shifts the rest down.
+		/// All five loaded tables move to the report set, which leaves the loaded DataSet empty.
 		/// </summary>
 		private DocumentReportDataSet PreparingReportDataSet(DataSet dsReportData)
 		{
 			DocumentReportDataSet reportDataSet = new DocumentReportDataSet(myDBSetting, "AR Refund", "AR Refund Master", "AR Refund Detail");
 
-			DataTable table = dsReportData.Tables[0];
-			dsReportData.Tables.Remove(table);
-			reportDataSet.Tables.Add(table);
-
-			table = dsReportData.Tables[0];
-			dsReportData.Tables.Remove(table);
-			reportDataSet.Tables.Add(table);
-
-			table = dsReportData.Tables[0];
-			dsReportData.Tables.Remove(table);
-			reportDataSet.Tables.Add(table);
-
-			table = dsReportData.Tables[0];
-			dsReportData.Tables.Remove(table);
-			reportDataSet.Tables.Add(table);
-
-			table = dsReportData.Tables[0];
-			dsReportData.Tables.Remove(table);
-			reportDataSet.Tables.Add(table);
+			CYDETOR.Misc.DataSetHelper.TransferAllTables(dsReportData, reportDataSet);
 
 			// The false argument skips creating constraints, so detail rows without a matching
 			// master DocKey, or repeated master DocKeys, do not throw.
@@ -206,8 +186,10 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund
 		#region Document Listing Report
 
 		/// <summary>
-		/// Same table transfer as PreparingReportDataSet, but it moves four tables and appends a
-		/// one-row "Report Option" table that carries the listing settings.
+		/// Moves only the first four loaded tables, where PreparingReportDataSet moves all five, and
+		/// appends a one-row "Report Option" table that carries the listing settings. A DataTable can
+		/// belong to only one DataSet, so each table is removed before it is added; index 0 is read
+		/// every time because each removal shifts the rest down.
 		/// </summary>
 		private DocumentReportDataSet PreparingDocumentListingReportDataSet(DataSet dsReportData, ARRefundReportingCriteria criteria, string dataName)
 		{
