@@ -533,10 +533,6 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                         }
                     }
                 }
-                catch (Exception)
-                {
-                    throw;
-                }
                 finally
                 {
                     EnableApplyCapitalGoodsTaxCode();
