@@ -436,10 +436,6 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                         }
                     }
                 }
-                catch (Exception)
-                {
-                    throw;
-                }
                 finally
                 {
                     EnableApplyCapitalGoodsTaxCode();
