@@ -432,9 +432,6 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
             }
           }
         }
-        catch (System.Exception) {
-          throw;
-        }
         finally {
           EnableApplyCapitalGoodsTaxCode();
         }
