@@ -389,15 +389,14 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
                 " LEFT OUTER JOIN Currency D ON Debtor.CurrencyCode = D.CurrencyCode" +
                 " WHERE A.DocDate >= @StartDate AND A.DocDate <= @EndDate AND B.IsRCHQ = 'F' " + wherestr +
                 this.CancelledClause();
-            // With the sales filter on, two more branches add payments whose debtor's agent fails
-            // the user's agent list. They are kept when they knocked off an invoice (first branch)
-            // or, with no such invoice, a debit note (second branch) whose own agent passes the
-            // filter. Both test this with EXISTS, so a payment line is not repeated per knock-off.
-            // The filter is applied on D.SalesAgent through wherestr1.
+            // With the sales filter on, one more branch adds payments whose debtor's agent fails
+            // the user's agent list. They are kept when they knocked off an invoice or a debit note
+            // whose own agent passes the filter. This is tested with EXISTS, so a payment line is
+            // not repeated per knock-off. The filter is applied on D.SalesAgent through wherestr1.
             if (UserAuthentication.GetOrCreate(this.myDBSetting).FilterAgent.EnableSalesFilter)
             {
                 // This WHERE text is built against D, the knocked-off document, not against
-                // Debtor. D must stay aliased to ARInvoice/ARDN in the branches below.
+                // Debtor. D must stay aliased to ARInvoice/ARDN in the EXISTS tests below.
                 var wherestr1 = GetWhereSql(this.myDBSetting, new SqlCommand(), "D.SalesAgent");
                 if(wherestr1.Length != 0)
                     wherestr1 = "AND " + wherestr1;
@@ -418,27 +417,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
                     " LEFT OUTER JOIN Currency E ON A.CurrencyCode = E.CurrencyCode" +
                     " LEFT OUTER JOIN Currency F ON Debtor.CurrencyCode = F.CurrencyCode" +
                     " WHERE A.DocDate >= @StartDate AND A.DocDate <= @EndDate AND B.IsRCHQ = 'F' " +
-                    " AND EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARInvoice D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ") " +
-                    this.NormalPaymentFilterSalesAgent(this.myDBSetting, "Debtor.SalesAgent");
-
-                SQL +=
-                    " UNION ALL SELECT A.DocKey, A.DocNo, A.DebtorCode, A.DebtorCode AS GroupDebtorCode, A.DocDate, A.Description, DocType = 'OR'" +
-                    ", A.CurrencyCode, A.PaymentAmt, A.LocalPaymentAmt" +
-                    ", (A.PaymentAmt - A.KnockOffAmt - A.RefundAmt + (SELECT COALESCE(SUM(A1.Amount), 0) FROM ARPaymentKnockOff A1 WHERE A1.DocKey = A.DocKey AND A1.GainLossDate > @EndDate)) AS PrePayment" +
-                    ", (A.LocalPaymentAmt - (A.KnockOffAmt / A.ToDebtorRate * A.ToHomeRate) - (A.RefundAmt / A.ToDebtorRate * A.ToHomeRate) + (SELECT COALESCE(SUM(B1.LocalPaymentAmt), 0) FROM ARPaymentKnockOff A1" +
-                    " INNER JOIN ARPaymentKnockOffDetail B1 ON A1.KnockOffKey = B1.KnockOffKey WHERE A1.DocKey = A.DocKey AND A1.GainLossDate > @EndDate)) AS LocalPrepayment" +
-                    ", B.ChequeNo, DebtorPaymentAmt AS ChequeAmt, (B.PaymentAmt * A.ToHomeRate) AS LocalChequeAmt" +
-                    ", A.DocKey AS SourceDocKey, Debtor.SalesAgent, E.CurrencySymbol, F.CurrencySymbol AS ChequeCurrencySymbol" +
-                    ", A.ToHomeRate, A.ToDebtorRate" +
-                    ", (SELECT SUM(B1.LocalPaymentAmt - B1.LocalInvoiceAmt) FROM ARPaymentKnockOff A1 INNER JOIN ARPaymentKnockOffDetail B1 ON A1.KnockOffKey = B1.KnockOffKey WHERE A1.DocKey = A.DocKey" +
-                    " AND A1.GainLossDate >= @StartDate AND A1.GainLossDate <= @EndDate) AS GainLossAmount" +
-                    " FROM ARPayment A INNER JOIN ARPaymentDTL B ON A.DocKey = B.DocKey INNER JOIN Debtor" +
-                    " ON A.DebtorCode = Debtor.AccNo" +
-                    " LEFT OUTER JOIN Currency E ON A.CurrencyCode = E.CurrencyCode" +
-                    " LEFT OUTER JOIN Currency F ON Debtor.CurrencyCode = F.CurrencyCode" +
-                    " WHERE A.DocDate >= @StartDate AND A.DocDate <= @EndDate AND B.IsRCHQ = 'F' " +
-                    " AND EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARDN D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ") " +
-                    " AND NOT EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARInvoice D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ") " +
+                    " AND (EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARInvoice D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ")" +
+                    " OR EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARDN D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ")) " +
                     this.NormalPaymentFilterSalesAgent(this.myDBSetting, "Debtor.SalesAgent");
             }
             cmd.CommandText = SQL;
@@ -508,25 +488,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
                     " LEFT OUTER JOIN Currency E ON A.CurrencyCode = E.CurrencyCode" +
                     " LEFT OUTER JOIN Currency F ON Debtor.CurrencyCode = F.CurrencyCode" +
                     " WHERE A.DocDate >= @StartDate AND A.DocDate <= @EndDate " +
-                    " AND EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARInvoice D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ") " +
-                    this.NormalPaymentFilterSalesAgent(this.myDBSetting, "Debtor.SalesAgent");
-
-                SQL +=
-                    " UNION ALL SELECT A.DocKey, A.DocNo, A.DebtorCode, A.DebtorCode AS GroupDebtorCode, A.DocDate, A.Description, DocType = 'OR'" +
-                    ", A.CurrencyCode, A.PaymentAmt, A.LocalPaymentAmt" +
-                    ", 0 AS PrePayment, 0 AS LocalPrepayment, B.ChequeNo, B.PaymentAmt AS DetailPaymentAmt, DebtorPaymentAmt AS ChequeAmt, (B.PaymentAmt * A.ToHomeRate) AS LocalChequeAmt" +
-                    ", A.DocKey AS SourceDocKey, Debtor.SalesAgent, E.CurrencySymbol, F.CurrencySymbol AS ChequeCurrencySymbol" +
-                    ", A.ToHomeRate, A.ToDebtorRate" +
-                    ", (A.KnockOffAmt - (SELECT COALESCE(SUM(A1.Amount), 0) FROM ARPaymentKnockOff A1 WHERE A1.DocKey = A.DocKey AND A1.GainLossDate > @EndDate)) AS KnockOffAmt, A.RefundAmt" +
-                    ", (SELECT SUM(B1.LocalPaymentAmt - B1.LocalInvoiceAmt) FROM ARPaymentKnockOff A1 INNER JOIN ARPaymentKnockOffDetail B1 ON A1.KnockOffKey = B1.KnockOffKey WHERE A1.DocKey = A.DocKey" +
-                    " AND A1.GainLossDate >= @StartDate AND A1.GainLossDate <= @EndDate) AS GainLossAmount" +
-                    " FROM ARPayment A INNER JOIN ARPaymentDTL B ON A.DocKey = B.DocKey INNER JOIN Debtor" +
-                    " ON A.DebtorCode = Debtor.AccNo" +
-                    " LEFT OUTER JOIN Currency E ON A.CurrencyCode = E.CurrencyCode" +
-                    " LEFT OUTER JOIN Currency F ON Debtor.CurrencyCode = F.CurrencyCode" +
-                    " WHERE A.DocDate >= @StartDate AND A.DocDate <= @EndDate " +
-                    " AND EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARDN D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ") " +
-                    " AND NOT EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARInvoice D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ") " +
+                    " AND (EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARInvoice D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ")" +
+                    " OR EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARDN D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ")) " +
                     this.NormalPaymentFilterSalesAgent(this.myDBSetting, "Debtor.SalesAgent");
             }
             cmd.CommandText = SQL;
