@@ -550,16 +550,10 @@ namespace CYDETOR.TelroNex.ARAP.Contra
             }
 
             //log activity stream
-            if (saved && myContra.Cancelled)
+            if (saved)
             {
                 Activity.Log(myDBSetting, "CT", myContra.DocKey, 0,
-                    Localizer.GetString(ContraString.CancelARAPContra, myContra.UserAuthentication.LoginUserID, myContra.DocNo.ToString()),
-                    "");
-            }
-            else if (saved)
-            {
-                Activity.Log(myDBSetting, "CT", myContra.DocKey, 0,
-                    Localizer.GetString(ContraString.UncancelARAPContra, myContra.UserAuthentication.LoginUserID, myContra.DocNo.ToString()),
+                    Localizer.GetString(myContra.Cancelled ? ContraString.CancelARAPContra : ContraString.UncancelARAPContra, myContra.UserAuthentication.LoginUserID, myContra.DocNo.ToString()),
                     "");
             }
 
