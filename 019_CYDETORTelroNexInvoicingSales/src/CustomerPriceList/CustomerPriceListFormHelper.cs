@@ -69,18 +69,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CustomerPriceList
 
 		internal CustomerPriceListFormHelper()
 		{
-			try
-			{
-				// myDBSetting is still null here, because Create sets it only after the
-				// constructor returns.
-				myCriteria = (CustomerPriceListFormCriteria) PersistenceUtil.LoadCriteriaData(myDBSetting, "CustomerPriceListFormCriteria.setting");
-			}
-			catch (Exception)
-			{
-			}
-			// A missing or unreadable settings file leaves the default criteria in place.
-			if (myCriteria == null)
-				myCriteria = new CustomerPriceListFormCriteria();
+			// The saved criteria are read by Create, once the database setting is known.
+			myCriteria = new CustomerPriceListFormCriteria();
 			try
 			{
 				myReportOption = (BasicReportOption) PersistenceUtil.LoadUserSetting("CustomerPriceListReportOption.setting");
