@@ -428,23 +428,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.SupplierPriceList
         #region Constructor
         internal SupplierPriceListFormHelper()
         {
+            // The saved criteria are read by Create, once the database setting is known.
+            myCriteria = new SupplierPriceListFormCriteria();
             try
             {
-                // A missing or unreadable settings file must not stop the form from opening. Any
-                // exception is ignored, and the defaults below are used.
-                myCriteria = (SupplierPriceListFormCriteria)PersistenceUtil.LoadCriteriaData(myDBSetting, "SupplierPriceListFormCriteria.setting");
-            }
-            catch (Exception)
-            {
-            }
-            if (myCriteria == null)
-            {
-                myCriteria = new SupplierPriceListFormCriteria();
-            }
-            try
-            {
-                // Report options follow the same rule: load failures fall back to a new
-                // BasicReportOption.
+                // Report options that cannot be loaded fall back to a new BasicReportOption.
                 myReportOption = (BasicReportOption)PersistenceUtil.LoadUserSetting("SupplierPriceListReportOption.setting");
             }
             catch (Exception)
