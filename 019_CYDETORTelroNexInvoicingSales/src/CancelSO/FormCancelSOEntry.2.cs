@@ -647,7 +647,6 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 					gvDetail.BeginUpdate();
 					gridControlDetail.DataSource = null;
 					myCancelSO.ImportFromXml(xml, wholeDocument);
-					gridControlDetail.DataSource = myCancelSO.DataViewDetail;
 				}
 				catch (XmlException)
 				{
