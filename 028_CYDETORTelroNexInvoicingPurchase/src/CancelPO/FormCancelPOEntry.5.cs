@@ -717,7 +717,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 					// change, and is bound again to the detail view after.
 					gridControlDetail.DataSource = null;
 					myCancelPO.ImportFromXml(xml, wholeDocument);
-					gridControlDetail.DataSource = myCancelPO.DataViewDetail;
 				}
 				catch (XmlException)
 				{ }	// Simply ignore any data format errors in the XML.
