@@ -2825,7 +2825,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 					// change, and is bound again to the detail view after.
 					gridControlDetail.DataSource = null;
 					myPurchaseOrder.ImportFromXml(xml, wholeDocument);
-					gridControlDetail.DataSource = myPurchaseOrder.DataViewDetail;
 				}
 				catch (XmlException)
 				{ }	// Simply ignore any data format errors in the XML.
