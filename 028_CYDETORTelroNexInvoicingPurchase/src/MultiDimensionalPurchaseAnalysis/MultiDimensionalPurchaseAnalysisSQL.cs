@@ -63,15 +63,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MultiDimensionalPurchaseAnalysis
             // The user's allowed purchase agents are matched against the document's agent column,
             // and any parameters the filter needs are added to the same command.
             string agentWhereSQL = myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(cmd, "A.PurchaseAgent");
+            // The agent condition is appended to the same trailing string as the cancelled-status
+            // condition, each with its own leading AND.
             if (agentWhereSQL.Length > 0)
-            {
-                // The agent condition is merged into the same trailing string as the
-                // cancelled-status condition. When both are present they are joined with AND.
-                if (cancelledSQL.Length == 0)
-                    cancelledSQL = string.Format(" AND ({0})", agentWhereSQL);
-                else
-                    cancelledSQL = string.Format("{0} AND ({1})", cancelledSQL, agentWhereSQL);
-            }
+                cancelledSQL = string.Format("{0} AND ({1})", cancelledSQL, agentWhereSQL);
 
             // " AND " is added only when some filter produced SQL, so an empty filter set leaves
             // just the date range.
