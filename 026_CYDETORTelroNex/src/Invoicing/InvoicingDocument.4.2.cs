@@ -954,16 +954,9 @@ namespace CYDETOR.TelroNex.Invoicing
             }
             catch
             {
-                try
-                {
-                    //Try again to input as the general Month/Date/Year format.
-                    dtFormat.ShortDatePattern = "MM/dd/yyyy";
-                    return System.Convert.ToDateTime(dateTimeString, dtFormat);
-                }
-                catch
-                {
-                    throw;
-                }
+                //Try again to input as the general Month/Date/Year format.
+                dtFormat.ShortDatePattern = "MM/dd/yyyy";
+                return System.Convert.ToDateTime(dateTimeString, dtFormat);
             }
         }
 
