@@ -537,15 +537,8 @@ namespace CYDETOR.TelroNex.Invoicing
         }
         catch
         {
-            try
-            {
-                dtFormat.ShortDatePattern = "MM/dd/yyyy";
-                return System.Convert.ToDateTime(dateTimeString, dtFormat);
-            }
-            catch
-            {
-                throw;
-            }
+            dtFormat.ShortDatePattern = "MM/dd/yyyy";
+            return System.Convert.ToDateTime(dateTimeString, dtFormat);
         }
     }
     #endregion ConvertToDateTimeFormat
