@@ -149,14 +149,7 @@ namespace CYDETOR.TelroNex.Invoicing {
                             // so this document is excluded only once it is already marked
                             // cancelled.
                             // The sums are read through the caller's transaction.
-                            CYDETOR.Data.DBSetting outerDBSetting = myDBSetting;
-                            myDBSetting = dbsetting;
-                            try {
-                                this.RecalculatePartialTransfer(transferFromRow, fromDocType, dtlKey);
-                            }
-                            finally {
-                                myDBSetting = outerDBSetting;
-                            }
+                            this.RecalculatePartialTransfer(transferFromRow, fromDocType, dtlKey, dbsetting);
                             SaveData(ds, table, detailTable, dbsetting);
                             break;
 
@@ -304,7 +297,7 @@ namespace CYDETOR.TelroNex.Invoicing {
         /// for each UNION branch. For a type not listed, the method returns an empty table, and the
         /// caller then treats the total as zero.
         /// </summary>
-        private DataTable GetPartialTransferedQty(string docType, long dtlKey) {
+        private DataTable GetPartialTransferedQty(string docType, long dtlKey, CYDETOR.Data.DBSetting dbSetting) {
             string soSQL = " Select B.SmallestQty, COALESCE(B.FocQty, 0) AS FocQty From SO A " +
                            " Inner Join SODTL B on A.DocKey = B.DocKey " +
                            " Where B.FromDocDtlKey = ? and B.FromDocType = ? " +
@@ -401,7 +394,7 @@ namespace CYDETOR.TelroNex.Invoicing {
                     doSQL + "UNION ALL" +
                     ivSQL + "UNION ALL" +
                     csSQL + ")t";
-                dt = myDBSetting.GetDataTable(sql, false,
+                dt = dbSetting.GetDataTable(sql, false,
                     dtlKey, docType,
                     dtlKey, docType,
                     dtlKey, docType,
@@ -412,7 +405,7 @@ namespace CYDETOR.TelroNex.Invoicing {
                    ivSQL + "UNION ALL" +
                    csSQL + "UNION ALL" +
                    xsSQL + ")t";
-                dt = myDBSetting.GetDataTable(sql, false,
+                dt = dbSetting.GetDataTable(sql, false,
                    dtlKey, docType,
                    dtlKey, docType,
                    dtlKey, docType,
@@ -422,21 +415,21 @@ namespace CYDETOR.TelroNex.Invoicing {
                 sql = "SELECT SUM(SmallestQty) AS Qty, SUM(FocQty) AS FocQty From (" + ivSQL + "UNION ALL" +
                    csSQL + "UNION ALL" +
                    drSQL + ")t";
-                dt = myDBSetting.GetDataTable(sql, false,
+                dt = dbSetting.GetDataTable(sql, false,
                    dtlKey, docType,
                     dtlKey, docType,
                     dtlKey, docType);
             }
             else if (docType == "IV") {
                 sql = "SELECT SUM(SmallestQty) AS Qty, SUM(FocQty) AS FocQty From (" + cnSQL + ")t";
-                dt = myDBSetting.GetDataTable(sql, false, dtlKey, docType);
+                dt = dbSetting.GetDataTable(sql, false, dtlKey, docType);
             }
             else if (docType == "RQ") {
                 sql = "SELECT SUM(SmallestQty) AS Qty, SUM(FocQty) AS FocQty From (" + poSQL + "UNION ALL" +
                    grSQL + "UNION ALL" +
                    piSQL + "UNION ALL" +
                    cpSQL + ")t";
-                dt = myDBSetting.GetDataTable(sql, false,
+                dt = dbSetting.GetDataTable(sql, false,
                    dtlKey, docType,
                     dtlKey, docType,
                     dtlKey, docType,
@@ -447,7 +440,7 @@ namespace CYDETOR.TelroNex.Invoicing {
                    piSQL + "UNION ALL" +
                    cpSQL + "UNION ALL" +
                    xpSQL + ")t";
-                dt = myDBSetting.GetDataTable(sql, false, 
+                dt = dbSetting.GetDataTable(sql, false, 
                     dtlKey, docType,
                     dtlKey, docType,
                     dtlKey, docType,
@@ -457,14 +450,14 @@ namespace CYDETOR.TelroNex.Invoicing {
                 sql = "SELECT SUM(SmallestQty) AS Qty, SUM(FocQty) AS FocQty From (" + piSQL + "UNION ALL" +
                    cpSQL + "UNION ALL" +
                    gtSQL + ")t";
-                dt = myDBSetting.GetDataTable(sql, false,
+                dt = dbSetting.GetDataTable(sql, false,
                      dtlKey, docType,
                     dtlKey, docType,
                     dtlKey, docType);
             }
             else if (docType == "PI") {
                 sql = "SELECT SUM(SmallestQty) AS Qty, SUM(FocQty) AS FocQty From (" + prSQL + ")t";
-                dt = myDBSetting.GetDataTable(sql, false, dtlKey, docType);
+                dt = dbSetting.GetDataTable(sql, false, dtlKey, docType);
             }
 
             return dt;
@@ -477,12 +470,12 @@ namespace CYDETOR.TelroNex.Invoicing {
         /// above the line's quantity is not written, and the old value is kept. A NULL sum, which
         /// comes back when no target rows exist, relies on Convert.ToDecimal turning DBNull into 0.
         /// </summary>
-        private void RecalculatePartialTransfer(DataRow row, string fromDocType, long dtlKey) {
+        private void RecalculatePartialTransfer(DataRow row, string fromDocType, long dtlKey, CYDETOR.Data.DBSetting dbSetting) {
 
             decimal qty = 0;
             decimal focqty = 0;
 
-            DataTable transferedDt = GetPartialTransferedQty(fromDocType, dtlKey);
+            DataTable transferedDt = GetPartialTransferedQty(fromDocType, dtlKey, dbSetting);
 
             if (transferedDt != null && transferedDt.Rows.Count > 0) {
                 qty = Convert.ToDecimal(transferedDt.Rows[0]["Qty"]);
