@@ -12,23 +12,29 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 		public JournalEntryAccountLookupEditBuilder() {
 			myUseCaching = true;
 			myCacheFileName = "JournalEntryAccount2.Data";
-			myCmdString = UnfilteredCmdString();
+			myCmdString = UnfilteredCmdString(HasShowCDControlAccountFile());
+		}
+
+		/// <summary>
+		/// Whether the ShowCDControlAccount startup file exists. An error while checking for the
+		/// file counts as no file.
+		/// </summary>
+		private static bool HasShowCDControlAccountFile() {
+            try
+            {
+                return System.IO.File.Exists(CYDETOR.Application.PathHelper.GetStartupFile("ShowCDControlAccount"));
+            }
+            catch
+            {
+                return false;
+            }
 		}
 
 		/// <summary>
 		/// The list the constructor sets and SetDBSetting goes back to when the database has no
 		/// account filter.
 		/// </summary>
-		private static string UnfilteredCmdString() {
-            bool showCDControlAccount = false;
-            try
-            {
-                if (System.IO.File.Exists(CYDETOR.Application.PathHelper.GetStartupFile("ShowCDControlAccount")))
-                {
-                    showCDControlAccount = true;
-                }
-            }
-            catch { }
+		private static string UnfilteredCmdString(bool showCDControlAccount) {
             // When the ShowCDControlAccount startup file exists, accounts of type SCC and SDC are
             // added through the outer OR even though they are outside the leaf and type rules. Any
             // failure while checking for the file is swallowed and leaves the flag false.
@@ -47,9 +53,11 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 			// Cleared first so that a setting without account filtering does not keep parameters
 			// from an earlier database.
 			myCmdParamValues = null;
+			// The startup file is checked once, for the unfiltered and the filtered list alike.
+			bool showCDControlAccount = HasShowCDControlAccountFile();
 			// The unfiltered list and its cache come back too, as the constructor sets them.
 			myUseCaching = true;
-			myCmdString = UnfilteredCmdString();
+			myCmdString = UnfilteredCmdString(showCDControlAccount);
 			if(ModuleControl.GetOrCreate(dbSetting).ModuleController.FilterByAccount.Enable) {
 				// The visible list depends on the user, so the shared cache file is bypassed and
 				// -1 forces a reload.
@@ -61,15 +69,6 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 				myCmdParamValues = new object[1]{
 					new SqlParameter("@FilterAccNoList", filterAccNoList)
 				};
-                bool showCDControlAccount = false;
-                try
-                {
-                    if (System.IO.File.Exists(CYDETOR.Application.PathHelper.GetStartupFile("ShowCDControlAccount")))
-                    {
-                        showCDControlAccount = true;
-                    }
-                }
-                catch { }
                 if (showCDControlAccount)
                 {
                     // The filter clause is appended after the parenthesised OR group, so it
