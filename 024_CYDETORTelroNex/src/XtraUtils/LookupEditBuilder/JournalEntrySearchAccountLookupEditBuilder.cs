@@ -11,23 +11,29 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 		public JournalEntrySearchAccountLookupEditBuilder() {
 			myUseCaching = true;
 			myCacheFileName = "JournalEntrySearchAccount2.Data";
-			myCmdString = UnfilteredCmdString();
+			myCmdString = UnfilteredCmdString(HasShowCDControlAccountFile());
+		}
+
+		/// <summary>
+		/// Whether the ShowCDControlAccount startup file exists. An error while checking for the
+		/// file counts as no file.
+		/// </summary>
+		private static bool HasShowCDControlAccountFile() {
+            try
+            {
+                return System.IO.File.Exists(CYDETOR.Application.PathHelper.GetStartupFile("ShowCDControlAccount"));
+            }
+            catch
+            {
+                return false;
+            }
 		}
 
 		/// <summary>
 		/// The list the constructor sets and SetDBSetting goes back to when the database has no
 		/// account filter.
 		/// </summary>
-		private static string UnfilteredCmdString() {
-            bool showCDControlAccount = false;
-            try
-            {
-                if (System.IO.File.Exists(CYDETOR.Application.PathHelper.GetStartupFile("ShowCDControlAccount")))
-                {
-                    showCDControlAccount = true;
-                }
-            }
-            catch { }
+		private static string UnfilteredCmdString(bool showCDControlAccount) {
             // The ShowCDControlAccount startup file adds SCC and SDC accounts through the outer
             // OR. Errors while checking for the file leave the flag false.
             if (showCDControlAccount)
@@ -44,9 +50,11 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 			base.SetDBSetting(dbSetting);
 			// Reset so that parameters do not carry over when this database has no account filter.
 			myCmdParamValues = null;
+			// The startup file is checked once, for the unfiltered and the filtered list alike.
+			bool showCDControlAccount = HasShowCDControlAccountFile();
 			// The unfiltered list and its cache come back too, as the constructor sets them.
 			myUseCaching = true;
-			myCmdString = UnfilteredCmdString();
+			myCmdString = UnfilteredCmdString(showCDControlAccount);
 			if(ModuleControl.GetOrCreate(dbSetting).ModuleController.FilterByAccount.Enable) {
 				// A per-user filtered list must not be served from, or written to, the shared
 				// cache, and -1 forces the next load to requery.
@@ -58,15 +66,6 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 				myCmdParamValues = new object[1]{
 					new SqlParameter("@FilterAccNoList", filterAccNoList)
 				};
-                bool showCDControlAccount = false;
-                try
-                {
-                    if (System.IO.File.Exists(CYDETOR.Application.PathHelper.GetStartupFile("ShowCDControlAccount")))
-                    {
-                        showCDControlAccount = true;
-                    }
-                }
-                catch { }
                 if (showCDControlAccount)
                 {
                     // The filter text lands after the parenthesised OR group, so it applies
