@@ -397,6 +397,14 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
             }
         }
 
+        // A debtor has a zero balance when nothing is outstanding and no transaction row is
+        // grouped under it.
+        private bool IsZeroBalanceDebtor(DataRow row)
+        {
+            return CYDETOR.Data.Convert.ToDecimal(row["Outstanding"]) == decimal.Zero
+                && myResultDataSet.Tables[MAINTRANSACTIONTABLENAME].Select("GroupDebtorCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(row["AccNo"].ToString()) + "'").Length == 0;
+        }
+
         /// <summary>
         /// Group company rows are dropped whenever group companies are hidden. Other rows are
         /// dropped only when their Outstanding total is zero and no transaction row is left under
@@ -414,8 +422,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
                 {
                     if (IsShowGroupCompany)
                     {
-                        if (CYDETOR.Data.Convert.ToDecimal(dataRow["Outstanding"]) == decimal.Zero
-                            && myResultDataSet.Tables[MAINTRANSACTIONTABLENAME].Select("GroupDebtorCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dataRow["AccNo"].ToString()) + "'").Length == 0)
+                        if (IsZeroBalanceDebtor(dataRow))
                         {
                             listDeleteDebtorCode.Add(dataRow["AccNo"].ToString());
                             dataRow.Delete();
@@ -429,8 +436,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
                 }
                 else
                 {
-                    if (CYDETOR.Data.Convert.ToDecimal(dataRow["Outstanding"]) == decimal.Zero
-                        && myResultDataSet.Tables[MAINTRANSACTIONTABLENAME].Select("GroupDebtorCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dataRow["AccNo"].ToString()) + "'").Length == 0)
+                    if (IsZeroBalanceDebtor(dataRow))
                     {
                         listDeleteDebtorCode.Add(dataRow["AccNo"].ToString());
                         dataRow.Delete();
