@@ -623,76 +623,71 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
         public void ImportData(DataSet ds, bool importMaster) {
             if (!CanImport(ds)) return;
 
-            try {
-                if (importMaster) {
-                    string[] excludeFields = new string[] { "DocKey", "GLTrxID", "DocNo", "DocDate", "PaymentAmt", "LocalPaymentAmt", "KnockOffAmt",
-                                                            "LocalUnappliedAmount", "RefundAmt", "CBKey", "Cancelled", "LastModified", "LastModifiedUserID",
-                                                            "CreatedTimeStamp", "CreatedUserID", "SourceType", "SourceKey", "RevalueRate",
-                                                            "TotalRevalueGainLoss", "HandOverDate", "ReferCNDocKey", "ReferCNDocDate", "ReferCNDocNo", "ReferCNReason", "GSTJEDocKey" };
-                    DataTable dt = ds.Tables["ARPayment"];
-                    if (dt != null) {
-                        // Only the first imported header row is used.
-                        DataRow dr = dt.Rows[0];
-                        myPayment.BeginEdit();
-                        foreach (DataColumn dc in dt.Columns) {
-                            if (ARPaymentTable.Columns.Contains(dc.ColumnName) &&
-                                    !IsExclude(dc.ColumnName, excludeFields)) {
-                                myPayment[dc.ColumnName] = dr[dc.ColumnName];
-                            }
+            if (importMaster) {
+                string[] excludeFields = new string[] { "DocKey", "GLTrxID", "DocNo", "DocDate", "PaymentAmt", "LocalPaymentAmt", "KnockOffAmt",
+                                                        "LocalUnappliedAmount", "RefundAmt", "CBKey", "Cancelled", "LastModified", "LastModifiedUserID",
+                                                        "CreatedTimeStamp", "CreatedUserID", "SourceType", "SourceKey", "RevalueRate",
+                                                        "TotalRevalueGainLoss", "HandOverDate", "ReferCNDocKey", "ReferCNDocDate", "ReferCNDocNo", "ReferCNReason", "GSTJEDocKey" };
+                DataTable dt = ds.Tables["ARPayment"];
+                if (dt != null) {
+                    // Only the first imported header row is used.
+                    DataRow dr = dt.Rows[0];
+                    myPayment.BeginEdit();
+                    foreach (DataColumn dc in dt.Columns) {
+                        if (ARPaymentTable.Columns.Contains(dc.ColumnName) &&
+                                !IsExclude(dc.ColumnName, excludeFields)) {
+                            myPayment[dc.ColumnName] = dr[dc.ColumnName];
                         }
-                        myPayment.EndEdit();
                     }
-                }
-
-                if (ds.Tables.Contains("ARPaymentDTL")) {
-                    DataTable bankChargeTaxTypeTable = GetActiveBankChargeTaxTypeTable();
-
-                    // Detail lines are imported in Seq order and given new keys and sequence
-                    // numbers. A bank charge tax code is kept only if it is an active purchase
-                    // code, matched case-insensitively; otherwise the default one stays.
-                    DataView dv = new DataView(ds.Tables["ARPaymentDTL"], "", "Seq", DataViewRowState.CurrentRows);
-                    string[] excludeFields = new string[] { "DtlKey", "DocKey", "Seq", "DebtorPaymentAmt", "BankChargeDtlKey",
-                                                            "LocalPaymentAmt", "BankChargeTax", "BankChargeTaxRate", "WithholdingTax" };
-                    foreach (DataRowView drv in dv) {
-                        DataRow drDTL = myARPaymentDTL.NewRow();
-                        drDTL["DtlKey"] = DBRegistry.Create(myDBSetting).IncOne(new GlobalUniqueKey());
-                        drDTL["DocKey"] = this.DocKey;
-                        drDTL["Seq"] = GetLastDetailSeq() + 1;
-                        drDTL["PaymentMethod"] = "";
-                        drDTL["ToBankRate"] = 1;
-                        drDTL["FloatDay"] = 0;
-                        drDTL["BankCharge"] = 0;
-                        drDTL["PaymentAmt"] = 0;
-                        drDTL["WithholdingTax"] = 0;
-                        drDTL["DebtorPaymentAmt"] = 0;
-                        drDTL["IsRCHQ"] = Convert.BooleanToText(false);
-                        drDTL["LocalPaymentAmt"] = 0;
-                        // The row is added with defaults before the imported values are copied in,
-                        // so each copied column fires the change handlers and recalculates bank
-                        // charges and totals.
-                        myARPaymentDTL.Rows.Add(drDTL);
-
-                        drDTL.BeginEdit();
-                        foreach (DataColumn dc in ds.Tables["ARPaymentDTL"].Columns) {
-                            if (myARPaymentDTL.Columns.Contains(dc.ColumnName) &&
-                                        !IsExclude(dc.ColumnName, excludeFields)) {
-                                if (string.Compare(dc.ColumnName, "BankChargeTaxType", true) == 0) {
-                                    DataRow row = bankChargeTaxTypeTable.Rows.Find(drv[dc.ColumnName]);
-                                    if (row != null) {
-                                        drDTL[dc.ColumnName] = row["TaxType"];
-                                    }
-                                }
-                                else {
-                                    drDTL[dc.ColumnName] = drv[dc.ColumnName];
-                                }
-                            }
-                        }
-                        drDTL.EndEdit();
-                    }
+                    myPayment.EndEdit();
                 }
             }
-            catch (Exception) {
-                throw;
+
+            if (ds.Tables.Contains("ARPaymentDTL")) {
+                DataTable bankChargeTaxTypeTable = GetActiveBankChargeTaxTypeTable();
+
+                // Detail lines are imported in Seq order and given new keys and sequence
+                // numbers. A bank charge tax code is kept only if it is an active purchase
+                // code, matched case-insensitively; otherwise the default one stays.
+                DataView dv = new DataView(ds.Tables["ARPaymentDTL"], "", "Seq", DataViewRowState.CurrentRows);
+                string[] excludeFields = new string[] { "DtlKey", "DocKey", "Seq", "DebtorPaymentAmt", "BankChargeDtlKey",
+                                                        "LocalPaymentAmt", "BankChargeTax", "BankChargeTaxRate", "WithholdingTax" };
+                foreach (DataRowView drv in dv) {
+                    DataRow drDTL = myARPaymentDTL.NewRow();
+                    drDTL["DtlKey"] = DBRegistry.Create(myDBSetting).IncOne(new GlobalUniqueKey());
+                    drDTL["DocKey"] = this.DocKey;
+                    drDTL["Seq"] = GetLastDetailSeq() + 1;
+                    drDTL["PaymentMethod"] = "";
+                    drDTL["ToBankRate"] = 1;
+                    drDTL["FloatDay"] = 0;
+                    drDTL["BankCharge"] = 0;
+                    drDTL["PaymentAmt"] = 0;
+                    drDTL["WithholdingTax"] = 0;
+                    drDTL["DebtorPaymentAmt"] = 0;
+                    drDTL["IsRCHQ"] = Convert.BooleanToText(false);
+                    drDTL["LocalPaymentAmt"] = 0;
+                    // The row is added with defaults before the imported values are copied in,
+                    // so each copied column fires the change handlers and recalculates bank
+                    // charges and totals.
+                    myARPaymentDTL.Rows.Add(drDTL);
+
+                    drDTL.BeginEdit();
+                    foreach (DataColumn dc in ds.Tables["ARPaymentDTL"].Columns) {
+                        if (myARPaymentDTL.Columns.Contains(dc.ColumnName) &&
+                                    !IsExclude(dc.ColumnName, excludeFields)) {
+                            if (string.Compare(dc.ColumnName, "BankChargeTaxType", true) == 0) {
+                                DataRow row = bankChargeTaxTypeTable.Rows.Find(drv[dc.ColumnName]);
+                                if (row != null) {
+                                    drDTL[dc.ColumnName] = row["TaxType"];
+                                }
+                            }
+                            else {
+                                drDTL[dc.ColumnName] = drv[dc.ColumnName];
+                            }
+                        }
+                    }
+                    drDTL.EndEdit();
+                }
             }
         }
 
