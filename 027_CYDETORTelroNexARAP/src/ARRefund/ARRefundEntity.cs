@@ -513,75 +513,70 @@ namespace CYDETOR.TelroNex.ARAP.ARRefund {
 
         public void ImportData(DataSet ds, bool importMaster) {
             if (CanImport(ds)) {
-                try {
-                    if (importMaster) {
-                        // Keys, numbering, totals, audit and posting fields are never copied, so
-                        // the import cannot overwrite identity or derived amounts.
-                        String[] excludeFields = { "DocKey", "GLTrxID", "DocNo", "DocDate", "PaymentAmt", "LocalPaymentAmt",
-									             "KnockOffAmt", "CBKey", "Cancelled", "LastModified", "LastModifiedUserID",
-									             "CreatedTimeStamp", "CreatedUserID", "SourceType", "SourceKey", "RevalueRate", "HandOverDate" };
-                        if (ds.Tables["ARRefund"] != null) {
-                            DataRow row = ds.Tables["ARRefund"].Rows[0];
-                            this.myRefund.BeginEdit();
-                            foreach (DataColumn column in ds.Tables["ARRefund"].Columns) {
-                                if (this.ARRefundTable.Columns.Contains(column.ColumnName) && !IsExclude(column.ColumnName, excludeFields))
-                                    this.myRefund[column.ColumnName] = row[column.ColumnName];
-                            }
-                            this.myRefund.EndEdit();
+                if (importMaster) {
+                    // Keys, numbering, totals, audit and posting fields are never copied, so
+                    // the import cannot overwrite identity or derived amounts.
+                    String[] excludeFields = { "DocKey", "GLTrxID", "DocNo", "DocDate", "PaymentAmt", "LocalPaymentAmt",
+								             "KnockOffAmt", "CBKey", "Cancelled", "LastModified", "LastModifiedUserID",
+								             "CreatedTimeStamp", "CreatedUserID", "SourceType", "SourceKey", "RevalueRate", "HandOverDate" };
+                    if (ds.Tables["ARRefund"] != null) {
+                        DataRow row = ds.Tables["ARRefund"].Rows[0];
+                        this.myRefund.BeginEdit();
+                        foreach (DataColumn column in ds.Tables["ARRefund"].Columns) {
+                            if (this.ARRefundTable.Columns.Contains(column.ColumnName) && !IsExclude(column.ColumnName, excludeFields))
+                                this.myRefund[column.ColumnName] = row[column.ColumnName];
                         }
-                    }
-
-                    // detail
-                    if (ds.Tables.Contains("ARRefundDTL")) {
-                        // bank charge tax lookup
-                        DataTable dt = null;
-                        dt = GetActiveBankChargeTaxTypeTable();
-
-                        // create new DataView
-                        DataView dv = new DataView(ds.Tables["ARRefundDTL"], "", "Seq", DataViewRowState.CurrentRows);
-                        // Derived amounts are excluded because the change handlers recompute them.
-                        String[] excludeFields = { "DtlKey", "DocKey", "Seq", "DebtorPaymentAmt", "BankChargeDtlKey", "LocalPaymentAmt", "BankChargeTax", "BankChargeTaxRate", "WithholdingTax" };
-
-                        foreach (DataRowView row in dv) {
-                            // add new detail
-                            DataRow newRow = this.myARRefundDTL.NewRow();
-                            newRow["DtlKey"] = DBRegistry.Create(myDBSetting).IncOne(new GlobalUniqueKey());
-                            newRow["DocKey"] = this.DocKey;
-                            newRow["Seq"] = GetLastDetailSeq() + 1;
-                            newRow["PaymentMethod"] = "";
-                            newRow["ToBankRate"] = 1;
-                            newRow["FloatDay"] = 0;
-                            newRow["BankCharge"] = 0;
-                            newRow["PaymentAmt"] = 0;
-                            newRow["WithholdingTax"] = 0;
-                            newRow["DebtorPaymentAmt"] = 0;
-                            newRow["IsRCHQ"] = Convert.BooleanToText(false);
-                            newRow["LocalPaymentAmt"] = 0;
-                            this.myARRefundDTL.Rows.Add(newRow);
-
-                            newRow.BeginEdit();
-                            foreach (DataColumn column in ds.Tables["ARRefundDTL"].Columns) {
-                                if (this.myARRefundDTL.Columns.Contains(column.ColumnName) && !IsExclude(column.ColumnName, excludeFields)) {
-                                    if (String.Compare(column.ColumnName, "BankChargeTaxType", true) == 0) {
-                                        // Only bank-charge tax types that are active purchase
-                                        // types are accepted. The lookup table is
-                                        // case-insensitive.
-                                        DataRow taxTypeRow = dt.Rows.Find(row[column.ColumnName]);
-                                        if (taxTypeRow != null) {
-                                            newRow[column.ColumnName] = taxTypeRow["TaxType"];
-                                        }
-                                    }
-                                    else {
-                                        newRow[column.ColumnName] = row[column.ColumnName];
-                                    }
-                                }
-                            }
-                            newRow.EndEdit();
-                        }
+                        this.myRefund.EndEdit();
                     }
                 }
-                catch (Exception) {
-                    throw;
+
+                // detail
+                if (ds.Tables.Contains("ARRefundDTL")) {
+                    // bank charge tax lookup
+                    DataTable dt = null;
+                    dt = GetActiveBankChargeTaxTypeTable();
+
+                    // create new DataView
+                    DataView dv = new DataView(ds.Tables["ARRefundDTL"], "", "Seq", DataViewRowState.CurrentRows);
+                    // Derived amounts are excluded because the change handlers recompute them.
+                    String[] excludeFields = { "DtlKey", "DocKey", "Seq", "DebtorPaymentAmt", "BankChargeDtlKey", "LocalPaymentAmt", "BankChargeTax", "BankChargeTaxRate", "WithholdingTax" };
+
+                    foreach (DataRowView row in dv) {
+                        // add new detail
+                        DataRow newRow = this.myARRefundDTL.NewRow();
+                        newRow["DtlKey"] = DBRegistry.Create(myDBSetting).IncOne(new GlobalUniqueKey());
+                        newRow["DocKey"] = this.DocKey;
+                        newRow["Seq"] = GetLastDetailSeq() + 1;
+                        newRow["PaymentMethod"] = "";
+                        newRow["ToBankRate"] = 1;
+                        newRow["FloatDay"] = 0;
+                        newRow["BankCharge"] = 0;
+                        newRow["PaymentAmt"] = 0;
+                        newRow["WithholdingTax"] = 0;
+                        newRow["DebtorPaymentAmt"] = 0;
+                        newRow["IsRCHQ"] = Convert.BooleanToText(false);
+                        newRow["LocalPaymentAmt"] = 0;
+                        this.myARRefundDTL.Rows.Add(newRow);
+
+                        newRow.BeginEdit();
+                        foreach (DataColumn column in ds.Tables["ARRefundDTL"].Columns) {
+                            if (this.myARRefundDTL.Columns.Contains(column.ColumnName) && !IsExclude(column.ColumnName, excludeFields)) {
+                                if (String.Compare(column.ColumnName, "BankChargeTaxType", true) == 0) {
+                                    // Only bank-charge tax types that are active purchase
+                                    // types are accepted. The lookup table is
+                                    // case-insensitive.
+                                    DataRow taxTypeRow = dt.Rows.Find(row[column.ColumnName]);
+                                    if (taxTypeRow != null) {
+                                        newRow[column.ColumnName] = taxTypeRow["TaxType"];
+                                    }
+                                }
+                                else {
+                                    newRow[column.ColumnName] = row[column.ColumnName];
+                                }
+                            }
+                        }
+                        newRow.EndEdit();
+                    }
                 }
             }
         }
