@@ -7,7 +7,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 namespace CYDETOR.TelroNex.ARAP.ARCN
 {
     // The SST payment tab's handlers, which the designer wires: the same drill-downs as the GST
-    // payment tab's in FormARCNEdit.7.cs (the journal of the payment; a reversal row's journal or
+    // payment tab's in FormARCNEdit.MenuActions.cs (the journal of the payment; a reversal row's journal or
     // the document it was applied to).
     public partial class FormARCNEdit
     {
