@@ -132,30 +132,30 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
 				labelOfLocalTax.Text = Localizer.GetString(ARAPStringId.Code_Local, labelOfTax.Text);
 				labelToTaxCurrency.Text = Localizer.GetString(ARAPStringId.TaxCurrency, theDisText) + " :";
 				labelToTaxCurrencyRate.Text = Localizer.GetString(ARAPStringId.TaxCurrencyRate, theDisText) + " :";
-				bool flag = dBRegistry.GetBoolean(new UseTaxType());
-				string text = dBRegistry.GetString(new TaxBaseCurrencyCode());
+				bool useTaxType = dBRegistry.GetBoolean(new UseTaxType());
+				string registryTaxBaseCurrency = dBRegistry.GetString(new TaxBaseCurrencyCode());
 				// A single UseTaxType registry flag drives both the visibility of every tax column
 				// and label and whether those columns appear in the grid's customization form, so
 				// a disabled tax type cannot be brought back by the user customizing the layout.
-				gridColumnTaxAdjustment.Visible = (gridColumnTax.Visible = (gridColumnTaxPermitNo.Visible = (gridColumnTaxType.Visible = (gridColumnTaxRate.Visible = (gridColumnTaxableAmt.Visible = (gridColumnTaxableAmt.OptionsColumn.ShowInCustomizationForm = (gridColumnTax.OptionsColumn.ShowInCustomizationForm = (gridColumnTaxExportCountry.OptionsColumn.ShowInCustomizationForm = (gridColumnTaxPermitNo.OptionsColumn.ShowInCustomizationForm = (gridColumnTaxType.OptionsColumn.ShowInCustomizationForm = (gridColumnTaxRate.OptionsColumn.ShowInCustomizationForm = (gridColumnTaxAdjustment.OptionsColumn.ShowInCustomizationForm = (gridColumnLocalTaxAdjustment.OptionsColumn.ShowInCustomizationForm = (labelOfTax.Visible = (labelOfLocalTax.Visible = (txtTax.Visible = (txtLocalTax.Visible = (ckEdtInclusiveTax.Visible = flag))))))))))))))))));
-				bool flag2 = myInvoice.UserAuthentication.AccessRight.IsAccessible(AccessRightStringId.AR_IV_RUN_TAXTYPE.ToString());
-				bool flag3 = myInvoice.UserAuthentication.AccessRight.IsAccessible(AccessRightStringId.AR_IV_EDIT_INCLUSIVETAX.ToString());
-				bool flag4 = myInvoice.UserAuthentication.AccessRight.IsAccessible(AccessRightStringId.AR_IV_EDIT_TAX_RATE.ToString());
+				gridColumnTaxAdjustment.Visible = (gridColumnTax.Visible = (gridColumnTaxPermitNo.Visible = (gridColumnTaxType.Visible = (gridColumnTaxRate.Visible = (gridColumnTaxableAmt.Visible = (gridColumnTaxableAmt.OptionsColumn.ShowInCustomizationForm = (gridColumnTax.OptionsColumn.ShowInCustomizationForm = (gridColumnTaxExportCountry.OptionsColumn.ShowInCustomizationForm = (gridColumnTaxPermitNo.OptionsColumn.ShowInCustomizationForm = (gridColumnTaxType.OptionsColumn.ShowInCustomizationForm = (gridColumnTaxRate.OptionsColumn.ShowInCustomizationForm = (gridColumnTaxAdjustment.OptionsColumn.ShowInCustomizationForm = (gridColumnLocalTaxAdjustment.OptionsColumn.ShowInCustomizationForm = (labelOfTax.Visible = (labelOfLocalTax.Visible = (txtTax.Visible = (txtLocalTax.Visible = (ckEdtInclusiveTax.Visible = useTaxType))))))))))))))))));
+				bool canRunTaxType = myInvoice.UserAuthentication.AccessRight.IsAccessible(AccessRightStringId.AR_IV_RUN_TAXTYPE.ToString());
+				bool canEditInclusiveTax = myInvoice.UserAuthentication.AccessRight.IsAccessible(AccessRightStringId.AR_IV_EDIT_INCLUSIVETAX.ToString());
+				bool canEditTaxRate = myInvoice.UserAuthentication.AccessRight.IsAccessible(AccessRightStringId.AR_IV_EDIT_TAX_RATE.ToString());
 				bool allowEdit = myInvoice.UserAuthentication.AccessRight.IsAccessible(AccessRightStringId.AR_IV_EDIT_TAX_ADJUSTMENT.ToString());
 				gridColumnTaxAdjustment.OptionsColumn.AllowEdit = allowEdit;
 				gridColumnLocalTaxAdjustment.OptionsColumn.AllowEdit = allowEdit;
-				gridColumnTaxRate.OptionsColumn.AllowEdit = flag4;
-				ckEdtInclusiveTax.Enabled = flag3;
+				gridColumnTaxRate.OptionsColumn.AllowEdit = canEditTaxRate;
+				ckEdtInclusiveTax.Enabled = canEditInclusiveTax;
 				// The tax type column is editable only when the invoice allows running tax types
 				// and the user holds AR_IV_RUN_TAXTYPE; both must be true.
-				gridColumnTaxType.OptionsColumn.AllowEdit = ((myInvoice.IsAllowRunTaxType ? true : false) & flag2);
+				gridColumnTaxType.OptionsColumn.AllowEdit = ((myInvoice.IsAllowRunTaxType ? true : false) & canRunTaxType);
 				// The tax base currency falls back to the local currency when the registry value
 				// is empty; when it is "MYR" the set-tax-date command is shown.
-				string text2 = dBRegistry.GetString(new TaxBaseCurrencyCode());
-				if (text2.Length == 0) {
-					text2 = myInvoice.GeneralSetting.LocalCurrencyCode;
+				string taxBaseCurrencyCode = dBRegistry.GetString(new TaxBaseCurrencyCode());
+				if (taxBaseCurrencyCode.Length == 0) {
+					taxBaseCurrencyCode = myInvoice.GeneralSetting.LocalCurrencyCode;
 				}
-				if (text2 == "MYR") {
+				if (taxBaseCurrencyCode == "MYR") {
 					iSetTaxDate.Visibility = BarItemVisibility.Always;
 				}
 				else {
@@ -163,7 +163,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
 				}
 				// The export country column needs both the tax type feature and a registry tax
 				// base currency of "SGD", with no fallback to the local currency.
-				gridColumnTaxExportCountry.Visible = (text == "SGD" & flag);
+				gridColumnTaxExportCountry.Visible = (registryTaxBaseCurrency == "SGD" & useTaxType);
 				bool theBoolean = dBRegistry.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.AllowChangeDocumentRoundingMethod());
 				// Each rounding option is enabled only while it is unchecked, the registry allows
 				// changing the rounding method and the form is not in View mode, so the option
@@ -184,14 +184,14 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
 				if (myFormAction == ARInvoiceFormAction.New && !myInvoice.IsKIV) {
 					string theLastSaveID = dBRegistry.GetString(new CYDETOR.TelroNex.RegistryID.LastSavedID.ARInvoiceJournalTypeID());
 					DataTable dataTable = (DataTable)lookUpEditJournalType.Properties.DataSource;
-					bool flag5 = false;
+					bool isLastJournalTypeListed = false;
 					foreach (DataRow dataRow in dataTable.Rows) {
 						if (dataRow[0].Equals(theLastSaveID)) {
-							flag5 = true;
+							isLastJournalTypeListed = true;
 							break;
 						}
 					}
-					if (flag5) {
+					if (isLastJournalTypeListed) {
 						myInvoice.JournalType = theLastSaveID;
 					}
 					// Accepting the journal type as the baseline keeps the undo tracker from
@@ -252,7 +252,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
 			DefaultLookupEditBuilder.GetOrCreate(myDBSetting).TaxTypeSupplyLookupEditBuilder.BuildLookupEdit(this.repositoryItemLookUpEditTaxType, this.myDBSetting);
 		}
 		private void AdjustBottomButtons() {
-			SimpleButton[] array = new SimpleButton[]
+			SimpleButton[] bottomButtons = new SimpleButton[]
 			{
 				sbtnCancel,
 				sbtnSave,
@@ -264,44 +264,44 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
 			// Visible buttons are laid out right to left from the panel's right edge with a 4
 			// pixel gap, for example an 800 pixel panel and a 75 pixel button gives Left 721.
 			// Hidden buttons take no space.
-			int num = panelControl1.Width;
-			SimpleButton[] array2 = array;
-			for (int i = 0; i < array2.Length; i++) {
-				SimpleButton simpleButton = array2[i];
+			int buttonLeft = panelControl1.Width;
+			SimpleButton[] buttons = bottomButtons;
+			for (int i = 0; i < buttons.Length; i++) {
+				SimpleButton simpleButton = buttons[i];
 				if (simpleButton.Visible) {
-					num -= simpleButton.Width;
-					num -= 4;
-					simpleButton.Left = num;
+					buttonLeft -= simpleButton.Width;
+					buttonLeft -= 4;
+					simpleButton.Left = buttonLeft;
 				}
 			}
 		}
 		private void SwitchFormMode(int mode) {
-			bool flag = mode == 1;
-			sbtnSave.Visible = (!flag);
-			sbtnCancel.Visible = (!flag);
-			panelGridButtons.Visible = (!flag);
-			sbtnEdit.Visible = flag;
-			sbtnDelete.Visible = flag;
-			sbtnClose.Visible = flag;
-			sbtnCancelDoc.Visible = flag;
-			navigator1.Visible = flag;
-			searchButton.Enabled = (!flag);
+			bool isViewMode = mode == 1;
+			sbtnSave.Visible = (!isViewMode);
+			sbtnCancel.Visible = (!isViewMode);
+			panelGridButtons.Visible = (!isViewMode);
+			sbtnEdit.Visible = isViewMode;
+			sbtnDelete.Visible = isViewMode;
+			sbtnClose.Visible = isViewMode;
+			sbtnCancelDoc.Visible = isViewMode;
+			navigator1.Visible = isViewMode;
+			searchButton.Enabled = (!isViewMode);
 			simpleButtonChangeLocalNetTotal.Visible = (myFormAction != ARInvoiceFormAction.View);
 			bool theBoolean = DBRegistry.Create(myDBSetting).GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.AllowChangeDocumentRoundingMethod());
 			// Same rule as at startup, but keyed on the requested mode rather than myFormAction,
 			// so switching to view mode (1) disables every rounding option.
-			barChkItmOldARAPDocumentRounding.Enabled = (barChkItmOldARAPDocumentRounding.Checked == false && theBoolean && !flag);
-			barChkItmWholeDocument_Ver1.Enabled = (barChkItmWholeDocument_Ver1.Checked == false && theBoolean && !flag);
-			barChkItmWholeDocument_Ver2.Enabled = (barChkItmWholeDocument_Ver2.Checked == false && theBoolean && !flag);
-			barChkItmWholeDocument_Ver3.Enabled = (barChkItmWholeDocument_Ver3.Checked == false && theBoolean && !flag);
-			barChkItmLineByLine_Ver1.Enabled = (barChkItmLineByLine_Ver1.Checked == false && theBoolean && !flag);
-			barChkItmLineByLine_Ver2.Enabled = (barChkItmLineByLine_Ver2.Checked == false && theBoolean && !flag);
+			barChkItmOldARAPDocumentRounding.Enabled = (barChkItmOldARAPDocumentRounding.Checked == false && theBoolean && !isViewMode);
+			barChkItmWholeDocument_Ver1.Enabled = (barChkItmWholeDocument_Ver1.Checked == false && theBoolean && !isViewMode);
+			barChkItmWholeDocument_Ver2.Enabled = (barChkItmWholeDocument_Ver2.Checked == false && theBoolean && !isViewMode);
+			barChkItmWholeDocument_Ver3.Enabled = (barChkItmWholeDocument_Ver3.Checked == false && theBoolean && !isViewMode);
+			barChkItmLineByLine_Ver1.Enabled = (barChkItmLineByLine_Ver1.Checked == false && theBoolean && !isViewMode);
+			barChkItmLineByLine_Ver2.Enabled = (barChkItmLineByLine_Ver2.Checked == false && theBoolean && !isViewMode);
 			// Button visibility changes just above, so the layout must be recomputed after it and
 			// before the controls are made read-only.
 			this.AdjustBottomButtons();
-			CYDETOR.Controls.Utils.SetReadOnly(base.Controls, flag);
+			CYDETOR.Controls.Utils.SetReadOnly(base.Controls, isViewMode);
 			// In view mode the field is left enabled, since the whole form is already read-only.
-			this.textEditDocNo.Enabled = (flag || this.myInvoice.UserAuthentication.AccessRight.IsAccessible("AR_IV_EDIT_DOCNO", false));
+			this.textEditDocNo.Enabled = (isViewMode || this.myInvoice.UserAuthentication.AccessRight.IsAccessible("AR_IV_EDIT_DOCNO", false));
 		}
 	}
 }
