@@ -77,40 +77,40 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 IDictionary dictionary = new Hashtable();
                 // Deleted knock-off rows are ignored; when a document key appears twice, the first
                 // row wins.
-                foreach (DataRow row2 in this.myCN.ARCNKnockOffTable.Rows)
+                foreach (DataRow knockOffRow in this.myCN.ARCNKnockOffTable.Rows)
                 {
-                    if (row2.RowState != DataRowState.Deleted)
+                    if (knockOffRow.RowState != DataRowState.Deleted)
                     {
-                        long key = CYDETOR.Data.Convert.ToInt64(row2["KnockOffDocKey"]);
+                        long key = CYDETOR.Data.Convert.ToInt64(knockOffRow["KnockOffDocKey"]);
                         if (!dictionary.Contains(key))
                         {
-                            dictionary[key] = row2;
+                            dictionary[key] = knockOffRow;
                         }
                     }
                 }
-                foreach (DataRow row3 in d.Documents.Rows)
+                foreach (DataRow documentRow in d.Documents.Rows)
                 {
-                    long num2 = CYDETOR.Data.Convert.ToInt64(row3["DocKey"]);
-                    if ((CYDETOR.Data.Convert.ToDecimal(row3["Outstanding"]) > 0M) || dictionary.Contains(num2))
+                    long docKey = CYDETOR.Data.Convert.ToInt64(documentRow["DocKey"]);
+                    if ((CYDETOR.Data.Convert.ToDecimal(documentRow["Outstanding"]) > 0M) || dictionary.Contains(docKey))
                     {
                         // The indexes below follow the order the columns were added above, so
                         // adding or reordering a column means changing both places.
                         row = table.NewRow();
-                        row[0] = row3["Type"];
-                        row[1] = row3["DocKey"];
-                        row[2] = row3["DocDate"];
-                        row[3] = row3["DocNo"];
-                        row[4] = row3["NetTotal"];
-                        row[5] = row3["Outstanding"];
+                        row[0] = documentRow["Type"];
+                        row[1] = documentRow["DocKey"];
+                        row[2] = documentRow["DocDate"];
+                        row[3] = documentRow["DocNo"];
+                        row[4] = documentRow["NetTotal"];
+                        row[5] = documentRow["Outstanding"];
                         // Rows start unselected with nothing paid and no gain/loss date;
                         // OrgOutstanding keeps the loaded outstanding as the base for later
                         // limits.
                         row[6] = 0;
-                        row[7] = row3["Outstanding"];
-                        row[8] = row3["DueDate"];
+                        row[7] = documentRow["Outstanding"];
+                        row[8] = documentRow["DueDate"];
                         row[9] = false;
                         row[10] = DBNull.Value;
-                        row[11] = row3["BadDebtType"];
+                        row[11] = documentRow["BadDebtType"];
                         table.Rows.Add(row);
                     }
                 }
@@ -734,17 +734,17 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                     // every other row's PaidAmt. For example NetTotal 1000, refund 100 and other
                     // rows paying 600 leave 300; against an invoice with 500 available the row
                     // gets Min(300, 500) = 300.
-                    decimal num3 = this.myCN.NetTotal - this.myCN.RefundAmt;
+                    decimal unappliedAmt = this.myCN.NetTotal - this.myCN.RefundAmt;
                     for (int i = 0; i < this.gridView2.RowCount; i++)
                     {
                         if (i != focusedRowHandle)
                         {
-                            num3 -= CYDETOR.Data.Convert.ToDecimal(this.gridView2.GetRowCellValue(i, this.gridColumnKOPay));
+                            unappliedAmt -= CYDETOR.Data.Convert.ToDecimal(this.gridView2.GetRowCellValue(i, this.gridColumnKOPay));
                         }
                     }
-                    if (num3 > 0M)
+                    if (unappliedAmt > 0M)
                     {
-                        this.gridView2.SetRowCellValue(focusedRowHandle, this.gridColumnKOPay, Math.Min(num3, val));
+                        this.gridView2.SetRowCellValue(focusedRowHandle, this.gridColumnKOPay, Math.Min(unappliedAmt, val));
                     }
                     else
                     {
