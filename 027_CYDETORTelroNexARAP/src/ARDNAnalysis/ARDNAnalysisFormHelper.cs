@@ -211,11 +211,11 @@ namespace CYDETOR.TelroNex.ARAP.ARDNAnalysis
                 // Without an inquiry the data set is null and the names stay empty.
                 if (mydsARDNAnalysis != null)
                 {
-                    foreach (DataRow row1 in mydsARDNAnalysis.Tables["DNTypeTable"].Rows)
+                    foreach (DataRow dnTypeRow in mydsARDNAnalysis.Tables["DNTypeTable"].Rows)
                     {
                         if (i > 20)
                             break;
-                        optionsRow[@"column" + i + " Name"] = row1["DNType"];
+                        optionsRow[@"column" + i + " Name"] = dnTypeRow["DNType"];
                         i++;
                     }
                 }
@@ -237,11 +237,11 @@ namespace CYDETOR.TelroNex.ARAP.ARDNAnalysis
                 int i = 1;
                 if (mydsARDNAnalysis != null)
                 {
-                    foreach (DataRow row1 in mydsARDNAnalysis.Tables["DNTypeTable"].Rows)
+                    foreach (DataRow dnTypeRow in mydsARDNAnalysis.Tables["DNTypeTable"].Rows)
                     {
                         if (i > 20)
                             break;
-                        optionsRow[@"column" + i + " Name"] = row1["DNType"];
+                        optionsRow[@"column" + i + " Name"] = dnTypeRow["DNType"];
                         i++;
                     }
                 }
@@ -271,63 +271,63 @@ namespace CYDETOR.TelroNex.ARAP.ARDNAnalysis
             myReportDataSet.Tables[0].Columns.Add("GroupIDDescription", System.Type.GetType("System.String"));
             myReportDataSet.Tables[0].Columns.Add("SortID", System.Type.GetType("System.String"));
 
-            foreach (DataRow row1 in myReportDataSet.Tables[0].Rows)
+            foreach (DataRow reportRow in myReportDataSet.Tables[0].Rows)
             {
                 if (Criteria != null)
                 {
                     if (Criteria.SortBy == ListingSortByOption.DocDate)
                     {
-                        DateTime datetime = CYDETOR.Data.Convert.ToDateTime(row1["DocDate"]);
+                        DateTime datetime = CYDETOR.Data.Convert.ToDateTime(reportRow["DocDate"]);
                         // The yyyyMMdd format makes a text sort match date order, for example
                         // 20240105 before 20241201.
                         string docdate = datetime.ToString("yyyyMMdd");
-                        row1["SortID"] = docdate;
+                        reportRow["SortID"] = docdate;
                     }
                     else
                     {
-                        row1["SortID"] = row1["DocNo"].ToString();
+                        reportRow["SortID"] = reportRow["DocNo"].ToString();
                     }
 
                     if (Criteria.GroupBy == ARAnalysisGroupByOption2.DebtorCode)
                     {
-                        row1["GroupID"] = row1["DebtorCode"];
-                        row1["GroupIDName"] = Localizer.GetString(ARAnalysisGroupByOption2.DebtorCode) + ":";
-                        row1["GroupIDDescription"] = row1["DebtorCompanyName"].ToString();
-                        row1.EndEdit();
+                        reportRow["GroupID"] = reportRow["DebtorCode"];
+                        reportRow["GroupIDName"] = Localizer.GetString(ARAnalysisGroupByOption2.DebtorCode) + ":";
+                        reportRow["GroupIDDescription"] = reportRow["DebtorCompanyName"].ToString();
+                        reportRow.EndEdit();
                     }
                     else if (Criteria.GroupBy == ARAnalysisGroupByOption2.DebtorAgent)
                     {
-                        row1["GroupID"] = row1["DebtorSalesAgent"];
-                        row1["GroupIDName"] = Localizer.GetString(ARAnalysisGroupByOption2.DebtorAgent) + ":";
-                        row1["GroupIDDescription"] = row1["DebtorSalesAgentDescription"].ToString();
-                        row1.EndEdit();
+                        reportRow["GroupID"] = reportRow["DebtorSalesAgent"];
+                        reportRow["GroupIDName"] = Localizer.GetString(ARAnalysisGroupByOption2.DebtorAgent) + ":";
+                        reportRow["GroupIDDescription"] = reportRow["DebtorSalesAgentDescription"].ToString();
+                        reportRow.EndEdit();
                     }
                     else if (Criteria.GroupBy == ARAnalysisGroupByOption2.Area)
                     {
-                        row1["GroupID"] = row1["DebtorAreaCode"];
-                        row1["GroupIDName"] = Localizer.GetString(ARAnalysisGroupByOption2.Area) + ":";
-                        row1["GroupIDDescription"] = row1["DebtorAreaDescription"].ToString();
-                        row1.EndEdit();
+                        reportRow["GroupID"] = reportRow["DebtorAreaCode"];
+                        reportRow["GroupIDName"] = Localizer.GetString(ARAnalysisGroupByOption2.Area) + ":";
+                        reportRow["GroupIDDescription"] = reportRow["DebtorAreaDescription"].ToString();
+                        reportRow.EndEdit();
                     }
                     else if (Criteria.GroupBy == ARAnalysisGroupByOption2.DebtorType)
                     {
-                        row1["GroupID"] = row1["DebtorType"];
-                        row1["GroupIDName"] = Localizer.GetString(ARAnalysisGroupByOption2.DebtorType) + ":";
-                        row1["GroupIDDescription"] = row1["DebtorTypeDescription"].ToString();
-                        row1.EndEdit();
+                        reportRow["GroupID"] = reportRow["DebtorType"];
+                        reportRow["GroupIDName"] = Localizer.GetString(ARAnalysisGroupByOption2.DebtorType) + ":";
+                        reportRow["GroupIDDescription"] = reportRow["DebtorTypeDescription"].ToString();
+                        reportRow.EndEdit();
                     }
                 }
                 else
                 {
-                    row1["GroupID"] = row1["DebtorCode"];
-                    row1["GroupIDName"] = Localizer.GetString(ARAnalysisGroupByOption2.DebtorCode) + ":";
-                    row1["GroupIDDescription"] = row1["DebtorCompanyName"].ToString();
+                    reportRow["GroupID"] = reportRow["DebtorCode"];
+                    reportRow["GroupIDName"] = Localizer.GetString(ARAnalysisGroupByOption2.DebtorCode) + ":";
+                    reportRow["GroupIDDescription"] = reportRow["DebtorCompanyName"].ToString();
 
-                    DateTime datetime = CYDETOR.Data.Convert.ToDateTime(row1["DocDate"]);
+                    DateTime datetime = CYDETOR.Data.Convert.ToDateTime(reportRow["DocDate"]);
                     string docdate = datetime.ToString("yyyyMMdd");
-                    row1["SortID"] = docdate;
+                    reportRow["SortID"] = docdate;
 
-                    row1.EndEdit();
+                    reportRow.EndEdit();
                 }
             }
 
