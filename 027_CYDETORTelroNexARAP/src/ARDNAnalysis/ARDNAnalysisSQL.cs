@@ -130,10 +130,10 @@ namespace CYDETOR.TelroNex.ARAP.ARDNAnalysis
             string columnList = "";
             // Builds a CASE column per note type, each holding the chosen total only on rows of
             // that type. For example, the second type becomes column2.
-            foreach (DataRow row1 in myDSARDNAnalysis.Tables[ARDNAnalysis.DNTYPETABLENAME].Rows)
+            foreach (DataRow dnTypeRow in myDSARDNAnalysis.Tables[ARDNAnalysis.DNTYPETABLENAME].Rows)
             {
                 string tmpDNTypeParam = "@DNType" + i;
-                myCmd1.Parameters.AddWithValue(tmpDNTypeParam, row1["DNType"].ToString());
+                myCmd1.Parameters.AddWithValue(tmpDNTypeParam, dnTypeRow["DNType"].ToString());
                 // The local currency and tax flags pick which total is used: LocalNetTotal,
                 // LocalTotal2, NetTotal or Total2.
                 if (myIsShowLocalCurrency)
