@@ -922,16 +922,16 @@ namespace CYDETOR.TelroNex.ARAP.ARCN {
 				
 				decimal localChange = decimal.Zero;
 				if( knockOffDtlRow.Contains( knockOffKey)) {
-					foreach( DataRow row2 in (List<DataRow>) knockOffDtlRow[ knockOffKey]) {
+					foreach( DataRow knockOffDetail in (List<DataRow>) knockOffDtlRow[ knockOffKey]) {
 						// Deleted and modified rows take away their original local amount, and
 						// added and modified rows add their current one. The net result is the
 						// change in the target's LocalPaymentAmt.
-						if( row2.RowState == DataRowState.Deleted || row2.RowState == DataRowState.Modified) {
-							localChange -= Convert.ToDecimal( row2[ LOCALCNAMT_COL, DataRowVersion.Original]);
+						if( knockOffDetail.RowState == DataRowState.Deleted || knockOffDetail.RowState == DataRowState.Modified) {
+							localChange -= Convert.ToDecimal( knockOffDetail[ LOCALCNAMT_COL, DataRowVersion.Original]);
 						}
 
-						if( row2.RowState == DataRowState.Added || row2.RowState == DataRowState.Modified) {
-							localChange += Convert.ToDecimal( row2[ LOCALCNAMT_COL]);
+						if( knockOffDetail.RowState == DataRowState.Added || knockOffDetail.RowState == DataRowState.Modified) {
+							localChange += Convert.ToDecimal( knockOffDetail[ LOCALCNAMT_COL]);
 						}
 					}
 				}
