@@ -1750,16 +1750,16 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                 
                 for (int j = 0; j < view.Count; ++j)
                 {
-                    DataRowView row2 = view[j];
-                    decimal netAmount2 = CYDETOR.Data.Convert.ToDecimal(row2["NetAmount"]);
-                    decimal localNetAmount2 = CYDETOR.Data.Convert.ToDecimal(row2["LocalNetAmount"]);
+                    DataRowView positiveRow = view[j];
+                    decimal positiveNetAmount = CYDETOR.Data.Convert.ToDecimal(positiveRow["NetAmount"]);
+                    decimal positiveLocalNetAmount = CYDETOR.Data.Convert.ToDecimal(positiveRow["LocalNetAmount"]);
 
-                    if (netAmount2 <= 0) continue;
+                    if (positiveNetAmount <= 0) continue;
 
                     // The amount moved is the smaller of the negative line's shortfall and the
                     // positive line's amount. Example: -30 against +20 moves 20, leaving -10 to
                     // offset against the next positive line.
-                    decimal diff = -(netAmount) <= netAmount2 ? -(netAmount) : netAmount2;
+                    decimal diff = -(netAmount) <= positiveNetAmount ? -(netAmount) : positiveNetAmount;
                     decimal localDiff = 0M;
 
                     switch (roundUnit)
@@ -1786,15 +1786,15 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                     // The move is skipped when the positive line would fall to zero in foreign
                     // terms while still keeping a local amount, which would leave a local-only
                     // residue on it.
-                    if (netAmount2 - diff != 0 || localNetAmount2 - localDiff == 0)
+                    if (positiveNetAmount - diff != 0 || positiveLocalNetAmount - localDiff == 0)
                     {
                         netAmount += diff;
                         localNetAmount += localDiff;
 
                         // The explicit 0 normalises the decimal's stored scale, so that a result
                         // like 0.00 is saved as 0.
-                        row2["NetAmount"] = netAmount2 - diff == 0 ? 0 : netAmount2 - diff;
-                        row2["LocalNetAmount"] = localNetAmount2 - localDiff == 0 ? 0 : localNetAmount2 - localDiff;
+                        positiveRow["NetAmount"] = positiveNetAmount - diff == 0 ? 0 : positiveNetAmount - diff;
+                        positiveRow["LocalNetAmount"] = positiveLocalNetAmount - localDiff == 0 ? 0 : positiveLocalNetAmount - localDiff;
                     }
                 }
                 row["NetAmount"] = netAmount == 0M ? 0M : netAmount;
