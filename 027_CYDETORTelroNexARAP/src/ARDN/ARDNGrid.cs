@@ -1061,20 +1061,20 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
 				DataColumn col = table.Columns["DocKey"];
 				long docKey = CYDETOR.Data.Convert.ToInt64(row["DocKey"]);
 				
-				foreach (DataRow row2 in table.Rows)
+				foreach (DataRow matchingRow in table.Rows)
 				{
-					if (CYDETOR.Data.Convert.ToInt64(row2[col]) == docKey)
+					if (CYDETOR.Data.Convert.ToInt64(matchingRow[col]) == docKey)
 					{
-						rowList.Add(row2);
+						rowList.Add(matchingRow);
 					}
 				}
 			}
 			else
 			{
-                DataRow row2 = table.Rows.Find(row["DocKey"]);
-                if (row2 != null)
+                DataRow matchingRow = table.Rows.Find(row["DocKey"]);
+                if (matchingRow != null)
                 {
-                    rowList.Add(row2);
+                    rowList.Add(matchingRow);
                 }
             }
 			
