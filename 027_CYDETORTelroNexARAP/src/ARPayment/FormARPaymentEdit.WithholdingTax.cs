@@ -146,8 +146,8 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
 							// The limit is OrgOutstanding plus the saved payment and discount,
 							// because this payment's own saved knock-off is not owed elsewhere.
 							if (tblDoc.Contains(newDocKey)) {
-								DataRow row2 = (DataRow)tblDoc[newDocKey];
-								outstanding += CYDETOR.Data.Convert.ToDecimal(row2["Amount", DataRowVersion.Original]) + CYDETOR.Data.Convert.ToDecimal(row2["DiscountAmt", DataRowVersion.Original]);
+								DataRow savedRow = (DataRow)tblDoc[newDocKey];
+								outstanding += CYDETOR.Data.Convert.ToDecimal(savedRow["Amount", DataRowVersion.Original]) + CYDETOR.Data.Convert.ToDecimal(savedRow["DiscountAmt", DataRowVersion.Original]);
 							}
 							decimal paidAmt = CYDETOR.Data.Convert.ToDecimal(row["PaidAmt"]);
 							decimal discountAmt = CYDETOR.Data.Convert.ToDecimal(row["DiscountAmt"]);
