@@ -516,14 +516,14 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
                                     }
                                 }
                                 if (totalDiscAmt != 0) {
-                                    int row2 = 0;
+                                    int lineIndex = 0;
                                     foreach (DataRow row in entityCN.ARCNDTLTable.Select("", SEQ_COL, DataViewRowState.CurrentRows)) {
-                                        if (row2 == 0) {
+                                        if (lineIndex == 0) {
                                             cnDtlKey = Convert.ToInt64(row["DtlKey"]);
                                         } else {
                                             entityCN.DeleteDetail(Convert.ToInt64(row["DtlKey"]));
                                         }
-                                        row2++;
+                                        lineIndex++;
                                     }
                                 }
                             }
