@@ -3167,7 +3167,7 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
 			knockoffTable.AddColumn(KOAMOUNT_COL, Localizer.GetString(ARPaymentString.Amount), DocumentAuditTrail.ColumnType.Currency);
 			knockoffTable.AddColumn(GAINLOSSDATE_COL, Localizer.GetString(ARPaymentString.GainLossDate), DocumentAuditTrail.ColumnType.DateTime);
 
-			DocumentAuditTrail docTrail = new DocumentAuditTrail(dbSetting, (string)"RP");
+			DocumentAuditTrail docTrail = new DocumentAuditTrail(dbSetting, "RP");
 			docTrail.PostAuditLog(distbl, dataTable, knockoffTable, dbSetting, type);
 
 			if (maindr[SOURCETYPE_COL, maindr.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current] == DBNull.Value) {
