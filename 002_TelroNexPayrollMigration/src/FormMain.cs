@@ -50,7 +50,7 @@ namespace TelroNex.Payroll.Migration
 
         #region Get Tables from Api asynchronously
 
-#if SECOND_COPY // second copy of the login (an older service: zipped company data), built from FormMain.7.cs LoginWithAPIKey
+#if SECOND_COPY // second copy of the login (an older service: zipped company data), built from FormMain.ModelMapping.cs LoginWithAPIKey
         private async Task<bool> Login()
         {
             try
@@ -118,7 +118,7 @@ namespace TelroNex.Payroll.Migration
 
 
 
-#if SECOND_COPY // second copy of reading the local data (an older zipped file), built from FormMain.8.cs ProcessDBFileAsync (Firebird)
+#if SECOND_COPY // second copy of reading the local data (an older zipped file), built from FormMain.LocalDatabase.cs ProcessDBFileAsync (Firebird)
         private async Task GetLocalData(string databaseFilePath)
         {
             try

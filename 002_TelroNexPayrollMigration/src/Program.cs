@@ -142,7 +142,7 @@ namespace TelroNex.Payroll.Migration
             grdBank.DataSource = dtBank;
         }
 
-#if SECOND_COPY // second copy of CompareEPFData (for another screen layout), built from FormMain.9.cs PopulateExistingEPF
+#if SECOND_COPY // second copy of CompareEPFData (for another screen layout), built from FormMain.PopulateExisting.cs PopulateExistingEPF
         /// <summary>
         /// Same rule as departments, keyed on scheme code and description.
         /// </summary>
@@ -173,7 +173,7 @@ namespace TelroNex.Payroll.Migration
         }
 #endif
 
-#if SECOND_COPY // second copy of CompareAllowanceData (for another screen layout), built from FormMain.9.cs PopulateExistingAllowance
+#if SECOND_COPY // second copy of CompareAllowanceData (for another screen layout), built from FormMain.PopulateExisting.cs PopulateExistingAllowance
         /// <summary>
         /// The fetched list is kept on the form for later use, not just for this comparison.
         /// </summary>
@@ -204,7 +204,7 @@ namespace TelroNex.Payroll.Migration
         }
 #endif
 
-#if SECOND_COPY // second copy of CompareDeductionData (for another screen layout), built from FormMain.9.cs PopulateExistingDeduction
+#if SECOND_COPY // second copy of CompareDeductionData (for another screen layout), built from FormMain.PopulateExisting.cs PopulateExistingDeduction
         public async Task CompareDeductionData()
         {
             this.listDeduction = (await httpClient.GetDeductionList(myAspNetLoginUser.CompanyId)).ToList();
@@ -232,7 +232,7 @@ namespace TelroNex.Payroll.Migration
         }
 #endif
 
-#if SECOND_COPY // second copy of CompareLeaveType (for another screen layout), built from FormMain.9.cs PopulateExistingLeaveType
+#if SECOND_COPY // second copy of CompareLeaveType (for another screen layout), built from FormMain.PopulateExisting.cs PopulateExistingLeaveType
         public async Task CompareLeaveType()
         {
             this.listLeaveType = (await httpClient.GetLeaveTypeList(myAspNetLoginUser.CompanyId)).ToList();
@@ -272,7 +272,7 @@ namespace TelroNex.Payroll.Migration
         }
 #endif
 
-#if SECOND_COPY // second copy of CompareLeaveGroup (for another screen layout), built from FormMain.10.cs LoadLeaveGroup
+#if SECOND_COPY // second copy of CompareLeaveGroup (for another screen layout), built from FormMain.LoadExisting.cs LoadLeaveGroup
         public async Task CompareLeaveGroup()
         {
             this.listLeaveGroup = (await httpClient.GetLeaveGroupList(myAspNetLoginUser.CompanyId)).ToList();
@@ -301,7 +301,7 @@ namespace TelroNex.Payroll.Migration
 #endif
 
 
-#if SECOND_COPY // second copy of CompareEmployeeData (for another screen layout), built from FormMain.10.cs LoadEmployee
+#if SECOND_COPY // second copy of CompareEmployeeData (for another screen layout), built from FormMain.LoadExisting.cs LoadEmployee
         public async Task CompareEmployeeData()
         {
             Global.CompanyEmployee = (await httpClient.GetEmployeeList(myAspNetLoginUser.CompanyId)).ToList();
@@ -375,7 +375,7 @@ namespace TelroNex.Payroll.Migration
             gridView8.Columns["DEPTCODE"].VisibleIndex = 9;
         }
 #endif
-#if SECOND_COPY // second copy of CompareLeaveTrans (for another screen layout), built from FormMain.10.cs LoadLeaveTrans
+#if SECOND_COPY // second copy of CompareLeaveTrans (for another screen layout), built from FormMain.LoadExisting.cs LoadLeaveTrans
         /// <summary>
         /// There is no online lookup here. It only ensures the error column exists and clears it.
         /// With no awaits, it runs synchronously.
