@@ -492,7 +492,7 @@ namespace TelroNex.Payroll.Migration
             }
         }
 
-#if SECOND_COPY // second copy of CompareEPFData (SQL against the accounting database), built from FormMain.9.cs PopulateExistingEPF (the payroll web API)
+#if SECOND_COPY // second copy of CompareEPFData (SQL against the accounting database), built from FormMain.PopulateExisting.cs PopulateExistingEPF (the payroll web API)
         private async Task CompareEPFData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.EPF.Name];
@@ -544,7 +544,7 @@ namespace TelroNex.Payroll.Migration
         }
 #endif
 
-#if SECOND_COPY // second copy of CompareAllowanceData (SQL against the accounting database), built from FormMain.9.cs PopulateExistingAllowance (the payroll web API)
+#if SECOND_COPY // second copy of CompareAllowanceData (SQL against the accounting database), built from FormMain.PopulateExisting.cs PopulateExistingAllowance (the payroll web API)
         private async Task CompareAllowanceData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.Allowance.Name];
@@ -587,7 +587,7 @@ namespace TelroNex.Payroll.Migration
         }
 #endif
 
-#if SECOND_COPY // second copy of CompareDeductionData (SQL against the accounting database), built from FormMain.9.cs PopulateExistingDeduction (the payroll web API)
+#if SECOND_COPY // second copy of CompareDeductionData (SQL against the accounting database), built from FormMain.PopulateExisting.cs PopulateExistingDeduction (the payroll web API)
         async Task CompareDeductionData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.Deduction.Name];
@@ -630,7 +630,7 @@ namespace TelroNex.Payroll.Migration
         }
 #endif
 
-#if SECOND_COPY // second copy of CompareLeaveType (SQL against the accounting database), built from FormMain.9.cs PopulateExistingLeaveType (the payroll web API)
+#if SECOND_COPY // second copy of CompareLeaveType (SQL against the accounting database), built from FormMain.PopulateExisting.cs PopulateExistingLeaveType (the payroll web API)
         private async Task CompareLeaveType()
         {
             DataTable dt = myDataSet.Tables[MappingModels.LeaveType.Name];
@@ -672,7 +672,7 @@ namespace TelroNex.Payroll.Migration
         }
 #endif
 
-#if SECOND_COPY // second copy of CompareLeaveGroup (SQL against the accounting database), built from FormMain.10.cs LoadLeaveGroup (the payroll web API)
+#if SECOND_COPY // second copy of CompareLeaveGroup (SQL against the accounting database), built from FormMain.LoadExisting.cs LoadLeaveGroup (the payroll web API)
         private async Task CompareLeaveGroup()
         {
             DataTable dt = myDataSet.Tables[MappingModels.LeaveGroup.Name];
@@ -747,7 +747,7 @@ namespace TelroNex.Payroll.Migration
         }
 #endif
 
-#if SECOND_COPY // second copy of CompareEmployeeData (SQL against the accounting database), built from FormMain.10.cs LoadEmployee (the payroll web API)
+#if SECOND_COPY // second copy of CompareEmployeeData (SQL against the accounting database), built from FormMain.LoadExisting.cs LoadEmployee (the payroll web API)
         private async Task CompareEmployeeData()
         {
             DataTable dt = myDataSet.Tables[MappingModels.Employee.Name];
@@ -811,7 +811,7 @@ namespace TelroNex.Payroll.Migration
         }
 #endif
 
-#if SECOND_COPY // second copy of CompareLeaveTrans (SQL against the accounting database), built from FormMain.10.cs LoadLeaveTrans (the payroll web API)
+#if SECOND_COPY // second copy of CompareLeaveTrans (SQL against the accounting database), built from FormMain.LoadExisting.cs LoadLeaveTrans (the payroll web API)
         private async Task CompareLeaveTrans()
         {
             DataTable dt = myDataSet.Tables[MappingModels.LeaveTrans.Name];

@@ -57,7 +57,7 @@ namespace TelroNex.Payroll.Migration
             }
         }
 
-#if SECOND_COPY // second copy of lkpCompanyList_EditValueChanged, built from FormMain.5.cs (the handler the designer wires)
+#if SECOND_COPY // second copy of lkpCompanyList_EditValueChanged, built from FormMain.GridsAndHandlers.cs (the handler the designer wires)
         private async void lkpCompanyList_EditValueChanged(object sender, EventArgs e)
         {
             // Ignores changes raised while a load is running. The handler returns to the message

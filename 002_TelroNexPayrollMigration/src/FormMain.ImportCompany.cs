@@ -152,7 +152,7 @@ namespace TelroNex.Payroll.Migration
             }
         }
 
-#if SECOND_COPY // second copy of ImportAllowance, built from FormMain.13.cs (the fuller one: ids, flags, tax rule)
+#if SECOND_COPY // second copy of ImportAllowance, built from FormMain.ImportPayrollItems.cs (the fuller one: ids, flags, tax rule)
         private async Task ImportAllowance()
         {
             // Only selected rows with no existing code are uploaded. The query is deferred and

@@ -51,7 +51,7 @@ namespace TelroNex.Payroll.Migration
             if (await LoginAsync()) await GetCompanyListAsync();
         }
 
-#if SECOND_COPY // second copy of the import button (an earlier Excel import screen), built from FormMain.5.cs sbtnMigrateTransaction_Click/sbtnMigrateOthers_Click
+#if SECOND_COPY // second copy of the import button (an earlier Excel import screen), built from FormMain.GridsAndHandlers.cs sbtnMigrateTransaction_Click/sbtnMigrateOthers_Click
         async void ImportButton_Click(object sender, EventArgs e)
         {
             // Both controls stay disabled until loans, PCB and CP38 imports have all finished.
@@ -88,7 +88,7 @@ namespace TelroNex.Payroll.Migration
             await ImportPCBReceipt();
             await ImportCP38Receipt();
         }
-#if SECOND_COPY // second copy of the loan import (another API model), built from FormMain.15.cs ImportLoanToServer
+#if SECOND_COPY // second copy of the loan import (another API model), built from FormMain.ImportPRTransAndLoan.cs ImportLoanToServer
         private async Task ImportLoan()
         {
             // Only rows ticked in SELECT and not mapped to an existing loan are sent. This is a

@@ -194,7 +194,7 @@ namespace TelroNex.Payroll.Migration
             this.grdLeaveType.DataSource = dt;
         }
 
-#if SECOND_COPY // second copy of the leave group comparison (another file layout: GROUPNAME, EmployeeGroupLeave), built from FormMain.10.cs LoadLeaveGroup
+#if SECOND_COPY // second copy of the leave group comparison (another file layout: GROUPNAME, EmployeeGroupLeave), built from FormMain.LoadExisting.cs LoadLeaveGroup
         /// <summary>
         /// Leave groups match on code only. A matched group is UPDATE only when a local entitlement
         /// rule is missing online.
