@@ -365,7 +365,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 			}
 		}
 
-#if false // second copy of BindDataControls, built from FormAPCNEdit.3.cs (which also hooks the undo pause)
+#if false // second copy of BindDataControls, built from FormAPCNEdit.Binding.cs (which also hooks the undo pause)
 		private void BindDataControls() {
 			DataTable dtAPCN = myCN.APCNTable;
 			CYDETOR.Controls.Utils.Bind(this.lookUpEditCreditorCode, dtAPCN, "CreditorCode");
