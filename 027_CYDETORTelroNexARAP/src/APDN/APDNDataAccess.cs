@@ -1039,8 +1039,8 @@ namespace CYDETOR.TelroNex.ARAP.APDN
                 {
                     if (accNo.Length > 0)
                     {
-                        object obj2 = dbSetting.ExecuteScalar("SELECT Description FROM GLMast WHERE AccNo=?", accNo);
-                        description = obj2.ToString();
+                        object accountDescription = dbSetting.ExecuteScalar("SELECT Description FROM GLMast WHERE AccNo=?", accNo);
+                        description = accountDescription.ToString();
                     }
                 }
                 else if (postOptionInCNDocuments == 2)
