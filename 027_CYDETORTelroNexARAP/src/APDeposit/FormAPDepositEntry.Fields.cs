@@ -421,14 +421,14 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
                 // There are two separate access rights, one for the deposit and one for the
                 // refund. They are read once here when the document is attached, not re-read
                 // later.
-                bool flag = this.myAPDeposit.Command.UserAuthentication.AccessRight.IsAccessible(AccessRightStringId.TaxModule_AP_Deposit_AllowModifyTaxRate.ToString());
-                bool flag2 = this.myAPDeposit.Command.UserAuthentication.AccessRight.IsAccessible(AccessRightStringId.TaxModule_APDepositRefund_AllowModifyTaxRate.ToString());
-                this.colBankChargeTaxRate.OptionsColumn.AllowEdit = flag;
-                this.colBankChargeTaxRate1.OptionsColumn.AllowEdit = flag2;
+                bool canModifyDepositTaxRate = this.myAPDeposit.Command.UserAuthentication.AccessRight.IsAccessible(AccessRightStringId.TaxModule_AP_Deposit_AllowModifyTaxRate.ToString());
+                bool canModifyRefundTaxRate = this.myAPDeposit.Command.UserAuthentication.AccessRight.IsAccessible(AccessRightStringId.TaxModule_APDepositRefund_AllowModifyTaxRate.ToString());
+                this.colBankChargeTaxRate.OptionsColumn.AllowEdit = canModifyDepositTaxRate;
+                this.colBankChargeTaxRate1.OptionsColumn.AllowEdit = canModifyRefundTaxRate;
                 // Tax type columns are editable only when the document allows running tax type and
                 // the user holds the right. Both conditions must hold.
-                this.colBankChargeTaxType.OptionsColumn.AllowEdit = this.myAPDeposit.IsAllowRunTaxType && flag;
-                this.colBankChargeTaxType1.OptionsColumn.AllowEdit = this.myAPDeposit.IsAllowRunRefundTaxType && flag;
+                this.colBankChargeTaxType.OptionsColumn.AllowEdit = this.myAPDeposit.IsAllowRunTaxType && canModifyDepositTaxRate;
+                this.colBankChargeTaxType1.OptionsColumn.AllowEdit = this.myAPDeposit.IsAllowRunRefundTaxType && canModifyDepositTaxRate;
                 // A new document starts out not saved in KIV.
                 this.mySaveInKIV = false;
                 // The setting is in seconds and the timer wants milliseconds, so 30 seconds
