@@ -572,11 +572,11 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
 		public static void EditDocument(CYDETOR.Data.DBSetting dbSetting, long docKey)
 		{
 			CYDETOR.TelroNex.Authentication.UserAuthentication userAuthentication = CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(dbSetting);
-			bool flag = userAuthentication.AccessRight.IsAccessible("AP_PMT_EDIT", false);
-			bool flag2 = userAuthentication.AccessRight.IsAccessible("AP_PMT_KNOCK_OFF", false);
+			bool canEdit = userAuthentication.AccessRight.IsAccessible("AP_PMT_EDIT", false);
+			bool canKnockOff = userAuthentication.AccessRight.IsAccessible("AP_PMT_KNOCK_OFF", false);
 			// Unlike the form's own edit handler, this check also retries AP_PMT_KNOCK_OFF with
 			// true before giving up.
-			if (!flag && !flag2 && !userAuthentication.AccessRight.IsAccessible("AP_PMT_EDIT", true) && !userAuthentication.AccessRight.IsAccessible("AP_PMT_KNOCK_OFF", true))
+			if (!canEdit && !canKnockOff && !userAuthentication.AccessRight.IsAccessible("AP_PMT_EDIT", true) && !userAuthentication.AccessRight.IsAccessible("AP_PMT_KNOCK_OFF", true))
 			{
 				return;
 			}
