@@ -124,11 +124,11 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
         /// </summary>
         public void PostBadDebtRecovery(string paymentDocNo, DateTime JEDocDate, decimal knockOffAmt)
         {
-            decimal num;
-            decimal num2;
-            decimal num3;
-            decimal num4;
-            string str2;
+            decimal editedEntryTax;
+            decimal taxableShare;
+            decimal taxShare;
+            decimal taxRoundingGap;
+            string taxAccNo;
             // Checked before the transaction opens, so a missing recovery account leaves nothing
             // started.
             if (this.myCommand.BadDebtRecoveryAccNo == string.Empty)
@@ -136,12 +136,12 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                 throw new AppException(Localizer.GetString(APBadDebtStringId.ErrorMessage_BadDebtRecoveryCannotBeEmpty));
             }
             string localCurrencyCode = this.myCommand.GeneralSetting.LocalCurrencyCode;
-            string str7 = this.myCommand.DBReg.GetString(new TaxBaseCurrencyCode());
+            string taxBaseCurrencyCode = this.myCommand.DBReg.GetString(new TaxBaseCurrencyCode());
             // An unset tax base currency falls back to the local currency, so the comparison below
             // then picks the local-currency branch.
-            if (str7.Length == 0)
+            if (taxBaseCurrencyCode.Length == 0)
             {
-                str7 = this.myCommand.GeneralSetting.LocalCurrencyCode;
+                taxBaseCurrencyCode = this.myCommand.GeneralSetting.LocalCurrencyCode;
             }
             DBSetting dBSetting = this.myCommand.DBSetting.StartTransaction();
             try
@@ -150,8 +150,8 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                 string taxType = "AJP-APBD";
                 DecimalSetting decSetting = DecimalSetting.GetOrCreate(dBSetting);
                 TaxType type = TaxType.Create(dBSetting);
-                str2 = "";
-                bool flag = false;
+                taxAccNo = "";
+                bool entryExists = false;
                 if (this.myRow["DocType"].ToString() == "PB")
                 {
                     aPDebitNote = "AP Invoice";
@@ -160,7 +160,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                 {
                     aPDebitNote = "AP Debit Note";
                 }
-                str2 = type.GetTaxAccount(taxType);
+                taxAccNo = type.GetTaxAccount(taxType);
                 type.GetTaxTypeRate(taxType);
                 DataRow row = this.myCommand.LoadAPDocumentWithTax(Convert.ToInt64(this.myRow["DocKey"]), this.myRow["DocType"].ToString(), false, dBSetting);
                 // A missing source bill ends the method with nothing posted or saved; the finally
@@ -172,23 +172,23 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                 DataRow creditor = this.myCommand.LoadCreditorData(row["CreditorCode"].ToString(), dBSetting);
                 // Divides by NetTotal, so a bill with a zero net total throws here. The result is
                 // unrounded; rounding happens only when it is compared with the detail tax.
-                num3 = (Convert.ToDecimal(row["Tax"]) * knockOffAmt) / Convert.ToDecimal(row["NetTotal"]);
-                num2 = (Convert.ToDecimal(row["TaxableAmt"]) * knockOffAmt) / Convert.ToDecimal(row["NetTotal"]);
+                taxShare = (Convert.ToDecimal(row["Tax"]) * knockOffAmt) / Convert.ToDecimal(row["NetTotal"]);
+                taxableShare = (Convert.ToDecimal(row["TaxableAmt"]) * knockOffAmt) / Convert.ToDecimal(row["NetTotal"]);
                 JournalEntryCommand command = JournalEntryCommand.Create(dBSetting);
                 // A stored entry key counts as existing only if the entry can still be viewed. A
                 // stale key falls into the create branch and is overwritten.
                 if (this.myRow["JEDocKey"] != DBNull.Value)
                 {
-                    flag = command.View(Convert.ToInt64(this.myRow["JEDocKey"])) != null;
+                    entryExists = command.View(Convert.ToInt64(this.myRow["JEDocKey"])) != null;
                 }
-                if (!flag)
+                if (!entryExists)
                 {
                     JournalEntry journalEntry = command.AddNew();
                     journalEntry.DocDate = JEDocDate;
                     journalEntry.CurrencyCode = row["CurrencyCode"].ToString();
                     // When tax is kept in local currency, the tax conversion rate doubles as the
                     // entry rate. Otherwise the document rate and the tax rate are set separately.
-                    if (str7 == localCurrencyCode)
+                    if (taxBaseCurrencyCode == localCurrencyCode)
                     {
                         journalEntry.CurrencyRate = Convert.ToDecimal(row["ToTaxCurrencyRate"]);
                     }
@@ -203,12 +203,12 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                     journalEntry.DocNo2 = paymentDocNo;
                     journalEntry.InclusiveTax = false;
                     JournalEntryDetail detail = journalEntry.AddDetail();
-                    detail.AccNo = str2;
+                    detail.AccNo = taxAccNo;
                     detail.Description = Localizer.GetString(APBadDebtStringId.BadDebtRecoveryDesc, aPDebitNote, row["DocNo"].ToString());
                     detail.DR = 0M;
                     // Debit amount is zero; only the taxable base is set, so the line carries the
                     // tax alone.
-                    detail.TaxableDR = num2;
+                    detail.TaxableDR = taxableShare;
                     detail.SupplyPurchase = TaxSupplyPurchase.Purchase;
                     detail.TaxType = taxType;
                     if (creditor != null)
@@ -221,21 +221,21 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                     // Any gap between the rounded pro-rata tax and the tax the detail computed
                     // from the taxable base is booked as an adjustment. This keeps TaxDR equal to
                     // the rounded share, for example 30.00 rather than 29.99.
-                    num4 = ((BaseDecimalSetting) decSetting).RoundCurrency(num3) - detail.TaxDR;
-                    if (num4 != decimal.Zero)
+                    taxRoundingGap = ((BaseDecimalSetting) decSetting).RoundCurrency(taxShare) - detail.TaxDR;
+                    if (taxRoundingGap != decimal.Zero)
                     {
-                        detail.TaxAdjustment = num4;
+                        detail.TaxAdjustment = taxRoundingGap;
                     }
                     // Read after the adjustment so the credit line matches the final debit tax and
                     // the entry balances.
-                    decimal num5 = detail.TaxDR;
+                    decimal newEntryTax = detail.TaxDR;
                     // Detail keys are stored so a later run edits these same lines instead of
                     // adding new ones.
                     this.myRow["JEDRDtlKey"] = detail.Row["DtlKey"];
                     detail = journalEntry.AddDetail();
                     detail.AccNo = this.myCommand.BadDebtRecoveryAccNo;
                     detail.Description = Localizer.GetString(APBadDebtStringId.BadDebtRecoveryDesc, aPDebitNote, row["DocNo"].ToString());
-                    detail.CR = num5;
+                    detail.CR = newEntryTax;
                     detail.TaxType = DBNull.Value;
                     if (creditor != null)
                     {
@@ -266,7 +266,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                     }
                     entry2.DocDate = JEDocDate;
                     entry2.CurrencyCode = row["CurrencyCode"].ToString();
-                    if (str7 == localCurrencyCode)
+                    if (taxBaseCurrencyCode == localCurrencyCode)
                     {
                         entry2.CurrencyRate = Convert.ToDecimal(row["ToTaxCurrencyRate"]);
                     }
@@ -284,10 +284,10 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                         detail2 = entry2.AddDetail();
                         this.myRow["JEDRDtlKey"] = detail2.Row["DtlKey"];
                     }
-                    detail2.AccNo = str2;
+                    detail2.AccNo = taxAccNo;
                     detail2.Description = Localizer.GetString(APBadDebtStringId.BadDebtRecoveryDesc, aPDebitNote, row["DocNo"].ToString());
                     detail2.DR = 0M;
-                    detail2.TaxableDR = num2;
+                    detail2.TaxableDR = taxableShare;
                     detail2.SupplyPurchase = TaxSupplyPurchase.Purchase;
                     detail2.TaxType = taxType;
                     if (creditor != null)
@@ -297,12 +297,12 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                         detail2.TaxRegisterNo = creditor["TaxRegisterNo"].ToString();
                         detail2.TaxRefNo = (row["SupplierInvoiceNo"].ToString().Length > 0) ? row["SupplierInvoiceNo"].ToString() : row["DocNo"].ToString();
                     }
-                    num4 = ((BaseDecimalSetting) decSetting).RoundCurrency(num3) - detail2.TaxDR;
-                    if (num4 != decimal.Zero)
+                    taxRoundingGap = ((BaseDecimalSetting) decSetting).RoundCurrency(taxShare) - detail2.TaxDR;
+                    if (taxRoundingGap != decimal.Zero)
                     {
-                        detail2.TaxAdjustment = num4;
+                        detail2.TaxAdjustment = taxRoundingGap;
                     }
-                    num = detail2.TaxDR;
+                    editedEntryTax = detail2.TaxDR;
                     detail2 = entry2.EditDetail(Convert.ToInt64(this.myRow["JECRDtlKey"]));
                     if (detail2 == null)
                     {
@@ -311,7 +311,7 @@ namespace CYDETOR.TelroNex.ARAP.APBadDebt
                     }
                     detail2.AccNo = this.myCommand.BadDebtRecoveryAccNo;
                     detail2.Description = Localizer.GetString(APBadDebtStringId.BadDebtRecoveryDesc, aPDebitNote, row["DocNo"].ToString());
-                    detail2.CR = num;
+                    detail2.CR = editedEntryTax;
                     detail2.TaxType = DBNull.Value;
                     if (creditor != null)
                     {
