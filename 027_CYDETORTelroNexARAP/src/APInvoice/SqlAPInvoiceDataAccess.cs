@@ -774,15 +774,15 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
             DataTable table = new DataTable();
             SqlDataAdapter da = new SqlDataAdapter(CreateCommand(dbSetting, sql, docKey));
             da.Fill(table);
-            foreach (DataRow row1 in table.Rows) {
-                DataRow row2 = output.NewRow();
-                row2[0] = docType;
-                row2[1] = row1[0];
-                row2[2] = row1[1];
-                row2[3] = row1[2];
-                row2[4] = row1[3];
-                row2[5] = row1[4];
-                output.Rows.Add(row2);
+            foreach (DataRow sourceRow in table.Rows) {
+                DataRow outputRow = output.NewRow();
+                outputRow[0] = docType;
+                outputRow[1] = sourceRow[0];
+                outputRow[2] = sourceRow[1];
+                outputRow[3] = sourceRow[2];
+                outputRow[4] = sourceRow[3];
+                outputRow[5] = sourceRow[4];
+                output.Rows.Add(outputRow);
             }
         }
         public override DataTable LoadBadDebtRecoverys(long docKey) {
@@ -822,17 +822,17 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice {
             DataTable table = new DataTable();
             SqlDataAdapter da = new SqlDataAdapter(CreateCommand(dbSetting, sql, docKey));
             da.Fill(table);
-            foreach (DataRow row1 in table.Rows) {
-                DataRow row2 = output.NewRow();
-                row2[0] = docType;
-                row2[1] = row1[0];
-                row2[2] = row1[1];
-                row2[3] = row1[2];
-                row2[4] = row1[3];
-                row2[5] = row1[4];
-                row2[6] = row1[5];
-                row2[7] = row1[6];
-                output.Rows.Add(row2);
+            foreach (DataRow sourceRow in table.Rows) {
+                DataRow outputRow = output.NewRow();
+                outputRow[0] = docType;
+                outputRow[1] = sourceRow[0];
+                outputRow[2] = sourceRow[1];
+                outputRow[3] = sourceRow[2];
+                outputRow[4] = sourceRow[3];
+                outputRow[5] = sourceRow[4];
+                outputRow[6] = sourceRow[5];
+                outputRow[7] = sourceRow[6];
+                output.Rows.Add(outputRow);
             }
         }
 
