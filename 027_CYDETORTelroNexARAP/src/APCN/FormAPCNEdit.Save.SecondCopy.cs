@@ -110,11 +110,11 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 				bool isValidDate = true;
 				DateTime docDate = myCN.DocDate;
 				//Check
-				foreach (DataRow row2 in table.Rows) {
-					total += CYDETOR.Data.Convert.ToDecimal(row2["PaidAmt"]);
-					if (row2["GainLossDate"] != DBNull.Value) {
-						DateTime tableDocDate = System.Convert.ToDateTime(row2["DocDate"]);
-						DateTime gainLossDate = System.Convert.ToDateTime(row2["GainLossDate"]);
+				foreach (DataRow knockOffRow in table.Rows) {
+					total += CYDETOR.Data.Convert.ToDecimal(knockOffRow["PaidAmt"]);
+					if (knockOffRow["GainLossDate"] != DBNull.Value) {
+						DateTime tableDocDate = System.Convert.ToDateTime(knockOffRow["DocDate"]);
+						DateTime gainLossDate = System.Convert.ToDateTime(knockOffRow["GainLossDate"]);
 						
 						// A gain/loss date is invalid if it falls before either the credit note
 						// date or the knocked-off document's date.
@@ -188,13 +188,13 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 				if (table != null) {
 					Hashtable ht = myCN.GetKnockOffHT();
 
-					foreach (DataRow row2 in table.Rows) {
+					foreach (DataRow knockOffRow in table.Rows) {
 						try {
 							// Applies each grid row's paid amount against its document through one
 							// hashtable from GetKnockOffHT. The first failure shows the error and
 							// stops the save, resetting DialogResult to None and leaving the grid
 							// unlocked, since BeginGridUpdate has not run yet.
-							myCN.KnockOff(ht, row2["Type"].ToString(), CYDETOR.Data.Convert.ToInt64(row2["DocKey"]), CYDETOR.Data.Convert.ToDecimal(row2["PaidAmt"]), CYDETOR.Data.Convert.ToDBDateTime(row2["GainLossDate"]));
+							myCN.KnockOff(ht, knockOffRow["Type"].ToString(), CYDETOR.Data.Convert.ToInt64(knockOffRow["DocKey"]), CYDETOR.Data.Convert.ToDecimal(knockOffRow["PaidAmt"]), CYDETOR.Data.Convert.ToDBDateTime(knockOffRow["GainLossDate"]));
 						} catch (Exception e) {
 							AppMessage.ShowErrorMessage(this, e.Message);
 							DialogResult = DialogResult.None;
@@ -202,7 +202,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 						}
 						// Once a row is knocked off, its current outstanding becomes the new
 						// baseline. This is set only after KnockOff succeeds for that row.
-						row2["OrgOutstanding"] = row2["Outstanding"];
+						knockOffRow["OrgOutstanding"] = knockOffRow["Outstanding"];
 					}
 				}
 			}
