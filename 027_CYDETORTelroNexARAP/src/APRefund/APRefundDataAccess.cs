@@ -2031,34 +2031,34 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                         // at rate 3 gives 3.3333…, stored rounded as 3.33 with the full value kept
                         // in UnroundedOrgAmount.
                         decimal amt5_in_doc_currency = amt4_this_knock_off_amt_org_currency / rate2;
-                        DataRow row2 = table2.NewRow();
-                        row2[DTLKEY_COL] = row[DTLKEY_COL];
-                        row2["DocKey"] = row["DocKey"];
-                        row2["OrgAmount"] = myDecimalSetting.RoundCurrency(amt5_in_doc_currency);
-                        row2["UnroundedOrgAmount"] = amt5_in_doc_currency;
-                        row2["Amount"] = amt4_this_knock_off_amt_org_currency;
-                        row2["ProjNo"] = row[PROJNO_COL];
-                        row2["DeptNo"] = row[DEPTNO_COL];
-                        row2["IsTax"] = false;
-                        table2.Rows.Add(row2);
-                        rowList1.Add(row2);
+                        DataRow postingRow = table2.NewRow();
+                        postingRow[DTLKEY_COL] = row[DTLKEY_COL];
+                        postingRow["DocKey"] = row["DocKey"];
+                        postingRow["OrgAmount"] = myDecimalSetting.RoundCurrency(amt5_in_doc_currency);
+                        postingRow["UnroundedOrgAmount"] = amt5_in_doc_currency;
+                        postingRow["Amount"] = amt4_this_knock_off_amt_org_currency;
+                        postingRow["ProjNo"] = row[PROJNO_COL];
+                        postingRow["DeptNo"] = row[DEPTNO_COL];
+                        postingRow["IsTax"] = false;
+                        table2.Rows.Add(postingRow);
+                        rowList1.Add(postingRow);
                     }
                 }
                 // Any part of the line not covered by a knock-off stays as an unapplied row. Its
                 // null DocKey makes all such rows share one rounding bucket further down.
                 if (amt2_pmt_amt_org_currency > 0) {
                     decimal amt5_in_doc_currency = amt2_pmt_amt_org_currency / rate2;
-                    DataRow row2 = table2.NewRow();
-                    row2[DTLKEY_COL] = DBNull.Value;
-                    row2["DocKey"] = DBNull.Value;
-                    row2["OrgAmount"] = myDecimalSetting.RoundCurrency(amt5_in_doc_currency);
-                    row2["UnroundedOrgAmount"] = amt5_in_doc_currency;
-                    row2["Amount"] = amt2_pmt_amt_org_currency;
-                    row2["ProjNo"] = projNoMaster;
-                    row2["DeptNo"] = deptNoMaster;
-                    row2["IsTax"] = false;
-                    table2.Rows.Add(row2);
-                    rowList1.Add(row2);
+                    DataRow postingRow = table2.NewRow();
+                    postingRow[DTLKEY_COL] = DBNull.Value;
+                    postingRow["DocKey"] = DBNull.Value;
+                    postingRow["OrgAmount"] = myDecimalSetting.RoundCurrency(amt5_in_doc_currency);
+                    postingRow["UnroundedOrgAmount"] = amt5_in_doc_currency;
+                    postingRow["Amount"] = amt2_pmt_amt_org_currency;
+                    postingRow["ProjNo"] = projNoMaster;
+                    postingRow["DeptNo"] = deptNoMaster;
+                    postingRow["IsTax"] = false;
+                    table2.Rows.Add(postingRow);
+                    rowList1.Add(postingRow);
                 }
                 // The last row of a line is forced to the line's exact PaymentAmt, less what the
                 // earlier rows took. This keeps the refund-currency total equal to the entered
@@ -2114,32 +2114,32 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                             row["Amount"] = amt3_total_amt_org_currency - amt4_this_knock_off_amt_org_currency;
                             withholdingTax3 -= amt4_this_knock_off_amt_org_currency;
                             decimal amt5_in_doc_currency = amt4_this_knock_off_amt_org_currency / rate2;
-                            DataRow row2 = table2.NewRow();
-                            row2[DTLKEY_COL] = row[DTLKEY_COL];
-                            row2["DocKey"] = row["DocKey"];
-                            row2["OrgAmount"] = myDecimalSetting.RoundCurrency(amt5_in_doc_currency);
-                            row2["UnroundedOrgAmount"] = amt5_in_doc_currency;
-                            row2["Amount"] = amt4_this_knock_off_amt_org_currency;
-                            row2["ProjNo"] = row[PROJNO_COL];
-                            row2["DeptNo"] = row[DEPTNO_COL];
-                            row2["IsTax"] = true;
-                            table2.Rows.Add(row2);
-                            rowList2.Add(row2);
+                            DataRow postingRow = table2.NewRow();
+                            postingRow[DTLKEY_COL] = row[DTLKEY_COL];
+                            postingRow["DocKey"] = row["DocKey"];
+                            postingRow["OrgAmount"] = myDecimalSetting.RoundCurrency(amt5_in_doc_currency);
+                            postingRow["UnroundedOrgAmount"] = amt5_in_doc_currency;
+                            postingRow["Amount"] = amt4_this_knock_off_amt_org_currency;
+                            postingRow["ProjNo"] = row[PROJNO_COL];
+                            postingRow["DeptNo"] = row[DEPTNO_COL];
+                            postingRow["IsTax"] = true;
+                            table2.Rows.Add(postingRow);
+                            rowList2.Add(postingRow);
                         }
                     }
                     if (withholdingTax3 > 0) {
                         decimal amt5_in_doc_currency = withholdingTax3 / rate2;
-                        DataRow row2 = table2.NewRow();
-                        row2[DTLKEY_COL] = DBNull.Value;
-                        row2["DocKey"] = DBNull.Value;
-                        row2["OrgAmount"] = myDecimalSetting.RoundCurrency(amt5_in_doc_currency);
-                        row2["UnroundedOrgAmount"] = amt5_in_doc_currency;
-                        row2["Amount"] = withholdingTax3;
-                        row2["ProjNo"] = projNoMaster;
-                        row2["DeptNo"] = deptNoMaster;
-                        row2["IsTax"] = true;
-                        table2.Rows.Add(row2);
-                        rowList2.Add(row2);
+                        DataRow postingRow = table2.NewRow();
+                        postingRow[DTLKEY_COL] = DBNull.Value;
+                        postingRow["DocKey"] = DBNull.Value;
+                        postingRow["OrgAmount"] = myDecimalSetting.RoundCurrency(amt5_in_doc_currency);
+                        postingRow["UnroundedOrgAmount"] = amt5_in_doc_currency;
+                        postingRow["Amount"] = withholdingTax3;
+                        postingRow["ProjNo"] = projNoMaster;
+                        postingRow["DeptNo"] = deptNoMaster;
+                        postingRow["IsTax"] = true;
+                        table2.Rows.Add(postingRow);
+                        rowList2.Add(postingRow);
                     }
                     for (int k = 0; k < rowList2.Count; k++) {
                         DataRow row = (DataRow)rowList2[k];
