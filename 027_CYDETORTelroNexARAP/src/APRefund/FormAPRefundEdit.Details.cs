@@ -10,21 +10,21 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 			}
 			else if (e.Column.FieldName == "ToBankRate")
 			{
-				string text = gridView1.GetRowCellValue(e.RowHandle,gridColumnPaymentMethod).ToString();
-				if (text.Length == 0)
+				string paymentMethod = gridView1.GetRowCellValue(e.RowHandle,gridColumnPaymentMethod).ToString();
+				if (paymentMethod.Length == 0)
 				{
 					return;
 				}
-				string text2 = "";
+				string bankCurrencyCode = "";
 				System.Collections.IEnumerator enumerator = ((CYDETOR.TelroNex.XtraUtils.LookupEditBuilder.LookupEditBuilderEx)CYDETOR.TelroNex.XtraUtils.DefaultLookupEditBuilder.GetOrCreate(myDBSetting).PaymentMethodLookupEditBuilder).GetDataTable().Rows.GetEnumerator();
 				try
 				{
 					while (enumerator.MoveNext())
 					{
 						System.Data.DataRow dataRow = (System.Data.DataRow)enumerator.Current;
-						if (dataRow[0].Equals(text))
+						if (dataRow[0].Equals(paymentMethod))
 						{
-							text2 = dataRow[2].ToString();
+							bankCurrencyCode = dataRow[2].ToString();
 							break;
 						}
 					}
@@ -38,26 +38,26 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 					}
 				}
 				string currencyCode = myRefund.CurrencyCode;
-				decimal num = CYDETOR.Data.Convert.ToDecimal(e.Value);
-				decimal num2 = num;
+				decimal enteredRate = CYDETOR.Data.Convert.ToDecimal(e.Value);
+				decimal toBankRate = enteredRate;
 				// The rate is forced to 1 when the bank currency is the refund currency, and to
 				// the home rate when the bank uses the local currency; otherwise the typed value
 				// stands.
-				if (text2 == currencyCode)
+				if (bankCurrencyCode == currencyCode)
 				{
-					num2 = 1m;
+					toBankRate = 1m;
 				}
-				else if (text2 == myRefund.GeneralSetting.LocalCurrencyCode)
+				else if (bankCurrencyCode == myRefund.GeneralSetting.LocalCurrencyCode)
 				{
-					num2 = myRefund.ToHomeRate;
+					toBankRate = myRefund.ToHomeRate;
 				}
 				// A rate that is still zero or negative is looked up as the bank buying rate on
 				// the document date; a failed lookup leaves the value unchanged.
-				if (num2 <= 0)
+				if (toBankRate <= 0)
 				{
 					try
 					{
-						num2 = CYDETOR.TelroNex.Common.Currency.Create(myDBSetting).GetBankBuyCurrencyToCurrency(currencyCode,text2,myRefund.DocDate);
+						toBankRate = CYDETOR.TelroNex.Common.Currency.Create(myDBSetting).GetBankBuyCurrencyToCurrency(currencyCode,bankCurrencyCode,myRefund.DocDate);
 					}
 					catch (System.Exception)
 					{
@@ -65,9 +65,9 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 				}
 				// Writing back only when different avoids raising this handler again for the same
 				// value forever.
-				if (num != num2)
+				if (enteredRate != toBankRate)
 				{
-					gridView1.SetRowCellValue(e.RowHandle,gridColumnToBankRate,num2);
+					gridView1.SetRowCellValue(e.RowHandle,gridColumnToBankRate,toBankRate);
 				}
 			}
 			else if (e.Column.FieldName == "PaymentAmt")
@@ -87,27 +87,27 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 					{
 						gridView1.SetRowCellValue(e.RowHandle,gridColumnRCHQDate,System.DateTime.Today);
 					}
-					bool flag = true;
-					int num3 = 0;
-					while (num3 < gridView1.RowCount)
+					bool allReturnedCheques = true;
+					int rowIndex = 0;
+					while (rowIndex < gridView1.RowCount)
 					{
-						if (!CYDETOR.Data.Convert.TextToBoolean(gridView1.GetRowCellValue(num3,gridColumnIsRCHQ)))
+						if (!CYDETOR.Data.Convert.TextToBoolean(gridView1.GetRowCellValue(rowIndex,gridColumnIsRCHQ)))
 						{
-							flag = false;
+							allReturnedCheques = false;
 							break;
 						}
-						num3++;
+						rowIndex++;
 					}
 					// Once every line is a returned cheque there is nothing to knock off with, so
 					// all applied amounts are cleared.
-					if (flag)
+					if (allReturnedCheques)
 					{
 						// all lines are returned cheques, clear the knock-off amounts
-						int num4 = 0;
-						while (num4 < gridView2.RowCount)
+						int knockOffRowIndex = 0;
+						while (knockOffRowIndex < gridView2.RowCount)
 						{
-							gridView2.SetRowCellValue(num4,gridColumnKORefund,0m);
-							num4++;
+							gridView2.SetRowCellValue(knockOffRowIndex,gridColumnKORefund,0m);
+							knockOffRowIndex++;
 						}
 					}
 				}
@@ -121,10 +121,10 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 				// The returned-cheque flag follows the date: a date means returned, no date means
 				// not, and setting it only on change stops the two handlers from feeding each
 				// other.
-				bool flag2 = !(e.Value == System.DBNull.Value);
-				if (CYDETOR.Data.Convert.TextToBoolean(gridView1.GetRowCellValue(e.RowHandle,gridColumnIsRCHQ)) != flag2)
+				bool hasRCHQDate = !(e.Value == System.DBNull.Value);
+				if (CYDETOR.Data.Convert.TextToBoolean(gridView1.GetRowCellValue(e.RowHandle,gridColumnIsRCHQ)) != hasRCHQDate)
 				{
-					gridView1.SetRowCellValue(e.RowHandle,gridColumnIsRCHQ,CYDETOR.Data.Convert.BooleanToText(flag2));
+					gridView1.SetRowCellValue(e.RowHandle,gridColumnIsRCHQ,CYDETOR.Data.Convert.BooleanToText(hasRCHQDate));
 				}
 			}
 		}
@@ -299,43 +299,43 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 		
 		private System.DateTime SetDefaultKnockOffDate(object objDocumentDate)
 		{
-			System.DateTime time = default(System.DateTime);
+			System.DateTime knockOffDate = default(System.DateTime);
 			if (myUseTodayDate)
 			{
-				time = System.DateTime.Today;
+				knockOffDate = System.DateTime.Today;
 			}
 			else
 			{
 				System.DateTime docDate = myRefund.DocDate;
-				System.DateTime date = CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartDate.Date;
-				System.DateTime date2 = CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).FiscalYearStartPeriod.Date;
-				System.DateTime time2 = System.Convert.ToDateTime(objDocumentDate);
+				System.DateTime actualDataStartDate = CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartDate.Date;
+				System.DateTime fiscalYearStartDate = CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).FiscalYearStartPeriod.Date;
+				System.DateTime documentDate = System.Convert.ToDateTime(objDocumentDate);
 				// The default date is the later of the document date and the refund date, moved up
 				// to the actual data start date when it falls between the fiscal year start and
 				// that date.
-				System.DateTime time3 = (time2.CompareTo(docDate) > 0) ? time2 : docDate;
-				if (time3.CompareTo(date.Date) < 0 && time3.CompareTo(date2.Date) >= 0)
+				System.DateTime defaultDate = (documentDate.CompareTo(docDate) > 0) ? documentDate : docDate;
+				if (defaultDate.CompareTo(actualDataStartDate.Date) < 0 && defaultDate.CompareTo(fiscalYearStartDate.Date) >= 0)
 				{
-					time3 = date.Date;
+					defaultDate = actualDataStartDate.Date;
 				}
-				time = time3;
+				knockOffDate = defaultDate;
 			}
-			return time;
+			return knockOffDate;
 		}
 		
 		private void repositoryItemCheckEdit1_EditValueChanged(object sender, System.EventArgs e)
 		{
-			int num = gridView2.FocusedRowHandle;
-			if (num == int.MinValue)
+			int focusedRowHandle = gridView2.FocusedRowHandle;
+			if (focusedRowHandle == int.MinValue)
 			{
 				return;
 			}
-			if (!(bool)gridView2.GetRowCellValue(num,gridColumnKOSelect))
+			if (!(bool)gridView2.GetRowCellValue(focusedRowHandle,gridColumnKOSelect))
 			{
-				System.Data.DataRow dataRow = gridView2.GetDataRow(num);
+				System.Data.DataRow dataRow = gridView2.GetDataRow(focusedRowHandle);
 				decimal value = CYDETOR.Data.Convert.ToDecimal(dataRow["OrgOutstanding"]);
 				System.Data.DataRow[] array = myRefund.APRefundKnockOffTable.Select("KnockOffDocKey=" + CYDETOR.Data.Convert.ToInt64(dataRow["DocKey"]).ToString());
-				gridView2.SetRowCellValue(num,gridColumnGainLossDate,SetDefaultKnockOffDate(dataRow["DocDate"]));
+				gridView2.SetRowCellValue(focusedRowHandle,gridColumnGainLossDate,SetDefaultKnockOffDate(dataRow["DocDate"]));
 				if (array.Length != 0)
 				{
 					value += CYDETOR.Data.Convert.ToDecimal(array[0]["Amount"]);
@@ -343,33 +343,33 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 				// With no payment amount entered, the full outstanding is applied without limit.
 				if (myRefund.PaymentAmt == 0)
 				{
-					gridView2.SetRowCellValue(num,gridColumnKORefund,value);
+					gridView2.SetRowCellValue(focusedRowHandle,gridColumnKORefund,value);
 					UpdateUnappliedAmt();
 					return;
 				}
-				decimal num2 = myRefund.PaymentAmt;
+				decimal remainingPayment = myRefund.PaymentAmt;
 				// Otherwise only what is left of the payment after the other rows is applied,
 				// capped at this row's outstanding, and never below zero.
 				for (int i = 0; i < gridView2.RowCount; i++)
 				{
-					if (i != num)
+					if (i != focusedRowHandle)
 					{
-						num2 -= CYDETOR.Data.Convert.ToDecimal(gridView2.GetRowCellValue(i,gridColumnKORefund));
+						remainingPayment -= CYDETOR.Data.Convert.ToDecimal(gridView2.GetRowCellValue(i,gridColumnKORefund));
 					}
 				}
-				if (num2 > 0)
+				if (remainingPayment > 0)
 				{
-					gridView2.SetRowCellValue(num,gridColumnKORefund,(num2 < value) ? num2 : value);
+					gridView2.SetRowCellValue(focusedRowHandle,gridColumnKORefund,(remainingPayment < value) ? remainingPayment : value);
 				}
 				else
 				{
-					gridView2.SetRowCellValue(num,gridColumnKORefund,0m);
+					gridView2.SetRowCellValue(focusedRowHandle,gridColumnKORefund,0m);
 				}
 			}
 			else
 			{
-				gridView2.SetRowCellValue(num,gridColumnKORefund,0m);
-				gridView2.SetRowCellValue(num,gridColumnGainLossDate,System.DBNull.Value);
+				gridView2.SetRowCellValue(focusedRowHandle,gridColumnKORefund,0m);
+				gridView2.SetRowCellValue(focusedRowHandle,gridColumnGainLossDate,System.DBNull.Value);
 			}
 			UpdateUnappliedAmt();
 		}
@@ -394,12 +394,12 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 					if (gridHitInfo.Column.FieldName == "RefundAmt")
 					{
 						myDataModified = true;
-						System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
+						System.Collections.ArrayList gridRows = new System.Collections.ArrayList();
 						for (int i = 0; i < gridView2.RowCount; i++)
 						{
-							arrayList.Add(gridView2.GetDataRow(i));
+							gridRows.Add(gridView2.GetDataRow(i));
 						}
-						bool flag = false;
+						bool anyRowHasAmount = false;
 						for (int j = 0; j < gridView2.RowCount; j++)
 						{
 							// Clicking the amount header toggles: if any row already has an
@@ -407,11 +407,11 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 							// the rows in grid order until it runs out.
 							if ((decimal)gridView2.GetRowCellValue(j,gridColumnKORefund) > 0)
 							{
-								flag = true;
+								anyRowHasAmount = true;
 								break;
 							}
 						}
-						decimal num = myRefund.PaymentAmt;
+						decimal remainingPayment = myRefund.PaymentAmt;
 						System.Windows.Forms.Cursor current = System.Windows.Forms.Cursor.Current;
 						System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 						// Rows are collected first and changed inside a data update, so sorting or
@@ -419,22 +419,22 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 						gridView2.BeginDataUpdate();
 						try
 						{
-							for (int k = 0; k < arrayList.Count; k++)
+							for (int k = 0; k < gridRows.Count; k++)
 							{
-								System.Data.DataRow dataRow = (System.Data.DataRow)arrayList[k];
-								decimal num2 = CYDETOR.Data.Convert.ToDecimal(dataRow["OrgOutstanding"]);
+								System.Data.DataRow dataRow = (System.Data.DataRow)gridRows[k];
+								decimal fullOutstanding = CYDETOR.Data.Convert.ToDecimal(dataRow["OrgOutstanding"]);
 								System.Data.DataRow[] array = myRefund.APRefundKnockOffTable.Select("KnockOffDocKey=" + CYDETOR.Data.Convert.ToInt64(dataRow["DocKey"]).ToString());
 								if (array.Length != 0)
 								{
-									num2 += CYDETOR.Data.Convert.ToDecimal(array[0]["Amount"]);
+									fullOutstanding += CYDETOR.Data.Convert.ToDecimal(array[0]["Amount"]);
 								}
-								if (flag)
+								if (anyRowHasAmount)
 								{
 									// Values are written only when they differ, so unchanged rows
 									// raise no change events.
-									if (!dataRow["Outstanding"].Equals(num2))
+									if (!dataRow["Outstanding"].Equals(fullOutstanding))
 									{
-										dataRow["Outstanding"] = num2;
+										dataRow["Outstanding"] = fullOutstanding;
 									}
 									if (!dataRow["RefundAmt"].Equals(0m))
 									{
@@ -447,28 +447,28 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 								}
 								else
 								{
-									decimal num3 = 0m;
+									decimal appliedAmount = 0m;
 									// Each row takes the smaller of the remaining payment and its
 									// outstanding. For example a payment of 100 over outstandings
 									// 60 and 70 gives 60 and 40.
-									if (num > 0)
+									if (remainingPayment > 0)
 									{
-										num3 += ((num < num2) ? num : num2);
-										num -= num3;
+										appliedAmount += ((remainingPayment < fullOutstanding) ? remainingPayment : fullOutstanding);
+										remainingPayment -= appliedAmount;
 									}
-									decimal value = num2 - num3;
+									decimal value = fullOutstanding - appliedAmount;
 									if (!dataRow["Outstanding"].Equals(value))
 									{
 										dataRow["Outstanding"] = value;
 									}
-									if (!dataRow["RefundAmt"].Equals(num3))
+									if (!dataRow["RefundAmt"].Equals(appliedAmount))
 									{
-										dataRow["RefundAmt"] = num3;
+										dataRow["RefundAmt"] = appliedAmount;
 									}
-									bool value2 = num3 > 0;
-									if (!dataRow["Select"].Equals(value2))
+									bool isApplied = appliedAmount > 0;
+									if (!dataRow["Select"].Equals(isApplied))
 									{
-										dataRow["Select"] = value2;
+										dataRow["Select"] = isApplied;
 									}
 								}
 							}
@@ -483,32 +483,32 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 					else if (gridHitInfo.Column.FieldName == "Select")
 					{
 						myDataModified = true;
-						System.Collections.ArrayList arrayList2 = new System.Collections.ArrayList();
+						System.Collections.ArrayList gridRows = new System.Collections.ArrayList();
 						for (int l = 0; l < gridView2.RowCount; l++)
 						{
-							arrayList2.Add(gridView2.GetDataRow(l));
+							gridRows.Add(gridView2.GetDataRow(l));
 						}
 						System.Windows.Forms.Cursor current = System.Windows.Forms.Cursor.Current;
 						System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 						gridView2.BeginDataUpdate();
 						try
 						{
-							for (int m = 0; m < arrayList2.Count; m++)
+							for (int m = 0; m < gridRows.Count; m++)
 							{
-								System.Data.DataRow dataRow = (System.Data.DataRow)arrayList2[m];
-								decimal num2 = CYDETOR.Data.Convert.ToDecimal(dataRow["OrgOutstanding"]);
+								System.Data.DataRow dataRow = (System.Data.DataRow)gridRows[m];
+								decimal fullOutstanding = CYDETOR.Data.Convert.ToDecimal(dataRow["OrgOutstanding"]);
 								System.Data.DataRow[] array = myRefund.APRefundKnockOffTable.Select("KnockOffDocKey=" + CYDETOR.Data.Convert.ToInt64(dataRow["DocKey"]).ToString());
 								if (array.Length != 0)
 								{
-									num2 += CYDETOR.Data.Convert.ToDecimal(array[0]["Amount"]);
+									fullOutstanding += CYDETOR.Data.Convert.ToDecimal(array[0]["Amount"]);
 								}
 								if (!dataRow["Outstanding"].Equals(0m))
 								{
 									dataRow["Outstanding"] = 0m;
 								}
-								if (!dataRow["RefundAmt"].Equals(num2))
+								if (!dataRow["RefundAmt"].Equals(fullOutstanding))
 								{
-									dataRow["RefundAmt"] = num2;
+									dataRow["RefundAmt"] = fullOutstanding;
 								}
 								if (!dataRow["Select"].Equals(true))
 								{
@@ -593,10 +593,10 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 				return false;
 			}
 			System.Data.DataTable dataTable = (System.Data.DataTable)gridControl2.DataSource;
-			decimal num = 0m;
+			decimal totalRefundAmt = 0m;
 			if (dataTable != null)
 			{
-				bool flag = true;
+				bool allDatesValid = true;
 				System.DateTime docDate = myRefund.DocDate;
 				System.Collections.IEnumerator enumerator = dataTable.Rows.GetEnumerator();
 				try
@@ -604,14 +604,14 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 					while (enumerator.MoveNext())
 					{
 						System.Data.DataRow dataRow = (System.Data.DataRow)enumerator.Current;
-						num += CYDETOR.Data.Convert.ToDecimal(dataRow["RefundAmt"]);
+						totalRefundAmt += CYDETOR.Data.Convert.ToDecimal(dataRow["RefundAmt"]);
 						if (dataRow["GainLossDate"] != System.DBNull.Value)
 						{
-							System.DateTime d = System.Convert.ToDateTime(dataRow["DocDate"]);
-							System.DateTime d2 = System.Convert.ToDateTime(dataRow["GainLossDate"]);
-							if (d2.CompareTo(docDate) < 0 || d2.CompareTo(d) < 0)
+							System.DateTime knockOffDocDate = System.Convert.ToDateTime(dataRow["DocDate"]);
+							System.DateTime gainLossDate = System.Convert.ToDateTime(dataRow["GainLossDate"]);
+							if (gainLossDate.CompareTo(docDate) < 0 || gainLossDate.CompareTo(knockOffDocDate) < 0)
 							{
-								flag = false;
+								allDatesValid = false;
 							}
 						}
 					}
@@ -627,7 +627,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 				// Dates earlier than the refund or the document only block saving when the
 				// registry setting is off and the user declines the confirmation; with the setting
 				// on, the check is skipped here.
-				if (!flag && !CYDETOR.Data.DBRegistry.Create(myDBSetting).GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.KnockOffDateMustGreaterThanOrEqualToDocumentDate()) && !CYDETOR.Application.AppMessage.ShowConfirmMessage(this,CYDETOR.Localization.Localizer.GetString(ARAPStringId.ConfirmMsg_KnockOffDateDoesNotAfterPaymentAndDocDate)))
+				if (!allDatesValid && !CYDETOR.Data.DBRegistry.Create(myDBSetting).GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.KnockOffDateMustGreaterThanOrEqualToDocumentDate()) && !CYDETOR.Application.AppMessage.ShowConfirmMessage(this,CYDETOR.Localization.Localizer.GetString(ARAPStringId.ConfirmMsg_KnockOffDateDoesNotAfterPaymentAndDocDate)))
 				{
 					return false;
 				}
@@ -645,7 +645,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 					CYDETOR.Application.AppMessage.ShowMessage(this,CYDETOR.Localization.Localizer.GetString(ARAPStringId.ShowMsg_EnterReturnedChequeDate));
 					gridColumn = gridColumnRCHQDate;
 				}
-				else if ((gridView1.RowCount > 1 || num == 0m) && CYDETOR.Data.Convert.ToDecimal(gridView1.GetRowCellValue(i,gridColumnPaymentAmt)) == 0m)
+				else if ((gridView1.RowCount > 1 || totalRefundAmt == 0m) && CYDETOR.Data.Convert.ToDecimal(gridView1.GetRowCellValue(i,gridColumnPaymentAmt)) == 0m)
 				{
 					CYDETOR.Application.AppMessage.ShowMessage(this,CYDETOR.Localization.Localizer.GetString(ARAPStringId.ShowMsg_EnterPaymentAmount));
 					gridColumn = gridColumnPaymentAmt;
@@ -654,13 +654,13 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 				{
 					// A missing cheque number only blocks saving when the payment method accepts
 					// cheque numbers and the user agrees to go back and enter one.
-					object obj = myDBSetting.ExecuteScalar("SELECT AcceptChequeNo FROM PaymentMethod WHERE PaymentMethod=?",gridView1.GetRowCellValue(i,gridColumnPaymentMethod).ToString());
-					bool flag2 = false;
-					if (obj != null && obj != System.DBNull.Value)
+					object acceptChequeNoSetting = myDBSetting.ExecuteScalar("SELECT AcceptChequeNo FROM PaymentMethod WHERE PaymentMethod=?",gridView1.GetRowCellValue(i,gridColumnPaymentMethod).ToString());
+					bool acceptsChequeNo = false;
+					if (acceptChequeNoSetting != null && acceptChequeNoSetting != System.DBNull.Value)
 					{
-						flag2 = (obj.ToString() == "T");
+						acceptsChequeNo = (acceptChequeNoSetting.ToString() == "T");
 					}
-					if (flag2 && CYDETOR.Application.AppMessage.ShowConfirmMessage(this,CYDETOR.Localization.Localizer.GetString(ARAPStringId.ShowMsg_EnterChequeNo)))
+					if (acceptsChequeNo && CYDETOR.Application.AppMessage.ShowConfirmMessage(this,CYDETOR.Localization.Localizer.GetString(ARAPStringId.ShowMsg_EnterChequeNo)))
 					{
 						gridColumn = gridColumnChequeNo;
 					}
@@ -675,7 +675,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 					return false;
 				}
 			}
-			if (dataTable != null && myRefund.PaymentAmt < num)
+			if (dataTable != null && myRefund.PaymentAmt < totalRefundAmt)
 			{
 				if (gridView1.RowCount != 1)
 				{
@@ -687,17 +687,17 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 					// is rewritten to cover the total, converted by the creditor rate and rounded.
 					// For example a total of 300 at rate 2 gives 150. The line is also forced to
 					// not be a returned cheque.
-					decimal num2 = myRefund.DecimalSetting.RoundCurrency(num / myRefund.ToCreditorRate);
+					decimal requiredPaymentAmt = myRefund.DecimalSetting.RoundCurrency(totalRefundAmt / myRefund.ToCreditorRate);
 					if (CYDETOR.Application.AppMessage.ShowConfirmMessage(this,CYDETOR.Localization.Localizer.GetString(ARAPStringId.ConfirmMsg_KnockoffAmountMoreThanPaymentAmount_PayConfirmation,new object[]
 					{
 						myRefund.CurrencyCode,
-						myRefund.DecimalSetting.FormatCurrency(num2)
+						myRefund.DecimalSetting.FormatCurrency(requiredPaymentAmt)
 					})))
 					{
-						System.Data.DataRow dataRow2 = gridView1.GetDataRow(0);
-						dataRow2["IsRCHQ"] = CYDETOR.Data.Convert.BooleanToText(false);
-						dataRow2["RCHQDate"] = System.DBNull.Value;
-						dataRow2["PaymentAmt"] = num2;
+						System.Data.DataRow paymentRow = gridView1.GetDataRow(0);
+						paymentRow["IsRCHQ"] = CYDETOR.Data.Convert.BooleanToText(false);
+						paymentRow["RCHQDate"] = System.DBNull.Value;
+						paymentRow["PaymentAmt"] = requiredPaymentAmt;
 						return true;
 					}
 				}
