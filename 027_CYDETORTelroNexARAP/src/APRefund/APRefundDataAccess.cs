@@ -2453,10 +2453,10 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 
 			if (masterRow.RowState == DataRowState.Modified) {
 				bool cancelled = Convert.TextToBoolean(masterRow[CANCELLED_COL]);
-				bool cancelled2 = Convert.TextToBoolean(masterRow[CANCELLED_COL, DataRowVersion.Original]);
+				bool wasCancelled = Convert.TextToBoolean(masterRow[CANCELLED_COL, DataRowVersion.Original]);
 				// A change in the cancel flag only toggles the cash book state. Its content is not
 				// rebuilt in that save.
-				if (cancelled != cancelled2) {
+				if (cancelled != wasCancelled) {
 					if (cancelled) {
 						cashBookCmd.CancelDocument(Convert.ToInt64(masterRow[CBKEY_COL]), userID);
 					} else {
@@ -2596,8 +2596,8 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 
 			if (masterRow.RowState == DataRowState.Modified) {
 				bool cancelled = Convert.TextToBoolean(masterRow[CANCELLED_COL]);
-				bool cancelled2 = Convert.TextToBoolean(masterRow[CANCELLED_COL, DataRowVersion.Original]);
-				if (cancelled != cancelled2) {
+				bool wasCancelled = Convert.TextToBoolean(masterRow[CANCELLED_COL, DataRowVersion.Original]);
+				if (cancelled != wasCancelled) {
 					if (cancelled) {
 						bankTransCmd.Remove(docType, Convert.ToInt64(masterRow[DOCKEY_COL]));
 						return;
@@ -2746,8 +2746,8 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 
 			if (masterRow.RowState == DataRowState.Modified) {
 				bool cancelled = Convert.TextToBoolean(masterRow[CANCELLED_COL]);
-				bool cancelled2 = Convert.TextToBoolean(masterRow[CANCELLED_COL, DataRowVersion.Original]);
-				if (cancelled != cancelled2) {
+				bool wasCancelled = Convert.TextToBoolean(masterRow[CANCELLED_COL, DataRowVersion.Original]);
+				if (cancelled != wasCancelled) {
 					eventType = (cancelled ? AuditTrail.EventType.Cancel : AuditTrail.EventType.Uncancel);
 				}
 			}
@@ -2849,8 +2849,8 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 
 			if (masterRow.RowState == DataRowState.Modified) {
 				bool cancelled = Convert.TextToBoolean(masterRow[CANCELLED_COL]);
-				bool cancelled2 = Convert.TextToBoolean(masterRow[CANCELLED_COL, DataRowVersion.Original]);
-				if (cancelled != cancelled2) {
+				bool wasCancelled = Convert.TextToBoolean(masterRow[CANCELLED_COL, DataRowVersion.Original]);
+				if (cancelled != wasCancelled) {
 					if (cancelled) {
 						withholdingTaxTransCmd.Remove(docType, Convert.ToInt64(masterRow[DOCKEY_COL]));
 						return;
