@@ -152,13 +152,13 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
 				// This flips the panel's current visibility rather than setting it.
 				// labelShowGrid_Click toggles the same flag.
 				this.panelGrid.Visible = !this.panelGrid.Visible;
-				CYDETOR.TelroNex.ARAP.APPayment.FormAPPaymentCmd.FormLoadDataEventArgs e2 = new CYDETOR.TelroNex.ARAP.APPayment.FormAPPaymentCmd.FormLoadDataEventArgs(this.myDBSetting, this.barManager1, this.panelCmd, this.panelGrid, this.APPaymentGrid1.GridControl, this);
+				CYDETOR.TelroNex.ARAP.APPayment.FormAPPaymentCmd.FormLoadDataEventArgs loadDataArgs = new CYDETOR.TelroNex.ARAP.APPayment.FormAPPaymentCmd.FormLoadDataEventArgs(this.myDBSetting, this.barManager1, this.panelCmd, this.panelGrid, this.APPaymentGrid1.GridControl, this);
 				this.myScriptObject.RunMethod("OnFormLoadData", new System.Type[]
 				{
-					e2.GetType()
+					loadDataArgs.GetType()
 				}, new object[]
 				{
-					e2
+					loadDataArgs
 				});
 			}
 			this.RefreshDesignReport();
@@ -186,13 +186,13 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
 			formSettings.Save("FormAPPaymentCmd.setting");
 			// OnFormClosed runs after the settings are saved, so a script cannot affect what is
 			// persisted.
-			CYDETOR.TelroNex.ARAP.APPayment.FormAPPaymentCmd.FormClosedEventArgs e2 = new CYDETOR.TelroNex.ARAP.APPayment.FormAPPaymentCmd.FormClosedEventArgs(this.myDBSetting, this.barManager1, this.panelCmd, this.panelGrid, this.APPaymentGrid1.GridControl, this);
+			CYDETOR.TelroNex.ARAP.APPayment.FormAPPaymentCmd.FormClosedEventArgs closedArgs = new CYDETOR.TelroNex.ARAP.APPayment.FormAPPaymentCmd.FormClosedEventArgs(this.myDBSetting, this.barManager1, this.panelCmd, this.panelGrid, this.APPaymentGrid1.GridControl, this);
 			this.myScriptObject.RunMethod("OnFormClosed", new System.Type[]
 			{
-				e2.GetType()
+				closedArgs.GetType()
 			}, new object[]
 			{
-				e2
+				closedArgs
 			});
 		}
 
@@ -250,13 +250,13 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
 			if (this.APPaymentGrid1.DataSource == null && !this.panelGrid.Visible)
 			{
 				this.APPaymentGrid1.FillGrid(false);
-				CYDETOR.TelroNex.ARAP.APPayment.FormAPPaymentCmd.FormLoadDataEventArgs e2 = new CYDETOR.TelroNex.ARAP.APPayment.FormAPPaymentCmd.FormLoadDataEventArgs(this.myDBSetting, this.barManager1, this.panelCmd, this.panelGrid, this.APPaymentGrid1.GridControl, this);
+				CYDETOR.TelroNex.ARAP.APPayment.FormAPPaymentCmd.FormLoadDataEventArgs loadDataArgs = new CYDETOR.TelroNex.ARAP.APPayment.FormAPPaymentCmd.FormLoadDataEventArgs(this.myDBSetting, this.barManager1, this.panelCmd, this.panelGrid, this.APPaymentGrid1.GridControl, this);
 				this.myScriptObject.RunMethod("OnFormLoadData", new System.Type[]
 				{
-					e2.GetType()
+					loadDataArgs.GetType()
 				}, new object[]
 				{
-					e2
+					loadDataArgs
 				});
 			}
 			this.panelGrid.Visible = !this.panelGrid.Visible;
@@ -533,13 +533,13 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
 		private void refreshButton_Click(object sender, EventArgs e)
 		{
 			this.APPaymentGrid1.FillGrid(false);
-			CYDETOR.TelroNex.ARAP.APPayment.FormAPPaymentCmd.FormLoadDataEventArgs e2 = new CYDETOR.TelroNex.ARAP.APPayment.FormAPPaymentCmd.FormLoadDataEventArgs(this.myDBSetting, this.barManager1, this.panelCmd, this.panelGrid, this.APPaymentGrid1.GridControl, this);
+			CYDETOR.TelroNex.ARAP.APPayment.FormAPPaymentCmd.FormLoadDataEventArgs loadDataArgs = new CYDETOR.TelroNex.ARAP.APPayment.FormAPPaymentCmd.FormLoadDataEventArgs(this.myDBSetting, this.barManager1, this.panelCmd, this.panelGrid, this.APPaymentGrid1.GridControl, this);
 			this.myScriptObject.RunMethod("OnFormLoadData", new System.Type[]
 			{
-				e2.GetType()
+				loadDataArgs.GetType()
 			}, new object[]
 			{
-				e2
+				loadDataArgs
 			});
 		}
 
