@@ -504,10 +504,10 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 
                 if (myCN != null)
                 {
-                    FormInitializeEventArgs e2 = new FormInitializeEventArgs(myCN, panelControl1, gridControl1, gridControl2, tabControl1, myFormAction);
+                    FormInitializeEventArgs initializeArgs = new FormInitializeEventArgs(myCN, panelControl1, gridControl1, gridControl2, tabControl1, myFormAction);
                     // The script hook runs after loading has finished and receives the panel,
                     // grids and tab control, so it can change the layout of this form.
-                    myCN.ScriptObject.RunMethod("OnFormInitialize", new Type[] { typeof(object), e2.GetType()}, new object[] { this, e2});
+                    myCN.ScriptObject.RunMethod("OnFormInitialize", new Type[] { typeof(object), initializeArgs.GetType()}, new object[] { this, initializeArgs});
                 }
             
                 sbtnSavePreview.Enabled = myCN.UserAuthentication.AccessRight.IsAccessible("AP_CN_DOC_REPORT_PREVIEW");
@@ -575,14 +575,14 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
                 reportInfo.CheckBeforePrintEvent += new CYDETOR.TelroNex.Report.CheckBeforeEventHandler(this.CheckBeforePrint);
                 reportInfo.CheckBeforeExportEvent += new CYDETOR.TelroNex.Report.CheckBeforeEventHandler(this.CheckBeforeExport);
 
-				BeforePreviewDocumentEventArgs e2 = new BeforePreviewDocumentEventArgs(reportInfo.EmailAndFaxInfo, reportInfo.DocKey);
+				BeforePreviewDocumentEventArgs previewArgs = new BeforePreviewDocumentEventArgs(reportInfo.EmailAndFaxInfo, reportInfo.DocKey);
 				// The script can block the preview through AllowPreview. Tag carries the same args
 				// on to the report tool.
-				myCN.ScriptObject.RunMethod("BeforePreviewDocument", new Type[]{e2.GetType()}, new object[]{e2});
+				myCN.ScriptObject.RunMethod("BeforePreviewDocument", new Type[]{previewArgs.GetType()}, new object[]{previewArgs});
 
-				reportInfo.Tag = e2;
+				reportInfo.Tag = previewArgs;
 
-				if (e2.AllowPreview)
+				if (previewArgs.AllowPreview)
 				{
                     CYDETOR.TelroNex.Report.ReportTool.PreviewReport("AP Credit Note Document", reportCommand.GetReportDataSource(myCN.DocKey), myDBSetting, e.DefaultReport, false, reportCommand.ReportOption, reportInfo);
 				}
