@@ -691,8 +691,8 @@ namespace CYDETOR.TelroNex.ARAP.APCN
                 //Run Script
                 if (myCN != null)
                 {
-                    FormAPCNEdit.FormEventArgs e2 = new FormAPCNEdit.FormEventArgs(myCN, panelControl1, gridControl1, gridControl2, tabControl1, myFormAction);
-                    myCN.ScriptObject.RunMethod("OnSwitchToEditMode", new Type[] { typeof(Object), e2.GetType() }, new Object[] { this, e2 });
+                    FormAPCNEdit.FormEventArgs switchToEditArgs = new FormAPCNEdit.FormEventArgs(myCN, panelControl1, gridControl1, gridControl2, tabControl1, myFormAction);
+                    myCN.ScriptObject.RunMethod("OnSwitchToEditMode", new Type[] { typeof(Object), switchToEditArgs.GetType() }, new Object[] { this, switchToEditArgs });
                 }
             }
             catch (Exception ex)
