@@ -493,10 +493,10 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 			//--------------------------------------
 			DeleteData(docKey);
 			//--------------------------------------
-			APDepositEventArgs e2 = new APDepositEventArgs(deposit);
+			APDepositEventArgs afterDeleteArgs = new APDepositEventArgs(deposit);
 			// AfterDelete runs after the data is gone and works on the copy loaded before the
 			// delete.
-			deposit.ScriptObject.RunMethod("AfterDelete", new Type[] {e2.GetType()}, new object[] {e2});
+			deposit.ScriptObject.RunMethod("AfterDelete", new Type[] {afterDeleteArgs.GetType()}, new object[] {afterDeleteArgs});
 		}
 		//---------------------------
 		public bool CancelDocument(long docKey, string userID, AuditTrail.EventType eventType) {
