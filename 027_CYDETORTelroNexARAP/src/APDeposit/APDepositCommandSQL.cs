@@ -115,8 +115,8 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit
                 // OnSave scripts get a new deposit built on the copy and bound to the transaction.
                 // Edits they make to its rows are the ones that get saved.
                 APDeposit newAPDeposit = new APDeposit(APDepositCommand.Create(dbSetting), ds, deposit.Action);
-                APDepositOnSaveEventArgs e2 = new APDepositOnSaveEventArgs(newAPDeposit, dbSetting);
-                deposit.ScriptObject.RunMethod("OnSave", new Type[] { e2.GetType() }, new object[] { e2 });
+                APDepositOnSaveEventArgs onSaveArgs = new APDepositOnSaveEventArgs(newAPDeposit, dbSetting);
+                deposit.ScriptObject.RunMethod("OnSave", new Type[] { onSaveArgs.GetType() }, new object[] { onSaveArgs });
                 dr = ds.Tables[MasterTableName].Rows[0];
                 // "<<New>>" is the placeholder for an unassigned number. The document number and
                 // the refund number are numbered separately.
