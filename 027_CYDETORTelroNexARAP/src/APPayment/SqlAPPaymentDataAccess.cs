@@ -760,8 +760,8 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
                 ts.EndTransaction();
                 TransactionControl.EnableTransactionCounter();
             }
-            APPaymentEventArgs e2 = new APPaymentEventArgs(aPayment, myDBSetting);
-            aPayment.ScriptObject.RunMethod("AfterSave", new Type[] { e2.GetType() }, new object[] { e2 });
+            APPaymentEventArgs afterSaveArgs = new APPaymentEventArgs(aPayment, myDBSetting);
+            aPayment.ScriptObject.RunMethod("AfterSave", new Type[] { afterSaveArgs.GetType() }, new object[] { afterSaveArgs });
             if (!aPayment.IsPastPayment && !aPayment.IsYTDPayment)
             {
                 TransactionControl.IncTransactionCount(myDBSetting);
@@ -1094,8 +1094,8 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             {
                 ts.EndTransaction();
             }
-            APPaymentEventArgs e2 = new APPaymentEventArgs(aPayment, myDBSetting);
-            aPayment.ScriptObject.RunMethod("AfterDelete", new Type[] { e2.GetType() }, new object[] { e2 });
+            APPaymentEventArgs afterDeleteArgs = new APPaymentEventArgs(aPayment, myDBSetting);
+            aPayment.ScriptObject.RunMethod("AfterDelete", new Type[] { afterDeleteArgs.GetType() }, new object[] { afterDeleteArgs });
         }
 
         public override DataTable LoadAPPaymentData(string[] columns, SearchCriteria criteria)
