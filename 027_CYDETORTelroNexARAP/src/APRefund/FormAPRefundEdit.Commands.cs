@@ -204,7 +204,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                 // script
                 if (myRefund != null)
                 {
-                    FormInitializeEventArgs e2 = new FormInitializeEventArgs(myRefund,
+                    FormInitializeEventArgs initializeArgs = new FormInitializeEventArgs(myRefund,
                                 this.panelControl1,
                                 this.gridControl1,
                                 this.gridControl2,
@@ -216,11 +216,11 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
                     // signature is not matched.
                     myRefund.ScriptObject.RunMethod("OnFormInitialize", new Type[] {
 							   typeof(object),
-							   e2.GetType()
+							   initializeArgs.GetType()
 						   },
                    new object[] {
 							   this,
-							   e2
+							   initializeArgs
 						   });
                 }
 
