@@ -772,7 +772,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 			cb.DocNo = System.Convert.ToString(masterRow["DocNo"]);
 			cb.DocDate = System.Convert.ToDateTime(masterRow["DocDate"]);
 			cb.CurrencyCode = System.Convert.ToString(masterRow["CurrencyCode"]);
-			cb.CurrencyRate = System.Convert.ToDecimal(Convert.ToDecimal(masterRow["ToHomeRate"]));
+			cb.CurrencyRate = Convert.ToDecimal(masterRow["ToHomeRate"]);
 			cb.Note = System.Convert.ToString(masterRow["Note"]);
 
 			#region Payment Details
@@ -844,7 +844,7 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 				cb2.DocNo = System.Convert.ToString(masterRow["RefundDocNo"]);
 				cb2.DocDate = System.Convert.ToDateTime(masterRow["RefundDate"]);
 				cb2.CurrencyCode = System.Convert.ToString(masterRow["CurrencyCode"]);
-				cb2.CurrencyRate = System.Convert.ToDecimal(Convert.ToDecimal(masterRow["ToHomeRate"]));
+				cb2.CurrencyRate = Convert.ToDecimal(masterRow["ToHomeRate"]);
 				cb2.Note = System.Convert.ToString(masterRow["Note"]);
 
 				#region Payment Details
