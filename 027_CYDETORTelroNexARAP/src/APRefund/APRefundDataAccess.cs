@@ -1986,17 +1986,17 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                 }
             }
 
-            DataTable table2 = new DataTable();
-            table2.Columns.Add(DTLKEY_COL, typeof(long));
-            table2.Columns.Add(KODOCKEY_COL, typeof(long));
-            table2.Columns.Add("OrgAmount", typeof(decimal));
-            table2.Columns.Add("UnroundedOrgAmount", typeof(decimal));
-            table2.Columns.Add("Amount", typeof(decimal));
-            table2.Columns.Add("LocalAmount", typeof(decimal));
-            table2.Columns.Add("ProjNo", typeof(string));
-            table2.Columns.Add("DeptNo", typeof(string));
-            table2.Columns.Add("Amount2", typeof(decimal));
-            table2.Columns.Add("IsTax", typeof(bool));
+            DataTable postingTable = new DataTable();
+            postingTable.Columns.Add(DTLKEY_COL, typeof(long));
+            postingTable.Columns.Add(KODOCKEY_COL, typeof(long));
+            postingTable.Columns.Add("OrgAmount", typeof(decimal));
+            postingTable.Columns.Add("UnroundedOrgAmount", typeof(decimal));
+            postingTable.Columns.Add("Amount", typeof(decimal));
+            postingTable.Columns.Add("LocalAmount", typeof(decimal));
+            postingTable.Columns.Add("ProjNo", typeof(string));
+            postingTable.Columns.Add("DeptNo", typeof(string));
+            postingTable.Columns.Add("Amount2", typeof(decimal));
+            postingTable.Columns.Add("IsTax", typeof(bool));
             DataView paymentDetails = new DataView(ds.Tables[APREFUNDDTL_TABLE]);
             paymentDetails.Sort = SEQ_COL;
             paymentDetails.RowFilter = "IsRCHQ='" + Convert.BooleanToText(false) + "'";
@@ -2031,7 +2031,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                         // at rate 3 gives 3.3333…, stored rounded as 3.33 with the full value kept
                         // in UnroundedOrgAmount.
                         decimal amt5_in_doc_currency = amt4_this_knock_off_amt_org_currency / rate2;
-                        DataRow postingRow = table2.NewRow();
+                        DataRow postingRow = postingTable.NewRow();
                         postingRow[DTLKEY_COL] = row[DTLKEY_COL];
                         postingRow["DocKey"] = row["DocKey"];
                         postingRow["OrgAmount"] = myDecimalSetting.RoundCurrency(amt5_in_doc_currency);
@@ -2040,7 +2040,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                         postingRow["ProjNo"] = row[PROJNO_COL];
                         postingRow["DeptNo"] = row[DEPTNO_COL];
                         postingRow["IsTax"] = false;
-                        table2.Rows.Add(postingRow);
+                        postingTable.Rows.Add(postingRow);
                         rowList1.Add(postingRow);
                     }
                 }
@@ -2048,7 +2048,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                 // null DocKey makes all such rows share one rounding bucket further down.
                 if (amt2_pmt_amt_org_currency > 0) {
                     decimal amt5_in_doc_currency = amt2_pmt_amt_org_currency / rate2;
-                    DataRow postingRow = table2.NewRow();
+                    DataRow postingRow = postingTable.NewRow();
                     postingRow[DTLKEY_COL] = DBNull.Value;
                     postingRow["DocKey"] = DBNull.Value;
                     postingRow["OrgAmount"] = myDecimalSetting.RoundCurrency(amt5_in_doc_currency);
@@ -2057,7 +2057,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                     postingRow["ProjNo"] = projNoMaster;
                     postingRow["DeptNo"] = deptNoMaster;
                     postingRow["IsTax"] = false;
-                    table2.Rows.Add(postingRow);
+                    postingTable.Rows.Add(postingRow);
                     rowList1.Add(postingRow);
                 }
                 // The last row of a line is forced to the line's exact PaymentAmt, less what the
@@ -2114,7 +2114,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                             row["Amount"] = amt3_total_amt_org_currency - amt4_this_knock_off_amt_org_currency;
                             withholdingTax3 -= amt4_this_knock_off_amt_org_currency;
                             decimal amt5_in_doc_currency = amt4_this_knock_off_amt_org_currency / rate2;
-                            DataRow postingRow = table2.NewRow();
+                            DataRow postingRow = postingTable.NewRow();
                             postingRow[DTLKEY_COL] = row[DTLKEY_COL];
                             postingRow["DocKey"] = row["DocKey"];
                             postingRow["OrgAmount"] = myDecimalSetting.RoundCurrency(amt5_in_doc_currency);
@@ -2123,13 +2123,13 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                             postingRow["ProjNo"] = row[PROJNO_COL];
                             postingRow["DeptNo"] = row[DEPTNO_COL];
                             postingRow["IsTax"] = true;
-                            table2.Rows.Add(postingRow);
+                            postingTable.Rows.Add(postingRow);
                             rowList2.Add(postingRow);
                         }
                     }
                     if (withholdingTax3 > 0) {
                         decimal amt5_in_doc_currency = withholdingTax3 / rate2;
-                        DataRow postingRow = table2.NewRow();
+                        DataRow postingRow = postingTable.NewRow();
                         postingRow[DTLKEY_COL] = DBNull.Value;
                         postingRow["DocKey"] = DBNull.Value;
                         postingRow["OrgAmount"] = myDecimalSetting.RoundCurrency(amt5_in_doc_currency);
@@ -2138,7 +2138,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                         postingRow["ProjNo"] = projNoMaster;
                         postingRow["DeptNo"] = deptNoMaster;
                         postingRow["IsTax"] = true;
-                        table2.Rows.Add(postingRow);
+                        postingTable.Rows.Add(postingRow);
                         rowList2.Add(postingRow);
                     }
                     for (int k = 0; k < rowList2.Count; k++) {
@@ -2179,7 +2179,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
             Hashtable unroundedOrgAmountSumList = new Hashtable();
             decimal rate = Convert.ToDecimal(masterRow["ToHomeRate"]);
             decimal LocalPaymentAmt = Convert.ToDecimal(masterRow["LocalPaymentAmt"]);
-            foreach (DataRow row in table2.Rows) {
+            foreach (DataRow row in postingTable.Rows) {
                 long docKey = Convert.ToInt64(row["DocKey"]);
                 decimal accValue;
                 decimal prevValue;
@@ -2212,29 +2212,29 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
             // one backward. A row is zeroed rather than flipped in sign, and the rest carries on
             // to earlier rows. Example: a row of 5.00 with a remainder of -7.00 becomes 0 and
             // -2.00 moves on.
-            for (int i = table2.Rows.Count - 1; i >= 0; i--) {
+            for (int i = postingTable.Rows.Count - 1; i >= 0; i--) {
                 if (LocalPaymentAmt == 0) {
                     break;
                 }
-                DataRow row = table2.Rows[i];
+                DataRow row = postingTable.Rows[i];
                 decimal value = Convert.ToDecimal(row["LocalAmount"]);
                 if (value != 0) {
-                    decimal value3 = value + LocalPaymentAmt;
-                    if ((value < 0 && value3 > 0) || (value > 0 && value3 < 0)) {
-                        LocalPaymentAmt = value3;
-                        value3 = 0;
+                    decimal adjustedAmount = value + LocalPaymentAmt;
+                    if ((value < 0 && adjustedAmount > 0) || (value > 0 && adjustedAmount < 0)) {
+                        LocalPaymentAmt = adjustedAmount;
+                        adjustedAmount = 0;
                     } else {
                         LocalPaymentAmt = 0;
                     }
-                    row["LocalAmount"] = value3;
+                    row["LocalAmount"] = adjustedAmount;
                 }
             }
             // Any remainder that could not be absorbed without a sign change goes to the last row
             // that still has an amount. The sum of LocalAmount then always equals master
             // LocalPaymentAmt.
             if (LocalPaymentAmt != 0) {
-                for (int i = table2.Rows.Count - 1; i >= 0; i--) {
-                    DataRow row = table2.Rows[i];
+                for (int i = postingTable.Rows.Count - 1; i >= 0; i--) {
+                    DataRow row = postingTable.Rows[i];
                     if (Convert.ToDecimal(row["UnroundedOrgAmount"]) != 0) {
                         decimal value = Convert.ToDecimal(row["LocalAmount"]);
                         row["LocalAmount"] = value + LocalPaymentAmt;
@@ -2245,32 +2245,32 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
 
             // Same balancing for Amount2, against master PaymentAmt in creditor currency.
             LocalPaymentAmt = Convert.ToDecimal(masterRow["PaymentAmt"]);
-            foreach (DataRow row in table2.Rows) {
+            foreach (DataRow row in postingTable.Rows) {
                 decimal value = rate2 == 1 ? Convert.ToDecimal(row["OrgAmount"]) : Convert.ToDecimal(row["UnroundedOrgAmount"]) * rate2;
                 decimal amt = myDecimalSetting.RoundCurrency(value);
                 row["Amount2"] = amt;
                 LocalPaymentAmt -= amt;
             }
-            for (int i = table2.Rows.Count - 1; i >= 0; i--) {
+            for (int i = postingTable.Rows.Count - 1; i >= 0; i--) {
                 if (LocalPaymentAmt == 0) {
                     break;
                 }
-                DataRow row = table2.Rows[i];
+                DataRow row = postingTable.Rows[i];
                 decimal value = Convert.ToDecimal(row["Amount2"]);
                 if (value != 0) {
-                    decimal value3 = value + LocalPaymentAmt;
-                    if ((value < 0 && value3 > 0) || (value > 0 && value3 < 0)) {
-                        LocalPaymentAmt = value3;
-                        value3 = 0;
+                    decimal adjustedAmount = value + LocalPaymentAmt;
+                    if ((value < 0 && adjustedAmount > 0) || (value > 0 && adjustedAmount < 0)) {
+                        LocalPaymentAmt = adjustedAmount;
+                        adjustedAmount = 0;
                     } else {
                         LocalPaymentAmt = 0;
                     }
-                    row["Amount2"] = value3;
+                    row["Amount2"] = adjustedAmount;
                 }
             }
             if (LocalPaymentAmt != 0) {
-                for (int i = table2.Rows.Count - 1; i >= 0; i--) {
-                    DataRow row = table2.Rows[i];
+                for (int i = postingTable.Rows.Count - 1; i >= 0; i--) {
+                    DataRow row = postingTable.Rows[i];
                     if (Convert.ToDecimal(row["UnroundedOrgAmount"]) != 0) {
                         decimal value = Convert.ToDecimal(row["Amount2"]);
                         row["Amount2"] = value + LocalPaymentAmt;
@@ -2278,7 +2278,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                     }
                 }
             }
-            return table2;
+            return postingTable;
         }
 
 		/// <summary>
