@@ -1947,7 +1947,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
             DataRow masterRow = ds.Tables[APREFUND_TABLE].Rows[0];
             object projNoMaster = masterRow[PROJNO_COL];
             object deptNoMaster = masterRow[DEPTNO_COL];
-            decimal rate2 = Convert.ToDecimal(masterRow["ToCreditorRate"]);
+            decimal toCreditorRate = Convert.ToDecimal(masterRow["ToCreditorRate"]);
 
             DataTable table = new DataTable();
             table.Columns.Add(DTLKEY_COL, typeof(long));
@@ -2006,14 +2006,14 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                 long dtlKey = Convert.ToInt64(paymentDetail[DTLKEY_COL]);
                 decimal amt1_pmt_amt_org_currency = Convert.ToDecimal(paymentDetail[PAYMENTAMT_COL]);
                 decimal tax_amt_org_currency = Convert.ToDecimal(paymentDetail["WithholdingTax"]);
-                decimal tax_amt_in_master_currency = myDecimalSetting.RoundCurrency(tax_amt_org_currency * rate2);
+                decimal tax_amt_in_master_currency = myDecimalSetting.RoundCurrency(tax_amt_org_currency * toCreditorRate);
                 // CreditorPaymentAmt already includes the withholding share, so the withholding
                 // converted at ToCreditorRate is taken off first. Example: CreditorPaymentAmt 110,
                 // withholding 5 at rate 2 gives 110 - 10 = 100 left to spread.
                 decimal amt2_pmt_amt_org_currency = Convert.ToDecimal(paymentDetail[CREDITORPAYMENTAMT_COL]) - tax_amt_in_master_currency;
                 List<DataRow> dtlWithholdingTaxDocDtls = withholdingTaxDocDtls.AsEnumerable().Where(x => x.RowState != DataRowState.Deleted && x.Field<long>(DTLKEY_COL) == dtlKey).ToList();
-                ArrayList rowList1 = new ArrayList();
-                ArrayList rowList2;
+                ArrayList paymentPostingRows = new ArrayList();
+                ArrayList taxPostingRows;
                 foreach (DataRow row in table.Rows) {
                     if (amt2_pmt_amt_org_currency == 0) {
                         break;
@@ -2030,7 +2030,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                         // the unrounded value. Example: 100 at ToCreditorRate 2 gives 50, and 10
                         // at rate 3 gives 3.3333…, stored rounded as 3.33 with the full value kept
                         // in UnroundedOrgAmount.
-                        decimal amt5_in_doc_currency = amt4_this_knock_off_amt_org_currency / rate2;
+                        decimal amt5_in_doc_currency = amt4_this_knock_off_amt_org_currency / toCreditorRate;
                         DataRow postingRow = postingTable.NewRow();
                         postingRow[DTLKEY_COL] = row[DTLKEY_COL];
                         postingRow["DocKey"] = row["DocKey"];
@@ -2041,13 +2041,13 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                         postingRow["DeptNo"] = row[DEPTNO_COL];
                         postingRow["IsTax"] = false;
                         postingTable.Rows.Add(postingRow);
-                        rowList1.Add(postingRow);
+                        paymentPostingRows.Add(postingRow);
                     }
                 }
                 // Any part of the line not covered by a knock-off stays as an unapplied row. Its
                 // null DocKey makes all such rows share one rounding bucket further down.
                 if (amt2_pmt_amt_org_currency > 0) {
-                    decimal amt5_in_doc_currency = amt2_pmt_amt_org_currency / rate2;
+                    decimal amt5_in_doc_currency = amt2_pmt_amt_org_currency / toCreditorRate;
                     DataRow postingRow = postingTable.NewRow();
                     postingRow[DTLKEY_COL] = DBNull.Value;
                     postingRow["DocKey"] = DBNull.Value;
@@ -2058,31 +2058,31 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                     postingRow["DeptNo"] = deptNoMaster;
                     postingRow["IsTax"] = false;
                     postingTable.Rows.Add(postingRow);
-                    rowList1.Add(postingRow);
+                    paymentPostingRows.Add(postingRow);
                 }
                 // The last row of a line is forced to the line's exact PaymentAmt, less what the
                 // earlier rows took. This keeps the refund-currency total equal to the entered
                 // amount whatever the per-row rounding did.
-                for (int k = 0; k < rowList1.Count; k++) {
-                    DataRow row = (DataRow)rowList1[k];
-                    if (k == rowList1.Count - 1) {
+                for (int k = 0; k < paymentPostingRows.Count; k++) {
+                    DataRow row = (DataRow)paymentPostingRows[k];
+                    if (k == paymentPostingRows.Count - 1) {
                         row["OrgAmount"] = amt1_pmt_amt_org_currency;
                         row["UnroundedOrgAmount"] = amt1_pmt_amt_org_currency;
                         // Check rounding error, brought forward from previous rows of same doc...
-                        if (myDecimalSetting.RoundCurrency(amt1_pmt_amt_org_currency * rate2) != Convert.ToDecimal(row["Amount"])) {
+                        if (myDecimalSetting.RoundCurrency(amt1_pmt_amt_org_currency * toCreditorRate) != Convert.ToDecimal(row["Amount"])) {
                             decimal amt = 0;
                             for (int l = k - 1; l >= 0; l--) {
-                                DataRow bRow = (DataRow)rowList1[l];
+                                DataRow bRow = (DataRow)paymentPostingRows[l];
                                 decimal orgAmount = Convert.ToDecimal(bRow["OrgAmount"]);
                                 decimal unroundedOrgAmount = Convert.ToDecimal(bRow["UnroundedOrgAmount"]);
                                 decimal lcyAmount = Convert.ToDecimal(bRow["Amount"]);
                                 // new decimal(1, 0, 0, false, 2) is 0.01, one cent at a scale of
                                 // 2.
-                                if (myDecimalSetting.RoundCurrency((orgAmount - new decimal(1, 0, 0, false, 2)) * rate2) == lcyAmount) {
+                                if (myDecimalSetting.RoundCurrency((orgAmount - new decimal(1, 0, 0, false, 2)) * toCreditorRate) == lcyAmount) {
                                     bRow["OrgAmount"] = orgAmount - new decimal(1, 0, 0, false, 2);
                                     bRow["UnroundedOrgAmount"] = unroundedOrgAmount - new decimal(1, 0, 0, false, 2);
                                     amt += new decimal(1, 0, 0, false, 2);
-                                    if (myDecimalSetting.RoundCurrency((amt1_pmt_amt_org_currency + amt) * rate2) >= Convert.ToDecimal(row["Amount"])) {
+                                    if (myDecimalSetting.RoundCurrency((amt1_pmt_amt_org_currency + amt) * toCreditorRate) >= Convert.ToDecimal(row["Amount"])) {
                                         break;
                                     }
                                 }
@@ -2101,19 +2101,19 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                 // split of the line. These rows draw on whatever knock-off balance the payment
                 // itself left open.
                 foreach (DataRow dtlWithholdingTaxDocDtl in dtlWithholdingTaxDocDtls) {
-                    decimal withholdingTax2 = Convert.ToDecimal(dtlWithholdingTaxDocDtl[WTAMT_COL]);
-                    decimal withholdingTax3 = myDecimalSetting.RoundCurrency(withholdingTax2 * rate2);
-                    rowList2 = new ArrayList();
+                    decimal docWithholdingTax = Convert.ToDecimal(dtlWithholdingTaxDocDtl[WTAMT_COL]);
+                    decimal creditorWithholdingTax = myDecimalSetting.RoundCurrency(docWithholdingTax * toCreditorRate);
+                    taxPostingRows = new ArrayList();
                     foreach (DataRow row in table.Rows) {
-                        if (withholdingTax3 == 0) {
+                        if (creditorWithholdingTax == 0) {
                             break;
                         }
                         decimal amt3_total_amt_org_currency = Convert.ToDecimal(row["Amount"]);
                         if (amt3_total_amt_org_currency != 0) {
-                            decimal amt4_this_knock_off_amt_org_currency = withholdingTax3 < amt3_total_amt_org_currency ? withholdingTax3 : amt3_total_amt_org_currency;
+                            decimal amt4_this_knock_off_amt_org_currency = creditorWithholdingTax < amt3_total_amt_org_currency ? creditorWithholdingTax : amt3_total_amt_org_currency;
                             row["Amount"] = amt3_total_amt_org_currency - amt4_this_knock_off_amt_org_currency;
-                            withholdingTax3 -= amt4_this_knock_off_amt_org_currency;
-                            decimal amt5_in_doc_currency = amt4_this_knock_off_amt_org_currency / rate2;
+                            creditorWithholdingTax -= amt4_this_knock_off_amt_org_currency;
+                            decimal amt5_in_doc_currency = amt4_this_knock_off_amt_org_currency / toCreditorRate;
                             DataRow postingRow = postingTable.NewRow();
                             postingRow[DTLKEY_COL] = row[DTLKEY_COL];
                             postingRow["DocKey"] = row["DocKey"];
@@ -2124,52 +2124,52 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
                             postingRow["DeptNo"] = row[DEPTNO_COL];
                             postingRow["IsTax"] = true;
                             postingTable.Rows.Add(postingRow);
-                            rowList2.Add(postingRow);
+                            taxPostingRows.Add(postingRow);
                         }
                     }
-                    if (withholdingTax3 > 0) {
-                        decimal amt5_in_doc_currency = withholdingTax3 / rate2;
+                    if (creditorWithholdingTax > 0) {
+                        decimal amt5_in_doc_currency = creditorWithholdingTax / toCreditorRate;
                         DataRow postingRow = postingTable.NewRow();
                         postingRow[DTLKEY_COL] = DBNull.Value;
                         postingRow["DocKey"] = DBNull.Value;
                         postingRow["OrgAmount"] = myDecimalSetting.RoundCurrency(amt5_in_doc_currency);
                         postingRow["UnroundedOrgAmount"] = amt5_in_doc_currency;
-                        postingRow["Amount"] = withholdingTax3;
+                        postingRow["Amount"] = creditorWithholdingTax;
                         postingRow["ProjNo"] = projNoMaster;
                         postingRow["DeptNo"] = deptNoMaster;
                         postingRow["IsTax"] = true;
                         postingTable.Rows.Add(postingRow);
-                        rowList2.Add(postingRow);
+                        taxPostingRows.Add(postingRow);
                     }
-                    for (int k = 0; k < rowList2.Count; k++) {
-                        DataRow row = (DataRow)rowList2[k];
-                        if (k == rowList2.Count - 1) {
-                            row["OrgAmount"] = withholdingTax2;
-                            row["UnroundedOrgAmount"] = withholdingTax2;
+                    for (int k = 0; k < taxPostingRows.Count; k++) {
+                        DataRow row = (DataRow)taxPostingRows[k];
+                        if (k == taxPostingRows.Count - 1) {
+                            row["OrgAmount"] = docWithholdingTax;
+                            row["UnroundedOrgAmount"] = docWithholdingTax;
                             // Check rounding error, brought forward from previous rows of same doc...
-                            if (myDecimalSetting.RoundCurrency(withholdingTax2 * rate2) != Convert.ToDecimal(row["Amount"])) {
+                            if (myDecimalSetting.RoundCurrency(docWithholdingTax * toCreditorRate) != Convert.ToDecimal(row["Amount"])) {
                                 decimal amt = 0;
                                 for (int l = k - 1; l >= 0; l--) {
-                                    DataRow bRow = (DataRow)rowList2[l];
+                                    DataRow bRow = (DataRow)taxPostingRows[l];
                                     decimal orgAmount = Convert.ToDecimal(bRow["OrgAmount"]);
                                     decimal unroundedOrgAmount = Convert.ToDecimal(bRow["UnroundedOrgAmount"]);
                                     decimal lcyAmount = Convert.ToDecimal(bRow["Amount"]);
-                                    if (myDecimalSetting.RoundCurrency((orgAmount - new decimal(1, 0, 0, false, 2)) * rate2) == lcyAmount) {
+                                    if (myDecimalSetting.RoundCurrency((orgAmount - new decimal(1, 0, 0, false, 2)) * toCreditorRate) == lcyAmount) {
                                         bRow["OrgAmount"] = orgAmount - new decimal(1, 0, 0, false, 2);
                                         bRow["UnroundedOrgAmount"] = unroundedOrgAmount - new decimal(1, 0, 0, false, 2);
                                         amt += new decimal(1, 0, 0, false, 2);
-                                        if (myDecimalSetting.RoundCurrency((withholdingTax2 + amt) * rate2) >= Convert.ToDecimal(row["Amount"])) {
+                                        if (myDecimalSetting.RoundCurrency((docWithholdingTax + amt) * toCreditorRate) >= Convert.ToDecimal(row["Amount"])) {
                                             break;
                                         }
                                     }
                                 }
                                 if (amt > 0) {
-                                    row["OrgAmount"] = withholdingTax2 + amt;
-                                    row["UnroundedOrgAmount"] = withholdingTax2 + amt;
+                                    row["OrgAmount"] = docWithholdingTax + amt;
+                                    row["UnroundedOrgAmount"] = docWithholdingTax + amt;
                                 }
                             }
                         } else {
-                            withholdingTax2 -= Convert.ToDecimal(row["OrgAmount"]);
+                            docWithholdingTax -= Convert.ToDecimal(row["OrgAmount"]);
                         }
                     }
                 }
@@ -2246,7 +2246,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund {
             // Same balancing for Amount2, against master PaymentAmt in creditor currency.
             LocalPaymentAmt = Convert.ToDecimal(masterRow["PaymentAmt"]);
             foreach (DataRow row in postingTable.Rows) {
-                decimal value = rate2 == 1 ? Convert.ToDecimal(row["OrgAmount"]) : Convert.ToDecimal(row["UnroundedOrgAmount"]) * rate2;
+                decimal value = toCreditorRate == 1 ? Convert.ToDecimal(row["OrgAmount"]) : Convert.ToDecimal(row["UnroundedOrgAmount"]) * toCreditorRate;
                 decimal amt = myDecimalSetting.RoundCurrency(value);
                 row["Amount2"] = amt;
                 LocalPaymentAmt -= amt;
