@@ -828,32 +828,32 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 			#region Refund
 			GLTrans glTrans = cbcmd.GetGLTrans(cb.CashBookDataSet, newDBSetting);
 			if (Convert.TextToBoolean(masterRow["HasRefund"])) {
-				CashBook cb2 = cbcmd.Edit(Convert.ToInt64(masterRow["RefundCBKey"]));
-				CashBookDetail cbDetail2;
-				if (cb2 == null) {
-					cb2 = (CashBook) cbcmd.AddNew(CashBookType.Receipt);
-					masterRow["RefundCBKey"] = cb2.DocKey;
-					cbDetail2 = cb2.AddDetail();
+				CashBook refundCB = cbcmd.Edit(Convert.ToInt64(masterRow["RefundCBKey"]));
+				CashBookDetail refundCBDetail;
+				if (refundCB == null) {
+					refundCB = (CashBook) cbcmd.AddNew(CashBookType.Receipt);
+					masterRow["RefundCBKey"] = refundCB.DocKey;
+					refundCBDetail = refundCB.AddDetail();
 				} else {
-					cbDetail2 = cb2.EditDetail(0);
-					cb2.ClearPaymentDetails();
+					refundCBDetail = refundCB.EditDetail(0);
+					refundCB.ClearPaymentDetails();
 				}
-				cb2.EnableAutoUpdateFirstPaymentAmount = false;
+				refundCB.EnableAutoUpdateFirstPaymentAmount = false;
 				
-				cb2.GLTrxID = Convert.ToDBInt64(masterRow["GLTrxID"]);
-				cb2.DocNo = System.Convert.ToString(masterRow["RefundDocNo"]);
-				cb2.DocDate = System.Convert.ToDateTime(masterRow["RefundDate"]);
-				cb2.CurrencyCode = System.Convert.ToString(masterRow["CurrencyCode"]);
-				cb2.CurrencyRate = Convert.ToDecimal(masterRow["ToHomeRate"]);
-				cb2.Note = System.Convert.ToString(masterRow["Note"]);
+				refundCB.GLTrxID = Convert.ToDBInt64(masterRow["GLTrxID"]);
+				refundCB.DocNo = System.Convert.ToString(masterRow["RefundDocNo"]);
+				refundCB.DocDate = System.Convert.ToDateTime(masterRow["RefundDate"]);
+				refundCB.CurrencyCode = System.Convert.ToString(masterRow["CurrencyCode"]);
+				refundCB.CurrencyRate = Convert.ToDecimal(masterRow["ToHomeRate"]);
+				refundCB.Note = System.Convert.ToString(masterRow["Note"]);
 
 				#region Payment Details
-				decimal totalPayment2 = 0;
-				decimal totalRCHQAmt2 = 0;
+				decimal totalRefundPayment = 0;
+				decimal totalRefundRCHQAmt = 0;
 				foreach (DataRow row in ds.Tables[RefundTableName].Rows) {
 					if (row.RowState == DataRowState.Deleted) continue;
 
-					CashBookPaymentDetail paymentDetail = cb2.AddPaymentDetail();
+					CashBookPaymentDetail paymentDetail = refundCB.AddPaymentDetail();
 
 					paymentDetail.PaymentMethod = row["PaymentMethod"].ToString();
 					paymentDetail.PaymentBy = row["PaymentBy"].ToString();
@@ -871,33 +871,33 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 					paymentDetail.IsReturnedCheque = Convert.TextToBoolean(row["IsRCHQ"]);
 					paymentDetail.ReturnedChequeDate = Convert.ToDBDateTime(row["RCHQDate"]);
 				
-					totalPayment2 += paymentDetail.PaymentAmount;
-					if (paymentDetail.IsReturnedCheque) totalRCHQAmt2 += paymentDetail.PaymentAmount;
+					totalRefundPayment += paymentDetail.PaymentAmount;
+					if (paymentDetail.IsReturnedCheque) totalRefundRCHQAmt += paymentDetail.PaymentAmount;
 				}
 				#endregion Payment Details
 
 				#region Refund Detail
-				DataRow paymentMethodRow2 = myGLHelper.GetPaymentMethodRow(masterRow["DepositPaymentMethod"].ToString());
-				if (paymentMethodRow2 != null) {			
-					cbDetail2.AccNo = paymentMethodRow2["BankAccount"].ToString();				
+				DataRow refundPaymentMethodRow = myGLHelper.GetPaymentMethodRow(masterRow["DepositPaymentMethod"].ToString());
+				if (refundPaymentMethodRow != null) {			
+					refundCBDetail.AccNo = refundPaymentMethodRow["BankAccount"].ToString();				
 				}
-				cbDetail2.Amount = totalPayment2;
-				cbDetail2.RCHQAmount = totalRCHQAmt2;
-				cbDetail2.DeptNo = Convert.ToDBString(masterRow["DeptNo"]);
-				cbDetail2.Description = Convert.ToDBString(masterRow["CreditorName"]);
-				cbDetail2.ProjNo = Convert.ToDBString(masterRow["ProjNo"]);
-				cbDetail2.ToAccountRate = Convert.ToDBDecimal(masterRow["ToDepositRate"]);
-				cbDetail2.TaxType = System.DBNull.Value;
+				refundCBDetail.Amount = totalRefundPayment;
+				refundCBDetail.RCHQAmount = totalRefundRCHQAmt;
+				refundCBDetail.DeptNo = Convert.ToDBString(masterRow["DeptNo"]);
+				refundCBDetail.Description = Convert.ToDBString(masterRow["CreditorName"]);
+				refundCBDetail.ProjNo = Convert.ToDBString(masterRow["ProjNo"]);
+				refundCBDetail.ToAccountRate = Convert.ToDBDecimal(masterRow["ToDepositRate"]);
+				refundCBDetail.TaxType = System.DBNull.Value;
 
-				cb2.DealWith = Convert.ToDBString(masterRow["CreditorName"]);
-				cb2.SourceType = "PU";
-				cb2.SourceKey = System.Convert.ToInt64(masterRow["DocKey"]);
+				refundCB.DealWith = Convert.ToDBString(masterRow["CreditorName"]);
+				refundCB.SourceType = "PU";
+				refundCB.SourceKey = System.Convert.ToInt64(masterRow["DocKey"]);
 				#endregion Refund Detail
 
-				GLTrans glTrans2 = cbcmd.GetGLTrans(cb2.CashBookDataSet, newDBSetting);
+				GLTrans refundGLTrans = cbcmd.GetGLTrans(refundCB.CashBookDataSet, newDBSetting);
 				// The refund and forfeit GL lines are appended to the deposit lines so the preview
 				// shows everything under one transaction.
-				glTrans.Append(glTrans2);
+				glTrans.Append(refundGLTrans);
 			}
 			#endregion
 
@@ -1031,33 +1031,33 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 			// Refund posting runs only after the deposit's cash book is saved, so the refund cash
 			// book can pick up a GLTrxID taken from it.
 			if (Convert.TextToBoolean(masterRow["HasRefund"])) {
-				CashBook cb2 = cbcmd.Edit(Convert.ToInt64(masterRow["RefundCBKey"]));
-				CashBookDetail cbDetail2;
-				if (cb2 == null) {
-					cb2 = (CashBook) cbcmd.AddNew(CashBookType.Receipt);
-					masterRow["RefundCBKey"] = cb2.DocKey;
-					cbDetail2 = cb2.AddDetail();
+				CashBook refundCB = cbcmd.Edit(Convert.ToInt64(masterRow["RefundCBKey"]));
+				CashBookDetail refundCBDetail;
+				if (refundCB == null) {
+					refundCB = (CashBook) cbcmd.AddNew(CashBookType.Receipt);
+					masterRow["RefundCBKey"] = refundCB.DocKey;
+					refundCBDetail = refundCB.AddDetail();
 				} else {
-					cbDetail2 = cb2.EditDetail(0);
-					cb2.ClearPaymentDetails();
+					refundCBDetail = refundCB.EditDetail(0);
+					refundCB.ClearPaymentDetails();
 				}
-				cb2.EnableAutoUpdateFirstPaymentAmount = false;
+				refundCB.EnableAutoUpdateFirstPaymentAmount = false;
 				
-				cb2.GLTrxID = Convert.ToDBInt64(masterRow["GLTrxID"]);
-				cb2.DocNo = Convert.ToDBString(masterRow["RefundDocNo"]);
-				cb2.DocDate = Convert.ToDBDateTime(masterRow["RefundDate"]);
-				cb2.CurrencyCode = Convert.ToDBString(masterRow["CurrencyCode"]);
-				cb2.CurrencyRate = Convert.ToDecimal(masterRow["ToHomeRate"]);
-				cb2.Note = Convert.ToDBString(masterRow["Note"]);
-				cb2.Description = Convert.ToDBString(masterRow["RefundName"]);
+				refundCB.GLTrxID = Convert.ToDBInt64(masterRow["GLTrxID"]);
+				refundCB.DocNo = Convert.ToDBString(masterRow["RefundDocNo"]);
+				refundCB.DocDate = Convert.ToDBDateTime(masterRow["RefundDate"]);
+				refundCB.CurrencyCode = Convert.ToDBString(masterRow["CurrencyCode"]);
+				refundCB.CurrencyRate = Convert.ToDecimal(masterRow["ToHomeRate"]);
+				refundCB.Note = Convert.ToDBString(masterRow["Note"]);
+				refundCB.Description = Convert.ToDBString(masterRow["RefundName"]);
 
 				#region Payment Details
-				decimal totalPayment2 = 0;
-				decimal totalRCHQAmt2 = 0;
+				decimal totalRefundPayment = 0;
+				decimal totalRefundRCHQAmt = 0;
 				foreach (DataRow row in ds.Tables[RefundTableName].Rows) {
 					if (row.RowState == DataRowState.Deleted) continue;
 
-					CashBookPaymentDetail paymentDetail = cb2.AddPaymentDetail();
+					CashBookPaymentDetail paymentDetail = refundCB.AddPaymentDetail();
 
 					paymentDetail.PaymentMethod = row["PaymentMethod"].ToString();
 					paymentDetail.PaymentBy = row["PaymentBy"].ToString();
@@ -1075,30 +1075,30 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 					paymentDetail.BankChargeTax = Convert.ToDecimal(row["BankChargeTax"]);
 					paymentDetail.BankChargeTaxRefNo = Convert.ToDBString(row["BankChargeTaxRefNo"]);
 					
-					totalPayment2 += paymentDetail.PaymentAmount;
-					if (paymentDetail.IsReturnedCheque) totalRCHQAmt2 += paymentDetail.PaymentAmount;
+					totalRefundPayment += paymentDetail.PaymentAmount;
+					if (paymentDetail.IsReturnedCheque) totalRefundRCHQAmt += paymentDetail.PaymentAmount;
 				}
 				#endregion Payment Details
 
 				#region Refund Detail
-				DataRow paymentMethodRow2 = myGLHelper.GetPaymentMethodRow(masterRow["DepositPaymentMethod"].ToString());
-				if (paymentMethodRow2 != null) {			
-					cbDetail2.AccNo = paymentMethodRow2["BankAccount"].ToString();				
+				DataRow refundPaymentMethodRow = myGLHelper.GetPaymentMethodRow(masterRow["DepositPaymentMethod"].ToString());
+				if (refundPaymentMethodRow != null) {			
+					refundCBDetail.AccNo = refundPaymentMethodRow["BankAccount"].ToString();				
 				}
-				cbDetail2.Amount = totalPayment2;
-				cbDetail2.RCHQAmount = totalRCHQAmt2;
-				cbDetail2.DeptNo = Convert.ToDBString(masterRow["DeptNo"]);
-				cbDetail2.Description = Convert.ToDBString(masterRow["RefundName"]);
-				cbDetail2.ProjNo = Convert.ToDBString(masterRow["ProjNo"]);
-				cbDetail2.ToAccountRate = Convert.ToDBDecimal(masterRow["ToDepositRate"]);
-				cbDetail2.TaxType = System.DBNull.Value;
+				refundCBDetail.Amount = totalRefundPayment;
+				refundCBDetail.RCHQAmount = totalRefundRCHQAmt;
+				refundCBDetail.DeptNo = Convert.ToDBString(masterRow["DeptNo"]);
+				refundCBDetail.Description = Convert.ToDBString(masterRow["RefundName"]);
+				refundCBDetail.ProjNo = Convert.ToDBString(masterRow["ProjNo"]);
+				refundCBDetail.ToAccountRate = Convert.ToDBDecimal(masterRow["ToDepositRate"]);
+				refundCBDetail.TaxType = System.DBNull.Value;
 
-				cb2.DealWith = Convert.ToDBString(masterRow["CreditorName"]);
-				cb2.SourceType = "PU";
-				cb2.SourceKey = Convert.ToInt64(masterRow["DocKey"]);
-				cb2.Save(userID);
-				if (Convert.ToDBInt64(masterRow["GLTrxID"]) == 0 && cb2.MasterRow["GLTrxID"] != DBNull.Value) {
-					masterRow["GLTrxID"] = cb2.MasterRow["GLTrxID"];
+				refundCB.DealWith = Convert.ToDBString(masterRow["CreditorName"]);
+				refundCB.SourceType = "PU";
+				refundCB.SourceKey = Convert.ToInt64(masterRow["DocKey"]);
+				refundCB.Save(userID);
+				if (Convert.ToDBInt64(masterRow["GLTrxID"]) == 0 && refundCB.MasterRow["GLTrxID"] != DBNull.Value) {
+					masterRow["GLTrxID"] = refundCB.MasterRow["GLTrxID"];
 					// Returns after taking the refund cash book's GLTrxID. No other step follows
 					// in this branch, so returning here does not skip any work.
 					return;
@@ -1262,13 +1262,13 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 					bankAccount = paymentMethodRow.BankChargeAccount;
 					currencyCode = paymentMethodRow.CurrencyCode;
 
-					DataRow paymentMethodRow2 = myDBSetting.GetFirstDataRow(
+					DataRow bankChargeTaxRow = myDBSetting.GetFirstDataRow(
 						"Select BankChargeTaxBName, BankChargeTaxBRNo, BankChargeTaxRegisterNo From PaymentMethod Where PaymentMethod = ?", 
 						row["PaymentMethod"].ToString());				
-					if (paymentMethodRow2 != null) {
-						bankName = paymentMethodRow2["BankChargeTaxBName"].ToString();
-						bankBRN = paymentMethodRow2["BankChargeTaxBRNo"].ToString();
-						bankRegisterNo = paymentMethodRow2["BankChargeTaxRegisterNo"].ToString();  //BankChargeTaxRegisterNo
+					if (bankChargeTaxRow != null) {
+						bankName = bankChargeTaxRow["BankChargeTaxBName"].ToString();
+						bankBRN = bankChargeTaxRow["BankChargeTaxBRNo"].ToString();
+						bankRegisterNo = bankChargeTaxRow["BankChargeTaxRegisterNo"].ToString();  //BankChargeTaxRegisterNo
 					}
 					#endregion
 
@@ -1382,13 +1382,13 @@ namespace CYDETOR.TelroNex.ARAP.APDeposit {
 						bankAccount = paymentMethodRow.BankChargeAccount;
 						currencyCode = paymentMethodRow.CurrencyCode;
 
-						DataRow paymentMethodRow2 = myDBSetting.GetFirstDataRow(
+						DataRow bankChargeTaxRow = myDBSetting.GetFirstDataRow(
 							"Select BankChargeTaxBName, BankChargeTaxBRNo, BankChargeTaxRegisterNo From PaymentMethod Where PaymentMethod = ?", 
 							row["PaymentMethod"].ToString());				
-						if (paymentMethodRow2 != null) {
-							bankName = paymentMethodRow2["BankChargeTaxBName"].ToString();
-							bankBRN = paymentMethodRow2["BankChargeTaxBRNo"].ToString();
-							bankRegisterNo = paymentMethodRow2["BankChargeTaxRegisterNo"].ToString();  //BankChargeTaxRegisterNo
+						if (bankChargeTaxRow != null) {
+							bankName = bankChargeTaxRow["BankChargeTaxBName"].ToString();
+							bankBRN = bankChargeTaxRow["BankChargeTaxBRNo"].ToString();
+							bankRegisterNo = bankChargeTaxRow["BankChargeTaxRegisterNo"].ToString();  //BankChargeTaxRegisterNo
 						}
 						#endregion
 
