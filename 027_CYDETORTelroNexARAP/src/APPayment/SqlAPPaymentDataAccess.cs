@@ -498,18 +498,18 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
 
             TaxTransCommand taxTransCmd = TaxTransCommand.Create(myDBSetting);
             TaxTransAudit taxTransAudit = this.GetTaxTrans(aPayment.Data, myDBSetting).GetTaxTransAudit();
-            TaxTransAudit taxTransAudit2 = this.CheckCNTaxTransAudit(aPayment.Data, myDBSetting, aPayment.CNDocNoFormat, aPayment.CNTaxCode);
+            TaxTransAudit cnTaxTransAudit = this.CheckCNTaxTransAudit(aPayment.Data, myDBSetting, aPayment.CNDocNoFormat, aPayment.CNTaxCode);
 
-            TaxTransAudit taxTransAudit3 = taxTransCmd.MergeTaxTransAudit(taxTransAudit, taxTransAudit2);
+            TaxTransAudit mergedTaxTransAudit = taxTransCmd.MergeTaxTransAudit(taxTransAudit, cnTaxTransAudit);
 
             if (isUseTaxType)
             {
-                TaxTransAudit taxTransAudit4 = this.CheckImportedServicesJETaxTransAudit(aPayment.Data, myDBSetting, aPayment.ISJEDocNoFormat);
-                taxTransAudit3 = taxTransCmd.MergeTaxTransAudit(taxTransAudit3, taxTransAudit4);
+                TaxTransAudit importedServicesTaxTransAudit = this.CheckImportedServicesJETaxTransAudit(aPayment.Data, myDBSetting, aPayment.ISJEDocNoFormat);
+                mergedTaxTransAudit = taxTransCmd.MergeTaxTransAudit(mergedTaxTransAudit, importedServicesTaxTransAudit);
             }
 
-            DataTable takeTaxTaxDtlTable = taxTransAudit3.TaxTransAuditDtlTable;
-            TaxTransSeverity maxTaxTransSeverity = taxTransAudit3.TaxTransSeverity;
+            DataTable takeTaxTaxDtlTable = mergedTaxTransAudit.TaxTransAuditDtlTable;
+            TaxTransSeverity maxTaxTransSeverity = mergedTaxTransAudit.TaxTransSeverity;
             // Tax changes are confirmed by the user before the transaction starts. Declining
             // throws AbortException, so nothing is written.
             if (takeTaxTaxDtlTable != null && takeTaxTaxDtlTable.Rows.Count > 0
@@ -790,18 +790,18 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
             
             TaxTransCommand taxTransCmd = TaxTransCommand.Create(myDBSetting);
             TaxTransAudit taxTransAudit = this.GetTaxTrans(aPayment.Data, myDBSetting).GetTaxTransAudit();
-            TaxTransAudit taxTransAudit2 = this.CheckRemovedCNTaxTransAudit(aPayment.ReferCNDocKey, myDBSetting);
+            TaxTransAudit cnTaxTransAudit = this.CheckRemovedCNTaxTransAudit(aPayment.ReferCNDocKey, myDBSetting);
 
-            TaxTransAudit taxTransAudit3 = taxTransCmd.MergeTaxTransAudit(taxTransAudit, taxTransAudit2);
+            TaxTransAudit mergedTaxTransAudit = taxTransCmd.MergeTaxTransAudit(taxTransAudit, cnTaxTransAudit);
 
             if (isUseTaxType)
             {
-                TaxTransAudit taxTransAudit4 = this.CheckRemovedImportedServicesJETaxTransAudit(aPayment.ReferISJEDocKey, myDBSetting);
-                taxTransAudit3 = taxTransCmd.MergeTaxTransAudit(taxTransAudit3, taxTransAudit4);
+                TaxTransAudit importedServicesTaxTransAudit = this.CheckRemovedImportedServicesJETaxTransAudit(aPayment.ReferISJEDocKey, myDBSetting);
+                mergedTaxTransAudit = taxTransCmd.MergeTaxTransAudit(mergedTaxTransAudit, importedServicesTaxTransAudit);
             }
      
-            DataTable takeTaxTaxDtlTable = taxTransAudit3.TaxTransAuditDtlTable;
-            TaxTransSeverity maxTaxTransSeverity = taxTransAudit3.TaxTransSeverity;
+            DataTable takeTaxTaxDtlTable = mergedTaxTransAudit.TaxTransAuditDtlTable;
+            TaxTransSeverity maxTaxTransSeverity = mergedTaxTransAudit.TaxTransSeverity;
             if (takeTaxTaxDtlTable != null && takeTaxTaxDtlTable.Rows.Count > 0
                 && !this.DoConfirmChangeTaxTransFormEvent(myDBSetting, takeTaxTaxDtlTable, maxTaxTransSeverity))
             {
@@ -965,18 +965,18 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
 
             TaxTransCommand taxTransCmd = TaxTransCommand.Create(myDBSetting);
             TaxTransAudit taxTransAudit = this.GetRemovedTaxTrans(docKey, myDBSetting).GetTaxTransAudit();
-            TaxTransAudit taxTransAudit2 = this.CheckRemovedCNTaxTransAudit(aPayment.ReferCNDocKey, myDBSetting);
+            TaxTransAudit cnTaxTransAudit = this.CheckRemovedCNTaxTransAudit(aPayment.ReferCNDocKey, myDBSetting);
 
-            TaxTransAudit taxTransAudit3 = taxTransCmd.MergeTaxTransAudit(taxTransAudit, taxTransAudit2);
+            TaxTransAudit mergedTaxTransAudit = taxTransCmd.MergeTaxTransAudit(taxTransAudit, cnTaxTransAudit);
 
             if (isUseTaxType)
             {
-                TaxTransAudit taxTransAudit4 = this.CheckRemovedImportedServicesJETaxTransAudit(aPayment.ReferISJEDocKey, myDBSetting);
-                taxTransAudit3 = taxTransCmd.MergeTaxTransAudit(taxTransAudit3, taxTransAudit4);
+                TaxTransAudit importedServicesTaxTransAudit = this.CheckRemovedImportedServicesJETaxTransAudit(aPayment.ReferISJEDocKey, myDBSetting);
+                mergedTaxTransAudit = taxTransCmd.MergeTaxTransAudit(mergedTaxTransAudit, importedServicesTaxTransAudit);
             }
 
-            DataTable takeTaxTaxDtlTable = taxTransAudit3.TaxTransAuditDtlTable;
-            TaxTransSeverity maxTaxTransSeverity = taxTransAudit3.TaxTransSeverity;
+            DataTable takeTaxTaxDtlTable = mergedTaxTransAudit.TaxTransAuditDtlTable;
+            TaxTransSeverity maxTaxTransSeverity = mergedTaxTransAudit.TaxTransSeverity;
             if (takeTaxTaxDtlTable != null && takeTaxTaxDtlTable.Rows.Count > 0
                 && !this.DoConfirmChangeTaxTransFormEvent(myDBSetting, takeTaxTaxDtlTable, maxTaxTransSeverity))
             {
