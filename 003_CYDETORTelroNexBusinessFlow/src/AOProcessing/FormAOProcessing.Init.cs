@@ -13,7 +13,7 @@ using DevExpress.XtraGrid.Views.Grid;
 namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
 {
     /// <summary>
-    /// The form's missing half, written from its designer (FormAOProcessing.2.cs), its other
+    /// The form's missing half, written from its designer (FormAOProcessing.Layout.cs), its other
     /// pieces and its callers: the fields the designer creates but does not declare, the form's
     /// state, the constructor the main program's start calls (loaded entities and the book), and
     /// the handlers and helpers the other pieces name. One assembly order: its main item (with the
