@@ -10,7 +10,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
     /// lines of uncancelled orders still outstanding (SmallestQty - TransferedQty, as 003's sales
     /// order processing counts it); the chosen line and the quantity go to
     /// StockAssemblyOrder.TransferFromSO, which takes the line's item and key. Written from its
-    /// caller (FormStockAssemblyOrderEntry.4), which the form does not otherwise exist for.
+    /// caller (FormStockAssemblyOrderEntry.CopyPasteAndButtons), which the form does not otherwise exist for.
     /// </summary>
     public class FormTransferDoc : DevExpress.XtraEditors.XtraForm
     {
