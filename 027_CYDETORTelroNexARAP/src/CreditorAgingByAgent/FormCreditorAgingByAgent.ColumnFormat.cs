@@ -291,7 +291,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent {
         /// columns from the chosen aging date. Only the numbered period columns get captions here;
         /// the month columns keep whatever captions they already have.
         /// </summary>
-#if SECOND_COPY // second copy of SetAgingMonthsCaption, built from FormCreditorAgingByAgent.4.2.cs (the fuller one)
+#if SECOND_COPY // second copy of SetAgingMonthsCaption, built from FormCreditorAgingByAgent.ColumnsAndPrinting.cs (the fuller one)
         private void SetAgingMonthsCaption() {
             try {
                 // The aging words depend on the date in dateEditAging. They are built once here
