@@ -23,7 +23,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent {
 
         #region Form Events
 
-#if SECOND_COPY // second copy of sbtnInquiry_Click, built from FormCreditorAgingByAgent.2.2.cs (the fuller one)
+#if SECOND_COPY // second copy of sbtnInquiry_Click, built from FormCreditorAgingByAgent.Init.cs (the fuller one)
         private void sbtnInquiry_Click(object sender, EventArgs e) {
             if (!myFormHelper.Criteria.AdvancedOptions) {
                 // In basic mode the basic date is copied into dateEditAging, because the
