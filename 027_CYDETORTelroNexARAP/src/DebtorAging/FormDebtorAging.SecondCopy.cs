@@ -488,7 +488,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
         }
 #endif
 
-#if SECOND_COPY // second copy of FormDebtorAging.sbtnInquiry_Click, built from FormDebtorAging.3.cs (the fuller one)
+#if SECOND_COPY // second copy of FormDebtorAging.sbtnInquiry_Click, built from FormDebtorAging.Inquiry.cs (the fuller one)
         private void sbtnInquiry_Click(object sender, EventArgs e)
         {
             this.PerformInquiry(this.tabControl1.SelectedTabPage);
@@ -1176,7 +1176,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
         /// Swaps between the filter-search layout and the basic layout. OnShown calls it once, so
         /// the first display already shows the flipped state.
         /// </summary>
-#if SECOND_COPY // second copy of FormDebtorAging.barbtnSwitchOptions_ItemClick, built from FormDebtorAging.5.cs (the fuller one)
+#if SECOND_COPY // second copy of FormDebtorAging.barbtnSwitchOptions_ItemClick, built from FormDebtorAging.Options.cs (the fuller one)
         private void barbtnSwitchOptions_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // These are read before the flag flips, so they end up visible exactly when
@@ -1248,7 +1248,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
         /// Switches to the result tab showing PD cheques and focuses the cheque matching the
         /// document focused in gvMaster.
         /// </summary>
-#if SECOND_COPY // second copy of FormDebtorAging.barbtnViewSourceDoc_ItemClick, built from FormDebtorAging.4.cs (the piece the designer wires)
+#if SECOND_COPY // second copy of FormDebtorAging.barbtnViewSourceDoc_ItemClick, built from FormDebtorAging.ColumnsAndPrinting.cs (the piece the designer wires)
         private void barbtnViewSourceDoc_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // The focused document is read first; ToString requires gvMaster to have a focused
@@ -1291,7 +1291,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
         /// Opens the source document of gvMaster's focused row, not of the double-clicked cheque
         /// row.
         /// </summary>
-#if SECOND_COPY // second copy of FormDebtorAging.gvPDCPayment_DoubleClick, built from FormDebtorAging.4.cs (the fuller one)
+#if SECOND_COPY // second copy of FormDebtorAging.gvPDCPayment_DoubleClick, built from FormDebtorAging.ColumnsAndPrinting.cs (the fuller one)
         private void gvPDCPayment_DoubleClick(object sender, EventArgs e)
         {
             this.OnShowCriteriaChanged();
@@ -1395,7 +1395,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
         /// Flips FilterSearch before reading it, unlike barbtnSwitchOptions_ItemClick. Here the
         /// basic and advanced panels are therefore always in opposite states.
         /// </summary>
-#if SECOND_COPY // second copy of FormDebtorAging.sbtnMoreOptions_Click, built from FormDebtorAging.5.cs (the fuller one)
+#if SECOND_COPY // second copy of FormDebtorAging.sbtnMoreOptions_Click, built from FormDebtorAging.Options.cs (the fuller one)
         private void sbtnMoreOptions_Click(object sender, EventArgs e)
         {
             this.ucCriteriaAdvance1.OptionsVisibility.FilterSearch = !this.ucCriteriaAdvance1.OptionsVisibility.FilterSearch;
