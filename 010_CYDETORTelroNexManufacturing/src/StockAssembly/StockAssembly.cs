@@ -844,7 +844,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                     try
                     {
                         DataTable masterTable = newDataSet.Tables[0];
-                        DataRow row0 = masterTable.Rows[0];
+                        DataRow sourceMasterRow = masterTable.Rows[0];
                         foreach (DataColumn dataColumn in masterTable.Columns)
                         {
                             if (CanCopyMasterField(dataColumn.ColumnName))
@@ -852,7 +852,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                                 int i = myMasterTable.Columns.IndexOf(dataColumn.ColumnName);
                                 if (i >= 0)
                                 {
-                                    myRow[i] = row0[dataColumn];
+                                    myRow[i] = sourceMasterRow[dataColumn];
                                 }
                             }
                         }
@@ -1381,7 +1381,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
             DataTable master = myDataSet.Tables[MasterTableName];
             DataTable detail = myDataSet.Tables[DetailTableName];
 
-            DataRow row0 = master.Rows[0];
+            DataRow masterRow = master.Rows[0];
 
             txtData.AppendLine("DocNo\t" + DocNo.ToString());
             DateTime masterDocDate = DocDate;
@@ -1404,29 +1404,29 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                     // the text can be read back by the import.
                     if (dataColumn.Type == UDFType.String || dataColumn.Type == UDFType.MemoPlainText || dataColumn.Type == UDFType.Combo || dataColumn.Type == UDFType.LongMemoRichText)
                     {
-                        txtData.AppendLine(dataColumn.FieldName + '\t' + StringHelper.AddDoubleQuoteString(row0[dataColumn.FieldName].ToString()));
+                        txtData.AppendLine(dataColumn.FieldName + '\t' + StringHelper.AddDoubleQuoteString(masterRow[dataColumn.FieldName].ToString()));
                     }
                     else if (dataColumn.Type == UDFType.Boolean)
                     {
-                        txtData.AppendLine(dataColumn.FieldName + '\t' + Convert.TextToBoolean(row0[dataColumn.FieldName]).ToString());
+                        txtData.AppendLine(dataColumn.FieldName + '\t' + Convert.TextToBoolean(masterRow[dataColumn.FieldName]).ToString());
                     }
                     else if (dataColumn.Type == UDFType.DateTime)
                     {
                         string writeValue = "";
-                        if (row0[dataColumn.FieldName] != System.DBNull.Value)
+                        if (masterRow[dataColumn.FieldName] != System.DBNull.Value)
                         {
-                            writeValue = myCommand.GeneralSetting.FormatDate(Convert.ToDateTime(row0[dataColumn.FieldName]));
+                            writeValue = myCommand.GeneralSetting.FormatDate(Convert.ToDateTime(masterRow[dataColumn.FieldName]));
                         }
 
                         txtData.AppendLine(dataColumn.FieldName + '\t' + writeValue);
                     }
                     else if (dataColumn.Type == UDFType.Numeric)
                     {
-                        txtData.AppendLine(dataColumn.FieldName + '\t' + Convert.ToDecimal(row0[dataColumn.FieldName]).ToString());
+                        txtData.AppendLine(dataColumn.FieldName + '\t' + Convert.ToDecimal(masterRow[dataColumn.FieldName]).ToString());
                     }
                     else if (dataColumn.Type == UDFType.ShortNumeric)
                     {
-                        txtData.AppendLine(dataColumn.FieldName + '\t' + Convert.ToInt32(row0[dataColumn.FieldName]).ToString());
+                        txtData.AppendLine(dataColumn.FieldName + '\t' + Convert.ToInt32(masterRow[dataColumn.FieldName]).ToString());
                     }
                 }
             }
