@@ -97,14 +97,14 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
 		{
 			get
 			{
-				System.Collections.ArrayList array = new System.Collections.ArrayList();
+				System.Collections.ArrayList filterLines = new System.Collections.ArrayList();
 
 				string space = "";
 
 				string textReport = myDateFilter.BuildReadableText(false);
 				if (textReport.Length > 0)
 				{
-					array.Add(space + "Report Date: " + textReport);
+					filterLines.Add(space + "Report Date: " + textReport);
 					// Once the first line is written, later lines get a fixed indent so they line
 					// up under the text that follows the "Filter Options: " label.
 					space = "               ";
@@ -113,49 +113,49 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
 				textReport = myDocumentNoFilter.BuildReadableText(false);
 				if (textReport.Length > 0)
 				{
-					array.Add(space + textReport);
+					filterLines.Add(space + textReport);
 					space = "               ";
 				}
 
 				textReport = myItemCode.BuildReadableText(false);
 				if (textReport.Length > 0)
 				{
-					array.Add(space + textReport);
+					filterLines.Add(space + textReport);
 					space = "               ";
 				}
 
 				textReport = myItemGroup.BuildReadableText(false);
 				if (textReport.Length > 0)
 				{
-					array.Add(space + textReport);
+					filterLines.Add(space + textReport);
 					space = "               ";
 				}
 
 				textReport = myItemType.BuildReadableText(false);
 				if (textReport.Length > 0)
 				{
-					array.Add(space + textReport);
+					filterLines.Add(space + textReport);
 					space = "               ";
 				}
 
 				textReport = myLocation.BuildReadableText(false);
 				if (textReport.Length > 0)
 				{
-					array.Add(space + textReport);
+					filterLines.Add(space + textReport);
 					space = "               ";
 				}
 
 				textReport = myProjNo.BuildReadableText(false);
 				if (textReport.Length > 0)
 				{
-					array.Add(space + textReport);
+					filterLines.Add(space + textReport);
 					space = "               ";
 				}
 
 				textReport = myDeptNo.BuildReadableText(false);
 				if (textReport.Length > 0)
 				{
-					array.Add(space + textReport);
+					filterLines.Add(space + textReport);
 					space = "               ";
 				}
 
@@ -163,37 +163,37 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
 				// below can never run.
 				if (myIsPrintCancelled == CancelledDocumentOption.UncancelledOnly)
 				{
-					array.Add(space + "Cancelled Status: Show Uncancelled");
+					filterLines.Add(space + "Cancelled Status: Show Uncancelled");
 					space = "               ";
 				}
 				else if (myIsPrintCancelled == CancelledDocumentOption.CancelledOnly)
 				{
-					array.Add(space + "Cancelled Status: Show Cancelled");
+					filterLines.Add(space + "Cancelled Status: Show Cancelled");
 					space = "               ";
 				}
 				else
 				{
-					array.Add(space + "Cancelled Status: Show All");
+					filterLines.Add(space + "Cancelled Status: Show All");
 					space = "               ";
 				}
 
-				System.Collections.ArrayList array2 = new System.Collections.ArrayList();
+				System.Collections.ArrayList headerLines = new System.Collections.ArrayList();
 
-				if (array.Count == 0)
+				if (filterLines.Count == 0)
 				{
-					array2.Add("Filter Options: No Filter");
+					headerLines.Add("Filter Options: No Filter");
 				}
 				else
 				{
-					for (int i = 0; i < array.Count; i++)
+					for (int i = 0; i < filterLines.Count; i++)
 					{
-						String strTemp = array[i].ToString();
+						String strTemp = filterLines[i].ToString();
 						// The first entry is trimmed and prefixed with the label; the others keep
 						// their indent plus one extra space.
 						if (i == 0)
-							array2.Add("Filter Options: " + strTemp.Trim());
+							headerLines.Add("Filter Options: " + strTemp.Trim());
 						else
-							array2.Add(" " + strTemp);
+							headerLines.Add(" " + strTemp);
 					}
 				}
 
@@ -201,81 +201,81 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
 				// adds no line at all, rather than a fallback line.
 				if (mySortBy == "Document No")
 				{
-					array2.Add("Report Options: Sort By: Document No");
+					headerLines.Add("Report Options: Sort By: Document No");
 				}
 				else if (mySortBy == "Date")
 				{
-					array2.Add("Report Options: Sort By: Document Date");
+					headerLines.Add("Report Options: Sort By: Document Date");
 				}
 				else if (mySortBy == "Item Code")
 				{
-					array2.Add("Report Options: Sort By: Item Code");
+					headerLines.Add("Report Options: Sort By: Item Code");
 				}
 				else if (mySortBy == "Item Group")
 				{
-					array2.Add("Report Options: Sort By: Item Group");
+					headerLines.Add("Report Options: Sort By: Item Group");
 				}
 				else if (mySortBy == "Item Type")
 				{
-					array2.Add("Report Options: Sort By: Item Type");
+					headerLines.Add("Report Options: Sort By: Item Type");
 				}
 				else if (mySortBy == "Location")
 				{
-					array2.Add("Report Options: Sort By: Location");
+					headerLines.Add("Report Options: Sort By: Location");
 				}
 				else if (mySortBy == "Project No")
 				{
-					array2.Add("Report Options: Sort By: Project No");
+					headerLines.Add("Report Options: Sort By: Project No");
 				}
 				else if (mySortBy == "Department No")
 				{
-					array2.Add("Report Options: Sort By: Department No");
+					headerLines.Add("Report Options: Sort By: Department No");
 				}
 
 				if (myGroupBy == "None")
 				{
-					array2.Add("                Group By: None");
+					headerLines.Add("                Group By: None");
 				}
 				else if (myGroupBy == "Date")
 				{
-					array2.Add("                Group By: Date");
+					headerLines.Add("                Group By: Date");
 				}
 				else if (myGroupBy == "Month")
 				{
-					array2.Add("                Group By: Month");
+					headerLines.Add("                Group By: Month");
 				}
 				else if (myGroupBy == "Year")
 				{
-					array2.Add("                Group By: Year");
+					headerLines.Add("                Group By: Year");
 				}
 				else if (myGroupBy == "Item Code")
 				{
-					array2.Add("                Group By: Item Code");
+					headerLines.Add("                Group By: Item Code");
 				}
 				else if (myGroupBy == "Item Group")
 				{
-					array2.Add("                Group By: Item Group");
+					headerLines.Add("                Group By: Item Group");
 				}
 				else if (myGroupBy == "Item Type")
 				{
-					array2.Add("                Group By: Item Type");
+					headerLines.Add("                Group By: Item Type");
 				}
 				else if (myGroupBy == "Location")
 				{
-					array2.Add("                Group By: Location");
+					headerLines.Add("                Group By: Location");
 				}
 				else if (myGroupBy == "Project No")
 				{
-					array2.Add("                Group By: Project No");
+					headerLines.Add("                Group By: Project No");
 				}
 				else if (myGroupBy == "Department No")
 				{
-					array2.Add("                Group By: Department No");
+					headerLines.Add("                Group By: Department No");
 				}
 
 				// Every element added is a string, so copying into a string[] cannot fail on the
 				// cast.
-				String[] result = (String[])array2.ToArray(Type.GetType("System.String"));
+				String[] result = (String[])headerLines.ToArray(Type.GetType("System.String"));
 				return result;
 			}
 		}
