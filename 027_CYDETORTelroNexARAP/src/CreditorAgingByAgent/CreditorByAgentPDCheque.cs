@@ -574,24 +574,24 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
         // command holds its own parameters.
         SqlCommand cmd1 = new SqlCommand();
         cmd1.Connection = con;
-        string str1 = GetWhereSqlCreditor(cmd1, "Creditor.PurchaseAgent", true);
-        if (str1.Length > 0)
+        string paymentWhere = GetWhereSqlCreditor(cmd1, "Creditor.PurchaseAgent", true);
+        if (paymentWhere.Length > 0)
         {
-          str1 = "AND " + str1;
+          paymentWhere = "AND " + paymentWhere;
         }
         SqlCommand cmd2 = new SqlCommand();
         cmd2.Connection = con;
-        string str2 = GetWhereSqlCreditor(cmd2, "A.PurchaseAgent", false);
-        if (str2.Length > 0)
+        string invoiceKnockOffWhere = GetWhereSqlCreditor(cmd2, "A.PurchaseAgent", false);
+        if (invoiceKnockOffWhere.Length > 0)
         {
-          str2 = "AND " + str2;
+          invoiceKnockOffWhere = "AND " + invoiceKnockOffWhere;
         }
         SqlCommand cmd3 = new SqlCommand();
         cmd3.Connection = con;
-        string str3 = GetWhereSqlCreditor(cmd3, "A.PurchaseAgent", false);
-        if (str3.Length > 0)
+        string debitNoteKnockOffWhere = GetWhereSqlCreditor(cmd3, "A.PurchaseAgent", false);
+        if (debitNoteKnockOffWhere.Length > 0)
         {
-          str3 = "AND " + str3;
+          debitNoteKnockOffWhere = "AND " + debitNoteKnockOffWhere;
         }
 
         //1) Payment
@@ -605,7 +605,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
               "LEFT OUTER JOIN Currency D ON Creditor.CurrencyCode = D.CurrencyCode " +
           "WHERE " +
             "A.DocDate > @ReportDate AND A.Cancelled = 'F' " +
-            str1;
+            paymentWhere;
         string pDChequePaymentKnockOffSql;
         if (myMultiCurrencyMethod != MultiCurrencyMethod.All)
         {
@@ -618,7 +618,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
                 "LEFT OUTER JOIN Currency E ON Creditor.CurrencyCode = E.CurrencyCode " +
             "WHERE " +
               "C.DocDate > @ReportDate " + 
-              str2;
+              invoiceKnockOffWhere;
         }
         else
         {
@@ -635,7 +635,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
                 "LEFT OUTER JOIN Currency E ON Creditor.CurrencyCode = E.CurrencyCode " +
             "WHERE " +
               "C.DocDate > @ReportDate " +
-              str2 +
+              invoiceKnockOffWhere +
             "GROUP BY A.DocNo, C.DocKey, B.KnockOffKey, B.Amount, E.CurrencySymbol, E.CurrencyCode, A.PurchaseAgent ";
         }
         string pDChequePaymentKnockOffSQLDebitNote;
@@ -650,7 +650,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
                 "LEFT OUTER JOIN Currency E ON Creditor.CurrencyCode = E.CurrencyCode " +
             "WHERE " +
               "C.DocDate > @ReportDate " +
-              str3;
+              debitNoteKnockOffWhere;
         }
         else
         {
@@ -665,7 +665,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
                 "LEFT OUTER JOIN Currency E ON Creditor.CurrencyCode = E.CurrencyCode " +
             "WHERE " +
               "C.DocDate > @ReportDate " +
-              str3 +
+              debitNoteKnockOffWhere +
             "GROUP BY A.DocNo, C.DocKey, B.KnockOffKey, B.Amount, E.CurrencySymbol, E.CurrencyCode, A.PurchaseAgent ";
         }
         cmd1.CommandText = pDChequePaymentSql;
