@@ -600,9 +600,9 @@ namespace CYDETOR.TelroNex.ARAP.Debtor {
 
                 // Restricts results to the sales agents the current user may see; an empty string
                 // means no restriction.
-                string str2 = UserAuthentication.GetOrCreate(myDBSetting).FilterAgent.BuildSalesAgentSQL(sqlCmd);
-                if (str2.Length > 0) {
-                    sqlstr = sqlstr + " AND " + str2;
+                string agentWhere = UserAuthentication.GetOrCreate(myDBSetting).FilterAgent.BuildSalesAgentSQL(sqlCmd);
+                if (agentWhere.Length > 0) {
+                    sqlstr = sqlstr + " AND " + agentWhere;
                 }
 
                 if (branchExpr.Length > 0) {
