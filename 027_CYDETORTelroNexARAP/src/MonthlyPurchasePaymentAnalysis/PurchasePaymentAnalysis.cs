@@ -410,36 +410,36 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis {
                 {
                     myPurchasePaymentAnalysisDataSet.Tables[CREDITORTABLENAME].Clear();
 
-                    DataRow[] row = dtblTempCreditor.Select("IsGroupCompany = 'T'");
-                    if (row.Length != 0)
+                    DataRow[] groupCompanyRows = dtblTempCreditor.Select("IsGroupCompany = 'T'");
+                    if (groupCompanyRows.Length != 0)
                     {
-                        string number = "";
+                        string groupCodeList = "";
                         string myWhere = "";
 
-                        foreach (DataRow row1 in row)
+                        foreach (DataRow groupCompanyRow in groupCompanyRows)
                         {
-                            dtblCreditor.ImportRow(row1);
-                            number = number + ",'" + StringHelper.ToSingleQuoteString(row1["AccNo"].ToString()) + "'";
+                            dtblCreditor.ImportRow(groupCompanyRow);
+                            groupCodeList = groupCodeList + ",'" + StringHelper.ToSingleQuoteString(groupCompanyRow["AccNo"].ToString()) + "'";
                         }
 
                         // This drops the leading comma from the quoted list, so the list must hold
                         // at least one code.
-                        number = number.Substring(1, number.Length - 1);
-                        myWhere = "GroupCreditorCode NOT IN(" + number + ")";
-                        DataRow[] rowX = dtblMySubDetail.Select(myWhere);
+                        groupCodeList = groupCodeList.Substring(1, groupCodeList.Length - 1);
+                        myWhere = "GroupCreditorCode NOT IN(" + groupCodeList + ")";
+                        DataRow[] otherGroupDetailRows = dtblMySubDetail.Select(myWhere);
 
-                        foreach (DataRow row1 in rowX)
+                        foreach (DataRow detailRow in otherGroupDetailRows)
                         {
-                            row1.Delete();
+                            detailRow.Delete();
                         }
 
                         if (IsShowPurchaseAnalysis & IsShowPayment)
                         {
                             dtblMySubDetail1 = myPurchasePaymentAnalysisDataSet.Tables[PAYMENTTABLENAME1];
-                            DataRow[] Y = dtblMySubDetail1.Select(myWhere);
-                            foreach (DataRow row1 in Y)
+                            DataRow[] otherGroupPaymentRows = dtblMySubDetail1.Select(myWhere);
+                            foreach (DataRow paymentRow in otherGroupPaymentRows)
                             {
-                                row1.Delete();
+                                paymentRow.Delete();
                             }
                         }
                     }
