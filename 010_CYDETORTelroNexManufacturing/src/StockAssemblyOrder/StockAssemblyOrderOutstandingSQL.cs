@@ -64,7 +64,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder {
 
             // Returns the same keys as the inner query of the master select, and is nested into
             // the detail select so that detail rows match the master rows.
-            string strSQL2 = @"SELECT DISTINCT ASMOrder.DocKey 
+            string outstandingDocKeySql = @"SELECT DISTINCT ASMOrder.DocKey 
                                     FROM ASMOrder
 						            INNER JOIN ASMOrderDTL ON ASMOrder.DocKey = ASMOrderDTL.DocKey
 						            LEFT OUTER JOIN Item C ON (ASMOrder.ItemCode = C.ItemCode)
@@ -73,7 +73,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder {
 
             // Only lines with quantity left are loaded; a null quantity or transferred quantity
             // counts as zero, so a line with 5 ordered and null transferred gives RemainingQty 5.
-            string strSQL3 = @"SELECT *, (COALESCE(ASMOrderDTL.Qty,0) - COALESCE(ASMOrderDTL.TransferedQty,0)) AS RemainingQty 
+            string detailSql = @"SELECT *, (COALESCE(ASMOrderDTL.Qty,0) - COALESCE(ASMOrderDTL.TransferedQty,0)) AS RemainingQty 
                                     FROM ASMOrderDTL 
                                     WHERE ((COALESCE(ASMOrderDTL.Qty,0) - COALESCE(ASMOrderDTL.TransferedQty,0)) > 0) AND DocKey IN ({0})";
             
@@ -96,20 +96,20 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder {
                 {
                     // "(1=1)" keeps the trailing AND valid when no criteria are set.
                     strSQL = String.Format(strSQL, columnNames, "(1=1)");
-                    strSQL2 = String.Format(strSQL2, "(1=1)");
+                    outstandingDocKeySql = String.Format(outstandingDocKeySql, "(1=1)");
                 }
                 else
                 {
                     strSQL = String.Format(strSQL, columnNames, columnWC);
                     // Built again against the second command so that its parameter names are
                     // defined on the command that runs it.
-                    String columnWC2 = GetWhereSQL(criteria, myCommand2);
-                    strSQL2 = String.Format(strSQL2, columnWC2);
+                    String detailWhere = GetWhereSQL(criteria, myCommand2);
+                    outstandingDocKeySql = String.Format(outstandingDocKeySql, detailWhere);
                 }
-                strSQL3 = String.Format(strSQL3, strSQL2);
+                detailSql = String.Format(detailSql, outstandingDocKeySql);
 
                 myCommand.CommandText = strSQL;
-                myCommand2.CommandText = strSQL3;
+                myCommand2.CommandText = detailSql;
 
                 myCommand.CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout;
                 myCommand2.CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout;
@@ -228,9 +228,9 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder {
 
             // Lists orders with any line still open; a null TransferedQty counts as open, so the
             // master query excludes such orders with NOT IN.
-            string strSQL2 = @"SELECT DISTINCT DocKey From ASMOrderDTL WHERE (Qty - TransferedQty) > 0 OR TransferedQty IS NULL";
+            string outstandingDocKeySql = @"SELECT DISTINCT DocKey From ASMOrderDTL WHERE (Qty - TransferedQty) > 0 OR TransferedQty IS NULL";
 
-            string strSQL3 = @"SELECT *, (COALESCE(ASMOrderDTL.Qty,0) - COALESCE(ASMOrderDTL.TransferedQty,0)) AS RemainingQty FROM ASMOrderDTL WHERE DocKey IN ({0})";
+            string detailSql = @"SELECT *, (COALESCE(ASMOrderDTL.Qty,0) - COALESCE(ASMOrderDTL.TransferedQty,0)) AS RemainingQty FROM ASMOrderDTL WHERE DocKey IN ({0})";
             
             #endregion
 
@@ -249,11 +249,11 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder {
                 // when no criteria are set.
                 if (columnWC == String.Empty)
                 {
-                    strSQL = String.Format(strSQL, columnNames, strSQL2, "(1=1)");
+                    strSQL = String.Format(strSQL, columnNames, outstandingDocKeySql, "(1=1)");
                 }
                 else
                 {
-                    strSQL = String.Format(strSQL, columnNames, strSQL2, columnWC);
+                    strSQL = String.Format(strSQL, columnNames, outstandingDocKeySql, columnWC);
                 }
 
                 myCommand.CommandText = strSQL;
@@ -301,9 +301,9 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder {
                 // avoids an empty IN () list.
                 if(masterDocKey.Length > 0)
                 {
-                    strSQL3 = String.Format(strSQL3, masterDocKey);
+                    detailSql = String.Format(detailSql, masterDocKey);
 
-                    myCommand2.CommandText = strSQL3;
+                    myCommand2.CommandText = detailSql;
                     myCommand2.CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout;
 
                     SqlDataAdapter myDA2 = new SqlDataAdapter(myCommand2);
@@ -383,7 +383,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder {
                                     FROM ASM A, ASMDTL B 
                                     WHERE A.DocKey = B.DocKey AND B.FromASMOrderDtlKey IS NOT NULL AND B.FromASMOrderDtlKey IN ( " + detailDtlKey + ")";
 
-                    string strSQL2 = @"SELECT 'PO' AS DocType, B.FromAODtlKey AS FromDocDtlKey, A.DocNo, A.DocDate, B.Rate, B.Qty 
+                    string poTransferSql = @"SELECT 'PO' AS DocType, B.FromAODtlKey AS FromDocDtlKey, A.DocNo, A.DocDate, B.Rate, B.Qty 
                                     FROM PO A, PODTL B 
                                     WHERE A.DocKey = B.DocKey AND B.FromAODtlKey IS NOT NULL AND B.FromAODtlKey IN ( " + detailDtlKey + ")";
 
@@ -394,7 +394,7 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder {
                     myCommand2.Connection = cnn;
 
                     myCommand.CommandText = strSQL;
-                    myCommand2.CommandText = strSQL2;
+                    myCommand2.CommandText = poTransferSql;
 
                     SqlDataAdapter myDA = new SqlDataAdapter(myCommand);
                     SqlDataAdapter myDA2 = new SqlDataAdapter(myCommand2);
