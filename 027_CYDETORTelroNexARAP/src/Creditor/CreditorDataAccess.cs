@@ -510,11 +510,11 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 				parent != System.DBNull.Value
 				&& Convert.TextToBoolean(row[ISGROUPCOMPANY_COL]))
 			{
-				string accNo1 = row[ACCNO_COL, DataRowVersion.Original].ToString();
+				string originalAccNo = row[ACCNO_COL, DataRowVersion.Original].ToString();
 				DataTable controlTable = GetParentControlAccount();
 				while (parent != System.DBNull.Value)
 				{
-					if (string.Compare(parent.ToString(), accNo1, true) == 0)
+					if (string.Compare(parent.ToString(), originalAccNo, true) == 0)
 						throw new AppException(Localizer.GetString(CreditorString.UnableSetControlAccountTo, parentAccNo));
 					// Rows.Find needs a primary key on the table returned by
 					// GetParentControlAccount. The loop stops when an account has no parent
