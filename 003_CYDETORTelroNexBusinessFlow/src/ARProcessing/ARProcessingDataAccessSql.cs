@@ -76,17 +76,17 @@ namespace CYDETOR.TelroNex.BusinessFlow.ARProcessing
             try
             {
 
-                SqlCommand cmd1 = aDBSetting.CreateCommand();
-                SqlDataAdapter da1 = new SqlDataAdapter(cmd1);
+                SqlCommand masterCmd = aDBSetting.CreateCommand();
+                SqlDataAdapter masterAdapter = new SqlDataAdapter(masterCmd);
 
-                SqlCommand cmd2 = aDBSetting.CreateCommand();
-                SqlDataAdapter da2 = new SqlDataAdapter(cmd2);
+                SqlCommand detailCmd = aDBSetting.CreateCommand();
+                SqlDataAdapter detailAdapter = new SqlDataAdapter(detailCmd);
 
-                cmd1.CommandText = CmdFormSql;
-                cmd2.CommandText = CmdFormDetailSql;
+                masterCmd.CommandText = CmdFormSql;
+                detailCmd.CommandText = CmdFormDetailSql;
 
-                da1.Fill(ds, "Master");
-                da2.Fill(ds, "Detail");
+                masterAdapter.Fill(ds, "Master");
+                detailAdapter.Fill(ds, "Detail");
 
                 aDBSetting.Commit();
             }
