@@ -363,15 +363,15 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
             {
                 SqlCommand cmd = dbSetting.CreateCommand();
                 SqlDataAdapter da = new SqlDataAdapter(cmd);
-                SqlCommand cmd1 = dbSetting.CreateCommand();
-                SqlDataAdapter da1 = new SqlDataAdapter(cmd1);
+                SqlCommand detailCmd = dbSetting.CreateCommand();
+                SqlDataAdapter detailAdapter = new SqlDataAdapter(detailCmd);
 
                 cmd.CommandText = CmdFormSql;
-                cmd1.CommandText = CmdFormDetailSql;
+                detailCmd.CommandText = CmdFormDetailSql;
 
                 da.Fill(dataSetCmdForm, "Master");
 
-                da1.Fill(dataSetCmdForm, "Detail");
+                detailAdapter.Fill(dataSetCmdForm, "Detail");
 
                 dbSetting.Commit();
             }
@@ -727,15 +727,15 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
                 // The order line's requested total drops by the deleted request's original
                 // quantity. Example: total 10 minus 4 leaves 6 with status 1; minus 10 leaves 0
                 // with status 0.
-                SqlCommand cmd1 = dbSetting.CreateCommand();
-                cmd1.Parameters.AddWithValue("@DtlKey", soDtlKey);
-                cmd1.Parameters.AddWithValue("@DeliveryRequestQty", originalDRPDeliveryQty);
-                cmd1.Parameters.AddWithValue("@LastDRPModified", DateTime.Now);
-                cmd1.Parameters.AddWithValue("@LastDRPModifiedUserID", myUserAuthentication.LoginUserID);
-                cmd1.CommandText = PreDeleteUpdateSODtlSql;
+                SqlCommand soDtlUpdateCmd = dbSetting.CreateCommand();
+                soDtlUpdateCmd.Parameters.AddWithValue("@DtlKey", soDtlKey);
+                soDtlUpdateCmd.Parameters.AddWithValue("@DeliveryRequestQty", originalDRPDeliveryQty);
+                soDtlUpdateCmd.Parameters.AddWithValue("@LastDRPModified", DateTime.Now);
+                soDtlUpdateCmd.Parameters.AddWithValue("@LastDRPModifiedUserID", myUserAuthentication.LoginUserID);
+                soDtlUpdateCmd.CommandText = PreDeleteUpdateSODtlSql;
 
                 // If the order line was not found, the whole delete is rolled back.
-                if (cmd1.ExecuteNonQuery() != 1)
+                if (soDtlUpdateCmd.ExecuteNonQuery() != 1)
                     throw new DBConcurrencyException("Optimistic Concurrency Violation Encountered.");
 
                 dbSetting.Commit();
