@@ -1027,25 +1027,25 @@ namespace CYDETOR.TelroNex.BusinessFlow.PRProcessing
                 SqlCommandBuilder procRequestPOCommandBuilder = new SqlCommandBuilder(procRequestPOAdapter);
                 procRequestPOAdapter.Update(modData, "PurchaseRequestProcessingPO");
 
-                SqlCommand cmd1 = dbSetting.CreateCommand();
-                cmd1.Parameters.AddWithValue("@DtlKey", fromDtlKey);
-                cmd1.Parameters.AddWithValue("@PurchaseRequestQty", purchaseRequestQty);
-                cmd1.Parameters.AddWithValue("@LastOPModified", DateTime.Now);
-                cmd1.Parameters.AddWithValue("@LastOPModifiedUserID", myUserAuthentication.LoginUserID);
+                SqlCommand sourceDtlUpdateCmd = dbSetting.CreateCommand();
+                sourceDtlUpdateCmd.Parameters.AddWithValue("@DtlKey", fromDtlKey);
+                sourceDtlUpdateCmd.Parameters.AddWithValue("@PurchaseRequestQty", purchaseRequestQty);
+                sourceDtlUpdateCmd.Parameters.AddWithValue("@LastOPModified", DateTime.Now);
+                sourceDtlUpdateCmd.Parameters.AddWithValue("@LastOPModifiedUserID", myUserAuthentication.LoginUserID);
 
-                cmd1.CommandTimeout = myDBSetting.CommandTimeOut;
+                sourceDtlUpdateCmd.CommandTimeout = myDBSetting.CommandTimeOut;
 
                 if (fromDocType == "SO")
                 {
-                    cmd1.CommandText = PreDeleteUpdateSODtlSql;
+                    sourceDtlUpdateCmd.CommandText = PreDeleteUpdateSODtlSql;
                 }
                 else
                 {
-                    cmd1.CommandText = PreDeleteUpdateAsmOrderDtlSql;
+                    sourceDtlUpdateCmd.CommandText = PreDeleteUpdateAsmOrderDtlSql;
                 }
 
                 // The source line must exist. Otherwise nothing is committed.
-                if (cmd1.ExecuteNonQuery() != 1)
+                if (sourceDtlUpdateCmd.ExecuteNonQuery() != 1)
                 {
                     throw new DBConcurrencyException("Optimistic Concurrency Violation Encountered.");
                 }
