@@ -572,23 +572,23 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
         // Each query gets its own command because GetWhereSqlCreditor adds its filter parameters
         // to the command it is given. The same where-clause is built three times so that each
         // command holds its own parameters.
-        SqlCommand cmd1 = new SqlCommand();
-        cmd1.Connection = con;
-        string paymentWhere = GetWhereSqlCreditor(cmd1, "Creditor.PurchaseAgent", true);
+        SqlCommand paymentCmd = new SqlCommand();
+        paymentCmd.Connection = con;
+        string paymentWhere = GetWhereSqlCreditor(paymentCmd, "Creditor.PurchaseAgent", true);
         if (paymentWhere.Length > 0)
         {
           paymentWhere = "AND " + paymentWhere;
         }
-        SqlCommand cmd2 = new SqlCommand();
-        cmd2.Connection = con;
-        string invoiceKnockOffWhere = GetWhereSqlCreditor(cmd2, "A.PurchaseAgent", false);
+        SqlCommand invoiceKnockOffCmd = new SqlCommand();
+        invoiceKnockOffCmd.Connection = con;
+        string invoiceKnockOffWhere = GetWhereSqlCreditor(invoiceKnockOffCmd, "A.PurchaseAgent", false);
         if (invoiceKnockOffWhere.Length > 0)
         {
           invoiceKnockOffWhere = "AND " + invoiceKnockOffWhere;
         }
-        SqlCommand cmd3 = new SqlCommand();
-        cmd3.Connection = con;
-        string debitNoteKnockOffWhere = GetWhereSqlCreditor(cmd3, "A.PurchaseAgent", false);
+        SqlCommand debitNoteKnockOffCmd = new SqlCommand();
+        debitNoteKnockOffCmd.Connection = con;
+        string debitNoteKnockOffWhere = GetWhereSqlCreditor(debitNoteKnockOffCmd, "A.PurchaseAgent", false);
         if (debitNoteKnockOffWhere.Length > 0)
         {
           debitNoteKnockOffWhere = "AND " + debitNoteKnockOffWhere;
@@ -668,29 +668,29 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
               debitNoteKnockOffWhere +
             "GROUP BY A.DocNo, C.DocKey, B.KnockOffKey, B.Amount, E.CurrencySymbol, E.CurrencyCode, A.PurchaseAgent ";
         }
-        cmd1.CommandText = pDChequePaymentSql;
-        cmd1.CommandTimeout = myCommandTimeOut;
-        cmd2.CommandText = pDChequePaymentKnockOffSql;
-        cmd2.CommandTimeout = myCommandTimeOut;
-        cmd3.CommandText = pDChequePaymentKnockOffSQLDebitNote;
-        cmd3.CommandTimeout = myCommandTimeOut;
+        paymentCmd.CommandText = pDChequePaymentSql;
+        paymentCmd.CommandTimeout = myCommandTimeOut;
+        invoiceKnockOffCmd.CommandText = pDChequePaymentKnockOffSql;
+        invoiceKnockOffCmd.CommandTimeout = myCommandTimeOut;
+        debitNoteKnockOffCmd.CommandText = pDChequePaymentKnockOffSQLDebitNote;
+        debitNoteKnockOffCmd.CommandTimeout = myCommandTimeOut;
 
         try
         {
           con.Open();
           // @ReportDate is added to each command separately, because a parameter object can belong
           // to only one command.
-          cmd1.Parameters.AddWithValue("@ReportDate", myReportDate);
-          cmd2.Parameters.AddWithValue("@ReportDate", myReportDate);
-          cmd3.Parameters.AddWithValue("@ReportDate", myReportDate);
-          SqlDataAdapter da1 = new SqlDataAdapter(cmd1);
-          SqlDataAdapter da2 = new SqlDataAdapter(cmd2);
-          SqlDataAdapter da3 = new SqlDataAdapter(cmd3);
+          paymentCmd.Parameters.AddWithValue("@ReportDate", myReportDate);
+          invoiceKnockOffCmd.Parameters.AddWithValue("@ReportDate", myReportDate);
+          debitNoteKnockOffCmd.Parameters.AddWithValue("@ReportDate", myReportDate);
+          SqlDataAdapter paymentAdapter = new SqlDataAdapter(paymentCmd);
+          SqlDataAdapter invoiceKnockOffAdapter = new SqlDataAdapter(invoiceKnockOffCmd);
+          SqlDataAdapter debitNoteKnockOffAdapter = new SqlDataAdapter(debitNoteKnockOffCmd);
           // Filling creates the temp, invoice and debit-note tables that the later processing
           // reads by name.
-          da1.Fill(myResultDataSet, PDCPAYMENTTEMPTABLENAME);
-          da2.Fill(myResultDataSet, PDCPAYMENTINVOICETABLENAME);
-          da3.Fill(myResultDataSet, PDCPAYMENTDNTABLENAME);
+          paymentAdapter.Fill(myResultDataSet, PDCPAYMENTTEMPTABLENAME);
+          invoiceKnockOffAdapter.Fill(myResultDataSet, PDCPAYMENTINVOICETABLENAME);
+          debitNoteKnockOffAdapter.Fill(myResultDataSet, PDCPAYMENTDNTABLENAME);
         }
         catch (SqlException e1)
         {
