@@ -546,11 +546,11 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
             SqlCommand cmd = new SqlCommand();
             // Each query has its own command because GetWhereSql binds filter parameters to the
             // command it is given. Reusing one command would duplicate the parameter names.
-            SqlCommand cmd2 = new SqlCommand();
-            SqlCommand cmd3 = new SqlCommand();
+            SqlCommand creditNoteCmd = new SqlCommand();
+            SqlCommand contraCmd = new SqlCommand();
             cmd.Connection = cn;
-            cmd2.Connection = cn;
-            cmd3.Connection = cn;
+            creditNoteCmd.Connection = cn;
+            contraCmd.Connection = cn;
 
             string whereSql = GetWhereSql(cmd, "A.PurchaseAgent");
             if (whereSql.Length != 0)
@@ -607,34 +607,34 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
             cmd.CommandText = sql;
             cmd.CommandTimeout = myCommandTimeOut;
 
-            // cmd2 gets its own copy of the filter parameters.
-            string whereSql2 = GetWhereSql(cmd2, "A.PurchaseAgent");
-            if (whereSql2.Length != 0)
+            // creditNoteCmd gets its own copy of the filter parameters.
+            string creditNoteWhere = GetWhereSql(creditNoteCmd, "A.PurchaseAgent");
+            if (creditNoteWhere.Length != 0)
             {
-                whereSql2 = "AND " + whereSql2;
+                creditNoteWhere = "AND " + creditNoteWhere;
             }
 
-            string sql2;
+            string creditNoteSql;
             if (myMultiCurrencyMethod == MultiCurrencyMethod.AccountCurrency)
             {
-                sql2 = "SELECT " + ReportBuilderString()
+                creditNoteSql = "SELECT " + ReportBuilderString()
                     + "A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierInvoiceNo AS SupplierDocNo, DocType = 'IN', A.DisplayTerm, A.NetTotal AS Amount, SUM(C.Amount) AS Outstanding, A.CreditorCode AS GroupCreditorCode, Creditor.CompanyName, Creditor.CreditorType, Creditor.AreaCode, E.CurrencySymbol, Creditor.PurchaseAgent AS CreditorPurchaseAgent, Creditor.CurrencyCode AS CreditorCurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit "
                     + "FROM APInvoice A INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo INNER JOIN APCNKnockOff C ON A.DocKey = C.KnockOffDocKey INNER JOIN APCN D ON C.DocKey = D.DocKey LEFT OUTER JOIN Currency E ON A.CurrencyCode = E.CurrencyCode "
                     + "WHERE A.DocDate <= @ReportDate AND C.GainLossDate > @ReportDate "
-                    + whereSql2
+                    + creditNoteWhere
                     + "GROUP BY A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierInvoiceNo, A.DisplayTerm, A.NetTotal, Creditor.CompanyName, E.CurrencySymbol, Creditor.CreditorType, Creditor.AreaCode, Creditor.PurchaseAgent, Creditor.CurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit "
                     + "UNION ALL "
                     + "SELECT " + ReportBuilderString()
                     + "A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierDNNo AS SupplierDocNo, DocType = 'DN', A.DisplayTerm, A.NetTotal AS Amount, SUM(C.Amount) AS Outstanding, A.CreditorCode AS GroupCreditorCode, Creditor.CompanyName, Creditor.CreditorType, Creditor.AreaCode, E.CurrencySymbol, Creditor.PurchaseAgent AS CreditorPurchaseAgent, Creditor.CurrencyCode AS CreditorCurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit "
                     + "FROM APDN A INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo INNER JOIN APCNKnockOff C ON A.DocKey = C.KnockOffDocKey INNER JOIN APCN D ON C.DocKey = D.DocKey LEFT OUTER JOIN Currency E ON A.CurrencyCode = E.CurrencyCode "
                     + "WHERE A.DocDate <= @ReportDate AND C.GainLossDate > @ReportDate "
-                    + whereSql2
+                    + creditNoteWhere
                     + "GROUP BY A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierDNNo, A.DisplayTerm, A.NetTotal, Creditor.CompanyName, E.CurrencySymbol, Creditor.CreditorType, Creditor.AreaCode, Creditor.PurchaseAgent, Creditor.CurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit "
                     ;
             }
             else
             {
-                sql2 = "SELECT A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierDocNo, A.DocType, A.DisplayTerm, A.Amount, A.LocalAmount, SUM(A.Outstanding) AS Outstanding, SUM(A.LocalOutstanding) AS LocalOutstanding, A.CreditorCode AS GroupCreditorCode, B.CurrencySymbol, Creditor.CompanyName, Creditor.CreditorType, Creditor.AreaCode, Creditor.PurchaseAgent AS CreditorPurchaseAgent, Creditor.CurrencyCode AS CreditorCurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit, A.LocalCurrencyRate "
+                creditNoteSql = "SELECT A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierDocNo, A.DocType, A.DisplayTerm, A.Amount, A.LocalAmount, SUM(A.Outstanding) AS Outstanding, SUM(A.LocalOutstanding) AS LocalOutstanding, A.CreditorCode AS GroupCreditorCode, B.CurrencySymbol, Creditor.CompanyName, Creditor.CreditorType, Creditor.AreaCode, Creditor.PurchaseAgent AS CreditorPurchaseAgent, Creditor.CurrencyCode AS CreditorCurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit, A.LocalCurrencyRate "
                     + "FROM (SELECT A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierInvoiceNo AS SupplierDocNo, DocType = 'IN', A.DisplayTerm, A.NetTotal AS Amount, A.LocalNetTotal AS LocalAmount, B.Amount AS Outstanding, SUM(ISNULL(D.LocalInvoiceAmt, 0)) AS LocalOutstanding, LocalCurrencyRate = CASE WHEN A.RevalueRate IS NOT NULL THEN A.RevalueRate ELSE A.CurrencyRate END "
                     + "FROM APInvoice A INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo INNER JOIN APCNKnockOff B ON A.DocKey = B.KnockOffDocKey INNER JOIN APCN C ON B.DocKey = C.DocKey INNER JOIN APCNKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey "
                     + "WHERE A.DocDate <= @ReportDate AND B.GainLossDate > @ReportDate "
@@ -652,37 +652,37 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
                     + "GROUP BY A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierDocNo, A.DocType, A.DisplayTerm, A.Amount, A.LocalAmount, B.CurrencySymbol, Creditor.CompanyName, Creditor.CreditorType, Creditor.AreaCode, Creditor.PurchaseAgent, Creditor.CurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit, A.LocalCurrencyRate ";
             }
 
-            cmd2.CommandText = sql2;
-            cmd2.CommandTimeout = myCommandTimeOut;
+            creditNoteCmd.CommandText = creditNoteSql;
+            creditNoteCmd.CommandTimeout = myCommandTimeOut;
 
-            // cmd3 gets its own copy of the filter parameters.
-            string whereSql3 = GetWhereSql(cmd3, "A.PurchaseAgent");
-            if (whereSql3.Length != 0)
+            // contraCmd gets its own copy of the filter parameters.
+            string contraWhere = GetWhereSql(contraCmd, "A.PurchaseAgent");
+            if (contraWhere.Length != 0)
             {
-                whereSql3 = "AND " + whereSql3;
+                contraWhere = "AND " + contraWhere;
             }
 
-            string sql3;
+            string contraSql;
             if (myMultiCurrencyMethod == MultiCurrencyMethod.AccountCurrency)
             {
-                sql3 = "SELECT " + ReportBuilderString()
+                contraSql = "SELECT " + ReportBuilderString()
                     + "A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierInvoiceNo AS SupplierDocNo, DocType = 'IN', A.DisplayTerm, A.NetTotal AS Amount, SUM(C.Amount) AS Outstanding, A.CreditorCode AS GroupCreditorCode, Creditor.CompanyName, Creditor.CreditorType, Creditor.AreaCode, E.CurrencySymbol, Creditor.PurchaseAgent AS CreditorPurchaseAgent, Creditor.CurrencyCode AS CreditorCurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit "
                     + "FROM APInvoice A INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo INNER JOIN APContraKnockOff C ON A.DocKey = C.KnockOffDocKey INNER JOIN ARAPContra D ON C.DocKey = D.DocKey LEFT OUTER JOIN Currency E ON A.CurrencyCode = E.CurrencyCode "
                     + "WHERE A.DocDate <= @ReportDate AND C.GainLossDate > @ReportDate "
-                    + whereSql3
+                    + contraWhere
                     + "GROUP BY A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierInvoiceNo, A.DisplayTerm, A.NetTotal, Creditor.CompanyName, E.CurrencySymbol, Creditor.CreditorType, Creditor.AreaCode, Creditor.PurchaseAgent, Creditor.CurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit "
                     + "UNION ALL "
                     + "SELECT " + ReportBuilderString()
                     + "A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierDNNo AS SupplierDocNo, DocType = 'DN', A.DisplayTerm, A.NetTotal AS Amount, SUM(C.Amount) AS Outstanding, A.CreditorCode AS GroupCreditorCode, Creditor.CompanyName, Creditor.CreditorType, Creditor.AreaCode, E.CurrencySymbol, Creditor.PurchaseAgent AS CreditorPurchaseAgent, Creditor.CurrencyCode AS CreditorCurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit "
                     + "FROM APDN A INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo INNER JOIN APContraKnockOff C ON A.DocKey = C.KnockOffDocKey INNER JOIN ARAPContra D ON C.DocKey = D.DocKey LEFT OUTER JOIN Currency E ON A.CurrencyCode = E.CurrencyCode "
                     + "WHERE A.DocDate <= @ReportDate AND C.GainLossDate > @ReportDate "
-                    + whereSql3
+                    + contraWhere
                     + "GROUP BY A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierDNNo, A.DisplayTerm, A.NetTotal, Creditor.CompanyName, E.CurrencySymbol, Creditor.CreditorType, Creditor.AreaCode, Creditor.PurchaseAgent, Creditor.CurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit "
                     ;
             }
             else
             {
-                sql3 = "SELECT A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierDocNo, A.DocType, A.DisplayTerm, A.Amount, A.LocalAmount, SUM(A.Outstanding) AS Outstanding, SUM(A.LocalOutstanding) AS LocalOutstanding, A.CreditorCode AS GroupCreditorCode, B.CurrencySymbol, Creditor.CompanyName, Creditor.CreditorType, Creditor.AreaCode, Creditor.PurchaseAgent AS CreditorPurchaseAgent, Creditor.CurrencyCode AS CreditorCurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit, A.LocalCurrencyRate "
+                contraSql = "SELECT A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierDocNo, A.DocType, A.DisplayTerm, A.Amount, A.LocalAmount, SUM(A.Outstanding) AS Outstanding, SUM(A.LocalOutstanding) AS LocalOutstanding, A.CreditorCode AS GroupCreditorCode, B.CurrencySymbol, Creditor.CompanyName, Creditor.CreditorType, Creditor.AreaCode, Creditor.PurchaseAgent AS CreditorPurchaseAgent, Creditor.CurrencyCode AS CreditorCurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit, A.LocalCurrencyRate "
                     + "FROM (SELECT A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierInvoiceNo AS SupplierDocNo, DocType = 'IN', A.DisplayTerm, A.NetTotal AS Amount, A.LocalNetTotal AS LocalAmount, B.Amount AS Outstanding, SUM(ISNULL(D.LocalInvoiceAmt, 0)) AS LocalOutstanding, LocalCurrencyRate = CASE WHEN A.RevalueRate IS NOT NULL THEN A.RevalueRate ELSE A.CurrencyRate END "
                     + "FROM APInvoice A INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo INNER JOIN APContraKnockOff B ON A.DocKey = B.KnockOffDocKey INNER JOIN ARAPContra C ON B.DocKey = C.DocKey INNER JOIN APContraKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey "
                     + "WHERE A.DocDate <= @ReportDate AND B.GainLossDate > @ReportDate "
@@ -700,8 +700,8 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
                     + "GROUP BY A.DocKey, A.DocNo, A.CreditorCode, A.DocDate, A.DueDate, A.PurchaseAgent, A.CurrencyCode, A.SupplierDocNo, A.DocType, A.DisplayTerm, A.Amount, A.LocalAmount, B.CurrencySymbol, Creditor.CompanyName, Creditor.CreditorType, Creditor.AreaCode, Creditor.PurchaseAgent, Creditor.CurrencyCode, Creditor.Phone1, Creditor.RegisterNo, Creditor.NatureOfBusiness, Creditor.WebURL, Creditor.EmailAddress, Creditor.CreditLimit, Creditor.OverDueLimit, A.LocalCurrencyRate ";
             }
 
-            cmd3.CommandText = sql3;
-            cmd3.CommandTimeout = myCommandTimeOut;
+            contraCmd.CommandText = contraSql;
+            contraCmd.CommandTimeout = myCommandTimeOut;
 
             try
             {
@@ -712,13 +712,13 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
                 SqlDataAdapter da = new SqlDataAdapter(cmd);
                 da.Fill(myResultDataSet, PAYMENTTRANSACTIONTABLENAME);
 
-                cmd2.Parameters.AddWithValue("@ReportDate", myReportDate);
-                SqlDataAdapter da2 = new SqlDataAdapter(cmd2);
-                da2.Fill(myResultDataSet, CNTRANSACTIONTABLENAME);
+                creditNoteCmd.Parameters.AddWithValue("@ReportDate", myReportDate);
+                SqlDataAdapter creditNoteAdapter = new SqlDataAdapter(creditNoteCmd);
+                creditNoteAdapter.Fill(myResultDataSet, CNTRANSACTIONTABLENAME);
 
-                cmd3.Parameters.AddWithValue("@ReportDate", myReportDate);
-                SqlDataAdapter da3 = new SqlDataAdapter(cmd3);
-                da3.Fill(myResultDataSet, CONTRATRANSACTIONTABLENAME);
+                contraCmd.Parameters.AddWithValue("@ReportDate", myReportDate);
+                SqlDataAdapter contraAdapter = new SqlDataAdapter(contraCmd);
+                contraAdapter.Fill(myResultDataSet, CONTRATRANSACTIONTABLENAME);
             }
             catch (SqlException ex)
             {
@@ -760,7 +760,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
             // paying document is not fully used. For example, a local payment of 510 against an
             // invoice share of 500 gives 10, added in the first case and -10 in the second. Rows
             // whose difference is zero are skipped.
-            string sql0 = 
+            string postDatedKnockOffSql = 
                 "SELECT A.DocKey, SUM(D.LocalPaymentAmt - D.LocalInvoiceAmt) AS GainLoss FROM APInvoice A INNER JOIN APPaymentKnockOff B ON A.DocKey = B.KnockOffDocKey INNER JOIN APPayment C ON B.DocKey = C.DocKey INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo INNER JOIN APPaymentKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey WHERE C.DocDate > @ReportDate AND A.DocDate <= @ReportDate AND B.GainLossDate <= @ReportDate AND (D.LocalPaymentAmt - D.LocalInvoiceAmt) != 0 " + whereSql + "GROUP BY A.DocKey " +
                 "UNION ALL " +
                 "SELECT A.DocKey, -SUM(D.LocalPaymentAmt - D.LocalInvoiceAmt) AS GainLoss FROM APInvoice A INNER JOIN APPaymentKnockOff B ON A.DocKey = B.KnockOffDocKey INNER JOIN APPayment C ON B.DocKey = C.DocKey INNER JOIN Creditor ON A.CreditorCode = Creditor.AccNo INNER JOIN APPaymentKnockOffDetail D ON B.KnockOffKey = D.KnockOffKey WHERE C.DocDate <= @ReportDate AND A.DocDate <= @ReportDate AND (A.Outstanding > 0 OR C.PaymentAmt != C.KnockOffAmt + C.RefundAmt) AND B.GainLossDate > @ReportDate AND (D.LocalPaymentAmt - D.LocalInvoiceAmt) != 0 " + whereSql + "GROUP BY A.DocKey " +
@@ -787,16 +787,16 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPInvoice
             // Revaluation gain or loss from every revaluation dated on or before the report date.
             // The creditor join uses the revaluation row's AccNo, so the filter is applied to that
             // account.
-            string sql1 = "SELECT B.DocKey, SUM(B.GainLoss) AS GainLoss FROM FCRevalueDocument B INNER JOIN FCRevalue C ON B.FCRevalueKey = C.FCRevalueKey INNER JOIN APInvoice A ON A.DocKey = B.DocKey INNER JOIN Creditor ON B.AccNo = Creditor.AccNo WHERE C.DocDate <= @ReportDate " + whereSql + "GROUP BY B.DocKey UNION ALL SELECT B.DocKey, SUM(B.GainLoss) AS GainLoss FROM FCRevalueDocument B INNER JOIN FCRevalue C ON B.FCRevalueKey = C.FCRevalueKey INNER JOIN APDN A ON A.DocKey = B.DocKey INNER JOIN Creditor ON B.AccNo = Creditor.AccNo WHERE C.DocDate <= @ReportDate " + whereSql + "GROUP BY B.DocKey ";
+            string revaluationSql = "SELECT B.DocKey, SUM(B.GainLoss) AS GainLoss FROM FCRevalueDocument B INNER JOIN FCRevalue C ON B.FCRevalueKey = C.FCRevalueKey INNER JOIN APInvoice A ON A.DocKey = B.DocKey INNER JOIN Creditor ON B.AccNo = Creditor.AccNo WHERE C.DocDate <= @ReportDate " + whereSql + "GROUP BY B.DocKey UNION ALL SELECT B.DocKey, SUM(B.GainLoss) AS GainLoss FROM FCRevalueDocument B INNER JOIN FCRevalue C ON B.FCRevalueKey = C.FCRevalueKey INNER JOIN APDN A ON A.DocKey = B.DocKey INNER JOIN Creditor ON B.AccNo = Creditor.AccNo WHERE C.DocDate <= @ReportDate " + whereSql + "GROUP BY B.DocKey ";
             // Unrealized gain or loss counts only for a run dated exactly on the report date.
-            string sql3 = "SELECT B.DocKey, SUM(B.GainLoss) AS GainLoss FROM UnrealizedGainLossDocument B INNER JOIN UnrealizedGainLoss C ON B.UnrealizedGainLossKey = C.UnrealizedGainLossKey INNER JOIN APInvoice A ON A.DocKey = B.DocKey INNER JOIN Creditor ON B.AccNo = Creditor.AccNo WHERE C.DocDate = @ReportDate " + whereSql + "GROUP BY B.DocKey UNION ALL SELECT B.DocKey, SUM(B.GainLoss) AS GainLoss FROM UnrealizedGainLossDocument B INNER JOIN UnrealizedGainLoss C ON B.UnrealizedGainLossKey = C.UnrealizedGainLossKey INNER JOIN APDN A ON A.DocKey = B.DocKey INNER JOIN Creditor ON B.AccNo = Creditor.AccNo WHERE C.DocDate = @ReportDate " + whereSql + "GROUP BY B.DocKey ";
-            string sql2 = sql1 + " UNION ALL " + sql3;
+            string unrealizedSql = "SELECT B.DocKey, SUM(B.GainLoss) AS GainLoss FROM UnrealizedGainLossDocument B INNER JOIN UnrealizedGainLoss C ON B.UnrealizedGainLossKey = C.UnrealizedGainLossKey INNER JOIN APInvoice A ON A.DocKey = B.DocKey INNER JOIN Creditor ON B.AccNo = Creditor.AccNo WHERE C.DocDate = @ReportDate " + whereSql + "GROUP BY B.DocKey UNION ALL SELECT B.DocKey, SUM(B.GainLoss) AS GainLoss FROM UnrealizedGainLossDocument B INNER JOIN UnrealizedGainLoss C ON B.UnrealizedGainLossKey = C.UnrealizedGainLossKey INNER JOIN APDN A ON A.DocKey = B.DocKey INNER JOIN Creditor ON B.AccNo = Creditor.AccNo WHERE C.DocDate = @ReportDate " + whereSql + "GROUP BY B.DocKey ";
+            string gainLossSql = revaluationSql + " UNION ALL " + unrealizedSql;
             // The post-dated knock-off adjustments are included only when IsIncludePDCheque is
             // set.
-            if (IsIncludePDCheque) sql2 = sql2 + " UNION ALL " + sql0;
+            if (IsIncludePDCheque) gainLossSql = gainLossSql + " UNION ALL " + postDatedKnockOffSql;
 
 
-            cmd.CommandText = string.Format(sql, sql2);
+            cmd.CommandText = string.Format(sql, gainLossSql);
             cmd.CommandTimeout = myCommandTimeOut;
             // One @ReportDate parameter serves every part of the combined query.
             cmd.Parameters.AddWithValue("@ReportDate", myReportDate);
