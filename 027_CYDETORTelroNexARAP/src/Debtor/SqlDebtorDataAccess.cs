@@ -161,18 +161,18 @@ namespace CYDETOR.TelroNex.ARAP.Debtor {
                 factory4.MissingSchemaAction = MissingSchemaAction.AddWithKey;
 
                 DataSet ds = new DataSet(DebtorDataAccess.DEBTOR_TABLE);
-                int rows1 = factory1.Fill(ds, DebtorDataAccess.GLMAST_TABLE);
-                int rows2 = factory2.Fill(ds, DebtorDataAccess.DEBTOR_TABLE);
+                int glMastRowCount = factory1.Fill(ds, DebtorDataAccess.GLMAST_TABLE);
+                int debtorRowCount = factory2.Fill(ds, DebtorDataAccess.DEBTOR_TABLE);
                 factory3.Fill(ds, DebtorDataAccess.BRANCH_TABLE);
                 factory4.Fill(ds, "Contact");
 
                 // The Debtor check comes first, so an account that has neither row reports a
                 // missing debtor rather than a missing GLMast record.
-                if (rows2 == 0) {
+                if (debtorRowCount == 0) {
                     throw new DebtorRecordNotFoundException(Localizer.GetString(DebtorString.DebtorRecordNotFound, accNo));
                 }
 
-                if (rows1 == 0) {
+                if (glMastRowCount == 0) {
                     throw new DebtorRecordNotFoundException(Localizer.GetString(DebtorString.GLMastRecordNotFound, accNo));
                 }
 
@@ -869,17 +869,17 @@ namespace CYDETOR.TelroNex.ARAP.Debtor {
             SqlConnection cn = new SqlConnection(myDBSetting.ConnectionString);
 
             try {
-                SqlCommand objCmd1 = CreateCommand(GLDTLCOUNT_SQL, cn, accNo);
-                SqlCommand objCmd2 = CreateCommand(CHILDCOUNT_SQL, cn, accNo);
+                SqlCommand glDtlCountCmd = CreateCommand(GLDTLCOUNT_SQL, cn, accNo);
+                SqlCommand childCountCmd = CreateCommand(CHILDCOUNT_SQL, cn, accNo);
 
                 cn.Open();
 
                 // GL detail lines and child GLMast accounts count as use before any document table
                 // is checked.
-                if (CYDETOR.Data.Convert.ToInt32(objCmd1.ExecuteScalar()) > 0) {
+                if (CYDETOR.Data.Convert.ToInt32(glDtlCountCmd.ExecuteScalar()) > 0) {
                     return true;
                 }
-                if (CYDETOR.Data.Convert.ToInt32(objCmd2.ExecuteScalar()) > 0) {
+                if (CYDETOR.Data.Convert.ToInt32(childCountCmd.ExecuteScalar()) > 0) {
                     return true;
                 }
 
@@ -981,13 +981,13 @@ namespace CYDETOR.TelroNex.ARAP.Debtor {
                 // An agingOn value of "I" ages on the document date; any other value, including
                 // null, ages on the due date. Invoices and debit notes are updated on separate
                 // statements with no shared transaction.
-                SqlCommand cmd1 = new SqlCommand("UPDATE ARInvoice SET AgingDate=" + (agingOn == "I" ? "DocDate" : "DueDate") + " WHERE DebtorCode=@AccNo", cn);
-                SqlCommand cmd2 = new SqlCommand("UPDATE ARDN SET AgingDate=" + (agingOn == "I" ? "DocDate" : "DueDate") + " WHERE DebtorCode=@AccNo", cn);
-                cmd1.Parameters.AddWithValue("@AccNo", accNo);
-                cmd2.Parameters.AddWithValue("@AccNo", accNo);
+                SqlCommand invoiceAgingCmd = new SqlCommand("UPDATE ARInvoice SET AgingDate=" + (agingOn == "I" ? "DocDate" : "DueDate") + " WHERE DebtorCode=@AccNo", cn);
+                SqlCommand debitNoteAgingCmd = new SqlCommand("UPDATE ARDN SET AgingDate=" + (agingOn == "I" ? "DocDate" : "DueDate") + " WHERE DebtorCode=@AccNo", cn);
+                invoiceAgingCmd.Parameters.AddWithValue("@AccNo", accNo);
+                debitNoteAgingCmd.Parameters.AddWithValue("@AccNo", accNo);
                 cn.Open();
-                cmd1.ExecuteNonQuery();
-                cmd2.ExecuteNonQuery();
+                invoiceAgingCmd.ExecuteNonQuery();
+                debitNoteAgingCmd.ExecuteNonQuery();
                 cn.Close();
             } catch (SqlException ex) {
                 DataError.HandleSqlException(ex);
