@@ -68,16 +68,16 @@ public class SalesCollectionAnalysisSQL:SalesCollectionAnalysis
         try
         {
             tmpCon.Open();
-            SqlDataAdapter ad1 = new SqlDataAdapter(new SqlCommand(sqlTextFirstColumn, tmpCon) { CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout });
-            ad1.Fill(mySalesAnalisisDataSet, DEBTORTABLENAME);
-            SqlDataAdapter ad2 = new SqlDataAdapter(new SqlCommand(sqlTextSecondColumn, tmpCon) { CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout });
-            ad2.Fill(mySalesAnalisisDataSet, SUBDETAILSTABLENAME);
+            SqlDataAdapter debtorAdapter = new SqlDataAdapter(new SqlCommand(sqlTextFirstColumn, tmpCon) { CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout });
+            debtorAdapter.Fill(mySalesAnalisisDataSet, DEBTORTABLENAME);
+            SqlDataAdapter subDetailAdapter = new SqlDataAdapter(new SqlCommand(sqlTextSecondColumn, tmpCon) { CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout });
+            subDetailAdapter.Fill(mySalesAnalisisDataSet, SUBDETAILSTABLENAME);
             // An empty string means the third schema query was not built, so PAYMENTTABLENAME1 is
             // not created.
             if (sqlTextThirdColumn.ToString() != "")
             {
-                SqlDataAdapter ad3 = new SqlDataAdapter(new SqlCommand(sqlTextThirdColumn, tmpCon) { CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout });
-                ad3.Fill(mySalesAnalisisDataSet, PAYMENTTABLENAME1);
+                SqlDataAdapter paymentAdapter = new SqlDataAdapter(new SqlCommand(sqlTextThirdColumn, tmpCon) { CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout });
+                paymentAdapter.Fill(mySalesAnalisisDataSet, PAYMENTTABLENAME1);
             }
         }
         catch (SqlException ex)
