@@ -80,13 +80,13 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis
                 SqlDataAdapter da = new SqlDataAdapter(new SqlCommand(cmdTXT_Creditor, conn) {CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout});
                 da.Fill(myPurchasePaymentAnalysisDataSet, CREDITORTABLENAME);
                
-                SqlDataAdapter da1 = new SqlDataAdapter(new SqlCommand(cmdTXT_InvoiceTotalAmt, conn) { CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout });
-                da1.Fill(myPurchasePaymentAnalysisDataSet, SUBDETAILSTABLENAME);
+                SqlDataAdapter invoiceTotalAdapter = new SqlDataAdapter(new SqlCommand(cmdTXT_InvoiceTotalAmt, conn) { CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout });
+                invoiceTotalAdapter.Fill(myPurchasePaymentAnalysisDataSet, SUBDETAILSTABLENAME);
 
                 if (cmdTXT_PaymentTotalAmt.ToString() != "")
                 {
-                    SqlDataAdapter da2 = new SqlDataAdapter(new SqlCommand(cmdTXT_PaymentTotalAmt, conn) { CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout });
-                    da2.Fill(myPurchasePaymentAnalysisDataSet, PAYMENTTABLENAME1);
+                    SqlDataAdapter paymentTotalAdapter = new SqlDataAdapter(new SqlCommand(cmdTXT_PaymentTotalAmt, conn) { CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout });
+                    paymentTotalAdapter.Fill(myPurchasePaymentAnalysisDataSet, PAYMENTTABLENAME1);
                 }
             }
             catch (SqlException ex)
