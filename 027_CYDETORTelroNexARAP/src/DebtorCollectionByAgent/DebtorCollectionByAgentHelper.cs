@@ -116,19 +116,19 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollectionByAgent
 			myReportStartDate	= new DateTime(DateTime.Now.Year,1,1); ;
 			myReportEndDate	    = DateTime.Now;
 
-			Filter filter1 = new Filter("Debtor", "AccNo",  Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);
-			Filter filter2 = new Filter("IVDN", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
-			Filter filter4 = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
-			Filter filter5 = new Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
-            Filter filter6 = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);
-            filter1.Type = FilterType.All;
-            filter2.Type = FilterType.All;
-            filter4.Type = FilterType.All;
-            filter5.Type = FilterType.All;
-            filter6.Type = FilterType.All;
+			Filter debtorFilter = new Filter("Debtor", "AccNo",  Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);
+			Filter salesAgentFilter = new Filter("IVDN", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
+			Filter areaFilter = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.AreaCode), FilterControlType.Area);
+			Filter currencyFilter = new Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
+            Filter debtorTypeFilter = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);
+            debtorFilter.Type = FilterType.All;
+            salesAgentFilter.Type = FilterType.All;
+            areaFilter.Type = FilterType.All;
+            currencyFilter.Type = FilterType.All;
+            debtorTypeFilter.Type = FilterType.All;
 
             DebtorCollectionByAgent ob = DebtorCollectionByAgent.Create(myDBSetting);
-            ob.Inquire(myReportStartDate, myReportEndDate, CancelledDocumentOption.All, true, true, false, false, false, true, filter1, filter2, filter4, filter5, filter6);
+            ob.Inquire(myReportStartDate, myReportEndDate, CancelledDocumentOption.All, true, true, false, false, false, true, debtorFilter, salesAgentFilter, areaFilter, currencyFilter, debtorTypeFilter);
             myResultDataSet = ob.ResultDataSet;
             myResultDataTable = myResultDataSet.Tables["MasterDebtor"];
 
