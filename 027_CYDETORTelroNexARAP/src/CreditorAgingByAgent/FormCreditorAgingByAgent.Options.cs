@@ -467,10 +467,10 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
             // The dialog can change these four filters on the shared Criteria object directly, so
             // copies are taken before it opens; on any result other than OK they are put back, and
             // Cancel leaves the criteria as they were.
-            Filter oldFilter = this.myFormHelper.Criteria.AreaFilter.Copy();
-            Filter filter2 = this.myFormHelper.Criteria.CurrencyFilter.Copy();
-            Filter filter3 = this.myFormHelper.Criteria.CreditorTypeFilter.Copy();
-            Filter filter4 = this.myFormHelper.Criteria.PurchaseAgentFilter.Copy();
+            Filter oldAreaFilter = this.myFormHelper.Criteria.AreaFilter.Copy();
+            Filter oldCurrencyFilter = this.myFormHelper.Criteria.CurrencyFilter.Copy();
+            Filter oldCreditorTypeFilter = this.myFormHelper.Criteria.CreditorTypeFilter.Copy();
+            Filter oldPurchaseAgentFilter = this.myFormHelper.Criteria.PurchaseAgentFilter.Copy();
             using (FormAdvOptions options = new FormAdvOptions(this.myDBSetting, this.myFormHelper, this.ucLocalCurrency1))
             {
                 // Only OK copies the dialog's choices back onto this form's hidden option
@@ -521,10 +521,10 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
                 else
                 {
                     // Cancel path: put back the filters copied before the dialog opened.
-                    this.myFormHelper.Criteria.AreaFilter = oldFilter;
-                    this.myFormHelper.Criteria.CurrencyFilter = filter2;
-                    this.myFormHelper.Criteria.CreditorTypeFilter = filter3;
-                    this.myFormHelper.Criteria.PurchaseAgentFilter = filter4;
+                    this.myFormHelper.Criteria.AreaFilter = oldAreaFilter;
+                    this.myFormHelper.Criteria.CurrencyFilter = oldCurrencyFilter;
+                    this.myFormHelper.Criteria.CreditorTypeFilter = oldCreditorTypeFilter;
+                    this.myFormHelper.Criteria.PurchaseAgentFilter = oldPurchaseAgentFilter;
                 }
             }
         }
