@@ -116,7 +116,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
 
             Filter debtor = new Filter("Debtor", "AccNo", Localizer.GetString(ARAPStringId.DebtorCode), FilterControlType.Debtor);
             Filter sales = new Filter("Debtor", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
-            Filter sales2 = new Filter("A", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
+            Filter documentSales = new Filter("A", "SalesAgent", Localizer.GetString(ARAPStringId.SalesAgent), FilterControlType.SalesAgent);
             Filter area = new Filter("Debtor", "AreaCode", Localizer.GetString(ARAPStringId.Area), FilterControlType.Area);
             Filter currency = new Filter("Debtor", "CurrencyCode", Localizer.GetString(ARAPStringId.CurrencyCode), FilterControlType.Currency);
             Filter debtortype = new Filter("Debtor", "DebtorType", Localizer.GetString(ARAPStringId.DebtorType), FilterControlType.DebtorType);
@@ -125,7 +125,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
             // to the inquiry.
             debtor.Type =
             sales.Type =
-            sales2.Type =
+            documentSales.Type =
             area.Type =
             currency.Type =
             debtortype.Type = FilterType.Text;            
@@ -134,7 +134,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingARInvoice
             // An empty local currency table is passed here, unlike Inquire, which takes the
             // caller's table.
             outstandingARInvice.Inquire(myReportDate, new DataTable(), Criteria.MultiCurrency, OutstandingInvoiceDueType.OutstandingInvoiceDebitNotes, aGroupByType, false, false, true, false,
-                debtor, sales, sales2, area, currency, debtortype);
+                debtor, sales, documentSales, area, currency, debtortype);
             myResultDataSet = outstandingARInvice.ResultDataSet;
             // The result table is always MasterDebtor here, whatever group option is passed in.
             myResultTable = myResultDataSet.Tables["MasterDebtor"];
