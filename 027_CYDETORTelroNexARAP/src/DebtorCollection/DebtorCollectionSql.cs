@@ -392,14 +392,14 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
             // With the sales filter on, one more branch adds payments whose debtor's agent fails
             // the user's agent list. They are kept when they knocked off an invoice or a debit note
             // whose own agent passes the filter. This is tested with EXISTS, so a payment line is
-            // not repeated per knock-off. The filter is applied on D.SalesAgent through wherestr1.
+            // not repeated per knock-off. The filter is applied on D.SalesAgent through knockedOffAgentWhere.
             if (UserAuthentication.GetOrCreate(this.myDBSetting).FilterAgent.EnableSalesFilter)
             {
                 // This WHERE text is built against D, the knocked-off document, not against
                 // Debtor. D must stay aliased to ARInvoice/ARDN in the EXISTS tests below.
-                var wherestr1 = GetWhereSql(this.myDBSetting, new SqlCommand(), "D.SalesAgent");
-                if(wherestr1.Length != 0)
-                    wherestr1 = "AND " + wherestr1;
+                var knockedOffAgentWhere = GetWhereSql(this.myDBSetting, new SqlCommand(), "D.SalesAgent");
+                if(knockedOffAgentWhere.Length != 0)
+                    knockedOffAgentWhere = "AND " + knockedOffAgentWhere;
 
                 SQL +=
                     "UNION ALL SELECT A.DocKey, A.DocNo, A.DebtorCode, A.DebtorCode AS GroupDebtorCode, A.DocDate, A.Description, DocType = 'OR'" +
@@ -417,8 +417,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
                     " LEFT OUTER JOIN Currency E ON A.CurrencyCode = E.CurrencyCode" +
                     " LEFT OUTER JOIN Currency F ON Debtor.CurrencyCode = F.CurrencyCode" +
                     " WHERE A.DocDate >= @StartDate AND A.DocDate <= @EndDate AND B.IsRCHQ = 'F' " +
-                    " AND (EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARInvoice D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ")" +
-                    " OR EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARDN D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ")) " +
+                    " AND (EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARInvoice D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + knockedOffAgentWhere + ")" +
+                    " OR EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARDN D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + knockedOffAgentWhere + ")) " +
                     this.NormalPaymentFilterSalesAgent(this.myDBSetting, "Debtor.SalesAgent");
             }
             cmd.CommandText = SQL;
@@ -470,9 +470,9 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
                 this.CancelledClause();
             if (UserAuthentication.GetOrCreate(this.myDBSetting).FilterAgent.EnableSalesFilter)
             {
-                var wherestr1 = GetWhereSql(this.myDBSetting, new SqlCommand(), "D.SalesAgent");
-                if (wherestr1.Length != 0)
-                    wherestr1 = "AND " + wherestr1;
+                var knockedOffAgentWhere = GetWhereSql(this.myDBSetting, new SqlCommand(), "D.SalesAgent");
+                if (knockedOffAgentWhere.Length != 0)
+                    knockedOffAgentWhere = "AND " + knockedOffAgentWhere;
 
                 SQL +=
                     "UNION ALL SELECT A.DocKey, A.DocNo, A.DebtorCode, A.DebtorCode AS GroupDebtorCode, A.DocDate, A.Description, DocType = 'OR'" +
@@ -488,8 +488,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorCollection
                     " LEFT OUTER JOIN Currency E ON A.CurrencyCode = E.CurrencyCode" +
                     " LEFT OUTER JOIN Currency F ON Debtor.CurrencyCode = F.CurrencyCode" +
                     " WHERE A.DocDate >= @StartDate AND A.DocDate <= @EndDate " +
-                    " AND (EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARInvoice D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ")" +
-                    " OR EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARDN D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + wherestr1 + ")) " +
+                    " AND (EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARInvoice D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + knockedOffAgentWhere + ")" +
+                    " OR EXISTS (SELECT 1 FROM ARPaymentKnockOff C INNER JOIN ARDN D ON D.DocKey = C.KnockOffDocKey WHERE C.DocKey = A.DocKey " + knockedOffAgentWhere + ")) " +
                     this.NormalPaymentFilterSalesAgent(this.myDBSetting, "Debtor.SalesAgent");
             }
             cmd.CommandText = SQL;
