@@ -2263,15 +2263,15 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                     if (!myTransferItemInProgress)
                     {
                         StockAssemblyDetail detail = null;
-                        DataTable dt1 = myCommand.LoadItemBOMData(e.Row["ItemCode"].ToString());
-                        if (dt1 != null)
+                        DataTable bomTable = myCommand.LoadItemBOMData(e.Row["ItemCode"].ToString());
+                        if (bomTable != null)
                         {
                             // myIsAddingNewDetail makes the detail ColumnChanging handler skip the
                             // item-code confirmation for rows being filled from the BOM.
                             myIsAddingNewDetail = true;
                             try
                             {
-                                foreach (DataRow row in dt1.Rows)
+                                foreach (DataRow row in bomTable.Rows)
                                 {
                                     // The serial number form is suppressed for each row created
                                     // from the BOM, so loading a recipe does not open one entry
