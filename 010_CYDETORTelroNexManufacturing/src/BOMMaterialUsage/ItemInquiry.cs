@@ -75,8 +75,8 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMMaterialUsage {
 				// The second query reuses the same command and its @ItemCode parameter, so the
 				// parameter must be added before this point.
 				cmd.CommandText = sqlBOMItem;
-				SqlDataAdapter adapter2 = new SqlDataAdapter(cmd);
-				adapter2.Fill(myResultDataSet, "BOMItem");
+				SqlDataAdapter bomItemAdapter = new SqlDataAdapter(cmd);
+				bomItemAdapter.Fill(myResultDataSet, "BOMItem");
 			}
 			catch (SqlException ex) {
 				DataError.HandleSqlException(ex);
