@@ -337,12 +337,12 @@ namespace CYDETOR.TelroNex.BusinessFlow.AOProcessing
             {
 
                 // Update PRProcessingPO table - PurchaseRequestProcessingPO
-                SqlDataAdapter da0 = new SqlDataAdapter(
+                SqlDataAdapter prpPOAdapter = new SqlDataAdapter(
                     dbSetting.CreateCommand(SavePRProcessingPOSql));
-                SqlCommandBuilder cb0 = new SqlCommandBuilder(da0);
+                SqlCommandBuilder prpPOCommandBuilder = new SqlCommandBuilder(prpPOAdapter);
                 // PO rows and PR rows are written in one transaction together with the detail
                 // header update below.
-                da0.Update(dsClone, "PurchaseRequestProcessingPO");
+                prpPOAdapter.Update(dsClone, "PurchaseRequestProcessingPO");
 
                 // Update PRProcessing table - PurchaseRequestProcessing
                 SqlDataAdapter da = new SqlDataAdapter(
