@@ -950,7 +950,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
         private bool ContinueSaveDO(object sender, DBSetting dbSetting, string docNo)
         {
             DeliveryOrder salesSaveDO = (DeliveryOrder)sender;
-            DBSetting newDbSetting1 = dbSetting.StartTransaction();
+            DBSetting transactionSetting = dbSetting.StartTransaction();
             try
             {
                 // It iterates mySaveDOEntities, not the entities passed to SaveDODb. Both must
@@ -966,7 +966,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
                             row.RejectChanges();//the DODtlKey may not exist because it can be filter by setnextpageactiveevent.
                             continue;
                         }
-                        DRProcessingDOEntity drDoEntity = new DRProcessingDOEntity(row, mySaveDOEntities.Data, newDbSetting1);
+                        DRProcessingDOEntity drDoEntity = new DRProcessingDOEntity(row, mySaveDOEntities.Data, transactionSetting);
                         drDoEntity.DODocKey = salesSaveDO.DocKey;
                         drDoEntity.DODocNo = docNo;
                         drDoEntity.LastModifiedUserID = myUserAuthentication.LoginUserID;
@@ -984,15 +984,15 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
                 }
 
                 // Parent requests are written before their DO rows, within one transaction.
-                SqlDataAdapter daDPD = new SqlDataAdapter(newDbSetting1.CreateCommand(DOSaveDRProcessingSql));
+                SqlDataAdapter daDPD = new SqlDataAdapter(transactionSetting.CreateCommand(DOSaveDRProcessingSql));
                 SqlCommandBuilder cbDPD = new SqlCommandBuilder(daDPD);
                 daDPD.Update(mySaveDOEntities.Data, "DeliveryRequestProcessing");
 
-                SqlDataAdapter daDPDDO = new SqlDataAdapter(newDbSetting1.CreateCommand(DOSaveDRProcessingDOSql));
+                SqlDataAdapter daDPDDO = new SqlDataAdapter(transactionSetting.CreateCommand(DOSaveDRProcessingDOSql));
                 SqlCommandBuilder cbDPDDO = new SqlCommandBuilder(daDPDDO);
                 daDPDDO.Update(mySaveDOEntities.Data, "DeliveryRequestProcessingDO");
 
-                newDbSetting1.Commit();
+                transactionSetting.Commit();
 
                 // The form is refreshed only after the commit succeeds.
                 UpdateCmdForm();
@@ -1006,7 +1006,7 @@ namespace CYDETOR.TelroNex.BusinessFlow.DRProcessing
             }
             finally
             {
-                newDbSetting1.EndTransaction();
+                transactionSetting.EndTransaction();
             }
             return true;
         }
