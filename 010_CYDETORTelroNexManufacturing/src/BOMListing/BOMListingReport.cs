@@ -493,19 +493,19 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMListing
 			if (Criteria.GroupBy != myGroupingIDWhenInquiry)
 			{
 				string strFieldName = "";
-				string strFieldName1 = "";
-				string strFieldName2 = "";
+				string descriptionFieldName = "";
+				string groupName = "";
 				switch (Criteria.GroupBy)
 				{
 					case BOMListingGroupByOption.ItemGroup:
 						strFieldName = "ItemGroup";
-						strFieldName1 = "ItemGroupDesc";
-						strFieldName2 = "Item Group";
+						descriptionFieldName = "ItemGroupDesc";
+						groupName = "Item Group";
 						break;
 					case BOMListingGroupByOption.ItemType:
 						strFieldName = "ItemType";
-						strFieldName1 = "ItemTypeDesc";
-						strFieldName2 = "Item Type";
+						descriptionFieldName = "ItemTypeDesc";
+						groupName = "Item Type";
 						break;
 					case BOMListingGroupByOption.None:
 						break;
@@ -518,8 +518,8 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMListing
 						// The group key is copied from an existing item column, so the Master
 						// table must include ItemGroup/ItemGroupDesc or ItemType/ItemTypeDesc.
 						dr["GroupID"] = dr[strFieldName];
-						dr["GroupIDDescription"] = dr[strFieldName1];
-						dr["GroupIDName"] = strFieldName2;
+						dr["GroupIDDescription"] = dr[descriptionFieldName];
+						dr["GroupIDName"] = groupName;
 						dr.EndEdit();
 					}
 				}
