@@ -466,9 +466,9 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMOptional {
 						if (oQty != 0) {
 							// The factor is put into the SQL text with Format, while the key stays
 							// a parameter; all packages fill the same table.
-							string sql2 = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, oQty);
+							string scaledSql = string.Format(System.Globalization.CultureInfo.InvariantCulture, sql, oQty);
 							cmd.Parameters["@BOMOptionalKey"].Value = row["BOMOptionalKey"];
-							cmd.CommandText = sql2;
+							cmd.CommandText = scaledSql;
 							adapter.SelectCommand = cmd;
 							adapter.Fill(dtbl);
 						}
