@@ -171,10 +171,10 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMOptional {
 		}
 
 		public void CreateNewColumn(DataTable dtblSelected, string ColumnName, string ColumnType) {
-			DataColumn column1 = new DataColumn();
-			column1.DataType = System.Type.GetType(ColumnType);
-			column1.ColumnName = ColumnName;
-			dtblSelected.Columns.Add(column1);
+			DataColumn newColumn = new DataColumn();
+			newColumn.DataType = System.Type.GetType(ColumnType);
+			newColumn.ColumnName = ColumnName;
+			dtblSelected.Columns.Add(newColumn);
 		}
 
 		/// <summary>
