@@ -271,38 +271,38 @@ namespace CYDETOR.TelroNex.ARAP.MonthlySalesCollectionAnalysis
                 monthdate = dRow["Date"]+"-01";
                 date = DateTime.Parse(monthdate);
                 monthdate = date.ToString("MMM-yyyy");
-                DataRow[] dRow2 = dtblDetail.Select("DebtorCode='" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["DebtorCode"].ToString()) + "' AND GroupDebtorCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["GroupDebtorCode"].ToString()) + "'");
+                DataRow[] matchingDetailRows = dtblDetail.Select("DebtorCode='" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["DebtorCode"].ToString()) + "' AND GroupDebtorCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["GroupDebtorCode"].ToString()) + "'");
                 // A new detail row is started on the very first source row, or when no row yet
                 // exists for this debtor and group pair; otherwise the existing row found by
-                // Select is updated. This relies on dRow2 being non-empty whenever the else branch
+                // Select is updated. This relies on matchingDetailRows being non-empty whenever the else branch
                 // runs.
-                if ((debtorcode == "" && groupDebtorCode == "") || (debtorcode != "" && groupDebtorCode != "" && dRow2.Length == 0))
+                if ((debtorcode == "" && groupDebtorCode == "") || (debtorcode != "" && groupDebtorCode != "" && matchingDetailRows.Length == 0))
                 {
                     debtorcode = dRow["debtorCode"].ToString();
                     groupDebtorCode = dRow["GroupDebtorCode"].ToString();
-                    DataRow dRow3 = dtblDetail.NewRow();
-                    dRow3.BeginEdit();
-                    dRow3["DebtorCode"] = dRow["DebtorCode"];
-                    dRow3["CompanyName"] = dRow["CompanyName"];
-                    dRow3[monthdate] = CYDETOR.Data.Convert.ToDecimal(dRow["TotalAmount"]);
-                    dRow3["Local" + monthdate] = CYDETOR.Data.Convert.ToDecimal(dRow["LocalTotalAmount"]);
-                    dRow3["TotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["TotalAmount"]);
-                    dRow3["LocalTotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["LocalTotalAmount"]);
-                    dRow3["GroupDebtorCode"] = dRow["GroupDebtorCode"];
-                    dRow3.EndEdit();
-                    dtblDetail.Rows.Add(dRow3);
+                    DataRow newDetailRow = dtblDetail.NewRow();
+                    newDetailRow.BeginEdit();
+                    newDetailRow["DebtorCode"] = dRow["DebtorCode"];
+                    newDetailRow["CompanyName"] = dRow["CompanyName"];
+                    newDetailRow[monthdate] = CYDETOR.Data.Convert.ToDecimal(dRow["TotalAmount"]);
+                    newDetailRow["Local" + monthdate] = CYDETOR.Data.Convert.ToDecimal(dRow["LocalTotalAmount"]);
+                    newDetailRow["TotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["TotalAmount"]);
+                    newDetailRow["LocalTotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["LocalTotalAmount"]);
+                    newDetailRow["GroupDebtorCode"] = dRow["GroupDebtorCode"];
+                    newDetailRow.EndEdit();
+                    dtblDetail.Rows.Add(newDetailRow);
                 }
                 else
                 {
-                    dRow2[0].BeginEdit();
+                    matchingDetailRows[0].BeginEdit();
                     // The month cell is overwritten rather than added to, so each debtor, group
                     // and month is expected to arrive as a single source row; the running totals
                     // below do accumulate.
-                    dRow2[0][monthdate] = dRow["totalAmount"];
-                    dRow2[0]["Local" + monthdate] = dRow["LocalTotalAmount"];
-                    dRow2[0]["TotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow2[0]["TotalAmount"]) + CYDETOR.Data.Convert.ToDecimal(dRow["totalAmount"]);
-                    dRow2[0]["LocalTotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow2[0]["LocalTotalAmount"]) + CYDETOR.Data.Convert.ToDecimal(dRow["LocalTotalAmount"]);
-                    dRow2[0].EndEdit();
+                    matchingDetailRows[0][monthdate] = dRow["totalAmount"];
+                    matchingDetailRows[0]["Local" + monthdate] = dRow["LocalTotalAmount"];
+                    matchingDetailRows[0]["TotalAmount"] = CYDETOR.Data.Convert.ToDecimal(matchingDetailRows[0]["TotalAmount"]) + CYDETOR.Data.Convert.ToDecimal(dRow["totalAmount"]);
+                    matchingDetailRows[0]["LocalTotalAmount"] = CYDETOR.Data.Convert.ToDecimal(matchingDetailRows[0]["LocalTotalAmount"]) + CYDETOR.Data.Convert.ToDecimal(dRow["LocalTotalAmount"]);
+                    matchingDetailRows[0].EndEdit();
                 }
                 // AcceptChanges after each row keeps the newly added row visible to the next
                 // Select on the same debtor and group.
@@ -392,12 +392,12 @@ namespace CYDETOR.TelroNex.ARAP.MonthlySalesCollectionAnalysis
                 // negative one, keeps the debtor.
                 if (CYDETOR.Data.Convert.ToDecimal(dRow["TotalAmount"]) != 0)
                 {
-                    // dRow1[0] assumes the group debtor code is present in the copied debtor
+                    // groupDebtorRows[0] assumes the group debtor code is present in the copied debtor
                     // table.
-                    DataRow[] dRow1 = dtblTempDebtor.Select("AccNo = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["GroupDebtorCode"].ToString()) + "'");
+                    DataRow[] groupDebtorRows = dtblTempDebtor.Select("AccNo = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["GroupDebtorCode"].ToString()) + "'");
                     if (!mySalesAnalisisDataSet.Tables[SalesCollectionAnalysis.DEBTORTABLENAME].Rows.Contains(dRow["GroupDebtorCode"]))
                     {
-                        mySalesAnalisisDataSet.Tables[SalesCollectionAnalysis.DEBTORTABLENAME].ImportRow(dRow1[0]);
+                        mySalesAnalisisDataSet.Tables[SalesCollectionAnalysis.DEBTORTABLENAME].ImportRow(groupDebtorRows[0]);
                     }
                 }
                 else
@@ -753,21 +753,21 @@ namespace CYDETOR.TelroNex.ARAP.MonthlySalesCollectionAnalysis
             {
                 // Only the first matching note is used; a second note with the same debtor and
                 // date is neither netted nor flagged.
-                DataRow[] dRow1 = dtblCN.Select("DebtorCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["DebtorCode"].ToString()) + "' AND Date = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["Date"].ToString()) + "'");
-                DataRow[] dRow2 = dtblDN.Select("DebtorCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["DebtorCode"].ToString()) + "' AND Date = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["Date"].ToString()) + "'");
+                DataRow[] creditNoteRows = dtblCN.Select("DebtorCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["DebtorCode"].ToString()) + "' AND Date = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["Date"].ToString()) + "'");
+                DataRow[] debitNoteRows = dtblDN.Select("DebtorCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["DebtorCode"].ToString()) + "' AND Date = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["Date"].ToString()) + "'");
                 dRow.BeginEdit();
                 dRow.Table.Columns["TotalAmount"].ReadOnly = false;
-                if (dRow1.Length != 0)
+                if (creditNoteRows.Length != 0)
                 {
-                    dRow["TotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["TotalAmount"]) - CYDETOR.Data.Convert.ToDecimal(dRow1[0]["TotalAmount"]);
-                    dRow["LocalTotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["LocalTotalAmount"]) - CYDETOR.Data.Convert.ToDecimal(dRow1[0]["LocalTotalAmount"]);
-                    dRow1[0]["Included"] = true;
+                    dRow["TotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["TotalAmount"]) - CYDETOR.Data.Convert.ToDecimal(creditNoteRows[0]["TotalAmount"]);
+                    dRow["LocalTotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["LocalTotalAmount"]) - CYDETOR.Data.Convert.ToDecimal(creditNoteRows[0]["LocalTotalAmount"]);
+                    creditNoteRows[0]["Included"] = true;
                 }
-                if (dRow2.Length != 0)
+                if (debitNoteRows.Length != 0)
                 {
-                    dRow["TotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["TotalAmount"]) + CYDETOR.Data.Convert.ToDecimal(dRow2[0]["TotalAmount"]);
-                    dRow["LocalTotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["LocalTotalAmount"]) + CYDETOR.Data.Convert.ToDecimal(dRow2[0]["LocalTotalAmount"]);
-                    dRow2[0]["Included"] = true;
+                    dRow["TotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["TotalAmount"]) + CYDETOR.Data.Convert.ToDecimal(debitNoteRows[0]["TotalAmount"]);
+                    dRow["LocalTotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["LocalTotalAmount"]) + CYDETOR.Data.Convert.ToDecimal(debitNoteRows[0]["LocalTotalAmount"]);
+                    debitNoteRows[0]["Included"] = true;
                 }
                 dRow.EndEdit();
             }
@@ -780,12 +780,12 @@ namespace CYDETOR.TelroNex.ARAP.MonthlySalesCollectionAnalysis
                 dtblDN.Columns.Remove("Included");
                 foreach (DataRow dRow in dRows)
                 {
-                    DataRow[] dRow1 = dtblCN.Select("DebtorCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["DebtorCode"].ToString()) + "' AND Date = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["Date"].ToString()) + "'");
-                    if (dRow1.Length != 0)
+                    DataRow[] creditNoteRows = dtblCN.Select("DebtorCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["DebtorCode"].ToString()) + "' AND Date = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(dRow["Date"].ToString()) + "'");
+                    if (creditNoteRows.Length != 0)
                     {
-                        dRow["TotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["TotalAmount"].ToString()) - CYDETOR.Data.Convert.ToDecimal(dRow1[0]["TotalAmount"].ToString());
-                        dRow["LocalTotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["LocalTotalAmount"].ToString()) - CYDETOR.Data.Convert.ToDecimal(dRow1[0]["LocalTotalAmount"].ToString());
-                        dRow1[0]["Included"] = true;
+                        dRow["TotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["TotalAmount"].ToString()) - CYDETOR.Data.Convert.ToDecimal(creditNoteRows[0]["TotalAmount"].ToString());
+                        dRow["LocalTotalAmount"] = CYDETOR.Data.Convert.ToDecimal(dRow["LocalTotalAmount"].ToString()) - CYDETOR.Data.Convert.ToDecimal(creditNoteRows[0]["LocalTotalAmount"].ToString());
+                        creditNoteRows[0]["Included"] = true;
                     }
                     dtblInvoice.ImportRow(dRow);
                 }
