@@ -625,14 +625,14 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
                                     // PDC rows of the whole group are given the holding code and
                                     // copied across. This also changes GroupDebtorCode on the
                                     // temp rows themselves.
-                                    DataRow[] rows2 = myResultDataSet.Tables[PDCPAYMENTTEMPTABLENAME].Select(searchCriteria);
+                                    DataRow[] groupPdcRows = myResultDataSet.Tables[PDCPAYMENTTEMPTABLENAME].Select(searchCriteria);
 
-									for (int i = 0; i < rows2.Length; i++) {
-										rows2[i].BeginEdit();
-										rows2[i]["GroupDebtorCode"] = o.ToString();
-										rows2[i].EndEdit();
+									for (int i = 0; i < groupPdcRows.Length; i++) {
+										groupPdcRows[i].BeginEdit();
+										groupPdcRows[i]["GroupDebtorCode"] = o.ToString();
+										groupPdcRows[i].EndEdit();
 
-										myResultDataSet.Tables[PDCPAYMENTTABLENAME].ImportRow(rows2[i]);
+										myResultDataSet.Tables[PDCPAYMENTTABLENAME].ImportRow(groupPdcRows[i]);
 									}
 
 									// Turning the filter onto Master's AccNo and limiting it to
