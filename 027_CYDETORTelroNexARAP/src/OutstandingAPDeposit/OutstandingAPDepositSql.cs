@@ -110,7 +110,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPDeposit
                 agentSQL = "AND (" + agentSQL + "OR Creditor.PurchaseAgent IS NULL )";
             }
 
-            string strSql1 = "SELECT A.DocKey, " +
+            string depositSql = "SELECT A.DocKey, " +
                                 "A.DocNo, " +
                                 "A.DocDate, " +
                                 "A.CreditorCode, " +
@@ -148,7 +148,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPDeposit
                 {
                     cn.Open();
 
-                    cmd.CommandText = strSql1;
+                    cmd.CommandText = depositSql;
                     cmd.CommandTimeout = CYDETOR.TelroNex.Settings.GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout;
                     cmd.Connection = cn;
 
@@ -183,7 +183,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPDeposit
             // in the same order. UNION ALL keeps a deposit that was both forfeited and refunded as
             // two rows. A transfer uses the payment's ToHomeRate; a forfeit or refund uses the
             // deposit's own ToHomeRate.
-            string strSql1 = "SELECT A.* FROM (" +
+            string depositUsageSql = "SELECT A.* FROM (" +
                                     "SELECT B.DepositDocKey, " +
                                     "A.DocNo, " +
                                     "A.DocDate, " +
@@ -219,7 +219,7 @@ namespace CYDETOR.TelroNex.ARAP.OutstandingAPDeposit
             {
                 cn.Open();
 
-                cmd.CommandText = strSql1;
+                cmd.CommandText = depositUsageSql;
                 cmd.Connection = cn;
                 cmd.CommandTimeout = CYDETOR.TelroNex.Settings.GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout;
                 cmd.Parameters.AddWithValue("@EndDate", myEndDate);
