@@ -272,54 +272,54 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis {
             string tempGroupCreditorCode = "";
             DateTime tempDateTime;
 
-            DataColumn c2 = new DataColumn();
-            c2.DataType = typeof(System.String);
-            c2.ColumnName = "CreditorCode";
-            c2.Caption = "Creditor Code";
-            dtblDetail.Columns.Add(c2);
+            DataColumn detailColumn = new DataColumn();
+            detailColumn.DataType = typeof(System.String);
+            detailColumn.ColumnName = "CreditorCode";
+            detailColumn.Caption = "Creditor Code";
+            dtblDetail.Columns.Add(detailColumn);
 
-            c2 = new DataColumn();
-            c2.DataType = typeof(System.String);
-            c2.ColumnName = "CompanyName";
-            c2.Caption = "Company Name";
-            dtblDetail.Columns.Add(c2);
+            detailColumn = new DataColumn();
+            detailColumn.DataType = typeof(System.String);
+            detailColumn.ColumnName = "CompanyName";
+            detailColumn.Caption = "Company Name";
+            dtblDetail.Columns.Add(detailColumn);
 
             for (int i = 0; i < myDateRange.Count; i++)
             {
-                DataColumn c1 = new DataColumn();
-                c1.DataType = typeof(System.Decimal);
-                c1.ColumnName = myDateRange[i].ToString();
-                c1.Caption = myDateRange[i].ToString();
-                c1.DefaultValue = CYDETOR.Data.Convert.ToDecimal("0");
-                dtblDetail.Columns.Add(c1);
+                DataColumn monthColumn = new DataColumn();
+                monthColumn.DataType = typeof(System.Decimal);
+                monthColumn.ColumnName = myDateRange[i].ToString();
+                monthColumn.Caption = myDateRange[i].ToString();
+                monthColumn.DefaultValue = CYDETOR.Data.Convert.ToDecimal("0");
+                dtblDetail.Columns.Add(monthColumn);
                 
-                c1 = new DataColumn();
-                c1.DataType = typeof(System.Decimal);
-                c1.ColumnName = "Local" + myDateRange[i].ToString();
-                c1.Caption = "(local)" + myDateRange[i].ToString();
-                c1.DefaultValue = CYDETOR.Data.Convert.ToDecimal("0");
-                dtblDetail.Columns.Add(c1);
+                monthColumn = new DataColumn();
+                monthColumn.DataType = typeof(System.Decimal);
+                monthColumn.ColumnName = "Local" + myDateRange[i].ToString();
+                monthColumn.Caption = "(local)" + myDateRange[i].ToString();
+                monthColumn.DefaultValue = CYDETOR.Data.Convert.ToDecimal("0");
+                dtblDetail.Columns.Add(monthColumn);
             }
 
-            c2 = new DataColumn();
-            c2.DataType = typeof(System.String);
-            c2.ColumnName = "GroupCreditorCode";
-            c2.Caption = "GroupCreditorCode";
-            dtblDetail.Columns.Add(c2);
+            detailColumn = new DataColumn();
+            detailColumn.DataType = typeof(System.String);
+            detailColumn.ColumnName = "GroupCreditorCode";
+            detailColumn.Caption = "GroupCreditorCode";
+            dtblDetail.Columns.Add(detailColumn);
 
-            c2 = new DataColumn();
-            c2.DataType = typeof(System.Decimal);
-            c2.ColumnName = "TotalAmount";
-            c2.Caption = "TotalAmount";
-            c2.DefaultValue = 0;
-            dtblDetail.Columns.Add(c2);
+            detailColumn = new DataColumn();
+            detailColumn.DataType = typeof(System.Decimal);
+            detailColumn.ColumnName = "TotalAmount";
+            detailColumn.Caption = "TotalAmount";
+            detailColumn.DefaultValue = 0;
+            dtblDetail.Columns.Add(detailColumn);
 
-            c2 = new DataColumn();
-            c2.DataType = typeof(System.Decimal);
-            c2.ColumnName = "LocalTotalAmount";
-            c2.Caption = "LocalTotalAmount";
-            c2.DefaultValue = 0;
-            dtblDetail.Columns.Add(c2);
+            detailColumn = new DataColumn();
+            detailColumn.DataType = typeof(System.Decimal);
+            detailColumn.ColumnName = "LocalTotalAmount";
+            detailColumn.Caption = "LocalTotalAmount";
+            detailColumn.DefaultValue = 0;
+            dtblDetail.Columns.Add(detailColumn);
 
             foreach (DataRow row in dtblMySubDetail.Rows)
             {
