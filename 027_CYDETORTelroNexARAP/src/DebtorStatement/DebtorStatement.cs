@@ -622,42 +622,42 @@ namespace CYDETOR.TelroNex.ARAP.DebtorStatement
                     }
                     filter += ")";
 
-                    foreach (DataRow dr1 in drTmpParentList)
+                    foreach (DataRow debtorRow in drTmpParentList)
                     {
-                        dr1.BeginEdit();
-                        dr1["LocalCurrencyRate"] = dr["BankBuyRate"];
+                        debtorRow.BeginEdit();
+                        debtorRow["LocalCurrencyRate"] = dr["BankBuyRate"];
                         // Example: a balance of 1,000.00 at a buy rate of 3.25 gives a
                         // LocalBalance of 3,250.00. The words below are built from that local
                         // amount in the local currency code.
-                        dr1["LocalBalance"] = CYDETOR.Data.Convert.ToDecimal(dr1["Balance"]) * CYDETOR.Data.Convert.ToDecimal(dr["BankBuyRate"]);
-                        dr1["LocalBalanceInCurrentCultureInfo"] = dataCurrency.ToCurrentCultureInfoNumberWording(dr1["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dr1["LocalBalance"]));
-                        dr1["LocalBalanceInEnglish"] = dataCurrency.ToEnglish(dr1["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dr1["LocalBalance"]));
-                        dr1["LocalBalanceInBahasa"] = dataCurrency.ToBahasa(dr1["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dr1["LocalBalance"]));
-                        dr1["LocalBalanceInIndonesian"] = dataCurrency.ToIndonesian(dr1["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dr1["LocalBalance"]));
-                        dr1["LocalBalanceInChineseSim"] = dataCurrency.ToChinese(dr1["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dr1["LocalBalance"]), true);
-                        dr1["LocalBalanceInChineseTra"] = dataCurrency.ToChinese(dr1["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dr1["LocalBalance"]), false);
-                        dr1["LocalBalanceInCurrentCultureInfoNoCurrencyWord"] = CYDETOR.Data.Convert.ToCultureInfoNumberWording(CYDETOR.Data.Convert.ToDecimal(dr1["LocalBalance"]), System.Globalization.CultureInfo.CurrentUICulture);
-                        dr1["LocalBalanceInEnglishNoCurrencyWord"] = CYDETOR.Data.Convert.ToEnglish(CYDETOR.Data.Convert.ToDecimal(dr1["LocalBalance"]));
-                        dr1["LocalBalanceInBahasaNoCurrencyWord"] = CYDETOR.Data.Convert.ToBahasa(CYDETOR.Data.Convert.ToDecimal(dr1["LocalBalance"]));
-                        dr1["LocalBalanceInIndonesianNoCurrencyWord"] = CYDETOR.Data.Convert.ToIndonesian(CYDETOR.Data.Convert.ToDecimal(dr1["LocalBalance"]), "");
-                        dr1["LocalBalanceInChineseSimNoCurrencyWord"] = CYDETOR.Data.Convert.ToChinese(CYDETOR.Data.Convert.ToDecimal(dr1["LocalBalance"]), true);
-                        dr1["LocalBalanceInChineseTraNoCurrencyWord"] = CYDETOR.Data.Convert.ToChinese(CYDETOR.Data.Convert.ToDecimal(dr1["LocalBalance"]), false);
-                        dr1.EndEdit();
+                        debtorRow["LocalBalance"] = CYDETOR.Data.Convert.ToDecimal(debtorRow["Balance"]) * CYDETOR.Data.Convert.ToDecimal(dr["BankBuyRate"]);
+                        debtorRow["LocalBalanceInCurrentCultureInfo"] = dataCurrency.ToCurrentCultureInfoNumberWording(debtorRow["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(debtorRow["LocalBalance"]));
+                        debtorRow["LocalBalanceInEnglish"] = dataCurrency.ToEnglish(debtorRow["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(debtorRow["LocalBalance"]));
+                        debtorRow["LocalBalanceInBahasa"] = dataCurrency.ToBahasa(debtorRow["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(debtorRow["LocalBalance"]));
+                        debtorRow["LocalBalanceInIndonesian"] = dataCurrency.ToIndonesian(debtorRow["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(debtorRow["LocalBalance"]));
+                        debtorRow["LocalBalanceInChineseSim"] = dataCurrency.ToChinese(debtorRow["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(debtorRow["LocalBalance"]), true);
+                        debtorRow["LocalBalanceInChineseTra"] = dataCurrency.ToChinese(debtorRow["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(debtorRow["LocalBalance"]), false);
+                        debtorRow["LocalBalanceInCurrentCultureInfoNoCurrencyWord"] = CYDETOR.Data.Convert.ToCultureInfoNumberWording(CYDETOR.Data.Convert.ToDecimal(debtorRow["LocalBalance"]), System.Globalization.CultureInfo.CurrentUICulture);
+                        debtorRow["LocalBalanceInEnglishNoCurrencyWord"] = CYDETOR.Data.Convert.ToEnglish(CYDETOR.Data.Convert.ToDecimal(debtorRow["LocalBalance"]));
+                        debtorRow["LocalBalanceInBahasaNoCurrencyWord"] = CYDETOR.Data.Convert.ToBahasa(CYDETOR.Data.Convert.ToDecimal(debtorRow["LocalBalance"]));
+                        debtorRow["LocalBalanceInIndonesianNoCurrencyWord"] = CYDETOR.Data.Convert.ToIndonesian(CYDETOR.Data.Convert.ToDecimal(debtorRow["LocalBalance"]), "");
+                        debtorRow["LocalBalanceInChineseSimNoCurrencyWord"] = CYDETOR.Data.Convert.ToChinese(CYDETOR.Data.Convert.ToDecimal(debtorRow["LocalBalance"]), true);
+                        debtorRow["LocalBalanceInChineseTraNoCurrencyWord"] = CYDETOR.Data.Convert.ToChinese(CYDETOR.Data.Convert.ToDecimal(debtorRow["LocalBalance"]), false);
+                        debtorRow.EndEdit();
                     }
 
-                    foreach (DataRow dr2 in this.dsDebtorStatement.Tables[MASTER_MAIN_TABLE_NAME].Select(filter))
+                    foreach (DataRow masterRow in this.dsDebtorStatement.Tables[MASTER_MAIN_TABLE_NAME].Select(filter))
                     {
-                        dr2.BeginEdit();
-                        if (dr2["Credit"] != DBNull.Value)
+                        masterRow.BeginEdit();
+                        if (masterRow["Credit"] != DBNull.Value)
                         {
-                            dr2["LocalCredit"] = CYDETOR.Data.Convert.ToDecimal(dr2["Credit"]) * CYDETOR.Data.Convert.ToDecimal(dr["BankBuyRate"]);
+                            masterRow["LocalCredit"] = CYDETOR.Data.Convert.ToDecimal(masterRow["Credit"]) * CYDETOR.Data.Convert.ToDecimal(dr["BankBuyRate"]);
                         }
-                        if (dr2["Debit"] != DBNull.Value)
+                        if (masterRow["Debit"] != DBNull.Value)
                         {
-                            dr2["LocalDebit"] = CYDETOR.Data.Convert.ToDecimal(dr2["Debit"]) * CYDETOR.Data.Convert.ToDecimal(dr["BankBuyRate"]);
+                            masterRow["LocalDebit"] = CYDETOR.Data.Convert.ToDecimal(masterRow["Debit"]) * CYDETOR.Data.Convert.ToDecimal(dr["BankBuyRate"]);
                         }
-                        dr2["LocalBalance"] = CYDETOR.Data.Convert.ToDecimal(dr2["Balance"]) * CYDETOR.Data.Convert.ToDecimal(dr["BankBuyRate"]);
-                        dr2.EndEdit();
+                        masterRow["LocalBalance"] = CYDETOR.Data.Convert.ToDecimal(masterRow["Balance"]) * CYDETOR.Data.Convert.ToDecimal(dr["BankBuyRate"]);
+                        masterRow.EndEdit();
                     }
 
                     foreach (DataRow drPayment in this.dsDebtorStatement.Tables[DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select(filter))
@@ -678,56 +678,56 @@ namespace CYDETOR.TelroNex.ARAP.DebtorStatement
             }
 
 
-            DataRow[] dr3 = this.dsDebtorStatement.Tables[DEBTOR_MAIN_TABLE_NAME].Select("CurrencyCode = '" + StringHelper.ToSingleQuoteString(myGeneralSetting.LocalCurrencyCode) + "'");
+            DataRow[] homeCurrencyDebtorRows = this.dsDebtorStatement.Tables[DEBTOR_MAIN_TABLE_NAME].Select("CurrencyCode = '" + StringHelper.ToSingleQuoteString(myGeneralSetting.LocalCurrencyCode) + "'");
 
-            if (dr3.Length != 0)
+            if (homeCurrencyDebtorRows.Length != 0)
             {
                 string filter = "GroupDebtorCode IN (";
-                for (int i = 0; i < dr3.Length; i++)
+                for (int i = 0; i < homeCurrencyDebtorRows.Length; i++)
                 {
-                    filter = filter + "'" + StringHelper.ToSingleQuoteString(dr3[i]["AccNo"].ToString()) + "'";
-                    if (i != dr3.Length - 1)
+                    filter = filter + "'" + StringHelper.ToSingleQuoteString(homeCurrencyDebtorRows[i]["AccNo"].ToString()) + "'";
+                    if (i != homeCurrencyDebtorRows.Length - 1)
                         filter += ",";
                 }
                 filter += ")";
 
-                for (int i = 0; i < dr3.Length; i++)
+                for (int i = 0; i < homeCurrencyDebtorRows.Length; i++)
                 {
-                    dr3[i].BeginEdit();
-                    dr3[i]["LocalBalance"] = dr3[i]["Balance"];
-                    dr3[i]["LocalBalanceInCurrentCultureInfo"] = dataCurrency.ToCurrentCultureInfoNumberWording(dr3[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dr3[i]["LocalBalance"]));
-                    dr3[i]["LocalBalanceInEnglish"] = dataCurrency.ToEnglish(dr3[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dr3[i]["LocalBalance"]));
-                    dr3[i]["LocalBalanceInBahasa"] = dataCurrency.ToBahasa(dr3[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dr3[i]["LocalBalance"]));
-                    dr3[i]["LocalBalanceInIndonesian"] = dataCurrency.ToIndonesian(dr3[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dr3[i]["LocalBalance"]));
-                    dr3[i]["LocalBalanceInChineseSim"] = dataCurrency.ToChinese(dr3[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dr3[i]["LocalBalance"]), true);
-                    dr3[i]["LocalBalanceInChineseTra"] = dataCurrency.ToChinese(dr3[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dr3[i]["LocalBalance"]), false);
-                    dr3[i]["LocalBalanceInCurrentCultureInfoNoCurrencyWord"] = CYDETOR.Data.Convert.ToCultureInfoNumberWording(CYDETOR.Data.Convert.ToDecimal(dr3[i]["LocalBalance"]), System.Globalization.CultureInfo.CurrentUICulture);
-                    dr3[i]["LocalBalanceInEnglishNoCurrencyWord"] = CYDETOR.Data.Convert.ToEnglish(CYDETOR.Data.Convert.ToDecimal(dr3[i]["LocalBalance"]));
-                    dr3[i]["LocalBalanceInBahasaNoCurrencyWord"] = CYDETOR.Data.Convert.ToBahasa(CYDETOR.Data.Convert.ToDecimal(dr3[i]["LocalBalance"]));
-                    dr3[i]["LocalBalanceInIndonesianNoCurrencyWord"] = CYDETOR.Data.Convert.ToIndonesian(CYDETOR.Data.Convert.ToDecimal(dr3[i]["LocalBalance"]), "");
-                    dr3[i]["LocalBalanceInChineseSimNoCurrencyWord"] = CYDETOR.Data.Convert.ToChinese(CYDETOR.Data.Convert.ToDecimal(dr3[i]["LocalBalance"]), true);
-                    dr3[i]["LocalBalanceInChineseTraNoCurrencyWord"] = CYDETOR.Data.Convert.ToChinese(CYDETOR.Data.Convert.ToDecimal(dr3[i]["LocalBalance"]), false);
-                    dr3[i].EndEdit();
+                    homeCurrencyDebtorRows[i].BeginEdit();
+                    homeCurrencyDebtorRows[i]["LocalBalance"] = homeCurrencyDebtorRows[i]["Balance"];
+                    homeCurrencyDebtorRows[i]["LocalBalanceInCurrentCultureInfo"] = dataCurrency.ToCurrentCultureInfoNumberWording(homeCurrencyDebtorRows[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(homeCurrencyDebtorRows[i]["LocalBalance"]));
+                    homeCurrencyDebtorRows[i]["LocalBalanceInEnglish"] = dataCurrency.ToEnglish(homeCurrencyDebtorRows[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(homeCurrencyDebtorRows[i]["LocalBalance"]));
+                    homeCurrencyDebtorRows[i]["LocalBalanceInBahasa"] = dataCurrency.ToBahasa(homeCurrencyDebtorRows[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(homeCurrencyDebtorRows[i]["LocalBalance"]));
+                    homeCurrencyDebtorRows[i]["LocalBalanceInIndonesian"] = dataCurrency.ToIndonesian(homeCurrencyDebtorRows[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(homeCurrencyDebtorRows[i]["LocalBalance"]));
+                    homeCurrencyDebtorRows[i]["LocalBalanceInChineseSim"] = dataCurrency.ToChinese(homeCurrencyDebtorRows[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(homeCurrencyDebtorRows[i]["LocalBalance"]), true);
+                    homeCurrencyDebtorRows[i]["LocalBalanceInChineseTra"] = dataCurrency.ToChinese(homeCurrencyDebtorRows[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(homeCurrencyDebtorRows[i]["LocalBalance"]), false);
+                    homeCurrencyDebtorRows[i]["LocalBalanceInCurrentCultureInfoNoCurrencyWord"] = CYDETOR.Data.Convert.ToCultureInfoNumberWording(CYDETOR.Data.Convert.ToDecimal(homeCurrencyDebtorRows[i]["LocalBalance"]), System.Globalization.CultureInfo.CurrentUICulture);
+                    homeCurrencyDebtorRows[i]["LocalBalanceInEnglishNoCurrencyWord"] = CYDETOR.Data.Convert.ToEnglish(CYDETOR.Data.Convert.ToDecimal(homeCurrencyDebtorRows[i]["LocalBalance"]));
+                    homeCurrencyDebtorRows[i]["LocalBalanceInBahasaNoCurrencyWord"] = CYDETOR.Data.Convert.ToBahasa(CYDETOR.Data.Convert.ToDecimal(homeCurrencyDebtorRows[i]["LocalBalance"]));
+                    homeCurrencyDebtorRows[i]["LocalBalanceInIndonesianNoCurrencyWord"] = CYDETOR.Data.Convert.ToIndonesian(CYDETOR.Data.Convert.ToDecimal(homeCurrencyDebtorRows[i]["LocalBalance"]), "");
+                    homeCurrencyDebtorRows[i]["LocalBalanceInChineseSimNoCurrencyWord"] = CYDETOR.Data.Convert.ToChinese(CYDETOR.Data.Convert.ToDecimal(homeCurrencyDebtorRows[i]["LocalBalance"]), true);
+                    homeCurrencyDebtorRows[i]["LocalBalanceInChineseTraNoCurrencyWord"] = CYDETOR.Data.Convert.ToChinese(CYDETOR.Data.Convert.ToDecimal(homeCurrencyDebtorRows[i]["LocalBalance"]), false);
+                    homeCurrencyDebtorRows[i].EndEdit();
                 }
 
-                DataRow[] dr4 = this.dsDebtorStatement.Tables[MASTER_MAIN_TABLE_NAME].Select(filter);
-                for (int i = 0; i < dr4.Length; i++)
+                DataRow[] homeCurrencyMasterRows = this.dsDebtorStatement.Tables[MASTER_MAIN_TABLE_NAME].Select(filter);
+                for (int i = 0; i < homeCurrencyMasterRows.Length; i++)
                 {
-                    dr4[i].BeginEdit();
-                    dr4[i]["LocalDebit"] = dr4[i]["Debit"];
-                    dr4[i]["LocalCredit"] = dr4[i]["Credit"];
-                    dr4[i]["LocalBalance"] = dr4[i]["Balance"];
-                    dr4[i].EndEdit();
+                    homeCurrencyMasterRows[i].BeginEdit();
+                    homeCurrencyMasterRows[i]["LocalDebit"] = homeCurrencyMasterRows[i]["Debit"];
+                    homeCurrencyMasterRows[i]["LocalCredit"] = homeCurrencyMasterRows[i]["Credit"];
+                    homeCurrencyMasterRows[i]["LocalBalance"] = homeCurrencyMasterRows[i]["Balance"];
+                    homeCurrencyMasterRows[i].EndEdit();
                 }
 
-                DataRow[] dr5 = this.dsDebtorStatement.Tables[DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select(filter);
-                for (int i = 0; i < dr5.Length; i++)
+                DataRow[] homeCurrencyPaymentRows = this.dsDebtorStatement.Tables[DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select(filter);
+                for (int i = 0; i < homeCurrencyPaymentRows.Length; i++)
                 {
-                    dr5[i].BeginEdit();
-                    dr5[i]["LocalDebit"] = dr5[i]["Debit"];
-                    dr5[i]["LocalCredit"] = dr5[i]["Credit"];
-                    dr5[i]["LocalBalance"] = dr5[i]["Balance"];
-                    dr5[i].EndEdit();
+                    homeCurrencyPaymentRows[i].BeginEdit();
+                    homeCurrencyPaymentRows[i]["LocalDebit"] = homeCurrencyPaymentRows[i]["Debit"];
+                    homeCurrencyPaymentRows[i]["LocalCredit"] = homeCurrencyPaymentRows[i]["Credit"];
+                    homeCurrencyPaymentRows[i]["LocalBalance"] = homeCurrencyPaymentRows[i]["Balance"];
+                    homeCurrencyPaymentRows[i].EndEdit();
                 }
             }
         }
