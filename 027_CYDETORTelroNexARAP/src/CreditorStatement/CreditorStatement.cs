@@ -557,19 +557,19 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
             {
                 // Creditor codes are quoted through ToSingleQuoteString, so a code containing an
                 // apostrophe does not end the filter literal early.
-                DataRow[] dtRow1 = dsCreditorStatement.Tables[CreditorStatement.CREDITOR_MAIN_TABLE_NAME].Select("CurrencyCode = '" + StringHelper.ToSingleQuoteString(dtRow["CurrencyCode"].ToString()) + "'");
-                if (dtRow1.Length != 0)
+                DataRow[] creditorRows = dsCreditorStatement.Tables[CreditorStatement.CREDITOR_MAIN_TABLE_NAME].Select("CurrencyCode = '" + StringHelper.ToSingleQuoteString(dtRow["CurrencyCode"].ToString()) + "'");
+                if (creditorRows.Length != 0)
                 {
                     //Update Cursor Table
                     string myFilterString = "GroupCreditorCode IN (";
-                    for (int i = 0; i < dtRow1.Length; i++)
+                    for (int i = 0; i < creditorRows.Length; i++)
                     {
-                        myFilterString = myFilterString + "'" + StringHelper.ToSingleQuoteString(dtRow1[i]["AccNo"].ToString()) + "'";
-                        if (i != (dtRow1.Length - 1)) myFilterString += ",";
+                        myFilterString = myFilterString + "'" + StringHelper.ToSingleQuoteString(creditorRows[i]["AccNo"].ToString()) + "'";
+                        if (i != (creditorRows.Length - 1)) myFilterString += ",";
                     }
                     myFilterString += ")";
 
-                    foreach (DataRow myRow in dtRow1)
+                    foreach (DataRow myRow in creditorRows)
                     {
                         myRow.BeginEdit();
                         myRow["LocalCurrencyRate"] = dtRow["BankSellRate"];
@@ -615,54 +615,54 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
             }
 
             //local currency row
-            DataRow[] dtRowArray = dsCreditorStatement.Tables[CreditorStatement.CREDITOR_MAIN_TABLE_NAME].Select("CurrencyCode = '" + StringHelper.ToSingleQuoteString(myGeneralSetting.LocalCurrencyCode) + "'");
-            if (dtRowArray.Length != 0)
+            DataRow[] homeCurrencyCreditorRows = dsCreditorStatement.Tables[CreditorStatement.CREDITOR_MAIN_TABLE_NAME].Select("CurrencyCode = '" + StringHelper.ToSingleQuoteString(myGeneralSetting.LocalCurrencyCode) + "'");
+            if (homeCurrencyCreditorRows.Length != 0)
             {
                 string myFilterString = "GroupCreditorCode IN (";
-                for (int i = 0; i < dtRowArray.Length; i++)
+                for (int i = 0; i < homeCurrencyCreditorRows.Length; i++)
                 {
-                    myFilterString = myFilterString + "'" + StringHelper.ToSingleQuoteString(dtRowArray[i]["AccNo"].ToString()) + "'";
-                    if (i != (dtRowArray.Length - 1)) myFilterString += ",";
+                    myFilterString = myFilterString + "'" + StringHelper.ToSingleQuoteString(homeCurrencyCreditorRows[i]["AccNo"].ToString()) + "'";
+                    if (i != (homeCurrencyCreditorRows.Length - 1)) myFilterString += ",";
                 }
                 myFilterString += ")";
 
-                for (int i = 0; i < dtRowArray.Length; i++)
+                for (int i = 0; i < homeCurrencyCreditorRows.Length; i++)
                 {
-                    dtRowArray[i].BeginEdit();
-                    dtRowArray[i]["LocalBalance"] = dtRowArray[i]["Balance"];
-                    dtRowArray[i]["LocalBalanceInCurrentCultureInfo"] = cur.ToCurrentCultureInfoNumberWording(dtRowArray[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
-                    dtRowArray[i]["LocalBalanceInEnglish"] = cur.ToEnglish(dtRowArray[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
-                    dtRowArray[i]["LocalBalanceInBahasa"] = cur.ToBahasa(dtRowArray[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
-                    dtRowArray[i]["LocalBalanceInIndonesian"] = cur.ToIndonesian(dtRowArray[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
-                    dtRowArray[i]["LocalBalanceInChineseSim"] = cur.ToChinese(dtRowArray[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]), true);
-                    dtRowArray[i]["LocalBalanceInChineseTra"] = cur.ToChinese(dtRowArray[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]), false);
-                    dtRowArray[i]["LocalBalanceInCurrentCultureInfoNoCurrencyWord"] = CYDETOR.Data.Convert.ToCultureInfoNumberWording(CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]), System.Globalization.CultureInfo.CurrentUICulture);
-                    dtRowArray[i]["LocalBalanceInEnglishNoCurrencyWord"] = CYDETOR.Data.Convert.ToEnglish(CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
-                    dtRowArray[i]["LocalBalanceInBahasaNoCurrencyWord"] = CYDETOR.Data.Convert.ToBahasa(CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
-                    dtRowArray[i]["LocalBalanceInIndonesianNoCurrencyWord"] = CYDETOR.Data.Convert.ToIndonesian(CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]));
-                    dtRowArray[i]["LocalBalanceInChineseSimNoCurrencyWord"] = CYDETOR.Data.Convert.ToChinese(CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]), true);
-                    dtRowArray[i]["LocalBalanceInChineseTraNoCurrencyWord"] = CYDETOR.Data.Convert.ToChinese(CYDETOR.Data.Convert.ToDecimal(dtRowArray[i]["LocalBalance"]), false);
-                    dtRowArray[i].EndEdit();
+                    homeCurrencyCreditorRows[i].BeginEdit();
+                    homeCurrencyCreditorRows[i]["LocalBalance"] = homeCurrencyCreditorRows[i]["Balance"];
+                    homeCurrencyCreditorRows[i]["LocalBalanceInCurrentCultureInfo"] = cur.ToCurrentCultureInfoNumberWording(homeCurrencyCreditorRows[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(homeCurrencyCreditorRows[i]["LocalBalance"]));
+                    homeCurrencyCreditorRows[i]["LocalBalanceInEnglish"] = cur.ToEnglish(homeCurrencyCreditorRows[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(homeCurrencyCreditorRows[i]["LocalBalance"]));
+                    homeCurrencyCreditorRows[i]["LocalBalanceInBahasa"] = cur.ToBahasa(homeCurrencyCreditorRows[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(homeCurrencyCreditorRows[i]["LocalBalance"]));
+                    homeCurrencyCreditorRows[i]["LocalBalanceInIndonesian"] = cur.ToIndonesian(homeCurrencyCreditorRows[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(homeCurrencyCreditorRows[i]["LocalBalance"]));
+                    homeCurrencyCreditorRows[i]["LocalBalanceInChineseSim"] = cur.ToChinese(homeCurrencyCreditorRows[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(homeCurrencyCreditorRows[i]["LocalBalance"]), true);
+                    homeCurrencyCreditorRows[i]["LocalBalanceInChineseTra"] = cur.ToChinese(homeCurrencyCreditorRows[i]["LocalCurrencyCode"].ToString(), CYDETOR.Data.Convert.ToDecimal(homeCurrencyCreditorRows[i]["LocalBalance"]), false);
+                    homeCurrencyCreditorRows[i]["LocalBalanceInCurrentCultureInfoNoCurrencyWord"] = CYDETOR.Data.Convert.ToCultureInfoNumberWording(CYDETOR.Data.Convert.ToDecimal(homeCurrencyCreditorRows[i]["LocalBalance"]), System.Globalization.CultureInfo.CurrentUICulture);
+                    homeCurrencyCreditorRows[i]["LocalBalanceInEnglishNoCurrencyWord"] = CYDETOR.Data.Convert.ToEnglish(CYDETOR.Data.Convert.ToDecimal(homeCurrencyCreditorRows[i]["LocalBalance"]));
+                    homeCurrencyCreditorRows[i]["LocalBalanceInBahasaNoCurrencyWord"] = CYDETOR.Data.Convert.ToBahasa(CYDETOR.Data.Convert.ToDecimal(homeCurrencyCreditorRows[i]["LocalBalance"]));
+                    homeCurrencyCreditorRows[i]["LocalBalanceInIndonesianNoCurrencyWord"] = CYDETOR.Data.Convert.ToIndonesian(CYDETOR.Data.Convert.ToDecimal(homeCurrencyCreditorRows[i]["LocalBalance"]));
+                    homeCurrencyCreditorRows[i]["LocalBalanceInChineseSimNoCurrencyWord"] = CYDETOR.Data.Convert.ToChinese(CYDETOR.Data.Convert.ToDecimal(homeCurrencyCreditorRows[i]["LocalBalance"]), true);
+                    homeCurrencyCreditorRows[i]["LocalBalanceInChineseTraNoCurrencyWord"] = CYDETOR.Data.Convert.ToChinese(CYDETOR.Data.Convert.ToDecimal(homeCurrencyCreditorRows[i]["LocalBalance"]), false);
+                    homeCurrencyCreditorRows[i].EndEdit();
                 }
 
-                DataRow[] dtRowArray1 = dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TABLE_NAME].Select(myFilterString);
-                for (int i = 0; i < dtRowArray1.Length; i++)
+                DataRow[] homeCurrencyMasterRows = dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TABLE_NAME].Select(myFilterString);
+                for (int i = 0; i < homeCurrencyMasterRows.Length; i++)
                 {
-                    dtRowArray1[i].BeginEdit();
-                    dtRowArray1[i]["LocalDebit"] = dtRowArray1[i]["Debit"];
-                    dtRowArray1[i]["LocalCredit"] = dtRowArray1[i]["Credit"];
-                    dtRowArray1[i]["LocalBalance"] = dtRowArray1[i]["Balance"];
-                    dtRowArray1[i].EndEdit();
+                    homeCurrencyMasterRows[i].BeginEdit();
+                    homeCurrencyMasterRows[i]["LocalDebit"] = homeCurrencyMasterRows[i]["Debit"];
+                    homeCurrencyMasterRows[i]["LocalCredit"] = homeCurrencyMasterRows[i]["Credit"];
+                    homeCurrencyMasterRows[i]["LocalBalance"] = homeCurrencyMasterRows[i]["Balance"];
+                    homeCurrencyMasterRows[i].EndEdit();
                 }
 
-                DataRow[] dtRowArray2 = dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select(myFilterString);
-                for (int i = 0; i < dtRowArray2.Length; i++)
+                DataRow[] homeCurrencyPaymentRows = dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select(myFilterString);
+                for (int i = 0; i < homeCurrencyPaymentRows.Length; i++)
                 {
-                    dtRowArray2[i].BeginEdit();
-                    dtRowArray2[i]["LocalDebit"] = dtRowArray2[i]["Debit"];
-                    dtRowArray2[i]["LocalCredit"] = dtRowArray2[i]["Credit"];
-                    dtRowArray2[i]["LocalBalance"] = dtRowArray2[i]["Balance"];
-                    dtRowArray2[i].EndEdit();
+                    homeCurrencyPaymentRows[i].BeginEdit();
+                    homeCurrencyPaymentRows[i]["LocalDebit"] = homeCurrencyPaymentRows[i]["Debit"];
+                    homeCurrencyPaymentRows[i]["LocalCredit"] = homeCurrencyPaymentRows[i]["Credit"];
+                    homeCurrencyPaymentRows[i]["LocalBalance"] = homeCurrencyPaymentRows[i]["Balance"];
+                    homeCurrencyPaymentRows[i].EndEdit();
                 }
             }
         }
