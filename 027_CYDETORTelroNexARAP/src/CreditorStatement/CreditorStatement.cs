@@ -1026,22 +1026,22 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
         /// </summary>
         private void KnockOffDeleteCompany(DataRow dtRow, bool checkZeroBalance)
         {
-            DataRow[] dtRow1 = dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TABLE_NAME].Select("GroupCreditorCode = '" + StringHelper.ToSingleQuoteString(dtRow["AccNo"].ToString()) + "'");
-            if (checkZeroBalance && myZeroBalanceMethod == StatementZeroBalanceMethod.IncludeWithActiveTransactionOnly && dtRow1.Length != 0)
+            DataRow[] companyRows = dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TABLE_NAME].Select("GroupCreditorCode = '" + StringHelper.ToSingleQuoteString(dtRow["AccNo"].ToString()) + "'");
+            if (checkZeroBalance && myZeroBalanceMethod == StatementZeroBalanceMethod.IncludeWithActiveTransactionOnly && companyRows.Length != 0)
             {
                 myAgingZeroBalanceCreditorCode.Add(dtRow["AccNo"]);
                 return;
             }
-            foreach (DataRow tmpDT in dtRow1)
+            foreach (DataRow tmpDT in companyRows)
                 tmpDT.Delete();
             // Committing straight away turns the marked rows into real removals. Later Select
             // calls on MasterMain and DetailPaymentTransaction then no longer return them.
-            if (dtRow1.Length != 0) dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TABLE_NAME].AcceptChanges();
+            if (companyRows.Length != 0) dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TABLE_NAME].AcceptChanges();
 
-            dtRow1 = dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select("GroupCreditorCode = '" + StringHelper.ToSingleQuoteString(dtRow["AccNo"].ToString()) + "'");
-            foreach (DataRow tmpDT in dtRow1)
+            companyRows = dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select("GroupCreditorCode = '" + StringHelper.ToSingleQuoteString(dtRow["AccNo"].ToString()) + "'");
+            foreach (DataRow tmpDT in companyRows)
                 tmpDT.Delete();
-            if (dtRow1.Length != 0) dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].AcceptChanges();
+            if (companyRows.Length != 0) dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].AcceptChanges();
 
             dtRow.Delete();
         }
@@ -1055,9 +1055,9 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
         /// </summary>
         private void ShowKnockOffGroupCompany(ArrayList listParentCreditor, bool IsShowSubCompany)
         {
-            DataTable dtbl1 = dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TRANSACTION_TABLE_NAME].Clone();
-            dtbl1.TableName = CreditorStatement.MASTER_MAIN_TABLE_NAME;
-            dsCreditorStatement.Tables.Add(dtbl1);
+            DataTable masterMainTable = dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TRANSACTION_TABLE_NAME].Clone();
+            masterMainTable.TableName = CreditorStatement.MASTER_MAIN_TABLE_NAME;
+            dsCreditorStatement.Tables.Add(masterMainTable);
 
             // The post-dated cheque tables are copied before reading. Rows are then appended to
             // the originals while the copies are enumerated, so new rows never feed back into the
@@ -1401,9 +1401,9 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
         /// </summary>
         private void ShowNormalGroupCompany(ArrayList listParentCreditor, bool IsShowSubCompany)
         {
-            DataTable dtbl1 = dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TRANSACTION_TABLE_NAME].Clone();
-            dtbl1.TableName = CreditorStatement.MASTER_MAIN_TABLE_NAME;
-            dsCreditorStatement.Tables.Add(dtbl1);
+            DataTable masterMainTable = dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TRANSACTION_TABLE_NAME].Clone();
+            masterMainTable.TableName = CreditorStatement.MASTER_MAIN_TABLE_NAME;
+            dsCreditorStatement.Tables.Add(masterMainTable);
             // The primary key is dropped because a document can appear once under its own creditor
             // and again under its group.
             dsCreditorStatement.Tables[CreditorStatement.MASTER_MAIN_TABLE_NAME].PrimaryKey = null;
