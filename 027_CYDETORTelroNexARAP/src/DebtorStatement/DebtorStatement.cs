@@ -1161,11 +1161,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorStatement
                 mDRs.ForEach(rowDelete => rowDelete.Delete());                
             }
 
-            DataView dv1 = this.dsDebtorStatement.Tables[DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].DefaultView;
-            int startPosition1 = BinarySearch(dv1, dtRow["AccNo"].ToString(), 0, dv1.Count - 1);
-            if (startPosition1 != -1)
+            DataView paymentView = this.dsDebtorStatement.Tables[DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].DefaultView;
+            int paymentStartPosition = BinarySearch(paymentView, dtRow["AccNo"].ToString(), 0, paymentView.Count - 1);
+            if (paymentStartPosition != -1)
             {
-                List<DataRow> mDRs = GetDebtorForKnockOffDeleteCompany(dtRow, dv1, startPosition1);
+                List<DataRow> mDRs = GetDebtorForKnockOffDeleteCompany(dtRow, paymentView, paymentStartPosition);
                 mDRs.ForEach(rowDelete => rowDelete.Delete());
             }
             dtRow.Delete();
@@ -3261,11 +3261,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorStatement
             
             DataView dv = this.dsDebtorStatement.Tables[MASTER_MAIN_TRANSACTION_TABLE_NAME].DefaultView;
             // The sort order drives the running balance. Both views must share DebtorCode as their
-            // first sort key so that BinarySearch on dv1 lines up with the current debtor.
+            // first sort key so that BinarySearch on paymentView lines up with the current debtor.
             dv.Sort = "DebtorCode, DocDate, DocType, DocNo";
             
-            DataView dv1 = this.dsDebtorStatement.Tables[DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].DefaultView;
-            dv1.Sort = "DebtorCode, KnockOffDocKey, DocDate, DocType, DocNo";
+            DataView paymentView = this.dsDebtorStatement.Tables[DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].DefaultView;
+            paymentView.Sort = "DebtorCode, KnockOffDocKey, DocDate, DocType, DocNo";
             
             string debtorCode = "";
             decimal balanceATF = 0;
@@ -3290,25 +3290,25 @@ namespace CYDETOR.TelroNex.ARAP.DebtorStatement
                 drTemp["Balance"] = balanceATF;
                 drTemp.EndEdit();
 
-                int startPosition = BinarySearch(dv1, debtorCode, CYDETOR.Data.Convert.ToInt64(drTemp["DocKey"]), 0, dv1.Count - 1);
+                int startPosition = BinarySearch(paymentView, debtorCode, CYDETOR.Data.Convert.ToInt64(drTemp["DocKey"]), 0, paymentView.Count - 1);
                 if (startPosition != -1)
                 {
                     // totalKnockOff starts at the document's own amount. It reaches zero only when
                     // the knock-offs fully cancel it, for example 500 + (-300) + (-200) = 0.
                     decimal totalKnockOff = amount;
                     int j;
-                    for (j = startPosition; j < dv1.Count; j++)
+                    for (j = startPosition; j < paymentView.Count; j++)
                     {
-                        if(String.Compare(dv1[j]["DebtorCode"].ToString(), debtorCode, true, System.Globalization.CultureInfo.InvariantCulture) == 0 &&
-                            CYDETOR.Data.Convert.ToInt64(dv1[j]["KnockOffDocKey"]) == CYDETOR.Data.Convert.ToInt64(drTemp["DocKey"]))
+                        if(String.Compare(paymentView[j]["DebtorCode"].ToString(), debtorCode, true, System.Globalization.CultureInfo.InvariantCulture) == 0 &&
+                            CYDETOR.Data.Convert.ToInt64(paymentView[j]["KnockOffDocKey"]) == CYDETOR.Data.Convert.ToInt64(drTemp["DocKey"]))
                         {
-                            DataRowView drTemp1 = dv1[j];
-                            decimal amount1 = CYDETOR.Data.Convert.ToDecimal(drTemp1["Amount"]);
-                            balanceATF = balanceATF + amount1;
-                            drTemp1.BeginEdit();
-                            drTemp1["Balance"] = balanceATF;
-                            drTemp1.EndEdit();
-                            totalKnockOff = totalKnockOff + amount1;
+                            DataRowView knockOffRow = paymentView[j];
+                            decimal knockOffAmount = CYDETOR.Data.Convert.ToDecimal(knockOffRow["Amount"]);
+                            balanceATF = balanceATF + knockOffAmount;
+                            knockOffRow.BeginEdit();
+                            knockOffRow["Balance"] = balanceATF;
+                            knockOffRow.EndEdit();
+                            totalKnockOff = totalKnockOff + knockOffAmount;
                         }
                         else
                         {
@@ -3323,7 +3323,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorStatement
                         deleteRows.Add(i);
                         for (int k = j-1; k >= startPosition; k--)
                         {
-                            dv1.Delete(k);
+                            paymentView.Delete(k);
                         }
                     }
                 }
