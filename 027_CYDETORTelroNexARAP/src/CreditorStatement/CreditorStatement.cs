@@ -1130,14 +1130,14 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                         tmpDT.EndEdit();
 
                                         //knock off related
-                                        foreach (DataRow tmpDT1 in dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select("KnockOffDocKey = '" + tmpDT["DocKey"] + "'", strSort))
+                                        foreach (DataRow knockOffRow in dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select("KnockOffDocKey = '" + tmpDT["DocKey"] + "'", strSort))
                                         {
-                                            balance += CYDETOR.Data.Convert.ToDecimal(tmpDT1["Amount"]);
+                                            balance += CYDETOR.Data.Convert.ToDecimal(knockOffRow["Amount"]);
 
-                                            tmpDT1.BeginEdit();
-                                            tmpDT1["GroupCreditorCode"] = objCode.ToString();
-                                            tmpDT1["Balance"] = balance;
-                                            tmpDT1.EndEdit();
+                                            knockOffRow.BeginEdit();
+                                            knockOffRow["GroupCreditorCode"] = objCode.ToString();
+                                            knockOffRow["Balance"] = balance;
+                                            knockOffRow.EndEdit();
                                         }
                                     }
                                     else
@@ -1149,32 +1149,32 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                         long availableDocKey = FindMasterMainTableAvailableDocKey();
 
                                         //knock off related
-                                        foreach (DataRow tmpDT1 in dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select("KnockOffDocKey = '" + tmpDT["DocKey"] + "'", strSort))
+                                        foreach (DataRow knockOffRow in dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select("KnockOffDocKey = '" + tmpDT["DocKey"] + "'", strSort))
                                         {
-                                            balance += CYDETOR.Data.Convert.ToDecimal(tmpDT1["Amount"]);
-                                            object oldKnockOffDocKey = tmpDT1["KnockOffDocKey"];
-                                            object oldGroupCreditorCode = tmpDT1["GroupCreditorCode"];
-                                            object oldBalance1 = tmpDT1["Balance"];
+                                            balance += CYDETOR.Data.Convert.ToDecimal(knockOffRow["Amount"]);
+                                            object oldKnockOffDocKey = knockOffRow["KnockOffDocKey"];
+                                            object oldGroupCreditorCode = knockOffRow["GroupCreditorCode"];
+                                            object oldKnockOffBalance = knockOffRow["Balance"];
 
-                                            tmpDT1.BeginEdit();
-                                            tmpDT1["GroupCreditorCode"] = objCode.ToString();
-                                            tmpDT1["KnockOffDocKey"] = availableDocKey;
-                                            tmpDT1["Balance"] = balance;
-                                            tmpDT1.EndEdit();
+                                            knockOffRow.BeginEdit();
+                                            knockOffRow["GroupCreditorCode"] = objCode.ToString();
+                                            knockOffRow["KnockOffDocKey"] = availableDocKey;
+                                            knockOffRow["Balance"] = balance;
+                                            knockOffRow.EndEdit();
 
-                                            dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].ImportRow(tmpDT1);
+                                            dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].ImportRow(knockOffRow);
 
-                                            tmpDT1.BeginEdit();
-                                            tmpDT1["KnockOffDocKey"] = oldKnockOffDocKey;
-                                            tmpDT1["GroupCreditorCode"] = oldGroupCreditorCode;
-                                            tmpDT1["Balance"] = oldBalance1;
-                                            tmpDT1.EndEdit();
+                                            knockOffRow.BeginEdit();
+                                            knockOffRow["KnockOffDocKey"] = oldKnockOffDocKey;
+                                            knockOffRow["GroupCreditorCode"] = oldGroupCreditorCode;
+                                            knockOffRow["Balance"] = oldKnockOffBalance;
+                                            knockOffRow.EndEdit();
                                         }
 
                                         //knock off
                                         {
                                             object oldDocKey = tmpDT["DocKey"];
-                                            object oldBalance2 = tmpDT["Balance"];
+                                            object oldDocumentBalance = tmpDT["Balance"];
 
                                             tmpDT.BeginEdit();
                                             tmpDT["GroupCreditorCode"] = objCode.ToString();
@@ -1186,7 +1186,7 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
 
                                             tmpDT.BeginEdit();
                                             tmpDT["DocKey"] = oldDocKey;
-                                            tmpDT["Balance"] = oldBalance2;
+                                            tmpDT["Balance"] = oldDocumentBalance;
                                             tmpDT.EndEdit();
                                         }
                                     }
@@ -1194,10 +1194,10 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                 // The group's CreditorMain balance becomes the consolidated
                                 // running total. This replaces whatever was calculated for the
                                 // parent account alone.
-                                DataRow tmpDT2 = dsCreditorStatement.Tables[CreditorStatement.CREDITOR_MAIN_TABLE_NAME].Rows.Find(objCode);
-                                tmpDT2.BeginEdit();
-                                tmpDT2["Balance"] = balance;
-                                tmpDT2.EndEdit();
+                                DataRow groupCreditorRow = dsCreditorStatement.Tables[CreditorStatement.CREDITOR_MAIN_TABLE_NAME].Rows.Find(objCode);
+                                groupCreditorRow.BeginEdit();
+                                groupCreditorRow["Balance"] = balance;
+                                groupCreditorRow.EndEdit();
 
                                 //PDC Payment
                                 balance = 0;
@@ -1211,22 +1211,22 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                     if (IsInLocalCurrency)
                                         localBalance += CYDETOR.Data.Convert.ToDecimal(tmpDT["LocalPaymentAmt"]);
 
-                                    DataRow tmpDT1 = dsCreditorStatement.Tables[CreditorStatement.PDC_PAYMENT_TABLE_NAME].NewRow();
-                                    tmpDT1.BeginEdit();
+                                    DataRow pdcPaymentRow = dsCreditorStatement.Tables[CreditorStatement.PDC_PAYMENT_TABLE_NAME].NewRow();
+                                    pdcPaymentRow.BeginEdit();
                                     // Copies by column position. This relies on the copy and the
                                     // target sharing the same column order, which holds because
                                     // the copy was taken from the same table.
                                     for (int i = 0; i < dsCreditorStatement.Tables[CreditorStatement.PDC_PAYMENT_TABLE_NAME].Columns.Count; i++)
                                     {
-                                        tmpDT1[i] = tmpDT[i];
+                                        pdcPaymentRow[i] = tmpDT[i];
                                     }
-                                    tmpDT1["Balance"] = balance;
+                                    pdcPaymentRow["Balance"] = balance;
                                     if (IsInLocalCurrency)
-                                        tmpDT1["LocalBalance"] = localBalance;
-                                    tmpDT1["GroupCreditorCode"] = objCode.ToString();
-                                    tmpDT1.EndEdit();
+                                        pdcPaymentRow["LocalBalance"] = localBalance;
+                                    pdcPaymentRow["GroupCreditorCode"] = objCode.ToString();
+                                    pdcPaymentRow.EndEdit();
 
-                                    dsCreditorStatement.Tables[CreditorStatement.PDC_PAYMENT_TABLE_NAME].Rows.Add(tmpDT1);
+                                    dsCreditorStatement.Tables[CreditorStatement.PDC_PAYMENT_TABLE_NAME].Rows.Add(pdcPaymentRow);
                                 }
 
                                 //PDC Refund
@@ -1237,19 +1237,19 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                     if (IsInLocalCurrency)
                                         localBalance += CYDETOR.Data.Convert.ToDecimal(tmpDT["LocalPaymentAmt"]);
 
-                                    DataRow tmpDT1 = dsCreditorStatement.Tables[CreditorStatement.PDC_REFUND_TABLE_NAME].NewRow();
-                                    tmpDT1.BeginEdit();
+                                    DataRow pdcRefundRow = dsCreditorStatement.Tables[CreditorStatement.PDC_REFUND_TABLE_NAME].NewRow();
+                                    pdcRefundRow.BeginEdit();
                                     for (int i = 0; i < dsCreditorStatement.Tables[CreditorStatement.PDC_REFUND_TABLE_NAME].Columns.Count; i++)
                                     {
-                                        tmpDT1[i] = tmpDT[i];
+                                        pdcRefundRow[i] = tmpDT[i];
                                     }
-                                    tmpDT1["Balance"] = balance;
+                                    pdcRefundRow["Balance"] = balance;
                                     if (IsInLocalCurrency)
-                                        tmpDT1["LocalBalance"] = localBalance;
-                                    tmpDT1["GroupCreditorCode"] = objCode.ToString();
-                                    tmpDT1.EndEdit();
+                                        pdcRefundRow["LocalBalance"] = localBalance;
+                                    pdcRefundRow["GroupCreditorCode"] = objCode.ToString();
+                                    pdcRefundRow.EndEdit();
 
-                                    dsCreditorStatement.Tables[CreditorStatement.PDC_REFUND_TABLE_NAME].Rows.Add(tmpDT1);
+                                    dsCreditorStatement.Tables[CreditorStatement.PDC_REFUND_TABLE_NAME].Rows.Add(pdcRefundRow);
                                 }
 
                                 if (IsIncludeZeroAmountTransaction)
@@ -1289,27 +1289,27 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                         long availableDocKey = FindMasterMainTableAvailableDocKey();
 
                                         //knock off related
-                                        foreach (DataRow tmpDT1 in dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select("KnockOffDocKey = '" + tmpDT["DocKey"] + "'"))
+                                        foreach (DataRow knockOffRow in dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select("KnockOffDocKey = '" + tmpDT["DocKey"] + "'"))
                                         {
-                                            balance += CYDETOR.Data.Convert.ToDecimal(tmpDT1["Amount"]);
+                                            balance += CYDETOR.Data.Convert.ToDecimal(knockOffRow["Amount"]);
 
-                                            object oldKnockOffDocKey = tmpDT1["KnockOffDocKey"];
-                                            object oldGroupCreditorCode = tmpDT1["GroupCreditorCode"];
-                                            object oldBalance1 = tmpDT1["Balance"];
+                                            object oldKnockOffDocKey = knockOffRow["KnockOffDocKey"];
+                                            object oldGroupCreditorCode = knockOffRow["GroupCreditorCode"];
+                                            object oldKnockOffBalance = knockOffRow["Balance"];
 
-                                            tmpDT1.BeginEdit();
-                                            tmpDT1["GroupCreditorCode"] = objCode.ToString();
-                                            tmpDT1["KnockOffDocKey"] = availableDocKey;
-                                            tmpDT1["Balance"] = balance;
-                                            tmpDT1.EndEdit();
+                                            knockOffRow.BeginEdit();
+                                            knockOffRow["GroupCreditorCode"] = objCode.ToString();
+                                            knockOffRow["KnockOffDocKey"] = availableDocKey;
+                                            knockOffRow["Balance"] = balance;
+                                            knockOffRow.EndEdit();
 
-                                            dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].ImportRow(tmpDT1);
+                                            dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].ImportRow(knockOffRow);
 
-                                            tmpDT1.BeginEdit();
-                                            tmpDT1["KnockOffDocKey"] = oldKnockOffDocKey;
-                                            tmpDT1["GroupCreditorCode"] = oldGroupCreditorCode;
-                                            tmpDT1["Balance"] = oldBalance1;
-                                            tmpDT1.EndEdit();
+                                            knockOffRow.BeginEdit();
+                                            knockOffRow["KnockOffDocKey"] = oldKnockOffDocKey;
+                                            knockOffRow["GroupCreditorCode"] = oldGroupCreditorCode;
+                                            knockOffRow["Balance"] = oldKnockOffBalance;
+                                            knockOffRow.EndEdit();
                                         }
 
                                         tmpDT.BeginEdit();
@@ -1345,22 +1345,22 @@ namespace CYDETOR.TelroNex.ARAP.CreditorStatement
                                     long availableDocKey = FindMasterMainTableAvailableDocKey();
 
                                     //knock off related
-                                    foreach (DataRow tmpDT1 in dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select("KnockOffDocKey = '" + tmpDT["DocKey"] + "'"))
+                                    foreach (DataRow knockOffRow in dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].Select("KnockOffDocKey = '" + tmpDT["DocKey"] + "'"))
                                     {
-                                        object oldKnockOffDocKey = tmpDT1["KnockOffDocKey"];
-                                        object oldGroupCreditorCode = tmpDT1["GroupCreditorCode"];
+                                        object oldKnockOffDocKey = knockOffRow["KnockOffDocKey"];
+                                        object oldGroupCreditorCode = knockOffRow["GroupCreditorCode"];
 
-                                        tmpDT1.BeginEdit();
-                                        tmpDT1["GroupCreditorCode"] = lstGroupSupp[0].ToString();
-                                        tmpDT1["KnockOffDocKey"] = availableDocKey;
-                                        tmpDT1.EndEdit();
+                                        knockOffRow.BeginEdit();
+                                        knockOffRow["GroupCreditorCode"] = lstGroupSupp[0].ToString();
+                                        knockOffRow["KnockOffDocKey"] = availableDocKey;
+                                        knockOffRow.EndEdit();
 
-                                        dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].ImportRow(tmpDT1);
+                                        dsCreditorStatement.Tables[CreditorStatement.DETAIL_PAYMENT_TRANSACTION_TABLE_NAME].ImportRow(knockOffRow);
 
-                                        tmpDT1.BeginEdit();
-                                        tmpDT1["KnockOffDocKey"] = oldKnockOffDocKey;
-                                        tmpDT1["GroupCreditorCode"] = oldGroupCreditorCode;
-                                        tmpDT1.EndEdit();
+                                        knockOffRow.BeginEdit();
+                                        knockOffRow["KnockOffDocKey"] = oldKnockOffDocKey;
+                                        knockOffRow["GroupCreditorCode"] = oldGroupCreditorCode;
+                                        knockOffRow.EndEdit();
                                     }
 
                                     tmpDT.BeginEdit();
