@@ -15,7 +15,7 @@ namespace CYDETOR.TelroNex.Stock.OldItem
 {
     public partial class FormItemMaintenance : DevExpress.XtraEditors.XtraForm
 	{
-        // The form's fields and ItemCode are declared in FormItemMaintenance.11.cs and .2.2.cs.
+        // The form's fields and ItemCode are declared in FormItemMaintenance.Fields.cs and .Init.cs.
 
         /// <summary>
         /// Checks the batch tab before save. Returns false on the first failure, after showing the
