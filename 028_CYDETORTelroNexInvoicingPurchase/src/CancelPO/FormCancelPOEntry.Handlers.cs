@@ -27,7 +27,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 {
     // The handlers the designer wires, modelled on the purchase order entry's
     // (PurchaseOrder/FormPurchaseOrderEntry.4.cs and .Handlers.cs) and the cancel sales order
-    // entry's (019 CancelSO/FormCancelSOEntry.3.cs), over this entry's own methods.
+    // entry's (019 CancelSO/FormCancelSOEntry.ButtonHandlers.cs), over this entry's own methods.
     public partial class FormCancelPOEntry
     {
         #region Window events

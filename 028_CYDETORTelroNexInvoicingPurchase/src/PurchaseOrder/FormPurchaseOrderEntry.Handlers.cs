@@ -136,7 +136,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             SetCreditorCodeEditable();
         }
 
-        // Modelled on 019's CancelSO/FormCancelSOEntry.2.cs: the UOM lookup of the focused line
+        // Modelled on 019's CancelSO/FormCancelSOEntry.Helpers.cs: the UOM lookup of the focused line
         // lists only its item's UOMs.
         private void FilterItemUOM(GridView view)
         {
