@@ -1,6 +1,6 @@
 // The POS cash sale entry's script event arguments and the grid column fields its designer half
 // creates but no code half declares; the event arguments are those of the cash sale entry
-// (FormCashSaleEntry.14.cs), for this form.
+// (FormCashSaleEntry.EventArgs.cs), for this form.
 using System.Data;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.ARAP;

@@ -19,7 +19,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
     /// The cash purchase entry's layout and detail-line helpers its other pieces call (footer rows
     /// and heights, buttons, caption, tax currency rate panel, lookups, new and inserted lines).
     /// They exist nowhere in the tree for this form; they are written like 019's cash sale entry's
-    /// (FormCashSaleEntry.5/.6), over this form's own controls, footer (purchase) and settings.
+    /// (FormCashSaleEntry.Interface/.DetailRows), over this form's own controls, footer (purchase) and settings.
     /// </summary>
     public partial class FormCashPurchaseEntry
     {

@@ -644,7 +644,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             bChkItmCalcDiscountOnUnitPrice.Checked = myPurchaseOrder.CalcDiscountOnUnitPrice;
         }
 
-        // Modelled on 019's CashSale/FormCashSaleEntry.13.cs.
+        // Modelled on 019's CashSale/FormCashSaleEntry.Rounding.cs.
 		/// <summary>
 		/// Resync the check marks from the document each time the submenu opens. This covers method
 		/// changes made outside the menu.
