@@ -17,7 +17,7 @@ namespace CYDETOR.TelroNex.Invoicing
         BasedOnItemQty = CalculateBasedOnItemQuantity,
         BasedOnItemSubTotal = CalculateBasedOnItemSubTotal,
         BasedOnNetTotal = CalculateBasedOnDocumentTotal,
-        // Names SalesDocument.2.cs reads for the same values.
+        // Names SalesDocument.SecondCopy.cs reads for the same values.
         NotApplicable = DoNotCalculate,
         EachItemQuantity = CalculateBasedOnItemQuantity,
         EachItemSubTotal = CalculateBasedOnItemSubTotal,
