@@ -208,7 +208,7 @@ namespace CYDETOR.TelroNex.Stock.ItemGroup
             // before "9".
             aReportDataSet.Tables[0].Columns.Add("SortID", Type.GetType("System.String"));
 
-            foreach (DataRow row1 in aReportDataSet.Tables[0].Rows)
+            foreach (DataRow reportRow in aReportDataSet.Tables[0].Rows)
             {
                 // With null criteria SortID is left as DBNull on every row.
                 if (criteria != null)
@@ -217,12 +217,12 @@ namespace CYDETOR.TelroNex.Stock.ItemGroup
                     // description.
                     if (criteria.SortBy == "Item Group"){
 
-                        row1["SortID"] = row1["ItemGroup"].ToString();
+                        reportRow["SortID"] = reportRow["ItemGroup"].ToString();
                         
                     }
                     else
                     {
-                        row1["SortID"] = row1["ItemGroupDescription"].ToString();
+                        reportRow["SortID"] = reportRow["ItemGroupDescription"].ToString();
                     }
                     
                 }
