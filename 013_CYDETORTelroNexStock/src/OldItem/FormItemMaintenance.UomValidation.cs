@@ -100,14 +100,14 @@ namespace CYDETOR.TelroNex.Stock.OldItem
             // Check if got multiple UOM name
             for (int i = 0; i < myItemMaint.ItemUOMTable.Rows.Count; i++)
             {
-                DataRow row1 = myItemMaint.ItemUOMTable.Rows[i];
+                DataRow uomRow = myItemMaint.ItemUOMTable.Rows[i];
                 // Every pair of non-deleted rows is compared in both directions, ignoring case.
                 // "PCS" and "pcs" count as the same name. The work grows with the square of the
                 // row count, which is fine for the few units an item has.
                 for (int j = 0; j < myItemMaint.ItemUOMTable.Rows.Count; j++)
                 {
-                    DataRow row2 = myItemMaint.ItemUOMTable.Rows[j];
-                    if ((row1.RowState != DataRowState.Deleted && row2.RowState != DataRowState.Deleted) && i != j && row1["UOM"].ToString().ToUpper() == row2["UOM"].ToString().ToUpper())
+                    DataRow otherUomRow = myItemMaint.ItemUOMTable.Rows[j];
+                    if ((uomRow.RowState != DataRowState.Deleted && otherUomRow.RowState != DataRowState.Deleted) && i != j && uomRow["UOM"].ToString().ToUpper() == otherUomRow["UOM"].ToString().ToUpper())
                     {
                         AppMessage.ShowErrorMessage(this, Localizer.GetString(OldItemStringId.ErrorMessage_NotAllowSameUOMName));
                         gridctrItemUOM.Focus();
