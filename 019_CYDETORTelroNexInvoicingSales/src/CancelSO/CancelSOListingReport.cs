@@ -329,9 +329,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
             {
                 // Here the codes are read from Tables[0], which after the moves above is Master.
                 ArrayList debtorCodes = new ArrayList(docReportDataSet.Tables[0].Rows.Count);
-                foreach (DataRow row1 in docReportDataSet.Tables[0].Rows)
+                foreach (DataRow masterRow in docReportDataSet.Tables[0].Rows)
                 {
-                    debtorCodes.Add(row1["DebtorCode"].ToString());
+                    debtorCodes.Add(masterRow["DebtorCode"].ToString());
                 }
 
                 CalculateAging calculateAging = new CalculateAging(myDBSetting);
