@@ -579,9 +579,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             DataTable tableInvPaymentDet = dsPayment.Tables["ARPaymentDetail"].Clone();
             ArrayList listDebtorAccount = new ArrayList(reportDS.Tables[0].Rows.Count);
 
-            foreach (DataRow row2 in reportDS.Tables[0].Rows)
+            foreach (DataRow reportRow in reportDS.Tables[0].Rows)
             {
-                long referPaymentDocKey = CYDETOR.Data.Convert.ToInt64(row2["ReferPaymentDocKey"]);
+                long referPaymentDocKey = CYDETOR.Data.Convert.ToInt64(reportRow["ReferPaymentDocKey"]);
                 if (referPaymentDocKey > 0)
                 {
                     dsPayment = GetPaymentTable(referPaymentDocKey);
@@ -596,7 +596,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                         tableInvPaymentDet.ImportRow(arRow);
                     }
                 }
-                listDebtorAccount.Add(row2["DebtorCode"].ToString());
+                listDebtorAccount.Add(reportRow["DebtorCode"].ToString());
             }
 
             if (this.myCalculateAging)
