@@ -2279,11 +2279,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Consignment
                 // the write does not loop forever.
                 if (this.myAutoConvertDiscountToPercentage)
                 {
-                    string text1 = e.Row["Discount"].ToString();
-                    string text2 = CommonFunction.PutPercentage(text1);
-                    if (text1 != text2)
+                    string discount = e.Row["Discount"].ToString();
+                    string percentageDiscount = CommonFunction.PutPercentage(discount);
+                    if (discount != percentageDiscount)
                     {
-                        e.Row["Discount"] = text2;
+                        e.Row["Discount"] = percentageDiscount;
                         // EndEdit commits the rewritten discount right away so later handlers read
                         // it as the current value.
                         e.Row.EndEdit();
