@@ -340,9 +340,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DebitNote
                 // The aging debtor list comes from the listing's Master rows, one entry per debit
                 // note.
                 ArrayList debtorCodeList = new ArrayList(dataSet.Tables[0].Rows.Count);
-                foreach (DataRow row2 in dataSet.Tables[0].Rows)
+                foreach (DataRow masterRow in dataSet.Tables[0].Rows)
                 {
-                    debtorCodeList.Add(row2["DebtorCode"].ToString());
+                    debtorCodeList.Add(masterRow["DebtorCode"].ToString());
                 }
                 CalculateAging myCal = new CalculateAging(myDBSetting);
                 myCal.GetDebtorAging(debtorCodeList);
