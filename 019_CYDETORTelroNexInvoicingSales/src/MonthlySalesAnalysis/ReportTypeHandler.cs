@@ -40,8 +40,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.MonthlySalesAnalysis
             int ordinal = dataSource.Tables["Report Option"].Columns.IndexOf("UOMOptions");
             for (int j = 0; j < 13; j++)
             {
-                string str2 = "LocalMonthQty" + (j + 1);
-                formatter.AddColumnFormat(str2, FormatStringType.Quantity);
+                string monthQtyColumn = "LocalMonthQty" + (j + 1);
+                formatter.AddColumnFormat(monthQtyColumn, FormatStringType.Quantity);
             }
             formatter.AddColumnFormat("TotalQty", FormatStringType.Quantity);
             if (ordinal != -1)
