@@ -794,9 +794,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
             }
 
             ArrayList debtorCodeList = new ArrayList(printDataSet.Tables[0].Rows.Count);
-            foreach (DataRow dataRow1 in printDataSet.Tables[0].Rows)
+            foreach (DataRow masterRow in printDataSet.Tables[0].Rows)
             {
-                debtorCodeList.Add(dataRow1["DebtorCode"].ToString());
+                debtorCodeList.Add(masterRow["DebtorCode"].ToString());
             }
 
 
