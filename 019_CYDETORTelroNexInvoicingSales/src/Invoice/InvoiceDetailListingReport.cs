@@ -588,37 +588,37 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice {
                 foreach (string str in tempArray) {
                     string temp = str.Trim();
                     stop = false;
-                    foreach (string str2 in detailsArray) {
-                        if (str2 == temp) {
+                    foreach (string detailName in detailsArray) {
+                        if (detailName == temp) {
                             stop = true;
                             // These detail names are aliases whose source column has a different
                             // name or is computed, so they are selected with an explicit "as" to
                             // keep the grid binding name.
-                            if (str2 == "DtlDescription") {
+                            if (detailName == "DtlDescription") {
                                 columnName = columnName + temp.Replace(temp, "IVDTL.Description as " + temp + ",");
                                 break;
                             }
-                            else if (str2 == "DtlTax") {
+                            else if (detailName == "DtlTax") {
                                 columnName = columnName + temp.Replace(temp, "IVDTL.Tax as " + temp + ",");
                                 break;
                             }
-                            else if (str2 == "DtlTransferable") {
+                            else if (detailName == "DtlTransferable") {
                                 columnName = columnName + temp.Replace(temp, "IVDTL.Transferable as " + temp + ",");
                                 break;
                             }
-                            else if (str2 == "ProjDesc") {
+                            else if (detailName == "ProjDesc") {
                                 columnName = columnName + temp.Replace(temp, "Project.Description as " + temp + ",");
                                 break;
                             }
-                            else if (str2 == "DeptDesc") {
+                            else if (detailName == "DeptDesc") {
                                 columnName = columnName + temp.Replace(temp, "Dept.Description as " + temp + ",");
                                 break;
                             }
-                            else if (str2 == "DtlTotalInTax") {
+                            else if (detailName == "DtlTotalInTax") {
                                 columnName = columnName + temp.Replace(temp, "IVDTL.SubTotalExTax + IVDTL.Tax as " + temp + ",");
                                 break;
                             }
-                            else if (str2 == "DtlTaxTypeDesc") {
+                            else if (detailName == "DtlTaxTypeDesc") {
                                 columnName = columnName + temp.Replace(temp, "TaxType.Description as " + temp + ",");
                                 break;
                             }
