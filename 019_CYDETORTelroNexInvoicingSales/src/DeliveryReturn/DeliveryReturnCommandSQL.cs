@@ -463,10 +463,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
                 // bracket, which is dropped so UDF conditions can join the same group and then put
                 // back. For example "(A OR B)" becomes "(A OR B OR U)".
                 criteria.MatchAll = false;
-                string str = criteria.BuildSQL(cmd);
-                string str2 = str;
-                if (str2.Length > 0)
-                    str2 = str2.Remove(str2.Length - 1, 1);
+                string criteriaWhere = criteria.BuildSQL(cmd);
+                string whereClause = criteriaWhere;
+                if (whereClause.Length > 0)
+                    whereClause = whereClause.Remove(whereClause.Length - 1, 1);
 
                 #region UDF
                 if (criteria.UDF.Length > 0)
@@ -474,10 +474,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
                     string udfWhere = new UDFUtil(myDBSetting).GenerateUDFSearchString(cmd, "DR", "DR", criteria.UDF);
                     if (udfWhere.Trim().Length > 0)
                     {
-                        if (str2.Length == 0)
-                            str2 = udfWhere;
+                        if (whereClause.Length == 0)
+                            whereClause = udfWhere;
                         else
-                            str2 = str2 + " OR " + udfWhere;
+                            whereClause = whereClause + " OR " + udfWhere;
                     }
                 }
 
@@ -486,35 +486,35 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.DeliveryReturn
                     string udfWhere = new UDFUtil(myDBSetting).GenerateUDFSearchString(cmd, "DRDTL", "DRDTL", criteria.DetailUDF);
                     if (udfWhere.Trim().Length > 0)
                     {
-                        if (str2.Length == 0)
-                            str2 = udfWhere;
+                        if (whereClause.Length == 0)
+                            whereClause = udfWhere;
                         else
-                            str2 = str2 + " OR " + udfWhere;
+                            whereClause = whereClause + " OR " + udfWhere;
                     }
                 }
                 #endregion
 
-                if (str.Length > 0)
-                    str2 += ")";
+                if (criteriaWhere.Length > 0)
+                    whereClause += ")";
 
                 //FilterAgent
                 string agentFilter = myUserAuthentication.FilterAgent.BuildSalesAgentSQL(cmd, "DR.SalesAgent");
                 if (agentFilter.Length > 0)
                 {
-                    if (str2.Length == 0)
-                        str2 = agentFilter;
+                    if (whereClause.Length == 0)
+                        whereClause = agentFilter;
                     else
-                        str2 = String.Format("({0}) AND ({1})", str2, agentFilter);
+                        whereClause = String.Format("({0}) AND ({1})", whereClause, agentFilter);
                 }
                 //End FilterAgent
 
-                if (str2.Length > 0)
-                    cmdStrSQL += String.Format(" WHERE DR.DocKey IN (Select DR.DocKey From DR, DRDTL Where DR.DocKey = DRDTL.DocKey And {0} )", str2);
+                if (whereClause.Length > 0)
+                    cmdStrSQL += String.Format(" WHERE DR.DocKey IN (Select DR.DocKey From DR, DRDTL Where DR.DocKey = DRDTL.DocKey And {0} )", whereClause);
 
                 string filteredByUserSQL = SQLHelper.BuildFilteredByUserSQL(myDBSetting, "DR");
                 if (filteredByUserSQL.Length > 0)
                 {
-                    if (str2.Length > 0)
+                    if (whereClause.Length > 0)
                         cmdStrSQL += " AND " + filteredByUserSQL;
                     else
                         cmdStrSQL += " WHERE " + filteredByUserSQL;
