@@ -141,29 +141,29 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
                 throw new TaxTypeNotConsistentBug();
             }
             
-            DataRow row1 = MasterRow;
+            DataRow masterRow = MasterRow;
 
-            row1.BeginEdit();
+            masterRow.BeginEdit();
             // The last-modified stamp is kept only when editing with keep-last-modified turned on.
             // A new document is always stamped.
             if (!myKeepLastModifiedInfo || myAction == Action.New)
             {
-                row1["LastModifiedUserID"] = this.myUserAuthentication.LoginUserID;
-                row1["LastModified"] = myDBSetting.GetServerTime();
+                masterRow["LastModifiedUserID"] = this.myUserAuthentication.LoginUserID;
+                masterRow["LastModified"] = myDBSetting.GetServerTime();
             }
             // An unset created time (MinValue) takes the last-modified time just written, so this
             // must run after the stamping above.
-            if (Convert.ToDateTime(row1["CreatedTimeStamp"]) == DateTime.MinValue)
+            if (Convert.ToDateTime(masterRow["CreatedTimeStamp"]) == DateTime.MinValue)
             {
-                row1["CreatedTimeStamp"] = row1["LastModified"];
+                masterRow["CreatedTimeStamp"] = masterRow["LastModified"];
             }
-            if (row1["CreatedUserID"].ToString().Length == 0)
+            if (masterRow["CreatedUserID"].ToString().Length == 0)
             {
-                row1["CreatedUserID"] = row1["LastModifiedUserID"];
+                masterRow["CreatedUserID"] = masterRow["LastModifiedUserID"];
             }
             // LastUpdate increases on every save and acts as a change counter for the row.
-            row1["LastUpdate"] = Convert.ToInt32(row1["LastUpdate"]) + 1;
-            row1.EndEdit();
+            masterRow["LastUpdate"] = Convert.ToInt32(masterRow["LastUpdate"]) + 1;
+            masterRow.EndEdit();
 
             myCommand.SaveData(this);
             // After a successful save, the document counts as an existing record, so a second Save
