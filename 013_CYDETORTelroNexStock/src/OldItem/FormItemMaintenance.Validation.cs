@@ -153,23 +153,23 @@ namespace CYDETOR.TelroNex.Stock.OldItem {
             // Every ordered pair is compared, so each duplicate pair is met twice and the first
             // one hit is reported. The cost grows with the square of the row count.
             for (int iRow1 = 0; iRow1 < myItemMaint.ItemPriceTable.Rows.Count; iRow1++) {
-                DataRow row1 = myItemMaint.ItemPriceTable.Rows[iRow1];
+                DataRow priceRow = myItemMaint.ItemPriceTable.Rows[iRow1];
 
                 for (int iRow2 = 0; iRow2 < myItemMaint.ItemPriceTable.Rows.Count; iRow2++) {
-                    DataRow row2 = myItemMaint.ItemPriceTable.Rows[iRow2];
+                    DataRow otherPriceRow = myItemMaint.ItemPriceTable.Rows[iRow2];
                     // Both rows must be live; a deleted row may share a key with its replacement
                     // without counting as a duplicate. The field reads below depend on these tests
                     // coming first.
-                    if (row1.RowState != DataRowState.Deleted) {
-                        if (row2.RowState != DataRowState.Deleted) {
+                    if (priceRow.RowState != DataRowState.Deleted) {
+                        if (otherPriceRow.RowState != DataRowState.Deleted) {
                             // iRow1 != iRow2 stops a row from matching itself. Keys are compared
                             // as strings, so a null and an empty value count as equal. Blank keys
                             // were already rejected above, so that case does not arise here.
-                            if ((iRow1 != iRow2) && (row1["PriceCategory"].ToString() == row2["PriceCategory"].ToString()) && (row1["UOM"].ToString() == row2["UOM"].ToString())) {
+                            if ((iRow1 != iRow2) && (priceRow["PriceCategory"].ToString() == otherPriceRow["PriceCategory"].ToString()) && (priceRow["UOM"].ToString() == otherPriceRow["UOM"].ToString())) {
                                 AppMessage.ShowErrorMessage(this, Localizer.GetString(OldItemStringId.ErrorMessage_NotAllowSamePriceCategoryName));
                                 // The grid focus is not moved here, only the UOM row and tabs. The
                                 // user has to find the second entry.
-                                SwitchUOMFocusRow(row1["UOM"].ToString());
+                                SwitchUOMFocusRow(priceRow["UOM"].ToString());
                                 tabCtrDtlItem.SelectedTabPage = tabUOM;
                                 tabCtrDtlUOM.SelectedTabPage = tabPriceBook;
                                 return false;
@@ -181,15 +181,15 @@ namespace CYDETOR.TelroNex.Stock.OldItem {
             // For suppliers a duplicate is the same account under the same UOM, for example two
             // rows for one supplier priced per carton.
             for (int iRow1 = 0; iRow1 < myItemMaint.ItemPriceSuppTable.Rows.Count; iRow1++) {
-                DataRow row1 = myItemMaint.ItemPriceSuppTable.Rows[iRow1];
+                DataRow priceRow = myItemMaint.ItemPriceSuppTable.Rows[iRow1];
 
                 for (int iRow2 = 0; iRow2 < myItemMaint.ItemPriceSuppTable.Rows.Count; iRow2++) {
-                    DataRow row2 = myItemMaint.ItemPriceSuppTable.Rows[iRow2];
-                    if (row1.RowState != DataRowState.Deleted) {
-                        if (row2.RowState != DataRowState.Deleted) {
-                            if ((iRow1 != iRow2) && (row1["AccNo"].ToString() == row2["AccNo"].ToString()) && (row1["UOM"].ToString() == row2["UOM"].ToString())) {
+                    DataRow otherPriceRow = myItemMaint.ItemPriceSuppTable.Rows[iRow2];
+                    if (priceRow.RowState != DataRowState.Deleted) {
+                        if (otherPriceRow.RowState != DataRowState.Deleted) {
+                            if ((iRow1 != iRow2) && (priceRow["AccNo"].ToString() == otherPriceRow["AccNo"].ToString()) && (priceRow["UOM"].ToString() == otherPriceRow["UOM"].ToString())) {
                                 AppMessage.ShowErrorMessage(this, Localizer.GetString(OldItemStringId.ErrorMessage_NotAllowSameAccNoNameForSupplier));
-                                SwitchUOMFocusRow(row1["UOM"].ToString());
+                                SwitchUOMFocusRow(priceRow["UOM"].ToString());
                                 tabCtrDtlItem.SelectedTabPage = tabUOM;
                                 tabCtrDtlUOM.SelectedTabPage = tabSupplier;
                                 return false;
@@ -200,15 +200,15 @@ namespace CYDETOR.TelroNex.Stock.OldItem {
             }
             // For customers a duplicate is the same account under the same UOM.
             for (int iRow1 = 0; iRow1 < myItemMaint.ItemPriceCustTable.Rows.Count; iRow1++) {
-                DataRow row1 = myItemMaint.ItemPriceCustTable.Rows[iRow1];
+                DataRow priceRow = myItemMaint.ItemPriceCustTable.Rows[iRow1];
 
                 for (int iRow2 = 0; iRow2 < myItemMaint.ItemPriceCustTable.Rows.Count; iRow2++) {
-                    DataRow row2 = myItemMaint.ItemPriceCustTable.Rows[iRow2];
-                    if (row1.RowState != DataRowState.Deleted) {
-                        if (row2.RowState != DataRowState.Deleted) {
-                            if ((iRow1 != iRow2) && (row1["AccNo"].ToString() == row2["AccNo"].ToString()) && (row1["UOM"].ToString() == row2["UOM"].ToString())) {
+                    DataRow otherPriceRow = myItemMaint.ItemPriceCustTable.Rows[iRow2];
+                    if (priceRow.RowState != DataRowState.Deleted) {
+                        if (otherPriceRow.RowState != DataRowState.Deleted) {
+                            if ((iRow1 != iRow2) && (priceRow["AccNo"].ToString() == otherPriceRow["AccNo"].ToString()) && (priceRow["UOM"].ToString() == otherPriceRow["UOM"].ToString())) {
                                 AppMessage.ShowErrorMessage(this, Localizer.GetString(OldItemStringId.ErrorMessage_NotAllowSameAccNoNameForCustomer));
-                                SwitchUOMFocusRow(row1["UOM"].ToString());
+                                SwitchUOMFocusRow(priceRow["UOM"].ToString());
                                 tabCtrDtlItem.SelectedTabPage = tabUOM;
                                 tabCtrDtlUOM.SelectedTabPage = tabCustomer;
                                 return false;
