@@ -50,9 +50,9 @@ namespace CYDETOR.TelroNex.Stock.OldItem
                         bool found = false;
                         // Select() with no filter returns only rows that are not deleted, so a
                         // batch removed on the batch tab counts as missing here.
-                        foreach (DataRow row2 in myItemMaint.ItemBatchTable.Select())
+                        foreach (DataRow batchRow in myItemMaint.ItemBatchTable.Select())
                         {
-                            if (row2["BatchNo"].ToString() == batchno)
+                            if (batchRow["BatchNo"].ToString() == batchno)
                             {
                                 found = true;
                             }
@@ -87,9 +87,9 @@ namespace CYDETOR.TelroNex.Stock.OldItem
                 DataRow row = myItemMaint.ItemBatchTable.Rows[i];
                 for (int y = 0; y < myItemMaint.ItemBatchTable.Rows.Count; y++)
                 {
-                    DataRow row2 = myItemMaint.ItemBatchTable.Rows[y];
-                    if (row.RowState != DataRowState.Deleted && row2.RowState != DataRowState.Deleted &&
-                        i != y && row["BatchNo"].ToString().ToUpper() == row2["BatchNo"].ToString().ToUpper())
+                    DataRow otherBatchRow = myItemMaint.ItemBatchTable.Rows[y];
+                    if (row.RowState != DataRowState.Deleted && otherBatchRow.RowState != DataRowState.Deleted &&
+                        i != y && row["BatchNo"].ToString().ToUpper() == otherBatchRow["BatchNo"].ToString().ToUpper())
                     {
                         AppMessage.ShowErrorMessage(this, Localizer.GetString(OldItemStringId.ErrorMessage_NotAllowSameBatchNo));
                         tabCtrDtlItem.SelectedTabPage = tabItemBatch;
@@ -128,9 +128,9 @@ namespace CYDETOR.TelroNex.Stock.OldItem
                 DataRow row = myItemMaint.ItemReplacementTable.Rows[i];
                 for (int y = 0; y < myItemMaint.ItemReplacementTable.Rows.Count; y++)
                 {
-                    DataRow row2 = myItemMaint.ItemReplacementTable.Rows[y];
-                    if (row.RowState != DataRowState.Deleted && row2.RowState != DataRowState.Deleted &&
-                        i != y && row["ReplacementItemCode"].ToString().ToUpper() == row2["ReplacementItemCode"].ToString().ToUpper())
+                    DataRow otherReplacementRow = myItemMaint.ItemReplacementTable.Rows[y];
+                    if (row.RowState != DataRowState.Deleted && otherReplacementRow.RowState != DataRowState.Deleted &&
+                        i != y && row["ReplacementItemCode"].ToString().ToUpper() == otherReplacementRow["ReplacementItemCode"].ToString().ToUpper())
                     {
                         AppMessage.ShowErrorMessage(this, Localizer.GetString(OldItemStringId.ErrorMessage_NotAllowSameReplacementItemCode));
                         tabCtrDtlItem.SelectedTabPage = tabReplacementItem;
@@ -185,9 +185,9 @@ namespace CYDETOR.TelroNex.Stock.OldItem
                 DataRow row = myItemMaint.ItemSubCodeTable.Rows[i];
                 for (int y = 0; y < myItemMaint.ItemSubCodeTable.Rows.Count; y++)
                 {
-                    DataRow row2 = myItemMaint.ItemSubCodeTable.Rows[y];
-                    if (row.RowState != DataRowState.Deleted && row2.RowState != DataRowState.Deleted &&
-                        i != y && row["SubCode"].ToString().ToUpper() == row2["SubCode"].ToString().ToUpper())
+                    DataRow otherSubCodeRow = myItemMaint.ItemSubCodeTable.Rows[y];
+                    if (row.RowState != DataRowState.Deleted && otherSubCodeRow.RowState != DataRowState.Deleted &&
+                        i != y && row["SubCode"].ToString().ToUpper() == otherSubCodeRow["SubCode"].ToString().ToUpper())
                     {
                         AppMessage.ShowErrorMessage(this, Localizer.GetString(OldItemStringId.ErrorMessage_NotAllowSameSubItemCode));
                         tabCtrDtlItem.SelectedTabPage = tabSubCode;
@@ -518,12 +518,12 @@ namespace CYDETOR.TelroNex.Stock.OldItem
 
                 // Adds one extra row with a null BatchNo so the lookup offers a "no batch" choice.
                 // Its Description is the literal text "null".
-                DataRow row2 = table.NewRow();
-                row2.BeginEdit();
-                row2["BatchNo"] = DBNull.Value;
-                row2["Description"] = "null";
-                row2.EndEdit();
-                table.Rows.Add(row2);
+                DataRow noBatchRow = table.NewRow();
+                noBatchRow.BeginEdit();
+                noBatchRow["BatchNo"] = DBNull.Value;
+                noBatchRow["Description"] = "null";
+                noBatchRow.EndEdit();
+                table.Rows.Add(noBatchRow);
 
                 table.DefaultView.Sort = "BatchNo";
             }
