@@ -241,42 +241,42 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 				throw new TaxTypeNotConsistentBug();
 			}
 
-			DataRow row2=MasterRow;
+			DataRow masterRow=MasterRow;
 			
 
 			// The audit fields are written inside one BeginEdit/EndEdit block, so column-changed
 			// handlers see a single edit rather than one per field.
-			row2.BeginEdit();
+			masterRow.BeginEdit();
 			// When the keep-last-modified option is on, an edit keeps the stored user and time. A
 			// new document is always stamped, because it has no stored values to keep.
 			if (!myKeepLastModifiedInfo || myAction == Action.New)
 			{
-				row2["LastModifiedUserID"] = myUserAuthentication.LoginUserID;
-				row2["LastModified"] = myDBSetting.GetServerTime();
+				masterRow["LastModifiedUserID"] = myUserAuthentication.LoginUserID;
+				masterRow["LastModified"] = myDBSetting.GetServerTime();
 			}
 			// A missing creation time takes the LastModified value just set. On a new document
 			// both fields therefore get the same server time. With the keep option on, an edit
 			// copies the existing LastModified instead.
-			if (Convert.ToDateTime(row2["CreatedTimeStamp"]) == DateTime.MinValue)
+			if (Convert.ToDateTime(masterRow["CreatedTimeStamp"]) == DateTime.MinValue)
 			{
-				row2["CreatedTimeStamp"] = row2["LastModified"];
+				masterRow["CreatedTimeStamp"] = masterRow["LastModified"];
 			}
 			// An empty creator is filled from LastModifiedUserID in the same way.
-			if (row2["CreatedUserID"].ToString().Length == 0)
+			if (masterRow["CreatedUserID"].ToString().Length == 0)
 			{
-				row2["CreatedUserID"] = row2["LastModifiedUserID"];
+				masterRow["CreatedUserID"] = masterRow["LastModifiedUserID"];
 			}
             // LastUpdate goes up by one on every save, for example from 7 to 8. It assumes the
             // column is never null, since Convert.ToInt32 is called on it directly.
-            row2["LastUpdate"] = Convert.ToInt32(row2["LastUpdate"]) + 1;
-			row2.EndEdit();
+            masterRow["LastUpdate"] = Convert.ToInt32(masterRow["LastUpdate"]) + 1;
+			masterRow.EndEdit();
 
             // Users with the auto-approve right approve their own quote on save. This is set after
             // EndEdit, outside the audit edit block, and before SaveData, so it is written in the
             // same save.
             if (myUserAuthentication.AccessRight.IsAccessible("INV_SALES_QT_AUTO_APPROVE"))
             {
-                row2["ApprovalUserID"] = myUserAuthentication.LoginUserID;
+                masterRow["ApprovalUserID"] = myUserAuthentication.LoginUserID;
             }
 
 			// Validation is complete at this point. Only now is the data written.
@@ -295,14 +295,14 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			// The master table must already hold a row here. Approval always stamps the given user
 			// as the last modifier, with no keep-last-modified option, and it stores only the
 			// approval through SaveApprove.
-			DataRow row2 = mydtMaster.Rows[0];
-			row2.BeginEdit();
-            row2["LastModifiedUserID"] = userID;
-            row2["LastModified"] = myDBSetting.GetServerTime();
-			row2["ApprovalUserID"] = userID;
+			DataRow masterRow = mydtMaster.Rows[0];
+			masterRow.BeginEdit();
+            masterRow["LastModifiedUserID"] = userID;
+            masterRow["LastModified"] = myDBSetting.GetServerTime();
+			masterRow["ApprovalUserID"] = userID;
             // The same update counter that a full save increments.
-            row2["LastUpdate"] = Convert.ToInt32(row2["LastUpdate"]) + 1;
-			row2.EndEdit();
+            masterRow["LastUpdate"] = Convert.ToInt32(masterRow["LastUpdate"]) + 1;
+			masterRow.EndEdit();
 
 			myCommand.SaveApprove(myDataSet);			
 		}
