@@ -35,27 +35,27 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                 SqlConnection connection = new SqlConnection(myDBSetting.ConnectionString);
 
 
-                string str1 = " Select A.* from vQuotation A where A.ToDocKey is null And A.DocKey IN ({0})";
+                string fromQTSql = " Select A.* from vQuotation A where A.ToDocKey is null And A.DocKey IN ({0})";
                          
-                string str2 = " Select A.*, B.DocDate as ToDocDate, B.DocNo as ToDocNo "
+                string fromSOSql = " Select A.*, B.DocDate as ToDocDate, B.DocNo as ToDocNo "
                                 + "from vQuotation A "
                                 + " LEFT OUTER JOIN Debtor ON (A.DebtorCode=Debtor.AccNo) "
                                 + "LEFT OUTER JOIN Area  ON (Debtor.AreaCode=Area.AreaCode), SO B"
                                 + " Where A.ToDocKey = B.DocKey and A.DocKey IN ({0}) ";
 
-                string str3 = " Select A.*, B.DocDate as ToDocDate, B.DocNo as ToDocNo "
+                string fromIVSql = " Select A.*, B.DocDate as ToDocDate, B.DocNo as ToDocNo "
                         + "from vQuotation A "
                         + " LEFT OUTER JOIN Debtor ON (A.DebtorCode=Debtor.AccNo) "
                         + "LEFT OUTER JOIN Area  ON (Debtor.AreaCode=Area.AreaCode), IV B"
                         + " Where A.ToDocKey = B.DocKey and A.DocKey IN ({0}) ";
 
-                string str4 = " Select A.*, B.DocDate as ToDocDate, B.DocNo as ToDocNo "
+                string fromDOSql = " Select A.*, B.DocDate as ToDocDate, B.DocNo as ToDocNo "
                         + "from vQuotation A "
                         + " LEFT OUTER JOIN Debtor ON (A.DebtorCode=Debtor.AccNo) "
                         + "LEFT OUTER JOIN Area  ON (Debtor.AreaCode=Area.AreaCode), DO B"
                         + " Where A.ToDocKey = B.DocKey and A.DocKey IN ({0}) ";
 
-                string str5 = " Select A.*, B.DocDate as ToDocDate, B.DocNo as ToDocNo "
+                string fromCSSql = " Select A.*, B.DocDate as ToDocDate, B.DocNo as ToDocNo "
                         + "from vQuotation A \t"
                         + "LEFT OUTER JOIN Debtor ON (A.DebtorCode=Debtor.AccNo) "
                         + "LEFT OUTER JOIN Area  ON (Debtor.AreaCode=Area.AreaCode), CS B"
@@ -66,7 +66,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                 // RemainingQty converts the remaining smallest units back to the line's UOM; for
                 // example SmallestQty 24, TransferedQty 6 and Rate 12 give 18 and 1.5. A null Rate
                 // is treated as 1.
-                string str6 = " SELECT *, "
+                string detailSql = " SELECT *, "
                 + " (COALESCE(SmallestQty, 0) - COALESCE(TransferedQty, 0)) As RemainingSmallestQty, "
                 + " ((COALESCE(SmallestQty, 0) - COALESCE(TransferedQty, 0)) / COALESCE(Rate, 1)) As RemainingQty "
                 + " FROM vQuotationDetail "
@@ -78,7 +78,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                 // therefore still printed.
                 if (criteria.OutStandingQuotationPrintOption == QuotationOutStandingReportingCriteria.PrintOption.Compeleted)
                 {
-                    str6 = " SELECT d.*, "
+                    detailSql = " SELECT d.*, "
                         + " (COALESCE(d.SmallestQty, 0) - COALESCE(d.TransferedQty, 0)) As RemainingSmallestQty, "
                         + " ((COALESCE(d.SmallestQty, 0) - COALESCE(d.TransferedQty, 0)) / COALESCE(d.Rate, 1)) As RemainingQty "
                         + " FROM vQuotationDetail d LEFT OUTER JOIN vQuotation q ON q.DocKey=d.DocKey WHERE "
@@ -89,12 +89,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                 // The {0} placeholder is replaced by the table-function call, never by the raw
                 // keys. The keys only ever reach the server through the @dtlKeyList and
                 // @docKeyList parameters.
-                str6 = string.Format(str6, "SELECT * FROM LIST(@dtlKeyList)");
-                str1 = string.Format(str1, "SELECT * FROM LIST(@docKeyList)");
-                str2 = string.Format(str2, "SELECT * FROM LIST(@docKeyList)");
-                str3 = string.Format(str3, "SELECT * FROM LIST(@docKeyList)");
-                str4 = string.Format(str4, "SELECT * FROM LIST(@docKeyList)");
-                str5 = string.Format(str5, "SELECT * FROM LIST(@docKeyList)");
+                detailSql = string.Format(detailSql, "SELECT * FROM LIST(@dtlKeyList)");
+                fromQTSql = string.Format(fromQTSql, "SELECT * FROM LIST(@docKeyList)");
+                fromSOSql = string.Format(fromSOSql, "SELECT * FROM LIST(@docKeyList)");
+                fromIVSql = string.Format(fromIVSql, "SELECT * FROM LIST(@docKeyList)");
+                fromDOSql = string.Format(fromDOSql, "SELECT * FROM LIST(@docKeyList)");
+                fromCSSql = string.Format(fromCSSql, "SELECT * FROM LIST(@docKeyList)");
                 
                 try
                 {
@@ -112,12 +112,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                     cmdFromCS.Connection = connection;
                     cmdFromDtl.Connection = connection;
 
-                    cmdFromQT.CommandText = str1;
-                    cmdFromSO.CommandText = str2;
-                    cmdFromIV.CommandText = str3;
-                    cmdFromDO.CommandText = str4;
-                    cmdFromCS.CommandText = str5;
-                    cmdFromDtl.CommandText = str6;
+                    cmdFromQT.CommandText = fromQTSql;
+                    cmdFromSO.CommandText = fromSOSql;
+                    cmdFromIV.CommandText = fromIVSql;
+                    cmdFromDO.CommandText = fromDOSql;
+                    cmdFromCS.CommandText = fromCSSql;
+                    cmdFromDtl.CommandText = detailSql;
 
                     cmdFromQT.Parameters.AddWithValue("@docKeyList", docKeys);
                     cmdFromSO.Parameters.AddWithValue("@docKeyList", docKeys);
@@ -170,12 +170,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
             {
                 SqlConnection connection = new SqlConnection(myDBSetting.ConnectionString);
 
-                string str1 = " SELECT Top 8 *  FROM  vQuotation";
+                string masterSql = " SELECT Top 8 *  FROM  vQuotation";
                          
 
                 // Details are restricted to the same TOP 8 DocKeys. Both queries use TOP without
                 // ORDER BY, so the two sets are only assumed to line up.
-                string str2 = "SELECT *, "
+                string detailSql = "SELECT *, "
                     + " (COALESCE(SmallestQty, 0) - COALESCE(TransferedQty, 0)) As RemainingSmallestQty, "
                     + " ((COALESCE(SmallestQty, 0) - COALESCE(TransferedQty, 0)) / COALESCE(Rate, 1)) As RemainingQty "
                     + " FROM vQuotationDetail WHERE "
@@ -187,8 +187,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
                     SqlCommand op2 = new SqlCommand();
                     op1.Connection = connection;
                     op2.Connection = connection;
-                    op1.CommandText = str1;
-                    op2.CommandText = str2;
+                    op1.CommandText = masterSql;
+                    op2.CommandText = detailSql;
                     SqlDataAdapter adpMaster = new SqlDataAdapter(op1);
                     SqlDataAdapter adpDtl = new SqlDataAdapter(op2);
                     adpMaster.Fill(newDS, "Master");
