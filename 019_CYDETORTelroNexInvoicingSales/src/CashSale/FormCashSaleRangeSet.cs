@@ -185,27 +185,27 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                         foreach (int rowHandle in selectedRowHandles)
                             dataRows.Add(gridView.GetDataRow(rowHandle));
 
-                        foreach (System.Data.DataRow row2 in dataRows)
+                        foreach (System.Data.DataRow detailRow in dataRows)
                         {
-                            if (row2 != null)
+                            if (detailRow != null)
                             {
                                 // Only lines whose DtlType is "N" or "P" are changed; other line
                                 // types are skipped even when selected.
-                                if (row2["DtlType"].ToString() == "N" || row2["DtlType"].ToString() == "P")
+                                if (detailRow["DtlType"].ToString() == "N" || detailRow["DtlType"].ToString() == "P")
                                 {
                                     // A lock entity is chosen only for "N" lines.
                                     columnLockEntity = null;
-                                    if (row2["DtlType"].ToString() == "N")
+                                    if (detailRow["DtlType"].ToString() == "N")
                                     {
                                         // A line with all four source-document fields DBNull uses
                                         // the normal cash-sale lock set.
-                                        if (row2["FullTransferOption"] == DBNull.Value && row2["FromDocType"] == DBNull.Value && row2["FromDocNo"] == DBNull.Value && row2["FromDocDtlKey"] == DBNull.Value)
+                                        if (detailRow["FullTransferOption"] == DBNull.Value && detailRow["FromDocType"] == DBNull.Value && detailRow["FromDocNo"] == DBNull.Value && detailRow["FromDocDtlKey"] == DBNull.Value)
                                         {
                                             columnLockEntity = cashSaleLockEntity;
                                         }
-                                        else if (row2["FullTransferOption"] != DBNull.Value && row2["FromDocType"] != DBNull.Value)
+                                        else if (detailRow["FullTransferOption"] != DBNull.Value && detailRow["FromDocType"] != DBNull.Value)
                                         {
-                                            string fullTransferOption = row2["FullTransferOption"].ToString();
+                                            string fullTransferOption = detailRow["FullTransferOption"].ToString();
                                             if (fullTransferOption == "1")
                                             {
                                                 columnLockEntity = fromInvoiceFullMatchLockEntity;
@@ -221,7 +221,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                                 columnLockEntity = fromInvoiceIndividualMatchLockEntity;
                                             }
                                         }
-                                        else if (CYDETOR.Data.Convert.ToInt16(row2["FullTransferOption"]) == 0 && row2["FromDocType"] != DBNull.Value)
+                                        else if (CYDETOR.Data.Convert.ToInt16(detailRow["FullTransferOption"]) == 0 && detailRow["FromDocType"] != DBNull.Value)
                                         {
                                             columnLockEntity = fromCashSaleLockEntity;
                                         }
@@ -234,7 +234,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                     {
                                         if (columnLockEntity == null || !columnLockEntity.IsLock("AccNo"))
                                         {
-                                            row2["AccNo"] = bulkSetUI.AccNo;
+                                            detailRow["AccNo"] = bulkSetUI.AccNo;
                                         }
                                     }
 
@@ -242,7 +242,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                     {
                                         if (columnLockEntity == null || !columnLockEntity.IsLock("ItemCode"))
                                         {
-                                            row2["ItemCode"] = bulkSetUI.ItemCode;
+                                            detailRow["ItemCode"] = bulkSetUI.ItemCode;
                                         }
                                     }
 
@@ -250,7 +250,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                     {
                                         if (columnLockEntity == null || !columnLockEntity.IsLock("Description"))
                                         {
-                                            row2["Description"] = bulkSetUI.Description;
+                                            detailRow["Description"] = bulkSetUI.Description;
                                         }
                                     }
 
@@ -258,7 +258,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                     {
                                         if (columnLockEntity == null || !columnLockEntity.IsLock("Location"))
                                         {
-                                            row2["Location"] = bulkSetUI.StockLocation;
+                                            detailRow["Location"] = bulkSetUI.StockLocation;
                                         }
                                     }
 
@@ -266,7 +266,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                     {
                                         if (columnLockEntity == null || !columnLockEntity.IsLock("ProjNo"))
                                         {
-                                            row2["ProjNo"] = bulkSetUI.ProjNo;
+                                            detailRow["ProjNo"] = bulkSetUI.ProjNo;
                                         }
                                     }
 
@@ -274,7 +274,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                     {
                                         if (columnLockEntity == null || !columnLockEntity.IsLock("DeptNo"))
                                         {
-                                            row2["DeptNo"] = bulkSetUI.DeptNo;
+                                            detailRow["DeptNo"] = bulkSetUI.DeptNo;
                                         }
                                     }
 
@@ -282,7 +282,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                     {
                                         if (columnLockEntity == null || !columnLockEntity.IsLock("Qty"))
                                         {
-                                            row2["Qty"] = bulkSetUI.Qty;
+                                            detailRow["Qty"] = bulkSetUI.Qty;
                                         }
                                     }
 
@@ -296,7 +296,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                         // leaves that row's price unchanged.
                                         if (!bulkSetUI.SelectPriceBook)
                                         {
-                                            row2["UnitPrice"] = bulkSetUI.UnitPrice;
+                                            detailRow["UnitPrice"] = bulkSetUI.UnitPrice;
                                         }
                                         else
                                         {
@@ -308,16 +308,16 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                                 // quantity. UOM is written further down, so the
                                                 // lookup still sees the row's old UOM. Moving these
                                                 // blocks changes which price is found.
-                                                priceBookUnitPriceInfo = stockPrice.GetPriceBookUnitPriceInfoEx(document.DebtorCode, row2["ItemCode"].ToString(),row2["UOM"].ToString(), CYDETOR.Data.Convert.ToDecimal(row2["Qty"]), document.CurrencyRate, true, true);
+                                                priceBookUnitPriceInfo = stockPrice.GetPriceBookUnitPriceInfoEx(document.DebtorCode, detailRow["ItemCode"].ToString(),detailRow["UOM"].ToString(), CYDETOR.Data.Convert.ToDecimal(detailRow["Qty"]), document.CurrencyRate, true, true);
                                             }
                                             else
                                             {
-                                                priceBookUnitPriceInfo = stockPrice.GetPriceBookUnitPriceInfo(document.DebtorCode, row2["ItemCode"].ToString(),row2["UOM"].ToString(), CYDETOR.Data.Convert.ToDecimal(row2["Qty"]), document.CurrencyRate, true, true);
+                                                priceBookUnitPriceInfo = stockPrice.GetPriceBookUnitPriceInfo(document.DebtorCode, detailRow["ItemCode"].ToString(),detailRow["UOM"].ToString(), CYDETOR.Data.Convert.ToDecimal(detailRow["Qty"]), document.CurrencyRate, true, true);
                                             }
 
                                             if (priceBookUnitPriceInfo != null)
                                             {
-                                                row2["UnitPrice"] = CYDETOR.Data.Convert.ToDBObject(priceBookUnitPriceInfo.UnitPrice);
+                                                detailRow["UnitPrice"] = CYDETOR.Data.Convert.ToDBObject(priceBookUnitPriceInfo.UnitPrice);
                                             }
                                         }
                                     }
@@ -332,25 +332,25 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                             // discounts even when unit price is not ticked.
                                             if (!bulkSetUI.SelectPriceBook)
                                             {
-                                                row2["Discount"] = bulkSetUI.Discount;
+                                                detailRow["Discount"] = bulkSetUI.Discount;
                                             }
                                             else
                                             {
                                                 UnitPriceInfo priceBookUnitPriceInfo;
                                                 if (usePrice2InCashSale)
                                                 {
-                                                    priceBookUnitPriceInfo = stockPrice.GetPriceBookUnitPriceInfoEx(document.DebtorCode, row2["ItemCode"].ToString(),
-                                                        row2["UOM"].ToString(), CYDETOR.Data.Convert.ToDecimal(row2["Qty"]), document.CurrencyRate, true, true);
+                                                    priceBookUnitPriceInfo = stockPrice.GetPriceBookUnitPriceInfoEx(document.DebtorCode, detailRow["ItemCode"].ToString(),
+                                                        detailRow["UOM"].ToString(), CYDETOR.Data.Convert.ToDecimal(detailRow["Qty"]), document.CurrencyRate, true, true);
                                                 }
                                                 else
                                                 {
-                                                    priceBookUnitPriceInfo = stockPrice.GetPriceBookUnitPriceInfo(document.DebtorCode, row2["ItemCode"].ToString(),
-                                                        row2["UOM"].ToString(), CYDETOR.Data.Convert.ToDecimal(row2["Qty"]), document.CurrencyRate, true, true);
+                                                    priceBookUnitPriceInfo = stockPrice.GetPriceBookUnitPriceInfo(document.DebtorCode, detailRow["ItemCode"].ToString(),
+                                                        detailRow["UOM"].ToString(), CYDETOR.Data.Convert.ToDecimal(detailRow["Qty"]), document.CurrencyRate, true, true);
                                                 }
 
                                                 if (priceBookUnitPriceInfo != null)
                                                 {
-                                                    row2["Discount"] = CYDETOR.Data.Convert.ToDBObject(priceBookUnitPriceInfo.Discount);
+                                                    detailRow["Discount"] = CYDETOR.Data.Convert.ToDBObject(priceBookUnitPriceInfo.Discount);
                                                 }
                                             }
                                         }
@@ -360,7 +360,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                     {
                                         if (columnLockEntity == null || !columnLockEntity.IsLock("FOCQty"))
                                         {
-                                            row2["FOCQty"] = bulkSetUI.FOCQty;
+                                            detailRow["FOCQty"] = bulkSetUI.FOCQty;
                                         }
                                     }
 
@@ -368,7 +368,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                     {
                                         if (columnLockEntity == null || !columnLockEntity.IsLock("TaxType"))
                                         {
-                                            row2["TaxType"] = bulkSetUI.TaxType;
+                                            detailRow["TaxType"] = bulkSetUI.TaxType;
                                         }
                                     }
 
@@ -378,23 +378,23 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                         {
                                             // A row with no item code is skipped and is not added
                                             // to noUOMItemCodeList.
-                                            if (row2["ItemCode"] != DBNull.Value)
+                                            if (detailRow["ItemCode"] != DBNull.Value)
                                             {
                                                 // The UOM is written only if ItemUOM holds it for
                                                 // this row's item code, which may be the code just
                                                 // set above. Example: setting UOM "BOX" on lines for
                                                 // items A and B, where only A has a BOX entry,
                                                 // changes A's line and adds B to the list.
-                                                if ((int)dbSetting.ExecuteScalar("SELECT COUNT(*) FROM ItemUOM WHERE ItemCode=? AND UOM=?", row2["ItemCode"], bulkSetUI.UOM) > 0)
+                                                if ((int)dbSetting.ExecuteScalar("SELECT COUNT(*) FROM ItemUOM WHERE ItemCode=? AND UOM=?", detailRow["ItemCode"], bulkSetUI.UOM) > 0)
                                                 {
-                                                    row2["UOM"] = bulkSetUI.UOM;
+                                                    detailRow["UOM"] = bulkSetUI.UOM;
                                                 }
                                                 else
                                                 {
                                                     // The list belongs to the caller and is only
                                                     // appended to. An item code is added once per
                                                     // affected line, so it can repeat.
-                                                    noUOMItemCodeList.Add(row2["ItemCode"].ToString());
+                                                    noUOMItemCodeList.Add(detailRow["ItemCode"].ToString());
                                                 }
                                             }
                                         }
@@ -404,7 +404,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                     {
                                         if (columnLockEntity == null || !columnLockEntity.IsLock("YourPODate"))
                                         {
-                                            row2["YourPODate"] = bulkSetUI.YourPODate;
+                                            detailRow["YourPODate"] = bulkSetUI.YourPODate;
                                         }
                                     }
 
@@ -412,7 +412,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                     {
                                         if (columnLockEntity == null || !columnLockEntity.IsLock("YourPONo"))
                                         {
-                                            row2["YourPONo"] = bulkSetUI.YourPONo;
+                                            detailRow["YourPONo"] = bulkSetUI.YourPONo;
                                         }
                                     }
 
@@ -420,7 +420,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                     {
                                         if (columnLockEntity == null || !columnLockEntity.IsLock("DeliveryDate"))
                                         {
-                                            row2["DeliveryDate"] = bulkSetUI.DeliveryDate;
+                                            detailRow["DeliveryDate"] = bulkSetUI.DeliveryDate;
                                         }
                                     }
 
@@ -428,12 +428,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
                                     {
                                         if (columnLockEntity == null || !columnLockEntity.IsLock("EstimatedDeliveryDate"))
                                         {
-                                            row2["EstimatedDeliveryDate"] = bulkSetUI.EstimatedDeliveryDate;
+                                            detailRow["EstimatedDeliveryDate"] = bulkSetUI.EstimatedDeliveryDate;
                                         }
                                     }
                                     // Ends the row's edit once, after all chosen fields are
                                     // written.
-                                    row2.EndEdit();
+                                    detailRow.EndEdit();
                                 }
                             }
                         }
