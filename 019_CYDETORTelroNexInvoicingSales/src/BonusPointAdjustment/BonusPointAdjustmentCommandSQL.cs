@@ -145,13 +145,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
             SqlConnection connection = new SqlConnection(myDBSetting.ConnectionString);
             // docKeys is put straight into the SQL text of both the master and detail statements.
             string selectCommandText = string.Format(LoadDocumentListingReportMasterDataSQL, docKeys);
-            string str2 = string.Format(LoadDocumentListingReportDetailDataSQL, docKeys);
+            string detailCommandText = string.Format(LoadDocumentListingReportDetailDataSQL, docKeys);
             try
             {
                 DataSet dataSet = new DataSet();
                 connection.Open();
                 new SqlDataAdapter(new SqlCommand(selectCommandText, connection) { CommandTimeout = GeneralSetting.SearchCommandTimeout }).Fill(dataSet, MasterTableName);
-                new SqlDataAdapter(new SqlCommand(str2, connection) { CommandTimeout = GeneralSetting.SearchCommandTimeout }).Fill(dataSet, DetailTableName);
+                new SqlDataAdapter(new SqlCommand(detailCommandText, connection) { CommandTimeout = GeneralSetting.SearchCommandTimeout }).Fill(dataSet, DetailTableName);
                 return dataSet;
             }
             catch (SqlException exception)
@@ -226,22 +226,22 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
             // "A.DocNo,A.DocDate".
             string[] strArray = columnSQL.Split(new char[] { ',' });
             StringBuilder builder = new StringBuilder();
-            foreach (string str in strArray)
+            foreach (string column in strArray)
             {
                 builder.Append("A.");
-                builder.Append(str);
+                builder.Append(column);
                 builder.Append(",");
             }
-            string str2 = builder.ToString();
-            if (str2.EndsWith(","))
+            string qualifiedColumns = builder.ToString();
+            if (qualifiedColumns.EndsWith(","))
             {
-                str2 = str2.Remove(str2.Length - 1, 1);
+                qualifiedColumns = qualifiedColumns.Remove(qualifiedColumns.Length - 1, 1);
             }
-            columnSQL = str2.Trim();
+            columnSQL = qualifiedColumns.Trim();
             SqlConnection connection = new SqlConnection(myDBSetting.ConnectionString);
             try
             {
-                long[] numArray;
+                long[] checkedDocKeys;
                 connection.Open();
                 SqlCommand cmd = new SqlCommand {
                     Connection = connection,
@@ -250,36 +250,36 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
                 string whereSQL = criteria.BuildSQL(cmd);
                 if (criteria is BonusPointAdjustmentCriteria)
                 {
-                    BonusPointAdjustmentCriteria criteria2 = criteria as BonusPointAdjustmentCriteria;
+                    BonusPointAdjustmentCriteria adjustmentCriteria = criteria as BonusPointAdjustmentCriteria;
                     // User-defined field conditions are joined to the other criteria with OR, not
                     // AND.
-                    if (criteria2.UDF.Length > 0)
+                    if (adjustmentCriteria.UDF.Length > 0)
                     {
-                        string str5 = new CYDETOR.TelroNex.UDF.UDFUtil(myDBSetting).GenerateUDFSearchString(cmd, "BonusPointADJ", "A", criteria2.UDF);
-                        if (str5.Trim().Length > 0)
+                        string udfWhere = new CYDETOR.TelroNex.UDF.UDFUtil(myDBSetting).GenerateUDFSearchString(cmd, "BonusPointADJ", "A", adjustmentCriteria.UDF);
+                        if (udfWhere.Trim().Length > 0)
                         {
                             if (whereSQL.Length == 0)
                             {
-                                whereSQL = str5;
+                                whereSQL = udfWhere;
                             }
                             else
                             {
-                                whereSQL = whereSQL + " OR " + str5;
+                                whereSQL = whereSQL + " OR " + udfWhere;
                             }
                         }
                     }
-                    if (criteria2.DetailUDF.Length > 0)
+                    if (adjustmentCriteria.DetailUDF.Length > 0)
                     {
-                        string str6 = new CYDETOR.TelroNex.UDF.UDFUtil(myDBSetting).GenerateUDFSearchString(cmd, "BonusPointADJDTL", "B", criteria2.DetailUDF);
-                        if (str6.Trim().Length > 0)
+                        string detailUdfWhere = new CYDETOR.TelroNex.UDF.UDFUtil(myDBSetting).GenerateUDFSearchString(cmd, "BonusPointADJDTL", "B", adjustmentCriteria.DetailUDF);
+                        if (detailUdfWhere.Trim().Length > 0)
                         {
                             if (whereSQL.Length == 0)
                             {
-                                whereSQL = str6;
+                                whereSQL = detailUdfWhere;
                             }
                             else
                             {
-                                whereSQL = whereSQL + " OR " + str6;
+                                whereSQL = whereSQL + " OR " + detailUdfWhere;
                             }
                         }
                     }
@@ -305,20 +305,20 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
                 }
                 // The per-user filter must join with AND or WHERE, matching whatever the text
                 // built so far ends with.
-                string str4 = CYDETOR.TelroNex.SQLHelper.BuildFilteredByUserSQL(myDBSetting, "A");
-                if (str4.Length > 0)
+                string filteredByUserSQL = CYDETOR.TelroNex.SQLHelper.BuildFilteredByUserSQL(myDBSetting, "A");
+                if (filteredByUserSQL.Length > 0)
                 {
                     if (whereSQL.IndexOf("B.") >= 0)
                     {
-                        cmd.CommandText = cmd.CommandText + " AND " + str4;
+                        cmd.CommandText = cmd.CommandText + " AND " + filteredByUserSQL;
                     }
                     else if (whereSQL.Length > 0)
                     {
-                        cmd.CommandText = cmd.CommandText + " AND " + str4;
+                        cmd.CommandText = cmd.CommandText + " AND " + filteredByUserSQL;
                     }
                     else
                     {
-                        cmd.CommandText = cmd.CommandText + " WHERE " + str4;
+                        cmd.CommandText = cmd.CommandText + " WHERE " + filteredByUserSQL;
                     }
                 }
                 SqlDataAdapter adapter = new SqlDataAdapter(cmd);
@@ -328,20 +328,20 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
                 if (!criteria.KeepSearchResult)
                 {
                     resultTable.Clear();
-                    numArray = null;
+                    checkedDocKeys = null;
                 }
                 else if ((MultiSelectColumnName.Length > 0) && ((resultTable.Rows.Count > 0) && (resultTable.Columns[MultiSelectColumnName] != null)))
                 {
-                    DataRow[] rowArray = resultTable.Select(string.Format("{0} = true", MultiSelectColumnName));
-                    numArray = new long[rowArray.Length];
-                    for (int k = 0; k < rowArray.Length; k++)
+                    DataRow[] checkedRows = resultTable.Select(string.Format("{0} = true", MultiSelectColumnName));
+                    checkedDocKeys = new long[checkedRows.Length];
+                    for (int k = 0; k < checkedRows.Length; k++)
                     {
-                        numArray[k] = CYDETOR.Data.Convert.ToInt64(rowArray[k]["DocKey"]);
+                        checkedDocKeys[k] = CYDETOR.Data.Convert.ToInt64(checkedRows[k]["DocKey"]);
                     }
                 }
                 else
                 {
-                    numArray = null;
+                    checkedDocKeys = null;
                 }
                 adapter.Fill(resultTable);
                 // Rows.Find needs a primary key on DocKey. With that key, the fill also merges
@@ -350,11 +350,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
                 {
                     resultTable.PrimaryKey = new DataColumn[] { resultTable.Columns["DocKey"] };
                 }
-                if (numArray != null)
+                if (checkedDocKeys != null)
                 {
-                    foreach (long num2 in numArray)
+                    foreach (long docKey in checkedDocKeys)
                     {
-                        DataRow row = resultTable.Rows.Find(num2);
+                        DataRow row = resultTable.Rows.Find(docKey);
                         if (row != null)
                         {
                             row[MultiSelectColumnName] = true;
@@ -485,21 +485,21 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
 
         public override DataTable GetDocumentInfoTable(long[] docKeys)
         {
-            string str = "DocKey, DocNo, DocDate, Description, RefDocNo, Note, Remark1, Remark2, Remark3, Remark4";
+            string columnList = "DocKey, DocNo, DocDate, Description, RefDocNo, Note, Remark1, Remark2, Remark3, Remark4";
             foreach (CYDETOR.TelroNex.UDF.UDFColumn column in new CYDETOR.TelroNex.UDF.UDFUtil(myDBSetting).GetUDF("BonusPointADJ"))
             {
-                str = str + ", " + column.FieldName;
+                columnList = columnList + ", " + column.FieldName;
             }
             // A null key array means every document is returned. Otherwise the keys are sent as
             // one comma-separated string to List(?). For example, {3, 7} becomes "3,7".
             if (docKeys == null)
             {
-                string sql = string.Format("SELECT {0} FROM BonusPointADJ", str);
+                string sql = string.Format("SELECT {0} FROM BonusPointADJ", columnList);
                 return myDBSetting.GetDataTable(sql, true, new object[0]);
             }
-            string str3 = CYDETOR.Misc.StringHelper.ArrayListToCommaString(new ArrayList(docKeys));
-            string str4 = string.Format("SELECT {0} FROM BonusPointADJ WHERE DocKey IN (SELECT * FROM List(?))", str);
-            return myDBSetting.GetDataTable(str4, true, new object[] { str3 });
+            string docKeyList = CYDETOR.Misc.StringHelper.ArrayListToCommaString(new ArrayList(docKeys));
+            string selectDocumentsSql = string.Format("SELECT {0} FROM BonusPointADJ WHERE DocKey IN (SELECT * FROM List(?))", columnList);
+            return myDBSetting.GetDataTable(selectDocumentsSql, true, new object[] { docKeyList });
         }
 
         public override void DocumentListingBasicSearch(BonusPointAdjustmentReportingCriteria criteria, string columnName, DataTable resultDataTable, string checkEditColumnName)
@@ -550,26 +550,26 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
                 {
                     cmdText = string.Format(DocumentStyleReportingBasicSearchSQL, columnName, whereSQL);
                 }
-                string str4 = CYDETOR.TelroNex.SQLHelper.BuildFilteredByUserSQL(myDBSetting, "A");
-                if (str4.Length > 0)
+                string filteredByUserSQL = CYDETOR.TelroNex.SQLHelper.BuildFilteredByUserSQL(myDBSetting, "A");
+                if (filteredByUserSQL.Length > 0)
                 {
-                    cmdText = cmdText + " AND " + str4;
+                    cmdText = cmdText + " AND " + filteredByUserSQL;
                 }
                 selectCommand.CommandText = cmdText;
                 selectCommand.CommandTimeout = GeneralSetting.SearchCommandTimeout;
                 SqlDataAdapter adapter = new SqlDataAdapter(selectCommand);
-                long[] numArray = null;
+                long[] checkedDocKeys = null;
                 if (!criteria.KeepSearchResult)
                 {
                     resultDataTable.Clear();
                 }
                 else if ((checkEditColumnName.Length > 0) && (resultDataTable.Rows.Count > 0))
                 {
-                    DataRow[] rowArray = resultDataTable.Select(string.Format("{0} = true", checkEditColumnName));
-                    numArray = new long[rowArray.Length];
-                    for (int i = 0; i < rowArray.Length; i++)
+                    DataRow[] checkedRows = resultDataTable.Select(string.Format("{0} = true", checkEditColumnName));
+                    checkedDocKeys = new long[checkedRows.Length];
+                    for (int i = 0; i < checkedRows.Length; i++)
                     {
-                        numArray[i] = CYDETOR.Data.Convert.ToInt64(rowArray[i]["DocKey"]);
+                        checkedDocKeys[i] = CYDETOR.Data.Convert.ToInt64(checkedRows[i]["DocKey"]);
                     }
                 }
                 connection.Open();
@@ -588,11 +588,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
                 {
                     resultDataTable.DefaultView.Sort = "DocDate";
                 }
-                if (numArray != null)
+                if (checkedDocKeys != null)
                 {
-                    foreach (long num2 in numArray)
+                    foreach (long docKey in checkedDocKeys)
                     {
-                        DataRow row = resultDataTable.Rows.Find(num2);
+                        DataRow row = resultDataTable.Rows.Find(docKey);
                         if (row != null)
                         {
                             row[checkEditColumnName] = true;
@@ -645,38 +645,38 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
             {
                 SqlCommand selectCommand = new SqlCommand();
                 selectCommand.Connection = connection;
-                string str3 = criteria.BuildSQL(selectCommand);
+                string criteriaWhere = criteria.BuildSQL(selectCommand);
                 string cmdText = string.Empty;
-                if (str3 != string.Empty)
+                if (criteriaWhere != string.Empty)
                 {
                     // The detail join with DISTINCT returns each document once, even when several
                     // detail rows match.
-                    cmdText = string.Format("Select DISTINCT {0} From BonusPointADJ A, BonusPointADJDTL B where A.DocKey = B.DocKey and {1}", columnName, str3);
+                    cmdText = string.Format("Select DISTINCT {0} From BonusPointADJ A, BonusPointADJDTL B where A.DocKey = B.DocKey and {1}", columnName, criteriaWhere);
                 }
                 else
                 {
                     cmdText = string.Format("Select DISTINCT {0} From BonusPointADJ A, BonusPointADJDTL B where A.DocKey = B.DocKey ", columnName);
                 }
-                string str5 = CYDETOR.TelroNex.SQLHelper.BuildFilteredByUserSQL(myDBSetting, "A");
-                if (str5.Length > 0)
+                string filteredByUserSQL = CYDETOR.TelroNex.SQLHelper.BuildFilteredByUserSQL(myDBSetting, "A");
+                if (filteredByUserSQL.Length > 0)
                 {
-                    cmdText = cmdText + " AND " + str5;
+                    cmdText = cmdText + " AND " + filteredByUserSQL;
                 }
                 selectCommand.CommandText = cmdText;
                 selectCommand.CommandTimeout = GeneralSetting.SearchCommandTimeout;
                 SqlDataAdapter adapter = new SqlDataAdapter(selectCommand);
-                long[] numArray = null;
+                long[] checkedDocKeys = null;
                 if (!criteria.KeepSearchResult)
                 {
                     resultDataTable.Clear();
                 }
                 else if ((checkEditColumnName.Length > 0) && (resultDataTable.Rows.Count > 0))
                 {
-                    DataRow[] rowArray = resultDataTable.Select(string.Format("{0} = true", checkEditColumnName));
-                    numArray = new long[rowArray.Length];
-                    for (int i = 0; i < rowArray.Length; i++)
+                    DataRow[] checkedRows = resultDataTable.Select(string.Format("{0} = true", checkEditColumnName));
+                    checkedDocKeys = new long[checkedRows.Length];
+                    for (int i = 0; i < checkedRows.Length; i++)
                     {
-                        numArray[i] = CYDETOR.Data.Convert.ToInt64(rowArray[i]["DocKey"]);
+                        checkedDocKeys[i] = CYDETOR.Data.Convert.ToInt64(checkedRows[i]["DocKey"]);
                     }
                 }
                 connection.Open();
@@ -685,11 +685,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
                 {
                     resultDataTable.PrimaryKey = new DataColumn[] { resultDataTable.Columns["DocKey"] };
                 }
-                if (numArray != null)
+                if (checkedDocKeys != null)
                 {
-                    foreach (long num2 in numArray)
+                    foreach (long docKey in checkedDocKeys)
                     {
-                        DataRow row = resultDataTable.Rows.Find(num2);
+                        DataRow row = resultDataTable.Rows.Find(docKey);
                         if (row != null)
                         {
                             row[checkEditColumnName] = true;
@@ -711,39 +711,39 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointAdjustment
 
         protected string GetWhereSQL(BonusPointAdjustmentReportingCriteria reportingCriteria, SqlCommand cmd)
         {
-            string str = "";
+            string whereSQL = "";
             CYDETOR.TelroNex.SearchFilter.SearchCriteria criteria = new CYDETOR.TelroNex.SearchFilter.SearchCriteria();
             criteria.AddFilter(reportingCriteria.DateFilter);
             criteria.AddFilter(reportingCriteria.DocumentFilter);
             // MatchAll joins the date and document filters with AND.
             criteria.MatchAll = true;
-            string str2 = criteria.BuildSQL(cmd);
-            if (str2.Length > 0)
+            string criteriaWhere = criteria.BuildSQL(cmd);
+            if (criteriaWhere.Length > 0)
             {
-                str = str2;
+                whereSQL = criteriaWhere;
             }
             // Only the UnCancelled and Cancelled options add a condition on the Cancelled flag
             // ('F' or 'T'). Any other option leaves it out, so both kinds are listed.
             if (reportingCriteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.UnCancelled)
             {
-                if (str.Length > 0)
+                if (whereSQL.Length > 0)
                 {
-                    str = str + " AND A.Cancelled = 'F' ";
-                    return str;
+                    whereSQL = whereSQL + " AND A.Cancelled = 'F' ";
+                    return whereSQL;
                 }
-                str = " A.Cancelled = 'F' ";
-                return str;
+                whereSQL = " A.Cancelled = 'F' ";
+                return whereSQL;
             }
             if (reportingCriteria.IsPrintCancelled == CYDETOR.TelroNex.SearchFilter.CancelledDocumentOption.Cancelled)
             {
-                if (str.Length > 0)
+                if (whereSQL.Length > 0)
                 {
-                    str = str + " AND A.Cancelled = 'T' ";
-                    return str;
+                    whereSQL = whereSQL + " AND A.Cancelled = 'T' ";
+                    return whereSQL;
                 }
-                str = " A.Cancelled = 'T' ";
+                whereSQL = " A.Cancelled = 'T' ";
             }
-            return str;
+            return whereSQL;
         }
 
         protected override long LoadFirst()
