@@ -76,56 +76,56 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointTransListing
             // One "Points Balance B/F" row is added for every member in BalanceBF, including
             // members with no movements in the range, so each member's listing opens with its
             // starting balance.
-            foreach (DataRow row3 in myDSBonusPointTransactionListing.Tables[BonusPointTransactionListing.BALANCEBFTABLENAME].Rows)
+            foreach (DataRow balanceBFRow in myDSBonusPointTransactionListing.Tables[BonusPointTransactionListing.BALANCEBFTABLENAME].Rows)
             {
-                DataRow row2 = myDSBonusPointTransactionListing.Tables[BonusPointTransactionListing.MASTERTABLENAME].NewRow();
-                row2.BeginEdit();
-                row2["MemberNo"] = row3["MemberNo"];
-                row2["Name"] = row3["Name"];
-                row2["MemberAddress1"] = row3["MemberAddress1"];
-                row2["MemberAddress2"] = row3["MemberAddress2"];
-                row2["MemberAddress3"] = row3["MemberAddress3"];
-                row2["MemberAddress4"] = row3["MemberAddress4"];
-                row2["Description"] = "Points Balance B/F";
-                row2["Balance"] = ((CYDETOR.TelroNex.Settings.BaseDecimalSetting)this.myDecimalSetting).RoundMemberPoint(row3[BALANCEBFTABLENAME]);
-                row2["TotalPoint"] = ((CYDETOR.TelroNex.Settings.BaseDecimalSetting)this.myDecimalSetting).RoundMemberPoint(row3[BALANCEBFTABLENAME]);
-                row2.EndEdit();
+                DataRow balanceBFMasterRow = myDSBonusPointTransactionListing.Tables[BonusPointTransactionListing.MASTERTABLENAME].NewRow();
+                balanceBFMasterRow.BeginEdit();
+                balanceBFMasterRow["MemberNo"] = balanceBFRow["MemberNo"];
+                balanceBFMasterRow["Name"] = balanceBFRow["Name"];
+                balanceBFMasterRow["MemberAddress1"] = balanceBFRow["MemberAddress1"];
+                balanceBFMasterRow["MemberAddress2"] = balanceBFRow["MemberAddress2"];
+                balanceBFMasterRow["MemberAddress3"] = balanceBFRow["MemberAddress3"];
+                balanceBFMasterRow["MemberAddress4"] = balanceBFRow["MemberAddress4"];
+                balanceBFMasterRow["Description"] = "Points Balance B/F";
+                balanceBFMasterRow["Balance"] = ((CYDETOR.TelroNex.Settings.BaseDecimalSetting)this.myDecimalSetting).RoundMemberPoint(balanceBFRow[BALANCEBFTABLENAME]);
+                balanceBFMasterRow["TotalPoint"] = ((CYDETOR.TelroNex.Settings.BaseDecimalSetting)this.myDecimalSetting).RoundMemberPoint(balanceBFRow[BALANCEBFTABLENAME]);
+                balanceBFMasterRow.EndEdit();
                 // InsertAt(0) puts each B/F row at the top of the table rather than beside that
                 // member's movements. The report depends on SortID and GroupID from
                 // GenerateGrouping to bring a member's rows together.
-                myDSBonusPointTransactionListing.Tables[BonusPointTransactionListing.MASTERTABLENAME].Rows.InsertAt(row2, 0);
+                myDSBonusPointTransactionListing.Tables[BonusPointTransactionListing.MASTERTABLENAME].Rows.InsertAt(balanceBFMasterRow, 0);
             }
             // Zero-balance members are dropped by their closing balance. For members with
             // movements this is the last running total in the hashtable; otherwise it is the B/F
             // row's own Balance.
             if (!myShowZeroBalance)
             {
-                System.Collections.Generic.List<object> list = new System.Collections.Generic.List<object>();
+                System.Collections.Generic.List<object> zeroBalanceMembers = new System.Collections.Generic.List<object>();
                 // The loop walks a copy of the table so that the row set it reads does not change
                 // while members are being marked.
-                foreach (DataRow row4 in myDSBonusPointTransactionListing.Tables[BonusPointTransactionListing.MASTERTABLENAME].Copy().Rows)
+                foreach (DataRow masterRow in myDSBonusPointTransactionListing.Tables[BonusPointTransactionListing.MASTERTABLENAME].Copy().Rows)
                 {
-                    if (hashtable.ContainsKey(row4["MemberNo"]))
+                    if (hashtable.ContainsKey(masterRow["MemberNo"]))
                     {
-                        if ((CYDETOR.Data.Convert.ToDecimal(hashtable[row4["MemberNo"]]) == 0M) && !list.Contains(row4["MemberNo"]))
+                        if ((CYDETOR.Data.Convert.ToDecimal(hashtable[masterRow["MemberNo"]]) == 0M) && !zeroBalanceMembers.Contains(masterRow["MemberNo"]))
                         {
-                            list.Add(row4["MemberNo"]);
+                            zeroBalanceMembers.Add(masterRow["MemberNo"]);
                         }
                     }
-                    else if ((CYDETOR.Data.Convert.ToDecimal(row4["Balance"]) == 0M) && !list.Contains(row4["MemberNo"]))
+                    else if ((CYDETOR.Data.Convert.ToDecimal(masterRow["Balance"]) == 0M) && !zeroBalanceMembers.Contains(masterRow["MemberNo"]))
                     {
-                        list.Add(row4["MemberNo"]);
+                        zeroBalanceMembers.Add(masterRow["MemberNo"]);
                     }
                 }
-                if (list.Count > 0)
+                if (zeroBalanceMembers.Count > 0)
                 {
                     // Select with CurrentRows returns an array that is separate from the Rows
                     // collection, so rows can be deleted inside this loop.
-                    foreach (DataRow row5 in myDSBonusPointTransactionListing.Tables[BonusPointTransactionListing.MASTERTABLENAME].Select("", "", DataViewRowState.CurrentRows))
+                    foreach (DataRow masterRow in myDSBonusPointTransactionListing.Tables[BonusPointTransactionListing.MASTERTABLENAME].Select("", "", DataViewRowState.CurrentRows))
                     {
-                        if (list.Contains(row5["MemberNo"]))
+                        if (zeroBalanceMembers.Contains(masterRow["MemberNo"]))
                         {
-                            row5.Delete();
+                            masterRow.Delete();
                         }
                     }
                 }
@@ -529,15 +529,15 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointTransListing
             }
             // This path runs only when Criteria is null. Here it still reads FromDate and ToDate
             // from myCriteria.
-            DataRow row2 = table.NewRow();
-            row2["Criteria"] = "Default criteria";
-            row2["FromDate"] = this.myCriteria.FromDate;
-            row2["ToDate"] = this.myCriteria.ToDate;
-            row2["ShowCriteria"] = "No";
-            row2["ShowZeroBalance"] = "No";
-            row2["GroupBy"] = ListingGroupByOption.MemberNo;
-            row2["SortBy"] = ListingSortByOption.MemberNo;
-            table.Rows.Add(row2);
+            DataRow defaultCriteriaRow = table.NewRow();
+            defaultCriteriaRow["Criteria"] = "Default criteria";
+            defaultCriteriaRow["FromDate"] = this.myCriteria.FromDate;
+            defaultCriteriaRow["ToDate"] = this.myCriteria.ToDate;
+            defaultCriteriaRow["ShowCriteria"] = "No";
+            defaultCriteriaRow["ShowZeroBalance"] = "No";
+            defaultCriteriaRow["GroupBy"] = ListingGroupByOption.MemberNo;
+            defaultCriteriaRow["SortBy"] = ListingSortByOption.MemberNo;
+            table.Rows.Add(defaultCriteriaRow);
             return table;
         }
 
@@ -608,26 +608,26 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointTransListing
             criteria.AddFilter(this.mySalesAgentFilter);
             criteria.AddFilter(this.myAreaCodeFilter);
             criteria.AddFilter(this.myDebtorFilter);
-            string str2 = criteria.BuildSQL(cmd);
+            string whereSQL = criteria.BuildSQL(cmd);
             // This adds the agent restriction from the current user's authentication to any
             // filters the user chose for the report.
             string item = CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(this.myDBSetting).FilterAgent.BuildSalesAgentSQL(cmd, "C.SalesAgent");
             if (item != "")
             {
-                if (str2.Length > 0)
+                if (whereSQL.Length > 0)
                 {
                     // The fragment from BuildSalesAgentSQL is joined to the other criteria with
                     // AND, so it further limits the sales agents already allowed by the filters.
-                    str2 = str2 + " AND" + item;
+                    whereSQL = whereSQL + " AND" + item;
                 }
                 else
                 {
-                    str2 = str2 + item;
+                    whereSQL = whereSQL + item;
                 }
             }
-            if (str2.Length > 0)
+            if (whereSQL.Length > 0)
             {
-                return str2;
+                return whereSQL;
             }
             return "";
         }
@@ -636,24 +636,24 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointTransListing
         {
             CYDETOR.TelroNex.SearchFilter.SearchCriteria criteria = new CYDETOR.TelroNex.SearchFilter.SearchCriteria();
             criteria.AddFilter(this.mySalesAgentFilter);
-            string str2 = criteria.BuildSQL(cmd);
+            string whereSQL = criteria.BuildSQL(cmd);
             string item = CYDETOR.TelroNex.Authentication.UserAuthentication.GetOrCreate(this.myDBSetting).FilterAgent.BuildSalesAgentSQL(cmd, "C.SalesAgent");
             if (item != "")
             {
-                if (str2.Length > 0)
+                if (whereSQL.Length > 0)
                 {
-                    str2 = str2 + " AND" + item;
+                    whereSQL = whereSQL + " AND" + item;
                 }
                 else
                 {
-                    str2 = str2 + item;
+                    whereSQL = whereSQL + item;
                 }
             }
-            if (str2.Length > 0)
+            if (whereSQL.Length > 0)
             {
                 // Rows whose SourceType is 'PA' or 'BR' pass the sales-agent condition whatever
                 // their agent is.
-                return string.Format("({0} OR (SourceType IN ('{1}', '{2}')))", str2, "PA", "BR");
+                return string.Format("({0} OR (SourceType IN ('{1}', '{2}')))", whereSQL, "PA", "BR");
             }
             return "";
         }
@@ -669,10 +669,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointTransListing
             criteria.AddFilter(this.myMemberTypeFilter);
             criteria.AddFilter(this.myAreaCodeFilter);
             criteria.AddFilter(this.myDebtorFilter);
-            string str2 = criteria.BuildSQL(cmd);
-            if (str2.Length > 0)
+            string whereSQL = criteria.BuildSQL(cmd);
+            if (whereSQL.Length > 0)
             {
-                return str2;
+                return whereSQL;
             }
             return "";
         }
@@ -701,8 +701,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointTransListing
             // movements of 30 and -10 give 70. The UNION ALL leg adds a row for every Member, so
             // members without earlier transactions still appear.
             string commandText = "SELECT B.MemberNo, B.Name, B.MemberType, B.Address1 As MemberAddress1, B.Address2 As MemberAddress2, B.Address3 As MemberAddress3, B.Address4 As MemberAddress4, B.AreaCode, B.DebtorCode, B.CompanyName, SUM(B.BalanceBF) AS BalanceBF FROM(SELECT A.MemberNo, B.Name, B.MemberType, B.Address1, B.Address2, B.Address3, B.Address4, B.AreaCode, SUM(A.Points) AS BalanceBF, B.DebtorCode, B.CompanyName, A.SourceGuid FROM PointTrans A LEFT OUTER JOIN Member B ON A.MemberNo = B.MemberNo {0} WHERE A.DocDate < @FromDate " + whereSql2 + "GROUP BY A.MemberNo, B.Name, B.MemberType, B.Address1, B.Address2, B.Address3, B.Address4, B.AreaCode, B.DebtorCode, B.CompanyName, A.SourceGuid UNION ALL SELECT B.MemberNo, B.Name, B.MemberType, B.Address1, B.Address2, B.Address3, B.Address4, B.AreaCode, B.OpeningPoints AS BalanceBF, B.DebtorCode, B.CompanyName, NULL AS SourceGuid FROM Member B)B " + whereSql3 + "GROUP BY B.MemberNo, B.Name, B.MemberType, B.Address1, B.Address2, B.Address3, B.Address4, B.AreaCode, B.DebtorCode, B.CompanyName ";
-            string str4 = "LEFT OUTER JOIN ( SELECT SalesAgent, Guid FROM IV WHERE Guid IN (SELECT SourceGuid FROM PointTrans) UNION ALL SELECT SalesAgent, Guid FROM CS WHERE Guid IN (SELECT SourceGuid FROM PointTrans) UNION ALL SELECT SalesAgent, Guid FROM DN WHERE Guid IN (SELECT SourceGuid FROM PointTrans) UNION ALL SELECT SalesAgent, Guid FROM CN WHERE Guid IN (SELECT SourceGuid FROM PointTrans) )C ON A.SourceGuid = C.Guid ";
-            commandText = string.Format(commandText, str4);
+            string sourceDocumentJoin = "LEFT OUTER JOIN ( SELECT SalesAgent, Guid FROM IV WHERE Guid IN (SELECT SourceGuid FROM PointTrans) UNION ALL SELECT SalesAgent, Guid FROM CS WHERE Guid IN (SELECT SourceGuid FROM PointTrans) UNION ALL SELECT SalesAgent, Guid FROM DN WHERE Guid IN (SELECT SourceGuid FROM PointTrans) UNION ALL SELECT SalesAgent, Guid FROM CN WHERE Guid IN (SELECT SourceGuid FROM PointTrans) )C ON A.SourceGuid = C.Guid ";
+            commandText = string.Format(commandText, sourceDocumentJoin);
             try
             {
                 conn.Open();
@@ -747,8 +747,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.BonusPointTransListing
             string commandText = "SELECT A.SourceType AS DocType, A.MemberNo, A.DocNo, A.DocDate, A.Points, C.SalesAgent, C.DocKey, CASE WHEN A.PointType = 'A' THEN 'Points Adjustment' WHEN A.PointType = 'C' THEN 'Points Collected' ELSE 'Point Redeemed' END AS Description, B.MemberType, B.Name, B.Address1 As MemberAddress1, B.Address2 As MemberAddress2, B.Address3 As MemberAddress3, B.Address4 As MemberAddress4, B.AreaCode, B.DebtorCode, B.CompanyName FROM PointTrans A LEFT OUTER JOIN Member B ON A.MemberNo = B.MemberNo {0}WHERE A.DocDate >=@FromDate AND Convert(varchar(10),A.DocDate,120) <=@ToDate " + whereSql3 + whereSql2 + "ORDER BY A.MemberNo, A.DocDate";
             // Source documents are joined by DocNo. BonusPointADJ rows have no sales agent, so
             // they are given an empty string.
-            string str4 = "LEFT OUTER JOIN (SELECT DocKey, DocNo, SalesAgent FROM IV WHERE DocDate >= @FromDate AND DocDate<=@ToDate UNION ALL SELECT DocKey, DocNo, SalesAgent FROM CS WHERE DocDate >= @FromDate AND DocDate <= @ToDate UNION ALL SELECT DocKey, DocNo, SalesAgent FROM DN WHERE DocDate >= @FromDate AND DocDate <= @ToDate UNION ALL SELECT DocKey, DocNo, SalesAgent FROM CN WHERE DocDate >= @FromDate AND DocDate <= @ToDate UNION ALL SELECT DocKey, DocNo, '' AS SalesAgent FROM BonusPointADJ WHERE DocDate >= @FromDate AND DocDate <= @ToDate ) C ON A.DocNo = C.DocNo ";
-            commandText = string.Format(commandText, str4);
+            string sourceDocumentJoin = "LEFT OUTER JOIN (SELECT DocKey, DocNo, SalesAgent FROM IV WHERE DocDate >= @FromDate AND DocDate<=@ToDate UNION ALL SELECT DocKey, DocNo, SalesAgent FROM CS WHERE DocDate >= @FromDate AND DocDate <= @ToDate UNION ALL SELECT DocKey, DocNo, SalesAgent FROM DN WHERE DocDate >= @FromDate AND DocDate <= @ToDate UNION ALL SELECT DocKey, DocNo, SalesAgent FROM CN WHERE DocDate >= @FromDate AND DocDate <= @ToDate UNION ALL SELECT DocKey, DocNo, '' AS SalesAgent FROM BonusPointADJ WHERE DocDate >= @FromDate AND DocDate <= @ToDate ) C ON A.DocNo = C.DocNo ";
+            commandText = string.Format(commandText, sourceDocumentJoin);
             try
             {
                 conn.Open();
