@@ -469,10 +469,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                 // Must be set before the form is created, because Load reads this static field.
                 myAllowRunTaxType = document.IsAllowRunTaxType;
                 DBSetting dbSetting = document.Command.DBSetting;
-                bool flag2 = document.UserAuthentication.AccessRight.IsAccessible(AccessRightStringId.EditBulkSet.ToString());
+                bool canEditBulkSet = document.UserAuthentication.AccessRight.IsAccessible(AccessRightStringId.EditBulkSet.ToString());
                 // Unit price is written only when this system option allows it, even if the user
                 // ticked unit price.
-                bool flag3 = SystemOptionPolicy.GetOrCreate(document.Command.DBSetting).InvoiceSystemOptionPolicy.CanEditUnitPrice;
+                bool canEditUnitPrice = SystemOptionPolicy.GetOrCreate(document.Command.DBSetting).InvoiceSystemOptionPolicy.CanEditUnitPrice;
                 int[] selectedRows = gridView.GetSelectedRows();
                 // Item codes of the selected rows restrict the UOM lookup in Load. Handles with no
                 // data row, such as group rows, are skipped.
@@ -490,45 +490,45 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                     // The focused row seeds the editors so the user starts from its current
                     // values. Module-dependent fields are copied only when the module is on,
                     // matching what Load enables.
-                    DataRow row2 = gridView.GetDataRow(gridView.FocusedRowHandle);
-                    if (row2 != null)
+                    DataRow focusedRow = gridView.GetDataRow(gridView.FocusedRowHandle);
+                    if (focusedRow != null)
                     {
-                        set.AccNo = row2["AccNo"];
-                        set.ItemCode = row2["ItemCode"];
-                        set.Qty = row2["Qty"];
-                        set.UnitPrice = row2["UnitPrice"];
-                        set.Description = row2["Description"];
-                        set.UOM = row2["UOM"];
-                        set.Discount = row2["Discount"];
-                        set.DeliveryDate = row2["DeliveryDate"];
-                        set.EstimatedDeliveryDate = row2["EstimatedDeliveryDate"];
-                        set.YourPODate = row2["YourPODate"];
-                        set.YourPONo = row2["YourPONo"];
+                        set.AccNo = focusedRow["AccNo"];
+                        set.ItemCode = focusedRow["ItemCode"];
+                        set.Qty = focusedRow["Qty"];
+                        set.UnitPrice = focusedRow["UnitPrice"];
+                        set.Description = focusedRow["Description"];
+                        set.UOM = focusedRow["UOM"];
+                        set.Discount = focusedRow["Discount"];
+                        set.DeliveryDate = focusedRow["DeliveryDate"];
+                        set.EstimatedDeliveryDate = focusedRow["EstimatedDeliveryDate"];
+                        set.YourPODate = focusedRow["YourPODate"];
+                        set.YourPONo = focusedRow["YourPONo"];
                         if (controller.MultiLocationStock.Enable)
                         {
-                            set.StockLocation = row2["Location"];
+                            set.StockLocation = focusedRow["Location"];
                         }
                         if (controller.Project.Enable)
                         {
-                            set.ProjNo = row2["ProjNo"];
+                            set.ProjNo = focusedRow["ProjNo"];
                         }
                         if (controller.Department.Enable)
                         {
-                            set.DeptNo = row2["DeptNo"];
+                            set.DeptNo = focusedRow["DeptNo"];
                         }
                         if (controller.FOC.Enable)
                         {
-                            set.FOCQty = row2["FOCQty"];
+                            set.FOCQty = focusedRow["FOCQty"];
                         }
                         // Same condition Load uses to enable the tax type editor.
-                        if ((configValue && myAllowRunTaxType) && flag2)
+                        if ((configValue && myAllowRunTaxType) && canEditBulkSet)
                         {
-                            set.TaxType = row2["TaxType"];
+                            set.TaxType = focusedRow["TaxType"];
                         }
                         if (configValue)
                         {
-                            set.TaxExportCountry = row2["TaxExportCountry"];
-                            set.TaxPermitNo = row2["TaxPermitNo"];
+                            set.TaxExportCountry = focusedRow["TaxExportCountry"];
+                            set.TaxPermitNo = focusedRow["TaxPermitNo"];
                         }
                         // Text lengths come from the detail table columns so typed values fit the
                         // columns. They are set only when a focused row exists.
@@ -573,15 +573,15 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                             StockPrice price = StockPrice.Create(dbSetting);
                             foreach (int num in numArray2)
                             {
-                                DataRow row3 = gridView.GetDataRow(num);
+                                DataRow detailRow = gridView.GetDataRow(num);
                                 entity6 = null;
-                                if (row3 != null)
+                                if (detailRow != null)
                                 {
                                     // Only lines with DtlType "N" or "P" are changed; every other
                                     // line type is left as is.
-                                    if ((row3["DtlType"].ToString() == "N") || (row3["DtlType"].ToString() == "P"))
+                                    if ((detailRow["DtlType"].ToString() == "N") || (detailRow["DtlType"].ToString() == "P"))
                                     {
-                                        if (row3["DtlType"].ToString() == "N")
+                                        if (detailRow["DtlType"].ToString() == "N")
                                         {
                                             // For an "N" line, the lock set is chosen from its
                                             // transfer fields. With no transfer data at all, the
@@ -589,13 +589,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                                             // type, option "1" uses the canvas locks, "2" the DO
                                             // locks, and any other value the CS locks. Option 0
                                             // with a source type uses the no-package-item locks.
-                                            if (((row3["FullTransferOption"] == DBNull.Value) && (row3["FromDocType"] == DBNull.Value)) && ((row3["FromDocNo"] == DBNull.Value) && (row3["FromDocDtlKey"] == DBNull.Value)))
+                                            if (((detailRow["FullTransferOption"] == DBNull.Value) && (detailRow["FromDocType"] == DBNull.Value)) && ((detailRow["FromDocNo"] == DBNull.Value) && (detailRow["FromDocDtlKey"] == DBNull.Value)))
                                             {
                                                 entity6 = columnLockEntity;
                                             }
-                                            else if ((row3["FullTransferOption"] != DBNull.Value) && (Convert.ToInt16(row3["FullTransferOption"]) != 0) && (row3["FromDocType"] != DBNull.Value))
+                                            else if ((detailRow["FullTransferOption"] != DBNull.Value) && (Convert.ToInt16(detailRow["FullTransferOption"]) != 0) && (detailRow["FromDocType"] != DBNull.Value))
                                             {
-                                                string str = row3["FullTransferOption"].ToString();
+                                                string str = detailRow["FullTransferOption"].ToString();
                                                 if (str == "1")
                                                 {
                                                     entity6 = entity3;
@@ -609,7 +609,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                                                     entity6 = entity5;
                                                 }
                                             }
-                                            else if ((Convert.ToInt16(row3["FullTransferOption"]) == 0) && (row3["FromDocType"] != DBNull.Value))
+                                            else if ((Convert.ToInt16(detailRow["FullTransferOption"]) == 0) && (detailRow["FromDocType"] != DBNull.Value))
                                             {
                                                 entity6 = entity2;
                                             }
@@ -619,39 +619,39 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                                         // that column is not locked in it.
                                         if (set.SelectAccNo && ((entity6 == null) || !entity6.IsLock("AccNo")))
                                         {
-                                            row3["AccNo"] = set.AccNo;
+                                            detailRow["AccNo"] = set.AccNo;
                                         }
                                         if (set.SelectItemCode && ((entity6 == null) || !entity6.IsLock("ItemCode")))
                                         {
-                                            row3["ItemCode"] = set.ItemCode;
+                                            detailRow["ItemCode"] = set.ItemCode;
                                         }
                                         if (set.SelectDescription && ((entity6 == null) || !entity6.IsLock("Description")))
                                         {
-                                            row3["Description"] = set.Description;
+                                            detailRow["Description"] = set.Description;
                                         }
                                         if (set.SelectLocation && ((entity6 == null) || !entity6.IsLock("Location")))
                                         {
-                                            row3["Location"] = set.StockLocation;
+                                            detailRow["Location"] = set.StockLocation;
                                         }
                                         if (set.SelectProjNo && ((entity6 == null) || !entity6.IsLock("ProjNo")))
                                         {
-                                            row3["ProjNo"] = set.ProjNo;
+                                            detailRow["ProjNo"] = set.ProjNo;
                                         }
                                         if (set.SelectDeptNo && ((entity6 == null) || !entity6.IsLock("DeptNo")))
                                         {
-                                            row3["DeptNo"] = set.DeptNo;
+                                            detailRow["DeptNo"] = set.DeptNo;
                                         }
                                         if (set.SelectQty && ((entity6 == null) || !entity6.IsLock("Qty")))
                                         {
-                                            row3["Qty"] = set.Qty;
+                                            detailRow["Qty"] = set.Qty;
                                         }
                                         // Unit price is also skipped on lines that belong to a
                                         // package, meaning PackageDocKey is set.
-                                        if (((set.SelectUnitPrice && (row3["PackageDocKey"] == DBNull.Value)) && ((entity6 == null) || !entity6.IsLock("UnitPrice"))) && flag3)
+                                        if (((set.SelectUnitPrice && (detailRow["PackageDocKey"] == DBNull.Value)) && ((entity6 == null) || !entity6.IsLock("UnitPrice"))) && canEditUnitPrice)
                                         {
                                             if (!set.SelectPriceBook)
                                             {
-                                                row3["UnitPrice"] = set.UnitPrice;
+                                                detailRow["UnitPrice"] = set.UnitPrice;
                                             }
                                             else
                                             {
@@ -661,10 +661,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                                                 // priced. UOM is assigned further down, so the
                                                 // lookup still sees the old UOM. When no price is
                                                 // found, the unit price stays unchanged.
-                                                UnitPriceInfo info = price.GetPriceBookUnitPriceInfo((string) document.DebtorCode, row3["ItemCode"].ToString(), row3["UOM"].ToString(), Convert.ToDecimal(row3["Qty"]), (decimal) document.CurrencyRate, true, true);
+                                                UnitPriceInfo info = price.GetPriceBookUnitPriceInfo((string) document.DebtorCode, detailRow["ItemCode"].ToString(), detailRow["UOM"].ToString(), Convert.ToDecimal(detailRow["Qty"]), (decimal) document.CurrencyRate, true, true);
                                                 if (info != null)
                                                 {
-                                                    row3["UnitPrice"] = Convert.ToDBObject(info.UnitPrice);
+                                                    detailRow["UnitPrice"] = Convert.ToDBObject(info.UnitPrice);
                                                 }
                                             }
                                         }
@@ -672,7 +672,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                                         {
                                             if (!set.SelectPriceBook)
                                             {
-                                                row3["Discount"] = set.Discount;
+                                                detailRow["Discount"] = set.Discount;
                                             }
                                             else
                                             {
@@ -680,68 +680,68 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                                                 // comes from the price book rather than the discount
                                                 // box. When no entry is found, the discount stays
                                                 // unchanged.
-                                                UnitPriceInfo info2 = price.GetPriceBookUnitPriceInfo((string) document.DebtorCode, row3["ItemCode"].ToString(), row3["UOM"].ToString(), Convert.ToDecimal(row3["Qty"]), (decimal) document.CurrencyRate, true, true);
+                                                UnitPriceInfo info2 = price.GetPriceBookUnitPriceInfo((string) document.DebtorCode, detailRow["ItemCode"].ToString(), detailRow["UOM"].ToString(), Convert.ToDecimal(detailRow["Qty"]), (decimal) document.CurrencyRate, true, true);
                                                 if (info2 != null)
                                                 {
-                                                    row3["Discount"] = Convert.ToDBObject(info2.Discount);
+                                                    detailRow["Discount"] = Convert.ToDBObject(info2.Discount);
                                                 }
                                             }
                                         }
                                         if (set.SelectFOCQty && ((entity6 == null) || !entity6.IsLock("FOCQty")))
                                         {
-                                            row3["FOCQty"] = set.FOCQty;
+                                            detailRow["FOCQty"] = set.FOCQty;
                                         }
                                         if (set.SelectTaxType && ((entity6 == null) || !entity6.IsLock("TaxType")))
                                         {
-                                            row3["TaxType"] = set.TaxType;
+                                            detailRow["TaxType"] = set.TaxType;
                                         }
                                         if (set.SelectTaxExportCountry && ((entity6 == null) || !entity6.IsLock("TaxExportCountry")))
                                         {
-                                            row3["TaxExportCountry"] = set.TaxExportCountry;
+                                            detailRow["TaxExportCountry"] = set.TaxExportCountry;
                                         }
                                         if (set.SelectTaxPermitNo && ((entity6 == null) || !entity6.IsLock("TaxPermitNo")))
                                         {
-                                            row3["TaxPermitNo"] = set.TaxPermitNo;
+                                            detailRow["TaxPermitNo"] = set.TaxPermitNo;
                                         }
                                         if (set.SelectUOM && ((entity6 == null) || !entity6.IsLock("UOM")))
                                         {
                                             // Lines without an item code are skipped here without
                                             // being reported.
-                                            if (row3["ItemCode"] != DBNull.Value)
+                                            if (detailRow["ItemCode"] != DBNull.Value)
                                             {
                                                 // The UOM is accepted only if ItemUOM has that unit
                                                 // for this line's item. The check runs once per
                                                 // line, so one item on several lines can be added to
                                                 // the list several times.
-                                                if (((int) dbSetting.ExecuteScalar("SELECT COUNT(*) FROM ItemUOM WHERE ItemCode=? AND UOM=?", new object[] { row3["ItemCode"], set.UOM })) > 0)
+                                                if (((int) dbSetting.ExecuteScalar("SELECT COUNT(*) FROM ItemUOM WHERE ItemCode=? AND UOM=?", new object[] { detailRow["ItemCode"], set.UOM })) > 0)
                                                 {
-                                                    row3["UOM"] = set.UOM;
+                                                    detailRow["UOM"] = set.UOM;
                                                 }
                                                 else
                                                 {
-                                                    noUOMItemCodeList.Add(row3["ItemCode"].ToString());
+                                                    noUOMItemCodeList.Add(detailRow["ItemCode"].ToString());
                                                 }
                                             }
                                         }
                                         if (set.SelectYourPODate && ((entity6 == null) || !entity6.IsLock("YourPODate")))
                                         {
-                                            row3["YourPODate"] = set.YourPODate;
+                                            detailRow["YourPODate"] = set.YourPODate;
                                         }
                                         if (set.SelectYourPONo && ((entity6 == null) || !entity6.IsLock("YourPONo")))
                                         {
-                                            row3["YourPONo"] = set.YourPONo;
+                                            detailRow["YourPONo"] = set.YourPONo;
                                         }
                                         if (set.SelectDeliveryDate && ((entity6 == null) || !entity6.IsLock("DeliveryDate")))
                                         {
-                                            row3["DeliveryDate"] = set.DeliveryDate;
+                                            detailRow["DeliveryDate"] = set.DeliveryDate;
                                         }
                                         if (set.SelectEstimatedDeliveryDate && ((entity6 == null) || !entity6.IsLock("EstimatedDeliveryDate")))
                                         {
-                                            row3["EstimatedDeliveryDate"] = set.EstimatedDeliveryDate;
+                                            detailRow["EstimatedDeliveryDate"] = set.EstimatedDeliveryDate;
                                         }
                                         // Commits the row edit so the grid and the document see
                                         // the new values together.
-                                        row3.EndEdit();
+                                        detailRow.EndEdit();
                                     }
                                 }
                             }
@@ -794,7 +794,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
             DBRegistry registry = DBRegistry.Create(this.myDBSetting);
             ModuleController controller = ModuleControl.GetOrCreate(this.myDBSetting).ModuleController;
             bool configValue = registry.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.UseTaxType());
-            bool flag2 = UserAuthentication.GetOrCreate(this.myDBSetting).AccessRight.IsAccessible(AccessRightStringId.EditBulkSet.ToString());
+            bool canEditBulkSet = UserAuthentication.GetOrCreate(this.myDBSetting).AccessRight.IsAccessible(AccessRightStringId.EditBulkSet.ToString());
             this.chkEdtLocation.Enabled = controller.MultiLocationStock.Enable;
             this.luLocation.Enabled = controller.MultiLocationStock.Enable;
             this.chkEdtProjNo.Enabled = controller.Project.Enable;
@@ -804,8 +804,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
             this.checkEdit_FOCQty.Enabled = controller.FOC.Enable;
             this.textEdit_FOCQty.Enabled = controller.FOC.Enable;
             // myAllowRunTaxType here is the value RangeSet stored for the current document.
-            this.checkEdit_TaxType.Enabled = (configValue && myAllowRunTaxType) && flag2;
-            this.lookUpEdit_TaxType.Enabled = (configValue && myAllowRunTaxType) && flag2;
+            this.checkEdit_TaxType.Enabled = (configValue && myAllowRunTaxType) && canEditBulkSet;
+            this.lookUpEdit_TaxType.Enabled = (configValue && myAllowRunTaxType) && canEditBulkSet;
             this.chkEdtTaxExportCountry.Enabled = configValue;
             this.edtTaxExportCountry.Enabled = configValue;
             this.chkEdtTaxPermitNo.Enabled = configValue;
