@@ -443,37 +443,37 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     newDS.Relations.Clear();
                 }
                 DataTable table = newDS.Tables["Master"];
-                DataTable table2 = newDS.Tables["Detail"];
-                string str = "";
+                DataTable detailTable = newDS.Tables["Detail"];
+                string udfColumns = "";
                 // The user-defined fields get a "SO" or "SODTL" prefix so that same-named fields
                 // from the header and detail tables do not clash in one result.
                 foreach (UDFColumn column in new UDFUtil(base.myDBSetting).GetUDF("SO"))
                 {
-                    str = str + " , SO." + column.FieldName + " AS SO" + column.FieldName + " ";
+                    udfColumns = udfColumns + " , SO." + column.FieldName + " AS SO" + column.FieldName + " ";
                 }
                 foreach (UDFColumn column2 in new UDFUtil(base.myDBSetting).GetUDF("SODTL"))
                 {
-                    str = str + " , B." + column2.FieldName + " AS SODTL" + column2.FieldName + " ";
+                    udfColumns = udfColumns + " , B." + column2.FieldName + " AS SODTL" + column2.FieldName + " ";
                 }
                 SqlConnection selectConnection = new SqlConnection(base.myDBSetting.ConnectionString);
-                string str2 = " Select SO.*, B.Description AS DtlDescription, B.*, D.ItemType, D.ItemGroup, C.DebtorType, C.AreaCode, Branch.BranchName, Project.Description AS ProjDesc, Dept.Description AS DeptDesc, B.Tax AS DtlTax, B.SubTotalExTax + B.Tax AS DtlTotalInTax, TaxType.Description AS DtlTaxTypeDesc " + str + " From SO  Inner Join SODTL B on SO.DocKey = B.DocKey  Left Outer Join Debtor C On (SO.DebtorCode = C.AccNo)  Left Outer Join Branch On (SO.BranchCode = Branch.BranchCode) AND (SO.DebtorCode = Branch.AccNo)  Left Outer Join Item D On (B.ItemCode = D.ItemCode)  LEFT OUTER JOIN Project On (B.ProjNo = Project.ProjNo)  LEFT OUTER JOIN Dept On (B.DeptNo = Dept.DeptNo)  LEFT OUTER JOIN TaxType On (B.TaxType = TaxType.TaxType)  Where {0} ";
-                string str3 = " Select A.DocNo From SO A  Inner Join SODTL B on A.DocKey = B.DocKey  Left Outer Join Debtor C On (A.DebtorCode = C.AccNo)  Left Outer Join Item D On (B.ItemCode = D.ItemCode)  Where {0} ";
+                string masterSql = " Select SO.*, B.Description AS DtlDescription, B.*, D.ItemType, D.ItemGroup, C.DebtorType, C.AreaCode, Branch.BranchName, Project.Description AS ProjDesc, Dept.Description AS DeptDesc, B.Tax AS DtlTax, B.SubTotalExTax + B.Tax AS DtlTotalInTax, TaxType.Description AS DtlTaxTypeDesc " + udfColumns + " From SO  Inner Join SODTL B on SO.DocKey = B.DocKey  Left Outer Join Debtor C On (SO.DebtorCode = C.AccNo)  Left Outer Join Branch On (SO.BranchCode = Branch.BranchCode) AND (SO.DebtorCode = Branch.AccNo)  Left Outer Join Item D On (B.ItemCode = D.ItemCode)  LEFT OUTER JOIN Project On (B.ProjNo = Project.ProjNo)  LEFT OUTER JOIN Dept On (B.DeptNo = Dept.DeptNo)  LEFT OUTER JOIN TaxType On (B.TaxType = TaxType.TaxType)  Where {0} ";
+                string docNoSubquery = " Select A.DocNo From SO A  Inner Join SODTL B on A.DocKey = B.DocKey  Left Outer Join Debtor C On (A.DebtorCode = C.AccNo)  Left Outer Join Item D On (B.ItemCode = D.ItemCode)  Where {0} ";
                 // These four queries bring in the delivery, invoice, cash sale and XS lines copied
                 // from the selected sales orders. They go into the Detail table and are keyed back
                 // to the order line by FromDocDtlKey. Both FromDocNo and FromDocDtlKey must be set
                 // for a line to count as linked.
-                string str4 = " Select 'DO' AS DocType, B.FromDocDtlKey, A.DocNo, A.DocDate, B.Qty, B.FOCQty From DO A, DODTL B, SO Where  A.DocKey = B.DocKey AND B.FromDocType = 'SO' AND B.FromDocNo Is not null AND  B.FromDocDtlKey is not null AND  B.FromDocNo = SO.DocNo AND SO.DocNo IN ({0})";
-                string str5 = " Select 'IV' AS DocType, B.FromDocDtlKey, A.DocNo, A.DocDate, B.Qty, B.FOCQty From IV A, IVDTL B, SO Where  A.DocKey = B.DocKey AND B.FromDocType = 'SO' AND B.FromDocNo Is not null AND  B.FromDocDtlKey is not null AND  B.FromDocNo = SO.DocNo AND SO.DocNo IN ({0})";
-                string str7 = " Select 'CS' AS DocType, B.FromDocDtlKey, A.DocNo, A.DocDate, B.Qty, B.FOCQty From CS A, CSDTL B, SO Where  A.DocKey = B.DocKey AND B.FromDocType = 'SO' AND B.FromDocNo Is not null AND  B.FromDocDtlKey is not null AND  B.FromDocNo = SO.DocNo AND SO.DocNo IN ({0})";
-                string str11 = " Select 'XS' AS DocType, B.FromDocDtlKey, A.DocNo, A.DocDate, B.Qty, B.FOCQty From XS A, XSDTL B, SO Where  A.DocKey = B.DocKey AND B.FromDocType = 'SO' AND B.FromDocNo Is not null AND  B.FromDocDtlKey is not null AND  B.FromDocNo = SO.DocNo AND SO.DocNo IN ({0})";
-                // str3 still holds its own "{0}", so this first Format nests the document-number
+                string fromDOSql = " Select 'DO' AS DocType, B.FromDocDtlKey, A.DocNo, A.DocDate, B.Qty, B.FOCQty From DO A, DODTL B, SO Where  A.DocKey = B.DocKey AND B.FromDocType = 'SO' AND B.FromDocNo Is not null AND  B.FromDocDtlKey is not null AND  B.FromDocNo = SO.DocNo AND SO.DocNo IN ({0})";
+                string fromIVSql = " Select 'IV' AS DocType, B.FromDocDtlKey, A.DocNo, A.DocDate, B.Qty, B.FOCQty From IV A, IVDTL B, SO Where  A.DocKey = B.DocKey AND B.FromDocType = 'SO' AND B.FromDocNo Is not null AND  B.FromDocDtlKey is not null AND  B.FromDocNo = SO.DocNo AND SO.DocNo IN ({0})";
+                string fromCSSql = " Select 'CS' AS DocType, B.FromDocDtlKey, A.DocNo, A.DocDate, B.Qty, B.FOCQty From CS A, CSDTL B, SO Where  A.DocKey = B.DocKey AND B.FromDocType = 'SO' AND B.FromDocNo Is not null AND  B.FromDocDtlKey is not null AND  B.FromDocNo = SO.DocNo AND SO.DocNo IN ({0})";
+                string fromXSSql = " Select 'XS' AS DocType, B.FromDocDtlKey, A.DocNo, A.DocDate, B.Qty, B.FOCQty From XS A, XSDTL B, SO Where  A.DocKey = B.DocKey AND B.FromDocType = 'SO' AND B.FromDocNo Is not null AND  B.FromDocDtlKey is not null AND  B.FromDocNo = SO.DocNo AND SO.DocNo IN ({0})";
+                // docNoSubquery still holds its own "{0}", so this first Format nests the document-number
                 // subquery inside the IN list and leaves a "{0}" for the WHERE clause. The second
                 // Format below fills that with the criteria SQL. If the order of these two Format
                 // calls is swapped, the criteria land in the wrong placeholder.
-                str4 = string.Format(str4, str3);
-                str5 = string.Format(str5, str3);
-                str7 = string.Format(str7, str3);
-                str11 = string.Format(str11, str3);
+                fromDOSql = string.Format(fromDOSql, docNoSubquery);
+                fromIVSql = string.Format(fromIVSql, docNoSubquery);
+                fromCSSql = string.Format(fromCSSql, docNoSubquery);
+                fromXSSql = string.Format(fromXSSql, docNoSubquery);
                 try
                 {
                     SqlDataAdapter adapter = null;
@@ -487,27 +487,27 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     // BuildSQL may add parameters to selectCommand, so the returned text must run
                     // on that same command. An empty result becomes "(1=1)" so that "Where {0}"
                     // stays valid SQL and later " and ..." clauses can be appended.
-                    string str13 = criteria.BuildSQL(selectCommand);
-                    if (str13 == string.Empty)
+                    string criteriaWhere = criteria.BuildSQL(selectCommand);
+                    if (criteriaWhere == string.Empty)
                     {
-                        str13 = "(1=1)";
+                        criteriaWhere = "(1=1)";
                     }
-                    str2 = string.Format(str2, str13);
+                    masterSql = string.Format(masterSql, criteriaWhere);
                     // This adds the user's sales-agent restriction, with its parameters, to the
                     // same command as the criteria.
-                    string str14 = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(selectCommand, "SO.SalesAgent");
-                    if (str14 != "")
+                    string agentFilter = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(selectCommand, "SO.SalesAgent");
+                    if (agentFilter != "")
                     {
-                        str2 = str2 + " and " + str14;
+                        masterSql = masterSql + " and " + agentFilter;
                     }
                     // This adds the per-user document restriction for the SO table when one
                     // applies.
-                    string str15 = SQLHelper.BuildFilteredByUserSQL(base.myDBSetting, "SO");
-                    if (str15.Length > 0)
+                    string filteredByUserSQL = SQLHelper.BuildFilteredByUserSQL(base.myDBSetting, "SO");
+                    if (filteredByUserSQL.Length > 0)
                     {
-                        str2 = str2 + " AND " + str15;
+                        masterSql = masterSql + " AND " + filteredByUserSQL;
                     }
-                    selectCommand.CommandText = str2;
+                    selectCommand.CommandText = masterSql;
                     selectCommand.CommandTimeout = base.myGeneralSetting.SearchCommandTimeout;
                     adapter = new SqlDataAdapter(selectCommand);
                     SqlCommand command2 = new SqlCommand();
@@ -518,57 +518,57 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     command3.Connection = selectConnection;
                     command4.Connection = selectConnection;
                     command5.Connection = selectConnection;
-                    string str16 = criteria.BuildSQL(command2);
-                    if (str16 == string.Empty)
+                    string doCriteriaWhere = criteria.BuildSQL(command2);
+                    if (doCriteriaWhere == string.Empty)
                     {
-                        str16 = "(1=1)";
+                        doCriteriaWhere = "(1=1)";
                     }
                     // This fills the "{0}" left inside the nested SO subquery. Each of the four
                     // linked-document queries gets its own command and its own BuildSQL call, so
                     // the parameters that BuildSQL adds belong to the command that runs that text.
-                    str4 = string.Format(str4, str16);
-                    string str17 = criteria.BuildSQL(command3);
-                    if (str17 == string.Empty)
+                    fromDOSql = string.Format(fromDOSql, doCriteriaWhere);
+                    string ivCriteriaWhere = criteria.BuildSQL(command3);
+                    if (ivCriteriaWhere == string.Empty)
                     {
-                        str17 = "(1=1)";
+                        ivCriteriaWhere = "(1=1)";
                     }
-                    str5 = string.Format(str5, str17);
-                    string str18 = criteria.BuildSQL(command4);
-                    if (str18 == string.Empty)
+                    fromIVSql = string.Format(fromIVSql, ivCriteriaWhere);
+                    string csCriteriaWhere = criteria.BuildSQL(command4);
+                    if (csCriteriaWhere == string.Empty)
                     {
-                        str18 = "(1=1)";
+                        csCriteriaWhere = "(1=1)";
                     }
-                    str7 = string.Format(str7, str18);
-                    string str19 = criteria.BuildSQL(command5);
-                    if (str19 == string.Empty)
+                    fromCSSql = string.Format(fromCSSql, csCriteriaWhere);
+                    string xsCriteriaWhere = criteria.BuildSQL(command5);
+                    if (xsCriteriaWhere == string.Empty)
                     {
-                        str19 = "(1=1)";
+                        xsCriteriaWhere = "(1=1)";
                     }
-                    str11 = string.Format(str11, str19);
-                    string str20 = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(command2, "SO.SalesAgent");
-                    if (str20 != "")
+                    fromXSSql = string.Format(fromXSSql, xsCriteriaWhere);
+                    string doAgentFilter = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(command2, "SO.SalesAgent");
+                    if (doAgentFilter != "")
                     {
-                        str4 = str4 + " and " + str20;
+                        fromDOSql = fromDOSql + " and " + doAgentFilter;
                     }
-                    string str21 = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(command3, "SO.SalesAgent");
-                    if (str21 != "")
+                    string ivAgentFilter = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(command3, "SO.SalesAgent");
+                    if (ivAgentFilter != "")
                     {
-                        str5 = str5 + " and " + str21;
+                        fromIVSql = fromIVSql + " and " + ivAgentFilter;
                     }
-                    string str22 = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(command4, "SO.SalesAgent");
-                    if (str22 != "")
+                    string csAgentFilter = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(command4, "SO.SalesAgent");
+                    if (csAgentFilter != "")
                     {
-                        str7 = str7 + " and " + str22;
+                        fromCSSql = fromCSSql + " and " + csAgentFilter;
                     }
-                    string str23 = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(command5, "SO.SalesAgent");
-                    if (str23 != "")
+                    string xsAgentFilter = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(command5, "SO.SalesAgent");
+                    if (xsAgentFilter != "")
                     {
-                        str11 = str11 + " and " + str23;
+                        fromXSSql = fromXSSql + " and " + xsAgentFilter;
                     }
-                    command2.CommandText = str4;
-                    command3.CommandText = str5;
-                    command4.CommandText = str7;
-                    command5.CommandText = str11;
+                    command2.CommandText = fromDOSql;
+                    command3.CommandText = fromIVSql;
+                    command4.CommandText = fromCSSql;
+                    command5.CommandText = fromXSSql;
                     command2.CommandTimeout = base.myGeneralSetting.SearchCommandTimeout;
                     command3.CommandTimeout = base.myGeneralSetting.SearchCommandTimeout;
                     command4.CommandTimeout = base.myGeneralSetting.SearchCommandTimeout;
@@ -577,7 +577,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     adapter3 = new SqlDataAdapter(command3);
                     adapter4 = new SqlDataAdapter(command4);
                     adapter5 = new SqlDataAdapter(command5);
-                    long[] numArray = null;
+                    long[] checkedDtlKeys = null;
                     if (!criteria.KeepSearchResult)
                     {
                         newDS.Tables["Detail"].Clear();
@@ -585,12 +585,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     }
                     else if ((checkEditColumnName.Length > 0) && (table.Rows.Count > 0))
                     {
-                        int num5;
-                        DataRow[] rowArray = table.Select(string.Format("{0} = true", checkEditColumnName));
-                        numArray = new long[rowArray.Length];
-                        for (num5 = 0; num5 < rowArray.Length; num5++)
+                        int checkedIndex;
+                        DataRow[] checkedRows = table.Select(string.Format("{0} = true", checkEditColumnName));
+                        checkedDtlKeys = new long[checkedRows.Length];
+                        for (checkedIndex = 0; checkedIndex < checkedRows.Length; checkedIndex++)
                         {
-                            numArray[num5] = CYDETOR.Data.Convert.ToInt64(rowArray[num5]["DtlKey"]);
+                            checkedDtlKeys[checkedIndex] = CYDETOR.Data.Convert.ToInt64(checkedRows[checkedIndex]["DtlKey"]);
                         }
                     }
                     // The adapters open and close the connection themselves because it is closed
@@ -608,11 +608,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     {
                         table.PrimaryKey = new DataColumn[] { table.Columns["DtlKey"] };
                     }
-                    if (numArray != null)
+                    if (checkedDtlKeys != null)
                     {
-                        foreach (long num6 in numArray)
+                        foreach (long dtlKey in checkedDtlKeys)
                         {
-                            DataRow row = table.Rows.Find(num6);
+                            DataRow row = table.Rows.Find(dtlKey);
                             if (row != null)
                             {
                                 row[checkEditColumnName] = true;
@@ -654,8 +654,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     newDS.Relations.Clear();
                 }
                 DataTable table = newDS.Tables["Master"];
-                DataTable table2 = newDS.Tables["Detail"];
-                string str = " SELECT {0}, SO.ShipVia, SO.ShipInfo, D.DebtorType, D.AreaCode, SODTL.DtlKey, I.ItemGroup, I.ItemType, Branch.BranchName FROM SO  INNER JOIN SODTL ON SO.DocKey = SODTL.DocKey  LEFT OUTER JOIN Debtor D ON (SO.DebtorCode = D.AccNo)  LEFT OUTER JOIN Branch ON (SO.BranchCode = Branch.BranchCode) AND (SO.DebtorCode = Branch.AccNo)  LEFT OUTER JOIN Item I ON (SODTL.ItemCode = I.ItemCode)  LEFT OUTER JOIN Project On (SODTL.ProjNo = Project.ProjNo)  LEFT OUTER JOIN Dept On (SODTL.DeptNo = Dept.DeptNo)  LEFT OUTER JOIN TaxType On (SODTL.TaxType = TaxType.TaxType)  WHERE {1}";
+                DataTable detailTable = newDS.Tables["Detail"];
+                string selectSqlFormat = " SELECT {0}, SO.ShipVia, SO.ShipInfo, D.DebtorType, D.AreaCode, SODTL.DtlKey, I.ItemGroup, I.ItemType, Branch.BranchName FROM SO  INNER JOIN SODTL ON SO.DocKey = SODTL.DocKey  LEFT OUTER JOIN Debtor D ON (SO.DebtorCode = D.AccNo)  LEFT OUTER JOIN Branch ON (SO.BranchCode = Branch.BranchCode) AND (SO.DebtorCode = Branch.AccNo)  LEFT OUTER JOIN Item I ON (SODTL.ItemCode = I.ItemCode)  LEFT OUTER JOIN Project On (SODTL.ProjNo = Project.ProjNo)  LEFT OUTER JOIN Dept On (SODTL.DeptNo = Dept.DeptNo)  LEFT OUTER JOIN TaxType On (SODTL.TaxType = TaxType.TaxType)  WHERE {1}";
                 // columnName is a comma-separated list of grid field names, which is rebuilt here
                 // as SQL select items.
                 string[] strArray = columnName.Split(new char[] { ',' });
@@ -664,54 +664,54 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                 // aliased ones (DtlDescription, DtlTax, DtlTransferable, ProjDesc, DeptDesc,
                 // DtlTotalInTax, DtlTaxTypeDesc) map to another column or expression under the
                 // grid name.
-                string[] strArray2 = new string[] { 
+                string[] detailColumnNames = new string[] { 
                     "ItemCode", "Location", "DtlDescription", "FurtherDescription", "YourPONo", "YourPODate", "DeliveryDate", "EstimatedDeliveryDate", "ProjNo", "DeptNo", 
                     "UOM", "Qty", "Rate", "SmallestQty", "TransferedQty", "FOCQty", "FOCTransferedQty", "UnitPrice", "Discount", "DiscountAmt", 
                     "TaxType", "TaxRate", "DtlTax", "SubTotal", "LocalSubTotal", "DtlTransferable", "DeliveryDate", "ProjDesc", "DeptDesc", "SubTotalExTax", "DtlTotalInTax", "DtlTaxTypeDesc"
                  };
                 bool flag = false;
-                foreach (string str3 in strArray)
+                foreach (string selectedName in strArray)
                 {
-                    string str4 = str3.Trim();
+                    string fieldName = selectedName.Trim();
                     flag = false;
-                    foreach (string str5 in strArray2)
+                    foreach (string detailColumnName in detailColumnNames)
                     {
-                        if (str5 == str4)
+                        if (detailColumnName == fieldName)
                         {
                             flag = true;
-                            if (str5 == "DtlDescription")
+                            if (detailColumnName == "DtlDescription")
                             {
-                                columnName = columnName + str4.Replace(str4, "SODTL.Description as " + str4 + ",");
+                                columnName = columnName + fieldName.Replace(fieldName, "SODTL.Description as " + fieldName + ",");
                             }
-                            else if (str5 == "DtlTax")
+                            else if (detailColumnName == "DtlTax")
                             {
-                                columnName = columnName + str4.Replace(str4, "SODTL.Tax as " + str4 + ",");
+                                columnName = columnName + fieldName.Replace(fieldName, "SODTL.Tax as " + fieldName + ",");
                             }
-                            else if (str5 == "DtlTransferable")
+                            else if (detailColumnName == "DtlTransferable")
                             {
-                                columnName = columnName + str4.Replace(str4, "SODTL.Transferable as " + str4 + ",");
+                                columnName = columnName + fieldName.Replace(fieldName, "SODTL.Transferable as " + fieldName + ",");
                             }
-                            else if (str5 == "ProjDesc")
+                            else if (detailColumnName == "ProjDesc")
                             {
-                                columnName = columnName + str4.Replace(str4, "Project.Description as " + str4 + ",");
+                                columnName = columnName + fieldName.Replace(fieldName, "Project.Description as " + fieldName + ",");
                             }
-                            else if (str5 == "DeptDesc")
+                            else if (detailColumnName == "DeptDesc")
                             {
-                                columnName = columnName + str4.Replace(str4, "Dept.Description as " + str4 + ",");
+                                columnName = columnName + fieldName.Replace(fieldName, "Dept.Description as " + fieldName + ",");
                             }
-                            else if (str5 == "DtlTotalInTax")
+                            else if (detailColumnName == "DtlTotalInTax")
                             {
                                 // DtlTotalInTax is computed as SubTotalExTax + Tax. For example,
                                 // 100 + 6 gives 106.
-                                columnName = columnName + str4.Replace(str4, "SODTL.SubTotalExTax + SODTL.Tax as " + str4 + ",");
+                                columnName = columnName + fieldName.Replace(fieldName, "SODTL.SubTotalExTax + SODTL.Tax as " + fieldName + ",");
                             }
-                            else if (str5 == "DtlTaxTypeDesc")
+                            else if (detailColumnName == "DtlTaxTypeDesc")
                             {
-                                columnName = columnName + str4.Replace(str4, "TaxType.Description as " + str4 + ",");
+                                columnName = columnName + fieldName.Replace(fieldName, "TaxType.Description as " + fieldName + ",");
                             }
                             else
                             {
-                                columnName = columnName + str4.Replace(str4, "SODTL." + str4 + ",");
+                                columnName = columnName + fieldName.Replace(fieldName, "SODTL." + fieldName + ",");
                             }
                             break;
                         }
@@ -720,7 +720,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     // prefixed alias. The same rule applies to SODTL fields in the next loop.
                     foreach (UDFColumn column in new UDFUtil(base.myDBSetting).GetUDF("SO"))
                     {
-                        if (("SO" + column.FieldName) == str3.Trim())
+                        if (("SO" + column.FieldName) == selectedName.Trim())
                         {
                             columnName = columnName + "SO." + column.FieldName + " AS SO" + column.FieldName + ",";
                             flag = true;
@@ -729,7 +729,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     }
                     foreach (UDFColumn column2 in new UDFUtil(base.myDBSetting).GetUDF("SODTL"))
                     {
-                        if (("SODTL" + column2.FieldName) == str3.Trim())
+                        if (("SODTL" + column2.FieldName) == selectedName.Trim())
                         {
                             columnName = columnName + "SODTL." + column2.FieldName + " AS SODTL" + column2.FieldName + ",";
                             flag = true;
@@ -740,9 +740,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     // "]" doubled, so the name cannot end the quoted identifier. The lookup
                     // columns listed in this test are skipped because the fixed select list
                     // already returns them.
-                    if ((!flag && (str4 != "AreaCode")) && ((((str4 != "DebtorType") && (str4 != "ItemGroup")) && (str4 != "ItemType")) && ((str4 != "DebtorType") && (str4 != "BranchName"))))
+                    if ((!flag && (fieldName != "AreaCode")) && ((((fieldName != "DebtorType") && (fieldName != "ItemGroup")) && (fieldName != "ItemType")) && ((fieldName != "DebtorType") && (fieldName != "BranchName"))))
                     {
-                        columnName = columnName + "SO.[" + str4.Replace("]", "]]") + "],";
+                        columnName = columnName + "SO.[" + fieldName.Replace("]", "]]") + "],";
                     }
                 }
                 // The trailing comma is removed. An empty list would leave "SELECT , ..." in the
@@ -764,21 +764,21 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     string whereSQL = this.GetWhereSQL(criteria, selectCommand);
                     if (whereSQL == string.Empty)
                     {
-                        selectCommandText = string.Format(str, columnName, "(1=1)");
+                        selectCommandText = string.Format(selectSqlFormat, columnName, "(1=1)");
                     }
                     else
                     {
-                        selectCommandText = string.Format(str, columnName, whereSQL);
+                        selectCommandText = string.Format(selectSqlFormat, columnName, whereSQL);
                     }
-                    string str11 = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(selectCommand, "SO.SalesAgent");
-                    if (str11 != string.Empty)
+                    string agentFilter = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(selectCommand, "SO.SalesAgent");
+                    if (agentFilter != string.Empty)
                     {
-                        selectCommandText = selectCommandText + " AND " + str11;
+                        selectCommandText = selectCommandText + " AND " + agentFilter;
                     }
-                    string str12 = SQLHelper.BuildFilteredByUserSQL(base.myDBSetting, "SO");
-                    if (str12.Length > 0)
+                    string filteredByUserSQL = SQLHelper.BuildFilteredByUserSQL(base.myDBSetting, "SO");
+                    if (filteredByUserSQL.Length > 0)
                     {
-                        selectCommandText = selectCommandText + " AND " + str12;
+                        selectCommandText = selectCommandText + " AND " + filteredByUserSQL;
                     }
                     // Without package details, both package lines and child lines (ParentDtlKey)
                     // are left out. With details but no package master, only lines with a
@@ -796,20 +796,20 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     // from myGeneralSetting.
                     selectCommand.CommandTimeout = GeneralSetting.GetOrCreate(base.myDBSetting).SearchCommandTimeout;
                     SqlDataAdapter adapter = new SqlDataAdapter(selectCommand);
-                    long[] numArray = null;
+                    long[] checkedDtlKeys = null;
                     if (!criteria.KeepSearchResult)
                     {
-                        table2.Clear();
+                        detailTable.Clear();
                         table.Clear();
                     }
                     else if ((chkEditColumnName.Length > 0) && (table.Rows.Count > 0))
                     {
-                        int num2;
-                        DataRow[] rowArray = table.Select(string.Format("{0} = true", chkEditColumnName));
-                        numArray = new long[rowArray.Length];
-                        for (num2 = 0; num2 < rowArray.Length; num2++)
+                        int checkedIndex;
+                        DataRow[] checkedRows = table.Select(string.Format("{0} = true", chkEditColumnName));
+                        checkedDtlKeys = new long[checkedRows.Length];
+                        for (checkedIndex = 0; checkedIndex < checkedRows.Length; checkedIndex++)
                         {
-                            numArray[num2] = CYDETOR.Data.Convert.ToInt64(rowArray[num2]["DtlKey"]);
+                            checkedDtlKeys[checkedIndex] = CYDETOR.Data.Convert.ToInt64(checkedRows[checkedIndex]["DtlKey"]);
                         }
                     }
                     selectConnection.Open();
@@ -872,11 +872,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     {
                         table.DefaultView.Sort = "DeptNo";
                     }
-                    if (numArray != null)
+                    if (checkedDtlKeys != null)
                     {
-                        foreach (long num3 in numArray)
+                        foreach (long dtlKey in checkedDtlKeys)
                         {
-                            DataRow row = table.Rows.Find(num3);
+                            DataRow row = table.Rows.Find(dtlKey);
                             if (row != null)
                             {
                                 row[chkEditColumnName] = true;
@@ -926,10 +926,10 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                 criteria.AddFilter(reportingCriteria.DeptNoFilter);
                 criteria.AddFilter(reportingCriteria.DeliveryDateFilter);
                 criteria.MatchAll = true;
-                string str2 = criteria.BuildSQL(cmd);
-                if (str2.Length > 0)
+                string criteriaWhere = criteria.BuildSQL(cmd);
+                if (criteriaWhere.Length > 0)
                 {
-                    wh = str2;
+                    wh = criteriaWhere;
                 }
                 // The transfer-status conditions apply only when outstanding items are shown.
                 // PartialComplete needs some but not all of the quantity transferred. For example,
