@@ -1007,8 +1007,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
             else
             {
                 Cursor current;
-                bool flag;
-                DataRow[] rowArray;
+                bool mustRefetch;
+                DataRow[] checkedRows;
                 if (this.cbEditReportType.SelectedIndex == 0)
                 {
                     // Document-style preview needs the preview right. When the printed-document
@@ -1030,39 +1030,39 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                     }
                     current = Cursor.Current;
                     Cursor.Current = Cursors.WaitCursor;
-                    flag = false;
-                    rowArray = this.myDataTable.Select("ToBeUpdate = TRUE");
+                    mustRefetch = false;
+                    checkedRows = this.myDataTable.Select("ToBeUpdate = TRUE");
                     // The cached document data source is reused only when the last fetch was
                     // document-style (oldReportType 0) and the ticked rows match oldDocKeyList. A
                     // match means the same count, with every ticked DocKey, compared as a string,
-                    // already in the list. Any other case sets flag and refetches. This includes
+                    // already in the list. Any other case sets mustRefetch and refetches. This includes
                     // the first preview after a search, because every search empties the list.
-                    if ((rowArray.Length == this.oldDocKeyList.Count) && (this.oldReportType == 0))
+                    if ((checkedRows.Length == this.oldDocKeyList.Count) && (this.oldReportType == 0))
                     {
-                        foreach (DataRow row4 in rowArray)
+                        foreach (DataRow checkedRow in checkedRows)
                         {
-                            if (!this.oldDocKeyList.Contains(row4["DocKey"].ToString()))
+                            if (!this.oldDocKeyList.Contains(checkedRow["DocKey"].ToString()))
                             {
-                                flag = true;
+                                mustRefetch = true;
                                 break;
                             }
                         }
                     }
                     else
                     {
-                        flag = true;
+                        mustRefetch = true;
                     }
-                    if (flag)
+                    if (mustRefetch)
                     {
-                        // The key list is rebuilt from the same rowArray used in the test above,
+                        // The key list is rebuilt from the same checkedRows used in the test above,
                         // so the next test compares like with like. oldReportType records which
                         // kind of data oldDataSource now holds, because preview and print share
                         // this cache.
                         this.oldDataSource = this.myCommand.GetReportDataSource(selectedDocKeys, this.CreditNoteReportingCriteria);
                         this.oldDocKeyList = new ArrayList();
-                        foreach (DataRow row5 in rowArray)
+                        foreach (DataRow checkedRow in checkedRows)
                         {
-                            this.oldDocKeyList.Add(row5["DocKey"].ToString());
+                            this.oldDocKeyList.Add(checkedRow["DocKey"].ToString());
                         }
                         this.oldReportType = 0;
                     }
@@ -1085,36 +1085,36 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                     }
                     Cursor cursor2 = Cursor.Current;
                     Cursor.Current = Cursors.WaitCursor;
-                    bool flag2 = false;
-                    DataRow[] rowArray2 = this.myDataTable.Select("ToBeUpdate = TRUE");
+                    bool mustRefetchListing = false;
+                    DataRow[] checkedListingRows = this.myDataTable.Select("ToBeUpdate = TRUE");
                     // The listing data source also depends on grouping, sorting and the
                     // show-criteria flag. A change to any of them since the last fetch forces a
                     // refetch even when the ticked rows are the same.
-                    if (((rowArray2.Length == this.oldDocKeyList.Count) && (this.oldGroupBy == this.myReportingCriteria.GroupBy)) && ((this.oldSortBy == this.myReportingCriteria.SortBy) && (this.oldReportType == 1)) && (this.oldShowCriteria == this.myReportingCriteria.IsShowCriteria))
+                    if (((checkedListingRows.Length == this.oldDocKeyList.Count) && (this.oldGroupBy == this.myReportingCriteria.GroupBy)) && ((this.oldSortBy == this.myReportingCriteria.SortBy) && (this.oldReportType == 1)) && (this.oldShowCriteria == this.myReportingCriteria.IsShowCriteria))
                     {
-                        foreach (DataRow row6 in rowArray2)
+                        foreach (DataRow checkedRow in checkedListingRows)
                         {
-                            if (!this.oldDocKeyList.Contains(row6["DocKey"].ToString()))
+                            if (!this.oldDocKeyList.Contains(checkedRow["DocKey"].ToString()))
                             {
-                                flag2 = true;
+                                mustRefetchListing = true;
                                 break;
                             }
                         }
                     }
                     else
                     {
-                        flag2 = true;
+                        mustRefetchListing = true;
                     }
-                    if (flag2)
+                    if (mustRefetchListing)
                     {
                         this.oldGroupBy = this.myReportingCriteria.GroupBy;
                         this.oldSortBy = this.myReportingCriteria.SortBy;
                         this.oldShowCriteria = this.myReportingCriteria.IsShowCriteria;
                         this.oldDataSource = this.myCommand.GetDocumentListingReportDataSource(selectedDocKeys, this.CreditNoteReportingCriteria, this.myAdvancedCriteria);
                         this.oldDocKeyList = new ArrayList();
-                        foreach (DataRow row7 in rowArray2)
+                        foreach (DataRow checkedRow in checkedListingRows)
                         {
-                            this.oldDocKeyList.Add(row7["DocKey"].ToString());
+                            this.oldDocKeyList.Add(checkedRow["DocKey"].ToString());
                         }
                         this.oldReportType = 1;
                     }
@@ -1137,8 +1137,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
             else
             {
                 Cursor current;
-                bool flag;
-                DataRow[] rowArray;
+                bool mustRefetch;
+                DataRow[] checkedRows;
                 if (this.cbEditReportType.SelectedIndex == 0)
                 {
                     if (!this.myUserAuthentication.AccessRight.IsAccessible("INV_SALES_CN_DOC_REPORT_PRINT", this))
@@ -1159,33 +1159,33 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                     }
                     current = Cursor.Current;
                     Cursor.Current = Cursors.WaitCursor;
-                    flag = false;
-                    rowArray = this.myDataTable.Select("ToBeUpdate = TRUE");
+                    mustRefetch = false;
+                    checkedRows = this.myDataTable.Select("ToBeUpdate = TRUE");
                     // This is the same reuse test as in preview. Both handlers share
                     // oldDataSource, so previewing and then printing the same ticked rows fetches
                     // only once.
-                    if ((rowArray.Length == this.oldDocKeyList.Count) && (this.oldReportType == 0))
+                    if ((checkedRows.Length == this.oldDocKeyList.Count) && (this.oldReportType == 0))
                     {
-                        foreach (DataRow row4 in rowArray)
+                        foreach (DataRow checkedRow in checkedRows)
                         {
-                            if (!this.oldDocKeyList.Contains(row4["DocKey"].ToString()))
+                            if (!this.oldDocKeyList.Contains(checkedRow["DocKey"].ToString()))
                             {
-                                flag = true;
+                                mustRefetch = true;
                                 break;
                             }
                         }
                     }
                     else
                     {
-                        flag = true;
+                        mustRefetch = true;
                     }
-                    if (flag)
+                    if (mustRefetch)
                     {
                         this.oldDataSource = this.myCommand.GetReportDataSource(selectedDocKeys, this.CreditNoteReportingCriteria);
                         this.oldDocKeyList = new ArrayList();
-                        foreach (DataRow row5 in rowArray)
+                        foreach (DataRow checkedRow in checkedRows)
                         {
-                            this.oldDocKeyList.Add(row5["DocKey"].ToString());
+                            this.oldDocKeyList.Add(checkedRow["DocKey"].ToString());
                         }
                         this.oldReportType = 0;
                     }
@@ -1204,35 +1204,35 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                     }
                     Cursor cursor2 = Cursor.Current;
                     Cursor.Current = Cursors.WaitCursor;
-                    bool flag2 = false;
-                    DataRow[] rowArray2 = this.myDataTable.Select("ToBeUpdate = TRUE");
+                    bool mustRefetchListing = false;
+                    DataRow[] checkedListingRows = this.myDataTable.Select("ToBeUpdate = TRUE");
                     // This is the same listing reuse test as in preview. Grouping, sorting and
                     // show-criteria must all be unchanged as well as the ticked rows.
-                    if (((rowArray2.Length == this.oldDocKeyList.Count) && (this.oldGroupBy == this.myReportingCriteria.GroupBy)) && ((this.oldSortBy == this.myReportingCriteria.SortBy) && (this.oldReportType == 1)) && (this.oldShowCriteria == this.myReportingCriteria.IsShowCriteria))
+                    if (((checkedListingRows.Length == this.oldDocKeyList.Count) && (this.oldGroupBy == this.myReportingCriteria.GroupBy)) && ((this.oldSortBy == this.myReportingCriteria.SortBy) && (this.oldReportType == 1)) && (this.oldShowCriteria == this.myReportingCriteria.IsShowCriteria))
                     {
-                        foreach (DataRow row6 in rowArray2)
+                        foreach (DataRow checkedRow in checkedListingRows)
                         {
-                            if (!this.oldDocKeyList.Contains(row6["DocKey"].ToString()))
+                            if (!this.oldDocKeyList.Contains(checkedRow["DocKey"].ToString()))
                             {
-                                flag2 = true;
+                                mustRefetchListing = true;
                                 break;
                             }
                         }
                     }
                     else
                     {
-                        flag2 = true;
+                        mustRefetchListing = true;
                     }
-                    if (flag2)
+                    if (mustRefetchListing)
                     {
                         this.oldGroupBy = this.myReportingCriteria.GroupBy;
                         this.oldSortBy = this.myReportingCriteria.SortBy;
                         this.oldShowCriteria = this.myReportingCriteria.IsShowCriteria;
                         this.oldDataSource = this.myCommand.GetDocumentListingReportDataSource(selectedDocKeys, this.CreditNoteReportingCriteria, this.myAdvancedCriteria);
                         this.oldDocKeyList = new ArrayList();
-                        foreach (DataRow row7 in rowArray2)
+                        foreach (DataRow checkedRow in checkedListingRows)
                         {
-                            this.oldDocKeyList.Add(row7["DocKey"].ToString());
+                            this.oldDocKeyList.Add(checkedRow["DocKey"].ToString());
                         }
                         this.oldReportType = 1;
                     }
@@ -1264,27 +1264,27 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                 // Each layout figure is a 96-based design value multiplied by AutoScaleDimensions
                 // / 96. For example, with a width of 120 the x of 132 becomes round(120 / 96 *
                 // 132) = 165. Math.Round rounds halves to the even neighbour, so 2.5 becomes 2.
-                int num7 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
-                int num8 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 132f)));
-                this.lblArea.Location = new System.Drawing.Point(num7, num8);
-                int num9 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
-                int num10 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 130f)));
-                this.ucAreaSelector1.Location = new System.Drawing.Point(num9, num10);
-                int num11 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
-                int num12 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 154f)));
-                this.lblCancelled.Location = new System.Drawing.Point(num11, num12);
-                int num13 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
-                int num14 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 152f)));
-                this.cbCancelledStatus.Location = new System.Drawing.Point(num13, num14);
-                int num15 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 382f)));
-                int num16 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 152f)));
-                this.simpleButtonAdvanceSearch.Location = new System.Drawing.Point(num15, num16);
-                int num17 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 506f)));
-                int num18 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 180f)));
-                this.groupBox_SearchCriteria.Size = new System.Drawing.Size(num17, num18);
-                int num19 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 792f)));
-                int num20 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 220f)));
-                this.panelCriteria.Size = new System.Drawing.Size(num19, num20);
+                int lblAreaX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
+                int lblAreaY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 132f)));
+                this.lblArea.Location = new System.Drawing.Point(lblAreaX, lblAreaY);
+                int ucAreaSelector1X = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
+                int ucAreaSelector1Y = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 130f)));
+                this.ucAreaSelector1.Location = new System.Drawing.Point(ucAreaSelector1X, ucAreaSelector1Y);
+                int lblCancelledX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
+                int lblCancelledY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 154f)));
+                this.lblCancelled.Location = new System.Drawing.Point(lblCancelledX, lblCancelledY);
+                int cbCancelledStatusX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
+                int cbCancelledStatusY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 152f)));
+                this.cbCancelledStatus.Location = new System.Drawing.Point(cbCancelledStatusX, cbCancelledStatusY);
+                int simpleButtonAdvanceSearchX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 382f)));
+                int simpleButtonAdvanceSearchY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 152f)));
+                this.simpleButtonAdvanceSearch.Location = new System.Drawing.Point(simpleButtonAdvanceSearchX, simpleButtonAdvanceSearchY);
+                int groupBox_SearchCriteriaWidth = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 506f)));
+                int groupBox_SearchCriteriaHeight = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 180f)));
+                this.groupBox_SearchCriteria.Size = new System.Drawing.Size(groupBox_SearchCriteriaWidth, groupBox_SearchCriteriaHeight);
+                int panelCriteriaWidth = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 792f)));
+                int panelCriteriaHeight = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 220f)));
+                this.panelCriteria.Size = new System.Drawing.Size(panelCriteriaWidth, panelCriteriaHeight);
             }
             else if (controller.MultiCurrency.Enable && controller.MultiLocationStock.Enable)
             {
@@ -1292,39 +1292,39 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                 this.ucCurrencySelector1.Visible = true;
                 this.lblSalesLocation.Visible = true;
                 this.ucLocationSelector1.Visible = true;
-                int num21 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
-                int num22 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 132f)));
-                this.lblCurrency.Location = new System.Drawing.Point(num21, num22);
-                int num23 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
-                int num24 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 130f)));
-                this.ucCurrencySelector1.Location = new System.Drawing.Point(num23, num24);
-                int num25 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
-                int num26 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 154f)));
-                this.lblArea.Location = new System.Drawing.Point(num25, num26);
-                int num27 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
-                int num28 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 152f)));
-                this.ucAreaSelector1.Location = new System.Drawing.Point(num27, num28);
-                int num29 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
-                int num30 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 176f)));
-                this.lblSalesLocation.Location = new System.Drawing.Point(num29, num30);
-                int num31 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
-                int num32 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 174f)));
-                this.ucLocationSelector1.Location = new System.Drawing.Point(num31, num32);
-                int num33 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
-                int num34 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 200f)));
-                this.lblCancelled.Location = new System.Drawing.Point(num33, num34);
-                int num35 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
-                int num36 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 198f)));
-                this.cbCancelledStatus.Location = new System.Drawing.Point(num35, num36);
-                int num37 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 382f)));
-                int num38 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 196f)));
-                this.simpleButtonAdvanceSearch.Location = new System.Drawing.Point(num37, num38);
-                int num39 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 506f)));
-                int num40 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 224f)));
-                this.groupBox_SearchCriteria.Size = new System.Drawing.Size(num39, num40);
-                int num41 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 792f)));
-                int num42 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 266f)));
-                this.panelCriteria.Size = new System.Drawing.Size(num41, num42);
+                int lblCurrencyX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
+                int lblCurrencyY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 132f)));
+                this.lblCurrency.Location = new System.Drawing.Point(lblCurrencyX, lblCurrencyY);
+                int ucCurrencySelector1X = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
+                int ucCurrencySelector1Y = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 130f)));
+                this.ucCurrencySelector1.Location = new System.Drawing.Point(ucCurrencySelector1X, ucCurrencySelector1Y);
+                int lblAreaX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
+                int lblAreaY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 154f)));
+                this.lblArea.Location = new System.Drawing.Point(lblAreaX, lblAreaY);
+                int ucAreaSelector1X = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
+                int ucAreaSelector1Y = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 152f)));
+                this.ucAreaSelector1.Location = new System.Drawing.Point(ucAreaSelector1X, ucAreaSelector1Y);
+                int lblSalesLocationX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
+                int lblSalesLocationY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 176f)));
+                this.lblSalesLocation.Location = new System.Drawing.Point(lblSalesLocationX, lblSalesLocationY);
+                int ucLocationSelector1X = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
+                int ucLocationSelector1Y = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 174f)));
+                this.ucLocationSelector1.Location = new System.Drawing.Point(ucLocationSelector1X, ucLocationSelector1Y);
+                int lblCancelledX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
+                int lblCancelledY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 200f)));
+                this.lblCancelled.Location = new System.Drawing.Point(lblCancelledX, lblCancelledY);
+                int cbCancelledStatusX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
+                int cbCancelledStatusY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 198f)));
+                this.cbCancelledStatus.Location = new System.Drawing.Point(cbCancelledStatusX, cbCancelledStatusY);
+                int simpleButtonAdvanceSearchX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 382f)));
+                int simpleButtonAdvanceSearchY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 196f)));
+                this.simpleButtonAdvanceSearch.Location = new System.Drawing.Point(simpleButtonAdvanceSearchX, simpleButtonAdvanceSearchY);
+                int groupBox_SearchCriteriaWidth = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 506f)));
+                int groupBox_SearchCriteriaHeight = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 224f)));
+                this.groupBox_SearchCriteria.Size = new System.Drawing.Size(groupBox_SearchCriteriaWidth, groupBox_SearchCriteriaHeight);
+                int panelCriteriaWidth = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 792f)));
+                int panelCriteriaHeight = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 266f)));
+                this.panelCriteria.Size = new System.Drawing.Size(panelCriteriaWidth, panelCriteriaHeight);
             }
             else if (controller.MultiCurrency.Enable && !controller.MultiLocationStock.Enable)
             {
@@ -1332,33 +1332,33 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                 this.ucCurrencySelector1.Visible = true;
                 this.lblSalesLocation.Visible = false;
                 this.ucLocationSelector1.Visible = false;
-                int num43 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
-                int num44 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 132f)));
-                this.lblCurrency.Location = new System.Drawing.Point(num43, num44);
-                int num45 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
-                int num46 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 130f)));
-                this.ucCurrencySelector1.Location = new System.Drawing.Point(num45, num46);
-                int num47 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
-                int num48 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 154f)));
-                this.lblArea.Location = new System.Drawing.Point(num47, num48);
-                int num49 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
-                int num50 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 152f)));
-                this.ucAreaSelector1.Location = new System.Drawing.Point(num49, num50);
-                int num51 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
-                int num52 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 176f)));
-                this.lblCancelled.Location = new System.Drawing.Point(num51, num52);
-                int num53 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
-                int num54 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 174f)));
-                this.cbCancelledStatus.Location = new System.Drawing.Point(num53, num54);
-                int num55 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 382f)));
-                int num56 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 172f)));
-                this.simpleButtonAdvanceSearch.Location = new System.Drawing.Point(num55, num56);
-                int num57 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 506f)));
-                int num58 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 200f)));
-                this.groupBox_SearchCriteria.Size = new System.Drawing.Size(num57, num58);
-                int num59 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 792f)));
-                int num60 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 240f)));
-                this.panelCriteria.Size = new System.Drawing.Size(num59, num60);
+                int lblCurrencyX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
+                int lblCurrencyY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 132f)));
+                this.lblCurrency.Location = new System.Drawing.Point(lblCurrencyX, lblCurrencyY);
+                int ucCurrencySelector1X = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
+                int ucCurrencySelector1Y = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 130f)));
+                this.ucCurrencySelector1.Location = new System.Drawing.Point(ucCurrencySelector1X, ucCurrencySelector1Y);
+                int lblAreaX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
+                int lblAreaY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 154f)));
+                this.lblArea.Location = new System.Drawing.Point(lblAreaX, lblAreaY);
+                int ucAreaSelector1X = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
+                int ucAreaSelector1Y = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 152f)));
+                this.ucAreaSelector1.Location = new System.Drawing.Point(ucAreaSelector1X, ucAreaSelector1Y);
+                int lblCancelledX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
+                int lblCancelledY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 176f)));
+                this.lblCancelled.Location = new System.Drawing.Point(lblCancelledX, lblCancelledY);
+                int cbCancelledStatusX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
+                int cbCancelledStatusY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 174f)));
+                this.cbCancelledStatus.Location = new System.Drawing.Point(cbCancelledStatusX, cbCancelledStatusY);
+                int simpleButtonAdvanceSearchX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 382f)));
+                int simpleButtonAdvanceSearchY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 172f)));
+                this.simpleButtonAdvanceSearch.Location = new System.Drawing.Point(simpleButtonAdvanceSearchX, simpleButtonAdvanceSearchY);
+                int groupBox_SearchCriteriaWidth = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 506f)));
+                int groupBox_SearchCriteriaHeight = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 200f)));
+                this.groupBox_SearchCriteria.Size = new System.Drawing.Size(groupBox_SearchCriteriaWidth, groupBox_SearchCriteriaHeight);
+                int panelCriteriaWidth = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 792f)));
+                int panelCriteriaHeight = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 240f)));
+                this.panelCriteria.Size = new System.Drawing.Size(panelCriteriaWidth, panelCriteriaHeight);
             }
             else if (!controller.MultiCurrency.Enable && controller.MultiLocationStock.Enable)
             {
@@ -1366,33 +1366,33 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                 this.ucCurrencySelector1.Visible = false;
                 this.lblSalesLocation.Visible = true;
                 this.ucLocationSelector1.Visible = true;
-                int num61 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
-                int num62 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 132f)));
-                this.lblArea.Location = new System.Drawing.Point(num61, num62);
-                int num63 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
-                int num64 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 130f)));
-                this.ucAreaSelector1.Location = new System.Drawing.Point(num63, num64);
-                int num65 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
-                int num66 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 154f)));
-                this.lblSalesLocation.Location = new System.Drawing.Point(num65, num66);
-                int num67 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
-                int num68 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 152f)));
-                this.ucLocationSelector1.Location = new System.Drawing.Point(num67, num68);
-                int num69 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
-                int num70 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 176f)));
-                this.lblCancelled.Location = new System.Drawing.Point(num69, num70);
-                int num71 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
-                int num72 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 174f)));
-                this.cbCancelledStatus.Location = new System.Drawing.Point(num71, num72);
-                int num73 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 382f)));
-                int num74 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 172f)));
-                this.simpleButtonAdvanceSearch.Location = new System.Drawing.Point(num73, num74);
-                int num75 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 506f)));
-                int num76 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 200f)));
-                this.groupBox_SearchCriteria.Size = new System.Drawing.Size(num75, num76);
-                int num77 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 792f)));
-                int num78 = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 240f)));
-                this.panelCriteria.Size = new System.Drawing.Size(num77, num78);
+                int lblAreaX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
+                int lblAreaY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 132f)));
+                this.lblArea.Location = new System.Drawing.Point(lblAreaX, lblAreaY);
+                int ucAreaSelector1X = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
+                int ucAreaSelector1Y = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 130f)));
+                this.ucAreaSelector1.Location = new System.Drawing.Point(ucAreaSelector1X, ucAreaSelector1Y);
+                int lblSalesLocationX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
+                int lblSalesLocationY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 154f)));
+                this.lblSalesLocation.Location = new System.Drawing.Point(lblSalesLocationX, lblSalesLocationY);
+                int ucLocationSelector1X = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
+                int ucLocationSelector1Y = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 152f)));
+                this.ucLocationSelector1.Location = new System.Drawing.Point(ucLocationSelector1X, ucLocationSelector1Y);
+                int lblCancelledX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 8f)));
+                int lblCancelledY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 176f)));
+                this.lblCancelled.Location = new System.Drawing.Point(lblCancelledX, lblCancelledY);
+                int cbCancelledStatusX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 132f)));
+                int cbCancelledStatusY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 174f)));
+                this.cbCancelledStatus.Location = new System.Drawing.Point(cbCancelledStatusX, cbCancelledStatusY);
+                int simpleButtonAdvanceSearchX = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 382f)));
+                int simpleButtonAdvanceSearchY = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 172f)));
+                this.simpleButtonAdvanceSearch.Location = new System.Drawing.Point(simpleButtonAdvanceSearchX, simpleButtonAdvanceSearchY);
+                int groupBox_SearchCriteriaWidth = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 506f)));
+                int groupBox_SearchCriteriaHeight = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 200f)));
+                this.groupBox_SearchCriteria.Size = new System.Drawing.Size(groupBox_SearchCriteriaWidth, groupBox_SearchCriteriaHeight);
+                int panelCriteriaWidth = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Width / 96f * 792f)));
+                int panelCriteriaHeight = System.Convert.ToInt32(System.Math.Round((double) (base.AutoScaleDimensions.Height / 96f * 240f)));
+                this.panelCriteria.Size = new System.Drawing.Size(panelCriteriaWidth, panelCriteriaHeight);
             }
         }
 
