@@ -129,37 +129,37 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 		private DocumentReportDataSet PreparingDetailListingReportDataSet(DataSet dsReportData, QuotationDetailReportingCriteria criteria, string dataName)
 		{
 			DocumentReportDataSet documentReportDataSet = new DocumentReportDataSet(this.myDBSetting, dataName, "Quotation Master");
-			DataTable dataTable = dsReportData.Tables[0];
-			dsReportData.Tables.Remove(dataTable);
-			documentReportDataSet.Tables.Add(dataTable);
-			DataTable dataTable2 = new DataTable("Report Option");
-			dataTable2.Columns.Add("Criteria", typeof(string));
-			dataTable2.Columns.Add("ShowCriteria", typeof(string));
-			dataTable2.Columns.Add("GroupBy", typeof(string));
-			dataTable2.Columns.Add("SortBy", typeof(string));
-			dataTable2.Columns.Add("FromDate", typeof(DateTime));
-			dataTable2.Columns.Add("ToDate", typeof(DateTime));
-			dataTable2.Columns.Add("DocumentFilterTypeString", typeof(string));
-			dataTable2.Columns.Add("DebtorFilterTypeString", typeof(string));
-			dataTable2.Columns.Add("DebtorTypeFilterTypeString", typeof(string));
-			dataTable2.Columns.Add("SalesAgentFilterTypeString", typeof(string));
-			dataTable2.Columns.Add("CurrencyFilterTypeString", typeof(string));
-			dataTable2.Columns.Add("AreaFilterTypeString", typeof(string));
-			dataTable2.Columns.Add("SalesLocationFilterTypeString", typeof(string));
-			dataTable2.Columns.Add("CancelledStatus", typeof(string));
+			DataTable masterTable = dsReportData.Tables[0];
+			dsReportData.Tables.Remove(masterTable);
+			documentReportDataSet.Tables.Add(masterTable);
+			DataTable reportOptionTable = new DataTable("Report Option");
+			reportOptionTable.Columns.Add("Criteria", typeof(string));
+			reportOptionTable.Columns.Add("ShowCriteria", typeof(string));
+			reportOptionTable.Columns.Add("GroupBy", typeof(string));
+			reportOptionTable.Columns.Add("SortBy", typeof(string));
+			reportOptionTable.Columns.Add("FromDate", typeof(DateTime));
+			reportOptionTable.Columns.Add("ToDate", typeof(DateTime));
+			reportOptionTable.Columns.Add("DocumentFilterTypeString", typeof(string));
+			reportOptionTable.Columns.Add("DebtorFilterTypeString", typeof(string));
+			reportOptionTable.Columns.Add("DebtorTypeFilterTypeString", typeof(string));
+			reportOptionTable.Columns.Add("SalesAgentFilterTypeString", typeof(string));
+			reportOptionTable.Columns.Add("CurrencyFilterTypeString", typeof(string));
+			reportOptionTable.Columns.Add("AreaFilterTypeString", typeof(string));
+			reportOptionTable.Columns.Add("SalesLocationFilterTypeString", typeof(string));
+			reportOptionTable.Columns.Add("CancelledStatus", typeof(string));
 			// The designer passes null criteria, so defaults are used to still produce one option
 			// row.
 			if (criteria == null)
 			{
 				criteria = new QuotationDetailReportingCriteria();
 			}
-			DataRow dataRow = dataTable2.NewRow();
-			dataRow["Criteria"] = criteria.ReadableText;
-			dataRow["ShowCriteria"] = (criteria.IsShowCriteria ? "Yes" : "No");
+			DataRow reportOptionRow = reportOptionTable.NewRow();
+			reportOptionRow["Criteria"] = criteria.ReadableText;
+			reportOptionRow["ShowCriteria"] = (criteria.IsShowCriteria ? "Yes" : "No");
 			// GroupBy and SortBy are enums stored into string columns, so the row holds their
 			// names, such as "DebtorCode".
-			dataRow["GroupBy"] = criteria.GroupBy;
-			dataRow["SortBy"] = criteria.SortBy;
+			reportOptionRow["GroupBy"] = criteria.GroupBy;
+			reportOptionRow["SortBy"] = criteria.SortBy;
 			if (criteria.DateFilter.Type == SearchFilter.FilterType.Range)
 			{
 				// A range filter with a blank end is treated as open. A missing From becomes
@@ -167,53 +167,53 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 				// always print a from/to pair.
 				if (criteria.DateFilter.From == null || criteria.DateFilter.From.ToString().Length == 0)
 				{
-					dataRow["FromDate"] = DateTime.MinValue;
+					reportOptionRow["FromDate"] = DateTime.MinValue;
 				}
 				else
 				{
-					dataRow["FromDate"] = (DateTime)criteria.DateFilter.From;
+					reportOptionRow["FromDate"] = (DateTime)criteria.DateFilter.From;
 				}
 				if (criteria.DateFilter.To == null || criteria.DateFilter.To.ToString().Length == 0)
 				{
-					dataRow["ToDate"] = DateTime.MaxValue;
+					reportOptionRow["ToDate"] = DateTime.MaxValue;
 				}
 				else
 				{
-					dataRow["ToDate"] = (DateTime)criteria.DateFilter.To;
+					reportOptionRow["ToDate"] = (DateTime)criteria.DateFilter.To;
 				}
 			}
 			else
 			{
 				// A filter type other than Range stores the full span instead, not the filter's
 				// values.
-				dataRow["FromDate"] = DateTime.MinValue;
-				dataRow["ToDate"] = DateTime.MaxValue;
+				reportOptionRow["FromDate"] = DateTime.MinValue;
+				reportOptionRow["ToDate"] = DateTime.MaxValue;
 			}
-			dataRow["DocumentFilterTypeString"] = criteria.DocumentFilter.ToFilterTypeString();
-			dataRow["DebtorFilterTypeString"] = criteria.DebtorFilter.ToFilterTypeString();
-			dataRow["DebtorTypeFilterTypeString"] = criteria.DebtorTypeFilter.ToFilterTypeString();
-			dataRow["SalesAgentFilterTypeString"] = criteria.AgentFilter.ToFilterTypeString();
-			dataRow["CurrencyFilterTypeString"] = criteria.CurrencyFilter.ToFilterTypeString();
-			dataRow["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
-			dataRow["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
+			reportOptionRow["DocumentFilterTypeString"] = criteria.DocumentFilter.ToFilterTypeString();
+			reportOptionRow["DebtorFilterTypeString"] = criteria.DebtorFilter.ToFilterTypeString();
+			reportOptionRow["DebtorTypeFilterTypeString"] = criteria.DebtorTypeFilter.ToFilterTypeString();
+			reportOptionRow["SalesAgentFilterTypeString"] = criteria.AgentFilter.ToFilterTypeString();
+			reportOptionRow["CurrencyFilterTypeString"] = criteria.CurrencyFilter.ToFilterTypeString();
+			reportOptionRow["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
+			reportOptionRow["SalesLocationFilterTypeString"] = criteria.SalesLocationFilter.ToFilterTypeString();
 			// Any option other than ShowAll or ShowCancelled is labelled "Show Uncancelled".
 			if (criteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.All)
 			{
-				dataRow["CancelledStatus"] = "Show All";
+				reportOptionRow["CancelledStatus"] = "Show All";
 			}
 			else
 			{
 				if (criteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.Cancelled)
 				{
-					dataRow["CancelledStatus"] = "Show Cancelled";
+					reportOptionRow["CancelledStatus"] = "Show Cancelled";
 				}
 				else
 				{
-					dataRow["CancelledStatus"] = "Show Uncancelled";
+					reportOptionRow["CancelledStatus"] = "Show Uncancelled";
 				}
 			}
-			dataTable2.Rows.Add(dataRow);
-			documentReportDataSet.Tables.Add(dataTable2);
+			reportOptionTable.Rows.Add(reportOptionRow);
+			documentReportDataSet.Tables.Add(reportOptionTable);
 			// The default tables are added last, after the report's own tables, so those keep
 			// their names and positions.
 			documentReportDataSet.AddDefaultTables();
@@ -241,36 +241,36 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			/// </summary>
 			protected override DataSet LoadDetailListingReportData(string dtlKeys, QuotationDetailReportingCriteria criteria)
 			{
-				string text;
+				string selectSql;
 				// The package detail view is used only when package details are included.
 				// Otherwise the plain vQuotationDetail view is joined. Only the include-master
 				// branch orders by DtlKey.
 				if (criteria.IncludeItemPackageDetail)
 				{
-					string text2 = this.CreateViewQuotationDetailSqlString();
+					string packageDetailViewSql = this.CreateViewQuotationDetailSqlString();
 					if (criteria.ExcludeItemPackageMaster)
 					{
 						// The WHERE clause is appended inside the derived table, so it filters
 						// package rows on the QTDTL alias A. That is not the outer vQuotation A.
-						text = "Select A.*, B.* {0} {1} From vQuotation A Inner Join (" + text2 + " WHERE A.PackageDocKey IS NULL) B On (A.DocKey = B.DocKey) Where B.DtlKey In (SELECT * FROM LIST(@DtlKeyList))";
+						selectSql = "Select A.*, B.* {0} {1} From vQuotation A Inner Join (" + packageDetailViewSql + " WHERE A.PackageDocKey IS NULL) B On (A.DocKey = B.DocKey) Where B.DtlKey In (SELECT * FROM LIST(@DtlKeyList))";
 					}
 					else
 					{
-						text = "Select A.*, B.* {0} {1} From vQuotation A Inner Join (" + text2 + ") B On (A.DocKey = B.DocKey) Where B.DtlKey In (SELECT * FROM LIST(@DtlKeyList)) ORDER By B.DtlKey";
+						selectSql = "Select A.*, B.* {0} {1} From vQuotation A Inner Join (" + packageDetailViewSql + ") B On (A.DocKey = B.DocKey) Where B.DtlKey In (SELECT * FROM LIST(@DtlKeyList)) ORDER By B.DtlKey";
 					}
 				}
 				else
 				{
-					text = "Select A.*, B.* {0} {1} From vQuotation A Inner Join vQuotationDetail B On (A.DocKey = B.DocKey) Where B.DtlKey In (SELECT * FROM LIST(@DtlKeyList))";
+					selectSql = "Select A.*, B.* {0} {1} From vQuotation A Inner Join vQuotationDetail B On (A.DocKey = B.DocKey) Where B.DtlKey In (SELECT * FROM LIST(@DtlKeyList))";
 				}
-				// If no sort option matches, text3 stays empty and no SortID column is produced.
-				// In the same way, a group option outside the list leaves text4 empty and produces
+				// If no sort option matches, sortIdColumn stays empty and no SortID column is produced.
+				// In the same way, a group option outside the list leaves groupIdColumns empty and produces
 				// no GroupID columns.
-				string text3 = "";
-				string text4 = "";
+				string sortIdColumn = "";
+				string groupIdColumns = "";
 				if (criteria.SortBy == DetailListingSortByOption.DocNo_QuoteRef)
 				{
-					text3 = ",A.DocNo AS SortID";
+					sortIdColumn = ",A.DocNo AS SortID";
 				}
 				else
 				{
@@ -278,73 +278,73 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 					{
 						// Style 112 gives yyyymmdd, for example 20240315, so the text order
 						// matches the date order.
-						text3 = ",convert(nvarchar(10),A.DocDate,112) AS SortID ";
+						sortIdColumn = ",convert(nvarchar(10),A.DocDate,112) AS SortID ";
 					}
 					else
 					{
 						if (criteria.SortBy == DetailListingSortByOption.DebtorCode)
 						{
-							text3 = ",A.DebtorCode AS SortID";
+							sortIdColumn = ",A.DebtorCode AS SortID";
 						}
 						else
 						{
 							if (criteria.SortBy == DetailListingSortByOption.DebtorName)
 							{
-								text3 = ",A.DebtorName AS SortID";
+								sortIdColumn = ",A.DebtorName AS SortID";
 							}
 							else
 							{
 								if (criteria.SortBy == DetailListingSortByOption.DebtorType)
 								{
-									text3 = ",A.DebtorType AS SortID";
+									sortIdColumn = ",A.DebtorType AS SortID";
 								}
 								else
 								{
 									if (criteria.SortBy == DetailListingSortByOption.Agent)
 									{
-										text3 = ",A.SalesAgent AS SortID";
+										sortIdColumn = ",A.SalesAgent AS SortID";
 									}
 									else
 									{
 										if (criteria.SortBy == DetailListingSortByOption.Area)
 										{
-											text3 = ",A.DebtorAreaCode AS SortID";
+											sortIdColumn = ",A.DebtorAreaCode AS SortID";
 										}
 										else
 										{
 											if (criteria.SortBy == DetailListingSortByOption.ItemCode)
 											{
-												text3 = ",B.ItemCode AS SortID";
+												sortIdColumn = ",B.ItemCode AS SortID";
 											}
 											else
 											{
 												if (criteria.SortBy == DetailListingSortByOption.ItemGroup)
 												{
-													text3 = ",B.ItemGroup AS SortID";
+													sortIdColumn = ",B.ItemGroup AS SortID";
 												}
 												else
 												{
 													if (criteria.SortBy == DetailListingSortByOption.ItemType)
 													{
-														text3 = ",B.ItemType AS SortID";
+														sortIdColumn = ",B.ItemType AS SortID";
 													}
 													else
 													{
 														if (criteria.SortBy == DetailListingSortByOption.Location)
 														{
-															text3 = ",B.Location AS SortID";
+															sortIdColumn = ",B.Location AS SortID";
 														}
 														else
 														{
 															if (criteria.SortBy == DetailListingSortByOption.ProjectNo)
 															{
-																text3 = ",B.ProjNo AS SortID";
+																sortIdColumn = ",B.ProjNo AS SortID";
 															}
 															else
 															{
 																if (criteria.SortBy == DetailListingSortByOption.DepartmentNo)
 																{
-																	text3 = ",B.DeptNo AS SortID";
+																	sortIdColumn = ",B.DeptNo AS SortID";
 																}
 															}
 														}
@@ -362,37 +362,37 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 				// it binds to.
 				if (criteria.GroupBy == DetailListingGroupByOption.NoGroup)
 				{
-					text4 = ",'' AS GroupID, '' AS GroupIDName, '' AS GroupIDDisplay, '' AS GroupIDDescription ";
+					groupIdColumns = ",'' AS GroupID, '' AS GroupIDName, '' AS GroupIDDisplay, '' AS GroupIDDescription ";
 				}
 				else
 				{
 					if (criteria.GroupBy == DetailListingGroupByOption.DebtorCode)
 					{
-						text4 = ",A.DebtorCode AS GroupID, 'Debtor Code' AS GroupIDName, A.DebtorCode AS GroupIDDisplay, A.DebtorName AS GroupIDDescription ";
+						groupIdColumns = ",A.DebtorCode AS GroupID, 'Debtor Code' AS GroupIDName, A.DebtorCode AS GroupIDDisplay, A.DebtorName AS GroupIDDescription ";
 					}
 					else
 					{
 						if (criteria.GroupBy == DetailListingGroupByOption.DebtorType)
 						{
-							text4 = ",A.DebtorType AS GroupID, 'Debtor Type' AS GroupIDName, A.DebtorType AS GroupIDDisplay, A.DebtorTypeDescription AS GroupIDDescription ";
+							groupIdColumns = ",A.DebtorType AS GroupID, 'Debtor Type' AS GroupIDName, A.DebtorType AS GroupIDDisplay, A.DebtorTypeDescription AS GroupIDDescription ";
 						}
 						else
 						{
 							if (criteria.GroupBy == DetailListingGroupByOption.Agent)
 							{
-								text4 = ",A.SalesAgent AS GroupID, 'Sales Agent' AS GroupIDName, A.SalesAgent AS GroupIDDisplay, A.SalesAgentDescription AS GroupIDDescription ";
+								groupIdColumns = ",A.SalesAgent AS GroupID, 'Sales Agent' AS GroupIDName, A.SalesAgent AS GroupIDDisplay, A.SalesAgentDescription AS GroupIDDescription ";
 							}
 							else
 							{
 								if (criteria.GroupBy == DetailListingGroupByOption.Currency)
 								{
-									text4 = ",A.CurrencyCode AS GroupID, 'Currency Code' AS GroupIDName, A.CurrencyCode AS GroupIDDisplay, A.CurrencyWord AS GroupIDDescription ";
+									groupIdColumns = ",A.CurrencyCode AS GroupID, 'Currency Code' AS GroupIDName, A.CurrencyCode AS GroupIDDisplay, A.CurrencyWord AS GroupIDDescription ";
 								}
 								else
 								{
 									if (criteria.GroupBy == DetailListingGroupByOption.Area)
 									{
-										text4 = ",A.DebtorAreaCode AS GroupID, 'Area Code' AS GroupIDName, A.DebtorAreaCode AS GroupIDDisplay, A.DebtorAreaDescription AS GroupIDDescription ";
+										groupIdColumns = ",A.DebtorAreaCode AS GroupID, 'Area Code' AS GroupIDName, A.DebtorAreaCode AS GroupIDDisplay, A.DebtorAreaDescription AS GroupIDDescription ";
 									}
 									else
 									{
@@ -402,7 +402,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 											// yyyy/mm/dd, for example 2024/03/15, which sorts by
 											// date. GroupIDDisplay uses style 103 with the slashes
 											// stripped, giving ddmmyyyy, for example 15032024.
-											text4 = ",replace(convert(nvarchar(10),A.DocDate,23),'-','/') AS GroupID, 'Date' AS GroupIDName, replace(convert(nvarchar(10),A.DocDate,103) , '/', '') AS GroupIDDisplay, 'Group By ' + convert(nvarchar(10),A.DocDate,103) As GroupIDDescription ";
+											groupIdColumns = ",replace(convert(nvarchar(10),A.DocDate,23),'-','/') AS GroupID, 'Date' AS GroupIDName, replace(convert(nvarchar(10),A.DocDate,103) , '/', '') AS GroupIDDisplay, 'Group By ' + convert(nvarchar(10),A.DocDate,103) As GroupIDDescription ";
 										}
 										else
 										{
@@ -411,55 +411,55 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 												// Style 112 cut to six characters gives yyyymm, for
 												// example 202403, which keeps the months in order.
 												// The display text is the month name and year.
-												text4 = ",convert(nvarchar(6),A.DocDate,112) AS GroupID, 'Month' AS GroupIDName, DateName(mm,A.DocDate) + ' '+ cast(year(A.DocDate) as varchar(4)) AS GroupIDDisplay, 'Group By ' + DateName(mm,A.DocDate) + ' '+ cast(year(A.DocDate) as varchar(4)) AS GroupIDDescription ";
+												groupIdColumns = ",convert(nvarchar(6),A.DocDate,112) AS GroupID, 'Month' AS GroupIDName, DateName(mm,A.DocDate) + ' '+ cast(year(A.DocDate) as varchar(4)) AS GroupIDDisplay, 'Group By ' + DateName(mm,A.DocDate) + ' '+ cast(year(A.DocDate) as varchar(4)) AS GroupIDDescription ";
 											}
 											else
 											{
 												if (criteria.GroupBy == DetailListingGroupByOption.Year)
 												{
-													text4 = ",convert(nvarchar(4),A.DocDate,112) AS GroupID, 'Year' AS GroupIDName, convert(nvarchar(4),A.DocDate,112) AS GroupIDDisplay, 'Group By ' + convert(nvarchar(4),A.DocDate,112) AS GroupIDDescription ";
+													groupIdColumns = ",convert(nvarchar(4),A.DocDate,112) AS GroupID, 'Year' AS GroupIDName, convert(nvarchar(4),A.DocDate,112) AS GroupIDDisplay, 'Group By ' + convert(nvarchar(4),A.DocDate,112) AS GroupIDDescription ";
 												}
 												else
 												{
 													if (criteria.GroupBy == DetailListingGroupByOption.ItemCode)
 													{
-														text4 = ",B.ItemCode AS GroupID, 'Item Code' AS GroupIDName, B.ItemCode AS GroupIDDisplay, B.ItemDescription AS GroupIDDescription ";
+														groupIdColumns = ",B.ItemCode AS GroupID, 'Item Code' AS GroupIDName, B.ItemCode AS GroupIDDisplay, B.ItemDescription AS GroupIDDescription ";
 													}
 													else
 													{
 														if (criteria.GroupBy == DetailListingGroupByOption.ItemGroup)
 														{
-															text4 = ",B.ItemGroup AS GroupID, 'Item Group' AS GroupIDName, B.ItemGroup AS GroupIDDisplay, B.ItemGroupDescription AS GroupIDDescription ";
+															groupIdColumns = ",B.ItemGroup AS GroupID, 'Item Group' AS GroupIDName, B.ItemGroup AS GroupIDDisplay, B.ItemGroupDescription AS GroupIDDescription ";
 														}
 														else
 														{
 															if (criteria.GroupBy == DetailListingGroupByOption.ItemType)
 															{
-																text4 = ",B.ItemType AS GroupID, 'Item Type' AS GroupIDName, B.ItemType AS GroupIDDisplay, B.ItemTypeDescription AS GroupIDDescription ";
+																groupIdColumns = ",B.ItemType AS GroupID, 'Item Type' AS GroupIDName, B.ItemType AS GroupIDDisplay, B.ItemTypeDescription AS GroupIDDescription ";
 															}
 															else
 															{
 																if (criteria.GroupBy == DetailListingGroupByOption.Location)
 																{
-																	text4 = ",B.Location AS GroupID, 'Location' AS GroupIDName, B.Location AS GroupIDDisplay, B.LocationDescription AS GroupIDDescription ";
+																	groupIdColumns = ",B.Location AS GroupID, 'Location' AS GroupIDName, B.Location AS GroupIDDisplay, B.LocationDescription AS GroupIDDescription ";
 																}
 																else
 																{
 																	if (criteria.GroupBy == DetailListingGroupByOption.ProjectNo)
 																	{
-																		text4 = ",B.ProjNo AS GroupID, 'Project No' AS GroupIDName, B.ProjNo AS GroupIDDisplay, B.ProjectDescription AS GroupIDDescription ";
+																		groupIdColumns = ",B.ProjNo AS GroupID, 'Project No' AS GroupIDName, B.ProjNo AS GroupIDDisplay, B.ProjectDescription AS GroupIDDescription ";
 																	}
 																	else
 																	{
 																		if (criteria.GroupBy == DetailListingGroupByOption.DepartmentNo)
 																		{
-																			text4 = ",B.DeptNo AS GroupID, 'Department No' AS GroupIDName, B.DeptNo AS GroupIDDisplay, B.DeptDescription AS GroupIDDescription ";
+																			groupIdColumns = ",B.DeptNo AS GroupID, 'Department No' AS GroupIDName, B.DeptNo AS GroupIDDisplay, B.DeptDescription AS GroupIDDescription ";
 																		}
 																		else
 																		{
 																			if (criteria.GroupBy == DetailListingGroupByOption.TaxType)
 																			{
-																				text4 = ",B.TaxType AS GroupID, 'Tax Code' AS GroupIDName, B.TaxType AS GroupIDDisplay, B.TaxTypeDescription AS GroupIDDescription ";
+																				groupIdColumns = ",B.TaxType AS GroupID, 'Tax Code' AS GroupIDName, B.TaxType AS GroupIDDisplay, B.TaxTypeDescription AS GroupIDDescription ";
 																			}
 																		}
 																	}
@@ -479,9 +479,9 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 				// The composed column lists are inserted into both placeholders at once. Any
 				// literal brace in the view SQL or in UDF column text would break string.Format
 				// here.
-				text = string.Format(text, text3, text4);
+				selectSql = string.Format(selectSql, sortIdColumn, groupIdColumns);
 				DataSet dataSet = new DataSet();
-				this.myDBSetting.LoadDataSet(dataSet, "Master", text, false, new object[]
+				this.myDBSetting.LoadDataSet(dataSet, "Master", selectSql, false, new object[]
 				{
 					new SqlParameter("@DtlKeyList", dtlKeys)
 				});
@@ -494,28 +494,28 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			/// </summary>
 			protected override DataSet LoadDetailListingReportDesignerData()
 			{
-				string text;
+				string selectSql;
 				if (FormQuotationPrintDetailListing.incItemPackageDetail)
 				{
-					string text2 = this.CreateViewQuotationDetailSqlString();
+					string packageDetailViewSql = this.CreateViewQuotationDetailSqlString();
 					if (FormQuotationPrintDetailListing.excItemPackageMaster)
 					{
-						text = "Select TOP 100 A.*, B.* {0} {1} from vQuotation A inner join (" + text2 + " WHERE A.PackageDocKey IS NULL) B on (A.DocKey = B.DocKey)";
+						selectSql = "Select TOP 100 A.*, B.* {0} {1} from vQuotation A inner join (" + packageDetailViewSql + " WHERE A.PackageDocKey IS NULL) B on (A.DocKey = B.DocKey)";
 					}
 					else
 					{
-						text = "Select TOP 100 A.*, B.* {0} {1} from vQuotation A inner join (" + text2 + ") B on (A.DocKey = B.DocKey) ORDER By B.DtlKey";
+						selectSql = "Select TOP 100 A.*, B.* {0} {1} from vQuotation A inner join (" + packageDetailViewSql + ") B on (A.DocKey = B.DocKey) ORDER By B.DtlKey";
 					}
 				}
 				else
 				{
-					text = "Select TOP 100 A.*, B.* {0} {1} from vQuotation A inner join vQuotationDetail B on (A.DocKey = B.DocKey)";
+					selectSql = "Select TOP 100 A.*, B.* {0} {1} from vQuotation A inner join vQuotationDetail B on (A.DocKey = B.DocKey)";
 				}
-				string text3 = ",convert(nvarchar(10),A.DocDate,112) AS SortID ";
-				string text4 = ",A.DebtorCode AS GroupID, 'Debtor Code' AS GroupIDName, A.DebtorCode AS GroupIDDisplay, A.DebtorName AS GroupIDDescription ";
-				text = string.Format(text, text3, text4);
+				string sortIdColumn = ",convert(nvarchar(10),A.DocDate,112) AS SortID ";
+				string groupIdColumns = ",A.DebtorCode AS GroupID, 'Debtor Code' AS GroupIDName, A.DebtorCode AS GroupIDDisplay, A.DebtorName AS GroupIDDescription ";
+				selectSql = string.Format(selectSql, sortIdColumn, groupIdColumns);
 				DataSet dataSet = new DataSet();
-				this.myDBSetting.LoadDataSet(dataSet, "Master", text, false, new object[0]);
+				this.myDBSetting.LoadDataSet(dataSet, "Master", selectSql, false, new object[0]);
 				return dataSet;
 			}
 			/// <summary>
@@ -533,36 +533,36 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 				{
 					newDS.Relations.Clear();
 				}
-				DataTable dataTable = newDS.Tables["Master"];
-				DataTable dataTable2 = newDS.Tables["Detail"];
-				string text = "";
+				DataTable masterTable = newDS.Tables["Master"];
+				DataTable detailTable = newDS.Tables["Detail"];
+				string udfColumns = "";
 				UDFUtil uDFUtil = new UDFUtil(this.myDBSetting);
 				// Each UDF column is aliased with its table prefix, so QT and QTDTL fields with
 				// the same name stay distinct.
-				foreach (UDFColumn current in uDFUtil.GetUDF("QT"))
+				foreach (UDFColumn udfColumn in uDFUtil.GetUDF("QT"))
 				{
-					text = text + " , QT." + current.FieldName + " AS QT" + current.FieldName + " ";
+					udfColumns = udfColumns + " , QT." + udfColumn.FieldName + " AS QT" + udfColumn.FieldName + " ";
 				}
-				foreach (UDFColumn current2 in uDFUtil.GetUDF("QTDTL"))
+				foreach (UDFColumn detailUdfColumn in uDFUtil.GetUDF("QTDTL"))
 				{
-					text = text + " , B." + current2.FieldName + " AS QTDTL" + current2.FieldName + " ";
+					udfColumns = udfColumns + " , B." + detailUdfColumn.FieldName + " AS QTDTL" + detailUdfColumn.FieldName + " ";
 				}
 				SqlConnection sqlConnection = new SqlConnection(this.myDBSetting.ConnectionString);
-				string text2 = " Select QT.*, B.Description AS DtlDescription, B.*, I.ItemGroup, I.ItemType, D.DebtorType, D.AreaCode, Branch.BranchName, Project.Description AS ProjDesc, Dept.Description AS DeptDesc, B.Tax AS DtlTax, B.SubTotalExTax + B.Tax AS DtlTotalInTax, TaxType.Description AS DtlTaxTypeDesc " + text + " From QT  Inner Join QTDTL B on QT.DocKey = B.DocKey  Left Outer Join Debtor D On (QT.DebtorCode = D.AccNo)  Left Outer Join Branch ON (QT.BranchCode = Branch.BranchCode) AND (QT.DebtorCode = Branch.AccNo)  Left Outer Join Item I On (B.ItemCode = I.ItemCode)  LEFT OUTER JOIN Project On (B.ProjNo = Project.ProjNo)  LEFT OUTER JOIN Dept On (B.DeptNo = Dept.DeptNo)  LEFT OUTER JOIN TaxType On (B.TaxType = TaxType.TaxType)  Where {0} ";
+				string masterSql = " Select QT.*, B.Description AS DtlDescription, B.*, I.ItemGroup, I.ItemType, D.DebtorType, D.AreaCode, Branch.BranchName, Project.Description AS ProjDesc, Dept.Description AS DeptDesc, B.Tax AS DtlTax, B.SubTotalExTax + B.Tax AS DtlTotalInTax, TaxType.Description AS DtlTaxTypeDesc " + udfColumns + " From QT  Inner Join QTDTL B on QT.DocKey = B.DocKey  Left Outer Join Debtor D On (QT.DebtorCode = D.AccNo)  Left Outer Join Branch ON (QT.BranchCode = Branch.BranchCode) AND (QT.DebtorCode = Branch.AccNo)  Left Outer Join Item I On (B.ItemCode = I.ItemCode)  LEFT OUTER JOIN Project On (B.ProjNo = Project.ProjNo)  LEFT OUTER JOIN Dept On (B.DeptNo = Dept.DeptNo)  LEFT OUTER JOIN TaxType On (B.TaxType = TaxType.TaxType)  Where {0} ";
 				// This DocNo subquery is inserted into each linked-document query. Its own {0} is
 				// filled later with that command's criteria SQL.
-				string text3 = " Select A.DocNo From QT A  Inner Join QTDTL B on A.DocKey = B.DocKey  Left Outer Join Debtor C On (A.DebtorCode = C.AccNo)  Left Outer Join Item D On (B.ItemCode = D.ItemCode)  Where {0} ";
+				string docNoSubquery = " Select A.DocNo From QT A  Inner Join QTDTL B on A.DocKey = B.DocKey  Left Outer Join Debtor C On (A.DebtorCode = C.AccNo)  Left Outer Join Item D On (B.ItemCode = D.ItemCode)  Where {0} ";
 				// Links are matched by quotation number, not by detail key. Every DO line from any
 				// quotation in the result set is returned, and FromDocDtlKey is carried along so
 				// the layout can tie each line back.
-				string text4 = " Select 'DO' AS DocType, B.FromDocDtlKey, A.DocNo, A.DocDate, B.Qty From DO A, DODTL B, QT Where  A.DocKey = B.DocKey AND B.FromDocType = 'QT' AND B.FromDocNo Is not null AND  B.FromDocDtlKey is not null AND  B.FromDocNo = QT.DocNo AND QT.DocNo IN ({0})";
-				string text5 = " Select 'IV' AS DocType, B.FromDocDtlKey, A.DocNo, A.DocDate, B.Qty From IV A, IVDTL B, QT Where  A.DocKey = B.DocKey AND B.FromDocType = 'QT' AND B.FromDocNo Is not null AND  B.FromDocDtlKey is not null AND  B.FromDocNo = QT.DocNo AND QT.DocNo IN ({0})";
-				string text6 = " Select 'CS' AS DocType, B.FromDocDtlKey, A.DocNo, A.DocDate, B.Qty From CS A, CSDTL B, QT Where  A.DocKey = B.DocKey AND B.FromDocType = 'QT' AND B.FromDocNo Is not null AND  B.FromDocDtlKey is not null AND  B.FromDocNo = QT.DocNo AND QT.DocNo IN ({0})";
-				string text7 = " Select 'SO' AS DocType, B.FromDocDtlKey, A.DocNo, A.DocDate, B.Qty From SO A, SODTL B, QT Where  A.DocKey = B.DocKey AND B.FromDocType = 'QT' AND B.FromDocNo Is not null AND  B.FromDocDtlKey is not null AND  B.FromDocNo = QT.DocNo AND QT.DocNo IN ({0})";
-				text4 = string.Format(text4, text3);
-				text5 = string.Format(text5, text3);
-				text6 = string.Format(text6, text3);
-				text7 = string.Format(text7, text3);
+				string fromDOSql = " Select 'DO' AS DocType, B.FromDocDtlKey, A.DocNo, A.DocDate, B.Qty From DO A, DODTL B, QT Where  A.DocKey = B.DocKey AND B.FromDocType = 'QT' AND B.FromDocNo Is not null AND  B.FromDocDtlKey is not null AND  B.FromDocNo = QT.DocNo AND QT.DocNo IN ({0})";
+				string fromIVSql = " Select 'IV' AS DocType, B.FromDocDtlKey, A.DocNo, A.DocDate, B.Qty From IV A, IVDTL B, QT Where  A.DocKey = B.DocKey AND B.FromDocType = 'QT' AND B.FromDocNo Is not null AND  B.FromDocDtlKey is not null AND  B.FromDocNo = QT.DocNo AND QT.DocNo IN ({0})";
+				string fromCSSql = " Select 'CS' AS DocType, B.FromDocDtlKey, A.DocNo, A.DocDate, B.Qty From CS A, CSDTL B, QT Where  A.DocKey = B.DocKey AND B.FromDocType = 'QT' AND B.FromDocNo Is not null AND  B.FromDocDtlKey is not null AND  B.FromDocNo = QT.DocNo AND QT.DocNo IN ({0})";
+				string fromSOSql = " Select 'SO' AS DocType, B.FromDocDtlKey, A.DocNo, A.DocDate, B.Qty From SO A, SODTL B, QT Where  A.DocKey = B.DocKey AND B.FromDocType = 'QT' AND B.FromDocNo Is not null AND  B.FromDocDtlKey is not null AND  B.FromDocNo = QT.DocNo AND QT.DocNo IN ({0})";
+				fromDOSql = string.Format(fromDOSql, docNoSubquery);
+				fromIVSql = string.Format(fromIVSql, docNoSubquery);
+				fromCSSql = string.Format(fromCSSql, docNoSubquery);
+				fromSOSql = string.Format(fromSOSql, docNoSubquery);
 				try
 				{
 					SqlDataAdapter sqlDataAdapter = null;
@@ -575,24 +575,24 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 					// Each command gets its own BuildSQL call because the criteria add their
 					// parameters to the command passed in. Sharing one parameter set across
 					// commands would leave the other commands without their parameters.
-					string str = criteria.BuildSQL(sqlCommand);
+					string criteriaWhere = criteria.BuildSQL(sqlCommand);
 					// Empty criteria become (1=1) so that "Where {0}" stays valid SQL.
-					if (str == string.Empty)
+					if (criteriaWhere == string.Empty)
 					{
-						str = "(1=1)";
+						criteriaWhere = "(1=1)";
 					}
-					text2 = string.Format(text2, str);
-					string text8 = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand, "QT.SalesAgent");
-					if (text8 != "")
+					masterSql = string.Format(masterSql, criteriaWhere);
+					string agentFilter = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand, "QT.SalesAgent");
+					if (agentFilter != "")
 					{
-						text2 = text2 + " and " + text8;
+						masterSql = masterSql + " and " + agentFilter;
 					}
-					string text9 = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "QT");
-					if (text9.Length > 0)
+					string filteredByUserSQL = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "QT");
+					if (filteredByUserSQL.Length > 0)
 					{
-						text2 = text2 + " AND " + text9;
+						masterSql = masterSql + " AND " + filteredByUserSQL;
 					}
-					sqlCommand.CommandText = text2;
+					sqlCommand.CommandText = masterSql;
 					sqlDataAdapter = new SqlDataAdapter(sqlCommand);
 					SqlCommand sqlCommand2 = new SqlCommand();
 					SqlCommand sqlCommand3 = new SqlCommand();
@@ -602,82 +602,82 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 					sqlCommand3.Connection = sqlConnection;
 					sqlCommand4.Connection = sqlConnection;
 					sqlCommand5.Connection = sqlConnection;
-					string str2 = criteria.BuildSQL(sqlCommand2);
-					if (str2 == string.Empty)
+					string doCriteriaWhere = criteria.BuildSQL(sqlCommand2);
+					if (doCriteriaWhere == string.Empty)
 					{
-						str2 = "(1=1)";
+						doCriteriaWhere = "(1=1)";
 					}
-					text4 = string.Format(text4, str2);
-					string str3 = criteria.BuildSQL(sqlCommand3);
-					if (str3 == string.Empty)
+					fromDOSql = string.Format(fromDOSql, doCriteriaWhere);
+					string ivCriteriaWhere = criteria.BuildSQL(sqlCommand3);
+					if (ivCriteriaWhere == string.Empty)
 					{
-						str3 = "(1=1)";
+						ivCriteriaWhere = "(1=1)";
 					}
-					text5 = string.Format(text5, str3);
-					string str4 = criteria.BuildSQL(sqlCommand4);
-					if (str4 == string.Empty)
+					fromIVSql = string.Format(fromIVSql, ivCriteriaWhere);
+					string csCriteriaWhere = criteria.BuildSQL(sqlCommand4);
+					if (csCriteriaWhere == string.Empty)
 					{
-						str4 = "(1=1)";
+						csCriteriaWhere = "(1=1)";
 					}
-					text6 = string.Format(text6, str4);
-					string str5 = criteria.BuildSQL(sqlCommand5);
-					if (str5 == string.Empty)
+					fromCSSql = string.Format(fromCSSql, csCriteriaWhere);
+					string soCriteriaWhere = criteria.BuildSQL(sqlCommand5);
+					if (soCriteriaWhere == string.Empty)
 					{
-						str5 = "(1=1)";
+						soCriteriaWhere = "(1=1)";
 					}
-					text7 = string.Format(text7, str5);
-					string text10 = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand2, "QT.SalesAgent");
-					if (text10 != "")
+					fromSOSql = string.Format(fromSOSql, soCriteriaWhere);
+					string doAgentFilter = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand2, "QT.SalesAgent");
+					if (doAgentFilter != "")
 					{
-						text4 = text4 + " and " + text10;
+						fromDOSql = fromDOSql + " and " + doAgentFilter;
 					}
-					string text11 = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand3, "QT.SalesAgent");
-					if (text11 != "")
+					string ivAgentFilter = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand3, "QT.SalesAgent");
+					if (ivAgentFilter != "")
 					{
-						text5 = text5 + " and " + text11;
+						fromIVSql = fromIVSql + " and " + ivAgentFilter;
 					}
-					string text12 = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand4, "QT.SalesAgent");
-					if (text12 != "")
+					string csAgentFilter = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand4, "QT.SalesAgent");
+					if (csAgentFilter != "")
 					{
-						text6 = text6 + " and " + text12;
+						fromCSSql = fromCSSql + " and " + csAgentFilter;
 					}
-					string text13 = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand5, "QT.SalesAgent");
-					if (text13 != "")
+					string soAgentFilter = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand5, "QT.SalesAgent");
+					if (soAgentFilter != "")
 					{
-						text7 = text7 + " and " + text13;
+						fromSOSql = fromSOSql + " and " + soAgentFilter;
 					}
-					sqlCommand2.CommandText = text4;
-					sqlCommand3.CommandText = text5;
-					sqlCommand4.CommandText = text6;
-					sqlCommand5.CommandText = text7;
+					sqlCommand2.CommandText = fromDOSql;
+					sqlCommand3.CommandText = fromIVSql;
+					sqlCommand4.CommandText = fromCSSql;
+					sqlCommand5.CommandText = fromSOSql;
 					sqlDataAdapter2 = new SqlDataAdapter(sqlCommand2);
 					sqlDataAdapter3 = new SqlDataAdapter(sqlCommand3);
 					sqlDataAdapter4 = new SqlDataAdapter(sqlCommand4);
 					sqlDataAdapter5 = new SqlDataAdapter(sqlCommand5);
-					long[] array = null;
+					long[] checkedDtlKeys = null;
 					if (!criteria.KeepSearchResult)
 					{
 						newDS.Tables["Detail"].Clear();
-						dataTable.Clear();
+						masterTable.Clear();
 					}
 					else
 					{
 						// Ticked keys are collected before the refill so the ticks can be restored
 						// afterwards. Rows that the new query no longer returns are simply not
 						// found.
-						if (checkEditColumnName.Length > 0 && dataTable.Rows.Count > 0)
+						if (checkEditColumnName.Length > 0 && masterTable.Rows.Count > 0)
 						{
-							DataRow[] array2 = dataTable.Select(string.Format("{0} = true", checkEditColumnName));
-							array = new long[array2.Length];
-							for (int i = 0; i < array2.Length; i++)
+							DataRow[] checkedRows = masterTable.Select(string.Format("{0} = true", checkEditColumnName));
+							checkedDtlKeys = new long[checkedRows.Length];
+							for (int i = 0; i < checkedRows.Length; i++)
 							{
-								array[i] = CYDETOR.Data.Convert.ToInt64(array2[i]["DtlKey"]);
+								checkedDtlKeys[i] = CYDETOR.Data.Convert.ToInt64(checkedRows[i]["DtlKey"]);
 							}
 						}
 					}
 					// The connection is not opened here. SqlDataAdapter.Fill opens and closes a
 					// closed connection by itself for each fill.
-					sqlDataAdapter.Fill(dataTable);
+					sqlDataAdapter.Fill(masterTable);
 					sqlDataAdapter2.Fill(newDS, "Detail");
 					sqlDataAdapter3.Fill(newDS, "Detail");
 					sqlDataAdapter4.Fill(newDS, "Detail");
@@ -685,20 +685,20 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 					// The DtlKey key is set after the first fill so that Rows.Find can restore the
 					// ticks. On later kept searches an existing key makes refetched rows merge
 					// rather than duplicate.
-					if (dataTable.PrimaryKey.Length == 0)
+					if (masterTable.PrimaryKey.Length == 0)
 					{
-						dataTable.PrimaryKey = new DataColumn[]
+						masterTable.PrimaryKey = new DataColumn[]
 						{
-							dataTable.Columns["DtlKey"]
+							masterTable.Columns["DtlKey"]
 						};
 					}
-					if (array != null)
+					if (checkedDtlKeys != null)
 					{
-						long[] array3 = array;
-						for (int j = 0; j < array3.Length; j++)
+						long[] checkedKeys = checkedDtlKeys;
+						for (int j = 0; j < checkedKeys.Length; j++)
 						{
-							long key = array3[j];
-							DataRow dataRow = dataTable.Rows.Find(key);
+							long key = checkedKeys[j];
+							DataRow dataRow = masterTable.Rows.Find(key);
 							if (dataRow != null)
 							{
 								dataRow[checkEditColumnName] = true;
@@ -736,17 +736,17 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 				{
 					newDS.Relations.Clear();
 				}
-				DataTable dataTable = newDS.Tables["Master"];
-				DataTable dataTable2 = newDS.Tables["Detail"];
-				string text = " SELECT {0}, QT.ShipVia, QT.ShipInfo, D.DebtorType, D.AreaCode, QTDTL.DtlKey, I.ItemGroup, I.ItemType, Branch.BranchName FROM QT  INNER JOIN QTDTL on QT.DocKey = QTDTL.DocKey  LEFT OUTER JOIN Debtor D ON (QT.DebtorCode = D.AccNo)  LEFT OUTER JOIN Branch ON (QT.BranchCode = Branch.BranchCode) AND (QT.DebtorCode = Branch.AccNo)  LEFT OUTER JOIN Item I On (QTDTL.ItemCode = I.ItemCode)  LEFT OUTER JOIN Project On (QTDTL.ProjNo = Project.ProjNo)  LEFT OUTER JOIN Dept On (QTDTL.DeptNo = Dept.DeptNo)  LEFT OUTER JOIN TaxType On (QTDTL.TaxType = TaxType.TaxType)  WHERE {1}";
-				string[] array = columnName.Split(new char[]
+				DataTable masterTable = newDS.Tables["Master"];
+				DataTable detailTable = newDS.Tables["Detail"];
+				string selectSqlFormat = " SELECT {0}, QT.ShipVia, QT.ShipInfo, D.DebtorType, D.AreaCode, QTDTL.DtlKey, I.ItemGroup, I.ItemType, Branch.BranchName FROM QT  INNER JOIN QTDTL on QT.DocKey = QTDTL.DocKey  LEFT OUTER JOIN Debtor D ON (QT.DebtorCode = D.AccNo)  LEFT OUTER JOIN Branch ON (QT.BranchCode = Branch.BranchCode) AND (QT.DebtorCode = Branch.AccNo)  LEFT OUTER JOIN Item I On (QTDTL.ItemCode = I.ItemCode)  LEFT OUTER JOIN Project On (QTDTL.ProjNo = Project.ProjNo)  LEFT OUTER JOIN Dept On (QTDTL.DeptNo = Dept.DeptNo)  LEFT OUTER JOIN TaxType On (QTDTL.TaxType = TaxType.TaxType)  WHERE {1}";
+				string[] selectedNames = columnName.Split(new char[]
 				{
 					','
 				});
 				columnName = string.Empty;
 				// These fields come from QTDTL or a joined table. Any name not in this list and
 				// not a UDF falls through to QT.
-				string[] array2 = new string[]
+				string[] detailColumnNames = new string[]
 				{
 					"ItemCode",
 					"Location",
@@ -775,91 +775,91 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 					"DtlTotalInTax",
 					"DtlTaxTypeDesc"
 				};
-				bool flag = false;
-				string[] array3 = array;
-				for (int i = 0; i < array3.Length; i++)
+				bool isMapped = false;
+				string[] nameArray = selectedNames;
+				for (int i = 0; i < nameArray.Length; i++)
 				{
-					string text2 = array3[i];
-					string text3 = text2.Trim();
-					flag = false;
-					string[] array4 = array2;
-					for (int j = 0; j < array4.Length; j++)
+					string selectedName = nameArray[i];
+					string fieldName = selectedName.Trim();
+					isMapped = false;
+					string[] detailNameArray = detailColumnNames;
+					for (int j = 0; j < detailNameArray.Length; j++)
 					{
-						string text4 = array4[j];
-						if (text4 == text3)
+						string detailColumnName = detailNameArray[j];
+						if (detailColumnName == fieldName)
 						{
-							flag = true;
-							if (text4 == "DtlDescription")
+							isMapped = true;
+							if (detailColumnName == "DtlDescription")
 							{
 								// Replace on the whole string just yields the new text. It works
 								// as plain assignment of the aliased expression.
-								columnName += text3.Replace(text3, "QTDTL.Description as " + text3 + ",");
+								columnName += fieldName.Replace(fieldName, "QTDTL.Description as " + fieldName + ",");
 								break;
 							}
-							if (text4 == "DtlTax")
+							if (detailColumnName == "DtlTax")
 							{
-								columnName += text3.Replace(text3, "QTDTL.Tax as " + text3 + ",");
+								columnName += fieldName.Replace(fieldName, "QTDTL.Tax as " + fieldName + ",");
 								break;
 							}
-							if (text4 == "DtlTransferable")
+							if (detailColumnName == "DtlTransferable")
 							{
-								columnName += text3.Replace(text3, "QTDTL.Transferable as " + text3 + ",");
+								columnName += fieldName.Replace(fieldName, "QTDTL.Transferable as " + fieldName + ",");
 								break;
 							}
-							if (text4 == "ProjDesc")
+							if (detailColumnName == "ProjDesc")
 							{
-								columnName += text3.Replace(text3, "Project.Description as " + text3 + ",");
+								columnName += fieldName.Replace(fieldName, "Project.Description as " + fieldName + ",");
 								break;
 							}
-							if (text4 == "DeptDesc")
+							if (detailColumnName == "DeptDesc")
 							{
-								columnName += text3.Replace(text3, "Dept.Description as " + text3 + ",");
+								columnName += fieldName.Replace(fieldName, "Dept.Description as " + fieldName + ",");
 								break;
 							}
-							if (text4 == "DtlTotalInTax")
+							if (detailColumnName == "DtlTotalInTax")
 							{
-								columnName += text3.Replace(text3, "QTDTL.SubTotalExTax + QTDTL.Tax as " + text3 + ",");
+								columnName += fieldName.Replace(fieldName, "QTDTL.SubTotalExTax + QTDTL.Tax as " + fieldName + ",");
 								break;
 							}
-							if (text4 == "DtlTaxTypeDesc")
+							if (detailColumnName == "DtlTaxTypeDesc")
 							{
-								columnName += text3.Replace(text3, "TaxType.Description as " + text3 + ",");
+								columnName += fieldName.Replace(fieldName, "TaxType.Description as " + fieldName + ",");
 								break;
 							}
-							columnName += text3.Replace(text3, "QTDTL." + text3 + ",");
+							columnName += fieldName.Replace(fieldName, "QTDTL." + fieldName + ",");
 							break;
 						}
 					}
 					// UDF names are checked even after a built-in match. A UDF whose prefixed name
 					// equals a built-in field would be added twice.
 					UDFUtil uDFUtil = new UDFUtil(this.myDBSetting);
-					foreach (UDFColumn current in uDFUtil.GetUDF("QT"))
+					foreach (UDFColumn udfColumn in uDFUtil.GetUDF("QT"))
 					{
-						if ("QT" + current.FieldName == text2.Trim())
+						if ("QT" + udfColumn.FieldName == selectedName.Trim())
 						{
 							columnName += "QT.";
-							columnName += current.FieldName;
+							columnName += udfColumn.FieldName;
 							columnName += " AS QT";
-							columnName += current.FieldName;
+							columnName += udfColumn.FieldName;
 							columnName += ",";
-							flag = true;
+							isMapped = true;
 							break;
 						}
 					}
-					foreach (UDFColumn current2 in uDFUtil.GetUDF("QTDTL"))
+					foreach (UDFColumn detailUdfColumn in uDFUtil.GetUDF("QTDTL"))
 					{
-						if ("QTDTL" + current2.FieldName == text2.Trim())
+						if ("QTDTL" + detailUdfColumn.FieldName == selectedName.Trim())
 						{
-							columnName = columnName + "QTDTL." + current2.FieldName + " AS QTDTL" + current2.FieldName + ",";
-							flag = true;
+							columnName = columnName + "QTDTL." + detailUdfColumn.FieldName + " AS QTDTL" + detailUdfColumn.FieldName + ",";
+							isMapped = true;
 							break;
 						}
 					}
 					// These fields are already in the fixed select list, so adding them again
 					// would duplicate the columns.
-					if (!flag && !(text3 == "AreaCode") && !(text3 == "DebtorType") && !(text3 == "ItemGroup") && !(text3 == "ItemType") && !(text3 == "BranchName"))
+					if (!isMapped && !(fieldName == "AreaCode") && !(fieldName == "DebtorType") && !(fieldName == "ItemGroup") && !(fieldName == "ItemType") && !(fieldName == "BranchName"))
 					{
-						columnName += text3.Replace(text3, "QT." + text3 + ",");
+						columnName += fieldName.Replace(fieldName, "QT." + fieldName + ",");
 					}
 				}
 				// Every mapped entry ends with a comma, so only the last one is trimmed. An empty
@@ -869,93 +869,93 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 					columnName = columnName.Remove(columnName.Length - 1, 1);
 				}
 				columnName = columnName.Trim();
-				string text5 = string.Empty;
+				string selectSql = string.Empty;
 				SqlConnection sqlConnection = new SqlConnection(this.myDBSetting.ConnectionString);
 				try
 				{
 					SqlCommand sqlCommand = new SqlCommand();
 					sqlCommand.Connection = sqlConnection;
-					string text6 = this.GetWhereSQL(criteria, sqlCommand);
-					if (text6 == string.Empty)
+					string whereSQL = this.GetWhereSQL(criteria, sqlCommand);
+					if (whereSQL == string.Empty)
 					{
-						text5 = string.Format(text, columnName, "(1=1)");
+						selectSql = string.Format(selectSqlFormat, columnName, "(1=1)");
 					}
 					else
 					{
-						text5 = string.Format(text, columnName, text6);
+						selectSql = string.Format(selectSqlFormat, columnName, whereSQL);
 					}
-					string text7 = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand, "QT.SalesAgent");
-					if (text7 != string.Empty)
+					string agentFilter = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand, "QT.SalesAgent");
+					if (agentFilter != string.Empty)
 					{
-						text5 = text5 + " AND " + text7;
+						selectSql = selectSql + " AND " + agentFilter;
 					}
-					string text8 = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "QT");
-					if (text8.Length > 0)
+					string filteredByUserSQL = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "QT");
+					if (filteredByUserSQL.Length > 0)
 					{
-						text5 = text5 + " AND " + text8;
+						selectSql = selectSql + " AND " + filteredByUserSQL;
 					}
 					// Without package details, both package and child lines are hidden. Excluding
 					// the master hides only the rows that carry a PackageDocKey.
 					if (!criteria.IncludeItemPackageDetail)
 					{
-						text5 += " AND QTDTL.PackageDocKey IS NULL AND QTDTL.ParentDtlKey IS NULL";
+						selectSql += " AND QTDTL.PackageDocKey IS NULL AND QTDTL.ParentDtlKey IS NULL";
 					}
 					else
 					{
 						if (criteria.ExcludeItemPackageMaster)
 						{
-							text5 += " AND QTDTL.PackageDocKey IS NULL";
+							selectSql += " AND QTDTL.PackageDocKey IS NULL";
 						}
 					}
-					sqlCommand.CommandText = text5;
+					sqlCommand.CommandText = selectSql;
 					SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(sqlCommand);
-					long[] array5 = null;
+					long[] checkedDtlKeys = null;
 					if (!criteria.KeepSearchResult)
 					{
-						dataTable2.Clear();
-						dataTable.Clear();
+						detailTable.Clear();
+						masterTable.Clear();
 					}
 					else
 					{
-						if (chkEditColumnName.Length > 0 && dataTable.Rows.Count > 0)
+						if (chkEditColumnName.Length > 0 && masterTable.Rows.Count > 0)
 						{
-							DataRow[] array6 = dataTable.Select(string.Format("{0} = true", chkEditColumnName));
-							array5 = new long[array6.Length];
-							for (int k = 0; k < array6.Length; k++)
+							DataRow[] checkedRows = masterTable.Select(string.Format("{0} = true", chkEditColumnName));
+							checkedDtlKeys = new long[checkedRows.Length];
+							for (int k = 0; k < checkedRows.Length; k++)
 							{
-								array5[k] = CYDETOR.Data.Convert.ToInt64(array6[k]["DtlKey"]);
+								checkedDtlKeys[k] = CYDETOR.Data.Convert.ToInt64(checkedRows[k]["DtlKey"]);
 							}
 						}
 					}
 					sqlConnection.Open();
-					sqlDataAdapter.Fill(dataTable);
-					if (dataTable.PrimaryKey.Length == 0)
+					sqlDataAdapter.Fill(masterTable);
+					if (masterTable.PrimaryKey.Length == 0)
 					{
-						dataTable.PrimaryKey = new DataColumn[]
+						masterTable.PrimaryKey = new DataColumn[]
 						{
-							dataTable.Columns["DtlKey"]
+							masterTable.Columns["DtlKey"]
 						};
 					}
 					// Only the DocNo and Date sorts are applied to the grid view. Other sort
 					// choices take effect only in the printed report's SortID.
 					if (criteria.SortBy == DetailListingSortByOption.DocNo_QuoteRef)
 					{
-						dataTable.DefaultView.Sort = "DocNo";
+						masterTable.DefaultView.Sort = "DocNo";
 					}
 					else
 					{
 						if (criteria.SortBy == DetailListingSortByOption.Date)
 						{
-							dataTable.DefaultView.Sort = "DocDate";
+							masterTable.DefaultView.Sort = "DocDate";
 						}
 					}
-					if (array5 != null)
+					if (checkedDtlKeys != null)
 					{
-						long[] array7 = array5;
-						for (int k = 0; k < array7.Length; k++)
+						long[] checkedKeys = checkedDtlKeys;
+						for (int k = 0; k < checkedKeys.Length; k++)
 						{
-							long key = array7[k];
-							DataRow dataRow = dataTable.Rows.Find(key);
+							long key = checkedKeys[k];
+							DataRow dataRow = masterTable.Rows.Find(key);
 							if (dataRow != null)
 							{
 								dataRow[chkEditColumnName] = true;
@@ -987,7 +987,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 			/// </summary>
 			protected string GetWhereSQL(QuotationDetailReportingCriteria reportingCriteria, SqlCommand cmd)
 			{
-				string text = "";
+				string whereSQL = "";
 				SearchCriteria searchCriteria = new SearchCriteria();
 				searchCriteria.AddFilter(reportingCriteria.DateFilter);
 				searchCriteria.AddFilter(reportingCriteria.AgentFilter);
@@ -1004,33 +1004,33 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 				searchCriteria.AddFilter(reportingCriteria.DeptNoFilter);
 				searchCriteria.AddFilter(reportingCriteria.DeliveryDateFilter);
 				searchCriteria.MatchAll = true;
-				string text2 = searchCriteria.BuildSQL(cmd);
-				if (text2.Length > 0)
+				string criteriaWhere = searchCriteria.BuildSQL(cmd);
+				if (criteriaWhere.Length > 0)
 				{
-					text = text2;
+					whereSQL = criteriaWhere;
 				}
 				if (reportingCriteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.UnCancelled)
 				{
-					if (text.Length > 0)
+					if (whereSQL.Length > 0)
 					{
-						text += " And QT.Cancelled = 'F' ";
+						whereSQL += " And QT.Cancelled = 'F' ";
 					}
 					else
 					{
-						text += " QT.Cancelled = 'F' ";
+						whereSQL += " QT.Cancelled = 'F' ";
 					}
 				}
 				else
 				{
 					if (reportingCriteria.IsPrintCancelled == SearchFilter.CancelledDocumentOption.Cancelled)
 					{
-						if (text.Length > 0)
+						if (whereSQL.Length > 0)
 						{
-							text += " And QT.Cancelled = 'T' ";
+							whereSQL += " And QT.Cancelled = 'T' ";
 						}
 						else
 						{
-							text += " QT.Cancelled = 'T' ";
+							whereSQL += " QT.Cancelled = 'T' ";
 						}
 					}
 				}
@@ -1038,30 +1038,30 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 				// option except unapproved adds "ApprovalUserID is not null".
 				if (reportingCriteria.IsPrintApproved != IsPrintApprovedDocumentOptions.ShowAll && reportingCriteria.IsPrintApproved != IsPrintApprovedDocumentOptions.ShowUnApprovedQuotation)
 				{
-					if (text.Length > 0)
+					if (whereSQL.Length > 0)
 					{
-						text += " And QT.ApprovalUserID is not null ";
+						whereSQL += " And QT.ApprovalUserID is not null ";
 					}
 					else
 					{
-						text += " QT.ApprovalUserID is not null ";
+						whereSQL += " QT.ApprovalUserID is not null ";
 					}
 				}
 				else
 				{
 					if (reportingCriteria.IsPrintApproved == IsPrintApprovedDocumentOptions.ShowUnApprovedQuotation)
 					{
-						if (text.Length > 0)
+						if (whereSQL.Length > 0)
 						{
-							text += " And QT.ApprovalUserID is null ";
+							whereSQL += " And QT.ApprovalUserID is null ";
 						}
 						else
 						{
-							text += " QT.ApprovalUserID is null ";
+							whereSQL += " QT.ApprovalUserID is null ";
 						}
 					}
 				}
-				return text;
+				return whereSQL;
 			}
 			protected string CreateViewQuotationDetailSqlString()
 			{
