@@ -553,28 +553,28 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                             // Selection is read again after the dialog closes. With no selection,
                             // only the focused row is used, and only when its handle is not
                             // negative.
-                            int[] numArray2 = gridView.GetSelectedRows();
-                            if ((numArray2 == null) || (numArray2.Length == 0))
+                            int[] rowHandles = gridView.GetSelectedRows();
+                            if ((rowHandles == null) || (rowHandles.Length == 0))
                             {
                                 if (gridView.FocusedRowHandle >= 0)
                                 {
-                                    numArray2 = new int[] { gridView.FocusedRowHandle };
+                                    rowHandles = new int[] { gridView.FocusedRowHandle };
                                 }
                             }
                             // Lock definitions are fetched once, before the loop, for the header
                             // and for each transfer kind.
-                            ColumnLock lock3 = ColumnLock.GetOrCreate(dbSetting);
-                            ColumnLockEntity columnLockEntity = lock3.GetColumnLockEntity("IV", ColumnLockDetailType.Header);
-                            ColumnLockEntity entity2 = lock3.GetColumnLockEntity("IV", ColumnLockDetailType.DetailNoPackageItem);
-                            ColumnLockEntity entity3 = lock3.GetColumnLockEntity("IV", ColumnLockDetailType.DetailFullTransferFromCanvas);
-                            ColumnLockEntity entity4 = lock3.GetColumnLockEntity("IV", ColumnLockDetailType.DetailFullTransferFromDO);
-                            ColumnLockEntity entity5 = lock3.GetColumnLockEntity("IV", ColumnLockDetailType.DetailFullTransferFromCS);
-                            ColumnLockEntity entity6 = null;
+                            ColumnLock columnLock = ColumnLock.GetOrCreate(dbSetting);
+                            ColumnLockEntity columnLockEntity = columnLock.GetColumnLockEntity("IV", ColumnLockDetailType.Header);
+                            ColumnLockEntity noPackageItemLock = columnLock.GetColumnLockEntity("IV", ColumnLockDetailType.DetailNoPackageItem);
+                            ColumnLockEntity canvasTransferLock = columnLock.GetColumnLockEntity("IV", ColumnLockDetailType.DetailFullTransferFromCanvas);
+                            ColumnLockEntity doTransferLock = columnLock.GetColumnLockEntity("IV", ColumnLockDetailType.DetailFullTransferFromDO);
+                            ColumnLockEntity csTransferLock = columnLock.GetColumnLockEntity("IV", ColumnLockDetailType.DetailFullTransferFromCS);
+                            ColumnLockEntity lineLock = null;
                             StockPrice price = StockPrice.Create(dbSetting);
-                            foreach (int num in numArray2)
+                            foreach (int rowHandle in rowHandles)
                             {
-                                DataRow detailRow = gridView.GetDataRow(num);
-                                entity6 = null;
+                                DataRow detailRow = gridView.GetDataRow(rowHandle);
+                                lineLock = null;
                                 if (detailRow != null)
                                 {
                                     // Only lines with DtlType "N" or "P" are changed; every other
@@ -591,63 +591,63 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                                             // with a source type uses the no-package-item locks.
                                             if (((detailRow["FullTransferOption"] == DBNull.Value) && (detailRow["FromDocType"] == DBNull.Value)) && ((detailRow["FromDocNo"] == DBNull.Value) && (detailRow["FromDocDtlKey"] == DBNull.Value)))
                                             {
-                                                entity6 = columnLockEntity;
+                                                lineLock = columnLockEntity;
                                             }
                                             else if ((detailRow["FullTransferOption"] != DBNull.Value) && (Convert.ToInt16(detailRow["FullTransferOption"]) != 0) && (detailRow["FromDocType"] != DBNull.Value))
                                             {
-                                                string str = detailRow["FullTransferOption"].ToString();
-                                                if (str == "1")
+                                                string fullTransferOption = detailRow["FullTransferOption"].ToString();
+                                                if (fullTransferOption == "1")
                                                 {
-                                                    entity6 = entity3;
+                                                    lineLock = canvasTransferLock;
                                                 }
-                                                else if (str == "2")
+                                                else if (fullTransferOption == "2")
                                                 {
-                                                    entity6 = entity4;
+                                                    lineLock = doTransferLock;
                                                 }
                                                 else
                                                 {
-                                                    entity6 = entity5;
+                                                    lineLock = csTransferLock;
                                                 }
                                             }
                                             else if ((Convert.ToInt16(detailRow["FullTransferOption"]) == 0) && (detailRow["FromDocType"] != DBNull.Value))
                                             {
-                                                entity6 = entity2;
+                                                lineLock = noPackageItemLock;
                                             }
                                         }
                                         // Every field below follows one rule. It is written only
                                         // when its box is ticked and, if a lock set was chosen,
                                         // that column is not locked in it.
-                                        if (set.SelectAccNo && ((entity6 == null) || !entity6.IsLock("AccNo")))
+                                        if (set.SelectAccNo && ((lineLock == null) || !lineLock.IsLock("AccNo")))
                                         {
                                             detailRow["AccNo"] = set.AccNo;
                                         }
-                                        if (set.SelectItemCode && ((entity6 == null) || !entity6.IsLock("ItemCode")))
+                                        if (set.SelectItemCode && ((lineLock == null) || !lineLock.IsLock("ItemCode")))
                                         {
                                             detailRow["ItemCode"] = set.ItemCode;
                                         }
-                                        if (set.SelectDescription && ((entity6 == null) || !entity6.IsLock("Description")))
+                                        if (set.SelectDescription && ((lineLock == null) || !lineLock.IsLock("Description")))
                                         {
                                             detailRow["Description"] = set.Description;
                                         }
-                                        if (set.SelectLocation && ((entity6 == null) || !entity6.IsLock("Location")))
+                                        if (set.SelectLocation && ((lineLock == null) || !lineLock.IsLock("Location")))
                                         {
                                             detailRow["Location"] = set.StockLocation;
                                         }
-                                        if (set.SelectProjNo && ((entity6 == null) || !entity6.IsLock("ProjNo")))
+                                        if (set.SelectProjNo && ((lineLock == null) || !lineLock.IsLock("ProjNo")))
                                         {
                                             detailRow["ProjNo"] = set.ProjNo;
                                         }
-                                        if (set.SelectDeptNo && ((entity6 == null) || !entity6.IsLock("DeptNo")))
+                                        if (set.SelectDeptNo && ((lineLock == null) || !lineLock.IsLock("DeptNo")))
                                         {
                                             detailRow["DeptNo"] = set.DeptNo;
                                         }
-                                        if (set.SelectQty && ((entity6 == null) || !entity6.IsLock("Qty")))
+                                        if (set.SelectQty && ((lineLock == null) || !lineLock.IsLock("Qty")))
                                         {
                                             detailRow["Qty"] = set.Qty;
                                         }
                                         // Unit price is also skipped on lines that belong to a
                                         // package, meaning PackageDocKey is set.
-                                        if (((set.SelectUnitPrice && (detailRow["PackageDocKey"] == DBNull.Value)) && ((entity6 == null) || !entity6.IsLock("UnitPrice"))) && canEditUnitPrice)
+                                        if (((set.SelectUnitPrice && (detailRow["PackageDocKey"] == DBNull.Value)) && ((lineLock == null) || !lineLock.IsLock("UnitPrice"))) && canEditUnitPrice)
                                         {
                                             if (!set.SelectPriceBook)
                                             {
@@ -668,7 +668,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                                                 }
                                             }
                                         }
-                                        if (set.SelectDiscount && ((entity6 == null) || !entity6.IsLock("Discount")))
+                                        if (set.SelectDiscount && ((lineLock == null) || !lineLock.IsLock("Discount")))
                                         {
                                             if (!set.SelectPriceBook)
                                             {
@@ -680,30 +680,30 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                                                 // comes from the price book rather than the discount
                                                 // box. When no entry is found, the discount stays
                                                 // unchanged.
-                                                UnitPriceInfo info2 = price.GetPriceBookUnitPriceInfo((string) document.DebtorCode, detailRow["ItemCode"].ToString(), detailRow["UOM"].ToString(), Convert.ToDecimal(detailRow["Qty"]), (decimal) document.CurrencyRate, true, true);
-                                                if (info2 != null)
+                                                UnitPriceInfo discountInfo = price.GetPriceBookUnitPriceInfo((string) document.DebtorCode, detailRow["ItemCode"].ToString(), detailRow["UOM"].ToString(), Convert.ToDecimal(detailRow["Qty"]), (decimal) document.CurrencyRate, true, true);
+                                                if (discountInfo != null)
                                                 {
-                                                    detailRow["Discount"] = Convert.ToDBObject(info2.Discount);
+                                                    detailRow["Discount"] = Convert.ToDBObject(discountInfo.Discount);
                                                 }
                                             }
                                         }
-                                        if (set.SelectFOCQty && ((entity6 == null) || !entity6.IsLock("FOCQty")))
+                                        if (set.SelectFOCQty && ((lineLock == null) || !lineLock.IsLock("FOCQty")))
                                         {
                                             detailRow["FOCQty"] = set.FOCQty;
                                         }
-                                        if (set.SelectTaxType && ((entity6 == null) || !entity6.IsLock("TaxType")))
+                                        if (set.SelectTaxType && ((lineLock == null) || !lineLock.IsLock("TaxType")))
                                         {
                                             detailRow["TaxType"] = set.TaxType;
                                         }
-                                        if (set.SelectTaxExportCountry && ((entity6 == null) || !entity6.IsLock("TaxExportCountry")))
+                                        if (set.SelectTaxExportCountry && ((lineLock == null) || !lineLock.IsLock("TaxExportCountry")))
                                         {
                                             detailRow["TaxExportCountry"] = set.TaxExportCountry;
                                         }
-                                        if (set.SelectTaxPermitNo && ((entity6 == null) || !entity6.IsLock("TaxPermitNo")))
+                                        if (set.SelectTaxPermitNo && ((lineLock == null) || !lineLock.IsLock("TaxPermitNo")))
                                         {
                                             detailRow["TaxPermitNo"] = set.TaxPermitNo;
                                         }
-                                        if (set.SelectUOM && ((entity6 == null) || !entity6.IsLock("UOM")))
+                                        if (set.SelectUOM && ((lineLock == null) || !lineLock.IsLock("UOM")))
                                         {
                                             // Lines without an item code are skipped here without
                                             // being reported.
@@ -723,19 +723,19 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
                                                 }
                                             }
                                         }
-                                        if (set.SelectYourPODate && ((entity6 == null) || !entity6.IsLock("YourPODate")))
+                                        if (set.SelectYourPODate && ((lineLock == null) || !lineLock.IsLock("YourPODate")))
                                         {
                                             detailRow["YourPODate"] = set.YourPODate;
                                         }
-                                        if (set.SelectYourPONo && ((entity6 == null) || !entity6.IsLock("YourPONo")))
+                                        if (set.SelectYourPONo && ((lineLock == null) || !lineLock.IsLock("YourPONo")))
                                         {
                                             detailRow["YourPONo"] = set.YourPONo;
                                         }
-                                        if (set.SelectDeliveryDate && ((entity6 == null) || !entity6.IsLock("DeliveryDate")))
+                                        if (set.SelectDeliveryDate && ((lineLock == null) || !lineLock.IsLock("DeliveryDate")))
                                         {
                                             detailRow["DeliveryDate"] = set.DeliveryDate;
                                         }
-                                        if (set.SelectEstimatedDeliveryDate && ((entity6 == null) || !entity6.IsLock("EstimatedDeliveryDate")))
+                                        if (set.SelectEstimatedDeliveryDate && ((lineLock == null) || !lineLock.IsLock("EstimatedDeliveryDate")))
                                         {
                                             detailRow["EstimatedDeliveryDate"] = set.EstimatedDeliveryDate;
                                         }
