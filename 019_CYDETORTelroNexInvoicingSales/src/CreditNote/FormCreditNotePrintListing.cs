@@ -1006,7 +1006,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
             }
             else
             {
-                Cursor current;
+                Cursor previousCursor;
                 bool mustRefetch;
                 DataRow[] checkedRows;
                 if (this.cbEditReportType.SelectedIndex == 0)
@@ -1028,7 +1028,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                             }
                         }
                     }
-                    current = Cursor.Current;
+                    previousCursor = Cursor.Current;
                     Cursor.Current = Cursors.WaitCursor;
                     mustRefetch = false;
                     checkedRows = this.myDataTable.Select("ToBeUpdate = TRUE");
@@ -1075,7 +1075,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                     info.CheckBeforePrintEvent += new CheckBeforeEventHandler(this.CheckBeforePrint);
                     info.CheckBeforeExportEvent += new CheckBeforeEventHandler(this.CheckBeforeExport);
                     ReportTool.PreviewReport(this.previewButton1.ReportType, this.oldDataSource, this.myDBSetting, e.DefaultReport, false, this.myCommand.GetBasicReportOption(), info);
-                    Cursor.Current = current;
+                    Cursor.Current = previousCursor;
                 }
                 else if (this.cbEditReportType.SelectedIndex == 1)
                 {
@@ -1083,7 +1083,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                     {
                         return;
                     }
-                    Cursor cursor2 = Cursor.Current;
+                    Cursor previousListingCursor = Cursor.Current;
                     Cursor.Current = Cursors.WaitCursor;
                     bool mustRefetchListing = false;
                     DataRow[] checkedListingRows = this.myDataTable.Select("ToBeUpdate = TRUE");
@@ -1121,7 +1121,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                     // The listing report sets no print-count table and no check events.
                     ReportInfo reportInfo = new ReportInfo(Localizer.GetString((Enum) CreditNoteString.PrintCreditNoteListing, new object[0]), "INV_SALES_CN_LISTING_REPORT_PRINT", "INV_SALES_CN_LISTING_REPORT_EXPORT", this.myReportingCriteria.ReadableText);
                     ReportTool.PreviewReport(this.previewButton1.ReportType, this.oldDataSource, this.myDBSetting, e.DefaultReport, false, this.myCommand.GetBasicReportOption(), reportInfo);
-                    Cursor.Current = cursor2;
+                    Cursor.Current = previousListingCursor;
                 }
             }
         }
@@ -1136,7 +1136,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
             }
             else
             {
-                Cursor current;
+                Cursor previousCursor;
                 bool mustRefetch;
                 DataRow[] checkedRows;
                 if (this.cbEditReportType.SelectedIndex == 0)
@@ -1157,7 +1157,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                             }
                         }
                     }
-                    current = Cursor.Current;
+                    previousCursor = Cursor.Current;
                     Cursor.Current = Cursors.WaitCursor;
                     mustRefetch = false;
                     checkedRows = this.myDataTable.Select("ToBeUpdate = TRUE");
@@ -1194,7 +1194,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                     // Uses the data source from the cache test above, which may be the one an
                     // earlier preview fetched.
                     ReportTool.PrintReport(this.printButton1.ReportType, this.oldDataSource, this.myDBSetting, e.DefaultReport, this.myCommand.GetBasicReportOption(), info);
-                    Cursor.Current = current;
+                    Cursor.Current = previousCursor;
                 }
                 else if (this.cbEditReportType.SelectedIndex == 1)
                 {
@@ -1202,7 +1202,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                     {
                         return;
                     }
-                    Cursor cursor2 = Cursor.Current;
+                    Cursor previousListingCursor = Cursor.Current;
                     Cursor.Current = Cursors.WaitCursor;
                     bool mustRefetchListing = false;
                     DataRow[] checkedListingRows = this.myDataTable.Select("ToBeUpdate = TRUE");
@@ -1238,7 +1238,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
                     }
                     ReportInfo reportInfo = new ReportInfo(Localizer.GetString((Enum) CreditNoteString.PrintCreditNoteListing, new object[0]), "INV_SALES_CN_LISTING_REPORT_PRINT", "INV_SALES_CN_LISTING_REPORT_EXPORT", this.myReportingCriteria.ReadableText);
                     ReportTool.PrintReport(this.printButton1.ReportType, this.oldDataSource, this.myDBSetting, e.DefaultReport, this.myCommand.GetBasicReportOption(), reportInfo);
-                    Cursor.Current = cursor2;
+                    Cursor.Current = previousListingCursor;
                 }
             }
         }
@@ -1399,15 +1399,15 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CreditNote
         public long[] GetSelectedDocKeys()
         {
             GridViewUtils.UpdateData(this.creditNoteGrid1.GridView);
-            long[] numArray = new long[0];
+            long[] selectedDocKeys = new long[0];
             // Returns an empty array, never null, when no row is ticked, whichever row has focus.
             // Callers then show the not-selected message.
             // UpdateData runs first so a tick still being edited is counted.
             if (this.myDataTable.Select("ToBeUpdate = True").Length != 0)
             {
-                numArray = DataTableHelper.GetSelectedKeyArray("ToBeUpdate", "DocKey", this.myDataTable);
+                selectedDocKeys = DataTableHelper.GetSelectedKeyArray("ToBeUpdate", "DocKey", this.myDataTable);
             }
-            return numArray;
+            return selectedDocKeys;
         }
 
         public string[] GetSelectedDocNos()
