@@ -76,7 +76,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 			{
 				// In View mode the dialog gets a read-only flag. Even so, the row is not changed
 				// after it closes, because of the Add/Update check below.
-				using (SerialNumber2.FormSerialNumberEntry fsdEntry = new SerialNumber2.FormSerialNumberEntry(myDBSetting, (string)"CS", myCashSale.DocKey, (long)dtlKey, dr["ItemCode"].ToString(), dr["Description"].ToString(), qty, myCashSale.DataTableSerialNo,
+				using (SerialNumber2.FormSerialNumberEntry fsdEntry = new SerialNumber2.FormSerialNumberEntry(myDBSetting, "CS", myCashSale.DocKey, dtlKey, dr["ItemCode"].ToString(), dr["Description"].ToString(), qty, myCashSale.DataTableSerialNo,
 					myCashSale.Action == Action.View, dr["Location"].ToString(), dr["BatchNo"].ToString(), myCashSale.DataTableDetail, myCashSale.DataTablePackageDetail))
 				{
 					fsdEntry.ShowDialog(this);
@@ -86,7 +86,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
 			}
 			else
 			{
-				using (SerialNumber2.FormSerialNumberEntryForTransfer fsdEntry = new SerialNumber2.FormSerialNumberEntryForTransfer(myDBSetting, (string)"CS", myCashSale.DocKey, (long)dtlKey,
+				using (SerialNumber2.FormSerialNumberEntryForTransfer fsdEntry = new SerialNumber2.FormSerialNumberEntryForTransfer(myDBSetting, "CS", myCashSale.DocKey, dtlKey,
 					dr["ItemCode"].ToString(), dr["Description"].ToString(), qty, myCashSale.DataTableSerialNo, myCashSale.Action == Action.View, (long)fromDocDtlKey, Localizer.GetString((Enum)CashSaleStringId.SNTransferFromDeliveryOrder)))
 				{
 					fsdEntry.ShowDialog(this);
