@@ -123,7 +123,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CancelSO
 
             // Runs before the relations and the tax summary are built, so those steps see the tax
             // descriptions.
-            CYDETOR.TelroNex.Common.CommonFunction.AddTaxDescription(myDBSetting, (DataTable) docReportDataSet.Tables["Master"], (DataTable) docReportDataSet.Tables["Detail"]);
+            CYDETOR.TelroNex.Common.CommonFunction.AddTaxDescription(myDBSetting, docReportDataSet.Tables["Master"], docReportDataSet.Tables["Detail"]);
 
             // Aging tables and their relations exist only when the registry option read in Create
             // is on; report layouts that bind to "Aging" must cope with the table being absent.
