@@ -110,7 +110,7 @@ namespace CYDETOR.TelroNex.Stock.Item
                     // never empty on this path.
                     if (aFilteringList.Count == 0)
                     {
-                        aCriteriaList.Add((string)Localizer.GetString(ItemPrintingCriteriaStringId.NoFilter));
+                        aCriteriaList.Add(Localizer.GetString(ItemPrintingCriteriaStringId.NoFilter));
                     }
                     else
                     {
