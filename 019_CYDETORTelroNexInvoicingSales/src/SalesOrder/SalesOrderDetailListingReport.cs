@@ -669,16 +669,16 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     "UOM", "Qty", "Rate", "SmallestQty", "TransferedQty", "FOCQty", "FOCTransferedQty", "UnitPrice", "Discount", "DiscountAmt", 
                     "TaxType", "TaxRate", "DtlTax", "SubTotal", "LocalSubTotal", "DtlTransferable", "DeliveryDate", "ProjDesc", "DeptDesc", "SubTotalExTax", "DtlTotalInTax", "DtlTaxTypeDesc"
                  };
-                bool flag = false;
+                bool isMapped = false;
                 foreach (string selectedName in strArray)
                 {
                     string fieldName = selectedName.Trim();
-                    flag = false;
+                    isMapped = false;
                     foreach (string detailColumnName in detailColumnNames)
                     {
                         if (detailColumnName == fieldName)
                         {
-                            flag = true;
+                            isMapped = true;
                             if (detailColumnName == "DtlDescription")
                             {
                                 columnName = columnName + fieldName.Replace(fieldName, "SODTL.Description as " + fieldName + ",");
@@ -723,7 +723,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                         if (("SO" + column.FieldName) == selectedName.Trim())
                         {
                             columnName = columnName + "SO." + column.FieldName + " AS SO" + column.FieldName + ",";
-                            flag = true;
+                            isMapped = true;
                             break;
                         }
                     }
@@ -732,7 +732,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                         if (("SODTL" + column2.FieldName) == selectedName.Trim())
                         {
                             columnName = columnName + "SODTL." + column2.FieldName + " AS SODTL" + column2.FieldName + ",";
-                            flag = true;
+                            isMapped = true;
                             break;
                         }
                     }
@@ -740,7 +740,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     // "]" doubled, so the name cannot end the quoted identifier. The lookup
                     // columns listed in this test are skipped because the fixed select list
                     // already returns them.
-                    if ((!flag && (fieldName != "AreaCode")) && ((((fieldName != "DebtorType") && (fieldName != "ItemGroup")) && (fieldName != "ItemType")) && ((fieldName != "DebtorType") && (fieldName != "BranchName"))))
+                    if ((!isMapped && (fieldName != "AreaCode")) && ((((fieldName != "DebtorType") && (fieldName != "ItemGroup")) && (fieldName != "ItemType")) && ((fieldName != "DebtorType") && (fieldName != "BranchName"))))
                     {
                         columnName = columnName + "SO.[" + fieldName.Replace("]", "]]") + "],";
                     }
