@@ -585,8 +585,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice {
                         "DtlTaxTypeDesc"};
 
                 bool stop = false;
-                foreach (string str in tempArray) {
-                    string temp = str.Trim();
+                foreach (string selectedName in tempArray) {
+                    string temp = selectedName.Trim();
                     stop = false;
                     foreach (string detailName in detailsArray) {
                         if (detailName == temp) {
@@ -634,7 +634,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice {
                         // A UDF column is recognised by its table prefix followed by the field
                         // name, e.g. IV plus FieldName, which matches the alias used in the
                         // advanced search.
-                        if (("IV" + data.FieldName) == str.Trim()) {
+                        if (("IV" + data.FieldName) == selectedName.Trim()) {
                             columnName = columnName + "IV" + "." + data.FieldName + " AS " + "IV" + data.FieldName + ",";
                             stop = true;
                             break;
@@ -642,7 +642,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice {
                     }
 
                     foreach (UDFColumn data in utilUDF.GetUDF("IVDTL")) {
-                        if (("IVDTL" + data.FieldName) == str.Trim()) {
+                        if (("IVDTL" + data.FieldName) == selectedName.Trim()) {
                             columnName = columnName + "IVDTL" + "." + data.FieldName + " AS " + "IVDTL" + data.FieldName + ",";
                             stop = true;
                             break;
