@@ -565,24 +565,24 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 				fromSOSql = string.Format(fromSOSql, docNoSubquery);
 				try
 				{
-					SqlDataAdapter sqlDataAdapter = null;
-					SqlDataAdapter sqlDataAdapter2 = null;
-					SqlDataAdapter sqlDataAdapter3 = null;
-					SqlDataAdapter sqlDataAdapter4 = null;
-					SqlDataAdapter sqlDataAdapter5 = null;
-					SqlCommand sqlCommand = new SqlCommand();
-					sqlCommand.Connection = sqlConnection;
+					SqlDataAdapter masterAdapter = null;
+					SqlDataAdapter doAdapter = null;
+					SqlDataAdapter ivAdapter = null;
+					SqlDataAdapter csAdapter = null;
+					SqlDataAdapter soAdapter = null;
+					SqlCommand masterCommand = new SqlCommand();
+					masterCommand.Connection = sqlConnection;
 					// Each command gets its own BuildSQL call because the criteria add their
 					// parameters to the command passed in. Sharing one parameter set across
 					// commands would leave the other commands without their parameters.
-					string criteriaWhere = criteria.BuildSQL(sqlCommand);
+					string criteriaWhere = criteria.BuildSQL(masterCommand);
 					// Empty criteria become (1=1) so that "Where {0}" stays valid SQL.
 					if (criteriaWhere == string.Empty)
 					{
 						criteriaWhere = "(1=1)";
 					}
 					masterSql = string.Format(masterSql, criteriaWhere);
-					string agentFilter = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand, "QT.SalesAgent");
+					string agentFilter = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(masterCommand, "QT.SalesAgent");
 					if (agentFilter != "")
 					{
 						masterSql = masterSql + " and " + agentFilter;
@@ -592,68 +592,68 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 					{
 						masterSql = masterSql + " AND " + filteredByUserSQL;
 					}
-					sqlCommand.CommandText = masterSql;
-					sqlDataAdapter = new SqlDataAdapter(sqlCommand);
-					SqlCommand sqlCommand2 = new SqlCommand();
-					SqlCommand sqlCommand3 = new SqlCommand();
-					SqlCommand sqlCommand4 = new SqlCommand();
-					SqlCommand sqlCommand5 = new SqlCommand();
-					sqlCommand2.Connection = sqlConnection;
-					sqlCommand3.Connection = sqlConnection;
-					sqlCommand4.Connection = sqlConnection;
-					sqlCommand5.Connection = sqlConnection;
-					string doCriteriaWhere = criteria.BuildSQL(sqlCommand2);
+					masterCommand.CommandText = masterSql;
+					masterAdapter = new SqlDataAdapter(masterCommand);
+					SqlCommand doCommand = new SqlCommand();
+					SqlCommand ivCommand = new SqlCommand();
+					SqlCommand csCommand = new SqlCommand();
+					SqlCommand soCommand = new SqlCommand();
+					doCommand.Connection = sqlConnection;
+					ivCommand.Connection = sqlConnection;
+					csCommand.Connection = sqlConnection;
+					soCommand.Connection = sqlConnection;
+					string doCriteriaWhere = criteria.BuildSQL(doCommand);
 					if (doCriteriaWhere == string.Empty)
 					{
 						doCriteriaWhere = "(1=1)";
 					}
 					fromDOSql = string.Format(fromDOSql, doCriteriaWhere);
-					string ivCriteriaWhere = criteria.BuildSQL(sqlCommand3);
+					string ivCriteriaWhere = criteria.BuildSQL(ivCommand);
 					if (ivCriteriaWhere == string.Empty)
 					{
 						ivCriteriaWhere = "(1=1)";
 					}
 					fromIVSql = string.Format(fromIVSql, ivCriteriaWhere);
-					string csCriteriaWhere = criteria.BuildSQL(sqlCommand4);
+					string csCriteriaWhere = criteria.BuildSQL(csCommand);
 					if (csCriteriaWhere == string.Empty)
 					{
 						csCriteriaWhere = "(1=1)";
 					}
 					fromCSSql = string.Format(fromCSSql, csCriteriaWhere);
-					string soCriteriaWhere = criteria.BuildSQL(sqlCommand5);
+					string soCriteriaWhere = criteria.BuildSQL(soCommand);
 					if (soCriteriaWhere == string.Empty)
 					{
 						soCriteriaWhere = "(1=1)";
 					}
 					fromSOSql = string.Format(fromSOSql, soCriteriaWhere);
-					string doAgentFilter = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand2, "QT.SalesAgent");
+					string doAgentFilter = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(doCommand, "QT.SalesAgent");
 					if (doAgentFilter != "")
 					{
 						fromDOSql = fromDOSql + " and " + doAgentFilter;
 					}
-					string ivAgentFilter = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand3, "QT.SalesAgent");
+					string ivAgentFilter = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(ivCommand, "QT.SalesAgent");
 					if (ivAgentFilter != "")
 					{
 						fromIVSql = fromIVSql + " and " + ivAgentFilter;
 					}
-					string csAgentFilter = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand4, "QT.SalesAgent");
+					string csAgentFilter = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(csCommand, "QT.SalesAgent");
 					if (csAgentFilter != "")
 					{
 						fromCSSql = fromCSSql + " and " + csAgentFilter;
 					}
-					string soAgentFilter = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(sqlCommand5, "QT.SalesAgent");
+					string soAgentFilter = this.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(soCommand, "QT.SalesAgent");
 					if (soAgentFilter != "")
 					{
 						fromSOSql = fromSOSql + " and " + soAgentFilter;
 					}
-					sqlCommand2.CommandText = fromDOSql;
-					sqlCommand3.CommandText = fromIVSql;
-					sqlCommand4.CommandText = fromCSSql;
-					sqlCommand5.CommandText = fromSOSql;
-					sqlDataAdapter2 = new SqlDataAdapter(sqlCommand2);
-					sqlDataAdapter3 = new SqlDataAdapter(sqlCommand3);
-					sqlDataAdapter4 = new SqlDataAdapter(sqlCommand4);
-					sqlDataAdapter5 = new SqlDataAdapter(sqlCommand5);
+					doCommand.CommandText = fromDOSql;
+					ivCommand.CommandText = fromIVSql;
+					csCommand.CommandText = fromCSSql;
+					soCommand.CommandText = fromSOSql;
+					doAdapter = new SqlDataAdapter(doCommand);
+					ivAdapter = new SqlDataAdapter(ivCommand);
+					csAdapter = new SqlDataAdapter(csCommand);
+					soAdapter = new SqlDataAdapter(soCommand);
 					long[] checkedDtlKeys = null;
 					if (!criteria.KeepSearchResult)
 					{
@@ -677,11 +677,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 					}
 					// The connection is not opened here. SqlDataAdapter.Fill opens and closes a
 					// closed connection by itself for each fill.
-					sqlDataAdapter.Fill(masterTable);
-					sqlDataAdapter2.Fill(newDS, "Detail");
-					sqlDataAdapter3.Fill(newDS, "Detail");
-					sqlDataAdapter4.Fill(newDS, "Detail");
-					sqlDataAdapter5.Fill(newDS, "Detail");
+					masterAdapter.Fill(masterTable);
+					doAdapter.Fill(newDS, "Detail");
+					ivAdapter.Fill(newDS, "Detail");
+					csAdapter.Fill(newDS, "Detail");
+					soAdapter.Fill(newDS, "Detail");
 					// The DtlKey key is set after the first fill so that Rows.Find can restore the
 					// ticks. On later kept searches an existing key makes refetched rows merge
 					// rather than duplicate.
