@@ -447,13 +447,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                 string udfColumns = "";
                 // The user-defined fields get a "SO" or "SODTL" prefix so that same-named fields
                 // from the header and detail tables do not clash in one result.
-                foreach (UDFColumn column in new UDFUtil(base.myDBSetting).GetUDF("SO"))
+                foreach (UDFColumn udfColumn in new UDFUtil(base.myDBSetting).GetUDF("SO"))
                 {
-                    udfColumns = udfColumns + " , SO." + column.FieldName + " AS SO" + column.FieldName + " ";
+                    udfColumns = udfColumns + " , SO." + udfColumn.FieldName + " AS SO" + udfColumn.FieldName + " ";
                 }
-                foreach (UDFColumn column2 in new UDFUtil(base.myDBSetting).GetUDF("SODTL"))
+                foreach (UDFColumn detailUdfColumn in new UDFUtil(base.myDBSetting).GetUDF("SODTL"))
                 {
-                    udfColumns = udfColumns + " , B." + column2.FieldName + " AS SODTL" + column2.FieldName + " ";
+                    udfColumns = udfColumns + " , B." + detailUdfColumn.FieldName + " AS SODTL" + detailUdfColumn.FieldName + " ";
                 }
                 SqlConnection selectConnection = new SqlConnection(base.myDBSetting.ConnectionString);
                 string masterSql = " Select SO.*, B.Description AS DtlDescription, B.*, D.ItemType, D.ItemGroup, C.DebtorType, C.AreaCode, Branch.BranchName, Project.Description AS ProjDesc, Dept.Description AS DeptDesc, B.Tax AS DtlTax, B.SubTotalExTax + B.Tax AS DtlTotalInTax, TaxType.Description AS DtlTaxTypeDesc " + udfColumns + " From SO  Inner Join SODTL B on SO.DocKey = B.DocKey  Left Outer Join Debtor C On (SO.DebtorCode = C.AccNo)  Left Outer Join Branch On (SO.BranchCode = Branch.BranchCode) AND (SO.DebtorCode = Branch.AccNo)  Left Outer Join Item D On (B.ItemCode = D.ItemCode)  LEFT OUTER JOIN Project On (B.ProjNo = Project.ProjNo)  LEFT OUTER JOIN Dept On (B.DeptNo = Dept.DeptNo)  LEFT OUTER JOIN TaxType On (B.TaxType = TaxType.TaxType)  Where {0} ";
@@ -476,11 +476,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                 fromXSSql = string.Format(fromXSSql, docNoSubquery);
                 try
                 {
-                    SqlDataAdapter adapter = null;
-                    SqlDataAdapter adapter2 = null;
-                    SqlDataAdapter adapter3 = null;
-                    SqlDataAdapter adapter4 = null;
-                    SqlDataAdapter adapter5 = null;
+                    SqlDataAdapter masterAdapter = null;
+                    SqlDataAdapter doAdapter = null;
+                    SqlDataAdapter ivAdapter = null;
+                    SqlDataAdapter csAdapter = null;
+                    SqlDataAdapter xsAdapter = null;
                     SqlCommand selectCommand = new SqlCommand {
                         Connection = selectConnection
                     };
@@ -509,16 +509,16 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     }
                     selectCommand.CommandText = masterSql;
                     selectCommand.CommandTimeout = base.myGeneralSetting.SearchCommandTimeout;
-                    adapter = new SqlDataAdapter(selectCommand);
-                    SqlCommand command2 = new SqlCommand();
-                    SqlCommand command3 = new SqlCommand();
-                    SqlCommand command4 = new SqlCommand();
-                    SqlCommand command5 = new SqlCommand();
-                    command2.Connection = selectConnection;
-                    command3.Connection = selectConnection;
-                    command4.Connection = selectConnection;
-                    command5.Connection = selectConnection;
-                    string doCriteriaWhere = criteria.BuildSQL(command2);
+                    masterAdapter = new SqlDataAdapter(selectCommand);
+                    SqlCommand doCommand = new SqlCommand();
+                    SqlCommand ivCommand = new SqlCommand();
+                    SqlCommand csCommand = new SqlCommand();
+                    SqlCommand xsCommand = new SqlCommand();
+                    doCommand.Connection = selectConnection;
+                    ivCommand.Connection = selectConnection;
+                    csCommand.Connection = selectConnection;
+                    xsCommand.Connection = selectConnection;
+                    string doCriteriaWhere = criteria.BuildSQL(doCommand);
                     if (doCriteriaWhere == string.Empty)
                     {
                         doCriteriaWhere = "(1=1)";
@@ -527,56 +527,56 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     // linked-document queries gets its own command and its own BuildSQL call, so
                     // the parameters that BuildSQL adds belong to the command that runs that text.
                     fromDOSql = string.Format(fromDOSql, doCriteriaWhere);
-                    string ivCriteriaWhere = criteria.BuildSQL(command3);
+                    string ivCriteriaWhere = criteria.BuildSQL(ivCommand);
                     if (ivCriteriaWhere == string.Empty)
                     {
                         ivCriteriaWhere = "(1=1)";
                     }
                     fromIVSql = string.Format(fromIVSql, ivCriteriaWhere);
-                    string csCriteriaWhere = criteria.BuildSQL(command4);
+                    string csCriteriaWhere = criteria.BuildSQL(csCommand);
                     if (csCriteriaWhere == string.Empty)
                     {
                         csCriteriaWhere = "(1=1)";
                     }
                     fromCSSql = string.Format(fromCSSql, csCriteriaWhere);
-                    string xsCriteriaWhere = criteria.BuildSQL(command5);
+                    string xsCriteriaWhere = criteria.BuildSQL(xsCommand);
                     if (xsCriteriaWhere == string.Empty)
                     {
                         xsCriteriaWhere = "(1=1)";
                     }
                     fromXSSql = string.Format(fromXSSql, xsCriteriaWhere);
-                    string doAgentFilter = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(command2, "SO.SalesAgent");
+                    string doAgentFilter = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(doCommand, "SO.SalesAgent");
                     if (doAgentFilter != "")
                     {
                         fromDOSql = fromDOSql + " and " + doAgentFilter;
                     }
-                    string ivAgentFilter = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(command3, "SO.SalesAgent");
+                    string ivAgentFilter = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(ivCommand, "SO.SalesAgent");
                     if (ivAgentFilter != "")
                     {
                         fromIVSql = fromIVSql + " and " + ivAgentFilter;
                     }
-                    string csAgentFilter = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(command4, "SO.SalesAgent");
+                    string csAgentFilter = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(csCommand, "SO.SalesAgent");
                     if (csAgentFilter != "")
                     {
                         fromCSSql = fromCSSql + " and " + csAgentFilter;
                     }
-                    string xsAgentFilter = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(command5, "SO.SalesAgent");
+                    string xsAgentFilter = base.myUserAuthentication.FilterAgent.BuildSalesAgentSQL(xsCommand, "SO.SalesAgent");
                     if (xsAgentFilter != "")
                     {
                         fromXSSql = fromXSSql + " and " + xsAgentFilter;
                     }
-                    command2.CommandText = fromDOSql;
-                    command3.CommandText = fromIVSql;
-                    command4.CommandText = fromCSSql;
-                    command5.CommandText = fromXSSql;
-                    command2.CommandTimeout = base.myGeneralSetting.SearchCommandTimeout;
-                    command3.CommandTimeout = base.myGeneralSetting.SearchCommandTimeout;
-                    command4.CommandTimeout = base.myGeneralSetting.SearchCommandTimeout;
-                    command5.CommandTimeout = base.myGeneralSetting.SearchCommandTimeout;
-                    adapter2 = new SqlDataAdapter(command2);
-                    adapter3 = new SqlDataAdapter(command3);
-                    adapter4 = new SqlDataAdapter(command4);
-                    adapter5 = new SqlDataAdapter(command5);
+                    doCommand.CommandText = fromDOSql;
+                    ivCommand.CommandText = fromIVSql;
+                    csCommand.CommandText = fromCSSql;
+                    xsCommand.CommandText = fromXSSql;
+                    doCommand.CommandTimeout = base.myGeneralSetting.SearchCommandTimeout;
+                    ivCommand.CommandTimeout = base.myGeneralSetting.SearchCommandTimeout;
+                    csCommand.CommandTimeout = base.myGeneralSetting.SearchCommandTimeout;
+                    xsCommand.CommandTimeout = base.myGeneralSetting.SearchCommandTimeout;
+                    doAdapter = new SqlDataAdapter(doCommand);
+                    ivAdapter = new SqlDataAdapter(ivCommand);
+                    csAdapter = new SqlDataAdapter(csCommand);
+                    xsAdapter = new SqlDataAdapter(xsCommand);
                     long[] checkedDtlKeys = null;
                     if (!criteria.KeepSearchResult)
                     {
@@ -595,11 +595,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     }
                     // The adapters open and close the connection themselves because it is closed
                     // here. The finally block still closes and disposes it in case a fill fails.
-                    adapter.Fill(table);
-                    adapter2.Fill(newDS, "Detail");
-                    adapter3.Fill(newDS, "Detail");
-                    adapter4.Fill(newDS, "Detail");
-                    adapter5.Fill(newDS, "Detail");
+                    masterAdapter.Fill(table);
+                    doAdapter.Fill(newDS, "Detail");
+                    ivAdapter.Fill(newDS, "Detail");
+                    csAdapter.Fill(newDS, "Detail");
+                    xsAdapter.Fill(newDS, "Detail");
                     // DtlKey becomes the key only after the first fill. Once it is set, later
                     // fills with KeepSearchResult merge rows with the same DtlKey instead of
                     // adding duplicates, and Rows.Find below can locate the rows that were ticked
