@@ -538,7 +538,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData
         DevExpress.XtraGrid.Views.Grid.GridView gvWithholdingTaxAPPayment;
         DevExpress.XtraGrid.Views.Grid.GridView gvWithholdingTaxAPRefund;
         DevExpress.XtraGrid.Views.Grid.GridView gvWithholdingTaxGLCashBook;
-#if false // Second copy: the older one-piece form's constructor, load, import and grid handlers on the former XML converter API; the form is built from XtraFormImport.2.cs to .13.cs.
+#if false // Second copy: the older one-piece form's constructor, load, import and grid handlers on the former XML converter API; the form is built from the other XtraFormImport pieces.
 
 		public XtraFormImport()
 		{
