@@ -339,7 +339,7 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
         private DevExpress.XtraTab.XtraTabPage xtraTabPgPurchase;
         private DevExpress.XtraTab.XtraTabPage xtraTabPgSales;
         private DevExpress.XtraTab.XtraTabPage xtraTabPgStock;
-            // The controls InitializeComponent (XtraFormExportData.6.cs) makes for the tabs, date ranges and export button.
+            // The controls InitializeComponent (XtraFormExportData.Layout.cs) makes for the tabs, date ranges and export button.
         private DevExpress.XtraEditors.CheckEdit chkedtItemCurrencyPrice;
         private DevExpress.XtraEditors.CheckEdit chkedtItemLocationPrice;
         private DevExpress.XtraEditors.CheckEdit chkedtMemberPrice;
