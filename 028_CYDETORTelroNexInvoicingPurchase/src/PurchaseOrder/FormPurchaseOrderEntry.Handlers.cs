@@ -466,7 +466,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void barButtonItem5_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			FormFontStylePreview f = new FormFontStylePreview(myDBSetting, this.gvDetail);
@@ -601,7 +601,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             AppMessage.ShowInformationMessage(Localizer.GetString(InvoicingStringId.SavedAsTabDelimited));
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void barItemCopySelectedDetails_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			if (!EndGridEdit())
@@ -609,7 +609,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			ClipboardHelper.SetDataObject(GetSelectedDetailsXml());
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void barItemCopyWholeDocument_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			if (!EndDocumentEdit())
@@ -617,7 +617,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			ClipboardHelper.SetDataObject(myPurchaseOrder.ExportAsXml());
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void barItemPasteItemDetailOnly_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			if (!EndGridEdit())
@@ -625,7 +625,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			ExecuteWithPauseUndo(delegate { PasteItemDetailOnly(); });
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void barItemPasteWholeDocument_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			if (!EndDocumentEdit())
@@ -827,7 +827,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
 			Close();
@@ -912,7 +912,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 				this.DialogResult = DialogResult.None;
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void chkedtSaveNew_CheckedChanged(object sender, EventArgs e)
 		{
 			SaveLocalSetting();
@@ -953,7 +953,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void gvDetail_CalcRowHeight(object sender, RowHeightEventArgs e)
 		{
 			try
@@ -995,7 +995,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void gvDetail_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
 		{
 			DataRow sDataRow = gvDetail.GetDataRow(e.RowHandle);
@@ -1101,7 +1101,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             return;
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void gvDetail_MouseDown(object sender, MouseEventArgs e)
 		{
 			// A drag may start only from a press inside a row. Mouse-up, or an opened cell editor,
@@ -1110,7 +1110,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 				myCanDrag = true;
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void gvDetail_MouseMove(object sender, MouseEventArgs e)
 		{
 			if (((e.Button & MouseButtons.Left) == MouseButtons.Left) && myCanDrag)
@@ -1130,19 +1130,19 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void gvDetail_MouseUp(object sender, MouseEventArgs e)
 		{
 			myCanDrag = false;
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void gvDetail_ShownEditor(object sender, EventArgs e)
 		{
 			myCanDrag = false;
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void iUndoMaster_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			if (myPurchaseOrder.Action == Action.View)
@@ -1158,7 +1158,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 				myMasterRecordUndo.Undo();
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void lookUpEditCreditorCode_QueryPopUp(object sender, CancelEventArgs e)
 		{
 			if (myPurchaseOrder == null)
@@ -1170,7 +1170,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void panelHeader_MouseDown(object sender, MouseEventArgs e)
 		{
 			// Pending edits are committed before the dataset is handed to the drag, so the drop
@@ -1181,7 +1181,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			DoDragDrop(new DocumentCarrier(myLastDragDataSet, true), DragDropEffects.Copy);
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void repItemBtnEdt_FurtherDescription_ButtonPressed(object sender, ButtonPressedEventArgs e)
 		{
 			if (!EndGridEdit())
@@ -1217,7 +1217,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void sbtnFontStyle_Click(object sender, EventArgs e)
 		{
 			if (myFontStylePreviewForm == null || myFontStylePreviewForm.IsDisposed)
@@ -1233,7 +1233,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             ExecuteWithPauseUndo(new MethodInvoker(InsertDetailBeforeRow));
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void sbtnLeftIndent_Click(object sender, EventArgs e)
 		{
 			ExecuteWithPauseUndo(delegate { DecreaseIndent(); });
@@ -1244,7 +1244,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             ExecuteWithPauseUndo(new MethodInvoker(RangeSet));
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void sbtnRightIndent_Click(object sender, EventArgs e)
 		{
 			ExecuteWithPauseUndo(delegate { IncreaseIndent(); });
@@ -1264,7 +1264,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             gridControlDetail.Focus();
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void sbtnUndo_Click(object sender, EventArgs e)
 		{
 			ExecuteWithPauseUndo(delegate { Undo(); });
@@ -1307,7 +1307,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void textEditCurrencyCode_EditValueChanged(object sender, EventArgs e)
 		{
 			if (myPurchaseOrder == null)
@@ -1366,7 +1366,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.4.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.AccessRightAndInterface.cs.
     private void AdjustBottomButtons()
     {
       // Buttons are placed right to left in array order with a 4-pixel gap, and hidden ones take
@@ -1386,7 +1386,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
       }
     }
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		/// <summary>
 		/// Same rules as CheckBeforePrint, but for export, with its own AllowExport flag and access
 		/// right.
@@ -1403,7 +1403,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			return true;
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		/// <summary>
 		/// Gate applied before printing from the preview. The caller must have put a
 		/// BeforePreviewDocumentEventArgs in reportInfo.Tag, or the cast throws. The print-count
@@ -1440,7 +1440,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             Close();
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		/// <summary>
 		/// Checks the loaded document's own PrintCount instead of querying it by DocKey. Preview
 		/// and print need separate rights once the document has been printed. Any other save action
@@ -1467,7 +1467,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			return true;
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.5.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditCommands.cs.
 		private void Cleanup()
 		{
 			timer1.Enabled = false;
@@ -1538,7 +1538,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			myPurchaseOrderCommand = null;
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.4.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.AccessRightAndInterface.cs.
     private void FooterAdjustment()
     {
       int i;
@@ -1659,7 +1659,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
       this.AutoEnableCurrencyRateControl();
     }
 
-        // Modelled on CancelPO/FormCancelPOEntry.4.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.AccessRightAndInterface.cs.
     private void FooterHeightAdjustment()
     {
       // Skipped until the document, its command and the form are ready; the next call after
@@ -1888,7 +1888,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                 myUCInquiry.Reload("", "", lookUpEditCreditorCode.Text, lookUpEdit_Branch.Text,null);
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.4.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.AccessRightAndInterface.cs.
         private bool SaveTempDocument(string saveReason)
         {
             // A save or delete already under way makes this return false instead of starting a
@@ -1919,7 +1919,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             return true;
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.4.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.AccessRightAndInterface.cs.
         public bool SaveToKIVFolder(string saveReason)
         {
             // Pending grid or editor edits are committed first; on failure nothing is saved and
@@ -1947,7 +1947,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.5.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditCommands.cs.
 		private void SetCreditorCodeEditable()
 		{
             if (myPurchaseOrder != null)
@@ -1994,7 +1994,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                 }
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.4.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.AccessRightAndInterface.cs.
     private void SetupFormInterface()
     {
       this.ToTaxCurrencyRateAdjustment();
@@ -2003,7 +2003,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
       this.WindowCaptionAdjustment();
     }
 
-        // Modelled on CancelPO/FormCancelPOEntry.4.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.AccessRightAndInterface.cs.
     private void ToTaxCurrencyRateAdjustment()
 		{
 			if (myPurchaseOrderCommand == null)
@@ -2031,7 +2031,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.4.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.AccessRightAndInterface.cs.
     private void WindowCaptionAdjustment()
     {
       if (this.myPurchaseOrder == null)
@@ -2112,7 +2112,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.4.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.AccessRightAndInterface.cs.
     private void AutoEnableCurrencyRateControl()
     {
       if (this.myPurchaseOrder == null)
@@ -2132,7 +2132,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
       }
     }
 
-        // Modelled on CancelPO/FormCancelPOEntry.4.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.AccessRightAndInterface.cs.
     private void ButtonAdjustment()
     {
       if (this.myPurchaseOrder == null)
@@ -2203,7 +2203,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
       this.navigator1.Visible = readOnly;
     }
 
-        // Modelled on CancelPO/FormCancelPOEntry.4.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.AccessRightAndInterface.cs.
     private bool CanChangeCreditor()
     {
       // Any current detail row carrying a source document type locks the creditor, since those
@@ -2233,7 +2233,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.5.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditCommands.cs.
 		private void DecreaseIndent()
 		{
 			int[] handles = gvDetail.GetSelectedRows();
@@ -2255,7 +2255,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			gvDetail.EndUpdate();
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.4.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.AccessRightAndInterface.cs.
     private void DeleteTempDocument()
     {
       lock (this)
@@ -2275,7 +2275,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
       }
     }
 
-        // Modelled on CancelPO/FormCancelPOEntry.5.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditCommands.cs.
 		private DataSet GetSelectedDetailsDataSet()
 		{
 			int[] handles = gvDetail.GetSelectedRows();
@@ -2299,7 +2299,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			return dataSetResult;
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.5.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditCommands.cs.
 		private string GetSelectedDetailsXml()
 		{
 			DataSet dataSet = GetSelectedDetailsDataSet();
@@ -2315,7 +2315,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 				return "";
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.5.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditCommands.cs.
 		private void IncreaseIndent()
 		{
 			// With no selection the focused row is used; a focused handle that is not a data row
@@ -2339,7 +2339,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			gvDetail.EndUpdate();
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.5.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditCommands.cs.
 		private void InsertDetailBeforeRow()
 		{
 			// Any pending cell edit is committed first so the insert works on validated data; a
@@ -2363,13 +2363,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.5.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditCommands.cs.
 		private void PasteItemDetailOnly()
 		{
 			PasteFromClipboard(false);
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.5.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditCommands.cs.
 		private void PasteWholeDocument()
 		{
 			PasteFromClipboard(true);
@@ -2409,7 +2409,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             colDetailDeptNo.ColumnEdit = repItemLkEdt_DeptNo;
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.4.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.AccessRightAndInterface.cs.
     private void SetModuleFeatureAndControlAccessRight(ModuleController controller)
     {
       DBRegistry registry = DBRegistry.Create(this.myDBSetting);
@@ -2631,7 +2631,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
       this.ShowDocNoFormatLookupEdit();
     }
 
-        // Modelled on CancelPO/FormCancelPOEntry.5.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditCommands.cs.
 		private void SwitchToEditMode()
 		{
 			if (myPurchaseOrder != null)
@@ -2646,7 +2646,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		/// <summary>
 		/// Steps back detail and package-detail edits together. It does nothing in view mode or
 		/// when no document is loaded.
@@ -2736,7 +2736,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 				AppMessage.ShowInformationMessage(this, Localizer.GetString(PurchaseOrderStringId.InfoMessage_NoHaveSelectedUOM, string.Join(", ", listUOMMissingConversionFactor.ToArray())));
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.5.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditCommands.cs.
 		/// <summary>
 		/// Only imports when the carried data set differs from the last one seen, so a repeated
 		/// drop event for the same drag does not add the lines twice.
@@ -2757,7 +2757,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.5.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditCommands.cs.
         private void ShowDocNoFormatLookupEdit()
         {
             if (myPurchaseOrder == null)
@@ -2783,13 +2783,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on CancelPO/FormCancelPOEntry.5.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditCommands.cs.
 		private void InvokeAccessRightChanged()
 		{
 			SetModuleFeatureAndControlAccessRight(ModuleControl.GetOrCreate(myDBSetting).ModuleController);
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.6.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditHandlers.cs.
 		private void lookUpEditCreditorCode_EditValueChanged(object sender, EventArgs e)
 		{
 			this.lookUpEditCreditorCode.DoValidate();
@@ -2800,7 +2800,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 				myBranchAddressLookupEdit.FilterBranch(lookUpEditCreditorCode.Text);
 		}
 
-        // Modelled on CancelPO/FormCancelPOEntry.5.cs.
+        // Modelled on CancelPO/FormCancelPOEntry.EditCommands.cs.
 		private void PasteFromClipboard(bool wholeDocument)
 		{
 			IDataObject clipboardData;
