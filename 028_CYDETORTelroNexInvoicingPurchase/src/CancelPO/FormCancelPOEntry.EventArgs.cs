@@ -7,7 +7,7 @@ using Action = CYDETOR.TelroNex.Invoicing.Action;
 namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 {
     // Event data the cancel purchase order entry hands to scripts at each stage of the window,
-    // modelled on the purchase order entry's (PurchaseOrder/FormPurchaseOrderEntry.5.cs).
+    // modelled on the purchase order entry's (PurchaseOrder/FormPurchaseOrderEntry.FilterOptionAndEventArgs.cs).
     public partial class FormCancelPOEntry
     {
         /// <summary>

@@ -26,7 +26,7 @@ using DelphiConstants = System.Windows.Forms.DialogResult;
 namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 {
     // The handlers the designer wires, modelled on the purchase order entry's
-    // (PurchaseOrder/FormPurchaseOrderEntry.4.cs and .Handlers.cs) and the cancel sales order
+    // (PurchaseOrder/FormPurchaseOrderEntry.GridAndButtonHandlers.cs and .Handlers.cs) and the cancel sales order
     // entry's (019 CancelSO/FormCancelSOEntry.ButtonHandlers.cs), over this entry's own methods.
     public partial class FormCancelPOEntry
     {
