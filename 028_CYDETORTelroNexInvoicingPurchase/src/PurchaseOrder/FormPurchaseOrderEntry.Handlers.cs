@@ -162,7 +162,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             return scriptArgs.AllowPrint;
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.6.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.EditHandlers.cs.
         private void FormPurchaseOrder_DragDrop(object sender, DragEventArgs e) {
             if (e.Data.GetDataPresent(typeof(DocumentCarrier))) {
                 myDocCarrier = (DocumentCarrier)e.Data.GetData(typeof(DocumentCarrier));
@@ -172,7 +172,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.6.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.EditHandlers.cs.
         private void FormPurchaseOrder_DragOver(object sender, DragEventArgs e) {
             // A document opened for viewing never accepts a drop, whatever the data.
             if (myPurchaseOrder.Action == Action.View) {
@@ -186,7 +186,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.7.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.TransferAndPrintHandlers.cs.
         /// <summary>
         /// Keyboard shortcuts. Ctrl+Shift jumps between tabs in any mode. Edit shortcuts apply only
         /// when the document is not read-only. F2, F8 and Delete apply only when it is read-only.
@@ -385,7 +385,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.8.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.PackageAndButtonHandlers.cs.
 		private void FormPurchaseOrder_Load(object sender, EventArgs e)
 		{
             // myInFormLoading suppresses focus handling while the document and controls are set
@@ -427,7 +427,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             myProfiler.Stop(Localizer.GetString(PurchaseOrderStringId.Code_FirstTimeCreateEditWindow));
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.8.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.PackageAndButtonHandlers.cs.
         private void bChkItmCalcDiscountOnUnitPrice_CheckedChanged(object sender, ItemClickEventArgs e)
         {
             // Changes fired while the form is still loading are ignored, so the loaded document's
@@ -438,13 +438,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.8.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.PackageAndButtonHandlers.cs.
 		private void barBtnShowTaxSummary_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			FormTaxSummary.ShowTaxSummary(this, myDBSetting, myPurchaseOrder.DataTableMaster, myPurchaseOrder.DataTableDetail, myPurchaseOrder.DataTablePackageDetail, TaxSummaryCallerType.SalesPurchase);
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.7.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.TransferAndPrintHandlers.cs.
         /// <summary>
         /// Transfers from a request for quotation. The access right is checked only when the module
         /// setup calls for it. Express edition, or POS stock without the purchase module, bypasses
@@ -473,7 +473,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			f.Show();
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.9.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.TaxAndRoundingHandlers.cs.
 		private void barChkItmCalcFormat_CheckedChanged(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
 			BarCheckItem item = (BarCheckItem)e.Item;
 			// Detach the handler from all five items first, because the Checked changes below
@@ -589,7 +589,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			this.barChkItmLineByLine_Ver2.CheckedChanged += new ItemClickEventHandler(barChkItmCalcFormat_CheckedChanged);
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.8.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.PackageAndButtonHandlers.cs.
         private void barItemCopyAsTabDelimitedText_ItemClick(object sender, ItemClickEventArgs e)
         {
             if (!EndGridEdit())
@@ -633,7 +633,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			ExecuteWithPauseUndo(delegate { PasteWholeDocument(); });
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.6.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.EditHandlers.cs.
         private void barSubItem5_Popup(object sender, EventArgs e) {
             barItemCopySelectedDetails.Enabled = gvDetail.SelectedRowsCount > 0;
             // Paste and save-to-K.I.V. change the document, so they are disabled in view mode.
@@ -660,7 +660,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			this.barChkItmLineByLine_Ver2.Checked = this.myPurchaseOrder.RoundingMethod == DocumentRoundingMethod.LineByLineRounding_Ver2;
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.7.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.TransferAndPrintHandlers.cs.
         /// <summary>
         /// Copies lines from one or more chosen orders into this one. This only works in New or Edit
         /// mode. An empty selection changes nothing.
@@ -707,7 +707,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.7.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.TransferAndPrintHandlers.cs.
         /// <summary>
         /// Opens a new order prefilled from this one. The user needs the right to create orders.
         /// Errors from creating or importing are shown as a message.
@@ -734,7 +734,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.8.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.PackageAndButtonHandlers.cs.
         private void bbiPastEntry_ItemClick(object sender, ItemClickEventArgs e)
         {
             if (!EndDocumentEdit())
@@ -755,7 +755,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.8.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.PackageAndButtonHandlers.cs.
         private void btnCancelDoc_Click(object sender, EventArgs e)
         {
             if (!myUserAuthentication.AccessRight.IsAccessible("INV_PURCHASE_PO_CANCEL", this))
@@ -833,7 +833,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			Close();
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.6.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.EditHandlers.cs.
         private void btnDelete_Click(object sender, EventArgs e) {
             if (!myUserAuthentication.AccessRight.IsAccessible("INV_PURCHASE_PO_DELETE", this)) return;
             if (SystemOptionPolicy.GetOrCreate(myDBSetting).GeneralSystemOptionPolicy.EnablePrintedDocumentAccessRight && myPurchaseOrder.PrintCount > 0) {
@@ -865,7 +865,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.6.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.EditHandlers.cs.
         private void btnEdit_Click(object sender, EventArgs e) {
             if (!myUserAuthentication.AccessRight.IsAccessible("INV_PURCHASE_PO_EDIT", this)) return;
             // The extra printed-document right is required only when that option is on and the
@@ -901,7 +901,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.8.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.PackageAndButtonHandlers.cs.
 		private void btnOK_Click(object sender, EventArgs e)
 		{
 			// A failed save resets DialogResult to None so the dialog stays open with the user's
@@ -918,7 +918,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			SaveLocalSetting();
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.9.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.TaxAndRoundingHandlers.cs.
         private void ckEdtInclusiveTax_CheckedChanged(object sender, EventArgs e)
         {
             EndDocumentEdit();
@@ -933,7 +933,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			FooterHeightAdjustment();
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.8.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.PackageAndButtonHandlers.cs.
         private void gridControlDetail_FocusedViewChanged(object sender, ViewFocusEventArgs e)
         {
             if (e.View == null)
@@ -984,7 +984,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.6.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.EditHandlers.cs.
         private void gvDetail_CellValueChanged(object sender, CellValueChangedEventArgs e) {
             if (e.Column.FieldName == "ItemCode") {
                 DataRow row = gvDetail.GetDataRow(e.RowHandle);
@@ -1030,7 +1030,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.9.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.TaxAndRoundingHandlers.cs.
         /// <summary>
         /// Totals are kept in form fields and built in three passes per summary item. Start zeroes
         /// one field, Calculate adds one row to it, and Finalize publishes it. A field name not
@@ -1228,7 +1228,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			myFontStylePreviewForm.Show();
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.7.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.TransferAndPrintHandlers.cs.
         private void sbtnInsertBefore_Click(object sender, System.EventArgs e) {
             ExecuteWithPauseUndo(new MethodInvoker(InsertDetailBeforeRow));
         }
@@ -1239,7 +1239,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			ExecuteWithPauseUndo(delegate { DecreaseIndent(); });
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.6.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.EditHandlers.cs.
         private void sbtnRangeSet_Click(object sender, EventArgs e) {
             ExecuteWithPauseUndo(new MethodInvoker(RangeSet));
         }
@@ -1250,7 +1250,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			ExecuteWithPauseUndo(delegate { IncreaseIndent(); });
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.6.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.EditHandlers.cs.
         private void sbtnSelectAll_Click(object sender, EventArgs e) {
             // With item packages enabled and a package detail open under the focused row,
             // select-all acts on that detail view. Otherwise it acts on the main lines.
@@ -1270,12 +1270,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			ExecuteWithPauseUndo(delegate { Undo(); });
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.6.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.EditHandlers.cs.
         private void simpleButtonAdvItemSearch_Click(object sender, EventArgs e) {
             ExecuteWithPauseUndo(ItemSearch);
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.6.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.EditHandlers.cs.
         private void simpleButton_ShowInstantInfo_Click(object sender, EventArgs e) {
             if (myUCInquiry == null) {
                 CreateUCInquiry();
@@ -1298,7 +1298,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }            
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.8.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.PackageAndButtonHandlers.cs.
         private void tabControl1_SelectedPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e)
         {
             if (e.Page.Name == "tabPageMain")
@@ -1328,7 +1328,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			calcEditToTaxCurrencyRate.Properties.ReadOnly = myPurchaseOrderCommand.TaxBaseCurrencyCode == (string)myPurchaseOrder.CurrencyCode;
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.8.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.PackageAndButtonHandlers.cs.
         private void textEditDocNo_KeyDown(object sender, KeyEventArgs e)
         {
             // Ctrl+Down or F4 opens the doc number format list, but only when that list is shown.
@@ -1343,7 +1343,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.8.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.PackageAndButtonHandlers.cs.
         private void textEditInvAddr1_Validated(object sender, EventArgs e)
         {
             // Once the address is edited by hand, the document records it as edited manually.
@@ -1351,7 +1351,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
                 myPurchaseOrder.IsInvoiceAddressEditedManually = true;
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.8.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.PackageAndButtonHandlers.cs.
         private void timer2_Tick(object sender, EventArgs e)
         {
             // The timer is stopped on its first tick, so it acts as a one-shot delay for disposing
@@ -1422,7 +1422,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			return true;
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.8.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.PackageAndButtonHandlers.cs.
         private void CheckContinueToNewDocument()
         {
             // The option must be both checked and visible. If AddNew returns null, the form closes
@@ -1706,7 +1706,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
       this.panelFooter_Parent.Height = h + 2;
     }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.4.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.Save.cs.
         private void InsertDiscountRow()
         {
             if (!EndGridEdit())
@@ -1780,7 +1780,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.5.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.Editing.cs.
 		private void MoveDownRow() {
 			gvDetail.BeginUpdate();
 			try
@@ -1803,7 +1803,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.5.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.Editing.cs.
 		private void MoveUpRow() {
 			gvDetail.BeginUpdate();
 			try
@@ -1829,7 +1829,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			}
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.4.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.Save.cs.
         private void NewSubTotalRow()
         {
             if (!EndGridEdit())
@@ -1857,7 +1857,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
         }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.4.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.Save.cs.
         private void ReloadInquiryUserControl()
         {
             // The panel updates only while instant info is shown; a pending grid edit must end
@@ -1963,7 +1963,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             }
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.2.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.Init.cs.
         /// <summary>
         /// The setting is re-read on every call, so the item-code column editor follows the current
         /// registry value.
@@ -2083,7 +2083,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
       }
     }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.5.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.Editing.cs.
 		private void ApplyPastPurchase(DataRow[] rows, bool applyUnitPrice) {
 			// Grid refresh, undo capture and net total recalculation are held off while rows are
 			// added, then restored in finally even if adding a row throws, so one recalculation
@@ -2213,7 +2213,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
       return true;
     }
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.4.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.Save.cs.
         private void CreateUCInquiry()
         {
             this.myUCInquiry = new CYDETOR.TelroNex.Inquiry.UserControls.UCInquiry();
@@ -2375,7 +2375,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			PasteFromClipboard(true);
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.8.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.PackageAndButtonHandlers.cs.
         private void ReconnectGridColumnEdit()
         {
             // When the lookup editor is not used, item code columns keep a plain text editor.
@@ -2680,7 +2680,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			SetCreditorCodeEditable();
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.5.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.Editing.cs.
 		private void ItemSearch() {
 			if (this.myPurchaseOrder == null) return;
 			// timer2 is stopped while the modal search is open and restarted on every path.
@@ -2716,7 +2716,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
 			timer2.Start();
 		}
 
-        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.5.cs.
+        // Modelled on GoodsReceivedNote/FormGoodsReceivedNoteEntry.Editing.cs.
 		private void RangeSet() {
 			List<string> listUOMMissingConversionFactor = new List<string>();
 
