@@ -1,6 +1,6 @@
 // The purchase return entry's own fields, which its code behind reads and no piece of the form
 // declares: written with the types the sibling purchase entries (invoice, goods received note)
-// give the same names. The designer's controls are in FormPurchaseReturnEntry.5.cs.
+// give the same names. The designer's controls are in FormPurchaseReturnEntry.Layout.cs.
 using System.Collections.Generic;
 using System.Data;
 using CYDETOR.Data;
