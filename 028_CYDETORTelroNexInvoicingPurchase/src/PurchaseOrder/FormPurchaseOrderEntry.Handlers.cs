@@ -924,7 +924,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseOrder
             EndDocumentEdit();
         }
 
-        // Modelled on CashPurchase/FormCashPurchaseEntry.10.cs.
+        // Modelled on CashPurchase/FormCashPurchaseEntry.TaxAndRoundingHandlers.cs.
 		private void ckEdtIsRoundAdj_CheckedChanged(object sender, EventArgs e) {
 			EndDocumentEdit();
 			// The final-total panel is shown only while rounding adjustment is on. The footer

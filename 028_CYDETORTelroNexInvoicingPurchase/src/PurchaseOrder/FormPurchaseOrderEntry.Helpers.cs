@@ -1,7 +1,7 @@
 // Helpers of FormPurchaseOrderEntry that its code files call and that exist in none of them
 // (that code half is missing from the project): auto-save counter, grid update nesting, undo
 // managers and pausing, committing edits, and the document number format choice. Written on the
-// pattern of its twin, the cash purchase entry (FormCashPurchaseEntry.5.cs/.6.cs).
+// pattern of its twin, the cash purchase entry (FormCashPurchaseEntry.Helpers.cs/.EditingAndPayment.cs).
 using System;
 using System.Collections.Generic;
 using System.Data;
