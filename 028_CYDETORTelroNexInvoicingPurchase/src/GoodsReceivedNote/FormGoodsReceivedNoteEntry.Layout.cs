@@ -20,7 +20,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.GoodsReceivedNote
     /// The goods received note entry's layout and detail-line helpers its other pieces call
     /// (lookups, footer rows and height, buttons, caption, tax currency rate panel, new and
     /// inserted lines). They exist nowhere in the tree for this form; they are written like the
-    /// purchase invoice entry's (FormPurchaseInvoiceEntry.3/.4/.Handlers), over this form's own
+    /// purchase invoice entry's (FormPurchaseInvoiceEntry.DelegatesAndConfirmations/.DetailRows/.Handlers), over this form's own
     /// controls (a goods received note has no GL posting, rounding adjustment or final total).
     /// </summary>
     public partial class FormGoodsReceivedNoteEntry

@@ -125,7 +125,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
         }
 
         #endregion
-        // from FormPurchaseInvoiceEntry.3.cs
+        // from FormPurchaseInvoiceEntry.DelegatesAndConfirmations.cs
         private void AdjustBottomButtons()
         {
             SimpleButton[] aSimpleButton = {
@@ -152,7 +152,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        // from FormPurchaseInvoiceEntry.3.cs
+        // from FormPurchaseInvoiceEntry.DelegatesAndConfirmations.cs
         private void AutoEnableCurrencyRateControl()
         {
             if (myPurchaseReturn == null)
@@ -173,7 +173,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        // from FormPurchaseInvoiceEntry.3.cs
+        // from FormPurchaseInvoiceEntry.DelegatesAndConfirmations.cs
         private void ButtonAdjustment()
         {
             if (myPurchaseReturn == null) return;
@@ -348,7 +348,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             panelFooter_Parent.Height = height + 2;
         }
 
-        // from FormPurchaseInvoiceEntry.8.cs
+        // from FormPurchaseInvoiceEntry.FormAndButtonHandlers.cs
         private void FormPurchaseReturn_Activated(object sender, EventArgs e) {
             if (mySkipExecuteFormActivated)
                 return;
@@ -377,7 +377,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             this.SetCreditorCodeEditable();
         }
 
-        // from FormPurchaseInvoiceEntry.8.cs
+        // from FormPurchaseInvoiceEntry.FormAndButtonHandlers.cs
         private void FormPurchaseReturn_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
             // With no document loaded there is nothing to save and no scripts to run.
             if (myPurchaseReturn == null)
@@ -423,7 +423,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        // from FormPurchaseInvoiceEntry.8.cs
+        // from FormPurchaseInvoiceEntry.FormAndButtonHandlers.cs
         private void FormPurchaseReturn_KeyDown(object sender, KeyEventArgs e) {
             if (myPurchaseReturn == null)
                 return;
@@ -672,7 +672,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             myProfiler.Stop(Localizer.GetString(PurchaseReturnStringId.Code_ViewPurchaseReturn));
         }
 
-        // from FormPurchaseInvoiceEntry.2.cs
+        // from FormPurchaseInvoiceEntry.Init.cs
         private void SaveLocalSetting()
         {
             PurchaseReturnSetting setting = new PurchaseReturnSetting();
@@ -683,7 +683,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             PersistenceUtil.SaveUserSetting(setting, "FormPREntry.setting");
         }
 
-        // from FormPurchaseInvoiceEntry.3.cs
+        // from FormPurchaseInvoiceEntry.DelegatesAndConfirmations.cs
         private void SaveMRUHelper()
         {
             myMRUHelperDescription.SaveMRUItems();
@@ -878,7 +878,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        // from FormPurchaseInvoiceEntry.3.cs
+        // from FormPurchaseInvoiceEntry.DelegatesAndConfirmations.cs
         private void ToTaxCurrencyRateAdjustment()
         {
             if (myPurchaseReturnCommand == null) return;
@@ -914,7 +914,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        // from FormPurchaseInvoiceEntry.3.cs
+        // from FormPurchaseInvoiceEntry.DelegatesAndConfirmations.cs
         private void UnlinkDelegate()
         {
             myPurchaseReturn.GridBeginUpdateEvent -= new BeginGridUpdateEventHandler(GridBeginUpdate);
@@ -937,7 +937,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             myPurchaseReturn.ShowSerialNumberEntryFormEvent -= new ShowSerialNumberEntryFormEventHandler(myPurchaseReturn_ShowSerialNumberEntryFormEvent);
         }
 
-        // from FormPurchaseInvoiceEntry.3.cs
+        // from FormPurchaseInvoiceEntry.DelegatesAndConfirmations.cs
         private void WindowCaptionAdjustment()
         {
             if (myPurchaseReturn == null) return;
@@ -1039,7 +1039,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        // from FormPurchaseInvoiceEntry.10.cs
+        // from FormPurchaseInvoiceEntry.Rounding.cs
 		private void barSubItemRoundingMethod_Popup(object sender, EventArgs e)
 		{
 			// The check marks are reset from the invoice each time the menu opens, so exactly one
@@ -1071,12 +1071,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        // from FormPurchaseInvoiceEntry.8.cs
+        // from FormPurchaseInvoiceEntry.FormAndButtonHandlers.cs
         private void btnCancel_Click(object sender, EventArgs e) {
             this.Close();
         }
 
-        // from FormPurchaseInvoiceEntry.8.cs
+        // from FormPurchaseInvoiceEntry.FormAndButtonHandlers.cs
         private void chkedtSaveNew_CheckedChanged(object sender, EventArgs e) {
             this.SaveLocalSetting();
         }
@@ -1087,7 +1087,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             EndDocumentEdit();
         }
 
-        // from FormPurchaseInvoiceEntry.10.cs
+        // from FormPurchaseInvoiceEntry.Rounding.cs
 		private void ckEdtIsRoundAdj_CheckedChanged(object sender, EventArgs e)
 		{
 			// EndDocumentEdit is called before the panel is shown or hidden.
@@ -1121,7 +1121,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        // from FormPurchaseInvoiceEntry.9.cs
+        // from FormPurchaseInvoiceEntry.TransferAndPackageHandlers.cs
 		private void gridViewPackage_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
 		{
 			if (sender == null)
@@ -1142,13 +1142,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			}
 		}
 
-        // from FormPurchaseInvoiceEntry.9.cs
+        // from FormPurchaseInvoiceEntry.TransferAndPackageHandlers.cs
 		private void gridViewPackage_FocusedColumnChanged(object sender, FocusedColumnChangedEventArgs e)
 		{
 			FilterItemBatchAndUOM(sender as GridView);
 		}
 
-        // from FormPurchaseInvoiceEntry.9.cs
+        // from FormPurchaseInvoiceEntry.TransferAndPackageHandlers.cs
 		private void gridViewPackage_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
 		{
 			if (myPurchaseReturn == null)
@@ -1199,7 +1199,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			sbtnGroupTotal.Enabled = false;
 		}
 
-        // from FormPurchaseInvoiceEntry.8.cs
+        // from FormPurchaseInvoiceEntry.FormAndButtonHandlers.cs
         private void gvDetail_CustomDrawCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e) {
             DataRow dr = gvDetail.GetDataRow(e.RowHandle);
             if (dr == null)
@@ -1269,7 +1269,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        // from FormPurchaseInvoiceEntry.9.cs
+        // from FormPurchaseInvoiceEntry.TransferAndPackageHandlers.cs
 		private void gvDetail_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
 		{
 			// Skipped during form load and before a document is bound, since the handler reads the
@@ -1335,7 +1335,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			sbtnRangeSet.Enabled = !isViewMode & detailRecordExist & gvDetail.SelectedRowsCount > 0;
 		}
 
-        // from FormPurchaseInvoiceEntry.9.cs
+        // from FormPurchaseInvoiceEntry.TransferAndPackageHandlers.cs
 		private void gvDetail_ValidatingEditor(object sender, DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs e)
 		{
 			if (sender == null)
@@ -1410,7 +1410,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			}
 		}
 
-        // from FormPurchaseInvoiceEntry.10.cs
+        // from FormPurchaseInvoiceEntry.Rounding.cs
         private void iSetDocDate2_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             SetDocDate2Form();
@@ -1422,7 +1422,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             SetTaxDateForm();
         }
 
-        // from FormPurchaseInvoiceEntry.9.cs
+        // from FormPurchaseInvoiceEntry.TransferAndPackageHandlers.cs
 		private void lookUpEditCurrency_EditValueChanged(object sender, EventArgs e)
 		{
 			lookUpEditCurrency.DoValidate();
@@ -1431,7 +1431,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			BeginInvoke(new EndDocumentEditMethodInvoker(this.EndDocumentEdit));
 		}
 
-        // from FormPurchaseInvoiceEntry.9.cs
+        // from FormPurchaseInvoiceEntry.TransferAndPackageHandlers.cs
 		private void previewButton1_Preview(object sender, CYDETOR.TelroNex.Controls.PrintEventArgs e)
 		{
             if (!myUserAuthentication.AccessRight.IsAccessible("INV_PURCHASE_PR_DOC_REPORT_PREVIEW", this))
@@ -1462,7 +1462,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			ReportTool.PreviewReport(this.btnPreview.ReportType, myPurchaseReturnListingReport.GetReportDataSource(myPurchaseReturn.DocKey), myDBSetting, e.DefaultReport, true, myPurchaseReturnCommand.ReportOption, reportInfo);
 		}
 
-        // from FormPurchaseInvoiceEntry.9.cs
+        // from FormPurchaseInvoiceEntry.TransferAndPackageHandlers.cs
 		private void printButton1_Print(object sender, CYDETOR.TelroNex.Controls.PrintEventArgs e)
 		{
             if (!myUserAuthentication.AccessRight.IsAccessible("INV_PURCHASE_PR_DOC_REPORT_PRINT", this))
@@ -1481,7 +1481,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			ReportTool.PrintReport(this.btnPrint.ReportType, myPurchaseReturnListingReport.GetReportDataSource(myPurchaseReturn.DocKey), myDBSetting, e.DefaultReport, myPurchaseReturnCommand.ReportOption, reportInfo);
 		}
 
-        // from FormPurchaseInvoiceEntry.8.cs
+        // from FormPurchaseInvoiceEntry.FormAndButtonHandlers.cs
         private void repItemBtnEdt_FurtherDescription_ButtonPressed(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e) {
             // The grid edit is committed first so that the editor opens on stored values.
             if (!EndGridEdit())
@@ -1522,7 +1522,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        // from FormPurchaseInvoiceEntry.9.cs
+        // from FormPurchaseInvoiceEntry.TransferAndPackageHandlers.cs
 		private void sbtnAddDTL_Click(object sender, EventArgs e)
 		{
 			// The row being edited is committed first so the new detail is not added over unsaved
@@ -1531,7 +1531,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			ExecuteWithPauseUndo(new MethodInvoker(this.AddNewDetail));
 		}
 
-        // from FormPurchaseInvoiceEntry.9.cs
+        // from FormPurchaseInvoiceEntry.TransferAndPackageHandlers.cs
 		private void sbtnDeleteDTL_Click(object sender, EventArgs e)
 		{
 			ExecuteWithPauseUndo(new MethodInvoker(this.Delete));
@@ -1551,7 +1551,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             ExecuteWithPauseUndo(new MethodInvoker(MoveDownRow));
         }
 
-        // from FormPurchaseInvoiceEntry.9.cs
+        // from FormPurchaseInvoiceEntry.TransferAndPackageHandlers.cs
 		private void sbtnFindCreditor_Click(object sender, EventArgs e)
 		{
 			string creditorCode = CYDETOR.TelroNex.ARAP.Creditor.FormFindCreditor.ShowFindCreditorDialog(myDBSetting);
@@ -1560,12 +1560,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 				lookUpEditCreditorCode.EditValue = creditorCode;
 		}
 
-        // from FormPurchaseInvoiceEntry.8.cs
+        // from FormPurchaseInvoiceEntry.FormAndButtonHandlers.cs
         private void sbtnInsertBefore_Click(object sender, EventArgs e) {
             ExecuteWithPauseUndo(new MethodInvoker(InsertDetailBeforeRow));
         }
 
-        // from FormPurchaseInvoiceEntry.9.cs
+        // from FormPurchaseInvoiceEntry.TransferAndPackageHandlers.cs
 		private void sbtnPackage_Click(object sender, EventArgs e)
 		{
 			using (Stock.ItemPackage.FormItemPackageSearch formItemPackageSearch = new CYDETOR.TelroNex.Stock.ItemPackage.FormItemPackageSearch(myDBSetting, false, true))
@@ -1587,7 +1587,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			}
 		}
 
-        // from FormPurchaseInvoiceEntry.9.cs
+        // from FormPurchaseInvoiceEntry.TransferAndPackageHandlers.cs
 		private void sbtnUp_Click(object sender, EventArgs e)
 		{
 			if (!EndGridEdit())
@@ -1606,7 +1606,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 		
 		}
 
-        // from FormPurchaseInvoiceEntry.9.cs
+        // from FormPurchaseInvoiceEntry.TransferAndPackageHandlers.cs
 		private void scanBarcodeControl1_OnBarCodeInput(object sender, Stock.BarCodeInputEventArgs e)
 		{
 			if (myPurchaseReturn == null)
@@ -1665,7 +1665,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 			}
 		}
 
-        // from FormPurchaseInvoiceEntry.9.cs
+        // from FormPurchaseInvoiceEntry.TransferAndPackageHandlers.cs
 		private void simpleButtonInsertDiscountRow_Click(object sender, EventArgs e)
 		{
 			ExecuteWithPauseUndo(new MethodInvoker(this.InsertDiscountRow));
@@ -1690,7 +1690,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        // from FormPurchaseInvoiceEntry.9.cs
+        // from FormPurchaseInvoiceEntry.TransferAndPackageHandlers.cs
 		private void textEditDocNo_Validated(object sender, EventArgs e)
 		{
 			WindowCaptionAdjustment();
@@ -1934,7 +1934,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             barChkItmLineByLine_Ver2.Checked = myPurchaseReturn.RoundingMethod == DocumentRoundingMethod.LineByLine_Ver2;
         }
 
-        // from FormPurchaseInvoiceEntry.2.cs
+        // from FormPurchaseInvoiceEntry.Init.cs
         private void InitTaxType()
         {
             if (myPurchaseReturnCommand == null)
@@ -2021,7 +2021,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
 
         }
 
-        // from FormPurchaseInvoiceEntry.3.cs
+        // from FormPurchaseInvoiceEntry.DelegatesAndConfirmations.cs
         private void InitDelegate()
         {
             myPurchaseReturn.GridBeginUpdateEvent += new BeginGridUpdateEventHandler(GridBeginUpdate);
@@ -2051,7 +2051,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             myPurchaseReturn.ShowSerialNumberEntryFormEvent += new ShowSerialNumberEntryFormEventHandler(myPurchaseReturn_ShowSerialNumberEntryFormEvent);
         }
 
-        // from FormPurchaseInvoiceEntry.2.cs
+        // from FormPurchaseInvoiceEntry.Init.cs
         private void FormInitialize()
         {
             if (myPurchaseReturn != null)
@@ -2061,7 +2061,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        // from FormPurchaseInvoiceEntry.2.cs
+        // from FormPurchaseInvoiceEntry.Init.cs
         private void LoadLocalSetting()
         {
             PurchaseReturnSetting setting;
@@ -2096,7 +2096,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        // from FormPurchaseInvoiceEntry.2.cs
+        // from FormPurchaseInvoiceEntry.Init.cs
         private void InitFormControls()
         {
             FormControlUtil formUtil = new FormControlUtil(myDBSetting);
@@ -2180,7 +2180,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             sbtnGroupTotal.ToolTip = Localizer.GetString(BaseStringId.ToolTip_GroupTotal);
         }
 
-        // from FormPurchaseInvoiceEntry.3.cs
+        // from FormPurchaseInvoiceEntry.DelegatesAndConfirmations.cs
         private void SetupRemark()
         {
             labelRemark1.Text = myRemarkNameEntity.GetRemarkName(1);
@@ -2208,7 +2208,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        // from FormPurchaseInvoiceEntry.3.cs
+        // from FormPurchaseInvoiceEntry.DelegatesAndConfirmations.cs
         private void InitRemark()
         {
             myRemarkName = RemarkName.Create(myDBSetting);
@@ -2217,7 +2217,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             myRemarkNameEntity = myRemarkName.GetRemarkName("PR");
         }
 
-        // from FormPurchaseInvoiceEntry.3.cs
+        // from FormPurchaseInvoiceEntry.DelegatesAndConfirmations.cs
         private void InitMRUHelper()
         {
             // Each field uses its own fixed MRU list id: the return's are 350 to 355, between the
@@ -2248,7 +2248,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        // from FormPurchaseInvoiceEntry.2.cs
+        // from FormPurchaseInvoiceEntry.Init.cs
         private void SetUseLookupEditToInputItemCode()
         {
             myUseLookupEditToInputItemCode = myDBReg.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.UseLookupEditToInputItemCode());
@@ -2272,7 +2272,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             }
         }
 
-        // from FormPurchaseInvoiceEntry.2.cs
+        // from FormPurchaseInvoiceEntry.Init.cs
         private void InitHashTables()
         {
             myDisplayColumnsHashTable = new System.Collections.Hashtable();
@@ -2293,7 +2293,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseReturn
             myNoCustomDrawCellColumnsHashTable.Add("MainItem", "");
         }
 
-        // from FormPurchaseInvoiceEntry.10.cs
+        // from FormPurchaseInvoiceEntry.Rounding.cs
         private bool SetDocDate2Form()
         {
             using (CYDETOR.TelroNex.CommonForms.FormSetDocDate2 frm = new CYDETOR.TelroNex.CommonForms.FormSetDocDate2(this.myDBSetting, myPurchaseReturn.DocDate))
