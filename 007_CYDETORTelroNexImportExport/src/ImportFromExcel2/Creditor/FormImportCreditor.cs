@@ -335,24 +335,24 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Creditor
             if (e.Column.FieldName == "Status")
             {
                 GridView view = (GridView) sender;
-                object obj2 = view.GetRowCellValue(e.RowHandle, view.Columns["Status"]);
-                Color white = Color.White;
-                if (obj2 != null)
+                object status = view.GetRowCellValue(e.RowHandle, view.Columns["Status"]);
+                Color backColor = Color.White;
+                if (status != null)
                 {
-                    if (obj2.ToString() == Localizer.GetString(ImportExportStringId.Code_New, new object[0]))
+                    if (status.ToString() == Localizer.GetString(ImportExportStringId.Code_New, new object[0]))
                     {
-                        white = Color.Green;
+                        backColor = Color.Green;
                     }
-                    else if (obj2.ToString() == Localizer.GetString(ImportExportStringId.Code_Update, new object[0]))
+                    else if (status.ToString() == Localizer.GetString(ImportExportStringId.Code_Update, new object[0]))
                     {
-                        white = Color.Yellow;
+                        backColor = Color.Yellow;
                     }
-                    else if (obj2.ToString() == Localizer.GetString(ImportExportStringId.Code_Error, new object[0]))
+                    else if (status.ToString() == Localizer.GetString(ImportExportStringId.Code_Error, new object[0]))
                     {
-                        white = Color.Red;
+                        backColor = Color.Red;
                     }
                 }
-                e.Appearance.BackColor = white;
+                e.Appearance.BackColor = backColor;
                 // The text colour is derived from the background so it stays readable on green,
                 // yellow, red or white.
                 e.Appearance.ForeColor = RgbHsl.GetOppositeColor(e.Appearance.BackColor);
