@@ -565,9 +565,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.APPayment
             foreach (DataRow row in masterRow)
             {
                 decimal paymentAmt = 0;
-                foreach (DataRow row2 in detailRow)
+                foreach (DataRow detail in detailRow)
                 {
-                    paymentAmt += CYDETOR.Data.Convert.ToDecimal(row2["PaymentAmt"]);
+                    paymentAmt += CYDETOR.Data.Convert.ToDecimal(detail["PaymentAmt"]);
                 }
                 row["TotalAmount"] = paymentAmt;
             }
