@@ -351,16 +351,16 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APInvoice
         /// </summary>
         private void UpdateAmount(string docKey)
         {
-            DataRow[] ataRows = this.myImportAPInvoice.ImportAPInvoiceMasterTable.Select("DocKey = '" + docKey + "'");
-            DataRow[] ataRowArray2 = this.myImportAPInvoice.ImportAPInvoiceDetailTable.Select("DocKey = '" + docKey + "'");
-            foreach (DataRow dataRow in ataRows)
+            DataRow[] masterRows = this.myImportAPInvoice.ImportAPInvoiceMasterTable.Select("DocKey = '" + docKey + "'");
+            DataRow[] detailRows = this.myImportAPInvoice.ImportAPInvoiceDetailTable.Select("DocKey = '" + docKey + "'");
+            foreach (DataRow masterRow in masterRows)
             {
-                decimal num = 0M;
-                foreach (DataRow row2 in ataRowArray2)
+                decimal totalAmount = 0M;
+                foreach (DataRow detailRow in detailRows)
                 {
-                    num += CYDETOR.Data.Convert.ToDecimal(row2["Amount"]);
+                    totalAmount += CYDETOR.Data.Convert.ToDecimal(detailRow["Amount"]);
                 }
-                dataRow["TotalAmount"] = num;
+                masterRow["TotalAmount"] = totalAmount;
             }
         }
 
@@ -398,12 +398,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APInvoice
                 {
                     this.myImportAPInvoice.CreditorChanged(dataRow);
                 }
-                DataRow[] ataRowArray = myImportAPInvoice.ImportAPInvoiceDetailTable.Select("DocKey = '" + dataRow["DocKey"].ToString() + "'");
-                if (ataRowArray.Length > 0)
+                DataRow[] detailRows = myImportAPInvoice.ImportAPInvoiceDetailTable.Select("DocKey = '" + dataRow["DocKey"].ToString() + "'");
+                if (detailRows.Length > 0)
                 {
-                    foreach (DataRow row2 in ataRowArray)
+                    foreach (DataRow detailRow in detailRows)
                     {
-                        myImportAPInvoice.UpdateDataSet(dataRow, row2, false);
+                        myImportAPInvoice.UpdateDataSet(dataRow, detailRow, false);
                     }
                 }
                 else
@@ -458,8 +458,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APInvoice
                     DataRow dataRow = this.gvMaster.GetDataRow(this.gvMaster.FocusedRowHandle);
                     if (dataRow != null)
                     {
-                        DataRow[] ataRowArray = this.myImportAPInvoice.ImportAPInvoiceDetailTable.Select("DocKey = '" + dataRow["DocKey"].ToString() + "'");
-                        foreach (DataRow d in ataRowArray)
+                        DataRow[] detailRows = this.myImportAPInvoice.ImportAPInvoiceDetailTable.Select("DocKey = '" + dataRow["DocKey"].ToString() + "'");
+                        foreach (DataRow d in detailRows)
                         {
                             this.myImportAPInvoice.UpdateDataSet(dataRow, d, false);
                         }
