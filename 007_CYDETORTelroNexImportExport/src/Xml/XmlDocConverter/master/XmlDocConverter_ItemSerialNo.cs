@@ -384,10 +384,10 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
 
                     // Unmarked rows have a null "Needed", so the null test is required; without it
                     // they would be kept.
-                    DataRow[] rows1 = tableMaster.Select("Needed=false OR Needed IS NULL");
-                    foreach (DataRow row1 in rows1)
+                    DataRow[] unneededRows = tableMaster.Select("Needed=false OR Needed IS NULL");
+                    foreach (DataRow unneededRow in unneededRows)
                     {
-                        row1.Delete();
+                        unneededRow.Delete();
                     }
                     // AcceptChanges removes the deleted rows for good, so later Select calls and
                     // row loops do not meet rows in the deleted state.
@@ -395,10 +395,10 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
                     ds.Tables.Add(tableMaster);
                     ds.Tables[0].TableName = "master";
                     
-                    rows1 = tableDetail.Select("Needed=false OR Needed IS NULL");
-                    foreach (DataRow row1 in rows1)
+                    unneededRows = tableDetail.Select("Needed=false OR Needed IS NULL");
+                    foreach (DataRow unneededRow in unneededRows)
                     {
-                        row1.Delete();
+                        unneededRow.Delete();
                     }
                     tableDetail.AcceptChanges();
                     tableDetail.TableName = "detail";
