@@ -103,10 +103,10 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
             List<string> noFurtherDelIfUsed = new List<string>();
             string xmlm = "SELECT * FROM Area";
             noFurtherUpdateIfUsed.Add("AreaCode");
-            string str2 = XmlDocumentSaveData.SaveData(dbSetting, xmlm, "Area", ds.Tables["master"], noFurtherUpdateIfUsed, noFurtherDelIfUsed, this.myMasterBooleanColumn, this.myMasterXMLProvidedColumns, new List<XmlCustomDataTypeColumnConverter>(), saveProgress, importCriteria);
-            if (str2 != "")
+            string errorMessage = XmlDocumentSaveData.SaveData(dbSetting, xmlm, "Area", ds.Tables["master"], noFurtherUpdateIfUsed, noFurtherDelIfUsed, this.myMasterBooleanColumn, this.myMasterXMLProvidedColumns, new List<XmlCustomDataTypeColumnConverter>(), saveProgress, importCriteria);
+            if (errorMessage != "")
             {
-                WriteErrorLog(str2);
+                WriteErrorLog(errorMessage);
             }
         }
 
