@@ -105,10 +105,10 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
             List<string> noFurtherDelIfUsed = new List<string>();
             string sqlSelectTable = "SELECT * FROM AccType";
             noFurtherUpdateIfUsed.Add("AccType");
-            string str2 = XmlDocumentSaveData.SaveData(dbSetting, sqlSelectTable, "AccType", ds.Tables["master"], noFurtherUpdateIfUsed, noFurtherDelIfUsed, this.myMasterBooleanColumn, this.myMasterXMLProvidedColumns, new List<XmlCustomDataTypeColumnConverter>(), saveProgress, importCriteria);
-            if (str2 != "")
+            string errorMessage = XmlDocumentSaveData.SaveData(dbSetting, sqlSelectTable, "AccType", ds.Tables["master"], noFurtherUpdateIfUsed, noFurtherDelIfUsed, this.myMasterBooleanColumn, this.myMasterXMLProvidedColumns, new List<XmlCustomDataTypeColumnConverter>(), saveProgress, importCriteria);
+            if (errorMessage != "")
             {
-                WriteErrorLog(str2);
+                WriteErrorLog(errorMessage);
             }
         }
 
