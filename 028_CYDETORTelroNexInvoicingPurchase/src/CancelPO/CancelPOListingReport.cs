@@ -1055,10 +1055,10 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
                 string sql = "";
                 // The search criteria may add parameters to cmd, and the caller later runs that
                 // same command.
-                string str1 = reportingCriteria.GetSearchCriteria().BuildSQL(cmd);
-                if (str1.Length > 0)
+                string searchSql = reportingCriteria.GetSearchCriteria().BuildSQL(cmd);
+                if (searchSql.Length > 0)
                 {
-                    sql = str1;
+                    sql = searchSql;
                 }
 
                 // ShowAll adds no condition. An empty result means no filter, and the caller then
