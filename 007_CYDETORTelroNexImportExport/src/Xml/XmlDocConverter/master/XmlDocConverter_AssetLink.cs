@@ -47,22 +47,22 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
             string whereClause = "";
             List<string> excludeKeys = new List<string>();
             List<object> parameters = new List<object>();
-            foreach (string str2 in keys)
+            foreach (string key in keys)
             {
                 // Duplicate keys are dropped, so the same pair is not queried twice.
-                if (!excludeKeys.Contains(str2))
+                if (!excludeKeys.Contains(key))
                 {
-                    excludeKeys.Add(str2);
+                    excludeKeys.Add(key);
                 }
             }
             keys = excludeKeys.ToArray();
-            foreach (string str3 in keys)
+            foreach (string key in keys)
             {
-                string[] strArray = str3.Split(new char[] { ':' });
+                string[] accountPair = key.Split(new char[] { ':' });
                 whereClause = whereClause + "(AssetAccNo=? AND AssetDeprnAccNo=?) OR ";
                 // Each key must split into exactly two parts. Any other count shifts every later
                 // parameter out of line with its placeholder.
-                parameters.AddRange(strArray);
+                parameters.AddRange(accountPair);
             }
             // With no keys, no query runs and the set stays empty. WriteXML then writes nothing
             // because "master" is absent.
@@ -127,10 +127,10 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
             string xmlm = "SELECT * FROM AssetLink";
             noFurtherUpdateIfUsed.Add("AssetAccNo");
             noFurtherUpdateIfUsed.Add("AssetDeprnAccNo");
-            string str2 = XmlDocumentSaveData.SaveData(dbSetting, xmlm, "AssetLink", ds.Tables["master"], noFurtherUpdateIfUsed, noFurtherDelIfUsed, this.myMasterBooleanColumn, this.myMasterXMLProvidedColumns, new List<XmlCustomDataTypeColumnConverter>(), saveProgress, importCriteria);
-            if (str2 != "")
+            string errorMessage = XmlDocumentSaveData.SaveData(dbSetting, xmlm, "AssetLink", ds.Tables["master"], noFurtherUpdateIfUsed, noFurtherDelIfUsed, this.myMasterBooleanColumn, this.myMasterXMLProvidedColumns, new List<XmlCustomDataTypeColumnConverter>(), saveProgress, importCriteria);
+            if (errorMessage != "")
             {
-                WriteErrorLog(str2);
+                WriteErrorLog(errorMessage);
             }
         }
 
