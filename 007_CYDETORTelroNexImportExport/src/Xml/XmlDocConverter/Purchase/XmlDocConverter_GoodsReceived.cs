@@ -229,12 +229,12 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
 
                             if (isPackage)
                             {
-                                foreach (DataRow dataRow2 in tblDetail.Select("ParentDtlKey=" + dataRow["DtlKey"].ToString(), "Seq"))
+                                foreach (DataRow packageDetailRow in tblDetail.Select("ParentDtlKey=" + dataRow["DtlKey"].ToString(), "Seq"))
                                 {
-                                    XmlDocumentWriter.WriteStartElement(xmlWriter, "PackageDetail", "", XmlAction.NoAction, dataRow2, myDetailExcludeColumn, myDetailBooleanColumn, myDetailCustomColumnConverter);
+                                    XmlDocumentWriter.WriteStartElement(xmlWriter, "PackageDetail", "", XmlAction.NoAction, packageDetailRow, myDetailExcludeColumn, myDetailBooleanColumn, myDetailCustomColumnConverter);
                                     if (tblSerialNo != null)
                                     {
-                                        foreach (DataRow serialNoRow in tblSerialNo.Select("DtlKey=" + dataRow2["DtlKey"].ToString()))
+                                        foreach (DataRow serialNoRow in tblSerialNo.Select("DtlKey=" + packageDetailRow["DtlKey"].ToString()))
                                         {
                                             XmlDocumentWriter.WriteStartElement(xmlWriter, "SerialNoTransSubDetail", "", XmlAction.NoAction, serialNoRow, mySerialNoTransSubDetailExcludeColumn, mySerialNoTransSubDetailBooleanColumn, new List<XmlCustomDataTypeColumnConverter>());
                                             XmlDocumentWriter.WriteEndElement(xmlWriter);
@@ -848,7 +848,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
                                     // Package lines are linked to their parent through the
                                     // parent's DtlKey from the XML, not through the DtlKey
                                     // assigned in the database.
-                                    foreach (DataRow dataRow2 in ds.Tables["packageDetail"].Select("ParentDtlKey=" + rowFromXML["DtlKey"].ToString(), "Seq"))
+                                    foreach (DataRow xmlPackageDetailRow in ds.Tables["packageDetail"].Select("ParentDtlKey=" + rowFromXML["DtlKey"].ToString(), "Seq"))
                                     {
                                         #region saveProgress in Package Detail
 
@@ -860,20 +860,20 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.Purchase
 
                                         #region Update Existence
 
-                                        DataRow packageDetailRow = packageFound.Table.Rows.Find(dataRow2["GUID"]);
+                                        DataRow packageDetailRow = packageFound.Table.Rows.Find(xmlPackageDetailRow["GUID"]);
                                         if (packageDetailRow == null)
                                         {
                                             packageDetailRow = saveRow.AddPackageDetail(detailDtlKey).DataRow;
 
-                                            if (dataRow2["Guid"] != null && dataRow2["Guid"] != DBNull.Value)
-                                            { packageDetailRow["Guid"] = new Guid(dataRow2["Guid"].ToString()); }
+                                            if (xmlPackageDetailRow["Guid"] != null && xmlPackageDetailRow["Guid"] != DBNull.Value)
+                                            { packageDetailRow["Guid"] = new Guid(xmlPackageDetailRow["Guid"].ToString()); }
                                             else
                                             { packageDetailRow["Guid"] = Guid.NewGuid(); }
                                         }
                                         packageDetailRow["Found"] = true;
 
-                                        XmlDocumentSaveData.UpdateRow(packageDetailRow, dataRow2, excludesColDetailPackage, myDetailBooleanColumn, myDetailCustomColumnConverter, null);
-                                        status = AssginSpecialFields(packageDetailRow, dataRow2, dbSetting, ds, saveRow.DocKey, saveProgress, saveRow.DataTableSerialNo, (string)saveRow.DocNo);
+                                        XmlDocumentSaveData.UpdateRow(packageDetailRow, xmlPackageDetailRow, excludesColDetailPackage, myDetailBooleanColumn, myDetailCustomColumnConverter, null);
+                                        status = AssginSpecialFields(packageDetailRow, xmlPackageDetailRow, dbSetting, ds, saveRow.DocKey, saveProgress, saveRow.DataTableSerialNo, (string)saveRow.DocNo);
                                         if (status != "") { WriteErrorLog(status); }
 
                                         #endregion
