@@ -431,18 +431,18 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             {
                 if (SupplierDONo.ToString().Length > 0)
                 {
-                    object obj2 = myCommand.DBSetting.ExecuteScalar("SELECT DocNo FROM CP WHERE DocKey<>? AND SupplierDONo=? AND CreditorCode=?", new object[] { DocKey, SupplierDONo.ToString(), CreditorCode.ToString() });
-                    if (obj2 != null)
+                    object duplicateDONo = myCommand.DBSetting.ExecuteScalar("SELECT DocNo FROM CP WHERE DocKey<>? AND SupplierDONo=? AND CreditorCode=?", new object[] { DocKey, SupplierDONo.ToString(), CreditorCode.ToString() });
+                    if (duplicateDONo != null)
                     {
-                        throw new AppException(Localizer.GetString(CashPurchaseStringId.ErrorMessage_UnableSaveRecordDONo, new object[] { SupplierDONo.ToString(), obj2.ToString() }));
+                        throw new AppException(Localizer.GetString(CashPurchaseStringId.ErrorMessage_UnableSaveRecordDONo, new object[] { SupplierDONo.ToString(), duplicateDONo.ToString() }));
                     }
                 }
                 if (SupplierInvoiceNo.ToString().Length > 0)
                 {
-                    object obj3 = myCommand.DBSetting.ExecuteScalar("SELECT DocNo FROM CP WHERE DocKey<>? AND SupplierInvoiceNo=? AND CreditorCode=?", new object[] { DocKey, SupplierInvoiceNo.ToString(), CreditorCode.ToString() });
-                    if (obj3 != null)
+                    object duplicateInvoiceNo = myCommand.DBSetting.ExecuteScalar("SELECT DocNo FROM CP WHERE DocKey<>? AND SupplierInvoiceNo=? AND CreditorCode=?", new object[] { DocKey, SupplierInvoiceNo.ToString(), CreditorCode.ToString() });
+                    if (duplicateInvoiceNo != null)
                     {
-                        throw new AppException(Localizer.GetString(CashPurchaseStringId.ErrorMessage_UnableSaveRecordInvoiceNo, new object[] { SupplierInvoiceNo.ToString(), obj3.ToString() }));
+                        throw new AppException(Localizer.GetString(CashPurchaseStringId.ErrorMessage_UnableSaveRecordInvoiceNo, new object[] { SupplierInvoiceNo.ToString(), duplicateInvoiceNo.ToString() }));
                     }
                 }
             }
@@ -476,8 +476,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 dv.RowFilter = string.Format("DocType = '{0}'", "PO");
                 if (dv.Count > 0)
                 {
-                    bool flag2 = myCommand.DBReg.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.AllowOverTransferOfQtyFromPO());
-                    if (!this.ShowOverTransferedQty(dv, flag2))
+                    bool askConfirmation = myCommand.DBReg.GetBoolean(new CYDETOR.TelroNex.RegistryID.Misc.AllowOverTransferOfQtyFromPO());
+                    if (!this.ShowOverTransferedQty(dv, askConfirmation))
                     {
                         throw new AbortException();
                     }
@@ -488,12 +488,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                     throw new AbortException();
                 }
             }
-            // flag3 is true when DocDate falls on or after the fiscal year's actual data start
+            // isInDataPeriod is true when DocDate falls on or after the fiscal year's actual data start
             // period; earlier documents cannot carry a second tax date.
-            bool flag3 = ((DateTime)base.DocDate).CompareTo(myCommonCommand.FiscalYear.ActualDataStartPeriod.Date) >= 0;
+            bool isInDataPeriod = ((DateTime)base.DocDate).CompareTo(myCommonCommand.FiscalYear.ActualDataStartPeriod.Date) >= 0;
             // DocDate2 is cleared when it equals DocDate or when the document predates the data
             // start, so only a real, in-period second date reaches the check below.
-            if (base.DocDate2.HasValue && (!flag3 || ((DateTime)base.DocDate).CompareTo((DateTime)base.DocDate2) == 0))
+            if (base.DocDate2.HasValue && (!isInDataPeriod || ((DateTime)base.DocDate).CompareTo((DateTime)base.DocDate2) == 0))
             {
                 base.DocDate2 = DBNull.Value;
             }
@@ -555,9 +555,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             // lines need a location.
             foreach (DataRow detailRow in base.GetValidDetailRows())
             {
-                decimal num = CYDETOR.Data.Convert.ToDecimal(detailRow["Qty"]);
-                decimal num2 = CYDETOR.Data.Convert.ToDecimal(detailRow["FOCQty"]);
-                if ((num > 0M && num2 < 0M) || (num < 0M && num2 > 0M))
+                decimal qty = CYDETOR.Data.Convert.ToDecimal(detailRow["Qty"]);
+                decimal focQty = CYDETOR.Data.Convert.ToDecimal(detailRow["FOCQty"]);
+                if ((qty > 0M && focQty < 0M) || (qty < 0M && focQty > 0M))
                 {
                     throw new QtyAndFOCQtyMustHaveSameSignException();
                 }
@@ -567,7 +567,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 }
                 // Each line with a free quantity gets its own FOCDtlKey once; an existing key is
                 // kept so re-saves don't change it.
-                if ((num2 != 0M) && (detailRow["FOCDtlKey"] == DBNull.Value))
+                if ((focQty != 0M) && (detailRow["FOCDtlKey"] == DBNull.Value))
                 {
                     detailRow["FOCDtlKey"] = myCommand.NewGlobalUniqueKey();
                 }
