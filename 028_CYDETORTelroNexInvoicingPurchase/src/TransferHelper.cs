@@ -179,33 +179,33 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
             // Builds one parameter name per document number, e.g. three numbers give "@DocNo0,
             // @DocNo1, @DocNo2", so the IN list is parameterized rather than holding the numbers
             // as text.
-            string str = "";
+            string docNoParameters = "";
             int index = 0;
-            foreach (string str2 in fromdocNoList)
+            foreach (string docNo in fromdocNoList)
             {
-                if (str.Length != 0)
+                if (docNoParameters.Length != 0)
                 {
-                    str = str + ", ";
+                    docNoParameters = docNoParameters + ", ";
                 }
-                str = str + "@DocNo" + index;
+                docNoParameters = docNoParameters + "@DocNo" + index;
                 index++;
             }
             string commandText = "";
             if (transferFrom == CYDETOR.TelroNex.Invoicing.Purchase.TransferFrom.RequestForQuotation)
             {
-                commandText = " SELECT  * FROM  RQ WHERE DocNo IN ( " + str + " ) ORDER BY DocNo";
+                commandText = " SELECT  * FROM  RQ WHERE DocNo IN ( " + docNoParameters + " ) ORDER BY DocNo";
             }
             else if (transferFrom == CYDETOR.TelroNex.Invoicing.Purchase.TransferFrom.PurchaseOrder)
             {
-                commandText = " SELECT * FROM  PO WHERE DocNo IN ( " + str + " ) ORDER BY DocNo";
+                commandText = " SELECT * FROM  PO WHERE DocNo IN ( " + docNoParameters + " ) ORDER BY DocNo";
             }
             else if (transferFrom == CYDETOR.TelroNex.Invoicing.Purchase.TransferFrom.GoodsReceiveNote)
             {
-                commandText = " SELECT * FROM  GR WHERE DocNo IN ( " + str + " ) ORDER BY DocNo";
+                commandText = " SELECT * FROM  GR WHERE DocNo IN ( " + docNoParameters + " ) ORDER BY DocNo";
             }
             else if (transferFrom == CYDETOR.TelroNex.Invoicing.Purchase.TransferFrom.PurchaseInvoice)
             {
-                commandText = " SELECT * FROM  PI Where DocNo IN ( " + str + " ) ORDER BY DocNo";
+                commandText = " SELECT * FROM  PI Where DocNo IN ( " + docNoParameters + " ) ORDER BY DocNo";
             }
             SqlConnection selectConnection = new SqlConnection(dbSetting.ConnectionString);
             try
@@ -226,14 +226,14 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
                 // mismatch, but then every lookup succeeds and nothing is thrown.
                 if (fromdocNoList.Length != table.Rows.Count)
                 {
-                    foreach (string str3 in fromdocNoList)
+                    foreach (string docNo in fromdocNoList)
                     {
                         // Single quotes are doubled so a document number containing an apostrophe
                         // stays a literal inside the DataTable filter expression; a null entry is
                         // searched as an empty number.
-                        if (table.Select("DocNo = '" + (str3 ?? "").Replace("'", "''") + "'", "", DataViewRowState.CurrentRows).Length == 0)
+                        if (table.Select("DocNo = '" + (docNo ?? "").Replace("'", "''") + "'", "", DataViewRowState.CurrentRows).Length == 0)
                         {
-                            throw new DocumentNotFoundWhileFullTransfer(str3);
+                            throw new DocumentNotFoundWhileFullTransfer(docNo);
                         }
                     }
                 }
@@ -260,19 +260,19 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
                     {
                         throw new DocumentBeenFullTransferedWhenFullTransferException(row["DocNo"].ToString());
                     }
-                    string str4 = row["DocKey"].ToString();
-                    string str5 = "";
+                    string docKey = row["DocKey"].ToString();
+                    string countSql = "";
                     if (transferFrom == CYDETOR.TelroNex.Invoicing.Purchase.TransferFrom.RequestForQuotation)
                     {
-                        str5 = "Select Count(*) From RQDTL Where DocKey = @DocKey And TransferedQty > 0";
+                        countSql = "Select Count(*) From RQDTL Where DocKey = @DocKey And TransferedQty > 0";
                     }
                     else if (transferFrom == CYDETOR.TelroNex.Invoicing.Purchase.TransferFrom.PurchaseOrder)
                     {
-                        str5 = "Select Count(*) From PODTL Where DocKey = @DocKey And TransferedQty > 0";
+                        countSql = "Select Count(*) From PODTL Where DocKey = @DocKey And TransferedQty > 0";
                     }
                     else if (transferFrom == CYDETOR.TelroNex.Invoicing.Purchase.TransferFrom.GoodsReceiveNote)
                     {
-                        str5 = "Select Count(*) From GRDTL Where DocKey = @DocKey And TransferedQty > 0";
+                        countSql = "Select Count(*) From GRDTL Where DocKey = @DocKey And TransferedQty > 0";
                     }
                     else
                     {
@@ -283,19 +283,19 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
                         {
                             continue;
                         }
-                        str5 = "Select Count(*) From PIDTL Where DocKey = @DocKey And TransferedQty > 0";
+                        countSql = "Select Count(*) From PIDTL Where DocKey = @DocKey And TransferedQty > 0";
                     }
-                    int num2 = 0;
-                    SqlCommand command2 = new SqlCommand(str5, selectConnection);
-                    command2.Parameters.AddWithValue("@DocKey", str4);
-                    object obj2 = command2.ExecuteScalar();
-                    if (obj2 != null)
+                    int transferedLineCount = 0;
+                    SqlCommand countCommand = new SqlCommand(countSql, selectConnection);
+                    countCommand.Parameters.AddWithValue("@DocKey", docKey);
+                    object count = countCommand.ExecuteScalar();
+                    if (count != null)
                     {
-                        num2 = (int) obj2;
+                        transferedLineCount = (int) count;
                     }
                     // One detail line with TransferedQty above zero means the document was partly
                     // transferred, which rules out a full transfer of it.
-                    if (num2 > 0)
+                    if (transferedLineCount > 0)
                     {
                         throw new DocumentBeenPartialTransferWhenFullTransferException(row["DocNo"].ToString());
                     }
