@@ -167,48 +167,48 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.RequestQuotation
             // row default values instead of a null dereference.
             if (criteria == null) criteria = new RequestQuotationDetailReportingCriteria();
 
-            DataRow row3 = dtReportOption.NewRow();
-            row3["Criteria"] = criteria.ReadableText;
-            row3["ShowCriteria"] = criteria.IsShowCriteria ? "Yes" : "No";
-            row3["GroupBy"] = criteria.GroupBy;
-            row3["SortBy"] = criteria.SortBy;
+            DataRow optionRow = dtReportOption.NewRow();
+            optionRow["Criteria"] = criteria.ReadableText;
+            optionRow["ShowCriteria"] = criteria.IsShowCriteria ? "Yes" : "No";
+            optionRow["GroupBy"] = criteria.GroupBy;
+            optionRow["SortBy"] = criteria.SortBy;
             // Open date bounds are stored as DateTime.MinValue and MaxValue, so the layout always
             // sees a concrete range. A missing or empty From or To bound falls back to the
             // matching extreme.
             if (criteria.DateFilter.Type == FilterType.ByRange)
             {
                 if (criteria.DateFilter.From == null || criteria.DateFilter.From.ToString().Length == 0)
-                    row3["FromDate"] = DateTime.MinValue;
+                    optionRow["FromDate"] = DateTime.MinValue;
                 else
-                    row3["FromDate"] = (DateTime)criteria.DateFilter.From;
+                    optionRow["FromDate"] = (DateTime)criteria.DateFilter.From;
 
                 if (criteria.DateFilter.To == null || criteria.DateFilter.To.ToString().Length == 0)
-                    row3["ToDate"] = DateTime.MaxValue;
+                    optionRow["ToDate"] = DateTime.MaxValue;
                 else
-                    row3["ToDate"] = (DateTime)criteria.DateFilter.To;
+                    optionRow["ToDate"] = (DateTime)criteria.DateFilter.To;
             }
             else
             {
-                row3["FromDate"] = DateTime.MinValue;
-                row3["ToDate"] = DateTime.MaxValue;
+                optionRow["FromDate"] = DateTime.MinValue;
+                optionRow["ToDate"] = DateTime.MaxValue;
             }
-            row3["DocumentFilterTypeString"] = criteria.DocumentFilter.ToFilterTypeString();
-            row3["CreditorFilterTypeString"] = criteria.CreditorFilter.ToFilterTypeString();
-            row3["CreditorTypeFilterTypeString"] = criteria.CreditorTypeFilter.ToFilterTypeString();
-            row3["PurchaseAgentFilterTypeString"] = criteria.AgentFilter.ToFilterTypeString();
-            row3["CurrencyFilterTypeString"] = criteria.CurrencyFilter.ToFilterTypeString();
-            row3["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
-            row3["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
+            optionRow["DocumentFilterTypeString"] = criteria.DocumentFilter.ToFilterTypeString();
+            optionRow["CreditorFilterTypeString"] = criteria.CreditorFilter.ToFilterTypeString();
+            optionRow["CreditorTypeFilterTypeString"] = criteria.CreditorTypeFilter.ToFilterTypeString();
+            optionRow["PurchaseAgentFilterTypeString"] = criteria.AgentFilter.ToFilterTypeString();
+            optionRow["CurrencyFilterTypeString"] = criteria.CurrencyFilter.ToFilterTypeString();
+            optionRow["AreaFilterTypeString"] = criteria.AreaFilter.ToFilterTypeString();
+            optionRow["PurchaseLocationFilterTypeString"] = criteria.PurchaseLocationFilter.ToFilterTypeString();
 
             // Any value other than ShowAll or ShowCancelled is reported as "Show Uncancelled".
             if (criteria.IsPrintCancelled == CancelledDocumentOption.All)
-                row3["CancelledStatus"] = "Show All";
+                optionRow["CancelledStatus"] = "Show All";
             else if (criteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
-                row3["CancelledStatus"] = "Show Cancelled";
+                optionRow["CancelledStatus"] = "Show Cancelled";
             else
-                row3["CancelledStatus"] = "Show Uncancelled";
+                optionRow["CancelledStatus"] = "Show Uncancelled";
 
-            dtReportOption.Rows.Add(row3);
+            dtReportOption.Rows.Add(optionRow);
 
             myDocumentDataSet.Tables.Add(dtReportOption);
             myDocumentDataSet.AddDefaultTables();
