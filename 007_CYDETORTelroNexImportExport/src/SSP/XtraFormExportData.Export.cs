@@ -330,30 +330,30 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
         {
             bool isChecked = this.chkedtAll.Checked;
             UserAuthentication orCreate = UserAuthentication.GetOrCreate(myDBSetting);
-            // flag3 gates the stock, sales and purchase groups, flag4 the GL, AR and AP groups,
-            // and flag5 both master groups. All start false, so a denied right leaves its groups
+            // canExportSalesPurchaseStock gates the stock, sales and purchase groups, canExportGLARAP the GL, AR and AP groups,
+            // and canExportMaster both master groups. All start false, so a denied right leaves its groups
             // unticked.
-            bool flag3 = false;
-            bool flag4 = false;
-            bool flag5 = false;
+            bool canExportSalesPurchaseStock = false;
+            bool canExportGLARAP = false;
+            bool canExportMaster = false;
             if (this.myXmlCreator == XmlCreator.TelroNex)
             {
-                flag3 = orCreate.AccessRight.IsAccessible("IE_EXPORT_SSP_SHOW", false);
-                flag4 = orCreate.AccessRight.IsAccessible("IE_EXPORT_GRP_SHOW", false);
-                flag5 = orCreate.AccessRight.IsAccessible("IE_EXPORT_MASTER_SHOW", false);
+                canExportSalesPurchaseStock = orCreate.AccessRight.IsAccessible("IE_EXPORT_SSP_SHOW", false);
+                canExportGLARAP = orCreate.AccessRight.IsAccessible("IE_EXPORT_GRP_SHOW", false);
+                canExportMaster = orCreate.AccessRight.IsAccessible("IE_EXPORT_MASTER_SHOW", false);
             }
             else
             {
                 // For non-accounting creators only the GP master II export right is read, into
-                // flag4. Stock, sales, purchase and master groups therefore always stay off.
-                flag3 = false;
-                flag4 = orCreate.AccessRight.IsAccessible(AccessRightStringId.AccRightGPMasterIIExport_Show.ToString(), false);
-                flag5 = false;
+                // canExportGLARAP. Stock, sales, purchase and master groups therefore always stay off.
+                canExportSalesPurchaseStock = false;
+                canExportGLARAP = orCreate.AccessRight.IsAccessible(AccessRightStringId.AccRightGPMasterIIExport_Show.ToString(), false);
+                canExportMaster = false;
             }
             ModuleController moduleController = ModuleControl.GetOrCreate(myDBSetting).ModuleController;
             // Stock also accepts the POS stock module as its licence, as purchase does below.
             // Sales needs the sales module itself.
-            if (((moduleController.Stock.Enable || moduleController.POSStock.Enable) && moduleController.ExportSalesPurchaseStock.Enable) && flag3)
+            if (((moduleController.Stock.Enable || moduleController.POSStock.Enable) && moduleController.ExportSalesPurchaseStock.Enable) && canExportSalesPurchaseStock)
             {
                 this.chkedtStockAll.Checked = isChecked;
             }
@@ -361,7 +361,7 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
             {
                 this.chkedtStockAll.Checked = false;
             }
-            if ((moduleController.Sales.Enable && moduleController.ExportSalesPurchaseStock.Enable) && flag3)
+            if ((moduleController.Sales.Enable && moduleController.ExportSalesPurchaseStock.Enable) && canExportSalesPurchaseStock)
             {
                 this.chkedtSalesAll.Checked = isChecked;
             }
@@ -369,7 +369,7 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
             {
                 this.chkedtSalesAll.Checked = false;
             }
-            if (((moduleController.Purchase.Enable || moduleController.POSStock.Enable) && moduleController.ExportSalesPurchaseStock.Enable) && flag3)
+            if (((moduleController.Purchase.Enable || moduleController.POSStock.Enable) && moduleController.ExportSalesPurchaseStock.Enable) && canExportSalesPurchaseStock)
             {
                 this.chkedtPurchaseAll.Checked = isChecked;
             }
@@ -377,8 +377,8 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
             {
                 this.chkedtPurchaseAll.Checked = false;
             }
-            this.chkedtMasterIAll.Checked = isChecked && flag5;
-            this.chkedtMasterIIAll.Checked = isChecked && flag5;
+            this.chkedtMasterIAll.Checked = isChecked && canExportMaster;
+            this.chkedtMasterIIAll.Checked = isChecked && canExportMaster;
             // The POS group depends only on whether POS tables are installed. No access right or
             // module is checked for it.
             if (this.myIsPosTableInstalled)
@@ -389,11 +389,11 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
             {
                 this.chkedtPOSAll.Checked = false;
             }
-            // GL can be ticked only for accounting exports, whereas AR and AP below follow flag4
+            // GL can be ticked only for accounting exports, whereas AR and AP below follow canExportGLARAP
             // for every creator.
             if (this.myXmlCreator == XmlCreator.TelroNex)
             {
-                if (((moduleController.GL.Enable || moduleController.POSAccount.Enable) && moduleController.ExportGLARAP.Enable) && flag4)
+                if (((moduleController.GL.Enable || moduleController.POSAccount.Enable) && moduleController.ExportGLARAP.Enable) && canExportGLARAP)
                 {
                     this.chkedtGLAll.Checked = isChecked;
                 }
@@ -407,7 +407,7 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
                 this.chkedtGLAll.Checked = false;
             }
             // The POS account module counts as a licence for AP here and for AR below.
-            if (((moduleController.AP.Enable || moduleController.POSAccount.Enable) && moduleController.ExportGLARAP.Enable) && flag4)
+            if (((moduleController.AP.Enable || moduleController.POSAccount.Enable) && moduleController.ExportGLARAP.Enable) && canExportGLARAP)
             {
                 this.chkedtAPAll.Checked = isChecked;
             }
@@ -415,7 +415,7 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
             {
                 this.chkedtAPAll.Checked = false;
             }
-            if (((moduleController.AR.Enable || moduleController.POSAccount.Enable) && moduleController.ExportGLARAP.Enable) && flag4)
+            if (((moduleController.AR.Enable || moduleController.POSAccount.Enable) && moduleController.ExportGLARAP.Enable) && canExportGLARAP)
             {
                 this.chkedtARAll.Checked = isChecked;
             }
@@ -463,7 +463,7 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
                     this.GetMasterXmlDocumentInputList();
                     this.GetSSPXmlDocumentInputList();
                     this.GetGPRXmlDocumentInputList();
-                    string str3 = "";
+                    string xmlFilePath = "";
                     try
                     {
                         // The path is passed with ".acx" swapped for ".xml", so the converter
@@ -473,7 +473,7 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
                         XMLConverter converter = new XMLConverter(this.myDBSetting, xmlFileName.Replace(".acx", ".xml"));
                         // Captured right after construction so the out-of-memory handler below can
                         // delete the half-written XML file.
-                        str3 = converter.XmlFileName;
+                        xmlFilePath = converter.XmlFileName;
                         converter.StartXmlWriter("TelroNex", "TelroNex Accounting", "1.5");
                         converter.AddXmlDocumentInput(this.myXmlDocInput.ToArray());
                         converter.WriteXml();
@@ -515,9 +515,9 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
                         AppMessage.ShowInformationMessage(Localizer.GetString(ImportExportStringId.ShowMessage_DataToBig, new object[0]));
                         // Only this handler removes the partial file. XML and IO failures leave
                         // whatever was already written on disk.
-                        if (File.Exists(str3))
+                        if (File.Exists(xmlFilePath))
                         {
-                            File.Delete(str3);
+                            File.Delete(xmlFilePath);
                         }
                     }
                     catch (AppException exception3)
