@@ -327,12 +327,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 		public override DataTable LoadAllMasterData(string columnName, bool isLoadSchema)
 		{
 			DataTable dataTable = new DataTable();
-			string text = this.BuildPurchaseSQLFromCommaSeparatedString(columnName, false);
+			string sql = this.BuildPurchaseSQLFromCommaSeparatedString(columnName, false);
 			if (isLoadSchema)
 			{
 				// With "1=0" only the schema comes back. A WHERE clause now exists, so every later
 				// filter joins with AND.
-				text += " where (1=0) ";
+				sql += " where (1=0) ";
 			}
 			SqlConnection sqlConnection = new SqlConnection(this.myDBSetting.ConnectionString);
 			try
@@ -340,56 +340,56 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 				sqlConnection.Open();
 				SqlCommand sqlCommand = new SqlCommand();
 				sqlCommand.Connection = sqlConnection;
-				string text2 = this.myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(sqlCommand, "XP.PurchaseAgent");
-				if (text2 != string.Empty)
+				string agentFilter = this.myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(sqlCommand, "XP.PurchaseAgent");
+				if (agentFilter != string.Empty)
 				{
 					if (isLoadSchema)
 					{
-						text = text + " And " + text2;
+						sql = sql + " And " + agentFilter;
 					}
 					else
 					{
-						text = text + " where " + text2;
+						sql = sql + " where " + agentFilter;
 					}
 				}
-				string text3 = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "XP");
-				if (text3.Length > 0)
+				string userFilter = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "XP");
+				if (userFilter.Length > 0)
 				{
 					// The user filter needs AND whenever a WHERE clause already exists from the
 					// schema clause or the agent filter.
-					if (isLoadSchema || text2.Length > 0)
+					if (isLoadSchema || agentFilter.Length > 0)
 					{
-						text = text + " AND " + text3;
+						sql = sql + " AND " + userFilter;
 					}
 					else
 					{
-						text = text + " WHERE " + text3;
+						sql = sql + " WHERE " + userFilter;
 					}
 				}
 				if (this.CmdFormStartupSetting != null && this.CmdFormStartupSetting.showInDays)
 				{
-					if (isLoadSchema || text2.Length > 0 || text3.Length > 0)
+					if (isLoadSchema || agentFilter.Length > 0 || userFilter.Length > 0)
 					{
-						text += " AND ";
+						sql += " AND ";
 					}
 					else
 					{
-						text += " WHERE ";
+						sql += " WHERE ";
 					}
 					if (this.CmdFormStartupSetting.days == 0)
 					{
 						// With days equal to 0, only documents dated today or later are shown.
-						text += "XP.DocDate>= CONVERT(VARCHAR(10), GETDATE(), 111)";
+						sql += "XP.DocDate>= CONVERT(VARCHAR(10), GETDATE(), 111)";
 					}
 					else
 					{
 						// days is negated into date arithmetic. For example, days=7 gives
 						// "GETDATE() -7". Style 111 truncates to yyyy/mm/dd, so the range starts
 						// at midnight of that day.
-						text += string.Format("XP.DocDate>= CONVERT(VARCHAR(10), GETDATE() {0}, 111)", -this.CmdFormStartupSetting.days);
+						sql += string.Format("XP.DocDate>= CONVERT(VARCHAR(10), GETDATE() {0}, 111)", -this.CmdFormStartupSetting.days);
 					}
 				}
-				sqlCommand.CommandText = text;
+				sqlCommand.CommandText = sql;
 				SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(sqlCommand);
 				sqlDataAdapter.Fill(dataTable);
 			}
@@ -411,7 +411,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 		}
 		public override void BasicSearch(CancelPOCriteria criteria, string columnName, DataTable resultDataTable, string checkEditColumnName)
 		{
-			string text = this.BuildPurchaseSQLFromCommaSeparatedString(columnName, false);
+			string sql = this.BuildPurchaseSQLFromCommaSeparatedString(columnName, false);
 			SqlConnection sqlConnection = new SqlConnection(this.myDBSetting.ConnectionString);
 			try
 			{
@@ -419,86 +419,86 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 				sqlCommand.Connection = sqlConnection;
 				// Basic search matches any criterion, so the terms are ORed together.
 				criteria.MatchAll = false;
-				string text2 = criteria.BuildSQL(sqlCommand);
-				string text3 = text2;
-				if (text3.Length != 0)
+				string criteriaSql = criteria.BuildSQL(sqlCommand);
+				string whereClause = criteriaSql;
+				if (whereClause.Length != 0)
 				{
 					// The criteria SQL ends with ")". It is removed so the UDF terms are ORed
 					// inside the same group, then restored below.
-					text3 = text3.Remove(text3.Length - 1, 1);
+					whereClause = whereClause.Remove(whereClause.Length - 1, 1);
 				}
 				if (criteria.UDF.Length > 0)
 				{
-					string text4 = new UDFUtil(this.myDBSetting).GenerateUDFSearchString(sqlCommand, "XP", "XP", criteria.UDF);
-					if (text4.Trim().Length > 0)
+					string udfFilter = new UDFUtil(this.myDBSetting).GenerateUDFSearchString(sqlCommand, "XP", "XP", criteria.UDF);
+					if (udfFilter.Trim().Length > 0)
 					{
-						if (text3.Length == 0)
+						if (whereClause.Length == 0)
 						{
-							text3 = text4;
+							whereClause = udfFilter;
 						}
 						else
 						{
-							text3 = text3 + " OR " + text4;
+							whereClause = whereClause + " OR " + udfFilter;
 						}
 					}
 				}
 				if (criteria.DetailUDF.Length > 0)
 				{
-					string text5 = new UDFUtil(this.myDBSetting).GenerateUDFSearchString(sqlCommand, "XPDTL", "XPDTL", criteria.DetailUDF);
-					if (text5.Trim().Length > 0)
+					string detailUdfFilter = new UDFUtil(this.myDBSetting).GenerateUDFSearchString(sqlCommand, "XPDTL", "XPDTL", criteria.DetailUDF);
+					if (detailUdfFilter.Trim().Length > 0)
 					{
-						if (text3.Length == 0)
+						if (whereClause.Length == 0)
 						{
-							text3 = text5;
+							whereClause = detailUdfFilter;
 						}
 						else
 						{
-							text3 = text3 + " OR " + text5;
+							whereClause = whereClause + " OR " + detailUdfFilter;
 						}
 					}
 				}
 				// The ")" goes back only when the criteria SQL had one to remove.
-				if (text2.Length != 0)
+				if (criteriaSql.Length != 0)
 				{
-					text3 += ")";
+					whereClause += ")";
 				}
-				string text6 = this.myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(sqlCommand, "XP.PurchaseAgent");
-				if (text6.Length > 0)
+				string agentFilter = this.myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(sqlCommand, "XP.PurchaseAgent");
+				if (agentFilter.Length > 0)
 				{
-					if (text3.Length == 0)
+					if (whereClause.Length == 0)
 					{
-						text3 = text6;
+						whereClause = agentFilter;
 					}
 					else
 					{
 						// Both sides are wrapped in parentheses, so the ORed search terms cannot
 						// absorb the agent AND.
-						text3 = string.Format("({0}) AND ({1})", text3, text6);
+						whereClause = string.Format("({0}) AND ({1})", whereClause, agentFilter);
 					}
 				}
-				if (text3.Length != 0)
+				if (whereClause.Length != 0)
 				{
 					// The join to XPDTL lets detail fields match. DocKey IN returns each document
 					// once even when several of its lines match.
-					text += string.Format(" WHERE XP.DocKey IN (Select XP.DocKey From XP, XPDTL Where XP.DocKey = XPDTL.DocKey And {0} )", text3);
+					sql += string.Format(" WHERE XP.DocKey IN (Select XP.DocKey From XP, XPDTL Where XP.DocKey = XPDTL.DocKey And {0} )", whereClause);
 				}
-				string text7 = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "XP");
-				if (text7.Length > 0)
+				string userFilter = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "XP");
+				if (userFilter.Length > 0)
 				{
 					// The user filter is added outside the subquery, on the outer XP rows.
-					if (text3.Length > 0)
+					if (whereClause.Length > 0)
 					{
-						text = text + " AND " + text7;
+						sql = sql + " AND " + userFilter;
 					}
 					else
 					{
-						text = text + " WHERE " + text7;
+						sql = sql + " WHERE " + userFilter;
 					}
 				}
-				sqlCommand.CommandText = text;
+				sqlCommand.CommandText = sql;
 				sqlCommand.CommandTimeout = this.myGeneralSetting.SearchCommandTimeout;
 				SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(sqlCommand);
-				long[] array = null;
+				long[] checkedDocKeys = null;
 				// Rows are cleared unless KeepSearchResult is set. When they are kept, the DocKeys
 				// of ticked rows are saved and their ticks are restored after the refill.
 				if (!criteria.KeepSearchResult)
@@ -507,11 +507,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 				}
 				else if (checkEditColumnName.Length > 0 && resultDataTable.Rows.Count > 0)
 				{
-					DataRow[] array2 = resultDataTable.Select(string.Format("{0} = true", checkEditColumnName));
-					array = new long[array2.Length];
-					for (int i = 0; i < array2.Length; i++)
+					DataRow[] checkedRows = resultDataTable.Select(string.Format("{0} = true", checkEditColumnName));
+					checkedDocKeys = new long[checkedRows.Length];
+					for (int i = 0; i < checkedRows.Length; i++)
 					{
-						array[i] = Convert.ToInt64(array2[i]["DocKey"]);
+						checkedDocKeys[i] = Convert.ToInt64(checkedRows[i]["DocKey"]);
 					}
 				}
 				sqlConnection.Open();
@@ -525,12 +525,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 						resultDataTable.Columns["DocKey"]
 					};
 				}
-				if (array != null)
+				if (checkedDocKeys != null)
 				{
-					long[] array3 = array;
-					for (int j = 0; j < array3.Length; j++)
+					long[] checkedKeys = checkedDocKeys;
+					for (int j = 0; j < checkedKeys.Length; j++)
 					{
-						long key = array3[j];
+						long key = checkedKeys[j];
 						DataRow dataRow = resultDataTable.Rows.Find(key);
 						// A ticked document that the new search no longer returns is skipped.
 						if (dataRow != null)
@@ -553,49 +553,49 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 		}
 		public override void AdvSearch2(CancelPOAdvanceCriteria criteria, string columnName, DataTable resultDataTable, string checkEditColumnName)
 		{
-			string text = this.BuildPurchaseSQLFromCommaSeparatedString(columnName, false);
+			string sql = this.BuildPurchaseSQLFromCommaSeparatedString(columnName, false);
 			SqlConnection sqlConnection = new SqlConnection(this.myDBSetting.ConnectionString);
 			try
 			{
 				SqlCommand sqlCommand = new SqlCommand();
 				sqlCommand.Connection = sqlConnection;
 				// The criteria and the agent filter add their parameters to the same command.
-				string arg = criteria.BuildSQL(sqlCommand);
-				string text2 = this.myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(sqlCommand, "XP.PurchaseAgent");
-				if (arg != string.Empty)
+				string criteriaSql = criteria.BuildSQL(sqlCommand);
+				string agentFilter = this.myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(sqlCommand, "XP.PurchaseAgent");
+				if (criteriaSql != string.Empty)
 				{
 					// A WHERE clause is always emitted, even when there are no criteria, so the
 					// agent and user filters can always start with AND.
-					text += string.Format(" WHERE XP.DocKey In( SELECT Z.DOCKEY FROM XP Z LEFT OUTER JOIN Creditor ON (Z.CreditorCode=Creditor.AccNo) LEFT OUTER JOIN Area ON (Creditor.AreaCode=Area.AreaCode) LEFT OUTER JOIN XPDTL B ON (Z.DocKey = B.DocKey) WHERE {1})", columnName, arg);
+					sql += string.Format(" WHERE XP.DocKey In( SELECT Z.DOCKEY FROM XP Z LEFT OUTER JOIN Creditor ON (Z.CreditorCode=Creditor.AccNo) LEFT OUTER JOIN Area ON (Creditor.AreaCode=Area.AreaCode) LEFT OUTER JOIN XPDTL B ON (Z.DocKey = B.DocKey) WHERE {1})", columnName, criteriaSql);
 				}
 				else
 				{
-					text += string.Format(" WHERE XP.DocKey In( SELECT Z.DOCKEY FROM XP Z LEFT OUTER JOIN Creditor ON (Z.CreditorCode=Creditor.AccNo) LEFT OUTER JOIN Area ON (Creditor.AreaCode=Area.AreaCode) LEFT OUTER JOIN XPDTL B ON (Z.DocKey = B.DocKey))", new object[0]);
+					sql += string.Format(" WHERE XP.DocKey In( SELECT Z.DOCKEY FROM XP Z LEFT OUTER JOIN Creditor ON (Z.CreditorCode=Creditor.AccNo) LEFT OUTER JOIN Area ON (Creditor.AreaCode=Area.AreaCode) LEFT OUTER JOIN XPDTL B ON (Z.DocKey = B.DocKey))", new object[0]);
 				}
-				if (text2 != string.Empty)
+				if (agentFilter != string.Empty)
 				{
-					text = text + " AND " + text2;
+					sql = sql + " AND " + agentFilter;
 				}
-				string text3 = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "XP");
-				if (text3.Length > 0)
+				string userFilter = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "XP");
+				if (userFilter.Length > 0)
 				{
-					text = text + " AND " + text3;
+					sql = sql + " AND " + userFilter;
 				}
-				sqlCommand.CommandText = text;
+				sqlCommand.CommandText = sql;
 				sqlCommand.CommandTimeout = this.myGeneralSetting.SearchCommandTimeout;
 				SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(sqlCommand);
-				long[] array = null;
+				long[] checkedDocKeys = null;
 				if (!criteria.KeepSearchResult)
 				{
 					resultDataTable.Clear();
 				}
 				else if (checkEditColumnName.Length > 0 && resultDataTable.Rows.Count > 0)
 				{
-					DataRow[] array2 = resultDataTable.Select(string.Format("{0} = true", checkEditColumnName));
-					array = new long[array2.Length];
-					for (int i = 0; i < array2.Length; i++)
+					DataRow[] checkedRows = resultDataTable.Select(string.Format("{0} = true", checkEditColumnName));
+					checkedDocKeys = new long[checkedRows.Length];
+					for (int i = 0; i < checkedRows.Length; i++)
 					{
-						array[i] = Convert.ToInt64(array2[i]["DocKey"]);
+						checkedDocKeys[i] = Convert.ToInt64(checkedRows[i]["DocKey"]);
 					}
 				}
 				sqlConnection.Open();
@@ -607,12 +607,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 						resultDataTable.Columns["DocKey"]
 					};
 				}
-				if (array != null)
+				if (checkedDocKeys != null)
 				{
-					long[] array3 = array;
-					for (int j = 0; j < array3.Length; j++)
+					long[] checkedKeys = checkedDocKeys;
+					for (int j = 0; j < checkedKeys.Length; j++)
 					{
-						long key = array3[j];
+						long key = checkedKeys[j];
 						DataRow dataRow = resultDataTable.Rows.Find(key);
 						if (dataRow != null)
 						{
