@@ -471,9 +471,9 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             // Creditor codes are collected for the aging calculation, one per document. The same
             // creditor can appear more than once.
             ArrayList list = new ArrayList(set.Tables[0].Rows.Count);
-            foreach (DataRow row2 in set.Tables[0].Rows)
+            foreach (DataRow masterRow in set.Tables[0].Rows)
             {
-                list.Add(row2["CreditorCode"].ToString());
+                list.Add(masterRow["CreditorCode"].ToString());
             }
             if (this.myCalculateAging)
             {
@@ -624,12 +624,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             /// </summary>
             protected override string GetDocumentNo(long docKey)
             {
-                object obj2 = this.myDBSetting.ExecuteScalar("SELECT DocNo FROM CP WHERE DocKey=?", new object[] { docKey });
-                if (obj2 == null)
+                object docNo = this.myDBSetting.ExecuteScalar("SELECT DocNo FROM CP WHERE DocKey=?", new object[] { docKey });
+                if (docNo == null)
                 {
                     return "";
                 }
-                return obj2.ToString();
+                return docNo.ToString();
             }
 
             /// <summary>
@@ -639,12 +639,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             protected override DataSet LoadDesignReportData()
             {
                 string commandText = "SELECT TOP 5 * FROM vCashPurchase ORDER BY DOCKEY";
-                string str2 = " SELECT A.*, C.SuppCustItemCode as SupplierItemCode, C.Ref,  A.Location AS SG_Location, A.ProjNo AS SG_ProjNo, A.DeptNo AS SG_DeptNo,  A.BatchNo AS SG_BatchNo, A.FromDocNo AS SG_FromDocNo  FROM  vCashPurchaseDetail A INNER JOIN vCashPurchase B  ON A.DocKey = B.DocKey Left Outer Join ItemPrice C  ON (B.CreditorCode = C.AccNo AND A.ItemCode = C.ItemCode AND A.UOM = C.UOM)  WHERE (A.DocKey In (SELECT TOP 5 DocKey FROM vCashPurchase ORDER BY DOCKEY)) And A.PrintOut = 'T' ORDER BY A.DocKey, A.Seq";
-                string str3 = " SELECT A.* FROM vCashPurchaseSubDetail A  WHERE (A.DocKey In (SELECT TOP 5 DocKey FROM vCashPurchase ORDER BY DOCKEY)) And A.PrintOut = 'T' ORDER BY A.DocKey, A.Seq";
+                string detailSql = " SELECT A.*, C.SuppCustItemCode as SupplierItemCode, C.Ref,  A.Location AS SG_Location, A.ProjNo AS SG_ProjNo, A.DeptNo AS SG_DeptNo,  A.BatchNo AS SG_BatchNo, A.FromDocNo AS SG_FromDocNo  FROM  vCashPurchaseDetail A INNER JOIN vCashPurchase B  ON A.DocKey = B.DocKey Left Outer Join ItemPrice C  ON (B.CreditorCode = C.AccNo AND A.ItemCode = C.ItemCode AND A.UOM = C.UOM)  WHERE (A.DocKey In (SELECT TOP 5 DocKey FROM vCashPurchase ORDER BY DOCKEY)) And A.PrintOut = 'T' ORDER BY A.DocKey, A.Seq";
+                string packageDetailSql = " SELECT A.* FROM vCashPurchaseSubDetail A  WHERE (A.DocKey In (SELECT TOP 5 DocKey FROM vCashPurchase ORDER BY DOCKEY)) And A.PrintOut = 'T' ORDER BY A.DocKey, A.Seq";
                 DataSet dataSet = new DataSet();
                 this.myDBSetting.LoadDataSet(dataSet, "Master", commandText, false, new object[0]);
-                this.myDBSetting.LoadDataSet(dataSet, "Detail", str2, false, new object[0]);
-                this.myDBSetting.LoadDataSet(dataSet, "PackageDetail", str3, false, new object[0]);
+                this.myDBSetting.LoadDataSet(dataSet, "Detail", detailSql, false, new object[0]);
+                this.myDBSetting.LoadDataSet(dataSet, "PackageDetail", packageDetailSql, false, new object[0]);
                 return dataSet;
             }
 
@@ -655,12 +655,12 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 // matching on creditor, item and UOM. A detail line with no price entry is still
                 // returned, with nulls in those columns. The SG_ aliases copy existing columns
                 // under a second name.
-                string str2 = "SELECT A.*, C.SuppCustItemCode as SupplierItemCode, C.Ref,  A.Location AS SG_Location, A.ProjNo AS SG_ProjNo, A.DeptNo AS SG_DeptNo,  A.BatchNo AS SG_BatchNo, A.FromDocNo AS SG_FromDocNo  FROM  vCashPurchaseDetail A INNER JOIN vCashPurchase B  ON A.DocKey = B.DocKey Left Outer Join ItemPrice C  ON (B.CreditorCode = C.AccNo AND A.ItemCode = C.ItemCode AND A.UOM = C.UOM)  WHERE (A.DocKey = @DocKey) AND A.PrintOut = 'T' ORDER BY A.Seq";
-                string str3 = "SELECT A.* FROM vCashPurchaseSubDetail A WHERE (A.DocKey = @DocKey) And A.PrintOut = 'T' ORDER BY A.Seq";
+                string detailSql = "SELECT A.*, C.SuppCustItemCode as SupplierItemCode, C.Ref,  A.Location AS SG_Location, A.ProjNo AS SG_ProjNo, A.DeptNo AS SG_DeptNo,  A.BatchNo AS SG_BatchNo, A.FromDocNo AS SG_FromDocNo  FROM  vCashPurchaseDetail A INNER JOIN vCashPurchase B  ON A.DocKey = B.DocKey Left Outer Join ItemPrice C  ON (B.CreditorCode = C.AccNo AND A.ItemCode = C.ItemCode AND A.UOM = C.UOM)  WHERE (A.DocKey = @DocKey) AND A.PrintOut = 'T' ORDER BY A.Seq";
+                string packageDetailSql = "SELECT A.* FROM vCashPurchaseSubDetail A WHERE (A.DocKey = @DocKey) And A.PrintOut = 'T' ORDER BY A.Seq";
                 DataSet dataSet = new DataSet();
                 this.myDBSetting.LoadDataSet(dataSet, "Master", commandText, false, new object[] { new SqlParameter("@DocKey", docKey) });
-                this.myDBSetting.LoadDataSet(dataSet, "Detail", str2, false, new object[] { new SqlParameter("@DocKey", docKey) });
-                this.myDBSetting.LoadDataSet(dataSet, "PackageDetail", str3, false, new object[] { new SqlParameter("@DocKey", docKey) });
+                this.myDBSetting.LoadDataSet(dataSet, "Detail", detailSql, false, new object[] { new SqlParameter("@DocKey", docKey) });
+                this.myDBSetting.LoadDataSet(dataSet, "PackageDetail", packageDetailSql, false, new object[] { new SqlParameter("@DocKey", docKey) });
                 return dataSet;
             }
 
@@ -670,15 +670,15 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 // layout as the real listing query, so designed reports bind to the same column
                 // names.
                 string commandText = "SELECT TOP 100 * {0} {1} FROM vCashPurchase ";
-                string str2 = "SELECT A.*, C.SuppCustItemCode as SupplierItemCode, C.Ref  FROM  vCashPurchaseDetail A INNER JOIN vCashPurchase B  ON A.DocKey = B.DocKey Left Outer Join ItemPrice C  ON (B.CreditorCode = C.AccNo AND A.ItemCode = C.ItemCode AND A.UOM = C.UOM)  WHERE A.DocKey IN (SELECT TOP 100 DocKey FROM vCashPurchase) AND A.PrintOut = 'T' ORDER BY A.DocKey, A.Seq";
-                string str3 = "SELECT * FROM vCashPurchaseSubDetail WHERE DocKey IN (SELECT TOP 100 DocKey FROM vCashPurchase) AND PrintOut = 'T' ORDER BY DocKey, Seq";
-                string str4 = ",convert(nvarchar(10),vCashPurchase.DocDate,112) AS SortID ";
-                string str5 = ",vCashPurchase.CreditorCode AS GroupID, 'Creditor Code' AS GroupIDName, vCashPurchase.CreditorCode AS GroupIDDisplay, vCashPurchase.CreditorName AS GroupIDDescription ";
-                commandText = string.Format(commandText, str4, str5);
+                string detailSql = "SELECT A.*, C.SuppCustItemCode as SupplierItemCode, C.Ref  FROM  vCashPurchaseDetail A INNER JOIN vCashPurchase B  ON A.DocKey = B.DocKey Left Outer Join ItemPrice C  ON (B.CreditorCode = C.AccNo AND A.ItemCode = C.ItemCode AND A.UOM = C.UOM)  WHERE A.DocKey IN (SELECT TOP 100 DocKey FROM vCashPurchase) AND A.PrintOut = 'T' ORDER BY A.DocKey, A.Seq";
+                string packageDetailSql = "SELECT * FROM vCashPurchaseSubDetail WHERE DocKey IN (SELECT TOP 100 DocKey FROM vCashPurchase) AND PrintOut = 'T' ORDER BY DocKey, Seq";
+                string sortIdColumn = ",convert(nvarchar(10),vCashPurchase.DocDate,112) AS SortID ";
+                string groupIdColumns = ",vCashPurchase.CreditorCode AS GroupID, 'Creditor Code' AS GroupIDName, vCashPurchase.CreditorCode AS GroupIDDisplay, vCashPurchase.CreditorName AS GroupIDDescription ";
+                commandText = string.Format(commandText, sortIdColumn, groupIdColumns);
                 DataSet dataSet = new DataSet();
                 this.myDBSetting.LoadDataSet(dataSet, "Master", commandText, false, new object[0]);
-                this.myDBSetting.LoadDataSet(dataSet, "Detail", str2, false, new object[0]);
-                this.myDBSetting.LoadDataSet(dataSet, "PackageDetail", str3, false, new object[0]);
+                this.myDBSetting.LoadDataSet(dataSet, "Detail", detailSql, false, new object[0]);
+                this.myDBSetting.LoadDataSet(dataSet, "PackageDetail", packageDetailSql, false, new object[0]);
                 return dataSet;
             }
 
@@ -688,77 +688,77 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 // are empty, so Master has no GroupID. The preparation step needs Master.GroupID
                 // for its group relation.
                 string commandText = "SELECT * {0} {1} FROM vCashPurchase WHERE DocKey IN (SELECT * FROM LIST(@DocKeyList))";
-                string str2 = "SELECT A.*, C.SuppCustItemCode as SupplierItemCode, C.Ref,  A.Location AS SG_Location, A.ProjNo AS SG_ProjNo, A.DeptNo AS SG_DeptNo,  A.BatchNo AS SG_BatchNo, A.FromDocNo AS SG_FromDocNo  FROM  vCashPurchaseDetail A INNER JOIN vCashPurchase B  ON A.DocKey = B.DocKey Left Outer Join ItemPrice C  ON (B.CreditorCode = C.AccNo AND A.ItemCode = C.ItemCode AND A.UOM = C.UOM)  WHERE A.DocKey IN (SELECT * FROM LIST(@DocKeyList)) AND A.PrintOut = 'T' ORDER BY A.DocKey, A.Seq";
-                string str3 = "SELECT * FROM vCashPurchaseSubDetail WHERE DocKey IN (SELECT * FROM LIST(@DocKeyList)) And PrintOut = 'T' ORDER BY Seq";
-                string str4 = "";
-                string str5 = "";
+                string detailSql = "SELECT A.*, C.SuppCustItemCode as SupplierItemCode, C.Ref,  A.Location AS SG_Location, A.ProjNo AS SG_ProjNo, A.DeptNo AS SG_DeptNo,  A.BatchNo AS SG_BatchNo, A.FromDocNo AS SG_FromDocNo  FROM  vCashPurchaseDetail A INNER JOIN vCashPurchase B  ON A.DocKey = B.DocKey Left Outer Join ItemPrice C  ON (B.CreditorCode = C.AccNo AND A.ItemCode = C.ItemCode AND A.UOM = C.UOM)  WHERE A.DocKey IN (SELECT * FROM LIST(@DocKeyList)) AND A.PrintOut = 'T' ORDER BY A.DocKey, A.Seq";
+                string packageDetailSql = "SELECT * FROM vCashPurchaseSubDetail WHERE DocKey IN (SELECT * FROM LIST(@DocKeyList)) And PrintOut = 'T' ORDER BY Seq";
+                string sortIdColumn = "";
+                string groupIdColumns = "";
                 if (criteria != null)
                 {
                     // SortID is a text value. For dates, style 112 gives yyyymmdd, so 2 March 2024
                     // becomes "20240302" and text order matches date order.
                     if (criteria.SortBy == ListingSortByOption.DocumentNo)
                     {
-                        str4 = ",vCashPurchase.DocNo AS SortID";
+                        sortIdColumn = ",vCashPurchase.DocNo AS SortID";
                     }
                     else if (criteria.SortBy == ListingSortByOption.Date)
                     {
-                        str4 = ",convert(nvarchar(10),vCashPurchase.DocDate,112) AS SortID ";
+                        sortIdColumn = ",convert(nvarchar(10),vCashPurchase.DocDate,112) AS SortID ";
                     }
                     if (criteria.GroupBy == ListingGroupByOption.None)
                     {
-                        str5 = ",'' AS GroupID, '' AS GroupIDName, '' AS GroupIDDisplay, '' AS GroupIDDescription ";
+                        groupIdColumns = ",'' AS GroupID, '' AS GroupIDName, '' AS GroupIDDisplay, '' AS GroupIDDescription ";
                     }
                     else if (criteria.GroupBy == ListingGroupByOption.CreditorCode)
                     {
-                        str5 = ",vCashPurchase.CreditorCode AS GroupID, 'Creditor Code' AS GroupIDName, vCashPurchase.CreditorCode AS GroupIDDisplay, vCashPurchase.CreditorName AS GroupIDDescription ";
+                        groupIdColumns = ",vCashPurchase.CreditorCode AS GroupID, 'Creditor Code' AS GroupIDName, vCashPurchase.CreditorCode AS GroupIDDisplay, vCashPurchase.CreditorName AS GroupIDDescription ";
                     }
                     else if (criteria.GroupBy == ListingGroupByOption.CreditorType)
                     {
-                        str5 = ",vCashPurchase.CreditorType AS GroupID, 'Creditor Type' AS GroupIDName, vCashPurchase.CreditorType AS GroupIDDisplay, vCashPurchase.CreditorTypeDescription AS GroupIDDescription ";
+                        groupIdColumns = ",vCashPurchase.CreditorType AS GroupID, 'Creditor Type' AS GroupIDName, vCashPurchase.CreditorType AS GroupIDDisplay, vCashPurchase.CreditorTypeDescription AS GroupIDDescription ";
                     }
                     else if (criteria.GroupBy == ListingGroupByOption.Agent)
                     {
-                        str5 = ",vCashPurchase.PurchaseAgent AS GroupID, 'Purchase Agent' AS GroupIDName, vCashPurchase.PurchaseAgent AS GroupIDDisplay, vCashPurchase.PurchaseAgentDescription AS GroupIDDescription ";
+                        groupIdColumns = ",vCashPurchase.PurchaseAgent AS GroupID, 'Purchase Agent' AS GroupIDName, vCashPurchase.PurchaseAgent AS GroupIDDisplay, vCashPurchase.PurchaseAgentDescription AS GroupIDDescription ";
                     }
                     else if (criteria.GroupBy == ListingGroupByOption.Currency)
                     {
-                        str5 = ",vCashPurchase.CurrencyCode AS GroupID, 'Currency Code' AS GroupIDName, vCashPurchase.CurrencyCode AS GroupIDDisplay, vCashPurchase.CurrencyWord AS GroupIDDescription ";
+                        groupIdColumns = ",vCashPurchase.CurrencyCode AS GroupID, 'Currency Code' AS GroupIDName, vCashPurchase.CurrencyCode AS GroupIDDisplay, vCashPurchase.CurrencyWord AS GroupIDDescription ";
                     }
                     else if (criteria.GroupBy == ListingGroupByOption.Area)
                     {
-                        str5 = ",vCashPurchase.CreditorAreaCode AS GroupID, 'Area Code' AS GroupIDName, vCashPurchase.CreditorAreaCode AS GroupIDDisplay, vCashPurchase.CreditorAreaDescription AS GroupIDDescription ";
+                        groupIdColumns = ",vCashPurchase.CreditorAreaCode AS GroupID, 'Area Code' AS GroupIDName, vCashPurchase.CreditorAreaCode AS GroupIDDisplay, vCashPurchase.CreditorAreaDescription AS GroupIDDescription ";
                     }
                     else if (criteria.GroupBy == ListingGroupByOption.PurchaseLocation)
                     {
-                        str5 = ",vCashPurchase.PurchaseLocation AS GroupID, 'Purchase Location' AS GroupIDName, vCashPurchase.PurchaseLocation AS GroupIDDisplay, vCashPurchase.PurchaseLocation AS GroupIDDescription ";
+                        groupIdColumns = ",vCashPurchase.PurchaseLocation AS GroupID, 'Purchase Location' AS GroupIDName, vCashPurchase.PurchaseLocation AS GroupIDDisplay, vCashPurchase.PurchaseLocation AS GroupIDDescription ";
                     }
                     else if (criteria.GroupBy == ListingGroupByOption.Date)
                     {
                         // For example, 2 March 2024 gives GroupID "2024/03/02". GroupIDDisplay is
                         // "02032024" (dd/mm/yyyy with the slashes removed), and GroupIDDescription
                         // is "Group By 02/03/2024".
-                        str5 = ",replace(convert(nvarchar(10),vCashPurchase.DocDate,23),'-','/') AS GroupID, 'Date' AS GroupIDName, replace(convert(nvarchar(10),vCashPurchase.DocDate,103) , '/', '') AS GroupIDDisplay, 'Group By ' + convert(nvarchar(10),vCashPurchase.DocDate,103) As GroupIDDescription ";
+                        groupIdColumns = ",replace(convert(nvarchar(10),vCashPurchase.DocDate,23),'-','/') AS GroupID, 'Date' AS GroupIDName, replace(convert(nvarchar(10),vCashPurchase.DocDate,103) , '/', '') AS GroupIDDisplay, 'Group By ' + convert(nvarchar(10),vCashPurchase.DocDate,103) As GroupIDDescription ";
                     }
                     else if (criteria.GroupBy == ListingGroupByOption.Month)
                     {
                         // The month key uses the first six characters of style 112 (yyyymm). For
                         // example, March 2024 gives GroupID "202403" and GroupIDDisplay "March
                         // 2024".
-                        str5 = ",convert(nvarchar(6),vCashPurchase.DocDate,112) AS GroupID, 'Month' AS GroupIDName, DateName(mm,vCashPurchase.DocDate) + ' '+ cast(year(vCashPurchase.DocDate) as varchar(4)) AS GroupIDDisplay, 'Group By ' + DateName(mm,vCashPurchase.DocDate) + ' '+ cast(year(vCashPurchase.DocDate) as varchar(4)) AS GroupIDDescription ";
+                        groupIdColumns = ",convert(nvarchar(6),vCashPurchase.DocDate,112) AS GroupID, 'Month' AS GroupIDName, DateName(mm,vCashPurchase.DocDate) + ' '+ cast(year(vCashPurchase.DocDate) as varchar(4)) AS GroupIDDisplay, 'Group By ' + DateName(mm,vCashPurchase.DocDate) + ' '+ cast(year(vCashPurchase.DocDate) as varchar(4)) AS GroupIDDescription ";
                     }
                     else if (criteria.GroupBy == ListingGroupByOption.Year)
                     {
-                        str5 = ",convert(nvarchar(4),vCashPurchase.DocDate,112) AS GroupID, 'Year' AS GroupIDName, convert(nvarchar(4),vCashPurchase.DocDate,112) AS GroupIDDisplay, 'Group By ' + convert(nvarchar(4),vCashPurchase.DocDate,112) AS GroupIDDescription ";
+                        groupIdColumns = ",convert(nvarchar(4),vCashPurchase.DocDate,112) AS GroupID, 'Year' AS GroupIDName, convert(nvarchar(4),vCashPurchase.DocDate,112) AS GroupIDDisplay, 'Group By ' + convert(nvarchar(4),vCashPurchase.DocDate,112) AS GroupIDDescription ";
                     }
                 }
-                commandText = string.Format(commandText, str4, str5);
+                commandText = string.Format(commandText, sortIdColumn, groupIdColumns);
                 // All three queries use the same comma-separated key list, split on the server by
                 // LIST. This keeps Master, Detail and PackageDetail covering the same documents.
-                string str6 = StringHelper.IListToCommaString(docKeys);
+                string docKeyList = StringHelper.IListToCommaString(docKeys);
                 DataSet dataSet = new DataSet();
-                this.myDBSetting.LoadDataSet(dataSet, "Master", commandText, false, new object[] { new SqlParameter("@DocKeyList", str6) });
-                this.myDBSetting.LoadDataSet(dataSet, "Detail", str2, false, new object[] { new SqlParameter("@DocKeyList", str6) });
-                this.myDBSetting.LoadDataSet(dataSet, "PackageDetail", str3, false, new object[] { new SqlParameter("@DocKeyList", str6) });
+                this.myDBSetting.LoadDataSet(dataSet, "Master", commandText, false, new object[] { new SqlParameter("@DocKeyList", docKeyList) });
+                this.myDBSetting.LoadDataSet(dataSet, "Detail", detailSql, false, new object[] { new SqlParameter("@DocKeyList", docKeyList) });
+                this.myDBSetting.LoadDataSet(dataSet, "PackageDetail", packageDetailSql, false, new object[] { new SqlParameter("@DocKeyList", docKeyList) });
                 return dataSet;
             }
 
@@ -776,11 +776,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                 {
                     includeCreditor = true;
                 }
-                string str = ((InvoicingCommonCommand) CashPurchaseCommand.Create(this.myDBSetting)).BuildPurchaseSQLFromCommaSeparatedString(columnName, includeCreditor);
+                string sql = ((InvoicingCommonCommand) CashPurchaseCommand.Create(this.myDBSetting)).BuildPurchaseSQLFromCommaSeparatedString(columnName, includeCreditor);
                 SqlConnection connection = new SqlConnection(this.myDBSetting.ConnectionString);
                 try
                 {
-                    long[] numArray = null;
+                    long[] checkedDocKeys = null;
                     SqlCommand command = new SqlCommand {
                         Connection = connection
                     };
@@ -789,23 +789,23 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                     {
                         // "(1=1)" keeps a WHERE clause in place, so the agent and user filters
                         // below can always be added with AND.
-                        str = str + " Where (1=1)";
+                        sql = sql + " Where (1=1)";
                     }
                     else
                     {
-                        str = str + string.Format(" WHERE {0}", whereSQL);
+                        sql = sql + string.Format(" WHERE {0}", whereSQL);
                     }
-                    string str3 = this.myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(command, "CP.PurchaseAgent");
-                    if (str3 != string.Empty)
+                    string agentFilter = this.myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(command, "CP.PurchaseAgent");
+                    if (agentFilter != string.Empty)
                     {
-                        str = str + " AND " + str3;
+                        sql = sql + " AND " + agentFilter;
                     }
-                    string str4 = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "CP");
-                    if (str4.Length > 0)
+                    string userFilter = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "CP");
+                    if (userFilter.Length > 0)
                     {
-                        str = str + " AND " + str4;
+                        sql = sql + " AND " + userFilter;
                     }
-                    command.CommandText = str;
+                    command.CommandText = sql;
                     command.CommandTimeout = GeneralSetting.GetOrCreate(this.myDBSetting).SearchCommandTimeout;
                     SqlDataAdapter adapter = new SqlDataAdapter(command);
                     // When results are kept, the keys of checked rows are read before Fill. New
@@ -817,11 +817,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                     }
                     else if ((checkEditColumnName.Length > 0) && (resultDataTable.Rows.Count > 0))
                     {
-                        DataRow[] rowArray = resultDataTable.Select(string.Format("{0} = true", checkEditColumnName));
-                        numArray = new long[rowArray.Length];
-                        for (int i = 0; i < rowArray.Length; i++)
+                        DataRow[] checkedRows = resultDataTable.Select(string.Format("{0} = true", checkEditColumnName));
+                        checkedDocKeys = new long[checkedRows.Length];
+                        for (int i = 0; i < checkedRows.Length; i++)
                         {
-                            numArray[i] = Convert.ToInt64(rowArray[i]["DocKey"]);
+                            checkedDocKeys[i] = Convert.ToInt64(checkedRows[i]["DocKey"]);
                         }
                     }
                     connection.Open();
@@ -841,13 +841,13 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                     {
                         resultDataTable.DefaultView.Sort = "DocDate";
                     }
-                    if (numArray != null)
+                    if (checkedDocKeys != null)
                     {
-                        foreach (long num2 in numArray)
+                        foreach (long docKey in checkedDocKeys)
                         {
                             // A key that is no longer found, such as a document that was deleted,
                             // is skipped.
-                            DataRow row = resultDataTable.Rows.Find(num2);
+                            DataRow row = resultDataTable.Rows.Find(docKey);
                             if (row != null)
                             {
                                 row[checkEditColumnName] = true;
@@ -876,38 +876,38 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             /// </summary>
             internal override void AdvSearch2(CashPurchaseAdvanceCriteria criteria, string columnName, DataTable resultDataTable, string checkEditColumnName)
             {
-                string str = ((InvoicingCommonCommand) CashPurchaseCommand.Create(this.myDBSetting)).BuildPurchaseSQLFromCommaSeparatedString(columnName, false);
+                string sql = ((InvoicingCommonCommand) CashPurchaseCommand.Create(this.myDBSetting)).BuildPurchaseSQLFromCommaSeparatedString(columnName, false);
                 SqlConnection connection = new SqlConnection(this.myDBSetting.ConnectionString);
                 try
                 {
-                    long[] numArray = null;
+                    long[] checkedDocKeys = null;
                     SqlCommand command = new SqlCommand {
                         Connection = connection
                     };
                     // The criteria and the agent filter both add their parameters to this same
                     // command, so they must be built with this command before it runs.
                     string whereClause = criteria.BuildSQL(command);
-                    string str3 = this.myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(command, "CP.PurchaseAgent");
+                    string agentFilter = this.myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(command, "CP.PurchaseAgent");
                     if (whereClause != string.Empty)
                     {
-                        str = str + string.Format(" WHERE CP.DocKey In( Select Z.DocKey From CP Z LEFT OUTER JOIN Creditor ON (Z.CreditorCode=Creditor.AccNo) LEFT OUTER JOIN Area ON (Creditor.AreaCode=Area.AreaCode) LEFT OUTER JOIN CPDTL B ON (Z.DocKey = B.DocKey) WHERE {1})", columnName, whereClause);
+                        sql = sql + string.Format(" WHERE CP.DocKey In( Select Z.DocKey From CP Z LEFT OUTER JOIN Creditor ON (Z.CreditorCode=Creditor.AccNo) LEFT OUTER JOIN Area ON (Creditor.AreaCode=Area.AreaCode) LEFT OUTER JOIN CPDTL B ON (Z.DocKey = B.DocKey) WHERE {1})", columnName, whereClause);
                     }
                     else
                     {
                         // With no criteria, the subquery matches every CP document, so only the
                         // agent and user filters narrow the result.
-                        str = str + string.Format(" WHERE CP.DocKey In( Select Z.DocKey From CP Z LEFT OUTER JOIN Creditor ON (Z.CreditorCode=Creditor.AccNo) LEFT OUTER JOIN Area ON (Creditor.AreaCode=Area.AreaCode) LEFT OUTER JOIN CPDTL B ON (Z.DocKey = B.DocKey)) ", columnName);
+                        sql = sql + string.Format(" WHERE CP.DocKey In( Select Z.DocKey From CP Z LEFT OUTER JOIN Creditor ON (Z.CreditorCode=Creditor.AccNo) LEFT OUTER JOIN Area ON (Creditor.AreaCode=Area.AreaCode) LEFT OUTER JOIN CPDTL B ON (Z.DocKey = B.DocKey)) ", columnName);
                     }
-                    if (str3 != string.Empty)
+                    if (agentFilter != string.Empty)
                     {
-                        str = str + " AND " + str3;
+                        sql = sql + " AND " + agentFilter;
                     }
-                    string str4 = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "CP");
-                    if (str4.Length > 0)
+                    string userFilter = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "CP");
+                    if (userFilter.Length > 0)
                     {
-                        str = str + " AND " + str4;
+                        sql = sql + " AND " + userFilter;
                     }
-                    command.CommandText = str;
+                    command.CommandText = sql;
                     command.CommandTimeout = GeneralSetting.GetOrCreate(this.myDBSetting).SearchCommandTimeout;
                     SqlDataAdapter adapter = new SqlDataAdapter(command);
                     if (!criteria.KeepSearchResult)
@@ -916,11 +916,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                     }
                     else if ((checkEditColumnName.Length > 0) && (resultDataTable.Rows.Count > 0))
                     {
-                        DataRow[] rowArray = resultDataTable.Select(string.Format("{0} = true", checkEditColumnName));
-                        numArray = new long[rowArray.Length];
-                        for (int i = 0; i < rowArray.Length; i++)
+                        DataRow[] checkedRows = resultDataTable.Select(string.Format("{0} = true", checkEditColumnName));
+                        checkedDocKeys = new long[checkedRows.Length];
+                        for (int i = 0; i < checkedRows.Length; i++)
                         {
-                            numArray[i] = Convert.ToInt64(rowArray[i]["DocKey"]);
+                            checkedDocKeys[i] = Convert.ToInt64(checkedRows[i]["DocKey"]);
                         }
                     }
                     connection.Open();
@@ -929,11 +929,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
                     {
                         resultDataTable.PrimaryKey = new DataColumn[] { resultDataTable.Columns["DocKey"] };
                     }
-                    if (numArray != null)
+                    if (checkedDocKeys != null)
                     {
-                        foreach (long num2 in numArray)
+                        foreach (long docKey in checkedDocKeys)
                         {
-                            DataRow row = resultDataTable.Rows.Find(num2);
+                            DataRow row = resultDataTable.Rows.Find(docKey);
                             if (row != null)
                             {
                                 row[checkEditColumnName] = true;
@@ -958,34 +958,34 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CashPurchase
             /// </summary>
             protected string GetWhereSQL(CashPurchaseReportingCriteria reportingCriteria, SqlCommand cmd)
             {
-                string str = "";
-                string str2 = reportingCriteria.GetSearchCriteria().BuildSQL(cmd);
-                if (str2.Length > 0)
+                string sql = "";
+                string searchSql = reportingCriteria.GetSearchCriteria().BuildSQL(cmd);
+                if (searchSql.Length > 0)
                 {
-                    str = str2;
+                    sql = searchSql;
                 }
                 if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Cancelled)
                 {
-                    if (str.Length > 0)
+                    if (sql.Length > 0)
                     {
-                        str = str + " And CP.Cancelled = 'T' ";
+                        sql = sql + " And CP.Cancelled = 'T' ";
                     }
                     else
                     {
-                        str = " CP.Cancelled = 'T' ";
+                        sql = " CP.Cancelled = 'T' ";
                     }
-                    return str;
+                    return sql;
                 }
                 if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.UnCancelled)
                 {
-                    if (str.Length > 0)
+                    if (sql.Length > 0)
                     {
-                        str = str + " And CP.Cancelled = 'F' ";
-                        return str;
+                        sql = sql + " And CP.Cancelled = 'F' ";
+                        return sql;
                     }
-                    str = " CP.Cancelled = 'F' ";
+                    sql = " CP.Cancelled = 'F' ";
                 }
-                return str;
+                return sql;
             }
         }
     }
