@@ -223,21 +223,21 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     newDS.Relations.Clear();
                 }
                 DataTable table = newDS.Tables["Master"];
-                string str = "";
+                string udfColumns = "";
                 UDFUtil util = new UDFUtil(this.myDBSetting);
                 foreach (UDFColumn column in util.GetUDF("PI"))
                 {
-                    str = str + " , PI." + column.FieldName + " AS PI" + column.FieldName + " ";
+                    udfColumns = udfColumns + " , PI." + column.FieldName + " AS PI" + column.FieldName + " ";
                 }
                 foreach (UDFColumn column in util.GetUDF("PIDTL"))
                 {
-                    str = str + " , B." + column.FieldName + " AS PIDTL" + column.FieldName + " ";
+                    udfColumns = udfColumns + " , B." + column.FieldName + " AS PIDTL" + column.FieldName + " ";
                 }
                 // The connection is not opened here; the adapter opens and closes it around Fill
                 // itself.
                 SqlConnection selectConnection = new SqlConnection(this.myDBSetting.ConnectionString);
-                string str2 = " Select PI.*, B.Description AS DtlDescription, B.*, I.ItemType, I.ItemGroup, D.CreditorType,D.AreaCode, Project.Description AS ProjDesc, Dept.Description AS DeptDesc, B.Tax AS DtlTax, B.SubTotalExTax + B.Tax AS DtlTotalInTax, TaxType.Description AS DtlTaxTypeDesc " + 
-                    str + 
+                string sql = " Select PI.*, B.Description AS DtlDescription, B.*, I.ItemType, I.ItemGroup, D.CreditorType,D.AreaCode, Project.Description AS ProjDesc, Dept.Description AS DeptDesc, B.Tax AS DtlTax, B.SubTotalExTax + B.Tax AS DtlTotalInTax, TaxType.Description AS DtlTaxTypeDesc " + 
+                    udfColumns + 
                     " From PI " + 
                     " Inner Join PIDTL B on PI.DocKey = B.DocKey " + 
                     " Left Outer Join Creditor D On (PI.CreditorCode = D.AccNo) " + 
@@ -253,29 +253,29 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     selectCommand.Connection = selectConnection;
                     // BuildSQL may add parameters to selectCommand, so the same command must be
                     // used to run the query.
-                    string str3 = criteria.BuildSQL(selectCommand);
+                    string whereClause = criteria.BuildSQL(selectCommand);
                     // An empty filter becomes "(1=1)" so the "and" clauses appended below stay
                     // valid.
-                    if (str3 == string.Empty)
+                    if (whereClause == string.Empty)
                     {
-                        str3 = "(1=1)";
+                        whereClause = "(1=1)";
                     }
-                    object[] args = new object[] { str3 };
-                    str2 = string.Format(str2, args);
-                    string str4 = base.myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(selectCommand, "PI.PurchaseAgent");
-                    if (str4 != "")
+                    object[] args = new object[] { whereClause };
+                    sql = string.Format(sql, args);
+                    string agentFilter = base.myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(selectCommand, "PI.PurchaseAgent");
+                    if (agentFilter != "")
                     {
-                        str2 = str2 + " and " + str4;
+                        sql = sql + " and " + agentFilter;
                     }
-                    string str5 = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "PI");
-                    if (str5.Length > 0)
+                    string userFilter = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "PI");
+                    if (userFilter.Length > 0)
                     {
-                        str2 = str2 + " AND " + str5;
+                        sql = sql + " AND " + userFilter;
                     }
-                    selectCommand.CommandText = str2;
+                    selectCommand.CommandText = sql;
                     selectCommand.CommandTimeout = base.myGeneralSetting.SearchCommandTimeout;
                     adapter = new SqlDataAdapter(selectCommand);
-                    long[] numArray = null;
+                    long[] checkedDtlKeys = null;
                     if (!criteria.KeepSearchResult)
                     {
                         newDS.Tables["Detail"].Clear();
@@ -286,11 +286,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                         // Select filters on the tick column by name, so chkEditColumnName must be
                         // a boolean column already present in Master. A value of true gives "Col =
                         // true".
-                        DataRow[] rowArray = table.Select(string.Format("{0} = true", checkEditColumnName));
-                        numArray = new long[rowArray.Length];
-                        for (int i = 0; i < rowArray.Length; i++)
+                        DataRow[] checkedRows = table.Select(string.Format("{0} = true", checkEditColumnName));
+                        checkedDtlKeys = new long[checkedRows.Length];
+                        for (int i = 0; i < checkedRows.Length; i++)
                         {
-                            numArray[i] = CYDETOR.Data.Convert.ToInt64(rowArray[i]["DtlKey"]);
+                            checkedDtlKeys[i] = CYDETOR.Data.Convert.ToInt64(checkedRows[i]["DtlKey"]);
                         }
                     }
                     // The fill runs against the Master table even when earlier rows were kept; the
@@ -300,11 +300,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     {
                         table.PrimaryKey = new DataColumn[] { table.Columns["DtlKey"] };
                     }
-                    if (numArray != null)
+                    if (checkedDtlKeys != null)
                     {
-                        foreach (long num2 in numArray)
+                        foreach (long dtlKey in checkedDtlKeys)
                         {
-                            DataRow row = table.Rows.Find(num2);
+                            DataRow row = table.Rows.Find(dtlKey);
                             if (row != null)
                             {
                                 row[checkEditColumnName] = true;
@@ -344,7 +344,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 }
                 DataTable table = newDS.Tables["Master"];
                 DataTable table2 = newDS.Tables["Detail"];
-                string str = " SELECT {0}, D.CreditorType, D.AreaCode, PIDTL.DtlKey, I.ItemGroup, I.ItemType " + 
+                string sqlFormat = " SELECT {0}, D.CreditorType, D.AreaCode, PIDTL.DtlKey, I.ItemGroup, I.ItemType " + 
                     " FROM PI " + 
                     " Inner Join PIDTL on PI.DocKey = PIDTL.DocKey " + 
                     " LEFT OUTER JOIN Creditor D ON (PI.CreditorCode = D.AccNo) " + 
@@ -355,68 +355,68 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     " WHERE {1}";
                 // columnName is a comma-separated list of grid column names. Each name is mapped
                 // to a qualified SQL expression, and the list is rebuilt from scratch.
-                string[] strArray = columnName.Split(new char[] { ',' });
+                string[] columnNames = columnName.Split(new char[] { ',' });
                 columnName = string.Empty;
-                string[] strArray2 = new string[] { 
+                string[] detailColumnNames = new string[] { 
                     "ItemCode", "Location", "DtlDescription", "FurtherDescription", "OurPONo", "OurPODate", "DeliveryDate", "EstimatedDeliveryDate", "ProjNo", "DeptNo", "UOM", "Qty", "Rate", "SmallestQty", "TransferedQty", "FOCQty", "BatchNo", "SerialNoList", "FOCTransferedQty", "UnitPrice", 
                     "Discount", "DiscountAmt", "TaxType", "TaxRate", "DtlTax", "SubTotal", "LocalSubTotal", "DtlTransferable", "ProjDesc", "DeptDesc", "SubTotalExTax", "DtlTotalInTax", "DtlTaxTypeDesc"
                  };
-                bool flag = false;
-                foreach (string str3 in strArray)
+                bool isMatched = false;
+                foreach (string rawColumnName in columnNames)
                 {
-                    string str4 = str3.Trim();
-                    flag = false;
+                    string name = rawColumnName.Trim();
+                    isMatched = false;
                     // CreditorType is always selected by the fixed query text, so it is skipped
                     // here to avoid a duplicate column.
-                    if (!(str4 == "CreditorType"))
+                    if (!(name == "CreditorType"))
                     {
-                        string[] strArray3 = strArray2;
+                        string[] knownDetailColumns = detailColumnNames;
                         int index = 0;
-                        while (index < strArray3.Length)
+                        while (index < knownDetailColumns.Length)
                         {
-                            string str5 = strArray3[index];
+                            string detailColumnName = knownDetailColumns[index];
                             // Detail names that clash with master columns or that are computed get
                             // an alias. For example, "DtlDescription" becomes "PIDTL.Description
                             // as DtlDescription,". Other matches become "PIDTL.<name>,".
-                            if (str5 == str4)
+                            if (detailColumnName == name)
                             {
-                                flag = true;
-                                if (str5 == "DtlDescription")
+                                isMatched = true;
+                                if (detailColumnName == "DtlDescription")
                                 {
-                                    columnName = columnName + str4.Replace(str4, "PIDTL.Description as " + str4 + ",");
+                                    columnName = columnName + name.Replace(name, "PIDTL.Description as " + name + ",");
                                     break;
                                 }
-                                if (str5 == "DtlTax")
+                                if (detailColumnName == "DtlTax")
                                 {
-                                    columnName = columnName + str4.Replace(str4, "PIDTL.Tax as " + str4 + ",");
+                                    columnName = columnName + name.Replace(name, "PIDTL.Tax as " + name + ",");
                                     break;
                                 }
-                                if (str5 == "DtlTransferable")
+                                if (detailColumnName == "DtlTransferable")
                                 {
-                                    columnName = columnName + str4.Replace(str4, "PIDTL.Transferable as " + str4 + ",");
+                                    columnName = columnName + name.Replace(name, "PIDTL.Transferable as " + name + ",");
                                     break;
                                 }
-                                if (str5 == "ProjDesc")
+                                if (detailColumnName == "ProjDesc")
                                 {
-                                    columnName = columnName + str4.Replace(str4, "Project.Description as " + str4 + ",");
+                                    columnName = columnName + name.Replace(name, "Project.Description as " + name + ",");
                                     break;
                                 }
-                                if (str5 == "DeptDesc")
+                                if (detailColumnName == "DeptDesc")
                                 {
-                                    columnName = columnName + str4.Replace(str4, "Dept.Description as " + str4 + ",");
+                                    columnName = columnName + name.Replace(name, "Dept.Description as " + name + ",");
                                     break;
                                 }
-                                if (str5 == "DtlTotalInTax")
+                                if (detailColumnName == "DtlTotalInTax")
                                 {
-                                    columnName = columnName + str4.Replace(str4, "PIDTL.SubTotalExTax + PIDTL.Tax as " + str4 + ",");
+                                    columnName = columnName + name.Replace(name, "PIDTL.SubTotalExTax + PIDTL.Tax as " + name + ",");
                                     break;
                                 }
-                                if (str5 == "DtlTaxTypeDesc")
+                                if (detailColumnName == "DtlTaxTypeDesc")
                                 {
-                                    columnName = columnName + str4.Replace(str4, "TaxType.Description as " + str4 + ",");
+                                    columnName = columnName + name.Replace(name, "TaxType.Description as " + name + ",");
                                     break;
                                 }
-                                columnName = columnName + str4.Replace(str4, "PIDTL." + str4 + ",");
+                                columnName = columnName + name.Replace(name, "PIDTL." + name + ",");
                                 break;
                             }
                             index++;
@@ -427,28 +427,28 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                             // UDF columns come back prefixed with their table name, for example
                             // "PI" plus the field name, matching the aliases in the advanced
                             // search, so a grid column maps straight back to its source field.
-                            if ("PI" + column.FieldName == str3.Trim())
+                            if ("PI" + column.FieldName == rawColumnName.Trim())
                             {
                                 columnName = (columnName + "PI.") + column.FieldName + " AS PI" + column.FieldName + ",";
-                                flag = true;
+                                isMatched = true;
                                 break;
                             }
                         }
                         foreach (UDFColumn column in util.GetUDF("PIDTL"))
                         {
-                            if ("PIDTL" + column.FieldName == str3.Trim())
+                            if ("PIDTL" + column.FieldName == rawColumnName.Trim())
                             {
                                 columnName = (columnName + "PIDTL.") + column.FieldName + " AS PIDTL" + column.FieldName + ",";
-                                flag = true;
+                                isMatched = true;
                                 break;
                             }
                         }
                         // Any name that is not matched, not already in the fixed select list, and
                         // made only of letters, digits or underscores is taken as a PI column.
                         // Other names are dropped, so no arbitrary text reaches the SQL.
-                        if (!((flag || (str4 == "AreaCode")) || ((str4 == "ItemGroup") || (str4 == "ItemType"))) && IsPlainColumnName(str4))
+                        if (!((isMatched || (name == "AreaCode")) || ((name == "ItemGroup") || (name == "ItemType"))) && IsPlainColumnName(name))
                         {
-                            columnName = columnName + str4.Replace(str4, "PI." + str4 + ",");
+                            columnName = columnName + name.Replace(name, "PI." + name + ",");
                         }
                     }
                 }
@@ -471,21 +471,21 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     // follow a valid predicate.
                     if (whereSQL == string.Empty)
                     {
-                        cmdText = string.Format(str, columnName, "(1=1)");
+                        cmdText = string.Format(sqlFormat, columnName, "(1=1)");
                     }
                     else
                     {
-                        cmdText = string.Format(str, columnName, whereSQL);
+                        cmdText = string.Format(sqlFormat, columnName, whereSQL);
                     }
-                    string str8 = base.myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(selectCommand, "PI.PurchaseAgent");
-                    if (str8 != string.Empty)
+                    string agentFilter = base.myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(selectCommand, "PI.PurchaseAgent");
+                    if (agentFilter != string.Empty)
                     {
-                        cmdText = cmdText + " AND " + str8;
+                        cmdText = cmdText + " AND " + agentFilter;
                     }
-                    string str9 = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "PI");
-                    if (str9.Length > 0)
+                    string userFilter = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "PI");
+                    if (userFilter.Length > 0)
                     {
-                        cmdText = cmdText + " AND " + str9;
+                        cmdText = cmdText + " AND " + userFilter;
                     }
                     // Without package details, both package lines and child lines are left out.
                     // With details but no master, only lines that carry a PackageDocKey are left
@@ -501,7 +501,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     selectCommand.CommandText = cmdText;
                     selectCommand.CommandTimeout = base.myGeneralSetting.SearchCommandTimeout;
                     SqlDataAdapter adapter = new SqlDataAdapter(selectCommand);
-                    long[] numArray = null;
+                    long[] checkedDtlKeys = null;
                     if (!((SearchCriteria) criteria).KeepSearchResult)
                     {
                         table2.Clear();
@@ -509,11 +509,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     }
                     else if ((chkEditColumnName.Length > 0) && (table.Rows.Count > 0))
                     {
-                        DataRow[] rowArray = table.Select(string.Format("{0} = true", chkEditColumnName));
-                        numArray = new long[rowArray.Length];
-                        for (int j = 0; j < rowArray.Length; j++)
+                        DataRow[] checkedRows = table.Select(string.Format("{0} = true", chkEditColumnName));
+                        checkedDtlKeys = new long[checkedRows.Length];
+                        for (int j = 0; j < checkedRows.Length; j++)
                         {
-                            numArray[j] = CYDETOR.Data.Convert.ToInt64(rowArray[j]["DtlKey"]);
+                            checkedDtlKeys[j] = CYDETOR.Data.Convert.ToInt64(checkedRows[j]["DtlKey"]);
                         }
                     }
                     selectConnection.Open();
@@ -580,11 +580,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     {
                         table.DefaultView.Sort = "DeptNo";
                     }
-                    if (numArray != null)
+                    if (checkedDtlKeys != null)
                     {
-                        foreach (long num3 in numArray)
+                        foreach (long dtlKey in checkedDtlKeys)
                         {
-                            DataRow row = table.Rows.Find(num3);
+                            DataRow row = table.Rows.Find(dtlKey);
                             if (row != null)
                             {
                                 row[chkEditColumnName] = true;
@@ -630,7 +630,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             /// </summary>
             protected string GetWhereSQL(PurchaseInvoiceDetailReportingCriteria reportingCriteria, SqlCommand cmd)
             {
-                string str = "";
+                string sql = "";
                 SearchCriteria criteria = new SearchCriteria();
                 criteria.AddFilter(reportingCriteria.DateFilter);
                 criteria.AddFilter(reportingCriteria.AgentFilter);
@@ -647,34 +647,34 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 criteria.AddFilter(reportingCriteria.DeptNoFilter);
                 criteria.AddFilter(reportingCriteria.DeliveryDateFilter);
                 criteria.MatchAll = true;
-                string str2 = criteria.BuildSQL(cmd);
-                if (str2.Length > 0)
+                string searchSql = criteria.BuildSQL(cmd);
+                if (searchSql.Length > 0)
                 {
-                    str = str2;
+                    sql = searchSql;
                 }
                 if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.UnCancelled)
                 {
-                    if (str.Length > 0)
+                    if (sql.Length > 0)
                     {
-                        str = str + " And PI.Cancelled = 'F' ";
+                        sql = sql + " And PI.Cancelled = 'F' ";
                     }
                     else
                     {
-                        str = " PI.Cancelled = 'F' ";
+                        sql = " PI.Cancelled = 'F' ";
                     }
                 }
                 else if (reportingCriteria.CancelledDocumentOption == CancelledDocumentOption.Cancelled)
                 {
-                    if (str.Length > 0)
+                    if (sql.Length > 0)
                     {
-                        str = str + " And PI.Cancelled = 'T' ";
+                        sql = sql + " And PI.Cancelled = 'T' ";
                     }
                     else
                     {
-                        str = " PI.Cancelled = 'T' ";
+                        sql = " PI.Cancelled = 'T' ";
                     }
                 }
-                return str;
+                return sql;
             }
 
             /// <summary>
@@ -694,147 +694,147 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 string cmdText = "";
                 if (criteria.IncludeItemPackageDetail)
                 {
-                    string str2 = this.CreateViewPurchaseInvoiceDetailSqlString();
+                    string detailSql = this.CreateViewPurchaseInvoiceDetailSqlString();
                     if (criteria.ExcludeItemPackageMaster)
                     {
-                        cmdText = "Select A.*, B.* {0} {1} From vPurchaseInvoice A Inner Join (" + str2 + " WHERE A.PackageDocKey IS NULL) B On (A.DocKey = B.DocKey) Where B.DtlKey In (SELECT * FROM LIST(@DtlKeyList))";
+                        cmdText = "Select A.*, B.* {0} {1} From vPurchaseInvoice A Inner Join (" + detailSql + " WHERE A.PackageDocKey IS NULL) B On (A.DocKey = B.DocKey) Where B.DtlKey In (SELECT * FROM LIST(@DtlKeyList))";
                     }
                     else
                     {
-                        cmdText = "Select A.*, B.* {0} {1} From vPurchaseInvoice A Inner Join (" + str2 + ") B On (A.DocKey = B.DocKey) Where B.DtlKey In (SELECT * FROM LIST(@DtlKeyList)) ORDER BY B.DtlKey";
+                        cmdText = "Select A.*, B.* {0} {1} From vPurchaseInvoice A Inner Join (" + detailSql + ") B On (A.DocKey = B.DocKey) Where B.DtlKey In (SELECT * FROM LIST(@DtlKeyList)) ORDER BY B.DtlKey";
                     }
                 }
                 else
                 {
                     cmdText = "Select A.*, B.* {0} {1} From vPurchaseInvoice A Inner Join vPurchaseInvoiceDetail B On (A.DocKey = B.DocKey) Where B.DtlKey In (SELECT * FROM LIST(@DtlKeyList))";
                 }
-                string str3 = "";
-                string str4 = "";
+                string sortIdColumn = "";
+                string groupIdColumns = "";
                 if (criteria.SortBy == DetailListingSortByOption.DocumentNo)
                 {
-                    str3 = ",A.DocNo AS SortID";
+                    sortIdColumn = ",A.DocNo AS SortID";
                 }
                 else if (criteria.SortBy == DetailListingSortByOption.Date)
                 {
                     // Style 112 gives yyyymmdd, for example 20240315, so a text sort on SortID
                     // follows date order.
-                    str3 = ",convert(nvarchar(10),A.DocDate,112) AS SortID ";
+                    sortIdColumn = ",convert(nvarchar(10),A.DocDate,112) AS SortID ";
                 }
                 else if (criteria.SortBy == DetailListingSortByOption.CreditorCode)
                 {
-                    str3 = ",A.CreditorCode AS SortID";
+                    sortIdColumn = ",A.CreditorCode AS SortID";
                 }
                 else if (criteria.SortBy == DetailListingSortByOption.CreditorName)
                 {
-                    str3 = ",A.CreditorName AS SortID";
+                    sortIdColumn = ",A.CreditorName AS SortID";
                 }
                 else if (criteria.SortBy == DetailListingSortByOption.CreditorType)
                 {
-                    str3 = ",A.CreditorType AS SortID";
+                    sortIdColumn = ",A.CreditorType AS SortID";
                 }
                 else if (criteria.SortBy == DetailListingSortByOption.Agent)
                 {
-                    str3 = ",A.PurchaseAgent AS SortID";
+                    sortIdColumn = ",A.PurchaseAgent AS SortID";
                 }
                 else if (criteria.SortBy == DetailListingSortByOption.Area)
                 {
-                    str3 = ",A.CreditorAreaCode AS SortID";
+                    sortIdColumn = ",A.CreditorAreaCode AS SortID";
                 }
                 else if (criteria.SortBy == DetailListingSortByOption.ItemCode)
                 {
-                    str3 = ",B.ItemCode AS SortID";
+                    sortIdColumn = ",B.ItemCode AS SortID";
                 }
                 else if (criteria.SortBy == DetailListingSortByOption.ItemGroup)
                 {
-                    str3 = ",B.ItemGroup AS SortID";
+                    sortIdColumn = ",B.ItemGroup AS SortID";
                 }
                 else if (criteria.SortBy == DetailListingSortByOption.ItemType)
                 {
-                    str3 = ",B.ItemType AS SortID";
+                    sortIdColumn = ",B.ItemType AS SortID";
                 }
                 else if (criteria.SortBy == DetailListingSortByOption.Location)
                 {
-                    str3 = ",B.Location AS SortID";
+                    sortIdColumn = ",B.Location AS SortID";
                 }
                 else if (criteria.SortBy == DetailListingSortByOption.ProjectNo)
                 {
-                    str3 = ",B.ProjNo AS SortID";
+                    sortIdColumn = ",B.ProjNo AS SortID";
                 }
                 else if (criteria.SortBy == DetailListingSortByOption.DepartmentNo)
                 {
-                    str3 = ",B.DeptNo AS SortID";
+                    sortIdColumn = ",B.DeptNo AS SortID";
                 }
                 if (criteria.GroupBy == DetailListingGroupByOption.CreditorCode)
                 {
-                    str4 = ",A.CreditorCode AS GroupID, 'Creditor Code' AS GroupIDName, A.CreditorCode AS GroupIDDisplay, A.CreditorName AS GroupIDDescription ";
+                    groupIdColumns = ",A.CreditorCode AS GroupID, 'Creditor Code' AS GroupIDName, A.CreditorCode AS GroupIDDisplay, A.CreditorName AS GroupIDDescription ";
                 }
                 else if (criteria.GroupBy == DetailListingGroupByOption.CreditorType)
                 {
-                    str4 = ",A.CreditorType AS GroupID, 'Creditor Type' AS GroupIDName, A.CreditorType AS GroupIDDisplay, A.CreditorTypeDescription AS GroupIDDescription ";
+                    groupIdColumns = ",A.CreditorType AS GroupID, 'Creditor Type' AS GroupIDName, A.CreditorType AS GroupIDDisplay, A.CreditorTypeDescription AS GroupIDDescription ";
                 }
                 else if (criteria.GroupBy == DetailListingGroupByOption.Agent)
                 {
-                    str4 = ",A.PurchaseAgent AS GroupID, 'Purchase Agent' AS GroupIDName, A.PurchaseAgent AS GroupIDDisplay, A.PurchaseAgentDescription AS GroupIDDescription ";
+                    groupIdColumns = ",A.PurchaseAgent AS GroupID, 'Purchase Agent' AS GroupIDName, A.PurchaseAgent AS GroupIDDisplay, A.PurchaseAgentDescription AS GroupIDDescription ";
                 }
                 else if (criteria.GroupBy == DetailListingGroupByOption.Currency)
                 {
-                    str4 = ",A.CurrencyCode AS GroupID, 'Currency Code' AS GroupIDName, A.CurrencyCode AS GroupIDDisplay, A.CurrencyWord AS GroupIDDescription ";
+                    groupIdColumns = ",A.CurrencyCode AS GroupID, 'Currency Code' AS GroupIDName, A.CurrencyCode AS GroupIDDisplay, A.CurrencyWord AS GroupIDDescription ";
                 }
                 else if (criteria.GroupBy == DetailListingGroupByOption.Area)
                 {
-                    str4 = ",A.CreditorAreaCode AS GroupID, 'Area Code' AS GroupIDName, A.CreditorAreaCode AS GroupIDDisplay, A.CreditorAreaDescription AS GroupIDDescription ";
+                    groupIdColumns = ",A.CreditorAreaCode AS GroupID, 'Area Code' AS GroupIDName, A.CreditorAreaCode AS GroupIDDisplay, A.CreditorAreaDescription AS GroupIDDescription ";
                 }
                 else if (criteria.GroupBy == DetailListingGroupByOption.Date)
                 {
                     // GroupID uses yyyy/mm/dd, which sorts by date. The display form is ddmmyyyy
                     // with the slashes removed.
-                    str4 = ",replace(convert(nvarchar(10),A.DocDate,23),'-','/') AS GroupID, 'Date' AS GroupIDName, replace(convert(nvarchar(10),A.DocDate,103) , '/', '') AS GroupIDDisplay, 'Group By ' + convert(nvarchar(10),A.DocDate,103) As GroupIDDescription ";
+                    groupIdColumns = ",replace(convert(nvarchar(10),A.DocDate,23),'-','/') AS GroupID, 'Date' AS GroupIDName, replace(convert(nvarchar(10),A.DocDate,103) , '/', '') AS GroupIDDisplay, 'Group By ' + convert(nvarchar(10),A.DocDate,103) As GroupIDDescription ";
                 }
                 else if (criteria.GroupBy == DetailListingGroupByOption.Month)
                 {
                     // Style 112 cut to 6 characters gives yyyymm, for example 202403, one group
                     // per month in order.
-                    str4 = ",convert(nvarchar(6),A.DocDate,112) AS GroupID, 'Month' AS GroupIDName, DateName(mm,A.DocDate) + ' '+ cast(year(A.DocDate) as varchar(4)) AS GroupIDDisplay, 'Group By ' + DateName(mm,A.DocDate) + ' '+ cast(year(A.DocDate) as varchar(4)) AS GroupIDDescription ";
+                    groupIdColumns = ",convert(nvarchar(6),A.DocDate,112) AS GroupID, 'Month' AS GroupIDName, DateName(mm,A.DocDate) + ' '+ cast(year(A.DocDate) as varchar(4)) AS GroupIDDisplay, 'Group By ' + DateName(mm,A.DocDate) + ' '+ cast(year(A.DocDate) as varchar(4)) AS GroupIDDescription ";
                 }
                 else if (criteria.GroupBy == DetailListingGroupByOption.Year)
                 {
-                    str4 = ",convert(nvarchar(4),A.DocDate,112) AS GroupID, 'Year' AS GroupIDName, convert(nvarchar(4),A.DocDate,112) AS GroupIDDisplay, 'Group By ' + convert(nvarchar(4),A.DocDate,112) AS GroupIDDescription ";
+                    groupIdColumns = ",convert(nvarchar(4),A.DocDate,112) AS GroupID, 'Year' AS GroupIDName, convert(nvarchar(4),A.DocDate,112) AS GroupIDDisplay, 'Group By ' + convert(nvarchar(4),A.DocDate,112) AS GroupIDDescription ";
                 }
                 else if (criteria.GroupBy == DetailListingGroupByOption.ItemCode)
                 {
-                    str4 = ",B.ItemCode AS GroupID, 'Item Code' AS GroupIDName, B.ItemCode AS GroupIDDisplay, B.ItemDescription AS GroupIDDescription ";
+                    groupIdColumns = ",B.ItemCode AS GroupID, 'Item Code' AS GroupIDName, B.ItemCode AS GroupIDDisplay, B.ItemDescription AS GroupIDDescription ";
                 }
                 else if (criteria.GroupBy == DetailListingGroupByOption.ItemGroup)
                 {
-                    str4 = ",B.ItemGroup AS GroupID, 'Item Group' AS GroupIDName, B.ItemGroup AS GroupIDDisplay, B.ItemGroupDescription AS GroupIDDescription ";
+                    groupIdColumns = ",B.ItemGroup AS GroupID, 'Item Group' AS GroupIDName, B.ItemGroup AS GroupIDDisplay, B.ItemGroupDescription AS GroupIDDescription ";
                 }
                 else if (criteria.GroupBy == DetailListingGroupByOption.ItemType)
                 {
-                    str4 = ",B.ItemType AS GroupID, 'Item Type' AS GroupIDName, B.ItemType AS GroupIDDisplay, B.ItemTypeDescription AS GroupIDDescription ";
+                    groupIdColumns = ",B.ItemType AS GroupID, 'Item Type' AS GroupIDName, B.ItemType AS GroupIDDisplay, B.ItemTypeDescription AS GroupIDDescription ";
                 }
                 else if (criteria.GroupBy == DetailListingGroupByOption.Location)
                 {
-                    str4 = ",B.Location AS GroupID, 'Location' AS GroupIDName, B.Location AS GroupIDDisplay, B.LocationDescription AS GroupIDDescription ";
+                    groupIdColumns = ",B.Location AS GroupID, 'Location' AS GroupIDName, B.Location AS GroupIDDisplay, B.LocationDescription AS GroupIDDescription ";
                 }
                 else if (criteria.GroupBy == DetailListingGroupByOption.ProjectNo)
                 {
-                    str4 = ",B.ProjNo AS GroupID, 'Project No' AS GroupIDName, B.ProjNo AS GroupIDDisplay, B.ProjectDescription AS GroupIDDescription ";
+                    groupIdColumns = ",B.ProjNo AS GroupID, 'Project No' AS GroupIDName, B.ProjNo AS GroupIDDisplay, B.ProjectDescription AS GroupIDDescription ";
                 }
                 else if (criteria.GroupBy == DetailListingGroupByOption.DepartmentNo)
                 {
-                    str4 = ",B.DeptNo AS GroupID, 'Department No' AS GroupIDName, B.DeptNo AS GroupIDDisplay, B.DeptDescription AS GroupIDDescription ";
+                    groupIdColumns = ",B.DeptNo AS GroupID, 'Department No' AS GroupIDName, B.DeptNo AS GroupIDDisplay, B.DeptDescription AS GroupIDDescription ";
                 }
                 else if (criteria.GroupBy == DetailListingGroupByOption.TaxType)
                 {
-                    str4 = ",B.TaxType AS GroupID, 'Tax Code' AS GroupIDName, B.TaxType AS GroupIDDisplay, B.TaxTypeDescription AS GroupIDDescription ";
+                    groupIdColumns = ",B.TaxType AS GroupID, 'Tax Code' AS GroupIDName, B.TaxType AS GroupIDDisplay, B.TaxTypeDescription AS GroupIDDescription ";
                 }
                 else
                 {
                     // With no grouping the four group columns still exist, as empty strings, so
                     // the layout's bindings always resolve.
-                    str4 = ",'' AS GroupID, '' AS GroupIDName, '' AS GroupIDDisplay, '' AS GroupIDDescription ";
+                    groupIdColumns = ",'' AS GroupID, '' AS GroupIDName, '' AS GroupIDDisplay, '' AS GroupIDDescription ";
                 }
-                object[] args = new object[] { str3, str4 };
+                object[] args = new object[] { sortIdColumn, groupIdColumns };
                 cmdText = string.Format(cmdText, args);
                 DataSet dataSet = new DataSet();
                 base.myDBSetting.LoadDataSet(dataSet, "Master", cmdText, false, new object[] { new SqlParameter("@DtlKeyList", dtlKeys) });
@@ -851,23 +851,23 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                 string cmdText = "";
                 if (FormPurchaseInvoicePrintDetailListing.myIncItemPackageDetail)
                 {
-                    string str2 = this.CreateViewPurchaseInvoiceDetailSqlString();
+                    string detailSql = this.CreateViewPurchaseInvoiceDetailSqlString();
                     if (FormPurchaseInvoicePrintDetailListing.myExcItemPackageMaster)
                     {
-                        cmdText = "Select A.*, B.* {0} {1} from vPurchaseInvoice A inner join (" + str2 + " WHERE A.PackageDocKey IS NULL) B on (A.DocKey = B.DocKey) AND A.DocNo In (Select Top 10 DocNo From vPurchaseInvoice)";
+                        cmdText = "Select A.*, B.* {0} {1} from vPurchaseInvoice A inner join (" + detailSql + " WHERE A.PackageDocKey IS NULL) B on (A.DocKey = B.DocKey) AND A.DocNo In (Select Top 10 DocNo From vPurchaseInvoice)";
                     }
                     else
                     {
-                        cmdText = "Select A.*, B.* {0} {1} from vPurchaseInvoice A inner join (" + str2 + ") B on (A.DocKey = B.DocKey) AND A.DocNo In (Select Top 10 DocNo From vPurchaseInvoice) ORDER BY B.DtlKey";
+                        cmdText = "Select A.*, B.* {0} {1} from vPurchaseInvoice A inner join (" + detailSql + ") B on (A.DocKey = B.DocKey) AND A.DocNo In (Select Top 10 DocNo From vPurchaseInvoice) ORDER BY B.DtlKey";
                     }
                 }
                 else
                 {
                     cmdText = "Select A.*, B.* {0} {1} from vPurchaseInvoice A inner join vPurchaseInvoiceDetail B on (A.DocKey = B.DocKey) AND A.DocNo In (Select Top 10 DocNo From vPurchaseInvoice)";
                 }
-                string str3 = ",convert(nvarchar(10),A.DocDate,112) AS SortID ";
-                string str4 = ",A.CreditorCode AS GroupID, 'Creditor Code' AS GroupIDName, A.CreditorCode AS GroupIDDisplay, A.CreditorName AS GroupIDDescription ";
-                object[] args = new object[] { str3, str4 };
+                string sortIdColumn = ",convert(nvarchar(10),A.DocDate,112) AS SortID ";
+                string groupIdColumns = ",A.CreditorCode AS GroupID, 'Creditor Code' AS GroupIDName, A.CreditorCode AS GroupIDDisplay, A.CreditorName AS GroupIDDescription ";
+                object[] args = new object[] { sortIdColumn, groupIdColumns };
                 cmdText = string.Format(cmdText, args);
                 DataSet dataSet = new DataSet();
                 base.myDBSetting.LoadDataSet(dataSet, "Master", cmdText, false, new object[0]);
