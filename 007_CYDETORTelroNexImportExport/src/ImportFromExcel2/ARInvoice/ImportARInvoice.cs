@@ -204,9 +204,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
         {
             List<string> aInvoiceList = new List<string>();
 
-            foreach (DataRow row2 in myImportTable.Rows)
+            foreach (DataRow importRow in myImportTable.Rows)
             {
-                aInvoiceList.Add(row2["DocNo"].ToString().Trim());
+                aInvoiceList.Add(importRow["DocNo"].ToString().Trim());
             }
 
             LoadARInvoiceTable(StringHelper.ToList2String(aInvoiceList.ToArray()));
@@ -618,11 +618,11 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
             ARInvoiceEntity entity = DA.NewARInvoice();
             DA.AllowByPassTaxTransSeverity = base.AllowByPassTaxTransSeverity;
 
-            foreach (DataRow row2 in myMasterTable.Rows)
+            foreach (DataRow masterRow in myMasterTable.Rows)
             {
                 try
                 {
-                    if (row2["Status"].ToString()
+                    if (masterRow["Status"].ToString()
                         ==
                         Localizer.GetString(ImportExportStringId.Code_Error))
                         continue;
@@ -631,7 +631,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                     try
                     {
                         DataRow[] rows2 = ARInvoiceTable.Select("DocNo ='" +
-                                                                StringHelper.ToSingleQuoteString(row2["DocNo"].ToString().Trim()) + "'");
+                                                                StringHelper.ToSingleQuoteString(masterRow["DocNo"].ToString().Trim()) + "'");
 
                         if (rows2.Length > 0)
                         {
@@ -650,36 +650,36 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                     if (entity == null)
                     {
                         entity = DA.NewARInvoice();
-                        entity.DebtorCode = row2["DebtorCode"].ToString();
+                        entity.DebtorCode = masterRow["DebtorCode"].ToString();
 
                         // The "<<NEW>>" placeholder (case-insensitive) is replaced with the next
                         // "IV" number for the document date. The number is taken only here, at
                         // save time, so rows that fail validation use no number.
-                        if (row2["DocNo"].ToString().Trim().ToUpperInvariant() == "<<NEW>>")
+                        if (masterRow["DocNo"].ToString().Trim().ToUpperInvariant() == "<<NEW>>")
                         {
-                            string sNewDocNo = Document.Document.CreateDocument(myDBSetting).IncreaseNextNumber("IV", "", Convert.ToDateTime(row2["DocDate"]));
-                            row2["DocNo"] = sNewDocNo;
+                            string sNewDocNo = Document.Document.CreateDocument(myDBSetting).IncreaseNextNumber("IV", "", Convert.ToDateTime(masterRow["DocDate"]));
+                            masterRow["DocNo"] = sNewDocNo;
                         }
 
-                        entity.DocNo = row2["DocNo"].ToString();
+                        entity.DocNo = masterRow["DocNo"].ToString();
                         entity.DocDate
                             =
-                            Convert.ToDateTime(row2["DocDate"]);
+                            Convert.ToDateTime(masterRow["DocDate"]);
                         entity.TaxDate
                             =
-                            Convert.ToDBDateTime(row2["TaxDate"]);
-                        entity.CurrencyCode = row2["CurrencyCode"].ToString();
+                            Convert.ToDBDateTime(masterRow["TaxDate"]);
+                        entity.CurrencyCode = masterRow["CurrencyCode"].ToString();
                         entity.CurrencyRate
                             =
-                            Convert.ToDecimal(row2["CurrencyRate"]);
+                            Convert.ToDecimal(masterRow["CurrencyRate"]);
                         entity.ToTaxCurrencyRate
                             =
-                            Convert.ToDecimal(row2["ToTaxCurrencyRate"]);
+                            Convert.ToDecimal(masterRow["ToTaxCurrencyRate"]);
                         entity.DisplayTerm
                             =
-                            row2[DISPLAYTERMTABLENAME].ToString();
+                            masterRow[DISPLAYTERMTABLENAME].ToString();
                         // Blank optional codes are stored as null, not as an empty string.
-                        if (row2[SALESAGENTTABLENAME].ToString().Trim().Length == 0)
+                        if (masterRow[SALESAGENTTABLENAME].ToString().Trim().Length == 0)
                         {
                             entity.SalesAgent = null;
                         }
@@ -687,25 +687,25 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                         {
                             entity.SalesAgent
                                 =
-                                row2[SALESAGENTTABLENAME].ToString();
+                                masterRow[SALESAGENTTABLENAME].ToString();
                         }
-                        entity.Description = row2["Description"].ToString();
+                        entity.Description = masterRow["Description"].ToString();
                         entity.JournalType
                             =
-                            row2[JOURNALTYPETABLENAME].ToString();
-                        entity.Note = row2["Note"].ToString();
-                        entity.RefNo2 = row2["RefNo2"].ToString();
+                            masterRow[JOURNALTYPETABLENAME].ToString();
+                        entity.Note = masterRow["Note"].ToString();
+                        entity.RefNo2 = masterRow["RefNo2"].ToString();
                         entity.InclusiveTax
                             =
-                            Convert.TextToBoolean(row2["InclusiveTax"]);
+                            Convert.TextToBoolean(masterRow["InclusiveTax"]);
 
-                        foreach (DataRow row3 in myDetailTable.Select("DocKey = '" + row2["DocKey"].ToString() + "'"))
+                        foreach (DataRow detailRow in myDetailTable.Select("DocKey = '" + masterRow["DocKey"].ToString() + "'"))
                         {
                             ARInvoiceDTLEntity entity2
                                 =
                                 entity.NewDetail();
 
-                            if (row3["AccNo"].ToString().Trim().Length == 0)
+                            if (detailRow["AccNo"].ToString().Trim().Length == 0)
                             {
                                 entity2.AccNo = null;
                             }
@@ -713,14 +713,14 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                             {
                                 entity2.AccNo
                                     =
-                                    row3["AccNo"].ToString();
+                                    detailRow["AccNo"].ToString();
                             }
 
                             entity2.ToAccountRate
-                            = Convert.ToDecimal(row3["ToAccountRate"]);
+                            = Convert.ToDecimal(detailRow["ToAccountRate"]);
                             //is Null System Handle
 
-                            if (row3["DetailDescription"].ToString().Trim().Length == 0)
+                            if (detailRow["DetailDescription"].ToString().Trim().Length == 0)
                             {
                                 entity2.Description = null;
                             }
@@ -728,10 +728,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                             {
                                 entity2.Description
                                     =
-                                    row3["DetailDescription"].ToString();
+                                    detailRow["DetailDescription"].ToString();
                             }
 
-                            if (row3["DeptNo"].ToString().Trim().Length == 0)
+                            if (detailRow["DeptNo"].ToString().Trim().Length == 0)
                             {
                                 entity2.DeptNo
                                     =
@@ -741,10 +741,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                             {
                                 entity2.DeptNo
                                     =
-                                    row3["DeptNo"].ToString();
+                                    detailRow["DeptNo"].ToString();
                             }
 
-                            if (row3["ProjNo"].ToString().Trim().Length == 0)
+                            if (detailRow["ProjNo"].ToString().Trim().Length == 0)
                             {
                                 entity2.ProjNo
                                     =
@@ -754,10 +754,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                             {
                                 entity2.ProjNo
                                     =
-                                    row3["ProjNo"].ToString();
+                                    detailRow["ProjNo"].ToString();
                             }
 
-                            if (row3[TAXTYPETABLENAME].ToString().Trim().Length == 0)
+                            if (detailRow[TAXTYPETABLENAME].ToString().Trim().Length == 0)
                             {
                                 entity2.TaxType
                                     =
@@ -767,10 +767,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                             {
                                 entity2.TaxType
                                     =
-                                    row3[TAXTYPETABLENAME].ToString();
+                                    detailRow[TAXTYPETABLENAME].ToString();
                             }
 
-                            if (row3["TaxExportCountry"].ToString().Trim().Length == 0)
+                            if (detailRow["TaxExportCountry"].ToString().Trim().Length == 0)
                             {
                                 entity2.TaxExportCountry = null;
                             }
@@ -778,10 +778,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                             {
                                 entity2.TaxExportCountry
                                     =
-                                    row3["TaxExportCountry"].ToString();
+                                    detailRow["TaxExportCountry"].ToString();
                             }
 
-                            if (row3["TaxPermitNo"].ToString().Trim().Length == 0)
+                            if (detailRow["TaxPermitNo"].ToString().Trim().Length == 0)
                             {
                                 entity2.TaxPermitNo
                                     =
@@ -791,27 +791,27 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                             {
                                 entity2.TaxPermitNo
                                     =
-                                    row3["TaxPermitNo"].ToString();
+                                    detailRow["TaxPermitNo"].ToString();
                             }
 
                             entity2.Amount
-                                = Convert.ToDecimal(row3["Amount"].ToString());
+                                = Convert.ToDecimal(detailRow["Amount"].ToString());
 
                             //is Null System Handle
-                            if (row3["TaxableAmt"] != DBNull.Value || row3["TaxableAmt"].ToString() != "")
+                            if (detailRow["TaxableAmt"] != DBNull.Value || detailRow["TaxableAmt"].ToString() != "")
                             {
                                 entity2.TaxableAmt
-                                = Convert.ToDecimal(row3["TaxableAmt"].ToString());
+                                = Convert.ToDecimal(detailRow["TaxableAmt"].ToString());
                             }
-                            if (row3["Tax"] != DBNull.Value || row3["Tax"].ToString() != "")
+                            if (detailRow["Tax"] != DBNull.Value || detailRow["Tax"].ToString() != "")
                             {
                                 entity2.Tax
-                                = Convert.ToDecimal(row3["Tax"].ToString());
+                                = Convert.ToDecimal(detailRow["Tax"].ToString());
                             }
-                            if (row3["TaxAdjustment"] != DBNull.Value || row3["TaxAdjustment"].ToString() != "")
+                            if (detailRow["TaxAdjustment"] != DBNull.Value || detailRow["TaxAdjustment"].ToString() != "")
                             {
                                 entity2.TaxAdjustment
-                                = Convert.ToDecimal(row3["TaxAdjustment"].ToString());
+                                = Convert.ToDecimal(detailRow["TaxAdjustment"].ToString());
                             }
 
                             // On the new-invoice path, detail UDF values are read from "UDF_" +
@@ -819,12 +819,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                             for (int i = 0; i < myARInvoiceDTLUDFTable.Count; i++)
                             {
 
-                                if (row3["UDF_" + myARInvoiceDTLUDFTable[i].Name] != DBNull.Value)
+                                if (detailRow["UDF_" + myARInvoiceDTLUDFTable[i].Name] != DBNull.Value)
                                 {
 
                                     entity2.UDF[myARInvoiceDTLUDFTable[i].Name]
                                         =
-                                        row3["UDF_" + myARInvoiceDTLUDFTable[i].Name];
+                                        detailRow["UDF_" + myARInvoiceDTLUDFTable[i].Name];
                                 }
                             }
                         }
@@ -832,10 +832,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                         for (int j = 0; j < myARInvoiceUDFTable.Count; j++)
                         {
                             Field aField = myARInvoiceUDFTable[j];
-                            if (row2["UDF_" + aField.Name] != DBNull.Value)
+                            if (masterRow["UDF_" + aField.Name] != DBNull.Value)
                             {
 
-                                entity.UDF[aField.Name] = row2["UDF_" + aField.Name];
+                                entity.UDF[aField.Name] = masterRow["UDF_" + aField.Name];
                             }
                         }
                     }
@@ -846,96 +846,96 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                         // new debtor code also resets CurrencyCode to that debtor's currency, so
                         // any CurrencyCode in the row is not applied on update. InclusiveTax is
                         // always overwritten.
-                        if (row2["DebtorCode"] != DBNull.Value && row2["DebtorCode"].ToString().Trim() != "")
+                        if (masterRow["DebtorCode"] != DBNull.Value && masterRow["DebtorCode"].ToString().Trim() != "")
                         {
                             entity.DebtorCode
                                     =
-                                    row2["DebtorCode"].ToString();
+                                    masterRow["DebtorCode"].ToString();
 
                             // Relies on DebtorTable having a primary key on the debtor code,
                             // because Rows.Find needs one.
-                            DataRow rCustomer = DebtorTable.Rows.Find(row2["DebtorCode"]);
+                            DataRow rCustomer = DebtorTable.Rows.Find(masterRow["DebtorCode"]);
 
                             entity.CurrencyCode
                                     =
                                     rCustomer["CurrencyCode"].ToString();
                         }
-                        if (row2["DocDate"] != DBNull.Value)
+                        if (masterRow["DocDate"] != DBNull.Value)
                         {
                             entity.DocDate
                                 =
-                                Convert.ToDateTime(row2["DocDate"]);
+                                Convert.ToDateTime(masterRow["DocDate"]);
                         }
-                        if (row2["TaxDate"] != DBNull.Value)
+                        if (masterRow["TaxDate"] != DBNull.Value)
                         {
                             entity.TaxDate
                                 =
-                                Convert.ToDBDateTime(row2["TaxDate"]);
+                                Convert.ToDBDateTime(masterRow["TaxDate"]);
                         }
-                        if (Convert.ToDecimal(row2["CurrencyRate"]) != 0 && row2["CurrencyRate"] != DBNull.Value && row2["CurrencyRate"].ToString().Trim() != "")
+                        if (Convert.ToDecimal(masterRow["CurrencyRate"]) != 0 && masterRow["CurrencyRate"] != DBNull.Value && masterRow["CurrencyRate"].ToString().Trim() != "")
                         {
                             entity.CurrencyRate
                             =
-                            Convert.ToDecimal(row2["CurrencyRate"]);
+                            Convert.ToDecimal(masterRow["CurrencyRate"]);
                         }
-                        if (Convert.ToDecimal(row2["ToTaxCurrencyRate"]) != 0 && row2["ToTaxCurrencyRate"] != DBNull.Value && row2["ToTaxCurrencyRate"].ToString().Trim() != "")
+                        if (Convert.ToDecimal(masterRow["ToTaxCurrencyRate"]) != 0 && masterRow["ToTaxCurrencyRate"] != DBNull.Value && masterRow["ToTaxCurrencyRate"].ToString().Trim() != "")
                         {
                             entity.ToTaxCurrencyRate
                             =
-                            Convert.ToDecimal(row2["ToTaxCurrencyRate"].ToString());
+                            Convert.ToDecimal(masterRow["ToTaxCurrencyRate"].ToString());
                         }
 
-                        if (row2["Description"] != DBNull.Value && row2["Description"].ToString().Trim() != "")
+                        if (masterRow["Description"] != DBNull.Value && masterRow["Description"].ToString().Trim() != "")
                         {
                             entity.Description
                                     =
-                                    row2["Description"].ToString();
+                                    masterRow["Description"].ToString();
                         }
 
-                        if (row2[JOURNALTYPETABLENAME] != DBNull.Value && row2[JOURNALTYPETABLENAME].ToString().Trim() != "")
+                        if (masterRow[JOURNALTYPETABLENAME] != DBNull.Value && masterRow[JOURNALTYPETABLENAME].ToString().Trim() != "")
                         {
                             entity.JournalType
                                 =
-                                row2[JOURNALTYPETABLENAME].ToString();
+                                masterRow[JOURNALTYPETABLENAME].ToString();
                         }
-                        if (row2[DISPLAYTERMTABLENAME] != DBNull.Value && row2[DISPLAYTERMTABLENAME].ToString().Trim() != "")
+                        if (masterRow[DISPLAYTERMTABLENAME] != DBNull.Value && masterRow[DISPLAYTERMTABLENAME].ToString().Trim() != "")
                         {
                             entity.DisplayTerm
                                     =
-                                    row2[DISPLAYTERMTABLENAME].ToString();
+                                    masterRow[DISPLAYTERMTABLENAME].ToString();
                         }
-                        if (row2[SALESAGENTTABLENAME] != DBNull.Value && row2[SALESAGENTTABLENAME].ToString().Trim() != "")
+                        if (masterRow[SALESAGENTTABLENAME] != DBNull.Value && masterRow[SALESAGENTTABLENAME].ToString().Trim() != "")
                         {
                             entity.SalesAgent
                                 =
-                                row2[SALESAGENTTABLENAME].ToString();
+                                masterRow[SALESAGENTTABLENAME].ToString();
                         }
-                        if (row2["Note"] != DBNull.Value && row2["Note"].ToString().Trim() != "")
+                        if (masterRow["Note"] != DBNull.Value && masterRow["Note"].ToString().Trim() != "")
                         {
                             entity.Note
                                 =
-                                row2["Note"].ToString();
+                                masterRow["Note"].ToString();
                         }
-                        if (row2["RefNo2"] != DBNull.Value && row2["RefNo2"].ToString().Trim() != "")
+                        if (masterRow["RefNo2"] != DBNull.Value && masterRow["RefNo2"].ToString().Trim() != "")
                         {
                             entity.RefNo2
                                 =
-                                row2["RefNo2"].ToString();
+                                masterRow["RefNo2"].ToString();
                         }
                         entity.InclusiveTax
                             =
-                            Convert.TextToBoolean(row2["InclusiveTax"]);
+                            Convert.TextToBoolean(masterRow["InclusiveTax"]);
 
                         // Existing detail lines are removed and replaced by the imported ones, so
                         // an update must list every line the invoice should keep.
                         entity.ClearDetails();
-                        foreach (DataRow row3 in
+                        foreach (DataRow detailRow in
                                  myDetailTable.Select("DocKey = '" +
-                                                      row2["DocKey"].ToString() + "'"))
+                                                      masterRow["DocKey"].ToString() + "'"))
                         {
                             ARInvoiceDTLEntity entity2 = entity.NewDetail();
 
-                            if (row3["AccNo"].ToString().Trim().Length == 0)
+                            if (detailRow["AccNo"].ToString().Trim().Length == 0)
                             {
                                 entity2.AccNo = null;
                             }
@@ -943,14 +943,14 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                             {
                                 entity2.AccNo
                                     =
-                                    row3["AccNo"].ToString();
+                                    detailRow["AccNo"].ToString();
                             }
 
                             entity2.ToAccountRate
-                            = Convert.ToDecimal(row3["ToAccountRate"]);
+                            = Convert.ToDecimal(detailRow["ToAccountRate"]);
 
                             //is Null System Handle
-                            if (row3["DetailDescription"].ToString().Trim().Length == 0)
+                            if (detailRow["DetailDescription"].ToString().Trim().Length == 0)
                             {
                                 entity2.Description = null;
                             }
@@ -958,10 +958,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                             {
                                 entity2.Description
                                     =
-                                    row3["DetailDescription"].ToString();
+                                    detailRow["DetailDescription"].ToString();
                             }
 
-                            if (row3["DeptNo"].ToString().Trim().Length == 0)
+                            if (detailRow["DeptNo"].ToString().Trim().Length == 0)
                             {
                                 entity2.DeptNo
                                     =
@@ -971,10 +971,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                             {
                                 entity2.DeptNo
                                     =
-                                    row3["DeptNo"].ToString();
+                                    detailRow["DeptNo"].ToString();
                             }
 
-                            if (row3["ProjNo"].ToString().Trim().Length == 0)
+                            if (detailRow["ProjNo"].ToString().Trim().Length == 0)
                             {
                                 entity2.ProjNo
                                     =
@@ -984,10 +984,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                             {
                                 entity2.ProjNo
                                     =
-                                    row3["ProjNo"].ToString();
+                                    detailRow["ProjNo"].ToString();
                             }
 
-                            if (row3[TAXTYPETABLENAME].ToString().Trim().Length == 0)
+                            if (detailRow[TAXTYPETABLENAME].ToString().Trim().Length == 0)
                             {
                                 entity2.TaxType
                                     =
@@ -997,10 +997,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                             {
                                 entity2.TaxType
                                     =
-                                    row3[TAXTYPETABLENAME].ToString();
+                                    detailRow[TAXTYPETABLENAME].ToString();
                             }
 
-                            if (row3["TaxExportCountry"].ToString().Trim().Length == 0)
+                            if (detailRow["TaxExportCountry"].ToString().Trim().Length == 0)
                             {
                                 entity2.TaxExportCountry
                                     =
@@ -1010,10 +1010,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                             {
                                 entity2.TaxExportCountry
                                     =
-                                    row3["TaxExportCountry"].ToString();
+                                    detailRow["TaxExportCountry"].ToString();
                             }
 
-                            if (row3["TaxPermitNo"].ToString().Trim().Length == 0)
+                            if (detailRow["TaxPermitNo"].ToString().Trim().Length == 0)
                             {
                                 entity2.TaxPermitNo
                                     =
@@ -1023,46 +1023,46 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                             {
                                 entity2.TaxPermitNo
                                     =
-                                    row3["TaxPermitNo"].ToString();
+                                    detailRow["TaxPermitNo"].ToString();
                             }
 
                             entity2.Amount
-                                = Convert.ToDecimal(row3["Amount"].ToString());
+                                = Convert.ToDecimal(detailRow["Amount"].ToString());
 
                             //is Null System Handle
-                            if (row3["TaxableAmt"] != DBNull.Value || row3["TaxableAmt"].ToString() != "")
+                            if (detailRow["TaxableAmt"] != DBNull.Value || detailRow["TaxableAmt"].ToString() != "")
                             {
                                 entity2.TaxableAmt
-                                = Convert.ToDecimal(row3["TaxableAmt"].ToString());
+                                = Convert.ToDecimal(detailRow["TaxableAmt"].ToString());
                             }
-                            if (row3["Tax"] != DBNull.Value || row3["Tax"].ToString() != "")
+                            if (detailRow["Tax"] != DBNull.Value || detailRow["Tax"].ToString() != "")
                             {
                                 entity2.Tax
-                                = Convert.ToDecimal(row3["Tax"].ToString());
+                                = Convert.ToDecimal(detailRow["Tax"].ToString());
                             }
-                            if (row3["TaxAdjustment"] != DBNull.Value || row3["TaxAdjustment"].ToString() != "")
+                            if (detailRow["TaxAdjustment"] != DBNull.Value || detailRow["TaxAdjustment"].ToString() != "")
                             {
                                 entity2.TaxAdjustment
-                                = Convert.ToDecimal(row3["TaxAdjustment"].ToString());
+                                = Convert.ToDecimal(detailRow["TaxAdjustment"].ToString());
                             }
 
                             for (int i = 0; i < myARInvoiceDTLUDFTable.Count; i++)
                             {
                                 //UDF
                                 Field aField = myARInvoiceDTLUDFTable[i];
-                                if (row3["UDF_" + aField.Name] != DBNull.Value)
+                                if (detailRow["UDF_" + aField.Name] != DBNull.Value)
                                 {
                                     // Check-box UDFs are stored as text, so the boolean is
                                     // converted with BooleanToText.
                                     if (aField.Type == UDFType.CheckBox)
                                     {
                                         entity2.UDF[aField.Name]
-                                            = Convert.BooleanToText(Convert.ToBoolean(row3["UDF_" + aField.Name]));
+                                            = Convert.BooleanToText(Convert.ToBoolean(detailRow["UDF_" + aField.Name]));
                                     }
                                     else
                                     {
                                         entity2.UDF[myARInvoiceDTLUDFTable[i].Name]
-                                            = row3["UDF_" + myARInvoiceDTLUDFTable[i].Name];
+                                            = detailRow["UDF_" + myARInvoiceDTLUDFTable[i].Name];
                                     }
                                 }
                             }
@@ -1072,15 +1072,15 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                         {
                             Field aField = myARInvoiceUDFTable[j];
 
-                            if (row2["UDF_" + aField.Name] != DBNull.Value)
+                            if (masterRow["UDF_" + aField.Name] != DBNull.Value)
                             {
                                 if (aField.Type == UDFType.CheckBox)
                                 {
-                                    entity.UDF[aField.Name] = Convert.BooleanToText(Convert.ToBoolean(row2["UDF_" + aField.Name]));
+                                    entity.UDF[aField.Name] = Convert.BooleanToText(Convert.ToBoolean(masterRow["UDF_" + aField.Name]));
                                 }
                                 else
                                 {
-                                    entity.UDF[aField.Name] = row2["UDF_" + aField.Name];
+                                    entity.UDF[aField.Name] = masterRow["UDF_" + aField.Name];
                                 }
                             }
                         }
@@ -1095,16 +1095,16 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.ARInvoice
                     saved = true;
                     // IsImported marks the rows that ClearRowThatImported later removes. Failed
                     // rows stay so their StatusDesc can be shown.
-                    row2["IsImported"] = true;
+                    masterRow["IsImported"] = true;
 
                 }
                 catch (CYDETOR.Application.AppException err)
                 {
-                    row2["StatusDesc"] = err.Message;
+                    masterRow["StatusDesc"] = err.Message;
                 }
                 catch (Exception err)
                 {
-                    row2["StatusDesc"] = err.Message;
+                    masterRow["StatusDesc"] = err.Message;
                 }
             }
 
