@@ -115,21 +115,21 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                 this.myTextCols[i] = table.Rows[0][i].ToString().ToUpperInvariant().Trim();
             }
             this.myImportARCNTable.Clear();
-            bool flag = false;
+            bool hasDocNoColumn = false;
             // DOCNO is the only header the method insists on. Every other column may be left out,
             // and it then keeps its default value or DBNull.
-            foreach (string str2 in this.myTextCols)
+            foreach (string headerName in this.myTextCols)
             {
-                if (str2 == "DOCNO")
+                if (headerName == "DOCNO")
                 {
-                    flag = true;
+                    hasDocNoColumn = true;
                 }
-                if (!this.myImportARCNTable.Columns.Contains(str2))
+                if (!this.myImportARCNTable.Columns.Contains(headerName))
                 {
-                    this.myError = this.myError + Localizer.GetString(ImportExportStringId.ErrorMessage_ColumnNameError, new object[] { str2 }) + Environment.NewLine;
+                    this.myError = this.myError + Localizer.GetString(ImportExportStringId.ErrorMessage_ColumnNameError, new object[] { headerName }) + Environment.NewLine;
                 }
             }
-            if (!flag)
+            if (!hasDocNoColumn)
             {
                 return false;
             }
@@ -138,8 +138,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             for (int j = 1; j < table.Rows.Count; j++)
             {
                 DataRow row = table.Rows[j];
-                DataRow row2 = this.myImportARCNTable.NewRow();
-                row2.BeginEdit();
+                DataRow importRow = this.myImportARCNTable.NewRow();
+                importRow.BeginEdit();
                 for (int k = 0; k < this.myTextCols.Length; k++)
                 {
                     string columnName = this.myTextCols[k];
@@ -161,14 +161,14 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                                 // change it. Writing the result back to DateTimeOption means the
                                 // format detected on one row is used for the following rows.
                                 DateTimeUtils.DateFormat option = (DateTimeUtils.DateFormat) this.DateTimeOption;
-                                row2[columnName] = DateTimeUtils.ParseDate(row[k].ToString(), option);
+                                importRow[columnName] = DateTimeUtils.ParseDate(row[k].ToString(), option);
                                 this.DateTimeOption = (int) option;
                             }
-                            else if (!columnName.StartsWith("UDF_") || (row2.Table.Columns[ordinal].ExtendedProperties["UDFType"].ToString() != UDFType.RTF.ToString()))
+                            else if (!columnName.StartsWith("UDF_") || (importRow.Table.Columns[ordinal].ExtendedProperties["UDFType"].ToString() != UDFType.RTF.ToString()))
                             {
                                 // Only trailing whitespace is removed. Leading spaces remain part
                                 // of the value and count toward the length checks.
-                                row2[columnName] = row[k].ToString().TrimEnd(new char[0]);
+                                importRow[columnName] = row[k].ToString().TrimEnd(new char[0]);
                             }
                             else
                             {
@@ -176,7 +176,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                                 // RichTextFont and RichTextSize. The ExtendedProperties lookup
                                 // depends on AddColumn having tagged every UDF_ column with its
                                 // UDFType.
-                                row2[ordinal] = Rtf.ToRichText(this.RichTextFont, this.RichTextSize, row[k].ToString().TrimEnd(new char[0]));
+                                importRow[ordinal] = Rtf.ToRichText(this.RichTextFont, this.RichTextSize, row[k].ToString().TrimEnd(new char[0]));
                             }
                         }
                         catch (Exception exception)
@@ -186,33 +186,33 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                         }
                     }
                 }
-                row2["RowNo"] = j;
-                row2.EndEdit();
-                this.myImportARCNTable.Rows.Add(row2);
+                importRow["RowNo"] = j;
+                importRow.EndEdit();
+                this.myImportARCNTable.Rows.Add(importRow);
             }
             // These lists collect every DocNo, plus the knock-off document numbers split by type:
-            // RI goes to list3 and RD goes to list2. The loaders use them to fetch only the
+            // RI goes to invoiceNos and RD goes to debitNoteNos. The loaders use them to fetch only the
             // related database rows.
             List<string> list = new List<string>();
-            List<string> list2 = new List<string>();
-            List<string> list3 = new List<string>();
-            foreach (DataRow row3 in this.myImportARCNTable.Rows)
+            List<string> debitNoteNos = new List<string>();
+            List<string> invoiceNos = new List<string>();
+            foreach (DataRow importRow in this.myImportARCNTable.Rows)
             {
-                list.Add(row3["DocNo"].ToString().Trim());
-                if (row3["KnockOffDocType"].ToString().Equals("RI"))
+                list.Add(importRow["DocNo"].ToString().Trim());
+                if (importRow["KnockOffDocType"].ToString().Equals("RI"))
                 {
-                    list3.Add(row3["KnockOffDocNo"].ToString().Trim());
+                    invoiceNos.Add(importRow["KnockOffDocNo"].ToString().Trim());
                 }
-                else if (row3["KnockOffDocType"].ToString().Equals("RD"))
+                else if (importRow["KnockOffDocType"].ToString().Equals("RD"))
                 {
-                    list2.Add(row3["KnockOffDocNo"].ToString().Trim());
+                    debitNoteNos.Add(importRow["KnockOffDocNo"].ToString().Trim());
                 }
             }
             // The existing credit notes and the foreign-key tables must be loaded before
             // InsertIntoDataSet. The validation there looks up DocNo, debtors, accounts, invoices
             // and debit notes in those tables.
             this.LoadARCNTable(StringHelper.ToList2String(list.ToArray()));
-            this.LoadFKTable(StringHelper.ToList2String(list3.ToArray()), StringHelper.ToList2String(list2.ToArray()));
+            this.LoadFKTable(StringHelper.ToList2String(invoiceNos.ToArray()), StringHelper.ToList2String(debitNoteNos.ToArray()));
             this.InsertIntoDataSet();
             // AcceptChanges makes the parsed rows count as unchanged, so a later save or compare
             // does not see them as pending inserts.
@@ -237,31 +237,31 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             foreach (DataRow row in this.myARCNMaster.Rows)
             {
                 string statusDesc = "";
-                foreach (DataRow row2 in this.myARPaymentKnockOff.Select("DocKey = '" + row["DocKey"].ToString() + "'"))
+                foreach (DataRow knockOffRow in this.myARPaymentKnockOff.Select("DocKey = '" + row["DocKey"].ToString() + "'"))
                 {
                     // All knock-off messages for one DocKey are joined into one string before any
                     // detail is checked.
-                    statusDesc = statusDesc + this.UpdateDataSetOnKnockOff(row2);
+                    statusDesc = statusDesc + this.UpdateDataSetOnKnockOff(knockOffRow);
                 }
-                decimal num = 0M;
+                decimal totalAmount = 0M;
                 // Each detail line runs the full master validation again, and every run starts
                 // over from statusDesc. The messages so far are carried into the next run, and a
                 // message already carried is not added again, so an error on any detail line fails
                 // the note.
-                foreach (DataRow row3 in this.myARCNDetail.Select("DocKey = '" + row["DocKey"].ToString() + "'"))
+                foreach (DataRow detailRow in this.myARCNDetail.Select("DocKey = '" + row["DocKey"].ToString() + "'"))
                 {
-                    this.UpdateDataSet(row, row3, statusDesc, true);
+                    this.UpdateDataSet(row, detailRow, statusDesc, true);
                     statusDesc = ImportFromExcel2.ImportMasterDetail.AddNewStatusLines(statusDesc, row["StatusDesc"].ToString());
                     row["StatusDesc"] = statusDesc;
                     // TotalAmount is the sum of the detail Amounts. For example, details of 100.00
                     // and 50.25 give 150.25. A note with no detail lines gets a total of 0.
-                    num += Convert.ToDecimal(row3["Amount"]);
+                    totalAmount += Convert.ToDecimal(detailRow["Amount"]);
                 }
-                row["TotalAmount"] = num;
+                row["TotalAmount"] = totalAmount;
             }
             DataColumn parentColumn = this.myARCNMaster.Columns["DocKey"];
             DataColumn childColumn = this.myARCNDetail.Columns["DocKey"];
-            DataColumn column3 = this.myARPaymentKnockOff.Columns["DocKey"];
+            DataColumn knockOffColumn = this.myARPaymentKnockOff.Columns["DocKey"];
             this.myImportARCNDataSet = new DataSet();
             this.myImportARCNDataSet.Tables.Add(this.myARCNMaster);
             this.myImportARCNDataSet.Tables.Add(this.myARCNDetail);
@@ -269,7 +269,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             // createConstraints is false, so the relations only link rows for navigation. A detail
             // or knock-off row whose DocKey has no master row does not throw.
             this.myImportARCNDataSet.Relations.Add("MasterDetailRelation", parentColumn, childColumn, false);
-            this.myImportARCNDataSet.Relations.Add("MasterKnockOffRelation", parentColumn, column3, false);
+            this.myImportARCNDataSet.Relations.Add("MasterKnockOffRelation", parentColumn, knockOffColumn, false);
         }
 
         /// <summary>
@@ -389,38 +389,38 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
         /// </summary>
         public void UpdateDataSet(DataRow rCurrent, DataRow rDetail, string statusDesc, bool isFirstRun)
         {
-            bool flag = true;
+            bool canUpdate = true;
             // Text passed in, for example knock-off messages, counts as an error by itself.
             if (statusDesc.Length > 0)
             {
-                flag = false;
+                canUpdate = false;
             }
-            bool flag2 = false;
+            bool isNewNote = false;
             // StatusDesc is overwritten at the start of each call, so messages from an earlier
             // call on the same row are dropped.
             rCurrent["StatusDesc"] = statusDesc;
-            // flag2 means a new note: the DocNo is blank or not found among the existing credit
+            // isNewNote marks a new note: the DocNo is blank or not found among the existing credit
             // notes. Defaulting and required-field checks apply only to new notes. Updates keep
             // the stored values for any blank fields.
             if ((rCurrent["DocNo"].ToString().Trim().Trim().Length == 0) || (this.ARCNTable.Select("DocNo ='" + StringHelper.ToSingleQuoteString(rCurrent["DocNo"].ToString().Trim()) + "'").Length == 0))
             {
-                flag2 = true;
+                isNewNote = true;
             }
-            if (flag2)
+            if (isNewNote)
             {
                 // A blank CurrencyCode takes the debtor's currency. This must come before the rate
                 // lookup below, which needs a currency code.
-                if (this.DebtorTable.Rows.Contains(rCurrent["DebtorCode"]) & flag2)
+                if (this.DebtorTable.Rows.Contains(rCurrent["DebtorCode"]) & isNewNote)
                 {
-                    DataRow row2 = this.DebtorTable.Rows.Find(rCurrent["DebtorCode"]);
+                    DataRow debtorRow = this.DebtorTable.Rows.Find(rCurrent["DebtorCode"]);
                     if (rCurrent["CurrencyCode"].ToString().Trim().Length == 0)
                     {
-                        rCurrent["CurrencyCode"] = row2["CurrencyCode"];
+                        rCurrent["CurrencyCode"] = debtorRow["CurrencyCode"];
                     }
                 }
                 if (rCurrent["DocNo"].ToString().Trim().Length == 0)
                 {
-                    flag = false;
+                    canUpdate = false;
                     rCurrent.BeginEdit();
                     rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_DocNoCannotEmpty, new object[0]) + Environment.NewLine;
                     rCurrent.EndEdit();
@@ -437,14 +437,14 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                     }
                     else
                     {
-                        DataRow row3 = this.CurrencyTable.Rows.Find(s);
-                        if (row3 != null)
+                        DataRow currencyRow = this.CurrencyTable.Rows.Find(s);
+                        if (currencyRow != null)
                         {
-                            rCurrent["CurrencyRate"] = row3["CurrencyRate"];
+                            rCurrent["CurrencyRate"] = currencyRow["CurrencyRate"];
                         }
                         else
                         {
-                            flag = false;
+                            canUpdate = false;
                             rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_UnableFindCurrencyRate, new object[0]) + Environment.NewLine;
                         }
                     }
@@ -469,17 +469,17 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             // text elsewhere.
             if (rCurrent["DebtorCode"].ToString().Trim().IndexOf("'") >= 0)
             {
-                flag = false;
+                canUpdate = false;
                 rCurrent.BeginEdit();
                 rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_DebtorCodeCannotContainQuote, new object[0]) + Environment.NewLine;
                 rCurrent.EndEdit();
             }
             if (rCurrent["DebtorCode"].ToString().Trim().Length > 0)
             {
-                DataRow row4 = this.DebtorTable.Rows.Find(rCurrent["DebtorCode"]);
-                if (row4 == null)
+                DataRow debtorRow = this.DebtorTable.Rows.Find(rCurrent["DebtorCode"]);
+                if (debtorRow == null)
                 {
-                    flag = false;
+                    canUpdate = false;
                     rCurrent.BeginEdit();
                     rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_DebtorCodeNotExist, new object[0]) + Environment.NewLine;
                     rCurrent.EndEdit();
@@ -488,21 +488,21 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                 {
                     // The code is rewritten from the debtor row, so the stored value matches the
                     // debtor table's form, for example its letter case.
-                    rCurrent["DebtorCode"] = row4["DebtorCode"];
+                    rCurrent["DebtorCode"] = debtorRow["DebtorCode"];
                 }
             }
             // Only negative rates are rejected here. A rate of 0 gets through this check and is
             // handled by the defaulting above or by SaveDataSet skipping it.
             if ((rCurrent["CurrencyRate"].ToString().Trim().Length != 0) && ((rCurrent["CurrencyRate"].ToString() != "") && (Convert.ToDecimal(rCurrent["CurrencyRate"]) < 0M)))
             {
-                flag = false;
+                canUpdate = false;
                 rCurrent.BeginEdit();
                 rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_CurrencyRateMustLargerThan0, new object[0]) + Environment.NewLine;
                 rCurrent.EndEdit();
             }
             if ((rCurrent["ToTaxCurrencyRate"].ToString().Trim().Length != 0) && ((rCurrent["ToTaxCurrencyRate"].ToString() != "") && (Convert.ToDecimal(rCurrent["ToTaxCurrencyRate"]) < 0M)))
             {
-                flag = false;
+                canUpdate = false;
                 rCurrent.BeginEdit();
                 rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_ToTaxCurrencyRateMustLargerThan0, new object[0]) + Environment.NewLine;
                 rCurrent.EndEdit();
@@ -514,7 +514,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             {
                 if ((rCurrent["JournalType"].ToString().Length != 0) && !this.JournalTypeJournalEntryTable.Rows.Contains(rCurrent["JournalType"]))
                 {
-                    flag = false;
+                    canUpdate = false;
                     rCurrent.BeginEdit();
                     rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_JournalTypeNotExist, new object[0]) + Environment.NewLine;
                     rCurrent.EndEdit();
@@ -522,14 +522,14 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             }
             else if ((rCurrent["JournalType"].ToString().Trim().Length != 0) && !this.JournalTypeARCNTable.Rows.Contains(rCurrent["JournalType"]))
             {
-                flag = false;
+                canUpdate = false;
                 rCurrent.BeginEdit();
                 rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_JournalTypeNotExist, new object[0]) + Environment.NewLine;
                 rCurrent.EndEdit();
             }
             if ((rCurrent["CNType"].ToString().Trim().Length != 0) && !this.CNTypeTable.Rows.Contains(rCurrent["CNType"]))
             {
-                flag = false;
+                canUpdate = false;
                 rCurrent.BeginEdit();
                 rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_CreditNoteTypeNotExist, new object[0]) + Environment.NewLine;
                 rCurrent.EndEdit();
@@ -542,7 +542,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             {
                 if ((rDetail["AccNo"].ToString().Trim().Length != 0) && !this.AccountTable.Rows.Contains(rDetail["AccNo"]))
                 {
-                    flag = false;
+                    canUpdate = false;
                     rCurrent.BeginEdit();
                     rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_AccountNoNotExist, new object[0]) + Environment.NewLine;
                     rCurrent.EndEdit();
@@ -551,24 +551,24 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                 // only on an explicit 0 or a negative value.
                 if (Convert.ToDecimal(rDetail["ToAccountRate"]) <= 0M)
                 {
-                    flag = false;
+                    canUpdate = false;
                     rCurrent.BeginEdit();
                     rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_ToAccountRateMustLargerThan0, new object[0]) + Environment.NewLine;
                     rCurrent.EndEdit();
                 }
                 if (((Convert.ToDateTime(rCurrent["DocDate"]) >= actualDataStartDate) && (rDetail["AccNo"].ToString().Trim().Length == 0)) && (Convert.ToDecimal(rDetail["Amount"]) != 0M))
                 {
-                    flag = false;
+                    canUpdate = false;
                     rCurrent.BeginEdit();
                     rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_DocDateLargerThanActualStartDate, new object[0]) + Environment.NewLine;
                     rCurrent.EndEdit();
                 }
                 if (rDetail["ProjNo"].ToString().Trim().Length > 0)
                 {
-                    DataRow row5 = this.ProjectTable.Rows.Find(rDetail["ProjNo"]);
-                    if (row5 == null)
+                    DataRow projectRow = this.ProjectTable.Rows.Find(rDetail["ProjNo"]);
+                    if (projectRow == null)
                     {
-                        flag = false;
+                        canUpdate = false;
                         rCurrent.BeginEdit();
                         rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_ProjectNoNotExist, new object[0]) + Environment.NewLine;
                         rCurrent.EndEdit();
@@ -577,80 +577,80 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                     {
                         // Matched project, department and tax codes are rewritten from the lookup
                         // row, the same way DebtorCode is above.
-                        rDetail["ProjNo"] = row5["ProjNo"];
+                        rDetail["ProjNo"] = projectRow["ProjNo"];
                     }
                 }
                 if (rDetail["DeptNo"].ToString().Trim().Length > 0)
                 {
-                    DataRow row6 = this.DepartmentTable.Rows.Find(rDetail["DeptNo"]);
-                    if (row6 == null)
+                    DataRow deptRow = this.DepartmentTable.Rows.Find(rDetail["DeptNo"]);
+                    if (deptRow == null)
                     {
-                        flag = false;
+                        canUpdate = false;
                         rCurrent.BeginEdit();
                         rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_DepartmentNoNotExist, new object[0]) + Environment.NewLine;
                         rCurrent.EndEdit();
                     }
                     else
                     {
-                        rDetail["DeptNo"] = row6["DeptNo"];
+                        rDetail["DeptNo"] = deptRow["DeptNo"];
                     }
                 }
                 if (rDetail["TaxType"].ToString().Trim().Length > 0)
                 {
-                    DataRow row7 = this.TaxTypeTable.Rows.Find(rDetail["TaxType"]);
-                    if (row7 == null)
+                    DataRow taxTypeRow = this.TaxTypeTable.Rows.Find(rDetail["TaxType"]);
+                    if (taxTypeRow == null)
                     {
-                        flag = false;
+                        canUpdate = false;
                         rCurrent.BeginEdit();
                         rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_TaxTypeNotExist, new object[0]) + Environment.NewLine;
                         rCurrent.EndEdit();
                     }
                     else
                     {
-                        rDetail["TaxType"] = row7["TaxType"];
+                        rDetail["TaxType"] = taxTypeRow["TaxType"];
                     }
                 }
             }
             // Required-field checks apply only to new notes. A blank DocNo never reaches this
             // point as new, because it is reported earlier.
-            if (flag2)
+            if (isNewNote)
             {
-                this.CheckRequiredColumnforARCN("DebtorCode", rCurrent, ref flag);
-                this.CheckRequiredColumnforARCN("DocNo", rCurrent, ref flag);
-                this.CheckRequiredColumnforARCN("DocDate", rCurrent, ref flag);
-                this.CheckRequiredColumnforARCN("JournalType", rCurrent, ref flag);
+                this.CheckRequiredColumnforARCN("DebtorCode", rCurrent, ref canUpdate);
+                this.CheckRequiredColumnforARCN("DocNo", rCurrent, ref canUpdate);
+                this.CheckRequiredColumnforARCN("DocDate", rCurrent, ref canUpdate);
+                this.CheckRequiredColumnforARCN("JournalType", rCurrent, ref canUpdate);
                 if (rDetail != null)
                 {
                     if (Convert.ToDateTime(rCurrent["DocDate"]) >= actualDataStartDate)
                     {
-                        this.CheckRequiredColumnforARCNDetail("AccNo", rCurrent, rDetail, ref flag);
+                        this.CheckRequiredColumnforARCNDetail("AccNo", rCurrent, rDetail, ref canUpdate);
                     }
-                    this.CheckRequiredColumnforARCNDetail("Amount", rCurrent, rDetail, ref flag);
+                    this.CheckRequiredColumnforARCNDetail("Amount", rCurrent, rDetail, ref canUpdate);
                 }
             }
             // These limits are the maximum stored widths. Each check is skipped when that header
             // was not in the sheet. ProjNo's width comes from the database settings.
-            this.CheckStringLength(this.colDocNoIndex, rCurrent, 20, ref flag);
-            this.CheckStringLength(this.colDebtorCodeIndex, rCurrent, 12, ref flag);
-            this.CheckStringLength(this.colDescriptionIndex, rCurrent, 80, ref flag);
-            this.CheckStringLength(this.colJournalTypeIndex, rCurrent, 10, ref flag);
-            this.CheckStringLength(this.colCurrencyCodeIndex, rCurrent, 5, ref flag);
-            this.CheckStringLength(this.colIsJournalIndex, rCurrent, 1, ref flag);
-            this.CheckStringLength(this.colCNTypeIndex, rCurrent, 12, ref flag);
-            this.CheckStringLength(this.colRefIndex, rCurrent, 40, ref flag);
-            this.CheckStringLength(this.colRefNo2Index, rCurrent, 20, ref flag);
-            this.CheckStringLength(this.colInclusiveTaxIndex, rCurrent, 1, ref flag);
-            this.CheckStringLength(this.colOurInvoiceNoIndex, rCurrent, 40, ref flag);
-            this.CheckStringLength(this.colReasonIndex, rCurrent, 80, ref flag);
+            this.CheckStringLength(this.colDocNoIndex, rCurrent, 20, ref canUpdate);
+            this.CheckStringLength(this.colDebtorCodeIndex, rCurrent, 12, ref canUpdate);
+            this.CheckStringLength(this.colDescriptionIndex, rCurrent, 80, ref canUpdate);
+            this.CheckStringLength(this.colJournalTypeIndex, rCurrent, 10, ref canUpdate);
+            this.CheckStringLength(this.colCurrencyCodeIndex, rCurrent, 5, ref canUpdate);
+            this.CheckStringLength(this.colIsJournalIndex, rCurrent, 1, ref canUpdate);
+            this.CheckStringLength(this.colCNTypeIndex, rCurrent, 12, ref canUpdate);
+            this.CheckStringLength(this.colRefIndex, rCurrent, 40, ref canUpdate);
+            this.CheckStringLength(this.colRefNo2Index, rCurrent, 20, ref canUpdate);
+            this.CheckStringLength(this.colInclusiveTaxIndex, rCurrent, 1, ref canUpdate);
+            this.CheckStringLength(this.colOurInvoiceNoIndex, rCurrent, 40, ref canUpdate);
+            this.CheckStringLength(this.colReasonIndex, rCurrent, 80, ref canUpdate);
             if (rDetail != null)
             {
-                this.CheckDetailStringLength(this.colAccNoIndex, rCurrent, rDetail, 12, ref flag);
-                this.CheckDetailStringLength(this.colDetailDescriptionIndex, rCurrent, rDetail, 100, ref flag);
-                this.CheckDetailStringLength(this.colProjNoIndex, rCurrent, rDetail, CodeSize.GetProjNoSize(this.myDBSetting), ref flag);
-                this.CheckDetailStringLength(this.colDeptNoIndex, rCurrent, rDetail, 10, ref flag);
-                this.CheckDetailStringLength(this.colTaxTypeIndex, rCurrent, rDetail, 8, ref flag);
-                this.CheckDetailStringLength(this.colTaxExportCountryIndex, rCurrent, rDetail, 50, ref flag);
-                this.CheckDetailStringLength(this.colTaxPermitNoIndex, rCurrent, rDetail, 20, ref flag);
+                this.CheckDetailStringLength(this.colAccNoIndex, rCurrent, rDetail, 12, ref canUpdate);
+                this.CheckDetailStringLength(this.colDetailDescriptionIndex, rCurrent, rDetail, 100, ref canUpdate);
+                this.CheckDetailStringLength(this.colProjNoIndex, rCurrent, rDetail, CodeSize.GetProjNoSize(this.myDBSetting), ref canUpdate);
+                this.CheckDetailStringLength(this.colDeptNoIndex, rCurrent, rDetail, 10, ref canUpdate);
+                this.CheckDetailStringLength(this.colTaxTypeIndex, rCurrent, rDetail, 8, ref canUpdate);
+                this.CheckDetailStringLength(this.colTaxExportCountryIndex, rCurrent, rDetail, 50, ref canUpdate);
+                this.CheckDetailStringLength(this.colTaxPermitNoIndex, rCurrent, rDetail, 20, ref canUpdate);
             }
             // Unless the duplicate action is "Update", a DocNo that already exists makes the row
             // an error. Otherwise the row is provisionally marked New.
@@ -661,7 +661,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                 if (rowArray.Length > 0)
                 {
                     rCurrent["Status"] = Localizer.GetString(ImportExportStringId.Code_Error, new object[0]);
-                    flag = false;
+                    canUpdate = false;
                 }
                 else
                 {
@@ -669,7 +669,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                 }
                 rCurrent.EndEdit();
             }
-            if (flag)
+            if (canUpdate)
             {
                 // When another master row with this DocNo is already marked NEW in the same batch,
                 // this row fails unless it is itself New. "<<NEW>>" is left out because each of
@@ -679,7 +679,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                 if ((rowArray2.Length > 0) && (rCurrent["Status"].ToString() != Localizer.GetString(ImportExportStringId.Code_New, new object[0])))
                 {
                     rCurrent["Status"] = Localizer.GetString(ImportExportStringId.Code_Error, new object[0]);
-                    flag = false;
+                    canUpdate = false;
                 }
                 rCurrent.EndEdit();
             }
@@ -694,7 +694,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                 {
                     if (rCurrent["UDF_" + field.Name].ToString().Length > field.TextProperties.Size)
                     {
-                        flag = false;
+                        canUpdate = false;
                         rCurrent.BeginEdit();
                         rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_UDFExceedLengthLimit, new object[] { field.Name }) + Environment.NewLine;
                         rCurrent.EndEdit();
@@ -702,7 +702,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                     }
                     if (field.Properties.Required && (rCurrent["UDF_" + field.Name] == DBNull.Value))
                     {
-                        flag = false;
+                        canUpdate = false;
                         rCurrent.BeginEdit();
                         rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_RequiredUDFMissing, new object[] { field.Name }) + Environment.NewLine;
                         rCurrent.EndEdit();
@@ -712,7 +712,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                 }
                 if (field.Properties.Required && (rCurrent["UDF_" + field.Name] == DBNull.Value))
                 {
-                    flag = false;
+                    canUpdate = false;
                     rCurrent.BeginEdit();
                     rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_RequiredUDFMissing, new object[] { field.Name }) + Environment.NewLine;
                     rCurrent.EndEdit();
@@ -729,7 +729,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                     {
                         if (rDetail["UDF_" + field3.Name].ToString().Length > field3.TextProperties.Size)
                         {
-                            flag = false;
+                            canUpdate = false;
                             rCurrent.BeginEdit();
                             rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_UDF_DETAIL_ExceedLengthLimit, new object[] { field3.Name }) + Environment.NewLine;
                             rCurrent.EndEdit();
@@ -737,7 +737,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                         }
                         if (field3.Properties.Required && (rDetail["UDF_" + field3.Name] == DBNull.Value))
                         {
-                            flag = false;
+                            canUpdate = false;
                             rCurrent.BeginEdit();
                             rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_RequiredUDF_DETAIL_Missing, new object[] { field3.Name }) + Environment.NewLine;
                             rCurrent.EndEdit();
@@ -747,7 +747,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                     }
                     if (field3.Properties.Required && (rDetail["UDF_" + field3.Name] == DBNull.Value))
                     {
-                        flag = false;
+                        canUpdate = false;
                         rCurrent.BeginEdit();
                         rCurrent["StatusDesc"] = rCurrent["StatusDesc"] + Localizer.GetString(ImportExportStringId.ErrorMessage_RequiredUDF_DETAIL_Missing, new object[] { field3.Name }) + Environment.NewLine;
                         rCurrent.EndEdit();
@@ -756,9 +756,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             }
             // The final status depends on whether the DocNo already exists: New for unknown DocNo,
             // Update for an existing one. Any failed check makes the status Error.
-            if (flag)
+            if (canUpdate)
             {
-                if (flag2)
+                if (isNewNote)
                 {
                     rCurrent.BeginEdit();
                     rCurrent["Successed"] = true;
@@ -918,7 +918,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
         /// <summary>
         /// Groups the flat rows into notes. A row starts a new note whenever any header field
         /// differs from the previous row. Otherwise it becomes another detail and knock-off line of
-        /// the current note. One counter, num4, hands out keys for masters, details and knock-offs.
+        /// the current note. One counter, nextKey, hands out keys for masters, details and knock-offs.
         /// For example, with two notes of one line each, the first note gets DocKey 0, its detail
         /// key 1 and its knock-off slot 2. The second note then gets DocKey 3, detail key 4 and
         /// knock-off slot 5.
@@ -945,66 +945,66 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             this.myARCNDetail = this.ARCNDetailTable.Clone();
             this.myARCNDetail = this.RemoveDBNullConstrains(this.myARCNDetail);
             this.CreateARPaymentKnockOffTable();
-            long num = 0L;
-            string str = "";
-            DateTime time = DateTime.Now;
-            DateTime time2 = DateTime.Now;
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            string str7 = "";
+            long docKey = 0L;
+            string lastDocNo = "";
+            DateTime lastDocDate = DateTime.Now;
+            DateTime lastTaxDate = DateTime.Now;
+            string lastDebtorCode = "";
+            string lastDescription = "";
+            string lastCurrencyCode = "";
+            string lastJournalType = "";
+            string lastCNType = "";
+            string lastIsJournal = "";
             string str8 = "";
-            decimal num2 = 0M;
-            decimal num3 = 0M;
-            string str9 = "";
-            string str10 = "";
-            string str11 = "";
-            string str12 = "";
-            int num4 = 0;
+            decimal lastCurrencyRate = 0M;
+            decimal lastToTaxCurrencyRate = 0M;
+            string lastNote = "";
+            string lastInclusiveTax = "";
+            string lastOurInvoiceNo = "";
+            string lastReason = "";
+            int nextKey = 0;
             foreach (DataRow row in this.myImportARCNTable.Rows)
             {
                 // A row with a blank header continues the previous note as an extra line. The
                 // first row has no previous note, so a blank first row still goes through the
                 // comparison below.
-                if (this.CheckBlank(row) && (str.Length > 0))
+                if (this.CheckBlank(row) && (lastDocNo.Length > 0))
                 {
                     // The comparison covers DocNo, both dates, debtor, description, currency and
                     // both rates, journal type, CNType, IsJournal, Note, InclusiveTax,
                     // OurInvoiceNo and Reason. Ref, RefNo2 and Cancelled are not compared, so rows
                     // that differ only there stay in one note.
-                    row["DocKey"] = num;
+                    row["DocKey"] = docKey;
                 }
-                else if (((((((((((((((row["DocNo"].ToString() != str) || (Convert.ToDateTime(row["DocDate"]) != time)) || (Convert.ToDateTime(row["TaxDate"]) != time2)) || (row["DebtorCode"].ToString() != str2)) || (row["Description"].ToString() != str3)) || (row["CurrencyCode"].ToString() != str4)) || (Convert.ToDecimal(row["CurrencyRate"]) != num2)) || (row["JournalType"].ToString() != str5)) || (row["CNType"].ToString() != str6)) || (row["IsJournal"].ToString() != str7)) || (row["Note"].ToString() != str9)) || (row["InclusiveTax"].ToString() != str10)) || (row["OurInvoiceNo"].ToString() != str11)) || (row["Reason"].ToString() != str12)) || (Convert.ToDecimal(row["ToTaxCurrencyRate"]) != num3))
+                else if (((((((((((((((row["DocNo"].ToString() != lastDocNo) || (Convert.ToDateTime(row["DocDate"]) != lastDocDate)) || (Convert.ToDateTime(row["TaxDate"]) != lastTaxDate)) || (row["DebtorCode"].ToString() != lastDebtorCode)) || (row["Description"].ToString() != lastDescription)) || (row["CurrencyCode"].ToString() != lastCurrencyCode)) || (Convert.ToDecimal(row["CurrencyRate"]) != lastCurrencyRate)) || (row["JournalType"].ToString() != lastJournalType)) || (row["CNType"].ToString() != lastCNType)) || (row["IsJournal"].ToString() != lastIsJournal)) || (row["Note"].ToString() != lastNote)) || (row["InclusiveTax"].ToString() != lastInclusiveTax)) || (row["OurInvoiceNo"].ToString() != lastOurInvoiceNo)) || (row["Reason"].ToString() != lastReason)) || (Convert.ToDecimal(row["ToTaxCurrencyRate"]) != lastToTaxCurrencyRate))
                 {
-                    num = num4++;
-                    row["DocKey"] = num;
-                    str = row["DocNo"].ToString();
-                    time = Convert.ToDateTime(row["DocDate"]);
-                    time2 = Convert.ToDateTime(row["TaxDate"]);
-                    str2 = row["DebtorCode"].ToString();
-                    str3 = row["Description"].ToString();
-                    str4 = row["CurrencyCode"].ToString();
-                    num2 = Convert.ToDecimal(row["CurrencyRate"]);
-                    num3 = Convert.ToDecimal(row["ToTaxCurrencyRate"]);
-                    str5 = row["JournalType"].ToString();
-                    str6 = row["CNType"].ToString();
-                    str7 = row["IsJournal"].ToString();
-                    str9 = row["Note"].ToString();
-                    str10 = row["InclusiveTax"].ToString();
-                    str11 = row["OurInvoiceNo"].ToString();
-                    str12 = row["Reason"].ToString();
+                    docKey = nextKey++;
+                    row["DocKey"] = docKey;
+                    lastDocNo = row["DocNo"].ToString();
+                    lastDocDate = Convert.ToDateTime(row["DocDate"]);
+                    lastTaxDate = Convert.ToDateTime(row["TaxDate"]);
+                    lastDebtorCode = row["DebtorCode"].ToString();
+                    lastDescription = row["Description"].ToString();
+                    lastCurrencyCode = row["CurrencyCode"].ToString();
+                    lastCurrencyRate = Convert.ToDecimal(row["CurrencyRate"]);
+                    lastToTaxCurrencyRate = Convert.ToDecimal(row["ToTaxCurrencyRate"]);
+                    lastJournalType = row["JournalType"].ToString();
+                    lastCNType = row["CNType"].ToString();
+                    lastIsJournal = row["IsJournal"].ToString();
+                    lastNote = row["Note"].ToString();
+                    lastInclusiveTax = row["InclusiveTax"].ToString();
+                    lastOurInvoiceNo = row["OurInvoiceNo"].ToString();
+                    lastReason = row["Reason"].ToString();
                     this.InsertIntoMasterTable(row);
                 }
                 else
                 {
-                    row["DocKey"] = num;
+                    row["DocKey"] = docKey;
                 }
                 // Every row uses up two keys, one for the detail and one for the knock-off, even
                 // when it adds no row to either table.
-                this.InsertIntoDetailTable(row, (long) num4++);
-                this.InsertIntoKnockOffTable(row, (long) num4++);
+                this.InsertIntoDetailTable(row, (long) nextKey++);
+                this.InsertIntoKnockOffTable(row, (long) nextKey++);
             }
         }
 
@@ -1169,7 +1169,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
         /// </summary>
         public bool SaveDataSet()
         {
-            bool flag = false;
+            bool hasSaved = false;
             this.myImportARCNTable.AcceptChanges();
             ARCNDataAccess access = ARCNDataAccess.Create(this.myDBSetting);
             ARCNEntity arcn = access.NewARCN();
@@ -1184,10 +1184,10 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                         {
                             // A matching DocNo loads the stored note for update. A lookup that
                             // throws falls back to creating a new note.
-                            DataRow[] rowArray = this.ARCNTable.Select("DocNo ='" + StringHelper.ToSingleQuoteString(row["DocNo"].ToString().Trim()) + "'");
-                            if (rowArray.Length > 0)
+                            DataRow[] existingRows = this.ARCNTable.Select("DocNo ='" + StringHelper.ToSingleQuoteString(row["DocNo"].ToString().Trim()) + "'");
+                            if (existingRows.Length > 0)
                             {
-                                arcn = access.GetARCN(Convert.ToInt64(rowArray[0]["DocKey"]));
+                                arcn = access.GetARCN(Convert.ToInt64(existingRows[0]["DocKey"]));
                             }
                             else
                             {
@@ -1208,16 +1208,16 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                             if (row["DocNo"].ToString().Trim().ToUpperInvariant() == "<<NEW>>")
                             {
                                 Document document = Document.CreateDocument(this.myDBSetting);
-                                string str = "";
+                                string newDocNo = "";
                                 if (row["IsJournal"].ToString() == "T")
                                 {
-                                    str = document.IncreaseNextNumber("JE", "", Convert.ToDateTime(row["DocDate"]));
+                                    newDocNo = document.IncreaseNextNumber("JE", "", Convert.ToDateTime(row["DocDate"]));
                                 }
                                 else
                                 {
-                                    str = document.IncreaseNextNumber("CN", "", Convert.ToDateTime(row["DocDate"]));
+                                    newDocNo = document.IncreaseNextNumber("CN", "", Convert.ToDateTime(row["DocDate"]));
                                 }
-                                row["DocNo"] = str;
+                                row["DocNo"] = newDocNo;
                             }
                             arcn.DocNo = row["DocNo"].ToString();
                             arcn.DocDate = Convert.ToDateTime(row["DocDate"]);
@@ -1255,81 +1255,81 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                             arcn.Note = row["Note"].ToString();
                             arcn.Reason = row["Reason"].ToString();
                             arcn.InclusiveTax = Convert.TextToBoolean(row["InclusiveTax"]);
-                            foreach (DataRow row2 in this.myARCNDetail.Select("DocKey = '" + row["DocKey"].ToString() + "'"))
+                            foreach (DataRow detailRow in this.myARCNDetail.Select("DocKey = '" + row["DocKey"].ToString() + "'"))
                             {
-                                ARCNDTLEntity entity3 = arcn.NewDetail();
-                                if (row2["AccNo"].ToString().Trim().Length == 0)
+                                ARCNDTLEntity detailEntity = arcn.NewDetail();
+                                if (detailRow["AccNo"].ToString().Trim().Length == 0)
                                 {
-                                    entity3.AccNo = null;
+                                    detailEntity.AccNo = null;
                                 }
                                 else
                                 {
-                                    entity3.AccNo = row2["AccNo"].ToString();
+                                    detailEntity.AccNo = detailRow["AccNo"].ToString();
                                 }
-                                entity3.ToAccountRate = Convert.ToDecimal(row2["ToAccountRate"]);
-                                entity3.Description = row2["DetailDescription"].ToString();
-                                if (row2["DeptNo"].ToString().Trim().Length == 0)
+                                detailEntity.ToAccountRate = Convert.ToDecimal(detailRow["ToAccountRate"]);
+                                detailEntity.Description = detailRow["DetailDescription"].ToString();
+                                if (detailRow["DeptNo"].ToString().Trim().Length == 0)
                                 {
-                                    entity3.DeptNo = null;
+                                    detailEntity.DeptNo = null;
                                 }
                                 else
                                 {
-                                    entity3.DeptNo = row2["DeptNo"].ToString();
+                                    detailEntity.DeptNo = detailRow["DeptNo"].ToString();
                                 }
-                                if (row2["ProjNo"].ToString().Trim().Length == 0)
+                                if (detailRow["ProjNo"].ToString().Trim().Length == 0)
                                 {
-                                    entity3.ProjNo = null;
+                                    detailEntity.ProjNo = null;
                                 }
                                 else
                                 {
-                                    entity3.ProjNo = row2["ProjNo"].ToString();
+                                    detailEntity.ProjNo = detailRow["ProjNo"].ToString();
                                 }
-                                if (row2["TaxType"].ToString().Trim().Length == 0)
+                                if (detailRow["TaxType"].ToString().Trim().Length == 0)
                                 {
-                                    entity3.TaxType = null;
+                                    detailEntity.TaxType = null;
                                 }
                                 else
                                 {
-                                    entity3.TaxType = row2["TaxType"].ToString();
+                                    detailEntity.TaxType = detailRow["TaxType"].ToString();
                                 }
-                                if (row2["TaxExportCountry"].ToString().Trim().Length == 0)
+                                if (detailRow["TaxExportCountry"].ToString().Trim().Length == 0)
                                 {
-                                    entity3.TaxExportCountry = null;
+                                    detailEntity.TaxExportCountry = null;
                                 }
                                 else
                                 {
-                                    entity3.TaxExportCountry = row2["TaxExportCountry"].ToString();
+                                    detailEntity.TaxExportCountry = detailRow["TaxExportCountry"].ToString();
                                 }
-                                if (row2["TaxPermitNo"].ToString().Trim().Length == 0)
+                                if (detailRow["TaxPermitNo"].ToString().Trim().Length == 0)
                                 {
-                                    entity3.TaxPermitNo = null;
+                                    detailEntity.TaxPermitNo = null;
                                 }
                                 else
                                 {
-                                    entity3.TaxPermitNo = row2["TaxPermitNo"].ToString();
+                                    detailEntity.TaxPermitNo = detailRow["TaxPermitNo"].ToString();
                                 }
-                                entity3.Amount = Convert.ToDecimal(row2["Amount"].ToString());
+                                detailEntity.Amount = Convert.ToDecimal(detailRow["Amount"].ToString());
                                 // These conditions are true for any value. A DBNull fails the
                                 // first test but passes the second, because its text is "". Tax
                                 // fields are therefore always assigned, and a blank value goes
                                 // through ToDecimal("").
-                                if ((row2["TaxableAmt"] != DBNull.Value) || (row2["TaxableAmt"].ToString() != ""))
+                                if ((detailRow["TaxableAmt"] != DBNull.Value) || (detailRow["TaxableAmt"].ToString() != ""))
                                 {
-                                    entity3.TaxableAmt = Convert.ToDecimal(row2["TaxableAmt"].ToString());
+                                    detailEntity.TaxableAmt = Convert.ToDecimal(detailRow["TaxableAmt"].ToString());
                                 }
-                                if ((row2["Tax"] != DBNull.Value) || (row2["Tax"].ToString() != ""))
+                                if ((detailRow["Tax"] != DBNull.Value) || (detailRow["Tax"].ToString() != ""))
                                 {
-                                    entity3.Tax = Convert.ToDecimal(row2["Tax"].ToString());
+                                    detailEntity.Tax = Convert.ToDecimal(detailRow["Tax"].ToString());
                                 }
-                                if ((row2["TaxAdjustment"] != DBNull.Value) || (row2["TaxAdjustment"].ToString() != ""))
+                                if ((detailRow["TaxAdjustment"] != DBNull.Value) || (detailRow["TaxAdjustment"].ToString() != ""))
                                 {
-                                    entity3.TaxAdjustment = Convert.ToDecimal(row2["TaxAdjustment"].ToString());
+                                    detailEntity.TaxAdjustment = Convert.ToDecimal(detailRow["TaxAdjustment"].ToString());
                                 }
                                 for (int k = 0; k < this.myARCNDTLUDFTable.Count; k++)
                                 {
-                                    if (row2["UDF_" + this.myARCNDTLUDFTable[k].Name] != DBNull.Value)
+                                    if (detailRow["UDF_" + this.myARCNDTLUDFTable[k].Name] != DBNull.Value)
                                     {
-                                        entity3.UDF[this.myARCNDTLUDFTable[k].Name] = row2["UDF_" + this.myARCNDTLUDFTable[k].Name];
+                                        detailEntity.UDF[this.myARCNDTLUDFTable[k].Name] = detailRow["UDF_" + this.myARCNDTLUDFTable[k].Name];
                                     }
                                 }
                             }
@@ -1342,9 +1342,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                             }
                             // Knock-offs are applied after the details, using the KnockOffAmt
                             // given for each line.
-                            foreach (DataRow row3 in this.myARPaymentKnockOff.Select("DocKey = '" + row["DocKey"].ToString() + "'"))
+                            foreach (DataRow knockOffRow in this.myARPaymentKnockOff.Select("DocKey = '" + row["DocKey"].ToString() + "'"))
                             {
-                                arcn.KnockOff(row3["KnockOffDocType"].ToString(), row3["KnockOffDocNo"].ToString(), Convert.ToDecimal(row3["KnockOffAmt"]));
+                                arcn.KnockOff(knockOffRow["KnockOffDocType"].ToString(), knockOffRow["KnockOffDocNo"].ToString(), Convert.ToDecimal(knockOffRow["KnockOffAmt"]));
                             }
                         }
                         else
@@ -1366,8 +1366,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                             if ((row["DebtorCode"] != DBNull.Value) && (row["DebtorCode"].ToString().Trim() != ""))
                             {
                                 arcn.DebtorCode = row["DebtorCode"].ToString();
-                                DataRow row4 = this.DebtorTable.Rows.Find(row["DebtorCode"]);
-                                arcn.CurrencyCode = row4["CurrencyCode"].ToString();
+                                DataRow debtorRow = this.DebtorTable.Rows.Find(row["DebtorCode"]);
+                                arcn.CurrencyCode = debtorRow["CurrencyCode"].ToString();
                             }
                             if ((row["Description"] != DBNull.Value) && (row["Description"].ToString().Trim() != ""))
                             {
@@ -1438,77 +1438,77 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                             // with none.
                             arcn.ClearKnockOff();
                             arcn.ClearDetails();
-                            foreach (DataRow row5 in this.myARCNDetail.Select("DocKey = '" + row["DocKey"].ToString() + "'"))
+                            foreach (DataRow detailRow in this.myARCNDetail.Select("DocKey = '" + row["DocKey"].ToString() + "'"))
                             {
-                                ARCNDTLEntity entity4 = arcn.NewDetail();
-                                if (row5["AccNo"].ToString().Trim().Length == 0)
+                                ARCNDTLEntity detailEntity = arcn.NewDetail();
+                                if (detailRow["AccNo"].ToString().Trim().Length == 0)
                                 {
-                                    entity4.AccNo = null;
+                                    detailEntity.AccNo = null;
                                 }
                                 else
                                 {
-                                    entity4.AccNo = row5["AccNo"].ToString();
+                                    detailEntity.AccNo = detailRow["AccNo"].ToString();
                                 }
-                                entity4.ToAccountRate = Convert.ToDecimal(row5["ToAccountRate"]);
-                                entity4.Description = row5["DetailDescription"].ToString();
-                                if (row5["DeptNo"].ToString().Trim().Length == 0)
+                                detailEntity.ToAccountRate = Convert.ToDecimal(detailRow["ToAccountRate"]);
+                                detailEntity.Description = detailRow["DetailDescription"].ToString();
+                                if (detailRow["DeptNo"].ToString().Trim().Length == 0)
                                 {
-                                    entity4.DeptNo = null;
-                                }
-                                else
-                                {
-                                    entity4.DeptNo = row5["DeptNo"].ToString();
-                                }
-                                if (row5["ProjNo"].ToString().Trim().Length == 0)
-                                {
-                                    entity4.ProjNo = null;
+                                    detailEntity.DeptNo = null;
                                 }
                                 else
                                 {
-                                    entity4.ProjNo = row5["ProjNo"].ToString();
+                                    detailEntity.DeptNo = detailRow["DeptNo"].ToString();
                                 }
-                                if (row5["TaxType"].ToString().Trim().Length == 0)
+                                if (detailRow["ProjNo"].ToString().Trim().Length == 0)
                                 {
-                                    entity4.TaxType = null;
-                                }
-                                else
-                                {
-                                    entity4.TaxType = row5["TaxType"].ToString();
-                                }
-                                if (row5["TaxExportCountry"].ToString().Trim().Length == 0)
-                                {
-                                    entity4.TaxExportCountry = null;
+                                    detailEntity.ProjNo = null;
                                 }
                                 else
                                 {
-                                    entity4.TaxExportCountry = row5["TaxExportCountry"].ToString();
+                                    detailEntity.ProjNo = detailRow["ProjNo"].ToString();
                                 }
-                                if (row5["TaxPermitNo"].ToString().Trim().Length == 0)
+                                if (detailRow["TaxType"].ToString().Trim().Length == 0)
                                 {
-                                    entity4.TaxPermitNo = null;
+                                    detailEntity.TaxType = null;
                                 }
                                 else
                                 {
-                                    entity4.TaxPermitNo = row5["TaxPermitNo"].ToString();
+                                    detailEntity.TaxType = detailRow["TaxType"].ToString();
                                 }
-                                entity4.Amount = Convert.ToDecimal(row5["Amount"].ToString());
-                                if ((row5["TaxableAmt"] != DBNull.Value) || (row5["TaxableAmt"].ToString() != ""))
+                                if (detailRow["TaxExportCountry"].ToString().Trim().Length == 0)
                                 {
-                                    entity4.TaxableAmt = Convert.ToDecimal(row5["TaxableAmt"].ToString());
+                                    detailEntity.TaxExportCountry = null;
                                 }
-                                if ((row5["Tax"] != DBNull.Value) || (row5["Tax"].ToString() != ""))
+                                else
                                 {
-                                    entity4.Tax = Convert.ToDecimal(row5["Tax"].ToString());
+                                    detailEntity.TaxExportCountry = detailRow["TaxExportCountry"].ToString();
                                 }
-                                if ((row5["TaxAdjustment"] != DBNull.Value) || (row5["TaxAdjustment"].ToString() != ""))
+                                if (detailRow["TaxPermitNo"].ToString().Trim().Length == 0)
                                 {
-                                    entity4.TaxAdjustment = Convert.ToDecimal(row5["TaxAdjustment"].ToString());
+                                    detailEntity.TaxPermitNo = null;
+                                }
+                                else
+                                {
+                                    detailEntity.TaxPermitNo = detailRow["TaxPermitNo"].ToString();
+                                }
+                                detailEntity.Amount = Convert.ToDecimal(detailRow["Amount"].ToString());
+                                if ((detailRow["TaxableAmt"] != DBNull.Value) || (detailRow["TaxableAmt"].ToString() != ""))
+                                {
+                                    detailEntity.TaxableAmt = Convert.ToDecimal(detailRow["TaxableAmt"].ToString());
+                                }
+                                if ((detailRow["Tax"] != DBNull.Value) || (detailRow["Tax"].ToString() != ""))
+                                {
+                                    detailEntity.Tax = Convert.ToDecimal(detailRow["Tax"].ToString());
+                                }
+                                if ((detailRow["TaxAdjustment"] != DBNull.Value) || (detailRow["TaxAdjustment"].ToString() != ""))
+                                {
+                                    detailEntity.TaxAdjustment = Convert.ToDecimal(detailRow["TaxAdjustment"].ToString());
                                 }
                                 for (int k = 0; k < this.myARCNDTLUDFTable.Count; k++)
                                 {
-                                    if (row5["UDF_" + this.myARCNDTLUDFTable[k].Name] != DBNull.Value)
+                                    if (detailRow["UDF_" + this.myARCNDTLUDFTable[k].Name] != DBNull.Value)
                                     {
-                                        entity4.UDF[this.myARCNDTLUDFTable[k].Name] = row5["UDF_" + this.myARCNDTLUDFTable[k].Name];
+                                        detailEntity.UDF[this.myARCNDTLUDFTable[k].Name] = detailRow["UDF_" + this.myARCNDTLUDFTable[k].Name];
                                     }
                                 }
                             }
@@ -1519,16 +1519,16 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
                                     arcn.UDF[this.myARCNUDFTable[j].Name] = row["UDF_" + this.myARCNUDFTable[j].Name];
                                 }
                             }
-                            foreach (DataRow row6 in this.myARPaymentKnockOff.Select("DocKey = '" + row["DocKey"].ToString() + "'"))
+                            foreach (DataRow knockOffRow in this.myARPaymentKnockOff.Select("DocKey = '" + row["DocKey"].ToString() + "'"))
                             {
-                                arcn.KnockOff(row6["KnockOffDocType"].ToString(), row6["KnockOffDocNo"].ToString(), Convert.ToDecimal(row6["KnockOffAmt"]));
+                                arcn.KnockOff(knockOffRow["KnockOffDocType"].ToString(), knockOffRow["KnockOffDocNo"].ToString(), Convert.ToDecimal(knockOffRow["KnockOffAmt"]));
                             }
                         }
                         // The entity is saved under the current login user. Only after SaveARCN
                         // returns is the row marked imported. If it throws, the row stays for
                         // another attempt.
                         access.SaveARCN(arcn, UserAuthentication.GetOrCreate(this.myDBSetting).LoginUserID);
-                        flag = true;
+                        hasSaved = true;
                         row["IsImported"] = true;
                     }
                 }
@@ -1544,12 +1544,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             this.ClearRowThatImported();
             this.myImportARCNTable.AcceptChanges();
             List<string> list = new List<string>();
-            foreach (DataRow row7 in this.myImportARCNTable.Rows)
+            foreach (DataRow importRow in this.myImportARCNTable.Rows)
             {
-                list.Add(row7["DocNo"].ToString().Trim());
+                list.Add(importRow["DocNo"].ToString().Trim());
             }
             this.LoadARCNTable(StringHelper.ToList2String(list.ToArray()));
-            return flag;
+            return hasSaved;
         }
 
         /// <summary>
@@ -1560,9 +1560,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
         {
             foreach (DataRow row in this.myARCNMaster.Select("IsImported = True"))
             {
-                foreach (DataRow row2 in this.myARCNDetail.Select("DocKey = '" + row["DocKey"].ToString() + "'"))
+                foreach (DataRow detailRow in this.myARCNDetail.Select("DocKey = '" + row["DocKey"].ToString() + "'"))
                 {
-                    this.myARCNDetail.Rows.Remove(row2);
+                    this.myARCNDetail.Rows.Remove(detailRow);
                 }
                 this.myARCNMaster.Rows.Remove(row);
             }
