@@ -63,20 +63,20 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
         /// </summary>
         private object CashFlowCategoryFromXML(string str)
         {
-            object obj2 = "";
+            object category = "";
             if (string.Compare(str, "Operating Activities", true) == 0)
             {
-                obj2 = "O";
+                category = "O";
             }
             else if (string.Compare(str, "Investing Activities", true) == 0)
             {
-                obj2 = "I";
+                category = "I";
             }
             else if (string.Compare(str, "Financing Activities", true) == 0)
             {
-                obj2 = "F";
+                category = "F";
             }
-            return obj2;
+            return category;
         }
 
         /// <summary>
@@ -139,79 +139,79 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
             if (set.Tables.Contains("master"))
             {
                 DataTable table = set.Tables["master"];
-                DataTable table2 = set.Tables["assetLink"];
-                DataTable table3 = set.Tables["stockSet"];
+                DataTable assetLinkTable = set.Tables["assetLink"];
+                DataTable stockSetTable = set.Tables["stockSet"];
                 List<string> masterXMLColumnValueList = new List<string>();
-                List<string> list2 = new List<string>();
-                List<string> list3 = new List<string>();
-                List<string> list4 = new List<string>();
-                List<string> list5 = new List<string>();
+                List<string> accTypes = new List<string>();
+                List<string> accNos = new List<string>();
+                List<string> assetLinkKeys = new List<string>();
+                List<string> stockSetKeys = new List<string>();
                 foreach (DataRow row in table.Rows)
                 {
                     if (!masterXMLColumnValueList.Contains(row["CurrencyCode"].ToString()))
                     {
                         masterXMLColumnValueList.Add(row["CurrencyCode"].ToString());
                     }
-                    if (!list2.Contains(row["AccType"].ToString()))
+                    if (!accTypes.Contains(row["AccType"].ToString()))
                     {
-                        list2.Add(row["AccType"].ToString());
+                        accTypes.Add(row["AccType"].ToString());
                     }
                     // An account with no parent still adds its ParentAccNo as text, which is an
                     // empty string for DBNull.
-                    if (!list3.Contains(row["ParentAccNo"].ToString()))
+                    if (!accNos.Contains(row["ParentAccNo"].ToString()))
                     {
-                        list3.Add(row["ParentAccNo"].ToString());
+                        accNos.Add(row["ParentAccNo"].ToString());
                     }
                 }
                 // A primary key on AccNo is required for Rows.Find below. Without it, Find throws.
                 table.PrimaryKey = new DataColumn[] { table.Columns["AccNo"] };
-                foreach (DataRow row2 in table2.Rows)
+                foreach (DataRow assetLinkRow in assetLinkTable.Rows)
                 {
                     // Accounts already being exported are skipped, so only outside accounts are
                     // queued as GLMast dependencies.
-                    if ((table.Rows.Find(row2["AssetAccNo"]) == null) && !list3.Contains(row2["AssetAccNo"].ToString()))
+                    if ((table.Rows.Find(assetLinkRow["AssetAccNo"]) == null) && !accNos.Contains(assetLinkRow["AssetAccNo"].ToString()))
                     {
-                        list3.Add(row2["AssetAccNo"].ToString());
+                        accNos.Add(assetLinkRow["AssetAccNo"].ToString());
                     }
-                    if ((table.Rows.Find(row2["AssetDeprnAccNo"]) == null) && !list3.Contains(row2["AssetDeprnAccNo"].ToString()))
+                    if ((table.Rows.Find(assetLinkRow["AssetDeprnAccNo"]) == null) && !accNos.Contains(assetLinkRow["AssetDeprnAccNo"].ToString()))
                     {
-                        list3.Add(row2["AssetDeprnAccNo"].ToString());
+                        accNos.Add(assetLinkRow["AssetDeprnAccNo"].ToString());
                     }
                     // AssetLink keys are encoded as "asset:deprn", for example
                     // "1500-000:1510-000". XmlDocConverter_AssetLink.LoadData splits them on ':'
                     // again.
-                    string item = row2["AssetAccNo"].ToString() + ":" + row2["AssetDeprnAccNo"].ToString();
-                    if (!list4.Contains(item))
+                    string item = assetLinkRow["AssetAccNo"].ToString() + ":" + assetLinkRow["AssetDeprnAccNo"].ToString();
+                    if (!assetLinkKeys.Contains(item))
                     {
-                        list4.Add(item);
+                        assetLinkKeys.Add(item);
                     }
                 }
-                foreach (DataRow row3 in table3.Rows)
+                foreach (DataRow stockSetRow in stockSetTable.Rows)
                 {
-                    if ((table.Rows.Find(row3["OpenStock"]) == null) && !list3.Contains(row3["OpenStock"].ToString()))
+                    if ((table.Rows.Find(stockSetRow["OpenStock"]) == null) && !accNos.Contains(stockSetRow["OpenStock"].ToString()))
                     {
-                        list3.Add(row3["OpenStock"].ToString());
+                        accNos.Add(stockSetRow["OpenStock"].ToString());
                     }
-                    if ((table.Rows.Find(row3["CloseStock"]) == null) && !list3.Contains(row3["CloseStock"].ToString()))
+                    if ((table.Rows.Find(stockSetRow["CloseStock"]) == null) && !accNos.Contains(stockSetRow["CloseStock"].ToString()))
                     {
-                        list3.Add(row3["CloseStock"].ToString());
+                        accNos.Add(stockSetRow["CloseStock"].ToString());
                     }
-                    if ((table.Rows.Find(row3["BalanceStock"]) == null) && !list3.Contains(row3["BalanceStock"].ToString()))
+                    if ((table.Rows.Find(stockSetRow["BalanceStock"]) == null) && !accNos.Contains(stockSetRow["BalanceStock"].ToString()))
                     {
-                        list3.Add(row3["BalanceStock"].ToString());
+                        accNos.Add(stockSetRow["BalanceStock"].ToString());
                     }
                     // StockSet keys are encoded as "open:close:balance".
-                    string str2 = row3["OpenStock"].ToString() + ":" + row3["CloseStock"].ToString() + ":" + row3["BalanceStock"].ToString();
-                    if (!list5.Contains(str2))
+                    string stockSetKey = stockSetRow["OpenStock"].ToString() + ":" + stockSetRow["CloseStock"].ToString() + ":" + stockSetRow["BalanceStock"].ToString();
+                    if (!stockSetKeys.Contains(stockSetKey))
                     {
-                        list5.Add(str2);
+                        stockSetKeys.Add(stockSetKey);
                     }
                 }
                 XmlDocumentWriter.AddToMasterXmlDocumentInput(masterXMLColumnValueList, ref masterXmlDocInput, "Currency");
-                XmlDocumentWriter.AddToMasterXmlDocumentInput(list2, ref masterXmlDocInput, "AccType");
-                XmlDocumentWriter.AddToMasterXmlDocumentInput(list3, ref masterXmlDocInput, "GLMast");
-                XmlDocumentWriter.AddToMasterXmlDocumentInput(list4, ref masterXmlDocInput, "AssetLink");
-                XmlDocumentWriter.AddToMasterXmlDocumentInput(list5, ref masterXmlDocInput, "StockSet");
+                XmlDocumentWriter.AddToMasterXmlDocumentInput(accTypes, ref masterXmlDocInput, "AccType");
+                XmlDocumentWriter.AddToMasterXmlDocumentInput(accNos, ref masterXmlDocInput, "GLMast");
+                XmlDocumentWriter.AddToMasterXmlDocumentInput(assetLinkKeys, ref masterXmlDocInput, "AssetLink");
+                XmlDocumentWriter.AddToMasterXmlDocumentInput(stockSetKeys, ref masterXmlDocInput, "StockSet");
             }
         }
 
@@ -255,10 +255,10 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
             List<string> noFurtherDelIfUsed = new List<string>();
             string xmlm = "SELECT * FROM GLMast";
             noFurtherUpdateIfUsed.Add("AccNo");
-            string str2 = XmlDocumentSaveData.SaveData(dbSetting, xmlm, "GLMast", ds.Tables["master"], noFurtherUpdateIfUsed, noFurtherDelIfUsed, this.myMasterBooleanColumn, this.myMasterXMLProvidedColumns, this.myMasterCustomColumnConverter, saveProgress, importCriteria);
-            if (str2 != "")
+            string errorMessage = XmlDocumentSaveData.SaveData(dbSetting, xmlm, "GLMast", ds.Tables["master"], noFurtherUpdateIfUsed, noFurtherDelIfUsed, this.myMasterBooleanColumn, this.myMasterXMLProvidedColumns, this.myMasterCustomColumnConverter, saveProgress, importCriteria);
+            if (errorMessage != "")
             {
-                WriteErrorLog(str2);
+                WriteErrorLog(errorMessage);
             }
         }
 
