@@ -560,7 +560,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
                             {
                                 //Assume the UOM is always base uom
                                 entity.ItemUomTable.Rows[0]["UOM"] = uomRow["UOM"].ToString();
-                                #region ISSUE2590: Not Yet Update ItemUOM Table
+                                #region Not Yet Update ItemUOM Table
                                 if (uomRow["Shelf"] != DBNull.Value)
                                     entity.ItemUomTable.Rows[0]["Shelf"] = uomRow["Shelf"].ToString();
                                 if (uomRow["Price"] != DBNull.Value)
@@ -617,7 +617,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
                                 //Added entire new itemUOM link to specific item
                                 ItemUomEntity itemUomEntity = entity.NewUom(Convert.ToDecimal(uomRow["Rate"])); //To create new UOM in Item
                                 itemUomEntity.Uom = uomRow["UOM"].ToString();
-                                #region ISSUE2590: Not Yet Add ItemUOM
+                                #region Not Yet Add ItemUOM
                                 if (uomRow["Shelf"] != DBNull.Value)
                                     itemUomEntity.Shelf = uomRow["Shelf"].ToString();
                                 if (uomRow["Price"] != DBNull.Value)
@@ -732,7 +732,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
                             {
                                 ItemBatchEntity itemBatchEntity = entity.NewItemBatch();
                                 itemBatchEntity.BatchNo = batchRow["BatchNo"].ToString();
-                                #region ISSUE2590: Not Yet Add ItemBatch
+                                #region Not Yet Add ItemBatch
                                 if (batchRow["Description"] != DBNull.Value)
                                     itemBatchEntity.Description = batchRow["Description"].ToString();
                                 if (batchRow["ManufacturedDate"] != DBNull.Value)
@@ -745,7 +745,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
                             }
                             else if(!foundGlobal)
                             {
-                                #region ISSUE2590: Not Yet Update ItemBatch
+                                #region Not Yet Update ItemBatch
                                 if (batchRow["Description"] != DBNull.Value)
                                     foundBatchRows[0]["Description"] = batchRow["Description"].ToString();
                                 if (batchRow["ManufacturedDate"] != DBNull.Value)
@@ -767,7 +767,7 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
                             if (testFg) saveProgress(Localizer.GetString(ImportExportStringId.Code_Import, DOCUMENTTYPE, dr[FIRSTATTRIBUTE].ToString()), 1);
                             ItemReplacementEntity itemReplacementEntity = entity.NewItemReplacement();
                             itemReplacementEntity.ReplacementItemCode = replacementRow["ReplacementItemCode"].ToString();
-                            #region ISSUE2590: Not Yet Add Item
+                            #region Not Yet Add Item
                             if (replacementRow["ReplacementDegree"] != DBNull.Value)
                                 itemReplacementEntity.ReplacementDegree = Convert.ToDecimal(replacementRow["ReplacementDegree"].ToString());
                             if (replacementRow["Note"] != DBNull.Value)
