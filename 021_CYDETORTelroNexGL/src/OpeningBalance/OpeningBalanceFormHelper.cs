@@ -307,28 +307,28 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
                         }
                     case "Detail Opening Balance":
                         {
-                            DataTable dataTable = openingBalanceCommand.GetTop1ProjectNo();
-                            DataTable dataTable1 = openingBalanceCommand.GetTop1DeptNo();
+                            DataTable topProjectTable = openingBalanceCommand.GetTop1ProjectNo();
+                            DataTable topDeptTable = openingBalanceCommand.GetTop1DeptNo();
                             ProjectFilter projectFilter = new ProjectFilter();
                             DeptFilter deptFilter = new DeptFilter();
                             // The sample data follows the first project and department: a child
                             // item filters to its own branch, and a top-level item or an empty
                             // table falls back to the top level.
-                            if (dataTable.Rows.Count != 0 && dataTable1.Rows.Count != 0)
+                            if (topProjectTable.Rows.Count != 0 && topDeptTable.Rows.Count != 0)
                             {
-                                if (dataTable.Rows[0]["ParentProjNo"].ToString() != "")
+                                if (topProjectTable.Rows[0]["ParentProjNo"].ToString() != "")
                                 {
                                     projectFilter.Option = ProjectFilterOption.SubProject;
-                                    projectFilter.ProjNo = dataTable.Rows[0]["ProjNo"].ToString();
+                                    projectFilter.ProjNo = topProjectTable.Rows[0]["ProjNo"].ToString();
                                 }
                                 else
                                 {
                                     projectFilter.Option = ProjectFilterOption.TopProject;
                                 }
-                                if (dataTable1.Rows[0]["ParentDeptNo"].ToString() != "")
+                                if (topDeptTable.Rows[0]["ParentDeptNo"].ToString() != "")
                                 {
                                     deptFilter.Option = DeptFilterOption.SubDept;
-                                    deptFilter.DeptNo = dataTable1.Rows[0]["DeptNo"].ToString();
+                                    deptFilter.DeptNo = topDeptTable.Rows[0]["DeptNo"].ToString();
                                 }
                                 else
                                 {
@@ -597,13 +597,13 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
         private DataTable SummarizeOBTable(DataTable OBTable, string DataTableName)
         {
             DataRow dataRow;
-            DataRow dataRow1;
+            DataRow childRow;
             bool isShow;
             if (this.Criteria.DisplayOneSide)
             {
                 OBTable = this.SummarizeOneSide(OBTable);
             }
-            int num1 = 0;
+            int topLevelIndex = 0;
             OBTable.Columns.Remove("CanEdit");
             OBTable.Columns.Remove("DisplayAccNo");
             OBTable.Columns.Add("OrderIndex", Type.GetType("System.String"));
@@ -615,13 +615,13 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
             OBTable.Columns.Add("ChildNode", Type.GetType("System.String"));
             OBTable.Columns.Add("ChildCount", Type.GetType("System.Int16"));
             OBTable.Columns.Add("IsShow", Type.GetType("System.Boolean"));
-            decimal num2 = new decimal();
-            decimal num3 = new decimal();
-            decimal num4 = new decimal();
-            decimal num5 = new decimal();
+            decimal totalDR = new decimal();
+            decimal totalCR = new decimal();
+            decimal totalHomeDR = new decimal();
+            decimal totalHomeCR = new decimal();
             if (OBTable.Rows.Count != 0)
             {
-                int num6 = 0;
+                int groupIndex = 0;
                 // Top-level accounts are numbered in account-type order and then by account
                 // number, and the numbering runs on across types. Only types with at least one
                 // account take a GroupID.
@@ -631,69 +631,69 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
                     DataRow[] dataRowArray = OBTable.Select(string.Concat("ISNULL(ParentAccNo,'') = '' AND AccType = '", StringHelper.ToSingleQuoteString(row["AccType"].ToString()), "'"), "AccNo");
                     if (dataRowArray.Length != 0)
                     {
-                        num6++;
+                        groupIndex++;
                     }
                     DataRow[] dataRowArray1 = dataRowArray;
                     for (int i = 0; i < dataRowArray1.Length; i++)
                     {
-                        DataRow dataRow2 = dataRowArray1[i];
-                        num1++;
-                        string str = num1.ToString();
-                        dataRow2.BeginEdit();
-                        dataRow2["OrderIndex"] = str.PadLeft(4, '0');
-                        dataRow2["GroupID"] = num6.ToString().PadLeft(4, '0');
+                        DataRow topAccountRow = dataRowArray1[i];
+                        topLevelIndex++;
+                        string str = topLevelIndex.ToString();
+                        topAccountRow.BeginEdit();
+                        topAccountRow["OrderIndex"] = str.PadLeft(4, '0');
+                        topAccountRow["GroupID"] = groupIndex.ToString().PadLeft(4, '0');
                         // When zero balances are included, IsShow stays null and is never read.
                         if (!this.Criteria.IncludeZeroBalance)
                         {
-                            if (Convert.ToDecimal(dataRow2["DR"]) != 0 || Convert.ToDecimal(dataRow2["CR"]) != 0 || Convert.ToDecimal(dataRow2["HomeDR"]) != 0 || Convert.ToDecimal(dataRow2["HomeCR"]) != 0)
+                            if (Convert.ToDecimal(topAccountRow["DR"]) != 0 || Convert.ToDecimal(topAccountRow["CR"]) != 0 || Convert.ToDecimal(topAccountRow["HomeDR"]) != 0 || Convert.ToDecimal(topAccountRow["HomeCR"]) != 0)
                             {
-                                dataRow2["IsShow"] = true;
+                                topAccountRow["IsShow"] = true;
                             }
                             else
                             {
-                                dataRow2["IsShow"] = false;
+                                topAccountRow["IsShow"] = false;
                             }
                         }
-                        dataRow2["ChildCount"] = Convert.ToInt16(dataRow2["ChildCount"]);
-                        dataRow2.EndEdit();
+                        topAccountRow["ChildCount"] = Convert.ToInt16(topAccountRow["ChildCount"]);
+                        topAccountRow.EndEdit();
                         // By default the totals add up the top-level accounts only. This assumes
                         // each parent row already holds the total of its children.
-                        num2 = num2 + Convert.ToDecimal(dataRow2["DR"]);
-                        num3 = num3 + Convert.ToDecimal(dataRow2["CR"]);
-                        num4 = num4 + Convert.ToDecimal(dataRow2["HomeDR"]);
-                        num5 = num5 + Convert.ToDecimal(dataRow2["HomeCR"]);
+                        totalDR = totalDR + Convert.ToDecimal(topAccountRow["DR"]);
+                        totalCR = totalCR + Convert.ToDecimal(topAccountRow["CR"]);
+                        totalHomeDR = totalHomeDR + Convert.ToDecimal(topAccountRow["HomeDR"]);
+                        totalHomeCR = totalHomeCR + Convert.ToDecimal(topAccountRow["HomeCR"]);
                     }
                 }
                 // Rows are copied in account-number order so that each child's position under its
                 // parent follows account number.
                 OBTable.DefaultView.Sort = "AccNo";
-                DataTable dataTable1 = OBTable.Clone();
+                DataTable sortedTable = OBTable.Clone();
                 for (int j = 0; j < OBTable.DefaultView.Count; j++)
                 {
-                    dataTable1.ImportRow(OBTable.DefaultView[j].Row);
+                    sortedTable.ImportRow(OBTable.DefaultView[j].Row);
                 }
-                OBTable = dataTable1.Copy();
-                foreach (DataRow dataRow3 in OBTable.Rows)
+                OBTable = sortedTable.Copy();
+                foreach (DataRow accountRow in OBTable.Rows)
                 {
-                    if (!dataRow3["ParentAccNo"].Equals(DBNull.Value))
+                    if (!accountRow["ParentAccNo"].Equals(DBNull.Value))
                     {
                         // Rows.Find needs a primary key on the account number, which this method
                         // never sets; the incoming table must already have one.
-                        DataRow dataRow4 = OBTable.Rows.Find(dataRow3["ParentAccNo"]);
-                        if (dataRow4 == null)
+                        DataRow parentRow = OBTable.Rows.Find(accountRow["ParentAccNo"]);
+                        if (parentRow == null)
                         {
                             continue;
                         }
-                        dataRow4.BeginEdit();
-                        dataRow4["ChildNode"] = string.Concat(dataRow4["ChildNode"].ToString(), ",", dataRow3["AccNo"].ToString());
-                        dataRow4["ChildCount"] = Convert.ToInt16(dataRow4["ChildCount"]) + 1;
+                        parentRow.BeginEdit();
+                        parentRow["ChildNode"] = string.Concat(parentRow["ChildNode"].ToString(), ",", accountRow["AccNo"].ToString());
+                        parentRow["ChildCount"] = Convert.ToInt16(parentRow["ChildCount"]) + 1;
                         // TempIndex is the child's position under its parent, counting from 1.
-                        dataRow3["TempIndex"] = dataRow4["ChildCount"].ToString();
+                        accountRow["TempIndex"] = parentRow["ChildCount"].ToString();
                         if (!this.Criteria.IncludeZeroBalance)
                         {
-                            if (!Convert.ToBoolean(dataRow3["IsShow"]))
+                            if (!Convert.ToBoolean(accountRow["IsShow"]))
                             {
-                                if (Convert.ToDecimal(dataRow3["DR"]) != 0 || Convert.ToDecimal(dataRow3["CR"]) != 0 || Convert.ToDecimal(dataRow3["HomeDR"]) != 0 || Convert.ToDecimal(dataRow3["HomeCR"]) != 0)
+                                if (Convert.ToDecimal(accountRow["DR"]) != 0 || Convert.ToDecimal(accountRow["CR"]) != 0 || Convert.ToDecimal(accountRow["HomeDR"]) != 0 || Convert.ToDecimal(accountRow["HomeCR"]) != 0)
                                 {
                                     isShow = true;
                                 }
@@ -706,48 +706,48 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
                             {
                                 isShow = true;
                             }
-                            dataRow3["IsShow"] = isShow;
+                            accountRow["IsShow"] = isShow;
                             // A parent that would be hidden is shown as soon as any child is
                             // shown, so a shown child is never left without its parent.
-                            if (!Convert.ToBoolean(dataRow4["IsShow"]))
+                            if (!Convert.ToBoolean(parentRow["IsShow"]))
                             {
-                                dataRow4["IsShow"] = isShow;
+                                parentRow["IsShow"] = isShow;
                             }
                         }
-                        dataRow4.EndEdit();
+                        parentRow.EndEdit();
                     }
-                    dataRow3.EndEdit();
+                    accountRow.EndEdit();
                 }
                 DataRow[] dataRowArray2 = OBTable.Select("ChildNode IS NOT NULL");
                 for (int k = 0; k < dataRowArray2.Length; k++)
                 {
-                    DataRow dataRow5 = dataRowArray2[k];
+                    DataRow parentRow = dataRowArray2[k];
                     // Parents that are not yet numbered have their numbers built up from the top
                     // first.
-                    if (dataRow5["OrderIndex"].ToString() == "")
+                    if (parentRow["OrderIndex"].ToString() == "")
                     {
-                        this.GetParentOrderIndex(OBTable, dataRow5, "ParentAccNo");
+                        this.GetParentOrderIndex(OBTable, parentRow, "ParentAccNo");
                     }
-                    string str1 = dataRow5["ChildNode"].ToString();
+                    string str1 = parentRow["ChildNode"].ToString();
                     // Drops the leading comma that the first append leaves behind.
                     str1 = str1.Substring(1, str1.Length - 1);
                     string[] strArrays = str1.Split(new char[] { ',' });
-                    string[] strArrays1 = dataRow5["OrderIndex"].ToString().Split(new char[] { '.' });
+                    string[] strArrays1 = parentRow["OrderIndex"].ToString().Split(new char[] { '.' });
                     string[] strArrays2 = strArrays;
                     for (int l = 0; l < strArrays2.Length; l++)
                     {
-                        dataRow1 = OBTable.Rows.Find(strArrays2[l]);
-                        if (dataRow1["OrderIndex"].ToString() == "")
+                        childRow = OBTable.Rows.Find(strArrays2[l]);
+                        if (childRow["OrderIndex"].ToString() == "")
                         {
-                            str1 = dataRow1["TempIndex"].ToString();
-                            dataRow1.BeginEdit();
+                            str1 = childRow["TempIndex"].ToString();
+                            childRow.BeginEdit();
                             // The child's index is its parent's index plus a padded position, for
                             // example "0003" and child 2 give "0003.0002". Sorting this text then
                             // gives tree order.
-                            dataRow1["OrderIndex"] = string.Concat(dataRow5["OrderIndex"], ".", str1.PadLeft(4, '0'));
-                            dataRow1["GroupID"] = dataRow5["GroupID"];
-                            dataRow1["Description"] = string.Concat(this.Space(strArrays1.Length), dataRow1["Description"].ToString());
-                            dataRow1.EndEdit();
+                            childRow["OrderIndex"] = string.Concat(parentRow["OrderIndex"], ".", str1.PadLeft(4, '0'));
+                            childRow["GroupID"] = parentRow["GroupID"];
+                            childRow["Description"] = string.Concat(this.Space(strArrays1.Length), childRow["Description"].ToString());
+                            childRow.EndEdit();
                         }
                     }
                 }
@@ -755,23 +755,23 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
                 // rows hold rolled-up amounts.
                 if (this.myCriteria.CalculateTotalOnLeafAccount)
                 {
-                    num2 = new decimal();
-                    num3 = new decimal();
-                    num4 = new decimal();
-                    num5 = new decimal();
+                    totalDR = new decimal();
+                    totalCR = new decimal();
+                    totalHomeDR = new decimal();
+                    totalHomeCR = new decimal();
                     DataRow[] dataRowArray3 = OBTable.Select("ChildNode IS NULL");
                     for (int m = 0; m < dataRowArray3.Length; m++)
                     {
                         dataRow = dataRowArray3[m];
-                        num2 = num2 + Convert.ToDecimal(dataRow["DR"]);
-                        num3 = num3 + Convert.ToDecimal(dataRow["CR"]);
-                        num4 = num4 + Convert.ToDecimal(dataRow["HomeDR"]);
-                        num5 = num5 + Convert.ToDecimal(dataRow["HomeCR"]);
+                        totalDR = totalDR + Convert.ToDecimal(dataRow["DR"]);
+                        totalCR = totalCR + Convert.ToDecimal(dataRow["CR"]);
+                        totalHomeDR = totalHomeDR + Convert.ToDecimal(dataRow["HomeDR"]);
+                        totalHomeCR = totalHomeCR + Convert.ToDecimal(dataRow["HomeCR"]);
                     }
                 }
                 // OBAmt is set only when the table has rows; with an empty table it keeps the
                 // value from an earlier run.
-                this.OBAmt = new AmountDtl(num2, num3, num4, num5);
+                this.OBAmt = new AmountDtl(totalDR, totalCR, totalHomeDR, totalHomeCR);
             }
             OBTable.DefaultView.Sort = "OrderIndex";
             if (!this.Criteria.IncludeZeroBalance)
@@ -807,7 +807,7 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
             {
                 OBTable = this.SummarizeOneSide(OBTable);
             }
-            int num = 1;
+            int orderNumber = 1;
             OBTable.Columns.Add("OrderIndex", Type.GetType("System.String"));
             DataTable dataTable = OBTable.Clone();
             OBTable.Columns.Add("TempIndex", Type.GetType("System.String"));
@@ -819,17 +819,17 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
             {
                 // The report total is taken from the all-items row. If that row is missing, the
                 // earlier total is kept.
-                DataRow dataRow2 = OBTable.Rows.Find(InternalAllCode);
-                if (dataRow2 != null)
+                DataRow allItemsRow = OBTable.Rows.Find(InternalAllCode);
+                if (allItemsRow != null)
                 {
-                    dataRow2["OrderIndex"] = "0000";
+                    allItemsRow["OrderIndex"] = "0000";
                     if (!PrimaryKey.Equals("ProjNo"))
                     {
-                        this.deptAmt = new AmountDtl(Convert.ToDecimal(dataRow2["DR"]), Convert.ToDecimal(dataRow2["CR"]), Convert.ToDecimal(dataRow2["HomeDR"]), Convert.ToDecimal(dataRow2["HomeCR"]));
+                        this.deptAmt = new AmountDtl(Convert.ToDecimal(allItemsRow["DR"]), Convert.ToDecimal(allItemsRow["CR"]), Convert.ToDecimal(allItemsRow["HomeDR"]), Convert.ToDecimal(allItemsRow["HomeCR"]));
                     }
                     else
                     {
-                        this.projAmt = new AmountDtl(Convert.ToDecimal(dataRow2["DR"]), Convert.ToDecimal(dataRow2["CR"]), Convert.ToDecimal(dataRow2["HomeDR"]), Convert.ToDecimal(dataRow2["HomeCR"]));
+                        this.projAmt = new AmountDtl(Convert.ToDecimal(allItemsRow["DR"]), Convert.ToDecimal(allItemsRow["CR"]), Convert.ToDecimal(allItemsRow["HomeDR"]), Convert.ToDecimal(allItemsRow["HomeCR"]));
                     }
                 }
                 foreach (DataRow row in OBTable.Rows)
@@ -843,8 +843,8 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
                     }
                     else if (row[ParentNo].ToString() == InternalAllCode)
                     {
-                        num++;
-                        string str = num.ToString();
+                        orderNumber++;
+                        string str = orderNumber.ToString();
                         row["OrderIndex"] = str.PadLeft(4, '0');
                         row["Description"] = string.Concat(this.Space(1), row["Description"].ToString());
                         row["ChildCount"] = Convert.ToInt16(row["ChildCount"]);
@@ -868,15 +868,15 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
                 DataRow[] dataRowArray = OBTable.Select("ChildNode IS NOT NULL");
                 for (int i = 0; i < dataRowArray.Length; i++)
                 {
-                    DataRow dataRow3 = dataRowArray[i];
-                    if (dataRow3["OrderIndex"].ToString() == "")
+                    DataRow parentRow = dataRowArray[i];
+                    if (parentRow["OrderIndex"].ToString() == "")
                     {
-                        this.GetParentOrderIndex(OBTable, dataRow3, ParentNo);
+                        this.GetParentOrderIndex(OBTable, parentRow, ParentNo);
                     }
-                    string str1 = dataRow3["ChildNode"].ToString();
+                    string str1 = parentRow["ChildNode"].ToString();
                     str1 = str1.Substring(1, str1.Length - 1);
                     string[] strArrays = str1.Split(new char[] { ',' });
-                    string[] strArrays1 = dataRow3["OrderIndex"].ToString().Split(new char[] { '.' });
+                    string[] strArrays1 = parentRow["OrderIndex"].ToString().Split(new char[] { '.' });
                     string[] strArrays2 = strArrays;
                     for (int j = 0; j < strArrays2.Length; j++)
                     {
@@ -885,7 +885,7 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
                         {
                             str1 = dataRow1["TempIndex"].ToString();
                             dataRow1.BeginEdit();
-                            dataRow1["OrderIndex"] = string.Concat(dataRow3["OrderIndex"], ".", str1.PadLeft(4, '0'));
+                            dataRow1["OrderIndex"] = string.Concat(parentRow["OrderIndex"], ".", str1.PadLeft(4, '0'));
                             // Indentation here is one level deeper than in the account tree,
                             // because the top rows are already indented by one level.
                             dataRow1["Description"] = string.Concat(this.Space(strArrays1.Length + 1), dataRow1["Description"].ToString());
@@ -916,14 +916,14 @@ namespace CYDETOR.TelroNex.GL.OpeningBalance
                 this.GetParentOrderIndex(OBTable, dataRow, ParentNo);
             }
             myParentRow1.BeginEdit();
-            string str = myParentRow1["TempIndex"].ToString();
-            myParentRow1["OrderIndex"] = string.Concat(dataRow["OrderIndex"], ".", str.PadLeft(4, '0'));
-            string str1 = myParentRow1["OrderIndex"].ToString();
+            string tempIndex = myParentRow1["TempIndex"].ToString();
+            myParentRow1["OrderIndex"] = string.Concat(dataRow["OrderIndex"], ".", tempIndex.PadLeft(4, '0'));
+            string orderIndex = myParentRow1["OrderIndex"].ToString();
             if (myParentRow1.Table.Columns.Contains("GroupID"))
             {
                 myParentRow1["GroupID"] = dataRow["GroupID"];
             }
-            string[] strArrays = str1.Split(new char[] { '.' });
+            string[] strArrays = orderIndex.Split(new char[] { '.' });
             // Indents by the number of segments in the index, for example "0002.0001" gives two
             // levels.
             myParentRow1["Description"] = string.Concat(this.Space(strArrays.Length), myParentRow1["Description"].ToString());
