@@ -37,8 +37,8 @@ namespace CYDETOR.TelroNex.GSTProcessor
             columnName = "";
             foreach (string str in strArray)
             {
-                string str2 = str.Trim();
-                columnName = columnName + " GSTCapitalGoods." + str2 + ",";
+                string trimmedName = str.Trim();
+                columnName = columnName + " GSTCapitalGoods." + trimmedName + ",";
             }
             columnName = columnName.Trim();
             if (columnName.Trim().EndsWith(","))
@@ -210,17 +210,17 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 // MatchAll is forced off before the filter text is built.
                 criteria.MatchAll = false;
                 string sql = criteria.BuildSQL(selectCmd);
-                string str3 = "";
+                string selectText = "";
                 // An empty filter is replaced by 1=1 so the query still has a valid WHERE clause.
                 if (sql.Length == 0)
                 {
-                    str3 = string.Format("Select {0}, DocKey From GSTCapitalGoods Where (1=1)",  columnName);
+                    selectText = string.Format("Select {0}, DocKey From GSTCapitalGoods Where (1=1)",  columnName);
                 }
                 else
                 {
-                    str3 = string.Format("Select {0}, DocKey FROM GSTCapitalGoods Where {1}",columnName, sql);
+                    selectText = string.Format("Select {0}, DocKey FROM GSTCapitalGoods Where {1}",columnName, sql);
                 }
-                selectCmd.CommandText = str3;
+                selectCmd.CommandText = selectText;
 
                 SqlDataAdapter adapter = new SqlDataAdapter(selectCmd);
                 long[] checkList = null;
@@ -250,9 +250,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 }
                 if (checkList != null)
                 {
-                    foreach (long num2 in checkList)
+                    foreach (long docKey in checkList)
                     {
-                        DataRow row = resultDataTable.Rows.Find(num2);
+                        DataRow row = resultDataTable.Rows.Find(docKey);
                         if (row != null)
                         {
                             row[checkEditColumnName] = true;
@@ -279,9 +279,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
             columnName = "";
             foreach (string str in strArray)
             {
-                string str2 = str.Trim();
+                string trimmedName = str.Trim();
                 
-                columnName = columnName + " Z." + str2 + ",";
+                columnName = columnName + " Z." + trimmedName + ",";
             }
             if (columnName.EndsWith(","))
             {
@@ -294,20 +294,20 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 SqlCommand selectCmd = new SqlCommand();
                 selectCmd.Connection = connection;
                 string sql = criteria.BuildSQL(selectCmd);
-                string str3 = string.Empty;
+                string selectText = string.Empty;
          
                 if (sql != string.Empty)
                 {
                     // The filter may test master (A) or detail (B) columns. Matching masters are
                     // selected through IN, so a master with several matching lines is returned
                     // only once. Masters that have no detail lines are never returned.
-                    str3 = string.Format("Select {0},Z.DocKey From GSTCapitalGoods Z WHERE Z.docKey in (Select A.DocKey From GSTCapitalGoods A , GSTCapitalGoodsDTL B where A.DocKey = B.DocKey and {1} )", columnName, sql);
+                    selectText = string.Format("Select {0},Z.DocKey From GSTCapitalGoods Z WHERE Z.docKey in (Select A.DocKey From GSTCapitalGoods A , GSTCapitalGoodsDTL B where A.DocKey = B.DocKey and {1} )", columnName, sql);
                 }
                 else
                 {
-                    str3 = string.Format("Select {0},Z.DocKey From GSTCapitalGoods Z WHERE Z.docKey in (Select A.DocKey From GSTCapitalGoods A , GSTCapitalGoodsDTL B where A.DocKey = B.DocKey )", columnName);
+                    selectText = string.Format("Select {0},Z.DocKey From GSTCapitalGoods Z WHERE Z.docKey in (Select A.DocKey From GSTCapitalGoods A , GSTCapitalGoodsDTL B where A.DocKey = B.DocKey )", columnName);
                 }
-                selectCmd.CommandText = str3;
+                selectCmd.CommandText = selectText;
 
                 SqlDataAdapter adapter = new SqlDataAdapter(selectCmd);
                 long[] checkList = null;
@@ -332,9 +332,9 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 }
                 if (checkList != null)
                 {
-                    foreach (long num2 in checkList)
+                    foreach (long docKey in checkList)
                     {
-                        DataRow row = resultDataTable.Rows.Find(num2);
+                        DataRow row = resultDataTable.Rows.Find(docKey);
                         if (row != null)
                         {
                             row[checkEditColumnName] = true;
@@ -361,12 +361,12 @@ namespace CYDETOR.TelroNex.GSTProcessor
             string commandSQL = "SELECT * FROM GSTCapitalGoods WHERE DocKey= ? ";
             // Report detail lines are the rows with no parent, and disposal lines are the rows
             // with a parent. Both are ordered by Seq.
-            string str4 = " SELECT A.* FROM  GSTCapitalGoodsDtl A INNER JOIN GSTCapitalGoods B  ON A.DocKey = B.DocKey  WHERE (A.DocKey = ? AND A.ParentDtlKey Is Null) ORDER BY A.Seq";
-            string str5 = " SELECT A.* FROM  GSTCapitalGoodsDtl A INNER JOIN GSTCapitalGoods B  ON A.DocKey = B.DocKey  WHERE (A.DocKey = ? AND A.ParentDtlKey Is Not Null) ORDER BY A.Seq";
+            string detailSQL = " SELECT A.* FROM  GSTCapitalGoodsDtl A INNER JOIN GSTCapitalGoods B  ON A.DocKey = B.DocKey  WHERE (A.DocKey = ? AND A.ParentDtlKey Is Null) ORDER BY A.Seq";
+            string disposalDetailSQL = " SELECT A.* FROM  GSTCapitalGoodsDtl A INNER JOIN GSTCapitalGoods B  ON A.DocKey = B.DocKey  WHERE (A.DocKey = ? AND A.ParentDtlKey Is Not Null) ORDER BY A.Seq";
             DataSet dataSet = new DataSet();
             myDBSetting.LoadDataSet(dataSet, MasterTableName, commandSQL, false, new object[] { docKey });
-            myDBSetting.LoadDataSet(dataSet, DetailTableName, str4, false, new object[] { docKey });
-            myDBSetting.LoadDataSet(dataSet, DisposalDetailTableName, str5, false, new object[] { docKey });
+            myDBSetting.LoadDataSet(dataSet, DetailTableName, detailSQL, false, new object[] { docKey });
+            myDBSetting.LoadDataSet(dataSet, DisposalDetailTableName, disposalDetailSQL, false, new object[] { docKey });
             return dataSet;
         }
 
@@ -375,12 +375,12 @@ namespace CYDETOR.TelroNex.GSTProcessor
             // Design-time data uses the first five documents by DocKey, and the detail queries
             // repeat the same subquery so they cover exactly those documents.
             string commandSQL = "SELECT TOP 5 * FROM GSTCapitalGoods ORDER BY DOCKEY";
-            string str4 = " SELECT A.* FROM  GSTCapitalGoodsDtl A INNER JOIN GSTCapitalGoods B  ON A.DocKey = B.DocKey  WHERE (A.DocKey In (SELECT TOP 5 DocKey FROM GSTCapitalGoods ORDER BY DOCKEY) AND A.ParentDtlKey Is Null) ORDER BY A.DocKey, A.Seq";
-            string str5 = " SELECT A.* FROM  GSTCapitalGoodsDtl A INNER JOIN GSTCapitalGoods B  ON A.DocKey = B.DocKey  WHERE (A.DocKey In (SELECT TOP 5 DocKey FROM GSTCapitalGoods ORDER BY DOCKEY) AND A.ParentDtlKey Is Not Null) ORDER BY A.DocKey, A.Seq";
+            string detailSQL = " SELECT A.* FROM  GSTCapitalGoodsDtl A INNER JOIN GSTCapitalGoods B  ON A.DocKey = B.DocKey  WHERE (A.DocKey In (SELECT TOP 5 DocKey FROM GSTCapitalGoods ORDER BY DOCKEY) AND A.ParentDtlKey Is Null) ORDER BY A.DocKey, A.Seq";
+            string disposalDetailSQL = " SELECT A.* FROM  GSTCapitalGoodsDtl A INNER JOIN GSTCapitalGoods B  ON A.DocKey = B.DocKey  WHERE (A.DocKey In (SELECT TOP 5 DocKey FROM GSTCapitalGoods ORDER BY DOCKEY) AND A.ParentDtlKey Is Not Null) ORDER BY A.DocKey, A.Seq";
             DataSet dataSet = new DataSet();
             myDBSetting.LoadDataSet(dataSet, MasterTableName, commandSQL, false, new object[0]);
-            myDBSetting.LoadDataSet(dataSet, DetailTableName, str4, false, new object[0]);
-            myDBSetting.LoadDataSet(dataSet, DisposalDetailTableName, str5, false, new object[0]);
+            myDBSetting.LoadDataSet(dataSet, DetailTableName, detailSQL, false, new object[0]);
+            myDBSetting.LoadDataSet(dataSet, DisposalDetailTableName, disposalDetailSQL, false, new object[0]);
             return dataSet;
         }
 
@@ -420,24 +420,24 @@ namespace CYDETOR.TelroNex.GSTProcessor
             // These conditions split GSTCapitalGoodsDtl into top-level detail lines (no parent)
             // and disposal lines (with a parent). The joining word depends on whether a WHERE
             // clause already exists.
-            string str2 = "B.ParentDtlKey Is Null";
-            string str3 = "B.ParentDtlKey Is Not Null";
+            string detailCondition = "B.ParentDtlKey Is Null";
+            string disposalCondition = "B.ParentDtlKey Is Not Null";
             if (str.Length > 0)
             {
-                str2 = " AND " + str2;
-                str3 = " AND " + str3;
+                detailCondition = " AND " + detailCondition;
+                disposalCondition = " AND " + disposalCondition;
 
             }
             else
             {
-                str2 = " WHERE " + str2;
-                str3 = " WHERE " + str3;
+                detailCondition = " WHERE " + detailCondition;
+                disposalCondition = " WHERE " + disposalCondition;
 
             }
 
             string s = "SELECT A.* FROM GSTCapitalGoods A" + str;
-            string selectText = "SELECT B.* FROM GSTCapitalGoodsDtl B LEFT OUTER JOIN GSTCapitalGoods A ON B.DocKey=A.DocKey " + str + str2 + " Order By B.Seq ";
-            string str6 = "SELECT B.* FROM GSTCapitalGoodsDtl B LEFT OUTER JOIN GSTCapitalGoods A ON B.DocKey=A.DocKey " + str + str3 + " Order By B.Seq ";
+            string selectText = "SELECT B.* FROM GSTCapitalGoodsDtl B LEFT OUTER JOIN GSTCapitalGoods A ON B.DocKey=A.DocKey " + str + detailCondition + " Order By B.Seq ";
+            string disposalSelectText = "SELECT B.* FROM GSTCapitalGoodsDtl B LEFT OUTER JOIN GSTCapitalGoods A ON B.DocKey=A.DocKey " + str + disposalCondition + " Order By B.Seq ";
             try
             {
                 selectConnection.Open();
@@ -447,7 +447,7 @@ namespace CYDETOR.TelroNex.GSTProcessor
                 command2.CommandText = selectText;
                 command2.Connection = selectConnection;
                 new SqlDataAdapter(command2).Fill(myGSTCapitalGoodsDataSet, DetailTableName);
-                command3.CommandText = str6;
+                command3.CommandText = disposalSelectText;
                 command3.Connection = selectConnection;
                 new SqlDataAdapter(command3).Fill(myGSTCapitalGoodsDataSet, DisposalDetailTableName);
                 // These relations are created with constraints, so every detail row must have a
