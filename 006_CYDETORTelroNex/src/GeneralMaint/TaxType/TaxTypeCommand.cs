@@ -368,47 +368,47 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
                 // is created.
                 if (proposedAccountRow != null && glMastTable.Rows.Find(proposedAccountRow["AccNo"]) == null)
                 {    
-                    DataRow row2 = glMastTable.NewRow();
+                    DataRow newAccountRow = glMastTable.NewRow();
 
-                    row2.BeginEdit();
-                    row2["AccNo"] = proposedAccountRow["AccNo"];
-                    row2["Description"] = proposedAccountRow["AccDesc"];
-                    row2["AccType"] = proposedAccountRow["AccType"];
+                    newAccountRow.BeginEdit();
+                    newAccountRow["AccNo"] = proposedAccountRow["AccNo"];
+                    newAccountRow["Description"] = proposedAccountRow["AccDesc"];
+                    newAccountRow["AccType"] = proposedAccountRow["AccType"];
                     //use system currency code as default
-                    row2["CurrencyCode"] = CYDETOR.TelroNex.Settings.GeneralSetting.GetOrCreate(dbSetting).LocalCurrencyCode;
-                    row2["CashFlowCategory"] = "O";
-                    row2.EndEdit();
-                    glMastTable.Rows.Add(row2);
+                    newAccountRow["CurrencyCode"] = CYDETOR.TelroNex.Settings.GeneralSetting.GetOrCreate(dbSetting).LocalCurrencyCode;
+                    newAccountRow["CashFlowCategory"] = "O";
+                    newAccountRow.EndEdit();
+                    glMastTable.Rows.Add(newAccountRow);
 
                 }
 
                 // An existing tax code with this key is not overwritten, not even its tax account.
                 if (taxTypeTable.Rows.Find(taxTypeRow["TaxType"].ToString()) == null)
                 {
-                    DataRow row3 = taxTypeTable.NewRow();
+                    DataRow newTaxTypeRow = taxTypeTable.NewRow();
 
-                    row3.BeginEdit();
-                    row3["TaxType"] = taxTypeRow["TaxType"];
-                    row3["Description"] = taxTypeRow["Description"];
+                    newTaxTypeRow.BeginEdit();
+                    newTaxTypeRow["TaxType"] = taxTypeRow["TaxType"];
+                    newTaxTypeRow["Description"] = taxTypeRow["Description"];
                     // The rate is rounded to the percent precision before it is stored.
-                    row3["TaxRate"] = myDecimalSetting.RoundPercent(taxTypeRow["TaxRate"]);
-                    row3["Inclusive"] = "F";
-                    row3["IsActive"] = "T";
-                    row3["IsDefault"] = "F";
-                    row3["TaxTypeCategory"] = "";
-                    row3["TaxAccNo"] = taxTypeRow["TaxAccNo"];
-                    row3["SupplyPurchase"] = gstType;
-                    row3["IRASTaxCode"] = taxTypeRow["IRASTaxCode"];
-                    row3["LastUpdate"] = 0;
-                    row3["IsZeroRate"] = DataConvert.BooleanToText((bool)taxTypeRow["IsZeroRate"]);
+                    newTaxTypeRow["TaxRate"] = myDecimalSetting.RoundPercent(taxTypeRow["TaxRate"]);
+                    newTaxTypeRow["Inclusive"] = "F";
+                    newTaxTypeRow["IsActive"] = "T";
+                    newTaxTypeRow["IsDefault"] = "F";
+                    newTaxTypeRow["TaxTypeCategory"] = "";
+                    newTaxTypeRow["TaxAccNo"] = taxTypeRow["TaxAccNo"];
+                    newTaxTypeRow["SupplyPurchase"] = gstType;
+                    newTaxTypeRow["IRASTaxCode"] = taxTypeRow["IRASTaxCode"];
+                    newTaxTypeRow["LastUpdate"] = 0;
+                    newTaxTypeRow["IsZeroRate"] = DataConvert.BooleanToText((bool)taxTypeRow["IsZeroRate"]);
                     // Mirrors the UseTrxTaxAccNo rule in SaveTaxType, so a code created here would
                     // not be changed by its first save.
                     if (taxTypeRow["IRASTaxCode"].ToString() == "BL" || taxTypeRow["IRASTaxCode"].ToString() == "TX-NC")
-                        row3["UseTrxTaxAccNo"] = DataConvert.BooleanToText((bool)taxTypeRow["UseTrxTaxAccNo"]);
+                        newTaxTypeRow["UseTrxTaxAccNo"] = DataConvert.BooleanToText((bool)taxTypeRow["UseTrxTaxAccNo"]);
                     else
-                        row3["UseTrxTaxAccNo"] = "F";
-                    row3.EndEdit();
-                    taxTypeTable.Rows.Add(row3);
+                        newTaxTypeRow["UseTrxTaxAccNo"] = "F";
+                    newTaxTypeRow.EndEdit();
+                    taxTypeTable.Rows.Add(newTaxTypeRow);
                 }
 
                 // The GL account is saved before the tax code, in the same transaction. A failure
