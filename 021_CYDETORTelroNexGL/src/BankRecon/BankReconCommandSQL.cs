@@ -347,78 +347,78 @@ namespace CYDETOR.TelroNex.GL.BankRecon
 					throw new CYDETOR.TelroNex.ContextException.StandardApplicationException("");
 				}
 				dbSetting.SimpleSaveDataTable(dataSetToUpdate.Tables[BankReconTableName], SaveBankReconDataSQL);
-				DataTable dataTable = dataSetToUpdate.Tables[BankReconTableName];
-				DataTable dataTable2 = dataSetToUpdate.Tables[DetailTableName];
-				DataTable dataTable3 = dataSetToUpdate.Tables[SubDetailTableName];
+				DataTable bankReconTable = dataSetToUpdate.Tables[BankReconTableName];
+				DataTable detailTable = dataSetToUpdate.Tables[DetailTableName];
+				DataTable subDetailTable = dataSetToUpdate.Tables[SubDetailTableName];
 				// Every row's statement date is compared with the one BankRecon row being saved.
-				DateTime t = CYDETOR.Data.Convert.ToDateTime(dataTable.Rows[0]["BankStatementDate"]);
-				List<string> list = new List<string>();
-				foreach (DataRow dataRow in dataTable2.Rows)
+				DateTime statementDate = CYDETOR.Data.Convert.ToDateTime(bankReconTable.Rows[0]["BankStatementDate"]);
+				List<string> resetKeys = new List<string>();
+				foreach (DataRow detailRow in detailTable.Rows)
 				{
 					// Any row that is unstamped or stamped with this statement date is reset to
 					// NULL first. Rows cleared on another statement are skipped so they keep their
 					// date.
-					if (dataRow.RowState != DataRowState.Deleted)
+					if (detailRow.RowState != DataRowState.Deleted)
 					{
-						if (dataRow["BankStatementDate"] != DBNull.Value)
+						if (detailRow["BankStatementDate"] != DBNull.Value)
 						{
-							DateTime t2 = CYDETOR.Data.Convert.ToDateTime(dataRow["BankStatementDate"]);
-							if (!t2.Equals(t))
+							DateTime detailDate = CYDETOR.Data.Convert.ToDateTime(detailRow["BankStatementDate"]);
+							if (!detailDate.Equals(statementDate))
 							{
 								continue;
 							}
 						}
-						if (dataRow["BankTransKey"] != DBNull.Value)
+						if (detailRow["BankTransKey"] != DBNull.Value)
 						{
-							list.Add(dataRow["BankTransKey"].ToString());
+							resetKeys.Add(detailRow["BankTransKey"].ToString());
 						}
 					}
 				}
-				foreach (DataRow dataRow2 in dataTable3.Rows)
+				foreach (DataRow subDetailRow in subDetailTable.Rows)
 				{
-					if (dataRow2.RowState != DataRowState.Deleted)
+					if (subDetailRow.RowState != DataRowState.Deleted)
 					{
-						if (dataRow2["BankStatementDate"] != DBNull.Value)
+						if (subDetailRow["BankStatementDate"] != DBNull.Value)
 						{
-							DateTime t3 = CYDETOR.Data.Convert.ToDateTime(dataRow2["BankStatementDate"]);
-							if (!t3.Equals(t))
+							DateTime subDetailDate = CYDETOR.Data.Convert.ToDateTime(subDetailRow["BankStatementDate"]);
+							if (!subDetailDate.Equals(statementDate))
 							{
 								continue;
 							}
 						}
 						// SubDetail rows come from BankTrans and always have a BankTransKey, so no
 						// null check is made here.
-						list.Add(dataRow2["BankTransKey"].ToString());
+						resetKeys.Add(subDetailRow["BankTransKey"].ToString());
 					}
 				}
-				if (list.Count > 0)
+				if (resetKeys.Count > 0)
 				{
 					dbSetting.ExecuteNonQuery("UPDATE BankTrans SET BankStatementDate=NULL WHERE BankTransKey IN (SELECT * FROM List2(?))", new object[]
 					{
-						CYDETOR.Misc.StringHelper.ToList2String(list.ToArray())
+						CYDETOR.Misc.StringHelper.ToList2String(resetKeys.ToArray())
 					});
 				}
 				// Ticked rows are stamped after the reset, so an item that was unticked stays NULL
 				// and a ticked one ends up with this date.
-				DataRow[] array = dataTable2.Select("Tick='T'");
-				List<string> list2 = new List<string>();
-				foreach (DataRow dataRow3 in array)
+				DataRow[] tickedDetailRows = detailTable.Select("Tick='T'");
+				List<string> tickedKeys = new List<string>();
+				foreach (DataRow tickedDetailRow in tickedDetailRows)
 				{
-					if (dataRow3["BankTransKey"] != DBNull.Value)
+					if (tickedDetailRow["BankTransKey"] != DBNull.Value)
 					{
-						list2.Add(dataRow3["BankTransKey"].ToString());
+						tickedKeys.Add(tickedDetailRow["BankTransKey"].ToString());
 					}
 				}
-				foreach (DataRow dataRow4 in dataTable3.Select("Tick='T'"))
+				foreach (DataRow tickedSubDetailRow in subDetailTable.Select("Tick='T'"))
 				{
-					list2.Add(dataRow4["BankTransKey"].ToString());
+					tickedKeys.Add(tickedSubDetailRow["BankTransKey"].ToString());
 				}
-				if (list2.Count > 0)
+				if (tickedKeys.Count > 0)
 				{
 					dbSetting.ExecuteNonQuery("UPDATE BankTrans SET BankStatementDate=? WHERE BankTransKey IN (SELECT * FROM List2(?))", new object[]
 					{
-						dataTable.Rows[0]["BankStatementDate"],
-						CYDETOR.Misc.StringHelper.ToList2String(list2.ToArray())
+						bankReconTable.Rows[0]["BankStatementDate"],
+						CYDETOR.Misc.StringHelper.ToList2String(tickedKeys.ToArray())
 					});
 				}
 				BankReconOnSaveEventArgs e3 = new BankReconOnSaveEventArgs(dbSetting, bankRecon.Command, bankRecon.BankReconDataSet, bankRecon.Action);
