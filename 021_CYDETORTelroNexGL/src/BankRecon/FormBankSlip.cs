@@ -477,21 +477,21 @@ namespace CYDETOR.TelroNex.GL.BankRecon
                 {
                     DateTime date = CYDETOR.Data.Convert.ToDateTime(dataRow["DocDate"]);
                     new DateTime(date.Year, 1, 1);
-                    BankSlipEntity entity1 = this.myBankSlipCmd.EditBankSlip(CYDETOR.Data.Convert.ToInt64(dataRow["DocKey"]));
-                    if (entity1 != null)
+                    BankSlipEntity bankSlip = this.myBankSlipCmd.EditBankSlip(CYDETOR.Data.Convert.ToInt64(dataRow["DocKey"]));
+                    if (bankSlip != null)
                     {
-                        bool flag = false;
+                        bool isReconciled = false;
                         // A slip counts as reconciled as soon as any detail line has a
                         // BankStatementDate. One such line blocks the delete.
-                        foreach (DataRow row1 in entity1.DataTableDetail.Rows)
+                        foreach (DataRow detailRow in bankSlip.DataTableDetail.Rows)
                         {
-                            if (row1["BankStatementDate"] != DBNull.Value)
+                            if (detailRow["BankStatementDate"] != DBNull.Value)
                             {
-                                flag = true;
+                                isReconciled = true;
                                 break;
                             }
                         }
-                        if (flag)
+                        if (isReconciled)
                         {
                             AppMessage.ShowWarningMessage(Localizer.GetString(BankReconStringId.WarningMessage_NotAllowDeleteRecordThatReconciled, new object[0]));
                             return;
@@ -591,49 +591,49 @@ namespace CYDETOR.TelroNex.GL.BankRecon
         {
             // Assumes the grid is still bound to the DataTable from LoadBrowseData. A refresh
             // swaps in a new table, and later updates go to that one.
-            DataTable table1 = (DataTable)this.gCtlBankSlip.DataSource;
+            DataTable browseTable = (DataTable)this.gCtlBankSlip.DataSource;
             // Rows.Find needs a primary key on the browse table, so while it has none every update
             // notice is ignored rather than throwing.
-            if (table1.PrimaryKey.Length != 0)
+            if (browseTable.PrimaryKey.Length != 0)
             {
-                DataTable table2 = ds.Tables[0];
+                DataTable updateTable = ds.Tables[0];
                 // Only the first row of the first table in the update is read, so the notice must
                 // carry at least one row and describe one slip.
-                long num = CYDETOR.Data.Convert.ToInt64(table2.Rows[0]["DocKey"]);
-                DataRow row1 = table1.Rows.Find(num);
+                long docKey = CYDETOR.Data.Convert.ToInt64(updateTable.Rows[0]["DocKey"]);
+                DataRow browseRow = browseTable.Rows.Find(docKey);
                 if (action == AsyncDataSetUpdateAction.Save)
                 {
-                    if (row1 == null)
+                    if (browseRow == null)
                     {
-                        row1 = table1.NewRow();
+                        browseRow = browseTable.NewRow();
                     }
                     // Only columns present in both tables are copied. Browse columns missing from
                     // the update keep their old values, or their defaults on a new row.
-                    foreach (DataColumn column1 in row1.Table.Columns)
+                    foreach (DataColumn column in browseRow.Table.Columns)
                     {
-                        int index = table2.Columns.IndexOf(column1.ColumnName);
+                        int index = updateTable.Columns.IndexOf(column.ColumnName);
                         if (index >= 0)
                         {
-                            row1[column1] = table2.Rows[0][index];
+                            browseRow[column] = updateTable.Rows[0][index];
                         }
                     }
-                    row1.EndEdit();
+                    browseRow.EndEdit();
                     // Only a row created just above is still detached, so a slip that is already
                     // listed is updated in place and never added twice.
-                    if (row1.RowState == DataRowState.Detached)
+                    if (browseRow.RowState == DataRowState.Detached)
                     {
-                        table1.Rows.Add(row1);
+                        browseTable.Rows.Add(browseRow);
                     }
                 }
                 else
                 {
-                    if (row1 != null)
+                    if (browseRow != null)
                     {
-                        row1.Delete();
+                        browseRow.Delete();
                     }
                     // Accepting the delete removes the row from the table. Without it the row
                     // stays in the table in the Deleted state.
-                    table1.AcceptChanges();
+                    browseTable.AcceptChanges();
                 }
             }
         }
