@@ -103,7 +103,7 @@ namespace CYDETOR.TelroNex.GL.CashFlowForecast
                 // Only open items are loaded: outstanding above zero and not cancelled. DocType is
                 // a constant added by the query, not a stored column.
                 string commandText = "SELECT DocKey, DocType = 'IN', DocNo, DocDate, DisplayTerm, LocalNetTotal, Outstanding, DueDate, ForecastDueDate FROM ARInvoice WHERE DocDate>=@FromDate AND DocDate<=@EndDate AND Outstanding > 0 AND Cancelled='F' ";
-                string str2 = "SELECT DocKey, DocType = 'DN', DocNo, DocDate, DisplayTerm, LocalNetTotal, Outstanding, DueDate, ForecastDueDate FROM ARDN WHERE DocDate>=@FromDate AND DocDate<=@EndDate AND Outstanding > 0 AND Cancelled='F' ";
+                string debitNoteCommandText = "SELECT DocKey, DocType = 'DN', DocNo, DocDate, DisplayTerm, LocalNetTotal, Outstanding, DueDate, ForecastDueDate FROM ARDN WHERE DocDate>=@FromDate AND DocDate<=@EndDate AND Outstanding > 0 AND Cancelled='F' ";
                 try
                 {
                     this.myARForecastDueDateTable = new DataTable();
@@ -114,7 +114,7 @@ namespace CYDETOR.TelroNex.GL.CashFlowForecast
                     command.Parameters.AddWithValue("@EndDate", this.myEndDate.DateTime.Date);
                     SqlDataAdapter selectCommand = new SqlDataAdapter(command);
                     selectCommand.Fill(this.myARForecastDueDateTable);
-                    command2.CommandText = str2;
+                    command2.CommandText = debitNoteCommandText;
                     command2.Connection = connection;
                     command2.Parameters.AddWithValue("@FromDate", this.myFromDate.DateTime.Date);
                     command2.Parameters.AddWithValue("@EndDate", this.myEndDate.DateTime.Date);
