@@ -335,14 +335,14 @@ namespace CYDETOR.TelroNex.GL.LastYearBalance
 
 				//3. Label all the main Account in to the order Index
 				int i = 0;//for grouping in tree list
-				foreach (DataRow row1 in mydtblAccType.Rows)
+				foreach (DataRow accTypeRow in mydtblAccType.Rows)
 				{
-					Console.WriteLine(row1["AccType"].ToString());
+					Console.WriteLine(accTypeRow["AccType"].ToString());
 
 					// Top-level accounts are numbered in the order of the account type table, then
 					// by AccNo. GroupID goes up by one for each type that has any top-level
 					// account, even when none of them is shown.
-					DataRow[] Rows = PBalTable.Select("ISNULL(ParentAccNo,'') = '' AND AccType = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(row1["AccType"].ToString()) + "'", "AccNo");
+					DataRow[] Rows = PBalTable.Select("ISNULL(ParentAccNo,'') = '' AND AccType = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(accTypeRow["AccType"].ToString()) + "'", "AccNo");
 
 					if (Rows.Length > 0)
 						i++;
