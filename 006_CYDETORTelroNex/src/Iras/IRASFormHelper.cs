@@ -346,16 +346,16 @@ AND A.AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS
              if (table == null) return;
              FiscalYear fy = FiscalYear.GetOrCreate(myDBSetting);
              DateTime fyStart = fy.FiscalYearStartDate;
-             foreach (DataRow row2 in fy.GetFiscalYearTableCopy().Rows)
+             foreach (DataRow fiscalYearRow in fy.GetFiscalYearTableCopy().Rows)
              {
-                 DateTime date = Convert.ToDateTime(row2["FromDate"]);
-                 DateTime date2 = Convert.ToDateTime(row2["ToDate"]);
+                 DateTime yearStart = Convert.ToDateTime(fiscalYearRow["FromDate"]);
+                 DateTime yearEnd = Convert.ToDateTime(fiscalYearRow["ToDate"]);
                  // The fiscal year start used here is the one whose range fully contains the
                  // report period. If none does, it falls back to the current fiscal year's start
                  // date.
-                 if ((myFromDate >= date) && (myToDate <= date2))
+                 if ((myFromDate >= yearStart) && (myToDate <= yearEnd))
                  {
-                     fyStart = date;
+                     fyStart = yearStart;
                      break;
                  }
              }
