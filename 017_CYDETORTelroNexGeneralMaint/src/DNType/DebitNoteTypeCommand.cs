@@ -314,73 +314,73 @@ namespace CYDETOR.TelroNex.GeneralMaint.DNType
 			{
 				if (!(dataColumn.ColumnName == "LastUpdate"))
 				{
-					string text;
+					string columnCaption;
 					if (dataColumn.ColumnName == "DNType")
 					{
-						text = Localizer.GetString(GeneralMaintStringId.DebitNoteType, new object[0]);
+						columnCaption = Localizer.GetString(GeneralMaintStringId.DebitNoteType, new object[0]);
 					}
 					else
 					{
 						if (dataColumn.ColumnName == "Description")
 						{
-							text = Localizer.GetString(GeneralMaintStringId.Description, new object[0]);
+							columnCaption = Localizer.GetString(GeneralMaintStringId.Description, new object[0]);
 						}
 						else
 						{
 							if (dataColumn.ColumnName == "Desc2")
 							{
 								// Desc2 reuses the Description label with " 2" appended.
-								text = Localizer.GetString(GeneralMaintStringId.Description, new object[0]) + " 2";
+								columnCaption = Localizer.GetString(GeneralMaintStringId.Description, new object[0]) + " 2";
 							}
 							else
 							{
 								if (dataColumn.ColumnName == "IsActive")
 								{
-									text = Localizer.GetString(GeneralMaintStringId.IsActive, new object[0]);
+									columnCaption = Localizer.GetString(GeneralMaintStringId.IsActive, new object[0]);
 								}
 								else
 								{
-									text = dataColumn.ColumnName;
+									columnCaption = dataColumn.ColumnName;
 								}
 							}
 						}
 					}
 					// Reading the Original version needs the row to have one; an Added row has
 					// none, so this may fail for new rows.
-					object obj = row[dataColumn, DataRowVersion.Original];
-					object obj2 = row[dataColumn];
+					object oldValue = row[dataColumn, DataRowVersion.Original];
+					object newValue = row[dataColumn];
 					// IsActive is stored as text and is turned into a boolean so the log shows
 					// true or false; DBNull is left as is.
 					if (dataColumn.ColumnName == "IsActive")
 					{
-						if (obj != DBNull.Value)
+						if (oldValue != DBNull.Value)
 						{
-							obj = CYDETOR.Data.Convert.TextToBoolean(obj);
+							oldValue = CYDETOR.Data.Convert.TextToBoolean(oldValue);
 						}
-						if (obj2 != DBNull.Value)
+						if (newValue != DBNull.Value)
 						{
-							obj2 = CYDETOR.Data.Convert.TextToBoolean(obj2);
+							newValue = CYDETOR.Data.Convert.TextToBoolean(newValue);
 						}
 					}
 					if (row.RowState == DataRowState.Modified)
 					{
-						if (!obj.Equals(obj2))
+						if (!oldValue.Equals(newValue))
 						{
 							stringBuilder.AppendLine(string.Concat(new object[]
 							{
-								text,
+								columnCaption,
 								": ",
-								obj,
+								oldValue,
 								" ",
 								Localizer.GetString(GeneralMaintStringId.To, new object[0]),
 								" ",
-								obj2
+								newValue
 							}));
 						}
 					}
 					else
 					{
-						stringBuilder.AppendLine(text + ": " + obj2);
+						stringBuilder.AppendLine(columnCaption + ": " + newValue);
 					}
 				}
 			}
