@@ -146,14 +146,14 @@ namespace CYDETOR.TelroNex.GeneralMaint.DebtorType
             if (criteria != null)
             {
                 DataRow otherRow = otherTable.NewRow();
-                string str = "";
-                foreach (string str2 in criteria.ReadableTextArray)
+                string criteriaText = "";
+                foreach (string criteriaLine in criteria.ReadableTextArray)
                 {
                     // Each criteria line ends with a newline, so three entries give three lines
                     // plus a trailing break; an empty array leaves Criteria as an empty string.
-                    str = str + str2 + "\n";
+                    criteriaText = criteriaText + criteriaLine + "\n";
                 }
-                otherRow["Criteria"] = str;
+                otherRow["Criteria"] = criteriaText;
                 otherRow["ShowCriteria"] = criteria.IsShowCriteria ? "Yes" : "No";
                 otherRow["SortBy"] = criteria.SortBy;
                 otherTable.Rows.Add(otherRow);
