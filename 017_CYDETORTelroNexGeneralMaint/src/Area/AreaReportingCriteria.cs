@@ -81,15 +81,15 @@ namespace CYDETOR.TelroNex.GeneralMaint.Area
 				{
 					for (int i = 0; i < FilterCriterias.Count; i++)
 					{
-						string text1 = FilterCriterias[i].ToString();
+						string filterText = FilterCriterias[i].ToString();
 
 						if (i == 0)
 						{
-							temp.Add("Filter Options: " + text1);
+							temp.Add("Filter Options: " + filterText);
 						}
 						else
 						{
-							temp.Add(" " + text1);
+							temp.Add(" " + filterText);
 						}
 					}
 				}
