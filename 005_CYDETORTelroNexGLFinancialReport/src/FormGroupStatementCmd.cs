@@ -207,11 +207,11 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
         private void SetModuleFeature(ModuleController controller)
         {
             bool enable = controller.MultiCurrency.Enable;
-            bool flag2 = enable;
+            bool multiCurrencyEnabled = enable;
             this.labelRate.Visible = enable;
-            this.textEditCurrencyRate.Visible = flag2;
-            bool flag = this.labelCurrency.Visible = flag2;
-            this.lookUpEditCurrencyCode.Visible = flag;
+            this.textEditCurrencyRate.Visible = multiCurrencyEnabled;
+            bool currencyVisible = this.labelCurrency.Visible = multiCurrencyEnabled;
+            this.lookUpEditCurrencyCode.Visible = currencyVisible;
             // The rate is hidden whenever the local currency is chosen, even with multi-currency
             // on. EditValue must be non-null here.
             if (this.lookUpEditCurrencyCode.EditValue.ToString() == GeneralSetting.GetOrCreate(this.myDBSetting).LocalCurrencyCode)
