@@ -256,15 +256,15 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
 						int pos = cell.Text.IndexOf('\0');
 						if (pos != -1)
 						{
-							string text1 = cell.Text.Substring(0, pos);
-							string text2 = cell.Text.Substring(pos + 1);
+							string leftText = cell.Text.Substring(0, pos);
+							string rightText = cell.Text.Substring(pos + 1);
 							// TrimStart with an empty array trims whitespace, so this counts
 							// leading whitespace such as tabs.
-							int leadingTabs = (text1.Length - text1.TrimStart(new char[] { }).Length) * 15;
+							int leadingTabs = (leftText.Length - leftText.TrimStart(new char[] { }).Length) * 15;
 							int width1 = leadingTabs + 250;
-							AddText(text1, band, left + columnInfo.LeftOffset, top + row.TopOffset, width1, row.Height, cell.Alignment, cell.TextStyle == null ? "" : cell.TextStyle.Name);
+							AddText(leftText, band, left + columnInfo.LeftOffset, top + row.TopOffset, width1, row.Height, cell.Alignment, cell.TextStyle == null ? "" : cell.TextStyle.Name);
 							// If the column is narrower than width1, this width is negative.
-							AddText(text2, band, left + columnInfo.LeftOffset + width1, top + row.TopOffset, columnInfo.Width - width1, row.Height, cell.Alignment, cell.TextStyle == null ? "" : cell.TextStyle.Name);
+							AddText(rightText, band, left + columnInfo.LeftOffset + width1, top + row.TopOffset, columnInfo.Width - width1, row.Height, cell.Alignment, cell.TextStyle == null ? "" : cell.TextStyle.Name);
 						}
 						else
 						{
