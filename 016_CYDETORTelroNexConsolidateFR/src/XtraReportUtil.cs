@@ -339,15 +339,15 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                         int pos = valueCell.Text.IndexOf('\0');
                         if (pos != -1)
                         {
-                            string str1 = valueCell.Text.Substring(0, pos);
-                            string str2 = valueCell.Text.Substring(pos + 1);
+                            string leftText = valueCell.Text.Substring(0, pos);
+                            string rightText = valueCell.Text.Substring(pos + 1);
                             // The leading-space count sets the indent: 15 units per space on top
                             // of a 250 base. For example, 4 leading spaces give 4*15+250 = 310
                             // units for the first part. TrimStart with an empty array trims
                             // whitespace.
-                            int indentWidth = (str1.Length - str1.TrimStart(new char[0]).Length) * 15 + 250;
-                            AddText(str1, band, left + column.LeftOffset, (top + valueRow.TopOffset), indentWidth, valueRow.Height, valueCell.Alignment, valueCell.TextStyle == null ? "" : valueCell.TextStyle.Name);
-                            AddText(str2, band, left + column.LeftOffset + indentWidth, (top + valueRow.TopOffset), column.Width - indentWidth, valueRow.Height, valueCell.Alignment, valueCell.TextStyle == null ? "" : valueCell.TextStyle.Name);
+                            int indentWidth = (leftText.Length - leftText.TrimStart(new char[0]).Length) * 15 + 250;
+                            AddText(leftText, band, left + column.LeftOffset, (top + valueRow.TopOffset), indentWidth, valueRow.Height, valueCell.Alignment, valueCell.TextStyle == null ? "" : valueCell.TextStyle.Name);
+                            AddText(rightText, band, left + column.LeftOffset + indentWidth, (top + valueRow.TopOffset), column.Width - indentWidth, valueRow.Height, valueCell.Alignment, valueCell.TextStyle == null ? "" : valueCell.TextStyle.Name);
                         }
                         else
                         {
