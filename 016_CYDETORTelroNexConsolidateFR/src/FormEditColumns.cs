@@ -262,12 +262,12 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                 if (i > 0)
                 {
                     DataView dataView = (DataView)gridView1.DataSource;
-                    DataRowView row1 = dataView[i];
-                    DataRowView row2 = dataView[i - 1];
+                    DataRowView focusedRow = dataView[i];
+                    DataRowView previousRow = dataView[i - 1];
                     // The rows trade their cell values rather than moving, so the DataTable order,
                     // which okButton_Click saves, changes with the display. MovePrev keeps the
                     // focus on the moved column.
-                    Swap(row1, row2);
+                    Swap(focusedRow, previousRow);
                     gridView1.MovePrev();
                 }
             }
@@ -282,9 +282,9 @@ namespace CYDETOR.TelroNex.ConsolidateFR
                 if (i < gridView1.RowCount - 1)
                 {
                     DataView dataView = (DataView)gridView1.DataSource;
-                    DataRowView row1 = dataView[i];
-                    DataRowView row2 = dataView[i + 1];
-                    Swap(row1, row2);
+                    DataRowView focusedRow = dataView[i];
+                    DataRowView nextRow = dataView[i + 1];
+                    Swap(focusedRow, nextRow);
                     gridView1.MoveNext();
                 }
             }
