@@ -450,18 +450,18 @@ ORDER BY AccNo
             string[] strMyFavoriteArr = null;
             string[] strMyFavoriteArr2 = null;
 
-            string str1 = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";            
-            string str5 = "";
-            string str6 = "";
-            string str7 = "";
-            string str8 = "";            
-            string str9 = "";
-            string str10 = "";
-            string str11 = "";
-            string str12 = "";
+            string customerItems = "";
+            string supplierItems = "";
+            string stockItems = "";
+            string bankingGLItems = "";            
+            string myFavoriteItems = "";
+            string secondCustomerItems = "";
+            string secondSupplierItems = "";
+            string secondStockItems = "";            
+            string secondBankingGLItems = "";
+            string secondMyFavoriteItems = "";
+            string firstBlock = "";
+            string secondBlock = "";
  
             // Only the first '@' divides the two blocks. Everything after it, including any later
             // '@', belongs to the second block.
@@ -522,7 +522,7 @@ ORDER BY AccNo
                 strMyFavoriteArr2 = strMFSArr2[4].Replace(MainGroup.MyFavorite + "#", "").Split(',');
             }
             }
-            // Only the value 2 runs the conversion. For any other value str1..str10 stay empty, so
+            // Only the value 2 runs the conversion. For any other value the item strings stay empty, so
             // the result holds just the group headers, for example "G1#:G2#:G3#:G4#:G5#", with all
             // items dropped.
             if (typeOfConversion == 2)
@@ -534,45 +534,45 @@ ORDER BY AccNo
                     // group below.
                     if (i != (strMajorityArr.Length - 1))
                     {
-                        str1 = str1 + SaveStringEnumConversion(strMajorityArr[i]) + ",";
+                        customerItems = customerItems + SaveStringEnumConversion(strMajorityArr[i]) + ",";
                     }
-                    else { str1 = str1 + SaveStringEnumConversion(strMajorityArr[i]); }
+                    else { customerItems = customerItems + SaveStringEnumConversion(strMajorityArr[i]); }
                 }
 
                 for (int i = 0; i < strMinorityArr.Length; i++)
                 {
                     if (i != (strMinorityArr.Length - 1))
                     {
-                        str2 = str2 + SaveStringEnumConversion(strMinorityArr[i]) + ",";
+                        supplierItems = supplierItems + SaveStringEnumConversion(strMinorityArr[i]) + ",";
                     }
-                    else { str2 = str2 + SaveStringEnumConversion(strMinorityArr[i]); }
+                    else { supplierItems = supplierItems + SaveStringEnumConversion(strMinorityArr[i]); }
                 }
 
                 for (int i = 0; i < strStockArr.Length; i++)
                 {
                     if (i != (strStockArr.Length - 1))
                     {
-                        str3 = str3 + SaveStringEnumConversion(strStockArr[i]) + ",";
+                        stockItems = stockItems + SaveStringEnumConversion(strStockArr[i]) + ",";
                     }
-                    else { str3 = str3 + SaveStringEnumConversion(strStockArr[i]); }
+                    else { stockItems = stockItems + SaveStringEnumConversion(strStockArr[i]); }
                 }
 
                 for (int i = 0; i < strBankingGLArr.Length; i++)
                 {
                     if (i != (strBankingGLArr.Length - 1))
                     {
-                        str4 = str4 + SaveStringEnumConversion(strBankingGLArr[i]) + ",";
+                        bankingGLItems = bankingGLItems + SaveStringEnumConversion(strBankingGLArr[i]) + ",";
                     }
-                    else { str4 = str4 + SaveStringEnumConversion(strBankingGLArr[i]); }
+                    else { bankingGLItems = bankingGLItems + SaveStringEnumConversion(strBankingGLArr[i]); }
                 }
                 
                 for (int i = 0; strMyFavoriteArr != null && i < strMyFavoriteArr.Length; i++)
                 {
                     if (i != (strMyFavoriteArr.Length - 1))
                     {
-                        str5 = str5 + SaveStringEnumConversion(strMyFavoriteArr[i]) + ",";
+                        myFavoriteItems = myFavoriteItems + SaveStringEnumConversion(strMyFavoriteArr[i]) + ",";
                     }
-                    else { str5 = str5 + SaveStringEnumConversion(strMyFavoriteArr[i]); }
+                    else { myFavoriteItems = myFavoriteItems + SaveStringEnumConversion(strMyFavoriteArr[i]); }
                 }
                 if (strMFSArr2[0].Length > 0)
                 {
@@ -580,9 +580,9 @@ ORDER BY AccNo
                     {
                         if (i != (strMajorityArr2.Length - 1))
                         {
-                            str6 = str6 + SaveStringEnumConversion(strMajorityArr2[i]) + ",";
+                            secondCustomerItems = secondCustomerItems + SaveStringEnumConversion(strMajorityArr2[i]) + ",";
                         }
-                        else { str6 = str6 + SaveStringEnumConversion(strMajorityArr2[i]); }
+                        else { secondCustomerItems = secondCustomerItems + SaveStringEnumConversion(strMajorityArr2[i]); }
                     }
                 }
                 if (strMFSArr2[1].Length > 0)
@@ -591,9 +591,9 @@ ORDER BY AccNo
                     {
                         if (i != (strMinorityArr2.Length - 1))
                         {
-                            str7 = str7 + SaveStringEnumConversion(strMinorityArr2[i]) + ",";
+                            secondSupplierItems = secondSupplierItems + SaveStringEnumConversion(strMinorityArr2[i]) + ",";
                         }
-                        else { str7 = str7 + SaveStringEnumConversion(strMinorityArr2[i]); }
+                        else { secondSupplierItems = secondSupplierItems + SaveStringEnumConversion(strMinorityArr2[i]); }
                     }
                 }
                 if (strMFSArr2[2].Length > 0)
@@ -602,9 +602,9 @@ ORDER BY AccNo
                     {
                         if (i != (strStockArr2.Length - 1))
                         {
-                            str8 = str8 + SaveStringEnumConversion(strStockArr2[i]) + ",";
+                            secondStockItems = secondStockItems + SaveStringEnumConversion(strStockArr2[i]) + ",";
                         }
-                        else { str8 = str8 + SaveStringEnumConversion(strStockArr2[i]); }
+                        else { secondStockItems = secondStockItems + SaveStringEnumConversion(strStockArr2[i]); }
                     }
                 }
                 if (strMFSArr2[3].Length > 0)
@@ -613,9 +613,9 @@ ORDER BY AccNo
                     {
                         if (i != (strBankingGLArr2.Length - 1))
                         {
-                            str9 = str9 + SaveStringEnumConversion(strBankingGLArr2[i]) + ",";
+                            secondBankingGLItems = secondBankingGLItems + SaveStringEnumConversion(strBankingGLArr2[i]) + ",";
                         }
-                        else { str9 = str9 + SaveStringEnumConversion(strBankingGLArr2[i]); }
+                        else { secondBankingGLItems = secondBankingGLItems + SaveStringEnumConversion(strBankingGLArr2[i]); }
                     }
                 }
                 if (strMFSArr2.Length > 4 && strMFSArr2[4].Length > 0)
@@ -624,20 +624,20 @@ ORDER BY AccNo
                     {
                         if (i != (strMyFavoriteArr2.Length - 1))
                         {
-                            str10 = str10 + SaveStringEnumConversion(strMyFavoriteArr2[i]) + ",";
+                            secondMyFavoriteItems = secondMyFavoriteItems + SaveStringEnumConversion(strMyFavoriteArr2[i]) + ",";
                         }
-                        else { str10 = str10 + SaveStringEnumConversion(strMyFavoriteArr2[i]); }
+                        else { secondMyFavoriteItems = secondMyFavoriteItems + SaveStringEnumConversion(strMyFavoriteArr2[i]); }
                     }
                 }
             }
 
             // Group headers are always written in this fixed order. The first block always ends
             // with the favourites group, even when the input first block had only four sections.
-            str11 = MainGroup.Customer + "#" + str1 + ":";
-            str11 = str11 + MainGroup.Supplier + "#" + str2 + ":";
-            str11 = str11 + MainGroup.Stock + "#" + str3 + ":";
-            str11 = str11 + MainGroup.BankingGL + "#" + str4 + ":";            
-            str11 = str11 + MainGroup.MyFavorite + "#" + str5;
+            firstBlock = MainGroup.Customer + "#" + customerItems + ":";
+            firstBlock = firstBlock + MainGroup.Supplier + "#" + supplierItems + ":";
+            firstBlock = firstBlock + MainGroup.Stock + "#" + stockItems + ":";
+            firstBlock = firstBlock + MainGroup.BankingGL + "#" + bankingGLItems + ":";            
+            firstBlock = firstBlock + MainGroup.MyFavorite + "#" + myFavoriteItems;
 
             // The second block is written back, with its leading '@', whenever its Customer
             // section text is non-empty. That text still includes the group prefix at this point,
@@ -645,14 +645,14 @@ ORDER BY AccNo
             // the second block play no part in this decision.
             if (strMFSArr2[0].Length > 0)
             {
-                str12 = "@" + MainGroup.Customer + "#" + str6 + ":";
-                str12 = str12 + MainGroup.Supplier + "#" + str7 + ":";
-                str12 = str12 + MainGroup.Stock + "#" + str8 + ":";
-                str12 = str12 + MainGroup.BankingGL + "#" + str9 + ":";
-                str12 = str12 + MainGroup.MyFavorite + "#" + str10;
+                secondBlock = "@" + MainGroup.Customer + "#" + secondCustomerItems + ":";
+                secondBlock = secondBlock + MainGroup.Supplier + "#" + secondSupplierItems + ":";
+                secondBlock = secondBlock + MainGroup.Stock + "#" + secondStockItems + ":";
+                secondBlock = secondBlock + MainGroup.BankingGL + "#" + secondBankingGLItems + ":";
+                secondBlock = secondBlock + MainGroup.MyFavorite + "#" + secondMyFavoriteItems;
             }
 
-            return str11 + str12;
+            return firstBlock + secondBlock;
         }
 
 
