@@ -84,7 +84,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         {
             string itemRunningNo = "";
             DataSet ds = null;
-            bool flag = false;
+            bool isNewDocument = false;
             // The transaction counter is paused for the whole save and re-enabled in the finally
             // block. The single increment after commit then counts this save once.
             TransactionControl.DisableTransactionCounter();
@@ -110,22 +110,22 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 ds = stockIssue.StockIssueDataSet.Copy();
                 // The OnSave script receives a document bound to the transaction's setting. Any
                 // data it reads or writes through that document is part of the same commit.
-                StockIssue stockIssue2 = new StockIssue(StockIssueCommand.Create(setting), ds, stockIssue.Action);
-                StockIssueOnSaveEventArgs args2 = new StockIssueOnSaveEventArgs(stockIssue2, setting);
-                stockIssue.ScriptObject.RunMethod("OnSave", new Type[] { args2.GetType() }, new object[] { args2 });
+                StockIssue transactionStockIssue = new StockIssue(StockIssueCommand.Create(setting), ds, stockIssue.Action);
+                StockIssueOnSaveEventArgs onSaveArgs = new StockIssueOnSaveEventArgs(transactionStockIssue, setting);
+                stockIssue.ScriptObject.RunMethod("OnSave", new Type[] { onSaveArgs.GetType() }, new object[] { onSaveArgs });
                 DataRow row = ds.Tables[MasterTableName].Rows[0];
                 // The placeholder "<<New>>" marks a document that has no number yet. Only then is
                 // a number taken from the "SI" sequence, for the format and document date.
-                flag = row["DocNo"].ToString() == "<<New>>";
-                if (flag)
+                isNewDocument = row["DocNo"].ToString() == "<<New>>";
+                if (isNewDocument)
                 {
                     Document document = Document.CreateDocument(setting);
                     row["DocNo"] = document.IncreaseNextNumber("SI", stockIssue.DocNoFormatName, Convert.ToDateTime(row["DocDate"]));
-                    StockIssueEventArgs args3 = new StockIssueEventArgs(stockIssue2);
+                    StockIssueEventArgs newDocumentNoArgs = new StockIssueEventArgs(transactionStockIssue);
                     // OnGetNewDocumentNo runs after the number is set, so a script can read it.
                     // The script's document shares the copied dataset, so any change it makes to
                     // DocNo is what gets saved and read back on the next line.
-                    stockIssue.ScriptObject.RunMethod("OnGetNewDocumentNo", new Type[] { args3.GetType() }, new object[] { args3 });
+                    stockIssue.ScriptObject.RunMethod("OnGetNewDocumentNo", new Type[] { newDocumentNoArgs.GetType() }, new object[] { newDocumentNoArgs });
                     // The final number is kept outside the transaction. It is written back to the
                     // caller's document only after commit.
                     itemRunningNo = row["DocNo"].ToString();
@@ -144,11 +144,11 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 // serial numbers to match.
                 if (row.RowState == DataRowState.Modified)
                 {
-                    bool flag2 = Convert.TextToBoolean(row["Cancelled", DataRowVersion.Original]);
-                    bool flag3 = Convert.TextToBoolean(row["Cancelled", DataRowVersion.Current]);
-                    if (flag2 != flag3)
+                    bool wasCancelled = Convert.TextToBoolean(row["Cancelled", DataRowVersion.Original]);
+                    bool isCancelled = Convert.TextToBoolean(row["Cancelled", DataRowVersion.Current]);
+                    if (wasCancelled != isCancelled)
                     {
-                        this.CancelUncancelSerialNo(ds, setting, flag3);
+                        this.CancelUncancelSerialNo(ds, setting, isCancelled);
                     }
                 }
                 this.PostReallocatePurchaseByProject(ds, setting);
@@ -162,11 +162,11 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 TempDocument.Delete(setting, Convert.ToInt64(row["DocKey"]));
                 setting.Commit();
             }
-            catch (SqlException exception2)
+            catch (SqlException sqlException)
             {
                 // Only SqlException is routed to the handler. Other exceptions, including the
                 // script vetoes, pass through after the finally block runs.
-                DataError.HandleSqlException(exception2);
+                DataError.HandleSqlException(sqlException);
             }
             finally
             {
@@ -175,7 +175,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 setting.EndTransaction();
                 TransactionControl.EnableTransactionCounter();
             }
-            if (flag)
+            if (isNewDocument)
             {
                 // Column-changed handling is paused so that writing the new number back does not
                 // fire the document's change logic.
@@ -190,9 +190,9 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
             // The copy that was saved, not the caller's dataset, is handed to the data-update
             // notifier.
             DataSetUpdate.Update(this.myDBSetting, ds, AsyncDataSetUpdateAction.Update);
-            StockIssueEventArgs args4 = new StockIssueEventArgs(stockIssue);
+            StockIssueEventArgs afterSaveArgs = new StockIssueEventArgs(stockIssue);
             // AfterSave runs outside the transaction, so it cannot roll the save back.
-            stockIssue.ScriptObject.RunMethod("AfterSave", new Type[] { args4.GetType() }, new object[] { args4 });
+            stockIssue.ScriptObject.RunMethod("AfterSave", new Type[] { afterSaveArgs.GetType() }, new object[] { afterSaveArgs });
         }
 
         /// <summary>
@@ -233,22 +233,22 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 SqlCommand command = setting.CreateCommand(DeleteMasterDataSQL, new object[0]);
                 command.Parameters.AddWithValue("@DocKey", docKey);
                 command.ExecuteNonQuery();
-                SqlCommand command2 = setting.CreateCommand(DeleteDetailDataSQL, new object[0]);
-                command2.Parameters.AddWithValue("@DocKey", docKey);
-                command2.ExecuteNonQuery();
+                SqlCommand deleteDetailCommand = setting.CreateCommand(DeleteDetailDataSQL, new object[0]);
+                deleteDetailCommand.Parameters.AddWithValue("@DocKey", docKey);
+                deleteDetailCommand.ExecuteNonQuery();
                 // Serial numbers and costing are cleared after the rows are deleted. Both use data
                 // that was loaded before the delete.
                 this.DeleteSerialNo(stockIssueDataSet, setting);
                 this.DeleteFromStockCosting(docKey, setting);
-                StockIssueOnDeleteEventArgs args4 = new StockIssueOnDeleteEventArgs(stockIssue, setting);
+                StockIssueOnDeleteEventArgs onDeleteArgs = new StockIssueOnDeleteEventArgs(stockIssue, setting);
                 // OnDelete runs last inside the transaction. A failure there rolls back the whole
                 // delete.
-                stockIssue.ScriptObject.RunMethod("OnDelete", new Type[] { args4.GetType() }, new object[] { args4 });
+                stockIssue.ScriptObject.RunMethod("OnDelete", new Type[] { onDeleteArgs.GetType() }, new object[] { onDeleteArgs });
                 setting.Commit();
             }
-            catch (SqlException exception2)
+            catch (SqlException sqlException)
             {
-                DataError.HandleSqlException(exception2);
+                DataError.HandleSqlException(sqlException);
             }
             finally
             {
@@ -256,8 +256,8 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
             }
             // The notifier and AfterDelete run only after the transaction ends, and outside it.
             DataSetUpdate.Update(this.myDBSetting, stockIssue.StockIssueDataSet, AsyncDataSetUpdateAction.Delete);
-            StockIssueEventArgs args5 = new StockIssueEventArgs(stockIssue);
-            stockIssue.ScriptObject.RunMethod("AfterDelete", new Type[] { args5.GetType() }, new object[] { args5 });
+            StockIssueEventArgs afterDeleteArgs = new StockIssueEventArgs(stockIssue);
+            stockIssue.ScriptObject.RunMethod("AfterDelete", new Type[] { afterDeleteArgs.GetType() }, new object[] { afterDeleteArgs });
         }
 
         /// <summary>
@@ -290,8 +290,8 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 connection.Open();
                 // The per-user filter is given the keyword "WHERE", so it can be appended as a
                 // complete clause.
-                string str = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "ISS", "WHERE");
-                SqlCommand selectCommand = new SqlCommand(string.Format(LoadAllMasterDataSQL, columnSQL, str), connection) {
+                string userFilterSQL = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "ISS", "WHERE");
+                SqlCommand selectCommand = new SqlCommand(string.Format(LoadAllMasterDataSQL, columnSQL, userFilterSQL), connection) {
                     CommandTimeout = this.myDBSetting.CommandTimeOut
                 };
                 SqlDataAdapter adapter = new SqlDataAdapter(selectCommand);
@@ -349,18 +349,18 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         {
             string[] strArray = columnSQL.Split(new char[] { ',' });
             StringBuilder builder = new StringBuilder();
-            foreach (string str in strArray)
+            foreach (string column in strArray)
             {
                 builder.Append("A.");
-                builder.Append(str);
+                builder.Append(column);
                 builder.Append(",");
             }
-            string str2 = builder.ToString();
-            if (str2.EndsWith(","))
+            string columnList = builder.ToString();
+            if (columnList.EndsWith(","))
             {
-                str2 = str2.Remove(str2.Length - 1, 1);
+                columnList = columnList.Remove(columnList.Length - 1, 1);
             }
-            columnSQL = str2.Trim();
+            columnSQL = columnList.Trim();
             SqlConnection connection = new SqlConnection(this.myDBSetting.ConnectionString);
             try
             {
@@ -370,39 +370,39 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 selectCommand.CommandTimeout = this.myGeneralSetting.SearchCommandTimeout;
                 // The criteria may add parameters to the command, so its SQL has to be built on
                 // this same command.
-                string str3 = criteria.BuildSQL(selectCommand);
+                string criteriaSQL = criteria.BuildSQL(selectCommand);
                 if (criteria is StockIssueCriteria)
                 {
-                    StockIssueCriteria criteria2 = criteria as StockIssueCriteria;
-                    if (criteria2.UDF.Length > 0)
+                    StockIssueCriteria issueCriteria = criteria as StockIssueCriteria;
+                    if (issueCriteria.UDF.Length > 0)
                     {
                         // User-defined field conditions are joined with OR, which widens the
                         // criteria instead of narrowing them. The detail ones use alias B.
-                        string str4 = new UDFUtil(this.myDBSetting).GenerateUDFSearchString(selectCommand, "ISS", "A", criteria2.UDF);
-                        if (str4.Trim().Length > 0)
+                        string udfSQL = new UDFUtil(this.myDBSetting).GenerateUDFSearchString(selectCommand, "ISS", "A", issueCriteria.UDF);
+                        if (udfSQL.Trim().Length > 0)
                         {
-                            if (str3.Length == 0)
+                            if (criteriaSQL.Length == 0)
                             {
-                                str3 = str4;
+                                criteriaSQL = udfSQL;
                             }
                             else
                             {
-                                str3 = str3 + " OR " + str4;
+                                criteriaSQL = criteriaSQL + " OR " + udfSQL;
                             }
                         }
                     }
-                    if (criteria2.DetailUDF.Length > 0)
+                    if (issueCriteria.DetailUDF.Length > 0)
                     {
-                        string str5 = new UDFUtil(this.myDBSetting).GenerateUDFSearchString(selectCommand, "ISSDTL", "B", criteria2.DetailUDF);
-                        if (str5.Trim().Length > 0)
+                        string detailUdfSQL = new UDFUtil(this.myDBSetting).GenerateUDFSearchString(selectCommand, "ISSDTL", "B", issueCriteria.DetailUDF);
+                        if (detailUdfSQL.Trim().Length > 0)
                         {
-                            if (str3.Length == 0)
+                            if (criteriaSQL.Length == 0)
                             {
-                                str3 = str5;
+                                criteriaSQL = detailUdfSQL;
                             }
                             else
                             {
-                                str3 = str3 + " OR " + str5;
+                                criteriaSQL = criteriaSQL + " OR " + detailUdfSQL;
                             }
                         }
                     }
@@ -410,38 +410,38 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 // Any reference to alias B means the detail table is needed. The query text that
                 // joins detail is chosen, and the condition is appended with AND. Otherwise the
                 // master-only query is used and gets a WHERE.
-                if (str3.IndexOf("B.") >= 0)
+                if (criteriaSQL.IndexOf("B.") >= 0)
                 {
                     selectCommand.CommandText = string.Format(LoadSearchMasterDataSQL, columnSQL);
-                    if (str3.Length > 0)
+                    if (criteriaSQL.Length > 0)
                     {
-                        selectCommand.CommandText = selectCommand.CommandText + " AND (" + str3 + ")";
+                        selectCommand.CommandText = selectCommand.CommandText + " AND (" + criteriaSQL + ")";
                     }
                 }
                 else
                 {
                     selectCommand.CommandText = string.Format(LoadSearchMasterDataOnlySQL, columnSQL);
-                    if (str3.Length > 0)
+                    if (criteriaSQL.Length > 0)
                     {
-                        selectCommand.CommandText = selectCommand.CommandText + " WHERE (" + str3 + ")";
+                        selectCommand.CommandText = selectCommand.CommandText + " WHERE (" + criteriaSQL + ")";
                     }
                 }
                 // The user filter is joined with AND or WHERE depending on whether the query text
                 // already has a WHERE clause.
-                string str6 = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "A");
-                if (str6.Length > 0)
+                string userFilterSQL = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "A");
+                if (userFilterSQL.Length > 0)
                 {
-                    if (str3.IndexOf("B.") >= 0)
+                    if (criteriaSQL.IndexOf("B.") >= 0)
                     {
-                        selectCommand.CommandText = selectCommand.CommandText + " AND " + str6;
+                        selectCommand.CommandText = selectCommand.CommandText + " AND " + userFilterSQL;
                     }
-                    else if (str3.Length > 0)
+                    else if (criteriaSQL.Length > 0)
                     {
-                        selectCommand.CommandText = selectCommand.CommandText + " AND " + str6;
+                        selectCommand.CommandText = selectCommand.CommandText + " AND " + userFilterSQL;
                     }
                     else
                     {
-                        selectCommand.CommandText = selectCommand.CommandText + " WHERE " + str6;
+                        selectCommand.CommandText = selectCommand.CommandText + " WHERE " + userFilterSQL;
                     }
                 }
                 SqlDataAdapter adapter = new SqlDataAdapter(selectCommand);
@@ -471,9 +471,9 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 }
                 if (numArray != null)
                 {
-                    foreach (long num2 in numArray)
+                    foreach (long docKey in numArray)
                     {
-                        DataRow row = resultTable.Rows.Find(num2);
+                        DataRow row = resultTable.Rows.Find(docKey);
                         if (row != null)
                         {
                             row[multiSelectColumnName] = true;
@@ -503,8 +503,8 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 connection.Open();
                 SqlDataAdapter adapter = new SqlDataAdapter(new SqlCommand(LoadDesignReportMasterDataSQL, connection));
                 adapter.Fill(dataSet, MasterTableName);
-                SqlDataAdapter adapter2 = new SqlDataAdapter(new SqlCommand(LoadDesignReportDetailDataSQL, connection));
-                adapter2.Fill(dataSet, DetailTableName);
+                SqlDataAdapter detailAdapter = new SqlDataAdapter(new SqlCommand(LoadDesignReportDetailDataSQL, connection));
+                detailAdapter.Fill(dataSet, DetailTableName);
                 return dataSet;
             }
             catch (SqlException exception)
@@ -530,10 +530,10 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 selectCommand.Parameters.AddWithValue("@DocKey", docKey);
                 SqlDataAdapter adapter = new SqlDataAdapter(selectCommand);
                 adapter.Fill(dataSet, MasterTableName);
-                SqlCommand command2 = new SqlCommand(LoadReportDetailDataSQL, connection);
-                command2.Parameters.AddWithValue("@DocKey", docKey);
-                SqlDataAdapter adapter2 = new SqlDataAdapter(command2);
-                adapter2.Fill(dataSet, DetailTableName);
+                SqlCommand detailCommand = new SqlCommand(LoadReportDetailDataSQL, connection);
+                detailCommand.Parameters.AddWithValue("@DocKey", docKey);
+                SqlDataAdapter detailAdapter = new SqlDataAdapter(detailCommand);
+                detailAdapter.Fill(dataSet, DetailTableName);
                 return dataSet;
             }
             catch (SqlException exception)
@@ -556,21 +556,21 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         {
             string[] strArray = columnName.Split(new char[] { ',' });
             columnName = string.Empty;
-            foreach (string str in strArray)
+            foreach (string requestedColumn in strArray)
             {
-                bool flag = false;
+                bool isUDFColumn = false;
                 foreach (UDFColumn column in new UDFUtil(this.myDBSetting).GetUDF("ISS"))
                 {
-                    if ("ISS" + column.FieldName == str)
+                    if ("ISS" + column.FieldName == requestedColumn)
                     {
                         columnName = columnName + "ISS." + column.FieldName + " AS ISS" + column.FieldName + ",";
-                        flag = true;
+                        isUDFColumn = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!isUDFColumn)
                 {
-                    columnName = columnName + str.Replace(str, "ISS." + str + ",");
+                    columnName = columnName + requestedColumn.Replace(requestedColumn, "ISS." + requestedColumn + ",");
                 }
             }
             if (columnName.EndsWith(","))
@@ -578,7 +578,7 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 columnName = columnName.Remove(columnName.Length - 1, 1);
             }
             columnName = columnName.Trim();
-            string str2 = string.Empty;
+            string selectSQL = string.Empty;
             SqlConnection connection = new SqlConnection(this.myDBSetting.ConnectionString);
             try
             {
@@ -589,18 +589,18 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 // can always be appended with AND.
                 if (whereSQL == string.Empty)
                 {
-                    str2 = string.Format("Select DISTINCT {0}, DocKey From ISS Where (1=1)", columnName);
+                    selectSQL = string.Format("Select DISTINCT {0}, DocKey From ISS Where (1=1)", columnName);
                 }
                 else
                 {
-                    str2 = string.Format(DocumentStyleReportingBasicSearchSQL, columnName, whereSQL);
+                    selectSQL = string.Format(DocumentStyleReportingBasicSearchSQL, columnName, whereSQL);
                 }
-                string str4 = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "ISS");
-                if (str4.Length > 0)
+                string userFilterSQL = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "ISS");
+                if (userFilterSQL.Length > 0)
                 {
-                    str2 = str2 + " AND " + str4;
+                    selectSQL = selectSQL + " AND " + userFilterSQL;
                 }
-                selectCommand.CommandText = str2;
+                selectCommand.CommandText = selectSQL;
                 SqlDataAdapter adapter = new SqlDataAdapter(selectCommand);
                 long[] numArray = null;
                 if (!criteria.KeepSearchResult)
@@ -637,9 +637,9 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 }
                 if (numArray != null)
                 {
-                    foreach (long num2 in numArray)
+                    foreach (long docKey in numArray)
                     {
-                        DataRow row = resultDataTable.Rows.Find(num2);
+                        DataRow row = resultDataTable.Rows.Find(docKey);
                         if (row != null)
                         {
                             row[checkEditColumnName] = true;
@@ -665,39 +665,39 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         /// </summary>
         protected string GetWhereSQL(StockIssueReportingCriteria reportingCriteria, SqlCommand cmd)
         {
-            string str = "";
+            string whereSQL = "";
             SearchCriteria criteria = new SearchCriteria();
             criteria.AddFilter(reportingCriteria.DateFilter);
             criteria.AddFilter(reportingCriteria.DocumentFilter);
             criteria.MatchAll = true;
-            string str2 = criteria.BuildSQL(cmd);
-            if (str2.Length > 0)
+            string criteriaSQL = criteria.BuildSQL(cmd);
+            if (criteriaSQL.Length > 0)
             {
-                str = str2;
+                whereSQL = criteriaSQL;
             }
             if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Exclude)
             {
-                if (str.Length > 0)
+                if (whereSQL.Length > 0)
                 {
-                    str = str + " And ISS.Cancelled = 'F' ";
+                    whereSQL = whereSQL + " And ISS.Cancelled = 'F' ";
                 }
                 else
                 {
-                    str = " ISS.Cancelled = 'F' ";
+                    whereSQL = " ISS.Cancelled = 'F' ";
                 }
             }
             else if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.Only)
             {
-                if (str.Length > 0)
+                if (whereSQL.Length > 0)
                 {
-                    str = str + " And ISS.Cancelled = 'T' ";
+                    whereSQL = whereSQL + " And ISS.Cancelled = 'T' ";
                 }
                 else
                 {
-                    str = " ISS.Cancelled = 'T' ";
+                    whereSQL = " ISS.Cancelled = 'T' ";
                 }
             }
-            return str;
+            return whereSQL;
         }
 
         /// <summary>
@@ -708,9 +708,9 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         {
             string[] strArray = columnName.Split(new char[] { ',' });
             columnName = string.Empty;
-            foreach (string str in strArray)
+            foreach (string column in strArray)
             {
-                columnName = columnName + str.Replace(str, "ISS." + str + ",");
+                columnName = columnName + column.Replace(column, "ISS." + column + ",");
             }
             if (columnName.EndsWith(","))
             {
@@ -723,52 +723,52 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 SqlCommand selectCommand = new SqlCommand();
                 selectCommand.Connection = connection;
                 criteria.MatchAll = false;
-                string str2 = criteria.BuildSQL(selectCommand);
+                string criteriaSQL = criteria.BuildSQL(selectCommand);
                 if (criteria.UDF.Length > 0)
                 {
-                    string str3 = new UDFUtil(this.myDBSetting).GenerateUDFSearchString(selectCommand, "ISS", "ISS", criteria.UDF);
-                    if (str3.Trim().Length > 0)
+                    string udfSQL = new UDFUtil(this.myDBSetting).GenerateUDFSearchString(selectCommand, "ISS", "ISS", criteria.UDF);
+                    if (udfSQL.Trim().Length > 0)
                     {
-                        if (str2.Length == 0)
+                        if (criteriaSQL.Length == 0)
                         {
-                            str2 = str3;
+                            criteriaSQL = udfSQL;
                         }
                         else
                         {
-                            str2 = str2 + " OR " + str3;
+                            criteriaSQL = criteriaSQL + " OR " + udfSQL;
                         }
                     }
                 }
                 if (criteria.DetailUDF.Length > 0)
                 {
-                    string str4 = new UDFUtil(this.myDBSetting).GenerateUDFSearchString(selectCommand, "ISSDTL", "ISSDTL", criteria.DetailUDF);
-                    if (str4.Trim().Length > 0)
+                    string detailUdfSQL = new UDFUtil(this.myDBSetting).GenerateUDFSearchString(selectCommand, "ISSDTL", "ISSDTL", criteria.DetailUDF);
+                    if (detailUdfSQL.Trim().Length > 0)
                     {
-                        if (str2.Length == 0)
+                        if (criteriaSQL.Length == 0)
                         {
-                            str2 = str4;
+                            criteriaSQL = detailUdfSQL;
                         }
                         else
                         {
-                            str2 = str2 + " OR " + str4;
+                            criteriaSQL = criteriaSQL + " OR " + detailUdfSQL;
                         }
                     }
                 }
-                string str5 = string.Empty;
-                if (str2 == string.Empty)
+                string selectSQL = string.Empty;
+                if (criteriaSQL == string.Empty)
                 {
-                    str5 = string.Format("Select DISTINCT {0}, DocKey From ISS Where (1=1)", columnName);
+                    selectSQL = string.Format("Select DISTINCT {0}, DocKey From ISS Where (1=1)", columnName);
                 }
                 else
                 {
-                    str5 = string.Format(BasicSearchSQL, columnName, str2);
+                    selectSQL = string.Format(BasicSearchSQL, columnName, criteriaSQL);
                 }
-                string str6 = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "ISS");
-                if (str6.Length > 0)
+                string userFilterSQL = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "ISS");
+                if (userFilterSQL.Length > 0)
                 {
-                    str5 = str5 + " AND " + str6;
+                    selectSQL = selectSQL + " AND " + userFilterSQL;
                 }
-                selectCommand.CommandText = str5;
+                selectCommand.CommandText = selectSQL;
                 SqlDataAdapter adapter = new SqlDataAdapter(selectCommand);
                 long[] numArray = null;
                 if (!criteria.KeepSearchResult)
@@ -792,9 +792,9 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 }
                 if (numArray != null)
                 {
-                    foreach (long num2 in numArray)
+                    foreach (long docKey in numArray)
                     {
-                        DataRow row = resultDataTable.Rows.Find(num2);
+                        DataRow row = resultDataTable.Rows.Find(docKey);
                         if (row != null)
                         {
                             row[checkEditColumnName] = true;
@@ -822,21 +822,21 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         {
             string[] strArray = columnName.Split(new char[] { ',' });
             columnName = string.Empty;
-            foreach (string str in strArray)
+            foreach (string requestedColumn in strArray)
             {
-                bool flag = false;
+                bool isUDFColumn = false;
                 foreach (UDFColumn column in new UDFUtil(this.myDBSetting).GetUDF("ISS"))
                 {
-                    if ("ISS" + column.FieldName == str)
+                    if ("ISS" + column.FieldName == requestedColumn)
                     {
                         columnName = columnName + "A." + column.FieldName + " AS ISS" + column.FieldName + ",";
-                        flag = true;
+                        isUDFColumn = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!isUDFColumn)
                 {
-                    columnName = columnName + str.Replace(str, "A." + str + ",");
+                    columnName = columnName + requestedColumn.Replace(requestedColumn, "A." + requestedColumn + ",");
                 }
             }
             if (columnName.EndsWith(","))
@@ -849,22 +849,22 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
             {
                 SqlCommand selectCommand = new SqlCommand();
                 selectCommand.Connection = connection;
-                string str2 = criteria.BuildSQL(selectCommand);
-                string str3 = string.Empty;
-                if (str2 != string.Empty)
+                string criteriaSQL = criteria.BuildSQL(selectCommand);
+                string selectSQL = string.Empty;
+                if (criteriaSQL != string.Empty)
                 {
-                    str3 = string.Format("Select DISTINCT {0} From ISS A, ISSDTL B where A.DocKey = B.DocKey and {1}", columnName, str2);
+                    selectSQL = string.Format("Select DISTINCT {0} From ISS A, ISSDTL B where A.DocKey = B.DocKey and {1}", columnName, criteriaSQL);
                 }
                 else
                 {
-                    str3 = string.Format("Select DISTINCT {0} From ISS A, ISSDTL B where A.DocKey = B.DocKey ", columnName);
+                    selectSQL = string.Format("Select DISTINCT {0} From ISS A, ISSDTL B where A.DocKey = B.DocKey ", columnName);
                 }
-                string str4 = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "A");
-                if (str4.Length > 0)
+                string userFilterSQL = SQLHelper.BuildFilteredByUserSQL(this.myDBSetting, "A");
+                if (userFilterSQL.Length > 0)
                 {
-                    str3 = str3 + " AND " + str4;
+                    selectSQL = selectSQL + " AND " + userFilterSQL;
                 }
-                selectCommand.CommandText = str3;
+                selectCommand.CommandText = selectSQL;
                 SqlDataAdapter adapter = new SqlDataAdapter(selectCommand);
                 long[] numArray = null;
                 if (!criteria.KeepSearchResult)
@@ -888,9 +888,9 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 }
                 if (numArray != null)
                 {
-                    foreach (long num2 in numArray)
+                    foreach (long docKey in numArray)
                     {
-                        DataRow row = resultDataTable.Rows.Find(num2);
+                        DataRow row = resultDataTable.Rows.Find(docKey);
                         if (row != null)
                         {
                             row[checkEditColumnName] = true;
@@ -919,8 +919,8 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 connection.Open();
                 SqlDataAdapter adapter = new SqlDataAdapter(new SqlCommand(LoadDesignDocumentListingReportMasterDataSQL, connection));
                 adapter.Fill(dataSet, MasterTableName);
-                SqlDataAdapter adapter2 = new SqlDataAdapter(new SqlCommand(LoadDesignDocumentListingReportDetailDataSQL, connection));
-                adapter2.Fill(dataSet, DetailTableName);
+                SqlDataAdapter detailAdapter = new SqlDataAdapter(new SqlCommand(LoadDesignDocumentListingReportDetailDataSQL, connection));
+                detailAdapter.Fill(dataSet, DetailTableName);
                 return dataSet;
             }
             catch (SqlException exception)
@@ -943,15 +943,15 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         {
             SqlConnection connection = new SqlConnection(this.myDBSetting.ConnectionString);
             string cmdText = string.Format(LoadDocumentListingReportMasterDataSQL, docKeys);
-            string str2 = string.Format(LoadDocumentListingReportDetailDataSQL, docKeys);
+            string detailSQL = string.Format(LoadDocumentListingReportDetailDataSQL, docKeys);
             try
             {
                 DataSet dataSet = new DataSet();
                 connection.Open();
                 SqlDataAdapter adapter = new SqlDataAdapter(new SqlCommand(cmdText, connection));
                 adapter.Fill(dataSet, MasterTableName);
-                SqlDataAdapter adapter2 = new SqlDataAdapter(new SqlCommand(str2, connection));
-                adapter2.Fill(dataSet, DetailTableName);
+                SqlDataAdapter detailAdapter = new SqlDataAdapter(new SqlCommand(detailSQL, connection));
+                detailAdapter.Fill(dataSet, DetailTableName);
                 return dataSet;
             }
             catch (SqlException exception)
@@ -972,12 +972,12 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
         /// </summary>
         private string GetDocumentInfoColumns()
         {
-            string str = "DocKey, DocNo, DocDate, Description, Total, RefDocNo, Note, Remark1, Remark2, Remark3, Remark4";
+            string columns = "DocKey, DocNo, DocDate, Description, Total, RefDocNo, Note, Remark1, Remark2, Remark3, Remark4";
             foreach (UDFColumn column in new UDFUtil(this.myDBSetting).GetUDF("ISS"))
             {
-                str = str + ", " + column.FieldName;
+                columns = columns + ", " + column.FieldName;
             }
-            return str;
+            return columns;
         }
 
         /// <summary>
@@ -993,9 +993,9 @@ namespace CYDETOR.TelroNex.Stock.StockIssue
                 return this.myDBSetting.GetDataTable(selectSql, true, new object[0]);
             }
             ArrayList array = new ArrayList(docKeys);
-            string str3 = StringHelper.ArrayListToCommaString(array);
-            string str4 = string.Format("SELECT {0} FROM ISS WHERE DocKey IN (SELECT * FROM List(?))", documentInfoColumns);
-            return this.myDBSetting.GetDataTable(str4, true, new object[] { str3 });
+            string docKeyList = StringHelper.ArrayListToCommaString(array);
+            string keyedSelectSql = string.Format("SELECT {0} FROM ISS WHERE DocKey IN (SELECT * FROM List(?))", documentInfoColumns);
+            return this.myDBSetting.GetDataTable(keyedSelectSql, true, new object[] { docKeyList });
         }
     }
 }
