@@ -714,9 +714,9 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
 			searchCriteria.AddFilter(reportingCriteria.DateFilter);
 			searchCriteria.AddFilter(reportingCriteria.DocumentFilter);
 			searchCriteria.MatchAll = true;
-			string str1 = searchCriteria.BuildSQL(cmd);
-			if (str1.Length > 0)
-				sb = str1;
+			string criteriaSQL = searchCriteria.BuildSQL(cmd);
+			if (criteriaSQL.Length > 0)
+				sb = criteriaSQL;
 
 			if (reportingCriteria.IsPrintCancelled == CancelledDocumentOption.NotCancelledOnly)
 			{
