@@ -1027,19 +1027,19 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff
         public override System.Data.DataTable GetDocumentInfoTable(long[] docKeys)
         {
             string columns = this.GetDocumentInfoColumns();
-            string str;
+            string selectSQL;
             // Null means all documents. Otherwise the keys are passed as one comma string to the
             // List function as a single parameter.
             if (docKeys == null)
             {
-                str = string.Format("SELECT {0} FROM WOFF", columns);
-                return myDBSetting.GetDataTable(str, true);
+                selectSQL = string.Format("SELECT {0} FROM WOFF", columns);
+                return myDBSetting.GetDataTable(selectSQL, true);
             }
 
-            string str2 = StringHelper.ArrayListToCommaString(new System.Collections.ArrayList(docKeys));
+            string docKeyList = StringHelper.ArrayListToCommaString(new System.Collections.ArrayList(docKeys));
 
-            str = string.Format("SELECT {0} FROM WOFF WHERE DocKey IN (SELECT * FROM List(?))", columns);
-            return myDBSetting.GetDataTable(str, true, str2);
+            selectSQL = string.Format("SELECT {0} FROM WOFF WHERE DocKey IN (SELECT * FROM List(?))", columns);
+            return myDBSetting.GetDataTable(selectSQL, true, docKeyList);
         }
 
     }
