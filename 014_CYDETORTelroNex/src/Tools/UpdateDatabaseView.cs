@@ -64,15 +64,15 @@ namespace CYDETOR.TelroNex.Tools
 			{
 				return true;
 			}
-			string[] array = this.myAffectedTables;
-			for (int i = 0; i < array.Length; i++)
+			string[] affectedTables = this.myAffectedTables;
+			for (int i = 0; i < affectedTables.Length; i++)
 			{
-				string value = array[i];
-				string[] array2 = tableNames;
-				for (int j = 0; j < array2.Length; j++)
+				string affectedTable = affectedTables[i];
+				string[] givenTableNames = tableNames;
+				for (int j = 0; j < givenTableNames.Length; j++)
 				{
-					string strB = array2[j];
-					if (string.Compare(value, strB, true) == 0)
+					string givenTableName = givenTableNames[j];
+					if (string.Compare(affectedTable, givenTableName, true) == 0)
 					{
 						return true;
 					}
