@@ -72,11 +72,11 @@ namespace CYDETOR.TelroNex.UDF
 			if (list == null) throw new ArgumentNullException("list");
 			// Copies Name and Value into a new row, so later edits to the passed List do not reach
 			// this table.
-			DataRow row1 = list.myRow;
-			DataRow row2 = myTable.NewRow();
-            row2["Name"] = row1["Name"];
-            row2["Value"] = row1["Value"];
-			myTable.Rows.Add(row2);
+			DataRow sourceRow = list.myRow;
+			DataRow newRow = myTable.NewRow();
+            newRow["Name"] = sourceRow["Name"];
+            newRow["Value"] = sourceRow["Value"];
+			myTable.Rows.Add(newRow);
 		}
 
 		public void Add(string name, string[] items)
