@@ -386,16 +386,16 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
                     ChangeSerialNumberCommand cmd = ChangeSerialNumberCommand.Create(dbSetting);
                     SerialNumberTransEntity entity = new SerialNumberTransEntity(cmd, cmd.LoadSerialNumberTransData(itemCode));
                     //修改数据
-                    bool flag = cmd.SaveItemSerialNumber(this.serialNo, this.newSerialNo, this.itemCode);
-                    bool flag2 = cmd.SaveItemSerialNumberDtl(this.serialNo, this.newSerialNo, this.itemCode);
+                    bool itemSaved = cmd.SaveItemSerialNumber(this.serialNo, this.newSerialNo, this.itemCode);
+                    bool itemDetailSaved = cmd.SaveItemSerialNumberDtl(this.serialNo, this.newSerialNo, this.itemCode);
                     // entity.Save fills dtlKeyList and tableList, which SaveSerialNumberList
-                    // consumes, so it must run before flag4.
-                    bool flag3 = entity.Save(this.serialNo, this.newSerialNo, out this.dtlKeyList, out this.tableList);
-                    bool flag4 = cmd.SaveSerialNumberList(this.tableList, this.dtlKeyList, this.serialNo, this.newSerialNo);
+                    // consumes, so it must run before SaveSerialNumberList.
+                    bool transactionsSaved = entity.Save(this.serialNo, this.newSerialNo, out this.dtlKeyList, out this.tableList);
+                    bool listSaved = cmd.SaveSerialNumberList(this.tableList, this.dtlKeyList, this.serialNo, this.newSerialNo);
 
                     // The success message, audit trail and activity entries are written only when
                     // all four saves return true.
-                    if (flag && flag2 && flag3 && flag4)
+                    if (itemSaved && itemDetailSaved && transactionsSaved && listSaved)
                     {
                         AppMessage.ShowMessage(Localizer.GetString(ChangeSerialNumberString.SaveCompleteMessage, this.newSerialNo));
 
