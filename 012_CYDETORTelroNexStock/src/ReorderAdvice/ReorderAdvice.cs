@@ -172,32 +172,32 @@ namespace CYDETOR.TelroNex.Stock.ReorderAdvice
 			// outstanding-order subquery totals the item across all locations.
 			if (IncludePOSO)
 			{
-				string str2 = "";
-				string str3 = "";
-				string str4 = "";
-				string str5 = "";
+				string poLocationClause = "";
+				string soLocationClause = "";
+				string assemblyOrderLocationClause = "";
+				string assemblyOrderDetailLocationClause = "";
 				if (ByLocation)
 				{
-					str2 = " AND p.Location = b.Location";
-					str3 = " AND s.Location = b.Location";
-					str4 = " AND a1.Location = b.Location";
-					str5 = " AND a2.Location = b.Location";
+					poLocationClause = " AND p.Location = b.Location";
+					soLocationClause = " AND s.Location = b.Location";
+					assemblyOrderLocationClause = " AND a1.Location = b.Location";
+					assemblyOrderDetailLocationClause = " AND a2.Location = b.Location";
 				}
 				if (CalculateAllUOM)
 				{
-					object obj2 = this.myBalQtySQL;
+					object previousBalQtySQL = this.myBalQtySQL;
 					// In all-UOM mode each PO/SO subquery is limited to lines whose UOM and rate
 					// match the outer UOM, and the total is divided back by the rate. For example,
 					// 24 smallest units at rate 12 gives 2. Outstanding quantity counts both
 					// regular and FOC amounts still to be transferred.
-					this.myBalQtySQL = string.Concat(new object[] { obj2, " , (SELECT (SUM(COALESCE(p.SmallestQty, 0)) - SUM(COALESCE(p.TransferedQty, 0)) + SUM(COALESCE(p.FOCQty, 0)) - SUM(COALESCE(p.FOCTransferedQty, 0)))/COALESCE(p.Rate,1) FROM PO INNER JOIN PODTL p ON p.DocKey = PO.DocKey WHERE p.ItemCode = i.ItemCode AND COALESCE(p.Rate,1)= u.Rate AND p.UOM = ", this.myUOMType, str2, " AND (PO.Cancelled = 'F' AND PO.Transferable = 'T' AND PO.ToDocType IS NULL) AND ((p.SmallestQty - p.TransferedQty) > 0 OR (p.FOCQty - p.FOCTransferedQty) > 0) AND PO.Transferable = 'T' And p.Transferable = 'T' AND PO.Cancelled = 'F' GROUP BY p.Rate) AS POQty, (SELECT (SUM(COALESCE(s.SmallestQty, 0)) - SUM(COALESCE(s.TransferedQty, 0)) + SUM(COALESCE(s.FOCQty, 0)) - SUM(COALESCE(s.FOCTransferedQty, 0)))/COALESCE(s.Rate,1) FROM SO INNER JOIN SODTL s ON s.DocKey = SO.DocKey WHERE s.ItemCode = i.ItemCode AND COALESCE(s.Rate,1)= u.Rate AND s.UOM = ", this.myUOMType, str3, " AND (SO.Cancelled = 'F' AND SO.Transferable = 'T' AND SO.ToDocType IS NULL) AND ((s.SmallestQty - s.TransferedQty) > 0 OR (s.FOCQty - s.FOCTransferedQty) > 0) AND SO.Transferable = 'T' And s.Transferable = 'T' AND SO.Cancelled = 'F' GROUP BY s.Rate) AS SOQty, (SELECT SUM(COALESCE(a1.Qty,0) - COALESCE(a1.TransferedQty,0)) FROM ASMOrder a1 LEFT OUTER JOIN ItemUOM uA1 ON uA1.ItemCode = a1.ItemCode WHERE a1.ItemCode = i.ItemCode AND uA1.UOM = i.BaseUOM", str4, " AND a1.Cancelled = 'F') AS AOQty, (-(COALESCE((SELECT SUM(COALESCE(a2.Qty,0) - COALESCE(a2.TransferedQty,0)) FROM ASMOrderDtl a2 INNER JOIN ASMOrder a3 ON a3.DocKey = a2.DocKey LEFT OUTER JOIN ItemUOM uA2 ON uA2.ItemCode = a2.ItemCode WHERE a2.ItemCode = i.ItemCode AND uA2.UOM = i.BaseUOM", str5, " AND a3.Cancelled = 'F'),0))) AS AODtlQty" });
+					this.myBalQtySQL = string.Concat(new object[] { previousBalQtySQL, " , (SELECT (SUM(COALESCE(p.SmallestQty, 0)) - SUM(COALESCE(p.TransferedQty, 0)) + SUM(COALESCE(p.FOCQty, 0)) - SUM(COALESCE(p.FOCTransferedQty, 0)))/COALESCE(p.Rate,1) FROM PO INNER JOIN PODTL p ON p.DocKey = PO.DocKey WHERE p.ItemCode = i.ItemCode AND COALESCE(p.Rate,1)= u.Rate AND p.UOM = ", this.myUOMType, poLocationClause, " AND (PO.Cancelled = 'F' AND PO.Transferable = 'T' AND PO.ToDocType IS NULL) AND ((p.SmallestQty - p.TransferedQty) > 0 OR (p.FOCQty - p.FOCTransferedQty) > 0) AND PO.Transferable = 'T' And p.Transferable = 'T' AND PO.Cancelled = 'F' GROUP BY p.Rate) AS POQty, (SELECT (SUM(COALESCE(s.SmallestQty, 0)) - SUM(COALESCE(s.TransferedQty, 0)) + SUM(COALESCE(s.FOCQty, 0)) - SUM(COALESCE(s.FOCTransferedQty, 0)))/COALESCE(s.Rate,1) FROM SO INNER JOIN SODTL s ON s.DocKey = SO.DocKey WHERE s.ItemCode = i.ItemCode AND COALESCE(s.Rate,1)= u.Rate AND s.UOM = ", this.myUOMType, soLocationClause, " AND (SO.Cancelled = 'F' AND SO.Transferable = 'T' AND SO.ToDocType IS NULL) AND ((s.SmallestQty - s.TransferedQty) > 0 OR (s.FOCQty - s.FOCTransferedQty) > 0) AND SO.Transferable = 'T' And s.Transferable = 'T' AND SO.Cancelled = 'F' GROUP BY s.Rate) AS SOQty, (SELECT SUM(COALESCE(a1.Qty,0) - COALESCE(a1.TransferedQty,0)) FROM ASMOrder a1 LEFT OUTER JOIN ItemUOM uA1 ON uA1.ItemCode = a1.ItemCode WHERE a1.ItemCode = i.ItemCode AND uA1.UOM = i.BaseUOM", assemblyOrderLocationClause, " AND a1.Cancelled = 'F') AS AOQty, (-(COALESCE((SELECT SUM(COALESCE(a2.Qty,0) - COALESCE(a2.TransferedQty,0)) FROM ASMOrderDtl a2 INNER JOIN ASMOrder a3 ON a3.DocKey = a2.DocKey LEFT OUTER JOIN ItemUOM uA2 ON uA2.ItemCode = a2.ItemCode WHERE a2.ItemCode = i.ItemCode AND uA2.UOM = i.BaseUOM", assemblyOrderDetailLocationClause, " AND a3.Cancelled = 'F'),0))) AS AODtlQty" });
 				}
 				else
 				{
-					object obj3 = this.myBalQtySQL;
+					object previousBalQtySQL = this.myBalQtySQL;
 					// In single-UOM mode the PO/SO totals stay in smallest units with no rate
 					// filter, so they add directly to the rate-scaled balance.
-					this.myBalQtySQL = string.Concat(new object[] { obj3, " , (SELECT SUM(COALESCE(p.SmallestQty, 0)) - SUM(COALESCE(p.TransferedQty, 0)) + SUM(COALESCE(p.FOCQty, 0)) - SUM(COALESCE(p.FOCTransferedQty, 0)) FROM PO INNER JOIN PODTL p ON p.DocKey = PO.DocKey WHERE p.ItemCode = i.ItemCode", str2, " AND (PO.Cancelled = 'F' AND PO.Transferable = 'T' AND PO.ToDocType IS NULL) AND ((p.SmallestQty - p.TransferedQty) > 0 OR (p.FOCQty - p.FOCTransferedQty) > 0) AND PO.Transferable = 'T' And p.Transferable = 'T' AND PO.Cancelled = 'F') AS POQty, (SELECT SUM(COALESCE(s.SmallestQty, 0)) - SUM(COALESCE(s.TransferedQty, 0)) + SUM(COALESCE(s.FOCQty, 0)) - SUM(COALESCE(s.FOCTransferedQty, 0)) FROM SO INNER JOIN SODTL s ON s.DocKey = SO.DocKey WHERE s.ItemCode = i.ItemCode", str3, " AND (SO.Cancelled = 'F' AND SO.Transferable = 'T' AND SO.ToDocType IS NULL) AND ((s.SmallestQty - s.TransferedQty) > 0 OR (s.FOCQty - s.FOCTransferedQty) > 0) AND SO.Transferable = 'T' And s.Transferable = 'T' AND SO.Cancelled = 'F') AS SOQty, (SELECT SUM(COALESCE(a1.Qty,0) - COALESCE(a1.TransferedQty,0)) FROM ASMOrder a1 WHERE a1.ItemCode = i.ItemCode", str4, " AND a1.Cancelled = 'F') AS AOQty, (-(COALESCE((SELECT SUM(COALESCE(a2.Qty,0) - COALESCE(a2.TransferedQty,0)) FROM ASMOrderDtl a2 INNER JOIN ASMOrder a3 ON a3.DocKey = a2.DocKey WHERE a2.ItemCode = i.ItemCode", str5, " AND a3.Cancelled = 'F'),0))) AS AODtlQty" });
+					this.myBalQtySQL = string.Concat(new object[] { previousBalQtySQL, " , (SELECT SUM(COALESCE(p.SmallestQty, 0)) - SUM(COALESCE(p.TransferedQty, 0)) + SUM(COALESCE(p.FOCQty, 0)) - SUM(COALESCE(p.FOCTransferedQty, 0)) FROM PO INNER JOIN PODTL p ON p.DocKey = PO.DocKey WHERE p.ItemCode = i.ItemCode", poLocationClause, " AND (PO.Cancelled = 'F' AND PO.Transferable = 'T' AND PO.ToDocType IS NULL) AND ((p.SmallestQty - p.TransferedQty) > 0 OR (p.FOCQty - p.FOCTransferedQty) > 0) AND PO.Transferable = 'T' And p.Transferable = 'T' AND PO.Cancelled = 'F') AS POQty, (SELECT SUM(COALESCE(s.SmallestQty, 0)) - SUM(COALESCE(s.TransferedQty, 0)) + SUM(COALESCE(s.FOCQty, 0)) - SUM(COALESCE(s.FOCTransferedQty, 0)) FROM SO INNER JOIN SODTL s ON s.DocKey = SO.DocKey WHERE s.ItemCode = i.ItemCode", soLocationClause, " AND (SO.Cancelled = 'F' AND SO.Transferable = 'T' AND SO.ToDocType IS NULL) AND ((s.SmallestQty - s.TransferedQty) > 0 OR (s.FOCQty - s.FOCTransferedQty) > 0) AND SO.Transferable = 'T' And s.Transferable = 'T' AND SO.Cancelled = 'F') AS SOQty, (SELECT SUM(COALESCE(a1.Qty,0) - COALESCE(a1.TransferedQty,0)) FROM ASMOrder a1 WHERE a1.ItemCode = i.ItemCode", assemblyOrderLocationClause, " AND a1.Cancelled = 'F') AS AOQty, (-(COALESCE((SELECT SUM(COALESCE(a2.Qty,0) - COALESCE(a2.TransferedQty,0)) FROM ASMOrderDtl a2 INNER JOIN ASMOrder a3 ON a3.DocKey = a2.DocKey WHERE a2.ItemCode = i.ItemCode", assemblyOrderDetailLocationClause, " AND a3.Cancelled = 'F'),0))) AS AODtlQty" });
 				}
 			}
 		}
