@@ -772,18 +772,18 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
 		{
 			// Row buttons are disabled in View mode or when the grid has no rows. Add is not
 			// controlled here.
-			bool flag = this.myStockAdjustment.Action == StockAdjustmentAction.View;
-			bool flag2 = this.gridViewStockDetail.RowCount > 0;
-			this.sbtnDeleteDTL.Enabled = (!flag && flag2);
-			this.sbtnUp.Enabled = (!flag && flag2);
-			this.sbtnDown.Enabled = (!flag && flag2);
-			this.sbtnInsertBefore.Enabled = (!flag && flag2);
-			this.sbtnSelectAll.Enabled = (!flag && flag2);
+			bool isViewMode = this.myStockAdjustment.Action == StockAdjustmentAction.View;
+			bool hasRows = this.gridViewStockDetail.RowCount > 0;
+			this.sbtnDeleteDTL.Enabled = (!isViewMode && hasRows);
+			this.sbtnUp.Enabled = (!isViewMode && hasRows);
+			this.sbtnDown.Enabled = (!isViewMode && hasRows);
+			this.sbtnInsertBefore.Enabled = (!isViewMode && hasRows);
+			this.sbtnSelectAll.Enabled = (!isViewMode && hasRows);
 		}
 
 		private void AdjustBottomButtons()
 		{
-			Control[] array = new Control[]
+			Control[] bottomButtons = new Control[]
 			{
 				this.sbtnCancel,
 				this.sbtnSavePrint,
@@ -798,16 +798,16 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
 			// Visible buttons are laid out right to left from the panel's right edge in array
 			// order, with a 4 px gap; hidden ones take no space. For example, with width 600 and a
 			// 75 px Cancel, Cancel's Left becomes 521; a 75 px Save Print next to it gets 442.
-			int num = this.panel2.Width;
-			Control[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			int rightEdge = this.panel2.Width;
+			Control[] buttonsRightToLeft = bottomButtons;
+			for (int i = 0; i < buttonsRightToLeft.Length; i++)
 			{
-				Control control = array2[i];
+				Control control = buttonsRightToLeft[i];
 				if (control.Visible)
 				{
-					num -= control.Width;
-					num -= 4;
-					control.Left = num;
+					rightEdge -= control.Width;
+					rightEdge -= 4;
+					control.Left = rightEdge;
 				}
 			}
 		}
