@@ -229,22 +229,22 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
                         }
                         newSerialNumberTransTable.Rows.Add(oldRow);
 
-                        DataRow row1 = newSerialNumberTransTable.NewRow();
+                        DataRow secondRangeRow = newSerialNumberTransTable.NewRow();
                         string fromSerialNumberMod = list[index + 1].ToString();
                         string toSerialNumberMod = list[list.Count - 1].ToString();
-                        NewSerialNumberTransRow(row1, row, fromSerialNumberMod, toSerialNumberMod, list.Count - (index + 1));
+                        NewSerialNumberTransRow(secondRangeRow, row, fromSerialNumberMod, toSerialNumberMod, list.Count - (index + 1));
                         if (isTransferedListExist)
                         {
                             // The second range draws from what the first range left over
                             // (modTransferredList), so each transferred number goes to at most one
                             // of the two rows.
-                            row1["TransferedSN"] = CreateModifiedSerialNumberTransList(
+                            secondRangeRow["TransferedSN"] = CreateModifiedSerialNumberTransList(
                                 isTransferedListExist,
                                 modTransferredList,
                                 out origTransferedList,
                                 fromSerialNumberMod, toSerialNumberMod);
                         }
-                        newSerialNumberTransTable.Rows.Add(row1);
+                        newSerialNumberTransTable.Rows.Add(secondRangeRow);
 
                         DataRow newRow1 = newSerialNumberTransTable.NewRow();
                         NewSerialNumberTransRow(newRow1, row, newSerialNumber, DBNull.Value.ToString(), 1);
@@ -450,9 +450,9 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
                 // dropped.
                 if (item.Contains(" -> "))
                 {
-                    foreach (string item1 in rangeRegex.Split(item))
+                    foreach (string rangeEnd in rangeRegex.Split(item))
                     {
-                        listToSplit.Add(item1);
+                        listToSplit.Add(rangeEnd);
                     }
                 }
                 else
@@ -471,17 +471,17 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
             #region Split by list index
             if (listToSplit != null)
             {
-                foreach (string item1 in listToSplit)
+                foreach (string serialNumber in listToSplit)
                 {
                     // Even positions in the flattened list are range starts and odd positions are
                     // range ends. fromSN and toSN are then read in pairs by the same index.
-                    if ((listToSplit.IndexOf(item1) % 2) == 0 && !fromSN.Contains(item1))
+                    if ((listToSplit.IndexOf(serialNumber) % 2) == 0 && !fromSN.Contains(serialNumber))
                     {
-                        fromSN.Add(item1);
+                        fromSN.Add(serialNumber);
                     }
                     else
                     {
-                        toSN.Add(item1);
+                        toSN.Add(serialNumber);
                     }
                 }
                 listToSplit.Clear();
@@ -930,12 +930,12 @@ namespace CYDETOR.TelroNex.Tools.ChangeCode
 
                         foreach (DataRow row in table.Rows)
                         {
-                            foreach (DataRow row1 in tableToSave.Rows)
+                            foreach (DataRow rowToSave in tableToSave.Rows)
                             {
-                                if (row1["TransKey"].Equals(row["TransKey"]))
+                                if (rowToSave["TransKey"].Equals(row["TransKey"]))
                                 {
-                                    dbSetting.CreateCommand(cmdString, row1["FromSerialNo"], row1["ToSerialNo"], row1["TransferedSN"], row1["Count"], row1["TransKey"]).ExecuteNonQuery();
-                                    keyToRemove.Add(row1["TransKey"]);
+                                    dbSetting.CreateCommand(cmdString, rowToSave["FromSerialNo"], rowToSave["ToSerialNo"], rowToSave["TransferedSN"], rowToSave["Count"], rowToSave["TransKey"]).ExecuteNonQuery();
+                                    keyToRemove.Add(rowToSave["TransKey"]);
                                     break;
                                 }
                             }
