@@ -67,30 +67,30 @@ namespace CYDETOR.TelroNex.Common
             DataRow firstDataRow = base.myDBSetting.GetFirstDataRow("SELECT DiscountPercent, DetailDiscount FROM Creditor WHERE AccNo=?", new object[] { accNo });
             if (firstDataRow != null)
             {
-                decimal num = Convert.ToDecimal(firstDataRow["DiscountPercent"]);
-                string str = firstDataRow["DetailDiscount"].ToString();
-                if ((num == 0M) && (str.Length == 0))
+                decimal discountPercent = Convert.ToDecimal(firstDataRow["DiscountPercent"]);
+                string detailDiscount = firstDataRow["DetailDiscount"].ToString();
+                if ((discountPercent == 0M) && (detailDiscount.Length == 0))
                 {
                     firstDataRow = base.myDBSetting.GetFirstDataRow("SELECT A.DiscountPercent, A.DetailDiscount FROM PriceCategory A, Creditor B WHERE A.PriceCategory=B.PriceCategory AND B.AccNo=?", new object[] { accNo });
                     if (firstDataRow != null)
                     {
-                        decimal num2 = Convert.ToDecimal(firstDataRow["DiscountPercent"]);
-                        str = firstDataRow["DetailDiscount"].ToString();
-                        if ((num2 > 0M) || (str.Length > 0))
+                        decimal categoryDiscountPercent = Convert.ToDecimal(firstDataRow["DiscountPercent"]);
+                        detailDiscount = firstDataRow["DetailDiscount"].ToString();
+                        if ((categoryDiscountPercent > 0M) || (detailDiscount.Length > 0))
                         {
-                            DiscountInfo info1 = new DiscountInfo();
-                            info1.FooterDiscount = Convert.ToDBDecimal(firstDataRow["DiscountPercent"]);
-                            info1.Discount = Convert.ToDBString(firstDataRow["DetailDiscount"]);
-                            return info1;
+                            DiscountInfo categoryDiscountInfo = new DiscountInfo();
+                            categoryDiscountInfo.FooterDiscount = Convert.ToDBDecimal(firstDataRow["DiscountPercent"]);
+                            categoryDiscountInfo.Discount = Convert.ToDBString(firstDataRow["DetailDiscount"]);
+                            return categoryDiscountInfo;
                         }
                     }
                 }
                 else
                 {
-                    DiscountInfo info2 = new DiscountInfo();
-                    info2.FooterDiscount = Convert.ToDBDecimal(firstDataRow["DiscountPercent"]);
-                    info2.Discount = Convert.ToDBString(firstDataRow["DetailDiscount"]);
-                    return info2;
+                    DiscountInfo accountDiscountInfo = new DiscountInfo();
+                    accountDiscountInfo.FooterDiscount = Convert.ToDBDecimal(firstDataRow["DiscountPercent"]);
+                    accountDiscountInfo.Discount = Convert.ToDBString(firstDataRow["DetailDiscount"]);
+                    return accountDiscountInfo;
                 }
             }
             return null;
@@ -101,30 +101,30 @@ namespace CYDETOR.TelroNex.Common
             DataRow firstDataRow = base.myDBSetting.GetFirstDataRow("SELECT DiscountPercent, DetailDiscount FROM Debtor WHERE AccNo=?", new object[] { accNo });
             if (firstDataRow != null)
             {
-                decimal num = Convert.ToDecimal(firstDataRow["DiscountPercent"]);
-                string str = firstDataRow["DetailDiscount"].ToString();
-                if ((num == 0M) && (str.Length == 0))
+                decimal discountPercent = Convert.ToDecimal(firstDataRow["DiscountPercent"]);
+                string detailDiscount = firstDataRow["DetailDiscount"].ToString();
+                if ((discountPercent == 0M) && (detailDiscount.Length == 0))
                 {
                     firstDataRow = base.myDBSetting.GetFirstDataRow("SELECT A.DiscountPercent, A.DetailDiscount FROM PriceCategory A, Debtor B WHERE A.PriceCategory=B.PriceCategory AND B.AccNo=?", new object[] { accNo });
                     if (firstDataRow != null)
                     {
-                        decimal num2 = Convert.ToDecimal(firstDataRow["DiscountPercent"]);
-                        str = firstDataRow["DetailDiscount"].ToString();
-                        if ((num2 > 0M) || (str.Length > 0))
+                        decimal categoryDiscountPercent = Convert.ToDecimal(firstDataRow["DiscountPercent"]);
+                        detailDiscount = firstDataRow["DetailDiscount"].ToString();
+                        if ((categoryDiscountPercent > 0M) || (detailDiscount.Length > 0))
                         {
-                            DiscountInfo info1 = new DiscountInfo();
-                            info1.FooterDiscount = Convert.ToDBDecimal(firstDataRow["DiscountPercent"]);
-                            info1.Discount = Convert.ToDBString(firstDataRow["DetailDiscount"]);
-                            return info1;
+                            DiscountInfo categoryDiscountInfo = new DiscountInfo();
+                            categoryDiscountInfo.FooterDiscount = Convert.ToDBDecimal(firstDataRow["DiscountPercent"]);
+                            categoryDiscountInfo.Discount = Convert.ToDBString(firstDataRow["DetailDiscount"]);
+                            return categoryDiscountInfo;
                         }
                     }
                 }
                 else
                 {
-                    DiscountInfo info2 = new DiscountInfo();
-                    info2.FooterDiscount = Convert.ToDBDecimal(firstDataRow["DiscountPercent"]);
-                    info2.Discount = Convert.ToDBString(firstDataRow["DetailDiscount"]);
-                    return info2;
+                    DiscountInfo accountDiscountInfo = new DiscountInfo();
+                    accountDiscountInfo.FooterDiscount = Convert.ToDBDecimal(firstDataRow["DiscountPercent"]);
+                    accountDiscountInfo.Discount = Convert.ToDBString(firstDataRow["DetailDiscount"]);
+                    return accountDiscountInfo;
                 }
             }
             return null;
@@ -132,12 +132,12 @@ namespace CYDETOR.TelroNex.Common
 
         public override DBDecimal GetReferenceCost(string itemCode, string UOM)
         {
-            object obj2 = base.myDBSetting.ExecuteScalar("SELECT Cost FROM ItemUOM WHERE ItemCode=? AND UOM=?", new object[] { itemCode, UOM });
-            if (obj2 == null)
+            object cost = base.myDBSetting.ExecuteScalar("SELECT Cost FROM ItemUOM WHERE ItemCode=? AND UOM=?", new object[] { itemCode, UOM });
+            if (cost == null)
             {
                 return DBNull.Value;
             }
-            return Convert.ToDBDecimal(obj2);
+            return Convert.ToDBDecimal(cost);
         }
 
         public override object GetItemCurrencyPrice(string itemCode, string UOM, string currencyCode)
@@ -147,22 +147,22 @@ namespace CYDETOR.TelroNex.Common
 
         public override DBDecimal GetReferencePrice(string itemCode, string UOM)
         {
-            object obj2 = base.myDBSetting.ExecuteScalar("SELECT Price FROM ItemUOM WHERE ItemCode=? AND UOM=?", new object[] { itemCode, UOM });
-            if (obj2 == null)
+            object price = base.myDBSetting.ExecuteScalar("SELECT Price FROM ItemUOM WHERE ItemCode=? AND UOM=?", new object[] { itemCode, UOM });
+            if (price == null)
             {
                 return DBNull.Value;
             }
-            return Convert.ToDBDecimal(obj2);
+            return Convert.ToDBDecimal(price);
         }
 
         public override DBDecimal GetReferencePrice2(string itemCode, string UOM)
         {
-            object obj2 = base.myDBSetting.ExecuteScalar("SELECT Price2 FROM ItemUOM WHERE ItemCode=? AND UOM=?", new object[] { itemCode, UOM });
-            if (obj2 == null)
+            object price2 = base.myDBSetting.ExecuteScalar("SELECT Price2 FROM ItemUOM WHERE ItemCode=? AND UOM=?", new object[] { itemCode, UOM });
+            if (price2 == null)
             {
                 return DBNull.Value;
             }
-            return Convert.ToDBDecimal(obj2);
+            return Convert.ToDBDecimal(price2);
         }
     }
 }
