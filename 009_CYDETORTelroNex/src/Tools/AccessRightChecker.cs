@@ -42,27 +42,27 @@ namespace CYDETOR.TelroNex.Tools
             this.myDefaultAccessRightMapTable = AccessRightMap.GetSystemAccessRightMap();
             DBRegistry registry = DBRegistry.Create(this.myDBSetting);
             BaseRegistryID forUpdateAccess = new AccessRightCmdFileVersionID();
-            string str = registry.GetString(forUpdateAccess);
+            string storedVersion = registry.GetString(forUpdateAccess);
             // Changing this value makes every database whose stored version differs reinstall the
             // defaults once on the next CheckVersion.
-            string str2 = "1.0.9.0";
-            if ((str2 != "") && (str != str2))
+            string defaultsVersion = "1.0.9.0";
+            if ((defaultsVersion != "") && (storedVersion != defaultsVersion))
             {
                 // The new version is written only after the install returns, so if the install
                 // throws, the next run retries it.
                 this.InstallDefaultAccessRight();
-                forUpdateAccess.NewValue = str2;
+                forUpdateAccess.NewValue = defaultsVersion;
                 registry.SetValue(forUpdateAccess);
             }
         }
 
         protected virtual void InstallDefaultAccessRight()
         {
-            DataTable table = this.LoadUserGroupTable();
-            DataTable table2 = this.LoadAccessRightTable();
+            DataTable userGroupTable = this.LoadUserGroupTable();
+            DataTable accessRightTable = this.LoadAccessRightTable();
             // Scratch column that marks rows the defaults still grant; it is removed before saving
             // so the adapter never sees it.
-            table2.Columns.Add("Tag", Type.GetType("System.Boolean"));
+            accessRightTable.Columns.Add("Tag", Type.GetType("System.Boolean"));
             foreach (DataRow row in this.myDefaultAccessRightMapTable.Rows)
             {
                 if (!CYDETOR.Data.Convert.ToBoolean(row["IsCmdGroup"]))
@@ -73,35 +73,35 @@ namespace CYDETOR.TelroNex.Tools
                         string strUserGroup = userGroups[i];
                         // Group names in the list that match no user group are skipped, so no
                         // grant is created for them.
-                        if (table.Rows.Find(strUserGroup) != null)
+                        if (userGroupTable.Rows.Find(strUserGroup) != null)
                         {
-                            DataRow row2 = table2.Rows.Find(new object[] { row["CmdID"].ToString(), strUserGroup });
-                            if (row2 == null)
+                            DataRow grantRow = accessRightTable.Rows.Find(new object[] { row["CmdID"].ToString(), strUserGroup });
+                            if (grantRow == null)
                             {
-                                row2 = table2.NewRow();
-                                row2["CmdID"] = row["CmdID"];
-                                row2["UserID"] = strUserGroup;
-                                table2.Rows.Add(row2);
+                                grantRow = accessRightTable.NewRow();
+                                grantRow["CmdID"] = row["CmdID"];
+                                grantRow["UserID"] = strUserGroup;
+                                accessRightTable.Rows.Add(grantRow);
                             }
-                            row2["Tag"] = true;
-                            row2.EndEdit();
+                            grantRow["Tag"] = true;
+                            grantRow.EndEdit();
                         }
                     }
                 }
             }
-            foreach (DataRow row3 in table2.Rows)
+            foreach (DataRow accessRightRow in accessRightTable.Rows)
             {
                 // Only grants held by user groups are pruned; rows for other user IDs are left
                 // untouched even when the defaults no longer list them.
-                if ((table.Rows.Find(row3["UserID"].ToString()) != null) && !CYDETOR.Data.Convert.ToBoolean(row3["Tag"]))
+                if ((userGroupTable.Rows.Find(accessRightRow["UserID"].ToString()) != null) && !CYDETOR.Data.Convert.ToBoolean(accessRightRow["Tag"]))
                 {
                     // Delete only marks the row, so the enumeration can continue and the adapter
                     // later issues the DELETE.
-                    row3.Delete();
+                    accessRightRow.Delete();
                 }
             }
-            table2.Columns.Remove("Tag");
-            this.SaveAccessRightTable(table2);
+            accessRightTable.Columns.Remove("Tag");
+            this.SaveAccessRightTable(accessRightTable);
         }
 
         protected virtual DataTable LoadAccessRightTable()
