@@ -22,38 +22,38 @@ namespace CYDETOR.TelroNex.Common
 
         public override DataSet Load(string docType, long docKey)
         {
-            object obj2 = null;
-            bool value = false;
+            object data = null;
+            bool isCompressed = false;
             DataRow firstDataRow = this.myDBSetting.GetFirstDataRow("SELECT Compressed, Data FROM TempDocument WHERE DocKey=@DocKey AND DocType=@DocType", new object[] { new SqlParameter("@DocKey", docKey), new SqlParameter("@DocType", docType) });
             if (firstDataRow != null)
             {
-                value = firstDataRow["Compressed"].ToString() == "T";
-                obj2 = firstDataRow["Data"];
+                isCompressed = firstDataRow["Compressed"].ToString() == "T";
+                data = firstDataRow["Data"];
             }
-            if (obj2 is byte[])
+            if (data is byte[])
             {
-                byte[] buffer = (byte[]) obj2;
+                byte[] buffer = (byte[]) data;
                 MemoryStream stream = null;
                 try
                 {
-                    if (!value)
+                    if (!isCompressed)
                     {
                         stream = new MemoryStream(buffer);
                     }
                     else
                     {
-                        using (MemoryStream stream2 = new MemoryStream(buffer))
+                        using (MemoryStream compressedStream = new MemoryStream(buffer))
                         {
-                            using (ZipInputStream stream3 = new ZipInputStream(stream2))
+                            using (ZipInputStream zipStream = new ZipInputStream(compressedStream))
                             {
-                                if (stream3.GetNextEntry() != null)
+                                if (zipStream.GetNextEntry() != null)
                                 {
                                     stream = new MemoryStream();
-                                    byte[] buffer2 = new byte[0x800];
-                                    int num;
-                                    while ((num = ((Stream) stream3).Read(buffer2, 0, buffer2.Length)) > 0)
+                                    byte[] chunk = new byte[0x800];
+                                    int bytesRead;
+                                    while ((bytesRead = ((Stream) zipStream).Read(chunk, 0, chunk.Length)) > 0)
                                     {
-                                        stream.Write(buffer2, 0, num);
+                                        stream.Write(chunk, 0, bytesRead);
                                     }
                                     stream.Position = 0L;
                                 }
@@ -66,10 +66,10 @@ namespace CYDETOR.TelroNex.Common
                         formatter.Binder = new DataSetBinder();
                         try
                         {
-                            object obj3 = formatter.Deserialize(stream);
-                            if (obj3 is DataSet)
+                            object deserialized = formatter.Deserialize(stream);
+                            if (deserialized is DataSet)
                             {
-                                return (DataSet) obj3;
+                                return (DataSet) deserialized;
                             }
                         }
                         catch (Exception exception)
@@ -92,38 +92,38 @@ namespace CYDETOR.TelroNex.Common
 
         public override DataSet Load(long docKey)
         {
-            object obj2 = null;
-            bool value = false;
+            object data = null;
+            bool isCompressed = false;
             DataRow firstDataRow = this.myDBSetting.GetFirstDataRow("SELECT Compressed, Data FROM TempDocument WHERE DocKey=@DocKey", new object[] { new SqlParameter("@DocKey", docKey) });
             if (firstDataRow != null)
             {
-                value = firstDataRow["Compressed"].ToString() == "T";
-                obj2 = firstDataRow["Data"];
+                isCompressed = firstDataRow["Compressed"].ToString() == "T";
+                data = firstDataRow["Data"];
             }
-            if (obj2 is byte[])
+            if (data is byte[])
             {
-                byte[] buffer = (byte[]) obj2;
+                byte[] buffer = (byte[]) data;
                 MemoryStream stream = null;
                 try
                 {
-                    if (!value)
+                    if (!isCompressed)
                     {
                         stream = new MemoryStream(buffer);
                     }
                     else
                     {
-                        using (MemoryStream stream2 = new MemoryStream(buffer))
+                        using (MemoryStream compressedStream = new MemoryStream(buffer))
                         {
-                            using (ZipInputStream stream3 = new ZipInputStream(stream2))
+                            using (ZipInputStream zipStream = new ZipInputStream(compressedStream))
                             {
-                                if (stream3.GetNextEntry() != null)
+                                if (zipStream.GetNextEntry() != null)
                                 {
                                     stream = new MemoryStream();
-                                    byte[] buffer2 = new byte[0x800];
-                                    int num;
-                                    while ((num = ((Stream) stream3).Read(buffer2, 0, buffer2.Length)) > 0)
+                                    byte[] chunk = new byte[0x800];
+                                    int bytesRead;
+                                    while ((bytesRead = ((Stream) zipStream).Read(chunk, 0, chunk.Length)) > 0)
                                     {
-                                        stream.Write(buffer2, 0, num);
+                                        stream.Write(chunk, 0, bytesRead);
                                     }
                                     stream.Position = 0L;
                                 }
@@ -136,10 +136,10 @@ namespace CYDETOR.TelroNex.Common
                         formatter.Binder = new DataSetBinder();
                         try
                         {
-                            object obj3 = formatter.Deserialize(stream);
-                            if (obj3 is DataSet)
+                            object deserialized = formatter.Deserialize(stream);
+                            if (deserialized is DataSet)
                             {
-                                return (DataSet) obj3;
+                                return (DataSet) deserialized;
                             }
                         }
                         catch (Exception exception)
@@ -224,12 +224,12 @@ namespace CYDETOR.TelroNex.Common
                 {
                     using (MemoryStream stream = new MemoryStream())
                     {
-                        using (ZipOutputStream stream2 = new ZipOutputStream(stream))
+                        using (ZipOutputStream zipStream = new ZipOutputStream(stream))
                         {
                             ZipEntry entry = new ZipEntry("data");
-                            stream2.PutNextEntry(entry);
-                            ((Stream) stream2).Write(data, 0, data.Length);
-                            ((DeflaterOutputStream) stream2).Finish();
+                            zipStream.PutNextEntry(entry);
+                            ((Stream) zipStream).Write(data, 0, data.Length);
+                            ((DeflaterOutputStream) zipStream).Finish();
                             data = new byte[stream.Length];
                             stream.Position = 0L;
                             stream.Read(data, 0, data.Length);
