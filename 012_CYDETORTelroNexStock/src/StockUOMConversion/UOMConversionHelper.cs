@@ -333,10 +333,10 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
             String filter;
             
             filter = String.Format("ItemCode = '{0}' AND FromUOM = '{1}' AND Location = '{2}' AND BatchNo = '{3}'", itemCode, uom, location, batchNo);
-            foreach (DataRow row2 in tempTable2.Select(filter))
+            foreach (DataRow conversionRow in tempTable2.Select(filter))
             {
-                Decimal fromQty = CYDETOR.Data.Convert.ToDecimal(row2["FromQty"]);
-                Decimal rate = CYDETOR.Data.Convert.ToDecimal(row2["Rate"]);
+                Decimal fromQty = CYDETOR.Data.Convert.ToDecimal(conversionRow["FromQty"]);
+                Decimal rate = CYDETOR.Data.Convert.ToDecimal(conversionRow["Rate"]);
                 //FromQty and FromRate will be negative, so just Subtract.
                 Decimal amount = decimalSetting.RoundQuantity(fromQty * rate);
                 smallestBalQty -= amount;
@@ -344,10 +344,10 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
 
             // Conversions whose target is this unit increase what it holds.
             filter = String.Format("ItemCode = '{0}' AND ToUOM = '{1}' AND Location = '{2}' AND BatchNo = '{3}'", itemCode, uom, location, batchNo);
-            foreach (DataRow row2 in tempTable2.Select(filter))
+            foreach (DataRow conversionRow in tempTable2.Select(filter))
             {
-                Decimal fromQty = CYDETOR.Data.Convert.ToDecimal(row2["FromQty"]);
-                Decimal rate = CYDETOR.Data.Convert.ToDecimal(row2["Rate"]);
+                Decimal fromQty = CYDETOR.Data.Convert.ToDecimal(conversionRow["FromQty"]);
+                Decimal rate = CYDETOR.Data.Convert.ToDecimal(conversionRow["Rate"]);
                 Decimal amount = decimalSetting.RoundQuantity(fromQty * rate);
 
                 smallestBalQty += amount;
@@ -427,12 +427,12 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                         // Larger units are tried first, from the smallest rate above the shortfall
                         // unit upward, and only the first unit that can cover the whole shortfall
                         // is used. The shortfall is never split across several source units.
-                        foreach (DataRow row2 in itemBalQtyTable.Select("Rate > " + rate.ToString(CultureInfo.InvariantCulture), "Rate"))
+                        foreach (DataRow balanceRow in itemBalQtyTable.Select("Rate > " + rate.ToString(CultureInfo.InvariantCulture), "Rate"))
                         {
                             //Get tempTable2 comb Solution.
-                            Decimal rateAfterApply = GetSmallestBalQtyAfterApply(myDBSetting, tempTable2, row2);
-                            Decimal fromRate = CYDETOR.Data.Convert.ToDecimal(row2["Rate"]);
-                            String fromUOM = row2["UOM"].ToString();
+                            Decimal rateAfterApply = GetSmallestBalQtyAfterApply(myDBSetting, tempTable2, balanceRow);
+                            Decimal fromRate = CYDETOR.Data.Convert.ToDecimal(balanceRow["Rate"]);
+                            String fromUOM = balanceRow["UOM"].ToString();
 
                             //Can't apply because don't have enough qty in FromUOM; eg FromUOM = CTN, Qty = 1 and rate = 10, TOUOM = PCE Qty = 5 and Rate = 1, can't apply because Qty = 1 but needed Qty = 5
 			                Decimal fromQty2 = smallestBalQty / fromRate;
@@ -452,21 +452,21 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                             // One plan row per item, source unit, target unit, location and batch.
                             // A second shortfall using the same pair adds to FromQty instead of
                             // creating a duplicate key.
-                            DataRow row3 = tempTable2.Rows.Find(new Object[] {itemCode, fromUOM, uom, location, batchNo});
-                            if (row3 == null)
+                            DataRow planRow = tempTable2.Rows.Find(new Object[] {itemCode, fromUOM, uom, location, batchNo});
+                            if (planRow == null)
                             {
-                                row3 = tempTable2.NewRow();
-                                row3["ItemCode"] = itemCode;
-                                row3["Location"] = location;
-                                row3["BatchNo"] = batchNo;
-                                row3["FromUOM"] = fromUOM;
-                                row3["ToUOM"] = uom;
-                                row3["Rate"] = fromRate;
-                                tempTable2.Rows.Add(row3);
+                                planRow = tempTable2.NewRow();
+                                planRow["ItemCode"] = itemCode;
+                                planRow["Location"] = location;
+                                planRow["BatchNo"] = batchNo;
+                                planRow["FromUOM"] = fromUOM;
+                                planRow["ToUOM"] = uom;
+                                planRow["Rate"] = fromRate;
+                                tempTable2.Rows.Add(planRow);
                             }
 
-                            row3["FromQty"] = CYDETOR.Data.Convert.ToDecimal(row3["FromQty"]) + fromQty;
-                            row3.EndEdit();
+                            planRow["FromQty"] = CYDETOR.Data.Convert.ToDecimal(planRow["FromQty"]) + fromQty;
+                            planRow.EndEdit();
 
                             converted = true;
                             break;
@@ -477,12 +477,12 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
                             // Runs only if no larger unit could cover the shortfall. Smaller units
                             // are then tried from the largest rate downward, with the same
                             // whole-unit and balance checks.
-                            foreach (DataRow row2 in itemBalQtyTable.Select("Rate < " + rate.ToString(CultureInfo.InvariantCulture), "Rate DESC"))
+                            foreach (DataRow balanceRow in itemBalQtyTable.Select("Rate < " + rate.ToString(CultureInfo.InvariantCulture), "Rate DESC"))
                             {
                                 //Get tempTable2 comb Solution.
-                                Decimal rateAfterApply = GetSmallestBalQtyAfterApply(myDBSetting, tempTable2, row2);
-                                Decimal fromRate = CYDETOR.Data.Convert.ToDecimal(row2["Rate"]);
-                                String fromUOM = row2["UOM"].ToString();
+                                Decimal rateAfterApply = GetSmallestBalQtyAfterApply(myDBSetting, tempTable2, balanceRow);
+                                Decimal fromRate = CYDETOR.Data.Convert.ToDecimal(balanceRow["Rate"]);
+                                String fromUOM = balanceRow["UOM"].ToString();
 
                                 //Can't apply because don't have enough qty in FromUOM; eg FromUOM = CTN, Qty = 1 and rate = 10, TOUOM = PCE Qty = 5 and Rate = 1, can't apply because Qty = 1 but needed Qty = 5
                                 Decimal fromQty2 = smallestBalQty / fromRate;
@@ -493,21 +493,21 @@ namespace CYDETOR.TelroNex.Stock.StockUOMConversion
 
                                 Decimal fromQty = Decimal.Ceiling(fromQty2);
 
-                                DataRow row3 = tempTable2.Rows.Find(new Object[] {itemCode, fromUOM, uom, location, batchNo});
-                                if (row3 == null)
+                                DataRow planRow = tempTable2.Rows.Find(new Object[] {itemCode, fromUOM, uom, location, batchNo});
+                                if (planRow == null)
                                 {
-                                    row3 = tempTable2.NewRow();
-                                    row3["ItemCode"] = itemCode;
-                                    row3["Location"] = location;
-                                    row3["BatchNo"] = batchNo;
-                                    row3["FromUOM"] = fromUOM;
-                                    row3["ToUOM"] = uom;
-                                    row3["Rate"] = fromRate;
-                                    tempTable2.Rows.Add(row3);
+                                    planRow = tempTable2.NewRow();
+                                    planRow["ItemCode"] = itemCode;
+                                    planRow["Location"] = location;
+                                    planRow["BatchNo"] = batchNo;
+                                    planRow["FromUOM"] = fromUOM;
+                                    planRow["ToUOM"] = uom;
+                                    planRow["Rate"] = fromRate;
+                                    tempTable2.Rows.Add(planRow);
                                 }
 
-                                row3["FromQty"] = CYDETOR.Data.Convert.ToDecimal(row3["FromQty"]) + fromQty;
-                                row3.EndEdit();
+                                planRow["FromQty"] = CYDETOR.Data.Convert.ToDecimal(planRow["FromQty"]) + fromQty;
+                                planRow.EndEdit();
 
                                 converted = true;
                                 break;
