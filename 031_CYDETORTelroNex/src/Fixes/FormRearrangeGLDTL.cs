@@ -104,23 +104,23 @@ namespace CYDETOR.TelroNex.Fixes
                     // matches it. Delete leaves a loaded row in Rows, marked Deleted, and reading
                     // its values would throw. Rows removed this way always sit above the index
                     // still being scanned, so they are never read again.
-                    for (int rowIndex1 = dtbDTL.Rows.Count-1; rowIndex1>=0; rowIndex1--) {
-                        DataRow row1 = dtbDTL.Rows[rowIndex1];
-                        decimal section1;
-                        section1 = CYDETOR.Data.Convert.ToDecimal(row1["HomeDR"]) - CYDETOR.Data.Convert.ToDecimal(row1["HomeCR"]);
-                        // Only rows before row1 are candidates. A chain of matching rows therefore
+                    for (int mergedIndex = dtbDTL.Rows.Count-1; mergedIndex>=0; mergedIndex--) {
+                        DataRow mergedRow = dtbDTL.Rows[mergedIndex];
+                        decimal mergedNet;
+                        mergedNet = CYDETOR.Data.Convert.ToDecimal(mergedRow["HomeDR"]) - CYDETOR.Data.Convert.ToDecimal(mergedRow["HomeCR"]);
+                        // Only rows before mergedRow are candidates. A chain of matching rows therefore
                         // collapses step by step into the lowest-indexed one.
-                        for (int rowIndex2=0; rowIndex2 < rowIndex1; rowIndex2++) {
-                            DataRow row2 = dtbDTL.Rows[rowIndex2];
-                            decimal section2 = CYDETOR.Data.Convert.ToDecimal(row2["HomeDR"]) - CYDETOR.Data.Convert.ToDecimal(row2["HomeCR"]);
+                        for (int targetIndex=0; targetIndex < mergedIndex; targetIndex++) {
+                            DataRow targetRow = dtbDTL.Rows[targetIndex];
+                            decimal targetNet = CYDETOR.Data.Convert.ToDecimal(targetRow["HomeDR"]) - CYDETOR.Data.Convert.ToDecimal(targetRow["HomeCR"]);
                             // Sign is judged only by the home amount. A row whose home net is zero
                             // never merges, even if its other amounts are non-zero.
-                            if ((section1 > 0 && section2 > 0) || (section1 < 0 && section2 < 0)) {
+                            if ((mergedNet > 0 && targetNet > 0) || (mergedNet < 0 && targetNet < 0)) {
                                 bool allMatched = true;
                                 foreach (string columnName in amountRelativeColumns) {
                                     // Object Equals treats two DBNull values as equal, so columns
                                     // that are null in both rows still match.
-                                    if (!row1[columnName].Equals(row2[columnName])) {
+                                    if (!mergedRow[columnName].Equals(targetRow[columnName])) {
                                         allMatched = false;
                                         break;
                                     }
@@ -129,41 +129,41 @@ namespace CYDETOR.TelroNex.Fixes
                                     // Adds the two nets and rewrites the pair as one side. For
                                     // example, HomeDR 100 plus HomeDR 40 gives HomeDR 140 and
                                     // HomeCR 0. A net credit goes to HomeCR as a positive value.
-                                    section2 += section1;
-                                    if (section2 > 0) {
-                                        row2["HomeDR"] = section2;
-                                        row2["HomeCR"] = 0;
+                                    targetNet += mergedNet;
+                                    if (targetNet > 0) {
+                                        targetRow["HomeDR"] = targetNet;
+                                        targetRow["HomeCR"] = 0;
                                     } else {
-                                        row2["HomeDR"] = 0;
-                                        row2["HomeCR"] = -section2;
+                                        targetRow["HomeDR"] = 0;
+                                        targetRow["HomeCR"] = -targetNet;
                                     }
                                     // The DR/CR and OrgDR/OrgCR sums are not sign-checked. A net
                                     // of zero falls into the else branch and leaves both columns
                                     // 0.
-                                    section1 = CYDETOR.Data.Convert.ToDecimal(row1["DR"]) - CYDETOR.Data.Convert.ToDecimal(row1["CR"]);
-                                    section2 = CYDETOR.Data.Convert.ToDecimal(row2["DR"]) - CYDETOR.Data.Convert.ToDecimal(row2["CR"]);
-                                    section2 += section1;
-                                    if (section2 > 0) {
-                                        row2["DR"] = section2;
-                                        row2["CR"] = 0;
+                                    mergedNet = CYDETOR.Data.Convert.ToDecimal(mergedRow["DR"]) - CYDETOR.Data.Convert.ToDecimal(mergedRow["CR"]);
+                                    targetNet = CYDETOR.Data.Convert.ToDecimal(targetRow["DR"]) - CYDETOR.Data.Convert.ToDecimal(targetRow["CR"]);
+                                    targetNet += mergedNet;
+                                    if (targetNet > 0) {
+                                        targetRow["DR"] = targetNet;
+                                        targetRow["CR"] = 0;
                                     } else {
-                                        row2["DR"] = 0;
-                                        row2["CR"] = -section2;
+                                        targetRow["DR"] = 0;
+                                        targetRow["CR"] = -targetNet;
                                     }
-                                    section1 = CYDETOR.Data.Convert.ToDecimal(row1["OrgDR"]) - CYDETOR.Data.Convert.ToDecimal(row1["OrgCR"]);
-                                    section2 = CYDETOR.Data.Convert.ToDecimal(row2["OrgDR"]) - CYDETOR.Data.Convert.ToDecimal(row2["OrgCR"]);
-                                    section2 += section1;
-                                    if (section2 > 0) {
-                                        row2["OrgDR"] = section2;
-                                        row2["OrgCR"] = 0;
+                                    mergedNet = CYDETOR.Data.Convert.ToDecimal(mergedRow["OrgDR"]) - CYDETOR.Data.Convert.ToDecimal(mergedRow["OrgCR"]);
+                                    targetNet = CYDETOR.Data.Convert.ToDecimal(targetRow["OrgDR"]) - CYDETOR.Data.Convert.ToDecimal(targetRow["OrgCR"]);
+                                    targetNet += mergedNet;
+                                    if (targetNet > 0) {
+                                        targetRow["OrgDR"] = targetNet;
+                                        targetRow["OrgCR"] = 0;
                                     } else {
-                                        row2["OrgDR"] = 0;
-                                        row2["OrgCR"] = -section2;
+                                        targetRow["OrgDR"] = 0;
+                                        targetRow["OrgCR"] = -targetNet;
                                     }
-                                    // Only row1 is deleted. Row2 now carries the combined amounts.
-                                    row1.Delete();
+                                    // Only mergedRow is deleted. targetRow now carries the combined amounts.
+                                    mergedRow.Delete();
                                     ttlGLRowsDeleted++;
-                                    // Stops at the first match so row1 is merged and counted once.
+                                    // Stops at the first match so mergedRow is merged and counted once.
                                     break;
                                 }
                             }
