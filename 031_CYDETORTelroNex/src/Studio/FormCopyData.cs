@@ -78,19 +78,19 @@ namespace CYDETOR.TelroNex.Studio
             }
             else
             {
-                int num = (int)this.luEdtCopyFromAccountBook.EditValue;
-                int num2 = CYDETOR.Data.Convert.ToInt32(DatabaseManagement.ActiveDatabaseInfo.Row["InternalID"]);
+                int fromBookID = (int)this.luEdtCopyFromAccountBook.EditValue;
+                int activeBookID = CYDETOR.Data.Convert.ToInt32(DatabaseManagement.ActiveDatabaseInfo.Row["InternalID"]);
                 // Copying a book onto itself is refused, since every row would already exist.
-                if (num == num2)
+                if (fromBookID == activeBookID)
                 {
                     AppMessage.ShowErrorMessage(Localizer.GetString(CopyDataFormStringId.ErrorMessage_UnableCopySameAccountBook, new object[0]));
                     this.luEdtCopyFromAccountBook.Focus();
                 }
                 else
                 {
-                    // num is an int, so the filter expression is a plain number such as
+                    // fromBookID is an int, so the filter expression is a plain number such as
                     // "InternalID = 7".
-                    DataRow[] rowArray = DatabaseManagement.Default.DatabaseManager.DatabaseInfoTable.Select("InternalID = " + num);
+                    DataRow[] rowArray = DatabaseManagement.Default.DatabaseManager.DatabaseInfoTable.Select("InternalID = " + fromBookID);
                     // If the chosen book is no longer in the table, nothing is copied and no
                     // message is shown.
                     if (rowArray.Length != 0)
@@ -135,166 +135,166 @@ namespace CYDETOR.TelroNex.Studio
             DataTable userGroup = fromDBSetting.GetDataTable("SELECT * FROM UserGroup", false, new object[0]);
             DataTable usersGroup = fromDBSetting.GetDataTable("SELECT * FROM UsersGroup", false, new object[0]);
             DBSetting setting = this.myDBSetting;
-            DataTable table4 = setting.GetDataTable("SELECT * FROM Location", true, new object[0]);
-            DataTable table5 = setting.GetDataTable("SELECT * FROM Project", true, new object[0]);
-            DataTable table6 = setting.GetDataTable("SELECT * FROM Dept", true, new object[0]);
-            DataTable table7 = setting.GetDataTable("SELECT * FROM Users", true, new object[0]);
-            DataTable table8 = setting.GetDataTable("SELECT * FROM UserGroup", true, new object[0]);
-            DataTable table9 = setting.GetDataTable("SELECT * FROM UsersGroup", true, new object[0]);
+            DataTable targetLocations = setting.GetDataTable("SELECT * FROM Location", true, new object[0]);
+            DataTable targetProjects = setting.GetDataTable("SELECT * FROM Project", true, new object[0]);
+            DataTable targetDepts = setting.GetDataTable("SELECT * FROM Dept", true, new object[0]);
+            DataTable targetUsers = setting.GetDataTable("SELECT * FROM Users", true, new object[0]);
+            DataTable targetUserGroups = setting.GetDataTable("SELECT * FROM UserGroup", true, new object[0]);
+            DataTable targetUsersGroups = setting.GetDataTable("SELECT * FROM UsersGroup", true, new object[0]);
             foreach (DataRow row in users.Rows)
             {
-                if (table7.Rows.Find(row["UserID"]) == null)
+                if (targetUsers.Rows.Find(row["UserID"]) == null)
                 {
-                    DataRow row2 = table7.NewRow();
-                    foreach (DataColumn column in table7.Columns)
+                    DataRow newUser = targetUsers.NewRow();
+                    foreach (DataColumn column in targetUsers.Columns)
                     {
                         // A Location, ProjNo or DeptNo that the target book lacks is left unset on
                         // the new user rather than copied as a dangling reference.
-                        if (((string.Compare(column.ColumnName, "Location", true) == 0) && (row["Location"] != DBNull.Value)) && (table4.Rows.Find(row["Location"]) == null))
+                        if (((string.Compare(column.ColumnName, "Location", true) == 0) && (row["Location"] != DBNull.Value)) && (targetLocations.Rows.Find(row["Location"]) == null))
                         {
                             continue;
                         }
-                        if (((string.Compare(column.ColumnName, "ProjNo", true) == 0) && (row["ProjNo"] != DBNull.Value)) && (table5.Rows.Find(row["ProjNo"]) == null))
+                        if (((string.Compare(column.ColumnName, "ProjNo", true) == 0) && (row["ProjNo"] != DBNull.Value)) && (targetProjects.Rows.Find(row["ProjNo"]) == null))
                         {
                             continue;
                         }
-                        if (((string.Compare(column.ColumnName, "DeptNo", true) == 0) && (row["DeptNo"] != DBNull.Value)) && (table6.Rows.Find(row["DeptNo"]) == null))
+                        if (((string.Compare(column.ColumnName, "DeptNo", true) == 0) && (row["DeptNo"] != DBNull.Value)) && (targetDepts.Rows.Find(row["DeptNo"]) == null))
                         {
                             continue;
                         }
                         // Columns the source Users table lacks keep their NewRow defaults.
                         if (users.Columns.Contains(column.ColumnName))
                         {
-                            row2[column.ColumnName] = row[column.ColumnName];
+                            newUser[column.ColumnName] = row[column.ColumnName];
                         }
                     }
-                    table7.Rows.Add(row2);
+                    targetUsers.Rows.Add(newUser);
                 }
             }
-            foreach (DataRow row3 in userGroup.Rows)
+            foreach (DataRow sourceGroup in userGroup.Rows)
             {
-                if (table8.Rows.Find(row3["UserGroupID"]) == null)
+                if (targetUserGroups.Rows.Find(sourceGroup["UserGroupID"]) == null)
                 {
-                    DataRow row5 = table8.NewRow();
-                    row5["UserGroupID"] = row3["UserGroupID"];
-                    row5["Description"] = row3["Description"];
-                    row5["LastUpdate"] = row3["LastUpdate"];
-                    table8.Rows.Add(row5);
+                    DataRow newGroup = targetUserGroups.NewRow();
+                    newGroup["UserGroupID"] = sourceGroup["UserGroupID"];
+                    newGroup["Description"] = sourceGroup["Description"];
+                    newGroup["LastUpdate"] = sourceGroup["LastUpdate"];
+                    targetUserGroups.Rows.Add(newGroup);
                 }
             }
-            foreach (DataRow row4 in usersGroup.Rows)
+            foreach (DataRow sourceMembership in usersGroup.Rows)
             {
                 // UsersGroup is keyed on the pair (UserID, UserGroupID), so one user may belong to
                 // several groups.
-                if (table9.Rows.Find(new object[] { row4["UserID"], row4["UserGroupID"] }) == null)
+                if (targetUsersGroups.Rows.Find(new object[] { sourceMembership["UserID"], sourceMembership["UserGroupID"] }) == null)
                 {
-                    DataRow row6 = table9.NewRow();
-                    row6["UserID"] = row4["UserID"];
-                    row6["UserGroupID"] = row4["UserGroupID"];
-                    table9.Rows.Add(row6);
+                    DataRow newMembership = targetUsersGroups.NewRow();
+                    newMembership["UserID"] = sourceMembership["UserID"];
+                    newMembership["UserGroupID"] = sourceMembership["UserGroupID"];
+                    targetUsersGroups.Rows.Add(newMembership);
                 }
             }
             // The three user tables are saved in one transaction; Commit is the last statement, so
             // an exception before it skips the commit.
-            using (DBSetting setting2 = setting.StartTransaction())
+            using (DBSetting transactionSetting = setting.StartTransaction())
             {
-                setting2.SimpleSaveDataTable(table7, "SELECT * FROM Users");
-                setting2.SimpleSaveDataTable(table8, "SELECT * FROM UserGroup");
-                setting2.SimpleSaveDataTable(table9, "SELECT * FROM UsersGroup");
-                setting2.Commit();
+                transactionSetting.SimpleSaveDataTable(targetUsers, "SELECT * FROM Users");
+                transactionSetting.SimpleSaveDataTable(targetUserGroups, "SELECT * FROM UserGroup");
+                transactionSetting.SimpleSaveDataTable(targetUsersGroups, "SELECT * FROM UsersGroup");
+                transactionSetting.Commit();
             }
         }
 
         private void CopyAccessRight(DBSetting fromDBSetting)
         {
-            DataTable table = fromDBSetting.GetDataTable("SELECT * FROM AccessRight", false, new object[0]);
+            DataTable sourceRights = fromDBSetting.GetDataTable("SELECT * FROM AccessRight", false, new object[0]);
             DBSetting setting = this.myDBSetting;
-            DataTable table2 = setting.GetDataTable("SELECT * FROM Users", true, new object[0]);
-            DataTable table3 = setting.GetDataTable("SELECT * FROM UserGroup", true, new object[0]);
-            DataTable table4 = setting.GetDataTable("SELECT * FROM AccessRight", true, new object[0]);
-            foreach (DataRow row in table.Rows)
+            DataTable targetUsers = setting.GetDataTable("SELECT * FROM Users", true, new object[0]);
+            DataTable targetUserGroups = setting.GetDataTable("SELECT * FROM UserGroup", true, new object[0]);
+            DataTable targetRights = setting.GetDataTable("SELECT * FROM AccessRight", true, new object[0]);
+            foreach (DataRow row in sourceRights.Rows)
             {
                 // The UserID column may hold a user or a group ID; a right is copied only if that
                 // ID exists as either in the target.
-                if ((table4.Rows.Find(new object[] { row["CmdID"], row["UserID"] }) == null) && ((table2.Rows.Find(row["UserID"]) != null) || (table3.Rows.Find(row["UserID"]) != null)))
+                if ((targetRights.Rows.Find(new object[] { row["CmdID"], row["UserID"] }) == null) && ((targetUsers.Rows.Find(row["UserID"]) != null) || (targetUserGroups.Rows.Find(row["UserID"]) != null)))
                 {
-                    DataRow row2 = table4.NewRow();
-                    row2["CmdID"] = row["CmdID"];
-                    row2["UserID"] = row["UserID"];
-                    table4.Rows.Add(row2);
+                    DataRow newRight = targetRights.NewRow();
+                    newRight["CmdID"] = row["CmdID"];
+                    newRight["UserID"] = row["UserID"];
+                    targetRights.Rows.Add(newRight);
                 }
             }
             // Saved with no transaction, unlike the user and layout tables.
-            setting.SimpleSaveDataTable(table4, "SELECT * FROM AccessRight");
+            setting.SimpleSaveDataTable(targetRights, "SELECT * FROM AccessRight");
         }
 
         private void CopyReports(DBSetting fromDBSetting)
         {
-            DataTable table = fromDBSetting.GetDataTable("SELECT * FROM Report", false, new object[0]);
-            DataTable table2 = fromDBSetting.GetDataTable("SELECT * FROM Layout", false, new object[0]);
-            DataTable table3 = fromDBSetting.GetDataTable("SELECT * FROM LayoutUsers", false, new object[0]);
+            DataTable sourceReports = fromDBSetting.GetDataTable("SELECT * FROM Report", false, new object[0]);
+            DataTable sourceLayouts = fromDBSetting.GetDataTable("SELECT * FROM Layout", false, new object[0]);
+            DataTable sourceLayoutUsers = fromDBSetting.GetDataTable("SELECT * FROM LayoutUsers", false, new object[0]);
             DBSetting setting = this.myDBSetting;
-            DataTable table4 = setting.GetDataTable("SELECT * FROM Report", true, new object[0]);
-            DataTable table5 = setting.GetDataTable("SELECT * FROM Layout", true, new object[0]);
-            DataTable table6 = setting.GetDataTable("SELECT * FROM LayoutUsers", true, new object[0]);
-            DataTable table7 = setting.GetDataTable("SELECT * FROM Users", true, new object[0]);
-            DataTable table8 = setting.GetDataTable("SELECT * FROM UserGroup", true, new object[0]);
-            foreach (DataRow row in table.Rows)
+            DataTable targetReports = setting.GetDataTable("SELECT * FROM Report", true, new object[0]);
+            DataTable targetLayouts = setting.GetDataTable("SELECT * FROM Layout", true, new object[0]);
+            DataTable targetLayoutUsers = setting.GetDataTable("SELECT * FROM LayoutUsers", true, new object[0]);
+            DataTable targetUsers = setting.GetDataTable("SELECT * FROM Users", true, new object[0]);
+            DataTable targetUserGroups = setting.GetDataTable("SELECT * FROM UserGroup", true, new object[0]);
+            foreach (DataRow row in sourceReports.Rows)
             {
-                if (table4.Rows.Find(row["ReportName"]) == null)
+                if (targetReports.Rows.Find(row["ReportName"]) == null)
                 {
-                    DataRow row2 = table4.NewRow();
-                    row2["ReportName"] = row["ReportName"];
-                    row2["ReportType"] = row["ReportType"];
-                    row2["ReportTemplate"] = row["ReportTemplate"];
-                    table4.Rows.Add(row2);
+                    DataRow newReport = targetReports.NewRow();
+                    newReport["ReportName"] = row["ReportName"];
+                    newReport["ReportType"] = row["ReportType"];
+                    newReport["ReportTemplate"] = row["ReportTemplate"];
+                    targetReports.Rows.Add(newReport);
                 }
             }
-            foreach (DataRow row3 in table2.Rows)
+            foreach (DataRow sourceLayout in sourceLayouts.Rows)
             {
                 // Layouts are matched by Title alone; an existing title keeps the target's layout.
-                if (table5.Rows.Find(row3["Title"]) == null)
+                if (targetLayouts.Rows.Find(sourceLayout["Title"]) == null)
                 {
-                    DataRow row4 = table5.NewRow();
-                    row4["Title"] = row3["Title"];
-                    row4["FormName"] = row3["FormName"];
-                    row4["ComponentName"] = row3["ComponentName"];
-                    row4["Template"] = row3["Template"];
+                    DataRow newLayout = targetLayouts.NewRow();
+                    newLayout["Title"] = sourceLayout["Title"];
+                    newLayout["FormName"] = sourceLayout["FormName"];
+                    newLayout["ComponentName"] = sourceLayout["ComponentName"];
+                    newLayout["Template"] = sourceLayout["Template"];
                     // At most one default per FormName and ComponentName: a copied default becomes
                     // "F" when the target already has one. StringHelper.ToSingleQuoteString is
                     // applied to names embedded in the Select filter.
-                    if (CYDETOR.Data.Convert.TextToBoolean(row3["IsDefault"]))
+                    if (CYDETOR.Data.Convert.TextToBoolean(sourceLayout["IsDefault"]))
                     {
-                        DataRow[] rowArray = table5.Select(string.Format("FormName = '{0}' and ComponentName = '{1}' and IsDefault = 'T'", StringHelper.ToSingleQuoteString(row3["FormName"].ToString()), StringHelper.ToSingleQuoteString(row3["ComponentName"].ToString())));
-                        row4["IsDefault"] = (rowArray.Length == 0) ? "T" : "F";
+                        DataRow[] rowArray = targetLayouts.Select(string.Format("FormName = '{0}' and ComponentName = '{1}' and IsDefault = 'T'", StringHelper.ToSingleQuoteString(sourceLayout["FormName"].ToString()), StringHelper.ToSingleQuoteString(sourceLayout["ComponentName"].ToString())));
+                        newLayout["IsDefault"] = (rowArray.Length == 0) ? "T" : "F";
                     }
                     else
                     {
-                        row4["IsDefault"] = "F";
+                        newLayout["IsDefault"] = "F";
                     }
-                    table5.Rows.Add(row4);
+                    targetLayouts.Rows.Add(newLayout);
                 }
             }
-            foreach (DataRow row5 in table3.Rows)
+            foreach (DataRow sourceLayoutUser in sourceLayoutUsers.Rows)
             {
                 // Same rule as access rights: the layout user ID must exist in the target as a
                 // user or a group.
-                if ((table6.Rows.Find(new object[] { row5["Title"], row5["UserID"] }) == null) && ((table7.Rows.Find(row5["UserID"]) != null) || (table8.Rows.Find(row5["UserID"]) != null)))
+                if ((targetLayoutUsers.Rows.Find(new object[] { sourceLayoutUser["Title"], sourceLayoutUser["UserID"] }) == null) && ((targetUsers.Rows.Find(sourceLayoutUser["UserID"]) != null) || (targetUserGroups.Rows.Find(sourceLayoutUser["UserID"]) != null)))
                 {
-                    DataRow row6 = table6.NewRow();
-                    row6["Title"] = row5["Title"];
-                    row6["UserID"] = row5["UserID"];
-                    table6.Rows.Add(row6);
+                    DataRow newLayoutUser = targetLayoutUsers.NewRow();
+                    newLayoutUser["Title"] = sourceLayoutUser["Title"];
+                    newLayoutUser["UserID"] = sourceLayoutUser["UserID"];
+                    targetLayoutUsers.Rows.Add(newLayoutUser);
                 }
             }
             // Reports are saved before and outside the layout transaction, so they stay saved if
             // that transaction fails.
-            setting.SimpleSaveDataTable(table4, "SELECT * FROM Report");
-            using (DBSetting setting2 = setting.StartTransaction())
+            setting.SimpleSaveDataTable(targetReports, "SELECT * FROM Report");
+            using (DBSetting transactionSetting = setting.StartTransaction())
             {
-                setting2.SimpleSaveDataTable(table5, "SELECT * FROM Layout");
-                setting2.SimpleSaveDataTable(table6, "SELECT * FROM LayoutUsers");
-                setting2.Commit();
+                transactionSetting.SimpleSaveDataTable(targetLayouts, "SELECT * FROM Layout");
+                transactionSetting.SimpleSaveDataTable(targetLayoutUsers, "SELECT * FROM LayoutUsers");
+                transactionSetting.Commit();
             }
         }
 
