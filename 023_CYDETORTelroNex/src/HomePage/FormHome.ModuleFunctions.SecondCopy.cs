@@ -42,15 +42,15 @@ namespace CYDETOR.TelroNex.HomePage
             // visible flag, default flag and position.
             FunArr = new string[(strFunctions.Length), 4]; //Function name, visible flag, default flag, position
             
-            foreach (string str1 in strFunctions)
+            foreach (string functionName in strFunctions)
             {
                 // The pre-increment keeps t in step with the loop. It starts at -1, so the first
                 // function goes to row 0 and the last to row strFunctions.Length - 1, which fits
                 // the array exactly.
-                FunArr[++t, 0] = str1;  //Full list of Functions 
+                FunArr[++t, 0] = functionName;  //Full list of Functions 
 
                 //For Visible and Hide 1 = visible, 0 = hide
-                if (Array.IndexOf(strLstVisibleFunctions, str1) != -1)
+                if (Array.IndexOf(strLstVisibleFunctions, functionName) != -1)
                 {
                     FunArr[t, 1] = "1";
                     VisibleNo++;
@@ -61,14 +61,14 @@ namespace CYDETOR.TelroNex.HomePage
                 }
 
                 //Default functions are marked with "D"
-                if (Array.IndexOf(strLstDefaultFunctions, str1) != -1)
+                if (Array.IndexOf(strLstDefaultFunctions, functionName) != -1)
                 {
                     FunArr[t, 2] = "D";
                 }
 
                 //Position
                 FunArr[t, 3] = t.ToString();
-                AllIconTitle = AllIconTitle + "," + str1;
+                AllIconTitle = AllIconTitle + "," + functionName;
             }
 
             ClassActionLink.FunctionsArr = (FunArr);
