@@ -230,26 +230,26 @@ namespace CYDETOR.TelroNex.Stock.StockCard {
             dsReport.Tables.Add(myResultDataSet.Tables["SubDetail"].Copy());
             dsReport.Tables.Add(myResultDataSet.Tables["ItemSerialNo"].Copy());
 
-            DataColumn column1 = dsReport.Tables["Master"].Columns["Location"];
-            DataColumn column2 = dsReport.Tables["Master"].Columns["ItemCode"];
-            DataColumn column3 = dsReport.Tables["Master"].Columns["BatchNo"];
-            DataColumn column4 = dsReport.Tables["Master"].Columns["UOM"];
+            DataColumn masterLocation = dsReport.Tables["Master"].Columns["Location"];
+            DataColumn masterItemCode = dsReport.Tables["Master"].Columns["ItemCode"];
+            DataColumn masterBatchNo = dsReport.Tables["Master"].Columns["BatchNo"];
+            DataColumn masterUOM = dsReport.Tables["Master"].Columns["UOM"];
 
-            DataColumn column5 = dsReport.Tables["Detail"].Columns["Location"];
-            DataColumn column6 = dsReport.Tables["Detail"].Columns["ItemCode"];
-            DataColumn column7 = dsReport.Tables["Detail"].Columns["BatchNo"];
-            DataColumn column8 = dsReport.Tables["Detail"].Columns["UOM"];
+            DataColumn detailLocation = dsReport.Tables["Detail"].Columns["Location"];
+            DataColumn detailItemCode = dsReport.Tables["Detail"].Columns["ItemCode"];
+            DataColumn detailBatchNo = dsReport.Tables["Detail"].Columns["BatchNo"];
+            DataColumn detailUOM = dsReport.Tables["Detail"].Columns["UOM"];
 
-            DataColumn[] columns1 = new DataColumn[] { column1, column2, column3, column4 };
-            DataColumn[] columns2 = new DataColumn[] { column5, column6, column7, column8 };
+            DataColumn[] masterColumns = new DataColumn[] { masterLocation, masterItemCode, masterBatchNo, masterUOM };
+            DataColumn[] detailColumns = new DataColumn[] { detailLocation, detailItemCode, detailBatchNo, detailUOM };
             // Master and Detail are linked on the four columns Location, ItemCode, BatchNo and
             // UOM, so each master row is one item per location, batch and unit.
-            dsReport.Relations.Add("MasterDetailRelation", columns1, columns2);
+            dsReport.Relations.Add("MasterDetailRelation", masterColumns, detailColumns);
 
-            DataColumn column9 = dsReport.Tables["Detail"].Columns["StockDTLKey"];
-            DataColumn column10 = dsReport.Tables["SubDetail"].Columns["StockDTLKey"];
+            DataColumn detailStockDTLKey = dsReport.Tables["Detail"].Columns["StockDTLKey"];
+            DataColumn subDetailStockDTLKey = dsReport.Tables["SubDetail"].Columns["StockDTLKey"];
 
-            dsReport.Relations.Add("DetailSubdetailRelation", column9, column10);
+            dsReport.Relations.Add("DetailSubdetailRelation", detailStockDTLKey, subDetailStockDTLKey);
 
             DataColumn[] columns3 = new DataColumn[] {
                 dsReport.Tables["Master"].Columns["ItemCode"],
