@@ -54,13 +54,13 @@ namespace CYDETOR.TelroNex.Stock.ItemInquiry
 
                 // Item and units are read on one open connection, so both reflect the same query
                 // run.
-                SqlDataAdapter adapter1 = new SqlDataAdapter(new SqlCommand(String.Format(cmdtxtItem, udfQuery), conn));
-                adapter1.SelectCommand.Parameters.AddWithValue("@ItemCode", itemCode);
-                adapter1.Fill(myResultDataSet, "Item");
+                SqlDataAdapter itemAdapter = new SqlDataAdapter(new SqlCommand(String.Format(cmdtxtItem, udfQuery), conn));
+                itemAdapter.SelectCommand.Parameters.AddWithValue("@ItemCode", itemCode);
+                itemAdapter.Fill(myResultDataSet, "Item");
 
-                SqlDataAdapter adapter2 = new SqlDataAdapter(new SqlCommand(cmdtxtItemUom, conn));
-                adapter2.SelectCommand.Parameters.AddWithValue("@ItemCode", itemCode);
-                adapter2.Fill(myResultDataSet, "ItemUOM");
+                SqlDataAdapter itemUOMAdapter = new SqlDataAdapter(new SqlCommand(cmdtxtItemUom, conn));
+                itemUOMAdapter.SelectCommand.Parameters.AddWithValue("@ItemCode", itemCode);
+                itemUOMAdapter.Fill(myResultDataSet, "ItemUOM");
             }
             catch (SqlException sqlex)
             {
@@ -97,12 +97,12 @@ namespace CYDETOR.TelroNex.Stock.ItemInquiry
             {
                 conn.Open();
 
-                SqlDataAdapter adapter1 = new SqlDataAdapter(new SqlCommand(cmdtxtItemPrice, conn));
-                adapter1.SelectCommand.Parameters.AddWithValue("@ItemCode", itemCode);
-                adapter1.SelectCommand.Parameters.AddWithValue("@UOM", uom);
+                SqlDataAdapter itemPriceAdapter = new SqlDataAdapter(new SqlCommand(cmdtxtItemPrice, conn));
+                itemPriceAdapter.SelectCommand.Parameters.AddWithValue("@ItemCode", itemCode);
+                itemPriceAdapter.SelectCommand.Parameters.AddWithValue("@UOM", uom);
                 // Results are filtered by both item and unit; an item with several units needs one
                 // call per unit.
-                adapter1.Fill(myResultDataSet, "ItemPrice");
+                itemPriceAdapter.Fill(myResultDataSet, "ItemPrice");
             }
             catch (SqlException sqlex)
             {
