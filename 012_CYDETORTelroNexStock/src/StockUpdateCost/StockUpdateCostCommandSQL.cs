@@ -336,9 +336,9 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
                 cmd.Parameters.AddWithValue("@DocKey", docKey);
                 cmd.ExecuteNonQuery();
 
-                SqlCommand cmd01 = dbSetting.CreateCommand(DeleteDetailDataSQL);
-                cmd01.Parameters.AddWithValue("@DocKey", docKey);
-                cmd01.ExecuteNonQuery();
+                SqlCommand deleteDetailCommand = dbSetting.CreateCommand(DeleteDetailDataSQL);
+                deleteDetailCommand.Parameters.AddWithValue("@DocKey", docKey);
+                deleteDetailCommand.ExecuteNonQuery();
 
                 // History rows go in the same transaction as the document, so a deleted document
                 // leaves no cost history behind.
@@ -587,8 +587,8 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
 
                 SqlDataAdapter adapter = new SqlDataAdapter(new SqlCommand(LoadDesignReportMasterDataSQL, conn));
                 adapter.Fill(dataSet, MasterTableName);
-                SqlDataAdapter adapter01 = new SqlDataAdapter(new SqlCommand(LoadDesignReportDetailDataSQL, conn));
-                adapter01.Fill(dataSet, DetailTableName);
+                SqlDataAdapter detailAdapter = new SqlDataAdapter(new SqlCommand(LoadDesignReportDetailDataSQL, conn));
+                detailAdapter.Fill(dataSet, DetailTableName);
 
                 return dataSet;
             }
@@ -619,10 +619,10 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
                 SqlDataAdapter adapter = new SqlDataAdapter(cmd);
                 adapter.Fill(dataSet, MasterTableName);
 
-                SqlCommand cmd01 = new SqlCommand(LoadReportDetailDataSQL, conn);
-                cmd01.Parameters.AddWithValue("@DocKey", docKey);
-                SqlDataAdapter adapter01 = new SqlDataAdapter(cmd01);
-                adapter01.Fill(dataSet, DetailTableName);
+                SqlCommand detailCommand = new SqlCommand(LoadReportDetailDataSQL, conn);
+                detailCommand.Parameters.AddWithValue("@DocKey", docKey);
+                SqlDataAdapter detailAdapter = new SqlDataAdapter(detailCommand);
+                detailAdapter.Fill(dataSet, DetailTableName);
 
                 return dataSet;
             }
@@ -982,8 +982,8 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
 
                 SqlDataAdapter adapter = new SqlDataAdapter(new SqlCommand(LoadDesignDocumentListingReportMasterDataSQL, conn));
                 adapter.Fill(dataSet, MasterTableName);
-                SqlDataAdapter adapter01 = new SqlDataAdapter(new SqlCommand(LoadDesignDocumentListingReportDetailDataSQL, conn));
-                adapter01.Fill(dataSet, DetailTableName);
+                SqlDataAdapter detailAdapter = new SqlDataAdapter(new SqlCommand(LoadDesignDocumentListingReportDetailDataSQL, conn));
+                detailAdapter.Fill(dataSet, DetailTableName);
 
                 return dataSet;
             }
@@ -1016,8 +1016,8 @@ namespace CYDETOR.TelroNex.Stock.StockUpdateCost
 
                 SqlDataAdapter adapter = new SqlDataAdapter(new SqlCommand(masterSQL, conn));
                 adapter.Fill(dataSet, MasterTableName);
-                SqlDataAdapter adapter01 = new SqlDataAdapter(new SqlCommand(detailSQL, conn));
-                adapter01.Fill(dataSet, DetailTableName);
+                SqlDataAdapter detailAdapter = new SqlDataAdapter(new SqlCommand(detailSQL, conn));
+                detailAdapter.Fill(dataSet, DetailTableName);
 
                 return dataSet;
             }
