@@ -42,27 +42,27 @@ namespace CYDETOR.TelroNex.GL.AccountInquiry
                 myResultDataSet.Tables["Contact"].Clear();
             }
 
-            SqlCommand comm1;
+            SqlCommand accountCommand;
             // A debtor and a creditor may share an AccNo; the flag alone picks which table is
             // read.
             if (isDebtor)
             {
-                comm1 = new SqlCommand(cmdtxtDebtor, conn);
+                accountCommand = new SqlCommand(cmdtxtDebtor, conn);
             }
             else
             {
-                comm1 = new SqlCommand(cmdtxtCreditor, conn);
+                accountCommand = new SqlCommand(cmdtxtCreditor, conn);
             }
-            SqlDataAdapter adapter1 = new SqlDataAdapter(comm1);
-            comm1.Parameters.AddWithValue("@AccNo", accNo);
+            SqlDataAdapter accountAdapter = new SqlDataAdapter(accountCommand);
+            accountCommand.Parameters.AddWithValue("@AccNo", accNo);
 
-            SqlCommand comm2 = new SqlCommand(cmdtxtBranch, conn);
-            SqlDataAdapter adapter2 = new SqlDataAdapter(comm2);
-            comm2.Parameters.AddWithValue("@AccNo", accNo);
+            SqlCommand branchCommand = new SqlCommand(cmdtxtBranch, conn);
+            SqlDataAdapter branchAdapter = new SqlDataAdapter(branchCommand);
+            branchCommand.Parameters.AddWithValue("@AccNo", accNo);
 
-            SqlCommand comm3 = new SqlCommand(cmdtxtContact, conn);
-            SqlDataAdapter adapter3 = new SqlDataAdapter(comm3);
-            comm3.Parameters.AddWithValue("@AccNo", accNo);
+            SqlCommand contactCommand = new SqlCommand(cmdtxtContact, conn);
+            SqlDataAdapter contactAdapter = new SqlDataAdapter(contactCommand);
+            contactCommand.Parameters.AddWithValue("@AccNo", accNo);
 
             try
             {
@@ -70,9 +70,9 @@ namespace CYDETOR.TelroNex.GL.AccountInquiry
 
                 // Fills run in order on one connection; if one fails, the later tables stay empty
                 // for this call.
-                adapter1.Fill(myResultDataSet, "Account");
-                adapter2.Fill(myResultDataSet, "Branch");
-                adapter3.Fill(myResultDataSet, "Contact");
+                accountAdapter.Fill(myResultDataSet, "Account");
+                branchAdapter.Fill(myResultDataSet, "Branch");
+                contactAdapter.Fill(myResultDataSet, "Contact");
             }
             catch (SqlException sqlex)
             {
