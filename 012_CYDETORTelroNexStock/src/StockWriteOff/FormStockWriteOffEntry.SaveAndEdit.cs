@@ -125,9 +125,9 @@ namespace CYDETOR.TelroNex.Stock.StockWriteOff {
 
 					// A script that sets Handled replaces the built-in backorder quantity check
 					// with its own. If Handled stays false, the check uses doc type "WO".
-					StockWriteOffValidateItemQtyEventArgs args2 = new StockWriteOffValidateItemQtyEventArgs(myStockWriteOff);
-					myStockWriteOff.ScriptObject.RunMethod("OnValidateItemQty", new System.Type[] {args2.GetType()}, new object[] {args2});
-					if (( ( args2.Handled == false ) 
+					StockWriteOffValidateItemQtyEventArgs validateItemQtyArgs = new StockWriteOffValidateItemQtyEventArgs(myStockWriteOff);
+					myStockWriteOff.ScriptObject.RunMethod("OnValidateItemQty", new System.Type[] {validateItemQtyArgs.GetType()}, new object[] {validateItemQtyArgs});
+					if (( ( validateItemQtyArgs.Handled == false ) 
 								&& ( itemCtl.ValidateBackorderQuantity(myStockWriteOff.DataTableMaster, myStockWriteOff.DataTableDetail, "WO") == false ) )) {
 						return false;
 					}
