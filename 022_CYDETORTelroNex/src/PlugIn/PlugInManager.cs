@@ -99,9 +99,9 @@ namespace CYDETOR.TelroNex.PlugIn
             this.myLoadPlugInAssemblyErrors.Clear();
             if (option != PlugInLoadOption.No)
             {
-                foreach (DataRow row2 in this.myDBSetting.GetDataTable("SELECT * FROM PlugIn ORDER By Seq", true, new object[0]).Rows)
+                foreach (DataRow plugInRow in this.myDBSetting.GetDataTable("SELECT * FROM PlugIn ORDER By Seq", true, new object[0]).Rows)
                 {
-                    Guid guid = (Guid) row2["Guid"];
+                    Guid guid = (Guid) plugInRow["Guid"];
                     this.LoadPlugInByGuid(guid, option);
                 }
             }
@@ -114,12 +114,12 @@ namespace CYDETOR.TelroNex.PlugIn
             {
                 Directory.CreateDirectory(path).Attributes |= FileAttributes.Hidden;
             }
-            string str2 = Path.Combine(path, guid.ToString("N").ToLowerInvariant());
-            if (!Directory.Exists(str2))
+            string plugInFolder = Path.Combine(path, guid.ToString("N").ToLowerInvariant());
+            if (!Directory.Exists(plugInFolder))
             {
-                Directory.CreateDirectory(str2);
+                Directory.CreateDirectory(plugInFolder);
             }
-            return str2;
+            return plugInFolder;
         }
 
         private bool ExecuteExtractedFiles(string plugInFolder, DataTable table, string scriptLanguage, string script)
