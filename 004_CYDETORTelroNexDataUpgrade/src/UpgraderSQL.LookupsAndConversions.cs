@@ -464,7 +464,7 @@ namespace CYDETOR.TelroNex.DataUpgrade
 		}
 
 		// Hooked on the upgraded sales documents (delivery orders, cash sales), so it takes the
-		// sales CreditControl; UpgraderSQL.8's NoPurchaseCreditControl serves the purchase ones.
+		// sales CreditControl; UpgraderSQL.XPRequestForQuotation's NoPurchaseCreditControl serves the purchase ones.
 		private bool NoCreditControl(CYDETOR.TelroNex.Invoicing.Sales.CreditControl creditControl, InvoicingDocument doc)
 		{
 			return true;
