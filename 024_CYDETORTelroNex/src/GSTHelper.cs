@@ -87,51 +87,51 @@ namespace CYDETOR.TelroNex
         /// </summary>
         public static bool DocDateInTaxProcessorPeriod(DBSetting dbSetting, DateTime date, List<string> taxTypeList)
         {
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = false;
-            bool flag4 = false;
-            foreach (string str in taxTypeList)
+            bool inGSTPeriod = false;
+            bool inSSTPeriod = false;
+            bool hasGSTTaxCode = false;
+            bool hasSSTTaxCode = false;
+            foreach (string taxType in taxTypeList)
             {
-                if (str != null)
+                if (taxType != null)
                 {
                     // If a tax type has no row, its code becomes empty and matches neither list.
-                    object obj2 = dbSetting.ExecuteScalar("Select IRASTaxCode From TaxType Where TaxType=?", new object[] { str });
+                    object irasTaxCode = dbSetting.ExecuteScalar("Select IRASTaxCode From TaxType Where TaxType=?", new object[] { taxType });
                     string item = string.Empty;
-                    if (obj2 != null)
+                    if (irasTaxCode != null)
                     {
-                        item = obj2.ToString();
+                        item = irasTaxCode.ToString();
                     }
                     if (myGSTTaxCodeList.Contains(item))
                     {
-                        flag3 = true;
+                        hasGSTTaxCode = true;
                     }
                     if (mySSTTaxCodeList.Contains(item))
                     {
-                        flag4 = true;
+                        hasSSTTaxCode = true;
                     }
                 }
             }
-            if (flag3)
+            if (hasGSTTaxCode)
             {
                 // The span runs from the earliest FromDate to the latest end date, so gaps between
                 // filed periods also count as inside. For a final return, the end date is its
                 // DeclarationDate instead of its ToDate.
-                DataRow row = dbSetting.GetFirstDataRow("SELECT MIN(FromDate), MAX(ToDate) FROM (SELECT FromDate, ToDate FROM GSTProcessor WHERE ISNULL(IsFinalGSTReturn,'F') = 'F' UNION ALL SELECT FromDate, DeclarationDate AS ToDate FROM GSTProcessor WHERE ISNULL(IsFinalGSTReturn,'F') = 'T')Temp", new object[0]);
-                if (row != null)
+                DataRow gstPeriodRow = dbSetting.GetFirstDataRow("SELECT MIN(FromDate), MAX(ToDate) FROM (SELECT FromDate, ToDate FROM GSTProcessor WHERE ISNULL(IsFinalGSTReturn,'F') = 'F' UNION ALL SELECT FromDate, DeclarationDate AS ToDate FROM GSTProcessor WHERE ISNULL(IsFinalGSTReturn,'F') = 'T')Temp", new object[0]);
+                if (gstPeriodRow != null)
                 {
-                    flag = (date >= CYDETOR.Data.Convert.ToDateTime(row[0])) && (date <= CYDETOR.Data.Convert.ToDateTime(row[1]));
+                    inGSTPeriod = (date >= CYDETOR.Data.Convert.ToDateTime(gstPeriodRow[0])) && (date <= CYDETOR.Data.Convert.ToDateTime(gstPeriodRow[1]));
                 }
             }
-            if (flag4)
+            if (hasSSTTaxCode)
             {
-                DataRow row2 = dbSetting.GetFirstDataRow("SELECT MIN(FromDate), MAX(ToDate) FROM SSTProcessor", new object[0]);
-                if (row2 != null)
+                DataRow sstPeriodRow = dbSetting.GetFirstDataRow("SELECT MIN(FromDate), MAX(ToDate) FROM SSTProcessor", new object[0]);
+                if (sstPeriodRow != null)
                 {
-                    flag2 = (date >= CYDETOR.Data.Convert.ToDateTime(row2[0])) && (date <= CYDETOR.Data.Convert.ToDateTime(row2[1]));
+                    inSSTPeriod = (date >= CYDETOR.Data.Convert.ToDateTime(sstPeriodRow[0])) && (date <= CYDETOR.Data.Convert.ToDateTime(sstPeriodRow[1]));
                 }
             }
-            return (flag || flag2);
+            return (inGSTPeriod || inSSTPeriod);
         }
 
         public static string GetChangeDefaultTaxType(DBSetting dbSetting, DateTime docDate, string taxType, TaxSupplyPurchase taxSupplyPurchase)
@@ -162,16 +162,16 @@ namespace CYDETOR.TelroNex
         public static string GetChangeDefaultTaxType(DBSetting dbSetting, DateTime docDate, string taxType, string systemDefaultTaxType, TaxSupplyPurchase taxSupplyPurchase, bool isGSTOnly)
         {
             DateTime sSTStartDate = GetSSTStartDate(dbSetting);
-            string str = taxType;
+            string newTaxType = taxType;
             DBRegistry registry = DBRegistry.Create(dbSetting);
-            GeneralSetting orCreate = GeneralSetting.GetOrCreate(dbSetting);
+            GeneralSetting generalSetting = GeneralSetting.GetOrCreate(dbSetting);
             // An empty registry value falls back to the local currency code.
-            string str2 = registry.GetString(new TaxBaseCurrencyCode()) ?? "";
-            if (str2.Length == 0)
+            string taxBaseCurrencyCode = registry.GetString(new TaxBaseCurrencyCode()) ?? "";
+            if (taxBaseCurrencyCode.Length == 0)
             {
-                str2 = orCreate.LocalCurrencyCode;
+                taxBaseCurrencyCode = generalSetting.LocalCurrencyCode;
             }
-            if (str2 == "MYR")
+            if (taxBaseCurrencyCode == "MYR")
             {
                 // Example: 15 Jul 2018 is inside the window. 15 Oct 2018 is inside only when
                 // isGSTOnly is true.
@@ -183,54 +183,54 @@ namespace CYDETOR.TelroNex
                     // documents get an empty tax type.
                     if (docDate.Date.CompareTo(sSTStartDate) >= 0)
                     {
-                        bool flag = registry.GetBoolean(new UseDefaultSSTTaxCode());
-                        string str4 = registry.GetString(new DefaultSSTTaxCode());
-                        if (flag)
+                        bool useDefaultSSTTaxCode = registry.GetBoolean(new UseDefaultSSTTaxCode());
+                        string defaultSSTTaxCode = registry.GetString(new DefaultSSTTaxCode());
+                        if (useDefaultSSTTaxCode)
                         {
                             if (taxSupplyPurchase == TaxSupplyPurchase.Purchase)
                             {
-                                return str4;
+                                return defaultSSTTaxCode;
                             }
                             return string.Empty;
                         }
                         if (systemDefaultTaxType != null)
                         {
-                            str = systemDefaultTaxType;
+                            newTaxType = systemDefaultTaxType;
                         }
-                        return str;
+                        return newTaxType;
                     }
                     // This case covers dates after the window but before a configured SST start.
                     // With the SST default in use, the tax type is cleared. Dates before 1 Jun
                     // 2018 reach here and are returned unchanged.
                     if ((docDate.Date.CompareTo(myGSTZeroRateEndDate) > 0) && registry.GetBoolean(new UseDefaultSSTTaxCode()))
                     {
-                        str = string.Empty;
+                        newTaxType = string.Empty;
                     }
-                    return str;
+                    return newTaxType;
                 }
-                string s = registry.GetString(new DefaultSR0TaxCode());
-                string str9 = registry.GetString(new DefaultTX0TaxCode());
-                bool flag2 = registry.GetBoolean(new AutomaticConvertZRLtoSR0());
+                string defaultSR0TaxCode = registry.GetString(new DefaultSR0TaxCode());
+                string defaultTX0TaxCode = registry.GetString(new DefaultTX0TaxCode());
+                bool convertZRLToSR0 = registry.GetBoolean(new AutomaticConvertZRLtoSR0());
                 // The lookup uses taxType, not systemDefaultTaxType.
-                DataRow row = dbSetting.GetFirstDataRow("Select IRASTaxCode From TaxType Where TaxType=?", new object[] { taxType });
-                if (row != null)
+                DataRow taxTypeRow = dbSetting.GetFirstDataRow("Select IRASTaxCode From TaxType Where TaxType=?", new object[] { taxType });
+                if (taxTypeRow != null)
                 {
-                    string item = row["IRASTaxCode"].ToString();
+                    string item = taxTypeRow["IRASTaxCode"].ToString();
                     // These codes are written out here, so editing the static lists does not
                     // change this mapping. ZRL maps to SR0 only when AutomaticConvertZRLtoSR0 is
                     // set. Codes in neither group are returned unchanged.
-                    if ((((item == "SR") || (item == "SR-MS")) || ((item == "DS") || ((item == "ZRL") && flag2))) || ((((item == "S-10") || (item == "S-5")) || ((item == "SW-10") || (item == "SW-5"))) || (((item == "SU-10") || (item == "SU-5")) || ((item == "SV-6") || (item == "SVU-6")) || (item == "SVI-6"))))
+                    if ((((item == "SR") || (item == "SR-MS")) || ((item == "DS") || ((item == "ZRL") && convertZRLToSR0))) || ((((item == "S-10") || (item == "S-5")) || ((item == "SW-10") || (item == "SW-5"))) || (((item == "SU-10") || (item == "SU-5")) || ((item == "SV-6") || (item == "SVU-6")) || (item == "SVI-6"))))
                     {
-                        str = s;
-                        return str;
+                        newTaxType = defaultSR0TaxCode;
+                        return newTaxType;
                     }
                     if ((((item == "TX") || (item == "BL")) || ((item == "TX-CG") || (item == "TX-ES"))) || ((((item == "TX-IES") || (item == "TX-RE")) || ((item == "IM") || (item == "IM-CG"))) || (((item == "TX-NC") || (item == "P-10")) || ((item == "P-5") || (item == "PS-6")) || ((item == "SD-4") || (item == "SD-2")))))
                     {
-                        str = str9;
+                        newTaxType = defaultTX0TaxCode;
                     }
                 }
             }
-            return str;
+            return newTaxType;
         }
 
         /// <summary>
@@ -239,8 +239,8 @@ namespace CYDETOR.TelroNex
         /// </summary>
         public static string GetDeferredInputTaxAccNo(DBSetting dbSetting, DateTime docDate)
         {
-            DateTime dateTime = GetSSTStartDate(dbSetting);
-            if (docDate.CompareTo(dateTime) < 0)
+            DateTime sstStartDate = GetSSTStartDate(dbSetting);
+            if (docDate.CompareTo(sstStartDate) < 0)
             {
                 return GSTSettingCommand.Create(dbSetting).GetGSTSettingInString(GSTSettingName.DeferredInputTaxAccNo);
             }
@@ -249,8 +249,8 @@ namespace CYDETOR.TelroNex
 
         public static string GetDeferredOutputTaxAccNo(DBSetting dbSetting, DateTime docDate)
         {
-            DateTime dateTime = GetSSTStartDate(dbSetting);
-            if (docDate.CompareTo(dateTime) < 0)
+            DateTime sstStartDate = GetSSTStartDate(dbSetting);
+            if (docDate.CompareTo(sstStartDate) < 0)
             {
                 return GSTSettingCommand.Create(dbSetting).GetGSTSettingInString(GSTSettingName.DeferredOutputTaxAccNo);
             }
@@ -300,15 +300,15 @@ namespace CYDETOR.TelroNex
         /// </summary>
         public static bool IsTaxCrossDate(DBSetting dbSetting, DateTime fromDocDate, DateTime toDocDate)
         {
-            DateTime dateTime = GetSSTStartDate(dbSetting);
+            DateTime sstStartDate = GetSSTStartDate(dbSetting);
             DBRegistry registry = DBRegistry.Create(dbSetting);
-            GeneralSetting orCreate = GeneralSetting.GetOrCreate(dbSetting);
-            string str = registry.GetString(new TaxBaseCurrencyCode()) ?? "";
-            if (str.Length == 0)
+            GeneralSetting generalSetting = GeneralSetting.GetOrCreate(dbSetting);
+            string taxBaseCurrencyCode = registry.GetString(new TaxBaseCurrencyCode()) ?? "";
+            if (taxBaseCurrencyCode.Length == 0)
             {
-                str = orCreate.LocalCurrencyCode;
+                taxBaseCurrencyCode = generalSetting.LocalCurrencyCode;
             }
-            if (str == "MYR")
+            if (taxBaseCurrencyCode == "MYR")
             {
                 // Reaching the true at the end of this branch means from is before 1 Jun 2018 and
                 // to is inside the window.
@@ -327,7 +327,7 @@ namespace CYDETOR.TelroNex
                         }
                         // Example: with an SST start of 1 Sep 2018, from 2 Sep and to 5 Sep gives
                         // false, while from 31 Aug and to 1 Sep gives true.
-                        if ((((fromDocDate.Date.CompareTo(dateTime) >= 0) || (toDocDate.Date.CompareTo(dateTime) < 0)) || ((fromDocDate.Date.CompareTo(dateTime) >= 0) || (toDocDate.Date.CompareTo(dateTime) < 0))) && ((fromDocDate.Date.CompareTo(dateTime) >= 0) || (toDocDate.Date.CompareTo(dateTime) < 0)))
+                        if ((((fromDocDate.Date.CompareTo(sstStartDate) >= 0) || (toDocDate.Date.CompareTo(sstStartDate) < 0)) || ((fromDocDate.Date.CompareTo(sstStartDate) >= 0) || (toDocDate.Date.CompareTo(sstStartDate) < 0))) && ((fromDocDate.Date.CompareTo(sstStartDate) >= 0) || (toDocDate.Date.CompareTo(sstStartDate) < 0)))
                         {
                             return false;
                         }
@@ -345,15 +345,15 @@ namespace CYDETOR.TelroNex
         /// </summary>
         public static bool IsTaxCrossFromDocDate(DBSetting dbSetting, DateTime fromDocDate, DateTime toDocDate)
         {
-            DateTime dateTime = GetSSTStartDate(dbSetting);
+            DateTime sstStartDate = GetSSTStartDate(dbSetting);
             DBRegistry registry = DBRegistry.Create(dbSetting);
-            GeneralSetting orCreate = GeneralSetting.GetOrCreate(dbSetting);
-            string str = registry.GetString(new TaxBaseCurrencyCode()) ?? "";
-            if (str.Length == 0)
+            GeneralSetting generalSetting = GeneralSetting.GetOrCreate(dbSetting);
+            string taxBaseCurrencyCode = registry.GetString(new TaxBaseCurrencyCode()) ?? "";
+            if (taxBaseCurrencyCode.Length == 0)
             {
-                str = orCreate.LocalCurrencyCode;
+                taxBaseCurrencyCode = generalSetting.LocalCurrencyCode;
             }
-            if (str == "MYR")
+            if (taxBaseCurrencyCode == "MYR")
             {
                 if (((fromDocDate.Date.CompareTo(myGSTZeroRateStartDate) < 0) && (toDocDate.Date.CompareTo(myGSTZeroRateStartDate) >= 0)) && (toDocDate.Date.CompareTo(myGSTZeroRateEndDate) <= 0))
                 {
@@ -361,7 +361,7 @@ namespace CYDETOR.TelroNex
                 }
                 // The span crosses the window end, or starts before the SST start and ends on or
                 // after it.
-                if (((fromDocDate.Date.CompareTo(myGSTZeroRateEndDate) <= 0) && (toDocDate.Date.CompareTo(myGSTZeroRateEndDate) > 0)) || ((fromDocDate.Date.CompareTo(dateTime) < 0) && (toDocDate.Date.CompareTo(dateTime) >= 0)))
+                if (((fromDocDate.Date.CompareTo(myGSTZeroRateEndDate) <= 0) && (toDocDate.Date.CompareTo(myGSTZeroRateEndDate) > 0)) || ((fromDocDate.Date.CompareTo(sstStartDate) < 0) && (toDocDate.Date.CompareTo(sstStartDate) >= 0)))
                 {
                     return true;
                 }
@@ -382,57 +382,57 @@ namespace CYDETOR.TelroNex
         /// </summary>
         public static bool ValidateItemWithTax(Control ctrl, DBSetting dbSetting, DateTime taxDate, DataTable detailTable, DataTable packageDetailTable, List<string> footerTaxTypeList)
         {
-            bool flag = DBRegistry.Create(dbSetting).GetBoolean(new UseTaxType());
-            GeneralSetting orCreate = GeneralSetting.GetOrCreate(dbSetting);
-            string str = DBRegistry.Create(dbSetting).GetString(new TaxBaseCurrencyCode()) ?? "";
-            if (str.Length == 0)
+            bool useTaxType = DBRegistry.Create(dbSetting).GetBoolean(new UseTaxType());
+            GeneralSetting generalSetting = GeneralSetting.GetOrCreate(dbSetting);
+            string taxBaseCurrencyCode = DBRegistry.Create(dbSetting).GetString(new TaxBaseCurrencyCode()) ?? "";
+            if (taxBaseCurrencyCode.Length == 0)
             {
-                str = orCreate.LocalCurrencyCode;
+                taxBaseCurrencyCode = generalSetting.LocalCurrencyCode;
             }
-            List<string> list = new List<string>();
-            if (flag && (str == "MYR"))
+            List<string> taxTypeList = new List<string>();
+            if (useTaxType && (taxBaseCurrencyCode == "MYR"))
             {
                 if (detailTable != null)
                 {
-                    foreach (DataRow row in detailTable.Rows)
+                    foreach (DataRow detailRow in detailTable.Rows)
                     {
                         // Reading a column of a deleted row throws, so deleted rows are skipped.
-                        if (row.RowState != DataRowState.Deleted)
+                        if (detailRow.RowState != DataRowState.Deleted)
                         {
-                            string item = row["TaxType"].ToString();
-                            if (!list.Contains(item))
+                            string detailTaxType = detailRow["TaxType"].ToString();
+                            if (!taxTypeList.Contains(detailTaxType))
                             {
-                                list.Add(item);
+                                taxTypeList.Add(detailTaxType);
                             }
                         }
                     }
                 }
                 if (packageDetailTable != null)
                 {
-                    foreach (DataRow row2 in packageDetailTable.Rows)
+                    foreach (DataRow packageDetailRow in packageDetailTable.Rows)
                     {
-                        if (row2.RowState != DataRowState.Deleted)
+                        if (packageDetailRow.RowState != DataRowState.Deleted)
                         {
-                            string str2 = row2["TaxType"].ToString();
-                            if (!list.Contains(str2))
+                            string packageTaxType = packageDetailRow["TaxType"].ToString();
+                            if (!taxTypeList.Contains(packageTaxType))
                             {
-                                list.Add(str2);
+                                taxTypeList.Add(packageTaxType);
                             }
                         }
                     }
                 }
                 if (footerTaxTypeList != null)
                 {
-                    foreach (string str3 in footerTaxTypeList)
+                    foreach (string footerTaxType in footerTaxTypeList)
                     {
-                        if (!list.Contains(str3))
+                        if (!taxTypeList.Contains(footerTaxType))
                         {
-                            list.Add(str3);
+                            taxTypeList.Add(footerTaxType);
                         }
                     }
                 }
             }
-            return ValidateItemWithTax(ctrl, dbSetting, taxDate, list);
+            return ValidateItemWithTax(ctrl, dbSetting, taxDate, taxTypeList);
         }
 
         /// <summary>
@@ -442,62 +442,62 @@ namespace CYDETOR.TelroNex
         /// </summary>
         public static bool ValidateItemWithTax(Control ctrl, DBSetting dbSetting, DateTime taxDate, List<string> taxTypeList)
         {
-            DateTime dateTime = GetSSTStartDate(dbSetting);
+            DateTime sstStartDate = GetSSTStartDate(dbSetting);
             DBRegistry registry = DBRegistry.Create(dbSetting);
-            bool flag = registry.GetBoolean(new UseTaxType());
-            bool flag2 = registry.GetBoolean(new AutomaticConvertZRLtoSR0());
-            GeneralSetting orCreate = GeneralSetting.GetOrCreate(dbSetting);
-            string str = registry.GetString(new TaxBaseCurrencyCode()) ?? "";
-            if (str.Length == 0)
+            bool useTaxType = registry.GetBoolean(new UseTaxType());
+            bool convertZRLToSR0 = registry.GetBoolean(new AutomaticConvertZRLtoSR0());
+            GeneralSetting generalSetting = GeneralSetting.GetOrCreate(dbSetting);
+            string taxBaseCurrencyCode = registry.GetString(new TaxBaseCurrencyCode()) ?? "";
+            if (taxBaseCurrencyCode.Length == 0)
             {
-                str = orCreate.LocalCurrencyCode;
+                taxBaseCurrencyCode = generalSetting.LocalCurrencyCode;
             }
-            bool flag3 = (flag2 && (taxDate.CompareTo(myGSTZeroRateStartDate) >= 0)) && (taxDate.CompareTo(myGSTZeroRateEndDate) <= 0);
-            bool flag4 = taxDate.CompareTo(myGSTZeroRateEndDate) > 0;
-            bool flag5 = taxDate.CompareTo(dateTime) < 0;
-            bool flag6 = false;
-            bool flag7 = false;
-            bool flag8 = false;
-            List<string> list = new List<string>();
-            List<string> list2 = new List<string>();
-            if (flag && (str == "MYR"))
+            bool isZRLConvertedInPeriod = (convertZRLToSR0 && (taxDate.CompareTo(myGSTZeroRateStartDate) >= 0)) && (taxDate.CompareTo(myGSTZeroRateEndDate) <= 0);
+            bool afterZeroRatePeriod = taxDate.CompareTo(myGSTZeroRateEndDate) > 0;
+            bool beforeSSTStart = taxDate.CompareTo(sstStartDate) < 0;
+            bool hasZRLTaxCode = false;
+            bool hasGSTTaxCode = false;
+            bool hasSSTTaxCode = false;
+            List<string> gstTaxTypes = new List<string>();
+            List<string> sstTaxTypes = new List<string>();
+            if (useTaxType && (taxBaseCurrencyCode == "MYR"))
             {
-                foreach (string str3 in taxTypeList)
+                foreach (string taxType in taxTypeList)
                 {
-                    if (str3 != null)
+                    if (taxType != null)
                     {
                         // A null entry is skipped. An unknown tax type gets an empty code and
                         // raises no warning.
-                        object obj2 = dbSetting.ExecuteScalar("Select IRASTaxCode From TaxType Where TaxType=?", new object[] { str3 });
+                        object irasTaxCode = dbSetting.ExecuteScalar("Select IRASTaxCode From TaxType Where TaxType=?", new object[] { taxType });
                         string item = string.Empty;
-                        if (obj2 != null)
+                        if (irasTaxCode != null)
                         {
-                            item = obj2.ToString();
+                            item = irasTaxCode.ToString();
                         }
-                        if (flag3 && (!flag6 && (item == "ZRL")))
+                        if (isZRLConvertedInPeriod && (!hasZRLTaxCode && (item == "ZRL")))
                         {
-                            flag6 = true;
+                            hasZRLTaxCode = true;
                         }
-                        if (flag4 && myGSTTaxCodeList.Contains(item))
+                        if (afterZeroRatePeriod && myGSTTaxCodeList.Contains(item))
                         {
-                            if (!list.Contains(str3))
+                            if (!gstTaxTypes.Contains(taxType))
                             {
-                                list.Add(str3);
+                                gstTaxTypes.Add(taxType);
                             }
-                            if (!flag7)
+                            if (!hasGSTTaxCode)
                             {
-                                flag7 = true;
+                                hasGSTTaxCode = true;
                             }
                         }
-                        if (flag5 && mySSTTaxCodeList.Contains(item))
+                        if (beforeSSTStart && mySSTTaxCodeList.Contains(item))
                         {
-                            if (!list2.Contains(str3))
+                            if (!sstTaxTypes.Contains(taxType))
                             {
-                                list2.Add(str3);
+                                sstTaxTypes.Add(taxType);
                             }
-                            if (!flag8)
+                            if (!hasSSTTaxCode)
                             {
-                                flag8 = true;
+                                hasSSTTaxCode = true;
                             }
                         }
                     }
@@ -505,15 +505,15 @@ namespace CYDETOR.TelroNex
             }
             // The prompts are asked in a fixed order. The first one the user declines returns
             // false, and the later prompts are not shown.
-            if (flag6 && !AppMessage.ShowConfirmMessage(ctrl, Localizer.GetString(GSTHelperStringId.Code_Confirm), Localizer.GetString(GSTHelperStringId.ConfirmMessage_DetailItemWithZRLTaxCodeInThisDocument)))
+            if (hasZRLTaxCode && !AppMessage.ShowConfirmMessage(ctrl, Localizer.GetString(GSTHelperStringId.Code_Confirm), Localizer.GetString(GSTHelperStringId.ConfirmMessage_DetailItemWithZRLTaxCodeInThisDocument)))
             {
                 return false;
             }
-            if (flag7 && !AppMessage.ShowConfirmMessage(ctrl, Localizer.GetString(GSTHelperStringId.Code_Confirm), Localizer.GetString(GSTHelperStringId.ConfirmMessage_DetailItemWithGSTTaxCodeInThisDocument, new object[] { StringHelper.IListToCommaString(list), GeneralSetting.GetOrCreate(dbSetting).FormatDate(myGSTZeroRateEndDate) })))
+            if (hasGSTTaxCode && !AppMessage.ShowConfirmMessage(ctrl, Localizer.GetString(GSTHelperStringId.Code_Confirm), Localizer.GetString(GSTHelperStringId.ConfirmMessage_DetailItemWithGSTTaxCodeInThisDocument, new object[] { StringHelper.IListToCommaString(gstTaxTypes), GeneralSetting.GetOrCreate(dbSetting).FormatDate(myGSTZeroRateEndDate) })))
             {
                 return false;
             }
-            if (flag8 && !AppMessage.ShowConfirmMessage(ctrl, Localizer.GetString(GSTHelperStringId.Code_Confirm), Localizer.GetString(GSTHelperStringId.ConfirmMessage_DetailItemWithSSTTaxCodeInThisDocument, new object[] { StringHelper.IListToCommaString(list2), GeneralSetting.GetOrCreate(dbSetting).FormatDate(dateTime) })))
+            if (hasSSTTaxCode && !AppMessage.ShowConfirmMessage(ctrl, Localizer.GetString(GSTHelperStringId.Code_Confirm), Localizer.GetString(GSTHelperStringId.ConfirmMessage_DetailItemWithSSTTaxCodeInThisDocument, new object[] { StringHelper.IListToCommaString(sstTaxTypes), GeneralSetting.GetOrCreate(dbSetting).FormatDate(sstStartDate) })))
             {
                 return false;
             }
