@@ -67,8 +67,8 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
             this.mySerialNoQtyDataTable = new DataTable();
             this.mySerialNoQtyDataTable.TableName = SERIALNOQTYTABLE;
             string NoOfRecord = "";
-            string text1 = "";
-            foreach (object obj2 in selectedSalesDocType)
+            string selectSQL = "";
+            foreach (object salesDocType in selectedSalesDocType)
             {
                 // The separator goes before every branch after the first. All branches must return
                 // the same seven columns in this order: DocType, DocKey, DocNo, DocDate, ItemCode,
@@ -77,11 +77,11 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
                 {
                     this.myDocTypeSQL = this.myDocTypeSQL + " UNION ALL ";
                 }
-                string text2 = obj2.ToString();
-                string text3 = text2;
-                if (text3 != null)
+                string salesDocTypeText = salesDocType.ToString();
+                string salesDocTypeCode = salesDocTypeText;
+                if (salesDocTypeCode != null)
                 {
-                    if ((text3 == "DO"))
+                    if ((salesDocTypeCode == "DO"))
                     {
                         // Grouping by A.DtlKey gives one row per detail line. The left join keeps
                         // lines that have no serial records, and COALESCE turns their null sum
@@ -89,34 +89,34 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'DO' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, A.SmallestQty AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM DODTL A INNER JOIN DO B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND B.PostToStock='T' AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.SmallestQty";
                         continue;
                     }
-                    if ((text3 == "IV"))
+                    if ((salesDocTypeCode == "IV"))
                     {
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'IV' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, A.SmallestQty AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM IVDTL A INNER JOIN IV B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND B.PostToStock='T' AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.SmallestQty";
                         continue;
                     }
-                    if ((text3 == "CS"))
+                    if ((salesDocTypeCode == "CS"))
                     {
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'CS' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, A.SmallestQty AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM CSDTL A INNER JOIN CS B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND B.PostToStock='T' AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.SmallestQty";
                         continue;
                     }
-                    if ((text3 == "CN"))
+                    if ((salesDocTypeCode == "CN"))
                     {
                         // Only lines marked as goods returns are checked.
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'CN' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, A.SmallestQty AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM CNDTL A INNER JOIN CN B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND (B.PostToStock='T' AND A.GoodsReturn='T') AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.SmallestQty";
                         continue;
                     }
-                    if ((text3 == "DN"))
+                    if ((salesDocTypeCode == "DN"))
                     {
                         // Unlike DO, IV and CS, this branch applies no PostToStock filter.
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'DN' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, A.SmallestQty AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM DNDTL A INNER JOIN DN B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.SmallestQty";
                         continue;
                     }
-                    if ((text3 == "DR"))
+                    if ((salesDocTypeCode == "DR"))
                     {
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'DR' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, A.SmallestQty AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM DRDTL A INNER JOIN DR B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND B.PostToStock='T' AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.SmallestQty";
                         continue;
                     }
-                    if ((text3 == "CG"))
+                    if ((salesDocTypeCode == "CG"))
                     {
                         // Qty is converted to the smallest unit through the UOM rate: 2 at rate 12
                         // gives 24, which should match 24 serials. A.Qty and E.Rate are in the
@@ -124,7 +124,7 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'CG' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, (A.Qty * E.Rate) AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM CSGNDTL A INNER JOIN CSGN B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode INNER JOIN ItemUOM E ON A.ItemCode = E.ItemCode AND A.UOM = E.UOM WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.Qty, E.Rate";
                         continue;
                     }
-                    if ((text3 == "OS"))
+                    if ((salesDocTypeCode == "OS"))
                     {
                         // POS has no DocDate column. CreatedTime is aliased to keep the union's
                         // columns aligned, and it is also the date that is filtered on.
@@ -132,59 +132,59 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
                     }
                 }
             }
-            foreach (object obj3 in selectedPurchaseDocType)
+            foreach (object purchaseDocType in selectedPurchaseDocType)
             {
                 if ((this.myDocTypeSQL.Length != 0))
                 {
                     this.myDocTypeSQL = this.myDocTypeSQL + " UNION ALL ";
                 }
-                string text4 = obj3.ToString();
-                string text5 = text4;
-                if (text5 != null)
+                string purchaseDocTypeText = purchaseDocType.ToString();
+                string purchaseDocTypeCode = purchaseDocTypeText;
+                if (purchaseDocTypeCode != null)
                 {
-                    if ((text5 == "GR"))
+                    if ((purchaseDocTypeCode == "GR"))
                     {
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'GR' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, A.SmallestQty AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM GRDTL A INNER JOIN GR B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND B.PostToStock='T' AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.SmallestQty";
                         continue;
                     }
-                    if ((text5 == "PI"))
+                    if ((purchaseDocTypeCode == "PI"))
                     {
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'PI' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, A.SmallestQty AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM PIDTL A INNER JOIN PI B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND B.PostToStock='T' AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.SmallestQty";
                         continue;
                     }
-                    if ((text5 == "CP"))
+                    if ((purchaseDocTypeCode == "CP"))
                     {
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'CP' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, A.SmallestQty AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM CPDTL A INNER JOIN CP B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND B.PostToStock='T' AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.SmallestQty";
                         continue;
                     }
-                    if ((text5 == "PR"))
+                    if ((purchaseDocTypeCode == "PR"))
                     {
                         // Same goods-return restriction as CN.
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'PR' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, A.SmallestQty AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM PRDTL A INNER JOIN PR B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND (B.PostToStock='T' AND A.GoodsReturn='T') AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.SmallestQty";
                         continue;
                     }
-                    if ((text5 == "GT"))
+                    if ((purchaseDocTypeCode == "GT"))
                     {
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'GT' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, A.SmallestQty AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM GTDTL A INNER JOIN GT B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND B.PostToStock='T' AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.SmallestQty";
                         continue;
                     }
-                    if ((text5 == "SG"))
+                    if ((purchaseDocTypeCode == "SG"))
                     {
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'SG' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, (A.Qty * E.Rate) AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM SupplierCSGNDTL A INNER JOIN SupplierCSGN B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode INNER JOIN ItemUOM E ON A.ItemCode = E.ItemCode AND A.UOM = E.UOM WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.Qty, E.Rate";
                     }
                 }
             }
-            foreach (object obj4 in selectedStockDocType)
+            foreach (object stockDocType in selectedStockDocType)
             {
                 if ((this.myDocTypeSQL.Length != 0))
                 {
                     this.myDocTypeSQL = this.myDocTypeSQL + " UNION ALL ";
                 }
-                string text6 = obj4.ToString();
-                string text7 = text6;
-                if (text7 != null)
+                string stockDocTypeText = stockDocType.ToString();
+                string stockDocTypeCode = stockDocTypeText;
+                if (stockDocTypeCode != null)
                 {
-                    if ((text7 == "AS"))
+                    if ((stockDocTypeCode == "AS"))
                     {
                         // The header is left-joined to its details. When detail rows exist, each
                         // row reports the detail item and quantity. A header without details falls
@@ -193,43 +193,43 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'AS' AS DocType, A.DocKey, A.DocNo, A.DocDate, ISNULL(B.ItemCode, A.ItemCode) AS ItemCode, ISNULL(B.Qty, A.Qty) AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM ASM A LEFT OUTER JOIN ASMDTL B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND B.DtlKey = C.DtlKey INNER JOIN Item D ON ISNULL(B.ItemCode, A.ItemCode) = D.ItemCode WHERE D.HasSerialNo = 'T' AND A.DocDate>=@StartDate AND A.Cancelled = 'F' GROUP BY A.DocKey, A.DocNo, A.DocDate, B.DtlKey, A.ItemCode, B.ItemCode, A.Qty, B.Qty";
                         continue;
                     }
-                    if ((text7 == "SI"))
+                    if ((stockDocTypeCode == "SI"))
                     {
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'SI' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, (A.Qty * E.Rate) AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM ISSDTL A INNER JOIN ISS B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode INNER JOIN ItemUOM E ON A.ItemCode = E.ItemCode AND A.UOM = E.UOM WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.Qty, E.Rate";
                         continue;
                     }
-                    if ((text7 == "SR"))
+                    if ((stockDocTypeCode == "SR"))
                     {
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'SR' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, (A.Qty * E.Rate) AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM RCVDTL A INNER JOIN RCV B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode INNER JOIN ItemUOM E ON A.ItemCode = E.ItemCode AND A.UOM = E.UOM WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.Qty, E.Rate";
                         continue;
                     }
-                    if ((text7 == "WO"))
+                    if ((stockDocTypeCode == "WO"))
                     {
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'WO' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, (A.Qty * E.Rate) AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM WOFFDTL A INNER JOIN WOFF B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode INNER JOIN ItemUOM E ON A.ItemCode = E.ItemCode AND A.UOM = E.UOM WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.Qty, E.Rate";
                         continue;
                     }
-                    if ((text7 == "SA"))
+                    if ((stockDocTypeCode == "SA"))
                     {
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'SA' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, (A.Qty * E.Rate) AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM ADJDTL A INNER JOIN ADJ B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode INNER JOIN ItemUOM E ON A.ItemCode = E.ItemCode AND A.UOM = E.UOM WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.Qty, E.Rate";
                         continue;
                     }
-                    if ((text7 == "ST"))
+                    if ((stockDocTypeCode == "ST"))
                     {
                         this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'ST' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, (A.Qty * E.Rate) AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM XFERDTL A INNER JOIN XFER B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND A.DtlKey = C.DtlKey INNER JOIN Item D ON A.ItemCode = D.ItemCode INNER JOIN ItemUOM E ON A.ItemCode = E.ItemCode AND A.UOM = E.UOM WHERE D.HasSerialNo = 'T' AND B.DocDate>=@StartDate AND B.Cancelled = 'F' GROUP BY A.DocKey, B.DocNo, B.DocDate, A.DtlKey, A.ItemCode, A.Qty, E.Rate";
                     }
                 }
             }
-            foreach (object obj5 in selectedOpeningBalanceDocType)
+            foreach (object openingBalanceDocType in selectedOpeningBalanceDocType)
             {
                 if ((this.myDocTypeSQL.Length != 0))
                 {
                     this.myDocTypeSQL = this.myDocTypeSQL + " UNION ALL ";
                 }
-                string text8 = obj5.ToString();
-                string text9 = text8;
-                if (text9 != null)
+                string openingBalanceDocTypeText = openingBalanceDocType.ToString();
+                string openingBalanceDocTypeCode = openingBalanceDocTypeText;
+                if (openingBalanceDocTypeCode != null)
                 {
-                    if ((text9 == "OB"))
+                    if ((openingBalanceDocTypeCode == "OB"))
                     {
                         // Opening balances have no document number, so '' fills DocNo and
                         // ItemOpeningKey stands in as DocKey. Serial records are matched on DtlKey
@@ -246,10 +246,10 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
             // ABS lets a negative quantity match a positive serial count: Qty -3 with 3 serials is
             // not reported, but with 2 it is. The item filter refers to the union's columns
             // through alias A.
-            text1 = "SELECT " + NoOfRecord + "* FROM (" + this.myDocTypeSQL + ") A WHERE A.SerialNoQty <> ABS(A.Qty)" + this.myWhereSQL;
+            selectSQL = "SELECT " + NoOfRecord + "* FROM (" + this.myDocTypeSQL + ") A WHERE A.SerialNoQty <> ABS(A.Qty)" + this.myWhereSQL;
             // The base GetInquiry does nothing. The table added next holds whatever an override
             // loads into mySerialNoQtyDataTable.
-            this.GetInquiry(text1);
+            this.GetInquiry(selectSQL);
             this.mySerialNoQtyDataSet.Tables.Add(this.mySerialNoQtyDataTable);
         }
 
