@@ -510,63 +510,63 @@ namespace CYDETOR.TelroNex.SerialNumber2
             table.Columns.Add("SNQty");
             // CurrentRows already leaves out deleted rows, so the RowState check below is only a
             // second guard.
-            System.Data.DataRow[] rowArray = detailTable.Select("", "Seq", System.Data.DataViewRowState.CurrentRows);
-            for (int i = 0; i < rowArray.Length; i++)
+            System.Data.DataRow[] detailRows = detailTable.Select("", "Seq", System.Data.DataViewRowState.CurrentRows);
+            for (int i = 0; i < detailRows.Length; i++)
             {
-                System.Data.DataRow row = rowArray[i];
-                if (row.RowState != System.Data.DataRowState.Deleted)
+                System.Data.DataRow detailRow = detailRows[i];
+                if (detailRow.RowState != System.Data.DataRowState.Deleted)
                 {
                     // A line with a PackageDocKey is checked through its package components rather
                     // than itself.
-                    if (row["PackageDocKey"].ToString().Trim().Length > 0)
+                    if (detailRow["PackageDocKey"].ToString().Trim().Length > 0)
                     {
-                        System.Data.DataRow[] rowArray2 = packageDetailTable.Select("parentDtlKey = " + CYDETOR.Data.Convert.ToInt64(row["DtlKey"]), "Seq", System.Data.DataViewRowState.CurrentRows);
-                        for (int j = 0; j < rowArray2.Length; j++)
+                        System.Data.DataRow[] packageDetailRows = packageDetailTable.Select("parentDtlKey = " + CYDETOR.Data.Convert.ToInt64(detailRow["DtlKey"]), "Seq", System.Data.DataViewRowState.CurrentRows);
+                        for (int j = 0; j < packageDetailRows.Length; j++)
                         {
-                            System.Data.DataRow row2 = rowArray2[j];
-                            if (row2.RowState != System.Data.DataRowState.Deleted && InvoicingHelper.HasSerialNo(dbSetting, row2["ItemCode"].ToString()))
+                            System.Data.DataRow packageDetailRow = packageDetailRows[j];
+                            if (packageDetailRow.RowState != System.Data.DataRowState.Deleted && InvoicingHelper.HasSerialNo(dbSetting, packageDetailRow["ItemCode"].ToString()))
                             {
                                 // When there is no GoodsReturn column every row is checked; when
                                 // the column is present, only rows flagged as goods returns are
                                 // compared.
-                                if (row2.Table.Columns.Contains("GoodsReturn") == false || CYDETOR.Data.Convert.TextToBoolean(row2["GoodsReturn"]) == true)
+                                if (packageDetailRow.Table.Columns.Contains("GoodsReturn") == false || CYDETOR.Data.Convert.TextToBoolean(packageDetailRow["GoodsReturn"]) == true)
                                 {
                                     // Compute returns DBNull when no serial rows match, and the
                                     // result is then converted to a number; with no serial rows
                                     // the count is expected to come out as zero.
-                                    decimal num = CYDETOR.Data.Convert.ToDecimal(serialNumberTable.Compute("Sum(Count)", "DtlKey = " + row2["DtlKey"].ToString()));
+                                    decimal packageSerialCount = CYDETOR.Data.Convert.ToDecimal(serialNumberTable.Compute("Sum(Count)", "DtlKey = " + packageDetailRow["DtlKey"].ToString()));
                                     // Expected count = component SubQty × parent Qty, then
                                     // rounded; for example SubQty 2 × Qty 3 = 6 serial numbers
                                     // expected.
-                                    decimal num2 = TelroNex.Settings.DecimalSetting.GetOrCreate(dbSetting).RoundQuantity((decimal)(CYDETOR.Data.Convert.ToDecimal(row2["SubQty"]) * CYDETOR.Data.Convert.ToDecimal(row["Qty"])));
-                                    if (num2 != num)
+                                    decimal packageExpectedQty = TelroNex.Settings.DecimalSetting.GetOrCreate(dbSetting).RoundQuantity((decimal)(CYDETOR.Data.Convert.ToDecimal(packageDetailRow["SubQty"]) * CYDETOR.Data.Convert.ToDecimal(detailRow["Qty"])));
+                                    if (packageExpectedQty != packageSerialCount)
                                     {
-                                        System.Data.DataRow row3 = table.NewRow();
-                                        row3["ItemCode"] = row2["ItemCode"];
-                                        row3["Qty"] = num2;
-                                        row3["SNQty"] = num;
-                                        table.Rows.Add(row3);
+                                        System.Data.DataRow packageMismatchRow = table.NewRow();
+                                        packageMismatchRow["ItemCode"] = packageDetailRow["ItemCode"];
+                                        packageMismatchRow["Qty"] = packageExpectedQty;
+                                        packageMismatchRow["SNQty"] = packageSerialCount;
+                                        table.Rows.Add(packageMismatchRow);
                                     }
                                 }
                             }
                         }
                     }
-                    else if (InvoicingHelper.HasSerialNo(dbSetting, row["ItemCode"].ToString()))
+                    else if (InvoicingHelper.HasSerialNo(dbSetting, detailRow["ItemCode"].ToString()))
                     {
-                        if (row.Table.Columns.Contains("GoodsReturn") == false || CYDETOR.Data.Convert.TextToBoolean(row["GoodsReturn"]) == true)
+                        if (detailRow.Table.Columns.Contains("GoodsReturn") == false || CYDETOR.Data.Convert.TextToBoolean(detailRow["GoodsReturn"]) == true)
                         {
-                            decimal num3 = CYDETOR.Data.Convert.ToDecimal(serialNumberTable.Compute("Sum(Count)", "DtlKey = " + row["DtlKey"].ToString()));
+                            decimal itemSerialCount = CYDETOR.Data.Convert.ToDecimal(serialNumberTable.Compute("Sum(Count)", "DtlKey = " + detailRow["DtlKey"].ToString()));
                             // SmallestQty plus FocQty is used, which counts free goods too, and
                             // Abs makes return lines with negative quantities comparable; for
                             // example -4 + -1 gives 5.
-                            decimal num4 = System.Math.Abs((decimal)(CYDETOR.Data.Convert.ToDecimal(row["SmallestQty"]) + CYDETOR.Data.Convert.ToDecimal(row["FocQty"])));
-                            if (num4 != num3)
+                            decimal itemQty = System.Math.Abs((decimal)(CYDETOR.Data.Convert.ToDecimal(detailRow["SmallestQty"]) + CYDETOR.Data.Convert.ToDecimal(detailRow["FocQty"])));
+                            if (itemQty != itemSerialCount)
                             {
-                                System.Data.DataRow row4 = table.NewRow();
-                                row4["ItemCode"] = row["ItemCode"];
-                                row4["Qty"] = num4;
-                                row4["SNQty"] = num3;
-                                table.Rows.Add(row4);
+                                System.Data.DataRow itemMismatchRow = table.NewRow();
+                                itemMismatchRow["ItemCode"] = detailRow["ItemCode"];
+                                itemMismatchRow["Qty"] = itemQty;
+                                itemMismatchRow["SNQty"] = itemSerialCount;
+                                table.Rows.Add(itemMismatchRow);
                             }
                         }
                     }
@@ -591,28 +591,28 @@ namespace CYDETOR.TelroNex.SerialNumber2
             table.Columns.Add("ItemCode");
             table.Columns.Add("Qty");
             table.Columns.Add("SNQty");
-            System.Data.DataRow[] rowArray = detailTable.Select("", "Seq", System.Data.DataViewRowState.CurrentRows);
-            for (int i = 0; i < rowArray.Length; i++)
+            System.Data.DataRow[] detailRows = detailTable.Select("", "Seq", System.Data.DataViewRowState.CurrentRows);
+            for (int i = 0; i < detailRows.Length; i++)
             {
-                System.Data.DataRow row = rowArray[i];
-                if (row.RowState != System.Data.DataRowState.Deleted && InvoicingHelper.HasSerialNo(dbSetting, row["ItemCode"].ToString()))
+                System.Data.DataRow detailRow = detailRows[i];
+                if (detailRow.RowState != System.Data.DataRowState.Deleted && InvoicingHelper.HasSerialNo(dbSetting, detailRow["ItemCode"].ToString()))
                 {
-                    decimal num = CYDETOR.Data.Convert.ToDecimal(serialNumberTable.Compute("Sum(Count)", "DtlKey = " + row["DtlKey"].ToString()));
-                    decimal itemRate = InvoicingHelper.GetItemRate(dbSetting, row["ItemCode"].ToString(), row["UOM"].ToString());
-                    decimal num3 = TelroNex.Settings.DecimalSetting.GetOrCreate(dbSetting).RoundQuantity((decimal)(itemRate * CYDETOR.Data.Convert.ToDecimal(row["Qty"])));
+                    decimal serialCount = CYDETOR.Data.Convert.ToDecimal(serialNumberTable.Compute("Sum(Count)", "DtlKey = " + detailRow["DtlKey"].ToString()));
+                    decimal itemRate = InvoicingHelper.GetItemRate(dbSetting, detailRow["ItemCode"].ToString(), detailRow["UOM"].ToString());
+                    decimal expectedQty = TelroNex.Settings.DecimalSetting.GetOrCreate(dbSetting).RoundQuantity((decimal)(itemRate * CYDETOR.Data.Convert.ToDecimal(detailRow["Qty"])));
                     // Negative quantities are flipped so that return lines compare against a
                     // positive serial count.
-                    if (num3 < 0m)
+                    if (expectedQty < 0m)
                     {
-                        num3 = -num3;
+                        expectedQty = -expectedQty;
                     }
-                    if (num3 != num)
+                    if (expectedQty != serialCount)
                     {
-                        System.Data.DataRow row2 = table.NewRow();
-                        row2["ItemCode"] = row["ItemCode"];
-                        row2["Qty"] = num3;
-                        row2["SNQty"] = num;
-                        table.Rows.Add(row2);
+                        System.Data.DataRow mismatchRow = table.NewRow();
+                        mismatchRow["ItemCode"] = detailRow["ItemCode"];
+                        mismatchRow["Qty"] = expectedQty;
+                        mismatchRow["SNQty"] = serialCount;
+                        table.Rows.Add(mismatchRow);
                     }
                 }
             }
