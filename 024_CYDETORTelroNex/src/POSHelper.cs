@@ -18,20 +18,20 @@ namespace CYDETOR.TelroNex
 
         public static string GetPOSDatabaseVersion(DBSetting dbSetting)
         {
-            object obj2 = dbSetting.ExecuteScalar("SELECT RegValue FROM Registry WHERE RegID = 900001", new object[0]);
-            if (obj2 != null)
+            object databaseVersion = dbSetting.ExecuteScalar("SELECT RegValue FROM Registry WHERE RegID = 900001", new object[0]);
+            if (databaseVersion != null)
             {
-                return obj2.ToString();
+                return databaseVersion.ToString();
             }
             return "";
         }
 
         public static string GetPosAccessRightVersion(DBSetting dbSetting)
         {
-            object obj2 = dbSetting.ExecuteScalar("SELECT RegValue FROM Registry WHERE RegID = 900002", new object[0]);
-            if (obj2 != null)
+            object accessRightVersion = dbSetting.ExecuteScalar("SELECT RegValue FROM Registry WHERE RegID = 900002", new object[0]);
+            if (accessRightVersion != null)
             {
-                return obj2.ToString();
+                return accessRightVersion.ToString();
             }
             return "";
         }
@@ -43,10 +43,10 @@ namespace CYDETOR.TelroNex
         {
             if (IsPOSPlugInsInstalled())
             {
-                object obj2 = dbSetting.ExecuteScalar("Select DocKey From PosPostingDtl Where SourceType=? And SourceKey=?", new object[] { sourceType, sourceKey });
-                if (obj2 != null)
+                object documentKey = dbSetting.ExecuteScalar("Select DocKey From PosPostingDtl Where SourceType=? And SourceKey=?", new object[] { sourceType, sourceKey });
+                if (documentKey != null)
                 {
-                    return CYDETOR.Data.Convert.ToInt64(obj2);
+                    return CYDETOR.Data.Convert.ToInt64(documentKey);
                 }
             }
             return -1L;
@@ -58,11 +58,11 @@ namespace CYDETOR.TelroNex
             {
                 // The filter on B keeps only postings that have a matching detail row. If nothing
                 // matches, an empty string is returned.
-                string str = "SELECT A.DocNo FROM PosPosting A LEFT OUTER JOIN PosPostingDTL B ON A.DocKey = B.DocKey WHERE B.SourceType=? AND B.SourceKey = ?";
-                object obj2 = dbSetting.ExecuteScalar(str, new object[] { sourceType, sourceKey });
-                if (obj2 != null)
+                string selectSQL = "SELECT A.DocNo FROM PosPosting A LEFT OUTER JOIN PosPostingDTL B ON A.DocKey = B.DocKey WHERE B.SourceType=? AND B.SourceKey = ?";
+                object documentNo = dbSetting.ExecuteScalar(selectSQL, new object[] { sourceType, sourceKey });
+                if (documentNo != null)
                 {
-                    return obj2.ToString();
+                    return documentNo.ToString();
                 }
             }
             return string.Empty;
@@ -107,9 +107,9 @@ namespace CYDETOR.TelroNex
         public static bool IsPosSyncEnable(DBSetting dbSetting)
         {
             string sql = "SELECT RegValue FROM Registry WHERE RegID = 65000";
-            object obj2 = dbSetting.ExecuteScalar(sql, new object[0]);
+            object syncEnabled = dbSetting.ExecuteScalar(sql, new object[0]);
             // A missing registry row counts as sync disabled.
-            return ((obj2 != null) && CYDETOR.Data.Convert.TextToBoolean(obj2));
+            return ((syncEnabled != null) && CYDETOR.Data.Convert.TextToBoolean(syncEnabled));
         }
 
         public static bool IsPOSTableInstalled(DBSetting dbSetting)
