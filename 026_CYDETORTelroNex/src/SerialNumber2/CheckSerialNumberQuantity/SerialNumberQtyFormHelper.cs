@@ -55,40 +55,40 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
         /// </summary>
         public DataTable ReportOptions()
         {
-            DataTable destination2 = new DataTable();
-            destination2.TableName = "Report Option";
-            this.CreateNewColumn(destination2, "Criteria", "Criteria", "System.String");
-            this.CreateNewColumn(destination2, "ShowCriteria", "Show Criteria", "System.String");
-            DataRow row1 = destination2.NewRow();
-            row1.BeginEdit();
-            row1["Criteria"] = this.Criteria.ReadableText;
+            DataTable optionTable = new DataTable();
+            optionTable.TableName = "Report Option";
+            this.CreateNewColumn(optionTable, "Criteria", "Criteria", "System.String");
+            this.CreateNewColumn(optionTable, "ShowCriteria", "Show Criteria", "System.String");
+            DataRow optionRow = optionTable.NewRow();
+            optionRow.BeginEdit();
+            optionRow["Criteria"] = this.Criteria.ReadableText;
             // The list is a two-column array, so Length / 2 is its row count: 4 types give Length
             // 8 and 4 iterations. Column 1 holds the caption, and the value list is indexed by the
             // same row.
             for (int salesIndex = 0; salesIndex < (this.myCriteria.SalesDocTypeList.Length / 2); salesIndex++)
             {
-                this.CreateNewColumn(destination2, this.myCriteria.SalesDocTypeList[salesIndex, 1], this.myCriteria.SalesDocTypeList[salesIndex, 1], "System.String");
-                row1[this.myCriteria.SalesDocTypeList[salesIndex, 1]] = (bool)CYDETOR.Data.Convert.ToDBBoolean(this.myCriteria.SalesDocTypeValue[salesIndex]) ? "Yes" : "No";
+                this.CreateNewColumn(optionTable, this.myCriteria.SalesDocTypeList[salesIndex, 1], this.myCriteria.SalesDocTypeList[salesIndex, 1], "System.String");
+                optionRow[this.myCriteria.SalesDocTypeList[salesIndex, 1]] = (bool)CYDETOR.Data.Convert.ToDBBoolean(this.myCriteria.SalesDocTypeValue[salesIndex]) ? "Yes" : "No";
             }
             for (int purchaseIndex = 0; purchaseIndex < (this.myCriteria.PurchaseDocTypeList.Length / 2); purchaseIndex++)
             {
-                this.CreateNewColumn(destination2, this.myCriteria.PurchaseDocTypeList[purchaseIndex, 1], this.myCriteria.PurchaseDocTypeList[purchaseIndex, 1], "System.String");
-                row1[this.myCriteria.PurchaseDocTypeList[purchaseIndex, 1]] = (bool)CYDETOR.Data.Convert.ToDBBoolean(this.myCriteria.PurchaseDocTypeValue[purchaseIndex]) ? "Yes" : "No";
+                this.CreateNewColumn(optionTable, this.myCriteria.PurchaseDocTypeList[purchaseIndex, 1], this.myCriteria.PurchaseDocTypeList[purchaseIndex, 1], "System.String");
+                optionRow[this.myCriteria.PurchaseDocTypeList[purchaseIndex, 1]] = (bool)CYDETOR.Data.Convert.ToDBBoolean(this.myCriteria.PurchaseDocTypeValue[purchaseIndex]) ? "Yes" : "No";
             }
             for (int stockIndex = 0; stockIndex < (this.myCriteria.StockDocTypeList.Length / 2); stockIndex++)
             {
-                this.CreateNewColumn(destination2, this.myCriteria.StockDocTypeList[stockIndex, 1], this.myCriteria.StockDocTypeList[stockIndex, 1], "System.String");
-                row1[this.myCriteria.StockDocTypeList[stockIndex, 1]] = (bool)CYDETOR.Data.Convert.ToDBBoolean(this.myCriteria.StockDocTypeValue[stockIndex]) ? "Yes" : "No";
+                this.CreateNewColumn(optionTable, this.myCriteria.StockDocTypeList[stockIndex, 1], this.myCriteria.StockDocTypeList[stockIndex, 1], "System.String");
+                optionRow[this.myCriteria.StockDocTypeList[stockIndex, 1]] = (bool)CYDETOR.Data.Convert.ToDBBoolean(this.myCriteria.StockDocTypeValue[stockIndex]) ? "Yes" : "No";
             }
             for (int openingIndex = 0; openingIndex < (this.myCriteria.OpeningBalanceDocTypeList.Length / 2); openingIndex++)
             {
-                this.CreateNewColumn(destination2, this.myCriteria.OpeningBalanceDocTypeList[openingIndex, 1], this.myCriteria.OpeningBalanceDocTypeList[openingIndex, 1], "System.String");
-                row1[this.myCriteria.OpeningBalanceDocTypeList[openingIndex, 1]] = (bool)CYDETOR.Data.Convert.ToDBBoolean(this.myCriteria.OpeningBalanceDocTypeValue[openingIndex]) ? "Yes" : "No";
+                this.CreateNewColumn(optionTable, this.myCriteria.OpeningBalanceDocTypeList[openingIndex, 1], this.myCriteria.OpeningBalanceDocTypeList[openingIndex, 1], "System.String");
+                optionRow[this.myCriteria.OpeningBalanceDocTypeList[openingIndex, 1]] = (bool)CYDETOR.Data.Convert.ToDBBoolean(this.myCriteria.OpeningBalanceDocTypeValue[openingIndex]) ? "Yes" : "No";
             }
-            row1["ShowCriteria"] = this.myCriteria.ShowCriteriaInReport ? "Yes" : "No";
-            row1.EndEdit();
-            destination2.Rows.Add(row1);
-            return destination2;
+            optionRow["ShowCriteria"] = this.myCriteria.ShowCriteriaInReport ? "Yes" : "No";
+            optionRow.EndEdit();
+            optionTable.Rows.Add(optionRow);
+            return optionTable;
         }
 
         public void CreateNewColumn(DataTable table, string ColumnName, string ColumnCaption, string ColumnType)
@@ -133,15 +133,15 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
         public void ConstructWhereSQL()
         {
             this.cmd = new SqlCommand();
-            SearchCriteria criteria1 = new SearchCriteria();
-            string text1 = "";
-            criteria1.AddFilter(this.myCriteria.ItemCodeFilter);
-            text1 = criteria1.BuildSQL(this.cmd);
-            if (text1 != "")
+            SearchCriteria searchCriteria = new SearchCriteria();
+            string whereClause = "";
+            searchCriteria.AddFilter(this.myCriteria.ItemCodeFilter);
+            whereClause = searchCriteria.BuildSQL(this.cmd);
+            if (whereClause != "")
             {
                 // Prefixed with AND because it is appended after the query's existing WHERE
                 // clause.
-                this.myWhereSQL = " AND " + text1;
+                this.myWhereSQL = " AND " + whereClause;
             }
             else
             {
