@@ -212,18 +212,18 @@ namespace CYDETOR.Application
 			if (this.CanUndoChanged != null)
 				this.CanUndoChanged(this, EventArgs.Empty);
 
-			DataRow row1 = mySourceTable.Rows[0];
-			DataRow row2 = null;
+			DataRow masterRow = mySourceTable.Rows[0];
+			DataRow previousRow = null;
 			if (this.myUndoStack.Count == 0 || ((DataTable)myUndoStack.Peek()).Rows.Count == 0)
 			{
-				row2 = myOriginalTable.Rows[0];
+				previousRow = myOriginalTable.Rows[0];
 			}
 			else
 			{
-				row2 = ((DataTable)myUndoStack.Peek()).Rows[0];
+				previousRow = ((DataTable)myUndoStack.Peek()).Rows[0];
 			}
 
-			CopyRow(row1, row2, DataRowVersion.Current, true);
+			CopyRow(masterRow, previousRow, DataRowVersion.Current, true);
 
 			this.myDoingUndo = false;
 		}
@@ -498,24 +498,24 @@ namespace CYDETOR.Application
 		}
 
 		/// <summary>
-		/// Copies version v of row2 into row1 inside one edit, skipping ExcludeFields. With
+		/// Copies version v of sourceRow into targetRow inside one edit, skipping ExcludeFields. With
 		/// bCheckEquals, only differing columns are written, so the delegate is told only of those.
 		/// </summary>
-		private void CopyRow(DataRow row1, DataRow row2, DataRowVersion v, bool bCheckEquals)
+		private void CopyRow(DataRow targetRow, DataRow sourceRow, DataRowVersion v, bool bCheckEquals)
 		{
 			// Record changes from Current to Modified
 			ArrayList columnChanged = null;
 			if (myFillRowValueDelegate != null)
 				columnChanged = new ArrayList();
 
-			row1.BeginEdit();
+			targetRow.BeginEdit();
 			for (int i = 0; i < this.mySourceTable.Columns.Count; i++)
 			{
 				if (!this.myExcludeFields.Contains(this.mySourceTable.Columns[i].ColumnName))
 				{
-					if (!bCheckEquals || !row1[i].Equals(row2[i, v]))
+					if (!bCheckEquals || !targetRow[i].Equals(sourceRow[i, v]))
 					{
-						row1[i] = row2[i, v];
+						targetRow[i] = sourceRow[i, v];
 
 						if (columnChanged != null)
 							columnChanged.Add(mySourceTable.Columns[i].ColumnName);
@@ -524,9 +524,9 @@ namespace CYDETOR.Application
 			}
 			if (this.myFillRowValueDelegate != null)
 			{
-				this.myFillRowValueDelegate(row1, (string[]) columnChanged.ToArray(typeof(string)));
+				this.myFillRowValueDelegate(targetRow, (string[]) columnChanged.ToArray(typeof(string)));
 			}
-			row1.EndEdit();
+			targetRow.EndEdit();
 		}
 
 		public event EventHandler CanUndoChanged;
