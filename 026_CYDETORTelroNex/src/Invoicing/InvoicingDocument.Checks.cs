@@ -538,14 +538,14 @@ namespace CYDETOR.TelroNex.Invoicing {
             // document stays uncancelled and the number was replaced, the old number is voided.
             if (action == CYDETOR.TelroNex.Invoicing.Action.Edit)
             {
-                object obj = null, obj2 = null;
+                object taxDocNoToUpdate = null, voidValue = null;
                 if ((masterRow["Cancelled"].ToString() == "F") && (masterRow["Cancelled", System.Data.DataRowVersion.Original].ToString() == "F"))
                 {
                     if ((masterRow["TaxDocNo", System.Data.DataRowVersion.Original].ToString().Length > 0) && (masterRow["TaxDocNo", System.Data.DataRowVersion.Original].ToString() != "<<New>>") &&
                         (masterRow["TaxDocNo", System.Data.DataRowVersion.Original].ToString() != masterRow["TaxDocNo"].ToString()))
                     {
-                        obj = masterRow["TaxDocNo", System.Data.DataRowVersion.Original];
-                        obj2 = "T";
+                        taxDocNoToUpdate = masterRow["TaxDocNo", System.Data.DataRowVersion.Original];
+                        voidValue = "T";
                     }
                 }
                 else if ((masterRow["Cancelled", System.Data.DataRowVersion.Original].ToString() == "T") && (masterRow["Cancelled"].ToString() == "F"))
@@ -558,8 +558,8 @@ namespace CYDETOR.TelroNex.Invoicing {
                         {
                             if ((row["UseInDocKey"].ToString() == masterRow["DocKey"].ToString()) && (row["Void"].ToString() == "T"))
                             {
-                                obj = masterRow["TaxDocNo"];
-                                obj2 = "F";
+                                taxDocNoToUpdate = masterRow["TaxDocNo"];
+                                voidValue = "F";
                             }
                             else
                                 throw new UnableUncancelException();
@@ -579,8 +579,8 @@ namespace CYDETOR.TelroNex.Invoicing {
                         {
                             if ((row["UseInDocKey"].ToString() == masterRow["DocKey"].ToString()) && (row["Void"].ToString() == "F"))
                             {
-                                obj = masterRow["TaxDocNo"];
-                                obj2 = "T";
+                                taxDocNoToUpdate = masterRow["TaxDocNo"];
+                                voidValue = "T";
                             }
                             else
                                 throw new UnableCancelException();
@@ -590,17 +590,17 @@ namespace CYDETOR.TelroNex.Invoicing {
                     }
                 }
 
-                if (obj != null)
+                if (taxDocNoToUpdate != null)
                 {
                     System.Data.SqlClient.SqlDataAdapter adapter;
 
                     System.Data.DataTable dt = new System.Data.DataTable();
-                    adapter = new System.Data.SqlClient.SqlDataAdapter(newDBSetting.CreateCommand("SELECT * FROM TaxDocNoDtl WITH (UPDLOCK, ROWLOCK) WHERE Number=?", obj));
+                    adapter = new System.Data.SqlClient.SqlDataAdapter(newDBSetting.CreateCommand("SELECT * FROM TaxDocNoDtl WITH (UPDLOCK, ROWLOCK) WHERE Number=?", taxDocNoToUpdate));
                     adapter.Fill(dt);
 
                     System.Data.DataRow row = dt.Rows[0];
                     row.BeginEdit();
-                    row["Void"] = obj2;
+                    row["Void"] = voidValue;
                     row.EndEdit();
 
                     System.Data.SqlClient.SqlCommandBuilder cmdBuilder = new System.Data.SqlClient.SqlCommandBuilder(adapter);
