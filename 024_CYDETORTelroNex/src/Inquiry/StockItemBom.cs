@@ -114,9 +114,9 @@ namespace CYDETOR.TelroNex.Inquiry
             {
                 return;
             }
-            foreach (DataRow row1 in aTable.Rows)
+            foreach (DataRow subItemRow in aTable.Rows)
             {
-                this.RecursiveBom(row1, treeList1, aTreeListNode);
+                this.RecursiveBom(subItemRow, treeList1, aTreeListNode);
             }
         }
 
