@@ -556,28 +556,28 @@ Left Outer Join Package ON Package.DocKey= A.PackageDocKey Where A.PackageDocKey
 
             // The package's own DocKey is excluded so saving it again does not clash with its own
             // barcode.
-            DataRow row0 = myDBSetting.GetFirstDataRow("SELECT PackageCode FROM Package WHERE BarCode = ? And DocKey !=?", barCode, packageDocKey);
-            if (row0 != null)
+            DataRow matchRow = myDBSetting.GetFirstDataRow("SELECT PackageCode FROM Package WHERE BarCode = ? And DocKey !=?", barCode, packageDocKey);
+            if (matchRow != null)
             {
-                throw new AppException(Localizer.GetString(ItemPackageStringId.ErrorMessage_BarCodeAlreadyExistInPacakge, barCode, row0["PackageCode"].ToString()));
+                throw new AppException(Localizer.GetString(ItemPackageStringId.ErrorMessage_BarCodeAlreadyExistInPacakge, barCode, matchRow["PackageCode"].ToString()));
             }
 
-            row0 = myDBSetting.GetFirstDataRow("SELECT ItemCode, UOM FROM ItemUOM WHERE BarCode = ?", barCode);
-            if (row0 != null)
+            matchRow = myDBSetting.GetFirstDataRow("SELECT ItemCode, UOM FROM ItemUOM WHERE BarCode = ?", barCode);
+            if (matchRow != null)
             {
-                throw new AppException(Localizer.GetString(ItemPackageStringId.ErrorMessage_BarCodeAlreadyExistInItem, barCode, row0["ItemCode"].ToString(), row0["UOM"].ToString()));
+                throw new AppException(Localizer.GetString(ItemPackageStringId.ErrorMessage_BarCodeAlreadyExistInItem, barCode, matchRow["ItemCode"].ToString(), matchRow["UOM"].ToString()));
             }
 
             // A barcode also may not equal an existing item code or item sub code, so it cannot be
             // confused with them on lookup.
-            row0 = myDBSetting.GetFirstDataRow("SELECT ItemCode FROM Item WHERE ItemCode = ?", barCode);
-            if (row0 != null)
+            matchRow = myDBSetting.GetFirstDataRow("SELECT ItemCode FROM Item WHERE ItemCode = ?", barCode);
+            if (matchRow != null)
             {
                 throw new AppException(Localizer.GetString(ItemPackageStringId.ErrorMessage_BarCodeAlreadyUsedAsItem, barCode));
             }
 
-            row0 = myDBSetting.GetFirstDataRow("SELECT SubCode FROM ItemSubCode WHERE SubCode = ?", barCode);
-            if (row0 != null)
+            matchRow = myDBSetting.GetFirstDataRow("SELECT SubCode FROM ItemSubCode WHERE SubCode = ?", barCode);
+            if (matchRow != null)
             {
                 throw new AppException(Localizer.GetString(ItemPackageStringId.ErrorMessage_BarCodeAlreadyUsedAsSubItem, barCode));
             }
