@@ -193,20 +193,20 @@ namespace CYDETOR.TelroNex.DataUpgrade
                     ARCNDTLEntity dtl;
                     if (docDate >= myFiscalYear.ActualDataStartDate)
                     {
-                        foreach (DataRow row2 in myDtbl2.Rows)
+                        foreach (DataRow lineRow in myDtbl2.Rows)
                         {
                             dtl = entity.NewDetail();
-                            if (row2["DebitAccount"] != DBNull.Value)
-                                dtl.AccNo = row2["DebitAccount"].ToString();
-                            if (row2["Amount"] != DBNull.Value)
-                                dtl.Amount = Convert.ToDecimal(row2["Amount"]);
+                            if (lineRow["DebitAccount"] != DBNull.Value)
+                                dtl.AccNo = lineRow["DebitAccount"].ToString();
+                            if (lineRow["Amount"] != DBNull.Value)
+                                dtl.Amount = Convert.ToDecimal(lineRow["Amount"]);
 
-                            DBString projNo = ConvertToProject(row2["ProjNo"], row2["Job"], row1Ds["ProjNo"], row1Ds["Job"]);
+                            DBString projNo = ConvertToProject(lineRow["ProjNo"], lineRow["Job"], row1Ds["ProjNo"], row1Ds["Job"]);
                             if (projNo.HasValue) dtl.ProjNo = projNo.ToString();
                             // TaxType starts empty. It is filled only by the GST matching below,
                             // so lines without a GST match carry no tax code.
                             dtl.TaxType = DBNull.Value;
-                            dtl.Description = row2["Memo"].ToString();
+                            dtl.Description = lineRow["Memo"].ToString();
                         }
 
                         // This snapshot is taken before any extra tax-only lines are added. The
