@@ -166,7 +166,7 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
             DevExpress.XtraGrid.Views.Grid.Drawing.GridPainter paint = gridView.GetType().
                 GetProperty("Painter", flags).GetValue(gridView, null) as DevExpress.XtraGrid.Views.Grid.Drawing.GridPainter;
             DevExpress.Utils.Drawing.StyleObjectInfoArgs args2 = new DevExpress.Utils.Drawing.StyleObjectInfoArgs(e.Cache,
-                e.Bounds, e.Appearance, (DevExpress.Utils.Drawing.ObjectState)0);
+                e.Bounds, e.Appearance, DevExpress.Utils.Drawing.ObjectState.Normal);
             paint.ElementsPainter.GroupPanel.DrawObject(args2);
             StringFormat format = new StringFormat();
             // The note is right-aligned and vertically centred in the group panel.
