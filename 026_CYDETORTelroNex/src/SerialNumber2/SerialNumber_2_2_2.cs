@@ -538,7 +538,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
                                     // Expected count = component SubQty × parent Qty, then
                                     // rounded; for example SubQty 2 × Qty 3 = 6 serial numbers
                                     // expected.
-                                    decimal packageExpectedQty = TelroNex.Settings.DecimalSetting.GetOrCreate(dbSetting).RoundQuantity((decimal)(CYDETOR.Data.Convert.ToDecimal(packageDetailRow["SubQty"]) * CYDETOR.Data.Convert.ToDecimal(detailRow["Qty"])));
+                                    decimal packageExpectedQty = TelroNex.Settings.DecimalSetting.GetOrCreate(dbSetting).RoundQuantity(CYDETOR.Data.Convert.ToDecimal(packageDetailRow["SubQty"]) * CYDETOR.Data.Convert.ToDecimal(detailRow["Qty"]));
                                     if (packageExpectedQty != packageSerialCount)
                                     {
                                         System.Data.DataRow packageMismatchRow = table.NewRow();
@@ -559,7 +559,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
                             // SmallestQty plus FocQty is used, which counts free goods too, and
                             // Abs makes return lines with negative quantities comparable; for
                             // example -4 + -1 gives 5.
-                            decimal itemQty = System.Math.Abs((decimal)(CYDETOR.Data.Convert.ToDecimal(detailRow["SmallestQty"]) + CYDETOR.Data.Convert.ToDecimal(detailRow["FocQty"])));
+                            decimal itemQty = System.Math.Abs(CYDETOR.Data.Convert.ToDecimal(detailRow["SmallestQty"]) + CYDETOR.Data.Convert.ToDecimal(detailRow["FocQty"]));
                             if (itemQty != itemSerialCount)
                             {
                                 System.Data.DataRow itemMismatchRow = table.NewRow();
@@ -599,7 +599,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
                 {
                     decimal serialCount = CYDETOR.Data.Convert.ToDecimal(serialNumberTable.Compute("Sum(Count)", "DtlKey = " + detailRow["DtlKey"].ToString()));
                     decimal itemRate = InvoicingHelper.GetItemRate(dbSetting, detailRow["ItemCode"].ToString(), detailRow["UOM"].ToString());
-                    decimal expectedQty = TelroNex.Settings.DecimalSetting.GetOrCreate(dbSetting).RoundQuantity((decimal)(itemRate * CYDETOR.Data.Convert.ToDecimal(detailRow["Qty"])));
+                    decimal expectedQty = TelroNex.Settings.DecimalSetting.GetOrCreate(dbSetting).RoundQuantity(itemRate * CYDETOR.Data.Convert.ToDecimal(detailRow["Qty"]));
                     // Negative quantities are flipped so that return lines compare against a
                     // positive serial count.
                     if (expectedQty < 0m)
