@@ -673,7 +673,7 @@ namespace CYDETOR.TelroNex.SerialNumber2
                     // types leave cost unset.
                     if (dtlRow["TypeOfStockIn", originalValue ? DataRowVersion.Original : DataRowVersion.Current].ToString() == "T") //Transfer
                     {
-                        return (DBDecimal)(decimal)Convert.ToDecimal(dtlRow["UnitPrice", originalValue ? DataRowVersion.Original : DataRowVersion.Current]);
+                        return (DBDecimal)Convert.ToDecimal(dtlRow["UnitPrice", originalValue ? DataRowVersion.Original : DataRowVersion.Current]);
                     }
                     else
                     {
