@@ -156,28 +156,28 @@ namespace CYDETOR.TelroNex.Invoicing
 					// line is listed once even if both limits are broken.
 					if (maxPrice > 0.0M && localUnitPrice > maxPrice)
 					{
-						DataRow row2 = invalidPriceList.NewRow();
-						row2["ItemCode"] 		= itemCode;
-						row2["UOM"] 			= uom;
-						row2["UnitPrice"] 		= unitPrice;
-						row2["LocalUnitPrice"] 	= localUnitPrice;						
-						row2["Status"] 			= Localizer.GetString(InvoicingStringId.UnitPriceGreaterThanMaxPrice);
-						row2["MaxPrice"] 		= maxPrice;
-						row2["MinPrice"] 		= minPrice;
-						invalidPriceList.Rows.Add(row2);
+						DataRow invalidPriceRow = invalidPriceList.NewRow();
+						invalidPriceRow["ItemCode"] 		= itemCode;
+						invalidPriceRow["UOM"] 			= uom;
+						invalidPriceRow["UnitPrice"] 		= unitPrice;
+						invalidPriceRow["LocalUnitPrice"] 	= localUnitPrice;						
+						invalidPriceRow["Status"] 			= Localizer.GetString(InvoicingStringId.UnitPriceGreaterThanMaxPrice);
+						invalidPriceRow["MaxPrice"] 		= maxPrice;
+						invalidPriceRow["MinPrice"] 		= minPrice;
+						invalidPriceList.Rows.Add(invalidPriceRow);
 						hasInvalidMaxPrice		= true;
 					}
 					else if (minPrice > 0.0M && localUnitPrice < minPrice)
 					{
-						DataRow row2 = invalidPriceList.NewRow();
-						row2["ItemCode"] 		= itemCode;
-						row2["UOM"] 			= uom;
-						row2["UnitPrice"] 		= unitPrice;
-						row2["LocalUnitPrice"] 	= localUnitPrice;						
-						row2["Status"] 			= Localizer.GetString(InvoicingStringId.UnitPriceLessThanMinPrice);
-						row2["MaxPrice"] 		= maxPrice;
-						row2["MinPrice"] 		= minPrice;
-						invalidPriceList.Rows.Add(row2);
+						DataRow invalidPriceRow = invalidPriceList.NewRow();
+						invalidPriceRow["ItemCode"] 		= itemCode;
+						invalidPriceRow["UOM"] 			= uom;
+						invalidPriceRow["UnitPrice"] 		= unitPrice;
+						invalidPriceRow["LocalUnitPrice"] 	= localUnitPrice;						
+						invalidPriceRow["Status"] 			= Localizer.GetString(InvoicingStringId.UnitPriceLessThanMinPrice);
+						invalidPriceRow["MaxPrice"] 		= maxPrice;
+						invalidPriceRow["MinPrice"] 		= minPrice;
+						invalidPriceList.Rows.Add(invalidPriceRow);
 						hasInvalidMinPrice		= true;
 					}
 				}
@@ -269,28 +269,28 @@ namespace CYDETOR.TelroNex.Invoicing
 			
 					if (maxPrice > 0.0M && localUnitPrice > maxPrice)
 					{
-						DataRow row2 = invalidPriceList.NewRow();
-						row2["ItemCode"] 		= itemCode;
-						row2["UOM"] 			= uom;
-						row2["UnitPrice"] 		= unitPrice;
-						row2["LocalUnitPrice"] 	= localUnitPrice;						
-						row2["Status"] 			= Localizer.GetString(InvoicingStringId.UnitPriceGreaterThanMaxPrice);
-						row2["MaxPrice"] 		= maxPrice;
-						row2["MinPrice"] 		= minPrice;
-						invalidPriceList.Rows.Add(row2);
+						DataRow invalidPriceRow = invalidPriceList.NewRow();
+						invalidPriceRow["ItemCode"] 		= itemCode;
+						invalidPriceRow["UOM"] 			= uom;
+						invalidPriceRow["UnitPrice"] 		= unitPrice;
+						invalidPriceRow["LocalUnitPrice"] 	= localUnitPrice;						
+						invalidPriceRow["Status"] 			= Localizer.GetString(InvoicingStringId.UnitPriceGreaterThanMaxPrice);
+						invalidPriceRow["MaxPrice"] 		= maxPrice;
+						invalidPriceRow["MinPrice"] 		= minPrice;
+						invalidPriceList.Rows.Add(invalidPriceRow);
 						hasInvalidMaxPrice		= true;
 					}
 					else if (minPrice > 0.0M && localUnitPrice < minPrice)
 					{
-						DataRow row2 = invalidPriceList.NewRow();
-						row2["ItemCode"] 		= itemCode;
-						row2["UOM"] 			= uom;
-						row2["UnitPrice"] 		= unitPrice;
-						row2["LocalUnitPrice"] 	= localUnitPrice;						
-						row2["Status"] 			= Localizer.GetString(InvoicingStringId.UnitPriceLessThanMinPrice);
-						row2["MaxPrice"] 		= maxPrice;
-						row2["MinPrice"] 		= minPrice;
-						invalidPriceList.Rows.Add(row2);
+						DataRow invalidPriceRow = invalidPriceList.NewRow();
+						invalidPriceRow["ItemCode"] 		= itemCode;
+						invalidPriceRow["UOM"] 			= uom;
+						invalidPriceRow["UnitPrice"] 		= unitPrice;
+						invalidPriceRow["LocalUnitPrice"] 	= localUnitPrice;						
+						invalidPriceRow["Status"] 			= Localizer.GetString(InvoicingStringId.UnitPriceLessThanMinPrice);
+						invalidPriceRow["MaxPrice"] 		= maxPrice;
+						invalidPriceRow["MinPrice"] 		= minPrice;
+						invalidPriceList.Rows.Add(invalidPriceRow);
 						hasInvalidMinPrice		= true;
 					}
 				}
