@@ -1060,9 +1060,9 @@ namespace CYDETOR.TelroNex.Invoicing
 			{
 				return true;
 			}
-			DataTable dataTable = this.myDataSet.Tables[this.MasterTableName];
-			DataTable dataTable2 = this.myDataSet.Tables[this.ShadowMasterTableName];
-			return !CYDETOR.Misc.DataTableHelper.IsTablesEqual(dataTable, dataTable2);
+			DataTable masterTable = this.myDataSet.Tables[this.MasterTableName];
+			DataTable shadowMasterTable = this.myDataSet.Tables[this.ShadowMasterTableName];
+			return !CYDETOR.Misc.DataTableHelper.IsTablesEqual(masterTable, shadowMasterTable);
 		}
 		protected DataRow GetLastDetailRow(int seq)
 		{
@@ -1081,7 +1081,7 @@ namespace CYDETOR.TelroNex.Invoicing
 		}
 		protected void CopyLastDetailRow(DataRow row)
 		{
-			string[] array = new string[]
+			string[] copyFields = new string[]
 			{
 				"YourPONo",
 				"YourPODate",
@@ -1095,10 +1095,10 @@ namespace CYDETOR.TelroNex.Invoicing
 			DataRow lastDetailRow = this.GetLastDetailRow(CYDETOR.Data.Convert.ToInt32(row["Seq"]));
 			if (lastDetailRow != null)
 			{
-				string[] array2 = array;
-				for (int i = 0; i < array2.Length; i++)
+				string[] fields = copyFields;
+				for (int i = 0; i < fields.Length; i++)
 				{
-					string columnName = array2[i];
+					string columnName = fields[i];
 					if (row.Table.Columns.Contains(columnName))
 					{
 						row[columnName] = lastDetailRow[columnName];
