@@ -136,11 +136,11 @@ namespace CYDETOR.TelroNex.GL.BankBook2
             {
                 // ToSingleQuoteString keeps an account number that contains a quote from breaking
                 // the Select filter.
-                foreach (DataRow row2 in myBankBookManagerAnalysis.Tables[BANKBOOKTABLENAME].Select(string.Format("BankAccount = '{0}'", StringHelper.ToSingleQuoteString(row["BankAccount"].ToString()))))
+                foreach (DataRow bankBookRow in myBankBookManagerAnalysis.Tables[BANKBOOKTABLENAME].Select(string.Format("BankAccount = '{0}'", StringHelper.ToSingleQuoteString(row["BankAccount"].ToString()))))
                 {
-                    row2.BeginEdit();
-                    row2[PDCHEQUEISSUEDTABLENAME] = row[PDCHEQUEISSUEDTABLENAME];
-                    row2.EndEdit();
+                    bankBookRow.BeginEdit();
+                    bankBookRow[PDCHEQUEISSUEDTABLENAME] = row[PDCHEQUEISSUEDTABLENAME];
+                    bankBookRow.EndEdit();
                 }
             }
         }
@@ -160,11 +160,11 @@ namespace CYDETOR.TelroNex.GL.BankBook2
             QueryPDChequeReceived();
             foreach (DataRow row in myBankBookManagerAnalysis.Tables[PDCHEQUERECEIVEDTABLENAME].Rows)
             {
-                foreach (DataRow row2 in myBankBookManagerAnalysis.Tables[BANKBOOKTABLENAME].Select(string.Format("BankAccount = '{0}'", StringHelper.ToSingleQuoteString(row["BankAccount"].ToString()))))
+                foreach (DataRow bankBookRow in myBankBookManagerAnalysis.Tables[BANKBOOKTABLENAME].Select(string.Format("BankAccount = '{0}'", StringHelper.ToSingleQuoteString(row["BankAccount"].ToString()))))
                 {
-                    row2.BeginEdit();
-                    row2[PDCHEQUERECEIVEDTABLENAME] = row[PDCHEQUERECEIVEDTABLENAME];
-                    row2.EndEdit();
+                    bankBookRow.BeginEdit();
+                    bankBookRow[PDCHEQUERECEIVEDTABLENAME] = row[PDCHEQUERECEIVEDTABLENAME];
+                    bankBookRow.EndEdit();
                 }
             }
         }
