@@ -93,11 +93,11 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
 
         public void CreateNewColumn(DataTable table, string ColumnName, string ColumnCaption, string ColumnType)
         {
-            DataColumn column1 = new DataColumn();
-            column1.DataType = Type.GetType(ColumnType);
-            column1.ColumnName = ColumnName;
-            column1.Caption = ColumnCaption;
-            table.Columns.Add(column1);
+            DataColumn column = new DataColumn();
+            column.DataType = Type.GetType(ColumnType);
+            column.ColumnName = ColumnName;
+            column.Caption = ColumnCaption;
+            table.Columns.Add(column);
         }
 
         public void DesignReport()
@@ -116,14 +116,14 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
         /// </summary>
         private object GetReportDataSource()
         {
-            DocumentReportDataSet set1 = new DocumentReportDataSet(this.myDBSetting, "Serial Number Quantity Not Matching", "Master");
+            DocumentReportDataSet reportDataSet = new DocumentReportDataSet(this.myDBSetting, "Serial Number Quantity Not Matching", "Master");
             // The table is copied because a DataTable can belong to only one DataSet. It is
             // renamed to Master, the master table name given to the constructor above.
-            set1.Tables.Add(this.SerialNoQtyDataSet.Tables["SerialNoQty"].Copy());
-            set1.Tables["SerialNoQty"].TableName = "Master";
-            set1.Tables.Add(this.ReportOptions());
-            set1.AddDefaultTables();
-            return set1;
+            reportDataSet.Tables.Add(this.SerialNoQtyDataSet.Tables["SerialNoQty"].Copy());
+            reportDataSet.Tables["SerialNoQty"].TableName = "Master";
+            reportDataSet.Tables.Add(this.ReportOptions());
+            reportDataSet.AddDefaultTables();
+            return reportDataSet;
         }
 
         /// <summary>
@@ -157,9 +157,9 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
         {
             // Must run first, because it sets cmd and myWhereSQL, which are used below.
             this.ConstructWhereSQL();
-            SerialNumberQuantity quantity1 = SerialNumberQuantity.Create(this.myDBSetting);
-            quantity1.Inquire(this.cmd, this.myWhereSQL, this.myCriteria.SelectedSalesDocType, this.myCriteria.SelectedPurchaseDocType, this.myCriteria.SelectedStockDocType, this.myCriteria.SelectedOpeningBalanceDocType, false);
-            this.mySerialNoQtyDataSet = quantity1.SerialNumberQuantityDataSet;
+            SerialNumberQuantity serialNumberQuantity = SerialNumberQuantity.Create(this.myDBSetting);
+            serialNumberQuantity.Inquire(this.cmd, this.myWhereSQL, this.myCriteria.SelectedSalesDocType, this.myCriteria.SelectedPurchaseDocType, this.myCriteria.SelectedStockDocType, this.myCriteria.SelectedOpeningBalanceDocType, false);
+            this.mySerialNoQtyDataSet = serialNumberQuantity.SerialNumberQuantityDataSet;
             // A null data set leaves SerialNoQtyTable null as well.
             if ((this.mySerialNoQtyDataSet != null))
             {
@@ -174,9 +174,9 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
         public void InquireReportBuilder()
         {
             this.ConstructWhereSQL();
-            SerialNumberQuantity quantity1 = SerialNumberQuantity.Create(this.myDBSetting);
-            quantity1.Inquire(this.cmd, this.myWhereSQL, this.myCriteria.SelectedSalesDocType, this.myCriteria.SelectedPurchaseDocType, this.myCriteria.SelectedStockDocType, this.myCriteria.SelectedOpeningBalanceDocType, true);
-            this.mySerialNoQtyDataSet = quantity1.SerialNumberQuantityDataSet;
+            SerialNumberQuantity serialNumberQuantity = SerialNumberQuantity.Create(this.myDBSetting);
+            serialNumberQuantity.Inquire(this.cmd, this.myWhereSQL, this.myCriteria.SelectedSalesDocType, this.myCriteria.SelectedPurchaseDocType, this.myCriteria.SelectedStockDocType, this.myCriteria.SelectedOpeningBalanceDocType, true);
+            this.mySerialNoQtyDataSet = serialNumberQuantity.SerialNumberQuantityDataSet;
             if ((this.mySerialNoQtyDataSet != null))
             {
                 this.mySerialNoQtyTable = this.mySerialNoQtyDataSet.Tables["SerialNoQty"];
