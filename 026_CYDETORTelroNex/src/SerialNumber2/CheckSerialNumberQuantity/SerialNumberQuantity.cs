@@ -44,17 +44,17 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
         /// </summary>
         public static SerialNumberQuantity Create(DBSetting dbSetting)
         {
-            SerialNumberQuantity quantity1 = null;
+            SerialNumberQuantity quantity = null;
             if ((dbSetting.ServerType == DBServerType.SQL2000))
             {
-                quantity1 = new SerialNumberQuantitySql();
+                quantity = new SerialNumberQuantitySql();
             }
             else
             {
                 dbSetting.ThrowServerTypeNotSupportedException();
             }
-            quantity1.myDBSetting = dbSetting;
-            return quantity1;
+            quantity.myDBSetting = dbSetting;
+            return quantity;
         }
 
         public void Inquire(SqlCommand cmd, string WhereSQL, ArrayList selectedSalesDocType, ArrayList selectedPurchaseDocType, ArrayList selectedStockDocType, ArrayList selectedOpeningBalanceDocType, bool IsReportBuilder)
