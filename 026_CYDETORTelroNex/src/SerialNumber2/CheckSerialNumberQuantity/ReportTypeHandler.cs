@@ -16,20 +16,20 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
         /// </summary>
         public override object GetDesignerDataSource(DBSetting dbSetting)
         {
-            SerialNumberQtyFormHelper helper1 = new SerialNumberQtyFormHelper(dbSetting);
-            helper1.Criteria = new SerialNumberQuantityCriteria();
-            helper1.InquireReportBuilder();
-            return helper1.GetReportDesignerDataSource();
+            SerialNumberQtyFormHelper helper = new SerialNumberQtyFormHelper(dbSetting);
+            helper.Criteria = new SerialNumberQuantityCriteria();
+            helper.InquireReportBuilder();
+            return helper.GetReportDesignerDataSource();
         }
 
         public override void BeforePrint(XtraReport report, PrintEventArgs e)
         {
-            ReportFormatter formatter1 = new ReportFormatter(((BaseReport)report).DBSetting);
+            ReportFormatter formatter = new ReportFormatter(((BaseReport)report).DBSetting);
             // These column names must match the Master table built from the SerialNoQty query.
-            formatter1.AddColumnFormat("DocDate", FormatStringType.Date);
-            formatter1.AddColumnFormat("Qty", FormatStringType.Amount);
-            formatter1.AddColumnFormat("SerialNoQty", FormatStringType.Amount);
-            formatter1.InitReport(report);
+            formatter.AddColumnFormat("DocDate", FormatStringType.Date);
+            formatter.AddColumnFormat("Qty", FormatStringType.Amount);
+            formatter.AddColumnFormat("SerialNoQty", FormatStringType.Amount);
+            formatter.InitReport(report);
         }
     }
 }
