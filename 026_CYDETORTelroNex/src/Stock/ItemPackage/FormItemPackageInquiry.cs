@@ -165,9 +165,9 @@ namespace CYDETOR.TelroNex.Stock.ItemPackage
             // background must be painted by hand before the text.
             DevExpress.XtraGrid.Views.Grid.Drawing.GridPainter paint = gridView.GetType().
                 GetProperty("Painter", flags).GetValue(gridView, null) as DevExpress.XtraGrid.Views.Grid.Drawing.GridPainter;
-            DevExpress.Utils.Drawing.StyleObjectInfoArgs args2 = new DevExpress.Utils.Drawing.StyleObjectInfoArgs(e.Cache,
+            DevExpress.Utils.Drawing.StyleObjectInfoArgs groupPanelArgs = new DevExpress.Utils.Drawing.StyleObjectInfoArgs(e.Cache,
                 e.Bounds, e.Appearance, DevExpress.Utils.Drawing.ObjectState.Normal);
-            paint.ElementsPainter.GroupPanel.DrawObject(args2);
+            paint.ElementsPainter.GroupPanel.DrawObject(groupPanelArgs);
             StringFormat format = new StringFormat();
             // The note is right-aligned and vertically centred in the group panel.
             format.Alignment = StringAlignment.Far;
