@@ -20,15 +20,15 @@ namespace CYDETOR.Utils
 		{
 			// Only the part before the first backslash or comma counts, lowercased;
 			// "Srv\SQL1,1433" gives "srv". A null name throws here.
-			StringBuilder builder1 = new StringBuilder(serverName.Length);
-			foreach (char ch1 in serverName)
+			StringBuilder hostName = new StringBuilder(serverName.Length);
+			foreach (char ch in serverName)
 			{
-				if (((ch1 == '\\') || (ch1 == ','))) {
+				if (((ch == '\\') || (ch == ','))) {
 					break;
 				}
-				builder1.Append(char.ToLowerInvariant(ch1));
+				hostName.Append(char.ToLowerInvariant(ch));
 			}
-			return builder1.ToString();
+			return hostName.ToString();
 		}
 
 		/// <summary>
