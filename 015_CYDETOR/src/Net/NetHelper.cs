@@ -151,10 +151,10 @@ namespace CYDETOR.Net
 		private static IPHostEntry SimpleGetHostByAddress(IPAddress ip)
 		{
 			// Only the address list is filled; the host name stays unset.
-			IPHostEntry entry1 = new IPHostEntry();
-			entry1.AddressList = new IPAddress[1];
-			entry1.AddressList[0] = ip;
-			return entry1;
+			IPHostEntry hostEntry = new IPHostEntry();
+			hostEntry.AddressList = new IPAddress[1];
+			hostEntry.AddressList[0] = ip;
+			return hostEntry;
 		}
 		#endregion
 
