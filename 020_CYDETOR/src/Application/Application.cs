@@ -407,13 +407,13 @@ namespace CYDETOR.Application
         private void FormVisibleChanged(object sender, EventArgs e)
         {
             System.Windows.Forms.Control c = myForm;
-            System.Windows.Forms.Control c1 = myForm;
+            System.Windows.Forms.Control startControl = myForm;
 
             do
             {
                 c = myForm.GetNextControl(c, true);
             }
-            while (c != c1 && (c == null || !c.TabStop || !c.Enabled));
+            while (c != startControl && (c == null || !c.TabStop || !c.Enabled));
 
             if (c != null)
             {
