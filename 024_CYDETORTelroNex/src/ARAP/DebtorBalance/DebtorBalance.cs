@@ -819,11 +819,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance {
                 AddColumn("LocalBalanceCF", "System.Decimal", true, 0.0m, SUMMARYTEMPTABLENAME);
             }
 
-            DataColumn[] column1 = new DataColumn[] {
+            DataColumn[] primaryKey = new DataColumn[] {
 				myDsDebtorBalance.Tables[SUMMARYTEMPTABLENAME].Columns["DebtorCode"]
 			};
 
-            myDsDebtorBalance.Tables[SUMMARYTEMPTABLENAME].PrimaryKey = column1;
+            myDsDebtorBalance.Tables[SUMMARYTEMPTABLENAME].PrimaryKey = primaryKey;
         }
 
         protected virtual void QueryBalanceBF() {
@@ -847,11 +847,11 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance {
         /// to MainTrans5, which add rows to BalanceTemp and look them up with Find.
         /// </summary>
         private void CalculateMainTrans1() {
-            DataColumn[] column1 = new DataColumn[] {
+            DataColumn[] primaryKey = new DataColumn[] {
 				myDsDebtorBalance.Tables[MAINTRANS1TABLENAME].Columns["DocKey"]
 			};
 
-            myDsDebtorBalance.Tables[MAINTRANS1TABLENAME].PrimaryKey = column1;
+            myDsDebtorBalance.Tables[MAINTRANS1TABLENAME].PrimaryKey = primaryKey;
             myDsDebtorBalance.Tables[MAINTRANS1TABLENAME].TableName = BALANCETABLENAME;
         }
 
