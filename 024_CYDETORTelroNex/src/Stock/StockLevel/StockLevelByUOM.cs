@@ -374,13 +374,13 @@ namespace CYDETOR.TelroNex.Stock.StockLevel
             cmdQtyInPos.Parameters.AddWithValue("@ItemCode", itemCode);
 
             SqlDataAdapter  adapReOnhandQty = new SqlDataAdapter(cmdReOnhandQty);
-            SqlDataAdapter adapter1 = new SqlDataAdapter(cmdReorderLevel);
-            SqlDataAdapter adapter2 = new SqlDataAdapter(cmdCSGNBalQty);
-            SqlDataAdapter adapter3 = new SqlDataAdapter(cmdQtyInSO);
-            SqlDataAdapter adapter4 = new SqlDataAdapter(cmdQtyInPO);
-            SqlDataAdapter adapter5 = new SqlDataAdapter(cmdQtyInAO);
-            SqlDataAdapter adapter6 = new SqlDataAdapter(cmdQtyInAODtl);
-            SqlDataAdapter adapter7 = new SqlDataAdapter(cmdQtyInPos);
+            SqlDataAdapter adapReorderLevel = new SqlDataAdapter(cmdReorderLevel);
+            SqlDataAdapter adapCSGNBalQty = new SqlDataAdapter(cmdCSGNBalQty);
+            SqlDataAdapter adapQtyInSO = new SqlDataAdapter(cmdQtyInSO);
+            SqlDataAdapter adapQtyInPO = new SqlDataAdapter(cmdQtyInPO);
+            SqlDataAdapter adapQtyInAO = new SqlDataAdapter(cmdQtyInAO);
+            SqlDataAdapter adapQtyInAODtl = new SqlDataAdapter(cmdQtyInAODtl);
+            SqlDataAdapter adapQtyInPos = new SqlDataAdapter(cmdQtyInPos);
 
             // Clear removes rows but keeps columns and the primary key, so repeated calls for
             // different items do not accumulate rows.
@@ -397,20 +397,20 @@ namespace CYDETOR.TelroNex.Stock.StockLevel
             {
                 connection.Open();
                 adapReOnhandQty.Fill(myDtblItem);
-                adapter1.Fill(myDtblItemUOM);
-                adapter2.Fill(myDtblCSGN);
-                adapter3.Fill(myDtblSO);
-                adapter4.Fill(myDtblPO);
+                adapReorderLevel.Fill(myDtblItemUOM);
+                adapCSGNBalQty.Fill(myDtblCSGN);
+                adapQtyInSO.Fill(myDtblSO);
+                adapQtyInPO.Fill(myDtblPO);
                 // Assembly tables are read only when the BOM module is enabled. This matches the
                 // zeroing of QtyInAO in CalculateAvailableQty.
                 if (ModuleControl.GetOrCreate(myDBSetting).ModuleController.BOM.Enable)
                 {
-                    adapter5.Fill(myDtblAO);
-                    adapter6.Fill(myDtblAODtl);
+                    adapQtyInAO.Fill(myDtblAO);
+                    adapQtyInAODtl.Fill(myDtblAODtl);
                 }
                 if (myIsPosTableInstalled)
                 {
-                    adapter7.Fill(myDtblPos);
+                    adapQtyInPos.Fill(myDtblPos);
                 }
             }
             catch (SqlException e)
