@@ -72,7 +72,7 @@ namespace CYDETOR.TelroNex.Invoicing
         {            
             // All eight passes run on this transactional setting, so their saves commit together
             // or not at all.
-            DBSetting dbSetting2 = dbSetting.StartTransaction();
+            DBSetting transactionDBSetting = dbSetting.StartTransaction();
 
             // Read through the setting passed in, before the try block. A failure here happens
             // before any pass runs and skips the catch and finally below.
@@ -87,28 +87,28 @@ namespace CYDETOR.TelroNex.Invoicing
                 // Each pass writes TransferedQty only into its own detail table. It reads
                 // SmallestQty from the later documents and never reads TransferedQty. The results
                 // therefore do not depend on the order of the passes.
-                FixPartialTransfer("QT", dbSetting2, true);
+                FixPartialTransfer("QT", transactionDBSetting, true);
                 DoUpdateProgress(3, 10, Localizer.GetString(FixesStringId.FixPartialTransferQty, new object[] { "SO" }));
-                FixPartialTransfer("SO", dbSetting2, true);
+                FixPartialTransfer("SO", transactionDBSetting, true);
                 DoUpdateProgress(4, 10, Localizer.GetString(FixesStringId.FixPartialTransferQty, new object[] { "DO" }));
-                FixPartialTransfer("DO", dbSetting2, true);
+                FixPartialTransfer("DO", transactionDBSetting, true);
                 DoUpdateProgress(5, 10, Localizer.GetString(FixesStringId.FixPartialTransferQty, new object[] { "IV" }));
-                FixPartialTransfer("IV", dbSetting2, true);
+                FixPartialTransfer("IV", transactionDBSetting, true);
 
                 DoUpdateProgress(6, 10, Localizer.GetString(FixesStringId.FixPartialTransferQty, new object[] { "RQ" }));
                 // Purchase types pass false, so GetPurchasePartialTransferedToTable chooses the
                 // target tables.
-                FixPartialTransfer("RQ", dbSetting2, false);
+                FixPartialTransfer("RQ", transactionDBSetting, false);
                 DoUpdateProgress(7, 10, Localizer.GetString(FixesStringId.FixPartialTransferQty, new object[] { "PO" }));
-                FixPartialTransfer("PO", dbSetting2, false);
+                FixPartialTransfer("PO", transactionDBSetting, false);
                 DoUpdateProgress(8, 10, Localizer.GetString(FixesStringId.FixPartialTransferQty, new object[] { "GR" }));
-                FixPartialTransfer("GR", dbSetting2, false);
+                FixPartialTransfer("GR", transactionDBSetting, false);
                 DoUpdateProgress(9, 10, Localizer.GetString(FixesStringId.FixPartialTransferQty, new object[] { "PI" }));
-                FixPartialTransfer("PI", dbSetting2, false);                
+                FixPartialTransfer("PI", transactionDBSetting, false);                
 
                 // Reached only when every pass succeeded. Any exception skips the commit, and
                 // EndTransaction still runs in the finally block.
-                dbSetting2.Commit();
+                transactionDBSetting.Commit();
                 DoUpdateProgress(10, 10, Localizer.GetString(FixesStringId.Done));
             }
             catch (SqlException x)
@@ -119,7 +119,7 @@ namespace CYDETOR.TelroNex.Invoicing
             }
             finally
             {                
-                dbSetting2.EndTransaction();
+                transactionDBSetting.EndTransaction();
             }
         }
 
