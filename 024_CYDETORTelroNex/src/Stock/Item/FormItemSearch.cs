@@ -626,8 +626,8 @@ namespace CYDETOR.TelroNex.Stock.Item {
                     this.gctrItem.Focus();
                     this.gridView1.FocusedColumn = this.colItemCode;
 
-                    FormLoadDataEventArgs e2 = new FormLoadDataEventArgs(this.pnTop, this.pnMid, this.pnBottom, this.gridView1, this, this.myItemSearch.ItemTable);
-                    myScriptObject.RunMethod("OnFormLoadData", new Type[] { e2.GetType() }, new Object[] { e2 });
+                    FormLoadDataEventArgs loadDataArgs = new FormLoadDataEventArgs(this.pnTop, this.pnMid, this.pnBottom, this.gridView1, this, this.myItemSearch.ItemTable);
+                    myScriptObject.RunMethod("OnFormLoadData", new Type[] { loadDataArgs.GetType() }, new Object[] { loadDataArgs });
                 }
             } catch (AppException ex) {
                 AppMessage.ShowErrorMessage(ex.Message);
@@ -848,8 +848,8 @@ namespace CYDETOR.TelroNex.Stock.Item {
                 }
 
                 this.gctrItem.DataSource = this.myItemSearch.ItemTable;
-                FormLoadDataEventArgs e2 = new FormLoadDataEventArgs(this.pnTop, this.pnMid, this.pnBottom, this.gridView1, this, this.myItemSearch.ItemTable);
-                myScriptObject.RunMethod("OnFormLoadData", new Type[] { e2.GetType() }, new Object[] { e2 });
+                FormLoadDataEventArgs loadDataArgs = new FormLoadDataEventArgs(this.pnTop, this.pnMid, this.pnBottom, this.gridView1, this, this.myItemSearch.ItemTable);
+                myScriptObject.RunMethod("OnFormLoadData", new Type[] { loadDataArgs.GetType() }, new Object[] { loadDataArgs });
             }
         }
 
