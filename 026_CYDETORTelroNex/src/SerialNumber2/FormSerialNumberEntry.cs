@@ -1309,9 +1309,9 @@ namespace CYDETOR.TelroNex.SerialNumber2
         private void edtBarCode_Leave(object sender, EventArgs e)
         {
             string serialNumber = this.edtBarCode.Text.Trim();
-            FormSerialNumberEntry.ScanBarCodeEventArgs e2 = new FormSerialNumberEntry.ScanBarCodeEventArgs(this, this.gridControlSerialNumber, this.panelControl1, this.myDocType, serialNumber);
-            this.myScriptObject.RunMethod("OnScanBarCode", new Type[] { e2.GetType() }, new object[] { e2 });
-            serialNumber = e2.BarCode;
+            FormSerialNumberEntry.ScanBarCodeEventArgs scanArgs = new FormSerialNumberEntry.ScanBarCodeEventArgs(this, this.gridControlSerialNumber, this.panelControl1, this.myDocType, serialNumber);
+            this.myScriptObject.RunMethod("OnScanBarCode", new Type[] { scanArgs.GetType() }, new object[] { scanArgs });
+            serialNumber = scanArgs.BarCode;
             if (serialNumber.Length > 0)
             {
                 if (serialNumber.Length > this.mySerialNoFieldSize)
