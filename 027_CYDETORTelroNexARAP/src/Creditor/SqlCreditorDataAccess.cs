@@ -568,7 +568,7 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
 						if (criteria[i] is TextSearch && ((TextSearch)criteria[i]).Prefix == "c")
 						{
                             branchSearch = (TextSearch)criteria[i];
-							if (branchSearch.Prefix == "c" && branchSearch.Type != SearchFilter.TextSearchType.None)
+							if (branchSearch.Type != SearchFilter.TextSearchType.None)
 							{
 								branchWhereClause = branchSearch.BuildSQL(cmd);
                                 saveOriginalType = branchSearch.Type;
