@@ -265,9 +265,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
 			// pixel gap, for example an 800 pixel panel and a 75 pixel button gives Left 721.
 			// Hidden buttons take no space.
 			int buttonLeft = panelControl1.Width;
-			SimpleButton[] buttons = bottomButtons;
-			for (int i = 0; i < buttons.Length; i++) {
-				SimpleButton simpleButton = buttons[i];
+			foreach (SimpleButton simpleButton in bottomButtons) {
 				if (simpleButton.Visible) {
 					buttonLeft -= simpleButton.Width;
 					buttonLeft -= 4;
