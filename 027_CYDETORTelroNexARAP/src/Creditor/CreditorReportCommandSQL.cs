@@ -324,17 +324,17 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
         protected override System.Data.DataSet LoadDocumentListingReportDesignerData()
         {
             string strSQL = "SELECT TOP 100 * {0} {1} FROM vCreditor ORDER BY CreditorCode";
-            string contactSql = "SELECT * FROM Contact ORDER BY AccNo ";
-            string branchSql = "SELECT * FROM Branch ORDER BY AccNo ";
+            string sqlContact = "SELECT * FROM Contact ORDER BY AccNo ";
+            string sqlBranch = "SELECT * FROM Branch ORDER BY AccNo ";
             string strSortSQL = @", vCreditor.CreditorCode AS SortID ";
             string strGroupSQL = ",vCreditor.CreditorCode AS GroupID, 'Creditor Code' AS GroupIDName, vCreditor.CreditorCode AS GroupIDDisplay, vCreditor.CreditorCompanyName AS GroupIDDescription ";
             strSQL = string.Format(strSQL, strSortSQL, strGroupSQL);
-            contactSql = string.Format(contactSql);
-            branchSql = string.Format(branchSql);
+            sqlContact = string.Format(sqlContact);
+            sqlBranch = string.Format(sqlBranch);
             DataSet ds = new DataSet();
             myDBSetting.LoadDataSet(ds, MasterTableName, strSQL, false);
-            myDBSetting.LoadDataSet(ds, ContactDetailTableName, contactSql, false);
-            myDBSetting.LoadDataSet(ds, BranchDetailTableName, branchSql, false);
+            myDBSetting.LoadDataSet(ds, ContactDetailTableName, sqlContact, false);
+            myDBSetting.LoadDataSet(ds, BranchDetailTableName, sqlBranch, false);
             return ds;
         }
 
@@ -346,18 +346,18 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
         protected override System.Data.DataSet LoadDocumentListingReportData(string creditorCode, CreditorReportingCriteria criteria)
         {
             string strSQL = "SELECT * {0} {1} FROM vCreditor WHERE CreditorCode IN (SELECT * FROM LIST(@DocKeyList)) ";
-            string contactSql = "SELECT * FROM Contact WHERE AccNo IN (SELECT * FROM LIST(@DocKeyList)) ";
-            string branchSql = "SELECT * FROM Branch WHERE AccNo IN (SELECT * FROM LIST(@DocKeyList)) ";
+            string sqlContact = "SELECT * FROM Contact WHERE AccNo IN (SELECT * FROM LIST(@DocKeyList)) ";
+            string sqlBranch = "SELECT * FROM Branch WHERE AccNo IN (SELECT * FROM LIST(@DocKeyList)) ";
 
             // Branch filtering uses IsPrintBranchActive and is read before the null check below,
             // so criteria must not be null here.
             if (criteria.IsPrintBranchActive == ActiveOption.Active)
             {
-                branchSql += " AND IsActive = 'T' ";
+                sqlBranch += " AND IsActive = 'T' ";
             }
             else if (criteria.IsPrintBranchActive == ActiveOption.Inactive)
             {
-                branchSql += " AND IsActive = 'F' ";
+                sqlBranch += " AND IsActive = 'F' ";
             }
 
             // When no sort or group option matches, the columns are left empty and the report gets
@@ -395,12 +395,12 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
             strSQL = string.Format(strSQL, strSortSQL, strGroupSQL);
             // The contact and branch queries have no placeholders, so these Format calls leave the
             // text unchanged.
-            contactSql = string.Format(contactSql, strSortSQL, strGroupSQL);
-            branchSql = string.Format(branchSql, strSortSQL, strGroupSQL);
+            sqlContact = string.Format(sqlContact, strSortSQL, strGroupSQL);
+            sqlBranch = string.Format(sqlBranch, strSortSQL, strGroupSQL);
             DataSet ds = new DataSet();
             myDBSetting.LoadDataSet(ds, MasterTableName, strSQL, false, new SqlParameter("@DocKeyList", creditorCode));
-            myDBSetting.LoadDataSet(ds, ContactDetailTableName, contactSql, false, new SqlParameter("@DocKeyList", creditorCode));
-            myDBSetting.LoadDataSet(ds, BranchDetailTableName, branchSql, false, new SqlParameter("@DocKeyList", creditorCode));
+            myDBSetting.LoadDataSet(ds, ContactDetailTableName, sqlContact, false, new SqlParameter("@DocKeyList", creditorCode));
+            myDBSetting.LoadDataSet(ds, BranchDetailTableName, sqlBranch, false, new SqlParameter("@DocKeyList", creditorCode));
             return ds;
         }
     }
