@@ -306,14 +306,14 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 			}
 			else
 			{
-				System.DateTime docDate = myRefund.DocDate;
+				System.DateTime refundDate = myRefund.DocDate;
 				System.DateTime actualDataStartDate = CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).ActualDataStartDate.Date;
 				System.DateTime fiscalYearStartDate = CYDETOR.TelroNex.Common.FiscalYear.GetOrCreate(myDBSetting).FiscalYearStartPeriod.Date;
 				System.DateTime documentDate = System.Convert.ToDateTime(objDocumentDate);
 				// The default date is the later of the document date and the refund date, moved up
 				// to the actual data start date when it falls between the fiscal year start and
 				// that date.
-				System.DateTime defaultDate = (documentDate.CompareTo(docDate) > 0) ? documentDate : docDate;
+				System.DateTime defaultDate = (documentDate.CompareTo(refundDate) > 0) ? documentDate : refundDate;
 				if (defaultDate.CompareTo(actualDataStartDate.Date) < 0 && defaultDate.CompareTo(fiscalYearStartDate.Date) >= 0)
 				{
 					defaultDate = actualDataStartDate.Date;
@@ -597,7 +597,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 			if (dataTable != null)
 			{
 				bool allDatesValid = true;
-				System.DateTime docDate = myRefund.DocDate;
+				System.DateTime refundDate = myRefund.DocDate;
 				System.Collections.IEnumerator enumerator = dataTable.Rows.GetEnumerator();
 				try
 				{
@@ -609,7 +609,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 						{
 							System.DateTime knockOffDocDate = System.Convert.ToDateTime(dataRow["DocDate"]);
 							System.DateTime gainLossDate = System.Convert.ToDateTime(dataRow["GainLossDate"]);
-							if (gainLossDate.CompareTo(docDate) < 0 || gainLossDate.CompareTo(knockOffDocDate) < 0)
+							if (gainLossDate.CompareTo(refundDate) < 0 || gainLossDate.CompareTo(knockOffDocDate) < 0)
 							{
 								allDatesValid = false;
 							}
