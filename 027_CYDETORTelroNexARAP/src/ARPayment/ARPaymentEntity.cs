@@ -792,9 +792,9 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
         public decimal LocalPaymentAmt {
             get { return Convert.ToDecimal(myPayment["LocalPaymentAmt"]); }
             set {
-                string creditorCurrCode = myDBSetting.ExecuteScalar(
+                string debtorCurrencyCode = myDBSetting.ExecuteScalar(
                     "SELECT CurrencyCode FROM Debtor WHERE AccNo=?", myPayment["DebtorCode"].ToString()).ToString();
-                if (creditorCurrCode == myGeneralSetting.LocalCurrencyCode) {
+                if (debtorCurrencyCode == myGeneralSetting.LocalCurrencyCode) {
                     throw new ArgumentException("Cannot change local payment amount for local currency transaction.");
                 }
                 myPayment["LocalPaymentAmt"] = myDecimalSetting.RoundCurrency(value);
@@ -953,22 +953,22 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
                     Currency currency = Currency.Create(myDBSetting);
                     myPayment["ToHomeRate"] = currency.GetBankBuyRate(currCode, DocDate);
                     if (DebtorCode.Length > 0) {
-                        string creditorCurrCode = myDBSetting.ExecuteScalar(
+                        string debtorCurrencyCode = myDBSetting.ExecuteScalar(
                             "SELECT CurrencyCode FROM Debtor WHERE AccNo=?", myPayment["DebtorCode"].ToString()).ToString();
-                        myPayment["ToDebtorRate"] = currency.GetBankBuyCurrencyToCurrency(currCode, creditorCurrCode, DocDate);
+                        myPayment["ToDebtorRate"] = currency.GetBankBuyCurrencyToCurrency(currCode, debtorCurrencyCode, DocDate);
                     }
                     SetToBankRate();
                 }
             }
             else if (StrEq(fieldName, "ToDebtorRate")) {
                 if (DebtorCode.Length > 0) {
-                    string creditorCurrCode = myDBSetting.ExecuteScalar(
+                    string debtorCurrencyCode = myDBSetting.ExecuteScalar(
                         "SELECT CurrencyCode FROM Debtor WHERE AccNo=?", myPayment["DebtorCode"].ToString()).ToString();
                     // For a local-currency debtor paying in another currency, the debtor rate and
                     // the home rate must stay equal, so each rate mirrors the other. IsMerging
                     // stops the mirrored write from looping back.
-                    if (creditorCurrCode == myGeneralSetting.LocalCurrencyCode &&
-                            CurrencyCode != creditorCurrCode) {
+                    if (debtorCurrencyCode == myGeneralSetting.LocalCurrencyCode &&
+                            CurrencyCode != debtorCurrencyCode) {
                         IsMerging = true;
                         myPayment["ToHomeRate"] = ToDebtorRate;
                         IsMerging = false;
@@ -979,10 +979,10 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
             }
             else if (StrEq(fieldName, "ToHomeRate")) {
                 if (DebtorCode.Length > 0) {
-                    string creditorCurrCode = myDBSetting.ExecuteScalar(
+                    string debtorCurrencyCode = myDBSetting.ExecuteScalar(
                         "SELECT CurrencyCode FROM Debtor WHERE AccNo=?", myPayment["DebtorCode"].ToString()).ToString();
-                    if (creditorCurrCode == myGeneralSetting.LocalCurrencyCode &&
-                            CurrencyCode != creditorCurrCode) {
+                    if (debtorCurrencyCode == myGeneralSetting.LocalCurrencyCode &&
+                            CurrencyCode != debtorCurrencyCode) {
                         IsMerging = true;
                         myPayment["ToDebtorRate"] = ToHomeRate;
                         IsMerging = false;
@@ -1016,9 +1016,9 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment {
                             myPayment["ToHomeRate"] = rate;
                         }
                         if (DebtorCode.Length > 0) {
-                            string creditorCurrCode = myDBSetting.ExecuteScalar(
+                            string debtorCurrencyCode = myDBSetting.ExecuteScalar(
                                 "SELECT CurrencyCode FROM Debtor WHERE AccNo=?", DebtorCode).ToString();
-                            rate = currency.GetBankBuyCurrencyToCurrency(CurrencyCode, creditorCurrCode, DocDate);
+                            rate = currency.GetBankBuyCurrencyToCurrency(CurrencyCode, debtorCurrencyCode, DocDate);
                             if (rate > 0) {
                                 myPayment["ToDebtorRate"] = rate;
                             }
