@@ -296,20 +296,20 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 DataTable dataSource = (DataTable) this.gridControl2.DataSource;
                 if (dataSource != null)
                 {
-                    DateTime d = this.myCN.DocDate;
-                    DateTime date = FiscalYear.GetOrCreate(this.myDBSetting).ActualDataStartDate.Date;
-                    DateTime time2 = FiscalYear.GetOrCreate(this.myDBSetting).FiscalYearStartPeriod.Date;
+                    DateTime cnDate = this.myCN.DocDate;
+                    DateTime actualDataStartDate = FiscalYear.GetOrCreate(this.myDBSetting).ActualDataStartDate.Date;
+                    DateTime fiscalYearStartDate = FiscalYear.GetOrCreate(this.myDBSetting).FiscalYearStartPeriod.Date;
                     foreach (DataRow row in dataSource.Rows)
                     {
                         if (!this.myUseTodayDate && ((bool) row["Select"]))
                         {
-                            DateTime time3 = System.Convert.ToDateTime(row["DocDate"]);
-                            DateTime time4 = time3.CompareTo(d) > 0 ? time3 : d;
-                            if ((time4.CompareTo(date) < 0) && (time4.CompareTo(time2) >= 0))
+                            DateTime documentDate = System.Convert.ToDateTime(row["DocDate"]);
+                            DateTime gainLossDate = documentDate.CompareTo(cnDate) > 0 ? documentDate : cnDate;
+                            if ((gainLossDate.CompareTo(actualDataStartDate) < 0) && (gainLossDate.CompareTo(fiscalYearStartDate) >= 0))
                             {
-                                time4 = date;
+                                gainLossDate = actualDataStartDate;
                             }
-                            row["GainLossDate"] = time4;
+                            row["GainLossDate"] = gainLossDate;
                         }
                     }
                 }
@@ -679,26 +679,26 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
         /// </summary>
         private DateTime SetDefaultKnockOffDate(object objDocumentDate)
         {
-            DateTime today;
-            today = new DateTime();
+            DateTime knockOffDate;
+            knockOffDate = new DateTime();
             if (this.myUseTodayDate)
             {
-                today = DateTime.Today;
+                knockOffDate = DateTime.Today;
             }
             else
             {
-                DateTime d = this.myCN.DocDate;
-                DateTime date = FiscalYear.GetOrCreate(this.myDBSetting).ActualDataStartDate.Date;
-                DateTime time2 = FiscalYear.GetOrCreate(this.myDBSetting).FiscalYearStartPeriod.Date;
-                DateTime time3 = System.Convert.ToDateTime(objDocumentDate);
-                DateTime time4 = time3.CompareTo(d) > 0 ? time3 : d;
-                if ((time4.CompareTo(date) < 0) && (time4.CompareTo(time2) >= 0))
+                DateTime cnDate = this.myCN.DocDate;
+                DateTime actualDataStartDate = FiscalYear.GetOrCreate(this.myDBSetting).ActualDataStartDate.Date;
+                DateTime fiscalYearStartDate = FiscalYear.GetOrCreate(this.myDBSetting).FiscalYearStartPeriod.Date;
+                DateTime documentDate = System.Convert.ToDateTime(objDocumentDate);
+                DateTime defaultDate = documentDate.CompareTo(cnDate) > 0 ? documentDate : cnDate;
+                if ((defaultDate.CompareTo(actualDataStartDate) < 0) && (defaultDate.CompareTo(fiscalYearStartDate) >= 0))
                 {
-                    time4 = date;
+                    defaultDate = actualDataStartDate;
                 }
-                today = time4;
+                knockOffDate = defaultDate;
             }
-            return today;
+            return knockOffDate;
         }
 
         /// <summary>
