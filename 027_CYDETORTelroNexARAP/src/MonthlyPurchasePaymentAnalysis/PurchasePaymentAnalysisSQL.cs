@@ -77,16 +77,16 @@ namespace CYDETOR.TelroNex.ARAP.MonthlyPurchasePaymentAnalysis
                 conn.Open();               
                 
                 //Fill CreditorTable
-                SqlDataAdapter da = new SqlDataAdapter(new SqlCommand(cmdTXT_Creditor, conn) {CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout});
-                da.Fill(myPurchasePaymentAnalysisDataSet, CREDITORTABLENAME);
+                SqlDataAdapter creditorAdapter = new SqlDataAdapter(new SqlCommand(cmdTXT_Creditor, conn) {CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout});
+                creditorAdapter.Fill(myPurchasePaymentAnalysisDataSet, CREDITORTABLENAME);
                
-                SqlDataAdapter invoiceTotalAdapter = new SqlDataAdapter(new SqlCommand(cmdTXT_InvoiceTotalAmt, conn) { CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout });
-                invoiceTotalAdapter.Fill(myPurchasePaymentAnalysisDataSet, SUBDETAILSTABLENAME);
+                SqlDataAdapter subDetailAdapter = new SqlDataAdapter(new SqlCommand(cmdTXT_InvoiceTotalAmt, conn) { CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout });
+                subDetailAdapter.Fill(myPurchasePaymentAnalysisDataSet, SUBDETAILSTABLENAME);
 
                 if (cmdTXT_PaymentTotalAmt.ToString() != "")
                 {
-                    SqlDataAdapter paymentTotalAdapter = new SqlDataAdapter(new SqlCommand(cmdTXT_PaymentTotalAmt, conn) { CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout });
-                    paymentTotalAdapter.Fill(myPurchasePaymentAnalysisDataSet, PAYMENTTABLENAME1);
+                    SqlDataAdapter paymentAdapter = new SqlDataAdapter(new SqlCommand(cmdTXT_PaymentTotalAmt, conn) { CommandTimeout = GeneralSetting.GetOrCreate(myDBSetting).SearchCommandTimeout });
+                    paymentAdapter.Fill(myPurchasePaymentAnalysisDataSet, PAYMENTTABLENAME1);
                 }
             }
             catch (SqlException ex)
