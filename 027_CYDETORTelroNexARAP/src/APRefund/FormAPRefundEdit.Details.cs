@@ -173,17 +173,17 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 		private void simpleButtonInsertBefore_Click(object sender, System.EventArgs e)
 		{
 			CYDETOR.XtraUtils.GridViewUtils.UpdateData(gridView1);
-			int num = gridView1.FocusedRowHandle;
+			int focusedRowHandle = gridView1.FocusedRowHandle;
 			// Int.MinValue is the grid's invalid handle, meaning no row is focused, and the new
 			// line then keeps the sequence NewDetail gave it.
-			bool flag = num != int.MinValue && gridView1.RowCount > 0;
+			bool hasFocusedRow = focusedRowHandle != int.MinValue && gridView1.RowCount > 0;
 			BeginGridUpdate();
 			APRefundDTLEntity aPRefundDTLEntity = myRefund.NewDetail();
-			if (flag)
+			if (hasFocusedRow)
 			{
 				// The sequence is the focused handle plus one, so it assumes handles match
 				// one-based sequence numbers.
-				aPRefundDTLEntity.Seq = num + 1;
+				aPRefundDTLEntity.Seq = focusedRowHandle + 1;
 			}
 			EndGridUpdate();
 			SelectRecord(aPRefundDTLEntity.DtlKey);
@@ -252,26 +252,26 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
 					// back, so the cap is what was outstanding before this refund touched it.
 					value += CYDETOR.Data.Convert.ToDecimal(array[0]["Amount"]);
 				}
-				decimal num = CYDETOR.Data.Convert.ToDecimal(e.Value);
-				if (num < 0)
+				decimal refundAmt = CYDETOR.Data.Convert.ToDecimal(e.Value);
+				if (refundAmt < 0)
 				{
-					num = 0;
+					refundAmt = 0;
 					gridView2.SetRowCellValue(e.RowHandle,gridColumnKORefund,0);
 				}
-				else if (num > value)
+				else if (refundAmt > value)
 				{
 					// An amount above the cap is not clamped to the cap; it is reset to zero and
 					// the user is told why.
-					num = 0;
-					gridView2.SetRowCellValue(e.RowHandle,gridColumnKORefund,num);
+					refundAmt = 0;
+					gridView2.SetRowCellValue(e.RowHandle,gridColumnKORefund,refundAmt);
 					CYDETOR.Application.AppMessage.ShowMessage(this,CYDETOR.Localization.Localizer.GetString(ARAPStringId.ShowMsg_RefundAmountMoreThanOutstanding));
 				}
 				else
 				{
-					value -= num;
+					value -= refundAmt;
 					gridView2.SetRowCellValue(e.RowHandle,gridColumnKOOutstanding,value);
-					gridView2.SetRowCellValue(e.RowHandle,gridColumnKOSelect,num > 0);
-					// Select was set just above from num > 0, so a date is filled only when some
+					gridView2.SetRowCellValue(e.RowHandle,gridColumnKOSelect,refundAmt > 0);
+					// Select was set just above from refundAmt > 0, so a date is filled only when some
 					// amount remains applied.
 					if ((bool)dataRow["Select"])
 					{
