@@ -665,9 +665,9 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
         {
             if ((this.GridView.FocusedRowHandle != int.MinValue) && (this.GridView.RowCount > 0))
             {
-                System.Data.DataRow row3 = this.GridView.GetDataRow(this.GridView.FocusedRowHandle);
-                if (row3 != null)
-                    row3.EndEdit();
+                System.Data.DataRow focusedRow = this.GridView.GetDataRow(this.GridView.FocusedRowHandle);
+                if (focusedRow != null)
+                    focusedRow.EndEdit();
             }
             try
             {   
