@@ -151,7 +151,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice {
 				gridColumnTaxType.OptionsColumn.AllowEdit = ((myInvoice.IsAllowRunTaxType ? true : false) & canRunTaxType);
 				// The tax base currency falls back to the local currency when the registry value
 				// is empty; when it is "MYR" the set-tax-date command is shown.
-				string taxBaseCurrencyCode = dBRegistry.GetString(new TaxBaseCurrencyCode());
+				string taxBaseCurrencyCode = registryTaxBaseCurrency;
 				if (taxBaseCurrencyCode.Length == 0) {
 					taxBaseCurrencyCode = myInvoice.GeneralSetting.LocalCurrencyCode;
 				}
