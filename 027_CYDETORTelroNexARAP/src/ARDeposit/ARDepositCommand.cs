@@ -963,7 +963,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
                 cashBook.DocNo = System.Convert.ToString(oARDepositDataRowMaster["DocNo"]);
                 cashBook.DocDate = System.Convert.ToDateTime(oARDepositDataRowMaster["DocDate"]);
                 cashBook.CurrencyCode = System.Convert.ToString(oARDepositDataRowMaster["CurrencyCode"]);
-                cashBook.CurrencyRate = System.Convert.ToDecimal(Convert.ToDecimal(oARDepositDataRowMaster["ToHomeRate"]));
+                cashBook.CurrencyRate = Convert.ToDecimal(oARDepositDataRowMaster["ToHomeRate"]);
                 cashBook.Note = System.Convert.ToString(oARDepositDataRowMaster["Note"]);
                 decimal paymentAmount = 0, rchqAmount = 0;
                 foreach (DataRow row in ds.Tables[DetailTableName].Rows)
@@ -1030,7 +1030,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDeposit
                     refundCashBook.DocNo = System.Convert.ToString(oARDepositDataRowMaster["RefundDocNo"]);
                     refundCashBook.DocDate = System.Convert.ToDateTime(oARDepositDataRowMaster["RefundDate"]);
                     refundCashBook.CurrencyCode = System.Convert.ToString(oARDepositDataRowMaster["CurrencyCode"]);
-                    refundCashBook.CurrencyRate = System.Convert.ToDecimal(Convert.ToDecimal(oARDepositDataRowMaster["ToHomeRate"]));
+                    refundCashBook.CurrencyRate = Convert.ToDecimal(oARDepositDataRowMaster["ToHomeRate"]);
                     refundCashBook.Note = System.Convert.ToString(oARDepositDataRowMaster["Note"]);
 
                     decimal rfndPaymentAmount = 0, rfndRCHQAmount = 0;
