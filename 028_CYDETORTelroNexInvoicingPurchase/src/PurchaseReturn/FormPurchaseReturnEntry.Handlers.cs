@@ -1,4 +1,4 @@
-// The purchase return entry's handlers and helpers that its designer half (.5.cs) and code behind
+// The purchase return entry's handlers and helpers that its designer half (.Layout.cs) and code behind
 // name but no piece of the form holds. Its twin, the purchase invoice entry (which the return is
 // made from), has them: they are that entry's, with the return's document, command and texts.
 using System;
