@@ -29,23 +29,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
                           + mySelectedColSQL + ", " + myCurrencyTypeSQL + ", Convert(CHAR(7),i.DocDate,121) AS Date, " + sumTotalAmount;
                              
              // Only the PR table with a CurrencyRate expression writes into #Temp first. Every
-             // other table or currency mode selects directly, and the follow-up SELECT in the else
-             // branch below is added under the same table and CurrencyRate test.
-             if (docTable == PRTABLENAME)
-             {
-                 if (myCurrencyTypeSQL.Contains("CurrencyRate")) 
-                 {
-                     cmdTxt += string.Format(" INTO #Temp FROM {0} i ", docTable);
-                 }
-                 else
-                 {
-                     cmdTxt += string.Format(" FROM {0} i ", docTable);
-                 }
-             }
-             else
-             {
-                 cmdTxt += string.Format(" FROM {0} i ", docTable);
-             }
+             // other table or currency mode selects directly, and each follow-up SELECT from #Temp
+             // below is added under the same test.
+             bool selectsIntoTemp = docTable == PRTABLENAME && myCurrencyTypeSQL.Contains("CurrencyRate");
+             string fromClause = selectsIntoTemp ? " INTO #Temp FROM {0} i " : " FROM {0} i ";
+             cmdTxt += string.Format(fromClause, docTable);
                            
                              
             cmdTxt += string.Format("LEFT OUTER JOIN Creditor d ON d.AccNO = i.CreditorCode {0}" +
@@ -61,21 +49,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
                 cmdTxt = string.Format("SELECT {0}{1}, {2}, Convert(CHAR(7),i.DocDate,121) AS Date, {3}", ReportBuilderString(),
                                        mySelectedColSQL, myCurrencyTypeSQL, sumTotalAmount);
 
-                if (docTable == PRTABLENAME)
-                {
-                    if (myCurrencyTypeSQL.Contains("CurrencyRate"))
-                    {
-                        cmdTxt += string.Format(" INTO #Temp FROM {0} i ", docTable);
-                    }
-                    else
-                    {
-                        cmdTxt += string.Format(" FROM {0} i ", docTable);
-                    }
-                }
-                else
-                {
-                    cmdTxt += string.Format(" FROM {0} i ", docTable);
-                }
+                cmdTxt += string.Format(fromClause, docTable);
 
                
                 // BranchCode IS NULL limits this first query to documents without a branch. The
@@ -85,7 +59,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
                                         "GROUP BY {2} ORDER BY {3}", myJoinSQL, myWhereSQL, myGroupBySQL, myOrderbySQL);
 
                           
-                if (docTable == PRTABLENAME && myCurrencyTypeSQL.Contains("CurrencyRate")) 
+                if (selectsIntoTemp) 
                 {
                     // Regroups #Temp by the selected columns, currency and month. This is a second
                     // SUM over rows already summed in the first statement.
@@ -113,21 +87,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
                 cmdTxt = string.Format("SELECT {0}{1}, {2}, Convert(CHAR(7),i.DocDate,121) AS Date, {3}", ReportBuilderString(),
                                        selCol, myCurrencyTypeSQL, sumTotalAmount);
                            
-                if (docTable == PRTABLENAME)
-                {
-                    if (myCurrencyTypeSQL.Contains("CurrencyRate"))
-                    {
-                        cmdTxt += string.Format(" INTO #Temp FROM {0} i ", docTable);
-                    }
-                    else
-                    {
-                        cmdTxt += string.Format(" FROM {0} i ", docTable);
-                    }
-                }
-                else
-                {
-                    cmdTxt += string.Format(" FROM {0} i ", docTable);
-                }
+                cmdTxt += string.Format(fromClause, docTable);
 
                         
                 // Branch is matched on both the creditor account and the branch code. A document
@@ -138,7 +98,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
                                         "GROUP BY {2} ORDER BY {3}", banch, where, grp, order);
 
                           
-                if (docTable == PRTABLENAME && myCurrencyTypeSQL.Contains("CurrencyRate")) 
+                if (selectsIntoTemp) 
                 {
                     cmdTxt += string.Format("\nSELECT {0}, t.CurrencyCode, t.Date, ISNULL(SUM(t.TotalAmount),0) AS TotalAmount " +
                                             "FROM #Temp t GROUP BY {0},t.CurrencyCode, t.Date", mySelectedColSQL1);
@@ -188,7 +148,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MonthlyPurchaseAnalysis
             }
             else 
             {
-                 if (docTable == PRTABLENAME && myCurrencyTypeSQL.Contains("CurrencyRate"))
+                 if (selectsIntoTemp)
                  { 
                     cmdTxt += string.Format("\n SELECT {0}, t.CurrencyCode, t.Date, " +
                                              "ISNULL(SUM(t.TotalAmount),0) AS TotalAmount FROM #Temp t " +
