@@ -658,7 +658,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                 string selectSqlFormat = " SELECT {0}, SO.ShipVia, SO.ShipInfo, D.DebtorType, D.AreaCode, SODTL.DtlKey, I.ItemGroup, I.ItemType, Branch.BranchName FROM SO  INNER JOIN SODTL ON SO.DocKey = SODTL.DocKey  LEFT OUTER JOIN Debtor D ON (SO.DebtorCode = D.AccNo)  LEFT OUTER JOIN Branch ON (SO.BranchCode = Branch.BranchCode) AND (SO.DebtorCode = Branch.AccNo)  LEFT OUTER JOIN Item I ON (SODTL.ItemCode = I.ItemCode)  LEFT OUTER JOIN Project On (SODTL.ProjNo = Project.ProjNo)  LEFT OUTER JOIN Dept On (SODTL.DeptNo = Dept.DeptNo)  LEFT OUTER JOIN TaxType On (SODTL.TaxType = TaxType.TaxType)  WHERE {1}";
                 // columnName is a comma-separated list of grid field names, which is rebuilt here
                 // as SQL select items.
-                string[] strArray = columnName.Split(new char[] { ',' });
+                string[] selectedNames = columnName.Split(new char[] { ',' });
                 columnName = string.Empty;
                 // These names are detail-line fields. Most map to the same SODTL column. The
                 // aliased ones (DtlDescription, DtlTax, DtlTransferable, ProjDesc, DeptDesc,
@@ -670,7 +670,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     "TaxType", "TaxRate", "DtlTax", "SubTotal", "LocalSubTotal", "DtlTransferable", "DeliveryDate", "ProjDesc", "DeptDesc", "SubTotalExTax", "DtlTotalInTax", "DtlTaxTypeDesc"
                  };
                 bool isMapped = false;
-                foreach (string selectedName in strArray)
+                foreach (string selectedName in selectedNames)
                 {
                     string fieldName = selectedName.Trim();
                     isMapped = false;
