@@ -135,26 +135,26 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
             DataTable table = dsReportData.Tables[0];
             dsReportData.Tables.Remove(table);
             set.Tables.Add(table);
-            DataTable table2 = new DataTable("Report Option");
-            table2.Columns.Add("Criteria", typeof(string));
-            table2.Columns.Add("ShowCriteria", typeof(string));
-            table2.Columns.Add("GroupBy", typeof(string));
-            table2.Columns.Add("SortBy", typeof(string));
-            table2.Columns.Add("FromDate", typeof(DateTime));
-            table2.Columns.Add("ToDate", typeof(DateTime));
-            table2.Columns.Add("DocumentFilterTypeString", typeof(string));
-            table2.Columns.Add("DebtorFilterTypeString", typeof(string));
-            table2.Columns.Add("DebtorTypeFilterTypeString", typeof(string));
-            table2.Columns.Add("SalesAgentFilterTypeString", typeof(string));
-            table2.Columns.Add("CurrencyFilterTypeString", typeof(string));
-            table2.Columns.Add("AreaFilterTypeString", typeof(string));
-            table2.Columns.Add("SalesLocationFilterTypeString", typeof(string));
-            table2.Columns.Add("CancelledStatus", typeof(string));
+            DataTable reportOptionTable = new DataTable("Report Option");
+            reportOptionTable.Columns.Add("Criteria", typeof(string));
+            reportOptionTable.Columns.Add("ShowCriteria", typeof(string));
+            reportOptionTable.Columns.Add("GroupBy", typeof(string));
+            reportOptionTable.Columns.Add("SortBy", typeof(string));
+            reportOptionTable.Columns.Add("FromDate", typeof(DateTime));
+            reportOptionTable.Columns.Add("ToDate", typeof(DateTime));
+            reportOptionTable.Columns.Add("DocumentFilterTypeString", typeof(string));
+            reportOptionTable.Columns.Add("DebtorFilterTypeString", typeof(string));
+            reportOptionTable.Columns.Add("DebtorTypeFilterTypeString", typeof(string));
+            reportOptionTable.Columns.Add("SalesAgentFilterTypeString", typeof(string));
+            reportOptionTable.Columns.Add("CurrencyFilterTypeString", typeof(string));
+            reportOptionTable.Columns.Add("AreaFilterTypeString", typeof(string));
+            reportOptionTable.Columns.Add("SalesLocationFilterTypeString", typeof(string));
+            reportOptionTable.Columns.Add("CancelledStatus", typeof(string));
             if (criteria == null)
             {
                 criteria = new SalesOrderDetailReportingCriteria();
             }
-            DataRow row = table2.NewRow();
+            DataRow row = reportOptionTable.NewRow();
             string str = "";
             str = criteria.ReadableText;
             row["Criteria"] = str;
@@ -207,8 +207,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
             {
                 row["CancelledStatus"] = "Show Uncancelled";
             }
-            table2.Rows.Add(row);
-            set.Tables.Add(table2);
+            reportOptionTable.Rows.Add(row);
+            set.Tables.Add(reportOptionTable);
             set.AddDefaultTables();
             return set;
         }
@@ -718,20 +718,20 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.SalesOrder
                     }
                     // A name that matches "SO" + a user-defined field is taken from SO under that
                     // prefixed alias. The same rule applies to SODTL fields in the next loop.
-                    foreach (UDFColumn column in new UDFUtil(base.myDBSetting).GetUDF("SO"))
+                    foreach (UDFColumn udfColumn in new UDFUtil(base.myDBSetting).GetUDF("SO"))
                     {
-                        if (("SO" + column.FieldName) == selectedName.Trim())
+                        if (("SO" + udfColumn.FieldName) == selectedName.Trim())
                         {
-                            columnName = columnName + "SO." + column.FieldName + " AS SO" + column.FieldName + ",";
+                            columnName = columnName + "SO." + udfColumn.FieldName + " AS SO" + udfColumn.FieldName + ",";
                             isMapped = true;
                             break;
                         }
                     }
-                    foreach (UDFColumn column2 in new UDFUtil(base.myDBSetting).GetUDF("SODTL"))
+                    foreach (UDFColumn detailUdfColumn in new UDFUtil(base.myDBSetting).GetUDF("SODTL"))
                     {
-                        if (("SODTL" + column2.FieldName) == selectedName.Trim())
+                        if (("SODTL" + detailUdfColumn.FieldName) == selectedName.Trim())
                         {
-                            columnName = columnName + "SODTL." + column2.FieldName + " AS SODTL" + column2.FieldName + ",";
+                            columnName = columnName + "SODTL." + detailUdfColumn.FieldName + " AS SODTL" + detailUdfColumn.FieldName + ",";
                             isMapped = true;
                             break;
                         }
