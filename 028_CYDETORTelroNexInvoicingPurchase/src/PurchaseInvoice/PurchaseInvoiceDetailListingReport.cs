@@ -115,27 +115,27 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             DataTable masterTable = dsReportData.Tables[0];
             dsReportData.Tables.Remove(masterTable);
             dataSet.Tables.Add(masterTable);
-            DataTable table2 = new DataTable("Report Option");
-            table2.Columns.Add("Criteria", typeof(string));
-            table2.Columns.Add("ShowCriteria", typeof(string));
-            table2.Columns.Add("GroupBy", typeof(string));
-            table2.Columns.Add("SortBy", typeof(string));
-            table2.Columns.Add("FromDate", typeof(DateTime));
-            table2.Columns.Add("ToDate", typeof(DateTime));
-            table2.Columns.Add("DocumentFilterTypeString", typeof(string));
-            table2.Columns.Add("CreditorFilterTypeString", typeof(string));
-            table2.Columns.Add("CreditorTypeFilterTypeString", typeof(string));
-            table2.Columns.Add("PurchaseAgentFilterTypeString", typeof(string));
-            table2.Columns.Add("CurrencyFilterTypeString", typeof(string));
-            table2.Columns.Add("AreaFilterTypeString", typeof(string));
-            table2.Columns.Add("PurchaseLocationFilterTypeString", typeof(string));
-            table2.Columns.Add("CancelledStatus", typeof(string));
+            DataTable reportOptionTable = new DataTable("Report Option");
+            reportOptionTable.Columns.Add("Criteria", typeof(string));
+            reportOptionTable.Columns.Add("ShowCriteria", typeof(string));
+            reportOptionTable.Columns.Add("GroupBy", typeof(string));
+            reportOptionTable.Columns.Add("SortBy", typeof(string));
+            reportOptionTable.Columns.Add("FromDate", typeof(DateTime));
+            reportOptionTable.Columns.Add("ToDate", typeof(DateTime));
+            reportOptionTable.Columns.Add("DocumentFilterTypeString", typeof(string));
+            reportOptionTable.Columns.Add("CreditorFilterTypeString", typeof(string));
+            reportOptionTable.Columns.Add("CreditorTypeFilterTypeString", typeof(string));
+            reportOptionTable.Columns.Add("PurchaseAgentFilterTypeString", typeof(string));
+            reportOptionTable.Columns.Add("CurrencyFilterTypeString", typeof(string));
+            reportOptionTable.Columns.Add("AreaFilterTypeString", typeof(string));
+            reportOptionTable.Columns.Add("PurchaseLocationFilterTypeString", typeof(string));
+            reportOptionTable.Columns.Add("CancelledStatus", typeof(string));
             // The designer path passes null, so defaults fill the option row.
             if (criteria == null)
             {
                 criteria = new PurchaseInvoiceDetailReportingCriteria();
             }
-            DataRow row = table2.NewRow();
+            DataRow row = reportOptionTable.NewRow();
             row["Criteria"] = criteria.ReadableText;
             row["ShowCriteria"] = criteria.IsShowCriteria ? "Yes" : "No";
             row["GroupBy"] = criteria.GroupBy;
@@ -186,8 +186,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
             {
                 row["CancelledStatus"] = "Show Uncancelled";
             }
-            table2.Rows.Add(row);
-            dataSet.Tables.Add(table2);
+            reportOptionTable.Rows.Add(row);
+            dataSet.Tables.Add(reportOptionTable);
             dataSet.AddDefaultTables();
             return dataSet;
         }
@@ -343,7 +343,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     newDS.Relations.Clear();
                 }
                 DataTable table = newDS.Tables["Master"];
-                DataTable table2 = newDS.Tables["Detail"];
+                DataTable detailTable = newDS.Tables["Detail"];
                 string sqlFormat = " SELECT {0}, D.CreditorType, D.AreaCode, PIDTL.DtlKey, I.ItemGroup, I.ItemType " + 
                     " FROM PI " + 
                     " Inner Join PIDTL on PI.DocKey = PIDTL.DocKey " + 
@@ -504,7 +504,7 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     long[] checkedDtlKeys = null;
                     if (!((SearchCriteria) criteria).KeepSearchResult)
                     {
-                        table2.Clear();
+                        detailTable.Clear();
                         table.Clear();
                     }
                     else if ((chkEditColumnName.Length > 0) && (table.Rows.Count > 0))
