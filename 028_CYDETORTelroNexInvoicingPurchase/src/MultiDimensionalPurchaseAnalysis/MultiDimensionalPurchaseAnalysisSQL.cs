@@ -70,15 +70,11 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.MultiDimensionalPurchaseAnalysis
             }
 
             // The user's agent restriction is always applied, whatever the criteria say. It is
-            // appended after the cancelled clause and joined with AND only when both are
-            // non-empty. For example, CancelledOnly plus an agent clause X gives " AND
-            // (A.Cancelled = 'T') AND (X)".
+            // appended after the cancelled clause with its own leading AND. For example,
+            // CancelledOnly plus an agent clause X gives " AND (A.Cancelled = 'T') AND (X)".
             String aAgentSQL = myUserAuthentication.FilterAgent.BuildPurchaseAgentSQL(cmd, "A.PurchaseAgent");
             if (aAgentSQL.Length > 0)
-                if (aCancelledSQL.Length == 0)
-                    aCancelledSQL = String.Format(" AND ({0})", aAgentSQL);
-                else
-                    aCancelledSQL = String.Format("{0} AND ({1})", aCancelledSQL, aAgentSQL);
+                aCancelledSQL = String.Format("{0} AND ({1})", aCancelledSQL, aAgentSQL);
 
             // When no criteria filter produced SQL, the result is just the date range followed by
             // any cancelled or agent clause.
