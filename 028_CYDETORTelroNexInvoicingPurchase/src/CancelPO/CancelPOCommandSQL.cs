@@ -527,10 +527,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 				}
 				if (checkedDocKeys != null)
 				{
-					long[] checkedKeys = checkedDocKeys;
-					for (int j = 0; j < checkedKeys.Length; j++)
+					foreach (long key in checkedDocKeys)
 					{
-						long key = checkedKeys[j];
 						DataRow dataRow = resultDataTable.Rows.Find(key);
 						// A ticked document that the new search no longer returns is skipped.
 						if (dataRow != null)
@@ -609,10 +607,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.CancelPO
 				}
 				if (checkedDocKeys != null)
 				{
-					long[] checkedKeys = checkedDocKeys;
-					for (int j = 0; j < checkedKeys.Length; j++)
+					foreach (long key in checkedDocKeys)
 					{
-						long key = checkedKeys[j];
 						DataRow dataRow = resultDataTable.Rows.Find(key);
 						if (dataRow != null)
 						{
