@@ -694,10 +694,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 					}
 					if (checkedDtlKeys != null)
 					{
-						long[] checkedKeys = checkedDtlKeys;
-						for (int j = 0; j < checkedKeys.Length; j++)
+						foreach (long key in checkedDtlKeys)
 						{
-							long key = checkedKeys[j];
 							DataRow dataRow = masterTable.Rows.Find(key);
 							if (dataRow != null)
 							{
@@ -776,16 +774,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 					"DtlTaxTypeDesc"
 				};
 				bool isMapped = false;
-				string[] nameArray = selectedNames;
-				for (int i = 0; i < nameArray.Length; i++)
+				foreach (string selectedName in selectedNames)
 				{
-					string selectedName = nameArray[i];
 					string fieldName = selectedName.Trim();
 					isMapped = false;
-					string[] detailNameArray = detailColumnNames;
-					for (int j = 0; j < detailNameArray.Length; j++)
+					foreach (string detailColumnName in detailColumnNames)
 					{
-						string detailColumnName = detailNameArray[j];
 						if (detailColumnName == fieldName)
 						{
 							isMapped = true;
@@ -951,10 +945,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Quotation
 					}
 					if (checkedDtlKeys != null)
 					{
-						long[] checkedKeys = checkedDtlKeys;
-						for (int k = 0; k < checkedKeys.Length; k++)
+						foreach (long key in checkedDtlKeys)
 						{
-							long key = checkedKeys[k];
 							DataRow dataRow = masterTable.Rows.Find(key);
 							if (dataRow != null)
 							{
