@@ -370,11 +370,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                     // here to avoid a duplicate column.
                     if (!(name == "CreditorType"))
                     {
-                        string[] knownDetailColumns = detailColumnNames;
-                        int index = 0;
-                        while (index < knownDetailColumns.Length)
+                        foreach (string detailColumnName in detailColumnNames)
                         {
-                            string detailColumnName = knownDetailColumns[index];
                             // Detail names that clash with master columns or that are computed get
                             // an alias. For example, "DtlDescription" becomes "PIDTL.Description
                             // as DtlDescription,". Other matches become "PIDTL.<name>,".
@@ -419,7 +416,6 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase.PurchaseInvoice
                                 columnName = columnName + name.Replace(name, "PIDTL." + name + ",");
                                 break;
                             }
-                            index++;
                         }
                         UDFUtil util = new UDFUtil(this.myDBSetting);
                         foreach (UDFColumn column in util.GetUDF("PI"))
