@@ -79,9 +79,9 @@ namespace CYDETOR.TelroNex.POSFilterUI
                 else
                     comboBoxEditOption.SelectedIndex = 2;
 
-                object filterTo = myFilter.To;
+                object savedTo = myFilter.To;
                 lookUpEditFrom.EditValue = myFilter.From;
-                lookUpEditTo.EditValue = filterTo;
+                lookUpEditTo.EditValue = savedTo;
                 lblMultiSelect.Text = myFilter.ToString();
                 // Called directly so the panel and link are visible or hidden correctly even if
                 // the index did not change.
