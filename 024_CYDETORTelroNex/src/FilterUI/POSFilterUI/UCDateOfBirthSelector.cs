@@ -79,7 +79,7 @@ namespace CYDETOR.TelroNex.FilterUI.POSFilterUI
             {
                 // Store filter
                 this.myFilter = filter;
-                var loadedTo = this.myFilter.To;
+                object savedTo = this.myFilter.To;
 
                 // Initialize Option
                 if (this.myFilter.Type == DOBFilterType.None)
@@ -92,7 +92,7 @@ namespace CYDETOR.TelroNex.FilterUI.POSFilterUI
                     // For ByDate, both From and To must hold DateTime values, since unboxing a
                     // null here throws.
                     this.dateEdtFromDate.DateTime = (DateTime)this.myFilter.From;
-                    this.dateEdtToDate.DateTime = (DateTime)loadedTo;
+                    this.dateEdtToDate.DateTime = (DateTime)savedTo;
                 }
                 else if (this.myFilter.Type == DOBFilterType.ByDayMonth)
                 {
@@ -101,8 +101,8 @@ namespace CYDETOR.TelroNex.FilterUI.POSFilterUI
                     // edited.
                     this.txtEdtFromDayMonth.Text = this.myFilter.From != null
                         ? ((DateTime)this.myFilter.From).ToString("dd/MM") : null;
-                    this.txtEdtToDayMonth.Text = loadedTo != null
-                        ? ((DateTime)loadedTo).ToString("dd/MM") : null;
+                    this.txtEdtToDayMonth.Text = savedTo != null
+                        ? ((DateTime)savedTo).ToString("dd/MM") : null;
                 }
                 else
                 {
@@ -114,19 +114,19 @@ namespace CYDETOR.TelroNex.FilterUI.POSFilterUI
                     {
                         this.comboBoxEditOption.SelectedIndex = 1;
                         this.cbEdtFrom.SelectedItem = this.myFilter.From;
-                        this.cbEdtTo.SelectedItem = loadedTo;
+                        this.cbEdtTo.SelectedItem = savedTo;
                     }
                     else if (this.myFilter.Type == DOBFilterType.ByMonth)
                     {
                         this.comboBoxEditOption.SelectedIndex = 2;
                         this.cbEdtFrom.SelectedItem = this.myFilter.From;
-                        this.cbEdtTo.SelectedItem = loadedTo;
+                        this.cbEdtTo.SelectedItem = savedTo;
                     }
                     else if (this.myFilter.Type == DOBFilterType.ByAge)
                     {
                         this.comboBoxEditOption.SelectedIndex = 5;
                         this.cbEdtFrom.SelectedItem = this.myFilter.From;
-                        this.cbEdtTo.SelectedItem = loadedTo;
+                        this.cbEdtTo.SelectedItem = savedTo;
                     }
                 }
 
