@@ -955,7 +955,6 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             string lastJournalType = "";
             string lastCNType = "";
             string lastIsJournal = "";
-            string str8 = "";
             decimal lastCurrencyRate = 0M;
             decimal lastToTaxCurrencyRate = 0M;
             string lastNote = "";
