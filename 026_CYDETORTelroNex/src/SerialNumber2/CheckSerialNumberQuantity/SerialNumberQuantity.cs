@@ -77,8 +77,7 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
                 {
                     this.myDocTypeSQL = this.myDocTypeSQL + " UNION ALL ";
                 }
-                string salesDocTypeText = salesDocType.ToString();
-                string salesDocTypeCode = salesDocTypeText;
+                string salesDocTypeCode = salesDocType.ToString();
                 if (salesDocTypeCode != null)
                 {
                     if ((salesDocTypeCode == "DO"))
@@ -138,8 +137,7 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
                 {
                     this.myDocTypeSQL = this.myDocTypeSQL + " UNION ALL ";
                 }
-                string purchaseDocTypeText = purchaseDocType.ToString();
-                string purchaseDocTypeCode = purchaseDocTypeText;
+                string purchaseDocTypeCode = purchaseDocType.ToString();
                 if (purchaseDocTypeCode != null)
                 {
                     if ((purchaseDocTypeCode == "GR"))
@@ -180,8 +178,7 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
                 {
                     this.myDocTypeSQL = this.myDocTypeSQL + " UNION ALL ";
                 }
-                string stockDocTypeText = stockDocType.ToString();
-                string stockDocTypeCode = stockDocTypeText;
+                string stockDocTypeCode = stockDocType.ToString();
                 if (stockDocTypeCode != null)
                 {
                     if ((stockDocTypeCode == "AS"))
@@ -225,8 +222,7 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
                 {
                     this.myDocTypeSQL = this.myDocTypeSQL + " UNION ALL ";
                 }
-                string openingBalanceDocTypeText = openingBalanceDocType.ToString();
-                string openingBalanceDocTypeCode = openingBalanceDocTypeText;
+                string openingBalanceDocTypeCode = openingBalanceDocType.ToString();
                 if (openingBalanceDocTypeCode != null)
                 {
                     if ((openingBalanceDocTypeCode == "OB"))
