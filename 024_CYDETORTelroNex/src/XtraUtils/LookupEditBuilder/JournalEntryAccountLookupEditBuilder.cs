@@ -17,9 +17,9 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 
 		/// <summary>
 		/// Whether the ShowCDControlAccount startup file exists. An error while checking for the
-		/// file counts as no file.
+		/// file counts as no file. JournalEntrySearchAccountLookupEditBuilder reads the same file.
 		/// </summary>
-		private static bool HasShowCDControlAccountFile() {
+		internal static bool HasShowCDControlAccountFile() {
             try
             {
                 return System.IO.File.Exists(CYDETOR.Application.PathHelper.GetStartupFile("ShowCDControlAccount"));

@@ -11,22 +11,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 		public JournalEntrySearchAccountLookupEditBuilder() {
 			myUseCaching = true;
 			myCacheFileName = "JournalEntrySearchAccount2.Data";
-			myCmdString = UnfilteredCmdString(HasShowCDControlAccountFile());
-		}
-
-		/// <summary>
-		/// Whether the ShowCDControlAccount startup file exists. An error while checking for the
-		/// file counts as no file.
-		/// </summary>
-		private static bool HasShowCDControlAccountFile() {
-            try
-            {
-                return System.IO.File.Exists(CYDETOR.Application.PathHelper.GetStartupFile("ShowCDControlAccount"));
-            }
-            catch
-            {
-                return false;
-            }
+			myCmdString = UnfilteredCmdString(JournalEntryAccountLookupEditBuilder.HasShowCDControlAccountFile());
 		}
 
 		/// <summary>
@@ -51,7 +36,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 			// Reset so that parameters do not carry over when this database has no account filter.
 			myCmdParamValues = null;
 			// The startup file is checked once, for the unfiltered and the filtered list alike.
-			bool showCDControlAccount = HasShowCDControlAccountFile();
+			bool showCDControlAccount = JournalEntryAccountLookupEditBuilder.HasShowCDControlAccountFile();
 			// The unfiltered list and its cache come back too, as the constructor sets them.
 			myUseCaching = true;
 			myCmdString = UnfilteredCmdString(showCDControlAccount);
