@@ -36,8 +36,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 		/// </summary>
 		private static string UnfilteredCmdString(bool showCDControlAccount) {
             // When the ShowCDControlAccount startup file exists, accounts of type SCC and SDC are
-            // added through the outer OR even though they are outside the leaf and type rules. Any
-            // failure while checking for the file is swallowed and leaves the flag false.
+            // added through the outer OR even though they are outside the leaf and type rules.
             if (showCDControlAccount)
             {
                 return "SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE (AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE')))) OR (SpecialAccType IN ('SCC', 'SDC')) ORDER BY AccNo";

@@ -20,7 +20,7 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
 		/// </summary>
 		private static string UnfilteredCmdString(bool showCDControlAccount) {
             // The ShowCDControlAccount startup file adds SCC and SDC accounts through the outer
-            // OR. Errors while checking for the file leave the flag false.
+            // OR.
             if (showCDControlAccount)
             {
                 return "SELECT AccNo, Description, Desc2, CurrencyCode FROM GLMast WHERE (AccNo NOT IN (SELECT DISTINCT ParentAccNo FROM GLMast WHERE ParentAccNo IS NOT NULL) AND ((SpecialAccType IS NULL) OR (SpecialAccType IN ('', 'SFA', 'SAD', 'SBK', 'SCH', 'SDP', 'SOP', 'SRE', 'SDR', 'SCR')))) OR (SpecialAccType IN ('SCC', 'SDC')) ORDER BY AccNo";
