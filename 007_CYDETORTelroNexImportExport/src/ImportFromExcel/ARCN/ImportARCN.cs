@@ -193,12 +193,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             // These lists collect every DocNo, plus the knock-off document numbers split by type:
             // RI goes to invoiceNos and RD goes to debitNoteNos. The loaders use them to fetch only the
             // related database rows.
-            List<string> list = new List<string>();
+            List<string> docNos = new List<string>();
             List<string> debitNoteNos = new List<string>();
             List<string> invoiceNos = new List<string>();
             foreach (DataRow importRow in this.myImportARCNTable.Rows)
             {
-                list.Add(importRow["DocNo"].ToString().Trim());
+                docNos.Add(importRow["DocNo"].ToString().Trim());
                 if (importRow["KnockOffDocType"].ToString().Equals("RI"))
                 {
                     invoiceNos.Add(importRow["KnockOffDocNo"].ToString().Trim());
@@ -211,7 +211,7 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             // The existing credit notes and the foreign-key tables must be loaded before
             // InsertIntoDataSet. The validation there looks up DocNo, debtors, accounts, invoices
             // and debit notes in those tables.
-            this.LoadARCNTable(StringHelper.ToList2String(list.ToArray()));
+            this.LoadARCNTable(StringHelper.ToList2String(docNos.ToArray()));
             this.LoadFKTable(StringHelper.ToList2String(invoiceNos.ToArray()), StringHelper.ToList2String(debitNoteNos.ToArray()));
             this.InsertIntoDataSet();
             // AcceptChanges makes the parsed rows count as unchanged, so a later save or compare
@@ -1542,12 +1542,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.ARCN
             }
             this.ClearRowThatImported();
             this.myImportARCNTable.AcceptChanges();
-            List<string> list = new List<string>();
+            List<string> docNos = new List<string>();
             foreach (DataRow importRow in this.myImportARCNTable.Rows)
             {
-                list.Add(importRow["DocNo"].ToString().Trim());
+                docNos.Add(importRow["DocNo"].ToString().Trim());
             }
-            this.LoadARCNTable(StringHelper.ToList2String(list.ToArray()));
+            this.LoadARCNTable(StringHelper.ToList2String(docNos.ToArray()));
             return hasSaved;
         }
 
