@@ -180,10 +180,10 @@ namespace CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master
                     // AssetLink keys are encoded as "asset:deprn", for example
                     // "1500-000:1510-000". XmlDocConverter_AssetLink.LoadData splits them on ':'
                     // again.
-                    string item = assetLinkRow["AssetAccNo"].ToString() + ":" + assetLinkRow["AssetDeprnAccNo"].ToString();
-                    if (!assetLinkKeys.Contains(item))
+                    string assetLinkKey = assetLinkRow["AssetAccNo"].ToString() + ":" + assetLinkRow["AssetDeprnAccNo"].ToString();
+                    if (!assetLinkKeys.Contains(assetLinkKey))
                     {
-                        assetLinkKeys.Add(item);
+                        assetLinkKeys.Add(assetLinkKey);
                     }
                 }
                 foreach (DataRow stockSetRow in stockSetTable.Rows)
