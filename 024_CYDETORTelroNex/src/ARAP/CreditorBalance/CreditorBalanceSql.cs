@@ -1039,8 +1039,8 @@ namespace CYDETOR.TelroNex.ARAP.CreditorBalance
 
             if (myMultiCurrencyMethod != MultiCurrencyMethod.LocalCurrencyByDocument)
             {
-                // The placeholder here is followed by a line break, so the non-local replacement
-                // only needs to be whitespace.
+                // Both placeholders here are followed by a line break, so the non-local
+                // replacements only need to be whitespace.
                 sql3 = string.Format(sql3, " ", " ");
             }
             else
