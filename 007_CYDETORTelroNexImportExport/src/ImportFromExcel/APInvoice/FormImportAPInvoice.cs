@@ -355,12 +355,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.APInvoice
             DataRow[] detailRows = this.myImportAPInvoice.ImportAPInvoiceDetailTable.Select("DocKey = '" + docKey + "'");
             foreach (DataRow masterRow in masterRows)
             {
-                decimal totalAmount = 0M;
+                decimal totalAmt = 0M;
                 foreach (DataRow detailRow in detailRows)
                 {
-                    totalAmount += CYDETOR.Data.Convert.ToDecimal(detailRow["Amount"]);
+                    totalAmt += CYDETOR.Data.Convert.ToDecimal(detailRow["Amount"]);
                 }
-                masterRow["TotalAmount"] = totalAmount;
+                masterRow["TotalAmount"] = totalAmt;
             }
         }
 
