@@ -72,7 +72,7 @@ namespace CYDETOR.TelroNex.Invoicing
         {            
             // All eight passes run on this transactional setting, so their saves commit together
             // or not at all.
-            DBSetting transactionDBSetting = dbSetting.StartTransaction();
+            DBSetting newDBSetting = dbSetting.StartTransaction();
 
             // Read through the setting passed in, before the try block. A failure here happens
             // before any pass runs and skips the catch and finally below.
@@ -87,28 +87,28 @@ namespace CYDETOR.TelroNex.Invoicing
                 // Each pass writes TransferedQty only into its own detail table. It reads
                 // SmallestQty from the later documents and never reads TransferedQty. The results
                 // therefore do not depend on the order of the passes.
-                FixPartialTransfer("QT", transactionDBSetting, true);
+                FixPartialTransfer("QT", newDBSetting, true);
                 DoUpdateProgress(3, 10, Localizer.GetString(FixesStringId.FixPartialTransferQty, new object[] { "SO" }));
-                FixPartialTransfer("SO", transactionDBSetting, true);
+                FixPartialTransfer("SO", newDBSetting, true);
                 DoUpdateProgress(4, 10, Localizer.GetString(FixesStringId.FixPartialTransferQty, new object[] { "DO" }));
-                FixPartialTransfer("DO", transactionDBSetting, true);
+                FixPartialTransfer("DO", newDBSetting, true);
                 DoUpdateProgress(5, 10, Localizer.GetString(FixesStringId.FixPartialTransferQty, new object[] { "IV" }));
-                FixPartialTransfer("IV", transactionDBSetting, true);
+                FixPartialTransfer("IV", newDBSetting, true);
 
                 DoUpdateProgress(6, 10, Localizer.GetString(FixesStringId.FixPartialTransferQty, new object[] { "RQ" }));
                 // Purchase types pass false, so GetPurchasePartialTransferedToTable chooses the
                 // target tables.
-                FixPartialTransfer("RQ", transactionDBSetting, false);
+                FixPartialTransfer("RQ", newDBSetting, false);
                 DoUpdateProgress(7, 10, Localizer.GetString(FixesStringId.FixPartialTransferQty, new object[] { "PO" }));
-                FixPartialTransfer("PO", transactionDBSetting, false);
+                FixPartialTransfer("PO", newDBSetting, false);
                 DoUpdateProgress(8, 10, Localizer.GetString(FixesStringId.FixPartialTransferQty, new object[] { "GR" }));
-                FixPartialTransfer("GR", transactionDBSetting, false);
+                FixPartialTransfer("GR", newDBSetting, false);
                 DoUpdateProgress(9, 10, Localizer.GetString(FixesStringId.FixPartialTransferQty, new object[] { "PI" }));
-                FixPartialTransfer("PI", transactionDBSetting, false);                
+                FixPartialTransfer("PI", newDBSetting, false);                
 
                 // Reached only when every pass succeeded. Any exception skips the commit, and
                 // EndTransaction still runs in the finally block.
-                transactionDBSetting.Commit();
+                newDBSetting.Commit();
                 DoUpdateProgress(10, 10, Localizer.GetString(FixesStringId.Done));
             }
             catch (SqlException x)
@@ -119,7 +119,7 @@ namespace CYDETOR.TelroNex.Invoicing
             }
             finally
             {                
-                transactionDBSetting.EndTransaction();
+                newDBSetting.EndTransaction();
             }
         }
 
