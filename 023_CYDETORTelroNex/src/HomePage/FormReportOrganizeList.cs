@@ -128,7 +128,8 @@ namespace CYDETOR.TelroNex.HomePage
                 k = k + 1;
 
             // Example: s1 "@:Sales#a,b:Stock#c" with oDisplay "Sales#b" gives k at "Sales", l at
-            // the next ':', s2 "Sales#a,b", and the result "@:Sales#b:Stock#c".
+            // the next ':', the entry between them "Sales#a,b" replaced, and the result
+            // "@:Sales#b:Stock#c".
             if (k == -1)
                 s1 = s1 + ":" + oDisplay;
             else
@@ -137,8 +138,7 @@ namespace CYDETOR.TelroNex.HomePage
                 if (l == -1)
                     l = s1.Length - 0;
 
-                string s2 = s1.Substring(k, l - k);
-                s1 = s1.Substring(0, k) + oDisplay + s1.Substring(k + s2.Length);
+                s1 = s1.Substring(0, k) + oDisplay + s1.Substring(l);
             }
 
             this.myHomeFormHelper.StringFunctionsSetting = s + s1;
