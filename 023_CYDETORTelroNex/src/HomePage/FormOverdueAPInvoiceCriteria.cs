@@ -161,33 +161,24 @@ namespace CYDETOR.TelroNex.HomePage
 
         private void sBtnCancel_Click(object sender, EventArgs e)
         {
-            // Restores the snapshots. Esc also runs this handler, because this button is the
-            // form's CancelButton.
-            RestoreFilterSnapshots();
+            // OnFormClosed restores the snapshots. Esc also runs this handler, because this
+            // button is the form's CancelButton.
             Close();
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            // Closing the window without OK puts the snapshots back, as Cancel does.
+            // Every close without OK, by Cancel or by the window itself, puts back the filter
+            // objects copied when the dialog opened.
             if (!myIsChange)
             {
-                RestoreFilterSnapshots();
+                myFormHelper.Criteria.CreditorFilter = myCreditorFilter;
+                myFormHelper.Criteria.PurchaseAgentFilter = myPurchaseAgentFilter;
+                myFormHelper.Criteria.AreaFilter = myAreaFilter;
+                myFormHelper.Criteria.CreditorTypeFilter = myCreditorTypeFilter;
+                myFormHelper.Criteria.CurrencyFilter = myCurrencyCodeFilter;
             }
             base.OnFormClosed(e);
-        }
-
-        /// <summary>
-        /// Puts back the filter objects copied when the dialog opened. Used by Cancel and by
-        /// closing the window without OK.
-        /// </summary>
-        private void RestoreFilterSnapshots()
-        {
-            myFormHelper.Criteria.CreditorFilter = myCreditorFilter;
-            myFormHelper.Criteria.PurchaseAgentFilter = myPurchaseAgentFilter;
-            myFormHelper.Criteria.AreaFilter = myAreaFilter;
-            myFormHelper.Criteria.CreditorTypeFilter = myCreditorTypeFilter;
-            myFormHelper.Criteria.CurrencyFilter = myCurrencyCodeFilter;
         }
         #endregion
 
