@@ -134,34 +134,24 @@ namespace CYDETOR.TelroNex.HomePage
 
         private void sBtnCancel_Click(object sender, EventArgs e)
         {
-            // Only the filters need restoring. The date and the check boxes are written to
-            // Criteria only in the OK handler.
-            RestoreFilterSnapshots();
-
+            // OnFormClosed restores the snapshots.
             this.Close();
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            // Closing the window without OK puts the snapshots back, as Cancel does.
+            // Every close without OK, by Cancel or by the window itself, puts back the filter
+            // objects copied when the dialog opened. Only the filters need restoring. The date
+            // and the check boxes are written to Criteria only in the OK handler.
             if (!myIsChange)
             {
-                RestoreFilterSnapshots();
+                myFormHelper.Criteria.DebtorFilter = myDebtorFilter;
+                myFormHelper.Criteria.SalesAgentFilter = mySalesAgentFilter;
+                myFormHelper.Criteria.AreaFilter = myAreaFilter;
+                myFormHelper.Criteria.DebtorTypeFilter = myDebtorTypeFilter;
+                myFormHelper.Criteria.CurrencyFilter = myCurrencyCodeFilter;
             }
             base.OnFormClosed(e);
-        }
-
-        /// <summary>
-        /// Puts back the filter objects copied when the dialog opened. Used by Cancel and by
-        /// closing the window without OK.
-        /// </summary>
-        private void RestoreFilterSnapshots()
-        {
-            myFormHelper.Criteria.DebtorFilter = myDebtorFilter;
-            myFormHelper.Criteria.SalesAgentFilter = mySalesAgentFilter;
-            myFormHelper.Criteria.AreaFilter = myAreaFilter;
-            myFormHelper.Criteria.DebtorTypeFilter = myDebtorTypeFilter;
-            myFormHelper.Criteria.CurrencyFilter = myCurrencyCodeFilter;
         }
 
         private void FormOverdueARInvoice_Load(object sender, EventArgs e)
