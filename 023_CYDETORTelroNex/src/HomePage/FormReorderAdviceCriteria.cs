@@ -158,13 +158,11 @@ namespace CYDETOR.TelroNex.HomePage
         }
 
         /// <summary>
-        /// Only the filters are put back here. The check box options are written only by OK, so
-        /// Cancel leaves them untouched.
+        /// OnFormClosed puts only the filters back. The check box options are written only by
+        /// OK, so Cancel leaves them untouched.
         /// </summary>
         private void sBtnCancel_Click(object sender, EventArgs e)
         {
-            RestoreFilterSnapshots();
-            
             this.Close();
         }
 
@@ -186,24 +184,16 @@ namespace CYDETOR.TelroNex.HomePage
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            // Closing the window without OK puts the snapshots back, as Cancel does.
+            // Every close without OK, by Cancel or by the window itself, puts back the item
+            // filters copied when the dialog opened.
             if (!myIsChange)
             {
-                RestoreFilterSnapshots();
+                myFormHelper.Criteria.ItemCodeFilter = myItemSearchFilter;
+                myFormHelper.Criteria.ItemGroupFilter = myItemGroupSearchFilter;
+                myFormHelper.Criteria.ItemTypeFilter = myItemTypeSearchFilter;
+                myFormHelper.Criteria.ItemLocationFilter = myItemLocationSearchFilter;
             }
             base.OnFormClosed(e);
-        }
-
-        /// <summary>
-        /// Puts back the item filters copied when the dialog opened. Used by Cancel and by
-        /// closing the window without OK.
-        /// </summary>
-        private void RestoreFilterSnapshots()
-        {
-            myFormHelper.Criteria.ItemCodeFilter = myItemSearchFilter;
-            myFormHelper.Criteria.ItemGroupFilter = myItemGroupSearchFilter;
-            myFormHelper.Criteria.ItemTypeFilter = myItemTypeSearchFilter;
-            myFormHelper.Criteria.ItemLocationFilter = myItemLocationSearchFilter;
         }
 
         protected override void Dispose(bool disposing)
