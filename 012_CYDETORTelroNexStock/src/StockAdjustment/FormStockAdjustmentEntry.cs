@@ -799,10 +799,8 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
 			// order, with a 4 px gap; hidden ones take no space. For example, with width 600 and a
 			// 75 px Cancel, Cancel's Left becomes 521; a 75 px Save Print next to it gets 442.
 			int rightEdge = this.panel2.Width;
-			Control[] buttonsRightToLeft = bottomButtons;
-			for (int i = 0; i < buttonsRightToLeft.Length; i++)
+			foreach (Control control in bottomButtons)
 			{
-				Control control = buttonsRightToLeft[i];
 				if (control.Visible)
 				{
 					rightEdge -= control.Width;
