@@ -64,14 +64,10 @@ namespace CYDETOR.TelroNex.Tools
 			{
 				return true;
 			}
-			string[] affectedTables = this.myAffectedTables;
-			for (int i = 0; i < affectedTables.Length; i++)
+			foreach (string affectedTable in this.myAffectedTables)
 			{
-				string affectedTable = affectedTables[i];
-				string[] givenTableNames = tableNames;
-				for (int j = 0; j < givenTableNames.Length; j++)
+				foreach (string givenTableName in tableNames)
 				{
-					string givenTableName = givenTableNames[j];
 					if (string.Compare(affectedTable, givenTableName, true) == 0)
 					{
 						return true;
