@@ -566,13 +566,16 @@ ORDER BY AccNo
                     else { bankingGLItems = bankingGLItems + SaveStringEnumConversion(strBankingGLArr[i]); }
                 }
                 
-                for (int i = 0; strMyFavoriteArr != null && i < strMyFavoriteArr.Length; i++)
+                if (strMyFavoriteArr != null)
                 {
-                    if (i != (strMyFavoriteArr.Length - 1))
+                    for (int i = 0; i < strMyFavoriteArr.Length; i++)
                     {
-                        myFavoriteItems = myFavoriteItems + SaveStringEnumConversion(strMyFavoriteArr[i]) + ",";
+                        if (i != (strMyFavoriteArr.Length - 1))
+                        {
+                            myFavoriteItems = myFavoriteItems + SaveStringEnumConversion(strMyFavoriteArr[i]) + ",";
+                        }
+                        else { myFavoriteItems = myFavoriteItems + SaveStringEnumConversion(strMyFavoriteArr[i]); }
                     }
-                    else { myFavoriteItems = myFavoriteItems + SaveStringEnumConversion(strMyFavoriteArr[i]); }
                 }
                 if (strMFSArr2[0].Length > 0)
                 {
