@@ -206,12 +206,11 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
 
         private void SetModuleFeature(ModuleController controller)
         {
-            bool enable = controller.MultiCurrency.Enable;
-            bool multiCurrencyEnabled = enable;
-            this.labelRate.Visible = enable;
+            bool multiCurrencyEnabled = controller.MultiCurrency.Enable;
+            this.labelRate.Visible = multiCurrencyEnabled;
             this.textEditCurrencyRate.Visible = multiCurrencyEnabled;
-            bool currencyVisible = this.labelCurrency.Visible = multiCurrencyEnabled;
-            this.lookUpEditCurrencyCode.Visible = currencyVisible;
+            this.labelCurrency.Visible = multiCurrencyEnabled;
+            this.lookUpEditCurrencyCode.Visible = multiCurrencyEnabled;
             // The rate is hidden whenever the local currency is chosen, even with multi-currency
             // on. EditValue must be non-null here.
             if (this.lookUpEditCurrencyCode.EditValue.ToString() == GeneralSetting.GetOrCreate(this.myDBSetting).LocalCurrencyCode)
