@@ -116,19 +116,19 @@ namespace CYDETOR.Utils
 			StringBuilder hostname = new StringBuilder(serverName.Length);
 			StringBuilder suffix = new StringBuilder(serverName.Length);
 			bool isSuffix = false;
-			foreach (char ch1 in serverName)
+			foreach (char ch in serverName)
 			{
-				if (((ch1 == '\\') || (ch1 == ',')))
+				if (((ch == '\\') || (ch == ',')))
 				{
 					isSuffix = true;
 				}
 				if( !isSuffix )
 				{
-					hostname.Append(char.ToLowerInvariant(ch1));
+					hostname.Append(char.ToLowerInvariant(ch));
 				}
 				else
 				{
-					suffix.Append(ch1);
+					suffix.Append(ch);
 				}
 			}
 
