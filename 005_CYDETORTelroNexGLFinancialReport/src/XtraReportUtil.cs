@@ -260,11 +260,10 @@ namespace CYDETOR.TelroNex.GL.FinancialReport
 							string rightText = cell.Text.Substring(pos + 1);
 							// TrimStart with an empty array trims whitespace, so this counts
 							// leading whitespace such as tabs.
-							int leadingTabs = (leftText.Length - leftText.TrimStart(new char[] { }).Length) * 15;
-							int width1 = leadingTabs + 250;
-							AddText(leftText, band, left + columnInfo.LeftOffset, top + row.TopOffset, width1, row.Height, cell.Alignment, cell.TextStyle == null ? "" : cell.TextStyle.Name);
-							// If the column is narrower than width1, this width is negative.
-							AddText(rightText, band, left + columnInfo.LeftOffset + width1, top + row.TopOffset, columnInfo.Width - width1, row.Height, cell.Alignment, cell.TextStyle == null ? "" : cell.TextStyle.Name);
+							int indentWidth = (leftText.Length - leftText.TrimStart(new char[] { }).Length) * 15 + 250;
+							AddText(leftText, band, left + columnInfo.LeftOffset, top + row.TopOffset, indentWidth, row.Height, cell.Alignment, cell.TextStyle == null ? "" : cell.TextStyle.Name);
+							// If the column is narrower than indentWidth, this width is negative.
+							AddText(rightText, band, left + columnInfo.LeftOffset + indentWidth, top + row.TopOffset, columnInfo.Width - indentWidth, row.Height, cell.Alignment, cell.TextStyle == null ? "" : cell.TextStyle.Name);
 						}
 						else
 						{
