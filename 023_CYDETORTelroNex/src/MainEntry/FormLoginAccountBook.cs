@@ -196,7 +196,7 @@ namespace CYDETOR.TelroNex.MainEntry {
 				}
 
                 UpgradeNoticeService.UpgradeNotice service = new UpgradeNoticeService.UpgradeNotice();
-                service.Url = System.Configuration.ConfigurationManager.AppSettings["UpgradeNoticeServiceUrl"] ?? "http://upgrade-service.example/webservices/UpgradeNotice.asmx";
+                service.Url = System.Configuration.ConfigurationManager.AppSettings["UpgradeNoticeServiceUrl"] ?? "https://upgrade-service.example/webservices/UpgradeNotice.asmx";
                 myUpgradeNoticeTable = service.CheckForUpgradeVersion2(myCurrVersion, myIsExpress, myIs64Bit, ref myUpgradeURL);
 
 				if (myUpgradeNoticeTable == null) {
