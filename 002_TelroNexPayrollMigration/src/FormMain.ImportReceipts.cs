@@ -11,6 +11,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using CYDETOR.Localization;
+using CYDETOR.Application;
 using CYDETOR.TelroNex.CommonAccounting;
 using DevExpress.XtraGrid;
 using System.Net.Http;
@@ -54,15 +55,25 @@ namespace TelroNex.Payroll.Migration
 #if SECOND_COPY // second copy of the import button (an earlier Excel import screen), built from FormMain.GridsAndHandlers.cs sbtnMigrateTransaction_Click/sbtnMigrateOthers_Click
         async void ImportButton_Click(object sender, EventArgs e)
         {
-            // Both controls stay disabled until loans, PCB and CP38 imports have all finished.
-            // This stops a second import starting mid-run.
+            // Both controls stay disabled until loans, PCB and CP38 imports have all finished or
+            // one has failed. This stops a second import starting mid-run.
             ImportButton.Enabled = false;
             cbExcel.Enabled = false;
-            await ImportLoanToServer();
-            await ImportPCBAndCP38Receipt();
-            Alert("Import Completed.");
-            ImportButton.Enabled = true;
-            cbExcel.Enabled = true;
+            try
+            {
+                await ImportLoanToServer();
+                await ImportPCBAndCP38Receipt();
+                Alert("Import Completed.");
+            }
+            catch (Exception ex)
+            {
+                AppMessage.ShowErrorMessage(ex.Message);
+            }
+            finally
+            {
+                ImportButton.Enabled = true;
+                cbExcel.Enabled = true;
+            }
         }
 #endif
 
