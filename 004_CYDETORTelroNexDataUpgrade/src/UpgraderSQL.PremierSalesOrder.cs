@@ -170,6 +170,9 @@ namespace CYDETOR.TelroNex.DataUpgrade {
                 // This flag is set true as soon as a transfer detail is added. While it stays
                 // false, the line is imported below as ordinary details.
                 bool partialTransferFails = false;
+                // Rows added from here on belong to this line; a failed link removes them again.
+                int detailCount = doc.DataTableDetail.Rows.Count;
+                int partialMapCount = myPartialMapTable.Rows.Count;
                 try {
                   // Only lines transferred from a quotation are linked. Any other FromDocType
                   // falls through to ordinary details.
@@ -358,8 +361,15 @@ namespace CYDETOR.TelroNex.DataUpgrade {
                   }
                 } catch (Exception transferEx) {
                   // Any failure while linking falls back to ordinary details. Transfer details
-                  // already added to the document are not removed.
+                  // already added for this line, and their map rows, are removed first, so the
+                  // line is not counted twice.
                   this.WriteErrorLog(CYDETOR.Localization.Localizer.GetString(UpgraderString.ItemPartialTransferFails_ErrMsg_ChangeToStandItem, docType, docNo, rowDtl["ItemCode"].ToString(), transferEx.Message));
+                  while (doc.DataTableDetail.Rows.Count > detailCount) {
+                    doc.DataTableDetail.Rows.RemoveAt(detailCount);
+                  }
+                  while (myPartialMapTable.Rows.Count > partialMapCount) {
+                    myPartialMapTable.Rows.RemoveAt(partialMapCount);
+                  }
                   partialTransferFails = false;
                 }
 
