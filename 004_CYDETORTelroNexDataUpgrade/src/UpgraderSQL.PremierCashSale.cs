@@ -234,6 +234,9 @@ namespace CYDETOR.TelroNex.DataUpgrade
                             else
                             {
                                 Boolean partialTransferred = false;
+                                // Rows added from here on belong to this line; a failed link removes them again.
+                                int detailCount = doc.DataTableDetail.Rows.Count;
+                                int partialMapCount = myPartialMapTable.Rows.Count;
                                 try
                                 {
                                     // Only lines that came from a quotation (Q), sales order (S)
@@ -561,8 +564,13 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                 {
                                     // Any failure while linking is logged, and the line is then
                                     // rebuilt as a plain item. Transfer lines already added to the
-                                    // document for this line are not removed here.
+                                    // document for this line, and their map rows, are removed
+                                    // first, so the line is not counted twice.
                                     WriteErrorLog(Localizer.GetString(UpgraderString.ItemPartialTransferFails_ErrMsg_ChangeToStandItem, upgradeName, docNo, dtlRow["ItemCode"].ToString(), ex.Message));
+                                    while (doc.DataTableDetail.Rows.Count > detailCount)
+                                        doc.DataTableDetail.Rows.RemoveAt(detailCount);
+                                    while (myPartialMapTable.Rows.Count > partialMapCount)
+                                        myPartialMapTable.Rows.RemoveAt(partialMapCount);
                                     partialTransferred = false;
                                 }
                                 // This is reached for ordinary lines, for lines with no linked

@@ -182,6 +182,9 @@ namespace CYDETOR.TelroNex.DataUpgrade
                             else
                             {
                                 bool transferred = false;
+                                // Rows added from here on belong to this line; a failed link removes them again.
+                                int detailCount = doc.DataTableDetail.Rows.Count;
+                                int partialMapCount = base.myPartialMapTable.Rows.Count;
                                 try
                                 {
                                     if ((fromDocType == "Q") || (fromDocType == "S"))
@@ -431,8 +434,14 @@ namespace CYDETOR.TelroNex.DataUpgrade
                                 catch (Exception partialEx)
                                 {
                                     // A failure here only affects this line, which falls back to
-                                    // normal detail rows. The document itself goes on.
+                                    // normal detail rows. The document itself goes on. Transfer
+                                    // details already added for this line, and their map rows, are
+                                    // removed first, so the line is not counted twice.
                                     base.WriteErrorLog(CYDETOR.Localization.Localizer.GetString(UpgraderString.ItemPartialTransferFails_ErrMsg_ChangeToStandItem, docTypeName, docNo, detailRow["ItemCode"].ToString(), partialEx.Message));
+                                    while (doc.DataTableDetail.Rows.Count > detailCount)
+                                        doc.DataTableDetail.Rows.RemoveAt(detailCount);
+                                    while (base.myPartialMapTable.Rows.Count > partialMapCount)
+                                        base.myPartialMapTable.Rows.RemoveAt(partialMapCount);
                                     transferred = false;
                                 }
                                 // This fallback runs when the line had no Q/S source, had no

@@ -168,6 +168,9 @@ namespace CYDETOR.TelroNex.DataUpgrade
 								inv.AddDiscountDetail(transSourceRow["Description"].ToString(), -calcByPercent, "", -1);
 							} else {
 								bool partialTransferSuccess = false;
+								// Rows added from here on belong to this line; a failed link removes them again.
+								int detailCount = inv.DataTableDetail.Rows.Count;
+								int partialMapCount = myPartialMapTable.Rows.Count;
 
 								// try partial transfer first
 								try {
@@ -429,7 +432,15 @@ namespace CYDETOR.TelroNex.DataUpgrade
 										}
 									}
 								} catch (Exception ex) {
+									// Transfer details already added for this line, and their map rows, are removed
+									// before the line is added as normal details, so it is not counted twice.
 									WriteErrorLog(UpgraderString.ItemPartialTransferFails_ErrMsg_ChangeToStandItem.GetString(UPGRADE_NAME, docNo, transSourceRow["ItemCode"].ToString(), ex.Message));
+									while (inv.DataTableDetail.Rows.Count > detailCount) {
+										inv.DataTableDetail.Rows.RemoveAt(detailCount);
+									}
+									while (myPartialMapTable.Rows.Count > partialMapCount) {
+										myPartialMapTable.Rows.RemoveAt(partialMapCount);
+									}
 									partialTransferSuccess = false;
 								}
 
