@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using CYDETOR.TelroNex.ImportExport.ImportData;
 using CYDETOR.TelroNex.ImportExport.Xml;
 using CYDETOR.TelroNex.ImportExport.Xml.XmlDocConverter.master;
 using Xunit;
@@ -212,6 +215,47 @@ namespace Tests.ImportExport
 			XMLConverter converter = new XMLConverter(null);
 			Assert.Throws<FileNotFoundException>(() => converter.ConsoleImport3rdXML(
 				Path.Combine(Path.GetTempPath(), "r9imp-missing-" + Guid.NewGuid().ToString("N") + ".xml"), "", "", ""));
+		}
+
+		[Theory]
+		[InlineData("LoadARRefund", "gCtlARRefund", "gvWithholdingTaxARRefund")]
+		[InlineData("LoadAPPayment", "gCtlAPPayment", "gvWithholdingTaxAPPayment")]
+		[InlineData("LoadAPRefund", "gCtlAPRefund", "gvWithholdingTaxAPRefund")]
+		public void APaymentOrRefundsWithholdingTaxLinesShowInItsOwnGridNotTheARPaymentGrid(string load, string grid, string withholdingView)
+		{
+			// The import window without its constructor (which reaches the server): its designer half only.
+			XtraFormImport form = (XtraFormImport)FormatterServices.GetUninitializedObject(typeof(XtraFormImport));
+			typeof(DevExpress.XtraEditors.XtraForm).GetConstructor(Type.EmptyTypes).Invoke(form, null);
+			typeof(XtraFormImport).GetMethod("InitializeComponent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+			GC.SuppressFinalize(form);
+			Func<string, object> field = name => typeof(XtraFormImport).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+
+			DataSet ds = new DataSet();
+			ds.Tables.Add("master").Columns.Add("DocNo");
+			ds.Tables["master"].Rows.Add("RF-0001");
+			DataTable detail = ds.Tables.Add("detail");
+			detail.Columns.Add("Seq", typeof(int));
+			detail.Columns.Add("foreignKey0");
+			detail.Columns.Add("DtlKey");
+			detail.Rows.Add(1, "RF-0001", "1");
+			DataTable withholding = ds.Tables.Add("withholdingTaxDocDetail");
+			withholding.Columns.Add("DtlKey");
+			withholding.Columns.Add("WithholdingTaxCode");
+			withholding.Rows.Add("1", "WHT5");
+			ds.Tables.Add("knockOffDetail").Columns.Add("foreignKey0");
+			DevExpress.XtraGrid.GridControl arPayment = (DevExpress.XtraGrid.GridControl)field("gCtlARPayment");
+			int arPaymentLevels = arPayment.LevelTree.Nodes.Count;
+			DevExpress.XtraGrid.GridControl own = (DevExpress.XtraGrid.GridControl)field(grid);
+			int ownLevels = own.LevelTree.Nodes.Count;
+
+			typeof(XtraFormImport).GetMethod(load, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { ds });
+
+			DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)field(withholdingView);
+			Assert.Single(view.Columns);
+			Assert.Equal("WithholdingTaxCode", view.Columns[0].FieldName);
+			Assert.Empty(((DevExpress.XtraGrid.Views.Grid.GridView)field("gvWithholdingTaxARPayment")).Columns);
+			Assert.Equal(arPaymentLevels, arPayment.LevelTree.Nodes.Count);
+			Assert.Equal(ownLevels + 3, own.LevelTree.Nodes.Count);
 		}
 	}
 }

@@ -207,12 +207,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData {
 
                 gCtlARRefund.DataSource = ds.Tables["master"];
                 gCtlARRefund.LevelTree.Nodes.Add("Detail", gvDetailARRefund);
-                gCtlARPayment.LevelTree.Nodes.Add("Withholding Tax Detail", gvWithholdingTaxARPayment);
+                gCtlARRefund.LevelTree.Nodes.Add("Withholding Tax Detail", gvWithholdingTaxARRefund);
                 gCtlARRefund.LevelTree.Nodes.Add("Knock Off Detail", gvKnockOffARRefund);
 
                 VisibleGridColumnOrder(masterColumnOrder, gvMasterARRefund, hideMasterColumnforAgent);
                 AssignGridColumn(DetailColumnOrder, ds.Tables["detail"], gvDetailARRefund);
-                AssignGridColumn(withholdingTaxDocDetailHideColumn, ds.Tables["withholdingTaxDocDetail"], gvWithholdingTaxARPayment);
+                AssignGridColumn(withholdingTaxDocDetailHideColumn, ds.Tables["withholdingTaxDocDetail"], gvWithholdingTaxARRefund);
                 AssignGridColumn(koDetailColumnOrder, ds.Tables["knockOffDetail"], gvKnockOffARRefund);
 
             }
@@ -370,12 +370,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData {
 
                 gCtlAPPayment.DataSource = ds.Tables["master"];
                 gCtlAPPayment.LevelTree.Nodes.Add("Detail", gvDetailAPPayment);
-                gCtlARPayment.LevelTree.Nodes.Add("Withholding Tax Detail", gvWithholdingTaxARPayment);
+                gCtlAPPayment.LevelTree.Nodes.Add("Withholding Tax Detail", gvWithholdingTaxAPPayment);
                 gCtlAPPayment.LevelTree.Nodes.Add("Knock Off Detail", gvKnockOffAPPayment);
 
                 VisibleGridColumnOrder(masterColumnOrder, gvMasterAPPayment, hideMasterColumnforAgent);
                 AssignGridColumn(DetailColumnOrder, ds.Tables["detail"], gvDetailAPPayment);
-                AssignGridColumn(withholdingTaxDocDetailHideColumn, ds.Tables["withholdingTaxDocDetail"], gvWithholdingTaxARPayment);
+                AssignGridColumn(withholdingTaxDocDetailHideColumn, ds.Tables["withholdingTaxDocDetail"], gvWithholdingTaxAPPayment);
                 AssignGridColumn(koDetailColumnOrder, ds.Tables["knockOffDetail"], gvKnockOffAPPayment);
             }
 
@@ -485,12 +485,12 @@ namespace CYDETOR.TelroNex.ImportExport.ImportData {
 
                 gCtlAPRefund.DataSource = ds.Tables["master"];
                 gCtlAPRefund.LevelTree.Nodes.Add("Detail", gvDetailAPRefund);
-                gCtlARPayment.LevelTree.Nodes.Add("Withholding Tax Detail", gvWithholdingTaxARPayment);
+                gCtlAPRefund.LevelTree.Nodes.Add("Withholding Tax Detail", gvWithholdingTaxAPRefund);
                 gCtlAPRefund.LevelTree.Nodes.Add("Knock Off Detail", gvKnockOffAPRefund);
 
                 VisibleGridColumnOrder(masterColumnOrder, gvMasterAPRefund, hideMasterColumnforAgent);
                 AssignGridColumn(DetailColumnOrder, ds.Tables["detail"], gvDetailAPRefund);
-                AssignGridColumn(withholdingTaxDocDetailHideColumn, ds.Tables["withholdingTaxDocDetail"], gvWithholdingTaxARPayment);
+                AssignGridColumn(withholdingTaxDocDetailHideColumn, ds.Tables["withholdingTaxDocDetail"], gvWithholdingTaxAPRefund);
                 AssignGridColumn(koDetailColumnOrder, ds.Tables["knockOffDetail"], gvKnockOffAPRefund);
 
             }
