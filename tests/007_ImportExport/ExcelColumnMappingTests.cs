@@ -1,8 +1,13 @@
 using System;
 using System.Data;
+using System.Reflection;
+using System.Runtime.Serialization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.ImportExport.ImportFromExcel.ItemLocationPrice;
 using CYDETOR.TelroNex.ImportExport.ImportFromExcel2;
+using CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Item;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
 namespace Tests.ImportExport
@@ -166,6 +171,59 @@ namespace Tests.ImportExport
 			Assert.Contains("COLOUR", import.Error);
 			Assert.DoesNotContain("PRICE", import.Error);
 			Assert.Equal(0, import.ImportItemLocationPriceTable.Rows.Count);
+		}
+
+		/// <summary>
+		/// The second importer's stock import (SQL) over one stored item in memory, in a book no
+		/// server answers for.
+		/// </summary>
+		private class StockBook : ImportStockSql
+		{
+			public StockBook()
+			{
+				myDBSetting = new DBSetting(DBServerType.SQL, "Data Source=offline;Initial Catalog=r6stock;User ID=sa;Password=;Connect Timeout=1");
+				myDBStockDataSet = new DataSet();
+				myDBStockDataSet.Tables.Add(ITEMTABLENAME).Columns.Add("ItemCode");
+				DataTable uom = myDBStockDataSet.Tables.Add(ITEMUOMTABLENAME);
+				uom.Columns.Add("ItemCode");
+				uom.Columns.Add("UOM");
+				uom.Columns.Add("Price", typeof(decimal));
+				uom.Rows.Add("A", "PCS", 5m);
+				myDBStockDataSet.AcceptChanges();
+			}
+
+			public void Show(string field) { myFields.Find(f => f.Name == field).Visible = true; }
+			public void SaveWithPricesSetToZero() { SaveData(true); }
+		}
+
+		[Fact]
+		public void TheRangeSetDialogWritesATickedDutyRateToAnExistingItemWhenItsColumnIsShown()
+		{
+			StockBook stock = new StockBook();
+			stock.Show("DutyRate");
+			DataTable rows = new DataTable();
+			rows.Columns.Add("ItemCode");
+			rows.Columns.Add("DutyRate", typeof(decimal));
+			rows.Columns.Add("IsNew", typeof(bool));
+			rows.Rows.Add("A", 0m, false);
+			GridView view = new GridView();
+			GridControl grid = new GridControl { DataSource = rows, MainView = view };
+			view.SelectAll();
+
+			// The dialog without its constructor (its lookups reach the server): its designer half only.
+			FormRangeSet form = (FormRangeSet)FormatterServices.GetUninitializedObject(typeof(FormRangeSet));
+			typeof(DevExpress.XtraEditors.XtraForm).GetConstructor(Type.EmptyTypes).Invoke(form, null);
+			Func<string, FieldInfo> field = name => typeof(FormRangeSet).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+			typeof(FormRangeSet).GetMethod("InitializeComponent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+			field("myGridView").SetValue(form, view);
+			field("myImportStock").SetValue(form, stock);
+			((DevExpress.XtraEditors.CheckEdit)field("chkedtDutyRate").GetValue(form)).Checked = true;
+			((DevExpress.XtraEditors.TextEdit)field("txtDutyRate").GetValue(form)).EditValue = 7.5m;
+
+			typeof(FormRangeSet).GetMethod("sbtnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+
+			Assert.Equal(7.5m, rows.Rows[0]["DutyRate"]);
+			Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
 		}
 	}
 }

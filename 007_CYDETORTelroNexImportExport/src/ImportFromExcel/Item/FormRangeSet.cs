@@ -259,10 +259,9 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel.Item
                         row["LeadTime"] = this.txtLeadTime.EditValue;
                     }
 
-                    // Duty rate has a stricter rule than the other fields. It needs both a mapped
-                    // duty rate column and a new row, so existing items never get it from this
-                    // dialog.
-                    if ((this.chkedtDutyRate.Checked == true) && (myImportStock.ColDutyRateIndex != -1) && CYDETOR.Data.Convert.ToBoolean(row["IsNew"]))
+                    // Duty rate is written when its column is mapped or the row is a new item, as
+                    // the grid lets it be edited.
+                    if ((this.chkedtDutyRate.Checked == true) && ((myImportStock.ColDutyRateIndex != -1) || CYDETOR.Data.Convert.ToBoolean(row["IsNew"])))
                     {
                         row["DutyRate"] = this.txtDutyRate.EditValue;
                     }

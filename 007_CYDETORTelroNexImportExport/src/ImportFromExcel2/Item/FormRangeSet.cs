@@ -329,9 +329,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Item
 					{
 						dataRow["LeadTime"] = this.txtLeadTime.EditValue;
 					}
-					// DutyRate is stricter than the other fields: the column must be visible and
-					// the row must be a new item.
-					if (this.chkedtDutyRate.Checked && this.myImportStock.CheckFieldVisible("DUTYRATE") && CYDETOR.Data.Convert.ToBoolean(dataRow["IsNew"]))
+					// DutyRate follows the same rule as the grid's own editing of that column.
+					if (this.chkedtDutyRate.Checked && (this.myImportStock.CheckFieldVisible("DUTYRATE") || CYDETOR.Data.Convert.ToBoolean(dataRow["IsNew"])))
 					{
 						dataRow["DutyRate"] = this.txtDutyRate.EditValue;
 					}
