@@ -197,6 +197,16 @@ namespace Tests.ImportExport
 		}
 
 		[Fact]
+		public void SavingWithPricesSetToZeroZeroesOnlyTheCopyItSavesNotTheLoadedPrices()
+		{
+			StockBook stock = new StockBook();
+			// No server answers, so the save stops when it opens its transaction, after the prices are set.
+			Assert.ThrowsAny<Exception>(() => stock.SaveWithPricesSetToZero());
+			Assert.Equal(5m, stock.UOMTable.Rows[0]["Price"]);
+			Assert.Equal(DataRowState.Unchanged, stock.UOMTable.Rows[0].RowState);
+		}
+
+		[Fact]
 		public void TheRangeSetDialogWritesATickedDutyRateToAnExistingItemWhenItsColumnIsShown()
 		{
 			StockBook stock = new StockBook();

@@ -92,8 +92,8 @@ namespace CYDETOR.TelroNex.ImportExport.ImportFromExcel2.Item
             if (isSetPriceToZero)
             {
                 // Only rows the import left unchanged are zeroed, and only where they already have
-                // a price.
-                foreach (DataRow rUOM in UOMTable.Rows)
+                // a price. The copy that is saved is zeroed; the loaded set keeps its prices.
+                foreach (DataRow rUOM in dsTemp.Tables[ITEMUOMTABLENAME].Rows)
                 {
                     if (rUOM.RowState == DataRowState.Unchanged)
                     {
