@@ -635,7 +635,8 @@ namespace CYDETOR.TelroNex.ImportExport.SSP
             
             if (chkedtMemberPrice.Checked)
             {
-                QueryMasterXmlDocKeys("PosMemberPrice", this.sFilterPosAutoPrompt, "SELECT MemberPriceKey FROM MemberPrice");
+                // Member prices have no filter of their own, so every row is queued.
+                QueryMasterXmlDocKeys("PosMemberPrice", null, "SELECT MemberPriceKey FROM MemberPrice");
             }
 
             if (chkedtPosStaffAttendance.Checked)
