@@ -100,5 +100,23 @@ namespace Tests.ImportExport
 			Assert.Equal(new[] { "500-0000", "510-0000" }, inputs[0].Keys);
 			Assert.Equal(XmlAction.Referenced, inputs[1].XmlAction);
 		}
+
+		[Fact]
+		public void AnImportedTaxWithoutItsAdjustmentPutsTheDifferenceToTheRowsOwnTaxIntoTaxAdjustment()
+		{
+			DataTable saved = new DataTable("detail");
+			saved.Columns.Add("Description", typeof(string));
+			saved.Columns.Add("Tax", typeof(decimal));
+			saved.Columns.Add("TaxAdjustment", typeof(decimal));
+			// The tax the book works out for the line is 9.98; the file says 10.00.
+			DataRow local = saved.Rows.Add("Line", 9.98m, 0m);
+			DataTable imported = saved.Clone();
+			DataRow row = imported.Rows.Add("Line 1", 10.00m, DBNull.Value);
+
+			XmlDocumentSaveData.UpdateRow(local, row, new List<string>(), new List<string>(), new List<XmlCustomDataTypeColumnConverter>());
+
+			Assert.Equal("Line 1", local["Description"]);
+			Assert.Equal(0.02m, local["TaxAdjustment"]);
+		}
 	}
 }

@@ -233,6 +233,13 @@ namespace CYDETOR.TelroNex.ImportExport.Xml
                     }
                 }
 
+                // A Tax that comes without its TaxAdjustment is not copied: the row keeps its own
+                // tax, and AdjustTaxAmount below puts the difference into TaxAdjustment.
+                if (col.ColumnName == "Tax" && rwSave.Table.Columns.Contains("TaxAdjustment") && rwSource.Table.Columns.Contains("TaxAdjustment") && rwSource["TaxAdjustment"] == DBNull.Value)
+                {
+                    continue;
+                }
+
                 // keep local LastModifiedUserID, CreatedUserID when not provided
                 if ((string.Compare(col.ColumnName, "LastModifiedUserID", true) == 0
                      || string.Compare(col.ColumnName, "CreatedUserID", true) == 0
@@ -323,8 +330,8 @@ namespace CYDETOR.TelroNex.ImportExport.Xml
                 }
             }
 
-            // Runs after all columns are copied, so the saved Tax already holds the imported
-            // value.
+            // Runs after all columns are copied; a Tax to be adjusted was left out above, so the
+            // saved Tax is still the row's own.
             AdjustTaxAmount(rwSave, rwSource);
         }
 
