@@ -1,9 +1,12 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using CYDETOR.TelroNex.ContextException;
 using CYDETOR.TelroNex.GeneralMaint.TaxType;
+using CYDETOR.TelroNex.Scripting;
 using Xunit;
 
 namespace Tests.GST
@@ -100,6 +103,47 @@ namespace Tests.GST
 			MethodInfo generate = typeof(TaxTypeCommand).GetMethod("GenerateAuditTrailEventMessage", BindingFlags.NonPublic | BindingFlags.Instance);
 			string[] lines = ((string)generate.Invoke(Command(), new object[] { row })).Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
 			Assert.Equal(new[] { "Supply/Purchase: Supply to Purchase", "Tax Calculation Method: Exclusive to Inclusive" }, lines);
+		}
+
+		/// <summary>A BeforeSave script that refuses every save.</summary>
+		public class RefusingScript
+		{
+			public void BeforeSave(TaxTypeBeforeSaveEventArgs e) { e.ErrorMessage = "Refused"; }
+		}
+
+		/// <summary>A command whose save fails as it does on a code that already exists.</summary>
+		public class DuplicateCodeCommand : TaxTypeCommand.TaxTypeCommandSQL
+		{
+			protected override void SaveData(DataTable dt) { throw new CYDETOR.Data.PrimaryKeyException("Tax Code SR already exists."); }
+		}
+
+		private static TaxTypeEntity EditedCode(params object[] scripts)
+		{
+			DataTable table = new DataTable("TaxType");
+			table.Columns.Add("TaxType", typeof(string));
+			table.Columns.Add("IRASTaxCode", typeof(string));
+			table.Columns.Add("UseTrxTaxAccNo", typeof(string));
+			table.Columns.Add("LastUpdate", typeof(int));
+			table.Rows.Add("SR", "", "F", 1);
+			table.AcceptChanges();
+			table.Rows[0]["UseTrxTaxAccNo"] = "T";
+			TaxTypeEntity entity = (TaxTypeEntity)FormatterServices.GetUninitializedObject(typeof(TaxTypeEntity));
+			typeof(CYDETOR.TelroNex.Data.BaseRecord).GetField("myRow", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(entity, table.Rows[0]);
+			entity.myDataTable = table;
+			entity.myScriptObject = new ScriptObject("TaxType", new ArrayList(scripts), false, "");
+			return entity;
+		}
+
+		// A save the script refuses, or the database turns down, stops before the audit trail and
+		// the activity log are written (with no server behind them, writing them would fail first).
+		[Fact]
+		public void ARefusedOrFailedTaxCodeSaveIsNotAudited()
+		{
+			StandardApplicationException refused = Assert.Throws<StandardApplicationException>(() => Command().SaveTaxType(EditedCode(new RefusingScript())));
+			Assert.Equal("Refused", refused.Message);
+			TaxTypeCommand failing = (TaxTypeCommand)FormatterServices.GetUninitializedObject(typeof(DuplicateCodeCommand));
+			CYDETOR.Data.PrimaryKeyException duplicate = Assert.Throws<CYDETOR.Data.PrimaryKeyException>(() => failing.SaveTaxType(EditedCode()));
+			Assert.Equal("Tax Code SR already exists.", duplicate.Message);
 		}
 	}
 }

@@ -152,31 +152,6 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
 
             string strCurrentTaxType = taxType.TaxType.ToString();
 
-            // For a modified row the original key is used in the logs. This way a renamed code is
-            // logged under the name it had before the edit.
-            if (taxType.Row.RowState == DataRowState.Modified)
-            {
-                strCurrentTaxType = taxType.Row["TaxType", DataRowVersion.Original].ToString();
-
-                // Audit trail and activity entries are written before the BeforeSave script runs.
-                // A script that aborts or reports an error still leaves these entries behind.
-                CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0,
-                AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditTaxTypeMaintAuditTrail, strCurrentTaxType),
-                GenerateAuditTrailEventMessage(taxType.Row));
-
-                ActivityLibrary.Log(myDBSetting, "", 0, 0,
-                    Localizer.GetString(GeneralMaintStringId.UpdatedTaxType, myUserAuthentication.LoginUserID, strCurrentTaxType), "");
-            }
-            else
-            {
-                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New,
-                    Localizer.GetString(GeneralMaintStringId.NewTaxTypeMaintAuditTrail, strCurrentTaxType),
-                    "");
-
-                ActivityLibrary.Log(myDBSetting, "", 0, 0,
-                    Localizer.GetString(GeneralMaintStringId.CreatedTaxType, myUserAuthentication.LoginUserID, strCurrentTaxType), "");
-            }
-
             TaxTypeBeforeSaveEventArgs aArgs = new TaxTypeBeforeSaveEventArgs(taxType);
             taxType.ScriptObject.RunMethod("BeforeSave", new System.Type[] { aArgs.GetType() }, new object[] { aArgs });
 
@@ -194,6 +169,31 @@ namespace CYDETOR.TelroNex.GeneralMaint.TaxType
             // they stood before the save.
             DataTable dt = taxType.myDataTable.Copy();
             SaveData(taxType.myDataTable);
+
+            // Logged only after SaveData succeeds, from the copy, which still holds the row state and
+            // original values. For a modified row the original key is used, so a renamed code is
+            // logged under the name it had before the edit.
+            if (dt.Rows[0].RowState == DataRowState.Modified)
+            {
+                strCurrentTaxType = dt.Rows[0]["TaxType", DataRowVersion.Original].ToString();
+
+                CYDETOR.TelroNex.Common.AuditTrail.Log(myDBSetting, "", 0,
+                AuditTrail.EventType.Edit, Localizer.GetString(GeneralMaintStringId.EditTaxTypeMaintAuditTrail, strCurrentTaxType),
+                GenerateAuditTrailEventMessage(dt.Rows[0]));
+
+                ActivityLibrary.Log(myDBSetting, "", 0, 0,
+                    Localizer.GetString(GeneralMaintStringId.UpdatedTaxType, myUserAuthentication.LoginUserID, strCurrentTaxType), "");
+            }
+            else
+            {
+                AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New,
+                    Localizer.GetString(GeneralMaintStringId.NewTaxTypeMaintAuditTrail, strCurrentTaxType),
+                    "");
+
+                ActivityLibrary.Log(myDBSetting, "", 0, 0,
+                    Localizer.GetString(GeneralMaintStringId.CreatedTaxType, myUserAuthentication.LoginUserID, strCurrentTaxType), "");
+            }
+
             DataSet aDataSet = new DataSet();
             aDataSet.Tables.Add(dt);
             DataSetUpdate.Update(myDBSetting, aDataSet, AsyncDataSetUpdateAction.Update);
