@@ -43,9 +43,9 @@ namespace CYDETOR.TelroNex.GiftRule
         }
         public void DesignReport()
         {
-            // The report type is passed to the designer as the localized title.
+            // The designer gets the fixed report type, under which print and preview find the layouts.
             ReportInfo formInfo = new ReportInfo(ReportType, "", "", "");
-            ReportTool.DesignReport(Localizer.GetString(GiftRuleReportStringId.GiftRule), myGiftCommand.GetReportDataSource(), myDBSetting);
+            ReportTool.DesignReport(ReportType, myGiftCommand.GetReportDataSource(), myDBSetting);
         }
     }
 }
