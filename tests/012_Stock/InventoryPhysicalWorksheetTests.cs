@@ -1,6 +1,9 @@
 using System.Data.SqlClient;
+using System.Reflection;
 using CYDETOR.Data;
+using CYDETOR.TelroNex.Stock;
 using CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheet;
+using CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment;
 using Xunit;
 
 namespace Tests.Stock
@@ -8,7 +11,8 @@ namespace Tests.Stock
 	/// <summary>
 	/// Inventory physical worksheet (part 012 InventoryPhysicalWorksheet): the final select keeps
 	/// items without movements or with a zero balance only when asked, and splits rows per
-	/// location (and batch) when the worksheet is by location.
+	/// location (and batch) when the worksheet is by location. The by-consignment worksheet
+	/// filters batches by expiry as its batch option names.
 	/// </summary>
 	public class InventoryPhysicalWorksheetTests
 	{
@@ -46,6 +50,25 @@ namespace Tests.Stock
 			Assert.Contains("LEFT OUTER JOIN vLocation l ON l.Location = t.Location", sheet.FinalizeSql);
 			Assert.EndsWith("b.Location, b.BatchNo", sheet.FinalSelectCol);
 			Assert.DoesNotContain("Location", Inquire(true, true, false, false).FinalSelectCol);
+		}
+
+		private class ConsignmentBatchProbe : InventoryPhysicalWorksheetByConsignmentSQL
+		{
+			public string BatchCondition(PrintBatchOption option)
+			{
+				myBatchOption = option;
+				return (string)typeof(InventoryPhysicalWorksheetByConsignmentSQL).GetMethod("WhereMasterSql", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
+			}
+		}
+
+		[Fact]
+		public void ByConsignmentBatchOptionFiltersAsNamed()
+		{
+			ConsignmentBatchProbe probe = new ConsignmentBatchProbe();
+			Assert.Equal("", probe.BatchCondition(PrintBatchOption.PrintAllBatch));
+			Assert.Contains("O.ExpiryDate >= @ToDate", probe.BatchCondition(PrintBatchOption.PrintActiveBatch));
+			Assert.Contains("O.ExpiryDate IS NULL", probe.BatchCondition(PrintBatchOption.PrintEmptyBatch));
+			Assert.Contains("O.ExpiryDate < @ToDate", probe.BatchCondition(PrintBatchOption.PrintExpiredBatch));
 		}
 	}
 }

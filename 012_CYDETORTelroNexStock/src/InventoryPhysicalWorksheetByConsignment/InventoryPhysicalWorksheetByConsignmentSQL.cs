@@ -131,11 +131,11 @@ namespace CYDETOR.TelroNex.Stock.InventoryPhysicalWorksheetByConsignment
 		{
 			string strMasterSql = string.Empty;
 
-			if (PrintBatchOption.PrintAllBatch == myBatchOption)
+			if (PrintBatchOption.PrintActiveBatch == myBatchOption)
 			{
 				strMasterSql += " AND (O.BatchNo IS NULL OR O.ExpiryDate >= @ToDate) ";
 			}
-			else if (myBatchOption == PrintBatchOption.PrintActiveBatch)
+			else if (myBatchOption == PrintBatchOption.PrintEmptyBatch)
 			{
 				strMasterSql += " AND O.ExpiryDate IS NULL ";
 			}
