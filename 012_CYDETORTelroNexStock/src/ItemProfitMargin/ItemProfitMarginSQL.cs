@@ -1216,7 +1216,7 @@ namespace CYDETOR.TelroNex.Stock.ItemProfitMargin
                 // The header is joined to its lines here as in the other POS statements; the temp
                 // table must be created and read in the same batch.
                 sSelect8 = "SELECT A.TerminalID, B.ItemCode, B.Description, B.UOM, B.BatchNo, B.SubTotalExTax, B.ExtraDiscountAmt, B.LocalTotalCost, B.Qty INTO #Temp FROM POS A INNER JOIN POSDTL B ON B.DocKey = A.DocKey WHERE " + GetDate5(myCmd4) +
-                  " AND (B.TypeOfStockIn IS NULL OR B.TypeOfStockIn <> 'T')" + WhereCancelMasterSql() + Environment.NewLine;
+                  " AND (B.TypeOfStockIn IS NULL OR B.TypeOfStockIn <> 'T')" + WhereCancelMasterSql().Replace("Cancelled", "A.Cancelled") + Environment.NewLine;
                 // This column order differs from the other queries. That causes no mismatch
                 // because this result is a separate Fill, and Fill matches columns to the table by
                 // name.
