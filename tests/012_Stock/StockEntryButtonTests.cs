@@ -1,17 +1,19 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
+using CYDETOR.TelroNex.Scripting;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
 namespace Tests.Stock
 {
 	/// <summary>
-	/// The stock entry windows' line buttons, on a window built from its designer half alone (no
-	/// account book behind it): each button reaches the handler its code half has for it.
+	/// The stock entry windows' line and save buttons, on a window built from its designer half
+	/// alone (no account book behind it): each button reaches the handler its code half has for it.
 	/// </summary>
 	public class StockEntryButtonTests
 	{
@@ -75,6 +77,50 @@ namespace Tests.Stock
 			TargetInvocationException refused = Assert.Throws<TargetInvocationException>(() => Click(form, "sbtnInsertBefore"));
 			Assert.Equal(documentType, refused.InnerException.TargetSite.DeclaringType);
 			Assert.Equal("InsertDetailBefore", refused.InnerException.TargetSite.Name);
+		}
+
+		/// <summary>A form script whose BeforeSave refuses the save by throwing.</summary>
+		public class RefusingScript
+		{
+			public void BeforeSave(CYDETOR.TelroNex.Stock.StockReceive.FormStockReceiveEntry.FormBeforeSaveEventArgs e)
+			{
+				throw new InvalidOperationException("Refused");
+			}
+		}
+
+		/// <summary>
+		/// Save on a new stock receive whose form script refuses it in BeforeSave: the refusal is
+		/// shown and auto-save is on again afterwards, so a later Save is not turned away.
+		/// </summary>
+		[Fact]
+		public void SaveRefusedByBeforeSaveScriptLeavesAutoSaveOn()
+		{
+			Type formType = typeof(CYDETOR.TelroNex.Stock.StockReceive.FormStockReceiveEntry);
+			Type documentType = typeof(CYDETOR.TelroNex.Stock.StockReceive.StockReceive);
+			CYDETOR.Application.OEM.SetCurrentOEM(new CYDETOR.Application.OEM("CYDETOR", "TelroNex Accounting", "TelroNex"));
+			DataTable master = new DataTable("Master");
+			master.Columns.Add("DocNo", typeof(string));
+			master.Rows.Add("RC-0001");
+			DataTable detail = Detail();
+			object document = Document(documentType, "New", detail);
+			documentType.GetField("myMasterTable", Instance).SetValue(document, master);
+			documentType.GetField("myScriptObject", Instance).SetValue(document, new ScriptObject("Doc", null, false, ""));
+			Form form = Window(formType, document, detail);
+			formType.GetField("myScriptObject", Instance).SetValue(form, new ScriptObject("Form", new ArrayList { new RefusingScript() }, false, ""));
+			formType.GetField("myLastValidationSuccess", Instance).SetValue(form, true);
+
+			List<string> shown = null;
+			try
+			{
+				shown = Tests.Invoicing.InvoicingFixWindowTests.AnswerMessages(() => Click(form, "sbtnSave"));
+			}
+			catch (TargetInvocationException)
+			{
+				// A Save that lets the script's error escape is caught by the checks below.
+			}
+			Assert.False((bool)formType.GetMethod("IsAutoSaveDisabled", Instance).Invoke(form, null));
+			Assert.NotNull(shown);
+			Assert.Contains(shown, text => text.Contains("Refused"));
 		}
 
 		/// <summary>Range Set on the stock issue opens the range set window for the lines.</summary>

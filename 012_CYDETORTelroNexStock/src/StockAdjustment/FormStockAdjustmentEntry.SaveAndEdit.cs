@@ -72,14 +72,14 @@ namespace CYDETOR.TelroNex.Stock.StockAdjustment
                 myStockAdjustment.ConfirmSerialNumberQuantityNotMatchEvent -= new ConfirmSerialNumberQuantityNotMatchEventHandler(CYDETOR.TelroNex.SerialNumber2.FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent);
             }
 
-            FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myStockAdjustment);
-            myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
-            myStockAdjustment.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
-
             // Every return false inside the try still runs the finally block. That restores the
             // event handler and auto save, and stops the profiler.
             try
             {
+                FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myStockAdjustment);
+                myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+                myStockAdjustment.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+
                 // Validation runs only when something has changed. An unmodified document goes
                 // straight to Save, and print or preview can still follow.
                 if (myStockAdjustment.IsModified())

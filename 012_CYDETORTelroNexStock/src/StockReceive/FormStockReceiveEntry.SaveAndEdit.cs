@@ -85,14 +85,14 @@ namespace CYDETOR.TelroNex.Stock.StockReceive
             {
                 myStockReceive.ConfirmSerialNumberQuantityNotMatchEvent -= new ConfirmSerialNumberQuantityNotMatchEventHandler(CYDETOR.TelroNex.SerialNumber2.FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent);
             }
-            FormBeforeSaveEventArgs beforeEventArgs = new FormBeforeSaveEventArgs(this, myStockReceive);
-            // The form script's BeforeSave runs first and the document script's BeforeSave second,
-            // and both get the same args object. Both run before the empty-row cleanup and
-            // validation below.
-            this.myScriptObject.RunMethod("BeforeSave", new Type[] { beforeEventArgs.GetType() }, new object[] { beforeEventArgs });
-            myStockReceive.ScriptObject.RunMethod("BeforeSave", new Type[] { beforeEventArgs.GetType() }, new object[] { beforeEventArgs });
             try
             {
+                FormBeforeSaveEventArgs beforeEventArgs = new FormBeforeSaveEventArgs(this, myStockReceive);
+                // The form script's BeforeSave runs first and the document script's BeforeSave second,
+                // and both get the same args object. Both run before the empty-row cleanup and
+                // validation below.
+                this.myScriptObject.RunMethod("BeforeSave", new Type[] { beforeEventArgs.GetType() }, new object[] { beforeEventArgs });
+                myStockReceive.ScriptObject.RunMethod("BeforeSave", new Type[] { beforeEventArgs.GetType() }, new object[] { beforeEventArgs });
                 // An unmodified document skips the write, but still goes on to print or preview
                 // and returns true.
                 if (myStockReceive.IsModified())
