@@ -4,12 +4,13 @@ using System.Reflection;
 using CYDETOR.TelroNex.GeneralMaint.Address;
 using CYDETOR.TelroNex.GeneralMaint.Area;
 using CYDETOR.TelroNex.GeneralMaint.JournalType;
+using CYDETOR.TelroNex.GeneralMaint.Project;
 using CYDETOR.TelroNex.GeneralMaint.UsersMaintenance;
 using Xunit;
 
 namespace Tests.GeneralMaint
 {
-	/// <summary>The audit trail text a save leaves, the entry types a journal type offers, and the rights a tick grants.</summary>
+	/// <summary>The audit trail text a save leaves, the entry types a journal type offers, the rights a tick grants, and the list row a saved department refreshes.</summary>
 	public class AuditAndChoicesTests
 	{
 		private static DataRow Edited(string column, string before, string after)
@@ -77,6 +78,31 @@ namespace Tests.GeneralMaint
 			update.Invoke(form, new object[] { ann, commands.DefaultView[0] });
 			Assert.Equal(1, rights.Rows.Count);
 			Assert.Equal(DataRowState.Added, rights.Rows[0].RowState);
+		}
+
+		[Fact]
+		public void ASavedDepartmentRefreshesItsRowInTheDepartmentWindow()
+		{
+			DataTable list = new DataTable("Dept");
+			list.Columns.Add("DeptNo", typeof(string));
+			list.Columns.Add("Description", typeof(string));
+			list.PrimaryKey = new[] { list.Columns["DeptNo"] };
+			list.Rows.Add("D1", "Sales");
+			list.AcceptChanges();
+			DataSet saved = new DataSet();
+			saved.Tables.Add(list.Clone());
+			saved.Tables[0].Rows.Add("D1", "Sales");
+			saved.Tables[0].AcceptChanges();
+			saved.Tables[0].Rows[0]["Description"] = "Sales and Marketing";
+
+			ProjectDeptCommand command = Offline.Command<ProjectDeptCommand>();
+			typeof(ProjectDeptCommand).GetField("myProjectCode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(command, "DeptNo");
+			FormProjectMaintenance form = Offline.Command<FormProjectMaintenance>();
+			typeof(FormProjectMaintenance).GetField("myAcc", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, command);
+			typeof(FormProjectMaintenance).GetField("tlMain", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new DevExpress.XtraTreeList.TreeList { DataSource = list.DefaultView });
+			typeof(FormProjectMaintenance).GetMethod("UpdateDataSet", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(form, new object[] { saved, CYDETOR.Application.AsyncDataSetUpdateAction.Update });
+			Assert.Equal("Sales and Marketing", list.Rows[0]["Description"]);
 		}
 
 		[Fact]

@@ -163,9 +163,9 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
 				return;
 			}
 			DataTable ndt = ds.Tables[0];
-			// A row that is not Added is looked up by its Original ProjNo, so a renamed code still
+			// A row that is not Added is looked up by its Original code, so a renamed code still
 			// finds the old row. An Added row has no Original version to read.
-			string code = ndt.Rows[0].RowState == DataRowState.Added ? ndt.Rows[0]["ProjNo"].ToString() : ndt.Rows[0]["ProjNo", DataRowVersion.Original].ToString();
+			string code = ndt.Rows[0].RowState == DataRowState.Added ? ndt.Rows[0][myAcc.ProjectCode].ToString() : ndt.Rows[0][myAcc.ProjectCode, DataRowVersion.Original].ToString();
 			DataRow dr = dt.Rows.Find(code);
 			tlMain.BeginUnboundLoad();
 			if (action == AsyncDataSetUpdateAction.Update)
@@ -625,18 +625,18 @@ namespace CYDETOR.TelroNex.GeneralMaint.Project
 				return;
 			}
 			// An entry that is already top level, with a null or empty parent, is left as it is.
-			if (drv["ParentProjNo"]==DBNull.Value || drv["ParentProjNo"].ToString().Length==0)
+			if (drv[myAcc.ProjectParentCode]==DBNull.Value || drv[myAcc.ProjectParentCode].ToString().Length==0)
 			{
 				return;
 			}
 			
-			if (AppMessage.ShowConfirmMessage(Localizer.GetString(FormProjectMaintString.SetAsTopLevelProjectConfirmation, drv["ProjNo"].ToString())))
+			if (AppMessage.ShowConfirmMessage(Localizer.GetString(FormProjectMaintString.SetAsTopLevelProjectConfirmation, drv[myAcc.ProjectCode].ToString())))
 			{
 				// The database row is updated directly, not through SaveProject.
-				myDBSetting.ExecuteNonQuery("Update Project Set ParentProjNo=NULL Where ProjNo=?", drv["ProjNo"]);
+				myDBSetting.ExecuteNonQuery(string.Format("Update {0} Set {1}=NULL Where {2}=?", myAcc.ProjectTableName, myAcc.ProjectParentCode, myAcc.ProjectCode), drv[myAcc.ProjectCode]);
 				// The audit entry reads the old parent before it is cleared below.
-				AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(FormProjectMaintString.ChangeProjNoToTopLevel, drv["ProjNo"].ToString()),
-					string.Format("Parent Project No: {0} to ''", drv["ParentProjNo"].ToString()));
+				AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.Edit, Localizer.GetString(FormProjectMaintString.ChangeProjNoToTopLevel, drv[myAcc.ProjectCode].ToString()),
+					string.Format("Parent Project No: {0} to ''", drv[myAcc.ProjectParentCode].ToString()));
 				drv[myAcc.ProjectParentCode] = System.DBNull.Value;
 				// Accepting the local change keeps it out of a later drag-drop GetChanges, because
 				// the database already holds it.
