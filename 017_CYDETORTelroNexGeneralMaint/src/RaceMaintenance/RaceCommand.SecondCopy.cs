@@ -164,10 +164,10 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 					// before the key itself was edited.
 					raceValue = race.Row["Race", DataRowVersion.Original].ToString();
 					AuditTrail.Log(myDBSetting, "", 0L, AuditTrail.EventType.Update, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.EditRaceMaintAuditTrail,  raceValue),GenerateAuditTrailEventMessage(race.Row));
-					CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0L, 0L, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.UpdatedRace, myUserAuthentication.LoginUserID, ""), "");
+					CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0L, 0L, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.UpdatedRace, myUserAuthentication.LoginUserID, raceValue), "");
 				}else {
-					AuditTrail.Log(myDBSetting, "", 0L, AuditTrail.EventType.Create, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.NewRaceMaintAuditTrail,  ""),"");
-					CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0L, 0L, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.CreatedRace, myUserAuthentication.LoginUserID, ""), "");
+					AuditTrail.Log(myDBSetting, "", 0L, AuditTrail.EventType.Create, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.NewRaceMaintAuditTrail,  raceValue),"");
+					CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0L, 0L, CYDETOR.Localization.Localizer.GetString(GeneralMaintStringId.CreatedRace, myUserAuthentication.LoginUserID, raceValue), "");
 				}
 			}
 

@@ -245,15 +245,15 @@ namespace CYDETOR.TelroNex.GeneralMaint.RaceMaintenance
 						GenerateAuditTrailEventMessage(savedRow));
                     // Log into Activity Log
                     ActivityStream.Activity.Log(myDBSetting, "", 0, 0,
-                        Localizer.GetString(GeneralMaintStringId.UpdatedRace, myUserAuthentication.LoginUserID, ""),
+                        Localizer.GetString(GeneralMaintStringId.UpdatedRace, myUserAuthentication.LoginUserID, credit),
                         "");
 				}
 				else
 				{
-					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewRaceMaintAuditTrail, ""), "");
+					AuditTrail.Log(myDBSetting, "", 0, AuditTrail.EventType.New, Localizer.GetString(GeneralMaintStringId.NewRaceMaintAuditTrail, credit), "");
                     // Log into Activity Log
                     ActivityStream.Activity.Log(myDBSetting, "", 0, 0,
-                        Localizer.GetString(GeneralMaintStringId.CreatedRace, myUserAuthentication.LoginUserID, ""),
+                        Localizer.GetString(GeneralMaintStringId.CreatedRace, myUserAuthentication.LoginUserID, credit),
                         "");
 				}
 			}
