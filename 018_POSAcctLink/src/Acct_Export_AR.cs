@@ -837,7 +837,7 @@ namespace POSAcctLink
                                         qry = "SELECT S.S_TAX_CODE, SUM(ABS(S.S_QTY)) ttlQty, SUM(ABS(S.S_TOTAL)) ttlAmt, SUM(ABS(S.S_TAX_AMT)) TaxAmt, ROUND(SUM(ABS(S.S_DISCOUNT)),2) Disc, " +
                                             "ROUND(MAX(-(M.S_ROUND_ADJ)),2) " +
                                             "FROM STK_SLEDGER S INNER JOIN STK_MLEDGER M ON S.S_ID = M.S_ID " +
-                                            "WHERE S.S_ID = '" + QuoteLiteral(sDocNo) + "' GROUP BY S.S_TAX_CODE ";
+                                            "WHERE S.S_ID = '" + QuoteLiteral(sReference) + "' GROUP BY S.S_TAX_CODE ";
 
                                         bResult = exSales.Export_CNSales_Summary(sDocNo, sDebtorCode, sDefault_DebtorControl, dtDate, sStore, sReference, sDate, sDefault_CreditSales, dbSetting, qry);
                                     }
