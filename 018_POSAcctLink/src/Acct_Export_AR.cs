@@ -258,6 +258,7 @@ namespace POSAcctLink
                                             // the first match wins. A line that matches no symbol
                                             // gets an empty tax code. Symbols and codes are
                                             // written straight into the text as literals.
+                                            sItemCode = (sItemTypePOS == "0") ? "SDTL_PLUNO" : "SDTL_BARCODE";
                                             qry = "SELECT CASE WHEN TRIM( " + sItemCode + ")='' THEN SDTL_PLUNO ELSE " + sItemCode + " END sCode, " +
                                                   "(CASE WHEN SDTL_TAXSYMBOL = '" + sTaxSymbol1 + "' THEN '" + sTaxCode1 + "' " +
                                                   " ELSE (CASE WHEN SDTL_TAXSYMBOL = '" + sTaxSymbol2 + "' THEN '" + sTaxCode2 + "' " +
@@ -897,7 +898,7 @@ namespace POSAcctLink
                                         //processing to send invoice, remark, document number to A/C
                                         if (sExportMode == "1") //detail
                                         {
-                                            // Unlike the invoice path, sItemCode is set here,
+                                            // As in the invoice path, sItemCode is set here,
                                             // choosing between the POS_SALESDTL PLU number and the
                                             // barcode.
                                             sItemCode = (sItemTypePOS == "0") ? "SDTL_PLUNO" : "SDTL_BARCODE";
