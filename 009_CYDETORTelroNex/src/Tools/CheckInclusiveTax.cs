@@ -36,17 +36,19 @@ namespace CYDETOR.TelroNex.Tools
                 System.Windows.Forms.OpenFileDialog dlgSaveFile = new System.Windows.Forms.OpenFileDialog();
                 try
                 {
+                    bool useDefaultLogFilename = true;
                     // Keeps retrying until a writer is created. Cancelling the dialog retries the
-                    // same default name, so the user is asked again rather than the check going on
+                    // default name, so the user is asked again rather than the check going on
                     // without a log.
                     while (myLogWriter == null)
                     {
                         try
                         {
-                            // The timestamp in the name gives each run its own file. The name is
-                            // rebuilt on every pass, so a file name chosen in the dialog is
-                            // replaced before the next attempt.
-                            myLogFilename = Path.Combine(CYDETOR.TelroNex.Application.MyTelroNexFolder, string.Format("Check Inclusive Tax of {0} at {1}.log", compName, DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss")));
+                            // The timestamp in the name gives each run its own file. The default
+                            // name is built only until a file name is chosen in the dialog, which
+                            // is then used for the next attempt.
+                            if (useDefaultLogFilename)
+                                myLogFilename = Path.Combine(CYDETOR.TelroNex.Application.MyTelroNexFolder, string.Format("Check Inclusive Tax of {0} at {1}.log", compName, DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss")));
                             myLogWriter = new TextWriterTraceListener(myLogFilename);
                         }
                         catch
@@ -57,6 +59,11 @@ namespace CYDETOR.TelroNex.Tools
                             if (dlgSaveFile.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                             {
                                 myLogFilename = dlgSaveFile.FileName;
+                                useDefaultLogFilename = false;
+                            }
+                            else
+                            {
+                                useDefaultLogFilename = true;
                             }
                         }
                     }
