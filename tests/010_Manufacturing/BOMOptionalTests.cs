@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using CYDETOR.TelroNex.Manufacturing.BOMOptional;
 using Xunit;
 
@@ -7,7 +9,8 @@ namespace Tests.Manufacturing
 {
 	/// <summary>
 	/// Optional BOM (part 010 BOMOptionalEntity): a package opened for viewing takes no new
-	/// components or links, clearing the components counts as a change, and a copy keeps its own key and code.
+	/// components or links, clearing the components counts as a change, a copy keeps its own key and code,
+	/// and the search criteria build a condition for each property set.
 	/// </summary>
 	public class BOMOptionalTests
 	{
@@ -54,6 +57,16 @@ namespace Tests.Manufacturing
 			Assert.False(BOMOptionalEntity.CanCopyMasterField("BOMOptionalKey", false));
 			Assert.False(BOMOptionalEntity.CanCopyMasterField("BOMOptionalCode", false));
 			Assert.True(BOMOptionalEntity.CanCopyMasterField("Description", false));
+		}
+
+		[Fact]
+		public void CriteriaSearchesByContractNo()
+		{
+			BOMOptionalCriteria criteria = new BOMOptionalCriteria();
+			criteria.ContractNo = "C-1";
+			List<SqlParameter> parameters = new List<SqlParameter>();
+			Assert.Equal("((ContractNo LIKE '%' + @ContractNo + '%'))", criteria.BuildSQL(parameters));
+			Assert.Equal("C-1", parameters[0].Value);
 		}
 	}
 }

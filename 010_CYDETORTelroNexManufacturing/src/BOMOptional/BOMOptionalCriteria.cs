@@ -3,8 +3,7 @@ using CYDETOR.TelroNex.SearchFilter;
 
 namespace CYDETOR.TelroNex.Manufacturing.BOMOptional {
 	/// <summary>
-	/// Search criteria for BOM optional packages; only the code search is registered in the
-	/// constructor.
+	/// Search criteria for BOM optional packages; every search is registered in the constructor.
 	/// </summary>
 	public class BOMOptionalCriteria : SearchCriteria {
 		public SimpleSearch myDocNo;
@@ -16,10 +15,6 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMOptional {
 		public SimpleSearch myCopierSerialNo;
 		public SimpleSearch myCallerName;
 
-		/// <summary>
-		/// Only BOMOptionalCode has a SimpleSearch created; setting any other property here
-		/// dereferences a null field.
-		/// </summary>
 		public string BOMOptionalCode   { set { myDocNo.SearchData = value; } }
 		public string ContractNo    { set { myContractNo.SearchData = value; } }
 		public string CopierSerialNo    { set { myCopierSerialNo.SearchData = value; } }
@@ -31,6 +26,13 @@ namespace CYDETOR.TelroNex.Manufacturing.BOMOptional {
 
 		public BOMOptionalCriteria() {
 			AddSearch(myDocNo = new SimpleSearch("", "BOMOptionalCode"));
+			AddSearch(myDebtorName = new SimpleSearch("", "DebtorName"));
+			AddSearch(myTechnicianCode = new SimpleSearch("", "TechnicianCode"));
+			AddSearch(myContractNo = new SimpleSearch("", "ContractNo"));
+			AddSearch(myServiceReportNo = new SimpleSearch("", "ServiceReportNo"));
+			AddSearch(myCopierModel = new SimpleSearch("", "CopierModel"));
+			AddSearch(myCopierSerialNo = new SimpleSearch("", "CopierSerialNo"));
+			AddSearch(myCallerName = new SimpleSearch("", "CallerName"));
 		}
 	}
 }
