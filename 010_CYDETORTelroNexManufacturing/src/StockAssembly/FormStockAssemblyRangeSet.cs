@@ -20,7 +20,8 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
 
 		/// <summary>
 		/// Shows the dialog prefilled from the focused row and, on OK, writes each ticked field's
-		/// value to every selected node.
+		/// value to every selected node and passes its row and the changed columns to
+		/// fillRowValueDelegate.
 		/// </summary>
 		public static void RangeSet(IWin32Window owner, TreeListNode focusNode, TreeListNodes selectedNodes, DBSetting dbSetting, CYDETOR.Application.FillRowValueDelegate fillRowValueDelegate)
 		{
@@ -78,6 +79,8 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssembly
                         if (frmSet.SelectQty) node["Qty"] = frmSet.Qty;
                         if (frmSet.SelectUnitCost) node["ItemCost"] = frmSet.UnitCost;
                         if (frmSet.SelectOverheadCost) node["OverheadCost"] = frmSet.OverheadCost;
+                        if (fillRowValueDelegate != null)
+                            fillRowValueDelegate(((System.Data.DataRowView)node.TreeList.GetDataRecordByNode(node)).Row, updateColumns);
 					}
 				}
 			}
