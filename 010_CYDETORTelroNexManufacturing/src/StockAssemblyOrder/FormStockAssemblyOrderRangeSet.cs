@@ -100,6 +100,8 @@ namespace CYDETOR.TelroNex.Manufacturing.StockAssemblyOrder
                         if (frm.SelectQty) node["Qty"] = frm.Qty;
                         if (frm.SelectUnitCost) node["ItemCost"] = frm.UnitCost;
                         if (frm.SelectOverheadCost) node["OverheadCost"] = frm.OverheadCost;
+                        if (fillRowValueDelegate != null)
+                            fillRowValueDelegate(((System.Data.DataRowView)node.TreeList.GetDataRecordByNode(node)).Row, bulkSetColNames);
                     }
                 }
             }
