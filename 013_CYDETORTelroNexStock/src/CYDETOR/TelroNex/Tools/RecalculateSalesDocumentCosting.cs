@@ -725,9 +725,13 @@ namespace CYDETOR.TelroNex.Tools
                                                 }
 
                                                 // For CN the summed local cost becomes a unit cost
-                                                // in document currency, divided by the currency rate
-                                                // only and not by quantity.
-                                                aDetailRow["UnitCost"] = myDecimalSetting.RoundCost(sumTotalCost / currencyRate);
+                                                // in document currency, divided by quantity × currency
+                                                // rate, so the line's cost is the whole source total.
+                                                decimal cnQty = Convert.ToDecimal(aDetailRow["Qty"]);
+                                                if (cnQty != decimal.Zero)
+                                                {
+                                                    aDetailRow["UnitCost"] = myDecimalSetting.RoundCost(sumTotalCost / (cnQty * currencyRate));
+                                                }
                                                 aDetailRow["FOCUnitCost"] = 0;
                                             }
                                         }
