@@ -597,11 +597,11 @@ namespace CYDETOR.TelroNex.Stock.Item {
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;					
 				try{
                     myItemBomDataAccess.Delete(dr["ItemCode"].ToString());
+                    CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, CYDETOR.Localization.Localizer.GetString(ItemBomString.DeletedItemBom, myUserAuthentication.LoginUserID, dr["ItemCode"].ToString()), "");
 				} catch (DataAccessException ex) {
                     CYDETOR.Application.AppMessage.ShowErrorMessage(this, ex.Message);
                     return;
 				} finally {
-                    CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "", 0, 0, CYDETOR.Localization.Localizer.GetString(ItemBomString.DeletedItemBom, myUserAuthentication.LoginUserID, dr["ItemCode"].ToString()), "");
                     System.Windows.Forms.Cursor.Current = c;
                 }	
 
