@@ -173,17 +173,22 @@ namespace CYDETOR.TelroNex.Fixes
             using (OpenFileDialog dlg = new OpenFileDialog())
             {
                 // Keeps trying until a writer opens. Each failure shows an error and a file
-                // dialog. Cancelling the dialog returns false, and then no document is touched.
+                // dialog; the next pass tries the file chosen there. Cancelling the dialog returns
+                // false, and then no document is touched.
+                bool useDefaultLogFilename = true;
                 while (myLogWriter == null)
                 {
                     try
                     {
-                        string dir = Path.Combine(CYDETOR.TelroNex.Application.MyTelroNexFolder, "RunFix");
-                        // The time uses hyphens instead of colons because Windows file names
-                        // cannot contain colons. Including seconds gives each run its own file.
-                        myLogFilename = Path.Combine(dir, string.Format("Fix AR and AP Currency Rate Problem of {0} at {1}.log", companyFilename, DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss")));
-                        if (!Directory.Exists(dir))
-                            Directory.CreateDirectory(dir);
+                        if (useDefaultLogFilename)
+                        {
+                            string dir = Path.Combine(CYDETOR.TelroNex.Application.MyTelroNexFolder, "RunFix");
+                            // The time uses hyphens instead of colons because Windows file names
+                            // cannot contain colons. Including seconds gives each run its own file.
+                            myLogFilename = Path.Combine(dir, string.Format("Fix AR and AP Currency Rate Problem of {0} at {1}.log", companyFilename, DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss")));
+                            if (!Directory.Exists(dir))
+                                Directory.CreateDirectory(dir);
+                        }
                         myLogWriter = new TextWriterTraceListener(myLogFilename);
                     }
                     catch
@@ -194,6 +199,7 @@ namespace CYDETOR.TelroNex.Fixes
                         if (dlg.ShowDialog() == DialogResult.OK)
                         {
                             myLogFilename = dlg.FileName;
+                            useDefaultLogFilename = false;
                         }
                         else
                         {
