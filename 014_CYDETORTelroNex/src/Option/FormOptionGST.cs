@@ -883,12 +883,12 @@ namespace CYDETOR.TelroNex.Option
 
                         CashBook docoument = CBprocessor.Edit(docKey);
                         decimal Rate;
-                        // ReceiveMoney takes the bank sell rate and every other cash book type
-                        // takes the buy rate, which is the reverse of the AR/AP split above.
+                        // ReceiveMoney takes the bank buy rate and every other cash book type
+                        // takes the sell rate, as with the AR/AP split above.
                         if (docoument.DocType == CashBookType.ReceiveMoney)
-                            Rate = currencyProcessor.GetBankSellCurrencyToCurrency(docoument.CurrencyCode, newCurrencyCode, docoument.DocDate);
-                        else
                             Rate = currencyProcessor.GetBankBuyCurrencyToCurrency(docoument.CurrencyCode, newCurrencyCode, docoument.DocDate);
+                        else
+                            Rate = currencyProcessor.GetBankSellCurrencyToCurrency(docoument.CurrencyCode, newCurrencyCode, docoument.DocDate);
                         docoument.ToTaxCurrencyRate = Rate;
 
                         CBprocessor.PostToTaxTrans(docoument.CashBookDataSet, dbSetting);
