@@ -1,6 +1,10 @@
+using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Settings;
+using CYDETOR.TelroNex.Tools;
 using CYDETOR.TelroNex.Tools.ChangeCode;
 using Tests.Core;
 using Xunit;
@@ -41,6 +45,46 @@ namespace Tests.Tools
 			DecimalSetting decimalSetting = DecimalSetting.GetOrCreate(OfflineBook.Create("UOMRate014"));
 			Assert.Equal(0, decimalSetting.QuantityDecimal);
 			Assert.Throws<DecimalValueQtyInUOMConvDTLException>(() => new OfflineUOMRate(decimalSetting).StartItemUOMRateUpdate("A", "BOX", 12.5m));
+		}
+	}
+
+	/// <summary>The consignment detail views split each line's signed Qty into ConsignQty and ReturnQty.</summary>
+	public class ConsignmentDetailViewTests
+	{
+		// Keeps the DDL the view update would run, on a book with no server and no extra fields.
+		private class CapturingViewUpdate : UpdateDatabaseViewSQL
+		{
+			public readonly List<string> Statements = new List<string>();
+
+			public CapturingViewUpdate(string affectedTable)
+			{
+				newDBSetting = OfflineBook.Create("ConsignmentViews014");
+				myAffectedTables = new string[] { affectedTable };
+			}
+
+			public override void ExecuteDDL(string sql) { Statements.Add(Regex.Replace(sql, @"\s+", " ")); }
+
+			public override void DropView(string viewName) { }
+
+			public string Create(string method)
+			{
+				typeof(UpdateDatabaseViewSQL).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
+				return Statements[0];
+			}
+		}
+
+		// Goods received from a supplier on consignment are a positive Qty, as goods sent to a
+		// customer are; both views count them as ConsignQty and a negative Qty as ReturnQty.
+		[Fact]
+		public void APositiveQtyIsConsignedAndANegativeOneReturnedForCustomersAndSuppliers()
+		{
+			foreach (string sql in new[] {
+				new CapturingViewUpdate("CSGNDTL").Create("UpdateConsignmentDetailView"),
+				new CapturingViewUpdate("SupplierCSGNDTL").Create("UpdateSupplierConsignmentDetailView") })
+			{
+				Assert.Contains("CASE WHEN A.Qty > 0 THEN A.Qty ELSE NULL END AS ConsignQty", sql);
+				Assert.Contains("CASE WHEN A.Qty < 0 THEN -A.Qty ELSE NULL END AS ReturnQty", sql);
+			}
 		}
 	}
 }

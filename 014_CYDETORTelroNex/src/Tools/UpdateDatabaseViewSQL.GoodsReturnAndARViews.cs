@@ -220,18 +220,19 @@ LEFT OUTER JOIN vBranch I ON (A.CreditorCode=I.BranchAccNo AND A.BranchCode=I.Br
             DropView("vSupplierConsignmentDetail");
 
             string udfCols = GetUDFSQLColumns("A", "SupplierCSGNDTL");
-            // One signed Qty column is split into two columns by sign. Negative quantities become
-            // a positive ConsignQty, so -5 gives ConsignQty 5 and ReturnQty NULL. Positive
-            // quantities become ReturnQty. A Qty of 0 or NULL leaves both columns NULL. This view
+            // One signed Qty column is split into two columns by sign, as in vConsignmentDetail.
+            // Positive quantities (goods received on consignment) become ConsignQty. Negative
+            // quantities become a positive ReturnQty, so -5 gives ReturnQty 5 and ConsignQty NULL.
+            // A Qty of 0 or NULL leaves both columns NULL. This view
             // has no ParentDtlKey filter, so every row of SupplierCSGNDTL appears.
             string sqlCreateView = @"CREATE VIEW vSupplierConsignmentDetail AS
 SELECT	A.DtlKey, A.DocKey, A.Seq, A.Description, A.FurtherDescription, A.Remark, A.Qty, A.UnitPrice, A.Discount, A.DiscountAmt, A.SubTotal, A.SerialNoList, 
    CASE
-      WHEN A.Qty < 0 THEN -A.Qty
+      WHEN A.Qty > 0 THEN A.Qty
       ELSE NULL
     END AS ConsignQty,
    CASE
-      WHEN A.Qty > 0 THEN A.Qty
+      WHEN A.Qty < 0 THEN -A.Qty
       ELSE NULL
     END AS ReturnQty,
 	B.*, C.*, D.*, E.*, F.*, G.*" + udfCols + @"
