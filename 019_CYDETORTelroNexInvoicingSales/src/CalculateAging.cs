@@ -229,13 +229,13 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
         }
 
         /// <summary>
-        /// Call only after GetDebtorAging, because myAging is null before that.
-        /// AgingDetailDataTable is not cleared.
+        /// Call only after GetDebtorAging, because myAging and myAgingDetail are null before that.
         /// </summary>
         public void ResetAgingData()
         {
             this.myDebtorCode.Rows.Clear();
             this.myAging.Rows.Clear();
+            this.myAgingDetail.Rows.Clear();
         }
     }
 }

@@ -63,5 +63,21 @@ namespace Tests.Sales
 
 			Assert.Equal(new[] { "outstanding", "completed" }, command.Searches);
 		}
+
+		/// <summary>ResetAgingData empties the aging detail as well, so debtors inquired again are not listed twice.</summary>
+		[Fact]
+		public void ResetAgingDataAlsoEmptiesTheAgingDetail()
+		{
+			CYDETOR.TelroNex.Invoicing.Sales.CalculateAging aging = new CYDETOR.TelroNex.Invoicing.Sales.CalculateAging(null);
+			aging.AgingDataTable = new DataTable();
+			DataTable detail = new DataTable();
+			detail.Columns.Add("DebtorCode", typeof(string));
+			detail.Rows.Add("300-A001");
+			aging.AgingDetailDataTable = detail;
+
+			aging.ResetAgingData();
+
+			Assert.Equal(0, aging.AgingDetailDataTable.Rows.Count);
+		}
 	}
 }
