@@ -1,7 +1,13 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.Serialization;
 using CYDETOR.Data;
 using CYDETOR.TelroNex.Invoicing.Sales.CashSale;
 using CYDETOR.TelroNex.Invoicing.Sales.CustomerPriceList;
+using CYDETOR.TelroNex.Scripting;
 using Xunit;
 
 namespace Tests.Sales
@@ -52,6 +58,54 @@ namespace Tests.Sales
 			}
 			Assert.Contains("DebtorSalesAgentDescription", columns);
 			Assert.Contains("ItemDescription", columns);
+		}
+	
+
+		/// <summary>A form script whose BeforeSave refuses the save by throwing.</summary>
+		public class RefusingScript
+		{
+			public void BeforeSave(FormCashSaleEntry.FormBeforeSaveEventArgs e)
+			{
+				throw new InvalidOperationException("Refused");
+			}
+		}
+
+		/// <summary>
+		/// Save on a new cash sale whose form script refuses it in BeforeSave: the refusal is shown
+		/// and auto-save is on again afterwards, so a later Save is not turned away.
+		/// </summary>
+		[Fact]
+		public void CashSaleSaveRefusedByBeforeSaveScriptLeavesAutoSaveOn()
+		{
+			const BindingFlags Instance = BindingFlags.NonPublic | BindingFlags.Instance;
+			CYDETOR.Application.OEM.SetCurrentOEM(new CYDETOR.Application.OEM("CYDETOR", "TelroNex Accounting", "TelroNex"));
+			CashSale cashSale = (CashSale)FormatterServices.GetUninitializedObject(typeof(CashSale));
+			Type document = typeof(CYDETOR.TelroNex.Invoicing.InvoicingDocument);
+			document.GetField("myAction", Instance).SetValue(cashSale, CYDETOR.TelroNex.Invoicing.Action.New);
+			document.GetField("mydtMaster", Instance).SetValue(cashSale, new DataTable("Master"));
+			document.GetField("myScriptObject", Instance).SetValue(cashSale, new ScriptObject("Doc", null, false, ""));
+			FormCashSaleEntry form = (FormCashSaleEntry)FormatterServices.GetUninitializedObject(typeof(FormCashSaleEntry));
+			typeof(DevExpress.XtraEditors.XtraForm).GetConstructor(Type.EmptyTypes).Invoke(form, null);
+			GC.SuppressFinalize(form); // its Dispose reaches for the account book
+			typeof(FormCashSaleEntry).GetMethod("InitializeComponent", Instance).Invoke(form, null);
+			typeof(FormCashSaleEntry).GetField("myCashSale", Instance).SetValue(form, cashSale);
+			typeof(FormCashSaleEntry).GetField("myScriptObject", Instance).SetValue(form, new ScriptObject("Form", new ArrayList { new RefusingScript() }, false, ""));
+			typeof(FormCashSaleEntry).GetField("myLastValidationSuccess", Instance).SetValue(form, true);
+			typeof(FormCashSaleEntry).GetField("myProfiler", Instance).SetValue(form, new CYDETOR.Misc.Profiler("Cash Sale", ""));
+			MethodInfo save = typeof(FormCashSaleEntry).GetMethod("Save", Instance, null, new[] { typeof(CYDETOR.TelroNex.Document.SaveDocumentAction), typeof(bool) }, null);
+
+			List<string> shown = null;
+			try
+			{
+				shown = Tests.Invoicing.InvoicingFixWindowTests.AnswerMessages(() => save.Invoke(form, new object[] { CYDETOR.TelroNex.Document.SaveDocumentAction.Save, true }));
+			}
+			catch (TargetInvocationException)
+			{
+				// A Save that lets the script's error escape is caught by the checks below.
+			}
+			Assert.False((bool)typeof(FormCashSaleEntry).GetMethod("IsAutoSaveDisabled", Instance).Invoke(form, null));
+			Assert.NotNull(shown);
+			Assert.Contains(shown, text => text.Contains("Refused"));
 		}
 	}
 }

@@ -67,10 +67,11 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale {
                 myCashSale.ConfirmSerialNumberQuantityNotMatchEvent -= new ConfirmSerialNumberQuantityNotMatchEventHandler(FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent);
             }
 
-            FormBeforeSaveEventArgs args = new FormBeforeSaveEventArgs(this, myCashSale);
-            myScriptObject.RunMethod("BeforeSave", new Type[] { args.GetType() }, new object[] { args });
-            myCashSale.ScriptObject.RunMethod("BeforeSave", new Type[] { args.GetType() }, new object[] { args });
             try {
+                FormBeforeSaveEventArgs args = new FormBeforeSaveEventArgs(this, myCashSale);
+                myScriptObject.RunMethod("BeforeSave", new Type[] { args.GetType() }, new object[] { args });
+                myCashSale.ScriptObject.RunMethod("BeforeSave", new Type[] { args.GetType() }, new object[] { args });
+
                 // Only a modified document or payment is written, but printing below still runs
                 // when nothing changed, so saving an unchanged document can reprint its receipt.
                 if (myCashSale.IsModified() || IsModifiedPayment()) {

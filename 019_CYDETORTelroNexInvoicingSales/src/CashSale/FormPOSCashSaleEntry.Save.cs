@@ -77,9 +77,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             System.Windows.Forms.Application.DoEvents();
             myProfiler.Start();
 
-            // The counter is raised here and lowered only in the finally below. Because
-            // DisableAutoSave comes before the try, a script exception in BeforeSave would leave
-            // it raised.
+            // The counter is raised here and lowered only in the finally below. BeforeSave runs
+            // inside the try, so a script exception there still lowers it.
             DisableAutoSave();
             // For documents dated before the start date, the serial number mismatch prompt is
             // detached for the duration of the save. The finally block reattaches it, so both
@@ -87,15 +86,15 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale
             if (myIsBeforeStartDate)
                 myCashSale.ConfirmSerialNumberQuantityNotMatchEvent -= CYDETOR.TelroNex.SerialNumber2.FormSerialNumberNotMatch.ConfirmSerialNumberQuantityNotMatchEvent;
 
-            FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myCashSale);
-            // Form-level scripts run first, then document-level scripts. Both receive the same
-            // event args instance, so the form script's changes are visible to the document
-            // script.
-            myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
-            myCashSale.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
-
             try
             {
+                FormBeforeSaveEventArgs e = new FormBeforeSaveEventArgs(this, myCashSale);
+                // Form-level scripts run first, then document-level scripts. Both receive the same
+                // event args instance, so the form script's changes are visible to the document
+                // script.
+                myScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+                myCashSale.ScriptObject.RunMethod("BeforeSave", new Type[] { e.GetType() }, new object[] { e });
+
                 // Payment detail changes count as modifications even when the sale itself is
                 // untouched. Without this check, editing only the payment lines would not be
                 // saved.
