@@ -328,7 +328,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale {
 
                             myCashSale.UncancelDocument(myUserAuthentication.LoginUserID);
 
-                            Activity.Log(myDBSetting, "CS", myCashSale.DocKey, 0, Localizer.GetString(CashSaleString.CancelCashSales, myUserAuthentication.LoginUserID, myCashSale.DocNo.ToString()), "");
+                            Activity.Log(myDBSetting, "CS", myCashSale.DocKey, 0, Localizer.GetString(CashSaleString.UncancelCashSales, myUserAuthentication.LoginUserID, myCashSale.DocNo.ToString()), "");
                         }
                         else
                         {
@@ -345,7 +345,7 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.CashSale {
 
                             myCashSale.CancelDocument(myUserAuthentication.LoginUserID);
 
-                            Activity.Log(myDBSetting, "CS", myCashSale.DocKey, 0, Localizer.GetString(CashSaleString.UncancelCashSales, myUserAuthentication.LoginUserID, myCashSale.DocNo.ToString()), "");
+                            Activity.Log(myDBSetting, "CS", myCashSale.DocKey, 0, Localizer.GetString(CashSaleString.CancelCashSales, myUserAuthentication.LoginUserID, myCashSale.DocNo.ToString()), "");
                         }
                     }
                     finally
