@@ -177,7 +177,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             }
             catch (PrimaryKeyException)
             {
-                return 1;
+                rt = 1;
+                return rt;
             }
             catch (DataAccessException)
             {
@@ -185,8 +186,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             }
             finally
             {
-                // The waiting flag is set only when the request call itself returned 1. Any other
-                // outcome leaves the flag unchanged.
+                // The waiting flag is set when the request call returned 1 or its row already
+                // existed. Any other outcome leaves the flag unchanged.
                 if (rt == 1) myWaitingApprove = true;
             }
         }

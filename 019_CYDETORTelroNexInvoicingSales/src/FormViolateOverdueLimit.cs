@@ -251,7 +251,8 @@ namespace CYDETOR.TelroNex.Invoicing.Sales
             }
             catch (PrimaryKeyException)
             {
-                return 1;
+                result = 1;
+                return result;
             }
             catch (DataAccessException)
             {

@@ -216,7 +216,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
             }
             catch (PrimaryKeyException)
             {
-                return 1;
+                iResult = 1;
+                return iResult;
             }
             catch (DataAccessException)
             {

@@ -250,7 +250,8 @@ namespace CYDETOR.TelroNex.Invoicing.Purchase
             }
             catch (PrimaryKeyException)
             {
-                return 1;
+                result = 1;
+                return result;
             }
             catch (DataAccessException)
             {
