@@ -165,5 +165,19 @@ namespace Tests.Sales
 			Assert.Equal(400m, orders.Rows[0]["RemainingAmount"]);
 			form.Dispose();
 		}
+
+		/// <summary>An invoice opened for viewing reports ViewDocument to add-ons, one opened for editing EditDocument.</summary>
+		[Theory]
+		[InlineData(CYDETOR.TelroNex.Invoicing.Action.View, CYDETOR.TelroNex.Document.EditWindowMode.ViewDocument)]
+		[InlineData(CYDETOR.TelroNex.Invoicing.Action.Edit, CYDETOR.TelroNex.Document.EditWindowMode.EditDocument)]
+		public void AnInvoiceReportsItsEditModeToAddOns(CYDETOR.TelroNex.Invoicing.Action action, CYDETOR.TelroNex.Document.EditWindowMode expected)
+		{
+			Invoice invoice = (Invoice)FormatterServices.GetUninitializedObject(typeof(Invoice));
+			GC.SuppressFinalize(invoice);
+			typeof(CYDETOR.TelroNex.Invoicing.InvoicingDocument).GetField("myAction", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(invoice, action);
+#pragma warning disable 618
+			Assert.Equal(expected, new FormEventArgs(invoice, null, null, null).EditWindowMode);
+#pragma warning restore 618
+		}
 	}
 }

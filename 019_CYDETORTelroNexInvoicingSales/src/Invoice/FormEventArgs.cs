@@ -133,12 +133,12 @@ namespace CYDETOR.TelroNex.Invoicing.Sales.Invoice
         {
             get
             {
-                // Action.View maps to EditDocument, and any action other than New or View maps to
+                // Action.Edit maps to EditDocument, and any action other than New or Edit maps to
                 // ViewDocument. Callers that branch on this value get that pairing, so a change
                 // here changes what every add-on sees.
                 if (myInvoice.Action == Action.New)
                     return EditWindowMode.NewDocument;
-                else if (myInvoice.Action == Action.View)
+                else if (myInvoice.Action == Action.Edit)
                     return EditWindowMode.EditDocument;
                 else
                     return EditWindowMode.ViewDocument;
