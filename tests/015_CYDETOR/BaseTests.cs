@@ -270,4 +270,26 @@ namespace Tests.Base
 			}
 		}
 	}
+
+	public class CacheFormTests
+	{
+		[Fact]
+		public void ShowingAFormWithOnlyALabelEnds()
+		{
+			System.Threading.Thread shower = new System.Threading.Thread(delegate()
+			{
+				using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
+				{
+					form.Controls.Add(new System.Windows.Forms.Label());
+					new CacheForm(form);
+					form.Show();
+					form.Hide();
+				}
+			});
+			shower.IsBackground = true;
+			shower.Start();
+
+			Assert.True(shower.Join(10000), "Show did not finish");
+		}
+	}
 }

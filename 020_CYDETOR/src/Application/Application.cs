@@ -413,7 +413,7 @@ namespace CYDETOR.Application
             {
                 c = myForm.GetNextControl(c, true);
             }
-            while (c != startControl && (c == null || !c.TabStop || !c.Enabled));
+            while (c != null && c != startControl && (!c.TabStop || !c.Enabled));
 
             if (c != null)
             {
