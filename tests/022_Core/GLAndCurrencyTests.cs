@@ -33,6 +33,31 @@ namespace Tests.Core
 		}
 	}
 
+	public class GLTransCommandTests
+	{
+		private class RemoveRecorder : GLTransCommand
+		{
+			public bool RemoveSawAddReplace;
+
+			public RemoveRecorder(DBSetting dbSetting) { myDBSetting = dbSetting; }
+
+			protected override void Remove(DBSetting dbSetting, string sourceType, long sourceKey)
+			{
+				RemoveSawAddReplace = myInAddReplace;
+			}
+		}
+
+		[Fact]
+		public void ARemoveAfterAReplaceThatCouldNotConnectWritesPBalanceItself()
+		{
+			DBSetting book = OfflineBook.Create("GLCommand");
+			RemoveRecorder command = new RemoveRecorder(book);
+			Assert.ThrowsAny<Exception>(() => command.AddReplace(new GLTrans("IV", 12, 0, book), "ADMIN"));
+			command.Remove("IV", 12);
+			Assert.False(command.RemoveSawAddReplace);
+		}
+	}
+
 	public class TaxTransTests
 	{
 		private static void Add(CYDETOR.TelroNex.Tax.TaxTrans trans, long sourceDtlKey)

@@ -931,12 +931,12 @@ namespace CYDETOR.TelroNex.GL
         {
             // Rearrange is called before the transaction starts.
             obTrans.Rearrange();
-            // Stays true only while AddReplace runs and is reset in finally even on failure. This
-            // lets overrides of Add and Remove tell they are inside a replace.
-            myInAddReplace = true;
             // Remove and Add share one transaction, so the old entries for this source are
             // replaced entirely or not at all. Commit is reached only if both succeed.
             CYDETOR.Data.DBSetting setting = myDBSetting.StartTransaction();
+            // Stays true only while AddReplace runs and is reset in finally even on failure. This
+            // lets overrides of Add and Remove tell they are inside a replace.
+            myInAddReplace = true;
             try
             {
                 Remove(setting, obTrans.SourceType, obTrans.SourceKey);

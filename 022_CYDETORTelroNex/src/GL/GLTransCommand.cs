@@ -49,11 +49,11 @@ namespace CYDETOR.TelroNex.GL
 
             glTrans.Rearrange();
 
+            DBSetting newDBSetting = myDBSetting.StartTransaction();
             // While this flag is set, Remove leaves its reversed amounts in myPBalanceTable and
             // Add adds the new lines on top. PBalance is then written once with the net change.
             // Example: replacing a DR 100 line with an identical one nets DR 0, CR 0.
             myInAddReplace = true;
-            DBSetting newDBSetting = myDBSetting.StartTransaction();
             try
             {
                 // Remove must run first: it builds the PBalance table that Add reuses while
