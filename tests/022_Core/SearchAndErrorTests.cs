@@ -62,6 +62,16 @@ namespace Tests.Core
 		}
 
 		[Fact]
+		public void AReloadedRangeWithOneBoundAddsNoOtherBound()
+		{
+			Filter qty = new Filter("", "Qty");
+			qty.Type = FilterType.ByRange;
+			qty.From = 5;
+			qty.FromFilterTypeString(qty.ToFilterTypeString());
+			Assert.Equal("((Qty >= @FromQty))", qty.BuildSQL(new List<SqlParameter>()));
+		}
+
+		[Fact]
 		public void ALoadedBirthdayRangeKeepsItsUpperDay()
 		{
 			// Day 10 sorts before 9 as text; the From editor's handler pulls an empty To up to From.

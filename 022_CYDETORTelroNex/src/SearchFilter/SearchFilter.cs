@@ -615,10 +615,10 @@ namespace CYDETOR.TelroNex.SearchFilter
 			{
 				Type = FilterType.ByRange;
 				string[] filterParts = filterTypeString.Split(new char[] {'\n'});
-				// Parts come back as strings, and an empty part is kept as "" rather than null.
-				if (filterParts.Length > 1)
+				// Parts come back as strings, and an empty part stays null, meaning no bound.
+				if ((filterParts.Length > 1) && (filterParts[1].Length > 0))
 					From = filterParts[1];
-				if (filterParts.Length > 2)
+				if ((filterParts.Length > 2) && (filterParts[2].Length > 0))
 					To = filterParts[2];
 			}
 			else if (type == '2')
