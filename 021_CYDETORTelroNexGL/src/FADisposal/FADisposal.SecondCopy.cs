@@ -189,16 +189,26 @@ namespace CYDETOR.TelroNex.GL.FADisposal
         public override void SaveData(FADisposalEntity entity)
         {
             // The database is written first; the rest only mirrors the saved row into the browse
-            // table.
-            myDBSetting.SimpleSaveDataTable(entity.dtblFADisposal, "SELECT * FROM AssetDisposal");
+            // table. The save and the read-back of a new key share one connection, so @@IDENTITY
+            // is this save's key, not one another user has added since.
+            object aDisposalKey = null;
+            DBSetting trans = myDBSetting.StartTransaction();
+            try
+            {
+                trans.SimpleSaveDataTable(entity.dtblFADisposal, "SELECT * FROM AssetDisposal");
+                aDisposalKey = trans.ExecuteScalar("SELECT @@IDENTITY");
+                trans.Commit();
+            }
+            finally
+            {
+                trans.EndTransaction();
+            }
 
             DataTable dtblSource = entity.dtblFADisposal;
 
             if ((long)CYDETOR.Data.Convert.ToDBInt64(entity.disposalKey) < 0)
             {
                 long newDisposalKey = -1;
-                // get the new disposal key
-                object aDisposalKey = myDBSetting.ExecuteScalar("SELECT MAX(DisposalKey) as DisposalKey FROM AssetDisposal");
                 if (aDisposalKey != null)
                     newDisposalKey = CYDETOR.Data.Convert.ToInt64(aDisposalKey);
 

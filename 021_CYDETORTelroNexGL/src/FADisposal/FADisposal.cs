@@ -283,18 +283,26 @@ namespace CYDETOR.TelroNex.GL.FADisposal {
         #endregion
 
         public override void SaveData(FADisposalEntity entity) {
-            // The entity table is written to the database before the browse cache is updated.
-            myDBSetting.SimpleSaveDataTable(entity.dtblFADisposal, "SELECT * FROM AssetDisposal");
+            // The entity table is written to the database before the browse cache is updated. The
+            // save and the read-back of a new record's key share one connection, so @@IDENTITY is
+            // the key this save made, not one another user has added since.
+            object retVal = null;
+            DBSetting aDBSetting = myDBSetting.StartTransaction();
+            try {
+                aDBSetting.SimpleSaveDataTable(entity.dtblFADisposal, "SELECT * FROM AssetDisposal");
+                retVal = aDBSetting.ExecuteScalar("SELECT @@IDENTITY");
+                aDBSetting.Commit();
+            } finally {
+                aDBSetting.EndTransaction();
+            }
 
             DataTable aDtblFADisposal = entity.dtblFADisposal;
 
             // A key that is still negative marks a record added in this session.
             if ((long)CYDETOR.Data.Convert.ToDBInt64(entity.disposalKey) < 0) {
                 long aDisposalKey = -1;
-                // The new record's key is read back as the largest DisposalKey in the table. It
-                // stays -1 if nothing comes back.
-                object retVal = myDBSetting.ExecuteScalar("SELECT MAX(DisposalKey) as DisposalKey FROM AssetDisposal");
-
+                // The new record's key is the one read back after the save. It stays -1 if
+                // nothing came back.
                 if (retVal != null) {
                     aDisposalKey = CYDETOR.Data.Convert.ToInt64(retVal);
                 }
