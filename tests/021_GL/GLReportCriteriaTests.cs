@@ -124,5 +124,24 @@ namespace Tests.GL
 			Assert.Equal(from, ReturnedChequeListingFormHelper.Create(book).Criteria.FromDate);
 			Assert.Equal(from, BankBookManagerAnalysisFormHelper.Create(book).Criteria.ToDate);
 		}
+
+		[Fact]
+		public void TheJournalOfTransactionKeepsTheContraAccountsDescriptionOutOfTheTransactionsDescription()
+		{
+			var journal = CYDETOR.TelroNex.GL.JournalOfTransaction.JournalOfTransaction.Create(Tests.Core.OfflineBook.Create("JournalOfTransaction"));
+			Func<string[]> columns = () =>
+			{
+				string sql = (string)journal.GetType().GetMethod("GetSelectSQL", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(journal, null);
+				// A select item's column is named by its alias, else by the column after the table alias.
+				return Array.ConvertAll(sql.Substring(0, sql.IndexOf(" FROM ")).Split(','), c => c.Substring(c.Contains(" AS ") ? c.LastIndexOf(" AS ") + 4 : c.LastIndexOf('.') + 1).Trim());
+			};
+			journal.Criteria.ShowTransactionDescription = true;
+			journal.Criteria.ShowDEAccountDescription = true;
+			Assert.Single(columns(), c => c == "Description");
+
+			journal.Criteria.ShowTransactionDescription = false;
+			Assert.DoesNotContain("Description", columns());
+		}
+
 	}
 }

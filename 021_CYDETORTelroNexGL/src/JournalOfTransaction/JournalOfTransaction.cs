@@ -313,7 +313,7 @@ namespace CYDETOR.TelroNex.GL.JournalOfTransaction
             }
             if (myCriteria.ShowDEAccountDescription)
             {
-                sql += ", A.DEAccNo, C.Description, C.Desc2"; 
+                sql += ", A.DEAccNo, C.Description AS DEAccDescription, C.Desc2 AS DEAccDesc2"; 
             }
             if (myCriteria.ShowProject)
             {
