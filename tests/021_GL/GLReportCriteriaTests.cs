@@ -143,5 +143,19 @@ namespace Tests.GL
 			Assert.DoesNotContain("Description", columns());
 		}
 
+		[Fact]
+		public void TheJournalReportPrintsItsExchangeRatesInTheBooksRateFormat()
+		{
+			var report = new CYDETOR.TelroNex.Report.BaseReport { DBSetting = Tests.Core.OfflineBook.Create("JournalSummary") };
+			report.Bands.Add(new DevExpress.XtraReports.UI.DetailBand());
+			var rate = new DevExpress.XtraReports.UI.XRLabel();
+			rate.DataBindings.Add(new DevExpress.XtraReports.UI.XRBinding("Text", null, "Detail.ToHomeRate", ""));
+			report.Bands[DevExpress.XtraReports.UI.BandKind.Detail].Controls.Add(rate);
+
+			new CYDETOR.TelroNex.GL.JournalSummary.ReportTypeHandler().BeforePrint(report, new System.Drawing.Printing.PrintEventArgs());
+
+			string rateFormat = CYDETOR.TelroNex.Settings.DecimalSetting.GetOrCreate(report.DBSetting).GetCurrencyRateFormatString(0);
+			Assert.Equal(rateFormat, rate.DataBindings["Text"].FormatString);
+		}
 	}
 }

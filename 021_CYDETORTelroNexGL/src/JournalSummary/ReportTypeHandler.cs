@@ -26,8 +26,8 @@ namespace CYDETOR.TelroNex.GL.JournalSummary
             formatter.AddColumnFormat("CR", FormatStringType.Amount);
             formatter.AddColumnFormat("HomeDR", FormatStringType.Amount);
             formatter.AddColumnFormat("HomeCR", FormatStringType.Amount);
-            formatter.AddColumnFormat("CurrencyRate", FormatStringType.Amount);
-            formatter.AddColumnFormat("ToHomeRate", FormatStringType.Amount);
+            formatter.AddColumnFormat("CurrencyRate", FormatStringType.ExchangeRate);
+            formatter.AddColumnFormat("ToHomeRate", FormatStringType.ExchangeRate);
             formatter.AddColumnFormat("TransDate", FormatStringType.ShortDate);
 
             formatter.InitReport(report);
