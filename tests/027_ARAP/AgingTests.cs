@@ -73,4 +73,40 @@ namespace Tests.ARAP
 			}
 		}
 	}
+
+	/// <summary>Debtor and creditor balance: the summary row's current and carried-forward balance.</summary>
+	public class BalanceOutstandingTests
+	{
+		[Fact]
+		public void AGroupAccountOutsideTheGroupViewGetsItsOwnBalance()
+		{
+			foreach (Type type in new[] { typeof(CYDETOR.TelroNex.ARAP.CreditorBalance.CreditorBalance), typeof(CYDETOR.TelroNex.ARAP.DebtorBalance.DebtorBalance) })
+			{
+				bool creditor = type.Name == "CreditorBalance";
+				string code = creditor ? "CreditorCode" : "DebtorCode";
+				DataSet ds = new DataSet();
+				DataTable summary = ds.Tables.Add(creditor ? "MasterCreditorSummaryTemp" : "MasterDebtorSummaryTemp");
+				summary.Columns.Add(code, typeof(string));
+				summary.Columns.Add("IsGroupCompany", typeof(string));
+				summary.Columns.Add("BalanceBF", typeof(decimal));
+				summary.Columns.Add("CurrentBalance", typeof(decimal));
+				summary.Columns.Add("BalanceCF", typeof(decimal));
+				DataRow row = summary.Rows.Add("G1", "T", 100m, 0m, 0m);
+				DataTable balance = ds.Tables.Add("BalanceTemp");
+				balance.Columns.Add(code, typeof(string));
+				balance.Columns.Add("Amount", typeof(decimal));
+				balance.Rows.Add("G1", 500m);
+				DataTable detail = ds.Tables.Add("SubDetailTable");
+				detail.Columns.Add(code, typeof(string));
+				detail.Columns.Add("Amount", typeof(decimal));
+				detail.Rows.Add("G1", -200m);
+
+				object report = FormatterServices.GetUninitializedObject(type);
+				type.GetField(creditor ? "myDsCreditorBalance" : "myDsDebtorBalance", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(report, ds);
+				type.GetMethod("CalculateCurrentBalanceAndBalanceCF", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(report, null);
+
+				Assert.Equal(new object[] { 300m, 400m }, new[] { row["CurrentBalance"], row["BalanceCF"] });
+			}
+		}
+	}
 }

@@ -1382,9 +1382,9 @@ namespace CYDETOR.TelroNex.ARAP.CreditorBalance
             {
                 DataRow myRow = myDsCreditorBalance.Tables[SUMMARYTEMPTABLENAME].Rows[i];
 
-                // Group company rows are skipped here. Their figures are built later in
-                // ShowGroupCompany from their sub accounts.
-                if (myRow["IsGroupCompany"].ToString() != "T")
+                // In the group view, group company rows are skipped here. Their figures are built
+                // later in ShowGroupCompany from their sub accounts.
+                if (!IsShowGroupCompany || myRow["IsGroupCompany"].ToString() != "T")
                 {
                     decimal sum = 0;
                     decimal localCreditorSum = 0;

@@ -1193,13 +1193,14 @@ namespace CYDETOR.TelroNex.ARAP.DebtorBalance {
         }
 
         /// <summary>
-        /// Group company rows are skipped here. Their totals are filled later by ShowGroupCompany.
+        /// In the group view, group company rows are skipped here. Their totals are filled later by
+        /// ShowGroupCompany.
         /// </summary>
         private void CalculateCurrentBalanceAndBalanceCF() {
             for (int i = 0; i < myDsDebtorBalance.Tables[SUMMARYTEMPTABLENAME].Rows.Count; i++) {
                 DataRow summaryRow = myDsDebtorBalance.Tables[SUMMARYTEMPTABLENAME].Rows[i];
 
-                if (summaryRow["IsGroupCompany"].ToString() != "T") {
+                if (!IsShowGroupCompany || summaryRow["IsGroupCompany"].ToString() != "T") {
                     decimal balanceCF = 0;
                     decimal localBalanceCF = 0;
                     DataRow[] rowsBalance = myDsDebtorBalance.Tables[BALANCETABLENAME].Select("DebtorCode = '" + CYDETOR.Misc.StringHelper.ToSingleQuoteString(summaryRow["DebtorCode"].ToString()) + "'");
