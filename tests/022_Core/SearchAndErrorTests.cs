@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Reflection;
 using CYDETOR.Data;
+using CYDETOR.TelroNex.FilterUI;
 using CYDETOR.TelroNex.FilterUI.POSFilterUI;
 using CYDETOR.TelroNex.SearchFilter;
 using Xunit;
@@ -83,6 +85,24 @@ namespace Tests.Core
 				selector.Initialize(filter);
 			Assert.Equal("9", filter.From);
 			Assert.Equal("10", filter.To);
+		}
+
+		[Fact]
+		public void AnEarlierToDatePullsTheFiltersFromDownWithTheEditor()
+		{
+			Filter filter = new Filter("", "DocDate");
+			filter.Type = FilterType.Specified;
+			filter.From = new DateTime(2024, 3, 10);
+			filter.To = new DateTime(2024, 3, 20);
+			using (UCDateTimeSelector selector = new UCDateTimeSelector())
+			{
+				selector.ApplyFilter(filter);
+				BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+				((DevExpress.XtraEditors.DateEdit)typeof(UCDateTimeSelector).GetField("dateEditTo", flags).GetValue(selector)).EditValue = new DateTime(2024, 3, 5);
+				typeof(UCDateTimeSelector).GetMethod("dateEditTo_Validated", flags).Invoke(selector, new object[] { null, EventArgs.Empty });
+			}
+			Assert.Equal(new DateTime(2024, 3, 5), filter.From);
+			Assert.Equal(new DateTime(2024, 3, 5), filter.To);
 		}
 	}
 

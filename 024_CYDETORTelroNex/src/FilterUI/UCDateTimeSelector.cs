@@ -158,6 +158,7 @@ namespace CYDETOR.TelroNex.FilterUI
                 this.dateEditFrom.EditValue = this.dateEditTo.EditValue;
             }
 
+            myFilter.From = this.dateEditFrom.EditValue;
             myFilter.To = this.dateEditTo.EditValue;
         }
 
@@ -175,6 +176,7 @@ namespace CYDETOR.TelroNex.FilterUI
                 this.dateEditTo.EditValue = this.dateEditFrom.EditValue;
             }
             myFilter.From = this.dateEditFrom.EditValue;
+            myFilter.To = this.dateEditTo.EditValue;
         }
 
     }

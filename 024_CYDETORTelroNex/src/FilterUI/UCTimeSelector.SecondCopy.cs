@@ -235,6 +235,7 @@ namespace CYDETOR.TelroNex.FilterUI
 			else if (dateEditFrom.EditValue == null) {
 				dateEditFrom.EditValue = dateEditTo.EditValue;
 			}
+			myFilter.From = dateEditFrom.EditValue;
 			myFilter.To = dateEditTo.EditValue;
 		}
 
@@ -249,6 +250,7 @@ namespace CYDETOR.TelroNex.FilterUI
 				dateEditTo.EditValue = dateEditFrom.EditValue;
 			}
 			myFilter.From = dateEditFrom.EditValue;
+			myFilter.To = dateEditTo.EditValue;
 		}
 	}
 }

@@ -131,6 +131,7 @@ namespace CYDETOR.TelroNex.FilterUI
 			}
 			else if (dateEditFrom.EditValue == null)
 				dateEditFrom.EditValue = dateEditTo.EditValue;
+			this.myFilter.From = dateEditFrom.EditValue;
 			this.myFilter.To = dateEditTo.EditValue;
 		}
 
@@ -146,6 +147,7 @@ namespace CYDETOR.TelroNex.FilterUI
 			else if (dateEditTo.EditValue == null)
 				dateEditTo.EditValue = dateEditFrom.EditValue;
 			this.myFilter.From = dateEditFrom.EditValue;
+			this.myFilter.To = dateEditTo.EditValue;
 		}
 	}
 }
