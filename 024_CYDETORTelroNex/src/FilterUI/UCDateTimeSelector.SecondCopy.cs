@@ -158,6 +158,7 @@ namespace CYDETOR.TelroNex.FilterUI
             else
                 if (dateEditFrom.EditValue == null) dateEditFrom.EditValue = dateEditTo.EditValue;
 
+          myFilter.From = this.dateEditFrom.EditValue;
           myFilter.To = this.dateEditTo.EditValue;
         }
        /// <summary>
@@ -177,6 +178,7 @@ namespace CYDETOR.TelroNex.FilterUI
                if (dateEditTo.EditValue == null) dateEditTo.EditValue = dateEditFrom.EditValue;
 
          myFilter.From = this.dateEditFrom.EditValue;
+         myFilter.To = this.dateEditTo.EditValue;
        }
     }
 }
