@@ -520,9 +520,9 @@ namespace CYDETOR.TelroNex.Stock.Item
                 if (this.cbBOM.SelectedIndex == 0)
                     aList.Add("               All BOM");
                 else if (this.cbBOM.SelectedIndex == 1)
-                    aList.Add("               Is BOM Only");
-                else
                     aList.Add("               Not BOM Only");
+                else
+                    aList.Add("               Is BOM Only");
 
                 if (this.cbMatchingMethod.SelectedIndex == 0)
                     aList.Add("               Match either one of the above criteria (OR)");
