@@ -251,9 +251,8 @@ namespace CYDETOR.TelroNex.ARAP.APDN {
 							if (taxType == null) {
                                 taxType = TaxType.Create(myDBSetting);
 							}
-                            // The rate is read from the row's existing TaxRate column. Changing
-                            // TaxType here does not update TaxRate in the shown code, so the new
-                            // tax uses whatever rate the row already holds.
+                            // The rate is read from the row's TaxRate column, which the detail
+                            // table's column-changed handler set to the new TaxType's rate.
                             decimal taxRate = CYDETOR.Data.Convert.ToDecimal(r["TaxRate"]);
 							if (!inclusiveTax) {
 								// Exclusive tax is charged on top of the amount. With amt 100 and

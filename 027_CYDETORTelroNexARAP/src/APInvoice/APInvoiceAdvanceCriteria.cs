@@ -25,11 +25,8 @@ namespace CYDETOR.TelroNex.ARAP.APInvoice
             // against that alias.
             this.Add(new Filter("APInvoice", "DocNo", Localizer.GetString(ARAPStringId.APInvoiceNo), FilterControlType.APInvoice));
             this.Add(new Filter("APInvoice", "DocDate", Localizer.GetString(ARAPStringId.APInvoiceDate), FilterControlType.Date));
-            // The creditor code uses the debtor lookup control type, so it gets the same picker as
-            // debtors.
             this.Add(new Filter("APInvoice", "CreditorCode", Localizer.GetString(ARAPStringId.CreditorCode), FilterControlType.Creditor));
             this.Add(new Filter("APInvoice", "DisplayTerm", Localizer.GetString(ARAPStringId.CreditTerm), FilterControlType.DisplayTerm));
-            // The purchase agent uses the sales agent lookup control type.
             this.Add(new Filter("APInvoice", "PurchaseAgent", Localizer.GetString(ARAPStringId.PurchaseAgent), FilterControlType.PurchaseAgent));
             this.Add(new Filter("APInvoice", "JournalType", Localizer.GetString(ARAPStringId.JournalType), FilterControlType.JournalType));
             this.Add(new TextSearch("APInvoice", "Description", Localizer.GetString(ARAPStringId.Description)));

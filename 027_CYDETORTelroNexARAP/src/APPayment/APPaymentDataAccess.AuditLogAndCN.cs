@@ -25,8 +25,8 @@ namespace CYDETOR.TelroNex.ARAP.APPayment
     public abstract partial class APPaymentDataAccess
     {
         /// <summary>
-        /// Writes the document audit trail for the payment and, for payments not generated from
-        /// another source, an activity-stream entry. Only row 0 of the header table is read, so the
+        /// Writes the document audit trail and an activity-stream entry for a payment not generated
+        /// from another source; one with a source type gets neither. Only row 0 of the header table is read, so the
         /// header table must hold exactly the one payment being saved.
         /// </summary>
         protected void PostAuditLog(DataSet ds, DBSetting dbSetting)

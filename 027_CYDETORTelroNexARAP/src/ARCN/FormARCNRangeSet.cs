@@ -319,8 +319,8 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 							taxType = CYDETOR.TelroNex.Tax.TaxType.Create(myDBSetting);
 						}
 
-						// The rate comes from the row's TaxRate column, not from the chosen tax
-						// type.
+						// The rate comes from the row's TaxRate column, which the detail table's
+						// column-changed handler set to the chosen tax type's rate.
 						decimal taxRate = CYDETOR.Data.Convert.ToDecimal(rowData["TaxRate"]);
 						if (!inclusiveTax)
 						{

@@ -332,9 +332,8 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                                 taxType = TaxType.Create(myDBSetting);
                             }
 
-                            // The rate comes from the row's own TaxRate column, which this dialog
-                            // never sets. After a TaxType change, the tax is computed with
-                            // whatever rate the row already holds.
+                            // The rate comes from the row's own TaxRate column, which the detail
+                            // table's column-changed handler set to the new TaxType's rate.
                             decimal taxRate = Convert.ToDecimal(row["TaxRate"]);
                             if (!inclusiveTax)
                             {

@@ -50,8 +50,6 @@ namespace CYDETOR.TelroNex.ARAP.ARPayment
 
             Add(new Filter("A", "CreatedUserID", Localizer.GetString(ARAPStringId.CreatedUserID), FilterControlType.User));
             Add(new Filter("A", "LastModifiedUserID", Localizer.GetString(ARAPStringId.LastModifiedUserID), FilterControlType.User));
-            // The two timestamp fields use LoginNameSpin instead of CalendarSpin, unlike the
-            // DocDate and RCHQDate date filters.
             Add(new Filter("A", "CreatedTimeStamp", Localizer.GetString(ARAPStringId.CreatedTimestamp), FilterControlType.DateTime));
             Add(new Filter("A", "LastModified", Localizer.GetString(ARAPStringId.LastModified), FilterControlType.DateTime));
 
