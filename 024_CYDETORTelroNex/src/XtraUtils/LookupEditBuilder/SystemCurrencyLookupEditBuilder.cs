@@ -27,8 +27,8 @@ namespace CYDETOR.TelroNex.XtraUtils.LookupEditBuilder {
         }
 
         /// <summary>
-        /// Uses the shared system currency table rather than a query. Deleting the "INT" row and
-        /// calling AcceptChanges changes that shared table for all its users.
+        /// Uses a copy of the system currency table rather than a query. Deleting the "INT" row and
+        /// calling AcceptChanges changes only this copy.
         /// </summary>
         public void SetupLookupEditEx(RepositoryItemLookUpEdit lookupEdit, bool removeInternational) {
             lock (this) {
