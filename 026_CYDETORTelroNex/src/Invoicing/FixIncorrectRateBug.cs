@@ -64,76 +64,76 @@ namespace CYDETOR.TelroNex.Invoicing
                 int n = 1;
 
                 //Quotation
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.Quotation)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.Quotation)));
                 ActualFix(transDBSetting, "QTDTL");
 
                 //SalesOrder
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.SalesOrder)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.SalesOrder)));
                 ActualFix(transDBSetting, "SODTL");
 
                 //DeliveryOrder
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.DeliveryOrder)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.DeliveryOrder)));
                 ActualFix(transDBSetting, "DODTL");
 
                 //Invoice
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.Invoice)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.Invoice)));
                 ActualFix(transDBSetting, "IVDTL");
 
                 //CashSale
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.CashSale)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.CashSale)));
                 ActualFix(transDBSetting, "CSDTL");
 
                 //CreditNote
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.CreditNote)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.CreditNote)));
                 ActualFix(transDBSetting, "CNDTL");
 
                 //DebitNote
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.DebitNote)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.DebitNote)));
                 ActualFix(transDBSetting, "DNDTL");
 
                 //DeliveryReturn
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.DeliveryReturn)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.DeliveryReturn)));
                 ActualFix(transDBSetting, "DRDTL");
 
                 //SalesOrderCancelationDetail
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.CancelSO)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.CancelSO)));
                 ActualFix(transDBSetting, "XSDTL");
 
 
 
                 //RequestForQuotation
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.RequestForQuotation)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.RequestForQuotation)));
                 ActualFix(transDBSetting, "RQDTL");
 
                 //PurchaseOrder
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.PurchaseOrder)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.PurchaseOrder)));
                 ActualFix(transDBSetting, "PODTL");
 
                 //GoodsReceiveNote
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.GoodsReceiveNote)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.GoodsReceiveNote)));
                 ActualFix(transDBSetting, "GRDTL");
 
                 //PurchaseInvoice
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.PurchaseInvoice)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.PurchaseInvoice)));
                 ActualFix(transDBSetting, "PIDTL");
 
                 //CashPurchase
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.CashPurchase)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.CashPurchase)));
                 ActualFix(transDBSetting, "CPDTL");
 
                 //PurchaseReturn
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.PurchaseReturn)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.PurchaseReturn)));
                 ActualFix(transDBSetting, "PRDTL");
 
                 //GoodsReturn
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.GoodsReturn)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.GoodsReturn)));
                 ActualFix(transDBSetting, "GTDTL");
 
                 //PurchaseOrderCancelationDetail
-                myUpdateProgressEvent(n++, myTotalDocCount, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.CancelPO)));
+                UpdateProgress(n++, Localizer.GetString(FixesStringId.Fixing, Localizer.GetString(FixesStringId.CancelPO)));
                 ActualFix(transDBSetting, "XPDTL");
 
-                myUpdateProgressEvent(myTotalDocCount, myTotalDocCount, Localizer.GetString(FixesStringId.Done));
+                UpdateProgress(myTotalDocCount, Localizer.GetString(FixesStringId.Done));
 
                 transDBSetting.Commit();
 
