@@ -308,20 +308,28 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
                 switch (documentType.ToString())
                 {
                     case "AS":
-                        // The assembly header holds an item and quantity of its own. Through the
-                        // left join, a header that has detail lines is read through those lines.
-                        // ISNULL falls back to the header values only when there is no detail
-                        // line. Both item codes and both quantities are grouped so either can be
-                        // selected.
-                        myDocTypeSQL += "SELECT 'AS' AS DocType, A.DocKey, A.DocNo, A.DocDate, ISNULL(B.ItemCode, A.ItemCode) AS ItemCode, " +
-                            "ISNULL(B.Qty, A.Qty) AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty " +
-                            "FROM ASM A LEFT OUTER JOIN ASMDTL B ON A.DocKey = B.DocKey " +
-                            "LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND B.DtlKey = C.DtlKey " +
-                            "INNER JOIN Item D ON ISNULL(B.ItemCode, A.ItemCode) = D.ItemCode " +
+                        // The assembly header holds the finished item and its quantity, whose
+                        // serial numbers are kept with a null DtlKey. The header is checked on its
+                        // own row, and each detail line on its own row against its DtlKey.
+                        myDocTypeSQL += "SELECT 'AS' AS DocType, A.DocKey, A.DocNo, A.DocDate, A.ItemCode, " +
+                            "A.Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty " +
+                            "FROM ASM A " +
+                            "LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND C.DtlKey IS NULL " +
+                            "INNER JOIN Item D ON A.ItemCode = D.ItemCode " +
                             "WHERE D.HasSerialNo = 'T' " +
                             "AND A.DocDate>=@StartDate " +
                             "AND A.Cancelled = 'F' " +
-                            "GROUP BY A.DocKey, A.DocNo, A.DocDate, B.DtlKey, A.ItemCode, B.ItemCode, A.Qty, B.Qty";
+                            "GROUP BY A.DocKey, A.DocNo, A.DocDate, A.ItemCode, A.Qty " +
+                            "UNION ALL " +
+                            "SELECT 'AS' AS DocType, A.DocKey, A.DocNo, A.DocDate, B.ItemCode, " +
+                            "B.Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty " +
+                            "FROM ASM A INNER JOIN ASMDTL B ON A.DocKey = B.DocKey " +
+                            "LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND B.DtlKey = C.DtlKey " +
+                            "INNER JOIN Item D ON B.ItemCode = D.ItemCode " +
+                            "WHERE D.HasSerialNo = 'T' " +
+                            "AND A.DocDate>=@StartDate " +
+                            "AND A.Cancelled = 'F' " +
+                            "GROUP BY A.DocKey, A.DocNo, A.DocDate, B.DtlKey, B.ItemCode, B.Qty";
                         break;
                     case "SI":
                         myDocTypeSQL += "SELECT 'SI' AS DocType, A.DocKey, B.DocNo, B.DocDate, A.ItemCode, " +

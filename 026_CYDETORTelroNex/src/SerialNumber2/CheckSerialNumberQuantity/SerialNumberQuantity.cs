@@ -183,11 +183,10 @@ namespace CYDETOR.TelroNex.SerialNumber2.CheckSerialNumberQuantity
                 {
                     if ((stockDocTypeCode == "AS"))
                     {
-                        // The header is left-joined to its details. When detail rows exist, each
-                        // row reports the detail item and quantity. A header without details falls
-                        // back to its own item and quantity; its B.DtlKey is then null, so no
-                        // serial rows join and the count is 0.
-                        this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'AS' AS DocType, A.DocKey, A.DocNo, A.DocDate, ISNULL(B.ItemCode, A.ItemCode) AS ItemCode, ISNULL(B.Qty, A.Qty) AS Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM ASM A LEFT OUTER JOIN ASMDTL B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND B.DtlKey = C.DtlKey INNER JOIN Item D ON ISNULL(B.ItemCode, A.ItemCode) = D.ItemCode WHERE D.HasSerialNo = 'T' AND A.DocDate>=@StartDate AND A.Cancelled = 'F' GROUP BY A.DocKey, A.DocNo, A.DocDate, B.DtlKey, A.ItemCode, B.ItemCode, A.Qty, B.Qty";
+                        // The header holds the finished item and its quantity, whose serial
+                        // numbers are kept with a null DtlKey. The header is checked on its own row,
+                        // and each detail line on its own row against its DtlKey.
+                        this.myDocTypeSQL = this.myDocTypeSQL + "SELECT 'AS' AS DocType, A.DocKey, A.DocNo, A.DocDate, A.ItemCode, A.Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM ASM A LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND C.DtlKey IS NULL INNER JOIN Item D ON A.ItemCode = D.ItemCode WHERE D.HasSerialNo = 'T' AND A.DocDate>=@StartDate AND A.Cancelled = 'F' GROUP BY A.DocKey, A.DocNo, A.DocDate, A.ItemCode, A.Qty UNION ALL SELECT 'AS' AS DocType, A.DocKey, A.DocNo, A.DocDate, B.ItemCode, B.Qty, COALESCE(SUM(C.Count), 0) AS SerialNoQty FROM ASM A INNER JOIN ASMDTL B ON A.DocKey = B.DocKey LEFT OUTER JOIN SerialNoTrans C ON A.DocKey = C.DocKey AND B.DtlKey = C.DtlKey INNER JOIN Item D ON B.ItemCode = D.ItemCode WHERE D.HasSerialNo = 'T' AND A.DocDate>=@StartDate AND A.Cancelled = 'F' GROUP BY A.DocKey, A.DocNo, A.DocDate, B.DtlKey, B.ItemCode, B.Qty";
                         continue;
                     }
                     if ((stockDocTypeCode == "SI"))
