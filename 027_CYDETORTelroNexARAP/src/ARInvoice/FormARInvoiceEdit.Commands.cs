@@ -69,6 +69,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
                 return;
 
             // 3) do cancel / uncancel
+            bool saved = false;
             try
             {
                 // The flag is flipped in the row before saving, so myInvoice.Cancelled reads the
@@ -81,6 +82,7 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
                 dbAccess.ConfirmChangeTaxTransFormEvent += new ConfirmChangeTaxTransFormEventHandler(FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm);
 
                 dbAccess.SaveARInvoice(myInvoice, myInvoice.UserAuthentication.LoginUserID);
+                saved = true;
                 sbtnCancelDoc.Text = myInvoice.Cancelled ? 
                         Localizer.GetString(ARAPStringId.Code_UncancelDocument) : 
                         Localizer.GetString(ARAPStringId.Code_CancelDocument);
@@ -101,15 +103,15 @@ namespace CYDETOR.TelroNex.ARAP.ARInvoice
                 myInvoice.ARInvoiceTable.Rows[0]["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(!myInvoice.Cancelled);
             }
 
-            if (myInvoice.Cancelled)
-            {
-                Activity.Log(myDBSetting, "RI", myInvoice.DocKey, 0, Localizer.GetString(
-                           ARInvoiceString.UncancelARInvoice, myInvoice.UserAuthentication.LoginUserID, myInvoice.DocNo.ToString()), "");
-            }
-            else
+            if (saved && myInvoice.Cancelled)
             {
                 Activity.Log(myDBSetting, "RI", myInvoice.DocKey, 0, Localizer.GetString(
                            ARInvoiceString.CancelARInvoice, myInvoice.UserAuthentication.LoginUserID, myInvoice.DocNo.ToString()), "");
+            }
+            else if (saved)
+            {
+                Activity.Log(myDBSetting, "RI", myInvoice.DocKey, 0, Localizer.GetString(
+                           ARInvoiceString.UncancelARInvoice, myInvoice.UserAuthentication.LoginUserID, myInvoice.DocNo.ToString()), "");
             }
 
             // AcceptChanges marks the flipped flag as unchanged, and Reset clears the master undo
