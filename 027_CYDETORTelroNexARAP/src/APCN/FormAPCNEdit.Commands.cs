@@ -73,6 +73,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
                 return;
             }
 
+            bool saved = false;
             try
             {
                 // The row flag is toggled before saving. Each catch below writes the inverse
@@ -83,6 +84,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
                 // because events do not carry over between instances.
                 da.ConfirmChangeTaxTransFormEvent += new ConfirmChangeTaxTransFormEventHandler(CYDETOR.TelroNex.CommonForms.FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm);
                 da.SaveAPCN(myCN, myCN.UserAuthentication.LoginUserID);                
+                saved = true;
 
                 sbtnCancelDoc.Text = myCN.Cancelled ? Localizer.GetString(ARAPStringId.Code_UncancelDocument) : Localizer.GetString(ARAPStringId.Code_CancelDocument);
                 labelCancelled.Visible = myCN.Cancelled;
@@ -129,11 +131,11 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
                 AppMessage.ShowErrorMessage(this, ex.Message);
                 myCN.APCNTable.Rows[0]["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(!myCN.Cancelled);
             }
-            if (myCN.Cancelled)
+            if (saved && myCN.Cancelled)
             {
                 Activity.Log(this.myDBSetting, "PC", myCN.DocKey, 0, Localizer.GetString(APCNString.CancelAPCN, this.myCN.UserAuthentication.LoginUserID, this.myCN.DocNo.ToString()), "");
             }
-            else
+            else if (saved)
                 Activity.Log(this.myDBSetting, "PC", myCN.DocKey, 0, Localizer.GetString(APCNString.UncancelAPCN, this.myCN.UserAuthentication.LoginUserID, this.myCN.DocNo.ToString()), "");
 
             // This runs after success and after a failed save. It accepts the row so the toggled

@@ -468,6 +468,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 				return;
 			}
 
+			bool saved = false;
 			try {
 				// Flips the flag in the in-memory row before saving. Each failure path flips it
 				// back so the row matches the database again.
@@ -476,6 +477,7 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 				APCNDataAccess da = APCNDataAccess.Create(myDBSetting);
 				da.ConfirmChangeTaxTransFormEvent += new ConfirmChangeTaxTransFormEventHandler(CYDETOR.TelroNex.CommonForms.FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm);
 				da.SaveAPCN(myCN, myCN.UserAuthentication.LoginUserID);
+				saved = true;
 				sbtnCancelDoc.Text = myCN.Cancelled ? Localizer.GetString(ARAPStringId.Code_UncancelDocument) : Localizer.GetString(ARAPStringId.Code_CancelDocument);
 				labelCancelled.Visible = myCN.Cancelled;
 				APCNGrid.RecordUpdated(myCN.APCNTable.Rows[0]);
@@ -505,12 +507,11 @@ namespace CYDETOR.TelroNex.ARAP.APCN {
 				myCN.APCNTable.Rows[0]["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(!myCN.Cancelled);
 			}
 
-			// This runs even when the save failed and the flag was reverted, so the log reflects
-			// the flag's state, not a confirmed action. When Cancelled is true, that state's log
-			// message is used.
-			if (myCN.Cancelled) {
+			// Only a save that went through is logged. Cancelled after the save means a cancel
+			// happened.
+			if (saved && myCN.Cancelled) {
 				Activity.Log(myDBSetting, "PC", myCN.DocKey, 0, Localizer.GetString(APCNString.CancelAPCN, myCN.UserAuthentication.LoginUserID, myCN.DocNo), "");
-			} else {
+			} else if (saved) {
 				Activity.Log(myDBSetting, "PC", myCN.DocKey, 0, Localizer.GetString(APCNString.UncancelAPCN, myCN.UserAuthentication.LoginUserID, myCN.DocNo), "");
 			}
 

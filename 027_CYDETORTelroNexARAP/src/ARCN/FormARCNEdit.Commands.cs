@@ -67,6 +67,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
 
             if (!AppMessage.ShowConfirmMessage(this, Localizer.GetString(ARAPStringId.ConfirmMsg_Cancel_UncancelDocument_CN, myCN.Cancelled ? Localizer.GetString(ARAPStringId.Code_uncancel) : Localizer.GetString(ARAPStringId.Code_cancel)))) return;
 
+            bool saved = false;
             try
             {
                 // Flip the flag on the in-memory row before saving so the save writes the new
@@ -76,6 +77,7 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 ARCNDataAccess dataAccess = ARCNDataAccess.Create(myDBSetting);
                 dataAccess.ConfirmChangeTaxTransFormEvent += new ConfirmChangeTaxTransFormEventHandler(CYDETOR.TelroNex.CommonForms.FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm);
                 dataAccess.SaveARCN(myCN, myCN.UserAuthentication.LoginUserID);
+                saved = true;
                 sbtnCancelDoc.Text = myCN.Cancelled ? Localizer.GetString(ARAPStringId.Code_UncancelDocument) : Localizer.GetString(ARAPStringId.Code_CancelDocument);
                 labelCancelled.Visible = myCN.Cancelled;
                 ARCNGrid.RecordUpdated(myCN.ARCNTable.Rows[0]);
@@ -117,13 +119,12 @@ namespace CYDETOR.TelroNex.ARAP.ARCN
                 myCN.ARCNTable.Rows[0]["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(!myCN.Cancelled);
             }
 
-            // This runs after the try block, so an entry is logged even when the save failed and
-            // the flag was flipped back. Cancelled being true here means the note has just been
-            // cancelled.
-            if(myCN.Cancelled) {
+            // Only a save that went through is logged. Cancelled being true here means the note
+            // has just been cancelled.
+            if(saved && myCN.Cancelled) {
                 Activity.Log(myDBSetting, "RC", myCN.DocKey, 0, Localizer.GetString(ARCNString.CancelARCN, myCN.UserAuthentication.LoginUserID, myCN.DocNo.ToString()), "");
             }
-            else {
+            else if(saved) {
                 Activity.Log(myDBSetting, "RC", myCN.DocKey, 0, Localizer.GetString(ARCNString.UncancelARCN, myCN.UserAuthentication.LoginUserID, myCN.DocNo.ToString()), "");
             }
 

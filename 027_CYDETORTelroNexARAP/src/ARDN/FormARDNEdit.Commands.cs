@@ -171,6 +171,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                 return;
             }
 
+            bool saved = false;
             try
             {
                 // Cancelled is stored as text, so the flag is flipped on the table row itself.
@@ -181,6 +182,7 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                 dataAccess.ConfirmChangeTaxTransFormEvent += new ConfirmChangeTaxTransFormEventHandler(
                     CYDETOR.TelroNex.CommonForms.FormConfirmChangeTaxTrans.ConfirmChangeTaxTransForm);
                 dataAccess.SaveARDN(myDN, myDN.UserAuthentication.LoginUserID);
+                saved = true;
                 sbtnCancelDoc.Text = myDN.Cancelled ? Localizer.GetString(ARAPStringId.Code_UncancelDocument) : Localizer.GetString(ARAPStringId.Code_CancelDocument);
                 labelCancelled.Visible = myDN.Cancelled;
                 ARDNGrid.RecordUpdated(myDN.ARDNTable.Rows[0]);
@@ -201,13 +203,12 @@ namespace CYDETOR.TelroNex.ARAP.ARDN
                 myDN.ARDNTable.Rows[0]["Cancelled"] = CYDETOR.Data.Convert.BooleanToText(!myDN.Cancelled);
             }
 
-            // This runs even when the save failed. In that case the flag has been restored, so the
-            // entry logged is the opposite of the action the user tried.
-            if (myDN.Cancelled)
+            // Only a save that went through is logged, so a failed save logs nothing.
+            if (saved && myDN.Cancelled)
             {
                 CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "RD", myDN.DocKey, 0, Localizer.GetString(ARDNString.CancelARDN, myDN.UserAuthentication.LoginUserID, myDN.DocNo.ToString()), "");
             }
-            else
+            else if (saved)
             {
                 CYDETOR.TelroNex.ActivityStream.Activity.Log(myDBSetting, "RD", myDN.DocKey, 0, Localizer.GetString(ARDNString.UncancelARDN, myDN.UserAuthentication.LoginUserID, myDN.DocNo.ToString()), "");
             }
