@@ -118,11 +118,7 @@ namespace CYDETOR.TelroNex.ARAP.APRefund
             public string KnockOffDocNo { get { return myRow["DocNo"].ToString(); } }
             public decimal UnappliedAmt { get { return CYDETOR.Data.Convert.ToDecimal(myRow["UnappliedAmt"]); } }
             public decimal OutstandingAmount { get { return CYDETOR.Data.Convert.ToDecimal(myRow["Outstanding"]); } }
-            /// <summary>
-            /// RefundAmt is typed as DateTime even though the column holds an amount. Reading or
-            /// assigning it goes through date conversion.
-            /// </summary>
-            public DateTime RefundAmt { get { return CYDETOR.Data.Convert.ToDateTime(myRow["RefundAmt"]); } set { myRow["RefundAmt"] = value; } }
+            public decimal RefundAmt { get { return CYDETOR.Data.Convert.ToDecimal(myRow["RefundAmt"]); } set { myRow["RefundAmt"] = value; } }
         }
 
         public class APRefundKnockOffColumnChangedEventArgs : APRefundEventArgs
