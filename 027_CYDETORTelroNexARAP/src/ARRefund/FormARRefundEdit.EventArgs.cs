@@ -220,10 +220,8 @@ public partial class FormARRefundEdit : DevExpress.XtraEditors.XtraForm
 		/// <summary>
 		///  Refund Amount (Local Currency)
 		/// </summary>
-		public DateTime RefundAmt {
-			// The getter reads RefundAmt as a DateTime and the setter writes a DateTime into the
-			// same column.
-			get { return CYDETOR.Data.Convert.ToDateTime(myRow["RefundAmt"]); }
+		public decimal RefundAmt {
+			get { return CYDETOR.Data.Convert.ToDecimal(myRow["RefundAmt"]); }
 			set { myRow["RefundAmt"] = value; }
 		}			
 	}
