@@ -156,7 +156,8 @@ namespace CYDETOR.TelroNex.ARAP.Creditor
         /// <returns></returns>
         public object GetReportDesignerDataSource()
         {
-            DataSet ds = this.LoadDocumentListingReportDesignerData();
+            DataSet ds = new DataSet();
+            myDBSetting.LoadDataSet(ds, MasterTableName, LoadDesignReportMasterDataSQL, false);
             return this.PreparingReportDataSet(ds);
         }
         /// <summary>

@@ -112,7 +112,8 @@ namespace CYDETOR.TelroNex.ARAP.Debtor
         #region GetReportDataSource
         public object GetReportDesignerDataSource()
         {
-            DataSet dsReportData = LoadDocumentListingReportDesignerData();
+            DataSet dsReportData = new DataSet();
+            myDBSetting.LoadDataSet(dsReportData, MasterTableName, LoadDesignReportMasterDataSQL, false);
             return PreparingReportDataSet(dsReportData);
         }
 
