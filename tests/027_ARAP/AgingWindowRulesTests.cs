@@ -1,3 +1,6 @@
+using System;
+using System.Reflection;
+using System.Runtime.Serialization;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.CreditorAgingByAgent;
 using CYDETOR.TelroNex.ARAP.Report;
@@ -12,6 +15,9 @@ namespace Tests.ARAP
 	/// </summary>
 	public class AgingWindowRulesTests
 	{
+		private static DevExpress.XtraEditors.CheckEdit Box(object form, string name) =>
+			(DevExpress.XtraEditors.CheckEdit)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+
 		[Fact]
 		public void TheDebtorAgingUserRateChoiceIsTheCriteriasByUserMethod()
 		{
@@ -31,6 +37,22 @@ namespace Tests.ARAP
 			string[] byAccountDoc = criteria.ReadableTextArray;
 			criteria.DetailSorting = ListingSortByOption.Date;
 			Assert.NotEqual(byAccountDoc, criteria.ReadableTextArray);
+		}
+
+		[Fact]
+		public void ACreditorAgingByAgentSavedAsMultiCurrencyByUserRateReopensWithThatOption()
+		{
+			FormCreditorAgingByAgent form = WindowButtonWiringTests.Window<FormCreditorAgingByAgent>();
+			GC.SuppressFinalize(form);
+			CreditorAgingByAgentHelper helper = (CreditorAgingByAgentHelper)FormatterServices.GetUninitializedObject(typeof(CreditorAgingByAgentHelper));
+			// As the inquiry saves the "multi-currency by user defined rate" option.
+			helper.Criteria = new CreditorAgingByAgentCriteria(OfflineBook.Create("CAGARestore"));
+			helper.Criteria.ShowMultiCurrencyMethod = MultiCurrencyMethod.LocalCurrencyByUserDefineOnly;
+			helper.Criteria.ShowMultiCurrencyByUserDefine = true;
+			typeof(FormCreditorAgingByAgent).GetField("myFormHelper", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, helper);
+			typeof(FormCreditorAgingByAgent).GetMethod("InitializeSettings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+			Assert.True(Box(form, "chkedtMultiCurrencyByUserDefine").Checked);
+			Assert.False(Box(form, "chkedtLocalCurrencyByUserDefineOnly").Checked);
 		}
 	}
 }

@@ -180,7 +180,8 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
             this.chkedtShowLocalCurrency.Checked = this.myFormHelper.Criteria.ShowLocalCurrency;
 
             // Exactly one multi-currency option is checked. Any method other than creditor
-            // currency or document currency falls back to the user-defined local currency option.
+            // currency or document currency falls back to the two user-defined options, told
+            // apart by ShowMultiCurrencyByUserDefine as the inquiry saves them.
             if (this.myFormHelper.Criteria.ShowMultiCurrencyMethod == CYDETOR.TelroNex.ARAP.Report.MultiCurrencyMethod.ByCreditorCurrency)
             {
                 this.chkedtCreditorCurrency.Checked = true;
@@ -198,7 +199,8 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent
                 else
                 {
                     this.chkedtCreditorCurrency.Checked = false;
-                    this.chkedtLocalCurrencyByUserDefineOnly.Checked = true;
+                    this.chkedtLocalCurrencyByUserDefineOnly.Checked = !this.myFormHelper.Criteria.ShowMultiCurrencyByUserDefine;
+                    this.chkedtMultiCurrencyByUserDefine.Checked = this.myFormHelper.Criteria.ShowMultiCurrencyByUserDefine;
                     this.chkedtLocalCurrencyByDoc.Checked = false;
                 }
             }

@@ -145,8 +145,8 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent {
             //MultiCurrency
             chkedtShowCreditorCurrency.Checked = myFormHelper.Criteria.ShowCreditorCurrency;
             chkedtShowLocalCurrency.Checked = myFormHelper.Criteria.ShowLocalCurrency;
-            // Any method other than the two tested here falls through to user-defined local
-            // currency.
+            // Any method other than the two tested here falls through to the two user-defined
+            // options, told apart by ShowMultiCurrencyByUserDefine as the inquiry saves them.
             if (myFormHelper.Criteria.ShowMultiCurrencyMethod == Report.MultiCurrencyMethod.CreditorCurrency)
             {
                 chkedtCreditorCurrency.Checked = true;
@@ -162,7 +162,8 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAgingByAgent {
             else
             {
                 chkedtCreditorCurrency.Checked = false;
-                chkedtLocalCurrencyByUserDefineOnly.Checked = true;                
+                chkedtLocalCurrencyByUserDefineOnly.Checked = !myFormHelper.Criteria.ShowMultiCurrencyByUserDefine;
+                chkedtMultiCurrencyByUserDefine.Checked = myFormHelper.Criteria.ShowMultiCurrencyByUserDefine;
                 chkedtLocalCurrencyByDoc.Checked = false;
             }
 
