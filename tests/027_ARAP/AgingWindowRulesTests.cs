@@ -54,5 +54,23 @@ namespace Tests.ARAP
 			Assert.True(Box(form, "chkedtMultiCurrencyByUserDefine").Checked);
 			Assert.False(Box(form, "chkedtLocalCurrencyByUserDefineOnly").Checked);
 		}
+
+		[Fact]
+		public void ADebtorAgingReopensOnTheUserRateOptionItsInquirySaved()
+		{
+			CYDETOR.TelroNex.ARAP.DebtorAging.FormDebtorAging form = WindowButtonWiringTests.Window<CYDETOR.TelroNex.ARAP.DebtorAging.FormDebtorAging>();
+			GC.SuppressFinalize(form);
+			var criteria = new CYDETOR.TelroNex.ARAP.DebtorAging.InternalDebtorAgingCriteria(OfflineBook.Create("DebtorAgingRestore"));
+			typeof(CYDETOR.TelroNex.ARAP.DebtorAging.FormDebtorAging).GetField("myCriteria", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, criteria);
+			// The inquiry saves the multi-currency box with the flag set and the local-only box with it cleared.
+			criteria.ShowMultiCurrencyMethod = MultiCurrencyMethod.LocalCurrencyByCurrencyRate;
+			foreach (bool multiCurrency in new[] { true, false })
+			{
+				criteria.ShowMultiCurrencyByUserDefine = multiCurrency;
+				typeof(CYDETOR.TelroNex.ARAP.DebtorAging.FormDebtorAging).GetMethod("InitializeSettings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+				Assert.Equal(multiCurrency, Box(form, "chkedtMultiCurrencyByUserDefine").Checked);
+				Assert.Equal(!multiCurrency, Box(form, "chkedtLocalCurrencyByUserDefineOnly").Checked);
+			}
+		}
 	}
 }

@@ -199,7 +199,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
                 chkedtMultiCurrencyByUserDefine.Checked = false;
                 chkedtLocalCurrencyByDoc.Checked = true;                
             }
-            else if (myCriteria.ShowMultiCurrencyByUserDefine)
+            else if (!myCriteria.ShowMultiCurrencyByUserDefine)
             {
                 chkedtDebtorCurrency.Checked = false;
                 chkedtLocalCurrencyByUserDefineOnly.Checked = true;

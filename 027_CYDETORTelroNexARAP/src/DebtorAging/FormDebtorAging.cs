@@ -180,7 +180,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAging
 			}
 			else
 			{
-				if (this.myCriteria.ShowMultiCurrencyByUserDefine)
+				if (!this.myCriteria.ShowMultiCurrencyByUserDefine)
 				{
 					this.chkedtDebtorCurrency.Checked = false;
 					this.chkedtLocalCurrencyByUserDefineOnly.Checked = true;

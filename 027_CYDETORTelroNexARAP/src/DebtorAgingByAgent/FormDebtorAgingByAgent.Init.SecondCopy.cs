@@ -188,7 +188,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
             }
             else
             {
-                if (myFormHelper.Criteria.ShowMultiCurrencyByUserDefine == true)
+                if (myFormHelper.Criteria.ShowMultiCurrencyByUserDefine == false)
                 {
                     chkedtDebtorCurrency.Checked = false;
                     chkedtLocalCurrencyByUserDefineOnly.Checked = true;

@@ -181,8 +181,8 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
 
             // The four method checkboxes behave as a radio group, and exactly one ends up checked.
             // The two ShowMultiCurrencyMethod values are tested first. After that, the
-            // ShowMultiCurrencyByUserDefine flag picks local-currency-only, and anything else
-            // falls back to multi-currency by user define.
+            // ShowMultiCurrencyByUserDefine flag, when cleared, picks local-currency-only, and
+            // anything else falls back to multi-currency by user define.
             if (myFormHelper.Criteria.ShowMultiCurrencyMethod == MultiCurrencyMethod.ShowDebtorCurrency)
             {
                 this.chkedtDebtorCurrency.Checked = true;
@@ -197,7 +197,7 @@ namespace CYDETOR.TelroNex.ARAP.DebtorAgingByAgent
                 this.chkedtMultiCurrencyByUserDefine.Checked = false;
                 this.chkedtLocalCurrencyByDoc.Checked = true;
             }
-            else if (myFormHelper.Criteria.ShowMultiCurrencyByUserDefine == true)
+            else if (myFormHelper.Criteria.ShowMultiCurrencyByUserDefine == false)
             {
                 this.chkedtDebtorCurrency.Checked = false;
                 this.chkedtLocalCurrencyByUserDefineOnly.Checked = true;
