@@ -72,5 +72,21 @@ namespace Tests.ARAP
 				Assert.Equal(!multiCurrency, Box(form, "chkedtLocalCurrencyByUserDefineOnly").Checked);
 			}
 		}
+
+		[Fact]
+		public void ACreditorAgingSavedOnTheMultiCurrencyByUserRateOptionRunsAndReopensByUserRate()
+		{
+			CYDETOR.TelroNex.ARAP.CreditorAging.FormCreditorAging form = WindowButtonWiringTests.Window<CYDETOR.TelroNex.ARAP.CreditorAging.FormCreditorAging>();
+			GC.SuppressFinalize(form);
+			var criteria = new CYDETOR.TelroNex.ARAP.CreditorAging.InternalCreditorAgingCriteria(OfflineBook.Create("CreditorAgingRestore"));
+			typeof(CYDETOR.TelroNex.ARAP.CreditorAging.FormCreditorAging).GetField("myCriteria", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, criteria);
+			Box(form, "chkedtMultiCurrencyByUserDefine").Checked = true;
+			typeof(CYDETOR.TelroNex.ARAP.CreditorAging.FormCreditorAging).GetMethod("SaveCriteria", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+			// The inquiry converts with the user's rates only for LocalCurrencyByUser.
+			Assert.Equal(MultiCurrencyMethod.LocalCurrencyByUser, criteria.ShowMultiCurrencyMethod);
+			Box(form, "chkedtMultiCurrencyByUserDefine").Checked = false;
+			typeof(CYDETOR.TelroNex.ARAP.CreditorAging.FormCreditorAging).GetMethod("InitializeSettings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+			Assert.True(Box(form, "chkedtMultiCurrencyByUserDefine").Checked);
+		}
 	}
 }

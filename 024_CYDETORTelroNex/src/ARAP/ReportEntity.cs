@@ -336,7 +336,7 @@ namespace CYDETOR.TelroNex.ARAP.Report
         UseOriginal = AccountCurrency, UseOriginalCurrency = AccountCurrency, NoConvert = AccountCurrency,
         LocalCurrencyByDoc = LocalCurrencyByDocument, LocalCurrencyByDOc = LocalCurrencyByDocument,
         LocalCurrencyByAllDoc = LocalCurrencyByDocument, LocalCurrencyByDocDate = LocalCurrencyByDocument,
-        LocalCurrencyByDocument2 = LocalCurrencyByDocument, ByDocument = LocalCurrencyByDocument,
+        ByDocument = LocalCurrencyByDocument,
         ByDocumentCurrency = LocalCurrencyByDocument, ConvertToLocalCurrencyByDocument = LocalCurrencyByDocument,
         LocalCurrencyByCurrencyRateByDoc = LocalCurrencyByDocument, LocalCurrencyRateByDoc = LocalCurrencyByDocument,
         ShowLocalCurrencyByDoc = LocalCurrencyByDocument, PrintInLocalCurrencyByDoc = LocalCurrencyByDocument,
@@ -369,6 +369,8 @@ namespace CYDETOR.TelroNex.ARAP.Report
         // amounts at each document's rate (MC2), and its post-dated cheques' UseLocal is by user.
         NATIVE_CURRENCY = AccountCurrency, None = AccountCurrency, HOME_CURRENCY = LocalCurrencyByDocument, UseLocal = LocalCurrencyByUser,
         // The debtor aging window's name for the user-defined rates (local only or multi-currency).
-        LocalCurrencyByCurrencyRate = LocalCurrencyByUser
+        LocalCurrencyByCurrencyRate = LocalCurrencyByUser,
+        // The creditor aging window's name for the same user-defined rates.
+        LocalCurrencyByDocument2 = LocalCurrencyByUser
     }
 }

@@ -162,8 +162,8 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
 
 		/// <summary>
 		/// Copies saved criteria into the controls. The multi-currency method maps to exactly one
-		/// of three check boxes; any value other than the two named ones falls back to the
-		/// user-defined local currency option.
+		/// of the check boxes; any value other than the two named ones falls back to the two
+		/// user-defined options, told apart by ShowMultiCurrencyByUserDefine as SaveCriteria saves them.
 		/// </summary>
 		private void InitializeSettings()
 		{
@@ -189,7 +189,8 @@ namespace CYDETOR.TelroNex.ARAP.CreditorAging
 			else
 			{
 				this.chkedtCreditorCurrency.Checked = false;
-				this.chkedtLocalCurrencyByUserDefineOnly.Checked = true;
+				this.chkedtLocalCurrencyByUserDefineOnly.Checked = !myCriteria.ShowMultiCurrencyByUserDefine;
+				this.chkedtMultiCurrencyByUserDefine.Checked = myCriteria.ShowMultiCurrencyByUserDefine;
 				this.chkedtLocalCurrencyByDoc.Checked = false;
 			}
 
