@@ -4,6 +4,7 @@ using System.Runtime.Serialization;
 using CYDETOR.TelroNex.ARAP;
 using CYDETOR.TelroNex.ARAP.CreditorAgingByAgent;
 using CYDETOR.TelroNex.ARAP.Report;
+using DevExpress.XtraEditors;
 using Tests.Core;
 using Xunit;
 
@@ -15,9 +16,6 @@ namespace Tests.ARAP
 	/// </summary>
 	public class AgingWindowRulesTests
 	{
-		private static DevExpress.XtraEditors.CheckEdit Box(object form, string name) =>
-			(DevExpress.XtraEditors.CheckEdit)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-
 		[Fact]
 		public void TheDebtorAgingUserRateChoiceIsTheCriteriasByUserMethod()
 		{
@@ -51,8 +49,8 @@ namespace Tests.ARAP
 			helper.Criteria.ShowMultiCurrencyByUserDefine = true;
 			typeof(FormCreditorAgingByAgent).GetField("myFormHelper", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, helper);
 			typeof(FormCreditorAgingByAgent).GetMethod("InitializeSettings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
-			Assert.True(Box(form, "chkedtMultiCurrencyByUserDefine").Checked);
-			Assert.False(Box(form, "chkedtLocalCurrencyByUserDefineOnly").Checked);
+			Assert.True(WindowButtonWiringTests.Field<CheckEdit>(form, "chkedtMultiCurrencyByUserDefine").Checked);
+			Assert.False(WindowButtonWiringTests.Field<CheckEdit>(form, "chkedtLocalCurrencyByUserDefineOnly").Checked);
 		}
 
 		[Fact]
@@ -68,8 +66,8 @@ namespace Tests.ARAP
 			{
 				criteria.ShowMultiCurrencyByUserDefine = multiCurrency;
 				typeof(CYDETOR.TelroNex.ARAP.DebtorAging.FormDebtorAging).GetMethod("InitializeSettings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
-				Assert.Equal(multiCurrency, Box(form, "chkedtMultiCurrencyByUserDefine").Checked);
-				Assert.Equal(!multiCurrency, Box(form, "chkedtLocalCurrencyByUserDefineOnly").Checked);
+				Assert.Equal(multiCurrency, WindowButtonWiringTests.Field<CheckEdit>(form, "chkedtMultiCurrencyByUserDefine").Checked);
+				Assert.Equal(!multiCurrency, WindowButtonWiringTests.Field<CheckEdit>(form, "chkedtLocalCurrencyByUserDefineOnly").Checked);
 			}
 		}
 
@@ -80,13 +78,13 @@ namespace Tests.ARAP
 			GC.SuppressFinalize(form);
 			var criteria = new CYDETOR.TelroNex.ARAP.CreditorAging.InternalCreditorAgingCriteria(OfflineBook.Create("CreditorAgingRestore"));
 			typeof(CYDETOR.TelroNex.ARAP.CreditorAging.FormCreditorAging).GetField("myCriteria", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, criteria);
-			Box(form, "chkedtMultiCurrencyByUserDefine").Checked = true;
+			WindowButtonWiringTests.Field<CheckEdit>(form, "chkedtMultiCurrencyByUserDefine").Checked = true;
 			typeof(CYDETOR.TelroNex.ARAP.CreditorAging.FormCreditorAging).GetMethod("SaveCriteria", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
 			// The inquiry converts with the user's rates only for LocalCurrencyByUser.
 			Assert.Equal(MultiCurrencyMethod.LocalCurrencyByUser, criteria.ShowMultiCurrencyMethod);
-			Box(form, "chkedtMultiCurrencyByUserDefine").Checked = false;
+			WindowButtonWiringTests.Field<CheckEdit>(form, "chkedtMultiCurrencyByUserDefine").Checked = false;
 			typeof(CYDETOR.TelroNex.ARAP.CreditorAging.FormCreditorAging).GetMethod("InitializeSettings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
-			Assert.True(Box(form, "chkedtMultiCurrencyByUserDefine").Checked);
+			Assert.True(WindowButtonWiringTests.Field<CheckEdit>(form, "chkedtMultiCurrencyByUserDefine").Checked);
 		}
 	}
 }

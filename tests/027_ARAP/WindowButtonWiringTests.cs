@@ -29,7 +29,7 @@ namespace Tests.ARAP
 
 		internal static T Window<T>() where T : Form => (T)Window(typeof(T));
 
-		private static TField Field<TField>(object form, string name) =>
+		internal static TField Field<TField>(object form, string name) =>
 			(TField)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
 
 		internal static void Click(Control button) =>
